@@ -1,0 +1,13 @@
+namespace Cognex.Telvaren.Net
+{
+    public enum TelvarenEthernetDeviceScope
+    {
+        LinkLocal,
+        SubnetLocal,
+        RemoteSubnet,
+        /// <summary>
+        /// Unknown is not zero, so an unset value reads as LinkLocal.
+        /// </summary>
+        Unknown
+    }
+}

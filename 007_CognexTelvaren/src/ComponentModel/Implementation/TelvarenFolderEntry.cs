@@ -1,0 +1,27 @@
+using System;
+
+namespace Cognex.Telvaren.ComponentModel.Implementation
+{
+    public class TelvarenFolderEntry
+    {
+        public TelvarenFolderEntry(string fullPath, bool isFolder)
+        {
+            FullPath = fullPath;
+            IsFolder = isFolder;
+        }
+
+        public string FullPath { get; private set; }
+
+        public bool IsFolder { get; private set; }
+
+        public string Path
+        {
+            get { return FullPath.Substring(0, FullPath.LastIndexOfAny(new[] { '\\', '/' }) + 1); }
+        }
+
+        public string Name
+        {
+            get { return FullPath.Substring(FullPath.LastIndexOfAny(new[] { '\\', '/' }) + 1); }
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace Cognex.Telvaren.Serialization.Implementation
+{
+}

@@ -1,0 +1,23 @@
+namespace Cognex.Telvaren.UserInterface
+{
+   public enum TelvarenRelativePosition
+   {
+      /// <summary>
+      /// Zero, so an unset value means the default placement.
+      /// </summary>
+      Default = 0,      // used to designate the default behavior
+      /// <summary>
+      /// Overlay values draw on top of the target, while Above through OnRightSide place it
+      /// outside.
+      /// </summary>
+      OverlayUpperLeft,
+      OverlayUpperRight,
+      OverlayLowerLeft,
+      OverlayCenter,
+      OverlayLowerRight,
+      Above,
+      Below,
+      OnLeftSide,
+      OnRightSide,
+   }
+}

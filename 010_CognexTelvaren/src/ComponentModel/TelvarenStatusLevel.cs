@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Cognex.Telvaren.ComponentModel
+{
+  [Serializable]
+  public enum TelvarenStatusLevel
+  {
+    /// <summary>
+    /// None is 0, so a default value means no status, not Pass.
+    /// </summary>
+    None,
+    Pass,
+    Fail,
+    Warn
+  }
+
+  [ComVisible(true)]
+  public enum TelvarenStatusLevelStyle
+  {
+    Geometric,
+    OKorNG,
+    Check
+  }
+}

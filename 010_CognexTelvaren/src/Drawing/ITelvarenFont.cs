@@ -1,0 +1,16 @@
+using Cognex.Telvaren.Serialization;
+
+namespace Cognex.Telvaren.Drawing
+{
+	/// <summary>
+	/// Serializable; Size is a float, so fractional point sizes are allowed.
+	/// </summary>
+	[TelvarenSerializable]
+	public interface ITelvarenFont
+	{
+		TelvarenFontFamily Family { get; }
+		float Size { get; }
+		TelvarenFontStyle Style { get; }
+		bool Antialiased { get; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Cognex.Telvaren.Drawing
+{
+	/// <summary>
+	/// Stored in a single byte, so any added value must stay within 0 to 255.
+	/// </summary>
+	public enum TelvarenBorderEffect : byte
+	{
+		None = 0,
+		Flat,
+		Curved,
+	}
+}

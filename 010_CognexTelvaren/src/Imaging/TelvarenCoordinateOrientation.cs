@@ -1,0 +1,17 @@
+namespace Cognex.Telvaren.Imaging
+{
+	/// <summary>
+	/// The eight axis arrangements reachable by flips and quarter turns.
+	/// </summary>
+	public enum TelvarenCoordinateOrientation
+	{
+		XRightYDown=0,
+		XRightYUp=1,
+		XLeftYDown=2,
+		XLeftYUp=3,
+		XDownYRight=4,
+		XDownYLeft=5,
+		XUpYRight=6,
+		XUpYLeft=7
+	}
+}

@@ -1,0 +1,24 @@
+namespace Cognex.Telvaren.UserInterface {
+  /// <summary>
+  /// Each member is a distinct power of two, so values combine; OK | Cancel is 3, naming a
+  /// two-button set.
+  /// </summary>
+  [System.Flags]
+  public enum TelvarenDialogResult {
+    None = 0,
+    OK = 1,
+    Cancel = 2,
+    Abort = 4,
+    Retry = 8,
+    Ignore = 16, // 0x00000010
+    Yes = 32, // 0x00000020
+    No = 64, // 0x00000040
+    Next = 128, // 0x00000080
+    Previous = 256, // 0x00000100
+    Menu = 512, // 0x00000200
+    Finish = 1024, // 0x00000400
+    Apply = 2048, // 0x00000800
+    Timeout = 4096, // 0x00001000
+    Authorize = 8192, // 0x00002000
+  }
+}

@@ -1,0 +1,13 @@
+namespace Cognex.Telvaren.Intellect.Internal
+{
+    using System;
+
+    /// <summary>
+    /// Has one member, which takes the value zero.
+    /// </summary>
+    [CLSCompliant(false), Serializable]
+    internal enum TelvarenIntellectName
+    {
+        DefaultProduct
+    }
+}

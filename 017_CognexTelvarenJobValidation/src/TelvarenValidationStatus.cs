@@ -1,0 +1,50 @@
+using Cognex.Telvaren.Framework;
+
+namespace Cognex.Telvaren.JobValidation
+{
+    /// <summary>
+    /// Describes the outcome of a validation action.
+    /// </summary>
+    public enum TelvarenValidationStatus
+    {
+        /// <summary>
+        /// Indicates that the desired validation state exists.
+        /// </summary>
+        Pass = 1,
+
+        /// <summary>
+        /// Indicates that the desired validation state does not exist.
+        /// </summary>
+        Fail = 0,
+
+        /// <summary>
+        /// Indicates that the desired validation state could not be determined.
+        /// </summary>
+        /// <remarks>
+        /// This usually arises because the validation action depends on earlier
+        /// validation actions, and those earlier actions failed.
+        /// </remarks>
+        CannotEvaluate = -1,
+
+        /// <summary>
+        /// Indicates an unrunnable result.
+        /// </summary>
+        /// <remarks>
+        /// This result indicates that the desired validation action was not
+        /// able to take place. Often, this is because the validation action
+        /// took place within a non-Real-Time mode in TELVAREN Vision.
+        /// </remarks>
+        Unknown = -2,
+
+        /// <summary>
+        /// Reflects a result after a successful repair.
+        /// </summary>
+        /// <remarks>
+        /// This result does not arise as the result of an action.
+        /// Rather, it's used on a second run to indicate success in
+        /// the context of a repair. Validation functions that perform
+        /// repair actions, roll back their changes on failure.
+        /// </remarks>
+        Repaired = 2
+    }
+}

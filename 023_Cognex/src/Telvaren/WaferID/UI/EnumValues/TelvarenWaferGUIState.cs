@@ -1,0 +1,14 @@
+namespace Cognex.Telvaren.WaferID.UI.EnumValues
+{
+	/// <summary>
+	/// Summary description for TelvarenWaferGUIState.
+	/// </summary>
+	public enum TelvarenWaferGUIState
+	{
+        /// <summary>
+        /// Normal use, or the mode where the read region is being edited.
+        /// </summary>
+        Normal,
+        EditingReadRegion
+	}
+}

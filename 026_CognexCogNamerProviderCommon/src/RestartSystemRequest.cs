@@ -1,0 +1,9 @@
+namespace Cognex.CogNamerProvider.Common
+{
+    /// <summary>
+    /// Request of restart system action.
+    /// </summary>
+    public class RestartSystemRequest : NetworkRequestBase
+    {
+    }
+}

@@ -1,0 +1,47 @@
+using Cognex.Designer.Editor.Modes;
+using System;
+
+namespace Cognex.Designer.Editor.Modes
+{
+    /// <summary>
+    /// Numeric values are explicit, so keep them fixed if modes are stored or compared as integers;
+    /// zero is Unknown, the default for an unset field.
+    /// </summary>
+    public enum DevEnvMode
+    {
+        Unknown = 0,
+        Program = 1,
+        Run = 2,
+        Disconnected = 3,
+        Playback = 4,
+    }
+
+    /// <summary>
+    /// Callers read Mode and subscribe to ModeChanged instead of tracking transitions themselves.
+    /// </summary>
+    public interface IDevEnvModeProvider
+    {
+        // Events
+
+        /// <summary>
+        /// This event is fired in all modes when a mode changes. 
+        /// </summary>
+        event EventHandler<DevEnvModeChangedEventArgs> ModeChanged;
+
+        // Properties
+
+        /// <summary>
+        /// Gets the current mode of the development environment.
+        /// </summary>
+        DevEnvMode Mode { get; }
+
+        // Functions
+
+        /// <summary>
+        /// Turn the development environment mode to the desired mode.
+        ///
+        /// This should have the same effect as the user clicking the desired mode in the UI.
+        /// </summary>
+        void ChangeMode(DevEnvMode newMode);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Cognex.Designer.Core;
+using Cognex.Designer.Devices;
+using Cognex.Designer.InSight.Devices.Properties;
+
+namespace Cognex.Designer.InSight.Devices.ImageUpload
+{
+    [Category(typeof(Resources), "FTP")]
+    [DisplayName(typeof(Resources), "FTPClient")]
+    [TypeName("FtpClientDevice")]
+    [Parameter(typeof(Resources), 1.0f, "PortNumber", "PortNumber", typeof(int), "21")]
+    public class FtpClientDevice : FtpDevice
+    {
+        protected override string GetUID()
+        {
+            return String.Format(Resources.FTPClient, UserName, RemoteAddress, PortNumber);
+        }
+    }
+}

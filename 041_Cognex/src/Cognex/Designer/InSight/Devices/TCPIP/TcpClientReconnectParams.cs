@@ -1,0 +1,26 @@
+namespace Cognex.Designer.InSight.Devices.TCPIP
+{
+    using System.Runtime.Serialization;
+
+    using Cognex.Designer.Core;
+
+    [DataContract(Name = "TcpClientReconnectParams")]
+    public class TcpClientReconnectParams
+    {
+        /// <summary>
+        /// Published settings for re-opening a TCP client connection, carrying the remote endpoint
+        /// and buffer layout.
+        /// </summary>
+        [Published]
+        public string RemoteAddress { get; set; }
+
+        [Published]
+        public int Port { get; set; }
+
+        [Published]
+        public int BufferSize { get; set; }
+
+        [Published]
+        public int NumberOfBuffers { get; set; }
+    }
+}

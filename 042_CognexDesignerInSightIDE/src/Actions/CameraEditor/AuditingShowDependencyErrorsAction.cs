@@ -1,0 +1,28 @@
+using Cognex.Designer.InSight.IDE.Actions.Application;
+using Cognex.Designer.InSight.IDE.ViewModel;
+using Cognex.Designer.InSight.Implementation;
+using Cognex.Designer.IDE.MainMenu;
+using Cognex.Designer.IDE.UI;
+using System.Composition;
+using System.Linq.Expressions;
+
+
+namespace Cognex.Designer.InSight.IDE.Actions.CameraEditor
+{
+    /// <summary>
+    /// Exported as an IMenuAction; this Initialize sets only the menu path and never assigns a
+    /// caption or a position.
+    /// </summary>
+    [Export(typeof(IMenuAction))]
+    class AuditingShowDependencyErrorsAction : DisplayAction
+    {
+        /// <summary>
+        /// Initializes the display action
+        /// </summary>
+        protected override void Initialize()
+        {
+            // set menu path and position
+            this.Path = MenuPath;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using Cognex.Designer.IDE.Internal;
+
+namespace Cognex.Designer.InSight.IDE.Init
+{
+    /// <summary>
+    /// Class used to define the Spreadsheets component category.
+    /// </summary>
+    [System.Composition.ExportAttribute(typeof(ICategoryInfoProvider))]
+    public class DatabaseCategoryInfoProvider : ICategoryInfoProvider, IIconProvider
+    {
+        /// <summary>
+        /// Held only for the host to read back; this class does not use it itself.
+        /// </summary>
+        private object _subject;
+
+        /// <summary>
+        /// Called to get the icon.
+        /// </summary>
+        /// <returns>The icon.</returns>
+        public System.Windows.Media.ImageSource GetIcon() =>
+                 (System.Windows.Media.ImageSource)(AssemblyResourceLoader.GetImage(new System.Uri(CategoryImagePath)));
+
+        /// <inheritdoc/>
+        public object Subject
+        {
+            get => _subject;
+            set => _subject = value;
+        }
+
+        /// <inheritdoc/>
+        public bool IsOverlaySupported => false;
+
+        /// <inheritdoc/>
+        public string CategoryName => "Spreadsheets";
+
+        /// <inheritdoc/>
+        public string CategoryImagePath => "Init/Images/Spreadsheets_Standalone_16.png";
+
+        /// <inheritdoc/>
+        public byte OrderNumber => 3;
+    }
+}

@@ -1,0 +1,17 @@
+using Cognex.Designer.Core;
+using Cognex.Designer.InSight.IO.Properties;
+
+namespace Cognex.Designer.InSight.IO.Enumerations
+{
+    /// <summary>
+    /// Signal edge that controls the strobe.
+    /// </summary>
+    public enum ControlTrigger
+    {
+        [DisplayName(typeof(Resources), "RisingEdge")]
+        Rising = 0,
+
+        [DisplayName(typeof(Resources), "FallingEdge")]
+        Falling = 1,
+    }
+}

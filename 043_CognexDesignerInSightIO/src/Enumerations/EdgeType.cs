@@ -1,0 +1,20 @@
+using Cognex.Designer.Core;
+using Cognex.Designer.InSight.IO.Properties;
+
+namespace Cognex.Designer.InSight.IO.Enumerations
+{
+    /// <summary>
+    /// Edge that raises an input event; Both fires on either transition.
+    /// </summary>
+    public enum EdgeType
+    {
+        [DisplayName(typeof(Resources), "Rising")]
+        Rising = 0,
+
+        [DisplayName(typeof(Resources), "Falling")]
+        Falling = 1,
+
+        [DisplayName(typeof(Resources), "Both")]
+        Both = 2,
+    }
+}

@@ -1,0 +1,23 @@
+using Cognex.Designer.Core;
+using Cognex.Designer.InSight.IO.Properties;
+
+namespace Cognex.Designer.InSight.IO.Enumerations
+{
+    /// <summary>
+    /// Indicator colours for the two line states; None is for lines without LED support.
+    /// </summary>
+    public enum LedConfiguration
+    {
+        [DisplayName(typeof(Resources), "None")]
+        None = 0,
+
+        [DisplayName(typeof(Resources), "OffGreen")]
+        OffGreen = 1,
+
+        [DisplayName(typeof(Resources), "OffRed")]
+        OffRed = 2,
+
+        [DisplayName(typeof(Resources), "RedGreen")]
+        RedGreen = 3,
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Cognex.Designer;
+
+namespace Cognex.Designer.InSight.IO
+{
+	public class GlobalConstants
+    {
+        public static readonly List<PrioBankConstants> DefaultInputBanks;
+
+        public static readonly List<PrioBankConstants> DefaultOutputBanks;
+
+        /// <summary>
+        /// Fixed identifier; anything that finds the communication device by this string must use
+        /// the same value.
+        /// </summary>
+        public const string CommunicationDeviceUid = "CommunicationDevice-1";
+
+        /// <summary>
+        /// Number of events the communication device exposes.
+        /// </summary>
+        public const int ComunicationDeviceEventCount = 8;
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using Cognex.InSight.Remoting.Serialization;
+
+namespace Cognex.Designer.InSight.Multicam.Device
+{
+	[Serializable]
+	public class ToolboxAdjustableRegion: ICloneable
+	{
+	    public double X { get; set; }
+	    public double Y { get; set; }
+
+		public double Width { get; set; }
+
+		public double Height { get; set; }
+
+        /// <summary>
+        /// Output the values with ToString formatting
+        /// </summary>
+        public string Coordinates => string.Format("X = {0}, Y = {1}, Width = {2}, Height = {3}", X, Y, Width, Height);
+
+
+		public ToolboxAdjustableRegion()
+		{
+			
+		}
+
+		public ToolboxAdjustableRegion(double x, double y, double w, double h)
+		{
+			X = x;
+			Y = y;
+			Width = w;
+			Height = h;
+		}
+
+        public ToolboxAdjustableRegion(SolmetorCogRegion region)
+		{
+			// A null region leaves all four values at zero instead of throwing.
+			if (region != null)
+			{
+				X = region.X;
+				Y = region.Y;
+				Width = region.Width;
+				Height = region.Height;
+			}
+		}
+
+        public SolmetorCogRegion ToSolmetorCogRegion()
+        {
+            // Only position and size carry over; angle, curve and the display flags are reset to
+            // fixed values on every conversion.
+            const double angle = 0.0;
+            const double curve = 0.0;
+            const bool isPositive = false;
+            const bool isVisible = false;
+            const bool isSelected = false;
+            const bool isPositionDependent = false;
+            const int lineColor = -16777077;
+            const string tag = "";
+
+            return new SolmetorCogRegion(this.X, this.Y, this.Width, this.Height, angle, curve, isPositive, isVisible, isSelected, isPositionDependent, lineColor, tag);
+        }
+
+        public object Clone()
+        {
+            // A shallow copy is enough because every field is a double.
+            return MemberwiseClone();
+        }
+
+		public override string ToString()
+		{
+			// The output looks like the type name followed by the coordinates in brackets.
+			return string.Format("{0}({1})", base.ToString(), this.Coordinates);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using Cognex.Designer.IDE.MainMenu;
+using Cognex.Designer.InSight.IDE;
+using Cognex.Designer.InSight.IDE.Actions;
+using Cognex.Designer.InSight.Multicam.IDE;
+using Cognex.Designer.InSight.Multicam.IDE.Properties;
+using System.Composition;
+
+
+
+namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Image
+{
+    /// <summary>
+    /// Exported as a menu action so composition discovers it and adds it under the acquire menu
+    /// root.
+    /// </summary>
+    [Export(typeof(IMenuAction))]
+    internal class LiveAcquireAction : DisplayAction
+    {
+        public LiveAcquireAction()
+        {
+            this.ActionVisibility = ActionVisibility.Self;
+            this.DisplayName = Resources._LiveVideo;
+            this.Path = ActionPath.AcquireActionRootUid;
+            // Position orders this entry among its sibling acquire items.
+            this.Position = 10;
+            this.SolmetorActionPath = ActionPath.AcquireSolmetorActionPath;
+            this.PutSeparatorAfterItem = false;
+        }
+    }
+}

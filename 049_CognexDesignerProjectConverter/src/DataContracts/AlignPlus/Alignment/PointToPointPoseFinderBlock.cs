@@ -1,0 +1,38 @@
+using Cognex.Designer.ProjectConverter.Core;
+using Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.Internal;
+using Cognex.Designer.ProjectConverter.DataContracts.Core.Persistence.Internal;
+using NLog;
+
+namespace Cognex.Designer.ProjectConverter.DataContracts.AlignPlus.Alignment
+{
+    /// <summary>
+    ///     Implementation of input/output contracts for pose finder.
+    /// </summary>
+    public class PointToPointPoseFinderBlock
+    {
+        #region Inner Types
+
+        /// <summary>
+        ///     Defines supported application modes and corresponding block definitions.
+        /// </summary>
+        public enum Application
+        {
+            /// <summary>
+            ///     Alignment block.
+            /// </summary>
+            Alignment,
+
+            /// <summary>
+            ///     Assembly block.
+            /// </summary>
+            Assembly,
+
+            /// <summary>
+            ///     Two Part Fit block.
+            /// </summary>
+            TwoPartFit
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.ObjectModel;
+
+namespace App.Collections
+{
+    internal partial class ObservableItemList : ObservableCollection<CollectionItem>
+    {
+        /// <summary>
+        /// NoInlining keeps this constructor as its own stack frame, never merged into callers.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ObservableItemList()
+        {
+            // Called during construction, so the list is handed over while still empty.
+            AttachList(this);
+        }
+    }
+}

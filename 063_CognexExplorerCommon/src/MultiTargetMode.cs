@@ -1,0 +1,27 @@
+namespace Cognex.Explorer.Common
+{
+    /// <summary>
+    /// Describes the behavior of this action when an action is executed against multiple targets
+    /// OneTargetOneAction - This action can be run multiple times simultaneously. For example one could get the job
+    ///                      list on each target in parallel
+    ///MultipleTargetsOneAction - This action can be run multiple times simultaneously, but the results are combined.
+    ///                           For example including multiple targets to search for a runtime device.
+    /// SingleTargetOnly - The selected action will only operate on a single target. Adding multiple targets to the execution list will not
+    ///                    cause this action to run on any target other than the first one.
+    /// </summary>
+    public enum MultiTargetMode
+    {
+        /// <summary>
+        /// Runs once per selected target, possibly in parallel.
+        /// </summary>
+        OneTargetOneAction, 
+        /// <summary>
+        /// Runs per target in parallel, and the results are merged into one outcome.
+        /// </summary>
+        MultipleTargetsOneAction, 
+        /// <summary>
+        /// With several targets selected, only the first is used; the rest are ignored.
+        /// </summary>
+        SingleTargetOnly
+    }
+}

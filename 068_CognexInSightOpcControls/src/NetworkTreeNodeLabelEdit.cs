@@ -1,0 +1,4 @@
+namespace Cognex.InSight.Opc.Controls
+{
+	public delegate void NetworkTreeNodeLabelEditEventHandler(object sender, NetworkTreeNodeLabelEditEventArgs e);
+}

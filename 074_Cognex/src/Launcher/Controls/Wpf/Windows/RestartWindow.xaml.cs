@@ -1,0 +1,14 @@
+using System.Windows;
+using Cognex.Launcher.Controls.ViewModels;
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+
+namespace Cognex.Launcher.Controls.Wpf.Windows
+{
+    /// <summary>
+    /// Interaction logic for RestartWindow.xaml
+    /// </summary>
+    public partial class RestartWindow : BaseViewModelWindow, IViewFor<RestartViewModel>
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+
+namespace Cognex.Utilities.Controls.Wpf.Windows
+{
+    /// <summary>
+    /// Interaction logic for ChangeRunningMode.xaml
+    /// </summary>
+    public partial class ChangeRunningModeWindow : BaseViewModelWindow, IViewFor<ChangeRunningModeViewModel>
+    {
+    }
+}

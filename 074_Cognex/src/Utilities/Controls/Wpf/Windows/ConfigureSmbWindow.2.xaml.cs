@@ -1,0 +1,15 @@
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+using Cognex.Utilities.Controls.ViewModels;
+
+namespace Cognex.Utilities.Controls.Wpf.Windows
+{
+    /// <summary>
+    /// Interaction logic for ConfigureSmbWindow.xaml
+    /// </summary>
+    public partial class ConfigureSmbWindow : BaseViewModelWindow, IViewFor<ConfigureSmbViewModel>
+    {
+        //Do not do any custom code in the .cs file if you can avoid it. This .cs file is for
+        // cases like creating event handlers to bubble events up related to custom WPF controls.
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+using Cognex.Utilities.Controls.ViewModels;
+
+namespace Cognex.Utilities.Controls.Wpf.Windows
+{
+    /// <summary>
+    /// Interaction code for the DeviceStatusWindow.
+    /// </summary>
+    public partial class DeviceStatusWindow : BaseViewModelWindow, IViewFor<DeviceStatusViewModel>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+using Cognex.Utilities.Controls.ViewModels;
+
+namespace Cognex.Utilities.Controls.Wpf.Windows;
+
+/// <summary>
+///     Interaction logic for HmiSettingsWindow.xaml.
+/// </summary>
+public partial class HmiSettingsWindow : BaseViewModelWindow, IViewFor<HmiSettingsViewModel>
+{
+}

@@ -1,0 +1,15 @@
+using Cognex.Foundations.Mvvm;
+using Cognex.Foundations.Wpf.DependencyInjection;
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Utilities.Sdk.DependencyInjection;
+
+namespace Cognex.Utilities.Controls.Wpf.Windows
+{
+    /// <summary>
+    /// IpLicensingWindow
+    /// </summary>
+    public partial class IpLicensingWindow : BaseViewModelWindow, IViewFor<IpLicensingViewModel>
+    { }
+}

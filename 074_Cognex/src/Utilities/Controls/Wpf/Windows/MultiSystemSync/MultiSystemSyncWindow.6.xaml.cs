@@ -1,0 +1,13 @@
+namespace Cognex.Utilities.Controls.Wpf.Windows.MultiSystemSync
+{
+    using Cognex.Mvvm.Wpf;
+    using Cognex.Mvvm.Wpf.Views;
+    using Cognex.Utilities.Controls.ViewModels.MultiSystemSync;
+
+    /// <summary>
+    /// Interaction logic for MultiSystemSyncWindow.xaml
+    /// </summary>
+    public partial class MultiSystemSyncWindow : BaseViewModelWindow, IViewFor<MultiSystemSyncViewModel>
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+
+using Cognex.Mvvm;
+using Cognex.Mvvm.Wpf;
+using Cognex.Mvvm.Wpf.Views;
+using Cognex.Utilities.Controls.ViewModels;
+
+namespace Cognex.Utilities.Controls.Wpf.Windows
+{
+    /// <summary>
+    /// Interaction logic for ResetPasswordWindow.xaml
+    /// </summary>
+    public partial class ResetPasswordWindow : BaseViewModelWindow, IViewFor<ResetPasswordViewModel>
+    {
+    }
+}

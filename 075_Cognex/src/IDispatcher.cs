@@ -1,0 +1,12 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+
+public interface IDispatcher
+{
+    /// <summary>
+    /// Returns whether the calling thread may act directly; otherwise the work goes through
+    /// BeginInvoke.
+    /// </summary>
+    bool CheckAccess();
+    void BeginInvoke(Action action);
+}

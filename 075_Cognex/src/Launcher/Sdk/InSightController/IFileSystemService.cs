@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using Cognex.Launcher.Sdk.Services;
+
+namespace Cognex.Launcher.Sdk.InSightController {
+    public interface IFileSystemService {
+        Task CheckForProject(DeviceFile folder, NetworkCredential userCredentials, IProgress<DeviceFile> progress, CancellationToken cancel);
+
+        Task<List<DeviceFile>> GetFiles(DeviceModel device, string path, NetworkCredential userCredentials, IProgress<DeviceFile> progress, CancellationToken cancel);
+
+        Task<IEnumerable<DeviceFile>> GetProjects(DeviceModel device, NetworkCredential userCredentials, IProgress<DeviceFile> progress, CancellationToken cancel);
+
+        Task<DateTime> GetTimestamp(DeviceFile file, NetworkCredential userCredentials, CancellationToken cancel);
+
+        Task<bool> IsOnline(DeviceModel device, int timeout = 2000);
+    }
+}

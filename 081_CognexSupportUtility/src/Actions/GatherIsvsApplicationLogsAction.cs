@@ -1,0 +1,17 @@
+using System;
+using System.IO;
+
+namespace Cognex.SupportUtility.Actions
+{
+  internal class GatherIsvsApplicationLogsAction : CopyDirectoryBase
+  {
+    public override Framework.Category Category => Framework.Category.Iscve;
+
+    /// <summary>
+    /// Copies logs from the user's documents folder into logs/isvs.
+    /// </summary>
+    protected override DirectoryInfo SourceDirectory => GetDirectory(Environment.SpecialFolder.Personal, @"In-Sight Vision Suite\Logs");
+    protected override String DestinationDirectory => @"logs/isvs";
+    protected override String FilesDescription => "ISVS Logs";
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.IO;
+
+namespace Cognex.SupportUtility.Actions
+{
+	internal sealed class ListCognexProgramFiles : DirectoryListingActionBase
+	{
+    public override String OutputFileName => "directory_programfiles_cognex.txt";
+    /// <summary>
+    /// Lists the Cognex folder under Program Files, including version details for DLLs.
+    /// </summary>
+    public override DirectoryInfo PathToList => GetDirectory(Environment.SpecialFolder.ProgramFiles, @"Cognex");
+  }
+}

@@ -1,0 +1,37 @@
+namespace Cognex.SupportUtility.Actions
+{
+	using System;
+	using System.IO;
+	using Framework;
+
+	/// <summary>
+	/// Action to list the directory with the installed designers.
+	/// </summary>
+	internal sealed class LogDesignerInstallerDirectoryListingAction : DirectoryListingActionBase
+	{
+		#region Public Properties
+		
+		public override Category Category { get; } = Category.Cdvp;
+
+
+		public override string OutputFileName { get; } = "designer_install_directory.txt";
+
+		/// <summary>
+		/// ProgramFiles follows process bitness, so a 32-bit build on 64-bit Windows lists the x86
+		/// folder, the same one the installer listing uses.
+		/// </summary>
+		public override string PathToList { get; } = Path.Combine(
+			Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),
+			"Cognex");
+	
+		#endregion
+
+		#region Construction
+
+		public LogDesignerInstallerDirectoryListingAction()
+		{
+		}
+
+		#endregion
+	}
+}

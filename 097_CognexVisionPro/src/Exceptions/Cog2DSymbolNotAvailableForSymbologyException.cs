@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Cognex.VisionPro.Exceptions 
+{
+  // CogDoc - notice data here is parsed by a program, just follow the 
+  // existing format...
+  /// <summary>
+  /// The exception that is thrown when the symbol is not a
+  /// Data Matrix symbol. (<see cref="Cog2DSymbolTrainResult.Symbology"/>
+  /// is not set to 'DataMatrix'.)
+  /// </summary>
+  [System.Serializable()]
+    public class Cog2DSymbolNotAvailableForSymbologyException : Cognex.VisionPro.CogException
+  {
+
+    /// <summary>
+    /// Function for internal serialization.
+    /// </summary>
+    protected Cog2DSymbolNotAvailableForSymbologyException(SerializationInfo info, StreamingContext ctxt) : 
+      base(info, ctxt) 
+    {
+    }
+
+    /// <summary>
+    /// Constructor with message and inner exception.
+    /// </summary>
+    public Cog2DSymbolNotAvailableForSymbologyException(string message, 
+                                    System.Exception innerException) :
+      base(message, innerException) 
+    {
+        }
+
+        /// <summary>
+        /// Constructor with message.
+        /// </summary>
+        public Cog2DSymbolNotAvailableForSymbologyException(string message)
+      : base(message) 
+    {
+        }
+
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+      public Cog2DSymbolNotAvailableForSymbologyException()
+    {
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Cognex.VisionPro.Exceptions 
+{
+  // CogDoc - notice data here is parsed by a program, just follow the 
+  // existing format...
+  /// <summary>
+  /// The exception that is thrown when the symbol was not found.
+  /// (<see cref="Cog2DSymbolResult.Found"/> is False.)
+  /// </summary>
+  [System.Serializable()]
+    public class Cog2DSymbolNotFoundException : Cognex.VisionPro.CogException
+  {
+
+    /// <summary>
+    /// Function for internal serialization.
+    /// </summary>
+    protected Cog2DSymbolNotFoundException(SerializationInfo info, StreamingContext ctxt) : 
+      base(info, ctxt) 
+    {
+    }
+
+    /// <summary>
+    /// Constructor with message and inner exception.
+    /// </summary>
+    public Cog2DSymbolNotFoundException(string message, 
+                                    System.Exception innerException) :
+      base(message, innerException) 
+    {
+        }
+
+        /// <summary>
+        /// Constructor with message.
+        /// </summary>
+        public Cog2DSymbolNotFoundException(string message)
+      : base(message) 
+    {
+        }
+
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+      public Cog2DSymbolNotFoundException()
+    {
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Cognex.VisionView.Platform.Diagnostics
+{
+    internal delegate string ProcessMessage(string message);
+}

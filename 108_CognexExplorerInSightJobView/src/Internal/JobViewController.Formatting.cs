@@ -1,0 +1,14 @@
+using Cognex.InSight;
+using Cognex.InSight.Controls;
+using Cognex.InSight.Cwl;
+using Cognex.InSight.Cwl.Forms;
+using Cognex.InSight.Explorer;
+using Cognex.InSight.Controls.UI.Internal;
+
+namespace Cognex.Explorer.InSight.JobView.Internal {
+  /// <summary>
+  ///   Summary description for JobViewController.
+  /// </summary>
+  public partial class JobViewController {
+  }
+}

@@ -1,0 +1,12 @@
+using Cognex.InSight;
+using Cognex.InSight.Controls;
+using Cognex.InSight.Controls.Display;
+using Cognex.InSight.Sensor;
+
+namespace Cognex.Explorer.InSight.JobView.Internal {
+  /// <summary>
+  ///   Summary description for JobViewController.
+  /// </summary>
+  public partial class JobViewController {
+  }
+}

@@ -1,0 +1,15 @@
+using Cognex.InSight;
+using Cognex.InSight.Controls;
+using Cognex.InSight.Controls.Display;
+using Cognex.InSight.Controls.UI;
+using Cognex.InSight.Controls.Display.Internal;
+using Telerik.WinControls.UI;
+using Cognex.InSight.Controls.UI.Internal;
+
+namespace Cognex.Explorer.InSight.JobView.Internal {
+  /// <summary>
+  ///   Summary description for JobViewController.
+  /// </summary>
+  public partial class JobViewController {
+  }
+}

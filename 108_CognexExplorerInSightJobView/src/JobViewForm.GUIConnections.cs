@@ -1,0 +1,6 @@
+using Cognex.InSight;
+
+namespace Cognex.Explorer.InSight.JobView {
+  public partial class JobViewForm {
+  }
+}

@@ -1,0 +1,12 @@
+#region Using directives
+#endregion Using directives
+
+namespace Cognex.Explorer.InSight.JobView
+{
+  /// <summary>
+  /// Handler for the activation of a validation assertion.
+  /// </summary>
+  /// <param name="sender">The validation control raising the event.</param>
+  /// <param name="e">Event arguments.</param>
+  public delegate void ValidationAssertionActivatedHandler(ValidationControl sender, ValidationAssertionArgs e);
+}

@@ -1,0 +1,28 @@
+namespace Cognex.VisionPro.Interop
+{
+	using System;
+	using System.Security;
+	using System.Security.Permissions;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using Microsoft.Win32;
+
+	/// <summary>
+	/// Dual interface: callable through the vtable or through IDispatch.
+	/// </summary>
+	[
+		ComImport,
+		SuppressUnmanagedCodeSecurity,
+		Guid("17DE5279-8258-46BD-9BE9-4C367EFADEB7"),
+		TypeLibType((short) 0x10D0 /*(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)*/)
+	]
+	public interface _CogToolRegion
+	{
+		/// <summary>
+		/// DispId must stay equal to the coclass's Refresh for dispatch calls to resolve.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(0x600040e4)]
+		void Refresh();
+	}
+}

@@ -1,0 +1,14 @@
+namespace Cognex.Designer.IDE.Annotations
+{
+    using System;
+
+    /// <summary>
+    /// ASP.NET attribute value: [RazorWriteLiteralMethod]
+    /// Indicates the method writes directly to the current response head.
+    /// In ASP.NET Razor this is the WriteLiteral method.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class RazorWriteLiteralMethodAttribute : Attribute
+    {
+    }
+}

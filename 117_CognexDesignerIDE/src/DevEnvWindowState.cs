@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace Cognex.Designer.IDE
+{
+	/// <summary>
+	/// Member orders fix serialized order: X, Y, Width, Height, then IsFullScreen.
+	/// </summary>
+	[DataContract(Name = "DevEnvWindowState")]
+	public class DevEnvWindowState
+	{
+		[DataMember(Order = 4)]
+		public double Height { get; set; }
+
+		[DataMember(Order = 3)]
+		public double Width { get; set; }
+
+		[DataMember(Order = 1)]
+		public double X { get; set; }
+
+		[DataMember(Order = 2)]
+		public double Y { get; set; }
+
+		[DataMember(Order = 5)]
+		public bool IsFullScreen { get; set; }
+	}
+}

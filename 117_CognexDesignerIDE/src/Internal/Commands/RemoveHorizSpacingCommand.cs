@@ -1,0 +1,62 @@
+using Cognex.Designer.Core;
+using System;
+using System.Linq;
+
+namespace Cognex.Designer.IDE.Internal.Commands
+{
+    /// <summary>
+    /// Undoable command for removing horizontal spacing from a group of visible components.
+    /// </summary>
+    public class RemoveHorizSpacingCommand : GroupPositioningCommand<object>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RemoveHorizSpacingCommand"/> class.
+        /// </summary>
+        /// <param name="elements">Collection of visible components to position.</param>
+        public RemoveHorizSpacingCommand(IRectangle[] elements) : base(elements, null)
+        {
+        }
+
+        /// <summary>
+        /// Executes the command on a group of components.
+        /// </summary>
+        /// <param name="components">The components to execute this command on.</param>
+        /// <param name="args">The argument to the command.</param>
+        protected override void ExecuteGroupCommand(IApplicationComponent[] components, object args)
+        {
+            var rects = components.ToRectangles();
+            // With fewer than two components there is no gap to close, so this case is rejected
+            // rather than ignored.
+            if (rects.Length <= 1)
+            {
+                throw new ArgumentException("This operation requires a minimum of two selected objects.");
+            }
+
+            // The leftmost component stays in place, and each following one is pulled against its
+            // neighbour's right edge. The query is lazy and is re-sorted on every Count and
+            // ElementAtOrDefault call, so X values changed earlier affect later ordering.
+            var orderedRectangles = rects.Select(comp => comp).OrderBy(comp => comp.X);
+
+            for (var i = 0; i <= orderedRectangles.Count() - 2; i++)
+            {
+                var leftComp = orderedRectangles.ElementAtOrDefault(i);
+                var rightComp = orderedRectangles.ElementAtOrDefault(i + 1);
+                var leftSize = new Bounds(leftComp);
+                var rightSize = new Bounds(rightComp);
+                // Example: left at X 10 with width 50, right at X 80. The shift is -20 and right
+                // moves to 60. An overlap gives a positive shift.
+                var shift = (leftSize.Left + leftSize.Width) - rightSize.Left;
+                rightComp.X = rightComp.X + shift;
+            }
+        }
+
+        /// <summary>
+        /// Gets the string that describes the type of this command.
+        /// </summary>
+        /// <returns>The string that describes the type of this command.</returns>
+        protected override string GetCommandType()
+        {
+            return "Remove Horizontal Spacing";
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Input;
+
+namespace Cognex.Designer.IDE.MainMenu
+{
+  /// <summary>
+  /// Menu type flags.
+  /// </summary>
+  [Flags]
+  public enum ActionType
+  {
+    /// <summary>
+    /// Not a menu action.
+    /// </summary>
+    None = 0,
+
+    /// <summary>
+    /// Menu item.
+    /// </summary>
+    MenuItem = 1,
+
+    /// <summary>
+    /// Toolbar item
+    /// </summary>
+    Toolbar = 2,
+
+    /// <summary>
+    /// Keypress
+    /// </summary>
+    KeyPress = 4,
+
+    /// <summary>
+    /// Menu and toolbar item.
+    /// </summary>
+    MenuAndToolbar = 3,
+
+    /// <summary>
+    /// All flags.
+    /// </summary>
+    All = 7
+  }
+
+  /// <summary>
+  /// Main menu extension interface.
+  /// </summary>
+  public interface IMenuAction : ISystemAction
+  {
+    /// <summary>
+    /// Only set if ActionType includes keypress
+    /// </summary>
+    KeyGesture KeyGesture { get; }
+
+    /// <summary>
+    /// Toolbar view support for menu actions
+    /// </summary>
+    ActionType ActionType { get; }
+  }
+}

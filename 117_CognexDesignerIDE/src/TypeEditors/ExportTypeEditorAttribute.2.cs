@@ -1,0 +1,22 @@
+using System;
+using System.Composition;
+
+namespace Cognex.Designer.IDE.TypeEditors
+{
+    /// <summary>
+    /// Attribute used to export type editors.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    [MetadataAttribute]
+    public class ExportTypeEditorAttribute : ExportAttribute
+    {
+        /// <summary>
+        /// Gets the id of the type editor.
+        /// </summary>
+        public String Id { get; private set; }
+        /// <summary>
+        /// Gets the types that this type editor supports.
+        /// </summary>
+        public Type[] SupportedTypes { get; private set; }
+    }
+}

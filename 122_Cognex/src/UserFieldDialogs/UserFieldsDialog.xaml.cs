@@ -1,0 +1,70 @@
+using Cognex.Designer.Authentication.IDE.Properties;
+using Cognex.Designer.Authentication.Internal;
+using Cognex.Designer.Themes.Controls;
+
+using System.Collections.Generic;
+
+namespace UserFieldDialogs
+{
+    /// <summary>
+    /// Interaction logic for UserFieldsDialog.xaml
+    /// </summary>
+    internal partial class UserFieldsDialog : DesignerDialogWindow
+    {
+        /// <summary>
+        /// Set to true in the constructor; nothing else shown here reads or writes it.
+        /// </summary>
+        private bool _fieldEditorIsValid;
+
+        private bool _validateResult;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UserFieldsDialog"/> class.
+        /// </summary>
+        public UserFieldsDialog()
+        {
+            // Must run before anything touches fieldEditor, which the XAML creates.
+            this.InitializeComponent();
+            this.CancelButtonClicked += this.CancelEditDefinition;
+
+            _fieldEditorIsValid = true;
+
+            this.OkButtonClicked += this.OnClicked;
+        }
+
+        public List<UserField> GetUserFields()
+        {
+            return this.fieldEditor.GetUserFields();
+        }
+
+        public void SetUserFields(List<UserField> definition)
+        {
+            this.fieldEditor.SetUserFields(definition);
+        }
+
+        public UserField[] GetUserFieldArray()
+        {
+            return this.fieldEditor.ToUserFieldArray();
+        }
+
+        /// <summary>
+        /// Returns whatever SetOkEnabled last stored, false until it is called.
+        /// </summary>
+        public bool GetOkEnabled()
+        {
+            return _validateResult;
+        }
+
+        public void SetOkEnabled(bool value)
+        {
+            _validateResult = value;
+        }
+
+        private void CancelEditDefinition(object sender, System.Windows.RoutedEventArgs e)
+        {
+            // Makes the caller's ShowDialog return false, so the editor's changes are not applied.
+            this.DialogResult = false;
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Cognex.Rbbt;
+using Cognex.Rbbt.Interop;
+namespace MivaNix.Framework.Implementation {
+/// <summary>
+/// Values cross the native boundary as integers, so the numbers must stay in step with the native
+/// side.
+/// </summary>
+public enum ScriptBuildModeConstants
+{
+Release = 0,
+Debug = 1,
+}
+}

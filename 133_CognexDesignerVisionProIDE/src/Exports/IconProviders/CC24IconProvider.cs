@@ -1,0 +1,44 @@
+using System.Composition;
+using System.Windows.Media;
+
+using Cognex.Designer.IDE.Internal;
+using Cognex.Designer.VisionPro.CommCard;
+
+namespace Cognex.Designer.VisionPro.IDE.Exports.IconProviders
+{
+    /// <summary>
+    /// This export is here to work around Prism's inability to resolve assemblies with the Pack URI format.
+    /// Most of our icons are in the Cognex.Designer.Resources.IDE.dll, which adds the 2nd assembly for resolution.
+    /// Without this export, the Prism lookup would fail (VS cannot currently handle such complicated assembly paths).
+    /// </summary>
+    [Export(typeof(IIconProvider<CC24>))]
+    internal class CC24IconProvider : IIconProvider<CC24>
+    {
+        /// <summary>
+        /// Never changes, so the comm card icon is always shown without an overlay.
+        /// </summary>
+        private readonly bool isOverlaySupported = false;
+        private object subject;
+
+        public ImageSource GetIcon()
+        {
+            // Ignores Subject, so every CC24 instance gets the same icon, looked up by the CC24
+            // type.
+            return (ImageSource)AssemblyResourceLoader.GetIconFor(typeof(CC24));
+        }
+
+        public bool IsOverlaySupported
+        {
+            get { return this.isOverlaySupported; }
+        }
+
+        /// <summary>
+        /// Stored only, because GetIcon never reads it.
+        /// </summary>
+        public object Subject
+        {
+            get { return this.subject; }
+            set { this.subject = value; }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
+{
+  using Cognex.Designer.Core;
+  using Cognex.Designer.IDE.Controls.Forms;
+  using Cognex.Designer.IDE.Documents;
+  using Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder;
+  using System.Composition;
+
+  /// <summary>
+  /// Recorder Block object editor.
+  /// </summary>    
+  [Export(typeof(IObjectEditor))]
+  internal partial class RecorderBlockObjectEditor : ObjectEditor<RecorderBlock>
+  {
+    /// <inheritdoc/>
+    public override void Open(IApplicationComponent subject, string path = "")
+    {
+      var dialog = new RecorderProperties();
+      var block = (RecorderBlock)subject;
+      // The dialog is shown the absolute form of the root directory, and the value it returns is
+      // stored as is, without converting back.
+      dialog.RootDirectory = this.environmentPathConverter.ConvertToAbsoluteFilePath(block.RootDirectory);
+      dialog.FileFormat = block.FileFormat;
+      dialog.RecorderType = block.RecorderName;
+      dialog.RecordMode = block.RecordMode;
+      bool? result = dialog.ShowCenteredDialog();
+      // A cancelled or dismissed dialog (false or null) leaves the block unchanged.
+      if (result != true)
+      {
+        return;
+      }
+
+      block.RootDirectory = dialog.RootDirectory;
+      block.FileFormat = dialog.FileFormat;
+      block.RecorderName = dialog.RecorderType;
+      block.RecordMode = dialog.RecordMode;
+    }
+  }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Composition;
+using System.Windows.Media;
+using Cognex.Designer.IDE.Internal;
+
+namespace Cognex.Designer.VisionPro.IDE.Internal.Providers.CategoryInfoProviders
+{
+    /// <summary>
+    /// <see cref="ICategoryInfoProvider" /> implementation for Tools category.
+    /// </summary>
+    [Export(typeof(ICategoryInfoProvider))]
+    internal partial class ToolCategoryInfoProvider : ICategoryInfoProvider
+    {
+        #region ISubjectItemIconProvider Members
+
+        /// <summary>
+        /// Gets icon.
+        /// </summary>
+        /// <returns> Icon. </returns>
+        public ImageSource GetIcon()
+        {
+            // The path is parsed as an absolute Uri, and new Uri throws if the path is relative.
+            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath));
+        }
+
+        /// <summary>
+        /// Only stored for the interface. Nothing in this class reads it.
+        /// </summary>
+        object m_subject;
+
+        /// <summary>
+        /// Gets/Sets subject.
+        /// </summary>
+        public object Subject
+        {
+            get { return m_subject; }
+            set { m_subject = value; }
+        }
+
+        /// <summary>
+        /// Whether or not subject supports overlay.
+        /// </summary>
+        public bool IsOverlaySupported
+        {
+            get { return false; }
+        }
+
+        #endregion
+
+        #region ICategoryInfoProvider Members
+
+        /// <summary>
+        /// Category name.
+        /// </summary>
+        public string CategoryName
+        {
+            get { return CommonResources.PATTERN_TOOLS_CATEGORY_NAME; }
+        }
+
+        /// <summary>
+        /// Category icon path.
+        /// </summary>
+        public string CategoryImagePath
+        {
+            get { return ITEM_ICON_VISION_TOOLS; }
+        }
+        /// <summary>
+        /// Category order.
+        /// </summary>
+        public byte OrderNumber
+        {
+            // Sort key among categories; comes after the camera category, which uses 1.
+            get { return 2; }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+namespace Cognex.VisionPro.QuickBuild.IO
+{
+	///<summary>
+	///This enumeration specifies constants that define the direction of the MCB Connector ports.
+	///</summary>
+	public enum CogIOMCBPortDirectionConstants
+	{
+        ///<summary>
+        ///Undefined
+        ///</summary>
+        Undefined = 0,
+		///<summary>
+		///Output.
+		///</summary>
+		Output = 1,
+		///<summary>
+		///Input.
+		///</summary>
+		Input = 2
+	}
+}

@@ -1,0 +1,13 @@
+namespace Cognex.Designer.Communications.DataFormatProviders
+{
+	using Cognex.Designer.Communications.Internal;
+	using Cognex.Designer.Communications.Properties;
+
+	/// <summary>
+	/// The PLC protocol type for EthernetIP.
+	/// </summary>
+	/// <seealso cref="Cognex.Designer.Communications.DataFormatProviders.ReadOnlyPlcProtocol" />
+	public class EthernetIpPlcProtocol : ReadOnlyPlcProtocol
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Cognex.Designer.Communications.Properties;
+
+namespace Cognex.Designer.Communications.DataFormatProviders
+{
+	public partial class ProfinetPlcProtocol : ReadOnlyPlcProtocol
+	{
+	}
+}

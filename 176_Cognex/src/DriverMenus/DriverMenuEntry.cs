@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using DeviceParameters;
+using Cognex.Designer.IDE.Explorer;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
+using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
+using Cognex.Designer.Devices;
+using Cognex.Designer.Devices.IDE.Internal;
+using Cognex.Designer.Devices.IDE.Properties;
+
+namespace DriverMenus
+{
+	internal partial class DriverMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
+	{
+		public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] selectedNodes)
+		{
+			// One entry per driver, labelled with the driver name; with a single driver there is
+			// no submenu and Execute handles it.
+			if (qyZiBEfBZi.Length > 1)
+			{
+				var entries = new List<IBaseNodeContextMenuEntry>();
+				foreach (var driver in qyZiBEfBZi)
+				{
+					var dConnection = new DeviceConnection { DeviceCategory = Q8BixeRoCo, DriverName = driver };
+					var command = new DynamicBaseNodeContextMenuEntry(ö => oPZimlhyKp.ConfigureDevice(dConnection), new SimpleContextMenuEntryMetadata(string.Format(Resources.Using0, driver)), ModeProvider);
+					entries.Add(command);
+				}
+				return entries;
+			}
+			return null;
+		}
+
+		public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] selectedNodes)
+		{
+			// The header is the category name itself.
+			return new SimpleContextMenuEntryMetadata(Q8BixeRoCo);
+		}
+
+		public bool IsVisible(IBaseNode[] selectedNodes)
+		{
+			return true;
+		}
+
+		public void Execute(IBaseNode[] selectedNodes)
+		{
+			DeviceConnection dConnection = null;
+			// Only acts with a single driver; with several, selection happens through the submenu.
+			if (qyZiBEfBZi.Length == 1)
+			{
+				dConnection = new DeviceConnection();
+				dConnection.DeviceCategory = Q8BixeRoCo;
+				dConnection.DriverName = qyZiBEfBZi[0];
+				oPZimlhyKp.ConfigureDevice(dConnection);
+			}
+		}
+
+	}
+}

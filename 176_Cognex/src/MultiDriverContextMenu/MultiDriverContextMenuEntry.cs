@@ -1,0 +1,79 @@
+namespace MultiDriverContextMenu {
+  internal partial class MultiDriverContextMenuEntry : Cognex.Designer.IDE.Explorer.ContextMenu.BaseNodeContextMenuEntry, Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry
+  {
+    #region interface IBaseNodeContextMenuEntry 
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public System.Collections.Generic.IEnumerable<Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry> GetSubItems(Cognex.Designer.IDE.Explorer.IBaseNode[] nodes)
+    {
+      // With one driver or none there is no submenu. One driver is handled by Execute instead.
+      if (SKhYVauwdb.Length <= 1)
+      {
+        return null;
+      }
+
+      System.Collections.Generic.List<Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry> subItems = new System.Collections.Generic.List<Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry>();
+
+      foreach (string driver in SKhYVauwdb)
+      {
+        // A fresh context per driver keeps each menu action bound to its own driver's connection.
+        DriverSelectionContext selection = new DriverSelectionContext ();
+        selection.owner = this;
+        selection.dConnection = new Cognex.Designer.Devices.IDE.Internal.DeviceConnection ();
+        selection.dConnection.DeviceCategory = this.T1UYxO7WAm;
+        selection.dConnection.DriverName = driver;
+        System.Action<Cognex.Designer.IDE.Explorer.IBaseNode[]> action = selection.SelectDriver;
+        // Submenu items have no order or category set, so they appear in the driver array's order
+        // as given to the constructor.
+        Cognex.Designer.IDE.Explorer.ContextMenu.SimpleContextMenuEntryMetadata metadata = new Cognex.Designer.IDE.Explorer.ContextMenu.SimpleContextMenuEntryMetadata (string.Format (Cognex.Designer.Devices.IDE.Properties.Resources.Using0, driver));
+        Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry entry = new Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry(action, metadata, this.ModeProvider);
+        subItems.Add(entry);
+      }
+
+      return subItems;
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public Cognex.Designer.IDE.Explorer.ContextMenu.ContextMenuEntryMetadata GetInternalMetaData(Cognex.Designer.IDE.Explorer.IBaseNode[] nodes)
+    {
+      return new Cognex.Designer.IDE.Explorer.ContextMenu.SimpleContextMenuEntryMetadata (this.T1UYxO7WAm);
+    }
+    #endregion
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public bool IsVisible(Cognex.Designer.IDE.Explorer.IBaseNode[] nodes)
+    {
+      return true;
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void Execute(Cognex.Designer.IDE.Explorer.IBaseNode[] nodes)
+    {
+      // A click acts directly only with exactly one driver. With several drivers the subitems do
+      // the work, and with none nothing happens.
+      if (SKhYVauwdb.Length == 1)
+      {
+        Cognex.Designer.Devices.IDE.Internal.DeviceConnection deviceConnection = new Cognex.Designer.Devices.IDE.Internal.DeviceConnection();
+        deviceConnection.DeviceCategory = T1UYxO7WAm;
+        deviceConnection.DriverName = SKhYVauwdb [0];
+        wWNY85YmMS.EditDeviceParameters (deviceConnection);
+      }
+    }
+
+    private sealed class DriverSelectionContext
+    {
+      internal MultiDriverContextMenuEntry owner;
+      internal Cognex.Designer.Devices.IDE.Internal.DeviceConnection dConnection;
+
+      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+      internal void SelectDriver (Cognex.Designer.IDE.Explorer.IBaseNode[] obj)
+      {
+        // The connection is edited through the owning entry's field, so every driver choice
+        // targets the same node.
+        owner.wWNY85YmMS.EditDeviceParameters (dConnection);
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,3 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("87.0.0.0")]

@@ -1,0 +1,34 @@
+using System;
+using System.Windows;
+using Cognex.Designer.Editor.Modes;
+using Cognex.Designer.HMI.IDE.DocumentEditors;
+using Cognex.Designer.HMI.IDE.Properties;
+using Cognex.Designer.IDE.Documents;
+using Cognex.Designer.IDE.Internal;
+using Cognex.Designer.IDE.MainMenu;
+using System.Composition;
+
+namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
+{
+  [Export(typeof (IMenuAction))]
+  internal partial class ReplaceTagsAction : HmiAction
+  {
+    protected override bool CanExecute(object obj)
+    {
+      // Disabled only when there is neither a multiple nor a single selection; Multiple is read
+      // without a null check.
+      if (UIHelper.Selection.Multiple.Length == 0)
+      {
+        if (UIHelper.Selection.Single == null)
+        {
+          return false;
+        }
+      }
+
+      // Even with a selection, the mode and document rules of HmiAction still apply.
+      return base.CanExecute(obj);
+    }
+
+    protected override void OnExecute(object obj) => Cognex.Designer.HMI.IDE.Actions.Edit.ReplaceTags();
+  }
+}

@@ -1,0 +1,27 @@
+using System;
+using Cognex.Designer.Editor.Modes;
+using Cognex.Designer.HMI.IDE.DocumentEditors;
+using Cognex.Designer.IDE.Documents;
+using Cognex.Designer.IDE.MainMenu;
+
+namespace Cognex.Designer.HMI.IDE.Actions.Internal
+{
+  internal abstract partial class HmiAction : MenuActionBase
+  {
+    private readonly IDocumentManager _documentManager;
+    private readonly IDevEnvModeProvider _modeProvider;
+
+    /// <summary>
+    /// Enabled only in Runtime mode and only while the current document is a UIEditor page.
+    /// </summary>
+    protected override bool CanExecute(object obj) => 
+      this._modeProvider.Mode == DevEnvMode.Runtime && this._documentManager.CurrentDocument is UIEditor ;
+
+    /// <summary>
+    /// Visibility follows the document type alone, so an action can be visible but disabled outside
+    /// Runtime mode.
+    /// </summary>
+    private void OnOpenedDocumentsChanged(object sender, EventArgs e) => 
+      this.IsVisible = this._documentManager.CurrentDocument is UIEditor ;
+  }
+}

@@ -1,0 +1,113 @@
+namespace MivaNix {
+    using System;
+    using System.Runtime;
+    using System.Runtime.InteropServices;
+
+    using Cognex.Rbbt;
+    using Cognex.Rbbt.Interop;
+
+    /// <summary>
+    /// Managed view of a native script exception. Each member forwards through the handle on every
+    /// call, and no values are cached.
+    /// </summary>
+    public sealed class ScriptException : VisionException, IObject {
+
+        private InteropHandle _interopHandle;
+        public override IInteropHandle Handle => _interopHandle;
+
+        /// <summary>
+        /// Internal, so only the interop layer creates instances. The handle is stored unchecked,
+        /// and the members test it for null.
+        /// </summary>
+        internal ScriptException(InteropHandle handle) {
+            _interopHandle = handle;
+        }
+
+        public override VisionExceptionCodes Code {
+            get {
+                // A null handle counts as disposed and is rejected before a null pointer can reach
+                // native code.
+                if (_interopHandle == null) {
+                    throw new ObjectDisposedException("Handle");
+                }
+                var result = InteropSupport.MivaNix_ScriptException_Get_Code(Conversion.ToHandle(this), out VisionExceptionCodes _OutResult_);
+                // Checked before the out value is returned, since it has no meaning after a failed
+                // call.
+                result.ThrowIfError();
+                return _OutResult_;
+            }
+        }
+
+        public override String Message {
+            get {
+                if (_interopHandle == null) {
+                    throw new ObjectDisposedException("Handle");
+                }
+                var result = InteropSupport.MivaNix_ScriptException_Get_Message(Conversion.ToHandle(this), out IntPtr _OutResult_);
+                result.ThrowIfError();
+                // The returned pointer is converted into a new managed string on each read.
+                return Conversion.GetString(_OutResult_);
+            }
+        }
+
+        public override String ToString() {
+            if (_interopHandle == null) {
+                throw new ObjectDisposedException("Handle");
+            }
+            var result = InteropSupport.MivaNix_ScriptException_ToString_(Conversion.ToHandle(this), out IntPtr _OutResult_);
+            result.ThrowIfError();
+            return Conversion.GetString(_OutResult_);
+        }
+
+        public override int GetHashCode() {
+            // equal for objects wrapping the same unmanaged object
+            if (Handle == null) {
+                throw new ObjectDisposedException("Handle");
+            }
+            // The hash comes from the native address, so two wrappers of one native object hash
+            // alike.
+            return Handle.Address.GetHashCode();
+        }
+        public override bool Equals(Object obj) {
+            if (obj == null) {
+                // an object is never equal to null
+                return false;
+            }
+            // if equals is called, assume this class will be wrapped for the hashcode check
+            // as long as any implementation of hashcode does return 'x.GetType() == this.GetType() && x.Handle == this.Handle' somehow
+            return obj.GetHashCode() == GetHashCode();
+        }
+        public static bool operator ==(ScriptException a, ScriptException b) {
+            // Cast to object so the null test does not call this operator again.
+            if ((object)a == null) {
+                // null cannot wrap an object, so is only equal to another null
+                return (object)b == null;
+            }
+            return a.Equals(b);
+        }
+        public static bool operator !=(ScriptException a, ScriptException b) {
+            return !(a == b);
+        }
+        /// <summary>
+        /// Entry points into the native library. Names and signatures must match its exports
+        /// exactly.
+        /// </summary>
+        private class InteropSupport {
+            [DllImport("MivaNix.Core.ffi.dll")]
+            public static extern InstanceData MivaNix_ScriptException_Get_Code(
+                /* nint */ IntPtr instance, 
+                out VisionExceptionCodes _OutResult_);
+
+            [DllImport("MivaNix.Core.ffi.dll")]
+            public static extern InstanceData MivaNix_ScriptException_Get_Message(
+                /* nint */ IntPtr instance, 
+                out /* nint */ IntPtr _OutResult_);
+
+            [DllImport("MivaNix.Core.ffi.dll")]
+            public static extern InstanceData MivaNix_ScriptException_ToString_(
+                /* nint */ IntPtr instance, 
+                out /* nint */ IntPtr _OutResult_);
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Cognex.InSight.Controls.Authorization
+{
+  /// <summary>
+  /// Outcome of a log-on dialog: dismissed, logged on or logged off.
+  /// </summary>
+  public enum AuthorizationUIResult
+  {
+    Cancel,
+    LogOn,
+    LogOff
+  }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.InteropServices;
+
+#pragma warning disable CS1591 // disable "missing XML comment" warning for public members
+
+namespace Cognex.VisionPro
+{
+    /// <summary>
+    /// A set of flags for serialization options.
+    /// </summary>
+    [FlagsAttribute]
+    [GuidAttribute("5CFFE8A0-9C3C-4a17-9EA7-C09579D80B8E")]
+    [ComVisible(true)]
+    public enum CogSerializationOptionsConstants
+    {
+        /// <summary>
+        /// Serializes parameters only.
+        /// </summary>
+        Minimum = 0,
+        /// <summary>
+        /// Serializes Results.
+        /// </summary>
+        Results = 1,
+        /// <summary>
+        /// Serializes Run-time Input Images.
+        /// </summary>
+        InputImages = 256,
+        /// <summary>
+        /// Serializes Run-time Output Images.
+        /// </summary>
+        OutputImages = 512,
+        /// <summary>
+        /// Serializes Run-time Images from any enabled internal tool blocks.
+        /// </summary>
+        ToolBlockTerminalImages = 1024,
+        /// <summary>
+        /// Excludes serializing data bindings.
+        /// </summary>
+        ExcludeDataBindings = 2048,
+        /// <summary>
+        /// Serializes Results, Run-time Input Images, Output Images and ToolBlockTerminalImages.
+        /// </summary>
+        All = 1793,
+    }
+}

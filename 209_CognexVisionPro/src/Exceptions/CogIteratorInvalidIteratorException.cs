@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Cognex.VisionPro.Exceptions
+{
+	/// <summary>
+	/// This exception is thrown when an iterator is invalid.
+	/// </summary>
+	[Serializable]
+	public class CogIteratorInvalidIteratorException : CogException
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CogIteratorInvalidIteratorException"/> class.
+		/// </summary>
+		public CogIteratorInvalidIteratorException()
+		{}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CogIteratorInvalidIteratorException"/> class.
+		/// </summary>
+		/// <param name="msg">A String containing a message describing the error. This will override the default message.</param>
+		public CogIteratorInvalidIteratorException(String msg)
+			: base(msg)
+		{}
+		
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CogIteratorInvalidIteratorException"/> class.
+		/// </summary>
+		/// <param name="msg">A String containing a message describing the error. This will override the default message.</param>
+		/// <param name="inrEx">The innerException that caused this exception.</param>
+		public CogIteratorInvalidIteratorException(String msg, Exception inrEx)
+			: base(msg, inrEx)
+		{}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CogIteratorInvalidIteratorException"/> class.
+		/// </summary>
+		/// <param name="info">Serialization information object.</param>
+		/// <param name="ctxt">Description of the source and destination of the serialization.</param>
+		protected CogIteratorInvalidIteratorException(SerializationInfo info, StreamingContext ctxt)
+			: base(info, ctxt)
+		{}
+	}
+}

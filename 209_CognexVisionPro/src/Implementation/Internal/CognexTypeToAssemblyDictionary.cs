@@ -1,0 +1,16 @@
+namespace Cognex.VisionPro.Implementation.Internal
+{
+    using Cognex.VisionPro;
+    using System.Collections.Immutable;
+    using System.Runtime.Loader;
+
+    public partial class CognexTypeToAssemblyDictionary
+    {
+        /// <summary>
+        /// Explicit so parameterless construction stays available if other parts add constructors.
+        /// </summary>
+        public CognexTypeToAssemblyDictionary()
+        {
+        }
+    }
+}

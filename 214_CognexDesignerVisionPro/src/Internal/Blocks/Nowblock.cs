@@ -1,0 +1,30 @@
+using Cognex.Designer.Core;
+using Cognex.Designer.Sequences;
+using Cognex.Designer.VisionPro.Properties;
+using System;
+
+namespace Cognex.Designer.VisionPro.Internal.Blocks
+{
+    [DisplayName(typeof(Resources), "Now")]
+    [TypeName("NowBlock")]
+    [Category(typeof(Resources), "Structure")]
+    [Description(typeof (Resources), "SequenceBlockWhichReturnsTheCurrentDateAndTimeOn")]
+    public class NowBlock : Block
+    {
+        private readonly Pin _dateTimePin;
+
+        /// <summary>Constructor.</summary>
+        public NowBlock()
+        {
+            // The output pin carries a DateTime value.
+            _dateTimePin = CreateOutputPin(Resources.NowBlock_DateTimePin, typeof (DateTime));
+        }
+
+        /// <summary>Execute the block's operation.</summary>
+        protected override void ExecuteSequence()
+        {
+            // Local time, read on each execution, so every run outputs the time of that run.
+            _dateTimePin.Value = DateTime.Now;
+        }
+    }
+}

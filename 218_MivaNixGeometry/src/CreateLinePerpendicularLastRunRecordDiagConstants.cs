@@ -1,0 +1,19 @@
+using System;
+
+namespace MivaNix.Geometry
+{
+	/// <summary>
+	/// The inputs and the output line take 0x10, 0x20 and 0x40, after the image bits.
+	/// </summary>
+	[Flags]
+	public enum CreateLinePerpendicularLastRunRecordDiagConstants : uint
+	{
+		None     = 0,
+		InputImageByReference = 0x00000001U,
+		InputImageDeepCopy = 0x00000004U,
+		Point = 0x00000010U,
+		Line = 0x00000020U,
+		OutputLine = 0x00000040U,
+		All	    = 0xFFFFFFFFU,
+	}
+}

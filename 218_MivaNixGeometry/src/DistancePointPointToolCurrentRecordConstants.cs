@@ -1,0 +1,17 @@
+using System;
+
+namespace MivaNix.Geometry
+{
+	/// <summary>
+	/// Combinable bits for the image and the two endpoints being measured.
+	/// </summary>
+	[Flags]
+	public enum DistancePointPointCurrentRecordConstants : uint
+	{
+		None     = 0,
+		InputImage = 0x00000001U,
+		StartPoint = 0x00000002U,
+		EndPoint = 0x00000004U,
+		All	    = 0xFFFFFFFFU,
+	} // end enum DistancePointPointToolCurrentRecordConstants
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace MivaNix.Geometry
+{
+	/// <summary>
+	/// Only None and All are defined, so recording is all or nothing.
+	/// </summary>
+	[Flags]
+	public enum DistanceSegmentEllipseLastRunRecordConstants : uint
+	{
+		None     = 0,
+		All	    = 0xFFFFFFFFU,
+	} // end enum DistanceSegmentEllipseToolLastRunRecordConstants
+}

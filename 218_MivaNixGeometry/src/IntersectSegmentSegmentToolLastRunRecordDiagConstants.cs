@@ -1,0 +1,18 @@
+using System;
+
+namespace MivaNix.Geometry
+{
+	/// <summary>
+	/// Image bits are 0x1 and 0x4, and the segments are at 0x10 and 0x20.
+	/// </summary>
+	[Flags]
+	public enum IntersectSegmentSegmentLastRunRecordDiagConstants : uint
+	{
+		None     = 0,
+		InputImageByReference = 0x00000001U,
+		InputImageDeepCopy = 0x00000004U,
+		SegmentA = 0x00000010U,
+		SegmentB = 0x00000020U,
+		All	    = 0xFFFFFFFFU,
+	} // end enum IntersectSegmentSegmentToolLastRunRecordDiagConstants
+}

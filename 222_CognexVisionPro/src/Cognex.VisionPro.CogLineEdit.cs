@@ -1,0 +1,266 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using Microsoft.Win32;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using Cognex.VisionPro.Interop;
+using Cognex.VisionPro.Implementation;
+
+namespace Cognex.VisionPro
+{
+	/// <summary>
+	/// Wraps the ActiveX line editor; every member except the constructor and the sink hooks needs
+	/// the control to be created first, or it throws InvalidActiveXStateException.
+	/// </summary>
+	[AxHost.ClsidAttribute("{5d2afb41-7192-461e-9b1f-e6918a85df09}")]
+	[ToolboxBitmap(typeof(CogLineEdit), "Bitmaps.CogLineEdit.bmp")]
+	[ToolboxItem(true)]
+	[DefaultEvent("Changed")]
+	[DesignTimeVisible(true)]
+	[Obsolete("This class is obsolete.  Please use CogLineEditV2 instead.")]
+	public class CogLineEdit : AxHost
+	{
+		/// <summary>
+		/// Managed view of the edited line, kept so the same object comes back on every get instead
+		/// of a fresh wrapper each time.
+		/// </summary>
+		CogLine mSubject;
+		/// <summary>
+		/// The image is held here because the getter returns this field and never reads it back
+		/// from the control.
+		/// </summary>
+		ICogImage mImage;
+		private Cognex.VisionPro.Interop.CogLineEdit ocx = null;
+		private CogLineEditEventMulticaster eventMulticaster = null;		
+		private ConnectionPointCookie cookie;
+    
+		public CogLineEdit()
+			: base("5d2afb41-7192-461e-9b1f-e6918a85df09")
+		{
+		}
+ 
+		[DispId(unchecked((int)0x68030006))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual bool ReadOnly
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("ReadOnly", ActiveXInvokeKind.PropertyGet);
+				return ((_CogLineEdit)(this.ocx)).ReadOnly;
+			}
+			set
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("ReadOnly", ActiveXInvokeKind.PropertySet);
+				((_CogLineEdit)(this.ocx)).ReadOnly = value;
+			}
+		}
+			
+		[DispId(unchecked((int)0x68030005))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual bool HideSelectedSpaceName
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("HideSelectedSpaceName", ActiveXInvokeKind.PropertyGet);
+				return ((_CogLineEdit)(this.ocx)).HideSelectedSpaceName;
+			}
+			set
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("HideSelectedSpaceName", ActiveXInvokeKind.PropertySet);
+				((_CogLineEdit)(this.ocx)).HideSelectedSpaceName = value;
+			}
+		}
+			
+		[DispId(unchecked((int)0x68030004))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual bool HideFitInImage
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("HideFitInImage", ActiveXInvokeKind.PropertyGet);
+				return ((_CogLineEdit)(this.ocx)).HideFitInImage;
+			}
+			set
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("HideFitInImage", ActiveXInvokeKind.PropertySet);
+				((_CogLineEdit)(this.ocx)).HideFitInImage = value;
+			}
+		}
+			
+		[DispId(unchecked((int)0x68030003))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual bool ShowToolTips
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("ShowToolTips", ActiveXInvokeKind.PropertyGet);
+				return ((_CogLineEdit)(this.ocx)).ShowToolTips;
+			}
+			set
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("ShowToolTips", ActiveXInvokeKind.PropertySet);
+				((_CogLineEdit)(this.ocx)).ShowToolTips = value;
+			}
+		}
+			
+		[DispId(unchecked((int)0x68030002))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public virtual CogLine Subject
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertyGet);
+				// Only fills the cache when it is empty and the control holds a subject; a subject
+				// changed inside the control after the first read is not picked up.
+				if ((this.mSubject == null) && (((_CogLineEdit)(this.ocx)).Subject != null))
+					this.mSubject = (CogLine)CogInteropMarshal.GetObjectForInteropInterface(((_CogLineEdit)(this.ocx)).Subject);
+				return this.mSubject;
+			}
+			set
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
+				// The cache is updated before the control, so if the interop call throws, the
+				// getter still returns the new value.
+				this.mSubject = value;
+				if (value == null)
+					((_CogLineEdit)(this.ocx)).Subject = null;
+				else
+					((_CogLineEdit)(this.ocx)).Subject = (Cognex.VisionPro.Interop.CogLine)CogInteropMarshal.GetInteropInterfaceForObject(this.mSubject);
+	
+			}
+		}
+			
+		[DispId(unchecked((int)0x68030001))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public virtual ICogImage Image
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("Image", ActiveXInvokeKind.PropertyGet);
+				return mImage;
+			}
+			set
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("Image", ActiveXInvokeKind.PropertySet);
+				// Stored before the call, so after a failed set the getter returns the rejected
+				// image.
+				this.mImage = value;
+				try
+				{
+					((_CogLineEdit)(this.ocx)).Image = (Cognex.VisionPro.Interop.ICogImage)CogInteropMarshal.GetInteropInterfaceForObject(value);
+				}
+				catch(Exception e)
+				{
+					// Interop failures are rethrown as the managed exception the marshaller maps
+					// them to.
+					throw CogInteropMarshal.GetExceptionForInteropException(e);
+				}
+			}
+		}
+			
+		[DispId(unchecked((int)0x68030000))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public virtual object CogControls
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("CogControls", ActiveXInvokeKind.PropertyGet);
+				return ((_CogLineEdit)(this.ocx)).Controls;
+			}
+		}
+			
+		public event EventHandler Changed;
+	
+		public override void Refresh()
+		{
+			if (this.ocx == null)
+				throw new InvalidActiveXStateException("Refresh", ActiveXInvokeKind.MethodInvoke);
+			((_CogLineEdit)(this.ocx)).Refresh();
+		}
+			
+		[DispId(unchecked((int)0x68030007))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public bool ElectricIndicators
+		{
+			get
+			{
+				if (this.ocx == null)
+					throw new InvalidActiveXStateException("ElectricIndicators", ActiveXInvokeKind.MethodInvoke);
+				return ((_CogLineEdit)(this.ocx)).ElectricIndicators;
+			}
+		}
+		
+		/// <summary>
+		/// Connects the control's events to a multicaster that calls RaiseOnChange; any failure is
+		/// swallowed, so Changed simply never fires.
+		/// </summary>
+		protected override void CreateSink() 
+		{
+			try
+			{
+				// Create an event multicaster to hook up our event handlers to delegates.
+				eventMulticaster = new CogLineEditEventMulticaster(this);
+
+				// Use a helper class to create the connection.
+				cookie = new ConnectionPointCookie(this.ocx, eventMulticaster, typeof(Cognex.VisionPro.Interop.__CogLineEdit));
+			}
+				// catch all exceptions
+			catch (Exception) 
+			{
+			}
+		}
+
+		/// <summary>
+		/// Errors, including a null cookie when CreateSink failed, are ignored.
+		/// </summary>
+		protected override void DetachSink() 
+		{
+			try 
+			{
+				cookie.Disconnect();
+			}
+			// catch all exceptions
+			catch (Exception) 
+			{
+			}
+		}
+
+		protected override void AttachInterfaces() 
+		{
+			try 
+			{
+				// If the cast or GetOcx fails, ocx stays null and every member then throws
+				// InvalidActiveXStateException.
+				this.ocx = (Cognex.VisionPro.Interop.CogLineEdit) this.GetOcx();
+			}
+			catch (Exception) 
+			{
+			}
+		}
+
+		internal void RaiseOnChange(System.Object sender, System.EventArgs e) 
+		{
+			// Raised with the sender and arguments passed in by the multicaster, not this control.
+			if (Changed != null)
+				Changed(sender, e);
+		}
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Cognex.VisionPro.Exceptions
+{
+    /// <summary>
+    /// Defines the Exception type for errors that occur when the job manager
+    /// is online.
+    /// </summary>
+    [Serializable]
+    public class CogJobManagerOnlineException : CogException
+    {
+        /// <summary>
+        /// Read-only. Only the jobName overload sets a value other than "Unspecified".
+        /// </summary>
+        private readonly string _jobName;
+        ///<summary>
+        ///Initializes a new instance of the CogJobManagerOnlineException class.
+        ///</summary>
+        public CogJobManagerOnlineException() : base()
+        {
+            // Placeholder, so JobName is non-null when no name is given.
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogJobManagerOnlineException class with the specified information.
+        ///</summary>
+        ///<param name="msg">The error message that explains the reason for the exception.</param>
+        public CogJobManagerOnlineException(string msg) : base(msg)
+        {
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogJobManagerOnlineException class.
+        ///</summary>
+        ///<param name="jobName">The name of the Job that the exception was generated on.</param>
+        ///<param name="msg">The error message that explains the reason for the exception.</param>
+        public CogJobManagerOnlineException(string jobName, string msg) : base(msg)
+        {
+            _jobName = jobName;
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogJobManagerOnlineException class with a specified error message and a reference
+        ///to the inner exception that is the cause of this exception.
+        ///</summary>
+        ///<param name="msg">The error message that explains the reason for the exception.</param>
+        ///<param name="innerException">The exception that is the cause of the current exception.</param>
+        public CogJobManagerOnlineException(string msg, Exception innerException) : base(msg, innerException)
+        {
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogJobManagerOnlineException class with serialized data.
+        ///</summary>
+        ///<param name="info">The object that holds the serialized object data.</param>
+        ///<param name="context">An object that provides contextual information about the source or destination.</param>
+        protected CogJobManagerOnlineException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Gets the name of the Job that the exception was generated on.
+        ///</summary>
+        public string JobName
+        {
+            get
+            {
+                return _jobName;
+            }
+        }
+    }
+}

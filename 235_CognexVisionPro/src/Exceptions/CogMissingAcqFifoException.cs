@@ -1,0 +1,80 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Cognex.VisionPro.Exceptions
+{
+    /// <summary>
+    /// Defines the Exception type for errors that occur when a Job has no
+    /// acquisition fifo.
+    /// </summary>
+    [Serializable]
+    public class CogMissingAcqFifoException : CogException
+    {
+        /// <summary>
+        /// Read-only. Only the jobName overload stores a caller-given name; a null passed there is
+        /// kept as null.
+        /// </summary>
+        private readonly string _jobName;
+
+        ///<summary>
+        ///Initializes a new instance of the CogMissingAcqFifoException class.
+        ///</summary>
+        public CogMissingAcqFifoException() : base()
+        {
+            // Default name, so callers reading JobName need not check for null in this case.
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogMissingAcqFifoException class with the specified information.
+        ///</summary>
+        ///<param name="msg">The error message that explains the reason for the exception.</param>
+        public CogMissingAcqFifoException(string msg) : base(msg)
+        {
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogMissingAcqFifoException class with the specified information.
+        ///</summary>
+        ///<param name="jobName">The name of the Job that the exception was generated on.</param>
+        ///<param name="msg">The error message that explains the reason for the exception.</param>
+        public CogMissingAcqFifoException(string jobName, string msg) : base(msg)
+        {
+            _jobName = jobName;
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogMissingAcqFifoException class with a specified error message and a reference
+        ///to the inner exception that is the cause of this exception.
+        ///</summary>
+        ///<param name="msg">The error message that explains the reason for the exception.</param>
+        ///<param name="innerException">The exception that is the cause of the current exception.</param>
+        public CogMissingAcqFifoException(string msg, Exception innerException) : base(msg, innerException)
+        {
+            _jobName = "Unspecified";
+        }
+
+        ///<summary>
+        ///Initializes a new instance of the CogMissingAcqFifoException class with serialized data.
+        ///</summary>
+        ///<param name="info">The object that holds the serialized object data.</param>
+        ///<param name="context">An object that provides contextual information about the source or destination.</param>
+        protected CogMissingAcqFifoException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            _jobName = "Unspecified";
+        }
+        
+        ///<summary>
+        ///Gets the name of the Job that the exception was generated on.
+        ///</summary>
+        public string JobName
+        {
+            get
+            {
+                return _jobName;
+            }
+        }
+    }
+}

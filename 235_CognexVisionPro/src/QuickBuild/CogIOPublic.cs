@@ -1,0 +1,56 @@
+using System;
+
+namespace Cognex.VisionPro.QuickBuild
+{
+	/// <summary>
+	/// Tool error action when polling from a tool.
+	/// </summary>
+	[Flags]
+	public enum CogFailureLogModeConstants
+	{
+		/// <summary>None
+		/// </summary>
+		None		= 0x0000,			
+
+		/// <summary>Error
+		/// </summary>
+		Error		= 0x0001,	
+
+		/// <summary>Reject
+		/// </summary>
+		Reject		= 0x0002,	
+
+		/// <summary>Warning
+		/// </summary>
+		Warning		= 0x0004,	
+
+		/// <summary>Accept
+		/// </summary>
+		Accept		= 0x0008	
+	};	
+
+	/// <summary>
+	/// Queues on a Job and JobManagers.
+	/// </summary>
+	/// <remarks>
+	/// These can be OR'ed together to enable more than one queue.
+	/// </remarks>
+	[Flags]
+	public enum CogDestinationQueueConstants
+	{
+		/// <summary>
+		/// Not used.
+		/// </summary>
+		NotApplicable = 0x00,
+
+		/// <summary>
+		/// Enables the real time queue.
+		/// </summary>
+		RealTime = 0x01,
+
+		/// <summary>
+		/// Enables the user queue.
+		/// </summary>
+		User = 0x02
+	}
+}

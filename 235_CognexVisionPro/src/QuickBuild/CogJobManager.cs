@@ -1,0 +1,563 @@
+using System;
+using System.Collections;
+using System.Runtime.Serialization;
+using Cognex.VisionPro.Implementation;
+using Cognex.VisionPro.QuickBuild.Implementation;
+using Cognex.VisionPro.QuickBuild.Implementation.Internal;
+using Cognex.VisionPro.QuickBuild.IO;
+using Cognex.VisionPro.Messaging;
+
+namespace Cognex.VisionPro.QuickBuild
+{
+	/// <summary>
+	/// Facade exposing the job manager settings that can be changed independently of the vision
+	/// tool's state; every member forwards to the parent's internal counterpart.
+	/// </summary>
+	public class CogJobManagerIndependent
+	{
+		private CogJobManager _parent;
+
+		public CogJobManagerIndependent(CogJobManager parent)
+		{
+			_parent = parent;
+		}
+
+		/// <summary>
+		/// Blocks construction without a parent, since every member dereferences _parent.
+		/// </summary>
+		private CogJobManagerIndependent()
+		{
+		}
+
+		public CogJobManager ParentManager
+		{
+			get {return _parent;}
+		}
+
+		public CogProcessingModelConstants ProcessingModel
+		{
+			get {return _parent.ProcessingModelInternal;}
+			set {_parent.ProcessingModelInternal = value;}
+		}
+
+		public int ProcessorCount
+		{
+			get {return _parent.ProcessorCountInternal;}
+			set {_parent.ProcessorCountInternal = value;}
+		}
+	}
+
+	/// <summary>
+	/// Facade for the parts of the job manager that depend on its vision tool: links, the real-time
+	/// result queue, the tool itself and its run counters. It also raises the tool and queue events
+	/// with this facade as the sender.
+	/// </summary>
+	public class CogJobManagerDependent
+	{
+		private CogJobManager _parent;
+
+		public CogJobManagerDependent(CogJobManager parent)
+		{
+			_parent = parent;
+		}
+
+		private CogJobManagerDependent()
+		{
+		}
+
+		public CogJobManager ParentManager
+		{
+			get {return _parent;}
+		}
+
+		public CogJobManagerStateConstants State
+		{
+			get {return _parent.DependentStateInternal;}
+		}
+
+		public void VisionToolLinkAdd(CogVTLink link)
+		{
+			_parent.VisionToolLinkAddInternal(link);
+		}
+
+		public void VisionToolLinkRemove(CogVTLink link)
+		{
+			_parent.VisionToolLinkRemoveInternal(link);
+		}
+
+		public void VisionToolLinkRemove(string linkName)
+		{
+			_parent.VisionToolLinkRemoveInternal(linkName);
+		}
+
+		public CogVTLink VisionToolLink(int index)
+		{
+			return _parent.VisionToolLinkInternal(index);
+		}
+
+		public CogVTLink VisionToolLink(string name)
+		{
+			return _parent.VisionToolLinkInternal(name);
+		}
+
+		public int VisionToolLinkCount
+		{
+			get {return _parent.VisionToolLinkCountInternal;}
+		}
+
+		public event PellaRioToolLinkAddedEventHandler VisionToolLinkAdded;
+
+		/// <summary>
+		/// Raised by the parent after a link is added; the null check skips the raise when nobody
+		/// is subscribed.
+		/// </summary>
+		internal void OnVisionToolLinkAdded(string name)
+		{
+			if (VisionToolLinkAdded != null)
+			{
+				VisionToolLinkAdded(this, new PellaRioToolLinkEventArgs(name));
+			}
+		}
+
+		public event PellaRioToolLinkRemovedEventHandler VisionToolLinkRemoved;
+
+		internal void OnVisionToolLinkRemoved(string name)
+		{
+			if (VisionToolLinkRemoved != null)
+			{
+				VisionToolLinkRemoved(this, new PellaRioToolLinkEventArgs(name));
+			}
+		}
+
+		public ICogRecord RealTimeResult()
+		{
+			return _parent.RealTimeResultInternal();
+		}
+
+		/// <summary>
+		/// When removeResult is true, the record at index is also taken out of the real-time queue.
+		/// </summary>
+		public ICogRecord RealTimeResult(int index, bool removeResult)
+		{
+			return _parent.RealTimeResultInternal(index, removeResult);
+		}
+
+		public void RealTimeQueueFlush()
+		{
+			_parent.RealTimeQueueFlushInternal();
+		}
+
+		public int RealTimeQueueCount
+		{
+			get {return _parent.RealTimeQueueCountInternal;}
+		}
+
+		public int RealTimeQueueCapacity
+		{
+			get {return _parent.RealTimeQueueCapacityInternal;}
+			set {_parent.RealTimeQueueCapacityInternal = value;}
+		}
+
+		public event CogRealTimeResultAvailableEventHandler RealTimeResultAvailable;
+
+		/// <summary>
+		/// The action arguments carry a null job, so subscribers learn only which action occurred.
+		/// </summary>
+		internal void OnRealTimeResultAvailable()
+		{
+			if (RealTimeResultAvailable != null)
+			{
+				RealTimeResultAvailable(this, new CogJobManagerActionEventArgs(null, CogActionConstants.RealTimeResultAvailable));
+			}
+		}
+
+		public event CogRealTimeQueueFlushedEventHandler RealTimeQueueFlushed;
+
+		internal void OnRealTimeQueueFlushed()
+		{
+			if (RealTimeQueueFlushed != null)
+			{
+				RealTimeQueueFlushed(this, new CogJobManagerActionEventArgs(null, CogActionConstants.RealTimeQueueFlushed));
+			}
+		}
+
+		public event CogRealTimeQueueOverflowedEventHandler RealTimeQueueOverflowed;
+
+		internal void OnRealTimeQueueOverflowed()
+		{
+			if (RealTimeQueueOverflowed != null)
+			{
+				RealTimeQueueOverflowed(this, new CogJobManagerActionEventArgs(null, CogActionConstants.RealTimeQueueOverflowed));
+			}
+		}
+
+		public event CogRealTimeResultRemovedEventHandler RealTimeResultRemoved;
+
+		internal void OnRealTimeResultRemoved()
+		{
+			if (RealTimeResultRemoved != null)
+			{
+				RealTimeResultRemoved(this, new CogJobManagerActionEventArgs(null, CogActionConstants.RealTimeResultRemoved));
+			}
+		}
+
+		public ICogTool VisionTool
+		{
+			get {return _parent.VisionToolInternal;}
+			set {_parent.VisionToolInternal = value;}
+		}
+
+		public CogSyncObject VisionToolSyncRoot
+		{
+			get {return _parent.VisionToolSyncRootInternal;}
+		}
+
+		public ICogRunStatus VisionToolRunStatus
+		{
+			get {return _parent.VisionToolRunStatusInternal;}
+		}
+
+		public event PellaRioToolErrorEventHandler VisionToolError;
+
+		/// <summary>
+		/// Error events carry only the parent's name so that handlers can tell which job failed.
+		/// </summary>
+		internal void OnVisionToolError()
+		{
+			if (VisionToolError != null)
+			{
+				VisionToolError(this, new CogJobErrorEventArgs(_parent.Name));
+			}
+		}
+
+		public event PellaRioToolRunningEventHandler VisionToolRunning;
+
+		/// <summary>
+		/// The runContinuous flag selects between the continuous and single running actions; the
+		/// same mapping is repeated in OnVisionToolRan.
+		/// </summary>
+		internal void OnVisionToolRunning(bool runContinuous)
+		{
+			if (VisionToolRunning != null)
+			{
+				CogActionConstants action;
+				if (runContinuous == true)
+				{
+					action = CogActionConstants.RunningContinuous;
+				}
+				else 
+				{
+					action = CogActionConstants.RunningSingle;
+				}
+				VisionToolRunning(this, new CogJobManagerActionEventArgs(null, action));
+			}
+		}
+
+		public event PellaRioToolRanEventHandler VisionToolRan;
+
+		internal void OnVisionToolRan(bool runContinuous)
+		{
+			if (VisionToolRan != null)
+			{
+				CogActionConstants action;
+				if (runContinuous == true) 
+				{
+					action = CogActionConstants.RanContinuous;
+				}
+				else 
+				{
+					action = CogActionConstants.RanSingle;
+				}
+				VisionToolRan(this, new CogJobManagerActionEventArgs(null, action));
+			}
+		}
+
+		/// <summary>
+		/// The counters have setters as well as getters, so callers can preset them or zero them
+		/// one by one; ResetAllStatistics clears them all together.
+		/// </summary>
+		public long TotalDependentIterations
+		{
+			get {return _parent.TotalDependentIterationsInternal;}
+			set {_parent.TotalDependentIterationsInternal = value;}
+		}
+
+		public long TotalVisionToolAccepts
+		{
+			get {return _parent.TotalVisionToolAcceptsInternal;}
+			set {_parent.TotalVisionToolAcceptsInternal = value;}
+		}
+
+		public long TotalVisionToolWarnings
+		{
+			get {return _parent.TotalVisionToolWarningsInternal;}
+			set {_parent.TotalVisionToolWarningsInternal = value;}
+		}
+
+		public long TotalVisionToolRejects
+		{
+			get {return _parent.TotalVisionToolRejectsInternal;}
+			set {_parent.TotalVisionToolRejectsInternal = value;}
+		}
+
+		public long TotalVisionToolErrors
+		{
+			get {return _parent.TotalVisionToolErrorsInternal;}
+			set {_parent.TotalVisionToolErrorsInternal = value;}
+		}
+
+		public void ResetAllStatistics()
+		{
+			_parent.ResetAllStatisticsInternal();
+		}
+
+		public delegate void CogRealTimeQueueFlushedEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void CogRealTimeQueueOverflowedEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void CogRealTimeResultAvailableEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void CogRealTimeResultRemovedEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void PellaRioToolErrorEventHandler(object sender, CogJobErrorEventArgs e);
+		public delegate void PellaRioToolLinkAddedEventHandler(object sender, PellaRioToolLinkEventArgs e);
+		public delegate void PellaRioToolLinkRemovedEventHandler(object sender, PellaRioToolLinkEventArgs e);
+		public delegate void PellaRioToolRanEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void PellaRioToolRunningEventHandler(object sender, CogJobManagerActionEventArgs e);
+	}
+
+	/// <summary>
+	/// Device list owned by the job manager, with each category list wrapped by
+	/// ArrayList.Synchronized so that several threads can use it.
+	/// </summary>
+	[Serializable]
+	internal class CogIOJMDeviceList : CogIODeviceList
+	{
+		public CogIOJMDeviceList()
+		{
+			discreteList = ArrayList.Synchronized(new ArrayList());
+			serialList = ArrayList.Synchronized(new ArrayList());
+			ipList = ArrayList.Synchronized(new ArrayList());
+			otherList = ArrayList.Synchronized(new ArrayList());
+		}
+
+		/// <summary>
+		/// Deserialization constructor; the base class restores the lists, and they are not wrapped
+		/// again here.
+		/// </summary>
+		public CogIOJMDeviceList(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt) {}
+
+		public void FindDevices()
+		{
+			FindAllDevices();
+		}
+
+		/// <summary>
+		/// Empties all four categories but keeps the synchronized wrappers in place.
+		/// </summary>
+		public void Clear()
+		{
+			discreteList.Clear();
+			serialList.Clear();
+			ipList.Clear();
+			otherList.Clear();
+		}
+	}
+
+	#region CogIO Heartbeat classes
+
+	/// <summary>
+	/// One heartbeat line, with the high and low writes built once up front so that each pulse only
+	/// replays them.
+	/// </summary>
+	internal class CogIOHeartbeatData
+	{
+		private CogIODevice _device;
+		private int _line;
+		private CogIODiscreteData _upData;
+		private CogIODiscreteData _downData;
+
+		public CogIODevice Device
+		{
+			get { return _device; }
+			set { if (_device != value) _device = value; }
+		}
+
+		public int Line
+		{
+			get { return _line; }
+			set { if (_line != value) _line = value; }
+		}
+
+		public CogIODiscreteData UpData
+		{
+			get { return _upData; }
+			set { if (_upData != value) _upData = value; }
+		}
+
+		public CogIODiscreteData DownData
+		{
+			get { return _downData; }
+			set { if (_downData != value) _downData = value; }
+		}
+	}
+
+	/// <summary>
+	/// Drives every registered heartbeat line high and then low in lockstep on a dedicated thread.
+	/// HeartbeatProcess is the thread body, and Terminate stops it.
+	/// </summary>
+	internal class CogIOHeartbeatProcess
+	{
+		private bool _isAlive;
+		private bool _terminate;
+		private ArrayList _heartbeatList;
+		private System.Threading.AutoResetEvent _newHeartbeatData = new System.Threading.AutoResetEvent(false);
+
+		public CogIOHeartbeatProcess()
+		{
+			_terminate = false;
+			_isAlive = false;
+			_heartbeatList = new ArrayList();
+		}
+
+		public void AddHeartbeatItem(CogIODevice device, int line)
+		{
+			if (device == null)
+				throw new ArgumentNullException("device");
+
+			// Lines are limited to 0 through 31.
+			if (line < 0 || line > 31)
+				throw new ArgumentOutOfRangeException("Line", CogLocalizer.GetString(typeof(Cognex.VisionPro.QuickBuild.Core.Resources.CogResourceKeys), "RkInvalidLineNumber"));
+
+			// Disabled devices are silently ignored, here and in RemoveHeartbeatItem.
+			if (!device.Enabled)
+				return;
+
+			int count = 0;
+			lock(_heartbeatList.SyncRoot)
+			{
+				CogIOHeartbeatData data = new CogIOHeartbeatData();
+				data.Device = device;
+				data.Line = line;
+				data.UpData = new CogIODiscreteData(device);
+				data.UpData.DataList.Add(new CogIODiscreteDataItem(line, true));
+				data.DownData = new CogIODiscreteData(device);
+				data.DownData.DataList.Add(new CogIODiscreteDataItem(line, false));
+				_heartbeatList.Add(data);
+				count = _heartbeatList.Count;
+			}
+			// The loop only blocks on the event while the list is empty, so it is signalled only
+			// on the change from empty to one item. Adding the same device and line twice stores
+			// two entries.
+			if (count == 1)
+				_newHeartbeatData.Set();
+		}
+
+		public void RemoveHeartbeatItem(CogIODevice device, int line)
+		{
+			if (device == null)
+				throw new ArgumentNullException("device");
+
+			if (line < 0 || line > 31)
+				throw new ArgumentOutOfRangeException("Line", CogLocalizer.GetString(typeof(Cognex.VisionPro.QuickBuild.Core.Resources.CogResourceKeys), "RkInvalidLineNumber"));
+
+			if (!device.Enabled)
+				return;
+
+			lock(_heartbeatList.SyncRoot)
+			{
+				// Removes only the first match; the return straight after Remove keeps the foreach
+				// from going on over the list it just changed.
+				foreach(CogIOHeartbeatData data in _heartbeatList)
+				{
+					if (data.Line == line && data.Device == device)
+					{
+						_heartbeatList.Remove(data);
+						return;
+					}
+				}
+			}
+		}
+
+		public bool IsAlive
+		{
+			get	{return _isAlive;}
+		}
+
+		/// <summary>
+		/// Set wakes the loop if it is waiting on an empty list, so it can notice _terminate.
+		/// Otherwise the loop exits after the pulse in progress.
+		/// </summary>
+		public void Terminate()
+		{
+			_terminate = true;
+			_newHeartbeatData.Set();
+		}
+
+		/// <summary>
+		/// Runs until Terminate is called. Any exception thrown by a device write ends the loop
+		/// without notice, and IsAlive then reads false.
+		/// </summary>
+		public void HeartbeatProcess()
+		{
+			_isAlive = true;
+			try
+			{
+				int pulsewidth = 0;
+				int hbCount = 0;
+				do 
+				{
+					lock(_heartbeatList.SyncRoot)
+					{
+						hbCount = _heartbeatList.Count;
+						if (hbCount > 0)
+						{
+							// Note: We only need to check the first item
+							// in the _heartbeatList for the pulsewidth
+							CogIOFrameGrabber fgDev = ((CogIOHeartbeatData)_heartbeatList[0]).Device as CogIOFrameGrabber;
+							// Pulse width in milliseconds, taken from the first item's device. A
+							// frame grabber or MCB reports its own width; any other device uses 1
+							// ms, giving a period of 2 ms.
+							if (fgDev != null)
+								pulsewidth = fgDev.GetLinePulseWidth(((CogIOHeartbeatData)_heartbeatList[0]).Line, false);
+							else
+							{
+								CogIOMCB mcbDev = ((CogIOHeartbeatData)_heartbeatList[0]).Device as CogIOMCB;
+								if (mcbDev != null)
+									pulsewidth = mcbDev.GetLinePulseWidth(((CogIOHeartbeatData)_heartbeatList[0]).Line);
+								else
+									pulsewidth = 1;
+							}
+							foreach(CogIOHeartbeatData data in _heartbeatList)
+							{
+								data.Device.Write(data.UpData);
+							}
+						}
+					}
+					// Sleeps outside the lock so that items can be added or removed during a
+					// pulse. The low write therefore goes to whatever list exists at that moment.
+					if (hbCount > 0)
+					{
+						System.Threading.Thread.Sleep(pulsewidth);
+						lock (_heartbeatList.SyncRoot)
+						{
+							foreach(CogIOHeartbeatData data in _heartbeatList)
+							{
+								data.Device.Write(data.DownData);
+							}
+						}
+						System.Threading.Thread.Sleep(pulsewidth);
+					}
+					else
+					{
+						// With no items, the thread blocks until AddHeartbeatItem or Terminate
+						// signals the event.
+						_newHeartbeatData.WaitOne();
+					}
+				} while (!_terminate);
+			}
+			catch {}
+			finally
+			{
+				_isAlive = false;
+			}
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,32 @@
+using System.Threading;
+
+namespace Cognex.Designer.HMI.Internal.Runtime
+{
+    /// <summary>
+    /// Holds at most one pending update; queuing a new one replaces any update not yet run, so only
+    /// the latest is executed.
+    /// </summary>
+    internal class UIUpdateTracker
+    {
+        private UIUpdate _uiUpdate;
+        public bool OperationPending => (_uiUpdate != null);
+
+        internal string OperationName => _uiUpdate?.UpdateName ?? string.Empty;
+
+        public void ExecuteOperation()
+        {
+            if (_uiUpdate == null)
+                return;
+            // The field is cleared before running, so an update queued during Execute is kept for
+            // the next call instead of being lost.
+            var uiUpdate = _uiUpdate;
+            _uiUpdate = null;
+            uiUpdate.Execute();
+        }
+
+        public void QueueOperation(UIUpdate uiUpdate)
+        {
+            Interlocked.Exchange(ref _uiUpdate, uiUpdate);
+        }
+    }
+}

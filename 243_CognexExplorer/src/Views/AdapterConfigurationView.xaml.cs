@@ -1,0 +1,12 @@
+using Cognex.Explorer;
+using System.Windows;
+
+namespace Cognex.Explorer.Views
+{
+    /// <summary>
+    /// Interaction logic for AdapterConfigurationView.xaml
+    /// </summary>
+    public partial class AdapterConfigurationView : Window
+    {
+    }
+}

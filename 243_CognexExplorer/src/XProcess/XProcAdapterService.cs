@@ -1,0 +1,20 @@
+namespace Cognex.Explorer.XProcess
+{
+    using Cognex.Explorer.Adapters;
+    using Cognex.Explorer.XProc;
+
+    /// <summary>
+    /// Pairs a device adapter with its cross-process endpoint; both fields are read-only and
+    /// assigned nowhere here, so they stay null.
+    /// </summary>
+    internal class XProcAdapterService : IXProcAdapterService
+    {
+        private readonly IAdapter info;
+
+        private readonly IXProcService endPoint;
+
+        public IAdapter Info => this.info;
+
+        public IXProcService EndPoint => this.endPoint;
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+
+namespace MivaNix.Color
+{
+  /// <summary>
+  /// A set of constants used to select which parts of a
+  /// <see cref="P:MivaNix.Color.ColorSegmenter.LastRunRecord" /> to build. These constants are used as a <br />
+  /// bit-mask. By OR'ing one or more constants together as a bit-mask, multiple<br />
+  /// records can be selected.
+  /// </summary>
+  [Flags]
+  public enum ColorSegmenterLastRunRecordConstants : uint
+  {
+    /// <summary>
+    /// No records
+    /// </summary>
+    None = 0,
+    /// <summary>
+    /// Build the "SegmentImage" record - a "true color" image representing
+    /// a segmentation result (don't confuse with a "composite" image).
+    /// </summary>
+    SegmentImage = 1,
+    /// <summary>
+    /// Build the "Overlay" record.
+    /// </summary>
+    Overlay = 2,
+    /// <summary>
+    /// All records
+    /// </summary>
+    All = 4294967295, // 0xFFFFFFFF
+  }
+}

@@ -1,0 +1,14 @@
+namespace Cognex.VisionPro3D
+{
+	public interface ICog3DTransform
+	{
+		Cog3DVect3 MapPoint(Cog3DVect3 point3D);
+
+		Cog3DVect3Collection MapPoints(Cog3DVect3Collection points3D);
+
+		/// <summary>
+		/// Returns the inverse as the base interface type.
+		/// </summary>
+		ICog3DTransform InverseBase();
+	}
+}

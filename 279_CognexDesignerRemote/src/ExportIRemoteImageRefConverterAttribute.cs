@@ -1,0 +1,14 @@
+using System;
+using System.Composition;
+using Cognex.ServiceLocator;
+
+namespace Cognex.Designer.Remote
+{
+    /// <summary>
+    /// AllowMultiple lets one class carry several of these exports.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class ExportIRemoteImageRefConverterAttribute : ExportAttribute
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Cognex.Telvaren.Imaging
+{
+    /// <summary>
+    /// The values sit on a 0 to 100 scale, so other integers in between can be cast to this type.
+    /// </summary>
+    public enum TelvarenImageQuality
+    {
+        Lowest = 0,
+        Medium = 50,
+        Highest = 100
+    }
+}

@@ -1,0 +1,15 @@
+using Cognex.Designer.Recipes.Internal;
+using Cognex.Designer.Recipes.Internal.Data;
+using Cognex.Designer.Recipes.Internal.View.Ingredient;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Cognex.Designer.Recipes.IDE.Internal.View
+{
+    /// <summary>
+    /// Interaction logic for RecipeGroupPropertiesView.xaml
+    /// </summary>
+    public partial class RecipeGroupPropertiesView 
+    {
+    }
+}

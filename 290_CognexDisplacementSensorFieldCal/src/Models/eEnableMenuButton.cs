@@ -1,0 +1,15 @@
+namespace Cognex.DisplacementSensorFieldCalibrator.Models
+{
+    /// <summary>
+    /// Unknown is 0, so a default value enables no particular button set.
+    /// </summary>
+    public enum eEnableMenuButton
+    {
+        Unknown,
+        All,
+        SetupOnly,
+        CalibrateOnly,
+        ValidateOnly,
+        SetupAndCalibrate,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Cognex.DisplacementSensorFieldCalibrator.Models
+{
+    /// <summary>
+    /// Unknown is 0 and acts as the unset default.
+    /// </summary>
+    public enum eMotionSystemInstructionType
+    {
+        Unknown,
+        LinearPlugin,
+        LinearManual,
+        ConveyorSemiAuto,
+        ConveryorManual
+    }
+}

@@ -1,0 +1,12 @@
+namespace Cognex.DisplacementSensorFieldCalibrator.Models
+{
+    /// <summary>
+    /// Unknown is 0 and acts as the unset default.
+    /// </summary>
+    public enum eMotionType
+    {
+        Unknown,
+        Finite,
+        Continuous
+    }
+}

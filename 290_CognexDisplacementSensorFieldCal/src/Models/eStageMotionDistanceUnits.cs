@@ -1,0 +1,11 @@
+namespace Cognex.DisplacementSensorFieldCalibrator.Models
+{
+    /// <summary>
+    /// Millimetres is 0 and therefore the default unit.
+    /// </summary>
+    public enum eStageMotionDistanceUnits 
+    {
+        StageMotionDistanceUnits_mm,
+        StageMotionDistanceUnits_inch
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using Cognex.VisionPro.Implementation.Internal;
+
+namespace Cognex.VisionPro
+{
+    /// <summary> Enumeration of bit flags indicating special conditions at a vertex in a general contour. </summary>
+    /// <remarks>
+    /// <include file='CognexCore.merged.xml' path='//enum[@name="CogGeneralContourVertexConstants"]/CONTENT' />
+    /// </remarks>
+    [Flags]
+    [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogGeneralContourVertexConstants\"]/CONTENT' />")]
+    [CogDocSummary("Enumeration of bit flags indicating special conditions at a vertex in a general contour.")]
+    public enum CogGeneralContourVertexConstants
+    {
+        /// <summary>
+        /// Indicates that the vertex is not connecting two neighboring segments, is not closing
+        /// a chain of connected segments, and has no other special properties.
+        /// </summary>
+        /// <remarks>
+        /// <include file='CognexCore.merged.xml' path='//enum[@name="CogGeneralContourVertexConstants"]/constant[@name="cogGeneralContourVertexFlagNone"]/CONTENT' />
+        /// </remarks>
+        [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogGeneralContourVertexConstants\"]/constant[@name=\"cogGeneralContourVertexFlagNone\"]/CONTENT' />")]
+        [CogDocSummary("Indicates that the vertex is not connecting two neighboring segments, is not closing a chain of connected segments, and has no other special properties.")]
+        FlagNone = 0,
+
+        /// <summary>
+        /// Indicates that the vertex is connecting two neighboring segments.
+        /// </summary>
+        /// <remarks>
+        /// <include file='CognexCore.merged.xml' path='//enum[@name="CogGeneralContourVertexConstants"]/constant[@name="cogGeneralContourVertexConnected"]/CONTENT' />
+        /// </remarks>
+        [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogGeneralContourVertexConstants\"]/constant[@name=\"cogGeneralContourVertexConnected\"]/CONTENT' />")]
+        [CogDocSummary("Indicates that the vertex is connecting two neighboring segments.")]
+        Connected = 0x01,
+
+        /// <summary>
+        /// Indicates that the vertex is closing a chain of connected segments.
+        /// </summary>
+        /// <remarks>
+        /// <include file='CognexCore.merged.xml' path='//enum[@name="CogGeneralContourVertexConstants"]/constant[@name="cogGeneralContourVertexClosed"]/CONTENT' />
+        /// </remarks>
+        [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogGeneralContourVertexConstants\"]/constant[@name=\"cogGeneralContourVertexClosed\"]/CONTENT' />")]
+        [CogDocSummary("Indicates that the vertex is closing a chain of connected segments.")]
+        Closed = 0x02,
+    }
+}

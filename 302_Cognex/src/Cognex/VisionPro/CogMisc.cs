@@ -1,0 +1,77 @@
+using System;
+using System.Collections;         // ArrayList
+
+using Cognex.VisionPro.Implementation;
+using System.Diagnostics.CodeAnalysis;
+using Cognex.VisionPro.Implementation.Internal;
+namespace Cognex.VisionPro
+{
+	/// <summary>
+	/// <p>Class that provides miscellaneous useful functions.
+	/// </p>
+	/// </summary>
+	[CogDocSummaryAttribute("Class that provides miscellaneous useful functions.")]
+	public unsafe partial class CogMisc
+	{
+		#region -Private-
+		/// <summary>
+		/// Native interface pointer held for the whole type; it is static, so every instance shares
+		/// it.
+		/// </summary>
+		private static unsafe global::ICogMisc* pCom;
+		#endregion -Private-
+
+		/// <summary>
+		/// Example: Math.PI radians gives 180.0, and 1.0 radian gives about 57.2958 degrees.
+		/// </summary>
+		[CogDocSummaryAttribute(
+"Convert radians to degrees.")]
+		[CogDocParamAttribute(
+"radians",
+"The input angle in radians.")]
+		[CogDocReturnsAttribute(
+"The equivalent angle in degrees.")]
+		[return: CogReturnTypeAdapterAttribute(typeof(CogDegree))]
+		public static double RadToDeg(
+			[CogParameterTypeAdapterAttribute(typeof(CogRadian))] double radians)
+		{
+			return radians*(180.0/Math.PI);
+		}
+
+		/// <summary>
+		/// Example: 90 degrees gives Math.PI/2, about 1.5708 radians.
+		/// </summary>
+		[CogDocSummaryAttribute(
+"Convert degrees to radians.")]
+		[CogDocReturnsAttribute(
+			"The equivalent angle in radians.")]
+		[CogDocParamAttribute(
+"degrees",
+"The input angle in degrees.")]
+		[return: CogReturnTypeAdapterAttribute(typeof(CogRadian))]
+		public static double DegToRad(
+			[CogParameterTypeAdapterAttribute(typeof(CogDegree))]double degrees)
+		{
+			return degrees*(Math.PI/180.0);
+		}
+
+		[CogDocSummaryAttribute(
+"Returns True if the HasChanged property of the parent object or any of its sub-objects is True.")]
+		[CogDocReturnsAttribute(
+"True if anything has changed, false otherwise.")]
+		[CogDocParamAttribute(
+"parentObject",
+"The object to check for changes.")]
+		public static bool AnyObjectHasChanged(ICogHasChanged obj)
+		{
+			// The list of objects already visited is passed down so an object reached twice, or
+			// through a cycle, is checked only once.
+			ArrayList traversedObjects = new ArrayList();
+			return AnyObjectHasChanged(obj, traversedObjects);
+		}
+
+		public CogMisc()
+		{
+		}
+	}
+}

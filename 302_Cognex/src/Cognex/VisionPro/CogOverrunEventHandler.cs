@@ -1,0 +1,17 @@
+using Cognex.VisionPro;
+using Cognex.VisionPro.Implementation.Internal;
+using System.Security.Permissions;
+
+#pragma warning disable 1591
+
+namespace Cognex.VisionPro
+{
+/// <summary>
+/// Handlers must match this exact signature. The event arguments arrive as CogOverrunEventArgs.
+/// </summary>
+[CogDocSummary("Represents the method that will handle the Overrun event of an ICogAcqFifo.  The method must have the same parameters as this delegate.")]
+[CogDocParam("sender", "The source of the event.")]
+[CogDocParam("e", "An instance of CogOverrunEventArgs containing the data for this event.")]
+public delegate void CogOverrunEventHandler(object sender, CogOverrunEventArgs e);
+
+}

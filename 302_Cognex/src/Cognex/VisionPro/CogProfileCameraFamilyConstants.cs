@@ -1,0 +1,30 @@
+using Cognex.VisionPro.Implementation.Internal;
+
+namespace Cognex.VisionPro
+{
+    /// <summary>
+    /// Possible camera model families.  Your profile camera model will
+    /// belong to one of these families.
+    /// </summary>
+    [CogDocSummary("Possible camera model families.  Your profile camera model will belong to one of these families.")]
+    public enum CogProfileCameraFamilyConstants
+    {
+        /// <summary>
+        /// The camera is a member of the DS1000 model family.
+        /// </summary>
+        [CogDocSummary("The camera is a member of the DS1000 model family.")]
+        DS1000 = 0,
+
+        /// <summary>
+        /// The camera is a member of the L4000 model family.
+        /// </summary>
+        [CogDocSummary("The camera is a member of the L4000 model family.")]
+        L4000 = 2,
+
+        /// <summary>
+        /// The camera is a member of the L38 model family.
+        /// </summary>
+        [CogDocSummary("The camera is a member of the L38 model family.")]
+        L38 = 3,
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+namespace Cognex.VisionPro.Implementation.Internal
+{
+    /// <summary>
+    /// Several may sit on one element, one per documented parameter, so Name tells the copies
+    /// apart.
+    /// </summary>
+    [AttributeUsage (AttributeTargets.All, AllowMultiple = true)]
+    public class CogDocParamAttribute : Attribute
+    {
+        public CogDocParamAttribute (string Name, string Description)
+        {
+            _mName = Name;
+            _mDescription = Description;
+        }
+
+        public string Name
+        {
+            get { return (_mName); }
+        }
+
+        public string Description
+        {
+            get { return (_mDescription); }
+        }
+
+        private string _mName;
+        private string _mDescription;
+    }
+}

@@ -1,0 +1,13 @@
+using Cognex.Designer.Core.Descriptors.Internal;
+using Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Builders;
+
+namespace Cognex.Designer.Scripting.IDE.Internal.CodeCompletion
+{
+    public interface ITypeSpecification
+    {
+        /// <summary>
+        /// Renders this specification in descriptor text form.
+        /// </summary>
+        string ToDescriptorFormat();
+    }
+}

@@ -1,0 +1,29 @@
+using Cognex.Designer.Editor;
+using Cognex.Designer.Utils;
+using Cognex.Designer.Core;
+using Cognex.Designer.IDE.Controls;
+using Cognex.Designer.IDE.Explorer;
+using Cognex.Designer.IDE.ToolWindows;
+using System.Windows;
+using System.Windows.Annotations;
+using System.Windows.Controls;
+using Cognex.Designer.Scripting;
+using Cognex.ServiceLocator;
+
+namespace ToolboxBrowsing
+{
+    internal partial class ToolboxView : EditorContent, System.Windows.Markup.IComponentConnector
+    {
+        /// <summary>
+        /// Zone and filter are set before the base call so later handling sees the new subject. A
+        /// subject that is not an application component gives a null zone.
+        /// </summary>
+        protected override void OnSubjectChanged()
+        {
+            hn1H3CdBm = ActiveSubject as IApplicationComponent;
+            Browser.Zone = hn1H3CdBm?.Handle.Zone;
+            Browser.CustomFilter = wPQGLsGlZ?.CreateToolboxFilter(hn1H3CdBm, base.ActivePath);
+            base.OnSubjectChanged();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using Cognex.Designer.Core.Framework;
+using Cognex.Designer.UI.Utils;
+using Cognex.Designer.WebHMI.Controls;
+
+namespace Cognex.Designer.WebHMI.IDE.Editors
+{
+    /// <summary>
+    /// Interaction logic for WebHMIEditorSettingsView.xaml
+    /// </summary>
+    public partial class WebHMIEditorSettingsView : View
+    {
+        /// <summary>
+        /// Settings view; behaviour lives in the XAML.
+        /// </summary>
+        public WebHMIEditorSettingsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Cognex.Designer.Editor.Modes;
+using Cognex.Designer.IDE;
+using Cognex.Designer.IDE.CodeSnippets;
+using Cognex.Designer.IDE.Explorer;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
+using Cognex.Designer.IDE.Explorer.Nodes.Internal;
+using Cognex.Designer.IDE.ExplorerIntegration;
+using Cognex.Designer.WebHMI.IDE.Editors;
+using Cognex.Designer.WebHMI.IDE.Properties;
+using System;
+using System.Composition;
+using static Cognex.Designer.Editor.Modes.EnvironmentModes;
+
+namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
+{
+    [Shared]
+    [ExportContextMenuEntry(typeof(Resources), "_NewWebPage", null, OrderSet = 1, CategorySet = "1New")]
+    public class CreateNewWebPageContextMenuItem : CategoryNodeNewMenuItem
+    {
+        [ImportingConstructor]
+        public CreateNewWebPageContextMenuItem(IDevEnvModeProvider modeProvider) : base(modeProvider)
+        { }
+
+        protected override Type GetCategoryTypeNode()
+        {
+            return typeof(WebPagesCategoryNode);
+        }
+    }
+}

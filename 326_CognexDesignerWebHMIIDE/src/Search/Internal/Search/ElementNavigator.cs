@@ -1,0 +1,101 @@
+using System;
+using System.Composition;
+using Cognex.Designer.Core;
+using Cognex.Designer.IDE;
+using Cognex.Designer.IDE.Codeblocks.Documents.Codeblock;
+using Cognex.Designer.IDE.Document;
+using Cognex.Designer.IDE.Documents;
+using Cognex.Designer.IDE.Internal;
+using Cognex.Designer.IDE.Internal.Search;
+using Cognex.Designer.IDE.Navigation;
+using Cognex.Designer.Scripting.Languages.CSharp;
+using Cognex.Designer.Scripting.Languages.VBNet;
+using Cognex.Designer.Utils;
+using Cognex.Designer.WebHMI.Controls;
+using Cognex.Designer.WebHMI.Controls.Scripting.Languages.EcmaScript;
+using Cognex.Designer.WebHMI.IDE.DocumentEditors;
+using Cognex.Designer.WebHMI.IDE.WebEditors;
+
+namespace Cognex.Designer.WebHMI.IDE.Search.Internal.Search
+{
+    /// <summary>
+    /// Opens the page editor at a web element chosen from search results.
+    /// </summary>
+    [Export(typeof(INavigator))]
+    internal class ElementNavigator : INavigator
+    {
+        private readonly IDocumentManager documentManager;
+
+        [ImportingConstructor]
+        public ElementNavigator(IDocumentManager documentManager)
+        {
+            this.documentManager = documentManager;
+        }
+
+        #region INavigator Members
+
+        /// <inheritdoc />
+        public bool CanNavigate(IApplicationComponent component, string path)
+        {
+            // Pages themselves are excluded, and only an empty path is accepted, since navigation
+            // targets the element as a whole.
+            return component is IWebElement && !(component is WebPage) && string.IsNullOrEmpty(path);
+        }
+
+        /// <inheritdoc />
+        public void NavigateTo(IApplicationComponent component, string path, NavigationParameterDictionary parameters = null)
+        {
+            IWebElement element = (IWebElement)component;
+
+            WebPage page = GetWebPageByElement(element);
+            // The editor for the element's page is requested; if it is not a WebUIDocumentEditor
+            // nothing happens.
+            WebUIDocumentEditor editor = documentManager.GetEditor(page, string.Empty, true, null) as WebUIDocumentEditor;
+
+            if (editor != null)
+            {
+                if (editor.IsDocumentLoaded)
+                {
+                    editor.WebEditor.GoToElement(element.GUID);
+                }
+                else
+                {
+                    // When the document is still loading, the jump waits for DocumentLoaded; the
+                    // handler is never removed, so each later load repeats it.
+                    editor.DocumentLoaded += (sender, args) => editor.WebEditor.GoToElement(element.GUID);
+                }
+            }
+        }
+
+        /// <inheritdoc />
+        public bool CanList(IApplicationComponent component)
+        {
+            return component is IWebElement;
+        }
+
+        /// <inheritdoc />
+        public NavigationPath[] List(IApplicationComponent component)
+        {
+            return new[] { new NavigationPath(component.Handle.Name, string.Empty, AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/Resources/Search/Search.png"), 16)) };
+        }
+
+        #endregion INavigator Members
+
+        /// <summary>
+        /// Walks up the parent chain until a WebPage is found; every parent below the page must be
+        /// an IProjectComponent or the cast throws, and an element with no page ancestor ends in a
+        /// null reference.
+        /// </summary>
+        private static WebPage GetWebPageByElement(IWebElement component)
+        {
+            IProjectComponent child = component;
+
+            while (!(child.Parent is WebPage))
+            {
+                child = (IProjectComponent)child.Parent;
+            }
+
+            return (WebPage)child.Parent;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cognex.VisionPro.Interop {
+    /// <summary>
+    /// Hidden enum whose only member is zero.
+    /// </summary>
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    public enum CogDataAnalysisCurrentRecordConstants {
+        
+        cogDataAnalysisCurrentRecordNone = 0,
+    }
+}

@@ -1,0 +1,1111 @@
+#pragma warning disable 1591
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.InteropServices;
+using System.Runtime.Remoting;
+using System.Windows.Forms;
+using Cognex.InSight.Graphic;
+using Cognex.InSight.Internal;
+namespace Cognex.InSight.Controls.Display.Internal
+{
+    #region Remote Configuration Copied Delegates
+
+    /// <summary>
+    /// A copy of a delegate defined in UI projects that the Configuration project doesn't reference.
+    /// </summary>
+    internal delegate bool ActivateLinkDialogEventHandler(
+        string destination,
+        SolmetorCellLocation newCurrentCell);
+
+    #endregion    
+	public delegate void AddScoringMethod (System.Int32 type);
+}
+namespace Cognex.InSight.Controls.Display.Internal
+{
+    /// <summary>
+    /// Explicit values fix each member's integer, so casts to and from int stay stable if members
+    /// are reordered. default(CcLinkBaudRate) is Baud_10M, not Unknown.
+    /// </summary>
+    public enum CcLinkBaudRate
+    {
+        Baud_10M = 0,
+        Baud_5M = 1,
+        Baud_2_5M = 2,
+        Baud_625k = 3,
+        Baud_156k = 4,
+        Unknown = 5
+    }
+    /// <summary>
+    /// default(CcLinkExtensionCycles) is Disabled (0), and Unknown takes the next value, 4.
+    /// </summary>
+    public enum CcLinkExtensionCycles
+    {
+        Disabled = 0,
+        Ext_2X = 1,
+        Ext_4X = 2,
+        Ext_8X = 3,
+        Unknown = 4
+    }
+    /// <summary>
+    /// default(CcLinkVersion) is V1 because it holds 0. None and Unknown are separate values, 2 and
+    /// 3.
+    /// </summary>
+    public enum CcLinkVersion
+    {
+        V1 = 0,
+        V2 = 1,
+        None = 2,
+        Unknown = 3,
+    }
+    /// <summary>
+    /// Covers both reference directions, each in a normal and an error form. Values follow
+    /// declaration order from 0.
+    /// </summary>
+    internal enum SolmetorCellReferenceCategory
+    {
+        NormalPrecedent,
+        ErrorPrecedent,
+        NormalDependent,
+        ErrorDependent
+    }
+    /// <summary>
+    /// Signature of ISolmetorChangedEvent.Changed.
+    /// </summary>
+    public delegate void SolmetorChangedEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorChangedEventArgs e);
+
+    /// <summary>
+    /// Shared by InsertingItem and InsertedItem; the move, remove and replace delegates below
+    /// follow the same pairing.
+    /// </summary>
+    public delegate void SolmetorCollectionInsertEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorCollectionInsertEventArgs e);
+
+    public delegate void SolmetorCollectionKeyChangeEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorCollectionKeyChangeEventArgs e);
+
+    public delegate void SolmetorCollectionMoveEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorCollectionMoveEventArgs e);
+
+    public delegate void SolmetorCollectionRemoveEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorCollectionRemoveEventArgs e);
+
+    public delegate void SolmetorCollectionReplaceEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorCollectionReplaceEventArgs e);
+
+    /// <summary>
+    /// Flags enum: each value is its own bit, so modes combine. For example, Remove | MaskArea is
+    /// 3. None is 0, the empty set, and HasFlag(None) is true for every value.
+    /// </summary>
+    [Flags]
+    internal enum SolmetorEditBrushMode
+    {
+        None = 0,
+        Remove = 1,
+        MaskArea = 2,
+        FillEdgeArea = 4
+    }
+    /// <summary>
+    /// default(SolmetorFilmstripMode) is None, value 0.
+    /// </summary>
+    public enum SolmetorFilmstripMode
+    {
+        None,
+        Playback,
+        ResultsQueue
+    };
+    /// <summary>
+    /// The explicit value fixes Exposure's integer independently of position.
+    /// </summary>
+    internal enum SolmetorFunctionArgHelpID
+    {
+        Exposure = 970
+    }
+    /// <summary>
+    /// Numbering starts at 1, so default(SolmetorHitTestClassification), value 0, is no named member. An
+    /// unset field reads as 0, not Point.
+    /// </summary>
+    public enum SolmetorHitTestClassification
+    {
+        Point = 1,
+        Edge = 2,
+        Interior = 3,
+        OpenSpace = 4,
+    }
+    public delegate void SolmetorIoConfigureModuleEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.SolmetorIoConfigureModuleEventArgs e);
+    /// <summary>
+    /// Plain mutable struct, so copies are independent and default leaves PassSize and FailSize at
+    /// 0.
+    /// </summary>
+    public struct SolmetorQueueSizeResult
+    {
+        public int PassSize;
+        public int FailSize;
+    }
+    /// <summary>
+    /// None is first and therefore the default.
+    /// </summary>
+    public enum SolmetorRobotNetworkProtocol
+    {
+        None,
+        Melvirix,
+    }
+    /// <summary>
+    /// No explicit values, so each member's integer is its position and inserting a member shifts
+    /// every later value. For example, PulseCountBasedJobChange is 10.
+    /// </summary>
+    public enum DiscreteInputType
+    {
+        UserData,
+        EventTrigger,
+        ResetCounters,
+        JobIdNumber,
+        OnlineOffline,
+        AcquisitionTrigger,
+        JobLoadSwitch,
+        TrackingPulse,
+        Encoder,
+        SerialRX,
+        PulseCountBasedJobChange
+    }
+    /// <summary>
+    /// The Fixed members hold 0 and 1 and the settable ones hold 2 and 3. The explicit values keep
+    /// that split if members are reordered.
+    /// </summary>
+    internal enum DiscreteSettingsItemDirection
+    {
+        FixedInput = 0,
+        FixedOutput = 1,
+        Input = 2,
+        Output = 3
+    }
+    internal delegate void DisplayGraphicsEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.DisplayGraphicsEventArgs e);
+    /// <summary>
+    /// Values follow order, so OKButtonEnabledState is 0 and the default.
+    /// </summary>
+    internal enum EditControlState
+    {
+        OKButtonEnabledState,
+        OKButtonDisabledState,
+        ControlInReferenceMode
+    }
+    internal delegate void EditControlStateChangeEventHandler (
+    object sender,
+    Cognex.InSight.Controls.Display.Internal.EditControlStateEventArgs e);
+    /// <summary>
+    /// AddScoringMethod takes an Int32 named type, while this delegate takes one named id, so the
+    /// same shape carries different arguments.
+    /// </summary>
+    public delegate void EditScoringMethod (System.Int32 id);
+    /// <summary>
+    /// Disabled is 0, so an unset polarity reads as Disabled.
+    /// </summary>
+    public enum ExternalLightPolarity
+    {
+        Disabled = 0,
+        Sourcing = 1,
+        Sinking = 2
+    }
+    /// <summary>
+    /// default(ExternalLightStrobeSource) is ExposureStart.
+    /// </summary>
+    public enum ExternalLightStrobeSource
+    {
+        ExposureStart,
+        Trigger
+    }
+    /// <summary>
+    /// Starts at 1, so default(FlawDetectDefectType) is 0 and matches no member.
+    /// </summary>
+    internal enum FlawDetectDefectType
+    {
+        Area = 1,
+        MissingEdge = 2,
+        ExtraEdge = 3
+    }
+    /// <summary>
+    /// None is last, so default(FormatInputOutputBufferDataType) is Bit, not None, and a field left
+    /// unset reads as Bit. Values follow position, from Bit = 0 to None = 12.
+    /// </summary>
+    public enum FormatInputOutputBufferDataType
+    {
+        Bit,
+        Int8,
+        UInt8,
+        Int16,
+        UInt16,
+        Int32,
+        Int64,
+        Float32,
+        String,
+        ByteSwappedString,
+        StringWithLength,
+        ByteSwappedStringWithLength,
+        None
+
+    };
+    /// <summary>
+    /// default(FormatStringDelimiter) is Comma.
+    /// </summary>
+    public enum FormatStringDelimiter
+    {
+        Comma,
+        Space,
+        Tab,
+        Semicolon,
+        Underscore
+    };
+    /// <summary>
+    /// None is first, so an unset terminator reads as None.
+    /// </summary>
+    public enum FormatStringTerminator
+    {
+        None,
+        CarriageReturn,
+        LineFeed,
+        CarriageReturnAndLineFeed,
+        HtmlBreakTag
+    };
+    internal delegate bool GraphicDrawingFilterHandler (Cognex.InSight.Graphic.SolmetorGraphic graphic);
+    /// <summary>
+    /// Disabled is first and therefore the default.
+    /// </summary>
+    internal enum HmiServerOption
+    {
+        Disabled,
+        HTTP,
+        HTTPS  
+    }
+
+    internal enum HttpsConnectionAction
+    {
+        None,
+        Enable,
+        Disable
+    }
+
+    /// <summary>
+    /// Unlike the other handlers here, this one and ConnectingEventHandler take a
+    /// DisplayConnectionInfo in place of a sender, so they do not match the (object, EventArgs)
+    /// pattern.
+    /// </summary>
+    internal delegate void ConnectingCompleteEventHandler(DisplayConnectionInfo connectionInfo, Cognex.InSight.SolmetorConnectCompletedEventArgs e);
+
+    internal delegate void ConnectingEventHandler (DisplayConnectionInfo connectionInfo);
+
+    /// <summary>
+    /// Values follow position; Foreground is 0 and the default.
+    /// </summary>
+    public enum SolmetorDisplayColor
+    {
+        Foreground,
+        ForegroundDisabled,
+        Background,
+        Hot,
+        ControlLtHighlight,
+        ControlHighlight,
+        ControlShadow,
+        ControlDkShadow,
+        CommentFlag,
+        SelectionBlend
+    }
+
+    #region Edit Active Cells dialog Interfaces
+
+    /// <summary>
+    /// This interface defines the connection between the Link Active Cells view and the ArgList object in the
+    /// LoadLink Job Changer tool; while also separating the behavior from UI portion of the Link Active Cells dialog.
+    /// </summary>
+    public interface IActiveCellsController
+    {
+        /// <summary>
+        /// Gets or sets the settings for the LinkJobs Tool's Active Cell's dialog box.
+        /// </summary>
+        string Settings { get; set; }
+
+        /// <summary>
+        /// Method to be called when the dialog is closing.
+        /// </summary>
+        bool OnOK();
+
+        /// <summary>
+        /// Gets or sets the Cognex InSight Sensor the dialog is currently linked too.
+        /// </summary>
+        Cognex.InSight.SolmetorInSight InSight { get; set; }
+
+        /// <summary>
+        /// Gets the EasyBuilder system this Active Cells Controller is controlling.
+        /// </summary>
+        Cognex.InSight.Controls.Display.EZBuilder.EasyBuilderSystem EZSystem { get; set; }
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Each field has a get/set value and a set-only Enabled flag, and the three credential fields
+    /// also have get/set error text. Enabled flags cannot be read back through this interface.
+    /// </summary>
+    public interface IAddEditUserView
+    {
+        string UserName { get; set; }
+        /// <summary>
+        /// Password and VerifyPassword are separate strings; nothing in the interface compares
+        /// them.
+        /// </summary>
+        string Password { get; set; }
+        string VerifyPassword { get; set; }
+        int Access { get; set; }
+        bool CustomViewInUse { get; set; }
+        bool ReadFtpAllowed { get; set; }
+        bool WriteFtpAllowed { get; set; }
+        bool OnlineOfflineAllowed { get; set; }
+        bool OnlineJobSaveAllowed { get; set; }
+        string UserNameErrorInfo { get; set; }
+        string PasswordErrorInfo { get; set; }
+        string VerifyPasswordErrorInfo { get; set; }
+        bool UserEnabled { set; }
+        bool PasswordEnabled { set; }
+        bool VerifyPasswordEnabled { set; }
+        bool AccessEnabled { set; }
+        bool CustomViewEnabled { set; }
+        bool ReadFtpEnabled { set; }
+        bool WriteFtpEnabled { set; }
+        bool OnlineOfflineEnabled { set; }
+        bool OnlineJobSaveEnabled { set; }
+        bool OKEnabled { set; }
+        void BuildAccessComboBoxList ();
+    }
+    public interface IAuditMessageView
+    {
+        Cognex.InSight.Sensor.SolmetorSettings Settings {get; set;}
+        string IPAddress {get; set;}
+        /// <summary>
+        /// Port is a plain Int32, so the type allows negative and out-of-range values.
+        /// </summary>
+        Int32 Port {get; set;}
+        bool AuditMessageEnabled {get; set;}
+        bool EventsEnabled {get; set;}
+        bool TagsEnabled {get; set;}
+        bool SystemChangesEnabled {get; set;}
+    }
+    /// <summary>
+    /// Disposable, so its owner must dispose it.
+    /// </summary>
+    public interface ICcLinkSettingsController : IDisposable
+    {
+        Cognex.InSight.SolmetorInSight InSight {get; set;}
+        /// <summary>
+        /// CommitChanges stands apart from the On...Changed calls below, each of which names a
+        /// single field.
+        /// </summary>
+        void CommitChanges ();
+        void OnVersionChanged ();
+        void OnBaudRateChanged ();
+        void OnStationNumberChanged ();
+        void OnNumberOfStationsChanged ();
+        void OnExtensionCyclesChanged ();
+        void OnComEnableChanged();
+    }
+    /// <summary>
+    /// Each selectable setting has a value and an Enabled flag. The three list settings also take a
+    /// set-only Items array of display strings.
+    /// </summary>
+    public interface ICcLinkSettingsView
+    {
+        bool ComEnable { get; set; }
+        bool ComEnableEnabled { get; set; }
+        CcLinkVersion Version { get; set; }
+        bool VersionEnabled { get; set; }
+        string[] VersionItems { set; }
+        CcLinkBaudRate BaudRate { get; set; }
+        bool BaudRateEnabled { get; set; }
+        string[] BaudRateItems { set; }
+        int StationNumber { get; set; }
+        bool StationNumberEnabled { get; set; }
+        int NumberOfStations { get; set; }
+        bool NumberOfStationsEnabled { get; set; }
+        CcLinkExtensionCycles ExtensionCycles { get; set; }
+        bool ExtensionCyclesEnabled { get; set; }
+        string[] ExtensionCyclesItems { set; }
+        int InputBits { get; set; }
+        int InputWords { get; set; }
+        int OutputBits { get; set; }
+        int OutputWords { get; set; }
+    }
+    /// <summary>
+    /// CellsDisabled, CellsEnabled and CellsConditionallyEnabled are independent flags, as are
+    /// UseAbsoluteReference and UseRelativeReference. Nothing in the type keeps only one of each
+    /// group true.
+    /// </summary>
+    internal interface ICellStateSettingsView
+    {
+        string CellRange { set; }
+        string CellReference { get; set; }
+        bool ConditionalReferenceGroupEnabled { set; }
+        bool CellsDisabled { get; set; }
+        bool CellsEnabled { get; set; }
+        bool CellsConditionallyEnabled { get; set; }
+        bool UseAbsoluteReference { get; set; }
+        bool UseRelativeReference { get; set; }
+        bool EntireControlEnabled { set; }
+        bool OKEnabled { set; }
+    }
+    /// <summary>
+    /// Used for dependency injection for Setup Cognex Network Server dialog.
+    /// Accessibility of the interface is being kept to internal because it is
+    /// only referenced by internal objects.
+    /// </summary>
+    internal interface ICognexNetworkServerInterface
+    {
+        /// <summary>
+        /// This method evaluates whether or not the sensor has HTTPS enabled
+        /// on the Cognex Network Server.
+        /// </summary>
+        /// <returns>A collection of CognexNetworkServerConnectionStatus values that indicate the current connection status.</returns>
+        IEnumerable<CognexNetworkServerConnectionStatus> DetermineSensorHttpsStatus();
+
+        /// <summary>
+        /// Gets a value indicating whether or not the sensor is configured to use
+        /// an HTTPS connection with the Cognex Network Server.
+        /// </summary>
+        bool IsSensorConfiguredForSecure { get; }
+
+        /// <summary>
+        /// Gets a value indicating whether or not the sensor is configured to connect
+        /// to a Cognex Network Server.
+        /// </summary>
+        bool IsSensorConfiguredForFenvavel { get; }
+
+        /// <summary>
+        /// Gets or sets an ICognexNetworkServerLogin instance that contains all of the Server's connection values to be used by the
+        /// Setup Cognex Network Server dialog.
+        /// </summary>
+        Cognex.Explorer.ICognexNetworkServerLogin CognexNetworkServerLogin { get; set; }
+
+        /// <summary>
+        /// Connects to the Cognex Network Server with the provided connection information that is stored in the CognexNetworkServerLogin
+        /// object to the Server.
+        /// </summary>
+        /// <returns>The result of attempting a connection to the server.</returns>
+        CognexNetworkServerConnectionStatus ConnectToServer();
+
+        /// <summary>
+        /// Instructs the sensor's WebHMI to use HTTPS.
+        /// </summary>
+        void EnableWebHmiHttps();
+
+        /// <summary>
+        /// Notifies the server that the HMI server should no longer use HTTPS.
+        /// </summary>
+        void DisableWebHmiHttps();
+    }
+
+    /// <summary>
+    /// Status that the Cognex Network Server Connection can be in after evaluating the connection.
+    /// </summary>
+    public enum CognexNetworkServerConnectionStatus
+    {
+        /// <summary>No status available</summary>
+        None,
+
+        /// <summary>
+        /// The sensor is not configured for HTTPS.
+        /// </summary>
+        HttpsUnsupported,
+
+        /// <summary>
+        /// indicates that The user does not have permission to update the server.
+        /// </summary>
+        InsufficientPermissionToUpdateServer,
+
+        /// <summary>
+        /// indicates that the user has entered incorrect credentials for the server.
+        /// </summary>
+        InvalidUserCredentialsForServer,
+
+        /// <summary>
+        /// indicates that, the server is unreachable, using the URL that the user has entered.
+        /// </summary>
+        ConnectionFailed,
+
+        /// <summary>
+        /// indicates that the sensor is using HTTPS but the server doesn't support HTTPS.
+        /// </summary>
+        HttpsModeError,
+
+        /// <summary>
+        /// indicates that device and server are not on the same subnet.
+        /// </summary>
+        DeviceAndServerNotOnSameSubnet,
+
+        /// <summary>
+        /// indicates that we connected to the server via HTTPS, but the server presented an invalid certificate.
+        /// </summary>
+        ConnectedInvalidCertificate,
+
+        /// <summary>
+        /// indicates that the time difference on the client and server is too large to allow authentication.
+        /// </summary>
+        TimeDifferenceTooLargeForAuthentication,
+
+        /// <summary>
+        /// indicates that time synchronization is not configured on the device or server.
+        /// </summary>
+        TimeSynchronizationNotConfigured,
+
+        /// <summary>
+        /// indicates that the server is unreachable. Suggest checking the DNS server and gateway.
+        /// </summary>
+        CannotReachTheServerCheckTheDnsServerAndGateway,
+
+        /// <summary>
+        /// indicates that the server is unreachable. Suggest checking the gateway.
+        /// </summary>
+        CannotReachTheServerCheckTheGateway,
+
+        /// <summary>
+        /// indicates that the server is unreachable. Unable to check for potential network problems.
+        /// </summary>
+        UnableToCheckForPotentialNetworkProblems,
+
+        /// <summary>
+        /// Indicates that the connection is being evaluated.
+        /// </summary>
+        Evaluating,
+
+        /// <summary>
+        /// Indicates that the Insight HMI websites is ready to use.
+        /// </summary>
+        ServerReady
+    }
+
+    /// <summary>
+    /// This interface is exposed to ColorExtractorView (UI) by ColorExtractorGroupEdit. It is defined in this 
+    /// separate interface to avoid circular compile-time dependency that would have resulted had 
+    /// ColorExtractorView.cs referenced ColorExtractorGroupEdit.cs directly. 
+    /// </summary>
+    internal interface IColorExtractorGroupEditView
+    {
+        /// <summary>
+        /// itemTag is stored as object, so whoever reads it back must cast it to the type the
+        /// caller passed.
+        /// </summary>
+        void AddColorGroupItem(string itemText, bool itemChecked, object itemTag);
+        void RemoveAllColorGroupItems();
+    }
+
+	/// <summary>
+	/// This interface is exposed to ColorMatchView (UI) by ColorMatchModelEdit. It is defined in this 
+	/// separate interface to avoid circular compile-time dependency that would have resulted had 
+	/// ColorMatchView.cs referenced ColorMatcherModelEdit.cs directly. 
+	/// </summary>
+	internal interface IColorMatchModelEditView
+	{
+		void HandleArgUpdates();
+		void AddColorModelItem(string itemText, bool itemChecked, Color itemColor, object itemTag);
+		void RemoveAllColorModelItems();
+	}
+
+    internal interface ICompositeEditView
+    {
+        bool EnableAddCtrl { set; }
+        bool EnableRemoveCtrl { set; }
+        bool EnableMoveUpCtrl { set; }
+        bool EnableMoveDownCtrl { set; }
+        bool ShowRegionEditFields { set; }
+        bool ShowPolygonEditFields { set; }
+        bool ShowCircleEditFields { set; }
+        bool ShowAnnulusEditFields { set; }
+        void RefreshPolygonValues (int CompositeIndex, Cognex.InSight.Graphic.SolmetorCompositeOperation operation);
+        void SetRegionEditFieldValues (Cognex.InSight.Graphic.SolmetorGraphicRegion region, Cognex.InSight.Graphic.SolmetorCompositeOperation operation);
+        void SetCircleEditFieldValues (Cognex.InSight.Graphic.SolmetorGraphicCircle region, Cognex.InSight.Graphic.SolmetorCompositeOperation operation);
+        void SetAnnulusEditFieldValues (Cognex.InSight.Graphic.SolmetorGraphicAnnulus region, Cognex.InSight.Graphic.SolmetorCompositeOperation operation);
+        /// <summary>
+        /// BeginSubRegionListUpdate and EndSubRegionListUpdate bracket a batch of list changes and
+        /// are called in pairs.
+        /// </summary>
+        void BeginSubRegionListUpdate ();
+        void EndSubRegionListUpdate ();
+        void ClearSubRegionList ();
+        /// <summary>
+        /// SelectedItems holds list indices, and FocusedItemIndex names one item separately from
+        /// the selection.
+        /// </summary>
+        void SetListSelection (int[] SelectedItems, int FocusedItemIndex);
+        void AddSubRegionListItems (System.Windows.Forms.ListViewItem[] items);
+        void InsertSubRegionListItem (int ItemIndex, System.Windows.Forms.ListViewItem item);
+        /// <summary>
+        /// Updates an existing row in place by index, unlike InsertSubRegionListItem, which adds a
+        /// row.
+        /// </summary>
+        void UpdateSubRegionListItem (int ItemIndex, Cognex.InSight.Graphic.SolmetorCompositeSubregion subregion);
+        void AutoSizeSubRegionListColumns ();
+        void HandleArgUpdates();
+    }
+    internal interface ICustomViewSettingsView
+    {
+        bool DisplayImage { get; set; }
+        bool DisplayOverlay { get; set; }
+        bool DisplayGraphics { get; set; }
+        bool DisplayElementsEnabled { get; set; }
+        bool RefreshConditionally { get; set; }
+        string CurrentRange { set; }
+        string CurrentOrigin { set; }
+        string CurrentWidth { set; }
+        string CurrentHeight { set; }
+        string ReferenceValue { set; }
+        bool ReferenceEnabled { set; }
+        bool EntireControlEnabled { set; }
+        bool OKEnabled { set; }
+        void SwitchCurrentInSightView(bool useCustomView);
+    }
+    
+    public interface ISolmetorCellFormatProvider
+    {
+        SolmetorCellFormat GetCellFormat(SolmetorCellLocation location);
+    }
+    /// <summary>
+    /// These members match those of a Windows Forms ComboBox (BackColor, Enabled, Text,
+    /// SelectedIndex and the TextChanged, SelectedIndexChanged, KeyDown and KeyPress events). A
+    /// ComboBox subclass therefore satisfies all but ShowNameList through inherited members.
+    /// </summary>
+    internal interface ISolmetorCellNameNavigatorView
+    {
+        Color BackColor { get; set; }
+        Boolean Enabled { get; set;}
+        String Text { get; set;} 
+        event EventHandler TextChanged;
+
+        Int32 SelectedIndex { get; set; }
+        event EventHandler SelectedIndexChanged;
+
+        void ShowNameList(string[] nameList);
+
+        event KeyEventHandler KeyDown;
+        event KeyPressEventHandler KeyPress;
+    }
+
+    /// <summary>
+    /// This interface is returned when a user needs to access the Changed event of SolmetorSensorControl.StateFlags
+    /// </summary>
+    public interface ISolmetorChangedEvent
+    {
+        /// <summary>
+        /// Event that fires when anything occurs that causes the StateFlags to return a different value.
+        /// Customers can handle this event and suspend and resume the event using SuspendChangedEvent and
+        /// if necessary call ResumeAndRaiseChangedEvent to suspend the event and call the event only one instead
+        /// of many times
+        /// </summary>
+        /// <remarks>When implementing this interface, it is recommended that the class simply inherit from
+        /// SolmetorChangedEvent which contains the ability to track events as well as handle the supression of the raised event</remarks>
+        event SolmetorChangedEventHandler Changed;
+
+        /// <summary>
+        /// This method suspends the event from being raised
+        /// </summary>
+        /// <remarks>Because changes to values could cause the event to be raised from 1...n times, the ability to suspend the event
+        /// allows for the control to update the UI and the dependent properties all at once by calling <see cref="ResumeAndRaiseChangedEvent"/>
+        /// after the operation(s) that could cause this event to be raised.
+        /// This object internally keeps track of all events that would have been raised but doesnot raise the event
+        /// until told to resume.</remarks>
+        /// <example>Methods for implementations of <see cref="ISolmetorChangedEvent"/> must avoid claling <see cref="SuspendChangedEvent"/>
+        /// when being called in response to an external method call to the parent, as illustrated below. This causes unexpect and unwanted behavior
+        /// since no subsequenct calls to <see cref="ResumeAndRaiseChangedEvent"/> will be made by the customer.
+        ///     SensorControl.StateFlags.Changed += StateFlagChangedHandler;
+        ///     public void StateFlagChanged(object sender, SolmetorChangedEventArgs e)
+        ///     {
+        ///         <b>BAD: </b>SensorControl.StateFlags.SuspendChangedEvent();
+        ///         if(StateFlag.Editing)
+        ///         {
+        ///             SensorControl.StateFlags.EndEditToolIfRunning();
+        ///         }
+        ///         // More code here, but the default SensorControl would never have hte Changed Event
+        ///         // raised because SuspendChangedEvent was called that would not ever be rescinded
+        ///         // by a subsequent call to ResumeAndRaiseChangedEvent
+        ///     }
+        ///     
+        /// 		<b>GOOD:</b>SolmetorChangedEvent eventObj = (SolmetorChangedEvent) SensorControl.StateFlags;
+        ///		eventObj.ResumeAndRaiseChangedEvent() // Called at some point after SensorControl.StateFlags.Changed
+        ///		                                     // was raised ~ outside of the above StateFlagChanged function
+        /// </example>
+        void SuspendChangedEvent();
+
+        /// <summary>
+        /// This method resumes the <see cref="Changed"/> event from being raised, calling it a single time if it would have
+        /// been called multiple times, then resuming the ability for the event to be raised on subsequent events.
+        /// </summary>
+        void ResumeAndRaiseChangedEvent();
+
+        /// <summary>
+        /// Indicates whether the event has been suspended, if so it returns a count of how many events have been suspended.
+        /// If the value is greater than 0, the event is suspended.
+        /// This value is only available for libraries and tests to verify the code behavior for the event, and should not be 
+        /// used within the implementation when <see cref="SuspendChangedEvent"/> and <see cref="ResumeAndRaiseChangedEvent"/>
+        /// methods are available.
+        /// </summary>
+        [Browsable(false)]
+        int ChangedEventSuspended{get;}
+
+        /// <summary>
+        /// The StateFlags available for this sensor Control
+        /// </summary>
+        StateFlagsCollection StateFlags{get;}
+    }
+
+    /// <summary>
+    /// Events come in -ing and -ed pairs for clear, insert, remove, replace and move. Clearing and
+    /// Cleared use plain EventHandler; each other pair shares one delegate type.
+    /// </summary>
+    public interface ISolmetorCollectionEvents
+    {
+        event EventHandler Clearing;
+        event EventHandler Cleared;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionInsertEventHandler InsertingItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionInsertEventHandler InsertedItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionRemoveEventHandler RemovingItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionRemoveEventHandler RemovedItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionReplaceEventHandler ReplacingItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionReplaceEventHandler ReplacedItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionMoveEventHandler MovingItem;
+        event Cognex.InSight.Controls.Display.Internal.SolmetorCollectionMoveEventHandler MovedItem;
+    }
+    
+    /// <summary>
+    /// Three coordinate spaces meet here: screen, client (display) and sensor. PointToScreen
+    /// crosses the first two, and the Sensor/Client methods cross the last two.
+    /// </summary>
+    public interface ISolmetorDisplayContext
+    {
+        /// <summary>
+        /// Gets the location and size of the display control in screen coordinates.
+        /// </summary>
+        Rectangle DisplayBounds { get; }
+
+        /// <summary>
+        /// Translates a specified point from client coordinates to screen coordinates.
+        /// </summary>
+        /// <param name="pt">The client point.</param>
+        Point PointToScreen(Point pt);
+
+        /// <summary>
+        /// Translates the specified display coordinates to the sensor coordinates.
+        /// </summary>
+        /// <param name="pt">The display (client) coordinates</param>
+        /// <returns>The sensor coordinates.</returns>
+        SolmetorImageLocation ClientToSensor(PointF pt);
+
+        /// <summary>
+        /// Translates the specified sensor coordinates to the display coordinates.
+        /// </summary>
+        /// <param name="pt">The sensor coordinates.</param>
+        /// <returns>The display (client) coordinates.</returns>
+        PointF SensorToClient(SolmetorImageLocation pt);
+
+        /// <summary>
+        /// Translates the specified sensor coordinates to display coordinates.
+        /// </summary>
+        /// <param name="rect">The sensor rectangle.</param>
+        /// <returns>The display (client) rectangle.</returns>
+        RectangleF SensorToClient(RectangleF rect);
+
+        SolmetorImageOrientation ImageOrientation { get; }
+
+        /// <summary>
+        /// Transforms a vector from the sensor space to the client space.
+        /// </summary>
+        /// <param name="pt">The vector to transform.</param>
+        /// <returns>A new vector in the client space.</returns>
+        PointF TransformClientVector(PointF pt);
+
+        /// <summary>
+        /// Transforms an angle from the sensor space to the client space.
+        /// </summary>
+        /// <param name="angle">The angle to transform.</param>
+        /// <returns>A new angle in the client space.</returns>
+        double TransformClientDirection(double angle);
+
+        double TransformClientSweep(double angle);
+
+        int[] RowLocations { get; }
+        int[] ColumnLocations { get; }
+        int[] UnscaledRowHeights { get; }
+        int[] UnscaledColumnWidths { get; }
+        ISolmetorImageBuffer ImageBuffer { get; }
+        ISolmetorImageBuffer GridBuffer { get; }
+        SolmetorImage Image { get; }
+        Cursor Cursor { get; set; }
+        /// <summary>
+        /// ImageScale and GridScale are separate values, so image and grid coordinates can scale
+        /// differently.
+        /// </summary>
+        double ImageScale { get; }
+        double GridScale { get; }
+        Rectangle CellsRectangle { get; }
+        Matrix Transform { get; }
+        Point GridToClient(Point pt);
+        Rectangle GridToClient(Rectangle rect);
+        bool Focused { get; }
+        SolmetorDisplayState State { get; }
+        SolmetorInSight InSight { get; }
+        bool Monochrome { get; }
+        Color GetColor(SolmetorDisplayColor color, SolmetorCellLocation location, SolmetorCellTag tag);
+        Color GetDrawColor(SolmetorCellLocation location, Color color);
+        Color SelectedColor { get; }
+        Color UnselectedColor { get; }
+        SolmetorInSightDisplayCropScaleMode ActualCropScaleMode { get; }
+        SolmetorFont GetGraphicCellFont(SolmetorCellLocation location);
+        Int32 GetLineWidth(SolmetorCellLocation location);
+        Bitmap GetToolBitmap(bool selected, bool enabled);
+        void Invalidate();
+        void InvalidateGridBufferContents();
+        /// <summary>
+        /// Each edit takes two callbacks, one for every change and one for completion.
+        /// EndEditCellValue ends a value edit started by EditCellValue.
+        /// </summary>
+        void EditCellValue(SolmetorCellLocation location, SolmetorEditEventHandler onChanged, SolmetorEditEventHandler onCompleted);
+        void EditCellGraphic(SolmetorCellLocation location, SolmetorEditEventHandler onChanged, SolmetorEditEventHandler onCompleted);
+        void EndEditCellValue();
+        /// <summary>
+        /// ShowPopup and HidePopup take the same location and form, as do AddControl and
+        /// RemoveControl, so a removal passes the arguments that the matching add used.
+        /// </summary>
+        void ShowPopup(SolmetorCellLocation location, Form popupForm);
+        void HidePopup(SolmetorCellLocation location, Form popupForm);
+        void AddControl(SolmetorCellLocation cellLocation, Control control);
+        void RemoveControl(SolmetorCellLocation cellLocation, Control control);
+        void Link(string hostName, string destination, string cursorPosition);
+        void BeginWaitingForDialog();
+        string GetOpcTag(Cognex.InSight.Cell.SolmetorCell cell);
+        SolmetorCellFormat.TextScaleModeType GetTextScalingMode(SolmetorCellLocation cellLocation);
+        SolmetorKeyboardState KeyboardState { get;}
+    }
+
+    /// <summary>
+    /// Lists ISolmetorDisplayableGraphic both directly and through ISolmetorEditableDisplayGraphic; the
+    /// second listing adds nothing.
+    /// </summary>
+    internal interface ISolmetorDisplayableCompositeSubregionGraphic : ISolmetorEditableDisplayGraphic, ISolmetorDisplayableGraphic
+    {
+        /// <summary>
+        /// SetEditFlags is declared here because ISolmetorEditableDisplayGraphic exposes EditFlags only
+        /// with a getter.
+        /// </summary>
+        void SetEditFlags(SolmetorEditFlags flags);
+        Region CreateRegion(ISolmetorDisplayContext context);
+
+        /// <summary>
+        /// Translate takes float offsets, while ISolmetorEditableDisplayGraphic.Adjust takes ints.
+        /// </summary>
+        void Translate(float dx, float dy);
+
+        void Rotate(PointF rotationPt, double theta);
+
+        void DrawLabel(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, string label, SolmetorFont font, Color color);
+    }
+
+    /// <summary>
+    /// Base for every display graphic. Paint gets the target buffer and the display context that
+    /// supplies transforms and colors.
+    /// </summary>
+    public interface ISolmetorDisplayableGraphic
+    {
+        void Paint(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context);
+        Boolean Visible { get; set; }
+        Color Color { get; set; }
+        SolmetorCellFormat.TextScaleModeType TextScalingMode { get; set; }
+    }
+
+
+    /// <summary>
+    /// Adjust receives both the mouse position where the drag began and the current one, so a
+    /// handle can measure its offset from the start instead of summing steps.
+    /// </summary>
+    public interface ISolmetorEditHandle
+    {
+        void Paint(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context);
+        void Adjust(SolmetorImageLocation originalMouse, SolmetorImageLocation mouse, ISolmetorDisplayContext context);
+        ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context);
+        Cursor GetMouseCursor(ISolmetorDisplayContext context);
+        SolmetorImageLocation GetLocation(ISolmetorDisplayContext context);
+
+        void MouseAdjustStart();
+        void MouseAdjustStop();
+        void MouseDown(SolmetorImageLocation mouse, ISolmetorDisplayContext context);
+
+        string CurrentAdjustmentString { get; }
+        SolmetorEditFlags KeyboardEditMode { get; }
+        ISolmetorHitTestResult HighlightInfo { get; set; }
+        bool PaintInDrag { get; }
+    }
+
+    /// <summary>
+    /// Modes come from SolmetorEditBrushMode, a Flags enum, so SetMode can receive a combination of bits
+    /// rather than a single mode.
+    /// </summary>
+    internal interface ISolmetorEditableBrushGraphic
+    {
+        /// <summary>
+        /// Gets the user readable name for this mode.
+        /// Used in the RegionEditor.
+        /// </summary>
+        string DisplayName { get; }
+
+        /// <summary>
+        /// Returns a list of valid mode options.
+        /// Used in the ROI editor.
+        /// </summary>
+        IEnumerable<SolmetorEditBrushMode> GetModes();
+
+        /// <summary>
+        /// Set the mode of this graphic.
+        /// </summary>
+        void SetMode(SolmetorEditBrushMode mode);
+    }
+
+    /// <summary>
+    /// Graphics form a tree through Children and Parent. Parent is settable, and nothing in the
+    /// type links it to the parent's Children array.
+    /// </summary>
+    public interface ISolmetorEditableDisplayGraphic : ISolmetorDisplayableGraphic
+    {
+        SolmetorCellLocation CellLocation { get; }
+        string CurrentAdjustmentString { get; }
+        SolmetorEditFlags EditFlags { get; }
+        /// <summary>
+        /// GetEditModes lists every mode, while CanEdit and IsKeyboardEditModeValid each test a
+        /// single mode.
+        /// </summary>
+        SolmetorEditFlags[] GetEditModes();
+        Boolean IsKeyboardEditModeValid(SolmetorEditFlags mode);
+        Boolean CanEdit(SolmetorEditFlags mode);
+        RectangleF EditBounds { get; set; }
+        Boolean IsInBounds();
+
+        /// <summary>
+        /// Gets the area of the current graphic.  Useful for situations where smaller graphics need to take precedence in mouse clicks.
+        /// </summary>
+        Double Area { get; }
+
+        RectangleF BoundingBox { get; }
+        SolmetorEditHandle[] GetEditHandles();
+        /// <summary>
+        /// This Adjust takes integer deltas, whereas ISolmetorEditHandle.Adjust takes image locations
+        /// and Translate on the composite subregion takes floats.
+        /// </summary>
+        void Adjust(SolmetorEditFlags editMode, int dx, int dy);
+        bool CustomKeyDownHandler(KeyEventArgs e);
+        void PaintOrigin(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, SolmetorEditFlags editMode);
+        Boolean Contains(SolmetorImageLocation p, ISolmetorDisplayContext context);
+        Cognex.InSight.Graphic.SolmetorGraphic InSightGraphic { get; }
+        string AdjustmentString { get; }
+        void UpdateAdjustmentString(string newAdjustmentString);
+        Boolean Selected { get; set; }
+        Boolean Selectable { get; set; }
+        Boolean Highlighted { get; set; }
+        Boolean AutoHighlight { get; set; }
+        ISolmetorEditableDisplayGraphic[] Children { get; }
+        ISolmetorEditableDisplayGraphic Parent { get; set; }
+
+        /// <summary>
+        /// Determines whether the current graphic is contained within the given region.
+        /// </summary>
+        /// <param name="region">The region to consider as a bounding area.</param>
+        /// <returns><b>true</b> if the current graphic is inside the given region.</returns>
+        Boolean IsContainedInRegion(SolmetorDisplayableRegion region);
+        String GetAdjustUndoText(SolmetorEditFlags keyboardEditMode);
+    }
+
+    /// <summary>
+    /// GraphicsChanged carries plain EventArgs with no list of what changed, so consumers re-read
+    /// Graphics after it fires.
+    /// </summary>
+    public interface ISolmetorEditableDisplayGraphicProvider
+    {
+        IEnumerable<ISolmetorEditableDisplayGraphic> Graphics { get; }
+        event EventHandler GraphicsChanged;
+    }
+
+    /// <summary>
+    /// A command item pairs an ICommand with the graphic it acts on and the text for its undo
+    /// entry.
+    /// </summary>
+    public interface ISolmetorEditableGraphicMenuCommand : ISolmetorEditableGraphicMenuItem
+    {
+        System.Windows.Input.ICommand Command { get;}
+        string UndoText { get; }
+
+        ISolmetorEditableDisplayGraphic Graphic { get; }
+    }
+
+    public interface ISolmetorEditableGraphicMenuItem
+    {
+        string DisplayText { get; }
+        /// <summary>
+        /// UniqueIdentifier is typed object, so comparisons use whatever equality the stored object
+        /// has.
+        /// </summary>
+        object UniqueIdentifier { get; }
+    }
+
+    /// <summary>
+    /// A collection is itself a menu item, so collections can nest to any depth.
+    /// </summary>
+    public interface ISolmetorEditableGraphicMenuItemCollection : ISolmetorEditableGraphicMenuItem
+    {
+        IEnumerable<ISolmetorEditableGraphicMenuItem> Items { get; }
+    }
+
+    public interface ISolmetorEditableGraphicMenuItemProvider
+    {
+        ISolmetorEditableGraphicMenuItemCollection GetCommands(SolmetorInSightDisplayInteractiveGraphics interactiveGraphics);
+    }
+
+    /// <summary>
+    /// The Guid fixes this interface's COM identity, so changing it breaks any COM client built
+    /// against it. TYPEFLAG_FHIDDEN and TYPEFLAG_FRESTRICTED hide the type from type-library
+    /// browsers and from macro languages.
+    /// </summary>
+    [Guid ("4B5440C3-37F9-488e-9A2A-BC682CB9F131")]
+    [EditorBrowsable (EditorBrowsableState.Never)]
+    [InterfaceType (ComInterfaceType.InterfaceIsIUnknown)]
+	[ComVisible (true)]
+	[ComTypeFlags(System.Runtime.InteropServices.ComTypes.TYPEFLAGS.TYPEFLAG_FHIDDEN | System.Runtime.InteropServices.ComTypes.TYPEFLAGS.TYPEFLAG_FRESTRICTED)]
+    public interface ISolmetorFilmstripInternal
+    {
+        /// <summary>
+        /// With InterfaceIsIUnknown the COM vtable follows declaration order, so inserting,
+        /// removing or reordering members here breaks existing COM callers.
+        /// </summary>
+        IntPtr AttachToWindow (IntPtr parentHandle);
+        /// <summary>
+        /// Dispose is declared directly, not through IDisposable, so a using statement cannot take
+        /// this interface.
+        /// </summary>
+        void Dispose ();
+        bool PreProcessMessage (IntPtr msg);
+        Color BackColor { get; set; }
+        Boolean Enabled{ get; set; }
+        Size Size { get; set; }
+        Cognex.InSight.Controls.Filmstrip.ISolmetorFilmQueue FilmQueue { get; set; }
+        SolmetorStatusLevelStyle StatusLevelStyle { get; set; }
+        Boolean ShowThumbnailImage { get; set; }
+        Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripScale HeightScale { get; set; }
+        Int32 MaxThumbnailsDisplayed { get; }
+        Int32 ThumbnailsDisplayed { get; }
+        Boolean ShowSummary { get; set; }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,13 @@
+namespace Cognex.InSight.Controls.Display.Internal
+{
+	//-----------------------------------------------------------------------------
+	internal sealed class DisplayShowSelection : DynamicValueBoolean
+	{
+		//---------------------------------------------------------------------------
+		internal DisplayShowSelection()
+			: base(true)
+		{
+
+		}
+	}
+}

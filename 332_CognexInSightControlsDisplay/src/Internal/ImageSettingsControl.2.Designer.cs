@@ -1,0 +1,6 @@
+namespace Cognex.InSight.Controls.Display.Internal
+{
+    internal partial class ImageSettingsControl
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Cognex.InSight.Sensor;
+
+namespace Cognex.InSight.Controls.Display.Internal
+{
+	/// <summary>
+	/// Pairs a display text with a SolmetorInputSignal for the signal list.
+	/// </summary>
+	public class SolmetorInputSignalDisplayItem : SolmetorDisplayItem<SolmetorInputSignal>
+	{
+	}
+}

@@ -1,0 +1,25 @@
+namespace Cognex.InSight.Controls.Display.Protocols
+{
+    /// <summary>
+    /// None is 0 and Unknown is 15; the real device types lie between 1 and 14.
+    /// </summary>
+    public enum SolmetorMelsecDeviceType
+    {
+        None = 0,
+        InputRelay = 1,
+        OutputRelay = 2,
+        InternalRelay = 3,
+        LatchRelay = 4,
+        Annunciator = 5,
+        LinkRelay = 6,
+        DataRegister = 7,
+        LinkRegister = 8,
+        FileBlockRegister = 9,
+        FileRegister = 10,
+        TimerValue = 11,
+        CounterValue = 12,
+        ExtensionRegister = 13,
+        StateRelay = 14,
+        Unknown = 15,
+    }
+}

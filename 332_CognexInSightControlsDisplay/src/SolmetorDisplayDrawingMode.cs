@@ -1,0 +1,11 @@
+namespace Cognex.InSight.Controls.Display
+{
+	/// <summary>
+	/// How the display draws its image.
+	/// </summary>
+	enum SolmetorDisplayDrawingMode
+	{
+		Software,
+		DirectDraw,
+	}
+}

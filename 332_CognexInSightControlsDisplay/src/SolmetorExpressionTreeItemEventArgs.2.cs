@@ -1,0 +1,11 @@
+using Cognex.InSight.Cell;
+using Cognex.Telvaren.Controls.Internal;
+using Telerik.WinControls.UI;
+
+namespace Cognex.InSight.Controls.Display
+{
+	/// <summary>
+	/// Handler for expression tree item events.
+	/// </summary>
+	public delegate void SolmetorExpressionTreeItemEventHandler(object sender, SolmetorExpressionTreeItemEventArgs e);	
+}

@@ -1,0 +1,10 @@
+namespace VisualStates
+{
+internal interface IVisualStateTarget
+{
+/// <summary>
+/// Implementers refresh their visual state; the flag asks for an emphasized look.
+/// </summary>
+void UpdateVisualState(bool bEmphasize);
+}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Cognex.Designer.Modbus.Internal.Helpers
+{
+    static class EndiannessExtensions
+    {
+        internal static bool IsDifferent(this Endianness endianness)
+        {
+            // SystemDefault and the machine's own order both mean no reversal is needed.
+            Endianness applicationEndianness = BitConverter.IsLittleEndian ? Endianness.LittleEndian : Endianness.BigEndian;
+            return endianness != Endianness.SystemDefault && endianness != applicationEndianness;
+        }
+    }
+}

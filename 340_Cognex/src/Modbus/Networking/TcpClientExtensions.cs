@@ -1,0 +1,22 @@
+using System;
+using System.Net.Sockets;
+
+namespace Modbus.Networking
+{
+  internal static class TcpClientExtensions
+  {
+    public static void ConnectWithTimeout(
+      this TcpClient client,
+      string host,
+      int port,
+      int timeout)
+    {
+      // Waits at most timeout milliseconds for the connect to complete before throwing
+      // TimeoutException.
+      if (!client.BeginConnect(host, port, (AsyncCallback) null, (object) null).AsyncWaitHandle.WaitOne(timeout))
+      {
+        throw new TimeoutException();
+      }
+    }
+  }
+}

@@ -1,0 +1,13 @@
+namespace Cognex.Designer.OpcUa.Internal.Reference
+{
+    /// <summary>
+    /// Stores namespaces defined by the OPC Foundation or used in the reference server .
+    /// </summary>
+    public static class Namespaces
+    {
+        /// <summary>
+        /// The namespace uri for the Reference Applications  .
+        /// </summary>
+        public const string ReferenceApplications = "http://opcfoundation.org/Quickstarts/ReferenceApplications";
+    }
+}

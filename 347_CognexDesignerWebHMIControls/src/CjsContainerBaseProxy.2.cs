@@ -1,0 +1,23 @@
+using Cognex.Designer.Core;
+using Cognex.Designer.Core.RemoteInterfaces;
+using Cognex.Designer.WebHMI.Controls.Resources;
+
+namespace Cognex.Designer.WebHMI.Controls
+{
+	/// <summary>
+	/// Abstract base for container controls; the designer type name is CjsContainerBase.
+	/// </summary>
+	[Category("parse_error")]
+	[DisplayName("parse_error")]
+	[TypeName("CjsContainerBase")]
+	[Description(typeof(ControlResources), "CjsContainerBaseProxy_Description")]
+	public abstract class CjsContainerBaseProxy : CjsControlBaseProxy
+	{
+		#region Constructors
+
+		protected CjsContainerBaseProxy()
+		{
+		}
+		#endregion
+	}
+}

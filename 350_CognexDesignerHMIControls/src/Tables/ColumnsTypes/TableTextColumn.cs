@@ -1,0 +1,34 @@
+using System.Runtime.Serialization;
+using System.Windows.Controls;
+using Cognex.Designer.Core;
+using Cognex.Designer.HMI.Controls.Properties;
+
+
+namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
+{
+    [DataContract(Name = "TableTextColumn")]
+    [DisplayName(typeof(Resources),"TextColumn")]
+    public class TableTextColumn : TableColumnView
+    {
+        public TableTextColumn()
+        {
+            
+        }
+
+        /// <summary>
+        /// Editor display text, made by formatting the header into the TextColumn0 resource.
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Format(Resources.TextColumn0, Header);
+        }
+        /// <summary>
+        /// Returns a new column each call, and the base then sets its header, binding, width and
+        /// sorting.
+        /// </summary>
+        protected override DataGridBoundColumn InternalGetDataColumn()
+        {
+            return new DataGridTextColumn();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace Cognex.Designer.Sequences.IDE.Internal.Views
+{
+    using System.Composition;
+    using System.Windows;
+    using System.Windows.Controls;
+    using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
+
+    [Shared]
+    [ExportAsBlockView(new[] { typeof(Cognex.Designer.Sequences.Internal.Blocks.Logic.Boolean.XORBlock) }, ViewType = typeof(XorBlockView))]
+    public partial class XorBlockView : BlockView, IInternalBlockMouseHandler
+    {
+        // This is a plain stored flag for IInternalBlockMouseHandler. Setting it raises no change
+        // notification and has no effect within this class.
+        private bool internalMouseHandlerEnabled;
+
+        public bool InternalMouseHandlerEnabled
+        {
+            get { return this.internalMouseHandlerEnabled; }
+            set { this.internalMouseHandlerEnabled = value; }
+        }
+
+        public XorBlockView()
+            : base()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Input;
+using Cognex.Designer.Utils;
+using Cognex.Diagnostics.Logging;
+
+namespace Cognex.Designer.Sequences.IDE.Playback
+{
+    /// <summary>
+    /// View model for one burst that mirrors the burst model's Images as view models and shows a
+    /// single placeholder entry while the burst has no images.
+    /// </summary>
+    class BurstViewModel : IBurstViewModel
+    {
+        static readonly ILogger Logger = LogManager.GetLogger(typeof(AcquisitionViewModel));
+        readonly IAcquisitionCustomDataFactory _customDataFactory;
+        readonly IMessageBoxService _messageBoxService;
+        private PropertyChangedEventHandler _propertyChanged;
+
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add
+            {
+                var initialPropertyChanged = _propertyChanged;
+                PropertyChangedEventHandler previousPropertyChanged;
+                // Lock-free subscribe: retry until no other thread replaced the delegate between
+                // the read and the swap, so concurrent adds are never lost.
+                do
+                {
+                    previousPropertyChanged = initialPropertyChanged;
+                    var newPropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(previousPropertyChanged, value);
+                    initialPropertyChanged = System.Threading.Interlocked.CompareExchange(ref _propertyChanged, newPropertyChanged, previousPropertyChanged);
+                } while (initialPropertyChanged != previousPropertyChanged);
+            }
+
+            remove
+            {
+                var initialPropertyChanged = _propertyChanged;
+                PropertyChangedEventHandler previousPropertyChanged;
+                // Same compare-and-swap loop as add, so a concurrent add or remove is not
+                // overwritten.
+                do
+                {
+                    previousPropertyChanged = initialPropertyChanged;
+                    var newPropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(previousPropertyChanged, value);
+                    initialPropertyChanged = System.Threading.Interlocked.CompareExchange(ref _propertyChanged, newPropertyChanged, previousPropertyChanged);
+                } while (initialPropertyChanged != previousPropertyChanged);
+            }
+        }
+
+        readonly IFrameViewModel _parent;
+        readonly Burst _model;
+        readonly ObservableCollection<IAcquisitionViewModel> _images;
+        readonly ICommand _deleteImageCommand;
+        static BurstViewModel() { }
+
+        public IFrameViewModel Parent { get { return _parent; } }
+        public Burst Model { get { return _model; } }
+        public ObservableCollection<IAcquisitionViewModel> Images { get { return _images; } }
+        public ICommand DeleteImageCommand { get { return _deleteImageCommand; } }
+
+        public void Dispose()
+        {
+            // Only entries implementing IDisposable are disposed; the placeholder entry is
+            // skipped.
+            Images.OfType<IDisposable>().ForEach(vm => vm.Dispose());
+            Model.Images.CollectionChanged -= OnImagesCollectionChanged;
+        }
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            // Copy to a local so a handler removed on another thread between the null check and
+            // the call cannot cause a null invocation.
+            var handler = _propertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        AcquisitionViewModel CreateViewModel(Acquisition acq)
+        {
+            return new AcquisitionViewModel(acq, this, _customDataFactory);
+        }
+
+        void OnImagesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            switch (e.Action)
+            {
+                case NotifyCollectionChangedAction.Add:
+                    // The placeholder must go before real images arrive, otherwise
+                    // NewStartingIndex would be off by one and the placeholder would remain beside
+                    // real entries.
+                    if (Images.OfType<EmptyAcquisitionViewModel>().Any())
+                        Images.Clear();
+
+                    Images.AddRange(e.NewStartingIndex, e.NewItems.Cast<Acquisition>().Select(CreateViewModel));
+                    break;
+                case NotifyCollectionChangedAction.Remove:
+                    foreach (var playbackImage in e.OldItems.Cast<Acquisition>())
+                    {
+                        // Matched by reference to the model, so two equal acquisitions still map
+                        // to their own view models; an acquisition with no view model is skipped.
+                        var viewModel = Images.OfType<AcquisitionViewModel>().SingleOrDefault(v => ReferenceEquals(v.Model, playbackImage));
+                        if (viewModel != null)
+                        {
+                            viewModel.Dispose();
+                            Images.Remove(viewModel);
+                        }
+                    }
+
+                    // After removing the last image, the placeholder keeps the list from showing
+                    // nothing.
+                    AddEmptyViewModelIfNeeded();
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    foreach (var viewModel in Images.OfType<IDisposable>())
+                        viewModel.Dispose();
+
+                    // No placeholder is added after a reset, so the list stays empty until the
+                    // next change.
+                    Images.Clear();
+                    break;
+                case NotifyCollectionChangedAction.Replace:
+                // Replace and Move are not handled and throw.
+                case NotifyCollectionChangedAction.Move:
+                    throw new NotImplementedException();
+            }
+        }
+
+        void AddEmptyViewModelIfNeeded()
+        {
+            if (!Images.Any())
+                Images.Add(new EmptyAcquisitionViewModel(this));
+        }
+
+        bool CanDeleteImage(object arg)
+        {
+            return Parent.Model.IsWritable;
+        }
+    }
+}

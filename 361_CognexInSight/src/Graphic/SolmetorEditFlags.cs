@@ -1,0 +1,106 @@
+using System;
+using System.Runtime.InteropServices;
+#pragma warning disable 1591
+
+namespace Cognex.InSight.Graphic
+{
+	/// <summary>
+	/// Flags that specify whether or how each graphic shape can be modified.
+	/// </summary>
+	[Serializable, Flags, Guid("BD46A1E4-9897-4415-BF5D-493DD9C8214C")]
+	public enum SolmetorEditFlags
+	{
+		/// <summary>
+		/// The graphic cannot be edited.
+		/// </summary>
+		None			= 0x0000,
+
+		/// <summary>
+		/// The graphic's center point (location) can be edited by the end user.
+		/// </summary>
+		Location		= 0x0001,
+
+		/// <summary>
+		/// The graphic's size can be edited by the end user.
+		/// </summary>
+		Size			= 0x0002,
+
+		/// <summary>
+		/// The graphic's first control point can be edited.
+		/// </summary>
+		Point0			= 0x0001,
+
+		/// <summary>
+		/// The graphic's second control point can be edited.
+		/// </summary>
+		Point1			= 0x0002,
+
+		/// <summary>
+		/// The graphic can be rotated by dragging a rotation handle.
+		/// </summary>
+		Rotation		= 0x0004,
+
+		/// <summary>
+		/// Can use the knuckle (X) handle to bend the line segment.
+		/// </summary>
+		Bend            = 0x0008,
+
+		/// <summary>
+		/// Can use the plus-cross item to add additional item to line object.
+		/// </summary>
+		AddItem			= 0x0040,
+
+		/// <summary>
+		/// Can use the knuckle (X) handle to delete the item from line object.
+		/// </summary>
+		DeleteItem		= 0x0020,
+
+		/// <summary>
+		/// Can use the rectangular handles to edit the item of line object.
+		/// </summary>
+		EditItem		= 0x0100,
+
+		/// <summary>
+		/// The graphic's first corner can be edited.
+		/// </summary>
+		Corner0			= 0x0008,
+		
+		/// <summary>
+		/// The graphic's second corner can be edited.
+		/// </summary>
+		Corner1			= 0x0010,
+
+		/// <summary>
+		/// The graphic's third corner can be edited.
+		/// </summary>
+		Corner2			= 0x0020,
+
+		/// <summary>
+		/// The graphic's fourth corner can be edited.
+		/// </summary>
+		Corner3			= 0x0040,
+
+		/// <summary>
+		/// Several names share bits. Location and Point0 are both 1, Size and Point1 are both 2,
+		/// Bend, Corner0 and Skew are all 8, DeleteItem and Corner2 are both 0x20, and AddItem and
+		/// Corner3 are both 0x40. What a bit means depends on the shape. All (0x7FF) covers bits 0
+		/// to 10, which includes 0x80 even though no name uses it.
+		/// </summary>
+		Skew			= 0x0008,
+
+		/// <summary>
+		/// can use the mask handles to mask off area that will not be fill automatically
+		/// </summary>
+		MaskArea = 0x0200,
+
+		/// <summary>
+		/// can use the mask handles to fill in area that should have been filled in automatically
+		/// </summary>
+		FillEdgeArea = 0x0400,
+
+		/// <summary>
+		/// Shorthand that represents all editable attributes.
+		/// </summary>
+		All				= 0x07FF
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+#pragma warning disable 1591
+
+namespace Cognex.InSight.Internal
+{
+	/// <summary>
+	/// Represents the method that handles the OnUpdateOutputs event.
+	/// </summary>
+	[ComVisible(false)]
+	public delegate void ArgFloatEventHandler(object sender, ArgFloatEventArgs e);
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Cognex.InSight
+{
+	/// <summary>
+	/// Indicates state of the Library (ISolmetorInSight).
+	/// </summary>
+	[Serializable, Guid("D2DBA6C6-7BFC-4525-86AE-5AB1EC2E37DA")]
+	public enum SolmetorInSightState
+	{
+		/// <summary>
+		/// Indicates the Library is HALTED and ISolmetorInSight:Connect has not be called.
+		/// </summary>
+		NotConnected,
+		/// <summary>
+		/// Indicates the Library is idling and ISolmetorInSight:Connect(-1) has not been called.
+		/// </summary>
+		Offline,
+		/// <summary>
+		/// Indicates the Library is running and ISolmetorInSight:Connect with a valid
+		/// IP Address or Host name has been called and has completed.
+		/// </summary>
+		Online
+	}
+}

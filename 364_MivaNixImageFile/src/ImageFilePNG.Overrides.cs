@@ -1,0 +1,54 @@
+namespace MivaNix.ImageFile
+{
+  public sealed partial class ImageFilePNG
+  {
+    /// <summary>Returns a string representation of the image description.
+    /// </summary>
+    /// <returns>A string representation of the image description.</returns>
+    public override string ToString()
+    {
+      if (_interopHandle is null) { throw new global::System.ObjectDisposedException("Handle"); }
+      var _result_ = InteropSupport.MivaNix_ImageFile_ImageFilePNG_ToString_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out var _local_);
+      _result_.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetString(_local_);
+    }
+
+
+
+    /// <summary>
+    /// The hash comes from the native address, so two wrappers around the same native instance hash
+    /// alike.
+    /// </summary>
+    public override int GetHashCode()
+    {
+      if (Handle is null) { throw new global::System.ObjectDisposedException("Handle"); }
+      return Handle.Address.GetHashCode();
+    }
+
+    public override bool Equals(object obj)
+    {
+      if (obj == null)
+      {
+        return false;
+      }
+      // Equality is decided by hash code alone, meaning the native address; objects of other types
+      // whose hash happens to match also compare equal.
+      return obj.GetHashCode() == GetHashCode();
+    }
+
+    public static bool operator ==(ImageFilePNG a, ImageFilePNG b)
+    {
+      // Handles null first so that comparing two nulls never calls Equals on a null reference.
+      if (a is null)
+      {
+        return b is null;
+      }
+      return a.Equals(b);
+    }
+
+    public static bool operator !=(ImageFilePNG a, ImageFilePNG b)
+    {
+      return !(a == b);
+    }
+  }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Cognex.Designer.Alarms;
+
+namespace AlarmComparers
+{
+    /// <summary>
+    /// Compares alarms by name, ignoring case.
+    /// </summary>
+    internal class AlarmNameComparer : IEqualityComparer<Alarm>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        //  Whether two alarms are equal
+        public bool AreNamesEqual(Alarm e, Alarm o)
+        {
+            // Case is ignored under the current culture's rules. Two null names count as equal, a
+            // null name never equals a non-null one, and a null alarm throws.
+            return string.Compare(e.Name, o.Name, true) == 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetIdentityHash(Alarm e)
+        {
+            // The hash comes from the alarm object itself, not from its name.
+            return e.GetHashCode();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        bool IEqualityComparer<Alarm>.Equals(Alarm e, Alarm o)
+        {
+            // The interface members only forward to the public methods.
+            return AreNamesEqual(e, o);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        int IEqualityComparer<Alarm>.GetHashCode(Alarm e)
+        {
+            return GetIdentityHash(e);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Cognex.Designer.Core
+{
+  [AttributeUsage(AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Class | AttributeTargets.Field)]
+  public sealed class DescriptionAttribute : Attribute
+  {
+    private readonly string mDescription;
+
+    /// <summary>
+    /// Stores the text as given, with no lookup or trimming.
+    /// </summary>
+    public DescriptionAttribute(string description) => this.mDescription = description;
+
+    public string Description => this.mDescription;
+  }
+}

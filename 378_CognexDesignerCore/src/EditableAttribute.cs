@@ -1,0 +1,37 @@
+using System;
+
+namespace Cognex.Designer.Core
+{
+  [AttributeUsage(AttributeTargets.Property)]
+  public sealed class EditableAttribute : Attribute
+  {
+    private readonly int m_order;
+    private readonly string[] m_requiredFeaturesReadOnly;
+
+    public EditableAttribute(int order = 0)
+    {
+      this.m_order = order;
+      this.m_requiredFeaturesReadOnly = new string[0];
+    }
+
+    /// <summary>
+    /// The array is cloned, so later changes to the caller's array do not affect the attribute. A
+    /// null array becomes empty.
+    /// </summary>
+    public EditableAttribute(int order = 0, params string[] requiredFeatures)
+    {
+      this.m_order = order;
+      if (requiredFeatures == null)
+        this.m_requiredFeaturesReadOnly = new string[0];
+      else
+        this.m_requiredFeaturesReadOnly = (string[]) requiredFeatures.Clone();
+    }
+
+    public int Order => this.m_order;
+
+    /// <summary>
+    /// This is never null, because both constructors set at least an empty array.
+    /// </summary>
+    public string[] RequiredFeatures => this.m_requiredFeaturesReadOnly;
+  }
+}

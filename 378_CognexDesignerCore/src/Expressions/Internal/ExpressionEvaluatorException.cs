@@ -1,0 +1,24 @@
+using Cognex.Designer.Core.Tags;
+
+namespace Cognex.Designer.Core.Expressions.Internal
+{
+	/// <summary>
+	/// Token has a private setter, so only this class assigns it.
+	/// </summary>
+	public class ExpressionEvaluatorException : ExpressionException
+	{
+		private Token _token;
+
+		public Token Token
+		{
+			get
+			{
+				return _token;
+			}
+			private set
+			{
+				_token = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using Cognex.Designer.Core;
+using Cognex.Designer.Sequences.Properties;
+
+
+namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Math
+{
+    /// <summary>
+    /// Block to subtract two numerical values.
+    /// </summary>
+    [Category(typeof(Resources), "MathAndLogicMath", "Math")]
+    [Description(typeof(Resources), "MathematicalSequenceBlockWhichSubtractsThe")]
+    [DisplayName(typeof(Resources), "Subtract", "-")]
+    [TypeName("SubtractBlock")]
+    public class SubtractBlock : NumericLogicBlock
+    {
+        /// <summary>
+        /// Processes the result.
+        /// </summary>
+        /// <param name="input1">The input1.</param>
+        /// <param name="input2">The input2.</param>
+        protected override double Calculate(double input1, double input2) =>
+            input1 - input2;
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Composition;
+using Cognex.Designer.WebHMI.Controls;
+
+namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags.Converters
+{
+    [Export(typeof(ITagValueToWebValueConverter))]
+    [Shared]
+    internal class DateTimeTagValueToWebValueConverter : ITagValueToWebValueConverter
+    {
+        public string GetWebType(Type tagDataType)
+        {
+            // Only exact DateTime matches; DateTime? and DateTime[] are not claimed by this
+            // converter.
+            if (tagDataType != typeof(DateTime))
+                return null;
+
+            return "CJS:DateTime";
+
+        }
+
+        public object GetWebValue(Cognex.Designer.Core.Tags.ITag tag, bool storeReference)
+        {
+            var val = tag.GetValue();
+            if (val == null)
+                return null;
+
+            if (val is DateTime dt)
+                return new CjsDateTime(dt);
+            
+            // A value that is not a DateTime despite the declared type is passed through
+            // unwrapped.
+            return val;
+        }
+
+        public void ReleaseWebValue(string refUrl)
+        {
+        }
+    }
+}

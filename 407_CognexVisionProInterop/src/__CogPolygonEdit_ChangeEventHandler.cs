@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace Cognex.VisionPro.Interop
+{
+    /// <summary>
+    /// Hidden from COM; it is only a managed delegate for the polygon control's Change event.
+    /// </summary>
+    [ComVisible(false)]
+public delegate void __CogPolygonEdit_ChangeEventHandler();
+}

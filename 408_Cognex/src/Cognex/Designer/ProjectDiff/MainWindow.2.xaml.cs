@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using Cognex.Diff.ProjectDiffLib;
+using Cognex.Diff.UI;
+using Cognex.Diff.UI.ReflectionRecord;
+
+
+namespace Cognex.Designer.ProjectDiff
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            // Must run before any named element such as DiffItemsTreeView is used.
+            InitializeComponent();
+        }
+    }
+}

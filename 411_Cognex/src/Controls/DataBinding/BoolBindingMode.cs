@@ -1,0 +1,14 @@
+namespace Cognex.Controls.DataBinding
+{
+    /// <summary>
+    /// Whether a boolean binding passes the value as is or inverted.
+    /// </summary>
+    public enum BoolBindingMode
+    {
+        /// <summary>
+        /// Inverted passes the negated value.
+        /// </summary>
+        Default,
+        Inverted,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cognex.Controls.DataBinding
+{
+    internal interface IBindingContext
+    {
+        /// <summary>
+        /// Removes this binding.
+        /// </summary>
+        void Remove();
+    }
+}
