@@ -1,0 +1,44 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Tests
+{
+    /// <summary>Starts a program's exe (copied beside the tests) the way the README does, and collects what it prints.</summary>
+    internal static class ProgramRunner
+    {
+        public static string Exe(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".exe");
+        }
+
+        public static (int ExitCode, string Output) Run(string name, string arguments, string input = null, int timeoutMs = 60000, string workingDirectory = null)
+        {
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var info = new ProcessStartInfo(mono ? "mono" : Exe(name), mono ? "\"" + Exe(name) + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                RedirectStandardInput = true,
+                WorkingDirectory = workingDirectory ?? AppDomain.CurrentDomain.BaseDirectory,
+            };
+            using (var process = Process.Start(info))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                if (input != null)
+                {
+                    process.StandardInput.Write(input);
+                }
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                if (!process.WaitForExit(timeoutMs))
+                {
+                    process.Kill();
+                    throw new TimeoutException(name + " did not end");
+                }
+                return (process.ExitCode, output + error.Result);
+            }
+        }
+    }
+}
