@@ -12,7 +12,22 @@ namespace Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".exe");
         }
 
-        public static (int ExitCode, string Output) Run(string name, string arguments, string input = null, int timeoutMs = 60000, string workingDirectory = null)
+        /// <summary>Starts the exe and leaves it running with its standard input and output open; on a terminal (which
+        /// script gives it) for a program that waits for a key, since Mono's Console.ReadKey waits only on one.</summary>
+        public static Process Start(string name, string arguments = "", bool terminal = false)
+        {
+            var info = new ProcessStartInfo(terminal ? "script" : "mono", terminal ? "-qfec \"mono '" + Exe(name) + "' " + arguments + "\" /dev/null" : "\"" + Exe(name) + "\" " + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true,
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+            };
+            info.EnvironmentVariables["TERM"] = "xterm";
+            return Process.Start(info);
+        }
+
+        public static (int ExitCode, string Output) Run(string name, string arguments, string input = null, int timeoutMs = 60000, string workingDirectory = null, params (string Name, string Value)[] environment)
         {
             bool mono = Type.GetType("Mono.Runtime") != null;
             var info = new ProcessStartInfo(mono ? "mono" : Exe(name), mono ? "\"" + Exe(name) + "\" " + arguments : arguments)
@@ -23,6 +38,10 @@ namespace Tests
                 RedirectStandardInput = true,
                 WorkingDirectory = workingDirectory ?? AppDomain.CurrentDomain.BaseDirectory,
             };
+            foreach (var (key, value) in environment)
+            {
+                info.EnvironmentVariables[key] = value;
+            }
             using (var process = Process.Start(info))
             {
                 var error = process.StandardError.ReadToEndAsync();

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Telvaren;
-using Cognex.Telvaren.Framework;
 using Cognex.Telvaren.Implementation;
 
 namespace Cognex.InSight

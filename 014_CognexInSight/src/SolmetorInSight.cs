@@ -109,7 +109,8 @@ namespace Cognex.InSight
     #endregion
 }
 
-// These are helper serialization classes for Desktop that CF does not support
+// Compact-framework stand-ins for the desktop serialization classes (the desktop framework has its own)
+#if PocketPC
 namespace System.Runtime.Serialization
 {
 	/// <since>1.0</since>
@@ -129,3 +130,4 @@ namespace System.Runtime.Serialization
 	{
 	}
 }
+#endif

@@ -195,8 +195,8 @@ namespace Cognex.CogNamerProvider.Client
         {
             try
             {
-                // Implicit conversion from the device Type to the DataMan type enum.
-                CogNamerDataManDeviceType dataManType = device.Type;
+                // The device Type cast to the DataMan type enum.
+                CogNamerDataManDeviceType dataManType = (CogNamerDataManDeviceType)device.Type;
                 DeviceTypeItem dataManItem = _deviceTypeDictionary.FirstOrDefault(x => x.cognamerTypes.Contains(dataManType));
                 return dataManItem == null ? (string)null : GetImageFromDeviceType(dataManItem.deviceType, device.ModelNumber);
             }

@@ -20,7 +20,6 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
             Application.ThreadException += Application_ThreadException;
 
             // These settings must come before the first window is created.
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Editor());

@@ -505,7 +505,7 @@ namespace MivaNix.Framework
         /// Gets the tools.
         /// </summary>
         /// <value>The tools.</value>
-        public MivaNix.Framework.ToolTrackingCollection Tools
+        public MivaNix.ToolTrackingCollection Tools
         {
             get
             {
@@ -1019,7 +1019,7 @@ namespace MivaNix.Framework
         /// <remarks>
         /// <para>If the toolsToCopy is an empty or a null pointer, then NULL is returned. </para>
         /// </remarks>
-        public MivaNix.Framework.Implementation.ToolBlockClipboardData CopyToolsToClipboardData(MivaNix.Framework.ToolCollection toolsToCopy)
+        public MivaNix.Framework.Implementation.ToolBlockClipboardData CopyToolsToClipboardData(MivaNix.ToolCollection toolsToCopy)
         {
             // An empty or null collection yields a null result, not an exception, so callers must
             // check the result before pasting.

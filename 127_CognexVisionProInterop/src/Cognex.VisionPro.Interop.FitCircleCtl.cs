@@ -63,24 +63,10 @@ namespace Cognex.VisionPro.Interop
         }
     }
 
-    [ComImport, Guid("5136D4AE-93FC-43D9-A679-908214C1C1E4"), SuppressUnmanagedCodeSecurity, ClassInterface((short) 0)]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
-        public virtual extern void Refresh();
-    }
-
     [ComImport, SuppressUnmanagedCodeSecurity, Guid("A78B7C12-F367-4199-A631-2B698CD18F03"), TypeLibType((short) 0x10d0)]
     public interface _CogFitCircleEdit
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003001A)]
-        void Refresh();
-    }
-
-    [ComImport, Guid("67B7257C-E276-4E4C-9244-AE727E9FBA50"), SuppressUnmanagedCodeSecurity, TypeLibType((short) 0x10d0)]
-    public interface _ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
         void Refresh();
     }
 

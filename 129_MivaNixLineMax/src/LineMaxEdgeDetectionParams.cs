@@ -12,7 +12,7 @@ namespace MivaNix.LineMax
     /// _interopHandle and throws ObjectDisposedException when it is null, before making any native
     /// call.
     /// </summary>
-    public sealed class LineMaxEdgeDetectionParams : Cognex.Rbbt.Interop.ChangedEventShareableBase, Cognex.Rbbt.IObject
+    public sealed class LineMaxEdgeDetectionParams : MivaNix.ChangedEventShareableBase, Cognex.Rbbt.IObject
     {
         #region private
         /// <summary>

@@ -1,6 +1,7 @@
 namespace MivaNix.LineMax
 {
     using Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
     using MivaNix;
     using System;
     using System.Collections.Generic;

@@ -1,5 +1,6 @@
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,5 +1,6 @@
 namespace MivaNix.LineMax
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Runtime.InteropServices;
     using Cognex.Rbbt.Interop;

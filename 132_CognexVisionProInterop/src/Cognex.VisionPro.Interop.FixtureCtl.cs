@@ -72,16 +72,6 @@ namespace Cognex.VisionPro.Interop {
         }
     }
 
-    [Guid("D8260F42-7965-4032-93E6-496FA28FAF86"), ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity, ComImport]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        /// <summary>
-        /// Must stay in step with DispId 0x60030002 on _ToolEditOptions and ToolEditOptions___v0.
-        /// </summary>
-        [DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void Refresh();
-    }
-
     [Guid("8571C81B-87A8-4C29-A056-D8E0F99F1D87"), TypeLibType(TypeLibTypeFlags.FHidden), ComImport, SuppressUnmanagedCodeSecurity]
     public interface ToolEditOptions___v0
     {
@@ -93,13 +83,6 @@ namespace Cognex.VisionPro.Interop {
     public interface _CogFixtureEdit
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x6003000b)]
-        void Refresh();
-    }
-
-    [Guid("0AFC3EE5-9C8F-4CAC-A60A-6080166B4D0C"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), ComImport, SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions
-    {
-        [DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void Refresh();
     }
 

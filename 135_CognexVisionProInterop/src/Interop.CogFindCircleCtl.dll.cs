@@ -114,18 +114,6 @@ namespace Cognex.VisionPro.Interop {
         }
     }
     /// <summary>
-    /// Options coclass, with Refresh on its own DispId 0x60030002.
-    /// </summary>
-    [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.Guid("46BDFF63-11C6-45F4-8C42-C40C6A122492")]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    public class ToolEditOptionsClass : Cognex.VisionPro.Interop._ToolEditOptions, Cognex.VisionPro.Interop.ToolEditOptions {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispId(0x60030002)]
-        public virtual extern void Refresh();
-    }
-    /// <summary>
     /// Dual interface, so calls can bind either through the vtable or through IDispatch; DispIds
     /// must not change.
     /// </summary>
@@ -136,15 +124,6 @@ namespace Cognex.VisionPro.Interop {
     public interface _CogFindCircleEdit {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(0x6003000A)]
-        void Refresh();
-    }
-    [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    [System.Runtime.InteropServices.Guid("2F6A029A-C265-416D-98C3-C94D8F81E814")]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispId(0x60030002)]
         void Refresh();
     }
     /// <summary>

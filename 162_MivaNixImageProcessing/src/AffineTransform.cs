@@ -17,7 +17,7 @@ namespace MivaNix.ImageProcessing
     /// A managed wrapper around one native affine transform instance. All state lives on the native
     /// side, and every property reads or writes it through a call into native code.
     /// </summary>
-    public sealed class AffineTransform : MivaNix.ImageProcessing.ChangedEventShareableBase, Cognex.Rbbt.IObject
+    public sealed class AffineTransform : MivaNix.ChangedEventShareableBase, Cognex.Rbbt.IObject
     {
         #region Member Private Variables
         /// <summary>
@@ -79,7 +79,7 @@ namespace MivaNix.ImageProcessing
         /// <summary>
         /// Signaled when a property of this object is changed.
         /// </summary>
-        public override event System.EventHandler<MivaNix.ImageProcessing.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             add
             {
@@ -93,7 +93,7 @@ namespace MivaNix.ImageProcessing
                 // Subscription goes through the shared event manager, keyed by this object's
                 // handle and the event index 0. ChangedEvent is named as the handler type, so the
                 // manager creates the native bridge only when it needs one.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ImageProcessing.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
             }
             remove
             {
@@ -104,7 +104,7 @@ namespace MivaNix.ImageProcessing
 
                 // Uses the same handle and event index 0 as add. A handler that was never added
                 // has no matching entry to remove.
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ImageProcessing.ChangedEventArgs>(Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0L, value);
             }
         }
         #endregion
@@ -784,7 +784,7 @@ namespace MivaNix.ImageProcessing
             /// </summary>
             public delegate void AffineTransformChangedEventCallback(Cognex.Rbbt.Interop.InstanceData sender, [Out] Cognex.Rbbt.Interop.InstanceData arg0);
 
-            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ImageProcessing.ChangedEventArgs>
+            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 /// <summary>
                 /// This delegate is kept in a field, not made inline at the call, so it stays
@@ -802,7 +802,7 @@ namespace MivaNix.ImageProcessing
                         // Both the sender and the event arguments arrive as native instance data
                         // and are wrapped into managed objects before handlers run. Handlers
                         // therefore never see raw native data.
-                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.ChangedEventArgs>(arg0));
+                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                     };
                 }
 

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 #pragma warning disable
 namespace MivaNix.ImageProcessing
 {
@@ -509,7 +510,7 @@ namespace MivaNix.ImageProcessing
         /// The setter passes the image to native code as a handle, so the tool refers to the image
         /// object rather than holding its own managed copy of it.
         /// </summary>
-        public MivaNix.ImageProcessing.IImage InputImage {
+        public MivaNix.IImage InputImage {
             get {
                 if(_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
                 IntPtr _this_;
@@ -517,8 +518,8 @@ namespace MivaNix.ImageProcessing
                 _this_ = T.Conversion.ToHandle(this);
                 _returnValue_ = InteropSupport.MivaNix_ImageProcessing_AffineTransformTool_Get_InputImage(_this_, out _outResult_);
                 _returnValue_.ThrowIfError();
-                MivaNix.ImageProcessing.IImage returnValue;
-                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.IImage>(_outResult_);
+                MivaNix.IImage returnValue;
+                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_outResult_);
                 return returnValue;
             }
             set {
@@ -571,7 +572,7 @@ namespace MivaNix.ImageProcessing
         /// The output image and the output mask are read-only here. The native tool produces them,
         /// and the mask getter returns an 8-bit grey image.
         /// </summary>
-        public MivaNix.ImageProcessing.IImage OutputImage {
+        public MivaNix.IImage OutputImage {
             get {
                 if(_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
                 IntPtr _this_;
@@ -579,13 +580,13 @@ namespace MivaNix.ImageProcessing
                 _this_ = T.Conversion.ToHandle(this);
                 _returnValue_ = InteropSupport.MivaNix_ImageProcessing_AffineTransformTool_Get_OutputImage(_this_, out _outResult_);
                 _returnValue_.ThrowIfError();
-                MivaNix.ImageProcessing.IImage returnValue;
-                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.IImage>(_outResult_);
+                MivaNix.IImage returnValue;
+                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_outResult_);
                 return returnValue;
             }
         }
 
-        public MivaNix.ImageProcessing.Image8Grey OutputImageMask {
+        public MivaNix.Image8Grey OutputImageMask {
             get {
                 if(_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
                 IntPtr _this_;
@@ -593,8 +594,8 @@ namespace MivaNix.ImageProcessing
                 _this_ = T.Conversion.ToHandle(this);
                 _returnValue_ = InteropSupport.MivaNix_ImageProcessing_AffineTransformTool_Get_OutputImageMask(_this_, out _outResult_);
                 _returnValue_.ThrowIfError();
-                MivaNix.ImageProcessing.Image8Grey returnValue;
-                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.Image8Grey>(_outResult_);
+                MivaNix.Image8Grey returnValue;
+                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Image8Grey>(_outResult_);
                 return returnValue;
             }
         }

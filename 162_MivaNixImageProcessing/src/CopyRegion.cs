@@ -34,15 +34,15 @@ namespace MivaNix.ImageProcessing {
 	/// space tree if available for Boolean regions).
 	/// 
 	/// To get the best performance in your application, you can call
-	/// the <see cref="ComputeDestinationRegion(MivaNix.ImageProcessing.IImage,MivaNix.ImageProcessing.IRegion)"/> method.
+	/// the <see cref="ComputeDestinationRegion(MivaNix.IImage,MivaNix.IRegion)"/> method.
 	/// There is enough information provided by this method to allow
 	/// you to pre-allocate an image for the output of the step.
 	/// 
 	/// There are two overloaded
-	/// <see cref="Execute(MivaNix.ImageProcessing.IImage,MivaNix.ImageProcessing.IRegion)"/> methods, which return
+	/// <see cref="Execute(MivaNix.IImage,MivaNix.IRegion)"/> methods, which return
 	/// a <see cref="CopyRegionResult"/> object.
 	/// </summary>
-	public sealed class CopyRegion : MivaNix.ImageProcessing.ChangedEventShareableBase, Cognex.Rbbt.IObject {
+	public sealed class CopyRegion : MivaNix.ChangedEventShareableBase, Cognex.Rbbt.IObject {
 		/// <summary>
 		/// A null handle marks this instance as disposed. Every member except the constructors and
 		/// the equality operators checks this field first and throws
@@ -522,7 +522,7 @@ namespace MivaNix.ImageProcessing {
 		/// <param name="region">The user-defined region describing the
 		/// type of image to copy.</param>
 		/// <returns>A <see cref="CopyRegionResult"/> object.</returns>
-		public MivaNix.ImageProcessing.CopyRegionResult ComputeDestinationRegion (MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.IRegion region) {
+		public MivaNix.ImageProcessing.CopyRegionResult ComputeDestinationRegion (MivaNix.IImage inputImage, MivaNix.IRegion region) {
 			if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 			// This computes the destination region without copying pixels. Its result can be used
 			// to pre-allocate an image before calling Execute.
@@ -539,7 +539,7 @@ namespace MivaNix.ImageProcessing {
 		/// type of image to copy.</param>
 		/// <param name="destinationImage">Provide information on the type of image desired.</param>
 		/// <returns>A <see cref="CopyRegionResult"/> object.</returns>
-		public MivaNix.ImageProcessing.CopyRegionResult ComputeDestinationRegion (MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.IRegion region, MivaNix.ImageProcessing.IImage destinationImage) {
+		public MivaNix.ImageProcessing.CopyRegionResult ComputeDestinationRegion (MivaNix.IImage inputImage, MivaNix.IRegion region, MivaNix.IImage destinationImage) {
 			if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 			// This overload also takes a destination image so the result can reflect the image
 			// type wanted. It uses a native entry point separate from the two-argument form.
@@ -555,7 +555,7 @@ namespace MivaNix.ImageProcessing {
 		/// <param name="region">A region defining what to copy.</param>
 		/// <returns>Returns a <see cref="CopyRegionResult"/> object containing
 		/// the <see cref="ImageResult"/> image which contains the copied region.</returns>
-		public MivaNix.ImageProcessing.CopyRegionResult Execute (MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.IRegion region) {
+		public MivaNix.ImageProcessing.CopyRegionResult Execute (MivaNix.IImage inputImage, MivaNix.IRegion region) {
 			if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 			InteropSupport.MivaNix_ImageProcessing_CopyRegion_Execute_0_const_MivaNix_IImage_ptr__1_const_MivaNix_IRegion_ptr_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(region), out var _OutResult_).ThrowIfError();
 			return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.CopyRegionResult>(_OutResult_);
@@ -571,7 +571,7 @@ namespace MivaNix.ImageProcessing {
 		/// the results.</param>
 		/// <returns>Returns a <see cref="CopyRegionResult"/> object containing
 		/// the region information of the <see cref="ImageResult"/> image which contains the copied region.</returns>
-		public MivaNix.ImageProcessing.CopyRegionResult Execute (MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.IRegion region, MivaNix.ImageProcessing.IImage destinationImage) {
+		public MivaNix.ImageProcessing.CopyRegionResult Execute (MivaNix.IImage inputImage, MivaNix.IRegion region, MivaNix.IImage destinationImage) {
 			if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 			// This overload writes into the caller's destination image. Its native entry point
 			// takes the destination as a shared pointer rather than a const reference, unlike the

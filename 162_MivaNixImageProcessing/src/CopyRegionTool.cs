@@ -8,6 +8,7 @@ using MivaNix.Implementation;
 using MivaNix.Meta;
 namespace MivaNix.ImageProcessing
 {
+    using EventArgs = System.EventArgs;
     public sealed class CopyRegionTool : ToolBase, IObject
     {
         /// <summary>

@@ -1,8 +1,7 @@
+using Rbbt = Cognex.Rbbt;
 using System;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
-using Cognex.Rbbt.Runtime;
-using Cognex.Rbbt.Serialization;
 using System.Runtime.InteropServices;
 
 namespace MivaNix.ImageProcessing {
@@ -144,7 +143,7 @@ namespace MivaNix.ImageProcessing {
         ///   </para>
         /// </summary>
         /// 
-        public MivaNix.ImageProcessing.Image8Grey InputImageMask {
+        public MivaNix.Image8Grey InputImageMask {
             get {
                 if (_interopHandle == null) {
                     throw new ObjectDisposedException("Handle");
@@ -156,7 +155,7 @@ namespace MivaNix.ImageProcessing {
                 
                 _result_exception_.ThrowIfError();
                 // The returned native instance is converted into a managed Image8Grey wrapper.
-                return _outResult_.GetObject<MivaNix.ImageProcessing.Image8Grey>();
+                return _outResult_.GetObject<MivaNix.Image8Grey>();
             }
             set {
                 if (_interopHandle == null) {

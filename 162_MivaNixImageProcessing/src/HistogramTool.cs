@@ -283,9 +283,9 @@ namespace MivaNix.ImageProcessing
 		}
 
 		/// <summary>
-		/// Specifies the MivaNix.ImageProcessing.IRegion inside which the tool runs.
+		/// Specifies the MivaNix.IRegion inside which the tool runs.
 		/// </summary>
-		public MivaNix.ImageProcessing.IRegion Region
+		public MivaNix.IRegion Region
 		{
 			get
 			{
@@ -297,7 +297,7 @@ namespace MivaNix.ImageProcessing
 				Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				status = InteropSupport.MivaNix_ImageProcessing_HistogramTool_Get_Region(Cognex.Rbbt.Interop.Conversion.ToHandle( this ), out _OutResult_);
 				status.ThrowIfError();
-				return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.IRegion>( _OutResult_ );
+				return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IRegion>( _OutResult_ );
 			}
 			set
 			{

@@ -69,7 +69,7 @@ namespace MivaNix.ImageProcessing {
             [DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageEqualize_ChangedEvent_Unsubscribe")]
             public static extern InstanceData MivaNix_ImageProcessing_IPOneImageEqualize_ChangedEvent_Unsubscribe(IntPtr instance, Int64 subscriberId);
 			
-            public class ChangedEvent : InteropEventHandler<MivaNix.ImageProcessing.ChangedEventArgs> {
+            public class ChangedEvent : InteropEventHandler<MivaNix.ChangedEventArgs> {
                 /// <summary>
                 /// The delegate is kept in a field so it stays reachable for as long as the native
                 /// side may call it. A delegate that existed only as a local could be
@@ -84,7 +84,7 @@ namespace MivaNix.ImageProcessing {
                     // raising.
                     callback = delegate(InstanceData sender, 
                                 InstanceData arg0) {
-                                    this.Raise(sender.GetObject<object>(), arg0.GetObject<MivaNix.ImageProcessing.ChangedEventArgs>());
+                                    this.Raise(sender.GetObject<object>(), arg0.GetObject<MivaNix.ChangedEventArgs>());
                                 };
                 }
                 protected override void Subscribe(System.IntPtr eventSource, long subscriberId, 
@@ -137,7 +137,7 @@ namespace MivaNix.ImageProcessing {
             remove {
                 if (_interopHandle == null)
                     throw new ObjectDisposedException("Handle");
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ImageProcessing.ChangedEventArgs>(Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0L, value);
             }
         }
         /// <summary>

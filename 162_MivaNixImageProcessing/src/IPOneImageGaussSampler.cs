@@ -173,7 +173,7 @@ namespace MivaNix.ImageProcessing
         /// <summary>
         /// Represents the input image mask.
         /// </summary>
-        public MivaNix.ImageProcessing.Image8Grey InputImageMask
+        public MivaNix.Image8Grey InputImageMask
         {
             // Each read returns a managed object obtained from the native mask through GetObject.
             get
@@ -188,7 +188,7 @@ namespace MivaNix.ImageProcessing
                 // produce the managed image wrapper.
                 _getPropError = InteropSupport.MivaNix_ImageProcessing_IPOneImageGaussSampler_Get_InputImageMask(this.ToHandle(), out _outResultValue);
                 _getPropError.ThrowIfError();
-                return _outResultValue.GetObject<MivaNix.ImageProcessing.Image8Grey>();
+                return _outResultValue.GetObject<MivaNix.Image8Grey>();
             }
             set
             {
@@ -293,7 +293,7 @@ namespace MivaNix.ImageProcessing
         /// <summary>
         /// Represents the intermediate image mask. The valid option is input tracking. The intermediate image mask is the result of applying to the input image mask the mask modifications inherent in the Gaussian filter and X and Y sampling steps. The dimensions of the intermediate image mask are the same as those of the result of filtering without any sampling.
         /// </summary>
-        public MivaNix.ImageProcessing.Image8Grey IntermediateImageMask
+        public MivaNix.Image8Grey IntermediateImageMask
         {
             get
             {
@@ -307,7 +307,7 @@ namespace MivaNix.ImageProcessing
                 // mask.
                 _getPropError = InteropSupport.MivaNix_ImageProcessing_IPOneImageGaussSampler_Get_IntermediateImageMask(this.ToHandle(), out _outResultValue);
                 _getPropError.ThrowIfError();
-                return _outResultValue.GetObject<MivaNix.ImageProcessing.Image8Grey>();
+                return _outResultValue.GetObject<MivaNix.Image8Grey>();
             }
             set
             {
@@ -469,7 +469,7 @@ namespace MivaNix.ImageProcessing
         /// <summary>
         /// Represents the output image mask.
         /// </summary>
-        public MivaNix.ImageProcessing.Image8Grey OutputImageMask
+        public MivaNix.Image8Grey OutputImageMask
         {
             // This property is read-only here, and the mask can only be read back.
             get
@@ -483,7 +483,7 @@ namespace MivaNix.ImageProcessing
                 // The mask is obtained through InstanceData and wrapped by GetObject.
                 _getPropError = InteropSupport.MivaNix_ImageProcessing_IPOneImageGaussSampler_Get_OutputImageMask(this.ToHandle(), out _outResultValue);
                 _getPropError.ThrowIfError();
-                return _outResultValue.GetObject<MivaNix.ImageProcessing.Image8Grey>();
+                return _outResultValue.GetObject<MivaNix.Image8Grey>();
             }
         }
 
@@ -704,7 +704,7 @@ namespace MivaNix.ImageProcessing
         /// <returns>
         /// The processed image.
         /// </returns>
-        public MivaNix.ImageProcessing.IImage Execute(MivaNix.ImageProcessing.IImage inputImage, MivaNix.RegionModeConstants regionMode, MivaNix.IRegion region)
+        public MivaNix.IImage Execute(MivaNix.IImage inputImage, MivaNix.RegionModeConstants regionMode, MivaNix.IRegion region)
         {
             // Running the operator on a native object that is gone would be undefined, so this
             // throws first.
@@ -719,7 +719,7 @@ namespace MivaNix.ImageProcessing
             _getPropError = InteropSupport.MivaNix_ImageProcessing_IPOneImageGaussSampler_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(this.ToHandle(), inputImage.ToHandle(), regionMode, region.ToHandle(), out _outResultValue);
             _getPropError.ThrowIfError();
             // The result is a new managed wrapper obtained from the returned InstanceData.
-            return _outResultValue.GetObject<MivaNix.ImageProcessing.IImage>();
+            return _outResultValue.GetObject<MivaNix.IImage>();
         }
 
         /// <unmanaged>void Cognex::Vision::ImageProcessing::IPOneImageGaussSampler::ResumeAndRaiseChangedEvent()</unmanaged>

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 using System.Runtime.InteropServices;
 
 namespace MivaNix.ImageProcessing
@@ -424,8 +425,8 @@ namespace MivaNix.ImageProcessing
 		}
 #endregion
 #region Events.
-		/// <see cref="MivaNix.ImageProcessing.ChangedEventArgs"/>
-		public override event System.EventHandler<MivaNix.ImageProcessing.ChangedEventArgs> Changed { add { if (_interopHandle == null) throw new System.ObjectDisposedException("Handle"); Rbbt.Interop.EventManager.Subscribe<ChangedEventArgs,InteropSupport.ChangedEvent>(Handle, 0, value); } remove {if (_interopHandle == null) throw new System.ObjectDisposedException("Handle"); Rbbt.Interop.EventManager.Unsubscribe<ChangedEventArgs>(Handle, 0, value); }}
+		/// <see cref="MivaNix.ChangedEventArgs"/>
+		public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed { add { if (_interopHandle == null) throw new System.ObjectDisposedException("Handle"); Rbbt.Interop.EventManager.Subscribe<ChangedEventArgs,InteropSupport.ChangedEvent>(Handle, 0, value); } remove {if (_interopHandle == null) throw new System.ObjectDisposedException("Handle"); Rbbt.Interop.EventManager.Unsubscribe<ChangedEventArgs>(Handle, 0, value); }}
 		/// <see cref="System.EventArgs"/>
 		public override event System.EventHandler<System.EventArgs> Clearing { add { if (_interopHandle == null) throw new System.ObjectDisposedException("Handle"); Rbbt.Interop.EventManager.Subscribe<System.EventArgs,InteropSupport.ClearingEvent>(Handle, 1, value); } remove {if (_interopHandle == null) throw new System.ObjectDisposedException("Handle"); Rbbt.Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, 1, value); }}
 		/// <see cref="System.EventArgs"/>

@@ -12,6 +12,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.ImageProcessing
 {
+    using EventArgs = System.EventArgs;
     //-- Implementation of C++ Cognex::Vision::ImageProcessing::IPOneImageOperatorCollection
     public sealed class IPOneImageOperatorCollection : MivaNix.ImageProcessing.Implementation.CollectionOfIIPOneImageOperatorPtr, Cognex.Rbbt.IObject
     {

@@ -110,7 +110,7 @@ namespace MivaNix.ImageProcessing
           [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
           public delegate void IPOneImagePixelMapChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
 
-          internal class ChangedEvent : InteropEventHandler<MivaNix.ImageProcessing.ChangedEventArgs>
+          internal class ChangedEvent : InteropEventHandler<MivaNix.ChangedEventArgs>
           {
               /// <summary>
               /// The delegate is held in a field so it stays reachable while native code keeps its
@@ -126,7 +126,7 @@ namespace MivaNix.ImageProcessing
                       // Both native records are turned back into managed objects before Raise, so
                       // handlers get a managed sender and ChangedEventArgs and never see raw
                       // InstanceData.
-                      Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.ImageProcessing.ChangedEventArgs>(arg0));
+                      Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                   };
               }
 
@@ -199,7 +199,7 @@ namespace MivaNix.ImageProcessing
 
         // Subscriber id 0L is used for every handler, and the remove path passes the same 0;
         // EventManager matches handlers by that id together with the delegate.
-        EventManager.Subscribe<MivaNix.ImageProcessing.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
+        EventManager.Subscribe<MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
       }
       remove
       {
@@ -208,7 +208,7 @@ namespace MivaNix.ImageProcessing
           throw new System.ObjectDisposedException("Handle");
         }
 
-        EventManager.Unsubscribe<MivaNix.ImageProcessing.ChangedEventArgs>(Handle, 0, value);
+        EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0, value);
       }
     }
 

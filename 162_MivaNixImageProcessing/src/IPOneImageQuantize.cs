@@ -269,8 +269,8 @@ namespace MivaNix.ImageProcessing
         /// <para>For more information, see the descriptions of the <c>inputImage</c>,
         /// <c>regionMod</c>e, and <c>region</c> arguments.</para>
         /// </remarks>
-        public MivaNix.ImageProcessing.IImage Execute(MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.RegionModeConstants
-            regionMode, MivaNix.ImageProcessing.IRegion region)
+        public MivaNix.IImage Execute(MivaNix.IImage inputImage, MivaNix.RegionModeConstants
+            regionMode, MivaNix.IRegion region)
         {
             if (_interopHandle == null)
             {
@@ -285,7 +285,7 @@ namespace MivaNix.ImageProcessing
             _raised_exception_.ThrowIfError();
             // The result image is built only after the error check, so a failed execution throws
             // instead of returning a wrapper around an invalid handle.
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.IImage>(_outputParameter_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_outputParameter_);
         }
 
         /// <summary>
@@ -300,8 +300,8 @@ namespace MivaNix.ImageProcessing
         /// <para>For more information, see the descriptions of the <c>inputImage</c>,
         /// <c>regionMod</c>e, and <c>region</c> arguments.</para>
         /// </remarks>
-        public MivaNix.ImageProcessing.IImage Execute2(MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.RegionModeConstants
-            regionMode, MivaNix.ImageProcessing.IRegion region, out MivaNix.ImageProcessing.Int32Collection thresholds)
+        public MivaNix.IImage Execute2(MivaNix.IImage inputImage, MivaNix.RegionModeConstants
+            regionMode, MivaNix.IRegion region, out MivaNix.Int32Collection thresholds)
         {
             if (_interopHandle == null)
             {
@@ -319,7 +319,7 @@ namespace MivaNix.ImageProcessing
             // The thresholds collection is converted before the image, but both come from the same
             // successful native call; the order does not affect their contents.
             thresholds = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.Int32Collection>(thresholds_local);
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.IImage>(_outputParameter_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_outputParameter_);
         }
 
         /// <summary>
@@ -503,10 +503,10 @@ namespace MivaNix.ImageProcessing
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageQuantize_Set_OperatorName(nint instance, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPUTF8Str)][System.Runtime.InteropServices.In]string newVal);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageQuantize_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageQuantize_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(nint instance, nint inputImage, [System.Runtime.InteropServices.In] MivaNix.ImageProcessing.RegionModeConstants regionMode, nint region, [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageQuantize_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(nint instance, nint inputImage, [System.Runtime.InteropServices.In] MivaNix.RegionModeConstants regionMode, nint region, [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData _OutResult_);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageQuantize_Execute2_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr__3_std_shared_ptr_MivaNix_Int32Collection__ref_")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageQuantize_Execute2_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr__3_std_shared_ptr_MivaNix_Int32Collection__ref_(nint instance, nint inputImage, [System.Runtime.InteropServices.In] MivaNix.ImageProcessing.RegionModeConstants regionMode, nint region, [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData thresholds, [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageQuantize_Execute2_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr__3_std_shared_ptr_MivaNix_Int32Collection__ref_(nint instance, nint inputImage, [System.Runtime.InteropServices.In] MivaNix.RegionModeConstants regionMode, nint region, [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData thresholds, [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData _OutResult_);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageQuantize_ResumeAndRaiseChangedEvent_")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageQuantize_ResumeAndRaiseChangedEvent_(nint instance);

@@ -215,13 +215,13 @@ namespace MivaNix.ImageProcessing
         /// The input image and the region are passed as native handles through ToHandle. The result
         /// comes back as native instance data and is wrapped as an IImage.
         /// </summary>
-        public MivaNix.ImageProcessing.IImage Execute(MivaNix.ImageProcessing.IImage inputImage, MivaNix.RegionModeConstants regionMode, MivaNix.IRegion region)
+        public MivaNix.IImage Execute(MivaNix.IImage inputImage, MivaNix.RegionModeConstants regionMode, MivaNix.IRegion region)
         {
             if (Handle == null) throw new ObjectDisposedException("Handle");
             InstanceData result;
             var error = InteropSupport.MivaNix_ImageProcessing_IPOneImageSampleConvolve_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(this.ToHandle(), inputImage.ToHandle(), regionMode, region.ToHandle(), out result);
             error.ThrowIfError();
-            return result.GetObject<MivaNix.ImageProcessing.IImage>();
+            return result.GetObject<MivaNix.IImage>();
         }
 
         /// <summary>

@@ -1,10 +1,10 @@
 namespace MivaNix.ImageProcessing
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Runtime.InteropServices;
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
-    using MivaNix.Core;
     using MivaNix.Implementation;
     using MivaNix.Meta;
 

@@ -52,7 +52,7 @@ namespace MivaNix.ImageProcessing
 		/// 
 		/// Where, DoChanged is the name of the delegate function.
 		/// </summary>
-		public override event global::System.EventHandler<global::MivaNix.ImageProcessing.ChangedEventArgs> Changed
+		public override event global::System.EventHandler<global::MivaNix.ChangedEventArgs> Changed
 		{
 			add
 			{
@@ -62,7 +62,7 @@ namespace MivaNix.ImageProcessing
 				}
 				// Slot 0 is the Changed event. The EventManager pairs subscribe and unsubscribe by
 				// handle, slot and delegate, so the remove accessor must use the same slot.
-				global::Cognex.Rbbt.Interop.EventManager.Subscribe<global::MivaNix.ImageProcessing.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0, value);
+				global::Cognex.Rbbt.Interop.EventManager.Subscribe<global::MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0, value);
 			}
 
 			remove
@@ -73,7 +73,7 @@ namespace MivaNix.ImageProcessing
 				}
 				// This must stay slot 0 to match the add accessor, or the handler is not found and
 				// stays attached.
-				global::Cognex.Rbbt.Interop.EventManager.Unsubscribe<global::MivaNix.ImageProcessing.ChangedEventArgs>(Handle, 0, value);
+				global::Cognex.Rbbt.Interop.EventManager.Unsubscribe<global::MivaNix.ChangedEventArgs>(Handle, 0, value);
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace MivaNix.ImageProcessing
 		/// Raised before the name changes. The arguments are a cancel-style string change, so a
 		/// handler can veto the new name.
 		/// </summary>
-		public override event global::System.EventHandler<global::MivaNix.ImageProcessing.CancelChangingStringEventArgs> NameChanging
+		public override event global::System.EventHandler<global::MivaNix.CancelChangingStringEventArgs> NameChanging
 		{
 			add
 			{
@@ -325,7 +325,7 @@ namespace MivaNix.ImageProcessing
 		/// 
 		/// The input image must not be null when running this tool.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.IImage InputImageA
+		public override global::MivaNix.IImage InputImageA
 		{
 			get
 			{
@@ -336,7 +336,7 @@ namespace MivaNix.ImageProcessing
 				global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_Get_InputImageA(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_StatusCode_.ThrowIfError();
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
 			}
 
 			set
@@ -357,7 +357,7 @@ namespace MivaNix.ImageProcessing
 		/// OutputImage of an input frame grabber, a tool that produces
 		/// an image or a tool group that outputs an image.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.IImage InputImageB
+		public override global::MivaNix.IImage InputImageB
 		{
 			get
 			{
@@ -368,7 +368,7 @@ namespace MivaNix.ImageProcessing
 				global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_Get_InputImageB(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_StatusCode_.ThrowIfError();
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
 			}
 
 			set
@@ -387,7 +387,7 @@ namespace MivaNix.ImageProcessing
 		/// <summary>
 		/// The OutputImage is the resultant image from running the tool.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.IImage OutputImage
+		public override global::MivaNix.IImage OutputImage
 		{
 			get
 			{
@@ -398,14 +398,14 @@ namespace MivaNix.ImageProcessing
 				global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_Get_OutputImage(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_StatusCode_.ThrowIfError();
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
 			}
 		}
 
 		/// <summary>
 		/// Specifies the region in the input image to look in for features.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.IRegion RegionA
+		public override global::MivaNix.IRegion RegionA
 		{
 			get
 			{
@@ -416,7 +416,7 @@ namespace MivaNix.ImageProcessing
 				global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_Get_RegionA(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_StatusCode_.ThrowIfError();
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IRegion>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IRegion>(_OutResult_);
 			}
 
 			set
@@ -434,7 +434,7 @@ namespace MivaNix.ImageProcessing
 		/// <summary>
 		/// Specifies the region in the input images to look in for features.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.IRegion RegionB
+		public override global::MivaNix.IRegion RegionB
 		{
 			get
 			{
@@ -445,7 +445,7 @@ namespace MivaNix.ImageProcessing
 				global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_Get_RegionB(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_StatusCode_.ThrowIfError();
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IRegion>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IRegion>(_OutResult_);
 			}
 
 			set
@@ -565,7 +565,7 @@ namespace MivaNix.ImageProcessing
 		/// <summary>
 		/// Read-only status object for the tool's run, fetched from the native side on each call.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.IRunStatus RunStatus
+		public override global::MivaNix.IRunStatus RunStatus
 		{
 			get
 			{
@@ -675,7 +675,7 @@ namespace MivaNix.ImageProcessing
 		/// Creates a record containing diagnostic information about the input to the
 		/// tool. This record is not added to the tool's LastRunRecord.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.Record CreateCurrentRecord()
+		public override global::MivaNix.Record CreateCurrentRecord()
 		{
 			if (_interopHandle == null)
 			{
@@ -691,7 +691,7 @@ namespace MivaNix.ImageProcessing
 		/// Creates a record containing diagnostic information about the last run of
 		/// the tool.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.Record CreateLastRunRecord()
+		public override global::MivaNix.Record CreateLastRunRecord()
 		{
 			if (_interopHandle == null)
 			{
@@ -720,7 +720,7 @@ namespace MivaNix.ImageProcessing
 		/// <summary>
 		/// Returns a copy made by the native side according to copyMode, typed as ITool.
 		/// </summary>
-		public override global::MivaNix.ImageProcessing.ITool CopyBase(global::MivaNix.ImageProcessing.ToolCopyModeConstants copyMode)
+		public override global::MivaNix.ITool CopyBase(global::MivaNix.ToolCopyModeConstants copyMode)
 		{
 			if (_interopHandle == null)
 			{
@@ -955,7 +955,7 @@ namespace MivaNix.ImageProcessing
 			[global::System.Runtime.InteropServices.DllImportAttribute("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPTwoImageAddTool_Run_")]
 			public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageAddTool_Run_(global::System.IntPtr instance);
 			[global::System.Runtime.InteropServices.DllImportAttribute("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPTwoImageAddTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_")]
-			public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageAddTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(global::System.IntPtr instance, global::MivaNix.ImageProcessing.ToolCopyModeConstants copyMode, out global::Cognex.Rbbt.Interop.InstanceData _OutResult_);
+			public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageAddTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(global::System.IntPtr instance, global::MivaNix.ToolCopyModeConstants copyMode, out global::Cognex.Rbbt.Interop.InstanceData _OutResult_);
 			[global::System.Runtime.InteropServices.DllImportAttribute("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPTwoImageAddTool_GetContainerAsILinkManager_const_")]
 			public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageAddTool_GetContainerAsILinkManager_const_(global::System.IntPtr instance, out global::Cognex.Rbbt.Interop.InstanceData _OutResult_);
 			[global::System.Runtime.InteropServices.DllImportAttribute("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPTwoImageAddTool_CheckRunConditionsSelf_const_")]
@@ -1024,7 +1024,7 @@ namespace MivaNix.ImageProcessing
 			/// field so it stays reachable for as long as this handler object lives, because the
 			/// native side calls it through a pointer.
 			/// </summary>
-			public class ChangedEvent : global::Cognex.Rbbt.Interop.InteropEventHandler<global::MivaNix.ImageProcessing.ChangedEventArgs>
+			public class ChangedEvent : global::Cognex.Rbbt.Interop.InteropEventHandler<global::MivaNix.ChangedEventArgs>
 			{
 				private IPTwoImageAddToolChangedEventCallback callback;
 
@@ -1032,7 +1032,7 @@ namespace MivaNix.ImageProcessing
 				{
 					// Both the sender and the arguments are converted from native instance data
 					// before Raise is called.
-					callback = (sender, arg0) => Raise(global::Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.ChangedEventArgs>(arg0));
+					callback = (sender, arg0) => Raise(global::Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ChangedEventArgs>(arg0));
 				}
 
 				protected override void Subscribe(global::System.IntPtr eventSource, long subscriberId, global::System.IntPtr releaseGCHandleFP)
@@ -1106,7 +1106,7 @@ namespace MivaNix.ImageProcessing
 			/// Bridges native NameChanging notifications. The arguments are converted to the
 			/// cancel-style type, so a handler can see the proposed name and cancel it.
 			/// </summary>
-			public class NameChangingEvent : global::Cognex.Rbbt.Interop.InteropEventHandler<global::MivaNix.ImageProcessing.CancelChangingStringEventArgs>
+			public class NameChangingEvent : global::Cognex.Rbbt.Interop.InteropEventHandler<global::MivaNix.CancelChangingStringEventArgs>
 			{
 				private IPTwoImageAddToolNameChangingEventCallback callback;
 

@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix;
 using MivaNix.ImageProcessing;
 using MivaNix.ImageProcessing.Implementation;

@@ -138,7 +138,7 @@ namespace MivaNix.ImageProcessing
         /// subscribed to NameChanging event don't intercept the event processing by setting the Cancel property of
         /// the event arguments object to true.
         /// </summary>
-        public override event System.EventHandler<MivaNix.ImageProcessing.CancelChangingStringEventArgs> NameChanging
+        public override event System.EventHandler<MivaNix.CancelChangingStringEventArgs> NameChanging
         {
             add
             {
@@ -619,7 +619,7 @@ namespace MivaNix.ImageProcessing
             }
         }
         
-        public override MivaNix.ImageProcessing.Record CreateCurrentRecord()
+        public override MivaNix.Record CreateCurrentRecord()
         {
             if ((this._interopHandle == null))
             {
@@ -633,7 +633,7 @@ namespace MivaNix.ImageProcessing
             return Cognex.Rbbt.Interop.Conversion.GetObject<Record>(_outResult);
         }
         
-        public override MivaNix.ImageProcessing.Record CreateLastRunRecord()
+        public override MivaNix.Record CreateLastRunRecord()
         {
             if ((this._interopHandle == null))
             {
@@ -660,7 +660,7 @@ namespace MivaNix.ImageProcessing
             resultCode.ThrowIfError();
         }
         
-        public override MivaNix.ImageProcessing.ITool CopyBase(MivaNix.ImageProcessing.ToolCopyModeConstants copyMode)
+        public override MivaNix.ITool CopyBase(MivaNix.ToolCopyModeConstants copyMode)
         {
             if ((this._interopHandle == null))
             {
@@ -844,7 +844,7 @@ namespace MivaNix.ImageProcessing
             /// Bridges the native Changed callback to managed handlers. It converts the sender and
             /// args from instance data before raising.
             /// </summary>
-            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ImageProcessing.ChangedEventArgs>
+            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 
                 /// <summary>
@@ -955,7 +955,7 @@ namespace MivaNix.ImageProcessing
             /// Bridges the native NameChanging callback. The args object is wrapped from instance
             /// data, so a handler's Cancel setting reaches the native side.
             /// </summary>
-            public class NameChangingEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ImageProcessing.CancelChangingStringEventArgs>
+            public class NameChangingEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.CancelChangingStringEventArgs>
             {
                 
                 /// <summary>
@@ -1105,7 +1105,7 @@ namespace MivaNix.ImageProcessing
             /// </summary>
             [System.Runtime.InteropServices.DllImportAttribute("MivaNix.ImageProcessing.ffi.dll", EntryPoint="MivaNix_ImageProcessing_IPTwoImageSubtractTool_CopyBase_0_MivaNix_ToolCopyModeCo" +
                 "nstantsconst_")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageSubtractTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(System.IntPtr instance, MivaNix.ImageProcessing.ToolCopyModeConstants copyMode, [System.Runtime.InteropServices.Out()] out Cognex.Rbbt.Interop.InstanceData _outResult);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageSubtractTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(System.IntPtr instance, MivaNix.ToolCopyModeConstants copyMode, [System.Runtime.InteropServices.Out()] out Cognex.Rbbt.Interop.InstanceData _outResult);
             
             [System.Runtime.InteropServices.DllImportAttribute("MivaNix.ImageProcessing.ffi.dll", EntryPoint="MivaNix_ImageProcessing_IPTwoImageSubtractTool_GetContainerAsILinkManager_const_")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPTwoImageSubtractTool_GetContainerAsILinkManager_const_(System.IntPtr instance, [System.Runtime.InteropServices.Out()] out Cognex.Rbbt.Interop.InstanceData _outResult);

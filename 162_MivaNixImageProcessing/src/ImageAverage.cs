@@ -136,7 +136,7 @@ namespace MivaNix.ImageProcessing
         /// contain a <see cref="!:MivaNix.ImageProcessing.Regions">MivaNix.ImageProcessing.Regions</see> which is a series
         /// of separate <see cref="!:MivaNix.ImageProcessing.RegionBase">MivaNix.ImageProcessing.RegionBase</see>.
         /// </summary>
-        /// <value><see cref="!:MivaNix.ImageProcessing.RegionGeneratedEventArgs">MivaNix.ImageProcessing.RegionModeConstants</see> value that specifies how 
+        /// <value><see cref="!:MivaNix.ImageProcessing.RegionGeneratedEventArgs">MivaNix.RegionModeConstants</see> value that specifies how 
         /// the region of interest is chosen during live image acquisition.</value>
         public RegionModeConstants RegionMode
         {
@@ -239,7 +239,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="inputImage">The specifed input image to be added.</param>
         /// <param name="region">The specified region applied on the input image if RegionMode
         /// is RegionModeConstants.SINGLE.</param>
-        public void Add(global::MivaNix.ImageProcessing.Image8Grey inputImage, global::MivaNix.ImageProcessing.IRegion region)
+        public void Add(global::MivaNix.Image8Grey inputImage, global::MivaNix.IRegion region)
         {
             if (object.ReferenceEquals(_interopHandle, null))
             {
@@ -260,8 +260,8 @@ namespace MivaNix.ImageProcessing
         /// Also, supports vector computation by continually adding regions as 
         /// they are received, thereby processing in sequence.
         /// </summary>
-        /// <returns>The <see cref="!:MivaNix.ImageProcessing.Image8Grey">MivaNix.ImageProcessing.Image8Grey</see> image of the average.</returns>
-        public global::MivaNix.ImageProcessing.Image8Grey ExecuteAverage()
+        /// <returns>The <see cref="!:MivaNix.Image8Grey">MivaNix.Image8Grey</see> image of the average.</returns>
+        public global::MivaNix.Image8Grey ExecuteAverage()
         {
             if (object.ReferenceEquals(_interopHandle, null))
             {
@@ -285,8 +285,8 @@ namespace MivaNix.ImageProcessing
         /// to <see cref="!:MivaNix.ImageProcessing.ImageAverage.Reset">Reset</see>. Returns an 8-bit resulting image of the std 
         /// deviation.
         /// </summary>
-        /// <returns>The <see cref="!:MivaNix.ImageProcessing.Image8Grey">MivaNix.ImageProcessing.Image8Grey</see> image of the standard deviation.</returns>
-        public global::MivaNix.ImageProcessing.Image8Grey ExecuteStandardDeviation()
+        /// <returns>The <see cref="!:MivaNix.Image8Grey">MivaNix.Image8Grey</see> image of the standard deviation.</returns>
+        public global::MivaNix.Image8Grey ExecuteStandardDeviation()
         {
             if (object.ReferenceEquals(_interopHandle, null))
             {
@@ -504,7 +504,7 @@ namespace MivaNix.ImageProcessing
             /// of separate <see cref="!:MivaNix.ImageProcessing.RegionBase">MivaNix.ImageProcessing.RegionBase</see>.
             /// </summary>
             [DllImport(LibraryName, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = global::System.Runtime.InteropServices.CharSet.Unicode)]
-            public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_ImageAverage_Get_RegionMode([In] global::System.IntPtr instance, out global::MivaNix.ImageProcessing.RegionModeConstants _OutResult_);
+            public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_ImageAverage_Get_RegionMode([In] global::System.IntPtr instance, out global::MivaNix.RegionModeConstants _OutResult_);
             /// <summary>
             /// Specifies whether the tool is to compute the standard deviation as well as the average. True means 
             /// compute the standard deviation.
@@ -520,7 +520,7 @@ namespace MivaNix.ImageProcessing
             /// Specifies how the tool applies regions of interest to images added to the average.
             /// </summary>
             [DllImport(LibraryName, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = global::System.Runtime.InteropServices.CharSet.Unicode)]
-            public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_ImageAverage_Set_RegionMode([In] global::System.IntPtr instance, [In] global::MivaNix.ImageProcessing.RegionModeConstants newVal);
+            public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_ImageAverage_Set_RegionMode([In] global::System.IntPtr instance, [In] global::MivaNix.RegionModeConstants newVal);
             /// <summary>
             /// Specifies whether the tool is to compute the standard deviation as well as the average. True means 
             /// compute the standard deviation.

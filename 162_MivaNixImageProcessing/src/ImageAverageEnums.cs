@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Cognex.Rbbt;
-using Cognex.Rbbt.Diagnostics;
-using Cognex.Rbbt.Resource;
 using MivaNix.Implementation;
 using MivaNix.Meta;
 using MivaNix.ImageProcessing.Implementation;

@@ -1,13 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
-using Cognex.Rbbt.Implementation;
 using Cognex.Rbbt.Interop;
-using Cognex.Rbbt.Metadata;
 using MivaNix.Implementation;
 using MivaNix.Meta;
 namespace MivaNix.ImageProcessing
 {
+    using EventArgs = System.EventArgs;
     public sealed class ImageConvertTool : ToolBase, IObject
     {
         /// <summary>

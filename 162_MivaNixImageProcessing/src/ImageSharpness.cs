@@ -109,7 +109,7 @@ namespace MivaNix.ImageProcessing
             public static extern InstanceData MivaNix_ImageProcessing_ImageSharpness_ChangedEvent_Subscribe(IntPtr instance, Int64 subscriberId, ImageSharpnessChangedEventCallback callback, IntPtr releaseGCHandle);
             [DllImport("MivaNix.ImageProcessing.ffi.dll")]
             public static extern InstanceData MivaNix_ImageProcessing_ImageSharpness_ChangedEvent_Unsubscribe(IntPtr instance, Int64 subscriberId);
-            public class ChangedEvent : InteropEventHandler<MivaNix.Meta.ChangedEventArgs>
+            public class ChangedEvent : InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 /// <summary>
                 /// The delegate is held in a field so that it lives as long as this handler object,
@@ -142,7 +142,7 @@ namespace MivaNix.ImageProcessing
         /// Event that is raised when the value of a Shareable property has
         /// changed.
         /// </summary>
-        public override event System.EventHandler<MivaNix.Meta.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             add
             {

@@ -1,6 +1,7 @@
 #nullable restore
 namespace MivaNix.ImageProcessing
 {
+    using EventArgs = System.EventArgs;
   using System;
   using System.Drawing;
   using System.Runtime.InteropServices;

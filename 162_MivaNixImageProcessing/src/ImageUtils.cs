@@ -48,7 +48,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="width">Width.</param>
         /// <param name="height">Height.</param>
         /// <returns>Image8Grey Intensity Image.</returns>
-        public static global::MivaNix.ImageProcessing.Image8Grey GetIntensityImage(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height)
+        public static global::MivaNix.Image8Grey GetIntensityImage(global::MivaNix.IImage inputImage, int x, int y, int width, int height)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -62,7 +62,7 @@ namespace MivaNix.ImageProcessing
             // The result is wrapped as Image8Grey; the native side is expected to return that type
             // for any IImage input, and the rectangle x, y, width, height limits the pixels
             // converted.
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.Image8Grey>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Image8Grey>(_OutResult_);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="greenWeight">greenWeight.</param>
         /// <param name="blueWeight">blueWeight.</param>
         /// <returns>Image8Grey Grey scale image.</returns>
-        public static global::MivaNix.ImageProcessing.Image8Grey GetIntensityImageFromWeightedRGB(global::MivaNix.ImageProcessing.Image24PlanarColor inputImage, int x, int y, int width, int height, double redWeight, double greenWeight, double blueWeight)
+        public static global::MivaNix.Image8Grey GetIntensityImageFromWeightedRGB(global::MivaNix.Image24PlanarColor inputImage, int x, int y, int width, int height, double redWeight, double greenWeight, double blueWeight)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -89,7 +89,7 @@ namespace MivaNix.ImageProcessing
             // 60.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetIntensityImageFromWeightedRGB_0_const_MivaNix_Image24PlanarColor_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redWeight, greenWeight, blueWeight, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.Image8Grey>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Image8Grey>(_OutResult_);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="width">Width.</param>
         /// <param name="height">Height.</param>
         /// <returns>IImage Scaled image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage ScaleImage(global::MivaNix.ImageProcessing.IImage image, int width, int height)
+        public static global::MivaNix.IImage ScaleImage(global::MivaNix.IImage image, int width, int height)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -107,7 +107,7 @@ namespace MivaNix.ImageProcessing
             // is scaled. The result is typed as IImage because its pixel format follows the input.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_ScaleImage_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(image), width, height, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="width">Width.</param>
         /// <param name="height">Height.</param>
         /// <returns>IImage RGB Image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage GetRGBImage(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height)
+        public static global::MivaNix.IImage GetRGBImage(global::MivaNix.IImage inputImage, int x, int y, int width, int height)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -127,7 +127,7 @@ namespace MivaNix.ImageProcessing
             // that read channels by position must allow for that.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetRGBImage_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="width">Width.</param>
         /// <param name="height">Height.</param>
         /// <returns>IImage HSI Image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage GetHSIImage(global::MivaNix.ImageProcessing.IImage pInputImage, int x, int y, int width, int height)
+        public static global::MivaNix.IImage GetHSIImage(global::MivaNix.IImage pInputImage, int x, int y, int width, int height)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -148,7 +148,7 @@ namespace MivaNix.ImageProcessing
             // consistent.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetHSIImage_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(pInputImage), x, y, width, height, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="blueWhiteBalanceScale">Blue component white balance scale value. (Default 1.0).</param>
         /// <param name="bayerType">MivaNix.ImageProcessing.ImageConvertBayerTypeConstants Bayer type. (Default : BayerBGGR).</param>
         /// <returns>IImage RGB Image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage GetRGBImageFromBayer(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale, global::MivaNix.ImageProcessing.ImageConvertBayerTypeConstants bayerType)
+        public static global::MivaNix.IImage GetRGBImageFromBayer(global::MivaNix.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale, global::MivaNix.ImageProcessing.ImageConvertBayerTypeConstants bayerType)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -172,7 +172,7 @@ namespace MivaNix.ImageProcessing
             // converts without an error status, but with swapped colours.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetRGBImageFromBayer_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double_8_MivaNix_ImageConvertBayerTypeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redWhiteBalanceScale, greenWhiteBalanceScale, blueWhiteBalanceScale, bayerType, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="greenWhiteBalanceScale">Green component white balance scale value. (Default 1.0).</param>
         /// <param name="blueWhiteBalanceScale">Blue component white balance scale value. (Default 1.0).</param>
         /// <returns>IImage RGB Image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage GetRGBImageFromBayer(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale)
+        public static global::MivaNix.IImage GetRGBImageFromBayer(global::MivaNix.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -196,7 +196,7 @@ namespace MivaNix.ImageProcessing
             // one.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetRGBImageFromBayer_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redWhiteBalanceScale, greenWhiteBalanceScale, blueWhiteBalanceScale, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="blueWhiteBalanceScale">Blue component white balance scale value. (Default 1.0).</param>
         /// <param name="bayerType">MivaNix.ImageProcessing.ImageConvertBayerTypeConstants Bayer type. (Default : BayerBGGR).</param>
         /// <returns>IImage HSI Image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage GetHSIImageFromBayer(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale, global::MivaNix.ImageProcessing.ImageConvertBayerTypeConstants bayerType)
+        public static global::MivaNix.IImage GetHSIImageFromBayer(global::MivaNix.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale, global::MivaNix.ImageProcessing.ImageConvertBayerTypeConstants bayerType)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -223,7 +223,7 @@ namespace MivaNix.ImageProcessing
             // of 1.0 for all three leaves the channels as demosaiced.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetHSIImageFromBayer_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double_8_MivaNix_ImageConvertBayerTypeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redWhiteBalanceScale, greenWhiteBalanceScale, blueWhiteBalanceScale, bayerType, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="greenWhiteBalanceScale">Green component white balance scale value. (Default 1.0).</param>
         /// <param name="blueWhiteBalanceScale">Blue component white balance scale value. (Default 1.0).</param>
         /// <returns>IImage HSI Image.</returns>
-        public static global::MivaNix.ImageProcessing.IImage GetHSIImageFromBayer(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale)
+        public static global::MivaNix.IImage GetHSIImageFromBayer(global::MivaNix.IImage inputImage, int x, int y, int width, int height, double redWhiteBalanceScale, double greenWhiteBalanceScale, double blueWhiteBalanceScale)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -249,7 +249,7 @@ namespace MivaNix.ImageProcessing
             // documented as BayerBGGR.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetHSIImageFromBayer_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redWhiteBalanceScale, greenWhiteBalanceScale, blueWhiteBalanceScale, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IImage>(_OutResult_);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="blueGreyScaleWeight">blueGreyScaleWeight.</param>
         /// <param name="bayerType">MivaNix.ImageProcessing.ImageConvertBayerTypeConstants.</param>
         /// <returns>Image8Grey Intensity Image.</returns>
-        public static global::MivaNix.ImageProcessing.Image8Grey GetIntensityImageFromBayer(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height, double redGreyScaleWeight, double greenGreyScaleWeight, double blueGreyScaleWeight, global::MivaNix.ImageProcessing.ImageConvertBayerTypeConstants bayerType)
+        public static global::MivaNix.Image8Grey GetIntensityImageFromBayer(global::MivaNix.IImage inputImage, int x, int y, int width, int height, double redGreyScaleWeight, double greenGreyScaleWeight, double blueGreyScaleWeight, global::MivaNix.ImageProcessing.ImageConvertBayerTypeConstants bayerType)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -273,7 +273,7 @@ namespace MivaNix.ImageProcessing
             // GetIntensityImageFromWeightedRGB, but they start from raw Bayer data.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetIntensityImageFromBayer_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double_8_MivaNix_ImageConvertBayerTypeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redGreyScaleWeight, greenGreyScaleWeight, blueGreyScaleWeight, bayerType, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.Image8Grey>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Image8Grey>(_OutResult_);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace MivaNix.ImageProcessing
         /// <param name="greenGreyScaleWeight">greenGreyScaleWeight.</param>
         /// <param name="blueGreyScaleWeight">blueGreyScaleWeight.</param>
         /// <returns>Image8Grey Intensity Image.</returns>
-        public static global::MivaNix.ImageProcessing.Image8Grey GetIntensityImageFromBayer(global::MivaNix.ImageProcessing.IImage inputImage, int x, int y, int width, int height, double redGreyScaleWeight, double greenGreyScaleWeight, double blueGreyScaleWeight)
+        public static global::MivaNix.Image8Grey GetIntensityImageFromBayer(global::MivaNix.IImage inputImage, int x, int y, int width, int height, double redGreyScaleWeight, double greenGreyScaleWeight, double blueGreyScaleWeight)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -296,7 +296,7 @@ namespace MivaNix.ImageProcessing
             // the nine-argument form for any sensor that is not BGGR.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetIntensityImageFromBayer_0_const_MivaNix_IImage_ref__1_int32_t_2_int32_t_3_int32_t_4_int32_t_5_double_6_double_7_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), x, y, width, height, redGreyScaleWeight, greenGreyScaleWeight, blueGreyScaleWeight, out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.Image8Grey>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Image8Grey>(_OutResult_);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         /// <param name="inputColor">Input color to convert.</param>
         /// <returns>SimpleColor Resultant color.</returns>
-        public static global::MivaNix.ImageProcessing.SimpleColor GetRGBColor(global::MivaNix.ImageProcessing.SimpleColor inputColor)
+        public static global::MivaNix.SimpleColor GetRGBColor(global::MivaNix.SimpleColor inputColor)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -312,7 +312,7 @@ namespace MivaNix.ImageProcessing
             // not changed by this call.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetRGBColor_0_const_MivaNix_SimpleColor_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputColor), out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.SimpleColor>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.SimpleColor>(_OutResult_);
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         /// <param name="inputColor">Input color to convert.</param>
         /// <returns>SimpleColor Converted color.</returns>
-        public static global::MivaNix.ImageProcessing.SimpleColor GetHSIColor(global::MivaNix.ImageProcessing.SimpleColor inputColor)
+        public static global::MivaNix.SimpleColor GetHSIColor(global::MivaNix.SimpleColor inputColor)
         {
             global::Cognex.Rbbt.Interop.InstanceData _ccheck_;
             global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -328,7 +328,7 @@ namespace MivaNix.ImageProcessing
             // reference colour into HSI before comparing it against HSI images.
             _ccheck_ = global::MivaNix.ImageProcessing.ImageUtils.InteropSupport.MivaNix_ImageProcessing_ImageUtils_GetHSIColor_0_const_MivaNix_SimpleColor_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(inputColor), out _OutResult_);
             _ccheck_.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.SimpleColor>(_OutResult_);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.SimpleColor>(_OutResult_);
         }
 
         /// <summary>

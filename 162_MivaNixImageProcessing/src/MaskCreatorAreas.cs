@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace MivaNix.ImageProcessing {
+    using EventArgs = System.EventArgs;
 	using Cognex.Rbbt;
 	using Cognex.Rbbt.Interop;
 	using MivaNix.ImageProcessing.Implementation;

@@ -5,7 +5,7 @@ namespace MivaNix.ImageProcessing
     /// setting lives in the native instance, and each getter and setter is one native call whose
     /// status is checked with ThrowIfError.
     /// </summary>
-    public sealed class IPOneImageGreyMorphologyNxM : MivaNix.ImageProcessing.ChangedEventShareableBase, MivaNix.ImageProcessing.IIPOneImageOperator
+    public sealed class IPOneImageGreyMorphologyNxM : MivaNix.ChangedEventShareableBase, MivaNix.ImageProcessing.IIPOneImageOperator
     {
         private Cognex.Rbbt.Interop.InteropHandle _interopHandle;
         public override Cognex.Rbbt.Interop.IInteropHandle Handle => _interopHandle;
@@ -26,7 +26,7 @@ namespace MivaNix.ImageProcessing
         {
             _interopHandle = handle;
         }
-        public override event System.EventHandler<MivaNix.ImageProcessing.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             add
             {
@@ -41,7 +41,7 @@ namespace MivaNix.ImageProcessing
                 // The second argument, 0L, is the subscriber id. Remove passes the same 0L, so a
                 // handler that is subscribed and then unsubscribed goes through the same native
                 // slot.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ImageProcessing.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
             }
 
             remove
@@ -51,7 +51,7 @@ namespace MivaNix.ImageProcessing
                     throw new System.ObjectDisposedException("Handle");
                 }
 
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ImageProcessing.ChangedEventArgs>(Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0L, value);
             }
         }
         /// <summary>
@@ -277,7 +277,7 @@ namespace MivaNix.ImageProcessing
         /// The region is passed as a native handle together with regionMode. The result is a new
         /// wrapper over the image that the native call returns.
         /// </summary>
-        public MivaNix.ImageProcessing.IImage Execute(MivaNix.ImageProcessing.IImage inputImage, MivaNix.ImageProcessing.RegionModeConstants regionMode, MivaNix.ImageProcessing.IRegion region) {
+        public MivaNix.IImage Execute(MivaNix.IImage inputImage, MivaNix.RegionModeConstants regionMode, MivaNix.IRegion region) {
             if (_interopHandle == null)
             {
                 throw new System.ObjectDisposedException("Handle");
@@ -287,7 +287,7 @@ namespace MivaNix.ImageProcessing
             // is built over an invalid result.
             var _local_ = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), regionMode, Cognex.Rbbt.Interop.Conversion.ToHandle(region), out _OutResult_);
             _local_.ThrowIfError();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.IImage>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_OutResult_);
         }
         /// <summary>
         /// col comes before row, both here and in the native call. Swapping them reads the wrong
@@ -478,7 +478,7 @@ namespace MivaNix.ImageProcessing
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_Set_OperatorName(System.IntPtr instance, [System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.LPUTF8Str)] string newVal);
     
             [System.Runtime.InteropServices.DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(System.IntPtr instance, System.IntPtr inputImage, MivaNix.ImageProcessing.RegionModeConstants regionMode, System.IntPtr region, out Cognex.Rbbt.Interop.InstanceData _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_RegionModeConstants_2_const_MivaNix_IRegion_ptr_(System.IntPtr instance, System.IntPtr inputImage, MivaNix.RegionModeConstants regionMode, System.IntPtr region, out Cognex.Rbbt.Interop.InstanceData _OutResult_);
     
             [System.Runtime.InteropServices.DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_GetKernelValue_0_int32_t_1_int32_tconst_")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_GetKernelValue_0_int32_t_1_int32_tconst_(System.IntPtr instance, System.Int32 col, System.Int32 row, out System.Int32 _OutResult_);
@@ -549,7 +549,7 @@ namespace MivaNix.ImageProcessing
             [System.Runtime.InteropServices.DllImport("MivaNix.ImageProcessing.ffi.dll", EntryPoint = "MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_ChangedEvent_Unsubscribe")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_ImageProcessing_IPOneImageGreyMorphologyNxM_ChangedEvent_Unsubscribe(System.IntPtr instance, System.Int64 subscriberId);
     
-            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ImageProcessing.ChangedEventArgs>
+            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 private IPOneImageGreyMorphologyNxMChangedEventCallback callback;
                 public ChangedEvent()
@@ -557,7 +557,7 @@ namespace MivaNix.ImageProcessing
                     // The delegate is kept in a field so it lives as long as this handler object.
                     // A lambda passed straight to native code could be collected while native code
                     // still holds the pointer to it.
-                    callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.ChangedEventArgs>(arg0));
+                    callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                 }
                 protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
                 {

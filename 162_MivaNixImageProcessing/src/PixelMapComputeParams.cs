@@ -1,7 +1,6 @@
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using System;
-using MivaNix.Core;
 using MivaNix.Meta;
 
 namespace MivaNix.ImageProcessing

@@ -117,7 +117,7 @@ namespace MivaNix.ImageProcessing {
     /// Each read asks native code for the bins and wraps them through Conversion.GetObject, so two
     /// reads may return separate wrapper objects.
     /// </summary>
-    public MivaNix.ImageProcessing.Int32Collection Histogram {
+    public MivaNix.Int32Collection Histogram {
       get {
         if (_interopHandle == null) {
           throw new ObjectDisposedException("Handle");

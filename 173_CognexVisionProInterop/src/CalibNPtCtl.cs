@@ -98,20 +98,4 @@ namespace Cognex.VisionPro.Interop
         void Refresh();
     }
 
-    [ComImport, ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity, Guid("39194C7F-460C-43F1-BFD7-81296100E87D")]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        /// <summary>
-        /// Its DispId differs from the editor's Refresh, so the two must not be interchanged.
-        /// </summary>
-        [DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void Refresh();
-    }
-
-    [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), SuppressUnmanagedCodeSecurity, Guid("A0B51F14-8D96-412A-8864-456A41AEC715")]
-    public interface _ToolEditOptions
-    {
-        [DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void Refresh();
-    }
 }

@@ -140,21 +140,9 @@ namespace Cognex.VisionPro.Interop {
             get;
         }
     }
-    [System.Runtime.InteropServices.ComImport()][System.Runtime.InteropServices.Guid("21D55514-CD3C-11D5-BD89-0050DA5D0A21")][System.Security.SuppressUnmanagedCodeSecurity()][System.Runtime.InteropServices.ClassInterface(((short)(0)))] public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions {
-        
-        [System.Runtime.InteropServices.DispId(1610809346)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Refresh();
-    }
     [System.Runtime.InteropServices.ComImport()][System.Runtime.InteropServices.TypeLibType(((short)(4304)))][System.Runtime.InteropServices.Guid("C664E1B4-6AF4-4474-8B73-FE68643BF767")][System.Security.SuppressUnmanagedCodeSecurity()] public interface _CogHistogramEdit {
         
         [System.Runtime.InteropServices.DispId(1610809373)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Refresh();
-    }
-    [System.Runtime.InteropServices.ComImport()][System.Runtime.InteropServices.Guid("8FF53DBF-0A81-11D6-BD97-0050DA5D0A21")][System.Runtime.InteropServices.TypeLibType(((short)(4304)))][System.Security.SuppressUnmanagedCodeSecurity()] public interface _ToolEditOptions {
-        
-        [System.Runtime.InteropServices.DispId(1610809346)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Refresh();
     }

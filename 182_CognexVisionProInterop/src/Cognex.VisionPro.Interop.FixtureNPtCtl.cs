@@ -200,35 +200,6 @@ namespace Cognex.VisionPro.Interop {
         }
     }
 
-    /// <summary>Class Cognex.VisionPro.Interop.ToolEditOptionsClass</summary>
-    [global::System.Runtime.InteropServices.ComImport]
-    [global::System.Runtime.InteropServices.Guid("00ED411B-E440-4FFA-A865-CECF4248F94F")]
-    [global::System.Security.SuppressUnmanagedCodeSecurity]
-    [global::System.Runtime.InteropServices.ClassInterface((short)0)]
-    public class ToolEditOptionsClass : global::Cognex.VisionPro.Interop._ToolEditOptions, global::Cognex.VisionPro.Interop.ToolEditOptions
-    {
-        /// <summary>
-        /// This shares DispId 0x60030002 with Refresh on both ToolEditOptions interfaces, so calls
-        /// through the class and through either interface reach the same member.
-        /// </summary>
-        [global::System.Runtime.InteropServices.DispId(0x60030002)]
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Refresh();
-    }
-
-    /// <summary>Interface Cognex.VisionPro.Interop.ToolEditOptions___v0</summary>
-    [global::System.Runtime.InteropServices.ComImport]
-    [global::System.Runtime.InteropServices.TypeLibType((short)0x0010)]
-    [global::System.Runtime.InteropServices.Guid("7FD2A2CC-178E-40E5-A88B-5EBE426C31A0")]
-    [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public interface ToolEditOptions___v0
-    {
-        /// <summary>Method Cognex.VisionPro.Interop.ToolEditOptions___v0ify:Refresh</summary>
-        [global::System.Runtime.InteropServices.DispId(0x60030002)]
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Refresh();
-    }
-
     /// <summary>Interface Cognex.VisionPro.Interop._CogFixtureNPointEdit</summary>
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.TypeLibType((short)4304)]
@@ -238,19 +209,6 @@ namespace Cognex.VisionPro.Interop {
     {
         /// <summary>Method Cognex.VisionPro.Interop._CogFixtureNPointEditify:Refresh</summary>
         [global::System.Runtime.InteropServices.DispId(0x60030016)]
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Refresh();
-    }
-
-    /// <summary>Interface Cognex.VisionPro.Interop._ToolEditOptions</summary>
-    [global::System.Runtime.InteropServices.ComImport()]
-    [global::System.Runtime.InteropServices.TypeLibType((short)4304)]
-    [global::System.Runtime.InteropServices.Guid("3658E014-2BD4-4B59-B7F3-7C83BCB43D42")]
-    [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions
-    {
-        /// <summary>Method Cognex.VisionPro.Interop._ToolEditOptionsify:Refresh</summary>
-        [global::System.Runtime.InteropServices.DispId(0x60030002)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Refresh();
     }

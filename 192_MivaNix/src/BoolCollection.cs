@@ -99,37 +99,37 @@ namespace MivaNix
 		/// Clearing and Cleared carry no data, so their handlers receive EventArgs rather than a
 		/// collection-specific argument type.
 		/// </summary>
-		public override event EventHandler<EventArgs> Clearing
+		public override event EventHandler<System.EventArgs> Clearing
 		{
 			add
 			{
 				if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-				EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
+				EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
 			}
 			remove
 			{
 				if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-				EventManager.Unsubscribe<EventArgs>(Handle, 1, value);
+				EventManager.Unsubscribe<System.EventArgs>(Handle, 1, value);
 			}
 		}
 
 
 
-		public override event EventHandler<EventArgs> Cleared
+		public override event EventHandler<System.EventArgs> Cleared
 		{
 			add
 			{
 				if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-				EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
+				EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
 			}
 			remove
 			{
 				if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-				EventManager.Unsubscribe<EventArgs>(Handle, 2, value);
+				EventManager.Unsubscribe<System.EventArgs>(Handle, 2, value);
 			}
 		}
 

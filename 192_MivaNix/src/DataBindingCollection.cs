@@ -1,5 +1,6 @@
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -79,30 +80,30 @@ namespace MivaNix
 				EventManager.Unsubscribe<ChangedEventArgs>(Handle, 0L, value);
 			}
 		}
-		public override event EventHandler<EventArgs> Clearing
+		public override event EventHandler<System.EventArgs> Clearing
 		{
 			add
 			{
 				if ((object)_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1L, value);
+				EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1L, value);
 			}
 			remove
 			{
 				if ((object)_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				EventManager.Unsubscribe<EventArgs>(Handle, 1L, value);
+				EventManager.Unsubscribe<System.EventArgs>(Handle, 1L, value);
 			}
 		}
-		public override event EventHandler<EventArgs> Cleared
+		public override event EventHandler<System.EventArgs> Cleared
 		{
 			add
 			{
 				if ((object)_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2L, value);
+				EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2L, value);
 			}
 			remove
 			{
 				if ((object)_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				EventManager.Unsubscribe<EventArgs>(Handle, 2L, value);
+				EventManager.Unsubscribe<System.EventArgs>(Handle, 2L, value);
 			}
 		}
 		public override event EventHandler<CollectionInsertEventArgs<DataBinding>> InsertingItem
@@ -723,7 +724,7 @@ namespace MivaNix
 
 			public delegate void DataBindingCollectionClearingEventCallback(InstanceData sender);
 
-			public class ClearingEvent : InteropEventHandler<EventArgs>
+			public class ClearingEvent : InteropEventHandler<System.EventArgs>
 			{
 				private DataBindingCollectionClearingEventCallback callback;
 				public ClearingEvent()
@@ -743,7 +744,7 @@ namespace MivaNix
 
 			public delegate void DataBindingCollectionClearedEventCallback(InstanceData sender);
 
-			public class ClearedEvent : InteropEventHandler<EventArgs>
+			public class ClearedEvent : InteropEventHandler<System.EventArgs>
 			{
 				private DataBindingCollectionClearedEventCallback callback;
 				public ClearedEvent()

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using MivaNix;
-using MivaNix.Serialization;
 using MivaNix.Meta;
 using System.Runtime.CompilerServices;
 using MivaNix.Implementation;
@@ -581,7 +580,7 @@ namespace MivaNix
         }
       }
 
-      public class ClearingEvent : InteropEventHandler<EventArgs>
+      public class ClearingEvent : InteropEventHandler<System.EventArgs>
       {
         DoubleCollectionClearingEventCallback callback;
 
@@ -609,7 +608,7 @@ namespace MivaNix
         }
       }
 
-      public class ClearedEvent : InteropEventHandler<EventArgs>
+      public class ClearedEvent : InteropEventHandler<System.EventArgs>
       {
         DoubleCollectionClearedEventCallback callback;
 

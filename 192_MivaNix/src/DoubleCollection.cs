@@ -1,7 +1,6 @@
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using MivaNix.Meta;
-using MivaNix.Serialization;
 using MivaNix.Implementation;
 using System;
 using System.Collections.Generic;
@@ -114,40 +113,40 @@ namespace MivaNix
 
     /// <inheritdoc />
     /// <summary>Raised before the collection's data has been cleared.</summary>
-    public override event EventHandler<EventArgs> Clearing
+    public override event EventHandler<System.EventArgs> Clearing
     {
       add
       {
         if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-        EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(
+        EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(
           this.Handle, 1, value);
       }
       remove
       {
         if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-        EventManager.Unsubscribe<EventArgs>(
+        EventManager.Unsubscribe<System.EventArgs>(
           this.Handle, 1, value);
       }
     }
 
     /// <inheritdoc />
     /// <summary>Raised after the collection's data has been cleared.</summary>
-    public override event EventHandler<EventArgs> Cleared
+    public override event EventHandler<System.EventArgs> Cleared
     {
       add
       {
         if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-        EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(
+        EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(
           this.Handle, 2, value);
       }
       remove
       {
         if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 
-        EventManager.Unsubscribe<EventArgs>(
+        EventManager.Unsubscribe<System.EventArgs>(
           this.Handle, 2, value);
       }
     }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix.Meta;
 
 namespace MivaNix {

@@ -72,20 +72,20 @@ namespace MivaNix {
       }
     }
     /// <summary>Occurs when the collection is about to be cleared.</summary>
-    public override event EventHandler<EventArgs> Clearing {
+    public override event EventHandler<System.EventArgs> Clearing {
       add {
         if (_interopHandle == null) {
           throw new ObjectDisposedException("Handle");
         }
         // Slot 1 belongs to Clearing. It must stay different from the slot used by Cleared, even
         // though both use plain EventArgs.
-        EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1L, value);
+        EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1L, value);
       }
       remove {
         if (_interopHandle == null) {
           throw new ObjectDisposedException("Handle");
         }
-        EventManager.Unsubscribe<EventArgs>(Handle, 1L, value);
+        EventManager.Unsubscribe<System.EventArgs>(Handle, 1L, value);
       }
     }
     /// <summary>Occurs when the collection is cleared.</summary>
@@ -96,19 +96,19 @@ namespace MivaNix {
     /// enumeration would have been immediately before calling clear. Note that accessing items in
     /// the collection using their index is not guaranteed to be valid during this event.
     /// </remarks>
-    public override event EventHandler<EventArgs> Cleared {
+    public override event EventHandler<System.EventArgs> Cleared {
       add {
         if (_interopHandle == null) {
           throw new ObjectDisposedException("Handle");
         }
         // Slot 2 belongs to Cleared.
-        EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2L, value);
+        EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2L, value);
       }
       remove {
         if (_interopHandle == null) {
           throw new ObjectDisposedException("Handle");
         }
-        EventManager.Unsubscribe<EventArgs>(Handle, 2L, value);
+        EventManager.Unsubscribe<System.EventArgs>(Handle, 2L, value);
       }
     }
     /// <summary>Occurs just before a new item is added to the collection.</summary>
@@ -1025,7 +1025,7 @@ namespace MivaNix {
                 instanceData.ThrowIfError();
             }
         }
-        public class ClearingEvent : InteropEventHandler<EventArgs> {
+        public class ClearingEvent : InteropEventHandler<System.EventArgs> {
             private GraphicCollectionClearingEventCallback callback;
             public ClearingEvent() : 
                     base() {
@@ -1043,7 +1043,7 @@ namespace MivaNix {
                 instanceData.ThrowIfError();
             }
         }
-        public class ClearedEvent : InteropEventHandler<EventArgs> {
+        public class ClearedEvent : InteropEventHandler<System.EventArgs> {
             private GraphicCollectionClearedEventCallback callback;
             public ClearedEvent() : 
                     base() {

@@ -71,7 +71,7 @@ namespace MivaNix
             // ObjectDisposedException.
             _interopHandle = handle;
         }
-        public override event System.EventHandler<MivaNix.Int32Collection.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             add
             {
@@ -86,7 +86,7 @@ namespace MivaNix
                 // and remove accessors of one event must use the same number and the same handler
                 // type, or removing a handler would not find the subscription made when it was
                 // added.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Int32Collection.ChangedEventArgs, MivaNix.Int32Collection.InteropSupport.ChangedEvent>(Handle, 0, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, MivaNix.Int32Collection.InteropSupport.ChangedEvent>(Handle, 0, value);
             }
             remove
             {
@@ -94,7 +94,7 @@ namespace MivaNix
                 {
                     throw new System.ObjectDisposedException("Handle");
                 }
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Int32Collection.ChangedEventArgs>(Handle, 0, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0, value);
             }
         }
         public override event System.EventHandler<System.EventArgs> Clearing
@@ -1114,7 +1114,7 @@ namespace MivaNix
             /// <summary>
             /// The Changed singleton event handler. 
             /// </summary>
-            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Int32Collection.ChangedEventArgs>
+            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 /// <summary>
                 /// The callback delegate.
@@ -1131,7 +1131,7 @@ namespace MivaNix
                     // handlers are raised.
                     this.callback = (Cognex.Rbbt.Interop.InstanceData sender, Cognex.Rbbt.Interop.InstanceData arg0) => 
                       {
-                        this.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Int32Collection.ChangedEventArgs>(arg0));
+                        this.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                       };
                 }
                 /// <summary>

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 using System;
 using System.Collections.Generic;
 

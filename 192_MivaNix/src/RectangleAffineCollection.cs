@@ -1,5 +1,6 @@
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -149,7 +150,7 @@ namespace MivaNix
         protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
             => MivaNix_RectangleAffineCollection_ChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
       }
-      public class ClearingEvent : InteropEventHandler<EventArgs>
+      public class ClearingEvent : InteropEventHandler<System.EventArgs>
       {
         private RectangleAffineCollectionClearingEventCallback callback;
         public ClearingEvent()
@@ -163,7 +164,7 @@ namespace MivaNix
         protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
             => MivaNix_RectangleAffineCollection_ClearingEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
       }
-      public class ClearedEvent : InteropEventHandler<EventArgs>
+      public class ClearedEvent : InteropEventHandler<System.EventArgs>
       {
         private RectangleAffineCollectionClearedEventCallback callback;
         public ClearedEvent()
@@ -734,7 +735,7 @@ namespace MivaNix
       }
     }
     /// <inheritdoc cref="Implementation.CollectionOfRectangleAffinePtr.Clearing" />
-    public override event EventHandler<EventArgs> Clearing
+    public override event EventHandler<System.EventArgs> Clearing
     {
       add
       {
@@ -743,7 +744,7 @@ namespace MivaNix
           throw new ObjectDisposedException("Handle");
         }
         // Key 1 is reserved for Clearing.
-        EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
+        EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
       }
       remove
       {
@@ -751,11 +752,11 @@ namespace MivaNix
         {
           throw new ObjectDisposedException("Handle");
         }
-        EventManager.Unsubscribe<EventArgs>(Handle, 1, value);
+        EventManager.Unsubscribe<System.EventArgs>(Handle, 1, value);
       }
     }
     /// <inheritdoc cref="Implementation.CollectionOfRectangleAffinePtr.Cleared" />
-    public override event EventHandler<EventArgs> Cleared
+    public override event EventHandler<System.EventArgs> Cleared
     {
       add
       {
@@ -764,7 +765,7 @@ namespace MivaNix
           throw new ObjectDisposedException("Handle");
         }
         // Key 2 is reserved for Cleared.
-        EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
+        EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
       }
       remove
       {
@@ -772,7 +773,7 @@ namespace MivaNix
         {
           throw new ObjectDisposedException("Handle");
         }
-        EventManager.Unsubscribe<EventArgs>(Handle, 2, value);
+        EventManager.Unsubscribe<System.EventArgs>(Handle, 2, value);
       }
     }
     /// <inheritdoc cref="Implementation.CollectionOfRectangleAffinePtr.InsertingItem" />

@@ -2,6 +2,7 @@ namespace MivaNix
 {
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
     using MivaNix.Implementation;
     using MivaNix.Meta;
     using System;
@@ -87,34 +88,34 @@ namespace MivaNix
         /// Slot 1. The handler receives EventArgs.Empty, because the native callback passes only
         /// the sender.
         /// </summary>
-        public override event EventHandler<EventArgs> Clearing
+        public override event EventHandler<System.EventArgs> Clearing
         {
             add
             {
                 if (_interopHandle == null) throw new ObjectDisposedException("Handle");
-                EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);    
+                EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);    
             } 
             remove
             {
                 if (_interopHandle == null) throw new ObjectDisposedException("Handle");
-                EventManager.Unsubscribe<EventArgs>(Handle, 1, value);
+                EventManager.Unsubscribe<System.EventArgs>(Handle, 1, value);
             } 
         }
         
         /// <summary>
         /// Slot 2. As with Clearing, the native callback carries no arguments beyond the sender.
         /// </summary>
-        public override event EventHandler<EventArgs> Cleared
+        public override event EventHandler<System.EventArgs> Cleared
         {
             add
             {
                 if (_interopHandle == null) throw new ObjectDisposedException("Handle");
-                EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);    
+                EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);    
             } 
             remove
             {
                 if (_interopHandle == null) throw new ObjectDisposedException("Handle");
-                EventManager.Unsubscribe<EventArgs>(Handle, 2, value);
+                EventManager.Unsubscribe<System.EventArgs>(Handle, 2, value);
             } 
         }
         
@@ -827,7 +828,7 @@ namespace MivaNix
                 }
             }
             
-            public class ClearingEvent : InteropEventHandler<EventArgs>
+            public class ClearingEvent : InteropEventHandler<System.EventArgs>
             {
                 private ToolCollectionClearingEventCallback callback;
 
@@ -853,7 +854,7 @@ namespace MivaNix
                 }
             }
             
-            public class ClearedEvent : InteropEventHandler<EventArgs>
+            public class ClearedEvent : InteropEventHandler<System.EventArgs>
             {
                 private ToolCollectionClearedEventCallback callback;
 

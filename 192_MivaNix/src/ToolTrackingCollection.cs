@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 namespace MivaNix
 {
   using System;
@@ -6,6 +7,7 @@ namespace MivaNix
   using System.Security;
 
   using Cognex.Rbbt.Interop;
+  using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 #pragma warning disable 1591
 

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix;
 using MivaNix.Implementation;
 using MivaNix.Meta;

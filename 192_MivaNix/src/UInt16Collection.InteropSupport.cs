@@ -141,7 +141,7 @@ namespace MivaNix
                     MivaNix_UInt16Collection_ChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
                 }
             }
-            public class ClearingEvent : InteropEventHandler<EventArgs>
+            public class ClearingEvent : InteropEventHandler<System.EventArgs>
             {
                 private UInt16CollectionClearingEventCallback callback;
                 public ClearingEvent()
@@ -159,7 +159,7 @@ namespace MivaNix
                     MivaNix_UInt16Collection_ClearingEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
                 }
             }
-            public class ClearedEvent : InteropEventHandler<EventArgs>
+            public class ClearedEvent : InteropEventHandler<System.EventArgs>
             {
                 private UInt16CollectionClearedEventCallback callback;
                 public ClearedEvent()

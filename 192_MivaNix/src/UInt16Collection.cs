@@ -74,12 +74,12 @@ namespace MivaNix
                 EventManager.Unsubscribe(Handle, 0, value);
             }
         }
-        public override event EventHandler<EventArgs> Clearing
+        public override event EventHandler<System.EventArgs> Clearing
         {
             add
             {
                 if (_interopHandle is null) throw new ObjectDisposedException(nameof(Handle));
-                EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
+                EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
             }
             remove
             {
@@ -87,12 +87,12 @@ namespace MivaNix
                 EventManager.Unsubscribe(Handle, 1, value);
             }
         }
-        public override event EventHandler<EventArgs> Cleared
+        public override event EventHandler<System.EventArgs> Cleared
         {
             add
             {
                 if (_interopHandle is null) throw new ObjectDisposedException(nameof(Handle));
-                EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
+                EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
             }
             remove
             {

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using CollectionDebugViewType = System.Diagnostics.DebuggerBrowsableState;
 using DebuggerBrowsableAttribute = System.Diagnostics.DebuggerBrowsableAttribute;
 using MivaNix;

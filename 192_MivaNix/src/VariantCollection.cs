@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix.Meta;
 
 namespace MivaNix
@@ -82,35 +83,35 @@ namespace MivaNix
             }
         }
 
-        public override event EventHandler<EventArgs> Clearing
+        public override event EventHandler<System.EventArgs> Clearing
         {
             add
             {
                 if (_interopHandle == null)
                     throw new ObjectDisposedException("Handle");
-                EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(this.Handle, 1, value);
+                EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(this.Handle, 1, value);
             }
             remove
             {
                 if (_interopHandle == null)
                     throw new ObjectDisposedException("Handle");
-                EventManager.Unsubscribe<EventArgs>(this.Handle, 1, value);
+                EventManager.Unsubscribe<System.EventArgs>(this.Handle, 1, value);
             }
         }
 
-        public override event EventHandler<EventArgs> Cleared
+        public override event EventHandler<System.EventArgs> Cleared
         {
             add
             {
                 if (_interopHandle == null)
                     throw new ObjectDisposedException("Handle");
-                EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(this.Handle, 2, value);
+                EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(this.Handle, 2, value);
             }
             remove
             {
                 if (_interopHandle == null)
                     throw new ObjectDisposedException("Handle");
-                EventManager.Unsubscribe<EventArgs>(this.Handle, 2, value);
+                EventManager.Unsubscribe<System.EventArgs>(this.Handle, 2, value);
             }
         }
 
@@ -728,7 +729,7 @@ namespace MivaNix
                     InteropSupport.MivaNix_VariantCollection_ChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
                 }
             }
-            public class ClearingEvent : InteropEventHandler<EventArgs>
+            public class ClearingEvent : InteropEventHandler<System.EventArgs>
             {
                 VariantCollectionClearingEventCallback callback;
 
@@ -750,7 +751,7 @@ namespace MivaNix
                     InteropSupport.MivaNix_VariantCollection_ClearingEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
                 }
             }
-            public class ClearedEvent : InteropEventHandler<EventArgs>
+            public class ClearedEvent : InteropEventHandler<System.EventArgs>
             {
                 VariantCollectionClearedEventCallback callback;
 

@@ -65,33 +65,33 @@ namespace MivaNix
 			}
 		}
 		/// <summary>This event is raised immediately before the contents of the collection is cleared. </summary>
-		public override event EventHandler<EventArgs> Clearing
+		public override event EventHandler<System.EventArgs> Clearing
 		{
 			add
 			{
 				if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
 				// Slot 1 is reserved for Clearing and must not collide with the other events'
 				// slots.
-				Interop.EventManager.Subscribe<EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
+				Interop.EventManager.Subscribe<System.EventArgs, InteropSupport.ClearingEvent>(Handle, 1, value);
 			}
 			remove
 			{
 				if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				Interop.EventManager.Unsubscribe<EventArgs>(Handle, 1, value);
+				Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, 1, value);
 			}
 		}
 		/// <summary>This event is raised immediately after the contents of the collection is cleared. </summary>
-		public override event EventHandler<EventArgs> Cleared
+		public override event EventHandler<System.EventArgs> Cleared
 		{
 			add
 			{
 				if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				Interop.EventManager.Subscribe<EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
+				Interop.EventManager.Subscribe<System.EventArgs, InteropSupport.ClearedEvent>(Handle, 2, value);
 			}
 			remove
 			{
 				if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-				Interop.EventManager.Unsubscribe<EventArgs>(Handle, 2, value);
+				Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, 2, value);
 			}
 		}
 		/// <summary>This event is raised immediately before an item is inserted into the collection. </summary>
@@ -709,7 +709,7 @@ namespace MivaNix
 					Vect2Collection.InteropSupport.MivaNix_Vect2Collection_ChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
 				}
 			}
-			public class ClearingEvent : InteropEventHandler<EventArgs>
+			public class ClearingEvent : InteropEventHandler<System.EventArgs>
 			{
 				public ClearingEvent() : base()
 				{
@@ -727,7 +727,7 @@ namespace MivaNix
 					Vect2Collection.InteropSupport.MivaNix_Vect2Collection_ClearingEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
 				}
 			}
-			public class ClearedEvent : InteropEventHandler<EventArgs>
+			public class ClearedEvent : InteropEventHandler<System.EventArgs>
 			{
 				public ClearedEvent() : base()
 				{

@@ -352,6 +352,19 @@ namespace Cognex.Designer.Implementation
         }
 
         /// <summary>
+        /// Gets the zone of components that name none of their own; none by default.
+        /// </summary>
+        public string DefaultZone { get; set; }
+
+        /// <summary>
+        /// A component without a zone is reached from anywhere; one with a zone only from that zone.
+        /// </summary>
+        public bool IsAccessible(string zone, string accessingZone)
+        {
+            return string.IsNullOrEmpty(zone) || string.Equals(zone, accessingZone, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// Checks whether a component is already in the register.
         /// </summary>
         /// <param name="handlePtr">The pointer of the component handle to check.</param>

@@ -1,4 +1,4 @@
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Utils.IO;
 using Cognex.Diagnostics.Logging;

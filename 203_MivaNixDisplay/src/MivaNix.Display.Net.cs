@@ -9,6 +9,7 @@ using System.Diagnostics;
 
 namespace MivaNix.Display
 {
+    using Color = System.Drawing.Color;
 	/// <summary>
 	/// Extension methods for converting between Color32 and Color.
 	/// </summary>
@@ -44,6 +45,7 @@ namespace MivaNix.Display
 
 namespace MivaNix.Display
 {
+    using Color = System.Drawing.Color;
 	/// <summary>
 	/// Works out whether a control is being hosted by a forms designer instead of running in an
 	/// application.
@@ -95,6 +97,7 @@ namespace MivaNix.Display
 
 namespace MivaNix.Display
 {
+    using Color = System.Drawing.Color;
 	/// <summary>
 	/// Control that can render a cascade image as well as foreground graphics on top of
 	/// the image. The image as well as the graphics may be panned and zoomed using the mouse.

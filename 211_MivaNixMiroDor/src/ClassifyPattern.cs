@@ -1,9 +1,11 @@
+using Rbbt = Cognex.Rbbt;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using MivaNix.Meta;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 namespace MivaNix.MiroDor
 {

@@ -16,6 +16,7 @@ using Cognex.Rbbt.Data;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
   public sealed class AnglePointPointTool: GeometryToolBase, IObject
   {
     #region Constructor

@@ -2,7 +2,7 @@ namespace MivaNix.Geometry
 {
 
 /// <summary>
-/// Create circle tool based on user supplied <see cref="MivaNix.Geometry.Circle" />. 
+/// Create circle tool based on user supplied <see cref="MivaNix.Circle" />. 
 /// The tool just returns the user supplied geometry as an output.
 /// </summary>
 public sealed class CreateCircleTool
@@ -208,7 +208,7 @@ public sealed class CreateCircleTool
 	/// <summary>
 	/// User supplied circle
 	/// </summary>
-	public MivaNix.Geometry.Circle Circle
+	public MivaNix.Circle Circle
 	{
 		get {
 			if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
@@ -217,7 +217,7 @@ public sealed class CreateCircleTool
 			_result_ = InteropSupport.MivaNix_Geometry_CreateCircleTool_Get_Circle(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 			// The native result is turned back into a managed Circle through the conversion layer,
 			// not read from a managed field.
-			_result_.ThrowIfError(); return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Circle>(_OutResult_);
+			_result_.ThrowIfError(); return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Circle>(_OutResult_);
 		}
 	
 		set {
@@ -474,13 +474,13 @@ public sealed class CreateCircleTool
 	/// Gets the output circle.
 	/// </summary>
 	/// <returns>Output circle</returns>
-	public MivaNix.Geometry.Circle GetOutputCircle()
+	public MivaNix.Circle GetOutputCircle()
 	{
 		if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
 		Cognex.Rbbt.Interop.InstanceData _result_;
 		Cognex.Rbbt.Interop.InstanceData _OutResult_;
 		_result_ = InteropSupport.MivaNix_Geometry_CreateCircleTool_GetOutputCircle_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
-		_result_.ThrowIfError(); return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Circle>(_OutResult_);
+		_result_.ThrowIfError(); return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Circle>(_OutResult_);
 	}
 
 	/// <summary>
@@ -1104,7 +1104,7 @@ public sealed class CreateCircleTool
 		/// </summary>
 		public class ChangedEvent
 		:
-			Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Geometry.ChangedEventArgs>
+			Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
 		{
 			/// <summary>
 			/// The callback delegate is kept in a field of this handler. While the handler lives,

@@ -11,6 +11,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
   /// <summary>
   /// Managed wrapper over a native ellipse-creation tool. Every member first checks that the
   /// wrapper still holds a handle, then forwards to the native library and turns a returned error

@@ -1,5 +1,6 @@
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Text;
 

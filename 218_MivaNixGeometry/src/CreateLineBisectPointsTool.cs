@@ -808,7 +808,7 @@ namespace MivaNix.Geometry
         /// Gets actual output line relative to computed input line by applying all of graph settings.
         /// </summary>
         /// <returns>Output line.</returns>
-        public MivaNix.Geometry.Line GetOutputLine()
+        public MivaNix.Line GetOutputLine()
         {
             // Returns the line as the native tool computes it from the current start and end
             // points and the output settings. Run is not called here.
@@ -822,7 +822,7 @@ namespace MivaNix.Geometry
                                                                                                       out _OutResult_);
             _cresult_.ThrowIfError();
             // GetObject wraps the native line data as a managed Line.
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Line>(_OutResult_);
         }
 
         /// <summary>

@@ -58,10 +58,10 @@ namespace MivaNix.Geometry {
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Get_Y(nint instance, [System.Runtime.InteropServices.Out]out double _OutResult_);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll", EntryPoint = "MivaNix_Geometry_CreateLineParallelTool_Get_OutputColor")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Get_OutputColor(nint instance, [System.Runtime.InteropServices.Out]out Cognex.Rbbt.Interop.Color32 _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Get_OutputColor(nint instance, [System.Runtime.InteropServices.Out]out MivaNix.Color32 _OutResult_);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll", EntryPoint = "MivaNix_Geometry_CreateLineParallelTool_Get_OutputLineStyle")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Get_OutputLineStyle(nint instance, [System.Runtime.InteropServices.Out]out MivaNix.Geometry.GraphicLineStyleConstants _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Get_OutputLineStyle(nint instance, [System.Runtime.InteropServices.Out]out MivaNix.GraphicLineStyleConstants _OutResult_);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll", EntryPoint = "MivaNix_Geometry_CreateLineParallelTool_Get_OutputLineWidthInScreenPixels")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Get_OutputLineWidthInScreenPixels(nint instance, [System.Runtime.InteropServices.Out]out int _OutResult_);
@@ -123,10 +123,10 @@ namespace MivaNix.Geometry {
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Set_Y(nint instance, double newVal);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll", EntryPoint = "MivaNix_Geometry_CreateLineParallelTool_Set_OutputColor")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Set_OutputColor(nint instance, Cognex.Rbbt.Interop.Color32 newVal);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Set_OutputColor(nint instance, MivaNix.Color32 newVal);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll", EntryPoint = "MivaNix_Geometry_CreateLineParallelTool_Set_OutputLineStyle")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Set_OutputLineStyle(nint instance, MivaNix.Geometry.GraphicLineStyleConstants newVal);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Set_OutputLineStyle(nint instance, MivaNix.GraphicLineStyleConstants newVal);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll", EntryPoint = "MivaNix_Geometry_CreateLineParallelTool_Set_OutputLineWidthInScreenPixels")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateLineParallelTool_Set_OutputLineWidthInScreenPixels(nint instance, int newVal);
@@ -368,12 +368,12 @@ namespace MivaNix.Geometry {
         public const long SfY = 32768L;
 
         /// <summary>
-        /// Bit flag to get resulting <see cref="MivaNix.Geometry.Line"/>.
+        /// Bit flag to get resulting <see cref="MivaNix.Line"/>.
         /// </summary>
         public const long SfLine = 65536L;
 
         /// <summary>
-        /// Bit flag to get output <see cref="MivaNix.Geometry.Line"/>.
+        /// Bit flag to get output <see cref="MivaNix.Line"/>.
         /// </summary>
         public const long SfGetOutputLine = 131072L;
 
@@ -439,16 +439,16 @@ namespace MivaNix.Geometry {
         }
 
         /// <summary>
-        /// The <see cref="MivaNix.Geometry.Line"/>.
+        /// The <see cref="MivaNix.Line"/>.
         /// </summary>
-        public MivaNix.Geometry.Line Line {
+        public MivaNix.Line Line {
             get {
                 if (_interopHandle == null)
                     throw new System.ObjectDisposedException("Handle");
                 Cognex.Rbbt.Interop.InstanceData _OutResult_;
                 Cognex.Rbbt.Interop.InstanceData _ExceptionInfo_ = MivaNix.Geometry.CreateLineParallelTool.InteropSupport.MivaNix_Geometry_CreateLineParallelTool_Get_Line(Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this), out _OutResult_);
                 _ExceptionInfo_.ThrowIfError();
-                return (Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_));
+                return (Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Line>(_OutResult_));
             }
             set {
                 if (_interopHandle == null)
@@ -461,7 +461,7 @@ namespace MivaNix.Geometry {
         }
 
         /// <summary>
-        /// Interactive <see cref="X"/> input for Horizontal <see cref="MivaNix.Geometry.Line"/> construction. Input for point clicked or horizontal dragged.
+        /// Interactive <see cref="X"/> input for Horizontal <see cref="MivaNix.Line"/> construction. Input for point clicked or horizontal dragged.
         /// </summary>
         public double X {
             get {
@@ -481,7 +481,7 @@ namespace MivaNix.Geometry {
         }
 
         /// <summary>
-        /// Interactive <see cref="Y"/> input for vertical <see cref="MivaNix.Geometry.Line"/> construction. Input for point clicked or vertical dragged.
+        /// Interactive <see cref="Y"/> input for vertical <see cref="MivaNix.Line"/> construction. Input for point clicked or vertical dragged.
         /// </summary>
         public double Y {
             get {
@@ -503,7 +503,7 @@ namespace MivaNix.Geometry {
         /// <summary>
         /// Controls the <see cref="Color32"/> in which the parent <see cref="MivaNix.Display.GraphicCollection"/> graphics are drawn within the <see cref="MivaNix.Display.Display"/> control.
         /// </summary>
-        public override Cognex.Rbbt.Interop.Color32 OutputColor {
+        public override MivaNix.Color32 OutputColor {
             get {
                 if (_interopHandle == null)
                     throw new System.ObjectDisposedException("Handle");
@@ -523,11 +523,11 @@ namespace MivaNix.Geometry {
         /// <summary>
         /// Controls the line style in which the <see cref="MivaNix.Display.GraphicCollection"/> graphics will be drawn within the <see cref="MivaNix.Display.Display"/> control.
         /// </summary>
-        public override MivaNix.Geometry.GraphicLineStyleConstants OutputLineStyle {
+        public override MivaNix.GraphicLineStyleConstants OutputLineStyle {
             get {
                 if (_interopHandle == null)
                     throw new System.ObjectDisposedException("Handle");
-                MivaNix.Geometry.GraphicLineStyleConstants _OutResult_;
+                MivaNix.GraphicLineStyleConstants _OutResult_;
                 Cognex.Rbbt.Interop.InstanceData _ExceptionInfo_ = MivaNix.Geometry.CreateLineParallelTool.InteropSupport.MivaNix_Geometry_CreateLineParallelTool_Get_OutputLineStyle(Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this), out _OutResult_);
                 _ExceptionInfo_.ThrowIfError();
                 return _OutResult_;
@@ -745,9 +745,9 @@ namespace MivaNix.Geometry {
         }
 
         /// <summary>
-        /// Output <see cref="MivaNix.Geometry.Line"/> used to render with already existing <see cref="MivaNix.Geometry.Line"/>.
+        /// Output <see cref="MivaNix.Line"/> used to render with already existing <see cref="MivaNix.Line"/>.
         /// </summary>
-        public MivaNix.Geometry.Line GetOutputLine() {
+        public MivaNix.Line GetOutputLine() {
             if (_interopHandle == null)
                 throw new System.ObjectDisposedException("Handle");
             Cognex.Rbbt.Interop.InstanceData _OutResult_;
@@ -755,7 +755,7 @@ namespace MivaNix.Geometry {
             // meaningful line.
             Cognex.Rbbt.Interop.InstanceData _ExceptionInfo_ = MivaNix.Geometry.CreateLineParallelTool.InteropSupport.MivaNix_Geometry_CreateLineParallelTool_GetOutputLine_const_(Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this), out _OutResult_);
             _ExceptionInfo_.ThrowIfError();
-            return (Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_));
+            return (Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Line>(_OutResult_));
         }
 
         /// <summary>

@@ -4,9 +4,11 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     
     /// <summary>
     /// Tool that creates a new line that is perpendicular to a specified line and passes through a specified point. </summary>
@@ -561,7 +563,7 @@ namespace MivaNix.Geometry
 
 /// <summary>
 /// Consumes an arbitrary line to which to draw a perpendicular </summary>
-    public MivaNix.Geometry.Line Line
+    public MivaNix.Line Line
     {
         get
         {
@@ -576,7 +578,7 @@ namespace MivaNix.Geometry
             // Conversion.GetObject.
             InteropSupport.MivaNix_Geometry_CreateLinePerpendicularTool_Get_Line(Conversion.ToHandle(this), out _Result_).ThrowIfError();
             curValue = _Result_;    
-            return Conversion.GetObject<MivaNix.Geometry.Line>(curValue);
+            return Conversion.GetObject<MivaNix.Line>(curValue);
         }
         set
         {
@@ -966,7 +968,7 @@ namespace MivaNix.Geometry
 
 /// <summary>
 /// Create an output line </summary>
-    public MivaNix.Geometry.Line GetOutputLine()   
+    public MivaNix.Line GetOutputLine()   
     {
         if (_interopHandle == null)
         {
@@ -979,7 +981,7 @@ namespace MivaNix.Geometry
         // not change the tool.
         InteropSupport.MivaNix_Geometry_CreateLinePerpendicularTool_GetOutputLine_const_(Conversion.ToHandle(this), out _Result_).ThrowIfError();
         _OutResult_ = _Result_; 
-        return Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_);  
+        return Conversion.GetObject<MivaNix.Line>(_OutResult_);  
     }
     
 /// <summary>

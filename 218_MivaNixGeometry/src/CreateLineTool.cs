@@ -8,6 +8,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Every member first checks that the handle field is set, so a wrapper without a handle throws
     /// ObjectDisposedException instead of passing a null handle to native code.

@@ -2,6 +2,7 @@ using System;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Managed face of a native segment-averaging tool. It keeps no state of its own: every
     /// property, method and event goes to the native object named by _interopHandle. A null handle
@@ -558,7 +559,7 @@ namespace MivaNix.Geometry
         /// Returns the averaged segment the native tool produced. It is read fresh on each call and
         /// is not cached here.
         /// </summary>
-        public MivaNix.Geometry.LineSegment GetOutputSegment()
+        public MivaNix.LineSegment GetOutputSegment()
         {
             if (_interopHandle == null)
             {
@@ -567,7 +568,7 @@ namespace MivaNix.Geometry
             Cognex.Rbbt.Interop.InstanceData _OutResult_;
             var _InteropResult_ = InteropSupport.MivaNix_Geometry_CreateSegmentAvgSegsTool_GetOutputSegment_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
             _InteropResult_.ThrowIfError();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.LineSegment>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.LineSegment>(_OutResult_);
         }
 
         public override Record CreateCurrentRecord()
@@ -766,7 +767,7 @@ namespace MivaNix.Geometry
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputColor(IntPtr instance, out MivaNix.Geometry.Color32 _OutResult_);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputLineStyle(IntPtr instance, out MivaNix.Geometry.GraphicLineStyleConstants _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputLineStyle(IntPtr instance, out MivaNix.GraphicLineStyleConstants _OutResult_);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputLineWidthInScreenPixels(IntPtr instance, out Int32 _OutResult_);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
@@ -806,7 +807,7 @@ namespace MivaNix.Geometry
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputColor(IntPtr instance, MivaNix.Geometry.Color32 newVal);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputLineStyle(IntPtr instance, MivaNix.Geometry.GraphicLineStyleConstants newVal);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputLineStyle(IntPtr instance, MivaNix.GraphicLineStyleConstants newVal);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputLineWidthInScreenPixels(IntPtr instance, Int32 newVal);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]

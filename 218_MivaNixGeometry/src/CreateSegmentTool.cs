@@ -4,6 +4,7 @@ using Cognex.Rbbt.Interop;
 using System.Runtime.InteropServices;
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
 	/// <remarks>
 	/// CreateSegmentTool represents a segment creation tool used to construct a line segment.
 	/// </remarks>

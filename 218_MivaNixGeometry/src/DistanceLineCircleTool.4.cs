@@ -119,7 +119,7 @@ namespace MivaNix.Geometry
         /// <seealso cref="MivaNix.Geometry.DistanceLineCircleTool.InputCircle">MivaNix.Geometry.DistanceLineCircleTool.InputCircle</seealso>
         [MivaNix.Meta.Category("MivaNix Tools")]
         [MivaNix.Meta.Description("Gets or sets the input circle")]
-        public MivaNix.Geometry.Circle InputCircle
+        public MivaNix.Circle InputCircle
         {
             get
             {
@@ -129,7 +129,7 @@ namespace MivaNix.Geometry
                 // The native side hands back instance data, and Conversion.GetObject wraps it as a
                 // managed Circle.
                 InteropSupport.MivaNix_Geometry_DistanceLineCircleTool_Get_InputCircle(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __result).ThrowIfError();
-                return Conversion.GetObject<MivaNix.Geometry.Circle>(__result);
+                return Conversion.GetObject<MivaNix.Circle>(__result);
             }
             set
             {
@@ -183,7 +183,7 @@ namespace MivaNix.Geometry
         /// <seealso cref="MivaNix.Geometry.DistanceLineCircleTool.Line">MivaNix.Geometry.DistanceLineCircleTool.Line</seealso>
         [MivaNix.Meta.Category("MivaNix Tools")]
         [MivaNix.Meta.Description("Gets or sets the input line")]
-        public MivaNix.Geometry.Line Line
+        public MivaNix.Line Line
         {
             get
             {
@@ -193,7 +193,7 @@ namespace MivaNix.Geometry
                 InteropSupport.MivaNix_Geometry_DistanceLineCircleTool_Get_Line(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __result).ThrowIfError();
                 // Same pattern as InputCircle: instance data from the native side is wrapped as a
                 // managed Line.
-                return Conversion.GetObject<MivaNix.Geometry.Line>(__result);
+                return Conversion.GetObject<MivaNix.Line>(__result);
             }
             set
             {

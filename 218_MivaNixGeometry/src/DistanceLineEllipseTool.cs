@@ -295,7 +295,7 @@ namespace MivaNix.Geometry
 		/// Input ellipse. Getting it wraps the native object returned. Setting it passes the
 		/// value's native handle, so what the tool keeps is decided on the native side.
 		/// </summary>
-		public MivaNix.Geometry.Ellipse Ellipse
+		public MivaNix.Ellipse Ellipse
  		{
 		    get
 		    {
@@ -310,7 +310,7 @@ namespace MivaNix.Geometry
 				_E = InteropSupport.MivaNix_Geometry_DistanceLineEllipseTool_Get_Ellipse(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_E.ThrowIfError();
 
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Ellipse>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Ellipse>(_OutResult_);
             }
             set
             {
@@ -367,7 +367,7 @@ namespace MivaNix.Geometry
 		/// <summary>
 		/// Input line. Getting and setting pass native handles, just as Ellipse does.
 		/// </summary>
-		public MivaNix.Geometry.Line Line
+		public MivaNix.Line Line
  		{
 		    get
 		    {
@@ -382,7 +382,7 @@ namespace MivaNix.Geometry
 				_E = InteropSupport.MivaNix_Geometry_DistanceLineEllipseTool_Get_Line(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_E.ThrowIfError();
 
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Line>(_OutResult_);
             }
             set
             {

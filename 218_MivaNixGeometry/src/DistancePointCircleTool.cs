@@ -9,6 +9,7 @@ using Cognex.Rbbt.Interop;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
 	/// <summary>
 	/// Implements a distance point to circle tool.
 	/// </summary>

@@ -1,4 +1,5 @@
 namespace MivaNix.Geometry {
+    using EventArgs = System.EventArgs;
     using System;
     using System.ComponentModel.Design.Serialization;
     using System.Drawing;

@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     public sealed class DistancePointLineTool : GeometryToolBase, Cognex.Rbbt.IObject
     {
         /// <summary>

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// A managed wrapper over a native point-to-segment distance tool. Each member forwards to a
     /// native export and turns native errors into exceptions.

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix.Geometry.Implementation;
 using MivaNix.Meta;
 

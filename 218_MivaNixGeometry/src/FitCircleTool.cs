@@ -6,6 +6,7 @@ using MivaNix.Implementation;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     public sealed class FitCircleTool : MivaNix.Geometry.Implementation.FitToolBase, Cognex.Rbbt.IObject
     {
         private class InteropSupport

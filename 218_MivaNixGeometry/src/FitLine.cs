@@ -508,7 +508,7 @@ namespace MivaNix.Geometry
         MivaNix_Geometry_FitLine_ChangedEvent_Unsubscribe (nint instance, long subscriberId);
       
       public class ChangedEvent
-        : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Geometry.ChangedEventArgs>
+        : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
       {
         /// <summary>
         /// The delegate is kept in a field so it stays reachable for as long as this handler object

@@ -116,10 +116,10 @@ namespace MivaNix.Geometry
         internal extern static InstanceData MivaNix_Geometry_FitLineResult_GetLine_const_(IntPtr instance, out InstanceData _OutResult_);
         //
         // Summary:
-        //     Returns the fitted MivaNix.Geometry.Line.
+        //     Returns the fitted MivaNix.Line.
         //
         // Returns:
-        //     A MivaNix.Geometry.Line representing the best fit to the data points.
+        //     A MivaNix.Line representing the best fit to the data points.
         public Line GetLine()
         {
             if (_interopHandle == null)

@@ -1,5 +1,6 @@
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
 	using System;
 	using System.Runtime.InteropServices;
 	using Cognex.Rbbt;
@@ -393,7 +394,7 @@ namespace MivaNix.Geometry
 			get {
 				if (this._interopHandle == null) throw new System.ObjectDisposedException(nameof(Handle));
 				InteropSupport.MivaNix_Geometry_IntersectLineEllipseTool_Get_Ellipse(this.ToHandle(), out var _OutResult_).ThrowIfError();
-				return Conversion.GetObject<MivaNix.Geometry.Ellipse>(_OutResult_);
+				return Conversion.GetObject<MivaNix.Ellipse>(_OutResult_);
 			}
 			set {
 				if (this._interopHandle == null) throw new System.ObjectDisposedException(nameof(Handle));
@@ -443,7 +444,7 @@ namespace MivaNix.Geometry
 			get {
 				if (this._interopHandle == null) throw new System.ObjectDisposedException(nameof(Handle));
 				InteropSupport.MivaNix_Geometry_IntersectLineEllipseTool_Get_Line(this.ToHandle(), out var _OutResult_).ThrowIfError();
-				return Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_);
+				return Conversion.GetObject<MivaNix.Line>(_OutResult_);
 			}
 			set {
 				if (this._interopHandle == null) throw new System.ObjectDisposedException(nameof(Handle));

@@ -112,7 +112,7 @@ namespace MivaNix.Geometry
         /// completed changing. Normally this event occurs at the conclusion
         /// of a successful "set" accessor.
         /// </summary>
-        public override event System.EventHandler<MivaNix.Implementation.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             add
             {
@@ -190,7 +190,7 @@ namespace MivaNix.Geometry
         /// <summary>
         /// Occurs when a user attempts to change an object's name.
         /// </summary>
-        public override event System.EventHandler<MivaNix.Implementation.CancelChangingStringEventArgs> NameChanging
+        public override event System.EventHandler<MivaNix.CancelChangingStringEventArgs> NameChanging
         {
             add
             {
@@ -363,7 +363,7 @@ namespace MivaNix.Geometry
         /// <summary>
         /// The first of two lines for which to calculate the intersection point
         /// </summary>
-        public MivaNix.Geometry.Line LineA
+        public MivaNix.Line LineA
         {
             get
             {
@@ -380,7 +380,7 @@ namespace MivaNix.Geometry
 
                 // The native side returns instance data, not a managed object.
                 // Conversion.GetObject turns it into a Line wrapper.
-                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_);
+                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Line>(_OutResult_);
             }
             set
             {
@@ -401,7 +401,7 @@ namespace MivaNix.Geometry
         /// <summary>
         /// The second of two lines for which to calculate the intersection point
         /// </summary>
-        public MivaNix.Geometry.Line LineB
+        public MivaNix.Line LineB
         {
             get
             {
@@ -416,7 +416,7 @@ namespace MivaNix.Geometry
 
                 _ExceptionInfo.ThrowIfError();
 
-                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.Line>(_OutResult_);
+                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Line>(_OutResult_);
             }
             set
             {
@@ -653,7 +653,7 @@ namespace MivaNix.Geometry
         /// created by the execution of this <see cref="MivaNix.Implementation.VisionTool"/>
         /// instance.
         /// </summary>
-        public override MivaNix.Implementation.IRunStatus RunStatus
+        public override MivaNix.IRunStatus RunStatus
         {
             get
             {
@@ -846,7 +846,7 @@ namespace MivaNix.Geometry
         /// Used to make a copy of the current <see cref="MivaNix.Implementation.VisionTool"/> instance.
         /// </summary>
         /// <param name="copyMode">Determines whether results should be copied</param>
-        public override MivaNix.Implementation.ITool CopyBase(MivaNix.Implementation.ToolCopyModeConstants copyMode)
+        public override MivaNix.ITool CopyBase(MivaNix.ToolCopyModeConstants copyMode)
         {
             if (_interopHandle == null)
             {
@@ -1239,7 +1239,7 @@ namespace MivaNix.Geometry
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_IntersectLineLineTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(
                 System.IntPtr /* Cognex.Rbbt.Interop.InteropHandle */ instance,
-                MivaNix.Implementation.ToolCopyModeConstants /* MivaNix.Implementation.ToolCopyModeConstants */ copyMode,
+                MivaNix.ToolCopyModeConstants /* MivaNix.ToolCopyModeConstants */ copyMode,
                 [System.Runtime.InteropServices.Out] out Cognex.Rbbt.Interop.InstanceData _OutResult_);
 
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
@@ -1376,7 +1376,7 @@ namespace MivaNix.Geometry
             /// </summary>
             public delegate void IntersectLineLineToolChangedEventCallback(Cognex.Rbbt.Interop.InstanceData sender, [System.Runtime.InteropServices.Out] Cognex.Rbbt.Interop.InstanceData arg0);
 
-            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Implementation.ChangedEventArgs>
+            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 /// <summary>
                 /// Kept in a field so the delegate given to native code stays reachable as long as
@@ -1465,7 +1465,7 @@ namespace MivaNix.Geometry
 
             public delegate void IntersectLineLineToolNameChangingEventCallback(Cognex.Rbbt.Interop.InstanceData sender, [System.Runtime.InteropServices.Out] Cognex.Rbbt.Interop.InstanceData arg0);
 
-            public class NameChangingEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Implementation.CancelChangingStringEventArgs>
+            public class NameChangingEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.CancelChangingStringEventArgs>
             {
                 private IntersectLineLineToolNameChangingEventCallback callback;
                 public NameChangingEvent()

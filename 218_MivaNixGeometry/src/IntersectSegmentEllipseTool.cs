@@ -2,10 +2,12 @@ using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix;
 using MivaNix.Geometry.Implementation;
 
 namespace MivaNix.Geometry {
+    using EventArgs = System.EventArgs;
   /// <summary>
   ///
   ///   The Intersect Segment Ellipse Tool providess the intersections of a

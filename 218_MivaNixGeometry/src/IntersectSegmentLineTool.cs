@@ -156,7 +156,7 @@ namespace MivaNix.Geometry {
         /// Same handle-in, handle-out pattern as Segment. This is the infinite line that the
         /// segment is tested against.
         /// </summary>
-        public MivaNix.Geometry.Line Line { get {
+        public MivaNix.Line Line { get {
             if(this._interopHandle == null) throw new System.ObjectDisposedException("Handle");
             var result = InteropSupport.MivaNix_Geometry_IntersectSegmentLineTool_Get_Line(Conversion.ToHandle(this), out var _OutResult_);
             result.ThrowIfError();

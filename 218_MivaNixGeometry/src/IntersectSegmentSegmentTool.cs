@@ -264,7 +264,7 @@ namespace MivaNix.Geometry
         /// The getter builds a managed LineSegment from the instance data the engine returns. The
         /// setter passes the native handle of the given segment.
         /// </summary>
-        public MivaNix.Geometry.LineSegment SegmentA
+        public MivaNix.LineSegment SegmentA
         {
             get
             {
@@ -292,7 +292,7 @@ namespace MivaNix.Geometry
         /// Same marshalling as SegmentA: the value goes out by handle, and reads come back through
         /// Conversion.GetObject.
         /// </summary>
-        public MivaNix.Geometry.LineSegment SegmentB
+        public MivaNix.LineSegment SegmentB
         {
             get
             {

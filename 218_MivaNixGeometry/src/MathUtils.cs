@@ -413,7 +413,7 @@ namespace MivaNix.Geometry {
         /// Builds a Line from two points, expressed in the coordinate space named by
         /// selectedSpaceName. The string is passed through unchanged as UTF-8.
         /// </summary>
-        public static MivaNix.Geometry.Line CreateLineBisectingPointPoint(
+        public static MivaNix.Line CreateLineBisectingPointPoint(
                     double startX,
                     double startY,
                     double endX,
@@ -426,17 +426,17 @@ namespace MivaNix.Geometry {
             instanceData = InteropSupport.MivaNix_Geometry_MathUtils_CreateLineBisectingPointPoint_0_double_1_double_2_double_3_double_4_const_std_string_ref_(startX, startY, endX, endY, selectedSpaceName, out nret);
             instanceData.ThrowIfError();
             // Wraps the returned native instance as a managed Line through the interop layer.
-            return Conversion.GetObject<MivaNix.Geometry.Line>(nret);
+            return Conversion.GetObject<MivaNix.Line>(nret);
         }
 
         /// <summary>
         /// Builds a Line from a point (x, y) and an existing line, with the image passed to the
         /// native side for its coordinate space.
         /// </summary>
-        public static MivaNix.Geometry.Line CreateLineParallel(
+        public static MivaNix.Line CreateLineParallel(
                     double x,
                     double y,
-                    MivaNix.Geometry.Line line,
+                    MivaNix.Line line,
                     MivaNix.IImage image) {
             Cognex.Rbbt.Interop.InstanceData instanceData;
             Cognex.Rbbt.Interop.InstanceData nret;
@@ -444,22 +444,22 @@ namespace MivaNix.Geometry {
             // be live native objects at this moment.
             instanceData = InteropSupport.MivaNix_Geometry_MathUtils_CreateLineParallel_0_double_1_double_2_const_MivaNix_Line_ref__3_const_MivaNix_IImage_ptr_(x, y, Conversion.ToHandle(line), Conversion.ToHandle(image), out nret);
             instanceData.ThrowIfError();
-            return Conversion.GetObject<MivaNix.Geometry.Line>(nret);
+            return Conversion.GetObject<MivaNix.Line>(nret);
         }
 
         /// <summary>
         /// Same inputs and order as CreateLineParallel; only the native entry point differs.
         /// </summary>
-        public static MivaNix.Geometry.Line CreateLinePerpendicular(
+        public static MivaNix.Line CreateLinePerpendicular(
                     double x,
                     double y,
-                    MivaNix.Geometry.Line line,
+                    MivaNix.Line line,
                     MivaNix.IImage image) {
             Cognex.Rbbt.Interop.InstanceData instanceData;
             Cognex.Rbbt.Interop.InstanceData nret;
             instanceData = InteropSupport.MivaNix_Geometry_MathUtils_CreateLinePerpendicular_0_double_1_double_2_const_MivaNix_Line_ref__3_const_MivaNix_IImage_ptr_(x, y, Conversion.ToHandle(line), Conversion.ToHandle(image), out nret);
             instanceData.ThrowIfError();
-            return Conversion.GetObject<MivaNix.Geometry.Line>(nret);
+            return Conversion.GetObject<MivaNix.Line>(nret);
         }
 
         /// <summary>
@@ -469,7 +469,7 @@ namespace MivaNix.Geometry {
         public static double DistancePointLine(
                     double x,
                     double y,
-                    MivaNix.Geometry.Line line,
+                    MivaNix.Line line,
                     MivaNix.IImage image,
                     out double lineX,
                     out double lineY) {
@@ -487,8 +487,8 @@ namespace MivaNix.Geometry {
         /// the other order to the native side.
         /// </summary>
         public static double AngleLineLine(
-                    MivaNix.Geometry.Line lineA,
-                    MivaNix.Geometry.Line lineB,
+                    MivaNix.Line lineA,
+                    MivaNix.Line lineB,
                     MivaNix.IImage image) {
             Cognex.Rbbt.Interop.InstanceData instanceData;
             double nret;
@@ -502,8 +502,8 @@ namespace MivaNix.Geometry {
         /// Read them only after the status check has passed.
         /// </summary>
         public static bool IntersectLineLine(
-                    MivaNix.Geometry.Line lineA,
-                    MivaNix.Geometry.Line lineB,
+                    MivaNix.Line lineA,
+                    MivaNix.Line lineB,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x,
@@ -520,15 +520,15 @@ namespace MivaNix.Geometry {
         /// Combines two segments into a new native LineSegment, returned wrapped as a managed
         /// object.
         /// </summary>
-        public static MivaNix.Geometry.LineSegment CreateSegmentByAveragingSegments(
-                    MivaNix.Geometry.LineSegment segmentA,
-                    MivaNix.Geometry.LineSegment segmentB,
+        public static MivaNix.LineSegment CreateSegmentByAveragingSegments(
+                    MivaNix.LineSegment segmentA,
+                    MivaNix.LineSegment segmentB,
                     MivaNix.IImage image) {
             Cognex.Rbbt.Interop.InstanceData instanceData;
             Cognex.Rbbt.Interop.InstanceData nret;
             instanceData = InteropSupport.MivaNix_Geometry_MathUtils_CreateSegmentByAveragingSegments_0_const_MivaNix_LineSegment_ref__1_const_MivaNix_LineSegment_ref__2_const_MivaNix_IImage_ptr_(Conversion.ToHandle(segmentA), Conversion.ToHandle(segmentB), Conversion.ToHandle(image), out nret);
             instanceData.ThrowIfError();
-            return Conversion.GetObject<MivaNix.Geometry.LineSegment>(nret);
+            return Conversion.GetObject<MivaNix.LineSegment>(nret);
         }
 
         /// <summary>
@@ -538,7 +538,7 @@ namespace MivaNix.Geometry {
         public static double DistancePointSegment(
                     double x,
                     double y,
-                    MivaNix.Geometry.LineSegment segment,
+                    MivaNix.LineSegment segment,
                     MivaNix.IImage image,
                     out double segmentX,
                     out double segmentY) {
@@ -554,8 +554,8 @@ namespace MivaNix.Geometry {
         /// point name.
         /// </summary>
         public static bool IntersectSegmentLine(
-                    MivaNix.Geometry.LineSegment segment,
-                    MivaNix.Geometry.Line line,
+                    MivaNix.LineSegment segment,
+                    MivaNix.Line line,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x,
@@ -572,8 +572,8 @@ namespace MivaNix.Geometry {
         /// distance as the result.
         /// </summary>
         public static double DistanceSegmentLine(
-                    MivaNix.Geometry.LineSegment segment,
-                    MivaNix.Geometry.Line line,
+                    MivaNix.LineSegment segment,
+                    MivaNix.Line line,
                     MivaNix.IImage image,
                     out double segmentX,
                     out double segmentY,
@@ -591,8 +591,8 @@ namespace MivaNix.Geometry {
         /// pair.
         /// </summary>
         public static bool IntersectSegmentSegment(
-                    MivaNix.Geometry.LineSegment segmentA,
-                    MivaNix.Geometry.LineSegment segmentB,
+                    MivaNix.LineSegment segmentA,
+                    MivaNix.LineSegment segmentB,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x,
@@ -608,8 +608,8 @@ namespace MivaNix.Geometry {
         /// The A and B coordinate pairs follow the order of segmentA and segmentB as passed in.
         /// </summary>
         public static double DistanceSegmentSegment(
-                    MivaNix.Geometry.LineSegment segmentA,
-                    MivaNix.Geometry.LineSegment segmentB,
+                    MivaNix.LineSegment segmentA,
+                    MivaNix.LineSegment segmentB,
                     MivaNix.IImage image,
                     out double segmentAX,
                     out double segmentAY,
@@ -629,7 +629,7 @@ namespace MivaNix.Geometry {
         public static bool InsidePointCircle(
                     double x,
                     double y,
-                    MivaNix.Geometry.Circle circle,
+                    MivaNix.Circle circle,
                     MivaNix.IImage image) {
             Cognex.Rbbt.Interop.InstanceData instanceData;
             bool nret;
@@ -644,7 +644,7 @@ namespace MivaNix.Geometry {
         public static double DistancePointCircle(
                     double x,
                     double y,
-                    MivaNix.Geometry.Circle circle,
+                    MivaNix.Circle circle,
                     MivaNix.IImage image,
                     out double circleX,
                     out double circleY) {
@@ -660,8 +660,8 @@ namespace MivaNix.Geometry {
         /// converted to a handle.
         /// </summary>
         public static double DistanceLineCircle(
-                    MivaNix.Geometry.Line pLine,
-                    MivaNix.Geometry.Circle circle,
+                    MivaNix.Line pLine,
+                    MivaNix.Circle circle,
                     MivaNix.IImage image,
                     out double lineX,
                     out double lineY,
@@ -679,8 +679,8 @@ namespace MivaNix.Geometry {
         /// native side reports.
         /// </summary>
         public static bool IntersectLineCircle(
-                    MivaNix.Geometry.Line pLine,
-                    MivaNix.Geometry.Circle circle,
+                    MivaNix.Line pLine,
+                    MivaNix.Circle circle,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x0,
@@ -698,8 +698,8 @@ namespace MivaNix.Geometry {
         /// Same output layout as IntersectLineCircle, but the first argument is a segment.
         /// </summary>
         public static bool IntersectSegmentCircle(
-                    MivaNix.Geometry.LineSegment pSegment,
-                    MivaNix.Geometry.Circle circle,
+                    MivaNix.LineSegment pSegment,
+                    MivaNix.Circle circle,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x0,
@@ -718,8 +718,8 @@ namespace MivaNix.Geometry {
         /// distance as the result.
         /// </summary>
         public static double DistanceSegmentCircle(
-                    MivaNix.Geometry.LineSegment pSegment,
-                    MivaNix.Geometry.Circle circle,
+                    MivaNix.LineSegment pSegment,
+                    MivaNix.Circle circle,
                     MivaNix.IImage image,
                     out double segmentX,
                     out double segmentY,
@@ -736,8 +736,8 @@ namespace MivaNix.Geometry {
         /// The A and B coordinate pairs follow the order of circleA and circleB.
         /// </summary>
         public static double DistanceCircleCircle(
-                    MivaNix.Geometry.Circle circleA,
-                    MivaNix.Geometry.Circle circleB,
+                    MivaNix.Circle circleA,
+                    MivaNix.Circle circleB,
                     MivaNix.IImage image,
                     out double circleAX,
                     out double circleAY,
@@ -755,8 +755,8 @@ namespace MivaNix.Geometry {
         /// coordinate variables even when fewer points are reported.
         /// </summary>
         public static bool IntersectCircleCircle(
-                    MivaNix.Geometry.Circle circleA,
-                    MivaNix.Geometry.Circle circleB,
+                    MivaNix.Circle circleA,
+                    MivaNix.Circle circleB,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x0,
@@ -780,7 +780,7 @@ namespace MivaNix.Geometry {
         public static bool InsidePointEllipse(
                     double x,
                     double y,
-                    MivaNix.Geometry.Ellipse ellipse,
+                    MivaNix.Ellipse ellipse,
                     MivaNix.IImage image) {
             Cognex.Rbbt.Interop.InstanceData instanceData;
             bool nret;
@@ -793,8 +793,8 @@ namespace MivaNix.Geometry {
         /// Same two-pair output layout as the circle intersections, computed against an ellipse.
         /// </summary>
         public static bool IntersectLineEllipse(
-                    MivaNix.Geometry.Line pLine,
-                    MivaNix.Geometry.Ellipse ellipse,
+                    MivaNix.Line pLine,
+                    MivaNix.Ellipse ellipse,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x0,
@@ -812,8 +812,8 @@ namespace MivaNix.Geometry {
         /// Segment variant of IntersectLineEllipse, with the same out layout.
         /// </summary>
         public static bool IntersectSegmentEllipse(
-                    MivaNix.Geometry.LineSegment segment,
-                    MivaNix.Geometry.Ellipse ellipse,
+                    MivaNix.LineSegment segment,
+                    MivaNix.Ellipse ellipse,
                     MivaNix.IImage image,
                     out int numPoints,
                     out double x0,
@@ -832,8 +832,8 @@ namespace MivaNix.Geometry {
         /// distance as the result.
         /// </summary>
         public static double DistanceLineEllipse(
-                    MivaNix.Geometry.Line pLine,
-                    MivaNix.Geometry.Ellipse ellipse,
+                    MivaNix.Line pLine,
+                    MivaNix.Ellipse ellipse,
                     MivaNix.IImage image,
                     out double lineX,
                     out double lineY,
@@ -853,7 +853,7 @@ namespace MivaNix.Geometry {
         public static double DistancePointEllipse(
                     double x,
                     double y,
-                    MivaNix.Geometry.Ellipse ellipse,
+                    MivaNix.Ellipse ellipse,
                     MivaNix.IImage image,
                     out double ellipseX,
                     out double ellipseY) {
@@ -869,8 +869,8 @@ namespace MivaNix.Geometry {
         /// distance as the result.
         /// </summary>
         public static double DistanceSegmentEllipse(
-                    MivaNix.Geometry.LineSegment segment,
-                    MivaNix.Geometry.Ellipse ellipse,
+                    MivaNix.LineSegment segment,
+                    MivaNix.Ellipse ellipse,
                     MivaNix.IImage image,
                     out double segmentX,
                     out double segmentY,
@@ -906,7 +906,7 @@ namespace MivaNix.Geometry {
         /// distance as the result.
         /// </summary>
         public static double DistanceSegmentPolygon(
-                    MivaNix.Geometry.LineSegment segment,
+                    MivaNix.LineSegment segment,
                     MivaNix.Geometry.Polygon polygon,
                     MivaNix.IImage image,
                     out double segmentX,

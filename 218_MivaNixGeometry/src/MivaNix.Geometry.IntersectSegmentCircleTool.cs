@@ -1,5 +1,6 @@
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
 	using Cognex.Rbbt;
 	using Cognex.Rbbt.Interop;
 	using System.Runtime.InteropServices;
@@ -452,7 +453,7 @@ namespace MivaNix.Geometry
 			}
 		}
 
-		public MivaNix.Geometry.Circle InputCircle
+		public MivaNix.Circle InputCircle
 		{
 			get
 			{
@@ -463,7 +464,7 @@ namespace MivaNix.Geometry
 				InstanceData _result = InteropSupport.MivaNix_Geometry_IntersectSegmentCircleTool_Get_InputCircle(Conversion.ToHandle(this), out _OutResult_);
 				_result.ThrowIfError();
 
-				return Conversion.GetObject<MivaNix.Geometry.Circle>(_OutResult_);
+				return Conversion.GetObject<MivaNix.Circle>(_OutResult_);
 			}
 			set
 			{

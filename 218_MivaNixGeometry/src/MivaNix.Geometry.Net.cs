@@ -6,6 +6,7 @@ using MivaNix.Geometry.Implementation;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Tool for performing a distance measurement from segment to ellipse.
     /// </summary>

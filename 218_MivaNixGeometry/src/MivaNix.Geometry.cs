@@ -11,6 +11,7 @@ using MivaNix;
 
 namespace MivaNix.Geometry
 {
+    using EventArgs = System.EventArgs;
 
     // =====================================================================
     // AngleLineLineTool

@@ -33,17 +33,6 @@ namespace Cognex.VisionPro.Interop
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030026)]
         public virtual extern void Refresh();
     }
-    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), Guid("195F55B8-EF20-40F8-B1E4-12487F979194"), SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)] void Refresh();
-    }
-    [ComImport, Guid("8EA791B4-A84A-11D5-BD6D-0050DA5D0A21"), ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
-        public virtual extern void Refresh();
-    }
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class __CogIPOneImageEdit_SinkHelper : __CogIPOneImageEdit
     {

@@ -381,19 +381,4 @@ namespace Cognex.VisionPro.Interop
     }
   }
 
-  /// <summary>
-  /// ComVisible(false) keeps these event delegates out of COM. They exist only for .NET subscribers
-  /// to the tool's event source.
-  /// </summary>
-  [ComVisible(false)]
-  public delegate void ICogToolEvents_ChangeEventHandler([In] int StateID, [MarshalAs(UnmanagedType.Struct), In] object Value, [In] int FunctionalArea);
-  
-  [ComVisible(false)]
-  public delegate void ICogToolEvents_PostRunEventHandler();
-  
-  [ComVisible(false)]
-  public delegate void ICogToolEvents_PreRunEventHandler();
-  
-  [ComVisible(false)]
-  public delegate void ICogToolEvents_TerminatingEventHandler();
 }

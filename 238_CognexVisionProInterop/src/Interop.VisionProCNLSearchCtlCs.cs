@@ -18,12 +18,6 @@ namespace Cognex.VisionPro.Interop
 {
   using System.Runtime.InteropServices;
 
-  /// <summary>_ToolEditOptions Interface</summary>
-  [CoClass(typeof(ToolEditOptionsClass))]
-  [Guid("4D3E19E0-198F-4e7b-8FC9-AC67489E3777")]
-  public interface ToolEditOptions : _ToolEditOptions
-  {
-  }
 }
 
 namespace Cognex.VisionPro.Interop
@@ -56,18 +50,6 @@ namespace Cognex.VisionPro.Interop
   {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(0x60030005)]
-    void Refresh();
-  }
-
-  /// <summary>_ToolEditOptions Interface</summary>
-  [ComImport]
-  [Guid("33F0FB5D-E196-48BE-9E2C-98F14EEBB8FD")]
-  [SuppressUnmanagedCodeSecurity]
-  [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
-  public interface _ToolEditOptions
-  {
-    [MethodImpl(MethodImplOptions.InternalCall)]
-    [DispId(0x60030002)]
     void Refresh();
   }
 
@@ -180,23 +162,6 @@ namespace Cognex.VisionPro.Interop
   using System.Runtime.InteropServices;
   using System.Runtime.CompilerServices;
 
-  /// <summary>_ToolEditOptions </summary>
-  [ComImport]
-  [Guid("B95EB79A-75D9-49CB-A166-B987D026A098")]
-  [ClassInterface(ClassInterfaceType.None)]
-  [SuppressUnmanagedCodeSecurity]
-  public class ToolEditOptionsClass
-    : _ToolEditOptions,
-      ToolEditOptions
-  {
-    /// <summary>
-    /// DispId 0x60030002 must match _ToolEditOptions.Refresh for dispatch calls to reach the same
-    /// member.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall)]
-    [DispId(0x60030002)]
-    public virtual extern void Refresh();
-  }
 }
 
 namespace Cognex.VisionPro.Interop

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 namespace MivaNix.Color
 {
     using System;

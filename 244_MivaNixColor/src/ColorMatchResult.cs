@@ -4,11 +4,10 @@ using System;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using System.Runtime.InteropServices;
-using MivaNix.Core;
 using MivaNix.Meta;
 using MivaNix.Data;
 
-    public sealed class ColorMatchResult : MivaNix.Core.ShareableBase, Cognex.Rbbt.IObject
+    public sealed class ColorMatchResult : MivaNix.ShareableBase, Cognex.Rbbt.IObject
     { 
         InteropHandle _interopHandle;
         public override IInteropHandle Handle { get { return _interopHandle; } }

@@ -4,6 +4,7 @@ namespace MivaNix.Color
 	using global::System.Linq;
 	using global::System.Runtime.InteropServices;
 	using global::Cognex.Rbbt.Interop;
+	using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 	using global::System.Diagnostics;
 	/// <summary>
 	/// <para>
@@ -91,15 +92,15 @@ namespace MivaNix.Color
 		/// Gets the run color of the search image.
 		/// </para>
 		/// </summary>
-		public global::MivaNix.Color.SimpleColor RunColor
+		public global::MivaNix.SimpleColor RunColor
 		{ 
 			get
 			{
 				if (_interopHandle == null) throw new ObjectDisposedException("Handle");
 				var result = InteropSupport.MivaNix_Color_ColorMatchResultSet_Get_RunColor(Conversion.ToHandle(this), out var _out);
 				result.ThrowIfError();
-				global::MivaNix.Color.SimpleColor _trresult;
-				_trresult = _out.GetObject<global::MivaNix.Color.SimpleColor>();
+				global::MivaNix.SimpleColor _trresult;
+				_trresult = _out.GetObject<global::MivaNix.SimpleColor>();
 				return _trresult;
 			}
 		}

@@ -3,6 +3,7 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace MivaNix.Color {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Managed wrapper over one native color-match tool instance. Every member first checks that
     /// the handle is still present and throws ObjectDisposedException if it is not. It then calls

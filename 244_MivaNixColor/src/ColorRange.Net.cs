@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 namespace MivaNix.Color
 {
     using System;
@@ -25,7 +26,7 @@ namespace MivaNix.Color
         public const long SfPlaneRange2                         = 8;
         public const long SfSelected                            = 16;
     
-        public ColorRange ( MivaNix.Color.SimpleColor color ) 
+        public ColorRange ( MivaNix.SimpleColor color ) 
         {
             InstanceData instanceEx;
             // The returned status is checked before the handle is wrapped. If native construction
@@ -243,19 +244,19 @@ namespace MivaNix.Color
             }
         }
     
-        public  MivaNix.Color.SimpleColor  GetColor (  ) 
+        public  MivaNix.SimpleColor  GetColor (  ) 
         { 
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
             InstanceData instanceEx=default(InstanceData);
             InstanceData resultEx = InteropSupport.MivaNix_Color_ColorRange_GetColor_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out instanceEx);
             resultEx.ThrowIfError ();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Color.SimpleColor>(instanceEx);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.SimpleColor>(instanceEx);
         }
     
         /// <summary>
         /// The colour is passed by native handle. Any error reported by native code is thrown here.
         /// </summary>
-        public  void  SetColor ( MivaNix.Color.SimpleColor  newColor ) 
+        public  void  SetColor ( MivaNix.SimpleColor  newColor ) 
         { 
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
             InteropSupport.MivaNix_Color_ColorRange_SetColor_0_const_MivaNix_SimpleColor_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(newColor)).ThrowIfError ();
@@ -266,7 +267,7 @@ namespace MivaNix.Color
         /// the image and the region are passed as native handles, and any native failure comes back
         /// as an exception from ThrowIfError.
         /// </summary>
-        public  void  UpdateUsingMeanVarianceFromImageRegion ( MivaNix.Color.Image24PlanarColor  image, MivaNix.IRegion  region ) 
+        public  void  UpdateUsingMeanVarianceFromImageRegion ( MivaNix.Image24PlanarColor  image, MivaNix.IRegion  region ) 
         { 
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
             InteropSupport.MivaNix_Color_ColorRange_UpdateUsingMeanVarianceFromImageRegion_0_const_MivaNix_Image24PlanarColor_ref__1_MivaNix_IRegion_ptr_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(image), Cognex.Rbbt.Interop.Conversion.ToHandle(region)).ThrowIfError ();

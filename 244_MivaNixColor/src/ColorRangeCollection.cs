@@ -7,10 +7,12 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix;
 
 namespace MivaNix.Color
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     ///  A collection of<see cref="MivaNix.Color.ColorRange"/> objects.  
     /// </summary>

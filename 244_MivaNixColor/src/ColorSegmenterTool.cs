@@ -535,7 +535,7 @@ namespace MivaNix.Color
         /// <summary>
         /// The colour image the tool reads, as a 24-bit planar colour image.
         /// </summary>
-        public MivaNix.Color.Image24PlanarColor InputImage
+        public MivaNix.Image24PlanarColor InputImage
         {
             get
             {

@@ -66,7 +66,7 @@ namespace MivaNix.Color {
     /// <summary>
     ///Called when something in the collection has changed.
     ///</summary>
-    public override event System.EventHandler<global::MivaNix.Color.Implementation.ChangedEventArgs> Changed {
+    public override event System.EventHandler<global::MivaNix.ChangedEventArgs> Changed {
       add {
         if (_interopHandle == null) {
           throw new ObjectDisposedException("Handle");
@@ -866,7 +866,7 @@ namespace MivaNix.Color {
       /// Bridges the native Changed callback to the .NET event, converting the native sender and
       /// arguments into managed objects.
       /// </summary>
-      public class ChangedEvent : InteropEventHandler<global::MivaNix.Color.Implementation.ChangedEventArgs> {
+      public class ChangedEvent : InteropEventHandler<global::MivaNix.ChangedEventArgs> {
         private CompositeColorCollectionChangedEventCallback callback;
         public ChangedEvent() {
           // The delegate is kept in a field so it stays reachable while native code holds it; a

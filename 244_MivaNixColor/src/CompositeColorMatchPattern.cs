@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
-using MivaNix.Core;
 using MivaNix.Geometry;
 using MivaNix.Meta;
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix;
 using MivaNix.Color;
 using MivaNix.Meta;
@@ -13,8 +14,9 @@ using MivaNix.Color.Implementation;
 
 namespace MivaNix.Color
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
-    /// Represents a collection of <see cref="T:MivaNix.Color.SimpleColor" /> values.
+    /// Represents a collection of <see cref="T:MivaNix.SimpleColor" /> values.
     /// </summary>
     public sealed class SimpleColorCollection : CollectionOfSimpleColorPtr, IObject
     {

@@ -74,32 +74,12 @@ namespace Cognex.VisionPro.Interop {
     }
 
     [ComImport]
-    [SuppressUnmanagedCodeSecurity]
-    [ClassInterface((short)0)]
-    [Guid("04201DDF-EF1E-11D5-BD94-0050DA5D0A21")]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(1610809346)]
-        virtual extern public void Refresh();
-    }
-
-    [ComImport]
     [TypeLibType((short)4304)]
     [SuppressUnmanagedCodeSecurity]
     [Guid("9F469A57-D1C2-4CB4-8F3C-9EDBFD95543C")]
     public interface _CogIPAddEdit {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809373)]
-        void Refresh();
-    }
-
-    [ComImport]
-    [TypeLibType((short)4304)]
-    [SuppressUnmanagedCodeSecurity]
-    [Guid("04201DDE-EF1E-11D5-BD94-0050DA5D0A21")]
-    public interface _ToolEditOptions {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(1610809346)]
         void Refresh();
     }
 

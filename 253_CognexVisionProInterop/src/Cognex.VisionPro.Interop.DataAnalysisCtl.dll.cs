@@ -75,25 +75,10 @@ namespace Cognex.VisionPro.Interop
         object Controls { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.IDispatch)] [DispId(0x68030009), TypeLibFunc((short) 0x40)] get; }
     }
 
-    [Guid("3D84B209-4527-4765-9850-E1827178B2C7")]
-    [ComImport, SuppressUnmanagedCodeSecurity, ClassInterface(ClassInterfaceType.None)]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60030002)]
-        public virtual extern void Refresh();
-    }
-
     [Guid("7F45EEE7-0A76-4443-8B56-8BFC0291A1B4"), ComImport, TypeLibType(TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), SuppressUnmanagedCodeSecurity]
     public interface _CogDataAnalysisEdit
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60030008)]
-        void Refresh();
-    }
-
-    [Guid("8B7C3F53-3506-4DE8-8961-6A3C41EF98EA"), TypeLibType(TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), ComImport, SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60030002)]
         void Refresh();
     }
 

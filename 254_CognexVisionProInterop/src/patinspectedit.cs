@@ -71,22 +71,6 @@ namespace Cognex.VisionPro.Interop
         void Refresh();
     }
 
-    [Guid("3C53FF2E-8519-4A42-93A7-CBD0644EB878"), SuppressUnmanagedCodeSecurity, ClassInterface(ClassInterfaceType.None)]
-    [ComImport]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(1610809346)]
-        public virtual extern void Refresh();
-    }
-
-    [Guid("D7F617B7-DB70-4154-9CDB-215E6E59E269"), SuppressUnmanagedCodeSecurity, TypeLibType((short) 0x10d0)]
-    [ComImport]
-    public interface _ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(1610809346)]
-        void Refresh();
-    }
-
     [ComVisible(false)]
     public delegate void __CogPatInspectEdit_ResizeEventHandler();
 }

@@ -64,28 +64,10 @@ namespace Cognex.VisionPro.Interop
 	/************************************************************************/
 	/* CoClass: ToolEditOptionsClass
 	/************************************************************************/
-	[ComImport, Guid("7E301741-EE1F-43E9-B893-E01EB1ECFB86"), SuppressUnmanagedCodeSecurity, ClassInterface(((short) 0))
-	]
-	public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-	{
-		[DispId(1610809346)]
-		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern void Refresh();
-		
-	}
 	
 	/************************************************************************/
 	/* Interface: _ToolEditOptions
 	/************************************************************************/
-	[ComImport, TypeLibType(((short) 0x10D0)), Guid("0924190B-EC27-4BDD-9A39-F14EB4C89382"), SuppressUnmanagedCodeSecurity
-	]
-	public interface _ToolEditOptions
-	{
-		[DispId(1610809346)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		void Refresh();
-		
-	}
 	
 	/************************************************************************/
 	/* Interface: _CogPolarUnwrapEdit

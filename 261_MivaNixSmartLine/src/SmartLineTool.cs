@@ -1,5 +1,6 @@
 namespace MivaNix.SmartLine
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Runtime.InteropServices;
     using System.Text;

@@ -54,7 +54,7 @@ namespace MivaNix.SmartLine
         /// <exception cref="System.ObjectDisposedException">
         ///The instance has been disposed.
         /// </exception>
-        public override event EventHandler<global::Cognex.Rbbt.ChangedEventArgs> Changed
+        public override event EventHandler<global::MivaNix.ChangedEventArgs> Changed
         {
             add
             {
@@ -348,7 +348,7 @@ namespace MivaNix.SmartLine
             [DllImport("MivaNix.SmartLine.ffi.dll", EntryPoint="MivaNix_SmartLine_SmartLineTrainData_ChangedEvent_Unsubscribe")]
             public static extern global::Cognex.Rbbt.Interop.InstanceData MivaNix_SmartLine_SmartLineTrainData_ChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
 
-            public class ChangedEvent : InteropEventHandler<global::Cognex.Rbbt.ChangedEventArgs>
+            public class ChangedEvent : InteropEventHandler<global::MivaNix.ChangedEventArgs>
             {
                 /// <summary>
                 /// The field keeps the delegate alive as long as this handler. Native holds only a

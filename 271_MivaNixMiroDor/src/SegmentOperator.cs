@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
-using Cognex.Rbbt.Exceptions;
 using MivaNix.Meta;
-using MivaNix.Core;
 using MivaNix.ELCore;
 namespace MivaNix.MiroDor
 {

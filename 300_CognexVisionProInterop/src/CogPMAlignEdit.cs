@@ -67,13 +67,6 @@ namespace Cognex.VisionPro.Interop
         void Refresh();
     }
 
-    [ComImport, Guid("D538362A-7547-11D5-BF9D-006008BE1019"), SuppressUnmanagedCodeSecurity, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
-    public interface _ToolEditOptions
-    {
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
-        void Refresh();
-    }
-
     [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
     public sealed class __CogPMAlignEdit_SinkHelper : __CogPMAlignEdit
     {

@@ -171,15 +171,6 @@ namespace Cognex.VisionPro.Interop
             GC.SuppressFinalize(this);
         }
     }
-    [ComImport, Guid("1ECAC10C-A64B-4714-9B06-1AA0A3350DF7")]
-    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
-    [SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions
-    {
-        [DispId(1610809346)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void Refresh();
-    }
     [ComImport, Guid("8D347BF4-AE1C-44C0-9238-A1AFB3931BB1")]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [SuppressUnmanagedCodeSecurity]
@@ -241,21 +232,6 @@ namespace Cognex.VisionPro.Interop
     ]
     public interface CogSobelEdgeEdit : _CogSobelEdgeEdit, __CogSobelEdgeEdit_Event
     {
-    }
-    [  
-        Guid("1030E57E-798E-4CB0-8622-8B5C40D04A3E"), 
-        ClassInterface(ClassInterfaceType.None)
-    ]
-    [ComImport()]
-    [SuppressUnmanagedCodeSecurity]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        /// <summary>
-        /// The DispId must match Refresh on _ToolEditOptions.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(1610809346)]
-        public virtual extern void Refresh();
     }
     [  
         Guid("72FB6D39-641B-4517-8322-3EEE37EE080A"),

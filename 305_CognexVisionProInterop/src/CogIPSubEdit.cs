@@ -146,38 +146,6 @@ public interface CogIPSubEdit___v0 {
 }
 
 
-/// <summary>
-/// The class interface of the ToolEditOptions coclass.
-/// </summary>
-[Guid("EC7785AA-EF20-11D5-BD94-0050DA5D0A21")]
-[TypeLibType(((short)(4304)))]
-[ComImport()]
-[SuppressUnmanagedCodeSecurity()]
-public interface _ToolEditOptions {
-    /// <summary>
-    /// Refreshes the options.
-    /// </summary>
-    [DispId(1610809346)]
-    [MethodImpl(MethodImplOptions.InternalCall)]
-    void Refresh();
-}
-
-/// <summary>
-/// The ToolEditOptions coclass.
-/// </summary>
-[ClassInterface(((short)(0)))]
-[ComImport()]
-[SuppressUnmanagedCodeSecurity()]
-[Guid("EC7785AB-EF20-11D5-BD94-0050DA5D0A21")]
-public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions {
-    /// <summary>
-    /// Refreshes the options.
-    /// </summary>
-    [DispId(1610809346)]
-    [MethodImpl(MethodImplOptions.InternalCall)]
-    public extern virtual void Refresh();
-}
-
 
 /// <summary>
 /// The class interface of the CogIPSubEdit coclass.

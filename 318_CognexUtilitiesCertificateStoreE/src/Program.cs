@@ -25,8 +25,7 @@ namespace Cognex.Utilities.CertificateStoreEditor
 					// Add needs ReadWrite. If the process lacks rights to the machine root store,
 					// Open throws and the exit code is -1.
 					store.Open(OpenFlags.ReadWrite);
-					X509Certificate2 certificateToInject = new X509Certificate2();
-					certificateToInject.Import(bytes);
+					X509Certificate2 certificateToInject = new X509Certificate2(bytes);
 					store.Add(certificateToInject);
 					store.Close();
 				}

@@ -150,21 +150,9 @@ namespace Cognex.VisionPro.Interop
     [ComImport, SuppressUnmanagedCodeSecurity,
     TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
     Guid("AF8030B0-ACAF-430c-9736-6EEA0889C445")]
-    public interface _ToolEditOptions
-    {
-        [DispId(0x60030003)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void Refresh();
-    }
 
     [ComImport, SuppressUnmanagedCodeSecurity, Guid("B1D9D270-CBC4-4764-B852-81CA647D54B7"), ClassInterface(ClassInterfaceType.None
         )]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        [DispId(0x60030003)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Refresh();
-    }
 
     [ComImport, SuppressUnmanagedCodeSecurity,
     TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),

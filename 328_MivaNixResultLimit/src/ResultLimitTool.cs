@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.ResultLimit
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Wraps one native result-limit tool. Every member first checks that the handle is still
     /// present and then forwards to the native library. A null handle is treated as disposed, so no

@@ -371,14 +371,6 @@ namespace Cognex.VisionPro.Interop {
     }
     
     /// <summary>
-    /// ComVisible false keeps this managed delegate out of the exported type library. Its
-    /// parameters match ICogChangeEvent.Change one for one, so the sink can forward each argument
-    /// directly.
-    /// </summary>
-    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void ICogChangeEvent_ChangeEventHandler([System.Runtime.InteropServices.In()] int StateID, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object Value, [System.Runtime.InteropServices.In()] int FunctionalArea);
-    
-    /// <summary>
     /// This is an IDispatch-only source interface, so change events are delivered by DispId 0x1D20
     /// and not through a vtable slot.
     /// </summary>

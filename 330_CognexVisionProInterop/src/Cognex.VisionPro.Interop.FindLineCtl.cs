@@ -93,13 +93,6 @@ namespace Cognex.VisionPro.Interop {
         }
     }
     
-    [ClassInterface(ClassInterfaceType.None), Guid("5102EDCC-E885-4FB0-8997-E925DEC79D76"), ComImport, SuppressUnmanagedCodeSecurity]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions {
-        // Methods
-        [DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Refresh();
-    }
-    
     /// <summary>
     /// Dual interface; Refresh keeps DispId 0x6003000c to match the class and the ___v0 interface.
     /// </summary>
@@ -107,13 +100,6 @@ namespace Cognex.VisionPro.Interop {
     public interface _CogFindLineEdit {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003000c)]
-        void Refresh();
-    }
-    
-    [ComImport, Guid("B86FA037-35DE-4704-A2EB-6417B94037D7"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions {
-        // Methods
-        [DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall)]
         void Refresh();
     }
     

@@ -41,30 +41,6 @@ namespace Cognex.VisionPro.Interop
 		}
 	}
 	[ComImport]
-	[ClassInterface(ClassInterfaceType.None)]
-	[SuppressUnmanagedCodeSecurity]
-	[Guid("020F3A52-4C7B-46C5-B9EB-A36031F58A54")]
-	public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-	{
-		/// <summary>
-		/// Must keep DispId 1610809346, matching _ToolEditOptions.Refresh, because late-bound calls
-		/// dispatch by that id.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		[DispId(1610809346)]
-		public virtual extern void Refresh();
-	}
-	[Guid("D1964C87-568B-4837-AC38-218ECAF02F4A")]
-	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
-	[SuppressUnmanagedCodeSecurity]
-	[ComImport]
-	public interface _ToolEditOptions
-	{
-		[DispId(1610809346)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		void Refresh();
-	}
-	[ComImport]
 	[Guid("8347121E-6825-49BE-B949-95F112AEA6BA")]
 	[SuppressUnmanagedCodeSecurity]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

@@ -123,16 +123,6 @@ namespace Cognex.VisionPro.Interop
 		[DispId(1610809356)]
 		public virtual extern void Refresh() ;
 	}
-	[Guid("B418345E-79C7-4351-BA58-C375EFE3DDAC")]
-	[ComImport]
-	[ClassInterface(ClassInterfaceType.None)]
-	[SuppressUnmanagedCodeSecurity]
-	public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-	{
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[DispId(1610809346)]
-		public virtual extern void Refresh() ;
-	}
 	[Guid("2194352A-1A58-4ED7-84D1-49105D8B2B2E")]
 	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[ComImport]
@@ -141,16 +131,6 @@ namespace Cognex.VisionPro.Interop
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1610809356)]
-		void Refresh();
-	}
-	[Guid("F7F97A41-AE66-490A-BF57-0131D358B810")]
-	[SuppressUnmanagedCodeSecurity]
-	[ComImport]
-	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
-	public interface _ToolEditOptions
-	{
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[DispId(1610809346)]
 		void Refresh();
 	}
 	[Guid("5ED079EE-2C5D-4AC9-970D-4774C8F202FE")]

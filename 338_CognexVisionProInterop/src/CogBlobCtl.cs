@@ -229,20 +229,6 @@ namespace Cognex.VisionPro.Interop {
         }
     }
     [System.Runtime.InteropServices.ComImport()]
-    [System.Runtime.InteropServices.Guid("13CB8EA8-7548-11D5-BF9D-006008BE1019")]
-    [System.Security.SuppressUnmanagedCodeSecurity()]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions {
-        
-        /// <summary>
-        /// DispId 1610809346 is the Refresh of _ToolEditOptions, not the one used by the blob edit
-        /// control.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispId(1610809346)]
-        public virtual extern void Refresh();
-    }
-    [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("E7273140-DEA1-4934-8B3B-8068C59CEA49")]
     [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -250,16 +236,6 @@ namespace Cognex.VisionPro.Interop {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(1610809359)]
-        void Refresh();
-    }
-    [System.Runtime.InteropServices.ComImport()]
-    [System.Runtime.InteropServices.Guid("13CB8EA7-7548-11D5-BF9D-006008BE1019")]
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    [System.Security.SuppressUnmanagedCodeSecurity()]
-    public interface _ToolEditOptions {
-        
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispId(1610809346)]
         void Refresh();
     }
     /// <summary>

@@ -232,26 +232,4 @@ namespace Cognex.VisionPro.Interop
 		public virtual extern void Refresh();
 	}
 
-	[ComImport()]
-	[GuidAttribute("B3DB7BC0-0A84-11D6-BD97-0050DA5D0A21")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[SuppressUnmanagedCodeSecurity()]
-	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
-	public interface _ToolEditOptions
-	{
-		[DispId(1610809346)]
-		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		void Refresh();
-	}
-    
-	[ComImport()]
-	[GuidAttribute("574F4BE2-D44C-11D5-BD8A-0050DA5D0A21")]
-	[ClassInterface(ClassInterfaceType.None)]
-	[SuppressUnmanagedCodeSecurity()]
-	public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		[DispId(1610809346)]
-		public virtual extern void Refresh();
-	}
 }

@@ -339,11 +339,4 @@ namespace Cognex.VisionPro.Interop
         cogPatInspectTool_LastRunRecordDiagEnable = 0x101d005
     }
 
-    /// <summary>
-    /// Handler for change events: StateID matches one of the StateIDs enums above, Value arrives as
-    /// a VARIANT, and FunctionalArea is passed through as given; ComVisible(false) keeps it off the
-    /// COM surface.
-    /// </summary>
-    [ComVisible(false)]
-    public delegate void ICogChangeEvent_ChangeEventHandler([In] int StateID, [In, MarshalAs(UnmanagedType.Struct)] object Value, [In] int FunctionalArea);
 }

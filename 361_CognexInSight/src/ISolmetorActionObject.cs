@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
-using Cognex.Telvaren.Framework;
 
 
 namespace Cognex.InSight

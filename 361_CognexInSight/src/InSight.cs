@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Cognex.Telvaren.Framework;
 using Cognex.InSight.Resources;
 
 namespace Cognex.InSight

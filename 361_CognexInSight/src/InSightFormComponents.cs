@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using Cognex.InSight.Common;
-using Cognex.InSight.Engines;
 using Cognex.InSight.Remoting.Serialization;
 using Newtonsoft.Json.Linq;
 

@@ -5,7 +5,6 @@ using Cognex.Telvaren.Data;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Cognex.InSight.Internal;
-using Cognex.Telvaren.Common;
 using Cognex.InSight.Resources;
 namespace Cognex.InSight
 {

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using Cognex.Telvaren.Data;
-using Cognex.Telvaren.Common;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Resources;
 namespace Cognex.InSight

@@ -1245,5 +1245,17 @@ namespace Cognex.InSight
                 }
             }
         }
+
+        // Texts of the native calibration and vision engine's errors (part 120).
+        public static string CalibrateGrid_CalibrationFailed { get { return "The calibration failed."; } }
+        public static string CalibrateGrid_CalibrationFailedErrorCode { get { return "The calibration failed with error code {0}."; } }
+        public static string CalibrateGrid_FeatureNotFound { get { return "A feature was not found."; } }
+        public static string CalibrateGrid_FiducialNotFound { get { return "The fiducial was not found."; } }
+        public static string CalibrateGrid_InaccurateCalibration { get { return "The calibration is inaccurate."; } }
+        public static string CalibrateGrid_InsufficientFeatures { get { return "Too few features were found to calibrate."; } }
+        public static string CalibrateGrid_MissingRequiredFeatures { get { return "Features required for the calibration are missing."; } }
+        public static string CalibrateGrid_SpacingMarkNotFound { get { return "The spacing mark was not found."; } }
+        public static string CalibrateGrid_UnsupportedGridType { get { return "The grid type is not supported."; } }
+        public static string Error_Message { get { return "The operation failed with status {0}."; } }
     }
 }

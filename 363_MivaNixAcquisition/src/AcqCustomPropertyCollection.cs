@@ -1,5 +1,6 @@
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -10,6 +11,7 @@ using MivaNix.Meta;
 using System.Linq;
 namespace MivaNix.Acquisition
 {
+    using EventArgs = System.EventArgs;
 
 	/// <summary>
 	/// Managed view of a native list of custom acquisition properties. Every read, write and event

@@ -2,6 +2,7 @@
 
 namespace MivaNix.Acquisition
 {
+    using EventArgs = System.EventArgs;
 	using Cognex.Rbbt;
 	using Cognex.Rbbt.Interop;
 	using System;

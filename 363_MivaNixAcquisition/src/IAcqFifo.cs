@@ -2,6 +2,7 @@ using System;
 
 namespace MivaNix.Acquisition
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// An acquisition queue bound to one frame grabber and camera port; it exposes per-setting
     /// parameter objects and both blocking and ticketed acquisition.

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix.Meta;
 #pragma warning disable 108
 namespace MivaNix.ImageFile

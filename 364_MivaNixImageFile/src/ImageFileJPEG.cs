@@ -7,6 +7,7 @@ using System.ComponentModel;
 using Cognex.Rbbt;
 using MivaNix.Meta;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 namespace MivaNix.ImageFile
 {

@@ -8,6 +8,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.ImageFile
 {
+    using EventArgs = System.EventArgs;
 	public sealed class ImageFileTool : ToolBase, IObject
     {
 		private InteropHandle _interopHandle;

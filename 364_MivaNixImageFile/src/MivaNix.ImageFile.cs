@@ -2,6 +2,7 @@ namespace MivaNix.ImageFile
 {
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
     using MivaNix;
     using MivaNix.Meta;
     using System;

@@ -6,8 +6,6 @@ namespace MivaNix.MiroDor
   using System.Text;
 
   using Cognex.Rbbt.Interop;
-  using Cognex.Rbbt.Interop.Marshalling;
-  using MivaNix.Core;
   using MivaNix.Meta;
   using MivaNix.MiroDor;
   using MivaNix.MiroDor.Implementation;

@@ -7,6 +7,7 @@ using MivaNix.Meta;
 #nullable enable
 namespace MivaNix.MiroDor
 {
+    using EventArgs = System.EventArgs;
     // This type has overridden Equals() and GetHashCode() methods so that it can properly compare from the customer's perspective.
     // For performance, we do not need to call out to the lib for something so simple.
     public sealed class OCRFieldingPatternDictionary : Implementation.DictionaryOfOCRFieldingPatternPtr, IObject

@@ -9,8 +9,6 @@ namespace MivaNix.MiroDor
   using System.Runtime.CompilerServices;
 
   using Cognex.Rbbt.Interop;
-  using Cognex.Rbbt.Interop.Marshalling;
-  using MivaNix.Core;
   using MivaNix.Meta;
   using MivaNix.MiroDor.Implementation;
 

@@ -5,6 +5,7 @@ using Cognex.Rbbt.Interop;
 #pragma warning disable IDE0021, IDE0060, IDE0079, IDE1006, RCS1163, CA1725
 namespace MivaNix.MiroDor
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Managed wrapper over a native OCR tool. It holds only the handle, and every property and
     /// method forwards to native code. The suppression opened above covers just the namespace and

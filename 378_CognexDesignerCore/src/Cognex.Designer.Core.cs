@@ -21,6 +21,24 @@ namespace Cognex.Designer.Core
 		static readonly List<SystemLogErrorItem> _startupErrors = new List<SystemLogErrorItem>();
 		static readonly List<SystemLogErrorItem> _saveErrors = new List<SystemLogErrorItem>();
 
+		/// <summary>
+		/// Returns the logger of the given name.
+		/// </summary>
+		public static ILogger GetLogger(string name)
+		{
+			return LogManager.GetLogger(name);
+		}
+
+		/// <summary>
+		/// Returns the logger named after the class of the method that calls this.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static ILogger GetCurrentClassLogger()
+		{
+			Type caller = new System.Diagnostics.StackFrame(1, false).GetMethod().DeclaringType;
+			return LogManager.GetLogger(caller);
+		}
+
 		public static string FormatUri(string path)
 		{
 			return string.Format("file://{0}", path);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core
 {

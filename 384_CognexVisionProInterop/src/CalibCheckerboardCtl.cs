@@ -158,12 +158,4 @@ namespace Cognex.VisionPro.Interop
         }
     }
 
-    /// <summary>The CLSID for this class is 4D0A524C-8B96-4BE4-AAA7-D9CF085B2F7E</summary>
-    [ComImport, ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity, Guid("4D0A524C-8B96-4BE4-AAA7-D9CF085B2F7E")] 
-    public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-    {
-        /// <summary>member Refresh</summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
-        public virtual extern void Refresh();
-    }
 }

@@ -169,24 +169,10 @@ namespace Cognex.VisionPro.Interop
 		public virtual extern void Refresh();
 	}
 
-	[ComImport, ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity, Guid("1DB9E766-B5F7-444C-844B-37182E3A2773")]
-	public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-	{
-		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
-		public virtual extern void Refresh();
-	}
-
 	[ComImport, Guid("FC2F2175-09FC-46BD-BE17-8B15C64C6628"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), SuppressUnmanagedCodeSecurity]
 	public interface _CogAcqFifoEdit
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003000D)]
-		void Refresh();
-	}
-
-	[ComImport, SuppressUnmanagedCodeSecurity, Guid("C001F9E9-A342-4F92-BFB8-6448D0DC8594"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
-	public interface _ToolEditOptions
-	{
-		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
 		void Refresh();
 	}
 

@@ -222,18 +222,6 @@ namespace Cognex.VisionPro.Interop {
     }
 
     [ComImport]
-    [Guid("6A4E8969-FE3B-11D6-BDEF-0050DA5D0A21")]
-    [ClassInterface(ClassInterfaceType.None)]
-    [SuppressUnmanagedCodeSecurity]
-    public class ToolEditOptionsClass 
-        : _ToolEditOptions, ToolEditOptions 
-    { 
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(1610809346)]
-        public virtual extern void Refresh();
-    }
-
-    [ComImport]
     [Guid("F62A53AB-99C6-438F-B2F4-876584E62CC0")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FHidden)]
     [SuppressUnmanagedCodeSecurity]
@@ -245,18 +233,6 @@ namespace Cognex.VisionPro.Interop {
         void Refresh();
     }
 
-
-    [ComImport]
-    [Guid("B37D763F-1F61-11D7-BDF2-0050DA5D0A21")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FHidden)]
-    [SuppressUnmanagedCodeSecurity]
-    public interface _ToolEditOptions
-    {
-        
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(1610809346)]
-        void Refresh();
-    }
 
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FHidden)]

@@ -151,20 +151,6 @@ namespace Cognex.VisionPro.Interop
 		public virtual extern void Refresh();
 	}
 
-	[ComImport, Guid("5277588E-1230-493B-8E37-2360EDD068A5"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), SuppressUnmanagedCodeSecurity]
-	public interface _ToolEditOptions
-	{
-		[DispId(0x60030002), MethodImpl(MethodImplOptions.InternalCall)]
-		void Refresh();
-	}
-
-	[ComImport, Guid("1CBE79F5-CC04-411D-B7C2-991D705CB864"), SuppressUnmanagedCodeSecurity, ClassInterface(ClassInterfaceType.None)]
-	public class ToolEditOptionsClass : _ToolEditOptions, ToolEditOptions
-	{
-		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030002)]
-		public virtual extern void Refresh();
-	}
-
 	[ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), Guid("3A7E5F7A-D39F-4A41-BA20-EC04F175FD86"), SuppressUnmanagedCodeSecurity]
 	public interface _CogFitEllipseEdit
 	{

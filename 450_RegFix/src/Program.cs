@@ -163,8 +163,8 @@ namespace RegFix
             Console.WriteLine("RegFix: Try to open registry key {0}{1}", iRoot.Name, theKeyName);
 
             // The key is opened writable and is not created, so a missing key gives null and the
-            // write is reported as failed.
-            using (RegistryKey keySlot = iRoot.OpenSubKey(theKeyName, true))
+            // write is reported as failed. The name is taken relative to the root, without its leading backslash.
+            using (RegistryKey keySlot = iRoot.OpenSubKey(theKeyName.TrimStart('\\'), true))
             {
                 if (keySlot != null)
                 {

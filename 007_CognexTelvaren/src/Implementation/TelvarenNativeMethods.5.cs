@@ -12,7 +12,7 @@ namespace Cognex.Telvaren.Implementation
     [SuppressUnmanagedCodeSecurity]
     [CLSCompliant(true)]
     [ComVisible(false)]
-    public static class TelvarenNativeMethods
+    public static partial class TelvarenNativeMethods
     {
         /// <summary>
         /// Mirrors the Win32 SIZE structure; field order and int width must match the native layout

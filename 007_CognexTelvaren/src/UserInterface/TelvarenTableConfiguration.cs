@@ -1,6 +1,5 @@
 using System.Resources;
 using Cognex.Telvaren;
-using Cognex.Telvaren.Resources;
 
 namespace Cognex.Telvaren.UserInterface
 {

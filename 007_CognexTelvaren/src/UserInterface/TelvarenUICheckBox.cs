@@ -6,13 +6,8 @@ using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Framework;
-using Cognex.Telvaren.Framework.Implementation;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
-using Cognex.Telvaren.Threading;
-using Cognex.Telvaren.Test;
-using Cognex.Telvaren.Timing;
-using Cognex.Telvaren.UserInterface.Implementation;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
 

@@ -69,7 +69,7 @@ namespace Cognex.Telvaren.Geometry
 
 		#region GetHashCode
 
-		[System.Diagnostics.CodeAnalysis.CoverageExclude]
+		[CoverageExclude]
 		public override int GetHashCode()
 		{
 			return Center.GetHashCode() ^ Radius.GetHashCode() ^ StartAngle.GetHashCode() ^ SweepAngle.GetHashCode();
@@ -112,7 +112,7 @@ namespace Cognex.Telvaren.Geometry
 		/// Empty
 		/// </summary>
 		/// <returns></returns>
-		[System.Diagnostics.CodeAnalysis.CoverageExclude]
+		[CoverageExclude]
 		public static TelvarenArc Empty
 		{
 			get { return new TelvarenArc(); }

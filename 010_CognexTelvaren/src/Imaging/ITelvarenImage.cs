@@ -2,10 +2,8 @@ using System;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Root;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.UserInterface;
-using Cognex.Telvaren.UserInterface.Forms;
 
 namespace Cognex.Telvaren.Imaging
 {

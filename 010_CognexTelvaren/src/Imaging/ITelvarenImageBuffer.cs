@@ -1,10 +1,8 @@
 using System.IO;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Root;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.UserInterface;
-using Cognex.Telvaren.UserInterface.Forms;
 
 namespace Cognex.Telvaren.Imaging
 {

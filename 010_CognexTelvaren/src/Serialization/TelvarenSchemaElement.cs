@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace Cognex.Telvaren.Serialization
 {
-	[System.Diagnostics.CodeAnalysis.CoverageExclude]
+	[CoverageExclude]
 	public struct TelvarenSchemaElement
 	{
 		#region Public properties

@@ -1,5 +1,4 @@
 using System;
-using Cognex.Telvaren.Root;
 using Cognex.Telvaren.ComponentModel;
 
 namespace Cognex.Telvaren.Services

@@ -4,8 +4,6 @@ using System.Security;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Cell;
 
-using Cognex.Telvaren.Licensing;
-using Cognex.Telvaren.Toolblock;
 
 namespace Cognex.InSight.Internal
 {

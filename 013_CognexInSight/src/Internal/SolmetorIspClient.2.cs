@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Cognex.Telvaren.Comm;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Net;
 using Cognex.InSight.Cell;

@@ -16,35 +16,17 @@ using System.IO.Ports;
 using System.Reflection.Emit;
 
 using Cognex.Telvaren;
-using Cognex.Telvaren.Arch;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Util;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Imaging.Csi;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.InSight.Location;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Sensor.Plc;
-using Cognex.InSight.Sensor.Streaming;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Graphic;
-using Cognex.InSight.Displays;
-using Cognex.InSight.Program;
-using Cognex.InSight.Batch;
-using Cognex.Cs.DeviceNames;
 using Cognex.InSight.Resources;
-using Cognex.InSight.Image;
-using Cognex.InSight.Expressions;
 using Cognex.InSight.Controls;
-using Cognex.InSight.Reports;
-using Cognex.InSight.AutoModel;
-using Cognex.InSight.Internal.Wrappers;
 #if !TELVAREN_WINDOWFORMS_DISABLED
-using Cognex.InSight.CorDoExprEdit;
 #endif
-using Cognex.InSight.Internal.Plc;
-using Cognex.InSight.Internal.SettingsImport;
 using Cognex.InSight.Services;
 using Cognex.InSight.Net;
 using Cognex.InSight.Spreadsheet;

@@ -3,7 +3,6 @@ namespace Cognex.InSight.Internal {
     using System.ComponentModel.Design;
     using System.ComponentModel.Design.Serialization;
     using System.Configuration;
-	using Cognex.Telvaren.AppManagement;
 	using System.Diagnostics.Contracts;
 	using System.Diagnostics.CodeAnalysis;
     using System.Drawing;
@@ -16,23 +15,10 @@ namespace Cognex.InSight.Internal {
     using System.Threading;
     using Cognex.Telvaren.ComponentModel.Implementation;
     using Cognex.Telvaren.Diagnostics;
-    using Cognex.Telvaren.Diagnostics.Implementation;
-    using Cognex.Telvaren.EnvironmentManagement;
-    using Cognex.Telvaren.Framework.ApplicationServices;
-    using Cognex.Telvaren.Framework.ClientFramework;
-    using Cognex.Telvaren.Framework.Implementation;
-    using Cognex.Telvaren.Messaging;
-    using Cognex.Telvaren.ProjectManagement;
-    using Cognex.InSight.Audits;
     using Cognex.InSight.Cell;
-    using Cognex.InSight.SolmetorProperties;
     using Cognex.InSight.Graphic;
-    using Cognex.InSight.ISP;
-    using Cognex.InSight.Platform;
-    using Cognex.InSight.ProjectManagement;
     using Cognex.InSight.Resources;
     using Cognex.InSight.Sensor;
-    using Cognex.InSight.Util;
     using Microsoft.Win32;
 
     public sealed partial class SolmetorIspClient : MarshalByRefObject, IServiceProvider {

@@ -10,8 +10,6 @@ using Cognex.Telvaren.Remoting;
 using Cognex.Telvaren.Serialization;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Licensing;
-using Cognex.Telvaren.Framework.Configuration;
 using Cognex.InSight;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Cell;
@@ -211,7 +209,6 @@ namespace Cognex.InSight.Internal
 		}
 		#endregion
 
-		private delegate bool ParseString<T>(string key, out T value);
 
 		private delegate SolmetorCell ConstructCell();
 	}

@@ -14,21 +14,16 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Utilities;
 
 using Cognex.Telvaren.Data;
-using Cognex.Telvaren.Collections;
 using Cognex.Telvaren.Data.Implementation;
 
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Expressions;
-using Cognex.InSight.Rtf;
 using Cognex.InSight.Resources;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Graphic.Internal;
-using Cognex.Telvaren.Common;
 using System.Configuration;
 
 namespace Cognex.InSight.Internal

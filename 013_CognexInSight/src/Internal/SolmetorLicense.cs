@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
-using Cognex.Telvaren.Licensing;
-using Cognex.Telvaren.Toolblock;
 using System.Reflection.Emit;
 using System.ComponentModel;
 

@@ -9,7 +9,6 @@ using System.ComponentModel;
 
 using Cognex.InSight.Cell;
 using Cognex.InSight.Resources;
-using Cognex.InSight.Trace;
 
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Services;

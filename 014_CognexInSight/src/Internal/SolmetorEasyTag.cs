@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cognex.InSight.Internal.EasyController;
 using Cognex.InSight.Sensor;
 using System.Drawing;
 using System;

@@ -5,20 +5,13 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Cognex.Networking.Framing;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Networking.Framing.Implementation;
-using Cognex.Telvaren.Communication.Framing.Implementation;
 
-using Cognex.InSight.ImageDataExpress;
 using Cognex.InSight.Internal.Resources;
-using Cognex.Utils;
 using Cognex.InSight;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Runtime;
-using Cognex.InSight.Util;
-using Cognex.Telvaren.Status.Implementation;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren;
 using Cognex.Telvaren.ComponentModel;

@@ -100,7 +100,7 @@ namespace Cognex.InSight.Internal
 		/// Returns the logical name of this action. The return value
 		/// is used to refer to this action by name in the Edit menu.
 		/// </summary>
-		public string Text
+		public virtual string Text
 		{
 			get
 			{

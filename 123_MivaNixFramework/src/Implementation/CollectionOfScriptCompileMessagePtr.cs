@@ -2,6 +2,7 @@
 
 namespace MivaNix.Framework.Implementation
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Collections.Generic;
     using Cognex.Rbbt;

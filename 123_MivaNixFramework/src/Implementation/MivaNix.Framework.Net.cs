@@ -5,10 +5,12 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix.Meta;
 
 namespace MivaNix.Framework.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Smart pointer collection wrapper for script compile messages
     /// </summary>

@@ -88,7 +88,7 @@ namespace MivaNix.Framework.Implementation
       /// Adapts native change callbacks to a managed EventHandler by converting sender and
       /// arguments to managed objects before raising.
       /// </summary>
-      public class ChangedEvent : InteropEventHandler<MivaNix.Framework.Implementation.ChangedEventArgs>
+      public class ChangedEvent : InteropEventHandler<MivaNix.ChangedEventArgs>
       {
         /// <summary>
         /// The delegate is kept in a field so it stays reachable for as long as this handler lives;
@@ -130,7 +130,7 @@ namespace MivaNix.Framework.Implementation
     /// Subscriptions go through EventManager with subscriber id 0, so add and remove for the same
     /// handler have to use the same id to pair up.
     /// </summary>
-    public override event System.EventHandler<MivaNix.Framework.Implementation.ChangedEventArgs> Changed
+    public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
     {
       add
       {
@@ -309,7 +309,7 @@ namespace MivaNix.Framework.Implementation
     /// <summary>
     /// Creates a new <see cref="MivaNix.Framework.Implementation.ToolBlockScript"/>.
     /// </summary>
-    public ToolBlockScript(MivaNix.Framework.Implementation.ToolBlock parent)
+    public ToolBlockScript(MivaNix.Framework.ToolBlock parent)
     {
       InstanceData _handleData_;
       InteropSupport.MivaNix_Framework_Implementation_ToolBlockScript_Construct_0_std_shared_ptr_MivaNix_Framework_ToolBlock_(Conversion.ToHandle(parent), out _handleData_).ThrowIfError();

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Cognex.Rbbt;
-using Cognex.Rbbt.Diagnostics;
-using Cognex.Rbbt.Resource;
 using MivaNix.Implementation;
 using MivaNix.Meta;
 using MivaNix.ImageProcessing.Implementation;
@@ -12,6 +10,7 @@ using MivaNix.ImageProcessing;
 
 namespace MivaNix.ImageProcessing.Implementation
 {
+    using EventArgs = System.EventArgs;
 	/// <summary>
 	/// Abstract base for a collection of morphology elements. It exposes list access plus paired
 	/// before/after events for clear, insert, move, remove and replace. Concrete types supply

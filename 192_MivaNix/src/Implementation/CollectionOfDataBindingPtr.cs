@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Abstract base for a natively backed, observable list of DataBinding items; derived classes
     /// supply storage, events and change suspension.

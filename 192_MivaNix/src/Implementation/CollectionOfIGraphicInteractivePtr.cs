@@ -6,6 +6,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// This is an abstract list of IGraphicInteractive with paired before and after events for
     /// clear, insert, move, remove and replace; every member except the non-generic enumerator is

@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Abstract base for a natively backed, observable list of graphic children with paired before
     /// and after events for each kind of change.

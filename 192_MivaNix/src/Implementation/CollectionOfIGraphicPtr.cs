@@ -8,6 +8,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// This is an abstract base for a list of IGraphic that raises paired before and after events
     /// for each kind of change; every member except the non-generic enumerator is left to the

@@ -6,6 +6,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// This is an abstract list of IRegion with paired before and after change events; all members
     /// but the non-generic enumerator are left to the derived class.

@@ -6,6 +6,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// This is an abstract list of Image8Grey that raises paired before and after events for each
     /// mutation; only the non-generic enumerator has a body here.

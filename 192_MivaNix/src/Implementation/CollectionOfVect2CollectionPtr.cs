@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
 	/// <summary>
 	/// Abstract contract for a collection whose items are point-set collections; it mirrors the
 	/// byte collection member for member, with only the item type changed.

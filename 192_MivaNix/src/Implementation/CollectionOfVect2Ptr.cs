@@ -1,5 +1,6 @@
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Collections;
     using System.Collections.Generic;

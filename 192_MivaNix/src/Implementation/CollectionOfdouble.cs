@@ -6,6 +6,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Abstract base for a natively backed, observable list of double values with paired before and
     /// after change events.

@@ -6,6 +6,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// This is an abstract list of int values with before and after events for each change; the
     /// item type is a value type, so items such as 0 are ordinary entries.

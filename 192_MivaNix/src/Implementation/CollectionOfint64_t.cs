@@ -6,6 +6,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// This is an abstract list of long values; items are 64-bit while indices and Count remain
     /// 32-bit int.

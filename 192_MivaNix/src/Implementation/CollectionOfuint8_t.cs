@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
 	/// <summary>
 	/// Abstract contract for the engine's byte collection; every member is left to the implementing
 	/// class, so the only behaviour fixed here is routing the non-generic enumerator to the generic

@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Abstract base for a string-to-string dictionary backed by a native handle; derived classes
     /// supply storage, events and change suspension, while this class adds equality, key and value

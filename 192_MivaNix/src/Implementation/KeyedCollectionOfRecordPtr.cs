@@ -8,6 +8,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Abstract base for a collection of Record that is both indexed by position and keyed by
     /// string; concrete subclasses supply storage, events and native handle, while this class adds

@@ -23,9 +23,9 @@ namespace MivaNix.Implementation
 
         public abstract override IInteropHandle Handle { get; }
 
-        public abstract event EventHandler<EventArgs> Ran;
+        public abstract event EventHandler<System.EventArgs> Ran;
 
-        public abstract event EventHandler<EventArgs> Running;
+        public abstract event EventHandler<System.EventArgs> Running;
 
         public abstract bool FailOnInvalidDataBinding { get; set; }
 

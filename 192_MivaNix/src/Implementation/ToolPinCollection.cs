@@ -1,9 +1,11 @@
+using Rbbt = Cognex.Rbbt;
 using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
 	using StdDouble                        = System.Double;
 	using StdFloat                         = System.Single;
 	using StdUInt64                        = System.UInt64;

@@ -6,8 +6,10 @@ using System.Linq;
 
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 namespace MivaNix.Implementation {
+    using EventArgs = System.EventArgs;
   /// <summary>
   /// Managed view of a native tool-pin collection. Every member forwards to the native engine
   /// through the handle, so the native side holds the items, the order and the key lookup, and this

@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.Implementation
 {
+    using EventArgs = System.EventArgs;
     using System.Collections.Generic;
 
 

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 #pragma warning disable 109, 114, 219, 429, 168, 162
 using System;
 using System.Collections.Generic;
@@ -6,9 +7,11 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 namespace MivaNix.Meta
 {
+    using EventArgs = System.EventArgs;
     public sealed class FakePropertyMetaCollection : Meta.Implementation.CollectionOfFakePropertyMetaPtr, IObject
     {
         private InteropHandle _interopHandle;

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 using MivaNix.Meta.Implementation;
 
 namespace MivaNix.Meta

@@ -7,6 +7,7 @@ namespace MivaNix.Meta
     using System.Linq;
     using System.Runtime.InteropServices;
     using Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
     /// <summary>
     /// Managed wrapper over a native collection that is reached only through the handle in

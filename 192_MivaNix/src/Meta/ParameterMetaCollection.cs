@@ -7,6 +7,7 @@ namespace MivaNix.Meta
     using System.Runtime.InteropServices;
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
     public sealed class ParameterMetaCollection
 :

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using MivaNix.Meta.Implementation;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
+using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
 
 namespace MivaNix.Meta
 {

@@ -2,7 +2,7 @@ using System;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using MivaNix.Implementation;
-using Record = Cognex.Rbbt.RbbtRecord;
+using Record = MivaNix.Record;
 
 namespace MivaNix.Geometry.Implementation
 {

@@ -1,7 +1,7 @@
 using System;
 using MivaNix.Implementation;
 using MivaNix.Meta;
-using Record = Cognex.Rbbt.RbbtRecord;
+using Record = MivaNix.Record;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace MivaNix.Color.Implementation
 {
+    using EventArgs = System.EventArgs;
   /// <summary>
   /// Editable native-backed list of color ranges that raises paired before and after events for
   /// each kind of change. SfItem and SfCount are distinct bit values, so they can be combined.

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace MivaNix.Color.Implementation
 {
+    using EventArgs = System.EventArgs;
   /// <summary>
   /// Editable native-backed list of composite color items. It has the same event pairs and change
   /// flags as the other collection bases, so keep their members in step.

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace MivaNix.Color.Implementation
 {
+    using EventArgs = System.EventArgs;
   /// <summary>
   /// Editable native-backed list of simple colors. It raises before and after events for clear,
   /// insert, move, remove and replace, and a shared Changed event.

@@ -1,6 +1,5 @@
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Imaging.Tasks;
 
 #pragma warning disable 1574
 namespace Cognex.Telvaren.Services

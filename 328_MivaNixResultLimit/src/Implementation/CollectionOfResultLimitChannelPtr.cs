@@ -7,6 +7,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.ResultLimit.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Editable channel list backed by an interop handle, with paired before and after events for
     /// each kind of change and a Changed event that can be suspended.

@@ -8,6 +8,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.ResultLimit.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Channel list that also acts as a read-only dictionary keyed by name, and can veto renames
     /// through TrackedItemNameChanging.

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Exceptions;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
-using Cognex.InSight.ResultTypes;
 using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.Extensions {
@@ -110,7 +108,7 @@ namespace Cognex.InSight.Extensions {
         /// location.
         /// </summary>
         private static IEnumerable<T> GetObjectsFromCellTags<T>(SolmetorInSight inSight, SolmetorCellLocation location,
-            Func<SolmetorCellTag, T> selector) where T : class {
+            System.Func<SolmetorCellTag, T> selector) where T : class {
             IEnumerable<T> result = Enumerable.Empty<T>();
             if (inSight != null
                 && inSight.Results != null

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using Cognex.InSight.Properties;
 
 namespace Cognex.InSight.Graphic
 {

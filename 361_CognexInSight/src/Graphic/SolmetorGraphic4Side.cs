@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Cognex.InSight.ImageProcessing;
 using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Graphic

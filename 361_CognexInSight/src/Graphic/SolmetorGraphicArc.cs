@@ -4,7 +4,6 @@ namespace Cognex.InSight.Graphic
   using System.Runtime.InteropServices;
 
   using Cognex.InSight.Internal;
-  using Cognex.InSight.Service;
 
   /// <summary>
   /// Arc graphic decoded from the device stream; angles are held in degrees with the wire value

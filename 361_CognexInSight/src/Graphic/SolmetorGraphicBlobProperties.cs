@@ -15,7 +15,7 @@ namespace Cognex.InSight.Graphic
         /// Goes through the base ReadBinary, which calls ReadData below to fill in the
         /// blob-specific fields.
         /// </summary>
-        internal SolmetorGraphicBlobProperties(Internal.IspReader br)
+        internal SolmetorGraphicBlobProperties(Cognex.InSight.Internal.IspReader br)
         { ReadBinary(br); }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal override void ReadData(Internal.IspReader br)
+        internal override void ReadData(Cognex.InSight.Internal.IspReader br)
         {
             // The centroid is taken from the Location already read by the base class, so the base
             // header must be read before this method.

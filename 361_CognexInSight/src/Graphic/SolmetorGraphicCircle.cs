@@ -5,7 +5,6 @@ namespace Cognex.InSight.Graphic
   using System.Runtime.InteropServices;
 
   using Cognex.InSight.Internal;
-  using Cognex.InSight.Service;
 
   /// <summary>
   /// Editable circle; edits are written back to the device as an EditCircleEvent.

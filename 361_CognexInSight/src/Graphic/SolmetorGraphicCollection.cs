@@ -9,7 +9,6 @@ namespace Cognex.InSight.Graphic
   using System.Runtime.InteropServices;
 
   using Cognex.InSight;
-  using Cognex.InSight.Util;
 
   /// <summary>
   /// Graphics are kept in a hash array keyed by cell location hash, so each cell's graphics can be

@@ -5,7 +5,6 @@ namespace Cognex.InSight.Graphic
   using System.Runtime.InteropServices;
 
   using Cognex.InSight.Internal;
-  using Cognex.InSight.Service;
 
   /// <summary>
   /// Editable cross with angle, height and width; arrow drawing can be turned off.

@@ -6,7 +6,6 @@ namespace Cognex.InSight.Graphic
   using System.Runtime.InteropServices;
 
   using Cognex.InSight.Internal;
-  using Cognex.InSight.Service;
 
   /// <summary>
   /// Edge-strength profile with a positive threshold and a negative threshold.

@@ -15,7 +15,7 @@ namespace Cognex.InSight.Graphic
         /// Reads the whole graphic from the camera stream; the field order in ReadBinary must match
         /// the protocol byte for byte.
         /// </summary>
-        internal SolmetorGraphicFixture(Internal.IspReader br)
+        internal SolmetorGraphicFixture(Cognex.InSight.Internal.IspReader br)
         { ReadBinary(br); }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal override void ReadBinary(Internal.IspReader br)
+        internal override void ReadBinary(Cognex.InSight.Internal.IspReader br)
         {
             // The base header comes first in the stream, then center row, center column, angle and
             // the label.

@@ -19,7 +19,7 @@ namespace Cognex.InSight.Graphic
         /// The histogram only comes from the camera stream; there is no public constructor that
         /// builds one from values.
         /// </summary>
-        internal SolmetorGraphicHistogram(Internal.IspReader br)
+        internal SolmetorGraphicHistogram(Cognex.InSight.Internal.IspReader br)
         { ReadBinary(br); }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal override void ReadBinary(Internal.IspReader br)
+        internal override void ReadBinary(Cognex.InSight.Internal.IspReader br)
         {
             base.ReadBinary(br);
 

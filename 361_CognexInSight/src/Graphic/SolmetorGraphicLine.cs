@@ -15,13 +15,13 @@ namespace Cognex.InSight.Graphic
         /// <summary>
         /// msgType decides whether the two adornment fields are present in the stream.
         /// </summary>
-        internal SolmetorGraphicLine(Internal.IspReader br, Internal.IspMsgType msgType)
+        internal SolmetorGraphicLine(Cognex.InSight.Internal.IspReader br, Cognex.InSight.Internal.IspMsgType msgType)
         { ReadBinary(br, msgType); }
         /// <summary>
         /// A plain Line message carries no adornments, so this overload reads without them.
         /// </summary>
-        internal SolmetorGraphicLine(Internal.IspReader br)
-        { ReadBinary(br, Internal.IspMsgType.Line); }
+        internal SolmetorGraphicLine(Cognex.InSight.Internal.IspReader br)
+        { ReadBinary(br, Cognex.InSight.Internal.IspMsgType.Line); }
 
         /// <summary>
         /// Constructs a new line graphic based on the specified graphic.
@@ -274,7 +274,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal void ReadBinary(Internal.IspReader br, Internal.IspMsgType msgType)
+        internal void ReadBinary(Cognex.InSight.Internal.IspReader br, Cognex.InSight.Internal.IspMsgType msgType)
         {
             base.ReadBinary(br);
             mStartPoint.Row = br.ReadSingle();
@@ -283,7 +283,7 @@ namespace Cognex.InSight.Graphic
             mEndPoint.Column = br.ReadSingle();
             // Only plain Line messages lack adornments; every other message type reads two Int16
             // values for them.
-            if (msgType == Internal.IspMsgType.Line)
+            if (msgType == Cognex.InSight.Internal.IspMsgType.Line)
             {
                 mStartPointAdornment = SolmetorGraphicLineAdornment.None;
                 mEndPointAdornment = SolmetorGraphicLineAdornment.None;
@@ -300,11 +300,11 @@ namespace Cognex.InSight.Graphic
             mLabel = br.ReadLabel();
         }
 
-        internal override void WriteBinary(Internal.IspWriter bw)
+        internal override void WriteBinary(Cognex.InSight.Internal.IspWriter bw)
         {
             // The payload is declared as 8 * 4 bytes but only four floats (16 bytes) are written
             // below.
-            bw.Compose(Internal.IspMsgType.EditLineEvent, 0, CellLocation, 8 * 4);
+            bw.Compose(Cognex.InSight.Internal.IspMsgType.EditLineEvent, 0, CellLocation, 8 * 4);
             // Coordinates go back in the read order: start row, start column, end row, end column.
             bw.Write((float)mStartPoint.Row);
             bw.Write((float)mStartPoint.Column);

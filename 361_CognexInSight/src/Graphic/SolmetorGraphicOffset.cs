@@ -11,7 +11,7 @@ namespace Cognex.InSight.Graphic
     {
         #region Construction
 
-        internal SolmetorGraphicOffset(Internal.IspReader br)
+        internal SolmetorGraphicOffset(Cognex.InSight.Internal.IspReader br)
         { ReadBinary(br); }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal override void ReadBinary(Internal.IspReader br)
+        internal override void ReadBinary(Cognex.InSight.Internal.IspReader br)
         {
             base.ReadBinary(br);
             // Stream order: offset row, offset column, origin row, origin column, angle, label.

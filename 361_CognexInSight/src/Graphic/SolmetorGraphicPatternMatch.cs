@@ -7,7 +7,6 @@ namespace Cognex.InSight.Graphic
   using System.Runtime.InteropServices;
 
   using Cognex.InSight.Internal;
-  using Cognex.InSight.Service;
 
   /// <summary>
   /// Pattern-match outline made of line segments, each colored by its weight.

@@ -12,7 +12,7 @@ namespace Cognex.InSight.Graphic
     {
         #region Construction
 
-        internal SolmetorGraphicPoint(Internal.IspReader br)
+        internal SolmetorGraphicPoint(Cognex.InSight.Internal.IspReader br)
         { ReadBinary(br); }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal override void ReadBinary(Internal.IspReader br)
+        internal override void ReadBinary(Cognex.InSight.Internal.IspReader br)
         {
             base.ReadBinary(br);
             // Row then column, followed by the label; WriteBinary sends the coordinates back in
@@ -176,10 +176,10 @@ namespace Cognex.InSight.Graphic
             mLabel = br.ReadLabel();
         }
 
-        internal override void WriteBinary(Internal.IspWriter bw)
+        internal override void WriteBinary(Cognex.InSight.Internal.IspWriter bw)
         {
             // The payload is declared as 8 * 4 bytes while only two floats are written after it.
-            bw.Compose(Internal.IspMsgType.EditPointEvent, 0, CellLocation, 8 * 4);
+            bw.Compose(Cognex.InSight.Internal.IspMsgType.EditPointEvent, 0, CellLocation, 8 * 4);
             bw.Write((float)mLocation.Row);
             bw.Write((float)mLocation.Column);
         }

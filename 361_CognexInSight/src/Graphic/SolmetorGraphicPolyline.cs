@@ -15,7 +15,7 @@ namespace Cognex.InSight.Graphic
     {
         #region Construction
 
-        internal SolmetorGraphicPolyline(Internal.IspReader br)
+        internal SolmetorGraphicPolyline(Cognex.InSight.Internal.IspReader br)
         { ReadBinary(br); }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Cognex.InSight.Graphic
 
         #region Serialization
 
-        internal override void ReadBinary(Internal.IspReader br)
+        internal override void ReadBinary(Cognex.InSight.Internal.IspReader br)
         {
             base.ReadBinary(br);
             int count = br.ReadInt32();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Cognex.InSight.Graphic;
-using Cognex.InSight.Tools;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using Cognex.InSight;
 using Cognex.InSight.Internal;
-using Cognex.InSight.ToolBlock;
 
 namespace Cognex.InSight.Internal
 {

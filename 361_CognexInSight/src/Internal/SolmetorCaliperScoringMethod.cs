@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Cognex.InSight.Resources;
-using Cognex.Telvaren.Framework.UDTs;
 using System.Runtime.InteropServices;
-using Cognex.InSight.Graphics;
 
 namespace Cognex.InSight.Internal
 {

@@ -4,7 +4,6 @@ using System.Drawing.Text;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using Cognex.Telvaren.Implementation;
-using Cognex.Telvaren.Common;
 
 namespace Cognex.InSight.Internal
 {

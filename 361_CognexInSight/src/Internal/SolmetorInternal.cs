@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security;
 using Cognex.Telvaren.Data.Implementation;
-using Cognex.Telvaren.Framework;
 
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren;
@@ -16,7 +15,6 @@ using System.Text;
 using Cognex.Telvaren.Platform;
 using System.Windows.Forms;
 using Cognex.InSight.Resources;
-using Cognex.InSight.CustomUi;
 
 namespace Cognex.InSight.Internal
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using Cognex.Telvaren.Framework;
 using Cognex.Telvaren.Core;
 using Cognex.InSight.Resources;
 using Cognex.InSight.Sensor;

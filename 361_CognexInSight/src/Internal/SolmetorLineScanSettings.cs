@@ -1,9 +1,7 @@
 using System.Runtime.InteropServices;
 using System;
 using System.Globalization;
-using Cognex.Telvaren.Framework;
 using Cognex.Telvaren.Core;
-using Cognex.Telvaren.Common;
 using Cognex.InSight.Sensor;
 
 

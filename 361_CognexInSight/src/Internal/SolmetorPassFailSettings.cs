@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Cognex.CommonNetwork;
 
 namespace Cognex.InSight.Internal
 {

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Cognex.Telvaren.Framework;
 using Cognex.Telvaren.Core;
-using Cognex.Telvaren.Common;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Sensor;
 using System.Diagnostics;

@@ -1,11 +1,9 @@
 using System;
 using Cognex.Telvaren.Data.Implementation;
-using Cognex.InSight.Vpl;
 using Cognex.InSight.Internal;
 using System.Drawing;
 using Cognex.InSight.Controls.Display;
 using System.Collections;
-using Cognex.Vpl;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 

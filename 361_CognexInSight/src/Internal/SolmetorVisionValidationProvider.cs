@@ -8,16 +8,12 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
 using Cognex.Telvaren.Exceptions;
-using Cognex.Telvaren.Osl.VariantDataTypes;
 using Cognex.Telvaren.Services;
 
 using Cognex.InSight;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Resources;
-using Cognex.InSight.Gadgets;
-using Cognex.InSight.Variables;
-using Cognex.CommonNetwork;
 
 #pragma warning disable 1591
 

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 using Cognex.Telvaren.Implementation;
-using Cognex.InSight.Compatibility;
 
 namespace Cognex.InSight.Internal
 {

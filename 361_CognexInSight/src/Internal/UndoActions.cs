@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Cognex.InSight.Cell;
-using Cognex.InSight.Properties;
 using Cognex.InSight.Remoting.Serialization;
 
 namespace Cognex.InSight.Internal

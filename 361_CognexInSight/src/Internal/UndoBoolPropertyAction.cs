@@ -1,4 +1,3 @@
-using Cognex.InSight.Properties;
 using Cognex.InSight.Remoting.Serialization;
 
 namespace Cognex.InSight.Internal

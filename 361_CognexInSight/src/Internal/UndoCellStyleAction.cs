@@ -32,6 +32,11 @@ namespace Cognex.InSight.Internal
 			}
 		}
 
+		public int Cost
+		{
+			get { return BaseCost; }
+		}
+
 		public void SaveState()
 		{
 			m_OldState = m_InSight.Results.Cells.GetCurrentFormatting(m_CellRange);

@@ -1,4 +1,3 @@
-using Cognex.InSight.Properties;
 using Cognex.InSight.Remoting.Serialization;
 using System;
 

@@ -1,4 +1,3 @@
-using Cognex.Telvaren.Framework.Undo;
 using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.Internal

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Cognex.InSight.Bridge.Serialization;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal.Resources;
 using Cognex.InSight.Remoting.Serialization;

@@ -10,15 +10,12 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 using Cognex.Telvaren;
-using Cognex.SolmetorAuctus;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
-using Cognex.InSight.MachineVision;
 using Cognex.InSight.Resources;
 using Cognex.InSight.UserAccess.Internal;
 using Cognex.InSight.UserAccess;
-using Cognex.InSight.Web;
 #endregion
 
 namespace Cognex.InSight.Internal

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cognex.NetworkServer.ServiceBase;
-using Cognex.Telvaren.MessageProtocol;
 
 namespace Cognex.InSight.Internal
 {

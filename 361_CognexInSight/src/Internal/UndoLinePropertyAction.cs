@@ -1,5 +1,4 @@
 using System;
-using Cognex.InSight.Bridge.Serialization;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal.Resources;
 using Cognex.InSight.Remoting.Serialization;

@@ -7,7 +7,6 @@ using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Framework;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Net.Attributes;
 using Cognex.InSight.Sensor;

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Resources;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Core;
 
 namespace Cognex.InSight.Sensor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Cognex.InSight;
-using Cognex.InSight.Core;
 
 namespace Cognex.InSight.Sensor
 {

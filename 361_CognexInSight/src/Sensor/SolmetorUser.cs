@@ -6,13 +6,8 @@ using System.Security.Permissions;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
 
-using Cognex.Telvaren.Framework.Errors;
-using Cognex.Telvaren.Framework;
 using Cognex.InSight.Resources;
-using Cognex.InSight.Core;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Net.Security;
-using Cognex.InSight.Net.FtpClient;
 
 namespace Cognex.InSight.Sensor
 {

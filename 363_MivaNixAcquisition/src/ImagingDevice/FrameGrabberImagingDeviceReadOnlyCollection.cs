@@ -209,7 +209,7 @@ namespace MivaNix.Acquisition.ImagingDevice {
     /// <summary><para>Copies this collection into the specified array of type IFrameGrabber starting at the specified index.</para></summary>
     /// <param name="array"><para>A one-dimensional array of type IFrameGrabber that receives a copy of this collection. This array must have zero based indexing.</para></param>
     /// <param name="arrayIndex"><para>The zero-based array index to begin copying the the elements of this collection.</para></param>
-    public override void CopyTo(MivaNix.Acquisition.ImagingDevice.IFrameGrabber[] array, int arrayIndex) {
+    public override void CopyTo(MivaNix.Acquisition.IFrameGrabber[] array, int arrayIndex) {
       if ((array == null)) {
         throw new ArgumentNullException("array");
       }

@@ -1,14 +1,12 @@
-using Cognex.Rbbt.Meta;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using System;
 using MivaNix.Meta;
-using MivaNix.Core;
 using System.Collections.Generic;
-using Cognex.Rbbt.Reflection;
 using System.Linq;
 namespace MivaNix.MiroDor.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// A variant container representing a dyanimic ordered list of StringCollection.
     /// </summary>

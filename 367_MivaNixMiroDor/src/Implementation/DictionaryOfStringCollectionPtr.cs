@@ -15,6 +15,7 @@ using MivaNix.Meta;
 
 namespace MivaNix.MiroDor.Implementation
 {
+    using EventArgs = System.EventArgs;
 	/// <summary>
 	/// Abstract managed view of a native map from string keys to StringCollection values, exposing
 	/// both the Rbbt and the System.Collections.Generic dictionary contracts. Entries are addressed

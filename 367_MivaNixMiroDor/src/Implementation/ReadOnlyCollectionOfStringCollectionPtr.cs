@@ -1,11 +1,8 @@
-using Cognex.Rbbt.Meta;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using System;
 using MivaNix.Meta;
-using MivaNix.Core;
 using System.Collections.Generic;
-using Cognex.Rbbt.Reflection;
 namespace MivaNix.MiroDor.Implementation
 {
     /// <summary>

@@ -67,6 +67,22 @@ namespace Cognex.Designer.Core.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to {0}: {1}.
+        /// </summary>
+        public static string ID_PROJECTCONTENT_TOSTRING {
+            get {
+                return "{0}: {1}";
+            }
+        }
+        
+        /// <summary>
+        ///   Formats a string similar to Error invoking {0}: {1}.
+        /// </summary>
+        public static string ContextErrorInvoking(string target, string message) {
+            return string.Format("Error invoking {0}: {1}", target, message);
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to A segment name matches a reserved word..
         /// </summary>
         public static string ASegmentNameMatchesAReservedWord {

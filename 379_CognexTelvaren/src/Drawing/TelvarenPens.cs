@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cognex.Telvaren.Serialization;
-using Cognex.Telvaren.CodeContracts;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.IO;

@@ -20,7 +20,7 @@ namespace Cognex.Telvaren.Platform
 		string GetSystemSettingsPath();
 		bool SetSystemSettings(string path);
 
-		TelvarenCogNamerDeviceInfo GetDeviceInfo();
+		Net.TelvarenCogNamerDeviceInfo GetDeviceInfo();
 
 		void RestartPlatform();
 		void ResetToFactoryDefaults();	// BIG RED OL' BUTTON.  BEWARE!!  

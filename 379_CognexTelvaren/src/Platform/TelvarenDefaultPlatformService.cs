@@ -1,13 +1,10 @@
 using System;
 using Cognex.Telvaren.Net;
 using System.IO;
-using Cognex.Telvaren.Interop;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Net.Implementation;
 using Cognex.Telvaren.Net.Implementation.Attributes;
 using Cognex.Telvaren;
-using Cognex.Telvaren.Reflection;
-using Cognex.Telvaren.Settings;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Services;

@@ -1,7 +1,6 @@
 using System;
 
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.SimpleImaging;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Services;

@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using Cognex.Telvaren.TypeMapping;
-using Cognex.Telvaren.Logging;
 using Cognex.Telvaren.Exceptions;
 
 using Cognex.Telvaren.Serialization;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
-using Cognex.Telvaren.Parsing;
 using Cognex.Telvaren.ComponentModel;
 
 namespace Cognex.Telvaren.Serialization

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 using System;
 using MivaNix;
 using MivaNix.Display.Implementation;
@@ -10,6 +11,7 @@ using MivaNix.Private;
 
 namespace MivaNix.Display.Private
 {
+    using EventArgs = System.EventArgs;
 	#region IRbbtDisplay Abstract Class Declaration
 	/// <summary>
 	/// Abstract contract for the image display panel. The Sf constants are single-bit flags, so

@@ -1,3 +1,4 @@
+using Rbbt = Cognex.Rbbt;
 using System;
 using MivaNix.Display.Interop;
 using MivaNix.Display.Implementation;

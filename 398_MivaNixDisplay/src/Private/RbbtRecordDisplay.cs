@@ -225,7 +225,7 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         }
     }
 
-    public override event System.EventHandler<MivaNix.ShapeEventArgs> ShapeClick
+    public override event System.EventHandler<MivaNix.Display.ShapeEventArgs> ShapeClick
     {
         add
         {
@@ -239,7 +239,7 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         }
     }
 
-    public override event System.EventHandler<MivaNix.ShapeEventArgs> ShapeDragStop
+    public override event System.EventHandler<MivaNix.Display.ShapeEventArgs> ShapeDragStop
     {
         add
         {
@@ -2220,7 +2220,7 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: ShapeClick
-        public class ShapeClickEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ShapeEventArgs>
+        public class ShapeClickEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.ShapeEventArgs>
         {
             RbbtRecordDisplayShapeClickEventCallback callback;
 
@@ -2242,7 +2242,7 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: ShapeDragStop
-        public class ShapeDragStopEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ShapeEventArgs>
+        public class ShapeDragStopEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.ShapeEventArgs>
         {
             RbbtRecordDisplayShapeDragStopEventCallback callback;
 

@@ -7,18 +7,6 @@ using System.Threading;
 namespace System.Threading
 {
     /// <summary>
-    /// The state argument is accepted and discarded, so marking a member with this attribute
-    /// records nothing about how a debugger should show it.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple=false)]
-    internal sealed class DebuggerBrowsableAttribute : Attribute
-    {
-        internal DebuggerBrowsableAttribute(DebuggerBrowsableState state)
-        {
-        }
-    }
-
-    /// <summary>
     /// Post and Send both pass the delegate and the state, wrapped in a one-element array, to the
     /// supplied callbacks. Whether work runs synchronously depends only on those callbacks.
     /// </summary>

@@ -7,7 +7,6 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 	using Cognex.Telvaren.Geometry;
 	using Cognex.Telvaren.Imaging;
     using Cognex.Telvaren.Imaging.Implementation;
-	using Cognex.Telvaren.Imaging.Internal;
     using Cognex.Telvaren.Services;
     using Cognex.Telvaren.ComponentModel;
 

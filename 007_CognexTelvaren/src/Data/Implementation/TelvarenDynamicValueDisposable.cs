@@ -1,6 +1,5 @@
 using System;
 
-using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Data.Implementation
 {

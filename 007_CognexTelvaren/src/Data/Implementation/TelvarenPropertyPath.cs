@@ -1,4 +1,3 @@
-using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Data.Implementation
 {

@@ -11,7 +11,7 @@ namespace Cognex.Telvaren.Data.Implementation
     /// </summary>
     /// <typeparam name="ItemType">Type of items in the table.</typeparam>
     [ComVisible(false)]
-    public class TelvarenTable<ItemType> : TelvarenChangedEvent, ITelvarenEditableTable<ItemType>
+    public class TelvarenTable<ItemType> : TelvarenChangedEvent, ITelvarenEditableTable<ItemType>, IList<ItemType>
     {
         /// <summary>
         /// Kept sorted in ascending order of each location's hash code. IndexOfLocation's binary

@@ -1,6 +1,5 @@
 using System;
 using Cognex.Telvaren;
-using Cognex.Telvaren.Common;
 using Cognex.Telvaren.Core;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;

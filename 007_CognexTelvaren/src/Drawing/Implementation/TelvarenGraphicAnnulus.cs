@@ -4,10 +4,7 @@ using System.Drawing;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
-using Cognex.Telvaren.Data.Serialization;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Errors;
-using Cognex.Telvaren.Resources;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {

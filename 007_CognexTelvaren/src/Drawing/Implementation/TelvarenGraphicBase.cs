@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Cognex.Telvaren.Common;
 using Cognex.Telvaren.Core;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
@@ -460,6 +459,14 @@ namespace Cognex.Telvaren.Drawing.Implementation
             // The caller owns the returned image and must dispose it. FillWithMask does this with
             // a using block.
             return maskImage;
+        }
+
+        /// <summary>
+        /// Draws the graphic into a mask for a transparency effect; graphics that support masks override it.
+        /// </summary>
+        protected virtual void FillMask(ITelvarenSurface surface, ITelvarenBrush foreground, ITelvarenBrush background)
+        {
+            throw new System.NotSupportedException();
         }
 
 

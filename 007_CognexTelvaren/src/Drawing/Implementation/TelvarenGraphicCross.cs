@@ -1,6 +1,5 @@
 using System;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Data.Serialization;
 using Cognex.Telvaren.Diagnostics;
 
 namespace Cognex.Telvaren.Drawing.Implementation

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Cognex.Telvaren.Core;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Drawing;
-using Cognex.Telvaren.Gui;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
 

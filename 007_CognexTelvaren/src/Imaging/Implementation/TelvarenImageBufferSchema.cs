@@ -4,7 +4,6 @@ namespace Cognex.Telvaren.Imaging.Implementation
     using System.Diagnostics.CodeAnalysis;
     
     
-    using Cognex.Telvaren.Under;
     
     using Cognex.Telvaren.Serialization;
     

@@ -3,7 +3,6 @@ namespace Cognex.Telvaren.Imaging.Implementation
     using System;
     using System.Diagnostics.CodeAnalysis;
     
-    using Cognex.Telvaren.Under;
     
     public class TelvarenImageData : ITelvarenImageData
     {

@@ -4,9 +4,7 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Net;
 using Cognex.Telvaren.Net.Implementation;
-using Cognex.Telvaren.Resources;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Utility.Implementation;
 
 namespace Cognex.Telvaren.Net.Implementation
 {

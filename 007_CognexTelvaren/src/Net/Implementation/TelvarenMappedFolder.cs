@@ -1,7 +1,6 @@
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Net.Ftp;
-using Cognex.Telvaren.Resource;
 using Cognex.Telvaren.Services;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Cognex.Telvaren.Serialization.Interface;
 using Cognex.Telvaren.Exceptions;
 
 namespace Cognex.Telvaren.Serialization.Implementation

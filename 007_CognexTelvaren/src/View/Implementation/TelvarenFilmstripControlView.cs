@@ -10,8 +10,6 @@ using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.UIAutomation;
-using Cognex.Telvaren.Utilities;
 using Cognex.Telvaren.View;
 
 using DrawImage = Cognex.Telvaren.Imaging.Implementation.TelvarenImage;

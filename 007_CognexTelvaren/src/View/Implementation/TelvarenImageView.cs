@@ -5,8 +5,6 @@ using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.Drawing;
-using Cognex.Telvaren.Interfaces;
-using Cognex.Telvaren.Internal;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;

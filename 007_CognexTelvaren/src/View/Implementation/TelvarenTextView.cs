@@ -11,8 +11,6 @@ using Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
-using Cognex.Telvaren.Localization;
-using Cognex.Telvaren.Resources.Localization;
 using Cognex.Telvaren.UserInterface;
 
 namespace Cognex.Telvaren.View.Implementation

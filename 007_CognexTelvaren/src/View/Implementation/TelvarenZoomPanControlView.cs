@@ -3,7 +3,6 @@
 using System;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Services.Implementation;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.UserInterface;

@@ -1,7 +1,6 @@
 using System;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
-using Cognex.Telvaren.DataModel;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.Telvaren.InSight.CellContent;

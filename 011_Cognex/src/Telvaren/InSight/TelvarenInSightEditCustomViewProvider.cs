@@ -1,4 +1,3 @@
-using Cognex.Architecture.Common;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
@@ -8,7 +7,6 @@ using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Common;
-using Cognex.Telvaren.Resources;
 using Cognex.Telvaren.UserInterface;
 
 namespace Cognex.Telvaren.InSight

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cognex.Architecture.Common;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
@@ -9,9 +8,7 @@ using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Resources;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Graphics;
 using Cognex.Telvaren.Drawing;
 
 namespace Cognex.Telvaren.InSight

@@ -1,5 +1,4 @@
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Diagnostics.Extensions;
 
 namespace Cognex.Telvaren.InSight
 {

@@ -8,7 +8,6 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.DataModel;
 using Cognex.Telvaren.InSight;
 using Cognex.Telvaren.Properties;
 using Cognex.Telvaren.UserInterface;

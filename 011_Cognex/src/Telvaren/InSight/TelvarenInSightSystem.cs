@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-using Cognex.Telvaren.Authorization;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Controls;
@@ -25,7 +24,6 @@ using Cognex.Telvaren.InSight;
 using Cognex.Telvaren.InSight.CellContent;
 using Cognex.Telvaren.InSight.Controls;
 using Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune;
-using Cognex.Telvaren.InSight.UserInterface;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.View;

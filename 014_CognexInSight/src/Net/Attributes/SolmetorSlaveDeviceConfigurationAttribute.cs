@@ -1,6 +1,5 @@
 using Cognex.InSight.Internal;
 using Cognex.InSight.Internal.Resources;
-using Cognex.InSight.Sensor.Attributes;
 
 namespace Cognex.InSight.Net.Attributes
 {

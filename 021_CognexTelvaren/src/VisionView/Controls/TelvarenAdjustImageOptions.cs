@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Cognex.Telvaren.Communication;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Drawing;
-using Cognex.Telvaren.Globalization;
 using Cognex.Telvaren.PlugIn;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.VisionView.Common;
 using Cognex.VisionView.Platform;
-using Cognex.VisionView.Platform.Sockets.Protocols;
 
 namespace Cognex.Telvaren.VisionView.Controls
 {

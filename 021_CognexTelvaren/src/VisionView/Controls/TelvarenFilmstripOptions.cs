@@ -7,7 +7,6 @@ using Cognex.Telvaren.Common;
 using Cognex.Telvaren.Core;
 using Cognex.Telvaren.Controls;
 using System.Diagnostics.CodeAnalysis;
-using Cognex.Telvaren.Framework.CommandManager;
 using Cognex.VisionView.Platform;
 
 #endregion

@@ -6,7 +6,6 @@ using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.PlugIn.Embedded.ExternalImages;
-using Cognex.Telvaren.Transport.Component;
 using Cognex.Telvaren.UserInterface;
 
 

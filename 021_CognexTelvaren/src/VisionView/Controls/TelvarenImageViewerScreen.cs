@@ -14,7 +14,6 @@ using Cognex.Telvaren.Services;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.Telvaren.VisionView.Controls.EmbeddedPlugIns.ExternalImages;
 using Cognex.Telvaren.VisionView.Controls.Properties;
 using Point=System.Drawing.Point;
 

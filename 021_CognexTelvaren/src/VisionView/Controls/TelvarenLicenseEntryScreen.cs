@@ -13,7 +13,6 @@ using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Implementation;
 
-using Cognex.VisionView.Common.Resources.Text;
 using Cognex.VisionView.Platform;
 
 #endregion Using Directives

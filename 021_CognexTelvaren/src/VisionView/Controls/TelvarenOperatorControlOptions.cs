@@ -11,7 +11,7 @@ namespace Cognex.Telvaren.VisionView.Controls {
   /// <summary>
   ///   The Operator Controls configuration screen.
   /// </summary>
-  internal class TelvarenOperatorControlOptions : TelvarenScreen {
+  internal partial class TelvarenOperatorControlOptions : TelvarenScreen {
     private TelvarenOperatorControls _operatorControls;
     private TelvarenOKCancelPresenter _closePresenter;
     private TelvarenGroupAlignmentPresenter _alignmentPresenter;

@@ -4,15 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Cognex.Telvaren.Controls;
-using Cognex.Telvaren.TestProvider;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.PlugIn;
-using Cognex.Telvaren.Resources;
 using Cognex.Telvaren.UserInterface;
-using Cognex.Telvaren.VisionTool;
 using Cognex.Telvaren.VisionView.Controls.Properties;
 using Cognex.VisionView;
 using Cognex.VisionView.Common;

@@ -11,7 +11,6 @@ using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Implementation;
-using Cognex.Telvaren.Skins;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;

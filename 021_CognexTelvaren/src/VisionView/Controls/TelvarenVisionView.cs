@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using Cognex.Telvaren.Reflection;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Application;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Controls;

@@ -11,7 +11,6 @@ namespace Cognex.Telvaren.VisionView.Controls
   using System.ComponentModel;
   using Cognex.Telvaren.ComponentModel;
   using Cognex.Telvaren.Imaging;
-  using Cognex.Telvaren.ComponentModel.Data;
   using Cognex.Telvaren.UserInterface;
   using Cognex.Telvaren.Controls;
   using Cognex.Telvaren.ComponentModel.Implementation;

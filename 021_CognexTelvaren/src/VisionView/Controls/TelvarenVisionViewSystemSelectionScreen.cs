@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Cognex.Telvaren;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
-using Cognex.Telvaren.ComponentModel.Handlers;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Data;

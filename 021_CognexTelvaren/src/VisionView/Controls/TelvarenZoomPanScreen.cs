@@ -16,8 +16,6 @@ using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.ComponentModel.Implementation.SystemGroup;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Imaging.Operations;
-using Cognex.Telvaren.Queues;
 using Cognex.VisionView.Common;
 
 

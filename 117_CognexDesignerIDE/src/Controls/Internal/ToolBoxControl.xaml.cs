@@ -1,7 +1,7 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Attributes;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.ComponentMetadataOrdering;

@@ -1,5 +1,5 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 
 namespace Cognex.Designer.IDE.Internal.Commands;
 

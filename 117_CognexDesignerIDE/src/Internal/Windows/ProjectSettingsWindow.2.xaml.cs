@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.IDE.Properties;
 using Cognex.Designer.IDE.Views;
 using Cognex.Designer.Themes.Controls;

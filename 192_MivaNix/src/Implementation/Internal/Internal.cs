@@ -471,7 +471,7 @@ public sealed class GraphicMultiPen : ChangedEventShareableBase, IGraphicMultiPe
 /// <summary>
 /// Provides access to the pixel memory of a 16-bit image.
 /// </summary>
-public sealed class Image16PixelMemory : ShareableBase, MivaNix.Implementation.Internal.IImage16PixelMemory, Cognex.Rbbt.IObject {
+public sealed class Image16PixelMemory : ShareableBase, MivaNix.IImage16PixelMemory, Cognex.Rbbt.IObject {
 #pragma warning disable 1591
   public override Cognex.Rbbt.Interop.IInteropHandle Handle {
     get {

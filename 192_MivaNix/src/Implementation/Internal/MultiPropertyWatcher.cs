@@ -18,7 +18,7 @@ namespace MivaNix.Implementation.Internal
 		/// Both arguments are converted before the native call; the path collection is passed as
 		/// its native handle.
 		/// </summary>
-		public MultiPropertyWatcher(object subject, MivaNix.Implementation.StringCollection propertyPaths)
+		public MultiPropertyWatcher(object subject, MivaNix.StringCollection propertyPaths)
 		{			
 			InteropVariant subject_tmp = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);
 			var status = InteropSupport.MivaNix_Implementation_Internal_MultiPropertyWatcher_Construct_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_StringCollection_(subject_tmp, Cognex.Rbbt.Interop.Conversion.ToHandle(propertyPaths), out var result);

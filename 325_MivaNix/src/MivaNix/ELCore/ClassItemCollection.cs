@@ -1,5 +1,6 @@
 namespace MivaNix.ELCore
 {
+    using EventArgs = System.EventArgs;
     using System;
     using System.Diagnostics;
     using System.Linq;
@@ -8,6 +9,7 @@ namespace MivaNix.ELCore
     using Cognex.Rbbt;
     using Cognex.Rbbt.Be.Ext;
     using Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
     using MivaNix.Implementation;
     using MivaNix.ELCore.Implementation;
     using MivaNix.Meta;

@@ -11,7 +11,7 @@ namespace MivaNix.ELCore
     /// Links a class item to a shape, with the work done in native code. The wrapper holds only an
     /// interop handle, and a null handle means the object is disposed.
     /// </summary>
-    public class ClassItemToShapeAssignment : global::MivaNix.ELCore.ChangedEventShareableBase, global::Cognex.Rbbt.IObject
+    public class ClassItemToShapeAssignment : global::MivaNix.ChangedEventShareableBase, global::Cognex.Rbbt.IObject
     {
         /// <summary>
         /// Native entry points for this type. Each one returns instance data that carries an error
@@ -66,7 +66,7 @@ namespace MivaNix.ELCore
             /// <summary>
             /// Bridges native Changed callbacks to managed EventHandler subscribers.
             /// </summary>
-            public class ChangedEvent : Ci.InteropEventHandler<global::MivaNix.ELCore.ChangedEventArgs>
+            public class ChangedEvent : Ci.InteropEventHandler<global::MivaNix.ChangedEventArgs>
             {
                 
                 private InteropSupport.ClassItemToShapeAssignmentChangedEventCallback callback;
@@ -155,7 +155,7 @@ namespace MivaNix.ELCore
             this._interopHandle = handle;
         }
         
-        public override event System.EventHandler<MivaNix.ELCore.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             add
             {

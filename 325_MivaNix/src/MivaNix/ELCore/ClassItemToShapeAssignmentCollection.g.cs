@@ -1,5 +1,6 @@
 namespace MivaNix.ELCore
 {
+    using EventArgs = System.EventArgs;
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Linq;
@@ -8,6 +9,7 @@ namespace MivaNix.ELCore
     using global::System.Diagnostics.CodeAnalysis;
     using global::Cognex.Rbbt;
     using global::Cognex.Rbbt.Interop;
+    using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
     using global::MivaNix;
     using global::MivaNix.Meta;
     

@@ -7,7 +7,7 @@ namespace MivaNix.ELCore
    /// A class label of the segmentation, exposing its class name and identifier.
    /// </summary>
    public interface IClassItem : 
-      MivaNix.Changed.IChangedEvent, 
+      MivaNix.IChangedEvent, 
       Cognex.Rbbt.IObject
    {
       

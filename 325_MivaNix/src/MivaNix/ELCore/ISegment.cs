@@ -8,7 +8,7 @@ namespace MivaNix.ELCore
    /// region.
    /// </summary>
    public interface ISegment : 
-      MivaNix.Changed.IChangedEvent, 
+      MivaNix.IChangedEvent, 
       Cognex.Rbbt.IObject
    {
       
@@ -23,7 +23,7 @@ namespace MivaNix.ELCore
       /// <summary>
       /// Returns one result per class, each with its own heat map.
       /// </summary>
-      MivaNix.ELCore.SegmentResults Execute(MivaNix.ELCore.IImage image, MivaNix.ELCore.IRegion region);
+      MivaNix.ELCore.SegmentResults Execute(MivaNix.IImage image, MivaNix.IRegion region);
    
    }
 }

@@ -10,7 +10,7 @@ namespace MivaNix.ELCore
       Cognex.Rbbt.IObject
    {
       
-      MivaNix.ELCore.Image8Grey Heatmap{  get;}
+      MivaNix.Image8Grey Heatmap{  get;}
       
       MivaNix.ELCore.IClassItem ClassItem{  get;}
    

@@ -43,7 +43,7 @@ using System.Linq;
       }
    
       
-      public MivaNix.ELCore.IImage BoundedInputImage
+      public MivaNix.IImage BoundedInputImage
       {
          get
          {

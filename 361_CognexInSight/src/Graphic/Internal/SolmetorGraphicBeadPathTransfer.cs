@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cognex.InSight.Internal;
-using Cognex.Windows;
 using Cognex.Telvaren.Diagnostics;
 
 namespace Cognex.InSight.Graphic.Internal

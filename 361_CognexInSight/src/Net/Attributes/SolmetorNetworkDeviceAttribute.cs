@@ -1,5 +1,4 @@
 using System;
-using Cognex.Telvaren.Util;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;

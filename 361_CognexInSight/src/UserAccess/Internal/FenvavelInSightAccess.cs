@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cognex.Telvaren.Common;
 
 namespace Cognex.InSight.UserAccess.Internal
 {

@@ -1,9 +1,7 @@
 using System;
 
 using MivaNix.Meta;
-using Cognex.Rbbt.TypeMapping;
 using Cognex.Rbbt.Interop;
-using MivaNix.Core.Marshalling;
 
 namespace MivaNix.Acquisition.Implementation.Internal
 {

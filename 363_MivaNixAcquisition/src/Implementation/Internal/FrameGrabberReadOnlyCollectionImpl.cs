@@ -1,10 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 
-using MivaNix.Core;
 using MivaNix.Meta;
 using Cognex.Rbbt.Interop;
-using Cognex.Rbbt.TypeMapping;
 using MivaNix.Acquisition.Implementation;
 using MivaNix.Acquisition.Implementation.Internal;
 

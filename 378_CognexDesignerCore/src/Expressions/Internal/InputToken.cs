@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Security;
 using System.Text.RegularExpressions;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Tags;
 
 namespace Cognex.Designer.Core.Expressions.Internal;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Core.Functions;
+using Cognex.Designer.Core.Internal.Commands;
 using Cognex.Diagnostics.Logging;
 using System.Linq;
 using System.Runtime.Serialization;

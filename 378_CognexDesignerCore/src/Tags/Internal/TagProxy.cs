@@ -1,5 +1,5 @@
 using System;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Internal;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;

@@ -1,10 +1,8 @@
 using System;
 using System.Net.NetworkInformation;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Compat;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Transport;
 using Cognex.Telvaren.Net;
 using Cognex.Telvaren.Net.Implementation;
 using Cognex.Telvaren.Net.Implementation.Attributes;

@@ -4,9 +4,7 @@ using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Implementation;
-using Cognex.Telvaren.Quality;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Tool;
 
 namespace Cognex.Telvaren.ComponentModel.Implementation
 {

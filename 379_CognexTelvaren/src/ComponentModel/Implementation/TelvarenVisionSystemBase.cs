@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Services.Implementation;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.ComponentModel;

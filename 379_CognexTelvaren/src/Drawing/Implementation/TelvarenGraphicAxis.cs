@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using clr = System.ComponentModel;
-using Cognex.Telvaren.Collections;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Geometry;
 

@@ -8,7 +8,6 @@ namespace Cognex.Telvaren.Net.Implementation
     using System.Globalization;
     using System.Net;
     using System.Text;
-    using Cognex.Telvaren.Net.Implementation.Security;
     using Cognex.Telvaren.Net.Implementation.Attributes;
     using Cognex.Telvaren.ComponentModel;
     using Cognex.Telvaren.Core;

@@ -4,14 +4,13 @@ using System.Net.Sockets;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Net.Implementation.Attributes;
 using System.Text;
-using ErrorCodes = Cognex.Telvaren.Interop.ErrorCodes;
 
 namespace Cognex.Telvaren.Net.Implementation
 {
     /// <summary>
     /// A single typed record of a CogNamer packet.
     /// </summary>
-    internal class TelvarenCogNamerRecord
+    public class TelvarenCogNamerRecord
     {
         private TelvarenCogNamerAttributeType _type;
         private byte[] _data;

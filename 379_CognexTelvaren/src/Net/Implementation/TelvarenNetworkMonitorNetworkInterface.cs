@@ -15,7 +15,7 @@ namespace Cognex.Telvaren.Net.Implementation
     /// This class should not be used externally, but rather used as a helper class 
     /// for other, more general classes.
     /// </summary>
-    internal class TelvarenNetworkMonitorNetworkInterface : IDisposable
+    public class TelvarenNetworkMonitorNetworkInterface : IDisposable
     {
         private const int NamerPort         = 1069;
 

@@ -11,14 +11,10 @@ namespace Cognex.Telvaren.Net.Implementation
 	using System.Drawing.Design;
 	using System.Xml.Serialization;
 	using Cognex.Telvaren.Core;
-	using Cognex.Telvaren.Net.Design.Implementation;
 	using Cognex.Telvaren.Net.Implementation.Attributes;
 	using Cognex.Telvaren.ComponentModel;
 	using Cognex.Telvaren.ComponentModel.Implementation;
-	using Cognex.Telvaren.Converters;
 	using Cognex.Telvaren.Exceptions;
-	using Cognex.Telvaren.Mapping;
-	using Cognex.Telvaren.Mapping.Implementation;
 	using Cognex.Telvaren.Platform;
 	#region Exceptions
 	/// <summary>
@@ -232,10 +228,7 @@ namespace Cognex.Telvaren.Net.Implementation
 	using Cognex.Telvaren.Net.Implementation.Attributes;
 	using Cognex.Telvaren.ComponentModel;
 	using Cognex.Telvaren.ComponentModel.Implementation;
-	using Cognex.Telvaren.Converters;
 	using Cognex.Telvaren.Exceptions;
-	using Cognex.Telvaren.Mapping;
-	using Cognex.Telvaren.Mapping.Implementation;
 
 	#region TelvarenCogNamerPacketEventArgs
 	/// <summary>
@@ -379,10 +372,7 @@ namespace Cognex.Telvaren.Net.Implementation
 	using Cognex.Telvaren.Net.Implementation.Attributes;
 	using Cognex.Telvaren.ComponentModel;
 	using Cognex.Telvaren.ComponentModel.Implementation;
-	using Cognex.Telvaren.Converters;
 	using Cognex.Telvaren.Exceptions;
-	using Cognex.Telvaren.Mapping;
-	using Cognex.Telvaren.Mapping.Implementation;
 
 	#region TelvarenPacketReceivedEventArgs
 	/// <summary>
@@ -674,11 +664,8 @@ namespace Cognex.Telvaren.Platform
 
 	using Cognex.Telvaren.ComponentModel;
 	using Cognex.Telvaren.ComponentModel.Implementation;
-	using Cognex.Telvaren.Converters;
-	using Cognex.Telvaren.Mapping.Implementation;
 	using Cognex.Telvaren.Net.Implementation;
 	using Cognex.Telvaren.Platform.Implementation;
-	using Cognex.Telvaren.Platform.UIElements;
 
 	#region TelvarenPlatformLibrary
 	/// <summary>
@@ -820,7 +807,7 @@ namespace Cognex.Telvaren.Platform
 		/// <summary>
 		/// Gets the device info object ( name/value pairs...).
 		/// </summary>
-		public static TelvarenCogNamerDeviceInfo GetDeviceInfo() {
+		public static Net.TelvarenCogNamerDeviceInfo GetDeviceInfo() {
 			InitializeService();
 			return __platformService.GetDeviceInfo();
 		}

@@ -7,7 +7,6 @@ using System.IO;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.SimpleImaging;
 using System.Security.AccessControl;
 
 namespace Cognex.Telvaren.PlugIn.Implementation

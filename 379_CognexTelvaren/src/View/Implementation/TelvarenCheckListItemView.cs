@@ -4,7 +4,6 @@ using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Collections;
 
 namespace Cognex.Telvaren.View.Implementation
 {

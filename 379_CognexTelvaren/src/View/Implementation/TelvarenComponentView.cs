@@ -12,7 +12,6 @@ using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Properties;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.Telvaren.Collections;
 
 namespace Cognex.Telvaren.View.Implementation
 {

@@ -12,7 +12,6 @@ using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Properties;
 using Cognex.Telvaren.UserInterface;
 using PropertyDescriptorCollection = System.ComponentModel.PropertyDescriptorCollection;
-using Cognex.Telvaren.Tasks;
 
 namespace Cognex.Telvaren.View.Implementation
 {

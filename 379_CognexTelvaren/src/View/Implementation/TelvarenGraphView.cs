@@ -4,7 +4,6 @@ using System.Globalization;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Runtime.Tracing;
 using Cognex.Telvaren.Data;
 
 namespace Cognex.Telvaren.View.Implementation

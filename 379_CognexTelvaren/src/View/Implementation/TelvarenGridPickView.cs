@@ -4,7 +4,6 @@ using System.Linq;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.View.Implementation
 {

@@ -5,7 +5,6 @@ using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Runtime.Tracing;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Imaging.Implementation;
 

@@ -8,7 +8,6 @@ using Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Geometry.Implementation;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.ComponentModel.CodeDom;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;

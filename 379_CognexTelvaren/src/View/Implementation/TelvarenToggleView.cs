@@ -5,7 +5,6 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.UserInterface;
 using System.ComponentModel;
 using Cognex.Telvaren.Drawing.Implementation;
-using Cognex.Telvaren.Resources;
 using Cognex.Telvaren.Imaging;
 
 namespace Cognex.Telvaren.View.Implementation

@@ -1,5 +1,4 @@
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Resource;
 
 namespace Cognex.Telvaren.Platform
 {

@@ -13,7 +13,7 @@ namespace Cognex.Telvaren.Platform
 		/// <summary>
 		/// Gets the current Synchronization Context of the primary thread.
 		/// </summary>
-		MySynchronizationContext SyncContext { get; }
+		System.Threading.MySynchronizationContext SyncContext { get; }
 	}
 
 }

@@ -1,7 +1,6 @@
 using System.Net;
 using System.Threading;
 
-using Cognex.Telvaren.Threading;
 using Cognex.Telvaren.ComponentModel;
 
 namespace Cognex.Telvaren.Platform

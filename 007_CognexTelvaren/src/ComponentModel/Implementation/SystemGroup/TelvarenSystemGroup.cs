@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using Cognex.Telvaren;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Extensions;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;

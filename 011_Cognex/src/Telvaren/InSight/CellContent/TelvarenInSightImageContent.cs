@@ -6,7 +6,6 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Reflection;
 using System.Runtime.CompilerServices;
 namespace Cognex.Telvaren.InSight.CellContent
 {

@@ -10,7 +10,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Symbolic;
 
 
 namespace Cognex.Telvaren.InSight.Graphics

@@ -10,11 +10,9 @@ namespace Cognex.Telvaren.PlugIn.Embedded.ExternalImages
    using Cognex.Telvaren.PlugIn;
    using Cognex.Telvaren.UserInterface;
    using Cognex.Telvaren.Net.Implementation;
-   using Cognex.Common.Implementation;
 
    using Cognex.Telvaren.VisionView;
    using Cognex.Telvaren.VisionView.Controls;
-   using Cognex.Telvaren.VisionView.Controls.EmbeddedPlugIns.ExternalImages;
    using Cognex.Telvaren.Imaging.Implementation;
 
    /// <summary>

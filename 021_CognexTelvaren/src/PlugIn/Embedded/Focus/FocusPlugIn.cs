@@ -10,7 +10,6 @@ using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Utility;
 using Cognex.Telvaren.VisionView;
 using Cognex.Telvaren.VisionView.Controls;
 using Strings=Cognex.Telvaren.VisionView.Strings;

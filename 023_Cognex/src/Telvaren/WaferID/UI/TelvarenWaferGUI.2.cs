@@ -14,24 +14,15 @@ using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.IO;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Drawing.Implementation;
-using Cognex.Telvaren.Services.Implementation;
-using Cognex.Telvaren.Definition;
-using Cognex.Telvaren.Definition.Subdefinition;
-using Cognex.Telvaren.Definition.Implementation;
-using Cognex.Telvaren.Extensibility;
 using Cognex.Telvaren.WaferID.Controls;
 using Cognex.Telvaren.WaferID.UI;
 using Cognex.Telvaren.WaferID.UI.EnumValues;
 
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Design;
 
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.Platform;
 using Cognex.Diagnostics;
-using Cognex.Telvaren.Common;
-using Cognex.Telvaren.Definition.Subdefinition.Implementation.Wafer;
 
 namespace Cognex.Telvaren.WaferID.UI {
     public partial class TelvarenWaferGUI : System.Windows.Forms.UserControl, ITelvarenZoomPanViewControllerService {

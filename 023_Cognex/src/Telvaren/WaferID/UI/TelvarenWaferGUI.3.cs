@@ -5,11 +5,7 @@ using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
 using Cognex.Telvaren;
 using Cognex.Telvaren.WaferID.Controls;
-using Cognex.Telvaren.Tools;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.UI;
-using Cognex.Telvaren.Common;
-using Cognex.Telvaren.OCR;
 
 
 

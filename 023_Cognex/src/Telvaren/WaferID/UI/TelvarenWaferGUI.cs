@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Cognex.Telvaren.Drawing.Implementation;
-using Cognex.Telvaren.WaferID.Extensions;
 using Cognex.Telvaren.View.Implementation;
 using Cognex.Telvaren.WaferID.Controls;
 using Cognex.Telvaren.Drawing;

@@ -5,8 +5,6 @@
 
 #region Using Directives
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Shapes;
-using Cognex.Telvaren.ShapesModel;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
 using Cognex.Telvaren.WaferID.Controls;
@@ -15,23 +13,12 @@ using Cognex.InSight;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Net;
-using Cognex.InSight.Security;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
 using Cognex.InSight.WaferID.WaferIDControl.Resources;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.ReadMapControl;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.TabControls;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.TabControls.Analyze.ResultsControls;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.TabControls.AppSetup.FilterControls;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.TabControls.AppSetup.LightingControls;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.TabControls.AppSetup.GeometryControls;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Controls.TabControls.AppSetup.AdvanceControls;
 using System; 
-using Cognex.Telvaren.Devices;
-using Cognex.Explorer.Interfaces.SubTree.Actions;
 using Cognex.Telvaren.WaferID;
-using Cognex.Telvaren.WaferID.Properties;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;

@@ -1,6 +1,5 @@
 namespace Cognex.Telvaren.WaferID.UI {
     using Cognex.Telvaren;
-    using Cognex.Telvaren.AssetSecurityCore;
     using Cognex.Telvaren.ComponentModel;
     using Cognex.Telvaren.ComponentModel.Implementation;
     using Cognex.Telvaren.Controls;
@@ -8,7 +7,6 @@ namespace Cognex.Telvaren.WaferID.UI {
     using Cognex.Telvaren.WaferID.Controls;
     using Cognex.InSight;
     using Cognex.InSight.Controls.Display;
-    using Cognex.InSight.Core;
     using Cognex.InSight.WaferID.WaferIDControl;
     using Cognex.InSight.WaferID.WaferIDControl.Communication;
     using Cognex.InSight.WaferID.WaferIDControl.Resources;

@@ -6,23 +6,18 @@ namespace Cognex.Telvaren.WaferID.UI
     using System.Threading;
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
-    using Cognex.Telvaren.Operators;
-    using Cognex.DataManager;
 
     using Cognex.InSight;
     using Cognex.InSight.Controls;
     using Cognex.InSight.Controls.Display;
     using Cognex.InSight.WaferID;
-    using Cognex.InSight.Controls.Graphics;
     using Cognex.InSight.WaferID.WaferIDControl;
     using Cognex.InSight.WaferID.WaferIDControl.UI;
     using Cognex.InSight.WaferID.WaferIDControl.Communication;
     using Cognex.InSight.WaferID.WaferIDControl.Resources;
 
-    using Cognex.Telvaren.Framework.Configuration;
     using Cognex.Telvaren.Controls;
     using Cognex.Telvaren.ComponentModel.Implementation;
-    using Cognex.Telvaren.Tools;
 
     ///<summary>TelvarenWaferGUIController</summary>
     public partial class TelvarenWaferGUIController : IDisposable

@@ -6,20 +6,10 @@ using System.Windows.Forms;
 using Cognex.Telvaren.Controls;
 using Cognex.InSight;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
-using Cognex.InSight.WaferID.WaferIDControl.Control;
 using Cognex.InSight.Controls.Display;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Framework.Application;
-using Cognex.Telvaren.Framework.Document;
-using Cognex.Telvaren.Framework.Selection;
-using Cognex.Telvaren.Framework.User;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Imaging.Operators;
-using Cognex.Telvaren.Imaging.Tools;
 using Cognex.Telvaren.InSight;
-using Cognex.Telvaren.InSight.User;
-using Cognex.Telvaren.Interface;
-using Cognex.Explorer.Interfaces;
 using Cognex.Telvaren.WaferID.Controls;
 
 namespace Cognex.Telvaren.WaferID.UI

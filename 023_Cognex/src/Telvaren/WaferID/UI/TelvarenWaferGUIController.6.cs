@@ -5,14 +5,11 @@ using System.Resources;
 
 
 using Cognex.Telvaren;
-using Cognex.TelvarenControls;
 using Cognex.Telvaren.WaferID;
 using Cognex.InSight;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;
-using Cognex.InSight.WaferID.WaferIDControl.Helpers;
-using Cognex.Telvaren.Controls.Software;
 
 namespace Cognex.Telvaren.WaferID.UI
 {

@@ -9,25 +9,13 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Globalization;
 
-using Cognex.Telvaren.Application;
-using Cognex.Telvaren.Applet;
-using Cognex.Telvaren.Common.Resources;
-using Cognex.Telvaren.Common.Utility;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Designtime.Xml;
-using Cognex.Telvaren.PatEdit;
-using Cognex.Telvaren.Shell;
 using Cognex.Telvaren.WaferID.Controls;
 using Cognex.InSight;
-using Cognex.TelvarenToolkit.Components.Utility;
-using Cognex.TelvarenToolkit.Components;
-using Cognex.InSight.InSightInternal;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;
 using Cognex.InSight.WaferID.WaferIDControl.Resources;
 using Cognex.InSight.WaferID.WaferIDControl;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
-using Cognex.Explorer.Interface;
-using Cognex.Telvaren.UI.Windows.Customization;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
 
 #endregion Using Directives

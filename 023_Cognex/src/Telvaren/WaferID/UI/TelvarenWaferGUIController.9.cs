@@ -2,18 +2,14 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Cognex.InSight;
-using Cognex.InSight.Advanced;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.InSight;
 using Cognex.Telvaren.WaferID;
 using Cognex.Telvaren.WaferID.Controls;
 using Cognex.InSight.WaferID.WaferIDControl;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;
-using Cognex.InSight.WaferID.WaferIDControl.Config;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
-using Cognex.InSight.WaferID.WaferIDControl.Advanced;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
-using Cognex.InSight.WaferID.WaferIDControl.Display;
 using RectangleD = Cognex.InSight.Graphics.RectangleD;
 
 namespace Cognex.Telvaren.WaferID.UI

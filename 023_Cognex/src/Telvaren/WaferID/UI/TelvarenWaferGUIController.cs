@@ -12,12 +12,10 @@ using System.Threading;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Net;
-using Cognex.InSight.UI;
 using Cognex.InSight.WaferID.WaferIDControl;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;
-using Cognex.InSight.WaferID.WaferIDControl.UI.Dialogs;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.View.Implementation;
 
@@ -27,9 +25,7 @@ using Cognex.Telvaren.WaferID.Controls;
 
 
 using Cognex.Explorer;
-using Cognex.Explorer.Services;
 
-using Cognex.Telvaren.Common;
 using InSight = Cognex.InSight;
 
 

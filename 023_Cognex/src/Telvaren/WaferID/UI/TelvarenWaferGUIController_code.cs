@@ -21,22 +21,14 @@ namespace Cognex.Telvaren.WaferID.UI
   using Cognex.Telvaren.View.Implementation;
   
   using Cognex.Explorer;
-  using Cognex.Explorer.Dialogs;
 
   using Cognex.InSight;
-  using Cognex.InSight.Cmd;
-  using Cognex.InSight.Comm;
-  using Cognex.InSight.Gfg;
   using Cognex.InSight.Net;
   using Cognex.InSight.Sensor;
   using Cognex.InSight.Trace;
-  using Cognex.InSight.Util;
 
   using Cognex.InSight.Controls;
-  using Cognex.InSight.Controls.Data;
   using Cognex.InSight.Controls.Display;
-  using Cognex.InSight.Controls.Graphics;
-  using Cognex.InSight.Controls.Forms;
   
   using Cognex.InSight.WaferID;
   using Cognex.InSight.WaferID.WaferIDControl.Communication;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Cognex.InSight.Internal.Imports;
+using Cognex.InSight.Controls.Display.CalibrateGrid;
 using Cognex.InSight.Internal.Util;
 
 namespace Cognex.InSight.Internal {

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Internal.Imports;
 
 namespace Cognex.InSight.Internal {

@@ -1,5 +1,6 @@
 namespace MivaNix.Implementation.Internal.TestHelpers
 {
+    using EventArgs = System.EventArgs;
     using System;
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;

@@ -12,6 +12,7 @@ using OutAttribute       = System.Runtime.InteropServices.OutAttribute;
 
 namespace MivaNix.Acquisition.GenTL.Implementation.Internal
 {
+    using EventArgs = System.EventArgs;
   /// <summary>
   /// Sealed wrapper whose every member forwards to one native instance held by _interopHandle,
   /// checks the returned status with ThrowIfError, and converts native results to managed objects.

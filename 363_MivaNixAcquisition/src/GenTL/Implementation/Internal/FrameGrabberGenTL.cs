@@ -42,7 +42,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
         _interopHandle = handle;
     }
 
-    public override MivaNix.Acquisition.GenTL.IGenTLAccess OwnedGenTLAccess
+    public override MivaNix.Acquisition.IGenTLAccess OwnedGenTLAccess
     {
         get
         {
@@ -205,7 +205,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
         }
     }
 
-    public override MivaNix.Acquisition.GigE.IGigEAccess OwnedGigEAccess
+    public override MivaNix.Acquisition.IGigEAccess OwnedGigEAccess
     {
         get
         {
@@ -222,7 +222,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
         }
     }
 
-    public override MivaNix.Acquisition.ImagingDevice.IImagingDeviceAccess OwnedImagingDeviceAccess
+    public override MivaNix.Acquisition.IImagingDeviceAccess OwnedImagingDeviceAccess
     {
         get
         {

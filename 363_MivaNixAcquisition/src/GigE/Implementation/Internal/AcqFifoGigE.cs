@@ -383,7 +383,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
     /// The setter sends the tree's native handle, not a copy of its contents, so the native queue
     /// refers to the object the caller passed.
     /// </summary>
-    public override MivaNix.Acquisition.CoordinateSpaceTree CoordinateSpaceTree
+    public override MivaNix.CoordinateSpaceTree CoordinateSpaceTree
     {
       get
       {
@@ -674,7 +674,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
     /// Blocking acquisition. It returns the image and, through triggerNumber, the trigger it came
     /// from. triggerNumber is set by native code even though the call may then throw.
     /// </summary>
-    public override MivaNix.Acquisition.IImage Acquire(out int triggerNumber)
+    public override MivaNix.IImage Acquire(out int triggerNumber)
     {
       if (_interopHandle == null)
         throw new System.ObjectDisposedException("Handle");
@@ -706,7 +706,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
     /// Collects a result from StartAcquire. The ticket actually served comes back through the
     /// ticket parameter, so callers can compare it with requestedTicket.
     /// </summary>
-    public override MivaNix.Acquisition.IImage CompleteAcquire(int requestedTicket, out int ticket, out int triggerNumber)
+    public override MivaNix.IImage CompleteAcquire(int requestedTicket, out int ticket, out int triggerNumber)
     {
       if (_interopHandle == null)
         throw new System.ObjectDisposedException("Handle");

@@ -236,7 +236,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         /// <value>
         /// A list containing all of the video formats that can be used with the atteched camera.
         /// </value>
-        public override MivaNix.Meta.StringCollection AvailableVideoFormats
+        public override MivaNix.StringCollection AvailableVideoFormats
         {
             get
             {
@@ -468,7 +468,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         /// <param name="cameraDriveType">Au{Area scan|Line scan|Area gray scale|Line gray scale}.</param>
         /// <param name="cameraOptions">The camera configuration options string.</param>
         /// <returns>Valid available video formats.</returns>
-        public override MivaNix.Meta.StringCollection GetAvailableVideoFormatOptions(AcqVideoFormatOptionConstants requestedOptions, String cameraManufacturer, String cameraModel, String cameraResolution, String cameraDriveType, String cameraOptions)
+        public override MivaNix.StringCollection GetAvailableVideoFormatOptions(AcqVideoFormatOptionConstants requestedOptions, String cameraManufacturer, String cameraModel, String cameraResolution, String cameraDriveType, String cameraOptions)
         {
             if (_interopHandle == null)
             {

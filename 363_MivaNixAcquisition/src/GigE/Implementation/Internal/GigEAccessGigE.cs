@@ -641,7 +641,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
             public static extern InstanceData MivaNix_Acquisition_GigE_Implementation_Internal_GigEAccessGigE_GetFeatureReadTimeout_const_([In] IntPtr instance, [Out] out System.Double _OutResult_);
 
             [DllImport("MivaNix.Acquisition.ffi.dll")]
-            public static extern InstanceData MivaNix_Acquisition_GigE_Implementation_Internal_GigEAccessGigE_GetFeatureType_0_const_std_string_ref_const_([In] IntPtr instance, [In, MarshalAs(UnmanagedType.LPUTF8Str)] System.String feature, [Out] out MivaNix.Acquisition.GigE.CustomPropertyTypeConstants _OutResult_);
+            public static extern InstanceData MivaNix_Acquisition_GigE_Implementation_Internal_GigEAccessGigE_GetFeatureType_0_const_std_string_ref_const_([In] IntPtr instance, [In, MarshalAs(UnmanagedType.LPUTF8Str)] System.String feature, [Out] out MivaNix.Acquisition.CustomPropertyTypeConstants _OutResult_);
 
             [DllImport("MivaNix.Acquisition.ffi.dll")]
             public static extern InstanceData MivaNix_Acquisition_GigE_Implementation_Internal_GigEAccessGigE_GetFeatureWriteTimeout_const_([In] IntPtr instance, [Out] out System.Double _OutResult_);

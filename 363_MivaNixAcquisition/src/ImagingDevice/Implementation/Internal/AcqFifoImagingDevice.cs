@@ -55,7 +55,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
 
         //classProperty Changed.
         /// <inheritdoc />
-        public override event System.EventHandler<MivaNix.Acquisition.ChangedEventArgs> Changed
+        public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed
         {
             // Generated code
             add 
@@ -360,7 +360,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             }
         }
         /// <inheritdoc />
-        public override MivaNix.Acquisition.CoordinateSpaceTree CoordinateSpaceTree
+        public override MivaNix.CoordinateSpaceTree CoordinateSpaceTree
         {
             get
             {
@@ -420,7 +420,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             }
         }
         /// <inheritdoc />
-        public override MivaNix.ImagePixelFormatConstants OutputPixelFormat
+        public override MivaNix.Acquisition.ImagePixelFormatConstants OutputPixelFormat
         {
             get
             {
@@ -599,7 +599,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             var paramAsyncExceptionResult = InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_FinalConstruct_((Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this))); paramAsyncExceptionResult.ThrowIfError();
         }
         /// <inheritdoc />
-        public override MivaNix.ImagePixelFormatConstants AcquiredPixelFormat() { MivaNix.ImagePixelFormatConstants _OutResult; 
+        public override MivaNix.Acquisition.ImagePixelFormatConstants AcquiredPixelFormat() { MivaNix.Acquisition.ImagePixelFormatConstants _OutResult; 
             if (_interopHandle == null)
             {
                 throw new System.ObjectDisposedException("Handle");
@@ -868,7 +868,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_VideoFormat")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_VideoFormat([In] System.IntPtr instance, [Out]out System.IntPtr _OutResult_);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OutputPixelFormat")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OutputPixelFormat([In] System.IntPtr instance, [Out]out MivaNix.ImagePixelFormatConstants _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OutputPixelFormat([In] System.IntPtr instance, [Out]out MivaNix.Acquisition.ImagePixelFormatConstants _OutResult_);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OwnedGenTLBuffersParams")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OwnedGenTLBuffersParams([In] System.IntPtr instance, [Out]out Cognex.Rbbt.Interop.InstanceData _OutResult_);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OwnedGigEVisionTransportParams")]
@@ -896,7 +896,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             /// integer.
             /// </summary>
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Set_OutputPixelFormat")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Set_OutputPixelFormat([In] System.IntPtr instance, MivaNix.ImagePixelFormatConstants UNKNOWN);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Set_OutputPixelFormat([In] System.IntPtr instance, MivaNix.Acquisition.ImagePixelFormatConstants UNKNOWN);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Set_SelectedSpaceName")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Set_SelectedSpaceName([In] System.IntPtr instance, [MarshalAs(UnmanagedType.LPUTF8Str)][In] string newVal);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Set_Timeout")]
@@ -909,7 +909,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_FinalConstruct_")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_FinalConstruct_([In] System.IntPtr instance);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_AcquiredPixelFormat_")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_AcquiredPixelFormat_([In] System.IntPtr instance, [Out]out MivaNix.ImagePixelFormatConstants _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_AcquiredPixelFormat_([In] System.IntPtr instance, [Out]out MivaNix.Acquisition.ImagePixelFormatConstants _OutResult_);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Acquire_0_int32_t_ref_")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Acquire_0_int32_t_ref_([In] System.IntPtr instance, [Out]out int triggerNumber, [Out]out Cognex.Rbbt.Interop.InstanceData _OutResult_);
             [DllImport("MivaNix.Acquisition.ffi.dll", EntryPoint = "MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_StartAcquire_")]
@@ -960,7 +960,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             /// Bridges native Changed callbacks into managed handlers of the event-handler base
             /// class.
             /// </summary>
-            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Acquisition.ChangedEventArgs>
+            public class ChangedEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.ChangedEventArgs>
             {
                 /// <summary>
                 /// Kept in a field so the delegate stays reachable for as long as this handler

@@ -39,7 +39,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
         {
             _interopHandle = handle;
         }
-        public override global::MivaNix.Acquisition.ImagingDevice.IImagingDeviceAccess OwnedImagingDeviceAccess
+        public override global::MivaNix.Acquisition.IImagingDeviceAccess OwnedImagingDeviceAccess
         {
             get
             {

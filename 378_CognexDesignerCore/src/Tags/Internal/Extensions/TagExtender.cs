@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Core.Tags.Internal.Extensions

@@ -83,7 +83,7 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
     /// <summary>
     /// Used to select which attribute to request or set.
     /// </summary>
-    internal enum TelvarenCogNamerAttributeType
+    public enum TelvarenCogNamerAttributeType
     {
         /// <summary>
         /// Attribute codes fall into ranges: generic attributes run from 0x20 to 0x3f and
@@ -199,7 +199,7 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
     /// Looks attributes up by type. Contains lets callers test before indexing, as
     /// RequestAdditionalAttributes does when it filters its query.
     /// </summary>
-    internal interface INetworkDeviceAttributeProvider : IEnumerable<TelvarenNetworkDeviceAttribute>
+    public interface INetworkDeviceAttributeProvider : IEnumerable<TelvarenNetworkDeviceAttribute>
     {
         TelvarenNetworkDeviceAttribute this[TelvarenCogNamerAttributeType type] { get; }
         bool Contains(TelvarenCogNamerAttributeType type);

@@ -1,20 +1,18 @@
-using Cognex.Telvaren.CE.Support;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Cognex.Telvaren;
 using Cognex.Telvaren.Common;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Command;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Net;
 using Cognex.Telvaren.Net.Implementation;
 using Cognex.Telvaren.Net.Implementation.Attributes;
-using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.Telvaren.Net.Implementation
 {

@@ -1,4 +1,3 @@
-using Cognex.InSight.Internal.OcrMaxFont;
 
 namespace Cognex.Telvaren.InSight.Controls.OCRMax
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cognex.InSight.Internal.OcrMaxFont;
 
 namespace Cognex.Telvaren.InSight.Controls.OCRMax {
 	internal class TrainCharacterDataCollection {

@@ -1,5 +1,4 @@
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.OcrMaxFont;
 
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Controls;

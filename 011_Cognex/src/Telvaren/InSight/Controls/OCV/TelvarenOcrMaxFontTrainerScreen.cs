@@ -13,7 +13,6 @@ using Cognex.Telvaren.View.Implementation;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.OcrMaxFont;
 using System.Drawing;
 
 #pragma warning disable 1591

@@ -2,17 +2,14 @@ using System.Drawing.Drawing2D;
 
 using Cognex.Telvaren;
 using Cognex.Telvaren.Controls;
-using Cognex.Telvaren.Controls.DataGrid;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.UserInterface;
-using Cognex.Telvaren.UserInterface.Implementation;
 using Cognex.Telvaren.Imaging;
 
 using Cognex.InSight;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Norbelor;
 using DialogResult = Cognex.Telvaren.UserInterface.TelvarenDialogResult;
 
 namespace Cognex.Telvaren.InSight.Controls.OCV

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Cognex.Telvaren;
-using Cognex.Telvaren.Communication;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Drawing.Implementation;

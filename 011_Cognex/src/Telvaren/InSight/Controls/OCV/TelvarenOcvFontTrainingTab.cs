@@ -14,7 +14,6 @@ using Cognex.Telvaren.UserInterface;
 
 using Cognex.InSight;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Norbelor;
 using DialogResult = Cognex.Telvaren.UserInterface.TelvarenDialogResult;
 
 namespace Cognex.Telvaren.InSight.Controls.OCV

@@ -8,7 +8,6 @@ using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Controls;
-using Cognex.Telvaren.Controls.Displays;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.View;

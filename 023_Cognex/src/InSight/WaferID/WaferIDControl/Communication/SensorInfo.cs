@@ -3,7 +3,6 @@ using System;
 using Cognex.InSight.NativeMode;
 using Cognex.InSight.Net;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Web;
 
 namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 {

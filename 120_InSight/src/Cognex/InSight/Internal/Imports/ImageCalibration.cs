@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
+using Cognex.InSight.Controls.Display.CalibrateGrid;
 using Cognex.InSight.Internal.Util;
 
 namespace Cognex.InSight.Internal.Imports {

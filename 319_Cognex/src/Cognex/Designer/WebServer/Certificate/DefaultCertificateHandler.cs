@@ -8,12 +8,13 @@ using System.Security;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Cognex.Designer.Utils;
+using Cognex.Launcher.Sdk.Internal;
 using Org.BouncyCastle.OpenSsl;
 using Org.BouncyCastle.Security;
 
 namespace Cognex.Designer.WebServer.Certificate
 {
-    public class DefaultCertificateHandler
+    public partial class DefaultCertificateHandler
     {
         private static readonly string DefaultCAPemFileName = "CanCert.pem";
         private static readonly string DefaultPemFileFolderName = Branding.LegacyPlatformName;

@@ -26,7 +26,7 @@ namespace Cognex.Designer.WebServer.Certificate
         // of read from a path.
         if (args[0] == Kp26Y9pRhjTkaDMbQf.lgvYpDQDLI7JGr2kAt.UFI7dcPad(1310))
         {
-          certificateHandler.AddNewCertToSystem(int.Parse(args[1]), (X509Certificate2) null);
+          certificateHandler.AddNewCertToSystem(int.Parse(args[1]), null);
           return;
         }
         if (args[0] == Kp26Y9pRhjTkaDMbQf.lgvYpDQDLI7JGr2kAt.UFI7dcPad(1338))
@@ -41,7 +41,7 @@ namespace Cognex.Designer.WebServer.Certificate
       // Order matters: the default certificates must exist before ReadPfxCert(null) loads one to
       // bind on 443.
       certificateHandler.GenerateDefaultCertificates();
-      X509Certificate2 x509Certificate2 = certificateHandler.ReadPfxCert((string) null);
+      X509Certificate2 x509Certificate2 = certificateHandler.ReadPfxCert(null);
       certificateHandler.BindCertificateToPort(443, x509Certificate2);
     }
   }

@@ -4,7 +4,6 @@ using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.InSight.Internal.SolmetorOcrMaxAutoTune;
 
 namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
 {

@@ -1,0 +1,38 @@
+using System;
+
+namespace Cognex.Diagnostics.Logging
+{
+    /// <summary>
+    /// Hands out loggers from the factory given to <see cref="Initialize"/>; until then NLog's.
+    /// </summary>
+    public static class LogManager
+    {
+        private static ILogFactory factory;
+
+        public static void Initialize(ILogFactory logFactory)
+        {
+            factory = logFactory ?? throw new ArgumentNullException(nameof(logFactory));
+        }
+
+        public static ILogger GetLogger(string name)
+        {
+            var current = factory;
+            if (current == null)
+            {
+                current = factory = new NLog.LogFactory();
+            }
+
+            return current.GetLogger(name);
+        }
+
+        public static ILogger GetLogger(Type type)
+        {
+            return GetLogger(type.FullName);
+        }
+
+        public static ILogger GetLogger<T>()
+        {
+            return GetLogger(typeof(T));
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Cognex.Designer.UI.Utils
+{
+    public interface IViewModel
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using Cognex.Designer.Core;
+
+namespace Cognex.Designer.IDE.Controls.ViewModel
+{
+    /// <summary>
+    /// What a node of the register browser's tree shows: the component, its name and path, and
+    /// whether it passes the browser's filter.
+    /// </summary>
+    public interface ITreeNodeInfoProvider
+    {
+        IApplicationComponent Component { get; }
+
+        string Name { get; }
+
+        string[] Path { get; }
+
+        bool IsVisible { get; set; }
+
+        string GetDragText();
+
+        bool Filter(IRegisterBrowserFilter filter);
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using Cognex.Designer.Core;
+using Cognex.Designer.IDE.ToolWindows.Internal;
+
+namespace Cognex.Designer.IDE.Documents
+{
+    /// <summary>
+    /// Opens the editors of the IDE's documents and shows its tool windows.
+    /// </summary>
+    public interface IDocumentManager
+    {
+        event EventHandler CurrentDocumentChanged;
+
+        void OpenEditor(IApplicationComponent source, string path);
+
+        void CloseEditor(IApplicationComponent source, string path);
+
+        ToolViewModelBase GetToolWindow(string contentId, bool activate = false);
+
+        void ShowToolWindow(string contentId);
+
+        void CloseToolWindow(ToolViewModelBase toolWindow);
+
+        void StoreDocuments();
+
+        void RestoreDocuments();
+
+        void ResetLayout();
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Cognex.Designer.IDE.Internal
+{
+    public interface IUserView
+    {
+    }
+}

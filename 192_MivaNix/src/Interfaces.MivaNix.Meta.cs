@@ -1,0 +1,18 @@
+// The interfaces of the MivaNix.Meta namespace that the callers of these parts name and no part holds;
+// only the members that they use.
+using System;
+
+namespace MivaNix.Meta
+{
+    public interface IHaveFakePropertyMeta
+    {
+    }
+
+    public interface IMemberMeta
+    {
+    }
+
+    public interface IPropertyMeta
+    {
+    }
+}

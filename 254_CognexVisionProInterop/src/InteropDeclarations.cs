@@ -1,0 +1,25 @@
+// Interop declarations that this type library's classes, events and callers name and that no file held: the coclass
+// interfaces (each with its class's default interface and event source), the event interfaces that the event providers
+// implement, and the interfaces and constants that the classes implement and use, with the members they implement explicitly.
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace Cognex.VisionPro.Interop
+{
+
+    [ComImport]
+    [Guid("66E83867-9BD7-4753-A5DE-F5F3A42AB75F")]
+    [CoClass(typeof(CogPatInspectEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogPatInspectEdit : _CogPatInspectEdit, __CogPatInspectEdit_Event
+    {
+    }
+
+    [ComEventInterface(typeof(__CogPatInspectEdit), typeof(__CogPatInspectEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogPatInspectEdit_Event
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Cognex.Designer.Core.Expressions.Internal.Nodes
+{
+    public interface IFunctionInfo
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cognex.Designer.Core
+{
+    /// <summary>
+    /// Names the running application.
+    /// </summary>
+    public interface IApplicationNameProvider
+    {
+        string Name { get; }
+    }
+}

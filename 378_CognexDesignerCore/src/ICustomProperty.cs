@@ -1,0 +1,20 @@
+using System;
+
+namespace Cognex.Designer.Core
+{
+    /// <summary>
+    /// A property of a component as the property grid shows and edits it.
+    /// </summary>
+    public interface ICustomProperty
+    {
+        string Name { get; }
+
+        string Path { get; }
+
+        Type Type { get; }
+
+        bool IsEditable { get; }
+
+        object Value { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Cognex.Designer.Core
+{
+    /// <summary>
+    /// A top-level container of the project that loads and unloads with it.
+    /// </summary>
+    public interface IProjectComponentRoot
+    {
+        string Name { get; }
+
+        void Load();
+
+        void Unload();
+    }
+}

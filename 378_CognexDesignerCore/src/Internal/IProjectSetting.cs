@@ -1,0 +1,8 @@
+using System;
+
+namespace Cognex.Designer.Core.Internal
+{
+    public interface IProjectSetting
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using Cognex.Designer.Core.ObjectModel.Internal;
+
+namespace Cognex.Designer.Core.Internal
+{
+    /// <summary>
+    /// The register of the application's components: gives each a handle and finds it by name or handle.
+    /// </summary>
+    public interface IRegister
+    {
+        event EventHandler<ComponentEventArgs> ComponentAdded;
+
+        event EventHandler<ComponentEventArgs> ComponentRemoving;
+
+        event EventHandler<ComponentEventArgs> ComponentRenamed;
+
+        /// <summary>Gets the zone of components that name none of their own.</summary>
+        string DefaultZone { get; }
+
+        /// <summary>Tells whether a component in <paramref name="zone"/> may be reached from <paramref name="accessingZone"/>.</summary>
+        bool IsAccessible(string zone, string accessingZone);
+
+        void ChangeComponentName(Handle handle, string newShortName);
+
+        void ChangeComponentName(IApplicationComponent component, string newName);
+
+        void ChangeComponentName(string oldName, string newName);
+
+        bool Exists(int handlePtr);
+
+        bool Exists(string name);
+
+        T[] FindComponents<T>() where T : IApplicationComponent;
+
+        IApplicationComponent[] FindComponents(Type interfaceType);
+
+        IApplicationComponent[] GetAll();
+
+        IApplicationComponent GetComponent(int handlePtr);
+
+        IApplicationComponent GetComponent(string name);
+
+        Handle GetHandle(string name);
+
+        Handle GetHandleProxy(string name);
+
+        void RegisterComponent(IApplicationComponent component);
+
+        void RegisterComponent(IApplicationComponent component, string shortName);
+
+        void RegisterComponent(IApplicationComponent component, IApplicationComponent parentComponent);
+
+        void RegisterComponent(IApplicationComponent component, string shortName, IApplicationComponent parentComponent);
+
+        void RemoveComponent(Handle handle);
+
+        void RemoveComponent(IApplicationComponent component);
+
+        void RemoveComponent(string name);
+    }
+}

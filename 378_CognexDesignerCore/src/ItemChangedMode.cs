@@ -1,0 +1,15 @@
+using System;
+
+namespace Cognex.Designer.Core
+{
+    public enum ItemChangedMode
+    {
+        Added,
+        Removed,
+        ADDED,
+        REMOVED,
+        AddOrUpdate,
+        Remove,
+        Deleted,
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Cognex.Designer.Core.ObjectModel.Internal
+{
+    public enum AllowedAccess
+    {
+        Full,
+    }
+}

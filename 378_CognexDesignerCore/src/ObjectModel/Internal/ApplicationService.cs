@@ -1,0 +1,41 @@
+namespace Cognex.Designer.Core.ObjectModel.Internal
+{
+    /// <summary>
+    /// Base of the application services that are not project containers: the service controller
+    /// starts and stops them through <see cref="OnStart"/> and <see cref="OnStop"/>.
+    /// </summary>
+    public abstract class ApplicationService : IApplicationService
+    {
+        public bool Enabled { get; set; } = true;
+
+        public string ServiceName => this.GetServiceName();
+
+        /// <summary>Gets whether the service runs in development mode.</summary>
+        public bool DevelopmentModeEnabled => this.IsDevelopmentModeEnabled();
+
+        public void StartService()
+        {
+            this.OnStart();
+        }
+
+        public void StopService()
+        {
+            this.OnStop();
+        }
+
+        protected abstract string GetServiceName();
+
+        protected virtual bool IsDevelopmentModeEnabled()
+        {
+            return false;
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Cognex.Designer.Core.Project
+{
+    public enum ProjectChange
+    {
+        Moved,
+        Renamed,
+        FilePath,
+        Closing,
+        Loading,
+    }
+}

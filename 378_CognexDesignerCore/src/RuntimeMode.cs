@@ -1,0 +1,10 @@
+using System;
+
+namespace Cognex.Designer.Core
+{
+    public enum RuntimeMode
+    {
+        Manual,
+        Automatic,
+    }
+}
