@@ -22,7 +22,7 @@ namespace Cognex.Rbbt.Interop
         
         public static T Get<T>(in InstanceData instance)
         {
-            IInteropHandle handle;
+            InteropHandle handle;
             // Every Get makes a new SafeHandle, so several wrappers can own separate references to
             // one native object.
             handle = new InteropHandle(instance);

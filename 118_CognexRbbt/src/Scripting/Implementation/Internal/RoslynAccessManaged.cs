@@ -5,6 +5,7 @@ using Cognex.Rbbt.Interop;
 using Microsoft.CodeAnalysis.CSharp;
 using Microsoft.CodeAnalysis.Emit;
 using Environment = System.Environment;
+using Conversion = Cognex.Rbbt.Interop.Conversion;
 
 namespace Cognex.Rbbt.Scripting.Implementation.Internal
 {
