@@ -89,6 +89,16 @@ public static unsafe class Module1
         return 0;
     }
 
+    /// <summary>Runs the line-segment finder over an 8-bit image; without the engine no segment is found,
+    /// so the result set is left empty. BadArgument without a finder, image or result set.</summary>
+    public static int cip_lineSegmentFinder_run(cip_lineSegmentFinder* finder, cip_lineSegmentFinderParams* parameters, byte* pels, int width, int height, int stride, cip_lineSegmentFinderResultSet* results)
+    {
+        if (results == null || pels == null || width < 0 || height < 0)
+            return BadArgument;
+        results->Count = 0;
+        return 0;
+    }
+
     /// <summary>Empties a result set.</summary>
     public static void cip_lineSegmentFinderResultSet_destruct(cip_lineSegmentFinderResultSet* results)
     {

@@ -29,7 +29,7 @@ namespace Cognex.InSight.Internal.Util
         ///     message.
         /// </param>
         public static void ThrowOnError(int status,
-                                        Func<int, string> formatGeneralErrorMessage)
+                                        System.Func<int, string> formatGeneralErrorMessage)
         {
             // Any non-negative status, including zero, counts as success and returns without
             // throwing.

@@ -152,7 +152,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
                default:
                   // Any other negative code is reported with its number, so codes missing from the
                   // table above still show up.
-                  throw new Exception( Strings.CalibrateGrid.CalibrationFailedErrorCode( status ) );
+                  throw new Exception( global::Strings.CalibrateGrid.CalibrationFailedErrorCode( status ) );
             }
          }
       }

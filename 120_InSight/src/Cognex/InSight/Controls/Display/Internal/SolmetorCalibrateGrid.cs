@@ -102,7 +102,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // Any other negative code becomes a plain Exception whose message carries the
                 // numeric status, so unlisted engine codes are still reported rather than ignored.
                 default:
-                    throw new Exception( Strings.CalibrateGrid.CalibrationFailedErrorCode(status) );
+                    throw new Exception( global::Strings.CalibrateGrid.CalibrationFailedErrorCode(status) );
             }
         }
 
