@@ -9,6 +9,8 @@ namespace Cognex.InSight.Graphic
     /// </summary>
     internal sealed class SolmetorCompositeOperationConverter : EnumConverter
     {
+        public SolmetorCompositeOperationConverter() : base(typeof(SolmetorCompositeOperation)) { }
+
         /// <summary>
         /// Converts a quoted string to a `SolmetorCompositeOperation`.
         /// </summary>
@@ -25,11 +27,11 @@ namespace Cognex.InSight.Graphic
                 // This is an exact, case-sensitive match against the localized resource text. Text
                 // that differs only by case or spacing is not matched here and falls through to
                 // the base converter.
-                if (operation == Resources.CompositeOperation_Add)
+                if (operation == Resources.InSight.CompositeOperation_Add)
                 {
                     return SolmetorCompositeOperation.Add;
                 }
-                else if (operation == Resources.CompositeOperation_Subtract)
+                else if (operation == Resources.InSight.CompositeOperation_Subtract)
                 {
                     return SolmetorCompositeOperation.Subtract;
                 }
@@ -54,11 +56,11 @@ namespace Cognex.InSight.Graphic
             {
                 if (operation == SolmetorCompositeOperation.Add)
                 {
-                    return Resources.CompositeOperation_Add;
+                    return Resources.InSight.CompositeOperation_Add;
                 }
                 else if (operation == SolmetorCompositeOperation.Subtract)
                 {
-                    return Resources.CompositeOperation_Subtract;
+                    return Resources.InSight.CompositeOperation_Subtract;
                 }
                 else
                 {

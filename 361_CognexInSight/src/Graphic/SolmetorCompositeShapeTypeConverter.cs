@@ -9,6 +9,8 @@ namespace Cognex.InSight.Graphic
     /// </summary>
     internal sealed class SolmetorCompositeShapeTypeConverter : EnumConverter
     {
+        public SolmetorCompositeShapeTypeConverter() : base(typeof(SolmetorCompositeShapeType)) { }
+
         /// <summary>
         /// Converts a `SolmetorCompositeShapeType` from a quoted string.
         /// </summary>
@@ -25,19 +27,19 @@ namespace Cognex.InSight.Graphic
                 // Comparison is exact and case-sensitive against the localized text. Anything
                 // else, including enum member names such as "CircleType", is left for the base
                 // converter to parse.
-                if (shapeType == Resources.CompositeShapeType_Annulus)
+                if (shapeType == Resources.InSight.CompositeShapeType_Annulus)
                 {
                     return SolmetorCompositeShapeType.AnnulusType;
                 }
-                else if (shapeType == Resources.CompositeShapeType_Circle)
+                else if (shapeType == Resources.InSight.CompositeShapeType_Circle)
                 {
                     return SolmetorCompositeShapeType.CircleType;
                 }
-                else if (shapeType == Resources.CompositeShapeType_Region)
+                else if (shapeType == Resources.InSight.CompositeShapeType_Region)
                 {
                     return SolmetorCompositeShapeType.RegionType;
                 }
-                else if (shapeType == Resources.CompositeShapeType_Polygon)
+                else if (shapeType == Resources.InSight.CompositeShapeType_Polygon)
                 {
                     return SolmetorCompositeShapeType.PolygonType;
                 }
@@ -63,13 +65,13 @@ namespace Cognex.InSight.Graphic
                 switch (shapeType)
                 {
                     case SolmetorCompositeShapeType.AnnulusType:
-                        return Resources.CompositeShapeType_Annulus;
+                        return Resources.InSight.CompositeShapeType_Annulus;
                     case SolmetorCompositeShapeType.CircleType:
-                        return Resources.CompositeShapeType_Circle;
+                        return Resources.InSight.CompositeShapeType_Circle;
                     case SolmetorCompositeShapeType.PolygonType:
-                        return Resources.CompositeShapeType_Polygon;
+                        return Resources.InSight.CompositeShapeType_Polygon;
                     case SolmetorCompositeShapeType.RegionType:
-                        return Resources.CompositeShapeType_Region;
+                        return Resources.InSight.CompositeShapeType_Region;
                     // Unlisted values, including None, fall back to the literal member name
                     // "None". The base ConvertFrom can parse that name back to None, so the round
                     // trip holds. A new shape kind added to the enumeration needs its own case
