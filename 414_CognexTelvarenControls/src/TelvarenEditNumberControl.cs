@@ -8,18 +8,10 @@ using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 
 using Cognex.Telvaren.Data;
-using Cognex.Telvaren.Serialize;
 using Cognex.Telvaren.View.Implementation;
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.Setup;
-using Cognex.Telvaren.Security;
 using Cognex.Telvaren.Imaging.Implementation;
-using Cognex.Telvaren.Widgets;
-using Cognex.Telvaren.Dictionaries;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Localization;
-using Cognex.Telvaren.Layout;
-using Cognex.Telvaren.Controls.Views;
 using Cognex.Telvaren.Data.Implementation;
 
 namespace Cognex.Telvaren.Controls

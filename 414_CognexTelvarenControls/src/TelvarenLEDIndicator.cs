@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Automation.Provider;
 
-using Cognex.Telvaren.CognexGui;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;

@@ -14,7 +14,6 @@ using Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.Telvaren.CognexGui.Implementation;
 
 namespace Cognex.Telvaren.Controls
 {

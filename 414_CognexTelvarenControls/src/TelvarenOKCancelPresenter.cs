@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Cognex.Telvaren.Localization;
 using Cognex.Telvaren.UserInterface;
 
 namespace Cognex.Telvaren.Controls

@@ -9,7 +9,6 @@ using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.UserInterface;
-using Cognex.Telvaren.Windows;
 
 #endregion
 

@@ -5,13 +5,9 @@ using System.Windows.Forms;
 
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
-using Cognex.Telvaren.Localization;
-using Cognex.Telvaren.Timing;
 using Cognex.Telvaren.UserInterface;
-using Cognex.Telvaren.Threading;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Windows;
 
 namespace Cognex.Telvaren.Controls
 {

@@ -8,7 +8,6 @@ using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.Telvaren.Controls.UIA;
 
 namespace Cognex.Telvaren.Controls
 {

@@ -6,9 +6,7 @@ using Cognex.Telvaren.Services;
 using System.Windows.Automation.Provider;
 using System.IO;
 using Cognex.Telvaren.Controls;
-using Cognex.Telvaren.Localization;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Imaging.ImagingStorage;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
 
@@ -17,7 +15,6 @@ using System.Drawing;
 
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.Telvaren.Controls.UIA;
 
 namespace Cognex.Telvaren.Controls
 {
