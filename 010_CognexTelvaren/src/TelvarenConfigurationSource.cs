@@ -13,6 +13,7 @@ namespace Cognex.Telvaren
         Unknown = 0x0,
         Editor = 0x1,
         OperatorInterface = 0x2,
+        EasyBuilderType = 0x4
     }
 
     public interface ITelvarenConfigurationSource

@@ -18,6 +18,7 @@ namespace Cognex.Telvaren.ComponentModel
         Continue,
         Pause,
         Freeze,
+        None
     }
 
     public interface ITelvarenResultsQueueRejectActionServiceEx : ITelvarenResultsQueueRejectActionService

@@ -12,6 +12,21 @@ namespace Cognex.Telvaren.ComponentModel
     /// <summary>
     /// Both is True | False, so a test for either bit also matches Both.
     /// </summary>
-    Both   = 3
+    Both   = 3,
+    Active = 0x4,
+    Disabled = 0x8,
+    Failed = 0x10,
+    High = 0x20,
+    Idle = 0x40,
+    Inactive = 0x80,
+    Indeterminate = 0x100,
+    Off = 0x200,
+    On = 0x400,
+    Operational = 0x800,
+    Processing = 0x1000,
+    Running = 0x2000,
+    StandBy = 0x4000,
+    TelvarenCondition_False = False,
+    TelvarenCondition_True = True
   }
 }

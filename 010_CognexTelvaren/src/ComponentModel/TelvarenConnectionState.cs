@@ -9,6 +9,7 @@ namespace Cognex.Telvaren.ComponentModel
     /// <summary>
     /// Disposed is -1, outside the 0 to 3 range the other states take.
     /// </summary>
-    Disposed = -1
+    Disposed = -1,
+    Retrying
   }
 }

@@ -12,7 +12,23 @@ namespace Cognex.Telvaren.ComponentModel
     None,
     Pass,
     Fail,
-    Warn
+    Warn,
+    Accepted,
+    Bad,
+    Error,
+    ExpectedFail,
+    ExpectedPass,
+    GeneralError,
+    Good,
+    Information,
+    Ok,
+    Reject,
+    Rejected,
+    Unavailable,
+    Unchecked,
+    Undetermined,
+    Verified,
+    Warning
   }
 
   [ComVisible(true)]
@@ -20,6 +36,9 @@ namespace Cognex.Telvaren.ComponentModel
   {
     Geometric,
     OKorNG,
-    Check
+    Check,
+    Custom,
+    Industrial,
+    Nion
   }
 }

@@ -25,5 +25,6 @@ namespace Cognex.Telvaren.Data
         /// Updates to the binding affect the source and vise-versa
         /// </summary>
         TwoWay,
+        OneTime
     }
 }

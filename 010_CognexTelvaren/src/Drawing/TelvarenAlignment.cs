@@ -45,5 +45,14 @@ namespace Cognex.Telvaren.Drawing
     /// The text is aligned at the bottom/right
     /// </summary>
     BottomRight = (int)514,
+    Bottom,
+    Center,
+    Hide,
+    Invalid,
+    Left,
+    Range270Middle,
+    Right,
+    TelvarenNone,
+    Top
   }
 }

@@ -8,5 +8,13 @@ namespace Cognex.Telvaren.Drawing
 		None = 0,
 		Flat,
 		Curved,
+		HairLine,
+		Indent,
+		NorthWest,
+		Raised,
+		Recessed,
+		Round3DOut,
+		Shadow,
+		Sunken
 	}
 }

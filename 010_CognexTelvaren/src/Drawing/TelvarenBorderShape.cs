@@ -8,6 +8,22 @@ namespace Cognex.Telvaren.Drawing
 		SquareCorners = 0,
 		RoundCorners,
 		Oval,
-		Strip
+		Strip,
+		Circle,
+		HorizontalStrip,
+		NoBorder,
+		None,
+		Rectangle,
+		Rectangular,
+		Retained,
+		RoundRectangle,
+		RoundTab,
+		Rounded,
+		RoundedRectangle,
+		RoundedTop,
+		Square,
+		Stroke,
+		Tab,
+		Tight
 	}
 }

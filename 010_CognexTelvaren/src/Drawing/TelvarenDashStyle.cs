@@ -12,6 +12,8 @@ namespace Cognex.Telvaren.Drawing
         /// which runs 0 to 4.
         /// </summary>
         SmallDash = 100,
-        SmallerDash
+        SmallerDash,
+        Custom,
+        Inclined
     }
 }

@@ -11,6 +11,10 @@ namespace Cognex.Telvaren.Drawing
 		SansSerif = 0,
 		Monospace,
 		Wingdings,
-		Webdings
+		Webdings,
+		Arial,
+		Bullets,
+		DialogStyle,
+		Standard
 	}
 }

@@ -13,6 +13,7 @@ namespace Cognex.Telvaren.Drawing
 		Bold = 1,
 		Italic = 2,
 		Underline = 4,
-		Strikeout = 8
+		Strikeout = 8,
+		Normal = Regular
 	}
 }

@@ -9,6 +9,10 @@ namespace Cognex.Telvaren.Drawing
 		/// <summary>
 		/// Auto is last, so a value above Stretch means the alignment is decided elsewhere.
 		/// </summary>
-		Auto
+		Auto,
+		Automatic,
+		Fill,
+		Middle,
+		UseDefault
 	}
 }

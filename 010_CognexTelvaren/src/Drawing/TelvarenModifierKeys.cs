@@ -12,6 +12,8 @@ namespace Cognex.Telvaren.Drawing
 		/// <summary>
 		/// Any is the union of all three modifiers, 0x00070000.
 		/// </summary>
-		Any		= SHIFT | CTRL | ALT
+		Any		= SHIFT | CTRL | ALT,
+		Control = CTRL,
+		Shift = SHIFT
 	}
 }

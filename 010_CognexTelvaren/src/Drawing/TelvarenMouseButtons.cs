@@ -17,5 +17,8 @@ namespace Cognex.Telvaren.Drawing
 		/// </summary>
 		Middle	= 0x00400000,
 		Right	= 0x00200000,
+		Button1 = Left,
+		Button2 = Right,
+		Modifier1 = 0x800000
 	}
 }

@@ -8,6 +8,12 @@ namespace Cognex.Telvaren.Drawing
 		Proportional = 1,
 		ShrinkOnly,
 		Fixed,
-		GrowOnly
+		GrowOnly,
+		Double,
+		Fit,
+		StepTwoThirds,
+		UIScale,
+		ZoomIn,
+		ZoomOut
 	}
 }

@@ -10,5 +10,12 @@ namespace Cognex.Telvaren.Drawing
 		Neutral			= 3,
 		FavorVertical	= 4,
 		ForceVertical	= 5,
+		Auto,
+		Film,
+		Horizontal,
+		RectangularOptimized,
+		Square,
+		TelvarenUIGridCalculated,
+		Vertical
 	}
 }

@@ -7,8 +7,14 @@ namespace Cognex.Telvaren.Drawing
 		Bottom,
 		Stretch,
 		/// <summary>
-		/// Auto is last, so a value above Stretch means the alignment is decided elsewhere.
+		/// Auto follows Stretch; the names after Auto are the other alignments the callers use.
 		/// </summary>
-		Auto
+		Auto,
+		Automatic,
+		Baseline,
+		Fill,
+		Middle,
+		Near,
+		UseDefault
 	}
 }

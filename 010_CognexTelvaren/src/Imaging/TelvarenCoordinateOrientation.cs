@@ -12,6 +12,22 @@ namespace Cognex.Telvaren.Imaging
 		XDownYRight=4,
 		XDownYLeft=5,
 		XUpYRight=6,
-		XUpYLeft=7
+		XUpYLeft=7,
+		BottomLeft,
+		Left,
+		MaxXMaxY,
+		MaxXMaxYTransposed,
+		MaxXMinY,
+		MaxXMinYTransposed,
+		MinXMaxY,
+		MinXMaxYTransposed,
+		MinXMinY,
+		MinXMinYTransposed,
+		Normal,
+		OriginAtTopLeft,
+		Orthogonal_1,
+		TopLeft,
+		UpRight,
+		YDown
 	}
 }

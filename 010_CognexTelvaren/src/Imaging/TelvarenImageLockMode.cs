@@ -7,6 +7,8 @@ namespace Cognex.Telvaren.Imaging
 		/// <summary>
 		/// ReadWrite equals ReadOnly | WriteOnly (1 | 2).
 		/// </summary>
-		ReadWrite		= 3
+		ReadWrite		= 3,
+		Read = ReadOnly,
+		Write = WriteOnly
 	}
 }

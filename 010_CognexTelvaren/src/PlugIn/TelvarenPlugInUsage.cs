@@ -17,6 +17,8 @@ namespace Cognex.Telvaren.PlugIn
 		ImageAdjustment	= 0x02,
 		Network			= 0x04,
 		Setup			= 0x08,
-		Internal		= 0x10
+		Internal		= 0x10,
+		Acquisition = 0x20,
+		ImageAdjust = 0x40
 	}
 }

@@ -17,7 +17,9 @@ namespace Cognex.Telvaren.Services
         /// <summary>
         /// Both equals Zoom | Pan.
         /// </summary>
-        Both = 0x3
+        Both = 0x3,
+        ClickToPan = 0x4,
+        ClickToZoom = 0x8
     };
 
     public interface ITelvarenZoomPanViewControllerService

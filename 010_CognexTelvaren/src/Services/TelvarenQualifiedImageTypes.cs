@@ -14,6 +14,8 @@ namespace Cognex.Telvaren.Services
 	    /// <summary>
 	    /// Any is 0x0F, the union of Pass, Fail, Warning and Unknown.
 	    /// </summary>
-	    Any = 0x0F
+	    Any = 0x0F,
+		Error = 0x10,
+		Information = 0x20
 	}
 }

@@ -19,6 +19,22 @@ namespace Cognex.Telvaren.UserInterface {
     Finish = 1024, // 0x00000400
     Apply = 2048, // 0x00000800
     Timeout = 4096, // 0x00001000
-    Authorize = 8192, // 0x00002000
+    Authorize = 8192, // 0x00002000,
+    Accept = 0x4000,
+    Accepted = 0x8000,
+    Back = 0x10000,
+    Close = 0x20000,
+    Complete = 0x40000,
+    DialogClosed = 0x80000,
+    Failure = 0x100000,
+    Help = 0x200000,
+    IndicateDirty = 0x400000,
+    Logon = 0x800000,
+    Never = 0x1000000,
+    Ok = OK,
+    OkCancel = OK | Cancel,
+    Rejected = 0x8000000,
+    Return = 0x10000000,
+    Save = 0x20000000
   }
 }

@@ -9,6 +9,7 @@ using Cognex.Telvaren.Geometry;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     /// <summary>
     /// Provides editing for a location within an editable graphic.
     /// </summary>

@@ -16,6 +16,7 @@ using Cognex.Telvaren.ComponentModel.Implementation;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     /// <summary>
     /// Provides a base implementation for custom graphic classes.
     /// </summary>

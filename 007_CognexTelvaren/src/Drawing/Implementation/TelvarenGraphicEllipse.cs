@@ -5,6 +5,7 @@ using Cognex.Telvaren.Geometry;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     /// <summary>
     /// A graphic that draws an ellipse.
     /// </summary>

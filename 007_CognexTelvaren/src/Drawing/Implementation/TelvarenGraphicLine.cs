@@ -9,6 +9,7 @@ using Cognex.Telvaren.Data.Implementation;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     public class TelvarenGraphicLine : TelvarenGraphicBase
     {
         #region Private members

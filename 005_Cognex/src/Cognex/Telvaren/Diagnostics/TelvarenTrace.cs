@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 
 using Cognex.Telvaren.NativeMethods;
+using PerformanceCounter = Cognex.Telvaren.NativeMethods.PerformanceCounter;
 
 using Microsoft.Win32;
 

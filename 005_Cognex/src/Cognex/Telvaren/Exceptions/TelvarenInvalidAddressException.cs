@@ -4,6 +4,7 @@ using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Exceptions
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// The exception that is thrown when an invalid PLC address is detected or
     /// failed to create from a PLC address was detected or when

@@ -4,6 +4,7 @@ using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Exceptions
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// The exception that is thrown when a session has an invalid logon.
     /// </summary>

@@ -4,6 +4,7 @@ using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Exceptions
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// The exception that is thrown when a call exceeds a specified limit.
     /// </summary>

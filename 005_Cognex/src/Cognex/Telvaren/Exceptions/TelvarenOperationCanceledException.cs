@@ -4,6 +4,7 @@ using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Exceptions
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// The exception that is thrown when an operation is canceled.
     /// </summary>

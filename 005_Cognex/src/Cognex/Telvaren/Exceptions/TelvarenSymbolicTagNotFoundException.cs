@@ -5,6 +5,7 @@ using Cognex.Telvaren.Common;
 
 namespace Cognex.Telvaren.Exceptions
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// The exception that is thrown when a specific symbolic tag is not found.
     /// </summary>

@@ -7,6 +7,7 @@ using Cognex.Telvaren.Net.Implementation;
 
 namespace Cognex.Telvaren.Net
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// This service can be used to change the network settings of a network
     /// device which uses the TELVAREN-CogNamer utility.

@@ -12,6 +12,7 @@ using Cognex.Telvaren.Diagnostics;
 
 namespace Cognex.Telvaren.Net.Ftp
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// FTP client used to transfer and manage files on a remote device.
     /// </summary>

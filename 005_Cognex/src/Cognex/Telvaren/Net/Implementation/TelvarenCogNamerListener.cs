@@ -16,6 +16,7 @@ using Cognex.Telvaren.Net.Implementation.Attributes;
 
 namespace Cognex.Telvaren.Net.Implementation
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
 	/// <summary>Performs refresh logic for CogNamer listener.</summary>
 	[CLSCompliant(false)]
 	public class TelvarenCogNamerListener : IDisposable

@@ -13,6 +13,7 @@ using Cognex.Telvaren.Net.Ftp;
 
 namespace Cognex.Telvaren.Net.NativeMode
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
 	/// <summary>
 	/// Respresents the client side of a native mode protocol connection
 	/// </summary>

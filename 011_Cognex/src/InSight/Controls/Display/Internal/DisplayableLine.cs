@@ -9,6 +9,7 @@ using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
+    using Strings = Cognex.Telvaren.InSight.Strings;
 	/// <summary>
 	/// Displays a line.
 	/// </summary>

@@ -8,6 +8,7 @@ using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
+    using Strings = Cognex.Telvaren.InSight.Strings;
     /// <summary>
     /// Displays a cross graphic as two perpendicular lines through its center, optionally with
     /// arrowheads, and lets it be moved, resized and rotated.

@@ -8,6 +8,7 @@ using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
+    using Strings = Cognex.Telvaren.InSight.Strings;
     /// <summary>
     /// Displays a fixture as a fixed-size coordinate frame marker with two arrowed axes; it can be
     /// moved and rotated but not resized.

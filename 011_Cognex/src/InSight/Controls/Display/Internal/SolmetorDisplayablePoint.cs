@@ -7,6 +7,7 @@ using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
+    using Strings = Cognex.Telvaren.InSight.Strings;
 	/// <summary>
 	/// Displays an point inside a graphic placement.
 	/// </summary>
