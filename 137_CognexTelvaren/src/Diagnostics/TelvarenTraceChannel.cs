@@ -853,10 +853,10 @@ namespace Cognex.Telvaren.Diagnostics
 			if( _channel == null )
 			{
 				// The record is allocated in unmanaged memory because the native library keeps the
-				// pointer after registration. Its enabled flag is then written by the library, not
-				// by managed code.
+				// pointer after registration. Its enabled flag is then written by the library (and by
+				// the Enabled setter).
 				_channel = (cdiag_traceChannel *) Marshal.AllocCoTaskMem( sizeof( cdiag_traceChannel ) );
-				// A new channel starts disabled. Only the native library turns it on, which it
+				// A new channel starts disabled. The native library turns it on, which it
 				// does by writing this field.
 				_channel->enabled = 0;
 				_channel->id = 0;
@@ -947,6 +947,11 @@ namespace Cognex.Telvaren.Diagnostics
 			get
 			{
 				return _channel->enabled != 0;
+			}
+			// The trace system turns its own task-lifetime channel on when it is ready.
+			set
+			{
+				_channel->enabled = value ? 1 : 0;
 			}
 		}
 

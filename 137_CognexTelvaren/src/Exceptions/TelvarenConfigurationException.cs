@@ -61,7 +61,7 @@ namespace Cognex.Telvaren.Exceptions
             get
             {
                 // Set as HResult by the base constructor regardless of which overload is used.
-                return (int)TelvarenHResult.TELVAREN_E_CONFIGURATION;
+                return (int)TelvarenErrorNumbers.ConfigurationException;
             }
         }
     }

@@ -71,7 +71,7 @@ namespace Cognex.Telvaren.Exceptions
             get
             {
                 // This code is the same whether or not a network error message was supplied.
-                return (int)TelvarenHResult.TELVAREN_E_FILE_NOT_FOUND;
+                return (int)TelvarenErrorNumbers.FileNotFoundException;
             }
         }
 

@@ -55,7 +55,7 @@ namespace Cognex.Telvaren.Exceptions
             {
                 // One shared code for every kind of file operation failure; the message carries
                 // the specifics.
-                return (int)TelvarenHResult.TELVAREN_E_FILE_OPERATION_FAILED;
+                return (int)TelvarenErrorNumbers.FileOperationFailedException;
             }
         }
     }
