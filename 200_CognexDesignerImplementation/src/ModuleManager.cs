@@ -8,7 +8,6 @@ using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Process;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Plugin;
-using Cognex.Designer.Utils.IO;
 using NLog;
 
 namespace Cognex.Designer.Implementation

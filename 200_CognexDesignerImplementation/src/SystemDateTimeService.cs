@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Core.ObjectStore;
 using System;
 
 namespace Cognex.Designer.Implementation

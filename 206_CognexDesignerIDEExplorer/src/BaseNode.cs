@@ -7,7 +7,6 @@ using System.Linq;
 
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.UI.Utils;
-using Cognex.Documentation;
 
 using System.Windows;
 using System.Windows.Input;

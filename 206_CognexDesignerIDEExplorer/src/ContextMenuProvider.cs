@@ -11,7 +11,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Properties;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Converters;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
 

@@ -1,6 +1,4 @@
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Operations;
-using Cognex.Designer.Utils.Operations;
 using Cognex.ServiceLocator;
 using System;
 

@@ -6,7 +6,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Core.Resources;
 using Cognex.Designer.IDE.Internal.Templating;
 
 namespace Cognex.Designer.IDE.Internal

@@ -11,6 +11,15 @@ namespace Cognex.Designer.IDE.TypeEditors
     public class ExportTypeEditorAttribute : ExportAttribute
     {
         /// <summary>
+        /// Exports the class as an <see cref="ITypeEditor"/> known by the given id, for the given types.
+        /// </summary>
+        public ExportTypeEditorAttribute(string id, params Type[] supportedTypes) : base(typeof(ITypeEditor))
+        {
+            Id = id;
+            SupportedTypes = supportedTypes ?? new Type[0];
+        }
+
+        /// <summary>
         /// Gets the id of the type editor.
         /// </summary>
         public String Id { get; private set; }

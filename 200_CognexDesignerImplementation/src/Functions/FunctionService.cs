@@ -3,7 +3,6 @@ namespace Cognex.Designer.Implementation.Functions
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Functions.Internal;
     using Cognex.Designer.Core.Internal;
-    using Cognex.Designer.Core.Properties.Internal;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -10,8 +10,6 @@ using System.Xml.Serialization;
 
 using Cognex.Designer.Core.Internal.Serialization;
 using Cognex.Diagnostics.Logging;
-using Cognex.Designer.Utils.IO.SharpZip;
-using Cognex.Designer.Utils.IO;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using Cognex.Designer.Utils;
 

@@ -8,7 +8,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
-using Cognex.Designer.Utils.Internal;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Implementation.Tags

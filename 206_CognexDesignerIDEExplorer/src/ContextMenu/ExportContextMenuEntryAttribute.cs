@@ -14,6 +14,37 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
 	[MetadataAttribute, AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
 	public class ExportContextMenuEntryAttribute : System.Composition.ExportAttribute
 	{
+		/// <summary>
+		/// Exports the class as an <see cref="IBaseNodeContextMenuEntry"/>; the named arguments give its metadata.
+		/// </summary>
+		public ExportContextMenuEntryAttribute() : base(typeof(IBaseNodeContextMenuEntry))
+		{
+		}
+
+		public ExportContextMenuEntryAttribute(Type resourceType, string headerKey) : this(resourceType, headerKey, null)
+		{
+		}
+
+		/// <summary>
+		/// Header and tooltip are the strings that the resource class's static properties of these names hold.
+		/// </summary>
+		public ExportContextMenuEntryAttribute(Type resourceType, string headerKey, string tooltipKey) : this()
+		{
+			Header = GetResourceString(resourceType, headerKey);
+			Tooltip = GetResourceString(resourceType, tooltipKey);
+		}
+
+		private static string GetResourceString(Type resourceType, string key)
+		{
+			if (resourceType == null || string.IsNullOrEmpty(key))
+				return key;
+			var property = resourceType.GetProperty(key, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+			if (property != null)
+				return property.GetValue(null, null) as string ?? key;
+			var manager = resourceType.GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.GetValue(null, null) as ResourceManager;
+			return manager?.GetString(key) ?? key;
+		}
+
 		public string Category { get; private set; }
 
 		/// <summary>

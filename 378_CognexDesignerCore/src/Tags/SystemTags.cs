@@ -5,7 +5,6 @@ namespace Cognex.Designer.Core.Tags
     using System.Collections.Generic;
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Core.ObjectModel.Internal;
-    using Cognex.Designer.Core.Localizable;
     
     /// <summary>
     /// Registry of system tag types.

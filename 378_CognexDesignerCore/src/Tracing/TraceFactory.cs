@@ -1,7 +1,6 @@
 using Cognex.Designer.Core.Internal.Serialization;
 using Cognex.Diagnostics;
 using Cognex.ServiceLocator;
-using Cognex.Tracing;
 
 
 namespace Cognex.Designer.Core.Tracing {

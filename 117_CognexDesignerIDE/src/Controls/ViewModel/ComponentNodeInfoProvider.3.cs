@@ -6,7 +6,6 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
     using System.Windows.Media;
     using Cognex.Designer.Core;
     using Cognex.Designer.IDE.Internal;
-    using Cognex.Designer.UI.Utils.Converters;
     using Cognex.Designer.UI.Utils;
     
     /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using Cognex.Designer.Controls;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.Editor.Watch;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Internal;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Properties;
-using Cognex.Designer.IDE.Settings;
 
 namespace Cognex.Designer.IDE.Explorer.ContextMenu
 {

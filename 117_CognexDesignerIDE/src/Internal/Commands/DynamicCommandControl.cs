@@ -14,7 +14,6 @@ using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.Core.Controls;
 using System.Windows.Input;
 using Cognex.Designer.Core.Internal;
 using Cognex.ServiceLocator;

@@ -13,7 +13,6 @@ namespace Cognex.Designer.IDE.Internal.MainWindow
     using Cognex.Designer.IDE.Documents;
     using Cognex.Designer.IDE.Explorer;
     using Cognex.Designer.IDE.Internal.Search;
-    using Cognex.Designer.IDE.Internal.StatusBar;
 
     using Properties;
 

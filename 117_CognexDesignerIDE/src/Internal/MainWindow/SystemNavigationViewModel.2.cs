@@ -10,7 +10,6 @@ using Cognex.Designer.IDE.Internal.Search;
 using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
-using Cognex.ServiceLocator.Interfaces;
 
 namespace Cognex.Designer.IDE.Internal.MainWindow
 {

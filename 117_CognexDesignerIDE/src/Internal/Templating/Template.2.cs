@@ -10,7 +10,6 @@ using Cognex.Designer.Serialization.Json;
 using Cognex.Diagnostics.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Cognex.Designer.Utils.IO;
 using System.Text;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Core;

@@ -10,14 +10,11 @@ namespace Cognex.Designer.IDE.Internal.Templating
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Core.Internal.Serialization;
     using Cognex.Designer.Core.ObjectModel.Internal;
-    using Cognex.Designer.Implementation.ChangeSets;
     using Cognex.Designer.IDE.Explorer;
     using Cognex.Designer.IDE.Properties;
     using Cognex.Designer.Serialization.Json;
     using Cognex.Designer.Themes;
     using Cognex.Designer.UI.Utils;
-    using Cognex.Designer.UI.Utils.Controls.Internal;
-    using Cognex.Designer.Utils.IO;
     using ICSharpCode.SharpZipLib.Zip;
     using Newtonsoft.Json;
 

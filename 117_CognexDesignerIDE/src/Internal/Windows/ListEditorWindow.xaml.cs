@@ -11,7 +11,6 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
     using Cognex.Designer.Utils;
     using Cognex.Designer.Serialization.Json;
-    using Cognex.Designer.Core.Framework;
 
     /// <summary>
     /// Provides a list editor window to edit a property of type IList.

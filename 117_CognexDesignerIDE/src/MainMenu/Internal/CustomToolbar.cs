@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.Core;
-using Cognex.Designer.IDE.Utils;
 using Cognex.Designer.Utils;
 using NLog;
 

@@ -6,8 +6,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Search;
-using Cognex.Designer.IDE.ToolWindows.Configuration;
-using Cognex.Designer.IDE.ToolWindows.Internal.Extensibility;
 using System.Composition;
 using Cognex.Designer.IDE.Properties;
 

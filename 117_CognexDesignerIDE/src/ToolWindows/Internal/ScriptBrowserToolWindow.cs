@@ -1,7 +1,6 @@
 using System.Composition;
 using System.Windows;
 using Cognex.Designer.IDE.Controls;
-using Cognex.Designer.IDE.Controls.Alerter;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Actions.Internal.View;

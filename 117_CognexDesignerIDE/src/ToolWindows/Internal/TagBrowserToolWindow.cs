@@ -5,7 +5,6 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Editor.Modes;
-    using Cognex.Designer.Editor.Register;
     using Cognex.Designer.IDE.Controls.ViewModel;
     using Cognex.Designer.UI.Utils;
 

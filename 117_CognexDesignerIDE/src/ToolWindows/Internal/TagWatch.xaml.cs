@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cognex.Designer.Core;
-using Cognex.Designer.Editor.Controls;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
-using Cognex.Designer.IDE.Explorer.ViewModels;
 using Cognex.Designer.IDE.Internal.Services;
 using Cognex.Designer.Implementation;
 

@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.Editor.Services;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Services;
 using Cognex.Designer.IDE.Properties;

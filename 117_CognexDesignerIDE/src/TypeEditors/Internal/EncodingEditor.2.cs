@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Properties;
 using Cognex.Designer.UI.Utils;
-using Cognex.Utils.Localization;
-using Cognex.VisionPro.Design.Utils;
 
 namespace Cognex.Designer.IDE.TypeEditors.Internal
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Globalization;
-using Cognex.Designer.IDE.Utils;
-using Cognex.VisionPro.Design.Settings;
 using Xceed.Wpf.Toolkit;
-using Cognex.VisionPro.Design.ValueConverters;
 
 namespace Cognex.Designer.IDE.TypeEditors.Internal
 {

@@ -1,6 +1,5 @@
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Controls.Internal;
-using Cognex.VisionPro.Design.Utils;
 
 namespace Cognex.Designer.IDE.TypeEditors.Internal
 {

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using Cognex.Designer.UI.Utils;
 using Xceed.Wpf.Toolkit;
-using Cognex.VisionPro.Design.ValueConverters;
 
 namespace Cognex.Designer.IDE.TypeEditors.Internal
 {

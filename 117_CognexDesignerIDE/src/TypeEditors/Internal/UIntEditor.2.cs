@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.IDE.TypeEditors.Internal.Converters;
-using Cognex.Utils.Localization;
-using Cognex.VisionPro.Design.Utils;
 using Xceed.Wpf.Toolkit;
 
 namespace Cognex.Designer.IDE.TypeEditors.Internal

@@ -1,4 +1,3 @@
-using Cognex.Designer.Core.Visualization;
 using System.Windows.Controls;
 
 namespace Cognex.Designer.IDE.Visualization.Internal

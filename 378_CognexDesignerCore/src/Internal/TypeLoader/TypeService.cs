@@ -4,11 +4,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Cognex.Designer.Core.CameraModelRegistry;
-using Cognex.Designer.Core.DeviceFamilies;
-using Cognex.Designer.Core.Internal.EmbpVision.LocationPersistence;
 using Cognex.Designer.Core.Internal.ExternalAssemblyReferences;
-using Cognex.Designer.Core.Linking;
 using Mono.Cecil;
 using NLog;
 

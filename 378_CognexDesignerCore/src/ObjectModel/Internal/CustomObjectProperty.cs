@@ -5,7 +5,6 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
     using System.Diagnostics;
     using System.Reflection;
     using Cognex.Diagnostics;
-    using Cognex.Diagnostics.Internal;
     using Cognex.ServiceLocator;
     using Cognex.Designer.Core.Internal;
 

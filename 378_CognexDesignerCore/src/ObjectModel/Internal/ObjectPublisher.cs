@@ -5,7 +5,6 @@ using System.Reflection;
 
 using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.Addin;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Core.Internal.Process;
 using Cognex.Designer.Core.Tags.Internal;

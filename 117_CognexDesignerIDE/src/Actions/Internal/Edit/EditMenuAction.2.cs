@@ -11,17 +11,12 @@ using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.Editor;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.Editor.Controls;
 using Cognex.Designer.IDE.ToolWindows.Internal;
 using System.Windows.Controls;
 using System.Windows.Annotations;
 
 using Cognex.Designer.Utils;
-using Cognex.Designer.IDE.ManagedFileEntity;
-using Cognex.Designer.IDE.Internal.InternalCommands;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.Editor.Utils;
-using Cognex.Designer.IDE.Compiler;
 using Cognex.Designer.Serialization.Json;
 
 using Cognex.Designer.UI.Utils;

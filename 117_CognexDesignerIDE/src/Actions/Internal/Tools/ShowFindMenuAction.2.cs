@@ -2,8 +2,6 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
 {
     using System.Composition;
     using Cognex.Designer.IDE.Documents;
-    using Cognex.Designer.IDE.InSight;
-    using Cognex.Designer.Editor.Framework;
     using Cognex.Designer.IDE.MainMenu;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Controls.FindAndReplace;

@@ -1,6 +1,5 @@
 using Cognex.Designer.Core.Internal.TypeLoader;
 using Cognex.Designer.Core.ObjectModel;
-using Cognex.Designer.Core.Plugins;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

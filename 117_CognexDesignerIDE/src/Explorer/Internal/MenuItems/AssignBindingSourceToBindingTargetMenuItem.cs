@@ -6,9 +6,7 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
-using Cognex.Designer.IDE.ObjectModel.Internal;
 using Cognex.Designer.IDE.Properties;
-using Cognex.Designer.IDE.Utils;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems;
 

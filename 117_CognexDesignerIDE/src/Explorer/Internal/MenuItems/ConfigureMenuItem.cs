@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Composition;
 using System.Linq;
-using Cognex.Designer.Core.Internal.SystemStructure;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.IDE.Properties;
-using Cognex.Designer.IDE.Settings;
 using System.Collections;
 using Cognex.Designer.Editor.Modes;
 

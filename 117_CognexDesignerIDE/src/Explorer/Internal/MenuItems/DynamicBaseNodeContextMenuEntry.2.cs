@@ -125,7 +125,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
         {
 			// The mode check runs before the enablement delegate, so that delegate is never
 			// consulted outside design mode.
-			if(modeProvider != null && modeProvider.Mode != DevEnvMode.Design)
+			if(modeProvider != null && modeProvider.Mode != DevEnvMode.Program)
 			{
 				return false;
 			}

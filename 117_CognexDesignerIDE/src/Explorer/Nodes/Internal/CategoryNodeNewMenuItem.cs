@@ -7,7 +7,6 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Explorer.ContextMenu;
-    using Cognex.Designer.IDE.Resources;
 
     /// <summary>
     /// Offers "new item" on one selected category node, or on one folder inside it, for the

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.SystemStructure;
 using Cognex.Designer.Core.Internal.TypeLoader;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Controls;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
-using Cognex.Designer.IDE.Internal.Services.Browser.Commands;
 using ICSharpCode.TreeView;
 
 namespace Cognex.Designer.IDE.Internal.Services.Browser

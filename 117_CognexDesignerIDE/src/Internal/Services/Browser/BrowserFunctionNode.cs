@@ -3,7 +3,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.UI.Resources;
 
 namespace Cognex.Designer.IDE.Internal.Services.Browser
 {

@@ -3,7 +3,6 @@ namespace Cognex.Designer.IDE.Internal.Services.Browser {
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Core.ObjectModel;
     using Cognex.Designer.Core.Tags;
-    using Cognex.Designer.IDE.Services.Document;
     using Cognex.Designer.Implementation.Tags;
     using ICSharpCode.TreeView;
     using System;

@@ -1,16 +1,11 @@
 namespace Cognex.Designer.IDE.Internal.Services.Browser
 {
   using Cognex.Designer.Core;
-  using Cognex.Designer.Core.Extensibility;
   using Cognex.Designer.Core.Functions;
   using Cognex.Designer.Core.Functions.Internal;
   using Cognex.Designer.Core.Internal;
   using Cognex.Designer.Core.Tags;
-  using Cognex.Designer.Core.Utils.Threading;
-  using Cognex.Designer.Implementation.Extensibility;
-  using Cognex.Designer.Implementation.Framework;
   using Cognex.Designer.IDE.Internal.Commands;
-  using Cognex.Designer.Utils.Framework;
   using System.Windows.Controls;
 
   #region struct LoadingNode

@@ -1,5 +1,4 @@
 using Cognex.Designer.Core.ObjectModel;
-using Cognex.Designer.Core.Services;
 using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
 using System.Composition;

@@ -1,6 +1,5 @@
 using System;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Extensibility.CustomEditors;
 
 namespace Cognex.Designer.Core.Tags.Internal.Extensions
 {

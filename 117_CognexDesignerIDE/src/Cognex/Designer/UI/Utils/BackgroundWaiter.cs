@@ -1,4 +1,3 @@
-using Cognex.Designer.UI.Utils.Throbber;
 using System;
 using System.Composition;
 using System.Threading;
