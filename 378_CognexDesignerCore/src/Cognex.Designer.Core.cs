@@ -24,19 +24,19 @@ namespace Cognex.Designer.Core
 		/// <summary>
 		/// Returns the logger of the given name.
 		/// </summary>
-		public static ILogger GetLogger(string name)
+		public static NLog.Logger GetLogger(string name)
 		{
-			return LogManager.GetLogger(name);
+			return NLog.LogManager.GetLogger(name);
 		}
 
 		/// <summary>
 		/// Returns the logger named after the class of the method that calls this.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static ILogger GetCurrentClassLogger()
+		public static NLog.Logger GetCurrentClassLogger()
 		{
 			Type caller = new System.Diagnostics.StackFrame(1, false).GetMethod().DeclaringType;
-			return LogManager.GetLogger(caller);
+			return NLog.LogManager.GetLogger(caller.FullName);
 		}
 
 		public static string FormatUri(string path)

@@ -13,6 +13,7 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
 using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace Cognex.Designer.IDE.Documents
 {

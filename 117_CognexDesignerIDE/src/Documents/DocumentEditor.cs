@@ -420,7 +420,7 @@ namespace Cognex.Designer.IDE.Documents
             // Only content that is a UIElement is toggled, and it is enabled only in Design mode.
             if (Content is UIElement element)
             {
-                element.IsEnabled = (args.Mode == DevEnvMode.Design);
+                element.IsEnabled = (args.Mode == DevEnvMode.Program);
             }
         }
       

@@ -132,7 +132,7 @@ namespace Cognex.Designer.IDE.ToolWindows
         protected virtual void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
             // Any mode other than Design disables the content and all its child controls.
-            this.IsEnabled = args.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Design;
+            this.IsEnabled = args.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program;
         }
     }
 }

@@ -463,7 +463,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
         private void ToolBoxControl_Load(object sender, System.Windows.RoutedEventArgs e)
         {
          // Mode is read only on load, so a later mode change does not update IsEnabled here.
-         this.IsEnabled = this.DevEnvModeProvider.Mode ==  DevEnvMode.Designing;
+         this.IsEnabled = this.DevEnvModeProvider.Mode ==  DevEnvMode.Program;
         }
         #endregion
     }

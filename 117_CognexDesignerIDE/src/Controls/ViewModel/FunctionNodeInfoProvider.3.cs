@@ -77,7 +77,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
          {
             Header = Resources._FindReferences,
             Tooltip = Resources.FindReferences,
-            Command = new RelayCommand(FindReferences, o => Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Design)
+            Command = new RelayCommand(FindReferences, o => Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Program)
          };
 
          menuList.Add(findReferencesItem);

@@ -98,8 +98,8 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                     }, 
                     o =>
                     {
-                        // Find References is enabled only while in online mode.
-                        return Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Online;
+                        // Find References is enabled only while in run mode.
+                        return Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Run;
                     })
                 },
             };

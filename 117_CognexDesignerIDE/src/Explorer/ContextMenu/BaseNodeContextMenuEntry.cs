@@ -29,7 +29,7 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
       /// </summary>
       public virtual bool IsEnabled(IBaseNode[] selectedNodes)
       {
-         return (ModeProvider.Mode == DevEnvMode.Edit);
+         return (ModeProvider.Mode == DevEnvMode.Program);
       }
    }
 }

@@ -39,16 +39,16 @@ namespace Cognex.Designer.IDE.Internal.MainWindow
 
             // Navigation is allowed only in design mode; the check runs each time WPF asks
             // CanExecute.
-            _navigate = new RelayCommand(Execute, t1 => _modeProvider.Mode == DevEnvMode.Design);
+            _navigate = new RelayCommand(Execute, t1 => _modeProvider.Mode == DevEnvMode.Program);
             _searchService = service;
             _dispatcherTimer = new DispatcherTimer();
             // The list of reachable paths is refreshed every 45 seconds while the timer runs.
             _dispatcherTimer.Interval = TimeSpan.FromSeconds(45);
             _dispatcherTimer.Tick += OnTick;
-            IsEnabled = _modeProvider.Mode == DevEnvMode.Design;
+            IsEnabled = _modeProvider.Mode == DevEnvMode.Program;
             // Starts or stops the timer for the mode already in effect, since ModeChanged fires
             // only on later changes.
-            _modeProvider_ModeChanged(null, new DevEnvModeChangedEventArgs(_modeProvider.Mode, DevEnvMode.None));
+            _modeProvider_ModeChanged(null, new DevEnvModeChangedEventArgs(_modeProvider.Mode, DevEnvMode.Unknown));
         }
         #endregion
         #region Public Properties
@@ -126,7 +126,7 @@ namespace Cognex.Designer.IDE.Internal.MainWindow
         {
             // The mode is checked again at each tick, since a tick can still arrive after the mode
             // has left design.
-            if (_modeProvider.Mode != DevEnvMode.Design)
+            if (_modeProvider.Mode != DevEnvMode.Program)
             {
                 return;
             }
@@ -138,7 +138,7 @@ namespace Cognex.Designer.IDE.Internal.MainWindow
 
         private void _modeProvider_ModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
-            if (e.Mode == DevEnvMode.Design)
+            if (e.Mode == DevEnvMode.Program)
             {
                 _dispatcherTimer.Start();
                 IsEnabled = true;

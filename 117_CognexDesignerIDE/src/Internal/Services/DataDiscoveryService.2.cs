@@ -129,7 +129,7 @@ namespace Cognex.Designer.IDE.Internal.Services
             _register.ComponentAdded += ApplicationComponentManager_ComponentAdded;
             _register.ComponentRemoving += ApplicationComponentManager_ComponentRemoving;
 
-            if (_modeProvider.Mode == DevEnvMode.RunTime)
+            if (_modeProvider.Mode == DevEnvMode.Run)
                 DoSomethingInDevelopment();
         }
 
@@ -323,7 +323,7 @@ namespace Cognex.Designer.IDE.Internal.Services
 
             // The mode is read again on every level and after every child, so leaving run mode
             // stops a walk in progress, even when no token was passed.
-            if (Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode != DevEnvMode.RunTime)
+            if (Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode != DevEnvMode.Run)
                 return;
 
             try
@@ -345,7 +345,7 @@ namespace Cognex.Designer.IDE.Internal.Services
                     if (cancellationToken.IsCancellationRequested)
                         return;
                     
-                    if (Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode != DevEnvMode.RunTime)
+                    if (Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode != DevEnvMode.Run)
                         return;
                 }
             }
@@ -456,7 +456,7 @@ namespace Cognex.Designer.IDE.Internal.Services
 
         private void DoSomethingInDevelopment()
         {
-            if (_modeProvider.Mode != DevEnvMode.RunTime)
+            if (_modeProvider.Mode != DevEnvMode.Run)
                 return;
 
             // _isSearching is set only inside Search, on its own task, so two calls close together

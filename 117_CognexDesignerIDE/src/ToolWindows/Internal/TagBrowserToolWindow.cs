@@ -70,8 +70,8 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         /// <param name="args">The development environment mode changed event arguments.</param>
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
-            // Disabled only in Online mode; any other mode enables it again.
-            this.IsEnabled = args.Mode != DevEnvMode.Online;
+            // Disabled only in Run mode; any other mode enables it again.
+            this.IsEnabled = args.Mode != DevEnvMode.Run;
         }
 
         private void TagBrowserToolWindow_Loaded(object sender, System.Windows.RoutedEventArgs e)

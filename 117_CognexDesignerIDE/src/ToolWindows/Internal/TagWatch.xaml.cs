@@ -99,7 +99,7 @@ internal partial class TagWatchList : ToolViewModelBase
         Cognex.Designer.Editor.Modes.DevEnvModeChangedEventArgs args)
     {
         // disable when offline
-        if (args.Mode == DevEnvMode.Offline)
+        if (args.Mode == DevEnvMode.Disconnected)
         {
             this.IsEnabled = false;
         }
@@ -118,7 +118,7 @@ internal partial class TagWatchList : ToolViewModelBase
                 // Editing is allowed only when the provider permits it for the current mode, with
                 // TestMode passed as true and Online as false.
                 presentationColumn.IsReadOnly =
-                    !this.WatchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestMode);
+                    !this.WatchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Run);
             }
         }
     }

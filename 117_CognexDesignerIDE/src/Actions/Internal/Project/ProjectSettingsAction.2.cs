@@ -75,7 +75,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Project
         {
             // Project settings are editable only in edit mode; in any other mode the item is
             // disabled.
-            return (this._modeProvider.Mode == DevEnvMode.Edit);
+            return (this._modeProvider.Mode == DevEnvMode.Program);
         }
 
         #endregion
@@ -118,7 +118,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Project
 
         protected override bool CanExecute(object obj)
         {
-            return (this._modeProvider.Mode == DevEnvMode.Edit);
+            return (this._modeProvider.Mode == DevEnvMode.Program);
         }
         #endregion
         #endregion

@@ -67,7 +67,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
             // environment is in Design mode. OnExecute still checks the type, because it does not
             // test the mode again.
             return documentManager.CurrentDocument is ISearchReplacableDocument &&
-                   modeProvider.Mode == DevEnvMode.Design;
+                   modeProvider.Mode == DevEnvMode.Program;
         }
     }
 }

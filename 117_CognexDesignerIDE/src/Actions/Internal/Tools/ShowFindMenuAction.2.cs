@@ -66,7 +66,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
             // The action is enabled only when the document is searchable and the environment is in
             // Design mode; in any other mode the entry is disabled.
             return this.documentManager.CurrentDocument is ISearchableDocument &&
-                   modeProvider.Mode == DevEnvMode.Design;
+                   modeProvider.Mode == DevEnvMode.Program;
         }
     }
 }

@@ -68,7 +68,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
         {
             // Enabled only in edit mode, so settings cannot be opened while the environment is in
             // any other mode.
-            return (this._modeProvider.Mode == DevEnvMode.Edit);
+            return (this._modeProvider.Mode == DevEnvMode.Program);
         }
 
         private readonly IDevEnvModeProvider _modeProvider;
@@ -103,7 +103,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
         protected override bool CanExecute(object obj)
         {
             // Searching is allowed only while the environment is in edit mode.
-            return (this._modeProvider.Mode == DevEnvMode.Edit);
+            return (this._modeProvider.Mode == DevEnvMode.Program);
         }
 
         private readonly IDevEnvModeProvider _modeProvider;

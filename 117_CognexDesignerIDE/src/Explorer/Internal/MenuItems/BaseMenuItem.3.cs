@@ -47,7 +47,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
         {
 			// Outside design mode every entry derived from this class is disabled unless IsEnabled
 			// is overridden.
-			if(ModeProvider.Mode != DevEnvMode.Design)
+			if(ModeProvider.Mode != DevEnvMode.Program)
 			{
 				return false;
 			}

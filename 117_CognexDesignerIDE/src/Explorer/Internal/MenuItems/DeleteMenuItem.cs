@@ -62,7 +62,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 		/// </summary>
 		public override bool IsEnabled(IBaseNode[] selectedNodes)
 		{
-			if (base.ModeProvider.Mode != DevEnvMode.Design)
+			if (base.ModeProvider.Mode != DevEnvMode.Program)
 			{
 				return false;
 			}

@@ -18,7 +18,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
         /// </summary>
         protected virtual bool InternalGetIsEnabled(object subject)
         {
-            return ModeProvider.Mode == DevEnvMode.Design;
+            return ModeProvider.Mode == DevEnvMode.Program;
         }
 
         protected abstract void InternalExecuteDefault(object subject);

@@ -52,7 +52,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
     {
       get
       {
-        return Model != null && ModeProvider.Mode == DevEnvMode.DesignTime;
+        return Model != null && ModeProvider.Mode == DevEnvMode.Program;
       }
     }
 
@@ -79,7 +79,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
         (IsRenaming == false) &&
 
         // Dragging is only allowed in DesignTime and never for the root
-        (ModeProvider.Mode == DevEnvMode.DesignTime && IsRoot == false) &&
+        (ModeProvider.Mode == DevEnvMode.Program && IsRoot == false) &&
 
         // All children must be draggable as well
         !this.Children.Any(child => !child.CanDrag());
@@ -98,7 +98,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
     /// </summary>
     public override bool RemoveRequiresConfirmation()
     {
-      return ModeProvider.Mode == DevEnvMode.DesignTime;
+      return ModeProvider.Mode == DevEnvMode.Program;
     }
 
     /// <summary>
@@ -108,7 +108,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
     {
       // Outside design time deletion is silently ignored, even though CanDelete always reports
       // true.
-      if (ModeProvider.Mode != DevEnvMode.DesignTime)
+      if (ModeProvider.Mode != DevEnvMode.Program)
         return;
 
       IProjectComponentContainer parent = GetParentContainer();

@@ -61,9 +61,9 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
     #region Event Handling
     private void ModeProvider_ModeChanged(object sender, DevEnvModeChangedEventArgs e)
     {
-      // Only entering run time or debug clears the selection; switching back to design time keeps
+      // Only entering run time or playback clears the selection; switching back to design time keeps
       // it as is.
-      if (e.Mode != DevEnvMode.RunTime && e.Mode != DevEnvMode.Debug)
+      if (e.Mode != DevEnvMode.Run && e.Mode != DevEnvMode.Playback)
       {
         return;
       }
