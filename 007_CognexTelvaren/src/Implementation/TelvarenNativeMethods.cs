@@ -32,8 +32,6 @@ namespace Cognex.Telvaren.Implementation
   /// </para>
   /// </remarks>
   [SuppressUnmanagedCodeSecurity()]
-  [ComVisible(false)]
-  [CLSCompliant( true )]
   public static partial class TelvarenNativeMethods
   {
     /// <summary>
@@ -220,10 +218,6 @@ namespace Cognex.Telvaren.Implementation
 
     #region Statistics
 
-    /// <summary>
-    /// A single shared instance is created at type load.
-    /// </summary>
-    static private Statistics _stats = new Statistics();
 
     #endregion
 
@@ -241,12 +235,6 @@ namespace Cognex.Telvaren.Implementation
     /// </summary>
     public static readonly bool Is64BitApp = IntPtr.Size == 8;
 
-    /// <summary>
-    /// Twips are 1/1440 inch, so twips per pixel is 1440 divided by the DPI. For example, at 96 DPI
-    /// that is 15.
-    /// </summary>
-    static double sTwipsPerPixelX;
-    static double sTwipsPerPixelY;
     #endregion
 
     #region Multi-language Helpers
