@@ -31,6 +31,10 @@ namespace Cognex.Telvaren.Data
 		/// This value is explicity never written to disk, and is generally always
 		/// available.
 		/// </summary>
-		Constant = 2
+		Constant = 2,
+		/// <summary>
+		/// This value is only advice to the consumer; the default stability of a tagged value's metadata.
+		/// </summary>
+		Advisory = 3
 	}
 }

@@ -13,6 +13,7 @@ using Cognex.Telvaren.Imaging.Implementation;
 
 namespace Cognex.Telvaren.Drawing
 {
+	using Strings = Cognex.Telvaren.Core.Strings;
 	/// <summary>
 	/// Capabilities provided by TelvarenDrawing.
 	/// </summary>

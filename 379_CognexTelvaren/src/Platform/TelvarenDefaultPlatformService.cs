@@ -28,7 +28,7 @@ namespace Cognex.Telvaren.Platform
         public TelvarenDefaultPlatformService()
         {
             // Create a default SettingsStorageService for this platform
-            TelvarenApplication.RegisterService(
+            Cognex.Telvaren.ComponentModel.TelvarenPlatformServices.GetPlatform().RegisterService(
                typeof(ITelvarenSettingsStorageService),
                new TelvarenSettingsFileService(GetApplicationSettingsPath()));
         }

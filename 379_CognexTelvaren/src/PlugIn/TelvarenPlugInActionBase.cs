@@ -13,6 +13,7 @@ using Cognex.Telvaren.Core;
 
 namespace Cognex.Telvaren.PlugIn
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     /// <summary>
     /// A class representing a single plug-in that is handled by TELVAREN.
     /// </summary>

@@ -105,7 +105,7 @@ namespace Cognex.Telvaren.UserInterface
 		/// so this order does not matter.
 		/// </summary>
 		private static readonly TelvarenPropertyDescriptor[] __propertyDescriptors =
-			new[]
+			new TelvarenPropertyDescriptor[]
 			{
 				new TelvarenPropertyDescriptor<TelvarenUIImage, object>(
 					"Source", obj => obj.SourceProperty, null),

@@ -18,7 +18,7 @@ namespace Cognex.Telvaren.UserInterface
 		/// The defaults here must match the initial values given to the matching editable values
 		/// below.
 		/// </summary>
-		private static readonly TelvarenPropertyDescriptor[] __propertyDescriptors = new[]
+		private static readonly TelvarenPropertyDescriptor[] __propertyDescriptors = new TelvarenPropertyDescriptor[]
 		{
 			new TelvarenPropertyDescriptor<TelvarenUIPropertyView, string>(
 				"Caption", obj => obj.CaptionProperty, null),

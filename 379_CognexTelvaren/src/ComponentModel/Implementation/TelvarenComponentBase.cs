@@ -227,7 +227,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 new TelvarenPropertyDescriptor<TelvarenNamedItem, string>(
                     "Name",
                     obj=>obj.BrowseName,
-                    (obj, value) => obj.BrowseName = value)        // we expose a Name instead of BrowseName
+                    (obj, value) => obj.BrowseName = value, null, null, null)        // we expose a Name instead of BrowseName
             };
         private static TelvarenPropertyDescriptorCollection __properties;
 

@@ -9,6 +9,7 @@ using Cognex.Telvaren.Core;
 
 namespace Cognex.Telvaren.ComponentModel.Implementation
 {
+  using Strings = Cognex.Telvaren.Core.Strings;
   /// <summary>
   /// An object to handle the connection to a SOLMETOR system
   /// </summary>

@@ -31,7 +31,7 @@ namespace Cognex.Telvaren.Data.Implementation
         public TelvarenEditableImage(string name, ITelvarenRecommendedImageConfigureService value, Converter<object, ITelvarenImageConfigureService> converter, Predicate<ITelvarenImageConfigureService> validator)
             : base(name, value, converter, validator)
         {
-            this._zoomMode = TelvarenZoomMode.FitImage;
+            this._zoomMode = TelvarenZoomMode.Fit;
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace Cognex.Telvaren.Data.Implementation
         /// <param name="value"></param>
         /// <param name="converter"></param>
         /// <param name="validator"></param>
-        public TelvarenEditableValue(string name, T value, Converter<object, T> converter, Predicate<T> validator)
+        public TelvarenEditableValue(string name, T value, Converter<object, T> converter, Predicate<T> validator = null)
             : this(new TelvarenNamedItem(name, name, null), value, converter, validator, value, null /*prompt*/)
         {
         }

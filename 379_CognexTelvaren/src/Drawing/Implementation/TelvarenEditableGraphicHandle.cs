@@ -4,6 +4,7 @@ using Cognex.Telvaren.Geometry;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     public class TelvarenEditableGraphicHandle : ITelvarenEditableGraphicHandle
     {
         private readonly string _displayName;

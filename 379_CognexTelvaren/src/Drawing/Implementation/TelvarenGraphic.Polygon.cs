@@ -6,6 +6,7 @@ using Cognex.Telvaren.Serialization;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     // -----------------------------------------------------------
     ///<summary>Serializable polygon.</summary> 
     [TelvarenSerializable]

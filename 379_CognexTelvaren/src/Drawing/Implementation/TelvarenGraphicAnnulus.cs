@@ -9,6 +9,7 @@ using Cognex.Telvaren.Geometry;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     /// <summary>
     /// Represents an annulus drawn on a layer.
     /// </summary>

@@ -16,6 +16,7 @@ using System;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+	using Strings = Cognex.Telvaren.Core.Strings;
 	[TelvarenSerializable]
 	public abstract class TelvarenGraphicBase : TelvarenComponentBase, ITelvarenEditableGraphic, ITelvarenOrderedGraphic
 	{

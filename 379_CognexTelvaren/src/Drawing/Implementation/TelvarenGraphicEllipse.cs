@@ -7,6 +7,7 @@ using Cognex.Telvaren.Serialization;
 using System;
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+	using Strings = Cognex.Telvaren.Core.Strings;
 	public class TelvarenGraphicEllipse : TelvarenGraphicBase
 	{
 		#region Public members

@@ -8,6 +8,7 @@ using Cognex.Telvaren.Geometry;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     public class TelvarenGraphicLine : TelvarenGraphicBase
     {
         private TelvarenLineSegment _shape;

@@ -14,6 +14,7 @@ using Cognex.Telvaren.Serialization;
 
 namespace Cognex.Telvaren.Drawing.Implementation
 {
+	using Strings = Cognex.Telvaren.Core.Strings;
 	/// <summary>
 	/// Represents a TelvarenGraphic that renders a TelvarenFlexRegion as a curved or straight masked stripe,
 	/// such as a bar code area.
@@ -42,7 +43,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
 				TelvarenColor hatchColor,
 				DrawAxis drawAxis
 		)
-				: base(brush, pen, shape, generateSubregions: true, drawAxis: drawAxis)
+				: base(brush, pen, shape, widthInvariantHeightChange: true, drawAxis: drawAxis)
 		{
 			_hatchColor = hatchColor;
 		}

@@ -1,5 +1,6 @@
 namespace Cognex.Telvaren.Net.Implementation
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     #region Using directives
 
     using System;

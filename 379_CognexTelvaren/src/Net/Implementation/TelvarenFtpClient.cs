@@ -14,6 +14,7 @@ using Cognex.Telvaren.Exceptions;
 
 namespace Cognex.Telvaren.Net.Implementation
 {
+	using Strings = Cognex.Telvaren.Common.Strings;
 	#region TelvarenFtpClient Class
 	/// <summary>
 	/// FTP client object for communicating with a system. 

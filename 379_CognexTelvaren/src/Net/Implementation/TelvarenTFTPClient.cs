@@ -9,6 +9,7 @@ using Cognex.Telvaren.Exceptions;
 
 namespace Cognex.Telvaren.Net.Implementation
 {
+    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// TelvarenTFTPClient class. 
     /// </summary>

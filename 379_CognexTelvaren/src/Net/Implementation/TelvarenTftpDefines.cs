@@ -14,6 +14,11 @@ namespace Cognex.Telvaren.Net.Implementation
         public const int DefaultPort = 69;
 
         /// <summary>
+        /// The size of a TFTP data block; a shorter block ends the transfer.
+        /// </summary>
+        public const int BLOCK = 512;
+
+        /// <summary>
         /// defines TFTP commands codes.
         /// </summary>
         public enum OpCodes : byte

@@ -103,19 +103,19 @@ namespace Cognex.Telvaren.Net.Implementation
                
                switch ((TelvarenTftpDefines.OpCodes) (byte) header)
                {
-                  case TelvarenTftpDefines.OpCodes.RRQ:
+                  case TelvarenTftpDefines.OpCodes.Read:
                      ReadRequest(msg, remoteHost);
                      break;
-                  case TelvarenTftpDefines.OpCodes.ERROR:
+                  case TelvarenTftpDefines.OpCodes.Error:
                      Error(msg, remoteHost);
                      break;
-                  case TelvarenTftpDefines.OpCodes.ACK:
+                  case TelvarenTftpDefines.OpCodes.Ack:
                      Ack(msg, remoteHost);
                      break;
-                  case TelvarenTftpDefines.OpCodes.WRQ:
+                  case TelvarenTftpDefines.OpCodes.Write:
                      WriteRequest(msg, remoteHost);
                      break;
-                  case TelvarenTftpDefines.OpCodes.DATA:
+                  case TelvarenTftpDefines.OpCodes.Data:
                      WriteData(msg, remoteHost);
                      break;
                   default:
@@ -202,7 +202,7 @@ namespace Cognex.Telvaren.Net.Implementation
          _fileStream.Seek(startpos, SeekOrigin.Begin);         
             
          _sendBuffer[0] = 0;
-         _sendBuffer[1] = (int)TelvarenTftpDefines.OpCodes.DATA;
+         _sendBuffer[1] = (int)TelvarenTftpDefines.OpCodes.Data;
 
          _sendBuffer[2] = (byte)(((block) & 0xff00) / 256);
          _sendBuffer[3] = (byte)((block)&0xff);

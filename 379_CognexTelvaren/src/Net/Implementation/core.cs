@@ -1,5 +1,6 @@
 namespace Cognex.Telvaren.Net.Implementation
 {
+	using Strings = Cognex.Telvaren.Common.Strings;
 	using System;
 	using System.Text;
 	using System.IO;
@@ -684,7 +685,7 @@ namespace Cognex.Telvaren.Platform
 		/// </summary>
 		private static void InitializeService() {
 			if (__platformService == null) {
-				__platformService = TelvarenApplication.GetService(typeof(ITelvarenPlatformService)) as ITelvarenPlatformService;
+				__platformService = TelvarenPlatformServices.GetService<ITelvarenPlatformService>();
 				if (__platformService == null) {
 					__platformService = new TelvarenDefaultPlatformService();
 				}

@@ -16,6 +16,7 @@ using PropertyDescriptorCollection = System.ComponentModel.PropertyDescriptorCol
 
 namespace Cognex.Telvaren.View.Implementation
 {
+    using Strings = Cognex.Telvaren.Core.Strings;
     /// ********************************************************************************************
     /// <summary>
     /// Represents a graphical editable text view.

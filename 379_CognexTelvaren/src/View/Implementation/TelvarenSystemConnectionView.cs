@@ -1,5 +1,6 @@
 namespace Cognex.Telvaren.View.Implementation
 {
+	using Strings = Cognex.Telvaren.Core.Strings;
 	using System;
 	using System.Collections.Generic;
 	using System.Diagnostics;

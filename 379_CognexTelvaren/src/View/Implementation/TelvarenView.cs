@@ -154,15 +154,15 @@ namespace Cognex.Telvaren.View.Implementation
                             obj => obj.ClientBounds.Y,
                             (obj, value) => { TelvarenRectangleF b = obj.ClientBounds; b.Y = value; obj.ClientBounds = b; },
                             defaultValue: 0,
-                            addEvent: (obj, h) => obj.ClientBoundsChanged += h,
-                            removeEvent: (obj, h) => obj.ClientBoundsChanged -= h),
+                            addChanged: (obj, h) => obj.ClientBoundsChanged += h,
+                            removeChanged: (obj, h) => obj.ClientBoundsChanged -= h),
                     new TelvarenPropertyDescriptor<TelvarenView, float>(
                             "Left",
                             obj => obj.ClientBounds.X,
                             (obj, value) => { TelvarenRectangleF b = obj.ClientBounds; b.X = value; obj.ClientBounds = b; },
                             defaultValue: 0,
-                            addEvent: (obj, h) => obj.ClientBoundsChanged += h,
-                            removeEvent: (obj, h) => obj.ClientBoundsChanged -= h),
+                            addChanged: (obj, h) => obj.ClientBoundsChanged += h,
+                            removeChanged: (obj, h) => obj.ClientBoundsChanged -= h),
                     new TelvarenPropertyDescriptor<TelvarenView, float>(
                             "Width",
                             obj => obj.UIElement.WidthProperty,
@@ -196,15 +196,15 @@ namespace Cognex.Telvaren.View.Implementation
                             /*read*/ obj => obj.Foreground,
                             /*write*/ (obj, value) => obj.Foreground = value,
                             defaultValue: TelvarenColors.Empty,
-                            addEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
-                            removeEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h),
+                            addChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
+                            removeChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h),
                     new TelvarenPropertyDescriptor<TelvarenView, TelvarenColor>(
                             "Background",
                             /*read*/ obj => obj.Background,
                             /*write*/ (obj, value) => obj.Background = value,
                             defaultValue: TelvarenColors.Empty,
-                            addEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
-                            removeEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h),
+                            addChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
+                            removeChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h),
                     new TelvarenPropertyDescriptor<TelvarenView, TelvarenHorizontalAlignment>(
                             "HorizontalAlignment",
                             obj => obj.UIElement.HorizontalAlignmentProperty,
@@ -218,15 +218,15 @@ namespace Cognex.Telvaren.View.Implementation
                             /*read*/ obj => obj.HorizontalContentAlignment,
                             /*write*/ (obj, value) => obj.HorizontalContentAlignment = value,
                             defaultValue: TelvarenHorizontalAlignment.Left,
-                            addEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
-                            removeEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h),
+                            addChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
+                            removeChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h),
                     new TelvarenPropertyDescriptor<TelvarenView, TelvarenVerticalAlignment>(
                             "VerticalContentAlignment",
                             /*read*/ obj => obj.VerticalContentAlignment,
                             /*write*/ (obj, value) => obj.VerticalContentAlignment = value,
                             defaultValue: TelvarenVerticalAlignment.Center,
-                            addEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
-                            removeEvent: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h)
+                            addChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged += h,
+                            removeChanged: (obj, h) => obj.DrawingFormatProperty.ValueChanged -= h)
             };
 
         #endregion
