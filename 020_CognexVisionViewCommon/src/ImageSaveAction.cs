@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.IO;
 using Cognex.Telvaren;
-using Cognex.Telvaren.Communication;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
@@ -10,7 +9,6 @@ using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
-using Cognex.Telvaren.Devices.Proxies;
 using Cognex.Telvaren.Services;
 
 namespace Cognex.VisionView.Common

@@ -16,12 +16,13 @@ using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Net.Implementation;
-using Cognex.Telvaren.Palm;
 using Cognex.VisionView.Common.Properties;
 using Cognex.VisionView.Platform;
 
 namespace Cognex.VisionView.Common
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Common.Properties;
     /// <summary>
     /// Class that works with a save image button to queue up save operations
     /// </summary>

@@ -16,6 +16,8 @@ using Cognex.VisionView.Common;
 
 namespace Cognex.VisionView.Common
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Common.Properties;
     /// <summary>
     /// Queues manual and automatic image saves for one device connection. It derives file names
     /// from the device and active job, and restores the device's image view and results index when

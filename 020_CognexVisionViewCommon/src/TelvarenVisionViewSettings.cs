@@ -15,7 +15,6 @@ using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.SocketCommunicationPrimitives;
 using Cognex.Telvaren.Implementation;
 using Cognex.Telvaren.Platform;
 using Cognex.VisionView.Platform;

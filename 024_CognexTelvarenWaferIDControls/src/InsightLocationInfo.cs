@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Cognex.Telvaren.WaferID.Controls;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Resources;
 using Cognex.Telvaren.Net.Implementation;
 
 namespace Cognex.Telvaren.WaferID.Controls

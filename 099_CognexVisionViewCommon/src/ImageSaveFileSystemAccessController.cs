@@ -17,6 +17,8 @@ using System.Collections.Generic;
 
 namespace Cognex.VisionView.Common
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Common.Properties;
     public class ImageSaveFileSystemAccessController: IDisposable
     {
         public const char BannedCharReplacement = '_';

@@ -14,6 +14,8 @@ using System.Threading;
 
 namespace Cognex.VisionView.Platform
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Platform.Properties;
     public abstract class LicenseController : IDisposable
     {
         protected const string LicenseFile = "VisionView.lic";

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Telvaren.Platform;
-using Cognex.Telvaren.Runtime;
 
 namespace Cognex.VisionView.Platform
 {

@@ -15,6 +15,8 @@ using ILicensedApplicationService = Cognex.VisionView.Platform.Services.ILicense
 
 namespace Cognex.VisionView.Platform
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Platform.Properties;
     public class LicenseControllerCE : LicenseController, ILicensedApplicationService, INotifyPropertyChanged
     {
         public class EmbeddedException : LicenseController.Exception

@@ -7,10 +7,8 @@ using Cognex.Telvaren.InSight;
 using Cognex.InSight;
 
 using Cognex.Telvaren.WaferID;
-using Cognex.Telvaren.WaferID.Communication;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
-using Cognex.Telvaren.Controls.Designer;
 using Cognex.InSight.Controls.Display.UI;
 using Cognex.Telvaren.WaferID.UI;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
-using Cognex.Telvaren.Cor;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Net.Implementation;
 using Cognex.Telvaren.Net.Implementation.Attributes;
@@ -13,6 +12,8 @@ using Cognex.Telvaren.Diagnostics;
 
 namespace Cognex.VisionView.Platform.Internal
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Platform.Properties;
     /// <summary>
     /// Backs up device settings and features to a folder and restores them, serving both local
     /// calls and requests from the native network backup service; backup and restore are serialised

@@ -10,6 +10,8 @@ using Cognex.VisionView.Platform.Services;
 
 namespace Cognex.VisionView.Platform.Internal
 {
+	// Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+	using Cognex.VisionView.Platform.Properties;
 	internal class TCPLicensingService : ILicenseService
 	{
 		private readonly ILicensedApplicationService _licensedApplicationService;

@@ -1,12 +1,10 @@
 using Cognex.Telvaren;
 using Cognex.Telvaren.Controls;
-using Cognex.Telvaren.Hosting;
 using Cognex.Telvaren.Remoting.Implementation;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.All;
 using Cognex.VisionView.Platform.Services;
 using Cognex.VisionView.Platform.Properties;
 using System;
@@ -18,6 +16,8 @@ using System.Windows.Forms;
 
 namespace Cognex.VisionView.Platform.PC
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Platform.Properties;
     using Cognex.Telvaren.Platform;
 
     /// <summary>

@@ -16,7 +16,14 @@ namespace Cognex.VisionView.Platform.Services
       /// When set, a change of display resolution needs a new touch calibration.
       /// </summary>
       RESOLUTION_CHANGE_REQUIRES_RECALIBRATION = 2,
-      AUTOMATIC_APPLICATION_CALIBRATION    = 4
+      AUTOMATIC_APPLICATION_CALIBRATION    = 4,
+      /// <summary>
+      /// The emulated panel's protocols (part 103): no flags, calibration of a local area, and a
+      /// reboot after calibrating.
+      /// </summary>
+      TOUCH_CALIBRATION_FLAG_NONE          = NONE,
+      TOUCH_CALIBRATION_FLAG_LOCAL_AREA    = 8,
+      TOUCH_CALIBRATION_FLAG_REBOOT        = 16
    };
 
    /// <summary>

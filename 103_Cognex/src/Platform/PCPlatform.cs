@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cognex.VisionView.Platform;
-using Cognex.Telvaren.Utilities;
 using System.Reflection;
 using System.Windows.Forms;
 using Cognex.VisionView.Platform.Services;
@@ -26,7 +25,7 @@ namespace Cognex.Platform
 		public static CogNamerDevice CreateDeviceSettings(bool isDemo, int dsspPort)
 		{
 			Version VIPXcalNamingLibraryVersion = Assembly.GetExecutingAssembly().GetName().Version;
-			List<NetworkSettings> networkSettings = Network.CreateSettings();
+			List<NetworkSettings> networkSettings = PCNetwork.CreateSettings();
 
 			List<CogNamerDeviceService> services = new List<CogNamerDeviceService>() { new CogNamerDeviceService("http.dssp", dsspPort) };
 			services.Add(new CogNamerDeviceService("NamedLicensing", dsspPort + 1));
@@ -60,7 +59,7 @@ namespace Cognex.Platform
 		}
 	}
 
-	public class Network
+	public class PCNetwork
 	{
 		#region CogNamer TelvarenDevice Wrapper code
 

@@ -6,7 +6,6 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Controls;
 using Cognex.VisionView.Platform.Services;
 using System.Collections.Generic;
-using Cognex.Telvaren.Security;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Data.Implementation;

@@ -15,6 +15,8 @@ using Cognex.VisionView.Platform.Services;
 
 namespace Cognex.VisionView.Platform.CE
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.Platform;
     /// <summary>
     /// Compact Framework presenter for the operator display. It reads start-up options to size and
     /// style the main window, and it gates exit, minimize and restart while BicsRunning is set.

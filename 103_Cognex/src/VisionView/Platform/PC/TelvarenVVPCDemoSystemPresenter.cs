@@ -4,7 +4,6 @@ namespace Cognex.VisionView.Platform.PC
 	using System.Windows.Forms;
 
 	using Cognex.Telvaren.Platform;
-	using Cognex.Telvaren.TelvarenException;
 	using Cognex.Telvaren.UserInterface;
 	using Cognex.Telvaren.Framework;
 	using Cognex.Telvaren.Controls;

@@ -2,10 +2,8 @@ using System;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Net;
 using Cognex.VisionView.Platform.CogNamerApi;
-using Cognex.Telvaren.Service.Implementation.Legacy;
 using Cognex.VisionView.Platform.Services;
 using System.Net;
-using Cognex.Telvaren.Collections;
 using System.Net.NetworkInformation;
 using Cognex.Telvaren.Diagnostics;
 using System.Net.Sockets;
@@ -83,7 +81,7 @@ namespace Cognex.VisionView.Platform.PC.Emulator
 		}
 
 		/// <summary>
-		/// Always succeeds at once, unlike Network.WaitForValidIPAddress, which polls the real
+		/// Always succeeds at once, unlike PCNetwork.WaitForValidIPAddress, which polls the real
 		/// adapters.
 		/// </summary>
 		bool INetworkService.WaitForValidIPAddress(int timeout, ManualResetEvent exitEvt)

@@ -5,12 +5,8 @@ namespace Cognex.VisionView.Platform.PC.Internal
 	using Cognex.VisionView.Platform;
 	using Cognex.VisionView.Platform.CogNamerApi;
 	using Cognex.VisionView.Platform.Services;
-	using Cognex.VisionView.Platform.Application;
 	using Cognex.Telvaren.Platform;
 	using Cognex.Telvaren.Diagnostics;
-	using Cognex.Telvaren.Service.Implementation.Application;
-	using Cognex.Telvaren.Service.Implementation.Serial;
-	using Cognex.Telvaren.Env;
 	using Cognex.Telvaren.Framework;
 	using Cognex.Telvaren;
 	using System.IO.Ports;
@@ -46,7 +42,7 @@ namespace Cognex.VisionView.Platform.PC.Internal
 		bool ICogNamerSupport.WaitForValidIPAddress(int timeout, ManualResetEvent exitEvt)
 		{
 			// on the pc we just return after a time out, code should not depend on a valid ip address to proceed
-			return Network.WaitForValidIPAddress(timeout, exitEvt);
+			return PCNetwork.WaitForValidIPAddress(timeout, exitEvt);
 		}
 
 		internal void ResetSettings()
