@@ -10,14 +10,14 @@ using Telerik.WinControls.UI.Data;
 namespace Telerik.WinControls.UI
 {
     /// <summary>The bar: a Panel that stacks one row of ToolStrips per CommandBarRowElement.</summary>
-    public class RadCommandBar : Panel
+    public partial class RadCommandBar : Panel
     {
         public RadCommandBar()
         {
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             CommandBarElement = new RadCommandBarElement();
-            Rows.Inserted = (i, row) => { Controls.Add(row.Panel); Controls.SetChildIndex(row.Panel, 0); };
+            Rows.Inserted = (i, row) => { Controls.Add(row.Panel); Controls.SetChildIndex(row.Panel, 0); row.Panel.ContextMenuStrip = ContextMenuStrip; ApplyOrientation(row); };
             Rows.Removed = row => Controls.Remove(row.Panel);
         }
         public RadCommandBarElement CommandBarElement { get; }
@@ -99,7 +99,7 @@ namespace Telerik.WinControls.UI
             }
         }
         public float GradientAngle { get; set; }
-        public StripFitToSizeMode FitToSizeMode { get; set; }
+        public RadFitToSizeMode FitToSizeMode { get; set; }
         public BorderBoxStyle BorderBoxStyle { get; set; }
         public ControlBindingsCollection DataBindings { get; } = new ControlBindingsCollection(null);
         public void BeginAddRemoveItems() => Strip.SuspendLayout();
@@ -117,7 +117,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum StripFitToSizeMode { FitToParentContent, FitToParentPadding, FitToParentBounds }
+    public enum RadFitToSizeMode { FitToParentContent, FitToParentPadding, FitToParentBounds }
 
     public class StackLayoutElement : LightVisualElement
     {
@@ -243,7 +243,7 @@ namespace Telerik.WinControls.UI
         public void ShowDropdown() => button.ShowDropDown();
     }
 
-    public class CommandBarSplitButton : CommandBarDropDownButton
+    public partial class CommandBarSplitButton : CommandBarDropDownButton
     {
         public CommandBarSplitButton() : base(new ToolStripSplitButton()) { }
         protected virtual void PerformDispose(bool disposing) => Dispose();
@@ -298,7 +298,10 @@ namespace Telerik.WinControls.UI
         public Control HostedControl
         {
             get => hosted;
-            set { hosted = value; HostItem = value == null ? null : new ToolStripControlHost(value); }
+            set { hosted = value; HostItem = value == null ? null : new ToolStripControlHost(value); if (HostItem != null && !defaultSize.IsEmpty) HostItem.Size = defaultSize; }
         }
+        Size defaultSize;
+        /// <summary>The size the hosted control is shown at.</summary>
+        public Size DefaultSize { get => defaultSize; set { defaultSize = value; if (HostItem != null) HostItem.Size = value; } }
     }
 }

@@ -11,7 +11,7 @@ using Telerik.WinControls.UI;
 namespace Telerik.WinControls
 {
     /// <summary>A control drawn from its element tree: each visible element's fill, image and text, inside its padding.</summary>
-    public class RadControl : Control
+    public partial class RadControl : Control
     {
         public RadControl()
         {
@@ -64,11 +64,14 @@ namespace Telerik.WinControls
             else if ((a & (ContentAlignment.BottomLeft | ContentAlignment.BottomCenter | ContentAlignment.BottomRight)) != 0) f |= TextFormatFlags.Bottom;
             return f;
         }
-        public ComponentThemableElementTree ElementTree => ComponentThemableElementTree.For(this);
-        public ImageList ImageList { get; set; }
+        public ComponentThemableElementTree ElementTree => ComponentThemableElementTree.For(host ?? this);
+        ImageList imageList;
+        public ImageList ImageList { get => host is UI.RadListView list ? list.ImageList : imageList; set { if (host is UI.RadListView list) list.ImageList = value; else imageList = value; } }
         protected virtual void OnLoad(Size desiredSize) { }
         protected override void OnCreateControl() { base.OnCreateControl(); OnLoad(Size); }
         public RootRadElement RootElement => ElementTree.RootElement;
+        /// <summary>The other control this RadControl speaks for (see the conversions in Controls2.cs), or null.</summary>
+        readonly Control host;
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RadElement GetChildAt(int index) => RootElement.Children.Count > index ? RootElement.Children[index] : null;
@@ -98,7 +101,8 @@ namespace Telerik.WinControls.UI
     /// <summary>Base of the suite's buttons: a WinForms ButtonBase (draws a push button and raises Click).</summary>
     public class RadButtonBase : ButtonBase
     {
-        public RadButtonBase() { ButtonElement = new RadButtonElement(); }
+        public RadButtonBase() { ButtonElement = CreateButtonElement(); }
+        protected virtual RadButtonElement CreateButtonElement() => new RadButtonElement();
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
@@ -132,7 +136,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A button that stays pressed; a click moves it to the next ToggleState.</summary>
-    public class RadToggleButton : RadButtonBase
+    public partial class RadToggleButton : RadButtonBase
     {
         ToggleState toggleState;
         public event StateChangedEventHandler ToggleStateChanged;
@@ -148,6 +152,9 @@ namespace Telerik.WinControls.UI
                 var changing = new StateChangingEventArgs(toggleState, value, false);
                 OnToggleStateChanging(changing);
                 if (changing.Cancel) return;
+                var checkChanging = new CheckStateChangingEventArgs(toggleState, value);
+                CheckStateChanging?.Invoke(this, checkChanging);
+                if (checkChanging.Cancel) return;
                 toggleState = value;
                 Invalidate();
                 OnToggleStateChanged(new StateChangedEventArgs(value));
@@ -165,7 +172,7 @@ namespace Telerik.WinControls.UI
         protected virtual void OnToggleChanged(EventArgs e) { }
         protected override void OnClick(EventArgs e)
         {
-            ToggleState = toggleState == ToggleState.On ? (IsThreeState ? ToggleState.Indeterminate : ToggleState.Off) : toggleState == ToggleState.Indeterminate ? ToggleState.Off : ToggleState.On;
+            if (ToggleOnClick) ToggleState = toggleState == ToggleState.On ? (IsThreeState ? ToggleState.Indeterminate : ToggleState.Off) : toggleState == ToggleState.Indeterminate ? ToggleState.Off : ToggleState.On;
             base.OnClick(e);
         }
         protected override void OnPaint(PaintEventArgs e)
@@ -197,7 +204,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class RadRadioButton : RadioButton
+    public partial class RadRadioButton : RadioButton
     {
         public event StateChangedEventHandler ToggleStateChanged;
         public string ThemeName { get; set; }
@@ -264,7 +271,7 @@ namespace Telerik.WinControls.UI
 
     public enum RadGroupBoxStyle { Standard, Office }
 
-    public class RadGroupBox : GroupBox
+    public partial class RadGroupBox : GroupBox
     {
         public RadGroupBoxElement GroupBoxElement { get; } = new RadGroupBoxElement();
         protected virtual void OnLoad(Size desiredSize) { }
@@ -295,7 +302,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The scrolling part of a scrollable panel; ScrollToRequest may cancel the scroll that focusing a child asks for.</summary>
-    public class RadScrollablePanelContainer : Panel
+    public partial class RadScrollablePanelContainer : Panel
     {
         public RadScrollablePanelContainer() { }
         public RadScrollablePanelContainer(RadScrollablePanel parentPanel) { ParentPanel = parentPanel; }
@@ -316,7 +323,7 @@ namespace Telerik.WinControls.UI
         public Primitives.BorderPrimitive Border { get; } = new Primitives.BorderPrimitive();
     }
 
-    public class RadSpinEditor : NumericUpDown
+    public partial class RadSpinEditor : NumericUpDown
     {
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
@@ -325,7 +332,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A track bar: a WinForms TrackBar. In range mode the thumb moves the end of the first range.</summary>
-    public class RadTrackBar : TrackBar
+    public partial class RadTrackBar : TrackBar
     {
         public RadTrackBar()
         {
@@ -334,7 +341,7 @@ namespace Telerik.WinControls.UI
         }
         public new event EventHandler ValueChanged;
         /// <summary>Raised by the suite for each tick it draws; the WinForms TrackBar draws its ticks itself, so it is not raised.</summary>
-        public event EventHandler<TickFormattingEventArgs> TickFormatting;
+        public event TickFormattingEventHandler TickFormatting;
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
@@ -453,7 +460,7 @@ namespace Telerik.WinControls.UI
         public Point LocationToControl() => Location;
     }
 
-    public class RadProgressBar : ProgressBar
+    public partial class RadProgressBar : ProgressBar
     {
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
@@ -487,7 +494,7 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
     }
 
-    public class RadForm : Form
+    public partial class RadForm : Form
     {
         public RadFormElement FormElement { get; } = new RadFormElement();
         public string ThemeName { get; set; }
@@ -527,7 +534,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A status strip whose items are RadItems.</summary>
-    public class RadStatusStrip : StatusStrip
+    public partial class RadStatusStrip : StatusStrip
     {
         public RadStatusStrip() { Items = new RadItemOwnerCollection(base.Items); }
         public ComponentThemableElementTree ElementTree => ComponentThemableElementTree.For(this);
@@ -543,7 +550,6 @@ namespace Telerik.WinControls.UI
 
     public class RadLabelItem : RadItem { public RadLabelItem() { HostItem = new ToolStripStatusLabel(); } }
 
-    public enum ImageScaling { None, SizeToFit }
 
     /// <summary>An item that may fill and frame itself.</summary>
     public class UIItemBase : RadItem
@@ -579,7 +585,7 @@ namespace Telerik.WinControls.UI
         public Color BackColor4 { get; set; }
         public GradientStyles BorderGradientStyle { get; set; }
         public SizeF ScaleTransform { get; set; } = new SizeF(1, 1);
-        public ImageScaling ImageScaling { get; set; }
+        public Telerik.WinControls.Enumerations.ImageScaling ImageScaling { get; set; }
         public ImageLayout ImageLayout { get; set; }
         public int NumberOfColors { get; set; } = 1;
         public Color BorderTopColor { get => (Color)GetValue(BorderTopColorProperty); set => SetValue(BorderTopColorProperty, value); }

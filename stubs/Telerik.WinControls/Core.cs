@@ -10,6 +10,7 @@ using System.Windows.Forms;
 namespace Telerik.WinControls
 {
     public enum ElementVisibility { Visible, Hidden, Collapsed }
+    public enum DisplayStyle { None, Text, Image, ImageAndText }
     public enum RadDropDownStyle { DropDown, DropDownList }
     public enum ValueResetFlags { None = 0, Local = 1, Style = 2, Animation = 4, All = 0xFF }
     public enum RadAutoSizeMode { Default, WrapAroundChildren, FitToAvailableSize, Auto }
@@ -98,7 +99,9 @@ namespace Telerik.WinControls
     {
         readonly RadElement owner;
         public RadElementCollection(RadElement owner) { this.owner = owner; }
-        protected override void InsertItem(int index, RadElement item) { base.InsertItem(index, item); item.Parent = owner; owner.OnChildrenChanged(); }
+        /// <summary>When set (the default), adding an element that is already a child does nothing.</summary>
+        public bool checkForAlreadyAddedItems = true;
+        protected override void InsertItem(int index, RadElement item) { if (checkForAlreadyAddedItems && Contains(item)) return; base.InsertItem(index, item); item.Parent = owner; owner.OnChildrenChanged(); }
         protected override void RemoveItem(int index) { this[index].Parent = null; base.RemoveItem(index); owner.OnChildrenChanged(); }
         protected override void ClearItems() { foreach (var e in this) e.Parent = null; base.ClearItems(); owner.OnChildrenChanged(); }
         public void AddRange(params RadElement[] elements) { foreach (var e in elements) Add(e); }
@@ -150,7 +153,7 @@ namespace Telerik.WinControls
         public bool StretchVertically { get => (bool)GetValue(StretchVerticallyProperty); set => SetValue(StretchVerticallyProperty, value); }
 
         public Point Location => Bounds.Location;
-        public SizeF DesiredSize { get; private set; }
+        public SizeF DesiredSize { get; internal set; }
         public Rectangle ControlBoundingRectangle => Bounds;
         public bool ContainsMouse { get; protected set; }
         public bool ContainsFocus => ElementTree?.Control?.ContainsFocus ?? false;
@@ -192,6 +195,10 @@ namespace Telerik.WinControls
         public virtual void InvalidateMeasure() { }
         public virtual void InvalidateArrange() { }
         public virtual void Invalidate() { }
+        /// <summary>The area inside the element's padding, for a final size.</summary>
+        protected virtual RectangleF GetClientRectangle(SizeF finalSize) => new RectangleF(Padding.Left, Padding.Top, Math.Max(0, finalSize.Width - Padding.Horizontal), Math.Max(0, finalSize.Height - Padding.Vertical));
+        /// <summary>Tells the element that its control is loaded; the stand-in's elements need no loading, so it does nothing.</summary>
+        public void CallOnLoad(bool recursive) { }
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
         public void UpdateLayout() { }
@@ -219,6 +226,14 @@ namespace Telerik.WinControls
             new System.Runtime.CompilerServices.ConditionalWeakTable<Control, ComponentThemableElementTree>();
         /// <summary>The tree of a control built on a plain WinForms control (made on first use).</summary>
         internal static ComponentThemableElementTree For(Control control) => trees.GetValue(control, c => new ComponentThemableElementTree(c));
+        /// <summary>The element under a point of the control (a grid cell, a tree node, a list item, a menu item), or null.</summary>
+        public RadElement GetElementAtPoint(Point point) => (Control as IElementHitTest)?.ElementAt(point);
+    }
+
+    /// <summary>A control that can name the element under a point of its client area.</summary>
+    internal interface IElementHitTest
+    {
+        RadElement ElementAt(Point point);
     }
 
     /// <summary>The root of a control's element tree; its padding, colours and accessible texts are the control's.</summary>

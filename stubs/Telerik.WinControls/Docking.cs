@@ -11,6 +11,7 @@ using Telerik.WinControls.UI;
 
 namespace Telerik.WinControls.UI.Docking
 {
+    public enum SplitPanelSizeMode { Auto, Absolute, Relative, Fill }
     public enum DockState { Docked, TabbedDocument, Hidden, AutoHide, Floating }
     [Flags] public enum AllowedDockState { Docked = 1, TabbedDocument = 2, Hidden = 4, AutoHide = 8, Floating = 16, All = 31 }
     public enum DockPosition { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, Fill = 16, All = 31 }
@@ -191,7 +192,7 @@ namespace Telerik.WinControls.UI.Docking
     }
 
     /// <summary>The dock: a split container of tool strips and a document container.</summary>
-    public class RadDock : RadSplitContainer
+    public partial class RadDock : RadSplitContainer
     {
         readonly List<DockWindow> windows = new List<DockWindow>();
         /// <summary>The registered windows, together with those placed in its strips by hand (the designer's layout).</summary>

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -132,6 +133,8 @@ namespace Telerik.WinControls.CodedUI
         public RadControlAccessibleObject(Control owner, string name) : base(owner) { this.name = name; }
         readonly string name;
         public override string Name { get => name ?? base.Name; set => base.Name = value; }
+        /// <summary>The control or element the accessible object speaks for.</summary>
+        public virtual object OwnerElement => Owner;
     }
 }
 
@@ -290,12 +293,35 @@ namespace Telerik.WinControls.UI
     public class RadPageViewElement : LightVisualElement { }
     public class RadDropDownMenuElement : LightVisualElement
     {
-        public LightVisualElement ScrollPanel { get; } = new LightVisualElement();
+        public RadDropDownMenuElement() : this(null) { }
+        internal RadDropDownMenuElement(ToolStripDropDownMenu menu) { ScrollPanel = new RadScrollViewer(new RadDropDownMenuLayout(menu)); }
+        public RadScrollViewer ScrollPanel { get; }
     }
+    /// <summary>A scrolling view of an element (the menu's items).</summary>
+    public class RadScrollViewer : LightVisualElement
+    {
+        internal RadScrollViewer(RadElement viewport) { ScrollLayoutPanel = new RadScrollLayoutPanel(viewport); }
+        public RadScrollLayoutPanel ScrollLayoutPanel { get; }
+    }
+    public class RadScrollLayoutPanel : LightVisualElement
+    {
+        internal RadScrollLayoutPanel(RadElement viewport) { Viewport = viewport; }
+        public RadElement Viewport { get; }
+    }
+    /// <summary>The layout of a menu's items: an image column on the left, the texts, and padding on the right.</summary>
     public class RadDropDownMenuLayout : Layouts.StackLayoutPanel
     {
+        readonly ToolStripDropDownMenu menu;
+        public RadDropDownMenuLayout() { }
+        internal RadDropDownMenuLayout(ToolStripDropDownMenu menu) { this.menu = menu; }
         public float LeftColumnWidth { get; set; }
-        public float LeftColumnMinWidth { get; set; }
+        float leftColumnMinWidth;
+        /// <summary>The least width of the image column; 0 lets the menu drop the column when no item shows an image.</summary>
+        public float LeftColumnMinWidth
+        {
+            get => leftColumnMinWidth;
+            set { leftColumnMinWidth = value; if (menu != null) menu.ShowImageMargin = value > 0 || menu.Items.Cast<ToolStripItem>().Any(i => i.Image != null); }
+        }
         public int RightColumnPadding { get; set; }
     }
     public class RadCommandBarOverflowPanel : LightVisualElement { }
@@ -309,11 +335,12 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The parts of a multi-column drop-down: its grid holds the columns and rows, the ComboBox shows DisplayMember.</summary>
-    public class RadMultiColumnComboBoxElement : RadDropDownListElement
+    public partial class RadMultiColumnComboBoxElement : RadDropDownListElement
     {
-        readonly ComboBox combo;
+        ComboBox combo;
         public RadMultiColumnComboBoxElement() { }
         internal RadMultiColumnComboBoxElement(ComboBox combo) : base(combo) { this.combo = combo; }
+        internal override void Attach(ComboBox combo) { base.Attach(combo); this.combo = combo; }
         public event CancelEventHandler PopupOpening;
         public event CancelEventHandler PopupClosing;
         public RadGridView EditorControl { get; } = new RadGridView();
@@ -331,7 +358,12 @@ namespace Telerik.WinControls.UI
     /// <summary>A drop-down with columns: a ComboBox (shows DisplayMember of each row).</summary>
     public class RadMultiColumnComboBox : ComboBox
     {
-        public RadMultiColumnComboBox() { MultiColumnComboBoxElement = new RadMultiColumnComboBoxElement(this); }
+        public RadMultiColumnComboBox()
+        {
+            MultiColumnComboBoxElement = CreateMultiColumnComboBoxElement();
+            MultiColumnComboBoxElement.Attach(this);
+        }
+        protected virtual RadMultiColumnComboBoxElement CreateMultiColumnComboBoxElement() => new RadMultiColumnComboBoxElement();
         public new RadDropDownStyle DropDownStyle
         {
             get => base.DropDownStyle == ComboBoxStyle.DropDownList ? RadDropDownStyle.DropDownList : RadDropDownStyle.DropDown;
@@ -353,7 +385,7 @@ namespace Telerik.WinControls.UI
         public RadTextBoxElement TextBoxElement => textBoxElement ?? (textBoxElement = new RadTextBoxElement(this));
         public int CaretIndex { get => SelectionStart; set => SelectionStart = value; }
         public char Delimiter { get; set; } = ';';
-        public event EventHandler<TextBlockFormattingEventArgs> TextBlockFormatting;
+        public event TextBlockFormattingEventHandler TextBlockFormatting;
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
@@ -429,6 +461,12 @@ namespace Telerik.WinControls.UI
         protected override void OnOpening(CancelEventArgs e) { base.OnOpening(e); PopupOpening?.Invoke(this, e); }
         protected override void OnClosed(ToolStripDropDownClosedEventArgs e) { base.OnClosed(e); PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled)); }
         public SizingMode SizingMode { get; set; }
+        /// <summary>Handles a key while the menu is open; true when handled.</summary>
+        public virtual bool OnKeyDown(Keys keyData) => false;
+        /// <summary>Handles a wheel turn while the menu is open; true when handled.</summary>
+        public virtual bool OnMouseWheel(Control target, int delta) => false;
+        protected override bool ProcessDialogKey(Keys keyData) => OnKeyDown(keyData) || base.ProcessDialogKey(keyData);
+        protected override void OnMouseWheel(MouseEventArgs e) { if (!OnMouseWheel(this, e.Delta)) base.OnMouseWheel(e); }
     }
 
     public class RadContextMenuDropDown : RadDropDownMenu { }
@@ -505,6 +543,9 @@ namespace Telerik.WinControls.UI
         public TextBlockFormattingEventArgs(RadElement textBlock) { TextBlock = textBlock; }
         public RadElement TextBlock { get; }
     }
+
+    public delegate void TextBlockFormattingEventHandler(object sender, TextBlockFormattingEventArgs e);
+    public delegate void TickFormattingEventHandler(object sender, TickFormattingEventArgs e);
 
     public class TickFormattingEventArgs : EventArgs
     {

@@ -123,7 +123,9 @@ namespace Telerik.WinControls.UI
     public class TreeNodeElement : LightVisualElement
     {
         public RadTreeNode Data { get; internal set; }
-        public TreeNodeContentElement ContentElement { get; } = new TreeNodeContentElement();
+        TreeNodeContentElement contentElement;
+        public TreeNodeContentElement ContentElement => contentElement ?? (contentElement = CreateContentElement());
+        protected virtual TreeNodeContentElement CreateContentElement() => new TreeNodeContentElement();
         public RadTreeViewElement TreeViewElement => FindAncestor<RadTreeViewElement>();
         public bool IsSelected => Data?.Selected ?? false;
         public bool IsExpanded => Data?.Expanded ?? false;
@@ -273,10 +275,12 @@ namespace Telerik.WinControls.UI
         public DetailListViewDataCellElement(BaseListViewVisualItem row, ListViewDetailColumn column) { RowElement = row; Data = column; }
         public BaseListViewVisualItem RowElement { get; internal set; }
         public ListViewDataItem Row => RowElement?.Data;
+        /// <summary>The column the cell is in.</summary>
+        protected ListViewDetailColumn column => Data;
         protected virtual void OnColumnPropertyChanged(object sender, PropertyChangedEventArgs e) { }
     }
     public class DetailListViewHeaderCellElement : DetailListViewCellElement { }
-    public class BaseListViewElement : LightVisualElement
+    public partial class BaseListViewElement : LightVisualElement
     {
         public BaseListViewElement() { }
         public BaseListViewElement(RadListViewElement owner) { Owner = owner; }
@@ -299,18 +303,24 @@ namespace Telerik.WinControls.UI
     }
 
     public class SimpleListViewElement : BaseListViewElement { }
-    public class IconListViewElement : BaseListViewElement
+    public partial class IconListViewElement : BaseListViewElement
     {
         public IconListViewElement() { }
         public IconListViewElement(RadListViewElement owner) : base(owner) { }
     }
     public class DetailListViewElement : BaseListViewElement { }
-    public class IconListViewContainer : LightVisualElement
+    public class IconListViewContainer : VirtualizedStackContainer<ListViewDataItem>
     {
         public IconListViewContainer() { }
-        public IconListViewContainer(BaseListViewElement owner) { Owner = owner; }
+        public IconListViewContainer(BaseListViewElement owner) { Owner = owner; this.owner = owner; }
         public BaseListViewElement Owner { get; }
-        protected virtual bool BeginMeasure(SizeF availableSize) => true;
+        /// <summary>The view the container belongs to.</summary>
+        protected BaseListViewElement owner;
+        public ListViewElementProvider ElementProvider => owner?.ElementProvider;
+        public int ItemSpacing => owner?.ItemSpacing ?? 0;
+        /// <summary>Places the items in rows (vertical) or columns (horizontal). The WinForms ListView places its own items, so the stand-in never asks.</summary>
+        protected virtual SizeF ArrangeVertical(SizeF finalSize) => finalSize;
+        protected virtual SizeF ArrangeUngroupedHorizontal(SizeF finalSize) => finalSize;
     }
     public class ListViewTraverser : IEnumerator<ListViewDataItem>
     {
@@ -324,12 +334,13 @@ namespace Telerik.WinControls.UI
         public void Dispose() { }
     }
     /// <summary>The list view's element: its view and item visibility are the control's.</summary>
-    public class RadListViewElement : LightVisualElement
+    public partial class RadListViewElement : LightVisualElement
     {
-        readonly RadListView owner;
+        internal RadListView owner;
         public RadListViewElement() { }
         internal RadListViewElement(RadListView owner) { this.owner = owner; ViewElement = new SimpleListViewElement { Owner = this }; }
-        public BaseListViewElement ViewElement { get; }
+        public BaseListViewElement ViewElement { get; private set; }
+        internal void Attach(RadListView owner) { this.owner = owner; if (ViewElement == null) ViewElement = new SimpleListViewElement { Owner = this }; }
         public ListViewType ViewType { get => owner?.ViewType ?? ListViewType.ListView; set { if (owner != null) owner.ViewType = value; } }
         public virtual void EnsureItemVisible(ListViewDataItem item) { if (owner != null && item.ListView == owner) item.LvItem.EnsureVisible(); }
         public void EnsureColumnVisible(ListViewDetailColumn column) { }
@@ -390,5 +401,11 @@ namespace Telerik.WinControls.UI
     // ---- localization providers of the UI controls
     public class RadPageViewLocalizationProvider : Telerik.WinControls.Localization.LocalizationProvider<RadPageViewLocalizationProvider> { }
     public class CommandBarLocalizationProvider : Telerik.WinControls.Localization.LocalizationProvider<CommandBarLocalizationProvider> { }
+    /// <summary>The ids of the command bar's texts.</summary>
+    public static class CommandBarStringId
+    {
+        public const string CustomizeDialogCloseButtonText = "CustomizeDialogCloseButtonText";
+        public const string OverflowMenuAddOrRemoveButtonsText = "OverflowMenuAddOrRemoveButtonsText";
+    }
     public class TextBoxControlLocalizationProvider : Telerik.WinControls.Localization.LocalizationProvider<TextBoxControlLocalizationProvider> { }
 }

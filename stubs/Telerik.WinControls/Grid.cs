@@ -18,7 +18,7 @@ namespace Telerik.WinControls.UI
     public enum BestFitColumnMode { None, DataCells, DisplayedCells, DisplayedDataCells, HeaderCells, AllCells, FilterCells, SummaryRowCells, SystemCells }
 
     /// <summary>A column: makes and keeps the DataGridView column that shows it.</summary>
-    public class GridViewColumn : RadObject
+    public partial class GridViewColumn : RadObject
     {
         internal readonly DataGridViewColumn Column;
         protected GridViewColumn(DataGridViewColumn column) { Column = column; column.Tag = this; }
@@ -102,7 +102,7 @@ namespace Telerik.WinControls.UI
         public ContentAlignment ImageAlignment { get; set; }
     }
 
-    public class GridViewComboBoxColumn : GridViewDataColumn
+    public partial class GridViewComboBoxColumn : GridViewDataColumn
     {
         public GridViewComboBoxColumn() : base(new DataGridViewComboBoxColumn()) { }
         public GridViewComboBoxColumn(string fieldName) : this() { FieldName = Name = fieldName; }
@@ -277,9 +277,9 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The grid's settings that the suite keeps on its template; here they are the DataGridView's.</summary>
-    public class GridViewTemplate
+    public partial class GridViewTemplate
     {
-        internal readonly RadGridView Grid;
+        internal RadGridView Grid;
         internal GridViewTemplate(RadGridView grid) { Grid = grid; }
         public GridViewColumnCollection Columns => Grid.Columns;
         public GridViewRowCollection Rows => Grid.Rows;
@@ -333,7 +333,17 @@ namespace Telerik.WinControls.UI
     public class MasterGridViewTemplate : GridViewTemplate
     {
         internal MasterGridViewTemplate(RadGridView grid) : base(grid) { }
-        public MasterGridViewTemplate() : base(new RadGridView()) { }
+        /// <summary>A template for a grid element's CreateTemplate; the grid binds it to itself as it is made.</summary>
+        public MasterGridViewTemplate() : base(null) { }
+        /// <summary>Puts the selected cells on the clipboard.</summary>
+        public virtual void Copy() => Grid?.Copy();
+        /// <summary>Puts the selected cells on the clipboard and clears the editable ones.</summary>
+        public virtual void Cut()
+        {
+            if (Grid == null) return;
+            Grid.Copy();
+            foreach (DataGridViewCell cell in ((DataGridView)Grid).SelectedCells) if (!cell.ReadOnly) cell.Value = null;
+        }
     }
 
     public class GridViewCellEventArgs : EventArgs
@@ -400,7 +410,7 @@ namespace Telerik.WinControls.UI
     }
     public delegate void RowFormattingEventHandler(object sender, RowFormattingEventArgs e);
 
-    public class GridCellElement : LightVisualElement
+    public class GridCellElement : GridVisualElement
     {
         internal DataGridViewCellStyle CellStyle;
         public GridCellElement(GridViewColumn column, GridRowElement row) { ColumnInfo = column as GridViewDataColumn; RowElement = row; }
@@ -417,6 +427,8 @@ namespace Telerik.WinControls.UI
         public bool IsSelected { get => isSelected ?? (RowInfo != null && ColumnInfo != null && RowInfo.Index >= 0 && RowInfo.Cells[ColumnInfo].IsSelected); set => isSelected = value; }
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public virtual bool IsCompatible(GridViewColumn data, object context) => true;
+        /// <summary>The parts of the cell; its RightPart (the text) has the size of the cell's text area.</summary>
+        public ImageAndTextLayoutPanel Layout => new ImageAndTextLayoutPanel(new SizeF(Math.Max(0, (ColumnInfo?.Width ?? 0) - Padding.Horizontal), Math.Max(0, (RowInfo?.Height ?? 0) - Padding.Vertical)));
         public virtual void UpdateInfo() { }
         public virtual void Initialize(GridViewColumn column, GridRowElement row) { ColumnInfo = column as GridViewDataColumn; RowElement = row; }
         protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
@@ -432,9 +444,12 @@ namespace Telerik.WinControls.UI
     public class GridDataCellElement : GridCellElement
     {
         public GridDataCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+        public GridViewColumn DataColumnInfo => ColumnInfo;
+        /// <summary>Shows a value in the cell (the DataGridView draws the value itself).</summary>
+        protected virtual void SetContentCore(object value) { }
     }
 
-    public class GridRowElement : LightVisualElement
+    public class GridRowElement : GridVisualElement
     {
         internal DataGridViewCellStyle RowStyle;
         public GridViewRowInfo RowInfo { get; internal set; }
@@ -454,7 +469,12 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class GridDataRowElement : GridRowElement { }
+    public class GridDataRowElement : GridRowElement
+    {
+        public GridViewTemplate ViewTemplate => RowInfo?.ViewTemplate;
+        /// <summary>The cell layout of a self-referencing (tree) grid; the DataGridView shows flat rows, so there is none.</summary>
+        public virtual SelfReferenceCellLayout SelfReferenceLayout => null;
+    }
 
     public interface IInputEditor
     {
@@ -462,13 +482,18 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A grid: a DataGridView with the suite's rows, columns, template and events.</summary>
-    public class RadGridView : DataGridView
+    public partial class RadGridView : DataGridView
     {
         public RadGridView()
         {
             Columns = new GridViewColumnCollection(this);
             Rows = new GridViewRowCollection(this);
-            MasterTemplate = new MasterGridViewTemplate(this);
+            gridViewElement = CreateGridViewElement();
+            gridViewElement.Grid = this;
+            gridViewElement.TableElement.grid = this;
+            var template = gridViewElement.CreateTemplate() ?? new MasterGridViewTemplate(this);
+            template.Grid = this;
+            MasterTemplate = template;
             SelectedRows = new GridViewSelectedRowsCollection(this);
             base.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             AllowUserToAddRows = false;
@@ -624,10 +649,11 @@ namespace Telerik.WinControls.UI
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var rowElement = new GridDataRowElement { RowInfo = Row(e.RowIndex) };
             if (RowFormatting != null) { rowElement.RowStyle = e.CellStyle; RowFormatting(this, new RowFormattingEventArgs(rowElement)); }
-            if (CellFormatting != null)
+            if (CellFormatting != null || ViewCellFormatting != null)
             {
                 var cell = new GridDataCellElement(Col(e.ColumnIndex), rowElement) { CellStyle = e.CellStyle, Value = e.Value };
-                CellFormatting(this, new CellFormattingEventArgs(cell));
+                CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
+                ViewCellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
             }
         }
         GridViewRowInfo lastRow;

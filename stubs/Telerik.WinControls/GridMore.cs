@@ -16,19 +16,33 @@ namespace Telerik.WinControls.UI
     {
         internal RadGridView Grid;
         public RadGridViewElement() { TableElement = new GridTableElement(); }
+        /// <summary>The template the grid is made with (null: the grid's own).</summary>
+        protected internal virtual MasterGridViewTemplate CreateTemplate() => null;
+        RadDragDropService dragDropService;
+        /// <summary>The element's services (its drag and drop service), or null for one it does not have.</summary>
+        public T GetService<T>() where T : class
+        {
+            if (typeof(T) == typeof(RadDragDropService)) return (T)(object)(dragDropService ?? (dragDropService = new RadDragDropService()));
+            return null;
+        }
+        GridViewEditManager editorManager;
+        public GridViewEditManager EditorManager => editorManager ?? (editorManager = new GridViewEditManager(this));
         internal RadGridViewElement(RadGridView grid) { Grid = grid; TableElement = new GridTableElement(grid); }
         public GridTableElement TableElement { get; }
         public bool UseScrollbarsInHierarchy { get; set; }
         public RadGridViewSplitMode SplitMode { get; set; }
         public bool IsInEditMode => Grid?.IsCurrentCellInEditMode ?? false;
         public RadGridView GridControl => Grid;
+        /// <summary>The view shown: the grid's one table.</summary>
+        public LightVisualElement CurrentView => TableElement;
+        public bool EndEdit() => Grid?.EndEdit() ?? false;
     }
     public enum RadGridViewSplitMode { None, Vertical, Horizontal, NoSplit = None }
-    public enum ScrollMode { Smooth, Discrete, Deferred }
+    public enum ItemScrollerScrollModes { Smooth, Discrete, Deferred }
 
     public class GridTableElement : LightVisualElement
     {
-        readonly RadGridView grid;
+        internal RadGridView grid;
         public GridTableElement() { }
         internal GridTableElement(RadGridView grid) { this.grid = grid; }
         public int RowHeight { get => grid?.RowTemplate.Height ?? 0; set { if (grid != null) { grid.RowTemplate.Height = value; foreach (DataGridViewRow r in ((DataGridView)grid).Rows) r.Height = value; } } }
@@ -77,7 +91,7 @@ namespace Telerik.WinControls.UI
         public int ScrollBarValue => grid?.FirstDisplayedScrollingRowIndex ?? 0;
         public void ScrollToItem(GridViewRowInfo row) { if (grid != null && row.Index >= 0) grid.FirstDisplayedScrollingRowIndex = row.Index; }
         public void UpdateScrollRange() => grid?.PerformLayout();
-        public ScrollMode ScrollMode { get; set; }
+        public ItemScrollerScrollModes ScrollMode { get; set; }
         public bool AsynchronousScrolling { get; set; }
     }
 
@@ -111,16 +125,33 @@ namespace Telerik.WinControls.UI
     public class GridViewChildRowCollection : List<GridViewRowInfo> { }
     public class GridViewIndentColumn : GridViewColumn { public GridViewIndentColumn() : base(new DataGridViewTextBoxColumn()) { } }
 
-    public class SelfReferenceCellLayout
+    public class SelfReferenceCellLayout : IDisposable
     {
+        public void Dispose() => DetachCellElements();
         public SelfReferenceCellLayout(GridRowElement rowElement) { RowElement = rowElement; }
         public GridRowElement RowElement { get; }
         public virtual void DetachCellElements() => RowElement?.VisualCells.Clear();
     }
 
-    public class GridRowBehavior { }
-    public class BaseGridBehavior : GridRowBehavior
+    public class GridRowBehavior
     {
+        /// <summary>Handles a wheel turn over the grid; true when handled (the grid then does not scroll itself).</summary>
+        public virtual bool OnMouseWheel(MouseEventArgs e) => false;
+    }
+    public class BaseGridBehavior : GridRowBehavior, IGridBehavior
+    {
+        RadGridView grid;
+        internal void Attach(RadGridView grid) => this.grid = grid;
+        public RadGridViewElement GridViewElement => grid?.GridViewElement;
+        /// <summary>The behaviour of the row under a point (a data row's), or null.</summary>
+        protected GridRowBehavior GetRowBehaviorAtPoint(Point point)
+        {
+            if (grid == null) return null;
+            var hit = grid.HitTest(point.X, point.Y);
+            return hit.RowIndex >= 0 ? GetBehavior(typeof(GridViewDataRowInfo)) : null;
+        }
+        /// <summary>The table under a point: the grid has one table.</summary>
+        protected GridTableElement GetGridTableElementAtPoint(Point point) => grid != null && grid.ClientRectangle.Contains(point) ? grid.TableElement : null;
         readonly Dictionary<Type, GridRowBehavior> behaviors = new Dictionary<Type, GridRowBehavior>();
         public void RegisterBehavior(Type rowType, GridRowBehavior rowBehavior) => behaviors[rowType] = rowBehavior;
         public bool UnregisterBehavior(Type rowType) => behaviors.Remove(rowType);

@@ -165,7 +165,7 @@ namespace Telerik.WinControls.UI
     public delegate void ListViewColumnCreatingEventHandler(object sender, ListViewColumnCreatingEventArgs e);
 
     /// <summary>A list view: a ListView whose items are ListViewDataItems and whose columns are ListViewDetailColumns.</summary>
-    public class RadListView : ListView
+    public partial class RadListView : ListView
     {
         public RadListView()
         {
@@ -173,7 +173,8 @@ namespace Telerik.WinControls.UI
             Columns = new ListViewColumnCollection(this);
             ViewType = ListViewType.ListView;
             HideSelection = false;
-            ListViewElement = new RadListViewElement(this);
+            ListViewElement = CreateListViewElement();
+            ListViewElement.Attach(this);
         }
         public RadListViewElement ListViewElement { get; }
         public ImageList ImageList { get => SmallImageList; set { SmallImageList = value; LargeImageList = value; } }
@@ -225,6 +226,7 @@ namespace Telerik.WinControls.UI
             base.OnSelectedIndexChanged(e);
             SelectedIndexChanged?.Invoke(this, e);
             SelectedItemChanged?.Invoke(this, e);
+            RaiseCurrentItemChanged();
         }
         protected override void OnMouseClick(MouseEventArgs e)
         {
@@ -242,6 +244,7 @@ namespace Telerik.WinControls.UI
         {
             base.OnAfterLabelEdit(e);
             IsEditing = false;
+            if (cancelEditPending) { cancelEditPending = false; e.CancelEdit = true; return; }
             if (e.Label == null) return;
             var item = ListViewDataItem.Of(base.Items[e.Item]);
             var changing = new ListViewItemValueChangingEventArgs(item, e.Label, item.Text);

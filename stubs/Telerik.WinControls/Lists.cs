@@ -29,7 +29,7 @@ namespace Telerik.WinControls.UI.Data
 namespace Telerik.WinControls.UI
 {
     /// <summary>An entry of a list: text, value and tag; the WinForms list shows its Text.</summary>
-    public class RadListDataItem : RadObject
+    public partial class RadListDataItem : RadObject
     {
         public RadListDataItem() { }
         public RadListDataItem(string text) { Text = text; }
@@ -53,7 +53,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The entries of a list, kept in step with the WinForms list's own items.</summary>
-    public class RadListDataItemCollection : Collection<RadListDataItem>
+    public partial class RadListDataItemCollection : Collection<RadListDataItem>
     {
         readonly IList target;
         internal RadListDataItemCollection(ComboBox combo) { target = combo.Items; }
@@ -68,19 +68,20 @@ namespace Telerik.WinControls.UI
         public void BeginUpdate() { }
         public void EndUpdate() { }
 
-        protected override void InsertItem(int index, RadListDataItem item) { base.InsertItem(index, item); item.Owner = this; target?.Insert(index, item); }
-        protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); target?.RemoveAt(index); }
+        protected override void InsertItem(int index, RadListDataItem item) { base.InsertItem(index, item); item.Owner = this; if (filter == null) target?.Insert(index, item); else Refill(); }
+        protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); if (filter == null) target?.RemoveAt(index); else Refill(); }
         protected override void SetItem(int index, RadListDataItem item) { RemoveItem(index); InsertItem(index, item); }
         protected override void ClearItems() { foreach (var i in this) i.Owner = null; base.ClearItems(); target?.Clear(); }
     }
 
     /// <summary>A drop-down list: a ComboBox whose entries are RadListDataItems.</summary>
-    public class RadDropDownList : ComboBox
+    public partial class RadDropDownList : ComboBox
     {
         public RadDropDownList()
         {
             Items = new RadListDataItemCollection(this);
             DropDownListElement = CreateDropDownListElement() ?? new RadDropDownListElement(this);
+            if (DropDownListElement.Popup == null) DropDownListElement.Attach(this);
         }
         protected virtual RadDropDownListElement CreateDropDownListElement() => new RadDropDownListElement(this);
 
@@ -139,12 +140,20 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The parts of a drop-down list; its text, width and items are the ComboBox's.</summary>
-    public class RadDropDownListElement : PopupEditorBaseElement
+    public partial class RadDropDownListElement : PopupEditorBaseElement
     {
-        readonly ComboBox combo;
-        internal RadDropDownListElement(ComboBox combo) { this.combo = combo; TextBox = new RadDropDownTextBoxElement(combo); }
+        ComboBox combo;
+        internal RadDropDownListElement(ComboBox combo) { Attach(combo); }
+        /// <summary>Binds an element made by a control's Create…Element to the control's ComboBox.</summary>
+        internal virtual void Attach(ComboBox combo)
+        {
+            this.combo = combo;
+            TextBox = new RadDropDownTextBoxElement(combo);
+            if (combo is RadDropDownList list) list.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
+            else combo.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(combo.SelectedIndex));
+        }
         public RadDropDownListElement() { TextBox = new RadDropDownTextBoxElement(null); }
-        public RadDropDownTextBoxElement TextBox { get; }
+        public RadDropDownTextBoxElement TextBox { get; private set; }
         /// <summary>The list that drops down; WinForms gives no handle on it, so the ComboBox (which gets its keys and clicks) stands for it.</summary>
         public Control Popup => combo;
         public RadListElement ListElement { get; } = new RadListElement();
@@ -180,7 +189,7 @@ namespace Telerik.WinControls.UI
     public enum SizingMode { None, RightBottom, UpDown, UpDownAndRightBottom }
 
     /// <summary>A list box: a ListBox whose entries are RadListDataItems.</summary>
-    public class RadListControl : ListBox
+    public partial class RadListControl : ListBox
     {
         public RadListControl()
         {
@@ -195,7 +204,8 @@ namespace Telerik.WinControls.UI
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(SelectedIndex));
+            OnSelectedIndexChanged(this, SelectedIndex);
         }
+        protected virtual void OnSelectedIndexChanged(object sender, int newIndex) => SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(newIndex));
     }
 }

@@ -19,7 +19,6 @@ namespace Telerik.WinControls.UI
         public DisplayStyle DisplayStyle { get; set; }
     }
 
-    public enum DisplayStyle { None, Text, Image, ImageAndText }
 
     /// <summary>Base of menu items: a WinForms menu item with sub-items.</summary>
     public class RadMenuItemBase : RadButtonItem
@@ -98,7 +97,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A menu bar: a MenuStrip whose items are the RadMenuItems of Items.</summary>
-    public class RadMenu : MenuStrip
+    public partial class RadMenu : MenuStrip
     {
         public RadMenu() { Items = new RadItemOwnerCollection(base.Items); }
         public new RadItemOwnerCollection Items { get; }
@@ -114,6 +113,7 @@ namespace Telerik.WinControls.UI
         protected virtual void OnItemDeselected(ItemSelectedEventArgs args) => ItemDeselected?.Invoke(this, args);
         RadMenuState menuState = RadMenuState.NotInMenuMode;
         protected virtual void OnMenuStateChanged(RadMenuState oldState, RadMenuState newState) { }
+        protected void SetMenuState(RadMenuState state) => SetState(state);
         void SetState(RadMenuState state) { var old = menuState; if (old == state) return; menuState = state; OnMenuStateChanged(old, state); }
         protected override void OnMenuActivate(EventArgs e) { base.OnMenuActivate(e); SetState(RadMenuState.Ready); }
         protected override void OnMenuDeactivate(EventArgs e) { base.OnMenuDeactivate(e); SetState(RadMenuState.NotInMenuMode); }
@@ -150,7 +150,8 @@ namespace Telerik.WinControls.UI
             inner.Closed += (s, e) => DropDownClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled));
         }
         public event RadPopupClosedEventHandler DropDownClosed;
-        public LightVisualElement PopupElement { get; } = new LightVisualElement();
+        RadDropDownMenuElement popupElement;
+        public RadDropDownMenuElement PopupElement => popupElement ?? (popupElement = new RadDropDownMenuElement((inner as ToolStripDropDownMenu) ?? this));
         public new RadItemOwnerCollection Items { get; }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
@@ -193,4 +194,5 @@ namespace Telerik.WinControls.UI
 namespace Telerik.WinControls.Enumerations
 {
     public enum ToggleState { Off, On, Indeterminate }
+    public enum ImageScaling { None, SizeToFit }
 }

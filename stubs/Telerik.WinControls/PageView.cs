@@ -75,7 +75,7 @@ namespace Telerik.WinControls.UI
     public enum StripViewAlignment { Top, Bottom, Left, Right }
 
     /// <summary>A page view: a TabControl whose pages are RadPageViewPages.</summary>
-    public class RadPageView : TabControl
+    public partial class RadPageView : TabControl
     {
         public RadPageView()
         {
@@ -126,12 +126,12 @@ namespace Telerik.WinControls.UI
         public bool ShowItemCloseButton { get; set; }
         public int ItemSpacing { get; set; }
         public PageViewItemSizeMode ItemSizeMode { get; set; }
-        public PageViewItemContentOrientation ItemContentOrientation { get; set; }
+        public PageViewContentOrientation ItemContentOrientation { get; set; }
         public RadPageViewStripItemContainer ItemContainer { get; } = new RadPageViewStripItemContainer();
     }
 
     public enum PageViewItemSizeMode { Individual, EqualWidth, EqualHeight, EqualSize }
-    public enum PageViewItemContentOrientation { Auto, Horizontal, Vertical90, Vertical270 }
+    public enum PageViewContentOrientation { Auto, Horizontal, Vertical90, Vertical270 }
     public class RadPageViewStripItemContainer : LightVisualElement
     {
         public StripViewButtonsPanel ButtonsPanel { get; } = new StripViewButtonsPanel();

@@ -6,10 +6,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Telerik.WinControls.UI.Docking;
 
 namespace Telerik.WinControls.UI
 {
-    public enum SplitPanelSizeMode { Auto, Absolute, Relative, Fill }
 
     public class SplitPanelSizeInfo
     {

@@ -138,7 +138,7 @@ namespace Telerik.WinControls.UI
     public delegate void TreeNodeEditingEventHandler(object sender, TreeNodeEditingEventArgs e);
 
     /// <summary>A tree: a TreeView whose nodes are RadTreeNodes.</summary>
-    public class RadTreeView : TreeView
+    public partial class RadTreeView : TreeView
     {
         public delegate void RadTreeViewEventHandler(object sender, RadTreeViewEventArgs e);
         public delegate void RadTreeViewCancelEventHandler(object sender, RadTreeViewCancelEventArgs e);
@@ -147,7 +147,7 @@ namespace Telerik.WinControls.UI
         public RadTreeView()
         {
             Nodes = new RadTreeNodeCollection(base.Nodes);
-            TreeViewElement = new RadTreeViewElement(this);
+            TreeViewElement = CreateTreeViewElement();
         }
 
         public event RadTreeViewCancelEventHandler NodeCheckedChanging;
@@ -249,21 +249,34 @@ namespace Telerik.WinControls.UI
         protected override void OnAfterCheck(TreeViewEventArgs e) { base.OnAfterCheck(e); NodeCheckedChanged?.Invoke(this, new TreeNodeCheckedEventArgs(e.Node as RadTreeNode)); }
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e) { base.OnNodeMouseClick(e); NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(e.Node as RadTreeNode)); }
         protected override void OnNodeMouseDoubleClick(TreeNodeMouseClickEventArgs e) { base.OnNodeMouseDoubleClick(e); NodeMouseDoubleClick?.Invoke(this, new RadTreeViewEventArgs(e.Node as RadTreeNode)); }
-        protected override void OnNodeMouseHover(TreeNodeMouseHoverEventArgs e) { base.OnNodeMouseHover(e); NodeMouseHover?.Invoke(this, new RadTreeViewEventArgs(e.Node as RadTreeNode)); }
+        protected override void OnNodeMouseHover(TreeNodeMouseHoverEventArgs e)
+        {
+            base.OnNodeMouseHover(e);
+            NodeMouseHover?.Invoke(this, new RadTreeViewEventArgs(e.Node as RadTreeNode));
+            if (ToolTipTextNeeded == null || !ShowNodeToolTips) return;
+            var args = new ToolTipTextNeededEventArgs(e.Node.ToolTipText);
+            ToolTipTextNeeded(this, args);
+            e.Node.ToolTipText = args.ToolTipText;
+        }
         protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
         {
             base.OnBeforeLabelEdit(e);
             var args = new TreeNodeEditingEventArgs(e.Node as RadTreeNode);
             Editing?.Invoke(this, args);
             e.CancelEdit = args.Cancel;
+            IsEditing = !e.CancelEdit;
         }
         protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
         {
             base.OnAfterLabelEdit(e);
-            if (e.Label == null) return;
-            var args = new TreeNodeValueChangingEventArgs(e.Node as RadTreeNode, e.Label, e.Node.Text);
-            ValueChanging?.Invoke(this, args);
-            e.CancelEdit = args.Cancel;
+            IsEditing = false;
+            if (e.Label != null)
+            {
+                var args = new TreeNodeValueChangingEventArgs(e.Node as RadTreeNode, e.Label, e.Node.Text);
+                ValueChanging?.Invoke(this, args);
+                e.CancelEdit = args.Cancel;
+            }
+            Edited?.Invoke(this, new TreeNodeEditedEventArgs(e.Node as RadTreeNode, e.Label == null || e.CancelEdit));
         }
     }
 
@@ -272,7 +285,7 @@ namespace Telerik.WinControls.UI
     {
         readonly RadTreeView tree;
         public RadTreeViewElement() { }
-        internal RadTreeViewElement(RadTreeView tree) { this.tree = tree; Scroller = new TreeViewScroller(tree); }
+        public RadTreeViewElement(RadTreeView tree) { this.tree = tree; Scroller = new TreeViewScroller(tree); }
         public TreeViewScroller Scroller { get; }
         public RadTreeNodeCollection Nodes => tree?.Nodes;
         public TreeNodeEditMode EditMode { get; set; }

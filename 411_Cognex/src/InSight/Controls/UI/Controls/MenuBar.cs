@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 using Cognex.Reflection;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Controls.UI.Controls

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Controls.UI.Internal
