@@ -14,6 +14,8 @@ using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
+// The image configuration that these qualities go to takes the Imaging enum, not ComponentModel's copy.
+using TelvarenImageQuality = Cognex.Telvaren.Imaging.TelvarenImageQuality;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.Implementation;
 using Cognex.Telvaren.Platform;

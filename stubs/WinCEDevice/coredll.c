@@ -1,8 +1,18 @@
 /* Stands in for the device's coredll.dll (Windows CE kernel calls that RegFix imports): RegFlushKey, the memory division
    between object store and program RAM, and GlobalMemoryStatus. The device's memory is modelled on this machine's own:
-   its physical pages are split between the store and RAM, a quarter to the store at start. */
+   its physical pages are split between the store and RAM, a quarter to the store at start.
+   For part 452's VisionView (CEProgram) and the CE platform of part 101 also: the named mutex that keeps one copy
+   running (CreateMutex/CloseHandle, a lock file in the temporary folder that one process at a time holds; a second
+   copy gets the handle with error 183, ERROR_ALREADY_EXISTS), FindWindow/ShowWindow (no windows of other processes
+   here to find: NULL and FALSE), and GetSystemInfo (this machine's processor and page size). */
+#include <errno.h>
+#include <fcntl.h>
 #include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
 #include <unistd.h>
+#include <sys/file.h>
 #include <sys/sysinfo.h>
 
 #define ERROR_SUCCESS 0
@@ -74,4 +84,67 @@ void GlobalMemoryStatus(MEMORYSTATUS *status)
     status->dwAvailPageFile = Clamp((uint64_t)info.freeswap * info.mem_unit);
     status->dwTotalVirtual = INT32_MAX;
     status->dwAvailVirtual = INT32_MAX;
+}
+
+#define ERROR_ALREADY_EXISTS 183
+
+void *CreateMutex(void *lpMutexAttributes, int bInitialOwner, const char *lpName)
+{
+    const char *dir = getenv("TMPDIR");
+    char path[4096];
+    snprintf(path, sizeof path, "%s/%s.mutex", dir && *dir ? dir : "/tmp", lpName ? lpName : "unnamed");
+    for (char *c = path + strlen(dir && *dir ? dir : "/tmp") + 1; *c; c++)
+        if (*c == '/' || *c == '\\') *c = '_';
+    int fd = open(path, O_RDWR | O_CREAT | O_CLOEXEC, 0666);
+    if (fd < 0)
+        return NULL;
+    errno = flock(fd, LOCK_EX | LOCK_NB) == 0 ? 0 : ERROR_ALREADY_EXISTS;
+    return (void *)(intptr_t)(fd + 1);
+}
+
+int CloseHandle(void *hObject)
+{
+    int fd = (int)(intptr_t)hObject - 1;
+    return fd >= 0 && close(fd) == 0;
+}
+
+void *FindWindow(const char *lpClassName, const char *lpWindowName)
+{
+    return NULL;
+}
+
+int ShowWindow(void *hWnd, int nCmdShow)
+{
+    return 0;
+}
+
+typedef struct
+{
+    uint16_t wProcessorArchitecture, wReserved;
+    uint32_t dwPageSize, lpMinimumApplicationAddress, lpMaximumApplicationAddress, dwActiveProcessorMask,
+        dwNumberOfProcessors, dwProcessorType, dwAllocationGranularity;
+    uint16_t wProcessorLevel, wProcessorRevision;
+} SYSTEM_INFO;
+
+void GetSystemInfo(SYSTEM_INFO *info)
+{
+    memset(info, 0, sizeof *info);
+#if defined(__x86_64__)
+    info->wProcessorArchitecture = 9;   /* PROCESSOR_ARCHITECTURE_AMD64 */
+#elif defined(__i386__)
+    info->wProcessorArchitecture = 0;   /* PROCESSOR_ARCHITECTURE_INTEL */
+#elif defined(__aarch64__)
+    info->wProcessorArchitecture = 12;  /* PROCESSOR_ARCHITECTURE_ARM64 */
+#elif defined(__arm__)
+    info->wProcessorArchitecture = 5;   /* PROCESSOR_ARCHITECTURE_ARM */
+#else
+    info->wProcessorArchitecture = 0xFFFF;
+#endif
+    long cpus = sysconf(_SC_NPROCESSORS_ONLN);
+    info->dwPageSize = (uint32_t)sysconf(_SC_PAGESIZE);
+    info->dwAllocationGranularity = 65536;
+    info->dwNumberOfProcessors = (uint32_t)cpus;
+    info->dwActiveProcessorMask = cpus >= 32 ? 0xFFFFFFFFu : (1u << cpus) - 1;
+    info->lpMinimumApplicationAddress = 0x10000;
+    info->lpMaximumApplicationAddress = 0x7FFFFFFF;
 }
