@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using ITelvarenApplicationPresenter = Cognex.Telvaren.ApplicationPresenter.ITelvarenApplicationPresenter;
+using ITelvarenApplicationPresenter = Cognex.VisionView.Platform.ITelvarenApplicationPresenter;
 using TelvarenPlatformServices = Cognex.Telvaren.ComponentModel.TelvarenPlatformServices;
 using ILicensedApplicationService = Cognex.VisionView.Platform.Services.ILicensedApplicationService;
 
