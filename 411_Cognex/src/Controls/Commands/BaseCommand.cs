@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
-using Cognex.Properties;
+using JetBrains.Annotations;
 
 namespace Cognex.Controls.Commands
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using Cognex.Properties;
+using JetBrains.Annotations;
 
 namespace Cognex.Controls.Commands
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 using Cognex.Common;
-using Cognex.Properties;
+using JetBrains.Annotations;
 
 namespace Cognex.Controls.DataBinding
 {

@@ -1,5 +1,5 @@
 using System.Drawing;
-using Cognex.Properties;
+using JetBrains.Annotations;
 
 namespace Cognex.InSight.Controls.UI
 {
