@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using InstanceData = Cognex.Rbbt.Interop.InstanceData;
 
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;

@@ -105,19 +105,19 @@ namespace MivaNix.LineMax
         {
             if (array == null)
             {
-                throw new ArgumentNullException(nameof(array));
+                throw new System.ArgumentNullException(nameof(array));
             }
             // An arrayIndex equal to array.Length is accepted, which is valid only when Count is
             // 0.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
             // Rejects a copy that would overrun the array. For example, with a length of 5 and an
             // arrayIndex of 3, only 2 slots remain, so a Count of 3 throws.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Count is read once, and each item then costs one native call.

@@ -45,7 +45,7 @@ namespace MivaNix.Display
 					Cognex.Rbbt.Interop.Conversion.ToHandle(this),
 					out _OutResult_);
 				_Result_.ThrowIfError();
-				return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.IGraphicInteractive>(_OutResult_);
+				return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IGraphicInteractive>(_OutResult_);
 			}
 		}
 

@@ -600,7 +600,7 @@ namespace MivaNix.ImageProcessing
             }
         }
 
-        public MivaNix.ImageProcessing.RectangleAffine Region {
+        public MivaNix.RectangleAffine Region {
             get {
                 if(_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
                 IntPtr _this_;
@@ -608,8 +608,8 @@ namespace MivaNix.ImageProcessing
                 _this_ = T.Conversion.ToHandle(this);
                 _returnValue_ = InteropSupport.MivaNix_ImageProcessing_AffineTransformTool_Get_Region(_this_, out _outResult_);
                 _returnValue_.ThrowIfError();
-                MivaNix.ImageProcessing.RectangleAffine returnValue;
-                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.RectangleAffine>(_outResult_);
+                MivaNix.RectangleAffine returnValue;
+                returnValue = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.RectangleAffine>(_outResult_);
                 return returnValue;
             }
             set {

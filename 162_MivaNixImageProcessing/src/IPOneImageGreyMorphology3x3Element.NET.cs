@@ -26,7 +26,7 @@ namespace MivaNix.ImageProcessing
                 {
                     throw new ObjectDisposedException("Handle");
                 }
-                InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Get_MemberMask(this.GetHandle().Address,
+                InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Get_MemberMask(this.Handle.Address,
                         out IPOneImageMorphologyPositionConstants Get_MemberMask_Result);
                 ExceptionInfo.ThrowIfError();
                 return Get_MemberMask_Result;
@@ -39,7 +39,7 @@ namespace MivaNix.ImageProcessing
                 }
                 // The setter returns nothing, so the native exception info is checked inline in
                 // the same statement.
-                InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Set_MemberMask(this.GetHandle().Address, 
+                InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Set_MemberMask(this.Handle.Address, 
                         value).ThrowIfError();
             }
         }
@@ -51,7 +51,7 @@ namespace MivaNix.ImageProcessing
                 {
                     throw new ObjectDisposedException("Handle");
                 }
-                InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Get_Type(this.GetHandle().Address,
+                InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Get_Type(this.Handle.Address,
                         out IPOneImageMorphology3x3ElementTypeConstants Get_Type_Result);
                 ExceptionInfo.ThrowIfError();
                 return Get_Type_Result;
@@ -62,7 +62,7 @@ namespace MivaNix.ImageProcessing
                 {
                     throw new ObjectDisposedException("Handle");
                 }
-                InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Set_Type(this.GetHandle().Address, 
+                InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Set_Type(this.Handle.Address, 
                         value).ThrowIfError();
             }
         }
@@ -106,7 +106,7 @@ namespace MivaNix.ImageProcessing
                 {
                     throw new ObjectDisposedException("Handle");
                 }
-                InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Get_ChangedEventSuspended(this.GetHandle().Address,
+                InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_Get_ChangedEventSuspended(this.Handle.Address,
                         out int Get_ChangedEventSuspended_Result);
                 ExceptionInfo.ThrowIfError();
                 return Get_ChangedEventSuspended_Result;
@@ -125,7 +125,7 @@ namespace MivaNix.ImageProcessing
             {
                 throw new ObjectDisposedException("Handle");
             }
-            InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_GetMemberValue_0_MivaNix_ImageProcessing_IPOneImageMorphologyPositionConstantsconst_(this.GetHandle().Address, position, 
+            InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_GetMemberValue_0_MivaNix_ImageProcessing_IPOneImageMorphologyPositionConstantsconst_(this.Handle.Address, position, 
                     out int GetMemberValue_Result);
             ExceptionInfo.ThrowIfError();
             return GetMemberValue_Result;
@@ -136,7 +136,7 @@ namespace MivaNix.ImageProcessing
             {
                 throw new ObjectDisposedException("Handle");
             }
-            InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_SetMemberValue_0_MivaNix_ImageProcessing_IPOneImageMorphologyPositionConstants_1_int32_t(this.GetHandle().Address, position, value).ThrowIfError();
+            InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_SetMemberValue_0_MivaNix_ImageProcessing_IPOneImageMorphologyPositionConstants_1_int32_t(this.Handle.Address, position, value).ThrowIfError();
         }
         /// <summary>
         /// Pairs with SuspendChangedEvent; the native side both resumes and raises Changed.
@@ -147,7 +147,7 @@ namespace MivaNix.ImageProcessing
             {
                 throw new ObjectDisposedException("Handle");
             }
-            InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_ResumeAndRaiseChangedEvent_(this.GetHandle().Address).ThrowIfError();
+            InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_ResumeAndRaiseChangedEvent_(this.Handle.Address).ThrowIfError();
         }
         /// <summary>
         /// Changes made after this call do not raise Changed until ResumeAndRaiseChangedEvent is
@@ -159,7 +159,7 @@ namespace MivaNix.ImageProcessing
             {
                 throw new ObjectDisposedException("Handle");
             }
-            InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_SuspendChangedEvent_(this.GetHandle().Address).ThrowIfError();
+            InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_SuspendChangedEvent_(this.Handle.Address).ThrowIfError();
         }
         #endregion
 
@@ -170,7 +170,7 @@ namespace MivaNix.ImageProcessing
             {
                 throw new ObjectDisposedException("Handle");
             }
-            InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_GetTypeMeta_const_(this.GetHandle().Address, 
+            InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_GetTypeMeta_const_(this.Handle.Address, 
                     out InstanceData _Result_);
             ExceptionInfo.ThrowIfError();
             return _Result_.GetObject<TypeMeta>();
@@ -182,7 +182,7 @@ namespace MivaNix.ImageProcessing
             {
                 throw new ObjectDisposedException("Handle");
             }
-            InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_ToString_(this.GetHandle().Address,
+            InstanceData ExceptionInfo = InteropSupport.MivaNix_ImageProcessing_IPOneImageGreyMorphology3x3Element_ToString_(this.Handle.Address,
                     out IntPtr Word_Result);
             ExceptionInfo.ThrowIfError();
             // The native call hands back a raw string pointer, converted to a managed string only

@@ -757,7 +757,7 @@ namespace MivaNix.ImageProcessing
             // as they are.
             if (items == null)
             {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             // The sequence is enumerated once and lazily. Passing this collection itself would
             // enumerate it while adding to it.

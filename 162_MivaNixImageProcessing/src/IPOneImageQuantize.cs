@@ -318,7 +318,7 @@ namespace MivaNix.ImageProcessing
             _raised_exception_.ThrowIfError();
             // The thresholds collection is converted before the image, but both come from the same
             // successful native call; the order does not affect their contents.
-            thresholds = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.Int32Collection>(thresholds_local);
+            thresholds = Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Int32Collection>(thresholds_local);
             return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_outputParameter_);
         }
 

@@ -159,7 +159,7 @@ namespace MivaNix.ImageProcessing
 					throw new global::System.ObjectDisposedException("Handle");
 				}
 				// Slot 3 is the NameChanging event.
-				global::Cognex.Rbbt.Interop.EventManager.Subscribe<global::MivaNix.ImageProcessing.CancelChangingStringEventArgs, InteropSupport.NameChangingEvent>(Handle, 3, value);
+				global::Cognex.Rbbt.Interop.EventManager.Subscribe<global::MivaNix.CancelChangingStringEventArgs, InteropSupport.NameChangingEvent>(Handle, 3, value);
 			}
 
 			remove
@@ -169,7 +169,7 @@ namespace MivaNix.ImageProcessing
 					throw new global::System.ObjectDisposedException("Handle");
 				}
 				// This must match the slot used in the add accessor.
-				global::Cognex.Rbbt.Interop.EventManager.Unsubscribe<global::MivaNix.ImageProcessing.CancelChangingStringEventArgs>(Handle, 3, value);
+				global::Cognex.Rbbt.Interop.EventManager.Unsubscribe<global::MivaNix.CancelChangingStringEventArgs>(Handle, 3, value);
 			}
 		}
 
@@ -576,7 +576,7 @@ namespace MivaNix.ImageProcessing
 				global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 				var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_Get_RunStatus(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 				_StatusCode_.ThrowIfError();
-				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.IRunStatus>(_OutResult_);
+				return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.IRunStatus>(_OutResult_);
 			}
 		}
 
@@ -684,7 +684,7 @@ namespace MivaNix.ImageProcessing
 			global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 			var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_CreateCurrentRecord_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 			_StatusCode_.ThrowIfError();
-			return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.Record>(_OutResult_);
+			return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Record>(_OutResult_);
 		}
 
 		/// <summary>
@@ -700,7 +700,7 @@ namespace MivaNix.ImageProcessing
 			global::Cognex.Rbbt.Interop.InstanceData _OutResult_;
 			var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_CreateLastRunRecord_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
 			_StatusCode_.ThrowIfError();
-			return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.Record>(_OutResult_);
+			return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Record>(_OutResult_);
 		}
 
 		/// <summary>
@@ -730,7 +730,7 @@ namespace MivaNix.ImageProcessing
 			// The native entry point is the one for the overload that takes a copy mode.
 			var _StatusCode_ = InteropSupport.MivaNix_ImageProcessing_IPTwoImageAddTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyMode, out _OutResult_);
 			_StatusCode_.ThrowIfError();
-			return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.ITool>(_OutResult_);
+			return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ITool>(_OutResult_);
 		}
 
 		public override global::MivaNix.Implementation.ILinkManager GetContainerAsILinkManager()
@@ -1112,7 +1112,7 @@ namespace MivaNix.ImageProcessing
 
 				public NameChangingEvent()
 				{
-					callback = (sender, arg0) => Raise(global::Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ImageProcessing.CancelChangingStringEventArgs>(arg0));
+					callback = (sender, arg0) => Raise(global::Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.CancelChangingStringEventArgs>(arg0));
 				}
 
 				protected override void Subscribe(global::System.IntPtr eventSource, long subscriberId, global::System.IntPtr releaseGCHandleFP)

@@ -671,7 +671,7 @@ namespace MivaNix.ImageProcessing
             // The copy mode is passed as its enum value, and the result is wrapped as a tool.
             resultCode = InteropSupport.MivaNix_ImageProcessing_IPTwoImageSubtractTool_CopyBase_0_MivaNix_ToolCopyModeConstantsconst_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyMode, out _outResult);
             resultCode.ThrowIfError();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ImageProcessing.ITool>(_outResult);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ITool>(_outResult);
         }
         
         public override MivaNix.Implementation.ILinkManager GetContainerAsILinkManager()

@@ -1,4 +1,5 @@
 namespace MivaNix.ImageProcessing {
+    using Interop = Cognex.Rbbt.Interop;
     using Cognex.Rbbt;
     using System;
     using System.Runtime.InteropServices;

@@ -122,7 +122,7 @@ namespace MivaNix.ImageProcessing
                     {
                         // Raises the managed event with the sender and ChangedEventArgs that
                         // Conversion.GetObject builds from the native data.
-                        base.Raise(Conversion.GetObject<System.Object>(sender), Conversion.GetObject<MivaNix.Meta.ChangedEventArgs>(arg0));
+                        base.Raise(Conversion.GetObject<System.Object>(sender), Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                     };
                 }
 
@@ -152,7 +152,7 @@ namespace MivaNix.ImageProcessing
                 }            
                 // Handlers are registered through EventManager under subscriber id 0, so adding
                 // and removing must use the same id for a handler to be found again.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Meta.ChangedEventArgs, InteropSupport.ChangedEvent>(
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(
                     Handle, 0L, value);
             }
             
@@ -164,7 +164,7 @@ namespace MivaNix.ImageProcessing
                 }            
                 // Unsubscribe has to pass the same handle, id and delegate that were used to
                 // subscribe.
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Meta.ChangedEventArgs>(Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0L, value);
             }
         }
     

@@ -130,7 +130,7 @@ namespace MivaNix.ImageProcessing {
         _exception_local = PixelMapHistogramStatResult.InteropSupport.MivaNix_ImageProcessing_PixelMapHistogramStatResult_Get_Histogram(Conversion.ToHandle(this), out _result);
         _exception_local.ThrowIfError();
 
-        return (Conversion.GetObject<MivaNix.ImageProcessing.Int32Collection>(_result));
+        return (Conversion.GetObject<MivaNix.Int32Collection>(_result));
       }
     }
 

@@ -30,7 +30,7 @@ namespace MivaNix.ImageProcessing {
       InstanceData _OutResult_;
       // The native constructor reports failure through the returned status, and _OutResult_ is
       // only meaningful on success.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_Construct_(out _OutResult_);
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_Construct_(out _OutResult_);
       // This must run before the handle is wrapped, so that a failed construction throws and never
       // leaves an instance holding an invalid handle.
       _Status_.ThrowIfError();
@@ -162,7 +162,7 @@ namespace MivaNix.ImageProcessing {
       // The instance, image and region are passed as native handles. Output coordinates go in and
       // input coordinates come back through the out parameters. On a failed status an exception is
       // thrown, so the caller should not treat the out values as a result.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_GetInputPointFromOutputPoint_0_const_MivaNix_IImage_ref__1_MivaNix_IRegion_ptr__2_double_3_double_4_double_ref__5_double_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(annularRegion), outputPointX, outputPointY, out inputPointX, out inputPointY);
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_GetInputPointFromOutputPoint_0_const_MivaNix_IImage_ref__1_MivaNix_IRegion_ptr__2_double_3_double_4_double_ref__5_double_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(annularRegion), outputPointX, outputPointY, out inputPointX, out inputPointY);
       _Status_.ThrowIfError();
     }
 
@@ -189,7 +189,7 @@ namespace MivaNix.ImageProcessing {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
       // Revolutions is passed straight to the native mapping without any check here, so any range
       // rule for it lives on the native side.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_GetOutputPointFromInputPoint_0_const_MivaNix_IImage_ref__1_MivaNix_IRegion_ptr__2_double_3_double_4_double_ref__5_double_ref__6_int32_t(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(annularRegion), inputPointX, inputPointY, out outputPointX, out outputPointY, revolutions);
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_GetOutputPointFromInputPoint_0_const_MivaNix_IImage_ref__1_MivaNix_IRegion_ptr__2_double_3_double_4_double_ref__5_double_ref__6_int32_t(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(annularRegion), inputPointX, inputPointY, out outputPointX, out outputPointY, revolutions);
       _Status_.ThrowIfError();
     }
 
@@ -207,7 +207,7 @@ namespace MivaNix.ImageProcessing {
       InstanceData _OutResult_;
       // The resulting image comes back as native instance data and is converted below. A failing
       // status throws before that conversion happens.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_IRegion_ptr_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(annularRegion), out _OutResult_);
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_Execute_0_const_MivaNix_IImage_ref__1_MivaNix_IRegion_ptr_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), Cognex.Rbbt.Interop.Conversion.ToHandle(inputImage), Cognex.Rbbt.Interop.Conversion.ToHandle(annularRegion), out _OutResult_);
       _Status_.ThrowIfError();
       // The managed image is built from the returned instance data, so its lifetime follows that
       // of the native result.
@@ -221,7 +221,7 @@ namespace MivaNix.ImageProcessing {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
       // Suspension is reference counted. Each SuspendChangedEvent should be matched by one call to
       // this method, and per the summary above the event is raised immediately.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_ResumeAndRaiseChangedEvent_(Cognex.Rbbt.Interop.Conversion.ToHandle(this));
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_ResumeAndRaiseChangedEvent_(Cognex.Rbbt.Interop.Conversion.ToHandle(this));
       _Status_.ThrowIfError();
     }
     /// <summary>
@@ -231,7 +231,7 @@ namespace MivaNix.ImageProcessing {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
       // The calls nest. Changes made while the event is suspended do not raise Changed until the
       // matching resume.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_SuspendChangedEvent_(Cognex.Rbbt.Interop.Conversion.ToHandle(this));
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_SuspendChangedEvent_(Cognex.Rbbt.Interop.Conversion.ToHandle(this));
       _Status_.ThrowIfError();
     }
 
@@ -243,7 +243,7 @@ namespace MivaNix.ImageProcessing {
       InstanceData _OutResult_;
       // The type metadata comes from the native object rather than from reflection on this
       // wrapper.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_GetTypeMeta_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_GetTypeMeta_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
       _Status_.ThrowIfError();
       return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Meta.TypeMeta>(_OutResult_);
     }
@@ -253,7 +253,7 @@ namespace MivaNix.ImageProcessing {
       nint _OutResult_;
       // The native call returns a pointer to a string, which GetString turns into a managed
       // string.
-      InstanceData _Status_ = Vision.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_ToString_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
+      InstanceData _Status_ = MivaNix.ImageProcessing.PolarUnwrap.InteropSupport.MivaNix_ImageProcessing_PolarUnwrap_ToString_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
       _Status_.ThrowIfError();
       return Cognex.Rbbt.Interop.Conversion.GetString(_OutResult_);
     }

@@ -857,13 +857,13 @@ namespace MivaNix
 		{
 			if (array == null)
 			{
-				throw new ArgumentNullException(nameof(array));
+				throw new System.ArgumentNullException(nameof(array));
 			}
 			// arrayIndex equal to array.Length is allowed. It passes only when there is nothing to
 			// copy, because the space check below then needs Count to be zero.
 			if (arrayIndex < 0 || arrayIndex > array.Length)
 			{
-				throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+				throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 			}
 			// This checks that there is room from arrayIndex to the end of the array. For example,
 			// with an array of length 10, arrayIndex 7 and Count 4, the free space is 3, which is
@@ -871,7 +871,7 @@ namespace MivaNix
 			// untouched.
 			if (array.Length - arrayIndex < Count)
 			{
-				throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+				throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 			}
 
 			// Count is read again here and copied into a local, so the loop bound stays fixed even
@@ -928,7 +928,7 @@ namespace MivaNix
 			// null.
 			if (items == null)
 			{
-				throw new ArgumentNullException(nameof(items));
+				throw new System.ArgumentNullException(nameof(items));
 			}
 			
 			// Each item is a separate native Add. If enumeration or an Add throws partway through,

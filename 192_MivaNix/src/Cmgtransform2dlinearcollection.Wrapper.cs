@@ -78,14 +78,14 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
         // eventId must match the id used by the matching remove accessor, because the event
         // manager pairs subscriptions by handle, event id and delegate. Ids 0 to 10 are assigned
         // one per event in declaration order.
-        Cognex.Rbbt.Interop.EventManager.Subscribe<ChangedEventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.ChangedEvent>(Handle, eventId: 0, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<ChangedEventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.ChangedEvent>(Handle, 0, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
         // Uses the same eventId (0) as the add accessor. A different id would leave the
         // subscription in place.
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<ChangedEventArgs>(Handle, eventId: 0, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<ChangedEventArgs>(Handle, 0, value);
       }
     }
     
@@ -96,12 +96,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<System.EventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.ClearingEvent>(Handle, eventId: 1, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<System.EventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.ClearingEvent>(Handle, 1, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, eventId: 1, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, 1, value);
       }
     }
     
@@ -112,12 +112,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<System.EventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.ClearedEvent>(Handle, eventId: 2, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<System.EventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.ClearedEvent>(Handle, 2, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, eventId: 2, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.EventArgs>(Handle, 2, value);
       }
     }
     
@@ -128,12 +128,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.InsertingItemEvent>(Handle, eventId: 3, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.InsertingItemEvent>(Handle, 3, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>>(Handle, eventId: 3, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>>(Handle, 3, value);
       }
     }
     
@@ -144,12 +144,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.InsertedItemEvent>(Handle, eventId: 4, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.InsertedItemEvent>(Handle, 4, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>>(Handle, eventId: 4, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionInsertEventArgs<Transform2DLinear>>(Handle, 4, value);
       }
     }
     
@@ -160,12 +160,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionMoveEventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.MovingItemEvent>(Handle, eventId: 5, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionMoveEventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.MovingItemEvent>(Handle, 5, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionMoveEventArgs>(Handle, eventId: 5, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionMoveEventArgs>(Handle, 5, value);
       }
     }
     
@@ -176,12 +176,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionMoveEventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.MovedItemEvent>(Handle, eventId: 6, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionMoveEventArgs, MivaNix.Transform2DLinearCollection.InteropSupport.MovedItemEvent>(Handle, 6, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionMoveEventArgs>(Handle, eventId: 6, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionMoveEventArgs>(Handle, 6, value);
       }
     }
     
@@ -192,12 +192,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.RemovingItemEvent>(Handle, eventId: 7, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.RemovingItemEvent>(Handle, 7, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>>(Handle, eventId: 7, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>>(Handle, 7, value);
       }
     }
     
@@ -208,12 +208,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.RemovedItemEvent>(Handle, eventId: 8, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.RemovedItemEvent>(Handle, 8, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>>(Handle, eventId: 8, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionRemoveEventArgs<Transform2DLinear>>(Handle, 8, value);
       }
     }
     
@@ -224,12 +224,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.ReplacingItemEvent>(Handle, eventId: 9, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.ReplacingItemEvent>(Handle, 9, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>>(Handle, eventId: 9, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>>(Handle, 9, value);
       }
     }
     
@@ -240,12 +240,12 @@ _interopHandle = new Cognex.Rbbt.Interop.InteropHandle(_OutResult_);
       
       add {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.ReplacedItemEvent>(Handle, eventId: 10, value);
+        Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>, MivaNix.Transform2DLinearCollection.InteropSupport.ReplacedItemEvent>(Handle, 10, value);
       }
       
       remove {
       if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>>(Handle, eventId: 10, value);
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.CollectionReplaceEventArgs<Transform2DLinear>>(Handle, 10, value);
       }
     }
     

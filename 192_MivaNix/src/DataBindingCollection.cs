@@ -495,11 +495,11 @@ namespace MivaNix
 		/// </summary>
 		public override void CopyTo(DataBinding[] array, int arrayIndex)
 		{
-			if (array == null) { throw new ArgumentNullException("array"); }
+			if (array == null) { throw new System.ArgumentNullException("array"); }
 			// arrayIndex may equal array.Length. This is accepted only when the collection is
 			// empty, because the check that follows needs room for Count items.
-			if (arrayIndex < 0 || arrayIndex > array.Length) { throw new ArgumentOutOfRangeException("arrayIndex"); }
-			if (array.Length - arrayIndex < Count) { throw new ArgumentOutOfRangeException("arrayIndex"); }
+			if (arrayIndex < 0 || arrayIndex > array.Length) { throw new System.ArgumentOutOfRangeException("arrayIndex"); }
+			if (array.Length - arrayIndex < Count) { throw new System.ArgumentOutOfRangeException("arrayIndex"); }
 			// Count is read again here and kept in a local, so the loop makes one native count
 			// call and then one GetItem call per element.
 			int count = Count;
@@ -533,7 +533,7 @@ namespace MivaNix
 		{
 			// A null sequence is rejected before any Add. Null elements inside the sequence are
 			// passed on to Add unchanged.
-			if (items == null) { throw new ArgumentNullException("items"); }
+			if (items == null) { throw new System.ArgumentNullException("items"); }
 			foreach (var value in items) { Add(value); }
 		}
 

@@ -5,6 +5,7 @@ using MivaNix.Implementation;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using InstanceData = Cognex.Rbbt.Interop.InstanceData;
 using System.Linq;
 namespace MivaNix
 {
@@ -576,17 +577,17 @@ namespace MivaNix
     public override void CopyTo(double[] array, int arrayIndex)
     {
       if (array == null)
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
 
       // arrayIndex equal to array.Length is allowed so an empty collection can be copied to the
       // end of an array.
       if (arrayIndex < 0 || arrayIndex > array.Length)
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
 
       // Count is read once for the check and again below, each time from native code; if the list
       // grows between the two reads, the loop can write past the space checked here.
       if (array.Length - arrayIndex < this.Count)
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
 
       // Reading Count once keeps the native call out of each loop iteration.
       var count = this.Count;
@@ -639,7 +640,7 @@ namespace MivaNix
     public void AddRange(IEnumerable<double> items)
     {
       if (items == null)
-        throw new ArgumentNullException("items");
+        throw new System.ArgumentNullException("items");
 
       // Adds one item at a time, so each Add raises its own insert events; if items throws
       // partway, the earlier items stay added.

@@ -98,12 +98,12 @@ namespace MivaNix {
 
         #region InteropSupport
         public override void CopyTo( double[] array, int arrayIndex) {
-            if (array==null) { throw new ArgumentNullException(nameof(array)); }
+            if (array==null) { throw new System.ArgumentNullException(nameof(array)); }
             // arrayIndex may equal array.Length, which is valid only when the collection is empty.
-            if (arrayIndex<0 || arrayIndex>array.Length) { throw new ArgumentOutOfRangeException(nameof(arrayIndex)); }
+            if (arrayIndex<0 || arrayIndex>array.Length) { throw new System.ArgumentOutOfRangeException(nameof(arrayIndex)); }
             // Needs room for every item from arrayIndex on; for example, a 10-element array with
             // arrayIndex 7 holds at most 3 items.
-            if ((array.Length - arrayIndex) < Count) { throw new ArgumentOutOfRangeException(nameof(arrayIndex)); }
+            if ((array.Length - arrayIndex) < Count) { throw new System.ArgumentOutOfRangeException(nameof(arrayIndex)); }
             // Count is read once more here because each read is a native call; the loop bound is
             // then fixed for the copy.
             int _nativeCount = Count;

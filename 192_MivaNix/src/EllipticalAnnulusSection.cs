@@ -4,7 +4,6 @@ namespace MivaNix
     using System.Runtime.InteropServices;
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
-    using Cognex.Rbbt.ObjectModel;
     using MivaNix.Meta;
 
     /// <summary>

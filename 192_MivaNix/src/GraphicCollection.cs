@@ -579,17 +579,17 @@ namespace MivaNix {
       // room. Each one throws before any element is written, so a failed call leaves the array
       // untouched.
       if (array == null) {
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
       }
       // arrayIndex may equal array.Length. For example, with a 5-element array and arrayIndex 5,
       // an empty collection copies nothing and succeeds.
       if (arrayIndex < 0 || arrayIndex > array.Length) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // This checks the room from arrayIndex to the end of the array. For example, with Length 10,
       // arrayIndex 7 and Count 4, there are only 3 free slots, so the call throws.
       if (array.Length - arrayIndex < this.Count) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // Count is read again here, and each GetItem below is a separate native call.
       int count = this.Count;
@@ -621,7 +621,7 @@ namespace MivaNix {
     public void AddRange(IEnumerable<IGraphic> items) {
       // A null sequence is rejected up front. An empty sequence adds nothing.
       if (items == null) {
-        throw new ArgumentNullException("items");
+        throw new System.ArgumentNullException("items");
       }
       // Items are added one at a time through Add, so each goes through its own native call. If
       // one fails partway, the items already added stay in the collection.

@@ -154,11 +154,11 @@ namespace MivaNix
         }
         public override void CopyTo(IGraphicParentChild[] array, int arrayIndex)
         {
-            if (array == null) throw new ArgumentNullException(nameof(array));
-            if (arrayIndex < 0 || arrayIndex > array.Length) throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+            if (array == null) throw new System.ArgumentNullException(nameof(array));
+            if (arrayIndex < 0 || arrayIndex > array.Length) throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             // This check runs before count is read below, so it and the copy loop each make their
             // own native Count call.
-            if (array.Length - arrayIndex < Count) throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+            if (array.Length - arrayIndex < Count) throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 
             // Count is read once so that each pass of the loop does not cross into native code
             // again just to test the bound.

@@ -465,19 +465,19 @@ namespace MivaNix
         {
             if ((array == null))
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             // arrayIndex equal to array.Length is allowed, so an empty collection can be copied to
             // the very end.
             if (((arrayIndex < 0) 
                         || (arrayIndex > array.Length)))
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             if (((array.Length - arrayIndex) 
                         < Count))
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Count is a native call, so it is read once here for the loop bound.
             int size = Count;
@@ -719,7 +719,7 @@ namespace MivaNix
         {
             if ((items == null))
             {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             // items is enumerated only once, so a lazy sequence is evaluated a single time.
             foreach (IImage item in items)

@@ -461,9 +461,9 @@ public sealed class IRegionCollection
     /// </summary>
     override public void CopyTo(MivaNix.IRegion[] array, int arrayIndex)
     {
-        if (array == null) { throw new ArgumentNullException("array"); }
-        if (arrayIndex < 0 || arrayIndex > array.Length) { throw new ArgumentOutOfRangeException("arrayIndex"); }
-        if (array.Length - arrayIndex < Count) { throw new ArgumentOutOfRangeException("arrayIndex"); }
+        if (array == null) { throw new System.ArgumentNullException("array"); }
+        if (arrayIndex < 0 || arrayIndex > array.Length) { throw new System.ArgumentOutOfRangeException("arrayIndex"); }
+        if (array.Length - arrayIndex < Count) { throw new System.ArgumentOutOfRangeException("arrayIndex"); }
 
         // Count is read again here with a separate native call. Each element is then fetched by
         // its own native call.
@@ -505,7 +505,7 @@ public sealed class IRegionCollection
     /// </summary>
     public void AddRange(IEnumerable<MivaNix.IRegion> items)
     {
-        if (items == null) { throw new ArgumentNullException("items"); }
+        if (items == null) { throw new System.ArgumentNullException("items"); }
         foreach (var item in items)
         {
             Add(item);

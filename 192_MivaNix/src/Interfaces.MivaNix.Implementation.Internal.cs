@@ -4,7 +4,7 @@ using System;
 
 namespace MivaNix.Implementation.Internal
 {
-    public interface IPolarizedShape
+    public interface IPolarizedShape : Cognex.Rbbt.IObject
     {
     }
 }

@@ -8,7 +8,7 @@ namespace MivaNix.Meta
     {
     }
 
-    public interface IMemberMeta
+    public interface IMemberMeta : Cognex.Rbbt.IObject
     {
     }
 

@@ -12,7 +12,7 @@ namespace MivaNix
     {
     }
 
-    public interface IGraphicInteractive
+    public interface IGraphicInteractive : Cognex.Rbbt.IObject
     {
     }
 
@@ -20,11 +20,11 @@ namespace MivaNix
     {
     }
 
-    public interface IGraphicParentChild
+    public interface IGraphicParentChild : Cognex.Rbbt.IObject
     {
     }
 
-    public interface IImage
+    public interface IImage : Cognex.Rbbt.IObject
     {
     }
 
@@ -56,7 +56,7 @@ namespace MivaNix
     {
     }
 
-    public interface IImage8Root
+    public interface IImage8Root : Cognex.Rbbt.IObject
     {
     }
 
@@ -72,7 +72,7 @@ namespace MivaNix
     {
     }
 
-    public interface IRegion
+    public interface IRegion : Cognex.Rbbt.IObject
     {
     }
 
@@ -84,11 +84,11 @@ namespace MivaNix
     {
     }
 
-    public interface ITransform2D
+    public interface ITransform2D : Cognex.Rbbt.IObject
     {
     }
 
-    public interface ITool
+    public interface ITool : Cognex.Rbbt.IObject
     {
     }
 }

@@ -649,17 +649,17 @@ namespace MivaNix{
     public override void CopyTo(MivaNix.Record[] array, int arrayIndex) {
         // check the array argument
         if (array == null) {
-            throw new ArgumentNullException("array");
+            throw new System.ArgumentNullException("array");
         }
 
         // check the array index argument
         if (arrayIndex < 0 || arrayIndex > array.Length) {
-            throw new ArgumentOutOfRangeException("arrayIndex");
+            throw new System.ArgumentOutOfRangeException("arrayIndex");
         }
 
         // check that we have enough space in the array to accomadate this collection
         if (array.Length - arrayIndex < Count) {
-            throw new ArgumentOutOfRangeException("arrayIndex");
+            throw new System.ArgumentOutOfRangeException("arrayIndex");
         }
 
         // copy it
@@ -710,7 +710,7 @@ namespace MivaNix{
         // Items are added one at a time. If one Add throws, the items added before it stay in the
         // collection.
         if (items == null) {
-          throw new ArgumentNullException("items");
+          throw new System.ArgumentNullException("items");
         }
 
         // The input is enumerated lazily while adding. Passing this same collection would
@@ -744,15 +744,15 @@ namespace MivaNix{
         /// </summary>
         public override void CopyTo(KeyValuePair<string, Record>[] array, int arrayIndex) {
             if (array == null) {
-                throw new ArgumentNullException("Array is null");
+                throw new System.ArgumentNullException("Array is null");
             }
             // This will fail for negative arrayIndex
             if (arrayIndex < 0 || arrayIndex > array.Length) {
-                throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+                throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
             }
             // This will fail for negative index
             if (array.Length - arrayIndex < Count) {
-                throw new ArgumentException("Array is too small");
+                throw new System.ArgumentException("Array is too small");
             }
 
             int count = Count;

@@ -948,14 +948,14 @@ namespace MivaNix
     /// <summary>
     /// Returns an information structure for the class.
     /// </summary>
-    public override Vision.Meta.TypeMeta GetTypeMeta()
+    public override Meta.TypeMeta GetTypeMeta()
     {
       if (_interopHandle == null)
         throw new ObjectDisposedException("Handle");
       InstanceData result, type;
       result = InteropSupport.MivaNix_Line_GetTypeMeta_const_(Conversion.ToHandle(this), out type);
       result.ThrowIfError();
-      return Conversion.GetObject<Vision.Meta.TypeMeta>(type);
+      return Conversion.GetObject<Meta.TypeMeta>(type);
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using System.Diagnostics;
+using InstanceData = Cognex.Rbbt.Interop.InstanceData;
 using System.Linq;
 
 namespace MivaNix
@@ -705,13 +706,13 @@ namespace MivaNix
     {
       // argument validation
       if (array == null)
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
       // arrayIndex must be within the range of 0 and array.Length
       if (arrayIndex < 0 || arrayIndex > array.Length)
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       // destination array should have enough space to fill items in the collection
       if (array.Length - arrayIndex < this.Count)
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
 
       // Count is read into a local so that each iteration does not make another native call. If
       // handlers change the collection during the copy, GetItem can get an index that is out of
@@ -763,7 +764,7 @@ namespace MivaNix
       // A null sequence is rejected before anything is added; an empty sequence adds nothing.
       if (items == null)
       {
-        throw new ArgumentNullException("items");
+        throw new System.ArgumentNullException("items");
       }
       // Each item is a separate native Add, so Inserting/Inserted and Changed notifications fire
       // once per item unless SuspendChangedEvent has been called. If an Add fails partway through,
@@ -811,7 +812,7 @@ namespace MivaNix
   }
   //===================================================================================================
   //
-  //  Vision.StringCollection Interop Methods
+  //  MivaNix.StringCollection Interop Methods
   //
   //===================================================================================================
   partial class StringCollection
@@ -828,7 +829,7 @@ namespace MivaNix
 
       //===================================================================================================
       //
-      //  Vision.StringCollection Interop Constructors
+      //  MivaNix.StringCollection Interop Constructors
       //
       //===================================================================================================
       [DllImport(DllName, EntryPoint = "MivaNix_StringCollection_Construct_")]
@@ -894,7 +895,7 @@ namespace MivaNix
 
       //===================================================================================================
       //
-      // Vision.StringCollection Interop Static Member Accessors
+      // MivaNix.StringCollection Interop Static Member Accessors
       //
       //===================================================================================================
       [DllImport(DllName, EntryPoint = "MivaNix_StringCollection_Member_Get_SfItem")]

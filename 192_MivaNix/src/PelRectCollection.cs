@@ -433,15 +433,15 @@ namespace MivaNix
         }
 
         /// <inheritdoc/>
-        public override Vision.Meta.TypeMeta GetTypeMeta()
+        public override Meta.TypeMeta GetTypeMeta()
         {
             if (_interopHandle is null) throw new ObjectDisposedException(nameof(Handle));
 
-            // The returned metadata handle is wrapped as a Vision.Meta.TypeMeta through the shared
+            // The returned metadata handle is wrapped as a Meta.TypeMeta through the shared
             // conversion helper.
             var result = InteropSupport.MivaNix_PelRectCollection_GetTypeMeta_const_(Rbbt.Interop.Conversion.ToHandle(this), out var _OutResult_);
             result.ThrowIfError();
-            return Rbbt.Interop.Conversion.GetObject<Vision.Meta.TypeMeta>(_OutResult_);
+            return Rbbt.Interop.Conversion.GetObject<Meta.TypeMeta>(_OutResult_);
         }
 
         /// <inheritdoc/>
@@ -497,9 +497,9 @@ namespace MivaNix
             // then too little room. For example, with array.Length 10, arrayIndex 7 and Count 4,
             // the room is 10 - 7 = 3, which is less than 4, so the call throws. With arrayIndex 6
             // it fits exactly.
-            if (array == null) throw new ArgumentNullException(nameof(array));
-            if (arrayIndex < 0 || arrayIndex > array.Length) throw new ArgumentOutOfRangeException(nameof(arrayIndex));
-            if (array.Length - arrayIndex < Count) throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+            if (array == null) throw new System.ArgumentNullException(nameof(array));
+            if (arrayIndex < 0 || arrayIndex > array.Length) throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
+            if (array.Length - arrayIndex < Count) throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 
             // Count is read once so the loop bound stays fixed. Each GetItem still crosses into
             // native code separately.
@@ -536,7 +536,7 @@ namespace MivaNix
         {
             // A null sequence throws before anything is added. An empty sequence leaves the
             // collection unchanged.
-            if (items == null) throw new ArgumentNullException(nameof(items));
+            if (items == null) throw new System.ArgumentNullException(nameof(items));
 
             // Items are added one by one, so each Add raises its own events. If an Add throws
             // partway through, the items added before it stay in the collection.
@@ -728,7 +728,7 @@ namespace MivaNix
             public delegate void PelRectCollectionReplacingItemEventCallback(Rbbt.Interop.InstanceData sender, [System.Runtime.InteropServices.Out] int arg0, [System.Runtime.InteropServices.Out] Rbbt.Interop.InstanceData arg1, [System.Runtime.InteropServices.Out] Rbbt.Interop.InstanceData arg2);
             public delegate void PelRectCollectionReplacedItemEventCallback(Rbbt.Interop.InstanceData sender, [System.Runtime.InteropServices.Out] int arg0, [System.Runtime.InteropServices.Out] Rbbt.Interop.InstanceData arg1, [System.Runtime.InteropServices.Out] Rbbt.Interop.InstanceData arg2);
 
-            public class ChangedEvent : Rbbt.Interop.InteropEventHandler<Vision.ChangedEventArgs>
+            public class ChangedEvent : Rbbt.Interop.InteropEventHandler<ChangedEventArgs>
             {
                 /// <summary>
                 /// The delegate is kept in a field so it stays reachable for as long as this
@@ -740,7 +740,7 @@ namespace MivaNix
                 {
                     // The sender and the argument are both converted from native handles before
                     // the event is raised to managed handlers.
-                    callback = (Rbbt.Interop.InstanceData sender, Rbbt.Interop.InstanceData arg0) => Raise(Rbbt.Interop.Conversion.GetObject<object>(sender), Rbbt.Interop.Conversion.GetObject<Vision.ChangedEventArgs>(arg0));
+                    callback = (Rbbt.Interop.InstanceData sender, Rbbt.Interop.InstanceData arg0) => Raise(Rbbt.Interop.Conversion.GetObject<object>(sender), Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                 }
                 protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
                 {

@@ -12,7 +12,7 @@ namespace MivaNix
     {
       // The check runs before any items are added, so a null argument leaves the collection
       // unchanged.
-      if (null == items) throw new ArgumentNullException(nameof(items));
+      if (null == items) throw new System.ArgumentNullException(nameof(items));
       // Items are added one at a time, so if a later Add throws, the earlier items stay and each
       // Add raises its own events.
       foreach (var item in items) Add(item);

@@ -620,21 +620,21 @@ namespace MivaNix
     {
       if (array == null)
       {
-          throw new ArgumentNullException("array");
+          throw new System.ArgumentNullException("array");
       }
 
       // arrayIndex equal to array.Length is accepted, which only succeeds when the collection is
       // empty.
       if ((arrayIndex < 0) || (arrayIndex > array.Length))
       {
-          throw new ArgumentOutOfRangeException("arrayIndex");
+          throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
 
       // The target must have room for every item counted now; for example, Count 5 with arrayIndex
       // 3 needs an array of Length 8 or more.
       if (array.Length - arrayIndex < Count)
       {
-          throw new ArgumentOutOfRangeException("arrayIndex");
+          throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
 
       // Count is read once again here and each item is then fetched separately, so a change to the

@@ -105,17 +105,17 @@ namespace MivaNix {
 
         public override void CopyTo(string[] array, int arrayIndex) {
             if (array == null) {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             // arrayIndex may equal array.Length, which is accepted when the list is empty.
             if (arrayIndex < 0 || arrayIndex > array.Length) {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Rejects a destination too short to hold every entry from arrayIndex onward. For
             // example, with Length 5, arrayIndex 3 and Count 3, only 2 slots remain, so this
             // throws.
             if (( array.Length - arrayIndex ) < Count) {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Count is read again here, so each read is a separate native call.
             int count = Count;

@@ -544,11 +544,11 @@ namespace MivaNix
         {
             // The bounds checks run before any element is written, so a failed call leaves the
             // array untouched.
-            if (array == null) throw new ArgumentNullException("array");
-            if (arrayIndex < 0 || arrayIndex > array.Length) throw new ArgumentOutOfRangeException("arrayIndex");
+            if (array == null) throw new System.ArgumentNullException("array");
+            if (arrayIndex < 0 || arrayIndex > array.Length) throw new System.ArgumentOutOfRangeException("arrayIndex");
             // For example, with an array of length 5 and arrayIndex 3, only 2 slots are free. A
             // collection of 3 tools throws here.
-            if (array.Length - arrayIndex < Count) throw new ArgumentOutOfRangeException("arrayIndex");
+            if (array.Length - arrayIndex < Count) throw new System.ArgumentOutOfRangeException("arrayIndex");
             // Count is read again from native code here. The loop uses this copy, taken after the
             // checks.
             var count = Count;
@@ -605,7 +605,7 @@ namespace MivaNix
             // Only the sequence itself is checked. Null elements are passed to Add as they are.
             if(items==null)
             {
-                throw new ArgumentNullException(nameof(items));
+                throw new System.ArgumentNullException(nameof(items));
             }
             // Items are added one at a time, and each Add raises its own native events. If one Add
             // throws, the earlier items stay in the collection.

@@ -664,17 +664,17 @@ namespace MivaNix {
         /// </summary>
         public override void CopyTo(Transform2DRigid[] array, int arrayIndex) {
             if (array == null) {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             // arrayIndex equal to array.Length is allowed here; it only succeeds for an empty
             // collection, because the space check below needs room for every item.
             if ((arrayIndex < 0) || (arrayIndex > array.Length)) {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // This subtraction cannot overflow, since arrayIndex was just checked to lie within
             // 0..array.Length.
             if ((array.Length - arrayIndex) < Count) {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Count is a native call each time, so it is read once here before the loop. If the
             // collection shrinks while copying, GetItem raises the native error for the stale
@@ -716,7 +716,7 @@ namespace MivaNix {
             // Items are added one by one, so each Add raises its own events. If an Add fails part
             // way, the items added before it stay in the collection.
             if (items == null) {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             // The items are enumerated only once, so a lazy sequence is consumed a single time.
             foreach (var element in items) {

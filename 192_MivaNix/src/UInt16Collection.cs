@@ -4,6 +4,7 @@ namespace MivaNix
     using System.Collections;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using InstanceData = Cognex.Rbbt.Interop.InstanceData;
     using System.Linq;
     using System.Runtime.ExceptionServices;
     using Cognex.Rbbt;
@@ -407,21 +408,21 @@ namespace MivaNix
         {
             if (array is null)
             {
-                throw new ArgumentNullException(nameof(array));
+                throw new System.ArgumentNullException(nameof(array));
             }
 
             // arrayIndex may be equal to array.Length, but only when the collection is empty. The
             // capacity check below makes sure that all the items fit.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Example: with an array of length 10, arrayIndex 7 and Count 4, only 3 slots are
             // free, so this throws before anything is written.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Count is read again here. If native code changes the collection between the check
@@ -464,7 +465,7 @@ namespace MivaNix
         {
             if (items is null)
             {
-                throw new ArgumentNullException(nameof(items));
+                throw new System.ArgumentNullException(nameof(items));
             }
             foreach (var d in items)
             {

@@ -508,11 +508,11 @@ namespace MivaNix
 		{
 			// These checks follow the usual ICollection CopyTo rules and all run before anything
 			// is written.
-			if (array == null) throw new ArgumentNullException("array");
-			if (arrayIndex < 0 || arrayIndex > array.Length) throw new ArgumentOutOfRangeException("arrayIndex");
+			if (array == null) throw new System.ArgumentNullException("array");
+			if (arrayIndex < 0 || arrayIndex > array.Length) throw new System.ArgumentOutOfRangeException("arrayIndex");
 			// For example, with an array of length 10, arrayIndex 7 and Count 4, only 3 slots are
 			// free, so this throws and nothing is copied.
-			if (((array.Length - arrayIndex) < Count)) throw new ArgumentOutOfRangeException("arrayIndex");
+			if (((array.Length - arrayIndex) < Count)) throw new System.ArgumentOutOfRangeException("arrayIndex");
 			// Count is read again here, so each element is then fetched with its own native call.
 			var count = Count;
 			for (var i = 0; i < count; ++i)
@@ -552,7 +552,7 @@ namespace MivaNix
 		public void AddRange(IEnumerable<System.Byte> items)
 		{
 			// A null argument throws before anything is added.
-			if (items == null) throw new ArgumentNullException("items");
+			if (items == null) throw new System.ArgumentNullException("items");
 			// Items are added one at a time, so each raises its own change events. If one Add
 			// throws, the items already added stay in the collection.
 			foreach (var item in items) Add(item);

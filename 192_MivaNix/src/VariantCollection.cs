@@ -523,15 +523,15 @@ namespace MivaNix
         public override void CopyTo(object[] array, int arrayIndex)
         {
             if (array == null)
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             // arrayIndex may equal array.Length, which only passes the next check when the
             // collection is empty.
             if (arrayIndex < 0 || arrayIndex > array.Length)
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             // Rejects arrays without room. For example, length 5, arrayIndex 3 and Count 3 leave 5
             // - 3 = 2 slots, which is fewer than 3, so it throws.
             if (array.Length - arrayIndex < (this.Count))
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
 
             // Count is read again here, so the loop bound is the native count at this moment.
             int n = this.Count;
@@ -575,7 +575,7 @@ namespace MivaNix
         {
             // Only a null sequence is rejected. Null elements inside it are passed on to Add.
             if (items == null)
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
 
             foreach (object x in items)
             {

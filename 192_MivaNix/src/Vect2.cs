@@ -1,4 +1,5 @@
 using System;
+using Rbbt = Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 
 namespace MivaNix

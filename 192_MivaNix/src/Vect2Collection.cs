@@ -303,15 +303,15 @@ namespace MivaNix
 		public override void CopyTo(Vect2[] array, int arrayIndex)
 		{
 			if (array == null)
-				throw new ArgumentNullException("array");
+				throw new System.ArgumentNullException("array");
 			// arrayIndex may equal array.Length, which is only valid when the collection is empty.
 			if (arrayIndex < 0 || arrayIndex > array.Length)
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			// Checks that the remaining space can hold every item. Example: an array of length 10
 			// with arrayIndex 7 allows Count up to 3 and writes slots 7, 8 and 9. A Count of 4
 			// throws.
 			if (array.Length - arrayIndex < Count)
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			// Count is read once here, so the loop makes one native call per item plus this one,
 			// rather than another Count call on each pass.
 			var count = Count;
@@ -499,7 +499,7 @@ namespace MivaNix
 			// Items are added one at a time through Add, so each one goes through its own native
 			// call. If an Add throws partway through, the items added before it stay in the
 			// collection.
-			if (items == null) throw new ArgumentNullException("items");
+			if (items == null) throw new System.ArgumentNullException("items");
 			foreach (var item in items)
 			{
 				Add(item);

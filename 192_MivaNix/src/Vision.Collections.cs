@@ -176,15 +176,15 @@ public override event System.EventHandler<Cognex.Rbbt.CollectionReplaceEventArgs
         /// </summary>
         public override void CopyTo(Image8Grey[] array, int arrayIndex) {
     if (array == null) {
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
     }
     if (arrayIndex < 0 | arrayIndex > array.Length) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
     }
     // The room left must hold every item. For example, an array of length 10 with arrayIndex 7 has
     // room for 3: a list of 3 is copied into slots 7 to 9, and a list of 4 throws.
     if (array.Length - arrayIndex < Count) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
     }
     // Count is read once for the loop so it is not fetched from native code on every pass. The
     // room check above used a separate read.
@@ -216,7 +216,7 @@ public override Image8Grey this[int index] { get { return GetItem(index); } set 
 /// </summary>
 public void AddRange(System.Collections.Generic.IEnumerable<Image8Grey> items) {
     if (items == null) {
-        throw new ArgumentNullException("items");
+        throw new System.ArgumentNullException("items");
     }
     // A null element is not filtered here. It reaches Add and native code as it is.
     foreach (var item in items) {

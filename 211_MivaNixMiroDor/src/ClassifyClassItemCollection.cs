@@ -147,21 +147,21 @@ namespace MivaNix.MiroDor
         {
             if (array == null)
             {
-                throw new ArgumentNullException(nameof(array));
+                throw new System.ArgumentNullException(nameof(array));
             }
 
             // An arrayIndex equal to array.Length is accepted, which leaves room only for an empty
             // collection.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Checks that the remaining room fits Count, e.g. a length-4 array at index 1 fits 3
             // items.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Count is read a second time, so the native collection must not change during the

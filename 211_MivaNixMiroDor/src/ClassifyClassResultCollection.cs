@@ -150,20 +150,20 @@ namespace MivaNix.MiroDor
         {
             if (array == null)
             {
-                throw new ArgumentNullException(nameof(array));
+                throw new System.ArgumentNullException(nameof(array));
             }
 
             // arrayIndex may equal array.Length, which is valid only when the collection is empty.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Checks that enough room remains, e.g. a 5-element array at index 3 holds at most 2
             // items, so Count 3 throws.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Count is read again here; if the native collection changes between the check and

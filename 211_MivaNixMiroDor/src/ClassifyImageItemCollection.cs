@@ -145,19 +145,19 @@ namespace MivaNix.MiroDor
         {
             if (array == null)
             {
-                throw new ArgumentNullException(nameof(array));
+                throw new System.ArgumentNullException(nameof(array));
             }
 
             // An arrayIndex equal to array.Length passes, and is valid only when Count is zero.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Rejects arrays too short for the copy, e.g. length 10 at index 8 leaves room for 2.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
 
             // Count is queried again; the native collection must not change between the check and

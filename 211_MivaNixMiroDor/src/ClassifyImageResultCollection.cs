@@ -154,20 +154,20 @@ namespace MivaNix.MiroDor
         {
             if (array == null)
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             
             // arrayIndex may equal array.Length, which is valid only when Count is zero.
             if ((arrayIndex < 0) || (arrayIndex > array.Length))
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             
             // With array.Length 10 and arrayIndex 7, only 3 slots remain, so a Count of 4 throws
             // here before anything is written.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             
             // Count is read once into iEnd, so every pass after the first makes only the per-item

@@ -380,7 +380,7 @@ namespace MivaNix.MiroDor
                 _OutResult_OutArg.ThrowIfError();
 
                 // The image is exposed through the IImage interface type.
-                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.MiroDor.IImage>(_localOutput_newValue);
+                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_localOutput_newValue);
             }
             set
             {

@@ -152,21 +152,21 @@ namespace MivaNix.MiroDor
         {
             if (array == null)
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             
             // arrayIndex equal to array.Length passes here and is valid only for an empty
             // collection.
             if ((arrayIndex < 0) || (arrayIndex > array.Length))
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             
             // With array.Length 5 and arrayIndex 2, a Count of 4 throws here because only 3 slots
             // remain.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             
             // Count is read again here; each item costs a native call.

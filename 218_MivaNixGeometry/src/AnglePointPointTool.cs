@@ -8,11 +8,8 @@ using MivaNix;
 using MivaNix.Meta;
 using MivaNix.Implementation;
 using MivaNix.Geometry.Implementation;
-using MivaNix.Geometry.Meta;
 using Cognex.Rbbt;
-using MivaNix.Parameter;
 using Cognex.Rbbt.Interop;
-using Cognex.Rbbt.Data;
 
 namespace MivaNix.Geometry
 {

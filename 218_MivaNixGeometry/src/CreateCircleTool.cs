@@ -1116,7 +1116,7 @@ public sealed class CreateCircleTool
 			{
 				// Converts both native arguments to managed objects before raising, so handlers
 				// never see raw instance data.
-				callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.ChangedEventArgs>(arg0));;
+				callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));;
 			}
 
 			/// <summary>

@@ -155,13 +155,13 @@ public override event EventHandler<CancelChangingStringEventArgs> NameChanging
 /// Asks native code for the generated label. The result is wrapped on each call, so repeated calls
 /// can give different wrapper instances for the same native object.
 /// </summary>
-public MivaNix.Geometry.GraphicLabel GetOutputGraphicLabel()
+public MivaNix.GraphicLabel GetOutputGraphicLabel()
 {
     if(_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
 
     var _instanceData = InteropSupport.MivaNix_Geometry_CreateGraphicLabelTool_GetOutputGraphicLabel_const_(Conversion.ToHandle(this), out var result);
     _instanceData.ThrowIfError();
-    return Conversion.GetObject<MivaNix.Geometry.GraphicLabel>(result);
+    return Conversion.GetObject<MivaNix.GraphicLabel>(result);
 }
 /// <summary>
 /// Builds a record of the tool's current state in native code and wraps it as a Record.
@@ -428,7 +428,7 @@ public double InputDouble
 
 
 /// <summary>Grahic Label data to be graphically edited.</summary>
-public MivaNix.Geometry.GraphicLabel InputGraphicLabel
+public MivaNix.GraphicLabel InputGraphicLabel
 {
     get
     {
@@ -436,7 +436,7 @@ public MivaNix.Geometry.GraphicLabel InputGraphicLabel
 
         var _instanceData = InteropSupport.MivaNix_Geometry_CreateGraphicLabelTool_Get_InputGraphicLabel(Conversion.ToHandle(this), out var result);
         _instanceData.ThrowIfError();
-        return Conversion.GetObject<MivaNix.Geometry.GraphicLabel>(result);
+        return Conversion.GetObject<MivaNix.GraphicLabel>(result);
     }
     set
     {

@@ -7,7 +7,6 @@ namespace MivaNix.Geometry
     using Cognex;
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
-    using Cognex.Rbbt.Util;
     using MivaNix;
     using MivaNix.Geometry.Implementation;
     using MivaNix.Implementation;
@@ -1088,9 +1087,7 @@ namespace MivaNix.Geometry
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Get_LastRunRecordEnable")]
             public static extern Cognex.Rbbt.Interop.InstanceData
                 MivaNix_Geometry_CreateLineBisectPointsTool_Get_LastRunRecordEnable(System.IntPtr instance, out
-                                                                                                                       Cognex
-                                                                                                                           .
-                                                                                                                           Vision
+                                                                                                                       MivaNix
                                                                                                                            .
                                                                                                                            Geometry
                                                                                                                            .
@@ -1126,8 +1123,7 @@ namespace MivaNix.Geometry
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Get_OutputColor")]
             public static extern Cognex.Rbbt.Interop.InstanceData
                 MivaNix_Geometry_CreateLineBisectPointsTool_Get_OutputColor(System.IntPtr instance, out
-                                                                                                               Cognex.
-                                                                                                               Vision.
+                                                                                                               MivaNix.
                                                                                                                Color32
                                                                                                                _OutResult_
                     );
@@ -1136,11 +1132,7 @@ namespace MivaNix.Geometry
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Get_OutputLineStyle")]
             public static extern Cognex.Rbbt.Interop.InstanceData
                 MivaNix_Geometry_CreateLineBisectPointsTool_Get_OutputLineStyle(System.IntPtr instance, out
-                                                                                                                   Cognex
-                                                                                                                       .
-                                                                                                                       Vision
-                                                                                                                       .
-                                                                                                                       Geometry
+                                                                                                                   MivaNix
                                                                                                                        .
                                                                                                                        GraphicLineStyleConstants
                                                                                                                        _OutResult_
@@ -1245,8 +1237,7 @@ namespace MivaNix.Geometry
             [DllImport("MivaNix.Geometry.ffi.dll", EntryPoint =
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Set_CurrentRecordEnable")]
             public static extern Cognex.Rbbt.Interop.InstanceData
-                MivaNix_Geometry_CreateLineBisectPointsTool_Set_CurrentRecordEnable(System.IntPtr instance, Cognex.
-                                                                                                                      Vision
+                MivaNix_Geometry_CreateLineBisectPointsTool_Set_CurrentRecordEnable(System.IntPtr instance, MivaNix
                                                                                                                       .
                                                                                                                       Geometry
                                                                                                                       .
@@ -1266,9 +1257,7 @@ namespace MivaNix.Geometry
             [DllImport("MivaNix.Geometry.ffi.dll", EntryPoint =
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Set_LastRunRecordEnable")]
             public static extern Cognex.Rbbt.Interop.InstanceData
-                MivaNix_Geometry_CreateLineBisectPointsTool_Set_LastRunRecordEnable(System.IntPtr instance, Cognex
-                                                                                                                      .
-                                                                                                                      Vision
+                MivaNix_Geometry_CreateLineBisectPointsTool_Set_LastRunRecordEnable(System.IntPtr instance, MivaNix
                                                                                                                       .
                                                                                                                       Geometry
                                                                                                                       .
@@ -1301,18 +1290,14 @@ namespace MivaNix.Geometry
             [DllImport("MivaNix.Geometry.ffi.dll", EntryPoint =
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Set_OutputColor")]
             public static extern Cognex.Rbbt.Interop.InstanceData
-                MivaNix_Geometry_CreateLineBisectPointsTool_Set_OutputColor(System.IntPtr instance, Cognex.
-                                                                                                               Vision.
+                MivaNix_Geometry_CreateLineBisectPointsTool_Set_OutputColor(System.IntPtr instance, MivaNix.
                                                                                                                Color32
                                                                                                                newVal);
 
             [DllImport("MivaNix.Geometry.ffi.dll", EntryPoint =
                 "MivaNix_Geometry_CreateLineBisectPointsTool_Set_OutputLineStyle")]
             public static extern Cognex.Rbbt.Interop.InstanceData
-                MivaNix_Geometry_CreateLineBisectPointsTool_Set_OutputLineStyle(System.IntPtr instance, Cognex.
-                                                                                                                  Vision.
-                                                                                                                  Geometry
-                                                                                                                  .
+                MivaNix_Geometry_CreateLineBisectPointsTool_Set_OutputLineStyle(System.IntPtr instance, MivaNix.
                                                                                                                   GraphicLineStyleConstants
                                                                                                                   newVal
                     );
@@ -1711,7 +1696,7 @@ namespace MivaNix.Geometry
             /// </summary>
             public class
                 NameChangingEvent
-                : Cognex.Rbbt.Interop.InteropEventHandler<Cognex.Rbbt.Util.CancelChangingStringEventArgs>
+                : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.CancelChangingStringEventArgs>
             {
                 private CreateLineBisectPointsToolNameChangingEventCallback callback;
 
@@ -1722,7 +1707,7 @@ namespace MivaNix.Geometry
                         base.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.
                                                                                                  Conversion.
                                                                                                  GetObject
-                                                                                                 <Cognex.Rbbt.Util.
+                                                                                                 <MivaNix.
                                       CancelChangingStringEventArgs>(arg0));
                 }
 

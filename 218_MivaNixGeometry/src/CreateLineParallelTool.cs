@@ -507,7 +507,7 @@ namespace MivaNix.Geometry {
             get {
                 if (_interopHandle == null)
                     throw new System.ObjectDisposedException("Handle");
-                Cognex.Rbbt.Interop.Color32 _OutResult_;
+                MivaNix.Color32 _OutResult_;
                 Cognex.Rbbt.Interop.InstanceData _ExceptionInfo_ = MivaNix.Geometry.CreateLineParallelTool.InteropSupport.MivaNix_Geometry_CreateLineParallelTool_Get_OutputColor(Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this), out _OutResult_);
                 _ExceptionInfo_.ThrowIfError();
                 return _OutResult_;

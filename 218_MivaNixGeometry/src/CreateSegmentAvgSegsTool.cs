@@ -765,7 +765,7 @@ namespace MivaNix.Geometry
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_SegmentB(IntPtr instance, out Cognex.Rbbt.Interop.InstanceData _OutResult_);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputColor(IntPtr instance, out MivaNix.Geometry.Color32 _OutResult_);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputColor(IntPtr instance, out MivaNix.Color32 _OutResult_);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Get_OutputLineStyle(IntPtr instance, out MivaNix.GraphicLineStyleConstants _OutResult_);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
@@ -805,7 +805,7 @@ namespace MivaNix.Geometry
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_SegmentB(IntPtr instance, IntPtr newVal);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
-            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputColor(IntPtr instance, MivaNix.Geometry.Color32 newVal);
+            public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputColor(IntPtr instance, MivaNix.Color32 newVal);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]
             public static extern Cognex.Rbbt.Interop.InstanceData MivaNix_Geometry_CreateSegmentAvgSegsTool_Set_OutputLineStyle(IntPtr instance, MivaNix.GraphicLineStyleConstants newVal);
             [System.Runtime.InteropServices.DllImport("MivaNix.Geometry.ffi.dll")]

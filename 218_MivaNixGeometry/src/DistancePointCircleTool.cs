@@ -400,7 +400,7 @@ namespace MivaNix.Geometry
 			#region ChangedEvent
 			public class ChangedEvent : 
 									Cognex.Rbbt.Interop.InteropEventHandler<
-										MivaNix.Geometry.ChangedEventArgs>
+										MivaNix.ChangedEventArgs>
 			{
 				/// <summary>
 				/// Held in a field so the garbage collector cannot reclaim the delegate while the
@@ -413,7 +413,7 @@ namespace MivaNix.Geometry
 					// The delegate is kept in a field so it lives as long as this handler; the
 					// native side calls it back and the sender and argument are turned into
 					// managed objects before the event is raised.
-					callback = new DistancePointCircleToolChangedEventCallback((InstanceData sender, InstanceData arg0) => {  base.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.Geometry.ChangedEventArgs>(arg0));  });
+					callback = new DistancePointCircleToolChangedEventCallback((InstanceData sender, InstanceData arg0) => {  base.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));  });
 				}
 
 				protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
@@ -491,7 +491,7 @@ namespace MivaNix.Geometry
 			#region NameChangingEvent
 			public class NameChangingEvent : 
 									Cognex.Rbbt.Interop.InteropEventHandler<
-										Cognex.Rbbt.CancelChangingStringEventArgs>
+										MivaNix.CancelChangingStringEventArgs>
 			{
 				/// <summary>
 				/// Held in a field so the callback passed to the native side outlives the Subscribe
@@ -503,7 +503,7 @@ namespace MivaNix.Geometry
 				{
 					// The argument object comes from the native side, so the managed handler sees
 					// the same cancel arguments the native code reads afterwards.
-					callback = new DistancePointCircleToolNameChangingEventCallback((InstanceData sender, InstanceData arg0) => {  base.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<Cognex.Rbbt.CancelChangingStringEventArgs>(arg0));  });
+					callback = new DistancePointCircleToolNameChangingEventCallback((InstanceData sender, InstanceData arg0) => {  base.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.CancelChangingStringEventArgs>(arg0));  });
 				}
 
 				protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
@@ -1077,7 +1077,7 @@ namespace MivaNix.Geometry
         /// Returns a current-status Record.
         /// </summary>
         /// <returns>Current record.</returns>
-        public override MivaNix.Implementation.Record CreateCurrentRecord()
+        public override MivaNix.Record CreateCurrentRecord()
         {
 	        if (Handle == null) throw new ObjectDisposedException("Handle");
 			InstanceData _result_, _OutResult_;
@@ -1085,7 +1085,7 @@ namespace MivaNix.Geometry
 			_result_ = InteropSupport.MivaNix_Geometry_DistancePointCircleTool_CreateCurrentRecord_(Conversion.ToHandle(this), out _OutResult_);
 			_result_.ThrowIfError();
 
-			return Conversion.GetObject<MivaNix.Implementation.Record>(_OutResult_);
+			return Conversion.GetObject<MivaNix.Record>(_OutResult_);
         }
 
 
@@ -1093,7 +1093,7 @@ namespace MivaNix.Geometry
         /// Returns a last-run Record.
         /// </summary>
         /// <returns>Last-run record.</returns>
-        public override MivaNix.Implementation.Record CreateLastRunRecord()
+        public override MivaNix.Record CreateLastRunRecord()
         {
 	        if (Handle == null) throw new ObjectDisposedException("Handle");
 			InstanceData _result_, _OutResult_;
@@ -1101,7 +1101,7 @@ namespace MivaNix.Geometry
 			_result_ = InteropSupport.MivaNix_Geometry_DistancePointCircleTool_CreateLastRunRecord_(Conversion.ToHandle(this), out _OutResult_);
 			_result_.ThrowIfError();
 
-			return Conversion.GetObject<MivaNix.Implementation.Record>(_OutResult_);
+			return Conversion.GetObject<MivaNix.Record>(_OutResult_);
         }
 
 

@@ -9,7 +9,6 @@ namespace MivaNix.Geometry {
     using Cognex.Rbbt.Interop;
     using MivaNix;
     using MivaNix.Meta;
-    using MivaNix.Geometry.Internal;
     using MivaNix.Geometry.Implementation;
     using MivaNix.Implementation;
     

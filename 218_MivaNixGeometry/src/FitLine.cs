@@ -60,7 +60,7 @@ namespace MivaNix.Geometry
         // Event id 0 identifies the Changed event. Unsubscribe must pass the same id and the same
         // delegate, or the handler stays attached.
         Cognex.Rbbt.Interop.EventManager.Subscribe<
-          MivaNix.Geometry.ChangedEventArgs, 
+          MivaNix.ChangedEventArgs, 
           InteropSupport.ChangedEvent
         >(Handle,
                   /*eventId=*/0,
@@ -71,7 +71,7 @@ namespace MivaNix.Geometry
         if (_interopHandle == null)
           throw new System.ObjectDisposedException ("Handle");
         // Detaching works only with the delegate instance that was attached under event id 0.
-        Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Geometry.ChangedEventArgs>(Handle,
+        Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle,
                     /*eventId=*/0,
                     value);
       }
@@ -524,7 +524,7 @@ namespace MivaNix.Geometry
               // managed subscribers run, so handlers never see raw instance data.
               Raise (
                 Cognex.Rbbt.Interop.Conversion.GetObject<System.Object> (sender),
-                Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Geometry.ChangedEventArgs> (arg0));
+                Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs> (arg0));
             });
         }
         protected override void Subscribe (nint eventSource, long subscriberId, nint releaseGCHandleFP)

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Cognex.Rbbt;
-using Cognex.Rbbt.Design;
 using MivaNix.Meta;
 using System.ComponentModel.Design;
 using MivaNix;

@@ -123,7 +123,7 @@ namespace MivaNix.Geometry
                 // The slot number (0 = Changed, 1 = Ran, 2 = Running, 3 = NameChanging) must be
                 // the same in add and remove. The second type argument picks which InteropSupport
                 // handler does the native subscribe.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Implementation.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0, value);
             }
 
             remove
@@ -134,7 +134,7 @@ namespace MivaNix.Geometry
                 }
                 // Unsubscribe uses the same slot 0 as the add accessor. A different slot would
                 // leave the native subscription in place.
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Implementation.ChangedEventArgs>(Handle, 0, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0, value);
             }
         }
         /// <summary>
@@ -200,7 +200,7 @@ namespace MivaNix.Geometry
                 }
                 // Slot 3. The args type is a cancel-changing type, so handlers receive the
                 // proposed name through it.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Implementation.CancelChangingStringEventArgs, InteropSupport.NameChangingEvent>(Handle, 3, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.CancelChangingStringEventArgs, InteropSupport.NameChangingEvent>(Handle, 3, value);
             }
 
             remove
@@ -209,7 +209,7 @@ namespace MivaNix.Geometry
                 {
                     throw new System.ObjectDisposedException("Handle");
                 }
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Implementation.CancelChangingStringEventArgs>(Handle, 3, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.CancelChangingStringEventArgs>(Handle, 3, value);
             }
         }
 
@@ -649,7 +649,7 @@ namespace MivaNix.Geometry
             }
         }
         /// <summary>
-        /// Gets the <see cref="MivaNix.Implementation.IRunStatus"/> object
+        /// Gets the <see cref="MivaNix.IRunStatus"/> object
         /// created by the execution of this <see cref="MivaNix.Implementation.VisionTool"/>
         /// instance.
         /// </summary>
@@ -668,7 +668,7 @@ namespace MivaNix.Geometry
 
                 _ExceptionInfo.ThrowIfError();
 
-                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Implementation.IRunStatus>(_OutResult_);
+                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IRunStatus>(_OutResult_);
             }
         }
         /// <summary>
@@ -861,7 +861,7 @@ namespace MivaNix.Geometry
 
             _ExceptionInfo.ThrowIfError();
 
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Implementation.ITool>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ITool>(_OutResult_);
         }
 
 
@@ -1391,7 +1391,7 @@ namespace MivaNix.Geometry
                     callback = new IntersectLineLineToolChangedEventCallback((sender, arg0) =>
                     {
                         this.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender),
-                            Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Implementation.ChangedEventArgs>(arg0));
+                            Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                     });
                 }
 
@@ -1475,7 +1475,7 @@ namespace MivaNix.Geometry
                     callback = new IntersectLineLineToolNameChangingEventCallback((sender, arg0) =>
                     {
                         this.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender),
-                            Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Implementation.CancelChangingStringEventArgs>(arg0));
+                            Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.CancelChangingStringEventArgs>(arg0));
                     });
                 }
 

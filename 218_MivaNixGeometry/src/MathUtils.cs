@@ -890,7 +890,7 @@ namespace MivaNix.Geometry {
         public static double DistancePointPolygon(
                     double x,
                     double y,
-                    MivaNix.Geometry.Polygon polygon,
+                    MivaNix.Polygon polygon,
                     MivaNix.IImage image,
                     out double polygonX,
                     out double polygonY) {
@@ -907,7 +907,7 @@ namespace MivaNix.Geometry {
         /// </summary>
         public static double DistanceSegmentPolygon(
                     MivaNix.LineSegment segment,
-                    MivaNix.Geometry.Polygon polygon,
+                    MivaNix.Polygon polygon,
                     MivaNix.IImage image,
                     out double segmentX,
                     out double segmentY,
@@ -924,8 +924,8 @@ namespace MivaNix.Geometry {
         /// The A and B coordinate pairs follow the order of polygonA and polygonB.
         /// </summary>
         public static double DistancePolygonPolygon(
-                    MivaNix.Geometry.Polygon polygonA,
-                    MivaNix.Geometry.Polygon polygonB,
+                    MivaNix.Polygon polygonA,
+                    MivaNix.Polygon polygonB,
                     MivaNix.IImage image,
                     out double polygonAX,
                     out double polygonAY,

@@ -101,7 +101,7 @@ namespace MivaNix.Geometry
 					InteropSupport.MivaNix_Geometry_IntersectSegmentCircleTool_RunningEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
 				}
 			}
-			public class NameChangingEvent : InteropEventHandler<Cognex.Rbbt.CancelChangingStringEventArgs>
+			public class NameChangingEvent : InteropEventHandler<MivaNix.CancelChangingStringEventArgs>
 			{
 				IntersectSegmentCircleToolNameChangingEventCallback callback;
 				public NameChangingEvent()
@@ -111,7 +111,7 @@ namespace MivaNix.Geometry
 						// Subscribers get the same CancelChangingStringEventArgs object that
 						// native code passed in. Native code can read it back after the callback
 						// because the parameter is marshalled as [Out].
-						Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<Cognex.Rbbt.CancelChangingStringEventArgs>(arg0));
+						Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.CancelChangingStringEventArgs>(arg0));
 					});
 				}
 
@@ -416,19 +416,19 @@ namespace MivaNix.Geometry
 				EventManager.Unsubscribe<EventArgs>(Handle, 2, value);
 			}
 		}
-		public override event EventHandler<Cognex.Rbbt.CancelChangingStringEventArgs> NameChanging
+		public override event EventHandler<MivaNix.CancelChangingStringEventArgs> NameChanging
 		{
 			add
 			{
 				if (_interopHandle == null)
 					throw new ObjectDisposedException("Handle");
-				EventManager.Subscribe<Cognex.Rbbt.CancelChangingStringEventArgs, InteropSupport.NameChangingEvent>(Handle, 3, value);
+				EventManager.Subscribe<MivaNix.CancelChangingStringEventArgs, InteropSupport.NameChangingEvent>(Handle, 3, value);
 			}
 			remove
 			{
 				if (_interopHandle == null)
 					throw new ObjectDisposedException("Handle");
-				EventManager.Unsubscribe<Cognex.Rbbt.CancelChangingStringEventArgs>(Handle, 3, value);
+				EventManager.Unsubscribe<MivaNix.CancelChangingStringEventArgs>(Handle, 3, value);
 			}
 		}
 

@@ -5,7 +5,6 @@ using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using System.Runtime.InteropServices;
 using MivaNix.Meta;
-using MivaNix.Data;
 
     public sealed class ColorMatchResult : MivaNix.ShareableBase, Cognex.Rbbt.IObject
     { 

@@ -172,15 +172,15 @@ namespace MivaNix.Color
 		{
 			// Validate the arguments
 			if (array == null)
-				throw new ArgumentNullException("array");
+				throw new System.ArgumentNullException("array");
 			// arrayIndex equal to array.Length is allowed so an empty set can be copied to the
 			// end; for example Length 5, index 5 and Count 0 passes.
 			if (arrayIndex < 0 || arrayIndex > array.Length)
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			// Room is checked before copying starts, so a short array fails without a partial
 			// copy; for example Length 5, index 3 needs Count of 2 or less.
 			if (array.Length - arrayIndex < Count)
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 	
 			// Copy each element to the array, assigning to the indexer directly in order to avoid any casts
 			var count = this.Count;

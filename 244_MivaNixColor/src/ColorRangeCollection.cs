@@ -1279,17 +1279,17 @@ namespace MivaNix.Color
         public override void CopyTo(ColorRange[] array, Int32 arrayIndex)
         {
             if (array == null)
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             // arrayIndex equal to array.Length is accepted, so an empty collection can be copied
             // to the end of an array without an error.
             if ((arrayIndex < 0) || (arrayIndex > array.Length))
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             // The room check reads Count once and the copy loop reads it again. If the native list
             // grows between the two reads, the loop can write past the end of the array and throw
             // IndexOutOfRangeException. For example, with Length 5 and arrayIndex 2, up to 3 items
             // fit.
             if (array.Length - arrayIndex < Count)
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             var len = Count;
             for (var i = 0; i < len; ++i)
             {
@@ -1349,7 +1349,7 @@ namespace MivaNix.Color
         {
             if (items == null)
             {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             // Items are added one at a time through Add, so each addition raises its own insert
             // and change events. Suspending the changed event around this call limits those

@@ -546,7 +546,7 @@ namespace MivaNix.Color
                 Cognex.Rbbt.Interop.InstanceData returnValue;
                 var interopError = InteropSupport.MivaNix_Color_ColorSegmenterTool_Get_InputImage(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out returnValue);
                 interopError.ThrowIfError();
-                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Color.Image24PlanarColor>(returnValue);
+                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Image24PlanarColor>(returnValue);
             }
             set
             {

@@ -2,6 +2,7 @@ namespace MivaNix.Color {
   using System;
   using System.Collections.Generic;
   using System.Diagnostics;
+  using InstanceData = Cognex.Rbbt.Interop.InstanceData;
   using System.Linq;
   using System.Runtime.InteropServices;
 
@@ -75,7 +76,7 @@ namespace MivaNix.Color {
         // into .NET events. The id 0 links this subscribe to the unsubscribe below, so the two
         // must always match. Ids 0 to 11 are one per event and must stay unique across the events
         // of this class.
-        EventManager.Subscribe<global::MivaNix.Color.Implementation.ChangedEventArgs, global::MivaNix.Color.CompositeColorCollection.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
+        EventManager.Subscribe<global::MivaNix.ChangedEventArgs, global::MivaNix.Color.CompositeColorCollection.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
       }
       remove {
         if (_interopHandle == null) {
@@ -83,7 +84,7 @@ namespace MivaNix.Color {
         }
         // Uses the same id 0 as the add accessor; a different id would leave the handler
         // subscribed.
-        EventManager.Unsubscribe<global::MivaNix.Color.Implementation.ChangedEventArgs>(this.Handle, 0L, value);
+        EventManager.Unsubscribe<global::MivaNix.ChangedEventArgs>(this.Handle, 0L, value);
       }
     }
 
@@ -644,12 +645,12 @@ namespace MivaNix.Color {
     ///<param name="arrayIndex">The zero-based index in array at which copying begins.</param>
     public override void CopyTo(global::MivaNix.Color.CompositeColorItem[] array, int arrayIndex) {
       // Checks happen before any element is copied, so a failing call leaves the array untouched.
-      if (array == null) throw new ArgumentNullException("array");
+      if (array == null) throw new System.ArgumentNullException("array");
       // arrayIndex may equal array.Length, which is valid only when the collection is empty.
-      if ((arrayIndex < 0) || (arrayIndex > array.Length)) throw new ArgumentOutOfRangeException("arrayIndex");
+      if ((arrayIndex < 0) || (arrayIndex > array.Length)) throw new System.ArgumentOutOfRangeException("arrayIndex");
       // Needs room for every element. For example, with a length of 10, an arrayIndex of 7 and a
       // Count of 4, only 3 slots remain, so the call throws.
-      if ((array.Length - arrayIndex) < Count) throw new ArgumentOutOfRangeException("arrayIndex");
+      if ((array.Length - arrayIndex) < Count) throw new System.ArgumentOutOfRangeException("arrayIndex");
       // Each GetItem below is a separate native call; the count is read once here to set the loop
       // bound.
       int _count_ = Count;
@@ -688,7 +689,7 @@ namespace MivaNix.Color {
     ///<param name="items">The items to be appended to the collection.</param>
     public void AddRange(System.Collections.Generic.IEnumerable<CompositeColorItem> items) {
       // A null sequence throws before anything is added. An empty sequence adds nothing.
-      if (items == null) throw new ArgumentNullException("items");
+      if (items == null) throw new System.ArgumentNullException("items");
       // Items are added one at a time, and each Add raises its own events. If an add fails
       // partway, the items added before it remain.
       foreach (var item in items) {
@@ -871,7 +872,7 @@ namespace MivaNix.Color {
         public ChangedEvent() {
           // The delegate is kept in a field so it stays reachable while native code holds it; a
           // delegate collected by the GC while still registered would be called after it is gone.
-          callback = (sender, arg0) => this.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<global::MivaNix.Color.Implementation.ChangedEventArgs>(arg0));
+          callback = (sender, arg0) => this.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<global::MivaNix.ChangedEventArgs>(arg0));
         }
 
         /// <summary>

@@ -124,16 +124,16 @@ namespace MivaNix.Color {
         }
 
         public override void CopyTo(CompositeColorMatchResult[] array, Int32 arrayIndex) {
-            if (array == null) { throw new ArgumentNullException(nameof(array)); }
+            if (array == null) { throw new System.ArgumentNullException(nameof(array)); }
             // An arrayIndex equal to array.Length is accepted, so an empty set can be copied to
             // the end of the array.
             if (arrayIndex < 0 || arrayIndex > array.Length)  {
-                 throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                 throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
             // Count is a native call, and it is read again on each loop pass below, so the set
             // must not change size during the copy.
             if ((array.Length - arrayIndex) < this.Count) {
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
             }
             for (var i = 0; i < Count; ++i) {
                  array[arrayIndex + i] = GetItem(i);

@@ -641,7 +641,7 @@ namespace MivaNix.Color {
                     // Converts both native instances to managed objects before raising, so
                     // handlers never see raw InstanceData.
                     this.callback =(Cognex.Rbbt.Interop.InstanceData sender, Cognex.Rbbt.Interop.InstanceData arg0) => {
-                        base.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Color.ChangedEventArgs>(arg0));
+                        base.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                     };
                 }
 

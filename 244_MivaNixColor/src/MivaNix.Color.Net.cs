@@ -552,19 +552,19 @@ namespace MivaNix.Color
         {
             if (array == null)
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             // arrayIndex equal to array.Length is accepted, so an empty collection can be copied
             // to the end of a full array.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // With array.Length 10 and arrayIndex 7 there is room for 3 items. Count 3 passes this
             // check and Count 4 throws.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Count is read again here and the loop uses that snapshot. If the native list shrinks
             // during the copy, GetItem fails and the array is left partly filled.
@@ -610,7 +610,7 @@ namespace MivaNix.Color
             // A null sequence is rejected before anything is added.
             if (items == null)
             {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             foreach (SimpleColor item in items)
             {

@@ -352,11 +352,11 @@ namespace MivaNix.SmartLine
         public override void CopyTo(MivaNix.SmartLine.SmartLineResult[] array, int arrayIndex)
         {
             if (array == null)
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             if (arrayIndex < 0 || arrayIndex > array.Length)
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             if (array.Length - arrayIndex < Count)
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
 
             // Count is read again here, costing a second native call after the checks above.
             int _size_ = Count;

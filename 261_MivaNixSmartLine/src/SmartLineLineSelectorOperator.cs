@@ -91,7 +91,7 @@ namespace MivaNix.SmartLine
                 // The second type argument names the nested handler that turns native callbacks
                 // into managed events. The subscriber id 0L must stay the same as the one passed
                 // to Unsubscribe below.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.ChangedEventArgs, global::MivaNix.SmartLine.SmartLineLineSelectorOperator.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, global::MivaNix.SmartLine.SmartLineLineSelectorOperator.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
             }
             remove
             {
@@ -102,7 +102,7 @@ namespace MivaNix.SmartLine
                 
                 // This uses the same handle and the same subscriber id 0L as add. A handler can
                 // only be removed through the instance it was added to.
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.ChangedEventArgs>(this.Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(this.Handle, 0L, value);
             }
         }
         
@@ -444,7 +444,7 @@ namespace MivaNix.SmartLine
                     {
                         // The sender is converted as a plain object, so handlers receive it
                         // untyped and must cast it to use it.
-                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<global::System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<global::Cognex.Rbbt.ChangedEventArgs>(arg0));
+                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<global::System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ChangedEventArgs>(arg0));
                     };
                 }
                 

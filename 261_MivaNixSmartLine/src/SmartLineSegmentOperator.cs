@@ -1,4 +1,5 @@
 using System;
+using Rbbt = Cognex.Rbbt;
 using System.Runtime.InteropServices;
 
 namespace MivaNix.SmartLine

@@ -67,7 +67,7 @@ namespace MivaNix.SmartLine
                 
                 // The nested ChangedEvent handler bridges native callbacks to managed handlers.
                 // The subscriber id 0L must match the one used in remove.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<Cognex.Rbbt.ChangedEventArgs, global::MivaNix.SmartLine.SmartLineTrainData.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, global::MivaNix.SmartLine.SmartLineTrainData.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
             }
             remove
             {
@@ -78,7 +78,7 @@ namespace MivaNix.SmartLine
                 
                 // Removal uses the same handle and the same id 0L as add. Handlers must be removed
                 // through the instance they were added to.
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<Cognex.Rbbt.ChangedEventArgs>(this.Handle, 0L, value);
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(this.Handle, 0L, value);
             }
         }
         
@@ -362,7 +362,7 @@ namespace MivaNix.SmartLine
                     {
                         // The sender arrives as a plain object, so handlers must cast it to use
                         // it.
-                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<global::System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<global::Cognex.Rbbt.ChangedEventArgs>(arg0));
+                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<global::System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ChangedEventArgs>(arg0));
                     };
                 }
                 

@@ -8,7 +8,6 @@ using Cognex.Rbbt.Interop;
 using MivaNix;
 using MivaNix.MiroDor;
 using MivaNix.MiroDor.Implementation;
-using MivaNix.Segmenting;
 
 
 

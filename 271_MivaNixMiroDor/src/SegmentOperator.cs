@@ -220,7 +220,7 @@ public sealed class SegmentOperator : ChangedEventShareableBase, ISegment, IChan
 
     public SegmentOperator()
     {
-        InstanceData _OutResult_  = null;
+        InstanceData _OutResult_  = default;
         InstanceData _ErrorResult_ = InteropSupport.MivaNix_MiroDor_SegmentOperator_Construct_(out _OutResult_);
 
         _ErrorResult_.ThrowIfError();
@@ -263,7 +263,7 @@ public sealed class SegmentOperator : ChangedEventShareableBase, ISegment, IChan
             {
                 throw new ObjectDisposedException ("Handle");
             }
-            InstanceData _OutHandle_ = null;
+            InstanceData _OutHandle_ = default;
             InstanceData _ErrorResult_ = InteropSupport.MivaNix_MiroDor_SegmentOperator_Get_Database(Conversion.ToHandle(this), out _OutHandle_);
 
             _ErrorResult_.ThrowIfError();
@@ -280,7 +280,7 @@ public sealed class SegmentOperator : ChangedEventShareableBase, ISegment, IChan
             {
                 throw new ObjectDisposedException ("Handle");
             }
-            InstanceData _OutHandle_ = null;
+            InstanceData _OutHandle_ = default;
             InstanceData _ErrorResult_ = InteropSupport.MivaNix_MiroDor_SegmentOperator_Get_Classes(Conversion.ToHandle(this), out _OutHandle_);
 
             _ErrorResult_.ThrowIfError();
@@ -356,7 +356,7 @@ public sealed class SegmentOperator : ChangedEventShareableBase, ISegment, IChan
         {
             throw new ObjectDisposedException ("Handle");
         }
-        InstanceData _OutResult_ = null;
+        InstanceData _OutResult_ = default;
         InstanceData _ErrorResult_ = InteropSupport.MivaNix_MiroDor_SegmentOperator_Execute_0_const_MivaNix_IImage_ref__1_const_MivaNix_IRegion_ptr_(Conversion.ToHandle(this), Conversion.ToHandle(image), Conversion.ToHandle(region), out _OutResult_);
 
         _ErrorResult_.ThrowIfError();
@@ -392,7 +392,7 @@ public sealed class SegmentOperator : ChangedEventShareableBase, ISegment, IChan
         {
             throw new ObjectDisposedException ("Handle");
         }
-        InstanceData _OutResult_ = null;
+        InstanceData _OutResult_ = default;
         InstanceData _ErrorResult_ = InteropSupport.MivaNix_MiroDor_SegmentOperator_GetTypeMeta_const_(Conversion.ToHandle(this), out _OutResult_);
 
         _ErrorResult_.ThrowIfError();

@@ -711,7 +711,7 @@ namespace MivaNix.ResultLimit
         /// <summary>
         /// Creates a record containing the current result of the tool.
         /// </summary>
-        public override MivaNix.Implementation.Record CreateCurrentRecord()
+        public override MivaNix.Record CreateCurrentRecord()
         {
             if (_interopHandle == null)
             {
@@ -721,12 +721,12 @@ namespace MivaNix.ResultLimit
             // The record reflects the tool's current state when this call is made.
             InstanceData outResult = InteropSupport.MivaNix_ResultLimit_ResultLimitTool_CreateCurrentRecord_(Conversion.ToHandle(this), out getResult);
             outResult.ThrowIfError();
-            return Conversion.GetObject<MivaNix.Implementation.Record>(getResult);
+            return Conversion.GetObject<MivaNix.Record>(getResult);
         }
         /// <summary>
         /// Creates a record containing the last time the tool was run.
         /// </summary>
-        public override MivaNix.Implementation.Record CreateLastRunRecord()
+        public override MivaNix.Record CreateLastRunRecord()
         {
             if (_interopHandle == null)
             {
@@ -737,7 +737,7 @@ namespace MivaNix.ResultLimit
             // present one.
             InstanceData outResult = InteropSupport.MivaNix_ResultLimit_ResultLimitTool_CreateLastRunRecord_(Conversion.ToHandle(this), out getResult);
             outResult.ThrowIfError();
-            return Conversion.GetObject<MivaNix.Implementation.Record>(getResult);
+            return Conversion.GetObject<MivaNix.Record>(getResult);
         }
         /// <summary>
         /// Runs tool

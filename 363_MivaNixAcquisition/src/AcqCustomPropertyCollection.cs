@@ -499,16 +499,16 @@ namespace MivaNix.Acquisition
 		public override void CopyTo(AcqCustomProperty[] array, int arrayIndex)
 		{
 			if ( array == null)
-				throw new ArgumentNullException(nameof(array));
+				throw new System.ArgumentNullException(nameof(array));
 			// An arrayIndex equal to array.Length is allowed. This lets an empty collection be
 			// copied to the very end of an array without error.
 			if ( arrayIndex < 0 || arrayIndex > array.Length )
-				throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+				throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 			// Checks that the destination has room for every item. For example, with a length of
 			// 10, an arrayIndex of 7 and a Count of 4, only 3 slots remain, so this throws before
 			// anything is written.
 			if ( (array.Length - arrayIndex) < Count )
-				throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+				throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 
 			// Count is a native call, so it is read again here rather than reused. If the list
 			// changes between the check and this read, the loop follows the later value.
@@ -553,7 +553,7 @@ namespace MivaNix.Acquisition
 		public void AddRange(IEnumerable<AcqCustomProperty> items)
 		{
 			if ( items == null)
-				throw new ArgumentNullException(nameof(items));
+				throw new System.ArgumentNullException(nameof(items));
 			
 			foreach ( var item in items )
 				Add(item);

@@ -1,6 +1,7 @@
 namespace MivaNix.Acquisition
 {
     using System;
+    using Rbbt = Cognex.Rbbt;
     using Cognex.Rbbt;
     using Cognex.Rbbt.Interop;
     using System.Diagnostics.CodeAnalysis;

@@ -389,17 +389,17 @@ namespace MivaNix.ImageFile
       {
          if (array == null)
          {
-            throw new ArgumentNullException("array");
+            throw new System.ArgumentNullException("array");
          }
          if (arrayIndex < 0 || arrayIndex > array.Length)
          {
-            throw new ArgumentOutOfRangeException("arrayIndex");
+            throw new System.ArgumentOutOfRangeException("arrayIndex");
          }
          // Count crosses into native code here and again below. The file must not change between
          // the two reads, or the range check no longer matches what gets written.
          if ((array.Length - arrayIndex) < this.Count)
          {
-            throw new ArgumentOutOfRangeException("arrayIndex");
+            throw new System.ArgumentOutOfRangeException("arrayIndex");
          }
 
          // The target slots are arrayIndex to arrayIndex + n - 1. For example, arrayIndex 2 with 3

@@ -171,7 +171,7 @@ namespace MivaNix.ImageFile
 				// Subscription is keyed by the native handle and event id 0; the native side calls
 				// back through InteropSupport.ChangedEvent, which turns the native sender and
 				// arguments into managed objects.
-				EventManager.Subscribe<ChangedEventArgs, InteropSupport.ChangedEvent>(base.Handle, 0L, value);
+				EventManager.Subscribe<ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
 			}
 			remove
 			{
@@ -179,7 +179,7 @@ namespace MivaNix.ImageFile
 				{
 					throw new ObjectDisposedException("Handle");
 				}
-				EventManager.Unsubscribe<ChangedEventArgs>(base.Handle, 0L, value);
+				EventManager.Unsubscribe<ChangedEventArgs>(Handle, 0L, value);
 			}
 		}
 
@@ -464,19 +464,19 @@ namespace MivaNix.ImageFile
 		{
 			if (array == null)
 			{
-				throw new ArgumentNullException("array");
+				throw new System.ArgumentNullException("array");
 			}
 			// arrayIndex equal to array.Length is allowed so that an empty file can be copied into
 			// the end of an array.
 			if (arrayIndex < 0 || arrayIndex > array.Length)
 			{
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			}
 			// Reads Count natively, and the loop below reads it again; if the file changes between
 			// the two reads, the range check and the copy may see different counts.
 			if (array.Length - arrayIndex < Count)
 			{
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			}
 			// Snapshot the count once so the loop bound stays fixed even though every GetItem call
 			// crosses into native code.

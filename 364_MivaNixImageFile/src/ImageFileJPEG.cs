@@ -272,16 +272,16 @@ namespace MivaNix.ImageFile
 		public void CopyTo(IImage[] array, int arrayIndex)
 		{
 			if (array == null) 
-				throw new ArgumentNullException("array");
+				throw new System.ArgumentNullException("array");
 			// arrayIndex may equal array.Length. That passes here and only succeeds below when the
 			// file holds no images.
 			if (arrayIndex < 0 || arrayIndex > array.Length) 
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			// This checks the room left in the array against the current count. For example, a
 			// 10-slot array with arrayIndex 7 holds at most 3 images. Count is a native call and
 			// is read again below for the loop.
 			if (array.Length - arrayIndex < Count) 
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			var count = Count;
 			for (int i = 0; i < count; ++i) {
 				array[arrayIndex + i] = GetItem(i);

@@ -12,18 +12,18 @@ namespace MivaNix.ImageFile
     {
       if (array is null)
       {
-        throw new ArgumentNullException(nameof(array));
+        throw new System.ArgumentNullException(nameof(array));
       }
       // arrayIndex may equal array.Length, which is valid only when the file holds no images.
       if (arrayIndex < 0 || arrayIndex > array.Length)
       {
-        throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+        throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
       }
       // Count calls into native code, so it is read again below; if the file changes between the
       // two reads, the copy can still run past the end of the array.
       if (array.Length - arrayIndex < Count)
       {
-        throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+        throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
       }
 
       // Cached so the loop makes one native call per image instead of two.

@@ -608,14 +608,14 @@ namespace MivaNix.ImageFile
 		{
 			if (array == null)
 			{
-				throw new ArgumentNullException(nameof(array));
+				throw new System.ArgumentNullException(nameof(array));
 			}
 
 			// arrayIndex equal to array.Length is allowed, so an empty file can be copied to the
 			// end of a full array.
 			if (arrayIndex < 0 || arrayIndex > array.Length)
 			{
-				throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+				throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 			}
 
 			// Count is a native call and may change between this check and the loop below, because
@@ -623,7 +623,7 @@ namespace MivaNix.ImageFile
 			// 3 free slots, which is fewer than 4, so this throws.
 			if (array.Length - arrayIndex < Count)
 			{
-				throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+				throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 			}
 
 			// The page count is read once so the loop makes a single native Count call and always

@@ -1,7 +1,5 @@
-using Cognex.Core;
 using Cognex.Rbbt.Interop;
 using MivaNix.Meta;
-using MivaNix.Meta.Serialization;
 using MivaNix.MiroDor;
 using MivaNix.MiroDor.Implementation;
 

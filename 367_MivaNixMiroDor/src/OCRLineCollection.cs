@@ -92,18 +92,18 @@ namespace MivaNix.MiroDor
     /// </summary>
     public override void CopyTo(OCRLine[] array, int arrayIndex) {
       if (array == null) {
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
       }
       // arrayIndex equal to array.Length is allowed. For example, Length 5 and index 5 pass here
       // and succeed when Count is 0.
       if ((arrayIndex < 0) || (arrayIndex > array.Length)) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // Count is a native call, so it is read once. For example, Length 10 with index 7 leaves 3
       // slots; a Count of 4 throws.
       int c = Count;
       if ((array.Length - arrayIndex) < c) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // Each element is fetched with its own native call through GetItem.
       for (int i = 0; i < c; ++i) {

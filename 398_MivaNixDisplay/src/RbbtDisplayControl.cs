@@ -1124,13 +1124,13 @@ namespace MivaNix.Display
             /// <summary>
             /// The metadata object is wrapped only after the native status check passes.
             /// </summary>
-            public override Vision.Meta.TypeMeta GetTypeMeta()
+            public override MivaNix.Meta.TypeMeta GetTypeMeta()
             {
                 if (_interopHandle is null) throw new ObjectDisposedException("Handle");
 
                 InstanceData e = InteropSupport.MivaNix_Display_Private_RbbtDisplayControl_GetTypeMeta_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData val);
                 e.ThrowIfError();
-                return Cognex.Rbbt.Interop.Conversion.GetObject<Vision.Meta.TypeMeta>(val);
+                return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Meta.TypeMeta>(val);
             }
         }
     }

@@ -1037,12 +1037,12 @@ namespace MivaNix.Framework.Implementation
         {
             // This check runs before any native call, so a null array throws ArgumentNullException
             // even on a disposed wrapper.
-            if (array == null) throw new ArgumentNullException("array");
+            if (array == null) throw new System.ArgumentNullException("array");
             // arrayIndex may equal array.Length, which is valid when nothing is to be copied.
-            if (arrayIndex < 0 || arrayIndex > array.Length) throw new ArgumentOutOfRangeException("arrayIndex");
+            if (arrayIndex < 0 || arrayIndex > array.Length) throw new System.ArgumentOutOfRangeException("arrayIndex");
             // For example, with an array of length 5 and arrayIndex 2 there is room for 3 items. A
             // count of 3 fits, and a count of 4 throws.
-            if (array.Length - arrayIndex < Count) throw new ArgumentOutOfRangeException("arrayIndex");
+            if (array.Length - arrayIndex < Count) throw new System.ArgumentOutOfRangeException("arrayIndex");
 
             // Count is read again here. Each item is then fetched by its own native call.
             var count = Count;

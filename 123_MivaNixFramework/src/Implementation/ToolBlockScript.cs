@@ -99,7 +99,7 @@ namespace MivaNix.Framework.Implementation
         public ChangedEvent()
         : base()
         {
-          callback = new ToolBlockScriptChangedEventCallback((sender, arg0) => {base.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.Framework.Implementation.ChangedEventArgs>(arg0));});
+          callback = new ToolBlockScriptChangedEventCallback((sender, arg0) => {base.Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));});
         }
 
         override protected void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
@@ -137,14 +137,14 @@ namespace MivaNix.Framework.Implementation
         if (_interopHandle == null)
           throw new System.ObjectDisposedException("Handle");
 
-        EventManager.Subscribe<MivaNix.Framework.Implementation.ChangedEventArgs, ToolBlockScript.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
+        EventManager.Subscribe<MivaNix.ChangedEventArgs, ToolBlockScript.InteropSupport.ChangedEvent>(this.Handle, 0L, value);
       }
       remove
       {
         if (_interopHandle == null)
           throw new System.ObjectDisposedException("Handle");
 
-        EventManager.Unsubscribe<MivaNix.Framework.Implementation.ChangedEventArgs>(this.Handle, 0L, value);
+        EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(this.Handle, 0L, value);
       }
     }
 

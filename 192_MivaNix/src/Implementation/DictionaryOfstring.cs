@@ -100,7 +100,7 @@ namespace MivaNix.Implementation
         /// </summary>
         private KeysCollection _keys;
 
-        public ICollection<string> Keys
+        public System.Collections.Generic.ICollection<string> Keys
         {
             get { return _keys ?? (_keys = new KeysCollection(this)); }
         }
@@ -112,7 +112,7 @@ namespace MivaNix.Implementation
 
         private ValuesCollection _values;
 
-        public ICollection<string> Values
+        public System.Collections.Generic.ICollection<string> Values
         {
             get { return _values ?? (_values = new ValuesCollection(this)); }
         }
@@ -157,7 +157,7 @@ namespace MivaNix.Implementation
         /// Read-only live view of the keys in index order; every mutating member throws
         /// NotSupportedException.
         /// </summary>
-        private class KeysCollection : ICollection<string>
+        private class KeysCollection : System.Collections.Generic.ICollection<string>
         {
             private readonly Cognex.Rbbt.IReadOnlyDictionary<string, string> _parent;
 
@@ -192,12 +192,12 @@ namespace MivaNix.Implementation
 
             public void Add(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public bool Contains(string item)
@@ -212,9 +212,9 @@ namespace MivaNix.Implementation
             /// </summary>
             public void CopyTo(string[] array, int arrayIndex)
             {
-                if(array==null) throw new ArgumentNullException("array is null");
-                if (arrayIndex < 0 || arrayIndex > array.Length) throw new ArgumentOutOfRangeException("arrayIndex is out of range");
-                if (array.Length - arrayIndex < Count) throw new ArgumentException("Array is too small");
+                if(array==null) throw new System.ArgumentNullException("array is null");
+                if (arrayIndex < 0 || arrayIndex > array.Length) throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
+                if (array.Length - arrayIndex < Count) throw new System.ArgumentException("Array is too small");
                 var count = _parent.Count;
                 for (var index = 0; index < count; index++)
                 {
@@ -224,7 +224,7 @@ namespace MivaNix.Implementation
 
             public bool Remove(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 #endregion
             #region Implementation of ICollection<string>
@@ -246,7 +246,7 @@ namespace MivaNix.Implementation
         /// Read-only live view of the values, ordered like the keys; every mutating member throws
         /// NotSupportedException.
         /// </summary>
-        private class ValuesCollection: ICollection<string>
+        private class ValuesCollection: System.Collections.Generic.ICollection<string>
         {
             private readonly Cognex.Rbbt.IReadOnlyDictionary<string, string> _parent;
 
@@ -279,12 +279,12 @@ namespace MivaNix.Implementation
 
             public void Add(string item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             /// <summary>
@@ -309,7 +309,7 @@ namespace MivaNix.Implementation
 
             public bool Remove(string item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             #endregion

@@ -167,12 +167,12 @@ namespace MivaNix.Implementation
 
             public void Add(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public bool Contains(string item)
@@ -185,16 +185,16 @@ namespace MivaNix.Implementation
             public void CopyTo(string[] array, int arrayIndex)
             {
                 if (array == null)
-                    throw new ArgumentNullException("array is null");
+                    throw new System.ArgumentNullException("array is null");
                 // arrayIndex equal to array.Length is allowed, which only succeeds when there are
                 // no keys to copy.
                 if (arrayIndex < 0 || arrayIndex > array.Length)
-                    throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+                    throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
                 // Checks space for all keys up front so a partial copy never happens; for example,
                 // with 3 keys, a 5-element array and arrayIndex 3, only 2 slots remain and this
                 // throws.
                 if (array.Length - arrayIndex < Count)
-                    throw new ArgumentException("Array is too small");
+                    throw new System.ArgumentException("Array is too small");
 
                 int count = ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, Record>>)_parent).Count;
                 for (int i = 0; i < count; i++)
@@ -203,7 +203,7 @@ namespace MivaNix.Implementation
 
             public bool Remove(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public int Count
@@ -257,12 +257,12 @@ namespace MivaNix.Implementation
 
             public void Add(Record item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public bool Contains(Record item)
@@ -284,7 +284,7 @@ namespace MivaNix.Implementation
 
             public bool Remove(Record item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public int Count

@@ -780,7 +780,7 @@ namespace MivaNix.Implementation
 			// unchecked.
 			if (items == null)
 			{
-				throw new ArgumentNullException("items");
+				throw new System.ArgumentNullException("items");
 			}
 			// Items are added one at a time, so each Add raises its own insert events. If one Add
 			// throws, the items already added stay in the collection.

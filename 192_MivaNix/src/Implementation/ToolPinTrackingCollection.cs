@@ -568,16 +568,16 @@ namespace MivaNix.Implementation {
     /// </summary>
     public override void CopyTo(ToolPin[] array, int arrayIndex) {
       if (array == null) {
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
       }
       // arrayIndex may equal array.Length. That passes this check and is valid only when Count is
       // 0.
       if ((arrayIndex < 0) || (arrayIndex > array.Length)) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
 
       if (array.Length - arrayIndex < Count) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // Count is read once before the loop and each item is then fetched by index through a
       // separate native call. A collection that changes during the copy is not re-measured.
@@ -612,7 +612,7 @@ namespace MivaNix.Implementation {
     /// </summary>
     public void AddRange(System.Collections.Generic.IEnumerable<ToolPin> items) {
       if (items == null) {
-        throw new ArgumentNullException("items");
+        throw new System.ArgumentNullException("items");
       }
       foreach (var item in items) {
         Add(item);
@@ -637,13 +637,13 @@ namespace MivaNix.Implementation {
     /// </summary>
     public override void CopyTo(KeyValuePair<string, ToolPin>[] array, int arrayIndex) {
       if (array == null) {
-        throw new ArgumentNullException("Array is null");
+        throw new System.ArgumentNullException("Array is null");
       }
       if ((arrayIndex < 0) || (arrayIndex > array.Length)) {
-        throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+        throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
       }
       if (array.Length - arrayIndex < Count) {
-        throw new ArgumentException("Array is too small");
+        throw new System.ArgumentException("Array is too small");
       }
 
       for (int count = Count, i = 0; i < count; i++) {

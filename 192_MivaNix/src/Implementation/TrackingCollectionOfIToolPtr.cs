@@ -128,10 +128,10 @@ namespace MivaNix.Implementation {
       IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
 
       public void Add(string item) =>
-        throw new NotSupportedException("Keys are read-only");
+        throw new System.NotSupportedException("Keys are read-only");
 
       public void Clear() =>
-        throw new NotSupportedException("Keys are read-only");
+        throw new System.NotSupportedException("Keys are read-only");
 
       /// <summary>
       /// The cast picks the system dictionary's ContainsKey, so the check is a key lookup and not a
@@ -141,21 +141,21 @@ namespace MivaNix.Implementation {
 
       public void CopyTo(string[] array, int arrayIndex) {
         if (array == null)
-          throw new ArgumentNullException("array is null");
+          throw new System.ArgumentNullException("array is null");
         if (arrayIndex < 0 || arrayIndex > array.Length)
-          throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+          throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
         // This is written as a subtraction instead of arrayIndex + Count, so a large arrayIndex
         // cannot overflow int. For example, with Length 10, arrayIndex 8 and Count 3, 2 < 3 is
         // rejected.
         if (array.Length - arrayIndex < Count) // overflow-safe
-          throw new ArgumentException("Array is too small");
+          throw new System.ArgumentException("Array is too small");
         int count = this.Count;
         for (int i = 0; i < count; ++i)
           array[arrayIndex++] = _parent.Key(i);
       }
 
       public bool Remove(string item) =>
-        throw new NotSupportedException("Keys are read-only");
+        throw new System.NotSupportedException("Keys are read-only");
 
       /// <summary>
       /// The cast is needed because the parent exposes more than one Count through its interfaces.
@@ -186,10 +186,10 @@ namespace MivaNix.Implementation {
       IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
 
       public void Add(ITool item) =>
-        throw new NotSupportedException("Values are read-only");
+        throw new System.NotSupportedException("Values are read-only");
 
       public void Clear() =>
-        throw new NotSupportedException("Values are read-only");
+        throw new System.NotSupportedException("Values are read-only");
 
       /// <summary>
       /// Linear scan using reference equality (==) on ITool, not Equals.
@@ -209,7 +209,7 @@ namespace MivaNix.Implementation {
         this.ToArray().CopyTo(array, arrayIndex);
 
       public bool Remove(ITool item) =>
-        throw new NotSupportedException("Values are read-only");
+        throw new System.NotSupportedException("Values are read-only");
 
       public int Count => ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ITool>>)_parent).Count;
 

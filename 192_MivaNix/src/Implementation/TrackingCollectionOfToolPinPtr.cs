@@ -147,12 +147,12 @@ namespace MivaNix.Implementation
 
             public void Add(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             /// <summary>
@@ -166,17 +166,17 @@ namespace MivaNix.Implementation
             public void CopyTo(string[] array, int arrayIndex)
             {
                 if (array == null)
-                    throw new ArgumentNullException(nameof(array) + " is null");
+                    throw new System.ArgumentNullException(nameof(array) + " is null");
 
                 // An arrayIndex equal to array.Length is allowed, so an empty collection can be
                 // copied to the end of the array.
                 if (arrayIndex < 0 || arrayIndex > array.Length)
-                    throw new ArgumentOutOfRangeException(nameof(arrayIndex) + " is out of range");
+                    throw new System.ArgumentOutOfRangeException(nameof(arrayIndex) + " is out of range");
 
                 // Example: with array.Length 10, arrayIndex 8 and Count 3, only 2 slots remain, so
                 // the call throws before anything is written.
                 if (array.Length - arrayIndex < Count)
-                    throw new ArgumentException("Array is too small");
+                    throw new System.ArgumentException("Array is too small");
 
                 foreach (var item in this)
                     array[arrayIndex++] = item;
@@ -184,7 +184,7 @@ namespace MivaNix.Implementation
 
             public bool Remove(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public int Count => _parent.Count;
@@ -221,12 +221,12 @@ namespace MivaNix.Implementation
 
             public void Add(ToolPin item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public bool Contains(ToolPin item)
@@ -250,7 +250,7 @@ namespace MivaNix.Implementation
 
             public bool Remove(ToolPin item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public int Count => _parent.Count;

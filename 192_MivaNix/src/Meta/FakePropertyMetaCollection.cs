@@ -791,16 +791,16 @@ namespace MivaNix.Meta
         public override void CopyTo(FakePropertyMeta[] array, Int32 arrayIndex)
         {
           if (array == null)
-            throw new ArgumentNullException("array");
+            throw new System.ArgumentNullException("array");
           // arrayIndex equal to array.Length is allowed, which lets an empty collection copy into
           // the end of a full array. The next check rejects it whenever Count is above zero.
           if (arrayIndex < 0 || arrayIndex > array.Length)
-            throw new ArgumentOutOfRangeException("arrayIndex");
+            throw new System.ArgumentOutOfRangeException("arrayIndex");
           // Written as a subtraction rather than arrayIndex + Count so the check cannot overflow.
           // With a 5-slot array, arrayIndex 3 and Count 3, the room left is 2, which is less than
           // 3, so it throws.
           if (array.Length - arrayIndex < this.Count)
-            throw new ArgumentOutOfRangeException("arrayIndex");
+            throw new System.ArgumentOutOfRangeException("arrayIndex");
     
           // Count is read once before the loop, so a collection that grows or shrinks while
           // copying is not re-checked; i counts down from that snapshot while j walks indexes 0 up
@@ -864,7 +864,7 @@ namespace MivaNix.Meta
           // A null sequence is rejected before any item is added. Items are then added one at a
           // time, so if a later Add fails, the earlier items are already in the collection.
           if (items == null)
-            throw new ArgumentNullException("items");
+            throw new System.ArgumentNullException("items");
           // Each item goes through Add, so every item raises its own insert and change events
           // unless SuspendChangedEvent was called first.
           foreach (FakePropertyMeta item in items)

@@ -478,17 +478,17 @@ namespace MivaNix.Meta
         public override void CopyTo(PropertyMeta[] array, int arrayIndex)
         {
             if (array == null)
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             // arrayIndex may equal array.Length, which is valid only when the collection is empty.
             // For example, with Length 4 and arrayIndex 4, the remaining space is 0, so Count must
             // be 0.
             if ((arrayIndex < 0) || (arrayIndex > array.Length))
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             // The remaining room must hold every item. For example, with Length 5, arrayIndex 3
             // and Count 3, the room is 2, which is less than 3, so this throws before anything is
             // written.
             if ((array.Length - arrayIndex) < Count)
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             // Count is captured once and each item costs one native call. If the collection
             // shrinks during the copy, GetItem throws partway, after earlier slots have already
             // been written.
@@ -521,7 +521,7 @@ namespace MivaNix.Meta
         public void AddRange(System.Collections.Generic.IEnumerable<PropertyMeta> items)
         {
             if (items == null)
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             // Each item is a separate Add with its own native call and its own events. If one Add
             // throws, the items before it stay in the collection.
             foreach (PropertyMeta item in items)

@@ -142,15 +142,15 @@ namespace MivaNix.Meta
         public override void CopyTo(ParameterMeta[] array, int arrayIndex)
         {
             if (array == null)
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             // arrayIndex equal to array.Length is allowed, which is valid only when the collection
             // is empty.
             if ((arrayIndex < 0) || (arrayIndex > array.Length))
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             // Example: an array of length 5 with arrayIndex 3 leaves room for 2, so a Count of 3
             // is rejected before anything is written.
             if (array.Length - arrayIndex < this.Count)
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             // Count is read once up front so each pass does not repeat the native call; it is also
             // read once per check above.
             for (int I = this.Count, i = 0; i < I; i++)

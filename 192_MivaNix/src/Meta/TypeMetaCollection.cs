@@ -525,13 +525,13 @@ return Conversion.GetString(_OP_Result_); } }
 
             if (null == array)
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             // arrayIndex may equal array.Length. That case is only valid when the collection is
             // empty, and the space check below enforces it.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
 
             int count = Count;
@@ -542,7 +542,7 @@ return Conversion.GetString(_OP_Result_); } }
             {
                 // There must be enough space in the array to copy the
                 // entire contents to
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // The loop reads the count once, so if the native list changes during the copy,
             // GetItem can throw for an index that no longer exists or the copy can miss items that
@@ -595,7 +595,7 @@ return Conversion.GetString(_OP_Result_); } }
             // collection.
             if (items == null)
             {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             foreach (TypeMeta item in items)
             {

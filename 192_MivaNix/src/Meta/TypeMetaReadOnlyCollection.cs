@@ -176,21 +176,21 @@ namespace MivaNix.Meta
         {
             if (array == null)
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
 
             // We allow 'arrayIndex' to be equal to the array length because we want to allow
             // empty ranges to be copied to empty arrays.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
 
             // Count makes a native call, so it is read again below. The check and the copy each
             // see the count at the moment they run.
             if (array.Length - arrayIndex < Count)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
 
             // Count is read once before the loop so each item costs a single native call. For

@@ -79,12 +79,12 @@ namespace MivaNix.ResultLimit.Implementation
 
             public void Add(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public bool Contains(string item)
@@ -95,15 +95,15 @@ namespace MivaNix.ResultLimit.Implementation
             public void CopyTo(string[] array, int arrayIndex)
             {
                 if (array == null)
-                    throw new ArgumentNullException("array is null");
+                    throw new System.ArgumentNullException("array is null");
                 // The unsigned cast rejects a negative index in the same test as one past the end;
                 // an index equal to the length passes, which is fine for an empty key set.
                 if ((uint)arrayIndex > (uint)array.Length)
-                    throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+                    throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
                 // Checked before any write, so a too-small array is left untouched rather than
                 // partly filled.
                 if (array.Length - arrayIndex < this.Count)
-                    throw new ArgumentException("Array is too small");
+                    throw new System.ArgumentException("Array is too small");
                 int count = ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ResultLimitResult>>)this._parent).Count;
                 for (int i = 0; i < count; ++i)
                     array[arrayIndex++] = this._parent.Key(i);
@@ -111,7 +111,7 @@ namespace MivaNix.ResultLimit.Implementation
 
             public bool Remove(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public int Count { get { return ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ResultLimitResult>>)this._parent).Count; } }
@@ -162,12 +162,12 @@ namespace MivaNix.ResultLimit.Implementation
 
             public void Add(ResultLimitResult item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public bool Contains(ResultLimitResult item)
@@ -191,7 +191,7 @@ namespace MivaNix.ResultLimit.Implementation
 
             public bool Remove(ResultLimitResult item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public int Count { get { return ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ResultLimitResult>>)this._parent).Count; } }

@@ -175,12 +175,12 @@ namespace MivaNix.ResultLimit.Implementation
 
             public void Add(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public bool Contains(string item)
@@ -191,14 +191,14 @@ namespace MivaNix.ResultLimit.Implementation
             public void CopyTo(string[] array, int arrayIndex)
             {
                 if (array == null)
-                    throw new ArgumentNullException("array is null");
+                    throw new System.ArgumentNullException("array is null");
                 // The unsigned cast rejects negative indices and those past the end in one test;
                 // an index equal to the length is allowed.
                 if ((uint)arrayIndex > (uint)array.Length)
-                    throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+                    throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
                 // All checks happen before any write, so a short array is never partly filled.
                 if (array.Length - arrayIndex < this.Count)
-                    throw new ArgumentException("Array is too small");
+                    throw new System.ArgumentException("Array is too small");
                 int count = ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ResultLimitChannel>>)this._parent).Count;
                 for (int i = 0; i < count; ++i)
                     array[arrayIndex++] = this._parent.Key(i);
@@ -206,7 +206,7 @@ namespace MivaNix.ResultLimit.Implementation
 
             public bool Remove(string item)
             {
-                throw new NotSupportedException("Keys are read-only");
+                throw new System.NotSupportedException("Keys are read-only");
             }
 
             public int Count { get { return ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ResultLimitChannel>>)this._parent).Count; } }
@@ -254,12 +254,12 @@ namespace MivaNix.ResultLimit.Implementation
 
             public void Add(ResultLimitChannel item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public void Clear()
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public bool Contains(ResultLimitChannel item)
@@ -283,7 +283,7 @@ namespace MivaNix.ResultLimit.Implementation
 
             public bool Remove(ResultLimitChannel item)
             {
-                throw new NotSupportedException("Values are read-only");
+                throw new System.NotSupportedException("Values are read-only");
             }
 
             public int Count { get { return ((System.Collections.Generic.IReadOnlyCollection<KeyValuePair<string, ResultLimitChannel>>)this._parent).Count; } }

@@ -194,18 +194,18 @@ namespace MivaNix.Acquisition.GigE
 		{
 			if (array == null)
 			{
-				throw new ArgumentNullException("array");
+				throw new System.ArgumentNullException("array");
 			}
 			// arrayIndex may equal array.Length, but only when the collection is empty. The check
 			// below then needs room for every item. For example, with Length 5, arrayIndex 3 and
 			// Count 3, 5 - 3 = 2 is less than 3, so the call throws.
 			if (arrayIndex < 0 || arrayIndex > array.Length)
 			{
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			}
 			if (array.Length - arrayIndex < Count)
 			{
-				throw new ArgumentOutOfRangeException("arrayIndex");
+				throw new System.ArgumentOutOfRangeException("arrayIndex");
 			}
 			// Count is read again after the checks. A Refresh in between could change it, and then
 			// writes could run past the space checked above.

@@ -211,20 +211,20 @@ namespace MivaNix.Acquisition.ImagingDevice {
     /// <param name="arrayIndex"><para>The zero-based array index to begin copying the the elements of this collection.</para></param>
     public override void CopyTo(MivaNix.Acquisition.IFrameGrabber[] array, int arrayIndex) {
       if ((array == null)) {
-        throw new ArgumentNullException("array");
+        throw new System.ArgumentNullException("array");
       }
       // arrayIndex equal to array.Length is allowed, so copying an empty collection to the end of
       // an array succeeds.
       if (((arrayIndex < 0) 
                   || (arrayIndex > array.Length))) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // The free space from arrayIndex must hold every item. For example, a 5-slot array with
       // arrayIndex 3 leaves 2 slots, so a collection of 3 items throws here before anything is
       // written.
       if (((array.Length - arrayIndex) 
                   < this.Count)) {
-        throw new ArgumentOutOfRangeException("arrayIndex");
+        throw new System.ArgumentOutOfRangeException("arrayIndex");
       }
       // Count is read again here and each GetItem makes a native call. If the native collection
       // changes between the size check and the loop, the check no longer holds.

@@ -183,23 +183,23 @@ namespace MivaNix.MiroDor.Implementation
 
 			System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
-			public void Add(string item) => throw new NotSupportedException("Keys are read-only");
-			public void Clear() => throw new NotSupportedException("Keys are read-only");
+			public void Add(string item) => throw new System.NotSupportedException("Keys are read-only");
+			public void Clear() => throw new System.NotSupportedException("Keys are read-only");
 			public bool Contains(string item) => _parent.ContainsKey(item);
 			public void CopyTo(string[] array, int arrayIndex)
 			{
 				if (array == null)
-					throw new ArgumentNullException("array is null");
+					throw new System.ArgumentNullException("array is null");
 
 				// An arrayIndex equal to array.Length is accepted, which only succeeds when the
 				// dictionary is empty.
 				if ((arrayIndex < 0) || (arrayIndex > array.Length))
-					throw new ArgumentOutOfRangeException("arrayIndex is out of range");
+					throw new System.ArgumentOutOfRangeException("arrayIndex is out of range");
 
 				// Example: a 5-element array with arrayIndex 3 leaves room for 2 keys, so a
 				// dictionary of 3 keys throws here before anything is written.
 				if (array.Length - arrayIndex < Count)
-					throw new ArgumentException("Array is too small");
+					throw new System.ArgumentException("Array is too small");
 
 			    for (int count = _parent.Count, i = 0; i < count; i++)
 			    {
@@ -207,7 +207,7 @@ namespace MivaNix.MiroDor.Implementation
 			    }
 			}
 
-			public bool Remove(string item) => throw new NotSupportedException("Keys are read-only");
+			public bool Remove(string item) => throw new System.NotSupportedException("Keys are read-only");
 			public int Count => _parent.Count;
 			public bool IsReadOnly => true;
 		}
@@ -238,8 +238,8 @@ namespace MivaNix.MiroDor.Implementation
 
 			System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
-			public void Add(StringCollection item) => throw new NotSupportedException("Values are read-only");
-			public void Clear() => throw new NotSupportedException("Values are read-only");
+			public void Add(StringCollection item) => throw new System.NotSupportedException("Values are read-only");
+			public void Clear() => throw new System.NotSupportedException("Values are read-only");
 			public bool Contains(StringCollection item)
 			{
 				// Linear scan over all values using StringCollection's == operator, so each check
@@ -256,7 +256,7 @@ namespace MivaNix.MiroDor.Implementation
 			/// </summary>
 			public void CopyTo(StringCollection[] array, int arrayIndex) => this.ToArray().CopyTo(array, arrayIndex);
 
-			public bool Remove(StringCollection item) => throw new NotSupportedException("Values are read-only");
+			public bool Remove(StringCollection item) => throw new System.NotSupportedException("Values are read-only");
 			public int Count => _parent.Count;
 			public bool IsReadOnly => true;
 		}

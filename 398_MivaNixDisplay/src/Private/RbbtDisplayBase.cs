@@ -1,13 +1,9 @@
 using Rbbt = Cognex.Rbbt;
 using System;
 using MivaNix;
-using MivaNix.Display.Implementation;
-using MivaNix.Display.Interop;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
-using Cognex.Rbbt.Interop.Delegates;
 using MivaNix.Display;
-using MivaNix.Private;
 
 namespace MivaNix.Display.Private
 {

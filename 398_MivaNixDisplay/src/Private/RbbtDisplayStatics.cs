@@ -1,7 +1,5 @@
 using Rbbt = Cognex.Rbbt;
 using System;
-using MivaNix.Display.Interop;
-using MivaNix.Display.Implementation;
 
 namespace MivaNix.Display.Private
 {

@@ -112,97 +112,97 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
 #pragma warning restore 109, 114
 
 #pragma warning disable 109, 114
-    public override event System.EventHandler<System.Windows.Forms.MouseEventArgs> MouseMove
+    public override event System.EventHandler<MivaNix.Display.MouseEventArgs> MouseMove
     {
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<System.Windows.Forms.MouseEventArgs, InteropSupport.MouseMoveEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseMove, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.MouseEventArgs, InteropSupport.MouseMoveEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseMove, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.Windows.Forms.MouseEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseMove, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.MouseEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseMove, value);
         }
     }
 #pragma warning restore 109, 114
 
 #pragma warning disable 109, 114
-    public override event System.EventHandler<System.Windows.Forms.MouseEventArgs> MouseDown
+    public override event System.EventHandler<MivaNix.Display.MouseEventArgs> MouseDown
     {
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<System.Windows.Forms.MouseEventArgs, InteropSupport.MouseDownEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseDown, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.MouseEventArgs, InteropSupport.MouseDownEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseDown, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.Windows.Forms.MouseEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseDown, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.MouseEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseDown, value);
         }
     }
 #pragma warning restore 109, 114
 
 #pragma warning disable 109, 114
-    public override event System.EventHandler<System.Windows.Forms.MouseEventArgs> MouseUp
+    public override event System.EventHandler<MivaNix.Display.MouseEventArgs> MouseUp
     {
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<System.Windows.Forms.MouseEventArgs, InteropSupport.MouseUpEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseUp, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.MouseEventArgs, InteropSupport.MouseUpEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseUp, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.Windows.Forms.MouseEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseUp, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.MouseEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.MouseUp, value);
         }
     }
 #pragma warning restore 109, 114
 
 #pragma warning disable 109, 114
-    public override event System.EventHandler<System.Windows.Forms.KeyEventArgs> KeyDown
+    public override event System.EventHandler<MivaNix.Display.KeyEventArgs> KeyDown
     {
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<System.Windows.Forms.KeyEventArgs, InteropSupport.KeyDownEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyDown, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.KeyEventArgs, InteropSupport.KeyDownEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyDown, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.Windows.Forms.KeyEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyDown, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.KeyEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyDown, value);
         }
     }
 #pragma warning restore 109, 114
 
 #pragma warning disable 109, 114
-    public override event System.EventHandler<System.Windows.Forms.KeyEventArgs> KeyUp
+    public override event System.EventHandler<MivaNix.Display.KeyEventArgs> KeyUp
     {
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<System.Windows.Forms.KeyEventArgs, InteropSupport.KeyUpEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyUp, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.KeyEventArgs, InteropSupport.KeyUpEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyUp, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.Windows.Forms.KeyEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyUp, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.KeyEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyUp, value);
         }
     }
 #pragma warning restore 109, 114
 
 #pragma warning disable 109, 114
-    public override event System.EventHandler<System.Windows.Forms.KeyPressEventArgs> KeyPress
+    public override event System.EventHandler<MivaNix.Display.KeyPressEventArgs> KeyPress
     {
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<System.Windows.Forms.KeyPressEventArgs, InteropSupport.KeyPressEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyPress, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.KeyPressEventArgs, InteropSupport.KeyPressEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyPress, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<System.Windows.Forms.KeyPressEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyPress, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.KeyPressEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.KeyPress, value);
         }
     }
 #pragma warning restore 109, 114
@@ -230,12 +230,12 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ShapeEventArgs, InteropSupport.ShapeClickEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeClick, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.ShapeEventArgs, InteropSupport.ShapeClickEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeClick, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ShapeEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeClick, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.ShapeEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeClick, value);
         }
     }
 
@@ -244,12 +244,12 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         add
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ShapeEventArgs, InteropSupport.ShapeDragStopEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeDragStop, value);
+            Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Display.ShapeEventArgs, InteropSupport.ShapeDragStopEvent>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeDragStop, value);
         }
         remove
         {
             if (_interopHandle == null) throw new System.ObjectDisposedException("Handle");
-            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ShapeEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeDragStop, value);
+            Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Display.ShapeEventArgs>(Handle, (long)RbbtRecordDisplayTaggedEvents.ShapeDragStop, value);
         }
     }
 
@@ -2066,13 +2066,13 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: MouseMove
-        public class MouseMoveEvent : Cognex.Rbbt.Interop.InteropEventHandler<System.Windows.Forms.MouseEventArgs>
+        public class MouseMoveEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.MouseEventArgs>
         {
             RbbtRecordDisplayMouseMoveEventCallback callback;
 
             public MouseMoveEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<System.Windows.Forms.MouseEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.MouseEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2088,13 +2088,13 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: MouseDown
-        public class MouseDownEvent : Cognex.Rbbt.Interop.InteropEventHandler<System.Windows.Forms.MouseEventArgs>
+        public class MouseDownEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.MouseEventArgs>
         {
             RbbtRecordDisplayMouseDownEventCallback callback;
 
             public MouseDownEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<System.Windows.Forms.MouseEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.MouseEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2110,13 +2110,13 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: MouseUp
-        public class MouseUpEvent : Cognex.Rbbt.Interop.InteropEventHandler<System.Windows.Forms.MouseEventArgs>
+        public class MouseUpEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.MouseEventArgs>
         {
             RbbtRecordDisplayMouseUpEventCallback callback;
 
             public MouseUpEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<System.Windows.Forms.MouseEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.MouseEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2132,13 +2132,13 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: KeyDown
-        public class KeyDownEvent : Cognex.Rbbt.Interop.InteropEventHandler<System.Windows.Forms.KeyEventArgs>
+        public class KeyDownEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.KeyEventArgs>
         {
             RbbtRecordDisplayKeyDownEventCallback callback;
 
             public KeyDownEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<System.Windows.Forms.KeyEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.KeyEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2154,13 +2154,13 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: KeyUp
-        public class KeyUpEvent : Cognex.Rbbt.Interop.InteropEventHandler<System.Windows.Forms.KeyEventArgs>
+        public class KeyUpEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.KeyEventArgs>
         {
             RbbtRecordDisplayKeyUpEventCallback callback;
 
             public KeyUpEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<System.Windows.Forms.KeyEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.KeyEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2176,13 +2176,13 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
         #endregion
 
         #region Event: KeyPress
-        public class KeyPressEvent : Cognex.Rbbt.Interop.InteropEventHandler<System.Windows.Forms.KeyPressEventArgs>
+        public class KeyPressEvent : Cognex.Rbbt.Interop.InteropEventHandler<MivaNix.Display.KeyPressEventArgs>
         {
             RbbtRecordDisplayKeyPressEventCallback callback;
 
             public KeyPressEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<System.Windows.Forms.KeyPressEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.KeyPressEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2226,7 +2226,7 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
 
             public ShapeClickEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ShapeEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.ShapeEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)
@@ -2248,7 +2248,7 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
 
             public ShapeDragStopEvent()
             {
-                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ShapeEventArgs>(arg0));
+                callback = (sender, arg0) => Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Display.ShapeEventArgs>(arg0));
             }
 
             protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)

@@ -661,7 +661,7 @@ namespace MivaNix.Implementation.Internal
         /// <summary>
         ///     See the documentation for <see cref="GeneralContourEllipticalArcSegmentIterator.CreateEllipticalArc" />
         /// </summary>
-        public MivaNix.Implementation.Internal.EllipticalArc CreateEllipticalArc()
+        public MivaNix.EllipticalArc CreateEllipticalArc()
         {
             Cognex.Rbbt.Interop.InstanceData __InteropOutParam_MivaNix_Implementation_Internal_GeneralContourEllipticalArcSegmentIteratorInteropSupport_MivaNix_Implementation_Internal_GeneralContourEllipticalArcSegmentIterator_CreateEllipticalArc__1, __InteropResult;
             if (_interopHandle == null)
@@ -675,7 +675,7 @@ namespace MivaNix.Implementation.Internal
             __InteropResult.ThrowIfError();
             // GetObject turns the returned InstanceData into an EllipticalArc only after
             // ThrowIfError. A failed read never produces a wrapper.
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Implementation.Internal.EllipticalArc>(__InteropOutParam_MivaNix_Implementation_Internal_GeneralContourEllipticalArcSegmentIteratorInteropSupport_MivaNix_Implementation_Internal_GeneralContourEllipticalArcSegmentIterator_CreateEllipticalArc__1);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.EllipticalArc>(__InteropOutParam_MivaNix_Implementation_Internal_GeneralContourEllipticalArcSegmentIteratorInteropSupport_MivaNix_Implementation_Internal_GeneralContourEllipticalArcSegmentIterator_CreateEllipticalArc__1);
         }
 
         /// <summary>
@@ -777,7 +777,7 @@ namespace MivaNix.Implementation.Internal
         /// <summary>
         ///     See the documentation for <see cref="GeneralContourEllipticalArcSegmentIterator.SetFromEllipticalArc" />
         /// </summary>
-        public void SetFromEllipticalArc(MivaNix.Implementation.Internal.EllipticalArc ellipticalArc)
+        public void SetFromEllipticalArc(MivaNix.EllipticalArc ellipticalArc)
         {
             if (_interopHandle == null)
             {

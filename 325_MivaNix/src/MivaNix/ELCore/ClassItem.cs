@@ -5,7 +5,6 @@ using Cognex.Rbbt.Interop;
 using MivaNix;
 using MivaNix.ELCore;
 using MivaNix.ELCore.Implementation;
-using MivaNix.Internal;
 using MivaNix.Meta; 
  
  

@@ -7,7 +7,6 @@ namespace MivaNix.ELCore
     using System.Runtime.InteropServices;
     using System.Collections.Generic;
     using Cognex.Rbbt;
-    using Cognex.Rbbt.Be.Ext;
     using Cognex.Rbbt.Interop;
     using InstanceData = global::Cognex.Rbbt.Interop.InstanceData;
     using MivaNix.Implementation;
@@ -729,20 +728,20 @@ namespace MivaNix.ELCore
         {
             if (array == null)
             {
-                throw new ArgumentNullException("array");
+                throw new System.ArgumentNullException("array");
             }
             // arrayIndex equal to array.Length is allowed, which only works when the collection is
             // empty.
             if (arrayIndex < 0 || arrayIndex > array.Length)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Room is checked before anything is written, so a short array never gets a partial
             // copy. For example, a length of 10 with arrayIndex 7 leaves 3 slots, and a Count of 4
             // throws.
             if (array.Length - arrayIndex < this.Count)
             {
-                throw new ArgumentOutOfRangeException("arrayIndex");
+                throw new System.ArgumentOutOfRangeException("arrayIndex");
             }
             // Count is read again here as a separate native call. The loop uses this value, not
             // the one from the check above.
@@ -798,7 +797,7 @@ namespace MivaNix.ELCore
             // Throws before anything is added when items is null.
             if (items == null)
             {
-                throw new ArgumentNullException("items");
+                throw new System.ArgumentNullException("items");
             }
             // The items are added one at a time by separate native calls. If one Add throws, the
             // items before it stay in the collection.

@@ -82,7 +82,7 @@ namespace MivaNix.ELCore
                                 // Native code passes the sender and the argument as instance data.
                                 // Both are converted back into managed objects before the handlers
                                 // are raised.
-                                this.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ELCore.ChangedEventArgs>(arg0));
+                                this.Raise(Cognex.Rbbt.Interop.Conversion.GetObject<System.Object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.ChangedEventArgs>(arg0));
                             };
                 }
                 
@@ -168,7 +168,7 @@ namespace MivaNix.ELCore
                 // Subscriber id 0 is passed every time. The event manager creates an
                 // InteropSupport.ChangedEvent for this handle, and that object performs the native
                 // subscription.
-                Ci.EventManager.Subscribe<MivaNix.ELCore.ChangedEventArgs, InteropSupport.ChangedEvent>(this.Handle, 0, value);
+                Ci.EventManager.Subscribe<MivaNix.ChangedEventArgs, InteropSupport.ChangedEvent>(this.Handle, 0, value);
             }
             remove
             {
@@ -178,7 +178,7 @@ namespace MivaNix.ELCore
                 }
                 // This must use the same subscriber id, 0, as add, so the handler is found again
                 // for removal.
-                Ci.EventManager.Unsubscribe<MivaNix.ELCore.ChangedEventArgs>(this.Handle, 0, value);
+                Ci.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(this.Handle, 0, value);
             }
         }
         

@@ -684,14 +684,14 @@ namespace MivaNix.ELCore
         public override void CopyTo(ClassItemToShapeAssignment[] array, int arrayIndex)
         {
             if (array == null)
-                throw new ArgumentNullException(nameof(array));
+                throw new System.ArgumentNullException(nameof(array));
             if (arrayIndex < 0 || arrayIndex > array.Length)
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 
             var thisCount = Count;
 
             if ((array.Length - arrayIndex) < thisCount)
-                throw new ArgumentOutOfRangeException(nameof(arrayIndex));
+                throw new System.ArgumentOutOfRangeException(nameof(arrayIndex));
 
             for (int i = 0; i < thisCount; i++)
                 array[arrayIndex + i] = GetItem(i);
@@ -730,7 +730,7 @@ namespace MivaNix.ELCore
         {
             if (items == null)
             {
-                throw new ArgumentNullException(nameof(items));
+                throw new System.ArgumentNullException(nameof(items));
             }
 
             foreach (ClassItemToShapeAssignment item in items)

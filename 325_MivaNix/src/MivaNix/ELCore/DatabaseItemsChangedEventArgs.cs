@@ -1,4 +1,5 @@
 using Cognex.Rbbt;
+using Rbbt = Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 
 namespace MivaNix.ELCore

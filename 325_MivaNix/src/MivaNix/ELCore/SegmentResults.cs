@@ -54,7 +54,7 @@ using System.Linq;
             __Error = InteropSupport.MivaNix_ELCore_SegmentResults_Get_BoundedInputImage(
                Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __Result);
             __Error.ThrowIfError();
-            return (Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ELCore.IImage>(__Result));
+            return (Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(__Result));
          }
       }
 

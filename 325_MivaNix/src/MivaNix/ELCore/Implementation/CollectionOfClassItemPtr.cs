@@ -12,14 +12,14 @@ using System.Collections.Generic;
    /// after events for each change.
    /// </summary>
    public abstract class CollectionOfClassItemPtr :
-      Cognex.Rbbt.Implementation.ChangedEventShareableBase, 
+      MivaNix.ChangedEventShareableBase, 
       Cognex.Rbbt.ICollection<MivaNix.ELCore.ClassItem>
    {
 
 
       public abstract override Cognex.Rbbt.Interop.IInteropHandle Handle { get; }
 
-      public abstract override event System.EventHandler<MivaNix.Changed.ChangedEventArgs> Changed;
+      public abstract override event System.EventHandler<MivaNix.ChangedEventArgs> Changed;
       
       /// <summary>
       /// Clearing is raised before the clear and Cleared after it, the same pairing the item events

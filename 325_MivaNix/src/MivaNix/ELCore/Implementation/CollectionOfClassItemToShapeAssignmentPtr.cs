@@ -12,14 +12,14 @@ using System.Collections.Generic;
    /// after events around each change.
    /// </summary>
    public abstract class CollectionOfClassItemToShapeAssignmentPtr :
-      Cognex.Rbbt.Implementation.ChangedEventShareableBase, 
+      MivaNix.ChangedEventShareableBase, 
       Cognex.Rbbt.ICollection<MivaNix.ELCore.ClassItemToShapeAssignment>
    {
 
 
       public abstract override Cognex.Rbbt.Interop.IInteropHandle Handle { get; }
 
-      public abstract override event System.EventHandler<MivaNix.Changed.ChangedEventArgs> Changed;
+      public abstract override event System.EventHandler<MivaNix.ChangedEventArgs> Changed;
       
       /// <summary>
       /// Clearing comes before the clear and Cleared after it, matching the item event pairs.

@@ -12,14 +12,14 @@ using System.Collections.Generic;
    /// events for every change.
    /// </summary>
    public abstract class CollectionOfISegmentResultPtr :
-      Cognex.Rbbt.Implementation.ChangedEventShareableBase, 
+      MivaNix.ChangedEventShareableBase, 
       Cognex.Rbbt.ICollection<MivaNix.ELCore.ISegmentResult>
    {
 
 
       public abstract override Cognex.Rbbt.Interop.IInteropHandle Handle { get; }
 
-      public abstract override event System.EventHandler<MivaNix.Changed.ChangedEventArgs> Changed;
+      public abstract override event System.EventHandler<MivaNix.ChangedEventArgs> Changed;
       
       /// <summary>
       /// Clearing is raised before the clear and Cleared after it.

@@ -4,7 +4,6 @@ using System.Text;
 using Cognex.Rbbt;
 using Cognex.Rbbt.Interop;
 using MivaNix.Meta;
-using MivaNix.XFactory;
 using MarshalAsAttribute = System.Runtime.InteropServices.MarshalAsAttribute;
 using UnmanagedType      = System.Runtime.InteropServices.UnmanagedType;
 using OutAttribute       = System.Runtime.InteropServices.OutAttribute;

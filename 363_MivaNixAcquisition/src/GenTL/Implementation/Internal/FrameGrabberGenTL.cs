@@ -59,7 +59,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
             result = InteropSupport.MivaNix_Acquisition_GenTL_Implementation_Internal_FrameGrabberGenTL_Get_OwnedGenTLAccess(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
             result.ThrowIfError();
             // The native result is turned into a managed object of the requested interface type.
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.GenTL.IGenTLAccess>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.IGenTLAccess>(_OutResult_);
         }
     }
 
@@ -186,7 +186,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
         }
     }
 
-    public override System.Collections.Specialized.StringCollection AvailableVideoFormats
+    public override MivaNix.StringCollection AvailableVideoFormats
     {
         get
         {
@@ -201,7 +201,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
             // StringCollection.
             result = InteropSupport.MivaNix_Acquisition_GenTL_Implementation_Internal_FrameGrabberGenTL_Get_AvailableVideoFormats(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
             result.ThrowIfError();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<System.Collections.Specialized.StringCollection>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.StringCollection>(_OutResult_);
         }
     }
 
@@ -218,7 +218,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
             Cognex.Rbbt.Interop.InstanceData _OutResult_;
             result = InteropSupport.MivaNix_Acquisition_GenTL_Implementation_Internal_FrameGrabberGenTL_Get_OwnedGigEAccess(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
             result.ThrowIfError();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.GigE.IGigEAccess>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.IGigEAccess>(_OutResult_);
         }
     }
 
@@ -235,7 +235,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
             Cognex.Rbbt.Interop.InstanceData _OutResult_;
             result = InteropSupport.MivaNix_Acquisition_GenTL_Implementation_Internal_FrameGrabberGenTL_Get_OwnedImagingDeviceAccess(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _OutResult_);
             result.ThrowIfError();
-            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.ImagingDevice.IImagingDeviceAccess>(_OutResult_);
+            return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.IImagingDeviceAccess>(_OutResult_);
         }
     }
 
@@ -353,7 +353,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
     /// All five camera strings are sent as UTF-8 in the order shown, after the requested options
     /// value.
     /// </summary>
-    public override System.Collections.Specialized.StringCollection GetAvailableVideoFormatOptions(MivaNix.Acquisition.AcqVideoFormatOptionConstants requestedOptions, string cameraManufacturer, string cameraModel, string cameraResolution, string cameraDriveType, string cameraOptions)
+    public override MivaNix.StringCollection GetAvailableVideoFormatOptions(MivaNix.Acquisition.AcqVideoFormatOptionConstants requestedOptions, string cameraManufacturer, string cameraModel, string cameraResolution, string cameraDriveType, string cameraOptions)
     {
         if (null == _interopHandle)
         {
@@ -364,7 +364,7 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
         Cognex.Rbbt.Interop.InstanceData _OutResult_;
         result = InteropSupport.MivaNix_Acquisition_GenTL_Implementation_Internal_FrameGrabberGenTL_GetAvailableVideoFormatOptions_0_MivaNix_Acquisition_AcqVideoFormatOptionConstants_1_const_std_string_ref__2_const_std_string_ref__3_const_std_string_ref__4_const_std_string_ref__5_const_std_string_ref_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), requestedOptions, cameraManufacturer, cameraModel, cameraResolution, cameraDriveType, cameraOptions, out _OutResult_);
         result.ThrowIfError();
-        return Cognex.Rbbt.Interop.Conversion.GetObject<System.Collections.Specialized.StringCollection>(_OutResult_);
+        return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.StringCollection>(_OutResult_);
     }
 
     /// <summary>

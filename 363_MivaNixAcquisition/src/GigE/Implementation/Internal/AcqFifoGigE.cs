@@ -393,7 +393,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         Cognex.Rbbt.Interop.InstanceData _instance_, _result_;
         _instance_ = InteropSupport.MivaNix_Acquisition_GigE_Implementation_Internal_AcqFifoGigE_Get_CoordinateSpaceTree(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out _result_);
         _instance_.ThrowIfError();
-        return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.CoordinateSpaceTree>(_result_);
+        return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.CoordinateSpaceTree>(_result_);
       }
       set
       {
@@ -684,7 +684,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
       // when the status check passes.
       _instance_ = InteropSupport.MivaNix_Acquisition_GigE_Implementation_Internal_AcqFifoGigE_Acquire_0_int32_t_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), out triggerNumber, out _result_);
       _instance_.ThrowIfError();
-      return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.IImage>(_result_);
+      return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_result_);
     }
     
     /// <summary>
@@ -714,7 +714,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
       Cognex.Rbbt.Interop.InstanceData _instance_, _result_;
       _instance_ = InteropSupport.MivaNix_Acquisition_GigE_Implementation_Internal_AcqFifoGigE_CompleteAcquire_0_int32_t_1_int32_t_ref__2_int32_t_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), requestedTicket, out ticket, out triggerNumber, out _result_);
       _instance_.ThrowIfError();
-      return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.IImage>(_result_);
+      return Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.IImage>(_result_);
     }
     
     /// <summary>

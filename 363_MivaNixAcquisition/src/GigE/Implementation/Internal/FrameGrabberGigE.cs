@@ -249,7 +249,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
                 result.ThrowIfError();
                 // The collection comes from the native side, and its contents depend on what the
                 // attached camera supports.
-                return (MivaNix.Meta.StringCollection)Conversion.GetObject<MivaNix.Meta.StringCollection>(_OutResult_);
+                return (MivaNix.StringCollection)Conversion.GetObject<MivaNix.StringCollection>(_OutResult_);
             }
         }
 
@@ -479,7 +479,7 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
             // enum's underlying value, so its native layout must match.
             result = InteropSupport.MivaNix_Acquisition_GigE_Implementation_Internal_FrameGrabberGigE_GetAvailableVideoFormatOptions_0_MivaNix_Acquisition_AcqVideoFormatOptionConstants_1_const_std_string_ref__2_const_std_string_ref__3_const_std_string_ref__4_const_std_string_ref__5_const_std_string_ref_const_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), requestedOptions, cameraManufacturer, cameraModel, cameraResolution, cameraDriveType, cameraOptions, out _OutResult_);
             result.ThrowIfError();
-            return (MivaNix.Meta.StringCollection)Conversion.GetObject<MivaNix.Meta.StringCollection>(_OutResult_);
+            return (MivaNix.StringCollection)Conversion.GetObject<MivaNix.StringCollection>(_OutResult_);
         }
 
 

@@ -69,7 +69,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 // The second argument is the event's slot number on this handle: 0 Changed, 1
                 // MovePart, 2 Complete, 3 Overrun, 4 Flushed. The remove accessor must use the
                 // same slot, or the handler stays registered.
-                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.Acquisition.ChangedEventArgs, MivaNix.Acquisition.ImagingDevice.Implementation.Internal.AcqFifoImagingDevice.InteropSupport.ChangedEvent>(Handle, 0, value);
+                Cognex.Rbbt.Interop.EventManager.Subscribe<MivaNix.ChangedEventArgs, MivaNix.Acquisition.ImagingDevice.Implementation.Internal.AcqFifoImagingDevice.InteropSupport.ChangedEvent>(Handle, 0, value);
             }
             remove 
             {
@@ -78,7 +78,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                     throw new System.ObjectDisposedException("Handle");
                 }
                 // Slot 0 here must match the slot used in the add accessor above.
-                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.Acquisition.ChangedEventArgs>(Handle, 0, value); 
+                Cognex.Rbbt.Interop.EventManager.Unsubscribe<MivaNix.ChangedEventArgs>(Handle, 0, value); 
             }
         }
         //classProperty MovePart.
@@ -373,7 +373,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 // native side, not to this property.
                 var paramAsyncExceptionResult = InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_CoordinateSpaceTree((Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this)), out _ptrData); paramAsyncExceptionResult.ThrowIfError();
                 _OutResult= _ptrData;
-                return ((MivaNix.Acquisition.CoordinateSpaceTree)Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.CoordinateSpaceTree>(_OutResult));
+                return ((MivaNix.CoordinateSpaceTree)Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.CoordinateSpaceTree>(_OutResult));
             }
             set
             {
@@ -428,7 +428,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 {
                     throw new System.ObjectDisposedException("Handle");
                 }
-                MivaNix.ImagePixelFormatConstants _OutResult;
+                MivaNix.Acquisition.ImagePixelFormatConstants _OutResult;
                 // The enum travels by value across the boundary, so its numeric values must match
                 // the native definition.
                 var paramAsyncExceptionResult = InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_AcqFifoImagingDevice_Get_OutputPixelFormat((Cognex.Rbbt.Interop.Conversion.ToHandle((Cognex.Rbbt.IObject)this)), out _OutResult); paramAsyncExceptionResult.ThrowIfError();
@@ -975,7 +975,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                     {
                         // Both native values are converted to managed objects before handlers run.
                         // The sender is converted as a plain object.
-                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.Acquisition.ChangedEventArgs>(arg0));
+                        Raise(Cognex.Rbbt.Interop.Conversion.GetObject<object>(sender), Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.ChangedEventArgs>(arg0));
                     };
                 }
                 protected override void Subscribe(System.IntPtr eventSource, long subscriberId, System.IntPtr releaseGCHandleFP)

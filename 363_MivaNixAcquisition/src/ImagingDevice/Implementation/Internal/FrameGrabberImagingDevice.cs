@@ -54,14 +54,14 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 // call never reaches GetObject.
                 __result1 = FrameGrabberImagingDevice.InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_FrameGrabberImagingDevice_Get_OwnedImagingDeviceAccess(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __result0);
                 __result1.ThrowIfError();
-                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Acquisition.ImagingDevice.IImagingDeviceAccess>(__result0);
+                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Acquisition.IImagingDeviceAccess>(__result0);
             }
         }
         /// <summary>
         /// Each read makes a new native call and converts the result, so callers that need the list
         /// several times should keep their own copy.
         /// </summary>
-        public override global::System.Collections.Specialized.StringCollection AvailableVideoFormats
+        public override global::MivaNix.StringCollection AvailableVideoFormats
         {
             get
             {
@@ -70,7 +70,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 global::Cognex.Rbbt.Interop.InstanceData __result1, __result0;
                 __result1 = FrameGrabberImagingDevice.InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_FrameGrabberImagingDevice_Get_AvailableVideoFormats(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __result0);
                 __result1.ThrowIfError();
-                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::System.Collections.Specialized.StringCollection>(__result0);
+                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.StringCollection>(__result0);
             }
         }
         public override int Index
@@ -169,7 +169,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 return global::Cognex.Rbbt.Interop.Conversion.GetString(__result1);
             }
         }
-        public override global::MivaNix.Implementation.GigEAccess.IGigEAccess OwnedGigEAccess
+        public override global::MivaNix.Acquisition.IGigEAccess OwnedGigEAccess
         {
             get
             {
@@ -180,10 +180,10 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 // does not cache it.
                 __result1 = FrameGrabberImagingDevice.InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_FrameGrabberImagingDevice_Get_OwnedGigEAccess(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __result0);
                 __result1.ThrowIfError();
-                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Implementation.GigEAccess.IGigEAccess>(__result0);
+                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Acquisition.IGigEAccess>(__result0);
             }
         }
-        public override global::MivaNix.Implementation.GenTLAccess.IGenTLAccess OwnedGenTLAccess
+        public override global::MivaNix.Acquisition.IGenTLAccess OwnedGenTLAccess
         {
             get
             {
@@ -194,7 +194,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
                 // as the other owned access properties.
                 __result1 = FrameGrabberImagingDevice.InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_FrameGrabberImagingDevice_Get_OwnedGenTLAccess(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out __result0);
                 __result1.ThrowIfError();
-                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Implementation.GenTLAccess.IGenTLAccess>(__result0);
+                return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Acquisition.IGenTLAccess>(__result0);
             }
         }
         public override string Label
@@ -276,7 +276,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             // handle is kept, so members can still be called on this object after it disconnects.
             FrameGrabberImagingDevice.InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_FrameGrabberImagingDevice_Disconnect_0_bool(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), allowRecovery).ThrowIfError();
         }
-        public override global::System.Collections.Specialized.StringCollection GetAvailableVideoFormatOptions(global::MivaNix.Acquisition.AcqVideoFormatOptionConstants requestedOptions, string cameraManufacturer, string cameraModel, string cameraResolution, string cameraDriveType, string cameraOptions)
+        public override global::MivaNix.StringCollection GetAvailableVideoFormatOptions(global::MivaNix.Acquisition.AcqVideoFormatOptionConstants requestedOptions, string cameraManufacturer, string cameraModel, string cameraResolution, string cameraDriveType, string cameraOptions)
         {
             if (_interopHandle == null)
                 throw new global::System.ObjectDisposedException("Handle");
@@ -287,7 +287,7 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
             // to a StringCollection.
             __result1 = FrameGrabberImagingDevice.InteropSupport.MivaNix_Acquisition_ImagingDevice_Implementation_Internal_FrameGrabberImagingDevice_GetAvailableVideoFormatOptions_0_MivaNix_Acquisition_AcqVideoFormatOptionConstants_1_const_std_string_ref__2_const_std_string_ref__3_const_std_string_ref__4_const_std_string_ref__5_const_std_string_ref_const_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), requestedOptions, cameraManufacturer, cameraModel, cameraResolution, cameraDriveType, cameraOptions, out __result0);
             __result1.ThrowIfError();
-            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::System.Collections.Specialized.StringCollection>(__result0);
+            return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.StringCollection>(__result0);
         }
         public override bool SameHardware(global::MivaNix.Acquisition.IFrameGrabber other)
         {

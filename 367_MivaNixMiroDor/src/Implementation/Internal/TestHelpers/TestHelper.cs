@@ -1,7 +1,6 @@
 #pragma warning restore CA1034 // 'DictionaryOfStringCollectionPtr.SettingsCollection' should not be nested
 
 using System;
-using Cognex.Core;
 using Cognex.Rbbt.Interop;
 using MivaNix.Meta;
 namespace MivaNix.MiroDor.Implementation.Internal.TestHelpers
