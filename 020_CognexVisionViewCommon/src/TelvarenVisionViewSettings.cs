@@ -14,8 +14,9 @@ using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Imaging;
+// The image configuration that these qualities go to takes the Imaging enum, not ComponentModel's copy.
+using TelvarenImageQuality = Cognex.Telvaren.Imaging.TelvarenImageQuality;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.SocketCommunicationPrimitives;
 using Cognex.Telvaren.Implementation;
 using Cognex.Telvaren.Platform;
 using Cognex.VisionView.Platform;

@@ -2,8 +2,6 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
 {
     using System.Composition;
     using Cognex.Designer.IDE.Documents;
-    using Cognex.Designer.IDE.InSight;
-    using Cognex.Designer.Editor.Framework;
     using Cognex.Designer.IDE.MainMenu;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Controls.FindAndReplace;
@@ -68,7 +66,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
             // The action is enabled only when the document is searchable and the environment is in
             // Design mode; in any other mode the entry is disabled.
             return this.documentManager.CurrentDocument is ISearchableDocument &&
-                   modeProvider.Mode == DevEnvMode.Design;
+                   modeProvider.Mode == DevEnvMode.Program;
         }
     }
 }
