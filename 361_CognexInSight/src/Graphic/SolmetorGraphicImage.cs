@@ -26,7 +26,7 @@ namespace Cognex.InSight.Graphic
             mImage.Set(image);
         }
 
-        internal SolmetorGraphicImage(Configuration.ImageConfig image, SolmetorSheetContext context)
+        internal SolmetorGraphicImage(ImageConfig image, SolmetorSheetContext context)
             : base(image, context)
         {
             // Configured images start with an empty SolmetorImage so Image is never null until Dispose.

@@ -713,6 +713,37 @@ namespace Cognex.InSight.Internal
             protected abstract void DrawStringInternal(string s, SolmetorFont font, Color foreColor, 
                 Color backColor, Rectangle rect, SolmetorTextFormat format, bool symbols);
 
+            /// <summary>
+            /// Gives every pixel of the rectangle whose color is colorMatch the color colorReplace.
+            /// </summary>
+            public void ReplacePixels(Rectangle rect, Color colorMatch, Color colorReplace)
+            {
+                ISolmetorImageBuffer buffer = (ISolmetorImageBuffer)this;
+                rect.Intersect(new Rectangle(Point.Empty, this.Size));
+                int match = colorMatch.ToArgb() & 0xFFFFFF;
+                for (int y = rect.Top; y < rect.Bottom; y++)
+                    for (int x = rect.Left; x < rect.Right; x++)
+                        if ((buffer.GetPixel(x, y).ToArgb() & 0xFFFFFF) == match)
+                            buffer.SetPixel(x, y, colorReplace);
+            }
+
+            /// <summary>
+            /// Maps every pixel of the rectangle through a table of colors indexed by its gray level.
+            /// </summary>
+            public void ReplaceGrayValues(Rectangle rect, Color[] colors)
+            {
+                ISolmetorImageBuffer buffer = (ISolmetorImageBuffer)this;
+                rect.Intersect(new Rectangle(Point.Empty, this.Size));
+                for (int y = rect.Top; y < rect.Bottom; y++)
+                    for (int x = rect.Left; x < rect.Right; x++)
+                    {
+                        Color c = buffer.GetPixel(x, y);
+                        int gray = (c.R + c.G + c.B) / 3;
+                        if (gray < colors.Length)
+                            buffer.SetPixel(x, y, colors[gray]);
+                    }
+            }
+
             public abstract void FillRectangle(Color color, Rectangle rect);
 
             /// <summary>
@@ -2775,6 +2806,13 @@ namespace Cognex.InSight.Internal
             /// Therefore, the resultant ellipse is actually one pixel larger in each direction
             /// than the "enclosing rectangle" specified.
             /// </remarks>
+            public override void FillRectangle(Color color, Rectangle rect)
+            {
+                IntPtr hdc = this.GetDc();
+                IntPtr hbr = this.SetBrush(color);
+                TelvarenNativeMethods.FillRect(hdc, new TelvarenNativeMethods.RECT(rect.Left, rect.Top, rect.Right, rect.Bottom), hbr);
+            }
+
             public override void FillEllipse(Color color, float x, float y, float width, float height)
             {
                 this.BeginFractionalMode();

@@ -476,6 +476,11 @@ namespace Cognex.InSight.Internal
 			}
 		}
 
+		protected override void InvokeCall(System.Windows.Forms.Control invoker, EventArgs e)
+		{
+			invoker.Invoke(new TelvarenResourceEventHandler(HandleEvent), new object[] { SystemResource, (TelvarenResourceEventArgs)e });
+		}
+
 		protected override void DirectCall(EventArgs e)
 		{
 			HandleEvent(SystemResource, (TelvarenResourceEventArgs)e);

@@ -9,7 +9,7 @@ using Cognex.InSight.Resources;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Net.Internal;
 using Cognex.InSight.Net.Attributes;
-using TelvarenAttributeCollection = Cognex.InSight.Net.Attributes.SolmetorNetworkDeviceAttributeCollection;
+using TelvarenAttributeCollection = Cognex.InSight.Net.Attributes.SolmetorNetworkDeviceAttributeDictionary;
 
 namespace Cognex.InSight.Net
 {

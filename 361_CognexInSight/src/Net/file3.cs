@@ -17,7 +17,7 @@ using Cognex.Telvaren;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Net.Internal;
 using Cognex.InSight.Net.Attributes;
-using TelvarenAttributeCollection = Cognex.InSight.Net.Attributes.SolmetorNetworkDeviceAttributeCollection;
+using TelvarenAttributeCollection = Cognex.InSight.Net.Attributes.SolmetorNetworkDeviceAttributeDictionary;
 using System.Collections.Generic;
 
 namespace Cognex.InSight.Net
