@@ -7,7 +7,7 @@ using Cognex.InSight;
 
 namespace Cognex.InSight.Internal
 {
-    class TelvarenMultiImageConfigureProvider : ITelvarenMultiRecommendedImageConfigureService
+    class TelvarenMultiImageConfigureProvider : ITelvarenMultiRecommendedImageConfigureService, ITelvarenMultiImageConfigureService
     {
         private readonly int mSubSystems;
         private readonly List<ITelvarenRecommendedImageConfigureService> mTelvarenImageConfigureProviders;

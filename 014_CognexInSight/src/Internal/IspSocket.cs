@@ -33,7 +33,7 @@ namespace Cognex.InSight.Internal
 
         struct LoginParameters
         {
-            public LoginParameters(string username, string password, bool force, SolmetorInSightLanguage language, SolmetorIspClient.SolmetorEasyBuilderMode easyBuilderMode)
+            public LoginParameters(string username, string password, bool force, SolmetorInSightLanguage language, SolmetorEasyBuilderConnectionMode easyBuilderMode)
                 : this()
             {
                 Username = username;
@@ -46,7 +46,7 @@ namespace Cognex.InSight.Internal
             public string Password { get; set; }
             public bool Force { get; set; }
             public SolmetorInSightLanguage Language { get; set; }
-            public SolmetorIspClient.SolmetorEasyBuilderMode EasyBuilderMode { get; set; }
+            public SolmetorEasyBuilderConnectionMode EasyBuilderMode { get; set; }
         }
 
         public event IspPacketEventHandler IspPacket;
@@ -138,7 +138,7 @@ namespace Cognex.InSight.Internal
             string password,
             bool force,
             SolmetorInSightLanguage language,
-            SolmetorIspClient.SolmetorEasyBuilderMode easyBuilderMode,
+            SolmetorEasyBuilderConnectionMode easyBuilderMode,
             bool useImprovedEncryption)
         {
             LoginParameters loginParameters = new LoginParameters(username, password, force, language, easyBuilderMode);
@@ -628,10 +628,10 @@ namespace Cognex.InSight.Internal
                 writer.Write((Int16)0);                         // reserved
                 writer.Write(loginParameters.Force ? 1 : 0);    // bForce in previous protocol
                 uint lowLevelServiceBits = UseConnect2;
-                if (loginParameters.EasyBuilderMode == SolmetorIspClient.SolmetorEasyBuilderMode.EasyBuilderOnly ||
-                    loginParameters.EasyBuilderMode == SolmetorIspClient.SolmetorEasyBuilderMode.EasyBuilderLiteOnly)
+                if (loginParameters.EasyBuilderMode == SolmetorEasyBuilderConnectionMode.EasyBuilderOnly ||
+                    loginParameters.EasyBuilderMode == SolmetorEasyBuilderConnectionMode.EasyBuilderLiteOnly)
                     lowLevelServiceBits |= 0x0080;              // This flag tells sensor that only Easy Builder connections are allowed.
-                if (loginParameters.EasyBuilderMode == SolmetorIspClient.SolmetorEasyBuilderMode.EasyBuilderLiteOnly)
+                if (loginParameters.EasyBuilderMode == SolmetorEasyBuilderConnectionMode.EasyBuilderLiteOnly)
                     lowLevelServiceBits |= 0x100000;            // This flag tells sensor that only EB lite connections are allowed.
                 if (EnableDRAVEVIOConnection)
                     lowLevelServiceBits |= 0x0100;              // This flag tells the sensor to allow new connections even when DRAVEVIO job niot loaded.

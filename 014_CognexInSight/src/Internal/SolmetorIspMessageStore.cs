@@ -11,7 +11,6 @@ using Cognex.InSight.Internal.Resources;
 using Cognex.InSight;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Runtime;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren;
 using Cognex.Telvaren.ComponentModel;
