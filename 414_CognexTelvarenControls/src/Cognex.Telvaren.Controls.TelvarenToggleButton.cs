@@ -694,11 +694,11 @@ namespace Cognex.Telvaren.Controls
 			int clicks = 1;
 			clicks = e.Clicks;
 
-			this.MouseModifiers = ModifierKeys;
+			this.MouseModifiers = (TelvarenModifierKeys)ModifierKeys;
 
 			if ( _view != null )
 			{
-				_view.OnMouseDown (new TelvarenVector2F (e.X, e.Y), e.Button, clicks, this.MouseModifiers);
+				_view.OnMouseDown (new TelvarenVector2F (e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, this.MouseModifiers);
 			}
 
 			base.InternalMouseDown (e);		// Allow user to attach event handlers first
@@ -720,7 +720,7 @@ namespace Cognex.Telvaren.Controls
 
 			if ( _view != null )
 			{
-				_view.OnMouseUp (new TelvarenVector2F (e.X, e.Y), e.Button, this.MouseModifiers);
+				_view.OnMouseUp (new TelvarenVector2F (e.X, e.Y), (TelvarenMouseButtons)e.Button, this.MouseModifiers);
 			}
 
 			base.InternalMouseUp (e);		// Allow user to attach event handlers first
@@ -741,7 +741,7 @@ namespace Cognex.Telvaren.Controls
 		{
 			if ( _view != null )
 			{
-				_view.OnMouseMove (new TelvarenVector2F (e.X, e.Y), e.Button, this.MouseModifiers);
+				_view.OnMouseMove (new TelvarenVector2F (e.X, e.Y), (TelvarenMouseButtons)e.Button, this.MouseModifiers);
 			}
 
 			base.InternalMouseMove (e);		// Allow user to attach event handlers first

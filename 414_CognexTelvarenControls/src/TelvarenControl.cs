@@ -721,7 +721,7 @@ namespace Cognex.Telvaren.Controls
 		{
 			// The key code is cast directly to a char and flagged as not a character. This keeps
 			// virtual keys distinct from typed characters.
-			return new TelvarenKeystroke( (char) key, ModifierKeys, false );
+			return new TelvarenKeystroke( (char) key, (TelvarenModifierKeys)ModifierKeys, false );
 		}
 
 		/// <summary>Builds a TelvarenKeystroke representing the keypress on this control if the specified char was used.</summary>
@@ -729,7 +729,7 @@ namespace Cognex.Telvaren.Controls
 		/// <returns>TelvarenKeystroke representing the specfied character on the control.</returns>
 		protected TelvarenKeystroke Keystroke( char ch )
 		{
-			return new TelvarenKeystroke( ch, ModifierKeys, true );
+			return new TelvarenKeystroke( ch, (TelvarenModifierKeys)ModifierKeys, true );
 		}
 
 		/// <summary>Builds a TelvarenKeystroke representing the keypress on this control if the specified key event occured.</summary>
@@ -739,7 +739,7 @@ namespace Cognex.Telvaren.Controls
 		{
 			// Modifiers come from the event itself rather than the current keyboard state, which
 			// may already have changed.
-			return new TelvarenKeystroke( (char) ( int )kea.KeyCode, kea.Modifiers, false );
+			return new TelvarenKeystroke( (char) ( int )kea.KeyCode, (TelvarenModifierKeys)kea.Modifiers, false );
 		}
 
 		/// <summary>Builds a TelvarenKeystroke representing the keypress on this control when the KeyPress event occured.</summary>
@@ -747,7 +747,7 @@ namespace Cognex.Telvaren.Controls
 		/// <returns>TelvarenKeystroke representing the KeyPress event from the control.</returns>
 		protected TelvarenKeystroke Keystroke( KeyPressEventArgs keyPressEventArgs )
 		{
-			return new TelvarenKeystroke( keyPressEventArgs.KeyChar, ModifierKeys, true );
+			return new TelvarenKeystroke( keyPressEventArgs.KeyChar, (TelvarenModifierKeys)ModifierKeys, true );
 		}
 
 		#endregion

@@ -47,7 +47,7 @@ namespace Cognex.Telvaren.Controls
 
       Size = new Size(150, 58);
 
-      TelvarenBindingOperations.SetBinding(_view, _view.ContentProperty, _value);
+      TelvarenBindingOperations.SetBinding(_view, _view.ContentProperty, _value, TelvarenBindingMode.OneWay);
       _value.ValueChanged += value_ValueChanged;
     }
 
@@ -116,7 +116,7 @@ namespace Cognex.Telvaren.Controls
         // selection is lost. The view is rebound and the handler reattached, since the old list no
         // longer drives the view.
         _value = new TelvarenEditableOptionList(new TelvarenDynamicValue<int>("EditOptionListValue"), 0, value);
-        TelvarenBindingOperations.SetBinding(_view, _view.ContentProperty, _value);
+        TelvarenBindingOperations.SetBinding(_view, _view.ContentProperty, _value, TelvarenBindingMode.OneWay);
         _value.ValueChanged += value_ValueChanged;
         Invalidate();
       }

@@ -152,7 +152,7 @@ namespace Cognex.Telvaren.Controls
                 float borderWidth = _bold ? 2 : 1;
 
                 ITelvarenPen blackPen = TelvarenPen.Get(_themeColors[0]);
-                ITelvarenPen grayPen = TelvarenPen.Get(_themeColors[1], borderWidth);
+                ITelvarenPen grayPen = TelvarenPen.Get(_themeColors[1], borderWidth, TelvarenDashStyle.Solid);
                 ITelvarenBrush amberBrush = TelvarenBrush.Get(Enabled ? _themeColors[2] : TelvarenColors.LightGray);
                 ITelvarenBrush backgroundBrush = TelvarenBrush.Get(_themeColors[3]);
                 // A null brush for slot 3 switches to per-slot brushes taken from the filmstrip.

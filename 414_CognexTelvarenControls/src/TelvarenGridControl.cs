@@ -425,20 +425,20 @@ namespace Cognex.Telvaren.Controls {
 #if !UNIFIED_CORE
             clicks = e.Clicks;
 #endif
-            if (!view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), e.Button, clicks, MouseModifiers)) {
+            if (!view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, MouseModifiers)) {
                 SelectCell(new TelvarenVector2F(e.X, e.Y));
             }
             base.InternalMouseDown(e);
             Invalidate();
         }
         protected override void InternalMouseUp(MouseEventArgs e) {
-            view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
 
             base.InternalMouseUp(e);
             Invalidate();
         }
         protected override void InternalMouseMove(MouseEventArgs e) {
-            view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
             base.InternalMouseMove(e);
             Invalidate();
         }

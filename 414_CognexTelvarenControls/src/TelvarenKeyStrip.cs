@@ -323,19 +323,19 @@ namespace Cognex.Telvaren.Controls {
 #if !UNIFIED_CORE
             clicks = e.Clicks;
 #endif
-            MouseModifiers = ModifierKeys;
-            _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), e.Button, clicks, MouseModifiers);
+            MouseModifiers = (TelvarenModifierKeys)ModifierKeys;
+            _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, MouseModifiers);
             base.InternalMouseDown(e);
         }
 
         protected override void InternalMouseUp(MouseEventArgs e) {
-            _view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            _view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
             base.InternalMouseUp(e);
             MouseModifiers = 0;
         }
 
         protected override void InternalMouseMove(MouseEventArgs e) {
-            _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
             base.InternalMouseMove(e);
         }
 

@@ -627,7 +627,7 @@ namespace Cognex.Telvaren.Controls
             if (DoubleClickEnabled)
                 clicks = e.Clicks;
 
-            this.MouseModifiers = Control.ModifierKeys;
+            this.MouseModifiers = (TelvarenModifierKeys)Control.ModifierKeys;
             // Single selection strips Control so a click cannot add to the selection; multiple
             // selection forces it so every click toggles.
             if (SingleSelection)
@@ -635,14 +635,14 @@ namespace Cognex.Telvaren.Controls
             else if (MultipleSelection)
                 this.MouseModifiers |= TelvarenModifierKeys.Control;
 
-            _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), e.Button, clicks, this.MouseModifiers);
+            _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, this.MouseModifiers);
 
             base.InternalMouseDown(e);
         }
 
         protected override void InternalMouseUp(MouseEventArgs e)
         {
-            _view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            _view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
 
             base.InternalMouseUp(e);
 
@@ -652,7 +652,7 @@ namespace Cognex.Telvaren.Controls
 
         protected override void InternalMouseMove(MouseEventArgs e)
         {
-            _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
 
             base.InternalMouseMove(e);
         }

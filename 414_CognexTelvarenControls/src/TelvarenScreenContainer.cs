@@ -128,7 +128,7 @@ namespace Cognex.Telvaren.Controls
                 // Congratulations, you've found where the status text is displayed.
                 TelvarenRectangleF bounds = new TelvarenRectangleF(10, 10, Width - 20, 30);
                 surface.DrawString(_statusMessage,
-                    TelvarenFonts.SansSerifBold3, TelvarenBrushes.Amber, bounds);
+                    TelvarenFonts.SansSerifBold3, TelvarenBrushes.Amber, bounds, default(TelvarenStringFormat));
             }
         }
 

@@ -120,7 +120,7 @@ namespace Cognex.Telvaren.Controls
 						// control.
 						UpdateViewDrawingFormats();
 
-						_view.AddReference();
+						((ITelvarenReferenceCount)_view).AddReference();
 						_view.Enabled = Enabled;
 						_view.Border = Border;
 						_view.Container = this;
@@ -463,9 +463,9 @@ namespace Cognex.Telvaren.Controls
 
 				// The modifiers captured at mouse down are passed with the following move and up
 				// events, then cleared to None after each.
-				this.MouseModifiers = ModifierKeys;
+				this.MouseModifiers = (TelvarenModifierKeys)ModifierKeys;
 
-				_view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), e.Button, clicks, MouseModifiers);
+				_view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, MouseModifiers);
 			}
 
 			base.InternalMouseDown(e);
@@ -478,7 +478,7 @@ namespace Cognex.Telvaren.Controls
 		{
 			if (_view != null)
 			{
-				_view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), e.Button, this.MouseModifiers);
+				_view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, this.MouseModifiers);
 			}
 
 			base.InternalMouseUp(e);
@@ -493,7 +493,7 @@ namespace Cognex.Telvaren.Controls
 		{
 			if (_view != null)
 			{
-				_view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), e.Button, this.MouseModifiers);
+				_view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, this.MouseModifiers);
 			}
 
 			base.InternalMouseMove(e);
