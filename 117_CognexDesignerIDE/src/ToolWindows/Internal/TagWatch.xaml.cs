@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cognex.Designer.Core;
-using Cognex.Designer.Editor.Controls;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
-using Cognex.Designer.IDE.Explorer.ViewModels;
 using Cognex.Designer.IDE.Internal.Services;
 using Cognex.Designer.Implementation;
 
@@ -101,7 +99,7 @@ internal partial class TagWatchList : ToolViewModelBase
         Cognex.Designer.Editor.Modes.DevEnvModeChangedEventArgs args)
     {
         // disable when offline
-        if (args.Mode == DevEnvMode.Offline)
+        if (args.Mode == DevEnvMode.Disconnected)
         {
             this.IsEnabled = false;
         }
@@ -120,7 +118,7 @@ internal partial class TagWatchList : ToolViewModelBase
                 // Editing is allowed only when the provider permits it for the current mode, with
                 // TestMode passed as true and Online as false.
                 presentationColumn.IsReadOnly =
-                    !this.WatchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestMode);
+                    !this.WatchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Run);
             }
         }
     }
