@@ -149,6 +149,30 @@ namespace Cognex.Telvaren.Controls
 			return msgBox;
 		}
 
+		/// <summary>
+		/// Shows the message box with the given buttons and no close handler.
+		/// </summary>
+		public static TelvarenMessageBox Show(Control owner, string message, string query, MessageBoxButtons buttons)
+		{
+			return Show(owner, message, query, buttons, null);
+		}
+
+		/// <summary>
+		/// Shows the message box with an OK button and no close handler.
+		/// </summary>
+		public static TelvarenMessageBox Show(Control owner, string message, string query)
+		{
+			return Show(owner, message, query, MessageBoxButtons.OK, null);
+		}
+
+		/// <summary>
+		/// Shows the message alone with an OK button and no close handler.
+		/// </summary>
+		public static TelvarenMessageBox Show(Control owner, string message)
+		{
+			return Show(owner, message, null, MessageBoxButtons.OK, null);
+		}
+
 		internal void SetOKText(string text)
 		{
 			btnOk.Text = text;
