@@ -181,10 +181,10 @@ namespace Cognex.Telvaren.Diagnostics
 
             try
             {
-                INetworkService ns = (INetworkService)TelvarenPlatformServices.GetPlatform().GetService(typeof(INetworkService));
+                INetworkService ns = TelvarenPlatformServices.GetService<INetworkService>();
                 if (ns != null)
                 {
-                    this.LocalDevices = ((INetworkService)TelvarenPlatformServices.GetPlatform().GetService(typeof(INetworkService))).GetLocalDevices();
+                    this.LocalDevices = (TelvarenPlatformServices.GetService<INetworkService>()).GetLocalDevices();
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace Cognex.Telvaren.Diagnostics
             {
                 if (TelvarenPlatformServices.GetPlatform() != null)
                 {
-                    INetworkService net = (INetworkService)TelvarenPlatformServices.GetPlatform().GetService(typeof(INetworkService));
+                    INetworkService net = TelvarenPlatformServices.GetService<INetworkService>();
                     if (net != null)
                     {
                         this.DeviceInfo = net.GetDeviceInfo();

@@ -99,7 +99,7 @@ namespace Cognex.Telvaren.Serialization
                 headerLength = (uint)sizeof(TelvarenObjectHeader32);
                 headerUnion.longHeader.header.typeId32 = typeId.Value;
 
-                if (length <= TelvarenObjectHeader32.MaxLength)
+                if (length <= TelvarenObjectHeader32.MaxLengthValue)
                     headerUnion.longHeader.header.length32 = length;
                 else
                 {

@@ -2,8 +2,9 @@ namespace Cognex.Telvaren.Serialization
 {
 	/// <summary>
 	/// The 16-bit type codes that a trace channel passes to the native trace library with each
-	/// traced value: the low 16 bits of the matching <see cref="TelvarenCoreTypeId"/> code (all of
-	/// those share the tag 0x2000 in their high bits).
+	/// traced value: the 16-bit form (as TelvarenTypeId16 packs it) of the matching
+	/// <see cref="TelvarenCoreTypeId"/> code. These codes have facility 0, no flags and a group
+	/// below 128, so that form is the group and number bits, the low 16 bits of the code.
 	/// </summary>
 	public enum TelvarenCoreTypeId16 : ushort
 	{
