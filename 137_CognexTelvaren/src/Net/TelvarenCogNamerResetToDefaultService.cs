@@ -133,17 +133,17 @@ namespace Cognex.Telvaren.Net
                     // set the new IP to reset device to defaults
                     _listener.SendSetNetwork
                         (
-                            target: _device,
+                            sensor: _device,
                             username: _username,
                             password: _password,
-                            hostName: _device.HostName,
-                            isDhcp: _device.IsDhcpEnabled,
+                            hostname: _device.HostName,
+                            useDhcp: _device.IsDhcpEnabled,
                             ip: _device.IPAddress,
-                            subtMask: _device.SubnetMask,
+                            subnet: _device.SubnetMask,
                             gateway: _device.DefaultGateway,
-                            dnsServer: _device.DnsServer,
-                            domain: _device.DomainName,
-                            isFactoryDefault: true
+                            dns: _device.DnsServer,
+                            domainName: _device.DomainName,
+                            reset: true
                         );
 
                     _stateString = "Done";

@@ -8,7 +8,7 @@ namespace Cognex.Telvaren.VisionView.Controls
     using Cognex.Telvaren.UserInterface;
     using Cognex.VisionView.Common;
     using TelvarenScreen = Cognex.Telvaren.Controls.TelvarenScreen;
-    using Strings = VisionView.Controls.Properties.Strings;
+    using Strings = Cognex.Telvaren.VisionView.Strings;
 
     /// <summary>
     /// Screen for configuring online/focus quality settings and image filter.

@@ -9,7 +9,6 @@ using Cognex.Telvaren.Exceptions;
 
 namespace Cognex.Telvaren.Net.Implementation
 {
-    using Strings = Cognex.Telvaren.Common.Strings;
     /// <summary>
     /// TelvarenTFTPClient class. 
     /// </summary>
@@ -102,7 +101,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(Exception ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }
 
             // Uses the first address DNS returns for the server name.
@@ -174,7 +173,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(Exception ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }
 
             _serverEP = new IPEndPoint(Dns.GetHostEntry(this._serverName).AddressList[0], this._port);
@@ -230,7 +229,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(SocketException ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }        
         }
 
@@ -243,7 +242,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(IOException ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }
         }
 
@@ -261,7 +260,7 @@ namespace Cognex.Telvaren.Net.Implementation
                 // trimmed.
                 this._lastError = (((this._recvBuffer[2] << 8) & 0xff00) | (this._recvBuffer[3])).ToString() + 
                                 Encoding.ASCII.GetString(this._recvBuffer, 4, this._recvBuffer.Length - 5).Trim(new char[1]);
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError);
             }
         }
 
@@ -291,7 +290,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(SocketException ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }
         }
 
@@ -310,7 +309,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(SocketException ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }
         }
 
@@ -327,7 +326,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             catch(SocketException ex)
             {
-                throw new TelvarenCommunicationException(Cognex.Telvaren.Core.Strings.FileTransferError, ex);
+                throw new TelvarenCommunicationException(Cognex.Telvaren.Common.Strings.FileTransferError, ex);
             }
         }
     }

@@ -519,7 +519,7 @@ namespace Cognex.Telvaren.View.Implementation
             ITelvarenDynamicValue uiProperty = TelvarenDynamicValue.GetDynamicValue(item, uiPropertyName);
             if (uiProperty != null)
             {
-                TelvarenBindingOperations.SetBinding(item, uiProperty, dynamicValue); // Setup binding between view and data
+                TelvarenBindingOperations.SetBinding(item, uiProperty, dynamicValue, TelvarenBindingMode.OneWay); // Setup binding between view and data
                 if (setEnabled)
                 {
                     ITelvarenDynamicValue enabledProperty = TelvarenDynamicValue.GetDynamicValue(item, "Enabled");

@@ -12,10 +12,10 @@ using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.VisionView;
 using Cognex.Telvaren.VisionView.Controls;
-using Strings=Cognex.Telvaren.VisionView.Strings;
 
 namespace Cognex.Telvaren.PlugIn.Embedded.Focus
 {
+	using Strings=Cognex.Telvaren.VisionView.Strings;
 	public class FocusPlugIn : TelvarenPlugInBase
 	{
 		/// <summary>
