@@ -208,7 +208,7 @@ namespace Cognex.VisionView.Platform.Internal
             //retrieve the restore type
             var type = (info.FullRestore == 1) ?
                 RestoreEventArg.BackupType.RestoreAll :
-                RestoreEventArg.BackupType.BackupOnly;
+                RestoreEventArg.BackupType.RestoreWithoutNetwork;
 
             var args = new RestoreEventArg(location, type);
             RestoreEvent(this, args);

@@ -1,4 +1,4 @@
-namespace Cognex.Telvaren.Net.Implementation.Security
+namespace Cognex.VisionView.Platform
 {
     /// <summary>
     /// A user name and the password as the device keeps it (encrypted text).
