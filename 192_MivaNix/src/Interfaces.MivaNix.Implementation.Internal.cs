@@ -4,6 +4,10 @@ using System;
 
 namespace MivaNix.Implementation.Internal
 {
+    public interface IGraphicVisitor
+    {
+    }
+
     public interface IPolarizedShape : Cognex.Rbbt.IObject
     {
     }

@@ -12,6 +12,10 @@ namespace MivaNix
     {
     }
 
+    public interface IGraphicHighlight
+    {
+    }
+
     public interface IGraphicInteractive : Cognex.Rbbt.IObject
     {
     }

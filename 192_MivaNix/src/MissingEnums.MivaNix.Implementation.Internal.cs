@@ -23,4 +23,22 @@ namespace MivaNix.Implementation.Internal
         Closed = 0x1,
         Connected = 0x2,
     }
+
+    [Flags]
+    public enum GeneralContourDOFConstants
+    {
+        CanMove = 0x1,
+        GraphicSpaceRotation = 0x2,
+        GraphicSpaceScaling = 0x4,
+        GraphicSpaceTranslation = 0x8,
+        All = 0xF,
+    }
+
+    public enum GeneralContourDirectionAdornmentConstants
+    {
+    }
+
+    public enum GeneralContourVertexAdornmentConstants
+    {
+    }
 }

@@ -239,4 +239,165 @@ namespace MivaNix
     public enum VisionExceptionCodes
     {
     }
+
+    public enum CircularAnnulusSectionCenterArcAdornmentConstants
+    {
+    }
+
+    [Flags]
+    public enum CircularAnnulusSectionDOFConstants
+    {
+        AngleStartAndSpanDOF = 0x1,
+        CenterXYDOF = 0x2,
+        CommonDOF = 0x4,
+        RadialScaleDOF = 0x8,
+        All = 0xF,
+    }
+
+    public enum CircularAnnulusSectionDirectionAdornmentConstants
+    {
+    }
+
+    public enum CompositeShapeCompositionModeConstants
+    {
+    }
+
+    [Flags]
+    public enum CompositeShapeDOFConstants
+    {
+        GraphicSpaceRotation = 0x1,
+        GraphicSpaceScaling = 0x2,
+        GraphicSpaceSkew = 0x4,
+        GraphicSpaceTranslation = 0x8,
+        All = 0xF,
+    }
+
+    public enum CompositeShapeDirectionAdornmentConstants
+    {
+    }
+
+    public enum CoordinateAxesDOFConstants
+    {
+    }
+
+    public enum CoordinateAxesEndPointAdornmentConstants
+    {
+    }
+
+    public enum CoordinateAxesModeConstants
+    {
+    }
+
+    [Flags]
+    public enum EllipseDOFConstants
+    {
+        CenterTranslation = 0x1,
+        RadiusRotation = 0x2,
+        RadiusScaling = 0x4,
+        All = 0x7,
+    }
+
+    public enum EllipseDirectionAdornmentConstants
+    {
+    }
+
+    public enum EllipticalArcAdornmentConstants
+    {
+    }
+
+    public enum EllipticalArcDOFConstants
+    {
+    }
+
+    public enum EllipticalArcDirectionAdornmentConstants
+    {
+    }
+
+    public enum FontStyleConstants
+    {
+    }
+
+    public enum GraphicLabelAlignmentConstants
+    {
+    }
+
+    public enum GraphicLabelDOFConstants
+    {
+    }
+
+    public enum LineSegmentAdornmentConstants
+    {
+    }
+
+    [Flags]
+    public enum LineSegmentDOFConstants
+    {
+        None = 0,
+        BothAxes = 0x1,
+        EndX = 0x2,
+        Length = 0x4,
+        Position = 0x8,
+        StartX = 0x10,
+        All = 0x1F,
+    }
+
+    [Flags]
+    public enum PolygonDOFConstants
+    {
+        Position = 0x1,
+        VertexAddition = 0x2,
+        VertexTranslation = 0x4,
+        All = 0x7,
+    }
+
+    public enum PolygonFillConstants
+    {
+    }
+
+    public enum PolygonVertexAdornmentConstants
+    {
+    }
+
+    public enum PolygonVertexColorConstants
+    {
+    }
+
+    [Flags]
+    public enum RectangleAffineDOFConstants
+    {
+        CenterX = 0x1,
+        CenterY = 0x2,
+        Orientation = 0x4,
+        Position = 0x8,
+        Rotation = 0x10,
+        RotationSkew = 0x20,
+        Size = 0x40,
+        SizeX = 0x80,
+        SizeY = 0x100,
+        Skew = 0x200,
+        All = 0x3FF,
+    }
+
+    public enum RectangleAffineDirectionAdornmentConstants
+    {
+    }
+
+    [Flags]
+    public enum RectangleDOFConstants
+    {
+        AspectRatioAdjust = 0x1,
+        CenterX = 0x2,
+        CenterY = 0x4,
+        MinAdjust = 0x8,
+        Orientation = 0x10,
+        Position = 0x20,
+        Scaling = 0x40,
+        Size = 0x80,
+        SymmetricAdjust = 0x100,
+        All = 0x1FF,
+    }
+
+    public enum ImageConvertBayerTypeConstants
+    {
+    }
 }

@@ -1,0 +1,583 @@
+// Managed wrapper over the native CoordinateAxes of the vision library: every member forwards to
+// MivaNix.Core.ffi.dll through its handle, as the neighbour wrappers do (see MivaNix.Circle).
+using System;
+using System.Runtime.InteropServices;
+using Cognex.Rbbt.Interop;
+
+namespace MivaNix
+{
+  /// <summary>
+  /// Managed wrapper over one native CoordinateAxes.
+  /// </summary>
+  public sealed class CoordinateAxes : GraphicInteractiveBase, Cognex.Rbbt.IObject
+  {
+    private InteropHandle _interopHandle;
+
+    public override Cognex.Rbbt.Interop.IInteropHandle Handle { get { return _interopHandle; } }
+
+    public CoordinateAxes()
+    {
+      // The status is checked before the handle is wrapped, so no wrapper holds an invalid handle.
+      InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Construct_(out InstanceData result);
+      _result.ThrowIfError();
+      _interopHandle = new InteropHandle(result);
+    }
+    /// <summary>
+    /// Wraps a native object that already exists; no new native object is constructed.
+    /// </summary>
+    internal CoordinateAxes(InteropHandle handle)
+    {
+      _interopHandle = handle;
+    }
+    public override event EventHandler<ChangedEventArgs> Changed
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<ChangedEventArgs, InteropSupport.ChangedEvent>(Handle, 0L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 0L, value);
+      }
+    }
+    public override event EventHandler<DraggingEventArgs> Dragging
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<DraggingEventArgs, InteropSupport.DraggingEvent>(Handle, 1L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 1L, value);
+      }
+    }
+    public override event EventHandler<DraggingEventArgs> DraggingStopped
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<DraggingEventArgs, InteropSupport.DraggingStoppedEvent>(Handle, 2L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 2L, value);
+      }
+    }
+    public override GraphicChildren Children
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_Children(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetObject<GraphicChildren>(result);
+      }
+    }
+    public override Color32 Color
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_Color(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out Color32 result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_Color(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override Color32 FillColor
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_FillColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out Color32 result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_FillColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override Color32 DragColor
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_DragColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out Color32 result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_DragColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override GraphicLineStyleConstants DragLineStyle
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_DragLineStyle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out GraphicLineStyleConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_DragLineStyle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override int DragLineWidthInScreenPixels
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_DragLineWidthInScreenPixels(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_DragLineWidthInScreenPixels(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override GraphicDOFConstants GraphicDOFEnableBase
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_GraphicDOFEnableBase(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out GraphicDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_GraphicDOFEnableBase(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override bool Interactive
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_Interactive(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_Interactive(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override GraphicLineStyleConstants LineStyle
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_LineStyle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out GraphicLineStyleConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_LineStyle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override int LineWidthInScreenPixels
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_LineWidthInScreenPixels(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_LineWidthInScreenPixels(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override StandardCursorConstants MouseCursor
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_MouseCursor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out StandardCursorConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_MouseCursor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override IGraphicParentChild Parent
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_Parent(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetObject<IGraphicParentChild>(result);
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_Parent(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(value)).ThrowIfError();
+      }
+    }
+    public override bool Selected
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_Selected(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_Selected(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override Color32 SelectedColor
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_SelectedColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out Color32 result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_SelectedColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override GraphicLineStyleConstants SelectedLineStyle
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_SelectedLineStyle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out GraphicLineStyleConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_SelectedLineStyle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override int SelectedLineWidthInScreenPixels
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_SelectedLineWidthInScreenPixels(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_SelectedLineWidthInScreenPixels(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override string TipText
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_TipText(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_TipText(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override bool Visible
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_Visible(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_Visible(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override string SelectedSpaceName
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_SelectedSpaceName(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CoordinateAxes_Set_SelectedSpaceName(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public override IGraphic CopyBase(CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_CopyBase_0_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<IGraphic>(result);
+    }
+    public override ITransform2D GetParentFromChildTransform()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_GetParentFromChildTransform_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<ITransform2D>(result);
+    }
+    public override int ChangedEventSuspended
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_Get_ChangedEventSuspended(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public override void ResumeAndRaiseChangedEvent()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CoordinateAxes_ResumeAndRaiseChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
+    }
+    public override void SuspendChangedEvent()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CoordinateAxes_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
+    }
+    public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_GetTypeMeta_const_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<global::MivaNix.Meta.TypeMeta>(result);
+    }
+    public override string ToString()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      // The text comes from the native object, so it reflects the native state at the time of the call.
+      InstanceData _result = InteropSupport.MivaNix_CoordinateAxes_ToString_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+    }
+    public override int GetHashCode()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      // Wrappers over the same native object hash alike: the hash is the native address.
+      return Handle.Address.GetHashCode();
+    }
+    public override bool Equals(object obj)
+    {
+      if (obj == null) return false;
+      else return obj.GetHashCode() == GetHashCode();
+    }
+    public static bool operator ==(CoordinateAxes a, CoordinateAxes b)
+    {
+      if ((object)a == null) return (object)b == null;
+      else return a.Equals(b);
+    }
+    public static bool operator !=(CoordinateAxes a, CoordinateAxes b)
+    {
+      return !(a == b);
+    }
+    class InteropSupport
+    {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Construct_(out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_Children(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_Color(IntPtr instance, out Color32 _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_Color(IntPtr instance, Color32 value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_FillColor(IntPtr instance, out Color32 _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_FillColor(IntPtr instance, Color32 value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_DragColor(IntPtr instance, out Color32 _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_DragColor(IntPtr instance, Color32 value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_DragLineStyle(IntPtr instance, out GraphicLineStyleConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_DragLineStyle(IntPtr instance, GraphicLineStyleConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_DragLineWidthInScreenPixels(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_DragLineWidthInScreenPixels(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_GraphicDOFEnableBase(IntPtr instance, out GraphicDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_GraphicDOFEnableBase(IntPtr instance, GraphicDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_Interactive(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_Interactive(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_LineStyle(IntPtr instance, out GraphicLineStyleConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_LineStyle(IntPtr instance, GraphicLineStyleConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_LineWidthInScreenPixels(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_LineWidthInScreenPixels(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_MouseCursor(IntPtr instance, out StandardCursorConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_MouseCursor(IntPtr instance, StandardCursorConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_Parent(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_Parent(IntPtr instance, IntPtr value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_Selected(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_Selected(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_SelectedColor(IntPtr instance, out Color32 _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_SelectedColor(IntPtr instance, Color32 value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_SelectedLineStyle(IntPtr instance, out GraphicLineStyleConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_SelectedLineStyle(IntPtr instance, GraphicLineStyleConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_SelectedLineWidthInScreenPixels(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_SelectedLineWidthInScreenPixels(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_TipText(IntPtr instance, out IntPtr _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_TipText(IntPtr instance, [MarshalAs(UnmanagedType.LPUTF8Str)] string value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_Visible(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_Visible(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_SelectedSpaceName(IntPtr instance, out IntPtr _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Set_SelectedSpaceName(IntPtr instance, [MarshalAs(UnmanagedType.LPUTF8Str)] string value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_CopyBase_0_MivaNix_CopyShapeConstants(IntPtr instance, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_GetParentFromChildTransform_(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_Get_ChangedEventSuspended(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_ResumeAndRaiseChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_ToString_(IntPtr instance, out IntPtr _OutResult_);
+      public delegate void CoordinateAxesChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_ChangedEvent_Subscribe(IntPtr instance, long subscriberId, CoordinateAxesChangedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_ChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class ChangedEvent : InteropEventHandler<ChangedEventArgs>
+      {
+        private CoordinateAxesChangedEventCallback callback;
+        public ChangedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<ChangedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_CoordinateAxes_ChangedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_CoordinateAxes_ChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void CoordinateAxesDraggingEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_DraggingEvent_Subscribe(IntPtr instance, long subscriberId, CoordinateAxesDraggingEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_DraggingEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class DraggingEvent : InteropEventHandler<DraggingEventArgs>
+      {
+        private CoordinateAxesDraggingEventCallback callback;
+        public DraggingEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<DraggingEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_CoordinateAxes_DraggingEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_CoordinateAxes_DraggingEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void CoordinateAxesDraggingStoppedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_DraggingStoppedEvent_Subscribe(IntPtr instance, long subscriberId, CoordinateAxesDraggingStoppedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CoordinateAxes_DraggingStoppedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class DraggingStoppedEvent : InteropEventHandler<DraggingEventArgs>
+      {
+        private CoordinateAxesDraggingStoppedEventCallback callback;
+        public DraggingStoppedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<DraggingEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_CoordinateAxes_DraggingStoppedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_CoordinateAxes_DraggingStoppedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+    }
+  }
+}

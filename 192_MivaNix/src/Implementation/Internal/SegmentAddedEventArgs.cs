@@ -1,0 +1,59 @@
+// Managed wrapper over the native SegmentAddedEventArgs of the vision library: every member forwards to
+// MivaNix.Core.ffi.dll through its handle, as the neighbour wrappers do (see MivaNix.Circle).
+using System;
+using System.Runtime.InteropServices;
+using Cognex.Rbbt.Interop;
+
+namespace MivaNix.Implementation.Internal
+{
+  /// <summary>
+  /// Managed wrapper over one native SegmentAddedEventArgs.
+  /// </summary>
+  public sealed class SegmentAddedEventArgs : EventArgs, Cognex.Rbbt.IObject
+  {
+    private InteropHandle _interopHandle;
+
+    public override Cognex.Rbbt.Interop.IInteropHandle Handle { get { return _interopHandle; } }
+
+    /// <summary>
+    /// Wraps a native object that already exists; no new native object is constructed.
+    /// </summary>
+    internal SegmentAddedEventArgs(InteropHandle handle)
+    {
+      _interopHandle = handle;
+    }
+    public override string ToString()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      // The text comes from the native object, so it reflects the native state at the time of the call.
+      InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_SegmentAddedEventArgs_ToString_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+    }
+    public override int GetHashCode()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      // Wrappers over the same native object hash alike: the hash is the native address.
+      return Handle.Address.GetHashCode();
+    }
+    public override bool Equals(object obj)
+    {
+      if (obj == null) return false;
+      else return obj.GetHashCode() == GetHashCode();
+    }
+    public static bool operator ==(SegmentAddedEventArgs a, SegmentAddedEventArgs b)
+    {
+      if ((object)a == null) return (object)b == null;
+      else return a.Equals(b);
+    }
+    public static bool operator !=(SegmentAddedEventArgs a, SegmentAddedEventArgs b)
+    {
+      return !(a == b);
+    }
+    class InteropSupport
+    {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_SegmentAddedEventArgs_ToString_(IntPtr instance, out IntPtr _OutResult_);
+    }
+  }
+}
