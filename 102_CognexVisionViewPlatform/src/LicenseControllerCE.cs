@@ -9,12 +9,14 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using ITelvarenApplicationPresenter = Cognex.Telvaren.ApplicationPresenter.ITelvarenApplicationPresenter;
+using ITelvarenApplicationPresenter = Cognex.VisionView.Platform.ITelvarenApplicationPresenter;
 using TelvarenPlatformServices = Cognex.Telvaren.ComponentModel.TelvarenPlatformServices;
 using ILicensedApplicationService = Cognex.VisionView.Platform.Services.ILicensedApplicationService;
 
 namespace Cognex.VisionView.Platform
 {
+    // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
+    using Cognex.VisionView.Platform.Properties;
     public class LicenseControllerCE : LicenseController, ILicensedApplicationService, INotifyPropertyChanged
     {
         public class EmbeddedException : LicenseController.Exception

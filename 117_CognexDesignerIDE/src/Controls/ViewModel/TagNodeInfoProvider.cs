@@ -5,7 +5,6 @@ using System.Windows.Media;
 using Cognex.Designer.Controls;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.Editor.Watch;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Internal;
@@ -99,8 +98,8 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                     }, 
                     o =>
                     {
-                        // Find References is enabled only while in online mode.
-                        return Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Online;
+                        // Find References is enabled only while in run mode.
+                        return Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Run;
                     })
                 },
             };

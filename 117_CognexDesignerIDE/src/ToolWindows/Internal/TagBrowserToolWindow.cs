@@ -5,7 +5,6 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Editor.Modes;
-    using Cognex.Designer.Editor.Register;
     using Cognex.Designer.IDE.Controls.ViewModel;
     using Cognex.Designer.UI.Utils;
 
@@ -71,8 +70,8 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         /// <param name="args">The development environment mode changed event arguments.</param>
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
-            // Disabled only in Online mode; any other mode enables it again.
-            this.IsEnabled = args.Mode != DevEnvMode.Online;
+            // Disabled only in Run mode; any other mode enables it again.
+            this.IsEnabled = args.Mode != DevEnvMode.Run;
         }
 
         private void TagBrowserToolWindow_Loaded(object sender, System.Windows.RoutedEventArgs e)
