@@ -812,7 +812,7 @@ namespace MivaNix
   }
   //===================================================================================================
   //
-  //  MivaNix.StringCollection Interop Methods
+  //  Vision.StringCollection Interop Methods
   //
   //===================================================================================================
   partial class StringCollection
@@ -829,7 +829,7 @@ namespace MivaNix
 
       //===================================================================================================
       //
-      //  MivaNix.StringCollection Interop Constructors
+      //  Vision.StringCollection Interop Constructors
       //
       //===================================================================================================
       [DllImport(DllName, EntryPoint = "MivaNix_StringCollection_Construct_")]
@@ -895,7 +895,7 @@ namespace MivaNix
 
       //===================================================================================================
       //
-      // MivaNix.StringCollection Interop Static Member Accessors
+      // Vision.StringCollection Interop Static Member Accessors
       //
       //===================================================================================================
       [DllImport(DllName, EntryPoint = "MivaNix_StringCollection_Member_Get_SfItem")]

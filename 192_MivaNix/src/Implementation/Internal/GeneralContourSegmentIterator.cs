@@ -406,7 +406,7 @@ namespace MivaNix.Implementation.Internal
         /// <remarks>
         /// <para> If the distance unit is not set, this read-only property return value is in pixel when the
         /// contour that contains this line segment is a <see cref="GeneralContour.RenderProperties"/>; otherwise you must set
-        /// the distance unit (using <see cref="MivaNix.Calibration.SetPixelDistanceUnit"/>) first before accessing the property to
+        /// the distance unit (using <see cref="Vision.Calibration.SetPixelDistanceUnit"/>) first before accessing the property to
         /// get the segment length in the unit of distance. </para>
         /// </remarks>
         public double Length
