@@ -6,6 +6,7 @@ namespace MivaNix
 {
     public interface IDiamondGraphicShape
     {
+        string SelectedSpaceName { get; set; }
     }
 
     public interface IGraphic
@@ -86,6 +87,15 @@ namespace MivaNix
 
     public interface IShape
     {
+        double DistanceToPoint(double x, double y);
+
+        Rectangle EnclosingRectangle(CopyShapeConstants copyFlags);
+
+        void FitToBoundingBox(Rectangle boundingRectangle);
+
+        void FitToImage(IImage image, double xScale, double yScale);
+
+        IShape Map(ITransform2D transform, CopyShapeConstants copyFlags);
     }
 
     public interface ITransform2D : Cognex.Rbbt.IObject

@@ -9,7 +9,7 @@ namespace MivaNix
   /// <summary>
   /// Managed wrapper over one native Polygon.
   /// </summary>
-  public sealed class Polygon : GraphicInteractiveBase, IRegion, IShape, Cognex.Rbbt.IObject
+  public sealed class Polygon : GraphicInteractiveBase, IRegion, Cognex.Rbbt.IObject
   {
     private InteropHandle _interopHandle;
 

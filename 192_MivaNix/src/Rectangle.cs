@@ -385,6 +385,37 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_Rectangle_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public double DistanceToPoint(double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Rectangle_DistanceToPoint_0_double_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public Rectangle EnclosingRectangle(CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Rectangle_EnclosingRectangle_0_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<Rectangle>(result);
+    }
+    public void FitToBoundingBox(Rectangle boundingRectangle)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Rectangle_FitToBoundingBox_0_const_MivaNix_Rectangle_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(boundingRectangle)).ThrowIfError();
+    }
+    public void FitToImage(IImage image, double xScale, double yScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Rectangle_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(image), xScale, yScale).ThrowIfError();
+    }
+    public IShape Map(ITransform2D transform, CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Rectangle_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(transform), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -508,6 +539,16 @@ namespace MivaNix
       public extern static InstanceData MivaNix_Rectangle_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Rectangle_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Rectangle_DistanceToPoint_0_double_1_double(IntPtr instance, double x, double y, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Rectangle_EnclosingRectangle_0_MivaNix_CopyShapeConstants(IntPtr instance, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Rectangle_FitToBoundingBox_0_const_MivaNix_Rectangle_ref_(IntPtr instance, IntPtr boundingRectangle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Rectangle_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Rectangle_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Rectangle_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
