@@ -416,6 +416,31 @@ namespace MivaNix
       _result.ThrowIfError();
       return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
     }
+    public CircularAnnulusSectionDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CircularAnnulusSection_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out CircularAnnulusSectionDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CircularAnnulusSection_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void GetCenterRadiusAngleStartAngleSpanRadialScale(ref double centerX, ref double centerY, ref double radius, ref double rotationAngle, ref double startAngle, ref double spanAngle, ref double radialScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CircularAnnulusSection_GetCenterRadiusAngleStartAngleSpanRadialScale_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref__5_double_ref__6_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), ref centerX, ref centerY, ref radius, ref rotationAngle, ref startAngle, ref spanAngle, ref radialScale).ThrowIfError();
+    }
+    public void SetCenterRadiusAngleStartAngleSpanRadialScale(double centerX, double centerY, double radius, double rotationAngle, double startAngle, double spanAngle, double radialScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CircularAnnulusSection_SetCenterRadiusAngleStartAngleSpanRadialScale_0_double_1_double_2_double_3_double_4_double_5_double_6_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), centerX, centerY, radius, rotationAngle, startAngle, spanAngle, radialScale).ThrowIfError();
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -549,6 +574,14 @@ namespace MivaNix
       public extern static InstanceData MivaNix_CircularAnnulusSection_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_CircularAnnulusSection_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_Get_GraphicDOFEnable(IntPtr instance, out CircularAnnulusSectionDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_Set_GraphicDOFEnable(IntPtr instance, CircularAnnulusSectionDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_GetCenterRadiusAngleStartAngleSpanRadialScale_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref__5_double_ref__6_double_ref_(IntPtr instance, ref double centerX, ref double centerY, ref double radius, ref double rotationAngle, ref double startAngle, ref double spanAngle, ref double radialScale);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_SetCenterRadiusAngleStartAngleSpanRadialScale_0_double_1_double_2_double_3_double_4_double_5_double_6_double(IntPtr instance, double centerX, double centerY, double radius, double rotationAngle, double startAngle, double spanAngle, double radialScale);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_CircularAnnulusSection_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

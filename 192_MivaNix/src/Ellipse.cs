@@ -416,6 +416,31 @@ namespace MivaNix
       _result.ThrowIfError();
       return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
     }
+    public EllipseDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Ellipse_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out EllipseDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Ellipse_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void GetCenterXYRadiusXYRotation(ref double centerX, ref double centerY, ref double radiusX, ref double radiusY, ref double rotation)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Ellipse_GetCenterXYRadiusXYRotation_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), ref centerX, ref centerY, ref radiusX, ref radiusY, ref rotation).ThrowIfError();
+    }
+    public void SetCenterXYRadiusXYRotation(double centerX, double centerY, double radiusX, double radiusY, double rotation)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Ellipse_SetCenterXYRadiusXYRotation_0_double_1_double_2_double_3_double_4_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), centerX, centerY, radiusX, radiusY, rotation).ThrowIfError();
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -549,6 +574,14 @@ namespace MivaNix
       public extern static InstanceData MivaNix_Ellipse_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Ellipse_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Ellipse_Get_GraphicDOFEnable(IntPtr instance, out EllipseDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Ellipse_Set_GraphicDOFEnable(IntPtr instance, EllipseDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Ellipse_GetCenterXYRadiusXYRotation_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref_(IntPtr instance, ref double centerX, ref double centerY, ref double radiusX, ref double radiusY, ref double rotation);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Ellipse_SetCenterXYRadiusXYRotation_0_double_1_double_2_double_3_double_4_double(IntPtr instance, double centerX, double centerY, double radiusX, double radiusY, double rotation);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Ellipse_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -385,6 +385,111 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_GraphicLabel_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public double X
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_X(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_X(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double Y
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_Y(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_Y(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double Rotation
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_Rotation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_Rotation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public string Text
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_Text(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_Text(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public GraphicLabelAlignmentConstants Alignment
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_Alignment(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out GraphicLabelAlignmentConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_Alignment(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public Color32 BackgroundColor
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_BackgroundColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out Color32 result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_BackgroundColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public Color32 SelectedBackgroundColor
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_GraphicLabel_Get_SelectedBackgroundColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out Color32 result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_GraphicLabel_Set_SelectedBackgroundColor(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -508,6 +613,34 @@ namespace MivaNix
       public extern static InstanceData MivaNix_GraphicLabel_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_GraphicLabel_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_X(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_X(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_Y(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_Y(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_Rotation(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_Rotation(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_Text(IntPtr instance, out IntPtr _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_Text(IntPtr instance, [MarshalAs(UnmanagedType.LPUTF8Str)] string value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_Alignment(IntPtr instance, out GraphicLabelAlignmentConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_Alignment(IntPtr instance, GraphicLabelAlignmentConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_BackgroundColor(IntPtr instance, out Color32 _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_BackgroundColor(IntPtr instance, Color32 value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Get_SelectedBackgroundColor(IntPtr instance, out Color32 _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_GraphicLabel_Set_SelectedBackgroundColor(IntPtr instance, Color32 value);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_GraphicLabel_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

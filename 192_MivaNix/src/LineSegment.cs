@@ -416,6 +416,161 @@ namespace MivaNix
       _result.ThrowIfError();
       return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
     }
+    public double StartX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_StartX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_StartX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double StartY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_StartY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_StartY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double EndX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_EndX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_EndX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double EndY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_EndY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_EndY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double Length
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_Length(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_Length(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double Rotation
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_Rotation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_Rotation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public LineSegmentDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out LineSegmentDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public LineSegmentAdornmentConstants StartPointAdornment
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_StartPointAdornment(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out LineSegmentAdornmentConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_StartPointAdornment(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public LineSegmentAdornmentConstants EndPointAdornment
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_LineSegment_Get_EndPointAdornment(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out LineSegmentAdornmentConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_LineSegment_Set_EndPointAdornment(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void GetStartEnd(out double startX, out double startY, out double endX, out double endY)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_LineSegment_GetStartEnd_0_double_ref__1_double_ref__2_double_ref__3_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out startX, out startY, out endX, out endY).ThrowIfError();
+    }
+    public void GetStartLengthRotation(out double startX, out double startY, out double length, out double rotation)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_LineSegment_GetStartLengthRotation_0_double_ref__1_double_ref__2_double_ref__3_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out startX, out startY, out length, out rotation).ThrowIfError();
+    }
+    public void SetStartLengthRotation(double startX, double startY, double length, double rotation)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_LineSegment_SetStartLengthRotation_0_double_1_double_2_double_3_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startX, startY, length, rotation).ThrowIfError();
+    }
+    public void SetStartEnd(double startX, double startY, double endX, double endY)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_LineSegment_SetStartEnd_0_double_1_double_2_double_3_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startX, startY, endX, endY).ThrowIfError();
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -549,6 +704,50 @@ namespace MivaNix
       public extern static InstanceData MivaNix_LineSegment_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_LineSegment_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_StartX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_StartX(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_StartY(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_StartY(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_EndX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_EndX(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_EndY(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_EndY(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_Length(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_Length(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_Rotation(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_Rotation(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_GraphicDOFEnable(IntPtr instance, out LineSegmentDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_GraphicDOFEnable(IntPtr instance, LineSegmentDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_StartPointAdornment(IntPtr instance, out LineSegmentAdornmentConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_StartPointAdornment(IntPtr instance, LineSegmentAdornmentConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Get_EndPointAdornment(IntPtr instance, out LineSegmentAdornmentConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_Set_EndPointAdornment(IntPtr instance, LineSegmentAdornmentConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_GetStartEnd_0_double_ref__1_double_ref__2_double_ref__3_double_ref_(IntPtr instance, out double startX, out double startY, out double endX, out double endY);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_GetStartLengthRotation_0_double_ref__1_double_ref__2_double_ref__3_double_ref_(IntPtr instance, out double startX, out double startY, out double length, out double rotation);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_SetStartLengthRotation_0_double_1_double_2_double_3_double(IntPtr instance, double startX, double startY, double length, double rotation);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_LineSegment_SetStartEnd_0_double_1_double_2_double_3_double(IntPtr instance, double startX, double startY, double endX, double endY);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_LineSegment_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

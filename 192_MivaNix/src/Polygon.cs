@@ -385,6 +385,109 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_Polygon_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public int NumVertices
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Polygon_Get_NumVertices(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Polygon_Set_NumVertices(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public int HighlightIndex
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Polygon_Get_HighlightIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Polygon_Set_HighlightIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public PolygonDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Polygon_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out PolygonDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Polygon_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void AddVertex(double x, double y, int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_AddVertex_0_double_1_double_2_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, index).ThrowIfError();
+    }
+    public void RemoveVertex(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_RemoveVertex_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index).ThrowIfError();
+    }
+    public void GetVertex(int index, out double x, out double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_GetVertex_0_int32_t_1_double_ref__2_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out x, out y).ThrowIfError();
+    }
+    public double GetVertexX(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_GetVertexX_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public double GetVertexY(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_GetVertexY_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public void SetVertex(int index, double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_SetVertex_0_int32_t_1_double_2_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, x, y).ThrowIfError();
+    }
+    public void SetVertexX(int index, double x)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_SetVertexX_0_int32_t_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, x).ThrowIfError();
+    }
+    public void SetVertexY(int index, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_SetVertexY_0_int32_t_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, y).ThrowIfError();
+    }
+    public int NearestVertex(double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_NearestVertex_0_double_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, out int result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public Vect2Collection GetVertices()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_GetVertices_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<Vect2Collection>(result);
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -508,6 +611,38 @@ namespace MivaNix
       public extern static InstanceData MivaNix_Polygon_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Get_NumVertices(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Set_NumVertices(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Get_HighlightIndex(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Set_HighlightIndex(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Get_GraphicDOFEnable(IntPtr instance, out PolygonDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Set_GraphicDOFEnable(IntPtr instance, PolygonDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_AddVertex_0_double_1_double_2_int32_t(IntPtr instance, double x, double y, int index);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_RemoveVertex_0_int32_t(IntPtr instance, int index);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertex_0_int32_t_1_double_ref__2_double_ref_(IntPtr instance, int index, out double x, out double y);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertexX_0_int32_t(IntPtr instance, int index, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertexY_0_int32_t(IntPtr instance, int index, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_SetVertex_0_int32_t_1_double_2_double(IntPtr instance, int index, double x, double y);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_SetVertexX_0_int32_t_1_double(IntPtr instance, int index, double x);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_SetVertexY_0_int32_t_1_double(IntPtr instance, int index, double y);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_NearestVertex_0_double_1_double(IntPtr instance, double x, double y, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertices_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

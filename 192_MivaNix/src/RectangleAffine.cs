@@ -416,6 +416,250 @@ namespace MivaNix
       _result.ThrowIfError();
       return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
     }
+    public double CenterX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CenterX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CenterX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CenterY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CenterY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CenterY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CornerOriginX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CornerOriginX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CornerOriginX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CornerOriginY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CornerOriginY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CornerOriginY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CornerXX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CornerXX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CornerXX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CornerXY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CornerXY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CornerXY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CornerYX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CornerYX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CornerYX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double CornerYY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_CornerYY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_CornerYY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double Rotation
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_Rotation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_Rotation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double SideXLength
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_SideXLength(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_SideXLength(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double SideYLength
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_SideYLength(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_SideYLength(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public double Skew
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_Skew(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_Skew(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public RectangleAffineDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out RectangleAffineDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_RectangleAffine_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void GetOriginLengthsRotationSkew(out double originX, out double originY, out double sideXLength, out double sideYLength, out double rotation, out double skew)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_GetOriginLengthsRotationSkew_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref__5_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out originX, out originY, out sideXLength, out sideYLength, out rotation, out skew).ThrowIfError();
+    }
+    public void SetOriginLengthsRotationSkew(double originX, double originY, double sideXLength, double sideYLength, double rotation, double skew)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_SetOriginLengthsRotationSkew_0_double_1_double_2_double_3_double_4_double_5_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), originX, originY, sideXLength, sideYLength, rotation, skew).ThrowIfError();
+    }
+    public void SetCenterLengthsRotationSkew(double centerX, double centerY, double sideXLength, double sideYLength, double rotation, double skew)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_SetCenterLengthsRotationSkew_0_double_1_double_2_double_3_double_4_double_5_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), centerX, centerY, sideXLength, sideYLength, rotation, skew).ThrowIfError();
+    }
+    public void SetOriginCornerXCornerY(double originX, double originY, double cornerXX, double cornerXY, double cornerYX, double cornerYY)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_SetOriginCornerXCornerY_0_double_1_double_2_double_3_double_4_double_5_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), originX, originY, cornerXX, cornerXY, cornerYX, cornerYY).ThrowIfError();
+    }
+    public void GetXYWidthHeight(out double x, out double y, out double width, out double height)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_GetXYWidthHeight_0_double_ref__1_double_ref__2_double_ref__3_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out x, out y, out width, out height).ThrowIfError();
+    }
+    public void SetXYWidthHeight(double x, double y, double width, double height)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_SetXYWidthHeight_0_double_1_double_2_double_3_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, width, height).ThrowIfError();
+    }
+    public RectangleAffine Copy(CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_RectangleAffine_Copy_0_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<RectangleAffine>(result);
+    }
+    public RectangleAffine MapLinear(Transform2DLinear transform, CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_RectangleAffine_MapLinear_0_const_MivaNix_Transform2DLinear_ref__1_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(transform), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<RectangleAffine>(result);
+    }
+    public void SetFromRectangle(Rectangle rectangle)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_RectangleAffine_SetFromRectangle_0_const_MivaNix_Rectangle_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(rectangle)).ThrowIfError();
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -549,6 +793,76 @@ namespace MivaNix
       public extern static InstanceData MivaNix_RectangleAffine_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_RectangleAffine_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CenterX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CenterX(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CenterY(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CenterY(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CornerOriginX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CornerOriginX(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CornerOriginY(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CornerOriginY(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CornerXX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CornerXX(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CornerXY(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CornerXY(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CornerYX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CornerYX(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_CornerYY(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_CornerYY(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_Rotation(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_Rotation(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_SideXLength(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_SideXLength(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_SideYLength(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_SideYLength(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_Skew(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_Skew(IntPtr instance, double value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Get_GraphicDOFEnable(IntPtr instance, out RectangleAffineDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Set_GraphicDOFEnable(IntPtr instance, RectangleAffineDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_GetOriginLengthsRotationSkew_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref__5_double_ref_(IntPtr instance, out double originX, out double originY, out double sideXLength, out double sideYLength, out double rotation, out double skew);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_SetOriginLengthsRotationSkew_0_double_1_double_2_double_3_double_4_double_5_double(IntPtr instance, double originX, double originY, double sideXLength, double sideYLength, double rotation, double skew);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_SetCenterLengthsRotationSkew_0_double_1_double_2_double_3_double_4_double_5_double(IntPtr instance, double centerX, double centerY, double sideXLength, double sideYLength, double rotation, double skew);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_SetOriginCornerXCornerY_0_double_1_double_2_double_3_double_4_double_5_double(IntPtr instance, double originX, double originY, double cornerXX, double cornerXY, double cornerYX, double cornerYY);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_GetXYWidthHeight_0_double_ref__1_double_ref__2_double_ref__3_double_ref_(IntPtr instance, out double x, out double y, out double width, out double height);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_SetXYWidthHeight_0_double_1_double_2_double_3_double(IntPtr instance, double x, double y, double width, double height);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_Copy_0_MivaNix_CopyShapeConstants(IntPtr instance, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_MapLinear_0_const_MivaNix_Transform2DLinear_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_RectangleAffine_SetFromRectangle_0_const_MivaNix_Rectangle_ref_(IntPtr instance, IntPtr rectangle);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_RectangleAffine_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -117,6 +117,161 @@ namespace MivaNix.ResultLimit
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public double RunningMean
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RunningMean(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public double RunningStandardDeviation
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RunningStandardDeviation(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public double RunningMinValue
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RunningMinValue(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public double RunningMaxValue
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RunningMaxValue(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public int RunningNumSamples
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RunningNumSamples(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public bool CurrentValueIsInvalid
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_CurrentValueIsInvalid(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public bool RejectLowLimitEnabled
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RejectLowLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Set_RejectLowLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public bool WarnLowLimitEnabled
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_WarnLowLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Set_WarnLowLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public bool WarnHighLimitEnabled
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_WarnHighLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Set_WarnHighLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public bool RejectHighLimitEnabled
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Get_RejectHighLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_Set_RejectHighLimitEnabled(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public int GetBufferedNumSamples(int startIndex, int numSamples)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_GetBufferedNumSamples_0_int32_t_1_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startIndex, numSamples, out int result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public double GetBufferedMean(int startIndex, int numSamples)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_GetBufferedMean_0_int32_t_1_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startIndex, numSamples, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public double GetBufferedStandardDeviation(int startIndex, int numSamples)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_GetBufferedStandardDeviation_0_int32_t_1_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startIndex, numSamples, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public double GetBufferedMinValue(int startIndex, int numSamples)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_GetBufferedMinValue_0_int32_t_1_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startIndex, numSamples, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public double GetBufferedMaxValue(int startIndex, int numSamples)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitChannel_GetBufferedMaxValue_0_int32_t_1_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), startIndex, numSamples, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -172,6 +327,44 @@ namespace MivaNix.ResultLimit
       public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RunningMean(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RunningStandardDeviation(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RunningMinValue(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RunningMaxValue(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RunningNumSamples(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_CurrentValueIsInvalid(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RejectLowLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Set_RejectLowLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_WarnLowLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Set_WarnLowLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_WarnHighLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Set_WarnHighLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Get_RejectHighLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_Set_RejectHighLimitEnabled(IntPtr instance, [MarshalAs(UnmanagedType.I1)] bool value);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_GetBufferedNumSamples_0_int32_t_1_int32_t(IntPtr instance, int startIndex, int numSamples, out int _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_GetBufferedMean_0_int32_t_1_int32_t(IntPtr instance, int startIndex, int numSamples, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_GetBufferedStandardDeviation_0_int32_t_1_int32_t(IntPtr instance, int startIndex, int numSamples, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_GetBufferedMinValue_0_int32_t_1_int32_t(IntPtr instance, int startIndex, int numSamples, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_GetBufferedMaxValue_0_int32_t_1_int32_t(IntPtr instance, int startIndex, int numSamples, out double _OutResult_);
       [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_ResultLimit_ResultLimitChannel_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

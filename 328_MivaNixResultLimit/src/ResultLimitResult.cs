@@ -22,6 +22,36 @@ namespace MivaNix.ResultLimit
     {
       _interopHandle = handle;
     }
+    public double CurrentValue
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitResult_Get_CurrentValue(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public bool CurrentValueIsInvalid
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitResult_Get_CurrentValueIsInvalid(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out bool result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public ResultLimitToleranceStatusConstants ToleranceStatus
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_ResultLimit_ResultLimitResult_Get_ToleranceStatus(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out ResultLimitToleranceStatusConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -59,6 +89,12 @@ namespace MivaNix.ResultLimit
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitResult_Get_CurrentValue(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitResult_Get_CurrentValueIsInvalid(IntPtr instance, [MarshalAs(UnmanagedType.I1)] out bool _OutResult_);
+      [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_ResultLimit_ResultLimitResult_Get_ToleranceStatus(IntPtr instance, out ResultLimitToleranceStatusConstants _OutResult_);
       [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_ResultLimit_ResultLimitResult_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.ResultLimit.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -22,6 +22,36 @@ namespace MivaNix.MiroDor
     {
       _interopHandle = handle;
     }
+    public MivaNix.RectangleAffine BoundingRectangle
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRCharacterResult_Get_BoundingRectangle(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetObject<MivaNix.RectangleAffine>(result);
+      }
+    }
+    public OCRCharacterClassResultCollection ClassScores
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRCharacterResult_Get_ClassScores(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetObject<OCRCharacterClassResultCollection>(result);
+      }
+    }
+    public double BackgroundScore
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRCharacterResult_Get_BackgroundScore(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -59,6 +89,12 @@ namespace MivaNix.MiroDor
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRCharacterResult_Get_BoundingRectangle(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRCharacterResult_Get_ClassScores(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRCharacterResult_Get_BackgroundScore(IntPtr instance, out double _OutResult_);
       [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_MiroDor_OCRCharacterResult_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -22,6 +22,46 @@ namespace MivaNix.MiroDor
     {
       _interopHandle = handle;
     }
+    public OCRCharacterResultCollection CharacterResults
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRResult_Get_CharacterResults(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetObject<OCRCharacterResultCollection>(result);
+      }
+    }
+    public OCRLineCollection Lines
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRResult_Get_Lines(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetObject<OCRLineCollection>(result);
+      }
+    }
+    public string MatchingPattern
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRResult_Get_MatchingPattern(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+      }
+    }
+    public string ResultString
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRResult_Get_ResultString(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out IntPtr result);
+        _result.ThrowIfError();
+        return global::Cognex.Rbbt.Interop.Conversion.GetString(result);
+      }
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -59,6 +99,14 @@ namespace MivaNix.MiroDor
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRResult_Get_CharacterResults(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRResult_Get_Lines(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRResult_Get_MatchingPattern(IntPtr instance, out IntPtr _OutResult_);
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRResult_Get_ResultString(IntPtr instance, out IntPtr _OutResult_);
       [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_MiroDor_OCRResult_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -22,6 +22,16 @@ namespace MivaNix.MiroDor
     {
       _interopHandle = handle;
     }
+    public double TrainingDuration
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_MiroDor_OCRTrainingResult_Get_TrainingDuration(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -59,6 +69,8 @@ namespace MivaNix.MiroDor
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_MiroDor_OCRTrainingResult_Get_TrainingDuration(IntPtr instance, out double _OutResult_);
       [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_MiroDor_OCRTrainingResult_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.DraraRex.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
