@@ -71,6 +71,62 @@ namespace MivaNix
         EventManager.Unsubscribe(Handle, 2L, value);
       }
     }
+    public event EventHandler<BulkChangedEventArgs> BulkChanged
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<BulkChangedEventArgs, InteropSupport.BulkChangedEvent>(Handle, 3L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 3L, value);
+      }
+    }
+    public event EventHandler<VertexAddedEventArgs> VertexAdded
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<VertexAddedEventArgs, InteropSupport.VertexAddedEvent>(Handle, 4L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 4L, value);
+      }
+    }
+    public event EventHandler<VertexChangedEventArgs> VertexChanged
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<VertexChangedEventArgs, InteropSupport.VertexChangedEvent>(Handle, 5L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 5L, value);
+      }
+    }
+    public event EventHandler<VertexRemovedEventArgs> VertexRemoved
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<VertexRemovedEventArgs, InteropSupport.VertexRemovedEvent>(Handle, 6L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 6L, value);
+      }
+    }
     public override GraphicChildren Children
     {
       get
@@ -711,6 +767,94 @@ namespace MivaNix
         protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
         {
           InteropSupport.MivaNix_Polygon_DraggingStoppedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonBulkChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_BulkChangedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonBulkChangedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_BulkChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class BulkChangedEvent : InteropEventHandler<BulkChangedEventArgs>
+      {
+        private PolygonBulkChangedEventCallback callback;
+        public BulkChangedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<BulkChangedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_BulkChangedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_BulkChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonVertexAddedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexAddedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonVertexAddedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexAddedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class VertexAddedEvent : InteropEventHandler<VertexAddedEventArgs>
+      {
+        private PolygonVertexAddedEventCallback callback;
+        public VertexAddedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<VertexAddedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_VertexAddedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_VertexAddedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonVertexChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexChangedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonVertexChangedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class VertexChangedEvent : InteropEventHandler<VertexChangedEventArgs>
+      {
+        private PolygonVertexChangedEventCallback callback;
+        public VertexChangedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<VertexChangedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_VertexChangedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_VertexChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonVertexRemovedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexRemovedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonVertexRemovedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexRemovedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class VertexRemovedEvent : InteropEventHandler<VertexRemovedEventArgs>
+      {
+        private PolygonVertexRemovedEventCallback callback;
+        public VertexRemovedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<VertexRemovedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_VertexRemovedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_VertexRemovedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
         }
       }
     }

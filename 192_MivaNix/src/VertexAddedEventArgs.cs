@@ -22,6 +22,46 @@ namespace MivaNix
     {
       _interopHandle = handle;
     }
+    public int Index
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_VertexAddedEventArgs_Get_Index(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public int NewNumVertices
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_VertexAddedEventArgs_Get_NewNumVertices(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public double NewX
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_VertexAddedEventArgs_Get_NewX(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public double NewY
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_VertexAddedEventArgs_Get_NewY(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out double result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override string ToString()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -52,6 +92,14 @@ namespace MivaNix
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_VertexAddedEventArgs_Get_Index(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_VertexAddedEventArgs_Get_NewNumVertices(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_VertexAddedEventArgs_Get_NewX(IntPtr instance, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_VertexAddedEventArgs_Get_NewY(IntPtr instance, out double _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_VertexAddedEventArgs_ToString_(IntPtr instance, out IntPtr _OutResult_);
     }

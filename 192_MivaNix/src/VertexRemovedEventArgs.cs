@@ -22,6 +22,26 @@ namespace MivaNix
     {
       _interopHandle = handle;
     }
+    public int Index
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_VertexRemovedEventArgs_Get_Index(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public int NewNumVertices
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_VertexRemovedEventArgs_Get_NewNumVertices(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override string ToString()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -52,6 +72,10 @@ namespace MivaNix
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_VertexRemovedEventArgs_Get_Index(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_VertexRemovedEventArgs_Get_NewNumVertices(IntPtr instance, out int _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_VertexRemovedEventArgs_ToString_(IntPtr instance, out IntPtr _OutResult_);
     }

@@ -71,6 +71,48 @@ namespace MivaNix.Implementation.Internal
         EventManager.Unsubscribe(Handle, 2L, value);
       }
     }
+    public event EventHandler<SegmentAddedEventArgs> SegmentAdded
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<SegmentAddedEventArgs, InteropSupport.SegmentAddedEvent>(Handle, 3L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 3L, value);
+      }
+    }
+    public event EventHandler<SegmentsChangedEventArgs> SegmentsChanged
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<SegmentsChangedEventArgs, InteropSupport.SegmentsChangedEvent>(Handle, 4L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 4L, value);
+      }
+    }
+    public event EventHandler<SegmentsRemovedEventArgs> SegmentsRemoved
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<SegmentsRemovedEventArgs, InteropSupport.SegmentsRemovedEvent>(Handle, 5L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 5L, value);
+      }
+    }
     public override GraphicChildren Children
     {
       get
@@ -416,6 +458,78 @@ namespace MivaNix.Implementation.Internal
       _result.ThrowIfError();
       return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
     }
+    public int HighlightIndex
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_GeneralContour_Get_HighlightIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Implementation_Internal_GeneralContour_Set_HighlightIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public int SegmentCount
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_GeneralContour_Get_SegmentCount(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public GeneralContourDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_GeneralContour_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out GeneralContourDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Implementation_Internal_GeneralContour_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public GeneralContourSegmentIterator CreateSegmentIterator(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_GeneralContour_CreateSegmentIterator_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<GeneralContourSegmentIterator>(result);
+    }
+    public void AddLineSegment(GeneralContourSegmentIterator next, GeneralContourVertexConstants startFlags, double startX, double startY, GeneralContourVertexConstants endFlags, double endX, double endY)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_AddLineSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_MivaNix_GeneralContourVertexConstants_5_double_6_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(next), startFlags, startX, startY, endFlags, endX, endY).ThrowIfError();
+    }
+    public void AddEllipticalArcSegment(GeneralContourSegmentIterator next, GeneralContourVertexConstants startFlags, double startX, double startY, double middleX, double middleY, GeneralContourVertexConstants endFlags, double endX, double endY, double weight)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_AddEllipticalArcSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_double_5_double_6_MivaNix_GeneralContourVertexConstants_7_double_8_double_9_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(next), startFlags, startX, startY, middleX, middleY, endFlags, endX, endY, weight).ThrowIfError();
+    }
+    public void ReplaceSegmentWithLineSegment(GeneralContourSegmentIterator segment, GeneralContourVertexConstants startFlags, double startX, double startY, GeneralContourVertexConstants endFlags, double endX, double endY)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_ReplaceSegmentWithLineSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_MivaNix_GeneralContourVertexConstants_5_double_6_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(segment), startFlags, startX, startY, endFlags, endX, endY).ThrowIfError();
+    }
+    public void ReplaceSegmentWithEllipticalArcSegment(GeneralContourSegmentIterator segment, GeneralContourVertexConstants startFlags, double startX, double startY, double middleX, double middleY, GeneralContourVertexConstants endFlags, double endX, double endY, double weight)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_ReplaceSegmentWithEllipticalArcSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_double_5_double_6_MivaNix_GeneralContourVertexConstants_7_double_8_double_9_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(segment), startFlags, startX, startY, middleX, middleY, endFlags, endX, endY, weight).ThrowIfError();
+    }
+    public void RemoveSegment(GeneralContourSegmentIterator segment)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_RemoveSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(segment)).ThrowIfError();
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -550,6 +664,28 @@ namespace MivaNix.Implementation.Internal
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_Get_HighlightIndex(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_Set_HighlightIndex(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_Get_SegmentCount(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_Get_GraphicDOFEnable(IntPtr instance, out GeneralContourDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_Set_GraphicDOFEnable(IntPtr instance, GeneralContourDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_CreateSegmentIterator_0_int32_t(IntPtr instance, int index, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_AddLineSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_MivaNix_GeneralContourVertexConstants_5_double_6_double(IntPtr instance, IntPtr next, GeneralContourVertexConstants startFlags, double startX, double startY, GeneralContourVertexConstants endFlags, double endX, double endY);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_AddEllipticalArcSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_double_5_double_6_MivaNix_GeneralContourVertexConstants_7_double_8_double_9_double(IntPtr instance, IntPtr next, GeneralContourVertexConstants startFlags, double startX, double startY, double middleX, double middleY, GeneralContourVertexConstants endFlags, double endX, double endY, double weight);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_ReplaceSegmentWithLineSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_MivaNix_GeneralContourVertexConstants_5_double_6_double(IntPtr instance, IntPtr segment, GeneralContourVertexConstants startFlags, double startX, double startY, GeneralContourVertexConstants endFlags, double endX, double endY);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_ReplaceSegmentWithEllipticalArcSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref__1_MivaNix_GeneralContourVertexConstants_2_double_3_double_4_double_5_double_6_MivaNix_GeneralContourVertexConstants_7_double_8_double_9_double(IntPtr instance, IntPtr segment, GeneralContourVertexConstants startFlags, double startX, double startY, double middleX, double middleY, GeneralContourVertexConstants endFlags, double endX, double endY, double weight);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_RemoveSegment_0_const_MivaNix_GeneralContourSegmentIterator_ref_(IntPtr instance, IntPtr segment);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_ToString_(IntPtr instance, out IntPtr _OutResult_);
@@ -617,6 +753,72 @@ namespace MivaNix.Implementation.Internal
         protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
         {
           InteropSupport.MivaNix_Implementation_Internal_GeneralContour_DraggingStoppedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void GeneralContourSegmentAddedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SegmentAddedEvent_Subscribe(IntPtr instance, long subscriberId, GeneralContourSegmentAddedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SegmentAddedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class SegmentAddedEvent : InteropEventHandler<SegmentAddedEventArgs>
+      {
+        private GeneralContourSegmentAddedEventCallback callback;
+        public SegmentAddedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<SegmentAddedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SegmentAddedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SegmentAddedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void GeneralContourSegmentsChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SegmentsChangedEvent_Subscribe(IntPtr instance, long subscriberId, GeneralContourSegmentsChangedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SegmentsChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class SegmentsChangedEvent : InteropEventHandler<SegmentsChangedEventArgs>
+      {
+        private GeneralContourSegmentsChangedEventCallback callback;
+        public SegmentsChangedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<SegmentsChangedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SegmentsChangedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SegmentsChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void GeneralContourSegmentsRemovedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SegmentsRemovedEvent_Subscribe(IntPtr instance, long subscriberId, GeneralContourSegmentsRemovedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SegmentsRemovedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class SegmentsRemovedEvent : InteropEventHandler<SegmentsRemovedEventArgs>
+      {
+        private GeneralContourSegmentsRemovedEventCallback callback;
+        public SegmentsRemovedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<SegmentsRemovedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SegmentsRemovedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SegmentsRemovedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
         }
       }
     }

@@ -22,6 +22,16 @@ namespace MivaNix.Implementation.Internal
     {
       _interopHandle = handle;
     }
+    public int Index
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_SegmentAddedEventArgs_Get_Index(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override string ToString()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -52,6 +62,8 @@ namespace MivaNix.Implementation.Internal
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_SegmentAddedEventArgs_Get_Index(IntPtr instance, out int _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_SegmentAddedEventArgs_ToString_(IntPtr instance, out IntPtr _OutResult_);
     }

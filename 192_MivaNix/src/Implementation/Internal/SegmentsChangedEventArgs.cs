@@ -15,6 +15,13 @@ namespace MivaNix.Implementation.Internal
 
     public override Cognex.Rbbt.Interop.IInteropHandle Handle { get { return _interopHandle; } }
 
+    public SegmentsChangedEventArgs(int startIndex, int endIndex)
+    {
+      // The status is checked before the handle is wrapped, so no wrapper holds an invalid handle.
+      InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_SegmentsChangedEventArgs_Construct_0_int32_t_1_int32_t(startIndex, endIndex, out InstanceData result);
+      _result.ThrowIfError();
+      _interopHandle = new InteropHandle(result);
+    }
     /// <summary>
     /// Wraps a native object that already exists; no new native object is constructed.
     /// </summary>
@@ -52,6 +59,8 @@ namespace MivaNix.Implementation.Internal
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_SegmentsChangedEventArgs_Construct_0_int32_t_1_int32_t(int startIndex, int endIndex, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_SegmentsChangedEventArgs_ToString_(IntPtr instance, out IntPtr _OutResult_);
     }

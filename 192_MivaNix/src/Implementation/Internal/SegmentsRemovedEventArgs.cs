@@ -22,6 +22,26 @@ namespace MivaNix.Implementation.Internal
     {
       _interopHandle = handle;
     }
+    public int StartIndex
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_SegmentsRemovedEventArgs_Get_StartIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
+    public int EndIndex
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Implementation_Internal_SegmentsRemovedEventArgs_Get_EndIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+    }
     public override string ToString()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -52,6 +72,10 @@ namespace MivaNix.Implementation.Internal
     }
     class InteropSupport
     {
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_SegmentsRemovedEventArgs_Get_StartIndex(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_SegmentsRemovedEventArgs_Get_EndIndex(IntPtr instance, out int _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_SegmentsRemovedEventArgs_ToString_(IntPtr instance, out IntPtr _OutResult_);
     }
