@@ -150,7 +150,7 @@ namespace Cognex.Telvaren.Controls
 			{
 				if ( _view == null )
 				{
-					return TelvarenCondition.Undefined;
+					return TelvarenCondition.None;
 				}
 				
 				return _view.Value;
@@ -188,7 +188,7 @@ namespace Cognex.Telvaren.Controls
 			{
 				if ( _view == null )
 				{
-					return TelvarenCondition.Undefined;
+					return TelvarenCondition.None;
 				}
 				
 				return _view.ForceValue;

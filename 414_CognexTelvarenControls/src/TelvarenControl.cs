@@ -343,7 +343,7 @@ namespace Cognex.Telvaren.Controls
 				// The font is built from the size and style of Font, always in the generic
 				// sans-serif family. Setting Font clears it so it is rebuilt.
 				if( _telvarenFont == null )
-					_telvarenFont = TelvarenFont.Get( TelvarenFontFamily.GenericSansSerif, Font.Size, Font.Style );
+					_telvarenFont = TelvarenFont.Get( TelvarenFontFamily.SansSerif, Font.Size, Font.Style );
 				return _telvarenFont;
 			}
 		}
@@ -426,8 +426,8 @@ namespace Cognex.Telvaren.Controls
 					case TelvarenBorderShape.Strip:
 					default:
 						return 0;
-					// An ellipse uses the total border size as its radius.
-					case TelvarenBorderShape.Ellipse:
+					// An oval uses the total border size as its radius.
+					case TelvarenBorderShape.Oval:
 						return this.Border.TotalSize;
 					// Rounded corners use half the shorter side, which gives full semicircular
 					// ends. For example, 120x40 gives a radius of 20.
@@ -1203,7 +1203,7 @@ namespace Cognex.Telvaren.Controls
 									bDim );
 								break;
 							case TelvarenBorderShape.RoundCorners:
-							case TelvarenBorderShape.Ellipse:
+							case TelvarenBorderShape.Oval:
 								// The body sits inside the indent, so its radius is reduced by the
 								// indent size to stay concentric with the outer edge.
 								TelvarenDrawing.Draw3DRoundRectangle( surface,
@@ -1228,7 +1228,7 @@ namespace Cognex.Telvaren.Controls
 								surface.FillRectangle( bgBrush, rect );
 								break;
 							case TelvarenBorderShape.RoundCorners:
-							case TelvarenBorderShape.Ellipse:
+							case TelvarenBorderShape.Oval:
 								surface.FillRoundRectangle( bgBrush,
 									rect,
 									new TelvarenVector2F( this.CornerRadius - this.Border.IndentSize,

@@ -225,26 +225,26 @@ namespace Cognex.Telvaren.Controls
                         // If the value is a condition, conver to or from bool as required.
                         else if ( newPropertyValue is TelvarenCondition )
                         {
-                           // Only Good maps to true; every other condition becomes false.
-                           newPropertyValue = ( ( TelvarenCondition ) newPropertyValue == TelvarenCondition.Good );
+                           // Only True maps to true; every other condition becomes false.
+                           newPropertyValue = ( ( TelvarenCondition ) newPropertyValue == TelvarenCondition.True );
                            value.SetValue( newPropertyValue );
                         }
                      }
-                     // If a condition value, then toggle the Good/Bad state.
+                     // If a condition value, then toggle the True/False state.
                      else if ( value.PropertyType == typeof( TelvarenCondition ) )
                      {
                         // If a null value is specified for the toggle button, then toggle the condition manually.
                         // Otherwise just use the new value.
                         if ( null == newPropertyValue )
                         {
-                           // For a null value a condition source flips itself: Good becomes Bad,
-                           // and anything else becomes Good.
-                           newPropertyValue = ( ( TelvarenCondition ) value.GetValue() == TelvarenCondition.Good ) ? TelvarenCondition.Bad : TelvarenCondition.Good;
+                           // For a null value a condition source flips itself: True becomes False,
+                           // and anything else becomes True.
+                           newPropertyValue = ( ( TelvarenCondition ) value.GetValue() == TelvarenCondition.True ) ? TelvarenCondition.False : TelvarenCondition.True;
                         }
                         // If the value is a bool convert it to a condition as required.
                         else if ( newPropertyValue is bool )
                         {
-                           newPropertyValue = ( ( bool ) newPropertyValue ) ? TelvarenCondition.Good : TelvarenCondition.Bad;
+                           newPropertyValue = ( ( bool ) newPropertyValue ) ? TelvarenCondition.True : TelvarenCondition.False;
                         }
 
                         value.SetValue( newPropertyValue );
@@ -381,7 +381,7 @@ namespace Cognex.Telvaren.Controls
                {
                   // A bool source value that is not a bool, such as null, throws here and the
                   // whole refresh is abandoned and logged.
-                  state |= ( ( bool ) value.GetValue() ) ? TelvarenCondition.Good : TelvarenCondition.Bad;
+                  state |= ( ( bool ) value.GetValue() ) ? TelvarenCondition.True : TelvarenCondition.False;
                }
                else if ( value.PropertyType == typeof( TelvarenCondition ) )
                {

@@ -499,7 +499,7 @@ namespace Cognex.Telvaren.Controls
       switch (ImageAlign)
       {
           case (TelvarenAlignment.TopLeft):
-          case (TelvarenAlignment.CenterLeft):
+          case (TelvarenAlignment.MiddleLeft):
           case (TelvarenAlignment.BottomLeft):
               // Adjust the rectangle for the text to the right of the icon
               result.X += xSpace;
@@ -507,7 +507,7 @@ namespace Cognex.Telvaren.Controls
               break;
 
           case (TelvarenAlignment.TopRight):
-          case (TelvarenAlignment.CenterRight):
+          case (TelvarenAlignment.MiddleRight):
           case (TelvarenAlignment.BottomRight):
               // Adjust the rectangle for the text to the left of the icon
               result.SizeX -= xSpace;

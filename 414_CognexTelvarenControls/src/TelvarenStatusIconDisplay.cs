@@ -88,7 +88,7 @@ namespace Cognex.Telvaren.Controls
         /// <summary>
         /// Starts as Failure so an unset display never shows a good status.
         /// </summary>
-        private TelvarenStatusLevel _statusLevel = TelvarenStatusLevel.Failure;
+        private TelvarenStatusLevel _statusLevel = TelvarenStatusLevel.Fail;
 
         #endregion
     }

@@ -304,8 +304,8 @@ namespace Cognex.Telvaren.Controls
 				_view.EnsureLocalDrawingFormats();
 
 				// Only the size and style of the control font are used; the family is always
-				// TelvarenFixed.
-				ITelvarenFont font = TelvarenFont.Get(TelvarenFontFamily.TelvarenFixed, Font.Size, Font.Style);
+				// Monospace.
+				ITelvarenFont font = TelvarenFont.Get(TelvarenFontFamily.Monospace, Font.Size, Font.Style);
 				var stringFormat = new TelvarenStringFormat(HorizontalContentAlignment, VerticalContentAlignment, StringFormatFlags);
 
 				_view.DrawingFormat = new TelvarenDrawingFormat(stringFormat, font, ForeColor, BackColor);
