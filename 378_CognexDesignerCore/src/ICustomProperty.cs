@@ -7,6 +7,8 @@ namespace Cognex.Designer.Core
     /// </summary>
     public interface ICustomProperty
     {
+        event EventHandler ValueChanged;
+
         string Name { get; }
 
         string Path { get; }
@@ -14,6 +16,10 @@ namespace Cognex.Designer.Core
         Type Type { get; }
 
         bool IsEditable { get; }
+
+        bool IsReadOnly { get; }
+
+        ICustomProperty Parent { get; }
 
         object Value { get; set; }
     }

@@ -40,7 +40,7 @@ namespace Cognex.Designer.Core.Internal
       this._type = type;
       var componentData = ObjectExplorer.GetNameCategoryDescription(_type);
       this._name = componentData.Name;
-      this._category = componentData.Category;
+      this._category = componentData.CategoryInfo?.Name;
       this._description = componentData.Description;
       this._developmentOnly = developmentModeOnly;
       this._fullName = type.FullName;

@@ -33,6 +33,16 @@ namespace Cognex.Designer.Core.Internal
             cachedAttributes = obj.GetCustomAttributes<T>(true);
         }
 
+        public AttributeLoader(Assembly obj)
+        {
+            if (obj == null)
+            {
+                throw new ArgumentNullException("obj");
+            }
+
+            cachedAttributes = obj.GetCustomAttributes<T>();
+        }
+
         public AttributeLoader(ParameterInfo obj)
         {
             if (obj == null)

@@ -7,7 +7,7 @@ namespace Cognex.Designer.Core.Internal
     /// <summary>
     /// Each property asks the locator anew on every access; nothing is cached here.
     /// </summary>
-    public abstract class Host
+    public abstract partial class Host
     {
         public static IFunctionManager Functions => Locator.Current.GetInstance<IFunctionManager>();
 

@@ -25,6 +25,11 @@ namespace Cognex.Designer.Core.Internal
         /// </summary>
         IApplicationService[] Services { get; }
 
+        /// <summary>
+        /// Adds a service that is enabled and disabled with the runtime.
+        /// </summary>
+        void AddService(IApplicationService service);
+
 		/// <summary>
 		/// Fallback for provoking partial type loading.
 		/// </summary>

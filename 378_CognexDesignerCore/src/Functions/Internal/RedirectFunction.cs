@@ -49,6 +49,11 @@ namespace Cognex.Designer.Core.Functions.Internal
             get { return mFunction.ReturnType; }
         }
 
+        public string[] References
+        {
+            get { return mFunction.References; }
+        }
+
         public object Execute(object[] @params)
         {
             return mFunction.Execute(@params);

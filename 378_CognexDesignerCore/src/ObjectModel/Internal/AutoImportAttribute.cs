@@ -8,11 +8,11 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
     [AttributeUsage(AttributeTargets.Class)]
     public class AutoImportAttribute : Attribute
     {
-        public AutoImportAttribute(Cognex.Designer.Core.Internal.ConflictResolution conflictResolution)
+        public AutoImportAttribute(Cognex.Designer.Core.ConflictResolution conflictResolution)
         {
             ConflictResolution = conflictResolution;
         }
 
-        public Cognex.Designer.Core.Internal.ConflictResolution ConflictResolution { get; set; }
+        public Cognex.Designer.Core.ConflictResolution ConflictResolution { get; set; }
     }
 }

@@ -171,6 +171,17 @@ namespace Cognex.Designer.Core.Tags.Internal
         }
 
         /// <summary>
+        /// Sets the value of the underlying property, serialized with the reads.
+        /// </summary>
+        public void SetValue(object value)
+        {
+            lock (m_lock_object)
+            {
+                CustomProperty.Value = value;
+            }
+        }
+
+        /// <summary>
         /// Neither constructor sets an owner, so Owner stays null until this is called.
         /// </summary>
         public void SetOwner(IApplicationComponent owner)
