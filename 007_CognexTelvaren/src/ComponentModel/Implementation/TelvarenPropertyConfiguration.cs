@@ -149,7 +149,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 				try
 				{
 					IEnvironmentService e //get IEnvironmentService out of the service section
-						 = (IEnvironmentService) TelvarenPlatformServices.GetPlatform().GetService( typeof( IEnvironmentService ) );
+						 = TelvarenPlatformServices.GetService<IEnvironmentService>();
 
 					return (e == null) ? _adapterFolder : Path.Combine( e.GetInstallAddOnRootPath(), _adapterFolder ) + "\\";
 				}
