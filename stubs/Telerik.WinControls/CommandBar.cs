@@ -172,7 +172,6 @@ namespace Telerik.WinControls.UI
             get => Visibility == ElementVisibility.Visible;
             set { if (value == VisibleInStrip) return; Visibility = value ? ElementVisibility.Visible : ElementVisibility.Collapsed; VisibleInStripChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public bool IsOverflowed => HostItem != null && HostItem.IsOnOverflow;
         public virtual int ImageIndex { get => imageIndex; set { imageIndex = value; if (HostItem != null) HostItem.ImageIndex = value; } }
         public virtual string ImageKey { get => imageKey; set { imageKey = value; if (HostItem != null) HostItem.ImageKey = value; } }
         public virtual new ContentAlignment ImageAlignment { get => base.ImageAlignment; set { base.ImageAlignment = value; if (HostItem != null) HostItem.ImageAlign = value; } }

@@ -306,6 +306,8 @@ namespace Telerik.WinControls
         public bool AutoToolTip { get => HostItem?.AutoToolTip ?? false; set { if (HostItem != null) HostItem.AutoToolTip = value; } }
         public bool DisableHTMLRendering { get; set; }
         public bool Selected { get => HostItem?.Selected ?? false; set { if (value) HostItem?.Select(); } }
+        /// <summary>Highlights the item (as the arrow keys do).</summary>
+        public void Select() => HostItem?.Select();
         public void Deselect() { }
         public void CallDoClick(EventArgs e) => OnClick(e);
         public RadShortcutCollection Shortcuts { get; } = new RadShortcutCollection();
