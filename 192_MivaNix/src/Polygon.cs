@@ -9,7 +9,7 @@ namespace MivaNix
   /// <summary>
   /// Managed wrapper over one native Polygon.
   /// </summary>
-  public sealed class Polygon : GraphicInteractiveBase, IRegion, IShape, Cognex.Rbbt.IObject
+  public sealed class Polygon : GraphicInteractiveBase, IRegion, Cognex.Rbbt.IObject
   {
     private InteropHandle _interopHandle;
 
@@ -69,6 +69,62 @@ namespace MivaNix
       {
         if (Handle == null) throw new ObjectDisposedException("Handle");
         EventManager.Unsubscribe(Handle, 2L, value);
+      }
+    }
+    public event EventHandler<BulkChangedEventArgs> BulkChanged
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<BulkChangedEventArgs, InteropSupport.BulkChangedEvent>(Handle, 3L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 3L, value);
+      }
+    }
+    public event EventHandler<VertexAddedEventArgs> VertexAdded
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<VertexAddedEventArgs, InteropSupport.VertexAddedEvent>(Handle, 4L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 4L, value);
+      }
+    }
+    public event EventHandler<VertexChangedEventArgs> VertexChanged
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<VertexChangedEventArgs, InteropSupport.VertexChangedEvent>(Handle, 5L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 5L, value);
+      }
+    }
+    public event EventHandler<VertexRemovedEventArgs> VertexRemoved
+    {
+      add
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        // Each event kind on a handle has its own subscriber id; add and remove pass the same one.
+        EventManager.Subscribe<VertexRemovedEventArgs, InteropSupport.VertexRemovedEvent>(Handle, 6L, value);
+      }
+      remove
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        EventManager.Unsubscribe(Handle, 6L, value);
       }
     }
     public override GraphicChildren Children
@@ -385,6 +441,109 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_Polygon_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public int NumVertices
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Polygon_Get_NumVertices(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Polygon_Set_NumVertices(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public int HighlightIndex
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Polygon_Get_HighlightIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out int result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Polygon_Set_HighlightIndex(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public PolygonDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_Polygon_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out PolygonDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_Polygon_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void AddVertex(double x, double y, int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_AddVertex_0_double_1_double_2_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, index).ThrowIfError();
+    }
+    public void RemoveVertex(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_RemoveVertex_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index).ThrowIfError();
+    }
+    public void GetVertex(int index, out double x, out double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_GetVertex_0_int32_t_1_double_ref__2_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out x, out y).ThrowIfError();
+    }
+    public double GetVertexX(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_GetVertexX_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public double GetVertexY(int index)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_GetVertexY_0_int32_t(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public void SetVertex(int index, double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_SetVertex_0_int32_t_1_double_2_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, x, y).ThrowIfError();
+    }
+    public void SetVertexX(int index, double x)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_SetVertexX_0_int32_t_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, x).ThrowIfError();
+    }
+    public void SetVertexY(int index, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_SetVertexY_0_int32_t_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), index, y).ThrowIfError();
+    }
+    public int NearestVertex(double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_NearestVertex_0_double_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, out int result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public Vect2Collection GetVertices()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_GetVertices_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<Vect2Collection>(result);
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -509,6 +668,38 @@ namespace MivaNix
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_SuspendChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Get_NumVertices(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Set_NumVertices(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Get_HighlightIndex(IntPtr instance, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Set_HighlightIndex(IntPtr instance, int value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Get_GraphicDOFEnable(IntPtr instance, out PolygonDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Set_GraphicDOFEnable(IntPtr instance, PolygonDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_AddVertex_0_double_1_double_2_int32_t(IntPtr instance, double x, double y, int index);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_RemoveVertex_0_int32_t(IntPtr instance, int index);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertex_0_int32_t_1_double_ref__2_double_ref_(IntPtr instance, int index, out double x, out double y);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertexX_0_int32_t(IntPtr instance, int index, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertexY_0_int32_t(IntPtr instance, int index, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_SetVertex_0_int32_t_1_double_2_double(IntPtr instance, int index, double x, double y);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_SetVertexX_0_int32_t_1_double(IntPtr instance, int index, double x);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_SetVertexY_0_int32_t_1_double(IntPtr instance, int index, double y);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_NearestVertex_0_double_1_double(IntPtr instance, double x, double y, out int _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_GetVertices_(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_ToString_(IntPtr instance, out IntPtr _OutResult_);
@@ -576,6 +767,94 @@ namespace MivaNix
         protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
         {
           InteropSupport.MivaNix_Polygon_DraggingStoppedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonBulkChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_BulkChangedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonBulkChangedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_BulkChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class BulkChangedEvent : InteropEventHandler<BulkChangedEventArgs>
+      {
+        private PolygonBulkChangedEventCallback callback;
+        public BulkChangedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<BulkChangedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_BulkChangedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_BulkChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonVertexAddedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexAddedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonVertexAddedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexAddedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class VertexAddedEvent : InteropEventHandler<VertexAddedEventArgs>
+      {
+        private PolygonVertexAddedEventCallback callback;
+        public VertexAddedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<VertexAddedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_VertexAddedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_VertexAddedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonVertexChangedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexChangedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonVertexChangedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexChangedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class VertexChangedEvent : InteropEventHandler<VertexChangedEventArgs>
+      {
+        private PolygonVertexChangedEventCallback callback;
+        public VertexChangedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<VertexChangedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_VertexChangedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_VertexChangedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
+        }
+      }
+      public delegate void PolygonVertexRemovedEventCallback(InstanceData sender, [Out] InstanceData arg0);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexRemovedEvent_Subscribe(IntPtr instance, long subscriberId, PolygonVertexRemovedEventCallback callback, IntPtr releaseGCHandle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_VertexRemovedEvent_Unsubscribe(IntPtr instance, long subscriberId);
+      public class VertexRemovedEvent : InteropEventHandler<VertexRemovedEventArgs>
+      {
+        private PolygonVertexRemovedEventCallback callback;
+        public VertexRemovedEvent()
+        {
+          // Kept in a field: the native side holds only a function pointer to this delegate.
+          callback = (sender, arg0) => Raise(Conversion.GetObject<object>(sender), Conversion.GetObject<VertexRemovedEventArgs>(arg0));
+        }
+        protected override void Subscribe(IntPtr eventSource, long subscriberId, IntPtr releaseGCHandleFP)
+        {
+          InteropSupport.MivaNix_Polygon_VertexRemovedEvent_Subscribe(eventSource, subscriberId, callback, releaseGCHandleFP).ThrowIfError();
+        }
+        protected override void Unsubscribe(IntPtr eventOwner, long subscriberId)
+        {
+          InteropSupport.MivaNix_Polygon_VertexRemovedEvent_Unsubscribe(eventOwner, subscriberId).ThrowIfError();
         }
       }
     }

@@ -627,7 +627,7 @@ namespace Cognex.Telvaren.Controls
             if (DoubleClickEnabled)
                 clicks = e.Clicks;
 
-            this.MouseModifiers = Control.ModifierKeys;
+            this.MouseModifiers = (TelvarenModifierKeys)Control.ModifierKeys;
             // Single selection strips Control so a click cannot add to the selection; multiple
             // selection forces it so every click toggles.
             if (SingleSelection)
@@ -635,14 +635,14 @@ namespace Cognex.Telvaren.Controls
             else if (MultipleSelection)
                 this.MouseModifiers |= TelvarenModifierKeys.Control;
 
-            _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), e.Button, clicks, this.MouseModifiers);
+            _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, this.MouseModifiers);
 
             base.InternalMouseDown(e);
         }
 
         protected override void InternalMouseUp(MouseEventArgs e)
         {
-            _view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            _view.OnMouseUp(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
 
             base.InternalMouseUp(e);
 
@@ -652,7 +652,7 @@ namespace Cognex.Telvaren.Controls
 
         protected override void InternalMouseMove(MouseEventArgs e)
         {
-            _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
+            _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, MouseModifiers);
 
             base.InternalMouseMove(e);
         }
@@ -712,7 +712,7 @@ namespace Cognex.Telvaren.Controls
                         TelvarenHorizontalAlignment.Left,
                         TelvarenVerticalAlignment.Middle,
                         0),
-                        TelvarenFont.Get(TelvarenFontFamily.Sans, this.Font.Size, this.Font.Style),
+                        TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, this.Font.Style),
                         fore,
                         back);
                 // Selected rows swap the colours: fore colour becomes the background.
@@ -721,7 +721,7 @@ namespace Cognex.Telvaren.Controls
                         TelvarenHorizontalAlignment.Left,
                         TelvarenVerticalAlignment.Middle,
                         0),
-                    TelvarenFont.Get(TelvarenFontFamily.Sans, this.Font.Size, this.Font.Style),
+                    TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, this.Font.Style),
                     offscreen,
                     fore );
                 _view.DisabledDrawingFormat = new TelvarenDrawingFormat(
@@ -729,7 +729,7 @@ namespace Cognex.Telvaren.Controls
                         TelvarenHorizontalAlignment.Left,
                         TelvarenVerticalAlignment.Middle,
                         0),
-                    TelvarenFont.Get(TelvarenFontFamily.Sans, this.Font.Size, this.Font.Style),
+                    TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, this.Font.Style),
                     bright,
                     back);
                 this.Invalidate();
