@@ -1175,9 +1175,9 @@ namespace Cognex.Telvaren.Controls
 			{
 				if( bgBrush != null )
 				{
-					// Beveled borders draw a 3D edge whose light and dark sides follow the pushed
+					// Curved borders draw a 3D edge whose light and dark sides follow the pushed
 					// state. Other effects use a flat fill.
-					if( this.Border.Effect == TelvarenBorderEffect.Beveled )
+					if( this.Border.Effect == TelvarenBorderEffect.Curved )
 					{
 						switch( this.Border.Shape )
 						{
