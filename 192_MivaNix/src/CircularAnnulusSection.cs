@@ -385,6 +385,62 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_CircularAnnulusSection_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public double DistanceToPoint(double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_CircularAnnulusSection_DistanceToPoint_0_double_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public Rectangle EnclosingRectangle(CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_CircularAnnulusSection_EnclosingRectangle_0_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<Rectangle>(result);
+    }
+    public void FitToBoundingBox(Rectangle boundingRectangle)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CircularAnnulusSection_FitToBoundingBox_0_const_MivaNix_Rectangle_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(boundingRectangle)).ThrowIfError();
+    }
+    public void FitToImage(IImage image, double xScale, double yScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CircularAnnulusSection_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(image), xScale, yScale).ThrowIfError();
+    }
+    public IShape Map(ITransform2D transform, CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_CircularAnnulusSection_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(transform), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
+    }
+    public CircularAnnulusSectionDOFConstants GraphicDOFEnable
+    {
+      get
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InstanceData _result = InteropSupport.MivaNix_CircularAnnulusSection_Get_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), out CircularAnnulusSectionDOFConstants result);
+        _result.ThrowIfError();
+        return result;
+      }
+      set
+      {
+        if (Handle == null) throw new ObjectDisposedException("Handle");
+        InteropSupport.MivaNix_CircularAnnulusSection_Set_GraphicDOFEnable(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), value).ThrowIfError();
+      }
+    }
+    public void GetCenterRadiusAngleStartAngleSpanRadialScale(ref double centerX, ref double centerY, ref double radius, ref double rotationAngle, ref double startAngle, ref double spanAngle, ref double radialScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CircularAnnulusSection_GetCenterRadiusAngleStartAngleSpanRadialScale_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref__5_double_ref__6_double_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), ref centerX, ref centerY, ref radius, ref rotationAngle, ref startAngle, ref spanAngle, ref radialScale).ThrowIfError();
+    }
+    public void SetCenterRadiusAngleStartAngleSpanRadialScale(double centerX, double centerY, double radius, double rotationAngle, double startAngle, double spanAngle, double radialScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_CircularAnnulusSection_SetCenterRadiusAngleStartAngleSpanRadialScale_0_double_1_double_2_double_3_double_4_double_5_double_6_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), centerX, centerY, radius, rotationAngle, startAngle, spanAngle, radialScale).ThrowIfError();
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -508,6 +564,24 @@ namespace MivaNix
       public extern static InstanceData MivaNix_CircularAnnulusSection_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_CircularAnnulusSection_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_DistanceToPoint_0_double_1_double(IntPtr instance, double x, double y, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_EnclosingRectangle_0_MivaNix_CopyShapeConstants(IntPtr instance, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_FitToBoundingBox_0_const_MivaNix_Rectangle_ref_(IntPtr instance, IntPtr boundingRectangle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_Get_GraphicDOFEnable(IntPtr instance, out CircularAnnulusSectionDOFConstants _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_Set_GraphicDOFEnable(IntPtr instance, CircularAnnulusSectionDOFConstants value);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_GetCenterRadiusAngleStartAngleSpanRadialScale_0_double_ref__1_double_ref__2_double_ref__3_double_ref__4_double_ref__5_double_ref__6_double_ref_(IntPtr instance, ref double centerX, ref double centerY, ref double radius, ref double rotationAngle, ref double startAngle, ref double spanAngle, ref double radialScale);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_CircularAnnulusSection_SetCenterRadiusAngleStartAngleSpanRadialScale_0_double_1_double_2_double_3_double_4_double_5_double_6_double(IntPtr instance, double centerX, double centerY, double radius, double rotationAngle, double startAngle, double spanAngle, double radialScale);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_CircularAnnulusSection_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
