@@ -38,7 +38,7 @@ namespace Cognex.Designer.Core
     /// Reads the static string property of that name, else asks the class's ResourceManager; the key
     /// itself when neither has it.
     /// </summary>
-    private static string GetResourceString(Type resourceType, string key)
+    internal static string GetResourceString(Type resourceType, string key)
     {
       if (resourceType == null || string.IsNullOrEmpty(key))
         return key;

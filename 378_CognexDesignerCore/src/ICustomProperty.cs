@@ -19,7 +19,9 @@ namespace Cognex.Designer.Core
 
         bool IsReadOnly { get; }
 
-        ICustomProperty Parent { get; }
+        ICustomProperty Parent { get; set; }
+
+        ICustomProperty ChildProperty(string name);
 
         object Value { get; set; }
     }

@@ -34,3 +34,14 @@ namespace WfLdpnpiGp80YAZgSO
         }
     }
 }
+
+namespace dg3ypDAonQcOidMs0w
+{
+    public static class WP6RZJql8gZrNhVA9v
+    {
+        public static string L3hoFlcqP6(int index)
+        {
+            return null;
+        }
+    }
+}

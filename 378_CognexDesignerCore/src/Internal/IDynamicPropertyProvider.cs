@@ -4,5 +4,10 @@ namespace Cognex.Designer.Core.Internal
 {
     public interface IDynamicPropertyProvider
     {
+        bool ContainsProperty(string propertyName);
+
+        ICustomProperty GetProperty(string propertyName);
+
+        ICustomProperty[] GetProperties();
     }
 }

@@ -13,22 +13,22 @@ namespace Cognex.Designer.Core.Internal.Attributes
         /// Returns the first matching attribute, or null when none is applied. With inherit true,
         /// attributes from base classes count too.
         /// </summary>
-        public static TU GetAttribute<TU>(Type component, bool inherit) where TU : Attribute
+        public static TU GetAttribute<TU>(Type component, bool inherit = true) where TU : Attribute
         {
             return component.GetTypeInfo().GetCustomAttributes<TU>(inherit).FirstOrDefault();
         }
-        public static TU GetAttribute<TU>(PropertyInfo component, bool inherit) where TU : Attribute
+        public static TU GetAttribute<TU>(PropertyInfo component, bool inherit = true) where TU : Attribute
         {
             return component.GetCustomAttributes<TU>(inherit).FirstOrDefault();
         }
         /// <summary>
         /// Yields every match, or an empty sequence when none is applied.
         /// </summary>
-        public static IEnumerable<TU> GetAttributes<TU>(Type component, bool inherit) where TU : Attribute
+        public static IEnumerable<TU> GetAttributes<TU>(Type component, bool inherit = true) where TU : Attribute
         {
             return component.GetTypeInfo().GetCustomAttributes<TU>(inherit);
         }
-        public static IEnumerable<TU> GetAttributes<TU>(PropertyInfo component, bool inherit) where TU : Attribute
+        public static IEnumerable<TU> GetAttributes<TU>(PropertyInfo component, bool inherit = true) where TU : Attribute
         {
             return component.GetCustomAttributes<TU>(inherit);
         }
