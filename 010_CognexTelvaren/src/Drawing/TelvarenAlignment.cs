@@ -53,6 +53,12 @@ namespace Cognex.Telvaren.Drawing
     Range270Middle,
     Right,
     TelvarenNone,
-    Top
+    Top,
+    CenterCenter,
+    CenterLeft,
+    CenterRight,
+    HorizontalCenter,
+    Middle,
+    SingleLine
   }
 }

@@ -15,6 +15,7 @@ namespace Cognex.Telvaren.Drawing
 		Recessed,
 		Round3DOut,
 		Shadow,
-		Sunken
+		Sunken,
+		Outset
 	}
 }

@@ -24,6 +24,8 @@ namespace Cognex.Telvaren.Drawing
 		Square,
 		Stroke,
 		Tab,
-		Tight
+		Tight,
+		Classic,
+		Label
 	}
 }

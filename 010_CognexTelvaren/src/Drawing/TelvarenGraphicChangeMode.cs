@@ -91,6 +91,9 @@ namespace Cognex.Telvaren.Drawing
 		Vertex = 0x2000000000000,
 		Width = 0x4000000000000,
 		XSize = 0x8000000000000,
-		YSize = 0x10000000000000
+		YSize = 0x10000000000000,
+		AllowCornerResize = 0x20000000000000,
+		AllowScale = 0x40000000000000,
+		AllowSideResize = 0x80000000000000
 	}
 }

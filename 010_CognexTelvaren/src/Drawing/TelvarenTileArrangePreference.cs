@@ -16,6 +16,11 @@ namespace Cognex.Telvaren.Drawing
 		RectangularOptimized,
 		Square,
 		TelvarenUIGridCalculated,
-		Vertical
+		Vertical,
+		HorizontalOnly,
+		PreferNarrow,
+		PreferSquare,
+		PreferWide,
+		VerticalOnly
 	}
 }

@@ -8,6 +8,9 @@ namespace Cognex.Telvaren.Net
         /// <summary>
         /// Unknown is not zero, so an unset value reads as LinkLocal.
         /// </summary>
-        Unknown
+        Unknown,
+        Local,
+        Subnet,
+        Remote
     }
 }
