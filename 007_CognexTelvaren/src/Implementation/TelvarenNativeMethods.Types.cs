@@ -201,6 +201,13 @@ namespace Cognex.Telvaren.Implementation
             Absolute = 0x8000
         }
 
+        /// <summary>The flags of keybd_event (KEYEVENTF_...).</summary>
+        [Flags]
+        public enum KeybdFlags : int
+        {
+            KEYEVENTF_KEYUP = 0x0002
+        }
+
         public enum GdiStockObjects : int
         {
             NullBrush = 5,
