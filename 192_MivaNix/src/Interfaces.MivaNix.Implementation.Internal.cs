@@ -4,7 +4,11 @@ using System;
 
 namespace MivaNix.Implementation.Internal
 {
-    public interface IPolarizedShape
+    public interface IGraphicVisitor
+    {
+    }
+
+    public interface IPolarizedShape : Cognex.Rbbt.IObject
     {
     }
 }

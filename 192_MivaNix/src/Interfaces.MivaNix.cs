@@ -6,13 +6,18 @@ namespace MivaNix
 {
     public interface IDiamondGraphicShape
     {
+        string SelectedSpaceName { get; set; }
     }
 
     public interface IGraphic
     {
     }
 
-    public interface IGraphicInteractive
+    public interface IGraphicHighlight
+    {
+    }
+
+    public interface IGraphicInteractive : Cognex.Rbbt.IObject
     {
     }
 
@@ -20,11 +25,11 @@ namespace MivaNix
     {
     }
 
-    public interface IGraphicParentChild
+    public interface IGraphicParentChild : Cognex.Rbbt.IObject
     {
     }
 
-    public interface IImage
+    public interface IImage : Cognex.Rbbt.IObject
     {
     }
 
@@ -56,7 +61,7 @@ namespace MivaNix
     {
     }
 
-    public interface IImage8Root
+    public interface IImage8Root : Cognex.Rbbt.IObject
     {
     }
 
@@ -72,7 +77,7 @@ namespace MivaNix
     {
     }
 
-    public interface IRegion
+    public interface IRegion : Cognex.Rbbt.IObject
     {
     }
 
@@ -82,13 +87,22 @@ namespace MivaNix
 
     public interface IShape
     {
+        double DistanceToPoint(double x, double y);
+
+        Rectangle EnclosingRectangle(CopyShapeConstants copyFlags);
+
+        void FitToBoundingBox(Rectangle boundingRectangle);
+
+        void FitToImage(IImage image, double xScale, double yScale);
+
+        IShape Map(ITransform2D transform, CopyShapeConstants copyFlags);
     }
 
-    public interface ITransform2D
+    public interface ITransform2D : Cognex.Rbbt.IObject
     {
     }
 
-    public interface ITool
+    public interface ITool : Cognex.Rbbt.IObject
     {
     }
 }
