@@ -1608,7 +1608,7 @@ namespace Cognex.Telvaren.Drawing
 		/// Gets the location of content of the given size aligned within the rectangle.
 		/// </summary>
 		public static TelvarenVector2F GetContentLocation(TelvarenAlignment alignment,
-			TelvarenRectangleF rect, TelvarenVector2F contentSize, int border)
+			TelvarenRectangleF rect, TelvarenVector2F contentSize, int border = 0)
 		{
 			TelvarenVector2F location = new TelvarenVector2F();
 

@@ -42,12 +42,12 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         public TelvarenVector2F ZoomPanROISize = TelvarenVector2F.Empty;
 
         [XmlIgnore]
-        public TelvarenVector2F ZoomPanOffset = TelvarenVector2.Empty;
+        public TelvarenVector2F ZoomPanOffset = (TelvarenVector2F)TelvarenVector2.Empty;
 
         /// <summary>
         /// The mode of the layout controls
         /// </summary>
-        public TelvarenZoomMode ZoomPanMode = TelvarenZoomMode.ActualSize;
+        public TelvarenZoomMode ZoomPanMode = TelvarenZoomMode.Fit;
 
         public TelvarenVisionSystemSettings()
         {

@@ -1433,7 +1433,7 @@ namespace Cognex.Telvaren.View.Implementation
             {
                 if (backBrush.Color.A > 0)
                 {
-                    surface.FillRoundRectangle(insetBounds, backBrush, border);
+                    TelvarenDrawing.FillRoundRectangle(surface, insetBounds, backBrush, border);
                 }
             }
         }

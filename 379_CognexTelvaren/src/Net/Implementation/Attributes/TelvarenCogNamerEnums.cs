@@ -186,6 +186,11 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
         DataMan300Series = 0x506,
 
         /// <summary>
+        /// Any ArmyAnt camera (type byte 0x0B, as in part 137's copy of this enum).
+        /// </summary>
+        ArmyAntCameraAny = 0xB00,
+
+        /// <summary>
         /// Masks for splitting a type value, not device types. IsSupportedHostType tests the filter
         /// entry against SubtypeMask and the device type against 0xff00.
         /// </summary>
