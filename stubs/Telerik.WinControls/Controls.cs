@@ -99,7 +99,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>Base of the suite's buttons: a WinForms ButtonBase (draws a push button and raises Click).</summary>
-    public class RadButtonBase : ButtonBase
+    public partial class RadButtonBase : ButtonBase
     {
         public RadButtonBase() { ButtonElement = CreateButtonElement(); }
         protected virtual RadButtonElement CreateButtonElement() => new RadButtonElement();

@@ -167,3 +167,23 @@ namespace Telerik.WinControls.UI
         }
     }
 }
+
+namespace Telerik.WinControls.UI
+{
+    public partial class RadButtonBase : ISupportInitialize
+    {
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
+        /// <summary>Whether the text wraps onto more lines (a wrapped text needs AutoSize off).</summary>
+        public bool TextWrap { get; set; }
+        public ContentAlignment TextAlignment { get => TextAlign; set => TextAlign = value; }
+        public AutoSizeMode AutoSizeMode { get => GetAutoSizeMode(); set => SetAutoSizeMode(value); }
+        /// <summary>Whether the button shows its text (DisplayStyle Text or ImageAndText).</summary>
+        public bool DrawText
+        {
+            get => DisplayStyle == DisplayStyle.Text || DisplayStyle == DisplayStyle.ImageAndText;
+            set => DisplayStyle = value ? (DisplayStyle == DisplayStyle.Image ? DisplayStyle.ImageAndText : DisplayStyle == DisplayStyle.None ? DisplayStyle.Text : DisplayStyle)
+                                        : (DisplayStyle == DisplayStyle.ImageAndText ? DisplayStyle.Image : DisplayStyle == DisplayStyle.Text ? DisplayStyle.None : DisplayStyle);
+        }
+    }
+}

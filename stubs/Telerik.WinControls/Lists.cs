@@ -135,7 +135,7 @@ namespace Telerik.WinControls.UI
             base.OnSelectedIndexChanged(e);
             SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(SelectedIndex));
         }
-        protected override void OnDropDown(EventArgs e) { base.OnDropDown(e); PopupOpened?.Invoke(this, e); }
+        protected override void OnDropDown(EventArgs e) { SizeDropDownToEntries(); base.OnDropDown(e); PopupOpened?.Invoke(this, e); }
         protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); PopupClosed?.Invoke(this, e); }
     }
 

@@ -147,3 +147,56 @@ namespace Telerik.WinControls.UI
         protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); ScrollBarSynchronizationNeeded?.Invoke(this, EventArgs.Empty); }
     }
 }
+
+namespace Telerik.WinControls.UI
+{
+    public partial class RadDropDownList
+    {
+        /// <summary>Lets the screen change how each entry of the list is shown; with a handler the list draws its entries itself.</summary>
+        public event VisualListItemFormattingEventHandler VisualListItemFormatting
+        {
+            add { visualListItemFormatting += value; DrawMode = DrawMode.OwnerDrawFixed; }
+            remove { visualListItemFormatting -= value; }
+        }
+        VisualListItemFormattingEventHandler visualListItemFormatting;
+        ImageList imageList;
+        /// <summary>The images the screen gives its entries; with images the list draws its entries (text and Image) itself.</summary>
+        public ImageList ImageList { get => imageList; set { imageList = value; if (value != null) DrawMode = DrawMode.OwnerDrawFixed; } }
+        public bool ShowImageInEditorArea { get; set; } = true;
+        public RadListElement ListElement => DropDownListElement.ListElement;
+        public bool IsLoaded => Created;
+        /// <summary>The ComboBox's list opens without animation; the setting is kept.</summary>
+        public bool DropDownAnimationEnabled { get; set; }
+        /// <summary>When set, the list is made as wide as its widest entry as it opens.</summary>
+        public bool AutoSizeDropDownWidth { get; set; }
+        /// <summary>The member of the entries that typing completes against (the entries' text when empty).</summary>
+        public string AutoCompleteDisplayMember { get; set; } = "";
+
+        void SizeDropDownToEntries()
+        {
+            if (AutoSizeDropDownWidth && base.Items.Count > 0)
+                using (var g = CreateGraphics())
+                    DropDownWidth = Math.Max(Width, base.Items.Cast<object>().Max(i => (int)g.MeasureString(GetItemText(i), Font).Width) + SystemInformation.VerticalScrollBarWidth + 4);
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            e.DrawBackground();
+            if (e.Index < 0 || e.Index >= base.Items.Count) return;
+            var data = base.Items[e.Index] as RadListDataItem;
+            var visual = new RadListVisualItem { Data = data, Text = data?.Text ?? GetItemText(base.Items[e.Index]), Image = data?.Image, ForeColor = data != null && data.ForeColor != Color.Empty ? data.ForeColor : e.ForeColor, Font = data?.Font ?? e.Font };
+            visualListItemFormatting?.Invoke(this, new VisualItemFormattingEventArgs(visual));
+            int x = e.Bounds.Left + 2;
+            bool editArea = (e.State & DrawItemState.ComboBoxEdit) != 0;
+            if (visual.Image != null && (!editArea || ShowImageInEditorArea))
+            {
+                e.Graphics.DrawImage(visual.Image, x, e.Bounds.Top + (e.Bounds.Height - visual.Image.Height) / 2, visual.Image.Width, visual.Image.Height);
+                x += visual.Image.Width + 2;
+            }
+            var color = (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : visual.ForeColor;
+            TextRenderer.DrawText(e.Graphics, visual.Text, visual.Font ?? e.Font, new Rectangle(x, e.Bounds.Top, e.Bounds.Right - x, e.Bounds.Height), color, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
+            e.DrawFocusRectangle();
+        }
+    }
+}
