@@ -131,6 +131,15 @@ namespace Cognex
             }
         }
 
+        /// <summary>Removes all entries of a list, leaving the list with no selection.</summary>
+        public static void SafeClear(this RadListDataItemCollection items)
+        {
+            if (items.Count > 0)
+            {
+                items.Clear();
+            }
+        }
+
         public static void SetSelected(this ListViewDataItem item, bool selected)
         {
             item.Selected = selected;
