@@ -13,6 +13,7 @@ using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Imaging;
+using TelvarenImageQuality = Cognex.Telvaren.Imaging.TelvarenImageQuality;
 using Cognex.Telvaren.Services;
 
 using Cognex.Telvaren.Data;
