@@ -252,7 +252,7 @@ namespace Cognex.Telvaren.Controls
                 {
                     // The background is drawn once into an image at control size and reused on
                     // later paints until a resize drops it.
-                    _bg_image = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(new TelvarenVector2(Size.Width, Size.Height), TelvarenPixelFormat.Format32bppArgb);
+                    _bg_image = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(new TelvarenVector2(Size.Width, Size.Height), TelvarenPixelFormat.Format32bppARgb);
 
                     using (ITelvarenSurface offsetSurface = TelvarenDrawing.CreateSurface(_bg_image))
                     {

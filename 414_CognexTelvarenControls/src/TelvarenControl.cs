@@ -343,7 +343,7 @@ namespace Cognex.Telvaren.Controls
 				// The font is built from the size and style of Font, always in the generic
 				// sans-serif family. Setting Font clears it so it is rebuilt.
 				if( _telvarenFont == null )
-					_telvarenFont = TelvarenFont.Get( TelvarenFontFamily.SansSerif, Font.Size, Font.Style );
+					_telvarenFont = TelvarenFont.Get( TelvarenFontFamily.SansSerif, Font.Size, (TelvarenFontStyle)Font.Style );
 				return _telvarenFont;
 			}
 		}

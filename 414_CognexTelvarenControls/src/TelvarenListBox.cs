@@ -712,7 +712,7 @@ namespace Cognex.Telvaren.Controls
                         TelvarenHorizontalAlignment.Left,
                         TelvarenVerticalAlignment.Middle,
                         0),
-                        TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, this.Font.Style),
+                        TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, (TelvarenFontStyle)this.Font.Style),
                         fore,
                         back);
                 // Selected rows swap the colours: fore colour becomes the background.
@@ -721,7 +721,7 @@ namespace Cognex.Telvaren.Controls
                         TelvarenHorizontalAlignment.Left,
                         TelvarenVerticalAlignment.Middle,
                         0),
-                    TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, this.Font.Style),
+                    TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, (TelvarenFontStyle)this.Font.Style),
                     offscreen,
                     fore );
                 _view.DisabledDrawingFormat = new TelvarenDrawingFormat(
@@ -729,7 +729,7 @@ namespace Cognex.Telvaren.Controls
                         TelvarenHorizontalAlignment.Left,
                         TelvarenVerticalAlignment.Middle,
                         0),
-                    TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, this.Font.Style),
+                    TelvarenFont.Get(TelvarenFontFamily.SansSerif, this.Font.Size, (TelvarenFontStyle)this.Font.Style),
                     bright,
                     back);
                 this.Invalidate();

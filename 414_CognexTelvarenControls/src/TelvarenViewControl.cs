@@ -305,7 +305,7 @@ namespace Cognex.Telvaren.Controls
 
 				// Only the size and style of the control font are used; the family is always
 				// Monospace.
-				ITelvarenFont font = TelvarenFont.Get(TelvarenFontFamily.Monospace, Font.Size, Font.Style);
+				ITelvarenFont font = TelvarenFont.Get(TelvarenFontFamily.Monospace, Font.Size, (TelvarenFontStyle)Font.Style);
 				var stringFormat = new TelvarenStringFormat(HorizontalContentAlignment, VerticalContentAlignment, StringFormatFlags);
 
 				_view.DrawingFormat = new TelvarenDrawingFormat(stringFormat, font, ForeColor, BackColor);
