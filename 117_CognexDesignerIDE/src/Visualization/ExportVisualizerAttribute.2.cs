@@ -12,6 +12,14 @@ namespace Cognex.Designer.IDE.Visualization
     public class ExportVisualizerAttribute : ExportAttribute
     {
         /// <summary>
+        /// Exports the class as an <see cref="IVisualizer"/> of values of the given types.
+        /// </summary>
+        public ExportVisualizerAttribute(params Type[] supportedTypes) : base(typeof(IVisualizer))
+        {
+            SupportedTypes = supportedTypes ?? new Type[0];
+        }
+
+        /// <summary>
         /// Gets the types of IDE objects that can be visualized by the object marked with this attribute
         /// </summary>
         public Type[] SupportedTypes { get; }

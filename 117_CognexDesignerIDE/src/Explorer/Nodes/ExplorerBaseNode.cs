@@ -57,9 +57,9 @@ namespace Cognex.Designer.IDE.Explorer.Nodes
         }
 
         /// <summary>
-        /// By default the default action is enabled only in Diagnostic mode.
+        /// By default the default action is enabled only in Program mode.
         /// </summary>
-        public virtual bool CanExecuteDefaultAction => ModeProvider.Mode == DevEnvMode.Diagnostic;
+        public virtual bool CanExecuteDefaultAction => ModeProvider.Mode == DevEnvMode.Program;
 
         public override bool IsRenameValid => GetIsRenameValid();
 
