@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 	
 namespace Cognex.VisionPro.Interop
 {
-	using Runtime.InteropServices.ComTypes;
+	using System.Runtime.InteropServices.ComTypes;
 	
 	internal sealed partial class __CogFixtureEdit_EventProvider : __CogFixtureEdit_Event, IDisposable
 	{

@@ -128,10 +128,10 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object pVal);
         
         /// <summary>
-        /// The default persist option is cogPersistAll. Callers who omit Options get that behavior.
+        /// The default persist option is cogPersistOptionAll. Callers who omit Options get that behavior.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] CogArchive Archive, [System.Runtime.InteropServices.In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] CogArchive Archive, [System.Runtime.InteropServices.In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();
@@ -486,10 +486,10 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object pVal);
         
         /// <summary>
-        /// As in the checkerboard class, omitting Options persists with cogPersistAll.
+        /// As in the checkerboard class, omitting Options persists with cogPersistOptionAll.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] CogArchive Archive, [System.Runtime.InteropServices.In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] CogArchive Archive, [System.Runtime.InteropServices.In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();

@@ -26,7 +26,7 @@ namespace Cognex.VisionPro.Interop {
         [DispId(16863518)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [Optional, DefaultParameterValue(CogRegionModeConstants.cogRegionModeUseRegionMask), In()] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), Optional, In()] ICogRegion Region);
+        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [Optional, DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask), In()] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), Optional, In()] ICogRegion Region);
         
         /// <summary>
         /// Explicit implementation for callers holding the generic operator interface. It has the
@@ -34,7 +34,7 @@ namespace Cognex.VisionPro.Interop {
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [Optional, DefaultParameterValue(CogRegionModeConstants.cogRegionModeUseRegionMask), In()] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), Optional, In()] ICogRegion Region);
+        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [Optional, DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask), In()] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), Optional, In()] ICogRegion Region);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -70,7 +70,7 @@ namespace Cognex.VisionPro.Interop {
         /// when the archive reader expects them.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionPersistEverythingThatIsSafeToPersist);
+        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();

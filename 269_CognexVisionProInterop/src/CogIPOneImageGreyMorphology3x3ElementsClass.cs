@@ -92,7 +92,7 @@ namespace Cognex.VisionPro.Interop {
         /// Options default to persisting only what is safe to persist.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionPersistEverythingThatIsSafeToPersist);
+        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();

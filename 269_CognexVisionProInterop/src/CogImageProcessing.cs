@@ -68,10 +68,10 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([In, MarshalAs(UnmanagedType.Struct)] object pVal);
 
         /// <summary>
-        /// Options defaults to cogPersistOptionDefault when the caller omits it.
+        /// Options defaults to cogPersistOptionAll when the caller omits it.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([In, MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionDefault);
+        public virtual extern void Persist([In, MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();
@@ -187,7 +187,7 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([In, MarshalAs(UnmanagedType.Struct)] object pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([In, MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionDefault);
+        public virtual extern void Persist([In, MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();
@@ -263,7 +263,7 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([In, MarshalAs(UnmanagedType.Struct)] object pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([In, MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionDefault);
+        public virtual extern void Persist([In, MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();

@@ -15,7 +15,7 @@ namespace Cognex.VisionPro.Interop {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public class CogImageSharpnessToolClass : ICogImageSharpnessTool, CogImageSharpnessTool, ICogToolEvents_Event, ICogTool, ICogChangeEventConfiguration, ICogObject, ICogPersistArchive, System.Runtime.InteropServices.ComTypes.IPersistStream, System.Runtime.InteropServices.ComTypes.IPersist {
+    public class CogImageSharpnessToolClass : ICogImageSharpnessTool, CogImageSharpnessTool, ICogToolEvents_Event, ICogTool, ICogChangeEventConfiguration, ICogObject, ICogPersistArchive, IPersistStream, IPersist {
         
         /// <summary>
         /// DispId must stay in step with the native dispatch table; late-bound callers resolve Run
@@ -190,10 +190,10 @@ namespace Cognex.VisionPro.Interop {
         public virtual extern void set_Tag([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object pVal);
         
         /// <summary>
-        /// Options defaults to cogPersistAll, so omitting it persists every part of the object.
+        /// Options defaults to cogPersistOptionAll, so omitting it persists every part of the object.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Cognex.VisionPro.Interop.CogArchive Archive, [System.Runtime.InteropServices.InAttribute()] Cognex.VisionPro.Interop.CogPersistOptionConstants Options = Cognex.VisionPro.Interop.CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Cognex.VisionPro.Interop.CogArchive Archive, [System.Runtime.InteropServices.InAttribute()] Cognex.VisionPro.Interop.CogPersistOptionConstants Options = Cognex.VisionPro.Interop.CogPersistOptionConstants.cogPersistOptionAll);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();
@@ -228,23 +228,23 @@ namespace Cognex.VisionPro.Interop {
         public virtual extern void IsDirty();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Load([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream pstm);
+        public virtual extern void Load([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IStream pstm);
         
         /// <summary>
         /// fClearDirty is an integer BOOL: nonzero clears the dirty flag after a successful save.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Save([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream pstm, [System.Runtime.InteropServices.InAttribute()] int fClearDirty);
+        public virtual extern void Save([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IStream pstm, [System.Runtime.InteropServices.InAttribute()] int fClearDirty);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void GetSizeMax(out System.Runtime.InteropServices.ComTypes._ULARGE_INTEGER pcbSize);
+        public virtual extern void GetSizeMax(out _ULARGE_INTEGER pcbSize);
         
         /// <summary>
         /// Explicit IPersist.GetClassID so that both IPersist and IPersistStream resolve to a
         /// GetClassID of the same signature.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern void System.Runtime.InteropServices.ComTypes.IPersist.GetClassID(out System.Guid pClassID);
+        extern void IPersist.GetClassID(out System.Guid pClassID);
     }
     
     /// <summary>

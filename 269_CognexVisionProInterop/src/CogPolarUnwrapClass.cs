@@ -14,7 +14,7 @@ namespace Cognex.VisionPro.Interop {
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("4798DF5E-7B44-42C4-841B-8BCD4206A27E")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    public class CogPolarUnwrapClass : ICogPolarUnwrap, CogPolarUnwrap, ICogChangeEvent_Event, ICogPolarUnwrapParams, ICogObject, ICogPersistArchive, System.Runtime.InteropServices.ComTypes.IPersistStream, System.Runtime.InteropServices.ComTypes.IPersist, ICogChangeEventConfiguration {
+    public class CogPolarUnwrapClass : ICogPolarUnwrap, CogPolarUnwrap, ICogChangeEvent_Event, ICogPolarUnwrapParams, ICogObject, ICogPersistArchive, IPersistStream, IPersist, ICogChangeEventConfiguration {
         
         /// <summary>
         /// Maps a point in the unwrapped output image back to input image coordinates for the given
@@ -79,10 +79,10 @@ namespace Cognex.VisionPro.Interop {
         public virtual extern void set_Tag([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object pVal);
         
         /// <summary>
-        /// Options defaults to cogPersistAll, persisting every part of the object when omitted.
+        /// Options defaults to cogPersistOptionAll, persisting every part of the object when omitted.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Cognex.VisionPro.Interop.CogArchive Archive, [System.Runtime.InteropServices.InAttribute()] Cognex.VisionPro.Interop.CogPersistOptionConstants Options = Cognex.VisionPro.Interop.CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Cognex.VisionPro.Interop.CogArchive Archive, [System.Runtime.InteropServices.InAttribute()] Cognex.VisionPro.Interop.CogPersistOptionConstants Options = Cognex.VisionPro.Interop.CogPersistOptionConstants.cogPersistOptionAll);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void PreLoad();
@@ -109,16 +109,16 @@ namespace Cognex.VisionPro.Interop {
         public virtual extern void IsDirty();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Load([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream pstm);
+        public virtual extern void Load([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IStream pstm);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void Save([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream pstm, [System.Runtime.InteropServices.InAttribute()] int fClearDirty);
+        public virtual extern void Save([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IStream pstm, [System.Runtime.InteropServices.InAttribute()] int fClearDirty);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void GetSizeMax(out System.Runtime.InteropServices.ComTypes._ULARGE_INTEGER pcbSize);
+        public virtual extern void GetSizeMax(out _ULARGE_INTEGER pcbSize);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern void System.Runtime.InteropServices.ComTypes.IPersist.GetClassID(out System.Guid pClassID);
+        extern void IPersist.GetClassID(out System.Guid pClassID);
         
         /// <summary>
         /// Pair with ResumeAndFireEvent; change events are held until resumed.

@@ -259,7 +259,7 @@ namespace Cognex.VisionPro.Interop
     // 
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void Persist([In()] [MarshalAs(UnmanagedType.Interface)] CogArchive Archive, 
-                                       [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionDefault);
+                                       [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void PreLoad();
     [MethodImpl(MethodImplOptions.InternalCall)]
@@ -659,7 +659,7 @@ namespace Cognex.VisionPro.Interop
     // 
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void Persist([In()] [MarshalAs(UnmanagedType.Interface)] CogArchive Archive, 
-                                       [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionDefault);
+                                       [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
     /// <summary>
     /// PreLoad and PostLoad bracket a load. CreatedDuringLoad tells PostLoad whether this object
     /// was created during that load.

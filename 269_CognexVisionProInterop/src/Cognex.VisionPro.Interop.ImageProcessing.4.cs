@@ -92,7 +92,7 @@ namespace Cognex.VisionPro.Interop
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(16863518)]
-        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModeMaskRegion)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
+        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
         
         /// <summary>
         /// The explicit ICogIPOneImageOperator implementation is separate from the public virtual
@@ -101,7 +101,7 @@ namespace Cognex.VisionPro.Interop
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModeMaskRegion)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
+        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -138,11 +138,11 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([MarshalAs(UnmanagedType.Struct), In()] object pVal);
         
         /// <summary>
-        /// With the default of cogPersistAll, the whole object state is written unless the caller
+        /// With the default of cogPersistOptionAll, the whole object state is written unless the caller
         /// passes narrower options.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         /// <summary>
         /// PreLoad runs before the state is read and PostLoad runs after it. Keep that order when
@@ -293,14 +293,14 @@ namespace Cognex.VisionPro.Interop
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(16863518)]
-        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModeMaskRegion)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
+        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
         
         /// <summary>
         /// Interface callers land here rather than on the public virtual Execute.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModeMaskRegion)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
+        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -328,11 +328,11 @@ namespace Cognex.VisionPro.Interop
         public virtual extern void set_Tag([MarshalAs(UnmanagedType.Struct), In()] object pVal);
         
         /// <summary>
-        /// cogPersistAll is the default, so the kernel and all other state are saved unless
+        /// cogPersistOptionAll is the default, so the kernel and all other state are saved unless
         /// narrower options are given.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         /// <summary>
         /// Keep PreLoad before the read and PostLoad after it.
@@ -428,7 +428,7 @@ namespace Cognex.VisionPro.Interop
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(16863518)]
-        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModeMaskRegion)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
+        public virtual extern ICogImage Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
         
         /// <summary>
         /// The column comes first and the row second, the reverse of row-major order. Indices are
@@ -452,7 +452,7 @@ namespace Cognex.VisionPro.Interop
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModeMaskRegion)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
+        extern ICogImage ICogIPOneImageOperator.Execute([MarshalAs(UnmanagedType.Interface), In()] ICogImage InputImage, [In(), Optional(), DefaultParameterValue(CogRegionModeConstants.cogRegionModePixelAlignedBoundingBoxAdjustMask)] CogRegionModeConstants RegionMode, [MarshalAs(UnmanagedType.Interface), In(), Optional()] ICogRegion Region);
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -483,7 +483,7 @@ namespace Cognex.VisionPro.Interop
         /// Without narrower options, the whole state, including every kernel value, is persisted.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistAll);
+        public virtual extern void Persist([MarshalAs(UnmanagedType.Interface), In()] CogArchive Archive, [In()] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
         
         /// <summary>
         /// Keep the order PreLoad, then read, then PostLoad.

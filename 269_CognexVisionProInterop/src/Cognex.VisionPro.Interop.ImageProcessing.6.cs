@@ -84,10 +84,10 @@ namespace Cognex.VisionPro.Interop
 		public virtual extern void let_Tag([In][MarshalAs(UnmanagedType.Struct)] object pVal);
 
 		/// <summary>
-		/// When Options is omitted, the compile-time default CogPersistOptionConstants.All is used.
+		/// When Options is omitted, the compile-time default CogPersistOptionConstants.cogPersistOptionAll is used.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.All);
+		public virtual extern void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void PreLoad();
@@ -404,10 +404,10 @@ namespace Cognex.VisionPro.Interop
 
 		#region Methods imported from ICogPersistArchive
 		/// <summary>
-		/// When Options is omitted, the compile-time default CogPersistOptionConstants.All is used.
+		/// When Options is omitted, the compile-time default CogPersistOptionConstants.cogPersistOptionAll is used.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.All);
+		public virtual extern void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void PreLoad();
@@ -532,10 +532,10 @@ namespace Cognex.VisionPro.Interop
 		public virtual extern void let_Tag([In][MarshalAs(UnmanagedType.Struct)] object pVal);
 
 		/// <summary>
-		/// When Options is omitted, the compile-time default CogPersistOptionConstants.All is used.
+		/// When Options is omitted, the compile-time default CogPersistOptionConstants.cogPersistOptionAll is used.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.All);
+		public virtual extern void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void PreLoad();

@@ -141,10 +141,10 @@ namespace Cognex.VisionPro.Interop {
         public extern virtual void set_Tag([In][MarshalAs(UnmanagedType.Struct)] object pVal);
 
         /// <summary>
-        /// Options defaults to cogPersistOption_All, so leaving it out saves every persisted part.
+        /// Options defaults to cogPersistOptionAll, so leaving it out saves every persisted part.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public extern virtual void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOption_All);
+        public extern virtual void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual void PreLoad();
@@ -285,7 +285,7 @@ namespace Cognex.VisionPro.Interop {
         public extern virtual void set_Tag([In][MarshalAs(UnmanagedType.Struct)] object pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public extern virtual void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOption_All);
+        public extern virtual void Persist([In][MarshalAs(UnmanagedType.Interface)] CogArchive Archive, [In] CogPersistOptionConstants Options = CogPersistOptionConstants.cogPersistOptionAll);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public extern virtual void PreLoad();

@@ -58,7 +58,7 @@ namespace Cognex.VisionPro.Interop
     /// extern Resize event with the event provider.
     /// </summary>
     [ComEventInterface(typeof(__CogSobelEdgeEdit), typeof(__CogSobelEdgeEdit_SinkHelper))]
-    internal interface __CogSobelEdgeEdit_Event
+    public interface __CogSobelEdgeEdit_Event
     {
         event __CogSobelEdgeEdit_ResizeEventHandler Resize;
     }
@@ -228,7 +228,7 @@ namespace Cognex.VisionPro.Interop
     [  
         Guid("72FB6D39-641B-4517-8322-3EEE37EE080A"), 
         CoClass(typeof(CogSobelEdgeEditClass)),
-        ComSourceInterfaces("Cognex.VisionPro.Interop.__CogSobelEdgeEdit")
+        ComImport
     ]
     public interface CogSobelEdgeEdit : _CogSobelEdgeEdit, __CogSobelEdgeEdit_Event
     {

@@ -481,7 +481,7 @@ namespace Cognex.VisionPro.Interop {
     /// </summary>
     [System.Runtime.InteropServices.CoClass(typeof(CogBarcodeEditClass))]
     [System.Runtime.InteropServices.Guid("AACE449A-BD4C-4A19-9736-9ABE68B00BDF")]
-    [System.Runtime.InteropServices.ComSourceInterfaces("Cognex.VisionPro.Interop.__CogBarcodeEdit\0\0")]
+    [System.Runtime.InteropServices.ComImport]
     public interface CogBarcodeEdit : _CogBarcodeEdit {
     }
     
@@ -533,7 +533,7 @@ namespace Cognex.VisionPro.Interop {
     /// </summary>
     [System.Runtime.InteropServices.CoClass(typeof(CogSymbPDF417EditClass))]
     [System.Runtime.InteropServices.Guid("A0039072-5D05-46CA-B9F0-C791A768A2E6")]
-    [System.Runtime.InteropServices.ComSourceInterfaces("Cognex.VisionPro.Interop.__CogSymbPDF417Edit\0\0")]
+    [System.Runtime.InteropServices.ComImport]
     public interface CogSymbPDF417Edit : _CogSymbPDF417Edit {
     }
     
@@ -570,7 +570,7 @@ namespace Cognex.VisionPro.Interop {
     /// </summary>
     [System.Runtime.InteropServices.CoClass(typeof(CogSymbPharmacodeEditClass))]
     [System.Runtime.InteropServices.Guid("0AA80FAB-0B83-4CDA-8FED-3AFEFC82AEE9")]
-    [System.Runtime.InteropServices.ComSourceInterfaces("Cognex.VisionPro.Interop.__CogSymbPharmacodeEdit\0\0")]
+    [System.Runtime.InteropServices.ComImport]
     public interface CogSymbPharmacodeEdit : _CogSymbPharmacodeEdit {
     }
     

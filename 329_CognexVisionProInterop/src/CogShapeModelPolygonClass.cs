@@ -115,7 +115,7 @@ namespace Cognex.VisionPro.Interop
 		/// must read pcbSize after the call.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void GetSizeMax(out global::_ULARGE_INTEGER pcbSize);
+		public virtual extern void GetSizeMax(out global::Cognex.VisionPro.Interop._ULARGE_INTEGER pcbSize);
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern void global::Cognex.VisionPro.Interop.IPersist.GetClassID(out global::System.Guid pClassID);

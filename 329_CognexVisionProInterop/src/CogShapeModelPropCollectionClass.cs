@@ -115,7 +115,7 @@ namespace Cognex.VisionPro.Interop
 		public virtual extern void Save([global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] IStream pstm, [global::System.Runtime.InteropServices.In] int fClearDirty);
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void GetSizeMax(out global::_ULARGE_INTEGER pcbSize);
+		public virtual extern void GetSizeMax(out global::Cognex.VisionPro.Interop._ULARGE_INTEGER pcbSize);
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern void global::Cognex.VisionPro.Interop.IPersist.GetClassID(out global::System.Guid pClassID);

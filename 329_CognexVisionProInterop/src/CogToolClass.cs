@@ -36,6 +36,12 @@ namespace Cognex.VisionPro.Interop
         [SRuntimeCualifierInterop.MethodImpl(SRuntimeCualifierInterop.MethodImplOptions.InternalCall)]
         [return: SRuntimeInterop.MarshalAs(SRuntimeInterop.UnmanagedType.Interface)]
         public virtual extern CogRecord CreateLastRunRecord();
+
+        [SRuntimeInterop.DispId(16896000)]
+        public virtual extern CogRunStatus RunStatus { [SRuntimeCualifierInterop.MethodImpl(SRuntimeCualifierInterop.MethodImplOptions.InternalCall)] [return: SRuntimeInterop.MarshalAs(SRuntimeInterop.UnmanagedType.Interface)] get; }
+
+        [SRuntimeInterop.DispId(16896002)]
+        public virtual extern string ToolName { [SRuntimeCualifierInterop.MethodImpl(SRuntimeCualifierInterop.MethodImplOptions.InternalCall)] [return: SRuntimeInterop.MarshalAs(SRuntimeInterop.UnmanagedType.BStr)] get; [SRuntimeCualifierInterop.MethodImpl(SRuntimeCualifierInterop.MethodImplOptions.InternalCall)] [param: SRuntimeInterop.In, SRuntimeInterop.MarshalAs(SRuntimeInterop.UnmanagedType.BStr)] set; }
     }
 
     /// <summary>

@@ -244,6 +244,10 @@ namespace Cognex.VisionPro.Interop {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
 		global::Cognex.VisionPro.Interop.CogRecord CreateLastRunRecord();
+		[global::System.Runtime.InteropServices.DispId(16896000)]
+		global::Cognex.VisionPro.Interop.CogRunStatus RunStatus { [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] get; }
+		[global::System.Runtime.InteropServices.DispId(16896002)]
+		string ToolName { [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] get; [param: global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
 	}
 
 	/// <summary>
@@ -447,7 +451,7 @@ namespace Cognex.VisionPro.Interop {
 	}
 
 	[global::System.Runtime.InteropServices.ComImport]
-	[global::System.Runtime.InteropServices.Guid("1B0AAA83-A753-4EE6-9312-E39484DRAVEVIO1A8")]
+	[global::System.Runtime.InteropServices.Guid("1B0AAA83-A753-4EE6-9312-E39484D001A8")]
 	[global::System.Runtime.InteropServices.TypeLibType((global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual | global::System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable))]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	public interface ICogTransform2DCameraCalibration {

@@ -14,7 +14,7 @@ namespace Cognex.VisionPro.Interop {
     [System.Runtime.InteropServices.Guid("B83D2C8B-1870-4131-BD12-0866CC89BFCE")]
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.ClassInterface(((short)(0)))]
-    [System.Runtime.InteropServices.ComSourceInterfaces(((System.Type)(typeof(Cognex.VisionPro.Interop.ICogChangeEvent))))]
+    [System.Runtime.InteropServices.ComSourceInterfaces(typeof(Cognex.VisionPro.Interop.ICogChangeEvent))]
     [SuppressUnmanagedCodeSecurity()]
     public class CogImageFileClass : ICogImageFile, CogImageFile, ICogChangeEvent_Event, ICogObject, ICogPersistArchive, IPersistStream, IPersist, Cognex.VisionPro.Interop.ICogChangeEventConfiguration, System.Collections.IEnumerable {
         
@@ -135,7 +135,7 @@ namespace Cognex.VisionPro.Interop {
     [System.Runtime.InteropServices.Guid("008EBBBD-C447-4048-9C90-53773988CA91")]
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.ClassInterface(((short)(0)))]
-    [System.Runtime.InteropServices.ComSourceInterfaces(((System.Type)(typeof(Cognex.VisionPro.Interop.ICogChangeEvent))))]
+    [System.Runtime.InteropServices.ComSourceInterfaces(typeof(Cognex.VisionPro.Interop.ICogChangeEvent))]
     [SuppressUnmanagedCodeSecurity()]
     public class CogImageFileCDBClass : ICogImageFileCDB, CogImageFileCDB, ICogChangeEvent_Event, ICogImageFileProvider, ICogObject, ICogPersistArchive, IPersistStream, IPersist, Cognex.VisionPro.Interop.ICogChangeEventConfiguration {
         

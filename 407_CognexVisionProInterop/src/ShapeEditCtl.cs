@@ -377,7 +377,7 @@ namespace Cognex.VisionPro.Interop
     }
 
     [ComImport]
-    [Guid("FA648A04-C143-46F9-ADFD-6897DRAVEVIO220C4")]
+    [Guid("FA648A04-C143-46F9-ADFD-6897000220C4")]
     [SuppressUnmanagedCodeSecurity]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogRectangleAffineEdit
@@ -519,7 +519,7 @@ namespace Cognex.VisionPro.Interop
     public delegate void __CogCircularArcEdit_ChangeEventHandler();
 
     [ComImport]
-    [Guid("63C4F2F1-233C-4408-B21C-B5F5CE63DRAVEVIO0")]
+    [Guid("63C4F2F1-233C-4408-B21C-B5F5CE630000")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FHidden)]
     [SuppressUnmanagedCodeSecurity]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

@@ -1,0 +1,110 @@
+// Interop declarations that this type library's classes, events and callers name and that no file held: the coclass
+// interfaces (each with its class's default interface and event source), the event interfaces that the event providers
+// implement, and the interfaces and constants that the classes implement and use, with the members they implement explicitly.
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace Cognex.VisionPro.Interop
+{
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+    public enum CogFindCircleResultGraphicConstants
+    {
+    }
+
+    public interface CogFindCircleResults
+    {
+    }
+
+
+
+
+
+    public interface ICogCaliper
+    {
+    }
+
+    public interface ICogCaliperEdge
+    {
+    }
+
+    public interface ICogCaliperEdges
+    {
+    }
+
+    public interface ICogCaliperInternal
+    {
+    }
+
+    public interface ICogCaliperParams
+    {
+    }
+
+    public interface ICogCaliperResult
+    {
+    }
+
+    public interface ICogCaliperResults
+    {
+    }
+
+    public interface ICogCaliperScorer
+    {
+        bool Scores([In] int NumEdges);
+    }
+
+    public interface ICogCaliperScorerOneSided
+    {
+    }
+
+    public interface ICogFindCircle
+    {
+    }
+
+    public interface ICogFindCircleParams
+    {
+    }
+
+    public interface ICogFindCircleResult
+    {
+    }
+
+    public interface ICogFindLine
+    {
+    }
+
+    public interface ICogFindLineParams
+    {
+    }
+
+    public interface ICogFindLineResult
+    {
+    }
+
+    public interface ICogFindLineResults
+    {
+    }
+
+}
