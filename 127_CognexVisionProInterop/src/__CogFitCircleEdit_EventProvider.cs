@@ -105,7 +105,7 @@ internal sealed partial class __CogFitCircleEdit_EventProvider : __CogFitCircleE
     // IDispose implementation to clean up.
     public void Dispose()
     {
-        Finalize();
+        lock (this) { if (m_ConnectionPoint != null) { foreach (__CogFitCircleEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
         GC.SuppressFinalize(this);
     }
 }

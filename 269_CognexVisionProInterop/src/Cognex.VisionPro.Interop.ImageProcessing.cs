@@ -187,7 +187,7 @@ namespace Cognex.VisionPro.Interop {
         /// garbage collector does not run that cleanup a second time.
         /// </summary>
         public void Dispose() {
-            Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogChangeEvent_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }
@@ -538,7 +538,7 @@ namespace Cognex.VisionPro.Interop {
         /// Runs the cleanup directly, then suppresses the finalizer so the cleanup runs only once.
         /// </summary>
         public void Dispose() {
-            Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogToolEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }
@@ -1070,7 +1070,7 @@ namespace Cognex.VisionPro.Interop {
         /// time.
         /// </summary>
         public void Dispose() {
-            Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogCollectionEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }

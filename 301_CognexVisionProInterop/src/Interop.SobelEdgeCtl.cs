@@ -167,7 +167,7 @@ namespace Cognex.VisionPro.Interop
         private IConnectionPoint m_ConnectionPoint;
         public void Dispose() 
         {
-            Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogSobelEdgeEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }

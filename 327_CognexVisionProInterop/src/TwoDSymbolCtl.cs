@@ -126,7 +126,7 @@ namespace Cognex.VisionPro.Interop
         {
             // Runs the cleanup now, and SuppressFinalize keeps the finalizer from running it a
             // second time.
-            Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__Cog2DSymbolEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }

@@ -183,7 +183,7 @@ internal sealed partial class ICogAcqFifoEvents_EventProvider :
     public void Dispose()
     {
         // Runs the finalization cleanup now, then suppresses it so the GC does not repeat it.
-        Finalize();
+        lock (this) { if (m_ConnectionPoint != null) { foreach (ICogAcqFifoEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
         System.GC.SuppressFinalize(this);
     }
 

@@ -111,7 +111,7 @@ internal sealed partial class ICogAcqMovePartEvent_EventProvider :
     public void Dispose()
     {
         // Runs the finalization cleanup now and suppresses the GC's later call.
-        Finalize();
+        lock (this) { if (m_ConnectionPoint != null) { foreach (ICogAcqMovePartEvent_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
         System.GC.SuppressFinalize(this);
     }
 

@@ -187,7 +187,7 @@ internal sealed partial class ICogGraphicInteractiveEvents_EventProvider :
     {
         // Runs the finalization cleanup now and suppresses the later GC call, so it does not run
         // twice.
-        Finalize();
+        lock (this) { if (m_ConnectionPoint != null) { foreach (ICogGraphicInteractiveEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
         System.GC.SuppressFinalize(this);
     }
 

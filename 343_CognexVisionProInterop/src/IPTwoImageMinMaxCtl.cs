@@ -201,7 +201,7 @@ namespace Cognex.VisionPro.Interop
 
 		public void Dispose()
 		{
-			Finalize();
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogIPMinMaxEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			// Finalization has already run here, so the finalizer must not run it a second time.
 			GC.SuppressFinalize(this);
 		}
