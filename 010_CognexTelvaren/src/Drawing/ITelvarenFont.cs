@@ -6,7 +6,7 @@ namespace Cognex.Telvaren.Drawing
 	/// Serializable; Size is a float, so fractional point sizes are allowed.
 	/// </summary>
 	[TelvarenSerializable]
-	public interface ITelvarenFont
+	public interface ITelvarenFont : Cognex.Telvaren.Data.ITelvarenTagContainer
 	{
 		TelvarenFontFamily Family { get; }
 		float Size { get; }

@@ -31,7 +31,7 @@ namespace Cognex.Telvaren.Drawing
 		void SetPixel(TelvarenColor color, int x, int y);
 
 		void DrawLine(ITelvarenPen pen, TelvarenLineSegment line);
-		void DrawLines(ITelvarenPen pen, TelvarenLineSegment[] lines);
+		void DrawLines(ITelvarenPen pen, params TelvarenLineSegment[] lines);
 		/// <summary>
 		/// brush fills and pen outlines the shape; transform maps the points before they are drawn.
 		/// </summary>

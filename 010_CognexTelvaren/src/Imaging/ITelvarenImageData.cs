@@ -10,7 +10,7 @@ namespace Cognex.Telvaren.Imaging
 		/// <summary>
 		/// Address of the first scan line; valid only while the data is locked.
 		/// </summary>
-		nint Scan0 { get; }
+		IntPtr Scan0 { get; }
 		/// <summary>
 		/// Bytes per row, which can exceed Width times bytes per pixel because of padding.
 		/// </summary>

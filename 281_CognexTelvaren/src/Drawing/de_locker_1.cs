@@ -89,6 +89,7 @@ namespace Cognex.Telvaren.Drawing
         public TelvarenVerticalAlignment VerticalAlignment;
         public TelvarenStringFormatFlags FormatFlags;
 
+        public TelvarenStringFormat(TelvarenHorizontalAlignment horizontalAlignment, TelvarenVerticalAlignment verticalAlignment) : this(horizontalAlignment, verticalAlignment, TelvarenStringFormatFlags.None) { }
         public TelvarenStringFormat(TelvarenHorizontalAlignment horizontalAlignment, TelvarenVerticalAlignment verticalAlignment, TelvarenStringFormatFlags formatFlags)
         {
             HorizontalAlignment = horizontalAlignment;

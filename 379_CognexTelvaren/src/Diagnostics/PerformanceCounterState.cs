@@ -217,7 +217,7 @@ namespace Cognex.Telvaren.Diagnostics
          long newTicks = TelvarenPerformanceCounter.GetTicks();
          Int32 idleTime = TelvarenNativeMethods.GetIdleTime();
 
-         float elapsedTimeMs = TelvarenPerformanceCounter.ElapsedMilliseconds(_lastTicks, newTicks);
+         float elapsedTimeMs = (float)TelvarenPerformanceCounter.ElapsedMilliseconds(_lastTicks, newTicks);
          float result = 100.0f - 100.0f * (idleTime - _lastIdleTime) / elapsedTimeMs;
          if (result < 0)
             result = 0;

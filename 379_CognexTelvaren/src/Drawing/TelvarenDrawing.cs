@@ -607,7 +607,7 @@ namespace Cognex.Telvaren.Drawing
 
 		#region Draw3DRoundRectangle Implementation
 
-		public static void Draw3DRoundRectangle(ITelvarenSurface surface,
+		public static void Draw3DRoundRectangle(this ITelvarenSurface surface,
 			TelvarenRectangleF rect, int edgeWidth, int cornerRadius,
 			TelvarenColor color, bool bRaised, bool bFill, bool bOutline, bool bDim)
 		{
@@ -661,7 +661,7 @@ namespace Cognex.Telvaren.Drawing
 
 		#region Draw3DSquareRectangle Implementation
 
-		public static void Draw3DSquareRectangle(ITelvarenSurface surface,
+		public static void Draw3DSquareRectangle(this ITelvarenSurface surface,
 			TelvarenRectangleF rect, int edgeWidth, TelvarenColor color,
 			bool bRaised, bool bFill, bool bOutline, bool bDim)
 		{
@@ -723,7 +723,7 @@ namespace Cognex.Telvaren.Drawing
 
 		#region Draw3DStrip Implementation
 
-		public static void Draw3DStrip(ITelvarenSurface surface,
+		public static void Draw3DStrip(this ITelvarenSurface surface,
 			TelvarenRectangleF rect, int edgeWidth, TelvarenColor color,
 			bool bRaised, bool bFill, bool bOutline, bool bDim)
 		{

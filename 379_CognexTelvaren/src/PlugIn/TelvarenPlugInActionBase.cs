@@ -7,6 +7,7 @@ using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation.SystemGroup;
+using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Core;
 

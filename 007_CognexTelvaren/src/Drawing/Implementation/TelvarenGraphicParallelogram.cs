@@ -644,15 +644,15 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 {
                     float height = this._graphic._height;
                     result[0] = (new TelvarenEditableNumber(null, height, height, Strings.Height + " {0:F1}",
-                                                        min: 0, max: double.PositiveInfinity, 
-                                                        recommendedIncrement: .1, decimalPlaces: 1));
+                                                        minimum: 0, maximum: double.PositiveInfinity, 
+                                                        stepSize: .1, decimalPlaces: 1));
                 }
                 else
                 {
                     float width = this._graphic._width;
                     result[0] = (new TelvarenEditableNumber(null, width, width, Strings.Width + " {0:F1}",
-                                                        min: 0, max: double.PositiveInfinity, 
-                                                        recommendedIncrement: .1, decimalPlaces: 1));
+                                                        minimum: 0, maximum: double.PositiveInfinity, 
+                                                        stepSize: .1, decimalPlaces: 1));
                 }
 
 			    return result;

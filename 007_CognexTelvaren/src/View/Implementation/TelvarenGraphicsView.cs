@@ -1228,31 +1228,31 @@ namespace Cognex.Telvaren.View.Implementation
 				switch (hd.HandleType)
 				{
 					case TelvarenGraphicChangeMode.Drag:
-						if ((TelvarenApplication.Configuration.SystemUIType & SystemUITypes.Mobile) != 0)
+						if ((TelvarenApplication.Configuration.SystemUIType & UIType.Mouse) != 0)
 							bwImage = new TelvarenImage(Resources.MoveHandleM);
 						else
 							bwImage = new TelvarenImage(Resources.MoveHandleT);
 						break;
 					case TelvarenGraphicChangeMode.LinearExtend:
-						if ((TelvarenApplication.Configuration.SystemUIType & SystemUITypes.Mobile) != 0)
+						if ((TelvarenApplication.Configuration.SystemUIType & UIType.Mouse) != 0)
 							bwImage = new TelvarenImage(Resources.SizeHandleM);
 						else
 							bwImage = new TelvarenImage(Resources.SizeHandleT);
 						break;
 					case TelvarenGraphicChangeMode.Rotate:
-						if ((TelvarenApplication.Configuration.SystemUIType & SystemUITypes.Mobile) != 0)
+						if ((TelvarenApplication.Configuration.SystemUIType & UIType.Mouse) != 0)
 							bwImage = new TelvarenImage(Resources.RotateHandleM);
 						else
 							bwImage = new TelvarenImage(Resources.RotateHandleT);
 						break;
 					case TelvarenGraphicChangeMode.Bend:
-						if ((TelvarenApplication.Configuration.SystemUIType & SystemUITypes.Mobile) != 0)
+						if ((TelvarenApplication.Configuration.SystemUIType & UIType.Mouse) != 0)
 							bwImage = new TelvarenImage(Resources.BendHandleM);
 						else
 							bwImage = new TelvarenImage(Resources.BendHandleT);
 						break;
 					case TelvarenGraphicChangeMode.CollectionModify:
-						if ((TelvarenApplication.Configuration.SystemUIType & SystemUITypes.Mobile) != 0)
+						if ((TelvarenApplication.Configuration.SystemUIType & UIType.Mouse) != 0)
 							bwImage = new TelvarenImage(Resources.EditCollectionHandleM);
 						else
 							bwImage = new TelvarenImage(Resources.EditCollectionHandleT);
@@ -1264,7 +1264,7 @@ namespace Cognex.Telvaren.View.Implementation
 						bwImage = new TelvarenImage(Resources.SizeHandleM);
 						break;
 					default:
-						if ((TelvarenApplication.Configuration.SystemUIType & SystemUITypes.Mobile) != 0)
+						if ((TelvarenApplication.Configuration.SystemUIType & UIType.Mouse) != 0)
 							bwImage = new TelvarenImage(Resources.GenericHandleM);
 						else
 							bwImage = new TelvarenImage(Resources.GenericHandleT);

@@ -640,7 +640,7 @@ namespace Cognex.Telvaren.View.Implementation
 				if (imageView != null)
 				{
 					imageView.Background = TelvarenColors.Empty;
-					imageView.ZoomMode = TelvarenZoomMode.ZoomToFit;
+					imageView.ZoomMode = TelvarenZoomMode.Fit;
 				}
 
 

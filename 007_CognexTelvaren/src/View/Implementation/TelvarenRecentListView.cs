@@ -302,7 +302,7 @@ namespace Cognex.Telvaren.View.Implementation
                 int itemHeight = ItemHeight;
 
                 // put each item in its own rect to be clipped
-                TelvarenRectangleF rect;
+                TelvarenRectangleF rect = new TelvarenRectangleF();
                 // Shifting left by the horizontal scroll value and widening by the same amount
                 // keeps the right edge fixed while scrolled text slides under the clip.
                 rect.X = _textRect.X - xOffset;

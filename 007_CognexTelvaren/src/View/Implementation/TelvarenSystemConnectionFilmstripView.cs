@@ -179,6 +179,19 @@ namespace Cognex.Telvaren.View.Implementation
         }
 
         /// <summary>
+        /// Attaches the filmstrip to the results queue that the connected system offers as the
+        /// given service type; call ResizeLayout afterwards.
+        /// </summary>
+        public void SetResultQueuService(Type serviceType)
+        {
+            if (_filmstrip != null)
+            {
+                ITelvarenSystem system = _connectionView.Connection != null ? _connectionView.Connection.ConnectedSystem : null;
+                _filmstrip.ResultsQueue = (system != null) ? system.GetService(serviceType) as ITelvarenResultsQueueService : null;
+            }
+        }
+
+        /// <summary>
         /// Resizes layout depending on the existence of a results queue for the filmstrip or not.
         /// </summary>
         /// <remarks>

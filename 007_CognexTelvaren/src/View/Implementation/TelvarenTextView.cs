@@ -64,7 +64,7 @@ namespace Cognex.Telvaren.View.Implementation
                 if (Content == null)
                     return null;
                 
-                TelvarenBinding contentBinding = ContentBinding;
+                ITelvarenBinding contentBinding = ContentBinding;
                 if ((contentBinding != null) && (contentBinding.Source != null))
                     return contentBinding.Source.ToString();
                 else

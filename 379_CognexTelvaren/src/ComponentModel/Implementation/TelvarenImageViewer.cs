@@ -214,7 +214,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 						_nativeImageConfigurations[imageInfo.CameraIndex] = new TelvarenImageConfiguration
 						{
 							// set some sensible defaults when displaying the image
-							ImageQuality = TelvarenImageQuality.Highest,
+							ImageQuality = Imaging.TelvarenImageQuality.Highest,
 							Orientation = TelvarenCoordinateOrientation.BottomLeft, // default native BMP orientation
 							PixelFormat = nativeBitmapInfo.PixelFormat,
 							Size = new TelvarenVector2(nativeBitmapInfo.bmiHeader.biWidth, Math.Abs(nativeBitmapInfo.bmiHeader.biHeight)), // abs as it could be negative sometimes

@@ -909,6 +909,30 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             SetFocusPosition(CurrentFocusPosition + steps);
         }
 
+        /// <summary>
+        /// Asynchronously moves the system's focus to the given position.
+        /// </summary>
+        /// <remarks>
+        /// This method is no-op if the system does not support manual focus; derived classes that
+        /// do override it.
+        /// </remarks>
+        protected virtual void SetFocusPosition(int position)
+        {
+            //no-op
+        }
+
+        /// <summary>
+        /// Asynchronously starts an automatic focus operation that takes at most maxTime.
+        /// </summary>
+        /// <remarks>
+        /// This method is no-op if the system does not support automatic focus; derived classes
+        /// that do override it.
+        /// </remarks>
+        protected virtual void InitiateAutoFocus(int maxTime)
+        {
+            //no-op
+        }
+
         void ITelvarenFocusService.InitiateAutoFocus(int maxTime)
         {
             InitiateAutoFocus(maxTime);

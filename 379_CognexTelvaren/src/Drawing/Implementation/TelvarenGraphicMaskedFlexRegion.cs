@@ -160,11 +160,11 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
 			if (CenterLinePen != null)
 			{
-				surface.DrawPolyline(CenterLinePen, surface.FrameToClientTransform, dims.ToCenterline());
+				surface.DrawPolyline(CenterLinePen, surface.FrameToClientTransform, dims.ToCenterline(0.5f));
 			}
 
 			// The region polygon is drawn after the sections, so it sits on top of the hatching.
-			surface.DrawPolygon(Brush, Pen, surface.FrameToClientTransform, dims.ToPolygon());
+			surface.DrawPolygon(Brush, Pen, surface.FrameToClientTransform, dims.ToPolygon(0.5f));
 
 			var quaterPoints = DrawAxisLabels(surface, AxisPointToQuater);
 			DrawRegionLabel(surface, quaterPoints);

@@ -266,6 +266,14 @@ namespace Cognex.Telvaren.Imaging.Implementation
         /// <param name="size">The size of the buffer and of the bounds to create.</param>
         /// <param name="pixelFormat">The pixel format of the buffer.</param>
         public TelvarenImage(TelvarenVector2 size, TelvarenPixelFormat pixelFormat) : this(size, pixelFormat, null, DefaultDeviceDependent) { }
+        /// <summary>
+        /// Creates a new image of the given size in the screen's pixel format.
+        /// </summary>
+        public TelvarenImage(TelvarenVector2 size) : this(size, TelvarenPixelFormat.Unknown) { }
+        /// <summary>
+        /// Creates a new image with the given palette, device-dependent where that is the default.
+        /// </summary>
+        public TelvarenImage(TelvarenVector2 size, TelvarenPixelFormat pixelFormat, int[] palette) : this(size, pixelFormat, palette, DefaultDeviceDependent) { }
         private TelvarenImage() : base("Image", "Image", null) { }
 
         /// <summary>

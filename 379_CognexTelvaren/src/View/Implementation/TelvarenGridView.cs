@@ -56,7 +56,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// Gets the row assignment for a given child view
         /// </summary>
         /// <param name="view">Give child view.</param>
-        protected int GetRow(ITelvarenView view)
+        protected internal int GetRow(ITelvarenView view)
         {
             // Children that are not TelvarenView have no grid properties and are treated as row 0,
             // column 0, with a span of 1.
@@ -81,7 +81,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// Gets the column assignment for a given child view
         /// </summary>
         /// <param name="view">Give child view.</param>
-        protected int  GetColumn(ITelvarenView view)
+        protected internal int  GetColumn(ITelvarenView view)
         {
             if (view is TelvarenView)
                 return TelvarenUIGrid.GetColumnProperty(((TelvarenView)view).UIElement).Value;
@@ -104,7 +104,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// Gets the row span assignment for a given child view
         /// </summary>
         /// <param name="view">Give child view.</param>
-        private int GetRowSpan(ITelvarenView view)
+        internal int GetRowSpan(ITelvarenView view)
         {
             if (view is TelvarenView)
                 return TelvarenUIGrid.GetRowSpanProperty(((TelvarenView)view).UIElement).Value;
@@ -116,7 +116,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// Gets the column span assignment for a given child view
         /// </summary>
         /// <param name="view">Give child view.</param>
-        private int GetColumnSpan(ITelvarenView  view)
+        internal int GetColumnSpan(ITelvarenView  view)
         {
             if (view is TelvarenView)
                 return TelvarenUIGrid.GetColumnSpanProperty(((TelvarenView)view).UIElement).Value;

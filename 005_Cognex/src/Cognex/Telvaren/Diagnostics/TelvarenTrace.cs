@@ -654,11 +654,11 @@ namespace Cognex.Telvaren.Diagnostics {
                 TraceLevel.Verbose,
                 TelvarenTraceVisibility.Public);
 
-            public static readonly TelvarenTraceChannel Draw = new TelvarenTraceChannel(
+            public static class Draw { public static readonly TelvarenTraceChannel Primitives = new TelvarenTraceChannel(
                 "gui/draw",
                 "User interface rendering",
                 TraceLevel.Verbose,
-                TelvarenTraceVisibility.Public);
+                TelvarenTraceVisibility.Public); }
         }
 
         public static class Job {

@@ -352,6 +352,10 @@ namespace Cognex.Telvaren.Serialization
 		PutRequest,
 		PostRequest,
 		DeleteRequest,
+		// The remoting message kinds (TelvarenMessage) name the same message codes
+		ServiceBinaryMessage = BinaryMessage, ServiceResponse = Response, ServiceMessageHeaders = BinaryMessageHeaders,
+		ServiceListenMessage = ListenRequest, ServiceUnlistenMessage = UnlistenRequest, ServiceEventMessage = EventRequest,
+		ServiceGetMessage = GetRequest, ServicePutMessage = PutRequest, ServicePostMessage = PostRequest, ServiceDeleteMessage = DeleteRequest,
 
 		// Fixed point types
 		Fixed8_1 = 0x20000f80, Fixed8_2, Fixed8_3, Fixed8_4, Fixed8_5, Fixed8_6, Fixed8_7, Fixed8_8,
