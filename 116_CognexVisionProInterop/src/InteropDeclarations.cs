@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("17DE5279-8258-46BD-9BE9-4C367EFADEB7")]
+    [CoClass(typeof(CogToolRegionClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogToolRegion : _CogToolRegion, __CogToolRegion_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogToolRegion), typeof(__CogToolRegion_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogToolRegion_Event
+    {
+    }
 }

@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("7DE0DF6F-1902-4E4D-A91E-E3CAB5493A79")]
+    [CoClass(typeof(CogCustomEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogCustomEdit : _CogCustomEdit, __CogCustomEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogCustomEdit), typeof(__CogCustomEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogCustomEdit_Event
+    {
+    }
 }

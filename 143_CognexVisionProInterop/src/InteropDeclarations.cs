@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("0CEB5595-E246-423F-BA53-A0B6F7AB7F85")]
+    [CoClass(typeof(CogFitLineToolClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogFitLineTool : ICogFitLineTool, ICogToolEvents_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogFitLineEdit), typeof(__CogFitLineEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogFitLineEdit_Event
+    {
+    }
 }

@@ -8,6 +8,14 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("B1359841-3FFE-4E32-96C1-4DF0912F9322")]
+    [CoClass(typeof(CogCollectionClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogCollection : ICogCollection, ICogCollectionEvents_Event
+    {
+    }
+
     public interface CogPMAlignResult
     {
     }
@@ -19,5 +27,4 @@ namespace Cognex.VisionPro.Interop
     public interface ICogPMAlignResult
     {
     }
-
 }

@@ -8,8 +8,35 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("B7E7503F-5441-4A68-8D05-4E63AC97C0CA")]
+    [CoClass(typeof(CogDisplayClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogDisplay : ICogDisplay, ICogDisplayEvents_Event
+    {
+    }
 
+    [ComImport]
+    [Guid("1C91400C-B76A-46D8-9553-0F40AC1D43D0")]
+    [CoClass(typeof(CogDisplayCoordinateSpaceDataClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogDisplayCoordinateSpaceData : ICogDisplayCoordinateSpaceData, ICogChangeEvent_Event
+    {
+    }
 
+    [CoClass(typeof(CogDisplayNoImageReferenceClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogDisplayNoImageReference : ICogDisplayNoImageReference, ICogChangeEvent_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("34C96E6E-202B-4B04-AECA-D2B1442C78FA")]
+    [CoClass(typeof(CogGraphicInteractiveCollectionClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogGraphicInteractiveCollection : ICogGraphicInteractiveCollection, ICogCollectionEvents_Event
+    {
+    }
 
     [CoClass(typeof(CogGraphicsFrameClass))]
     [SuppressUnmanagedCodeSecurity]
@@ -17,8 +44,24 @@ namespace Cognex.VisionPro.Interop
     {
     }
 
+    [CoClass(typeof(CogInteractiveGraphicsContainerClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogInteractiveGraphicsContainer : ICogInteractiveGraphicsContainer
+    {
+    }
 
+    [CoClass(typeof(CogStaticGraphicsContainerClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogStaticGraphicsContainer : ICogStaticGraphicsContainer
+    {
+    }
 
+    [ComEventInterface(typeof(ICogDisplayEvents), typeof(ICogDisplayEvents_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface ICogDisplayEvents_Event
+    {
+    }
 
     public interface ICogDisplayNoImageReference
     {
@@ -52,5 +95,4 @@ namespace Cognex.VisionPro.Interop
     public interface IPropertyBag
     {
     }
-
 }

@@ -8,9 +8,22 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("26C5ED2E-9A29-4535-BB90-9663C857E320")]
+    [CoClass(typeof(CogCalibNPointEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogCalibNPointEdit : _CogCalibNPointEdit, __CogCalibNPointEdit_Event
+    {
+    }
+
     public interface CogCalibNPointToNPointTool
     {
     }
 
-
+    [ComEventInterface(typeof(__CogCalibNPointEdit), typeof(__CogCalibNPointEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogCalibNPointEdit_Event
+    {
+    }
 }

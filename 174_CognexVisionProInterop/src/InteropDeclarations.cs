@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("C664E1B4-6AF4-4474-8B73-FE68643BF767")]
+    [CoClass(typeof(CogHistogramEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogHistogramEdit : _CogHistogramEdit, __CogHistogramEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogHistogramEdit), typeof(__CogHistogramEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogHistogramEdit_Event
+    {
+    }
 }

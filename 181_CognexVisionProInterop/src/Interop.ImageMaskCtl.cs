@@ -46,14 +46,14 @@ namespace Cognex.VisionPro.Interop {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)RCWToConnect;
         }
         
-        // Implementation for the System.IDisposable interface that calls Finalize.
+        // Implementation for the System.IDisposable interface: unadvises every sink and releases the connection point.
         public void Dispose() {
             // This object will be cleaned up by the Dispose method. 
             // Therefore, you should call GC.SupressFinalize to  
             // take this object off the finalization queue  
             // and prevent finalization code for this object  
             // from executing a second time.
-            Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogImageMaskEditor_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
 

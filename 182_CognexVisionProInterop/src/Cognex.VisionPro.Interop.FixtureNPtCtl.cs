@@ -112,7 +112,7 @@ namespace Cognex.VisionPro.Interop {
         /// <summary>Constructor Cognex.VisionPro.Interop.__CogFixtureNPointEdit_EventProviderify:.ctor</summary>
         public __CogFixtureNPointEdit_EventProvider(object obj) { m_ConnectionPointContainer = (global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj; }
         /// <summary>Method Cognex.VisionPro.Interop.__CogFixtureNPointEdit_EventProviderify:Dispose</summary>
-        public void Dispose() { Finalize(); global::System.GC.SuppressFinalize(this); }
+        public void Dispose() { lock (this) { if (m_ConnectionPoint != null) { foreach (global::Cognex.VisionPro.Interop.__CogFixtureNPointEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } } global::System.GC.SuppressFinalize(this); }
 
     }
 

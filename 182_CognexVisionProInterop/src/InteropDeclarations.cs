@@ -8,9 +8,22 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("2192369F-04DF-43F6-9904-771C87D33D56")]
+    [CoClass(typeof(CogFixtureNPointEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogFixtureNPointEdit : _CogFixtureNPointEdit, __CogFixtureNPointEdit_Event
+    {
+    }
+
     public interface CogFixtureNPointToNPointTool
     {
     }
 
-
+    [ComEventInterface(typeof(__CogFixtureNPointEdit), typeof(__CogFixtureNPointEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogFixtureNPointEdit_Event
+    {
+    }
 }

@@ -32,6 +32,10 @@ namespace Cognex.VisionPro.Interop
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030026)]
         public virtual extern void Refresh();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_Resize(__CogIPOneImageEdit_ResizeEventHandler handler);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_Resize(__CogIPOneImageEdit_ResizeEventHandler handler);
     }
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class __CogIPOneImageEdit_SinkHelper : __CogIPOneImageEdit

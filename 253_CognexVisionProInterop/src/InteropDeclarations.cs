@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("7F45EEE7-0A76-4443-8B56-8BFC0291A1B4")]
+    [CoClass(typeof(CogDataAnalysisEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogDataAnalysisEdit : _CogDataAnalysisEdit, __CogDataAnalysisEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogDataAnalysisEdit), typeof(__CogDataAnalysisEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogDataAnalysisEdit_Event
+    {
+    }
 }

@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("AB0CF0BE-F748-47A4-A31D-845155EED5B9")]
+    [CoClass(typeof(CogPolarUnwrapEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogPolarUnwrapEdit : _CogPolarUnwrapEdit, __CogPolarUnwrapEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogPolarUnwrapEdit), typeof(__CogPolarUnwrapEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogPolarUnwrapEdit_Event
+    {
+    }
 }

@@ -48,12 +48,12 @@ namespace Cognex.VisionPro.Interop
 			ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)pIConnectionPointContainer;
 		}
 		/// <summary>
-		/// Dispose runs the finalization cleanup now, then SuppressFinalize stops the garbage
+		/// Dispose unadvises every sink and releases the connection point, then SuppressFinalize stops the garbage
 		/// collector from running it a second time.
 		/// </summary>
 		public void Dispose() 
 		{			
-			Finalize();
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogDisplayStatusBar_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			GC.SuppressFinalize (this);
 		}
 	}
@@ -169,12 +169,12 @@ namespace Cognex.VisionPro.Interop
 			ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)pIConnectionPointContainer;
 		}
 		/// <summary>
-		/// Dispose runs the finalization cleanup now, then SuppressFinalize stops the garbage
+		/// Dispose unadvises every sink and releases the connection point, then SuppressFinalize stops the garbage
 		/// collector from running it a second time.
 		/// </summary>
 		public void Dispose() 
 		{			
-			Finalize();
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogDisplayToolbar_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			GC.SuppressFinalize (this);
 		}
 	}

@@ -8,6 +8,21 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("7D7D960C-0895-4EA3-8CD5-B8891EB8F089")]
+    [CoClass(typeof(CogDisplayStatusBarClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogDisplayStatusBar : _CogDisplayStatusBar, __CogDisplayStatusBar_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("FC8F01CF-9123-44F8-A631-07FE6CACC504")]
+    [CoClass(typeof(CogDisplayToolbarClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogDisplayToolbar : _CogDisplayToolbar, __CogDisplayToolbar_Event
+    {
+    }
 
     public interface __CogDisplayStatusBar
     {
@@ -28,5 +43,4 @@ namespace Cognex.VisionPro.Interop
     public interface __CogDisplayToolbar_Event
     {
     }
-
 }

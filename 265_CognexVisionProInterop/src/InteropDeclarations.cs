@@ -8,4 +8,10 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComEventInterface(typeof(__Cog2DSymVerifyEdit), typeof(__Cog2DSymVerifyEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __Cog2DSymVerifyEdit_Event
+    {
+    }
 }

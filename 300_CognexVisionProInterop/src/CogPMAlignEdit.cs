@@ -35,6 +35,14 @@ namespace Cognex.VisionPro.Interop
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030039)]
         public virtual extern void Refresh();
+        [DispId(0x68030002)]
+        public virtual extern bool AutoCreateTool { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)] [param: In] set; }
+        [DispId(0x68030001)]
+        public virtual extern object EditFrame { [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(0x68030001)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(0x68030000)]
+        public virtual extern CogPMAlignTool Subject { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030000)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030000)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        [DispId(0x6803003a)]
+        public virtual extern object Controls { [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(0x6803003a)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
     }
 
     /// <summary>

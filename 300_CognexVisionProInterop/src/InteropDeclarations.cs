@@ -7,8 +7,15 @@ using System.Security;
 
 namespace Cognex.VisionPro.Interop
 {
+
     public interface CogPMAlignTool
     {
     }
 
+    [ComEventInterface(typeof(__CogPMAlignEdit), typeof(__CogPMAlignEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogPMAlignEdit_Event
+    {
+    }
 }

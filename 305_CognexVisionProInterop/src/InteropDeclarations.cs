@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("B97C467F-B7D6-4C33-B29E-F278E922C1C6")]
+    [CoClass(typeof(CogIPSubEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogIPSubEdit : _CogIPSubEdit, __CogIPSubEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogIPSubEdit), typeof(__CogIPSubEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogIPSubEdit_Event
+    {
+    }
 }

@@ -113,5 +113,10 @@ namespace Cognex.VisionPro.Interop
 			this.Cleanup();
 			GC.SuppressFinalize(this);
 		}
+
+		private void Cleanup()
+		{
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogIPSubEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
+		}
 	}
 }

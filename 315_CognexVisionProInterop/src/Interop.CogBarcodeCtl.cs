@@ -88,7 +88,7 @@ namespace Cognex.VisionPro.Interop {
         ///オブジェクトをクリーンアップします。
         ///</summary>
         public void Dispose() {
-            this.Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (Cognex.VisionPro.Interop.__CogBarcodeEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
         
@@ -255,7 +255,7 @@ namespace Cognex.VisionPro.Interop {
         ///オブジェクトをクリーンアップします。
         ///</summary>
         public void Dispose() {
-            this.Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (Cognex.VisionPro.Interop.__CogSymbPDF417Edit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
         
@@ -389,7 +389,7 @@ namespace Cognex.VisionPro.Interop {
         ///オブジェクトをクリーンアップします。
         ///</summary>
         public void Dispose() {
-            this.Finalize();
+            lock (this) { if (m_ConnectionPoint != null) { foreach (Cognex.VisionPro.Interop.__CogSymbPharmacodeEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
     }

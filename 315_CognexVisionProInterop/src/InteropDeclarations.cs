@@ -7,6 +7,7 @@ using System.Security;
 
 namespace Cognex.VisionPro.Interop
 {
+
     public interface CogBarcode
     {
     }
@@ -19,7 +20,19 @@ namespace Cognex.VisionPro.Interop
     {
     }
 
+    [ComEventInterface(typeof(__CogBarcodeEdit), typeof(__CogBarcodeEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogBarcodeEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogSymbPDF417Edit), typeof(__CogSymbPDF417Edit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogSymbPDF417Edit_Event
+    {
+    }
 
     public interface __CogSymbPharmacodeEdit
     {
@@ -30,5 +43,4 @@ namespace Cognex.VisionPro.Interop
     public interface __CogSymbPharmacodeEdit_Event
     {
     }
-
 }

@@ -48,7 +48,7 @@ namespace Cognex.VisionPro.Interop
 
 		public void Dispose()
 		{
-			this.Finalize();
+			lock (this) { if (m_ConnectionPoint != null) { System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			// Keeps the finalizer from repeating cleanup that Dispose has already run.
 			GC.SuppressFinalize(this);
 		}

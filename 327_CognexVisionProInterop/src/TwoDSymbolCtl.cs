@@ -149,10 +149,14 @@ namespace Cognex.VisionPro.Interop
 
     [ComImport, SuppressUnmanagedCodeSecurity,
     TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
-    Guid("AF8030B0-ACAF-430c-9736-6EEA0889C445")]
+    Guid("AF8030B0-ACAF-430c-9736-6EEA0889C445"), CoClass(typeof(Cog2DSymbolEditClass))]
+    public interface Cog2DSymbolEdit : _Cog2DSymbolEdit, __Cog2DSymbolEdit_Event
+    {
+    }
 
-    [ComImport, SuppressUnmanagedCodeSecurity, Guid("B1D9D270-CBC4-4764-B852-81CA647D54B7"), ClassInterface(ClassInterfaceType.None
-        )]
+    // A class header whose class is not in this file:
+    // [ComImport, SuppressUnmanagedCodeSecurity, Guid("B1D9D270-CBC4-4764-B852-81CA647D54B7"), ClassInterface(ClassInterfaceType.None
+    //     )]
 
     [ComImport, SuppressUnmanagedCodeSecurity,
     TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),

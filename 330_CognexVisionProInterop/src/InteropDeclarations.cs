@@ -8,9 +8,22 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("8417DA58-BF54-45AE-B4EA-D058B62407F9")]
+    [CoClass(typeof(CogFindLineEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogFindLineEdit : _CogFindLineEdit, __CogFindLineEdit_Event
+    {
+    }
+
     public interface CogFindLineTool
     {
     }
 
-
+    [ComEventInterface(typeof(__CogFindLineEdit), typeof(__CogFindLineEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogFindLineEdit_Event
+    {
+    }
 }

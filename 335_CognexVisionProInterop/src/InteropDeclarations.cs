@@ -8,4 +8,10 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComEventInterface(typeof(__CogImageSharpnessEdit), typeof(__CogImageSharpnessEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogImageSharpnessEdit_Event
+    {
+    }
 }

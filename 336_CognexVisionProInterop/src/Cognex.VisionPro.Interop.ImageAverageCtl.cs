@@ -103,7 +103,7 @@ namespace Cognex.VisionPro.Interop
 		}
 		public void Dispose()
 		{
-			this.Finalize() ;
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogImageAverageEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			System.GC.SuppressFinalize(this) ;
 		}
 	}

@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("2194352A-1A58-4ED7-84D1-49105D8B2B2E")]
+    [CoClass(typeof(CogImageAverageEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogImageAverageEdit : _CogImageAverageEdit, __CogImageAverageEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogImageAverageEdit), typeof(__CogImageAverageEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogImageAverageEdit_Event
+    {
+    }
 }

@@ -8,9 +8,22 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("8DD6DCF5-FFE3-44E6-894F-A1C298C80BB2")]
+    [CoClass(typeof(CogIPMinMaxEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogIPMinMaxEdit : _CogIPMinMaxEdit, __CogIPMinMaxEdit_Event
+    {
+    }
+
     public interface CogIPTwoImageMinMaxTool
     {
     }
 
-
+    [ComEventInterface(typeof(__CogIPMinMaxEdit), typeof(__CogIPMinMaxEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogIPMinMaxEdit_Event
+    {
+    }
 }

@@ -8,8 +8,29 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [CoClass(typeof(CogPatInspectPatternClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogPatInspectPattern : ICogPatInspectPattern, ICogChangeEvent_Event
+    {
+    }
 
+    [CoClass(typeof(CogPatInspectResultClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogPatInspectResult : ICogPatInspectResult
+    {
+    }
 
+    [CoClass(typeof(CogPatInspectRunParamsClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogPatInspectRunParams : ICogPatInspectRunParams, ICogChangeEvent_Event
+    {
+    }
+
+    [CoClass(typeof(CogPatInspectToolClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogPatInspectTool : ICogPatInspectTool, ICogToolEvents_Event
+    {
+    }
 
     public interface ICogPatInspectPattern
     {
@@ -26,5 +47,4 @@ namespace Cognex.VisionPro.Interop
     public interface ICogPatInspectTool
     {
     }
-
 }

@@ -7,6 +7,7 @@ using System.Security;
 
 namespace Cognex.VisionPro.Interop
 {
+
     [ComImport]
     [Guid("96C4B7B0-EA6B-4ADC-A325-7EF48A2E20FD")]
     [CoClass(typeof(CogCaliperEditClass))]
@@ -15,6 +16,13 @@ namespace Cognex.VisionPro.Interop
     {
     }
 
+    [ComImport]
+    [Guid("CD4CA0FE-0CF6-471B-9D6C-1A662275E1E2")]
+    [CoClass(typeof(CogCaliperToolClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogCaliperTool : ICogCaliperTool, ICogToolEvents_Event
+    {
+    }
 
     [ComEventInterface(typeof(__CogCaliperEdit), typeof(__CogCaliperEdit_EventProvider))]
     [ComVisible(false)]
@@ -22,5 +30,4 @@ namespace Cognex.VisionPro.Interop
     public interface __CogCaliperEdit_Event
     {
     }
-
 }

@@ -8,5 +8,18 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("41921E53-C18E-4CE7-8771-83642106F127")]
+    [CoClass(typeof(CogAffineXformEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogAffineXformEdit : _CogAffineXformEdit, __CogAffineXformEdit_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogAffineXformEdit), typeof(__CogAffineXformEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogAffineXformEdit_Event
+    {
+    }
 }

@@ -8,6 +8,24 @@ using System.Security;
 namespace Cognex.VisionPro.Interop
 {
 
+    [ComImport]
+    [Guid("3A7E5F7A-D39F-4A41-BA20-EC04F175FD86")]
+    [CoClass(typeof(CogFitEllipseEditClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogFitEllipseEdit : _CogFitEllipseEdit, __CogFitEllipseEdit_Event
+    {
+    }
 
+    [CoClass(typeof(CogFitEllipseToolClass))]
+    [SuppressUnmanagedCodeSecurity]
+    public interface CogFitEllipseTool : ICogFitEllipseTool, ICogToolEvents_Event
+    {
+    }
 
+    [ComEventInterface(typeof(__CogFitEllipseEdit), typeof(__CogFitEllipseEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __CogFitEllipseEdit_Event
+    {
+    }
 }

@@ -7,6 +7,7 @@ using System.Security;
 
 namespace Cognex.VisionPro.Interop
 {
+
     [ComImport]
     [Guid("FDF1D281-5B42-4071-882A-DBC35815BADD")]
     [CoClass(typeof(CogCircleEditClass))]
@@ -244,5 +245,4 @@ namespace Cognex.VisionPro.Interop
     public interface __CogTransform2DLinEdit_Event
     {
     }
-
 }

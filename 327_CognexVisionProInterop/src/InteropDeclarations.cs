@@ -1,0 +1,17 @@
+// Interop declarations that this type library's classes, events and callers name and that no file held: the coclass
+// interfaces (each with its class's default interface and event source), the event interfaces that the event providers
+// implement, and the interfaces and constants that the classes implement and use, with the members they implement explicitly.
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace Cognex.VisionPro.Interop
+{
+
+    [ComEventInterface(typeof(__Cog2DSymbolEdit), typeof(__Cog2DSymbolEdit_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface __Cog2DSymbolEdit_Event
+    {
+    }
+}
