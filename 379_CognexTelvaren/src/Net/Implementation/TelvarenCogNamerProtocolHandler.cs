@@ -10,6 +10,7 @@ namespace Cognex.Telvaren.Net.Implementation
     using System.Net;
     using System.Text;
     using Cognex.Telvaren.Net.Implementation.Attributes;
+    using Cognex.Telvaren.Net.Implementation.Security;
     using Cognex.Telvaren.ComponentModel;
     using Cognex.Telvaren.Core;
     using Cognex.Telvaren.Diagnostics;

@@ -40,6 +40,7 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
         /// Set an attribute value.
         /// </summary>
         SetAttribute = 0x07,
+        ResetAdminPassword = 0x08,
         /// <summary>
         /// Backup-related packets
         /// </summary>
@@ -172,6 +173,7 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
         //any PC or VGA VisionView
         VisionViewVGA = 0x302,
         VisionViewPC = 0x303,
+        VisionView = VisionViewAny, TELVAREN_NET_REMOTE_DATA_DEVICE = VisionViewAny, PC = 0x03, // the platform programs' own type: family 0x300, PC subtype 0x03 (VisionViewPC)
 
         IOModuleAny = 0x400,
         IOModuleCioMicro = 0x401,

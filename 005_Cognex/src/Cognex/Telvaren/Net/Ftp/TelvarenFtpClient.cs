@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Common;
+using Cognex.InSight.FirmwareUpdate.Internal;
 using Cognex.Telvaren.Diagnostics;
 
 namespace Cognex.Telvaren.Net.Ftp

@@ -13,6 +13,7 @@ using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Net;
 using Cognex.Telvaren.Net.Implementation;
 using Cognex.Telvaren.Net.Implementation.Attributes;
+using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.Telvaren.Net.Implementation
 {
@@ -769,7 +770,7 @@ namespace Cognex.Telvaren.Net.Implementation
 				if (_deviceTypes[i] == type || _deviceTypes[i] == TelvarenNetworkDeviceType.Any)
 					return true;
 				if ((_deviceTypes[i] & TelvarenNetworkDeviceType.SubtypeMask) == 0 &&
-					_deviceTypes[i] == (type & TelvarenNetworkDeviceType.MainTypeMask))
+					_deviceTypes[i] == (type & TelvarenNetworkDeviceType.ParentTypeMask))
 					return true;
 			}
 			return false;
