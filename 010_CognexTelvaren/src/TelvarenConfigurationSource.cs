@@ -13,7 +13,9 @@ namespace Cognex.Telvaren
         Unknown = 0x0,
         Editor = 0x1,
         OperatorInterface = 0x2,
-        EasyBuilderType = 0x4
+        EasyBuilderType = 0x4,
+        Client = 0x8,
+        VisionView = 0x10
     }
 
     public interface ITelvarenConfigurationSource
@@ -45,6 +47,8 @@ namespace Cognex.Telvaren
         Unknown = 0x0,
         Touchscreen = 0x1,
         Mouse = 0x2,
-        Gamepad = 0x4
+        Gamepad = 0x4,
+        Developer = 0x8,
+        Regular = 0x10
     }
 }

@@ -28,7 +28,10 @@ namespace Cognex.Telvaren.ComponentModel
     Unchecked,
     Undetermined,
     Verified,
-    Warning
+    Warning,
+    Off,
+    Ready,
+    Partial
   }
 
   [ComVisible(true)]

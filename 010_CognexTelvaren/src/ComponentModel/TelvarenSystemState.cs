@@ -53,6 +53,8 @@ namespace Cognex.Telvaren.ComponentModel
     Starting = 0x1000000,
     Uninitialized = 0x2000000,
     Unknown = 0x4000000,
-    Warning = 0x8000000
+    Warning = 0x8000000,
+    StandBy = 0x10000000,
+    Error = 0x20000000
   }
 }

@@ -16,6 +16,7 @@ namespace Cognex.Telvaren.Drawing
 		Round3DOut,
 		Shadow,
 		Sunken,
-		Outset
+		Outset,
+		Shaded
 	}
 }

@@ -26,6 +26,7 @@ namespace Cognex.Telvaren.Drawing
 		Tab,
 		Tight,
 		Classic,
-		Label
+		Label,
+		Indent
 	}
 }

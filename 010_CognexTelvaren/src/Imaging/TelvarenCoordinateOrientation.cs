@@ -28,6 +28,7 @@ namespace Cognex.Telvaren.Imaging
 		Orthogonal_1,
 		TopLeft,
 		UpRight,
-		YDown
+		YDown,
+		TopLeftOrigin = XRightYDown
 	}
 }

@@ -31,6 +31,7 @@ namespace Cognex.Telvaren.UserInterface {
     IndicateDirty = 0x400000,
     Logon = 0x800000,
     Never = 0x1000000,
+    Destroyed = 0x2000000,
     Ok = OK,
     OkCancel = OK | Cancel,
     Rejected = 0x8000000,
