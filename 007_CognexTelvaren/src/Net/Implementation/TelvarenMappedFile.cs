@@ -124,7 +124,7 @@ namespace Cognex.Telvaren.Net.Implementation
                         // The folder portion split off in ExtractFilename is listed, and the file
                         // is then looked up by name within that listing.
                         Uri folder = new Uri(_folder.Combine(_localFolderPath));
-                        List<TelvarenFile> files = _folder.FtpClient.GetFileList(folder.LocalPath);
+                        List<Ftp.TelvarenFile> files = _folder.FtpClient.GetFileList(folder.LocalPath);
                         // The name comparison ignores case, and directories with the same name do
                         // not count.
                         return files.Exists(s => (!s.IsDirectory) && (string.Compare(s.Name, _filename, true) == 0));
@@ -153,10 +153,10 @@ namespace Cognex.Telvaren.Net.Implementation
                     try
                     {
                         Uri folder = new Uri(_folder.Combine(_localFolderPath));
-                        List<TelvarenFile> files = _folder.FtpClient.GetFileList(folder.LocalPath);
+                        List<Ftp.TelvarenFile> files = _folder.FtpClient.GetFileList(folder.LocalPath);
                         // Find returns null when there is no match, so the next line then throws,
                         // and the catch reports size 0.
-                        TelvarenFile file = files.Find(s => (!s.IsDirectory) && (string.Compare(s.Name, _filename, true) == 0));
+                        Ftp.TelvarenFile file = files.Find(s => (!s.IsDirectory) && (string.Compare(s.Name, _filename, true) == 0));
                         return file.Size;
                     }
                     catch (Exception exc)
@@ -253,7 +253,7 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             else
             {
-                _stream = new FileStream(_path, mode, access);
+                _stream = new FileStream(_path, (FileMode)mode, (FileAccess)access);
             }
             return _stream;
         }

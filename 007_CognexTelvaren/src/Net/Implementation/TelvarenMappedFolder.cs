@@ -376,7 +376,7 @@ namespace Cognex.Telvaren.Net.Implementation
         Uri ftpPath = new Uri(Combine(localPath));
         // The FTP client is given only the path part of the URI, without scheme, host or
         // credentials.
-        foreach (TelvarenFile file in _ftpClient.GetFileList(ftpPath.LocalPath))
+        foreach (Ftp.TelvarenFile file in _ftpClient.GetFileList(ftpPath.LocalPath))
         {
           if (!file.IsDirectory)
           {
@@ -427,7 +427,7 @@ namespace Cognex.Telvaren.Net.Implementation
       {
         List<string> folders = new List<string>();
         Uri ftpPath = new Uri(Combine(localPath));
-        foreach (TelvarenFile file in _ftpClient.GetFileList(ftpPath.LocalPath))
+        foreach (Ftp.TelvarenFile file in _ftpClient.GetFileList(ftpPath.LocalPath))
         {
           if (file.IsDirectory)
           {
