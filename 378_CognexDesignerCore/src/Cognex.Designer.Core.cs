@@ -15,8 +15,8 @@ namespace Cognex.Designer.Core
 	{
 		static readonly ILogger _systemLogger = LogManager.GetLogger("System.Log");
 		/// <summary>
-		/// StartupErrors exposes this same list read-only, so entries added later are visible to
-		/// anyone already holding it.
+		/// StartupErrors exposes this same list, so entries added later are visible to anyone
+		/// already holding it.
 		/// </summary>
 		static readonly List<SystemLogErrorItem> _startupErrors = new List<SystemLogErrorItem>();
 		static readonly List<SystemLogErrorItem> _saveErrors = new List<SystemLogErrorItem>();
@@ -52,7 +52,10 @@ namespace Cognex.Designer.Core
 			get { return _saveErrors; }
 		}
 
-		public static IReadOnlyList<SystemLogErrorItem> StartupErrors
+		/// <summary>
+		/// Returns the live, writable list, so callers add startup errors directly.
+		/// </summary>
+		public static List<SystemLogErrorItem> StartupErrors
 		{
 			get { return _startupErrors; }
 		}

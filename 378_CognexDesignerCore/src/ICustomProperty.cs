@@ -21,6 +21,8 @@ namespace Cognex.Designer.Core
 
         ICustomProperty Parent { get; set; }
 
+        object Owner { get; }
+
         ICustomProperty ChildProperty(string name);
 
         object Value { get; set; }

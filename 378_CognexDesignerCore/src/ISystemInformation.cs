@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
 namespace Cognex.Designer.Core
 {
     /// <summary>
@@ -5,6 +9,13 @@ namespace Cognex.Designer.Core
     /// </summary>
     public interface ISystemInformation
     {
+        /// <summary>The assemblies whose types the system offers.</summary>
+        IEnumerable<Assembly> Assemblies { get; }
+
+        Version ApiVersion { get; }
+
+        string Name { get; }
+
         /// <summary>Tells whether the named feature is available in this installation.</summary>
         bool IsFeatureSupported(string feature);
     }

@@ -1,4 +1,5 @@
 using System;
+using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core
 {

@@ -21,7 +21,7 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
         /// Shared as-is with every caller of GetInternalMetaData and may be null if the constructor
         /// received null.
         /// </summary>
-        private readonly IContextMenuEntryMetadata _classMetaData;
+        private readonly ContextMenuEntryMetadata _classMetaData;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DynamicBaseNodeContextMenuEntry" /> class with default visibility and enabled values and an execution function.
@@ -29,7 +29,7 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
         /// </summary>
         /// <param name="execute">The execute.</param>
         /// <param name="metaData"></param>
-        public DynamicBaseNodeContextMenuEntry(Action<IBaseNode[]> execute, IContextMenuEntryMetadata metaData)
+        public DynamicBaseNodeContextMenuEntry(Action<IBaseNode[]> execute, ContextMenuEntryMetadata metaData)
         {
             // This constructor never sets _getSubItems, so an entry built this way is always
             // visible, always enabled and has no sub items.
@@ -47,7 +47,7 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
         /// <param name="execute">The execute.</param>
         /// <param name="getSubItems">The get sub items.</param>
         /// <param name="metaData"></param>
-        public DynamicBaseNodeContextMenuEntry(bool isVisibleDefault, bool isEnabledDefault, Action<IBaseNode[]> execute, Func<IBaseNode[], IEnumerable<IBaseNodeContextMenuEntry>> getSubItems, IContextMenuEntryMetadata metaData)
+        public DynamicBaseNodeContextMenuEntry(bool isVisibleDefault, bool isEnabledDefault, Action<IBaseNode[]> execute, Func<IBaseNode[], IEnumerable<IBaseNodeContextMenuEntry>> getSubItems, ContextMenuEntryMetadata metaData)
         {
             // The lambdas capture the booleans once, so visibility and enablement stay fixed for
             // the entry's lifetime and ignore the selection.
@@ -69,7 +69,7 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
         /// <remarks>
         /// <see cref="DynamicBaseNodeContextMenuEntry" />
         /// </remarks>
-        public DynamicBaseNodeContextMenuEntry(Func<IBaseNode[], bool> isVisibleFunc, Func<IBaseNode[], bool> isEnabledFunc, Action<IBaseNode[]> execute, Func<IBaseNode[], IEnumerable<IBaseNodeContextMenuEntry>> getSubItems, IContextMenuEntryMetadata metaData)
+        public DynamicBaseNodeContextMenuEntry(Func<IBaseNode[], bool> isVisibleFunc, Func<IBaseNode[], bool> isEnabledFunc, Action<IBaseNode[]> execute, Func<IBaseNode[], IEnumerable<IBaseNodeContextMenuEntry>> getSubItems, ContextMenuEntryMetadata metaData)
         {
             _isVisibleFunc = isVisibleFunc;
             _isEnabledFunc = isEnabledFunc;
@@ -94,8 +94,8 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
         /// Returns the internal meta data of this context menu entry.
         /// </summary>
         /// <param name="nodes">The selected nodes.</param>
-        /// <returns>The <see cref="IContextMenuEntryMetadata"/></returns>
-        public IContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] nodes)
+        /// <returns>The <see cref="ContextMenuEntryMetadata"/></returns>
+        public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] nodes)
         {
             // The selection is ignored, so the same metadata instance is returned for every
             // selection.

@@ -52,6 +52,14 @@ namespace Cognex.Designer.Core.FluentOperations
 		}
 
 		/// <summary>
+		/// Creates a result object of an action that the exception ended; the result is the default.
+		/// </summary>
+		public ErrorResult(Exception exception)
+			: this(default(T), exception)
+		{
+		}
+
+		/// <summary>
 		/// Creates a result object, normally by the <code>Diagnostics.Try</code> methods
 		/// </summary>
 		/// <param name="result">Result that will be returned from Try action</param>

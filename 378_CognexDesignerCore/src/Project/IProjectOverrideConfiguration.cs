@@ -7,6 +7,8 @@ namespace Cognex.Designer.Core.Project
     /// </summary>
     public interface IProjectOverrideConfiguration
     {
+        bool Enabled { get; set; }
+
         IList<string> InvalidLines { get; set; }
     }
 }

@@ -83,6 +83,240 @@ namespace Cognex.Designer.Core.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The argument is not a Boolean value..
+        /// </summary>
+        public static string Argument_not_bool {
+            get {
+                return "The argument is not a Boolean value.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not enough arguments..
+        /// </summary>
+        public static string Argument_not_enough_arguments {
+            get {
+                return "Not enough arguments.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Array indexing takes an array and one index..
+        /// </summary>
+        public static string ArrayIndexInvalidNumberOfParametersFormat {
+            get {
+                return "Array indexing takes an array and one index.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only numeric types are supported as an array index: .
+        /// </summary>
+        public static string ArrayIndexingOnlyNumericTypesAreSupported {
+            get {
+                return "Only numeric types are supported as an array index: ";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The first parameter must be an array or an enumerable..
+        /// </summary>
+        public static string ArrayOrEnumerableTypeRequiredAsFirstParameter {
+            get {
+                return "The first parameter must be an array or an enumerable.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0}(Object[] values).
+        /// </summary>
+        public static string ArrayofFormat {
+            get {
+                return "{0}(Object[] values)";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExperimentalSettingsService.
+        /// </summary>
+        public static string ExperimentalSettingsService {
+            get {
+                return "ExperimentalSettingsService";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The expression is invalid at line {0}, column {1}..
+        /// </summary>
+        public static string ExpressionInvalidInLocation {
+            get {
+                return "The expression is invalid at line {0}, column {1}.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The expression is empty..
+        /// </summary>
+        public static string ExpressionIsEmpty {
+            get {
+                return "The expression is empty.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The first argument of Format must be a formatting string..
+        /// </summary>
+        public static string FirstArgumentOfFormatMustBeAFormattingString {
+            get {
+                return "The first argument of Format must be a formatting string.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0}(Object array, UInt32 index).
+        /// </summary>
+        public static string FunctionExpressionNameUInt32 {
+            get {
+                return "{0}(Object array, UInt32 index)";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown argument data type..
+        /// </summary>
+        public static string FunctionUnknownArgumentDataType {
+            get {
+                return "Unknown argument data type.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0}(condition, trueValue, falseValue).
+        /// </summary>
+        public static string FunctionconditionTrueValueFalseValue {
+            get {
+                return "{0}(condition, trueValue, falseValue)";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The data tag is read-only; its value cannot be set..
+        /// </summary>
+        public static string InvalidOperationExceptionDataTagIsReadOnlyCannotSetIt {
+            get {
+                return "The data tag is read-only; its value cannot be set.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Missing argument for the function..
+        /// </summary>
+        public static string MissingArgumentForFunction {
+            get {
+                return "Missing argument for the function.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to not.
+        /// </summary>
+        public static string NotOper {
+            get {
+                return "not";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only one-dimensional arrays are supported..
+        /// </summary>
+        public static string OnlyOneDimensionalArraysAreSupported {
+            get {
+                return "Only one-dimensional arrays are supported.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unexpected '{2}' at line {0}, column {1}: {3}.
+        /// </summary>
+        public static string SemanticOrAtomIdentifierIncorrect {
+            get {
+                return "Unexpected '{2}' at line {0}, column {1}: {3}";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The method must have a return value..
+        /// </summary>
+        public static string TheMethodMustHaveAReturnValue {
+            get {
+                return "The method must have a return value.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The method must not have optional parameters..
+        /// </summary>
+        public static string TheMethodMustNotHaveOptionalParameters {
+            get {
+                return "The method must not have optional parameters.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The method must not have out parameters..
+        /// </summary>
+        public static string TheMethodMustNotHaveOutParameters {
+            get {
+                return "The method must not have out parameters.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There are not enough elements in the enumerable..
+        /// </summary>
+        public static string ThereAreNotEnoughElementsInTheEnumerable {
+            get {
+                return "There are not enough elements in the enumerable.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unary operator methods must accept only one argument..
+        /// </summary>
+        public static string UnaryOperatorMethodsMustOnlyAcceptOneArgument {
+            get {
+                return "Unary operator methods must accept only one argument.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wrong number of parameters..
+        /// </summary>
+        public static string __WrongNoOfParameters {
+            get {
+                return "Wrong number of parameters.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} ({1}).
+        /// </summary>
+        public static string ID_NAMEHELPER_FORMAT_STRING {
+            get {
+                return "{0} ({1})";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error executing a system timed event callback..
+        /// </summary>
+        public static string ExecutingSystemTimedEventCallback {
+            get {
+                return "Error executing a system timed event callback.";
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to A segment name matches a reserved word..
         /// </summary>
         public static string ASegmentNameMatchesAReservedWord {

@@ -7,6 +7,8 @@ namespace Cognex.Designer.Core.Tags
     /// </summary>
     public interface ITagProxy
     {
+        event EventHandler Connected;
+
         event EventHandler<ValueChangedEventArgs> HighPriorityValueChanged;
 
         event EventHandler<ValueChangedEventArgs> LowPriorityValueChanged;
@@ -14,6 +16,10 @@ namespace Cognex.Designer.Core.Tags
         Handle SourceHandle { get; set; }
 
         bool IsConnected { get; }
+
+        bool IsReadOnly { get; }
+
+        Type Type { get; }
 
         ITag Source { get; set; }
 

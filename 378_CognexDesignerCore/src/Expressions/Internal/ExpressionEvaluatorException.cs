@@ -1,3 +1,4 @@
+using System;
 using Cognex.Designer.Core.Tags;
 
 namespace Cognex.Designer.Core.Expressions.Internal
@@ -8,6 +9,18 @@ namespace Cognex.Designer.Core.Expressions.Internal
 	public class ExpressionEvaluatorException : ExpressionException
 	{
 		private Token _token;
+
+		internal ExpressionEvaluatorException(Token token)
+			: base(TokenResolverException.Describe(token))
+		{
+			Token = token;
+		}
+
+		internal ExpressionEvaluatorException(Token token, Exception innerException)
+			: base(innerException.Message, innerException)
+		{
+			Token = token;
+		}
 
 		public Token Token
 		{

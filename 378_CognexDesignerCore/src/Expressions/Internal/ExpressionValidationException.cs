@@ -1,3 +1,4 @@
+using System;
 using Cognex.Designer.Core.Expressions.Internal.Nodes;
 
 namespace Cognex.Designer.Core.Expressions.Internal
@@ -11,6 +12,12 @@ namespace Cognex.Designer.Core.Expressions.Internal
 		/// </summary>
 		internal ExpressionValidationException(string message, ExpressionNode token)
 			: base(message)
+		{
+			Token = token;
+		}
+
+		internal ExpressionValidationException(ExpressionNode token, Exception innerException)
+			: base(innerException.Message, innerException)
 		{
 			Token = token;
 		}

@@ -7,6 +7,12 @@ namespace Cognex.Designer.Core.Expressions.Internal
 	{
 		private int _position;
 
+		public StringTokenizerException(string message, int textPosition)
+			: base(message)
+		{
+			TextPosition = textPosition;
+		}
+
 		public int TextPosition
 		{
 			get

@@ -6,6 +6,16 @@ namespace Cognex.Designer.Core.Expressions.Internal
 	{
 		private Token _token;
 
+		internal TokenResolverException(Token token)
+			: this(token, Describe(token), null)
+		{
+		}
+
+		internal TokenResolverException(Token token, Exception innerException)
+			: this(token, innerException.Message, innerException)
+		{
+		}
+
 		internal TokenResolverException(Token token, string message)
 			: base(message)
 		{
@@ -15,6 +25,17 @@ namespace Cognex.Designer.Core.Expressions.Internal
 			: base(message, innerException)
 		{
 			Token = token;
+		}
+
+		/// <summary>
+		/// Names the token's text and where it stands in the expression.
+		/// </summary>
+		internal static string Describe(Token token)
+		{
+			var input = token.InputTkn;
+			return input == null
+				? string.Format("Unexpected '{0}'.", token.Semantic)
+				: string.Format("Unexpected '{0}' at line {1}, column {2}.", input.Text, input.Line, input.Column);
 		}
 
 		public Token Token
@@ -35,6 +56,11 @@ namespace Cognex.Designer.Core.Expressions.Internal
 	/// </summary>
 	public class UnresolvedTokenException : TokenResolverException
 	{
+		internal UnresolvedTokenException(Token token)
+			: base(token, Describe(token))
+		{
+		}
+
 		internal UnresolvedTokenException(Token token, string message)
 			: base(token, message)
 		{

@@ -15,5 +15,13 @@ namespace Cognex.Designer.Core.Internal.Attributes
         public TypeFilterAttribute(Type filterType, bool allowAnyText) : this(filterType, allowAnyText, false)
         {
         }
+
+        /// <summary>
+        /// The value names a component of filterType; the component editor offers them.
+        /// </summary>
+        public TypeFilterAttribute(Type filterType, bool allowAnyText = false, bool filter = false)
+            : base("Component", filterType, allowAnyText, filter)
+        {
+        }
     }
 }

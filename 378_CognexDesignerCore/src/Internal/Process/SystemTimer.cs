@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 
 using NLog;
+using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Internal.Process
 {

@@ -161,6 +161,44 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
             return IsFullyQualifiedNameValid(name, ref errorMessage);
         }
 
+        /// <summary>
+        /// A fully qualified name is short names joined by "::" or "."; every segment must be a
+        /// valid short name that is no reserved word, and the whole name no reserved system name.
+        /// </summary>
+        public static bool IsFullyQualifiedNameValid(string name, ref string errorMessage)
+        {
+            if (name == null)
+            {
+                errorMessage = Resources.NameCannotBeNull;
+                return false;
+            }
+
+            foreach (var segment in name.Split(new[] { "::", "." }, StringSplitOptions.None))
+            {
+                if (!ShortNameRegex.IsMatch(segment))
+                {
+                    errorMessage = string.Format(
+                        Resources.EachSegmentMayOnlyUseACombinationOfTheFollowing,
+                        Environment.NewLine);
+                    return false;
+                }
+
+                if (ReservedWords.Contains(segment))
+                {
+                    errorMessage = Resources.ASegmentNameMatchesAReservedWord;
+                    return false;
+                }
+            }
+
+            if (ReservedFullNames.Contains(name))
+            {
+                errorMessage = Resources.NameMatchesAReservedSystemComponentName;
+                return false;
+            }
+
+            return true;
+        }
+
         public static string ConvertToSafeName(string name)
         {
             if (name == null)

@@ -58,6 +58,15 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
         #region Constructors
 
         /// <summary>
+        /// Initializes a new instance of the ProjectComponentContainerService class with the
+        /// project source and override configuration that the service locator holds.
+        /// </summary>
+        protected ProjectComponentContainerService()
+            : this(Cognex.ServiceLocator.Locator.Current.GetInstance<IProjectSource>(), Cognex.ServiceLocator.Locator.Current.GetInstance<IProjectOverrideConfiguration>())
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the ProjectComponentContainerService class.
         /// </summary>
         protected ProjectComponentContainerService(IProjectSource projectSource, IProjectOverrideConfiguration projectOverrideConfiguration)

@@ -1,4 +1,5 @@
 using Cognex.Designer.Core.Functions;
+using Cognex.Designer.Core.Internal.Commands;
 using Cognex.Diagnostics.Logging;
 using System;
 using System.Collections.Generic;
@@ -160,6 +161,19 @@ public abstract partial class TypeResolver : Cognex.Designer.Core.ObjectModel.In
       else
       {
         throw new ArgumentException("Type '" + keyValuePair.Value?.ToString() + "' already has a name '" + keyValuePair.Key + "'.");
+      }
+    }
+
+    /// <summary>
+    /// Associates the types of an assembly that carry a <see cref="T:Cognex.Designer.Core.TypeNameAttribute" /> to that name.
+    /// </summary>
+    protected void Add(Assembly assembly)
+    {
+      foreach (Type type in assembly.GetTypes())
+      {
+        TypeNameAttribute typeName = type.GetCustomAttribute<TypeNameAttribute>(false);
+        if (typeName != null && !string.IsNullOrEmpty(typeName.TypeName))
+          this.Add(typeName.TypeName, type);
       }
     }
 

@@ -29,6 +29,11 @@ namespace Cognex.Telvaren.Diagnostics
 		/// Specifies that the log event should be recorded but not displayed 
 		/// to the user for any reason.
 		/// </summary>		
-		Hidden
+		Hidden,
+
+		/// <summary>
+		/// Specifies a channel of the framework's own tracing.
+		/// </summary>
+		Framework
 	}
 }

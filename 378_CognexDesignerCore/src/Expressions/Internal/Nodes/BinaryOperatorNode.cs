@@ -10,6 +10,15 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
 	internal class BinaryOperatorNode : FunctionNode
 	{
 		/// <summary>
+		/// The resolver's constructor: the overloads are the operators named as the token's text.
+		/// </summary>
+		public BinaryOperatorNode(Token source, string semantic, IEnumerable<ExpressionNode> childNodes)
+			: base(source, semantic, childNodes,
+				System.Linq.Enumerable.Where(Functions, f => string.Equals(f.Name, source.InputTkn.QualifiedText, StringComparison.OrdinalIgnoreCase)))
+		{
+		}
+
+		/// <summary>
 		/// Operator overloads keyed by symbol. One symbol may appear several times with different
 		/// operand types, and its meaning can differ by type.
 		/// </summary>

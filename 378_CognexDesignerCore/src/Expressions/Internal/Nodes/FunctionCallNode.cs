@@ -23,6 +23,15 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
         /// </summary>
         private static List<IFunctionInfo> supportedFunctions;
 
+		/// <summary>
+		/// The resolver's constructor: the overloads are the functions named as the token's text.
+		/// </summary>
+		public FunctionCallNode(Token source, string semantic, IEnumerable<ExpressionNode> childNodes)
+			: base(source, semantic, childNodes,
+				System.Linq.Enumerable.Where(FunctionCallNode.supportedFunctions, f => string.Equals(f.Name, source.InputTkn.QualifiedText, StringComparison.OrdinalIgnoreCase)))
+		{
+		}
+
         /// <summary>
         /// Returns the supported functions.
         /// </summary>

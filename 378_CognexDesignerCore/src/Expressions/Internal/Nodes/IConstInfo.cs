@@ -4,5 +4,8 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
 {
     public interface IConstInfo
     {
+        string Name { get; }
+
+        object Value { get; }
     }
 }

@@ -17,6 +17,15 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
         /// </summary>
         private static readonly List<IFunctionInfo> UnaryFunctions;
 
+		/// <summary>
+		/// The resolver's constructor: the overloads are the unary operators named as the token's text.
+		/// </summary>
+		public UnaryOperatorNode(Token source, string semantic, IEnumerable<ExpressionNode> childNodes)
+			: base(source, semantic, childNodes,
+				System.Linq.Enumerable.Where(UnaryFunctions, f => string.Equals(f.Name, source.InputTkn.QualifiedText, StringComparison.OrdinalIgnoreCase)))
+		{
+		}
+
         /// <summary>
         /// Initializes static members of the <see cref="UnaryOperatorNode"/> class.
         /// </summary>

@@ -19,6 +19,11 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
     private readonly Type arrayParameterType;
     private readonly Type returnType;
 
+    public DelegateFunctionInfo(string name, string comment, Delegate methodDelegate)
+      : this(name, comment, methodDelegate.GetMethodInfo(), methodDelegate)
+    {
+    }
+
     public DelegateFunctionInfo(string name, string comment, MethodInfo method, Delegate methodDelegate)
       : this(name, comment, null, method, methodDelegate)
     {
