@@ -15,7 +15,7 @@ namespace Cognex.Explorer.Common
         protected XImage(SerializationInfo info, StreamingContext context)
         {
             // The image travels as the encoded bytes stored under "Content".
-            m_Content = Utils.DecodeImage((byte[])info.GetValue("Content", typeof(byte[])));
+            m_Content = Utils.ArrayToImageSource((byte[])info.GetValue("Content", typeof(byte[])));
             // Freezing makes the decoded image usable from threads other than the one that
             // deserialized it.
             Content?.Freeze();
@@ -25,7 +25,7 @@ namespace Cognex.Explorer.Common
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("Content", Utils.EncodeImage(Content));
+            info.AddValue("Content", Utils.ImageSourceToArray(Content));
         }
 
         private readonly BitmapSource m_Content;

@@ -30,11 +30,11 @@ namespace Cognex.Explorer.Common.Actions
             IsEnabled = info.GetBoolean("IsEnabled");
             IsDefault = info.GetBoolean("IsDefault");
             AccessMode = (TargetAccessMode)info.GetValue("TargetAccessMode", typeof(TargetAccessMode));
-            Icon = Utils.DeserializeBitmapSource((byte[])info.GetValue("Icon", typeof(byte[])));
+            Icon = Utils.ArrayToImageSource((byte[])info.GetValue("Icon", typeof(byte[])));
             MultiTargetMode = (MultiTargetMode)info.GetValue("MultiTargetMode", typeof(MultiTargetMode));
             // Freezing makes the restored bitmap read-only and usable from threads other than the
             // one that decoded it. This runs after the Icon assignment, so a null result from
-            // DeserializeBitmapSource throws here and the object is never created.
+            // ArrayToImageSource throws here and the object is never created.
             Icon.Freeze();
             Arguments = (Dictionary<string, object>)info.GetValue("Arguments", typeof(Dictionary<string, object>));
             ArgumentFormat = info.GetString("ArgumentFormat");
@@ -68,8 +68,8 @@ namespace Cognex.Explorer.Common.Actions
             info.AddValue("IsEnabled", IsEnabled);
             info.AddValue("IsDefault", IsDefault);
             info.AddValue("TargetAccessMode", AccessMode);
-            // The icon is stored as bytes and rebuilt by Utils.DeserializeBitmapSource on load.
-            info.AddValue("Icon", Utils.SerializeBitmapSource(Icon));
+            // The icon is stored as bytes and rebuilt by Utils.ArrayToImageSource on load.
+            info.AddValue("Icon", Utils.ImageSourceToArray(Icon));
             info.AddValue("MultiTargetMode", MultiTargetMode);
             info.AddValue("Arguments", Arguments);
             info.AddValue("ArgumentFormat", ArgumentFormat);

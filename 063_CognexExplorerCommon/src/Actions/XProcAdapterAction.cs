@@ -57,7 +57,7 @@ namespace Cognex.Explorer.Common.Actions
             // The icon travels as bytes because BitmapSource is not serializable; the byte array
             // stands in for it on both sides.
             var iconArray = (byte[])info.GetValue(Constants.Icon, typeof(byte[]));
-            Icon = Utils.ByteArrayToBitmapSource(iconArray);
+            Icon = Utils.ArrayToImageSource(iconArray);
             // Freezing lets the icon be used from a thread other than the one that decoded it; the
             // null check covers an action sent without an icon.
             Icon?.Freeze();
@@ -153,7 +153,7 @@ namespace Cognex.Explorer.Common.Actions
             info.AddValue(Constants.DisplayName, DisplayName);
             info.AddValue(Constants.Description, Description);
             info.AddValue(Constants.UniqueId, UniqueId);
-            info.AddValue(Constants.Icon, Utils.BitmapSourceToByteArray(Icon));
+            info.AddValue(Constants.Icon, Utils.ImageSourceToArray(Icon));
             info.AddValue(Constants.AccessMode, AccessMode);
             info.AddValue(Constants.IsDefault, IsDefault);
             info.AddValue(Constants.IsEnabled, IsEnabled);
