@@ -80,7 +80,7 @@ namespace Cognex.InSight.Internal
 			return Parse(response, null, SingleOrInt32Convert);
 		}
 
-		private static T Parse<T>(XElement response, string elementName, Func<XElement, T> convertFunc)
+		private static T Parse<T>(XElement response, string elementName, System.Func<XElement, T> convertFunc)
 		{
 			if (response == null)
 			{
@@ -138,7 +138,7 @@ namespace Cognex.InSight.Internal
 			return TryParse(response, null, SingleOrInt32Convert, out result);
 		}
 
-		private static bool TryParse<T>(XElement response, string elementName, Func<XElement, T> convertFunc, out T result)
+		private static bool TryParse<T>(XElement response, string elementName, System.Func<XElement, T> convertFunc, out T result)
 		{
 			// A null response, a wrong name and a conversion failure all end the same way, as
 			// false with result set to default(T).

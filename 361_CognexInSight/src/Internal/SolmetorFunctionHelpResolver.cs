@@ -102,7 +102,7 @@ namespace Cognex.InSight.Internal
         {
             // Topics without a redirect fall back to the computed page name, compared without
             // regard to case.
-            return LazyRedirects.Value.GetValueOrDefault( topic, topic );
+            return LazyRedirects.Value.TryGetValue( topic, out string redirect ) ? redirect : topic;
         }
     }
 }
