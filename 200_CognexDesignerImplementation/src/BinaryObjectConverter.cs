@@ -2,6 +2,7 @@ using System.Composition;
 using System.IO;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Project;
+using Cognex.Designer.Core.Project.Internal;
 
 namespace Cognex.Designer.Implementation
 {

@@ -1,3 +1,5 @@
+using Cognex.Designer.Core.Expressions;
+
 namespace Cognex.Designer.Core.Bindings
 {
     /// <summary>
@@ -5,7 +7,13 @@ namespace Cognex.Designer.Core.Bindings
     /// </summary>
     public interface IBindableObject
     {
+        /// <summary>The bindings of the object's properties.</summary>
+        BindingDescriptor[] Bindings { get; }
+
+        /// <summary>Binds the property at <paramref name="propertyName"/> to the expression.</summary>
+        void AddBinding(string propertyName, ExpressionData expression);
+
         /// <summary>Returns the binding of the property at <paramref name="path"/>, or null when it has none.</summary>
-        IBinding GetBinding(string path);
+        BindingDescriptor GetBinding(string path);
     }
 }

@@ -9,7 +9,7 @@ namespace Cognex.Designer.Core.Internal
     public static class TypeHelper
     {
         /// <summary>True when <paramref name="type"/> is <paramref name="baseType"/>, derives from it or implements it.</summary>
-        public static bool IsSubType(Type type, Type baseType)
+        public static bool IsSubType(this Type type, Type baseType)
         {
             if (type == null || baseType == null)
             {

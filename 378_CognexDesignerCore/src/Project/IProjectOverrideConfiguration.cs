@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Cognex.Designer.Core.ObjectModel.Internal;
 
 namespace Cognex.Designer.Core.Project
 {
@@ -7,6 +8,8 @@ namespace Cognex.Designer.Core.Project
     /// </summary>
     public interface IProjectOverrideConfiguration
     {
+        IEnumerable<ConfigOverrideSetting> AllOverrides { get; }
+
         bool Enabled { get; set; }
 
         IList<string> InvalidLines { get; set; }

@@ -26,6 +26,34 @@ namespace Cognex.Designer.Core.Functions.Internal
     private string _description;
     private string[] _references;
 
+    public StandardFunction(IApplicationComponent owner, MethodInfo method)
+      : this(owner, method, string.Empty)
+    {
+    }
+
+    /// <summary>
+    /// Wraps the owner's method; with a dispatcher id the calls run through that dispatcher.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public StandardFunction(IApplicationComponent owner, MethodInfo method, string dispatcherId)
+    {
+      _shadowOwner = owner;
+      _reflectionMethodInfo = method;
+      _types = method.GetParameters();
+      _mutexName = dispatcherId;
+      _invokeFunction = DynamicMethodGenerator.CreateDelegate(method);
+      _function = new ApplicationFunction(InvokeDirect);
+      _obsolete = LoadObsoleteMessage();
+      if (!_obsolete)
+      {
+        var description = new AttributeLoader<DescriptionAttribute>(method);
+        if (description.AttributesFound)
+        {
+          _description = description.GetSingle().Description;
+        }
+      }
+    }
+
     public ArgumentDescriptor[] Arguments
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
