@@ -10,6 +10,11 @@ namespace Cognex.Designer.IDE.Explorer.ContextMenu
     /// </summary>
     public class MultiSelectContextMenuProvider : ContextMenuProvider
     {
+        protected MultiSelectContextMenuProvider(System.Collections.Generic.IEnumerable<System.Composition.ExportFactory<IBaseNodeContextMenuEntry, ContextMenuEntryMetadata>> entries)
+            : base(entries)
+        {
+        }
+
         /// <summary>
         /// Adds the specified element to the context menu service.
         /// </summary>
