@@ -395,6 +395,13 @@ namespace Cognex.InSight.Controls
         /// <summary>
         /// Container for object specific data.
         /// </summary>
+        /// <summary>
+        /// The action owns nothing to release: the item it wraps stays its form's.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         public object Tag
         {
             get

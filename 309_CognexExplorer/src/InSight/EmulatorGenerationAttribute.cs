@@ -1,4 +1,5 @@
 using System;
+using Cognex.Explorer.InSight.Internal;
 
 namespace Cognex.Explorer.InSight
 {

@@ -1,4 +1,5 @@
 using Cognex.Configuration;
+using Cognex.Explorer.InSight.Internal;
 using Cognex.Extensions;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System.ServiceProcess;
 using System.Windows.Forms;
-using Cognex.Explorer.EmulatorSdk;
 
 namespace Cognex.Explorer.InSight
 {

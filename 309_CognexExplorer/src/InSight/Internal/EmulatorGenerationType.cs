@@ -1,5 +1,4 @@
 using System;
-using Cognex.Explorer.EmulatorSdk;
 
 namespace Cognex.Explorer.InSight.Internal
 {

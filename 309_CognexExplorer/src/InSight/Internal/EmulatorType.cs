@@ -1,4 +1,3 @@
-using Cognex.Explorer.EmulatorSdk;
 
 namespace Cognex.Explorer.InSight.Internal
 {

@@ -1,0 +1,34 @@
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Cognex.Explorer
+{
+    /// <summary>
+    /// The base of the explorer's options classes, which are saved and read with the XmlSerializer. An element that
+    /// no property of the class being read maps (one written by another version) is handed to that object's
+    /// LoadUnknownElement when the reader's serializer routes its UnknownElement event to Load_UnknownElement.
+    /// </summary>
+    public abstract class Options
+    {
+        /// <summary>
+        /// The serializer's UnknownElement handler: passes the element to the options object being read. Elements met
+        /// while reading objects that are not options are ignored.
+        /// </summary>
+        public static void Load_UnknownElement(object sender, XmlElementEventArgs e)
+        {
+            Options options = e.ObjectBeingDeserialized as Options;
+            if (options != null)
+            {
+                options.LoadUnknownElement(e.Element);
+            }
+        }
+
+        /// <summary>
+        /// Takes an element that no property maps. The base drops it, so the data of a newer version's element is
+        /// not kept when the options are saved again; subclasses migrate the older elements they know.
+        /// </summary>
+        protected virtual void LoadUnknownElement(XmlElement element)
+        {
+        }
+    }
+}
