@@ -3,21 +3,10 @@ using System.Windows.Forms ;
 
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
-using Cognex.Telvaren.ComponentModel.Messaging;
-using Cognex.Telvaren.ComponentModel.Messaging.Implementation;
-using Cognex.Telvaren.Framework.Properties;
-using Cognex.Telvaren.Framework.Resources;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
-using Cognex.Telvaren.Layout.Drawing;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
-using Cognex.Telvaren.View.Resources.Drawing.Imaging;
-using Cognex.Telvaren.View.Resources.Drawing.Layout;
-using Cognex.Telvaren.View.Resources.Drawing.Layout.Messaging;
-using Cognex.Telvaren.View.Resources.View;
-using Cognex.Telvaren.View.Resources.View.Forms;
-using Cognex.Telvaren.View.Resources.View.Messaging;
 
 namespace Cognex.Telvaren.DataMan
 {

@@ -6,8 +6,6 @@ using System.Resources;
 using Cognex.Telvaren;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Imaging;
-using Cognex.Telvaren.Imaging.Codec;
-using Cognex.Telvaren.Localization;
 using Cognex.Telvaren.UserInterface;
 using Cognex.DataMan.SDK;
 using Cognex.DataMan.SDK.Events;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Cognex.Telvaren;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Simulation;
 using Cognex.Telvaren.Framework;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
@@ -15,7 +14,6 @@ using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Data;
-using Cognex.Telvaren.Transform;
 
 using Cognex.DataMan.SDK;
 using Cognex.DataMan.SDK.Events;

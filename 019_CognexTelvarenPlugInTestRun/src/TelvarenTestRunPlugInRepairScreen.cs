@@ -13,7 +13,6 @@ namespace Cognex.Telvaren.PlugIn.TestRun
   using Cognex.Telvaren.JobValidation;
   using Cognex.Telvaren.Drawing;
   using Cognex.Telvaren.JobValidation.Utilities;
-  using Cognex.Telvaren.PresentationLayerServices;
   using Cognex.Telvaren.Services;
   using Cognex.Telvaren.UserInterface;
   using Cognex.Telvaren.PlugIn.TestRun.Properties;

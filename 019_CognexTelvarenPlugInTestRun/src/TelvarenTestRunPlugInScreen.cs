@@ -11,7 +11,6 @@ using Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.JobValidation;
-using Cognex.Telvaren.Content;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.View;
 using Cognex.Telvaren.UserInterface;

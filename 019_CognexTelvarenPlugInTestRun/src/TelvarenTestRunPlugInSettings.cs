@@ -8,10 +8,7 @@ using System.Diagnostics.CodeAnalysis;
 
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Framework.Rsi;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.PlugIn.TelvarenJobValidation;
-using Cognex.Telvaren.Resources;
 
 namespace Cognex.Telvaren.PlugIn.TestRun
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
-using Cognex.Telvaren.ComponentModel.Remoting;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Imaging.Implementation;
 using Cognex.Telvaren.PlugIn.TestRun.Properties;

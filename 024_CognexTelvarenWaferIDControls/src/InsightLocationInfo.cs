@@ -7,31 +7,6 @@ using Cognex.Telvaren.Net.Implementation;
 
 namespace Cognex.Telvaren.WaferID.Controls
 {
-	#region public interface IFileLocationInfo
-	/// <summary>
-	/// Interface
-	/// </summary>
-	public interface IFileLocationInfo
-	{
-		/// <summary>
-		/// Directory name
-		/// </summary>
-		string DirectoryName { get; }
-		/// <summary>
-		/// File name
-		/// </summary>
-		string Name { get; }
-		/// <summary>
-		/// File extension
-		/// </summary>
-		string Extension { get;	}
-		/// <summary>
-		/// Full path of file
-		/// </summary>
-		string FullPath { get; }
-	}
-	#endregion
-
 	#region SensorFileLocationInfo
 	/// <summary>
 	/// Sensor File

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.VisionView.Platform
 {

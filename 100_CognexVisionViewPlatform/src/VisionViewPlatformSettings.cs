@@ -1,7 +1,6 @@
 using System.Text;
 using System.Xml.Serialization;
 
-using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.VisionView.Platform
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
-using Cognex.Telvaren.JobValidation.CheckActions;
 using Cognex.Telvaren.JobValidation.Properties;
 using Cognex.Telvaren.JobValidation.Utilities;
 using Cognex.Telvaren.Services;

@@ -1,7 +1,6 @@
 using System;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
-using Cognex.Telvaren.JobValidation.Services;
 using String = Cognex.Telvaren.JobValidation.Properties.String;
 using Cognex.Telvaren.Services;
 

@@ -2,8 +2,6 @@ using System;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Framework;
-using Cognex.Telvaren.JobConfiguration;
-using Cognex.Telvaren.JobValidation.Services;
 using String = Cognex.Telvaren.JobValidation.Properties.String;
 using Cognex.Telvaren.JobValidation.Utilities;
 using Cognex.Telvaren.Services;

@@ -2,10 +2,8 @@ using System;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Exceptions;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.JobValidation.Services;
 using String = Cognex.Telvaren.JobValidation.Properties.String;
 using Cognex.Telvaren.JobValidation.Utilities;
-using Cognex.Telvaren.JobConfiguration;
 
 namespace Cognex.Telvaren.JobValidation.TestActions
 {
