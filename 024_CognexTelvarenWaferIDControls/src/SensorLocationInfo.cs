@@ -4,6 +4,8 @@ using System.Collections;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Net;
 using Cognex.Telvaren.Net.Implementation;
+using TelvarenFtpClient = Cognex.Telvaren.Net.Ftp.TelvarenFtpClient;
+using TelvarenFile = Cognex.Telvaren.Net.Ftp.TelvarenFile;
 
 
 namespace Cognex.Telvaren.WaferID.Controls

@@ -1,3 +1,4 @@
+using Cognex.Telvaren.Net.Implementation.Security;
 using System.Text;
 using System.Xml.Serialization;
 
