@@ -1,5 +1,6 @@
 using System.Text;
 using System.Xml.Serialization;
+using Cognex.Telvaren.Net.Implementation.Security;
 
 
 namespace Cognex.Telvaren.Net.Implementation
