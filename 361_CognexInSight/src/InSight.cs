@@ -65,10 +65,10 @@ namespace Cognex.InSight
         public SolmetorNetworkException() :
             base(Resources.InSight.NetworkException)
         {
-            // Every constructor stamps the same code, so ErrorNumber reports NetworkFailure no
+            // Every constructor stamps the same code, so ErrorNumber reports NetworkException no
             // matter which overload built the exception. The default message comes from the
             // localized resource, so its text depends on the current UI culture.
-            HResult = (int)SolmetorInSightError.NetworkFailure;
+            HResult = (int)SolmetorInSightError.NetworkException;
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Cognex.InSight
         {
             // The code is set after base(message) runs, so it overrides any HResult the base
             // constructors assign. A caller's custom message does not change the error type.
-            HResult = (int)SolmetorInSightError.NetworkFailure;
+            HResult = (int)SolmetorInSightError.NetworkException;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Cognex.InSight
         {
             // The inner exception is kept only for diagnosis. HResult is still forced to
             // NetworkFailure and is not copied from the wrapped exception.
-            HResult = (int)SolmetorInSightError.NetworkFailure;
+            HResult = (int)SolmetorInSightError.NetworkException;
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Cognex.InSight
             // This overload pairs the localized default message with a caught .NET network
             // exception. Callers that only have the inner exception still get a readable message
             // and the fixed error code.
-            HResult = (int)SolmetorInSightError.NetworkFailure;
+            HResult = (int)SolmetorInSightError.NetworkException;
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Cognex.InSight
             // HResult is restored by the base deserialization, then set again here. A deserialized
             // instance therefore always reports NetworkFailure, even if the stream held a
             // different value.
-            HResult = (int)SolmetorInSightError.NetworkFailure;
+            HResult = (int)SolmetorInSightError.NetworkException;
         }
 	}
 }
