@@ -722,8 +722,8 @@ namespace Cognex.Designer.IDE.Documents
             {
                 // New property and toolbox contents are built on every change of document.
                 // Documents without a provider leave both as null, which empties those panels.
-                propertyBrowserEdit = (EditorContent) document.Provider.CreatePropertyEdit();
-                toolboxEdit = (EditorContent) document.Provider.CreateToolboxEdit();
+                propertyBrowserEdit = (EditorContent) document.Provider.GetOrCreatePropertyEdit();
+                toolboxEdit = (EditorContent) document.Provider.GetOrCreateToolboxEdit();
 
                 if(propertyBrowserEdit != null)
                 {

@@ -23,7 +23,7 @@ namespace Cognex.Designer.IDE.Documents
         /// Returns the propertyEdit that was set when the document was created
         /// </summary>
         /// <returns></returns>
-        public EditorContent CreatePropertyEdit()
+        public EditorContent GetOrCreatePropertyEdit()
         {
             // The panel is built once per provider and then reused; a null result from
             // GetPropertyEdit is not cached, so it is requested again on the next call.
@@ -41,7 +41,7 @@ namespace Cognex.Designer.IDE.Documents
         /// Returns the ToolboxEdit that was set when this document was created
         /// </summary>
         /// <returns></returns>
-        public EditorContent CreateToolboxEdit()
+        public EditorContent GetOrCreateToolboxEdit()
         {
             // Same caching rule as the property panel: built once, and a null result is requested
             // again.

@@ -1,0 +1,26 @@
+using System.Diagnostics;
+using System.Reflection;
+
+namespace Cognex.Designer.Utils
+{
+    /// <summary>
+    /// The versions of the running application, read from its entry assembly's file.
+    /// </summary>
+    public static class AppUtil
+    {
+        private static FileVersionInfo EntryFileVersion
+        {
+            get
+            {
+                var assembly = Assembly.GetEntryAssembly() ?? typeof(AppUtil).Assembly;
+                return FileVersionInfo.GetVersionInfo(assembly.Location);
+            }
+        }
+
+        /// <summary>The product version of the application, e.g. 3.1.0.</summary>
+        public static string ProductVersion => EntryFileVersion.ProductVersion;
+
+        /// <summary>The file version of the application's executable.</summary>
+        public static string ApplicationFileVersion => EntryFileVersion.FileVersion;
+    }
+}
