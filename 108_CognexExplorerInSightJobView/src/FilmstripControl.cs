@@ -19,7 +19,6 @@ namespace Cognex.Explorer.InSight.JobView
     using DevComponents.DotNetBar.Controls;
     using DevComponents.DotNetBar;
 
-    using DevComponents.DotNetBar.Rendering;
 
     using Cognex.Explorer.InSight.JobView.Internal;
 

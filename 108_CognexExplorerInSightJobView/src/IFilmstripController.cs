@@ -2,7 +2,7 @@
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Framework;
 using Cognex.Explorer.Framework;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.Explorer.InSight.JobView.Internal;
 using Cognex.InSight;
 using Cognex.InSight.Controls;

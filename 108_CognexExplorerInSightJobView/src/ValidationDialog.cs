@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Cognex.Telvaren.Controls.Edit;
 using Cognex.Explorer.Framework.Application;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Edit;
 using Cognex.InSight.Controls.Display;

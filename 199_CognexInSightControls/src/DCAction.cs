@@ -164,6 +164,13 @@ namespace Cognex.InSight.Controls
         }
 
         /// <summary>
+        /// The action owns nothing to release: the button it wraps stays its form's.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
+        /// <summary>
         /// Container for object specific data.
         /// </summary>
         public object Tag

@@ -15,7 +15,7 @@ using Cognex.CogNamer.Client;
 using Cognex.Common.Encryption;
 using Cognex.Explorer.Framework;
 using Cognex.Explorer.InSight;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.Explorer.Resources;
 using Cognex.Explorer.Sdk;
 using Cognex.Explorer.Sensor;

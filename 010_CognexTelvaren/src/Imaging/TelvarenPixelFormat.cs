@@ -45,6 +45,7 @@ namespace Cognex.Telvaren.Imaging
 		Rgb888X,
 		Rgb888x,
 		Rgba32_F,
+		Rgba8888,
 		bbpp24
 	}
 }

@@ -19,7 +19,7 @@ using Cognex.InSight.Controls.Internal.Extensions;
 using Cognex.Extensions;
 using Cognex.InSight.Controls.FileBrowsing;
 using Cognex.InSight.Controls.Display;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.Explorer.Diagnostics;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 using System;
 using CD = Cognex.Solmetor.Dataflow;
 using Cognex.Explorer;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using System.Windows.Forms;
 
 namespace Cognex.InSight.Controls.Internal

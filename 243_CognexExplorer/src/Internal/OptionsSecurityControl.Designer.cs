@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SandBar;
-using DevComponents.DotNetBar;
 using Cognex.InSight.Explorer;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Explorer.Resources;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using System.Drawing;
 using Cognex.InSight.ExplorerPlugin.Resources;
 using System.Globalization;

@@ -5,7 +5,7 @@ namespace Cognex.Explorer.InSight
   using System.ComponentModel;
   using System.Drawing;
   using System.Windows.Forms;
-  using Cognex.Explorer.Interfaces;
+  using Cognex.Explorer;
   using Cognex.InSight.ExplorerPlugin.Resources;
   using Cognex.InSight.Controls.UI;
 

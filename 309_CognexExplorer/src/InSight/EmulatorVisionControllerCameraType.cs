@@ -1,4 +1,4 @@
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 
 namespace Cognex.Explorer.InSight
 {

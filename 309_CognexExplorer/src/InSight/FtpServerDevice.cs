@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.InSight;
 using Cognex.InSight.ExplorerPlugin.Resources;
 using Cognex.InSight.Ftp;

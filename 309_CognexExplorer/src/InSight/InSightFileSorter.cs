@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 
 namespace Cognex.Explorer.InSight
 {

@@ -10,7 +10,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder
 {

@@ -13,7 +13,7 @@ using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 
 #endregion Using directives
 

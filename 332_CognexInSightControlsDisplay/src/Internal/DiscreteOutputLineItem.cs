@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Cognex.Explorer;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.Telvaren.Common;
 using Cognex.InSight.Sensor;
 using Cognex.Explorer.Framework;

@@ -1,7 +1,7 @@
 namespace Cognex.InSight.Controls.Display.Internal
 {
     using Cognex.Explorer.InSight;
-    using Cognex.Explorer.Interfaces;
+    using Cognex.Explorer;
     using Cognex.InSight;
     using System;
     using System.ComponentModel;

@@ -4,7 +4,7 @@ using Cognex.InSight.Runtime;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using QWhale.Editor;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Net;
 
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Edit;

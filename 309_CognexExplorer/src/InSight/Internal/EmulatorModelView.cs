@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Cognex.Explorer.Framework;
 using Cognex.Explorer.Framework.Extensions;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.Explorer.InSight.UI.Emulator;
 using Cognex.Extensions;
 using Telerik.WinControls;

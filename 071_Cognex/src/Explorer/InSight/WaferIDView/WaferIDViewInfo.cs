@@ -1,7 +1,7 @@
 using System;
 
 using Cognex.Explorer.Framework;
-using Cognex.Explorer.Interfaces;
+using Cognex.Explorer;
 using Cognex.InSight.WaferID.WaferIDISEView;
 
 
@@ -32,7 +32,7 @@ namespace Cognex.Explorer.InSight.WaferIDView {
         /// <param name="sensor">The sensor object for which you are creating the view</param>
         /// <param name="options"></param>
         /// <returns>The view, or null if this view doesn't support the sensor</returns>
-        public ViewForm CreateView(ISolmetorExplorer explorer, ISolmetorDevice sensor, System.Collections.Hashtable options) {
+        public System.Windows.Forms.Form CreateView(ISolmetorExplorer explorer, ISolmetorDevice sensor, System.Collections.Hashtable options) {
             ViewForm view = null;
             // The options argument is ignored, and unsupported sensors get null instead of a form.
             if (SupportsSensor(sensor)) {
