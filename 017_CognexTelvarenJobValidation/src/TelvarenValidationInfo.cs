@@ -13,6 +13,7 @@ using Cognex.Telvaren.JobValidation.SetupActions;
 using Cognex.Telvaren.JobValidation.TestActions;
 using Cognex.Telvaren.JobValidation.Utilities;
 using Cognex.Telvaren.Net.Implementation;
+using Cognex.Telvaren.Net.Implementation.Security;
 using Cognex.Telvaren.Services;
 
 

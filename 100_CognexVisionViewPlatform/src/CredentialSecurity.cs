@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.VisionView.Platform
 {

@@ -1,6 +1,7 @@
 using System.Text;
 using System.Xml.Serialization;
 
+using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.VisionView.Platform
 {

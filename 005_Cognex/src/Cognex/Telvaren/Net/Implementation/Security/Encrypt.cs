@@ -39,6 +39,9 @@ namespace Cognex.Telvaren.Net.Implementation.Security
             }
         }
 
+        /// <summary>Encrypts UTF-8 text given as bytes (the display-station settings pass them so).</summary>
+        public static byte[] av_encrypt(byte[] utf8Text) { return av_encrypt(Encoding.UTF8.GetString(utf8Text)); }
+
         /// <summary>Decrypts what av_encrypt gave; returns the plain text's UTF-8 bytes.</summary>
         public static byte[] av_decrypt(byte[] encrypted)
         {
