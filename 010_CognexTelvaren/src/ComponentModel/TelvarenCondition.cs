@@ -27,6 +27,11 @@ namespace Cognex.Telvaren.ComponentModel
     Running = 0x2000,
     StandBy = 0x4000,
     TelvarenCondition_False = False,
-    TelvarenCondition_True = True
+    TelvarenCondition_True = True,
+    Yes = True,
+    No = False,
+    Unknown = Indeterminate,
+    Normal = 0x8000,
+    ExecutingOn = 0x10000
   }
 }

@@ -10,6 +10,9 @@ namespace Cognex.Telvaren.ComponentModel
     /// Disposed is -1, outside the 0 to 3 range the other states take.
     /// </summary>
     Disposed = -1,
-    Retrying
+    Retrying,
+    Established = Connected,
+    Pending = 4,
+    Changing = 5
   }
 }

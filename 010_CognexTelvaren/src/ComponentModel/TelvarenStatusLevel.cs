@@ -31,7 +31,8 @@ namespace Cognex.Telvaren.ComponentModel
     Warning,
     Off,
     Ready,
-    Partial
+    Partial,
+    Unknown = Undetermined
   }
 
   [ComVisible(true)]
@@ -42,6 +43,11 @@ namespace Cognex.Telvaren.ComponentModel
     Check,
     Custom,
     Industrial,
-    Nion
+    Nion,
+    Default = Geometric,
+    Standard = 6,
+    Large = 7,
+    Symbol = 8,
+    Text = 9
   }
 }

@@ -12,6 +12,8 @@ namespace Cognex.Telvaren.ComponentModel
         /// <summary>
         /// All sets every low 16 bit, so it also matches bits no member names.
         /// </summary>
-        All = 0xffff
+        All = 0xffff,
+        Alert = 0x8,
+        ImageUpdated = 0x10
     }
 }

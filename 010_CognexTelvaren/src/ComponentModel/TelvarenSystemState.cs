@@ -55,6 +55,11 @@ namespace Cognex.Telvaren.ComponentModel
     Unknown = 0x4000000,
     Warning = 0x8000000,
     StandBy = 0x10000000,
-    Error = 0x20000000
+    Error = 0x20000000,
+    Modal = 0x40000000,
+    Human = OperatorControlled,
+    CommandsEnabled = Online,
+    Busy = unchecked((int)0x80000000),
+    OfflineCantRun = unchecked((int)0x80000000) | Offline
   }
 }

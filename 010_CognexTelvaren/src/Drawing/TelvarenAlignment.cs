@@ -59,6 +59,25 @@ namespace Cognex.Telvaren.Drawing
     CenterRight,
     HorizontalCenter,
     Middle,
-    SingleLine
+    SingleLine,
+    CENTER = TopCenter,
+    LEFT = TopLeft,
+    RIGHT = TopRight,
+    TOP = TopLeft,
+    LEFT_EDGE = TopLeft,
+    VIRTUAL_CENTER = MiddleLeft,
+    CenterX = TopCenter,
+    CenterY = MiddleLeft,
+    VerticalCenter = MiddleLeft,
+    TelvarenAlignTop = TopLeft,
+    TelvarenAlignLeft = TopLeft,
+    TelvarenAlignHorizontalCenter = TopCenter,
+    LeftCenter = MiddleLeft,
+    RightCenter = MiddleRight,
+    XFarYFar = BottomRight,
+    Null = None,
+    ShadowTop = 0x1000,
+    ShadowCenter = 0x2000,
+    ShadowBottom = 0x4000
   }
 }

@@ -17,6 +17,9 @@ namespace Cognex.Telvaren.Drawing
 		Shadow,
 		Sunken,
 		Outset,
-		Shaded
+		Shaded,
+		Null = None,
+		Bevelled = 13,
+		Embossed = 14
 	}
 }

@@ -27,6 +27,23 @@ namespace Cognex.Telvaren.Drawing
 		Tight,
 		Classic,
 		Label,
-		Indent
+		Indent,
+		TelvarenSquare = Square,
+		Invisible = NoBorder,
+		Round = Rounded,
+		Bottom = 23,
+		BottomEdge = 24,
+		FLAT = 25,
+		FlatLeftTopRightBottom = 26,
+		Flush = 27,
+		HorizontalLine = 28,
+		LeftAndRightOnly = 29,
+		LeftTopBias = 30,
+		RoundedCornerBottomLeft = 31,
+		Sidewave = 32,
+		SoftRounded = 33,
+		TelvarenBevel4 = 34,
+		UP = 35,
+		Vertical = 36
 	}
 }

@@ -21,6 +21,10 @@ namespace Cognex.Telvaren.Drawing
 		PreferNarrow,
 		PreferSquare,
 		PreferWide,
-		VerticalOnly
+		VerticalOnly,
+		Autmatic = Auto,
+		Rows = Horizontal,
+		Columns = Vertical,
+		Stacked = 18
 	}
 }

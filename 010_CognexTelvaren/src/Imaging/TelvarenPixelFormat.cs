@@ -45,6 +45,12 @@ namespace Cognex.Telvaren.Imaging
 		Rgb888X,
 		Rgb888x,
 		Rgba32_F,
-		bbpp24
+		bbpp24,
+		Eightbit = Format8bppGrayscale,
+		Pixel32bppArgb = Format32bppARgb,
+		Rgb24Bit = Format24bppRgb,
+		Rgb32Bit = Format32bppRgb,
+		Sixteenbit = Format16bppRgb565,
+		SevenBit = 41
 	}
 }

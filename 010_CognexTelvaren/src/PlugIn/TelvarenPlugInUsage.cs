@@ -19,6 +19,13 @@ namespace Cognex.Telvaren.PlugIn
 		Setup			= 0x08,
 		Internal		= 0x10,
 		Acquisition = 0x20,
-		ImageAdjust = 0x40
+		ImageAdjust = 0x40,
+		NetworkControl = Network,
+		Advanced = 0x80,
+		EditingAndAlignment = 0x100,
+		OperatorControl = 0x200,
+		RunMode = 0x400,
+		RunModeInternal = 0x800,
+		StaticCommand = 0x1000
 	}
 }

@@ -16,6 +16,9 @@ namespace Cognex.Telvaren.Services
 	    /// </summary>
 	    Any = 0x0F,
 		Error = 0x10,
-		Information = 0x20
+		Information = 0x20,
+		Passed = Pass,
+		Rejected = Fail,
+		Captured = Any
 	}
 }

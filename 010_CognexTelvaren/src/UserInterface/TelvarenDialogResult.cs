@@ -36,6 +36,16 @@ namespace Cognex.Telvaren.UserInterface {
     OkCancel = OK | Cancel,
     Rejected = 0x8000000,
     Return = 0x10000000,
-    Save = 0x20000000
+    Save = 0x20000000,
+    DialogResultOK = OK,
+    YES = Yes,
+    RetryAbort = Retry | Abort,
+    Action = Apply,
+    Continue = Next,
+    Done = Finish,
+    Demo = 0x4000000,
+    FirstButton = Yes,
+    SecondButton = No,
+    BothButtons = Yes | No
   }
 }

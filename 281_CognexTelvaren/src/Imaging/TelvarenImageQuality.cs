@@ -7,6 +7,11 @@ namespace Cognex.Telvaren.Imaging
     {
         Lowest = 0,
         Medium = 50,
-        Highest = 100
+        Highest = 100,
+        BestSpeed = Lowest,
+        Optimal = Medium,
+        HighQuality = Highest,
+        HighestQuality = Highest,
+        BestImageQuality = Highest
     }
 }

@@ -15,7 +15,9 @@ namespace Cognex.Telvaren.View
         /// </summary>
         Manual = 1 << 0,
         Fit = 1 << 1,
-        Fill = 1 << 2
+        Fill = 1 << 2,
+        FitToView = Fit,
+        ZoomPanToFit = Fit
 	}
 
 	/// <summary>

@@ -40,7 +40,8 @@ namespace Cognex.Telvaren.InSight
         /// <summary>
         /// Specifies that the short status code should be included in returned rq:click results.
         /// </summary>
-        RqShortStatus = 128
+        RqShortStatus = 128,
+        None = 0
     }
 
 }

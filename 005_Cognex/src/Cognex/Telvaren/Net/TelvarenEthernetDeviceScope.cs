@@ -11,6 +11,9 @@ namespace Cognex.Telvaren.Net
         Unknown,
         Local,
         Subnet,
-        Remote
+        Remote,
+        LocalSegment = SubnetLocal,
+        LocalMachine = Local,
+        Device = 7
     }
 }
