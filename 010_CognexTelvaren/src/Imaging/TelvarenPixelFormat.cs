@@ -46,6 +46,12 @@ namespace Cognex.Telvaren.Imaging
 		Rgb888x,
 		Rgba32_F,
 		Rgba8888,
-		bbpp24
+		bbpp24,
+		Eightbit = Format8bppGrayscale,
+		Pixel32bppArgb = Format32bppARgb,
+		Rgb24Bit = Format24bppRgb,
+		Rgb32Bit = Format32bppRgb,
+		Sixteenbit = Format16bppRgb565,
+		SevenBit = 42
 	}
 }
