@@ -10,7 +10,7 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using Cognex.Explorer;
 using Cognex.Explorer.Framework;
-using Cognex.Explorer.SplashScreen;
+using static Cognex.Explorer.SplashScreen;
 using Cognex.Telvaren.Common;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Diagnostics;
@@ -18,7 +18,7 @@ using Cognex.Explorer.Diagnostics;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Theme;
 using Telerik.WinControls;
-using TraceLevel = Cognex.Explorer.SplashScreen.TraceLevel;
+using SplashScreen = Cognex.Explorer.SplashScreen;
 
 
 
@@ -41,7 +41,7 @@ namespace SolmetorExplorerExe
             
             TelvarenPlatformServices.PlatformName = "In-Sight Explorer";
             
-            Trace.WriteLineIf(TraceLevel.TraceInfo, String.Format("{0} Main", DateTime.Now.TimeOfDay));
+            Trace.WriteLineIf(SplashScreen.TraceLevel.TraceInfo, String.Format("{0} Main", DateTime.Now.TimeOfDay));
             Thread.CurrentThread.Name = "Main";
 
             TelvarenTraceSystem.Initialize(524288u);
@@ -114,11 +114,11 @@ namespace SolmetorExplorerExe
                         // Apply the standard theme on a background thread
                         LoadThemes();
                       
-                        Trace.WriteLineIf(TraceLevel.TraceInfo, String.Format("{0} PreConstructor", DateTime.Now.TimeOfDay));
+                        Trace.WriteLineIf(SplashScreen.TraceLevel.TraceInfo, String.Format("{0} PreConstructor", DateTime.Now.TimeOfDay));
                         using (ExplorerForm explorer = new ExplorerForm(args))
                         {
                             Dialog.ApplicationWindow = explorer;
-                            Trace.WriteLineIf(TraceLevel.TraceInfo, String.Format("{0} Application.Run", DateTime.Now.TimeOfDay));
+                            Trace.WriteLineIf(SplashScreen.TraceLevel.TraceInfo, String.Format("{0} Application.Run", DateTime.Now.TimeOfDay));
                             explorer.FormClosing += explorer_FormClosing;
                             Application.Run(explorer);
                         }
