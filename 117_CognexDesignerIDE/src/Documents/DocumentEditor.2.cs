@@ -590,10 +590,7 @@ namespace Cognex.Designer.IDE.Documents
 			}
 		}
 
-		private readonly CommandQueue queue = new CommandQueue(null, null)
-		{
-			PublicIndex = true
-		};
+		private readonly CommandQueue queue = new CommandQueue();
 
 		private Handle subjectHandle;
 

@@ -22,6 +22,7 @@ using Cognex.Designer.Serialization.Json;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.IDE.Internal.Windows;
 using Cognex.Diagnostics;
+using Cognex.Documentation;
 
 #endregion
 

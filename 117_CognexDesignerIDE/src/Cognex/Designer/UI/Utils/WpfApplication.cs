@@ -31,12 +31,13 @@ namespace Cognex.Designer.UI.Utils
         }
 
         /// <summary>
-        /// Queues the action on the application's dispatcher; false when there is no application to run it.
+        /// Called off the application's dispatcher thread, queues the action there and returns true;
+        /// on that thread (or with no application) returns false, and the caller goes on itself.
         /// </summary>
         public static bool TryBeginInvokeOnDispatcher(Action action)
         {
             var dispatcher = Application.Current?.Dispatcher;
-            if (dispatcher == null || dispatcher.HasShutdownStarted)
+            if (dispatcher == null || dispatcher.HasShutdownStarted || dispatcher.CheckAccess())
             {
                 return false;
             }
