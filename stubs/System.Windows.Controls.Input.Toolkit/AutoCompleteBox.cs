@@ -94,9 +94,9 @@ namespace System.Windows.Controls
         private Selector _selector;
         private bool _settingText;
 
-        public AutoCompleteBox()
+        static AutoCompleteBox()
         {
-            Template = CreateDefaultTemplate();
+            TemplateProperty.OverrideMetadata(typeof(AutoCompleteBox), new FrameworkPropertyMetadata(CreateDefaultTemplate()));
         }
 
         public event SelectionChangedEventHandler SelectionChanged
