@@ -104,7 +104,7 @@ namespace Cognex.VisionView.Platform.CE
 
             // Captures the context of the thread calling Run. It must be set before RunUI starts
             // the message loop.
-            _mainUIThread.SetSyncContext(MySynchronizationContext.Current);
+            _mainUIThread.SetSyncContext(System.Threading.MySynchronizationContext.Current);
 
             _presenter.RunUI();
         }

@@ -133,9 +133,9 @@ namespace Cognex.VisionView.Platform.PC
             presenter.MainForm.FormClosed += OnMainFormClosed;
             presenter.MainForm.Load += (param0, param1) => SplashScreen.CloseSplash();
 
-            // Captures the context of the thread calling Run, so Run must be called on the thread
-            // that will own the UI.
-            _mainUIThread.SetSyncContext(System.Threading.SynchronizationContext.Current);
+            // Posts and sends go through the main form's BeginInvoke and Invoke, so they run on the
+            // thread that created the form: Run must be called on the thread that will own the UI.
+            _mainUIThread.SetSyncContext(new System.Threading.MySynchronizationContext(presenter.MainForm.BeginInvoke, presenter.MainForm.Invoke));
 
             presenter.RunUI();
         }

@@ -11,6 +11,7 @@ namespace Cognex.VisionView.Platform.PC
 	using Cognex.VisionView.Platform.Services;
 	using Cognex.Platform.Properties;
 	using Cognex.Platform;
+	using Strings = Cognex.Platform.Properties.Strings;
 
 	// System wide presenter for Vision View Core PC Demo
 	public class TelvarenVVPCDemoSystemPresenter : TelvarenPCBaseApplicationPresenter
