@@ -1,6 +1,7 @@
 using Cognex.Telvaren.Net.Implementation.Security;
 using System.Text;
 using System.Xml.Serialization;
+using Cognex.Telvaren.Net.Implementation.Security;
 
 
 namespace Cognex.Telvaren.Net.Implementation
