@@ -24,6 +24,21 @@ namespace Cognex.Designer.IDE.Documents
 		{
 		}
 
+		public DocumentEditor(IDevEnvModeProvider devEnvModeProvider)
+			: this(devEnvModeProvider, null)
+		{
+		}
+
+		/// <summary>
+		/// The editor of a document in the IDE's modes; with a view manager, its current view decides
+		/// whether the editor may close.
+		/// </summary>
+		public DocumentEditor(IDevEnvModeProvider devEnvModeProvider, IDevEnvViewManager viewManager)
+		{
+			this.devEnvModeProvider = devEnvModeProvider;
+			this.viewManager = viewManager;
+		}
+
 		[field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public event PropertyChangedEventHandler PropertyChanged;
 
