@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.Implementation
     /// </summary>
     [Serializable]
     [Obsolete("Use CogTrackedItemBaseEx instead")]
-    public abstract class CogTrackedItemBase : CogSerializableChangedEventBase, Internal.ICogTrackingCollectionTrackedItem
+    public abstract class CogTrackedItemBase : CogSerializableChangedEventBase, ICogTrackingCollectionTrackedItem
     {
         private const long Sf0 = 1L;
 

@@ -20,7 +20,6 @@ namespace Cognex.VisionPro.Implementation
     using System.Xml.Serialization;
 	using System.Configuration;
     using Cognex.VisionPro;
-    using Cognex.VisionPro.Design;
     using Cognex.VisionPro.Exceptions;
 	using Microsoft.IO;
     
