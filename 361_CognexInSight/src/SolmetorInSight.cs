@@ -23,6 +23,8 @@ using Cognex.InSight.Resources;
 
 namespace Cognex.InSight
 {
+	using InSight = Cognex.InSight.Resources.InSight;
+
 	/// <summary>
 	/// An object that represents an InSight machine vision system.
 	/// </summary>
