@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
+using Cognex.Telvaren;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Data;
