@@ -19,12 +19,13 @@ namespace Cognex.VisionView.Common
 {
     // Imported here so that Strings names this class, not the global namespace's Strings of part 120.
     using Cognex.VisionView.Common.Properties;
+    using TelvarenFile = Cognex.Telvaren.Net.Ftp.TelvarenFile;
     public class ImageSaveFileSystemAccessController: IDisposable
     {
         public const char BannedCharReplacement = '_';
         private const string DLLName = "mpr.dll";
         private TelvarenFtpSettings _ftpSettings = null;
-        private TelvarenNetworkLocation _networkSettings = null;
+        private TelvarenNetworkLocation _networkSettings;
         private TelvarenFtpClient _ftpClient = null;
         private bool _connected;
         private string _networkSharePath;
@@ -133,7 +134,7 @@ namespace Cognex.VisionView.Common
         private ImageSaveFileSystemAccessController()
             : base()
         {
-            _environment = (IEnvironmentService)TelvarenPlatformServices.GetPlatform().GetService(typeof(IEnvironmentService));
+            _environment = TelvarenPlatformServices.GetService<IEnvironmentService>();
         }
 
         public ImageSaveFileSystemAccessController(TelvarenFtpSettings ftpSettings)
