@@ -25,7 +25,7 @@ namespace Cognex.Telvaren.JobValidation.ImageActions
  
             foreach (ImageBase imageBase in folder.Images)
             {
-                if (imageBase is ImageAction && (filter == ImageFilterMode.All || imageBase.BelongsToVariant(currentVariantName)))
+                if (imageBase is ImageAction && (filter == ImageFilterMode.AllImages || imageBase.BelongsToVariant(currentVariantName)))
                     imageFiles.Add(imageBase.Path);
 
                 if (imageBase is ImageFolder)
@@ -53,7 +53,7 @@ namespace Cognex.Telvaren.JobValidation.ImageActions
 
             foreach (ImageBase imageBase in folder.Images)
             {
-                if (imageBase is ImageAction && (filter == ImageFilterMode.All || imageBase.BelongsToVariant(currentVariantName)))
+                if (imageBase is ImageAction && (filter == ImageFilterMode.AllImages || imageBase.BelongsToVariant(currentVariantName)))
                     imageFiles.Add(imageBase.RelativePath);
 
                 if (imageBase is ImageFolder)

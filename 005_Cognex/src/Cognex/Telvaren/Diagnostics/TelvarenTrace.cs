@@ -165,6 +165,9 @@ namespace Cognex.Telvaren.Diagnostics {
             }
         }
 
+        /// <summary>Adds a warning message made from a format and its arguments.</summary>
+        public static void TraceWarning(string format, params object[] args) { TraceWarning(string.Format(format, args)); }
+
         /// <summary>
         /// Adds information message.
         /// </summary>
