@@ -19,7 +19,8 @@ namespace Cognex.Telvaren.Services
         /// </summary>
         Both = 0x3,
         ClickToPan = 0x4,
-        ClickToZoom = 0x8
+        ClickToZoom = 0x8,
+        Disabled = None
     };
 
     public interface ITelvarenZoomPanViewControllerService

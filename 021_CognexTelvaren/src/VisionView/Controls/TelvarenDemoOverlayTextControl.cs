@@ -63,7 +63,7 @@ namespace Cognex.Telvaren.VisionView.Controls
             {
                 // The TimeSpan is formatted into the localized DemoTimeLeft string.
                 _demoTimeLeft.Text = String.Format(
-                    VisionView.Controls.Strings.DemoTimeLeft,
+                    VisionView.Strings.DemoTimeLeft,
                     _demoSrv.DemoSessionTimeLeft);
             }
         }

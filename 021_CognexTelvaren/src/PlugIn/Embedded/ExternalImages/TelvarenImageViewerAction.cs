@@ -1,5 +1,6 @@
 namespace Cognex.Telvaren.PlugIn.Embedded.ExternalImages
 {
+    using Strings = Cognex.Telvaren.VisionView.Strings;
    using Cognex.Telvaren;
    using Cognex.Telvaren.ComponentModel;
    using Cognex.Telvaren.ComponentModel.Implementation;

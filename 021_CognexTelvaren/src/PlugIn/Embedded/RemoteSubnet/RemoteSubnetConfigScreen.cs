@@ -6,6 +6,7 @@ using System.ComponentModel;
 
 namespace Cognex.Telvaren.PlugIn.Embedded.RemoteSubnet
 {
+    using Strings = Cognex.Telvaren.VisionView.Strings;
 	public partial class RemoteSubnetConfigScreen : TelvarenScreen
 	{
 		private TelvarenOKCancelPresenter _closePresenter;

@@ -9,6 +9,7 @@ using Cognex.Telvaren.VisionView;
 
 namespace Cognex.Telvaren.PlugIn.Embedded.RemoteSubnet
 {
+    using Strings = Cognex.Telvaren.VisionView.Strings;
     public partial class RemoteSubnetDetailsScreen : TelvarenScreen
     {
         SubnetDef _subnet;

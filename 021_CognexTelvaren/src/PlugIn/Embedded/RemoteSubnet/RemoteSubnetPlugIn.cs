@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Cognex.Telvaren.PlugIn.Embedded.RemoteSubnet
 {
+    using Strings = Cognex.Telvaren.VisionView.Strings;
     public class RemoteSubnetPlugIn : TelvarenPlugInBase, IDisposable
     {
         private ITelvarenPlugInAction[] _actions = new ITelvarenPlugInAction[] { new RemoteSubnetConfigAction() };
