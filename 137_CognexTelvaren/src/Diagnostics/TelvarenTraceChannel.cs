@@ -813,6 +813,11 @@ namespace Cognex.Telvaren.Diagnostics
 			:
 			this( name, description, level, visibility, true ) { }
 
+		/// <summary>A channel of the given level, visible as the two-argument constructor makes it (Public).</summary>
+		public TelvarenTraceChannel( string name, string description, TraceLevel level )
+			:
+			this( name, description, level, TelvarenTraceVisibility.Public, true ) { }
+
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		internal unsafe TelvarenTraceChannel( string name, string description, TraceLevel level, TelvarenTraceVisibility visibility,
