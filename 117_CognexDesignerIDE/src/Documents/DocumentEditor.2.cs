@@ -24,6 +24,21 @@ namespace Cognex.Designer.IDE.Documents
 		{
 		}
 
+		public DocumentEditor(IDevEnvModeProvider devEnvModeProvider)
+			: this(devEnvModeProvider, null)
+		{
+		}
+
+		/// <summary>
+		/// The editor of a document in the IDE's modes; with a view manager, its current view decides
+		/// whether the editor may close.
+		/// </summary>
+		public DocumentEditor(IDevEnvModeProvider devEnvModeProvider, IDevEnvViewManager viewManager)
+		{
+			this.devEnvModeProvider = devEnvModeProvider;
+			this.viewManager = viewManager;
+		}
+
 		[field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public event PropertyChangedEventHandler PropertyChanged;
 
@@ -590,10 +605,7 @@ namespace Cognex.Designer.IDE.Documents
 			}
 		}
 
-		private readonly CommandQueue queue = new CommandQueue(null, null)
-		{
-			PublicIndex = true
-		};
+		private readonly CommandQueue queue = new CommandQueue();
 
 		private Handle subjectHandle;
 
