@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Cognex.Telvaren.Net.Implementation;
+using Cognex.Telvaren.Net.Implementation.Attributes;
 
 namespace Cognex.Telvaren.Platform
 {
@@ -81,6 +83,27 @@ namespace Cognex.Telvaren.Platform
         {
             get { return _backupFiles; }
             set { _backupFiles = value; }
+        }
+
+        /// <summary>
+        /// The record of a backup made now: systemType names the product, or when null the device
+        /// type's name; the firmware version is split into its major, minor and revision.
+        /// </summary>
+        public static TelvarenBackupRecord CreateBackupRecord(string systemType, TelvarenNetworkDeviceType deviceType,
+            string firmwareVersion, string model, string deviceId)
+        {
+            Version version;
+            TelvarenVersionExtensions.TryParse(firmwareVersion, out version);
+            return new TelvarenBackupRecord
+            {
+                SystemType = systemType ?? deviceType.ToString(),
+                Model = model,
+                DeviceId = deviceId,
+                MajorVersion = version == null ? null : version.Major.ToString(),
+                MinorVersion = version == null ? null : version.Minor.ToString(),
+                Revision = version == null ? null : version.Revision.ToString(),
+                Occurred = DateTime.Now
+            };
         }
     }
 }
