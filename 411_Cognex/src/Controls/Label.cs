@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Cognex.Controls.Theming;
-using Cognex.Controls.Theming.Extensions;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Theme;

@@ -12,7 +12,7 @@ namespace Cognex
     /// Short forms for the settings of the suite's elements and controls that the screens change often:
     /// visibility, checked state, column widths, menu separators, bounds and docking.
     /// </summary>
-    public static class RadElementExtensions
+    public static class ControlExtensions
     {
         /// <summary>Shows the element, or collapses it so that it takes no room.</summary>
         public static void SetVisible(this RadElement element, bool visible)

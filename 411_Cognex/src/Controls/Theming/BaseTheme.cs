@@ -9,12 +9,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using Cognex.Common;
 using Telerik.WinControls;
-using Button = Cognex.Controls.Theming.Button;
-using CheckBox = Cognex.Controls.Theming.CheckBox;
+using Button = Cognex.Controls.Button;
+using CheckBox = Cognex.Controls.CheckBox;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
-using GroupBox = Cognex.Controls.Theming.GroupBox;
-using RadioButton = Cognex.Controls.Theming.RadioButton;
+using GroupBox = Cognex.Controls.GroupBox;
+using RadioButton = Cognex.Controls.RadioButton;
 
 namespace Cognex.Controls.Theming
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Cognex.FormUtilities;
 
 namespace Cognex.Controls.Theming
 {

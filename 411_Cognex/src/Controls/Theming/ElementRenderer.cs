@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using Cognex.TelerikTranslations;
 
 namespace Cognex.Controls.Theming
 {

@@ -2,7 +2,6 @@ namespace Cognex.InSight.Controls.UI
 {
     using System.Windows.Forms;
     using Cognex.InSight.Controls.UI.Behavior;
-    using Cognex.InSight.Controls.UI.Common.Windows;
 
     /// <summary>
     /// Opens help topics through a single hidden form that all callers share. No help is shown

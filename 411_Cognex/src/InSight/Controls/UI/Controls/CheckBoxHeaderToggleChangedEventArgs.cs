@@ -1,7 +1,7 @@
 using System;
 using Telerik.WinControls.Enumerations;
 
-namespace Cognex.InSight.Controls.UI.Controls
+namespace Cognex.InSight.Controls.UI.Controls.GridHelpers
 {
   /// <summary>
   /// The event arguments for the changed header toggle.
