@@ -8,7 +8,7 @@ using Bitmap = System.Drawing.Bitmap;
 using Cursor = System.Windows.Forms.Cursor;
 using EnumValues = Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
 using Color = System.Drawing.Color;
-using LocalStrings = Cognex.InSight.WaferID.WaferIDControl.TelvarenWaferLocalizedStrings;
+using LocalStrings = Cognex.Telvaren.WaferID.LocalStrings;
 
 
 namespace Cognex.Telvaren.WaferID.UI
