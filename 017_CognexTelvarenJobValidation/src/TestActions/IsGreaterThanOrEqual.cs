@@ -40,13 +40,13 @@ namespace Cognex.Telvaren.JobValidation.TestActions
             bool error = false;
 
             // Unknown and command-trigger tags are not read, so their limit stays NaN.
-            if (TagType != TelvarenValidationTagType.Unknown && ((TagType & TelvarenValidationTagType.CommandTrigger) == 0))
+            if (TagType != TelvarenValidationTagType.Unknown && ((TagType & TelvarenValidationTagType.HasAction) == 0))
             {
                 try
                 {
                     // Starting with the current value as the limit makes the test pass, since val
                     // >= val holds.
-                    object value = valService.GetValue(tag, ref error);
+                    object value = valService.GetValue(tag, out error);
                     if ((value != null) && !error)
                         _limit = Convert.ToSingle(value);
                 }

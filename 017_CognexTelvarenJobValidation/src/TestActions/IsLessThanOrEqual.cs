@@ -39,12 +39,12 @@ namespace Cognex.Telvaren.JobValidation.TestActions
             bool error = false;
 
             // Unknown and command-trigger tags are not read, so their limit stays NaN.
-            if (TagType != TelvarenValidationTagType.Unknown && ((TagType & TelvarenValidationTagType.CommandTrigger) == 0))
+            if (TagType != TelvarenValidationTagType.Unknown && ((TagType & TelvarenValidationTagType.HasAction) == 0))
             {
                 try
                 {
                     // The current value becomes the limit, so the new test passes with val <= val.
-                    object value = valService.GetValue(tag, ref error);
+                    object value = valService.GetValue(tag, out error);
                     if (value != null && !error)
                         _limit = Convert.ToSingle(value);
                 }

@@ -33,12 +33,12 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 
             // Unknown and command-trigger tags are not read, so the expected value stays null. A
             // read error clears it to null as well.
-            if (TagType != TelvarenValidationTagType.Unknown && ((TagType & TelvarenValidationTagType.CommandTrigger) == 0))
+            if (TagType != TelvarenValidationTagType.Unknown && ((TagType & TelvarenValidationTagType.HasAction) == 0))
             {
                 try
                 {
                     // Capturing the current value means the new test fails until the tag changes.
-                    _expectedTagValue = valService.GetValue(tag, ref error);
+                    _expectedTagValue = valService.GetValue(tag, out error);
                 }
                 catch
                 {

@@ -472,9 +472,9 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 
         bool ITelvarenRepairableAction.TagIsRepairable(TelvarenValidationStatus status)
         {
-            // The tag can be repaired only if the subclass allows it and the tag type has every
-            // Writable bit set.
-            return InternalRepairable(status) && ((TagType & Services.TelvarenValidationTagType.Writable) == Services.TelvarenValidationTagType.Writable);
+            // The tag can be repaired only if the subclass allows it and the tag type is writable
+            // (no ReadOnly bit).
+            return InternalRepairable(status) && ((TagType & Services.TelvarenValidationTagType.ReadOnly) == 0);
 
         }
         string ITelvarenRepairableAction.RepairTestAction(object currentValue, TelvarenValidationStatus status, bool hypothetical, Services.ITelvarenVisionValidationService valService)
@@ -486,7 +486,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         {
 
             // Non-writable tags return null before the subclass is asked, so nothing is written.
-            if ((TagType & Services.TelvarenValidationTagType.Writable) != Services.TelvarenValidationTagType.Writable)
+            if ((TagType & Services.TelvarenValidationTagType.ReadOnly) != 0)
                 return null;
 
             object result = null;

@@ -475,13 +475,13 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 
                 if (val != null)
                 {
-                    if ((TagType & TelvarenTagType.Digital) != 0)
+                    if ((TagType & TelvarenValidationTagType.Boolean) != 0)
                     {
                         // The direct cast assumes a digital tag's value is boxed as int. A value
                         // of any other boxed type throws here.
                         return (int)val == 0 ? false : true;
                     }
-                    else if ((TagType & TelvarenTagType.FloatingPoint) != 0)
+                    else if ((TagType & TelvarenValidationTagType.Float) != 0)
                     {
                         return (float)val == 0F ? false : true;
                     }
