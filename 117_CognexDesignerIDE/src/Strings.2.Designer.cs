@@ -47,5 +47,50 @@ namespace Cognex.Designer.IDE {
                 resourceCulture = value;
             }
         }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to New Folder.
+        /// </summary>
+        internal static string New_Folder {
+            get {
+                return "New Folder";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type not registered:.
+        /// </summary>
+        internal static string ObjectModel_TypeNotRegistered {
+            get {
+                return "Type not registered: ";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to , registered module type:.
+        /// </summary>
+        internal static string ObjectModel_ModuleTypeRegistered {
+            get {
+                return ", registered module type: ";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to EncodingName.
+        /// </summary>
+        internal static string EncodingName {
+            get {
+                return "EncodingName";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Configuration Tags.
+        /// </summary>
+        internal static string ConfigurationTagCategory {
+            get {
+                return "Configuration Tags";
+            }
+        }
     }
 }

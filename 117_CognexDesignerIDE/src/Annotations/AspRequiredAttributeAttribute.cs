@@ -1,6 +1,7 @@
 namespace Cognex.Designer.IDE.Annotations
 {
     using System;
+    using JetBrains.Annotations;
 
 
     /// <summary>

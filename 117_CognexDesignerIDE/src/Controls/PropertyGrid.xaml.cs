@@ -118,7 +118,7 @@ namespace Cognex.Designer.IDE.Controls
                     .Select(
                     q => new SortedCollectionView<CategoryInfo, IPropertyGridItemViewModel>(q,
                         new[] { "DisplayName", "DisplayPath", "Path" }))
-                        .OrderBy(p => new CategoryInfo(p.Key.Name, p.Key.Name == Properties.Resources.FrequentlyUsed ? int.MinValue : p.Key.Order)));
+                        .OrderBy(p => new CategoryInfo(p.Key.Name, p.Key.Name == IDE.Properties.Resources.FrequentlyUsed ? int.MinValue : p.Key.Order)));
 
         /// <summary>
         /// PropertyItemTemplateSelector

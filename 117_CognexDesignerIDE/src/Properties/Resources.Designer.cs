@@ -2443,5 +2443,41 @@ namespace Cognex.Designer.IDE.Properties {
                 return ResourceManager.GetString("Zoom", resourceCulture);
             }
         }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to DefaultUserInterfaceLayout.
+        /// </summary>
+        public static string DefaultUserInterfaceLayout {
+            get {
+                return "DefaultUserInterfaceLayout";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to References.
+        /// </summary>
+        public static string ReferenceCategory {
+            get {
+                return "References";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to search.
+        /// </summary>
+        public static string DevEnvTagSearcherTitle {
+            get {
+                return "search";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Explorer/Tags_16x16.ico.
+        /// </summary>
+        public static string TagIconPath {
+            get {
+                return "Explorer/Tags_16x16.ico";
+            }
+        }
     }
 }

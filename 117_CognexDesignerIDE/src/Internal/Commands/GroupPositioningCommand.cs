@@ -10,6 +10,10 @@ namespace Cognex.Designer.IDE.Internal.Commands
 	/// <typeparam name="TArgs">The type of the args.</typeparam>
 	public abstract class GroupPositioningCommand<TArgs> : UndoableGroupCommand<TArgs, Bounds>
 	{
+		protected GroupPositioningCommand(IApplicationComponent[] components, TArgs args) : base(components, args)
+		{
+		}
+
 		/// <summary>
 		/// Gets or sets ReferenceBounds for this instance.
 		/// </summary>

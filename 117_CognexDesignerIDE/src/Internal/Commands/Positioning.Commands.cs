@@ -7,6 +7,10 @@ namespace Cognex.Designer.IDE.Internal.Commands
 {
 	public abstract class PositioningCommand<TArg> : UndoableCommand<TArg, Bounds>
 	{
+		protected PositioningCommand(IApplicationComponent[] components, TArg args) : base(components, args)
+		{
+		}
+
 		/// <summary>
 		/// Captures position, size, rotation and rotation centre for undo.
 		/// </summary>

@@ -34,6 +34,11 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
         /// <summary>
         /// Unknown C# declaration.
         /// </summary>
-        Unknown = 5
+        Unknown = 5,
+
+        // The names the IDE's type selector (117 TypeSelectorItemViewModel) uses for the same kinds.
+        ValueType = Struct,
+        RefType = Class,
+        None = Unknown
     }
 }

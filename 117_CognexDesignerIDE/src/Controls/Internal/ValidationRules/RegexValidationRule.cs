@@ -59,7 +59,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.ValidationRules
             if (match.Success && (match.Length == text.Length))
                 return ValidationResult.ValidResult;
             else
-                return new ValidationResult(false, Properties.Resources.InvalidArrayFormat);
+                return new ValidationResult(false, IDE.Properties.Resources.InvalidArrayFormat);
         }
 
         #endregion Methods

@@ -49,7 +49,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
         {
             get
             {
-                return Properties.Resources.System;
+                return IDE.Properties.Resources.System;
             }
         }
         

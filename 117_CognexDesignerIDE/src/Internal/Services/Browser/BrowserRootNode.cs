@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
-using System.Reactive.Windows.Threading;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
