@@ -45,6 +45,17 @@ namespace Cognex.Telvaren.JobValidation
         /// the context of a repair. Validation functions that perform
         /// repair actions, roll back their changes on failure.
         /// </remarks>
-        Repaired = 2
+        Repaired = 2,
+
+        /// <summary>
+        /// The names the test-run screens (parts 018, 019) use for the same states: the overall
+        /// status before any result (Untested, Running), a test that could not be evaluated
+        /// (Incomplete), a repaired failure (FailRepaired) and a failure (Failed).
+        /// </summary>
+        Untested = Unknown,
+        Running = Unknown,
+        Incomplete = CannotEvaluate,
+        FailRepaired = Repaired,
+        Failed = Fail
     }
 }
