@@ -55,7 +55,7 @@ namespace Cognex.InSight
         public void SendFileToInSight(string localFilename, string remoteFilename) {
             localFilename = localFilename == null ? "" : localFilename;
             remoteFilename = remoteFilename == null ? "" : remoteFilename;
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
 
@@ -86,7 +86,7 @@ namespace Cognex.InSight
         /// <param name="target">The sheet to load the file to. 0 for Spreadsheet mode.</param>
         public void SendImageToInSight(string localFilename, int target) {
             localFilename = localFilename == null ? "" : localFilename;
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
             // Images can be pushed only while the sensor is offline.
@@ -109,7 +109,7 @@ namespace Cognex.InSight
         public void GetFileFromInSight(string localFilename, string remoteFilename) {
             localFilename = localFilename == null ? "" : localFilename;
             remoteFilename = remoteFilename == null ? "" : remoteFilename;
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
 
@@ -136,7 +136,7 @@ namespace Cognex.InSight
         /// </remarks>
         public void RemoveFile(string remoteFilename) {
             remoteFilename = remoteFilename == null ? "" : remoteFilename;
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
 
@@ -151,7 +151,7 @@ namespace Cognex.InSight
         /// </summary>
         /// <returns>An array of the file names on the In-Sight.</returns>
         public string[] GetFileList() {
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 // Unlike the other operations, a disconnected sensor gives null here instead of an
                 // exception.
                 return null;
@@ -228,7 +228,7 @@ namespace Cognex.InSight
             if (!remoteFilename.ToLower(CultureInfo.InvariantCulture).EndsWith(".job")) {
                 throw new ArgumentException(Resources.InSight.RequiresJobFile);
             }
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
             if (mInSight.State != SolmetorInSightState.Offline) {
@@ -266,7 +266,7 @@ namespace Cognex.InSight
         /// Destroys the current job file in memory and replaces it with a new job file.
         /// </summary>
         public void CreateNewJob() {
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
             if (mInSight.State != SolmetorInSightState.Offline) {
@@ -304,7 +304,7 @@ namespace Cognex.InSight
         public void SaveJobFile(string remoteFilename, bool ftpServer) {
             remoteFilename = remoteFilename == null ? "" : remoteFilename;
 
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
             // Saving while online is allowed only when the connection reports it can save jobs
@@ -413,7 +413,7 @@ namespace Cognex.InSight
         public void LoadJobFileLocally(string localFilename) {
             localFilename = localFilename == null ? "" : localFilename;
 
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
             if (mInSight.State != SolmetorInSightState.Offline) {
@@ -473,7 +473,7 @@ namespace Cognex.InSight
             remoteFilename = remoteFilename == null ? "" : remoteFilename;
             newRemoteFilename = newRemoteFilename == null ? "" : newRemoteFilename;
 
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
 
@@ -577,7 +577,7 @@ namespace Cognex.InSight
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public void SaveCells(SolmetorCellRange cellRange, string fileName) {
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
 
@@ -596,7 +596,7 @@ namespace Cognex.InSight
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public void SaveCells(SolmetorCellRange cellRange, string fileName, SolmetorInSightJobEncryption encryption) {
-            if (mInSight.State == SolmetorInSightState.Disconnected) {
+            if (mInSight.State == SolmetorInSightState.NotConnected) {
                 throw new SolmetorNotConnectedException();
             }
 

@@ -39,7 +39,7 @@ namespace Cognex.InSight.Internal
 		{
 			if (!mTrimForUI)
 			{
-				if (mState == SolmetorInSightState.Disconnected)
+				if (mState == SolmetorInSightState.NotConnected)
 				{
 					return;
 				}
@@ -1228,7 +1228,7 @@ namespace Cognex.InSight.Internal
 		public object GetService(Type serviceType)
 		{
 			// No service is provided while disconnected.
-			if (mState == SolmetorInSightState.Disconnected)
+			if (mState == SolmetorInSightState.NotConnected)
 			{
 				return null;
 			}
@@ -1350,7 +1350,7 @@ namespace Cognex.InSight.Internal
 		{
 			set
 			{
-				if (State == SolmetorInSightState.Disconnected)
+				if (State == SolmetorInSightState.NotConnected)
 				{
 					throw new SolmetorNotConnectedException();
 				}
@@ -1411,7 +1411,7 @@ namespace Cognex.InSight.Internal
 		public bool EncryptionInUse(SolmetorCellRange range, out SolmetorInSightJobEncryption jobEncryption)
 		{
 			jobEncryption = SolmetorInSightJobEncryption.Legacy;
-			if (State == SolmetorInSightState.Disconnected)
+			if (State == SolmetorInSightState.NotConnected)
 			{
 				return false;
 			}

@@ -27,7 +27,6 @@ using Cognex.InSight.Resources;
 using Cognex.InSight.Controls;
 #if !TELVAREN_WINDOWFORMS_DISABLED
 #endif
-using Cognex.InSight.Services;
 using Cognex.InSight.Net;
 using Cognex.InSight.Spreadsheet;
 

@@ -60,7 +60,7 @@ namespace Cognex.InSight.Internal
 			jobEncryption = SolmetorInSightJobEncryption.Legacy;
 
 			// Can't determine encryption state if not connected
-			if (State == SolmetorInSightState.Disconnected)
+			if (State == SolmetorInSightState.NotConnected)
 			{
 				return false;
 			}

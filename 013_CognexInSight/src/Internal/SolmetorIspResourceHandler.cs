@@ -510,7 +510,7 @@ namespace Cognex.InSight.Internal
             }
             if (needsSend)
             {
-                if (checkConnection && mIspClient.State == SolmetorInSightState.Disconnected)
+                if (checkConnection && mIspClient.State == SolmetorInSightState.NotConnected)
                 {
                     return false;
                 }

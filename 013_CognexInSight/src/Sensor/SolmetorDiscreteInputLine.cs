@@ -5,6 +5,7 @@ namespace Cognex.InSight.Sensor
     
     using Cognex.InSight.Internal;
     using Cognex.InSight.Internal.Resources;
+    using Strings = Cognex.InSight.Strings;
     using Cognex.InSight.Sensor;
     
     

@@ -287,7 +287,7 @@ namespace Cognex.InSight.Internal
             {
                 // Capabilities may be replaced only while disconnected; in any other state the
                 // setter throws InvalidOperationException and the current value stays in place.
-                if (this.State != SolmetorInSightState.Disconnected)
+                if (this.State != SolmetorInSightState.NotConnected)
                 {
                     throw new InvalidOperationException();
                 }
@@ -310,7 +310,7 @@ namespace Cognex.InSight.Internal
                     // stays stored even if the device never received it.
                     try
                     {
-                        if (this.State != SolmetorInSightState.Disconnected)
+                        if (this.State != SolmetorInSightState.NotConnected)
                         {
                             this.SendSetResultItems();
                         }

@@ -2236,7 +2236,7 @@ namespace Cognex.InSight.Internal
 
             private void InSight_StateChanged(object sender, SolmetorStateChangedEventArgs e)
             {
-                if (e.State == SolmetorInSightState.Disconnected)
+                if (e.State == SolmetorInSightState.NotConnected)
                     Abort();
             }
 

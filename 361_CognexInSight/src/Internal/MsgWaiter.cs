@@ -119,7 +119,7 @@ namespace Cognex.InSight.Internal
 
 					// Check to see if we've disconnected so we don't wait for a response that will
 					// never happen.
-					if (mIsp.State == SolmetorIspClient.ConnectionState.Disconnected)
+					if (mIsp.State == SolmetorInSightState.NotConnected)
 					{
 						TelvarenTrace.Comm.Isp.Info.TraceMessage("msgWaiter: Waiting aborted prematurely by disconnect");
 						// Handler is unhooked here because the wait below is skipped, so nothing
@@ -216,7 +216,7 @@ namespace Cognex.InSight.Internal
 
 					// Check to see if we've disconnected so we don't wait for a response that will
 					// never happen.
-					if (mIsp.State == SolmetorIspClient.ConnectionState.Disconnected)
+					if (mIsp.State == SolmetorInSightState.NotConnected)
 					{
 						TelvarenTrace.Comm.Isp.Info.TraceMessage("MsgWaiter: Waiting aborted prematurely by disconnect");
 						isp.MessageReceived -= new MessageReceivedHandler(this.RQMessageReceived);

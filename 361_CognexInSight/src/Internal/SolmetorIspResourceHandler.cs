@@ -433,7 +433,7 @@ namespace Cognex.InSight.Internal
 			{
 				if (checkConnection)
 				{
-					if (mIspClient.State == SolmetorInSightState.Disconnected)
+					if (mIspClient.State == SolmetorInSightState.NotConnected)
 					{
 						return false;
 					}

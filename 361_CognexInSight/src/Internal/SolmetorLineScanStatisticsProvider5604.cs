@@ -21,7 +21,7 @@ namespace Cognex.InSight.Internal
 
     protected override void UpdateStatistics()
     {
-      if (this.IspClient == null || this.IspClient.State == SolmetorIspClient.States.None)
+      if (this.IspClient == null || this.IspClient.State == SolmetorInSightState.NotConnected)
         return;
       // The interval is fetched before statistics are requested, so the reply handler pairs the
       // camera's statistics with a current interval value.
@@ -31,7 +31,7 @@ namespace Cognex.InSight.Internal
 
     public override void ResetStatistics()
     {
-      if (this.IspClient == null || this.IspClient.State == SolmetorIspClient.States.None)
+      if (this.IspClient == null || this.IspClient.State == SolmetorInSightState.NotConnected)
         return;
       this.IspClient.LineScan.ResetStatistics();
       // Clearing the cached interval stops a later reply from reporting an interval read before

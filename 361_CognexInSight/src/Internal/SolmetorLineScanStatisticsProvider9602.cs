@@ -20,7 +20,7 @@ namespace Cognex.InSight.Internal
 
 		protected override void UpdateStatistics()
 		{
-			if (IspClient != null && IspClient.State != SolmetorConnectionState.Closed)
+			if (IspClient != null && IspClient.State != SolmetorInSightState.NotConnected)
 			{
 				// Each getter is a separate synchronous EV command, so one tick can wait up to
 				// five one-second timeouts.

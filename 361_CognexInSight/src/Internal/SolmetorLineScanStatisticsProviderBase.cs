@@ -89,7 +89,7 @@ namespace Cognex.InSight.Internal
 		protected string SendEvCommand(string cmd)
 		{
 			string response = null;
-			if (IspClient != null && IspClient.State != SolmetorConnectionState.Closed)
+			if (IspClient != null && IspClient.State != SolmetorInSightState.NotConnected)
 			{
 				// The timer is paused during the blocking call, for up to 1000 ms, so ticks do not
 				// pile up. The finally block turns it back on even when the client was set to null
@@ -119,7 +119,7 @@ namespace Cognex.InSight.Internal
 		protected double? SendGetTimeBetweenAcquisitions()
 		{
 			double? rslt = null;
-			if (IspClient != null && IspClient.State != SolmetorConnectionState.Closed)
+			if (IspClient != null && IspClient.State != SolmetorInSightState.NotConnected)
 			{
 				string response = this.SendEvCommand("GetElapsedTime(A0)") ?? string.Empty;
 				float Fresponse;

@@ -23,7 +23,7 @@ namespace Cognex.InSight.Internal
 		/// </summary>
 		protected override void UpdateStatistics()
 		{
-			if (IspClient != null && IspClient.State != SolmetorConnectionState.Closed)
+			if (IspClient != null && IspClient.State != SolmetorInSightState.NotConnected)
 			{
 				this.mTimeBetweenAcqs = SendGetTimeBetweenAcquisitions();
 				IspClient.LineScan.RequestStatistics();
@@ -32,7 +32,7 @@ namespace Cognex.InSight.Internal
 
 		public override void ResetStatistics()
 		{
-			if (IspClient != null && IspClient.State != SolmetorConnectionState.Closed)
+			if (IspClient != null && IspClient.State != SolmetorInSightState.NotConnected)
 			{
 				this.IspClient.LineScan.ResetStatistics();
 				// The cached time is cleared so that the next response is not paired with a time

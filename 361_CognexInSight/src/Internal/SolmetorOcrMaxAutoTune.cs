@@ -396,7 +396,7 @@ namespace Cognex.InSight.Internal
 			{
 				// A disconnect aborts the method so a pending caller is not left waiting for a
 				// response that cannot come.
-				if (e.State == SolmetorInSightState.Disconnected)
+				if (e.State == SolmetorInSightState.NotConnected)
 				{
 					Abort();
 				}

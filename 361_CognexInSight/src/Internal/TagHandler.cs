@@ -34,7 +34,7 @@ namespace Cognex.InSight.Internal
       set
       {
         // @ISP_DIP - INTERNAL ONLY - kludge until server is upgraded
-        if (mIsp.State == ConnectionState.NotConnected)  return;
+        if (mIsp.State == SolmetorInSightState.NotConnected)  return;
     
         if (!mIsp.ProcessorConstants.IsJobTagSupported)
           throw new NotSupportedException (Cognex.InSight.Resources.InSight.TagHandlerTagsNotSupportedException);
@@ -108,7 +108,7 @@ namespace Cognex.InSight.Internal
     public void GrabAllTags()
     {
       // @ISP_DIP - INTERNAL ONLY - kludge until server is upgraded
-      if ((!mIsp.ProcessorConstants.IsJobTagSupported || mIsp.State == ConnectionState.NotConnected))
+      if ((!mIsp.ProcessorConstants.IsJobTagSupported || mIsp.State == SolmetorInSightState.NotConnected))
       {
         // When tags are unsupported or the sensor is disconnected, the getters return null as
         // documented; mSheetTags is left unchanged here.

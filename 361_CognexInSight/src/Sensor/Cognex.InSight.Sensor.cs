@@ -568,7 +568,7 @@ namespace Cognex.InSight.Sensor
         {
             // Returns null rather than throwing when not connected. Otherwise returns a clone, so
             // edits do not touch the cache.
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 return null;
             }
@@ -586,7 +586,7 @@ namespace Cognex.InSight.Sensor
             {
                 throw new ArgumentNullException("settings");
             }
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 throw new SolmetorNotConnectedException();
             }
@@ -730,7 +730,7 @@ namespace Cognex.InSight.Sensor
             {
                 throw new ArgumentNullException("data");
             }
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 throw new SolmetorNotConnectedException();
             }
@@ -750,7 +750,7 @@ namespace Cognex.InSight.Sensor
 
         public SolmetorSntpCurrentData GetSntpCurrentData()
         {
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 return null;
             }
@@ -770,7 +770,7 @@ namespace Cognex.InSight.Sensor
 
         public SolmetorTimeZones GetTimeZones()
         {
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 return null;
             }
@@ -790,7 +790,7 @@ namespace Cognex.InSight.Sensor
 
         public SolmetorDefaultRegion GetDefaultRegion()
         {
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 return null;
             }
@@ -898,7 +898,7 @@ namespace Cognex.InSight.Sensor
         {
             get
             {
-                if (this.mIsp.State == SolmetorIspClientState.None)
+                if (this.mIsp.State == SolmetorInSightState.NotConnected)
                 {
                     throw new SolmetorNotConnectedException();
                 }
@@ -928,7 +928,7 @@ namespace Cognex.InSight.Sensor
             {
                 throw new ArgumentException("property");
             }
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 throw new SolmetorNotConnectedException();
             }
@@ -943,7 +943,7 @@ namespace Cognex.InSight.Sensor
             {
                 throw new ArgumentException("property");
             }
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 throw new SolmetorNotConnectedException();
             }
@@ -958,7 +958,7 @@ namespace Cognex.InSight.Sensor
             {
                 throw new ArgumentException("property");
             }
-            if (this.mIsp.State == SolmetorIspClientState.None)
+            if (this.mIsp.State == SolmetorInSightState.NotConnected)
             {
                 throw new SolmetorNotConnectedException();
             }
