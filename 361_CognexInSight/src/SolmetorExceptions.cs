@@ -981,10 +981,10 @@ namespace Cognex.InSight
     public sealed class SolmetorCellProtectionException : SolmetorException, ISerializable
     {
         /// <summary>
-        /// This stays null if a caller passes null. CellLocation then returns null, and the null is
-        /// also what gets serialized.
+        /// This stays SolmetorCellLocation.Invalid when no location is given; CellLocation then
+        /// returns Invalid, and Invalid is also what gets serialized.
         /// </summary>
-        private readonly SolmetorCellLocation mCellLocation = null;
+        private readonly SolmetorCellLocation mCellLocation = SolmetorCellLocation.Invalid;
 
         /// <summary>
         /// Constructs a SolmetorCellProtectionException 
@@ -1031,9 +1031,9 @@ namespace Cognex.InSight
         {
             HResult = unchecked((int) 0x8004000C);
             // The base constructor restores the message and inner exception first. The key must
-            // match the one written at the AddValue call below. The "as" cast yields null for a
-            // stored null or for any value that is not a SolmetorCellLocation.
-            mCellLocation = info.GetValue("mCellLocation", typeof(SolmetorCellLocation)) as SolmetorCellLocation;
+            // match the one written at the AddValue call below. A stored null, or any value that is
+            // not a SolmetorCellLocation, gives SolmetorCellLocation.Invalid.
+            mCellLocation = info.GetValue("mCellLocation", typeof(SolmetorCellLocation)) as SolmetorCellLocation? ?? SolmetorCellLocation.Invalid;
         }
 
         /// <summary>

@@ -71,7 +71,7 @@ namespace Cognex.InSight.Internal
                 CheckBusy();
                 try
                 {
-                    SendCopy(new SolmetorCellRange(location, new Size(1, 1)), Cognex.InSight.SaveType.CLEAR);
+                    SendCopy(new SolmetorCellRange(location, new Size(1, 1)), SaveType.CLEAR);
                 }
                 catch (SolmetorException)
                 {

@@ -53,7 +53,7 @@ namespace Cognex.InSight.Internal
         public const string DEFAULT_FONT_NAME = "Arial";
         public const FontStyle DEFAULT_FONT_STYLE = FontStyle.Regular;
         public const int DEFAULT_FONT_SIZE = 9;
-        private SolmetorCellRange mCellRange = null;
+        private SolmetorCellRange mCellRange = SolmetorCellRange.Invalid;
         
         private string mFontName = "Arial";
         private float mFontSize = DEFAULT_FONT_SIZE;

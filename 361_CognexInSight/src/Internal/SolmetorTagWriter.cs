@@ -367,7 +367,7 @@ namespace Cognex.InSight.Internal
                 else
                 {
                     dataType = SolmetorTagDataTypes.BinaryFormatter;
-                    BinaryFormatter bf = new BinaryFormatter();
+                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     bf.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
                     bf.Serialize(mWriter.BaseStream, value);
                 }

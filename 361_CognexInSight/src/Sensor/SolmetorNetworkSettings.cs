@@ -467,7 +467,7 @@ namespace Cognex.InSight.Sensor
 
 			// A service matches only when all of its bits are set in value, so a combined flag
 			// needs every one of its parts.
-			Func<SolmetorProtocolServices, bool> match = service => ((value & service) == service);
+			System.Func<SolmetorProtocolServices, bool> match = service => ((value & service) == service);
 
 			// Only the first matching exclusive service is kept, plus every matching inclusive
 			// one; any bits of value that match no listed service are dropped. FirstOrDefault

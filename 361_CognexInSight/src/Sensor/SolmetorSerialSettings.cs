@@ -565,14 +565,14 @@ namespace Cognex.InSight.Sensor
       //dev note - for Kuka we don't need to set  stop bits, but its hard to changed
       //the message so we'll just set the stop bits to 1 and let the Kuka code IGNORE it
       if (mMode == SolmetorMode.Kuka)
-        this.mStopBits = global::Cognex.InSight.SolmetorStopBits.Bits1;
+        this.mStopBits = SolmetorStopBits.Bits1;
       // For Kuka, the stored stop bits are changed to 1 before writing, so this call mutates the
       // object as well as serializing it.
       bw.Write((int)mStopBits);
 
       //DeviceNet mode always uses hardware flow control.
       if (mMode == SolmetorMode.DeviceNet)
-        this.mHandshake = global::Cognex.InSight.SolmetorHandshake.Hardware;
+        this.mHandshake = SolmetorHandshake.Hardware;
 
       // For DeviceNet, the stored handshake has already been forced to Hardware above, and that
       // change stays on the object after the write.
