@@ -21,6 +21,12 @@ namespace Cognex.VisionView.Common
         ///     The same as Pause, but the acquisition subsystem is aborted and 
         ///     no further results are generated until the view enters online run mode again.
         /// </summary>
-        Freeze
+        Freeze,
+        // The names the VisionView screens (021) use for the same actions.
+        Undefined = Unspecified,
+        None = Unspecified,
+        Continue = Go,
+        ContinuousAcquire = Go,
+        PauseOnReject = Pause
     }
 }

@@ -118,6 +118,62 @@ namespace Cognex.VisionView.Common
         /// <summary>
         /// Denotes all of the controls.
         /// </summary>
-        All = ~0
+        All = ~0,
+        // The names the VisionView screens (021) use: most name a control above under another
+        // name and share its bit; the three after it have bits of their own.
+        None = 0,
+        OnlineControls = SoftOnline,
+        OnlineOffline = SoftOnline,
+        TriggerButton = Trigger,
+        ViewSwitchButton = SwitchView,
+        NextViewControl = SwitchView,
+        LanguageButton = Language,
+        ChangeLanguage = Language,
+        ConfigButton = SetupMode,
+        Setup = SetupMode,
+        SetupMenu = SetupMode,
+        NoUseLastSelectedViewInTiledMode = DontUseLastSelectedViewInTiledMode,
+        RestoreDefaultSingleView = DontUseLastSelectedViewInTiledMode,
+        NoUseFilmstripInTiledMode = DontUseFilmstripInTiledMode,
+        FilmstripInTileMode = DontUseFilmstripInTiledMode,
+        NoForceConnection = DontUseForceConnection,
+        ForceConnect = DontUseForceConnection,
+        TelvarenAllowChangeJob = ChangeJob,
+        ChangeJobLoad = ChangeJob,
+        TelvarenAllowSave = SaveJob,
+        ChangeJobSave = SaveJob,
+        TelvarenAllowSaveAs = SaveJobAs,
+        ChangeJobSaveAs = SaveJobAs,
+        TelvarenAllowDelete = DeleteJob,
+        ChangeJobDelete = DeleteJob,
+        TelvarenAllowLocation = ChangeJobLocation,
+        ImageFocus = Focus,
+        ImageSubViewChange = ZoomPan,
+        ImageRotate = Rotate,
+        FlipRotate = Rotate,
+        AdjustImageControls = AdjustImage,
+        EditImage = AdjustImage,
+        FastJobSetup = JobControl,
+        ComponentConfiguration = SensorConfiguration,
+        CompositeQueue = ResultQueue,
+        Filmstrip = ResultQueue,
+        FilmstripNavigationControls = ResultQueue,
+        CompositeQueueModifyRejectAction = FilmstripRejectAction,
+        FilmstripRejectActions = FilmstripRejectAction,
+        CompositeQueueSaveRecords = FilmstripSaveImages,
+        SaveImagesControl = FilmstripSaveImages,
+        ResultsQueueDisableAutoSaveWarnings = DisableAutoSaveWarnings,
+        /// <summary>
+        /// Adjust image is offered while several systems are shown.
+        /// </summary>
+        AdjustMultipleSystems = 0x8000,
+        /// <summary>
+        /// The reject actions chosen per system are remembered.
+        /// </summary>
+        RejectActionSystems = 0x8000000,
+        /// <summary>
+        /// Rejected images are saved automatically.
+        /// </summary>
+        FilmstripAutoSaveFailedReads = 0x10000000
     }
 }

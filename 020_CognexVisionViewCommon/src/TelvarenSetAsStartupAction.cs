@@ -16,6 +16,13 @@ namespace Cognex.VisionView.Common
         /// <summary>
         ///     Ask the user if they want to set the current connection as startup connection
         /// </summary>
-        Ask
+        Ask,
+        // The names the VisionView screens (021) use for the same three choices.
+        AlwaysOn = Always,
+        AlwaysOff = Never,
+        PromptUser = Ask,
+        TelvarenNone = Never,
+        TelvarenLogonAsCurrentUser = Ask,
+        TelvarenLogonAsDefaultUser = Always
     }
 }

@@ -40,7 +40,8 @@ namespace Cognex.Telvaren.Implementation
             MINIMIZE = 6,
             SHOWMINNOACTIVE = 7,
             SHOWNA = 8,
-            RESTORE = 9
+            RESTORE = 9,
+            SW_HIDE = HIDE
         }
 
         /// <summary>

@@ -135,6 +135,7 @@ namespace Cognex.Telvaren.Implementation
     /// </summary>
     public const int WM_KEYUP = 0x0101;
     public const int WM_CHAR = 0x0102;
+    public const int VK_ESCAPE = 0x1B;
 
     /// <summary>
     /// STRETCH_DELETESCANS seemed to work better on the CE platforms during testing.

@@ -23,7 +23,7 @@ namespace Cognex.Telvaren.Drawing
 		PreferWide,
 		VerticalOnly,
 		Autmatic = Auto,
-		Rows = Horizontal,
+		Rows = 19,
 		Columns = Vertical,
 		Stacked = 18
 	}

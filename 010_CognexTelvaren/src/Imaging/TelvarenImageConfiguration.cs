@@ -8,8 +8,9 @@ namespace Cognex.Telvaren.Imaging
     /// </summary>
     public struct TelvarenImageConfiguration
     {
-        public TelvarenVector2 Size { get; set; }
-        public TelvarenRectangleF ValidBounds { get; set; }
+        // Fields, not properties: callers change Size.Y and ValidBounds.SizeY in place.
+        public TelvarenVector2 Size;
+        public TelvarenRectangleF ValidBounds;
         public TelvarenPixelFormat PixelFormat { get; set; }
         public TelvarenCoordinateOrientation Orientation { get; set; }
         public TelvarenImageQuality ImageQuality { get; set; }

@@ -96,6 +96,14 @@ namespace Cognex.Telvaren.ComponentModel
     }
 
     /// <summary>
+    /// The registered service of the type, or null; callers reach it on the platform object.
+    /// </summary>
+    public object GetService(Type serviceType)
+    {
+      return GetServiceInner(serviceType);
+    }
+
+    /// <summary>
     /// Throws InvalidCastException if the registered object is not a T. For an unregistered type, a
     /// reference type T returns null, while a value type T throws on unboxing null.
     /// </summary>

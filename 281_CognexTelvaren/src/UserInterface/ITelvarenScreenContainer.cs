@@ -24,7 +24,7 @@ namespace Cognex.Telvaren.UserInterface
 		/// </summary>
 		/// <param name="screen">The screen to show.</param>
 		/// <param name="onClosed">The handler to notify when the screen has closed.</param>
-		void ShowScreen(ITelvarenScreen screen, TelvarenScreenClosedHandler onClosed);
+		void ShowScreen(ITelvarenScreen screen, TelvarenScreenClosedHandler onClosed = null);
 
 		/// <summary>
 		/// Gets/sets the status message.

@@ -268,6 +268,22 @@ namespace Cognex.Telvaren.Drawing
             return Get(family, size,  style, false );
         }
 
+        /// <summary>
+        /// A regular font without antialiasing.
+        /// </summary>
+        public static ITelvarenFont Get(TelvarenFontFamily family, float size)
+        {
+            return Get(family, size, TelvarenFontStyle.Regular, false);
+        }
+
+        /// <summary>
+        /// Same, for the style of a control's font (the two style enumerations share their values).
+        /// </summary>
+        public static ITelvarenFont Get(TelvarenFontFamily family, float size, System.Drawing.FontStyle style)
+        {
+            return Get(family, size, (TelvarenFontStyle)style, false);
+        }
+
 		/// <summary>
 		/// Releases all the cnxfont objects on hand
 		/// </summary>

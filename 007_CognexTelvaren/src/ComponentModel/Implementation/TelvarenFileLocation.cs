@@ -97,7 +97,20 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             Sensor,
             USB,
-            Network
+            Network,
+            // A place that saved images go to, beside the three load and save locations.
+            Filmstrip,
+            // The names the screens and systems use for the same locations: the device's own
+            // memory, the USB drive (the local drive of the folder browser), the network share.
+            LocalMachine = Sensor,
+            Device = Sensor,
+            InSightMemory = Sensor,
+            Usb = USB,
+            UsbDrive = USB,
+            Local = USB,
+            LocalFile = USB,
+            Net = Network,
+            StorageLocation = Network
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         private string[] _files;
 
 
-        public TelvarenFolderEntryListFilter(ITelvarenFolderEntryListService component, string[] filters)
+        public TelvarenFolderEntryListFilter(ITelvarenFolderEntryListService component, params string[] filters)
         {
             _filters = filters;
             _component = component;

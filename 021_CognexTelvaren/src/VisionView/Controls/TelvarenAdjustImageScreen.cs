@@ -16,6 +16,7 @@ using Cognex.Telvaren.View;
 using Cognex.Telvaren.View.Implementation;
 using Cognex.Telvaren.PlugIn;
 using Cognex.VisionView.Common;
+using TelvarenDefaultOperatorControls = Cognex.VisionView.Common.TelvarenOperatorControls;
 
 namespace Cognex.Telvaren.VisionView.Controls
 {

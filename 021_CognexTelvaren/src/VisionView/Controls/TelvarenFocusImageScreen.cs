@@ -230,12 +230,12 @@ namespace Cognex.Telvaren.VisionView.Controls
       this.btnBack.DisabledImage = null;
       this.btnBack.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
       this.btnBack.Image = null;
-      this.btnBack.ImageAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(((Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Right | Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Left) 
-            | Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Bottom)));
+      this.btnBack.ImageAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)((((int)Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Right | (int)Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Left) 
+            | (int)Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Bottom)));
       this.btnBack.Name = "btnOK";
       this.btnBack.Pushed = false;
       this.btnBack.PushedBackgroundImage = null;
-      this.btnBack.TextAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)((Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Center | Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Middle)));
+      this.btnBack.TextAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(((int)Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Center | (int)Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Middle)));
       this.btnBack.TextDecoration.DropShadow = true;
       // 
       // telvarenDisplay
@@ -243,10 +243,10 @@ namespace Cognex.Telvaren.VisionView.Controls
       resources.ApplyResources(this.telvarenDisplay, "telvarenDisplay");
       this.telvarenDisplay.BackColor = System.Drawing.Color.Transparent;
       this.telvarenDisplay.ForeColor = System.Drawing.Color.Black;
-      this.telvarenDisplay.ImageAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(((Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Right | Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Left) 
-            | Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Bottom)));
+      this.telvarenDisplay.ImageAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)((((int)Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Right | (int)Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Left) 
+            | (int)Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Bottom)));
       this.telvarenDisplay.Name = "telvarenDisplay";
-      this.telvarenDisplay.TextAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)((Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Center | Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Middle)));
+      this.telvarenDisplay.TextAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(((int)Cognex.Telvaren.Drawing.TelvarenHorizontalAlignment.Center | (int)Cognex.Telvaren.Drawing.TelvarenVerticalAlignment.Middle)));
       this.telvarenDisplay.View = null;
       // 
       // TelvarenFocusImageScreen

@@ -12,7 +12,7 @@ using Drw=Cognex.Telvaren.Drawing.Implementation;
 using Ftp=Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.UserInterface;
-using Rect=Cognex.Telvaren.Drawing.TelvarenRectangle;
+using Rect=Cognex.Telvaren.Geometry.TelvarenRectangle;
 
 namespace Cognex.Telvaren.VisionView.Controls
 {

@@ -10,6 +10,7 @@ using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.PlugIn.Embedded.ExternalImages;
+using Cognex.Telvaren.VisionView.Controls.EmbeddedPlugIns.ExternalImages;
 using Cognex.Telvaren.Services;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.View;

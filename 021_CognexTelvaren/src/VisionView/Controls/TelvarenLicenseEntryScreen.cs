@@ -12,6 +12,7 @@ using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.Data;
 using Cognex.Telvaren.Implementation;
+using consts = Cognex.Telvaren.Implementation.TelvarenNativeMethods;
 
 using Cognex.VisionView.Platform;
 

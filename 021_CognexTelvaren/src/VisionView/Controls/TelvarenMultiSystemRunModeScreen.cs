@@ -23,6 +23,7 @@ using Cognex.VisionView.Common;
 using Cognex.Telvaren.VisionView.Controls.Properties;
 using Cognex.VisionView.Platform;
 using Cognex.VisionView.Platform.Services;
+using TelvarenImageQuality = Cognex.Telvaren.Imaging.TelvarenImageQuality;
 
 namespace Cognex.Telvaren.VisionView.Controls
 {

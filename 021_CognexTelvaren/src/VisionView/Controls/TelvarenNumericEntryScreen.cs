@@ -6,6 +6,7 @@ using Cognex.Telvaren;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Implementation;
+using TelvarenWindowMessage = Cognex.Telvaren.Implementation.TelvarenNativeMethods;
 using Cognex.Telvaren.UserInterface;
 
 namespace Cognex.Telvaren.VisionView.Controls

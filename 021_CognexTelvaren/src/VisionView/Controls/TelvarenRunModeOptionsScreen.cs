@@ -847,7 +847,7 @@ namespace Cognex.Telvaren.VisionView.Controls
 		{
 			try
 			{
-				TelvarenVisionViewLanguageScreen screen = new TelvarenVisionViewLanguageScreen(silent: false);
+				TelvarenVisionViewLanguageScreen screen = new TelvarenVisionViewLanguageScreen(forceLanguageReset: false);
 				base.ScreenContainer.ShowScreen(screen, null);
 			}
 			catch (Exception ex)

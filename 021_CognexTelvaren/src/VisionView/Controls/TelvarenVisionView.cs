@@ -27,6 +27,8 @@ using Cognex.VisionView.Platform.Services;
 using Cognex.Telvaren.Services;
 using System.ComponentModel;
 using Cognex.Telvaren.Platform;
+using DISPLAY_RESOLUTION_CONFIRMATION = Cognex.VisionView.Platform.Services.DISPLAY_RESOLUTION_CONFIRMATION;
+using TOUCH_CALIBRATION_FLAGS = Cognex.VisionView.Platform.Services.TOUCH_CALIBRATION_FLAGS;
 
 
 namespace Cognex.Telvaren.VisionView.Controls
@@ -1539,7 +1541,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 if (plugInEls != null && plugInEls.GetIsEnabled())
                 {
                     string logError = string.Empty;
-                    bValidLogout = plugInEls.Logout(ref logError);
+                    bValidLogout = plugInEls.Logout(out logError);
                     if (!bValidLogout)
                         TelvarenMessageBox.Show(this, logError, null,
                                                 MessageBoxButtons.OK, null);

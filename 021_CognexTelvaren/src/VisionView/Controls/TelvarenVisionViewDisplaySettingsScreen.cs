@@ -9,6 +9,7 @@ using Microsoft.Win32;
 namespace Cognex.Telvaren.VisionView.Controls
 {
     using Cognex.Telvaren.Controls;
+    using Strings = Cognex.Telvaren.VisionView.Strings;
     using Cognex.Telvaren.UserInterface;
     using Cognex.VisionView.Platform.Services;
 

@@ -68,7 +68,7 @@ namespace Cognex.Telvaren.VisionView.Controls
             VerifyIPFields();
 
             _closePresenter =
-                new TelvarenOKCancelPresenter(this, btnOk, btnCancel, btnOk_Click);
+                new TelvarenOKCancelPresenter(this, btnOk, btnCancel, btnOk_Click, null);
 
             _alignmentPresenter = new TelvarenGroupAlignmentPresenter(this, grpSettings);
         }

@@ -151,10 +151,10 @@ namespace Cognex.Telvaren.VisionView.Controls
             this.selAutoIP.ButtonBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(98)))), ((int)(((byte)(119)))));
             telvarenSelectionOption1.Image = null;
             resources.ApplyResources(telvarenSelectionOption1, "telvarenSelectionOption1");
-            telvarenSelectionOption1.Value = 1D;
+            telvarenSelectionOption1.Value = 1;
             telvarenSelectionOption2.Image = null;
             resources.ApplyResources(telvarenSelectionOption2, "telvarenSelectionOption2");
-            telvarenSelectionOption2.Value = 0D;
+            telvarenSelectionOption2.Value = 0;
             this.selAutoIP.Choices = new Cognex.Telvaren.Controls.TelvarenSelectionOption[] {
         telvarenSelectionOption1,
         telvarenSelectionOption2};
@@ -168,7 +168,7 @@ namespace Cognex.Telvaren.VisionView.Controls
             this.selAutoIP.SelectedButtonBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(83)))), ((int)(((byte)(119)))), ((int)(((byte)(86)))));
             this.selAutoIP.SelectedButtonForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.selAutoIP.SelectedIndex = 0;
-            this.selAutoIP.SelectedValue = 1D;
+            this.selAutoIP.SelectedValue = 1;
             this.selAutoIP.TextAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(((Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft | Cognex.Telvaren.Drawing.TelvarenAlignment.Left) 
                         | Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter)));
             this.selAutoIP.TextDecoration.DropShadow = true;

@@ -17,6 +17,7 @@ namespace Cognex.Telvaren.VisionView.Controls
   using Cognex.Telvaren.Diagnostics;
   using Cognex.Telvaren.PlugIn;
   using Cognex.Telvaren.VisionView.Controls.Properties;
+  using Strings = Cognex.Telvaren.VisionView.Strings;
 
   internal partial class TelvarenVisionViewSetupScreen : TelvarenScreen
   {

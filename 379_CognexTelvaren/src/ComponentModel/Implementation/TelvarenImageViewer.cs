@@ -174,6 +174,15 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 		#region Constructors
 
 		/// <summary>
+		/// A viewer of one image file (camera index 0) in one view; the second path names the
+		/// image where it came from (a copy of a remote file is read from the first).
+		/// </summary>
+		public TelvarenImageViewer(string localFilePath, string filePathForCache)
+				: this(new[] { new TelvarenImageViewerInfo { FileFullPath = localFilePath, OriginalFileFullPath = filePathForCache } }, 1, 0)
+		{
+		}
+
+		/// <summary>
 		/// TelvarenImageViewer constructor
 		/// </summary>
 		public TelvarenImageViewer(IEnumerable<TelvarenImageViewerInfo> imageInfos, int numberOfViews, int startingView)

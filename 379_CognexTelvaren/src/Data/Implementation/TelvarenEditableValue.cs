@@ -43,6 +43,14 @@ namespace Cognex.Telvaren.Data.Implementation
         }
 
         /// <summary>
+        /// Constructor for a named TelvarenEditableImage without a value yet
+        /// </summary>
+        public TelvarenEditableImage(string name)
+            : this(name, null, null, null)
+        {
+        }
+
+        /// <summary>
         /// Gets the region of interest size for this image.
         /// </summary>
         public TelvarenVector2F ROISize
@@ -519,6 +527,14 @@ namespace Cognex.Telvaren.Data.Implementation
         /// <param name="validator"></param>
         public TelvarenEditableValue(string name, T value, Converter<object, T> converter, Predicate<T> validator = null)
             : this(new TelvarenNamedItem(name, name, null), value, converter, validator, value, null /*prompt*/)
+        {
+        }
+
+        /// <summary>
+        /// Constructor for an EditableValue dynamic value without converter or validator
+        /// </summary>
+        public TelvarenEditableValue(string name, T value)
+            : this(name, value, null, null)
         {
         }
 
