@@ -1001,20 +1001,20 @@ namespace Cognex.Telvaren.VisionView.Controls
                         case TelvarenDialogResult.Yes:
                             TelvarenTrace.TraceError("\n\rVisionView: ... Resolution Change Accepted.");
                             drsrv.UserAckDisplayResChange(
-                                DISPLAY_RESOLUTION_CONFIRMATION.DISPLAY_RESOLUTION_CONFIRMED);
+                                DISPLAY_RESOLUTION_CONFIRMATION.CONFIRM);
                             TelvarenTrace.TraceError("\n\rVisionView: (return from drsrv.UserAckDisplayResChange().");
                             CheckForCalibration(true);
                             break;
                         case TelvarenDialogResult.No:
                             TelvarenTrace.TraceError("\n\rVisionView: ... Resolution Change Rejected.");
                             drsrv.UserAckDisplayResChange(
-                                DISPLAY_RESOLUTION_CONFIRMATION.DISPLAY_RESOLUTION_CANCELLED);
+                                DISPLAY_RESOLUTION_CONFIRMATION.REJECT);
                             TelvarenTrace.TraceError("\n\rVisionView: (return from drsrv.UserAckDisplayResChange().");
                             break;
                         case TelvarenDialogResult.Timeout:
                             TelvarenTrace.TraceError("\n\rVisionView: ... Resolution Change Timed Out.");
                             drsrv.UserAckDisplayResChange(
-                                DISPLAY_RESOLUTION_CONFIRMATION.DISPLAY_RESOLUTION_TIMEOUT);
+                                DISPLAY_RESOLUTION_CONFIRMATION.TIMEOUT);
                             TelvarenTrace.TraceError("\n\rVisionView: (return from drsrv.UserAckDisplayResChange().");
                             break;
                         default:
@@ -1048,13 +1048,13 @@ namespace Cognex.Telvaren.VisionView.Controls
                 TOUCH_CALIBRATION_FLAGS calflags = touchsrv.GetTouchScreenCalFlags(touchDriver);
                 // The check stops unless the touch driver both requires calibration and allows it
                 // to be run automatically.
-                if ((calflags & TOUCH_CALIBRATION_FLAGS.TOUCH_CALIBRATION_REQUIRED) == 0)
+                if ((calflags & TOUCH_CALIBRATION_FLAGS.CALIBRATION_SUPPORTED) == 0)
                 {
                     TelvarenTrace.TraceError("\n\rVisionView: "+
                         touchDriver + " does not require calibration.");
                     return;
                 }
-                if ((calflags & TOUCH_CALIBRATION_FLAGS.TOUCH_CALIBRATION_AUTOMATIC) == 0)
+                if ((calflags & TOUCH_CALIBRATION_FLAGS.AUTOMATIC_APPLICATION_CALIBRATION) == 0)
                 {
                     TelvarenTrace.TraceError("\n\rVisionView: " +
                         touchDriver + " automatic calibration disabled.");
@@ -1067,7 +1067,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 }
                 // A resolution change counts as a reason to calibrate only if the driver sets the
                 // flag for calibrating on a resolution change.
-                if ((calflags & TOUCH_CALIBRATION_FLAGS.TOUCH_CALIBRATION_ON_RESCHNG) != 0)
+                if ((calflags & TOUCH_CALIBRATION_FLAGS.RESOLUTION_CHANGE_REQUIRES_RECALIBRATION) != 0)
                 {
                     calneeded |= resolutionChanged;
                     if (resolutionChanged)

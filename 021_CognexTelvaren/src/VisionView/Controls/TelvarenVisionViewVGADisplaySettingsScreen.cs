@@ -102,7 +102,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                     // Flags are read for the protocol currently selected, not the one in use, so
                     // the button follows every change the operator makes to the list.
                     TOUCH_CALIBRATION_FLAGS calibrationFlags = touchService.GetTouchScreenCalFlags(_touchProtocols[optTouchScreen.Value]);
-                    canCalibrate = ((calibrationFlags & TOUCH_CALIBRATION_FLAGS.TOUCH_SCRN_USER_CAN_CAL) == 0) == false;
+                    canCalibrate = ((calibrationFlags & TOUCH_CALIBRATION_FLAGS.CALIBRATION_SUPPORTED) == 0) == false;
                 }
                 catch
                 {
