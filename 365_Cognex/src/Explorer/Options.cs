@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -10,6 +12,23 @@ namespace Cognex.Explorer
     /// </summary>
     public abstract class Options
     {
+        /// <summary>
+        /// The folder the explorer writes its options, logs, backups and images to: one folder a version
+        /// ("In-Sight Explorer 7.9") under the user's documents folder "In-Sight", so the options files of the other
+        /// versions sit in its sibling folders. It is made when it is missing.
+        /// </summary>
+        public static string ISEWriteDirectory
+        {
+            get
+            {
+                Version version = typeof(Options).Assembly.GetName().Version;
+                string directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "In-Sight",
+                    string.Format("In-Sight Explorer {0}.{1}", version.Major, version.Minor));
+                Directory.CreateDirectory(directory);
+                return directory;
+            }
+        }
+
         /// <summary>
         /// The serializer's UnknownElement handler: passes the element to the options object being read. Elements met
         /// while reading objects that are not options are ignored.

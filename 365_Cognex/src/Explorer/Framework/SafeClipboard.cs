@@ -28,7 +28,7 @@ namespace Cognex.Explorer.Framework
 		{
 			try
 			{
-				var convertMethod = typeof(Clipboard).GetMethod("ConvertToDataFormats", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+				var convertMethod = typeof(System.Windows.Forms.Clipboard).GetMethod("ConvertToDataFormats", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
 				sConvertToDataFormats = (ConvertToDataFormatsDelegate)convertMethod.CreateDelegate(typeof(ConvertToDataFormatsDelegate));
 			}
 			catch (Exception ex)
@@ -62,7 +62,7 @@ namespace Cognex.Explorer.Framework
 			// trace, and the method returns false instead of throwing.
 			try
 			{
-				Clipboard.Clear();
+				System.Windows.Forms.Clipboard.Clear();
 				return true;
 			}
 			catch (Exception ex)
@@ -86,7 +86,7 @@ namespace Cognex.Explorer.Framework
 		{
 			try
 			{
-				return Clipboard.ContainsData(format);
+				return System.Windows.Forms.Clipboard.ContainsData(format);
 			}
 			catch (Exception ex)
 			{
@@ -110,7 +110,7 @@ namespace Cognex.Explorer.Framework
 
 			try
 			{
-				data = Clipboard.GetDataObject();
+				data = System.Windows.Forms.Clipboard.GetDataObject();
 				return true;
 			}
 			catch (Exception ex)
@@ -142,7 +142,7 @@ namespace Cognex.Explorer.Framework
 			data = null;
 			try
 			{
-				data = Clipboard.GetData(format);
+				data = System.Windows.Forms.Clipboard.GetData(format);
 				return true;
 			}
 			catch (Exception ex)
@@ -166,7 +166,7 @@ namespace Cognex.Explorer.Framework
 
 			try
 			{
-				text = Clipboard.GetText();
+				text = System.Windows.Forms.Clipboard.GetText();
 				return true;
 			}
 			catch (Exception ex)
@@ -200,7 +200,7 @@ namespace Cognex.Explorer.Framework
 			// the retry path. Any other exception from Clipboard.SetText reaches the caller.
 			try
 			{
-				Clipboard.SetText(text, format);
+				System.Windows.Forms.Clipboard.SetText(text, format);
 				return true;
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
@@ -212,7 +212,7 @@ namespace Cognex.Explorer.Framework
 					// on the clipboard after the application exits.
 					IDataObject dataObj = new DataObject();
 					dataObj.SetData(ConvertToDataFormats(format), false, text);
-					Clipboard.SetDataObject(dataObj, false);
+					System.Windows.Forms.Clipboard.SetDataObject(dataObj, false);
 					return true;
 				}
 				catch (Exception ex)
@@ -240,7 +240,7 @@ namespace Cognex.Explorer.Framework
 		{
 			try
 			{
-				Clipboard.SetDataObject(data, keepAfterAppExit);
+				System.Windows.Forms.Clipboard.SetDataObject(data, keepAfterAppExit);
 				return true;
 			}
 			catch (Exception ex)

@@ -223,7 +223,7 @@ namespace Cognex.Explorer.Win32
             IntPtr extractIcon = IntPtr.Zero;
             // A count of 1 with relativePidl passed by ref acts as a one-element array of child
             // IDs.
-            parentShellFolder.GetUIObjectOf(IntPtr.Zero, 1, ref relativePidl, ref IID_IExtractIcon, ref res, out extractIcon);//extractIcon points to an IExtractIcon object
+            parentShellFolder.GetUIObjectOf(IntPtr.Zero, 1, ref relativePidl, ref IID_IExtractIcon, ref res, ref extractIcon);//extractIcon points to an IExtractIcon object
 
             // A zero pointer means the folder supplied no extractor, so null is returned instead
             // of an icon.

@@ -34,6 +34,11 @@ namespace Cognex.Telvaren.Diagnostics
 		/// <summary>
 		/// Specifies a channel of the framework's own tracing.
 		/// </summary>
-		Framework
+		Framework,
+
+		/// <summary>
+		/// Specifies that the log event is recorded in release configurations too.
+		/// </summary>
+		ReleaseConfigs
 	}
 }
