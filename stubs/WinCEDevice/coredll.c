@@ -4,7 +4,8 @@
    For part 452's VisionView (CEProgram) and the CE platform of part 101 also: the named mutex that keeps one copy
    running (CreateMutex/CloseHandle, a lock file in the temporary folder that one process at a time holds; a second
    copy gets the handle with error 183, ERROR_ALREADY_EXISTS), FindWindow/ShowWindow (no windows of other processes
-   here to find: NULL and FALSE), and GetSystemInfo (this machine's processor and page size). */
+   here to find: NULL and FALSE), and GetSystemInfo (this machine's processor and page size); and the framework's
+   timer (QueryPerformanceCounter/QueryPerformanceFrequency: this machine's monotonic clock, in nanoseconds). */
 #include <errno.h>
 #include <fcntl.h>
 #include <stdint.h>
@@ -14,6 +15,7 @@
 #include <unistd.h>
 #include <sys/file.h>
 #include <sys/sysinfo.h>
+#include <time.h>
 
 #define ERROR_SUCCESS 0
 #define ERROR_INVALID_HANDLE 6
@@ -147,4 +149,19 @@ void GetSystemInfo(SYSTEM_INFO *info)
     info->dwActiveProcessorMask = cpus >= 32 ? 0xFFFFFFFFu : (1u << cpus) - 1;
     info->lpMinimumApplicationAddress = 0x10000;
     info->lpMaximumApplicationAddress = 0x7FFFFFFF;
+}
+
+int QueryPerformanceFrequency(int64_t *lpFrequency)
+{
+    *lpFrequency = 1000000000LL;
+    return 1;
+}
+
+int QueryPerformanceCounter(int64_t *lpPerformanceCount)
+{
+    struct timespec now;
+    if (clock_gettime(CLOCK_MONOTONIC, &now) != 0)
+        return 0;
+    *lpPerformanceCount = (int64_t)now.tv_sec * 1000000000LL + now.tv_nsec;
+    return 1;
 }

@@ -47,6 +47,7 @@ namespace Cognex.Telvaren.Net.Implementation.Security
         {
             if (encrypted == null) throw new ArgumentNullException("encrypted");
             byte[] data = Convert.FromBase64String(Encoding.ASCII.GetString(encrypted));
+            if (data.Length == 0) return data; // the empty password (the credentials' default) is kept as empty text
             using (var aes = Aes.Create())
             {
                 int ivLength = aes.BlockSize / 8;
