@@ -77,6 +77,8 @@ namespace Cognex.InSight
     }
     #endregion
 
+// Compact-framework stand-in for System.Diagnostics.Trace (the desktop framework has its own)
+#if PocketPC
     #region internal class Trace
     internal class Trace
     {
@@ -107,6 +109,7 @@ namespace Cognex.InSight
         }
 		   }
     #endregion
+#endif
 }
 
 // Compact-framework stand-ins for the desktop serialization classes (the desktop framework has its own)
