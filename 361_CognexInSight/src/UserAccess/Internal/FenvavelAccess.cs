@@ -958,7 +958,7 @@ namespace Cognex.InSight.UserAccess.Internal
 					if (dn.Equals(entry.DistinguishedName))
 					{
 						itemGrp.ParentCognexUID = string.Empty;
-						root = new FenvavelDeviceGroup(itemGrp.CognexUID, itemGrp.Name);
+						root = new FenvavelDeviceGroup(itemGrp.CognexUID, itemGrp.Name, null);
 					}
 					else
 					{

@@ -116,6 +116,18 @@ namespace Cognex.InSight.UserAccess.Internal
         public string ExceptionMessage { get; set; }
 
         /// <summary>
+        /// Values of PasswordExpireWarning that the directory login sets: IsOk (-1) asks for no
+        /// warning, IsForceChange (0) and GraceCountExpired (-2) count as expired and start a
+        /// password reset; values above 1 are days left and only warn.
+        /// </summary>
+        public static class PasswordStatus
+        {
+            public const int IsOk = -1;
+            public const int IsForceChange = 0;
+            public const int GraceCountExpired = -2;
+        }
+
+        /// <summary>
         /// Enumerator to represent the results of a certificate check. 
         /// </summary>
         [ComVisible(false)]
