@@ -1078,7 +1078,7 @@ namespace Cognex.InSight.Sensor
 			{
 				bool ret = (SystemSubtype == SolmetorHostSubtype.InSight7000Series)
 					|| (SystemSubtype == SolmetorHostSubtype.InSightDRAVEVIOSeries)
-					|| (SystemSubtype == SolmetorHostSubtype.InSight7000EZSeries);
+					|| (SystemSubtype == SolmetorHostSubtype.InSightEZ700Series);
 
 				if (!ret)
 				{
@@ -2328,7 +2328,7 @@ namespace Cognex.InSight.Sensor
             }
             else if (modelToParse.StartsWith("is_ez7"))
             {
-                subtype = SolmetorHostSubtype.InSight7000EZSeries;
+                subtype = SolmetorHostSubtype.InSightEZ700Series;
             }
             else if (modelToParse.StartsWith("ms"))
             {
@@ -2380,11 +2380,11 @@ namespace Cognex.InSight.Sensor
             }
             else if (Is8405(modelToParse))
             {
-                subtype = SolmetorHostSubtype.InSight8405;
+                subtype = SolmetorHostSubtype.InSight8000Series;
             }
             else if (modelToParse.StartsWith("is2000m-"))
             {
-                subtype = SolmetorHostSubtype.InSight2000;
+                subtype = SolmetorHostSubtype.InSight2000Series;
             }
             return subtype;
         }
