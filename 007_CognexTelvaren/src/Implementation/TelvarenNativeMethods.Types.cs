@@ -243,7 +243,8 @@ namespace Cognex.Telvaren.Implementation
         public enum GraphicsMode : int
         {
             GM_COMPATIBLE = 1,
-            GM_ADVANCED = 2
+            GM_ADVANCED = 2,
+            Advanced = GM_ADVANCED
         }
 
         /// <summary>The combine modes of CombineRgn.</summary>
@@ -289,7 +290,10 @@ namespace Cognex.Telvaren.Implementation
         public enum DeviceCapsIndex : int
         {
             LOGPIXELSX = 88,
-            LOGPIXELSY = 90
+            LOGPIXELSY = 90,
+            HORZRES = 8,
+            VERTRES = 10,
+            BITSPIXEL = 12
         }
 
         /// <summary>The pen styles of ExtCreatePen (PS_...).</summary>
@@ -302,7 +306,11 @@ namespace Cognex.Telvaren.Implementation
             PS_DASHDOT = 3,
             PS_DASHDOTDOT = 4,
             PS_ENDCAP_SQUARE = 0x00000100,
-            PS_GEOMETRIC = 0x00010000
+            PS_GEOMETRIC = 0x00010000,
+            PS_JOIN_MITER = 0x00002000,
+            ENDCAP_SQUARE = PS_ENDCAP_SQUARE,
+            GEOMETRIC = PS_GEOMETRIC,
+            JOIN_MITER = PS_JOIN_MITER
         }
 
         [StructLayout(LayoutKind.Sequential)]

@@ -19,5 +19,15 @@ namespace Cognex.Telvaren.UserInterface
       Below,
       OnLeftSide,
       OnRightSide,
+      // The names the camera core and the intellect system use (positions of their own).
+      TopRight,
+      BottomLeft,
+      BottomRight,
+      Center,
+      Left,
+      Right,
+      AboveRight,
+      BelowLeft,
+      BelowRight,
    }
 }

@@ -18,7 +18,10 @@ namespace Cognex.Telvaren.ComponentModel
         Continue,
         Pause,
         Freeze,
-        None
+        None,
+        // The camera core's names: keep running, or stop on a reject (pause or freeze).
+        PauseOrFreeze,
+        ContinueRunning = Continue
     }
 
     public interface ITelvarenResultsQueueRejectActionServiceEx : ITelvarenResultsQueueRejectActionService

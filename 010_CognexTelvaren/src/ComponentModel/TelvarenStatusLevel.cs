@@ -32,7 +32,9 @@ namespace Cognex.Telvaren.ComponentModel
     Off,
     Ready,
     Partial,
-    Unknown = Undetermined
+    Unknown = Undetermined,
+    OK = Ok,
+    Info = Information
   }
 
   [ComVisible(true)]

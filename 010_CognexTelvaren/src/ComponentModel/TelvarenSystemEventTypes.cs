@@ -14,6 +14,7 @@ namespace Cognex.Telvaren.ComponentModel
         /// </summary>
         All = 0xffff,
         Alert = 0x8,
-        ImageUpdated = 0x10
+        ImageUpdated = 0x10,
+        NoEvent = None
     }
 }

@@ -29,6 +29,25 @@ namespace Cognex.Telvaren.Imaging
 		TopLeft,
 		UpRight,
 		YDown,
+		// The camera core's names (each an orientation of its own).
+		AcquireBottom,
+		AntiTranspose,
+		BottomRight,
+		Default,
+		Left90,
+		LeftBottom,
+		LeftTop,
+		MirrorX,
+		MirrorY,
+		Right90,
+		RightBottom,
+		RightTop,
+		Rotate1,
+		Rotate2,
+		Rotate3,
+		Rotated180,
+		TopRight,
+		Transpose,
 		TopLeftOrigin = XRightYDown
 	}
 }

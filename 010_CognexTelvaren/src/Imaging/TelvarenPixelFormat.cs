@@ -52,6 +52,16 @@ namespace Cognex.Telvaren.Imaging
 		Rgb24Bit = Format24bppRgb,
 		Rgb32Bit = Format32bppRgb,
 		Sixteenbit = Format16bppRgb565,
-		SevenBit = 42
+		SevenBit = 42,
+		// The camera core's names: the colour formats are the ones above of the same layout;
+		// Bayer and 16-bit grey have values of their own.
+		Color16 = Format16bppRgb565,
+		Color24 = Format24bppRgb,
+		Color32 = Format32bppRgb,
+		Rgb = Format24bppRgb,
+		Rgbx = Format32bppRgb,
+		Rgba = Format32bppARgb,
+		Bayer = 43,
+		Mono16 = 44
 	}
 }

@@ -39,6 +39,11 @@ namespace Cognex.Telvaren.Services
 		/// <summary>
 		/// Action is Void | HasAction, 0x00018000.
 		/// </summary>
-		Action = Void + HasAction
+		Action = Void + HasAction,
+		// The camera core's names.
+		ButtonClick = 0x00080000,
+		ChartArrayData = 0x00100000,
+		Invalid = DoesNotExist,
+		IsErr = Error
 	}
 }

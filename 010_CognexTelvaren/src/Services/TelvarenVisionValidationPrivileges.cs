@@ -12,6 +12,10 @@ namespace Cognex.Telvaren.Services
 		/// <summary>
 		/// Full is 7, the union of Run, RepairValues and RepairTests.
 		/// </summary>
-		Full		= 0x00000007
+		Full		= 0x00000007,
+		// The camera core's access levels.
+		Monitor		= 0x00000008,
+		Control		= 0x00000010,
+		Develop		= 0x00000020
 	}
 }

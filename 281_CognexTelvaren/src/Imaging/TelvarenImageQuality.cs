@@ -12,6 +12,10 @@ namespace Cognex.Telvaren.Imaging
         Optimal = Medium,
         HighQuality = Highest,
         HighestQuality = Highest,
-        BestImageQuality = Highest
+        BestImageQuality = Highest,
+        // The camera core's reduced qualities (an eighth, a quarter and half of the resolution).
+        Draft = 12,
+        Low = 25,
+        Normal = Medium
     }
 }

@@ -356,6 +356,9 @@ namespace Cognex.Telvaren.Serialization
 		ServiceBinaryMessage = BinaryMessage, ServiceResponse = Response, ServiceMessageHeaders = BinaryMessageHeaders,
 		ServiceListenMessage = ListenRequest, ServiceUnlistenMessage = UnlistenRequest, ServiceEventMessage = EventRequest,
 		ServiceGetMessage = GetRequest, ServicePutMessage = PutRequest, ServicePostMessage = PostRequest, ServiceDeleteMessage = DeleteRequest,
+		// The camera core's resource requests and events name the same message codes
+		ResourceGetRequest = GetRequest, ResourcePutRequest = PutRequest, ResourcePostRequest = PostRequest, ResourceDeleteRequest = DeleteRequest,
+		ResourceEventSubscribe = ListenRequest, ResourceEventUnSubscribe = UnlistenRequest, ResourceEventNotification = EventRequest,
 
 		// Fixed point types
 		Fixed8_1 = 0x20000f80, Fixed8_2, Fixed8_3, Fixed8_4, Fixed8_5, Fixed8_6, Fixed8_7, Fixed8_8,
