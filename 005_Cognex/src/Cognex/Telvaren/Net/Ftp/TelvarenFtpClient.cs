@@ -63,6 +63,26 @@ namespace Cognex.Telvaren.Net.Ftp
 
         // The FTP port
         private int _port = 21;
+        private int _timeout;
+
+        /// <summary>
+        /// Milliseconds that a send or receive on the control connection, and the wait for a data
+        /// connection, may take; 0 (the default) leaves the control connection without a limit and
+        /// the data connection with 30 seconds.
+        /// </summary>
+        public int Timeout
+        {
+            get { return _timeout; }
+            set
+            {
+                _timeout = value;
+                if (_tcpClient != null)
+                {
+                    _tcpClient.ReceiveTimeout = value;
+                    _tcpClient.SendTimeout = value;
+                }
+            }
+        }
 
         // The User name
         private string _username = "";
@@ -387,6 +407,8 @@ namespace Cognex.Telvaren.Net.Ftp
                     _tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // Only IPv4 stream sockets are created, matching DnsResolve, which returns
                     // only IPv4 addresses.
+                    _tcpClient.ReceiveTimeout = _timeout;
+                    _tcpClient.SendTimeout = _timeout;
                     _tcpClient.Connect(remoteEP);
                 }
                 catch (SocketException e)
@@ -2049,7 +2071,7 @@ namespace Cognex.Telvaren.Net.Ftp
 
             // Timeout is in milliseconds. Select and Poll take microseconds, hence the "* 1000"
             // below: 30000 ms becomes 30,000,000 µs.
-            int timeout = 30000; // 30 seconds
+            int timeout = _timeout > 0 ? _timeout : 30000; // 30 seconds unless Timeout is set
             // Need to use Environment Tick Count because of Select behavior 
             // (it doesn't remove from List if nothing to Accept or whatnot)
             int ts = Environment.TickCount;
