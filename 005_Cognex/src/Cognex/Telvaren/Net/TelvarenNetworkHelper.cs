@@ -8,6 +8,23 @@ namespace Cognex.Telvaren.Net
     public class TelvarenNetworkHelper
     {
         /// <summary>
+        /// Waits until the socket has received bytes not yet read, polling every 25 ms for at most
+        /// the timeout; true if bytes are there.
+        /// </summary>
+        public static bool WaitForResponseBytes(System.Net.Sockets.Socket socket, int millisecondsTimeout)
+        {
+            for (int count = millisecondsTimeout; count >= 0; count -= 25)
+            {
+                System.Threading.Thread.Sleep(count >= 25 ? 25 : count);
+                if (socket != null && socket.Available > 0)
+                {
+                    return true;
+                }
+            }
+            return socket != null && socket.Available > 0;
+        }
+
+        /// <summary>
         /// Convert the string to an IPAddress instance.
         /// </summary>
         /// <param name="str">the value to convert.</param>
