@@ -99,6 +99,29 @@ namespace Cognex.Designer.IDE
             return false;
         }
 
+        /// <summary>
+        /// Runs every command registered for the combination that can run now, with the focused
+        /// element (in the default target's focus scope, if one is set) as the parameter; the key
+        /// event counts as handled when one of them ran.
+        /// </summary>
+        private void Handle(KeyCombination combination, KeyEventArgs e)
+        {
+            object target = this.DefaultFocusTarget != null
+                ? (object)FocusManager.GetFocusedElement(FocusManager.GetFocusScope(this.DefaultFocusTarget)) ?? this.DefaultFocusTarget
+                : Keyboard.FocusedElement;
+
+            // Copies, so a command that registers another hot key does not change the lists walked here.
+            var commands = _commands.Where(k => k.Key.Equals(combination)).SelectMany(k => k.Value).ToList();
+            foreach (var command in commands)
+            {
+                if (command.CanExecute(target))
+                {
+                    command.Execute(target);
+                    e.Handled = true;
+                }
+            }
+        }
+
         public bool CanHandle(KeyCombination combination)
         {
             // This walks every key with Equals instead of a hash lookup, so matching depends only

@@ -2479,5 +2479,104 @@ namespace Cognex.Designer.IDE.Properties {
                 return "Explorer/Tags_16x16.ico";
             }
         }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to Collapse Nodes.
+        /// </summary>
+        public static string CollapseNodes {
+            get {
+                return "Collapse Nodes";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to :.
+        /// </summary>
+        public static string Colon {
+            get {
+                return ":";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Binding Error.
+        /// </summary>
+        public static string ErrorIdBindingError {
+            get {
+                return "Binding Error";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Expand Nodes.
+        /// </summary>
+        public static string ExpandNodes {
+            get {
+                return "Expand Nodes";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The exported template entry was not found..
+        /// </summary>
+        public static string ExportedTemplateEntryNotFound {
+            get {
+                return "The exported template entry was not found.";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to discard changes to one or more of the following:.
+        /// </summary>
+        public static string FailedToDiscardChangesToOneOrMoreOfTheFollowing {
+            get {
+                return "Failed to discard changes to one or more of the following:";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The type ID can not be found:.
+        /// </summary>
+        public static string TypeIdCanNotBeFound {
+            get {
+                return "The type ID can not be found: ";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The type ID can not be resolved:.
+        /// </summary>
+        public static string TypeIdCanNotBeResolved {
+            get {
+                return "The type ID can not be resolved: ";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unable to locate the view for type.
+        /// </summary>
+        public static string UnableToLocateViewForType {
+            get {
+                return "Unable to locate the view for type ";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown.
+        /// </summary>
+        public static string Unknown {
+            get {
+                return "Unknown";
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type: {0}.
+        /// </summary>
+        public static string VisualizerHost_Type_column_label {
+            get {
+                return "Type: {0}";
+            }
+        }
     }
 }

@@ -358,9 +358,9 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
         private void ModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
-            // Outside full mode the count pauses rather than resets; it resumes from the same
-            // value when full mode returns.
-            if (e.Mode != DevEnvMode.Full)
+            // Outside program (full editing) mode the count pauses rather than resets; it resumes from the same
+            // value when program mode returns.
+            if (e.Mode != DevEnvMode.Program)
             {
                 this.Visibility = System.Windows.Visibility.Collapsed;
                 Timer.IsEnabled = false;

@@ -17,6 +17,8 @@ namespace Cognex.Designer.IDE.Explorer.Nodes
 {
     public abstract class ExplorerBaseNode : BaseNode
     {
+        // Handle names join a parent's name and a short name with a dot (Handle.GetFullName).
+        private const string HandleSeparator = ".";
         private readonly List<Type> m_compatibleTypes = new List<Type>();
         private IDevEnvModeProvider m_modeProvider;
         private IRegister m_register;

@@ -30,6 +30,10 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
 
         private TextUpdateKind TextUpdatedWith;
 
+        // The template's text box and drop-down, found when the template is applied.
+        private TextBox textBox;
+        private Popup popup;
+
         public static readonly DependencyProperty SearchTextProperty;
         public static readonly DependencyProperty SelectedTypeProperty;
 

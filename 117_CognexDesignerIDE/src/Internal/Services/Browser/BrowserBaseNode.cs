@@ -502,7 +502,7 @@ namespace Cognex.Designer.IDE.Internal.Services.Browser
             // Builds the parent path from every part but the last. Example: "A.B.C" is reversed to
             // C,B,A, then C is dropped, and folding gives "B." and then "A.B.", which Trim turns
             // into "A.B".
-            address = namespaceList.Reverse().Skip(1).Aggregate(string.Empty, (a, b) => b + "." + a).Trim('.');
+            address = Enumerable.Reverse(namespaceList).Skip(1).Aggregate(string.Empty, (a, b) => b + "." + a).Trim('.');
 
             /*Find new parent node*/
             root = (BrowserRootNode)GetParentAtLevel(0);

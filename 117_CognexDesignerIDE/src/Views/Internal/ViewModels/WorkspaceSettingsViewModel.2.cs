@@ -35,7 +35,7 @@ namespace Cognex.Designer.IDE.Views.Internal.ViewModels
         /// Filled by composition after construction, so members that read it must not run before
         /// import completes.
         /// </summary>
-        [Import(typeof(IDevEnvViewManager))]
+        [Import]
         private readonly IDevEnvViewManager DevEnvViewManager;
 
         public bool IsExplorerNodesSettingSupported
@@ -48,7 +48,7 @@ namespace Cognex.Designer.IDE.Views.Internal.ViewModels
             }
         }
 
-        [Import(typeof(IDocumentManager))]
+        [Import]
         private readonly IDocumentManager documentManager = null;
 
         public ICommand ResetWorkspaceCommand => resetWorkspaceCommand ?? (resetWorkspaceCommand = new RelayCommand(ResetIDELayout));

@@ -47,6 +47,12 @@ namespace Cognex.Designer.UI.Utils
         {
         }
 
+        /// <summary>Takes the model that the view model shows.</summary>
+        public virtual void SetModel(object model)
+        {
+            this.InternalModel = model;
+        }
+
         /// <summary>The properties that are validated when they change; none unless a view model names them.</summary>
         protected virtual IEnumerable<string> GetPropertiesToValidate()
         {

@@ -19,6 +19,13 @@ namespace Cognex.Designer.UI.Utils
         {
         }
 
+        /// <summary>Takes the model and copies its values in.</summary>
+        public override void SetModel(object model)
+        {
+            this.Model = (T)model;
+            this.RefreshFromModel();
+        }
+
         /// <summary>Writes the view model's values to the model and returns it; the base has none to write.</summary>
         public virtual T UpdateModel(bool updateOrCreate = true)
         {
