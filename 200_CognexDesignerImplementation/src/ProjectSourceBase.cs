@@ -1,5 +1,6 @@
 using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Project;
+using Cognex.Designer.Utils.IO;
 using Cognex.Diagnostics.Logging;
 using System;
 using System.Collections.Generic;

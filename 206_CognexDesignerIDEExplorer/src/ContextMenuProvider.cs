@@ -16,6 +16,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Explorer
 {
+    using Resources = Cognex.Designer.IDE.Explorer.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Created a context menu for the given wrapper and/or documents
     /// </summary>

@@ -6,6 +6,7 @@ using Cognex.Designer.WebHMI.Controls.Properties;
 
 namespace Cognex.Designer.WebHMI.Controls
 {
+    using Resources = Cognex.Designer.WebHMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Member names start with an underscore to match the field names used on the HMI side.
     /// </summary>

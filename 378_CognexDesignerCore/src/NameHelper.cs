@@ -3,6 +3,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core
 {
+	using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Helper functions for generating names for newly created designer elements.
 	/// </summary>

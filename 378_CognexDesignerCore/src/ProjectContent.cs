@@ -4,6 +4,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core
 {
+  using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// Contains content of a parameter file or project file.
   /// </summary>

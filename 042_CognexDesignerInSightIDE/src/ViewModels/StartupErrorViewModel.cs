@@ -7,6 +7,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class StartupErrorViewModel : ViewModelBase
     {
         private bool _ContinueAnyway;

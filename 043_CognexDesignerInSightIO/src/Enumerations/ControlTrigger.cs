@@ -3,6 +3,7 @@ using Cognex.Designer.InSight.IO.Properties;
 
 namespace Cognex.Designer.InSight.IO.Enumerations
 {
+    using Resources = Cognex.Designer.InSight.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Signal edge that controls the strobe.
     /// </summary>

@@ -4,6 +4,7 @@ using Cognex.Designer.InSight.IO.Properties;
 
 namespace Cognex.Designer.InSight.IO.Enumerations
 {
+    using Resources = Cognex.Designer.InSight.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// The constructor picks Output when the line has an output mapping.
     /// </summary>

@@ -4,6 +4,7 @@ using Cognex.Designer.InSight.IO.Properties;
 
 namespace Cognex.Designer.InSight.IO.Enumerations
 {
+    using Resources = Cognex.Designer.InSight.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     // Deliberately cannot use [EditorBrowsable(EditorBrowsableState.Never)] here because controls do not support it.
     /// <summary>
     /// The values that are supported for the function type of a signal.

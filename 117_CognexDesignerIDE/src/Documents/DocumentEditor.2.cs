@@ -468,7 +468,7 @@ namespace Cognex.Designer.IDE.Documents
 		}
 
 		/// <summary>
-		/// Content is enabled only in Operation mode; content that is not a UIElement is left
+		/// Content is enabled only in Program mode; content that is not a UIElement is left
 		/// untouched.
 		/// </summary>
 		protected virtual void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
@@ -476,7 +476,7 @@ namespace Cognex.Designer.IDE.Documents
 			UIElement uielement = base.Content as UIElement;
 			if (uielement != null)
 			{
-				uielement.IsEnabled = (args.Mode == DevEnvMode.Operation);
+				uielement.IsEnabled = (args.Mode == DevEnvMode.Program);
 			}
 		}
 

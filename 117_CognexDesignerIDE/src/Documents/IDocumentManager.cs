@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using Cognex.Designer.Core;
 using Cognex.Designer.IDE.ToolWindows.Internal;
 
@@ -10,6 +11,16 @@ namespace Cognex.Designer.IDE.Documents
     public interface IDocumentManager
     {
         event EventHandler CurrentDocumentChanged;
+
+        DocumentEditor CurrentDocument { get; set; }
+
+        ObservableCollection<DocumentEditor> CurrentDocuments { get; }
+
+        void RemoveEditor(DocumentEditor editor);
+
+        void CloseDocument(DocumentEditor editor);
+
+        void CloseAllButThis(DocumentEditor editor);
 
         void OpenEditor(IApplicationComponent source, string path);
 

@@ -2,7 +2,17 @@ using System;
 
 namespace Cognex.Designer.IDE.Internal
 {
+    /// <summary>
+    /// Keeps the IDE's current user view (layout) and switches between views.
+    /// </summary>
     public interface IDevEnvViewManager
     {
+        event EventHandler<UserViewModeChanged> ViewModeChanged;
+
+        event EventHandler ToolbarsChanged;
+
+        IUserView CurrentView { get; }
+
+        void ChangeView(IUserView layoutMode);
     }
 }

@@ -3,6 +3,7 @@ using Cognex.Designer.Communications.Properties;
 
 namespace Cognex.Designer.Communications.DataFormatProviders
 {
+	using Resources = Cognex.Designer.Communications.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Protocol profile whose byte order and swapping stay user-editable, starting at little-endian
 	/// with no swapping.

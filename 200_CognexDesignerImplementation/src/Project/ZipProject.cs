@@ -12,6 +12,8 @@ using Cognex.Designer.Core.Internal.Serialization;
 using Cognex.Diagnostics.Logging;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using Cognex.Designer.Utils;
+using Cognex.Designer.Utils.IO;
+using Cognex.Designer.Utils.IO.SharpZip;
 
 namespace Cognex.Designer.Implementation.Project
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace Cognex.Designer.Devices.IO.Helpers
 {
+    using Resources = Cognex.Designer.Devices.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Constants used for a class.
     /// </summary>

@@ -2,6 +2,7 @@ using Cognex.Designer.Sequences.IDE.Properties;
 
 namespace Cognex.Designer.Sequences.IDE.Playback
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Default filmstrip settings: every button and action is enabled except "play from first".
     /// </summary>

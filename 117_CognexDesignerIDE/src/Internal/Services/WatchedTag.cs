@@ -13,6 +13,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Internal.Services
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This class represents a simulated <see cref="Tag"/>. Lifetime of a watched tag is
     /// only valid as long as a corresponding tag still exists. Data is still present but

@@ -10,6 +10,7 @@ using System.Globalization;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Converters
 {
+   using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    [ValueConversion(typeof(int), typeof(System.Windows.Controls.ViewBase))]
    internal class CpuSchedulerToGridViewConverter : System.Windows.Data.IValueConverter
    {

@@ -12,6 +12,7 @@ using Cognex.Documentation;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.StartPage
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class HelpViewModel
     {
         private readonly ILogger _logger = LogManager.GetLogger<HelpViewModel>();

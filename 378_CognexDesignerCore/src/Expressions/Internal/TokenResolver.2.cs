@@ -10,6 +10,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Expressions.Internal
 {
+    using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Reduces a token list step by step: the list is rendered as text, the first regex rule that
     /// matches picks a span, and that span is replaced by one node until no rule applies. The node

@@ -1,11 +1,12 @@
-namespace Cognex.Designer.Core.Internal.Commands
+namespace Cognex.Designer.Core.Functions
 {
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Runtime.Serialization;
 	using Cognex.Designer.Core.Bindings;
-	using Cognex.Designer.Core.Functions;
+	using Cognex.Designer.Core.Internal;
+	using Cognex.Designer.Core.Internal.Commands;
 	using Cognex.Designer.Core.Functions.Internal;
 	using Cognex.Designer.Core.ObjectModel;
 	using Cognex.Diagnostics.Logging;

@@ -9,6 +9,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Internal.Process
 {
+    using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class SystemTimer
     {
         private readonly SortedList<long, SystemTimerEvent> _events;

@@ -9,6 +9,7 @@ using Cognex.Designer.Core.Tags;
 
 namespace Cognex.Designer.Core.ObjectModel.Internal
 {
+    using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public static partial class ObjectRegister
     {
         /// <summary>

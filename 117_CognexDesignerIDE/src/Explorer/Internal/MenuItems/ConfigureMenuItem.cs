@@ -10,6 +10,7 @@ using Cognex.Designer.Editor.Modes;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+   using Resources = Cognex.Designer.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    /// <summary>
    /// There is one shared instance in the "0Custom" category at order 2.0. Enabled state comes from
    /// the base, so it is Edit mode only.

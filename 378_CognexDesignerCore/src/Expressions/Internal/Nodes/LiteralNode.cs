@@ -9,6 +9,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Expressions.Internal.Nodes
 {
+	using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Represents a constant or literal value, such as a numeric constant,
 	/// string literal, null reference, or boolean.

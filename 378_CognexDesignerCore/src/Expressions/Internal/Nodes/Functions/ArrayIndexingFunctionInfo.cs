@@ -7,6 +7,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
 {
+    using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Describes the array indexing ('[]') function.
     /// </summary>

@@ -3,6 +3,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
 {
+   using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    /// <summary>
    /// Returns the argument at the specified position in the argument list. Where the position is the first argument
    /// </summary>

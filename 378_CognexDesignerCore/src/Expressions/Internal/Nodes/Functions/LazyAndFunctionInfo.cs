@@ -4,6 +4,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
 {
+   using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    /// <summary>
    ///    Encapsulates the information for the lazy AND function.
    /// <para>

@@ -5,6 +5,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
 {
+   using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    /// <summary>
    ///    Returns a generic list from the arguments, returning an empty list if there are no arguments.
    /// </summary>

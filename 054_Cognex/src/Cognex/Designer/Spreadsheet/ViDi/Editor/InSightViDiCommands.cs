@@ -3,6 +3,7 @@ using Cognex.Designer.Spreadsheet.ViDi.Editor.Properties;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.Editor
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// The routed commands only declare identity and text; whatever handles them must register
     /// command bindings on an element along the routing path.

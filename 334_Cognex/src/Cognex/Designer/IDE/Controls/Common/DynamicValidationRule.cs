@@ -4,6 +4,7 @@ using Cognex.Designer.IDE.Controls.Properties;
 
 namespace Cognex.Designer.IDE.Controls.Common
 {
+    using Resources = Cognex.Designer.IDE.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Validation rule for a BindingGroup. The checking logic is supplied through ValidateObject.
     /// </summary>

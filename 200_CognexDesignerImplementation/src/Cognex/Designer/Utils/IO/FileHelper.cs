@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace Cognex.Designer.Utils.IO
+{
+    /// <summary>
+    /// File and folder operations of the designer that report failures as text instead of throwing.
+    /// </summary>
+    public static class FileHelper
+    {
+        /// <summary>
+        /// Creates the folder (and its parents) if missing; null with the reason when that fails.
+        /// </summary>
+        public static DirectoryInfo SafeCreateFolder(string path, out string errorMessage)
+        {
+            errorMessage = null;
+            try
+            {
+                return Directory.CreateDirectory(path);
+            }
+            catch (Exception ex)
+            {
+                errorMessage = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the file, or the folder with its contents, clearing read-only flags; retries up to
+        /// numberOfAttempts times (a short pause between). True when the path is gone afterwards.
+        /// </summary>
+        public static bool TryForceDelete(string path, out string error, int numberOfAttempts = 3)
+        {
+            error = null;
+            for (int attempt = 1; attempt <= Math.Max(1, numberOfAttempts); attempt++)
+            {
+                try
+                {
+                    if (Directory.Exists(path))
+                    {
+                        foreach (var file in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                            File.SetAttributes(file, FileAttributes.Normal);
+                        Directory.Delete(path, true);
+                    }
+                    else if (File.Exists(path))
+                    {
+                        File.SetAttributes(path, FileAttributes.Normal);
+                        File.Delete(path);
+                    }
+                    error = null;
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                    if (attempt < numberOfAttempts)
+                        Thread.Sleep(100);
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The files of the folder whose names end with the extension (".dll" and "*.dll" both work).
+        /// </summary>
+        public static FileInfo[] GetFilesByExtension(DirectoryInfo directory, string extension, SearchOption searchOption)
+        {
+            if (directory == null || !directory.Exists)
+                return new FileInfo[0];
+            var suffix = extension.TrimStart('*');
+            return directory.GetFiles("*" + suffix, searchOption)
+                .Where(f => f.Name.EndsWith(suffix, StringComparison.OrdinalIgnoreCase))
+                .ToArray();
+        }
+
+        public static FileInfo[] GetFilesByExtension(string directory, string extension, SearchOption searchOption)
+        {
+            return GetFilesByExtension(new DirectoryInfo(directory), extension, searchOption);
+        }
+    }
+}
