@@ -17,6 +17,9 @@ namespace Cognex.Explorer
 		CanRename = 4,
 		CanDelete = 8,
 		Directory = 16,
-		Browsable = 32
+		Browsable = 32,
+		Read = 64,
+		Write = 128,
+		Deletable = CanDelete
 	}
 }

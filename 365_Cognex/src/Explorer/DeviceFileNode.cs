@@ -269,12 +269,12 @@ namespace Cognex.Explorer
 
 		public bool IsFile
 		{
-			get {return (( mFile.Attributes & SolmetorDeviceFileAttribute.Directory) == 0);}
+			get {return (( mFile.Attributes & SolmetorDeviceFileAttributes.Directory) == 0);}
 		}
 
 		public bool IsDirectory
 		{
-            get { return ((mFile.Attributes & SolmetorDeviceFileAttribute.Directory) == SolmetorDeviceFileAttribute.Directory); }
+            get { return ((mFile.Attributes & SolmetorDeviceFileAttributes.Directory) == SolmetorDeviceFileAttributes.Directory); }
 		}
 
 		public bool IsShortcut
@@ -298,11 +298,11 @@ namespace Cognex.Explorer
 		}
 		public bool CanBeDeleted
 		{
-            get { return ((mFile.Attributes & SolmetorDeviceFileAttribute.CanDelete) != 0); }
+            get { return ((mFile.Attributes & SolmetorDeviceFileAttributes.CanDelete) != 0); }
 		}
 		public bool CanBeRenamed
 		{
-            get { return ((mFile.Attributes & SolmetorDeviceFileAttribute.CanRename) != 0); }
+            get { return ((mFile.Attributes & SolmetorDeviceFileAttributes.CanRename) != 0); }
 		}
         public bool CanPaste(IDataObject data)
         {

@@ -16,7 +16,7 @@ namespace Cognex.Explorer
 	/// Provides image lists for toolbars, tree views and list views.
 	/// </summary>
 	[ProvideProperty("ImageSource",typeof(Control))]
-	public class ExplorerImageList: Component, IExtenderProvider
+	public partial class ExplorerImageList: Component, IExtenderProvider
 	{
 		#region Private Members
 
