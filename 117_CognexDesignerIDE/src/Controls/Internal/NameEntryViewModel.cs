@@ -18,6 +18,15 @@ namespace Cognex.Designer.IDE.Controls.Internal
         private string _shortName;
 
         /// <summary>
+        /// Creates an instance of the <see cref="NameEntryViewModel"/> class without a name; the
+        /// editor sets one (or a model) later.
+        /// </summary>
+        public NameEntryViewModel()
+        {
+            _register = Locator.Current.GetInstance<IRegister>();
+        }
+
+        /// <summary>
         /// Creates an instance of the <see cref="NameEntryViewModel"/> class.
         /// </summary>
         public NameEntryViewModel(string shortName, string parentPath)

@@ -33,6 +33,9 @@ namespace Cognex.Designer.UI.Utils
 
         public bool HasErrors => this.errors.Count > 0;
 
+        /// <summary>True while a property of the view model is invalid (the settings views' Apply waits for false).</summary>
+        public bool HasError => this.HasErrors;
+
         public IEnumerable GetErrors(string propertyName)
         {
             if (propertyName != null && this.errors.TryGetValue(propertyName, out var message))

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+
+namespace Cognex.Designer.UI.Utils
+{
+    /// <summary>
+    /// Checks of the names and versions the user types in the settings views.
+    /// </summary>
+    public static class ValidationHelper
+    {
+        /// <summary>
+        /// True when the name can be used as a file name: not empty, no characters a file name
+        /// cannot hold, not ending in a dot or a space.
+        /// </summary>
+        public static bool ValidateFilename(string name, out string errorMessage)
+        {
+            errorMessage = null;
+            if (string.IsNullOrWhiteSpace(name))
+            {
+                errorMessage = "The name must not be empty.";
+                return false;
+            }
+
+            var invalid = name.Where(c => Path.GetInvalidFileNameChars().Contains(c)).Distinct().ToArray();
+            if (invalid.Length > 0)
+            {
+                errorMessage = "The name must not contain the characters " + string.Join(" ", invalid.Select(c => char.IsControl(c) ? "\\x" + ((int)c).ToString("X2") : c.ToString())) + ".";
+                return false;
+            }
+
+            if (name.EndsWith(".", StringComparison.Ordinal) || name.EndsWith(" ", StringComparison.Ordinal))
+            {
+                errorMessage = "The name must not end with a dot or a space.";
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// True when the text is a version of two to four numbers separated by dots (1.0,
+        /// 1.2.3.4), or empty where that is allowed; otherwise the reason is written to
+        /// <paramref name="errorMessage"/>.
+        /// </summary>
+        public static bool ValidateFileVersion(string version, ref string errorMessage, bool allowEmpty)
+        {
+            if (string.IsNullOrWhiteSpace(version))
+            {
+                if (allowEmpty)
+                {
+                    return true;
+                }
+
+                errorMessage = "The version must not be empty.";
+                return false;
+            }
+
+            var parts = version.Split('.');
+            if (parts.Length < 2 || parts.Length > 4 || parts.Any(p => p.Length == 0 || !p.All(char.IsDigit) || !int.TryParse(p, out _)))
+            {
+                errorMessage = "The version must be two to four numbers separated by dots, for example 1.0 or 1.2.3.4.";
+                return false;
+            }
+
+            return true;
+        }
+    }
+}
