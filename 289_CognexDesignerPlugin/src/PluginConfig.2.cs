@@ -12,6 +12,7 @@ using Cognex.Diagnostics;
 
 namespace Cognex.Designer.Plugin
 {
+    using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     ///  Holds all configuration properties that can be stored in the PluginDeclaration.xml file.
     /// </summary>

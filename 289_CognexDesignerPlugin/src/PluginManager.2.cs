@@ -18,6 +18,7 @@ using System.Reflection;
 
 namespace Cognex.Designer.Plugin
 {
+   using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    /// <summary>
    /// Class for managing the detection/loading of plugins.
    /// </summary>

@@ -55,5 +55,104 @@ namespace Cognex.Designer.Implementation.Properties {
                 return ResourceManager.GetString("UnableToResolve0sPath", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  -&gt; .
+        /// </summary>
+        public static string CircularReferenceDelimiter {
+            get {
+                return ResourceManager.GetString("CircularReferenceDelimiter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circular references are not supported: .
+        /// </summary>
+        public static string CircularReferencesAreNotSupported {
+            get {
+                return ResourceManager.GetString("CircularReferencesAreNotSupported", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not find a tag with the nonexistent path .
+        /// </summary>
+        public static string CouldNotFindTagWithNonexistentPath {
+            get {
+                return ResourceManager.GetString("CouldNotFindTagWithNonexistentPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Infinite recursion in expression tags: .
+        /// </summary>
+        public static string InfiniteRecursionInExpressionTags {
+            get {
+                return ResourceManager.GetString("InfiniteRecursionInExpressionTags", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  is not available as a proper tag..
+        /// </summary>
+        public static string IsNotAvailableProperlyTag {
+            get {
+                return ResourceManager.GetString("IsNotAvailableProperlyTag", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  is not a tag..
+        /// </summary>
+        public static string IsNotTag {
+            get {
+                return ResourceManager.GetString("IsNotTag", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SystemInfo.
+        /// </summary>
+        public static string RS_SERVICE_NAME {
+            get {
+                return ResourceManager.GetString("RS_SERVICE_NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  / .
+        /// </summary>
+        public static string SlashWithSpaces {
+            get {
+                return ResourceManager.GetString("SlashWithSpaces", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The tag {0} does not exist or is invalid..
+        /// </summary>
+        public static string TagDoesNotExistOrInvalid {
+            get {
+                return ResourceManager.GetString("TagDoesNotExistOrInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to tag.
+        /// </summary>
+        public static string TagShouldNotBeNull {
+            get {
+                return ResourceManager.GetString("TagShouldNotBeNull", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} does not exist in the register..
+        /// </summary>
+        public static string XRegisterDoesNotExist {
+            get {
+                return ResourceManager.GetString("XRegisterDoesNotExist", resourceCulture);
+            }
+        }
     }
 }

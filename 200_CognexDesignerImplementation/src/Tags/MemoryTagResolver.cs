@@ -12,6 +12,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Implementation.Tags
 {
+    using Resources = Cognex.Designer.Implementation.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Export(typeof(IMemoryTagResolver))]
     [Shared]
     internal class MemoryTagResolver : IMemoryTagResolver

@@ -6,6 +6,7 @@ using Cognex.Designer.Plugin.Properties;
 
 namespace Cognex.Designer.Plugin.Checks
 {
+  using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// Enables plugins to perform a check on the currently running version of Cognex Designer to see if it is compatible with a plugin.
   /// </summary>

@@ -9,6 +9,7 @@ using Cognex.Designer.Plugin.Properties;
 
 namespace Cognex.Designer.Plugin.Checks
 {
+	using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Passes when an executable in the plugin folder exits with code zero.
 	/// </summary>

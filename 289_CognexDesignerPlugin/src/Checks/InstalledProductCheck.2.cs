@@ -8,6 +8,7 @@ using Cognex.Designer.Plugin.Properties;
 
 namespace Cognex.Designer.Plugin.Checks
 {
+	using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	public class InstalledProductCheck : IPluginCompatibilityCheck
 	{
 		private static readonly ILogger Log = LogManager.GetLogger(typeof(InstalledProductCheck));

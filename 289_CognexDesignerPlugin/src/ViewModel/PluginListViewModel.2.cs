@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Plugin.ViewModel
 {
+    using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using Cognex.Designer.Plugin.Properties;
     using Cognex.Designer.UI.Utils;
     using System;
