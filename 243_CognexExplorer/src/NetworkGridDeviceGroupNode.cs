@@ -2,6 +2,7 @@
 
 namespace Cognex.Explorer {
 	using System;
+	using System.Diagnostics.Contracts;
 	using System.Diagnostics.CodeAnalysis;
 
 	public class NetworkGridDeviceGroupNode : NetworkGridNode {

@@ -2,6 +2,7 @@
 
 namespace Cognex.Explorer {
 	using System;
+	using System.Diagnostics.Contracts;
 	using System.Diagnostics.CodeAnalysis;
 	using System.Linq;
 	using Cognex.InSight.Controls.UI;

@@ -2,6 +2,7 @@
 
 namespace Cognex.Explorer {
 	using System;
+	using System.Diagnostics.Contracts;
 	using System.Collections;
 	using System.Collections.Generic;
 	using System.ComponentModel;

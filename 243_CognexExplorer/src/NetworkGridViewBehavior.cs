@@ -1,5 +1,6 @@
 namespace Cognex.Explorer {
 	using System;
+	using System.Diagnostics.Contracts;
 	using System.Windows.Forms;
 	using Cognex.InSight;
 	using Telerik.WinControls.UI;

@@ -1,5 +1,6 @@
 namespace Cognex.Explorer {
 	using System;
+	using System.Diagnostics.Contracts;
 	using Telerik.WinControls.UI;
 
 	internal class RenameGroupMenuItem : ThemedRadMenuItem {

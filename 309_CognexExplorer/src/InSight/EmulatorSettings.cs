@@ -194,7 +194,7 @@ namespace Cognex.Explorer.InSight
         {
             // Only the first selection must have a camera other than NONE; later entries are not
             // checked.
-            get { return CameraSelections != null && CameraSelections.Count > 0 && CameraSelections[0].Camera != EmulatorVisionControllerCameraType.NONE; }
+            get { return CameraSelections != null && CameraSelections.Count > 0 && CameraSelections[0].Camera != EmulatorVisionControllerCameraType.NoSelection; }
         }
 
         public override string GetEmulatorArguments()

@@ -55,10 +55,10 @@ namespace Cognex.Explorer.InSight
         if (!noMoreCameras)
         {
           noMoreCameras = Settings.CameraSelections[i].Camera !=
-              EmulatorVisionControllerCameraType.None;
+              EmulatorVisionControllerCameraType.NoSelection;
         }
         else if (Settings.CameraSelections[i].Camera ==
-          EmulatorVisionControllerCameraType.None)
+          EmulatorVisionControllerCameraType.NoSelection)
 
         {
           ValidationErrors.Add(i, InSightPlugin.VCCameraMustBeSelectedWarning);
@@ -77,7 +77,7 @@ namespace Cognex.Explorer.InSight
     {
       for (var i = Settings.CameraSelections.Count - 1;
         Settings.CameraSelections[i].Camera ==
-          EmulatorVisionControllerCameraType.None; i--)
+          EmulatorVisionControllerCameraType.NoSelection; i--)
       {
         Settings.CameraSelections.RemoveAt(i);
       }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cognex.Common;
 using Cognex.InSight;
 using Cognex.InSight.Controls.UI;
+using ErrorProvider = Cognex.InSight.Controls.UI.ErrorProvider;
 using Cognex.InSight.Explorer.Resources;
 using Telerik.WinControls.UI;
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.UI;
+using ErrorProvider = Cognex.InSight.Controls.UI.ErrorProvider;
 using Cognex.Explorer.InSight;
 using Cognex.Explorer.InSight.Internal;
 

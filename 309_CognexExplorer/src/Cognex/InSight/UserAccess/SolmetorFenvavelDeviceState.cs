@@ -13,6 +13,7 @@ namespace Cognex.InSight.UserAccess
         /// Indicates whether camera has been registered with the FENVAVEL
         /// </summary>
         public bool ConfiguredForFenvavel { get; set; }
+        public bool ConfiguredForSecure { get; set; }
         /// <summary>
         /// The name of the device by the FENVAVEL
         /// </summary>
