@@ -27,7 +27,6 @@ using Cognex.InSight.Resources;
 using Cognex.InSight.Controls;
 #if !TELVAREN_WINDOWFORMS_DISABLED
 #endif
-using Cognex.InSight.Services;
 using Cognex.InSight.Net;
 using Cognex.InSight.Spreadsheet;
 
@@ -72,7 +71,7 @@ namespace Cognex.InSight.Internal
                 CheckBusy();
                 try
                 {
-                    SendCopy(new SolmetorCellRange(location, new Size(1, 1)), Cognex.InSight.SaveType.CLEAR);
+                    SendCopy(new SolmetorCellRange(location, new Size(1, 1)), SaveType.CLEAR);
                 }
                 catch (SolmetorException)
                 {
