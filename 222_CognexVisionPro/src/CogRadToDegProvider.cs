@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
-using Cognex.VisionPro.Implementation.Internal.CogPropertyToControlLiaison;
+using static Cognex.VisionPro.Implementation.Internal.CogPropertyToControlLiaison;
 
 namespace Cognex.VisionPro
 {

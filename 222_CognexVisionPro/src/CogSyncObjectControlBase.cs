@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
-using Cognex.VisionPro.Implementation.Internal.CogToolTerminals;
+using static Cognex.VisionPro.Implementation.Internal.CogToolTerminals;
 
 namespace Cognex.VisionPro
 {

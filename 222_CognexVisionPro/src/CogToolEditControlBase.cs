@@ -9,7 +9,7 @@ namespace Cognex.VisionPro {
   using System.Windows.Forms;
   using Cognex.VisionPro.Implementation;
   using Cognex.VisionPro.Implementation.Internal;
-  using Cognex.VisionPro.Implementation.Internal.CogToolTerminals;
+  using static Cognex.VisionPro.Implementation.Internal.CogToolTerminals;
   using Cognex.VisionPro.Implementation.Resources;
   using System.Runtime.Serialization.Formatters.Binary;
   using System.Resources;

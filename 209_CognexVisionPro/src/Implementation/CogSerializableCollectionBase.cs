@@ -65,7 +65,7 @@ namespace Cognex.VisionPro.Implementation
         /// <summary>
         /// The items themselves; changes made here raise no events.
         /// </summary>
-        protected ArrayList InnerList
+        protected virtual IList InnerList
         {
             get { return mInnerList; }
         }
@@ -80,23 +80,23 @@ namespace Cognex.VisionPro.Implementation
 
         public int Count
         {
-            get { return mInnerList.Count; }
+            get { return InnerList.Count; }
         }
 
         public void Clear()
         {
             OnClearing();
-            mInnerList.Clear();
+            InnerList.Clear();
             OnCleared();
         }
 
         public void RemoveAt(int index)
         {
-            if (index < 0 || index >= mInnerList.Count)
+            if (index < 0 || index >= InnerList.Count)
                 throw new ArgumentOutOfRangeException("index");
-            object value = mInnerList[index];
+            object value = InnerList[index];
             OnRemovingItem(index, value);
-            mInnerList.RemoveAt(index);
+            InnerList.RemoveAt(index);
             OnRemovedItem(index, value);
         }
 
@@ -105,16 +105,16 @@ namespace Cognex.VisionPro.Implementation
         /// </summary>
         public void Move(int fromIndex, int toIndex)
         {
-            if (fromIndex < 0 || fromIndex >= mInnerList.Count)
+            if (fromIndex < 0 || fromIndex >= InnerList.Count)
                 throw new ArgumentOutOfRangeException("fromIndex");
-            if (toIndex < 0 || toIndex >= mInnerList.Count)
+            if (toIndex < 0 || toIndex >= InnerList.Count)
                 throw new ArgumentOutOfRangeException("toIndex");
             if (fromIndex == toIndex)
                 return;
             OnMovingItem(fromIndex, toIndex);
-            object value = mInnerList[fromIndex];
-            mInnerList.RemoveAt(fromIndex);
-            mInnerList.Insert(toIndex, value);
+            object value = InnerList[fromIndex];
+            InnerList.RemoveAt(fromIndex);
+            InnerList.Insert(toIndex, value);
             OnMovedItem(fromIndex, toIndex);
         }
 
@@ -124,7 +124,7 @@ namespace Cognex.VisionPro.Implementation
         protected virtual object Clone()
         {
             CogSerializableCollectionBase copy = (CogSerializableCollectionBase)Activator.CreateInstance(GetType(), true);
-            copy.mInnerList.AddRange(mInnerList);
+            foreach (object item in InnerList) copy.InnerList.Add(item);
             return copy;
         }
 
@@ -201,25 +201,25 @@ namespace Cognex.VisionPro.Implementation
         #region IList
         int IList.Add(object value)
         {
-            int index = mInnerList.Count;
+            int index = InnerList.Count;
             OnInsertingItem(index, value);
-            mInnerList.Insert(index, value);
+            InnerList.Insert(index, value);
             OnInsertedItem(index, value);
             return index;
         }
 
         void IList.Insert(int index, object value)
         {
-            if (index < 0 || index > mInnerList.Count)
+            if (index < 0 || index > InnerList.Count)
                 throw new ArgumentOutOfRangeException("index");
             OnInsertingItem(index, value);
-            mInnerList.Insert(index, value);
+            InnerList.Insert(index, value);
             OnInsertedItem(index, value);
         }
 
         void IList.Remove(object value)
         {
-            int index = mInnerList.IndexOf(value);
+            int index = InnerList.IndexOf(value);
             if (index < 0)
                 throw new ArgumentException("The item is not in the collection.", "value");
             RemoveAt(index);
@@ -227,26 +227,26 @@ namespace Cognex.VisionPro.Implementation
 
         object IList.this[int index]
         {
-            get { return mInnerList[index]; }
+            get { return InnerList[index]; }
             set
             {
-                if (index < 0 || index >= mInnerList.Count)
+                if (index < 0 || index >= InnerList.Count)
                     throw new ArgumentOutOfRangeException("index");
-                object oldValue = mInnerList[index];
+                object oldValue = InnerList[index];
                 OnReplacingItem(index, oldValue, value);
-                mInnerList[index] = value;
+                InnerList[index] = value;
                 OnReplacedItem(index, oldValue, value);
             }
         }
 
         bool IList.Contains(object value)
         {
-            return mInnerList.Contains(value);
+            return InnerList.Contains(value);
         }
 
         int IList.IndexOf(object value)
         {
-            return mInnerList.IndexOf(value);
+            return InnerList.IndexOf(value);
         }
 
         bool IList.IsReadOnly
@@ -261,12 +261,12 @@ namespace Cognex.VisionPro.Implementation
 
         void ICollection.CopyTo(Array array, int index)
         {
-            mInnerList.CopyTo(array, index);
+            InnerList.CopyTo(array, index);
         }
 
         object ICollection.SyncRoot
         {
-            get { return mInnerList.SyncRoot; }
+            get { return InnerList.SyncRoot; }
         }
 
         bool ICollection.IsSynchronized
@@ -276,7 +276,7 @@ namespace Cognex.VisionPro.Implementation
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return mInnerList.GetEnumerator();
+            return InnerList.GetEnumerator();
         }
         #endregion
     }

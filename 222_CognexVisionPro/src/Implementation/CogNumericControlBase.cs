@@ -312,6 +312,15 @@ namespace Cognex.VisionPro.Implementation
         protected abstract string GetDisplayedString();
         protected abstract void SetDisplayedString(string displayedString);
         protected abstract void SetAccessMode(CogAccessModeConstants state);
+
+        /// <summary>
+        /// The gap between the magnitude of value and the next larger double (one unit in the last place).
+        /// </summary>
+        public static double EpsilonOf(double value)
+        {
+            double magnitude = Math.Abs(value);
+            return BitConverter.Int64BitsToDouble(BitConverter.DoubleToInt64Bits(magnitude) + 1) - magnitude;
+        }
         protected abstract void SetValidationParameters(PropertyDescriptor validationParameters);
         protected abstract void ResetToInitialState();
     }

@@ -343,6 +343,18 @@ namespace Cognex.VisionPro.Implementation.Internal
 		public ICogControlValueConverter ControlValueConverter
 		{
 			get { return _controlValueConverter; }
+			set
+			{
+				if (value != _controlValueConverter)
+				{
+					using (new CogChangedEventSuspender(this))
+					{
+						_controlValueConverter = value;
+						RefreshControl();
+						base.OnChanged(SfControlValueConverter);
+					}
+				}
+			}
 		}
 
 		/// <summary>

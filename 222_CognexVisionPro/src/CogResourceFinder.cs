@@ -1,0 +1,7 @@
+/// <summary>
+/// Anchors the ToolboxBitmap resource names ("Cognex.VisionPro.Bitmaps...") of the controls to
+/// this assembly's root namespace.
+/// </summary>
+internal class CogResourceFinder
+{
+}

@@ -1,0 +1,547 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.VisionPro.Implementation;
+using Cognex.VisionPro.Implementation.Resources;
+
+namespace Cognex.VisionPro
+{
+    /// <summary>
+    /// Base of the tool edit controls: a tool bar (run, electric, open, save, save as, reset,
+    /// floating results, tool tips, help), the tab control that the derived control fills, a
+    /// records display showing the tool's current or last-run record, and a status bar with the
+    /// tool's run status and times.
+    /// </summary>
+    [ToolboxItem(false)]
+    public class CogToolEditControlBaseV2 : CogEditControlBaseV2
+    {
+        #region Controls
+
+        protected ToolBar tbrButtons;
+        protected ImageList imlButtons;
+        protected ToolBarButton tbbRun;
+        protected ToolBarButton tbbElectric;
+        protected ToolBarButton tbbLocalDisplay;
+        protected ToolBarButton tbbOpen;
+        protected ToolBarButton tbbSave;
+        protected ToolBarButton tbbSaveAs;
+        protected ToolBarButton tbbReset;
+        protected ToolBarButton tbbFloatingResults;
+        protected ToolBarButton tbbToolTips;
+        protected ToolBarButton tbbHelp;
+        protected TabControl tabControl;
+        protected TabPage tpgSettings;
+        protected CogRecordsDisplay mCogRecordsDisplay;
+        protected Label lblControlState;
+        protected StatusBar sbrStatus;
+        protected StatusBarPanel sbpIcon;
+        protected StatusBarPanel sbpStatusCode;
+        protected StatusBarPanel sbpStatusMessage;
+        protected StatusBarPanel sbpProcessingTime;
+        protected StatusBarPanel sbpTotalTime;
+
+        #endregion
+
+        private readonly bool mHasFloatingResults;
+        private Form mFloatingResultsForm;
+        private string mFilename = "";
+        private Type mFormatterType = typeof(BinaryFormatter);
+        private ICogTool mTool;
+
+        /// <summary>
+        /// Raised when a shape in the records display is clicked.
+        /// </summary>
+        public event CogShapeEventHandler ShapeClick;
+
+        public event EventHandler FilenameChanged;
+
+        public CogToolEditControlBaseV2() : this(false)
+        {
+        }
+
+        public CogToolEditControlBaseV2(bool hasFloatingResults) : base(false, false)
+        {
+            mHasFloatingResults = hasFloatingResults;
+            InitializeComponent();
+            ElectricDelegate = new MethodInvoker(ElectricRunMethod);
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            imlButtons = new ImageList();
+            tbrButtons = new ToolBar();
+            tbbRun = new ToolBarButton();
+            tbbElectric = new ToolBarButton();
+            tbbLocalDisplay = new ToolBarButton();
+            tbbOpen = new ToolBarButton();
+            tbbSave = new ToolBarButton();
+            tbbSaveAs = new ToolBarButton();
+            tbbReset = new ToolBarButton();
+            tbbFloatingResults = new ToolBarButton();
+            tbbToolTips = new ToolBarButton();
+            tbbHelp = new ToolBarButton();
+            tabControl = new TabControl();
+            tpgSettings = new TabPage();
+            mCogRecordsDisplay = new CogRecordsDisplay();
+            lblControlState = new Label();
+            sbrStatus = new StatusBar();
+            sbpIcon = new StatusBarPanel();
+            sbpStatusCode = new StatusBarPanel();
+            sbpStatusMessage = new StatusBarPanel();
+            sbpProcessingTime = new StatusBarPanel();
+            sbpTotalTime = new StatusBarPanel();
+
+            tbbElectric.Style = ToolBarButtonStyle.ToggleButton;
+            tbbLocalDisplay.Style = ToolBarButtonStyle.ToggleButton;
+            tbbLocalDisplay.Pushed = true;
+            tbbFloatingResults.Style = ToolBarButtonStyle.ToggleButton;
+            tbbFloatingResults.Visible = mHasFloatingResults;
+            tbbToolTips.Style = ToolBarButtonStyle.ToggleButton;
+            tbbToolTips.Pushed = true;
+            tbbRun.ToolTipText = "Run";
+            tbbElectric.ToolTipText = "Electric";
+            tbbLocalDisplay.ToolTipText = "Display";
+            tbbOpen.ToolTipText = "Open";
+            tbbSave.ToolTipText = "Save";
+            tbbSaveAs.ToolTipText = "Save As";
+            tbbReset.ToolTipText = "Reset";
+            tbbFloatingResults.ToolTipText = "Floating Results";
+            tbbToolTips.ToolTipText = "Tool Tips";
+            tbbHelp.ToolTipText = "Help";
+            tbrButtons.Appearance = ToolBarAppearance.Flat;
+            tbrButtons.ImageList = imlButtons;
+            tbrButtons.ShowToolTips = true;
+            tbrButtons.Dock = DockStyle.Top;
+            tbrButtons.Buttons.AddRange(new ToolBarButton[] { tbbRun, tbbElectric, tbbLocalDisplay, tbbOpen, tbbSave, tbbSaveAs, tbbReset, tbbFloatingResults, tbbToolTips, tbbHelp });
+            tbrButtons.ButtonClick += new ToolBarButtonClickEventHandler(tbrButtons_ButtonClick);
+
+            sbpIcon.AutoSize = StatusBarPanelAutoSize.Contents;
+            sbpStatusMessage.AutoSize = StatusBarPanelAutoSize.Spring;
+            sbrStatus.ShowPanels = true;
+            sbrStatus.Dock = DockStyle.Bottom;
+            sbrStatus.Panels.AddRange(new StatusBarPanel[] { sbpIcon, sbpStatusCode, sbpStatusMessage, sbpProcessingTime, sbpTotalTime });
+
+            lblControlState.Dock = DockStyle.Top;
+            lblControlState.Visible = false;
+
+            tpgSettings.Text = "Settings";
+            tabControl.Controls.Add(tpgSettings);
+            tabControl.Dock = DockStyle.Fill;
+            mCogRecordsDisplay.Dock = DockStyle.Right;
+            mCogRecordsDisplay.Size = new Size(255, 354);
+            mCogRecordsDisplay.ShapeClick += new CogShapeEventHandler(mCogRecordsDisplay_ShapeClick);
+
+            Controls.Add(tabControl);
+            Controls.Add(mCogRecordsDisplay);
+            Controls.Add(lblControlState);
+            Controls.Add(tbrButtons);
+            Controls.Add(sbrStatus);
+            Size = new Size(600, 420);
+            ResumeLayout(false);
+        }
+
+        #region Subject
+
+        protected override void OnSubjectChanging(EventArgs e)
+        {
+            if (mTool != null)
+            {
+                mTool.Ran -= new EventHandler(Tool_Ran);
+                mTool.Running -= new EventHandler(Tool_Running);
+            }
+            base.OnSubjectChanging(e);
+        }
+
+        protected override void InitializeFromSubject()
+        {
+            base.InitializeFromSubject();
+            mTool = GetSubject() as ICogTool;
+            if (mTool != null)
+            {
+                mTool.Ran += new EventHandler(Tool_Ran);
+                mTool.Running += new EventHandler(Tool_Running);
+            }
+            tbbRun.Enabled = mTool != null && !SubjectInUse;
+            UpdateStatusBar();
+            ToolRecordsUpdated(true, true);
+            if (mFloatingResultsForm != null)
+                InitializeFloatingResults();
+        }
+
+        protected override void SubjectInUseChanged()
+        {
+            base.SubjectInUseChanged();
+            tbbRun.Enabled = GetSubject() is ICogTool && !SubjectInUse;
+            tbbOpen.Enabled = tbbReset.Enabled = !SubjectInUse;
+        }
+
+        /// <summary>
+        /// The tool's current record (for the display before a run); null without a tool.
+        /// </summary>
+        protected ICogRecord CurrentRecord
+        {
+            get { return mTool == null ? null : mTool.CreateCurrentRecord(); }
+        }
+
+        /// <summary>
+        /// The record of the tool's last run; null without a tool.
+        /// </summary>
+        protected ICogRecord LastRunRecord
+        {
+            get { return mTool == null ? null : mTool.CreateLastRunRecord(); }
+        }
+
+        /// <summary>
+        /// Called when the tool's current or last-run record changed (after a run, after a new
+        /// subject); shows them in the displays.
+        /// </summary>
+        protected virtual void ToolRecordsUpdated(bool currentRecordUpdated, bool lastRunRecordUpdated)
+        {
+            PushRecordsToDisplays();
+        }
+
+        /// <summary>
+        /// Shows the last-run record, or the current record before the first run, in the records
+        /// display.
+        /// </summary>
+        protected void PushRecordsToDisplays()
+        {
+            if (mTool == null)
+            {
+                mCogRecordsDisplay.Subject = null;
+                return;
+            }
+            ICogRecord record = mTool.RunStatus != null ? LastRunRecord : null;
+            mCogRecordsDisplay.Subject = record ?? CurrentRecord;
+        }
+
+        private void Tool_Running(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(Tool_Running), new object[] { sender, e });
+                return;
+            }
+            sbpStatusMessage.Text = "";
+        }
+
+        private void Tool_Ran(object sender, EventArgs e)
+        {
+            if (IsDisposed || Disposing)
+                return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(Tool_Ran), new object[] { sender, e });
+                return;
+            }
+            UpdateStatusBar();
+            ToolRecordsUpdated(true, true);
+        }
+
+        private void UpdateStatusBar()
+        {
+            ICogRunStatus status = mTool == null ? null : mTool.RunStatus;
+            if (status == null)
+            {
+                sbpStatusCode.Text = sbpStatusMessage.Text = sbpProcessingTime.Text = sbpTotalTime.Text = "";
+                return;
+            }
+            sbpStatusCode.Text = status.Result.ToString();
+            sbpStatusMessage.Text = status.Message ?? "";
+            sbpProcessingTime.Text = status.ProcessingTime.ToString("0.000") + " ms";
+            sbpTotalTime.Text = status.TotalTime.ToString("0.000") + " ms";
+        }
+
+        #endregion
+
+        #region Tool bar
+
+        protected virtual void tbrButtons_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
+            if (e.Button == tbbRun) OnRunClick();
+            else if (e.Button == tbbElectric) OnElectricClick(tbbElectric.Pushed);
+            else if (e.Button == tbbLocalDisplay) mCogRecordsDisplay.Visible = tbbLocalDisplay.Pushed;
+            else if (e.Button == tbbOpen) OnOpenClick();
+            else if (e.Button == tbbSave) OnSaveClick();
+            else if (e.Button == tbbSaveAs) OnSaveAsClick();
+            else if (e.Button == tbbReset) OnResetClick();
+            else if (e.Button == tbbFloatingResults) OnFloatingResultsClick(tbbFloatingResults.Pushed);
+            else if (e.Button == tbbToolTips) OnToolTipsClick(tbbToolTips.Pushed);
+            else if (e.Button == tbbHelp) OnHelpClick();
+        }
+
+        protected virtual void OnRunClick()
+        {
+            if (mTool != null)
+                mTool.Run();
+        }
+
+        protected virtual void OnElectricClick(bool pressed)
+        {
+            ShowElectricIndicators = pressed;
+        }
+
+        /// <summary>
+        /// Runs the tool after an electric control changed a value.
+        /// </summary>
+        protected virtual void ElectricRunMethod()
+        {
+            if (mTool != null && !SubjectInUse)
+                mTool.Run();
+        }
+
+        protected virtual void OnToolTipsClick(bool pressed)
+        {
+            ShowToolTips = pressed;
+        }
+
+        protected virtual void OnHelpClick()
+        {
+            ShowBrowsigatorHelp(GetType().Name, null, null, null);
+        }
+
+        /// <summary>
+        /// Opens the help file (under %VPRO_ROOT%\Doc\culture or \Doc\en) at the topic; tells the
+        /// user when no help file is found.
+        /// </summary>
+        protected void ShowBrowsigatorHelp(string controlName, string key, string helpFileName, string topic)
+        {
+            if (string.IsNullOrEmpty(helpFileName))
+                helpFileName = "VisionPro.NET.chm";
+            string root = Environment.GetEnvironmentVariable("VPRO_ROOT");
+            if (root != null)
+            {
+                foreach (string culture in new string[] { Thread.CurrentThread.CurrentUICulture.Name, "en" })
+                {
+                    string file = Path.Combine(Path.Combine(Path.Combine(root, "Doc"), culture), helpFileName);
+                    if (File.Exists(file))
+                    {
+                        if (string.IsNullOrEmpty(topic))
+                            Help.ShowHelp(this, file, HelpNavigator.KeywordIndex, key ?? controlName);
+                        else
+                            Help.ShowHelp(this, file, HelpNavigator.Topic, topic);
+                        return;
+                    }
+                }
+            }
+            MessageBox.Show(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkShowHlpGiveUp"),
+                CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkShowHlpUnableDsp"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        #endregion
+
+        #region Files
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string Filename
+        {
+            get { return mFilename; }
+        }
+
+        private void SetFilename(string value)
+        {
+            if (value != mFilename)
+            {
+                mFilename = value;
+                if (FilenameChanged != null)
+                    FilenameChanged(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Reads a subject from the file (written with the binary formatter).
+        /// </summary>
+        protected virtual object OnLoadSubject(string filename)
+        {
+            using (FileStream stream = File.OpenRead(filename))
+                return new BinaryFormatter().Deserialize(stream);
+        }
+
+        /// <summary>
+        /// Writes the subject to the file with the given formatter.
+        /// </summary>
+        protected virtual void OnSaveSubject(object subject, string path, Type formatterType, CogSerializationOptionsConstants serializationOptions)
+        {
+            IFormatter formatter = (IFormatter)Activator.CreateInstance(formatterType ?? typeof(BinaryFormatter));
+            using (FileStream stream = File.Create(path))
+                formatter.Serialize(stream, subject);
+        }
+
+        /// <summary>
+        /// A new subject of the type for a reset.
+        /// </summary>
+        protected virtual object OnResetSubject(Type subjectType)
+        {
+            return Activator.CreateInstance(subjectType);
+        }
+
+        private void OnOpenClick()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "VisionPro files (*.vpp)|*.vpp|All files (*.*)|*.*";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                object subject;
+                try
+                {
+                    subject = OnLoadSubject(dialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkInvalidFile"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                SetSubject(subject, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants.Persistence);
+                SetFilename(dialog.FileName);
+            }
+        }
+
+        private void OnSaveClick()
+        {
+            if (mFilename.Length == 0)
+            {
+                OnSaveAsClick();
+                return;
+            }
+            Save(mFilename);
+        }
+
+        private void OnSaveAsClick()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "VisionPro files (*.vpp)|*.vpp|All files (*.*)|*.*";
+                if (dialog.ShowDialog(this) == DialogResult.OK && Save(dialog.FileName))
+                    SetFilename(dialog.FileName);
+            }
+        }
+
+        private bool Save(string path)
+        {
+            try
+            {
+                OnSaveSubject(GetSubject(), path, mFormatterType, CogSerializationOptionsConstants.All);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkSaveError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+        }
+
+        private void OnResetClick()
+        {
+            object subject = GetSubject();
+            if (subject == null)
+                return;
+            SetSubject(OnResetSubject(subject.GetType()), CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants.Reset);
+            SetFilename("");
+        }
+
+        #endregion
+
+        #region Floating results
+
+        /// <summary>
+        /// The control shown in the floating results window; null when the tool has none.
+        /// </summary>
+        protected virtual Control CreateFloatingResultsControl()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the floating results control its subject.
+        /// </summary>
+        protected virtual void InitializeFloatingResults()
+        {
+        }
+
+        protected virtual void OnFloatingResultsOpened(Control resultsControl)
+        {
+        }
+
+        protected virtual void OnFloatingResultsClosed(Control resultsControl)
+        {
+        }
+
+        /// <summary>
+        /// The control in the floating results window; null while the window is closed.
+        /// </summary>
+        protected Control FloatingResultsControl
+        {
+            get { return mFloatingResultsForm == null || mFloatingResultsForm.Controls.Count == 0 ? null : mFloatingResultsForm.Controls[0]; }
+        }
+
+        private void OnFloatingResultsClick(bool pressed)
+        {
+            if (pressed && mFloatingResultsForm == null)
+            {
+                Control results = CreateFloatingResultsControl();
+                if (results == null)
+                {
+                    tbbFloatingResults.Pushed = false;
+                    return;
+                }
+                mFloatingResultsForm = new Form();
+                mFloatingResultsForm.Text = tbbFloatingResults.ToolTipText;
+                mFloatingResultsForm.Size = new Size(400, 300);
+                results.Dock = DockStyle.Fill;
+                mFloatingResultsForm.Controls.Add(results);
+                mFloatingResultsForm.FormClosed += delegate
+                {
+                    Control closed = results;
+                    mFloatingResultsForm = null;
+                    tbbFloatingResults.Pushed = false;
+                    OnFloatingResultsClosed(closed);
+                };
+                OnFloatingResultsOpened(results);
+                InitializeFloatingResults();
+                mFloatingResultsForm.Show(this);
+            }
+            else if (!pressed && mFloatingResultsForm != null)
+            {
+                mFloatingResultsForm.Close();
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Raises ShapeClick for a click on a shape of the records display.
+        /// </summary>
+        protected virtual void OnShapeClick(object sender, CogShapeEventArgs e)
+        {
+            if (ShapeClick != null)
+                ShapeClick(this, e);
+        }
+
+        private void mCogRecordsDisplay_ShapeClick(object sender, CogShapeEventArgs e)
+        {
+            OnShapeClick(sender, e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (mTool != null)
+                {
+                    mTool.Ran -= new EventHandler(Tool_Ran);
+                    mTool.Running -= new EventHandler(Tool_Running);
+                }
+                if (mFloatingResultsForm != null)
+                    mFloatingResultsForm.Close();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
