@@ -37,6 +37,56 @@ namespace Telerik.WinControls.UI
     {
         public RadCommandBarLinesElementCollection Rows { get; } = new RadCommandBarLinesElementCollection();
         public Orientation Orientation { get; set; }
+
+        /// <summary>Writes the layout: each row's strips (name, shown or not) and each strip's items (name, place, shown or not).</summary>
+        public void SaveLayout(System.Xml.XmlWriter writer)
+        {
+            new System.Xml.Linq.XElement("RadCommandBarElement",
+                System.Linq.Enumerable.Select(Rows, row => new System.Xml.Linq.XElement("CommandBarRowElement",
+                    System.Linq.Enumerable.Select(row.Strips, strip => new System.Xml.Linq.XElement("CommandBarStripElement",
+                        new System.Xml.Linq.XAttribute("Name", strip.Name ?? ""),
+                        new System.Xml.Linq.XAttribute("VisibleInCommandBar", strip.VisibleInCommandBar),
+                        System.Linq.Enumerable.Select(strip.Items, (item, i) => new System.Xml.Linq.XElement("RadCommandBarBaseItem",
+                            new System.Xml.Linq.XAttribute("Name", item.Name ?? ""),
+                            new System.Xml.Linq.XAttribute("Index", i),
+                            new System.Xml.Linq.XAttribute("VisibleInStrip", item.VisibleInStrip)))))))).WriteTo(writer);
+        }
+
+        /// <summary>
+        /// Puts the strips named in the layout into the rows written there, in that order, and orders and shows
+        /// their items as written; strips and items the layout does not name stay where they are.
+        /// </summary>
+        public void LoadLayout(System.Xml.XmlReader reader)
+        {
+            var root = System.Xml.Linq.XElement.Load(reader);
+            var strips = new System.Collections.Generic.List<CommandBarStripElement>();
+            foreach (var row in Rows) strips.AddRange(row.Strips);
+            int r = 0;
+            foreach (var rowXml in root.Elements("CommandBarRowElement"))
+            {
+                while (Rows.Count <= r) Rows.Add(new CommandBarRowElement());
+                int s = 0;
+                foreach (var stripXml in rowXml.Elements("CommandBarStripElement"))
+                {
+                    var strip = strips.Find(x => x.Name == (string)stripXml.Attribute("Name"));
+                    if (strip == null) continue;
+                    foreach (var row in Rows) if (row.Strips.Contains(strip)) { row.Strips.Remove(strip); break; }
+                    Rows[r].Strips.Insert(Math.Min(s++, Rows[r].Strips.Count), strip);
+                    strip.VisibleInCommandBar = (bool?)stripXml.Attribute("VisibleInCommandBar") ?? true;
+                    int i = 0;
+                    foreach (var itemXml in stripXml.Elements("RadCommandBarBaseItem"))
+                    {
+                        RadCommandBarBaseItem item = null;
+                        foreach (var x in strip.Items) if (x.Name == (string)itemXml.Attribute("Name")) { item = x; break; }
+                        if (item == null) continue;
+                        strip.Items.Remove(item);
+                        strip.Items.Insert(Math.Min(i++, strip.Items.Count), item);
+                        item.VisibleInStrip = (bool?)itemXml.Attribute("VisibleInStrip") ?? true;
+                    }
+                }
+                r++;
+            }
+        }
     }
 
     /// <summary>A row of strips: a FlowLayoutPanel.</summary>

@@ -294,11 +294,30 @@ namespace Telerik.WinControls.UI
         }
         public RadScrollablePanelContainer PanelContainer { get; }
         public RadScrollablePanelElement PanelElement { get; }
-        public VScrollProperties VerticalScrollbar => PanelContainer.VerticalScroll;
+        public RadScrollablePanelScrollBar VerticalScrollbar => verticalScrollbar ?? (verticalScrollbar = new RadScrollablePanelScrollBar(PanelContainer));
+        RadScrollablePanelScrollBar verticalScrollbar;
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
         public RadElement GetChildAt(int index) => index == 0 ? PanelElement : null;
+    }
+
+    /// <summary>The vertical scroll bar of a scrollable panel: the scroll of its container, stepped as the suite's bars step.</summary>
+    public class RadScrollablePanelScrollBar
+    {
+        readonly ScrollableControl container;
+        internal RadScrollablePanelScrollBar(ScrollableControl container) { this.container = container; }
+        public int Width => SystemInformation.VerticalScrollBarWidth;
+        public bool Visible => container.VerticalScroll.Visible;
+        public int Value { get => container.VerticalScroll.Value; set => container.VerticalScroll.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+        public int Minimum => container.VerticalScroll.Minimum;
+        public int Maximum => container.VerticalScroll.Maximum;
+        public int SmallChange => container.VerticalScroll.SmallChange;
+        public int LargeChange => container.VerticalScroll.LargeChange;
+        public void PerformSmallIncrement(int count) => Value += SmallChange * count;
+        public void PerformSmallDecrement(int count) => Value -= SmallChange * count;
+        public void PerformLargeIncrement(int count) => Value += LargeChange * count;
+        public void PerformLargeDecrement(int count) => Value -= LargeChange * count;
     }
 
     /// <summary>The scrolling part of a scrollable panel; ScrollToRequest may cancel the scroll that focusing a child asks for.</summary>

@@ -45,7 +45,14 @@ namespace Telerik.WinControls.UI
         public bool ReadOnly { get => owner.ReadOnly; set => owner.ReadOnly = value; }
         public bool EnableMouseWheel { get; set; } = true;
         public new bool ContainsFocus => owner.ContainsFocus;
-        public new bool ContainsMouse => owner.IsHandleCreated && owner.ClientRectangle.Contains(owner.PointToClient(Cursor.Position));
+        /// <summary>Whether the mouse is over the editor; setting false drops the hover look (the editor is drawn again).</summary>
+        public new bool ContainsMouse
+        {
+            get => owner.IsHandleCreated && owner.ClientRectangle.Contains(owner.PointToClient(Cursor.Position));
+            set { if (!value) owner.Invalidate(); }
+        }
+        /// <summary>Takes the typed text as the value (or puts the value back when the text is no number).</summary>
+        public void Validate() => owner.CommitEditText();
         public RoundRectShape Shape { get; set; }
     }
 
@@ -54,6 +61,7 @@ namespace Telerik.WinControls.UI
         public event ValueChangingEventHandler ValueChanging;
         RadSpinElement spinElement;
         public RadSpinElement SpinElement => spinElement ?? (spinElement = new RadSpinElement(this));
+        internal void CommitEditText() => ValidateEditText();
         public bool ShowBorder { get => BorderStyle != BorderStyle.None; set => BorderStyle = value ? BorderStyle.Fixed3D : BorderStyle.None; }
         public HorizontalAlignment TextAlignment { get => TextAlign; set => TextAlign = value; }
         public void BeginInit() => ((ISupportInitialize)this).BeginInit();

@@ -245,17 +245,26 @@ namespace Telerik.WinControls.UI.Docking
         void Committed() { TransactionCommitted?.Invoke(this, EventArgs.Empty); TransactionBlockEnded?.Invoke(this, EventArgs.Empty); }
 
         /// <summary>Writes each window's name, kind and dock state.</summary>
-        public void SaveToXml(string fileName)
+        public void SaveToXml(string fileName) => LayoutXml().Save(fileName);
+
+        /// <summary>Writes the same layout to a text writer.</summary>
+        public void SaveToXml(System.IO.TextWriter writer) => LayoutXml().Save(writer);
+
+        System.Xml.Linq.XElement LayoutXml()
         {
-            new System.Xml.Linq.XElement("RadDock", Windows.Select(w => new System.Xml.Linq.XElement(w.GetType().FullName,
+            return new System.Xml.Linq.XElement("RadDock", Windows.Select(w => new System.Xml.Linq.XElement(w.GetType().FullName,
                 new System.Xml.Linq.XAttribute("Name", w.Name ?? ""), new System.Xml.Linq.XAttribute("Text", w.Text ?? ""),
-                new System.Xml.Linq.XAttribute("DockState", w.DockState)))).Save(fileName);
+                new System.Xml.Linq.XAttribute("DockState", w.DockState))));
         }
 
         /// <summary>Gives the windows named in the file the dock state written there.</summary>
-        public void LoadFromXml(string fileName)
+        public void LoadFromXml(string fileName) => LoadLayoutXml(System.Xml.Linq.XElement.Load(fileName));
+
+        /// <summary>Reads the same layout from a text reader.</summary>
+        public void LoadFromXml(System.IO.TextReader reader) => LoadLayoutXml(System.Xml.Linq.XElement.Load(reader));
+
+        void LoadLayoutXml(System.Xml.Linq.XElement doc)
         {
-            var doc = System.Xml.Linq.XElement.Load(fileName);
             foreach (var e in doc.Elements())
             {
                 var w = DockWindows[(string)e.Attribute("Name")];

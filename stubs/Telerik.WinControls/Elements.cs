@@ -562,6 +562,13 @@ namespace Telerik.WinControls.UI
         public TextPart(RadElement element) { Text = (element as RadItem)?.Text; Element = element; }
         public RadElement Element { get; }
         public SizeF Measure(Graphics graphics, Font font) => graphics.MeasureString(Text ?? "", font);
+        /// <summary>The size of the text in the element's font (the form's default without one), wrapped at the available width.</summary>
+        public SizeF Measure(SizeF availableSize)
+        {
+            var font = Element?.ElementTree?.Control?.Font ?? Control.DefaultFont;
+            var width = float.IsInfinity(availableSize.Width) ? int.MaxValue : (int)availableSize.Width;
+            return TextRenderer.MeasureText(Text ?? "", font, new Size(width, int.MaxValue), TextFormatFlags.WordBreak);
+        }
         public string Text { get; set; }
     }
 }

@@ -169,6 +169,8 @@ namespace Telerik.WinControls.UI
         public RadGridView GridView => Row.DataGridView as RadGridView;
         public string ErrorText { get => Row.ErrorText; set => Row.ErrorText = value; }
         public void EnsureVisible() { if (Row.DataGridView != null && Row.Index >= 0 && Row.Visible) Row.DataGridView.FirstDisplayedScrollingRowIndex = Row.Index; }
+        /// <summary>Scrolls the row into view; a hidden row is shown first when expandParentRows is set.</summary>
+        public void EnsureVisible(bool expandParentRows) { if (expandParentRows && Row.DataGridView != null && Row.Index >= 0) Row.Visible = true; EnsureVisible(); }
         public GridViewTemplate ViewTemplate => GridView?.MasterTemplate;
         /// <summary>The group the row is shown in; the stand-in's grid does not group, so there is none.</summary>
         public DataGroup Group => null;
@@ -315,7 +317,8 @@ namespace Telerik.WinControls.UI
         public bool AllowMultiColumnSorting { get; set; }
         public bool AllowAutoSizeColumns { get => Grid.AutoSizeColumnsMode != GridViewAutoSizeColumnsMode.None; set => Grid.AutoSizeColumnsMode = value ? GridViewAutoSizeColumnsMode.Fill : GridViewAutoSizeColumnsMode.None; }
         public object DataSource { get => Grid.DataSource; set => Grid.DataSource = value; }
-        public object ListSource => Grid.DataSource;
+        /// <summary>The rows' data source, with the currency manager that the grid's binding keeps for it.</summary>
+        public GridViewListSource ListSource => new GridViewListSource(Grid);
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
@@ -328,6 +331,19 @@ namespace Telerik.WinControls.UI
                 foreach (var r in Rows) r.IsVisible = FilterPredicate(r);
             Grid.Refresh();
         }
+        /// <summary>Draws the given columns' cells again.</summary>
+        public void Refresh(params GridViewColumn[] columns)
+        {
+            foreach (var c in columns) if (c?.Column?.DataGridView == Grid) Grid.InvalidateColumn(c.Column.Index);
+        }
+    }
+
+    public class GridViewListSource
+    {
+        readonly RadGridView grid;
+        internal GridViewListSource(RadGridView grid) { this.grid = grid; }
+        public object DataSource => grid.DataSource;
+        public CurrencyManager CurrencyManager => grid.DataSource == null ? null : grid.BindingContext?[grid.DataSource, grid.DataMember] as CurrencyManager;
     }
 
     public class MasterGridViewTemplate : GridViewTemplate
@@ -605,7 +621,6 @@ namespace Telerik.WinControls.UI
             get => base.SelectionMode == DataGridViewSelectionMode.FullRowSelect ? GridViewSelectionMode.FullRowSelect : GridViewSelectionMode.CellSelect;
             set => base.SelectionMode = value == GridViewSelectionMode.FullRowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
         }
-        public bool UseSmallStyleGridView { get; set; }
         public RadGridViewBeginEditMode BeginEditMode { get; set; }
         public RadGridViewEnterKeyMode EnterKeyMode { get; set; }
         public SortDescriptorCollection SortDescriptors => MasterTemplate.SortDescriptors;
@@ -613,6 +628,8 @@ namespace Telerik.WinControls.UI
         public void BestFitColumns(BestFitColumnMode mode) => AutoResizeColumns();
         public IDisposable DeferRefresh() { SuspendLayout(); return new Deferred(this); }
         public void BeginUpdate() => SuspendLayout();
+        /// <summary>Puts the current cell into edit mode, its text selected.</summary>
+        public bool BeginEdit() => BeginEdit(true);
         public void EndUpdate() { ResumeLayout(); Refresh(); }
         public void EndUpdate(bool performLayout) => EndUpdate();
 

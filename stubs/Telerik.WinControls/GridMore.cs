@@ -48,6 +48,8 @@ namespace Telerik.WinControls.UI
         public int RowHeight { get => grid?.RowTemplate.Height ?? 0; set { if (grid != null) { grid.RowTemplate.Height = value; foreach (DataGridViewRow r in ((DataGridView)grid).Rows) r.Height = value; } } }
         public int TableHeaderHeight { get => grid?.ColumnHeadersHeight ?? 0; set { if (grid != null) { grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing; grid.ColumnHeadersHeight = Math.Max(4, value); } } }
         public int GroupHeaderHeight { get; set; }
+        /// <summary>Lays the table out again: the grid is drawn anew.</summary>
+        public void InvalidateArrange(bool recursive) { InvalidateArrange(); grid?.Invalidate(recursive); }
         public RadGridViewElement GridViewElement => grid?.GridViewElement;
         /// <summary>The rows shown now.</summary>
         public IEnumerable<GridRowElement> VisualRows
@@ -111,7 +113,7 @@ namespace Telerik.WinControls.UI
 
     public class DataGroup
     {
-        public object Header { get; set; }
+        public string Header { get; set; }
         public bool IsExpanded { get; set; } = true;
         public int ItemCount { get; set; }
         public GroupDescriptor GroupDescriptor { get; set; }
@@ -254,9 +256,9 @@ namespace Telerik.WinControls.UI
     }
     public class GroupSummaryEvaluationEventArgs : EventArgs
     {
-        public GroupSummaryEvaluationEventArgs(object value, object group, string formatString) { Value = value; Group = group; FormatString = formatString; }
+        public GroupSummaryEvaluationEventArgs(object value, DataGroup group, string formatString) { Value = value; Group = group; FormatString = formatString; }
         public object Value { get; set; }
-        public object Group { get; }
+        public DataGroup Group { get; }
         public string FormatString { get; set; }
         public object Context { get; set; }
     }

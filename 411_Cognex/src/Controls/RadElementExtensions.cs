@@ -1,6 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
@@ -236,6 +242,191 @@ namespace Cognex
                 case DockPosition.Top: return DockPosition.Bottom;
                 case DockPosition.Bottom: return DockPosition.Top;
                 default: return position;
+            }
+        }
+
+        /// <summary>The command bar's layout: its rows, strips and items in the suite's layout XML.</summary>
+        public static string GetLayout(this RadCommandBar commandBar)
+        {
+            var text = new StringWriter();
+            using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                commandBar.CommandBarElement.SaveLayout(writer);
+            }
+            return text.ToString();
+        }
+
+        /// <summary>Puts the command bar's rows, strips and items as a layout of <see cref="GetLayout(RadCommandBar)"/> has them.</summary>
+        public static void SetLayout(this RadCommandBar commandBar, string layout)
+        {
+            using (var reader = XmlReader.Create(new StringReader(layout)))
+            {
+                commandBar.CommandBarElement.LoadLayout(reader);
+            }
+        }
+
+        /// <summary>The dock's layout: its windows and their dock states in the suite's layout XML.</summary>
+        public static string GetLayout(this RadDock dock)
+        {
+            var text = new StringWriter();
+            dock.SaveToXml(text);
+            return text.ToString();
+        }
+
+        /// <summary>Gives the dock's windows the states a layout of <see cref="GetLayout(RadDock)"/> has.</summary>
+        public static void SetLayout(this RadDock dock, string layout)
+        {
+            dock.LoadFromXml(new StringReader(layout));
+        }
+
+        /// <summary>Repaints every toggle button of the bar, so each shows its current checked state.</summary>
+        public static void ToggleAllToggleButtons(this RadCommandBar commandBar)
+        {
+            foreach (var button in commandBar.GetItems().OfType<CommandBarToggleButton>())
+            {
+                button.Invalidate();
+            }
+            commandBar.Invalidate(true);
+        }
+
+        /// <summary>Header, row and group header 20 pixels high, whatever the theme sets.</summary>
+        public static void UseSmallStyleGridView(this RadGridView gridView)
+        {
+            gridView.TableElement.TableHeaderHeight = 20;
+            gridView.TableElement.RowHeight = 20;
+            gridView.TableElement.GroupHeaderHeight = 20;
+        }
+
+        /// <summary>A node is disposed when the tree it belongs to is.</summary>
+        public static bool IsDisposed(this RadTreeNode node)
+        {
+            var treeView = node.TreeView;
+            return treeView != null && (treeView.IsDisposed || treeView.Disposing);
+        }
+
+        /// <summary>Holds the layout of the control and of every control under it.</summary>
+        public static void SuspendAll(this Control control)
+        {
+            control.SuspendLayout();
+            foreach (var child in control.IterateAllChildren())
+            {
+                child.SuspendLayout();
+            }
+        }
+
+        /// <summary>Releases what <see cref="SuspendAll"/> held, the deepest controls first; the control itself lays out now when executeLayout is set.</summary>
+        public static void ResumeAll(this Control control, bool executeLayout = true)
+        {
+            foreach (var child in control.IterateAllChildren().Reverse())
+            {
+                child.ResumeLayout(false);
+            }
+            control.ResumeLayout(executeLayout);
+        }
+
+        private const int WM_SETREDRAW = 0x000B;
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        private static bool HasUser32
+        {
+            get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
+        }
+
+        /// <summary>
+        /// Stops the control from painting (WM_SETREDRAW) until <see cref="ResumeDrawing"/>; where there is no
+        /// window manager to ask, its layout is held instead.
+        /// </summary>
+        public static void SuspendDrawing(this Control control)
+        {
+            if (HasUser32)
+            {
+                SendMessage(control.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
+            }
+            else
+            {
+                control.SuspendLayout();
+            }
+        }
+
+        /// <summary>Lets the control paint again and repaints it with everything under it.</summary>
+        public static void ResumeDrawing(this Control control)
+        {
+            if (HasUser32)
+            {
+                SendMessage(control.Handle, WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);
+            }
+            else
+            {
+                control.ResumeLayout();
+            }
+            control.Refresh();
+        }
+
+        /// <summary>The height of a line of the control's font.</summary>
+        public static int GetFontHeight(this Control control)
+        {
+            return control.Font.Height;
+        }
+
+        /// <summary>The size of the list's images; empty without a list.</summary>
+        public static Size GetImageSize(this ImageList imageList)
+        {
+            return imageList != null ? imageList.ImageSize : Size.Empty;
+        }
+
+        /// <summary>Turns the control's double buffering on or off (a protected setting of every control).</summary>
+        public static void SetDoubleBuffered(this Control control, bool doubleBuffered)
+        {
+            typeof(Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, doubleBuffered, null);
+        }
+
+        /// <summary>The controls directly in the control.</summary>
+        public static IEnumerable<Control> Children(this Control control)
+        {
+            return control.Controls.Cast<Control>();
+        }
+
+        /// <summary>The control's parent, its parent's parent, and so on up to the top.</summary>
+        public static IEnumerable<Control> Ancestors(this Control control)
+        {
+            for (var parent = control.Parent; parent != null; parent = parent.Parent)
+            {
+                yield return parent;
+            }
+        }
+
+        /// <summary>
+        /// The controls under the control, each before the controls in it, down to the given depth (1: only the
+        /// controls directly in it).
+        /// </summary>
+        public static IEnumerable<Control> IterateAllChildren(this Control control, int depth = int.MaxValue)
+        {
+            if (depth < 1)
+            {
+                yield break;
+            }
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var descendant in child.IterateAllChildren(depth - 1))
+                {
+                    yield return descendant;
+                }
+            }
+        }
+
+        /// <summary>The controls of the collection and all controls under them.</summary>
+        public static IEnumerable<Control> Expand(this Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                yield return control;
+                foreach (var descendant in control.IterateAllChildren())
+                {
+                    yield return descendant;
+                }
             }
         }
     }

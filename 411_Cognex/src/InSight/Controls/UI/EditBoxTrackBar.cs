@@ -205,7 +205,7 @@ namespace Cognex.InSight.Controls.UI
             {
                 // Children are removed before they are disposed so the panel never holds a
                 // disposed element.
-                Array.ForEach(children, mPanel.Children.Remove);
+                Array.ForEach(children, c => mPanel.Children.Remove(c));
                 Array.ForEach(children, DisposeElement);
                 Array.Clear(children, 0, children.Length);
             }
