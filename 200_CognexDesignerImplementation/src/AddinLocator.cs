@@ -12,6 +12,7 @@ using NLog;
 
 namespace Cognex.Designer.Implementation
 {
+    using Profiler = Cognex.Designer.Core.Internal.Process.Profiler; // the namespace Cognex.Designer.Profiler would hide it
     public class AddinLocator : IAddinLocator
     {
         private static readonly Logger Log = SystemLog.GetLogger("Cognex.Designer.Implementation.AddinLocator");

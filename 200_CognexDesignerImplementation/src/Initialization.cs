@@ -16,6 +16,6 @@ namespace Cognex.Designer.Implementation
         /// <summary>
         /// The argument must implement ILargeObjectConverter, or the cast throws.
         /// </summary>
-        internal static void RegisterConverter(object e) => LargeObjectConverters.RegisterBinaryConverter((Cognex.Designer.Core.Project.ILargeObjectConverter)e);
+        internal static void RegisterConverter(object e) => LargeObjectConverters.RegisterBinaryConverter((Cognex.Designer.Core.Project.Internal.ILargeObjectConverter)e);
     }
 }

@@ -4,5 +4,19 @@ namespace Cognex.Designer.Core
 {
     public interface IApplicationServiceController
     {
+        /// <summary>
+        /// Turns the application services off (they stop taking part in the runtime).
+        /// </summary>
+        void Disable();
+
+        /// <summary>
+        /// Turns the application services on again.
+        /// </summary>
+        void Enable();
+
+        /// <summary>
+        /// Stops every running application service.
+        /// </summary>
+        void StopServices();
     }
 }

@@ -9,7 +9,7 @@ namespace Cognex.Designer.Core.Project
     /// <summary>
     /// A project component that can be locked with a password.
     /// </summary>
-    public interface IProtectable
+    public interface IProtectable : IApplicationComponent
     {
         event ProtectionChangedEventHandler ProtectionChanged;
 
