@@ -33,6 +33,9 @@ namespace Cognex.Designer.UI.Utils
 
         public bool HasErrors => this.errors.Count > 0;
 
+        /// <summary>True while a property of the view model is invalid (the settings views' Apply waits for false).</summary>
+        public bool HasError => this.HasErrors;
+
         public IEnumerable GetErrors(string propertyName)
         {
             if (propertyName != null && this.errors.TryGetValue(propertyName, out var message))
@@ -45,6 +48,12 @@ namespace Cognex.Designer.UI.Utils
 
         protected virtual void OnModelChanged()
         {
+        }
+
+        /// <summary>Takes the model that the view model shows.</summary>
+        public virtual void SetModel(object model)
+        {
+            this.InternalModel = model;
         }
 
         /// <summary>The properties that are validated when they change; none unless a view model names them.</summary>
