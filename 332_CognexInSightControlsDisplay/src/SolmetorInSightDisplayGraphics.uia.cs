@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
-using Cognex.Explorer.Framework.PC.UIA;
+using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.UIA;
 using static System.Linq.Enumerable;

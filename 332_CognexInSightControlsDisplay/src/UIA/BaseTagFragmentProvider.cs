@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 
-using Cognex.Explorer.Framework.PC.UIA;
+using Cognex.InSight.Controls.UI;
 using Cognex.InSight;
 
 namespace Cognex.InSight.Controls.Display.UIA

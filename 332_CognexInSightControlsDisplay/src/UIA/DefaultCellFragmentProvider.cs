@@ -9,7 +9,7 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 
 using Cognex.Telvaren.Controls;
-using Cognex.Explorer.Framework.PC.UIA;
+using Cognex.InSight.Controls.UI;
 using Cognex.InSight;
 
 namespace Cognex.InSight.Controls.Display.UIA

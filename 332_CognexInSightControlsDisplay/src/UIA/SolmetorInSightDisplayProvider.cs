@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
-using Cognex.Explorer.Framework.PC.UIA;
+using Cognex.InSight.Controls.UI;
 
 namespace Cognex.InSight.Controls.Display.UIA
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
-using Cognex.Explorer.Framework.PC.UIA;
+using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Graphic;
 
 namespace Cognex.InSight.Controls.Display.UIA
