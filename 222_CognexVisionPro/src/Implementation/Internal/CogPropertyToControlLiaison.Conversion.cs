@@ -6,6 +6,17 @@ namespace Cognex.VisionPro.Implementation.Internal
     public partial class CogPropertyToControlLiaison
     {
         /// <summary>
+        /// The Changed state flags of a liaison that its listeners test.
+        /// </summary>
+        public static class CogPropertyToControlFlagConstants
+        {
+            /// <summary>
+            /// The property descriptor of the connected property changed.
+            /// </summary>
+            public const long PropDescChanged = CogPropertyLiaison.SfPropertyDescriptor;
+        }
+
+        /// <summary>
         /// Converts a property value to the control's value: the property value converter's
         /// ProcessGetPropertyValue, then the control value converter's Convert, then the control's
         /// value type.
