@@ -2,9 +2,9 @@ using System;
 using System.Net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Acme.Launcher.Sdk.Internal;
+using Cognex.Launcher.Sdk.Internal;
 
-namespace Acme.Launcher.Sdk.API
+namespace Cognex.Launcher.Sdk.API
 {
     public class IPAddressConverter : JsonConverter
     {

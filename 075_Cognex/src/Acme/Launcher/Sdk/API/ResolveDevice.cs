@@ -1,11 +1,11 @@
 using System;
 using System.Net;
 using System.Net.NetworkInformation;
-using Acme.CogNamer.Client;
-using Acme.Launcher.Sdk.Internal;
-using Acme.Launcher.Sdk.Internal.InSightController;
+using Cognex.CogNamer.Client;
+using Cognex.Launcher.Sdk.Internal;
+using Cognex.Launcher.Sdk.Internal.InSightController;
 
-namespace Acme.Launcher.Sdk.API
+namespace Cognex.Launcher.Sdk.API
 {
     /// <summary>
     /// Describes how a device is located: by address, MAC id, host name, or a pair of these joined

@@ -1,10 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Acme.Launcher.Sdk.Internal;
-using Acme.Remoting.CogSocket;
+using Cognex.Launcher.Sdk.Internal;
+using Cognex.Remoting.CogSocket;
 using Newtonsoft.Json.Linq;
 
-namespace Acme.Launcher.Sdk.InSightController
+namespace Cognex.Launcher.Sdk.InSightController
 {
     /// <summary>
     /// Client-side state for one device. Copy duplicates the editable state, and the socket and

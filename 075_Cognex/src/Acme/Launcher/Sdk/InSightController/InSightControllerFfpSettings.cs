@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Acme.Launcher.Sdk.Internal;
+using Cognex.Launcher.Sdk.Internal;
 using Newtonsoft.Json.Linq;
-using static Acme.Launcher.Sdk.FfpConfigurationService;
+using static Cognex.Launcher.Sdk.FfpConfigurationService;
 
-namespace Acme.Launcher.Sdk.InSightController
+namespace Cognex.Launcher.Sdk.InSightController
 {
     /// <summary>
     /// Keeps the settings as read from the device next to an editable set, and the validation

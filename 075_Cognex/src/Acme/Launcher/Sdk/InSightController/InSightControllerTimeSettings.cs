@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-namespace Acme.Launcher.Sdk.InSightController
+namespace Cognex.Launcher.Sdk.InSightController
 {
     /// <summary>
     /// The lists are always created by the constructor, so CopyTo and ToString assume they are not

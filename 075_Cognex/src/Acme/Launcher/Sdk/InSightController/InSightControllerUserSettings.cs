@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 
-namespace Acme.Launcher.Sdk.InSightController
+namespace Cognex.Launcher.Sdk.InSightController
 {
     
     /// <summary>
