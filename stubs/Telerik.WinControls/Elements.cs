@@ -584,19 +584,24 @@ namespace Telerik.WinControls.CodedUI
     public class RadElementAccessibleObject : AccessibleObject
     {
         public RadElementAccessibleObject(RadElement owner, Control control) { OwnerElement = owner; OwnerControl = control; }
+        /// <summary>An element's accessible object under the given name (the element's control is its tree's).</summary>
+        public RadElementAccessibleObject(RadElement owner, string name) { OwnerElement = owner; OwnerControl = owner?.ElementTree?.Control; name_ = name; }
+        readonly string name_;
         public virtual object OwnerElement { get; }
         public Control OwnerControl { get; }
-        public override string Name { get => (OwnerElement as RadItem)?.AccessibleName ?? (OwnerElement as RadItem)?.Text; set { if (OwnerElement is RadItem i) i.AccessibleName = value; } }
+        public override string Name { get => name_ ?? (OwnerElement as RadItem)?.AccessibleName ?? (OwnerElement as RadItem)?.Text; set { if (OwnerElement is RadItem i) i.AccessibleName = value; } }
         public override AccessibleObject Parent => OwnerControl?.AccessibilityObject;
     }
     public class DropDownButtonElementAccessibleObject : RadElementAccessibleObject
     {
         public DropDownButtonElementAccessibleObject(RadElement owner, Control control) : base(owner, control) { }
+        public DropDownButtonElementAccessibleObject(RadElement owner, string name) : base(owner, name) { }
         public override AccessibleRole Role => AccessibleRole.ButtonDropDown;
     }
     public class CheckBoxElementAccessibleObject : RadElementAccessibleObject
     {
         public CheckBoxElementAccessibleObject(RadElement owner, Control control) : base(owner, control) { }
+        public CheckBoxElementAccessibleObject(RadElement owner, string name) : base(owner, name) { }
         public override AccessibleRole Role => AccessibleRole.CheckButton;
     }
 }

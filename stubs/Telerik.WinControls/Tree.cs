@@ -157,7 +157,7 @@ namespace Telerik.WinControls.UI
         public bool TriStateMode { get; set; }
         public int TreeIndent { get => Indent; set => Indent = value; }
         public object Filter { get; set; }
-        public IEnumerable<RadTreeNode> SelectedNodes { get { if (SelectedNode != null) yield return SelectedNode; } }
+        public System.Collections.ObjectModel.ReadOnlyCollection<RadTreeNode> SelectedNodes => new System.Collections.ObjectModel.ReadOnlyCollection<RadTreeNode>(SelectedNode != null ? new List<RadTreeNode> { SelectedNode } : new List<RadTreeNode>());
         public RadTreeNode[] FindNodes(string text) => FindAll(Nodes, n => n.Text == text).ToArray();
         public RadTreeNode[] FindNodes(Predicate<RadTreeNode> match) => FindAll(Nodes, match).ToArray();
         static IEnumerable<RadTreeNode> FindAll(RadTreeNodeCollection nodes, Predicate<RadTreeNode> match)
