@@ -89,6 +89,14 @@ namespace Cognex.InSight.Controls.UI
         }
 
         /// <summary>
+        /// The dialog's kind of window; a dialog with minimize and maximize buttons says so here.
+        /// </summary>
+        protected virtual SpecificDialogOptions GetDialogOptions()
+        {
+            return SpecificDialogOptions.Default;
+        }
+
+        /// <summary>
         /// Reads (state.IsReading) or writes the dialog's own state beyond its size and location.
         /// </summary>
         protected virtual void ReadWriteState(DialogState state)
@@ -97,6 +105,10 @@ namespace Cognex.InSight.Controls.UI
 
         protected override void OnLoad(EventArgs e)
         {
+            if (GetDialogOptions().AllowMinimizeAndMaximize)
+            {
+                MinimizeBox = MaximizeBox = true;
+            }
             if (AutoResizeIfChildRequests)
             {
                 ResizeToRequests();
