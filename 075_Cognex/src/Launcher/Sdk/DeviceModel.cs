@@ -111,6 +111,7 @@ namespace Cognex.Launcher.Sdk
 
         public CogNamerNetworkDeviceType CogNamerDeviceType { get; set; }
         public string Model { get; set; }
+        public string SerialNumber { get; set; }
         public int ApplicationId { get; set; }
         public CognexLanguage Language { get; set; }
         public string RequestedApiVersion { get; set; }
