@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Cognex.Designer.IDE.Documents
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	/// <summary>
 	/// Extension methods for IDocumentManager
 	/// </summary>

@@ -4,6 +4,7 @@ using System;
 
 namespace Cognex.Designer.IDE.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     public sealed class DefaultUserView : DefaultUserViewBase
     {
         /// <summary>

@@ -15,6 +15,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Provides a view data model for memory tags.
     /// </summary>

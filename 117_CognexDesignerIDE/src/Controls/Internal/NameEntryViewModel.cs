@@ -8,6 +8,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Controls.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// View model class for editing a short name.
     /// </summary>

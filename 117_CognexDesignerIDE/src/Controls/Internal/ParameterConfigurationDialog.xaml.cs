@@ -1,5 +1,6 @@
 namespace Cognex.Designer.IDE.Controls.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
   using System.Windows;
   using System;
   using System.Collections.Generic;

@@ -11,6 +11,7 @@ using System.Windows;
 
 namespace Cognex.Designer.IDE.Controls.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	/// <summary>
 	/// Standalone window used to show the Tag Browser.
 	/// </summary>

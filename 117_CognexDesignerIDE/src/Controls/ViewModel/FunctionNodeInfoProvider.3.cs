@@ -15,6 +15,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Controls.ViewModel
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
    /// <summary>
    /// Node info provider for function libraries.
    /// </summary>

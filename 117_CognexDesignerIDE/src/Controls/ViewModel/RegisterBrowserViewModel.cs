@@ -15,6 +15,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.IDE.Controls.ViewModel
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Holds a tree of register components under an unnamed root. Each handle maps to the nodes its
     /// providers placed, and visibility is recomputed from the filter properties below.

@@ -19,6 +19,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Controls.ViewModel
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     public class TagNodeInfoProvider<TTag> : ComponentNodeInfoProvider<TTag> where TTag : class, ITag
     {
         /// <summary>

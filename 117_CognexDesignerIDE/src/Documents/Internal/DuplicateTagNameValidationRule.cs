@@ -11,6 +11,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Documents.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	/// <summary>
 	/// Accepts a MemoryTagViewModel directly, or the first item of a BindingGroup.
 	/// </summary>

@@ -4,6 +4,7 @@ using System.Windows.Input;
 
 namespace Cognex.Designer.IDE.Documents.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
   public abstract class TagEditorCommands
   {
     /// <summary>

@@ -21,6 +21,7 @@ using System.Windows.Data;
 
 namespace Cognex.Designer.IDE.Documents.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Keeps the tag list in step with the store: list additions are saved to the service, list
     /// removals are taken out of it, and store changes flow back into the list.

@@ -12,6 +12,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Internal.Search
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	[Export(typeof (ISystemSearcher))]
 	internal class BindingSearch : ComponentReferenceSearcher<IApplicationComponent>
 	{

@@ -7,6 +7,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Internal.Search
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// A searcher for memory tags.
     /// </summary>

@@ -15,6 +15,7 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Core;
 using Cognex.ServiceLocator;
 using Ionic.Zip;
+using Cognex.Designer.Utils.IO;
 
 namespace Cognex.Designer.IDE.Internal.Templating
 {

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.IDE.Internal.Templating
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -13,6 +13,7 @@ using Cognex.Designer.Themes.Controls;
 
 namespace Cognex.Designer.IDE.Internal.Windows
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Interaction logic for BindingAssociationsWindow.xaml
     /// </summary>

@@ -19,6 +19,7 @@ using DisplayNameAttribute = Cognex.Designer.Core.DisplayNameAttribute;
 
 namespace Cognex.Designer.IDE.Internal.Windows
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Interaction logic for EnvironmentSettingsWindow.xaml
     /// </summary>

@@ -16,6 +16,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Internal.Windows
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Interaction logic for ProjectSettingsWindow.xaml
     /// </summary>

@@ -11,6 +11,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.ToolWindows.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Interaction logic for ErrorViewer.xaml
     /// </summary>

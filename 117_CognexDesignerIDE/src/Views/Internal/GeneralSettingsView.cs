@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Views.Internal.ViewModels;
 
 namespace Cognex.Designer.IDE.Views.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     [DisplayName(typeof(Resources), "GeneralSettingsHeading")]
     public partial class GeneralSettingsView : View
     {

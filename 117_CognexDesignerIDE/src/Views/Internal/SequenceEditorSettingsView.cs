@@ -7,6 +7,7 @@ using System.Windows.Controls;
 
 namespace Cognex.Designer.IDE.Views.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     [DisplayName(typeof(Resources), "TaskEditorSettingsHeading")]
     public partial class SequenceEditorSettingsView : View
     {

@@ -9,6 +9,7 @@ using Cognex.Designer.Editor.Modes;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
    /// <summary>
    /// There is one shared instance, placed in the "89Standard" category at order 1.0.
    /// </summary>

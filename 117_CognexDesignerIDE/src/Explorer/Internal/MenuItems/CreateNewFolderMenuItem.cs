@@ -11,6 +11,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	[Shared]
 	[ExportContextMenuEntry(typeof(Resources), "_NewFolder", null, OrderSet = 5, CategorySet = "1New", IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/NewFolder.png")]
 	internal class CreateNewFolderMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry

@@ -11,6 +11,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	[Shared]
 	[ExportContextMenuEntry(typeof(Resources), "_Delete", null, OrderSet = 1, CategorySet = "3Standard", IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/18_action_Cancel_16xLG.png")]
 	internal class DeleteMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry

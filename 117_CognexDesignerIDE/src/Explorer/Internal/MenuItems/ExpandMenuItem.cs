@@ -9,6 +9,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	[Shared]
 	[ExportContextMenuEntry(typeof(Resources), "Expand", null, OrderSet = 2, CategorySet = "89Standard")]
 	internal class ExpandMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry

@@ -11,6 +11,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	/// <summary>
 	/// Protects every selected protectable component with one password.
 	/// </summary>

@@ -7,6 +7,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), "_Rename", OrderSet = 2, CategorySet = "3Standard",
         IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/63-Rename_6779.png")]
     [Shared]

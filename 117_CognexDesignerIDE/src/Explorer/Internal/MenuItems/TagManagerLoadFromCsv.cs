@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// OrderSet 1 places loading ahead of saving within the shared save/load category.
     /// </summary>

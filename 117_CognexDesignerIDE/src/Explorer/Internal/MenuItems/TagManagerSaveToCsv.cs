@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Context menur entry to save tags to csv handles the execute method
     /// </summary>

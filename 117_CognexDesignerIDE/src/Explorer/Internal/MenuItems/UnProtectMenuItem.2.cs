@@ -10,6 +10,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	/// <summary>
 	/// Removes password protection from a single protected component.
 	/// </summary>

@@ -13,6 +13,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Exported as SystemBaseNode, so SystemDevServiceNode imports it and lists it under the system
     /// entry.

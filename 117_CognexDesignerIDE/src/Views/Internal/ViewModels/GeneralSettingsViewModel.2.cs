@@ -8,6 +8,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.IDE.Views.Internal.ViewModels
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
 	// ================================================================
 	public class GeneralSettingsViewModel : ViewModelBase<GeneralSettings>, IApplyCancelCommands
 	{
