@@ -1,4 +1,4 @@
-namespace Cognex.Designer.Core
+namespace Cognex.Designer.Core.Internal
 {
     /// <summary>
     /// A project component that the explorer shows inside a display folder (a path of category

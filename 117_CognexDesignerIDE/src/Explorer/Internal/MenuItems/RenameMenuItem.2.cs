@@ -47,7 +47,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
             }
 
             // Renaming is enabled only in the default edit mode.
-            return this.ModeProvider.Mode == DevEnvMode.Default;
+            return this.ModeProvider.Mode == DevEnvMode.Program;
         }
 
         /// <summary>
