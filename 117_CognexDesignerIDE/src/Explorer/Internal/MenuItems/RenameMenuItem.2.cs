@@ -7,6 +7,7 @@ using Cognex.Designer.IDE.Properties;
 
 namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), "_Rename", OrderSet = 2, CategorySet = "3Standard",
         IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/63-Rename_6779.png")]
     [Shared]
@@ -46,7 +47,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
             }
 
             // Renaming is enabled only in the default edit mode.
-            return this.ModeProvider.Mode == DevEnvMode.Default;
+            return this.ModeProvider.Mode == DevEnvMode.Program;
         }
 
         /// <summary>
