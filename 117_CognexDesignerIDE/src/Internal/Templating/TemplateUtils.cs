@@ -16,6 +16,7 @@ namespace Cognex.Designer.IDE.Internal.Templating
     using Cognex.Designer.Serialization.Json;
     using Cognex.Designer.Themes;
     using Cognex.Designer.UI.Utils;
+    using Cognex.Designer.Utils.IO;
     using ICSharpCode.SharpZipLib.Zip;
     using Newtonsoft.Json;
 
