@@ -1,6 +1,7 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Commands;
+using Cognex.Designer.Core.Functions;
 using Cognex.Designer.IDE.TypeEditors.Internal;
 using System;
 using System.Collections.Generic;
