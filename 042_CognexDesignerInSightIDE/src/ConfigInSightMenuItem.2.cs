@@ -9,6 +9,7 @@ using Cognex.Designer.InSight.IDE.Properties;
 
 namespace Cognex.Designer.InSight.IDE
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._ConfigureInSight), OrderSet = 1, CategorySet = "1Config")]
     [Export(typeof(IObjectEditor))]
     [Shared]

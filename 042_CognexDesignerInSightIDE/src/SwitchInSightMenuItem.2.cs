@@ -9,6 +9,7 @@ using Cognex.Designer.InSight.IDE.Properties;
 
 namespace Cognex.Designer.InSight.IDE
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources;
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._SwitchCameraModel), OrderSet = 0, CategorySet = "0Switch")]
     public class SwitchInSightMenuItem : SingleSelectionMenuItem

@@ -8,6 +8,7 @@ using Cognex.Designer.Windows.Properties;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources;
     [DisplayName(typeof(Resources), "Clock")]
     [Category(typeof(Resources), "Process")]
     [Description(typeof(Resources), "GetsTheCurrentTime")]

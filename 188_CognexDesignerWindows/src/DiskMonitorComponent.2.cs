@@ -8,6 +8,7 @@ using Cognex.Designer.Core;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources;
     [DisplayName(typeof(Resources), "DiskMonitor")]
     [Category(typeof(Resources), "Utilities")]
     [Description(typeof(Resources), "PollsTheChoosenDriveForItDiskUsage")]

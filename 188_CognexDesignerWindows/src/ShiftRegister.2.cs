@@ -9,6 +9,7 @@ using Cognex.Designer.Windows.Properties;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources;
     /// <summary>
     /// Provides a fifo queue to use with the History component.
     /// </summary>

@@ -9,6 +9,7 @@ using Cognex.Designer.Windows.Properties;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources;
     /// <summary>
     /// Timer component whose tick runs the OnTimerInterval script on the dispatcher thread; the
     /// default interval of 250 ms matches the declared parameter default.

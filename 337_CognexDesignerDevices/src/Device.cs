@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Devices
 {
+    using Resources = Cognex.Designer.Devices.Properties.Resources;
     [ParameterAttribute(typeof(Resources), -99f, "Name", "Name", typeof(string), "", "Name")]
     public abstract class Device : ApplicationComponent, IDevice, IApplicationComponent, IProjectComponent
     {

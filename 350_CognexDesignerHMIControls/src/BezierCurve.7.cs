@@ -7,6 +7,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources;
     /// <summary>
     ///     Displays a Bezier curve with defined start and end points and two control points.
     /// </summary>

@@ -7,6 +7,7 @@ using System.Windows;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources;
     [TypeName("WPFBezierCurve")]
     [Description(typeof(Resources), "DisplaysAnAdjustableBezierCurve")]
     [Category(typeof(Resources), "Graphics", "Graphics")]

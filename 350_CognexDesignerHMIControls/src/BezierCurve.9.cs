@@ -8,6 +8,7 @@ using Cognex.Designer.HMI.Internal;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources;
     /// <summary>
     /// Represents a Bézier Curve which is composed of the Starting Point, Point 1, Point 2, and Point 3.
     /// </summary>

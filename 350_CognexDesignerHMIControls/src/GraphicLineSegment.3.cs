@@ -10,6 +10,7 @@ using System.Windows.Shapes;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources;
     [
         Category(typeof(Resources), "Graphics"), 
         Description(typeof(Resources), "DisplaysAStraightLine"), 

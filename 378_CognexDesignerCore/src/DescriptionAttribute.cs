@@ -12,6 +12,14 @@ namespace Cognex.Designer.Core
     /// </summary>
     public DescriptionAttribute(string description) => this.mDescription = description;
 
+    /// <summary>
+    /// The description is the string that the resource class holds under <paramref name="resourceKey"/>.
+    /// </summary>
+    public DescriptionAttribute(Type resourceType, string resourceKey)
+      : this(DisplayNameAttribute.GetResourceString(resourceType, resourceKey))
+    {
+    }
+
     public string Description => this.mDescription;
   }
 }

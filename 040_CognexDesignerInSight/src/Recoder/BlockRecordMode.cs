@@ -3,6 +3,7 @@ using Cognex.Designer.InSight.Properties;
 
 namespace Cognex.Designer.InSight.Recoder
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources;
     /// <summary>
     /// <see cref="RecorderBlock"/> recording mode.
     /// </summary>

@@ -4,6 +4,7 @@ using Cognex.Designer.InSight.Properties;
 
 namespace Cognex.Designer.InSight.Recoder
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources;
     /// <summary>
     /// Specifies the image resolution used when a <see cref="RecorderBlock"/> records an image.
     /// </summary>

@@ -4,6 +4,7 @@ using Cognex.Designer.InSight.Properties;
 
 namespace Cognex.Designer.InSight.Recoder
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources;
     /// <summary>
     /// Specifies where the recording will be made from a RecorderBlock.
     /// </summary>

@@ -12,6 +12,7 @@ using Cognex.Designer.HMI.Internal;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources;
     /// <summary>
     /// Order 3 in "4HMIEditor" places this after Align (order 0) and before Layering (order 4).
     /// </summary>

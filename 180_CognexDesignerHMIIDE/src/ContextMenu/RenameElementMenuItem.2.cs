@@ -11,6 +11,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources;
   [ExportContextMenuEntry(typeof(Resources), "_Rename", null, IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/63-Rename_6779.png", OrderSet = 1, CategorySet = "0New" )]
   internal class RenameElementMenuItem : SingleSubjectMenuItem
   {

@@ -9,6 +9,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources.ReplaceTags), null,
         IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/GoToReference_5542.png",
         OrderSet = 0,

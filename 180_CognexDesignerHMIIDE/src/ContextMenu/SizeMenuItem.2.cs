@@ -11,6 +11,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources.Size), null,
         OrderSet = 1, CategorySet = "4HMIEditor")]
     internal class SizeMenuItem : BaseMenuItem

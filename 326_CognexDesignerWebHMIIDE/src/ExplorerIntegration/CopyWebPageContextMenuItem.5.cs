@@ -11,6 +11,7 @@ using Cognex.Designer.Serialization.Json;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources;
     [Shared, ExportContextMenuEntry(typeof(Resources), nameof(Resources.Copy), Order = 1, Category = ExplorerCategory.Edit)]
     internal partial class CopyWebPageContextMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {

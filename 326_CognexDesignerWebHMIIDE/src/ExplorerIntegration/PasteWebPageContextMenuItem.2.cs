@@ -16,6 +16,7 @@ using Cognex.Designer.WebHMI.Controls.Scripts;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources;
 	/// <summary>
 	/// Shown on a single selected page folder; pastes a copied project component and keeps it only
 	/// if it is a web page.

@@ -9,6 +9,7 @@ using System.Composition;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources;
 	/// <summary>
 	/// Export for context menu
 	/// </summary>

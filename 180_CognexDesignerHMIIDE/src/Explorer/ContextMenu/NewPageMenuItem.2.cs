@@ -5,6 +5,7 @@ using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 
 namespace Cognex.Designer.HMI.IDE.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources;
 	/// <summary>
 	/// Listed under the "1New" category at position 1 of the context menu.
 	/// </summary>

@@ -9,6 +9,7 @@ using Cognex.Designer.IDE.Explorer.ContextMenu;
 
 namespace Cognex.Designer.HMI.IDE.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources;
     /// <summary>
     /// A context menu item for opening page properties dialogs from the Explorer
     /// </summary>

@@ -6,6 +6,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.HMI.AdvBrushes.Internal
 {
+    using Resources = Cognex.Designer.HMI.Properties.Resources;
     /// <summary>
     /// Represents a brush defined by a single color.
     /// </summary>

@@ -7,6 +7,7 @@ using Cognex.Designer.Recipes.IDE.Properties;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources;
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), CategorySet = "1New", OrderSet = 1d, NameKey = "_NewRecipe")]
     public class NewRecipeGroupMenuItem : CategoryNodeNewMenuItem

@@ -13,6 +13,7 @@ using Cognex.Designer.Recipes.IDE.Internal.Utils;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources;
 	/// <summary>
 	/// Context menuitem for recipe group properties
 	/// </summary>

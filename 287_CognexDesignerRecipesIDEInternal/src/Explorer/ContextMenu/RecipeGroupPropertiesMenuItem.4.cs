@@ -10,6 +10,7 @@ using Cognex.Designer.Core.Internal;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources;
     /// <summary>
     /// Shows properties for Recipe nodes in explorer tree.
     /// </summary>

@@ -6,6 +6,7 @@ using Cognex.Designer.Recipes.IDE.Properties;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel.ContextMenu
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._ApplyValueToAll), description: nameof(Resources.CopiesTheValueToAllConfigurationsInTheRecipe), OrderSet = 1)]
     [Shared]
     public partial class ApplyToAllContextMenu : SingleSubjectMenuItem

@@ -9,6 +9,7 @@ using Cognex.Designer.Recipes.IDE.Internal.Utils;
 using Cognex.Designer.Recipes.IDE.Properties;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel.ContextMenu {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), "_ApplyValueToAll", "CopiesTheValueToAllConfigurationsInTheRecipe", OrderSet = 1)]
     [SharedAttribute]
     public partial class ApplyToAllContextMenu: SingleSubjectMenuItem {

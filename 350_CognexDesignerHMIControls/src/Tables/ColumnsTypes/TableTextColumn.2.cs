@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 
 namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources;
     /// <summary>
     /// A table column that shows text. 
     /// </summary>

@@ -10,6 +10,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A block used to insert rows into a database.
     /// </summary>

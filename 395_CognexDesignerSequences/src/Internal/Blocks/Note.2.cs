@@ -6,6 +6,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// Block that represents a Comment in the sequence flow.
     /// </summary>

@@ -15,6 +15,7 @@ using System.Threading;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     [Published(new[] { "Scripting" })]
     [DisplayName(typeof(Resources), "ScriptBlock")]
     [Description(typeof(Resources), "SequenceBlockWhichEnablesTheUserToCreateScript")]

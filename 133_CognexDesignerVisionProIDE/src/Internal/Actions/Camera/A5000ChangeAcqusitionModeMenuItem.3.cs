@@ -20,6 +20,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Camera
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources.AcquisitionMode), null, CategorySet = "0Settings", OrderSet = 1)]
     internal partial class A5000ChangeAcqusitionModeMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry

@@ -9,6 +9,7 @@ using Cognex.Designer.Sequences;
 
 namespace Cognex.Designer.Communications.Internal.Blocks.Communication
 {
+    using Resources = Cognex.Designer.Communications.Properties.Resources;
 	/// <summary>
 	/// Base for steps that talk to a communication device chosen by address.
 	/// </summary>

@@ -14,6 +14,7 @@ using Cognex.Designer.Sequences.IDE.Properties;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), "_ReconfigureScriptIO", null, OrderSet = 1d, CategorySet = "0New")]
     [Export(typeof (IObjectEditor))]

@@ -19,6 +19,7 @@ using Cognex.Designer.Core.ObjectModel.Internal;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 	/// <summary>
 	/// The context menu item to creates a new subtask from the selected nodes in a sequence.
 	/// </summary>

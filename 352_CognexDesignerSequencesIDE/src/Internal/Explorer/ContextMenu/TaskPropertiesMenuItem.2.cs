@@ -9,6 +9,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
      /// <summary>
      /// Exported as a shared context-menu entry whose label comes from the "_TaskTrigger" resource,
      /// listed first within the "1New" category.

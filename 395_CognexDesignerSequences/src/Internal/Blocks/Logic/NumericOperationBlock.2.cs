@@ -4,6 +4,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A base sequence block which takes comparasion of two floating point values.
     /// </summary>

@@ -19,6 +19,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), "_AssignToNewTag", CategorySet = "1New", OrderSet = 1d)]
     internal partial class AssignPinToNewTagMenuItem : SingleSubjectMenuItem

@@ -13,6 +13,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     /// <summary>
     /// Provides the 'Assign to Tag...' context menu entry for pins.
     /// </summary>

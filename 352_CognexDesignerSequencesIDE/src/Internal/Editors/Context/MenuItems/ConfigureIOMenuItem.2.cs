@@ -10,6 +10,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     /// <summary>
     /// Category "0New" sorts this entry ahead of "Assign to Tag..." in category "1New".
     /// </summary>

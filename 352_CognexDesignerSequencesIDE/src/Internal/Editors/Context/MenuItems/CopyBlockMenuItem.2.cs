@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     /// <summary>
     /// Provides the 'Copy' context menu entry for blocks and links.
     /// </summary>

@@ -6,6 +6,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     /// <summary>
     /// Command for deleting an operation
     /// </summary>

@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     /// <summary>
     /// Provides the 'Paste' context menu entry for blocks and links.
     /// </summary>

@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._RemoveBendPoint), null, OrderSet = 10, CategorySet = "3Standard", IconSet = @"pack://application:,,,/Cognex.Designer.Themes;component/Images/18_action_Cancel_16xLG.png")]
     class RemoveBendPointMenuItem : BlockMenuItem

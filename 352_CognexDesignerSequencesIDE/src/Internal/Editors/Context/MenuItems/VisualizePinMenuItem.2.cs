@@ -11,6 +11,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 	[ExportContextMenuEntry (typeof (Resources), "_Visualize", OrderSet = 0, CategorySet = "2New")]
 	[Shared]
 	public partial class VisualizePinMenuItem : SingleSubjectMenuItem

@@ -3,6 +3,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Boolean
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A sequence block which takes the logical NOT of the value in its input pin 
     /// and returns it through its output pin.

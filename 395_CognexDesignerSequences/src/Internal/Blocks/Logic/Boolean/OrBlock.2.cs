@@ -4,6 +4,7 @@ using Cognex.Designer.Sequences.Internal.Blocks.Logic;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Boolean
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A binary logic sequence block that performs the OR logical operation with two input pins 
     /// and one output pin.

@@ -4,6 +4,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Boolean
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     [DisplayName(typeof(Resources), "XOR")]
     [TypeName("XORBlock")]
     [Description(typeof(Resources), "BinarySequenceBlockWhichOutputsTheLogical")]

@@ -3,6 +3,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Comparison
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A comparision sequence block that performs comparison of two floating point values for GreaterThanOrEqualTo scenario
     /// </summary>

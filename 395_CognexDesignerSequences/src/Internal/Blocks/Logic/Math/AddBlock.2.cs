@@ -4,6 +4,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Math
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A mathematical sequence block which adds the numerical values of both of its input pins.
     /// </summary>

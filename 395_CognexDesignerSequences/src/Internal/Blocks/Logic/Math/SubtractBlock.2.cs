@@ -4,6 +4,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Logic.Math
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources;
     /// <summary>
     /// A mathematical sequence block which subtracts one of its input's numerical value from the other.
     /// </summary>

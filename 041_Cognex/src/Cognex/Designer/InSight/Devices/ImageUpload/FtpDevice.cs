@@ -4,6 +4,7 @@ using Cognex.Designer.InSight.Devices.Properties;
 
 namespace Cognex.Designer.InSight.Devices.ImageUpload
 {
+    using Resources = Cognex.Designer.InSight.Devices.Properties.Resources;
     /// <summary>
     /// The floats set display order. Subclasses put PortNumber at 1.0, between the address (0.0)
     /// and the user name (2.0).

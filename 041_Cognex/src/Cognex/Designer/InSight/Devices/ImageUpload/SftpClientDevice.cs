@@ -5,6 +5,7 @@ using Cognex.Designer.InSight.Devices.Properties;
 
 namespace Cognex.Designer.InSight.Devices.ImageUpload
 {
+    using Resources = Cognex.Designer.InSight.Devices.Properties.Resources;
     [Category(typeof(Resources), "FTP")]
     [DisplayName(typeof(Resources), "SFTPClient")]
     [TypeName("SftpClientDevice")]

@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors
 {
+    using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._PrecisionIOConfiguration), null, OrderSet = 1d, CategorySet = "2PrecisionIO")]
     [Shared]
     public partial class PrecisionIOMenuItem : SingleSubjectMenuItem

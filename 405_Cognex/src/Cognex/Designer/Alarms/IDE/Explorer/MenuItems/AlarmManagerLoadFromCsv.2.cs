@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Cognex.Designer.Alarms.IDE.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof (Resources), "_LoadAlarmsFromCSV", null, OrderSet = 1, CategorySet = "3SaveLoad")]
     public class AlarmManagerLoadFromCsv : BaseMenuItem
     {

@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.Alarms.IDE.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources;
     [ExportContextMenuEntry(typeof (Resources), "_SaveAllAlarmsToCSV", null, OrderSet = 2, CategorySet = "3SaveLoad")]
     public class AlarmManagerSaveToCsv : BaseMenuItem
     {

@@ -6,6 +6,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources;
     /// <summary>
     /// Menu item for "New Database...". This lets the user
     /// create a new database.

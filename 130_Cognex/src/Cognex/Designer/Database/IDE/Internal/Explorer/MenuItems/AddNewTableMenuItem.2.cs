@@ -8,6 +8,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources;
     /// <summary>
     /// Menu item for "New Table...". This allows the user
     /// to add a new table to the selected (editable) database.

@@ -8,6 +8,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources;
     /// <summary>
     /// Menu item for "Change Path of Database...". Changes the
     /// path of the selected database's file.

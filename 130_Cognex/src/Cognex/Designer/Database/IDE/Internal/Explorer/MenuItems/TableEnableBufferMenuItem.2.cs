@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources;
     /// <summary>
     /// Context menu item that allows the user to enable 
     /// buffering for (selected) table(s). Shown only when

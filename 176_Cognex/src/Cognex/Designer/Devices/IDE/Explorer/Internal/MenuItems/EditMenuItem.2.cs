@@ -8,6 +8,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Devices.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.Devices.IDE.Properties.Resources;
 	/// <summary>
 	/// Exported as a shared context-menu part under the "0New" category with order 1.0.
 	/// </summary>

@@ -16,6 +16,7 @@ using Cognex.Diagnostics;
 
 namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems
 {
+    using Resources = Cognex.Designer.Scripting.IDE.Properties.Resources;
 	/// <summary>
 	/// A single item context menu item for a Script's "Reconfigure Script" entry.
 	/// </summary>
