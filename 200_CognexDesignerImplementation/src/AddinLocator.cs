@@ -333,7 +333,7 @@ namespace Cognex.Designer.Implementation
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1033:InterfaceMethodsShouldBeCallableByChildTypes", Justification = "Not sure why this error code is applied to an implementation that is public.")]
         public void StopServices()
         {
-            var timer = Stopwatch.StartNew();
+            var timer = System.Diagnostics.Stopwatch.StartNew();
 
             // Reverse mutates the list in place, so services stop in the opposite order they were
             // added; since the list is cleared afterwards, the reversed order is never seen by a

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -126,6 +127,12 @@ namespace Cognex.Designer.Implementation
             remove { componentRenamed -= value; }
         }
 
+        /// <summary>
+        /// Raised after a component's handle is added to, removed from or moved inside the
+        /// register; the items of the arguments are the handles.
+        /// </summary>
+        public event EventHandler<NotifyCollectionChangedEventArgs> ComponentChanged;
+
         #endregion
 
 
@@ -154,6 +161,7 @@ namespace Cognex.Designer.Implementation
                                               ComponentEventArgs e)
         {
             componentAdded.Raise(sender, e);
+            ComponentChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, e.Handle));
         }
 
         /// <summary>
@@ -165,6 +173,7 @@ namespace Cognex.Designer.Implementation
                                                 ComponentEventArgs e)
         {
             componentRemoved.Raise(sender, e);
+            ComponentChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, e.Handle));
         }
 
         /// <summary>
@@ -222,6 +231,7 @@ namespace Cognex.Designer.Implementation
 
                 OnComponentNameChanged(handle);
             }
+            ComponentChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, handle, -1, -1));
         }
 
         /// <summary>
@@ -444,6 +454,14 @@ namespace Cognex.Designer.Implementation
         }
 
         /// <summary>
+        /// Retrieves all registered components of type T.
+        /// </summary>
+        public T[] GetAll<T>() where T : IApplicationComponent
+        {
+            return FindComponents<T>();
+        }
+
+        /// <summary>
         /// Retrieves a specific component from a register.
         /// </summary>
         /// <param name="handlePtr">The pointer of the handle that belongs to the
@@ -477,6 +495,26 @@ namespace Cognex.Designer.Implementation
                                                        name));
                 }
             }   // dispose of the lock, release reader lock
+        }
+
+        /// <summary>
+        /// Retrieves a component by name; false (and null) when no component has that name.
+        /// </summary>
+        public bool TryGetComponent(string name, out IApplicationComponent component)
+        {
+            using (CreateReader()) {
+                Handle handle;
+                component = name != null && groupComponents.TryGetValue(name, out handle) ? regPool[handle.Ptr] : null;
+                return component != null;
+            }
+        }
+
+        /// <summary>
+        /// Retrieves the first registered component of a type (or derived from it), or null.
+        /// </summary>
+        public IApplicationComponent GetComponent(Type type)
+        {
+            return FindComponents(type).FirstOrDefault();
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace Cognex.Designer.Implementation
 
             foreach (var path in pluginPaths)
             {
-                var files = FileHelper.GetFilesByExtension(path.DirectoryPath, ".dll", SearchOption.TopDirectoryOnly);
+                var files = Cognex.Designer.Utils.IO.FileHelper.GetFilesByExtension(path.DirectoryPath, ".dll", SearchOption.TopDirectoryOnly);
 
                 var assemblies = files.Select(file => file.FullName).ToArray();
 

@@ -42,6 +42,15 @@ namespace Cognex.Designer.Implementation
         }
 
         /// <summary>
+        /// Creates a scheduler whose threads carry the name and run at the priority given.
+        /// </summary>
+        public ProcessorLockedTaskScheduler(string name, ThreadPriority threadPriority = ThreadPriority.Normal)
+        {
+            this.name = name;
+            this.threadPriority = threadPriority;
+        }
+
+        /// <summary>
         /// Disposes this instance.
         /// </summary>
         public void Dispose()

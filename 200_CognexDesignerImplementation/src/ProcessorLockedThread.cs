@@ -24,6 +24,16 @@ namespace Cognex.Designer.Implementation
 
         private readonly System.Threading.Thread managedThread;
 
+        public ProcessorLockedThread(ThreadStart threadStart) : this()
+        {
+            this.threadStart = threadStart;
+        }
+
+        public ProcessorLockedThread(ParameterizedThreadStart threadStart) : this()
+        {
+            parameterizedThreadStart = threadStart;
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ProcessorLockedThread()
         {

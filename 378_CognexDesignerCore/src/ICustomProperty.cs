@@ -9,6 +9,36 @@ namespace Cognex.Designer.Core
     {
         event EventHandler ValueChanged;
 
+        event EventHandler ChildPropertiesChanged;
+
+        event EventHandler DisplayNameChanged;
+
+        event EventHandler ReadOnlyChanged;
+
+        event EventHandler EditorOptionsChanged;
+
+        string DisplayName { get; }
+
+        string Description { get; }
+
+        string Category { get; }
+
+        CategoryInfo CategoryInfo { get; }
+
+        int Order { get; }
+
+        bool IsBindable { get; }
+
+        bool IsExpandable { get; }
+
+        string EditorType { get; }
+
+        object[] EditorOptions { get; }
+
+        object DevelopmentModeValue { get; }
+
+        ICustomProperty[] ChildProperties { get; }
+
         string Name { get; }
 
         string Path { get; }

@@ -3,7 +3,7 @@ namespace Cognex.Designer.Core
     /// <summary>
     /// A top-level container of the project that loads and unloads with it.
     /// </summary>
-    public interface IProjectComponentRoot
+    public interface IProjectComponentRoot : IProjectComponent
     {
         string Name { get; }
 

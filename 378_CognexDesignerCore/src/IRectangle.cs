@@ -1,18 +1,25 @@
 namespace Cognex.Designer.Core
 {
     /// <summary>
-    /// A component placed on a surface: position, size and rotation in degrees.
+    /// A component placed on a surface: position, size and rotation in degrees about
+    /// (RotationCenterX, RotationCenterY).
     /// </summary>
-    public interface IRectangle
+    public interface IRectangle : IApplicationComponent
     {
-        double X { get; }
+        double X { get; set; }
 
-        double Y { get; }
+        double Y { get; set; }
 
-        double Width { get; }
+        double Width { get; set; }
 
-        double Height { get; }
+        double Height { get; set; }
 
-        double Rotation { get; }
+        double Rotation { get; set; }
+
+        double RotationCenterX { get; }
+
+        double RotationCenterY { get; }
+
+        void Move(double xOffset, double yOffset);
     }
 }

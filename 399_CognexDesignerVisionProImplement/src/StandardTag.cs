@@ -45,9 +45,9 @@ namespace Cognex.Designer.VisionPro.Implementation
         /// <summary> Property descriptor of the tag. </summary>
         private PropertyDescriptor propertyDescriptor;
         /// <summary> Fast property getter. </summary>
-        private DynamicMethodGenerator.Getter getter;
+        private Cognex.Designer.Core.Internal.Getter getter;
         /// <summary> Fast property setter. </summary>
-        private DynamicMethodGenerator.Setter setter;
+        private Cognex.Designer.Core.Internal.Setter setter;
         /// <summary> Determines whether the tag is marked with ObsoleteAttribute. </summary>
         private readonly bool isObsolete;
         /// <summary> Determines whether the tag is marked with ReadOnlyAttribute. </summary>
@@ -284,7 +284,7 @@ namespace Cognex.Designer.VisionPro.Implementation
 
             this.DataType = this.propertyDescriptor.PropertyType;
             this.propertyDescriptor.AddValueChanged(dataOwner, new EventHandler(this.OnPropertyValueChanged));
-            this.getter = DynamicMethodGenerator.GetPropertyGetter(property);
+            this.getter = Cognex.Designer.Core.Internal.DynamicMethodGenerator.GetPropertyGetter(property);
             if (this.propertyDescriptor.IsReadOnly)
             {
                 // For a read-only descriptor the setter stays null, so SetValueCore rejects every
@@ -292,7 +292,7 @@ namespace Cognex.Designer.VisionPro.Implementation
                 return;
             }
 
-            this.setter = DynamicMethodGenerator.GetPropertySetter(property);
+            this.setter = Cognex.Designer.Core.Internal.DynamicMethodGenerator.GetPropertySetter(property);
         }
 
 

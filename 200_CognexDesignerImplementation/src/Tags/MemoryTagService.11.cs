@@ -63,10 +63,10 @@ namespace Cognex.Designer.Implementation.Tags
         protected override void OnAddingChild(IProjectComponent component)
         {
             // Tags require well-formed names.
-            string failureReason;
+            string failureReason = null;
             // The validity result is ignored; only a non-empty failure reason rejects the name, so
             // a null or empty reason lets the tag through.
-            ObjectRegister.IsFullyQualifiedNameValid(component.Name, out failureReason);
+            ObjectRegister.IsFullyQualifiedNameValid(component.Name, ref failureReason);
 
             if (String.IsNullOrEmpty(failureReason))
             {

@@ -9,6 +9,7 @@ using ProcessorInformation.Net;
 
 namespace Cognex.Designer.Implementation.Threading
 {
+  using CpuInfo = ProcessorInformation.Net.CpuInfo; // Cognex.Designer.Implementation.CpuInfo would hide it
 	/// <summary>
 	/// Provides a custom task scheduler that allows for manually setting
 	/// a cpu affinity and thread priority

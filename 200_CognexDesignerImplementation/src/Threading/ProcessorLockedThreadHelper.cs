@@ -10,6 +10,7 @@ using ProcessorInformation.Net;
 
 namespace Cognex.Designer.Implementation.Threading
 {
+  using CpuInfo = ProcessorInformation.Net.CpuInfo; // Cognex.Designer.Implementation.CpuInfo would hide it
   public static class ProcessorLockedThreadHelper
   {
     private static readonly ILogger log = LogManager.GetLogger(nameof(ProcessorLockedThreadHelper));

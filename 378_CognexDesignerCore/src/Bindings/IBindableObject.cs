@@ -8,6 +8,8 @@ namespace Cognex.Designer.Core.Bindings
     public interface IBindableObject
     {
         /// <summary>The bindings of the object's properties.</summary>
+        bool Enabled { get; set; }
+
         BindingDescriptor[] Bindings { get; }
 
         /// <summary>Binds the property at <paramref name="propertyName"/> to the expression.</summary>
@@ -15,5 +17,7 @@ namespace Cognex.Designer.Core.Bindings
 
         /// <summary>Returns the binding of the property at <paramref name="path"/>, or null when it has none.</summary>
         BindingDescriptor GetBinding(string path);
+
+        void RemoveBinding(string propertyName);
     }
 }

@@ -4,6 +4,8 @@ namespace Cognex.Designer.Core.Internal
 {
     public interface IDynamicPropertyProvider
     {
+        event EventHandler<EventArgs> PropertyListChanged;
+
         bool ContainsProperty(string propertyName);
 
         ICustomProperty GetProperty(string propertyName);

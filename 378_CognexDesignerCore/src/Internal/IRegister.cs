@@ -14,6 +14,8 @@ namespace Cognex.Designer.Core.Internal
 
         event EventHandler<ComponentEventArgs> ComponentRenamed;
 
+        event EventHandler<System.Collections.Specialized.NotifyCollectionChangedEventArgs> ComponentChanged;
+
         /// <summary>Gets the zone of components that name none of their own.</summary>
         string DefaultZone { get; }
 
@@ -36,9 +38,15 @@ namespace Cognex.Designer.Core.Internal
 
         IApplicationComponent[] GetAll();
 
+        T[] GetAll<T>() where T : IApplicationComponent;
+
         IApplicationComponent GetComponent(int handlePtr);
 
         IApplicationComponent GetComponent(string name);
+
+        IApplicationComponent GetComponent(Type type);
+
+        bool TryGetComponent(string name, out IApplicationComponent component);
 
         Handle GetHandle(string name);
 

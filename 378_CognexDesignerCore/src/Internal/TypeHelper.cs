@@ -39,7 +39,13 @@ namespace Cognex.Designer.Core.Internal
         }
 
         /// <summary>True when a value of <paramref name="fromType"/> can be given where <paramref name="toType"/> is wanted, directly or by numeric widening.</summary>
-        public static bool IsTypeCompatible(Type fromType, Type toType)
+        public static bool IsTypeCompatible(this Type fromType, Type toType)
+        {
+            return IsTypeCompatible(fromType, toType, false);
+        }
+
+        /// <summary>As above; with <paramref name="exactMatch"/> only assignable types count (no numeric widening).</summary>
+        public static bool IsTypeCompatible(this Type fromType, Type toType, bool exactMatch)
         {
             if (fromType == null || toType == null)
             {
@@ -51,7 +57,7 @@ namespace Cognex.Designer.Core.Internal
                 return true;
             }
 
-            return IsNumericType(fromType) && IsNumericType(toType);
+            return !exactMatch && IsNumericType(fromType) && IsNumericType(toType);
         }
 
         public static bool IsNumericType(Type type)

@@ -13,6 +13,8 @@ namespace Cognex.Designer.Core.Project
     {
         event ProtectionChangedEventHandler ProtectionChanged;
 
+        string Name { get; }
+
         bool IsProtected { get; }
 
         bool CanBeProtected { get; }

@@ -13,7 +13,7 @@ namespace Cognex.Designer.Core.Tags
 
         event EventHandler<ValueChangedEventArgs> LowPriorityValueChanged;
 
-        TagCategory Category { get; }
+        TagCategory Category { get; set; }
 
         bool IsConnected { get; }
 

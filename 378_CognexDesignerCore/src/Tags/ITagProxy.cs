@@ -9,6 +9,8 @@ namespace Cognex.Designer.Core.Tags
     {
         event EventHandler Connected;
 
+        event EventHandler Disconnected;
+
         event EventHandler<ValueChangedEventArgs> HighPriorityValueChanged;
 
         event EventHandler<ValueChangedEventArgs> LowPriorityValueChanged;

@@ -7,7 +7,17 @@ namespace Cognex.Designer.Core.Functions.Internal
     /// </summary>
     public interface IFunctionManager
     {
+        FunctionDescriptor[] Functions { get; }
+
+        event EventHandler<FunctionDescriptorChangedEventArgs> FunctionsChanged;
+
         void AddNewFunction(IFunction func);
+
+        void RefreshFunction(IFunction func);
+
+        bool RemoveFunction(Handle handle);
+
+        object ExecuteFunction(string functionName, object[] arguments);
 
         IFunctionProxy CreateFunctionProxy(string functionName);
 

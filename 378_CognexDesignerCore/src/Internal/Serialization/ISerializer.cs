@@ -17,6 +17,8 @@ namespace Cognex.Designer.Core.Internal.Serialization
 
         T Deserialize<T>(string text);
 
+        object Deserialize(string text, Type expectedType);
+
         object DeepClone(object value, Type expectedType);
     }
 }

@@ -8,5 +8,8 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
     public interface ITypeNameResolver
     {
         string ResolveTypeName(Type type, bool resolveAlias = false);
+
+        /// <summary>The alias the type is known by (a script language's keyword), or null.</summary>
+        string GetAliasFor(Type type);
     }
 }

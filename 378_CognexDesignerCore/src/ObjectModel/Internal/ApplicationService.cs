@@ -4,7 +4,7 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
     /// Base of the application services that are not project containers: the service controller
     /// starts and stops them through <see cref="OnStart"/> and <see cref="OnStop"/>.
     /// </summary>
-    public abstract class ApplicationService : IApplicationService
+    public abstract class ApplicationService : ApplicationComponent, IApplicationService
     {
         public bool Enabled { get; set; } = true;
 

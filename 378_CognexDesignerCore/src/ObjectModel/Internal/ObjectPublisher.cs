@@ -12,6 +12,7 @@ using Cognex.Designer.Utils;
 
 namespace Cognex.Designer.Core.ObjectModel.Internal
 {
+    using StandardTag = Cognex.Designer.VisionPro.Implementation.StandardTag; // the copy of StandardTag that is built (399)
     /// <summary>
     /// A static utility class used to publish the tags and functions of a component
     /// </summary>

@@ -172,11 +172,27 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
             return _typeMap.ContainsValue(type);
         }
 
+        /// <summary>
+        /// Maps a type name that is not registered (an older name, say) to the name of the type
+        /// to load; false when the resolver does not know the name.
+        /// </summary>
+        public delegate bool ResolveType(string typeName, ref string realTypeName);
+
+        /// <summary>Resolvers that TypeFromName asks, in order, about names it has not registered.</summary>
+        public static readonly List<ResolveType> TypeResolvers = new List<ResolveType>();
+
         public static Type TypeFromName(string name)
         {
             var trimmedName = RemoveVersion(name);
             if (!_typeMap.ContainsKey(trimmedName))
             {
+                foreach (var resolver in TypeResolvers.ToArray())
+                {
+                    string realTypeName = trimmedName;
+                    if (resolver(trimmedName, ref realTypeName) && !string.IsNullOrEmpty(realTypeName))
+                        return _typeMap.ContainsKey(realTypeName) ? _typeMap[realTypeName] : GetTypeVirtual(realTypeName);
+                }
+
                 // Names that are not registered are resolved as type names, with a
                 // version-tolerant fallback.
                 return GetTypeVirtual(trimmedName);

@@ -87,7 +87,8 @@ namespace Cognex.Designer.Core.Tags.Internal
 
         public enum DotFieldType
         {
-            Name
+            Name,
+            OPENING_PARENTHESIS
         }
     }
 }

@@ -5,6 +5,8 @@ namespace Cognex.Designer.Core.Tags.Internal
     /// </summary>
     public interface ITagManager
     {
+        event System.EventHandler<TagsChangedEventArgs> TagsChanged;
+
         ITag[] Tags { get; }
 
         void AddTag(ITag tag, TagCreationOption tagCreationOption = TagCreationOption.None);

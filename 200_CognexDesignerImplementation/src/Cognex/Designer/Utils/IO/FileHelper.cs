@@ -28,6 +28,46 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Creates the file (and its folder) empty, replacing one that is there; null with the
+        /// reason when that fails.
+        /// </summary>
+        public static FileInfo SafeCreateFile(string path, out string errorMessage)
+        {
+            errorMessage = null;
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+                File.Create(path).Dispose();
+                return new FileInfo(path);
+            }
+            catch (Exception ex)
+            {
+                errorMessage = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Reads the whole file without blocking the calling thread.
+        /// </summary>
+        public static async System.Threading.Tasks.Task<byte[]> ReadAllBytesAsync(string path)
+        {
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
+            {
+                var bytes = new byte[stream.Length];
+                int read = 0;
+                while (read < bytes.Length)
+                {
+                    int n = await stream.ReadAsync(bytes, read, bytes.Length - read).ConfigureAwait(false);
+                    if (n == 0)
+                        break;
+                    read += n;
+                }
+                return bytes;
+            }
+        }
+
+        /// <summary>
         /// Deletes the file, or the folder with its contents, clearing read-only flags; retries up to
         /// numberOfAttempts times (a short pause between). True when the path is gone afterwards.
         /// </summary>
