@@ -82,7 +82,7 @@ namespace Cognex.InSight
 		[NonSerialized]
 		private readonly SolmetorIspClient mIsp;
 		private SolmetorSheetContext mSheetContext;
-		private readonly SolmetorSheetInfo[] mSheetInfo = new SolmetorSheetInfo[0];
+		private SolmetorSheetInfo[] mSheetInfo = new SolmetorSheetInfo[0];
 		private bool mSheetContextStale = true;
 
 		#endregion Private Fields
@@ -719,6 +719,20 @@ namespace Cognex.InSight
 			{
 				return mSheetInfo;
 			}
+		}
+
+		/// <summary>
+		/// Stores the sheet info that the sensor sent for one sheet at its index; a higher index
+		/// extends the sheets.
+		/// </summary>
+		internal void SetSheetInfo(SolmetorSheetInfo sheetInfo)
+		{
+			if (sheetInfo.SheetIndex >= mSheetInfo.Length)
+			{
+				Array.Resize(ref mSheetInfo, sheetInfo.SheetIndex + 1);
+			}
+			mSheetInfo[sheetInfo.SheetIndex] = sheetInfo;
+			mSheetContextStale = true;
 		}
 
 		public SolmetorSheetContext SheetContext

@@ -1399,7 +1399,7 @@ namespace Cognex.InSight.Internal
 
 			foreach (SolmetorCell cell in resultCells)
 			{
-				if (cell.ProtectionState != SolmetorProtectionState.Unprotected)
+				if (cell.ProtectionState != SolmetorCellIPProtection.None)
 				{
 					return true;
 				}

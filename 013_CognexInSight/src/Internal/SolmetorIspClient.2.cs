@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.Net;
+using Telephone = Cognex.InSight.FirmwareUpdate.Internal.Telephone;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Resources;

@@ -818,6 +818,25 @@ namespace Cognex.InSight.Internal
             }
         }
 
+        private int mIState;
+        private int mOState;
+
+        /// <summary>
+        /// Gets a bitmask of the input signals, as the last status message reported them.
+        /// </summary>
+        public int IState
+        {
+            get { return mIState; }
+        }
+
+        /// <summary>
+        /// Gets a bitmask of the output signals, as the last status message reported them.
+        /// </summary>
+        public int OState
+        {
+            get { return mOState; }
+        }
+
         internal EventManager EventManager
         {
             get

@@ -840,8 +840,24 @@ namespace Cognex.InSight.Internal
             TelvarenTrace.Comm.Isp.Info.TraceMessage("ConnectIsp complete: aborted={0}", this.AbortConnection);
         }
 
+        private Cognex.InSight.UserAccess.ISolmetorConnectedUser mConnectedUser = new Cognex.InSight.UserAccess.Internal.NullUser();
+
+        /// <summary>
+        /// The user of this connection; a user with no permissions until the sensor's user list arrives.
+        /// </summary>
+        internal Cognex.InSight.UserAccess.ISolmetorConnectedUser ConnectedUser
+        {
+            get { return mConnectedUser; }
+        }
+
         private void UpdateClassicConnectedUser()
         {
+            // The logged-in name's entry of the user list; a name the list lacks keeps the access
+            // that the connection granted.
+            SolmetorUser user = mSettings.NetworkSettings.UserList[mInSight.Username];
+            mConnectedUser = user != null
+                ? new Cognex.InSight.UserAccess.Internal.SolmetorClassicConnectedUser(user)
+                : new Cognex.InSight.UserAccess.Internal.SolmetorClassicConnectedUser(mInSight.Username, string.Empty, InternalAccess, false, false, false);
         }
 
         private void CreateIspClient()

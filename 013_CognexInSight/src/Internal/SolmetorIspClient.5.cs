@@ -568,7 +568,7 @@ namespace Cognex.InSight.Internal {
                 this.mWriter.Compose(IspMsgType.OcrMaxAutoTuneCmd, /* flag data: */ 0, /* payload: */ 12);
                 this.mWriter.Write((short)loc.Row);
                 this.mWriter.Write((short)loc.Column);
-                this.mWriter.Write((int)AutoTuneCommandID.GetResultRoundness);
+                this.mWriter.Write((int)OcrMaxAutoTuneSubCommands.GetOcrMaxInspectionImage);
 
                 var waiter = new MsgWaiter(this, this.mWriter, IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete, MsgWaiter.MaxWaitTime);
                 if (!waiter.MsgReceived && waiter.MessageBoxOpened == false) {
@@ -668,7 +668,7 @@ namespace Cognex.InSight.Internal {
                 this.Writer.Compose(IspMsgType.OcrMaxAutoTuneCmd, /* flag data: */ 0, /* payload: */ 12);
                 this.Writer.Write((short)loc.Row);
                 this.Writer.Write((short)SolmetorCellLocation.CombineSheetColumn(loc.Sheet.Index, loc.Column));
-                this.Writer.Write((int)AutoTuneCommandID.OpenAutotuneDialog);
+                this.Writer.Write((int)OcrMaxAutoTuneSubCommands.AutoTuneClickEvent);
                 var waiter = new MsgWaiter(this, this.Writer, IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete, MsgWaiter.MaxWaitTime);
                 if (!waiter.MsgReceived && waiter.MessageBoxOpened == false) {
                     throw new SolmetorNetworkException(InSight.NoResponse);
@@ -695,7 +695,7 @@ namespace Cognex.InSight.Internal {
                 this.Writer.Compose(IspMsgType.OcrMaxAutoTuneCmd, /* flag data: */ 0, /* payload: */ 16);
                 this.Writer.Write((short)loc.Row);
                 this.Writer.Write((short)loc.Column);
-                this.Writer.Write((int)AutoTuneCommandID.SetAutotuneDialogState);
+                this.Writer.Write((int)OcrMaxAutoTuneSubCommands.AutoTuneDialogState);
                 this.Writer.Write((int)state);
                 var waiter = new MsgWaiter(this, this.Writer, IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete, MsgWaiter.MaxWaitTime);
                 if (!waiter.MsgReceived && waiter.MessageBoxOpened == false) {

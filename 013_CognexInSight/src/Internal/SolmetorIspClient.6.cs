@@ -330,17 +330,17 @@ namespace Cognex.InSight.Internal
 		internal void StartTestRun()
 		{
 			// With no firmware support or no resource, only the local state changes. A
-			// ClientConnected state leaves everything untouched.
+			// NotConnected state leaves everything untouched.
 			if (FirmwareDrivenTestRunSupported && mTestRun != null)
 			{
-				if (State == SolmetorIspState.ClientConnected)
+				if (State == SolmetorInSightState.NotConnected)
 				{
 					return;
 				}
 
 				try
 				{
-					if ((SolmetorIspResultCode)mTestRun.Start() == SolmetorIspResultCode.Success)
+					if (mTestRun.Start() == 0)
 					{
 						TestRunState = SolmetorTestRunState.RunningClientDriven;
 					}
@@ -371,14 +371,14 @@ namespace Cognex.InSight.Internal
 		{
 			if (FirmwareDrivenTestRunSupported && mTestRun != null)
 			{
-				if (State == SolmetorIspState.ClientConnected)
+				if (State == SolmetorInSightState.NotConnected)
 				{
 					return;
 				}
 
 				try
 				{
-					if ((SolmetorIspResultCode)mTestRun.Stop() == SolmetorIspResultCode.Success)
+					if (mTestRun.Stop() == 0)
 					{
 						TestRunState = SolmetorTestRunState.Idle;
 					}
@@ -406,7 +406,7 @@ namespace Cognex.InSight.Internal
 		{
 			if (FirmwareDrivenTestRunSupported && mTestRun != null)
 			{
-				if (State == SolmetorIspState.ClientConnected)
+				if (State == SolmetorInSightState.NotConnected)
 				{
 					return;
 				}

@@ -304,6 +304,62 @@ namespace Cognex.InSight.Internal
             }
         }
 
+        /// <summary>
+        /// Receive loop: each packet is a 4-byte length followed by that many bytes of ISP messages;
+        /// a length of ~0 is the sensor's heart beat.
+        /// </summary>
+        private void ReceiveThread()
+        {
+            byte[] packet = new byte[MaxIspPacketLength];
+            byte[] envelope = new byte[4];
+            try
+            {
+                while (!mTimeToStop)
+                {
+                    SafeReceive(envelope, 4);
+                    int length = BitConverter.ToInt32(envelope, 0);
+                    if (length == -1)
+                    {
+                        lock (this)
+                        {
+                            mRecvDataTime = Environment.TickCount;
+                        }
+                        continue;
+                    }
+                    if (length > packet.Length)
+                        packet = new byte[length];
+                    SafeReceive(packet, length);
+                    using (IspReader reader = new IspReader(new System.IO.MemoryStream(packet, 0, length, false), mLanguage))
+                    {
+                        ProcessSocketData(reader, length);
+                    }
+                    ThrottleReception();
+                }
+            }
+            catch (SocketException ex)
+            {
+                TelvarenTrace.Comm.Isp.Socket.TraceException(ex);
+                if (!mTimeToStop)
+                    HandleSocketShutdown(true);
+            }
+            catch (ObjectDisposedException)
+            {
+                if (!mTimeToStop)
+                    HandleSocketShutdown(true);
+            }
+            catch (Exception ex)
+            {
+                TelvarenApplication.LogCriticalException("IspSocket.ReceiveThread", ex);
+                if (!mTimeToStop)
+                    HandleSocketShutdown(true);
+            }
+            finally
+            {
+                if (ReceiveThreadExit != null)
+                    ReceiveThreadExit(this, EventArgs.Empty);
+            }
+        }
+
         public void StartHeartBeat()
         {
             mHeartBeatThread = new Thread(HeartBeatThread);
@@ -654,7 +710,7 @@ namespace Cognex.InSight.Internal
 
                     Array.Clear(credentials, 0, credentials.Length);
                     encoding.GetBytes(loginParameters.Password).CopyTo(credentials, 0);
-                    credentials = Cognex.Telvaren.Net.Telephone.Call(credentials);
+                    credentials = Cognex.InSight.FirmwareUpdate.Internal.Telephone.Call(credentials);
 
                     socket.Send(credentials, blowfishPacketLength, SocketFlags.None);
                 }

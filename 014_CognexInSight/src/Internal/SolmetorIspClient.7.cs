@@ -20,6 +20,7 @@ namespace Cognex.InSight.Internal
         #region Isp Message handling
 
         #region Event Callback Message Handlers
+#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: HandleEmptyRange and HandleExpr are built from the newer 361_CognexInSight/src/Internal/SolmetorIspClient.3.cs
         private void HandleEmptyRange()
         {
             // Any cleared range means the next update is more than a value change, so it must not
@@ -118,6 +119,7 @@ namespace Cognex.InSight.Internal
             // PatchUpExpressions can find it.
             mExpressions.StoreItem(expr);
         }
+#endif
 
         internal void HandleCellError()
         {
@@ -358,7 +360,7 @@ namespace Cognex.InSight.Internal
         /// UnblockEvents runs in finally so a failure while gathering expressions cannot leave
         /// events blocked.
         /// </summary>
-        internal void LoadCompleted(SolmetorLoadCompletedEventArgs e)
+        internal void JobLoadCompleted(SolmetorLoadCompletedEventArgs e)
         {
             try
             {
@@ -401,11 +403,14 @@ namespace Cognex.InSight.Internal
         {
             mReader.ReadInt16();   // CVSsendCookie
             mJobInfo.Initialize();
-            mJobInfo.ReadBinary(mReader);
+            mJobInfo.ReadBinary(mReader,
+                mTagHandler.RowTags ?? new SolmetorRowColumnTagCollection(true),
+                mTagHandler.ColumnTags ?? new SolmetorRowColumnTagCollection(false));
 
             // Missing tag collections are replaced with fresh empty ones so ReadTags always has a
             // target.
             mJobInfo.ReadTags(
+                mTagHandler.SheetTags ?? new SolmetorSheetTagCollection(),
                 mTagHandler.RowTags ?? new SolmetorRowColumnTagCollection(true),
                 mTagHandler.ColumnTags ?? new SolmetorRowColumnTagCollection(false),
                 mTagHandler.CellTags ?? new SolmetorCellTagCollection());
@@ -427,6 +432,26 @@ namespace Cognex.InSight.Internal
                 }
             }
 
+            MakeNewPendingResult();
+        }
+
+        private void HandleSheetInfo()
+        {
+            // The message mirrors SolmetorSheetInfo.WriteBinary: a flags short, then the sheet's
+            // header; the row and column sizes are taken from the tags.
+            mReader.ReadInt16();
+            SolmetorSheetInfo sheetInfo = new SolmetorSheetInfo(this);
+            sheetInfo.ReadBinary(mReader);
+            sheetInfo.Initialize();
+            mJobInfo.SetSheetInfo(sheetInfo);
+            sheetInfo.ReadTags(
+                mTagHandler.SheetTags ?? new SolmetorSheetTagCollection(),
+                mTagHandler.RowTags ?? new SolmetorRowColumnTagCollection(true),
+                mTagHandler.ColumnTags ?? new SolmetorRowColumnTagCollection(false),
+                mTagHandler.CellTags ?? new SolmetorCellTagCollection(),
+                mJobInfo.SheetContext);
+
+            CacheJobInfo();
             MakeNewPendingResult();
         }
 
@@ -512,6 +537,7 @@ namespace Cognex.InSight.Internal
             return missingExpressions;
         }
 
+#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: these members are built from the newer 013_CognexInSight/src/Internal/SolmetorISPClient.7.cs
         internal void PatchUpExpressions()
         {
             if (!mTrimForUI &&  mState != SolmetorInSightState.Offline)
@@ -1192,6 +1218,7 @@ namespace Cognex.InSight.Internal
                 mEventManager.InSightMessage.AddEvent(new SolmetorInSightMessageEventArgs((SolmetorInSightMessageId)msgID, msg));
             }
         }
+#endif
         #endregion
 
         #endregion

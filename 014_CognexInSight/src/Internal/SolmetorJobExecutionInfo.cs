@@ -17,6 +17,20 @@ namespace  Cognex.InSight.Internal
             mRqWatchCellPassFail = rqWatchCellPassFail;
             mJobPassFail = jobPassFail;
         }
+        internal SolmetorJobExecutionInfo(float jobTime, float eventTime, int sheetEventType,
+            int cellCoordinates, int rqWatchCellPassFail, int jobPassFail, float lastJobDuration)
+            : this(jobTime, eventTime, sheetEventType, cellCoordinates, rqWatchCellPassFail, jobPassFail)
+        {
+            mLastJobDuration = lastJobDuration;
+        }
+        /// <summary>Duration of the last job run in seconds, as the sensor reported it (0 when not reported).</summary>
+        public float LastJobDuration
+        {
+            get
+            {
+                return mLastJobDuration;
+            }
+        }
         public float JobTime
         {
             get
@@ -66,6 +80,7 @@ namespace  Cognex.InSight.Internal
         private readonly int mCellCoordinates;
         private readonly int mJobPassFail;
         private readonly int mRqWatchCellPassFail;
+        private readonly float mLastJobDuration;
     }
 
     /// <summary>

@@ -26,6 +26,9 @@ namespace Cognex.Telvaren.NativeMethods
         /// </summary>
         private const string IphlpapiDllName = "Iphlpapi.dll";
 
+        /// <summary>Winsock I/O control codes: SIO_UDP_CONNRESET = _WSAIOW(IOC_VENDOR, 12).</summary>
+        public enum SIO { UDP_CONNRESET = unchecked((int)0x9800000C) }
+
         //  DWORD GetIpAddrTable(      PMIB_IPADDRTABLE pIpAddrTable,      PULONG            pdwSize,      BOOL              bOrder
         [DllImport(IphlpapiDllName, CharSet = CharSet.Auto, SetLastError = true)]
         private static extern int GetIpAddrTable(IntPtr table, ref int size, bool sort);

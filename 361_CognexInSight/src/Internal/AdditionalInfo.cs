@@ -629,7 +629,8 @@ namespace Cognex.InSight.Net
         SetNetwork,
         FactoryReset,
         Flash,
-        Hello
+        Hello,
+        Identify
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]

@@ -7,7 +7,7 @@ namespace Cognex.InSight.Internal
     /// <summary>
     /// Sends a message to the Insight and waits for a response.
     /// </summary>
-    internal class AsyncMsgWaiter : IWaitableTelvarenAsyncMethod
+    internal class AsyncMsgWaiter : IWaitableTelvarenAsyncMethod, IDisposable
     {
         #region Members, Constructor
 

@@ -1138,6 +1138,8 @@ namespace Cognex.InSight.Internal
         DisableIsp = ((int)(2)),
         SendResultSetOnce = ((int)(4)),
         LiveWithGuiReady = ((int)(8)),
+        GraphicElementArray = ((int)(16)),
+        ExpandedTrigger = ((int)(32)),
     }
 
 

@@ -393,9 +393,9 @@ namespace Cognex.InSight.Internal
 
 			// The RQ type check keeps a queue reply meant for a different request from ending this
 			// wait.
-			if (mMsgType == msgType && mRQMsgType == mIsp.ResultsQueue.LastRQMessageType)
+			if (mMsgType == msgType && mRQMsgType == ((SolmetorResultsQueue)mIsp.ResultsQueue).LastRQMessageType)
 			{
-				mLastRQMessageResponse = mIsp.ResultsQueue.LastRQMessageResponse;
+				mLastRQMessageResponse = ((SolmetorResultsQueue)mIsp.ResultsQueue).LastRQMessageResponse;
 				mNumMsgReceived++;
 				mMsgReceived.Set();
 			}

@@ -9,22 +9,18 @@ namespace Cognex.InSight.Internal
   using System.Runtime.InteropServices;
 
   using Cognex.Telvaren.Common;
-  using Cognex.Telvaren.Core.Collections;
   using Cognex.Telvaren.Diagnostics;
   using Cognex.Telvaren.Framework;
   using Cognex.Telvaren.UserInterface;
   using Cognex.InSight.Cell;
-  using Cognex.InSight.Function;
   using Cognex.InSight.Graphic;
   using Cognex.InSight.Graphic.Internal;
-  using Cognex.InSight.Internal.Security;
-  using Cognex.InSight.Internal.Services;
-  using Cognex.InSight.Internal.Utility;
   using Cognex.InSight.Sensor;
   using Cognex.InSight.Spreadsheet;
 
   public sealed partial class SolmetorIspClient : MarshalByRefObject, IServiceProvider
   {
+#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: SendConnect to SendBeadPath are built from 013_CognexInSight/src/Internal/SolmetorIspClient.6.cs
     private void SendConnect(string client, string username, string password,
                              byte language)
     {
@@ -360,6 +356,7 @@ namespace Cognex.InSight.Internal
         throw new SolmetorNetworkException(ex);
       }
     }
+#endif
     private void HandleMessage(int msgLen)
     {
       // Get message type.

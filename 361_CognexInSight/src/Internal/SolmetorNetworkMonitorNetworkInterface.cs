@@ -394,7 +394,7 @@ namespace Cognex.InSight.Internal
             ((Socket)socket).IOControl((int)Network.SIO.UDP_CONNRESET, bytesIn, bytesOut);
         }
 
-		public void AddProtocolHandlers(IEnumerable<INetworkMonitorProtocolHandler> handlers)
+		public void AddProtocolHandlers(params INetworkMonitorProtocolHandler[] handlers)
 		{
 			mProtocolHandlers.AddRange(handlers);
 		}

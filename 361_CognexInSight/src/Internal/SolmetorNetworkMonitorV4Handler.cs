@@ -15,6 +15,7 @@ namespace Cognex.InSight.Internal
 	using Cognex.InSight.Net.Attributes;
 	using Cognex.InSight.Net.Internal;
 	using Cognex.Telvaren.Diagnostics;
+	using Encrypt = Cognex.Telvaren.Net.Implementation.Security.Encrypt;
 
 	internal class SolmetorNetworkMonitorV4Handler : INetworkMonitorProtocolHandler
 	{
@@ -322,8 +323,8 @@ namespace Cognex.InSight.Internal
 			{
 				MemoryStream ms = new MemoryStream();
 				BinaryWriter bw = new BinaryWriter(ms);
-				CogNamerPacket.WriteString(bw, Encrypt.av_encrypt(username));
-				CogNamerPacket.WriteString(bw, Encrypt.av_encrypt(password));
+				Cognex.Telvaren.Net.Implementation.TelvarenCogNamerPacket.WriteString(bw, Encrypt.av_encrypt(username));
+				Cognex.Telvaren.Net.Implementation.TelvarenCogNamerPacket.WriteString(bw, Encrypt.av_encrypt(password));
 				recs.Add(CogNamerRecordType.Credentials, ms.ToArray());
 			}
 

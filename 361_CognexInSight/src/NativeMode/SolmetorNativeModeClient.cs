@@ -2,6 +2,7 @@ namespace Cognex.InSight.NativeMode
 {
     using Cognex.Telvaren.Exceptions;
     using Cognex.Telvaren.Net;
+    using Telephone = Cognex.InSight.FirmwareUpdate.Internal.Telephone;
     using Cognex.Telvaren.Net.Implementation;
     using Cognex.InSight.Internal;
     using Cognex.InSight.Net;
@@ -1204,12 +1205,12 @@ namespace Cognex.InSight.NativeMode
             try
             {
                 int? telnetPort = null;
-                using (TelvarenMachineStatusClient client = new TelvarenMachineStatusClient())
+                using (SolmetorMachineStatusClient client = new SolmetorMachineStatusClient())
                 {
                     client.Connect(address);
                     // The port comes from the first status buffer only. Any failure in the lookup
                     // yields null, so the caller rethrows the original refusal.
-                    TelvarenMachineStatus status = client.GetStatusBuffer(0);
+                    SolmetorMachineStatus status = client.GetStatusBuffer(0);
                     if (status != null)
                     {
                         telnetPort = status.TelnetPort;

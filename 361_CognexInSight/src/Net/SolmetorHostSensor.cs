@@ -97,7 +97,7 @@ namespace Cognex.InSight.Net {
 
     private static SolmetorHostSubtype GetSubtypeAttribute(INetworkDeviceAttributeProvider attributes) {
       var attribute = attributes[SolmetorNetworkDeviceAttributeType.DeviceType] as SolmetorDeviceTypeAttribute;
-      return attribute == null ? SolmetorHostSubtype.Unknown : attribute.Subtype; }
+      return attribute == null ? SolmetorHostSubtype.Unknown : (SolmetorHostSubtype)attribute.Subtype; }
 
     /// <summary>
     /// Besides the base comparison, two sensors are equal only when their parsed Version values are

@@ -295,6 +295,8 @@ namespace Cognex.Telvaren.Remoting
         /// <param name="requestId"></param>
         /// <param name="headers"></param>
         /// <param name="data"></param>
+        public TelvarenMessage (TelvarenCoreTypeId messageType, string identifier) : this (messageType, identifier, null, null) { }
+
         public TelvarenMessage (int requestId, object[] headers, object data)
         {
             MessageType = TelvarenCoreTypeId.ServiceResponse;
