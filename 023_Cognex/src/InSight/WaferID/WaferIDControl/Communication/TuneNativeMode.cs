@@ -15,7 +15,6 @@ using Cognex.InSight.WaferID.WaferIDControl.Utility;
 
 namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 {
-    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
     public sealed class TuneNativeMode : IDisposable
     {
         public TuneNativeMode()

@@ -232,40 +232,4 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Exceptions
 
 
     }
-
-    //
-    // Summary:
-    //     Exception class signifying a native mode command the sensor did not carry out
-    [Serializable]
-    public class NativeModeCommandFailedException : WaferIDException
-    {
-        public NativeModeCommandFailedException() {}
-
-        public NativeModeCommandFailedException(string message, Exception innerException) : base(message, innerException) { }
-
-        /// <summary>
-        /// The message names the command and the status the sensor answered with.
-        /// </summary>
-        public NativeModeCommandFailedException(string command, int status) :
-            base(Cognex.InSight.WaferID.WaferIDControl.Resources.Strings.UnsuccessfulNativeModeCommandMessage(command, status)) { }
-
-        protected NativeModeCommandFailedException(SerializationInfo info, StreamingContext context)
-        : base(info, context)
-        { }
-    }
-
-    //
-    // Summary:
-    //     Exception class signifying a failed native mode connection
-    [Serializable]
-    public class NativeModeConnectionFailure : WaferIDException
-    {
-        public NativeModeConnectionFailure() {}
-
-        public NativeModeConnectionFailure(string message, Exception innerException) : base(message, innerException) { }
-
-        protected NativeModeConnectionFailure(SerializationInfo info, StreamingContext context)
-        : base(info, context)
-        { }
-    }
 }
