@@ -409,6 +409,32 @@ namespace Cognex.InSight {
 			}
 		}
 
+		public class TestRunChangedManagedEvent : CachedManagedEvent {
+
+			protected override string Name {
+				get {
+					return "TestRunChanged";
+				}
+			}
+
+			public TestRunChangedManagedEvent(EventManager eventManager) : base(eventManager) { }
+
+			protected override bool IsEventSubscribed {
+				get {
+					return mEventManager.InSight.GetInternalIsp().IsTestRunChangedSubscribed;
+				}
+			}
+
+			protected override void InvokeCall(Control invoker, EventArgs e) {
+				invoker.Invoke(new EventHandler(mEventManager.InSight.GetInternalIsp().HandleTestRunChanged),
+					new object[] { mEventManager.InSight, EventArgs.Empty });
+			}
+
+			protected override void DirectCall(EventArgs e) {
+				mEventManager.InSight.GetInternalIsp().HandleTestRunChanged(mEventManager.InSight, EventArgs.Empty);
+			}
+		}
+
 		[GuidAttribute("C0CDA59A-46F1-4B27-92A8-6359FFCC93C3")]
 		public class LoadCompletedManagedEvent : QueuedManagedEvent {
 
@@ -548,6 +574,7 @@ namespace Cognex.InSight {
 		readonly InSightMessageManagedEvent mInSightMessage;
 		readonly IspMessageManagedEvent mIspMessage;
 		readonly ResultsQueueStatusChangedManagedEvent mResultsQueueStatusChanged;
+		readonly TestRunChangedManagedEvent mTestRunChanged;
 		readonly SolmetorIspResourceHandler mResourceHandler;
 		bool mForceThrottling;						// when set the event manager will throttle itself
 		bool mExternalThrottling;					// when set a client will control the throttling
@@ -634,6 +661,13 @@ namespace Cognex.InSight {
 		}
 
 		/// <summary>
+		/// Manages TestRunChanged events
+		/// </summary>
+		public TestRunChangedManagedEvent TestRunChanged {
+			get { return mTestRunChanged; }
+		}
+
+		/// <summary>
 		/// Manage Resource events
 		/// </summary>
 		internal SolmetorIspResourceHandler ResourceHandler {
@@ -660,6 +694,7 @@ namespace Cognex.InSight {
 			mInSightMessage = new InSightMessageManagedEvent(this);
 			mIspMessage = new IspMessageManagedEvent(this);
 			mResultsQueueStatusChanged = new ResultsQueueStatusChangedManagedEvent(this);
+			mTestRunChanged = new TestRunChangedManagedEvent(this);
 
 			mResourceHandler = new SolmetorIspResourceHandler(this, insight.GetInternalIsp());
 
@@ -672,6 +707,7 @@ namespace Cognex.InSight {
 				mStateChanged,
 				mLiveAcquisitionChanged,
 				mSensorChanged,
+				mTestRunChanged,
 				mInSightMessage,
 				mIspMessage,
 				mLoadCompleted,
@@ -694,10 +730,10 @@ namespace Cognex.InSight {
 		/// The (main thread) control used for marshaling events to the main thread.
 		/// </summary>
 		public Control Invoker {
-			get { return mInSight.Invoker; }
+			get { return OrphanControl.MainControl; }
 		}
 
-		MySynchronizationContext MainThreadContext
+		SynchronizationContext MainThreadContext
 		{
 			get { return mInSight.MainThreadContext; }
 		}
@@ -785,6 +821,15 @@ namespace Cognex.InSight {
 			}
 			set {
 				mExternalThrottling = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets whether the GUI paces the results by telling when it is ready (a client controls the throttling).
+		/// </summary>
+		public bool UsingGuiReadyThrottling {
+			get {
+				return mExternalThrottling;
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace Cognex.InSight
   /// </remarks>
   [Serializable]
   [System.Runtime.InteropServices.GuidAttribute("96E81209-595D-4cf3-8E7D-93DEC72F5D88")]
-  public sealed class SolmetorResultSet : IDisposable, IServiceProvider
+  public sealed partial class SolmetorResultSet : IDisposable, IServiceProvider
   {
     /// <summary>
     /// Set once by the constructors; only the image handle and the queue flag change afterwards.
@@ -419,6 +419,7 @@ namespace Cognex.InSight
         // Clearing through the handle, rather than disposing the image directly, lets the handle
         // decide what release means for a shared image.
         mImage.Set(null);
+        ReleaseImages();
 
         if (mGraphics != null)
         {

@@ -183,6 +183,20 @@ namespace Cognex.InSight
 			get { return mMainThreadContext; }
 		}
 
+		/// <summary>
+		/// The status byte the sensor reports for each slot of its results queue, numbered as
+		/// <see cref="Cognex.InSight.Internal.SolmetorResultsQueueSlotStatus"/>: an unused (empty) slot and a slot
+		/// without valid results hold no results.
+		/// </summary>
+		internal enum ResultsQueueSlotStatus : byte
+		{
+			Unused = 0,
+			Pass = 1,
+			Fail = 2,
+			Warning = 3,
+			Invalid = 4
+		}
+
 		internal int MainThreadID
 		{
 			get { return mMainThreadID; }

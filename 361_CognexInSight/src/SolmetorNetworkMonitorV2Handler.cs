@@ -845,7 +845,7 @@ namespace Cognex.InSight {
       if (host.SystemType == SolmetorHostType.InSightEmulator) {
         attributes.Add(new SolmetorDeviceTypeAttribute(SolmetorNetworkDeviceType.InSightEmulator, (TelvarenNetworkDeviceType)PC_HARDWARE_NUMBER));
       } else {
-        attributes.Add(new SolmetorDeviceTypeAttribute(SolmetorNetworkDeviceType.InSight, ParseSystemSubtype(host.ModelNumber)));
+        attributes.Add(new SolmetorDeviceTypeAttribute(SolmetorNetworkDeviceType.InSight, (TelvarenNetworkDeviceType)ParseSystemSubtype(host.ModelNumber)));
       }
 
       // Sets up Cognex-ISP service which it uses to get information from the firmware.

@@ -18,7 +18,7 @@ namespace Cognex.InSight.Sensor
 	/// </summary>
 	[Serializable]
 	[GuidAttribute("BAABBBB6-5478-46b0-A695-2F790D081F4F")]
-	public sealed class SolmetorSettings : ICloneable
+	public sealed partial class SolmetorSettings : ICloneable
 	{
 		#region Private constants
 
@@ -283,6 +283,7 @@ namespace Cognex.InSight.Sensor
 			mFenvavelSettings = settings.mFenvavelSettings != null
 				? new SolmetorFenvavelSettings(settings.mFenvavelSettings)
 				: null;
+			CopyNewerSettings(settings);
 		}	
 		
 		#endregion
@@ -306,14 +307,14 @@ namespace Cognex.InSight.Sensor
 					case SolmetorIOModule.CIO_Expansion:
 					case SolmetorIOModule.CIO_1450:
 					case SolmetorIOModule.CIO_1460:
-						mExpansionIOSettings.UpdateModule(mTypeSelected, this);
+						mExpansionIOSettings.UpdateModule(this);
 						mMaxEthernetIOUpdateRate = 1000;
 						break;
 
 					case SolmetorIOModule.WAGO_750_341:
 					case SolmetorIOModule.CIO_Micro:
 					case SolmetorIOModule.CIO_Micro_CC:
-						mEthernetIOSettings.UpdateModule(mTypeSelected, this);
+						mEthernetIOSettings.UpdateModule(this);
 						mMaxEthernetIOUpdateRate = 500;
 						break;
 				}
@@ -1616,7 +1617,7 @@ namespace Cognex.InSight.Sensor
 			bw.Write(mVersion);
 			mSerialSettings[0].WriteBinary(bw);
 			mSerialSettings[1].WriteBinary(bw);
-			mLocalIOSettings.WriteBinary(bw);
+			mLocalIOSettings.WriteBinary(bw, 10, 10);
 			mNetworkSettings.WriteBinary(bw, this.ProtectedUserOnlineOfflineSupported);
 			bw.Write(mStartupJob,    32);
 			// Note that signed and unsigned ints are OK.
@@ -1768,7 +1769,7 @@ namespace Cognex.InSight.Sensor
 				mSerialSettings[1].ReadBinary(br);
 
 				localIOSave = new SolmetorLocalIOSettings(mLocalIOSettings);
-				localIOSave.ReadBinary(br);
+				localIOSave.ReadBinary(br, 10, 10);
 
 				mNetworkSettings.ReadBinary(br, (this.Version != null) ? this.LargeUserListSupported : false);
 
@@ -2143,7 +2144,7 @@ namespace Cognex.InSight.Sensor
                 {
                     byte b = br.ReadByte();
 
-                    if (((byte)SolmetorIOModule.CIO_Invalid) != b)
+                    if (0xFF != b)
                     {
                         modules.Add((SolmetorIOModule)b);
                     }
@@ -2159,24 +2160,24 @@ namespace Cognex.InSight.Sensor
                 if (mMaxExpansionIoLines >= 0 && br.BaseStream.Position + nlines <= br.BaseStream.Length)
                 {
                     // Read the standard IO blob.
-                    int[] raw20 = new int[mMaxStdIoLines];
+                    SolmetorDioFlags[] raw20 = new SolmetorDioFlags[mMaxStdIoLines];
 
                     // Read the carried data rate back from the device in case it is not in range.
-                    int rate = br.ReadInt32();
+                    SolmetorDioFlags rate = (SolmetorDioFlags)br.ReadInt32();
 
                     for (int i = 0; i < mMaxStdIoLines; ++i)
                     {
-                        raw20[i] = br.ReadInt32();
+                        raw20[i] = (SolmetorDioFlags)br.ReadInt32();
                     }
 
                     // Return it with the others.
-                    int[][] legacy = new int[mNumModules - 1][];
+                    SolmetorDioFlags[][] legacy = new SolmetorDioFlags[mNumModules - 1][];
                     for (int i = 0; i < mNumModules - 1; ++i)
                     {
-                        legacy[i] = new int[mMaxExpansionIoLines];
+                        legacy[i] = new SolmetorDioFlags[mMaxExpansionIoLines];
                         for (int j = 0; j < mMaxExpansionIoLines; ++j)
                         {
-                            legacy[i][j] = br.ReadInt32();
+                            legacy[i][j] = (SolmetorDioFlags)br.ReadInt32();
                         }
                     }
 

@@ -629,7 +629,8 @@ namespace Cognex.InSight.Net
         SetNetwork,
         FactoryReset,
         Flash,
-        Hello
+        Hello,
+        Identify
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]
@@ -886,7 +887,8 @@ namespace Cognex.InSight.Sensor
     public enum SolmetorEipWatchdogTimeoutActions
     {
         TransitionToTimedOut = 0,
-        AutoDelete = 1
+        AutoDelete = 1,
+        Unknown = -1
     }
 
     [Guid("050489CA-4DC6-4EA2-8E91-BBA45C3324E8")]
@@ -1033,7 +1035,8 @@ namespace Cognex.InSight.Sensor
         TrackingPulse,
         Encoder,
         SerialRX,
-        PulseCountBasedJobChange
+        PulseCountBasedJobChange,
+        Init
     }
 
     [Guid("33BF2E63-AD46-470F-BBF8-88BA5A65C425")]
@@ -1049,6 +1052,7 @@ namespace Cognex.InSight.Sensor
         DeviceNet = 8,
         Motoman = 9,
         Kuka = 10,
+        SingleByteIsPingResponse = 11,
     }
 
     [Guid("5C0B4D9A-E05B-4FAB-A492-7477873B1514")]

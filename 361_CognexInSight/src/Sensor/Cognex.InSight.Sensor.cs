@@ -1790,7 +1790,7 @@ namespace Cognex.InSight.Sensor
                     }
                     if (response.StartsWith("10M", StringComparison.Ordinal))
                     {
-                        ret = duplex_mode.Value ? SolmetorNetworkLinkModes.ForceFull : SolmetorNetworkLinkModes.ForceHalf;
+                        ret = duplex_mode.Value ? SolmetorNetworkLinkModes.Force10Full : SolmetorNetworkLinkModes.Force10Half;
                     }
                 }
             }

@@ -31,7 +31,7 @@ namespace Cognex.InSight.Sensor
 		private readonly int mMaxInputs;
 		private readonly int mMaxOutputs;
 		private SolmetorHostSubtype mHostSubtype = SolmetorHostSubtype.Unknown;
-		private readonly SolmetorIOModule mModule = SolmetorIOModule.None;
+		private readonly SolmetorIOModule mModule = SolmetorIOModule.CIO_None;
 		private bool mInitialized;
 		private string mModelNumber;											// Used to know if valid
 
