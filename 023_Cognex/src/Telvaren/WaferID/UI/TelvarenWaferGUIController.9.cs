@@ -10,7 +10,6 @@ using Cognex.InSight.WaferID.WaferIDControl;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
-using RectangleD = Cognex.InSight.Graphics.RectangleD;
 
 namespace Cognex.Telvaren.WaferID.UI
 {
@@ -946,13 +945,13 @@ namespace Cognex.Telvaren.WaferID.UI
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                v += value;
+                tuneStateChangedHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                v -= value;
+                tuneStateChangedHandler -= value;
             }
         }
 
@@ -964,9 +963,9 @@ namespace Cognex.Telvaren.WaferID.UI
             {
                 this.tuning = true;
 
-                if (v != null)
+                if (tuneStateChangedHandler != null)
                 {
-                    v(null, new TuneStateEventArgs(true));
+                    tuneStateChangedHandler(null, new TuneStateEventArgs(true));
                 }
             }
         }
@@ -976,9 +975,9 @@ namespace Cognex.Telvaren.WaferID.UI
             if (this.tuning == true)
             {
                 this.tuning = false;
-                if (v != null)
+                if (tuneStateChangedHandler != null)
                 {
-                    v(null, new TuneStateEventArgs(false));
+                    tuneStateChangedHandler(null, new TuneStateEventArgs(false));
                 }
             }
         }

@@ -158,8 +158,6 @@ namespace Cognex.Telvaren.WaferID.UI
 
         private int staticCnt = 0;
 
-        public delegate void TuneStateChangedEventHandler();
-
         int passed = 0;
         int tried = 0;
 

@@ -15,7 +15,6 @@ namespace Cognex.Telvaren.WaferID.UI
   using Cognex.Telvaren.ComponentModel.Implementation;
   using Cognex.Telvaren.Diagnostics;
   using Cognex.Telvaren.InSight;
-  using Cognex.Telvaren.InSight.Resources;
   using Cognex.Telvaren.Net.Implementation;
   using Cognex.Telvaren.View;
   using Cognex.Telvaren.View.Implementation;
@@ -25,7 +24,6 @@ namespace Cognex.Telvaren.WaferID.UI
   using Cognex.InSight;
   using Cognex.InSight.Net;
   using Cognex.InSight.Sensor;
-  using Cognex.InSight.Trace;
 
   using Cognex.InSight.Controls;
   using Cognex.InSight.Controls.Display;
