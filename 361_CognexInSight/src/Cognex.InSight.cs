@@ -258,7 +258,7 @@ namespace Cognex.InSight
             }
             // Without a connection or results the items stay empty; cellData stays null, so later
             // tag lookups cannot succeed.
-            if (((insight != null) && (insight.State != SolmetorInSiteConnectionState.NotConnected)) && (insight.Results != null))
+            if (((insight != null) && (insight.State != SolmetorInSightState.NotConnected)) && (insight.Results != null))
             {
                 ITelvarenUIDocumentService uIService = (ITelvarenUIDocumentService) insight.GetInternalIsp().GetService(typeof(ITelvarenUIDocumentService));
                 TelvarenUIPropertyView[] easyViewItems = TelvarenEasyViewMethods.GetEasyViewItems(uIService);

@@ -18,6 +18,7 @@ namespace Cognex.InSight.Internal
 	{
 		readonly SolmetorIspClient m_Isp;
 		SolmetorCellLocation m_Cell;
+		protected SolmetorCellLocation Cell { get { return m_Cell; } }
 		readonly string m_NewExpression;
 
 		readonly SolmetorCellRange m_ActiveRange;

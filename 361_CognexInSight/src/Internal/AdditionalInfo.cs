@@ -441,6 +441,8 @@ namespace Cognex.InSight.Internal
         /// 1 or more CharacterData class are enabled
         /// </summary>
         SomeEnabled,
+        Mixed = SomeEnabled,
+        MixedState = SomeEnabled,
     }
 
     [ComVisible(false)]
@@ -478,6 +480,7 @@ namespace Cognex.InSight.Internal
         /// Empty is -1, outside both the request block and the response block.
         /// </summary>
         Empty = -1,
+        Invalid = Empty,
         Event = 0,
         SendSlot = 1,
         AppendData = 2,
@@ -547,8 +550,9 @@ namespace Cognex.InSight.Internal
         NOSYMTAG = 2048,
         EXPORT = 4096,
         /// <summary>
-        /// 8192 is not used. JOB sits at 16384.
+        /// 8192 is BACKUP (a copy kept for undo, the cells stay). JOB sits at 16384.
         /// </summary>
+        BACKUP = 8192,
         JOB = 16384,
         /// <summary>
         /// FAST_ENCRYPTION (32) and LEGACY_ENCRYPTION (64) share their values with INSERT and
@@ -1049,6 +1053,7 @@ namespace Cognex.InSight.Sensor
         DeviceNet = 8,
         Motoman = 9,
         Kuka = 10,
+        SingleByteIsPingResponse = 11,
     }
 
     [Guid("5C0B4D9A-E05B-4FAB-A492-7477873B1514")]

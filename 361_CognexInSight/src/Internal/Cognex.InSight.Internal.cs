@@ -245,6 +245,7 @@ namespace Cognex.InSight.Internal
         SettingsChanged = ((int)(4)),
         DeleteResultComplete = ((int)(5)),
         ClearQueueComplete = ((int)(6)),
+        Enqueued = QueuedResultsChanged,
     }
 
     [ComVisible(false)]
@@ -255,6 +256,11 @@ namespace Cognex.InSight.Internal
         All = ((int)(2)),
         OnlyPass = ((int)(3)),
         Separate = ((int)(4)),
+        Off = None,
+        Disabled = None,
+        Fail = OnlyFail,
+        Pass = OnlyPass,
+        PassAndFail = All,
     }
 
     [ComVisible(false)]

@@ -1645,7 +1645,7 @@ namespace Cognex.InSight.Internal
             public unsafe ISolmetorImageBuffer Transpose(SolmetorImageOrientation orientation)
             {
                 // Shortcut for object being transformed
-                if (orientation == SolmetorImageOrientation.Unmodified)
+                if (orientation == SolmetorImageOrientation.Normal)
                     return (ISolmetorImageBuffer)this;
 
                 SolmetorImageBufferBase xform = null;
@@ -1977,7 +1977,7 @@ namespace Cognex.InSight.Internal
             {
                 get
                 {
-                    return mPixelFormat;
+                    return (Cognex.Telvaren.Imaging.TelvarenPixelFormat)mPixelFormat;
                 }
             }
 
@@ -2187,7 +2187,7 @@ namespace Cognex.InSight.Internal
                         mHdc = this.GetDcCore();
                         TelvarenNativeMethods.SetGraphicsMode(mHdc, TelvarenNativeMethods.GraphicsMode.Advanced);
                         TelvarenNativeMethods.SetStretchBltMode(mHdc, 3);   // COLORONCOLOR
-                        TelvarenNativeMethods.SetROP2(mHdc, mDrawMode);
+                        TelvarenNativeMethods.SetROP2(mHdc, (TelvarenNativeMethods.R2)mDrawMode);
                         // The world transform is only set when needed. The fractional mode needs
                         // it even when the matrix is the identity.
                         if ((!mTransform.IsIdentity) || mFractionalMode)
@@ -2305,7 +2305,7 @@ namespace Cognex.InSight.Internal
                         // Without a DC the mode is only stored. GetDc applies it when it next
                         // attaches one.
                         if (mHdc != System.IntPtr.Zero)
-                            TelvarenNativeMethods.SetROP2(mHdc, mDrawMode);
+                            TelvarenNativeMethods.SetROP2(mHdc, (TelvarenNativeMethods.R2)mDrawMode);
                     }
                 }
             }
@@ -3143,7 +3143,7 @@ namespace Cognex.InSight.Internal
 			{
                 // The DIB buffer is held through a reference handle. Dispose clears it with
                 // Set(null).
-                _telvarenImageBuffer.Set(new Cognex.Telvaren.Imaging.Implementation.TelvarenImageBufferDib((Cognex.Telvaren.Geometry.TelvarenVector2)size, format, null, false));
+                _telvarenImageBuffer.Set(new Cognex.Telvaren.Imaging.Implementation.TelvarenImageBufferDib((Cognex.Telvaren.Geometry.TelvarenVector2)size, (Cognex.Telvaren.Imaging.TelvarenPixelFormat)format, null, false));
 			}
 
 			/// <summary>Construct an image buffer by copying another image buffer.</summary>
@@ -3376,7 +3376,7 @@ namespace Cognex.InSight.Internal
                 // Write a BMP file header, bitmap info and the pixel data into the stream
                 Size size = this.Size;
                 TelvarenNativeMethods.BITMAPINFO pinfo = new TelvarenNativeMethods.BITMAPINFO(
-                        new Cognex.Telvaren.Geometry.TelvarenVector2F(size.Width, size.Height), format, null);
+                        new Cognex.Telvaren.Geometry.TelvarenVector2F(size.Width, size.Height), (Cognex.Telvaren.Imaging.TelvarenPixelFormat)format, null);
                 TelvarenNativeMethods.BITMAPFILEHEADER infoFile = new TelvarenNativeMethods.BITMAPFILEHEADER(pinfo);
                 // With no stream given, a MemoryStream sized to the whole file is created with
                 // publiclyVisible true, so GetBuffer works below.

@@ -973,7 +973,7 @@ namespace Cognex.InSight.Internal
 					string command = string.Format(CultureInfo.InvariantCulture, "SetLastSessionPath({0},\"{1}\")", loc, fileName);
 					string result = string.Empty;
 					#pragma warning disable 168, 219
-					bool isOK = this.InSight.SendEvCommand(command, out result);
+					int isOK = this.InSight.SendEvCommand(command, out result);
 					#pragma warning restore 168, 219
 				}
 			}

@@ -623,7 +623,7 @@ namespace Cognex.InSight.Internal
 		{
 			get
 			{
-				return mIsp != null && mIsp.State != SolmetorNetworkState.Offline;
+				return mIsp != null && mIsp.State != SolmetorInSightState.NotConnected;
 			}
 		}
 

@@ -913,11 +913,11 @@ namespace Cognex.InSight.Internal
 			SaveType type = SaveType.COPY;
 			switch (encryption)
 			{
-				case SolmetorInSightJobEncryption.None:
-					type = SaveType.COPY | SaveType.SPREADSHEET_ENCRYPTION_WITH_COMPLETE_DATA;
+				case SolmetorInSightJobEncryption.Legacy:
+					type = SaveType.COPY | SaveType.LEGACY_ENCRYPTION;
 					break;
 				case SolmetorInSightJobEncryption.Fast:
-					type = SaveType.COPY | SaveType.SPREADSHEET_ENCRYPTION_WITH_PARTIAL_DATA;
+					type = SaveType.COPY | SaveType.FAST_ENCRYPTION;
 					break;
 			}
 			byte[] data = mIsp.SendCopy(selected, type);
@@ -926,19 +926,19 @@ namespace Cognex.InSight.Internal
 
 		public byte[] SendCopyTags(SolmetorCellRange selected)
 		{
-			byte[] data = mIsp.SendCopy(selected, SaveType.COPY | SaveType.JUST_WITH_TAGS);
+			byte[] data = mIsp.SendCopy(selected, SaveType.COPY | SaveType.CTAGONLY);
 			return data;
 		}
 
 		public byte[] SendCopyWithoutTags(SolmetorCellRange selected)
 		{
-			byte[] data = mIsp.SendCopy(selected, SaveType.COPY | SaveType.WITHOUT_TAGS);
+			byte[] data = mIsp.SendCopy(selected, SaveType.COPY | SaveType.NOCTAG);
 			return data;
 		}
 
 		public byte[] SendCopyExportData(SolmetorCellLocation cell)
 		{
-			byte[] data = mIsp.SendCopy(new SolmetorCellRange(cell), SaveType.COPY | SaveType.EXPORT_DATA_ROWS);
+			byte[] data = mIsp.SendCopy(new SolmetorCellRange(cell), SaveType.COPY | SaveType.EXPORT);
 			return data;
 		}
 

@@ -31,7 +31,7 @@ namespace Cognex.InSight.Sensor
 		private readonly int mMaxInputs;
 		private readonly int mMaxOutputs;
 		private SolmetorHostSubtype mHostSubtype = SolmetorHostSubtype.Unknown;
-		private readonly SolmetorIOModule mModule = SolmetorIOModule.None;
+		private readonly SolmetorIOModule mModule = SolmetorIOModule.CIO_None;
 		private bool mInitialized;
 		private string mModelNumber;											// Used to know if valid
 
@@ -150,7 +150,7 @@ namespace Cognex.InSight.Sensor
 			// to an input that is not an expansion discrete input
 			if(!exitFor && (type == SolmetorInputType.TrackingPulse))
 				result = false;
-            else if (type == SolmetorInputType.Init || type == SolmetorInputType.EventTrigger || 
+            else if (type == SolmetorInputType.UserData || type == SolmetorInputType.EventTrigger || 
                             type == SolmetorInputType.JobIdNumber)
                 result = true;
 			else

@@ -109,7 +109,7 @@ namespace Cognex.InSight.Graphic.Internal
             var fillEitherOn = (flags & SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEither) != 0;
             if (ignoreOn && fillEitherOn)
             {
-                r = flags & ~(SolmetorGraphicBeadPath.CaliperInspectionFlags.FillDark | SolmetorGraphicBeadPath.CaliperInspectionFlags.FillLight);
+                r = flags & ~(SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1 | SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2);
             }
             return r;
         }

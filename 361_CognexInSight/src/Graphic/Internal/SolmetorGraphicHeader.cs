@@ -116,7 +116,7 @@ namespace Cognex.InSight.Graphic.Internal
             // Scan width is compared within a small tolerance so that float rounding does not
             // split the same path.
             return base.Equals(other) && 
-                SolmetorMath.AreEpsilonEqual(ScanWidth, other.ScanWidth) &&
+                SolmetorMath.AreEpsilonEqual(ScanWidth, other.ScanWidth, 0.001f) &&
                 mFlags == other.mFlags &&
                 TotalPointCount == other.TotalPointCount &&
                 PointSize == other.PointSize;
