@@ -27,7 +27,7 @@ namespace Cognex.Telvaren.DataMan
         #region Members
         private TelvarenImageView _imageView = null;
         private TelvarenTextView _textView = null;
-        private TelvarenImageConfiguration _nativeImageConfiguration = null;
+        private TelvarenImageConfiguration _nativeImageConfiguration;
         #endregion
 
         #region Constructor

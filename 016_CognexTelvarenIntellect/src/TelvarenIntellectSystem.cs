@@ -1439,8 +1439,8 @@ namespace Cognex.Telvaren.Intellect
 			// One extra row holds the table name, matching CreateTelvarenTable. For example, 3 rows
 			// and 2 columns with all scales at 100 give width 2 x 130 = 260 and height 4 x 30 =
 			// 120. Zero rows or columns still reserve one.
-			int height2 = Math.Max(1, smartLinkTable.Rows);
-			int vertical2 = Math.Max(1, smartLinkTable.Columns);
+			int height2 = Math.Max(1, (int)smartLinkTable.Rows);
+			int vertical2 = Math.Max(1, (int)smartLinkTable.Columns);
 			viewTable.Width = vertical2 * __defaultSmartLinkCellWidth * scale * this._smartLinkTableConfig.CellWidthScale / 100.0f;
 			viewTable.Height = (height2 + 1) * __defaultSmartLinkCellHeight * scale * this._smartLinkTableConfig.CellHeightScale / 100.0f;
 			viewTable.Background = TelvarenColors.LightYellow;
@@ -1565,7 +1565,7 @@ namespace Cognex.Telvaren.Intellect
 			// Create a array of strings for the table.
 
 			int numRows = Math.Max(1, table.Rows + 1);
-			int numCols = Math.Max(1, table.Columns);
+			int numCols = Math.Max(1, (int)table.Columns);
 			TelvarenTable<object> telvarenTable = new TelvarenTable<object>();
 
 			// Cell sizes use only the cell scales; TableScale is applied to the view as

@@ -165,3 +165,38 @@ int QueryPerformanceCounter(int64_t *lpPerformanceCount)
     *lpPerformanceCount = (int64_t)now.tv_sec * 1000000000LL + now.tv_nsec;
     return 1;
 }
+
+/* LocalAlloc/LocalFree: the device's process heap lies in 32-bit address space, and its callers keep addresses in
+   32-bit fields (part 101 reads the IP helper's records through IntPtr.ToInt32), so the memory is mapped below 2 GB.
+   A block's size is kept in front of it for LocalFree. */
+#include <sys/mman.h>
+#define LMEM_ZEROINIT 0x40
+
+void *LocalAlloc(uint32_t uFlags, uint32_t uBytes)
+{
+    size_t size = (size_t)uBytes + 16;
+#ifdef MAP_32BIT
+    void *block = mmap(NULL, size, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT, -1, 0);
+#else
+    void *block = mmap((void *)0x10000000, size, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, -1, 0);
+#endif
+    if (block == MAP_FAILED)
+        return NULL;
+    if ((uintptr_t)block + size > INT32_MAX)
+    {
+        munmap(block, size);
+        return NULL;
+    }
+    *(size_t *)block = size;   /* mmap gives zeroed pages, so LMEM_ZEROINIT holds whatever uFlags says */
+    return (char *)block + 16;
+}
+
+void *LocalFree(void *hMem)
+{
+    if (hMem)
+    {
+        char *block = (char *)hMem - 16;
+        munmap(block, *(size_t *)block);
+    }
+    return NULL;
+}

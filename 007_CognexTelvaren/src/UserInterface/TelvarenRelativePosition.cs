@@ -29,5 +29,8 @@ namespace Cognex.Telvaren.UserInterface
       AboveRight,
       BelowLeft,
       BelowRight,
+      TopLeft,
+      AboveLeft,
+      RightEdge,
    }
 }

@@ -60,6 +60,9 @@ namespace Cognex.Telvaren.ComponentModel
     Human = OperatorControlled,
     CommandsEnabled = Online,
     Busy = unchecked((int)0x80000000),
-    OfflineCantRun = unchecked((int)0x80000000) | Offline
+    OfflineCantRun = unchecked((int)0x80000000) | Offline,
+    // The intellect system's names for live acquisition and a frozen image.
+    Acquire = LiveAcquisition,
+    Freeze = Frozen
   }
 }

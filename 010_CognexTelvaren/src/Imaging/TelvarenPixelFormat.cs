@@ -62,6 +62,15 @@ namespace Cognex.Telvaren.Imaging
 		Rgbx = Format32bppRgb,
 		Rgba = Format32bppARgb,
 		Bayer = 43,
-		Mono16 = 44
+		Mono16 = 44,
+		// The intellect system's names: the same layouts as above; its monochrome native format is a value of its own.
+		RGB565 = Format16bppRgb565,
+		Grayscale = Format8bppGrayscale,
+		Gray8Indexed8 = Format8bppGrayscale,
+		PaletteIndexed8 = Index8bppRgb,
+		Rgb32 = Format24bppRgb888,
+		RawBayer = Bayer,
+		Undefined = Unknown,
+		Monochrome = 45
 	}
 }

@@ -27,7 +27,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 		private bool _suppressResultsUpdate = false;
 		private bool _resultsArriving;
 		private TelvarenIntellectImageFormat _imageFormat = TelvarenIntellectImageFormat.RGB565;
-		private TelvarenImageConfiguration _imageConfiguration = null;
+		private TelvarenImageConfiguration _imageConfiguration;
 
 		/// <summary>
 		/// Upper bound for the image downscale factor.

@@ -473,6 +473,80 @@ namespace Cognex.Telvaren.Intellect.Internal
         }
 
         /// <summary>
+        /// Reads 'count' bytes of 8-bit grey pixels (whole rows of _srcStride pixels) into an 8-bit
+        /// image, resampled into the destination rows that fall into them (see WriteResampledRows).
+        /// </summary>
+        public unsafe void ReadGrayToGray(IntPtr scan0, int count)
+        {
+            WriteResampledRows(scan0, count, delegate(byte* dst, byte value) { *dst = value; });
+        }
+
+        /// <summary>
+        /// Reads 8-bit grey pixels into a 16-bit RGB565 image (the grey level in all three channels).
+        /// </summary>
+        public unsafe void ReadGrayToRGB565(IntPtr scan0, int count)
+        {
+            WriteResampledRows(scan0, count, delegate(byte* dst, byte value)
+            {
+                *(ushort*)dst = (ushort)(((value >> 3) << 11) | ((value >> 2) << 5) | (value >> 3));
+            });
+        }
+
+        /// <summary>
+        /// Reads one colour plane (colorIndex 0 blue, 1 green, 2 red) into its byte of a 24-bit BGR image.
+        /// </summary>
+        public unsafe void ReadColorTo24bppRgb(IntPtr scan0, int count, int colorIndex)
+        {
+            WriteResampledRows(scan0, count, delegate(byte* dst, byte value) { dst[colorIndex] = value; });
+        }
+
+        /// <summary>
+        /// Reads one colour plane (colorIndex 0 blue, 1 green, 2 red) into its bits of a 16-bit RGB565
+        /// image, keeping the other channels' bits.
+        /// </summary>
+        public unsafe void ReadColorToRGB565(IntPtr scan0, int count, int colorIndex)
+        {
+            int shift = colorIndex == 2 ? 11 : colorIndex == 1 ? 5 : 0;
+            int bits = colorIndex == 1 ? 6 : 5;
+            ushort mask = (ushort)(((1 << bits) - 1) << shift);
+            WriteResampledRows(scan0, count, delegate(byte* dst, byte value)
+            {
+                *(ushort*)dst = (ushort)((*(ushort*)dst & ~mask) | (((value >> (8 - bits)) << shift) & mask));
+            });
+        }
+
+        unsafe delegate void PixelWriter(byte* dst, byte value);
+
+        /// <summary>
+        /// The 'count' bytes at the read position hold whole source rows of _srcStride pixels. Each
+        /// destination row whose source row (_srcY16, 16.16 fixed point, counted from the first row
+        /// of this packet) lies in them is written: its pixel x takes source pixel (x * _srcDX16) >> 16,
+        /// at Scan0 + row * _dstStride + x * _dstStep (a negative step or stride counts from the far end).
+        /// The caller moves _srcY16 back by the rows of the packet afterwards.
+        /// </summary>
+        unsafe void WriteResampledRows(IntPtr scan0, int count, PixelWriter write)
+        {
+            if (count < 0 || _currentBufferPositionInLine + count > _lastBufferPositionInLine || _srcStride <= 0)
+                throw new TelvarenCommunicationException();
+            int rows = count / _srcStride;
+            byte* image = (byte*)scan0.ToPointer();
+            while (_dstRowsRead < _dstHeight && _srcY16 >= 0 && (_srcY16 >> 16) < rows)
+            {
+                int srcRow = _currentBufferPositionInLine + (_srcY16 >> 16) * _srcStride;
+                byte* dstRow = image + (_dstStride > 0 ? _dstStride * _dstRowsRead : -_dstStride * (_dstHeight - 1 - _dstRowsRead));
+                for (int x = 0; x < _dstWidth; x++)
+                {
+                    int srcX = Math.Min((x * _srcDX16) >> 16, _srcStride - 1);
+                    byte* dst = dstRow + (_dstStep > 0 ? _dstStep * x : -_dstStep * (_dstWidth - 1 - x));
+                    write(dst, _buffer[srcRow + srcX]);
+                }
+                _dstRowsRead++;
+                _srcY16 += _srcDY16;
+            }
+            _currentBufferPositionInLine += count;
+        }
+
+        /// <summary>
         /// Reads a data tag from the buffer.
         /// </summary>
         /// 

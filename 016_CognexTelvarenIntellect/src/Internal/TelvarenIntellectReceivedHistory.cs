@@ -73,9 +73,9 @@ namespace Cognex.Telvaren.Intellect.Internal
 		            ushort tag = response.ReadUInt16();
 		            // These header values are read only to advance the reader past them; the
 		            // string that follows is stored whole.
-		            short totalSize = response.ReadInt16( 0 );
-		            short thisSize = response.ReadInt16( 0 );
-            		short offset = response.ReadInt16( 0 );
+		            short totalSize = response.ReadInt16( );
+		            short thisSize = response.ReadInt16( );
+            		short offset = response.ReadInt16( );
             		string dataStorage = response.ReadString();
 
             		_smartLinkOutput.Values[tag] = dataStorage;

@@ -93,8 +93,8 @@ namespace Cognex.Telvaren.Intellect.Internal
 						return TelvarenIntellectModelType.LegendSC;
 					case TelvarenIntellectSystemType.SmartLink:
 						return TelvarenIntellectModelType.SmartLink;
-					case TelvarenIntellectSystemType.ElsavoBase:
-						return TelvarenIntellectModelType.ElsavoIS;
+					case TelvarenIntellectSystemType.VeritecBase:
+						return TelvarenIntellectModelType.VeritecIS;
 					case TelvarenIntellectSystemType.SimaticVSLink:
 						return TelvarenIntellectModelType.SimaticVSLink;
 					case TelvarenIntellectSystemType.SimaticBase:

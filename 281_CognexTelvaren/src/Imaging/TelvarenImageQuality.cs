@@ -16,6 +16,10 @@ namespace Cognex.Telvaren.Imaging
         // The camera core's reduced qualities (an eighth, a quarter and half of the resolution).
         Draft = 12,
         Low = 25,
-        Normal = Medium
+        Normal = Medium,
+        // The intellect system's qualities (full, half and a quarter of the resolution).
+        Best = Highest,
+        Good = Normal,
+        Average = Low
     }
 }
