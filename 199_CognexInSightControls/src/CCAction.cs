@@ -11,7 +11,7 @@ namespace  Cognex.InSight.Controls
     /// <summary>
     /// We have our own SOLMETOR actions, because we need to bind Items and Controls
     /// </summary>
-    public class CCAction : Cognex.Telvaren.Framework.ISolmetorActionObject
+    public class CCAction : Cognex.InSight.ISolmetorActionObject
     {
         #region Field
 

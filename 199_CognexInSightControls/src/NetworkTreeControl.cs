@@ -7,14 +7,12 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 
-using Cognex.InSight.ComponentModel;
 using Cognex.InSight.Sensor;
 using Cognex.Explorer;
 using Cognex.InSight.Explorer;
 using Cognex.InSight.Controls.Internal;
 using Cognex.Explorer.Internal;
 using Cognex.InSight.Controls.UI;
-using Cognex.InSight.UI;
 
 namespace Cognex.InSight.Controls
 {

@@ -5,7 +5,6 @@ using Telerik.WinControls.UI;
 using System.Drawing.Design;
 using Telerik.WinControls;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.ComponentModel;
 using Cognex.Explorer;
 using Cognex.Telvaren.ComponentModel;
 

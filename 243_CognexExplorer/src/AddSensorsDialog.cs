@@ -7,7 +7,6 @@ using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.DataTypes;
 using Cognex.Telvaren.Framework;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Internal;

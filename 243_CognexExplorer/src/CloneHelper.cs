@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration.Provider;
-using Cognex.Common.Diagnostics;
 using System.Xml.Serialization;
 using Telerik.WinControls;
 
@@ -18,7 +17,6 @@ namespace Cognex.Explorer
     using System.Windows.Forms;
     using System.Xml;
 
-    using Cognex.Common.Diagnostics;
     using Cognex.Explorer.InSight;
     using Cognex.InSight;
     using Cognex.InSight.Controls;
@@ -29,7 +27,6 @@ namespace Cognex.Explorer
     using Cognex.InSight.Sensor;
     using Cognex.InSight.UserAccess;
     using Cognex.InSight.UserAccess.Internal;
-    using Cognex.InSight.Web;
 
     using Telerik.WinControls;
 

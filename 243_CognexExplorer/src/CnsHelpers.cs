@@ -9,7 +9,6 @@ namespace Cognex.Explorer
     using Cognex.InSight.Controls.Internal;
     using Cognex.InSight.UserAccess;
     using Cognex.InSight.UserAccess.Internal;
-    using Cognex.InSight.Web;
 
     /// <summary>
     /// Opens the directory server's web user console in a browser.

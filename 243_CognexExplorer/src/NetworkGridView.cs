@@ -5,7 +5,6 @@ using Cognex.Explorer.Framework;
 using Cognex.Explorer.InSight;
 using Cognex.Explorer.Resources;
 using Cognex.Explorer.ServiceModel;
-using Cognex.Explorer.UserControls;
 using Cognex.Extensions;
 using Cognex.InSight;
 using Cognex.InSight.Controls.UI;

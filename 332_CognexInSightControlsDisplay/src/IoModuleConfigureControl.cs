@@ -25,25 +25,25 @@ namespace Cognex.InSight.Controls.Display {
 
     // Designer:
     private System.ComponentModel.IContainer components;
-    private Label lblSelectIOModule;
+    private System.Windows.Forms.Label lblSelectIOModule;
     private Cognex.InSight.Controls.UI.NumericEdit tbUpdateRate;
-    private Label lblUpdateRate;
-    private Label lblIPAddress;
+    private System.Windows.Forms.Label lblUpdateRate;
+    private System.Windows.Forms.Label lblIPAddress;
     private Cognex.InSight.Controls.UI.DropDownList cboOutputModule;
-    private ErrorProvider errorProvider1;
+    private System.Windows.Forms.ErrorProvider errorProvider1;
     private Cognex.InSight.Controls.UI.Button btnChangeIPSettings;
-    private Label lblModuleAddress;
+    private System.Windows.Forms.Label lblModuleAddress;
     private Cognex.InSight.Controls.UI.DropDownList cbName;
-    private Label lblCurrentSerialNumber;
-    private Label lblCurrentFirmwareVersion;
-    private Label lblSerialNumber;
-    private Label lblFirmwareVersion;
-    private Label lblCurrentIPAddress;
+    private System.Windows.Forms.Label lblCurrentSerialNumber;
+    private System.Windows.Forms.Label lblCurrentFirmwareVersion;
+    private System.Windows.Forms.Label lblSerialNumber;
+    private System.Windows.Forms.Label lblFirmwareVersion;
+    private System.Windows.Forms.Label lblCurrentIPAddress;
     private Cognex.InSight.Controls.UI.GroupBox groupBox1;
     private Cognex.InSight.Controls.Edit.IPAddressControl tbConnectToIPAddress;
-    private Label lblConnectToIpAddress;
+    private System.Windows.Forms.Label lblConnectToIpAddress;
     private Cognex.InSight.Controls.Edit.IPAddressControl tbIoModuleAddress;
-    private Label lblIoModuleAddress;
+    private System.Windows.Forms.Label lblIoModuleAddress;
     private TableLayoutPanel tableLayoutPanel1;
     private TableLayoutPanel pnlDetails;
     private TableLayoutPanel tableLayoutPanel2;

@@ -578,23 +578,23 @@ namespace Cognex.InSight.Controls.Display
 		#region Form Control Locals
 
 		private System.ComponentModel.IContainer components;
-		private Label lblHostName;
-		private TextBox txtHostName;
+		private System.Windows.Forms.Label lblHostName;
+		private System.Windows.Forms.TextBox txtHostName;
 		private Cognex.InSight.Controls.UI.GroupBox grpUseDhcpServer;
 		private NumericEdit updDhcpTimeout;
-		private Label lblDhcpTimeout;
+		private System.Windows.Forms.Label lblDhcpTimeout;
 		private IPAddressEditBox ipStaticDnsServer;
 		private IPAddressEditBox ipStaticDefaultGateway;
 		private IPAddressEditBox ipStaticSubnetMask;
 		private IPAddressEditBox ipStaticIPAddress;
-		private Label lblDomainName;
-		private TextBox txtStaticDomainName;
-		private Label lblDnsServer;
-		private Label lblDefaultGateway;
-		private Label lblSubnetMask;
-		private Label lblIpAddress;
+		private System.Windows.Forms.Label lblDomainName;
+		private System.Windows.Forms.TextBox txtStaticDomainName;
+		private System.Windows.Forms.Label lblDnsServer;
+		private System.Windows.Forms.Label lblDefaultGateway;
+		private System.Windows.Forms.Label lblSubnetMask;
+		private System.Windows.Forms.Label lblIpAddress;
 		private Cognex.InSight.Controls.UI.CheckBox chkUseDhcpServer;
-		private ErrorProvider errorProvider;
+		private System.Windows.Forms.ErrorProvider errorProvider;
 		private TableLayoutPanel tableLayoutPanel1;
 		private OkayCancelPanel pnlOkayCancel;
 		private TableLayoutPanel pnlStaticIpFields;

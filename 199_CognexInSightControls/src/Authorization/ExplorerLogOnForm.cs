@@ -491,7 +491,7 @@ namespace Cognex.InSight.Controls.Authorization
         private PictureBox picInSightLogo;
         private Cognex.InSight.Controls.UI.Label lblUserName;
         private Cognex.InSight.Controls.UI.TextBox txtUserName;
-        private ErrorProvider errorProvider;
+        private System.Windows.Forms.ErrorProvider errorProvider;
         private Cognex.InSight.Controls.UI.TextBox txtPassword;
         private Cognex.InSight.Controls.UI.Label lblPassword;
         private Cognex.InSight.Controls.UI.CheckBox chkClassicMode;

@@ -11,9 +11,7 @@ namespace Cognex.InSight.Controls.Internal
 	using TreeNode = Telerik.WinControls.UI.RadTreeNode;
 	using RadMenu = Telerik.WinControls.UI.RadMenu;
 	using RadMenuItem = Cognex.InSight.Controls.FileBrowsing.FileViewRightClickMenuItem;
-	using Cognex.Localization;
 	using Cognex.Controls;
-	using Cognex.Controls.Base;
 	using Telerik.WinControls.UI;
 
 	/// <summary>

@@ -15,7 +15,6 @@ using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Tools;
 using Cognex.InSight.Controls.Resources;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Controls.Internal.Extensions;
 using Cognex.Extensions;
 using Cognex.InSight.Controls.FileBrowsing;
 using Cognex.InSight.Controls.Display;

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using Cognex.Extensions;
-using Cognex.InSight.Controls.UI.Forms;
 
 namespace Cognex.InSight.Controls.Internal
 {

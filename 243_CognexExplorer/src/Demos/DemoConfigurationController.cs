@@ -14,7 +14,6 @@ namespace Cognex.Explorer.Demos
     using Cognex.Explorer.InSight;
     using Cognex.InSight.Controls;
     using Cognex.InSight.Controls.Display;
-    using Cognex.InSight.Controls.Forms;
 
     /// <summary>
     /// Handles ".demo.ise" files dropped onto the application and direct loads. It sets up the

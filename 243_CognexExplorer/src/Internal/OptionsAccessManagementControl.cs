@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.UI;
-using Cognex.Explorer.Framework.Internal;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.Explorer;

@@ -3,7 +3,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.ExplorerPlugin;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Explorer.ProductCodeStamp;
 using Cognex.Telvaren.Common;
 
 namespace Cognex.Explorer.Internal

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
-using Cognex.InSight.Explorer.Graphics;
 
 namespace Cognex.Explorer.Internal
 {

@@ -1,5 +1,4 @@
 #region Namespaces
-using Cognex.InSight.Explorer.Graphics;
 using Cognex.Explorer.Resources;
 using Cognex.InSight.Controls.Internal;
 #endregion

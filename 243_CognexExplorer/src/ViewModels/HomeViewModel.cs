@@ -9,7 +9,6 @@ using Cognex.Explorer.Common;
 using Cognex.Explorer.Emulators;
 using Cognex.Explorer.Internal;
 using Cognex.Explorer.Views;
-using Cognex.Explorer.Views.Emulators;
 using Cognex.Explorer.Views.Settings;
 
 namespace Cognex.Explorer.ViewModels

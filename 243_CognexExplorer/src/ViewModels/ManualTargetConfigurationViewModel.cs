@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Input;
 using Cognex.Explorer.CogNamer;
-using Cognex.Explorer.ViewModels.Command;
 using Cognex.Explorer.Views.UserTarget;
 using System.Windows;
 using System.Collections.ObjectModel;

@@ -8,7 +8,6 @@ using NLog;
 using Cognex.Explorer.Internal;
 using Cognex.Explorer.Common;
 using Cognex.Explorer.CogNamer;
-using Cognex.Explorer.Internal.XRegistry;
 using Cognex.Themes;
 namespace Cognex.Explorer.ViewModels
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Cognex.Common;
 using Cognex.Explorer.InSight.Internal;
 using Cognex.Extensions;
-using Cognex.Extensions.Native;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.ExplorerPlugin.Resources;
 using UI = Cognex.InSight.Controls.UI;
@@ -35,7 +34,7 @@ namespace Cognex.Explorer.InSight
         private IContainer components;
         private TableLayoutPanel tpnlEmulatorEditor;
         private UI.Button btnEmulatorSettings;
-        private ErrorProvider mErrorProvider;
+        private System.Windows.Forms.ErrorProvider mErrorProvider;
         private UI.FilterableDropDownList cboEmulatorMode;
 
         #endregion Instance Data

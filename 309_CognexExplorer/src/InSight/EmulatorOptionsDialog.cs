@@ -39,9 +39,9 @@ namespace Cognex.Explorer.InSight
     /// Required designer variable.
     /// </summary>
     private System.ComponentModel.IContainer components = null;
-    private Label lblEmulatorModel;
+    private System.Windows.Forms.Label lblEmulatorModel;
     private TableLayoutPanel tableLayoutPanel1;
-    private ErrorProvider mErrorProvider;
+    private System.Windows.Forms.ErrorProvider mErrorProvider;
     private OkayCancelPanel pnlOkCancel;
     private EmulatorModeEditControl ctrlEmulatorModeEdit;
 

@@ -353,26 +353,26 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
 		private DateTimePicker dtpDate;	// The DateTimePicker for the date.
 		private DateTimePicker dtpTime; // The DateTimePicker for the time.
-		private Label lblTimeZone; // The label for the time zone combo box.
+		private System.Windows.Forms.Label lblTimeZone; // The label for the time zone combo box.
 		private DropDownList cboTimeZone; // The combo box of time zones.
 		private Cognex.InSight.Controls.UI.CheckBox chkAdjustForDaylightSavings; // The check box for DST.
-		private Label lblDate; // The label for the date.
-		private Label lblTime; // The label for the time.
-		private ErrorProvider errorProvider; // The error provider for the SNTP server text boxes.
+		private System.Windows.Forms.Label lblDate; // The label for the date.
+		private System.Windows.Forms.Label lblTime; // The label for the time.
+		private System.Windows.Forms.ErrorProvider errorProvider; // The error provider for the SNTP server text boxes.
 		private Cognex.Controls.GroupBox grpSntpServices; // The group box for SNTP.
 		private Cognex.InSight.Controls.UI.CheckBox chkUseSntpServices; // The check box to use SNTP services.
-		private Label lblUpdateFrequency; // The label for the update frequency.
+		private System.Windows.Forms.Label lblUpdateFrequency; // The label for the update frequency.
 		private Cognex.InSight.Controls.UI.NumericEdit numUpdateFrequency; // The numeric edit box for the update frequency.
 		private Cognex.Controls.GroupBox grpSntpServers; // The group box for active SNTP servers.
 		private Cognex.InSight.Controls.UI.CheckBox chkLocateUsingDhcp; // The check box to locate SNTP server using DHCP.
-		private Label lblPreferred; // The label for the preferred SNTP server.
-		private TextBox txtPreferred; // The text box for the preferred SNTP server.
-		private TextBox txtAlternate; // The text box for the alternate SNTP server.
-		private Label lblAlternate; // The label for the alternate SNTP server.
-		private TextBox txtLocated; // The text box for the SNTP server located using DHCP.
-		private Label lblLocated; // The label for the SNTP server located using DHCP.
+		private System.Windows.Forms.Label lblPreferred; // The label for the preferred SNTP server.
+		private System.Windows.Forms.TextBox txtPreferred; // The text box for the preferred SNTP server.
+		private System.Windows.Forms.TextBox txtAlternate; // The text box for the alternate SNTP server.
+		private System.Windows.Forms.Label lblAlternate; // The label for the alternate SNTP server.
+		private System.Windows.Forms.TextBox txtLocated; // The text box for the SNTP server located using DHCP.
+		private System.Windows.Forms.Label lblLocated; // The label for the SNTP server located using DHCP.
 		private Cognex.InSight.Controls.UI.Button btnSynchronize; // The button to synchronize at one time without updating every update frequency interval.
-		private ToolTip toolTip;
+		private System.Windows.Forms.ToolTip toolTip;
 		private Cognex.Controls.GroupBox grpTimeSync;
 		private Cognex.InSight.Controls.UI.Button btnSyncDetails;
 		private Cognex.InSight.Controls.UI.CheckBox chkUsePTPTimeSync;

@@ -22,10 +22,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         private OkayCancelPanel pnlOkCancel;
         private System.Windows.Forms.ImageList imgsToolBar;
         private TreeView treeCategories;
-        private GroupBox grpHelp;
+        private Cognex.InSight.Controls.UI.GroupBox grpHelp;
         private SolmetorFormulaTextBox txtExpression;
         private System.Windows.Forms.Label lblCell;
-        private ListBox lstFunctions;
+        private Cognex.InSight.Controls.UI.ListBox lstFunctions;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
         private System.Windows.Forms.RichTextBox txtHelp;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;

@@ -341,6 +341,6 @@ namespace Cognex.InSight.Controls.Display.Internal
 		private bool _allowOK = true;
 		private TableLayoutPanel tableLayoutPanel1;
 		private Cognex.Controls.CheckBox chkLowLightMode;
-		private ErrorProvider errorProvider1;
+		private System.Windows.Forms.ErrorProvider errorProvider1;
 	}
 }

@@ -48,19 +48,19 @@ namespace Cognex.InSight.Controls.Display.Internal
 		
 		private Cognex.InSight.Controls.UI.Button btnRun;
 		
-		private ErrorProvider errorProvider;
+		private System.Windows.Forms.ErrorProvider errorProvider;
 
-		private ErrorProvider statusProvider;
+		private System.Windows.Forms.ErrorProvider statusProvider;
 
 		private Cognex.InSight.Controls.UI.GroupBox mgrpHelp;
 
-		private Label lblArgumentName;
+		private System.Windows.Forms.Label lblArgumentName;
 
-		private Label lblHelp;
+		private System.Windows.Forms.Label lblHelp;
 
 		private String mHelpKeyword = InSightDisplay.PropertySheetHelpTopic;
 
-		private ToolTip toolTip1;
+		private System.Windows.Forms.ToolTip toolTip1;
 
 		private Cognex.InSight.Controls.UI.Controls.MenuBar menuBar1;
 

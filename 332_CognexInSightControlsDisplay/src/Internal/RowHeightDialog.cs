@@ -93,7 +93,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         // Required by the Visual Studio designer.
         private IContainer components;
 		private NumericEdit numRowHeight;
-		private Label lblRowHeight;
+		private System.Windows.Forms.Label lblRowHeight;
         private TableLayoutPanel tableLayoutPanel1;
         private OkayCancelPanel pnlOkayCancel;
 

@@ -8,7 +8,7 @@ using Cognex.InSight.Controls.UI;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
-using ControlExtensions = Cognex.InSight.Controls.UI.ControlExtensions;
+using ControlExtensions = Cognex.ControlExtensions;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -277,6 +277,6 @@ namespace Cognex.InSight.Controls.Display.Internal
         private GroupedButton radioMarkPartial;
         private GroupedButton radioMarkGroup;
         private OkayCancelPanel pnlOkayCancel;
-        private ToolTip toolTipMarking;
+        private System.Windows.Forms.ToolTip toolTipMarking;
     }
 }

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using Cognex.Dependency;
 using Cognex.Explorer.Common;
-using Cognex.Explorer.Common.Properties;
 
 namespace Cognex.Explorer.ProcHost
 {

@@ -98,14 +98,13 @@ namespace Cognex.Explorer
 
     #region Overrides
 
-    protected override SensorSelectItem CreateSensorItem(ISolmetorDevice device)
+    protected override void InitializeItem(SensorSelectItem item)
     {
-      SensorSelectItem item = base.CreateSensorItem(device);
+      ISolmetorDevice device = item.Device;
 
       // A missing or non-string Version attribute shows as an empty string.
-      item.CurrentVersion = device.Attributes["Version"] as string ?? string.Empty;
+      item.CurrentVersion = device.GetAttributes()["Version"] as string ?? string.Empty;
       item.NewVersion = this.ReadFirmwareUpdateVersion(device);
-      return item;
     }
 
     protected override void Dispose(bool disposing)

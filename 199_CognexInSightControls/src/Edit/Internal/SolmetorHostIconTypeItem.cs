@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cognex.Common;
 using Cognex.Controls.ViewModel;
-using Cognex.Localization;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.Resources;
 

@@ -39,6 +39,10 @@ namespace Cognex.Explorer.ViewModels.Design
             set => settingItems = value;
         }
 
+        public ISettingsViewModel SelectedSetting { get; set; }
+
+        public ICommand SettingItemSelectionChangedCommand { get; set; }
+
         public ICommand ViewLoadedCommand
         {
             get => viewLoadedCommand;

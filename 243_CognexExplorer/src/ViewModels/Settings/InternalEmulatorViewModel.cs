@@ -1,8 +1,6 @@
 using System.Windows.Input;
 
-using Cognex.Explorer.Adapters.XProc;
 using Cognex.Explorer.Common.Emulator;
-using Cognex.Explorer.Dependency;
 using Cognex.Explorer.Emulators;
 using Cognex.Explorer.Internal;
 using Cognex.Explorer.ViewModels;

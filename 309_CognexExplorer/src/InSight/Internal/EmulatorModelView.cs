@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Cognex.Explorer.Framework;
-using Cognex.Explorer.Framework.Extensions;
 using Cognex.Explorer;
-using Cognex.Explorer.InSight.UI.Emulator;
 using Cognex.Extensions;
 using Telerik.WinControls;
 

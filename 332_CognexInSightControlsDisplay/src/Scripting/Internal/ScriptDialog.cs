@@ -34,7 +34,7 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
         private readonly MenuActionsList mMenuItems;
 
         private OkayCancelPanel pnlOkayCancel;
-        private TextBox txtExpressionArgs;
+        private System.Windows.Forms.TextBox txtExpressionArgs;
         private TableLayoutPanel pnlLayout;
         private SyntaxEdit edtEditor;
         private System.ComponentModel.IContainer components = null;

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Cognex.Explorer;
-using Cognex.InSight.Auxiliary;
 using Cognex.InSight.Controls;
 using TD.SandBar;
 
