@@ -190,7 +190,9 @@ namespace Telerik.WinControls.UI
         readonly ToolStrip strip;
         internal RadCommandBarOverflowButton(ToolStrip strip) { this.strip = strip; DropDownMenu = new RadDropDownMenu(); AddRemoveButtonsMenuItem = new RadMenuItem(); }
         /// <summary>The strip's items that did not fit, shown by the WinForms overflow button.</summary>
-        public ToolStripItemCollection OverflowPanel => strip.OverflowButton.DropDownItems;
+        RadCommandBarOverflowPanel overflowPanel;
+        /// <summary>The panel of the overflow drop-down, which holds the items that do not fit the strip.</summary>
+        public RadCommandBarOverflowPanel OverflowPanel => overflowPanel ?? (overflowPanel = new RadCommandBarOverflowPanel(strip.OverflowButton.DropDown));
         public RadDropDownMenu DropDownMenu { get; }
         public RadMenuItem AddRemoveButtonsMenuItem { get; }
         protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)

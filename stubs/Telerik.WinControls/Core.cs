@@ -401,6 +401,8 @@ namespace Telerik.WinControls
 
         public void AddRange(params T[] items) { foreach (var i in items) Add(i); }
         public void AddRange(IEnumerable<T> items) { foreach (var i in items) Add(i); }
+        /// <summary>Adds the item at the end and gives its index.</summary>
+        public new int Add(T item) { base.Add(item); return Count - 1; }
         public int RemoveAll(Predicate<T> match) { int n = 0; for (int i = Count - 1; i >= 0; i--) if (match(this[i])) { RemoveAt(i); n++; } return n; }
 
         protected override void InsertItem(int index, T item)

@@ -203,6 +203,10 @@ namespace Telerik.WinControls.UI
         protected virtual void OnKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
         protected virtual void ArrangeCore(RectangleF finalRect) => Arrange(finalRect);
         public Primitives.BorderPrimitive Border { get; } = new Primitives.BorderPrimitive();
+        public HorizontalAlignment TextAlign { get; set; }
+        public bool Multiline { get; set; }
+        public bool AcceptsReturn { get; set; }
+        public bool AcceptsTab { get; set; }
     }
 
     public class BaseTextBoxEditorElement : RadTextBoxElement { }
@@ -324,7 +328,21 @@ namespace Telerik.WinControls.UI
         }
         public int RightColumnPadding { get; set; }
     }
-    public class RadCommandBarOverflowPanel : LightVisualElement { }
+    /// <summary>The panel of a strip's overflow drop-down; its Layout belongs to the drop-down's element tree.</summary>
+    public class RadCommandBarOverflowPanel : LightVisualElement
+    {
+        public RadCommandBarOverflowPanel() { Layout = new LightVisualElement(); }
+        internal RadCommandBarOverflowPanel(ToolStripDropDown dropDown) { Layout = new PanelLayout(dropDown); }
+        /// <summary>The element that lays out the overflowed items.</summary>
+        public LightVisualElement Layout { get; }
+
+        sealed class PanelLayout : LightVisualElement
+        {
+            readonly Control host;
+            public PanelLayout(Control host) { this.host = host; }
+            public override ComponentThemableElementTree ElementTree => ComponentThemableElementTree.For(host);
+        }
+    }
     public class RadCommandBarOverflowMenuItem : RadMenuItem { }
     public class GroupPanelElement : LightVisualElement { }
     public class TokenizedTextBlockElement : LightVisualElement { }
@@ -342,7 +360,7 @@ namespace Telerik.WinControls.UI
         internal RadMultiColumnComboBoxElement(ComboBox combo) : base(combo) { this.combo = combo; }
         internal override void Attach(ComboBox combo) { base.Attach(combo); this.combo = combo; }
         public event CancelEventHandler PopupOpening;
-        public event CancelEventHandler PopupClosing;
+        public event RadPopupClosingEventHandler PopupClosing;
         public RadGridView EditorControl { get; } = new RadGridView();
         public GridViewColumnCollection Columns => EditorControl.Columns;
         public GridViewRowCollection Rows => EditorControl.Rows;
@@ -352,7 +370,7 @@ namespace Telerik.WinControls.UI
         public string DisplayMember { get => combo?.DisplayMember; set { if (combo != null) combo.DisplayMember = value; } }
         public string ValueMember { get => combo?.ValueMember; set { if (combo != null) combo.ValueMember = value; } }
         internal void RaisePopupOpening(CancelEventArgs e) => PopupOpening?.Invoke(this, e);
-        internal void RaisePopupClosing(CancelEventArgs e) => PopupClosing?.Invoke(this, e);
+        internal void RaisePopupClosing(RadPopupClosingEventArgs e) => PopupClosing?.Invoke(this, e);
     }
 
     /// <summary>A drop-down with columns: a ComboBox (shows DisplayMember of each row).</summary>
@@ -372,7 +390,7 @@ namespace Telerik.WinControls.UI
         public SizingMode DropDownSizingMode { get; set; }
         public RadGridView EditorControl => MultiColumnComboBoxElement.EditorControl;
         protected override void OnDropDown(EventArgs e) { MultiColumnComboBoxElement.RaisePopupOpening(new CancelEventArgs()); base.OnDropDown(e); }
-        protected override void OnDropDownClosed(EventArgs e) { MultiColumnComboBoxElement.RaisePopupClosing(new CancelEventArgs()); base.OnDropDownClosed(e); }
+        protected override void OnDropDownClosed(EventArgs e) { MultiColumnComboBoxElement.RaisePopupClosing(new RadPopupClosingEventArgs(RadPopupCloseReason.CloseCalled)); base.OnDropDownClosed(e); }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;

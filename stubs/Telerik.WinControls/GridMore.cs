@@ -120,6 +120,9 @@ namespace Telerik.WinControls.UI
         public object Key { get; set; }
         public void Expand() => IsExpanded = true;
         public void Collapse() => IsExpanded = false;
+        /// <summary>Expands the group; the DataGridView shows rows ungrouped, so there is no animation to skip.</summary>
+        public void Expand(bool animate) => Expand();
+        public void Collapse(bool animate) => Collapse();
     }
 
     public class GridViewTableHeaderRowInfo : GridViewRowInfo { public GridViewTableHeaderRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
@@ -130,8 +133,10 @@ namespace Telerik.WinControls.UI
     public class SelfReferenceCellLayout : IDisposable
     {
         public void Dispose() => DetachCellElements();
-        public SelfReferenceCellLayout(GridRowElement rowElement) { RowElement = rowElement; }
+        public SelfReferenceCellLayout(GridRowElement rowElement) { RowElement = rowElement; StackLayoutElement = new StackLayoutElement(); }
         public GridRowElement RowElement { get; }
+        /// <summary>The element that lines up the row's cells.</summary>
+        public StackLayoutElement StackLayoutElement { get; }
         public virtual void DetachCellElements() => RowElement?.VisualCells.Clear();
     }
 

@@ -149,6 +149,7 @@ namespace Telerik.WinControls.UI
         {
             this.combo = combo;
             TextBox = new RadDropDownTextBoxElement(combo);
+            if (combo is RadDropDownList owner) ListElement.DataLayer.Refreshing = owner.Items.Refresh;
             if (combo is RadDropDownList list) list.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
             else combo.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(combo.SelectedIndex));
         }
@@ -175,6 +176,14 @@ namespace Telerik.WinControls.UI
         public bool KeyboardSearchEnabled { get; set; } = true;
         public int ItemHeight { get; set; } = 18;
         public event EventHandler<CreatingVisualListItemEventArgs> CreatingVisualItem;
+        public ListDataLayer DataLayer { get; } = new ListDataLayer();
+    }
+
+    /// <summary>The data of a list: refreshing it applies the list's filter to its entries again.</summary>
+    public class ListDataLayer
+    {
+        internal Action Refreshing;
+        public void Refresh() => Refreshing?.Invoke();
     }
 
     /// <summary>The editable part of a drop-down list: its key presses and text are the ComboBox's.</summary>

@@ -15,6 +15,7 @@ namespace Telerik.WinControls.UI
         Predicate<RadListDataItem> filter;
         /// <summary>Entries that fail the filter stay in the collection but are not shown.</summary>
         internal Predicate<RadListDataItem> Filter { get => filter; set { filter = value; Refill(); } }
+        internal void Refresh() => Refill();
         void Refill()
         {
             if (target == null) return;

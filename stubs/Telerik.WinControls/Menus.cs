@@ -174,6 +174,7 @@ namespace Telerik.WinControls.UI
         public RadPopupClosingEventArgs(RadPopupCloseReason closeReason) { CloseReason = closeReason; }
         public RadPopupCloseReason CloseReason { get; }
     }
+    public delegate void RadPopupClosingEventHandler(object sender, RadPopupClosingEventArgs args);
     public delegate void RadPopupOpeningEventHandler(object sender, CancelEventArgs args);
 
     public class StateChangedEventArgs : EventArgs

@@ -87,7 +87,8 @@ namespace Telerik.WinControls.UI
         readonly TreeView tree;
         internal TreeViewScroller(TreeView tree) { this.tree = tree; }
         /// <summary>The nodes from the top, in the order they show.</summary>
-        public IEnumerable<RadTreeNode> Traverser { get { for (var n = tree.Nodes.Count > 0 ? tree.Nodes[0] : null; n != null; n = n.NextVisibleNode) yield return (RadTreeNode)n; } }
+        public TreeTraverser Traverser => traverser ?? (traverser = new TreeTraverser(tree));
+        TreeTraverser traverser;
         public void ScrollToItem(RadTreeNode node) => node?.EnsureVisible();
         public void UpdateScrollRange() => tree.Invalidate();
         public bool AsynchronousScrolling { get; set; }
@@ -287,6 +288,8 @@ namespace Telerik.WinControls.UI
         public RadTreeViewElement() { }
         public RadTreeViewElement(RadTreeView tree) { this.tree = tree; Scroller = new TreeViewScroller(tree); }
         public TreeViewScroller Scroller { get; }
+        /// <summary>Raised when an element for a node is made; the TreeView draws its nodes itself, so the stand-in makes none.</summary>
+        public event EventHandler<CreateTreeNodeElementEventArgs> CreateNodeElement;
         public RadTreeNodeCollection Nodes => tree?.Nodes;
         public TreeNodeEditMode EditMode { get; set; }
         public RadTreeNode GetNodeAt(Point location) => tree?.GetNodeAt(location);

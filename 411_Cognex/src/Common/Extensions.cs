@@ -54,6 +54,19 @@ namespace Cognex.Extensions
         }
     }
 
+    public static class BindingExtensions
+    {
+        /// <summary>Takes the binding off the control it binds, so neither side updates the other any more.</summary>
+        public static void Remove(this System.Windows.Forms.Binding binding)
+        {
+            var component = binding.BindableComponent;
+            if (component != null)
+            {
+                component.DataBindings.Remove(binding);
+            }
+        }
+    }
+
     public static class DictionaryExtensions
     {
         /// <summary>The value of the key, or the default when the dictionary does not hold the key.</summary>

@@ -97,6 +97,15 @@ namespace Cognex
             return commandBar.Rows.SelectMany(r => r.Strips).SelectMany(s => s.Items);
         }
 
+        /// <summary>
+        /// Whether an item of the strip has gone to the strip's overflow: it is one of the strip's items
+        /// (<see cref="GetItems(CommandBarStripElement)"/>) but no longer in its Items.
+        /// </summary>
+        public static bool IsOverflowed(this RadCommandBarBaseItem item, CommandBarStripElement strip)
+        {
+            return !strip.Items.Contains(item) && strip.GetItems().Contains(item);
+        }
+
         /// <summary>Sets each item's image again from the strip's image list (after the list changed).</summary>
         public static void UpdateImageIndexes(this CommandBarStripElement strip)
         {

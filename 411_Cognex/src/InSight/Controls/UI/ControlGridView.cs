@@ -274,7 +274,7 @@ namespace Cognex.InSight.Controls.UI
         {
             // Gradient headers use the column header text colour; flat headers use the normal text
             // colour.
-            return ThemeManager.CurrentTheme.GetColorFor(gradient ? ThemeColorId.ColumnHeaderTextColor : ThemeColorId.Text);
+            return ThemeManager.CurrentTheme.GetColorFor(gradient ? ThemeColorId.ColumnHeaderForeColor : ThemeColorId.DefaultForeColor);
         }
 
         /// <summary>

@@ -179,6 +179,20 @@ namespace Cognex.InSight.Controls.UI
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// Sizes the dialog so that its client area holds the given control (the layout panel that fills
+        /// the dialog) at the control's preferred size, and no smaller.
+        /// </summary>
+        protected void AutosizeToControl(Control control)
+        {
+            Size preferred = control.GetPreferredSize(Size.Empty);
+            Size margins = control.Margin.Size + Padding.Size;
+            ClientSize = new Size(
+                Math.Max(ClientSize.Width, preferred.Width + margins.Width),
+                Math.Max(ClientSize.Height, preferred.Height + margins.Height));
+            MinimumSize = Size;
+        }
+
         private void CleanupOnce()
         {
             if (!mCleanedUp)

@@ -24,13 +24,13 @@ namespace Cognex.InSight.Controls.UI {
         /// </summary>
         private void InitializeComponent() {
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.radLabel1 = new Telerik.WinControls.UI.RadLabel();
-            this.radLabel2 = new Telerik.WinControls.UI.RadLabel();
-            this.radLabel3 = new Telerik.WinControls.UI.RadLabel();
-            this.txtIp1 = new Telerik.WinControls.UI.RadTextBox();
-            this.txtIp2 = new Telerik.WinControls.UI.RadTextBox();
-            this.txtIp3 = new Telerik.WinControls.UI.RadTextBox();
-            this.txtIp4 = new Telerik.WinControls.UI.RadTextBox();
+            this.radLabel1 = new Cognex.InSight.Controls.UI.Label();
+            this.radLabel2 = new Cognex.InSight.Controls.UI.Label();
+            this.radLabel3 = new Cognex.InSight.Controls.UI.Label();
+            this.txtIp1 = new Cognex.InSight.Controls.UI.TextBox();
+            this.txtIp2 = new Cognex.InSight.Controls.UI.TextBox();
+            this.txtIp3 = new Cognex.InSight.Controls.UI.TextBox();
+            this.txtIp4 = new Cognex.InSight.Controls.UI.TextBox();
             this.radPanel1 = new Telerik.WinControls.UI.RadPanel();
             this.tableLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel1)).BeginInit();
@@ -196,12 +196,12 @@ namespace Cognex.InSight.Controls.UI {
 
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private Telerik.WinControls.UI.RadPanel radPanel1;
-        private Telerik.WinControls.UI.RadLabel radLabel1;
-        private Telerik.WinControls.UI.RadLabel radLabel2;
-        private Telerik.WinControls.UI.RadLabel radLabel3;
-        private Telerik.WinControls.UI.RadTextBox txtIp1;
-        private Telerik.WinControls.UI.RadTextBox txtIp2;
-        private Telerik.WinControls.UI.RadTextBox txtIp3;
-        private Telerik.WinControls.UI.RadTextBox txtIp4;
+        private Cognex.InSight.Controls.UI.Label radLabel1;
+        private Cognex.InSight.Controls.UI.Label radLabel2;
+        private Cognex.InSight.Controls.UI.Label radLabel3;
+        private Cognex.InSight.Controls.UI.TextBox txtIp1;
+        private Cognex.InSight.Controls.UI.TextBox txtIp2;
+        private Cognex.InSight.Controls.UI.TextBox txtIp3;
+        private Cognex.InSight.Controls.UI.TextBox txtIp4;
     }
 }

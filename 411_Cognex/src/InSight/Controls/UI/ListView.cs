@@ -485,7 +485,7 @@ namespace Cognex.InSight.Controls.UI
 
         // Once the pointer passes the drag threshold, the item under it is selected if needed,
         // then ItemsDragged is raised exactly once for this press.
-        if(DragDropHelper.ShouldInitiateDragDrop(location, e.Location, relaxed: true))
+        if(DragDropHelper.ShouldInitiateDragDrop(location, e.Location, large: true))
         {
           if(!item.Selected)
           {
@@ -1597,8 +1597,8 @@ namespace Cognex.InSight.Controls.UI
 
         dockLayout.Children.Add(stackLayout);
 
-        DockLayoutPanel.SetDock(imageElement, Dock.Left);
-        DockLayoutPanel.SetDock(stackLayout, Dock.Right);
+        DockLayoutPanel.SetDock(imageElement, Telerik.WinControls.Layouts.Dock.Left);
+        DockLayoutPanel.SetDock(stackLayout, Telerik.WinControls.Layouts.Dock.Right);
 
         contentElement = new LightVisualElement();
         contentElement.StretchHorizontally = true;

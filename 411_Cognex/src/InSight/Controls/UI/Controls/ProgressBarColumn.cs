@@ -1,4 +1,5 @@
 using Telerik.WinControls.UI;
+using Cognex.InSight.Controls.UI.Controls.GridHelpers;
 
 namespace Cognex.InSight.Controls.UI.Controls
 {
