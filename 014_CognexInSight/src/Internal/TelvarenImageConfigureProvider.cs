@@ -1,3 +1,4 @@
+using Cognex.InSight.Sensor;
 using Cognex.Telvaren;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Geometry;
@@ -14,10 +15,12 @@ namespace Cognex.InSight.Internal
         readonly bool mCropScaleSupported;
         bool mHasBeenSet;
         TelvarenCoordinateOrientation mStartingImageOrientation;
+        readonly int mSubSystem;
 
-        public TelvarenImageConfigureProvider(SolmetorInSight insight, bool cropScaleSupported)
+        public TelvarenImageConfigureProvider(SolmetorInSight insight, bool cropScaleSupported, int subSystem)
         {
             mInSight = insight;
+            mSubSystem = subSystem;
             SolmetorProcessorConstants processorConstants = mInSight.Sensor.ProcessorConstants;
             mNativeImageConfiguration.Size = new TelvarenVector2(processorConstants.ImageWidth, processorConstants.ImageHeight);
             // Color sensors default to 16-bit color and others to 8-bit grey.
@@ -86,7 +89,8 @@ namespace Cognex.InSight.Internal
                             mImageConfiguration.ImageQuality,
                             false,
                             mImageConfiguration.Orientation,
-                            mImageConfiguration.PixelFormat);
+                            mImageConfiguration.PixelFormat,
+                            mSubSystem);
                         // GUI ready is sent after the crop and scale settings; nothing is sent to
                         // the device when crop and scale are not supported.
                         mInSight.GetInternalIsp().SendGUIReady();

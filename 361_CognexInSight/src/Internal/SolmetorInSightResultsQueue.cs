@@ -642,7 +642,7 @@ namespace Cognex.InSight.Internal
 
 			SolmetorImage i = _rq.SlotResult.Image;
 			Cognex.Telvaren.Geometry.TelvarenRectangle bounds = new Cognex.Telvaren.Geometry.TelvarenRectangle(0, 0, i.Width, i.Height);
-			Cognex.Telvaren.Imaging.ITelvarenImage image = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(bounds, Cognex.Telvaren.Imaging.TelvarenCoordinateOrientation.AcquireBottom, i.Buffer.GetNativeStorage(), bounds);
+			Cognex.Telvaren.Imaging.ITelvarenImage image = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(bounds, Cognex.Telvaren.Imaging.TelvarenCoordinateOrientation.AcquireBottom, (Cognex.Telvaren.Imaging.ITelvarenImageBuffer)i.Buffer.GetNativeStorage(), bounds);
 			return image;
 		}
 
@@ -678,7 +678,7 @@ namespace Cognex.InSight.Internal
 							SolmetorImage i = _rq.SlotResult.Image;
 							Cognex.Telvaren.Geometry.TelvarenRectangle bounds = new Cognex.Telvaren.Geometry.TelvarenRectangle(0, 0, i.Width, i.Height);
 							image = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(bounds, Cognex.Telvaren.Imaging.TelvarenCoordinateOrientation.AcquireBottom,
-								i.Buffer.GetNativeStorage(), bounds);
+								(Cognex.Telvaren.Imaging.ITelvarenImageBuffer)i.Buffer.GetNativeStorage(), bounds);
 						}
 					}
 					catch (Exception ex)
@@ -742,7 +742,7 @@ namespace Cognex.InSight.Internal
 								SolmetorImage img = _rq.SlotResult.Images[i];
 								Cognex.Telvaren.Geometry.TelvarenRectangle bounds = new Cognex.Telvaren.Geometry.TelvarenRectangle(0, 0, img.Width, img.Height);
 								image[i] = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(bounds, Cognex.Telvaren.Imaging.TelvarenCoordinateOrientation.AcquireBottom,
-									img.Buffer.GetNativeStorage(), bounds);
+									(Cognex.Telvaren.Imaging.ITelvarenImageBuffer)img.Buffer.GetNativeStorage(), bounds);
 							}
 						}
 					}
@@ -846,7 +846,7 @@ namespace Cognex.InSight.Internal
 					var visibleImage = visibleImages[i];
 					results[i] = new Cognex.Telvaren.Imaging.Implementation.TelvarenImage(
 						new Cognex.Telvaren.Geometry.TelvarenRectangle(0, 0, visibleImage.Width, visibleImage.Height),
-						Cognex.Telvaren.Imaging.TelvarenCoordinateOrientation.AcquireBottom, visibleImage.Buffer,
+						Cognex.Telvaren.Imaging.TelvarenCoordinateOrientation.AcquireBottom, (Cognex.Telvaren.Imaging.ITelvarenImageBuffer)visibleImage.Buffer,
 						new Cognex.Telvaren.Geometry.TelvarenRectangle(0, 0, visibleImage.Width, visibleImage.Height));
 				}
 			}

@@ -102,7 +102,7 @@ namespace Cognex.InSight.Internal
         }
 
         /// <summary>
-        /// Counts used slots among the first numSlots entries, skipping Unused and Invalid. Returns
+        /// Counts used slots among the first numSlots entries, skipping Empty and NotAvailable. Returns
         /// the new used count when that count changed, otherwise the first differing slot index, or
         /// -1 when nothing changed.
         /// </summary>
@@ -112,7 +112,7 @@ namespace Cognex.InSight.Internal
             var count = Math.Min(numSlots, newSlotStatus.Length);
             for (var i = 0; i < count; i++)
             {
-                if ((newSlotStatus[i] != (byte)SolmetorInSight.ResultsQueueSlotStatus.Unused) && (newSlotStatus[i] != (byte)SolmetorInSight.ResultsQueueSlotStatus.Invalid))
+                if ((newSlotStatus[i] != (byte)SolmetorResultsQueueSlotStatus.Empty) && (newSlotStatus[i] != (byte)SolmetorResultsQueueSlotStatus.NotAvailable))
                 {
                     numUsedSlots++;
                 }
