@@ -699,7 +699,7 @@ namespace Cognex.InSight.Controls
 						if( action2.Enabled )
 						{
 							// devloper created multiple actions with the same shortcut key, enabled at the same time
-							throw new InvalidOperationException( string.Format( Cognex.InSight.Resources.InSight.ActionMultipleActionsForShortcutKeyException, keyData.ToString() ) );
+							throw new InvalidOperationException( string.Format( global::Cognex.InSight.Resources.InSight.ActionMultipleActionsForShortcutKeyException, keyData.ToString() ) );
 						}
 					}
 
@@ -917,7 +917,7 @@ namespace Cognex.InSight.Controls
 			}
 			else
 			{
-				MessageBox.Show( ex.Message, Cognex.InSight.Resources.InSight.UnableToCompleteAction, MessageBoxButtons.OK, MessageBoxIcon.Hand );
+				MessageBox.Show( ex.Message, global::Cognex.InSight.Resources.InSight.UnableToCompleteAction, MessageBoxButtons.OK, MessageBoxIcon.Hand );
 			}
 		}
 

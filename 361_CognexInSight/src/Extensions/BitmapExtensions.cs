@@ -26,7 +26,7 @@ namespace Cognex.InSight.Extensions {
             else {
                 // Otherwise the image is converted through a temporary buffer, and the using block
                 // disposes of it once it has been written.
-                using (var telvarenImage = new TelvarenImage(image, image.Size, (Cognex.Telvaren.Imaging.TelvarenPixelFormat)format, false)) {
+                using (var telvarenImage = new TelvarenImage(image, new TelvarenVector2(image.Width, image.Height), (Cognex.Telvaren.Imaging.TelvarenPixelFormat)format, false)) {
                     TelvarenImage.WriteBitmap(telvarenImage, stream);
                 }
             }

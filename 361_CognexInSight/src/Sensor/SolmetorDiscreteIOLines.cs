@@ -150,7 +150,7 @@ namespace Cognex.InSight.Sensor
 			// to an input that is not an expansion discrete input
 			if(!exitFor && (type == SolmetorInputType.TrackingPulse))
 				result = false;
-            else if (type == SolmetorInputType.UserData || type == SolmetorInputType.EventTrigger || 
+            else if (type == SolmetorInputType.Init || type == SolmetorInputType.EventTrigger || 
                             type == SolmetorInputType.JobIdNumber)
                 result = true;
 			else
