@@ -633,7 +633,8 @@ namespace Cognex.InSight.Net
         SetNetwork,
         FactoryReset,
         Flash,
-        Hello
+        Hello,
+        Identify
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]
@@ -890,7 +891,8 @@ namespace Cognex.InSight.Sensor
     public enum SolmetorEipWatchdogTimeoutActions
     {
         TransitionToTimedOut = 0,
-        AutoDelete = 1
+        AutoDelete = 1,
+        Unknown = -1
     }
 
     [Guid("050489CA-4DC6-4EA2-8E91-BBA45C3324E8")]
@@ -1037,7 +1039,8 @@ namespace Cognex.InSight.Sensor
         TrackingPulse,
         Encoder,
         SerialRX,
-        PulseCountBasedJobChange
+        PulseCountBasedJobChange,
+        Init
     }
 
     [Guid("33BF2E63-AD46-470F-BBF8-88BA5A65C425")]
