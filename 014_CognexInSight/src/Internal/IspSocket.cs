@@ -349,9 +349,12 @@ namespace Cognex.InSight.Internal
             }
             catch (Exception ex)
             {
-                TelvarenApplication.LogCriticalException("IspSocket.ReceiveThread", ex);
+                // After Shutdown or Dispose the socket is gone and the loop just ends.
                 if (!mTimeToStop)
+                {
+                    TelvarenApplication.LogCriticalException("IspSocket.ReceiveThread", ex);
                     HandleSocketShutdown(true);
+                }
             }
             finally
             {
