@@ -21,6 +21,11 @@ namespace Cognex.InSight
 		/// Indicates the Library is running and ISolmetorInSight:Connect with a valid
 		/// IP Address or Host name has been called and has completed.
 		/// </summary>
-		Online
+		Online,
+
+		/// <summary>
+		/// The name older callers use for <see cref="NotConnected"/>.
+		/// </summary>
+		Disconnected = NotConnected
 	}
 }

@@ -26,6 +26,9 @@ using ROEnumerationItemCollection = Cognex.InSight.WaferID.WaferIDControl.Utilit
 
 namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 {
+	// The wafer control's own strings, not Cognex.InSight.Strings of the enclosing namespace.
+	using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
+
 	/// <summary>
 	/// Summary description for SensorConnection.
 	/// </summary>
@@ -588,7 +591,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 					ITelvarenLiveAcquisitionService liveAcqService = (ITelvarenLiveAcquisitionService) TelvarenSystem.GetService(typeof(ITelvarenLiveAcquisitionService));
 					if( liveAcqService != null && liveAcqService.LiveAcquisitionEnabled )
 					{
-						return new BoolReference(( liveAcqService.LiveAcquisition == TelvarenCondition.TelvarenTrue ));
+						return new BoolReference(( liveAcqService.LiveAcquisition == TelvarenCondition.True ));
 					}
 					return new BoolReference(false);
 				}
@@ -634,7 +637,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 				ITelvarenOnlineOfflineService onlineService = (ITelvarenOnlineOfflineService ) TelvarenSystem.GetService(typeof(ITelvarenOnlineOfflineService));
 				if( onlineService != null && onlineService.SoftOnlineEnabled ) 
 				{ 
-					onlineService.SoftOnline = TelvarenCondition.TelvarenFalse; 
+					onlineService.SoftOnline = TelvarenCondition.False; 
 				}
 			}
 		}

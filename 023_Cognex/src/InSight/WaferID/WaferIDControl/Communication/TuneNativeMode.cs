@@ -15,6 +15,9 @@ using Cognex.InSight.WaferID.WaferIDControl.Utility;
 
 namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 {
+    // The wafer control's own strings, not Cognex.InSight.Strings of the enclosing namespace.
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
+
     public sealed class TuneNativeMode : IDisposable
     {
         public TuneNativeMode()

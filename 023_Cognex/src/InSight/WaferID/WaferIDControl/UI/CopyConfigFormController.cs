@@ -6,6 +6,9 @@ using Cognex.InSight.WaferID.WaferIDControl.Communication;
 using Cognex.InSight.WaferID.WaferIDControl.Resources;
 
 namespace Cognex.InSight.WaferID.WaferIDControl.UI {
+    // The wafer control's own strings, not Cognex.InSight.Strings of the enclosing namespace.
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
+
     public class CopyConfigFormController {
         private CopyConfigurationForm gui;
         private readonly string[] configNames;

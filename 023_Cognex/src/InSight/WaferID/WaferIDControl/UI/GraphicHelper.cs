@@ -2,7 +2,6 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Cognex.InSight.Graphic;
-using Cognex.InSight.Runtime;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
 using Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
 using Cognex.InSight.WaferID.WaferIDControl.Utility;

@@ -7,6 +7,9 @@ using Cognex.InSight.WaferID.WaferIDControl.Utility;
 
 namespace Cognex.InSight.WaferID.WaferIDControl.UI
 {
+	// The wafer control's own strings, not Cognex.InSight.Strings of the enclosing namespace.
+	using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
+
 	/// <summary>
 	/// Summary description for InvalidConfigMarkTypeFormController.
 	/// </summary>

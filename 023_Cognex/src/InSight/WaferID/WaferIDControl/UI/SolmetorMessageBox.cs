@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using Cognex.InSight.WaferID.WaferIDControl.Resources;
 
 namespace Cognex.InSight.WaferID.WaferIDControl.UI {
+    // The wafer control's own strings, not Cognex.InSight.Strings of the enclosing namespace.
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
+
     public abstract class SolmetorMessageBox {
         private static Hashtable _savedResponses = new Hashtable();
 

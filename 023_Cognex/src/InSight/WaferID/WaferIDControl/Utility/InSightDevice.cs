@@ -85,6 +85,48 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
             return null;
         }
 
+        public IDictionary GetAttributes()
+        {
+            return Attributes;
+        }
+
+        // The wafer control's device only reads and writes files: no user access server, no
+        // secure mode, no local storage.
+        bool ISolmetorDevice.IsFenvavelSupported
+        {
+            get { return false; }
+        }
+
+        bool ISolmetorDevice.IsSecureSupported
+        {
+            get { return false; }
+        }
+
+        bool ISolmetorDevice.IsLocalStorageSupported
+        {
+            get { return false; }
+        }
+
+        string ISolmetorDevice.GetFenvavelPhysicalId()
+        {
+            return null;
+        }
+
+        Cognex.InSight.UserAccess.ISolmetorFenvavelDeviceStatus ISolmetorDevice.GetFenvavelStatus(bool forceRefresh)
+        {
+            return null;
+        }
+
+        void ISolmetorDevice.Backup(ISolmetorExplorer explorer, SolmetorBackupDirectoryInfo info, Hashtable settings, Form form, ProgressEventHandler progressHandler)
+        {
+            throw new NotSupportedException();
+        }
+
+        void ISolmetorDevice.Restore(ISolmetorExplorer explorer, SolmetorBackupDirectoryInfo info, Hashtable settings, Form form, ProgressEventHandler progressHandler)
+        {
+            throw new NotSupportedException();
+        }
+
         #endregion
 
         #region ISolmetorDeviceSynchronization Members
