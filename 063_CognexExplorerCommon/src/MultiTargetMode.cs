@@ -22,6 +22,15 @@ namespace Cognex.Explorer.Common
         /// <summary>
         /// With several targets selected, only the first is used; the rest are ignored.
         /// </summary>
-        SingleTargetOnly
+        SingleTargetOnly,
+        /// <summary>
+        /// The names the explorer's action host uses: one execution with every target
+        /// (Broadcast), one execution a target (ExecutePerTarget), one target only (Replace,
+        /// ExecutePerDevice).
+        /// </summary>
+        Broadcast = MultipleTargetsOneAction,
+        ExecutePerTarget = OneTargetOneAction,
+        Replace = SingleTargetOnly,
+        ExecutePerDevice = SingleTargetOnly
     }
 }

@@ -23,6 +23,14 @@ namespace Cognex.Explorer.Common
         /// Reaches the device whatever its control mode, so it can run when normal access is
         /// blocked.
         /// </summary>
-        Diagnostic
+        Diagnostic,
+        /// <summary>
+        /// The names the explorer's target reservations use: shared access is the default,
+        /// exclusive access the exclusive one; write access blocks other writers and exclusive
+        /// requests but not shared ones.
+        /// </summary>
+        WithSharedAccess = Default,
+        WithExclusiveAccess = Exclusive,
+        WithWriteAccess = 3
     }
 }

@@ -455,6 +455,14 @@ namespace  Cognex.InSight.Controls
             }
         }
 
+        /// <summary>
+        /// The wrapped menu item, button or control belongs to its form, which disposes it; the action
+        /// holds nothing of its own to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         public Object Tag
         {
             get

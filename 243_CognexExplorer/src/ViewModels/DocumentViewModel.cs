@@ -18,7 +18,7 @@ namespace Cognex.Explorer.ViewModels
         /// called by document on close
         /// </summary>
         /// <param name="page"></param>
-        void Remove(IContentPageViewModel page);
+        void Remove(ContentPageViewModel page);
     }
 
     /// <summary>

@@ -83,7 +83,7 @@ namespace Cognex.Explorer.ViewModels
                 if (action != null)
                 {
                     // Utilize the host to execute the action to get pre and post processing of the action by the UI
-                    _host.ExecuteAction(action, _target.Target);
+                    _host.ExecuteAction(action, new[] { _target.Target });
                 }
             }
             catch (Exception ex)

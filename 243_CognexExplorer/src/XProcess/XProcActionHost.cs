@@ -111,7 +111,7 @@ namespace Cognex.Explorer.XProcess
                 if (_targetAccess.IsTargetReserved(currentTarget.Identifier, action.AccessMode))
                 {
                     throw new InvalidOperationException(
-                        string.Format(Strings.TargetAlreadyInUse, currentTarget.DisplayName));
+                        string.Format(Xml.Strings.TargetAlreadyInUse, currentTarget.DisplayName));
                 }
             }
 
