@@ -441,6 +441,8 @@ namespace Cognex.InSight.Internal
         /// 1 or more CharacterData class are enabled
         /// </summary>
         SomeEnabled,
+        Mixed = SomeEnabled,
+        MixedState = SomeEnabled,
     }
 
     [ComVisible(false)]
@@ -478,6 +480,7 @@ namespace Cognex.InSight.Internal
         /// Empty is -1, outside both the request block and the response block.
         /// </summary>
         Empty = -1,
+        Invalid = Empty,
         Event = 0,
         SendSlot = 1,
         AppendData = 2,
@@ -547,8 +550,9 @@ namespace Cognex.InSight.Internal
         NOSYMTAG = 2048,
         EXPORT = 4096,
         /// <summary>
-        /// 8192 is not used. JOB sits at 16384.
+        /// 8192 is BACKUP (a copy kept for undo, the cells stay). JOB sits at 16384.
         /// </summary>
+        BACKUP = 8192,
         JOB = 16384,
         /// <summary>
         /// FAST_ENCRYPTION (32) and LEGACY_ENCRYPTION (64) share their values with INSERT and
@@ -629,7 +633,8 @@ namespace Cognex.InSight.Net
         SetNetwork,
         FactoryReset,
         Flash,
-        Hello
+        Hello,
+        Identify
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]
@@ -886,7 +891,8 @@ namespace Cognex.InSight.Sensor
     public enum SolmetorEipWatchdogTimeoutActions
     {
         TransitionToTimedOut = 0,
-        AutoDelete = 1
+        AutoDelete = 1,
+        Unknown = -1
     }
 
     [Guid("050489CA-4DC6-4EA2-8E91-BBA45C3324E8")]
@@ -1033,7 +1039,8 @@ namespace Cognex.InSight.Sensor
         TrackingPulse,
         Encoder,
         SerialRX,
-        PulseCountBasedJobChange
+        PulseCountBasedJobChange,
+        Init
     }
 
     [Guid("33BF2E63-AD46-470F-BBF8-88BA5A65C425")]
@@ -1049,6 +1056,7 @@ namespace Cognex.InSight.Sensor
         DeviceNet = 8,
         Motoman = 9,
         Kuka = 10,
+        SingleByteIsPingResponse = 11,
     }
 
     [Guid("5C0B4D9A-E05B-4FAB-A492-7477873B1514")]
