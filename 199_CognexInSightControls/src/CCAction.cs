@@ -11,7 +11,7 @@ namespace  Cognex.InSight.Controls
     /// <summary>
     /// We have our own SOLMETOR actions, because we need to bind Items and Controls
     /// </summary>
-    public class CCAction : Cognex.Telvaren.Framework.ISolmetorActionObject
+    public class CCAction : Cognex.InSight.ISolmetorActionObject
     {
         #region Field
 
@@ -453,6 +453,14 @@ namespace  Cognex.InSight.Controls
             {
                 return mBindToEvent;
             }
+        }
+
+        /// <summary>
+        /// The wrapped menu item, button or control belongs to its form, which disposes it; the action
+        /// holds nothing of its own to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         public Object Tag

@@ -2,9 +2,7 @@ using Cognex.Dependency;
 using Cognex.Explorer.Common;
 using Cognex.Explorer.Common.AppServices;
 using Cognex.Explorer.Internal;
-using Cognex.Explorer.Services;
 using Cognex.Explorer.ViewModels;
-using Cognex.Explorer.Xml;
 using Cognex.Explorer.XProc;
 using Cognex.Explorer.XProcess.HostServices;
 using Cognex.Explorer.XProcess.TargetManagement;
@@ -113,7 +111,7 @@ namespace Cognex.Explorer.XProcess
                 if (_targetAccess.IsTargetReserved(currentTarget.Identifier, action.AccessMode))
                 {
                     throw new InvalidOperationException(
-                        string.Format(Strings.TargetAlreadyInUse, currentTarget.DisplayName));
+                        string.Format(Xml.Strings.TargetAlreadyInUse, currentTarget.DisplayName));
                 }
             }
 

@@ -97,7 +97,7 @@ namespace Cognex.InSight.Net {
 
     private static SolmetorHostSubtype GetSubtypeAttribute(INetworkDeviceAttributeProvider attributes) {
       var attribute = attributes[SolmetorNetworkDeviceAttributeType.DeviceType] as SolmetorDeviceTypeAttribute;
-      return attribute == null ? SolmetorHostSubtype.Unknown : attribute.Subtype; }
+      return attribute == null ? SolmetorHostSubtype.Unknown : (SolmetorHostSubtype)attribute.Subtype; }
 
     /// <summary>
     /// Besides the base comparison, two sensors are equal only when their parsed Version values are
@@ -324,6 +324,14 @@ namespace Cognex.InSight.Net {
     [ComVisible(false)]
     internal SolmetorFenvavelSettingsAttribute FenvavelSettings {
       get { return GetAttribute(SolmetorNetworkDeviceAttributeType.FenvavelSettings) as SolmetorFenvavelSettingsAttribute; } }
+
+    [ComVisible(false)]
+    internal SolmetorMasterDeviceConfigurationAttribute MasterDeviceAttribute {
+      get { return GetAttribute(SolmetorNetworkDeviceAttributeType.MasterDeviceConfiguration) as SolmetorMasterDeviceConfigurationAttribute; } }
+
+    [ComVisible(false)]
+    internal SolmetorSlaveDeviceConfigurationAttribute SlaveDeviceAttribute {
+      get { return GetAttribute(SolmetorNetworkDeviceAttributeType.SlaveDeviceConfiguration) as SolmetorSlaveDeviceConfigurationAttribute; } }
 
     [ComVisible(false)]
     public string[] Services {
