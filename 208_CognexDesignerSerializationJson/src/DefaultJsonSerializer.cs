@@ -71,6 +71,12 @@ namespace Cognex.Designer.Serialization.Json
             TypeDescriptor.AddAttributes(typeof(double), new TypeConverterAttribute(typeof(ExtendedDoubleConverter)));
         }
 
+        /// <summary>Initializes a new instance of the <see cref="DefaultJsonSerializer"/> class with the <see cref="DefaultSettings"/>. </summary>
+        public DefaultJsonSerializer()
+            : this(DefaultSettings)
+        {
+        }
+
         /// <summary>Initializes a new instance of the <see cref="DefaultJsonSerializer"/> class. </summary>
         /// <param name="settings"> The default settings to use. </param>
         public DefaultJsonSerializer(JsonSerializerSettings settings)

@@ -26,11 +26,12 @@ namespace Cognex.Designer.Implementation.Tags
         /// </summary>
         protected override void OnStart()
         {
-            base.OnStart();
+            // The store is opened first: tags loaded while the service starts read their values from it.
             var storage = m_projectLocalStorage;
             m_TagDB = storage == null
                 ? (IPersistentTableStorage)new TemporaryStorage()
                 : new FileTagStorage(Path.Combine(storage.GetAbsoluteProjectPath(@"LocalUserData\Designer_Data\Tags"), "PersistentTags.json"));
+            base.OnStart();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Cognex.Designer.Plugin.Attributes;
 using Cognex.Designer.Plugin.Properties;
 
 namespace Cognex.Designer.Plugin.Checks

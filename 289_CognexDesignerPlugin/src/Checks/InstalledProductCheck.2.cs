@@ -150,7 +150,7 @@ namespace Cognex.Designer.Plugin.Checks
 			{
 				UpgradeCode = rootElement.GetSubElementValueAsGuid("UpgradeCode", false);
 				MinVersion = rootElement.GetSubElementValueAsVersion("MinVersion", false);
-				MaxVersion = rootElement.GetSubElementValueAsVersion("MaxVersion", multipleOccurrences: false);
+				MaxVersion = rootElement.GetSubElementValueAsVersion("MaxVersion", false);
 			}
 		}
 

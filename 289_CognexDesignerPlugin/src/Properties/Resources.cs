@@ -488,5 +488,29 @@ namespace Cognex.Designer.Plugin.Properties
                 return ResourceManager.GetString("VersionsFound0AreNotWithin1And2", resourceCulture);
             }
         }
+
+        public static string EnumTypemustBeAnEnumerationType {
+            get {
+                return ResourceManager.GetString("EnumTypemustBeAnEnumerationType", resourceCulture);
+            }
+        }
+
+        public static string IsNotFound {
+            get {
+                return ResourceManager.GetString("IsNotFound", resourceCulture);
+            }
+        }
+
+        public static string Node {
+            get {
+                return ResourceManager.GetString("Node", resourceCulture);
+            }
+        }
+
+        public static string YourPluginDeclarationsFileContainsMalformed {
+            get {
+                return ResourceManager.GetString("YourPluginDeclarationsFileContainsMalformed", resourceCulture);
+            }
+        }
     }
 }
