@@ -512,5 +512,11 @@ namespace Cognex.Designer.Plugin.Properties
                 return ResourceManager.GetString("YourPluginDeclarationsFileContainsMalformed", resourceCulture);
             }
         }
+
+        public static string Model_is_null_ {
+            get {
+                return ResourceManager.GetString("Model_is_null_", resourceCulture);
+            }
+        }
     }
 }

@@ -47,9 +47,20 @@ namespace Cognex.Designer.Core.Internal
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal AddinModule(string name)
+    internal AddinModule(string name) : this()
     {
       m_name = name;
+    }
+
+    /// <summary>
+    /// The module of a plug-in library: loads the assembly from the file; its addins are found
+    /// with FindAddins.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal AddinModule(string name, string file) : this(name)
+    {
+      m_library = Assembly.LoadFrom(file);
+      m_version = m_library.GetName().Version?.ToString();
     }
 
     public ReadOnlyCollection<Addin> Components

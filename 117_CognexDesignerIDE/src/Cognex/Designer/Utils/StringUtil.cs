@@ -59,5 +59,7 @@ namespace Cognex.Designer.Utils
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
+
+        public static string FromBase64String(string base64) => Encoding.UTF8.GetString(Convert.FromBase64String(base64));
     }
 }

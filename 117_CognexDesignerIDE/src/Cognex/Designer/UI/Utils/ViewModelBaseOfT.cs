@@ -19,6 +19,9 @@ namespace Cognex.Designer.UI.Utils
         {
         }
 
+        /// <summary>A new model for the view model's values; the base makes none.</summary>
+        public virtual T CreateModel() => null;
+
         /// <summary>Takes the model and copies its values in.</summary>
         public override void SetModel(object model)
         {

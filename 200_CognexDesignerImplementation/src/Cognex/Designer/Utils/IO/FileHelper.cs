@@ -105,7 +105,7 @@ namespace Cognex.Designer.Utils.IO
         /// <summary>
         /// The files of the folder whose names end with the extension (".dll" and "*.dll" both work).
         /// </summary>
-        public static FileInfo[] GetFilesByExtension(DirectoryInfo directory, string extension, SearchOption searchOption)
+        public static FileInfo[] GetFilesByExtension(this DirectoryInfo directory, string extension, SearchOption searchOption)
         {
             if (directory == null || !directory.Exists)
                 return new FileInfo[0];
