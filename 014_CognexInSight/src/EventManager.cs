@@ -435,6 +435,32 @@ namespace Cognex.InSight {
 			}
 		}
 
+		public class EditGraphicRequestedManagedEvent : QueuedManagedEvent {
+
+			protected override string Name {
+				get {
+					return "EditGraphicRequested";
+				}
+			}
+
+			public EditGraphicRequestedManagedEvent(EventManager eventManager) : base(eventManager) { }
+
+			protected override bool IsEventSubscribed {
+				get {
+					return mEventManager.InSight.GetInternalIsp().IsEditGraphicRequestedSubscribed;
+				}
+			}
+
+			protected override void InvokeCall(Control invoker, EventArgs e) {
+				invoker.Invoke(new EditGraphicRequestedHandler(mEventManager.InSight.GetInternalIsp().HandleEditGraphicRequested),
+					new object[] { mEventManager.InSight, (EditGraphicRequestedEventArg)e });
+			}
+
+			protected override void DirectCall(EventArgs e) {
+				mEventManager.InSight.GetInternalIsp().HandleEditGraphicRequested(mEventManager.InSight, (EditGraphicRequestedEventArg)e);
+			}
+		}
+
 		[GuidAttribute("C0CDA59A-46F1-4B27-92A8-6359FFCC93C3")]
 		public class LoadCompletedManagedEvent : QueuedManagedEvent {
 
@@ -575,6 +601,7 @@ namespace Cognex.InSight {
 		readonly IspMessageManagedEvent mIspMessage;
 		readonly ResultsQueueStatusChangedManagedEvent mResultsQueueStatusChanged;
 		readonly TestRunChangedManagedEvent mTestRunChanged;
+		readonly EditGraphicRequestedManagedEvent mEditGraphicRequested;
 		readonly SolmetorIspResourceHandler mResourceHandler;
 		bool mForceThrottling;						// when set the event manager will throttle itself
 		bool mExternalThrottling;					// when set a client will control the throttling
@@ -668,6 +695,13 @@ namespace Cognex.InSight {
 		}
 
 		/// <summary>
+		/// Manages EditGraphicRequested events
+		/// </summary>
+		public EditGraphicRequestedManagedEvent EditGraphicRequested {
+			get { return mEditGraphicRequested; }
+		}
+
+		/// <summary>
 		/// Manage Resource events
 		/// </summary>
 		internal SolmetorIspResourceHandler ResourceHandler {
@@ -695,6 +729,7 @@ namespace Cognex.InSight {
 			mIspMessage = new IspMessageManagedEvent(this);
 			mResultsQueueStatusChanged = new ResultsQueueStatusChangedManagedEvent(this);
 			mTestRunChanged = new TestRunChangedManagedEvent(this);
+			mEditGraphicRequested = new EditGraphicRequestedManagedEvent(this);
 
 			mResourceHandler = new SolmetorIspResourceHandler(this, insight.GetInternalIsp());
 
@@ -710,6 +745,7 @@ namespace Cognex.InSight {
 				mTestRunChanged,
 				mInSightMessage,
 				mIspMessage,
+				mEditGraphicRequested,
 				mLoadCompleted,
 				mSaveCompleted,
 				mResourceHandler

@@ -17,6 +17,17 @@ namespace Cognex.InSight.Sensor
 		private SolmetorJobServerSettings mJobServerSettings = new SolmetorJobServerSettings();
 
 		/// <summary>
+		/// The ISP client whose sensor these settings describe (null for copies and settings made from a model number).
+		/// </summary>
+		private readonly SolmetorIspClient mIspClient;
+
+		internal SolmetorSettings(SolmetorIspClient ispClient)
+			: this()
+		{
+			mIspClient = ispClient;
+		}
+
+		/// <summary>
 		/// Gets or sets the cached settings of the sensor's web HMI server (null until read).
 		/// </summary>
 		public SolmetorHmiSettings HmiSettings { get; set; }
