@@ -520,7 +520,7 @@ namespace Cognex.InSight.Ftp
 
             try
             {
-                mFtpClient.GetFileArrayFromSystem(localFilenames, remoteFilenames);
+                mFtpClient.GetFileArrayFromSystem(new System.Collections.ArrayList(localFilenames), new System.Collections.ArrayList(remoteFilenames));
             }
             catch (TelvarenNotConnectedException)
             {
