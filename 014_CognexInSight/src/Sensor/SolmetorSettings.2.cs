@@ -110,7 +110,7 @@ namespace Cognex.InSight.Sensor
 		{
 			get
 			{
-				return mModelNumber.StartsWith("pc-", StringComparison.OrdinalIgnoreCase)
+				return (mModelNumber ?? string.Empty).StartsWith("pc-", StringComparison.OrdinalIgnoreCase)
 					? ParseSystemSubtype(mModelNumber.Substring(3))
 					: mSystemSubtype;
 			}

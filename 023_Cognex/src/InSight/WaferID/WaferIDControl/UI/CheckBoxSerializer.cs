@@ -78,14 +78,14 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
 		private void sensor_StateChanged(object sender, SolmetorStateChangedEventArgs e)
 		{
 			SolmetorInSightState previousState = sensor.PreviousState;
-			// Reread only when leaving the Dead state, since the job values may have changed while
+			// Reread only when leaving the NotConnected state, since the job values may have changed while
 			// disconnected.
-			if(previousState == SolmetorInSightState.Dead && e.State != SolmetorInSightState.Dead)
+			if(previousState == SolmetorInSightState.NotConnected && e.State != SolmetorInSightState.NotConnected)
 				UpdateCheckBox();
 
-			// A dead sensor shows unchecked; the handler is detached so that value is not sent to
+			// A sensor that is not connected shows unchecked; the handler is detached so that value is not sent to
 			// the sensor.
-			if(e.State == SolmetorInSightState.Dead)
+			if(e.State == SolmetorInSightState.NotConnected)
 			{
 				checkBox.CheckStateChanged -= new EventHandler(checkbox_CheckedChanged);
 				checkBox.Checked = false;
