@@ -231,7 +231,7 @@ namespace Cognex.InSight.Sensor
 
 		public bool ImageBuffersSupported { get { return AtLeast(5, 0, 0); } }
 
-		public bool ImageResolutionSupported { get { return OnlineImageResolutionSupported; } }
+		public bool ImageResolutionSupported { get { return AtLeast(2, 90, 0); } }
 
 		public bool IQSensorSolutionSupported { get { return AtLeast(5, 2, 0); } }
 
