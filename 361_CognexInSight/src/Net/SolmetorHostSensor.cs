@@ -326,6 +326,14 @@ namespace Cognex.InSight.Net {
       get { return GetAttribute(SolmetorNetworkDeviceAttributeType.FenvavelSettings) as SolmetorFenvavelSettingsAttribute; } }
 
     [ComVisible(false)]
+    internal SolmetorMasterDeviceConfigurationAttribute MasterDeviceAttribute {
+      get { return GetAttribute(SolmetorNetworkDeviceAttributeType.MasterDeviceConfiguration) as SolmetorMasterDeviceConfigurationAttribute; } }
+
+    [ComVisible(false)]
+    internal SolmetorSlaveDeviceConfigurationAttribute SlaveDeviceAttribute {
+      get { return GetAttribute(SolmetorNetworkDeviceAttributeType.SlaveDeviceConfiguration) as SolmetorSlaveDeviceConfigurationAttribute; } }
+
+    [ComVisible(false)]
     public string[] Services {
       get {
         var servicesAttribute = GetAttribute(SolmetorNetworkDeviceAttributeType.Services);
