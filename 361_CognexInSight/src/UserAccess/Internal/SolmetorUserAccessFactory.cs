@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using Cognex.InSight.Net;
+using Cognex.InSight.Net.Attributes;
 
 namespace Cognex.InSight.UserAccess.Internal
 {
@@ -91,6 +94,20 @@ namespace Cognex.InSight.UserAccess.Internal
         public static void CacheCertificate(SolmetorAuthenticationResult result)
         {
             sFaultToleranceCache.CacheCertificate(result.ReadCertificate ?? result.Certificate);
+        }
+
+        /// <summary>
+        /// The path of the sensor in the device directory of its directory server (the server's host, the device groups,
+        /// the device); empty when the sensor names no server or that server is not monitored.
+        /// </summary>
+        public static List<string> GetFenvavelDevicePath(SolmetorHostSensor sensor)
+        {
+            SolmetorFenvavelAddressAttribute address = sensor == null ? null : sensor.FenvavelServer;
+            Uri server = address == null ? null : FenvavelUriConverter.StringToUri(address.Uri);
+            NetworkServerInformation info = server == null ? null : FenvavelConnectionsMonitor.GetServerInfo(server);
+            if (info == null || info.DeviceDirectory == null)
+                return new List<string>();
+            return info.DeviceDirectory.GetPath(server, sensor.GetFenvavelPhysicalId());
         }
 
         /// <summary>Whether the Windows account running the application is a local administrator.</summary>
