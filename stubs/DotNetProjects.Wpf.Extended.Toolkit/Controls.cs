@@ -159,6 +159,16 @@ namespace Xceed.Wpf.Toolkit
             set { SetValue(SelectedColorProperty, value); }
         }
 
+        public static readonly DependencyProperty DisplayColorAndNameProperty = DependencyProperty.Register(
+            nameof(DisplayColorAndName), typeof(bool), typeof(ColorPicker), new UIPropertyMetadata(false));
+
+        /// <summary>Whether the picker shows the colour's name beside its swatch.</summary>
+        public bool DisplayColorAndName
+        {
+            get { return (bool)GetValue(DisplayColorAndNameProperty); }
+            set { SetValue(DisplayColorAndNameProperty, value); }
+        }
+
         /// <summary>The selected colour as the #AARRGGBB text the picker shows.</summary>
         public string SelectedColorText => SelectedColor.HasValue ? SelectedColor.Value.ToString() : string.Empty;
 

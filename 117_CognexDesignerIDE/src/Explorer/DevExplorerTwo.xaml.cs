@@ -37,7 +37,7 @@ namespace Cognex.Designer.IDE.Explorer
 
             this.collapseAllButtonImage.Source =
                 new System.Windows.Media.Imaging.BitmapImage(new System.Uri("/Cognex.Designer.IDE;component/Explorer/Images/collapse-all-icon.png", System.UriKind.Relative));
-            Title = Properties.Resources.ProjectExplorer;
+            Title = Cognex.Designer.IDE.Properties.Resources.ProjectExplorer;
             Name = @"DevExplorerDockPane";
             ContentId = @"DevExplorerDockPane";
 

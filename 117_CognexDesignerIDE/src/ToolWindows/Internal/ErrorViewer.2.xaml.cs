@@ -31,7 +31,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             InitializeComponent();
             Name = ToolName;
             ContentId = ToolName;
-            Title = Resources.Errors;
+            Title = Properties.Resources.Errors;
             errorList.ItemsSource = ProjectErrors.CurrentErrors;
             Initialize();
         }

@@ -36,7 +36,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             this.InitializeComponent();
             this.watchListService = watchListService;
             this.ContentId = "4572";
-            this.Title = Resources.Watch;
+            this.Title = Properties.Resources.Watch;
             this.Name = "4572";
             this.PropertyChanged += new PropertyChangedEventHandler(this.OnLayoutVisibleChanged);
             this.AttachLoadedHandler();
@@ -47,7 +47,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         {
             // Offline disables the whole window and returns early, leaving the column's read-only
             // flag as it was.
-            if (args.Mode == DevEnvMode.Offline)
+            if (args.Mode == DevEnvMode.Disconnected)
             {
                 this.IsEnabled = false;
                 return;
@@ -59,7 +59,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             DataGridColumn valueColumn = dataGrid.Columns.FirstOrDefault((DataGridColumn c) => (string)c.Header == "Value");
             if (valueColumn != null && valueColumn.DisplayIndex >= 0)
             {
-                valueColumn.IsReadOnly = !this.watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Online);
+                valueColumn.IsReadOnly = !this.watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Run);
             }
         }
 

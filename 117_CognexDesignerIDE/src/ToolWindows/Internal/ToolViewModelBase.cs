@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Composition;
 using System.Windows.Controls;
 using Cognex.Designer.Editor.Modes;
 
@@ -7,16 +9,43 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
     /// <summary>
     /// Base of the IDE's tool windows: the title and content id the docking layout shows and keys on,
     /// and <see cref="OnDevEnvModeChanged"/> called on every change of the development mode.
+    /// The docking layout sets <see cref="IsLayoutVisible"/>; windows listen on PropertyChanged for it.
     /// </summary>
-    public class ToolViewModelBase : UserControl
+    public class ToolViewModelBase : UserControl, INotifyPropertyChanged
     {
+        private bool isLayoutVisible = true;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public ToolViewModelBase(IDevEnvModeProvider devEnvModeProvider)
         {
-            this.DevEnvModeProvider = devEnvModeProvider ?? throw new ArgumentNullException(nameof(devEnvModeProvider));
-            this.DevEnvModeProvider.ModeChanged += this.OnDevEnvModeChanged;
+            this.ModeProvider = devEnvModeProvider ?? throw new ArgumentNullException(nameof(devEnvModeProvider));
         }
 
-        protected IDevEnvModeProvider DevEnvModeProvider { get; }
+        /// <summary>
+        /// For tool windows exported without an importing constructor: the container hands the
+        /// mode provider over through <see cref="ModeProvider"/>.
+        /// </summary>
+        protected ToolViewModelBase()
+        {
+        }
+
+        protected IDevEnvModeProvider DevEnvModeProvider { get; private set; }
+
+        /// <summary>Sets the mode provider once and subscribes <see cref="OnDevEnvModeChanged"/> to it.</summary>
+        [Import]
+        public IDevEnvModeProvider ModeProvider
+        {
+            get { return this.DevEnvModeProvider; }
+            set
+            {
+                if (this.DevEnvModeProvider == null && value != null)
+                {
+                    this.DevEnvModeProvider = value;
+                    value.ModeChanged += this.OnDevEnvModeChanged;
+                }
+            }
+        }
 
         /// <summary>Gets or sets the caption of the tool window.</summary>
         public string Title { get; set; }
@@ -26,6 +55,25 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 
         /// <summary>Gets or sets whether the user may hide the tool window.</summary>
         public bool CanHide { get; set; } = true;
+
+        /// <summary>Gets or sets whether the window is shown in the docking layout (not hidden or collapsed).</summary>
+        public bool IsLayoutVisible
+        {
+            get { return this.isLayoutVisible; }
+            set
+            {
+                if (this.isLayoutVisible != value)
+                {
+                    this.isLayoutVisible = value;
+                    this.RaisePropertyChanged(nameof(this.IsLayoutVisible));
+                }
+            }
+        }
+
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
 
         protected virtual void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {

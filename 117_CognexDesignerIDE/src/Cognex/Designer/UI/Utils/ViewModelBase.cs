@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace Cognex.Designer.UI.Utils
 {
@@ -107,6 +108,19 @@ namespace Cognex.Designer.UI.Utils
 
             field = value;
             this.OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>Sets the field and raises PropertyChanged when the value differs; true when it changed.</summary>
+        protected bool SetBackingField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return false;
+            }
+
+            field = value;
+            this.OnPropertyChanged(propertyName);
+            return true;
         }
 
         public void Dispose()
