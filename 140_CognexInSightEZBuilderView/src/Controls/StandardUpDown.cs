@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.UI;

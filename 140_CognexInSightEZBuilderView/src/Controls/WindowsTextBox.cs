@@ -1,6 +1,7 @@
 using System;
 using Cognex.InSight.Controls.UI;
 using System.Windows.Forms;
+using ToolTip = System.Windows.Forms.ToolTip;
 using System.Drawing;
 using Cognex.InSight.Controls.UI.Extensions;
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ToolTip = System.Windows.Forms.ToolTip;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Extensions;
 namespace Cognex.InSight.EZBuilderView.Controls
