@@ -951,6 +951,27 @@ namespace Cognex.InSight.Sensor
         InSightGss2000 = 0x119,
         InSightGss8000 = 0x11A,
         InSight8500Series = 0x11B,
+        /// <summary>
+        /// The short names the explorer's emulator table uses, each the subtype ParseSystemSubtype gives
+        /// its models.
+        /// </summary>
+        Insight = InSight5000Series,
+        Wafer = InSight1700SeriesWaferReader,
+        IM = InSightMicro1000LR,
+        In1400 = InSightMicroSeries,
+        InSightEZ = InSightEZSeries,
+        InSightEZ700 = InSightEZ700Series,
+        InAdvant = InSightAdvantageEngineSeries,
+        Ring = InSight7000Series,
+        InSight7000 = InSight7000Series,
+        Yaskawa = InSightMotoSightSeries,
+        IS81 = InSight8000Series,
+        IS85 = InSight8500Series,
+        InSight2000 = InSight2000Series,
+        InSight9000 = InSight9000Series,
+        VisionSensorMelvirix = InSightVS20Series,
+        VisionSensorMelvirix7 = InSightVS70Series,
+        VisionSensorMelvirix8 = InSightVS80Series,
         InSightEmulatorGeneric = 0x200,
         InSightEmulatorPcHost = 0x201,
         VisionViewGeneric = 0x300,
