@@ -115,7 +115,7 @@ namespace Cognex.InSight.UserAccess.Internal
             try
             {
                 using (FileStream stream = File.OpenRead(CacheFile))
-                    return (CacheContents)new DataContractSerializer(typeof(CacheContents)).ReadObject(stream);
+                    return (CacheContents)Serializer.ReadObject(stream);
             }
             catch (Exception ex) when (ex is SerializationException || ex is IOException)
             {
@@ -123,11 +123,17 @@ namespace Cognex.InSight.UserAccess.Internal
             }
         }
 
+        /// <summary>Keeps object references: a privilege links to its parent and its sub-privileges.</summary>
+        private static DataContractSerializer Serializer
+        {
+            get { return new DataContractSerializer(typeof(CacheContents), null, int.MaxValue, false, true, null); }
+        }
+
         private static void Write(CacheContents contents)
         {
             Directory.CreateDirectory(CacheFolderPath);
             using (FileStream stream = File.Create(CacheFile))
-                new DataContractSerializer(typeof(CacheContents)).WriteObject(stream, contents);
+                Serializer.WriteObject(stream, contents);
         }
     }
 }
