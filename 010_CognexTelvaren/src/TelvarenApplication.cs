@@ -89,10 +89,18 @@ namespace Cognex.Telvaren
                               continue;
                            }
 
-                           // The framework and interface assemblies are never searched, so their
-                           // own types are never listed as adapters.
+                           // The framework and interface assemblies are never searched whole, so
+                           // their own types are never listed as adapters. One library holds every
+                           // part here, so the alternate name above is the framework's own: of it,
+                           // only the public system managers in the configured name's namespace count.
                            if (sysmanagerAssembly == Assembly.GetExecutingAssembly())
                            {
+                              Type[] types;
+                              try { types = sysmanagerAssembly.GetTypes(); }
+                              catch (ReflectionTypeLoadException e) { types = e.Types; }
+                              foreach (Type type in types)
+                                 if (type != null && type.Namespace == systemManagerAssembly && type.IsPublic && !type.IsAbstract && typeof(ITelvarenSystemManager).IsAssignableFrom(type))
+                                    managerTypes.Add(type);
                               continue;
                            }
 

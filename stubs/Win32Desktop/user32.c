@@ -2,8 +2,13 @@
    which the wizard hides its console window while its own window is open. This host keeps no windows of its own for
    them to find, so FindWindow finds none (NULL) and ShowWindow, given none, reports it was not visible (FALSE).
    Part 452's VisionView for the PC calls SetForegroundWindow to raise a copy that runs already: Mono's windows are
-   not this library's, so it raises none (FALSE). */
+   not this library's, so it raises none (FALSE).
+   For the display station's drawing framework (parts 007/379) also the DC calls, over the objects of the gdi32
+   stand-in (libgdi32.so): GetDC (a DC of the screen, the X display's size) and ReleaseDC, FillRect, DrawText; the
+   desktop window and its rectangles (the screen); the keyboard state (no key is down: Mono reads the keyboard itself);
+   SetWindowRgn takes the region over (Mono's windows are not shaped by it). */
 #include <stddef.h>
+#include "gdi32.h"
 
 void *FindWindow(const char *lpClassName, const char *lpWindowName)
 {
@@ -16,6 +21,84 @@ int ShowWindow(void *hWnd, int nCmdShow)
 }
 
 int SetForegroundWindow(void *hWnd)
+{
+    return 0;
+}
+
+#define DESKTOP ((void *)0x10010)
+
+typedef struct { int left, top, right, bottom; } RECT;
+
+void *GetDC(void *hWnd)
+{
+    DC *dc = NewDC(NULL, NULL);
+    if (!dc)
+        return NULL;
+    dc->isScreen = 1;
+    return dc->o.handle;
+}
+
+int ReleaseDC(void *hWnd, void *hdc)
+{
+    DC *dc = (DC *)Lookup(hdc, OBJ_DC);
+    return dc && dc->isScreen ? DeleteDC(hdc) : 0;
+}
+
+int GdiFillRect(void *hdc, const RECT *rect, void *hbrush);
+int GdiDrawText(void *hdc, const char *text, int count, RECT *rect, unsigned format);
+
+int FillRect(void *hdc, const RECT *rect, void *hbrush)
+{
+    return GdiFillRect(hdc, rect, hbrush);
+}
+
+int DrawText(void *hdc, const char *text, int count, RECT *rect, unsigned format)
+{
+    return GdiDrawText(hdc, text, count, rect, format);
+}
+
+void *GetDesktopWindow(void)
+{
+    return DESKTOP;
+}
+
+static int ScreenRect(void *hWnd, RECT *rect)
+{
+    int width, height;
+    if (hWnd != DESKTOP || !rect)
+        return 0;
+    ScreenSize(&width, &height);
+    rect->left = rect->top = 0;
+    rect->right = width;
+    rect->bottom = height;
+    return 1;
+}
+
+int GetWindowRect(void *hWnd, RECT *rect)
+{
+    return ScreenRect(hWnd, rect);
+}
+
+int GetClientRect(void *hWnd, RECT *rect)
+{
+    return ScreenRect(hWnd, rect);
+}
+
+int DeleteObject(void *handle);
+
+int SetWindowRgn(void *hWnd, void *hRgn, int redraw)
+{
+    if (hRgn)
+        DeleteObject(hRgn);
+    return 1;
+}
+
+short GetAsyncKeyState(int key)
+{
+    return 0;
+}
+
+short GetKeyState(int key)
 {
     return 0;
 }

@@ -488,7 +488,7 @@ namespace Cognex.Telvaren.Implementation
                     bw.Write(bmiColors[i]);
             }
 
-            private static int BitCount(TelvarenPixelFormat pixelFormat)
+            internal static int BitCount(TelvarenPixelFormat pixelFormat)
             {
                 switch (pixelFormat)
                 {

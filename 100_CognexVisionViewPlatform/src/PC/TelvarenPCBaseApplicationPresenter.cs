@@ -26,7 +26,7 @@ namespace Cognex.VisionView.Platform.PC
     /// IPlatformSettingsService, asks before a user-initiated exit, and passes licence calls
     /// through to the platform licence service.
     /// </summary>
-    public abstract class TelvarenPCBaseApplicationPresenter : TelvarenApplicationPresenter, ITelvarenScreenModePresenter, ILicensedApplicationService, INotifyPropertyChanged
+    public abstract class TelvarenPCBaseApplicationPresenter : TelvarenApplicationPresenter, ITelvarenApplicationPresenter, ITelvarenScreenModePresenter, ILicensedApplicationService, INotifyPropertyChanged
     {
         #region Class Variables
 

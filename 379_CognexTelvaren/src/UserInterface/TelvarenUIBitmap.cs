@@ -124,7 +124,7 @@ namespace Cognex.Telvaren.UserInterface
 
         #region Member Variables
 
-        private readonly TelvarenReferenceHandle<ITelvarenImage> _image = new TelvarenReferenceHandle<ITelvarenImage>();
+        private TelvarenReferenceHandle<ITelvarenImage> _image = new TelvarenReferenceHandle<ITelvarenImage>();
 
         private static TelvarenPropertyDescriptorCollection __properties;
 

@@ -24,7 +24,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
     {
         private TelvarenRectangleF _bounds;
         private TelvarenCoordinateOrientation _orientation;
-        private readonly TelvarenReferenceHandle<ITelvarenImageBuffer> _buffer;
+        private TelvarenReferenceHandle<ITelvarenImageBuffer> _buffer;
         private TelvarenRectangle _bufferBounds;
         private ITelvarenTransform2DLinear _imageToBufferTransform;
 
@@ -306,7 +306,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
                 case TelvarenPixelFormat.Argb8888:
                     return 32;
                 default:
-                    throw new ArgumentException("Unsupported pixel format");
+                    // The other names of the same layouts (the bitmap header's bit counts); unknown ones throw there.
+                    return Cognex.Telvaren.Implementation.TelvarenNativeMethods.BITMAPINFO.BitCount(pixelFormat);
             }
         }
 

@@ -136,9 +136,32 @@ public class TelvarenOrthogonalOperation : ITelvarenOrthogonalOperation
   /// transposed. The starting index is subtracted from the ending index. The uint can wrap below
   /// zero, but the Rotates setter masks it to 0..3.
   /// </summary>
+  /// <summary>
+  /// The upright orientation (origin top left, x right, y down) under its other names, the
+  /// enumeration's default value among them, is MinXMinY.
+  /// </summary>
+  private static TelvarenCoordinateOrientation Upright (TelvarenCoordinateOrientation orientation)
+    {
+    switch (orientation)
+      {
+      case TelvarenCoordinateOrientation.XRightYDown:
+      case TelvarenCoordinateOrientation.Normal:
+      case TelvarenCoordinateOrientation.UpRight:
+      case TelvarenCoordinateOrientation.TopLeft:
+      case TelvarenCoordinateOrientation.OriginAtTopLeft:
+      case TelvarenCoordinateOrientation.YDown:
+      case TelvarenCoordinateOrientation.Default:
+        return TelvarenCoordinateOrientation.MinXMinY;
+      default:
+        return orientation;
+      }
+    }
+
   public void SetToReorient (TelvarenCoordinateOrientation starting,
                              TelvarenCoordinateOrientation ending)
     {
+    starting = Upright(starting);
+    ending = Upright(ending);
     // Helpful to think just in terms of rotations.
     uint endingRotation;
     switch (ending)
