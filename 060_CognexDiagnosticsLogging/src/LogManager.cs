@@ -30,6 +30,12 @@ namespace Cognex.Diagnostics.Logging
             return GetLogger(type.FullName);
         }
 
+        /// <summary>The logger named after the assembly.</summary>
+        public static ILogger GetLogger(System.Reflection.Assembly assembly)
+        {
+            return GetLogger(assembly.GetName().Name);
+        }
+
         public static ILogger GetLogger<T>()
         {
             return GetLogger(typeof(T));

@@ -1,12 +1,14 @@
+using System;
 using Cognex.Designer.Core;
 
 namespace Cognex.Designer.IDE.Controls.ViewModel
 {
     /// <summary>
     /// What a node of the register browser's tree shows: the component, its name and path, and
-    /// whether it passes the browser's filter.
+    /// whether it passes the browser's filter, its context menu and its default (double-click) action.
+    /// The node disposes its provider when it swaps it for another.
     /// </summary>
-    public interface ITreeNodeInfoProvider
+    public interface ITreeNodeInfoProvider : IDisposable
     {
         IApplicationComponent Component { get; }
 
@@ -19,5 +21,9 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
         string GetDragText();
 
         bool Filter(IRegisterBrowserFilter filter);
+
+        ContextMenuEntry[] GetContextMenuItems();
+
+        void ExecuteDefaultAction();
     }
 }

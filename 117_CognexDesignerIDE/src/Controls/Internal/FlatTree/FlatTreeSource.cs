@@ -87,7 +87,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.FlatTree
 
         private void FlattenAndHook(RegisterTreeNodeViewModel node, int depth, List<FlatTreeRow> output)
         {
-            foreach (var child in node.Children)
+            foreach (RegisterTreeNodeViewModel child in node.Children)
             {
                 bool hasVisibleChildren = child.HasVisibleChildren;
                 output.Add(new FlatTreeRow(child, depth, hasVisibleChildren));
