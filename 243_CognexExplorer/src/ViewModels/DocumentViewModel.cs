@@ -8,6 +8,7 @@ using Cognex.Explorer.Views;
 
 namespace Cognex.Explorer.ViewModels
 {
+#if DOCUMENT_VIEW_MODEL_OLDER_CONTENT_PAGE_HOST // kept out: IContentPageHost is built from ViewModels/IContentPageHost.cs (ContentPages, Remove(IContentPageViewModel)), the form its implementers take
     /// <summary>
     /// IDocument implements this interface so the ShellViewModel can provide
     /// host-level services such as close.
@@ -20,6 +21,7 @@ namespace Cognex.Explorer.ViewModels
         /// <param name="page"></param>
         void Remove(ContentPageViewModel page);
     }
+#endif
 
     /// <summary>
     /// ViewModel for IDocument interface implementations
