@@ -10,6 +10,19 @@ namespace Cognex.InSight.EZBuilderView.Controls
   /// </summary>
   public abstract class EasyBuilderTabControl
   {
+    /// <summary>Raised when another tab is selected.</summary>
+    public event EventHandler SelectedTabChanged;
+
+    /// <summary>Raises <see cref="SelectedTabChanged"/>; the implementations call it when their tab control selects another page.</summary>
+    protected void FireSelectedTabChanged()
+    {
+      EventHandler handler = SelectedTabChanged;
+      if (handler != null)
+      {
+        handler(this, EventArgs.Empty);
+      }
+    }
+
     public abstract void Dispose();
     public abstract void AddToParent(Control parent);
     public abstract DockStyle Dock { get; set; }

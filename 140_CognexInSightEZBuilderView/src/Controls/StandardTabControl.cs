@@ -4,6 +4,7 @@ using System.Collections;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Panel = System.Windows.Forms.Panel;
 
 using Cognex.InSight.Controls.UI;
 
