@@ -460,13 +460,13 @@ namespace Cognex.Telvaren
             }
 
             // Writes the decimal LCID of the configuration culture, which may be the en-US
-            // fallback.
-            Registry.SetValue(@"HKEY_CURRENT_USER\Control\Panel\Desktop\MultiUILanguageId", null, TelvarenApplication.Configuration.CurrentCulture.LCID.ToString(), RegistryValueKind.String);
+            // fallback, as the key's default value (the empty name; Mono takes no null name).
+            Registry.SetValue(@"HKEY_CURRENT_USER\Control\Panel\Desktop\MultiUILanguageId", string.Empty, TelvarenApplication.Configuration.CurrentCulture.LCID.ToString(), RegistryValueKind.String);
 
-            // Updates the system-wide default.
+            // Updates the system-wide default (fields of the framework's CultureInfo; Mono has none such).
             // (CurrentCulture and CurrentUICulture only.)
-            typeof(CultureInfo).GetField("m_userDefaultCulture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
-            typeof(CultureInfo).GetField("m_userDefaultUICulture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+            typeof(CultureInfo).GetField("m_userDefaultCulture", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, value);
+            typeof(CultureInfo).GetField("m_userDefaultUICulture", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, value);
 
             // Registry must be flushed before notifying clients since they will better reflect the
             // new culture in case they check the registry again

@@ -530,6 +530,7 @@ namespace Cognex.Telvaren.Implementation
                     case TelvarenPixelFormat.Rgb8888:
                     case TelvarenPixelFormat.Rgb888X:
                     case TelvarenPixelFormat.Rgb888x:
+                    case TelvarenPixelFormat.Device:   // the screen's format: 32 bits a pixel here
                         return 32;
                     default:
                         throw new ArgumentException("Unsupported pixel format: " + pixelFormat);
