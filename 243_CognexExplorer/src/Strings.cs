@@ -9,7 +9,7 @@ namespace Cognex.Explorer
 	/// full inside every method. Renaming a method or moving it to another nested class therefore
 	/// leaves its key unchanged, and the resource file is what has to match that key.
 	/// </summary>
-	internal sealed class Strings 
+	internal sealed partial class Strings 
 	{	
 		/// <summary>
 		/// The private constructor stops anyone from creating an instance. Every member is static,

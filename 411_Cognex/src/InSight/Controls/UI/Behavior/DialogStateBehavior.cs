@@ -16,5 +16,6 @@ namespace Cognex.InSight.Controls.UI.Behavior
         Location = 2,
         SizeAndLocation = 3,
         None = 4,
+        OptionalSettings = 5,
     }
 }
