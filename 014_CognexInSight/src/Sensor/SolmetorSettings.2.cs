@@ -17,6 +17,17 @@ namespace Cognex.InSight.Sensor
 		private SolmetorJobServerSettings mJobServerSettings = new SolmetorJobServerSettings();
 
 		/// <summary>
+		/// The ISP client whose sensor these settings describe (null for copies and settings made from a model number).
+		/// </summary>
+		private readonly SolmetorIspClient mIspClient;
+
+		internal SolmetorSettings(SolmetorIspClient ispClient)
+			: this()
+		{
+			mIspClient = ispClient;
+		}
+
+		/// <summary>
 		/// Gets or sets the cached settings of the sensor's web HMI server (null until read).
 		/// </summary>
 		public SolmetorHmiSettings HmiSettings { get; set; }
@@ -99,7 +110,7 @@ namespace Cognex.InSight.Sensor
 		{
 			get
 			{
-				return mModelNumber.StartsWith("pc-", StringComparison.OrdinalIgnoreCase)
+				return (mModelNumber ?? string.Empty).StartsWith("pc-", StringComparison.OrdinalIgnoreCase)
 					? ParseSystemSubtype(mModelNumber.Substring(3))
 					: mSystemSubtype;
 			}
@@ -220,7 +231,7 @@ namespace Cognex.InSight.Sensor
 
 		public bool ImageBuffersSupported { get { return AtLeast(5, 0, 0); } }
 
-		public bool ImageResolutionSupported { get { return OnlineImageResolutionSupported; } }
+		public bool ImageResolutionSupported { get { return AtLeast(2, 90, 0); } }
 
 		public bool IQSensorSolutionSupported { get { return AtLeast(5, 2, 0); } }
 
