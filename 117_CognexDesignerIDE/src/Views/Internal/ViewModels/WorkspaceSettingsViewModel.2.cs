@@ -36,7 +36,7 @@ namespace Cognex.Designer.IDE.Views.Internal.ViewModels
         /// import completes.
         /// </summary>
         [Import]
-        private readonly IDevEnvViewManager DevEnvViewManager;
+        public IDevEnvViewManager DevEnvViewManager { get; set; }
 
         public bool IsExplorerNodesSettingSupported
         {
@@ -49,7 +49,7 @@ namespace Cognex.Designer.IDE.Views.Internal.ViewModels
         }
 
         [Import]
-        private readonly IDocumentManager documentManager = null;
+        public IDocumentManager documentManager { get; set; }
 
         public ICommand ResetWorkspaceCommand => resetWorkspaceCommand ?? (resetWorkspaceCommand = new RelayCommand(ResetIDELayout));
 
