@@ -89,10 +89,18 @@ namespace Cognex.Telvaren
                               continue;
                            }
 
-                           // The framework and interface assemblies are never searched, so their
-                           // own types are never listed as adapters.
+                           // The framework and interface assemblies are never searched whole, so
+                           // their own types are never listed as adapters. One library holds every
+                           // part here, so the alternate name above is the framework's own: of it,
+                           // only the public system managers in the configured name's namespace count.
                            if (sysmanagerAssembly == Assembly.GetExecutingAssembly())
                            {
+                              Type[] types;
+                              try { types = sysmanagerAssembly.GetTypes(); }
+                              catch (ReflectionTypeLoadException e) { types = e.Types; }
+                              foreach (Type type in types)
+                                 if (type != null && type.Namespace == systemManagerAssembly && type.IsPublic && !type.IsAbstract && typeof(ITelvarenSystemManager).IsAssignableFrom(type))
+                                    managerTypes.Add(type);
                               continue;
                            }
 
@@ -452,13 +460,13 @@ namespace Cognex.Telvaren
             }
 
             // Writes the decimal LCID of the configuration culture, which may be the en-US
-            // fallback.
-            Registry.SetValue(@"HKEY_CURRENT_USER\Control\Panel\Desktop\MultiUILanguageId", null, TelvarenApplication.Configuration.CurrentCulture.LCID.ToString(), RegistryValueKind.String);
+            // fallback, as the key's default value (the empty name; Mono takes no null name).
+            Registry.SetValue(@"HKEY_CURRENT_USER\Control\Panel\Desktop\MultiUILanguageId", string.Empty, TelvarenApplication.Configuration.CurrentCulture.LCID.ToString(), RegistryValueKind.String);
 
-            // Updates the system-wide default.
+            // Updates the system-wide default (fields of the framework's CultureInfo; Mono has none such).
             // (CurrentCulture and CurrentUICulture only.)
-            typeof(CultureInfo).GetField("m_userDefaultCulture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
-            typeof(CultureInfo).GetField("m_userDefaultUICulture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+            typeof(CultureInfo).GetField("m_userDefaultCulture", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, value);
+            typeof(CultureInfo).GetField("m_userDefaultUICulture", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, value);
 
             // Registry must be flushed before notifying clients since they will better reflect the
             // new culture in case they check the registry again
