@@ -589,6 +589,24 @@ namespace Cognex.Designer.IDE.Properties {
             }
         }
         
+        public static string ConfirmLayoutReset {
+            get {
+                return ResourceManager.GetString("ConfirmLayoutReset", resourceCulture);
+            }
+        }
+        
+        public static string DoYouWantToResetTheLayoutBack {
+            get {
+                return ResourceManager.GetString("DoYouWantToResetTheLayoutBack", resourceCulture);
+            }
+        }
+        
+        public static string RestoresTheLayoutOfTheViewToItsDefaultSetting {
+            get {
+                return ResourceManager.GetString("RestoresTheLayoutOfTheViewToItsDefaultSetting", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Confirm delete.
         /// </summary>
