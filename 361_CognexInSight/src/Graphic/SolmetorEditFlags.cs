@@ -101,6 +101,11 @@ namespace Cognex.InSight.Graphic
 		/// <summary>
 		/// Shorthand that represents all editable attributes.
 		/// </summary>
-		All				= 0x07FF
+		All				= 0x07FF,
+
+		// Names of the display edit modes (011 displayable graphics, 332 display): the same bits.
+		Move = Location, Position = Location, Origin = Location, Start = Point0, End = Point1, Resize = Size,
+		Rotate = Rotation, Curve = Bend, AddPoint = AddItem, MoveNone = None,
+		Select = 0x0800, Scale = 0x1000, Stretch = 0x2000
 	}
 }

@@ -1222,7 +1222,9 @@ namespace Cognex.InSight.Sensor
         InSight9000Series = 23,
         InSightVS20Series = 24,
         InSightVS70Series = 25,
-        InSightVS80Series = 26
+        InSightVS80Series = 26,
+        InSightMicro2100 = 27, InSightMicro2100LR = 28, InSight2100 = 29, InSightWafer = 30, InSightAdvantage = 31,
+        InSightAdvantageEngine2 = 32, InSight7000 = 33, InSight7000G2 = 34, InSight7000EZ = 35
     }
 
     [Guid("F0A92E04-52CC-469C-AD63-BAE1C68918C8")]

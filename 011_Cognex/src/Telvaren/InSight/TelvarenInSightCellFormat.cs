@@ -95,8 +95,8 @@ namespace Cognex.Telvaren.InSight
                     _telvarenFont = TelvarenView.DefaultDrawingFormat.Font;
                 }
 
-                TelvarenHorizontalAlignment horizontalAlignment = _cellFormat.HorizontalAlignment;
-                TelvarenVerticalAlignment verticalAlignment = _cellFormat.VerticalAlignment;
+                TelvarenHorizontalAlignment horizontalAlignment = (TelvarenHorizontalAlignment)_cellFormat.HorizontalAlignment;
+                TelvarenVerticalAlignment verticalAlignment = (TelvarenVerticalAlignment)_cellFormat.VerticalAlignment;
 
 
                 // NoFontFallback keeps symbol fonts such as Wingdings from being drawn with a

@@ -369,7 +369,7 @@ namespace Cognex.Telvaren.InSight
         {
             // With no results yet, the status reports Verified, while StatusMessage reports that
             // results are awaited.
-            get { return _resultSet != null ? _resultSet.StatusLevel : TelvarenStatusLevel.Verified; }
+            get { return _resultSet != null ? (TelvarenStatusLevel)_resultSet.StatusLevel : TelvarenStatusLevel.Verified; }
         }
 
         /// <summary>

@@ -269,7 +269,7 @@ namespace Cognex.Telvaren.InSight
       if (ChangeJobEnabledChanged != null)
         ChangeJobEnabledChanged(this, EventArgs.Empty);
 
-      if (e.State == SolmetorInSightState.SolmetorInSightStateDisconnected)
+      if (e.State == SolmetorInSightState.Disconnected)
         Dispose();
     }
 
@@ -674,11 +674,11 @@ namespace Cognex.Telvaren.InSight
 
         if (NeedToQualify)
         {
-          if (_qualifyService.QualifyImage(resultSet.StatusLevel))
+          if (_qualifyService.QualifyImage((TelvarenStatusLevel)resultSet.StatusLevel))
           {
             _preserveQualifiedImage = true;
           }
-          else if (_preserveQualifiedImage && _resultSet != null && _qualifyService.QualifyImage(_resultSet.StatusLevel))
+          else if (_preserveQualifiedImage && _resultSet != null && _qualifyService.QualifyImage((TelvarenStatusLevel)_resultSet.StatusLevel))
           {
             return false;
           }
@@ -793,7 +793,7 @@ namespace Cognex.Telvaren.InSight
     {
       get
       {
-        if (_inSight == null || _inSight.State != SolmetorInSightState.SolmetorInSightStateOnline)
+        if (_inSight == null || _inSight.State != SolmetorInSightState.Online)
           return TelvarenCondition.False;
         else
           return TelvarenCondition.True;
@@ -1165,7 +1165,7 @@ namespace Cognex.Telvaren.InSight
     public override ITelvarenView CreateView(string browseName)
     {
       TelvarenTrace.TraceWithTimestamp(">TelvarenInSightSystem.CreateView({0})", browseName);
-      if (_inSight == null || _inSight.State == SolmetorInSightState.SolmetorInSightStateDisconnected)
+      if (_inSight == null || _inSight.State == SolmetorInSightState.Disconnected)
         return null;
 
       TelvarenTrace.TraceInformation("TelvarenInSightSystem.CreateView: " + browseName);
@@ -1275,7 +1275,7 @@ namespace Cognex.Telvaren.InSight
 
       // If type is MessageBox, and there is no screen container, don't handle the message - someone
       // else will deal with it (like the Vision Software GUI)
-      if (e.Type == IspMsgType.TelvarenMessageBox && _sc == null)
+      if (e.Type == IspMsgType.MessageBox && _sc == null)
       {
         e.Handled = false;
         return;
@@ -1302,23 +1302,23 @@ namespace Cognex.Telvaren.InSight
         IspReader br = new IspReader(new MemoryStream(ee.MessageBytes, 0, ee.MessageBytes.Length, false, true), _inSight.Language);
         switch (ee.Type)
         {
-          case IspMsgType.TelvarenMessageBox:
+          case IspMsgType.MessageBox:
             HandleMessageBox(br, view);
             break;
 
-          case IspMsgType.TelvarenDialogBackupData:
+          case IspMsgType.DialogBackupData:
             HandleDialogBackupData(br);
             break;
 
-          case IspMsgType.TelvarenDialogDataEx:
+          case IspMsgType.DialogDataEx:
             HandleDialogDataEx(br);
             break;
 
-          case IspMsgType.TelvarenDialogData:
+          case IspMsgType.DialogData:
             HandleDialogData(br, view);
             break;
 
-          case IspMsgType.TelvarenWizardData:
+          case IspMsgType.WizardData:
             HandleWizardData(br, view);
             break;
 
@@ -1326,7 +1326,7 @@ namespace Cognex.Telvaren.InSight
             HandleAuthorizeData(br, view);
             break;
 
-          case IspMsgType.TelvarenOcrMaxAutoTuneResponse:
+          case IspMsgType.OcrMaxAutoTuneResponse:
             HandleOcrMaxAutoTuneResponse(br, view);
             break;
         }
@@ -1367,7 +1367,7 @@ namespace Cognex.Telvaren.InSight
                 if (result == TelvarenDialogResult.DialogClosed)
                   return;
 
-                MessageBoxFlags sendFlags = MessageBoxFlags.Ok;
+                MessageBoxFlags sendFlags = MessageBoxFlags.OK;
                 if (result == TelvarenDialogResult.Cancel)
                   sendFlags = MessageBoxFlags.Cancel;
                 else if (result == TelvarenDialogResult.Retry)
@@ -1450,7 +1450,7 @@ namespace Cognex.Telvaren.InSight
     {
       try
       {
-        if (_inSight.State != SolmetorInSightState.SolmetorInSightStateDisconnected)
+        if (_inSight.State != SolmetorInSightState.Disconnected)
           _inSight.GetInternalIsp().SendDialogEvent(_dialogCellLocation, (int)DialogFlags.ClearOnDialog, "", 0, false);
       }
       catch (Exception e)
@@ -2258,7 +2258,7 @@ namespace Cognex.Telvaren.InSight
     /// </summary>
     public override bool Connected
     {
-      get { return _inSight != null && _inSight.State != SolmetorInSightState.SolmetorInSightStateDisconnected; }
+      get { return _inSight != null && _inSight.State != SolmetorInSightState.Disconnected; }
     }
 
     private static TelvarenInSightAllSystemsSettings __inSightAllSystemsSettings = null;
@@ -2568,7 +2568,7 @@ namespace Cognex.Telvaren.InSight
       {
         try
         {
-          return SolmetorInSight.GetInternalIsp().IspResultItems;
+          return (TelvarenIspResultItem)SolmetorInSight.GetInternalIsp().IspResultItems;
         }
         catch (Exception e)
         {
@@ -2580,7 +2580,7 @@ namespace Cognex.Telvaren.InSight
       {
         try
         {
-          SolmetorInSight.GetInternalIsp().IspResultItems = value;
+          SolmetorInSight.GetInternalIsp().IspResultItems = (IspResultItem)value;
         }
         catch (Exception e)
         {

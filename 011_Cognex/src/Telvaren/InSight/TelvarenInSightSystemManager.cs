@@ -59,7 +59,7 @@ namespace Cognex.Telvaren.InSight
 
         private static void AddProductTypes()
         {
-            AddProductType(SolmetorSensorIconType.InSight,
+            AddProductType(SolmetorSensorIconType.Generic,
                            InSightPrefix,
                            Strings.InSight,
                            Strings.InSight,
@@ -84,7 +84,7 @@ namespace Cognex.Telvaren.InSight
                 Strings.InSightEZ100, "In-Sight EZ", Resources.InSightEZ16, Resources.InSightEZ32, false);
 
             AddProductType(
-                SolmetorSensorIconType.InSight2000,
+                SolmetorSensorIconType.InSight2000_xxx,
                 "telvaren-is2000mini",
                 Strings.InSight2000, "In-Sight 2000", Resources.is2000_110_16, Resources.is2000_110_32, false);
 
@@ -134,7 +134,7 @@ namespace Cognex.Telvaren.InSight
                 Strings.InSight7000, "In-Sight 7000 G2", Resources.InSight78xx16, Resources.InSight78xx32, true);
 
             AddProductType(
-                SolmetorSensorIconType.InSight9000,
+                SolmetorSensorIconType.InSight9000Series,
                 "telvaren-is9000",
                 Strings.InSight7000, "In-Sight 9000", Resources.InSight2kLinescan16, Resources.InSight2kLinescan32, true);
 
@@ -149,22 +149,22 @@ namespace Cognex.Telvaren.InSight
                 Strings.InSightEZ700, "In-Sight EZ-700", Resources.InSightRogueEZ16, Resources.InSightRogueEZ32, false);
 
             AddProductType(
-                SolmetorSensorIconType.MotoSightMSx00,
+                SolmetorSensorIconType.InSightMotoSight,
                 "telvaren-isMSX00",
                 Strings.MotoSight, "MotoSight MSX00", Resources.InSightMSxxx16, Resources.InSightMSxxx32, true);
 
             AddProductType(
-                SolmetorSensorIconType.InSightVS20,
+                SolmetorSensorIconType.InSightVS20Series,
                 "telvaren-isVS20-xxx",
                 Strings.InSightVS20, "In-Sight VS20", Resources.VS20_xxx_16, Resources.VS20_xxx_32, false);
 
             AddProductType(
-                SolmetorSensorIconType.InSightVS70,
+                SolmetorSensorIconType.InSightVS70Series,
                 "telvaren-isVS70-xxx",
                 Strings.InSightVS70, "In-Sight VS70", Resources.VS70_xxx_16, Resources.VS70_xxx_32, false);
 
             AddProductType(
-                SolmetorSensorIconType.InSightVS80,
+                SolmetorSensorIconType.InSightVS80Series,
                 "telvaren-isVS80-xxx",
                 Strings.InSightVS80, "In-Sight VS80", Resources.VS80_xxx_16, Resources.VS80_xxx_32, false);
 
@@ -230,7 +230,7 @@ namespace Cognex.Telvaren.InSight
             TelvarenInSightSystemTypeInformation typeInfo;
             if (_supportedProductTypes.TryGetValue(icon, out typeInfo) == false)
             {
-                _supportedProductTypes.TryGetValue(SolmetorSensorIconType.InSight, out typeInfo);
+                _supportedProductTypes.TryGetValue(SolmetorSensorIconType.Generic, out typeInfo);
             }
             return typeInfo;
         }
@@ -405,7 +405,7 @@ namespace Cognex.Telvaren.InSight
             inSight.GetInternalIsp().SetEasyBuilderConnectionMode(Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Start);
 
             inSight.GetInternalIsp().UseAggressiveReferenceCounting = parameters.AggressiveResourceCounting;
-            inSight.GetInternalIsp().IspResultItems = parameters.IspResultItemsFlags;
+            inSight.GetInternalIsp().IspResultItems = (Cognex.InSight.Internal.IspResultItem)parameters.IspResultItemsFlags;
 
             return inSight;
         }

@@ -66,16 +66,16 @@ namespace Cognex.Telvaren.InSight.Graphics {
         var additive = sr.Operation == SolmetorCompositeOperation.Add;
         // Shape types not listed here are not added to the mask.
         switch(sr.ShapeType) {
-          case SolmetorCompositeShapeType.Circle:
+          case SolmetorCompositeShapeType.CircleType:
             var circle = (SolmetorGraphicCircle) sr.InSightGraphic;
             // The ellipse size is the diameter, so radius 5 gives 10 by 10.
             Add(new TelvarenGraphicEllipse(Brush, Pen, new TelvarenEllipse(circle.Center.Column, circle.Center.Row, circle.Radius * 2, circle.Radius * 2)), additive);
             break;
-          case SolmetorCompositeShapeType.Annulus:
+          case SolmetorCompositeShapeType.AnnulusType:
             var annulus = (SolmetorGraphicAnnulus) sr.InSightGraphic;
             Add(new TelvarenGraphicAnnulus(Brush, Pen, new TelvarenAnnulus(new TelvarenVector2F(annulus.Center.Column, annulus.Center.Row), annulus.InnerRadius, annulus.OuterRadius)), additive);
             break;
-          case SolmetorCompositeShapeType.Polygon:
+          case SolmetorCompositeShapeType.PolygonType:
             var poly = (SolmetorGraphicPolygon) sr.InSightGraphic;
             var points = new TelvarenVector2F[poly.Points.Length];
             for (var i = 0; i < points.Length; i++) {
@@ -83,7 +83,7 @@ namespace Cognex.Telvaren.InSight.Graphics {
             }
             Add(new TelvarenGraphicPolygon(Brush, Pen, points), additive);
             break;
-          case SolmetorCompositeShapeType.Region:
+          case SolmetorCompositeShapeType.RegionType:
             var regionGraphic = (TelvarenGraphicBase) TelvarenInSightConvert.ToTelvarenGraphic(sr.InSightGraphic, null, null, false);
             // The region takes this mask's brush and pen so it draws like the other shapes.
             regionGraphic.Brush = Brush;

@@ -243,6 +243,15 @@ namespace Cognex.Telvaren.InSight.Graphics
             }
         }
 
+        /// <summary>
+        /// The sensor graphic positions and paints itself, so its extent is not known here: the box
+        /// is empty, and hit tests of the graphics view do not pick the wrapper.
+        /// </summary>
+        public override TelvarenRectangleF GetBoundingBox(ITelvarenSurface surface)
+        {
+            return TelvarenRectangleF.Empty;
+        }
+
         private ISolmetorDisplayContext GetDisplayContext(ITelvarenSurface surface)
         {
             return new DisplayContextWrapper(surface, _cellTags);

@@ -43,7 +43,7 @@ namespace Cognex.Telvaren.InSight.Graphics
                                             Shape.Curve,
                                             string.Empty);
 
-      mergedRegion.InsertRegion(insertPosition++, workRegion, SolmetorCompositeOperation.Union);
+      mergedRegion.InsertRegion(insertPosition++, workRegion, SolmetorCompositeOperation.Add);
 
       foreach (var subRegion in GetMaskSubregions())
       {

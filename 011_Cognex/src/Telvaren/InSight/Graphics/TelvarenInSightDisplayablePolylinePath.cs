@@ -57,7 +57,7 @@ namespace Cognex.Telvaren.InSight.Graphics
                                           0,
                                           string.Empty);
 
-        workgPolylinePath.InsertRegion(ix, workRegion, SolmetorCompositeOperation.Union);
+        workgPolylinePath.InsertRegion(ix, workRegion, SolmetorCompositeOperation.Add);
       }
 
       return workgPolylinePath;

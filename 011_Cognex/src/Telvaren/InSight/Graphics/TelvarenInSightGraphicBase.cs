@@ -31,7 +31,7 @@ namespace Cognex.Telvaren.InSight.Graphics
       // The label sits above and to the left of p, with 4 pixels of clearance; the 9999 size keeps
       // the text from clipping or wrapping.
       var p_label = new TelvarenRectangleF(p.X - label_size.X, p.Y - 4 - label_size.Y, 9999, 9999);
-      surface.DrawString(label, TelvarenFonts.SansSerif1, _brush, p_label);
+      surface.DrawString(label, TelvarenFonts.SansSerif1, _brush, p_label, new TelvarenStringFormat());
     }
 
 

@@ -44,5 +44,22 @@ namespace Cognex.Telvaren.InSight.Graphics
       PaintLabel(surface, p, _insightBlob.BlobNumber.ToString("d", CultureInfo.CurrentCulture));
     }
 
+    /// <summary>
+    /// Walks the outline as Draw does, in frame coordinates; with a surface the box is mapped to
+    /// client coordinates.
+    /// </summary>
+    public override TelvarenRectangleF GetBoundingBox(ITelvarenSurface surface)
+    {
+      SolmetorImageLocation img_loc = _insightBlob.Location;
+      TelvarenRectangleF box = new TelvarenRectangleF(img_loc.Column, img_loc.Row, 0, 0);
+      SolmetorGraphicBlobPoint[] pts = _insightBlob.GetPoints();
+      for (int ix = 0; ix < _insightBlob.NumPoints; ix++)
+      {
+        img_loc = pts[ix].GetLocation(img_loc);
+        box = TelvarenRectangleF.Union(box, new TelvarenVector2F(img_loc.Column, img_loc.Row));
+      }
+      return surface == null ? box : box.MapLinear(surface.FrameToClientTransform);
+    }
+
   } // TelvarenInSightGraphicBlob => TelvarenInSightGraphicBase
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Windows.Forms;
 
 using Cognex.Telvaren.InSight;
 using Cognex.InSight.Graphic;
@@ -73,13 +74,13 @@ namespace Cognex.InSight.Controls.Display.Internal
             // opposite way: for an angle of 0, the end arrow gets 0 and the start arrow gets 180.
             double angle = GraphicMath.PointToPointAngle(start, end);
 
-            if (mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrow)
+            if (mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrowhead)
             {
                 // The last argument becomes true once the line width exceeds 2: a width of 3
                 // passes true and a width of 2 passes false.
                 buffer.DrawArrow(color, start.X, start.Y, -angle + 180, lineWidth > 2);
             }
-            if (mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrow)
+            if (mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrowhead)
             {
                 buffer.DrawArrow(color, end.X, end.Y, -angle, lineWidth > 2);
             }
@@ -158,6 +159,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// The line's area is its length, so a line with both ends on the same point reports 0.
         /// </summary>
         public override double Area { get { return GraphicMath.PointToPointDist(mLine.StartPoint, mLine.EndPoint); } }
+
+        public override bool IsInBounds()
+        {
+            return EditBounds.Contains((PointF)mLine.StartPoint) && EditBounds.Contains((PointF)mLine.EndPoint);
+        }
 
         public override string AdjustmentString
         {
@@ -281,6 +287,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             public override string CurrentAdjustmentString { get { return SolmetorEditableDisplayGraphic.FormatPoint(Point); } }
 
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context) { return Cursors.SizeAll; }
+
             protected SolmetorImageLocation Point
             {
                 get { return mStartPoint ? mLineGraphic.StartPoint : mLineGraphic.EndPoint; }
@@ -321,6 +329,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             public override string CurrentAdjustmentString { get { return mLine.AdjustmentString; } }
+
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context) { return Cursors.SizeAll; }
 
             /// <summary>
             /// Keyboard nudges through this handle reach Adjust with Start, which moves only the
@@ -469,6 +479,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         public override double Area { get { return 1; } }
 
+        public override bool IsInBounds()
+        {
+            return EditBounds.Contains((PointF)mOffset.Offset);
+        }
+
         /// <summary>
         /// The offset to the center of the circle.
         /// </summary>
@@ -489,6 +504,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             public override string CurrentAdjustmentString { get { return mOffsetGraphic.AdjustmentString; } }
+
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context) { return Cursors.SizeAll; }
 
             public override void MouseAdjustStart()
             {

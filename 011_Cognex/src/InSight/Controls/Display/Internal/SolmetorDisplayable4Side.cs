@@ -78,9 +78,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             buffer.DrawLine(color, pts[0].X, pts[0].Y, pts[1].X, pts[1].Y, lineWidth);
             buffer.DrawLine(color, pts[1].X, pts[1].Y, pts[2].X, pts[2].Y, lineWidth);
-            // Sides 0-1 and 1-2 are always solid; only the Rectangle style draws sides 2-3 and 3-0
+            // Sides 0-1 and 1-2 are always solid; only the SolidLines style draws sides 2-3 and 3-0
             // solid, and any other style draws them dashed.
-            if (mMatrix.Style == SolmetorDisplayable4SideStyle.Rectangle)
+            if (mMatrix.Style == SolmetorDisplayable4SideStyle.SolidLines)
             {
                 buffer.DrawLine(color, pts[2].X, pts[2].Y, pts[3].X, pts[3].Y, lineWidth);
                 buffer.DrawLine(color, pts[3].X, pts[3].Y, pts[0].X, pts[0].Y, lineWidth);
@@ -227,6 +227,32 @@ namespace Cognex.InSight.Controls.Display.Internal
             return (SolmetorEditHandle[])result.ToArray(typeof(SolmetorEditHandle));
         }
 
+        /// <summary>
+        /// Inside the four sides, or within 5 client pixels of one of them.
+        /// </summary>
+        public override bool Contains(SolmetorImageLocation p, ISolmetorDisplayContext context)
+        {
+            bool inside = false;
+            for (int i = 0, j = 3; i < 4; j = i++)
+            {
+                SolmetorImageLocation a = GetPoint(i), b = GetPoint(j);
+                if (GraphicMath.PointToLineSegDist((PointF)p, (PointF)a, (PointF)b) <= 5 / context.ImageScale)
+                    return true;
+                if ((a.Row > p.Row) != (b.Row > p.Row) &&
+                    p.Column < (b.Column - a.Column) * (p.Row - a.Row) / (b.Row - a.Row) + a.Column)
+                    inside = !inside;
+            }
+            return inside;
+        }
+
+        public override bool IsInBounds()
+        {
+            for (int i = 0; i < 4; i++)
+                if (!EditBounds.Contains((PointF)GetPoint(i)))
+                    return false;
+            return true;
+        }
+
         void CheckPoint(int pointNum)
         {
         }
@@ -325,6 +351,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
             }
 
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context)
+            {
+                return Cursors.SizeAll;
+            }
+
             protected SolmetorImageLocation Point
             {
                 get { return mMatrix.GetPoint(mCornerIndex); }
@@ -395,6 +426,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     return mMatrix.AdjustmentString;
                 }
+            }
+
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context)
+            {
+                return Cursors.SizeAll;
             }
 
             public override SolmetorEditFlags KeyboardEditMode

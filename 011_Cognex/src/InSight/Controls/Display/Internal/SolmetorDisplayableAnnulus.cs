@@ -60,6 +60,17 @@ namespace Cognex.InSight.Controls.Display.Internal
 			return (lDist <= mAnnulus.OuterRadius) && (lDist >= mAnnulus.InnerRadius);
 		}
 
+		/// <summary>
+		/// Only the four extreme points (left, top, right, bottom) of the outer circle are checked.
+		/// </summary>
+		public override bool IsInBounds()
+		{
+			return EditBounds.Contains(mAnnulus.Center.Column - mAnnulus.OuterRadius, mAnnulus.Center.Row) &&
+			       EditBounds.Contains(mAnnulus.Center.Column, mAnnulus.Center.Row - mAnnulus.OuterRadius) &&
+			       EditBounds.Contains(mAnnulus.Center.Column + mAnnulus.OuterRadius, mAnnulus.Center.Row) &&
+			       EditBounds.Contains(mAnnulus.Center.Column, mAnnulus.Center.Row + mAnnulus.OuterRadius);
+		}
+
 		public override double Area
 		{
 			get { return Math.PI * mAnnulus.OuterRadius * mAnnulus.OuterRadius; }
@@ -235,6 +246,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 			public override string CurrentAdjustmentString
 			{
 				get { return String.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicCenterAdjustmentFormat, FormatPoint(mAnnulusGraphic.Center)); }
+			}
+
+			public override Cursor GetMouseCursor(ISolmetorDisplayContext context)
+			{
+				return Cursors.SizeAll;
 			}
 
 			#region Adjust

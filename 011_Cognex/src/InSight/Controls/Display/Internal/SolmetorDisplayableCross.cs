@@ -203,6 +203,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// Fixed small area, so this graphic is treated as tiny when overlapping graphics compete
         /// for a hit.
         /// </summary>
+        public override bool IsInBounds()
+        {
+            return EditBounds.Contains(mCross.Center);
+        }
+
         public override double Area
         {
             get { return 1; }
@@ -277,6 +282,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                     return string.Format(Strings.EditableGraphicLocationAdjustmentFormat,
                          FormatPoint(mCrossGraphic.Center));
                 }
+            }
+
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context)
+            {
+                return Cursors.SizeAll;
             }
 
             public override void Adjust(SolmetorImageLocation originalMouse, SolmetorImageLocation mouse, ISolmetorDisplayContext context)

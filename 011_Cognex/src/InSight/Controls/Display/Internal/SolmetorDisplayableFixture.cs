@@ -127,6 +127,11 @@ namespace Cognex.InSight.Controls.Display.Internal
             return (GraphicMath.PointToPointDist(p, mFixture.Center) <= FIXTURE_GRAPH_SIZE);
         }
 
+        public override bool IsInBounds()
+        {
+            return EditBounds.Contains(mFixture.Center);
+        }
+
         public override double Area
         {
             get { return 1; }
@@ -188,6 +193,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                     return string.Format(Strings.EditableGraphicLocationAdjustmentFormat,
                          FormatPoint(mFixtureGraphic.Center));
                 }
+            }
+
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context)
+            {
+                return Cursors.SizeAll;
             }
 
             public override void Adjust(SolmetorImageLocation originalMouse, SolmetorImageLocation mouse, ISolmetorDisplayContext context)

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Controls.Display.Internal;
@@ -167,6 +168,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         public override double Area { get { return 1; } }
 
+        public override bool IsInBounds()
+        {
+            return EditBounds.Contains(Location);
+        }
+
         public override string AdjustmentString
         {
             get { return string.Format(Strings.EditableGraphicLocationAdjustmentFormat, FormatPoint(Location)); }
@@ -192,6 +198,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             public override string CurrentAdjustmentString { get { return mPointGraphic.AdjustmentString; } }
+
+            public override Cursor GetMouseCursor(ISolmetorDisplayContext context) { return Cursors.SizeAll; }
 
             public override void MouseAdjustStart()
             {

@@ -1,6 +1,7 @@
 
 namespace Cognex.Telvaren.InSight.Controls.OCRMax
 {
+    using OcrMaxResults = Cognex.InSight.Internal.OcrMaxFont.OcrMaxResults;
     /// <summary>
     /// View interface
     /// </summary>

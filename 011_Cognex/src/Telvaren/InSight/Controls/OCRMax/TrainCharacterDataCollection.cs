@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 namespace Cognex.Telvaren.InSight.Controls.OCRMax {
+	using TrainCharacterData = Cognex.InSight.Internal.OcrMaxFont.TrainCharacterData;
 	internal class TrainCharacterDataCollection {
 		internal delegate void CollectionChangedHandler(int index, char value);
 

@@ -11,6 +11,7 @@ using System;
 
 namespace Cognex.Telvaren.InSight.Controls.OCV
 {
+    using OcrMaxResults = Cognex.InSight.Internal.OcrMaxFont.OcrMaxResults;
     /// <summary>
     /// Control used to train OCR/OCV characters
     /// </summary>

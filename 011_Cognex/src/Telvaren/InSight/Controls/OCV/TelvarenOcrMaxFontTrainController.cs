@@ -22,7 +22,7 @@ using Cognex.InSight.Extensions;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Net;
 
-using Strings = Cognex.Telvaren.InSight.Resources.StringsCenter;
+using Strings = Cognex.Telvaren.InSight.Strings;
 
 namespace Cognex.Telvaren.InSight.Controls.OCV
 {

@@ -7,6 +7,7 @@ using Cognex.Telvaren.View.Implementation;
 
 namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
 {
+    using AutoSegmentResult = Cognex.InSight.Internal.SolmetorOcrMaxAutoTune.AutoSegmentResult;
     internal interface IAutoTuneView
     {
         void ShowMessageBox(string message, string query, MessageBoxButtons buttons, TelvarenScreenClosedHandler onMessageBoxComplete);
