@@ -3,12 +3,21 @@
    them to find, so FindWindow finds none (NULL) and ShowWindow, given none, reports it was not visible (FALSE).
    Part 452's VisionView for the PC calls SetForegroundWindow to raise a copy that runs already: Mono's windows are
    not this library's, so it raises none (FALSE).
-   For the display station's drawing framework (parts 007/379) also the DC calls, over the objects of the gdi32
-   stand-in (libgdi32.so): GetDC (a DC of the screen, the X display's size) and ReleaseDC, FillRect, DrawText; the
-   desktop window and its rectangles (the screen); the keyboard state (no key is down: Mono reads the keyboard itself);
-   SetWindowRgn takes the region over (Mono's windows are not shaped by it). */
+   For the display station's drawing framework (parts 007/379) also the DC calls, over the plain gdi32 stand-in
+   (libgdi32.so, which draws nothing): GetDC (a DC of the screen) and ReleaseDC, FillRect (draws nothing), DrawText
+   (draws nothing; measures with the font's height); the desktop window and its rectangles (the screen, the X
+   display's size); the keyboard state (no key is down: Mono reads the keyboard itself); SetWindowRgn takes the region
+   over (Mono's windows are not shaped by it). */
 #include <stddef.h>
-#include "gdi32.h"
+
+typedef struct { int left, top, right, bottom; } RECT;
+
+void *GdiGetDC(void);
+int GdiReleaseDC(void *hdc);
+int GdiFillRect(void *hdc, const RECT *rect, void *hbrush);
+int GdiDrawText(void *hdc, const char *text, int count, RECT *rect, unsigned format);
+int DeleteObject(void *handle);
+void ScreenSize(int *width, int *height);
 
 void *FindWindow(const char *lpClassName, const char *lpWindowName)
 {
@@ -27,25 +36,15 @@ int SetForegroundWindow(void *hWnd)
 
 #define DESKTOP ((void *)0x10010)
 
-typedef struct { int left, top, right, bottom; } RECT;
-
 void *GetDC(void *hWnd)
 {
-    DC *dc = NewDC(NULL, NULL);
-    if (!dc)
-        return NULL;
-    dc->isScreen = 1;
-    return dc->o.handle;
+    return GdiGetDC();
 }
 
 int ReleaseDC(void *hWnd, void *hdc)
 {
-    DC *dc = (DC *)Lookup(hdc, OBJ_DC);
-    return dc && dc->isScreen ? DeleteDC(hdc) : 0;
+    return GdiReleaseDC(hdc);
 }
-
-int GdiFillRect(void *hdc, const RECT *rect, void *hbrush);
-int GdiDrawText(void *hdc, const char *text, int count, RECT *rect, unsigned format);
 
 int FillRect(void *hdc, const RECT *rect, void *hbrush)
 {
@@ -83,8 +82,6 @@ int GetClientRect(void *hWnd, RECT *rect)
 {
     return ScreenRect(hWnd, rect);
 }
-
-int DeleteObject(void *handle);
 
 int SetWindowRgn(void *hWnd, void *hRgn, int redraw)
 {
