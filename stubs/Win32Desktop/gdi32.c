@@ -11,6 +11,7 @@
      height wide; regions are their bounding rectangles.
    user32's DC calls (GetDC, ReleaseDC, FillRect, DrawText) are in user32.c, over GdiGetDC/GdiReleaseDC/GdiDrawText. */
 #include <dlfcn.h>
+#include <pthread.h>
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
@@ -57,14 +58,19 @@ typedef struct
 static Obj *table[MAX];
 static unsigned next = 1;
 
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;   /* over the tables' slots */
+
 static void *Add(Obj *o)
 {
+    pthread_mutex_lock(&lock);
     for (unsigned n = 0; n < MAX - 1; n++, next = next % (MAX - 1) + 1)
         if (!table[next])
         {
             table[next] = o;
+            pthread_mutex_unlock(&lock);
             return (void *)(uintptr_t)(BASE + next * 4);
         }
+    pthread_mutex_unlock(&lock);
     free(o);
     return NULL;
 }
@@ -161,13 +167,16 @@ static Obj *NewDC(void *outside, int screen)
     if (!o->handle)
         o->handle = malloc(1);   /* no libgdiplus: a handle of its own */
     Reset(&o->s);
+    pthread_mutex_lock(&lock);
     for (int i = 0; i < MAXDC; i++)
         if (!dcs[i] || (i == MAXDC - 1 && dcs[i]->outside))   /* full: the last outside one's record goes */
         {
             free(dcs[i]);
-            return dcs[i] = o;
+            dcs[i] = o;
+            break;
         }
-    return NULL;
+    pthread_mutex_unlock(&lock);
+    return o;
 }
 
 /* The DC of a handle: one of this library's, or the record that stands for an outside one (made at its first use). */
@@ -184,18 +193,18 @@ void *GdiGetDC(void) { Obj *o = NewDC(NULL, 1); return o ? o->handle : NULL; }
 
 int DeleteDC(void *hdc)
 {
-    for (int i = 0; hdc && i < MAXDC; i++)
+    Obj *o = NULL;
+    pthread_mutex_lock(&lock);
+    for (int i = 0; hdc && i < MAXDC && !o; i++)
         if (dcs[i] && dcs[i]->handle == hdc)
-        {
-            if (dcs[i]->image)
-                gdipDelete(hdc), gdipDispose(dcs[i]->image);
-            else if (!dcs[i]->outside)
-                free(hdc);
-            free(dcs[i]);
-            dcs[i] = NULL;
-            return 1;
-        }
-    return 0;
+            o = dcs[i], dcs[i] = NULL;
+    pthread_mutex_unlock(&lock);
+    if (o && o->image)
+        gdipDelete(hdc), gdipDispose(o->image);
+    else if (o && !o->outside)
+        free(hdc);
+    free(o);
+    return o != NULL;
 }
 
 int GdiReleaseDC(void *hdc)
@@ -211,7 +220,9 @@ int DeleteObject(void *h)
         return 0;
     if (o->stock)
         return 1;
+    pthread_mutex_lock(&lock);
     table[((uintptr_t)h - BASE) / 4] = NULL;
+    pthread_mutex_unlock(&lock);
     free(o->bits);
     free(o);
     return 1;
