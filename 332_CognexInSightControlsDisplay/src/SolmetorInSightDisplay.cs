@@ -10,7 +10,6 @@ using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Controls.Display.Formula.Expressions;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.UIA;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Internal;
+using Cognex.InSight.UserAccess;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Cognex.InSight;
-using Cognex.InSight.Graphics;
+using Cognex.InSight.Graphic;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

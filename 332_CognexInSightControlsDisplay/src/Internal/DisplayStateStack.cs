@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Cognex.InSight;
-using Cognex.InSight.Graphics;
+using Cognex.InSight.Graphic;
 using Cognex.Telvaren.Decorations;
 
 

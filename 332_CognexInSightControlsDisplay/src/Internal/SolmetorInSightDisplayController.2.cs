@@ -8,15 +8,13 @@ namespace Cognex.InSight.Controls.Display.Internal
     using System.Windows.Forms;
 
     using Cognex.Telvaren.Geometry;
-    using Cognex.Telvaren.IndirectBinding;
     using Cognex.InSight;
     using Cognex.InSight.Cell;
     using Cognex.InSight.Controls;
     using Cognex.InSight.Controls.Display.Resources;
     using Cognex.InSight.ExplorerPlugin;
-    using Cognex.InSight.Graphics;
+    using Cognex.InSight.Graphic;
     using Cognex.InSight.Internal;
-    using Cognex.InSight.OpcTag;
     using Cognex.InSight.UserAccess.Internal;
 
     using Resources = Cognex.InSight.Controls.Display.Resources.InSightDisplay;

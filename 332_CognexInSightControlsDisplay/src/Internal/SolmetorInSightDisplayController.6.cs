@@ -13,7 +13,6 @@ using Cognex.InSight.Extensions;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.Common;
 using Cognex.Extensions;
-using Cognex.Explorer.Framework.Utilities;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
