@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Graphic;
-using Cognex.Telvaren.Decorations;
 
 
 namespace Cognex.InSight.Controls.Display.Internal
