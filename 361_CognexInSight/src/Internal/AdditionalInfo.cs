@@ -343,7 +343,7 @@ namespace Cognex.InSight.Internal
         , BeadInspectResultData = 263
 
         , ToolImage = 264
-        , ColorSamplePointList = 265
+        , ColorSamplePointList = 265, TelvarenInvalidMessage = None, TelvarenAuthorizationRequest = AuthorizeData
     }
 
     [ComVisible(false)]
@@ -385,7 +385,7 @@ namespace Cognex.InSight.Internal
         OK = 0x0001,
         Cancel = 0x0002,
         Yes = 0x0004,
-        No = 0x0008,
+        No = 0x0008, Retry = 0x0010, Ignore = 0x0020,
     };
 
     [ComVisible(false)]
@@ -420,7 +420,7 @@ namespace Cognex.InSight.Internal
         GetOcrMaxSettingsExpression = 17,
         GetOcrMaxInspectionImage = 18,
         AutoTuneClickEvent = 19,
-        AutoTuneDialogState = 20,
+        AutoTuneDialogState = 20, OpenPropertySheet = AutoTuneClickEvent,
     }
 
     /// <summary>
@@ -442,14 +442,14 @@ namespace Cognex.InSight.Internal
         /// </summary>
         SomeEnabled,
         Mixed = SomeEnabled,
-        MixedState = SomeEnabled,
+        MixedState = SomeEnabled, ENABLE = AllEnabled, ENABLE_NONUSER = SomeEnabled, DISABLE = AllDisabled,
     }
 
     [ComVisible(false)]
     public enum OcvFontPolarity
     {
         DarkOnLight,
-        LightOnDark,
+        LightOnDark, BlackOnWhite = DarkOnLight, WhiteOnBlack = LightOnDark,
     }
 
     /// <summary>
@@ -634,7 +634,7 @@ namespace Cognex.InSight.Net
         FactoryReset,
         Flash,
         Hello,
-        Identify
+        Identify, CNCommandHello = Hello, CNCommandIPRequest = IPRequest, CNCommandSetNetwork = SetNetwork, Boot = Hello, Remove = 7
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]
@@ -655,7 +655,7 @@ namespace Cognex.InSight.Net
         /// LocationMask is InSubnet | OutOfSubnet | RemoteSubnets (0x100 | 0x200 | 0x400 = 0x700).
         /// </summary>
         LocationMask = 0x700,
-        UnsupportedDevices = 0x10000
+        UnsupportedDevices = 0x10000, Configured = InSubnet, Misconfigured = OutOfSubnet, AllInterfacesNotHidden = VersionMask | LocationMask
     }
 
     [Flags(), Guid("8C918DF2-991A-40A4-8686-DD091A870329")]
@@ -979,7 +979,7 @@ namespace Cognex.InSight.Sensor
         VisionViewVGA = 0x302,
         VisionViewPC = 0x303,
         VisionView700A = 0x304,
-        VisionViewCE = 0x310
+        VisionViewCE = 0x310, software = InSightEmulatorGeneric
     }
 
     [Guid("1B0AA780-CC95-4C9E-8FF7-6D135D16D6C6")]
@@ -990,7 +990,7 @@ namespace Cognex.InSight.Sensor
         HostTableEntry = 2,
         InSightEmulator = 3,
         InSightSensor = 4,
-        Browser = 5,
+        Browser = 5, InSight = InSightSensor, Camera = InSightSensor, System = InSightEmulator, InSightSystem = InSightEmulator,
         [Obsolete("InSightEmulator should be used instead", false)]
         PC = 3
     }
@@ -1023,7 +1023,7 @@ namespace Cognex.InSight.Sensor
         Full = 1,
         Half = 2,
         Quarter = 4,
-        Eighth = 8
+        Eighth = 8, Resolution2560X1920 = Full, Resolution1280X960 = Half, Resolution640X480 = Quarter, Resolution320X240 = Eighth
     }
 
     [Guid("D43C8E13-56AA-4C66-8629-BB2E18D0A621")]

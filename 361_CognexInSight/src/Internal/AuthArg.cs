@@ -19,7 +19,7 @@ namespace Cognex.InSight.Internal
 		/// <summary>
 		/// The authorized user has full editing rights.
 		/// </summary>
-		Full
+		Full, ConnectUserLevel = None, HigherLevel = Protected, SameLevel = Full
 	}
 
 	/// <summary>
@@ -35,7 +35,7 @@ namespace Cognex.InSight.Internal
 		/// </summary>
 		None,
 		ApprovalOnly,
-		DoubleBlind
+		DoubleBlind, Permanent = None, Locked = ApprovalOnly, AuthorizedUser = ApprovalOnly, EachSession = DoubleBlind, SensorAuthorized = DoubleBlind, TelvarenChangeLogon = 3, ReadOnDeviceSelection = 4
 #pragma warning restore 1591
 	}
 }

@@ -45,7 +45,7 @@ namespace Cognex.InSight.Internal
     {
         Disabled = ((int)(0)),
         EasyBuilderOnly = ((int)(1)),
-        EasyBuilderLiteOnly = ((int)(2)),
+        EasyBuilderLiteOnly = ((int)(2)), Start = Disabled,
     }
 
     [ComVisible(false)]
@@ -1206,7 +1206,7 @@ namespace Cognex.InSight.Internal
         /// 4 (value 4) is not used.
         /// </summary>
         DlgSetState = ((int)(65536)),
-        PadEvent = ((int)(32768)),
+        PadEvent = ((int)(32768)), InSequence = WizardSeq, IsMenuItem = WizardMenu, FirstStep = WizardFirst, LastStep = WizardFinish, LAST_DIALOG = WizardFinish, ClearOnNextSpreadsheetChange = WizardInternal, DLG_FLAGS_REFRESH = DlgProcReq,
     }
 
     [ComVisible(false)]

@@ -51,6 +51,7 @@ namespace Cognex.InSight.Internal
 
 		#region Objects
 
+		public enum DataValueIdentifiers { XData_OCRMAX_GRIDPT_L_POLY = 1, XData_OCRMAX_GRIDPT_T_POLY, XData_OCRMAX_GRIDPT_R_POLY, XData_OCRMAX_GRIDPT_B_POLY }
 		[Guid("6F92E7D7-F6EF-4454-92D5-7BFBD61EB1DA")]
 		public enum LockableParameter
 		{

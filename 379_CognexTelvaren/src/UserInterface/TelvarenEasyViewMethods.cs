@@ -87,7 +87,7 @@ namespace Cognex.Telvaren.UserInterface
         /// Builds a single-grid document. With an image path, row 0 holds the image and row 1 holds
         /// the items; with a null path, the items fill the only row.
         /// </summary>
-        public static TelvarenUIDocument CreateEasyView(string name, IEnumerable<TelvarenUIPropertyView> propertyViews, string imagePath)
+        public static TelvarenUIDocument CreateEasyView(string name, IEnumerable<TelvarenUIPropertyView> propertyViews, string imagePath = null)
         {
             var doc = new TelvarenUIDocument();
             doc.Name = name;

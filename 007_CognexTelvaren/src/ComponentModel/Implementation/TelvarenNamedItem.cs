@@ -23,6 +23,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// A null source leaves all three fields null. Copying fields from another TelvarenNamedItem
         /// keeps unset values null instead of copying the fallbacks the getters would return.
         /// </summary>
+        public TelvarenNamedItem(string browseName, string displayName) : this(browseName, displayName, null) { }
+
         public TelvarenNamedItem(ITelvarenNamedItem name)
         {
             if (name != null)

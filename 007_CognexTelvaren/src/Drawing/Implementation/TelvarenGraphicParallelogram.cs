@@ -892,7 +892,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
             LeftEdge = 4,
 
-            RightEdge = 8
+            RightEdge = 8, TopRight = TopEdge | RightEdge, BottomRight = BottomEdge | RightEdge, TopLeft = TopEdge | LeftEdge, BottomLeft = BottomEdge | LeftEdge
         }
 
     }

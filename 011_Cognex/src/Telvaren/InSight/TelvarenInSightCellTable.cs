@@ -481,7 +481,7 @@ namespace Cognex.Telvaren.InSight
 			}
 			if (image != null)
 			{
-				ITelvarenImageBuffer buffer = image.Buffer;
+				ITelvarenImageBuffer buffer = (ITelvarenImageBuffer)image.Buffer;
 				object storage = buffer.GetNativeStorage();
 				// The native buffer is used when the storage is itself a buffer; otherwise the
 				// storage is released and the wrapper buffer is kept.

@@ -29,7 +29,7 @@ namespace Cognex.Telvaren.InSight
 		/// </summary>
 		/// <param name="loc">cell location</param>
 		/// <returns>converted cell location</returns>
-		public static TelvarenTableLocation ToTelvarenTableLocation(SolmetorCellLocation loc)
+		public static TelvarenTableLocation ToTelvarenTableLocation(this SolmetorCellLocation loc)
 		{
 			return new TelvarenTableLocation(loc.Sheet.Index, loc.Column, loc.Row);
 		}
@@ -39,7 +39,7 @@ namespace Cognex.Telvaren.InSight
 		/// </summary>
 		/// <param name="loc">cell location</param>
 		/// <returns>converted cell location</returns>
-		public static SolmetorCellLocation ToSolmetorCellLocation(TelvarenTableLocation loc)
+		public static SolmetorCellLocation ToSolmetorCellLocation(this TelvarenTableLocation loc)
 		{
 			// Have to be careful here because we don't keep copies of the spreadsheet names
 			// so we don't know what the original spreadsheet name was.  So create a temporary
@@ -52,7 +52,7 @@ namespace Cognex.Telvaren.InSight
 		/// </summary>
 		/// <param name="rng">cell location</param>
 		/// <returns>converted cell location</returns>
-		public static TelvarenTableRange ToTelvarenTableRange(SolmetorCellRange rng)
+		public static TelvarenTableRange ToTelvarenTableRange(this SolmetorCellRange rng)
 		{
 			return new TelvarenTableRange(ToTelvarenTableLocation(rng.Location), ToTelvarenTableLocation(rng.LastLocation));
 		}
@@ -62,7 +62,7 @@ namespace Cognex.Telvaren.InSight
 		/// </summary>
 		/// <param name="rng">cell location</param>
 		/// <returns>converted cell location</returns>
-		public static SolmetorCellRange ToSolmetorCellRange(TelvarenTableRange rng)
+		public static SolmetorCellRange ToSolmetorCellRange(this TelvarenTableRange rng)
 		{
 			// Have to be careful here because we don't keep copies of the spreadsheet names
 			// so we don't know what the original spreadsheet name was.  So create a temporary
@@ -75,7 +75,7 @@ namespace Cognex.Telvaren.InSight
 		/// </summary>
 		/// <param name="image">image to convert</param>
 		/// <returns>resulting TelvarenImage</returns>
-		public static ITelvarenImage ToTelvarenImage(object image)
+		public static ITelvarenImage ToTelvarenImage(this object image)
 		{
 			SolmetorImage solmetorImage = (SolmetorImage)image;
 			ITelvarenImageBuffer buffer = (ITelvarenImageBuffer)solmetorImage.Buffer;
@@ -107,7 +107,7 @@ namespace Cognex.Telvaren.InSight
 		/// <param name="cellTags">cell tag collection to aid in the conversion</param>
 		/// <param name="forceUnique">force creation of a new object if true</param>
 		/// <returns>TelvarenGraphics array</returns>
-		public static ITelvarenGraphic[] ToTelvarenGraphics(SolmetorGraphic[] graphics, SolmetorCellCollection cells, SolmetorCellTagCollection cellTags, bool forceUnique)
+		public static ITelvarenGraphic[] ToTelvarenGraphics(this SolmetorGraphic[] graphics, SolmetorCellCollection cells, SolmetorCellTagCollection cellTags, bool forceUnique = false)
 		{
 			// The result keeps the input order, with null conversions removed. An empty input
 			// gives an empty array.
@@ -130,7 +130,7 @@ namespace Cognex.Telvaren.InSight
 		/// <param name="cellTags">cell tag collection to aid in the conversion</param>
 		/// <param name="forceUnique">force creation of a new object if true</param>
 		/// <returns>TelvarenGraphic object</returns>
-		public static ITelvarenGraphic ToTelvarenGraphic(SolmetorGraphic graphic, SolmetorCellCollection cells, SolmetorCellTagCollection cellTags, bool forceUnique)
+		public static ITelvarenGraphic ToTelvarenGraphic(this SolmetorGraphic graphic, SolmetorCellCollection cells, SolmetorCellTagCollection cellTags, bool forceUnique = false)
 		{
 			// Returns the graphic cached in Ext unless forceUnique is set. A cached object is
 			// shared by every caller that converts the same SolmetorGraphic, so changes made to it show
@@ -164,7 +164,7 @@ namespace Cognex.Telvaren.InSight
 			}
 			else
 			{
-				font = new TelvarenInSightCellFormat(fmt).Font;
+				font = ((ITelvarenDrawingFormat)new TelvarenInSightCellFormat(fmt)).Font;
                 switch(fmt.TextScaleMode)
 				{
 					case SolmetorCellFormat.TextScaleModeType.Single:

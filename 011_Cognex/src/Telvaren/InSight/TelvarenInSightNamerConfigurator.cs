@@ -458,7 +458,7 @@ namespace Cognex.Telvaren.InSight {
 
 					// verify any additional network information (subnet, gateway, domain, dns)
 					// first check if we configured DHCP...if so then we don't know what IP to use to connect to the sensor.
-					if (mIPRequest != null && (mIPRequest.Scope & SolmetorHostSensor.ScopeMask.IsNamingServer) != 0) {
+					if (mIPRequest != null && (mIPRequest.Scope & SolmetorNetworkMonitorScope.Version4) != 0) {
 						mProgress = 50;
 						if (mConfig.SendAdditionalNetInfo && !Aborted) {
 							SendAdditionalInfo();

@@ -207,7 +207,7 @@ namespace Cognex.Telvaren.InSight
 
       switch (_inSight.Sensor.SystemSubtype)
       {
-        case EnSubtype.EnSubtypeWaferIdPlus:
+        case SolmetorHostSubtype.InSight1700SeriesWaferReader:
           assemblyName = "Cognex.Telvaren.WaferID";
           className = "Cognex.Telvaren.WaferID.TelvarenWaferIDEditor";
           break;
@@ -3299,6 +3299,27 @@ namespace Cognex.Telvaren.InSight
     }
 
     #endregion
+
+    /// <summary>
+    /// Opens the OCRMax auto tune screen when the sensor asks to open the auto tune property
+    /// sheet of an OCRMax cell; other auto tune responses, and requests while the screen is
+    /// open, are left to the code that sent the command.
+    /// </summary>
+    private void HandleOcrMaxAutoTuneResponse(IspReader br, TelvarenInSightSystemView view)
+    {
+      if (_autoTuneScreen != null || _sc == null || !OcrMaxAutoTuneResponse.IsResponseTo(OcrMaxAutoTuneSubCommands.OpenPropertySheet, br))
+        return;
+
+      OcrMaxAutoTuneResponse response = new OcrMaxAutoTuneResponse(br);
+      response.ThrowError();
+      SolmetorCell cell = _inSight.Results.Cells[response.OcrMaxLocation];
+      if (cell == null)
+        return;
+
+      _autoTuneScreen = new TelvarenOcrAutoTuneScreen(this, cell);
+      _autoTuneScreen.Disposed += AutoTuneScreen_Disposed;
+      _sc.ShowScreen(_autoTuneScreen, null);
+    }
 
     private void AutoTuneScreen_Disposed(object sender, System.EventArgs args)
     {

@@ -410,7 +410,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// <param name="parentView">
         ///     The parent view of the newly created view.  May be null.
         /// </param>
-        public static ITelvarenView CreateNew(ITelvarenDynamicValue dynamicValue, bool readOnly, TelvarenAggregateView parentView)
+        public static ITelvarenView CreateNew(ITelvarenDynamicValue dynamicValue, bool readOnly, TelvarenAggregateView parentView = null)
         {
             if (dynamicValue == null)
             {

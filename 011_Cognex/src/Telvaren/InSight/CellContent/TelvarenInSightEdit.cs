@@ -633,7 +633,7 @@ namespace Cognex.Telvaren.InSight.CellContent
                     = graphic as CI.TelvarenInSightGraphicsCollection;
                 if (collection != null)
                 {
-                    C.ITelvarenGraphic[] graphics = collection.Graphics;
+                    C.ITelvarenGraphic[] graphics = ((C.ITelvarenGraphicCollection)collection).Graphics;
                     SolmetorCellLocation[] locations = collection.Locations;
                     // Graphics and locations are paired by index, and only up to the shorter
                     // array, so any extra entries are ignored.

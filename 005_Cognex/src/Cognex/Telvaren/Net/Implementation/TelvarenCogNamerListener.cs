@@ -805,6 +805,41 @@ namespace Cognex.Telvaren.Net.Implementation
 			service.Change(settings, stopEvt, statusCallBack);
 		}
 
+		/// <summary>
+		/// Resets the administrator password of the device with the given MAC address: waits until
+		/// the device asks for its network settings after the user cycles its power, then sends it the
+		/// reset admin password command. Progress goes to statusCallBack (0 starting, 10 waiting for
+		/// the restart, 70 sending the reset, 100 done); setting stopEvt cancels the wait.
+		/// </summary>
+		public static void ResetPassword(string macAddress, ManualResetEvent stopEvt, Action<string, int> statusCallBack)
+		{
+			TelvarenCogNamerDevice device = null;
+			using (ManualResetEvent restarted = new ManualResetEvent(false))
+			using (TelvarenCogNamerListener listener = new TelvarenCogNamerListener())
+			{
+				listener.DiscoverMisconfiguredDevices = true;
+				listener.PacketReceived += delegate(object sender, TelvarenCogNamerPacketEventArgs e)
+				{
+					if (e.Command == TelvarenCogNamerCommand.IPRequest && TelvarenNetworkHelper.CompareMacId(e.Device.MacAddress, macAddress))
+					{
+						device = e.Device;
+						restarted.Set();
+					}
+				};
+				if (statusCallBack != null)
+					statusCallBack("Initializing...", 0);
+				if (statusCallBack != null)
+					statusCallBack("Please manually cycle power...", 10);
+				if (WaitHandle.WaitAny(new WaitHandle[] { restarted, stopEvt }) != 0)
+					throw new TelvarenOperationCanceledException();
+				if (statusCallBack != null)
+					statusCallBack("Resetting the administrator password...", 70);
+				listener.SendResetAdminPassword(device);
+				if (statusCallBack != null)
+					statusCallBack("Done", 100);
+			}
+		}
+
 
 		#region Protocol Handler
 

@@ -96,7 +96,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
         private TelvarenLabel _lblLeftEllipse;
         private TelvarenLabel _lblRightEllipse;
 
-        private static readonly TelvarenBorder emptyBorder = new TelvarenBorder(TelvarenBorderShape.None, TelvarenBorderEffect.None, 0, 0);
+        private static readonly TelvarenBorder emptyBorder = new TelvarenBorder(TelvarenBorderShape.None, TelvarenBorderEffect.None, 0, 0, 0, false);
         private static readonly Size LabelCharSize = new Size(30, 40);
         private static readonly Font LabelFont = new Font("Arial", 15, FontStyle.Bold);
         private static readonly TelvarenDecoration LabelDecoration = new TelvarenDecoration(false, Color.Transparent, 0);

@@ -148,7 +148,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             object tag = node["TelvarenOcrMaxNodeTag"];
 
             // Node tagged with an OcrMaxFont.Character
-            var theFontCharacter = tag as Character;
+            var theFontCharacter = tag as OcrMaxFont.Character;
             // A node carries either a font character or a training instance; the image stays null
             // when the tag is neither.
             if (theFontCharacter != null)

@@ -645,7 +645,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             this.btnDecrease.TelvarenDisabledImage = null;
             this.btnDecrease.DisabledForeColor = System.Drawing.Color.Gray;
             this.btnDecrease.DisabledImage = null;
-            this.btnDecrease.Image = global::Cognex.Telvaren.InSight.Properties.Resources.arrowDown;
+            this.btnDecrease.Image = global::Cognex.Telvaren.InSight.Resources.arrowDown;
             this.btnDecrease.ImageAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(Cognex.Telvaren.Drawing.TelvarenAlignment.SingleLine | Cognex.Telvaren.Drawing.TelvarenAlignment.HorizontalCenter));
             this.btnDecrease.LatchColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
             this.btnDecrease.Latched = false;
@@ -664,7 +664,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             this.btnIncrease.TelvarenDisabledImage = null;
             this.btnIncrease.DisabledForeColor = System.Drawing.Color.Gray;
             this.btnIncrease.DisabledImage = null;
-            this.btnIncrease.Image = global::Cognex.Telvaren.InSight.Properties.Resources.arrowUp;
+            this.btnIncrease.Image = global::Cognex.Telvaren.InSight.Resources.arrowUp;
             this.btnIncrease.ImageAlign = ((Cognex.Telvaren.Drawing.TelvarenAlignment)(Cognex.Telvaren.Drawing.TelvarenAlignment.SingleLine | Cognex.Telvaren.Drawing.TelvarenAlignment.HorizontalCenter));
             this.btnIncrease.LatchColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
             this.btnIncrease.Latched = false;

@@ -146,10 +146,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             resources.ApplyResources(this.optLiveMode, "optLiveMode");
             this.optLiveMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.optLiveMode.ButtonBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(98)))), ((int)(((byte)(119)))));
-            telvarenSelectionOption1.Image = global::Cognex.Telvaren.InSight.Controls.OCV.Resources.LiveOn;
+            telvarenSelectionOption1.Image = global::Cognex.Telvaren.InSight.Resources.LiveOn;
             resources.ApplyResources(telvarenSelectionOption1, "telvarenSelectionOption1");
             telvarenSelectionOption1.Value = 0;
-            telvarenSelectionOption2.Image = global::Cognex.Telvaren.InSight.Controls.OCV.Resources.LiveOff;
+            telvarenSelectionOption2.Image = global::Cognex.Telvaren.InSight.Resources.LiveOff;
             resources.ApplyResources(telvarenSelectionOption2, "telvarenSelectionOption2");
             telvarenSelectionOption2.Value = 1;
             this.optLiveMode.Choices = new Cognex.Telvaren.Controls.TelvarenSelectionOption[] {

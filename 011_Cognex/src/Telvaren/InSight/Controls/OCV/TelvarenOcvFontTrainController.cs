@@ -1292,7 +1292,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             cell.Background = __TelvarenGridHeaderCellColor;
             cell.Foreground = Color.White;
 
-            cell.DrawingFormat = cell.DrawingFormat.ChangeFont(TelvarenFont.Get(TelvarenFontFamily.DialogStyle,
+            cell.DrawingFormat = TelvarenDrawingFormat.ChangeFont(cell.DrawingFormat, TelvarenFont.Get(TelvarenFontFamily.DialogStyle,
                                                                      16,
                                                                      TelvarenFontStyle.Bold));
             // Clearing the tag means a header cell can never be taken for a score cell.
@@ -1315,7 +1315,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                            };
 
             cell.SetTag(TelvarenGridCellTagKey, tag);
-            cell.DrawingFormat = cell.DrawingFormat.ChangeFont(TelvarenFont.Get(TelvarenFontFamily.DialogStyle,
+            cell.DrawingFormat = TelvarenDrawingFormat.ChangeFont(cell.DrawingFormat, TelvarenFont.Get(TelvarenFontFamily.DialogStyle,
                                                                      14,
                                                                      TelvarenFontStyle.Regular));
 

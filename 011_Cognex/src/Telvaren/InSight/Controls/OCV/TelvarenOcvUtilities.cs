@@ -107,9 +107,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         {
             // The native handle is turned into a GDI+ Image first, and SolmetorImageBuffer.FromBitmap
             // then builds the buffer from it using the source pixel format.
-            IntPtr hbitmap = telvarenBuffer.GetNativeStorage();
+            IntPtr hbitmap = (IntPtr)telvarenBuffer.GetNativeStorage();
             Image image = Image.FromHbitmap(hbitmap);
-            ISolmetorImageBuffer cvsbuffer = SolmetorImageBuffer.FromBitmap(image, telvarenBuffer.PixelFormat);
+            ISolmetorImageBuffer cvsbuffer = SolmetorImageBuffer.FromBitmap((Bitmap)image, (SolmetorPixelFormat)telvarenBuffer.PixelFormat);
             return cvsbuffer;
         }
 
@@ -123,7 +123,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             // Copies pixel by pixel, so the cost grows with width times height; a 640x480 buffer
             // makes 307,200 GetPixel/SetPixel pairs.
             TelvarenImage image = new TelvarenImage(new TelvarenVector2(
-                solmetorBuffer.Size.Width, solmetorBuffer.Size.Height), solmetorBuffer.PixelFormat);
+                solmetorBuffer.Size.Width, solmetorBuffer.Size.Height), (TelvarenPixelFormat)solmetorBuffer.PixelFormat);
             for (int y = 0; y < solmetorBuffer.Size.Height; y++)
             {
                 for (int x = 0; x < solmetorBuffer.Size.Width; x++)

@@ -452,7 +452,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
     /// </summary>
     public void EditGraphics(Action<bool> onCompleted)
     {
-      TelvarenZoomPanControlView editView = new TelvarenZoomPanControlView();
+      TelvarenZoomPanControlView editView = new TelvarenZoomPanControlView(null);
 
       editView.UpdateControl = Services.GetService(typeof(ITelvarenUpdateControl)) as ITelvarenUpdateControl;
       editView.UpdateControl.UpdateInterval = 0; // static view
@@ -494,7 +494,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
       TelvarenView imageOnly = TelvarenOcvUtilities.CreateView(Services, "ImageOnly") as TelvarenView;
       var imageView = TelvarenOcvUtilities.FindImageView(imageOnly);
         
-      TelvarenGraphicsView graphicsView = new TelvarenGraphicsView();
+      TelvarenGraphicsView graphicsView = new TelvarenGraphicsView(null);
 
       graphicsView.AllowEditing = true;
       graphicsView.BaseView = imageView;

@@ -47,7 +47,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
             _imageView = _autoTuneView.ImageView;
             // The image view belongs to the parent view; the added reference lets this screen hold
             // it alongside its owner.
-            _imageView.AddReference();
+            ((ITelvarenReferenceCount)_imageView).AddReference();
             _graphicsView = new TelvarenGraphicsView(null);
             // Graphics here only preview a result, so editing them is turned off.
             _graphicsView.AllowEditing = false;

@@ -375,7 +375,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
 		{
 			string editString = txtSegmentString.Text;
 			ITelvarenEditService editService = (ITelvarenEditService)((ITelvarenServiceProvider)base.ScreenContainer).GetService(typeof(ITelvarenEditService));
-			TelvarenEditableStringWithImage editText = new TelvarenEditableStringWithImage(new TelvarenNamedItem("EditText", "EditText", string.Empty), editString, editString, Strings.OcvEnterFontText, TelvarenCharacterFilter.AlphaNumericSpecial);
+			TelvarenEditableStringWithImage editText = new TelvarenEditableStringWithImage(new TelvarenNamedItem("EditText", "EditText", string.Empty), editString, editString, Strings.OcvEnterFontText, -1, '\0', TelvarenCharacterFilter.AlphaNumericSpecial);
 			// A temporary font object is used only to get an image of the unwrapped inspection
 			// region for the edit dialog. Any failure is swallowed, so the dialog still opens
 			// without an image. The finally block detaches it from the sensor.
