@@ -6,9 +6,8 @@ using System.Reflection;
 
 using Cognex.InSight;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Function;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.SolmetorOcrMaxAutoTune;
+using static Cognex.InSight.Internal.SolmetorOcrMaxAutoTune;
 using Cognex.InSight.Net;
 using System.Globalization;
 
@@ -413,11 +412,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
                 // Every public static field of LockableParameter is taken as a parameter value. A
                 // field of another type would make the cast throw.
                 var fields = typeof(LockableParameter).GetFields(BindingFlags.Public | BindingFlags.Static);
-                var lockableParameters = fields.Select(field => (LockableParameter)field.GetValue(null)).ToList();
+                var lockableParameters = fields.Select(@field => (LockableParameter)@field.GetValue(null)).ToList();
                 foreach (var lockableParameter in lockableParameters)
                 {
                     // SpaceMode is never reported as read-only.
-                    if (lockableParameter == LockableParameter.SpaceMode)
+                    if (lockableParameter == LockableParameter.EnableSpaceInsertMode)
                     {
                         // Don't care about the OCRMaxSettings.SpaceMode
                         continue;
