@@ -5,7 +5,7 @@ using System.ServiceModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
-using Cognex.NetworkServer.ServiceBase.Internal;
+using Cognex.DirectoryServer.ServiceBase.Internal;
 
 using Cognex.InSight.UserAccess;
 using Cognex.Telvaren.Exceptions;
@@ -316,8 +316,8 @@ namespace Cognex.InSight.UserAccess.Internal
                             // the lock. Session is static, so the last login wins across
                             // controllers.
                             _ctrlServiceClient = new FENVAVELClient(this.CtrlHost.ToString());
-                            Cognex.NetworkServer.ServiceBase.Internal.Session.UserName = username;
-                            Cognex.NetworkServer.ServiceBase.Internal.Session.Password = password;
+                            Cognex.DirectoryServer.ServiceBase.Internal.Session.UserName = username;
+                            Cognex.DirectoryServer.ServiceBase.Internal.Session.Password = password;
                         }
                         connected = true;
                     }
@@ -337,8 +337,8 @@ namespace Cognex.InSight.UserAccess.Internal
                         {
                             _user = response.User as FenvavelConnectedUser;
                             _ctrlServiceClient = new FENVAVELClient(this.CtrlHost.ToString());
-                            Cognex.NetworkServer.ServiceBase.Internal.Session.UserName = username;
-                            Cognex.NetworkServer.ServiceBase.Internal.Session.Password = password;
+                            Cognex.DirectoryServer.ServiceBase.Internal.Session.UserName = username;
+                            Cognex.DirectoryServer.ServiceBase.Internal.Session.Password = password;
                         }
                     }
                 }

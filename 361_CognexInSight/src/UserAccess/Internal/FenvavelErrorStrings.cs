@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Runtime.InteropServices;
-using Cognex.NetworkServer.ServiceBase.Internal.ExceptionHandling;
+using Cognex.DirectoryServer.ServiceBase.Internal.ExceptionHandling;
 
 namespace Cognex.InSight.UserAccess.Internal
 {

@@ -10,16 +10,16 @@ namespace Cognex.InSight.UserAccess.Internal
         /// Copies all three fields one to one from the service library's permission type, so a
         /// field added to either type must be mapped here and in ToServiceBasePermission.
         /// </summary>
-        static internal FenvavelPermission FromServiceBasePermission(Cognex.NetworkServer.ServiceBase.Internal.CognexPermission p)
+        static internal FenvavelPermission FromServiceBasePermission(Cognex.DirectoryServer.ServiceBase.Internal.CognexPermission p)
         {
             return new FenvavelPermission() { EntityRef = p.EntityRef, CognexUID = p.CognexUID, UserLevelRef = p.UserLevelRef };
         }
         /// <summary>
         /// Inverse of FromServiceBasePermission; a round trip yields the same three values.
         /// </summary>
-        internal Cognex.NetworkServer.ServiceBase.Internal.CognexPermission ToServiceBasePermission()
+        internal Cognex.DirectoryServer.ServiceBase.Internal.CognexPermission ToServiceBasePermission()
         {
-            return new Cognex.NetworkServer.ServiceBase.Internal.CognexPermission() { CognexUID = this.CognexUID, EntityRef = this.EntityRef, UserLevelRef = this.UserLevelRef };
+            return new Cognex.DirectoryServer.ServiceBase.Internal.CognexPermission() { CognexUID = this.CognexUID, EntityRef = this.EntityRef, UserLevelRef = this.UserLevelRef };
         }
     }
 

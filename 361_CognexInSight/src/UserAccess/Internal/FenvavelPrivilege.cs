@@ -4,7 +4,7 @@ using System.Resources;
 using System.Runtime.Serialization;
 using Cognex.InSight.Resources;
 using Cognex.InSight.Sensor;
-using Cognex.NetworkServer.ServiceBase.Internal;
+using Cognex.DirectoryServer.ServiceBase.Internal;
 
 namespace Cognex.InSight.UserAccess.Internal
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Cognex.NetworkServer.ServiceBase.Internal;
-using Cognex.NetworkServer.ServiceBase.Internal.ExceptionHandling;
+using Cognex.DirectoryServer.ServiceBase.Internal;
+using Cognex.DirectoryServer.ServiceBase.Internal.ExceptionHandling;
 
 namespace Cognex.InSight.UserAccess.Internal
 {

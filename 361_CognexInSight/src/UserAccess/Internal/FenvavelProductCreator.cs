@@ -7,8 +7,8 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using Cognex.NetworkServer.ServiceBase.Internal;
-using CognexProduct = Cognex.NetworkServer.ServiceBase.Internal.CognexProduct;
+using Cognex.DirectoryServer.ServiceBase.Internal;
+using CognexProduct = Cognex.DirectoryServer.ServiceBase.Internal.CognexProduct;
 
 namespace Cognex.InSight.UserAccess.Internal
 {

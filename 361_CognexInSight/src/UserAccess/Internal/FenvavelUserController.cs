@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Cognex.NetworkServer.ServiceBase.Internal;
+using Cognex.DirectoryServer.ServiceBase.Internal;
 
 namespace Cognex.InSight.UserAccess.Internal
 {
