@@ -188,7 +188,12 @@ namespace Cognex.Telvaren.Remoting.Implementation
             byte[] version = Encoding.ASCII.GetBytes("RFB 003.008\n");
             stream.Write(version, 0, version.Length);
             string clientVersion = Encoding.ASCII.GetString(reader.ReadBytes(12));
-            int minor = int.Parse(clientVersion.Substring(8, 3));
+            int minor;
+            // A viewer that leaves before naming its version, or that names none, is dropped.
+            if (clientVersion.Length != 12 || !clientVersion.StartsWith("RFB ") || !int.TryParse(clientVersion.Substring(8, 3), out minor))
+            {
+                throw new IOException("The viewer sent no RFB protocol version.");
+            }
             if (minor < 7)
             {
                 // 3.3: the server names the security type, None.

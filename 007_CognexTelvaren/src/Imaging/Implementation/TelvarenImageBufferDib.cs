@@ -325,6 +325,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
                         }
 
                     case TelvarenPixelFormat.Format32bppArgb888:
+                    case TelvarenPixelFormat.Device:   // the screen's DIB format, 32 bits a pixel (TelvarenNativeMethods.BITMAPINFO.BitCount)
                         {
                             int p = ((int*)pRow)[x];
                             // The stored top byte is ignored, and the pixel is always reported as
@@ -416,6 +417,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
                         }
 
                     case TelvarenPixelFormat.Format32bppArgb888:
+                    case TelvarenPixelFormat.Device:   // the screen's DIB format, 32 bits a pixel (TelvarenNativeMethods.BITMAPINFO.BitCount)
                         {
                             int* p = ((int*)pRow) + x;
                             *p = color.Argb & 0xFFFFFF;

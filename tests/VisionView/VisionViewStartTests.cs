@@ -1,0 +1,143 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.Telvaren;
+using Cognex.Telvaren.Controls;
+using Xunit;
+
+namespace Tests.VisionView
+{
+    // The display station's VisionView (part 452's CEProgram) started with its options: each start runs the program's
+    // own Main in an application domain of its own (the framework keeps its configuration in statics), waits for the
+    // main window's first screen, notes what the options set on the window, and closes the window.
+    [Collection("Windows")]
+    public class VisionViewStartTests
+    {
+        [Serializable]
+        public class Started
+        {
+            public int Width, Height, WorkingWidth, WorkingHeight;
+            public bool TopMost, ControlBox, SplashSeen;
+            public FormBorderStyle Border;
+            public string Screen;
+            public string[] Languages, InstalledLanguages;
+            public int SelectedLanguages;
+        }
+
+        public class Start : MarshalByRefObject
+        {
+            public Started Run(string exe, string[] args)
+            {
+                MethodInfo main = Assembly.LoadFrom(exe).GetType("VisionView.CEProgram").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                var program = new Thread(() => main.Invoke(null, new object[] { args }));
+                program.Start();
+                var started = new Started();
+                Form form = null;
+                for (int i = 0; i < 600 && form == null; i++)
+                {
+                    Thread.Sleep(100);
+                    Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+                    started.SplashSeen |= forms.Any(f => f.GetType().Name == "SplashScreen");
+                    form = forms.FirstOrDefault(f => f.Text == "VisionView" && f.Controls.Count > 0 && f.Controls[0].Controls.Count > 0);
+                }
+                if (form == null)
+                {
+                    throw new TimeoutException("no main screen");
+                }
+                form.Invoke(new Action(() =>
+                {
+                    Control screen = form.Controls[0].Controls[0];
+                    TelvarenSelector[] selectors = screen.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).SelectMany(c => c.Controls.OfType<TelvarenSelector>()).ToArray();
+                    started.Width = form.Width;
+                    started.Height = form.Height;
+                    started.WorkingWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
+                    started.WorkingHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+                    started.TopMost = form.TopMost;
+                    started.ControlBox = form.ControlBox;
+                    started.Border = form.FormBorderStyle;
+                    started.Screen = screen.GetType().Name;
+                    started.Languages = selectors.Where(s => s.Visible).SelectMany(s => s.Choices).Select(c => c.Text).ToArray();
+                    started.SelectedLanguages = selectors.Count(s => s.SelectedIndex >= 0);
+                    started.InstalledLanguages = TelvarenApplication.Configuration.InstalledCultures.Select(c => c.NativeName.Split('(')[0]).ToArray();
+                    form.Close();
+                }));
+                if (!program.Join(30000))
+                {
+                    throw new TimeoutException("Main did not end");
+                }
+                return started;
+            }
+        }
+
+        static Started Run(string arguments)
+        {
+            AppDomain domain = AppDomain.CreateDomain("VisionView " + arguments, null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var start = (Start)domain.CreateInstanceAndUnwrap(typeof(Start).Assembly.FullName, typeof(Start).FullName);
+                return start.Run(ProgramRunner.Exe("VisionView"), arguments.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void FirstStartAsksForTheLanguage()
+        {
+            // No settings saved yet: the first screen lists the installed languages, one of them chosen.
+            Started started = Run("-nosplash");
+            Assert.Equal("TelvarenVisionViewLanguageScreen", started.Screen);
+            Assert.NotEmpty(started.InstalledLanguages);
+            Assert.Equal(started.InstalledLanguages.Length, started.Languages.Length);
+            Assert.All(started.Languages, text => Assert.True(text == "" || started.InstalledLanguages.Contains(text), text));
+            Assert.Equal(1, started.SelectedLanguages);
+        }
+
+        [Fact]
+        public void WithoutOptionsItFillsTheScreenBorderlessOnTop()
+        {
+            Started started = Run("");
+            Assert.True(started.SplashSeen);
+            Assert.Equal(FormBorderStyle.None, started.Border);
+            Assert.True(started.TopMost);
+            Assert.Equal(started.WorkingWidth, started.Width);
+            Assert.Equal(started.WorkingHeight, started.Height);
+        }
+
+        [Fact]
+        public void NoSplashShowsNoSplash()
+        {
+            Assert.False(Run("-nosplash").SplashSeen);
+        }
+
+        [Fact]
+        public void BoundsSizeTheWindowToAtLeast640By430()
+        {
+            Started started = Run("-nosplash -bounds:10,20,700,500");
+            Assert.Equal((700, 500), (started.Width, started.Height));
+            started = Run("-nosplash -BOUNDS:0,0,320,240");
+            Assert.Equal((640, 430), (started.Width, started.Height));
+        }
+
+        [Fact]
+        public void WindowedGivesABorderedWindowNotOnTop()
+        {
+            Started started = Run("-nosplash -windowed");
+            Assert.Equal(FormBorderStyle.FixedSingle, started.Border);
+            Assert.True(started.ControlBox);
+            Assert.False(started.TopMost);
+        }
+
+        [Fact]
+        public void NotTopMostKeepsTheBorderlessWindowOffTop()
+        {
+            Started started = Run("-nosplash -nottopmost");
+            Assert.Equal(FormBorderStyle.None, started.Border);
+            Assert.False(started.TopMost);
+        }
+    }
+}
