@@ -7,6 +7,7 @@ namespace Cognex.Designer.Core
   {
     private readonly int m_order;
     private readonly string[] m_requiredFeaturesReadOnly;
+    private readonly bool m_allowEdit = true;
 
     public EditableAttribute(int order = 0)
     {
@@ -26,6 +27,20 @@ namespace Cognex.Designer.Core
       else
         this.m_requiredFeaturesReadOnly = (string[]) requiredFeatures.Clone();
     }
+
+    /// <summary>
+    /// Marks the property editable (true) or not editable (false), in order 0.
+    /// </summary>
+    public EditableAttribute(bool allowEdit)
+    {
+      this.m_allowEdit = allowEdit;
+      this.m_requiredFeaturesReadOnly = new string[0];
+    }
+
+    /// <summary>
+    /// False only where the attribute was given false; the order constructors allow editing.
+    /// </summary>
+    public bool AllowEdit => this.m_allowEdit;
 
     public int Order => this.m_order;
 

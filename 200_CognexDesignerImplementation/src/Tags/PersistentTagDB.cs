@@ -24,8 +24,8 @@ namespace Cognex.Designer.Implementation.Tags
 
         private static readonly ILargeObjectConverter LargeObjectConverter = LargeObjectConverters.DefaultConverter;
 
-        private readonly Query mQueryString;
-        private readonly Query mUpdateString;
+        private readonly IQuery mQueryString;
+        private readonly IQuery mUpdateString;
         private readonly ITableProxy mTable;
         private readonly List<string> mExistingTags;
         private readonly Object mMutex;

@@ -44,6 +44,11 @@ namespace Cognex.Designer.Sequences.Internal
 
         public event EventHandler Disconnected;
 
+        public Handle Handle { get; set; }
+
+        // A link is connected by its sequence (Connect), not at registration.
+        public void Registered() { }
+
         public string Name
         {
             get

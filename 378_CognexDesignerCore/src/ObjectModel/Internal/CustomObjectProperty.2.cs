@@ -18,7 +18,7 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
             Order = data.Order;
             Description = data.Description;
             IsReadOnly = propInfo.GetSetMethod() == null;
-            IsEditable = !IsReadOnly && AttributeManager.GetAttribute<EditableAttribute>(propInfo) != null;
+            IsEditable = !IsReadOnly && AttributeManager.GetAttribute<EditableAttribute>(propInfo)?.AllowEdit == true;
             IsExpandable = AttributeManager.GetAttribute<ExpandableAttribute>(propInfo) != null;
         }
     }

@@ -12,6 +12,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [DisplayName(typeof(Resources), "SubTask")]
     [Description(typeof(Resources), "EncapsulatesMultipleBlocksIntoASingleBlock")]
     [Category(typeof(Resources), "Structure", "Structure")]

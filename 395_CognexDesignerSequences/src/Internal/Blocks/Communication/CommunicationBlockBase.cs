@@ -149,12 +149,12 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Communication
             }
         }
 
-        public IEnumerable<KeyValuePair<string, Type>> References
+        public IEnumerable<ReferencedComponent> References
         {
             get
             {
                 // Always exactly one entry, the device address, even when no device is selected.
-                return new[] { new KeyValuePair<string, Type>(this.deviceReference.Address, typeof(ICommunicationDevice)) };
+                return new[] { new ReferencedComponent(this.deviceReference.Address, typeof(ICommunicationDevice)) };
             }
         }
 

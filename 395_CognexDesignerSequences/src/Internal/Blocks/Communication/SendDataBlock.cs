@@ -7,6 +7,9 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Communication
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Sequences.Internal.Blocks.Helpers;
+    using CategoryAttribute = Cognex.Designer.Core.CategoryAttribute; // System.ComponentModel has one of the same name
+    using DescriptionAttribute = Cognex.Designer.Core.DescriptionAttribute;
+    using DisplayNameAttribute = Cognex.Designer.Core.DisplayNameAttribute;
 
     [TypeName("SendDataBlock")]
     [Description("Sending a byte array or a string via TCP/IP or COM protocol.")]

@@ -8,6 +8,9 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Data
     using Cognex.Designer.Core;
 
     using NLog;
+    using CategoryAttribute = Cognex.Designer.Core.CategoryAttribute; // System.ComponentModel has one of the same name
+    using DescriptionAttribute = Cognex.Designer.Core.DescriptionAttribute;
+    using DisplayNameAttribute = Cognex.Designer.Core.DisplayNameAttribute;
 
     [DisplayName("Decode Byte Stream Data")]
     [Category("Communication.COM and TCP/IP")]

@@ -1,0 +1,19 @@
+using System;
+
+namespace Cognex.Designer.Sequences
+{
+    /// <summary>
+    /// How a block property may be shown: as an input pin, an output pin, a tag, or an editable
+    /// value. Properties combine the flags for what they allow and what they start with.
+    /// </summary>
+    [Flags]
+    public enum ConfigurationOption
+    {
+        None = 0,
+        Input = 1,
+        Output = 2,
+        Tag = 4,
+        Editable = 8,
+        All = Input | Output | Tag | Editable
+    }
+}

@@ -1,0 +1,49 @@
+using System.Runtime.InteropServices;
+
+namespace Cognex.Designer.Sequences.Internal
+{
+    /// <summary>
+    /// The machine's memory figures, read from the system (kernel32 GlobalMemoryStatusEx).
+    /// </summary>
+    public static class MemoryMonitor
+    {
+        [StructLayout(LayoutKind.Sequential)]
+        public struct MEMORYSTATUSEX
+        {
+            public uint Length;
+            public uint MemoryLoad;
+            public ulong TotalPhys;
+            public ulong AvailPhys;
+            public ulong TotalPageFile;
+            public ulong AvailPageFile;
+            public ulong TotalVirtual;
+            public ulong AvailVirtual;
+            public ulong AvailExtendedVirtual;
+        }
+
+        [DllImport("kernel32.dll", EntryPoint = "GlobalMemoryStatusEx", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool NativeGlobalMemoryStatusEx(ref MEMORYSTATUSEX buffer);
+
+        /// <summary>
+        /// Fills the figures in place; the structure's length is set here, as the system asks.
+        /// </summary>
+        public static bool GlobalMemoryStatusEx(ref MEMORYSTATUSEX buffer)
+        {
+            buffer.Length = (uint)Marshal.SizeOf(typeof(MEMORYSTATUSEX));
+            return NativeGlobalMemoryStatusEx(ref buffer);
+        }
+
+        /// <summary>
+        /// Total physical memory in bytes (0 when the system does not give it).
+        /// </summary>
+        public static ulong PhysicalMemorySize
+        {
+            get
+            {
+                var status = new MEMORYSTATUSEX();
+                return GlobalMemoryStatusEx(ref status) ? status.TotalPhys : 0;
+            }
+        }
+    }
+}
