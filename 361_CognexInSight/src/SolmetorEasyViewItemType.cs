@@ -16,6 +16,6 @@ namespace Cognex.InSight
 		/// <summary>
 		/// Denotes a label item that barely more than a rectangle with text drawn on it.
 		/// </summary>
-		Label = 1, Binding = Standard
+		Label = 1
 	}
 }

@@ -36,6 +36,6 @@ namespace Cognex.InSight
 		/// Though this is not an error code, use this to indicate only one session can steal the sensor 
 		/// access rights.
 		/// </remarks>
-		Locked = 2, Local = Locked, Remote = Full, Observer = Protected,
+		Locked = 2,
 	}
 }

@@ -26,6 +26,6 @@ namespace Cognex.InSight
 		/// <summary>
 		/// The name older callers use for <see cref="NotConnected"/>.
 		/// </summary>
-		Disconnected = NotConnected, Unknown = NotConnected, SolmetorInSightStateFile = 3
+		Disconnected = NotConnected, SolmetorInSightStateFile = 3
 	}
 }

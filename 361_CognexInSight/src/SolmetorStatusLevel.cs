@@ -36,6 +36,6 @@ namespace Cognex.InSight
 		/// Do not use this value if UserDefined type indicates UserDefined(1).
 		/// In those cases use UserDefined as well as Warning.
 		/// </remarks>
-		Warn, SolmetorStatusLevelRejected = Fail,
+		Warn,
 	}
 }

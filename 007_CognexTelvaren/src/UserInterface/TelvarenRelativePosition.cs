@@ -31,6 +31,6 @@ namespace Cognex.Telvaren.UserInterface
       BelowRight,
       TopLeft,
       AboveLeft,
-      RightEdge, AsSpecifiedInJob = Default, UpperLeftCorner = OverlayUpperLeft, UpperRightCorner = OverlayUpperRight, LowerLeftCorner = OverlayLowerLeft, LowerRightCorner = OverlayLowerRight, Centered = OverlayCenter, MiddleBelow = Below, MiddleLeft = OnLeftSide, MiddleAbove = Above, MiddleRight = OnRightSide,
+      RightEdge,
    }
 }

@@ -24,6 +24,6 @@ namespace Cognex.InSight.Cell
 		/// <summary>
 		/// Unlicensed tools running on a sensor without an IP Protection license and without Sensor-based Editing.
 		/// </summary>
-		Unlicensed = 3, ProductionProtection = Licensed
+		Unlicensed = 3
 	}
 }

@@ -343,7 +343,7 @@ namespace Cognex.InSight.Internal
         , BeadInspectResultData = 263
 
         , ToolImage = 264
-        , ColorSamplePointList = 265, TelvarenInvalidMessage = None, TelvarenAuthorizationRequest = AuthorizeData
+        , ColorSamplePointList = 265
     }
 
     [ComVisible(false)]
@@ -449,7 +449,7 @@ namespace Cognex.InSight.Internal
     public enum OcvFontPolarity
     {
         DarkOnLight,
-        LightOnDark, BlackOnWhite = DarkOnLight, WhiteOnBlack = LightOnDark,
+        LightOnDark,
     }
 
     /// <summary>
@@ -634,7 +634,7 @@ namespace Cognex.InSight.Net
         FactoryReset,
         Flash,
         Hello,
-        Identify, CNCommandHello = Hello, CNCommandIPRequest = IPRequest, CNCommandSetNetwork = SetNetwork, Boot = Hello, Remove = 7
+        Identify, Remove = 7
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]
@@ -979,7 +979,7 @@ namespace Cognex.InSight.Sensor
         VisionViewVGA = 0x302,
         VisionViewPC = 0x303,
         VisionView700A = 0x304,
-        VisionViewCE = 0x310, software = InSightEmulatorGeneric
+        VisionViewCE = 0x310
     }
 
     [Guid("1B0AA780-CC95-4C9E-8FF7-6D135D16D6C6")]
@@ -990,7 +990,7 @@ namespace Cognex.InSight.Sensor
         HostTableEntry = 2,
         InSightEmulator = 3,
         InSightSensor = 4,
-        Browser = 5, InSight = InSightSensor, Camera = InSightSensor, System = InSightEmulator, InSightSystem = InSightEmulator,
+        Browser = 5,
         [Obsolete("InSightEmulator should be used instead", false)]
         PC = 3
     }
@@ -1023,7 +1023,7 @@ namespace Cognex.InSight.Sensor
         Full = 1,
         Half = 2,
         Quarter = 4,
-        Eighth = 8, Resolution2560X1920 = Full, Resolution1280X960 = Half, Resolution640X480 = Quarter, Resolution320X240 = Eighth
+        Eighth = 8
     }
 
     [Guid("D43C8E13-56AA-4C66-8629-BB2E18D0A621")]

@@ -67,6 +67,6 @@ namespace Cognex.InSight.Internal
 		///<summary>
 		///NAME_ERROR_QUERY_CACHE_RECORD_TRUNCATED - Attempt to access more than fits in query cache.
 		///</summary>
-		ErrorQueryCacheRecordTruncated = 64, LogonFailureCustom = ErrorInvalidUsername, LogonFailureLocalAdmin = ErrorInsufficientPrivilege, LogonFailureLocalUser = ErrorInvalidPassword  // 0x40
+		ErrorQueryCacheRecordTruncated = 64  // 0x40
 	}
 }

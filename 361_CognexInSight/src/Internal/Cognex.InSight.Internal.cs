@@ -45,7 +45,7 @@ namespace Cognex.InSight.Internal
     {
         Disabled = ((int)(0)),
         EasyBuilderOnly = ((int)(1)),
-        EasyBuilderLiteOnly = ((int)(2)), Start = Disabled,
+        EasyBuilderLiteOnly = ((int)(2)),
     }
 
     [ComVisible(false)]

@@ -800,7 +800,7 @@ namespace Cognex.InSight.Internal
                 Mismatch = 4,
                 ConfusedMismatch = 5,
                 NoRead = 6,
-                FailedValidation = 7, Match = Passed
+                FailedValidation = 7
             }
 
             #endregion Types

@@ -90,7 +90,7 @@ namespace Cognex.InSight.Internal
             Default = 0,
             Proportional = 1,
             ShrinkOnly = 2,
-            Fixed = 3, Single = Default, Double = 4, Step2DotOv = 5,
+            Fixed = 3, Double = 4, Step2DotOv = 5,
         };
 
         private TextScaleModeType mTextScaleMode = TextScaleModeType.Default;

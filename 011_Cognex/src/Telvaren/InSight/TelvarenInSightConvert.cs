@@ -167,7 +167,7 @@ namespace Cognex.Telvaren.InSight
 				font = ((ITelvarenDrawingFormat)new TelvarenInSightCellFormat(fmt)).Font;
                 switch(fmt.TextScaleMode)
 				{
-					case SolmetorCellFormat.TextScaleModeType.Single:
+					case SolmetorCellFormat.TextScaleModeType.Default:
 						plMode = TelvarenTextScaleMode.Fit;
 						break;
 					case SolmetorCellFormat.TextScaleModeType.Double:

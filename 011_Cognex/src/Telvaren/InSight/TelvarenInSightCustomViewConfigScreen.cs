@@ -134,35 +134,35 @@ namespace Cognex.Telvaren.InSight
             // Positions not listed fall back to option 0, "as specified in job".
             switch (_tableConfig.TablePosition)
             {
-                case TelvarenRelativePosition.AsSpecifiedInJob:
+                case TelvarenRelativePosition.Default:
                 default:
                     optPosition.Value = 0;
                     break;
-                case TelvarenRelativePosition.UpperLeftCorner:
+                case TelvarenRelativePosition.OverlayUpperLeft:
                     optPosition.Value = 1;
                     break;
-                case TelvarenRelativePosition.UpperRightCorner:
+                case TelvarenRelativePosition.OverlayUpperRight:
                     optPosition.Value = 2;
                     break;
-                case TelvarenRelativePosition.LowerLeftCorner:
+                case TelvarenRelativePosition.OverlayLowerLeft:
                     optPosition.Value = 3;
                     break;
-                case TelvarenRelativePosition.LowerRightCorner:
+                case TelvarenRelativePosition.OverlayLowerRight:
                     optPosition.Value = 4;
                     break;
-                case TelvarenRelativePosition.Centered:
+                case TelvarenRelativePosition.OverlayCenter:
                     optPosition.Value = 5;
                     break;
-                case TelvarenRelativePosition.MiddleBelow:
+                case TelvarenRelativePosition.Below:
                     optPosition.Value = 6;
                     break;
-                case TelvarenRelativePosition.MiddleLeft:
+                case TelvarenRelativePosition.OnLeftSide:
                     optPosition.Value = 7;
                     break;
-                case TelvarenRelativePosition.MiddleAbove:
+                case TelvarenRelativePosition.Above:
                     optPosition.Value = 8;
                     break;
-                case TelvarenRelativePosition.MiddleRight:
+                case TelvarenRelativePosition.OnRightSide:
                     optPosition.Value = 9;
                     break;
             }
@@ -233,34 +233,34 @@ namespace Cognex.Telvaren.InSight
                 // Unknown indices map to AsSpecifiedInJob, the same fallback SetupControls uses.
                 case 0:
                 default:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.AsSpecifiedInJob;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.Default;
                     break;
                 case 1:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.UpperLeftCorner;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OverlayUpperLeft;
                     break;
                 case 2:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.UpperRightCorner;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OverlayUpperRight;
                     break;
                 case 3:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.LowerLeftCorner;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OverlayLowerLeft;
                     break;
                 case 4:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.LowerRightCorner;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OverlayLowerRight;
                     break;
                 case 5:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.Centered;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OverlayCenter;
                     break;
                 case 6:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.MiddleBelow;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.Below;
                     break;
                 case 7:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.MiddleLeft;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OnLeftSide;
                     break;
                 case 8:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.MiddleAbove;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.Above;
                     break;
                 case 9:
-                    _tableConfig.TablePosition = TelvarenRelativePosition.MiddleRight;
+                    _tableConfig.TablePosition = TelvarenRelativePosition.OnRightSide;
                     break;
             }
 

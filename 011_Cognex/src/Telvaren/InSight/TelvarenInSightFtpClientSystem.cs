@@ -40,7 +40,7 @@ namespace Cognex.Telvaren.InSight
         private TelvarenFtpClient _ftpClient;
         private System.Windows.Forms.Timer _updateTimer;
         private SolmetorNativeModeClient _nativeMode;
-        private SolmetorImageResolution _imageResolution = SolmetorImageResolution.Resolution640X480;
+        private SolmetorImageResolution _imageResolution = SolmetorImageResolution.Quarter;
         private TelvarenImageConfiguration _imageConfig;
         private TelvarenImageConfiguration _nativeImageConfig;
         private static TelvarenVisionSystemSettings __visionSystemSettings = null;
@@ -383,14 +383,14 @@ namespace Cognex.Telvaren.InSight
             {
                 switch (_imageResolution)
                 {
-                    case SolmetorImageResolution.Resolution640X480:
-                        _imageResolution = SolmetorImageResolution.Resolution1280X960;
+                    case SolmetorImageResolution.Quarter:
+                        _imageResolution = SolmetorImageResolution.Half;
                         break;
-                    case SolmetorImageResolution.Resolution1280X960:
-                        _imageResolution = SolmetorImageResolution.Resolution2560X1920;
+                    case SolmetorImageResolution.Half:
+                        _imageResolution = SolmetorImageResolution.Full;
                         break;
-                    case SolmetorImageResolution.Resolution320X240:
-                        _imageResolution = SolmetorImageResolution.Resolution640X480;
+                    case SolmetorImageResolution.Eighth:
+                        _imageResolution = SolmetorImageResolution.Quarter;
                         break;
                 }
             }
@@ -414,12 +414,12 @@ namespace Cognex.Telvaren.InSight
             string result;
             switch (this._imageResolution)
             {
-                case SolmetorImageResolution.Resolution640X480:
+                case SolmetorImageResolution.Quarter:
                     {
                         result = "image4.bmp";
                         break;
                     }
-                case SolmetorImageResolution.Resolution1280X960:
+                case SolmetorImageResolution.Half:
                     {
                         result = "image2.bmp";
                         break;

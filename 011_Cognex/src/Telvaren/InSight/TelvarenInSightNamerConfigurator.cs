@@ -136,10 +136,10 @@ namespace Cognex.Telvaren.InSight {
 
 		private void _disco_NamerPacketReceived(SolmetorNetworkMonitorCommand cmd, SolmetorHostSensor sensor) {
 			if (mConfig != null && mConfig.MacAddress == sensor.MacAddressLong) {
-				if (cmd == SolmetorNetworkMonitorCommand.CNCommandHello) {
+				if (cmd == SolmetorNetworkMonitorCommand.Hello) {
 					HelloMessageNotify(sensor);
 				}
-				else if (cmd == SolmetorNetworkMonitorCommand.CNCommandIPRequest) {
+				else if (cmd == SolmetorNetworkMonitorCommand.IPRequest) {
 					HandleIPRequest(sensor);
 				}
 			}
@@ -269,7 +269,7 @@ namespace Cognex.Telvaren.InSight {
 					}
 
 					// Device on the same network supports naming tool
-					if (_system != null && !mReset && _disco.NetworkListener.SupportsCommand(_system, SolmetorNetworkMonitorCommand.CNCommandSetNetwork)) {
+					if (_system != null && !mReset && _disco.NetworkListener.SupportsCommand(_system, SolmetorNetworkMonitorCommand.SetNetwork)) {
 
 						RunCogNamer();
 
@@ -360,7 +360,7 @@ namespace Cognex.Telvaren.InSight {
 				}
 				catch (SolmetorCogNamerException ex) {
 					// Logon failure
-					if (ex.CogNamerErrorCode == CogNamerErrorCode.LogonFailureCustom || ex.CogNamerErrorCode == CogNamerErrorCode.LogonFailureLocalAdmin || ex.CogNamerErrorCode == CogNamerErrorCode.LogonFailureLocalUser) {
+					if (ex.CogNamerErrorCode == CogNamerErrorCode.ErrorInvalidUsername || ex.CogNamerErrorCode == CogNamerErrorCode.ErrorInsufficientPrivilege || ex.CogNamerErrorCode == CogNamerErrorCode.ErrorInvalidPassword) {
 
 						throw new TelvarenInvalidLogonException();
 					}

@@ -661,7 +661,7 @@ namespace Cognex.Telvaren.InSight
 
         try
         {
-          if (_lastRejectSpreadsheet != null && resultSet.StatusLevel == SolmetorStatusLevel.SolmetorStatusLevelRejected && (!isQueue || isLatest))
+          if (_lastRejectSpreadsheet != null && resultSet.StatusLevel == SolmetorStatusLevel.Fail && (!isQueue || isLatest))
           {
             lock (this)
               _lastRejectSpreadsheet.Update(this, resultSet);
@@ -1270,7 +1270,7 @@ namespace Cognex.Telvaren.InSight
 
       e.Handled = true;
 
-      if (e.Type == IspMsgType.TelvarenInvalidMessage || _inSight == null || e.MessageBytes == null)
+      if (e.Type == IspMsgType.None || _inSight == null || e.MessageBytes == null)
         return;
 
       // If type is MessageBox, and there is no screen container, don't handle the message - someone
@@ -1322,7 +1322,7 @@ namespace Cognex.Telvaren.InSight
             HandleWizardData(br, view);
             break;
 
-          case IspMsgType.TelvarenAuthorizationRequest:
+          case IspMsgType.AuthorizeData:
             HandleAuthorizeData(br, view);
             break;
 
@@ -3294,7 +3294,7 @@ namespace Cognex.Telvaren.InSight
     {
       get
       {
-        return _inSight != null && (_inSight.AccessDowngraded || _inSight.Access == SolmetorInSightSecurityAccess.Observer);
+        return _inSight != null && (_inSight.AccessDowngraded || _inSight.Access == SolmetorInSightSecurityAccess.Protected);
       }
     }
 

@@ -307,9 +307,9 @@ namespace Cognex.Telvaren.InSight
 			if (_packetNotify != null)
 				_packetNotify(cmd, sensor);
 
-			if (sensor.Subtype != SolmetorHostSubtype.software)
+			if (sensor.Subtype != SolmetorHostSubtype.InSightEmulatorGeneric)
 			{
-				if (sensor.Type == SolmetorHostType.InSightSystem || sensor.Type == SolmetorHostType.Camera)
+				if (sensor.Type == SolmetorHostType.InSightEmulator || sensor.Type == SolmetorHostType.InSightSensor)
 				{
 					// Sensors at version 4 or above that are already in the configured scope raise
 					// no boot event.
@@ -320,7 +320,7 @@ namespace Cognex.Telvaren.InSight
 					TelvarenInSightSystemTypeInformation typeInfo = TelvarenInSightSystemManager.GetSystemTypeInfo(sensor);
 					try
 					{
-						if (cmd == SolmetorNetworkMonitorCommand.Boot)
+						if (cmd == SolmetorNetworkMonitorCommand.Hello)
 						{
 							// Sensors are keyed by MAC address, so a repeated boot overwrites the
 							// entry instead of adding a second one. Only sensors recorded here can

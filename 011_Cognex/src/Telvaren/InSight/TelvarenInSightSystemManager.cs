@@ -246,7 +246,7 @@ namespace Cognex.Telvaren.InSight
         /// </summary>
         internal static TelvarenInSightSystemTypeInformation GetSystemTypeInfo(SolmetorHostSensor sensor)
         {
-            if (sensor.Type == SolmetorHostType.InSight || sensor.Type == SolmetorHostType.System)
+            if (sensor.Type == SolmetorHostType.InSightSensor || sensor.Type == SolmetorHostType.InSightEmulator)
             {
                 return GetSystemTypeInfo(SolmetorSensorIconTable.GetIconType(sensor));
             }
@@ -402,7 +402,7 @@ namespace Cognex.Telvaren.InSight
             // UI trimming is enabled only when the hosting application is of the EasyBuilder type.
             inSight.GetInternalIsp().TrimForUI = TelvarenApplication.Configuration.SystemApplicationType == ApplicationType.EasyBuilderType; //CNXDEV-34564
 
-            inSight.GetInternalIsp().SetEasyBuilderConnectionMode(Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Start);
+            inSight.GetInternalIsp().SetEasyBuilderConnectionMode(Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Disabled);
 
             inSight.GetInternalIsp().UseAggressiveReferenceCounting = parameters.AggressiveResourceCounting;
             inSight.GetInternalIsp().IspResultItems = (Cognex.InSight.Internal.IspResultItem)parameters.IspResultItemsFlags;

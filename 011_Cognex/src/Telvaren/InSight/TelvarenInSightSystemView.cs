@@ -436,7 +436,7 @@ namespace Cognex.Telvaren.InSight
             // cells define both what is reverted and what is reported.
             foreach (SolmetorEasyViewItem easyViewItem in easyViewResults)
             {
-                if (easyViewItem.ItemType == SolmetorEasyViewItemType.Binding)
+                if (easyViewItem.ItemType == SolmetorEasyViewItemType.Standard)
                 {
                     SolmetorResultsCell currentCell = _inSight.SolmetorInSight.Results.Cells[easyViewItem.Location];
                     if (currentCell != null)

@@ -172,7 +172,7 @@ namespace Cognex.Telvaren.InSight
           return
             FullOrProtectedAccess
             && _inSight != null
-            && _inSight.State != SolmetorInSightState.Unknown
+            && _inSight.State != SolmetorInSightState.NotConnected
             && !_inSight.SoftOnline
             && LiveAcquisition == TelvarenCondition.On;
         }
@@ -270,7 +270,7 @@ namespace Cognex.Telvaren.InSight
           return
             FullOrProtectedAccess
             && _inSight != null
-            && _inSight.State != SolmetorInSightState.Unknown
+            && _inSight.State != SolmetorInSightState.NotConnected
             && (!_inSight.SoftOnline || _inSight.GetInternalIsp().CanSaveJobsWhileOnline)
             && LiveAcquisition == TelvarenCondition.On;
         }

@@ -197,11 +197,11 @@ namespace Cognex.Telvaren.InSight.CellContent
             {
                 // In addition to the cell being read-locked, the entire InSight
                 // must be unlocked for editing to be allowed
-                bool isReadOnly = CellTypeIsReadOnly || InSight == null || InSight.Access != SolmetorInSightSecurityAccess.Local && InSight.Access != SolmetorInSightSecurityAccess.Remote;
+                bool isReadOnly = CellTypeIsReadOnly || InSight == null || InSight.Access != SolmetorInSightSecurityAccess.Locked && InSight.Access != SolmetorInSightSecurityAccess.Full;
 
                 // Authorization-based restrictions:
                 // Disable editing if the auth system is set to doesn't allow production editing and the cell is of sufficient protection level (defined in native code)
-                if (!isReadOnly && SolmetorCellProperty.Value.Enabled && SolmetorCellProperty.Value.ProtectionState == SolmetorCellIPProtection.ProductionProtection)
+                if (!isReadOnly && SolmetorCellProperty.Value.Enabled && SolmetorCellProperty.Value.ProtectionState == SolmetorCellIPProtection.Licensed)
                     isReadOnly = true;
                 return isReadOnly;
             }

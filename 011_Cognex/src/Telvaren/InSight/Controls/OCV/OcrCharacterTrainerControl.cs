@@ -212,7 +212,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             _lblCharResult.ForeColor = Color.Black;
             _lblCharResult.Size = LabelCharSize;
             _lblCharResult.Font = LabelFont;
-            _lblCharResult.Text = _result.Status == OcrMaxResults.CharacterStatus.Match ? _result.PrimaryCharacter.ToString() : "?";
+            _lblCharResult.Text = _result.Status == OcrMaxResults.CharacterStatus.Passed ? _result.PrimaryCharacter.ToString() : "?";
             _lblCharResult.TextDecoration = LabelDecoration;
             _lblCharResult.TextAlign = TelvarenAlignment.MiddleCenter;
             _lblCharResult.Top = VGap;

@@ -204,11 +204,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 		{
 			// Index 0 is BlackOnWhite and every other index is WhiteOnBlack, so only two
 			// polarities can round-trip.
-			OcvFontPolarity polarity = OcvFontPolarity.BlackOnWhite;
+			OcvFontPolarity polarity = OcvFontPolarity.DarkOnLight;
 			if (index == 0)
-				polarity = OcvFontPolarity.BlackOnWhite;
+				polarity = OcvFontPolarity.DarkOnLight;
 			else
-				polarity = OcvFontPolarity.WhiteOnBlack;
+				polarity = OcvFontPolarity.LightOnDark;
 			return polarity;
 		}
 
@@ -223,7 +223,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 			// Inverse of ConvertIndexToPolarity: BlackOnWhite gives 0 and every other value gives
 			// 1.
 			int index = 0;
-			if (value == OcvFontPolarity.BlackOnWhite)
+			if (value == OcvFontPolarity.DarkOnLight)
 				index = 0;
 			else
 				index = 1;
