@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Data;
 using System.Windows.Forms;
 using Cognex.InSight.Cell;
 using Cognex.Explorer;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Cognex.InSight;
 using System.Windows.Forms;
-using Cognex.InSight.Controls.Data;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Validation.Assertions;
 using System.IO;

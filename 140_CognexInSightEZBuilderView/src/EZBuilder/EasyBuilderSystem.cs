@@ -9,7 +9,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     using Cognex.InSight;
     using Cognex.InSight.Analysis;
     using Cognex.InSight.Cell;
+    using Cognex.InSight.Controls.Display.EZBuilder.Internal;
     using Cognex.InSight.Internal;
+    using Cognex.InSight.Sensor;
 
     /// <summary>
     /// The EasyBuilder model of one sensor's job: the sensor (<see cref="InSight"/>) and the display that
@@ -33,6 +35,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         private List<EasyBuilderDevice> mDevices;
         private List<EasyBuilderCalibrationMgr> mCalibrationMgrs;
         private List<EasyBuilderToolCategory> mToolCategories;
+        private SolmetorEasyTagMap mEasyTagMap;
+        private SolmetorResultSet mEasyTagMapResults;
 
         /// <summary>
         /// A further folder where the add-in finder looks for add-in lists (Cognex.ezaddin).
@@ -582,6 +586,136 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         public void SendCellTag(SolmetorCellTag tag)
         {
             mInSight.GetInternalIsp().TagHandler.SendTagAndGetNewResults(tag);
+        }
+
+        #endregion
+
+        #region Sensor features, undo and results
+
+        /// <summary>The sensor of the job's sensor, or null without one.</summary>
+        private SolmetorSensor Sensor
+        {
+            get { return mInSight != null ? mInSight.Sensor : null; }
+        }
+
+        /// <summary>Whether the sensor only sends pass/fail results (the tools then expose only the tags their managers list).</summary>
+        public bool PassFailResultsOnly
+        {
+            get { return Sensor != null && Sensor.PassFailResultsOnly; }
+        }
+
+        /// <summary>Whether the sensor supports the simplified (Lite) tool screens.</summary>
+        public bool IsLiteUISupported
+        {
+            get { return Sensor != null && Sensor.SupportsTool(SolmetorSupportedTools.LiteUI); }
+        }
+
+        /// <summary>Whether the sensor has the EasyBuilder tool of the guid enabled; false without a sensor.</summary>
+        public bool IsEzToolEnabled(Guid guid)
+        {
+            return Sensor != null && Sensor.IsEzToolEnabled(guid);
+        }
+
+        /// <summary>
+        /// Carries the action out and puts it on the sensor's undo stack (the undo handler saves the
+        /// state, runs the action, and records it only when it succeeded).
+        /// </summary>
+        public void AddUndo(IUndoAction action)
+        {
+            mInSight.GetInternalIsp().UndoHandler.AddUndo(action);
+        }
+
+        /// <summary>
+        /// Makes the sensor's pending results (those that follow the values just written) the current
+        /// results, so that the cells read next show the new values. Without a connected sensor it does nothing.
+        /// </summary>
+        public void UpdateResults()
+        {
+            if (mInSight == null || mInSight.State == SolmetorInSightState.NotConnected)
+            {
+                return;
+            }
+            mInSight.GetInternalIsp().MakeNewResult(false);
+        }
+
+        #endregion
+
+        #region Exposed symbolic tags
+
+        /// <summary>
+        /// The EasyBuilder tags of the cell at the location, from a map of the current results' easy
+        /// tags (built again when the results change); null when the cell has none.
+        /// </summary>
+        internal SolmetorEasyTagMapItem GetEasyTagMapItem(SolmetorCellLocation location)
+        {
+            SolmetorResultSet results = mInSight != null ? mInSight.Results : null;
+            if (results == null)
+            {
+                return null;
+            }
+            if (mEasyTagMap == null || !ReferenceEquals(mEasyTagMapResults, results))
+            {
+                mEasyTagMap = new SolmetorEasyTagMap(results);
+                mEasyTagMapResults = results;
+            }
+            SolmetorEasyTagMapItem item;
+            return mEasyTagMap.TryGetItem(location, out item) ? item : null;
+        }
+
+        /// <summary>
+        /// Whether the filter exposes the tag: a tag inside a tool is asked of the tool (its manager's
+        /// tag list), any other tag of the area outside the tools.
+        /// </summary>
+        private bool IsTagExposed(BaseSymbolicTagFilter filter, SolmetorSymbolicTag tag)
+        {
+            EasyBuilderTool tool = FindTool(tag.Location);
+            return tool != null ? filter.IsTagExposedToTool(tool, tag) : filter.IsTagExposedToArea(tag);
+        }
+
+        /// <summary>The job's symbolic tags (the analyzer's name list) that the filter exposes.</summary>
+        private IEnumerable<SolmetorSymbolicTag> GetExposedSymbolicTags(BaseSymbolicTagFilter filter)
+        {
+            if (mInSight == null)
+            {
+                yield break;
+            }
+            mAnalyzer.Validate();
+            SolmetorSymbolicTagCollection names = mAnalyzer.NameList;
+            if (names == null)
+            {
+                yield break;
+            }
+            foreach (SolmetorSymbolicTag tag in names)
+            {
+                if (IsTagExposed(filter, tag))
+                {
+                    yield return tag;
+                }
+            }
+        }
+
+        /// <summary>The symbolic tags exposed to any of OPC, EasyView and the communication (FFP) protocols.</summary>
+        public IEnumerable<SolmetorSymbolicTag> GetAllExposedSymbolicTags()
+        {
+            return GetExposedSymbolicTags(new AggregateSymbolicTagFilter(this));
+        }
+
+        /// <summary>The symbolic tags exposed to OPC.</summary>
+        public IEnumerable<SolmetorSymbolicTag> GetSymbolicTagsExposedToOpc()
+        {
+            return GetExposedSymbolicTags(new OpcSymbolicTagFilter(this));
+        }
+
+        /// <summary>The symbolic tags exposed to the communication (FFP) protocols.</summary>
+        public IEnumerable<SolmetorSymbolicTag> GetSymbolicTagsExposedToFfp()
+        {
+            return GetExposedSymbolicTags(new FfpSymbolicTagFilter(this));
+        }
+
+        /// <summary>Whether EasyView may show the tag.</summary>
+        public bool IsTagExposedToEasyView(SolmetorSymbolicTag tag)
+        {
+            return IsTagExposed(new EasyViewSymbolicTagFilter(this), tag);
         }
 
         #endregion

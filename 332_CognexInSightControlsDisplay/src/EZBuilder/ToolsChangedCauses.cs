@@ -53,6 +53,11 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 		/// EZBuilder's processing order has changed
 		/// </summary>
 		OrderingChanged,
+
+        // Further causes other callers name (numbered on from OrderingChanged), then other names of the first four.
+        ToolEdited, ToolRename, TagChange, LinksChanged, ImageSource, Load, Reset,
+        ProtocolAdded, ProtocolRemoved, NamedSnippetDeleted, NamedSnippetsCreatedByUser,
+        ToolAdded = Add, ToolRemoved = Remove, ToolAddedToGroup = AddToGroup, ToolRemovedFromGroup = RemoveFromGroup,
     }
 
     /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Runtime;
 
 namespace Cognex.InSight.Validation.Assertions
 {

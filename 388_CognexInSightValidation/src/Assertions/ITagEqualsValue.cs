@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Script;
-using Cognex.InSight.Graphics;
 using Cognex.InSight.Controls.Display;
 
 namespace Cognex.InSight.Validation.Assertions

@@ -9,6 +9,8 @@ using Cognex.Explorer;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Validation.Resources;
 using Cognex.InSight.Validation.SetupActions;
+using SetupAction = Cognex.Telvaren.JobValidation.SetupActions.SetupAction;
+using SetupActionFolder = Cognex.Telvaren.JobValidation.SetupActions.SetupActionFolder;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Editor

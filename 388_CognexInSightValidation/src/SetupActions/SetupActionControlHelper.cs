@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Cognex.Telvaren.JobValidation.SetupActions;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Tools;
 
 namespace Cognex.InSight.Validation.SetupActions
 {

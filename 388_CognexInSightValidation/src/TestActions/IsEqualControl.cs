@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cognex.Telvaren.JobValidation.Symbolics;
 using Cognex.Telvaren.JobValidation.TestActions;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.UI;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cognex.Telvaren.JobValidation.Symbolics;
 using Cognex.Telvaren.JobValidation.TestActions;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display;

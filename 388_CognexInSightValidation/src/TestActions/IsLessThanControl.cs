@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 using Cognex.Telvaren.JobValidation.TestActions;
-using Cognex.Telvaren.Tags;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Validation.Resources;
 

@@ -2,6 +2,8 @@ namespace Cognex.InSight.Validation.TestActions
 {
     using System.ComponentModel;
     using System.Windows.Forms;
+    using Label = System.Windows.Forms.Label;
+    using ToolTip = System.Windows.Forms.ToolTip;
 
     using Cognex.Telvaren.JobValidation.TestActions;
     using Cognex.InSight.Controls.UI;

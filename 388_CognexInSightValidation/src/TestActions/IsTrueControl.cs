@@ -1,5 +1,4 @@
 using Cognex.Telvaren.JobValidation;
-using Cognex.Telvaren.JobValidation.Actions;
 using Cognex.Telvaren.JobValidation.TestActions;
 using Cognex.InSight.Controls.UI;
 using System;

@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using Cognex.Explorer.Utilities;
-using Cognex.Explorer.Interfaces;
 using Cognex.InSight;
 using Cognex.Common;
-using Cognex.Common.Packaging;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.AnalysisPackaging;
 
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Interfaces;

@@ -7,7 +7,6 @@ namespace Cognex.InSight.Validation.Wizard {
     using Cognex.Telvaren.JobValidation.ImageActions;
     using Cognex.InSight.Validation;
     using Cognex.InSight.Validation.Resources;
-    using Cognex.InSight.Validation.Wizard.Presenter;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;

@@ -10,6 +10,8 @@ using Cognex.Telvaren.Services;
 using Cognex.Explorer;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Validation.SetupActions;
+using SetupAction = Cognex.Telvaren.JobValidation.SetupActions.SetupAction;
+using SetupActionFolder = Cognex.Telvaren.JobValidation.SetupActions.SetupActionFolder;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Wizard

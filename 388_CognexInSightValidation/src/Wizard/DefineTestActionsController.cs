@@ -9,12 +9,9 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 
 using Cognex.Telvaren.Net.Ftp;
-using Cognex.Telvaren.Framework.Interfaces;
 using Cognex.Telvaren.JobValidation;
 using Cognex.Telvaren.JobValidation.TestActions;
 using Cognex.Telvaren.Services;
-using Cognex.Telvaren.Resources;
-using Cognex.InSight.Display;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls;

@@ -2,10 +2,7 @@ using System;
 using Cognex.Telvaren.Platform;
 using Cognex.Telvaren.ComponentModel;
 using System.IO;
-using Cognex.Telvaren.Imaging.Steps;
-using Cognex.Telvaren.Imaging.Steps.WindowsCE;
 using System.Reflection;
-using Cognex.Telvaren.Imaging.Steps.Desktop;
 using System.Windows.Forms;
 
 namespace Cognex.Explorer
@@ -117,6 +114,12 @@ namespace Cognex.Explorer
         string IEnvironmentService.GetInternalRootPath()
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+        }
+
+        string IEnvironmentService.GetLicenseStoragePath()
+        {
+            // Licence keys are kept machine-wide, beside the internal root (common application data).
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Cognex\License");
         }
 
         string IEnvironmentService.GetInstallAddOnRootPath()
