@@ -315,6 +315,24 @@ namespace Cognex.Designer.IDE.Internal.Search
             {
                 throw new NotSupportedException();
             }
+
+            public void RemoveChild(string name) => throw new NotSupportedException();
+
+            // The snapshot never changes, so there is nothing to raise.
+            public event System.Collections.Specialized.NotifyCollectionChangedEventHandler CollectionChanged { add { } remove { } }
+
+            public bool ContainsChild(string name) => this.GetChild(name) != null;
+
+            public IProjectComponent GetChild(string name) => this.components.FirstOrDefault(c => string.Equals(c.Name, name));
+
+            public T[] GetAll<T>() => this.components.OfType<T>().ToArray();
+
+            // The virtual node is never registered, so it has no handle.
+            public Handle Handle { get; set; }
+
+            public void Registered()
+            {
+            }
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
   /// Editor window for collections
   /// </summary>
   [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-  public partial class CollectionEditorWindow : Themes.Controls.DesignerDialogWindow
+  public partial class CollectionEditorWindow : Cognex.Designer.Themes.Controls.DesignerDialogWindow
   {
     #region members
     bool loaded;

@@ -328,7 +328,7 @@ namespace Cognex.Designer.Themes.Controls
 			// window is active. Otherwise the window keeps its default placement.
 			if (Application.Current != null && Application.Current.MainWindow != null && Application.Current.MainWindow.IsActive)
 			{
-				WindowOwnership.WindowOwnerHelper.CenterOnOwner(this);
+				WindowOwnership.WindowOwnerHelper.AttachToMainWindowCentered(this);
 			}
 			this.Style = TryFindResource(ResourceCatalog.ResourceStrings.X2AAjSZlW(10764)) as Style;
 			// When no style is found in scope, the three dictionaries are loaded into this
