@@ -182,7 +182,7 @@ namespace Cognex.InSight.Controls
                     // a device is not treated as a host table entry.
                     hostType = attributes["HostType"] as SolmetorHostType?;
                 }
-                return hostType == SolmetorHostType.HostTable;
+                return hostType == SolmetorHostType.HostTableEntry;
             }
         }
 

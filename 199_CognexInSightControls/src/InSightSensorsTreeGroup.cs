@@ -227,8 +227,8 @@ namespace Cognex.InSight.Controls
         // Decide whether a host is visible in this group
         protected virtual bool IsInGroup(SolmetorHost host)
         {
-            // Hosts whose type is still Undetermined are left out until the monitor resolves them.
-            return (host.Type != SolmetorHostType.Undetermined);
+            // Hosts whose type is still Unknown are left out until the monitor resolves them.
+            return (host.Type != SolmetorHostType.Unknown);
         }
 
         // Create a node for the newly arrived host.
@@ -236,7 +236,7 @@ namespace Cognex.InSight.Controls
         {
             var node = new NetworkTreeHostNode(host, true);
             // Emulators get their own image index; every other host type gets the dynamic one.
-            if (host.Type == SolmetorHostType.Emulator)
+            if (host.Type == SolmetorHostType.InSightEmulator)
             {
                 node.ImageIndex = mEmulatorImageIndex;
             }

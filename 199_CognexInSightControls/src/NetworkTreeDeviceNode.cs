@@ -201,7 +201,7 @@ namespace Cognex.InSight.Controls
             for (int i = 0; i < fileArray .Length; i++)
             {
                 ISolmetorDeviceFileInfo info = fileArray [i];
-                if ((info.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
+                if ((info.Attributes & SolmetorDeviceFileAttributes.Directory) == SolmetorDeviceFileAttributes.Directory)
                 {
                     var folderNode = new NetworkTreeDeviceFolderNode(info);
                     folderNode.ImageIndex = 0;

@@ -141,7 +141,7 @@ namespace Cognex.InSight.Controls
                             button = cell as Cell.SolmetorCellButton;
 
                             // Look for a comment attached to this cell.
-                            foreach (Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
+                            foreach (Cognex.InSight.Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
                             {
                                 // Every tag covering the cell is checked, so when several comments
                                 // apply, the last one in CellTags order becomes the tooltip.
@@ -164,7 +164,7 @@ namespace Cognex.InSight.Controls
                 // Disabled when the cell itself is disabled or read-protected. Other protection
                 // states leave it clickable.
                 this.btnAction.Enabled = button.Enabled && button.ProtectionState !=
-                    Cell.SolmetorCellIPProtection.ReadIPProtect;
+                    Cell.SolmetorCellIPProtection.Unlicensed;
                 this.btnAction.Text = button.Text;
             }
             else

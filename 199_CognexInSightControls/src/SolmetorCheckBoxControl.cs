@@ -115,7 +115,7 @@ namespace Cognex.InSight.Controls
                         checkBox = cell as Cell.SolmetorCellCheckBox;
 
                         // Look for a comment attached to this cell.
-                        foreach (Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
+                        foreach (Cognex.InSight.Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
                         {
                             // When several tags cover the cell, the last comment in CellTags order
                             // becomes the tooltip.
@@ -137,7 +137,7 @@ namespace Cognex.InSight.Controls
                 // Disabled when the cell is disabled or read-protected. Other protection states
                 // leave it editable.
                 this.chkValue.Enabled = checkBox.Enabled && checkBox.ProtectionState !=
-                    Cell.SolmetorCellIPProtection.ReadIPProtect;
+                    Cell.SolmetorCellIPProtection.Unlicensed;
                 this.chkValue.Text = checkBox.Text;
                 // The handler is detached while Checked is written from the camera, so this
                 // refresh does not fire CheckedChanged and send the same value back. Removing a

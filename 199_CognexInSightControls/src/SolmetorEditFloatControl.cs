@@ -91,7 +91,7 @@ namespace Cognex.InSight.Controls
 			int decimals = 3;
 			String state = string.Empty;
 
-			if (InSight != null && InSight.State != SolmetorInSightState.Idle && InSight.Results != null)
+			if (InSight != null && InSight.State != SolmetorInSightState.Offline && InSight.Results != null)
 			{
 				if (CellLocation.IsValid)
 				{
@@ -123,7 +123,7 @@ namespace Cognex.InSight.Controls
 			{
 				if(!mSuppressUpdates)
 				{
-					updValue.Enabled = (cell.Enabled && (cell.ProtectionState != SolmetorCellIPProtection.IPProtected));
+					updValue.Enabled = (cell.Enabled && (cell.ProtectionState != SolmetorCellIPProtection.Unlicensed));
 					updValue.DecimalPlaces = decimals;
 
 					// Detached so that setting the limits and value, which can clamp the value,
@@ -189,7 +189,7 @@ namespace Cognex.InSight.Controls
 			float val = (float) updValue.Value;
 			if (val != mLastValue)
 			{
-				if (InSight != null && InSight.State != SolmetorInSightState.Idle)
+				if (InSight != null && InSight.State != SolmetorInSightState.Offline)
 				{
 					if (CellLocation.IsValid)
 					{

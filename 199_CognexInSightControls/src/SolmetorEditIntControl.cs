@@ -134,7 +134,7 @@ namespace Cognex.InSight.Controls
                         intCell = cell as Cell.SolmetorCellEditInt;
 
                         // Look for a comment attached to this cell.
-                        foreach (Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
+                        foreach (Cognex.InSight.Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
                         {
                             if (tag.CellRange.Contains(this.CellLocation))
                             {
@@ -157,7 +157,7 @@ namespace Cognex.InSight.Controls
                 {
                     // Only enable if the cell cell's enable is true and it is not read protected.
                     this.updValue.Enabled = intCell.Enabled && intCell.ProtectionState !=
-                        Cell.SolmetorCellIPProtection.ReadIPProtect;
+                        Cell.SolmetorCellIPProtection.Unlicensed;
                     // NumericUpDown clamps Value when Minimum or Maximum changes, which raises
                     // ValueChanged. The handler is detached so neither that nor the Value write
                     // below sends anything back to the camera.

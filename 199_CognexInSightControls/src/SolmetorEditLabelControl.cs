@@ -64,7 +64,7 @@ namespace Cognex.InSight.Controls
 			SolmetorCellString cell = null;
 			string state = string.Empty;
 
-			if (InSight != null && InSight.State != SolmetorInSightState.Idle && InSight.Results != null)
+			if (InSight != null && InSight.State != SolmetorInSightState.Offline && InSight.Results != null)
 			{
 				if (CellLocation.IsValid)
 				{
@@ -100,7 +100,7 @@ namespace Cognex.InSight.Controls
 			{
 				if (!mSuppressUpdates)
 				{
-					txtValue.Enabled = (cell.Enabled && (cell.ProtectionState != SolmetorCellIPProtection.IPProtected));
+					txtValue.Enabled = (cell.Enabled && (cell.ProtectionState != SolmetorCellIPProtection.Unlicensed));
 
 					// Label text is held to a fixed 32 characters.
 					txtValue.MaxLength = 32;
@@ -166,7 +166,7 @@ namespace Cognex.InSight.Controls
 			// Unchanged text sends nothing and also skips base.UpdateInSight.
 			if (txtValue.Text != mLastValue)
 			{
-				if (InSight != null && InSight.State != SolmetorInSightState.Idle)
+				if (InSight != null && InSight.State != SolmetorInSightState.Offline)
 				{
 					if (CellLocation.IsValid)
 					{

@@ -140,7 +140,7 @@ namespace Cognex.InSight.Controls
 			SolmetorCellEditString cell = null;
 			string state = string.Empty;
 
-			if (InSight != null && InSight.State != SolmetorInSightState.Idle && InSight.Results != null)
+			if (InSight != null && InSight.State != SolmetorInSightState.Offline && InSight.Results != null)
 			{
 				if (CellLocation.IsValid)
 				{
@@ -167,7 +167,7 @@ namespace Cognex.InSight.Controls
 			{
 				if (!mSuppressUpdates)
 				{
-					txtValue.Enabled = (cell.Enabled && (cell.ProtectionState != SolmetorCellIPProtection.IPProtected));
+					txtValue.Enabled = (cell.Enabled && (cell.ProtectionState != SolmetorCellIPProtection.Unlicensed));
 					// MaxLength comes from the cell and is also used as the byte limit by the
 					// trimming in the key-up and mouse-up handlers.
 					txtValue.MaxLength = cell.MaxChars;
@@ -230,7 +230,7 @@ namespace Cognex.InSight.Controls
 		{
 			if (txtValue.Text != mLastValue)
 			{
-				if (InSight != null && InSight.State != SolmetorInSightState.Idle)
+				if (InSight != null && InSight.State != SolmetorInSightState.Offline)
 				{
 					if (CellLocation.IsValid)
 					{

@@ -131,7 +131,7 @@ namespace Cognex.InSight.Controls
 			if (cellListBox != null)
 			{
 				// A cell protected with its value stays read-only even when enabled.
-				enabled = cellListBox.Enabled &&  cellListBox.ProtectionState != SolmetorCellIPProtection.ProtectedWithValue;
+				enabled = cellListBox.Enabled &&  cellListBox.ProtectionState != SolmetorCellIPProtection.Unlicensed;
 
 				items = new string[cellListBox.NumSelections];
 				for (int i = 0; i < cellListBox.NumSelections; i++)

@@ -123,7 +123,7 @@ namespace Cognex.InSight.Controls
                             strCell = cell as Cell.SolmetorCellString;
 
                             // Look for a comment attached to this cell.
-                            foreach (Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
+                            foreach (Cognex.InSight.Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
                             {
                                 SolmetorCellRange cr = tag.CellRange;
                                 if (cr.Contains(this.CellLocation))
@@ -141,7 +141,7 @@ namespace Cognex.InSight.Controls
                             fCell = cell as Cell.SolmetorCellFloat;
 
                             // Look for decimal places and comment attached to this cell.
-                            foreach (Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
+                            foreach (Cognex.InSight.Internal.SolmetorCellTag tag in this.InSight.Results.CellTags)
                             {
                                 // Format and comment are read from every covering tag, so the last
                                 // matching tag in CellTags order wins for each.

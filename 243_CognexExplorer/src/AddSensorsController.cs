@@ -814,7 +814,7 @@ namespace Cognex.Explorer
                 dnsServer,
                 domain,
                 _View.DhcpChecked,
-                TelvarenEthernetDeviceScope.local,
+                TelvarenEthernetDeviceScope.Local,
                 old.LocalInterface);
 
             // The confirmation uses the checkbox state kept in mResetChecked, but the action that

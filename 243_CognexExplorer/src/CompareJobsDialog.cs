@@ -315,7 +315,7 @@ namespace Cognex.Explorer
             var oldClip = e.Graphics.Clip;
             // Clipping to the cell keeps long text from being drawn over neighbouring cells; the
             // previous clip is restored afterwards.
-            e.Graphics.Clip = new Region(e.Cell.Bounds);
+            e.Graphics.Clip = new System.Drawing.Region(e.Cell.Bounds);
 
             // Draw the run.
             using (var brush = new SolidBrush(color))

@@ -1,4 +1,5 @@
 using Cognex.Telvaren.Net;
+using Telephone = Cognex.InSight.FirmwareUpdate.Internal.Telephone;
 
 namespace Cognex.Explorer
 {

@@ -30,7 +30,7 @@ namespace Cognex.Explorer {
 			InitializeComponent();
 
             //Set image banner based on app config settings
-            picBanner.Image = AppConfigSettings.UseWelvavanImages ||
+            picBanner.Image = AppConfigSettings.UseMitsubhishiImages ||
                 InSightOptions.IsMelvirixInstall() ?
                                   Properties.Resources.ISE_Help_About_Melvirix :
                                   Properties.Resources.ISE_Help_About;

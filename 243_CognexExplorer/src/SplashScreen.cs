@@ -45,7 +45,7 @@ namespace Cognex.Explorer
 
             // The Melvirix image gets its own colours and version position; all other installs use
             // the default image.
-            if (Cognex.Explorer.Framework.AppConfigSettings.UseWelvavanImages || Cognex.Explorer.InSight.InSightOptions.IsMelvirixInstall())
+            if (Cognex.Explorer.Framework.AppConfigSettings.UseMitsubhishiImages || Cognex.Explorer.InSight.InSightOptions.IsMelvirixInstall())
             {
                 Color bgColor = Color.FromArgb(30, 31, 29);
 

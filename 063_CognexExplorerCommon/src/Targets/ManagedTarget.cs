@@ -24,6 +24,16 @@ namespace Cognex.Explorer.Common.Targets
         #region Constructors
 
         /// <summary>
+        ///     Creates a managed target for a discovered target, with no attributes or actions yet.
+        /// </summary>
+        /// <param name="target">The discovered target</param>
+        public ManagedTarget(IDiscoveredTarget target)
+        {
+            _UIAttributes = new Dictionary<string, string>();
+            _extTarget = target;
+        }
+
+        /// <summary>
         ///     Constructor used during deserialization
         /// </summary>
         /// <param name="info">Serialization information</param>

@@ -26,7 +26,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
    /// <summary>
    /// Controller for the JobView Plugin.
    /// </summary>
-   public class JobViewController : IDisposable
+   public partial class JobViewController : IDisposable
    {
       #region Fields
 

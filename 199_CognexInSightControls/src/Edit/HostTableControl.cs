@@ -137,19 +137,19 @@ namespace Cognex.InSight.Controls.Edit
 
             int width = this.gridHost.Width;
 
-            // nameof on First() is only read at compile time, so this runs even when the list is
+            // nameof of the item type's property is read at compile time, so this runs even when the list is
             // empty.
-            var hostColumn = gridHost.Columns[nameof(mHostItems.First().HostName)];
+            var hostColumn = gridHost.Columns[nameof(HostTableItem.HostName)];
             hostColumn.HeaderText = Cognex.InSight.Controls.Resources.EditControls.HostNameColumn;
             // Host and address columns each take 30% of the grid width, rounded up; the icon
             // column gets the rest. With a width of 301, that gives 91, 91 and 119.
             hostColumn.Width = (int)Math.Ceiling(width * 0.30);
 
-            var ipColumn = gridHost.Columns[nameof(mHostItems.First().IPAddress)];
+            var ipColumn = gridHost.Columns[nameof(HostTableItem.IPAddress)];
             ipColumn.HeaderText = Cognex.InSight.Controls.Resources.EditControls.IPAddressColumn;
             ipColumn.Width = hostColumn.Width;
 
-            var iconColumn = gridHost.Columns[nameof(mHostItems.First().Icon)];
+            var iconColumn = gridHost.Columns[nameof(HostTableItem.Icon)];
             iconColumn.HeaderText = Cognex.InSight.Controls.Resources.EditControls.SensorTypeColumn;
             iconColumn.Width = width - (hostColumn.Width + ipColumn.Width);
 

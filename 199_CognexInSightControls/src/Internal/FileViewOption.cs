@@ -11,6 +11,7 @@ namespace Cognex.InSight.Controls.Internal
     Tiles,
     Icons,
     List,
-    Details
+    Details,
+    Tree
   }
 }

@@ -1,5 +1,4 @@
 using System;
-using CD = Cognex.Solmetor.Dataflow;
 using Cognex.Explorer;
 using Cognex.Explorer;
 using System.Windows.Forms;

@@ -18,7 +18,7 @@ namespace Cognex.InSight.Controls.UI
     /// </summary>
     public class ViewForm : BaseMenuShortcutForm, Cognex.Explorer.IViewForm, IDisposable, Behavior.IDialogOptionsProvider, Behavior.IMdiChildForm, IViewModelReceiver
     {
-        private Explorer.ISolmetorDevice m_Sensor;
+        private Cognex.Explorer.ISolmetorDevice m_Sensor;
         private bool mSkipClosingConfirmation;
         private bool m_Reconnecting = false;
         private int mFtpPort = 21;
@@ -32,7 +32,7 @@ namespace Cognex.InSight.Controls.UI
             : this(null)
         {}
 
-        public ViewForm(Explorer.ISolmetorDevice sensor)
+        public ViewForm(Cognex.Explorer.ISolmetorDevice sensor)
         {
             // Registered before InitializeComponent so the form can receive view models broadcast
             // while it is being built.

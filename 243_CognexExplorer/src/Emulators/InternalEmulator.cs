@@ -194,6 +194,16 @@ namespace Cognex.Explorer.Emulators
             get { return GetEmulator().Identifier; }
         }
 
+        public System.Collections.Generic.Dictionary<string, string> Configurations => GetEmulator().Configurations;
+
+        public bool Exclusive => GetEmulator().Exclusive;
+
+        public string ExclusiveMessage => GetEmulator().ExclusiveMessage;
+
+        public string CurrentConfiguration => GetEmulator().CurrentConfiguration;
+
+        public void Refresh() => GetEmulator().Refresh();
+
         private bool isRunning;
 
         /// <summary>

@@ -191,7 +191,7 @@ namespace Cognex.Explorer.Internal
             this.attemptedToExecuteUserActionOnce = true;
             // Removing a handler that was never attached is a no-op, so this is harmless when the
             // action runs on the first check.
-            this.targetManagement.CurrentTargets.CollectionChanged -= new NotifyCollectionChangedEventHandler(this.TryExecute);
+            ((INotifyCollectionChanged)this.targetManagement.CurrentTargets).CollectionChanged -= new NotifyCollectionChangedEventHandler(this.TryExecute);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Cognex.Explorer.ViewModels
 			this._cancellationTokenSource = new CancellationTokenSource();
 			this._targetManagement = targetManagement;
 			this._targets = selectedTargets;
-			this._createCommand = new AsyncCommand(this.OnCreate);
+			this._createCommand = new AsyncCommand(this.OnCreate, () => true);
 			this._closeCommand = new RelayCommand<object>(this.OnClose);
 		}
 

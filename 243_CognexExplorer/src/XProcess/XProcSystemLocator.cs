@@ -85,7 +85,7 @@ namespace Cognex.Explorer.XProcess {
 			for (int i = 0; i < nativeLoc.Length; ++i) {
 				nativeLoc[i].TargetsChanged += OnConfigurationDirty;
 			}
-			adapterServices.Locators.CollectionChanged += OnLocatorsChanged;
+			((INotifyCollectionChanged)adapterServices.Locators).CollectionChanged += OnLocatorsChanged;
 
 			// Queues an initial requery; it does nothing until Active is true, because
 			// OnAutoRequery returns early while inactive.

@@ -404,6 +404,16 @@ namespace Cognex.Explorer.ProcHost
 			this.Emulator.Initialize(info);
 		}
 
+		public Dictionary<string, string> Configurations => this.Emulator.Configurations;
+
+		public bool Exclusive => this.Emulator.Exclusive;
+
+		public string ExclusiveMessage => this.Emulator.ExclusiveMessage;
+
+		public string CurrentConfiguration => this.Emulator.CurrentConfiguration;
+
+		public void Refresh() => this.Emulator.Refresh();
+
 		private IEmulator Emulator
 		{
 			get

@@ -72,7 +72,7 @@ namespace Cognex.InSight.Controls.Edit.Internal
 				iconString = string.Format("{0}{1}", autoText, SolmetorHostIconTypeItem.GetText(entry.IconType));
 			}
 			if (string.IsNullOrEmpty(iconString))
-				iconString = SolmetorHostIconTypeItem.GetText(SolmetorSensorIconType.Unspecified);
+				iconString = SolmetorHostIconTypeItem.GetText(SolmetorSensorIconType.Generic);
 
 			HostTableItem itm = new HostTableItem()
 			{

@@ -19,9 +19,9 @@ namespace Cognex.InSight.Controls.Edit.Internal
 		/// </summary>
 		private static readonly HashSet<SolmetorSensorIconType> sMelvirixIcons = new HashSet<SolmetorSensorIconType>()
 		{
-			SolmetorSensorIconType.VS20,
-			SolmetorSensorIconType.VS70,
-			SolmetorSensorIconType.VS80
+			SolmetorSensorIconType.InSightVS20Series,
+			SolmetorSensorIconType.InSightVS70Series,
+			SolmetorSensorIconType.InSightVS80Series
 		};
 
 		/// <summary>
@@ -71,9 +71,9 @@ namespace Cognex.InSight.Controls.Edit.Internal
 		{
 			get
 			{
-				// Unspecified is not in the lookup table, so it is yielded on its own and always
+				// Generic (unspecified) is not in the lookup table, so it is yielded on its own and always
 				// comes first, ahead of the sorted items.
-				yield return new SolmetorHostIconTypeItem(SolmetorSensorIconType.Unspecified);
+				yield return new SolmetorHostIconTypeItem(SolmetorSensorIconType.Generic);
 
 				// Only enum values that have an entry in the lookup table are offered, so the VS
 				// types appear only if IncludeMelvirix was true when the table was built.
@@ -95,22 +95,22 @@ namespace Cognex.InSight.Controls.Edit.Internal
 		{
 			var table = new Dictionary<SolmetorSensorIconType, string>();
 			table[SolmetorSensorIconType.InSight1000] = Resources.EditControls.SensorType_InSight1000;
-			table[SolmetorSensorIconType.InSight2000] = Resources.EditControls.SensorType_InSight2000;
+			table[SolmetorSensorIconType.InSight2000_xxx] = Resources.EditControls.SensorType_InSight2000;
 			table[SolmetorSensorIconType.InSight2000mini] = Resources.EditControls.SensorType_InSight2000mini;
-			table[SolmetorSensorIconType.InSight400x] = Resources.EditControls.SensorType_InSight5000;
-			table[SolmetorSensorIconType.InSight7000G1] = Resources.EditControls.SensorType_InSight7000G1;
+			table[SolmetorSensorIconType.InSight5000] = Resources.EditControls.SensorType_InSight5000;
+			table[SolmetorSensorIconType.InSight7000] = Resources.EditControls.SensorType_InSight7000G1;
 			table[SolmetorSensorIconType.InSight7000G2] = Resources.EditControls.SensorType_InSight7000G2;
 			table[SolmetorSensorIconType.InSight8000] = Resources.EditControls.SensorType_InSight8000;
-			table[SolmetorSensorIconType.InSight9000] = Resources.EditControls.SensorType_InSight9000;
+			table[SolmetorSensorIconType.InSight9000Series] = Resources.EditControls.SensorType_InSight9000;
 			table[SolmetorSensorIconType.InSightEmulator] = Resources.EditControls.SensorType_InSightEmulator;
 
 			// Read on the first access of sIconTextLookUp, whether that comes through All or
 			// through GetText.
 			if (IncludeMelvirix)
 			{
-				table[SolmetorSensorIconType.VS20] = Resources.EditControls.SensorType_VS20;
-				table[SolmetorSensorIconType.VS70] = Resources.EditControls.SensorType_VS70;
-				table[SolmetorSensorIconType.VS80] = Resources.EditControls.SensorType_VS80;
+				table[SolmetorSensorIconType.InSightVS20Series] = Resources.EditControls.SensorType_VS20;
+				table[SolmetorSensorIconType.InSightVS70Series] = Resources.EditControls.SensorType_VS70;
+				table[SolmetorSensorIconType.InSightVS80Series] = Resources.EditControls.SensorType_VS80;
 			}
 
 			return table;

@@ -1,6 +1,7 @@
 using System.Xml.Serialization;
 
 using Cognex.Telvaren.Net;
+using Telephone = Cognex.InSight.FirmwareUpdate.Internal.Telephone;
 using Cognex.Explorer;
 
 namespace Cognex.Explorer

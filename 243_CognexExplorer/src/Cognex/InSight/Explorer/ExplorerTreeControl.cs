@@ -315,7 +315,7 @@ namespace Cognex.InSight.Explorer
                         int iFileIndex = 0;
                         foreach (ISolmetorDeviceFileInfo fileInfo in deviceFolderNode.Sensor.ListFiles(mExplorerInterface, string.Empty, string.Empty))
                         {
-                            if ((fileInfo.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
+                            if ((fileInfo.Attributes & SolmetorDeviceFileAttributes.Directory) == SolmetorDeviceFileAttributes.Directory)
                             {
                                 var newNode = new Controls.NetworkTreeDeviceFolderNode(fileInfo);
                                 newNode.ImageIndex = 0;	// Default folder icon
