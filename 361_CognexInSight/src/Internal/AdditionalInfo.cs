@@ -442,7 +442,7 @@ namespace Cognex.InSight.Internal
         /// </summary>
         SomeEnabled,
         Mixed = SomeEnabled,
-        MixedState = SomeEnabled, ENABLE = AllEnabled, ENABLE_NONUSER = SomeEnabled, DISABLE = AllDisabled,
+        MixedState = SomeEnabled,
     }
 
     [ComVisible(false)]
@@ -655,7 +655,7 @@ namespace Cognex.InSight.Net
         /// LocationMask is InSubnet | OutOfSubnet | RemoteSubnets (0x100 | 0x200 | 0x400 = 0x700).
         /// </summary>
         LocationMask = 0x700,
-        UnsupportedDevices = 0x10000, Configured = InSubnet, Misconfigured = OutOfSubnet, AllInterfacesNotHidden = VersionMask | LocationMask
+        UnsupportedDevices = 0x10000
     }
 
     [Flags(), Guid("8C918DF2-991A-40A4-8686-DD091A870329")]

@@ -1206,7 +1206,7 @@ namespace Cognex.InSight.Internal
         /// 4 (value 4) is not used.
         /// </summary>
         DlgSetState = ((int)(65536)),
-        PadEvent = ((int)(32768)), InSequence = WizardSeq, IsMenuItem = WizardMenu, FirstStep = WizardFirst, LastStep = WizardFinish, LAST_DIALOG = WizardFinish, ClearOnNextSpreadsheetChange = WizardInternal, DLG_FLAGS_REFRESH = DlgProcReq,
+        PadEvent = ((int)(32768)),
     }
 
     [ComVisible(false)]

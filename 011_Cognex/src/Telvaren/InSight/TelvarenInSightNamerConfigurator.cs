@@ -186,7 +186,7 @@ namespace Cognex.Telvaren.InSight {
 			_disco = new TelvarenInSightSystemDiscovery();
 
 			// We go with everything so that we catch any device's attempt at rebooting so we can configure it.
-			_disco.NetworkListener.Scope = SolmetorNetworkMonitorScope.AllInterfacesNotHidden;
+			_disco.NetworkListener.Scope = SolmetorNetworkMonitorScope.VersionMask | SolmetorNetworkMonitorScope.LocationMask;
 
 			mThread = new Thread(ThreadProc);
 			mThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;

@@ -1420,7 +1420,7 @@ namespace Cognex.Telvaren.InSight
 
       TelvarenInSightSystemView.ViewSeqWizardData seqWizData = null;
 
-      if ((_dialogFlags & IspFlag.InSequence) != 0)
+      if ((_dialogFlags & IspFlag.WizardSeq) != 0)
       {
         _actionIndex = -1;
         for (int i = 0; i < _wizardData.Length; i++)
@@ -1515,12 +1515,12 @@ namespace Cognex.Telvaren.InSight
       int nextDialog =
           SolmetorWizardData.GetNextDialog(_wizardData, _actionIndex, backwards, _inSight.Results.Cells);
 
-      IspFlag flags = IspFlag.InSequence | IspFlag.ClearOnNextSpreadsheetChange;
+      IspFlag flags = IspFlag.WizardSeq | IspFlag.WizardInternal;
 
       if (SolmetorWizardData.IsLastDialog(_wizardData, nextDialog, _inSight.Results.Cells))
-        flags |= IspFlag.LastStep;
+        flags |= IspFlag.WizardFinish;
       if (SolmetorWizardData.IsFirstDialog(_wizardData, nextDialog, _inSight.Results.Cells))
-        flags |= IspFlag.FirstStep;
+        flags |= IspFlag.WizardFirst;
 
       SolmetorIspClient isp = _inSight.GetInternalIsp();
 
@@ -1544,7 +1544,7 @@ namespace Cognex.Telvaren.InSight
     {
       if (OKtoRequestDialogChange())
       {
-        const IspFlag flags = IspFlag.IsMenuItem;
+        const IspFlag flags = IspFlag.WizardMenu;
         try
         {
           _inSight.GetInternalIsp().SendDialogEvent(_wizardData[index].Location, (int)flags, "", 0, true);
@@ -1578,7 +1578,7 @@ namespace Cognex.Telvaren.InSight
         _wizardData[i] = new SolmetorWizardData(name[i], loc, defaultIndex);
       }
 
-      if ((flags & IspFlag.IsMenuItem) != 0)
+      if ((flags & IspFlag.WizardMenu) != 0)
       {
         // Must display the menu data - can't wait for a dialog.
         view.ShowWizardMenu(_wizardData, _wizardTitle);

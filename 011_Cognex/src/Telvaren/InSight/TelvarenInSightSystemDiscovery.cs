@@ -238,14 +238,14 @@ namespace Cognex.Telvaren.InSight
 		{
 			get
 			{
-				return (_networkListener.Scope & SolmetorNetworkMonitorScope.Misconfigured) != 0;
+				return (_networkListener.Scope & SolmetorNetworkMonitorScope.OutOfSubnet) != 0;
 			}
 			set
 			{
 				if (value)
-					_networkListener.Scope |= SolmetorNetworkMonitorScope.Misconfigured;
+					_networkListener.Scope |= SolmetorNetworkMonitorScope.OutOfSubnet;
 				else
-					_networkListener.Scope &= ~SolmetorNetworkMonitorScope.Misconfigured;
+					_networkListener.Scope &= ~SolmetorNetworkMonitorScope.OutOfSubnet;
 			}
 		}
 
@@ -314,7 +314,7 @@ namespace Cognex.Telvaren.InSight
 					// Sensors at version 4 or above that are already in the configured scope raise
 					// no boot event.
 					if (sensor.Version != null && sensor.Version.Major >= 4)
-						if ((sensor.Scope & SolmetorNetworkMonitorScope.Configured) != 0)
+						if ((sensor.Scope & SolmetorNetworkMonitorScope.InSubnet) != 0)
 							return;
 
 					TelvarenInSightSystemTypeInformation typeInfo = TelvarenInSightSystemManager.GetSystemTypeInfo(sensor);

@@ -152,7 +152,7 @@ namespace Cognex.Telvaren.InSight
             TelvarenDialogResult buttons = TelvarenDialogResult.Cancel | TelvarenDialogResult.Ok;
             // The refresh flag adds IndicateDirty, but only for plain dialogs. A sequence wizard
             // replaces the whole button set below, which drops this flag.
-            if ((dialogFlags & IspFlag.DLG_FLAGS_REFRESH) != 0)
+            if ((dialogFlags & IspFlag.DlgProcReq) != 0)
             {
                 buttons |= TelvarenDialogResult.IndicateDirty;
             }
@@ -970,9 +970,9 @@ namespace Cognex.Telvaren.InSight
             }
             if (SolmetorWizardData.IsLastDialog(wizardData, index, _inSight.SolmetorInSight.Results.Cells))
             {
-                // If the first reachable dialog is also the last, LAST_DIALOG is added to the
+                // If the first reachable dialog is also the last, the last-dialog flag (WizardFinish) is added to the
                 // flags sent with the dialog event.
-                mode |= IspFlag.LAST_DIALOG;
+                mode |= IspFlag.WizardFinish;
             }
             _inSight.SolmetorInSight.GetInternalIsp().SendDialogEvent(wizardData[index].Location, (int)mode,
                                                                  wizardData[index].Title, 0, false);

@@ -252,8 +252,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
                 //this would be the default state - checkbox off.
                 enableState = _ocvFontTrainer.GetEnabledState();
-                _view.EnableCheckboxChecked = (enableState == OcvCharacterEnableState.ENABLE
-                                          || enableState == OcvCharacterEnableState.ENABLE_NONUSER);
+                _view.EnableCheckboxChecked = (enableState == OcvCharacterEnableState.AllEnabled
+                                          || enableState == OcvCharacterEnableState.SomeEnabled);
                 return;
             }
 
@@ -268,8 +268,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
                 //update the state of the checkbox per what is selected in the treeview.
                 enableState = curChar.GetEnabledState();
-                _view.EnableCheckboxChecked = (enableState == OcvCharacterEnableState.ENABLE
-                                          || enableState == OcvCharacterEnableState.ENABLE_NONUSER);
+                _view.EnableCheckboxChecked = (enableState == OcvCharacterEnableState.AllEnabled
+                                          || enableState == OcvCharacterEnableState.SomeEnabled);
                 return;
             }
 
@@ -383,7 +383,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                     {
                         // A disabled column character shows a blank cell, so that column never
                         // gets a score or a highlight.
-                        if ((otherChar != null) && (otherChar.GetEnabledState() == OcvCharacterEnableState.DISABLE))
+                        if ((otherChar != null) && (otherChar.GetEnabledState() == OcvCharacterEnableState.AllDisabled))
                         {
                             // don't show columns for masked-objects (candidates)
                             var emptyCell = CreateCell(string.Empty, null);
@@ -422,7 +422,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                         }
                         else if (confusionLogicFound)
                         {
-                            if (curChar.GetEnabledState() != OcvCharacterEnableState.DISABLE)
+                            if (curChar.GetEnabledState() != OcvCharacterEnableState.AllDisabled)
                             {
                                 // Speed score and accuracy score are raw score of comparison
                                 // so, subtract from 100 to get how close it is to 100%
@@ -489,7 +489,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                     charnode.Nodes.Add(instanceNode);
                 }
 
-                charnode.Enabled = curChar.GetEnabledState() != OcvCharacterEnableState.DISABLE;
+                charnode.Enabled = curChar.GetEnabledState() != OcvCharacterEnableState.AllDisabled;
             }
             _view.SetModelTree(_rootNode);
         }
@@ -1111,7 +1111,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
                     // True means the editor is opened on the existing image instead of allowing
                     // model edits.
-                    editingExistingCharImage = (!_ocvFontTrainer.ModelEditingSupported) || (character.GetEnabledState() == OcvCharacterEnableState.DISABLE);
+                    editingExistingCharImage = (!_ocvFontTrainer.ModelEditingSupported) || (character.GetEnabledState() == OcvCharacterEnableState.AllDisabled);
 
                     imageBuffer = character.GetImage();
                 }
