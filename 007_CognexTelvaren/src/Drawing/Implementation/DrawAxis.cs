@@ -11,6 +11,6 @@ namespace Cognex.Telvaren.Drawing.Implementation
 		/// <summary>
 		/// Both is the two flags combined.
 		/// </summary>
-		Both = X | Y, Axis1 = X, Top = Y
+		Both = X | Y
 	}
 }

@@ -190,7 +190,7 @@ namespace Cognex.Telvaren.InSight
 				// SDK locations convert to PointF and then to a vector. The region's width and
 				// height go in as X and Y of the size; CreateSolmetorGraphic passes Size.Y first,
 				// matching the SDK constructor's order.
-				TelvarenGraphicFlexRegion r = new TelvarenGraphicFlexRegion(null, TelvarenPen.Get(g.Color, resultWidth, TelvarenDashStyle.Solid), new TelvarenFlexRegion((TelvarenVector2F)(PointF)g.Location, new TelvarenVector2F(g.Width, g.Height), g.Angle, g.Curve), DrawAxis.Axis1);
+				TelvarenGraphicFlexRegion r = new TelvarenGraphicFlexRegion(null, TelvarenPen.Get(g.Color, resultWidth, TelvarenDashStyle.Solid), new TelvarenFlexRegion((TelvarenVector2F)(PointF)g.Location, new TelvarenVector2F(g.Width, g.Height), g.Angle, g.Curve), DrawAxis.X);
 				labelBackColor = g.LabelBackColor;
 				labelForeColor = g.LabelForeColor;
 				r.EditFlags = ToTelvarenGraphicChangeMode(g.EditFlags);
@@ -220,7 +220,7 @@ namespace Cognex.Telvaren.InSight
 			else if (graphic is SolmetorGraphicMaskedRegion)
 			{
 				SolmetorGraphicMaskedRegion g = (SolmetorGraphicMaskedRegion)graphic;
-				gfxExt = new TelvarenInSightDisplayableMaskedRegion(g, DrawAxis.Axis1);
+				gfxExt = new TelvarenInSightDisplayableMaskedRegion(g, DrawAxis.X);
 			}
 			else if (graphic is SolmetorGraphicPolylinePath)
 			{
@@ -230,7 +230,7 @@ namespace Cognex.Telvaren.InSight
 			else if (graphic is SolmetorGraphicCompositeBase)
 			{
 				SolmetorGraphicCompositeBase g = (SolmetorGraphicCompositeBase)graphic;
-				gfxExt = new TelvarenInSightDisplayableComposite(g, DrawAxis.Axis1);
+				gfxExt = new TelvarenInSightDisplayableComposite(g, DrawAxis.X);
 			}
 			else if (graphic is SolmetorGraphic4Side)
 			{
@@ -384,7 +384,7 @@ namespace Cognex.Telvaren.InSight
 			else if (graphic is SolmetorGraphicFilledBox)
 			{
 				SolmetorGraphicFilledBox g = (SolmetorGraphicFilledBox)graphic;
-				TelvarenGraphicFlexRegion r = new TelvarenGraphicFlexRegion(TelvarenBrush.Get(g.Color), TelvarenPen.Get(g.Color, 0, TelvarenDashStyle.Solid), new TelvarenFlexRegion((TelvarenVector2F)(PointF)g.Location, new TelvarenVector2F(g.Width, g.Height), g.Angle, g.Curve), DrawAxis.Axis1);
+				TelvarenGraphicFlexRegion r = new TelvarenGraphicFlexRegion(TelvarenBrush.Get(g.Color), TelvarenPen.Get(g.Color, 0, TelvarenDashStyle.Solid), new TelvarenFlexRegion((TelvarenVector2F)(PointF)g.Location, new TelvarenVector2F(g.Width, g.Height), g.Angle, g.Curve), DrawAxis.X);
 				labelForeColor = g.LabelForeColor;
 				labelBackColor = g.LabelBackColor;
 				gfxExt = r;

@@ -403,7 +403,7 @@ namespace Cognex.Telvaren.InSight.CellContent
         //--------------------------------------------------------------------
         private C.ITelvarenGraphic ConvertToITelvarenGraphic(SolmetorCellEditMaskedRegion editGraphicCell, SolmetorGraphic solmetorGraphic)
         {
-            CI.TelvarenInSightDisplayableMaskedRegion graphic = new CI.TelvarenInSightDisplayableMaskedRegion(solmetorGraphic as G.SolmetorGraphicMaskedRegion, C.Implementation.DrawAxis.Top);
+            CI.TelvarenInSightDisplayableMaskedRegion graphic = new CI.TelvarenInSightDisplayableMaskedRegion(solmetorGraphic as G.SolmetorGraphicMaskedRegion, C.Implementation.DrawAxis.Y);
             graphic.EditFlags = TelvarenInSightConvert.ToTelvarenGraphicChangeMode(editGraphicCell.EditFlags);
             // When the sensor grants Resize, the finer corner, side and scale resize modes are
             // added so the editor's handles actually allow resizing.
@@ -439,7 +439,7 @@ namespace Cognex.Telvaren.InSight.CellContent
         {
             SolmetorGraphicComposite composite =new SolmetorGraphicComposite((solmetorGraphic as SolmetorGraphicCompositeBase));
             CI.TelvarenInSightDisplayableComposite compositeGraphic
-                = new CI.TelvarenInSightDisplayableComposite(composite, C.Implementation.DrawAxis.Top);
+                = new CI.TelvarenInSightDisplayableComposite(composite, C.Implementation.DrawAxis.Y);
             compositeGraphic.HatchColor = solmetorGraphic.HighlightColor;
             compositeGraphic.Pen = C.TelvarenPens.Red;
             compositeGraphic.EditFlags = TelvarenInSightConvert.ToTelvarenGraphicChangeMode(editGraphicCell.EditFlags);
@@ -537,7 +537,7 @@ namespace Cognex.Telvaren.InSight.CellContent
                     new Geometry.TelvarenVector2F(region.Width, region.Height), 
                     region.Angle, 
                     region.Curve),
-                C.Implementation.DrawAxis.Top);
+                C.Implementation.DrawAxis.Y);
             flexRegion.EditFlags = TelvarenInSightConvert.ToTelvarenGraphicChangeMode(editGraphicCell.EditFlags);
             if ((flexRegion.EditFlags & C.TelvarenGraphicChangeMode.Resize) != 0)
             {
