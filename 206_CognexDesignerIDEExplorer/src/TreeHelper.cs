@@ -10,7 +10,7 @@ namespace Cognex.Designer.IDE.Explorer
     public static class TreeHelper
     {
         /// <summary>The nearest ancestor of type T, not counting the element itself; null when there is none.</summary>
-        public static T TryFindParent<T>(DependencyObject child) where T : DependencyObject
+        public static T TryFindParent<T>(this DependencyObject child) where T : DependencyObject
         {
             return child == null ? null : TryFindParentOrSelf<T>(GetParent(child));
         }

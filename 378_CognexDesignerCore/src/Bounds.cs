@@ -38,6 +38,8 @@ namespace Cognex.Designer.Core
         UpdateBoundingBox();
     }
 
+    public Bounds(IRectangle rectangle) : this(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height, rectangle.Rotation, rectangle.RotationCenterX, rectangle.RotationCenterY) { }
+
     public double Left => m_left;
 
     public double Top => m_top;

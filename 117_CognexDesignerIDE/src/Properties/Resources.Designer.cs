@@ -589,6 +589,30 @@ namespace Cognex.Designer.IDE.Properties {
             }
         }
         
+        public static string TextOperationNeedsMultipleSelection {
+            get {
+                return ResourceManager.GetString("TextOperationNeedsMultipleSelection", resourceCulture);
+            }
+        }
+        
+        public static string IsSearchSupportedProperty {
+            get {
+                return ResourceManager.GetString("IsSearchSupportedProperty", resourceCulture);
+            }
+        }
+        
+        public static string SearchInteractionModeId {
+            get {
+                return ResourceManager.GetString("SearchInteractionModeId", resourceCulture);
+            }
+        }
+        
+        public static string StatusSummaryIconPropertyName {
+            get {
+                return ResourceManager.GetString("StatusSummaryIconPropertyName", resourceCulture);
+            }
+        }
+        
         public static string ConfirmLayoutReset {
             get {
                 return ResourceManager.GetString("ConfirmLayoutReset", resourceCulture);

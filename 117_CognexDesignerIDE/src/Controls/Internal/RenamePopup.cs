@@ -147,7 +147,8 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
         private bool IsRenameValid(out string error)
         {
-            return ObjectRegister.IsRenameValid(_register, Component.Handle, _textBox.Text, out error);
+            error = null;
+            return ObjectRegister.IsRenameValid(_register, Component.Handle, _textBox.Text, ref error);
         }
 
         private static void DefaultRenameFunction(IApplicationComponent component, string name)

@@ -137,7 +137,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                 }
 
                 //Check the name of the tag 
-                return StringUtil.SearchTermMatches(_tag.Handle.Name, filter.FilterText) || StringUtil.SearchTermMatches(DisplayedType, filter.FilterText) || _tag is MemoryTag && StringUtil.SearchTermMatches(((MemoryTag) _tag).Comment, filter.FilterText);
+                return StringUtil.SearchTermMatches(_tag.Handle.Name, filter.FilterText) || StringUtil.SearchTermMatches(DisplayedType, filter.FilterText) || _tag is MemoryTag && StringUtil.SearchTermMatches((_tag as MemoryTag).Comment, filter.FilterText);
             }
 
             return false;

@@ -30,7 +30,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 			// Count - 1.
 			if (rects.Length <= 1)
 			{
-				throw new ArgumentException(Resources.TextOperationNeedsMultipleSelection);
+				throw new ArgumentException(Cognex.Designer.IDE.Properties.Resources.TextOperationNeedsMultipleSelection);
 			}
 
 			// OrderBy is lazy, so each Count or ElementAtOrDefault call below sorts again using
@@ -73,7 +73,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 		protected override string GetCommandType()
 		{
 			// Only commands with equal type strings merge.
-			return CommandType.EqualHorizontalSpacement.ToString();
+			return "EqualHorizontalSpacement";
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 		{
 			// Only commands with equal type strings merge, so this enum name decides which
 			// commands combine.
-			return CommandType.EqualSize.ToString();
+			return "EqualSize";
 		}
 	}
 }

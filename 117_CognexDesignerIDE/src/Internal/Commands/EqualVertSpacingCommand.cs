@@ -29,7 +29,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 			// At least two elements are needed because the average divides by Count - 1.
 			if (rects.Length <= 1)
 			{
-				throw new ArgumentException(Resources.TextOperationNeedsMultipleSelection);
+				throw new ArgumentException(Cognex.Designer.IDE.Properties.Resources.TextOperationNeedsMultipleSelection);
 			}
 
 			// OrderBy is lazy, so it sorts again on each access below using the current Y values.
@@ -69,7 +69,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 		/// <returns></returns>
 		protected override string GetCommandType()
 		{
-			return CommandType.EqualHorizontalSpacement.ToString();
+			return "EqualHorizontalSpacement";
 		}
 	}
 }

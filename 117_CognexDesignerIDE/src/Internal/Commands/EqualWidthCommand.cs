@@ -41,7 +41,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 		protected override string GetCommandType()
 		{
 			// Only commands with equal type strings merge.
-			return CommandType.EqualWidth.ToString();
+			return "EqualWidth";
 		}
 	}
 }

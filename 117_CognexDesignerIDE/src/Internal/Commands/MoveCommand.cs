@@ -58,7 +58,7 @@ namespace Cognex.Designer.IDE.Internal.Commands
 		protected override string GetCommandType()
 		{
 			// Only Move commands with matching type strings merge.
-			return CommandType.Move.ToString();
+			return "Move";
 		}
 	}
 }

@@ -96,7 +96,7 @@ namespace Cognex.Designer.IDE.Internal.Search
                 TagSearcher searcher = DocumentManager.GetToolWindow("TagSearcher") as TagSearcher;
                 if (searcher != null)
                 {
-                    searcher.Search(fullPath);
+                    searcher.Search(fullPath, false);
                 }
             }
             catch (Exception)
