@@ -136,10 +136,10 @@ namespace Cognex.Telvaren.InSight {
 
 		private void _disco_NamerPacketReceived(SolmetorNetworkMonitorCommand cmd, SolmetorHostSensor sensor) {
 			if (mConfig != null && mConfig.MacAddress == sensor.MacAddressLong) {
-				if (cmd == SolmetorNetworkMonitorCommand.CNCommandHello) {
+				if (cmd == SolmetorNetworkMonitorCommand.Hello) {
 					HelloMessageNotify(sensor);
 				}
-				else if (cmd == SolmetorNetworkMonitorCommand.CNCommandIPRequest) {
+				else if (cmd == SolmetorNetworkMonitorCommand.IPRequest) {
 					HandleIPRequest(sensor);
 				}
 			}
@@ -186,7 +186,7 @@ namespace Cognex.Telvaren.InSight {
 			_disco = new TelvarenInSightSystemDiscovery();
 
 			// We go with everything so that we catch any device's attempt at rebooting so we can configure it.
-			_disco.NetworkListener.Scope = SolmetorNetworkMonitorScope.AllInterfacesNotHidden;
+			_disco.NetworkListener.Scope = SolmetorNetworkMonitorScope.VersionMask | SolmetorNetworkMonitorScope.LocationMask;
 
 			mThread = new Thread(ThreadProc);
 			mThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
@@ -269,7 +269,7 @@ namespace Cognex.Telvaren.InSight {
 					}
 
 					// Device on the same network supports naming tool
-					if (_system != null && !mReset && _disco.NetworkListener.SupportsCommand(_system, SolmetorNetworkMonitorCommand.CNCommandSetNetwork)) {
+					if (_system != null && !mReset && _disco.NetworkListener.SupportsCommand(_system, SolmetorNetworkMonitorCommand.SetNetwork)) {
 
 						RunCogNamer();
 
@@ -360,7 +360,7 @@ namespace Cognex.Telvaren.InSight {
 				}
 				catch (SolmetorCogNamerException ex) {
 					// Logon failure
-					if (ex.CogNamerErrorCode == CogNamerErrorCode.LogonFailureCustom || ex.CogNamerErrorCode == CogNamerErrorCode.LogonFailureLocalAdmin || ex.CogNamerErrorCode == CogNamerErrorCode.LogonFailureLocalUser) {
+					if (ex.CogNamerErrorCode == CogNamerErrorCode.ErrorInvalidUsername || ex.CogNamerErrorCode == CogNamerErrorCode.ErrorInsufficientPrivilege || ex.CogNamerErrorCode == CogNamerErrorCode.ErrorInvalidPassword) {
 
 						throw new TelvarenInvalidLogonException();
 					}
@@ -458,7 +458,7 @@ namespace Cognex.Telvaren.InSight {
 
 					// verify any additional network information (subnet, gateway, domain, dns)
 					// first check if we configured DHCP...if so then we don't know what IP to use to connect to the sensor.
-					if (mIPRequest != null && (mIPRequest.Scope & SolmetorHostSensor.ScopeMask.IsNamingServer) != 0) {
+					if (mIPRequest != null && (mIPRequest.Scope & SolmetorNetworkMonitorScope.Version4) != 0) {
 						mProgress = 50;
 						if (mConfig.SendAdditionalNetInfo && !Aborted) {
 							SendAdditionalInfo();

@@ -207,7 +207,7 @@ namespace Cognex.Telvaren.InSight
 
       switch (_inSight.Sensor.SystemSubtype)
       {
-        case EnSubtype.EnSubtypeWaferIdPlus:
+        case SolmetorHostSubtype.InSight1700SeriesWaferReader:
           assemblyName = "Cognex.Telvaren.WaferID";
           className = "Cognex.Telvaren.WaferID.TelvarenWaferIDEditor";
           break;
@@ -661,7 +661,7 @@ namespace Cognex.Telvaren.InSight
 
         try
         {
-          if (_lastRejectSpreadsheet != null && resultSet.StatusLevel == SolmetorStatusLevel.SolmetorStatusLevelRejected && (!isQueue || isLatest))
+          if (_lastRejectSpreadsheet != null && resultSet.StatusLevel == SolmetorStatusLevel.Fail && (!isQueue || isLatest))
           {
             lock (this)
               _lastRejectSpreadsheet.Update(this, resultSet);
@@ -1270,7 +1270,7 @@ namespace Cognex.Telvaren.InSight
 
       e.Handled = true;
 
-      if (e.Type == IspMsgType.TelvarenInvalidMessage || _inSight == null || e.MessageBytes == null)
+      if (e.Type == IspMsgType.None || _inSight == null || e.MessageBytes == null)
         return;
 
       // If type is MessageBox, and there is no screen container, don't handle the message - someone
@@ -1322,7 +1322,7 @@ namespace Cognex.Telvaren.InSight
             HandleWizardData(br, view);
             break;
 
-          case IspMsgType.TelvarenAuthorizationRequest:
+          case IspMsgType.AuthorizeData:
             HandleAuthorizeData(br, view);
             break;
 
@@ -1420,7 +1420,7 @@ namespace Cognex.Telvaren.InSight
 
       TelvarenInSightSystemView.ViewSeqWizardData seqWizData = null;
 
-      if ((_dialogFlags & IspFlag.InSequence) != 0)
+      if ((_dialogFlags & IspFlag.WizardSeq) != 0)
       {
         _actionIndex = -1;
         for (int i = 0; i < _wizardData.Length; i++)
@@ -1515,12 +1515,12 @@ namespace Cognex.Telvaren.InSight
       int nextDialog =
           SolmetorWizardData.GetNextDialog(_wizardData, _actionIndex, backwards, _inSight.Results.Cells);
 
-      IspFlag flags = IspFlag.InSequence | IspFlag.ClearOnNextSpreadsheetChange;
+      IspFlag flags = IspFlag.WizardSeq | IspFlag.WizardInternal;
 
       if (SolmetorWizardData.IsLastDialog(_wizardData, nextDialog, _inSight.Results.Cells))
-        flags |= IspFlag.LastStep;
+        flags |= IspFlag.WizardFinish;
       if (SolmetorWizardData.IsFirstDialog(_wizardData, nextDialog, _inSight.Results.Cells))
-        flags |= IspFlag.FirstStep;
+        flags |= IspFlag.WizardFirst;
 
       SolmetorIspClient isp = _inSight.GetInternalIsp();
 
@@ -1544,7 +1544,7 @@ namespace Cognex.Telvaren.InSight
     {
       if (OKtoRequestDialogChange())
       {
-        const IspFlag flags = IspFlag.IsMenuItem;
+        const IspFlag flags = IspFlag.WizardMenu;
         try
         {
           _inSight.GetInternalIsp().SendDialogEvent(_wizardData[index].Location, (int)flags, "", 0, true);
@@ -1578,7 +1578,7 @@ namespace Cognex.Telvaren.InSight
         _wizardData[i] = new SolmetorWizardData(name[i], loc, defaultIndex);
       }
 
-      if ((flags & IspFlag.IsMenuItem) != 0)
+      if ((flags & IspFlag.WizardMenu) != 0)
       {
         // Must display the menu data - can't wait for a dialog.
         view.ShowWizardMenu(_wizardData, _wizardTitle);
@@ -3294,11 +3294,32 @@ namespace Cognex.Telvaren.InSight
     {
       get
       {
-        return _inSight != null && (_inSight.AccessDowngraded || _inSight.Access == SolmetorInSightSecurityAccess.Observer);
+        return _inSight != null && (_inSight.AccessDowngraded || _inSight.Access == SolmetorInSightSecurityAccess.Protected);
       }
     }
 
     #endregion
+
+    /// <summary>
+    /// Opens the OCRMax auto tune screen when the sensor asks to open the auto tune property
+    /// sheet of an OCRMax cell; other auto tune responses, and requests while the screen is
+    /// open, are left to the code that sent the command.
+    /// </summary>
+    private void HandleOcrMaxAutoTuneResponse(IspReader br, TelvarenInSightSystemView view)
+    {
+      if (_autoTuneScreen != null || _sc == null || !OcrMaxAutoTuneResponse.IsResponseTo(OcrMaxAutoTuneSubCommands.OpenPropertySheet, br))
+        return;
+
+      OcrMaxAutoTuneResponse response = new OcrMaxAutoTuneResponse(br);
+      response.ThrowError();
+      SolmetorCell cell = _inSight.Results.Cells[response.OcrMaxLocation];
+      if (cell == null)
+        return;
+
+      _autoTuneScreen = new TelvarenOcrAutoTuneScreen(this, cell);
+      _autoTuneScreen.Disposed += AutoTuneScreen_Disposed;
+      _sc.ShowScreen(_autoTuneScreen, null);
+    }
 
     private void AutoTuneScreen_Disposed(object sender, System.EventArgs args)
     {
