@@ -243,9 +243,9 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
             string model = HostSensor.ModelNumber ?? string.Empty;
             string lmodel = model.ToLower(System.Globalization.CultureInfo.InvariantCulture);
 
-            // Unconfigured hosts get emulator icons, and the active variants are used while the
+            // Emulator (unconfigured) hosts get emulator icons, and the active variants are used while the
             // view is showing.
-            if (HostSensor.Type == SolmetorHostType.Unconfigured)
+            if (HostSensor.Type == SolmetorHostType.InSightEmulator)
             {
                 type = (viewShowing) ? ExplorerIcons.InSightS302BackEmulating :
                                        ExplorerIcons.InSightS302BackEmulator;
@@ -376,7 +376,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
             bool valid = false;
             name = name.ToLower(CultureInfo.CurrentCulture);
 
-            if (HostSensor.Type == SolmetorHostType.Unconfigured)
+            if (HostSensor.Type == SolmetorHostType.InSightEmulator)
             {
                 switch (name)
                 {
@@ -407,7 +407,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
                     case "image.jpg":
                     case "screen.bmp":
                     case "screen.jpg":
-                        valid = !SolmetorHost.IsUnconfiguredModel(ConnectedInSight.Sensor.RootModelNumber);
+                        valid = !ConnectedInSight.Sensor.SystemType.IsEmulator();
                         break;
                     default:
                         valid = true;

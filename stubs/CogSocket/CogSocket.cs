@@ -1,0 +1,205 @@
+// Stand-in for the client class of the maker's web-socket remoting library (Cognex.Remoting.CogSocket).
+// Each request is one JSON text message (CogSocketMessage: "id", "method" get/post/put, "path", "value") on a web
+// socket; the device answers with the same "id" and a "value", or an "error" {"code", "message"}. Values carry "$type" names
+// registered with JsonSerializer.TypeNameBinder, so the caller gets its own classes back.
+using System;
+using System.Collections.Concurrent;
+using System.Net.WebSockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Cognex.Remoting.CogSocket
+{
+    public class CogSocket : IDisposable
+    {
+        private readonly Uri _uri;
+        private readonly Newtonsoft.Json.JsonSerializer _serializer;
+        private readonly ClientWebSocket _socket = new ClientWebSocket();
+        private readonly ConcurrentDictionary<long, TaskCompletionSource<JToken>> _pending = new ConcurrentDictionary<long, TaskCompletionSource<JToken>>();
+        private readonly SemaphoreSlim _sendLock = new SemaphoreSlim(1, 1);
+        private readonly CancellationTokenSource _closing = new CancellationTokenSource();
+        private long _nextId;
+
+        public CogSocket(string uri, JsonSerializerSettings settings, X509CertificateCollection clientCertificates)
+        {
+            _uri = new Uri(uri);
+            settings = settings ?? new JsonSerializerSettings();
+            if (settings.SerializationBinder == null || settings.SerializationBinder is Newtonsoft.Json.Serialization.DefaultSerializationBinder)
+                settings.SerializationBinder = JsonSerializer.TypeNameBinder.Binder;
+            if (settings.TypeNameHandling == TypeNameHandling.None)
+                settings.TypeNameHandling = TypeNameHandling.Auto;
+            _serializer = Newtonsoft.Json.JsonSerializer.Create(settings);
+            if (clientCertificates != null)
+                _socket.Options.ClientCertificates = clientCertificates;
+            MessageTimeout = TimeSpan.FromSeconds(30);
+        }
+
+        /// <summary>How long a request waits for its answer before CogSocketMessageTimeoutException.</summary>
+        public TimeSpan MessageTimeout { get; set; }
+
+        public bool Connected
+        {
+            get { return _socket.State == WebSocketState.Open; }
+        }
+
+        public async Task Connect()
+        {
+            try
+            {
+                await _socket.ConnectAsync(_uri, _closing.Token).ConfigureAwait(false);
+            }
+            catch (Exception e) when (!(e is CogSocketException))
+            {
+                throw new CogSocketException("Could not connect to " + _uri + ": " + e.Message, e);
+            }
+            var receiving = Task.Run(ReceiveLoop);
+        }
+
+        public Task<object> Get(string path)
+        {
+            return GetAsync(path, CancellationToken.None);
+        }
+
+        public async Task<object> GetAsync(string path, CancellationToken cancel)
+        {
+            return ToObject(await Request("get", path, null, cancel).ConfigureAwait(false));
+        }
+
+        public Task<object> Post(string path, object value)
+        {
+            return PostAsync(path, value, CancellationToken.None);
+        }
+
+        public async Task<object> PostAsync(string path, object value, CancellationToken cancel)
+        {
+            return ToObject(await Request("post", path, value, cancel).ConfigureAwait(false));
+        }
+
+        public Task Put(string path, object value)
+        {
+            return PutAsync(path, value, CancellationToken.None);
+        }
+
+        public Task PutAsync(string path, object value, CancellationToken cancel)
+        {
+            return Request("put", path, value, cancel);
+        }
+
+        private async Task<JToken> Request(string method, string path, object value, CancellationToken cancel)
+        {
+            long id = Interlocked.Increment(ref _nextId);
+            var message = new CogSocketMessage { Id = id, Method = method, Path = path };
+            if (value != null)
+                message.Value = JToken.FromObject(value, _serializer);
+            var answer = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+            _pending[id] = answer;
+            try
+            {
+                await Send(JsonConvert.SerializeObject(message), cancel).ConfigureAwait(false);
+                var done = await Task.WhenAny(answer.Task, Task.Delay(MessageTimeout, cancel)).ConfigureAwait(false);
+                cancel.ThrowIfCancellationRequested();
+                if (done != answer.Task)
+                    throw new CogSocketMessageTimeoutException("No answer to " + method + " " + path + " within " + MessageTimeout + ".");
+                return await answer.Task.ConfigureAwait(false);
+            }
+            finally
+            {
+                TaskCompletionSource<JToken> removed;
+                _pending.TryRemove(id, out removed);
+            }
+        }
+
+        private async Task Send(string text, CancellationToken cancel)
+        {
+            await _sendLock.WaitAsync(cancel).ConfigureAwait(false);
+            try
+            {
+                var bytes = Encoding.UTF8.GetBytes(text);
+                await _socket.SendAsync(new ArraySegment<byte>(bytes), WebSocketMessageType.Text, true, cancel).ConfigureAwait(false);
+            }
+            catch (Exception e) when (!(e is OperationCanceledException))
+            {
+                throw new CogSocketSendException("The message could not be sent: " + e.Message, e);
+            }
+            finally
+            {
+                _sendLock.Release();
+            }
+        }
+
+        private async Task ReceiveLoop()
+        {
+            var buffer = new byte[8192];
+            var text = new StringBuilder();
+            try
+            {
+                while (_socket.State == WebSocketState.Open)
+                {
+                    var result = await _socket.ReceiveAsync(new ArraySegment<byte>(buffer), _closing.Token).ConfigureAwait(false);
+                    if (result.MessageType == WebSocketMessageType.Close)
+                        break;
+                    text.Append(Encoding.UTF8.GetString(buffer, 0, result.Count));
+                    if (!result.EndOfMessage)
+                        continue;
+                    Dispatch(text.ToString());
+                    text.Clear();
+                }
+            }
+            catch (Exception)
+            {
+                // the socket closed or broke: the waiting requests fail below
+            }
+            foreach (var answer in _pending.Values)
+                answer.TrySetException(new CogSocketException("The connection to " + _uri + " closed."));
+        }
+
+        private void Dispatch(string text)
+        {
+            CogSocketMessage message;
+            try
+            {
+                message = JsonConvert.DeserializeObject<CogSocketMessage>(text);
+            }
+            catch (JsonException)
+            {
+                return;
+            }
+            TaskCompletionSource<JToken> answer;
+            if (message == null || !_pending.TryGetValue(message.Id, out answer))
+                return;
+            if (message.Error != null)
+                answer.TrySetException(new CogSocketErrorResponseReceivedException(message.Error.Code, message.Error.Message));
+            else
+                answer.TrySetResult(message.Value);
+        }
+
+        /// <summary>The answer as the caller's object: a registered class, a plain value, or object[] for an array.</summary>
+        private object ToObject(JToken value)
+        {
+            if (value == null || value.Type == JTokenType.Null)
+                return null;
+            var array = value as JArray;
+            if (array != null)
+            {
+                var items = new object[array.Count];
+                for (int i = 0; i < items.Length; i++)
+                    items[i] = ToObject(array[i]);
+                return items;
+            }
+            var result = value.ToObject<object>(_serializer);
+            var plain = result as JValue;
+            return plain != null ? plain.Value : result;
+        }
+
+        public void Dispose()
+        {
+            _closing.Cancel();
+            _socket.Abort();
+            _socket.Dispose();
+        }
+    }
+}
