@@ -56,6 +56,7 @@ namespace Cognex.Telvaren.JobValidation
         Running = Unknown,
         Incomplete = CannotEvaluate,
         FailRepaired = Repaired,
-        Failed = Fail
+        Failed = Fail,
+        Passed = Pass
     }
 }

@@ -616,6 +616,12 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             return Sensor != null && Sensor.IsEzToolEnabled(guid);
         }
 
+        /// <summary>The resolution the sensor's model configuration asks for; null without a sensor or when none is set.</summary>
+        public SolmetorModelConfigResolution GetCurrentSensorResolution()
+        {
+            return Sensor != null ? Sensor.ModelConfig.CurrentResolution : null;
+        }
+
         /// <summary>
         /// Carries the action out and puts it on the sensor's undo stack (the undo handler saves the
         /// state, runs the action, and records it only when it succeeded).

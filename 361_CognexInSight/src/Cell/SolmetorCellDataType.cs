@@ -38,6 +38,9 @@ namespace Cognex.InSight.Cell
 		/// <summary>
 		/// Cell with Chart data type.
 		/// </summary>
-		Chart = 4
+		Chart = 4,
+
+		/// <summary>The name other callers use for <see cref="FloatingPoint"/>.</summary>
+		Float = FloatingPoint
 	}
 }

@@ -23,9 +23,9 @@ namespace Cognex.InSight.Validation.Editor
             InitializeComponent();
             // Images are added in this order so they take indices 0, 1 and 2; the test case tree
             // uses index 0 as its default image.
-            imageList.Images.Add(Explorer.IconResources.results_LedNone_16);
-            imageList.Images.Add(Explorer.IconResources.results_LedPass_16);
-            imageList.Images.Add(Explorer.IconResources.results_LedFail_16);
+            imageList.Images.Add(Cognex.Explorer.IconResources.results_LedNone_16);
+            imageList.Images.Add(Cognex.Explorer.IconResources.results_LedPass_16);
+            imageList.Images.Add(Cognex.Explorer.IconResources.results_LedFail_16);
 
             // Created after InitializeComponent because the controller is given this view, whose
             // controls must already exist.
