@@ -29,7 +29,7 @@ namespace Cognex.Remoting.CogSocket
             _uri = new Uri(uri);
             settings = settings ?? new JsonSerializerSettings();
             if (settings.SerializationBinder == null || settings.SerializationBinder is Newtonsoft.Json.Serialization.DefaultSerializationBinder)
-                settings.SerializationBinder = JsonSerializer.TypeNameBinder.Binder;
+                settings.SerializationBinder = JsonSerializer.TypeNameBinder;
             if (settings.TypeNameHandling == TypeNameHandling.None)
                 settings.TypeNameHandling = TypeNameHandling.Auto;
             _serializer = Newtonsoft.Json.JsonSerializer.Create(settings);

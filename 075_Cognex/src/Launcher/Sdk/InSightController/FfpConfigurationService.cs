@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Cognex.Remoting.CogSocket;
-using Cognex.Remoting.CogSocket.JsonSerializer;
+using static Cognex.Remoting.CogSocket.JsonSerializer;
 
 using Newtonsoft.Json;
 
