@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Cognex.InSight;
-using Cognex.InSight.Graphics;
-using Cognex.Telvaren.Decorations;
+using Cognex.InSight.Graphic;
 
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -385,7 +385,7 @@ namespace Cognex.InSight.Internal
         OK = 0x0001,
         Cancel = 0x0002,
         Yes = 0x0004,
-        No = 0x0008,
+        No = 0x0008, Retry = 0x0010, Ignore = 0x0020,
     };
 
     [ComVisible(false)]
@@ -420,7 +420,7 @@ namespace Cognex.InSight.Internal
         GetOcrMaxSettingsExpression = 17,
         GetOcrMaxInspectionImage = 18,
         AutoTuneClickEvent = 19,
-        AutoTuneDialogState = 20,
+        AutoTuneDialogState = 20, OpenPropertySheet = AutoTuneClickEvent,
     }
 
     /// <summary>
@@ -634,7 +634,7 @@ namespace Cognex.InSight.Net
         FactoryReset,
         Flash,
         Hello,
-        Identify
+        Identify, Remove = 7
     }
 
     [Flags(), Guid("C3673C6B-A8B0-4CF3-B660-68D813A291EF")]

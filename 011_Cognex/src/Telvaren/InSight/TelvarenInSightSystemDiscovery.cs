@@ -238,14 +238,14 @@ namespace Cognex.Telvaren.InSight
 		{
 			get
 			{
-				return (_networkListener.Scope & SolmetorNetworkMonitorScope.Misconfigured) != 0;
+				return (_networkListener.Scope & SolmetorNetworkMonitorScope.OutOfSubnet) != 0;
 			}
 			set
 			{
 				if (value)
-					_networkListener.Scope |= SolmetorNetworkMonitorScope.Misconfigured;
+					_networkListener.Scope |= SolmetorNetworkMonitorScope.OutOfSubnet;
 				else
-					_networkListener.Scope &= ~SolmetorNetworkMonitorScope.Misconfigured;
+					_networkListener.Scope &= ~SolmetorNetworkMonitorScope.OutOfSubnet;
 			}
 		}
 
@@ -307,20 +307,20 @@ namespace Cognex.Telvaren.InSight
 			if (_packetNotify != null)
 				_packetNotify(cmd, sensor);
 
-			if (sensor.Subtype != SolmetorHostSubtype.software)
+			if (sensor.Subtype != SolmetorHostSubtype.InSightEmulatorGeneric)
 			{
-				if (sensor.Type == SolmetorHostType.InSightSystem || sensor.Type == SolmetorHostType.Camera)
+				if (sensor.Type == SolmetorHostType.InSightEmulator || sensor.Type == SolmetorHostType.InSightSensor)
 				{
 					// Sensors at version 4 or above that are already in the configured scope raise
 					// no boot event.
 					if (sensor.Version != null && sensor.Version.Major >= 4)
-						if ((sensor.Scope & SolmetorNetworkMonitorScope.Configured) != 0)
+						if ((sensor.Scope & SolmetorNetworkMonitorScope.InSubnet) != 0)
 							return;
 
 					TelvarenInSightSystemTypeInformation typeInfo = TelvarenInSightSystemManager.GetSystemTypeInfo(sensor);
 					try
 					{
-						if (cmd == SolmetorNetworkMonitorCommand.Boot)
+						if (cmd == SolmetorNetworkMonitorCommand.Hello)
 						{
 							// Sensors are keyed by MAC address, so a repeated boot overwrites the
 							// entry instead of adding a second one. Only sensors recorded here can
