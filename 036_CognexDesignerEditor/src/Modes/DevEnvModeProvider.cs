@@ -14,15 +14,6 @@ namespace Cognex.Designer.Editor.Modes
         Run = 2,
         Disconnected = 3,
         Playback = 4,
-
-        // Other names the callers give these modes: the design (edit) mode is Program, the test
-        // mode (the project running in the IDE) is Run.
-        Design = Program,
-        Designer = Program,
-        Edit = Program,
-        RuntimeEdit = Program,
-        Test = Run,
-        Configure = Run,
     }
 
     /// <summary>

@@ -16,12 +16,12 @@ namespace Cognex.Designer.IDE.Internal
 
 		public OpenDocuments GetDefaultDocumentsToOpen(IUserView view, DevEnvMode mode)
 		{
-			// Only Configure mode opens documents by default; every other mode gets an empty set.
-			if (mode != DevEnvMode.Configure)
+			// Only Run (test) mode opens documents by default; every other mode gets an empty set.
+			if (mode != DevEnvMode.Run)
 			{
 				return new OpenDocuments();
 			}
-			// In Configure mode, reopens the current documents that are visible in test mode, by
+			// In Run (test) mode, reopens the current documents that are visible in test mode, by
 			// content id.
 			return new OpenDocuments(this.documentManager.CurrentDocuments.Where((DocumentEditor doc) => doc.IsVisibleInTestMode).Select((DocumentEditor doc) => doc.ContentId).ToList<string>());
 		}

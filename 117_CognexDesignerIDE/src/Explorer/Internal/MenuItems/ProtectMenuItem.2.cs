@@ -55,7 +55,7 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 
 		public override bool IsEnabled(IBaseNode[] selectedNodes)
 		{
-			if(ModeProvider.Mode != DevEnvMode.RuntimeEdit)
+			if(ModeProvider.Mode != DevEnvMode.Program)
 			{
 				return false;
 			}

@@ -10,6 +10,37 @@ namespace Cognex.Designer.UI.Utils
     public static class ValidationHelper
     {
         /// <summary>
+        /// True when no element in the logical tree below (and including) the given one holds a
+        /// binding validation error; otherwise false, with the first error's message.
+        /// </summary>
+        public static bool IsValid(System.Windows.DependencyObject element, out string errorMessage)
+        {
+            errorMessage = null;
+            if (element == null)
+            {
+                return true;
+            }
+
+            if (System.Windows.Controls.Validation.GetHasError(element))
+            {
+                errorMessage = System.Windows.Controls.Validation.GetErrors(element)
+                    .Select(error => error.ErrorContent?.ToString())
+                    .FirstOrDefault(message => !string.IsNullOrEmpty(message));
+                return false;
+            }
+
+            foreach (var child in System.Windows.LogicalTreeHelper.GetChildren(element).OfType<System.Windows.DependencyObject>())
+            {
+                if (!IsValid(child, out errorMessage))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
         /// True when the name can be used as a file name: not empty, no characters a file name
         /// cannot hold, not ending in a dot or a space.
         /// </summary>
