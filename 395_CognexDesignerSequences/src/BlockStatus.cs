@@ -37,6 +37,15 @@ namespace Cognex.Designer.Sequences
         }
 
         /// <summary>
+        /// The status of a run of the block that is starting: named after the block, result not
+        /// known yet.
+        /// </summary>
+        internal BlockStatus(IBlock block)
+            : this(block.Handle != null ? block.Handle.ShortName : block.Name, BlockResultStatus.Unknown, 0, null)
+        {
+        }
+
+        /// <summary>
         /// Parameterless constructor that Json.NET uses when deserializing.
         /// </summary>
         [JsonConstructor]

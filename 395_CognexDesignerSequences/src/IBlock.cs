@@ -9,7 +9,7 @@ namespace Cognex.Designer.Sequences
     /// A block of a sequence: a project component with input and output pins that runs when the
     /// sequence reaches it.
     /// </summary>
-    public interface IBlock : IProjectComponent
+    public interface IBlock : IProjectComponent, ITaskPoint
     {
         IEnumerable<IBlock> Children { get; }
 
@@ -32,5 +32,7 @@ namespace Cognex.Designer.Sequences
         int ThreadID { get; set; }
 
         void Execute();
+
+        void CompleteInitialization();
     }
 }

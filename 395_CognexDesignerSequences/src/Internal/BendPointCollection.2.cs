@@ -8,6 +8,7 @@ using Cognex.Designer.Sequences.Properties;
 
 namespace Cognex.Designer.Sequences.Internal
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 public class BendPointCollection : ObservableCollection<BendPoint>
 {
 	private readonly SequenceLink parent;

@@ -37,12 +37,12 @@ namespace Cognex.Designer.Sequences.Internal
         /// <summary>
         /// Total physical memory in bytes (0 when the system does not give it).
         /// </summary>
-        public static ulong PhysicalMemorySize
+        public static long PhysicalMemorySize
         {
             get
             {
                 var status = new MEMORYSTATUSEX();
-                return GlobalMemoryStatusEx(ref status) ? status.TotalPhys : 0;
+                return GlobalMemoryStatusEx(ref status) ? (long)status.TotalPhys : 0;
             }
         }
     }

@@ -32,13 +32,17 @@ namespace Cognex.Designer.Sequences.Internal
     [Managed]
     public class Sequence : ProjectComponentContainer, IBlock, IApplicationComponent, ITaskPoint, IEventSource, IScriptableObject, IExportable, IBlockContainer
     {
-        public Sequence(IRegister register)
+        public Sequence(IRegister register, ISystemInformation systemInformation = null, IEnumerable<ITaskContentVerifier> taskContentVerifiers = null)
         {
             this.register = register;
+            this.supportedSDKEvents = systemInformation;
+            this.taskVerifiers = taskContentVerifiers;
+            this.trigger = new AttachedObjectEvent("Overrun");
             this.executionStopWatch = new Stopwatch();
             this.inputs = new PinCollection();
             this.outputs = new PinCollection();
-            this.scripts = new ScriptObjectCollection(this, typeof(Sequence));
+            // The owner handle is set when the sequence is registered (OnRegisterComplete).
+            this.scripts = new ScriptObjectCollection();
         }
 
         protected override void OnAddChild(IProjectComponent component)

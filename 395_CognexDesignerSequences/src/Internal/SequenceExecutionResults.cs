@@ -19,6 +19,11 @@ namespace Cognex.Designer.Sequences.Internal
         {
         }
 
+        internal SequenceExecutionResults(IBlock sequence)
+            : base(sequence)
+        {
+        }
+
         [DataMember]
         public double ExecutionBreak { get; internal set; }
 

@@ -586,5 +586,70 @@ namespace Cognex.Designer.Sequences.Properties {
                 return ResourceManager.GetString("XOR", resourceCulture);
             }
         }
+            public static string BlockInstanceExceptionMessage {
+            get {
+                return ResourceManager.GetString("BlockInstanceExceptionMessage", resourceCulture);
+            }
+        }
+
+        public static string ErrorElementTypeIsNotSupported {
+            get {
+                return ResourceManager.GetString("ErrorElementTypeIsNotSupported", resourceCulture);
+            }
+        }
+
+        public static string ErrorFailedToGetCodepage {
+            get {
+                return ResourceManager.GetString("ErrorFailedToGetCodepage", resourceCulture);
+            }
+        }
+
+        public static string ExceptionStringSubSequenceCanNOtBeAddedToSubSequence {
+            get {
+                return ResourceManager.GetString("ExceptionStringSubSequenceCanNOtBeAddedToSubSequence", resourceCulture);
+            }
+        }
+
+        public static string InputsBlockName {
+            get {
+                return ResourceManager.GetString("InputsBlockName", resourceCulture);
+            }
+        }
+
+        public static string ItemType_BendPoint {
+            get {
+                return ResourceManager.GetString("ItemType_BendPoint", resourceCulture);
+            }
+        }
+
+        public static string OutputPin {
+            get {
+                return ResourceManager.GetString("OutputPin", resourceCulture);
+            }
+        }
+
+        public static string OutputsBlockName {
+            get {
+                return ResourceManager.GetString("OutputsBlockName", resourceCulture);
+            }
+        }
+
+        public static string TaskOutputsBlockName {
+            get {
+                return ResourceManager.GetString("TaskOutputsBlockName", resourceCulture);
+            }
+        }
+
+        public static string ValidationCommunicationDeviceNotConnected {
+            get {
+                return ResourceManager.GetString("ValidationCommunicationDeviceNotConnected", resourceCulture);
+            }
+        }
+
+        public static string ValidationSelectedCommunicationDevice {
+            get {
+                return ResourceManager.GetString("ValidationSelectedCommunicationDevice", resourceCulture);
+            }
+        }
     }
 }

@@ -9,6 +9,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Communication
     using Cognex.Designer.Core.ObjectModel.Internal;
     using Cognex.Designer.Sequences.Internal.Blocks.Helpers;
     using NLog;
+    using Resources = Cognex.Designer.Sequences.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
     /// <summary>
     /// Base for blocks that talk to a communication device; subclasses react to device and data

@@ -6,6 +6,7 @@ using System.Threading;
 
 namespace Cognex.Designer.Sequences.Internal.Blocks.Communication
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Receive message via TCP/ICP or COM protocol.
     /// </summary>

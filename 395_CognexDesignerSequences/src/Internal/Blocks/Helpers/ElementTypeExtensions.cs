@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
 {
+    using Resources = Cognex.Designer.Sequences.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
 
     public static class ElementTypeExtensions
