@@ -147,7 +147,7 @@ namespace Cognex.InSight.Controls
                                 // apply, the last one in CellTags order becomes the tooltip.
                                 if (tag.CellRange.Contains(this.CellLocation))
                                 {
-                                    Internal.SolmetorComment comment = Internal.SolmetorComment.FromTag(tag);
+                                    Cognex.InSight.Internal.SolmetorComment comment = Cognex.InSight.Internal.SolmetorComment.FromTag(tag);
                                     if (comment != null)
                                     {
                                         toolTip = comment.Text;

@@ -138,7 +138,7 @@ namespace Cognex.InSight.Controls
                         {
                             if (tag.CellRange.Contains(this.CellLocation))
                             {
-                                Internal.SolmetorComment comment = Internal.SolmetorComment.FromTag(tag);
+                                Cognex.InSight.Internal.SolmetorComment comment = Cognex.InSight.Internal.SolmetorComment.FromTag(tag);
                                 if (comment != null)
                                 {
                                     toolTip = comment.Text;

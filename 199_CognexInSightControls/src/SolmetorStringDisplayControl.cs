@@ -128,7 +128,7 @@ namespace Cognex.InSight.Controls
                                 SolmetorCellRange cr = tag.CellRange;
                                 if (cr.Contains(this.CellLocation))
                                 {
-                                    Internal.SolmetorComment comment = Internal.SolmetorComment.FromTag(tag);
+                                    Cognex.InSight.Internal.SolmetorComment comment = Cognex.InSight.Internal.SolmetorComment.FromTag(tag);
                                     if (comment != null)
                                     {
                                         toolTip = comment.Text;
@@ -147,12 +147,12 @@ namespace Cognex.InSight.Controls
                                 // matching tag in CellTags order wins for each.
                                 if (tag.CellRange.Contains(this.CellLocation))
                                 {
-                                    Internal.SolmetorCellFormat fmt = Internal.SolmetorCellFormat.FromTag(tag);
+                                    Cognex.InSight.Internal.SolmetorCellFormat fmt = Cognex.InSight.Internal.SolmetorCellFormat.FromTag(tag);
                                     if (fmt != null)
                                     {
                                         decimalPlaces = fmt.DecimalPlaces;
                                     }
-                                    Internal.SolmetorComment comment = Internal.SolmetorComment.FromTag(tag);
+                                    Cognex.InSight.Internal.SolmetorComment comment = Cognex.InSight.Internal.SolmetorComment.FromTag(tag);
                                     if (comment != null)
                                     {
                                         toolTip = comment.Text;

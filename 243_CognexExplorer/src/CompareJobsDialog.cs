@@ -380,13 +380,13 @@ namespace Cognex.Explorer
             IEnumerable<FastDiffItem> diffs = FastDiff.Compare(isStringA ? thisCellText : otherCellText, isStringA ? otherCellText : thisCellText, StringComparison.CurrentCulture);
             // Each cell draws the unchanged runs plus only its own side's changes: A shows Removed
             // text in crimson, B shows Added text in green.
-            FastDiffType typeOfTextToDisplay = isStringA ? FastDiffType.Removed : FastDiffType.Added;
+            FastDiffType typeOfTextToDisplay = isStringA ? FastDiffType.Removed : FastDiffType.Inserted;
 
             // Keep track of how physically far to the right the text is in the column.
             float currentRenderXOffset = 0;
             foreach (FastDiffItem item in diffs)
             {
-                if (item.Type == FastDiffType.Unchanged)
+                if (item.Type == FastDiffType.Equal)
                 {
                     RenderCellText(item.Text, e, Color.Black, ref currentRenderXOffset);
                 }

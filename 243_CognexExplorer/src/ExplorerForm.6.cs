@@ -49,7 +49,6 @@ using Telerik.WinControls.UI.RadTaskDialog;
 using Telerik.WinControls.UI.TabbedForm;
 using Cognex.Explorer.Sdk.InSight;
 
-using TaskDialogField = Cognex.InSight.Controls.UI.TaskDialogField;
 using FileDialog = Cognex.InSight.Controls.FileDialog;
 
 

@@ -26,7 +26,6 @@ using Cognex.InSight.UserAccess.Internal;
 using Cognex.Launcher.Sdk;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using SensorSW = Cognex.InSight.Controls.SolmetorSmartWaterfall;
 using Resource = Cognex.InSight.Explorer.Resources.Resource;
 namespace Cognex.Explorer
 {

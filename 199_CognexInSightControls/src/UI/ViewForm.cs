@@ -408,7 +408,7 @@ namespace Cognex.InSight.Controls.UI
         {
             foreach (Control control in controls)
             {
-                var radControl = control as RadControl;
+                var radControl = control as Telerik.WinControls.RadControl;
                 DisposeRadControls(control.Controls);
 
                 radControl?.Dispose();
