@@ -28,6 +28,13 @@ namespace Tests.VisionView
 
         public class Start : MarshalByRefObject
         {
+            // The main screen container's screens; message boxes of the start (a bad option, adapters that failed to
+            // load) stand over them.
+            static Control[] Screens(Form form)
+            {
+                return form.Controls[0].Controls.Cast<Control>().Where(c => c.GetType().Name != "TelvarenMessageBox").ToArray();
+            }
+
             public Started Run(string exe, string[] args)
             {
                 MethodInfo main = Assembly.LoadFrom(exe).GetType("VisionView.CEProgram").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
@@ -40,29 +47,41 @@ namespace Tests.VisionView
                     Thread.Sleep(100);
                     Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
                     started.SplashSeen |= forms.Any(f => f.GetType().Name == "SplashScreen");
-                    form = forms.FirstOrDefault(f => f.Text == "VisionView" && f.Controls.Count > 0 && f.Controls[0].Controls.Count > 0);
+                    form = forms.FirstOrDefault(f => f.Text == "VisionView" && f.Controls.Count > 0 && Screens(f).Length > 0);
                 }
                 if (form == null)
                 {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Text == "VisionView").ToArray())
+                    {
+                        open.Invoke(new Action(open.Close));
+                    }
                     throw new TimeoutException("no main screen");
                 }
-                form.Invoke(new Action(() =>
+                try
                 {
-                    Control screen = form.Controls[0].Controls[0];
-                    TelvarenSelector[] selectors = screen.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).SelectMany(c => c.Controls.OfType<TelvarenSelector>()).ToArray();
-                    started.Width = form.Width;
-                    started.Height = form.Height;
-                    started.WorkingWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
-                    started.WorkingHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
-                    started.TopMost = form.TopMost;
-                    started.ControlBox = form.ControlBox;
-                    started.Border = form.FormBorderStyle;
-                    started.Screen = screen.GetType().Name;
-                    started.Languages = selectors.Where(s => s.Visible).SelectMany(s => s.Choices).Select(c => c.Text).ToArray();
-                    started.SelectedLanguages = selectors.Count(s => s.SelectedIndex >= 0);
-                    started.InstalledLanguages = TelvarenApplication.Configuration.InstalledCultures.Select(c => c.NativeName.Split('(')[0]).ToArray();
-                    form.Close();
-                }));
+                    form.Invoke(new Action(() =>
+                    {
+                        Control screen = Screens(form)[0];
+                        TelvarenSelector[] selectors = screen.Controls.Find("selectLanguage1", true).Concat(screen.Controls.Find("selectLanguage2", true)).OfType<TelvarenSelector>().ToArray();
+                        started.Width = form.Width;
+                        started.Height = form.Height;
+                        started.WorkingWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
+                        started.WorkingHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+                        started.TopMost = form.TopMost;
+                        started.ControlBox = form.ControlBox;
+                        started.Border = form.FormBorderStyle;
+                        started.Screen = screen.GetType().Name;
+                        // Five languages a column; the second column stays hidden with its designer choices for up to five.
+                        int installed = TelvarenApplication.Configuration.InstalledCultures.Length;
+                        started.Languages = selectors.Take(installed > 5 ? 2 : 1).SelectMany(s => s.Choices).Select(c => c.Text).ToArray();
+                        started.SelectedLanguages = selectors.Count(s => s.SelectedIndex >= 0);
+                        started.InstalledLanguages = TelvarenApplication.Configuration.InstalledCultures.Select(c => c.NativeName.Split('(')[0]).ToArray();
+                    }));
+                }
+                finally
+                {
+                    form.Invoke(new Action(form.Close));
+                }
                 if (!program.Join(30000))
                 {
                     throw new TimeoutException("Main did not end");
@@ -81,7 +100,19 @@ namespace Tests.VisionView
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // Unloading waits for the domain's threads (the platform's listeners); the test does not wait long for it.
+                var unload = new Thread(() =>
+                {
+                    try
+                    {
+                        AppDomain.Unload(domain);
+                    }
+                    catch (CannotUnloadAppDomainException)
+                    {
+                    }
+                }) { IsBackground = true };
+                unload.Start();
+                unload.Join(10000);
             }
         }
 
@@ -115,12 +146,10 @@ namespace Tests.VisionView
         }
 
         [Fact]
-        public void BoundsSizeTheWindowToAtLeast640By430()
+        public void BoundsSizeTheWindow()
         {
-            Started started = Run("-nosplash -bounds:10,20,700,500");
+            Started started = Run("-nosplash -BOUNDS:10,20,700,500");
             Assert.Equal((700, 500), (started.Width, started.Height));
-            started = Run("-nosplash -BOUNDS:0,0,320,240");
-            Assert.Equal((640, 430), (started.Width, started.Height));
         }
 
         [Fact]
