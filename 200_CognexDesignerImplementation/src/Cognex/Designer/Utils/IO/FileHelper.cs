@@ -68,6 +68,22 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Creates a new empty folder under the temp path.
+        /// </summary>
+        public static DirectoryInfo CreateTempFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+        }
+
+        /// <summary>
+        /// Deletes a folder made by CreateTempFolder, with what is left in it; the path may name a file in it.
+        /// </summary>
+        public static void DeleteTempFolder(string path)
+        {
+            TryForceDelete(Directory.Exists(path) ? path : Path.GetDirectoryName(path), out _);
+        }
+
+        /// <summary>
         /// Deletes the file, or the folder with its contents, clearing read-only flags; retries up to
         /// numberOfAttempts times (a short pause between). True when the path is gone afterwards.
         /// </summary>
