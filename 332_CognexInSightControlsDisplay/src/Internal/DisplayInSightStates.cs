@@ -211,17 +211,6 @@ namespace Cognex.InSight.Controls.Display.Internal
         }
     }
 
-    internal static class SolmetorTestRunStateExtensions
-    {
-        /// <summary>
-        /// A test run is going on whether the firmware or the client drives it.
-        /// </summary>
-        public static bool IsRunning(this SolmetorTestRunState state)
-        {
-            return state == SolmetorTestRunState.RunningFirmwareDriven || state == SolmetorTestRunState.RunningClientDriven;
-        }
-    }
-
     /// <summary>
     /// Answers the connected user's permissions for the display. A display that is not connected
     /// shows whatever it holds (every permission is visible) and lets nothing be modified that
