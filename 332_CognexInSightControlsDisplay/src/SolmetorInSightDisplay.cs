@@ -26,7 +26,7 @@ namespace Cognex.InSight.Controls.Display
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(ISolmetorInSightDisplayEvents))]
-    public class SolmetorInSightDisplay : UserControl, ISolmetorInSightDisplayInternal
+    public class SolmetorInSightDisplay : UserControl, ISolmetorInSightDisplayInternal, IJobViewDisplay
     {
         #region Nested types
 
@@ -71,6 +71,8 @@ namespace Cognex.InSight.Controls.Display
         private static readonly object ImageScaleChangedEvent = new object();
         private static readonly object ImageOrientationChangedEvent = new object();
         private static readonly object InSightChangedEvent = new object();
+        private static readonly object RepeatingTriggerChangedEvent = new object();
+        private static readonly object SelectedPageChangedEvent = new object();
         private static readonly object ResultsChangedEvent = new object();
         private static readonly object ScrollModeChangedEvent = new object();
         private static readonly object SelectedRangeChangedEvent = new object();
@@ -191,6 +193,8 @@ namespace Cognex.InSight.Controls.Display
             mController.mImageScale.Changed += (s, e) => OnEvent(ImageScaleChangedEvent, EventArgs.Empty);
             mController.mImageOrientation.Changed += (s, e) => OnEvent(ImageOrientationChangedEvent, EventArgs.Empty);
             mController.mInSight.Changed += (s, e) => OnEvent(InSightChangedEvent, EventArgs.Empty);
+            mController.mRepeatingTriggerActive.Changed += (s, e) => OnEvent(RepeatingTriggerChangedEvent, EventArgs.Empty);
+            mController.mSheetIndex.Changed += (s, e) => OnEvent(SelectedPageChangedEvent, EventArgs.Empty);
             mController.mActiveResultSet.Changed += (s, e) => OnEvent(ResultsChangedEvent, EventArgs.Empty);
             mController.mScrollBarVisibility.ScrollModeChanged += (s, e) => OnEvent(ScrollModeChangedEvent, EventArgs.Empty);
             mController.mSelectedRange.Changed += (s, e) => OnEvent(SelectedRangeChangedEvent, EventArgs.Empty);
@@ -251,6 +255,8 @@ namespace Cognex.InSight.Controls.Display
         public event EventHandler ImageScaleChanged { add { Events.AddHandler(ImageScaleChangedEvent, value); } remove { Events.RemoveHandler(ImageScaleChangedEvent, value); } }
         public event EventHandler ImageOrientationChanged { add { Events.AddHandler(ImageOrientationChangedEvent, value); } remove { Events.RemoveHandler(ImageOrientationChangedEvent, value); } }
         public event EventHandler InSightChanged { add { Events.AddHandler(InSightChangedEvent, value); } remove { Events.RemoveHandler(InSightChangedEvent, value); } }
+        public event EventHandler RepeatingTriggerChanged { add { Events.AddHandler(RepeatingTriggerChangedEvent, value); } remove { Events.RemoveHandler(RepeatingTriggerChangedEvent, value); } }
+        public event EventHandler SelectedPageChanged { add { Events.AddHandler(SelectedPageChangedEvent, value); } remove { Events.RemoveHandler(SelectedPageChangedEvent, value); } }
         public event EventHandler ResultsChanged { add { Events.AddHandler(ResultsChangedEvent, value); } remove { Events.RemoveHandler(ResultsChangedEvent, value); } }
         public event EventHandler ScrollModeChanged { add { Events.AddHandler(ScrollModeChangedEvent, value); } remove { Events.RemoveHandler(ScrollModeChangedEvent, value); } }
         public event EventHandler SelectedRangeChanged { add { Events.AddHandler(SelectedRangeChangedEvent, value); } remove { Events.RemoveHandler(SelectedRangeChangedEvent, value); } }
@@ -478,9 +484,11 @@ namespace Cognex.InSight.Controls.Display
         /// <summary>
         /// Follows the state of a user dialog's display opened over this one.
         /// </summary>
-        internal void UserDialogDisplay_StateChanged(object sender, SolmetorDisplayStateChangedEventArgs e)
+        internal void UserDialogDisplay_StateChanged(object sender, EventArgs e)
         {
-            SolmetorInSightDisplay dialogDisplay = sender as SolmetorInSightDisplay;
+            // The sender is the user dialog's display, or the user dialog itself when its state is
+            // first handed over.
+            SolmetorInSightDisplay dialogDisplay = sender as SolmetorInSightDisplay ?? (sender as SolmetorUserDialog)?.Display;
             SolmetorDisplayState state = dialogDisplay != null ? dialogDisplay.State : SolmetorDisplayState.Normal;
             if (mUserDialogState != state)
             {
@@ -740,6 +748,31 @@ namespace Cognex.InSight.Controls.Display
             get { return mController.mSheetInfo.SheetContext; }
         }
 
+        SolmetorSheetContext IJobViewDisplay.SheetContext => SheetContext;
+
+        SolmetorInSight IJobViewDisplay.InSightInternal => InSightInternal;
+
+        ISolmetorInSightDisplayEdit IJobViewDisplay.Edit => Edit;
+
+        /// <summary>The definition of the sheet the display shows.</summary>
+        [Browsable(false)]
+        public SolmetorSheetDefinition SelectedSheet
+        {
+            get { return (mController.mSheetInfo.Value as SolmetorSheetInfo)?.SheetDefinition ?? default(SolmetorSheetDefinition); }
+        }
+
+        /// <summary>True while the repeating trigger runs.</summary>
+        [Browsable(false)]
+        public bool RepeatingTriggerActive
+        {
+            get { return mController.mRepeatingTriggerActive.Value; }
+        }
+
+        public bool InActiveRange(SolmetorCellLocation cell)
+        {
+            return mController.mActiveRange.Value.Contains(cell);
+        }
+
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         internal int SheetIndex
@@ -882,15 +915,6 @@ namespace Cognex.InSight.Controls.Display
             set { mController.ImageOrientation = value; }
         }
 
-        /// <summary>
-        /// The name of the result image the display shows (the view of the sheet's image cell).
-        /// </summary>
-        [Browsable(false)]
-        public string ImageView
-        {
-            get { return mController.ImageView; }
-        }
-
         [Browsable(false)]
         public SolmetorDisplayScrollMode ScrollMode
         {
@@ -992,11 +1016,29 @@ namespace Cognex.InSight.Controls.Display
             get { return mController.mSensorClientMap.ClientToSensorTransform; }
         }
 
+        private ToolTip mToolTip;
+
+        /// <summary>
+        /// Shows the text as the display's tool tip (the controller sets the cell, control and
+        /// graphic hints as the mouse moves); null or empty hides it.
+        /// </summary>
+        internal void SetToolTip(string text)
+        {
+            if (mToolTip == null)
+            {
+                if (string.IsNullOrEmpty(text))
+                    return;
+                mToolTip = new ToolTip();
+            }
+            if (mToolTip.GetToolTip(this) != (text ?? string.Empty))
+                mToolTip.SetToolTip(this, text ?? string.Empty);
+        }
+
         /// <summary>
         /// The sensor location under the mouse pointer.
         /// </summary>
         [Browsable(false)]
-        internal SolmetorImageLocation CursorSensorPoint
+        internal Point? CursorSensorPoint
         {
             get { return mController.CursorSensorPoint; }
         }
@@ -1072,7 +1114,7 @@ namespace Cognex.InSight.Controls.Display
 
         internal SolmetorEditableDisplayGraphic GetEditableGraphic(ISolmetorEditableGraphic graphic)
         {
-            return mInteractiveGraphics.GetEditableGraphic(graphic);
+            return mInteractiveGraphics.GetEditableGraphic(graphic as SolmetorGraphic, null);
         }
 
         internal RectangleF GetGraphicsEditBounds(SolmetorCellLocation location)
@@ -1134,6 +1176,11 @@ namespace Cognex.InSight.Controls.Display
         public void OpenDialog(Form dialog, bool exclusive)
         {
             OpenDialog(dialog, exclusive, false);
+        }
+
+        public void OpenDialog(Form dialog)
+        {
+            OpenDialog(dialog, true, false);
         }
 
         /// <summary>
@@ -1417,6 +1464,7 @@ namespace Cognex.InSight.Controls.Display
             {
                 mController.Dispose();
                 mImageUpdateComplete.Close();
+                mToolTip?.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -159,7 +159,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             switch (mImageOrientation.Value)
             {
-                case SolmetorImageOrientation.Rotated90:
+                case SolmetorImageOrientation.RotateCounterclockwise90:
                     /* offsetY corresponds to the amount the image is cropped from the top in the sensor's coordinate system. */
                     if (mSensorPositioningMap.ShiftPartialImage)
                     {
@@ -220,7 +220,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         acquiredSensorBounds.X - 0.5f + acquiredClientBounds.Bottom / scaleY,
                         acquiredSensorBounds.Y - 0.5f - acquiredClientBounds.X / scaleX);
                     break;
-                case SolmetorImageOrientation.Rotated180:
+                case SolmetorImageOrientation.Rotate180:
                     /* Upside down, so offsets are flipped and switched. */
                     if (mSensorPositioningMap.ShiftPartialImage)
                     {
@@ -275,7 +275,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         acquiredSensorBounds.X - 0.5f + acquiredClientBounds.Right / scaleX, 
                         acquiredSensorBounds.Y - 0.5f + acquiredClientBounds.Bottom / scaleY);
                     break;
-                case SolmetorImageOrientation.Rotated270:
+                case SolmetorImageOrientation.RotateClockwise90:
                     if (mSensorPositioningMap.ShiftPartialImage)
                     {
                         // Under a 270 degree rotation the sensor's bottom margin becomes the

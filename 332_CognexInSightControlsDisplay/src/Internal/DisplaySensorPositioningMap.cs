@@ -197,7 +197,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         switch (mImageOrientation.Value)
                         {
-                            case SolmetorImageOrientation.Rotated180:
+                            case SolmetorImageOrientation.Rotate180:
                                 positioningSize = sensorSize;
                                 // Maps (x, y) to (W - x, H - y). For example, on a 640x480 sensor
                                 // the point (0,0) maps to (640,480).
@@ -206,7 +206,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                     sensorSize.Width,
                                     sensorSize.Height);
                                 break;
-                            case SolmetorImageOrientation.Rotated90:
+                            case SolmetorImageOrientation.RotateCounterclockwise90:
                                 positioningSize = new Size(sensorSize.Height, sensorSize.Width);
                                 // Maps (x, y) to (y, W - x), so the positioning size swaps width
                                 // and height.
@@ -215,7 +215,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                     0,
                                     sensorSize.Width);
                                 break;
-                            case SolmetorImageOrientation.Rotated270:
+                            case SolmetorImageOrientation.RotateClockwise90:
                                 positioningSize = new Size(sensorSize.Height, sensorSize.Width);
                                 // Maps (x, y) to (H - y, x).
                                 sensorToPositioningTransform = new Matrix(
@@ -234,7 +234,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         switch (mImageOrientation.Value)
                         {
-                            case SolmetorImageOrientation.Rotated180:
+                            case SolmetorImageOrientation.Rotate180:
                                 positioningSize = acquiredSensorBounds.Size;
                                 // The -1 maps the last acquired pixel onto 0. For example, with
                                 // X=10 and Width=100, x=109 maps to 0.
@@ -243,7 +243,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                     acquiredSensorBounds.Width + acquiredSensorBounds.X - 1,
                                     acquiredSensorBounds.Height + acquiredSensorBounds.Y - 1);
                                 break;
-                            case SolmetorImageOrientation.Rotated90:
+                            case SolmetorImageOrientation.RotateCounterclockwise90:
                                 positioningSize = new Size(acquiredSensorBounds.Height, acquiredSensorBounds.Width);
                                 // Maps (x, y) to (y - Y, X + Width - 1 - x), so the acquired
                                 // region lands at the origin of the rotated space.
@@ -252,7 +252,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                     -acquiredSensorBounds.Y,
                                     acquiredSensorBounds.Width + acquiredSensorBounds.X - 1);
                                 break;
-                            case SolmetorImageOrientation.Rotated270:
+                            case SolmetorImageOrientation.RotateClockwise90:
                                 positioningSize = new Size(acquiredSensorBounds.Height, acquiredSensorBounds.Width);
                                 // Maps (x, y) to (Y + Height - 1 - y, x - X).
                                 sensorToPositioningTransform = new Matrix(

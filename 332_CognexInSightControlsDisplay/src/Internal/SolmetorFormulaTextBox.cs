@@ -10,6 +10,7 @@ using Telerik.WinControls.UI;
 using System.ComponentModel;
 using Cognex.InSight.Controls.UI;
 using System.Threading;
+using RichTextBox = System.Windows.Forms.RichTextBox;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

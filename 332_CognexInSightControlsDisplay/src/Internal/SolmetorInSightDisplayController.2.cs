@@ -41,11 +41,11 @@ namespace Cognex.InSight.Controls.Display.Internal
             SolmetorImageOrientation rotation = this.mImageOrientation.Value;
 
             switch (rotation) {
-                case SolmetorImageOrientation.Rotated180Degrees:
+                case SolmetorImageOrientation.Rotate180:
                     return angle + 180.0;
-                case SolmetorImageOrientation.Rotated90Degrees:
+                case SolmetorImageOrientation.RotateCounterclockwise90:
                     return angle - 90.0;
-                case SolmetorImageOrientation.Rotated270Degrees:
+                case SolmetorImageOrientation.RotateClockwise90:
                     return angle + 90.0;
                 default:
                     return angle;
@@ -117,7 +117,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         public void ZoomGrid(SolmetorDisplayZoom zoom)
         {
-            if (zoom == SolmetorDisplayZoom.NoZoom || this.mActiveResultSet.Value == null) {
+            if (zoom == SolmetorDisplayZoom.None || this.mActiveResultSet.Value == null) {
                 return;
             }
 
@@ -137,7 +137,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // that makes zoom a no-op.
             pclientGridBounds.Width -= (SolmetorInSightDisplayController.BorderWidth * 2);
             pclientGridBounds.Height -= (SolmetorInSightDisplayController.BorderWidth * 2);
-            if (zoom == SolmetorDisplayZoom.NoZoom || this.mActiveResultSet.Value == null || pclientGridBounds.Height <= 0 || pclientGridBounds.Width <= 0) {
+            if (zoom == SolmetorDisplayZoom.None || this.mActiveResultSet.Value == null || pclientGridBounds.Height <= 0 || pclientGridBounds.Width <= 0) {
                 return;
             }
 
@@ -269,7 +269,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     this.mDisplay.InteractiveGraphics.OnMouseMove(e);
 
                     // Update the status info when something is selected in the EB Connection Mode.
-                    if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.kNone) {
+                    if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None) {
                         ISolmetorEditableDisplayGraphic focusGraphic = mDisplay.InteractiveGraphics.FocusGraphic;
                         // In connection mode the pixel status is refreshed only when no graphic
                         // has focus, or the focused one is inside its bounds or not editable, so
@@ -742,7 +742,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             bool clearStatus = false;
             // In connection mode warnings are cleared on leave too; otherwise only info status is
             // cleared so errors stay visible.
-            if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.kNone) {
+            if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None) {
                 if (this.mStatusInformationState == SolmetorStatusInformationState.Info || this.mStatusInformationState == SolmetorStatusInformationState.Warning) {
                     clearStatus = true;
                 }
@@ -830,8 +830,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             double xscale = 1.0;
             double yscale = 1.0;
 
-            if (this.ImageOrientation == SolmetorImageOrientation.RotatedZeroDegrees ||
-                this.ImageOrientation == SolmetorImageOrientation.Rotated180Degrees) {
+            if (this.ImageOrientation == SolmetorImageOrientation.Normal ||
+                this.ImageOrientation == SolmetorImageOrientation.Rotate180) {
                 imgWidth = imageDrawingRect.Width + offsetClient.X * 2;
                 imgHeight = imageDrawingRect.Height + offsetClient.Y * 2;
                 xscale = imgWidth / this.Results.Image.Width;
@@ -866,7 +866,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Each rotation maps the client point back into unrotated image axes; the tile start
             // point gets the same mapping so the later subtraction happens in the same frame.
             switch (this.ImageOrientation) {
-                case SolmetorImageOrientation.Rotated90Degrees: {
+                case SolmetorImageOrientation.RotateCounterclockwise90: {
                         float tmp = x;
                         x = imgWidth - y;
                         y = tmp;
@@ -877,7 +877,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         }
                         break;
                     }
-                case SolmetorImageOrientation.Rotated180Degrees:
+                case SolmetorImageOrientation.Rotate180:
                     x = imgWidth - x;
                     y = imgHeight - y;
                     if (hasNeighborImages) {
@@ -885,7 +885,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         startRow = imgHeight - startRow;
                     }
                     break;
-                case SolmetorImageOrientation.Rotated270Degrees: {
+                case SolmetorImageOrientation.RotateClockwise90: {
                         float tmp = x;
                         x = y;
                         y = imgHeight - tmp;

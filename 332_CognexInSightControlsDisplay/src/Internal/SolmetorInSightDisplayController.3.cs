@@ -147,8 +147,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // While reference ranges or cell values are being edited, the click resolves
                     // to the exact grid cell instead of the control's own location. This lets a
                     // click inside a multi-cell control pick the cell under it.
-                    if ((mMouseControl != null) && (mState.Value != SolmetorDisplayState.EditingReferenceRanges) &&
-                        (mState.Value != SolmetorDisplayState.EditingCellValue))
+                    if ((mMouseControl != null) && (State != SolmetorDisplayState.EditingReferenceRanges) &&
+                        (State != SolmetorDisplayState.EditingCellValue))
                     {
                         mClickedLocation = mMouseControl.Location;
                     }

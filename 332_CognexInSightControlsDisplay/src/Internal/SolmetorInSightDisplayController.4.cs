@@ -330,7 +330,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// Formats the current sensor host name.
         /// </summary>
         /// <returns>The network name or IP address of the attached sensor.</returns>
-        private string CurrentHostNameString()
+        internal string CurrentHostNameString()
         {
             string hostName = "";
             // Any failure to read the host name gives an empty string, so callers never see an
@@ -359,15 +359,15 @@ namespace Cognex.InSight.Controls.Display.Internal
             ISolmetorConnectedUser user = InSight == null ? null : InSight.ConnectedUser;
             if (user == null)
                 return false;
-            // Only the Configurable presentation levels ask the user's permissions at all.
-            // Modifiable, ViewOnly and any other level deny every permission checked here.
+            // Only the Full and Protected presentation levels ask the user's permissions at all.
+            // Locked, None and any other level deny every permission checked here.
             switch (PresentationLevel)
             {
-                case SolmetorInSightSecurityAccess.Configurable:
-                case SolmetorInSightSecurityAccess.ConfigurableWithWarning:
+                case SolmetorInSightSecurityAccess.Full:
+                case SolmetorInSightSecurityAccess.Protected:
                     return user.HasModifyPermission(permission);
-                case SolmetorInSightSecurityAccess.Modifiable:
-                case SolmetorInSightSecurityAccess.ViewOnly:
+                case SolmetorInSightSecurityAccess.Locked:
+                case SolmetorInSightSecurityAccess.None:
                 default:
                     return false;
             }

@@ -793,7 +793,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 				{
 					completedHandler += onCompleted;
 				}
-				mParentDisplay.EditInternalGraphics(graphics, onChanged, completedHandler);
+				mParentDisplay.EditInternalGraphics(graphics, focusGraphic, onChanged, completedHandler);
 				return;
 			}
 

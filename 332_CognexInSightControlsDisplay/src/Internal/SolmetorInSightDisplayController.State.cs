@@ -265,11 +265,13 @@ namespace Cognex.InSight.Controls.Display.Internal
         internal bool PlayActive
         {
             get { return mPlayActive.Value; }
+            set { mPlayActive.Value = value; }
         }
 
         internal bool RecordActive
         {
             get { return mRecordActive.Value; }
+            set { mRecordActive.Value = value; }
         }
 
         #region Status line
@@ -454,7 +456,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             Rectangle last = mSheet.CellToSheetNoHeader(new SolmetorCellLocation(range.LastRow, range.LastColumn));
             int width = last.Right - sheet.Left;
             int height = last.Bottom - sheet.Top;
-            Size header = mHeaderSize.Value;
+            Size header = mHeaderSize.ScaledSize;
             Size border = mDisplay.Size - mDisplay.ClientSize;
             return new Size(width + header.Width + border.Width, height + header.Height + border.Height);
         }
@@ -477,12 +479,19 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <summary>
         /// The sensor location under the mouse pointer.
         /// </summary>
-        internal SolmetorImageLocation CursorSensorPoint
+        internal Point? CursorSensorPoint
         {
             get
             {
                 Point client = mDisplay.PointToClient(Control.MousePosition);
-                return ((ISolmetorDisplayContext)this).ClientToSensor(client);
+                if (!mImageDrawingRectangle.Value.Contains(client))
+                    return null;
+                SolmetorImageLocation sensor = ClientToSensor(client);
+                Size size = mSensorPositioningMap.SensorSize;
+                Point pt = new Point((int)Math.Floor(sensor.Column), (int)Math.Floor(sensor.Row));
+                if (pt.X < 0 || pt.Y < 0 || pt.X >= size.Width || pt.Y >= size.Height)
+                    return null;
+                return pt;
             }
         }
 
@@ -492,30 +501,16 @@ namespace Cognex.InSight.Controls.Display.Internal
             UpdateCursorFeedback();
         }
 
-        /// <summary>
-        /// The name of the result image shown: the image of the sheet's current view, or the
-        /// results' image name.
-        /// </summary>
-        internal string ImageView
-        {
-            get
-            {
-                SolmetorResultSet results = mActiveResultSet.Value;
-                if (results == null || results.Image == null)
-                    return null;
-                return results.Image.Name;
-            }
-        }
-
         #endregion
 
         #region Dialogs, insertion and keys for the display
 
         /// <summary>
         /// Opens a dialog as a new display state; the state ends when the dialog closes. With wait
-        /// the call returns only after the dialog has closed (messages are pumped meanwhile).
+        /// the call returns only after the dialog has closed (messages are pumped meanwhile). The
+        /// settings dialogs of the edit menu open exclusive.
         /// </summary>
-        internal void OpenDialog(Form dialog, bool exclusive, bool wait = false)
+        internal void OpenDialog(Form dialog, bool exclusive = true, bool wait = false)
         {
             BeginNewState(SolmetorDisplayState.Dialog, null, null, dialog, exclusive);
             OpenDialogInternal(dialog, exclusive);
@@ -576,7 +571,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         internal void InsertSnippet(SolmetorCellLocation location, string path)
         {
-            HandleSnippetDrop(location, path);
+            using (System.IO.FileStream stream = System.IO.File.OpenRead(path))
+            {
+                Snippet.InsertSnippet(InSight, location, stream);
+            }
         }
 
         /// <summary>
