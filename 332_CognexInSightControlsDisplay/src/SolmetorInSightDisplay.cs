@@ -1017,6 +1017,36 @@ namespace Cognex.InSight.Controls.Display
         }
 
         private ToolTip mToolTip;
+        private Cursor mCursorBeforeWait;
+
+        /// <summary>Shows the wait cursor over the display while set (a job save runs).</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool ShowWaitCursor
+        {
+            get { return mCursorBeforeWait != null; }
+            set
+            {
+                if (value == (mCursorBeforeWait != null))
+                    return;
+                if (value)
+                {
+                    mCursorBeforeWait = mController.Cursor;
+                    mController.Cursor = Cursors.WaitCursor;
+                }
+                else
+                {
+                    mController.Cursor = mCursorBeforeWait;
+                    mCursorBeforeWait = null;
+                }
+            }
+        }
+
+        /// <summary>A formula text box for hosting in a tool bar (the user dialog's formula bar).</summary>
+        internal static Control CreateFTB()
+        {
+            return new SolmetorFormulaTextBox();
+        }
 
         /// <summary>
         /// Shows the text as the display's tool tip (the controller sets the cell, control and

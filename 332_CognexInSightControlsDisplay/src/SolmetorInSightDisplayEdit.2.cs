@@ -464,7 +464,7 @@ namespace Cognex.InSight.Controls.Display {
       InSight.GetInternalIsp().UpdateSystemConfigSettings();
       Cognex.InSight.Sensor.SolmetorSettings settings = InSight.Sensor.GetSettings();
       Cognex.InSight.Sensor.SolmetorHostType type = InSight.Sensor.SystemType;
-      dlg.SensorIsAnEmulator = type.Equals(Sensor.SolmetorHostType.Emulator);
+      dlg.SensorIsAnEmulator = type.Equals(Sensor.SolmetorHostType.InSightEmulator);
       dlg.Subject = settings;
 
       dlg.FormClosing += CreateAcceptMayRequireRestartFormClosingHandler(dlg, CloseNetworkSettingsDialogWithRestart, CloseNetworkSettingsDialogWithoutRestart);

@@ -932,7 +932,7 @@ namespace Cognex.InSight.Controls.Display
         /// </summary>
         private bool IsAllowed => (this.InSight != null &&
             !this.InSight.LiveAcquisition &&
-            (this.InSight.State == SolmetorInSightState.Edit || this.AllowWhileOnline));
+            (this.InSight.State == SolmetorInSightState.Offline || this.AllowWhileOnline));
 
         private bool IsConnected => (this.InSight != null && this.InSight.State != SolmetorInSightState.Disconnected);
 

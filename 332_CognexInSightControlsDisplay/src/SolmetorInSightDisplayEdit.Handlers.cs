@@ -36,6 +36,27 @@ namespace Cognex.InSight.Controls.Display
         /// <summary>Raised when the selected cells' font name or size changed.</summary>
         public event EventHandler SelectedFontChanged;
 
+        /// <summary>Raised when the repeating trigger starts or stops.</summary>
+        public event EventHandler RepeatingTriggerChanged;
+
+        /// <summary>True while the repeating trigger runs.</summary>
+        public bool IsRepeatingTriggerActive => mRepeatingTriggerActive.Value;
+
+        /// <summary>The shortcut keys of the actions (key to action), for menus that show and route them.</summary>
+        public Hashtable ShortcutKeys => mShortcutKeys;
+
+        [NotInDialogMode]
+        public SolmetorAction EditDiscreteSettings
+        {
+            get { return _EditDiscreteSettings; }
+        }
+
+        [NotInDialogMode]
+        public SolmetorAction EditJobServerSettings
+        {
+            get { return _EditJobServerSettings; }
+        }
+
         /// <summary>Raised when the network settings of the sensor changed (its tree entry shows another name or address).</summary>
         internal event EventHandler NetworkTreeRefreshNeeded;
 
@@ -125,6 +146,7 @@ namespace Cognex.InSight.Controls.Display
             // Every action property gets its action, bound to Do<Name> (and Dont<Name> for a
             // toggle); the table maps the properties' shortcut keys to their actions.
             mShortcutKeys = SolmetorAction.InitializeActionFields(this);
+            mRepeatingTriggerActive.Changed += (sender, e) => RepeatingTriggerChanged?.Invoke(this, EventArgs.Empty);
             Update();
         }
 

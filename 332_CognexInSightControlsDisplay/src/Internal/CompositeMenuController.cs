@@ -70,7 +70,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // With any EasyBuilder connection the Region shape is labelled as a rectangle, so menu
             // and undo text match that editor's naming.
-            if ((type == SolmetorCompositeShapeType.Region) && (mInteractiveGraphics != null) && (mInteractiveGraphics.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None))
+            if ((type == SolmetorCompositeShapeType.Region) && (mInteractiveGraphics != null) && (mInteractiveGraphics.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled))
             {
                 text = InSightDisplay.Rectangle;
             }

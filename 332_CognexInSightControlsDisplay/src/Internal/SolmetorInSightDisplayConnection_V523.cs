@@ -814,11 +814,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
           // Only an unexpected loss or a restart triggers a reconnect; a deliberate disconnect
           // does not.
-          if ((e.Reason == SolmetorInSightStateChangedReason.ConnectionFailed) ||
-            (e.Reason == SolmetorInSightStateChangedReason.Restarting))
+          if ((e.Reason == SolmetorInSightStateChangedReason.Timeout) ||
+            (e.Reason == SolmetorInSightStateChangedReason.Restart))
           {
             mReconnectConnectionInfo = previousTarget;
-            Reconnect(e.Reason == SolmetorInSightStateChangedReason.Restarting);
+            Reconnect(e.Reason == SolmetorInSightStateChangedReason.Restart);
           }
         }
       }

@@ -18,7 +18,6 @@ namespace Cognex.InSight.Controls.Display.Internal
     using Cognex.InSight.UserAccess.Internal;
 
     using Resources = Cognex.InSight.Controls.Display.Resources.InSightDisplay;
-    using CompactProtocol = Cognex.InSight.Communications.CompactProtocol;
     using SolmetorTrace = Cognex.Explorer.Diagnostics.SolmetorTrace;
     using System.Linq;
 
@@ -269,7 +268,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     this.mDisplay.InteractiveGraphics.OnMouseMove(e);
 
                     // Update the status info when something is selected in the EB Connection Mode.
-                    if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None) {
+                    if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled) {
                         ISolmetorEditableDisplayGraphic focusGraphic = mDisplay.InteractiveGraphics.FocusGraphic;
                         // In connection mode the pixel status is refreshed only when no graphic
                         // has focus, or the focused one is inside its bounds or not editable, so
@@ -742,7 +741,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             bool clearStatus = false;
             // In connection mode warnings are cleared on leave too; otherwise only info status is
             // cleared so errors stay visible.
-            if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None) {
+            if (mDisplay.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled) {
                 if (this.mStatusInformationState == SolmetorStatusInformationState.Info || this.mStatusInformationState == SolmetorStatusInformationState.Warning) {
                     clearStatus = true;
                 }

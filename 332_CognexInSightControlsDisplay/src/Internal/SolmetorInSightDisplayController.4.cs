@@ -524,7 +524,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Messages that another handler has already claimed are left alone.
             if (e.Handled)
                 return;
-            if (e.Type == IspMsgType.UserDialogRangeChange)
+            if (e.Type == IspMsgType.EmptyRange)
             {
                 // A range change carries no body to read. It is claimed and handed to the UI
                 // thread to check whether the display should leave its dialog state.
@@ -559,22 +559,22 @@ namespace Cognex.InSight.Controls.Display.Internal
                     case IspMsgType.MessageBox:
                         mDisplay.BeginInvoke(new IspMessageHandler(HandleMessageBox), new object[] { br });
                         break;
-                    case IspMsgType.DialogData:
+                    case IspMsgType.DialogBackupData:
                         // Backup data and the extended dialog data are read at once on the
                         // background thread. The extended data must set mDialogCellLocation before
                         // the queued HandleDialogData reads it.
                         HandleDialogBackupData(br);
                         break;
-                    case IspMsgType.UserDialogData:
+                    case IspMsgType.DialogData:
                         mDisplay.BeginInvoke(new IspMessageHandler(HandleDialogData), new object[] { br });
                         break;
-                    case IspMsgType.UserDialogDataEx:
+                    case IspMsgType.DialogDataEx:
                         HandleDialogDataEx(br);
                         break;
-                    case IspMsgType.UserDialogWizardData:
+                    case IspMsgType.WizardData:
                         mDisplay.BeginInvoke(new IspMessageHandler(HandleWizardData), new object[] { br });
                         break;
-                    case IspMsgType.UserDialogAuthorization:
+                    case IspMsgType.AuthorizeData:
                         mDisplay.BeginInvoke(new IspMessageHandler(HandleAuthorizeData), new object[] { br });
                         break;
                     default:
@@ -973,7 +973,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                 // While a change is being authorized, the display is hidden so that the user
                 // cannot see the values being re-entered.
-                if (authType == AuthorizationType.Change)
+                if (authType == AuthorizationType.ApprovalOnly)
                     display.Visible = false;
 
                 if (authType != AuthorizationType.None)
@@ -1052,7 +1052,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     SolmetorMessageBox.Show(
                         Resources.InSightDisplay.ThereAreNoValuesToAuthorize,
                         Resources.InSightDisplay.UnableToAuthorize,
-                        SolmetorMessageBoxButtons.Ok,
+                        SolmetorMessageBoxButtons.OK,
                         SolmetorMessageBoxIcons.Warning);
                 }
 
@@ -1091,7 +1091,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // Get values if need verification
             Dictionary<SolmetorCellLocation, object> valuesToAuthorize = new Dictionary<SolmetorCellLocation, object>();
-            if (authType == AuthorizationType.Change)
+            if (authType == AuthorizationType.ApprovalOnly)
                 valuesToAuthorize = RevertValues(dialogRange);
 
             bool isAuthorized = false;
@@ -1103,14 +1103,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                 SolmetorUserDialog authorizationDialog = new SolmetorUserDialog(authorizeLocation, dialogRange, 0, (SolmetorWizardData[])null, display, title, false, true);
                 authorizationDialog.OKButtonText = Resources.InSightDisplay.Authorize;
 
-                if (authType == AuthorizationType.Manual)
+                if (authType == AuthorizationType.DoubleBlind)
                 {
                     // Manual authorization shows the values read-only, with every control locked.
                     authorizationDialog.Display.Enabled = false;
                     // Change the allow editing of grid controls
                     GridControlsAllowEditing(dialogRange, authorizationDialog.Display, false, false);
                 }
-                else if (authType == AuthorizationType.Change)
+                else if (authType == AuthorizationType.ApprovalOnly)
                 {
                     // For a change, only the controls that do not support authorization are
                     // locked. The values to confirm stay editable.
@@ -1122,7 +1122,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (authorizationDialog.DialogResult == DialogResult.OK)
                 {
                     isAuthorized = true;
-                    if (authType == AuthorizationType.Change)
+                    if (authType == AuthorizationType.ApprovalOnly)
                     {
                         // The values typed again must match the saved ones. A mismatch is
                         // reported, and the loop asks once more.
@@ -1132,7 +1132,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                             SolmetorMessageBox.Show(
                                 Resources.InSightDisplay.OneOrMoreValuesWereEnteredIncorrectly,
                                 Resources.InSightDisplay.AuthorizationFailed,
-                                SolmetorMessageBoxButtons.Ok,
+                                SolmetorMessageBoxButtons.OK,
                                 SolmetorMessageBoxIcons.Warning);
                         }
                     }

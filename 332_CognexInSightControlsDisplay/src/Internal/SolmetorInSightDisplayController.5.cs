@@ -179,7 +179,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             // Only OcrMax auto tune replies to the open-property-sheet subcommand are handled; all
             // other messages are ignored.
-            if (message != IspMsgType.OcrMaxAutoTune) return;
+            if (message != IspMsgType.OcrMaxAutoTuneResponse) return;
             if (!OcrMaxAutoTuneResponse.IsResponseTo(OcrMaxAutoTuneSubCommands.OpenPropertySheet, reader)) return;
 
             // Stays false on every early exit or error, so the finally block can release a Waiting
@@ -454,7 +454,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     try
                     {
-                        if (this.Display.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None)
+                        if (this.Display.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled)
                         {
                             // With any EasyBuilder connection mode the view cursor is reset to A0.
                             mView.Value.CurrentLocation = new SolmetorCellLocation(0, 0);
@@ -911,7 +911,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 switch (newStateInfo.State)
                 {
                     case SolmetorDisplayState.EditingGraphics:
-                        if (mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.None)
+                        if (mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Disabled)
                         {
                             // Graphics editing pushes the undo stack with int.MaxValue only when
                             // no EasyBuilder connection mode is active.

@@ -44,6 +44,12 @@ namespace Cognex.InSight.Controls.Display.Internal {
         internal static readonly Cursor sCursorJumpToDialog = Cursors.Hand;
         internal static readonly Cursor s_curInsertAbsoluteReference = Cursors.Cross;
         internal static readonly Cursor s_curInsertRelativeReference = Cursors.UpArrow;
+        internal static readonly Cursor sCursorPencil = Cursors.Cross;
+        internal static readonly Cursor sCursorEyeDropper = Cursors.Hand;
+        internal static readonly Cursor sCursorBrushCrosshairs = Cursors.Cross;
+
+        /// <summary>The display's trace switch (configuration switch "InSightDisplay").</summary>
+        internal static readonly TraceSwitch mTrace = new TraceSwitch("InSightDisplay", "In-Sight display control");
 
         private static Bitmap s_bmpButton;
         private static Bitmap s_bmpButtonSelected;
@@ -68,10 +74,17 @@ namespace Cognex.InSight.Controls.Display.Internal {
         private bool mMouseDragImageActive;
         private string mPixelStatus;
 
+        /// <summary>A sensor message read on the UI thread.</summary>
+        private delegate void IspMessageHandler(IspReader br);
+
         #region Trace
 
         private sealed class TelvarenTraceChannelWriter {
             internal int Indent;
+        }
+
+        internal static void TraceError(string message) {
+            Trace.WriteLineIf(mTrace.TraceError, message, "Display");
         }
 
         private static void TraceVerbose(string message) {
@@ -104,6 +117,30 @@ namespace Cognex.InSight.Controls.Display.Internal {
         #region State shorthands
 
         internal SolmetorInSightDisplayEdit Edit => mEdit;
+
+        internal SolmetorCellRange ActiveRange => mActiveRange.Value;
+
+        internal SolmetorCellRange VisibleRange => mVisibleRange.Value;
+
+        internal Size HeaderSize => mHeaderSize.ScaledSize;
+
+        internal ScrollBars ShowScrollBarsNow => mScrollBarVisibility.ShowScrollBarsNow;
+
+        /// <summary>The cell's rectangle in client coordinates.</summary>
+        internal Rectangle CellToClient(SolmetorCellLocation location) {
+            return mGridDimensions.GridToClient(mCellDimensions.CellToGrid(location));
+        }
+
+        /// <summary>Brings every computed value the drawing reads up to date (an offscreen print display draws at once).</summary>
+        internal void PrepareToDraw() {
+            mScrollBarVisibility.Validate();
+            mGridBufferContents.Validate();
+        }
+
+        /// <summary>The clipboard changed: the paste actions look at its new content.</summary>
+        internal void OnClipBoardChanged() {
+            mClipboardData.Value = Clipboard.GetDataObject();
+        }
 
         private bool Focused => mFocused.Value;
 
@@ -611,6 +648,16 @@ namespace Cognex.InSight.Controls.Display.Internal {
             UpdateImageConfiguration(ForceCropScale.NoForce);
         }
 
+        /// <summary>Zooms the image so that the sensor rectangle fills the drawing area, centered.</summary>
+        internal void ZoomToRectangle(RectangleF sensorRect) {
+            Rectangle draw = mImageDrawingRectangle.Value;
+            if (sensorRect.Width <= 0 || sensorRect.Height <= 0 || draw.Width <= 0 || draw.Height <= 0) {
+                return;
+            }
+            double scale = Math.Min(draw.Width / (double)sensorRect.Width, draw.Height / (double)sensorRect.Height);
+            ZoomToPoint(new SolmetorImageLocation(sensorRect.Y + sensorRect.Height / 2f, sensorRect.X + sensorRect.Width / 2f), scale);
+        }
+
         /// <summary>Steps the cell text scaling of the current cell's graphics through the scale modes.</summary>
         internal void NextTextScaleMode() {
             SolmetorInSightDisplay.TextScaleModeType mode = mDisplay.DefaultTextScaleMode;
@@ -683,6 +730,11 @@ namespace Cognex.InSight.Controls.Display.Internal {
         }
 
         SolmetorFont ISolmetorDisplayContext.GetGraphicCellFont(SolmetorCellLocation location) {
+            return GetGraphicCellFont(location);
+        }
+
+        /// <summary>The scaled font of the cell's format (the font its graphics' labels use).</summary>
+        internal SolmetorFont GetGraphicCellFont(SolmetorCellLocation location) {
             SolmetorCellFormat format = GetCellFormat(location);
             return format != null ? format.ScaledFont : null;
         }

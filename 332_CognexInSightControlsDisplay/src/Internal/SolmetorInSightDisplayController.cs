@@ -294,7 +294,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
             this.ControlSize = display.Size;
 
             mDisplay.ConnectCompleted += mDisplay_ConnectCompleted;
-            RegisterControlMessageHandler(IspMsgType.OcrMaxAutoTune, HandleOcrMaxAutoTuneResponse);
+            RegisterControlMessageHandler(IspMsgType.OcrMaxAutoTuneResponse, HandleOcrMaxAutoTuneResponse);
         }
 
         void mTransposedImageBuffer_Changed(object sender, EventArgs e) {
@@ -518,7 +518,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
                 // The image configuration handler is removed only when the sensor has a state and
                 // providers exist. The removal is skipped when there is nothing to detach from.
-                if (this.InSight.State != SolmetorInSightState.None && isp.ImageConfigurationProviders != null) {
+                if (this.InSight.State != SolmetorInSightState.NotConnected && isp.ImageConfigurationProviders != null) {
                     isp.ImageConfigurationProviders.NativeImageConfigurationChanged -= new EventHandler(this.IspClient_NativeImageConfigurationChanged);
                 }
 
