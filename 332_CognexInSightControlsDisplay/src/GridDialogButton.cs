@@ -38,7 +38,7 @@ namespace Cognex.InSight.Controls.Display
         {
             // Dialogs may also open while reference ranges are being edited, unlike wizards and
             // links, which require Ready.
-            if (mContext.State == SolmetorDisplayState.Ready ||
+            if (mContext.State == SolmetorDisplayState.Normal ||
                 mContext.State == SolmetorDisplayState.EditingReferenceRanges)
             {
                 Activate(mContext, (SolmetorCellDialog)mCell);
@@ -105,7 +105,7 @@ namespace Cognex.InSight.Controls.Display
 
         protected override void InternalPerformAction()
         {
-            if (mContext.State == SolmetorDisplayState.Ready)
+            if (mContext.State == SolmetorDisplayState.Normal)
             {
                 Activate(mContext, (SolmetorCellWizard)mCell);
             }
@@ -141,7 +141,7 @@ namespace Cognex.InSight.Controls.Display
 
         protected override void InternalPerformAction()
         {
-            if (mContext.State == SolmetorDisplayState.Ready)
+            if (mContext.State == SolmetorDisplayState.Normal)
             {
                 SolmetorCellLink cell = (SolmetorCellLink)Cell;
 
@@ -372,7 +372,7 @@ namespace Cognex.InSight.Controls.Display
                 int titleTop = chartTop + 1;
                 buffer.DrawString(mText, font, ForeColor, Color.Empty,
                     Rectangle.FromLTRB(titleLeft, titleTop, buffer.Size.Width, buffer.Size.Height),
-                    SolmetorTextFormat.VerticalCenter);
+                    SolmetorTextFormat.VCenter);
                 buffer.DrawString(endstring, font, ForeColor, chartLeft + 4, chartBottom - font.LineSpacing - 3);
 
                 if ((mValues != null) && (mNumPoints > 0))
@@ -451,10 +451,10 @@ namespace Cognex.InSight.Controls.Display
                 int textY = (Bounds.Bottom + Bounds.Top - font.LineSpacing) / 2;
                 buffer.DrawString(mText, font, ForeColor, Color.Empty,
                     new Rectangle(textX, textY, buffer.Size.Width - textX, buffer.Size.Height - textY),
-                    SolmetorTextFormat.VerticalCenter);
+                    SolmetorTextFormat.VCenter);
                 buffer.DrawString(charts[1].mText, font, ForeColor, Color.Empty,
                     Rectangle.FromLTRB(chart.X, chart.Bottom, chart.Right, Bounds.Bottom),
-                    SolmetorTextFormat.HorizontalCenter);
+                    SolmetorTextFormat.Center);
 
                 // Only indices present in both series are paired, so the shorter series sets the
                 // number of points.

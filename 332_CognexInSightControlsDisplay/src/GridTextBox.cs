@@ -64,7 +64,7 @@ namespace Cognex.InSight.Controls.Display
       // A cell that cannot be edited is drawn in the disabled color.
       if (!AllowEditing)
         foreColor = this.GetDisabledForeColor();
-      buffer.DrawString(mText, foreColor, Color.Empty, this.FormatRectangle, Format.GetTextFormat(SolmetorTextFormat.Centered) | SolmetorTextFormat.Centered);
+      buffer.DrawString(mText, foreColor, Color.Empty, this.FormatRectangle, Format.GetTextFormat(SolmetorTextFormat.Center | SolmetorTextFormat.VCenter) | SolmetorTextFormat.Center | SolmetorTextFormat.VCenter);
       Draw3DRectangle(buffer, this.Bounds, false);
     }
 

@@ -528,7 +528,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         buffer.DrawString(row.Number.ToString(CultureInfo.CurrentCulture),
                             this.mColors.HeaderTextColor, Color.Empty,
                             new Rectangle(headerRect.X, headerRect.Y, headerRect.Width - 4, headerRect.Height - 1),
-                            SolmetorTextFormat.HorizontalCenter | SolmetorTextFormat.VerticalCenter);
+                            SolmetorTextFormat.Center | SolmetorTextFormat.VCenter);
                     }
 
                     // Bottom part of gridline under header.
@@ -585,7 +585,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         buffer.DrawString(column.Header,
                             this.mColors.HeaderTextColor, Color.Empty,
                             new Rectangle(headerRect.X, headerRect.Y, headerRect.Width - 1, headerRect.Height - 2),
-                            SolmetorTextFormat.HorizontalCenter | SolmetorTextFormat.VerticalTop);
+                            SolmetorTextFormat.Center | SolmetorTextFormat.Top);
                     }
 
                     // Right part of gridline beside header.

@@ -198,6 +198,79 @@ namespace Cognex.Telvaren.InSight.Graphics
 		    {
 			    throw new Exception("The method or operation is not implemented.");
 		    }
+
+		    /// <summary>
+		    /// The sensor-to-client mapping of the surface as a matrix (sensor X is the column,
+		    /// Y the row).
+		    /// </summary>
+		    public System.Drawing.Drawing2D.Matrix Transform
+		    {
+			    get
+			    {
+				    PointF origin = SensorToClient(new SolmetorImageLocation(0.0f, 0.0f));
+				    PointF xAxis = SensorToClient(new SolmetorImageLocation(0.0f, 1.0f));
+				    PointF yAxis = SensorToClient(new SolmetorImageLocation(1.0f, 0.0f));
+				    return new System.Drawing.Drawing2D.Matrix(xAxis.X - origin.X, xAxis.Y - origin.Y,
+					    yAxis.X - origin.X, yAxis.Y - origin.Y, origin.X, origin.Y);
+			    }
+		    }
+
+		    /// <summary>
+		    /// The surface draws in the graphic's own colours.
+		    /// </summary>
+		    public bool Monochrome
+		    {
+			    get { return false; }
+		    }
+
+		    /// <summary>
+		    /// Like GetLineWidth: the cell format's mode, Default without one.
+		    /// </summary>
+		    public SolmetorCellFormat.TextScaleModeType GetTextScalingMode(SolmetorCellLocation cellLocation)
+		    {
+			    if(_cellTags != null)
+			    {
+				    SolmetorCellFormat format = SolmetorCellFormat.FromTag(_cellTags[cellLocation]);
+				    if(format != null)
+				    {
+					    return format.TextScaleMode;
+				    }
+			    }
+			    return SolmetorCellFormat.TextScaleModeType.Default;
+		    }
+
+		    // A surface has no spreadsheet grid, image buffers, sensor, cursor or hosted
+		    // controls of a display: those members have no equivalent here.
+
+		    public int[] RowLocations { get { throw new NotSupportedException(); } }
+		    public int[] ColumnLocations { get { throw new NotSupportedException(); } }
+		    public int[] UnscaledRowHeights { get { throw new NotSupportedException(); } }
+		    public int[] UnscaledColumnWidths { get { throw new NotSupportedException(); } }
+		    public ISolmetorImageBuffer ImageBuffer { get { throw new NotSupportedException(); } }
+		    public ISolmetorImageBuffer GridBuffer { get { throw new NotSupportedException(); } }
+		    public SolmetorImage Image { get { throw new NotSupportedException(); } }
+		    public System.Windows.Forms.Cursor Cursor { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+		    public double GridScale { get { throw new NotSupportedException(); } }
+		    public Rectangle CellsRectangle { get { throw new NotSupportedException(); } }
+		    public Point GridToClient(Point pt) { throw new NotSupportedException(); }
+		    public Rectangle GridToClient(Rectangle rect) { throw new NotSupportedException(); }
+		    public bool Focused { get { throw new NotSupportedException(); } }
+		    public SolmetorDisplayState State { get { throw new NotSupportedException(); } }
+		    public SolmetorInSight InSight { get { throw new NotSupportedException(); } }
+		    public Cognex.InSight.Controls.Display.Internal.SolmetorInSightDisplayCropScaleMode ActualCropScaleMode { get { throw new NotSupportedException(); } }
+		    public Bitmap GetToolBitmap(bool selected, bool enabled) { throw new NotSupportedException(); }
+		    public void InvalidateGridBufferContents() { throw new NotSupportedException(); }
+		    public void EditCellValue(SolmetorCellLocation location, SolmetorEditEventHandler onChanged, SolmetorEditEventHandler onCompleted) { throw new NotSupportedException(); }
+		    public void EditCellGraphic(SolmetorCellLocation location, SolmetorEditEventHandler onChanged, SolmetorEditEventHandler onCompleted) { throw new NotSupportedException(); }
+		    public void EndEditCellValue() { throw new NotSupportedException(); }
+		    public void ShowPopup(SolmetorCellLocation location, System.Windows.Forms.Form popupForm) { throw new NotSupportedException(); }
+		    public void HidePopup(SolmetorCellLocation location, System.Windows.Forms.Form popupForm) { throw new NotSupportedException(); }
+		    public void AddControl(SolmetorCellLocation cellLocation, System.Windows.Forms.Control control) { throw new NotSupportedException(); }
+		    public void RemoveControl(SolmetorCellLocation cellLocation, System.Windows.Forms.Control control) { throw new NotSupportedException(); }
+		    public void Link(string hostName, string destination, string cursorPosition) { throw new NotSupportedException(); }
+		    public void BeginWaitingForDialog() { throw new NotSupportedException(); }
+		    public string GetOpcTag(Cognex.InSight.Cell.SolmetorCell cell) { throw new NotSupportedException(); }
+		    public SolmetorKeyboardState KeyboardState { get { throw new NotSupportedException(); } }
 	    }
 
 	    private SolmetorDisplayableGraphic _displayableGraphic;

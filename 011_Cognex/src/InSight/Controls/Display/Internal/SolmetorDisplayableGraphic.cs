@@ -46,8 +46,27 @@ namespace Cognex.InSight.Controls.Display.Internal
             set { mSelectedColor = value; }
         }
 
-        public abstract void Paint(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context);
+        /// <summary>
+        /// How text of the graphic scales with the display; Default follows the cell format.
+        /// </summary>
+        public SolmetorCellFormat.TextScaleModeType TextScalingMode { get; set; }
+
+        /// <summary>
+        /// Paints with no transparent color.
+        /// </summary>
+        public virtual void Paint(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context)
+        {
+            Paint(buffer, context, Color.Empty);
+        }
 
         #endregion
+
+        /// <summary>
+        /// Paints the graphic; image graphics leave pixels of transparentColor out. Graphics that
+        /// paint themselves override this or the two-argument Paint.
+        /// </summary>
+        public virtual void Paint(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, Color transparentColor)
+        {
+        }
     }
 }
