@@ -1,4 +1,5 @@
 using System;
+using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display
 {

@@ -352,7 +352,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             // eNone is rejected explicitly. CanEdit(eNone) is always true, because (flags & 0) ==
             // 0.
-            return ((mode != SolmetorEditFlags.eNone) && (CanEdit(mode)));
+            return ((mode != SolmetorEditFlags.None) && (CanEdit(mode)));
         }
 
         /// <summary>
@@ -463,13 +463,13 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             switch (editMode)
             {
-                case SolmetorEditFlags.eMove:
+                case SolmetorEditFlags.Move:
                     return InSightDisplay.UndoEditGraphicMove;
-                case SolmetorEditFlags.eSize:
+                case SolmetorEditFlags.Size:
                     return InSightDisplay.UndoEditGraphicSize;
-                case SolmetorEditFlags.eRotate:
+                case SolmetorEditFlags.Rotate:
                     return InSightDisplay.UndoEditGraphicRotation;
-                case SolmetorEditFlags.eCurve:
+                case SolmetorEditFlags.Curve:
                     return InSightDisplay.UndoEditGraphicCurve;
                 default:
                     // Flags without their own text, including combined flags, fall back to the
@@ -860,15 +860,15 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private bool mSelected = false;
         private bool mSelectable = true;
-        private SolmetorEditFlags mEditFlags = SolmetorEditFlags.eNone;
+        private SolmetorEditFlags mEditFlags = SolmetorEditFlags.None;
         private RectangleF mEditBounds;
         /// <summary>
         /// This array gives the default order that GetEditModes follows. Constructors that take an
         /// array replace it.
         /// </summary>
         private readonly SolmetorEditFlags[] mPossibleEditModes =
-            new SolmetorEditFlags[] { SolmetorEditFlags.eMove, SolmetorEditFlags.eSize, 
-                                 SolmetorEditFlags.eRotate, SolmetorEditFlags.eCurve };
+            new SolmetorEditFlags[] { SolmetorEditFlags.Move, SolmetorEditFlags.Size, 
+                                 SolmetorEditFlags.Rotate, SolmetorEditFlags.Curve };
         /// <summary>
         /// The default supported mask has all of bits 0 to 10 set, so EditFlags keeps any of those
         /// bits until a constructor narrows the mask.
