@@ -23,13 +23,13 @@ namespace Cognex.InSight.Controls.Display
         /// <summary>
         /// Defaults to color recording; the other fields start at their type defaults.
         /// </summary>
-        Sensor.SolmetorColorBitDepth mRecordBitDepth = Sensor.SolmetorColorBitDepth.Color;
+        Sensor.SolmetorColorBitDepth mRecordBitDepth = Sensor.SolmetorColorBitDepth.D24;
         SolmetorCellLocation mWatchCell;
 
         /// <summary>
         /// Playback starts in the EasyBuilder sample jobs folder under the public documents path.
         /// </summary>
-        string mPlaybackFolder = Path.Combine(Explorer.Options.PublicDocuments, @"Sample Jobs\EasyBuilder");
+        string mPlaybackFolder = Path.Combine(global::Cognex.Explorer.Options.PublicDocuments, @"Sample Jobs\EasyBuilder");
         bool mPlaybackContinuous;
         double mPlaybackDelay;
 

@@ -116,8 +116,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // Record Watch Cell Options
                 mView.WatchCellValue = mRecorder.RecordWatchCell;
 
-                // Watch cell widgets are enabled for every record mode except Off.
-                UpdateGUIEnabledStates(mRecorder.RecordMode != SolmetorRecordMode.Off);
+                // Watch cell widgets are enabled for every record mode except All, which records every image.
+                UpdateGUIEnabledStates(mRecorder.RecordMode != SolmetorRecordMode.All);
                 UpdateClearImageButtonsEnabledState(mRecorder.RecordFolder);
                 mPlaybackFolder.FullPath = mRecorder.PlaybackFolder;
                 // Runs last so the validation and OK-enable state match the folder just loaded.
