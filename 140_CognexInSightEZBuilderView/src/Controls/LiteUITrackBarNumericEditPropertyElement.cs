@@ -9,7 +9,6 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
 
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Locale;
 using Cognex.InSight.EZBuilderView.Properties;
 
 namespace Cognex.InSight.EZBuilderView.Controls

@@ -9,7 +9,7 @@ using Cognex.InSight.Controls.Display;
 namespace Cognex.InSight.EZBuilderView.Controls
 {
     /// <summary> Implements a Cell Value Set read only display control for floating point values. </summary>
-    [Designer(typeof(SolmetorDisplayControlBase.Designer))]
+    [Designer(typeof(SolmetorEditControlBase.Designer))]
     public class SolmetorFloatDisplayControl : SolmetorFloatStringDisplayControl
     {
         private System.ComponentModel.IContainer components;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Cognex.Explorer.Framework.Resources;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.UI;
-using Cognex.InSight.Controls.UI.Formatting;
 
 namespace Cognex.InSight.EZBuilderView.Controls
 {

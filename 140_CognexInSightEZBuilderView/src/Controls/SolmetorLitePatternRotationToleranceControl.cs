@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Cognex.Explorer.Framework.Design;
 using Cognex.Explorer.Framework.Common;
 using Cognex.Explorer.Framework;
 using Cognex.InSight.Cell;
@@ -13,7 +12,6 @@ using Cognex.InSight.EZBuilderView.Tools;
 using Cognex.InSight.Extensions;
 using Cognex.InSight.Graphic;
 using Cognex.Explorer.Framework.Resources;
-using Cognex.InSight.Interfaces;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.EZBuilderView.Controls

@@ -11,7 +11,6 @@ using Cognex.InSight.EZBuilderView.Properties;
 using Cognex.InSight.EZBuilderView.Tools;
 using Cognex.InSight.Extensions;
 using Cognex.Explorer.Framework.Resources;
-using Cognex.InSight.Interfaces;
 using Cognex.InSight.Graphic;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
