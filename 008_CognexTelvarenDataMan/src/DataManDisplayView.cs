@@ -39,7 +39,7 @@ namespace Cognex.Telvaren.DataMan
             if (showImage)
             {
                 this.BackBrush = TelvarenBrushes.Graphite;
-                this.BackgroundImage = new TelvarenImage(Properties.Resources.DiamondPlateDark);
+                this.BackgroundImage = new TelvarenImage(Resources.DiamondPlateDark);
                 _imageView = new TelvarenImageView(null, true);
                 _imageView.ImageConfigureService = (ITelvarenImageConfigureService)services.GetService(typeof(ITelvarenImageConfigureService));
                 _imageView.ZoomPanSettings = (ITelvarenZoomPanSettingsService)services.GetService(typeof(ITelvarenZoomPanSettingsService));

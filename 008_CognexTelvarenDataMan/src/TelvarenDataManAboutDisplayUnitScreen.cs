@@ -9,7 +9,6 @@ using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.UserInterface;
 using Cognex.DataMan.SDK;
 using Cognex.DataMan.SDK.Events;
-using Cognex.DataMan.SDK.Utils;
 
 #endregion
 
@@ -248,9 +247,9 @@ namespace Cognex.Telvaren.DataMan
             this.lblTitle.TelvarenImage = null;
             this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((byte)(253)), ((byte)(253)), ((byte)(207)));
             this.lblTitle.Image = null;
-            this.lblTitle.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblTitle.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterLeft;
+            this.lblTitle.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
             // 
             // btnDone
             // 
@@ -260,7 +259,7 @@ namespace Cognex.Telvaren.DataMan
             this.btnDone.DisabledImage = null;
             this.btnDone.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.btnDone.Image = Cognex.Telvaren.DataMan.Resources.CheckMark;
-            this.btnDone.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.btnDone.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.btnDone.LatchColor = System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(128)), ((byte)(0)));
             this.btnDone.Latched = false;
             this.btnDone.Name = "btnDone";
@@ -276,9 +275,9 @@ namespace Cognex.Telvaren.DataMan
             this.grMain.BackColor = System.Drawing.Color.Gray;
             this.grMain.Controls.Add(this.grSub);
             this.grMain.ForeColor = System.Drawing.Color.LightGray;
-            this.grMain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.grMain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.grMain.Name = "grMain";
-            this.grMain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseTopLeft;
+            this.grMain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.grMain.TextDecoration.GlowColor = System.Drawing.Color.FromArgb(((byte)(232)), ((byte)(238)), ((byte)(170)));
             // 
             // grSub
@@ -304,9 +303,9 @@ namespace Cognex.Telvaren.DataMan
             this.grSub.Controls.Add(this.lblSerialNumber);
             this.grSub.Controls.Add(this.lblDevice);
             this.grSub.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-            this.grSub.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.grSub.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.grSub.Name = "grSub";
-            this.grSub.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseTopLeft;
+            this.grSub.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.grSub.TextDecoration.DropShadow = true;
             // 
             // lbFeatureKeys
@@ -317,7 +316,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbFeatureKeys.Border.IndentSize = 2;
             this.lbFeatureKeys.Border.Margin = 0;
             this.lbFeatureKeys.ForeColor = System.Drawing.Color.Black;
-            this.lbFeatureKeys.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbFeatureKeys.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbFeatureKeys.Name = "lbFeatureKeys";
             this.lbFeatureKeys.Text = null;
             this.lbFeatureKeys.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -330,7 +329,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbBootloader.Border.IndentSize = 2;
             this.lbBootloader.Border.Margin = 0;
             this.lbBootloader.ForeColor = System.Drawing.Color.Black;
-            this.lbBootloader.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbBootloader.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbBootloader.Name = "lbBootloader";
             this.lbBootloader.Text = null;
             this.lbBootloader.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -343,7 +342,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbStartupVersion.Border.IndentSize = 2;
             this.lbStartupVersion.Border.Margin = 0;
             this.lbStartupVersion.ForeColor = System.Drawing.Color.Black;
-            this.lbStartupVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbStartupVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbStartupVersion.Name = "lbStartupVersion";
             this.lbStartupVersion.Text = null;
             this.lbStartupVersion.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -356,7 +355,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbVersion.Border.IndentSize = 2;
             this.lbVersion.Border.Margin = 0;
             this.lbVersion.ForeColor = System.Drawing.Color.Black;
-            this.lbVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbVersion.Name = "lbVersion";
             this.lbVersion.Text = null;
             this.lbVersion.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -369,7 +368,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbIPAddress.Border.IndentSize = 2;
             this.lbIPAddress.Border.Margin = 0;
             this.lbIPAddress.ForeColor = System.Drawing.Color.Black;
-            this.lbIPAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbIPAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbIPAddress.Name = "lbIPAddress";
             this.lbIPAddress.Text = null;
             this.lbIPAddress.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -382,7 +381,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbMACAddress.Border.IndentSize = 2;
             this.lbMACAddress.Border.Margin = 0;
             this.lbMACAddress.ForeColor = System.Drawing.Color.Black;
-            this.lbMACAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbMACAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbMACAddress.Name = "lbMACAddress";
             this.lbMACAddress.Text = null;
             this.lbMACAddress.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -395,7 +394,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbDeviceName.Border.IndentSize = 2;
             this.lbDeviceName.Border.Margin = 0;
             this.lbDeviceName.ForeColor = System.Drawing.Color.Black;
-            this.lbDeviceName.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbDeviceName.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbDeviceName.Name = "lbDeviceName";
             this.lbDeviceName.Text = null;
             this.lbDeviceName.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -408,7 +407,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbSerialNumber.Border.IndentSize = 2;
             this.lbSerialNumber.Border.Margin = 0;
             this.lbSerialNumber.ForeColor = System.Drawing.Color.Black;
-            this.lbSerialNumber.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbSerialNumber.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbSerialNumber.Name = "lbSerialNumber";
             this.lbSerialNumber.Text = null;
             this.lbSerialNumber.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -421,7 +420,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbDevice.Border.IndentSize = 2;
             this.lbDevice.Border.Margin = 0;
             this.lbDevice.ForeColor = System.Drawing.Color.Black;
-            this.lbDevice.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbDevice.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbDevice.Name = "lbDevice";
             this.lbDevice.Text = null;
             this.lbDevice.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
@@ -436,7 +435,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblFeatureKeys, "lblFeatureKeys");
             this.lblFeatureKeys.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblFeatureKeys.Image = null;
-            this.lblFeatureKeys.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblFeatureKeys.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblFeatureKeys.Name = "lblFeatureKeys";
             this.lblFeatureKeys.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -450,7 +449,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblBootloader, "lblBootloader");
             this.lblBootloader.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblBootloader.Image = null;
-            this.lblBootloader.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblBootloader.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblBootloader.Name = "lblBootloader";
             this.lblBootloader.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -464,7 +463,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblStartupVersion, "lblStartupVersion");
             this.lblStartupVersion.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblStartupVersion.Image = null;
-            this.lblStartupVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblStartupVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblStartupVersion.Name = "lblStartupVersion";
             this.lblStartupVersion.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -478,7 +477,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblVersion, "lblVersion");
             this.lblVersion.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblVersion.Image = null;
-            this.lblVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblVersion.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblVersion.Name = "lblVersion";
             this.lblVersion.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -492,7 +491,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblIPAddress, "lblIPAddress");
             this.lblIPAddress.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblIPAddress.Image = null;
-            this.lblIPAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblIPAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblIPAddress.Name = "lblIPAddress";
             this.lblIPAddress.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -506,7 +505,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblMACAddress, "lblMACAddress");
             this.lblMACAddress.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblMACAddress.Image = null;
-            this.lblMACAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblMACAddress.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblMACAddress.Name = "lblMACAddress";
             this.lblMACAddress.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -520,7 +519,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblDeviceName, "lblDeviceName");
             this.lblDeviceName.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblDeviceName.Image = null;
-            this.lblDeviceName.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblDeviceName.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblDeviceName.Name = "lblDeviceName";
             this.lblDeviceName.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -534,7 +533,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblSerialNumber, "lblSerialNumber");
             this.lblSerialNumber.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblSerialNumber.Image = null;
-            this.lblSerialNumber.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblSerialNumber.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblSerialNumber.Name = "lblSerialNumber";
             this.lblSerialNumber.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -548,7 +547,7 @@ namespace Cognex.Telvaren.DataMan
             resources.ApplyResources(this.lblDevice, "lblDevice");
             this.lblDevice.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblDevice.Image = null;
-            this.lblDevice.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lblDevice.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lblDevice.Name = "lblDevice";
             this.lblDevice.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             // 
@@ -562,7 +561,7 @@ namespace Cognex.Telvaren.DataMan
             this.lbInfo.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.Rounded;
             this.lbInfo.Border.Size = 0;
             this.lbInfo.ForeColor = System.Drawing.Color.FromArgb(((byte)(253)), ((byte)(253)), ((byte)(207)));
-            this.lbInfo.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BaseCenterCenter;
+            this.lbInfo.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
             this.lbInfo.Name = "lbInfo";
             this.lbInfo.Text = null;
             this.lbInfo.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;

@@ -376,7 +376,7 @@ namespace Cognex.Telvaren.DataMan
          this.grMain.Controls.Add(this.grRetrain);
          this.grMain.Controls.Add(this.grRecord);
          this.grMain.Controls.Add(this.grDisplay);
-         this.grMain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.grMain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.grMain.Name = "grMain";
          this.grMain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
          this.grMain.Resize += new System.EventHandler(this.grMain_Resize);
@@ -392,7 +392,7 @@ namespace Cognex.Telvaren.DataMan
          this.grRetrain.Controls.Add(this.btnUntrain);
          this.grRetrain.Controls.Add(this.btnTrain);
          this.grRetrain.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-         this.grRetrain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.grRetrain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.grRetrain.Name = "grRetrain";
          this.grRetrain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
          // 
@@ -407,13 +407,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnSetMatchString.DisabledImage = null;
          this.btnSetMatchString.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnSetMatchString.Image = global::Cognex.Telvaren.DataMan.Resources.BlueCaret;
-         this.btnSetMatchString.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnSetMatchString.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnSetMatchString.LatchColor = System.Drawing.Color.FromArgb(83, 119, 86);
          this.btnSetMatchString.Latched = false;
          this.btnSetMatchString.Name = "btnSetMatchString";
          this.btnSetMatchString.Pushed = false;
          this.btnSetMatchString.PushedBackgroundImage = null;
-         this.btnSetMatchString.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnSetMatchString.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnSetMatchString.TextDecoration.DropShadow = true;
          this.btnSetMatchString.Click += new System.EventHandler(this.btnSetMatchString_Click);
          // 
@@ -429,13 +429,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnTrainFocus.DisabledImage = null;
          this.btnTrainFocus.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnTrainFocus.Image = null;
-         this.btnTrainFocus.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnTrainFocus.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnTrainFocus.LatchColor = System.Drawing.Color.FromArgb(83, 119, 86);
          this.btnTrainFocus.Latched = false;
          this.btnTrainFocus.Name = "btnTrainFocus";
          this.btnTrainFocus.Pushed = false;
          this.btnTrainFocus.PushedBackgroundImage = null;
-         this.btnTrainFocus.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnTrainFocus.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnTrainFocus.TextDecoration.DropShadow = true;
          this.btnTrainFocus.Click += new System.EventHandler(this.btnTrainFocus_Click);
          // 
@@ -451,13 +451,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnTuning.DisabledImage = null;
          this.btnTuning.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnTuning.Image = null;
-         this.btnTuning.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnTuning.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnTuning.LatchColor = System.Drawing.Color.FromArgb(83, 119, 86);
          this.btnTuning.Latched = false;
          this.btnTuning.Name = "btnTuning";
          this.btnTuning.Pushed = false;
          this.btnTuning.PushedBackgroundImage = null;
-         this.btnTuning.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnTuning.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnTuning.TextDecoration.DropShadow = true;
          this.btnTuning.Click += new System.EventHandler(this.btnTuning_Click);
          // 
@@ -473,13 +473,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnTrainBright.DisabledImage = null;
          this.btnTrainBright.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnTrainBright.Image = null;
-         this.btnTrainBright.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnTrainBright.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnTrainBright.LatchColor = System.Drawing.Color.FromArgb(83, 119, 86);
          this.btnTrainBright.Latched = false;
          this.btnTrainBright.Name = "btnTrainBright";
          this.btnTrainBright.Pushed = false;
          this.btnTrainBright.PushedBackgroundImage = null;
-         this.btnTrainBright.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnTrainBright.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnTrainBright.TextDecoration.DropShadow = true;
          this.btnTrainBright.Click += new System.EventHandler(this.btnTrainBright_Click);
          // 
@@ -495,13 +495,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnUntrain.DisabledImage = null;
          this.btnUntrain.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnUntrain.Image = null;
-         this.btnUntrain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnUntrain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnUntrain.LatchColor = System.Drawing.Color.FromArgb(83, 119, 86);
          this.btnUntrain.Latched = false;
          this.btnUntrain.Name = "btnUntrain";
          this.btnUntrain.Pushed = false;
          this.btnUntrain.PushedBackgroundImage = null;
-         this.btnUntrain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnUntrain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnUntrain.TextDecoration.DropShadow = true;
          this.btnUntrain.Click += new System.EventHandler(this.btnUntrain_Click);
          // 
@@ -517,13 +517,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnTrain.DisabledImage = null;
          this.btnTrain.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnTrain.Image = null;
-         this.btnTrain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnTrain.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnTrain.LatchColor = System.Drawing.Color.FromArgb(83, 119, 86);
          this.btnTrain.Latched = false;
          this.btnTrain.Name = "btnTrain";
          this.btnTrain.Pushed = false;
          this.btnTrain.PushedBackgroundImage = null;
-         this.btnTrain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnTrain.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnTrain.TextDecoration.DropShadow = true;
          this.btnTrain.Click += new System.EventHandler(this.btnTrain_Click);
          // 
@@ -535,7 +535,7 @@ namespace Cognex.Telvaren.DataMan
          this.grRecord.Controls.Add(this.chkFilmstripEnabled);
          this.grRecord.Controls.Add(this.selFilmstrip);
          this.grRecord.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-         this.grRecord.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.grRecord.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.grRecord.Name = "grRecord";
          this.grRecord.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
          // 
@@ -559,7 +559,7 @@ namespace Cognex.Telvaren.DataMan
         telvarenSelectionOption2,
         telvarenSelectionOption3};
          this.selFilmstrip.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-         this.selFilmstrip.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.selFilmstrip.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.selFilmstrip.MaxSelections = 3;
          this.selFilmstrip.Name = "selFilmstrip";
          this.selFilmstrip.RenderVertical = true;
@@ -567,7 +567,7 @@ namespace Cognex.Telvaren.DataMan
          this.selFilmstrip.SelectedButtonForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.selFilmstrip.SelectedIndex = 0;
          this.selFilmstrip.SelectedValue = 3;
-         this.selFilmstrip.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.selFilmstrip.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.selFilmstrip.TextDecoration.DropShadow = true;
          this.selFilmstrip.Click += new System.EventHandler(this.selRecord_Click);
          // 
@@ -583,7 +583,7 @@ namespace Cognex.Telvaren.DataMan
          this.lblFilmstripImages.TelvarenImage = null;
          this.lblFilmstripImages.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.lblFilmstripImages.Image = null;
-         this.lblFilmstripImages.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.lblFilmstripImages.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.lblFilmstripImages.Name = "lblFilmstripImages";
          this.lblFilmstripImages.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.BottomLeft;
          // 
@@ -602,9 +602,9 @@ namespace Cognex.Telvaren.DataMan
          this.chkFilmstripEnabled.Checked = true;
          this.chkFilmstripEnabled.CheckImage = null;
          this.chkFilmstripEnabled.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-         this.chkFilmstripEnabled.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalCenter;
+         this.chkFilmstripEnabled.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
          this.chkFilmstripEnabled.Name = "chkFilmstripEnabled";
-         this.chkFilmstripEnabled.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.chkFilmstripEnabled.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.chkFilmstripEnabled.TextDecoration.DropShadow = true;
          this.chkFilmstripEnabled.CheckStateChanged += new System.EventHandler(this.chkFilmstripEnabled_CheckStateChanged);
          // 
@@ -614,7 +614,7 @@ namespace Cognex.Telvaren.DataMan
          this.grDisplay.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
          this.grDisplay.Controls.Add(this.selDisplay);
          this.grDisplay.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-         this.grDisplay.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.grDisplay.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.grDisplay.Name = "grDisplay";
          this.grDisplay.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
          // 
@@ -638,7 +638,7 @@ namespace Cognex.Telvaren.DataMan
         telvarenSelectionOption5,
         telvarenSelectionOption6};
          this.selDisplay.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-         this.selDisplay.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.selDisplay.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.selDisplay.MaxSelections = 3;
          this.selDisplay.Name = "selDisplay";
          this.selDisplay.RenderVertical = true;
@@ -646,7 +646,7 @@ namespace Cognex.Telvaren.DataMan
          this.selDisplay.SelectedButtonForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.selDisplay.SelectedIndex = 0;
          this.selDisplay.SelectedValue = 3;
-         this.selDisplay.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.selDisplay.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.selDisplay.TextDecoration.DropShadow = true;
          this.selDisplay.Click += new System.EventHandler(this.selDisplay_Click);
          // 
@@ -658,13 +658,13 @@ namespace Cognex.Telvaren.DataMan
          this.btnDone.DisabledImage = null;
          this.btnDone.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
          this.btnDone.Image = global::Cognex.Telvaren.DataMan.Resources.CheckMark;
-         this.btnDone.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.btnDone.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.btnDone.LatchColor = System.Drawing.Color.FromArgb(0, 128, 0);
          this.btnDone.Latched = false;
          this.btnDone.Name = "btnDone";
          this.btnDone.Pushed = false;
          this.btnDone.PushedBackgroundImage = null;
-         this.btnDone.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.btnDone.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          this.btnDone.TextDecoration.DropShadow = true;
          this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
          // 
@@ -677,9 +677,9 @@ namespace Cognex.Telvaren.DataMan
          this.lblTitle.TelvarenImage = null;
          this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(253, 253, 207);
          this.lblTitle.Image = null;
-         this.lblTitle.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.lblTitle.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.lblTitle.Name = "lblTitle";
-         this.lblTitle.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalCenter;
+         this.lblTitle.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleCenter;
          // 
          // lbInfo
          // 
@@ -691,10 +691,10 @@ namespace Cognex.Telvaren.DataMan
          this.lbInfo.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.Wedge_EW;
          this.lbInfo.Border.Size = 0;
          this.lbInfo.ForeColor = System.Drawing.Color.FromArgb(253, 253, 207);
-         this.lbInfo.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalRight;
+         this.lbInfo.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleRight;
          this.lbInfo.Name = "lbInfo";
          this.lbInfo.Text = null;
-         this.lbInfo.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.VerticalCenter_HorizontalLeft;
+         this.lbInfo.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
          // 
          // TelvarenDataManConfigurationScreen
          // 

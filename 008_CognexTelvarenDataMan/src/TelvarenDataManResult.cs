@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cognex.DataMan.SDK;
-using Cognex.DataMan.SDK.Discovery;
-using Cognex.DataMan.SDK.Utils;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Drawing;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Cognex.DataMan.SDK;
 using Cognex.DataMan.SDK.Events;
-using Cognex.DataMan.SDK.Utils;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.UserInterface;

@@ -17,6 +17,7 @@ using Cognex.Telvaren.PlugIn.TestRun.Properties;
 
 namespace Cognex.Telvaren.PlugIn.TestRun
 {
+    using Strings = Cognex.Telvaren.PlugIn.TestRun.Properties.Strings; // a global Strings (120) would be found before the file's usings
     public class TelvarenTestRunOptionsScreen : TelvarenScreen
     {
         private TelvarenOKCancelPresenter _closePresenter;
@@ -314,7 +315,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.lblTitle.TelvarenImage = null;
             this.lblTitle.ForeColor = Color.LightGoldenrodYellow;
             this.lblTitle.Image = null;
-            this.lblTitle.ImageAlign = TelvarenAlignment.FillCenter;
+            this.lblTitle.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.TextAlign = TelvarenAlignment.MiddleCenter;
             resources.ApplyResources(this.btnOk, "btnOk");
@@ -324,7 +325,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnOk.DisabledImage = null;
             this.btnOk.ForeColor = Color.LightGoldenrodYellow;
             this.btnOk.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.CheckMark;
-            this.btnOk.ImageAlign = TelvarenAlignment.FillCenter;
+            this.btnOk.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.btnOk.LatchColor = Color.FromArgb(0, 0x80, 0);
             this.btnOk.Latched = false;
             this.btnOk.Name = "btnOk";
@@ -339,7 +340,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnCancel.DisabledImage = null;
             this.btnCancel.ForeColor = Color.LightGoldenrodYellow;
             this.btnCancel.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.XMark;
-            this.btnCancel.ImageAlign = TelvarenAlignment.FillCenter;
+            this.btnCancel.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.btnCancel.LatchColor = Color.FromArgb(0, 0x80, 0);
             this.btnCancel.Latched = false;
             this.btnCancel.Name = "btnCancel";
@@ -352,7 +353,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.grpPanel.Border.Margin = 0;
             this.grpPanel.Controls.Add(this.grpAutoSave);
             this.grpPanel.Controls.Add(this.grpRepair);
-            this.grpPanel.ImageAlign = TelvarenAlignment.FillCenter;
+            this.grpPanel.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.grpPanel.Name = "grpPanel";
             this.grpPanel.TextAlign = TelvarenAlignment.None;
             resources.ApplyResources(this.grpAutoSave, "grpAutoSave");
@@ -368,7 +369,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.grpAutoSave.Controls.Add(this.btnEditLocation);
             this.grpAutoSave.Controls.Add(this.lblNumberToSave);
             this.grpAutoSave.ForeColor = Color.Black;
-            this.grpAutoSave.ImageAlign = TelvarenAlignment.FillCenter;
+            this.grpAutoSave.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.grpAutoSave.Name = "grpAutoSave";
             this.grpAutoSave.TextAlign = TelvarenAlignment.None;
             this.grpAutoSave.TextDecoration.GlowColor = Color.FromArgb(238, 232, 170);
@@ -376,7 +377,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.optNumberToSave.BackColor = Color.FromArgb(90, 98, 119);
             this.optNumberToSave.ForeColor = Color.LightGoldenrodYellow;
             this.optNumberToSave.Icon = null;
-            this.optNumberToSave.ImageAlign = TelvarenAlignment.FillCenter;
+            this.optNumberToSave.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.optNumberToSave.Name = "optNumberToSave";
             this.optNumberToSave.Options = new String[] { "None", "All", "1", "2", "5", "10", "20", "50", "100" };
             this.optNumberToSave.TextAlign = TelvarenAlignment.MiddleCenter;
@@ -387,7 +388,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.txtLogLocation.BackColor = Color.LightGray;
             this.txtLogLocation.Border.Effect = TelvarenBorderEffect.Flat;
             this.txtLogLocation.Border.IndentSize = 2;
-            this.txtLogLocation.ImageAlign = TelvarenAlignment.FillCenter;
+            this.txtLogLocation.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.txtLogLocation.Name = "txtLogLocation";
             this.txtLogLocation.Text = null;
             this.txtLogLocation.TextAlign = TelvarenAlignment.TopLeft;
@@ -396,7 +397,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.txtLogName.BackColor = Color.LightGray;
             this.txtLogName.Border.Effect = TelvarenBorderEffect.Flat;
             this.txtLogName.Border.IndentSize = 2;
-            this.txtLogName.ImageAlign = TelvarenAlignment.FillCenter;
+            this.txtLogName.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.txtLogName.Name = "txtLogName";
             this.txtLogName.Text = null;
             this.txtLogName.TextAlign = TelvarenAlignment.TopLeft;
@@ -411,7 +412,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             resources.ApplyResources(this.lblLogLocation, "lblLogLocation");
             this.lblLogLocation.ForeColor = Color.LightGoldenrodYellow;
             this.lblLogLocation.Image = null;
-            this.lblLogLocation.ImageAlign = TelvarenAlignment.FillCenter;
+            this.lblLogLocation.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.lblLogLocation.Name = "lblLogLocation";
             this.lblLogLocation.TabStop = false;
             this.lblLogLocation.TextAlign = TelvarenAlignment.TopLeft;
@@ -423,7 +424,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnEditLogName.DisabledImage = null;
             this.btnEditLogName.ForeColor = Color.LightGoldenrodYellow;
             this.btnEditLogName.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.BlueCaret;
-            this.btnEditLogName.ImageAlign = TelvarenAlignment.FillCenter;
+            this.btnEditLogName.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.btnEditLogName.LatchColor = Color.FromArgb(0, 0x80, 0);
             this.btnEditLogName.Latched = false;
             this.btnEditLogName.Name = "btnEditLogName";
@@ -442,7 +443,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             resources.ApplyResources(this.lblLogName, "lblLogName");
             this.lblLogName.ForeColor = Color.LightGoldenrodYellow;
             this.lblLogName.Image = null;
-            this.lblLogName.ImageAlign = TelvarenAlignment.FillCenter;
+            this.lblLogName.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.lblLogName.Name = "lblLogName";
             this.lblLogName.TabStop = false;
             this.lblLogName.TextAlign = TelvarenAlignment.TopLeft;
@@ -454,7 +455,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnEditLocation.DisabledImage = null;
             this.btnEditLocation.ForeColor = Color.LightGoldenrodYellow;
             this.btnEditLocation.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.BlueCaret;
-            this.btnEditLocation.ImageAlign = TelvarenAlignment.FillCenter;
+            this.btnEditLocation.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.btnEditLocation.LatchColor = Color.FromArgb(0, 0x80, 0);
             this.btnEditLocation.Latched = false;
             this.btnEditLocation.Name = "btnEditLocation";
@@ -473,7 +474,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             resources.ApplyResources(this.lblNumberToSave, "lblNumberToSave");
             this.lblNumberToSave.ForeColor = Color.LightGoldenrodYellow;
             this.lblNumberToSave.Image = null;
-            this.lblNumberToSave.ImageAlign = TelvarenAlignment.FillCenter;
+            this.lblNumberToSave.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.lblNumberToSave.Name = "lblNumberToSave";
             this.lblNumberToSave.TabStop = false;
             this.lblNumberToSave.TextAlign = TelvarenAlignment.TopLeft;
@@ -485,7 +486,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.grpRepair.Controls.Add(this.chkAllowTestRepair);
             this.grpRepair.Controls.Add(this.chkAllowValueRepair);
             this.grpRepair.ForeColor = Color.Black;
-            this.grpRepair.ImageAlign = TelvarenAlignment.FillCenter;
+            this.grpRepair.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.grpRepair.Name = "grpRepair";
             this.grpRepair.TextAlign = TelvarenAlignment.None;
             this.grpRepair.TextDecoration.GlowColor = Color.FromArgb(238, 232, 170);
@@ -530,7 +531,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.lblNotLicensed.TelvarenImage = null;
             this.lblNotLicensed.ForeColor = Color.Red;
             this.lblNotLicensed.Image = null;
-            this.lblNotLicensed.ImageAlign = TelvarenAlignment.FillCenter;
+            this.lblNotLicensed.ImageAlign = TelvarenAlignment.MiddleCenter;
             this.lblNotLicensed.Name = "lblNotLicensed";
             this.lblNotLicensed.TextAlign = TelvarenAlignment.TopLeft;
             base.Controls.Add(this.lblNotLicensed);

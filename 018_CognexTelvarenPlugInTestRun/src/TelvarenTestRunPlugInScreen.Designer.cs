@@ -54,23 +54,23 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             resources.ApplyResources(this.vwImage, "vwImage");
             this.vwImage.BackColor = System.Drawing.Color.DimGray;
             this.vwImage.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.Rectangular;
-            this.vwImage.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.vwImage.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.vwImage.Name = "vwImage";
-            this.vwImage.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.vwImage.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             // 
             // lblTitle
             // 
             resources.ApplyResources(this.lblTitle, "lblTitle");
             this.lblTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(48)))), ((int)(((byte)(48)))), ((int)(((byte)(48)))));
             this.lblTitle.BackgroundImage = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.DiamondPlateDark;
-            this.lblTitle.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.TopCorners;
+            this.lblTitle.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.RoundedTop;
             this.lblTitle.Border.Size = 0;
             this.lblTitle.TelvarenImage = null;
             this.lblTitle.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.lblTitle.Image = null;
-            this.lblTitle.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.West;
+            this.lblTitle.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.West;
+            this.lblTitle.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
             // 
             // btnValidate
             // 
@@ -80,13 +80,13 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnValidate.DisabledImage = null;
             this.btnValidate.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.btnValidate.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.TestRunStart;
-            this.btnValidate.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.btnValidate.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.btnValidate.LatchColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
             this.btnValidate.Latched = false;
             this.btnValidate.Name = "btnValidate";
             this.btnValidate.Pushed = false;
             this.btnValidate.PushedBackgroundImage = null;
-            this.btnValidate.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.btnValidate.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.btnValidate.TextDecoration.DropShadow = true;
             this.btnValidate.Click += new System.EventHandler(this.btnValidate_Click);
             // 
@@ -99,11 +99,11 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.ledStatus.Border.Margin = 0;
             this.ledStatus.Border.Size = 0;
             this.ledStatus.ForeColor = System.Drawing.Color.Black;
-            this.ledStatus.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.ledStatus.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.ledStatus.LEDColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(96)))), ((int)(((byte)(255)))));
             this.ledStatus.Name = "ledStatus";
             this.ledStatus.State = true;
-            this.ledStatus.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.West;
+            this.ledStatus.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.MiddleLeft;
             // 
             // lstDetails
             // 
@@ -114,14 +114,14 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.lstDetails.Border.Inset = true;
             this.lstDetails.Border.Size = 2;
             this.lstDetails.ForeColor = System.Drawing.Color.White;
-            this.lstDetails.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.lstDetails.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.lstDetails.MultipleSelection = false;
             this.lstDetails.Name = "lstDetails";
             this.lstDetails.RowHeight = 24F;
             this.lstDetails.ScrollBarWidth = 50;
             this.lstDetails.ShowGrid = false;
             this.lstDetails.SingleSelection = true;
-            this.lstDetails.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.lstDetails.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             // 
             // btnDone
             // 
@@ -131,13 +131,13 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnDone.DisabledImage = null;
             this.btnDone.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.btnDone.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.CheckMark;
-            this.btnDone.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.btnDone.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.btnDone.LatchColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
             this.btnDone.Latched = false;
             this.btnDone.Name = "btnDone";
             this.btnDone.Pushed = false;
             this.btnDone.PushedBackgroundImage = null;
-            this.btnDone.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.btnDone.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.btnDone.TextDecoration.DropShadow = true;
             this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
             // 
@@ -149,7 +149,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.grpImage.Border.Size = 0;
             this.grpImage.Controls.Add(this.vwImage);
             resources.ApplyResources(this.grpImage, "grpImage");
-            this.grpImage.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.grpImage.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.grpImage.Name = "grpImage";
             this.grpImage.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.None;
             // 
@@ -162,19 +162,19 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             resources.ApplyResources(this.pbr_Validate, "pbr_Validate");
             this.pbr_Validate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(24)))), ((int)(((byte)(128)))));
             this.pbr_Validate.GradientColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(96)))), ((int)(((byte)(255)))));
-            this.pbr_Validate.GradientMode = Cognex.Telvaren.Drawing.TelvarenAlignment.South;
-            this.pbr_Validate.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.pbr_Validate.GradientMode = Cognex.Telvaren.Drawing.TelvarenAlignment.BottomCenter;
+            this.pbr_Validate.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.pbr_Validate.Maximum = 100;
             this.pbr_Validate.Minimum = 0;
             this.pbr_Validate.Name = "pbr_Validate";
-            this.pbr_Validate.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.pbr_Validate.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.pbr_Validate.Value = 33;
             // 
             // grpAlign
             // 
             resources.ApplyResources(this.grpAlign, "grpAlign");
             this.grpAlign.BackColor = System.Drawing.Color.Transparent;
-            this.grpAlign.Border.Effect = Cognex.Telvaren.Drawing.TelvarenBorderEffect.Convex;
+            this.grpAlign.Border.Effect = Cognex.Telvaren.Drawing.TelvarenBorderEffect.Raised;
             this.grpAlign.Border.IndentSize = 0;
             this.grpAlign.Border.Margin = 0;
             this.grpAlign.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.Rectangular;
@@ -182,7 +182,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.grpAlign.Controls.Add(this.pbr_Validate);
             this.grpAlign.Controls.Add(this.grpImage);
             this.grpAlign.Controls.Add(this.lstDetails);
-            this.grpAlign.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.grpAlign.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.grpAlign.Name = "grpAlign";
             this.grpAlign.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.None;
             this.grpAlign.Resize += new System.EventHandler(this.grpAlign_Resize);
@@ -195,14 +195,14 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.btnRepair.DisabledImage = null;
             this.btnRepair.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.btnRepair.Image = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.RepairIcon;
-            this.btnRepair.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.btnRepair.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.btnRepair.LatchColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
             this.btnRepair.Latched = false;
             this.btnRepair.Name = "btnRepair";
             this.btnRepair.Pushed = false;
             this.btnRepair.PushedBackgroundImage = null;
             this.btnRepair.Secured = true;
-            this.btnRepair.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.btnRepair.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.btnRepair.TextDecoration.DropShadow = true;
             this.btnRepair.Click += new System.EventHandler(this.btnRepair_Click);
             // 
@@ -211,14 +211,14 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             resources.ApplyResources(this.lblDemoWarning, "lblDemoWarning");
             this.lblDemoWarning.BackColor = System.Drawing.Color.Transparent;
             this.lblDemoWarning.BackgroundImage = global::Cognex.Telvaren.PlugIn.TestRun.Properties.Resources.DiamondPlateDark;
-            this.lblDemoWarning.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.TopCorners;
+            this.lblDemoWarning.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.RoundedTop;
             this.lblDemoWarning.Border.Size = 0;
             this.lblDemoWarning.TelvarenImage = null;
             this.lblDemoWarning.ForeColor = System.Drawing.Color.Red;
             this.lblDemoWarning.Image = null;
-            this.lblDemoWarning.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.lblDemoWarning.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.lblDemoWarning.Name = "lblDemoWarning";
-            this.lblDemoWarning.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.lblDemoWarning.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             // 
             // selDetails
             // 
@@ -243,7 +243,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         telvarenSelectionOption3,
         telvarenSelectionOption4};
             this.selDetails.ForeColor = System.Drawing.Color.LightGoldenrodYellow;
-            this.selDetails.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthCenter;
+            this.selDetails.ImageAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopCenter;
             this.selDetails.MaxSelections = 4;
             this.selDetails.Name = "selDetails";
             this.selDetails.RenderVertical = true;
@@ -251,13 +251,13 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             this.selDetails.SelectedButtonForeColor = System.Drawing.Color.LightGoldenrodYellow;
             this.selDetails.SelectedIndex = 0;
             this.selDetails.SelectedValue = 0;
-            this.selDetails.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.NorthWest;
+            this.selDetails.TextAlign = Cognex.Telvaren.Drawing.TelvarenAlignment.TopLeft;
             this.selDetails.SelectedIndexChanged += new System.EventHandler(this.selDetails_SelectedIndexChanged);
             // 
             // TelvarenTestRunPlugInScreen
             // 
             this.BackColor = System.Drawing.Color.Transparent;
-            this.Border.Effect = Cognex.Telvaren.Drawing.TelvarenBorderEffect.Convex;
+            this.Border.Effect = Cognex.Telvaren.Drawing.TelvarenBorderEffect.Raised;
             this.Border.IndentSize = 0;
             this.Border.Margin = 1;
             this.Border.Shape = Cognex.Telvaren.Drawing.TelvarenBorderShape.Rectangular;

@@ -25,6 +25,7 @@ using Cognex.Telvaren.View.Implementation;
 
 namespace Cognex.Telvaren.PlugIn.TestRun
 {
+    using Strings = Cognex.Telvaren.PlugIn.TestRun.Properties.Strings; // a global Strings (120) would be found before the file's usings
     /// <summary>
     /// Provide UI to let user execute the test run for a System Group.
     /// </summary>
@@ -126,7 +127,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                     // UpdateImageView.
                     if (vwImage.View == null)
                     {
-                        vwImage.View = new TelvarenSystemConnectionView(_systemConnections[_systemIndex], true, true, false, false);
+                        vwImage.View = new TelvarenSystemConnectionView(_systemConnections[_systemIndex], true, true, false, false, TelvarenStatusLevelStyle.Default);
                     }
                     UpdateImageView();
                     LoadSystemSettings(_systemConnections[_systemIndex].ConnectedSystem);
@@ -172,7 +173,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             TelvarenConnectionState state = syscon.ConnectionState;
             // Only a connection coming online triggers reinitialisation; going offline leaves the
             // current data in place.
-            if (state != TelvarenConnectionState.Online) return;
+            if (state != TelvarenConnectionState.Connected) return;
 
             try
             {
@@ -455,7 +456,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                         {
                             if (clear)
                             {
-                                TelvarenListItemView itemView = new TelvarenListItemView();
+                                TelvarenListItemView itemView = new TelvarenListItemView(null);
                                 if (skipReason != null)
                                 {
                                     itemView.Icon = __unavailableIcon;
@@ -482,7 +483,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                                     itemView.Text = _systemConnections[_systemIndex].DisplayName;
                                 }
                                 lstDetails.Items.Add(itemView);
-                                itemView.DrawingFormat = new TelvarenDrawingFormat(new TelvarenStringFormat(TelvarenHorizontalAlignment.Near, TelvarenVerticalAlignment.Center), TelvarenFont.Get(TelvarenFontFamily.Arial, lstDetails.Font.Size, lstDetails.Font.Style), TelvarenColors.DarkGray, TelvarenColors.Amber);
+                                itemView.DrawingFormat = new TelvarenDrawingFormat(new TelvarenStringFormat(TelvarenHorizontalAlignment.Left, TelvarenVerticalAlignment.Center), TelvarenFont.Get(TelvarenFontFamily.Arial, lstDetails.Font.Size, lstDetails.Font.Style), TelvarenColors.DarkGray, TelvarenColors.Amber);
                                 itemView.SelectedDrawingFormat = itemView.DrawingFormat;
                             }
                             itemIndex++;
@@ -609,7 +610,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         /// <returns></returns>
         private TelvarenListItemView CreateViewForResult(TelvarenValidationResult result)
         {
-            TelvarenListItemView retVal = new TelvarenListItemView
+            TelvarenListItemView retVal = new TelvarenListItemView(null)
             {
                 Icon =  (result.Status == TelvarenValidationStatus.Fail) ? __failIcon : 
                         (result.Status == TelvarenValidationStatus.Pass) ? __passIcon : 
@@ -752,7 +753,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                         movedEndIndex = selectedIndex;
                         foreach (string line in lines)
                         {
-                            TelvarenListItemView itemView = new TelvarenListItemView { Text = line };
+                            TelvarenListItemView itemView = new TelvarenListItemView(null) { Text = line };
                             lstDetails.Items.Insert(++movedEndIndex, itemView);
                             itemView.Foreground = fgColor;
                             itemView.Background = bgColor;
@@ -877,7 +878,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             {
                 if (valInfo != null)
                 {
-                    retVal = retVal.Downgrade(valInfo.OverallStatus);
+                    retVal = TelvarenValidationStatusUtilities.Downgrade(retVal, valInfo.OverallStatus);
                 }
             }
             return retVal;
@@ -959,7 +960,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                     {
                         // Restore replayed images only if a replay happened after the latest run
                         // and the system is online. Any failure is ignored so closing continues.
-                        if (_validationCount == _replayCount && syscon.ConnectionState == TelvarenConnectionState.Online)
+                        if (_validationCount == _replayCount && syscon.ConnectionState == TelvarenConnectionState.Connected)
                         {
                             ITelvarenVisionValidationService vvs = syscon.ConnectedSystem.GetService(typeof(ITelvarenVisionValidationService)) as ITelvarenVisionValidationService;
                             valInfo.ReplayUpTo(null, vvs);
@@ -1430,7 +1431,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 return Strings.TestRunNotSupported;
             }
 
-            if ((vvs.CurrentPrivileges & TelvarenVisionValidationPrivileges.ExecuteValidation) == 0)
+            if ((vvs.CurrentPrivileges & TelvarenVisionValidationPrivileges.Run) == 0)
             {
                 return Strings.CurrentUserIsNotAuthorizedToExecuteTestRun;
             }
@@ -1479,7 +1480,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 return false;
             }
 
-            if ((vvs.CurrentPrivileges & TelvarenVisionValidationPrivileges.ExecuteValidation) == 0)
+            if ((vvs.CurrentPrivileges & TelvarenVisionValidationPrivileges.Run) == 0)
             {
                 return false;
             }
@@ -1607,7 +1608,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         private TelvarenTestRunPlugInSettings _settings;
         private TelvarenValidationAction _currentDetailImage = null;
         private int _resultToRepairIndex = -1;
-        private TelvarenValidationLog.Settings _logSettings = null;
+        private TelvarenValidationLog.Settings _logSettings;
         /// <summary>
         /// Starts empty so the first initialisation has an array to copy from.
         /// </summary>

@@ -14,6 +14,7 @@ using Cognex.Telvaren.Platform;
 
 namespace Cognex.Telvaren.PlugIn.TestRun
 {
+    using Strings = Cognex.Telvaren.PlugIn.TestRun.Properties.Strings; // a global Strings (120) would be found before the file's usings
 	/// <summary>
 	/// Settings screen for where test-run logs are saved. Choice 0 is removable media and choice 1
 	/// is a network location. The edited values are read back through Settings.

@@ -79,7 +79,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         /// Constructor.
         /// </summary>
         public TelvarenVisionJobValidationPlugInAction()
-            : base(TelvarenPlugInUsage.RightCommandRightGroup, "RUN", "VVTR_PC_SL", "Operator", TelvarenImage.CacheBitmap(ResourceImages.TestRunIcon)) { }
+            : base(TelvarenPlugInUsage.RunMode, "RUN", "VVTR_PC_SL", "Operator", TelvarenImage.CacheBitmap(ResourceImages.TestRunIcon)) { }
 
         #endregion
 
@@ -105,16 +105,16 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 // qualifies, and SetContext relies on the last value read.
                 _enabled = false;
 
-                if (SysGroup != null && (SysGroup.SystemState & TelvarenBaseSystem.TelvarenSystemState.Initialized) == TelvarenBaseSystem.TelvarenSystemState.Initialized)
+                if (SysGroup != null && (SysGroup.SystemState & TelvarenSystemState.Online) == TelvarenSystemState.Online)
                 {
                     foreach (TelvarenSystemConnection connection in SysGroup.Connections)
                     {
                         ITelvarenSystem connectedSys = connection.ConnectedSystem;
                         // A system counts only when it is initialized and not downgraded, and the
                         // downgrade check on its access service below must also pass.
-                        if (connectedSys != null && (connectedSys.SystemState & TelvarenBaseSystem.TelvarenSystemState.Initialized) == TelvarenBaseSystem.TelvarenSystemState.Initialized
+                        if (connectedSys != null && (connectedSys.SystemState & TelvarenSystemState.Online) == TelvarenSystemState.Online
                             // Check for DowngradeMode
-                            && (connectedSys.SystemState & TelvarenBaseSystem.TelvarenSystemState.Downgraded) != TelvarenBaseSystem.TelvarenSystemState.Downgraded)
+                            && !(connectedSys is ITelvarenAccessDowngradable && ((ITelvarenAccessDowngradable)connectedSys).AccessDowngraded))
                         {
                             ITelvarenVisionValidationService visionValSvc = connectedSys.GetService(typeof(ITelvarenVisionValidationService)) as ITelvarenVisionValidationService;
                             ITelvarenAccessDowngradable _accessDowngradable = connectedSys.GetService(typeof(ITelvarenAccessDowngradable)) as ITelvarenAccessDowngradable;

@@ -16,6 +16,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
   using Cognex.Telvaren.Services;
   using Cognex.Telvaren.UserInterface;
   using Cognex.Telvaren.PlugIn.TestRun.Properties;
+  using Strings = Cognex.Telvaren.PlugIn.TestRun.Properties.Strings; // Cognex.Telvaren.Controls holds a Strings class too
 
   /// <summary>
   /// Dialog that explains a failed validation result and offers to repair either the tag value or
@@ -76,7 +77,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
     {
       try
       {
-        CheckCredentials(TelvarenVisionValidationPrivileges.ChangeRuntimeValues, RepairValue);
+        CheckCredentials(TelvarenVisionValidationPrivileges.RepairValues, RepairValue);
       }
       catch (Exception exc)
       {
@@ -113,7 +114,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
     {
       try
       {
-        CheckCredentials(TelvarenVisionValidationPrivileges.ChangeComponentConfiguration, RepairTest);
+        CheckCredentials(TelvarenVisionValidationPrivileges.RepairTests, RepairTest);
       }
       catch (Exception exc)
       {
@@ -275,7 +276,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         }
         catch
         {
-          return TelvarenVisionValidationPrivileges.NoAccessAuthorized;
+          return TelvarenVisionValidationPrivileges.None;
         }
       }
     }
@@ -290,7 +291,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         if (okAction == null) return;
         // Privileges are flags, so this passes as soon as any one required bit is present, not
         // only when all of them are.
-        if ((CurrentPrivileges & requiredPrivileges) != TelvarenVisionValidationPrivileges.NoAccessAuthorized)
+        if ((CurrentPrivileges & requiredPrivileges) != TelvarenVisionValidationPrivileges.None)
         {
           okAction();
           return;
@@ -339,7 +340,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         {
           // The typed credentials are checked against the privileges saved in CheckCredentials,
           // not against the current user's.
-          if ((_valService.GetPrivilegesFor(_tmpUserName.Value, _tmpPassword.Value) & _requiredPrivileges) == TelvarenVisionValidationPrivileges.NoAccessAuthorized)
+          if ((_valService.GetPrivilegesFor(_tmpUserName.Value, _tmpPassword.Value) & _requiredPrivileges) == TelvarenVisionValidationPrivileges.None)
           {
             TelvarenMessageBox.Show(this, Strings.AccessWasDenied, Strings.InvalidCredentialsOrTheSpecifiedUserIsNotAuthorizedToPerformThisRepair, MessageBoxButtons.OK, null);
           }

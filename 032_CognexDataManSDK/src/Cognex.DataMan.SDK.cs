@@ -478,11 +478,11 @@ namespace Cognex.DataMan.SDK
 				Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType DEVICETYPE_MUSTANGCXL
 					= (Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType)0x506;
 
-				if ((args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.MustangHighSpeed) ||
-						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.Thoroughbred) ||
-						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.Gem) ||
-						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.LabVIEWSensor) ||
-						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.PONY) ||
+				if ((args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.DataMan200Series) ||
+						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.DataMan8100Ethernet) ||
+						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.DataMan8100WiFi) ||
+						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.DataMan8500Ethernet) ||
+						(args.Device.Type == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenNetworkDeviceType.DataMan8500WiFi) ||
 						(args.Device.Type == DEVICETYPE_MUSTANGCXL))
 				{
 					DataManConnectionParams connectParams = new DataManConnectionParams();

@@ -1,4 +1,4 @@
-namespace Cognex.Telvaren.DataMan.Properties {
+namespace Cognex.Telvaren.DataMan { // its callers name Cognex.Telvaren.DataMan.Resources
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

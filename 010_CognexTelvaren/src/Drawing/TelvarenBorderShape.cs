@@ -44,6 +44,7 @@ namespace Cognex.Telvaren.Drawing
 		SoftRounded = 33,
 		TelvarenBevel4 = 34,
 		UP = 35,
-		Vertical = 36
+		Vertical = 36,
+		Wedge_EW = 37
 	}
 }

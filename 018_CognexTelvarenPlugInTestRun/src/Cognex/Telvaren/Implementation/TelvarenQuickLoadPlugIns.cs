@@ -19,7 +19,7 @@ namespace Cognex.Telvaren.Implementation
                 // later reads.
                 return new Type[]
                 {
-                   typeof(PlugIn.TelvarenVisionJobValidationPlugIn)
+                   typeof(PlugIn.TestRun.TelvarenVisionJobValidationPlugIn)
                 };
             }
         }
