@@ -85,7 +85,7 @@ namespace Cognex.InSight.Controls.Display
             // Recolouring happens before conversion to Bgra32, so the returned buffer already
             // holds the replacement colour.
             DisplayUtils.PaintBmp(bitmap, clr);
-            return SolmetorImageBuffer.FromBitmap(bitmap, SolmetorPixelFormat.Bgra32);
+            return SolmetorImageBuffer.FromBitmap(bitmap, SolmetorPixelFormat.Format32bppRgb);
         }
 
         private static void PaintBmp(Bitmap bmp, Color clr)

@@ -18,7 +18,7 @@ namespace Cognex.InSight.Controls.Display
     using Cognex.InSight.Ftp;
     using Cognex.InSight.Internal;
     using Cognex.InSight.Sensor;
-    using Cognex.InSight.SolmetorDataUtils;
+    using FileDialog = Cognex.InSight.Controls.FileDialog;
 
     /// <summary>
     /// This class extends <see cref="SolmetorInSightDisplayView"/> with the behavior associated

@@ -1,5 +1,6 @@
 using Cognex.InSight;
 using Cognex.InSight.Internal;
+using Cognex.Telvaren.Net.Implementation.Security;
 
 namespace Cognex.InSight.Controls.Display.Internal {
 	sealed class DisplayJobProtection : DynamicValueComputed {

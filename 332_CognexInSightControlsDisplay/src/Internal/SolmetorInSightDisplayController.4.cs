@@ -16,6 +16,7 @@ using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.Framework;
 using Cognex.InSight.Cell;
+using Cognex.InSight.Validation.BatchRun;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -74,6 +74,30 @@ namespace Cognex.InSight.Controls.Display.Internal {
         private bool mMouseDragImageActive;
         private string mPixelStatus;
 
+        /// <summary>
+        /// A control a cell shows over the grid (ISolmetorDisplayContext.AddControl); the host list
+        /// is ordered by the hash of the cell, so a cell's controls are found together.
+        /// </summary>
+        private sealed class HostControlInfo {
+            internal HostControlInfo(SolmetorCellLocation cellLocation, Control control) {
+                CellLocation = cellLocation;
+                Control = control;
+            }
+
+            internal SolmetorCellLocation CellLocation { get; }
+
+            internal Control Control { get; }
+
+            public override int GetHashCode() {
+                return CellLocation.GetHashCode();
+            }
+
+            public override bool Equals(object obj) {
+                HostControlInfo other = obj as HostControlInfo;
+                return other != null && other.CellLocation == CellLocation && ReferenceEquals(other.Control, Control);
+            }
+        }
+
         /// <summary>A sensor message read on the UI thread.</summary>
         private delegate void IspMessageHandler(IspReader br);
 
@@ -87,11 +111,11 @@ namespace Cognex.InSight.Controls.Display.Internal {
             Trace.WriteLineIf(mTrace.TraceError, message, "Display");
         }
 
-        private static void TraceVerbose(string message) {
+        internal static void TraceVerbose(string message) {
             Debug.WriteLine(new string(' ', sTrace.Indent * 2) + message, "Display");
         }
 
-        private static void TraceInfo(string message) {
+        internal static void TraceInfo(string message) {
             Trace.WriteLine(new string(' ', sTrace.Indent * 2) + message, "Display");
         }
 
