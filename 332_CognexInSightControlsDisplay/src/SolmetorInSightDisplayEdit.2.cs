@@ -327,7 +327,7 @@ namespace Cognex.InSight.Controls.Display {
       LicensingDialog dlg = new LicensingDialog();
       dlg.InSight = InSight;
       // The temporary password is shown only in the FENVAVEL connection mode.
-      dlg.HideTemporaryPassword = ( mDisplay.EasyBuilderConnectionMode != ES.FenvavelConnectionMode.Fenvavel );
+      dlg.HideTemporaryPassword = !InSight.AdvancedCapabilities.FenvavelMode;
       mController.OpenDialog( dlg );
     }
 
@@ -408,7 +408,7 @@ namespace Cognex.InSight.Controls.Display {
       HttpsConnectionAction? httpsMode = hmiDlg.ViewModel?.HttpsModeAction;
       // Enabling HTTPS for all connections skips the transaction path completely and only asks to
       // save the job before a restart.
-      if (httpsMode.HasValue && httpsMode == HttpsConnectionAction.EnableHttpsForAllConnections)
+      if (httpsMode.HasValue && httpsMode == HttpsConnectionAction.Enable)
       {
         mDisplay.BeginInvoke(new Action(PromptForJobSaveBeforeRestart));
         return;
@@ -455,7 +455,7 @@ namespace Cognex.InSight.Controls.Display {
 
       if (InSight.AdvancedCapabilities.FenvavelMode)
       {
-        dlg.FenvavelHostNameChangeManager = new UserAccess.Internal.FenvavelHostNameChange(dlg, InSight.Username, InSight.Password, InSight.Sensor, InSight.AdvancedCapabilities);
+        dlg.FenvavelHostNameChangeManager = new Cognex.InSight.UserAccess.Internal.FenvavelHostNameChange(dlg, InSight.Username, InSight.Password, InSight.Sensor, InSight.AdvancedCapabilities);
       }
 
       // The IPsec rule list and system config are refreshed before GetSettings so the dialog opens
@@ -600,7 +600,7 @@ namespace Cognex.InSight.Controls.Display {
       {
         SalesModelSettingsViewModel viewModel = new SalesModelSettingsViewModel(InSight.Sensor.ModelConfig);
         SalesModelSettingsDialog dlg = new SalesModelSettingsDialog(viewModel);
-        var permissionDlg = ((UserAccess.Internal.IFenvavelPermissionBased)dlg);
+        var permissionDlg = ((Cognex.InSight.UserAccess.Internal.IFenvavelPermissionBased)dlg);
         permissionDlg.UpdatePermissionsFromInSight(InSight);
         dlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(SalesModelSettingsDialog_Closed);
         mController.OpenDialog(dlg);

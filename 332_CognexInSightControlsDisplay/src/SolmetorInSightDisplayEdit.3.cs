@@ -402,7 +402,7 @@ namespace Cognex.InSight.Controls.Display
                 }
                 catch (Exception ex)
                 {
-                    Common.ExceptionHelper.LogAndDebug(ex);
+                    Cognex.Common.ExceptionHelper.LogAndDebug(ex);
 
                     // Swallow the exception because this version of the sensor doesn't support encryption.
                 }

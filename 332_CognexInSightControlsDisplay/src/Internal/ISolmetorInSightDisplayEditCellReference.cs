@@ -10,7 +10,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
     /// <summary>
     /// Internal interface so that the display's cell reference editing can be awaited as a task
     /// </summary>
-    internal interface ISolmetorInSightDisplayEditCellReference {
+    public interface ISolmetorInSightDisplayEditCellReference {
         /// <summary>
         /// Completes when the display reports the edit finished; progress, if given, gets each
         /// intermediate edit.
