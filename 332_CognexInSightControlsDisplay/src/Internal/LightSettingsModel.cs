@@ -3,7 +3,6 @@ namespace Cognex.InSight.Controls.Display.Internal
     using System;
     using System.ComponentModel;
     using Cognex.Telvaren.ComponentModel;
-    using Cognex.Telvaren.Framework.Diagnostics;
     using Cognex.Common;
     using Cognex.InSight.Controls.Display.Resources;
     using Cognex.InSight.Controls.Internal;

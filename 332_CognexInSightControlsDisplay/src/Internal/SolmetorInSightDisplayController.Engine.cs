@@ -1250,19 +1250,6 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
         #endregion
     }
-
-    /// <summary>Removal of resource event handlers that may never have been added.</summary>
-    internal static class DisplayResourceExtensions {
-        /// <summary>Removes the handler if it was added; false when the resource refused.</summary>
-        internal static bool TryRemoveEventHandler(this ITelvarenResource resource, string eventName, TelvarenResourceEventHandler handler) {
-            try {
-                resource.RemoveEventHandler(eventName, handler);
-                return true;
-            } catch (Exception) {
-                return false;
-            }
-        }
-    }
 }
 
 namespace Cognex.Telvaren.Geometry {

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Cognex.Common;
+using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Controls;
 using Cognex.InSight;

@@ -182,7 +182,7 @@ namespace Cognex.Telvaren.ComponentModel
 
                 // Parsing can throw on malformed or mismatched JSON, which is why the whole
                 // conversion sits inside the try block.
-                T value = json.ToString().Parse<T>();
+                T value = TelvarenResourceExtensions.Parse<T>(json.ToString());
 
                 OnChanged(sender, new ValueEventArgs<T>(value));
             }
