@@ -3,6 +3,7 @@ using System.Drawing;
 using Cognex.InSight;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display
 {

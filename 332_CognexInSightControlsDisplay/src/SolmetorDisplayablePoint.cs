@@ -1,6 +1,7 @@
 using Cognex.InSight;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Controls.Display.Internal;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -266,7 +267,7 @@ namespace Cognex.InSight.Controls.Display
 
             public override ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
             {
-                return SolmetorEditHandle.HitTestPoint(mouse, mPointGraphic.Location, IS_POINT_GRAPH_SIZE, context);
+                return HitTestPoint(mouse, mPointGraphic.Location, IS_POINT_GRAPH_SIZE, context);
             }
 
             public override Cursor GetMouseCursor(ISolmetorDisplayContext context)

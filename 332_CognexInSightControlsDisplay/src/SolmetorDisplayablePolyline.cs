@@ -1,6 +1,7 @@
 using Cognex.InSight;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Controls.Display.Internal;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

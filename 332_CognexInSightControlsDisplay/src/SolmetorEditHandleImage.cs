@@ -213,7 +213,7 @@ namespace Cognex.InSight.Controls.Display
 
                         // The buffer is built from the bitmap while it is still open; the bitmap
                         // is disposed right after.
-                        ret = SolmetorImageBuffer.FromBitmap(bitmap, SolmetorPixelFormat.Gray8);
+                        ret = SolmetorImageBuffer.FromBitmap(bitmap, SolmetorPixelFormat.Format8bppGrayscale);
                     }
                 }
             }

@@ -194,16 +194,16 @@ namespace Cognex.InSight.Controls.Display.Internal
             ISolmetorDisplayableCompositeSubregionGraphic graphic = null;
             switch (subregion.ShapeType)
             {
-                case SolmetorCompositeShapeType.Polygon:
+                case SolmetorCompositeShapeType.PolygonType:
                     graphic = new SolmetorDisplayablePolygon((SolmetorGraphicPolygon)subregion.InSightGraphic);
                     break;
-                case SolmetorCompositeShapeType.Region:
+                case SolmetorCompositeShapeType.RegionType:
                     graphic = new SolmetorDisplayableRegion((SolmetorGraphicRegion)subregion.InSightGraphic);
                     break;
-                case SolmetorCompositeShapeType.Circle:
+                case SolmetorCompositeShapeType.CircleType:
                     graphic = new SolmetorDisplayableCircle(((SolmetorGraphicCircle)subregion.InSightGraphic));
                     break;
-                case SolmetorCompositeShapeType.Annulus:
+                case SolmetorCompositeShapeType.AnnulusType:
                     graphic = new SolmetorDisplayableAnnulus(((SolmetorGraphicAnnulus)subregion.InSightGraphic));
                     break;
             }

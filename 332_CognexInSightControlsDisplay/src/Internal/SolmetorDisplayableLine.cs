@@ -57,7 +57,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 			int num2 = 0;
 			Point point1 = GraphicMath.RoundPoint (context.SensorToClient (this.mLine.StartPoint));
 			Point point2 = GraphicMath.RoundPoint (context.SensorToClient (this.mLine.EndPoint));
-			if (this.mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrow || this.mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrow) {
+			if (this.mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrowhead || this.mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrowhead) {
 				angle = GraphicMath.PointToPointAngle (point1, point2);
 				// The line end is pulled back along its direction by the arrow length so the
 				// stroke does not poke through the arrowhead; at angle 0 with a thin line the
@@ -65,8 +65,8 @@ namespace Cognex.InSight.Controls.Display.Internal {
 				num1 = (int)Math.Round ((double)(flag ? 6 : 4) * Math.Cos (Math.PI * (-angle) / 180.0));
 				num2 = (int)Math.Round ((double)(flag ? 6 : 4) * Math.Sin (Math.PI * (-angle) / 180.0));
 			}
-			Point point = this.mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrow ? new Point (point1.X + num1, point1.Y + num2) : point1;
-			Point pt = this.mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrow ? new Point (point2.X - num1, point2.Y - num2) : point2;
+			Point point = this.mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrowhead ? new Point (point1.X + num1, point1.Y + num2) : point1;
+			Point pt = this.mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrowhead ? new Point (point2.X - num1, point2.Y - num2) : point2;
 			// Width 1 uses the buffer's plain line; wider lines go through GDI+ with antialiasing,
 			// and the Graphics is released back to the buffer after it is disposed.
 			if (lineWidth == 1)
@@ -79,9 +79,9 @@ namespace Cognex.InSight.Controls.Display.Internal {
 				}
 				buffer.ReleaseGraphics ();
 			}
-			if (this.mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrow)
+			if (this.mLine.StartPointAdornment == SolmetorGraphicLineAdornment.Arrowhead)
 				buffer.DrawArrow (color, point1.X + num1, point1.Y + num2, -angle + 180.0, lineWidth > 2);
-			if (this.mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrow)
+			if (this.mLine.EndPointAdornment == SolmetorGraphicLineAdornment.Arrowhead)
 				buffer.DrawArrow (color, point2.X - num1, point2.Y - num2, -angle, lineWidth > 2);
 			if (this.mLine.Label == null || this.mLine.Label.Length <= 0)
 				return;

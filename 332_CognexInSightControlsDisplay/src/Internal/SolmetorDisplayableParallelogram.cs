@@ -306,7 +306,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
       // An empty foreground color means the label is drawn in the same color as the outline.
       Color color = LabelForegroundColor.IsEmpty ? GetDrawColor(context) : LabelForegroundColor;
-      buffer.DrawString(Label, labelFont, color, LabelBackgroundColor, drawBox, SolmetorTextFormat.None);
+      buffer.DrawString(Label, labelFont, color, LabelBackgroundColor, drawBox, SolmetorTextFormat.Top);
     }
     internal static RectangleF CalculateBoundingBox(SolmetorImageLocation[] points)
     {

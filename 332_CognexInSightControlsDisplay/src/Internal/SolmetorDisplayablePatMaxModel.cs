@@ -535,7 +535,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                 }
 
-                Line lineToRemove = null;
+                Line lineToRemove;
                 if (mergedLines.Count > 1)
                 {
                     List<Point> points = new List<Point>();

@@ -11,7 +11,6 @@ namespace Cognex.InSight.Controls.Display.Internal
    using Cognex.InSight.Cell;
    using Cognex.InSight.Controls.Display;
    using Cognex.InSight.Controls.Display.Extensions;
-   using Cognex.InSight.Controls.Display.Internal.MouseMoveCoalescing;
    using Cognex.InSight.Controls.Display.Internal.PolylineEditHandles;
    using Cognex.InSight.Controls.Display.Resources;
    using Cognex.InSight.Graphic;
@@ -654,7 +653,7 @@ namespace Cognex.InSight.Controls.Display.Internal
          RectangleF labelRect = this.GetLabelRectangle(buffer, context, label, font);
 
          // Draw the text.
-         buffer.DrawString(label, font, foreColor, backColor, labelRect.ToRectangle(), SolmetorTextFormat.Default);
+         buffer.DrawString(label, font, foreColor, backColor, labelRect.ToRectangle(), SolmetorTextFormat.Top);
       }
       #region IGraphic implementation
 

@@ -106,6 +106,8 @@ namespace Cognex.InSight.Graphic
 		// Names of the display edit modes (011 displayable graphics, 332 display): the same bits.
 		Move = Location, Position = Location, Origin = Location, Start = Point0, End = Point1, Resize = Size,
 		Rotate = Rotation, Curve = Bend, AddPoint = AddItem, MoveNone = None,
-		Select = 0x0800, Scale = 0x1000, Stretch = 0x2000
+		Select = 0x0800, Scale = 0x1000, Stretch = 0x2000,
+		// Names of the 332 graphics' edit modes: the same bits (points and masks are the items).
+		Translate = Location, Adjustment = Location, AdjustableLocation = Location, Rescale = Size, Dimension = Size, Point = Point0, Pattern = Point1, EditMask = MaskArea, AddMask = AddItem, RemoveMask = DeleteItem, InsertPoint = AddItem, DeletePoint = DeleteItem, MovePoint = EditItem, AddPoints = AddItem, DeletePoints = DeleteItem, EditPoints = EditItem, EdgeFilters = FillEdgeArea, AdjustmentX = Location, AdjustmentY = Scale, AdjustmentAngle = Rotation, MoveHandle = EditItem, ValidArrowKeys = EditItem
 	}
 }

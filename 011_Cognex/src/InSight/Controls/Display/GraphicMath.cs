@@ -24,6 +24,14 @@ namespace Cognex.InSight.Controls.Display
 		}
 
 		/// <summary>
+		/// The nearest whole pixel to (x, y).
+		/// </summary>
+		public static Point RoundPoint(double x, double y)
+		{
+			return new Point(Round(x), Round(y));
+		}
+
+		/// <summary>
 		/// The angle in the range [0, 360).
 		/// </summary>
 		public static double NormalizeAngle(double angle)

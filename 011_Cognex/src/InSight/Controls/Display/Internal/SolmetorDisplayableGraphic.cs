@@ -28,7 +28,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         #region ISolmetorDisplayableGraphic Members
 
-        public bool Visible
+        public virtual bool Visible
         {
             get { return mVisible; }
             set { mVisible = value; }
