@@ -45,7 +45,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Charts are produced only in the default state, while editing a cell expression, or
             // in dialog state with the property sheet open.
             if (mDisplayGraphics.Value.Length > 0
-             && (mStateStack.State == SolmetorDisplayState.Default ||
+             && (mStateStack.State == SolmetorDisplayState.Normal ||
                  mStateStack.State == SolmetorDisplayState.EditingCellExpression ||
                  (mPropertySheetOpen.Value && mStateStack.State == SolmetorDisplayState.Dialog)))
             {

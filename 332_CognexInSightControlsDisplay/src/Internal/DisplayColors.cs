@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using Cognex.InSight;
+using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display;
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -69,7 +69,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (bounds.Width <= 0 || bounds.Height <= 0)
                 return;
 
-            if (mBuffer == null || mBuffer.Width != bounds.Width || mBuffer.Height != bounds.Height)
+            if (mBuffer == null || mBuffer.Size.Width != bounds.Width || mBuffer.Size.Height != bounds.Height)
             {
                 DisposeBuffer();
                 mBuffer = SolmetorImageBuffer.CreateNew(bounds.Size, SolmetorPixelFormat.Format32bppRgb);

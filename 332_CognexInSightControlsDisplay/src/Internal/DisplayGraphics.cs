@@ -141,7 +141,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     return false;
                 // While any stacked state has RunSingleInitActive, only property-sheet graphics
                 // are shown; at other times only the current cell's.
-                if (mStateStack.States.Exists(stateInfo => stateInfo.RunSingleInitActive))
+                if (mStateStack.States.Any(stateInfo => stateInfo.RunSingleInitActive))
                     return graphic.CellLocation == propertySheetLocation;
                 else
                     return graphic.CellLocation == mCurrentCellNow.Value;

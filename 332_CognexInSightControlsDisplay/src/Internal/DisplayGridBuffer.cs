@@ -49,7 +49,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             Size size = mGridDimensions.GridBounds.Size;
             bool degenerate = !mShowGridNow.Value || size.Width <= 0 || size.Height <= 0 || mGridDimensions.Unbounded;
 
-            if (!degenerate && (mValue == null || mValue.Width != size.Width || mValue.Height != size.Height))
+            if (!degenerate && (mValue == null || mValue.Size.Width != size.Width || mValue.Size.Height != size.Height))
             {
                 DisposeBuffer();
                 mValue = SolmetorImageBuffer.CreateNew(size, SolmetorPixelFormat.Format32bppRgb);

@@ -324,7 +324,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                                     Rectangle pictureArea;
                                                     try
                                                     {
-                                                        pictureArea = formatTag.DrawPicture(graphics, cellRectangle, this.mGridScale.Value);
+                                                        pictureArea = formatTag.DrawPicture(graphics, cellRectangle, (float)this.mGridScale.Value);
                                                         // DrawPicture returns the area it painted. That area
                                                         // is cut down to the cell and the clip so the
                                                         // overlays below stay inside both.

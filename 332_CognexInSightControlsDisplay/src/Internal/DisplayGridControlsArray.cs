@@ -213,7 +213,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		internal void InvalidateAll()
 		{
 			mControls.Clear();
-			Invalidate(boundsOnly: true);
+			Invalidate(true);
 		}
 		/// <summary>
 		/// SubsequentEmptyColumns is how many empty columns follow the control on its row, letting

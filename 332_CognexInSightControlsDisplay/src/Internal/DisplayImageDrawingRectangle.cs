@@ -78,7 +78,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       // Listeners are notified only when the rectangle actually changes.
       if (mValue != drawingRectangle)
       {
-        Explorer.Diagnostics.SolmetorTrace.Ise.CropScale.TraceMessage(
+        global::Cognex.Explorer.Diagnostics.SolmetorTrace.Ise.CropScale.TraceMessage(
           "ImageDrawingRect = {0}",
           drawingRectangle
           );

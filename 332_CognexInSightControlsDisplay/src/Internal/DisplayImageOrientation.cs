@@ -117,12 +117,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             switch (orientation)
             {
                 case SolmetorImageOrientation.Normal:
-                    return SolmetorImageOrientation.ClockWise90;
-                case SolmetorImageOrientation.ClockWise90:
-                    return SolmetorImageOrientation.ClockWise180;
-                case SolmetorImageOrientation.ClockWise180:
-                    return SolmetorImageOrientation.ClockWise270;
-                // Any value outside the three handled cases, including ClockWise270, wraps to
+                    return SolmetorImageOrientation.RotateClockwise90;
+                case SolmetorImageOrientation.RotateClockwise90:
+                    return SolmetorImageOrientation.Rotate180;
+                case SolmetorImageOrientation.Rotate180:
+                    return SolmetorImageOrientation.RotateCounterclockwise90;
+                // Any value outside the three handled cases, including RotateCounterclockwise90, wraps to
                 // Normal.
                 default:
                     return SolmetorImageOrientation.Normal;
@@ -138,12 +138,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             switch (orientation)
             {
                 case SolmetorImageOrientation.Normal:
-                    return SolmetorImageOrientation.ClockWise270;
-                case SolmetorImageOrientation.ClockWise180:
-                    return SolmetorImageOrientation.ClockWise90;
-                case SolmetorImageOrientation.ClockWise270:
-                    return SolmetorImageOrientation.ClockWise180;
-                // Any value outside the three handled cases, including ClockWise90, wraps to
+                    return SolmetorImageOrientation.RotateCounterclockwise90;
+                case SolmetorImageOrientation.Rotate180:
+                    return SolmetorImageOrientation.RotateClockwise90;
+                case SolmetorImageOrientation.RotateCounterclockwise90:
+                    return SolmetorImageOrientation.Rotate180;
+                // Any value outside the three handled cases, including RotateClockwise90, wraps to
                 // Normal.
                 default:
                     return SolmetorImageOrientation.Normal;

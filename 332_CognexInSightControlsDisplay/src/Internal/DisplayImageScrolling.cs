@@ -84,10 +84,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 
     private bool ImageScrollAllowed()
     {
-      // Scrolling applies only in ActualSize or Fill zoom with an image or graphics visible.
+      // Scrolling applies only in None (own scale) or Fill zoom with an image or graphics visible.
       return (
                 (mShowImageNow.Value || mShowGraphicsNow.Value) &&
-                ((mImageZoomMode.Value == SolmetorDisplayZoom.ActualSize) ||
+                ((mImageZoomMode.Value == SolmetorDisplayZoom.None) ||
                 (mImageZoomMode.Value == SolmetorDisplayZoom.Fill))
              );
     }

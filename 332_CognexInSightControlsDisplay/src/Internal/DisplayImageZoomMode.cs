@@ -1,4 +1,3 @@
-using Cognex.InSight.Display;
 namespace Cognex.InSight.Controls.Display.Internal
 {
     /// <summary>

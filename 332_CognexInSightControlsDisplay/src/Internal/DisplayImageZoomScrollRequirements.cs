@@ -161,8 +161,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
     protected override void Update()
     {
-      // Any mode other than ActualSize requires a computed scale.
-      var required = (mImageZoomMode.Value != SolmetorDisplayZoom.ActualSize);
+      // Any mode other than None (own scale) requires a computed scale.
+      var required = (mImageZoomMode.Value != SolmetorDisplayZoom.None);
 
       var scrollBars = ScrollBars.None;
       var scale = mScale;

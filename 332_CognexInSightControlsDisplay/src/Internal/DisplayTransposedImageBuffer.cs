@@ -71,9 +71,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // pixel formats are also converted because the lookup replacement is applied
                     // to Mono8 data.
                     if (object.ReferenceEquals(mValue, mImage.Value.Buffer) ||
-                        mValue.PixelFormat != SolmetorPixelFormat.Mono8)
+                        mValue.PixelFormat != SolmetorPixelFormat.Format8bppGrayscale)
                     {
-                        mValue = SolmetorImageBuffer.Copy(mValue, SolmetorPixelFormat.Mono8);
+                        mValue = SolmetorImageBuffer.Copy(mValue, SolmetorPixelFormat.Format8bppGrayscale);
                     }
                     Rectangle rect = new Rectangle(Point.Empty, mValue.Size);
                     mValue.ReplaceGrayValues(rect, InSightDisplayOptions.Options.GetSaturationLut());

@@ -82,7 +82,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             bool redoEnabled = false;
             string undoText = Res.InSightDisplayUndoMenuString;
             string redoText = Res.InSightDisplayRedoMenuString;
-            if (mInSight.Value != null && mInSight.Value.State != SolmetorInSightState.Initializing && mInSight.Value.Sensor.ProcessorConstants.IsUndoSupported)
+            if (mInSight.Value != null && mInSight.Value.State != SolmetorInSightState.NotConnected && mInSight.Value.Sensor.ProcessorConstants.IsUndoSupported)
             {
                 UndoHandler undoHandler = mInSight.Value.GetInternalIsp().UndoHandler;
                 undoEnabled = undoHandler.UndoEnabled;

@@ -979,7 +979,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         public void AddToUndoStack(ISolmetorEditableDisplayGraphic graphic, SolmetorGraphic undoState, SolmetorGraphic redoState, string text)
         {
             // In EasyBuilder connection modes, no undo entries are recorded.
-            if (UndoHandler != null && EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.None)
+            if (UndoHandler != null && EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Disabled)
             {
                 bool focused = (graphic == mFocusGraphic);
                 int childIndex;
@@ -995,7 +995,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         private UndoEditGraphic CreateUndoState(ISolmetorEditableDisplayGraphic graphic)
         {
             UndoEditGraphic undoAction = null;
-            if (EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.None)
+            if (EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Disabled)
             {
                 bool focused = (graphic == mFocusGraphic);
                 int childIndex;
@@ -1788,7 +1788,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     mDisplayContext.GetGraphicCellFont(graphic.CellLocation));
                 // In EasyBuilder modes, a region without a path line shows only arrows as axis
                 // labels.
-                if (EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None
+                if (EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled
                     && !displayableRegion.ShowPathLine)
                 {
                     displayableRegion.DisplayAxisLabels = SolmetorDisplayableRegion.AxisLabel.ArrowsOnly;
@@ -1834,7 +1834,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             else if (graphic is SolmetorGraphicImage)
             {
                 displayableGraphic = new SolmetorDisplayableImage((SolmetorGraphicImage)graphic);
-                if (EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.None && tags != null && cell != null)
+                if (EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled && tags != null && cell != null)
                 {
                     var tagString = tags[cell.Location];
                     var tag = SolmetorEasyTag.FromTag(tagString);
@@ -1909,7 +1909,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 AddGraphics(editableGraphicsWithGraphics1.Graphics);
             }
 
-            if (mEasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.None && mBrushWindow != null)
+            if (mEasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Disabled && mBrushWindow != null)
                 mBrushWindow.Begin(mEditGraphics);
 
             mDisplay.StartIgmMode(options);

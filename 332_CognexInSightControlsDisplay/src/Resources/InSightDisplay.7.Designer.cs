@@ -1,0 +1,24 @@
+namespace Cognex.InSight.Controls.Display.Resources {
+    // The entries of the InSightDisplay resources that the display's graphics read and the other
+    // pieces of this class lack.
+    internal partial class InSightDisplay {
+
+        internal static string AlreadyEditingGraphicsException {
+            get {
+                return ResourceManager.GetString("AlreadyEditingGraphicsException", resourceCulture);
+            }
+        }
+
+        internal static string BeadInspectCaliperRange {
+            get {
+                return ResourceManager.GetString("BeadInspectCaliperRange", resourceCulture);
+            }
+        }
+
+        internal static string BeadPathDisplayName {
+            get {
+                return ResourceManager.GetString("BeadPathDisplayName", resourceCulture);
+            }
+        }
+    }
+}
