@@ -84,7 +84,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
     private bool ImageScrollAllowed()
     {
-      // Scrolling applies only in None (own scale) or Fill zoom with an image or graphics visible.
+      // Scrolling applies only in None (actual size) or Fill zoom with an image or graphics visible.
       return (
                 (mShowImageNow.Value || mShowGraphicsNow.Value) &&
                 ((mImageZoomMode.Value == SolmetorDisplayZoom.None) ||

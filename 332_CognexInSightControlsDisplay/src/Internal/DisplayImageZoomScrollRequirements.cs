@@ -161,7 +161,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
     protected override void Update()
     {
-      // Any mode other than None (own scale) requires a computed scale.
+      // Any mode other than None (actual size) requires a computed scale.
       var required = (mImageZoomMode.Value != SolmetorDisplayZoom.None);
 
       var scrollBars = ScrollBars.None;
