@@ -293,7 +293,7 @@ namespace Cognex.Telvaren.DataMan
               {
                   if (_thumbnail != null)
                       _thumbnail.Dispose();
-                  _thumbnail = new TelvarenImage(realDesiredSize, TelvarenPixelFormat.Mono8);
+                  _thumbnail = new TelvarenImage(realDesiredSize, TelvarenPixelFormat.Format8bppGrayscale);
 
                   surface = TelvarenDrawing.CreateSurface(_thumbnail);
                   TelvarenDrawing.DrawImageOpaque(surface, image, _thumbnail.ValidBounds, TelvarenAlignment.CenterCenter,

@@ -161,9 +161,9 @@ namespace Cognex.Telvaren.DataMan
 			_invoker.Notify += new EventHandler(Invoker_Notify);
 			
 			// Assign initial nativeImageConfiguration
-			_nativeImageConfiguration.PixelFormat = TelvarenPixelFormat.Pixel24bppBgr;
+			_nativeImageConfiguration.PixelFormat = TelvarenPixelFormat.Format24bppRgb;
 			_nativeImageConfiguration.ImageQuality = TelvarenImageQuality.Normal;
-			_nativeImageConfiguration.Orientation = TelvarenCoordinateOrientation.TopLeftDown;
+			_nativeImageConfiguration.Orientation = TelvarenCoordinateOrientation.XRightYDown;
 			
 			_screenData._address = _address; //setup DataMan screendata settings assign here, prior threads startup
 
@@ -243,7 +243,7 @@ namespace Cognex.Telvaren.DataMan
 				if (autoSaver != null && autoSaver.ResultTypesToAutoSave != TelvarenSystemEventTypes.None)
 				{
 					if (_alertEvents == null)
-						_alertEvents = new TelvarenSystemEventNotificationService(System.Threading.SynchronizationContext.Current);
+						_alertEvents = new TelvarenSystemEventNotificationService(System.Threading.MySynchronizationContext.Current);
 					
 					return _alertEvents;
 				}
@@ -430,14 +430,14 @@ namespace Cognex.Telvaren.DataMan
 			get
 			{
                 if (!PauseOrFreeze) 
-					return TelvarenResultQueueActionConfigureState.NothingConfigured;
+					return TelvarenResultQueueActionConfigureState.None;
 
                 // A delay of zero or more counts as pause; only a negative delay reports freeze,
                 // although ApplyRejectAction freezes whenever the delay is not positive.
                 if (DelaySeconds >= 0) 
-                    return TelvarenResultQueueActionConfigureState.PauseConfigured;
+                    return TelvarenResultQueueActionConfigureState.Pause;
                 else
-				    return TelvarenResultQueueActionConfigureState.FreezeConfigured;
+				    return TelvarenResultQueueActionConfigureState.Freeze;
 			}
 		}
 		
@@ -529,7 +529,7 @@ namespace Cognex.Telvaren.DataMan
                 case _noRequestWhileSaving : //No special request is pending 
                     // With no request pending, the queue unfreezes unless a pause timer is still
                     // running or freeze is the configured reject action.
-                    if (!_pauseTimer.Enabled && ConfiguredAction != TelvarenResultQueueActionConfigureState.FreezeConfigured)
+                    if (!_pauseTimer.Enabled && ConfiguredAction != TelvarenResultQueueActionConfigureState.Freeze)
                         UnfreezeQueue();
                     break;
                 case _unfreezeAfterSave : //Unfreeze request is pending
@@ -613,7 +613,7 @@ namespace Cognex.Telvaren.DataMan
 			{
 				TelvarenSystemState systemTelvarenState = _filmstripState;
 				if(LiveAcquisition == TelvarenCondition.True)
-					systemTelvarenState |= TelvarenSystemState.Acquiring;
+					systemTelvarenState |= TelvarenSystemState.LiveAcquisition;
 				return systemTelvarenState;
 			}
 		}
@@ -2371,13 +2371,13 @@ namespace Cognex.Telvaren.DataMan
             switch (scale)
             {
                 case 1:
-                    return DataManImageSize.ScalingFactor1;
+                    return DataManImageSize.Full;
                 case 2:
-                    return DataManImageSize.ScalingFactor2;
+                    return DataManImageSize.Quarter;
                 case 4:
-                    return DataManImageSize.ScalingFactor4;
+                    return DataManImageSize.Sixteenth;
                 case 8:
-                    return DataManImageSize.ScalingFactor8;
+                    return DataManImageSize.Sixtyforth;
                 default:
                     throw new ArgumentException("Only scales of 1, 2, 4, or 8 are valid.");
             }

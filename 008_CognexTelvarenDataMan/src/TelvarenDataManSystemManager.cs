@@ -53,10 +53,10 @@ namespace Cognex.Telvaren.DataMan
 
 			switch (networkDeviceType)
 			{
-				case TelvarenNetworkDeviceType.DM200:
+				case TelvarenNetworkDeviceType.DataMan200Series:
 					prefix += "200";
 					break;
-				case TelvarenNetworkDeviceType.DM300:
+				case TelvarenNetworkDeviceType.DataMan300Series:
 					prefix += "300";
 					break;
 				case TelvarenNetworkDeviceType.DM500:
@@ -444,8 +444,8 @@ namespace Cognex.Telvaren.DataMan
 			void PacketReceived(object sender, TelvarenCogNamerPacketEventArgs args)
 			{
                 // matches the supported DataMan platforms
-                if (args.Device.Type == TelvarenNetworkDeviceType.DM200 ||
-                    args.Device.Type == TelvarenNetworkDeviceType.DM300 ||
+                if (args.Device.Type == TelvarenNetworkDeviceType.DataMan200Series ||
+                    args.Device.Type == TelvarenNetworkDeviceType.DataMan300Series ||
                     args.Device.Type == TelvarenNetworkDeviceType.DM500 ||
                     args.Device.Type == TelvarenNetworkDeviceType.DM8xxx ||
                     args.Device.Type == TelvarenNetworkDeviceType.DM8000 ||

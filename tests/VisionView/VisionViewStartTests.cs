@@ -22,7 +22,7 @@ namespace Tests.VisionView
             public bool TopMost, ControlBox, SplashSeen;
             public FormBorderStyle Border;
             public string Screen;
-            public string[] Languages, InstalledLanguages;
+            public string[] Languages, InstalledLanguages, SystemTypes, UnloadableAdapters;
             public int SelectedLanguages;
         }
 
@@ -76,6 +76,10 @@ namespace Tests.VisionView
                         started.Languages = selectors.Take(installed > 5 ? 2 : 1).SelectMany(s => s.Choices).Select(c => c.Text).ToArray();
                         started.SelectedLanguages = selectors.Count(s => s.SelectedIndex >= 0);
                         started.InstalledLanguages = TelvarenApplication.Configuration.InstalledCultures.Select(c => c.NativeName.Split('(')[0]).ToArray();
+                        // The systems the station can be told to connect to, and the system managers that failed to load.
+                        var systems = TelvarenApplication.GetSystemManager();
+                        started.SystemTypes = systems.GetSystemTypes().Select(t => t.DisplayName).ToArray();
+                        started.UnloadableAdapters = ((Cognex.Telvaren.ComponentModel.ITelvarenSystemManagerWithLoadFailureDetection)systems).UnloadableAdapters;
                     }));
                 }
                 finally
@@ -126,6 +130,16 @@ namespace Tests.VisionView
             Assert.Equal(started.InstalledLanguages.Length, started.Languages.Length);
             Assert.All(started.Languages, text => Assert.True(text == "" || started.InstalledLanguages.Contains(text), text));
             Assert.Equal(1, started.SelectedLanguages);
+        }
+
+        [Fact]
+        public void TheStationOffersTheDataManReaders()
+        {
+            // The DataMan system manager (part 008) loads beside the others: its readers are among the system types.
+            Started started = Run("-nosplash");
+            Assert.Empty(started.UnloadableAdapters);
+            Assert.Contains("DataMan300", started.SystemTypes);
+            Assert.Contains("DataMan8000", started.SystemTypes);
         }
 
         [Fact]

@@ -186,6 +186,19 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
         DataMan8500Ethernet = 0x504,
         DataMan8500WiFi = 0x505,
         DataMan300Series = 0x506,
+        // The readers the DataMan system manager (008) names: values of part 137's copy of this enum
+        // where it names the same reader (8000, 503, 60), the others numbered on past its last
+        // DataMan value (their wire values are not in the sources).
+        DM8000 = 0x507,
+        DM503 = 0x50D,
+        DM60 = 0x50F,
+        DM500 = 0x51B,
+        DM8xxx = 0x51C,
+        DM85xx = 0x51D,
+        DM83xx = 0x51E,
+        DM84xx = 0x51F,
+        DM260 = 0x520,
+        DM360 = 0x521,
 
         /// <summary>
         /// Any ArmyAnt camera (type byte 0x0B, as in part 137's copy of this enum).
