@@ -127,6 +127,10 @@ namespace Cognex.InSight
 
     #region Methods
 
+    /// <summary>Two comments are equal as <see cref="Equals(object)"/> says.</summary>
+    public static bool operator ==(SolmetorCellComment a, SolmetorCellComment b) { return a.Equals(b); }
+    public static bool operator !=(SolmetorCellComment a, SolmetorCellComment b) { return !a.Equals(b); }
+
     /// <summary>
     /// Determines if the current instance is similar to another instance of a <see cref="SolmetorCellComment"/> object.
     /// </summary>

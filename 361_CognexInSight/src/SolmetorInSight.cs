@@ -30,7 +30,7 @@ namespace Cognex.InSight
 	/// </summary>
 	[ComSourceInterfaces(typeof(ISolmetorInSightEvents))]
 	[Guid("63644DED-0C6F-4702-B495-E47B2BA633E7")]
-	public class SolmetorInSight : MarshalByRefObject, IDisposable, ISolmetorHostVersionProvider
+	public partial class SolmetorInSight : MarshalByRefObject, IDisposable, ISolmetorHostVersionProvider
 	{
 		private delegate void ConnectHandler(
 			object address,
@@ -165,6 +165,7 @@ namespace Cognex.InSight
 			finally
 			{
 				// This runs even when disconnecting throws.
+				CloseCogSocket();
 				GC.SuppressFinalize(this);
 			}
 		}
@@ -1080,6 +1081,7 @@ namespace Cognex.InSight
 		/// </summary>
 		public void Disconnect()
 		{
+			CloseCogSocket();
 			DisconnectInternal(SolmetorInSightStateChangedReason.Normal);
 		}
 

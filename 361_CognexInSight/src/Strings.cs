@@ -727,6 +727,16 @@ namespace Cognex.InSight
             return StringResources.GetString("UnableToCompleteAction");
         }
 
+        public static string UndoActionCellNameChanges()
+        {
+            return StringResources.GetString("UndoActionCellNameChanges");
+        }
+
+        public static string UndoActionClearCellNames(object arg0)
+        {
+            return StringResources.GetString("UndoActionClearCellNames", new object[] { arg0 });
+        }
+
         /// <summary>
         /// The singular undo texts take one argument. The plural forms, such as
         /// UndoActionAutoFitColumns, take two, passed as arg0 then arg1.

@@ -20,6 +20,10 @@ namespace Cognex.Telvaren.Services
         Both = 0x3,
         ClickToPan = 0x4,
         ClickToZoom = 0x8,
+        ZoomIn = 0x10,
+        ZoomOut = 0x20,
+        ClickGI = 0x40,
+        ViewControllerCanHandleZoomPanning = 0x80,
         Disabled = None
     };
 

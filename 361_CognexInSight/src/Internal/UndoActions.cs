@@ -12,6 +12,7 @@ namespace Cognex.InSight.Internal
     /// </summary>
     public class UndoCellCommentsAction : UndoAction, IUndoAction
     {
+        public int Cost => UndoAction.BaseCost + UndoAction.CostOf(m_Text);
         private readonly SolmetorInSight m_InSight;
         private readonly SolmetorCogCellResult m_Cell;
         private SolmetorCellComment m_NewState;
@@ -58,6 +59,7 @@ namespace Cognex.InSight.Internal
     /// </summary>
     public class UndoCellCommentsClearAction : UndoAction, IUndoAction
     {
+        public int Cost => UndoAction.BaseCost + UndoAction.CostOf(m_Text) + m_OldComments.Count * 64;
         private readonly SolmetorInSight m_InSight;
         private readonly SolmetorCellRange m_Range = SolmetorCellRange.Empty;
         private List<SolmetorCogCellResult> m_OldComments;
@@ -119,6 +121,7 @@ namespace Cognex.InSight.Internal
 
     public class UndoClearContentAction : UndoRangeAction, IUndoAction
     {
+        public int Cost => UndoAction.BaseCost + UndoAction.CostOf(StoredRanges[0].BackupData);
 
         #region Constructors
 
@@ -139,7 +142,7 @@ namespace Cognex.InSight.Internal
 
         #region IUndoAction Members
 
-        public string Text => string.Format(Resources.UndoActionClearContent, Range.ToString());
+        public string Text => string.Format(Cognex.InSight.Properties.Resources.UndoActionClearContent, Range.ToString());
         public override void Redo()
         {
             InSight.CogSocket.Sheet.ClearCellsContentsAndRun(Range);
@@ -156,6 +159,7 @@ namespace Cognex.InSight.Internal
     /// </summary>
     internal class UndoInsertReferences : UndoAction, IUndoAction
     {
+        public int Cost => UndoAction.BaseCost + UndoAction.CostOf(m_OldDestCells) + UndoAction.CostOf(m_NewDestCells);
         #region Constructors
 
         internal UndoInsertReferences(SolmetorInSight insight, SolmetorReferenceRange refRange, SolmetorCellRange dest)
@@ -169,7 +173,7 @@ namespace Cognex.InSight.Internal
 
         #region IUndoAction Members
 
-        public string Text => Resources.UndoReferences;
+        public string Text => Cognex.InSight.Properties.Resources.UndoReferences;
 
         public void SaveState()
         {

@@ -12,6 +12,7 @@ namespace Cognex.InSight.Internal
 	/// </remarks>
 	public class UndoBoolPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		#region Private Members
 
 		/// <summary>
@@ -135,7 +136,7 @@ namespace Cognex.InSight.Internal
 		{
 			get
 			{
-				return Resources.DropBoolean;
+				return Cognex.InSight.Properties.Resources.DropBoolean;
 			}
 		}
 

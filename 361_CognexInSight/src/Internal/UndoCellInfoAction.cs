@@ -10,6 +10,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoCellInfoAction : UndoAction,IUndoAction
 	{
+		public int Cost => UndoAction.BaseCost + (mInitialCellInfoCollection.Count + mChangedInfoCollection.Count) * 64;
 		private readonly SolmetorCellInfoCollection		mInitialCellInfoCollection;
 		private readonly SolmetorCellInfoCollection	mChangedInfoCollection;
 

@@ -18,6 +18,7 @@ namespace Cognex.InSight.Internal
 	/// </remarks>
 	public class UndoCirclePropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		#region Private members
 
 		/// <summary>
@@ -153,7 +154,7 @@ namespace Cognex.InSight.Internal
 		{
 			get
 			{
-				return Resources.DropCircle;
+				return Cognex.InSight.Properties.Resources.DropCircle;
 			}
 		}
 

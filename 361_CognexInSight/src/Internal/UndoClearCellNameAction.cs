@@ -13,6 +13,7 @@ namespace Cognex.InSight.Internal
 		private readonly SolmetorInSight m_InSight;
 		private readonly SolmetorCellRange m_CellRange = SolmetorCellRange.Empty;
 		private List<SolmetorCogCellResult> m_OldState;
+		public int Cost => UndoAction.BaseCost + (m_OldState == null ? 0 : m_OldState.Count * 64);
 
 		public string Text
 		{

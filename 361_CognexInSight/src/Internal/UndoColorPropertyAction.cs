@@ -17,6 +17,7 @@ namespace Cognex.InSight.Internal
 	/// </remarks>
 	public class UndoColorPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		#region Private members
 
 		/// <summary>
@@ -137,7 +138,7 @@ namespace Cognex.InSight.Internal
 		{
 			get
 			{
-				return Resources.DropColor;
+				return Cognex.InSight.Properties.Resources.DropColor;
 			}
 		}
 

@@ -13,6 +13,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoEnumPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		/// <summary>
 		/// editEnumExpression takes the item range as {0} when items is given; valueExpression
 		/// takes the list box cell as {0}. A negative currentIndex leaves the list box at its

@@ -11,6 +11,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoFloatPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		public UndoFloatPropertyAction(string name, string editFloatExpression, double currentValue)
 		{
 			_labelExpression = String.Format("'{0}",name);
@@ -72,7 +73,7 @@ namespace Cognex.InSight.Internal
 			// value into it.
 			InSight.CogSocket.Sheet.Run(true);
 
-			InSight.SetFloat(valueLocation,_currentValue);
+			InSight.SetFloat(valueLocation, (float)_currentValue);
 
 			InSight.MakeNewResult(true, true);
 		}

@@ -11,6 +11,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoIntPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		public UndoIntPropertyAction(string name, string editIntExpression, int currentValue)
 		{
 			_labelExpression = String.Format("'{0}",name);

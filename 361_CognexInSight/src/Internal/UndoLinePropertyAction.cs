@@ -11,6 +11,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoLinePropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		private string[] _labelExpressions = { "'X0", "'Y0", "'X1", "'Y1" };
 		private string[] _getterExpressions = { "GetX({0},0)", "GetY({0},0)", "GetX({0},1)", "GetY({0},1)" };
 

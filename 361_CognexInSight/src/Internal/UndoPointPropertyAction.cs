@@ -11,6 +11,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoPointPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		private string[] _labelExpressions = { "'X", "'Y" };
 		private string[] _getterExpressions = { "GetX({0})", "GetY({0})" };
 

@@ -11,6 +11,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoRegionPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		private string[] _labelExpressions = { "'X", "'Y", "'Width", "'Height", "'Angle", "'Curve" };
 		private string[] _getterExpressions = { "GetX({0})", "GetY({0})", "GetWidth({0})", "GetHeight({0})", "GetAngle({0})", "GetCurve({0})" };
 

@@ -11,6 +11,7 @@ namespace Cognex.InSight.Internal
 	/// </summary>
 	public class UndoStringPropertyAction : IUndoPropertyAction
 	{
+		public int Cost => UndoAction.BaseCost;
 		public UndoStringPropertyAction(string name, string editStringExpression, string currentValue)
 		{
 			_labelExpression = String.Format("'{0}",name);

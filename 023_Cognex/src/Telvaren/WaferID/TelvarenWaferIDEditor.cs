@@ -146,7 +146,7 @@ namespace Cognex.Telvaren.WaferID
 
             // Sets the same Normal state the designer already applies; kept as the one place the
             // initial state is chosen.
-            telvarenWaferGUI1.State = UI.EnumValues.TelvarenWaferGUIState.Normal;
+            telvarenWaferGUI1.State = UI.TelvarenWaferGUIState.Normal;
         }
 
         public void SetDefaultTitleBar()
@@ -224,7 +224,7 @@ namespace Cognex.Telvaren.WaferID
             this.telvarenWaferGUI1.SensorInformationGroupBox = true;
             this.telvarenWaferGUI1.SerialNumber = "";
             this.telvarenWaferGUI1.Size = new System.Drawing.Size(800, 480);
-            this.telvarenWaferGUI1.State = UI.EnumValues.TelvarenWaferGUIState.Normal;
+            this.telvarenWaferGUI1.State = UI.TelvarenWaferGUIState.Normal;
             this.telvarenWaferGUI1.SupportedMarkTypesGroupBox = true;
             this.telvarenWaferGUI1.TabIndex = 3;
             this.telvarenWaferGUI1.TwoDimensionCheckBox = false;

@@ -16,7 +16,6 @@ using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.WaferID.Controls;
 using Cognex.Telvaren.WaferID.UI;
-using Cognex.Telvaren.WaferID.UI.EnumValues;
 
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;

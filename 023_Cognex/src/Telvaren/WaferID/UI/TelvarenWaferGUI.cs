@@ -1,5 +1,4 @@
 using Cognex.Telvaren.Geometry;
-using Cognex.Telvaren.WaferID.UI.EnumValues;
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Cognex.InSight.WaferID.WaferIDControl.UI;
+using EnumValues = Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
 using Cognex.Telvaren.Diagnostics;
 
 namespace Cognex.Telvaren.WaferID.UI

@@ -1,4 +1,4 @@
-namespace Cognex.Telvaren.WaferID.UI.EnumValues
+namespace Cognex.Telvaren.WaferID.UI
 {
 	/// <summary>
 	/// Summary description for TelvarenWaferGUIState.
