@@ -679,7 +679,7 @@ namespace Cognex.InSight.EZBuilderView.Controls {
         private PictureBox CreateArrow() {
             var arrow = new PictureBox();
             arrow.BackColor = Color.Transparent;
-            arrow.Image = Resources.TrackBarArrow;
+            arrow.Image = Properties.Resources.TrackBarArrow;
             arrow.Width = PictureBoxWidth;
             arrow.Height = PictureBoxHeight;
             return arrow;

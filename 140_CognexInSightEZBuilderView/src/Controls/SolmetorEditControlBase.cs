@@ -14,7 +14,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
     /// and its value (<see cref="UpdateValue"/>); derived editors report their edits through
     /// <see cref="UpdateInSight"/>, which raises <see cref="InSightValueChanged"/>.
     /// </summary>
-    public class SolmetorEditControlBase : UserControl
+    public class SolmetorEditControlBase : UserControl, ICellEditControl
     {
         /// <summary>Design-time support of the editors.</summary>
         public class Designer : ControlDesigner
@@ -24,6 +24,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         private SolmetorInSight mInSight;
         private SolmetorCellLocation mCellLocation = SolmetorCellLocation.Invalid;
         private EventHandler mInSightValueChanged;
+        private bool mForceDisabled;
 
         /// <summary>Raised after the editor wrote its value to the sensor.</summary>
         public event EventHandler InSightValueChanged
@@ -66,6 +67,36 @@ namespace Cognex.InSight.EZBuilderView.Controls
             }
         }
 
+        /// <summary>Keeps the editor disabled whatever the sensor and cell say; set when a write to the sensor failed.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool ForceDisabled
+        {
+            get { return mForceDisabled; }
+            set
+            {
+                mForceDisabled = value;
+                UpdateControl();
+            }
+        }
+
+        /// <summary>The editor itself is the control that goes into a pane.</summary>
+        public Control RootControl
+        {
+            get { return this; }
+        }
+
+        /// <summary>Adds the editor to the parent's controls.</summary>
+        public void AddToParent(Control parent)
+        {
+            parent.Controls.Add(this);
+        }
+
+        /// <summary>The editor's <see cref="PreferredWidth"/>.</summary>
+        public int GetPreferredWidth()
+        {
+            return PreferredWidth;
+        }
+
         /// <summary>The editor's ideal width; zero when it has none.</summary>
         public virtual int PreferredWidth
         {
@@ -96,6 +127,18 @@ namespace Cognex.InSight.EZBuilderView.Controls
             {
                 handler(this, EventArgs.Empty);
             }
+        }
+
+        /// <summary>The cell at <see cref="CellLocation"/>; null when there is none.</summary>
+        protected SolmetorCell GetCell()
+        {
+            return GetCell<SolmetorCell>(CellLocation);
+        }
+
+        /// <summary>The cell at the location; null when there is none.</summary>
+        protected SolmetorCell GetCell(SolmetorCellLocation location)
+        {
+            return GetCell<SolmetorCell>(location);
         }
 
         /// <summary>The cell at <see cref="CellLocation"/> when it is of type T; otherwise null.</summary>
@@ -180,6 +223,10 @@ namespace Cognex.InSight.EZBuilderView.Controls
         private void UpdateControl()
         {
             UpdateEnabled();
+            if (mForceDisabled)
+            {
+                Enabled = false;
+            }
             UpdateValue();
         }
 

@@ -30,7 +30,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
       this.mBtnValue = new StandardToggleButton()
       {
         Dock = DockStyle.Fill,
-        Image = Resources.LiteUIInvert
+        Image = Properties.Resources.LiteUIInvert
       };
       this.mBtnValue.AddToParent(this);
     }
@@ -60,7 +60,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         this.mBtnValue.CheckedChanged -= mBtnValue_CheckedChanged;
         this.mBtnValue.IsChecked = cell.Checked;
         this.mBtnValue.CheckedChanged += mBtnValue_CheckedChanged;
-        comment = SolmetorEditControlBase.GetComment(cell);
+        comment = GetComment(cell);
       }
       else
       {

@@ -293,7 +293,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             if (val != mLastValue)
             {
                 if (InSight != null &&
-                    InSight.State != SolmetorInSightState.CisInSightStateOffline)
+                    InSight.State != SolmetorInSightState.Offline)
                 {
                     if (CellLocation.IsValid)
                     {

@@ -284,7 +284,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             int value = Convert.ToInt32(mTrbValue.Value);
             if (value != mTrackBarLastValue)
             {
-                if (InSight != null && InSight.State != SolmetorInSightState.Invalid)
+                if (InSight != null && InSight.State != SolmetorInSightState.NotConnected)
                 {
                     if (CellLocation.IsValid)
                     {

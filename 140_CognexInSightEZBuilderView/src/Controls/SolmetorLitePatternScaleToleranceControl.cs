@@ -32,7 +32,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             InitializeComponent();
             mBtnValue = new StandardToggleButton();
             mBtnValue.Dock = DockStyle.Fill;
-            mBtnValue.Image = Resources.LiteUIScaleTolerance;
+            mBtnValue.Image = Properties.Resources.LiteUIScaleTolerance;
             // CheckedChanged is not hooked here; it is first attached in UpdateValue. Until the
             // cell has been read once, toggling writes nothing.
             mBtnValue.AddToParent(this);
@@ -63,7 +63,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             {
                 // The button is enabled only when the cell is enabled and its protection state is
                 // not Disabled.
-                mBtnValue.Enabled = tCell.Enabled && tCell.ProtectionState != SolmetorCellIPProtection.Disabled;
+                mBtnValue.Enabled = tCell.Enabled && tCell.ProtectionState != SolmetorCellIPProtection.Unlicensed;
                 mBtnValue.Text = tCell.Text;
                 // The handler is detached while IsChecked mirrors the cell, so reading does not
                 // write back. Removing before adding also keeps a single subscription over
@@ -95,7 +95,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         {
             // The write happens only for a live InSight, a valid location and a checkbox cell.
             // base.UpdateInSight still runs in every case.
-            if (InSight != null && InSight.State != SolmetorInSightState.Invalid)
+            if (InSight != null && InSight.State != SolmetorInSightState.NotConnected)
             {
                 if (CellLocation.IsValid)
                 {

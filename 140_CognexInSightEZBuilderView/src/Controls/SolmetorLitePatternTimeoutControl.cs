@@ -203,7 +203,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             // Cells are read only while online, not acquiring live, and with results present.
             // Otherwise both stay null and nothing below changes.
             if (this.InSight != null &&
-                this.InSight.State != SolmetorInSightState.CisInSightStateOffline &&
+                this.InSight.State != SolmetorInSightState.Offline &&
                 !this.InSight.LiveAcquisition && this.InSight.Results != null)
             {
                 manualTimeout = GetCell<SolmetorCellCheckBox>(ManualTimeoutCellLocation);
@@ -247,7 +247,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             SolmetorCellEditInt timeout = null;
 
             if (this.InSight != null && this.InSight.Results != null &&
-                this.InSight.State != SolmetorInSightState.CisInSightStateOffline &&
+                this.InSight.State != SolmetorInSightState.Offline &&
                 !this.InSight.LiveAcquisition)
             {
                 manualTimeout = GetCell<SolmetorCellCheckBox>(ManualTimeoutCellLocation);

@@ -42,7 +42,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             mBtnChangePolarity.RootControl.Margin = new Padding(0);
             mBtnChangePolarity.Dock = DockStyle.Fill;
             mBtnChangePolarity.ImageAlignment = ContentAlignment.MiddleCenter;
-            mBtnChangePolarity.Image = Resources.LiteUIChangePolarity;
+            mBtnChangePolarity.Image = Properties.Resources.LiteUIChangePolarity;
             // The handler is not attached here. It is attached only in UpdateValue, and only for a
             // two-entry list cell.
             this.Controls.Add(mBtnChangePolarity.RootControl);
@@ -100,7 +100,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         /// </summary>
         private void UpdateInSight(int index)
         {
-            if (InSight != null && InSight.State != SolmetorInSightState.Invalid)
+            if (InSight != null && InSight.State != SolmetorInSightState.NotConnected)
             {
                 if (CellLocation.IsValid)
                 {

@@ -34,8 +34,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		{
 			InitializeComponent();
 
-			mImgEnabled = Resources.LiteUIShowDetailsEnabled;
-			mImgDisabled = Resources.LiteUIShowDetailsDisabled;
+			mImgEnabled = Properties.Resources.LiteUIShowDetailsEnabled;
+			mImgDisabled = Properties.Resources.LiteUIShowDetailsDisabled;
 
 			mBtnValue = new StandardToggleButton
 			{

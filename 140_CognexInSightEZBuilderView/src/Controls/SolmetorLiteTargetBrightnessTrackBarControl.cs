@@ -138,7 +138,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
                 {
                     // A missing cell disables the control. A present cell disables it only when
                     // protected.
-                    Enabled = (solmetorCell.ProtectionState != SolmetorCellIPProtection.CisProtectionStateProtected);
+                    Enabled = (solmetorCell.ProtectionState != SolmetorCellIPProtection.Unlicensed);
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             if (val != mLastValue)
             {
                 if (InSight != null &&
-                    InSight.State != SolmetorInSightState.CisInSightStateOffline)
+                    InSight.State != SolmetorInSightState.Offline)
                 {
                     if (CellLocation.IsValid)
                     {

@@ -97,7 +97,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
         private void UpdateInSight(int val)
         {
-            if (this.InSight != null && this.InSight.State != SolmetorInSightState.CisInSightStateOffline)
+            if (this.InSight != null && this.InSight.State != SolmetorInSightState.Offline)
             {
                 if(this.CellLocation.IsValid)
                 {
