@@ -14,6 +14,7 @@ namespace Cognex.Telvaren.Net
         Remote,
         LocalSegment = SubnetLocal,
         LocalMachine = Local,
-        Device = 7
+        Device = 7,
+        OutOfBand = 8 // a device reached other than over the network (the DataMan SDK's device creator, 161)
     }
 }
