@@ -593,13 +593,13 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         private Color GetBeadColor(ISolmetorDisplayContext context, Edge edge)
         {
-            if (EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea))
+            if (EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore))
             {
                 return mMaskedBeadPathColor;
             }
 
-            if (EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area) ||
-                EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area))
+            if (EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1) ||
+                EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2))
             {
                 return mFillEdgeColor;
             }
@@ -623,7 +623,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return mFillEdgeColor;
             }
 
-            if (EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea))
+            if (EdgeHasFlag(edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore))
             {
                 return mMaskedBeadPathColor;
             }
@@ -633,12 +633,12 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private Color GetBoundaryEdge1Color(ISolmetorDisplayContext context, Edge edge)
         {
-            return GetBoundaryEdgeColor(context, edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area);
+            return GetBoundaryEdgeColor(context, edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1);
         }
 
         private Color GetBoundaryEdge2Color(ISolmetorDisplayContext context, Edge edge)
         {
-            return GetBoundaryEdgeColor(context, edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area);
+            return GetBoundaryEdgeColor(context, edge, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2);
         }
 
         #endregion
@@ -675,7 +675,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             public int EndIndex => mStartIndex + 1;
         }
 
-        private static void PaintEdge(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, Edge edge, Func<ISolmetorDisplayContext, Edge, Color> getEdgeColor, int lineWidth)
+        private static void PaintEdge(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, Edge edge, System.Func<ISolmetorDisplayContext, Edge, Color> getEdgeColor, int lineWidth)
         {
             Point startPoint = GraphicMath.RoundPoint(context.SensorToClient(edge.Start));
             Point endPoint = GraphicMath.RoundPoint(context.SensorToClient(edge.End));
@@ -718,7 +718,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
         }
 
-        private static void PaintPolyline(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, IEnumerable<SolmetorGraphicBeadPath.Vertex> vertices, bool closed, Func<ISolmetorDisplayContext, Edge, Color> getEdgeColor, int lineWidth)
+        private static void PaintPolyline(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, IEnumerable<SolmetorGraphicBeadPath.Vertex> vertices, bool closed, System.Func<ISolmetorDisplayContext, Edge, Color> getEdgeColor, int lineWidth)
         {
             IEnumerable<Edge> edges = GetEdges(vertices, closed);
             foreach (Edge edge in edges)
@@ -783,7 +783,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private void PaintIgnoreRanges(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, int lineWidth, bool drawSidesOnly)
         {
-            IEnumerable<PolylineRange> ranges = GetCaliperRangesToPaint(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea);
+            IEnumerable<PolylineRange> ranges = GetCaliperRangesToPaint(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore);
             PaintIgnoreRanges(buffer, context, mMaskedBeadPathColor, ranges, Edge1VertexList, Edge2VertexList, lineWidth, drawSidesOnly);
         }
 
@@ -818,13 +818,13 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private void PaintFillEdgeRanges(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, int lineWidth, bool drawSidesOnly)
         {
-            IEnumerable<PolylineRange> ranges = GetCaliperRangesToPaint(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area);
+            IEnumerable<PolylineRange> ranges = GetCaliperRangesToPaint(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1);
             foreach (PolylineRange r in ranges)
             {
                 PaintFillEdgeRanges(buffer, context, mFillEdgeColor, r, VertexList, Edge1VertexList, lineWidth, drawSidesOnly);
             }
 
-            ranges = GetCaliperRangesToPaint(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area);
+            ranges = GetCaliperRangesToPaint(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2);
             foreach (PolylineRange r in ranges)
             {
                 PaintFillEdgeRanges(buffer, context, mFillEdgeColor, r, VertexList, Edge2VertexList, lineWidth, drawSidesOnly);
@@ -886,7 +886,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// the end. Indices from that start onward are then left out of the forward scan so the run
         /// is not reported twice.
         /// </summary>
-        private static IEnumerable<PolylineRange> GetCaliperRanges(IPolylineShape polyline, Func<int, bool> rangePredicate)
+        private static IEnumerable<PolylineRange> GetCaliperRanges(IPolylineShape polyline, System.Func<int, bool> rangePredicate)
         {
             int? rangeBegin = null;
             int maxIndex = polyline.PointCount - 1;
@@ -1011,14 +1011,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                 SolmetorGraphicBeadPath.CaliperInspectionFlags flag = vertices[i].Flags | value;
                 // Fill-edge and mask are exclusive on a vertex. Setting either one removes the
                 // other so a stretch is never both masked and fill-edge.
-                if (value == SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area ||
-                    value == SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area)
+                if (value == SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1 ||
+                    value == SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2)
                 {
-                    flag &= ~SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea;
+                    flag &= ~SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore;
                 }
-                else if (value == SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea)
+                else if (value == SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore)
                 {
-                    flag &= ~SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdgeArea;
+                    flag &= ~SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEither;
                 }
 
                 if (SetVertexFlags(vertices, i, flag))
@@ -1108,15 +1108,15 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 // The handles work on the offset points, so the user picks ranges on the boundary
                 // lines. Range changes still go to the bead path vertices because indices line up.
-                FillEdgePolyline edge1Polyline = new FillEdgePolyline(this, Edge1VertexList.Select(v => v.Location), SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area);
-                FillEdgePolyline edge2Polyline = new FillEdgePolyline(this, Edge2VertexList.Select(v => v.Location), SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area);
+                FillEdgePolyline edge1Polyline = new FillEdgePolyline(this, Edge1VertexList.Select(v => v.Location), SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1);
+                FillEdgePolyline edge2Polyline = new FillEdgePolyline(this, Edge2VertexList.Select(v => v.Location), SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2);
 
-                foreach (SolmetorEditHandle edit1Handle in GetEditRangeHandles(edge1Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area))
+                foreach (SolmetorEditHandle edit1Handle in GetEditRangeHandles(edge1Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1))
                 {
                     yield return edit1Handle;
                 }
 
-                foreach (SolmetorEditHandle edit2Handle in GetEditRangeHandles(edge2Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area))
+                foreach (SolmetorEditHandle edit2Handle in GetEditRangeHandles(edge2Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2))
                 {
                     yield return edit2Handle;
                 }
@@ -1124,8 +1124,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // In remove mode ranges can only be shrunk or cleared, so no add handle is given.
                 if (!mBrush.HasFlag(SolmetorEditBrushMode.Remove))
                 {
-                    yield return GetAddRangeHandle(edge1Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area);
-                    yield return GetAddRangeHandle(edge2Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area);
+                    yield return GetAddRangeHandle(edge1Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1);
+                    yield return GetAddRangeHandle(edge2Polyline, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2);
                 }
             }
         }
@@ -1134,14 +1134,14 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (CanEdit(SolmetorEditFlags.MaskAreaEdit) && mBrush.HasFlag(SolmetorEditBrushMode.MaskArea))
             {
-                foreach (SolmetorEditHandle handle in GetEditRangeHandles(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea))
+                foreach (SolmetorEditHandle handle in GetEditRangeHandles(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore))
                 {
                     yield return handle;
                 }
 
                 if (!mBrush.HasFlag(SolmetorEditBrushMode.Remove))
                 {
-                    yield return GetAddRangeHandle(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea);
+                    yield return GetAddRangeHandle(this, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore);
                 }
             }
         }
@@ -1257,14 +1257,14 @@ namespace Cognex.InSight.Controls.Display.Internal
             bool remove = mBrush.HasFlag(SolmetorEditBrushMode.Remove);
             // Each call reads Vertices again, so the second call sees the flags written by the
             // first.
-            HandleSelectionArea(Edge1VertexList, p0, p1, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1Area, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea, remove);
-            HandleSelectionArea(Edge2VertexList, p0, p1, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2Area, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea, remove);
+            HandleSelectionArea(Edge1VertexList, p0, p1, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge1, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore, remove);
+            HandleSelectionArea(Edge2VertexList, p0, p1, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdge2, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore, remove);
         }
 
         private void HandleMaskAreaSelection(SolmetorImageLocation p0, SolmetorImageLocation p1)
         {
             bool remove = mBrush.HasFlag(SolmetorEditBrushMode.Remove);
-            HandleSelectionArea(Vertices, p0, p1, SolmetorGraphicBeadPath.CaliperInspectionFlags.MaskArea, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEdgeArea, remove);
+            HandleSelectionArea(Vertices, p0, p1, SolmetorGraphicBeadPath.CaliperInspectionFlags.Ignore, SolmetorGraphicBeadPath.CaliperInspectionFlags.FillEither, remove);
         }
 
         /// <summary>
@@ -1272,7 +1272,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// have matched, later matches are kept too, so the first matches in path order are the
         /// ones removed. The list is named deletedVertices but holds the vertices that survive.
         /// </summary>
-        private void DeleteVertices(Func<SolmetorGraphicBeadPath.Vertex, bool> deletePredicate)
+        private void DeleteVertices(System.Func<SolmetorGraphicBeadPath.Vertex, bool> deletePredicate)
         {
             var deletedVertices = new List<SolmetorGraphicBeadPath.Vertex>();
             int minToDelete = mGraphic.VertexCount - mGraphic.MinVertexCount;

@@ -108,6 +108,7 @@ namespace Cognex.InSight.Graphic
 		Rotate = Rotation, Curve = Bend, AddPoint = AddItem, MoveNone = None,
 		Select = 0x0800, Scale = 0x1000, Stretch = 0x2000,
 		// Names of the 332 graphics' edit modes: the same bits (points and masks are the items).
-		Translate = Location, Adjustment = Location, AdjustableLocation = Location, Rescale = Size, Dimension = Size, Point = Point0, Pattern = Point1, EditMask = MaskArea, AddMask = AddItem, RemoveMask = DeleteItem, InsertPoint = AddItem, DeletePoint = DeleteItem, MovePoint = EditItem, AddPoints = AddItem, DeletePoints = DeleteItem, EditPoints = EditItem, EdgeFilters = FillEdgeArea, AdjustmentX = Location, AdjustmentY = Scale, AdjustmentAngle = Rotation, MoveHandle = EditItem, ValidArrowKeys = EditItem
+		Translate = Location, Adjustment = Location, AdjustableLocation = Location, Rescale = Size, Dimension = Size, Point = Point0, Pattern = Point1, EditMask = MaskArea, AddMask = AddItem, RemoveMask = DeleteItem, InsertPoint = AddItem, DeletePoint = DeleteItem, MovePoint = EditItem, AddPoints = AddItem, DeletePoints = DeleteItem, EditPoints = EditItem, EdgeFilters = FillEdgeArea, AdjustmentX = Location, AdjustmentY = Scale, AdjustmentAngle = Rotation, MoveHandle = EditItem, ValidArrowKeys = EditItem,
+		MaskAreaEdit = MaskArea, FillEdgeAreaEdit = FillEdgeArea, DeleteVertex = DeleteItem, InsertVertex = AddItem, Adjust = Location, DrawShape = EditItem
 	}
 }
