@@ -88,7 +88,7 @@ namespace Telerik.WinControls.UI
         public new event PositionChangedEventHandler SelectedIndexChanged;
         public new event PositionChangingEventHandler SelectedIndexChanging;
         public event EventHandler PopupOpened;
-        public event EventHandler PopupClosed;
+        public event RadPopupClosedEventHandler PopupClosed;
 
         public new RadListDataItemCollection Items { get; }
         public RadDropDownListElement DropDownListElement { get; }
@@ -136,7 +136,7 @@ namespace Telerik.WinControls.UI
             SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(SelectedIndex));
         }
         protected override void OnDropDown(EventArgs e) { SizeDropDownToEntries(); base.OnDropDown(e); PopupOpened?.Invoke(this, e); }
-        protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); PopupClosed?.Invoke(this, e); }
+        protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled)); }
     }
 
     /// <summary>The parts of a drop-down list; its text, width and items are the ComboBox's.</summary>
@@ -173,6 +173,8 @@ namespace Telerik.WinControls.UI
 
     public class RadListElement : LightVisualElement
     {
+        /// <summary>The list sizes its own entries; the setting is kept.</summary>
+        public bool AutoSizeItems { get; set; }
         public bool KeyboardSearchEnabled { get; set; } = true;
         public int ItemHeight { get; set; } = 18;
         public event EventHandler<CreatingVisualListItemEventArgs> CreatingVisualItem;

@@ -5,10 +5,7 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal {
-  interface IColorExtractorGroupEditView {
-    void AddColorGroupItem(string itemText, bool itemChecked, object itemTag);
-    void RemoveAllColorGroupItems();
-  }
+  // IColorExtractorGroupEditView: the same interface is declared once, in CopiedDelegates.cs.
 
   class ColorExtractGroupController {
     public ColorExtractGroupController(IColorExtractorGroupEditView view)

@@ -15,7 +15,6 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Edit;
-using Cognex.InSight.Controls.Readonly;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Filmstrip;
 using Cognex.InSight.Controls.Internal;
@@ -461,7 +460,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// The host name change manager is read-only here; the view owns it, and callers must not
         /// swap it out through this contract.
         /// </summary>
-        UserAccess.Internal.FenvavelHostNameChange HostNameChangeManager { get; }
+        Cognex.InSight.UserAccess.Internal.FenvavelHostNameChange HostNameChangeManager { get; }
 
 		bool IPsecEnabled { get; set; }
         string PowerlinkErrorInfo { get; set; }
@@ -825,7 +824,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         DialogResult DialogResult { get; set; }
 
-        ToolTip ToolTip
+        System.Windows.Forms.ToolTip ToolTip
         {
             get;
         }
