@@ -202,7 +202,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
       if (!ValidationHelper.IsValid(this, out error))
       {
-        MessageBoxHelper.ShowError(error, Resources.ValidationFailed__2);
+        MessageBoxHelper.ShowError(error, global::Cognex.Designer.IDE.Properties.Resources.ValidationFailed__2);
       }
       else
       {

@@ -117,7 +117,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
 			this.Loaded += this.TagBrowserWindow_Loaded;
 			this.Closed += this.TagBrowserWindow_Closed;
-			Title = Resources.TagSelector;
+			Title = global::Cognex.Designer.IDE.Properties.Resources.TagSelector;
 			Name = typeof(TagBrowserWindow).Name;
 
 			// Either service may come back as its default if it is not registered; the view model
@@ -252,7 +252,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 			{
 				if (!TypeHelper.IsTypeCompatible(tag.DataType, ToDataType))
 				{
-					if (MessageBox.Show(Resources.TypeDoesntMatchAreYouSureYouWishToContinue, Resources.TypeMismatch, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+					if (MessageBox.Show(global::Cognex.Designer.IDE.Properties.Resources.TypeDoesntMatchAreYouSureYouWishToContinue, global::Cognex.Designer.IDE.Properties.Resources.TypeMismatch, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
 					{
 						return;
 					}
@@ -263,7 +263,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 			{
 				if (!TypeHelper.IsTypeCompatible(FromDataType, tag.DataType))
 				{
-					if (MessageBox.Show(Resources.TypeDoesntMatchAreYouSureYouWishToContinue, Resources.TypeMismatch, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+					if (MessageBox.Show(global::Cognex.Designer.IDE.Properties.Resources.TypeDoesntMatchAreYouSureYouWishToContinue, global::Cognex.Designer.IDE.Properties.Resources.TypeMismatch, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
 					{
 						return;
 					}

@@ -15,6 +15,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.IDE.Controls.ViewModel
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     /// <summary>
     /// Defines how a Function shall be represented in the UI
     /// </summary>
@@ -84,7 +85,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                 {
                     Header = Resources._FindReferences,
                     Tooltip = Resources.FindReferences,
-                    Command = new RelayCommand(ShowReferencesAction, (x) => Locator.Current.GetInstance<Editor.Modes.IDevEnvModeProvider>().Mode == Editor.Modes.DevEnvMode.Edit)
+                    Command = new RelayCommand(ShowReferencesAction, (x) => Locator.Current.GetInstance<Editor.Modes.IDevEnvModeProvider>().Mode == Editor.Modes.DevEnvMode.Program)
                 };
 
                 items.Add(contextMenuEntry);

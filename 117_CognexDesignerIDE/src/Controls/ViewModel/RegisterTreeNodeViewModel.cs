@@ -57,6 +57,14 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 		}
 
 		/// <summary>
+		/// Initializes a new folder node of the given name (a path part without a component).
+		/// </summary>
+		public RegisterTreeNodeViewModel(string name)
+			: this(new NamespaceNodeInfoProvider(name))
+		{
+		}
+
+		/// <summary>
 		/// Initializes a new instance of the <see cref="RegisterTreeNodeViewModel" /> class.
 		/// </summary>
 		/// <param name="infoProvider">(required)</param>

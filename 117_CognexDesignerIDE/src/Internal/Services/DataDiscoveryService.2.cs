@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows;
 using Timer = System.Timers.Timer;
+using Stopwatch = System.Diagnostics.Stopwatch;
 
 namespace Cognex.Designer.IDE.Internal.Services
 {

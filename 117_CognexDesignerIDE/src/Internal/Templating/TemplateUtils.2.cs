@@ -14,11 +14,11 @@ using Cognex.Designer.IDE.Properties;
 using System.IO;
 using System.Text;
 using Cognex.Designer.Serialization.Json;
-using Cognex.Designer.UI.Utils.Controls.Internal;
 
 
 namespace Cognex.Designer.IDE.Internal.Templating
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources;
     public abstract class TemplateUtils
     {
         private static Action<IProjectComponentContainer, Template[]> _importAction;
@@ -103,11 +103,10 @@ namespace Cognex.Designer.IDE.Internal.Templating
                 string filenameWithoutExtension = Path.GetFileNameWithoutExtension(fullName);
 
                 // The data entry is looked up by the archive's own file name without extension;
-                // failing that, the first entry whose name does not contain the metadata
-                // descriptor name is used.
+                // failing that, the first entry outside the external files folder is used.
                 ZipEntry entry = zipFile[filenameWithoutExtension];
                 if (entry == null)
-                    entry = zipFile.Entries.FirstOrDefault(e => !e.FileName.Contains(MetaData.DataDescFile));
+                    entry = zipFile.Entries.FirstOrDefault(e => !e.FileName.Contains(Template.ExternalFilesSubFolder));
 
                 if (entry == null)
                     throw new ArgumentException("Missing data file in template file.");
@@ -155,10 +154,11 @@ namespace Cognex.Designer.IDE.Internal.Templating
 						{
 							template = ReadTemplateMeta(serializer, jsonReader);
 							template.Name = Path.GetFileNameWithoutExtension(fullName);
-							// Both branches mark the template protected: an Unprotected format and
+							// Both branches mark the template protected: a container whose metadata
+							// names no format (Simple, as older protected containers carry it) and
 							// any format carrying the Password flag are each treated as a
 							// protected container.
-							if (template.FileFormat == TemplateFileFormat.Unprotected)
+							if (template.FileFormat == TemplateFileFormat.Simple)
 							{
 								template.IsProtected = true;
 							}

@@ -78,7 +78,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
                 {
                     if ((this.editKey.Value == null) || (this.editValue.Value == null))
                     {
-                        MessageBox.Show(Resources.TheKeyAndorValueCannotBeEmpty);
+                        MessageBox.Show(Properties.Resources.TheKeyAndorValueCannotBeEmpty);
                         return;
                     }
 
@@ -86,7 +86,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
                     // rendering the same text count as duplicates.
                     if (this.existingKeys.Contains(this.editKey.Value.ToString()))
                     {
-                        MessageBox.Show(Resources.TheKeyIsAlreadyInUse);
+                        MessageBox.Show(Properties.Resources.TheKeyIsAlreadyInUse);
                         return;
                     }
 

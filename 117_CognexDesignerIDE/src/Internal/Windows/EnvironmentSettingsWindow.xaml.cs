@@ -119,8 +119,8 @@ namespace Cognex.Designer.IDE.Internal.Windows
                 // checks the editor the user was just working in, not a new one.
                 if (!ValidationHelper.IsValid(SetEditor(oldSelection), out message))
                 {
-                    message = Resources.SomeItemsHaveErrorsPleaseCorrectThemBeforeTrying + Environment.NewLine + message;
-                    MessageBoxHelper.ShowWarning(message, Resources.ValidationFailed);
+                    message = Properties.Resources.SomeItemsHaveErrorsPleaseCorrectThemBeforeTrying + Environment.NewLine + message;
+                    MessageBoxHelper.ShowWarning(message, Properties.Resources.ValidationFailed);
                     // Putting the selection back re-enters this handler; it returns early because
                     // the restored category equals oldSelection.
                     LstCategories.SelectedItem = LstCategories.Items.OfType<SettingCategory>()
@@ -157,7 +157,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
             string message;
             if (!Validate(out message))
             {
-                MessageBoxHelper.ShowError(message, Resources.ValidationError);
+                MessageBoxHelper.ShowError(message, Properties.Resources.ValidationError);
                 return;
             }
 
@@ -173,7 +173,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
             string message;
             if (!Validate(out message))
             {
-                MessageBoxHelper.ShowError(message, Resources.Error);
+                MessageBoxHelper.ShowError(message, Properties.Resources.Error);
             }
         }
 
@@ -232,7 +232,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
             {
                 logger.WarnException("Error while saving environment settings", ex);
                 // A save failure replaces any error text collected above.
-                result = Resources.ErrorWhileSavingEnvironmentSettings + ex.Message;
+                result = Properties.Resources.ErrorWhileSavingEnvironmentSettings + ex.Message;
                 return false;
             }
 

@@ -109,8 +109,8 @@ namespace Cognex.Designer.IDE.Internal.Windows
                 string errorMessage;
                 if (!ValidationHelper.IsValid(GetView(_activeSetting), out errorMessage))
                 {
-                    var preErrorMessage = Resources.ValidationFailed + Environment.NewLine;
-                    MessageBoxHelper.ShowWarning(preErrorMessage + errorMessage, Resources.ValidationFailed);
+                    var preErrorMessage = Properties.Resources.ValidationFailed + Environment.NewLine;
+                    MessageBoxHelper.ShowWarning(preErrorMessage + errorMessage, Properties.Resources.ValidationFailed);
                     categories.SelectedItem = _activeSetting;
                     return;
                 }
@@ -134,7 +134,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
             {
                 // A view that cannot be created is logged, and the editor keeps its previous
                 // content.
-                _logger.WarnException(Resources.UnableToLocateViewForType + _activeSetting, exception);
+                _logger.WarnException(Properties.Resources.UnableToLocateViewForType + _activeSetting, exception);
             }
         }
 
@@ -314,7 +314,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
         private static void HandleValidationFailure(string errorMessage, string settingName)
         {
-            MessageBoxHelper.ShowError(errorMessage, String.Format(Resources.ValidationErrorInSettingFormatString, settingName));
+            MessageBoxHelper.ShowError(errorMessage, String.Format(Properties.Resources.ValidationErrorInSettingFormatString, settingName));
         }
 
         /// <summary>

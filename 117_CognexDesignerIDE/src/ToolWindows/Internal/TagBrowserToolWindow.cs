@@ -36,7 +36,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             : base(modeProvider)
         {
             this.InitializeComponent();
-            this.Title = Resources.Tags;
+            this.Title = Properties.Resources.Tags;
             this.Name = ToolName;
             this.ContentId = ToolName;
             // The node info provider factory method is passed as a delegate, not called here.
