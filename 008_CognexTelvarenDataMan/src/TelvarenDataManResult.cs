@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cognex.DataMan.SDK;
-using Cognex.DataMan.SDK.Discovery;
-using Cognex.DataMan.SDK.Utils;
 using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Drawing;
@@ -295,7 +293,7 @@ namespace Cognex.Telvaren.DataMan
               {
                   if (_thumbnail != null)
                       _thumbnail.Dispose();
-                  _thumbnail = new TelvarenImage(realDesiredSize, TelvarenPixelFormat.Mono8);
+                  _thumbnail = new TelvarenImage(realDesiredSize, TelvarenPixelFormat.Format8bppGrayscale);
 
                   surface = TelvarenDrawing.CreateSurface(_thumbnail);
                   TelvarenDrawing.DrawImageOpaque(surface, image, _thumbnail.ValidBounds, TelvarenAlignment.CenterCenter,
