@@ -23,6 +23,17 @@ namespace Cognex.Designer.Sequences.Internal
         private EventHandler _triggered;
 
         /// <summary>
+        /// Watches the event <paramref name="eventName"/> of the event source named
+        /// <paramref name="eventSource"/>; the source is looked up now and again whenever it connects.
+        /// </summary>
+        public EventWatcher(string eventSource, string eventName)
+        {
+            _eventName = eventName;
+            Reference = new Reference<IEventSource>();
+            Reference.Address = eventSource;
+        }
+
+        /// <summary>
         /// Occurs when event is received or event argument is changed.
         /// </summary>
         public event EventHandler Triggered

@@ -35,6 +35,29 @@ namespace Cognex.Designer.Sequences.Internal
         }
 
         /// <summary>
+        /// The garbage collection generation that the memory in use (the managed heap of this
+        /// process, in bytes) calls for: none (-1) below <paramref name="lowMemoryUseThreshold"/>,
+        /// the youngest generation (0) from there up to <paramref name="highMemoryUseThreshold"/>,
+        /// all generations at or above it. -1 when the thresholds are not known (0: the system gave
+        /// no physical memory size).
+        /// </summary>
+        public static int GetSuggestedGCGen(long lowMemoryUseThreshold, long highMemoryUseThreshold)
+        {
+            if (highMemoryUseThreshold <= 0)
+            {
+                return -1;
+            }
+
+            long used = System.GC.GetTotalMemory(false);
+            if (used >= highMemoryUseThreshold)
+            {
+                return System.GC.MaxGeneration;
+            }
+
+            return used >= lowMemoryUseThreshold ? 0 : -1;
+        }
+
+        /// <summary>
         /// Total physical memory in bytes (0 when the system does not give it).
         /// </summary>
         public static long PhysicalMemorySize
@@ -42,7 +65,14 @@ namespace Cognex.Designer.Sequences.Internal
             get
             {
                 var status = new MEMORYSTATUSEX();
-                return GlobalMemoryStatusEx(ref status) ? (long)status.TotalPhys : 0;
+                try
+                {
+                    return GlobalMemoryStatusEx(ref status) ? (long)status.TotalPhys : 0;
+                }
+                catch (System.Exception e) when (e is System.DllNotFoundException || e is System.EntryPointNotFoundException)
+                {
+                    return 0;
+                }
             }
         }
     }

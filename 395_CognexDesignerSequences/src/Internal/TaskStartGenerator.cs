@@ -3,7 +3,6 @@ namespace Cognex.Designer.Sequences.Internal
 	using System;
 	using System.Runtime.Serialization;
 	using Cognex.Designer.Core.Internal.Process;
-	using Cognex.Designer.Scripting.Internal.TypeDescriptors;
 
 	/// <summary>
 	/// Each subclass stored through this base type must be listed here, or it cannot be
@@ -12,6 +11,7 @@ namespace Cognex.Designer.Sequences.Internal
 	[KnownType(typeof(SingleEventGenerator))]
 	[KnownType(typeof(MultiEventGenerator))]
 	[KnownType(typeof(TimerGenerator))]
+	[KnownType(typeof(ContinuousEventGenerator))]
 	[DataContract(Name = "TaskStartGenerator")]
 	public abstract class TaskStartGenerator
 	{

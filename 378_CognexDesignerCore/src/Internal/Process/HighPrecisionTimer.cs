@@ -15,7 +15,16 @@ namespace Cognex.Designer.Core.Internal.Process
         private int running;
         private int period = 1;
 
+        private EventHandler<EventArgs> timerTick;
+
         public event EventHandler Tick;
+
+        /// <summary>The same ticks as <see cref="Tick"/>, for the callers that see the timer as an <see cref="ITimer"/>.</summary>
+        event EventHandler<EventArgs> ITimer.Tick
+        {
+            add { timerTick += value; }
+            remove { timerTick -= value; }
+        }
 
         /// <summary>
         /// The interval between ticks in milliseconds (at least 1); a change applies at once to a running timer.
@@ -34,6 +43,24 @@ namespace Cognex.Designer.Core.Internal.Process
                 {
                     period = value;
                     timer?.Change(value, value);
+                }
+            }
+        }
+
+        /// <summary>The same as <see cref="Period"/>.</summary>
+        public int Interval
+        {
+            get { return Period; }
+            set { Period = value; }
+        }
+
+        public bool IsRunning
+        {
+            get
+            {
+                lock (sync)
+                {
+                    return timer != null;
                 }
             }
         }
@@ -68,6 +95,7 @@ namespace Cognex.Designer.Core.Internal.Process
             try
             {
                 Tick?.Invoke(this, EventArgs.Empty);
+                timerTick?.Invoke(this, EventArgs.Empty);
             }
             finally
             {

@@ -16,6 +16,11 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
   [Published(new[] { "SubSequence" })]
   public class SubSequence : Sequence
   {
+    public SubSequence(Cognex.Designer.Core.Internal.IRegister register, ISystemInformation systemInformation = null, [System.Composition.ImportMany] System.Collections.Generic.IEnumerable<ITaskContentVerifier> taskContentVerifiers = null)
+      : base(register, systemInformation, taskContentVerifiers)
+    {
+    }
+
     #region Public (interface-inherited) Properties (crosscutting)
 
     [Saved]

@@ -6,7 +6,6 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Collection
     using System.Linq;
 
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Resources;
     using Cognex.Designer.Sequences.Internal.Blocks.Helpers;
 
     /// <summary>

@@ -105,7 +105,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Communication
             }
 
             // A run mode other than these two leaves the output pin untouched.
-            if (RunMode == ReceiveBlockRunMode.DataAlreadyBuffered)
+            if (RunMode == ReceiveBlockRunMode.NoWait)
             {
                 Outputs[Resources.OutputPin].Value = ReadData(device);
             }

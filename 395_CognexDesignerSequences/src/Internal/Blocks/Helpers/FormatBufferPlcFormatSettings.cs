@@ -93,7 +93,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
                             {
                                 // Reverse builds a new array and the ref parameter is pointed at
                                 // it, so the caller's original array is left unchanged.
-                                binary = binary.Reverse().ToArray();
+                                binary = Enumerable.Reverse(binary).ToArray();
                             }
 
                             break;

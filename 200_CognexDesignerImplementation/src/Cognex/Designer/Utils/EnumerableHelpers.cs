@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+
+namespace Cognex.Designer.Utils
+{
+    /// <summary>
+    /// Helpers over any sequence or collection, called by the designer's parts.
+    /// </summary>
+    public static class EnumerableHelpers
+    {
+        /// <summary>Runs <paramref name="action"/> once for each element, in enumeration order.</summary>
+        public static void ForEach<T>(IEnumerable<T> sequence, Action<T> action)
+        {
+            foreach (var element in sequence)
+            {
+                action(element);
+            }
+        }
+
+        /// <summary>Adds every item of <paramref name="range"/> to <paramref name="collection"/>, in order.</summary>
+        public static void AddRange<T>(ICollection<T> collection, IEnumerable<T> range)
+        {
+            foreach (var item in range)
+            {
+                collection.Add(item);
+            }
+        }
+    }
+}

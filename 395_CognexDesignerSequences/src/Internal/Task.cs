@@ -1,0 +1,119 @@
+namespace Cognex.Designer.Sequences.Internal
+{
+    using System;
+    using System.Collections.Generic;
+    using Cognex.Designer.Core;
+    using Cognex.Designer.Core.Internal;
+    using Cognex.Designer.Core.Internal.Attributes;
+    using Cognex.Diagnostics.Logging;
+
+    /// <summary>
+    /// A top-level sequence of the sequence service: its task start generator decides when it runs.
+    /// While the task is enabled, every trigger of the generator executes the task's blocks once,
+    /// on the thread that raised the trigger; a trigger that arrives while the task still runs is
+    /// reported as an overrun by the sequence.
+    /// </summary>
+    [TypeName("Task")]
+    [Managed]
+    public class Task : Sequence
+    {
+        /// <summary>The name a new task gets.</summary>
+        public const string DefaultName = "Task";
+
+        private static readonly ILogger log = LogManager.GetLogger(typeof(Task));
+
+        private TaskStartGenerator taskStartGenerator;
+        private bool enabled;
+
+        public Task(IRegister register, ISystemInformation systemInformation = null, IEnumerable<ITaskContentVerifier> taskContentVerifiers = null)
+            : base(register, systemInformation, taskContentVerifiers)
+        {
+        }
+
+        /// <summary>
+        /// Gets or sets whether the task answers its triggers: the generator runs only while the
+        /// task is enabled.
+        /// </summary>
+        public new bool Enabled
+        {
+            get
+            {
+                return this.enabled;
+            }
+
+            set
+            {
+                this.enabled = value;
+                if (this.taskStartGenerator != null)
+                {
+                    this.taskStartGenerator.Enabled = value;
+                }
+
+                this.OnPropertyChanged(nameof(this.Enabled));
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the generator whose triggers start the task. The old generator is stopped
+        /// and released; the new one runs when the task is enabled.
+        /// </summary>
+        [Saved]
+        public TaskStartGenerator TaskStartGenerator
+        {
+            get
+            {
+                return this.taskStartGenerator;
+            }
+
+            set
+            {
+                if (this.taskStartGenerator == value)
+                {
+                    return;
+                }
+
+                if (this.taskStartGenerator != null)
+                {
+                    this.taskStartGenerator.Enabled = false;
+                    this.taskStartGenerator.Triggered -= this.OnTriggered;
+                    this.taskStartGenerator.TriggerError -= this.OnTriggerError;
+                }
+
+                this.taskStartGenerator = value;
+                if (value != null)
+                {
+                    value.OwnerName = this.Handle?.Name;
+                    value.Triggered += this.OnTriggered;
+                    value.TriggerError += this.OnTriggerError;
+                    value.Enabled = this.enabled;
+                }
+
+                this.OnPropertyChanged(nameof(this.TaskStartGenerator));
+            }
+        }
+
+        /// <summary>
+        /// Each execution of the task is one cycle of the garbage collection manager.
+        /// </summary>
+        protected override void OnExecuteComplete()
+        {
+            base.OnExecuteComplete();
+            GCManager.RegisterCycle();
+        }
+
+        private void OnTriggered(object sender, EventArgs e)
+        {
+            if (!this.enabled)
+            {
+                return;
+            }
+
+            this.Execute();
+        }
+
+        private void OnTriggerError(object sender, EventArgs e)
+        {
+            log.Warn("The trigger of task {0} could not be initialized.", this.Handle?.Name);
+        }
+    }
+}

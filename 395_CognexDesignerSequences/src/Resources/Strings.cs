@@ -1,0 +1,12 @@
+namespace Cognex.Designer.Sequences.Resources
+{
+    /// <summary>
+    /// Texts that the garbage collection manager of the tasks writes to the log.
+    /// </summary>
+    internal static class Strings
+    {
+        internal const string GCManager_DynamicCollection = "Full garbage collection (blocking: {0}) after {1} task cycles.";
+        internal const string GCManager_GenerationCount = "Garbage collection of generation {0} after {1} task cycles.";
+        internal const string GCManager_NoCollection = "No garbage collection needed after {0} task cycles.";
+    }
+}
