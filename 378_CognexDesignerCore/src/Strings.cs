@@ -1,7 +1,7 @@
 namespace Cognex.Designer.Core
 {
     /// <summary>
-    /// Texts of the expressions, of the external assembly references check and of the sequence blocks.
+    /// Texts of the expressions, of the external assembly references check and of the encode block (whose usings sit inside its namespace).
     /// </summary>
     internal static class Strings
     {
@@ -20,11 +20,6 @@ namespace Cognex.Designer.Core
         internal const string ExternalAssembliesMayBeMissing = "Startup continues; external assemblies may be missing.";
         internal const string ExternalAssembliesMayBeMissingExiting = "External assemblies are missing; the application exits.";
         internal const string StartupOfFailedREason = "Startup aborted: {0} external reference(s) could not be loaded.";
-        internal const string BadParent = "The parent of an inputs or outputs block must be a sub-sequence.";
-        internal const string DecomposeCollectionBlock_InputPinName = "Collection";
-        internal const string DecomposeCollectionBlock_PinNameTemplate = "Element{0}";
-        internal const string DecomposeCollectionBlock_NotEnoughValues = "The collection holds fewer values than the block's collection size.";
-        internal const string DecomposeCollectionBlock_WrongInputType = "The input value is not a collection.";
         internal const string EncodeBlockCodePageError = "Code page {0} is not available; UTF-8 is used instead.";
         internal const string EncodeBlockTextNull = "The text to encode is null.";
     }

@@ -5,6 +5,14 @@ namespace Cognex.Designer.Core.Internal
     /// </summary>
     public interface IComponentFactory
     {
+        IApplicationComponent CreateComponent(System.Type addin, string name = "", IApplicationComponent parent = null);
+
+        T CreateComponent<T>(string name = "", IApplicationComponent parent = null)
+            where T : IApplicationComponent;
+
+        T CreateComponent<T>(System.Type addinType, string name = "", IApplicationComponent parent = null)
+            where T : IApplicationComponent;
+
         void DeleteComponent(IApplicationComponent component);
     }
 }

@@ -17,6 +17,13 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
         private int myArrayLength;
 
         /// <summary>
+        /// Creates a new, empty instance of <see cref="FormatBufferDataDescriptionCollection"/>
+        /// </summary>
+        public FormatBufferDataDescriptionCollection() : this(new FormatBufferDataDescription[0])
+        {
+        }
+
+        /// <summary>
         /// Creates a new instance of <see cref="FormatBufferDataDescriptionCollection"/>
         /// </summary>
         /// <param name="other">Initial list of data ranges</param>

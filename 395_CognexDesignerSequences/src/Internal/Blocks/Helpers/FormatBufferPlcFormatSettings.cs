@@ -115,7 +115,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
                             // is reversed only for types that apply endianness.
                             if (type.AppliesEndianness())
                             {
-                                binary = binary.Reverse().ToArray();
+                                binary = Enumerable.Reverse(binary).ToArray();
                             }
 
                             break;
