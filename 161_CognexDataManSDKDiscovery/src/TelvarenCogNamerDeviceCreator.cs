@@ -69,9 +69,9 @@ namespace Cognex.DataMan.SDK.Discovery
                     {
                         case TelvarenCogNamerAttributeType.HostName:
                             return TelvarenNetworkDeviceAttribute.FromRecord(new TelvarenCogNamerRecord(type, _hostName));
-                        case TelvarenCogNamerAttributeType.IPAddress:
+                        case TelvarenCogNamerAttributeType.IpAddress:
 							return TelvarenNetworkDeviceAttribute.FromRecord(new TelvarenCogNamerRecord(type, Reverse(_ipAddress.GetAddressBytes())));
-                        case TelvarenCogNamerAttributeType.HardwareAddress:
+                        case TelvarenCogNamerAttributeType.MacAddress:
 							// Parses the whole MAC as one hex number, e.g. "00-11-22-33-44-55"
 							// gives 0x001122334455. On a little-endian machine GetBytes yields 55
 							// 44 33 22 11 00 00 00; the low six bytes reversed restore 00 11 22 33
