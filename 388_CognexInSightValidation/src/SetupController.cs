@@ -190,11 +190,11 @@ namespace Cognex.InSight.Validation
             {
                 switch (cell.DataType)
                 {
-                    case SolmetorCellDataType.Numeric:
-                    case SolmetorCellDataType.Boolean:
+                    case SolmetorCellDataType.FloatingPoint:
+                    case SolmetorCellDataType.Integer:
                         iconIndex = MathSymbolIconIndex;
                         break;
-                    case SolmetorCellDataType.Text:
+                    case SolmetorCellDataType.String:
                         iconIndex = StringSymbolIconIndex;
                         break;
                 }

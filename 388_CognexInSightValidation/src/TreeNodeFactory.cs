@@ -64,9 +64,9 @@ namespace Cognex.InSight.Validation
             {
                 ImageFolder imageFolder = image as ImageFolder;
 
-                // In Show mode every image is added; otherwise an image is kept if it belongs to
+                // In AllImages mode every image is added; otherwise an image is kept if it belongs to
                 // the variant, or if it is a folder containing it somewhere below.
-                if (filter == ImageFilterMode.Show
+                if (filter == ImageFilterMode.AllImages
                     || image.BelongsToVariant(currentVariantName) 
                     || (imageFolder != null && imageFolder.ContainsVariant(currentVariantName)))
                 {
@@ -98,7 +98,7 @@ namespace Cognex.InSight.Validation
 
             if (validationInfo != null && validationInfo.ImageFolder != null)
             {
-                if (filter == ImageFilterMode.Show || validationInfo.ImageFolder.ContainsVariant(validationInfo.CurrentVariantName))
+                if (filter == ImageFilterMode.AllImages || validationInfo.ImageFolder.ContainsVariant(validationInfo.CurrentVariantName))
                 {
                     RadTreeNode imageFolderNode = new RadTreeNode(validationInfo.ImageFolder.Name);
                     imageFolderNode.ImageIndex = TreeNodeFactory.ExistingImageIndex;

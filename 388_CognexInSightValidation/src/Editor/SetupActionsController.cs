@@ -192,8 +192,8 @@ namespace Cognex.InSight.Validation.Editor
                 {
                     default:
                         break;
-                    case SolmetorCellDataType.Double:
-                    case SolmetorCellDataType.Int32:
+                    case SolmetorCellDataType.FloatingPoint:
+                    case SolmetorCellDataType.Integer:
                         imageIndex = MathSymbolIconIndex;
                         break;
                     case SolmetorCellDataType.String:

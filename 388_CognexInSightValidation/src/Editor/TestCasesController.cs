@@ -563,10 +563,10 @@ namespace Cognex.InSight.Validation.Editor
         {
             // The three reference trees are rebuilt each time the dialog becomes visible, and only
             // when validation info has been set. Image nodes include every image, through
-            // ImageFilterMode.All.
+            // ImageFilterMode.AllImages.
             if (ValidationInfo != null)
             {
-                var nodes = TreeNodeFactory.CreateImageNodes(ValidationInfo, ImageFilterMode.All);
+                var nodes = TreeNodeFactory.CreateImageNodes(ValidationInfo, ImageFilterMode.AllImages);
                 foreach (var node in nodes)
                 {
                     node.Expand();

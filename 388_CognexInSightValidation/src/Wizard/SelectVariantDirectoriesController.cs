@@ -68,7 +68,7 @@ namespace Cognex.InSight.Validation.Wizard
             // ValidationInfo first.
             if (ValidationInfo != null)
             {
-                mNodes = TreeNodeFactory.CreateImageNodes(ValidationInfo, ImageFilterMode.AllSubImages);
+                mNodes = TreeNodeFactory.CreateImageNodes(ValidationInfo, ImageFilterMode.AllImages);
 
                 // expand the nodes which are folders
                 foreach (var folderNode in mNodes)
@@ -150,9 +150,9 @@ namespace Cognex.InSight.Validation.Wizard
             {
                 if (node.Checked && !img.BelongsToVariant(ValidationInfo.CurrentVariantName))
                 {
-                    // A newly checked image or folder joins the variant as Good. Ones already in
+                    // A newly checked image or folder joins the variant as Pass. Ones already in
                     // it keep their status.
-                    img.AddVariant(ValidationInfo.CurrentVariantName, ImagePassFailStatus.Good);
+                    img.AddVariant(ValidationInfo.CurrentVariantName, ImagePassFailStatus.Pass);
                     Debug.WriteLine("Checked Node:" + node.Text);
                 }
                 else if (!node.Checked && img.BelongsToVariant(ValidationInfo.CurrentVariantName))
