@@ -256,6 +256,10 @@ namespace Cognex.Telvaren.Net.Implementation
         {
             // The input is one byte holding zero, which turns the connection-reset reporting off;
             // nothing is returned.
+            // The control code is Windows' own (SIO_UDP_CONNRESET): elsewhere a receive on an unconnected UDP
+            // socket is not failed by an ICMP port unreachable, and the call itself fails.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             byte[] falseBytes = {Convert.ToByte(false)};
             byte[] outBytes = new byte[0];
             ((Socket)socket).IOControl(unchecked((int)0x9800000C), falseBytes, outBytes);
