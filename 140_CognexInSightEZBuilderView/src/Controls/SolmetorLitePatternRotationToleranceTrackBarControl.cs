@@ -11,7 +11,6 @@ using Cognex.InSight.EZBuilderView.Properties;
 using Cognex.InSight.EZBuilderView.Tools;
 using Cognex.InSight.Extensions;
 using Cognex.Explorer.Framework.Resources;
-using Cognex.InSight.Interfaces;
 using Cognex.InSight.Graphic;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
@@ -285,7 +284,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             int value = Convert.ToInt32(mTrbValue.Value);
             if (value != mTrackBarLastValue)
             {
-                if (InSight != null && InSight.State != SolmetorInSightState.Invalid)
+                if (InSight != null && InSight.State != SolmetorInSightState.NotConnected)
                 {
                     if (CellLocation.IsValid)
                     {

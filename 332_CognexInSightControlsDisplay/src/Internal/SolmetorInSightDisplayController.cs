@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Cognex.Common;
+using Cognex.Telvaren.ComponentModel;
 using Cognex.Telvaren.Data.Implementation;
 using Cognex.Telvaren.Controls;
 using Cognex.InSight;
@@ -294,7 +295,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
             this.ControlSize = display.Size;
 
             mDisplay.ConnectCompleted += mDisplay_ConnectCompleted;
-            RegisterControlMessageHandler(IspMsgType.OcrMaxAutoTune, HandleOcrMaxAutoTuneResponse);
+            RegisterControlMessageHandler(IspMsgType.OcrMaxAutoTuneResponse, HandleOcrMaxAutoTuneResponse);
         }
 
         void mTransposedImageBuffer_Changed(object sender, EventArgs e) {
@@ -518,7 +519,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
                 // The image configuration handler is removed only when the sensor has a state and
                 // providers exist. The removal is skipped when there is nothing to detach from.
-                if (this.InSight.State != SolmetorInSightState.None && isp.ImageConfigurationProviders != null) {
+                if (this.InSight.State != SolmetorInSightState.NotConnected && isp.ImageConfigurationProviders != null) {
                     isp.ImageConfigurationProviders.NativeImageConfigurationChanged -= new EventHandler(this.IspClient_NativeImageConfigurationChanged);
                 }
 
