@@ -49,6 +49,7 @@ namespace Cognex.Telvaren
         Mouse = 0x2,
         Gamepad = 0x4,
         Developer = 0x8,
-        Regular = 0x10
+        Regular = 0x10,
+        SheetTab = 0x20
     }
 }

@@ -25,6 +25,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         public TelvarenNamedItem(string browseName, string displayName) : this(browseName, displayName, null) { }
 
+        public TelvarenNamedItem(string browseName) : this(browseName, browseName) { }
+
         public TelvarenNamedItem(ITelvarenNamedItem name)
         {
             if (name != null)

@@ -16,7 +16,7 @@ namespace Cognex.Launcher.Sdk
     /// progress report never sees later changes.
     /// </summary>
     [CLSCompliant(false)]
-    public class DeviceModel
+    public partial class DeviceModel
     {
         /// <summary>The run state of the device.</summary>
         public enum State
