@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Cognex.Designer.Core.Tags;
 
 namespace Cognex.Designer.Core
 {
@@ -8,5 +10,10 @@ namespace Cognex.Designer.Core
     public interface IBrowsableObject
     {
         event EventHandler<BrowsableDataChangedEventArgs> BrowsableDataChanged;
+
+        /// <summary>The addresses directly below <paramref name="parent"/> (the top level for null).</summary>
+        IEnumerable<TagAddress> GetChildren(TagAddress parent);
+
+        bool HasChildren(TagAddress parent);
     }
 }

@@ -20,6 +20,8 @@ namespace Cognex.Designer.Core.Internal
 		/// Gets the unchangeable name of the configuration container.
 		/// </summary>
 		public string Name => Key;
+		/// <summary>No feature is needed for this page.</summary>
+		public string RequiredFeature => null;
 
 		/// <summary>
 		/// Gets or sets the project password.
