@@ -155,6 +155,11 @@ namespace Cognex.InSight.Controls.Display.Internal {
             return mGridDimensions.GridToClient(mCellDimensions.CellToGrid(location));
         }
 
+        /// <summary>The range's rectangle in client coordinates.</summary>
+        internal Rectangle CellToClient(SolmetorCellRange range) {
+            return mGridDimensions.GridToClient(mCellDimensions.CellToGrid(range));
+        }
+
         /// <summary>Brings every computed value the drawing reads up to date (an offscreen print display draws at once).</summary>
         internal void PrepareToDraw() {
             mScrollBarVisibility.Validate();
