@@ -12,8 +12,6 @@ using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Internal;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Dialogs;
-using Cognex.InSight.Firmware;
 using Cognex.InSight.UserAccess;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;

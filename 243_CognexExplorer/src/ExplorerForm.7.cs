@@ -18,7 +18,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Dialogs;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
-using Cognex.InSight.Controls.UI.Diagnostics;
 using Cognex.InSight.ExplorerPlugin;
 using Cognex.InSight.Explorer.Resources;
 using Cognex.InSight.UserAccess;

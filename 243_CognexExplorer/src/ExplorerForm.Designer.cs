@@ -1,10 +1,8 @@
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
-using TelerikCommon;
 using Cognex.CogNamer.Client;
 using Cognex.Common;
-using Cognex.Explorer.UI;
 
 namespace Cognex.Explorer {
     public partial class ExplorerForm : Dialog, ISolmetorExplorer {

@@ -16,7 +16,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UserAccess;
-using Cognex.InSight.ExplorerForm;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 using Cognex.Explorer.Demos;

@@ -110,7 +110,7 @@ namespace Cognex.Explorer.InSight
                                                       InSightPlugin.CvtIdVerify
                                                       },
                                                   {
-                                                      SolmetorSupportedTools.CvtPatMax,
+                                                      SolmetorSupportedTools.CvtPatmax,
                                                       InSightPlugin.CvtPatMax
                                                       },
                                                   {
@@ -130,7 +130,7 @@ namespace Cognex.Explorer.InSight
                                                       InSightPlugin.Image
                                                       },
                                                   {
-                                                      SolmetorSupportedTools.Ocv,
+                                                      SolmetorSupportedTools.OCV,
                                                       InSightPlugin.OCV
                                                       },
                                                   {
@@ -158,7 +158,7 @@ namespace Cognex.Explorer.InSight
                                                       InSightPlugin.WaferBarcode
                                                       },
                                                                                                 {
-                                                      SolmetorSupportedTools.WaferOcr,
+                                                      SolmetorSupportedTools.WaferOCR,
                                                       InSightPlugin.WaferOCR
                                                       }
                               };

@@ -134,6 +134,14 @@ namespace InSightAdmin
             return message;
         }
 
+        /// <summary>
+        /// The key the admin utility is started with (its only argument).
+        /// </summary>
+        public static string Secret
+        {
+            get { return InSightAdminManager.Key; }
+        }
+
         public static void WriteTo(Stream stream, InSightAdminMessageType type, string data)
         {
             WriteTo(stream, new InSightAdminMessage() { Data = data, Error = null, Type = type });

@@ -33,7 +33,7 @@ namespace Cognex.Explorer
 
         /// <summary>
         /// Lets the mapping table list only the plain icon; the live-view variant is derived, e.g.
-        /// FindLineTool pairs with FindLineToolShowingView.
+        /// InSight3xxx pairs with InSight3xxxShowingView.
         /// </summary>
         public static implicit operator ExplorerIconEntry(ExplorerIcons disconnected)
         {
@@ -53,41 +53,50 @@ namespace Cognex.Explorer
     public static class ExplorerIconProvider
     {
         /// <summary>
-        /// Several kinds share one icon, e.g. Matrix and Camera_BlackWhite both show
-        /// BlackAndWhiteHVCamera.
+        /// Several kinds share one icon, e.g. InSight3400 and InSight3000 both show
+        /// InSight3xxx.
         /// </summary>
         private static readonly Dictionary<SolmetorSensorIconType, ExplorerIconEntry> sIconMapping = new Dictionary<SolmetorSensorIconType, ExplorerIconEntry>
         {
-            {SolmetorSensorIconType.Invalid, ExplorerIcons.VisionToolApp},
-            {SolmetorSensorIconType.Camera_InSight, ExplorerIcons.In_SightCamera},
-            {SolmetorSensorIconType.Camera_EZ, ExplorerIcons.InSightExCamera},
-            {SolmetorSensorIconType.ES_TypeCamera, ExplorerIcons.InSightTypeCameraES},
-            {SolmetorSensorIconType.Camera_ColorRti, ExplorerIcons.InSightTypeCameraEI},
-            {SolmetorSensorIconType.Camera_BlackWhite, ExplorerIcons.BlackAndWhiteHVCamera},
-            {SolmetorSensorIconType.Matrix, ExplorerIcons.BlackAndWhiteHVCamera},
-            {SolmetorSensorIconType.BlackAndWhiteHVDCamera, ExplorerIcons.BlackAndWhiteHVDCamera},
-            {SolmetorSensorIconType.Index_Header, ExplorerIcons.HeaderIndex},
-            {SolmetorSensorIconType.Index_Barcode, ExplorerIcons.BarcodeIndex},
-            {SolmetorSensorIconType.Index_BarcodeLinear, ExplorerIcons.LinearBarcodeIndex},
-            {SolmetorSensorIconType.Tool_Vision_App, ExplorerIcons.VisionToolApp},
-            {SolmetorSensorIconType.Tool_Vision_Barcode, ExplorerIcons.DataMatrixCodeTool},
-            {SolmetorSensorIconType.Tool_Vision_Macro, ExplorerIcons.VisionToolMacro},
-            {SolmetorSensorIconType.Tool_Vision_MacroRunner, ExplorerIcons.VisionToolMacro},
-            {SolmetorSensorIconType.Tool_Vision_Ocr, ExplorerIcons.OCVRTool},
-            {SolmetorSensorIconType.Tool_Vision_Slm, ExplorerIcons.ShapeLocatorIcon},
-            {SolmetorSensorIconType.Tool_Vision_Reader, ExplorerIcons.ReaderToolIcon},
-            {SolmetorSensorIconType.Tool_Vision_UserAlgorithm, ExplorerIcons.UserAlgorithmIcon},
-            {SolmetorSensorIconType.Tool_Vision_AdvaVis, ExplorerIcons.VisionToolApp },
-            {SolmetorSensorIconType.Tool_Vision_BarcodePdf417, ExplorerIcons.ReaderToolIcon},
-            {SolmetorSensorIconType.Tool_Vision_Tracker, ExplorerIcons.BlobTrackerIcon},
-            {SolmetorSensorIconType.Tool_Vision_SerialSearch, ExplorerIcons.SerialInspectionTool },
-            {SolmetorSensorIconType.Tool_Vision_FindLine, ExplorerIcons.FindLineTool },
-            {SolmetorSensorIconType.Tool_Vision_InspectColorBlobs, ExplorerIcons.ColorBlobIcon },
-            {SolmetorSensorIconType.Tool_Vision_FindEllipse, ExplorerIcons.FindEllipseIcon },
-            {SolmetorSensorIconType.Tool_Vision_FindCShape, ExplorerIcons.FindCShapeIcon },
+            {SolmetorSensorIconType.Generic, ExplorerIcons.InSight},
+            {SolmetorSensorIconType.InSight5000, ExplorerIcons.InSight},
+            {SolmetorSensorIconType.InSight5400R, ExplorerIcons.InSight5400R},
+            {SolmetorSensorIconType.InSightEmulator, ExplorerIcons.Emulator},
+            {SolmetorSensorIconType.InSight3400, ExplorerIcons.InSight3xxx},
+            {SolmetorSensorIconType.InSight1000, ExplorerIcons.InSight10xx},
+            {SolmetorSensorIconType.InSight3000, ExplorerIcons.InSight3xxx},
+            {SolmetorSensorIconType.InSight4000, ExplorerIcons.InSight4xxx},
+            {SolmetorSensorIconType.InSight1700, ExplorerIcons.InSight17xx},
+            {SolmetorSensorIconType.InSightAE, ExplorerIcons.InSightAdvantageEngine},
+            {SolmetorSensorIconType.InSightMicro, ExplorerIcons.InSightMicro},
+            {SolmetorSensorIconType.InSightMicro1000LR, ExplorerIcons.InSightEZ},
+            {SolmetorSensorIconType.InSightDM60, ExplorerIcons.InSightDM60},
+            {SolmetorSensorIconType.InSight500, ExplorerIcons.InSight},
+            {SolmetorSensorIconType.InSightRogue, ExplorerIcons.InSightRogue},
+            {SolmetorSensorIconType.InSightEZ100, ExplorerIcons.InSightEZ},
+            {SolmetorSensorIconType.InSightAdvantageEngine, ExplorerIcons.InSightAdvantageEngine},
+            {SolmetorSensorIconType.InSightMotoSight, ExplorerIcons.InSightMSxxx},
+            {SolmetorSensorIconType.InSightEZ700, ExplorerIcons.InSightEZ},
+            {SolmetorSensorIconType.InSight8000, ExplorerIcons.InSightMicro},
+            {SolmetorSensorIconType.InSight2000mini, ExplorerIcons.InSight2000mini_xxx},
+            {SolmetorSensorIconType.InSight2000_xxx, ExplorerIcons.InSight2000_xxx},
+            {SolmetorSensorIconType.InSightZebra, ExplorerIcons.InSight},
+            {SolmetorSensorIconType.InSight9000Series, ExplorerIcons.InSight9000},
+            {SolmetorSensorIconType.InSightVS20Series, ExplorerIcons.InSightVS20_xxx},
+            {SolmetorSensorIconType.InSightVS70Series, ExplorerIcons.InSightVS70_xxx},
+            {SolmetorSensorIconType.InSightVS80Series, ExplorerIcons.InSightVS80_xxx},
+            {SolmetorSensorIconType.InSightMicro2100, ExplorerIcons.InSightMicro},
+            {SolmetorSensorIconType.InSightMicro2100LR, ExplorerIcons.InSightEZ},
+            {SolmetorSensorIconType.InSight2100, ExplorerIcons.InSight2000_xxx},
+            {SolmetorSensorIconType.InSightWafer, ExplorerIcons.InSight17xx},
+            {SolmetorSensorIconType.InSightAdvantage, ExplorerIcons.InSightAdvantageEngine},
+            {SolmetorSensorIconType.InSightAdvantageEngine2, ExplorerIcons.InSightAdvantageEngine},
+            {SolmetorSensorIconType.InSight7000, ExplorerIcons.InSight78xx},
+            {SolmetorSensorIconType.InSight7000G2, ExplorerIcons.InSight78xx},
+            {SolmetorSensorIconType.InSight7000EZ, ExplorerIcons.InSight78xx},
         };
 
-        private const ExplorerIcons GenericIcon = ExplorerIcons.VisionToolApp;
+        private const ExplorerIcons GenericIcon = ExplorerIcons.InSight;
 
         /// <summary>
         /// Returns the live-view variant when viewShowing is true, otherwise the plain icon.
@@ -97,8 +106,8 @@ namespace Cognex.Explorer
             ExplorerIconEntry iconEntry;
             if (!sIconMapping.TryGetValue(icon, out iconEntry))
             {
-                // Unknown kinds get the generic tool icon in both states, matching the entry for
-                // Invalid.
+                // Unknown kinds get the generic In-Sight icon in both states, matching the entry for
+                // Generic.
                 iconEntry = GenericIcon;
                 // Caches the generic entry so later lookups of the same unknown kind skip the
                 // parse. This writes to a shared static Dictionary, so concurrent first lookups
