@@ -7,7 +7,6 @@ using Cognex.Designer.Serialization.Json;
 using Cognex.Designer.Utils.IO;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
-using Cognex.StaticServices;
 
 namespace Cognex.Designer.Editor
 {
