@@ -135,6 +135,8 @@ namespace Cognex.Launcher.Sdk
 
         public int TelnetPort { get; set; }
         public int MaintenancePort { get; set; }
+        /// <summary>The device's DMCC port; negative: the standard DMCC port.</summary>
+        public int DmccPort { get; set; } = -1;
         public int RebootReconnectDelay { get; set; }
         public int MaxConnectedDevices { get; set; }
         public NetworkSettings NetworkSettings { get; set; }
