@@ -28,6 +28,7 @@ namespace System.Windows.Controls
         EqualsOrdinal,
         EqualsOrdinalCaseSensitive,
         Custom,
+        WordStartsWith,
     }
 
     public delegate bool AutoCompleteFilterPredicate<T>(string search, T item);
@@ -287,6 +288,19 @@ namespace System.Windows.Controls
                     return string.Equals(text, search, StringComparison.OrdinalIgnoreCase);
                 case AutoCompleteFilterMode.EqualsOrdinalCaseSensitive:
                     return string.Equals(text, search, StringComparison.Ordinal);
+                case AutoCompleteFilterMode.WordStartsWith:
+                    // The search text matches at the start of the text or of any word in it (a
+                    // word starts after a character that is no letter or digit), ignoring case.
+                    for (int i = 0; i < text.Length; i++)
+                    {
+                        if ((i == 0 || !char.IsLetterOrDigit(text[i - 1]))
+                            && string.Compare(text, i, search, 0, search.Length, true, CultureInfo.CurrentCulture) == 0
+                            && i + search.Length <= text.Length)
+                        {
+                            return true;
+                        }
+                    }
+                    return search.Length == 0;
                 default:
                     if (ItemFilter != null)
                     {
