@@ -6,6 +6,7 @@ namespace Cognex.Designer.Scripting
 
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.ObjectModel;
+    using Cognex.Designer.Scripting.Internal;
 
     using Cognex.ServiceLocator;
 

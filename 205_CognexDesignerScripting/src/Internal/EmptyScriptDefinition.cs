@@ -27,6 +27,13 @@ namespace Cognex.Designer.Scripting.Internal
 
         #region IScriptDefinition Members
 
+        /// <summary>An empty definition references no components, so this is never raised.</summary>
+        public event EventHandler ReferencedComponentsChanged
+        {
+            add { }
+            remove { }
+        }
+
         public string Language
         {
             // Reports the first registered language, so at least one language must be registered
