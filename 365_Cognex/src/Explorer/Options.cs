@@ -30,6 +30,20 @@ namespace Cognex.Explorer
         }
 
         /// <summary>
+        /// The public (all users') documents folder the explorer keeps its sample jobs under: one folder a version
+        /// ("In-Sight Explorer 7.9") under "Cognex\In-Sight" in the common documents folder.
+        /// </summary>
+        public static string PublicDocuments
+        {
+            get
+            {
+                Version version = typeof(Options).Assembly.GetName().Version;
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "Cognex", "In-Sight",
+                    string.Format("In-Sight Explorer {0}.{1}", version.Major, version.Minor));
+            }
+        }
+
+        /// <summary>
         /// The serializer's UnknownElement handler: passes the element to the options object being read. Elements met
         /// while reading objects that are not options are ignored.
         /// </summary>

@@ -60,6 +60,15 @@ namespace Cognex.Explorer.Framework.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Focus Position.
+        /// </summary>
+        public static string FocusPosition {
+            get {
+                return ResourceManager.GetString("FocusPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Brightness:.
         /// </summary>
         public static string Brightness {
