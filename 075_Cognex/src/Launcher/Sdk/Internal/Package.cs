@@ -10,7 +10,7 @@ namespace Cognex.Launcher.Sdk.Internal
     /// app loader, patch), its description, the products it supports and the other manifest
     /// entries (Meta). PackageHelper reads it from the package file.
     /// </summary>
-    internal class Package
+    public class Package
     {
         public Version Version { get; set; }
         public Version BaseVersion { get; set; }
