@@ -1,4 +1,3 @@
-using Cognex.Telvaren.Controls.Internal;
 using Cognex.InSight.Cell;
 
 namespace Cognex.InSight.Controls.Display

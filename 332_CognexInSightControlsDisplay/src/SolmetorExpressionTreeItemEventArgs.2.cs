@@ -1,5 +1,4 @@
 using Cognex.InSight.Cell;
-using Cognex.Telvaren.Controls.Internal;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Controls.Display

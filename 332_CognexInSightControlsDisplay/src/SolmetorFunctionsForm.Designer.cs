@@ -56,7 +56,7 @@ namespace Cognex.InSight.Controls.Display
 		}
 
 
-		internal ListBox FunctionList
+		internal System.Windows.Forms.ListBox FunctionList
 		{
 			get { return m_lstFunctions; }
 		}

@@ -13,6 +13,7 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.UIA;
+using Cognex.Explorer.InSight;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Controls.Display

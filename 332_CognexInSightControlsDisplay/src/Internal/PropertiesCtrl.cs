@@ -10,6 +10,8 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Graphic;
+using Label = System.Windows.Forms.Label;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
@@ -963,29 +965,4 @@ namespace Cognex.InSight.Controls.Display.Internal
         private Telerik.WinControls.UI.RadScrollablePanel radScrollablePanel1;
         private TableLayoutPanel tableLayoutPanel2;
     }
-
-	/// <summary>
-	/// Passed by events to indicate what the new edit control state is.
-	/// </summary>
-	internal class EditControlStateEventArgs : EventArgs
-	{
-		private EditControlState mEditControlStateValue;
-
-		public EditControlStateEventArgs(EditControlState controlState)
-		{
-			mEditControlStateValue = controlState;
-		}
-
-		public EditControlState EditControlStateValue
-		{
-			get
-			{
-				return mEditControlStateValue;
-			}
-			set
-			{
-				mEditControlStateValue = value;
-			}
-		}
-	}
 }

@@ -11,6 +11,8 @@ using System.ComponentModel;
 using Cognex.InSight.Controls.UI;
 using System.Threading;
 using RichTextBox = System.Windows.Forms.RichTextBox;
+using ListBox = System.Windows.Forms.ListBox;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

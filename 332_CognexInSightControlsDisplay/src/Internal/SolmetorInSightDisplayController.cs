@@ -17,7 +17,6 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display;
 using Cognex.Explorer.InSight;
 using Cognex.InSight.ExplorerPlugin;
-using Cognex.InSight.Controls.Display.Dialogs;
 using ExceptionHelper = Cognex.Common.ExceptionHelper;
 using Newtonsoft.Json;
 using Cognex.InSight.Controls.Resources;

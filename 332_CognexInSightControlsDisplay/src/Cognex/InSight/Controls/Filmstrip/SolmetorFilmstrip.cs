@@ -623,6 +623,18 @@ namespace Cognex.InSight.Controls.Filmstrip
 		internal delegate void ProcessKeyPreviewEventHanlder(object sender, ProcessKeyPreviewEventArgs e);
 		internal event ProcessKeyPreviewEventHanlder OnProcessKeyPreview;
 
+		bool ISolmetorFilmstripInternal.PreProcessMessage(IntPtr msg)
+		{
+			Message message = (Message)Marshal.PtrToStructure(msg, typeof(Message));
+			return PreProcessMessage(ref message);
+		}
+
+		Cognex.InSight.Controls.Display.SolmetorStatusLevelStyle ISolmetorFilmstripInternal.StatusLevelStyle
+		{
+			get { return (Cognex.InSight.Controls.Display.SolmetorStatusLevelStyle)StatusLevelStyle; }
+			set { StatusLevelStyle = (SolmetorStatusLevelStyle)value; }
+		}
+
 		public override bool PreProcessMessage(ref Message msg)
 		{
 			// Messages aimed at a contained child window go to that child's own PreProcessMessage,
