@@ -23,7 +23,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private static readonly TypeConverter sShapeTypeConverter = TypeDescriptor.GetConverter(typeof(SolmetorCompositeShapeType));
         private static readonly TypeConverter sCompositeOperationCoverter = TypeDescriptor.GetConverter(typeof(SolmetorCompositeOperation));
-        private static readonly SolmetorCompositeShapeType[] sShapeTypes = EnumExtensions.AllValues<SolmetorCompositeShapeType>().Where(t => t != SolmetorCompositeShapeType.Invalid).ToArray();
+        private static readonly SolmetorCompositeShapeType[] sShapeTypes = EnumExtensions.AllValues<SolmetorCompositeShapeType>().Where(t => t != SolmetorCompositeShapeType.None).ToArray();
 
         private readonly SolmetorDisplayableComposite mCompositeRegion;
         private readonly SolmetorInSightDisplayInteractiveGraphics mInteractiveGraphics;
@@ -62,7 +62,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
         }
 
-        private bool IsLiteUI => mInteractiveGraphics.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Limited;
+        private bool IsLiteUI => mInteractiveGraphics.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.EasyBuilderLiteOnly;
 
         private string GetShapeTypeText(SolmetorCompositeShapeType type)
         {
@@ -70,7 +70,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // With any EasyBuilder connection the Region shape is labelled as a rectangle, so menu
             // and undo text match that editor's naming.
-            if ((type == SolmetorCompositeShapeType.Region) && (mInteractiveGraphics != null) && (mInteractiveGraphics.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled))
+            if ((type == SolmetorCompositeShapeType.RegionType) && (mInteractiveGraphics != null) && (mInteractiveGraphics.EasyBuilderConnectionMode != SolmetorEasyBuilderConnectionMode.Disabled))
             {
                 text = InSightDisplay.Rectangle;
             }
@@ -323,10 +323,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (!IsLiteUI && mCompositeRegion.CanEdit(SolmetorEditFlags.EditChild))
                 {
                     // name the shape types as they should show up in the UI
-                    var annulusText = GetShapeTypeText(SolmetorCompositeShapeType.Annulus);
-                    var circleText = GetShapeTypeText(SolmetorCompositeShapeType.Circle);
-                    var polygonText = GetShapeTypeText(SolmetorCompositeShapeType.Polygon);
-                    var regionText = GetShapeTypeText(SolmetorCompositeShapeType.Region);
+                    var annulusText = GetShapeTypeText(SolmetorCompositeShapeType.AnnulusType);
+                    var circleText = GetShapeTypeText(SolmetorCompositeShapeType.CircleType);
+                    var polygonText = GetShapeTypeText(SolmetorCompositeShapeType.PolygonType);
+                    var regionText = GetShapeTypeText(SolmetorCompositeShapeType.RegionType);
                     var undoAnnulus = string.Format(InSightDisplay.UndoCompositeAdd, annulusText);
                     var undoCircle = string.Format(InSightDisplay.UndoCompositeAdd, circleText);
                     var undoPolygon = string.Format(InSightDisplay.UndoCompositeAdd, polygonText);
@@ -539,19 +539,19 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     switch (targetShape)
                     {
-                        case SolmetorCompositeShapeType.Annulus:
+                        case SolmetorCompositeShapeType.AnnulusType:
                             mCompositeRegion.CompositeRegion.SetSubregionAnnulus(index, CreateAnnulus());
                             break;
 
-                        case SolmetorCompositeShapeType.Circle:
+                        case SolmetorCompositeShapeType.CircleType:
                             mCompositeRegion.CompositeRegion.SetSubregionCircle(index, CreateCircle());
                             break;
 
-                        case SolmetorCompositeShapeType.Polygon:
+                        case SolmetorCompositeShapeType.PolygonType:
                             mCompositeRegion.CompositeRegion.SetSubregionPolygon(index, CreatePolygon());
                             break;
 
-                        case SolmetorCompositeShapeType.Region:
+                        case SolmetorCompositeShapeType.RegionType:
                             mCompositeRegion.CompositeRegion.SetSubregionRegion(index, CreateRegion());
                             break;
 

@@ -38,8 +38,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // state varies, so the menu layout stays the same.
                 var result = new[]
                 {
-                    MenuItemFactory.Create(Strings.AddPathSegment(), ContextMenu_OnAddMenuPathSegment),
-                    MenuItemFactory.Create(Strings.DeletePathSegment(), ContextMenu_OnDelete)
+                    MenuItemFactory.Create(Resources.InSightDisplay.AddPathSegment, ContextMenu_OnAddMenuPathSegment),
+                    MenuItemFactory.Create(Resources.InSightDisplay.DeletePathSegment, ContextMenu_OnDelete)
                 };
 
                 // The item order in the array above decides these indices: 0 is add, 1 is delete.

@@ -752,7 +752,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         {
                             using (GraphicsPath path = new GraphicsPath())
                             {
-                                PointF[] orderedPaintPoints = paintPoints1.Concat(paintPoints2.Reverse()).Concat(paintPoints1.Take(1)).ToArray();
+                                PointF[] orderedPaintPoints = paintPoints1.Concat(Enumerable.Reverse(paintPoints2)).Concat(paintPoints1.Take(1)).ToArray();
                                 path.AddPolygon(orderedPaintPoints);
                                 graphics.FillPath(brush, path);
                                 if (drawSidesOnly)

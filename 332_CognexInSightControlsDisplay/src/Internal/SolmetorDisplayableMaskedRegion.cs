@@ -465,14 +465,14 @@ namespace Cognex.InSight.Controls.Display.Internal
         }
 
         /// <summary>
-        /// New masks are appended after all existing subregions and combined with Intersect.
+        /// New masks are appended after all existing subregions and subtracted from the region.
         /// </summary>
         private SolmetorGraphicRegion InsertMaskRegion(float offset0, float offset1)
         {
             int index = mMaskedRegion.Subregions.Length;
             SolmetorGraphicRegion newRegion = new SolmetorGraphicRegion();
             UpdateMaskRegion(newRegion, offset0, offset1);
-            SolmetorCompositeSubregion subreg = mMaskedRegion.InsertRegion(index, newRegion, SolmetorCompositeOperation.Intersect);
+            SolmetorCompositeSubregion subreg = mMaskedRegion.InsertRegion(index, newRegion, SolmetorCompositeOperation.Subtract);
             SolmetorGraphicRegion result = subreg.InSightGraphic as SolmetorGraphicRegion;
             return result;
         }

@@ -3,6 +3,18 @@ namespace Cognex.InSight.Controls.Display.Resources {
     // pieces of this class lack.
     internal partial class InSightDisplay {
 
+        internal static string AddMask {
+            get {
+                return ResourceManager.GetString("AddMask", resourceCulture);
+            }
+        }
+
+        internal static string AddPathSegment {
+            get {
+                return ResourceManager.GetString("AddPathSegment", resourceCulture);
+            }
+        }
+
         internal static string AlreadyEditingGraphicsException {
             get {
                 return ResourceManager.GetString("AlreadyEditingGraphicsException", resourceCulture);

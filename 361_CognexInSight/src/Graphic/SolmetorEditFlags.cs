@@ -109,6 +109,9 @@ namespace Cognex.InSight.Graphic
 		Select = 0x0800, Scale = 0x1000, Stretch = 0x2000,
 		// Names of the 332 graphics' edit modes: the same bits (points and masks are the items).
 		Translate = Location, Adjustment = Location, AdjustableLocation = Location, Rescale = Size, Dimension = Size, Point = Point0, Pattern = Point1, EditMask = MaskArea, AddMask = AddItem, RemoveMask = DeleteItem, InsertPoint = AddItem, DeletePoint = DeleteItem, MovePoint = EditItem, AddPoints = AddItem, DeletePoints = DeleteItem, EditPoints = EditItem, EdgeFilters = FillEdgeArea, AdjustmentX = Location, AdjustmentY = Scale, AdjustmentAngle = Rotation, MoveHandle = EditItem, ValidArrowKeys = EditItem,
-		MaskAreaEdit = MaskArea, FillEdgeAreaEdit = FillEdgeArea, DeleteVertex = DeleteItem, InsertVertex = AddItem, Adjust = Location, DrawShape = EditItem
+		MaskAreaEdit = MaskArea, FillEdgeAreaEdit = FillEdgeArea, DeleteVertex = DeleteItem, InsertVertex = AddItem, Adjust = Location, DrawShape = EditItem,
+		// Names of the 332 context menus' edit modes (composite parts, masks, path segments are the items): the same bits.
+		EditChild = AddItem, EditInforesult = DeleteItem, EditResultType = EditItem, CreateGraphic = AddItem, DeleteGraphic = DeleteItem, EditLocation = Location,
+		VertexSplit = AddItem, MergeAdjacentVertices = DeleteItem, MoveResize = Location | Size
 	}
 }
