@@ -1,5 +1,4 @@
 using Cognex.Common;
-using Cognex.Common.Serialization;
 using Newtonsoft.Json;
 namespace Cognex.InSight.Remoting.Serialization;
 [System.Serializable]

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Cognex.Common;
-using Cognex.Common.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 namespace Cognex.InSight.Remoting.Serialization;
