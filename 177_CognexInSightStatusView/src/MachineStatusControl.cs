@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Reflection;
 using System.ComponentModel;
 using System.Resources;
-using Cognex.Telvaren.Net.Implementation;
+using TelvarenMachineStatus = Cognex.InSight.Internal.SolmetorMachineStatus;
 
 
 namespace Cognex.InSight.StatusView

@@ -20,7 +20,7 @@ namespace Cognex.InSight.StatusView
     /// <summary>
     /// Summary description for MachineStatusForm.
     /// </summary>
-    public partial class MachineStatusForm : ViewForm
+    public partial class MachineStatusForm : Cognex.InSight.Controls.UI.ViewForm
     {
         private MachineStatusControl[] mBuffers;
 
@@ -142,7 +142,7 @@ namespace Cognex.InSight.StatusView
             }
         }
 
-        private delegate void MachineStatusUpdateHandler(Cognex.Telvaren.Net.Implementation.TelvarenMachineStatus[] buffers, Cognex.Telvaren.Net.Implementation.TelvarenDiagnosticLog log);
+        private delegate void MachineStatusUpdateHandler(Cognex.InSight.Internal.SolmetorMachineStatus[] buffers, Cognex.InSight.Internal.SolmetorDiagnosticLog log);
 
         /// <summary>
         /// This runs on a worker thread. Every connect and fetch failure is swallowed, so a failed
@@ -161,12 +161,12 @@ namespace Cognex.InSight.StatusView
                 }
             }
 
-            Cognex.Telvaren.Net.Implementation.TelvarenMachineStatus[] buffers = new Cognex.Telvaren.Net.Implementation.TelvarenMachineStatus[8];
+            Cognex.InSight.Internal.SolmetorMachineStatus[] buffers = new Cognex.InSight.Internal.SolmetorMachineStatus[8];
             for (int n = 0; n < 8; n++)
             {
                 try
                 {
-                    Cognex.Telvaren.Net.Implementation.TelvarenMachineStatus buffer = m_StatusClient.GetStatusBuffer(n);
+                    Cognex.InSight.Internal.SolmetorMachineStatus buffer = m_StatusClient.GetStatusBuffer(n);
                     buffers[n] = buffer;
                 }
                 catch
@@ -175,7 +175,7 @@ namespace Cognex.InSight.StatusView
                 }
             }
 
-            Cognex.Telvaren.Net.Implementation.TelvarenDiagnosticLog log = null;
+            Cognex.InSight.Internal.SolmetorDiagnosticLog log = null;
             try
             {
                 log = m_StatusClient.GetDiagnosticLog();
@@ -202,7 +202,7 @@ namespace Cognex.InSight.StatusView
             }
         }
 
-        void UpdateHandler(Cognex.Telvaren.Net.Implementation.TelvarenMachineStatus[] buffers, Cognex.Telvaren.Net.Implementation.TelvarenDiagnosticLog log)
+        void UpdateHandler(Cognex.InSight.Internal.SolmetorMachineStatus[] buffers, Cognex.InSight.Internal.SolmetorDiagnosticLog log)
         {
             for (int n = 0; n < 8; n++)
             {

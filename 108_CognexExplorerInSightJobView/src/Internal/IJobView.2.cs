@@ -1,7 +1,6 @@
 using System.Drawing;
 using Cognex.InSight;
 using Cognex.InSight.Controls;
-using Cognex.InSight.Controls.Data;
 using Telerik.WinControls.UI;
 
 namespace Cognex.Explorer.InSight.JobView.Internal
@@ -10,7 +9,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
     /// View side of the job editor window; most members are set-only, so the view is pushed state
     /// and not queried.
     /// </summary>
-    public interface IJobView
+    public partial interface IJobView
     {
         void SetStatusInformation(string value, StatusMode mode);
 

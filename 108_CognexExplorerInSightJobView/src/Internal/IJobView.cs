@@ -9,7 +9,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal {
   /// <summary>
   /// Lets the view's tree icon size be read and switched between large and small.
   /// </summary>
-  public interface IJobView {
+  public partial interface IJobView {
     bool LargeTreeIcons {
       get;
       set;

@@ -4,7 +4,6 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.CurlCommon;
 using System.Windows.Forms;
 
 namespace Cognex.Explorer.InSight.JobView.Internal {

@@ -1,7 +1,5 @@
 using Cognex.InSight;
 using Cognex.InSight.Controls;
-using Cognex.InSight.Cwl;
-using Cognex.InSight.Cwl.Forms;
 using Cognex.InSight.Explorer;
 using Cognex.InSight.Controls.UI.Internal;
 

@@ -1,6 +1,5 @@
 using Cognex.InSight;
 using Cognex.InSight.Controls;
-using Cognex.InSight.Cwl;
 using Cognex.InSight.Explorer;
 using Cognex.InSight.Internal;
 

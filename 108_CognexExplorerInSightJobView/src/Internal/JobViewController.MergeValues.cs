@@ -1,10 +1,7 @@
 using Cognex.InSight.Controls.UI.Internal;
 using Cognex.InSight;
-using Cognex.Explorer.InSight.JobView.Resources;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Web;
-using Cognex.InSight.Web.Explorer;
 using Telerik.WinControls.UI;
 using System.Windows.Forms;
 using Cognex.InSight.Sensor;

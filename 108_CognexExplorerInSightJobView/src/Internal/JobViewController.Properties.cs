@@ -4,8 +4,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Internal;
-using Cognex.InSight.Web;
-using Cognex.InSight.Cwl;
 using Cognex.InSight.Internal;
 using Cognex.Explorer;
 

@@ -6,7 +6,6 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.CurlCommon;
 
 namespace Cognex.Explorer.InSight.JobView.Internal {
   /// <summary>

@@ -1,7 +1,5 @@
 using Cognex.InSight;
 using Cognex.InSight.Controls;
-using Cognex.InSight.Web;
-using Cognex.InSight.Cwl;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Explorer;

@@ -28,7 +28,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
                 case StatusMode.Warning:
                     return ThemeManager.GetColorFor(ThemeColorId.StatusWarning);
                 case StatusMode.Live:
-                    return ThemeManager.GetColorFor(ThemeColorId.StatusOnline);
+                    return ThemeManager.GetColorFor(ThemeColorId.StatusActive);
                 case StatusMode.Error:
                     return ThemeManager.GetColorFor(ThemeColorId.StatusError);
                 default:

@@ -389,7 +389,9 @@ namespace Cognex.InSight.Internal
 
         void DisableUdpConnReset(object socket) {
             // The input is one byte holding false, which turns the UDP connection-reset behaviour
-            // off for the socket.
+            // off for the socket. The control code is Windows' own; elsewhere it is refused.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             byte[] bytesIn = new byte[] { Convert.ToByte(false) }, bytesOut = new byte[0];   // little endian         
             ((Socket)socket).IOControl((int)Network.SIO.UDP_CONNRESET, bytesIn, bytesOut);
         }
