@@ -151,6 +151,38 @@ namespace Cognex.Telvaren.InSight.Graphics
 			    return color;
 		    }
 
+		    /// <summary>
+		    /// A surface has no selection, focus or disabled cells: the cell's format (from its tag)
+		    /// gives foreground and background, the control shades are the system's, and a
+		    /// selection blend is none (White, as the display's own colours give for an unknown kind).
+		    /// </summary>
+		    public Color GetColor(SolmetorDisplayColor color, SolmetorCellLocation location, SolmetorCellTag tag)
+		    {
+			    SolmetorCellFormat format = tag != null ? SolmetorCellFormat.FromTag(tag) : null;
+			    switch (color)
+			    {
+				    case SolmetorDisplayColor.Foreground:
+				    case SolmetorDisplayColor.ForegroundDisabled:
+					    return format != null ? format.ForeColor : Color.Black;
+				    case SolmetorDisplayColor.Background:
+					    return format != null ? format.BackColor : Color.Transparent;
+				    case SolmetorDisplayColor.Hot:
+					    return Color.Orange;
+				    case SolmetorDisplayColor.ControlLtHighlight:
+					    return System.Drawing.SystemColors.ControlLightLight;
+				    case SolmetorDisplayColor.ControlHighlight:
+					    return System.Drawing.SystemColors.ControlLight;
+				    case SolmetorDisplayColor.ControlShadow:
+					    return System.Drawing.SystemColors.ControlDark;
+				    case SolmetorDisplayColor.ControlDkShadow:
+					    return System.Drawing.SystemColors.ControlDarkDark;
+				    case SolmetorDisplayColor.CommentFlag:
+					    return Color.Red;
+				    default:
+					    return Color.White;
+			    }
+		    }
+
 		    public Color SelectedColor
 		    {
 			    get { return Color.Red; }

@@ -245,6 +245,20 @@ namespace Cognex.InSight.Controls.Display.Internal
             return inside;
         }
 
+        /// <summary>
+        /// The smallest upright box around the four corners (X is the column, Y the row).
+        /// </summary>
+        public override RectangleF BoundingBox
+        {
+            get
+            {
+                RectangleF box = new RectangleF((PointF)GetPoint(0), SizeF.Empty);
+                for (int i = 1; i < 4; i++)
+                    box = RectangleF.Union(box, new RectangleF((PointF)GetPoint(i), SizeF.Empty));
+                return box;
+            }
+        }
+
         public override bool IsInBounds()
         {
             for (int i = 0; i < 4; i++)
@@ -318,9 +332,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mCornerIndex = cornerIndex;
             }
 
-            public override bool MouseTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
+            public override ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
             {
-                return GraphicMath.PointToPointDist((PointF)mouse, (PointF)Point) <= HandleTolerance / context.ImageScale;
+                double dist = GraphicMath.PointToPointDist((PointF)mouse, (PointF)Point);
+                return dist <= HandleTolerance / context.ImageScale ? HitTestResult.Point.Create(this, mouse, dist) : null;
             }
 
             public override SolmetorImageLocation GetLocation(ISolmetorDisplayContext context)
@@ -398,9 +413,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             /// <summary>
             /// Hits anywhere inside the region, not just near a marker.
             /// </summary>
-            public override bool MouseTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
+            public override ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
             {
-                return mMatrix.Contains(mouse, context);
+                return mMatrix.Contains(mouse, context) ? HitTestResult.Interior.Create(this, mouse) : null;
             }
 
             public override SolmetorImageLocation GetLocation(ISolmetorDisplayContext context)
@@ -450,16 +465,17 @@ namespace Cognex.InSight.Controls.Display.Internal
             /// The hit test uses a strict &lt;, while the corner handles use &lt;=. On a hit it
             /// also caches the angle from the centre to the mouse, which the cursor uses.
             /// </summary>
-            public override bool MouseTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
+            public override ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
             {
                 double tol = HandleTolerance / context.ImageScale;
-                if (GraphicMath.PointToPointDist((PointF)mouse, (PointF)Location) < tol)
+                double dist = GraphicMath.PointToPointDist((PointF)mouse, (PointF)Location);
+                if (dist < tol)
                 {
                     mLastMouseAngle = (int)GraphicMath.PointToPointAngle((PointF)mMatrix.Center, (PointF)mouse);
-                    return true;
+                    return HitTestResult.Point.Create(this, mouse, dist);
                 }
 
-                return false;
+                return null;
             }
 
             public override SolmetorImageLocation GetLocation(ISolmetorDisplayContext context)

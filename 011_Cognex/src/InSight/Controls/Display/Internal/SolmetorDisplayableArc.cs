@@ -78,6 +78,14 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
         }
 
+        /// <summary>
+        /// The box of the whole circle the arc lies on.
+        /// </summary>
+        public override RectangleF BoundingBox
+        {
+            get { return new RectangleF(mArc.Center.Column - mArc.Radius, mArc.Center.Row - mArc.Radius, mArc.Radius * 2, mArc.Radius * 2); }
+        }
+
         public override bool IsInBounds()
         {
             // Always false for arcs.

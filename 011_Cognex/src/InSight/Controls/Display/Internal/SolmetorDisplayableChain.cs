@@ -124,6 +124,14 @@ namespace Cognex.InSight.Controls.Display.Internal
             return new SolmetorEditHandle[0];
         }
 
+        /// <summary>
+        /// The bounds of the blob's outline path.
+        /// </summary>
+        public override RectangleF BoundingBox
+        {
+            get { return Chain.GetPath().GetBounds(); }
+        }
+
         public override bool IsInBounds()
         {
             // Always true for chains.

@@ -132,6 +132,14 @@ namespace Cognex.InSight.Controls.Display.Internal
             return EditBounds.Contains(mFixture.Center);
         }
 
+        /// <summary>
+        /// The marker has a fixed screen size, so in the image it is the single point at its center.
+        /// </summary>
+        public override RectangleF BoundingBox
+        {
+            get { return new RectangleF(mFixture.Center.Column, mFixture.Center.Row, 0, 0); }
+        }
+
         public override double Area
         {
             get { return 1; }
@@ -181,9 +189,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             internal MoveEditHandle(SolmetorDisplayableFixture fixture) : base(fixture) { }
 
-            public override bool MouseTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
+            public override ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
             {
-                return GraphicMath.PointToPointDist(mouse, mFixtureGraphic.Center) <= FIXTURE_GRAPH_SIZE / context.ImageScale;
+                double dist = GraphicMath.PointToPointDist(mouse, mFixtureGraphic.Center);
+                return dist <= FIXTURE_GRAPH_SIZE / context.ImageScale ? HitTestResult.Point.Create(this, mouse, dist) : null;
             }
 
             public override string CurrentAdjustmentString
@@ -218,20 +227,21 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             internal RotateEditHandle(SolmetorDisplayableFixture fixture) : base(fixture) { }
 
-            public override bool MouseTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
+            public override ISolmetorHitTestResult HitTest(SolmetorImageLocation mouse, ISolmetorDisplayContext context)
             {
                 PointF[] points = mFixture.GetPoints(1/context.ImageScale);
                 for (int i = 0; i < 4; i++)
                 {
                     // Any of the four axis ends can be grabbed within 3 screen pixels to rotate;
                     // this takes priority over move because this handle is added first.
-                    if (GraphicMath.PointToPointDist(mouse, points[i]) < 3 / context.ImageScale)
+                    double dist = GraphicMath.PointToPointDist(mouse, points[i]);
+                    if (dist < 3 / context.ImageScale)
                     {
                         mLastMouseAngle = (int)GraphicMath.PointToPointAngle(mFixtureGraphic.Center, mouse);
-                        return true;
+                        return HitTestResult.Point.Create(this, mouse, dist);
                     }
                 }
-                return false;
+                return null;
             }
 
             public override string CurrentAdjustmentString
