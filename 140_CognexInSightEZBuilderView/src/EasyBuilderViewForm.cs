@@ -19,7 +19,7 @@ using Cognex.Explorer.Demos;
 
 namespace Cognex.InSight.EZBuilderView
 {
-    public partial class EasyBuilderViewForm : ViewForm, IToolWindowProvider, IDemoConfigurationViewForm
+    public partial class EasyBuilderViewForm : Cognex.InSight.Controls.UI.ViewForm, IToolWindowProvider, IDemoConfigurationViewForm
     {
         /// <summary>
         /// Standard Win32 edit-control clipboard messages. WM_CUT is 0x300, and copy, paste and

@@ -73,7 +73,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         public event PreToolPropertyDeleteEventHandler PreToolPropertyDelete;
 
         /// <summary>Raised when a tool's name has changed.</summary>
-        public event SolmetorToolNameChangedEventHandler ToolNameChanged;
+        public event EventHandler<ToolNameChangedEventArgs> ToolNameChanged;
 
         /// <summary>Raised when the rows the job uses have been counted again.</summary>
         public event EventHandler OnUsedRowsUpdated;
@@ -348,6 +348,20 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             mTools.Remove(tool);
             tool.Dispose();
             FireToolsChanged(ToolsChangedCauses.Remove);
+        }
+
+        /// <summary>
+        /// After a snippet's name cell was written: where the name changed, the snippet's symbolic tags
+        /// are written again under the new name and <see cref="ToolNameChanged"/> is raised.
+        /// </summary>
+        public void ApplyToolNameChange(string oldName, string newName, Action<bool> updateSymbolicTags)
+        {
+            bool changed = !string.Equals(oldName, newName);
+            updateSymbolicTags?.Invoke(changed);
+            if (changed)
+            {
+                ToolNameChanged?.Invoke(this, new ToolNameChangedEventArgs(oldName, newName));
+            }
         }
 
         /// <summary>Raises <see cref="ToolsChanged"/> for a change of the given cause.</summary>

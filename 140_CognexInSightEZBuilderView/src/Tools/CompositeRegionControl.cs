@@ -70,10 +70,10 @@ namespace Cognex.InSight.EZBuilderView.Tools
 			comboOperation.Items.Add(Resources.EZBuilderView.Add, SolmetorCompositeOperation.Add);
 			comboOperation.Items.Add(Resources.EZBuilderView.Subtract, SolmetorCompositeOperation.Subtract);
 
-			labelRegion.DragData  = SolmetorCompositeShapeType.Box;
-			labelCircle.DragData  = SolmetorCompositeShapeType.Ellipse;
-			labelPolygon.DragData = SolmetorCompositeShapeType.Polygon;
-			labelAnnulus.DragData = SolmetorCompositeShapeType.Annulus;
+			labelRegion.DragData  = SolmetorCompositeShapeType.RegionType;
+			labelCircle.DragData  = SolmetorCompositeShapeType.CircleType;
+			labelPolygon.DragData = SolmetorCompositeShapeType.PolygonType;
+			labelAnnulus.DragData = SolmetorCompositeShapeType.AnnulusType;
 
 			// Created last, after the grid, combo items and drag data are ready, because the
 			// controller receives this view.
@@ -496,22 +496,22 @@ namespace Cognex.InSight.EZBuilderView.Tools
 		private void LabelRegionClick(object sender, EventArgs e)
 		{
 			// A click appends at the end; dragging lets the user choose the position.
-			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.Box, gridView.Rows.Count));
+			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.RegionType, gridView.Rows.Count));
 		}
 
 		private void LabelAnnulusClick(object sender, EventArgs e)
 		{
-			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.Annulus, gridView.Rows.Count));
+			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.AnnulusType, gridView.Rows.Count));
 		}
 
 		private void LabelCircleClick(object sender, EventArgs e)
 		{
-			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.Ellipse, gridView.Rows.Count));
+			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.CircleType, gridView.Rows.Count));
 		}
 
 		private void LabelPolygonClick(object sender, EventArgs e)
 		{
-			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.Polygon, gridView.Rows.Count));
+			mInsertSubregion(this, new SubregionInsertedEventArgs(SolmetorCompositeShapeType.PolygonType, gridView.Rows.Count));
 		}
 
 		private void ButtonDeleteClick(object sender, EventArgs e)

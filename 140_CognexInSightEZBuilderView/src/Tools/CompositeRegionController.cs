@@ -18,10 +18,10 @@ namespace Cognex.InSight.EZBuilderView.Tools
         static CompositeRegionController()
         {
             var typeConverter = TypeDescriptor.GetConverter(typeof(SolmetorCompositeShapeType));
-            var shapeTypes = EnumExtensions.AllValues<SolmetorCompositeShapeType>().Where(t => t != SolmetorCompositeShapeType.Invalid).ToArray();
+            var shapeTypes = EnumExtensions.AllValues<SolmetorCompositeShapeType>().Where(t => t != SolmetorCompositeShapeType.None).ToArray();
             // Rectangle takes its text from resources, and other shapes use the enum converter
             // text. The items are sorted by that text.
-            var textLookUp = shapeTypes.ToDictionary(k => k, v => v == SolmetorCompositeShapeType.Rectangle ? Resources.EZBuilderView.Rectangle : typeConverter.ConvertToString(v));
+            var textLookUp = shapeTypes.ToDictionary(k => k, v => v == SolmetorCompositeShapeType.RegionType ? Resources.EZBuilderView.Rectangle : typeConverter.ConvertToString(v));
             sShapes = shapeTypes.Select(t => new CompositeRegionShapeItem(t, textLookUp[t])).OrderBy(t => t.Text).ToArray();
         }
 
@@ -308,10 +308,10 @@ namespace Cognex.InSight.EZBuilderView.Tools
             EasyAddGraphic easyAddGraphic = null;
             switch (type)
             {
-                case SolmetorCompositeShapeType.Rectangle: easyAddGraphic = new EasyAddRegion((EasyBuilderToolMgr)null); break;
-                case SolmetorCompositeShapeType.Circle: easyAddGraphic = new EasyAddCircle(null); break;
-                case SolmetorCompositeShapeType.Annulus: easyAddGraphic = new EasyAddAnnulus(null); break;
-                case SolmetorCompositeShapeType.Polygon: easyAddGraphic = new EasyAddPolygon(null); break;
+                case SolmetorCompositeShapeType.RegionType: easyAddGraphic = new EasyAddRegion((EasyBuilderToolMgr)null); break;
+                case SolmetorCompositeShapeType.CircleType: easyAddGraphic = new EasyAddCircle(null); break;
+                case SolmetorCompositeShapeType.AnnulusType: easyAddGraphic = new EasyAddAnnulus(null); break;
+                case SolmetorCompositeShapeType.PolygonType: easyAddGraphic = new EasyAddPolygon(null); break;
             }
             if (easyAddGraphic == null) return null;
             return easyAddGraphic.CreateSubregion(operation);

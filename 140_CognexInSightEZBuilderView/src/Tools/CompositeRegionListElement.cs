@@ -55,7 +55,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             switch (subregion.ShapeType)
             {
                 // change Rect to Rectangle
-                case SolmetorCompositeShapeType.Rect:
+                case SolmetorCompositeShapeType.RegionType:
                     // Rect gets the localized "Rectangle" text instead of the enum converter's
                     // name.
                     Type = EZBuilderView.Rectangle;

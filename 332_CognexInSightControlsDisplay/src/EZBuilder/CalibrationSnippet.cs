@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Cognex.InSight;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Data;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display.Internal;

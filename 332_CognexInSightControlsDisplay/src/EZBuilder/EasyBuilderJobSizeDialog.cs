@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Cognex.Explorer.Diagnostics;
-using Cognex.Explorer.Diagnostics.Comm;
-using Cognex.InSight.Controls.Display.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.UI;
@@ -55,7 +53,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// <returns>
         /// The percent across the slider bar.
         /// </returns>
-        private float Percent(TrackBar trackBar)
+        private float Percent(System.Windows.Forms.TrackBar trackBar)
         {
             // With Min equal to Max there is no range to divide by, so the slider is shown as
             // fully allocated rather than dividing by zero.

@@ -5,7 +5,6 @@ using System.Linq;
 
 using Cognex.Telvaren;
 using Cognex.Explorer.Diagnostics;
-using Cognex.Explorer.Diagnostics.Comm;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.Resources;

@@ -5,8 +5,6 @@ using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Sensor;
 using Cognex.InSight;
-using Cognex.InSight.Files;
-using Cognex.InSight.Communication;
 using Cognex.InSight.Controls.Display;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder

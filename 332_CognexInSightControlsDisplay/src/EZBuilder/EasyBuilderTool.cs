@@ -1562,7 +1562,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             }            
         }
 
-        internal IEnumerable<SolmetorCellLocation> GetValidInputCells(Expression<Func<DiscreteInputsSnippet, SolmetorCellRange>> getRange)
+        internal IEnumerable<SolmetorCellLocation> GetValidInputCells(Expression<System.Func<DiscreteInputsSnippet, SolmetorCellRange>> getRange)
         {
             if (mEasyBuilderSystem.DiscreteInputs != null)
             {

@@ -19,7 +19,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			: base(type, new SolmetorCellRange(location, DefaultCellSize))
 		{
 		}
-		protected delegate Internal.ISolmetorEditableDisplayGraphic GetChildGraphic(SolmetorCompositeSubregion subregion);
+		protected delegate Cognex.InSight.Controls.Display.Internal.ISolmetorEditableDisplayGraphic GetChildGraphic(SolmetorCompositeSubregion subregion);
 
 		private void UpdateSubregionData(SolmetorCompositeSubregion dst, SolmetorCompositeSubregion src)
 		{
@@ -39,7 +39,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			dst.Operation = src.Operation;
 			switch (src.ShapeType)
 			{
-				case SolmetorCompositeShapeType.Region:
+				case SolmetorCompositeShapeType.RegionType:
 					// If either graphic is not the expected class, nothing is copied, but
 					// Operation has already been updated.
 					SolmetorGraphicRegion dstGraphicRegion = dst.InSightGraphic as SolmetorGraphicRegion;
@@ -53,7 +53,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 						dstGraphicRegion.Curve = srcGraphicRegion.Curve;
 					}
 					break;
-				case SolmetorCompositeShapeType.Circle:
+				case SolmetorCompositeShapeType.CircleType:
 					SolmetorGraphicCircle dstGraphicCircle = dst.InSightGraphic as SolmetorGraphicCircle;
 					SolmetorGraphicCircle srcGraphicCircle = src.InSightGraphic as SolmetorGraphicCircle;
 					if (dstGraphicCircle != null && srcGraphicCircle != null)
@@ -62,7 +62,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 						dstGraphicCircle.Radius = srcGraphicCircle.Radius;
 					}
 					break;
-				case SolmetorCompositeShapeType.Annulus:
+				case SolmetorCompositeShapeType.AnnulusType:
 					SolmetorGraphicAnnulus dstGraphicAnnulus = dst.InSightGraphic as SolmetorGraphicAnnulus;
 					SolmetorGraphicAnnulus srcGraphicAnnulus = src.InSightGraphic as SolmetorGraphicAnnulus;
 					if (dstGraphicAnnulus != null && srcGraphicAnnulus != null)
@@ -72,7 +72,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 						dstGraphicAnnulus.OuterRadius = srcGraphicAnnulus.OuterRadius;
 					}
 					break;
-				case SolmetorCompositeShapeType.Polygon:
+				case SolmetorCompositeShapeType.PolygonType:
 					SolmetorGraphicPolygon dstGraphicPolygon = dst.InSightGraphic as SolmetorGraphicPolygon;
 					SolmetorGraphicPolygon srcGraphicPolygon = src.InSightGraphic as SolmetorGraphicPolygon;
 					if (dstGraphicPolygon != null && srcGraphicPolygon != null)
@@ -91,16 +91,16 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			SolmetorCompositeSubregion subregion = null;
 			switch (src.ShapeType)
 			{
-				case SolmetorCompositeShapeType.Region:
+				case SolmetorCompositeShapeType.RegionType:
 					subregion = graphic.InsertRegion(index, new SolmetorGraphicRegion(), src.Operation);
 					break;
-				case SolmetorCompositeShapeType.Circle:
+				case SolmetorCompositeShapeType.CircleType:
 					subregion = graphic.InsertCircle(index, new SolmetorGraphicCircle(), src.Operation);
 					break;
-				case SolmetorCompositeShapeType.Annulus:
+				case SolmetorCompositeShapeType.AnnulusType:
 					subregion = graphic.InsertAnnulus(index, new SolmetorGraphicAnnulus(), src.Operation);
 					break;
-				case SolmetorCompositeShapeType.Polygon:
+				case SolmetorCompositeShapeType.PolygonType:
 					subregion = graphic.InsertPolygon(index, new SolmetorGraphicPolygon(), src.Operation);
 					break;
 				case SolmetorCompositeShapeType.None:

@@ -4,7 +4,6 @@ using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Graphic;
-using Cognex.InSight.Text;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder
 {

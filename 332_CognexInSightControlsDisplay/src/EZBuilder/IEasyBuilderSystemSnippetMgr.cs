@@ -1,4 +1,3 @@
-using Cognex.InSight.CommunicationSnippets;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder
 {

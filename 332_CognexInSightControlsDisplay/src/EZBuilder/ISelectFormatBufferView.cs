@@ -40,20 +40,4 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// </summary>
         FormatBufferSelectionMode SelectionMode { get; set; }
     }
-
-    /// <summary>
-    /// Defines the type of selection supported in the format buffer selection
-    /// </summary>
-    public enum FormatBufferSelectionMode
-    {
-        /// <summary>
-        /// Only allow a single selection only a multiple results with no filtered results
-        /// </summary>
-        SingleWithNoFiltered,
-
-        /// <summary>
-        /// Allow single selection, multiple selection and filtering of the results
-        /// </summary>
-        FilterMultipleSingle
-    }
 }

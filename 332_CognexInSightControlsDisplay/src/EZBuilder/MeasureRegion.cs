@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Types;
-using Cognex.InSight.Tool;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Controls.Display.Resources;
 

@@ -25,7 +25,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             regionInternal.InitialSize = new Size(300, 100);
             SolmetorCompositeSubregion[] subregions =
             {
-                regionInternal.CreateSubregion(SolmetorCompositeOperation.OpenSubtract)
+                regionInternal.CreateSubregion(SolmetorCompositeOperation.Subtract)
             };
 
             SolmetorGraphicMaskedRegion mask = new SolmetorGraphicMaskedRegion(subregions);
