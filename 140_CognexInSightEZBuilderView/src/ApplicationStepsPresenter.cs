@@ -12,7 +12,6 @@ using Cognex.Explorer.InSight.EZBuilderView.Internal;
 
 using TD.SandBar;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 
 namespace Cognex.InSight.EZBuilderView
 {

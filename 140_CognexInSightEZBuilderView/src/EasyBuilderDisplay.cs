@@ -30,7 +30,6 @@ using Cognex.InSight.Controls.Properties;
 using Cognex.Explorer.InSight.JobView.Internal;
 using Cognex.Explorer.InSight.JobView;
 using Cognex.InSight.Validation;
-using Cognex.InSight.Explorer.Validation;
 using Cognex.InSight.Internal;
 using System.Resources;
 using Telerik.WinControls.UI;

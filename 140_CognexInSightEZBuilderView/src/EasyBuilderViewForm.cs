@@ -353,7 +353,7 @@ namespace Cognex.InSight.EZBuilderView
         private CommandBarToggleButton tbbZoomToFit;
         private Cognex.InSight.Controls.UI.Controls.MenuBar mainMenuBar;
         private Cognex.InSight.Controls.UI.CommandBar mainCommandBar;
-        private ToolTip mToolTip;
+        private System.Windows.Forms.ToolTip mToolTip;
 #endregion
 #endregion
     }

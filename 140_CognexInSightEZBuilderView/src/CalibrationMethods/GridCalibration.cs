@@ -9,7 +9,6 @@ using Cognex.InSight.Controls.Display.CalibrateGrid;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.EZBuilderView.ContextPane;
 using Cognex.InSight.EZBuilderView.Resources;
-using Cognex.InSight.Graphics;
 
 namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 {

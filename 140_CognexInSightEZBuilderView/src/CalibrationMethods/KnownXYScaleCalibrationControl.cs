@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cognex.InSight.Controls.Data;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.EZBuilderView.Resources;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.EZBuilderView.Resources;
-using Cognex.InSight.EZBuilderView.EzImageControl.Calibrations;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Sensor;
 

@@ -3,7 +3,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.EZBuilderView.CalibrationMethods;
-using Cognex.InSight.EZBuilderView.CalibrationControls;
 using Cognex.InSight.Graphic;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.ExpPlugin;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 

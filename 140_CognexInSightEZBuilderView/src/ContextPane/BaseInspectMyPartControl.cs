@@ -15,7 +15,6 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
     using Cognex.InSight.EZBuilderView;
     using Cognex.InSight.EZBuilderView.ContextPane.ToolPanelControls;
     using Cognex.InSight.EZBuilderView.Controls;
-    using Cognex.InSight.EZBuilderView.Controls.PropertySheet;
     using Cognex.InSight.EZBuilderView.LinksTreeView;
     using Cognex.InSight.EZBuilderView.Resources;
     using Cognex.InSight.EZBuilderView.Tools;

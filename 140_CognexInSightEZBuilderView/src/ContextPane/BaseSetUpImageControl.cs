@@ -16,7 +16,6 @@ using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Controls.Structured;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.Extensions;

@@ -10,7 +10,6 @@ using Cognex.Common;
 using Cognex.Explorer.InSight.JobView;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.EZBuilderView.ContextPane.Internal;
 using Cognex.InSight.EZBuilderView.Resources;
 
 using Cognex.Extensions;

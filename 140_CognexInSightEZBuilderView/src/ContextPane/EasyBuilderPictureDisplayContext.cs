@@ -8,8 +8,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using System.Windows.Forms;
-using Cognex.InSight.Controls.Display.UI;
-using Cognex.InSight.Cell.Setting;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {

@@ -6,7 +6,6 @@ using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Internal;
 using System.Text;
-using Cognex.InSight.EZBuilderView.ContextPane.Internal;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;

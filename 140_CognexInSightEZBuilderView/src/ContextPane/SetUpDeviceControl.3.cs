@@ -1,13 +1,11 @@
 using Cognex.Common;
 using Cognex.InSight;
-using Cognex.InSight.Controls.DataGrid;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.EZBuilderView.Resources;
-using Cognex.InSight.Graphics;
 using Cognex.InSight.Sensor;
 using System;
 using System.Collections;

@@ -16,12 +16,9 @@ using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Controls.Display.Serializers;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.EZBuilderView.Internal;
 using Cognex.InSight.Explorer;
-using Cognex.InSight.Explorer.Core;
 using Cognex.InSight.Explorer.Resources;
 using Cognex.InSight.Internal;
 

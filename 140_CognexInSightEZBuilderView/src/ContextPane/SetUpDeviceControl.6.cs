@@ -11,17 +11,12 @@ using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
 using Telerik.WinControls.UI;
 using Cognex.Explorer.Framework;
-using Cognex.Explorer.Framework.Helpers;
-using Cognex.Explorer.Framework.WinControls;
-using Cognex.Explorer.Interfaces;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Telerik.WinControls.UI.Data;
 using Cognex.Extensions;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Uci;
-using Cognex.InSight.UI.EasyBuilder;
 using Res = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane

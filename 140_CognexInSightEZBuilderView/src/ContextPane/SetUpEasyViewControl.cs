@@ -14,7 +14,6 @@ using Cognex.InSight.UserAccess.Internal;
 using System.Linq;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Core;
 using Cognex.InSight.UserAccess;
 using Telerik.WinControls.UI;
 

@@ -6,7 +6,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.EZBuilderView.Internal;
 using Cognex.InSight.EZBuilderView.UserAccess;
 using Cognex.InSight.Internal;
 using Cognex.InSight.UserAccess.Internal;

@@ -7,7 +7,6 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.EZBuilderView.Controls;
 using Cognex.InSight.Internal;
-using Cognex.InSight.JobView.Layer.VisionTool;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 using System;

@@ -15,12 +15,10 @@ using Cognex.InSight.Controls.UI;
 using Cognex.InSight.EZBuilderView;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.Command;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 using Cognex.InSight.EZBuilderView.UserAccess;
 using Cognex.InSight.Sensor;
-using Cognex.Controls.ViewModel.Internal;
 using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane

@@ -1064,7 +1064,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
     private Cognex.InSight.Controls.UI.DropDownList cboProtocol;
     private Cognex.InSight.Controls.UI.GroupBox grpDirections;
     private Cognex.InSight.Controls.UI.Label lblDirectionsContent;
-    private ErrorProvider errorProviderProtocol;
+    private System.Windows.Forms.ErrorProvider errorProviderProtocol;
     private Cognex.InSight.Controls.UI.DropDownList cboManufacturer;
     private TableLayoutPanel tblManufacturer;
     private TableLayoutPanel tableLayoutPanel4;

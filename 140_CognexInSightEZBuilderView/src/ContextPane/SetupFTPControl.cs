@@ -17,7 +17,6 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
     using Cognex.InSight.Controls.UI.Behavior;
     using Cognex.InSight.Controls.Display;
     using Cognex.InSight.Controls.Display.EZBuilder;
-    using Cognex.InSight.EZBuilderView.Designer;
     using Cognex.InSight.EZBuilderView.Properties;
     using Cognex.InSight.EZBuilderView.Resources;
     using Cognex.InSight.EZBuilderView.UserAccess;

@@ -4,20 +4,12 @@ using System.Windows.Forms;
 
 using Cognex.Controls.ViewModel;
 using Cognex.InSight;
-using Cognex.InSight.Display;
-using Cognex.InSight.JobView.Controls.TelerikUI;
 using Cognex.InSight.Resources;
 using Cognex.InSight.Controls.Common;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.EZBuilderView;
-using Cognex.InSight.EZBuilderView.Help;
-using Cognex.InSight.EZBuilderView.SheetControl;
-using Cognex.InSight.AF;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.EZBuilderView.Validation.Messaging;
-using Cognex.InSight.EZBuilderView.Validation;
-using Cognex.InSight.AF.Support;
-using Cognex.InSight.EZBuilderView.InSightDisplayCanvas;
+using DrawingRes = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {

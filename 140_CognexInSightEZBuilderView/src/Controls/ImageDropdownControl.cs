@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Cognex.Explorer.Interfaces;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.Extensions;
 using Cognex.InSight.EZBuilderView.ContextPane;

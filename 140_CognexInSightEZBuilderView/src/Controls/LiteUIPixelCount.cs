@@ -7,7 +7,6 @@ using Cognex.Explorer;
 using Cognex.Explorer.Framework.Resources;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.Cool;
 using Cognex.InSight.EZBuilderView.ContextPane;
 using Cognex.InSight.EZBuilderView.Tools;
 

@@ -337,7 +337,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
         #region VS Designer Support
         private System.ComponentModel.IContainer components;
-        private ToolTip toolTip1;
+        private System.Windows.Forms.ToolTip toolTip1;
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>

@@ -30,7 +30,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		private Display.EZBuilder.FixtureItem mLastFixture;
 
 		private IContainer components;
-		private ToolTip mToolTip;
+		private System.Windows.Forms.ToolTip mToolTip;
 		private TableLayoutPanel tlpMain;
 
 		#endregion
@@ -306,7 +306,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		private void InitializeComponent()
 		{
 			components = new Container();
-			mToolTip = new ToolTip(components);
+			mToolTip = new System.Windows.Forms.ToolTip(components);
 			tlpMain = new TableLayoutPanel();
 			SuspendLayout();
 			// 

@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.Explorer.Interfaces;
-using Cognex.InSight.Controls.Display.Internal.Layout;
 using Cognex.InSight.Controls.UI;
 
 namespace Cognex.InSight.EZBuilderView.Controls

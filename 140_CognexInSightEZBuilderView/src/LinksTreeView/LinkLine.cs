@@ -1,5 +1,4 @@
 using Cognex.Common;
-using Cognex.Explorer.Interfaces;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.TreeViewHelpers;
 using System;

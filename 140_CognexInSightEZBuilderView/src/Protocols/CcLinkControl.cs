@@ -64,13 +64,13 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
 		private NumericEdit numStationNumber;
 
-		private ErrorProvider errSourceAddress;
+		private System.Windows.Forms.ErrorProvider errSourceAddress;
 
-		private ErrorProvider errDestinationAddress;
+		private System.Windows.Forms.ErrorProvider errDestinationAddress;
 
-		private ErrorProvider errIPAddress;
+		private System.Windows.Forms.ErrorProvider errIPAddress;
 
-		private ErrorProvider errPort;
+		private System.Windows.Forms.ErrorProvider errPort;
 
 		private DropDownList cboVersion;
 
@@ -547,12 +547,12 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 			this.numStationNumber = new NumericEdit();
 			this.lblInputBits = new Label();
 			this.lblInputWords = new Label();
-			this.errSourceAddress = new ErrorProvider(this.components);
+			this.errSourceAddress = new System.Windows.Forms.ErrorProvider(this.components);
 			this.lblInputBitsUnits = new Label();
 			this.lblInputWordsUnits = new Label();
-			this.errDestinationAddress = new ErrorProvider(this.components);
-			this.errIPAddress = new ErrorProvider(this.components);
-			this.errPort = new ErrorProvider(this.components);
+			this.errDestinationAddress = new System.Windows.Forms.ErrorProvider(this.components);
+			this.errIPAddress = new System.Windows.Forms.ErrorProvider(this.components);
+			this.errPort = new System.Windows.Forms.ErrorProvider(this.components);
 			this.numNumberOfStations = new NumericEdit();
 			this.lblNumberOfStations = new Label();
 			this.lblExtCycles = new Label();

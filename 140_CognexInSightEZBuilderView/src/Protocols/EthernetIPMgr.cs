@@ -2,7 +2,6 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 {
     using Cognex.InSight.Controls.Display.EZBuilder;
     using Cognex.InSight.Sensor;
-    using Cognex.InSight.ZoneAnalyzeV3;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

@@ -4,7 +4,6 @@ namespace Cognex.InSight.EZBuilderView.Protocols
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using Cognex.InSight.ScriptCommon;
     using Cognex.InSight.Controls.Display.EZBuilder;
     using Cognex.InSight.Controls.Display.Internal;
     using Resources = EZBuilderView.Resources.EZBuilderView;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cognex.Telvaren.Framework.Services;
 using Cognex.InSight.Controls.Display.EZBuilder;
 
 namespace Cognex.InSight.EZBuilderView.Protocols

@@ -5,7 +5,6 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.EZBuilderView.ContextPane;
-using Cognex.InSight.EZBuilderView.Panel;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Sensor;
 using Cognex.Explorer.Framework.Resources;

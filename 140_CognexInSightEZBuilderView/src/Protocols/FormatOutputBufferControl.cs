@@ -1,5 +1,4 @@
 using Cognex.Telvaren.Framework;
-using Cognex.Telvaren.Framework.Client;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
@@ -7,7 +6,6 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.Designer;
 using Cognex.InSight.EZBuilderView.ContextPane;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Sensor;

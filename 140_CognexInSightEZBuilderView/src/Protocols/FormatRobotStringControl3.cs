@@ -10,7 +10,6 @@ using Cognex.InSight.Cell;
 
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Controls.UI.Wizard;
 using System.Globalization;
 using Cognex.InSight.EZBuilderView.ContextPane;
 using Cognex.InSight.EZBuilderView.Resources;

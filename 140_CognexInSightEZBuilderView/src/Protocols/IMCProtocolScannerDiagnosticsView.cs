@@ -1,7 +1,6 @@
 using System;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Locale;
 using Cognex.InSight.EZBuilderView.Properties;
 
 namespace Cognex.InSight.EZBuilderView.Protocols

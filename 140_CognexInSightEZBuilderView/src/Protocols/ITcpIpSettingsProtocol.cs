@@ -1,5 +1,5 @@
 namespace Cognex.InSight.EZBuilderView.Protocols {
-    using Controls.Display.EZBuilder;
+    using Cognex.InSight.Controls.Display.EZBuilder;
     
     /// <summary>
     /// Settings for a TCP/IP link, made up of the host, the packet type and the port.

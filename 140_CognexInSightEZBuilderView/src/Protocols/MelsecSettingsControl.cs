@@ -12,14 +12,11 @@ using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal.Extensions;
 using Cognex.InSight.Controls.Display.Protocols;
 using Cognex.InSight.Controls.Display.Protocols.Internal;
-using Cognex.InSight.Controls.Display.Protocols.TcpIp;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.EZBuilderView;
 using Cognex.InSight.EZBuilderView.Protocols;
 using Cognex.InSight.Internal;
-using Cognex.InSight.UI.Internal;
-using Cognex.InSight.Utility.Classic.Internal;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI.Data;
 

@@ -10,7 +10,6 @@ namespace Cognex.InSight.EZBuilderView.Protocols
     using Cognex.InSight.Cell;
     using Cognex.InSight.Controls.Display.EZBuilder;
     using Cognex.InSight.Controls.Display.Internal;
-    using Cognex.InSight.EZBuilder;
     using Cognex.InSight.EZBuilderView.Resources;
 
     /// <summary>

@@ -11,7 +11,6 @@ namespace Cognex.InSight.EZBuilderView.Protocols
     using Cognex.InSight.Cell;
     using Cognex.InSight.Controls.Display.Internal;
     using Cognex.InSight.Controls.Display.EZBuilder;
-    using Cognex.InSight.Controls.Display.Design;
     using Cognex.InSight.EZBuilderView.Resources;
 
     #region Modbus

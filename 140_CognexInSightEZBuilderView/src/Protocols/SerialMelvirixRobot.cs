@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Commands;
-using Cognex.InSight.EZBuilderView.Model;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.Display;

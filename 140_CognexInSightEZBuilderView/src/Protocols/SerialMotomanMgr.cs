@@ -1,5 +1,4 @@
 using Cognex.InSight;
-using Cognex.InSight.Controls.Display.EasyBuilder;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Sensor;
 using System;

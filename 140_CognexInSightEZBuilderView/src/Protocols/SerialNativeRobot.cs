@@ -1,6 +1,4 @@
 using Cognex.InSight;
-using Cognex.InSight.Controls.Display.Commands;
-using Cognex.InSight.Controls.Display.EasyBuilder;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Sensor;
 using System;

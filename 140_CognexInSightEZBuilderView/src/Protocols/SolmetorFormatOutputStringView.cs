@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Locale;
 using Cognex.InSight.EZBuilderView.Properties;
 using Cognex.InSight.Graphic;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Cognex.InSight.EZBuilderView.Locale;
 using Cognex.InSight.EZBuilderView.Properties;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Controls.Display.EZBuilder;

@@ -4,7 +4,6 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
   using System.Collections.Generic;
   using System.Text;
   using System.Windows.Forms;
-  using Cognex.InSight.ComDialog;
   using Cognex.InSight.Cell;
   using Cognex.InSight.Controls.Display.EZBuilder;
   using Cognex.InSight.EZBuilderView.ContextPane;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Locale;
 using Cognex.InSight.EZBuilderView.Properties;
 using Cognex.InSight.Graphic;
 

@@ -3,7 +3,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Internal;
-using Cognex.Explorer.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

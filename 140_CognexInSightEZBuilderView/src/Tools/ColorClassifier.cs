@@ -2,7 +2,6 @@ using Cognex.Explorer;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Details;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;

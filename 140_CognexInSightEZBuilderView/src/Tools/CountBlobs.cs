@@ -6,7 +6,6 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
     using Cognex.Explorer;
     using Cognex.InSight;
-    using Cognex.InSight.Application;
     using Cognex.InSight.Controls.Display;
     using Cognex.InSight.Controls.Display.EZBuilder;
     using Cognex.InSight.Controls.Display.Internal;

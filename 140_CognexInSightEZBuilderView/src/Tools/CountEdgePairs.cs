@@ -13,7 +13,6 @@ namespace Cognex.InSight.EZBuilderView.Tools
     using Cognex.InSight.Graphic;
     using Cognex.InSight.Internal;
     using Cognex.InSight.JobView;
-    using Cognex.InSight.ZBuilder.Common;
     using Cognex.InSight.Sensor;
 
     /// <summary>

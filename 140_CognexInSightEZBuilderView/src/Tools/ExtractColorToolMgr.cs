@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Cognex.Explorer.Interfaces.Expressions;
 using Cognex.Extensions;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Extensions;

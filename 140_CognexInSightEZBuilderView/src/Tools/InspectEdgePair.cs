@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Forms;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;

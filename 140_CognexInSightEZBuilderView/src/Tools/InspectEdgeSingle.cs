@@ -10,7 +10,6 @@ namespace Cognex.InSight.EZBuilderView.Tools
     using System.Drawing;
     using System.Windows.Forms;
 
-    using Cognex.Telvaren.Internal;
     using Cognex.Explorer;
     using Cognex.InSight.Cell;
     using Cognex.InSight.Controls.Display;
@@ -19,11 +18,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
     using Cognex.InSight.ExplorerPlugin;
     using Cognex.InSight.Internal;
     using Cognex.InSight.Sensor;
-    using Cognex.InSight.Tools;
-    using Cognex.InSight.Web;
-    using Cognex.InSight.Web.Functional;
     using Cognex.InSight.Graphic;
-    using Cognex.InSight.XmlSoftware;
 
     using EZBuilderViewResources = Resources.EZBuilderView;
 

@@ -17,7 +17,6 @@ namespace Cognex.InSight.EZBuilderView.Tools
     using System.Drawing;
     using System.Diagnostics.CodeAnalysis;
     using Cognex.Explorer;
-    using Cognex.InSight.Web;
     using Cognex.InSight.Internal;
 
     /// <summary>

@@ -7,7 +7,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Tag = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
-using Cognex.Explorer.Framework.Localization;
 using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.EZBuilderView.Tools

@@ -11,7 +11,6 @@ using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Graphic;
-using Cognex.InSight.Controls.Display.Internal.MathExpression;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {

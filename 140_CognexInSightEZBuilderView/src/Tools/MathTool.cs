@@ -7,7 +7,6 @@ using Cognex.Common;
 using Cognex.Explorer;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.Controls.Display.Internal.MathExpression;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;

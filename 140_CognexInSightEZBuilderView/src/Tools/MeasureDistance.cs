@@ -16,9 +16,6 @@ using System.Windows.Forms.VisualStyles;
 using Cognex.Explorer;
 
 using Cognex.Explorer.Framework;
-using Cognex.Explorer.Framework.Designers;
-using Cognex.InSight.Background;
-using Cognex.InSight.Controls.UI.Designers;
 using Cognex.InSight.Explorer;
 using Cognex.InSight.Validation;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Cognex.Common;
-using Cognex.Explorer.Interfaces;
-using Cognex.Explorer.Interfaces.Expressions;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Extensions;

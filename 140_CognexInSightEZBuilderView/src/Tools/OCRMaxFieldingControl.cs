@@ -1,5 +1,4 @@
 using Cognex.Controls;
-using Cognex.Controls.Internal;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls;

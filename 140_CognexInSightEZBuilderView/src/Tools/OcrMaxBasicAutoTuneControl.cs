@@ -30,7 +30,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         private readonly EasyBuilderSystem mEasyBuilderSystem;
 
         private IContainer components;
-        private ErrorProvider errorProvider1;
+        private System.Windows.Forms.ErrorProvider errorProvider1;
         private TableLayoutPanel tableLayoutPanel1;
         private Cognex.Controls.Label labelTrainString;
         private Cognex.InSight.Controls.UI.Button buttonAutoTune;

@@ -12,7 +12,6 @@ namespace Cognex.InSight.EZBuilderView.Tools
     using Cognex.InSight.EZBuilderView.Resources;
     using Cognex.InSight.Graphic;
     using Cognex.InSight.Internal;
-    using Cognex.InSight.ZBuilder.Common;
     using Cognex.InSight.Sensor;
 
     /// <summary>

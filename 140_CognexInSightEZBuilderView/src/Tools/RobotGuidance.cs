@@ -4,7 +4,6 @@ using System.Resources;
 
 using Cognex.InSight.EZBuilderView;
 using Cognex.InSight.EZBuilderView.Resources;
-using Cognex.InSight.Controls.Display.Parameter;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display.EZBuilder;
 

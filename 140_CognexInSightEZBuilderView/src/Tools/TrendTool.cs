@@ -2,7 +2,6 @@ using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.EZBuilderView.Controls;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Util;
 
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Cognex.InSight.EZBuilderView.Locale;
 using Cognex.InSight.EZBuilderView.Properties;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.UserAccess.Internal;

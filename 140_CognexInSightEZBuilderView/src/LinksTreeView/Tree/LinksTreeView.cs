@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Tools;
-using Cognex.Explorer.Model;
 using Cognex.InSight.EZBuilderView.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Controls.Graphics;
 using Cognex.InSight.Graphic;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder

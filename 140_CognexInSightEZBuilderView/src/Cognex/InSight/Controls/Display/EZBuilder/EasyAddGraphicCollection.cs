@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Controls.Graphics;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Graphic;
 
