@@ -5,9 +5,12 @@
 //    version 4 Hello packet: device type, MAC address, host name, IP address, network settings, model and version;
 //  - serves the machine status port (TCP 1070): "getmsbuffer(N)" gives status buffer N (N = 0..2: the last three
 //    sessions on this port, 0 the asking one) and "getdiagnosticlog()" its log, each as "1", the XML's length in
-//    bytes and the XML; any other command or buffer is answered with a code other than 1.
+//    bytes and the XML; any other command or buffer is answered with a code other than 1;
+//  - serves its file store over FTP (TCP 21; active transfers, as the explorer's FTP client makes them) for the user
+//    "admin" with the password its command line gives (none by default): LIST, RETR, STOR, DELE, RNFR/RNTO, PERM, NOP.
+//    The files are those of a folder of this machine (-d; a folder of the temporary folder named after the host).
 // There is no camera engine behind it: no job is loaded and none runs (offline, idle), and the image and spreadsheet
-// protocol (ISP, TCP 1069) and the telnet and FTP services are not served.
+// protocol (ISP, TCP 1069) and telnet are not served.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,12 +27,15 @@ static class Program
   const int NamerPort = 1069;
   const int MachineStatusPort = 1070;
   const int StatusBuffers = 3;
+  const int FtpPort = 21;
 
   static IPAddress sAddress = IPAddress.Loopback;
   static string sHostName = "insighthost";
   static string sModel = "InSightHost";
   static string sVersion = "6.0.0";
   static bool sEmulator;
+  static string sPassword = "";
+  static string sFolder;
   static readonly DateTime sBootTime = DateTime.Now;
   static readonly List<string> sSessions = new List<string>();
   static readonly List<string[]> sLog = new List<string[]>();
@@ -45,9 +51,11 @@ static class Program
         case "-n": sHostName = value; i++; break;
         case "-m": sModel = value; i++; break;
         case "-v": sVersion = value; i++; break;
+        case "-p": sPassword = value; i++; break;
+        case "-d": sFolder = value; i++; break;
         case "--emulator": sEmulator = true; break;
         default:
-          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [--emulator]");
+          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [--emulator]");
           return 1;
       }
     }
@@ -57,8 +65,13 @@ static class Program
       return 1;
     }
 
+    sFolder = Path.GetFullPath(sFolder ?? Path.Combine(Path.GetTempPath(), "InSightHost-" + sHostName));
+    Directory.CreateDirectory(sFolder);
     TcpListener status = new TcpListener(sAddress, MachineStatusPort);
     status.Start();
+    TcpListener ftp = new TcpListener(sAddress, FtpPort);
+    ftp.Start();
+    new Thread(() => { while (true) { TcpClient c = ftp.AcceptTcpClient(); new Thread(() => ServeFtp(c)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
     Log("Info", "Network", "Started on " + sAddress);
     Console.WriteLine("InSightHost {0} ({1}, {2}) on {3}", sHostName, sModel, MacAddressString(), sAddress);
     new Thread(Announce) { IsBackground = true }.Start();
@@ -298,6 +311,103 @@ static class Program
       }
       w.WriteEndElement();
     });
+  }
+
+  #endregion
+  #region FTP
+
+  static void ServeFtp(TcpClient client)
+  {
+    Log("Info", "Ftp", "Connection from " + ((IPEndPoint)client.Client.RemoteEndPoint).Address);
+    using (client)
+    using (NetworkStream stream = client.GetStream())
+    {
+      try
+      {
+        Write(stream, "220 " + sHostName + " FTP\r\n");
+        string user = null, renameFrom = null;
+        bool loggedIn = false;
+        IPEndPoint data = null;
+        string line;
+        while ((line = ReadLine(stream)) != null)
+        {
+          line = line.TrimEnd('\r');
+          int space = line.IndexOf(' ');
+          string verb = (space < 0 ? line : line.Substring(0, space)).ToUpperInvariant();
+          string argument = space < 0 ? "" : line.Substring(space + 1);
+          string reply;
+          if (verb == "USER") { user = argument; loggedIn = false; reply = "331 Password required"; }
+          else if (verb == "PASS") { loggedIn = user == "admin" && argument == sPassword; reply = loggedIn ? "230 Logged in" : "530 Login incorrect"; }
+          else if (verb == "QUIT") { Write(stream, "221 Goodbye\r\n"); return; }
+          else if (verb == "NOP" || verb == "NOOP") reply = "200 OK";
+          else if (!loggedIn) reply = "530 Not logged in";
+          else if (verb == "TYPE") reply = "200 Type set";
+          else if (verb == "PERM") reply = "212 -rw";
+          else if (verb == "PORT")
+          {
+            string[] n = argument.Split(',');
+            data = new IPEndPoint(IPAddress.Parse(string.Join(".", n, 0, 4)), int.Parse(n[4]) * 256 + int.Parse(n[5]));
+            reply = "200 PORT command successful";
+          }
+          else if (verb == "LIST")
+            reply = Transfer(stream, ref data, s => { byte[] b = Encoding.UTF8.GetBytes(Listing()); s.Write(b, 0, b.Length); });
+          else if (verb == "RETR")
+            reply = !File.Exists(StorePath(argument)) ? "550 File not found"
+              : Transfer(stream, ref data, s => { using (FileStream f = File.OpenRead(StorePath(argument))) f.CopyTo(s); });
+          else if (verb == "STOR")
+            reply = Transfer(stream, ref data, s => { using (FileStream f = File.Create(StorePath(argument))) s.CopyTo(f); });
+          else if (verb == "DELE")
+          {
+            bool exists = File.Exists(StorePath(argument));
+            if (exists)
+              File.Delete(StorePath(argument));
+            reply = exists ? "250 Deleted" : "550 File not found";
+          }
+          else if (verb == "RNFR") { renameFrom = File.Exists(StorePath(argument)) ? StorePath(argument) : null; reply = renameFrom != null ? "350 Ready for RNTO" : "550 File not found"; }
+          else if (verb == "RNTO" && renameFrom != null) { File.Move(renameFrom, StorePath(argument)); renameFrom = null; reply = "250 Renamed"; }
+          else reply = "502 Command not implemented";
+          Write(stream, reply + "\r\n");
+        }
+      }
+      catch (IOException)
+      {
+      }
+      catch (SocketException)
+      {
+      }
+    }
+  }
+
+  /// <summary>Opens the data connection to the address of the last PORT, announces it, moves the data, closes it.</summary>
+  static string Transfer(Stream control, ref IPEndPoint data, Action<Stream> move)
+  {
+    if (data == null)
+      return "425 Use PORT first";
+    using (TcpClient connection = new TcpClient())
+    {
+      Write(control, "150 Opening data connection\r\n");
+      connection.Connect(data);
+      data = null;
+      using (NetworkStream stream = connection.GetStream())
+        move(stream);
+    }
+    return "226 Transfer complete";
+  }
+
+  /// <summary>A file of the store by its name (the store is flat, as the camera's is: any folder part is dropped).</summary>
+  static string StorePath(string name)
+  {
+    return Path.Combine(sFolder, Path.GetFileName(name.Replace('\\', '/').TrimEnd('/')));
+  }
+
+  /// <summary>The store's files as a DOS-style listing: date and time, size in columns 29-37, the name from column 39.</summary>
+  static string Listing()
+  {
+    StringBuilder listing = new StringBuilder();
+    foreach (FileInfo file in new DirectoryInfo(sFolder).GetFiles().OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase))
+      listing.Append(file.LastWriteTime.ToString("MM-dd-yy  hh:mmtt", CultureInfo.InvariantCulture).PadRight(29))
+             .Append(file.Length.ToString(CultureInfo.InvariantCulture).PadLeft(9)).Append(' ').Append(file.Name).Append("\r\n");
+    return listing.ToString();
   }
 
   #endregion
