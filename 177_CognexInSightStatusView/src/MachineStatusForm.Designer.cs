@@ -20,7 +20,7 @@ namespace Cognex.InSight.StatusView
         private Panel panel1;
         private TextBox tbDiagnosticLog;
         private Label lblDiagnosticLog;
-        private readonly Cognex.InSight.Internal.SolmetorMachineStatusClient m_StatusClient = new Cognex.Telvaren.Net.Implementation.TelvarenMachineStatusClient();
+        private readonly Cognex.InSight.Internal.SolmetorMachineStatusClient m_StatusClient = new Cognex.InSight.Internal.SolmetorMachineStatusClient();
         private RadSplitContainer radSplitContainer1;
         private SplitPanel splitPanel1;
         private SplitPanel splitPanel2;
