@@ -1,8 +1,8 @@
 // Stands in for an In-Sight camera on the network: the network services of its firmware as the explorer (part 309's
 // In-Sight plug-in over part 361's SolmetorNetworkMonitor, part 177's status view over SolmetorMachineStatusClient)
 // finds and reaches them. It runs on a loopback address of this machine and
-//  - announces itself to the name service (UDP port 1069 of 127.0.0.1, where the network monitor listens) with a
-//    version 4 Hello packet: device type, MAC address, host name, IP address, network settings, model and version;
+//  - announces itself to the name service (a broadcast to UDP port 1069 of the loopback network, 127.255.255.255,
+//    where the network monitors listen) with a version 4 Hello packet: device type, MAC address, host name, IP address, network settings, model and version;
 //  - serves the machine status port (TCP 1070): "getmsbuffer(N)" gives status buffer N (N = 0..2: the last three
 //    sessions on this port, 0 the asking one) and "getdiagnosticlog()" its log, each as "1", the XML's length in
 //    bytes and the XML; any other command or buffer is answered with a code other than 1;
@@ -102,13 +102,14 @@ static class Program
 
   #region Name service
 
-  /// <summary>Sends the Hello packet to the name service's listeners every five seconds, from this camera's address.</summary>
+  /// <summary>Broadcasts the Hello packet to the name service's listeners every five seconds, from this camera's address.</summary>
   static void Announce()
   {
     using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
     {
       socket.Bind(new IPEndPoint(sAddress, 0));
-      IPEndPoint listeners = new IPEndPoint(IPAddress.Loopback, NamerPort);
+      socket.EnableBroadcast = true;
+      IPEndPoint listeners = new IPEndPoint(IPAddress.Parse("127.255.255.255"), NamerPort);
       while (true)
       {
         byte[] packet = HelloPacket();
