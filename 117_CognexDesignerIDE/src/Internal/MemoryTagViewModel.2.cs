@@ -43,6 +43,15 @@ namespace Cognex.Designer.IDE.Internal
         }
 
         /// <summary>
+        /// <c>MemoryTagViewModel</c> constructor for an existing tag: shows the tag's values, so it starts unchanged.
+        /// </summary>
+        public MemoryTagViewModel(MemoryTag model) : this()
+        {
+            Model = model;
+            RevertToModelOrDefault();
+        }
+
+        /// <summary>
         /// Gets or sets the comment.
         /// </summary>
         public string Comment

@@ -257,6 +257,15 @@ namespace Cognex.Designer.IDE.Properties {
         }
         
         /// <summary>
+        ///   Looks up the localized string _Settings (the Tools menu's own entry).
+        /// </summary>
+        public static string _Settings {
+            get {
+                return ResourceManager.GetString("_Settings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Unprotect....
         /// </summary>
         public static string _Unprotect {

@@ -17,7 +17,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
             // Json.xshd is read from ExpressionEditorWindow's assembly; a mismatched resource name
             // yields a null stream, which makes the StreamReader constructor throw.
-            using (var stream = new StreamReader(typeof(Controls.Internal.ExpressionEditorWindow).GetTypeInfo().Assembly.GetManifestResourceStream("Cognex.Designer.IDE.Controls.Internal.Json.xshd")))
+            using (var stream = new StreamReader(typeof(IDE.Controls.Internal.ExpressionEditorWindow).GetTypeInfo().Assembly.GetManifestResourceStream("Cognex.Designer.IDE.Controls.Internal.Json.xshd")))
             using (var xmlReader = new XmlTextReader(stream))
             {
                 editor.SyntaxHighlighting = ICSharpCode.AvalonEdit.Highlighting.Xshd.HighlightingLoader.Load(xmlReader, ICSharpCode.AvalonEdit.Highlighting.HighlightingManager.Instance);

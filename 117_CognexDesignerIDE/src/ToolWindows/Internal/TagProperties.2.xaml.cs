@@ -60,7 +60,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             }
 
             // Every selected item is cast to IMemoryTag. Any other type throws here.
-            properties.SelectedObject = ((IMemoryTag)tagEditor.SelectedItem).GetExtensionProperties(false); 
+            properties.SelectedObject = TagExtender.GetExtensionProperties((IMemoryTag)tagEditor.SelectedItem, false); 
         } 
 
         private TagEditor _tagEditor;

@@ -97,7 +97,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
 
         protected override void OnExecute(object obj)
         {
-            _documentManager.ShowToolWindow(Search.SearchResultsToolWindow.TypeID);
+            _documentManager.ShowToolWindow(TagSearcher.ToolName);
         }
 
         protected override bool CanExecute(object obj)
@@ -128,7 +128,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Tools
 
         protected override void OnExecute(object obj)
         {
-            _documentManager.ShowToolWindow(DataWatchToolWindow.ID);
+            _documentManager.ShowToolWindow(TagWatchList.ToolName);
         }
 
         protected override bool CanExecute(object obj)

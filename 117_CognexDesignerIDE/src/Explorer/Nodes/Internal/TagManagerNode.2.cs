@@ -60,7 +60,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
       {
          get
          {
-            return Properties.Resources.TagManager;
+            return IDE.Properties.Resources.TagManager;
          }
       }
 
@@ -73,13 +73,13 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
       {
          get
          {
-            return Properties.Resources.DefineApplicationTags;
+            return IDE.Properties.Resources.DefineApplicationTags;
          }
       }
 
       public override string DefaultActionName
       {
-         get { return Properties.Resources.Edit; }
+         get { return IDE.Properties.Resources.Edit; }
       }
       #endregion
 
@@ -119,7 +119,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
          // Create OpenFileDialog 
          var dlg = new OpenFileDialog
          {
-            Filter = Properties.Resources.CSVFilescsv, 
+            Filter = IDE.Properties.Resources.CSVFilescsv, 
             RestoreDirectory = true
          };
 
@@ -150,7 +150,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
             }
             catch (Exception e)
             {
-               MessageBoxHelper.ShowError(Properties.Resources.ErrorOccurredWhileImportingTags + e.Message, Properties.Resources.ImportFailed);
+               MessageBoxHelper.ShowError(IDE.Properties.Resources.ErrorOccurredWhileImportingTags + e.Message, IDE.Properties.Resources.ImportFailed);
             }
          }
       }
@@ -193,8 +193,8 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
             {
                // The resource prefix and the exception message are joined with no separator added
                // here.
-               MessageBoxHelper.ShowError(Properties.Resources.ErrorOccurredWhileExportingTags + e.Message,
-                  Properties.Resources.ExportFailed);
+               MessageBoxHelper.ShowError(IDE.Properties.Resources.ErrorOccurredWhileExportingTags + e.Message,
+                  IDE.Properties.Resources.ExportFailed);
             }
          }
       }

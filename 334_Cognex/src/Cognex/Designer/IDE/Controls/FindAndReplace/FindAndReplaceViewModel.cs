@@ -18,6 +18,14 @@ namespace Cognex.Designer.IDE.Controls.FindAndReplace
         private readonly RelayCommand _replaceCommand;
         private readonly RelayCommand _replaceAllCommand;
 
+        public FindAndReplaceViewModel(IFindAndReplaceManager manager)
+        {
+            _manager = manager;
+            _nextCommand = new RelayCommand(NextCommandAction);
+            _replaceCommand = new RelayCommand(ReplaceCommandAction, CanExecuteReplace);
+            _replaceAllCommand = new RelayCommand(ReplaceAllCommandAction, CanExecuteReplaceAll);
+        }
+
         public RelayCommand NextCommand
         {
             get { return _nextCommand; }
