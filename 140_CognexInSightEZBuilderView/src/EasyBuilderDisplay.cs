@@ -1596,13 +1596,13 @@ namespace Cognex.InSight.EZBuilderView
         #region ISolmetorEasyBuilderConnectionModeProvider implementation
 
         /// <summary>
-        /// Sensors that support the lite UI connect in FullCamera mode; every other device, or
-        /// none, uses VisionSensor mode.
+        /// Sensors that support the lite UI connect in the lite EasyBuilder mode; every other device,
+        /// or none, in the full EasyBuilder mode.
         /// </summary>
         private void UpdateEasyBuilderModeTag(ISolmetorDevice device)
         {
             var sensor = device as SolmetorInSightSensor;
-            mEasyBuilderMode = (sensor != null && sensor.SupportsLiteUI) ? SolmetorEasyBuilderConnectionMode.FullCamera : SolmetorEasyBuilderConnectionMode.VisionSensor;
+            mEasyBuilderMode = (sensor != null && sensor.SupportsLiteUI) ? SolmetorEasyBuilderConnectionMode.EasyBuilderLiteOnly : SolmetorEasyBuilderConnectionMode.EasyBuilderOnly;
             mDisplay.EasyBuilderConnectionMode = mEasyBuilderMode;
         }
 
