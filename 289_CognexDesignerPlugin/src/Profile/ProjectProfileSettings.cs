@@ -11,6 +11,7 @@ namespace Cognex.Designer.Plugin.Profile
         public const string Key = "Profile";
         private string _version;
         string IProjectSetting.Name => Key;
+        string IProjectSetting.RequiredFeature => null;
 
         [DataMember]
         public string Name { get; set; }

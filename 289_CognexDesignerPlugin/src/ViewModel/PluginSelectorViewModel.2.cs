@@ -22,6 +22,8 @@ namespace Cognex.Designer.Plugin.ViewModel
 
         public List<PluginViewModel> ErroneousPlugins { get; private set; }
         public bool HasChangedOccured { get; set; }
+        /// <summary>Whether a plugin is the current item of the plugins view.</summary>
+        public bool HasBehaviorSelected => PluginsView?.CurrentItem != null;
         public RelayCommand SelectedItemDoubleClickCommand => _selectedItemDoubleClickCommand ?? (_selectedItemDoubleClickCommand = new RelayCommand(SelectedItemDoubleClickExecute, obj => obj is PluginViewModel));
 
         public override ProjectPluginSettings CreateModel()

@@ -78,6 +78,8 @@ namespace Cognex.Designer.Scripting.Internal.Model
 
         public IApplicationComponent Owner => this;
 
+        public string[] References => new string[0];
+
         public object Execute(object[] @params)
         {
             return this.RunScript(ScriptPointName, @params);
