@@ -64,6 +64,25 @@ namespace Cognex.InSight
     public SolmetorSheetTagCollection SheetTags { get { return mSheetTags; } }
 
     /// <summary>
+    /// Gets the image of a sheet: the image with the sheet's index, or <see cref="Image"/> where the
+    /// result holds no image for that sheet.
+    /// </summary>
+    public SolmetorImage GetImage(int sheetIndex)
+    {
+      SolmetorImage[] images = Images;
+      return (sheetIndex >= 0 && sheetIndex < images.Length) ? images[sheetIndex] : Image;
+    }
+
+    /// <summary>
+    /// Gets the tag of a sheet (the sheet's values, such as its image orientation), or null where the
+    /// result has no tag for that sheet.
+    /// </summary>
+    public SolmetorTag GetTag(int sheetIndex)
+    {
+      return mSheetTags == null ? null : mSheetTags.GetTag(sheetIndex);
+    }
+
+    /// <summary>
     /// Gets whether the images come from a new acquisition.
     /// </summary>
     internal bool NewAcquisitionImages { get { return mNewAcquisitionImages; } }

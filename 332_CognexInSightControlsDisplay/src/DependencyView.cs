@@ -3,7 +3,7 @@ using System.Drawing;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Internal.Analysis;
-using SolmetorCellReference = Cognex.InSight.Internal.Analysis.SolmetorCellReference;
+using SolmetorCellReference = Cognex.InSight.Controls.Display.Internal.SolmetorCellReference;
 using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display

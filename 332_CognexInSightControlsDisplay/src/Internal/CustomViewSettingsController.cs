@@ -612,7 +612,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             rectOutline.EditBounds = new RectangleF(0, 0, this.Display.Width, this.Display.Height);
             rectOutline.EditFlags = SolmetorEditFlags.Move | SolmetorEditFlags.Resize;
             mView.EntireControlEnabled = false;
-            mDisplay.EditInternalGraphics(new SolmetorEditableDisplayGraphic[] { rectOutline }, null, new SolmetorEditEventHandler(this.EditGraphicsCompleted));
+            mDisplay.EditInternalGraphics(new SolmetorEditableDisplayGraphic[] { rectOutline }, null, null, new SolmetorEditEventHandler(this.EditGraphicsCompleted));
         }
 
         /// <summary>

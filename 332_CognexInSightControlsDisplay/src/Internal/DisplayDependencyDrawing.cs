@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.Analysis;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
@@ -20,7 +19,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
         private readonly SolmetorCellRange mSelectedRange;
         private readonly int mLevels;
-        private readonly List<Cognex.InSight.Internal.Analysis.SolmetorCellReference>[] mLists;
+        private readonly List<SolmetorCellReference>[] mLists;
 
         internal SolmetorCellReferenceGraph()
             : this(SolmetorCellRange.Empty, 1)
@@ -31,10 +30,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             mSelectedRange = selectedRange;
             mLevels = levels;
-            mLists = new List<Cognex.InSight.Internal.Analysis.SolmetorCellReference>[4];
+            mLists = new List<SolmetorCellReference>[4];
             for (int i = 0; i < mLists.Length; i++)
             {
-                mLists[i] = new List<Cognex.InSight.Internal.Analysis.SolmetorCellReference>();
+                mLists[i] = new List<SolmetorCellReference>();
             }
         }
 
@@ -51,7 +50,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             get { return mLevels; }
         }
 
-        public IList<Cognex.InSight.Internal.Analysis.SolmetorCellReference> this[SolmetorCellReferenceCategory category]
+        public IList<SolmetorCellReference> this[SolmetorCellReferenceCategory category]
         {
             get { return mLists[(int)category]; }
         }
@@ -71,7 +70,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             // Precedents: walk outwards from the selected cells through the ranges they read.
-            HashSet<Cognex.InSight.Internal.Analysis.SolmetorCellReference> seen = new HashSet<Cognex.InSight.Internal.Analysis.SolmetorCellReference>();
+            HashSet<SolmetorCellReference> seen = new HashSet<SolmetorCellReference>();
             List<SolmetorCellLocation> front = new List<SolmetorCellLocation>(selectedRange);
             HashSet<SolmetorCellLocation> visited = new HashSet<SolmetorCellLocation>(front);
             for (int level = 0; level < graph.mLevels && front.Count > 0; level++)
@@ -84,7 +83,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         continue;
                     }
-                    foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in info.Precedents)
+                    foreach (SolmetorCellReference reference in info.Precedents)
                     {
                         if (!seen.Add(reference))
                         {
@@ -120,7 +119,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         continue;
                     }
-                    foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in info.Dependents)
+                    foreach (SolmetorCellReference reference in info.Dependents)
                     {
                         if (!seen.Add(reference))
                         {
@@ -141,7 +140,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             return graph;
         }
 
-        private void Add(SolmetorCellReferenceCategory category, Cognex.InSight.Internal.Analysis.SolmetorCellReference reference, bool errorsOnly)
+        private void Add(SolmetorCellReferenceCategory category, SolmetorCellReference reference, bool errorsOnly)
         {
             if (errorsOnly && (category == SolmetorCellReferenceCategory.NormalPrecedent ||
                 category == SolmetorCellReferenceCategory.NormalDependent))
@@ -272,13 +271,13 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // Every cell of the graph stays bright; the other non-empty cells are dimmed.
             HashSet<SolmetorCellLocation> shown = new HashSet<SolmetorCellLocation>(graph.SelectedRange);
-            foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.NormalPrecedent])
+            foreach (SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.NormalPrecedent])
                 shown.UnionWith(reference.ReferencedRange);
-            foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.ErrorPrecedent])
+            foreach (SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.ErrorPrecedent])
                 shown.UnionWith(reference.ReferencedRange);
-            foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.NormalDependent])
+            foreach (SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.NormalDependent])
                 shown.Add(reference.CellLocation);
-            foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.ErrorDependent])
+            foreach (SolmetorCellReference reference in graph[SolmetorCellReferenceCategory.ErrorDependent])
                 shown.Add(reference.CellLocation);
 
             Region oldClip = g.Clip;
@@ -313,7 +312,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 category == SolmetorCellReferenceCategory.ErrorPrecedent;
             using (Pen pen = new Pen(color, 2))
             {
-                foreach (Cognex.InSight.Internal.Analysis.SolmetorCellReference reference in graph[category])
+                foreach (SolmetorCellReference reference in graph[category])
                 {
                     Rectangle rect = CellToClient(precedent ? reference.ReferencedRange : new SolmetorCellRange(reference.CellLocation));
                     if (!rect.IsEmpty)

@@ -31,7 +31,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 							if (jobTag != null) {
 								// set the password
 								if (value != null)
-									value = Encrypt.av_encrypt(value);
+									value = System.Text.Encoding.ASCII.GetString(Encrypt.av_encrypt(value));
 								jobTag[SolmetorJobTag.PasswordKey] = value;
 							}
 						}

@@ -9,14 +9,12 @@ using System.Threading.Tasks;
 using Cognex.Common;
 using Cognex.Controls.Commands;
 using Cognex.Controls.ViewModel;
-using Cognex.Explorer.Extensions;
 using Cognex.InSight.Controls.Display.Extensions;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Sensor;
 using Newtonsoft.Json.Linq;
 using Cognex.Extensions;
-using Cognex.InSight.Controls.Display.Controls;
 using Cognex.Explorer.Diagnostics;
 using Cognex.Explorer;
 
@@ -109,8 +107,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             mImageResolutionItems = new BindingList<ValueDisplayItem<SolmetorImageResolution>>();
 
-            // Unknown is left out, so Clamp maps an Unknown resolution to the default.
-            var calTargetedResolutions = RecordPlaybackHelper.Resolutions.Where(r => r != SolmetorImageResolution.Unknown);
+            // Default is left out, so Clamp maps a Default resolution to Half.
+            var calTargetedResolutions = RecordPlaybackHelper.Resolutions.Where(r => r != SolmetorImageResolution.Default);
 
             foreach (SolmetorImageResolution resolution in calTargetedResolutions)
             {
@@ -243,7 +241,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 ImageResolution = Clamp(mSettings.ImageResolution);
                 AllowFilmstrip = mSettings.AllowFilmstrip;
                 AllowFilmstripSaveImage = mSettings.AllowFilmstripSaveImage;
-                LedStyle = mSettings.LedStyle;
+                LedStyle = (SolmetorStatusLevelStyle)mSettings.LedStyle;
             }
 
             if ((mCognexNetworkServerService != null) && (HmiServerOption == HmiServerOption.HTTPS))
@@ -284,7 +282,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mSettings.ImageResolution = Clamp(ImageResolution);
                 mSettings.AllowFilmstrip = AllowFilmstrip;
                 mSettings.AllowFilmstripSaveImage = AllowFilmstripSaveImage;
-                mSettings.LedStyle = LedStyle;
+                mSettings.LedStyle = (Cognex.InSight.SolmetorStatusLevelStyle)LedStyle;
             }
             UpdateHttpsModeAction();
         }
@@ -773,7 +771,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// Maps a resolution that is not offered in the list to the default, so the combo box
         /// always holds a listed value.
         /// </summary>
-        private SolmetorImageResolution Clamp(SolmetorImageResolution desired, SolmetorImageResolution defaultResolution = SolmetorImageResolution.SVGA)
+        private SolmetorImageResolution Clamp(SolmetorImageResolution desired, SolmetorImageResolution defaultResolution = SolmetorImageResolution.Half)
         {
             if (!mImageResolutionItems.Any(i => i.Value == desired))
             {

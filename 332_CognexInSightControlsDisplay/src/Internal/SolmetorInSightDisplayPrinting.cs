@@ -284,7 +284,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 				using (ISolmetorImageBuffer solmetorImageBuffer = SolmetorImageBuffer.FromGraphics(e.Graphics))
 				{
 					solmetorImageBuffer.PrintBuffer = true;
-					mPrintDisplay.Controller.mGridBufferContents.Draw(solmetorImageBuffer, drawEmpty: true);
+					mPrintDisplay.Controller.mGridBufferContents.Draw(solmetorImageBuffer, fullRepaint: true);
 				}
 				mPrintDisplay.Controller.mDependencyDrawing.Draw(e.Graphics);
 			}

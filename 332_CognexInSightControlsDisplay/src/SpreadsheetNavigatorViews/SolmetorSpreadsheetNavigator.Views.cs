@@ -6,7 +6,7 @@ using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Internal.Analysis;
-using SolmetorCellReference = Cognex.InSight.Internal.Analysis.SolmetorCellReference;
+using SolmetorCellReference = Cognex.InSight.Controls.Display.Internal.SolmetorCellReference;
 
 namespace Cognex.InSight.Controls.Display.SpreadsheetNavigatorViews
 {

@@ -8,7 +8,6 @@ namespace Cognex.InSight.Controls.Display.Internal.Extensions
     using Cognex.Telvaren.ComponentModel;
     using Cognex.Common;
     using Cognex.Explorer.Diagnostics;
-    using Cognex.InSight.Controls.Ets2.Internal;
     using Cognex.InSight.Controls.Internal;
     using Cognex.InSight.Extensions;
     using Cognex.InSight.Internal;
