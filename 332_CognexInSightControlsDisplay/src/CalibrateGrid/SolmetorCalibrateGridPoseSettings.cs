@@ -203,7 +203,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid {
                                             null);
             if (graph != null) {
                 graph.Color = System.Drawing.Color.Blue;
-                graph.Style = Graphic.SolmetorDisplayable4SideStyle.Solid;
+                graph.Style = Graphic.SolmetorDisplayable4SideStyle.SolidLines;
             }
             mFeatureRegion = graph;
             // The default is kept as a separate copy, so edits to the current region do not change

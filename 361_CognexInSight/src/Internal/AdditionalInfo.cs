@@ -386,6 +386,9 @@ namespace Cognex.InSight.Internal
         Cancel = 0x0002,
         Yes = 0x0004,
         No = 0x0008, Retry = 0x0010, Ignore = 0x0020,
+        // Names the display's message box uses: no button yet, OK, and the reply that a
+        // PlaySound request was handled (it leaves the message box open).
+        None = 0, Ok = OK, WAV = 0x0040,
     };
 
     [ComVisible(false)]
