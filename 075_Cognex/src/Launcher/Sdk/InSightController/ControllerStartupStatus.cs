@@ -1,6 +1,3 @@
-using Cognex.Common.RateLimitStream;
-using Cognex.Common.Requests;
-using Cognex.Common.Responses;
 using Cognex.Launcher.Sdk.Internal;
 using System;
 using System.Collections.Generic;

@@ -5,9 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Net.Http;
 using Cognex.CogNamer.Client;
-using Cognex.Common.RateLimitStream;
-using Cognex.Common.Requests;
-using Cognex.Common.Responses;
 using Cognex.Launcher.Sdk.Internal;
 namespace Cognex.Launcher.Sdk.InSightController
 {

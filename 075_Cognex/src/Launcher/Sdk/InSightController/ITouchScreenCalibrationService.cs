@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Net.Http;
-using Cognex.Common.RateLimitStream;
-using Cognex.Common.Requests;
-using Cognex.Common.Responses;
 using Cognex.Launcher.Sdk.Internal;
 namespace Cognex.Launcher.Sdk.InSightController
 {

@@ -1,4 +1,3 @@
-using Cognex.Internal;
 using Cognex.Launcher.Sdk.Internal;
 using System;
 using System.Collections.Generic;

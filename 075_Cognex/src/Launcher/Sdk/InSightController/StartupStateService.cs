@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using Cognex.Common;
-using Cognex.Payload;
 using Cognex.Remoting.CogSocket;
 using Cognex.CogNamer.Client;
 using Cognex.Launcher.Sdk.Internal;

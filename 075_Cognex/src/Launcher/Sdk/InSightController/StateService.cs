@@ -5,7 +5,6 @@ using System.Net;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using Cognex.Internal;
 using Cognex.Launcher.Sdk.Properties;
 using Cognex.Remoting.CogSocket;
 using Newtonsoft.Json;
@@ -15,7 +14,7 @@ namespace Cognex.Launcher.Sdk.InSightController
 {
     public class StateService : ServicesBase, IStateServiceForInSightController, ILoginServiceForInSightController, IDisposable
     {
-        public StateService(Launcher.Sdk.InSightController.Factory factory) : base(factory) { }
+        public StateService(Factory factory) : base(factory) { }
 
         /// <summary>
         /// Returns one task per controller. Each task works on a copy and returns a further copy,

@@ -10,6 +10,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Cognex.Launcher.Sdk.Internal;
 using Cognex.Launcher.Sdk.Properties;
+using FtpFile = Cognex.InSight.FirmwareUpdate.Internal.FtpFile;
 
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {

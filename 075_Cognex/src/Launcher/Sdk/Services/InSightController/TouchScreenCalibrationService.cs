@@ -9,6 +9,7 @@ using Cognex.Remoting.CogSocket;
 
 namespace Cognex.Launcher.Sdk.Services.InSightController
 {
+    using InSightController = Cognex.Launcher.Sdk.InSightController;
     /// <summary>
     /// Provides access to functionality involving the ISC touch screen calibration service.
     /// </summary>

@@ -3,10 +3,10 @@ using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
-using Acme.Launcher.Sdk;
-using Acme.Launcher.Sdk.Properties;
+using Cognex.Launcher.Sdk;
+using Cognex.Launcher.Sdk.Properties;
 
-namespace Acme.Launcher.Sdk.Internal.InSightController
+namespace Cognex.Launcher.Sdk.Internal.InSightController
 {
     public static class Certificate
     {
