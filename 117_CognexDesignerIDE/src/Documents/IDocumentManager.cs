@@ -24,6 +24,9 @@ namespace Cognex.Designer.IDE.Documents
 
         void OpenEditor(IApplicationComponent source, string path);
 
+        /// <summary>The open editor of the source's path; with create, one is opened where none is.</summary>
+        DocumentEditor GetEditor(IApplicationComponent source, string path, bool create);
+
         void CloseEditor(IApplicationComponent source, string path);
 
         ToolViewModelBase GetToolWindow(string contentId, bool activate = false);

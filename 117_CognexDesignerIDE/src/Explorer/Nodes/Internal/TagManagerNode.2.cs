@@ -88,7 +88,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes.Internal
       {
          // && short-circuits, so GetBaseNodeList only runs when toolbox data is present. A drop
          // also needs a drag effect other than None on the tag service.
-         return e.Data.GetDataPresent(DropDataFormat.ToolboxItems) &&
+         return e.Data.GetDataPresent(DropDataFormat.BaseNodeList) &&
                 TemplateUtils.GetDragEffect(DropDataFormat.GetBaseNodeList(e.Data), _tagService) != DragDropEffects.None;
       }
       #endregion
