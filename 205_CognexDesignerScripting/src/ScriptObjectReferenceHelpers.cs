@@ -27,8 +27,8 @@ public static class ScriptObjectReferenceHelpers
             return false;
         }
 
-        var isOtherHandle = reference.Type != SyntaxSegmentType.Unknown;
-        var isCurrentHandle = other.Type != SyntaxSegmentType.Unknown;
+        var isOtherHandle = reference.Type != Internal.SyntaxSegmentType.Unknown;
+        var isCurrentHandle = other.Type != Internal.SyntaxSegmentType.Unknown;
         if (isOtherHandle == isCurrentHandle)
         {
             return reference.OriginalName.Length > other.OriginalName.Length;
@@ -47,11 +47,12 @@ public static class ScriptObjectReferenceHelpers
         var scriptObjectReference = new ScriptObjectReference
         {
             OriginalName = name,
-            Type = SyntaxSegmentType.Unknown
+            Type = Internal.SyntaxSegmentType.Unknown
         };
 
         ScriptUtilities.FillReference(register, scriptObjectReference);
-        scriptObjectReference.Usage = usage;
+        // The script's segment type and the reference's are the same enumeration under two names.
+        scriptObjectReference.Usage = (Internal.SyntaxSegmentType)usage;
         scriptObjectReference.LineNumber = lineNumber;
         scriptObjectReference.StartIndex = startIndex;
         // Counts one character before the name: "Cam1" starting at 4 ends at 9.

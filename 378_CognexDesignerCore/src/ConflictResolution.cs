@@ -51,6 +51,7 @@ namespace Cognex.Designer.Core
         UseName,
         UseParents,
         UseSourceValue,
+        UseTargetValue,
         UserWins,
     }
 }

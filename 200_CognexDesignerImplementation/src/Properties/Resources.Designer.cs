@@ -111,6 +111,42 @@ namespace Cognex.Designer.Implementation.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The stored value of the persistent tag could not be converted to the type {0}.
+        /// </summary>
+        public static string RS_CANNOT_EXTRACT_PERS_TAG {
+            get {
+                return ResourceManager.GetString("RS_CANNOT_EXTRACT_PERS_TAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PersistentTable
+        /// </summary>
+        public static string RS_PERS_TAG_TABLE_NAME {
+            get {
+                return ResourceManager.GetString("RS_PERS_TAG_TABLE_NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not read the stored value of the persistent tag 
+        /// </summary>
+        public static string RS_TAG_ERR_UNMARSHAL {
+            get {
+                return ResourceManager.GetString("RS_TAG_ERR_UNMARSHAL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not store the value of the persistent tag 
+        /// </summary>
+        public static string RS_TAG_ERR_UPDATE {
+            get {
+                return ResourceManager.GetString("RS_TAG_ERR_UPDATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to SystemInfo.
         /// </summary>
         public static string RS_SERVICE_NAME {
