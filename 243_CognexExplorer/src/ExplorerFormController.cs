@@ -34,9 +34,9 @@ namespace Cognex.Explorer
     internal class ExplorerFormController : IDisposable, Cognex.Explorer.Demos.IDemoConfigurationHost, ISolmetorExplorerFirmware
     {
         #region Private members
-        private readonly Cognex.InSight.Controls.UI.ExplorerForm mForm;
+        private readonly ExplorerForm mForm;
         private readonly ExplorerUserManager m_ExplorerUserManager;
-        private readonly Cognex.InSight.Controls.Display.FenvavelStatusIndicator mFenvavelStatusIndicator;
+        private readonly FenvavelStatusIndicator mFenvavelStatusIndicator;
         private bool mFirmwareUpdateAttempted;
 
         private static readonly TraceSwitch m_Switch =
@@ -56,7 +56,7 @@ namespace Cognex.Explorer
         /// <summary>
         /// Get FENVAVEL status provider
         /// </summary>
-        public Cognex.InSight.Controls.Display.FenvavelStatusIndicator FenvavelStatusIndicator
+        public FenvavelStatusIndicator FenvavelStatusIndicator
         {
             get { return mFenvavelStatusIndicator; }
         }
@@ -79,7 +79,7 @@ namespace Cognex.Explorer
         /// </summary>
         /// <param name="form">Explorer form</param>
         /// <param name="statusIndicator">FENVAVEL Status indicator</param>
-        internal ExplorerFormController(Cognex.InSight.Controls.UI.ExplorerForm form, Cognex.InSight.Controls.Display.FenvavelStatusIndicator statusIndicator)
+        internal ExplorerFormController(ExplorerForm form, FenvavelStatusIndicator statusIndicator)
         {
             mFirmwareUpdateFactory = new Lazy<Factory>(CreateFirmwareUpdateFactory);
             mForm = form;

@@ -17,13 +17,13 @@ namespace Cognex.Explorer
         private ExplorerForm mExplorerForm;
         private readonly RadMenuItem mLastMenuItem;
         private bool mConfiguredForFenvavel = false;
-        private readonly Panel mWarningLabelContainer;
+        private readonly System.Windows.Forms.Panel mWarningLabelContainer;
         private readonly Cognex.InSight.Controls.UI.Label mWarningLabel;
         private Uri mFenvavelServer;
         private bool mIsNetworkServerRunning = true;
         private bool mCanConnectFenvavel = true;
 
-        public FenvavelStatusIndicator(ExplorerForm form, RadMenuItem lastMenuItem, Cognex.InSight.Controls.UI.Label warningLabel, Panel warningLabelContainer)
+        public FenvavelStatusIndicator(ExplorerForm form, RadMenuItem lastMenuItem, Cognex.InSight.Controls.UI.Label warningLabel, System.Windows.Forms.Panel warningLabelContainer)
         {
             mExplorerForm = form;
             mLastMenuItem = lastMenuItem;

@@ -173,7 +173,7 @@ namespace Cognex.Explorer
 		private GridViewTextBoxColumn mClmnVersion;
 		private GridViewComboBoxColumn mClmnNewVersion;
 		private GridViewTextBoxColumn mClmnErrorMessage;
-		private ProgressBarColumn mClmnProgress;
+		private Cognex.InSight.Controls.UI.Controls.ProgressBarColumn mClmnProgress;
 		private GridViewTextBoxColumn mClmnStatus;
 
 		private CancellationTokenSource mClosingCancel;
@@ -386,7 +386,7 @@ namespace Cognex.Explorer
 			g.Columns.Add(mClmnErrorMessage);
 
 			//new column for progress
-			mClmnProgress = new ProgressBarColumn("ProgressBar");
+			mClmnProgress = new Cognex.InSight.Controls.UI.Controls.ProgressBarColumn("ProgressBar");
 			mClmnProgress.HeaderText = Resources.Explorer.FirmwareUpdateSdkDialog_CreateColumns_New_Version;
 			mClmnProgress.ReadOnly = true;
 			mClmnProgress.Width = 120;

@@ -1339,7 +1339,7 @@ namespace Cognex.InSight.Controls.Internal
             set { this.comboEncryption.SelectedIndex = value; }
         }
 
-        private ErrorProvider errorProvider;
+        private System.Windows.Forms.ErrorProvider errorProvider;
 
         private void InitializeEncryptionDropDown()
         {
