@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Cognex.Controller.Emulator;
 
 namespace Cognex.InSight.Emulator
 {
