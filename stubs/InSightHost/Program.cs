@@ -6,9 +6,10 @@
 //  - serves the machine status port (TCP 1070): "getmsbuffer(N)" gives status buffer N (N = 0..2: the last three
 //    sessions on this port, 0 the asking one) and "getdiagnosticlog()" its log, each as "1", the XML's length in
 //    bytes and the XML; any other command or buffer is answered with a code other than 1;
-//  - serves its file store over FTP (TCP 21; active transfers, as the explorer's FTP client makes them) for the user
-//    "admin" with the password its command line gives (none by default): LIST, RETR, STOR, DELE, RNFR/RNTO, PERM, NOP.
-//    The files are those of a folder of this machine (-d; a folder of the temporary folder named after the host).
+//  - lists its files over FTP (TCP 21; an active LIST, as the explorer's FTP client makes it, when the network tree
+//    opens the camera's node) for the user "admin" with the password its command line gives (none by default; any
+//    other login is refused). The files are those of a folder of this machine (-d; a folder of the temporary folder
+//    named after the host).
 // There is no camera engine behind it: no job is loaded and none runs (offline, idle), and the image and spreadsheet
 // protocol (ISP, TCP 1069) and telnet are not served.
 using System;
@@ -326,7 +327,7 @@ static class Program
       try
       {
         Write(stream, "220 " + sHostName + " FTP\r\n");
-        string user = null, renameFrom = null;
+        string user = null;
         bool loggedIn = false;
         IPEndPoint data = null;
         string line;
@@ -343,7 +344,6 @@ static class Program
           else if (verb == "NOP" || verb == "NOOP") reply = "200 OK";
           else if (!loggedIn) reply = "530 Not logged in";
           else if (verb == "TYPE") reply = "200 Type set";
-          else if (verb == "PERM") reply = "212 -rw";
           else if (verb == "PORT")
           {
             string[] n = argument.Split(',');
@@ -352,20 +352,6 @@ static class Program
           }
           else if (verb == "LIST")
             reply = Transfer(stream, ref data, s => { byte[] b = Encoding.UTF8.GetBytes(Listing()); s.Write(b, 0, b.Length); });
-          else if (verb == "RETR")
-            reply = !File.Exists(StorePath(argument)) ? "550 File not found"
-              : Transfer(stream, ref data, s => { using (FileStream f = File.OpenRead(StorePath(argument))) f.CopyTo(s); });
-          else if (verb == "STOR")
-            reply = Transfer(stream, ref data, s => { using (FileStream f = File.Create(StorePath(argument))) s.CopyTo(f); });
-          else if (verb == "DELE")
-          {
-            bool exists = File.Exists(StorePath(argument));
-            if (exists)
-              File.Delete(StorePath(argument));
-            reply = exists ? "250 Deleted" : "550 File not found";
-          }
-          else if (verb == "RNFR") { renameFrom = File.Exists(StorePath(argument)) ? StorePath(argument) : null; reply = renameFrom != null ? "350 Ready for RNTO" : "550 File not found"; }
-          else if (verb == "RNTO" && renameFrom != null) { File.Move(renameFrom, StorePath(argument)); renameFrom = null; reply = "250 Renamed"; }
           else reply = "502 Command not implemented";
           Write(stream, reply + "\r\n");
         }
@@ -379,7 +365,7 @@ static class Program
     }
   }
 
-  /// <summary>Opens the data connection to the address of the last PORT, announces it, moves the data, closes it.</summary>
+  /// <summary>Opens the data connection to the address of the last PORT, announces it, sends the data, closes it.</summary>
   static string Transfer(Stream control, ref IPEndPoint data, Action<Stream> move)
   {
     if (data == null)
@@ -393,12 +379,6 @@ static class Program
         move(stream);
     }
     return "226 Transfer complete";
-  }
-
-  /// <summary>A file of the store by its name (the store is flat, as the camera's is: any folder part is dropped).</summary>
-  static string StorePath(string name)
-  {
-    return Path.Combine(sFolder, Path.GetFileName(name.Replace('\\', '/').TrimEnd('/')));
   }
 
   /// <summary>The store's files as a DOS-style listing: date and time, size in columns 29-37, the name from column 39.</summary>

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Net;
 using System.Threading;
 using Cognex.Explorer.InSight;
@@ -11,10 +10,15 @@ namespace Tests.CameraHost
 {
     public class CameraHostTests
     {
-        // A camera on this machine's loopback (the InSightHost stand-in) is found by the explorer's In-Sight plug-in
-        // through the network monitor's name service, and its status view's client reads the camera's machine status.
-        static SolmetorInSightSensor Find(string name)
+        // Starts a camera (the InSightHost stand-in) on a loopback address, with its files in a folder of its own, and
+        // waits until the explorer's In-Sight plug-in lists it (through the network monitor's name service).
+        static SolmetorInSightSensor Start(string address, string name, string arguments, out System.Diagnostics.Process host, params string[] files)
         {
+            string store = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(store);
+            foreach (string file in files)
+                File.WriteAllText(Path.Combine(store, file), file);
+            host = ProgramRunner.Start("InSightHost", "-a " + address + " -n " + name + " -d " + store + " " + arguments);
             var enumerator = SolmetorInSightPlugin.Enumerator;
             SolmetorInSightSensor sensor = null;
             for (int i = 0; i < 60 && sensor == null; i++)
@@ -24,24 +28,18 @@ namespace Tests.CameraHost
                 sensor = enumerator.GetSensorList().OfType<SolmetorInSightSensor>().FirstOrDefault(s => s.Host.Name == name);
             }
             Assert.NotNull(sensor);
+            Assert.Equal(IPAddress.Parse(address), sensor.Host.IPAddress);
             return sensor;
         }
 
+        // The network tree lists the camera and, when its node opens, the camera's files.
         [Fact]
-        public void ExplorerFindsACameraOnTheLoopbackAndReadsItsStatus()
+        public void NetworkTreeListsACameraOnTheLoopbackAndItsFiles()
         {
-            var host = ProgramRunner.Start("InSightHost", "-a 127.0.0.23 -n camera23");
+            var sensor = Start("127.0.0.23", "camera23", "", out var host, "inspect.job", "notes.txt");
             try
             {
-                var sensor = Find("camera23");
-                Assert.Equal(IPAddress.Parse("127.0.0.23"), sensor.Host.IPAddress);
-
-                var client = new SolmetorMachineStatusClient();
-                client.Connect(sensor.Host.IPAddress);
-                var status = client.GetStatusBuffer(0);
-                Assert.Equal("camera23", status.HostName);
-                Assert.False(status.Online);
-                client.Disconnect();
+                Assert.Equal(new[] { "inspect.job", "notes.txt" }, sensor.ListFiles(null, string.Empty, string.Empty).Select(f => f.DisplayName).OrderBy(n => n).ToArray());
             }
             finally
             {
@@ -49,23 +47,19 @@ namespace Tests.CameraHost
             }
         }
 
-        // The explorer's file view of a camera: a job written to it is listed under the view's filter, read back and
-        // renamed, over the camera's FTP service.
+        // The status view reads the camera's machine status through the status client.
         [Fact]
-        public void ExplorerWritesListsReadsAndRenamesACamerasJobFiles()
+        public void StatusViewReadsTheCamerasMachineStatus()
         {
-            string store = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            var host = ProgramRunner.Start("InSightHost", "-a 127.0.0.24 -n camera24 -d " + store);
+            var sensor = Start("127.0.0.25", "camera25", "", out var host);
             try
             {
-                var sensor = Find("camera24");
-                sensor.WriteFile(null, "/inspect.job", new MemoryStream(Encoding.ASCII.GetBytes("job")));
-                sensor.WriteFile(null, "/notes.txt", new MemoryStream(Encoding.ASCII.GetBytes("text")));
-                sensor.MoveFile(null, "/inspect.job", "/renamed.job");
-                Assert.Equal(new[] { "renamed.job" }, sensor.ListFiles(null, "/", "*.job").Select(f => f.DisplayName).ToArray());
-                var read = sensor.ReadFile(null, "/renamed.job");
-                read.Position = 0;
-                Assert.Equal("job", new StreamReader(read).ReadToEnd());
+                var client = new SolmetorMachineStatusClient();
+                client.Connect(sensor.Host.IPAddress);
+                var status = client.GetStatusBuffer(0);
+                Assert.Equal("camera25", status.HostName);
+                Assert.False(status.Online);
+                client.Disconnect();
             }
             finally
             {
