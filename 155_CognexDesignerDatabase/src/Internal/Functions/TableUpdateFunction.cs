@@ -13,6 +13,12 @@ namespace Cognex.Designer.Database.Internal.Functions
         private readonly ArgumentDescriptor[] arguments;
         private readonly ITableProxy table;
 
+        public TableUpdateFunction(ITableProxy table)
+        {
+            this.table = table;
+            this.arguments = GetArgumentsFromColumns();
+        }
+
         public ArgumentDescriptor[] Arguments => this.arguments;
 
         /// <summary>
