@@ -5,7 +5,6 @@ namespace Cognex.InSight.Controls.Display.Internal
 
   using Cognex.InSight.Controls.Authorization;
   using Cognex.InSight.Controls.Internal;
-  using Cognex.InSight.Controls.Qualification;
   using Cognex.InSight.Controls.UI;
   using Cognex.InSight.Internal;
   using Cognex.InSight.Sensor;
@@ -105,10 +104,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         try
         {
           // The access object is disposed when the block ends, including on the early returns.
-          using (ISolmetorUserAccess fenvavelUserAccess = SolmetorUserAccessFactory.GetAccess())
+          using (ISolmetorUserAccess fenvavelUserAccess = SolmetorUserAccessFactory.GetAccess(null, false))
           {
             // calling SolmetorUserAccess.GetInSightUser() will need the mac address of the sensor
-            string macAddress = settings.SystemSubtype == SolmetorSystemSubtypes.iS7000 
+            string macAddress = settings.SystemSubtype == SolmetorHostSubtype.InSight7000 
               ? settings.NetworkSettings.HostName
               : settings.MacAddress.Replace("-", string.Empty);
 
