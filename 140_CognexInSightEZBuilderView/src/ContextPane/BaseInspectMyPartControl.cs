@@ -15,6 +15,15 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
     using Cognex.InSight.EZBuilderView;
     using Cognex.InSight.EZBuilderView.ContextPane.ToolPanelControls;
     using Cognex.InSight.EZBuilderView.Controls;
+using SolmetorButtonControl = Cognex.InSight.EZBuilderView.Controls.SolmetorButtonControl;
+using SolmetorCheckBoxControl = Cognex.InSight.EZBuilderView.Controls.SolmetorCheckBoxControl;
+using SolmetorComboBoxControl = Cognex.InSight.EZBuilderView.Controls.SolmetorComboBoxControl;
+using SolmetorEditControlBase = Cognex.InSight.EZBuilderView.Controls.SolmetorEditControlBase;
+using SolmetorEditFloatControl = Cognex.InSight.EZBuilderView.Controls.SolmetorEditFloatControl;
+using SolmetorEditIntControl = Cognex.InSight.EZBuilderView.Controls.SolmetorEditIntControl;
+using SolmetorEditStringControl = Cognex.InSight.EZBuilderView.Controls.SolmetorEditStringControl;
+using SolmetorFloatDisplayControl = Cognex.InSight.EZBuilderView.Controls.SolmetorFloatDisplayControl;
+using SolmetorStringDisplayControl = Cognex.InSight.EZBuilderView.Controls.SolmetorStringDisplayControl;
     using Cognex.InSight.EZBuilderView.LinksTreeView;
     using Cognex.InSight.EZBuilderView.Resources;
     using Cognex.InSight.EZBuilderView.Tools;

@@ -26,6 +26,13 @@ using Cognex.InSight.Sensor;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 using Cognex.InSight.EZBuilderView.Controls;
+using SolmetorButtonControl = Cognex.InSight.EZBuilderView.Controls.SolmetorButtonControl;
+using SolmetorCheckBoxControl = Cognex.InSight.EZBuilderView.Controls.SolmetorCheckBoxControl;
+using SolmetorComboBoxControl = Cognex.InSight.EZBuilderView.Controls.SolmetorComboBoxControl;
+using SolmetorEditControlBase = Cognex.InSight.EZBuilderView.Controls.SolmetorEditControlBase;
+using SolmetorEditFloatControl = Cognex.InSight.EZBuilderView.Controls.SolmetorEditFloatControl;
+using SolmetorEditIntControl = Cognex.InSight.EZBuilderView.Controls.SolmetorEditIntControl;
+using SolmetorEditStringControl = Cognex.InSight.EZBuilderView.Controls.SolmetorEditStringControl;
 using Cognex.InSight.EZBuilderView.Resources;
 
 #endregion
