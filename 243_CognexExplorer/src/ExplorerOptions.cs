@@ -39,7 +39,7 @@ namespace Cognex.Explorer
 
                 // This runs on every access, not only on the first read, so the fault tolerance
                 // cache folder always follows the current write directory.
-                FaultToleranceCacheManager.CacheFolderPath = Cognex.Explorer.Options.ISEWriteDirectory;
+                Cognex.InSight.UserAccess.Internal.FaultToleranceCacheManager.CacheFolderPath = Cognex.Explorer.Options.ISEWriteDirectory;
 
                 return ExplorerOptions.sOptions;
             }

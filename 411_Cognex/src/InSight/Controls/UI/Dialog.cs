@@ -60,6 +60,23 @@ namespace Cognex.InSight.Controls.UI
         [DefaultValue(false)]
         public bool AutoResizeIfChildRequests { get; set; }
 
+        /// <summary>
+        /// Whether the Escape key closes the dialog with Cancel.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool CancelOnEsc { get; set; }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (CancelOnEsc && keyData == Keys.Escape)
+            {
+                DialogResult = DialogResult.Cancel;
+                Close();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         void IReadWriteState.ReadWriteState(DialogState state)
         {
             ReadWriteState(state);
