@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Cognex.Launcher.Sdk.Internal;
+using Cognex.Launcher.Sdk.API;
 using Cognex.Launcher.Sdk.Properties;
 
 using Newtonsoft.Json;

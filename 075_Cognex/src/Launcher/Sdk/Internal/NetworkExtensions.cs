@@ -41,7 +41,7 @@ namespace Cognex.Launcher.Sdk.Internal
         /// </summary>
         /// <param name="ipString"></param>
         /// <returns>If valid dotted notation IPV4 address is in ipString, the parsed value is in ipAddress.</returns>
-        public static bool TryParseIPAddress(string ipString, out IPAddress ipAddress)
+        public static bool TryParseIPAddress(this string ipString, out IPAddress ipAddress)
         {
             // On failure the caller gets IPAddress.None, not null.
             ipAddress = IPAddress.None;
@@ -61,7 +61,7 @@ namespace Cognex.Launcher.Sdk.Internal
         /// </summary>
         /// <param name="macIdString"></param>
         /// <returns>If valid string is provided, returns true and macId will contain the parsed value. Otherwise return false and macId may be an all-zero address.</returns>
-        public static bool TryParseMacId(string macIdString, out PhysicalAddress macId)
+        public static bool TryParseMacId(this string macIdString, out PhysicalAddress macId)
         {
             // Initialize output to an all-zero address
             macId = new PhysicalAddress(Enumerable.Repeat((byte)0, 8).ToArray());

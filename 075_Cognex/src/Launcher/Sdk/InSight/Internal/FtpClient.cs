@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using Cognex.Launcher.Sdk.Internal;
 using Cognex.Launcher.Sdk.Properties;
 using FtpFile = Cognex.InSight.FirmwareUpdate.Internal.FtpFile;
+using Telephone = Cognex.InSight.FirmwareUpdate.Internal.Telephone;
 
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
