@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using Cognex.Explorer.InSight;
+using Cognex.InSight;
 using Cognex.InSight.Internal;
 using Xunit;
 
@@ -40,6 +41,22 @@ namespace Tests.CameraHost
             try
             {
                 Assert.Equal(new[] { "inspect.job", "notes.txt" }, sensor.ListFiles(null, string.Empty, string.Empty).Select(f => f.DisplayName).OrderBy(n => n).ToArray());
+            }
+            finally
+            {
+                host.Kill();
+            }
+        }
+
+        // A camera whose administrator has a password refuses the explorer's default login: the tree gets the refusal.
+        [Fact]
+        public void CameraThatRefusesTheLoginGivesTheError()
+        {
+            var sensor = Start("127.0.0.24", "camera24", "-p secret", out var host, "inspect.job");
+            try
+            {
+                var error = Assert.Throws<SolmetorInvalidLogonException>(() => sensor.ListFiles(null, string.Empty, string.Empty));
+                Assert.False(string.IsNullOrEmpty(error.Message));
             }
             finally
             {
