@@ -384,6 +384,7 @@ namespace Cognex.Explorer {
 			tableLayoutPanel1 = new TableLayoutPanel();
 			gridSensors = new NamedItemGridView();
 			contextMenuManager = new ContextMenuManager(components);
+			menuShortcutManager1 = new MenuShortcutManager(components);
 			contextMenu = new RadContextMenu(components);
 			mnuCopy = new RadMenuItem();
 			mnuSelectAll = new RadMenuItem();
@@ -497,6 +498,7 @@ namespace Cognex.Explorer {
 		private TableLayoutPanel tableLayoutPanel1;
 		private NamedItemGridView gridSensors;
 		private ContextMenuManager contextMenuManager;
+		private MenuShortcutManager menuShortcutManager1;
 		private RadContextMenu contextMenu;
 		private IContainer components;
 		private RadMenuItem mnuCopy;

@@ -91,8 +91,8 @@ namespace Cognex.InSight.Controls.Authorization {
 
             // Only successful logins get here. This branch returns, so password expiry and reset
             // checks never run for it.
-            if (authResult.Success && authResult.CertificateResults != SolmetorAuthenticationResult.CertificateEvalResults.Success) {
-                if (authResult.CertificateResults == SolmetorAuthenticationResult.CertificateEvalResults.Untrusted) {
+            if (authResult.Success && authResult.CertificateResults != SolmetorAuthenticationResult.CertificateEvalResults.NoError) {
+                if (authResult.CertificateResults == SolmetorAuthenticationResult.CertificateEvalResults.ServerUpdate) {
                     using (var approval = new CertificateApprovalForm(authResult, allowTrust)) {
                         var result = approval.ShowDialog(parent);
                         if (result == DialogResult.OK) {

@@ -1291,7 +1291,7 @@ namespace Cognex.InSight.Controls.Internal
             }
 
             Image img = null;
-            var o = node.GetIcon(useDefault: true);
+            var o = node.GetIcon(large: true);
             img = o as Image;
             if (img == null)
             {

@@ -155,6 +155,7 @@ namespace Cognex.InSight.Internal
     [Serializable()]
     public enum SolmetorInSightJobEncryption
     {
+        None = (-1),
         Legacy = (0),
         Fast = (1),
     }

@@ -17,5 +17,9 @@ namespace Cognex.InSight.Controls.UI.Behavior
         SizeAndLocation = 3,
         None = 4,
         OptionalSettings = 5,
+        /// <summary>
+        /// Size and location, and whether the dialog was maximized.
+        /// </summary>
+        LocationSizeAndDialogState = 6,
     }
 }

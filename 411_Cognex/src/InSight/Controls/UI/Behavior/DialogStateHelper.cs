@@ -29,9 +29,11 @@ namespace Cognex.InSight.Controls.UI.Behavior
             // The applied behavior decides which of size and location may be restored. A missing
             // or empty cached value also disables that part.
             DialogStateBehavior behavior = GetAppliedBehavior();
-            bool resizable = behavior == DialogStateBehavior.Size || behavior == DialogStateBehavior.SizeAndLocation;
+            bool withWindowState = behavior == DialogStateBehavior.LocationSizeAndDialogState;
+            bool resizable = behavior == DialogStateBehavior.Size || behavior == DialogStateBehavior.SizeAndLocation ||
+                             withWindowState;
             bool reposable = behavior == DialogStateBehavior.Location ||
-                             behavior == DialogStateBehavior.SizeAndLocation;
+                             behavior == DialogStateBehavior.SizeAndLocation || withWindowState;
             resizable &= cache.Size.HasValue && !cache.Size.Value.IsEmpty;
             reposable &= cache.Location.HasValue;
 
@@ -57,6 +59,11 @@ namespace Cognex.InSight.Controls.UI.Behavior
                 // Also used when size alone was restored.
                 SetupDefaultLocation();
             }
+
+            if (withWindowState && cache.ReadProperty("Dialog.WindowState", FormWindowState.Normal) == FormWindowState.Maximized)
+            {
+                mDialog.WindowState = FormWindowState.Maximized;
+            }
         }
 
         /// <summary>
@@ -66,15 +73,34 @@ namespace Cognex.InSight.Controls.UI.Behavior
         internal void PutSizeAndLocation([NotNull] DialogState cache)
         {
             Debug.Assert(cache != null, "Cache is null");
+            if (GetAppliedBehavior() == DialogStateBehavior.LocationSizeAndDialogState)
+            {
+                // A maximized dialog keeps its normal bounds and reopens maximized; a minimized one
+                // reopens normal.
+                FormWindowState windowState = mDialog.WindowState;
+                cache.WriteProperty("Dialog.WindowState",
+                    windowState == FormWindowState.Maximized ? FormWindowState.Maximized : FormWindowState.Normal);
+                if (windowState != FormWindowState.Normal)
+                {
+                    Rectangle bounds = mDialog.RestoreBounds;
+                    if (mDialog.FormBorderStyle == FormBorderStyle.Sizable)
+                    {
+                        cache.Size = bounds.Size;
+                    }
+                    cache.Location = bounds.Location;
+                    return;
+                }
+            }
             // Only Normal bounds are stored, so maximized or minimized bounds never overwrite the
             // saved state.
             if (mDialog.WindowState.Equals(FormWindowState.Normal))
             {
                 DialogStateBehavior behavior = GetAppliedBehavior();
+                bool withWindowState = behavior == DialogStateBehavior.LocationSizeAndDialogState;
                 bool resizable = behavior == DialogStateBehavior.Size ||
-                                 behavior == DialogStateBehavior.SizeAndLocation;
+                                 behavior == DialogStateBehavior.SizeAndLocation || withWindowState;
                 bool reposable = behavior == DialogStateBehavior.Location ||
-                                 behavior == DialogStateBehavior.SizeAndLocation;
+                                 behavior == DialogStateBehavior.SizeAndLocation || withWindowState;
                 resizable &= mDialog.FormBorderStyle == FormBorderStyle.Sizable;
 
                 if (resizable)
