@@ -513,8 +513,10 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
     }
 
-    public partial class RadForm : Form
+    public partial class RadForm : Form, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public RadFormElement FormElement { get; } = new RadFormElement();
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }

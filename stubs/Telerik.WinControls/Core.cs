@@ -194,6 +194,8 @@ namespace Telerik.WinControls
         protected internal virtual void OnChildrenChanged() { if (ElementTree?.Control is RadControl c) c.Invalidate(); }
         public virtual void InvalidateMeasure() { }
         public virtual void InvalidateArrange() { }
+        public virtual void InvalidateMeasure(bool recursive) { InvalidateMeasure(); }
+        public virtual void InvalidateArrange(bool recursive) { InvalidateArrange(); }
         public virtual void Invalidate() { }
         /// <summary>The area inside the element's padding, for a final size.</summary>
         protected virtual RectangleF GetClientRectangle(SizeF finalSize) => new RectangleF(Padding.Left, Padding.Top, Math.Max(0, finalSize.Width - Padding.Horizontal), Math.Max(0, finalSize.Height - Padding.Vertical));

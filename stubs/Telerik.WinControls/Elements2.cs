@@ -349,7 +349,9 @@ namespace Telerik.WinControls.UI
         public void SynchronizeVisualItems() => owner?.Invalidate();
         public void Update(RadListViewElement.UpdateModes mode) => owner?.Invalidate();
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
-        public IEnumerable<ListViewDataItem> DataView => owner?.Items;
+        private ListViewDataView dataView;
+        public ListViewDataView DataView => dataView ?? (dataView = new ListViewDataView(this));
+        internal IEnumerable<ListViewDataItem> OwnerItems => owner?.Items;
         public enum UpdateModes { RefreshLayout, UpdateLayout, Invalidate, Reset }
         protected virtual BaseListViewElement CreateViewElement() => new SimpleListViewElement { Owner = this };
         protected virtual bool EndEditCore(bool commitChanges) { owner?.EndEdit(); return true; }
@@ -408,4 +410,18 @@ namespace Telerik.WinControls.UI
         public const string OverflowMenuAddOrRemoveButtonsText = "OverflowMenuAddOrRemoveButtonsText";
     }
     public class TextBoxControlLocalizationProvider : Telerik.WinControls.Localization.LocalizationProvider<TextBoxControlLocalizationProvider> { }
+    /// <summary>The list view's items in display order: sorted by Comparer when one is set.</summary>
+    public class ListViewDataView : IEnumerable<ListViewDataItem>
+    {
+        private readonly RadListViewElement element;
+        internal ListViewDataView(RadListViewElement element) { this.element = element; }
+        public IComparer<ListViewDataItem> Comparer { get; set; }
+        public IEnumerator<ListViewDataItem> GetEnumerator()
+        {
+            var items = new List<ListViewDataItem>(element.OwnerItems ?? new ListViewDataItem[0]);
+            if (Comparer != null) items.Sort(Comparer);
+            return items.GetEnumerator();
+        }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
 }

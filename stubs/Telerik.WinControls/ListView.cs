@@ -212,7 +212,7 @@ namespace Telerik.WinControls.UI
         public bool SelectLastAddedItem { get; set; }
         public bool AlwaysHaveCurrentItem { get; set; }
         public Size ItemSize { get; set; }
-        public int HeaderHeight { get; set; }
+        public float HeaderHeight { get; set; }
         public bool IsEditing { get; private set; }
         public ListViewDetailColumn CurrentColumn { get; set; }
         public void Select(params ListViewDataItem[] items) { foreach (ListViewItem i in base.SelectedItems) i.Selected = false; foreach (var i in items) i.Selected = true; }

@@ -900,14 +900,14 @@ namespace Cognex.InSight.Controls.Internal
                     listView.View = ViewMode.Details;
                     break;
                 case FileViewType.LargeIcon:
-                    listView.View = ViewMode.LargeIcons;
+                    listView.View = ViewMode.LargeIcon;
                     break;
                 case FileViewType.List:
                     listView.View = ViewMode.List;
                     UpdateListColumnWidth();
                     break;
                 case FileViewType.SmallIcon:
-                    listView.View = ViewMode.SmallIcons;
+                    listView.View = ViewMode.SmallIcon;
                     break;
                 case FileViewType.Tile:
                     listView.View = ViewMode.Tile;
@@ -2363,7 +2363,7 @@ namespace Cognex.InSight.Controls.Internal
             // 
             // mnuListView
             // 
-            this.mImageSource.SetImageSource(this.mnuListView, Cognex.Explorer.ImageListType.Small);
+            this.mImageSource.SetImageSource(this.mnuListView, Cognex.Explorer.ImageListType.All_16x16);
             this.mnuListView.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.mnuView,
             this.mnuSeparator1,
@@ -2511,7 +2511,7 @@ namespace Cognex.InSight.Controls.Internal
             // cbarCommands
             // 
             resources.ApplyResources(this.cbarCommands, "cbarCommands");
-            this.mImageSource.SetImageSource(this.cbarCommands, Cognex.Explorer.ImageListType.Small);
+            this.mImageSource.SetImageSource(this.cbarCommands, Cognex.Explorer.ImageListType.All_16x16);
             this.cbarCommands.Name = "cbarCommands";
             this.cbarCommands.Rows.AddRange(new Telerik.WinControls.UI.CommandBarRowElement[] {
             this.cbarRow});

@@ -46,6 +46,14 @@ namespace Cognex.Explorer
 			// Set up the hash table that maps controls to images
 			mImageListTypes = new Hashtable();
 		}
+
+		/// <summary>
+		/// Constructor of a designer's component, added to its container.
+		/// </summary>
+		public ExplorerImageList(IContainer container) : this()
+		{
+			container.Add(this);
+		}
         #endregion
 
         #region Image Lists
@@ -1270,7 +1278,7 @@ namespace Cognex.Explorer
 		/// <param name="control">The control to look up.</param>
 		/// <returns>The image list type of the control.</returns>
 		[DefaultValueAttribute(ImageListType.None)]
-		public ImageListType GetImageSource(Control control)
+		public ImageListType GetImageSource(Component control)
 		{
 			// Controls with no stored mapping report None, which matches the designer default
 			// above.
@@ -1289,7 +1297,7 @@ namespace Cognex.Explorer
 		/// </summary>
 		/// <param name="control">The control to set the image list of.</param>
 		/// <param name="type">The image list type.</param>
-		public void SetImageSource(Control control,ImageListType type)
+		public void SetImageSource(Component control,ImageListType type)
 		{
 			// None removes the mapping without touching the control's current image list. Type
 			// values without a case change nothing.

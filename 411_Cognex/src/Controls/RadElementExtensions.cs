@@ -20,6 +20,14 @@ namespace Cognex
     /// </summary>
     public static class ControlExtensions
     {
+        /// <summary>Lets the control take the focus or not.</summary>
+        public static void SetSelectable(this Control control, bool selectable)
+        {
+            // The control's Selectable style decides whether it can take the focus.
+            typeof(Control).GetMethod("SetStyle", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { ControlStyles.Selectable, selectable });
+        }
+
         /// <summary>Shows the element, or collapses it so that it takes no room.</summary>
         public static void SetVisible(this RadElement element, bool visible)
         {
