@@ -443,7 +443,7 @@ namespace Cognex.InSight.Controls.UI
             await Task.Yield();
             if (!IsDisposed)
             {
-                // Message types other than Error and FYI are shown with no icon.
+                // Message types other than Error and Information are shown with no icon.
                 var box = SolmetorMessageBoxIcons.None;
 
                 switch (message.Type)
@@ -452,7 +452,7 @@ namespace Cognex.InSight.Controls.UI
                         box = SolmetorMessageBoxIcons.Error;
                         break;
 
-                    case MessageViewModelType.FYI:
+                    case MessageViewModelType.Information:
                         box = SolmetorMessageBoxIcons.Information;
                         break;
                 }
