@@ -6,6 +6,7 @@ namespace Cognex.InSight.Controls.Display {
   using Cognex.Telvaren.Services;
   using Cognex.InSight.Controls.Edit;
   using Cognex.InSight.Controls.UI;
+  using Cognex.InSight.Controls.Display.Internal;
 
   using Resource = Cognex.InSight.Controls.Display.Resources.InSightDisplay;
 

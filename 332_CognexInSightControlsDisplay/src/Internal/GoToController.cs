@@ -1,8 +1,6 @@
 using System;
 
 using Cognex.InSight.Internal;
-using QWhale.Editor;
-using QWhale.Syntax;
 
 using Cognex.InSight;
 using IResource = Cognex.InSight.Controls.Display.Resources.InSightDisplay;

@@ -52,7 +52,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 					// A new sensor loads only the structure; timings are fetched later by the
 					// acquire and execute buttons.
-					GetNewProfileData(SolmetorProfile.ProfileFlags.ProfileFlags_Structure);
+					GetNewProfileData(SolmetorProfile.ProfileFlags.REQINIT);
 				}
 			}
 		}
@@ -137,13 +137,13 @@ namespace Cognex.InSight.Controls.Display.Internal
 		#region UI delegates
 		public void OnAcquireButtonClick()
 		{
-			GetNewProfileData(SolmetorProfile.ProfileFlags.ProfileFlags_Timings | SolmetorProfile.ProfileFlags.ProfileFlags_Acquire);
+			GetNewProfileData(SolmetorProfile.ProfileFlags.REFRESH | SolmetorProfile.ProfileFlags.INCLUDE_ACQ);
 			UpdateTotalTime();
 		}
 
 		public void OnExecuteFromClick()
 		{
-			GetNewProfileData(SolmetorProfile.ProfileFlags.ProfileFlags_Timings | SolmetorProfile.ProfileFlags.ProfileFlags_ExecuteFrom);
+			GetNewProfileData(SolmetorProfile.ProfileFlags.REFRESH | SolmetorProfile.ProfileFlags.EXECFROM);
 			UpdateTotalTime();
 		}
 
@@ -159,7 +159,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			//is retreive the existing timing info and re-display it.
 			if (useDependencies)
 			{
-				GetNewProfileData(SolmetorProfile.ProfileFlags.ProfileFlags_Dependencies);
+				GetNewProfileData(SolmetorProfile.ProfileFlags.DEPENDENCY);
 			}
 			else
 			{

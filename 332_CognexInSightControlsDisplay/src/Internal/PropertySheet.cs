@@ -9,18 +9,14 @@ namespace Cognex.InSight.Controls.Display.Internal
 	using Cognex.Telvaren.Controls;
 	using Cognex.Telvaren.Common;
 	using Cognex.InSight;
-	using Cognex.InSight.Cdc;
 	using Cognex.InSight.Graphic;
 	using Cognex.InSight.Internal;	/* For SolmetorUndoHandler */
-	using Cognex.InSight.Internal.Graphic;
 	using Cognex.InSight.Controls.Internal;
 	using Cognex.InSight.Controls.Display.Resources;
 	using Cognex.Common;
-	using Cognex.Common.Resources;
 	using System.Collections.Generic;
 	using Cognex.InSight.Controls.UI;
 	using Cognex.InSight.Controls.UI.Behavior;
-	using Cognex.InSight.Controls.UI.ComponentImplementation;
 	using Telerik.WinControls.Primitives;
 
 	/// <summary>Form that edits the arguments of a cell's function.  The work is done
@@ -966,7 +962,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		[System.ComponentModel.Browsable(false)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public ToolTip ToolTip { [DebuggerStepThrough] get { return toolTip1; } }
+		public System.Windows.Forms.ToolTip ToolTip { [DebuggerStepThrough] get { return toolTip1; } }
 
 		/// <summary>
 		/// The status text is always stored, but it is shown only when no error text is set. An
