@@ -8,6 +8,7 @@ namespace Cognex.InSight.Controls.Display.Internal
   using Cognex.InSight.Controls.UI;
   using Cognex.InSight.Internal;
   using Cognex.InSight.Sensor;
+  using Cognex.InSight.UserAccess;
   using Cognex.InSight.UserAccess.Internal;
   using Cognex.InSight.Controls.Display.Resources;
   using System;
@@ -115,7 +116,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             SolmetorAuthenticationResult authResult = fenvavelUserAccess.AuthenticateUser(this.mUsername, this.txtPassword.Text);
 
             // display the results
-            if (SolmetorAuthenticationResultDisplay.ShowResult(authResult, false, this) != SolmetorAuthenticationResultDisplay.LoginResults.OK)
+            if (SolmetorAuthenticationResultDisplay.ShowResult(authResult, false, this) != SolmetorAuthenticationResultDisplay.LoginResults.Success)
             {
               // ShowResult has already reported the failure, so cancel without showing a second
               // message.
