@@ -150,7 +150,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         public bool OKEnabled
         {
             // Throws if AcceptButton has not been assigned.
-            set { AcceptButton.Enabled = value; }
+            set { ((Control)AcceptButton).Enabled = value; }
         }
 
         [Browsable( false ), EditorBrowsable( EditorBrowsableState.Never )]
