@@ -321,7 +321,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         map.Name,
         SolmetorEasyViewHelper.GetStatusDataType( map, mView.Display.ResultsInternal ),
         isEditable,
-        SolmetorEasyViewItemType.Cell,
+        SolmetorEasyViewItemType.Standard,
         map.Location,
         !isEditable
       );
