@@ -1586,8 +1586,8 @@ namespace Cognex.InSight
 		{
 			get
 			{
-				// Needs a client that is not offline; no sending is attempted otherwise.
-				return mIsp != null && mIsp.State != SolmetorInSightState.Offline;
+				// Needs a connected client; no sending is attempted otherwise.
+				return mIsp != null && mIsp.State != SolmetorInSightState.NotConnected;
 			}
 		}
 	}

@@ -102,9 +102,9 @@ private bool IsConnected
 {
     get
     {
-        // A missing client or an Offline state both count as disconnected. Every send and range
-        // check depends on this.
-        return (mIsp != null) && (mIsp.State != SolmetorInSightState.Offline);
+        // A missing client or a client that is not connected both count as disconnected. Every
+        // send and range check depends on this.
+        return (mIsp != null) && (mIsp.State != SolmetorInSightState.NotConnected);
     }
 }
 
