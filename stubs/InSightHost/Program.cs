@@ -10,8 +10,10 @@
 //    opens the camera's node) for the user "admin" with the password its command line gives (none by default; any
 //    other login is refused). The files are those of a folder of this machine (-d; a folder of the temporary folder
 //    named after the host).
-// There is no camera engine behind it: no job is loaded and none runs (offline, idle), and the image and spreadsheet
-// protocol (ISP, TCP 1069) and telnet are not served.
+//  - serves the image and spreadsheet protocol (ISP, TCP 1069; Isp.cs): the log-on, then the job and the sheet that
+//    part 361's SolmetorInSight reads when it connects, and the requests of its connect.
+// There is no camera engine behind it: the job (-j) is only a name and its sheet holds the string cells given with -c;
+// nothing runs (offline, idle), no image is taken, and telnet is not served.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,7 +25,7 @@ using System.Text;
 using System.Threading;
 using System.Xml;
 
-static class Program
+static partial class Program
 {
   const int NamerPort = 1069;
   const int MachineStatusPort = 1070;
@@ -54,9 +56,11 @@ static class Program
         case "-v": sVersion = value; i++; break;
         case "-p": sPassword = value; i++; break;
         case "-d": sFolder = value; i++; break;
+        case "-j": sJobName = value; i++; break;
+        case "-c": sCells[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); i++; break;
         case "--emulator": sEmulator = true; break;
         default:
-          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [--emulator]");
+          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [-j JOB] [-c CELL=TEXT]... [--emulator]");
           return 1;
       }
     }
@@ -72,6 +76,7 @@ static class Program
     status.Start();
     TcpListener ftp = new TcpListener(sAddress, FtpPort);
     ftp.Start();
+    StartIsp();
     new Thread(() => { while (true) { TcpClient c = ftp.AcceptTcpClient(); new Thread(() => ServeFtp(c)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
     Log("Info", "Network", "Started on " + sAddress);
     Console.WriteLine("InSightHost {0} ({1}, {2}) on {3}", sHostName, sModel, MacAddressString(), sAddress);
@@ -283,7 +288,7 @@ static class Program
       w.WriteElementString("InSightModel", sModel);
       w.WriteElementString("FirmwareVersion", sVersion);
       w.WriteElementString("BootTime", sBootTime.ToString(CultureInfo.InvariantCulture));
-      w.WriteElementString("ActiveJob", "");
+      w.WriteElementString("ActiveJob", sJobName);
       w.WriteElementString("JobLoadTime", "");
       w.WriteElementString("Online", "0");
       w.WriteElementString("OperationalStatus", "Idle");

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -57,6 +58,54 @@ namespace Tests.CameraHost
             {
                 var error = Assert.Throws<SolmetorInvalidLogonException>(() => sensor.ListFiles(null, string.Empty, string.Empty));
                 Assert.False(string.IsNullOrEmpty(error.Message));
+            }
+            finally
+            {
+                host.Kill();
+            }
+        }
+
+        // Connects the camera core to a listed camera the way the display's connection does (asynchronously, the
+        // result through ConnectCompleted); returns the connect's error, if any.
+        static Exception Connect(SolmetorInSight insight, SolmetorInSightSensor sensor, string password)
+        {
+            Exception error = null;
+            var done = new ManualResetEvent(false);
+            insight.ConnectCompleted += (sender, e) => { error = e.Exception; done.Set(); };
+            insight.Connect(sensor.Host.IPAddressString, "admin", password, false, true);
+            Assert.True(done.WaitOne(60000));
+            return error;
+        }
+
+        // Connecting to a listed camera brings its job, the cells of its sheet and its state, which the job view shows.
+        [Fact]
+        public void ConnectingToACameraReadsItsJobAndSheet()
+        {
+            var sensor = Start("127.0.0.26", "camera26", "-j inspect.job -c A0=Ready -c C3=Part", out var host);
+            var insight = new SolmetorInSight();
+            try
+            {
+                Assert.Null(Connect(insight, sensor, ""));
+                Assert.Equal(SolmetorInSightState.Offline, insight.State);
+                Assert.Equal("inspect.job", insight.JobInfo.ActiveJobFile);
+                Assert.Equal("Ready", insight.Results.Cells["A0"].ToString());
+                Assert.Equal("\"Part\"", insight.Results.Cells["C3"].Expression);
+            }
+            finally
+            {
+                insight.Disconnect();
+                host.Kill();
+            }
+        }
+
+        // The camera's own log-on (not its FTP server) refuses a wrong password, and the connect reports it.
+        [Fact]
+        public void ConnectingWithAWrongPasswordIsRefused()
+        {
+            var sensor = Start("127.0.0.27", "camera27", "-p secret", out var host);
+            try
+            {
+                Assert.IsType<SolmetorInvalidLogonException>(Connect(new SolmetorInSight(), sensor, "wrong"));
             }
             finally
             {
