@@ -7,10 +7,10 @@
 //  - then packets: a 4-byte length and that many bytes of messages, each a 4-byte length (counting itself), a 16-bit
 //    type and its body; a length of -1 is the heart beat, which both sides send every few seconds;
 //  - Connect: the camera sends its settings (Settings), its job (JobInfo, the cells of its sheet, UpdateComplete),
-//    its state (Status) and the acknowledgement (ConnectAck).
+//    its state (Status) and the acknowledgement (ConnectAck); Online sets the state that GetProcStatus then reports.
 // The camera's state is small: the user "admin" (password -p), one job (-j NAME, none by default) whose sheet holds
-// the cells given with -c (A0=text: string cells), offline. Requests it does not know are written to its standard
-// error and left unanswered.
+// the cells given with -c (A0=text: string cells), offline until a client sets it online (nothing runs then either).
+// Requests it does not know are written to its standard error and left unanswered.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -26,6 +26,7 @@ static partial class Program
   const int LogonLength = 176;
   static readonly Encoding sIspText = Encoding.GetEncoding(1252);
   static string sJobName = "";
+  static volatile bool sOnline;
   static readonly SortedDictionary<string, string> sCells = new SortedDictionary<string, string>();
 
   static void StartIsp()
@@ -198,6 +199,10 @@ static partial class Program
           }
           break;
         }
+      case 16:     // Online: flags 1 to go online, 0 to go offline; the client then asks for the status
+        sOnline = body.ReadInt16() != 0;
+        Log("Info", "Isp", (sOnline ? "Online" : "Offline") + " by " + peer);
+        break;
       case 45:     // GetProcStatus
         answer.Add(Message(140, StatusBody));
         break;
@@ -288,12 +293,13 @@ static partial class Program
       w.Write(value);
   }
 
-  /// <summary>Offline, no I/O.</summary>
+  /// <summary>Online or offline (as the last Online request set it; the job never runs), no I/O.</summary>
   static void StatusBody(BinaryWriter w)
   {
     w.Write(0);
-    w.Write((byte)0);                                         // not online
-    w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);     // soft, native, discrete online
+    w.Write((byte)(sOnline ? 1 : 0));
+    w.Write((byte)(sOnline ? 1 : 0));                          // soft online
+    w.Write((byte)0); w.Write((byte)0);                       // native, discrete online
     w.Write(0); w.Write(0);                                   // input and output lines
     w.Write(0);                                               // I/O status
   }

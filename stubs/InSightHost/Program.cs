@@ -13,7 +13,8 @@
 //  - serves the image and spreadsheet protocol (ISP, TCP 1069; Isp.cs): the log-on, then the job and the sheet that
 //    part 361's SolmetorInSight reads when it connects, and the requests of its connect.
 // There is no camera engine behind it: the job (-j) is only a name and its sheet holds the string cells given with -c;
-// nothing runs (offline, idle), no image is taken, and telnet is not served.
+// it is offline until a client sets it online, but nothing runs either way (idle), no image is taken, and telnet is
+// not served.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -290,7 +291,7 @@ static partial class Program
       w.WriteElementString("BootTime", sBootTime.ToString(CultureInfo.InvariantCulture));
       w.WriteElementString("ActiveJob", sJobName);
       w.WriteElementString("JobLoadTime", "");
-      w.WriteElementString("Online", "0");
+      w.WriteElementString("Online", sOnline ? "1" : "0");
       w.WriteElementString("OperationalStatus", "Idle");
       w.WriteElementString("UserName", "");
       w.WriteElementString("UserHostName", session);

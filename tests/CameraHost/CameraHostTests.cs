@@ -98,6 +98,25 @@ namespace Tests.CameraHost
             }
         }
 
+        // The job view's online switch puts the camera online, and the camera's status then says so.
+        [Fact]
+        public void ConnectedCameraGoesOnline()
+        {
+            var sensor = Start("127.0.0.28", "camera28", "-j inspect.job", out var host);
+            var insight = new SolmetorInSight();
+            try
+            {
+                Assert.Null(Connect(insight, sensor, ""));
+                insight.SoftOnline = true;
+                Assert.Equal(SolmetorInSightState.Online, insight.State);
+            }
+            finally
+            {
+                insight.Disconnect();
+                host.Kill();
+            }
+        }
+
         // The camera's own log-on (not its FTP server) refuses a wrong password, and the connect reports it.
         [Fact]
         public void ConnectingWithAWrongPasswordIsRefused()
