@@ -78,6 +78,15 @@ void GlobalMemoryStatus(MEMORYSTATUS *status)
     struct sysinfo info;
     sysinfo(&info);
     uint64_t total = (uint64_t)info.totalram * info.mem_unit, avail = (uint64_t)info.freeram * info.mem_unit;
+    /* Available memory counts the page cache the kernel gives back on demand (MemAvailable), not only unused pages. */
+    FILE *meminfo = fopen("/proc/meminfo", "r");
+    char line[256];
+    unsigned long long kb;
+    while (meminfo && fgets(line, sizeof line, meminfo))
+        if (sscanf(line, "MemAvailable: %llu kB", &kb) == 1)
+            avail = kb * 1024;
+    if (meminfo)
+        fclose(meminfo);
     status->dwLength = sizeof(MEMORYSTATUS);
     status->dwMemoryLoad = total ? (int32_t)(100 - avail * 100 / total) : 0;
     status->dwTotalPhys = Clamp(total);
