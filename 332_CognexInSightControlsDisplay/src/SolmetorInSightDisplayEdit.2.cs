@@ -1,5 +1,6 @@
 using System;
 using Cognex.InSight.Controls.Display.Internal;
+using Cognex.InSight.UserAccess.Internal;
 using Cognex.Common;
 
 namespace Cognex.InSight.Controls.Display {

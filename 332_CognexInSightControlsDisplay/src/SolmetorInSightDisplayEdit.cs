@@ -377,12 +377,12 @@ namespace Cognex.InSight.Controls.Display
             }
             else if (mStateStack.EditingGraphics)
             {
-                if (mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Desktop)
+                if (mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.EasyBuilderOnly)
                 {
                     // no playback recording in EasyBuilder, but recording is OK
                     stateStackIsValid = !playback;
                 }
-                else if (mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Embedded)
+                else if (mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.EasyBuilderLiteOnly)
                 {
                     // allow image navigation when editing regions on an embedded camera
                     stateStackIsValid = true;
@@ -459,7 +459,7 @@ namespace Cognex.InSight.Controls.Display
             {
                 // On an embedded camera, recording is also allowed while graphics are being
                 // edited. Elsewhere only the normal state qualifies.
-                var state = mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Embedded
+                var state = mDisplay.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.EasyBuilderLiteOnly
                     ? mStateStack.Normal || mStateStack.EditingGraphics
                     : mStateStack.Normal;
                 return SolmetorUserAccessFactory.ISEConnectedUser.HasModifyPermission("ISE.PROTECTEDOPS") &&

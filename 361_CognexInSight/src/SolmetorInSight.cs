@@ -49,6 +49,7 @@ namespace Cognex.InSight
 
 		[NonSerialized]
 		private SolmetorIspClient mIsp;
+		private bool mDisposed;
 		[NonSerialized]
 		private SolmetorSensor mSensor;
 		[NonSerialized]
@@ -150,6 +151,7 @@ namespace Cognex.InSight
 		/// </summary>
 		public virtual void Dispose()
 		{
+			mDisposed = true;
 			// Any pending message box is cancelled first so it does not hold up the disconnect.
 			mIsp.CancelMessageBox();
 			try
@@ -249,7 +251,7 @@ namespace Cognex.InSight
 				// While an asynchronous connect is in flight this reports NotConnected, whatever
 				// the client's own state is, so callers never act on a half-established
 				// connection.
-				return mAsynchronous ? SolmetorInSightState.NotConnected : mIsp.State;
+				return mDisposed ? SolmetorInSightState.Disposed : mAsynchronous ? SolmetorInSightState.NotConnected : mIsp.State;
 			}
 		}
 

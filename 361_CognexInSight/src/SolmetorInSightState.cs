@@ -26,6 +26,11 @@ namespace Cognex.InSight
 		/// <summary>
 		/// The name older callers use for <see cref="NotConnected"/>.
 		/// </summary>
-		Disconnected = NotConnected, SolmetorInSightStateFile = 3
+		Disconnected = NotConnected, SolmetorInSightStateFile = 3,
+
+		/// <summary>
+		/// Indicates ISolmetorInSight:Dispose has been called.
+		/// </summary>
+		Disposed = 4
 	}
 }

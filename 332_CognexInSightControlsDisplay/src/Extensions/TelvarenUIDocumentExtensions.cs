@@ -10,7 +10,7 @@ namespace Cognex.InSight.Controls.Display.Extensions
         /// </summary>
         /// <param name="documentName">Name of the document.This name can either be custom providers unique documentID or views name.</param>
         /// <returns>Localized name is returned when the document name equals standard views names, else the original name is returned.</returns>
-        public static string GetLocalizedName(string documentName)
+        public static string GetLocalizedName(this string documentName)
         {
             switch (documentName)
             {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml.Serialization;
 
 using Cognex.Common;
+using Cognex.Explorer;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -243,7 +243,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         ByteSwappedString,
         StringWithLength,
         ByteSwappedStringWithLength,
-        None
+        None,
+        BitArray
 
     };
     /// <summary>

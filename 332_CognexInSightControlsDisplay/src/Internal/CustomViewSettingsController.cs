@@ -215,7 +215,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (referenceLocation != SolmetorCellLocation.Invalid)
             {
                 // Invalid location shows as an empty field rather than a reference string.
-                mView.ReferenceValue = referenceLocation.ToString(SheetToStringOptions.ReferenceStyle, true, true);
+                mView.ReferenceValue = referenceLocation.ToString(SheetToStringOptions.Omit, true, true);
             }
             else
             {
@@ -359,7 +359,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mTemporaryCurrentLocation = new SolmetorCellLocation(row, column);
 
                 // Update the DialogSheet
-                mView.CurrentRange = selectedCells.ToString(SheetToStringOptions.ReferenceStyle, false, false, false, false);
+                mView.CurrentRange = selectedCells.ToString(SheetToStringOptions.Omit, false, false, false, false);
             }
             catch (System.ArgumentException)
             {
@@ -406,7 +406,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (mCustomView.ActiveRange.Location.Equals(topLeftCustomViewDefault) && mCustomView.ActiveRange.LastLocation.Equals(bottomRightCustomViewDefault))
             {
                 currentCustomViewRange = new SolmetorCellRange(mNormalView.CurrentLocation);
-                mView.CurrentRange = currentCustomViewRange.ToString(SheetToStringOptions.ReferenceStyle, false, false, false, false);
+                mView.CurrentRange = currentCustomViewRange.ToString(SheetToStringOptions.Omit, false, false, false, false);
             }
 
             mTemporaryActiveRange = currentCustomViewRange;

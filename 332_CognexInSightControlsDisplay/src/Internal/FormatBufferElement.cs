@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Controls;
-using Cognex.InSight.Controls.Comm;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

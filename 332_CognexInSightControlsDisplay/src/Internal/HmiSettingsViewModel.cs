@@ -329,7 +329,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             HttpsModeAction = HttpsConnectionAction.None;
             if (IsChangingHmiMode() || IsChangingNetworkServerInHttpsMode() || IsSensorInHttpsModeWithInternalError())
-                HttpsModeAction = HmiServerOption == HmiServerOption.HTTPS ? HttpsConnectionAction.Connect : HttpsConnectionAction.Disconnect;
+                HttpsModeAction = HmiServerOption == HmiServerOption.HTTPS ? HttpsConnectionAction.Enable : HttpsConnectionAction.Disable;
         }
 
         public bool AllowFocus
@@ -648,7 +648,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             else
             {
                 var portsInUse = mIspClient.Sensor.GetPortsInUse();
-                var key = isSecure ? SolmetorInSightPorts.HttpsServer : SolmetorInSightPorts.HttpServer;
+                var key = isSecure ? SolmetorInSightPorts.Https : SolmetorInSightPorts.Http;
 
                 var portsToSearch = portsInUse.Where(kvp => kvp.Key != key && kvp.Value == portNumber);
                 if (portsToSearch.Any())
@@ -791,7 +791,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// When the sensor is unknown, licensed features are treated as available.
         /// </summary>
         private bool HasLicensedFunctionality =>
-            mIspClient?.Sensor?.SupportsTool(SolmetorSupportedTools.WCSServer) ?? true;
+            mIspClient?.Sensor?.SupportsTool(SolmetorSupportedTools.HmiWebView) ?? true;
 
         private bool CanEditServerOption() => (mSettings != null) && UserHasModifyPermission && (HmiServerOption != HmiServerOption.Disabled);
         private bool CanEditRestrictedServerOption() => CanEditServerOption() && HasLicensedFunctionality;

@@ -839,7 +839,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // contextMenu
             contextMenuManager.SetRadContextMenu(this, contextMenu);
-            this.contextMenu.Items.AddRange(new RadItem[]
+            this.contextMenu.Items.AddRange(new Telerik.WinControls.RadItem[]
             {
                 this.mnuCut,
                 this.mnuCopy,

@@ -456,7 +456,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       mNewInSight.ConnectCompleted += mNewInSight_ConnectCompleted;
 
       mNewInSight.GetInternalIsp().SetEasyBuilderConnectionMode(mConnectUsingEasyBuilder ?
-        Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Spreadsheet : Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Graphical);
+        Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.EasyBuilderOnly : Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Disabled);
 
       // This is a bit of a hack so that we prefer the easy builder mode we are currently running in. This 
       // is so that we prefer the same mode that the Easy Builder or Explorer application is running in.

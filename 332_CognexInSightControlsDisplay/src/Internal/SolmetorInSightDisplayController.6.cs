@@ -137,7 +137,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 					case SolmetorDisplayState.EditingGraphics:
 					{
 						// Pre-pop the undo list if EasyBuilder is in one-way move mode.
-						if (mDisplay.EasyBuilderConnectionMode == Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.OneWayMove)
+						if (mDisplay.EasyBuilderConnectionMode != Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Disabled)
 						{
 							// In one-way move mode an undo entry is pushed when graphic editing
 							// starts, so it is popped here without committing, before the graphics
@@ -983,7 +983,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return false;
             }
 
-            if (mDisplay.EasyBuilderConnectionMode == Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.OneWayMove)
+            if (mDisplay.EasyBuilderConnectionMode != Cognex.InSight.Internal.SolmetorEasyBuilderConnectionMode.Disabled)
             {
                 // In one way move mode, we only allow editing graphics of the cell that EasyBuilder is referencing.
                 // We must allow edits if we are embedded EasyBuilder control (Locations are invalid) or if the user

@@ -225,7 +225,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         type = FormatInputOutputBufferDataType.UInt16;
       }
       else if (dataTypeString.Equals(InSightDisplay.FormatInputBuffer_Int32)
-        || dataTypeString.Equals(SolmetorCell.GetDataTypeString(SolmetorCellDataType.Long)))
+        || dataTypeString.Equals(SolmetorCell.GetDataTypeString(SolmetorCellDataType.Integer)))
       {
         type = FormatInputOutputBufferDataType.Int32;
       }
@@ -234,7 +234,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         type = FormatInputOutputBufferDataType.Int64;
       }
       else if (dataTypeString.Equals(InSightDisplay.FormatInputBuffer_Float32)
-        || dataTypeString.Equals(SolmetorCell.GetDataTypeString(SolmetorCellDataType.UFloat)))
+        || dataTypeString.Equals(SolmetorCell.GetDataTypeString(SolmetorCellDataType.FloatingPoint)))
       {
         type = FormatInputOutputBufferDataType.Float32;
       }

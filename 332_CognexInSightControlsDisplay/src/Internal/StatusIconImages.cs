@@ -16,17 +16,17 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <returns> status image.</returns>
         public static Image GetPassIcon(SolmetorStatusLevelStyle ledStyle)
         {
-            // Simple and an unlisted style both give the geometric icon, so a new style value
+            // Geometric and an unlisted style both give the geometric icon, so a new style value
             // shows that set until it gets its own case.
             switch (ledStyle)
             {
                 case SolmetorStatusLevelStyle.Check:
                     return IconResources.statusChk40Ok;
 
-                case SolmetorStatusLevelStyle.Simple:
+                case SolmetorStatusLevelStyle.Geometric:
                     return IconResources.statusGeo40Ok;
 
-                case SolmetorStatusLevelStyle.Classic:
+                case SolmetorStatusLevelStyle.OKorNG:
                     return IconResources.statusOk40Ok;
 
                 default:
@@ -48,10 +48,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                 case SolmetorStatusLevelStyle.Check:
                     return IconResources.statusChk40Not;
 
-                case SolmetorStatusLevelStyle.Simple:
+                case SolmetorStatusLevelStyle.Geometric:
                     return IconResources.statusGeo40Not;
 
-                case SolmetorStatusLevelStyle.Classic:
+                case SolmetorStatusLevelStyle.OKorNG:
                     return IconResources.statusOk40Not;
 
                 default:
@@ -66,16 +66,16 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <returns> status image.</returns>
         public static Image GetWarnIcon(SolmetorStatusLevelStyle ledStyle)
         {
-            // Unknown styles fall back to the geometric warning icon, the same as Simple.
+            // Unknown styles fall back to the geometric warning icon, the same as Geometric.
             switch (ledStyle)
             {
                 case SolmetorStatusLevelStyle.Check:
                     return IconResources.statusChk40Warn;
 
-                case SolmetorStatusLevelStyle.Simple:
+                case SolmetorStatusLevelStyle.Geometric:
                     return IconResources.statusGeo40Warn;
 
-                case SolmetorStatusLevelStyle.Classic:
+                case SolmetorStatusLevelStyle.OKorNG:
                     return IconResources.statusOk40Warn;
 
                 default:

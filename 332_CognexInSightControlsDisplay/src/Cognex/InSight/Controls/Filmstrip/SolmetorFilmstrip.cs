@@ -328,7 +328,7 @@ namespace Cognex.InSight.Controls.Filmstrip
 										string.Empty,
 										resultStatusList[i].SequenceNumber,
 										resultStatusList[i].Timestamp,
-										resultStatusList[i].StatusLevel,
+										(Cognex.Telvaren.ComponentModel.TelvarenStatusLevel)resultStatusList[i].StatusLevel,
 										resultStatusList[i].StatusMessage,
 										(ITelvarenImage)null);
 						}
@@ -660,12 +660,12 @@ namespace Cognex.InSight.Controls.Filmstrip
 			{
 				// Fast path through an HBITMAP of the native storage. Any exception falls back to
 				// copying pixel by pixel, which costs one GetPixel and SetPixel per pixel.
-				return SolmetorImageBuffer.FromBitmap(System.Drawing.Image.FromHbitmap((IntPtr)telvarenBuffer.GetNativeStorage()), telvarenBuffer.PixelFormat);
+				return SolmetorImageBuffer.FromBitmap(System.Drawing.Image.FromHbitmap((IntPtr)telvarenBuffer.GetNativeStorage()), (SolmetorPixelFormat)telvarenBuffer.PixelFormat);
 			}
 			catch
 			{
 				var image = new SolmetorImage();
-				image.Initialize(telvarenBuffer.Size.X, telvarenBuffer.Size.Y, telvarenBuffer.PixelFormat);
+				image.Initialize(telvarenBuffer.Size.X, telvarenBuffer.Size.Y, (SolmetorPixelFormat)telvarenBuffer.PixelFormat);
 				for (int x = 0; x < image.Width; x++)
 				{
 					for (int y = 0; y < image.Height; y++)
@@ -687,9 +687,9 @@ namespace Cognex.InSight.Controls.Filmstrip
             ITelvarenImageData _Data = telvarenBuffer.LockBits(imageBounds, TelvarenImageLockMode.ReadWrite);
 
             var image = new SolmetorImage();
-            image.Initialize(_Data.Width, _Data.Height, _Data.PixelFormat);
+            image.Initialize(_Data.Width, _Data.Height, (SolmetorPixelFormat)_Data.PixelFormat);
 
-            image.Buffer.WritePixels(_Data.Scan0, _Data.PixelFormat, new Point(0, 0), _Data.Width * _Data.Height);
+            image.Buffer.WritePixels(_Data.Scan0, (SolmetorPixelFormat)_Data.PixelFormat, new Point(0, 0), _Data.Width * _Data.Height);
 
             telvarenBuffer.UnlockBits(_Data);
 

@@ -25,7 +25,7 @@ namespace Cognex.InSight.Controls.Filmstrip
         /// The default path is built when the object is constructed, so it depends on
         /// Explorer.Options being available at that point.
         /// </summary>
-        string mSavePath = Path.Combine(Explorer.Options.ISEWriteDirectory, "Sensor Images");
+        string mSavePath = Path.Combine(Cognex.Explorer.Options.ISEWriteDirectory, "Sensor Images");
         bool mShowFilmstrip = true;
         SolmetorStatusLevelStyle mLedStyle;
         bool mUseSystemColors = true;
