@@ -11,6 +11,7 @@ namespace Cognex.InSight.Controls.Display
   using Cognex.InSight.UserAccess.Internal;
 
   using Cognex.InSight.Controls.Internal;
+  using Cognex.InSight.Controls.Display.Internal;
 
 	/// <summary>
   /// Dialog for the CC-Link and I/O module settings.
@@ -66,7 +67,7 @@ namespace Cognex.InSight.Controls.Display
       {
           // When the camera disconnects the dialog closes itself, and OnClosing sends settings
           // only if DialogResult is OK.
-          if (e.State == SolmetorInSightState.Closed)
+          if (e.State == SolmetorInSightState.Disconnected)
           {
               this.Close();
           }
@@ -196,18 +197,18 @@ namespace Cognex.InSight.Controls.Display
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CcLinkSettingsDialog));
             this.ctrlIoModuleDisplay = new SolmetorIoModuleDisplayControl();
-            this.ccLinkSettingsControl1 = new global::Cognex.InSight.Controls.Display.CcLinkSettingsControl();
+            this.ccLinkSettingsControl1 = new global::Cognex.InSight.Controls.Display.Internal.CcLinkSettingsControl();
             this.pnlLayout = new System.Windows.Forms.TableLayoutPanel();
             this.pnlOkayCancel = new Cognex.InSight.Controls.UI.OkayCancelPanel();
             this.pnlLayout.SuspendLayout();
-            this.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
             // ctrlIoModuleDisplay
             // 
             resources.ApplyResources(this.ctrlIoModuleDisplay, "ctrlIoModuleDisplay");
             this.ctrlIoModuleDisplay.Name = "ctrlIoModuleDisplay";
-            this.ctrlIoModuleDisplay.ConfigureModuleClicked += new Cognex.InSight.Controls.Display.SolmetorIoConfigureModuleEventHandler(this.ctrlIoModuleDisplay_ConfigureModuleClicked);
+            this.ctrlIoModuleDisplay.ConfigureModuleClicked += new Cognex.InSight.Controls.Display.Internal.SolmetorIoConfigureModuleEventHandler(this.ctrlIoModuleDisplay_ConfigureModuleClicked);
             // 
             // ccLinkSettingsControl1
             // 
@@ -245,7 +246,7 @@ namespace Cognex.InSight.Controls.Display
             this.RootElement.ApplyShapeToControl = true;
             this.pnlLayout.ResumeLayout(false);
             this.pnlLayout.PerformLayout();
-            this.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
 
 		}

@@ -12,7 +12,7 @@ namespace Cognex.InSight.Controls.Display {
 
     private System.ComponentModel.IContainer components = null;
     private PtpTimeSyncControl timeSyncControl;
-    private OkCancelPanel pnlOkCancel;
+    private Cognex.InSight.Controls.UI.OkayCancelPanel pnlOkCancel;
 
     public PtpTimeSyncDialog(PtpTimeSyncController controller) {
       this.InitializeComponent();
@@ -31,7 +31,7 @@ namespace Cognex.InSight.Controls.Display {
     private void InitializeComponent() {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PtpTimeSyncDialog));
       this.timeSyncControl = new PtpTimeSyncControl();
-      this.pnlOkCancel = new OkCancelPanel();
+      this.pnlOkCancel = new Cognex.InSight.Controls.UI.OkayCancelPanel();
       this.SuspendLayout();
       // 
       // timeSyncControl

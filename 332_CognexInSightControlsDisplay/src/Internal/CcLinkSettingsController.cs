@@ -8,30 +8,6 @@ using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.Controls.Display.Internal {
   /// <summary>
-  /// Interface for talking to an ICcLinkSettingsView
-  /// </summary>
-  internal interface ICcLinkSettingsController : System.IDisposable {
-    /// <summary>
-    /// Get settings from the view and set them on the sensor
-    /// </summary>
-    void SetSettings(
-      bool enable,
-      int version,
-      int baudRate,
-      int stationNumber,
-      int numberOfStations,
-      int extensionCycles);
-    /// <summary>
-    /// Get settings from the sensor and set them on the view
-    /// </summary>
-    void GetSettings();
-    /// <summary>
-    /// This is the InSight with which we're to communicate
-    /// </summary>
-    SolmetorInSight InSight { get; set; }
-  }
-
-  /// <summary>
   /// Process all messages between CcLinkSettingsView and the sensor
   /// </summary>
   public class CcLinkSettingsController : ICcLinkSettingsController {
@@ -142,7 +118,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
           if (settings != null) {
             SolmetorIOModule[] modules = settings.GetSupportedIOModules();
             foreach (SolmetorIOModule module in modules) {
-              if (module == SolmetorIOModule.CCLink) {
+              if (module == SolmetorIOModule.CIO_Micro_CC) {
                 mSupported = true;
               }
             }
@@ -244,7 +220,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
         return;
       }
       bool comEnable = mView.ComEnable;
-      bool connected = mInSight != null && mInSight.State == SolmetorInSightState.Connected;
+      bool connected = mInSight != null && mInSight.State != SolmetorInSightState.NotConnected;
       bool usingV2Protocol = mView.Version == CcLinkVersion.V2;
       mView.ComEnableEnabled = mSupported;
       mView.VersionEnabled = mSupported && connected && comEnable;

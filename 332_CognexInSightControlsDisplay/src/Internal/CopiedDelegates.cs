@@ -26,41 +26,6 @@ namespace Cognex.InSight.Controls.Display.Internal
 namespace Cognex.InSight.Controls.Display.Internal
 {
     /// <summary>
-    /// Explicit values fix each member's integer, so casts to and from int stay stable if members
-    /// are reordered. default(CcLinkBaudRate) is Baud_10M, not Unknown.
-    /// </summary>
-    public enum CcLinkBaudRate
-    {
-        Baud_10M = 0,
-        Baud_5M = 1,
-        Baud_2_5M = 2,
-        Baud_625k = 3,
-        Baud_156k = 4,
-        Unknown = 5
-    }
-    /// <summary>
-    /// default(CcLinkExtensionCycles) is Disabled (0), and Unknown takes the next value, 4.
-    /// </summary>
-    public enum CcLinkExtensionCycles
-    {
-        Disabled = 0,
-        Ext_2X = 1,
-        Ext_4X = 2,
-        Ext_8X = 3,
-        Unknown = 4
-    }
-    /// <summary>
-    /// default(CcLinkVersion) is V1 because it holds 0. None and Unknown are separate values, 2 and
-    /// 3.
-    /// </summary>
-    public enum CcLinkVersion
-    {
-        V1 = 0,
-        V2 = 1,
-        None = 2,
-        Unknown = 3,
-    }
-    /// <summary>
     /// Covers both reference directions, each in a normal and an error form. Values follow
     /// declaration order from 0.
     /// </summary>
@@ -130,9 +95,6 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
         Exposure = 970
     }
-    public delegate void SolmetorIoConfigureModuleEventHandler (
-    object sender,
-    Cognex.InSight.Controls.Display.Internal.SolmetorIoConfigureModuleEventArgs e);
     /// <summary>
     /// Plain mutable struct, so copies are independent and default leaves PassSize and FailSize at
     /// 0.
@@ -141,43 +103,6 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
         public int PassSize;
         public int FailSize;
-    }
-    /// <summary>
-    /// None is first and therefore the default.
-    /// </summary>
-    public enum SolmetorRobotNetworkProtocol
-    {
-        None,
-        Melvirix,
-    }
-    /// <summary>
-    /// No explicit values, so each member's integer is its position and inserting a member shifts
-    /// every later value. For example, PulseCountBasedJobChange is 10.
-    /// </summary>
-    public enum DiscreteInputType
-    {
-        UserData,
-        EventTrigger,
-        ResetCounters,
-        JobIdNumber,
-        OnlineOffline,
-        AcquisitionTrigger,
-        JobLoadSwitch,
-        TrackingPulse,
-        Encoder,
-        SerialRX,
-        PulseCountBasedJobChange
-    }
-    /// <summary>
-    /// The Fixed members hold 0 and 1 and the settable ones hold 2 and 3. The explicit values keep
-    /// that split if members are reordered.
-    /// </summary>
-    internal enum DiscreteSettingsItemDirection
-    {
-        FixedInput = 0,
-        FixedOutput = 1,
-        Input = 2,
-        Output = 3
     }
     internal delegate void DisplayGraphicsEventHandler (
     object sender,
@@ -359,63 +284,6 @@ namespace Cognex.InSight.Controls.Display.Internal
         bool OnlineJobSaveEnabled { set; }
         bool OKEnabled { set; }
         void BuildAccessComboBoxList ();
-    }
-    public interface IAuditMessageView
-    {
-        Cognex.InSight.Sensor.SolmetorSettings Settings {get; set;}
-        string IPAddress {get; set;}
-        /// <summary>
-        /// Port is a plain Int32, so the type allows negative and out-of-range values.
-        /// </summary>
-        Int32 Port {get; set;}
-        bool AuditMessageEnabled {get; set;}
-        bool EventsEnabled {get; set;}
-        bool TagsEnabled {get; set;}
-        bool SystemChangesEnabled {get; set;}
-    }
-    /// <summary>
-    /// Disposable, so its owner must dispose it.
-    /// </summary>
-    public interface ICcLinkSettingsController : IDisposable
-    {
-        Cognex.InSight.SolmetorInSight InSight {get; set;}
-        /// <summary>
-        /// CommitChanges stands apart from the On...Changed calls below, each of which names a
-        /// single field.
-        /// </summary>
-        void CommitChanges ();
-        void OnVersionChanged ();
-        void OnBaudRateChanged ();
-        void OnStationNumberChanged ();
-        void OnNumberOfStationsChanged ();
-        void OnExtensionCyclesChanged ();
-        void OnComEnableChanged();
-    }
-    /// <summary>
-    /// Each selectable setting has a value and an Enabled flag. The three list settings also take a
-    /// set-only Items array of display strings.
-    /// </summary>
-    public interface ICcLinkSettingsView
-    {
-        bool ComEnable { get; set; }
-        bool ComEnableEnabled { get; set; }
-        CcLinkVersion Version { get; set; }
-        bool VersionEnabled { get; set; }
-        string[] VersionItems { set; }
-        CcLinkBaudRate BaudRate { get; set; }
-        bool BaudRateEnabled { get; set; }
-        string[] BaudRateItems { set; }
-        int StationNumber { get; set; }
-        bool StationNumberEnabled { get; set; }
-        int NumberOfStations { get; set; }
-        bool NumberOfStationsEnabled { get; set; }
-        CcLinkExtensionCycles ExtensionCycles { get; set; }
-        bool ExtensionCyclesEnabled { get; set; }
-        string[] ExtensionCyclesItems { set; }
-        int InputBits { get; set; }
-        int InputWords { get; set; }
-        int OutputBits { get; set; }
-        int OutputWords { get; set; }
     }
     /// <summary>
     /// CellsDisabled, CellsEnabled and CellsConditionallyEnabled are independent flags, as are

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Cognex.Common.Log;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Explorer.Resources;

@@ -11,6 +11,7 @@ using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
+using ErrorProvider = System.Windows.Forms.ErrorProvider;
 using Resource = Cognex.InSight.Explorer.Resources.Resource;
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -6,7 +6,6 @@ using Cognex.Common;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Sensor;
-using inspxpkg;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -8,7 +8,6 @@ using Cognex.InSight.Sensor;
 using Cognex.Explorer.Framework;
 using Cognex.InSight;
 using Cognex.Telvaren.Framework;
-using Cognex.InSight.ExplorerPlugin.Controls;
 using Cognex.Telvaren.Controls;
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -49,8 +49,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             // does during construction may need bit depth text.
             mBitDepthText = new Dictionary<SolmetorColorBitDepth, string>
                                  {
-                                     {SolmetorColorBitDepth.Depth16, InSightDisplay.Bit16},
-                                     {SolmetorColorBitDepth.Depth24, InSightDisplay.Bit24}
+                                     {SolmetorColorBitDepth.D16, InSightDisplay.Bit16},
+                                     {SolmetorColorBitDepth.D24, InSightDisplay.Bit24}
                                  };
             // This must follow the dictionary setup, because PopulateBitDepth looks up the text
             // for every SolmetorColorBitDepth value. Any value without an entry makes the lookup throw.
@@ -151,7 +151,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             // If nothing is selected, this falls back to Depth16, which matches the first entry
             // populated.
-            get { return (SolmetorColorBitDepth) (cboLiveBitDepth.SelectedValue as SolmetorColorBitDepth? ?? SolmetorColorBitDepth.Depth16); }
+            get { return (SolmetorColorBitDepth) (cboLiveBitDepth.SelectedValue as SolmetorColorBitDepth? ?? SolmetorColorBitDepth.D16); }
             set { cboLiveBitDepth.SelectedValue = value; }
         }
 
@@ -226,7 +226,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         SolmetorColorBitDepth IImageSettingsView.OnlineBitDepth
         {
-            get { return (SolmetorColorBitDepth)(cboOnlineBitDepth.SelectedValue as SolmetorColorBitDepth? ?? SolmetorColorBitDepth.Depth16); }
+            get { return (SolmetorColorBitDepth)(cboOnlineBitDepth.SelectedValue as SolmetorColorBitDepth? ?? SolmetorColorBitDepth.D16); }
             set { cboOnlineBitDepth.SelectedValue = value; }
         }
 

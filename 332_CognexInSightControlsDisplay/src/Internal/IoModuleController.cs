@@ -95,7 +95,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // attached, and a module missing from the list is skipped to avoid a key lookup
             // failure.
             if (this.mSettings.ConnectedIOModule != (SolmetorIOModule)(-1) &&
-                this.mSettings.ConnectedIOModule != SolmetorIOModule.None && 
+                this.mSettings.ConnectedIOModule != SolmetorIOModule.CIO_Standard && 
                 this.mModuleIndices.ContainsKey(this.mSettings.ConnectedIOModule))
             {
                 modules[this.mModuleIndices[this.mSettings.ConnectedIOModule]] = 
@@ -157,7 +157,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             var expansionIOSettings = settings.ExpansionIOSettings;
 
             bool expansionIODefined = expansionIOSettings.Inputs.Count > 0 || expansionIOSettings.Outputs.Count > 0;
-            bool systemIs7000Based = settings.SystemSubtype.IsBasedOn7000Series();
+            bool systemIs7000Based = SolmetorHostSubtypeExtensions.IsBasedOn7000Series(settings.SystemSubtype);
             // Built-in I/O is shown under the legacy module name only on firmware before 5.1, on
             // models other than 5605 and non-7000-based systems, with expansion I/O supported and
             // at least one expansion line defined.
@@ -171,19 +171,19 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Compare the modules to the list that is being built below
             switch (type)
             {
-                case SolmetorIOModule.None:
+                case SolmetorIOModule.CIO_Standard:
                     if (displayAsLegacyModule)
                     {
                         return InSightDisplay.CIO1350;
                     }
                     return InSightDisplay.Standard;
-                case SolmetorIOModule.Universal:
+                case SolmetorIOModule.CIO_1400:
                     return InSightDisplay.CIO1400;
-                case SolmetorIOModule.IOMax1:
+                case SolmetorIOModule.CIO_1450:
                     return InSightDisplay.CIO1450;           
-                case SolmetorIOModule.IOMax2:
+                case SolmetorIOModule.CIO_1460:
                     return InSightDisplay.CIO1460;
-                case SolmetorIOModule.WAGO750_341:
+                case SolmetorIOModule.WAGO_750_341:
                     return InSightDisplay.Wago750_341;
                 case SolmetorIOModule.CIO_Micro:
                     return InSightDisplay.CIO_Micro;
@@ -257,18 +257,18 @@ namespace Cognex.InSight.Controls.Display.Internal
                 case (SolmetorIOModule)(-1):
                     this.mView.EthernetIOSettingsVisible = false;
                     break;
-                case SolmetorIOModule.None:
+                case SolmetorIOModule.CIO_Standard:
                     this.mIOSettings = this.mLocalIOSettings;
                     this.mView.EthernetIOSettingsVisible = false;
                     break;
                 // Ethernet and both IOMax modules share the expansion line set.
-                case SolmetorIOModule.Ethernet:
-                case SolmetorIOModule.IOMax1:
-                case SolmetorIOModule.IOMax2:
+                case SolmetorIOModule.CIO_Expansion:
+                case SolmetorIOModule.CIO_1450:
+                case SolmetorIOModule.CIO_1460:
                     this.mIOSettings = this.mExpansionIOSettings;
                     this.mView.EthernetIOSettingsVisible = false;
                     break;
-                case SolmetorIOModule.WAGO750_341:
+                case SolmetorIOModule.WAGO_750_341:
                 case SolmetorIOModule.CIO_Micro:
                 case SolmetorIOModule.CIO_Micro_CC:
                     this.mIOSettings = this.mEthernetIOSettings;
@@ -278,7 +278,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     this.OnEthernetIOAddressChanged(this.mView.EthernetIOAddress);
                     this.OnEthernetIOUpdateRateChanged(this.mView.EthernetIOUpdateRate);
                     break;
-                case SolmetorIOModule.Universal:
+                case SolmetorIOModule.CIO_1400:
                     this.mIOSettings = this.mUniversalIOSettings;
                     this.mView.EthernetIOSettingsVisible = false;
                     break;
@@ -321,7 +321,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // The limit check runs only while a networked module is active; otherwise any earlier
             // error is cleared.
-            if (this.mSettings.ActiveIOModule == SolmetorIOModule.WAGO750_341 ||
+            if (this.mSettings.ActiveIOModule == SolmetorIOModule.WAGO_750_341 ||
                 this.mSettings.ActiveIOModule == SolmetorIOModule.CIO_Micro ||
                 this.mSettings.ActiveIOModule == SolmetorIOModule.CIO_Micro_CC)
             {
@@ -363,8 +363,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             int maxTime = int.MaxValue;
             // Outputs that neither pulse nor carry a pulse length put no limit on the rate and
             // return int.MaxValue.
-            if ((output.Type.SupportsPulseAndAcquisitionDelay() && output.PulseEnabledOrStrobedEdge)
-                || output.Type.SupportsPulseLengthSetting())
+            if ((SolmetorDiscreteOutputLine.SupportsPulseAndAcquisitionDelay(output.Type) && output.PulseEnabledOrStrobedEdge)
+                || SolmetorDiscreteOutputLine.SupportsPulseLengthSetting(output.Type))
             {
                 // Allowed poll rate for one output is the larger of (pulse - 20) and floor(pulse /
                 // 1.5); e.g. a 100 ms pulse gives max(80, 66) = 80, a 30 ms pulse gives max(10,
@@ -380,7 +380,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         public int GetMinimumPulseLength()
         {
-            if (this.mSettings.ActiveIOModule == SolmetorIOModule.WAGO750_341 ||
+            if (this.mSettings.ActiveIOModule == SolmetorIOModule.WAGO_750_341 ||
                 this.mSettings.ActiveIOModule == SolmetorIOModule.CIO_Micro ||
                 this.mSettings.ActiveIOModule == SolmetorIOModule.CIO_Micro_CC)
             {

@@ -2,6 +2,7 @@ using Cognex.Controls;
 using Cognex.InSight.Controls.UI;
 using System;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -50,7 +50,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     // Support is taken from the sensor's capability flags, separately from whether
                     // PTP is currently switched on in Subject.
-                    mPTPTimeSyncSupported = ((mInSight.Sensor.SupportedProtocols & SolmetorProtocolServices.Ptp) == SolmetorProtocolServices.Ptp);
+                    mPTPTimeSyncSupported = ((mInSight.Sensor.SupportedProtocols & SolmetorProtocolServices.PTP) == SolmetorProtocolServices.PTP);
 
                     ISolmetorSupportedSettings settings = mInSight.Sensor;
                     mInfo = settings.ProtocolServiceInfo;
@@ -81,7 +81,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     // mView is set only by the IPtpTimeSyncView constructor; using the other
                     // constructor leaves it null and this line throws.
-                    mView.UsePtpTimeSynchronization = ((mSubject.ProtocolService & SolmetorProtocolServices.Ptp) == SolmetorProtocolServices.Ptp);
+                    mView.UsePtpTimeSynchronization = ((mSubject.ProtocolService & SolmetorProtocolServices.PTP) == SolmetorProtocolServices.PTP);
                 }
             }
         }
@@ -105,11 +105,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             if (enabled)
             {
-                protocols |= SolmetorProtocolServices.Ptp;
+                protocols |= SolmetorProtocolServices.PTP;
             }
             else 
             {
-                protocols &= ~SolmetorProtocolServices.Ptp;
+                protocols &= ~SolmetorProtocolServices.PTP;
             }
 
             mSubject.SetProtocolService(protocols, mInfo);
@@ -118,7 +118,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         
         public void OpenDetailsDialog()
         {
-            SolmetorPtpTimeSyncDialog dialog = new SolmetorPtpTimeSyncDialog(this);
+            PtpTimeSyncDialog dialog = new PtpTimeSyncDialog(this);
             dialog.StartPosition = FormStartPosition.CenterParent;
 
             // StartUpdate and StopUpdate below are called even when mStatusView is null, so a

@@ -8,6 +8,7 @@ using Cognex.Telvaren.Controls;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
+using Label = System.Windows.Forms.Label;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
@@ -854,8 +855,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             get
             {
                 // A null InSight counts as online. This is true only for an existing InSight in
-                // the DisconnectedFromLocalSensor state.
-                return (this.InSight != null) && (this.InSight.State == SolmetorInSightState.DisconnectedFromLocalSensor);
+                // the Offline state.
+                return (this.InSight != null) && (this.InSight.State == SolmetorInSightState.Offline);
             }
         }
         private void ctrlIoModuleDisplay_ConfigureModuleClicked(object sender, SolmetorIoConfigureModuleEventArgs e)
@@ -949,17 +950,17 @@ namespace Cognex.InSight.Controls.Display.Internal
             base.Dispose(disposing);
         }
 
-        private static void ApplyRootElementResources(ComponentResourceManager resources, Telerik.WinControls.RadControl control, string name)
+        private static void ApplyRootElementResources(ComponentResourceManager resources, Telerik.WinControls.RootRadElement rootElement, string name)
         {
-            control.RootElement.AccessibleDescription = resources.GetString(name + ".RootElement.AccessibleDescription");
-            control.RootElement.AccessibleName = resources.GetString(name + ".RootElement.AccessibleName");
-            control.RootElement.Alignment = (System.Drawing.ContentAlignment)resources.GetObject(name + ".RootElement.Alignment");
-            control.RootElement.AngleTransform = (float)resources.GetObject(name + ".RootElement.AngleTransform");
-            control.RootElement.FlipText = (bool)resources.GetObject(name + ".RootElement.FlipText");
-            control.RootElement.Margin = (Padding)resources.GetObject(name + ".RootElement.Margin");
-            control.RootElement.Padding = (Padding)resources.GetObject(name + ".RootElement.Padding");
-            control.RootElement.Text = resources.GetString(name + ".RootElement.Text");
-            control.RootElement.TextOrientation = (Orientation)resources.GetObject(name + ".RootElement.TextOrientation");
+            rootElement.AccessibleDescription = resources.GetString(name + ".RootElement.AccessibleDescription");
+            rootElement.AccessibleName = resources.GetString(name + ".RootElement.AccessibleName");
+            rootElement.Alignment = (System.Drawing.ContentAlignment)resources.GetObject(name + ".RootElement.Alignment");
+            rootElement.AngleTransform = (float)resources.GetObject(name + ".RootElement.AngleTransform");
+            rootElement.FlipText = (bool)resources.GetObject(name + ".RootElement.FlipText");
+            rootElement.Margin = (Padding)resources.GetObject(name + ".RootElement.Margin");
+            rootElement.Padding = (Padding)resources.GetObject(name + ".RootElement.Padding");
+            rootElement.Text = resources.GetString(name + ".RootElement.Text");
+            rootElement.TextOrientation = (Orientation)resources.GetObject(name + ".RootElement.TextOrientation");
         }
 
         private void SetUpDropDown(ComponentResourceManager resources, DropDownList dropDown, string name)
@@ -970,7 +971,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             dropDown.DropDownSizingMode = Telerik.WinControls.UI.SizingMode.UpDownAndRightBottom;
             dropDown.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
             dropDown.Name = name;
-            ApplyRootElementResources(resources, dropDown, name);
+            ApplyRootElementResources(resources, dropDown.RootElement, name);
             dropDown.RootElement.MinSize = new System.Drawing.Size(60, 20);
             // The selected text is cleared and selection events are left active, so the index
             // handlers fire for both user and programmatic changes; the ignore flags are what tell
@@ -989,7 +990,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // 1.
             numericEdit.Minimum = minimum;
             numericEdit.Name = name;
-            ApplyRootElementResources(resources, numericEdit, name);
+            ApplyRootElementResources(resources, numericEdit.RootElement, name);
             // The numeric edits are not tab stops, which matches their being left out of the
             // custom tab order below.
             numericEdit.TabStop = false;
@@ -1098,7 +1099,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             this.pnlLayout.SetColumnSpan(this.grpDetails, 3);
             this.grpDetails.Controls.Add(this.tableLayoutPanel1);
             this.grpDetails.Name = "grpDetails";
-            ApplyRootElementResources(resources, this.grpDetails, "grpDetails");
+            ApplyRootElementResources(resources, this.grpDetails.RootElement, "grpDetails");
             this.pnlLayout.SetRowSpan(this.grpDetails, 5);
             this.grpDetails.TabStop = false;
 
@@ -1144,7 +1145,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // chkFixedInputLength
             resources.ApplyResources(this.chkFixedInputLength, "chkFixedInputLength");
             this.chkFixedInputLength.Name = "chkFixedInputLength";
-            ApplyRootElementResources(resources, this.chkFixedInputLength, "chkFixedInputLength");
+            ApplyRootElementResources(resources, this.chkFixedInputLength.RootElement, "chkFixedInputLength");
             this.chkFixedInputLength.CheckedChanged += this.chkFixedInputLength_CheckedChanged;
 
             this.SetUpLabel(resources, this.lblInputTerminatorChoice, "lblInputTerminatorChoice");
@@ -1162,7 +1163,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             resources.ApplyResources(this.chkTriggerOnFirstByte, "chkTriggerOnFirstByte");
             this.tableLayoutPanel1.SetColumnSpan(this.chkTriggerOnFirstByte, 3);
             this.chkTriggerOnFirstByte.Name = "chkTriggerOnFirstByte";
-            ApplyRootElementResources(resources, this.chkTriggerOnFirstByte, "chkTriggerOnFirstByte");
+            ApplyRootElementResources(resources, this.chkTriggerOnFirstByte.RootElement, "chkTriggerOnFirstByte");
             this.chkTriggerOnFirstByte.CheckedChanged += this.chkTriggerOnFirstByte_CheckedChanged;
 
             // ctrlIoModuleDisplay

@@ -121,7 +121,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // Single IO here means the Expansion IO module is the active IO module. It is
                     // read from mSettings, so Settings must be assigned first or this is always
                     // false.
-                    bool singleIO = (mSettings != null) && (mSettings.ActiveIOModule == SolmetorIOModule.ExpansionIO);
+                    bool singleIO = (mSettings != null) && (mSettings.ActiveIOModule == SolmetorIOModule.CIO_Expansion);
 
                     // Modes come first because we need to choose one before
                     // we can figure out the other indices.
@@ -145,8 +145,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         //  Story 6314 - In the case of Single IO, the serial port is no longer
                         //  configurable in this way.  So force to the default values.
-                        mView.DataBitsIndex = DataBitsValueToIndex(SolmetorDataBits.Eight);                        
-                        mView.StopBitsIndex = StopBitsValueToIndex(SolmetorStopBits.One);
+                        mView.DataBitsIndex = DataBitsValueToIndex(SolmetorDataBits.Bits8);                        
+                        mView.StopBitsIndex = StopBitsValueToIndex(SolmetorStopBits.Bits1);
                     }
                     else
                     {
@@ -266,7 +266,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (insight == null || insight.Sensor.Version.CompareTo(5, 1, 0) < 0)
             {
                 modeChoices.Add(Resources.InSightDisplay.SerialSettings_DeviceNET);
-                mIndexToMode.Add(SolmetorMode.DeviceNET);
+                mIndexToMode.Add(SolmetorMode.DeviceNet);
             }
             if (insight == null || !insight.Sensor.Is2000Series)
             {
@@ -277,7 +277,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (insight == null || insight.Sensor.Version.CompareTo(new SolmetorHostVersion(3, 30, 0, 2, 258)) >= 0)
             {
                 modeChoices.Add(Resources.InSightDisplay.SerialSettings_Kuka);
-                mIndexToMode.Add(SolmetorMode.KukaEthernetKrl);
+                mIndexToMode.Add(SolmetorMode.Kuka);
             }
             // Unused is always last, so its index depends on how many optional modes were added
             // before it.
@@ -311,7 +311,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         {
                             // More special logic for In-Sight 3000's.  They can have null Expansion IO
                             // settings.
-                            mExpansionIOAttached = (mSettings.ActiveIOModule != SolmetorIOModule.None);
+                            mExpansionIOAttached = (mSettings.ActiveIOModule != SolmetorIOModule.CIO_Standard);
                         }
                         if (mExpansionIOSettings != null && mExpansionIOAttached)
                         {
@@ -384,42 +384,42 @@ namespace Cognex.InSight.Controls.Display.Internal
             int ret = 0;
             switch( baudRate )
             {
-                case SolmetorBaudRate.BR1200:
+                case SolmetorBaudRate.Baud1200:
                 {
                     ret = 0;
                 }
                 break;
-                case SolmetorBaudRate.BR2400:
+                case SolmetorBaudRate.Baud2400:
                 {
                     ret = 1;
                 }
                 break;
-                case SolmetorBaudRate.BR4800:
+                case SolmetorBaudRate.Baud4800:
                 {
                     ret = 2;
                 }
                 break;
-                case SolmetorBaudRate.BR9600:
+                case SolmetorBaudRate.Baud9600:
                 {
                     ret = 3;
                 }
                 break;
-                case SolmetorBaudRate.BR19200:
+                case SolmetorBaudRate.Baud19200:
                 {
                     ret = 4;
                 }
                 break;
-                case SolmetorBaudRate.BR38400:
+                case SolmetorBaudRate.Baud38400:
                 {
                     ret = 5;
                 }
                 break;
-                case SolmetorBaudRate.BR57600:
+                case SolmetorBaudRate.Baud57600:
                 {
                     ret = 6;
                 }
                 break;
-                case SolmetorBaudRate.BR115200:
+                case SolmetorBaudRate.Baud115200:
                 {
                     ret = 7;
                 }
@@ -448,7 +448,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <param name="index"></param>
         private SolmetorBaudRate BaudRateIndexToValue( int index, int modeIndex )
         {
-            SolmetorBaudRate baudRate = SolmetorBaudRate.BR1200;
+            SolmetorBaudRate baudRate = SolmetorBaudRate.Baud1200;
 
             // Story 5465 - 1200 and 2400 not allowed with single IO.  Collapse list.
             if (mAllow1200 == false)
@@ -462,46 +462,46 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 case 0:
                 {
-                    baudRate = SolmetorBaudRate.BR1200;
+                    baudRate = SolmetorBaudRate.Baud1200;
                 }
                 break;
                 case 1:
                 {
-                    baudRate = SolmetorBaudRate.BR2400;
+                    baudRate = SolmetorBaudRate.Baud2400;
                 }
                 break;
                 case 2:
                 {
-                    baudRate = SolmetorBaudRate.BR4800;
+                    baudRate = SolmetorBaudRate.Baud4800;
                 }
                 break;
                 case 3:
                 {
-                    baudRate = SolmetorBaudRate.BR9600;
+                    baudRate = SolmetorBaudRate.Baud9600;
                 }
                 break;
                 case 4:
                 {
-                    baudRate = SolmetorBaudRate.BR19200;
+                    baudRate = SolmetorBaudRate.Baud19200;
                 }
                 break;
                 case 5:
                 {
-                    baudRate = SolmetorBaudRate.BR38400;
+                    baudRate = SolmetorBaudRate.Baud38400;
                 }
                 break;
                 case 6:
                 {
-                    baudRate = SolmetorBaudRate.BR57600;
+                    baudRate = SolmetorBaudRate.Baud57600;
                 }
                 break;
                 case 7:
                 {
-                    baudRate = SolmetorBaudRate.BR115200;
+                    baudRate = SolmetorBaudRate.Baud115200;
                 }
                 break;
                 default:
-                    baudRate = SolmetorBaudRate.BR1200;
+                    baudRate = SolmetorBaudRate.Baud1200;
                     break;
             }
 
@@ -517,7 +517,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             int ret = 0;
             // The combo order is Seven then Eight. Any value other than Eight shows as Seven.
-            if (dataBits == SolmetorDataBits.Eight)
+            if (dataBits == SolmetorDataBits.Bits8)
             {
                 ret = 1;
             }
@@ -530,10 +530,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <param name="index"></param>
         private SolmetorDataBits DataBitsIndexToValue(int index)
         {
-            SolmetorDataBits dataBits = SolmetorDataBits.Seven;
+            SolmetorDataBits dataBits = SolmetorDataBits.Bits7;
             if( index == 1 )
             {
-                dataBits = SolmetorDataBits.Eight;
+                dataBits = SolmetorDataBits.Bits8;
             }
             return dataBits;
         }
@@ -547,7 +547,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             int ret = 0;
             // The combo order is One then Two. Any other stop-bits value shows as One.
-            if( stopBits == SolmetorStopBits.Two )
+            if( stopBits == SolmetorStopBits.Bits2 )
             {
                 ret = 1;
             }
@@ -560,10 +560,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <param name="index"></param>
         private SolmetorStopBits StopBitsIndexToValue(int index)
         {
-            SolmetorStopBits stopBits = SolmetorStopBits.One;
+            SolmetorStopBits stopBits = SolmetorStopBits.Bits1;
             if( index == 1 )
             {
-                stopBits = SolmetorStopBits.Two;
+                stopBits = SolmetorStopBits.Bits2;
             }
             return stopBits;
         }
@@ -578,17 +578,17 @@ namespace Cognex.InSight.Controls.Display.Internal
             int ret = 0;
             switch( parity )
             {
-                case SolmetorParity.ParityNone:
+                case SolmetorParity.None:
                 {
                     ret = 0;
                 }
                 break;
-                case SolmetorParity.ParityOdd:
+                case SolmetorParity.Odd:
                 {
                     ret = 1;
                 }
                 break;
-                case SolmetorParity.ParityEven:
+                case SolmetorParity.Even:
                 {
                     ret = 2;
                 }
@@ -606,26 +606,26 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <param name="index"></param>
         private SolmetorParity ParityIndexToValue( int index )
         {
-            SolmetorParity parity = SolmetorParity.ParityNone;
+            SolmetorParity parity = SolmetorParity.None;
             switch( index )
             {
                 case 0:
                 {
-                    parity = SolmetorParity.ParityNone;
+                    parity = SolmetorParity.None;
                 }
                 break;
                 case 1:
                 {
-                    parity = SolmetorParity.ParityOdd;
+                    parity = SolmetorParity.Odd;
                 }
                 break;
                 case 2:
                 {
-                    parity = SolmetorParity.ParityEven;
+                    parity = SolmetorParity.Even;
                 }
                 break;
                 default:
-                    parity = SolmetorParity.ParityNone;
+                    parity = SolmetorParity.None;
                     break;
             }
             return parity;
@@ -641,7 +641,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             int ret = 0;
             switch( handshake )
             {
-                case SolmetorHandshake.HandshakeNone:
+                case SolmetorHandshake.None:
                 {
                     ret = 0;
                 }
@@ -651,7 +651,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     ret = 1;
                 }
                 break;
-                case SolmetorHandshake.Software:
+                case SolmetorHandshake.XonXoff:
                 {
                     ret = 2;
                 }
@@ -669,12 +669,12 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <param name="index"></param>
         private SolmetorHandshake HandshakeIndexToValue( int index )
         {
-            SolmetorHandshake handshake = SolmetorHandshake.HandshakeNone;
+            SolmetorHandshake handshake = SolmetorHandshake.None;
             switch( index )
             {
                 case 0:
                 {
-                    handshake = SolmetorHandshake.HandshakeNone;
+                    handshake = SolmetorHandshake.None;
                 }
                 break;
                 case 1:
@@ -684,11 +684,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 break;
                 case 2:
                 {
-                    handshake = SolmetorHandshake.Software;
+                    handshake = SolmetorHandshake.XonXoff;
                 }
                 break;
                 default:
-                    handshake = SolmetorHandshake.HandshakeNone;
+                    handshake = SolmetorHandshake.None;
                     break;
             }
             return handshake;
@@ -771,7 +771,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // Only fields belonging to the selected mode are written. Values for other modes keep
             // their stored settings.
-            if (mSerialSettings.Mode == SolmetorMode.DeviceNET)
+            if (mSerialSettings.Mode == SolmetorMode.DeviceNet)
             {
                 mSerialSettings.TriggerOnFirstByteEnabled = mView.TriggerOnFirstByte;
                 mSerialSettings.DeviceNetReceiveLength = mView.InputPacketSize;
@@ -907,7 +907,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             mCurrentMode = mode;
 
-            if (mode == SolmetorMode.DeviceNET)
+            if (mode == SolmetorMode.DeviceNet)
             {
                 mView.DetailsGroupBoxVisible = true;
                 mView.DeviceNetModeDetailsVisible = true;
@@ -925,7 +925,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mView.DeviceNetModeDetailsVisible = false;
                 mView.NativeOrTextModeDetailsVisible = false;               
             }
-            else if( mode == SolmetorMode.KukaEthernetKrl )
+            else if( mode == SolmetorMode.Kuka )
             {
                 mView.DetailsGroupBoxVisible = false;
                 mView.DeviceNetModeDetailsVisible = false;
@@ -944,13 +944,13 @@ namespace Cognex.InSight.Controls.Display.Internal
         void UpdateEnables()
         {
             // Recomputed from mSettings on every call, matching the rule used in Subject.
-            bool singleIO = (mSettings != null) && (mSettings.ActiveIOModule == SolmetorIOModule.ExpansionIO);
+            bool singleIO = (mSettings != null) && (mSettings.ActiveIOModule == SolmetorIOModule.CIO_Expansion);
 
             // The following settings should only be enabled if we are offline
             // and in a mode that enables them.
             bool bUnused = (mCurrentMode == SolmetorMode.Unused);
-            bool bDeviceNet = (mCurrentMode == SolmetorMode.DeviceNET);
-            bool bKuka = (mCurrentMode == SolmetorMode.KukaEthernetKrl);
+            bool bDeviceNet = (mCurrentMode == SolmetorMode.DeviceNet);
+            bool bKuka = (mCurrentMode == SolmetorMode.Kuka);
             bool bOffline = mView.Offline;
             bool bFixed = mView.UseFixedInputLength;
 

@@ -5,6 +5,7 @@ using Cognex.InSight.Explorer.Resources;
 using System.Windows.Forms.Layout;
 using System.Globalization;
 using Cognex.InSight.Sensor;
+using Cognex.InSight.UserAccess.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

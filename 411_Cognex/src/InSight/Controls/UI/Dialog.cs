@@ -128,7 +128,7 @@ namespace Cognex.InSight.Controls.UI
             }
             if (AutoResizeIfChildRequests)
             {
-                ResizeToRequests();
+                CheckChildResizeRequests();
             }
 
             IDialogStateCache cache = DialogStateCache;
@@ -219,7 +219,10 @@ namespace Cognex.InSight.Controls.UI
             }
         }
 
-        private void ResizeToRequests()
+        /// <summary>
+        /// Grows the dialog by what its child controls ask for (<see cref="IRequestResize"/>).
+        /// </summary>
+        public void CheckChildResizeRequests()
         {
             var requests = new List<ResizeRequest>();
             var queue = new Queue<Control>();

@@ -216,6 +216,14 @@ namespace Cognex.InSight.Controls.UI
             set { erpOkayButtonWarning.SetError(btnOkay, value); }
         }
 
+        /// <summary>The severity the OK button's warning icon stands for.</summary>
+        [DefaultValue(IconSeverities.None)]
+        public IconSeverities OkayWarningProviderSeverity { get; set; }
+
+        /// <summary>The severity the OK button's error icon stands for.</summary>
+        [DefaultValue(IconSeverities.None)]
+        public IconSeverities OkErrorProviderSeverity { get; set; }
+
         [DefaultValue(false)]
         public bool ShowCancelAsClose
         {
