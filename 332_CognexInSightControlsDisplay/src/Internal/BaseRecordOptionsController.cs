@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 using System.Resources;
 using Cognex.InSight;
-using Cognex.InSight.Runtime;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.Edit;
 using Cognex.Extensions;
