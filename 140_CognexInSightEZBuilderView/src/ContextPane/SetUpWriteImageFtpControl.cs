@@ -1331,12 +1331,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             void IWriteFunctionSnippetManager.InsertSnippet()
             {
-                WriteImageFtpSnippet.InsertSnippet(Owner.EZSystem, BaseName);
+                FtpImageSnippet.InsertSnippet(Owner.EZSystem, BaseName);
             }
 
             IEnumerable<WriteFunctionSnippet> IWriteFunctionSnippetManager.GetWriteFunctionSnippets()
             {
-                return Owner.EZSystem.NamedSnippetsButNotTools.OfType<WriteImageFtpSnippet>();
+                return Owner.EZSystem.NamedSnippetsButNotTools.OfType<FtpImageSnippet>();
             }
 
             /// <summary>

@@ -19,7 +19,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     /// job, and the cell, tag and name helpers the EasyBuilder screens read and write the spreadsheet
     /// through. It passes the sensor's state, live-acquisition and results changes on to the screens.
     /// </summary>
-    public class EasyBuilderSystem : IDisposable
+    public partial class EasyBuilderSystem : IDisposable
     {
         public delegate void ToolsChangedEventHandler(object sender, ToolsChangedEventArgs e);
         public delegate void PreToolDeleteEventHandler(object sender, PreSnippetDeleteEventArgs e);
@@ -115,6 +115,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     mInSight.StateChanged -= HandleInSightStateChanged;
                     mInSight.LiveAcquisitionChanged -= HandleInSightLiveAcquisitionChanged;
                     mInSight.ResultsChanged -= HandleInSightResultsChanged;
+                    mInSight.LoadCompleted -= HandleInSightLoadCompleted;
                 }
                 mInSight = value;
                 mAnalyzer.InSight = value;
@@ -123,8 +124,13 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     mInSight.StateChanged += HandleInSightStateChanged;
                     mInSight.LiveAcquisitionChanged += HandleInSightLiveAcquisitionChanged;
                     mInSight.ResultsChanged += HandleInSightResultsChanged;
+                    mInSight.LoadCompleted += HandleInSightLoadCompleted;
                 }
                 InSightChanged?.Invoke(this, EventArgs.Empty);
+                if (!IsDisposed)
+                {
+                    LoadJob();
+                }
             }
         }
 
@@ -171,6 +177,19 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             InSightLiveAcquisitionChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        private void HandleInSightLoadCompleted(object sender, SolmetorLoadCompletedEventArgs e)
+        {
+            LoadJob();
+        }
+
+        /// <summary>Reads the snippets of the job the sensor holds now and tells the screens of the other job.</summary>
+        private void LoadJob()
+        {
+            BeforeJobChange?.Invoke(this, EventArgs.Empty);
+            Parse(true);
+            EasyBuilderJobChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         private void HandleInSightResultsChanged(object sender, EventArgs e)
         {
             ResultsChanged?.Invoke(this, EventArgs.Empty);
@@ -208,6 +227,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                              typeof(EasyBuilderProtocolMgr).IsAssignableFrom(type) ||
                              typeof(EasyBuilderDevice).IsAssignableFrom(type) ||
                              typeof(EasyBuilderCalibrationMgr).IsAssignableFrom(type) ||
+                             typeof(IEasyBuilderSystemSnippetMgr).IsAssignableFrom(type) ||
                              typeof(EasyBuilderToolCategory).IsAssignableFrom(type)))
                         {
                             types.Add(type);
@@ -335,19 +355,40 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         }
 
         /// <summary>
-        /// Removes a tool from the job's tools: <see cref="PreSnippetDelete"/> lets the tool's users let go
-        /// of it first, then the tool is disposed and <see cref="ToolsChanged"/> is raised.
+        /// Removes a tool from the job: <see cref="PreSnippetDelete"/> lets the tool's users let go of it first,
+        /// then its cells are cleared, the tool is disposed and <see cref="ToolsChanged"/> is raised.
         /// </summary>
         public void RemoveTool(EasyBuilderTool tool)
         {
-            if (tool == null || !mTools.Contains(tool))
+            RemoveSnippet(tool, ToolsChangedCauses.Remove);
+        }
+
+        /// <summary>Removes a named snippet (write file, FTP, image...) from the job, as <see cref="RemoveTool"/> does.</summary>
+        public void RemoveNamedSnippet(EasyBuilderNamedSnippet snippet)
+        {
+            RemoveSnippet(snippet, ToolsChangedCauses.NamedSnippetDeleted);
+        }
+
+        /// <summary>Removes a communication protocol from the job, as <see cref="RemoveTool"/> does.</summary>
+        public void RemoveProtocol(EasyBuilderProtocol protocol)
+        {
+            RemoveSnippet(protocol, ToolsChangedCauses.ProtocolRemoved);
+        }
+
+        private void RemoveSnippet(EasyBuilderSnippet snippet, ToolsChangedCauses cause)
+        {
+            if (snippet == null || !mSnippets.Contains(snippet))
             {
                 return;
             }
-            PreSnippetDelete?.Invoke(this, new PreSnippetDeleteEventArgs(tool));
-            mTools.Remove(tool);
-            tool.Dispose();
-            FireToolsChanged(ToolsChangedCauses.Remove);
+            PreSnippetDelete?.Invoke(this, new PreSnippetDeleteEventArgs(snippet));
+            mInSight.GetInternalIsp().UndoHandler.SendClear(snippet.CellRange);
+            mSnippets.Remove(snippet);
+            mSnippetGuids.Remove(snippet);
+            mTools.Remove(snippet as EasyBuilderTool);
+            snippet.Dispose();
+            UpdateResults();
+            FireToolsChanged(cause);
         }
 
         /// <summary>
@@ -599,6 +640,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// <summary>Sends a changed cell tag to the sensor and takes the results that follow.</summary>
         public void SendCellTag(SolmetorCellTag tag)
         {
+            if (HoldCellTag(tag))
+            {
+                return;
+            }
             mInSight.GetInternalIsp().TagHandler.SendTagAndGetNewResults(tag);
         }
 
@@ -783,7 +828,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         #endregion
 
         /// <summary>
-        /// Lets go of the sensor (its handlers come off) and disposes the tools.
+        /// Lets go of the sensor (its handlers come off) and disposes the snippets.
         /// </summary>
         public void Dispose()
         {
@@ -793,10 +838,12 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             }
             IsDisposed = true;
             InSight = null;
-            foreach (EasyBuilderTool tool in mTools.ToArray())
+            foreach (EasyBuilderSnippet snippet in mSnippets)
             {
-                tool.Dispose();
+                snippet.Dispose();
             }
+            mSnippets.Clear();
+            mSnippetGuids.Clear();
             mTools.Clear();
             mAnalyzer.Dispose();
         }

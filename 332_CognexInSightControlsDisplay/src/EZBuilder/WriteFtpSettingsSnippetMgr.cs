@@ -6,7 +6,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     /// <summary>
     /// Easy Build snippet manager for WriteImage Ftp Settings.
     /// </summary>
-    public class WriteFtpSettingsSnippetMgr : EasyBuilderSystemSnippetMgr<WriteFtpSettingsSnippet>
+    public class WriteFtpSettingsSnippetMgr : EasyBuilderSystemSnippetMgr<FtpSettingsSnippet>
     {
         /// <summary>
         /// Get the guids associated with the named parameter.

@@ -49,7 +49,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 // is.
                 if (mWriteFunctionLocation.IsValid && mEasyBuilderSystem.InSight.Results != null)
                 {
-                    WriteFtpSettingsSnippet writeFtpSettingsSnippet = mEasyBuilderSystem.WriteFtpSettings;
+                    FtpSettingsSnippet writeFtpSettingsSnippet = mEasyBuilderSystem.WriteFtpSettings;
                     if (writeFtpSettingsSnippet != null)
                     {
                         string host = DefaultFtpSettings;

@@ -669,7 +669,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
         protected virtual void UpdateFilePath()
         {
-            WriteFtpSettingsSnippet ftpSettings = mEasyBuilderSystem.WriteFtpSettings;
+            FtpSettingsSnippet ftpSettings = mEasyBuilderSystem.WriteFtpSettings;
             if (ftpSettings != null && mFilePathLocation.IsValid)
             {
                 // The port comes from the sensor's own network settings, not from the spreadsheet.

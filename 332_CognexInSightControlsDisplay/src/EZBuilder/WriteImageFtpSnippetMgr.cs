@@ -6,7 +6,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     /// <summary>
     /// Easy Build snippet manager for WriteImage Ftp.
     /// </summary>
-    public class WriteImageFtpSnippetMgr : EasyBuilderSystemSnippetMgr<WriteImageFtpSnippet>
+    public class WriteImageFtpSnippetMgr : EasyBuilderSystemSnippetMgr<FtpImageSnippet>
     {
         /// <summary>
         /// Get the guids associated with the named parameter.
