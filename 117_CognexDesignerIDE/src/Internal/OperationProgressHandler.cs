@@ -1,4 +1,6 @@
 using Cognex.Designer.UI.Utils;
+using Cognex.Designer.UI.Utils.Operations;
+using Cognex.Designer.Utils.Operations;
 using Cognex.ServiceLocator;
 using System;
 
