@@ -16,6 +16,10 @@ namespace Telerik.WinControls.UI
         /// <summary>Entries that fail the filter stay in the collection but are not shown.</summary>
         internal Predicate<RadListDataItem> Filter { get => filter; set { filter = value; Refill(); } }
         internal void Refresh() => Refill();
+        /// <summary>Adds an entry for each value: the value's text shown, the value kept as the entry's Value.</summary>
+        public void AddRange<T>(System.Collections.Generic.IEnumerable<T> values) { foreach (var v in values) Add(new RadListDataItem(Convert.ToString(v), v)); }
+        /// <summary>The first entry, or null when there is none.</summary>
+        public RadListDataItem First => Count > 0 ? this[0] : null;
         void Refill()
         {
             if (target == null) return;
