@@ -22,7 +22,7 @@ namespace Cognex.InSight.Controls.Edit
 			this.pnlOkCancel = new Cognex.InSight.Controls.UI.OkayCancelPanel();
 			this.ctlAddEditHost = new Cognex.InSight.Controls.Edit.AddEditHostControl();
 			this.pnlLayout.SuspendLayout();
-			this.BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// pnlLayout
@@ -61,7 +61,7 @@ namespace Cognex.InSight.Controls.Edit
 			this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.AddEditHostDialog_HelpRequested);
 			this.pnlLayout.ResumeLayout(false);
 			this.pnlLayout.PerformLayout();
-			this.EndInit();
+			((System.ComponentModel.ISupportInitialize)(this)).EndInit();
 			this.ResumeLayout(false);
 
 		}
