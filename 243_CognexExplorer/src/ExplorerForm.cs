@@ -45,6 +45,91 @@ namespace Cognex.Explorer
 {
     public partial class ExplorerForm : Dialog, ISolmetorExplorer
     {
+        // The form's state. The actions' backing fields (_Name for each SolmetorAction property Name) are filled by
+        // SolmetorAction.InitializeActionFields, which requires these names and types.
+        private static TraceSwitch mSwitch;
+        private static Form frmExiting;
+        private static System.Threading.Thread frmExitingThread;
+        private static bool frmExited;
+        private static bool sApplicationRestart;
+        private ExplorerFormController mController;
+        private ExplorerOptions mOptions;
+        private ExplorerPluginManager mPluginManager;
+        private OptionsDialog mOptionsDialog;
+        private HelpAboutDialog mAboutDlg;
+        private ToolWindowManager mToolWindowManager;
+        private TimerStarvation mTimerStarvation;
+        private ExplorerWatchdog mWatchdog;
+        private Form mCurrentMdiChild;
+        private Form mCurrentChildForm;
+        private Cognex.InSight.Controls.UI.Internal.CommandBarMergeValues mLastMergeValues;
+        private ISolmetorDevice mContextMenuSensor;
+        private ISolmetorDeviceEnumerator mContextMenuEnumerator;
+        private IntPtr mNextClipboardViewer;
+        private System.Reflection.FieldInfo mMenuElementField;
+        private string mDefaultDockLayout;
+        private string mCmdLineSensor;
+        private string mDemoConfig;
+        private Size mNormalSize;
+        private Point mNormalLocation;
+        private int mCurrentUpdateId;
+        private int mConnectingCount;
+        private bool mDeviceNodeSelected;
+        private bool mLargeIcons;
+        private bool mLargeTreeIcons;
+        private bool mLoadingDefaultLayout;
+        private bool mLoadDefaultLayoutComplete;
+        private bool mFormWasShown;
+        private bool mIsClosing;
+        private bool mForceClose;
+        private bool mOnFormClosingHandled;
+        private SolmetorAction _AboutExplorer;
+        private SolmetorAction _ArrangeIcons;
+        private SolmetorAction _Backup;
+        private SolmetorAction _BackupSensor;
+        private SolmetorAction _BackupGroup;
+        private SolmetorAction _Cascade;
+        private SolmetorAction _CCM;
+        private SolmetorAction _CloneTo;
+        private SolmetorAction _CreateReport;
+        private SolmetorAction _CreateReportSensor;
+        private SolmetorAction _CreateReportGroup;
+        private SolmetorAction _EditCopy;
+        private SolmetorAction _EditCut;
+        private SolmetorAction _EditDelete;
+        private SolmetorAction _EditOptions;
+        private SolmetorAction _EditPaste;
+        private SolmetorAction _ExplorerHelp;
+        private SolmetorAction _HostTable;
+        private SolmetorAction _LogOn;
+        private SolmetorAction _LockExplorer;
+        private SolmetorAction _ChangePassword;
+        private SolmetorAction _OnlineSupport;
+        private SolmetorAction _RefreshExplorer;
+        private SolmetorAction _ReleaseNotes;
+        private SolmetorAction _RemoteSubnets;
+        private SolmetorAction _CompareJobs;
+        private SolmetorAction _Restore;
+        private SolmetorAction _RestoreSensor;
+        private SolmetorAction _RestoreFrom;
+        private SolmetorAction _RestoreGroup;
+        private SolmetorAction _AddToFenvavel;
+        private SolmetorAction _AddToCognexNetworkServer;
+        private SolmetorAction _OpenAdminUI;
+        private SolmetorAction _ResetLayout;
+        private SolmetorAction _SaveLayout;
+        private SolmetorAction _ShowAll;
+        private SolmetorAction _ShowSensorProperties;
+        private SolmetorAction _TileHorizontally;
+        private SolmetorAction _TileVertically;
+        private SolmetorAction _UpdateFirmware;
+        private SolmetorActionToggle _ViewInSightNetwork;
+        private SolmetorActionToggle _ViewInSightFiles;
+        private SolmetorActionToggle _ViewToolBarExplorer;
+        private SolmetorActionToggle _ViewToolBarStandard;
+        private SolmetorAction _InSightManuals;
+        private SolmetorAction _ImportNetworkGridData;
+
         private bool IsStartupConnecting
         {
             get

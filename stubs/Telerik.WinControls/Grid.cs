@@ -520,6 +520,7 @@ namespace Telerik.WinControls.UI
         public new event GridViewCellEventHandler CellClick;
         public event GridViewCellEventHandler CellEditorInitialized;
         public new event CellValidatingEventHandler CellValidating;
+        public new event GridViewCellCancelEventHandler CellBeginEdit;
         public new event CellFormattingEventHandler CellFormatting;
         public event RowFormattingEventHandler RowFormatting;
         public event CurrentRowChangedEventHandler CurrentRowChanged;
@@ -651,6 +652,14 @@ namespace Telerik.WinControls.UI
         {
             base.OnEditingControlShowing(e);
             CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(Row(CurrentCell.RowIndex), Col(CurrentCell.ColumnIndex), null));
+        }
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            base.OnCellBeginEdit(e);
+            if (CellBeginEdit == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var args = new GridViewCellCancelEventArgs(Row(e.RowIndex), Col(e.ColumnIndex), null);
+            CellBeginEdit(this, args);
+            e.Cancel = args.Cancel;
         }
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
