@@ -18,12 +18,12 @@ namespace Cognex.InSight.Controls.Display
     /// The display's Record and Play toggles (its RecordActive and PlayActive values) switch
     /// recording and timed playback on and off; the settings live in Options.
     /// </summary>
-    public class SolmetorInSightDisplayRecorder : IDisposable
+    public class SolmetorInSightDisplayRecorder : IDisposable, IRecordOptionsModel
     {
         private static readonly string[] sImageExtensions = { ".bmp", ".jpg", ".jpeg", ".png" };
         private const int MaxRecentPlaybackFolders = 8;
-        private const string GoodFolder = "Good";
-        private const string BadFolder = "Bad";
+        internal const string GoodFolder = "Good";
+        internal const string BadFolder = "Bad";
 
         private readonly SolmetorInSightDisplay mDisplay;
         private readonly string mSensorName;
@@ -292,6 +292,13 @@ namespace Cognex.InSight.Controls.Display
         }
 
         /// <summary>
+        /// The recorder applies each record setting as it is set, so nothing waits here.
+        /// </summary>
+        void IRecordOptionsModel.UpdateRecordSettings()
+        {
+        }
+
+        /// <summary>
         /// The number of image files in the folder for the mode: the folder itself for All, its
         /// Good or Bad folder, both of them for Sort.
         /// </summary>
@@ -393,7 +400,8 @@ namespace Cognex.InSight.Controls.Display
         }
 
         /// <summary>
-        /// The format (with an image extension, or .bmp) and the index, e.g. Image00042.bmp.
+        /// The format (with an image extension, or .bmp) and the index, e.g. Image00042.bmp; a format
+        /// holding [DateTime] gets the time of recording there instead of the index.
         /// </summary>
         private string RecordFileName(int index)
         {
@@ -406,6 +414,14 @@ namespace Cognex.InSight.Controls.Display
             else
             {
                 extension = ".bmp";
+            }
+            const string dateTimeText = "[DateTime]";
+            int dateTime = stem.IndexOf(dateTimeText, StringComparison.OrdinalIgnoreCase);
+            if (dateTime >= 0)
+            {
+                // Named by the time of recording, as the record settings' example shows it.
+                string now = DateTime.Now.ToString("MM-dd-yyyy - HH.mm.ss.fff", CultureInfo.InvariantCulture);
+                return stem.Remove(dateTime, dateTimeText.Length).Insert(dateTime, now) + extension;
             }
             return stem + index.ToString("D" + DisplayRecorderLimits.SizeOfIndex, CultureInfo.InvariantCulture) + extension;
         }
@@ -742,7 +758,7 @@ namespace Cognex.InSight.Controls.Display
             }
         }
 
-        private static string[] GetImageFiles(string folder)
+        internal static string[] GetImageFiles(string folder)
         {
             if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
             {

@@ -203,6 +203,8 @@ namespace Telerik.WinControls
         public void CallOnLoad(bool recursive) { }
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
+        public void SuspendLayout(bool recursive) { }
+        public void ResumeLayout(bool recursive, bool performLayout) { }
         public void UpdateLayout() { }
         protected virtual void CreateChildElements() { }
         protected virtual void InitializeFields() { }

@@ -5,7 +5,8 @@ namespace Cognex.Extensions
 {
     /// <summary>
     /// Sequence helpers the display's graphics use: position of an item, first match as a
-    /// nullable, add-if-not-null, append one item, and get-or-add for dictionaries.
+    /// nullable, add-if-not-null, append one item, get-or-add for dictionaries, and a tree's
+    /// nodes in one sequence.
     /// </summary>
     public static class SequenceExtensions
     {
@@ -77,6 +78,25 @@ namespace Cognex.Extensions
                 dictionary.Add(key, value);
             }
             return value;
+        }
+    
+        /// <summary>
+        /// Every node of a tree, each before the nodes below it (children gives a node's nodes).
+        /// </summary>
+        public static IEnumerable<T> Flatten<T>(this IEnumerable<T> source, Func<T, IEnumerable<T>> children)
+        {
+            foreach (T element in source)
+            {
+                yield return element;
+                IEnumerable<T> below = children(element);
+                if (below != null)
+                {
+                    foreach (T node in below.Flatten(children))
+                    {
+                        yield return node;
+                    }
+                }
+            }
         }
     }
 }

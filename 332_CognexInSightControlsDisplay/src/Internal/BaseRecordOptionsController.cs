@@ -52,19 +52,19 @@ namespace Cognex.InSight.Controls.Display.Internal
             mView.RecordFolder = model.RecordFolder;
             mView.CurrentRecordMode = model.RecordMode; // this should be read before SetRecordResolutions
 
-            // Original is never offered. The cast compares the enum value with maxReductionFactor:
+            // Default (the original size) is never offered. The cast compares the enum value with maxReductionFactor:
             // with a factor of 4, only resolutions whose numeric value is at most 4 remain, listed
             // in ascending order.
             var availableResolutions = RecordPlaybackHelper.Resolutions
-                .Where(r => r != SolmetorImageResolution.Original && r <= (SolmetorImageResolution)maxReductionFactor)
+                .Where(r => r != SolmetorImageResolution.Default && r <= (SolmetorImageResolution)maxReductionFactor)
                 .OrderBy(r => r)
                 .ToArray();
 
             mView.SetRecordResolutions(availableResolutions);
             var targetResolution = model.RecordResolution;
-            if (targetResolution == SolmetorImageResolution.Original)
+            if (targetResolution == SolmetorImageResolution.Default)
             {
-                // Since SolmetorImageResolution.Original is not always supported, we used to select the item at index 0 if this happens.
+                // Since SolmetorImageResolution.Default is not always supported, we used to select the item at index 0 if this happens.
                 targetResolution = SolmetorImageResolution.Half;
             }
             // Make sure that the target resolution is a valid one to select, some devices may not have all options.
@@ -196,7 +196,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private bool IsValidBitDepth(SolmetorColorBitDepth depth)
         {
-            return (mView.FilenameType != RecordFilenameType.JPEG) || (depth == SolmetorColorBitDepth.eight);
+            return (mView.FilenameType != RecordFilenameType.JPEG) || (depth == SolmetorColorBitDepth.D24);
         }
 
         private string BuildFilenameExampleString(RecordFilenameFormat formatIndex, RecordFilenameType fileTypeIndex)

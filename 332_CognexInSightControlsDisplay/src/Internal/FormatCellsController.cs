@@ -384,7 +384,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
           location.Column = mColumn;
           SolmetorCell solmetorCell = cells[location];
-          if (solmetorCell != null && solmetorCell.ProtectionState != SolmetorCellIPProtection.Normal)
+          if (solmetorCell != null && solmetorCell.ProtectionState != SolmetorCellIPProtection.None)
           {
             // The placeholder is identical in both fields, so it never triggers the mismatch
             // message.
@@ -1039,21 +1039,21 @@ namespace Cognex.InSight.Controls.Display.Internal
 
     public void OnTextScaleModeChanged(int index)
     {
-      // Index -1 or any index outside 0 to 3 maps to AutoFit.
-      SolmetorCellFormat.TextScaleModeType mode = SolmetorCellFormat.TextScaleModeType.AutoFit;
+      // Index -1 or any index outside 0 to 3 maps to Default.
+      SolmetorCellFormat.TextScaleModeType mode = SolmetorCellFormat.TextScaleModeType.Default;
       switch (index)
       {
         case 0:
-          mode = SolmetorCellFormat.TextScaleModeType.AutoFit;
+          mode = SolmetorCellFormat.TextScaleModeType.Default;
           break;
         case 1:
-          mode = SolmetorCellFormat.TextScaleModeType.BestFontSize;
+          mode = SolmetorCellFormat.TextScaleModeType.Proportional;
           break;
         case 2:
-          mode = SolmetorCellFormat.TextScaleModeType.ShowAll;
+          mode = SolmetorCellFormat.TextScaleModeType.ShrinkOnly;
           break;
         case 3:
-          mode = SolmetorCellFormat.TextScaleModeType.ShowTextCrop;
+          mode = SolmetorCellFormat.TextScaleModeType.Fixed;
           break;
       }
       for (int index1 = 0; index1 < this.mCellFormats.Count; ++index1)

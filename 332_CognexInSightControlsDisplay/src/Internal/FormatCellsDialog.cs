@@ -961,8 +961,8 @@ namespace Cognex.InSight.Controls.Display.Internal {
                                   location.Column <= mDisplay.SelectedRange.LastColumn; location.Column++) {
                                     SolmetorCell cell = sensor.Results.Cells[location];
                                     if (cell != null) {
-                                        if ((cell.ProtectionState == SolmetorCellIPProtection.JobProtected)
-                                            || (cell.ProtectionState == SolmetorCellIPProtection.JobCanEdit)) {
+                                        if ((cell.ProtectionState == SolmetorCellIPProtection.Licensed)
+                                            || (cell.ProtectionState == SolmetorCellIPProtection.TemporaryEdit)) {
                                             // One job-protected or job-editable cell turns off
                                             // protection editing for the whole selection. The
                                             // outer loop condition ends the row loop once the flag

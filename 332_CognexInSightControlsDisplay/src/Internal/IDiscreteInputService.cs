@@ -1,4 +1,3 @@
-using Cognex.InSight.Controls.SolmetorControlsPresenters;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Sensor;
 

@@ -1,5 +1,4 @@
 using Cognex.Common;
-using Cognex.InSight.Controls.SolmetorControlsPresenters;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Sensor;
 

@@ -289,9 +289,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (mPassFailCellLocation.IsValid)
             {
-                // Writes the location in zero-based form. An invalid location leaves the previous
+                // Writes the location without its sheet. An invalid location leaves the previous
                 // text in place.
-                mView.CellInUseText = mPassFailCellLocation.ToString(SheetToStringOptions.UseZeroBasedO, 
+                mView.CellInUseText = mPassFailCellLocation.ToString(SheetToStringOptions.Omit, 
                                                                              false, false);
             }
         }

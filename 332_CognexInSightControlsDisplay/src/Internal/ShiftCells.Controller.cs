@@ -47,10 +47,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             // controller that already holds the starting choice.
             m_ShiftCells = shift;
 
-            m_View.ShiftHorizontalChecked = (m_ShiftCells == ShiftCells.Horizontal);
-            m_View.ShiftVerticalChecked = (m_ShiftCells == ShiftCells.Vertical);
-            m_View.EntireRowChecked = (m_ShiftCells == ShiftCells.Row);
-            m_View.EntireColumnChecked = (m_ShiftCells == ShiftCells.Column);
+            m_View.ShiftHorizontalChecked = (m_ShiftCells == ShiftCells.Horizontally);
+            m_View.ShiftVerticalChecked = (m_ShiftCells == ShiftCells.Vertically);
+            m_View.EntireRowChecked = (m_ShiftCells == ShiftCells.EntireRow);
+            m_View.EntireColumnChecked = (m_ShiftCells == ShiftCells.EntireColumn);
 
             // Whole row or column is offered only when the range's Row or Column is above zero.
             m_View.EntireRowEnabled = (selectedRange.Row > 0);
@@ -69,7 +69,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (check)
             {
-                m_ShiftCells = ShiftCells.Horizontal;
+                m_ShiftCells = ShiftCells.Horizontally;
             }
         }
 
@@ -77,7 +77,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (check)
             {
-                m_ShiftCells = ShiftCells.Vertical;
+                m_ShiftCells = ShiftCells.Vertically;
             }
         }
 
@@ -85,7 +85,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (check)
             {
-                m_ShiftCells = ShiftCells.Row;
+                m_ShiftCells = ShiftCells.EntireRow;
             }
         }
 
@@ -93,7 +93,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (check)
             {
-                m_ShiftCells = ShiftCells.Column;
+                m_ShiftCells = ShiftCells.EntireColumn;
             }
         }
     }

@@ -127,7 +127,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             var d = mDisplay;
 
             // A missing display counts as pan available.
-            return d == null || d.Controller.ShowScrollBarsNow != ScrollBarVisibility.None;
+            return d == null || d.Controller.ShowScrollBarsNow != ScrollBars.None;
         }
 
         /// <summary>

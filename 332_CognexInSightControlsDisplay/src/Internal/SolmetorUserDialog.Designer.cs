@@ -228,7 +228,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
       // radCommandBar1
       // 
       resources.ApplyResources(this.radCommandBar1, "radCommandBar1");
-      this.mImageSource.SetImageSource(this.radCommandBar1, Cognex.Explorer.ImageListType.Normal);
+      this.mImageSource.SetImageSource(this.radCommandBar1, Cognex.Explorer.ImageListType.All_16x16);
       this.radCommandBar1.Name = "radCommandBar1";
       this.radCommandBar1.Rows.AddRange(new Telerik.WinControls.UI.CommandBarRowElement[] {
             this.commandBarRowElement1,
@@ -692,7 +692,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
       // 
       // mnuMain
       // 
-      this.mImageSource.SetImageSource(this.mnuMain, Cognex.Explorer.ImageListType.Normal);
+      this.mImageSource.SetImageSource(this.mnuMain, Cognex.Explorer.ImageListType.All_16x16);
       this.mnuMain.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.mnuFile,
             this.mnuEdit,
@@ -1469,10 +1469,10 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
 			this.mDisplay.Edit.SelectedFontChanged += new System.EventHandler(this.Edit_SelectedFontChanged);
 
-			if ((flags & (int)Cognex.InSight.SolmetorDialogFlags.WizardMenu) != 0) {
+			if ((flags & (int)Cognex.InSight.Internal.IspFlag.WizardMenu) != 0) {
 				mIsWizardMenu = true;
 			}
-			else if ((flags & (int) Cognex.InSight.SolmetorDialogFlags.WizardSequential) != 0) {
+			else if ((flags & (int)Cognex.InSight.Internal.IspFlag.WizardSeq) != 0) {
 				mIsWizardSequential = true;
 				mActionIndex = Array.FindIndex(mWizardData, d => d.Location == mDialogCellLocation);
 				if (mActionIndex == -1) {
@@ -1562,7 +1562,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 			this.mDisplay.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
 			this.mDisplay.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.mDisplay.Location = new System.Drawing.Point(0, 0);
-			this.mDisplay.MaxUserAccess = mReadOnly ? SolmetorInSightSecurityAccess.Read : SolmetorInSightSecurityAccess.Modify;
+			this.mDisplay.MaxUserAccess = mReadOnly ? SolmetorInSightSecurityAccess.Locked : SolmetorInSightSecurityAccess.Full;
 			this.mDisplay.Name = "mDisplay";
 			this.mDisplay.ShowGrid = true;
 			this.mDisplay.ShowScrollBars = false;
@@ -1752,7 +1752,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 			this.mDisplay.ResetToNormalState(isOkButton);
 
       if ((object) mInSight != null && mInSight.State != SolmetorInSightState.NotConnected && mInSight.JobInfo.JobId == mJobId) {
-        mInSight.GetInternalIsp().SendDialogEvent(mDialogCellLocation, (int) SolmetorDialogFlags.Cancel, "", 0, false);
+        mInSight.GetInternalIsp().SendDialogEvent(mDialogCellLocation, (int)Cognex.InSight.Internal.IspFlag.DlgSetState, "", 0, false);
       }
 		}
 
@@ -1922,12 +1922,12 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
     private void LaunchNextDialog(bool backwards) {
       int nextIndex = Cognex.InSight.Internal.SolmetorWizardData.GetNextDialog(mWizardData, mActionIndex, backwards, mInSight.Results.Cells);
-      int flags = (int)SolmetorDialogFlags.Wizard | (int)SolmetorDialogFlags.WizardSequential;
+      int flags = (int)Cognex.InSight.Internal.IspFlag.WizardInternal | (int)Cognex.InSight.Internal.IspFlag.WizardSeq;
       if (Cognex.InSight.Internal.SolmetorWizardData.IsLastDialog(mWizardData, nextIndex, mInSight.Results.Cells)) {
-        flags |= (int)SolmetorDialogFlags.WizardLastDialog;
+        flags |= (int)Cognex.InSight.Internal.IspFlag.WizardFinish;
       }
       if (Cognex.InSight.Internal.SolmetorWizardData.IsFirstDialog(mWizardData, nextIndex, mInSight.Results.Cells)) {
-        flags |= (int)SolmetorDialogFlags.WizardFirstDialog;
+        flags |= (int)Cognex.InSight.Internal.IspFlag.WizardFirst;
       }
 
       Cognex.InSight.Internal.SolmetorIspClient isp = mInSight.GetInternalIsp();

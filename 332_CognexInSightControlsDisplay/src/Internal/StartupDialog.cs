@@ -52,8 +52,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private void mInSight_StateChanged(object sender, SolmetorStateChangedEventArgs e)
         {
-            // The dialog closes itself when the sensor reaches the Off state.
-            if (e.State == SolmetorInSightState.Off)
+            // The dialog closes itself when the sensor is no longer connected.
+            if (e.State == SolmetorInSightState.NotConnected)
             {
                 Close();
             }

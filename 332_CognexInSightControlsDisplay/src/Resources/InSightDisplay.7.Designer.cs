@@ -1,6 +1,6 @@
 namespace Cognex.InSight.Controls.Display.Resources {
-    // The entries of the InSightDisplay resources that the display's graphics read and the other
-    // pieces of this class lack.
+    // The entries of the InSightDisplay resources that the display's graphics and dialogs read and
+    // the other pieces of this class lack.
     internal partial class InSightDisplay {
 
         internal static string AddMask {
@@ -30,6 +30,48 @@ namespace Cognex.InSight.Controls.Display.Resources {
         internal static string BeadPathDisplayName {
             get {
                 return ResourceManager.GetString("BeadPathDisplayName", resourceCulture);
+            }
+        }
+
+        internal static string ActiveCellsLimitDialogHelpTopic {
+            get {
+                return ResourceManager.GetString("ActiveCellsLimitDialogHelpTopic", resourceCulture);
+            }
+        }
+
+        internal static string AuditMessageSettings {
+            get {
+                return ResourceManager.GetString("AuditMessageSettings", resourceCulture);
+            }
+        }
+
+        internal static string BitmapImage {
+            get {
+                return ResourceManager.GetString("BitmapImage", resourceCulture);
+            }
+        }
+
+        internal static string Bottom {
+            get {
+                return ResourceManager.GetString("Bottom", resourceCulture);
+            }
+        }
+
+        internal static string By_Columns {
+            get {
+                return ResourceManager.GetString("By_Columns", resourceCulture);
+            }
+        }
+
+        internal static string By_Rows {
+            get {
+                return ResourceManager.GetString("By_Rows", resourceCulture);
+            }
+        }
+
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
             }
         }
     }

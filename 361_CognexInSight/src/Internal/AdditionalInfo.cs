@@ -995,7 +995,12 @@ namespace Cognex.InSight.Sensor
         InSightSensor = 4,
         Browser = 5,
         [Obsolete("InSightEmulator should be used instead", false)]
-        PC = 3
+        PC = 3,
+        /// <summary>
+        /// An older vision host, which the display's file dialog shows with its own icon and file
+        /// name rules.
+        /// </summary>
+        OptiVisionv1 = 6
     }
 
     [Guid("0DBC903B-4534-42C5-9512-8A340FE63959"), Serializable]

@@ -74,6 +74,11 @@ namespace Cognex.InSight.Controls.Filmstrip
         /// </summary>
         /// <seealso cref="ISolmetorFilmQueue"/>
         Nothing,
+
+        /// <summary>
+        /// Like <see cref="Pause"/> with no delay: a reject pauses or freezes the queue at once.
+        /// </summary>
+        Continuous,
     }
 
     /// <summary>

@@ -97,7 +97,7 @@ namespace Cognex.InSight.Controls.Filmstrip
                 var pixelFormat = System.Drawing.Imaging.PixelFormat.Undefined;
                 if (mTelvarenImage != null && mTelvarenImage.Buffer != null)
                 {
-                    pixelFormat = mTelvarenImage.Buffer.PixelFormat;
+                    pixelFormat = Cognex.InSight.Internal.SolmetorImageBuffer.GetImagingPixelFormat((SolmetorPixelFormat)mTelvarenImage.Buffer.PixelFormat);
                 }
                 return pixelFormat;
             }

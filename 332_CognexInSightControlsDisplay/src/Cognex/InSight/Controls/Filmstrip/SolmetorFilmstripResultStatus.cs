@@ -27,7 +27,7 @@ namespace Cognex.InSight.Controls.Filmstrip
             get
             {
                 if (mResult != null)
-                    return mResult.StatusLevel;
+                    return (SolmetorStatusLevel)mResult.StatusLevel;
                 else
                     throw new ArgumentNullException("mResult", "Result status is null");
             }

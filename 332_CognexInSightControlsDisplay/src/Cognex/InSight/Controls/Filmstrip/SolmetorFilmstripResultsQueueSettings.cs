@@ -39,15 +39,15 @@ namespace Cognex.InSight.Controls.Filmstrip
         {
             get
             {
-                return mSettings.Mode;
+                return (SolmetorFilmstripResultsQueueMode)mSettings.Mode;
             }
             set
             {
                 // Each setter raises Changed only when the value actually differs, so setting a
                 // property to its current value stays silent.
-                if (mSettings.Mode != value)
+                if (mSettings.Mode != (SolmetorResultsQueueMode)value)
                 {
-                    mSettings.Mode = value;
+                    mSettings.Mode = (SolmetorResultsQueueMode)value;
                     this.FireChanged();
                 }
             }
@@ -89,15 +89,15 @@ namespace Cognex.InSight.Controls.Filmstrip
         {
             get
             {
-                // Any reject action other than Nothing reads as true, so an action that is neither
-                // Freeze nor Nothing also reports as freezing.
-                return mSettings.RejectAction != SolmetorResultsQueueRejectAction.Nothing;
+                // Any reject action other than None reads as true, so an action that is neither
+                // FreezeQueue nor None also reports as freezing.
+                return mSettings.RejectAction != SolmetorResultsQueueRejectAction.None;
             }
             set
             {
-                // The boolean maps only to Freeze or Nothing; setting true on settings that
-                // already hold a different non-Nothing action will overwrite it with Freeze.
-                SolmetorResultsQueueRejectAction rejectAction = value ? SolmetorResultsQueueRejectAction.Freeze : SolmetorResultsQueueRejectAction.Nothing;
+                // The boolean maps only to FreezeQueue or None; setting true on settings that
+                // already hold a different non-None action will overwrite it with FreezeQueue.
+                SolmetorResultsQueueRejectAction rejectAction = value ? SolmetorResultsQueueRejectAction.FreezeQueue : SolmetorResultsQueueRejectAction.None;
 
                 if (mSettings.RejectAction != rejectAction)
                 {
@@ -159,13 +159,13 @@ namespace Cognex.InSight.Controls.Filmstrip
         {
             get
             {
-                return mSettings.Type;
+                return (SolmetorFilmstripResultsQueueType)mSettings.Type;
             }
             set
             {
-                if (mSettings.Type != value)
+                if (mSettings.Type != (SolmetorResultsQueueType)value)
                 {
-                    mSettings.Type = value;
+                    mSettings.Type = (SolmetorResultsQueueType)value;
                     this.FireChanged();
                 }
             }
