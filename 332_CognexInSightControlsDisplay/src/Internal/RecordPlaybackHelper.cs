@@ -33,6 +33,28 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private const string DateTimeText = "[DateTime]";
 
+        /// <summary>
+        /// The text a record settings list shows for one of its values (resolution, file name
+        /// format, image type); other values show their name.
+        /// </summary>
+        public static string GetText<T>(T value)
+        {
+            object item = value;
+            if (item is SolmetorImageResolution)
+            {
+                return GetText((SolmetorImageResolution)item);
+            }
+            if (item is RecordFilenameFormat && (RecordFilenameFormat)item == RecordFilenameFormat.Index)
+            {
+                return InSightDisplay.Index;
+            }
+            if (item is RecordFilenameType)
+            {
+                return (RecordFilenameType)item == RecordFilenameType.JPEG ? InSightDisplay.JpegImage : InSightDisplay.BitmapImage;
+            }
+            return item.ToString();
+        }
+
         public static IEnumerable<RecordFilenameFormat> Formats
         {
             get { return (RecordFilenameFormat[])Enum.GetValues(typeof(RecordFilenameFormat)); }
