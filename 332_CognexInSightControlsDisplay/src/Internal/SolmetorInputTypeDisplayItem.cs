@@ -1,9 +1,7 @@
 using Cognex.InSight.Controls.Internal;
-using Cognex.InSight.Locator;
 using Cognex.InSight.Runtime;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using QWhale.Editor;
 using Cognex.Explorer;
 
 namespace Cognex.InSight.Controls.Display.Internal
