@@ -57,7 +57,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       // initialize our control
       ctlDiscreteOutputDetails.Initialize(mInSight, settings, outputLine);
       // Sets OK's enabled state from the connected user's rights before the dialog is shown.
-      UpdatePermissionsFromInSight(insight);
+      this.UpdatePermissionsFromInSight(insight);
     }
 
     #endregion

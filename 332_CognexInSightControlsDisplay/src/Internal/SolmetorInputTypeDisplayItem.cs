@@ -1,5 +1,4 @@
 using Cognex.InSight.Controls.Internal;
-using Cognex.InSight.Runtime;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.Explorer;

@@ -1,6 +1,6 @@
 namespace Cognex.InSight.Controls.Display.Resources {
     // Entries of the display's string table that the IO and communication settings dialogs read
-    // (serial port choices, image bit depths, the audit message dialog's title).
+    // (serial port choices, image bit depths, the audit message dialog's title, strobe start positions).
     internal partial class InSightDisplay {
 
         internal static string _1 {
@@ -90,6 +90,18 @@ namespace Cognex.InSight.Controls.Display.Resources {
         internal static string AuditMessageSettings {
             get {
                 return ResourceManager.GetString("AuditMessageSettings", resourceCulture);
+            }
+        }
+
+        internal static string Acquisition_Start {
+            get {
+                return ResourceManager.GetString("Acquisition_Start", resourceCulture);
+            }
+        }
+
+        internal static string All_Rows_Exposed {
+            get {
+                return ResourceManager.GetString("All_Rows_Exposed", resourceCulture);
             }
         }
     }
