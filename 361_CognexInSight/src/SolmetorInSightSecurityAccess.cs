@@ -37,5 +37,10 @@ namespace Cognex.InSight
 		/// access rights.
 		/// </remarks>
 		Locked = 2,
+
+		/// <summary>
+		/// The user-list names of the levels (the add/edit user dialog lists them in this order).
+		/// </summary>
+		Administrator = Full, Operator = Protected, Operate = Protected, Technician = Locked,
 	}
 }

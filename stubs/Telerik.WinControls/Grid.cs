@@ -518,6 +518,7 @@ namespace Telerik.WinControls.UI
         public new event GridViewCellEventHandler CellValueChanged;
         public new event GridViewCellEventHandler CellDoubleClick;
         public new event GridViewCellEventHandler CellClick;
+        public new event GridViewCellEventHandler CellEndEdit;
         public event GridViewCellEventHandler CellEditorInitialized;
         public new event CellValidatingEventHandler CellValidating;
         public new event CellFormattingEventHandler CellFormatting;
@@ -647,6 +648,7 @@ namespace Telerik.WinControls.UI
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e) { base.OnCellValueChanged(e); CellValueChanged?.Invoke(this, new GridViewCellEventArgs(Row(e.RowIndex), Col(e.ColumnIndex), null)); }
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e) { base.OnCellDoubleClick(e); CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(Row(e.RowIndex), Col(e.ColumnIndex), null)); }
         protected override void OnCellClick(DataGridViewCellEventArgs e) { base.OnCellClick(e); CellClick?.Invoke(this, new GridViewCellEventArgs(Row(e.RowIndex), Col(e.ColumnIndex), null)); }
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e) { base.OnCellEndEdit(e); CellEndEdit?.Invoke(this, new GridViewCellEventArgs(Row(e.RowIndex), Col(e.ColumnIndex), null)); }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);

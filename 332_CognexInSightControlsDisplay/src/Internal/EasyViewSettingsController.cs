@@ -34,7 +34,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       return ( tags == null || results == null || isSelected == null )
         ? new SymbolicTagSelectableItem[ 0 ] :
-        CreateCollection( tags.GetGenericEnumerator(), results.Cells, results.CellTags, isSelected );
+        CreateCollection( SolmetorEasyViewHelper.GetGenericEnumerator( tags ), results.Cells, results.CellTags, isSelected );
     }
 
     public static IEnumerable<SymbolicTagSelectableItem> CreateCollection( IEnumerable<SolmetorSymbolicTag> tags, SolmetorResultSet results, Predicate<SolmetorCellLocation> isSelected )

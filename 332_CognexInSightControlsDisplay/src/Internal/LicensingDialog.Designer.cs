@@ -142,7 +142,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			// pnlOkCancel
 			// 
 			resources.ApplyResources(this.pnlOkCancel, "pnlOkCancel");
-			this.pnlOkCancel.Mode = Cognex.InSight.Controls.UI.OkayCancelPanel.PanelMode.OkayCancel;
+			this.pnlOkCancel.Mode = Cognex.InSight.Controls.UI.OkayCancelPanel.PanelMode.Normal;
 			this.pnlOkCancel.Name = "pnlOkCancel";
 			this.pnlOkCancel.OkayErrorProviderMessage = "";
 			this.pnlOkCancel.OkayVisible = false;

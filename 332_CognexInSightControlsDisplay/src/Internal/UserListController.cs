@@ -213,7 +213,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Add needs a connected, online sensor and a list below that sensor's
             // MaxUserListLength; a null sensor leaves Add off.
             mView.AddEnabled = mInSight != null
-                               && mInSight.State != SolmetorInSightState.OffLine
+                               && mInSight.State != SolmetorInSightState.Offline
                                && mView.UserList.Count <
                                mInSight.Sensor.MaxUserListLength;
         }
