@@ -1,6 +1,6 @@
 namespace Cognex.InSight.Controls.Display.Resources {
     /// <summary>
-    /// Texts the authorization log-on, find, user list, add/edit user and symbolic tag dialogs read that the other pieces of the
+    /// Texts the authorization log-on, user list, add/edit user and symbolic tag dialogs read that the other pieces of the
     /// generated class do not hold.
     /// </summary>
     internal partial class InSightDisplay {
@@ -14,18 +14,6 @@ namespace Cognex.InSight.Controls.Display.Resources {
         internal static string AuthorizationLogonFailed {
             get {
                 return ResourceManager.GetString("AuthorizationLogonFailed", resourceCulture);
-            }
-        }
-
-        internal static string By_Rows {
-            get {
-                return ResourceManager.GetString("By_Rows", resourceCulture);
-            }
-        }
-
-        internal static string By_Columns {
-            get {
-                return ResourceManager.GetString("By_Columns", resourceCulture);
             }
         }
 
