@@ -564,7 +564,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		SolmetorEditableDisplayGraphic IPropertySheetView.GetEditableGraphic(SolmetorGraphic graphic)
 		{
-			return this.Display.GetEditableGraphic(graphic);
+			return this.Display.GetEditableGraphic(graphic as ISolmetorEditableGraphic);
 		}
 
 		/// <summary>
@@ -572,12 +572,12 @@ namespace Cognex.InSight.Controls.Display.Internal
 		/// </summary>
 		Rectangle IPropertySheetView.GetGraphicsEditBounds(SolmetorCellLocation cell)
 		{
-			return this.Display.GetGraphicsEditBounds(cell);
+			return Rectangle.Round(this.Display.GetGraphicsEditBounds(cell));
 		}
 
 		void IPropertySheetView.EditGraphics(SolmetorEditableDisplayGraphic[] graphics, SolmetorEditEventHandler onChanged, SolmetorEditEventHandler onCompleted)
 		{
-			this.Display.EditInternalGraphics(graphics, onChanged, onCompleted);
+			this.Display.EditInternalGraphics(graphics, null, onChanged, onCompleted);
 		}
 
 		void IPropertySheetView.SendExpressionChange(string expr)

@@ -37,6 +37,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		/// The image source for the menu and tool bar.
 		/// </summary>
 		private Cognex.Explorer.ExplorerImageList mImageSource;
+		private Cognex.InSight.Controls.UI.MenuShortcutManager menuShortcutManager1;
 
 		private Cognex.InSight.Controls.UI.Button btnCancel;
 		
@@ -201,6 +202,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			this.tbbMaximizeRegion = new Telerik.WinControls.UI.CommandBarButton();
 			this.tbbHelp = new Telerik.WinControls.UI.CommandBarButton();
 			this.mImageSource = new Cognex.Explorer.ExplorerImageList(this.components);
+			this.menuShortcutManager1 = new Cognex.InSight.Controls.UI.MenuShortcutManager(this.components);
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
 			this.statusProvider = new System.Windows.Forms.ErrorProvider(this.components);
@@ -284,7 +286,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			// 
 			// menuBar1
 			// 
-			this.mImageSource.SetImageSource(this.menuBar1, Cognex.Explorer.ImageListType.Medium);
+			this.mImageSource.SetImageSource(this.menuBar1, Cognex.Explorer.ImageListType.All_16x16);
 			this.menuBar1.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.mnuEdit,
             this.mnuInsert,
@@ -373,7 +375,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			// mToolBar
 			// 
 			resources.ApplyResources(this.mToolBar, "mToolBar");
-			this.mImageSource.SetImageSource(this.mToolBar, Cognex.Explorer.ImageListType.Medium);
+			this.mImageSource.SetImageSource(this.mToolBar, Cognex.Explorer.ImageListType.All_16x16);
 			this.mToolBar.Name = "mToolBar";
 			this.mToolBar.Rows.AddRange(new Telerik.WinControls.UI.CommandBarRowElement[] {
             this.commandBarRowElement1});
@@ -863,7 +865,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			SolmetorEditableDisplayGraphic ret = null;
 			try
 			{
-				ret = Display.GetEditableGraphic(graphic);
+				ret = Display.GetEditableGraphic(graphic as ISolmetorEditableGraphic);
 			}
 			catch (ArgumentException)
 			{
@@ -873,13 +875,13 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		public System.Drawing.Rectangle GetGraphicsEditBounds(SolmetorCellLocation cell)
 		{
-			return Display.GetGraphicsEditBounds(cell);
+			return System.Drawing.Rectangle.Round(Display.GetGraphicsEditBounds(cell));
 		}
 
 
 		void IPropertySheetView.EditGraphics(SolmetorEditableDisplayGraphic[] graphics, SolmetorEditEventHandler onChanged, SolmetorEditEventHandler onCompleted)
 		{
-			Display.EditInternalGraphics(graphics, onChanged, onCompleted);
+			Display.EditInternalGraphics(graphics, null, onChanged, onCompleted);
 		}
 
 		/// <summary>
