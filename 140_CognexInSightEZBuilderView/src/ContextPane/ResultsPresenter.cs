@@ -211,7 +211,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     OnResultChanged(null, EventArgs.Empty);
                     OnToolsChanged(null, new ToolsChangedEventArgs(false));
                     _easyBuilderModel.ResultsChanged += new EventHandler(OnResultChanged);
-                    _easyBuilderModel.ToolsChanged += new EasyBuilderSystem.ToolsChangedEventHandler(OnToolsChanged);
+                    _easyBuilderModel.ToolsChanged += new ToolsChangedEventHandler(OnToolsChanged);
                     _easyBuilderModel.EasyBuilderJobChanged += new EventHandler(OnNewJob);
                     // Restores the selection that was cached before deactivation, since the
                     // refresh may have reset it.
@@ -220,7 +220,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 else
                 {
                     _easyBuilderModel.ResultsChanged -= new EventHandler(OnResultChanged);
-                    _easyBuilderModel.ToolsChanged -= new EasyBuilderSystem.ToolsChangedEventHandler(OnToolsChanged);
+                    _easyBuilderModel.ToolsChanged -= new ToolsChangedEventHandler(OnToolsChanged);
                     _easyBuilderModel.EasyBuilderJobChanged -= new EventHandler(OnNewJob);
                 }
             }

@@ -39,7 +39,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private string mFormatStringLabel = string.Empty;
         private FormatStringDelimiter mFormatStringStandardDelimiter = FormatStringDelimiter.Comma;
         private string mFormatStringCustomDelimiter = string.Empty;
-        private StringfDataType mFormatStringDataType = StringfDataType.Float;
+        private StringfDataType mFormatStringDataType = StringfDataType.FloatingPoint;
         private int mFormatStringDecimalPlaces = 6;
         private int mFormatStringFieldWidth = 1;
         private string mCellsColumnHeaderName = string.Empty;

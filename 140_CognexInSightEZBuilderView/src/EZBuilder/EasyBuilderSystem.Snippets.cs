@@ -12,6 +12,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     using Cognex.InSight.Internal;
     using Cognex.InSight.Sensor;
 
+    public delegate void PreToolDeleteEventHandler(object sender, PreSnippetDeleteEventArgs e);
+
+    public delegate void PreToolPropertyDeleteEventHandler(object sender, PreToolPropertyDeleteEventArgs e);
+
     /// <summary>
     /// The job's snippet layer. A snippet is a range of cells of the job's sheet; the job marks it with a cell
     /// tag over the range whose EasyBuilder tag lists the snippet's guid. <see cref="Parse"/> reads those
@@ -558,7 +562,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             return items.ToArray();
         }
 
-        private IEnumerable<ImageItem> GetToolOutputs(EasyBuilderTool tool, Func<EasyBuilderTool, List<SolmetorCellLocation>> outputs)
+        private IEnumerable<ImageItem> GetToolOutputs(EasyBuilderTool tool, System.Func<EasyBuilderTool, List<SolmetorCellLocation>> outputs)
         {
             foreach (EasyBuilderTool other in mTools.TakeWhile(t => t != tool))
             {
@@ -754,6 +758,28 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 }
             }
             return text.ToString();
+        }
+
+        #endregion
+
+        #region Cells by row and column
+
+        /// <summary>The number the cell at the row and column shows; NaN when it holds none.</summary>
+        public float GetCellFloat(int row, int column)
+        {
+            return GetCellFloat(new SolmetorCellLocation(row, column));
+        }
+
+        /// <summary>Writes a cell's expression without waiting for the sensor to take it.</summary>
+        public void SetExpression(SolmetorCellLocation location, string expression)
+        {
+            SetExpression(location, expression, false);
+        }
+
+        /// <summary>The bounds graphics may be edited in on the image: the whole image; empty without one.</summary>
+        public System.Drawing.RectangleF GetEditBounds(SolmetorImage image)
+        {
+            return image != null ? new System.Drawing.RectangleF(0f, 0f, image.Width, image.Height) : System.Drawing.RectangleF.Empty;
         }
 
         #endregion

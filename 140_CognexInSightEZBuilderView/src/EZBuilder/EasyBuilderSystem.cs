@@ -21,10 +21,6 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     /// </summary>
     public partial class EasyBuilderSystem : IDisposable
     {
-        public delegate void ToolsChangedEventHandler(object sender, ToolsChangedEventArgs e);
-        public delegate void PreToolDeleteEventHandler(object sender, PreSnippetDeleteEventArgs e);
-        public delegate void PreToolPropertyDeleteEventHandler(object sender, PreToolPropertyDeleteEventArgs e);
-
         private SolmetorInSight mInSight;
         private SolmetorInSightDisplay mDisplay;
         private readonly SolmetorJobAnalyzer mAnalyzer = new SolmetorJobAnalyzer();

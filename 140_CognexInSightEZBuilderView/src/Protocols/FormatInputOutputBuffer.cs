@@ -62,9 +62,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             // Must run after the column tags are found, since it depends on which of them are
             // valid.
             UpdateMaxInputs();
-            mEasyBuilderSystem.ToolsChanged += new EasyBuilderSystem.ToolsChangedEventHandler(mEasyBuilderSystem_ToolsChanged);
-            mEasyBuilderSystem.PreSnippetDelete += new EasyBuilderSystem.PreToolDeleteEventHandler(mEasyBuilderSystem_PreToolDelete);
-            mEasyBuilderSystem.PreToolPropertyDelete += new EasyBuilderSystem.PreToolPropertyDeleteEventHandler(mEasyBuilderSystem_PreToolPropertyDelete);
+            mEasyBuilderSystem.ToolsChanged += new ToolsChangedEventHandler(mEasyBuilderSystem_ToolsChanged);
+            mEasyBuilderSystem.PreSnippetDelete += new PreToolDeleteEventHandler(mEasyBuilderSystem_PreToolDelete);
+            mEasyBuilderSystem.PreToolPropertyDelete += new PreToolPropertyDeleteEventHandler(mEasyBuilderSystem_PreToolPropertyDelete);
         }
         public FormatInputOutputBuffer(EasyBuilderSystem easyBuilderSystem, SolmetorCellRange cellRange, string inputTag, string outputTag)
             : base(easyBuilderSystem, cellRange, Guid.Empty)
@@ -94,9 +94,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             mMaximumBytesPerOutputBuffer = easyBuilderSystem.InSight.Sensor.Version.CompareTo(4, 4, 0) >= 0 ? 4000 : 256; // Max Read response in Modbus is 256
 
             UpdateMaxInputs();
-            mEasyBuilderSystem.ToolsChanged += new EasyBuilderSystem.ToolsChangedEventHandler(mEasyBuilderSystem_ToolsChanged);
-            mEasyBuilderSystem.PreSnippetDelete += new EasyBuilderSystem.PreToolDeleteEventHandler(mEasyBuilderSystem_PreToolDelete);
-            mEasyBuilderSystem.PreToolPropertyDelete += new EasyBuilderSystem.PreToolPropertyDeleteEventHandler(mEasyBuilderSystem_PreToolPropertyDelete);
+            mEasyBuilderSystem.ToolsChanged += new ToolsChangedEventHandler(mEasyBuilderSystem_ToolsChanged);
+            mEasyBuilderSystem.PreSnippetDelete += new PreToolDeleteEventHandler(mEasyBuilderSystem_PreToolDelete);
+            mEasyBuilderSystem.PreToolPropertyDelete += new PreToolPropertyDeleteEventHandler(mEasyBuilderSystem_PreToolPropertyDelete);
         }
 
         /// <summary>
@@ -130,9 +130,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         /// </summary>
         protected override void DisposeInternal()
         {
-            mEasyBuilderSystem.ToolsChanged -= new EasyBuilderSystem.ToolsChangedEventHandler(mEasyBuilderSystem_ToolsChanged);
-            mEasyBuilderSystem.PreSnippetDelete -= new EasyBuilderSystem.PreToolDeleteEventHandler(mEasyBuilderSystem_PreToolDelete);
-            mEasyBuilderSystem.PreToolPropertyDelete -= new EasyBuilderSystem.PreToolPropertyDeleteEventHandler(mEasyBuilderSystem_PreToolPropertyDelete);
+            mEasyBuilderSystem.ToolsChanged -= new ToolsChangedEventHandler(mEasyBuilderSystem_ToolsChanged);
+            mEasyBuilderSystem.PreSnippetDelete -= new PreToolDeleteEventHandler(mEasyBuilderSystem_PreToolDelete);
+            mEasyBuilderSystem.PreToolPropertyDelete -= new PreToolPropertyDeleteEventHandler(mEasyBuilderSystem_PreToolPropertyDelete);
             base.DisposeInternal();
         }
 

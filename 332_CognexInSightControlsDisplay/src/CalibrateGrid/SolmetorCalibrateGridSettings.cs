@@ -19,7 +19,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
     {
         // Defaults
         internal const double DefaultGridSpacing = 10.0;
-        internal const SolmetorCalibrateGridUnit DefaultGridUnit = SolmetorCalibrateGridUnit.Millimeters;
+        internal const SolmetorCalibrateGridUnit DefaultGridUnit = SolmetorCalibrateGridUnit.Millimeter;
 
         // Grid Setup
         private double mGridSpacing = DefaultGridSpacing;

@@ -184,7 +184,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
 				// A manual circle edit is used when nothing was found or extraction was not asked
 				// for.
-				if (this.Shape == CalibrationShape.Circle && (mEasyBuilderSystem.Display.InteractiveGraphics.Count == 0 || extract == false))
+				if (this.Shape == CalibrationShape.Circular && (mEasyBuilderSystem.Display.InteractiveGraphics.Count == 0 || extract == false))
 				{
 					this.CircleActive = true;
 					if(this.mCircleRegionLocation.IsValid)
@@ -205,7 +205,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         // This reads Results.Cells without a null check, so it assumes results are
                         // present.
                         SolmetorEditableDisplayGraphic graphic = region.GetGraphic(this.mEasyBuilderSystem.InSight.Results.Cells);
-                        graphic.EditFlags = SolmetorEditFlags.CanSelect | SolmetorEditFlags.CanMove | SolmetorEditFlags.CanResize;
+                        graphic.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size;
                         graphic.Color = Color.Cyan;
                         graphic.SelectedColor = Color.Magenta;
                         graphic.EditBounds = mEasyBuilderSystem.GetEditBounds();
@@ -218,7 +218,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     {
                         EasyEditRegion region = new EasyEditRegion(this.mLine1RegionLocation);
                         SolmetorEditableDisplayGraphic graphic = region.GetGraphic(this.mEasyBuilderSystem.InSight.Results.Cells);
-                        graphic.EditFlags = SolmetorEditFlags.CanSelect | SolmetorEditFlags.CanMove | SolmetorEditFlags.CanResize;
+                        graphic.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size;
                         graphic.Color = Color.Cyan;
                         graphic.SelectedColor = Color.Magenta;
                         graphic.EditBounds = mEasyBuilderSystem.GetEditBounds();
@@ -237,7 +237,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
         private void FindShapes()
         {
-            if (this.Shape == CalibrationShape.Circle)
+            if (this.Shape == CalibrationShape.Circular)
             {
                 this.CircleActive = true;
                 List<SolmetorEditableDisplayGraphic> graphics = mEasyBuilderSystem.FindCircles();
@@ -274,7 +274,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			if (this.Type == CalibrationType.Scale)
 			{
                 // circle
-                if (this.Shape == CalibrationShape.Circle)
+                if (this.Shape == CalibrationShape.Circular)
                 {
                     CircleActive = true;
                     List<SolmetorEditableDisplayGraphic> graphics = mEasyBuilderSystem.FindCircles();
@@ -308,7 +308,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 		{
 			if (this.Type == CalibrationType.Scale)
 			{
-				if (this.Shape == CalibrationShape.Circle)
+				if (this.Shape == CalibrationShape.Circular)
 				{
 					this.CircleActive = true;
 					if (this.mCircleRegionLocation.IsValid)
@@ -325,7 +325,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     {
                         EasyEditRegion region = new EasyEditRegion(this.mLine0RegionLocation);
                         SolmetorEditableDisplayGraphic graphic = region.GetGraphic(this.mEasyBuilderSystem.InSight.Results.Cells);
-                        graphic.EditFlags = SolmetorEditFlags.CanSelect | SolmetorEditFlags.CanMove | SolmetorEditFlags.CanResize;
+                        graphic.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size;
                         graphic.Color = Color.Cyan;
                         graphic.SelectedColor = Color.Magenta;
                         graphic.EditBounds = mEasyBuilderSystem.GetEditBounds();
@@ -338,7 +338,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     {
                         EasyEditRegion region = new EasyEditRegion(this.mLine1RegionLocation);
                         SolmetorEditableDisplayGraphic graphic = region.GetGraphic(this.mEasyBuilderSystem.InSight.Results.Cells);
-                        graphic.EditFlags = SolmetorEditFlags.CanSelect | SolmetorEditFlags.CanMove | SolmetorEditFlags.CanResize;
+                        graphic.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size;
                         graphic.Color = Color.Cyan;
                         graphic.SelectedColor = Color.Magenta;
                         graphic.EditBounds = mEasyBuilderSystem.GetEditBounds();
@@ -752,7 +752,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                             shape = (CalibrationShape)shapeCell.Value;
                             // Reading Shape has a side effect: it writes the matching Active
                             // checkbox, which also clears the other one.
-                            if (shape == CalibrationShape.Circle)
+                            if (shape == CalibrationShape.Circular)
                             {
                                 this.CircleActive = true;
                             }
@@ -775,7 +775,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         if (shape != null)
                         {
                             this.mEasyBuilderSystem.InSight.SetListBoxIndex(shape.Location, (int)value);
-                            if (value == CalibrationShape.Circle)
+                            if (value == CalibrationShape.Circular)
                             {
                                 this.CircleActive = true;
                             }

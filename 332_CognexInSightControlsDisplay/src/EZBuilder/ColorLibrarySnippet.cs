@@ -191,7 +191,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
       var locColor = ExtractColorLocation( index );
       // Editing needs both a resolvable colour location and a sensor that supports the
       // ColorLibrary tool.
-      return locColor.IsValid && mEasyBuilderSystem.InSight.Sensor.SupportsTool( SolmetorSupportedTools.ColorLibrary );
+      return locColor.IsValid && mEasyBuilderSystem.InSight.Sensor.SupportsTool( SolmetorSupportedTools.Color );
     }
 
     /// <summary>
@@ -208,7 +208,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         return false;
 
       var locColor = MatchColorLocation( index );
-      return locColor.IsValid && mEasyBuilderSystem.InSight.Sensor.SupportsTool( SolmetorSupportedTools.ColorLibrary );
+      return locColor.IsValid && mEasyBuilderSystem.InSight.Sensor.SupportsTool( SolmetorSupportedTools.Color );
     }
 
     /// <summary>

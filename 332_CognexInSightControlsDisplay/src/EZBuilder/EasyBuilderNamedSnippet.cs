@@ -7,6 +7,7 @@ using Cognex.Telvaren;
 using Cognex.Explorer.Diagnostics;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
+using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display.Resources;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder
@@ -157,7 +158,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     if (nameCell != null)
                     {
                         SolmetorCellIPProtection cip = nameCell.ProtectionState;
-                        if (cip == SolmetorCellIPProtection.Unlocked)
+                        if (cip == SolmetorCellIPProtection.TemporaryEdit)
                         {
                             result = true;
                         }

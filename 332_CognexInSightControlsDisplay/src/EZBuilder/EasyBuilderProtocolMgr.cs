@@ -111,10 +111,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// </summary>
         public static bool IsSerialPortSupported(SolmetorInSight insight)
         {
-            // Virtual sensors of type ISVM are treated as having no serial port, even if port 1
-            // reports support.
+            // The sensor says whether it has serial port 1 (the host types of this version hold no
+            // virtual sensor kind to rule out).
             return (insight != null) &&
-                (insight.Sensor.SystemType != SolmetorHostType.ISVM) &&
                 insight.Sensor.SerialPortSupported(1);
         }
 
@@ -133,7 +132,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 {
                     string message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                         String.Format(InSightDisplay.SerialModeConflictMessage, SerialModeString(settings), SerialModeString(mode)));
-                    SolmetorDialogResult result = SolmetorMessageBox.Show(message, InSightDisplay.SerialModeConflictCaption, SolmetorMessageBoxButtons.OkCancel, SolmetorMessageBoxIcons.ExclamationPoint);
+                    SolmetorDialogResult result = SolmetorMessageBox.Show(message, InSightDisplay.SerialModeConflictCaption, SolmetorMessageBoxButtons.OKCancel, SolmetorMessageBoxIcons.Exclamation);
                     if (result == SolmetorDialogResult.OK)
                     {
                         SetSerialMode(insight, mode);
@@ -196,7 +195,6 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         public static void SetSerialMode(SolmetorInSight insight, SolmetorMode mode)
         {
             if ((insight != null) &&
-                (insight.Sensor.SystemType != SolmetorHostType.ISVM) &&
                 insight.Sensor.SerialPortSupported(1))
             {
                 try

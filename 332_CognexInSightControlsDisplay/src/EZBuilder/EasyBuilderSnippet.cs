@@ -1,7 +1,7 @@
 using Cognex.InSight.Cell;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.Analysis;
+using Cognex.InSight.Analysis;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -20,7 +20,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder {
         private static readonly ISolmetorImageBuffer sImageBuffer;
 
         static EasyBuilderSnippet() {
-            sImageBuffer = SolmetorImageBuffer.CreateNew(new Size(1, 1), SolmetorPixelFormat.Rgb32);
+            sImageBuffer = SolmetorImageBuffer.CreateNew(new Size(1, 1), SolmetorPixelFormat.Format32bppRgb);
         }
 
         protected static SizeF MeasureString(string text) {

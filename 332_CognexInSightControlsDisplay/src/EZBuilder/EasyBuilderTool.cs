@@ -829,7 +829,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                                     AddOutput(new EasyEditCircle(loc, new Size(4, 1)));
                                     break;
                                 case OutputDistance:
-                                    AddOutput(new EasyEditLine(loc, SolmetorGraphicLineAdornment.Arrow, SolmetorGraphicLineAdornment.Arrow));
+                                    AddOutput(new EasyEditLine(loc, SolmetorGraphicLineAdornment.Arrowhead, SolmetorGraphicLineAdornment.Arrowhead));
                                     break;
                                 
                                 case OutputLine:
@@ -1419,7 +1419,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         SolmetorCellIPProtection protection = cell.ProtectionState;
                         // Only ReadOnly counts as protected here; other protection states return
                         // false.
-                        if (protection == SolmetorCellIPProtection.ReadOnly)
+                        if (protection == SolmetorCellIPProtection.Licensed)
                         {
                             protectedFlag = true;
                         }
@@ -2869,7 +2869,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         if (cell != null)
                         {
                             SolmetorCellIPProtection protection = cell.ProtectionState;
-                            if (protection != SolmetorCellIPProtection.Unprotected && protection != SolmetorCellIPProtection.Locked)
+                            if (protection != SolmetorCellIPProtection.None && protection != SolmetorCellIPProtection.Unlicensed)
                             {
                                 protectedFlag = true;
                             }
@@ -3077,7 +3077,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         if (cell != null)
                         {
                             SolmetorCellIPProtection protection = cell.ProtectionState;
-                            if (protection != SolmetorCellIPProtection.Unprotected && protection != SolmetorCellIPProtection.Locked)
+                            if (protection != SolmetorCellIPProtection.None && protection != SolmetorCellIPProtection.Unlicensed)
                             {
                                 protectedFlag = true;
                             }
@@ -3256,7 +3256,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         {
                             SolmetorCellIPProtection protection = cell.ProtectionState;
                             // Locked counts as editable here as well as Unprotected.
-                            if (protection != SolmetorCellIPProtection.Unprotected && protection != SolmetorCellIPProtection.Locked)
+                            if (protection != SolmetorCellIPProtection.None && protection != SolmetorCellIPProtection.Unlicensed)
                             {
                                 protectedFlag = true;
                                 break;
@@ -4097,7 +4097,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     if (cell != null)
                     {
                         SolmetorCellIPProtection protection = cell.ProtectionState;
-                        if (protection == SolmetorCellIPProtection.ReadOnly)
+                        if (protection == SolmetorCellIPProtection.Licensed)
                         {
                             protectedFlag = true;
                         }

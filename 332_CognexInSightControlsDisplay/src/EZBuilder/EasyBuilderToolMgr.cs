@@ -426,7 +426,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             // When the group has split cells for every tag, the child addresses are spread over
             // those cells, and the top expression only joins the split cells. This keeps each
             // expression under the sensor's maximum length.
-            SolmetorCellLocation[] splitLocations = Cognex.Extensions.ArrayExtensions.ConvertAll(splitTags, tag => FindTaggedLocation(tag));
+            SolmetorCellLocation[] splitLocations = System.Array.ConvertAll(splitTags, tag => FindTaggedLocation(tag));
             if (splitLocations.Length > 0)
             {
                 if (splitLocations.All(loc => loc.IsValid))
@@ -825,7 +825,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
         protected System.Drawing.Color SelectedColor = Color.Magenta;
 
-        protected System.Drawing.Color UnselectedColor = Cognex.InSight.Internal.SolmetorColorHelper.InSightToARGB(Cognex.InSight.Internal.InSightColors.DarkCyan);
+        protected System.Drawing.Color UnselectedColor = Cognex.InSight.Internal.SolmetorColorHelper.InSightToARGB(Cognex.InSight.Internal.InSightColors.DCYAN);
 
         protected bool mAppConfigVisible = true;
 
@@ -922,7 +922,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             // 2000-series check below has no null protection at all.
             return EZSystem.InSight?.Sensor.Is8000Series == true &&
                    FunctionExists("FindPatternsPlus") &&
-                   AreToolsSupported(SolmetorSupportedTools.FindPatterns, SolmetorSupportedTools.FindPatternsPlus);
+                   AreToolsSupported(SolmetorSupportedTools.PatFind, SolmetorSupportedTools.PatFindPlus);
         }
 
         protected bool SupportsFindPatterns2()

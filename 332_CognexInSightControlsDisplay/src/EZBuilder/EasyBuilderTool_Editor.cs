@@ -134,10 +134,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// Result graphics use the pass pair when PassStatus is true and the fail pair otherwise;
         /// the selected variants are applied when a graphic is selected on the display.
         /// </summary>
-        readonly Color PassColor = SolmetorColorHelper.InSightToARGB(InSightColors.BrightGreen);
-        readonly Color SelectedPassColor = SolmetorColorHelper.InSightToARGB(InSightColors.ValidArgument);
-        readonly Color FailColor = SolmetorColorHelper.InSightToARGB(InSightColors.Red);
-        readonly Color SelectedFailColor = SolmetorColorHelper.InSightToARGB(InSightColors.InvalidArgument);
+        readonly Color PassColor = SolmetorColorHelper.InSightToARGB(InSightColors.HIGREEN);
+        readonly Color SelectedPassColor = SolmetorColorHelper.InSightToARGB(InSightColors.TEXT_OK);
+        readonly Color FailColor = SolmetorColorHelper.InSightToARGB(InSightColors.RED);
+        readonly Color SelectedFailColor = SolmetorColorHelper.InSightToARGB(InSightColors.TEXT_ERR);
 
         /// <summary>
         /// Mark a tool to be deleted.

@@ -102,7 +102,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
       RectangleF rect = annulus.BoundingBox;
 
       // adjust annulus for size limits first
-      if ((annulus.EditFlags & SolmetorEditFlags.EditSize) != 0)
+      if ((annulus.EditFlags & SolmetorEditFlags.Size) != 0)
       {
         // Radius limit is half the smaller bound less one pixel; for 200 by 100 bounds, 49.
         float sizeLimit = Math.Min(annulus.EditBounds.Height, annulus.EditBounds.Width) / 2.0f - 1.0f;
@@ -120,7 +120,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
       }
 
       // adjust outer ellipse bounds
-      if ((annulus.EditFlags & SolmetorEditFlags.EditPosition) != 0)
+      if ((annulus.EditFlags & SolmetorEditFlags.Location) != 0)
       {
         // adjust outer ellipse bounds
 

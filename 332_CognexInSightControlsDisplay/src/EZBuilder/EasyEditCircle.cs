@@ -168,7 +168,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			// get the bounding box of the circle
 			RectangleF circleRect = circle.BoundingBox;
 			// get the minimum size for the circle
-			if ((circle.EditFlags & SolmetorEditFlags.Editable) != 0)
+			if ((circle.EditFlags & SolmetorEditFlags.Size) != 0)
 			{
 				// get the minimum size
 				float minRadius = (Math.Min(circle.EditBounds.Height, circle.EditBounds.Width) - 3.0f) / 2.0f;
@@ -181,7 +181,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			}
 
 			// look for movable circles
-			if ((circle.EditFlags & SolmetorEditFlags.Movable) != 0)
+			if ((circle.EditFlags & SolmetorEditFlags.Location) != 0)
 			{
 				// check for out of bounds
 				if (circleRect.Left < circle.EditBounds.Left)

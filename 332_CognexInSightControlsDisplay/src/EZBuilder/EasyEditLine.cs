@@ -192,7 +192,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			bool changed = false;
 
 			// look for movable lines
-			if ((line.EditFlags & SolmetorEditFlags.Movable) != 0)
+			if ((line.EditFlags & SolmetorEditFlags.Location) != 0)
 			{
 				// check for out of bounds
 				if (line.Line.StartPoint.Column < line.EditBounds.Left)

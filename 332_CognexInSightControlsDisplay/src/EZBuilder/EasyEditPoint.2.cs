@@ -210,7 +210,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 						// A text graphic is always movable only, replacing any selector flags. Its
 						// visibility comes from isEnabled, overriding the cell-based value set
 						// above.
-						editFlags = SolmetorEditFlags.Movable;
+						editFlags = SolmetorEditFlags.Location;
 						textDisp.Visible = isEnabled;
 					}
 

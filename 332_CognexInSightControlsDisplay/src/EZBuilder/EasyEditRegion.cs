@@ -159,9 +159,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 }
             }
 
-            if ((region.EditFlags & SolmetorEditFlags.PositionEnabled) != 0)
+            if ((region.EditFlags & SolmetorEditFlags.Location) != 0)
             {
-                RectangleF bounds = region.Bounds;
+                RectangleF bounds = region.BoundingBox;
                 var editBounds = region.EditBounds;
                 // The half-pixel offset puts the limits on pixel edges rather than pixel centres;
                 // rotated or curved regions get a further half pixel of margin on each side.
@@ -171,7 +171,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
                 // A region larger than the bounds is not moved, since no shift can fit it. Column
                 // is X and Row is Y, so horizontal shifts change Column.
-                if (bounds.Height <= editBounds.Height && bounds.Width <= editBounds.Width && !region.IsInBounds() && (region.EditFlags & SolmetorEditFlags.PositionEnabled) != 0)
+                if (bounds.Height <= editBounds.Height && bounds.Width <= editBounds.Width && !region.IsInBounds() && (region.EditFlags & SolmetorEditFlags.Location) != 0)
                 {
                     double tmp;
                     if ((tmp = bounds.Left) < editBounds.Left)

@@ -69,7 +69,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// </summary>
         internal SolmetorEasyViewItem ToEasyViewItem()
         {
-            return new SolmetorEasyViewItem(this.Name, this.Caption, this.DataType, this.Editable, this.ItemType  == EasyViewInstanceItemType.Label ? SolmetorEasyViewItemType.Label: SolmetorEasyViewItemType.Tool, this.Location, this.ReadOnly);
+            return new SolmetorEasyViewItem(this.Name, this.Caption, this.DataType, this.Editable, this.ItemType  == EasyViewInstanceItemType.Label ? SolmetorEasyViewItemType.Label: SolmetorEasyViewItemType.Standard, this.Location, this.ReadOnly);
         }
     }
 }

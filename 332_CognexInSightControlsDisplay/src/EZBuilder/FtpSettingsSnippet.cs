@@ -202,7 +202,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 // supported.
                 return mEasyBuilderSystem == null
                     || mEasyBuilderSystem.InSight == null
-                    || !SolmetorSettings.Is2000(mEasyBuilderSystem.InSight.Sensor.ModelNumber);
+                    || !SolmetorSettings.Is2000Series(mEasyBuilderSystem.InSight.Sensor.ModelNumber);
             }
         }
 

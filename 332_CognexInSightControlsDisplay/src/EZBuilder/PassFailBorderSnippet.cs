@@ -1,5 +1,6 @@
 using System;
 using Cognex.InSight;
+using Cognex.InSight.Cell;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder
 {

@@ -238,7 +238,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder {
             if (!mEasyBuilderSystem.InSight.GetInternalIsp().IsNodeLocked)
             {
                 var solmetorInSight = mEasyBuilderSystem.InSight;
-                if (solmetorInSight.State == SolmetorInSightState.Connected)
+                if (solmetorInSight.State != SolmetorInSightState.NotConnected)
                 {
                     SolmetorCellLocation calibrationCell = new SolmetorCellLocation(
                         CellRange.Row + 2, CellRange.Column);

@@ -13,6 +13,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// <summary>
         /// All signals
         /// </summary>
-        All
+        All,
+        CoreOutputOnly
     }
 }

@@ -10,6 +10,7 @@ using Cognex.Telvaren.Net;
 using Cognex.Explorer.Diagnostics;
 using System.Resources;
 using Cognex.InSight.Internal;
+using Cognex.InSight.FirmwareUpdate.Internal;
 
 namespace Cognex.InSight.Controls.Display.EZBuilder
 {

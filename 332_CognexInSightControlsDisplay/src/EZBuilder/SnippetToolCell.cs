@@ -20,7 +20,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     public class SnippetToolCell
     {
         private readonly SnippetTool mTool;
-        private SolmetorCellLocation mCellLocation = null;
+        private SolmetorCellLocation mCellLocation = SolmetorCellLocation.Invalid;
         private readonly string mCellStateStr = null;
         private readonly string mHexStr = null;
         private string mExpression = null;

@@ -16,7 +16,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     public class SnippetToolCellTag
     {
         private readonly SnippetTool mTool;
-        private SolmetorCellRange mCellRange = null;
+        private SolmetorCellRange mCellRange = SolmetorCellRange.Invalid;
         private readonly SolmetorCellTag mTag = null;
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     {
         private SnippetTool mTool;
         private readonly string mFirstLine;
-        private readonly SolmetorCellRange mCellRange = null;
+        private readonly SolmetorCellRange mCellRange = SolmetorCellRange.Invalid;
 
         /// <summary>
         ///  Represents the tagging of a cell in a .job file as created by insight explorer

@@ -134,9 +134,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             }
 
             Func<ToolPropertyLink, SolmetorCellLocation> getSourceLocation = link => link.GetSourceLocation(mEasyBuilderSystem);
-            // DistinctBy keeps only the first link for each source location, so ToDictionary
+            // Only the first link for each source location is kept, so ToDictionary
             // cannot throw on duplicate keys when several links share a source.
-            var linksBySourceLocation = (from lnk in Links select new { Source = getSourceLocation(lnk), Link = lnk }).DistinctBy(pair => pair.Source).ToDictionary(pair => pair.Source, pair => pair.Link);
+            var linksBySourceLocation = (from lnk in Links select new { Source = getSourceLocation(lnk), Link = lnk }).GroupBy(pair => pair.Source).Select(group => group.First()).ToDictionary(pair => pair.Source, pair => pair.Link);
             if (linksBySourceLocation.Any())
             {
                 // for all added tools, iterate all of the cells to see if any contain link snippet cell locations.  If so the
@@ -282,7 +282,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             SolmetorCell editControl = cells[editControlLocation];
             if (editControl != null)
             {
-                mEasyBuilderSystem.InSight.SetExpression(newLocation, editControl.GetExpression());
+                mEasyBuilderSystem.SetExpression(newLocation, editControl.GetExpression());
 
                 var newCell = cells[newLocation];
                 // These default values leave the cell state untouched when there is no cell at the

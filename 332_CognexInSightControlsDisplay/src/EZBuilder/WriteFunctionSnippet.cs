@@ -72,7 +72,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         public WriteFunctionSnippet(string prefix, EasyBuilderSystem ezSystem, SolmetorCellRange cellRange) : base(ezSystem, cellRange)
         {
             // locations cached for frequent use
-            NameLocation = this.FindTaggedLocation(this.NameTag);
+            NameLocation = this.FindTaggedLocation(NameTag);
             // Tags without a prefix are shared by every write snippet template; a template lacking
             // one of them leaves that location invalid instead of failing construction.
             mEnabledLocation = this.FindTaggedLocation("Enabled");

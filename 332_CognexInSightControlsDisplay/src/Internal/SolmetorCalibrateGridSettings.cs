@@ -13,7 +13,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     public class SolmetorCalibrateGridSettings : ISolmetorTagData
     {
         internal const double DefaultGridSpacing = 10;
-        internal const SolmetorCalibrateGridUnit DefaultGridUnit = SolmetorCalibrateGridUnit.Millimeters;
+        internal const SolmetorCalibrateGridUnit DefaultGridUnit = SolmetorCalibrateGridUnit.Millimeter;
 
         private double mGridSpacing = DefaultGridSpacing;
         private SolmetorCalibrateGridUnit mGridUnit = DefaultGridUnit;

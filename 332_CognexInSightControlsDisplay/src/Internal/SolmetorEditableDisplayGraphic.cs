@@ -308,6 +308,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         #region Public Modifiers
 
         /// <summary>
+        /// Gets or sets the object the shape stands for (the EZ-Builder edit range or tool output it was made from).
+        /// </summary>
+        public object Tag { get; set; }
+
+        /// <summary>
         /// Gets or sets the edit flags for this shape.
         /// </summary>
         public virtual SolmetorEditFlags EditFlags

@@ -7,56 +7,6 @@ using System.Text;
 
 namespace Cognex.InSight.Controls.Display.Internal {
 	/// <summary>
-	/// Enumeration of data types selectable for a Stringf format. These are a subset of
-	/// the data types available from the C printf() function.
-	/// </summary>
-	/// <seealso cref="StringfFormat.DataType"/>
-	public enum StringfDataType {
-		/// <summary>
-		/// Corresponds to the printf() format "%d".
-		/// </summary>
-		Integer, 
-		/// <summary>
-		/// Corresponds to the printf() format "%u".
-		/// </summary>
-		UnsignedInteger, 
-		/// <summary>
-		/// Corresponds to the printf() format "%x".
-		/// </summary>
-		IntegerHexLowerCase, 
-		/// <summary>
-		/// Corresponds to the printf() format "%X".
-		/// </summary>
-		IntegerHexUpperCase, 
-		/// <summary>
-		/// Corresponds to the printf() format "%o".
-		/// </summary>
-		IntegerOctal, 
-		/// <summary>
-		/// Corresponds to the printf() format "%.nf", where n is the
-		/// number of decimal places.
-		/// </summary>
-		/// <seealso cref="StringfFormat.DecimalPlaces"/>
-		FloatingPoint, 
-		/// <summary>
-		/// Corresponds to the printf() format "%.ne", where n is the
-		/// number of decimal places.
-		/// </summary>
-		/// <seealso cref="StringfFormat.DecimalPlaces"/>
-		ScientificNotation, 
-		/// <summary>
-		/// Corresponds to the printf() format "%c".
-		/// </summary>
-		Character, 
-		/// <summary>
-		/// Corresponds to the printf() format "%s" or "%.ns", where n is the
-		/// maximum number of characters of the string to insert.
-		/// </summary>
-		/// <seealso cref="StringfFormat.MaxStringLength"/>
-		String
-	}
-
-	/// <summary>
 	/// The field width policies available. These dictate whether the field is
 	/// left aligned or right aligned. Right aligned fields can have the added
 	/// option of the padding character being a 0 instead of a space.
@@ -418,7 +368,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 		/// </summary>
 		internal static StringfFormat FromCell(SolmetorResultSet results, SolmetorCellLocation location) {
 			StringfFormat format = new StringfFormat();
-			format.Arg = location.ToString(Cognex.InSight.Internal.SheetToStringOptions.StyleId,
+			format.Arg = location.ToString(Cognex.InSight.Internal.SheetToStringOptions.Index,
 				true, true);
 			if (results != null) {
 				Cell.SolmetorCell cell = results.Cells[location];

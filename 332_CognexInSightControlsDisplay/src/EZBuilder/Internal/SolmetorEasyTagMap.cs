@@ -79,7 +79,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder.Internal
             //        within a given location.  Q: What if a cell has ...;...;..; which one do we show? A: The
             //        last one, since that is what the user edited/wants, and this is why we use a HashSet so
             //        the we can do a "contains" check rather than retaining the parse sub-strings in order.
-            mTagNames = new HashSet<string>(tag?.GetArray() ?? Common.Arrays<string>.Empty);
+            mTagNames = new HashSet<string>(tag?.GetArray() ?? global::Cognex.Common.Arrays<string>.Empty);
         }
 
         /// <summary>
