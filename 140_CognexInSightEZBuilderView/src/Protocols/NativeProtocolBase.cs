@@ -177,7 +177,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             string sensor = String.Empty;
             string name = String.Empty;           
 
-            FormatStringTerminator terminator = FormatStringTerminator.Null;
+            FormatStringTerminator terminator = FormatStringTerminator.None;
             int type = 0;
             string delimiter = String.Empty;            
 
@@ -220,7 +220,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                         // carriage return and line feed alone both map to 2, and CRLF to 4.
                         switch (terminator)
                         {
-                            case FormatStringTerminator.CarriageReturnLineFeed:
+                            case FormatStringTerminator.CarriageReturnAndLineFeed:
                                 type = 4;
                                 break;
                             case FormatStringTerminator.CarriageReturn:
@@ -229,7 +229,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                             case FormatStringTerminator.LineFeed:
                                 type = 2;
                                 break;
-                            case FormatStringTerminator.Null:
+                            case FormatStringTerminator.None:
                                 type = 0;
                                 break;
                         }
@@ -319,10 +319,10 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     case FormatStringTerminator.LineFeed:
                         format.Append("\\n");
                         break;
-                    case FormatStringTerminator.CarriageReturnLineFeed:
+                    case FormatStringTerminator.CarriageReturnAndLineFeed:
                         format.Append("\\r\\n");
                         break;
-                    case FormatStringTerminator.Null:
+                    case FormatStringTerminator.None:
                         break;
                 }
 
