@@ -858,7 +858,7 @@ namespace Cognex.Explorer
 			}
 			if(!loadedDefaultLayout)
 			{
-				Trace.WriteLineIf(this.mSwitch.TraceVerbose, "Starting the default view of the emulator");
+				Trace.WriteLineIf(mSwitch.TraceVerbose, "Starting the default view of the emulator");
 				// Blocks until the emulator is available, so that FindSensor can see it.
 				SolmetorInSightPlugin.WaitForEmulator();
 				ISolmetorDevice emulator = FindSensor(EmulatorSensorID);
@@ -871,12 +871,12 @@ namespace Cognex.Explorer
 					}
 					else
 					{
-						Trace.WriteLineIf(this.mSwitch.TraceError, "Emulator view failed to start");
+						Trace.WriteLineIf(mSwitch.TraceError, "Emulator view failed to start");
 					}
 				}
 				else
 				{
-					Trace.WriteLineIf(this.mSwitch.TraceError, "Emulator as sensor not found");
+					Trace.WriteLineIf(mSwitch.TraceError, "Emulator as sensor not found");
 				}
 			}
 
