@@ -16,6 +16,9 @@ namespace Cognex.Designer.IDE.Documents
 
         ObservableCollection<DocumentEditor> CurrentDocuments { get; }
 
+        /// <summary>The tool windows shown.</summary>
+        ObservableCollection<ToolViewModelBase> CurrentToolWindows { get; }
+
         void RemoveEditor(DocumentEditor editor);
 
         void CloseDocument(DocumentEditor editor);

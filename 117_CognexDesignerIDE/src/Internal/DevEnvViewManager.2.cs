@@ -391,7 +391,7 @@ namespace Cognex.Designer.IDE.Internal
 
             // Documents outside the stored set are closed first; only then are the missing ones
             // opened, each ContentId parsed back into source and path.
-            this._documentManager.CloseMultipleDocuments(value);
+            this._documentManager.CloseMultiple(value);
 
             stringSubject
                 .Except(from x in this._documentManager.CurrentDocuments select x.ContentId)

@@ -9,6 +9,7 @@ namespace Cognex.Designer.Database.Internal
     using System.Text;
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.ObjectModel.Internal;
+    using DataColumn = Cognex.Designer.Database.DataColumn;
 
     /// <summary>
     /// Represents a database which will use SQL-Server connection

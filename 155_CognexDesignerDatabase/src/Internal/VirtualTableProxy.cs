@@ -11,6 +11,12 @@ namespace Cognex.Designer.Database.Internal
         private DateTime lastUpdateTime;
         private IDatabase parent;
 
+        public VirtualTableProxy(IDatabase parent, TableDefinition tableDefinition)
+        {
+            this.parent = parent;
+            this.tableDefinition = tableDefinition;
+        }
+
         public event EventHandler DataChanged
         {
             // Lock-free subscribe: retries until no other thread replaced the delegate between the
