@@ -4,30 +4,36 @@ using System.IO;
 namespace Cognex.InSight.Controls.Display.Internal
 {
     /// <summary>
-    /// The record or playback folder that the record/playback options edit. Validate checks the
-    /// path and gives the error text to show (empty when the folder can be used); a record folder
-    /// must also be writable.
+    /// A folder typed into the record or playback options: checks that the path is usable and says
+    /// why not, with the texts of <see cref="RecordPlaybackErrors"/>. A record folder must also be
+    /// writable.
     /// </summary>
     internal class RecordPlaybackFolder
     {
-        private readonly bool mIsRecordFolder;
+        private readonly bool mMustBeWritable;
 
-        public RecordPlaybackFolder(bool isRecordFolder)
+        public RecordPlaybackFolder(bool mustBeWritable)
         {
-            mIsRecordFolder = isRecordFolder;
+            mMustBeWritable = mustBeWritable;
+            FolderDoesNotExistError = RecordPlaybackErrors.FolderDoesNotExistError;
+            NoWritePermissionsError = RecordPlaybackErrors.RecordFolderPermissionsError;
+            FullPath = string.Empty;
         }
+
+        public string FolderDoesNotExistError { get; set; }
+
+        public string NoWritePermissionsError { get; set; }
 
         public string FullPath { get; set; }
 
-        public string FolderDoesNotExistError { get; set; } = RecordPlaybackErrors.FolderDoesNotExistError;
-
-        public string NoWritePermissionsError { get; set; } = RecordPlaybackErrors.RecordFolderPermissionsError;
-
         /// <summary>
-        /// The outcome of the last Validate.
+        /// Set by the last <see cref="Validate"/>.
         /// </summary>
         public bool IsValid { get; private set; }
 
+        /// <summary>
+        /// Checks FullPath; returns the error text, or an empty string when the folder can be used.
+        /// </summary>
         public string Validate()
         {
             string error = GetError();
@@ -37,52 +43,49 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private string GetError()
         {
-            if (string.IsNullOrEmpty(FullPath))
+            string path = FullPath ?? string.Empty;
+            if (path.Trim().Length == 0)
             {
                 return RecordPlaybackErrors.PathCannotBeEmptyStringError;
             }
+            if (path.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+            {
+                return RecordPlaybackErrors.FolderPathCharacterError;
+            }
             try
             {
-                DirectoryInfo folder = new DirectoryInfo(FullPath);
-                if (!folder.Exists)
-                {
-                    return FolderDoesNotExistError;
-                }
-                if (mIsRecordFolder && !IsWritable(folder))
-                {
-                    return NoWritePermissionsError;
-                }
+                path = Path.GetFullPath(path);
             }
             catch (PathTooLongException)
             {
                 return RecordPlaybackErrors.PathTooLongError;
             }
-            catch (ArgumentException)
+            catch (Exception e) when (e is ArgumentException || e is NotSupportedException || e is System.Security.SecurityException)
             {
                 return RecordPlaybackErrors.PathInvalidFormatError;
             }
-            catch (NotSupportedException)
+            if (!Directory.Exists(path))
             {
-                return RecordPlaybackErrors.PathInvalidFormatError;
+                return FolderDoesNotExistError;
+            }
+            if (mMustBeWritable && !CanWrite(path))
+            {
+                return NoWritePermissionsError;
             }
             return string.Empty;
         }
 
-        private static bool IsWritable(DirectoryInfo folder)
+        private static bool CanWrite(string folder)
         {
-            string probe = Path.Combine(folder.FullName, Path.GetRandomFileName());
+            string probe = Path.Combine(folder, Path.GetRandomFileName());
             try
             {
-                using (File.Create(probe, 1, FileOptions.DeleteOnClose))
+                using (new FileStream(probe, FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose))
                 {
                 }
                 return true;
             }
-            catch (UnauthorizedAccessException)
-            {
-                return false;
-            }
-            catch (IOException)
+            catch (Exception e) when (e is UnauthorizedAccessException || e is IOException || e is System.Security.SecurityException)
             {
                 return false;
             }
