@@ -334,7 +334,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             TelvarenTrace.Comm.Http.Server.TraceMessage($"Set sensor access mode to {connectionMode}");
             _inSightModel.UpdateAccessMode(
-                isDisable ? AccessModes.Disabled : AccessModes.Enabled,
+                isDisable ? AccessModes.Classic : AccessModes.Fenvavel,
                 isDisable ? null : CognexNetworkServerLogin?.HostAddress ?? _serverConnection.ServerInfo.ServerName,
                 _sensorCredential, 
                 cmdProgress => { cmdProgress.Cancel = false; },
