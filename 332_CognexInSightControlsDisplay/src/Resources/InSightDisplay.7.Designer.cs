@@ -39,12 +39,6 @@ namespace Cognex.InSight.Controls.Display.Resources {
             }
         }
 
-        internal static string AuditMessageSettings {
-            get {
-                return ResourceManager.GetString("AuditMessageSettings", resourceCulture);
-            }
-        }
-
         internal static string BitmapImage {
             get {
                 return ResourceManager.GetString("BitmapImage", resourceCulture);
@@ -54,18 +48,6 @@ namespace Cognex.InSight.Controls.Display.Resources {
         internal static string Bottom {
             get {
                 return ResourceManager.GetString("Bottom", resourceCulture);
-            }
-        }
-
-        internal static string By_Columns {
-            get {
-                return ResourceManager.GetString("By_Columns", resourceCulture);
-            }
-        }
-
-        internal static string By_Rows {
-            get {
-                return ResourceManager.GetString("By_Rows", resourceCulture);
             }
         }
 
