@@ -42,5 +42,10 @@ namespace Cognex.InSight
 		/// The user-list names of the levels (the add/edit user dialog lists them in this order).
 		/// </summary>
 		Administrator = Full, Operator = Protected, Operate = Protected, Technician = Locked,
+
+		/// <summary>
+		/// The authorization log-on dialog's names of the full and protected levels.
+		/// </summary>
+		Normal = Full, Developer = Protected,
 	}
 }

@@ -19,7 +19,12 @@ namespace Cognex.InSight.Internal
 		/// <summary>
 		/// The authorized user has full editing rights.
 		/// </summary>
-		Full, ConnectUserLevel = None, HigherLevel = Protected, SameLevel = Full
+		Full, ConnectUserLevel = None, HigherLevel = Protected, SameLevel = Full,
+		/// <summary>
+		/// The log-on dialog's names: any valid user (Operator), a protected or full user
+		/// (Administrator), a full user only (Developer).
+		/// </summary>
+		Operator = None, Administrator = Protected, Developer = Full
 	}
 
 	/// <summary>
