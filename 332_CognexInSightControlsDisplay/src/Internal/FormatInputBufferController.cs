@@ -1,7 +1,6 @@
 namespace Cognex.InSight.Controls.Display.Internal
 {
     using Cognex.Telvaren.Diagnostics;
-    using Cognex.Telvaren.Messages;
     using Cognex.InSight;
     using Cognex.InSight.Cell;
     using Cognex.InSight.Controls.Display.EZBuilder;
@@ -76,7 +75,7 @@ using System.Collections.Generic;
         /// <param name="action">Action to perform before computing size.</param>
         /// <param name="getSize">Alternative function to get item size.</param>
         /// <returns>Expression string.</returns>
-        public static string AssembleExpression(IEnumerable<FormatIODataItem> items, SolmetorInSight insight, Action<FormatIODataItem, int> action = null, Func<FormatIODataItem, int> getSize = null)
+        public static string AssembleExpression(IEnumerable<FormatIODataItem> items, SolmetorInSight insight, Action<FormatIODataItem, int> action = null, System.Func<FormatIODataItem, int> getSize = null)
         {
             // A non-null lookup of "WriteModbusBuffer" marks firmware whose expression carries a
             // field length after each string map spec; otherwise the byte offset is written before
