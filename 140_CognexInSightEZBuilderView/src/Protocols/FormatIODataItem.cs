@@ -44,6 +44,14 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <summary>The buffer element or cell location the row stands for.</summary>
         public object Tag { get; set; }
 
+        /// <summary>A copy of the item's values (without the item's change handlers), as a buffer check edits it.</summary>
+        public object Clone()
+        {
+            var copy = (FormatIODataItem)MemberwiseClone();
+            copy.PropertyChanged = null;
+            return copy;
+        }
+
         private void Set<T>(ref T field, T value, string name)
         {
             if (!Equals(field, value))

@@ -914,7 +914,7 @@ using System.Collections.Generic;
             if (mInSight == null)
                 return;
 
-            bool connected = mInSight.State == SolmetorInSightState.Interactive;
+            bool connected = mInSight.State != SolmetorInSightState.NotConnected;
             if (connected)
             {
                 try
@@ -935,7 +935,7 @@ using System.Collections.Generic;
             bool itemSelected = false;
             // mInSight is read without a null check, so InSight must be set before the first
             // selection or add.
-            bool connected = mInSight.State == SolmetorInSightState.Interactive;
+            bool connected = mInSight.State != SolmetorInSightState.NotConnected;
             FormatInputOutputBufferDataType dataType = FormatInputOutputBufferDataType.Float32;
             if (mSelectedItemIndex >= 0 && mSelectedItemIndex < mItems.Count)
             {

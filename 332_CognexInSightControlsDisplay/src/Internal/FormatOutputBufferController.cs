@@ -373,7 +373,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             List<SolmetorMapSpecElement> elements = new List<SolmetorMapSpecElement>();
 
-            Func<string, bool> IsValidSpec = delegate (string x)
+            System.Func<string, bool> IsValidSpec = delegate (string x)
             {
                 return x != null && x.Length > 0;
             };
@@ -809,8 +809,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             bool hasSelectedItem = false;
 
-            // All editing controls are disabled unless the sensor connection is primary.
-            bool connected = mInSight.State == SolmetorInSightState.Primary;
+            // All editing controls are disabled while no sensor is connected.
+            bool connected = mInSight.State != SolmetorInSightState.NotConnected;
             FormatInputOutputBufferDataType dataType = FormatInputOutputBufferDataType.Float32;
             if (this.mSelectedItemIndex >= 0 && this.mSelectedItemIndex < this.mElements.Count)
             {
