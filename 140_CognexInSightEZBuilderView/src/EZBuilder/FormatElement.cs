@@ -22,29 +22,34 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
         public SolmetorCellLocation CellLocation { get; set; }
 
+        /// <summary>The data type of the cell that holds the value; empty where the results hold no such cell.</summary>
+        public string DataType { get; set; }
+
         public override string ToString()
         {
             return Key;
         }
 
         /// <summary>An element for a name such as "Pattern_1.Pass" (tool "Pattern_1", name "Pass").</summary>
-        private static FormatElement Create(string key, SolmetorCellLocation location)
+        private static FormatElement Create(string key, SolmetorCellLocation location, SolmetorResultSet results)
         {
             key = key ?? string.Empty;
             int dot = key.IndexOf('.');
+            SolmetorCell cell = results != null ? results.Cells[location] : null;
             return new FormatElement
             {
                 Key = key,
                 ToolName = dot < 0 ? string.Empty : key.Substring(0, dot),
                 Name = dot < 0 ? key : key.Substring(dot + 1),
-                CellLocation = location
+                CellLocation = location,
+                DataType = cell != null ? cell.DataTypeString : string.Empty
             };
         }
 
         /// <summary>One element for each symbolic tag.</summary>
         public static List<FormatElement> Converter(SolmetorResultSet results, IEnumerable<SolmetorSymbolicTag> tags)
         {
-            return tags.Select(t => Create(t.Name, t.Location)).ToList();
+            return tags.Select(t => Create(t.Name, t.Location, results)).ToList();
         }
 
         /// <summary>One element for each symbolic tag of the display's sensor.</summary>
@@ -56,7 +61,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// <summary>One element for each signal; with enabledOnly, for the enabled signals only.</summary>
         public static List<FormatElement> Converter(SolmetorInSightDisplay display, EasyBuilderSignals signals, bool enabledOnly)
         {
-            return signals.Signals.Where(s => !enabledOnly || s.Enabled).Select(s => Create(s.Name, s.CellLocation)).ToList();
+            SolmetorResultSet results = display.InSight != null ? display.InSight.Results : null;
+            return signals.Signals.Where(s => !enabledOnly || s.Enabled).Select(s => Create(s.Name, s.CellLocation, results)).ToList();
         }
 
         /// <summary>
