@@ -155,7 +155,7 @@ namespace Telerik.WinControls.UI
         public void BeginAddRemoveItems() => Strip.SuspendLayout();
         public void EndAddRemoveItems() => Strip.ResumeLayout();
         public string DisplayName { get; set; }
-        public Point DesiredLocation { get; set; }
+        public PointF DesiredLocation { get; set; }
         public bool EnableDragging { get; set; }
         public bool EnableFloating { get; set; }
         public override string Text { get => base.Text; set { base.Text = value; Strip.Text = value; } }
