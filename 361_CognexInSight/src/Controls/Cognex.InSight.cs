@@ -279,6 +279,9 @@ namespace Cognex.InSight.Controls {
 				action.UpdateBoundControls();
 			}
 		}
+
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+		public void SetActivated(bool value) => SetActivated(this, value);
 		
 		public override void Dispose(bool disposing) {
 			ResetHandler = null;

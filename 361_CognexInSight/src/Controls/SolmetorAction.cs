@@ -680,6 +680,9 @@ namespace Cognex.InSight.Controls
 			action.UpdateEnabledState();
 		}
 
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		public void SetEnabled( bool enabled ) => SetEnabled( this, enabled );
+
 		// For each new KeyDown event, we can get a hold of the shortcut element we're looking for
 		// Execute from the head of the list
 		//
