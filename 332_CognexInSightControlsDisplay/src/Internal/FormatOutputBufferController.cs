@@ -561,14 +561,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // limit.
                 List<FormatBufferElement> testElements = new List<FormatBufferElement>();
                 testElements.AddRange(mElements.ToArray());
-                testElements.Add(new FormatBufferElement(dataType, range.ToString(SheetToStringOptions.IncludeRange, true, true, true, true), this.Display.SheetContext));
+                testElements.Add(new FormatBufferElement(dataType, range.ToString(SheetToStringOptions.Omit, true, true, true, true), this.Display.SheetContext));
 
                 string expr = AssembleExpression(this.InSight, this.Display.SheetContext, testElements.ToArray(), this.mWithErrInUse);
 
                 // The comparison is strict, so an expression exactly at the limit is rejected.
                 if (expr.Length < this.InSight.Sensor.ProcessorConstants.MaxExpressionLength)
                 {
-                    this.mElements.Add(new FormatBufferElement(dataType, range.ToString(SheetToStringOptions.IncludeRange, true, true, true, true), this.Display.SheetContext));
+                    this.mElements.Add(new FormatBufferElement(dataType, range.ToString(SheetToStringOptions.Omit, true, true, true, true), this.Display.SheetContext));
                     mView.SetItems(this.mElements);
                     SelectedItemIndex = this.mElements.Count - 1;
                     UpdateEnables();

@@ -82,5 +82,17 @@ namespace Cognex.InSight.Controls.Display.Resources {
                 return ResourceManager.GetString("AllowOnlineJobSave", resourceCulture);
             }
         }
+
+        internal static string By_Rows {
+            get {
+                return ResourceManager.GetString("By_Rows", resourceCulture);
+            }
+        }
+
+        internal static string By_Columns {
+            get {
+                return ResourceManager.GetString("By_Columns", resourceCulture);
+            }
+        }
     }
 }

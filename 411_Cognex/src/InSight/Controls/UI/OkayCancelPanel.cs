@@ -224,6 +224,10 @@ namespace Cognex.InSight.Controls.UI
         [DefaultValue(IconSeverities.None)]
         public IconSeverities OkErrorProviderSeverity { get; set; }
 
+        /// <summary>The OK button's scaling in percent up to 96 DPI, as the dialogs' designer code sets it.</summary>
+        [DefaultValue(100)]
+        public int OkScalingUntil96 { get; set; } = 100;
+
         [DefaultValue(false)]
         public bool ShowCancelAsClose
         {

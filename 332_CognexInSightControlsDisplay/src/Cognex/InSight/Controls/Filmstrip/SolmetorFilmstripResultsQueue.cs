@@ -851,6 +851,26 @@ namespace Cognex.InSight.Controls.Filmstrip
             DeleteItem(SelectedIndex);
         }
 
+        private void DeleteItem(int index)
+        {
+            ITelvarenResultsQueueEditService resultsQueueEditService =
+                    mResultsQueue as ITelvarenResultsQueueEditService;
+            ITelvarenTaskResult[] allResults = mResultsQueue.GetStatus();
+            if (resultsQueueEditService == null || index < 0 || index >= allResults.Length)
+            {
+                return;
+            }
+            try
+            {
+                // The edit service deletes by sequence number, not by position in the queue.
+                resultsQueueEditService.DeleteItem(allResults[index].SequenceNumber);
+            }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.TraceError("Exception deleting results queue item: " + e.Message);
+            }
+        }
+
         [SolmetorShortcut(Keys.F | Keys.Control)]
         public SolmetorActionToggle FreezeQueue { get { return _FreezeQueue; } }
         private readonly SolmetorActionToggle _FreezeQueue;

@@ -21,5 +21,11 @@ namespace Cognex.InSight.Controls.UI.Behavior
         /// Size and location, and whether the dialog was maximized.
         /// </summary>
         LocationSizeAndDialogState = 6,
+        /// <summary>
+        /// The dialog keeps the state of its own elements; with IgnoreApplicationSettings (the property
+        /// sheets combine the two) no size or location is restored from or saved to the settings.
+        /// </summary>
+        InternalElements = 8,
+        IgnoreApplicationSettings = 16,
     }
 }
