@@ -84,6 +84,6 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 
         private Cognex.InSight.EZBuilderView.ContextPane.CalibrateGraphControl Graph;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private Controls.UI.CheckBox chkClassic;
+        private Cognex.InSight.Controls.UI.CheckBox chkClassic;
     }
 }

@@ -12,6 +12,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
     using Cognex.InSight.EZBuilderView.CalibrationMethods;
     using Cognex.InSight.Controls.Display;
     using Cognex.InSight.Controls.UI;
+    using Panel = System.Windows.Forms.Panel;
     using Cognex.InSight.EZBuilderView.Resources;
     public class CalibrationMethodControl : UserControl, IHaveLayoutConstraints
     {

@@ -131,6 +131,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             get { return false; }
         }
 
+        // The picture is drawn at sensor size (see ClientToSensor): neither cropped nor scaled.
+        public Cognex.InSight.Controls.Display.Internal.SolmetorInSightDisplayCropScaleMode ActualCropScaleMode
+        {
+            get { return Cognex.InSight.Controls.Display.Internal.SolmetorInSightDisplayCropScaleMode.None; }
+        }
+
         /// <summary>
         /// Fixed preset colours; selection state is never reported, so overlays are never drawn as
         /// focused.
@@ -266,7 +272,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             throw new NotSupportedException();
         }
 
-        public void BeginWaitingForEvent()
+        public void BeginWaitingForDialog()
         {
             throw new NotSupportedException();
         }

@@ -156,7 +156,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
 
     // Optional callers can provide a filter to limit the protocol mgrs that are shown.
     [Browsable( false ), DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
-    public Func<EasyBuilderProtocolMgr, bool> ProtocolMgrFilter { get; set; }
+    public System.Func<EasyBuilderProtocolMgr, bool> ProtocolMgrFilter { get; set; }
 
     /// <summary>
     /// Passed unchanged to InsertProtocol; null is allowed.
@@ -412,7 +412,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
     /// pass.
     /// </summary>
     private void UpdateManufacturerTable () {
-      Func<bool, ColumnStyle> getColumnStyle = ( bool x ) => x ? new ColumnStyle( SizeType.Percent, 100 ) : new ColumnStyle();
+      System.Func<bool, ColumnStyle> getColumnStyle = ( bool x ) => x ? new ColumnStyle( SizeType.Percent, 100 ) : new ColumnStyle();
       tblManufacturer.SuspendLayout();
       int colMan = tblManufacturer.GetColumn( cboManufacturer );
       int colPlc = tblManufacturer.GetColumn( cboPlcManufacturer );

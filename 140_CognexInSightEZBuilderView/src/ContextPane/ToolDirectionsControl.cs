@@ -9,6 +9,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
   using Telerik.WinControls.UI.Data;
   using Cognex.InSight.Controls.UI;
   using Cognex.Explorer.InSight.EZBuilderView.Internal;
+  using Controls = Cognex.InSight.Controls;
 
   /// <summary>
   /// A control that is shown to provide tool setup information during Easy Builder

@@ -383,6 +383,19 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         #region IFormatIOBuffer Members
 
+        /// <summary>False, as in FormatInputOutputBuffer; a buffer may override it.</summary>
+        public virtual bool IsModbus
+        {
+            get { return false; }
+        }
+
+        /// <summary>Unhooks the sensor events, as when the owning protocol is disposed.</summary>
+        public void Dispose()
+        {
+            easyBuilderProtocol_Disposing(this, EventArgs.Empty);
+        }
+
+
         public SolmetorCellLocation InputBufferCellLocation
         {
             get { return mInputBufferLocation; }

@@ -70,6 +70,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             get { return mDirty; }
         }
+
+        public event EventHandler DirtyChanged;
         #endregion
         
         #region Event Handlers

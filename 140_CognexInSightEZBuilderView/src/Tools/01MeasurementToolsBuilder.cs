@@ -17,7 +17,7 @@ using System.Windows.Forms;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
-	public class MeasureDiameter : Behaviors.EasyBuilderSetupBehaviorToolMgr, IEasyBuilderToolMgrConvert
+	public class MeasureDiameter : EasyBuilderSetupBehaviorToolMgr, IEasyBuilderToolMgrConvert
 	{
 		private static readonly string CircleDiameterSnippetFile = "EasyBuilder\\CircleDiameter.cxd";
 		private readonly SmartFeaturesCircleBehavior mBehavior;

@@ -11,7 +11,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
     /// Tool manager for blob area measurement. It picks between a backward-compatible snippet and a
     /// model-region snippet, and it sets the blob area limits after the snippet is inserted.
     /// </summary>
-    public class MeasureBlobArea : Controls.Display.EZBuilder.CompositeRegionToolMgrWithBackCompat, IEasyBuilderToolMgrConvert, IEasyBuilderAddToolActions
+    public class MeasureBlobArea : Cognex.InSight.Controls.Display.EZBuilder.CompositeRegionToolMgrWithBackCompat, IEasyBuilderToolMgrConvert, IEasyBuilderAddToolActions
     {
         public override bool IsSupportedFamily(EasyBuilderFamily family)
         {

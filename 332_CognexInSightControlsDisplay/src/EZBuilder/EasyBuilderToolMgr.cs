@@ -799,6 +799,15 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             }
         }
 
+        /// <summary>
+        /// A tool is offered when the sensor enables one of its tool guids; tools that need more
+        /// (a tool type, a function, a snippet file) override this.
+        /// </summary>
+        public override bool IsSupported
+        {
+            get { return AreAnyGuidsEnabled(Guids); }
+        }
+
         public abstract void AddTool();
         public abstract string[] Groups { get; }
         public virtual List<Control> GetEditControls(EasyBuilderTool tool)
