@@ -108,7 +108,7 @@ namespace Telerik.WinControls.UI
         public GridViewComboBoxColumn(string fieldName) : this() { FieldName = Name = fieldName; }
         public GridViewComboBoxColumn(string uniqueName, string fieldName) : this() { Name = uniqueName; FieldName = fieldName; }
         public RadDropDownStyle DropDownStyle { get; set; }
-        public SortOrder DisplayMemberSort { get; set; }
+        public bool DisplayMemberSort { get; set; }
         public object DataSource { get => ((DataGridViewComboBoxColumn)Column).DataSource; set => ((DataGridViewComboBoxColumn)Column).DataSource = value; }
         public string DisplayMember { get => ((DataGridViewComboBoxColumn)Column).DisplayMember; set => ((DataGridViewComboBoxColumn)Column).DisplayMember = value; }
         public string ValueMember { get => ((DataGridViewComboBoxColumn)Column).ValueMember; set => ((DataGridViewComboBoxColumn)Column).ValueMember = value; }

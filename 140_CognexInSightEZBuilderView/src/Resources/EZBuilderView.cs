@@ -155,6 +155,7 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string Delete => ResourceManager.GetString("Delete", Culture);
         internal static string Denso => ResourceManager.GetString("Denso", Culture);
         internal static string Description => ResourceManager.GetString("Description", Culture);
+        internal static string DescriptionCaption => ResourceManager.GetString("DescriptionCaption", Culture);
         internal static string DeviceAddress => ResourceManager.GetString("DeviceAddress", Culture);
         internal static string DeviceAddressing => ResourceManager.GetString("DeviceAddressing", Culture);
         internal static string Dimension => ResourceManager.GetString("Dimension", Culture);
@@ -280,6 +281,7 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string JobRobotFormatString => ResourceManager.GetString("JobRobotFormatString", Culture);
         internal static string KnownXYScale => ResourceManager.GetString("KnownXYScale", Culture);
         internal static string Kuka => ResourceManager.GetString("Kuka", Culture);
+        internal static string LanguageCaption => ResourceManager.GetString("LanguageCaption", Culture);
         internal static string LightSettings => ResourceManager.GetString("LightSettings", Culture);
         internal static string Line => ResourceManager.GetString("Line", Culture);
         internal static string LineFromNPoints => ResourceManager.GetString("LineFromNPoints", Culture);

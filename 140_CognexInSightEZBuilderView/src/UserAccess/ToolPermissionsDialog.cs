@@ -10,7 +10,7 @@ using Cognex.InSight.Controls.UserAccess;
 using EZBuilderViewResources = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 using Cognex.InSight.UserAccess.Internal;
 using Telerik.WinControls.UI;
-using Button = System.Windows.Forms.Button;
+using Button = Cognex.InSight.Controls.UI.Button;
 
 namespace Cognex.InSight.EZBuilderView.UserAccess
 {
