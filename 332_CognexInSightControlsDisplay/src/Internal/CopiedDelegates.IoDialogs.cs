@@ -83,7 +83,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         FixedInput = 0,
         FixedOutput = 1,
         Input = 2,
-        Output = 3
+        Output = 3,
+        Forced = 4
     }
     public interface IAuditMessageView
     {

@@ -102,14 +102,14 @@ namespace Cognex.InSight.Controls.Display.Internal {
          // constructor runs.
          gridDiscreteInputs.RowHeight = 30;
          gridDiscreteInputs.HeaderHeight = 22;
-         gridDiscreteInputs.BackColor = ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.PanelBackground);
+         gridDiscreteInputs.BackColor = ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.PanelBackColor);
          gridDiscreteInputs.BorderStyle = BorderStyle.None;
 
          //Set up the columns
-         gridDiscreteInputs.AddColumn("Line", "Line", ControlGridColumnType.Number);
+         gridDiscreteInputs.AddColumn("Line", "Line", ControlGridColumnType.Label);
          gridDiscreteInputs.AddColumn("Name", "Name", ControlGridColumnType.TextBox);
-         gridDiscreteInputs.AddColumn("Type", "Type", ControlGridColumnType.DropDownList);
-         gridDiscreteInputs.AddColumn("Signal", "Signal", ControlGridColumnType.DropDownList);
+         gridDiscreteInputs.AddColumn("Type", "Type", ControlGridColumnType.ComboBox);
+         gridDiscreteInputs.AddColumn("Signal", "Signal", ControlGridColumnType.ComboBox);
          // Widths follow column order: Line, Name, Type, Signal.
          gridDiscreteInputs.SetColumnWidths(new int[] { 32, 180, 184, 120 });
          

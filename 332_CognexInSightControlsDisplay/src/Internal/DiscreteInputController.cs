@@ -59,14 +59,14 @@ namespace Cognex.InSight.Controls.Display.Internal
       // SolmetorInputType).
       sDiscreteInputTypeTable = new Dictionary<DiscreteInputType, SolmetorInputType>
       {
-          { DiscreteInputType.UserData, SolmetorInputType.User },
-          { DiscreteInputType.EventTrigger, SolmetorInputType.ImageTrigger },
-          { DiscreteInputType.ResetCounters, SolmetorInputType.ImageTrigger },
-          { DiscreteInputType.JobIdNumber, SolmetorInputType.JobIDNumber },
+          { DiscreteInputType.UserData, SolmetorInputType.UserData },
+          { DiscreteInputType.EventTrigger, SolmetorInputType.EventTrigger },
+          { DiscreteInputType.ResetCounters, SolmetorInputType.EventTrigger },
+          { DiscreteInputType.JobIdNumber, SolmetorInputType.JobIdNumber },
           { DiscreteInputType.OnlineOffline, SolmetorInputType.OnlineOffline },
-          { DiscreteInputType.AcquisitionTrigger, SolmetorInputType.ExternalHardwareTrigger },
+          { DiscreteInputType.AcquisitionTrigger, SolmetorInputType.AcquisitionTrigger },
           { DiscreteInputType.JobLoadSwitch, SolmetorInputType.JobLoadSwitch },
-          { DiscreteInputType.TrackingPulse, SolmetorInputType.Tracking },
+          { DiscreteInputType.TrackingPulse, SolmetorInputType.TrackingPulse },
           { DiscreteInputType.Encoder, SolmetorInputType.Encoder },
           { DiscreteInputType.SerialRX, SolmetorInputType.SerialRX },
           { DiscreteInputType.PulseCountBasedJobChange, SolmetorInputType.PulseCountBasedJobChange },
@@ -75,13 +75,13 @@ namespace Cognex.InSight.Controls.Display.Internal
       // ResetCounters has no entry here, because the model stores it as ImageTrigger.
       sSolmetorInputTypeTable = new Dictionary<SolmetorInputType, DiscreteInputType>
       {
-          { SolmetorInputType.User, DiscreteInputType.UserData },
-          { SolmetorInputType.ImageTrigger, DiscreteInputType.EventTrigger },
-          { SolmetorInputType.JobIDNumber, DiscreteInputType.JobIdNumber },
+          { SolmetorInputType.UserData, DiscreteInputType.UserData },
+          { SolmetorInputType.EventTrigger, DiscreteInputType.EventTrigger },
+          { SolmetorInputType.JobIdNumber, DiscreteInputType.JobIdNumber },
           { SolmetorInputType.OnlineOffline, DiscreteInputType.OnlineOffline },
-          { SolmetorInputType.ExternalHardwareTrigger, DiscreteInputType.AcquisitionTrigger },
+          { SolmetorInputType.AcquisitionTrigger, DiscreteInputType.AcquisitionTrigger },
           { SolmetorInputType.JobLoadSwitch, DiscreteInputType.JobLoadSwitch },
-          { SolmetorInputType.Tracking, DiscreteInputType.TrackingPulse },
+          { SolmetorInputType.TrackingPulse, DiscreteInputType.TrackingPulse },
           { SolmetorInputType.Encoder, DiscreteInputType.Encoder },
           { SolmetorInputType.SerialRX, DiscreteInputType.SerialRX },
           { SolmetorInputType.PulseCountBasedJobChange, DiscreteInputType.PulseCountBasedJobChange },
@@ -125,7 +125,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       SolmetorInputType inputType;
       if (!sDiscreteInputTypeTable.TryGetValue(type, out inputType))
       {
-        inputType = SolmetorInputType.User; // Default
+        inputType = SolmetorInputType.UserData; // Default
       }
       return inputType;
     }
@@ -169,7 +169,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       // BothEdges is offered only for ImageTrigger lines. RisingEdge and FallingEdge are always
       // offered.
-      Func<SolmetorInputSignal, bool> isSignalIncluded = signal => signal != SolmetorInputSignal.BothEdges || type == SolmetorInputType.ImageTrigger;
+      Func<SolmetorInputSignal, bool> isSignalIncluded = signal => signal != SolmetorInputSignal.BothEdges || type == SolmetorInputType.EventTrigger;
 
       return sInputSignals.Where(i => isSignalIncluded(i.Type));
     }
@@ -298,7 +298,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     private void DetermineForcedComboBoxEnable(int lineIndex, SolmetorInputType inputType)
     {
       // Force can be set only on User lines. Any other type is reset to None.
-      bool forceSettingsSupported = inputType == SolmetorInputType.User;
+      bool forceSettingsSupported = inputType == SolmetorInputType.UserData;
       mView.SetForcedComboBoxEnable(lineIndex, forceSettingsSupported);
       if (!forceSettingsSupported)
       {
@@ -366,7 +366,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         for (int loop = 0; valid && loop < inputCol.Count; loop++)
         {
           ISolmetorDiscreteInputLine line = inputCol.GetSettings(loop);
-          if (line != null && line.Type == SolmetorInputType.ImageTrigger && lineIndex != resetCountersIndex)
+          if (line != null && line.Type == SolmetorInputType.EventTrigger && lineIndex != resetCountersIndex)
           {
             return false;
           }
@@ -478,7 +478,7 @@ namespace Cognex.InSight.Controls.Display.Internal
               return false;
             }
             break;
-          case SolmetorInputType.ExternalHardwareTrigger:
+          case SolmetorInputType.AcquisitionTrigger:
             // Check if Candidate is already mapped
             if (InputTypeEquals(lineType, candidateType))
             { 
@@ -492,7 +492,7 @@ namespace Cognex.InSight.Controls.Display.Internal
               return false;
             }
             break;
-          case SolmetorInputType.Tracking:
+          case SolmetorInputType.TrackingPulse:
             // Check if Candidate is already mapped
             if (InputTypeEquals(lineType, candidateType))
             {
@@ -625,9 +625,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
           // Only valid selection is SerialTx
           var oip = Array.Find(IOSettings.Outputs.Items, (i => SolmetorDiscreteOutputLineHelper.SupportsSerial(Settings, Settings.ActiveIOModule, i.Line)));
-          if (oip != null && oip.Type != SolmetorOutputType.SerialTX)
+          if (oip != null && oip.Type != SolmetorOutputType.SerialTransmit)
           {
-            oip.Type = SolmetorOutputType.SerialTX;
+            oip.Type = SolmetorOutputType.SerialTransmit;
           }
         }
         else
@@ -636,10 +636,10 @@ namespace Cognex.InSight.Controls.Display.Internal
           // This keeps the outputs free of an unpaired transmit line.
           if (SolmetorDiscreteOutputLineHelper.SupportsSerial(Settings, Settings.ActiveIOModule, lineIndex))
           {
-            var oip = Array.Find(IOSettings.Outputs.Items, (i => i.Type == SolmetorOutputType.SerialTX));
+            var oip = Array.Find(IOSettings.Outputs.Items, (i => i.Type == SolmetorOutputType.SerialTransmit));
             if (oip != null)
             {
-              oip.Type = SolmetorOutputType.User;
+              oip.Type = SolmetorOutputType.Programmed;
             }
           }
         }

@@ -40,7 +40,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             DiscreteSettingsDataRow row,
             IDiscreteSettingsService service,
             bool isBiDirectional)
-            : base(row, service, isBiDirectional, SolmetorDioLineDirection.Line_Is_Input)
+            : base(row, service, isBiDirectional, SolmetorDioLineDirection.Input)
         {
             mService = service;
 

@@ -56,7 +56,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             gridDiscreteOutputs.ShowHeaderGradient = false;
             gridDiscreteOutputs.RowHeight = 30;
             gridDiscreteOutputs.HeaderHeight = 22;
-            gridDiscreteOutputs.BackColor = Theme.ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.ControlBackColor);
+            gridDiscreteOutputs.BackColor = Cognex.InSight.Controls.UI.Theme.ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.BackgroundColor);
             gridDiscreteOutputs.BorderStyle = BorderStyle.None;
             gridDiscreteOutputs.AddColumn("Line", "Line", ControlGridColumnType.Label);
             gridDiscreteOutputs.AddColumn("Name", "Name", ControlGridColumnType.TextBox);

@@ -76,42 +76,42 @@ namespace Cognex.InSight.Controls.Display.Internal
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsJobCompleted,
-                Type = SolmetorOutputType.JobComplete,
+                Type = SolmetorOutputType.JobCompleted,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsSystemBusy,
-                Type = SolmetorOutputType.JobBusy
+                Type = SolmetorOutputType.SystemBusy
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsJobLoadOK,
-                Type = SolmetorOutputType.JobLoadOk,
+                Type = SolmetorOutputType.JobLoadOK,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsJobLoadFail,
-                Type = SolmetorOutputType.JobLoadFailed,
+                Type = SolmetorOutputType.JobLoadFail,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsMissedAcquisition,
-                Type = SolmetorOutputType.MissedTrigger,
+                Type = SolmetorOutputType.MissedAcquisition,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsTrackingOverrun,
-                Type = SolmetorOutputType.TrackingOverFlow,
+                Type = SolmetorOutputType.TrackingOverrun,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsTrackingQueueFull,
-                Type = SolmetorOutputType.TrackingBufferFull,
+                Type = SolmetorOutputType.TrackingQueueFull,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsOnlineOffline,
-                Type = SolmetorOutputType.Online,
+                Type = SolmetorOutputType.OnlineOffline,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
@@ -128,20 +128,20 @@ namespace Cognex.InSight.Controls.Display.Internal
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsLightControl,
-                Type = SolmetorOutputType.Light,
+                Type = SolmetorOutputType.LightControl,
             });
             // Light is listed twice. Index 15 is the normal text and index 16 is the text used for
-            // the SquareWireless module, so each entry after this one sits one place past its
+            // the CIO_1460 module, so each entry after this one sits one place past its
             // neighbour.
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsLightControlNo1460,
-                Type = SolmetorOutputType.Light,
+                Type = SolmetorOutputType.LightControl,
             });
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.OutputTypeStringsLifeline,
-                Type = SolmetorOutputType.Life,
+                Type = SolmetorOutputType.Lifeline,
             });
 
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
@@ -159,7 +159,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = Cognex.InSight.Explorer.Resources.Resource.SerialTransmit,
-                Type = SolmetorOutputType.Serial,
+                Type = SolmetorOutputType.SerialTransmit,
             });
 
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
@@ -177,7 +177,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             mOutputItems.Add(new SolmetorOutputTypeDisplayItem()
             {
                 Text = mIsSpreadsheet ? Cognex.InSight.Controls.Display.Resources.InSightDisplay.OutputTypeStringsPassFailCell : Cognex.InSight.Controls.Display.Resources.InSightDisplay.OutputTypeStringsPassFail,
-                Type = SolmetorOutputType.SpreadsheetPassFail,
+                Type = SolmetorOutputType.PassFail,
             });
         }
 
@@ -399,11 +399,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 yield return mOutputItems[14];
             }
 
-            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.Light))
+            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.LightControl))
             {
                 // The module decides which of the two Light texts is shown, but both entries carry
                 // the same Light type.
-                bool DisplayAsSTMP_L1460 = Settings != null && Settings.ActiveIOModule == SolmetorIOModule.SquareWireless;
+                bool DisplayAsSTMP_L1460 = Settings != null && Settings.ActiveIOModule == SolmetorIOModule.CIO_1460;
 
                 if (DisplayAsSTMP_L1460)
                 {
@@ -415,9 +415,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
             }
 
-            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.Life))
+            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.Lifeline))
             {
-                yield return mOutputItems[(int)SolmetorOutputType.Life];
+                yield return mOutputItems[(int)SolmetorOutputType.Lifeline];
             }
 
             if (outputLineSettings.IsValidOutputType(SolmetorOutputType.Waveform))
@@ -436,9 +436,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 yield return mOutputItems[(int)SolmetorOutputType.Encoder];
             }
 
-            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.Serial))
+            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.SerialTransmit))
             {
-                yield return mOutputItems[(int)SolmetorOutputType.Serial];
+                yield return mOutputItems[(int)SolmetorOutputType.SerialTransmit];
             }
 
             if (outputLineSettings.IsValidOutputType(SolmetorOutputType.SynchronizerComplete))
@@ -450,7 +450,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 yield return mOutputItems[(int)SolmetorOutputType.SynchronizerFail];
             }
 
-            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.SpreadsheetPassFail))
+            if (outputLineSettings.IsValidOutputType(SolmetorOutputType.PassFail))
             {
                 yield return mOutputItems[23];
             }
@@ -465,12 +465,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             bool isPulseLength = outputType == SolmetorOutputType.Strobe;
-            bool isLightTimeOut = outputType == SolmetorOutputType.Light;
+            bool isLightTimeOut = outputType == SolmetorOutputType.LightControl;
             bool isPulseAndAcquisition = SolmetorDiscreteOutputLineHelper.SupportsPulseLengthSetting(outputType);
             bool isPulseAndAcquisitionDelay = SolmetorDiscreteOutputLineHelper.SupportsPulseAndAcquisitionDelay(outputType);
             // Lines with a tri-color LED get the details dialog for every type except
             // SpreadsheetPassFail.
-            bool isTriLed = outputLine.SupportsTriColorLED && (outputType != SolmetorOutputType.SpreadsheetPassFail);
+            bool isTriLed = outputLine.SupportsTriColorLED && (outputType != SolmetorOutputType.PassFail);
             mView.SetDetailsButtonEnable(lineIndex, isPulseLength || isLightTimeOut || isPulseAndAcquisition || isPulseAndAcquisitionDelay || isTriLed);
         }
 
@@ -622,22 +622,22 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 // Serial transmit on an output requires the matching input to be serial. The input
                 // settings are changed directly, not through the view.
-                if (outputType == SolmetorOutputType.Serial)
+                if (outputType == SolmetorOutputType.SerialTransmit)
                 {
                     // make sure corresponding discrete input line is set to serial
                     var i = Array.Find(IOSettings.Inputs.Items, input => SolmetorDiscreteInputLineHelper.SupportsSerial(Settings, Settings.ActiveIOModule, input.Line));
                     if (i != null)
                     {
-                        i.Type = SolmetorInputType.Serial;
+                        i.Type = SolmetorInputType.SerialRX;
                     }
                 }
                 else if (SolmetorDiscreteOutputLineHelper.SupportsSerial(Settings, Settings.ActiveIOModule, lineIndex))
                 {
                     // make sure there isn't an input with serial type already
-                    var i = Array.Find(IOSettings.Inputs.Items, input => input.Type == SolmetorInputType.Serial);
+                    var i = Array.Find(IOSettings.Inputs.Items, input => input.Type == SolmetorInputType.SerialRX);
                     if (i != null)
                     {
-                        i.Type = SolmetorInputType.Programmed;
+                        i.Type = SolmetorInputType.UserData;
                     }
                 }
             }

@@ -264,7 +264,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         mView.StrobeTriggerGroupBoxVisible = false;
                     }
 
-                    if (safetyMode == SolmetorOutputType.Strobing && mSettings.DiscreteTriggerDelayTimeSupported)
+                    if (safetyMode == SolmetorOutputType.Strobe && mSettings.DiscreteTriggerDelayTimeSupported)
                     {
                         SetIsStrobeStartPositionVisible(true);
                         mView.StrobeStartPosition = GetStrobeStartPosition();

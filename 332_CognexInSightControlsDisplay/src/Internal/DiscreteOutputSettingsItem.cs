@@ -33,7 +33,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             DiscreteSettingsDataRow row,
             IDiscreteSettingsService service,
             bool isBiDirectional)
-            : base(row, service, isBiDirectional, SolmetorDioLineDirection.Line_Is_Output)
+            : base(row, service, isBiDirectional, SolmetorDioLineDirection.Output)
         {
             mService = service;
 

@@ -90,13 +90,13 @@ namespace Cognex.InSight.Controls.Display.Internal {
             clmnType.HeaderText = InSightDisplay.IOTypeHeader;
             // Fixed-width columns are locked so Fill auto-sizing shares the rest of the width only
             // among Name, SignalType, EdgeType, JobResult and Force.
-            clmnType.LockColumnWidth(100, resetProportional: true);
+            clmnType.LockColumnWidth(100);
             gridLines.Columns.Add(clmnType);
 
             // Icon
             clmnIcon = new GridViewImageColumn("Icon");
             clmnIcon.HeaderText = "";
-            clmnIcon.LockColumnWidth(20, resetProportional: true);
+            clmnIcon.LockColumnWidth(20);
             clmnIcon.ImageAlignment = ContentAlignment.MiddleCenter;
             clmnIcon.ImageLayout = ImageLayout.Zoom;
             gridLines.Columns.Add(clmnIcon);
@@ -105,7 +105,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
             clmnLabel = new GridViewTextBoxColumn("Label");
             clmnLabel.HeaderText = "";
             clmnLabel.ReadOnly = true;
-            clmnLabel.LockColumnWidth(80, resetProportional: true);
+            clmnLabel.LockColumnWidth(80);
             gridLines.Columns.Add(clmnLabel);
 
             // Direction
@@ -113,7 +113,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
             clmnDirection.HeaderText = InSightDisplay.IODirectionHeader;
             clmnDirection.ValueMember = "Value";
             clmnDirection.DisplayMember = "Text";
-            clmnDirection.LockColumnWidth(100, resetProportional: false);
+            clmnDirection.LockColumnWidth(100);
             gridLines.Columns.Add(clmnDirection);
 
             // Name
@@ -156,7 +156,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
             clmnDetails.ReadOnly = true;
             clmnDetails.DefaultText = Resource.OutputControlDetailsButton;
             clmnDetails.UseDefaultText = true;
-            clmnDetails.LockColumnWidth(80, resetProportional: true);
+            clmnDetails.LockColumnWidth(80);
             gridLines.Columns.Add(clmnDetails);
 
             // Rows are grouped by the Type field. GroupSummaryEvaluate turns each group value into
@@ -227,10 +227,10 @@ namespace Cognex.InSight.Controls.Display.Internal {
                 valid = true;
             }
             else if (column == clmnDirection) {
-                // The cell shows every direction with disabledItems false, while the editor is
+                // The cell shows every direction with forEdit false, while the editor is
                 // given GetDirectionItems(true). A value can therefore show text in the cell even
                 // if the editor marks it unavailable.
-                dropDownItems = source.GetDirectionItems(disabledItems: false);
+                dropDownItems = source.GetDirectionItems(forEdit: false);
                 valid = true;
             }
             else if (column == clmnJobResult) {

@@ -53,27 +53,27 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
 		public bool Enabled {
 			get { return GetField<bool>(nameof(Enabled), true); }
-			private set { SetField(value: value, notify: true, name: nameof(Enabled)); }
+			private set { SetField(value: value, name: nameof(Enabled)); }
 		}
 
 		public bool IsBiDirectional {
 			get { return GetField<bool>(nameof(IsBiDirectional), true); }
-			private set { SetField(value: value, notify: true, name: nameof(IsBiDirectional)); }
+			private set { SetField(value: value, name: nameof(IsBiDirectional)); }
 		}
 
 		public SolmetorDioLineDirection Type {
 			get { return GetField<SolmetorDioLineDirection>(nameof(Type), true); }
-			private set { SetField(value: value, notify: true, name: nameof(Type)); }
+			private set { SetField(value: value, name: nameof(Type)); }
 		}
 
 		public Image Icon {
 			get { return GetField<Image>(nameof(Icon), true); }
-			private set { SetField(value: value, notify: true, name: nameof(Icon)); }
+			private set { SetField(value: value, name: nameof(Icon)); }
 		}
 
 		public string Label {
 			get { return GetField<string>(nameof(Label), true); }
-			protected set { SetField(value: value, notify: true, name: nameof(Label)); }
+			protected set { SetField(value: value, name: nameof(Label)); }
 		}
 
 		public DiscreteSettingsItemDirection Direction {
@@ -164,7 +164,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 		/// nest: an inner dispose re-enables notifications while an outer block is still open.
 		/// </summary>
 		protected System.IDisposable SuspendNotifications() {
-			mNotifyService = false; return new Common.UsingStatement(() => mNotifyService = true);
+			mNotifyService = false; return new Cognex.Common.UsingStatement(() => mNotifyService = true);
 		}
 
 		/// <summary>

@@ -54,7 +54,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 		private bool mDirty;
 		private bool mBeginInit;
 
-		public DiscreteSettingsModel(IDiscreteSettingsModelView view, bool isSpreadsheet) {
+		public DiscreteSettingsModel(IDiscreteSettingsModelView view, bool isSpreadsheet = true) {
 			mView = view;
 			mIsSpreadsheet = isSpreadsheet;
 			mController = new DiscreteSettingsController(this, isSpreadsheet);

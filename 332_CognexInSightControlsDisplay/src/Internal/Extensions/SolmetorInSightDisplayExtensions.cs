@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using Telerik.WinControls.UI;
-using Cognex.Telvaren.SnippetMgr;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.Protocols;
 using Cognex.InSight.Controls.Internal;
