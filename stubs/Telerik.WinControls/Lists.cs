@@ -148,6 +148,7 @@ namespace Telerik.WinControls.UI
         internal virtual void Attach(ComboBox combo)
         {
             this.combo = combo;
+            items = null;
             TextBox = new RadDropDownTextBoxElement(combo);
             if (combo is RadDropDownList owner) ListElement.DataLayer.Refreshing = owner.Items.Refresh;
             if (combo is RadDropDownList list) list.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
@@ -160,7 +161,9 @@ namespace Telerik.WinControls.UI
         public RadListElement ListElement { get; } = new RadListElement();
         public override string Text { get => combo?.Text ?? base.Text; set { if (combo != null) combo.Text = value; else base.Text = value; } }
         public int DropDownWidth { get => combo?.DropDownWidth ?? 0; set { if (combo != null) combo.DropDownWidth = value; } }
-        public IList Items => combo?.Items;
+        RadListDataItemCollection items;
+        /// <summary>The entries: the owning drop-down list's, else a list kept in step with the ComboBox, else (a grid editor's element) the element's own.</summary>
+        public RadListDataItemCollection Items => combo is RadDropDownList list ? list.Items : items ?? (items = combo != null ? new RadListDataItemCollection(combo) : new RadListDataItemCollection());
         public object SelectedValue { get => combo?.SelectedValue; set { if (combo != null) combo.SelectedValue = value; } }
         public SizingMode DropDownSizingMode { get; set; }
         protected virtual Size GetPopupSize(RadPopupControlBase popup, bool measure) => new Size(DropDownWidth, combo?.DropDownHeight ?? 0);
