@@ -125,6 +125,15 @@ namespace Cognex.InSight.Sensor
 		}
 
 		/// <summary>
+		/// Gets whether the active IO module has the output line: its bit is set in the module's output mask.
+		/// </summary>
+		public bool IsOutputLineSupported(int line)
+		{
+			SolmetorDiscreteIOLines lines = ActiveIOModuleLines;
+			return lines != null && (lines.OutputMask & (1 << line)) != 0;
+		}
+
+		/// <summary>
 		/// Gets the size in bytes of the sensor's protocol input and output buffers (EtherNet/IP, Modbus).
 		/// </summary>
 		public int BufferSize

@@ -301,7 +301,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 				case SolmetorIOModule.BiDirectional:
 					mPassFailLEDLineIndex = 4; mErrorLEDLineIndex = 5;
 					break;
-				case SolmetorIOModule.Discrete8Outputs:
+				case SolmetorIOModule.CIO_Standard:
 					mPassFailLEDLineIndex = 8; mErrorLEDLineIndex = 9;
 					break;
 				case SolmetorIOModule.Discrete16Outputs:
@@ -318,8 +318,8 @@ namespace Cognex.InSight.Controls.Display.Internal {
 			bool notLocal = settings != null && (((SolmetorDiscreteIOLines)settings.LocalIOSettings).OutputMask & 4) != 0;
 			bool led4 = settings != null && settings.LedCount == 4;
 			mIdTable.Clear();
-			// Every module starts from the generic layout; the entries for Discrete8Outputs,
-			// Undefined and BiDirectional are then overwritten.
+			// Every module starts from the generic layout; the entries for CIO_Standard,
+			// CIO_None and BiDirectional are then overwritten.
 			foreach (SolmetorIOModule useModule in Enums<SolmetorIOModule>.Values) {
 				string[] array = new string[DiscreteSettingsController.MaxLineCount];
 				array[0] = "{0}"; array[1] = "{0}"; array[2] = "{0}"; array[3] = "{0}";
@@ -332,15 +332,15 @@ namespace Cognex.InSight.Controls.Display.Internal {
 				mIdTable[useModule] = array;
 			}
 
-			string[] local = mIdTable[SolmetorIOModule.Discrete8Outputs];
+			string[] local = mIdTable[SolmetorIOModule.CIO_Standard];
 			local[0] = "Direct {0}"; local[1] = "Direct {0}";
 			local[2] = notLocal ? "Direct {0}" : "{0}"; local[3] = notLocal ? "Direct {0}" : "{0}";
 			local[4] = "{0}"; local[5] = "{0}"; local[6] = "{0}"; local[7] = "{0}";
 			local[8] = "LED {0}"; local[9] = "LED {0}";
 			local[10] = "{0}"; local[11] = "{0}"; local[12] = "{0}"; local[13] = "{0}";
 
-			// For the Undefined module every line shows just its number.
-			mIdTable[SolmetorIOModule.Undefined].Fill("{0}");
+			// For no module (CIO_None) every line shows just its number.
+			mIdTable[SolmetorIOModule.CIO_None].Fill("{0}");
 
 			string[] none = mIdTable[SolmetorIOModule.BiDirectional];
 			none[0] = "Direct {0}"; none[1] = "Direct {0}";

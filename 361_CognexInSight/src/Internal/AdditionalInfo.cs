@@ -1018,7 +1018,27 @@ namespace Cognex.InSight.Sensor
         CIO_1400 = 3,
         WAGO_750_341 = 4,
         CIO_Micro = 5,
-        CIO_Micro_CC = 6
+        CIO_Micro_CC = 6,
+        // value not in the sources: the next free one
+        Edge = 7,
+        // value not in the sources: the next free one
+        Weak = 8,
+        // value not in the sources: the next free one
+        EthernetIPModule = 9,
+        // value not in the sources: the next free one
+        ProfinetModule = 10,
+        // value not in the sources: the next free one
+        ModbusModule = 11,
+        // value not in the sources: the next free one
+        CurrentSinkSafetyOne = 12,
+        // value not in the sources: the next free one
+        CurrentSourceSafetyOne = 13,
+        // value not in the sources: the next free one
+        DirectEthernetIOAndFiringLogic = 14,
+        // value not in the sources: the next free one
+        Discrete16Outputs = 15,
+        // value not in the sources: the next free one
+        BiDirectional = 16
     }
 
     [Guid("848C0B30-82BF-43C8-AFA2-C8952549F01F"), Serializable()]
@@ -1113,7 +1133,19 @@ namespace Cognex.InSight.Sensor
         /// 0, so it is the value when neither bit is set.
         /// </summary>
         TimeAfterTrigger = 0x10000000,
-        EncoderCount = 0x20000000
+        EncoderCount = 0x20000000,
+        // value not in the sources: the next free one in the type bits (mask 0xF0000000)
+        None = 0x30000000,
+        // value not in the sources: the next free one in the type bits (mask 0xF0000000)
+        AcquisitionDelay = 0x40000000,
+        // value not in the sources: the next free one in the type bits (mask 0xF0000000)
+        EncoderDelay = 0x50000000,
+        // value not in the sources: the next free one in the type bits (mask 0xF0000000)
+        AcquisitionDelayEnabled = 0x60000000,
+        // value not in the sources: the next free one in the type bits (mask 0xF0000000)
+        EncoderDelayEnabled = 0x70000000,
+        // value not in the sources: the next free one in the type bits (mask 0xF0000000)
+        TimeAfterTriggerEnabled = unchecked((int)0x80000000)
     }
 
     [Guid("B6017DF3-7CEB-420E-AE50-D0F41F8C12E4")]
@@ -1152,7 +1184,11 @@ namespace Cognex.InSight.Sensor
         SerialTransmit,
         SynchronizerComplete,
         SynchronizerFail,
-        PassFail = 24
+        PassFail = 24,
+        // value not in the sources: the next free one
+        EngineeringUnit = 25,
+        // value not in the sources: the next free one
+        Controlled = 26
     }
 
     [Guid("7D63E0BC-DBE7-4494-A1B5-B07749DC6DAE")]
