@@ -432,7 +432,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     /// Converts a string model type to a SolmetorIOModule
     /// </summary>
     /// <param name="model">model string to convert</param>
-    /// <returns>SolmetorIOModule for the model provided, or SolmetorIOModule.NoModule 
+    /// <returns>SolmetorIOModule for the model provided, or SolmetorIOModule.CIO_None 
     /// if the model does not correspond to a valid IO Module</returns>
     private SolmetorIOModule GetIoModuleType( string model )
     {
@@ -444,17 +444,17 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
           case "cio-micro":
           case "cio_micro":
-            return SolmetorIOModule.CIOMicro;
+            return SolmetorIOModule.CIO_Micro;
 
           case "cio-micro-cc":
           case "cio_micro_cc":
-            return SolmetorIOModule.CIOMicroCC;
+            return SolmetorIOModule.CIO_Micro_CC;
 
           default:
             break;
         }
       }
-      return SolmetorIOModule.NoModule;
+      return SolmetorIOModule.CIO_None;
     }
 
     /// <summary>
@@ -603,20 +603,20 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       // Set the visibility of the control
       // CIOMicro, ethernetRS485 and CIOMicroCC use the ethernet settings
-      bool showEthernet = ( selectedModule == SolmetorIOModule.CIOMicro
-                         || selectedModule == SolmetorIOModule.Ethernet485
-                         || selectedModule == SolmetorIOModule.CIOMicroCC );
+      bool showEthernet = ( selectedModule == SolmetorIOModule.CIO_Micro
+                         || selectedModule == SolmetorIOModule.WAGO_750_341
+                         || selectedModule == SolmetorIOModule.CIO_Micro_CC );
 
       // CIOMicro and CIOMicroCC show the serial number only
-      bool serialVisible = ( selectedModule == SolmetorIOModule.CIOMicro
-                          || selectedModule == SolmetorIOModule.CIOMicroCC );
+      bool serialVisible = ( selectedModule == SolmetorIOModule.CIO_Micro
+                          || selectedModule == SolmetorIOModule.CIO_Micro_CC );
 
       // CIOMicro and CIOMicroCC show the firmware version only
-      bool firmwareVisible = ( selectedModule == SolmetorIOModule.CIOMicro
-                            || selectedModule == SolmetorIOModule.CIOMicroCC );
+      bool firmwareVisible = ( selectedModule == SolmetorIOModule.CIO_Micro
+                            || selectedModule == SolmetorIOModule.CIO_Micro_CC );
 
       // CIOMicro and CIOMicroCC show the device address drop-down only
-      bool connectToVisible = ( selectedModule == SolmetorIOModule.CIOMicro || selectedModule == SolmetorIOModule.CIOMicroCC );
+      bool connectToVisible = ( selectedModule == SolmetorIOModule.CIO_Micro || selectedModule == SolmetorIOModule.CIO_Micro_CC );
 
       // Everything except for CIOMicro, CIOMicroCC and ConnectToIpAddress shows the IP address box
       bool ipAddressTextVisible = !(connectToVisible) && showEthernet;
