@@ -149,5 +149,11 @@ namespace Cognex.InSight
 		/// Indicates at least one blank row is between two filled rows and that the sensor only imports continuous data.
 		/// </summary>
 		BlankRowsError = 1995,
+
+		/// <summary>
+		/// Appears when the sensor cannot load an expression into a cell.
+		/// </summary>
+		// value not in the sources: the next free one
+		CELL_LOAD_FAILED = 1996,
 	}
 }

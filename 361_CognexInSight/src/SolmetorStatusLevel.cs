@@ -37,5 +37,15 @@ namespace Cognex.InSight
 		/// In those cases use UserDefined as well as Warning.
 		/// </remarks>
 		Warn,
+		/// <summary>
+		/// Indicates a result that is missing (a tool that found nothing).
+		/// </summary>
+		// value not in the sources: the next free one
+		Missing = 4,
+		/// <summary>
+		/// Indicates a geometry error in the result.
+		/// </summary>
+		// value not in the sources: the next free one
+		GeoError = 5,
 	}
 }

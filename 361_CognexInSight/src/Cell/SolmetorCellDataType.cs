@@ -40,6 +40,9 @@ namespace Cognex.InSight.Cell
 		/// </summary>
 		Chart = 4,
 
+		// value not in the sources: the next free one
+		SolmetorGraphics = 5,
+
 		/// <summary>The name other callers use for <see cref="FloatingPoint"/>.</summary>
 		Float = FloatingPoint
 	}
