@@ -27,5 +27,11 @@ namespace Cognex.InSight
 		/// 32 bits per pixel, RGB.
 		/// </summary>
 		Format32bppRgb = 5,
+
+		/// <summary>
+		/// 1 bit per pixel, grayscale (a mask).
+		/// </summary>
+		// value not in the sources: the next free one (the Bitmap save casts it to Telvaren's Format1bppMonochrome = 6)
+		PlanarGray1 = 6,
 	}
 }
