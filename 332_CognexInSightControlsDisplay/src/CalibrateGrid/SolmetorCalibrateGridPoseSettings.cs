@@ -22,7 +22,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid {
         private SolmetorFeatureLocation mYAxis;
 
         private double[,] mFeatures;
-        private SolmetorCalibrateGrid.NeighborInfo[,] mNeighbors;
+        private Cognex.InSight.Internal.SolmetorCalibrateGrid.NeighborInfo[,] mNeighbors;
 
         /// <summary>
         /// These tag strings are the saved keys, so changing one stops older saved data from being
@@ -307,7 +307,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid {
             }
         }
 
-        internal SolmetorCalibrateGrid.NeighborInfo[,] Neighbors {
+        internal Cognex.InSight.Internal.SolmetorCalibrateGrid.NeighborInfo[,] Neighbors {
             get { return mNeighbors; }
             set { mNeighbors = value; }
         }

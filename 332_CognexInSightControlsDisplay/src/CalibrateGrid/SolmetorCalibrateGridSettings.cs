@@ -40,7 +40,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         private int mTotalFeatures = -1;
         private double[,] mCalibratedFeatures;
         private string mNotes;
-        private SolmetorCalibrateGrid mGridCalibrator;
+        private Cognex.InSight.Internal.SolmetorCalibrateGrid mGridCalibrator;
 
         // Tag names
         private const string GridTypeTag = "GT";
@@ -334,19 +334,19 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
             get
             {
                 if (PoseLocationAutomatic)
-                    return SolmetorCalibrateGridMotion.All;
+                    return SolmetorCalibrateGridMotion.RotationAndTranslation;
                 switch (PoseLocationMovementFlags)
                 {
                     // A zero flag set falls back to full motion. Any combination that includes
                     // Rotation together with a linear movement maps to no motion.
                     case 0:
-                        return SolmetorCalibrateGridMotion.All; // shouldn't happen
+                        return SolmetorCalibrateGridMotion.RotationAndTranslation; // shouldn't happen
                     case SolmetorPoseLocationMovementFlags.UpAndDown:
                     case SolmetorPoseLocationMovementFlags.SideToSide:
                     case SolmetorPoseLocationMovementFlags.SideToSide | SolmetorPoseLocationMovementFlags.UpAndDown:
-                        return SolmetorCalibrateGridMotion.XandY;
+                        return SolmetorCalibrateGridMotion.TranslationOnly2Axes;
                     case SolmetorPoseLocationMovementFlags.Rotation:
-                        return SolmetorCalibrateGridMotion.Angular;
+                        return SolmetorCalibrateGridMotion.RotationOnly;
                     default:
                         return SolmetorCalibrateGridMotion.None;
                 }
@@ -759,12 +759,12 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
             return stream.GetBuffer();
         }
 
-        private SolmetorCalibrateGrid GridCalibrator
+        private Cognex.InSight.Internal.SolmetorCalibrateGrid GridCalibrator
         {
             get
             {
                 if (mGridCalibrator == null)
-                    mGridCalibrator = new SolmetorCalibrateGrid();
+                    mGridCalibrator = new Cognex.InSight.Internal.SolmetorCalibrateGrid();
                 return mGridCalibrator;
             }
         }
@@ -798,7 +798,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
             SolmetorCalibrateGridUnit unit = GridUnit;
 
             double[,] result;
-            using(ISolmetorImageBuffer buffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Mono8))
+            using(ISolmetorImageBuffer buffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Format8bppGrayscale))
             using (Bitmap bitmap = buffer.ToBitmap())
             {
                 result = GridCalibrator.ExtractFeatures(bitmap, 0, insight.Results.Image.StartRow, gridPoints, GridType, ref spacing, ref leadSpacing, ref unit);
@@ -854,7 +854,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         /// <param name="image"></param>
         public void AnalyzeFeatures(SolmetorCalibrateGridPoseSettings pose, SolmetorImage image)
         {
-            using (ISolmetorImageBuffer buffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Mono8))
+            using (ISolmetorImageBuffer buffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Format8bppGrayscale))
             using (Bitmap bitmap = buffer.ToBitmap())
             {
                 pose.Features = GridCalibrator.AnalyzeFeatures(bitmap, pose.Origin.Index, pose.XAxis.Index, pose.YAxis.Index);

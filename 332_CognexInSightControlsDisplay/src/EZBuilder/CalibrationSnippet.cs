@@ -163,7 +163,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 				if (gridSettings != null)
 				{
 					this.Dimension = gridSettings.GridSpacing;
-					this.Units = gridSettings.GridUnit;
+					this.Units = (CalibrationUnits)gridSettings.GridUnit;
 					this.CalibrateFunction();
 				}
 			}

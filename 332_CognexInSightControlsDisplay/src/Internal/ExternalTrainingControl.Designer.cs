@@ -131,7 +131,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // toolBar1
             // 
             resources.ApplyResources(this.toolBar1, "toolBar1");
-            this.mImageSource.SetImageSource(this.toolBar1, Cognex.Explorer.ImageListType.Base);
+            this.mImageSource.SetImageSource(this.toolBar1, Cognex.Explorer.ImageListType.All_16x16);
             this.toolBar1.Name = "toolBar1";
             this.toolBar1.Rows.AddRange(new Telerik.WinControls.UI.CommandBarRowElement[] {
             this.commandBarRowElement1});

@@ -113,7 +113,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             switch (mArg.Type)
             {
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgCheckbox:
+                case SolmetorFunctionArgTypes.Bool:
                     // Checkbox arguments become a button when the caller asks for the right button
                     // or the argument itself requests one.
                     if (mRightButton || mArg.UseButton)
@@ -133,7 +133,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgEnum:
+                case SolmetorFunctionArgTypes.Enum:
                     StringBuilder buttons = new StringBuilder("ListBox(");
                     StringBuilder switchExpression = new StringBuilder("Switch(");
                     // The {0} placeholder is filled in Write with the absolute address of the
@@ -190,16 +190,15 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgInt:
+                case SolmetorFunctionArgTypes.Int:
                     mControlExpression = mArg.ToEditInt();
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgSingle:
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgDouble:
+                case SolmetorFunctionArgTypes.Float:
                     mControlExpression = mArg.ToEditFloat();
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgText:
+                case SolmetorFunctionArgTypes.String:
                     mControlExpression = "EditString(32)";
                     break;
             }
@@ -279,7 +278,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             switch (mArg.Type)
             {
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgCheckbox:
+                case SolmetorFunctionArgTypes.Bool:
                     // Button cells carry no checked state, so only real checkboxes take the
                     // control's value.
                     if (!(oldCell is Cell.SolmetorCellButton))
@@ -293,7 +292,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgEnum:
+                case SolmetorFunctionArgTypes.Enum:
                     var newDropDownList = mControl as Cognex.InSight.Controls.UI.DropDownList;
                     var oldDropDownList = oldCell as Cell.SolmetorCellListBox;
                     if ((newDropDownList != null) && (oldDropDownList != null))
@@ -302,7 +301,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgInt:
+                case SolmetorFunctionArgTypes.Int:
                     var newEditInt = mControl as PropertySheetNumericEdit;
                     var oldEditInt = oldCell as Cell.SolmetorCellEditInt;
                     if ((newEditInt != null) && (oldEditInt != null))
@@ -311,8 +310,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgSingle:
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgDouble:
+                case SolmetorFunctionArgTypes.Float:
                     var newEditFloat = mControl as PropertySheetNumericEdit ;
                     var oldEditFloat = oldCell as Cell.SolmetorCellEditFloat ;
                     if ((newEditFloat != null) && (oldEditFloat != null))
@@ -321,7 +319,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     break;
 
-                case SolmetorFunctionArgTypes.SolmetorFunctionArgText:
+                case SolmetorFunctionArgTypes.String:
                     var newEditString = mControl as TextBox;
                     var oldEditString = oldCell as Cell.SolmetorCellEditString;
                     if ((newEditString != null) && (oldEditString != null))
@@ -352,7 +350,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             SolmetorFunctionTable ft = this.Controller.InSight.GetInternalIsp().FunctionTable;
 
             // Only a match-type first argument is passed through; any other is replaced with $A$0.
-            if (controller.Function.GetArg(0).Type != SolmetorFunctionArgTypes.SolmetorFunctionArgMatch )
+            if (controller.Function.GetArg(0).Type != SolmetorFunctionArgTypes.Image )
             {
                 arg0 ="$A$0";
             }

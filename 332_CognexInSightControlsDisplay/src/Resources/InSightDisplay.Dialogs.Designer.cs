@@ -94,5 +94,17 @@ namespace Cognex.InSight.Controls.Display.Resources {
                 return ResourceManager.GetString("By_Columns", resourceCulture);
             }
         }
+
+        internal static string AddSensors_SetNetworkSuccess {
+            get {
+                return ResourceManager.GetString("AddSensors_SetNetworkSuccess", resourceCulture);
+            }
+        }
+
+        internal static string CalibGridDataRefused {
+            get {
+                return ResourceManager.GetString("CalibGridDataRefused", resourceCulture);
+            }
+        }
     }
 }

@@ -116,6 +116,8 @@ namespace Cognex.InSight.Internal
         Slider = ((int)(12)),
         Light = ((int)(13)),
         PosRef = ((int)(14)),
+        // value not in the sources: the next free one
+        SolmetorFunctionArgButton = ((int)(15)),
 
     }
 

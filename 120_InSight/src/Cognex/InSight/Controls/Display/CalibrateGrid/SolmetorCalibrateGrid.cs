@@ -46,6 +46,10 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       e3Rad2TangPolyDistortion = 2,
       /// <summary>1 parameter radial distortion.</summary>
       e1ParamRadial = 3,
+      /// <summary>value not in the sources: the next free one</summary>
+      ThreeCoefficients = 4,
+      /// <summary>value not in the sources: the next free one</summary>
+      Wafer = 5,
    }
 
    /// <summary>
@@ -66,7 +70,9 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       TranslationOnly1Axis = 2,
       /// <summary>Two axis translation only motion constraint between poses
       /// </summary>
-      TranslationOnly2Axes = 3
+      TranslationOnly2Axes = 3,
+      /// <summary>value not in the sources: the next free one</summary>
+      None = 4
    }
 
    /// <summary>
@@ -84,7 +90,13 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       RegularCheckerboardGrid = 2,
       /// <summary>Checkerboard grid with fiducials used to establish grid origin,
       /// axes direction and scale.</summary>
-      FiducialCheckerboardGrid = 3
+      FiducialCheckerboardGrid = 3,
+      /// <summary>value not in the sources: the next free one</summary>
+      LinearWithFiducials = 4,
+      /// <summary>value not in the sources: the next free one</summary>
+      LinearNoFiducials = 5,
+      /// <summary>value not in the sources: the next free one</summary>
+      VariableNoFiducials = 6
    }
 
    /// <summary>
