@@ -205,6 +205,11 @@ namespace Cognex.Designer.Implementation
 		{
 			if (ProjectChanged != null)
 				ProjectChanged(this, new ProjectChangedEventArgs(change));
+
+			if (change == ProjectChange.Closing)
+				Closing?.Invoke(this, EventArgs.Empty);
+			else if (change == ProjectChange.Loading)
+				Loaded?.Invoke(this, EventArgs.Empty);
 		}
 
 		protected void OnProjectChanging(ProjectChange change, Uri newPath, ref bool cancel)
@@ -266,6 +271,12 @@ namespace Cognex.Designer.Implementation
 		/// </summary>		
 		/// <remarks>當目前使用專案已經建立時，會觸發此事件</remarks>
 		public event EventHandler NewProjectCreated;
+
+		/// <summary>Raised after ProjectChanged when the change is Closing.</summary>
+		public event EventHandler Closing;
+
+		/// <summary>Raised after ProjectChanged when the change is Loading.</summary>
+		public event EventHandler Loaded;
 
 		/// <summary>
 		/// Constructs a new instance of the ProjectSourceBase class.

@@ -4,5 +4,6 @@ namespace Cognex.Designer.Core
 {
     public interface IGeneralProjectSettings
     {
+        GeneralSettings Settings { get; }
     }
 }

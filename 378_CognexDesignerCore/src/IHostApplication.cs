@@ -1,9 +1,15 @@
 using System;
+using System.ComponentModel;
 
 namespace Cognex.Designer.Core
 {
     public interface IHostApplication
     {
+        /// <summary>Raised when a shutdown is asked for; a handler may cancel it.</summary>
+        event EventHandler<CancelEventArgs> ApplicationShutdownInitiated;
+
+        bool IsShuttingDown { get; }
+
         void Shutdown();
     }
 }

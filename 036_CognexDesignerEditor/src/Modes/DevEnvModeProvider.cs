@@ -14,6 +14,9 @@ namespace Cognex.Designer.Editor.Modes
         Run = 2,
         Disconnected = 3,
         Playback = 4,
+
+        // value not in the sources: the next free one
+        Runtime = 5,
     }
 
     /// <summary>

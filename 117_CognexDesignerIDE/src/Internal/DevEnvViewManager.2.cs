@@ -74,7 +74,7 @@ namespace Cognex.Designer.IDE.Internal
             WeakEventManager<IProjectSource, ProjectChangingEventArgs>.AddHandler(_projectSource, nameof(_projectSource.ProjectChanging), _projectSource_ProjectChanging);
             WeakEventManager<IProjectSource, EventArgs>.AddHandler(_projectSource, nameof(_projectSource.Closing), _projectSource_Closing);
             WeakEventManager<IProjectSource, EventArgs>.AddHandler(_projectSource, nameof(_projectSource.Loaded), _projectSource_Loaded);
-            WeakEventManager<IHostApplication, CancelEventArgs>.AddHandler(_hostApplication, nameof(_hostApplication.Closing), _hostApplication_Closing);
+            WeakEventManager<IHostApplication, CancelEventArgs>.AddHandler(_hostApplication, nameof(_hostApplication.ApplicationShutdownInitiated), _hostApplication_Closing);
 #pragma warning restore HAA0101 // Array allocation for params parameter
         }
 
@@ -222,19 +222,19 @@ namespace Cognex.Designer.IDE.Internal
         }
 
         /// <summary>
-        /// Runtime saves under UserInterface since it has no layout of its own; any other mode
+        /// Runtime saves under Program since it has no layout of its own; any other mode
         /// saves nothing.
         /// </summary>
         private void _hostApplication_Closing(object sender, CancelEventArgs e)
         {
             switch (_devEnvModeProvider.Mode)
             {
-                case DevEnvMode.UserInterface:
+                case DevEnvMode.Program:
                 case DevEnvMode.Runtime:
-                    SaveView(DevEnvMode.UserInterface, true);
+                    SaveView(DevEnvMode.Program, true);
                     break;
-                case DevEnvMode.Test:
-                    SaveView(DevEnvMode.Test, true);
+                case DevEnvMode.Run:
+                    SaveView(DevEnvMode.Run, true);
                     break;
             }
         }
@@ -296,39 +296,39 @@ namespace Cognex.Designer.IDE.Internal
         }
 
         /// <summary>
-        /// Runtime and UserInterface share one layout and one open-document set, so switching
+        /// Runtime and Program share one layout and one open-document set, so switching
         /// between just those two leaves the docking layout and documents untouched.
         /// </summary>
         private void _devEnvModeProvider_ModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
-            if (e.LastMode == DevEnvMode.Runtime && e.Mode == DevEnvMode.UserInterface)
+            if (e.LastMode == DevEnvMode.Runtime && e.Mode == DevEnvMode.Program)
                 return;
 
-            if (e.LastMode == DevEnvMode.UserInterface && e.Mode == DevEnvMode.Runtime)
+            if (e.LastMode == DevEnvMode.Program && e.Mode == DevEnvMode.Runtime)
                 return;
 
-            // Runtime is folded into UserInterface for document storage, so documents recorded
-            // while running are kept under the UserInterface entry.
-            DevEnvMode lastMode = e.LastMode == DevEnvMode.Runtime ? DevEnvMode.UserInterface : e.LastMode;
-            DevEnvMode mode = e.Mode == DevEnvMode.Runtime ? DevEnvMode.UserInterface : e.Mode;
+            // Runtime is folded into Program for document storage, so documents recorded
+            // while running are kept under the Program entry.
+            DevEnvMode lastMode = e.LastMode == DevEnvMode.Runtime ? DevEnvMode.Program : e.LastMode;
+            DevEnvMode mode = e.Mode == DevEnvMode.Runtime ? DevEnvMode.Program : e.Mode;
 
             // Stop monitoring current document change while saving the layout
             StopMonitoringCurrentDocumentChange();
 
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
-                // The outgoing layout is saved only when both ends are UserInterface or Test;
+                // The outgoing layout is saved only when both ends are Program or Run (test);
                 // Runtime never writes a layout of its own, so entering or leaving it only loads
-                // the UserInterface layout.
-                if ((e.LastMode == DevEnvMode.UserInterface || e.LastMode == DevEnvMode.Test)
-                    && (e.Mode == DevEnvMode.UserInterface || e.Mode == DevEnvMode.Test))
+                // the Program layout.
+                if ((e.LastMode == DevEnvMode.Program || e.LastMode == DevEnvMode.Run)
+                    && (e.Mode == DevEnvMode.Program || e.Mode == DevEnvMode.Run))
                     _documentSerializer.SaveLayout(e.LastMode, CurrentView);
 
-                _documentSerializer.LoadLayout(e.Mode == DevEnvMode.Runtime ? DevEnvMode.UserInterface : e.Mode, CurrentView);
+                _documentSerializer.LoadLayout(e.Mode == DevEnvMode.Runtime ? DevEnvMode.Program : e.Mode, CurrentView);
             });
 
             // Close test mode document
-            if (mode != DevEnvMode.Test)
+            if (mode != DevEnvMode.Run)
                 _testModeDocument.Value.Close();
 
             // Store must come before load: LoadDocuments closes every document not in the target
@@ -338,7 +338,7 @@ namespace Cognex.Designer.IDE.Internal
 
             // Opened after the mode's documents are restored, otherwise OpenDocuments would close
             // it as not belonging to the stored set.
-            if (mode == DevEnvMode.Test)
+            if (mode == DevEnvMode.Run)
                 _testModeDocument.Value.Open();
 
             // Re-Start monitoring current document change after saving the layout

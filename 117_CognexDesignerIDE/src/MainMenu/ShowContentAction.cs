@@ -1,5 +1,7 @@
 using System;
+using System.Windows.Media;
 using Cognex.Designer.IDE.Documents;
+using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.IDE.MainMenu
 {
@@ -10,6 +12,15 @@ namespace Cognex.Designer.IDE.MainMenu
     {
         private readonly string contentViewID;
 
+        /// <summary>
+        /// An action that shows the tool window registered under <paramref name="contentViewID"/>.
+        /// </summary>
+        public ShowContentAction(string contentViewID, ImageSource icon)
+        {
+            this.contentViewID = contentViewID;
+            Icon = icon;
+        }
+
         #region UserActionBase overrides
 
         /// <summary>
@@ -19,7 +30,7 @@ namespace Cognex.Designer.IDE.MainMenu
         {
             // The stored view ID is passed as it stands to the document manager, which opens the
             // matching tool window.
-            DocumentManager.ShowToolWindow(this.contentViewID);
+            Locator.Current.GetInstance<IDocumentManager>().ShowToolWindow(this.contentViewID);
         }
 
         #endregion

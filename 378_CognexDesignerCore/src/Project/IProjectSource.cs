@@ -9,6 +9,14 @@ namespace Cognex.Designer.Core.Project
     {
         event EventHandler<ProjectChangedEventArgs> ProjectChanged;
 
+        event EventHandler<ProjectChangingEventArgs> ProjectChanging;
+
+        /// <summary>Raised when the open project closes.</summary>
+        event EventHandler Closing;
+
+        /// <summary>Raised when a project has been loaded.</summary>
+        event EventHandler Loaded;
+
         IProject Current { get; set; }
 
         Uri ProjectPath { get; }

@@ -9,7 +9,7 @@ namespace Cognex.Designer.Utils
     public static class EnumerableHelpers
     {
         /// <summary>Runs <paramref name="action"/> once for each element, in enumeration order.</summary>
-        public static void ForEach<T>(IEnumerable<T> sequence, Action<T> action)
+        public static void ForEach<T>(this IEnumerable<T> sequence, Action<T> action)
         {
             foreach (var element in sequence)
             {
