@@ -2073,6 +2073,15 @@ namespace Cognex.Designer.IDE.Properties {
         }
         
         /// <summary>
+        ///   Looks up the icon (a URI) of a tag in menus, 16 pixels.
+        /// </summary>
+        public static string Tag16 {
+            get {
+                return ResourceManager.GetString("Tag16", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Tag Configuration.
         /// </summary>
         public static string TagConfiguration {

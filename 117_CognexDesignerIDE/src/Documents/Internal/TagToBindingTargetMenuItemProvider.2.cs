@@ -12,6 +12,8 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.IDE.Documents.Internal
 {
+    using Resources = Cognex.Designer.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // 206 holds one without a mode provider
     [Export(typeof(IAutoBindingSubmenuProvider)), Shared]
     public class TagToBindingTargetMenuItemProvider : BindingSourceToBindingTargetMenuItemProvider<IMemoryTag>
     {
