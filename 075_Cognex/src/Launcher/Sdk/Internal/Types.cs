@@ -365,6 +365,12 @@ namespace Cognex.Launcher.Sdk.Internal
         /// </summary>
         [JsonProperty(PropertyName = "serial", NullValueHandling = NullValueHandling.Ignore)]
         public string SerialNumber { set; get; }
+
+        /// <summary>A copy of this status (all its members are values or strings).</summary>
+        public CameraUpdateStatus Clone()
+        {
+            return this;
+        }
     }
 
     /// <summary>

@@ -1944,5 +1944,131 @@ namespace Cognex.Launcher.Sdk.Properties {
                 return ResourceManager.GetString("WritingToFlashComplete", resourceCulture);
             }
         }
+        
+        public static string AProjectIsRequiredToStartInRunMode {
+            get {
+                return ResourceManager.GetString("AProjectIsRequiredToStartInRunMode", resourceCulture);
+            }
+        }
+        
+        public static string GenericInvalidMappedBlockError {
+            get {
+                return ResourceManager.GetString("GenericInvalidMappedBlockError", resourceCulture);
+            }
+        }
+        
+        public static string GenericInvalidSlmpSettingsError {
+            get {
+                return ResourceManager.GetString("GenericInvalidSlmpSettingsError", resourceCulture);
+            }
+        }
+        
+        public static string InvalidIpAddress {
+            get {
+                return ResourceManager.GetString("InvalidIpAddress", resourceCulture);
+            }
+        }
+        
+        public static string InvalidPlcType {
+            get {
+                return ResourceManager.GetString("InvalidPlcType", resourceCulture);
+            }
+        }
+        
+        public static string InvalidPollRate {
+            get {
+                return ResourceManager.GetString("InvalidPollRate", resourceCulture);
+            }
+        }
+        
+        public static string InvalidPortNumber {
+            get {
+                return ResourceManager.GetString("InvalidPortNumber", resourceCulture);
+            }
+        }
+        
+        public static string InvalidRemoteStationSettings {
+            get {
+                return ResourceManager.GetString("InvalidRemoteStationSettings", resourceCulture);
+            }
+        }
+        
+        public static string InvalidTimeout {
+            get {
+                return ResourceManager.GetString("InvalidTimeout", resourceCulture);
+            }
+        }
+        
+        public static string ProfiNetSettingsToStringFormat {
+            get {
+                return ResourceManager.GetString("ProfiNetSettingsToStringFormat", resourceCulture);
+            }
+        }
+        
+        public static string SlmpInvalidBlockSizeErrorMessage {
+            get {
+                return ResourceManager.GetString("SlmpInvalidBlockSizeErrorMessage", resourceCulture);
+            }
+        }
+        
+        public static string SlmpInvalidDeviceType {
+            get {
+                return ResourceManager.GetString("SlmpInvalidDeviceType", resourceCulture);
+            }
+        }
+        
+        public static string SlmpNoBlockMappingWarnings {
+            get {
+                return ResourceManager.GetString("SlmpNoBlockMappingWarnings", resourceCulture);
+            }
+        }
+        
+        public static string StartupApiNotSupported {
+            get {
+                return ResourceManager.GetString("StartupApiNotSupported", resourceCulture);
+            }
+        }
+        
+        public static string StartupInvalidParameter {
+            get {
+                return ResourceManager.GetString("StartupInvalidParameter", resourceCulture);
+            }
+        }
+        
+        public static string StartupInvalidUserCredentials {
+            get {
+                return ResourceManager.GetString("StartupInvalidUserCredentials", resourceCulture);
+            }
+        }
+        
+        public static string StartupNetworkTimeout {
+            get {
+                return ResourceManager.GetString("StartupNetworkTimeout", resourceCulture);
+            }
+        }
+        
+        public static string StartupNotAValidProject {
+            get {
+                return ResourceManager.GetString("StartupNotAValidProject", resourceCulture);
+            }
+        }
+        
+        public static string StartupProtocolNotSupported {
+            get {
+                return ResourceManager.GetString("StartupProtocolNotSupported", resourceCulture);
+            }
+        }
+        
+        public static string StartupServerUnreachable {
+            get {
+                return ResourceManager.GetString("StartupServerUnreachable", resourceCulture);
+            }
+        }
+        
+        public static string StartupUnexpectedError {
+            get {
+                return ResourceManager.GetString("StartupUnexpectedError", resourceCulture);
+            }
+        }
     }
 }
