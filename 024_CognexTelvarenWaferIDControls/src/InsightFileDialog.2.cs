@@ -93,7 +93,8 @@ namespace Cognex.Telvaren.WaferID.Controls
                                  Blank,
                                  MyComputer,
                                  InSightNetwork,
-                                 WaferConnected
+                                 WaferConnected,
+                                 HierarchyDisconnected, HierarchyLogin, HierarchyConnected // value not in the sources: the next free ones
                                };
 
     public enum InsightFileDialogType { Open, Save };

@@ -31,6 +31,8 @@ namespace Cognex.InSight
 		/// <summary>
 		/// Indicates ISolmetorInSight:Dispose has been called.
 		/// </summary>
-		Disposed = 4
+		Disposed = 4,
+		Failed = 5, // value not in the sources: the next free one
+		Connecting = 6 // value not in the sources: the next free one
 	}
 }

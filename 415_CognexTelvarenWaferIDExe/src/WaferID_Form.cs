@@ -9,7 +9,6 @@ using Cognex.InSight;
 using Cognex.Telvaren.WaferID;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
-using Cognex.InSight.Controls.Display.UI;
 using Cognex.Telvaren.WaferID.UI;
 
 
@@ -41,7 +40,7 @@ namespace Cognex.Telvaren.WaferIDExe
             {
                 try
             {
-                ITelvarenSystem system;
+                ITelvarenSystem system = null;
                 SensorConnection theConnection = null;
 
                 // Connect to a sensor

@@ -94,6 +94,8 @@ namespace Cognex.Telvaren.Drawing
 		YSize = 0x10000000000000,
 		AllowCornerResize = 0x20000000000000,
 		AllowScale = 0x40000000000000,
-		AllowSideResize = 0x80000000000000
+		AllowSideResize = 0x80000000000000,
+		RotateCurve = 0x100000000000000, // value not in the sources: the next free one
+		PolygonEdit = 0x200000000000000 // value not in the sources: the next free one
 	}
 }

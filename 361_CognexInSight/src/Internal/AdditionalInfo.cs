@@ -1000,7 +1000,9 @@ namespace Cognex.InSight.Sensor
         /// An older vision host, which the display's file dialog shows with its own icon and file
         /// name rules.
         /// </summary>
-        OptiVisionv1 = 6
+        OptiVisionv1 = 6,
+        Serial = 7, // value not in the sources: the next free one
+        Mobile = 8 // value not in the sources: the next free one
     }
 
     [Guid("0DBC903B-4534-42C5-9512-8A340FE63959"), Serializable]
@@ -1106,6 +1108,8 @@ namespace Cognex.InSight.Sensor
         Motoman = 9,
         Kuka = 10,
         SingleByteIsPingResponse = 11,
+        OnDemandSerial = 12, // value not in the sources: the next free one
+        StreamingSerial = 13, // value not in the sources: the next free one
     }
 
     [Guid("5C0B4D9A-E05B-4FAB-A492-7477873B1514")]

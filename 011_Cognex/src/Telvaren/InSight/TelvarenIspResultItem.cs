@@ -41,7 +41,8 @@ namespace Cognex.Telvaren.InSight
         /// Specifies that the short status code should be included in returned rq:click results.
         /// </summary>
         RqShortStatus = 128,
-        None = 0
+        None = 0,
+        JobInfoOnly = 256 // value not in the sources: the next free one
     }
 
 }

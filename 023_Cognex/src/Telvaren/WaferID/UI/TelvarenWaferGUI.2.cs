@@ -35,7 +35,7 @@ namespace Cognex.Telvaren.WaferID.UI {
 
             this._imageView = new TelvarenImageView(new TelvarenNamedItem("image"));
             this._imageView.Scale = 1f;
-            this._imageView.ZoomMode = TelvarenZoomMode.BestFit;
+            this._imageView.ZoomMode = TelvarenZoomMode.Fit;
             // This control handles zoom and panning for the image view. The flag set below tells
             // the view to leave that work to us.
             this._imageView.SetPanZoomViewController(this);

@@ -507,9 +507,9 @@ namespace Cognex.Telvaren.WaferID.UI
             // The editing and display regions start out as empty flex regions drawn in blue with
             // no owner view. They are created after AddViews, so at that point they exist but are
             // not yet bound to a view.
-            _regionForEditing    = new TelvarenGraphicFlexRegion(null, TelvarenPens.Blue, new TelvarenFlexRegion());
-            _readRegionDisplay   = new TelvarenGraphicFlexRegion(null, TelvarenPens.Blue, new TelvarenFlexRegion());
-            _sizeForEditing      = new TelvarenGraphicFlexRegion(null, TelvarenPens.Blue, new TelvarenFlexRegion());
+            _regionForEditing    = new TelvarenGraphicFlexRegion(null, TelvarenPens.Blue, new TelvarenFlexRegion(), DrawAxis.None);
+            _readRegionDisplay   = new TelvarenGraphicFlexRegion(null, TelvarenPens.Blue, new TelvarenFlexRegion(), DrawAxis.None);
+            _sizeForEditing      = new TelvarenGraphicFlexRegion(null, TelvarenPens.Blue, new TelvarenFlexRegion(), DrawAxis.None);
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 #endregion Using Directives
 namespace Cognex.Telvaren.WaferID.UI { 
+    using ValueRanges = Cognex.InSight.WaferID.WaferIDControl.UI.ValueRanges;
     /// <summary>
     /// Class name: TelvarenWaferGUIController
     ///
@@ -362,7 +363,7 @@ namespace Cognex.Telvaren.WaferID.UI {
             bool bolAllowLookAtResultSettings = (_connection.Access ==
                                                     SolmetorInSightSecurityAccess.None ||
                                                     _connection.Access ==
-                                                    SolmetorInSightSecurityAccess.ReadOnly);
+                                                    SolmetorInSightSecurityAccess.Locked);
             _control.ExpandImageButton.Enabled = CanExpandImage();
 
             _control.AcquireButton.Enabled = CanAquire();

@@ -469,7 +469,7 @@ namespace Cognex.Telvaren.WaferID.UI
                     graphicsObject2in2DMode = true; // Offset the graphic objects...
                 }
                 ITelvarenGraphic[] telvarenGraphics;
-                telvarenGraphics = TelvarenInSightConvert.ToTelvarenGraphics(graphics);
+                telvarenGraphics = TelvarenInSightConvert.ToTelvarenGraphics(graphics, null, null);
                 if (graphicsObject2in2DMode == true)
                 {
                     // 2D result - replace two of the lines with dotted ones
@@ -594,7 +594,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 recognTextLabels.CopyTo(graphics, crosses.Length + textLabels.Length);
                 // convert our local graphics to the 5.4 compatable graphics
                 // to draw in the display
-                return TelvarenInSightConvert.ToTelvarenGraphics(graphics);
+                return TelvarenInSightConvert.ToTelvarenGraphics(graphics, null, null);
             }
         }
         #endregion

@@ -23,6 +23,7 @@ using Microsoft.Win32;
 using FileMode = System.IO.FileMode;
 namespace Cognex.Telvaren.WaferID.UI
 {
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
     public partial class TelvarenWaferGUIController : IDisposable
     {
 		private void AddZoomTypes()
@@ -231,7 +232,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			// view on the read region.
 			Cognex.Telvaren.Geometry.TelvarenVector2F offset = regionCenter - center;
 			Cognex.Telvaren.Geometry.TelvarenVector2F zoom = new Cognex.Telvaren.Geometry.TelvarenVector2F(scale, 1f);
-			this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Custom, zoom, offset);
+			this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Manual, zoom, offset);
 			this.SyncViewScrollBars();
 		}
 
@@ -364,7 +365,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			// Only the ZoomType5 entry is computed from the read region of the given config. Any
 			// other valid selection returns false, and the caller then applies that entry's own
 			// value.
-			if (Object.Equals(zoomComboBoxSelection, this.ZoomType5))
+			if (Object.Equals(zoomComboBoxSelection, ZoomType5))
 			{
 				// The zoom is derived from the region stored in the camera config, not from the
 				// region graphic on screen.
@@ -409,7 +410,7 @@ namespace Cognex.Telvaren.WaferID.UI
 				float offY = relative * this._control.MainView.FrameBounds.SizeY;
 				Cognex.Telvaren.Geometry.TelvarenVector2F offset = new Cognex.Telvaren.Geometry.TelvarenVector2F(this._control.ImageView.Offset.X, offY);
 				Cognex.Telvaren.Geometry.TelvarenVector2F zoom = new Cognex.Telvaren.Geometry.TelvarenVector2F(scale, 1f);
-				this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Custom, zoom, offset);
+				this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Manual, zoom, offset);
 			}
 		}
 
@@ -424,7 +425,7 @@ namespace Cognex.Telvaren.WaferID.UI
 				float offX = relative * this._control.MainView.FrameBounds.SizeX;
 				Cognex.Telvaren.Geometry.TelvarenVector2F offset = new Cognex.Telvaren.Geometry.TelvarenVector2F(offX, this._control.ImageView.Offset.Y);
 				Cognex.Telvaren.Geometry.TelvarenVector2F zoom = new Cognex.Telvaren.Geometry.TelvarenVector2F(scale, 1f);
-				this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Custom, zoom, offset);
+				this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Manual, zoom, offset);
 			}
 		}
 
@@ -488,7 +489,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			}
 			this._control.UserNameLabel3.Text = Strings.StatusBarUserName(userName);
 			// Access None is shown as full, ReadOnly as locked, and ReadWrite as protected.
-			String accessText = (this._connection == null) ? "" : ((this._connection.Access == SolmetorInSightSecurityAccess.None) ? LocalStrings.AccessFull : ((this._connection.Access == SolmetorInSightSecurityAccess.ReadOnly) ? LocalStrings.AccessLocked : ((this._connection.Access == SolmetorInSightSecurityAccess.ReadWrite) ? LocalStrings.AccessProtected : LocalStrings.None)));
+			String accessText = (this._connection == null) ? "" : ((this._connection.Access == SolmetorInSightSecurityAccess.None) ? LocalStrings.AccessFull : ((this._connection.Access == SolmetorInSightSecurityAccess.Locked) ? LocalStrings.AccessLocked : ((this._connection.Access == SolmetorInSightSecurityAccess.Protected) ? LocalStrings.AccessProtected : LocalStrings.None)));
 			this._control.AccessLabel.Text = Strings.StatusBarAccess(accessText);
 			TelvarenWaferGUIController.ConnectionInfo connectionState = this.GetConnectionState(id);
 			// A null state leaves the connection label unchanged.
@@ -502,12 +503,12 @@ namespace Cognex.Telvaren.WaferID.UI
 		}
 		private void ExpandImageButton_Click(Object sender, EventArgs e)
 		{
-			if (this._control.ExpandImageButton.Tag.ToString() == this.ExpandImgString)
+			if (this._control.ExpandImageButton.Tag.ToString() == ExpandImgString)
 			{
 				this._control.ExpandImage();
 				return;
 			}
-			if (this._control.ExpandImageButton.Tag.ToString() == this.CollapseImgString)
+			if (this._control.ExpandImageButton.Tag.ToString() == CollapseImgString)
 			{
 				this._control.CollapseImage();
 			}
@@ -520,7 +521,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			this.SetDefaultPanelWidths();
 			if (this._connection == null)
 			{
-				return this.disconnectedInfo;
+				return disconnectedInfo;
 			}
 			// An explicit file or job event takes priority over the live state. The remaining
 			// states are checked in priority order: live acquisition, auto fielding, filter
@@ -528,32 +529,32 @@ namespace Cognex.Telvaren.WaferID.UI
 			switch (id)
 			{
 			case TelvarenWaferGUIController.ConnectionInfoId.FileSaved:
-				return this.fileSavedInfo;
+				return fileSavedInfo;
 			case TelvarenWaferGUIController.ConnectionInfoId.JobLoaded:
-				return this.jobLoadedInfo;
+				return jobLoadedInfo;
 			case TelvarenWaferGUIController.ConnectionInfoId.ImageLoaded:
-				return this.imageLoadedInfo;
+				return imageLoadedInfo;
 			}
 			BoolReference liveAcquisition = this._connection.GetLiveAcquisition();
 			if (liveAcquisition == null)
 			{
-				return this.disconnectedInfo;
+				return disconnectedInfo;
 			}
 			if (liveAcquisition.Value)
 			{
-				return this.liveAcquisitionInfo;
+				return liveAcquisitionInfo;
 			}
 			if (this.autoFielding)
 			{
-				return this.autoFieldingEditInfo;
+				return autoFieldingEditInfo;
 			}
 			if (this.filterEditing)
 			{
-				return this.filterEditInfo;
+				return filterEditInfo;
 			}
 			if (this.tuning)
 			{
-				return this.tuneInfo;
+				return tuneInfo;
 			}
 			if (this.IsGraphicEditing)
 			{
@@ -563,7 +564,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			switch (state)
 			{
 			case SolmetorInSightState.Disconnected:
-				return this.disconnectedInfo;
+				return disconnectedInfo;
 			case SolmetorInSightState.Offline:
 				if (this._control.OnlineCheckBox.Checked && this.OnlineCheckBox_ChangedDone)
 				{
@@ -584,11 +585,11 @@ namespace Cognex.Telvaren.WaferID.UI
 				// Recovery mode is shown only while online and the box is checked.
 				if (this._control.AlreadyInRecovery && this._control.OnlineCheckBox.Checked)
 				{
-					return this.recoveryModeInfo;
+					return recoveryModeInfo;
 				}
-				return this.onlineInfo;
+				return onlineInfo;
 			default:
-				return this.disconnectedInfo;
+				return disconnectedInfo;
 			}
 		}
 
@@ -611,7 +612,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			BoolReference softOnline = this._connection.GetSoftOnline();
 			if (softOnline == null)
 			{
-				return this.disconnectedInfo;
+				return disconnectedInfo;
 			}
 			// The device is soft online but reports offline, so the status names the native or
 			// discrete source that holds it offline.
@@ -625,7 +626,7 @@ namespace Cognex.Telvaren.WaferID.UI
 				{
 					return new TelvarenWaferGUIController.ConnectionInfo(Strings.StatusBarConnectionStateDiscreteOffline(), ApplicationColors.WarningColor);
 				}
-				return this.disconnectedInfo;
+				return disconnectedInfo;
 			}
 			else
 			{
@@ -791,7 +792,7 @@ namespace Cognex.Telvaren.WaferID.UI
 		{
 			// Load operations need None or ReadWrite access. Saving and startup settings need
 			// None.
-			bool hasWriteAccess = this._connection.Access == SolmetorInSightSecurityAccess.None || this._connection.Access == SolmetorInSightSecurityAccess.ReadWrite;
+			bool hasWriteAccess = this._connection.Access == SolmetorInSightSecurityAccess.None || this._connection.Access == SolmetorInSightSecurityAccess.Protected;
 			this._control.JobsGroupBox.Enabled = (enabled && hasWriteAccess);
 			this._control.ImageGroupBox.Enabled = (enabled && hasWriteAccess);
 			this._control.LoadImageButton.Enabled = (enabled && this._control.DisableAcquireCheckBox.Checked && hasWriteAccess);

@@ -1,4 +1,5 @@
 namespace Cognex.Telvaren.WaferID.UI {
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
     using Cognex.Telvaren;
     using Cognex.Telvaren.ComponentModel;
     using Cognex.Telvaren.ComponentModel.Implementation;
@@ -212,7 +213,7 @@ namespace Cognex.Telvaren.WaferID.UI {
             }
             // While editing offline, results are redrawn only when an update has been requested,
             // so the result already shown is not replaced.
-            if (((_connection.State == SolmetorInSightState.EditNonOnline) && !readGraphicsUpdateRequested)) {
+            if (((_connection.State == SolmetorInSightState.Offline) && !readGraphicsUpdateRequested)) {
                 // the state check will protect against read results being changed when already displaying  
                 // a different set of results, but will let the first result come in while in edit mode   
                 return;

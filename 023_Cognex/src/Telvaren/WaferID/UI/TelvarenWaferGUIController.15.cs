@@ -1,5 +1,6 @@
 namespace Cognex.Telvaren.WaferID.UI
 {
+    using EnumValues = Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
     using System;
     using System.Drawing;
     using System.Drawing.Imaging;

@@ -874,7 +874,7 @@ namespace Cognex.Telvaren.WaferID.UI
             _control.FilterDataGridView.Rows.Clear();
             _control.FilterOperationsCount = 0;
             
-            if (_connection == null || _connection.State == SolmetorInSightState.SolmetorStateDisconnected ||
+            if (_connection == null || _connection.State == SolmetorInSightState.Disconnected ||
                 !_connection.ValidWaferJob || 
                 !_connection.TestFeature450())
             {

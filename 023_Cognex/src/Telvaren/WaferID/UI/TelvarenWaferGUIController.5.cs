@@ -16,6 +16,9 @@ using Cognex.InSight.WaferID.WaferIDControl.Utility;
 using Cognex.InSight.WaferID.WaferIDControl.Resources;
 namespace Cognex.Telvaren.WaferID.UI
 {
+    using EnumValues = Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
+    using ValueRanges = Cognex.InSight.WaferID.WaferIDControl.UI.ValueRanges;
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
     public partial class TelvarenWaferGUIController : IDisposable
     {
         /// <summary>

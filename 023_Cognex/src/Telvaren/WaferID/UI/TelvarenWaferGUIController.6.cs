@@ -64,7 +64,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 !IsGraphicEditing &&
                 !tuning &&
                 !filterEditing &&
-                _connection.Access == SolmetorInSightSecurityAccess.Admin);
+                _connection.Access == SolmetorInSightSecurityAccess.Administrator);
 
             // Even with full access, the port box stays locked unless the trigger combo is at
             // index 1 or the output destination combo is at index 0.
@@ -86,7 +86,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 !IsGraphicEditing &&
                 !tuning &&
                 !filterEditing &&
-                _connection.Access == SolmetorInSightSecurityAccess.Admin);
+                _connection.Access == SolmetorInSightSecurityAccess.Administrator);
 
             // Index 2 is "Not Used". When it is selected, every serial setting is locked, whatever
             // the access level.
@@ -165,7 +165,7 @@ namespace Cognex.Telvaren.WaferID.UI
             }
             else if (_control.DataModeComboBox.SelectedIndex == 2)
             {
-                settings.SerialPort1Settings.Mode = SolmetorMode.Disabled;
+                settings.SerialPort1Settings.Mode = SolmetorMode.Unused;
             }
         }
 
@@ -192,42 +192,42 @@ namespace Cognex.Telvaren.WaferID.UI
                 // list and the handler below must keep the same order.
                 SolmetorSettings settings = insight.Sensor.GetSettings();
                 // if 1200 BAUD
-                if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B1200)
+                if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud1200)
                 {
                     _control.BaudComboBox.SelectedIndex = 0;
                 }
                 // if 2400 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B2400)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud2400)
                 {
                     _control.BaudComboBox.SelectedIndex = 1;
                 }
                 // if 4800 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B4800)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud4800)
                 {
                     _control.BaudComboBox.SelectedIndex = 2;
                 }
                 // if 9600 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B9600)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud9600)
                 {
                     _control.BaudComboBox.SelectedIndex = 3;
                 }
                 // if 19200 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B19200)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud19200)
                 {
                     _control.BaudComboBox.SelectedIndex = 4;
                 }
                 // if 38400 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B38400)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud38400)
                 {
                     _control.BaudComboBox.SelectedIndex = 5;
                 }
                 // if 57600 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B57600)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud57600)
                 {
                     _control.BaudComboBox.SelectedIndex = 6;
                 }
                 // if 115200 BAUD
-                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.B115200)
+                else if (settings.SerialPort1Settings.BaudRate == SolmetorBaudRate.Baud115200)
                 {
                     _control.BaudComboBox.SelectedIndex = 7;
                 }
@@ -257,48 +257,48 @@ namespace Cognex.Telvaren.WaferID.UI
                 // While the sensor's serial mode is Disabled, the mode is re-derived from the data
                 // mode combo before the write. It stays Disabled only when the combo shows "Not
                 // Used".
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 // if 1200 BAUD
                 if (_control.BaudComboBox.SelectedIndex == 0)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B1200;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud1200;
                 }
                 // if 2400 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 1)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B2400;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud2400;
                 }
                 // if 4800 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 2)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B4800;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud4800;
                 }
                 // if 9600 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 3)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B9600;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud9600;
                 }
                 // if 19200 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 4)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B19200;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud19200;
                 }
                 // if 38400 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 5)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B38400;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud38400;
                 }
                 // if 57600 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 6)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B57600;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud57600;
                 }
                 // if 115200 BAUD
                 else if (_control.BaudComboBox.SelectedIndex == 7)
                 {
-                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.B115200;
+                    settings.SerialPort1Settings.BaudRate = SolmetorBaudRate.Baud115200;
                 }
 
                 // Nothing reaches the camera until this call. An index outside 0..7 still writes
@@ -326,12 +326,12 @@ namespace Cognex.Telvaren.WaferID.UI
 
                 SolmetorSettings settings = insight.Sensor.GetSettings();
                 // if 7 Data Bits
-                if (settings.SerialPort1Settings.DataBits == SolmetorDataBits.d7)
+                if (settings.SerialPort1Settings.DataBits == SolmetorDataBits.Bits7)
                 {
                     _control.DataBitsComboBox.SelectedIndex = 0;
                 }
                 // if 8 Data Bits
-                else if (settings.SerialPort1Settings.DataBits == SolmetorDataBits.d8)
+                else if (settings.SerialPort1Settings.DataBits == SolmetorDataBits.Bits8)
                 {
                     _control.DataBitsComboBox.SelectedIndex = 1;
                 }
@@ -357,18 +357,18 @@ namespace Cognex.Telvaren.WaferID.UI
 
                 // The same mode re-derivation as for the baud rate applies before the data bits
                 // are changed.
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 // if 7 Data Bits
                 if (_control.DataBitsComboBox.SelectedIndex == 0)
                 {
-                    settings.SerialPort1Settings.DataBits = SolmetorDataBits.d7;
+                    settings.SerialPort1Settings.DataBits = SolmetorDataBits.Bits7;
                 }
                 // if 8 Data Bits
                 else if (_control.DataBitsComboBox.SelectedIndex == 1)
                 {
-                    settings.SerialPort1Settings.DataBits = SolmetorDataBits.d8;
+                    settings.SerialPort1Settings.DataBits = SolmetorDataBits.Bits8;
                 }
 
                 insight.Sensor.SetSettings(settings);
@@ -428,7 +428,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 // if None
@@ -498,7 +498,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 // if 1
@@ -540,7 +540,7 @@ namespace Cognex.Telvaren.WaferID.UI
                     _control.FlowControlComboBox.SelectedIndex = 0;
                 }
                 // if DTR
-                else if (settings.SerialPort1Settings.Handshake == SolmetorHandshake.DTR)
+                else if (settings.SerialPort1Settings.Handshake == SolmetorHandshake.Hardware)
                 {
                     _control.FlowControlComboBox.SelectedIndex = 1;
                 }
@@ -568,7 +568,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 // if None
@@ -579,7 +579,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 // if DTR
                 else if (_control.FlowControlComboBox.SelectedIndex == 1)
                 {
-                    settings.SerialPort1Settings.Handshake = SolmetorHandshake.DTR;
+                    settings.SerialPort1Settings.Handshake = SolmetorHandshake.Hardware;
                 }
                 // if Xon/Xoff
                 else if (_control.FlowControlComboBox.SelectedIndex == 2)
@@ -626,7 +626,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 {
                     _control.DataModeComboBox.SelectedIndex = 1;
                 }
-                else if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                else if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                 {
                     _control.DataModeComboBox.SelectedIndex = 2;
                 }
@@ -674,7 +674,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 // if Not Used
                 else if (_control.DataModeComboBox.SelectedIndex == 2)
                 {
-                    settings.SerialPort1Settings.Mode = SolmetorMode.Disabled;
+                    settings.SerialPort1Settings.Mode = SolmetorMode.Unused;
                 }
 
                 insight.Sensor.SetSettings(settings);
@@ -699,7 +699,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 // The flag is stored first. Then the value that is now in effect, either the
@@ -772,7 +772,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 settings.SerialPort1Settings.FixedInputLength = (int)_control.FixedInputLengthNumericUpDown.Value;
@@ -823,7 +823,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 settings.SerialPort1Settings.InputTerminator = (int)_control.InputTerminatorNumericUpDown.Value;
@@ -928,7 +928,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (settings == null)
                     return;
 
-                if (settings.SerialPort1Settings.Mode == SolmetorMode.Disabled)
+                if (settings.SerialPort1Settings.Mode == SolmetorMode.Unused)
                     ResetSerialMode(settings);
 
                 settings.SerialPort1Settings.OutputTerminator = (int)_control.OutputTerminatorNumericUpDown.Value;
@@ -1043,11 +1043,11 @@ namespace Cognex.Telvaren.WaferID.UI
 				!filterEditing &&
 				!tuning &&
 				_connection.State != SolmetorInSightState.Failed &&
-				_connection.Access == SolmetorInSightSecurityAccess.Admin;
+				_connection.Access == SolmetorInSightSecurityAccess.Administrator;
 
             // Reset additionally needs the camera to be soft-offline.
             _control.ResetButton.Enabled = bEnabled && _connection.SoftOnlineOff &&
-				_connection.Access == SolmetorInSightSecurityAccess.Admin;
+				_connection.Access == SolmetorInSightSecurityAccess.Administrator;
         }
         #endregion Run Tab
 

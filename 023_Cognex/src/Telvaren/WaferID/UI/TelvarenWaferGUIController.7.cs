@@ -22,6 +22,9 @@ using Cognex.InSight.WaferID.WaferIDControl.Communication;
 
 namespace Cognex.Telvaren.WaferID.UI
 {
+    using EnumValues = Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
+    using ValueRanges = Cognex.InSight.WaferID.WaferIDControl.UI.ValueRanges;
+    using Strings = Cognex.InSight.WaferID.WaferIDControl.Resources.Strings;
     public partial class TelvarenWaferGUIController : IDisposable
     {
         #region UpdateGUI
@@ -586,7 +589,7 @@ namespace Cognex.Telvaren.WaferID.UI
 
             _control.ConfigurationListBox.CheckBoxes = true;
             _control.ConfigurationListBox.HeaderStyle = ColumnHeaderStyle.None;
-            _control.ConfigurationListBox.View = View.Details;
+            _control.ConfigurationListBox.View = System.Windows.Forms.View.Details;
             _control.ConfigurationListBox.Activation = ItemActivation.Standard;
 
             if (_control.ConfigurationListBox.Items.Count > 0)
@@ -625,17 +628,17 @@ namespace Cognex.Telvaren.WaferID.UI
                         continue;
 
                     BoolReference enabled = _connection.GetConfigEnabled(configId);
-                    TelvarenCondition enabledField = TelvarenCondition.Bad;
+                    TelvarenCondition enabledField = TelvarenCondition.False;
                     if (enabled != null && enabled.Value)
                     {
-                        enabledField = TelvarenCondition.Good;
+                        enabledField = TelvarenCondition.True;
                     }
 
                     ListViewItem lvitem = new ListViewItem();
                     lvitem.Text = cameraConfigName;
                     _control.ConfigurationListBox.Items.Add(lvitem);
 
-                    if (enabledField == TelvarenCondition.Good)
+                    if (enabledField == TelvarenCondition.True)
                     {
                         FreePass[configId] = true;
                         _control.ConfigurationListBox.Items[configId].Checked = true;

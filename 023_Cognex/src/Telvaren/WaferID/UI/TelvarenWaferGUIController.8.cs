@@ -9,6 +9,7 @@ using Cognex.InSight.WaferID.WaferIDControl.Utility;
 
 namespace Cognex.Telvaren.WaferID.UI
 {
+    using ValueRanges = Cognex.InSight.WaferID.WaferIDControl.UI.ValueRanges;
     /// <summary>
     /// The GUI controller for the lighting portion of the WIDC
     /// </summary>

@@ -13,6 +13,7 @@ using Cognex.InSight.WaferID.WaferIDControl.Communication;
 
 namespace Cognex.Telvaren.WaferID.UI
 {
+    using EnumValues = Cognex.InSight.WaferID.WaferIDControl.UI.EnumValues;
     /// <summary>
     /// Controls the GUI for the WaferID properties.
     /// </summary>
@@ -715,7 +716,7 @@ namespace Cognex.Telvaren.WaferID.UI
                     this._connection.InSight.Username,
                     this._connection.InSight.Password);
 
-                TuneData td = CreateTuneData();
+                TuneConfigData td = CreateTuneData();
 
                 operation = new StartTuneOperation(connectInfo, td);
 
@@ -788,7 +789,7 @@ namespace Cognex.Telvaren.WaferID.UI
             // continue
             else
             {
-                TuneData td = CreateTuneData();
+                TuneConfigData td = CreateTuneData();
 
                 operation = new ContinueTuneOperation(td);
                 this._control.StartPauseButton.Text = pauseButtonText;

@@ -72,8 +72,8 @@ namespace Cognex.Telvaren.WaferID.UI
 
         private bool filterEditing = false;
 
-        private EnumerationItem currentMark = ZERO_ENUMERATION_ITEM;
-        private EnumerationItem currentMarkColor = ZERO_ENUMERATION_ITEM;
+        private EnumerationItem currentMark = EnumerationItem.Invalid;
+        private EnumerationItem currentMarkColor = EnumerationItem.Invalid;
 
         private bool UseNetworkTab = false;
         private bool UseFileTab = false;
@@ -156,7 +156,7 @@ namespace Cognex.Telvaren.WaferID.UI
 
         private bool UiUpdated = false;
 
-        private int staticCnt = 0;
+        private static int staticCnt = 0;
 
         int passed = 0;
         int tried = 0;

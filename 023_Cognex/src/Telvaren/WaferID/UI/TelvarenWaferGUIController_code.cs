@@ -56,7 +56,7 @@ namespace Cognex.Telvaren.WaferID.UI
       foreach (SolmetorHostSensor sensor in hosts) {
         try
         {
-          if (sensor.Type == SolmetorHostType.Ethernet || sensor.Type == SolmetorHostType.Mobile || sensor.Type == SolmetorHostType.Serial)
+          if (sensor.Type == SolmetorHostType.InSightSensor || sensor.Type == SolmetorHostType.Mobile || sensor.Type == SolmetorHostType.Serial)
           {
             // The flag starts true, so the version branches below never hide a camera; only the
             // model-number check can clear it.
@@ -792,7 +792,7 @@ namespace Cognex.Telvaren.WaferID.UI
       }
       // Only a camera that is Ethernet, lacks "17" in its model number, and lacks the barcode tool
       // is rejected; serial cameras and barcode-capable cameras pass.
-      if ( !connection.SensorInfo.ModelNumber.Contains( "17" ) && connection.InSight.Sensor.SystemType == SolmetorHostType.Ethernet && !connection.InSight.Sensor.SupportsTool(SolmetorSupportedTools.BarCode))
+      if ( !connection.SensorInfo.ModelNumber.Contains( "17" ) && connection.InSight.Sensor.SystemType == SolmetorHostType.InSightSensor && !connection.InSight.Sensor.SupportsTool(SolmetorSupportedTools.Barcode))
       {
         // If not a Wafer ID system, return
         MessageBox.Show(_control.AboutTab, "This camera is not a Wafer ID system.", LocalStrings.InvalidHostName, MessageBoxButtons.OK);
