@@ -1001,8 +1001,8 @@ namespace Cognex.InSight.Sensor
         /// name rules.
         /// </summary>
         OptiVisionv1 = 6,
-        Serial = 7, // value not in the sources: the next free one
-        Mobile = 8 // value not in the sources: the next free one
+        Serial = 9, // value not in the sources: the next free one
+        Mobile = 10 // value not in the sources: the next free one
     }
 
     [Guid("0DBC903B-4534-42C5-9512-8A340FE63959"), Serializable]
