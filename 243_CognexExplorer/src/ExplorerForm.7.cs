@@ -15,7 +15,6 @@ using Cognex.Explorer.InSight;
 using Cognex.InSight;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Display.Dialogs;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.ExplorerPlugin;

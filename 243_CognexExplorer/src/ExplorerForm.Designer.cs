@@ -224,7 +224,7 @@ namespace Cognex.Explorer {
             // mainCommandBar
             // 
             resources.ApplyResources(mainCommandBar, "mainCommandBar");
-            mImageSource.SetImageSource(mainCommandBar, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(mainCommandBar, Cognex.Explorer.ImageListType.toolbar);
             mainCommandBar.Name = "mainCommandBar";
             // 
             // 
@@ -551,7 +551,7 @@ namespace Cognex.Explorer {
             // 
             // contextMnuFile
             // 
-            mImageSource.SetImageSource(contextMnuFile, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(contextMnuFile, Cognex.Explorer.ImageListType.toolbar);
             contextMnuFile.Items.AddRange(new Telerik.WinControls.RadItem[] { mnuFileCut, mnuFileCopy, mnuFileContextSeparator1, mnuFileDelete });
             // 
             // mnuFileCut
@@ -580,7 +580,7 @@ namespace Cognex.Explorer {
             // 
             // contextMnuInSightNetwork
             // 
-            mImageSource.SetImageSource(contextMnuInSightNetwork, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(contextMnuInSightNetwork, Cognex.Explorer.ImageListType.toolbar);
             contextMnuInSightNetwork.Items.AddRange(new Telerik.WinControls.RadItem[] { mnuTreeAddInSightSensors, mnuTreeExplorerHostTable, mnuTreeRemoteSubnets, mnuTreeSeparator1, mnuTreeRefresh, mnuTreeImportSettings });
             // 
             // mnuTreeAddInSightSensors
@@ -621,7 +621,7 @@ namespace Cognex.Explorer {
             // 
             // contextMnuInSight
             // 
-            mImageSource.SetImageSource(contextMnuInSight, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(contextMnuInSight, Cognex.Explorer.ImageListType.toolbar);
             contextMnuInSight.Items.AddRange(new Telerik.WinControls.RadItem[] { mnuTreeShowView, mnuInSightSeparator1, mnuTreePaste, mnuInSightSeparator2, mnuTreeCreateReport, mnuInSightSeparator3, mnuTreeBackup, mnuTreeRestore, mnuInSightSeparator4, mnuTreeProperties });
             // 
             // mnuTreeShowView
@@ -686,7 +686,7 @@ namespace Cognex.Explorer {
             // 
             // contextMnuGroup
             // 
-            mImageSource.SetImageSource(contextMnuGroup, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(contextMnuGroup, Cognex.Explorer.ImageListType.toolbar);
             contextMnuGroup.Items.AddRange(new Telerik.WinControls.RadItem[] { mnuGroupShowAll, mnuGroupSeparator1, mnuGroupCreateReport, mnuGroupSeparator2, mnuGroupBackup, mnuGroupRestore });
             // 
             // mnuGroupShowAll
@@ -727,7 +727,7 @@ namespace Cognex.Explorer {
             // 
             // contextMnuFolder
             // 
-            mImageSource.SetImageSource(contextMnuFolder, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(contextMnuFolder, Cognex.Explorer.ImageListType.toolbar);
             contextMnuFolder.Items.AddRange(new Telerik.WinControls.RadItem[] { mnuTreeFolderPaste });
             // 
             // mnuTreeFolderPaste
@@ -1518,7 +1518,7 @@ namespace Cognex.Explorer {
             resources.ApplyResources(mainMenuBar, "mainMenuBar");
             mainMenuBar.AllowMerge = false;
             mainMenuBar.Controls.Add(pnlWarning);
-            mImageSource.SetImageSource(mainMenuBar, Cognex.InSight.Controls.UI.ImageListType.toolbar);
+            mImageSource.SetImageSource(mainMenuBar, Cognex.Explorer.ImageListType.toolbar);
             mainMenuBar.Items.AddRange(new Telerik.WinControls.RadItem[] { mnuFile, mnuEdit, mnuView, mnuViewMenusPoint, mnuSystem, mnuWindow, mnuHelp });
             mainMenuBar.Name = "mainMenuBar";
             // 

@@ -47,6 +47,8 @@ namespace Cognex.Explorer
     {
         // The form's state. The actions' backing fields (_Name for each SolmetorAction property Name) are filled by
         // SolmetorAction.InitializeActionFields, which requires these names and types.
+        // The local emulator's sensor ID, as SolmetorSensor.GetSensorID gives it for a host named like this machine.
+        private const string EmulatorSensorID = "In-Sight:Emulator";
         private static TraceSwitch mSwitch;
         private static Form frmExiting;
         private static System.Threading.Thread frmExitingThread;
@@ -66,6 +68,8 @@ namespace Cognex.Explorer
         private ISolmetorDevice mContextMenuSensor;
         private ISolmetorDeviceEnumerator mContextMenuEnumerator;
         private IntPtr mNextClipboardViewer;
+        private System.Collections.Hashtable mShortcutKeys;
+        private Reflector<RadCommandBarOverflowMenuItem> mOverflowMenuItemReflector;
         private System.Reflection.FieldInfo mMenuElementField;
         private string mDefaultDockLayout;
         private string mCmdLineSensor;
@@ -395,7 +399,7 @@ namespace Cognex.Explorer
             this.tbbViewToolWindowsStartPoint.VisibleInOverflowMenu = false;
             this.UpdateMenuToolBarEnabled(false);
             Application.Idle += new EventHandler(this.Application_Idle);
-            base.StateBehavior = DialogStateBehavior.SaveAndRestoreLocation;
+            base.StateBehavior = DialogStateBehavior.Location;
             // Without options, Dialog keeps whatever state cache it already had.
             if (this.mOptions != null)
             {

@@ -181,8 +181,8 @@ namespace Cognex.Explorer
             {
                 mFenvavelStatusIndicator.RefreshStatus();
                 AuthorizationUIController authController =
-                    new AuthorizationUIController(AuthorizationUIType.Explorer);
-                if (authController.ShowUI(mForm) == AuthorizationUIResult.OK)
+                    new AuthorizationUIController(AuthorizationUIType.ISE);
+                if (authController.ShowUI(mForm) == AuthorizationUIResult.LogOn)
                 {
                     if (authController.SwitchToClassicMode)
                     {
@@ -313,7 +313,7 @@ namespace Cognex.Explorer
             {
                 authController.FenvavelStatus(isFenvavel, isFenvavel && SolmetorUserAccessFactory.LocalUserMode);
                 AuthorizationUIResult showResult = authController.ShowUI(mForm);
-                if (showResult == AuthorizationUIResult.OK)
+                if (showResult == AuthorizationUIResult.LogOn)
                 {
                     success = true;
                     wasAbandoned = false;

@@ -260,7 +260,7 @@ namespace Cognex.Explorer
         /// Logs a user on, either as a local or sensor-FENVAVEL user or as an explorer FENVAVEL user. Returns
         /// true only when the user ends up initialized.
         /// </summary>
-        public bool SetUser(string username, string password, bool isIseFenvavelUser, Uri fenvavelUri, Form owner = null)
+        public bool SetUser(string username, string password, bool isIseFenvavelUser, Uri fenvavelUri = null, Form owner = null)
         {
             // Initialized is cleared first, so every early return below reports that no one is
             // logged on.
@@ -471,8 +471,8 @@ namespace Cognex.Explorer
                     }
 
                     // The login counts only when the result display returns something other than
-                    // None.
-                    bool loggingOn = SolmetorAuthenticationResultDisplay.ShowResult(result, allowSetPassword, mForm) != DialogResult.None;
+                    // Failure.
+                    bool loggingOn = SolmetorAuthenticationResultDisplay.ShowResult(result, allowSetPassword, mForm) != SolmetorAuthenticationResultDisplay.LoginResults.Failure;
                     if (loggingOn)
                     {
                         connectedUser = result.User;

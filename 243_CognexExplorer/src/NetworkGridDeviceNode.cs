@@ -141,7 +141,7 @@ namespace Cognex.Explorer {
 					// connection text, instead of stopping the update.
 					mHmiMode = HmiMode.Undetermined;
 					Connection = "";
-					Common.ExceptionHelper.Log(e);
+					Cognex.Common.ExceptionHelper.Log(e);
 				}
 
 				// Stops each of the two setters below from rebuilding the image, so the image is

@@ -309,11 +309,11 @@ namespace Cognex.Explorer
 			#region Columns
 
 			 //keys
-			gridDevices.Columns.Add(NetworkGridColumns.TextBox("Key", isVisible: false));
-			gridDevices.Columns.Add(NetworkGridColumns.TextBox("ParentKey", isVisible: false));
+			gridDevices.Columns.Add(NetworkGridColumns.TextBox("Key", visible: false));
+			gridDevices.Columns.Add(NetworkGridColumns.TextBox("ParentKey", visible: false));
 
 			 //data
-			clmnName = NetworkGridColumns.TextBox("Name", Resources.Explorer.NetworkGridColumnName, width: 200, isVisible: true, isReadOnly: false, fillWidth: true);
+			clmnName = NetworkGridColumns.TextBox("Name", Resources.Explorer.NetworkGridColumnName, width: 200, visible: true, allowEdit: true);
 			clmnModel = NetworkGridColumns.TextBox("Type", Resources.Explorer.NetworkGridColumnModel, width: 120);
 			clmnIPAddress = NetworkGridColumns.TextBox("IP", Resources.Explorer.NetworkGridColumnIP, width: 120);
 			clmnVersion = NetworkGridColumns.TextBox("MAC", Resources.Explorer.NetworkGridColumnMAC, width: 120);

@@ -162,7 +162,7 @@ namespace Cognex.Explorer {
 			}
 			catch(Exception ex)
 			{
-				Common.ExceptionHelper.LogAndDebug(ex);
+				Cognex.Common.ExceptionHelper.LogAndDebug(ex);
 			}
 		}
 

@@ -224,7 +224,7 @@ namespace Telerik.WinControls.UI
             get => Visibility == ElementVisibility.Visible;
             set { if (value == VisibleInStrip) return; Visibility = value ? ElementVisibility.Visible : ElementVisibility.Collapsed; VisibleInStripChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public virtual int ImageIndex { get => imageIndex; set { imageIndex = value; if (HostItem != null) HostItem.ImageIndex = value; } }
+        public override int ImageIndex { get => imageIndex; set { imageIndex = value; if (HostItem != null) HostItem.ImageIndex = value; } }
         public virtual string ImageKey { get => imageKey; set { imageKey = value; if (HostItem != null) HostItem.ImageKey = value; } }
         public virtual new ContentAlignment ImageAlignment { get => base.ImageAlignment; set { base.ImageAlignment = value; if (HostItem != null) HostItem.ImageAlign = value; } }
         public virtual new ContentAlignment TextAlignment { get => base.TextAlignment; set { base.TextAlignment = value; if (HostItem != null) HostItem.TextAlign = value; } }

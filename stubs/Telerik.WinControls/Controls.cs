@@ -595,6 +595,7 @@ namespace Telerik.WinControls.UI
         public ContentAlignment ImageAlignment { get => (ContentAlignment)GetValue(ImageAlignmentProperty); set => SetValue(ImageAlignmentProperty, value); }
         public ContentAlignment TextAlignment { get => (ContentAlignment)GetValue(TextAlignmentProperty); set => SetValue(TextAlignmentProperty, value); }
         public TextImageRelation TextImageRelation { get => (TextImageRelation)GetValue(TextImageRelationProperty); set => SetValue(TextImageRelationProperty, value); }
+        public virtual int ImageIndex { get; set; } = -1;
         public bool TextWrap { get; set; }
         public bool UseMnemonic { get; set; } = true;
         /// <summary>Whether the element holds the mouse (set while a button of it is down).</summary>

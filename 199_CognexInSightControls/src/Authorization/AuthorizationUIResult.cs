@@ -7,6 +7,8 @@ namespace Cognex.InSight.Controls.Authorization
   {
     Cancel,
     LogOn,
-    LogOff
+    LogOff,
+    /// <summary>The sign-in was given up (value not in the sources: the next free one).</summary>
+    Abort
   }
 }

@@ -13,5 +13,13 @@ namespace Cognex.Extensions
             foreach (T item in items)
                 collection.Add(item);
         }
+
+        /// <summary>Removes each item of a sequence from a collection (the explorer's controller drops the sensors it keeps or
+        /// removes from its destination list this way).</summary>
+        public static void RemoveRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+                collection.Remove(item);
+        }
     }
 }

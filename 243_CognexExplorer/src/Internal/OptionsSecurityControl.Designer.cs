@@ -77,7 +77,7 @@ namespace Cognex.Explorer.Internal
 		{
 			get
 			{
-				return Strings.Options.SecurityCategory();
+				return Cognex.Explorer.Strings.Options.SecurityCategory();
 			}
 		}
 

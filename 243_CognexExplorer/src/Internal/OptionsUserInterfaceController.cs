@@ -99,7 +99,7 @@ namespace Cognex.Explorer.Internal
             if (prevLanguageIndex != mView.LanguageIndex)
             {
                 mView.ShowMessageBox(Resources.Explorer.OptionsLanguageChangedMessage,
-                    Resources.Explorer.OptionsLanguageChangedCaption, SolmetorMessageBoxButtons.Ok,
+                    Resources.Explorer.OptionsLanguageChangedCaption, SolmetorMessageBoxButtons.OK,
                     SolmetorMessageBoxIcons.Information);
             }
         }

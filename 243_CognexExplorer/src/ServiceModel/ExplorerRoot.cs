@@ -43,7 +43,7 @@ namespace Cognex.Explorer.ServiceModel
             mSingleton = this;
             // Takes the first SolmetorInSightEnumerator the form exposes. If there is none,
             // mInSightList stays null and Refresh, InSights and SensorListChanged will throw.
-            foreach (var sensorSource in mForm.DeviceEnumerators)
+            foreach (ISolmetorDeviceEnumerator sensorSource in mForm.DeviceEnumerators)
             {
                 if (sensorSource is SolmetorInSightEnumerator)
                 {
@@ -102,7 +102,7 @@ namespace Cognex.Explorer.ServiceModel
             // A null device is ignored rather than treated as an error.
             if (device != null)
             {
-                if (state == ViewState.Closed)
+                if (state == ViewState.Close)
                 {
                     mForm.CloseViewWhenAccessModeChanging(device);
                 }
@@ -158,7 +158,7 @@ namespace Cognex.Explorer.ServiceModel
         {
             // Every sensor in the list must also implement IInSightModel, or the cast throws an
             // InvalidCastException while the list is being converted.
-            get { return mInSightList.GetSensorList().ConvertAll(device => (IInSightModel)device); }
+            get { return System.Array.ConvertAll(mInSightList.GetSensorList(), device => (IInSightModel)device); }
         }
 
         /// <summary>
@@ -178,10 +178,10 @@ namespace Cognex.Explorer.ServiceModel
         /// <param name="state">The state.</param>
         public void UpdateRunState(IInSightEmulatorStates state)
         {
-            // Only Running has an effect. Every other state is ignored.
+            // Only Restart has an effect. Every other state is ignored.
             switch (state)
             {
-                case IInSightEmulatorStates.Running:
+                case IInSightEmulatorStates.Restart:
                     SolmetorInSightPlugin.RestartEmulator(true);
                     break;
             }

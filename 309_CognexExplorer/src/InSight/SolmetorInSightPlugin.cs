@@ -25,7 +25,7 @@ namespace Cognex.Explorer.InSight
     const int NativePort = 1069;
 
     static readonly SolmetorInSightPlugin sPlugin = new SolmetorInSightPlugin();
-    static InSightDeviceEnumerator sEnumerator;
+    static SolmetorInSightEnumerator sEnumerator;
 
     ISolmetorExplorer mExplorer;
     Process mEmulatorProcess;
@@ -48,7 +48,7 @@ namespace Cognex.Explorer.InSight
         lock (sPlugin)
         {
           if (sEnumerator == null)
-            sEnumerator = new InSightDeviceEnumerator();
+            sEnumerator = new SolmetorInSightEnumerator();
           return sEnumerator;
         }
       }
@@ -190,17 +190,19 @@ namespace Cognex.Explorer.InSight
     }
 
     #endregion
+  }
 
-    /// <summary>
-    /// Lists the In-Sight sensors the network monitor sees, and the local emulator while it runs.
-    /// </summary>
-    class InSightDeviceEnumerator : ISolmetorDeviceEnumerator
-    {
+  /// <summary>
+  /// Lists the In-Sight sensors the network monitor sees, and the local emulator while it runs (the In-Sight plug-in's
+  /// enumerator, which the explorer's root, the job view and the EZ-Builder display look for among the enumerators).
+  /// </summary>
+  public class SolmetorInSightEnumerator : ISolmetorDeviceEnumerator
+  {
       readonly SolmetorNetworkMonitor mMonitor;
       readonly Dictionary<string, SolmetorInSightSensor> mDevices = new Dictionary<string, SolmetorInSightSensor>();
       bool mInitialized;
 
-      public InSightDeviceEnumerator()
+      public SolmetorInSightEnumerator()
       {
         mMonitor = new SolmetorNetworkMonitor(null);
         mMonitor.HostsChanged += delegate { Refresh(); };
@@ -233,8 +235,8 @@ namespace Cognex.Explorer.InSight
       public void Refresh()
       {
         List<SolmetorHost> hosts = mMonitor.Hosts.Cast<SolmetorHost>().ToList();
-        if (IsRunning)
-          hosts.Add(LocalHost);
+        if (SolmetorInSightPlugin.IsRunning)
+          hosts.Add(SolmetorInSightPlugin.LocalHost);
         lock (mDevices)
         {
           Dictionary<string, SolmetorInSightSensor> old = new Dictionary<string, SolmetorInSightSensor>(mDevices);
@@ -264,6 +266,5 @@ namespace Cognex.Explorer.InSight
       {
         get { return mInitialized; }
       }
-    }
   }
 }

@@ -1000,7 +1000,11 @@ namespace Cognex.InSight.Sensor
         /// An older vision host, which the display's file dialog shows with its own icon and file
         /// name rules.
         /// </summary>
-        OptiVisionv1 = 6
+        OptiVisionv1 = 6,
+        /// <summary>An FTP server listed in the explorer's network (value not in the sources: the next free one).</summary>
+        FtpServer = 7,
+        /// <summary>A host of an older explorer, whose HMI connection is not known (value not in the sources: the next free one).</summary>
+        OldExplorer = 8
     }
 
     [Guid("0DBC903B-4534-42C5-9512-8A340FE63959"), Serializable]

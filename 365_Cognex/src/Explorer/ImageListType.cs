@@ -12,5 +12,7 @@ namespace Cognex.Explorer
 		Controls_16x16,
 		Functions_16x16,
 		Functions_32x32,
+		/// <summary>The explorer's tool bars and menus (value not in the sources: the next free one); the form sets their list itself, by its large-icons option.</summary>
+		toolbar,
 	}
 }
