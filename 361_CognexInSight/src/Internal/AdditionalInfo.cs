@@ -1001,6 +1001,10 @@ namespace Cognex.InSight.Sensor
         /// name rules.
         /// </summary>
         OptiVisionv1 = 6,
+        /// <summary>An FTP server listed in the explorer's network (value not in the sources: the next free one).</summary>
+        FtpServer = 7,
+        /// <summary>A host of an older explorer, whose HMI connection is not known (value not in the sources: the next free one).</summary>
+        OldExplorer = 8,
         Serial = 9, // value not in the sources: the next free one
         Mobile = 10 // value not in the sources: the next free one
     }
