@@ -132,6 +132,7 @@ namespace Telerik.WinControls.UI
         public GridViewDataColumn this[string name] => grid.Columns.Contains(name) ? Of(grid.Columns[name]) : null;
         public void Add(GridViewDataColumn column) => grid.Columns.Add(column.Column);
         public GridViewDataColumn Add(string name) { var c = new GridViewTextBoxColumn(name); Add(c); return c; }
+        public GridViewDataColumn Add(string name, string headerText, string fieldName) { var c = new GridViewTextBoxColumn(name, fieldName) { HeaderText = headerText }; Add(c); return c; }
         public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
         public void Insert(int index, GridViewDataColumn column) => grid.Columns.Insert(index, column.Column);
         public void Move(int oldIndex, int newIndex) => grid.Columns[oldIndex].DisplayIndex = newIndex;

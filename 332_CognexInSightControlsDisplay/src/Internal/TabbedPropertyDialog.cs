@@ -8,8 +8,6 @@ using System.Windows.Forms;
 
 using Cognex.Explorer;
 using Cognex.InSight.Controls.UI.Controls;
-using Cognex.InSight.Controls.UI.Layout;
-using Cognex.InSight.Controls.UI.Styles;
 using Cognex.InSight.ExplorerPlugin;
 using Cognex.InSight.Internal;
 using Telerik.WinControls;
@@ -45,6 +43,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     private RadMenuItem mnuEditGraphic;
     private RadMenuItem mnuHelpPropertySheet;
     private RadMenuItem mnuInsertAbsoluteRef;
+    private Cognex.InSight.Controls.UI.MenuShortcutManager menuShortcutManager1;
     private RadMenuItem mnuInsertFunction;
     private RadMenuItem mnuInsertRelativeRef;
     private RadMenuItem mnuMaximizeRegion;
@@ -538,6 +537,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       errorProvider = new ErrorProvider(components);
       statusProvider = new ErrorProvider(components);
       toolTip1 = new ToolTip(components);
+      menuShortcutManager1 = new Cognex.InSight.Controls.UI.MenuShortcutManager(components);
       tableLayoutPanel1 = new TableLayoutPanel();
       mTabControl = new UI.TabControl();
       pnlBottom = new Panel();
@@ -560,7 +560,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       // mToolBar
       //
       resources.ApplyResources(mToolBar, "mToolBar");
-      mImageSource.SetImageSource(mToolBar, ImageListType.Small);
+      mImageSource.SetImageSource(mToolBar, ImageListType.All_16x16);
       mToolBar.Name = "mToolBar";
       mToolBar.Rows.AddRange(new CommandBarRowElement[] { commandBarRowElement1 });
       //
@@ -679,7 +679,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       //
       // menuBar3
       //
-      mImageSource.SetImageSource(menuBar3, ImageListType.Small);
+      mImageSource.SetImageSource(menuBar3, ImageListType.All_16x16);
       menuBar3.Items.AddRange(new RadItem[] { mnuEdit, mnuInsert, mnuHelp });
       resources.ApplyResources(menuBar3, "menuBar3");
       menuBar3.Name = "menuBar3";

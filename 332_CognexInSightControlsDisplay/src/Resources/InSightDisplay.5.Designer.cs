@@ -1300,5 +1300,23 @@ namespace Cognex.InSight.Controls.Display.Resources {
                 return ResourceManager.GetString("SortOnPassfailRecordToGoodbadFolders", resourceCulture);
             }
         }
+        
+        internal static string Auto_Segment_Result {
+            get {
+                return ResourceManager.GetString("Auto_Segment_Result", resourceCulture);
+            }
+        }
+        
+        internal static string AddNew {
+            get {
+                return ResourceManager.GetString("AddNew", resourceCulture);
+            }
+        }
+        
+        internal static string AdjustingGraphicMayClearExpressions {
+            get {
+                return ResourceManager.GetString("AdjustingGraphicMayClearExpressions", resourceCulture);
+            }
+        }
     }
 }

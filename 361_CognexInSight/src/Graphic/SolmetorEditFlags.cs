@@ -112,6 +112,8 @@ namespace Cognex.InSight.Graphic
 		MaskAreaEdit = MaskArea, FillEdgeAreaEdit = FillEdgeArea, DeleteVertex = DeleteItem, InsertVertex = AddItem, Adjust = Location, DrawShape = EditItem,
 		// Names of the 332 context menus' edit modes (composite parts, masks, path segments are the items): the same bits.
 		EditChild = AddItem, EditInforesult = DeleteItem, EditResultType = EditItem, CreateGraphic = AddItem, DeleteGraphic = DeleteItem, EditLocation = Location,
-		VertexSplit = AddItem, MergeAdjacentVertices = DeleteItem, MoveResize = Location | Size
+		VertexSplit = AddItem, MergeAdjacentVertices = DeleteItem, MoveResize = Location | Size,
+		// EditRegion..EditLabel (332 OCR auto-tune segment graphics): values not in the sources: the next free bits
+		EditRegion = 0x4000, SignedRegion = 0x8000, OutOfBoundsEdit = 0x10000, OutOfBoundsEditFix = 0x20000, EditLabel = 0x40000
 	}
 }

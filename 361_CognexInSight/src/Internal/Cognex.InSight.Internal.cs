@@ -101,6 +101,9 @@ namespace Cognex.InSight.Internal
     [ComVisible(false)]
     public enum SolmetorFunctionArgTypes
     {
+        // UINT and MAXPOINTS: values not in the sources: the next free ones (after SolmetorFunctionArgButton = 15)
+        UINT = ((int)(16)),
+        MAXPOINTS = ((int)(17)),
         Float = ((int)(0)),
         Cell = ((int)(1)),
         CellPos = ((int)(2)),

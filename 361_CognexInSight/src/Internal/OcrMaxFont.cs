@@ -665,6 +665,24 @@ namespace Cognex.InSight.Internal
                 MinimumStringLength = 0x1300 | 39, // int32
                 MaximumFirstFieldedIndex = 0x1300 | 40, // int32
                 MinimumLastFieldedIndex = 0x1300 | 41, // int32
+                // the OCRMax setter's keys below: values not in the sources: the next free ones
+                AdaptModelMinBLOBSize = 0x1300 | 42,
+                AdaptModelMinBLOBQuality = 0x1300 | 43,
+                LogoCorrectionUsage = 0x1300 | 44,
+                TupleConstraintEnable = 0x1300 | 45,
+                TuplePresent = 0x1300 | 46,
+                TupleSearchArea = 0x1300 | 47,
+                TupleSearchAreaHeightPercent = 0x1300 | 48,
+                TupleSearchAreaWidth = 0x1300 | 49,
+                TupleSearchAreaWidthPercent = 0x1300 | 50,
+                UnreadCharacterReplacement = 0x1300 | 51,
+                UnreadCharacterValidationMethod = 0x1300 | 52,
+                ValidateStringSkipNotReadCharacter = 0x1300 | 53,
+                ValidateStringReplacementCharacter = 0x1300 | 54,
+                FieldCharMethod_Spacing = 0x1300 | 55,
+                FieldCharMethod_Width = 0x1300 | 56,
+                FieldCharMethod_Height = 0x1300 | 57,
+                FieldCharMethod_HeightWidthRatio = 0x1300 | 58,
             }
 
             #region Private members

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.Internal.SolmetorOcrMaxAutoTune;
+using static Cognex.InSight.Internal.SolmetorOcrMaxAutoTune;
 using Cognex.Explorer;
 
 // ReSharper disable once CheckNamespace

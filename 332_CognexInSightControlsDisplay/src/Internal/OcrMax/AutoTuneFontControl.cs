@@ -79,7 +79,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             }
 
             // Refreshing during shutdown is skipped because the connection may already be gone.
-            if (this.InSight.GetInternalIsp().State == SolmetorInSightState.Shutdown)
+            if (this.InSight.GetInternalIsp().State == SolmetorInSightState.Disposed)
             {
                 // If the sensor is being shut down while we attempt this refresh, the ISP connection
                 // could be null or disconnected, potentially exposing several exception types in the call-tree

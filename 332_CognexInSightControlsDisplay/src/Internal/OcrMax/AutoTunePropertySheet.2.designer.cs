@@ -86,7 +86,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             this.toolStrip1.Rows.AddRange(new Telerik.WinControls.UI.CommandBarRowElement[] {
             this.commandBarRowElement1});
             this.toolStrip1.Size = new System.Drawing.Size(392, 30);
-            this.mImageSource.SetImageSource(this.toolStrip1, Cognex.Explorer.ImageListType.Small);
+            this.mImageSource.SetImageSource(this.toolStrip1, Cognex.Explorer.ImageListType.All_16x16);
             this.toolStrip1.TabIndex = 0;
             this.toolStrip1.Text = "toolStripMain";
             // 

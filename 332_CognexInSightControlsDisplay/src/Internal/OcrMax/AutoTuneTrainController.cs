@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using Cognex.Common;
 using Cognex.InSight.Cell;
-using Cognex.InSight.SolmetorOcrMaxInternal;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Internal;
@@ -166,7 +165,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             catch (SolmetorOcrMaxAutoTune.AutoTuneException ex)
             {
                 // segmentation cancelled by user
-                if (ex.Code == SolmetorOcrMaxAutoTune.AutoTuneException.OCRMAX_E_SEGMENTATION_CANCELED)
+                if (ex.Code == (int)SolmetorOcrMaxAutoTune.ErrorCodes.OperationCancelled)
                 {
                     return result;
                 }
@@ -277,7 +276,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             }
 
             PrimaryDisplay.TemporaryGraphics.Value = imageGraphics;
-            Display.EditInternalGraphics(graphics, null, (sender, args) => ManualSegmentUserEditCompleted(sender, args, onCompleted));
+            Display.EditInternalGraphics(graphics, null, null, (sender, args) => ManualSegmentUserEditCompleted(sender, args, onCompleted));
 
             if (ManualSegmentActiveChanged != null)
                 ManualSegmentActiveChanged(this, new AutoTuneManualSegmentActiveChangedEventArgs(true));
@@ -319,10 +318,10 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 if (!(graphic is SolmetorGraphicPolygon)) continue;
                 switch (graphic.Id)
                 {
-                    case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateLeftEdge:
-                    case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateBottomEdge:
-                    case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateRightEdge:
-                    case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateTopEdge:
+                    case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_L_POLY:
+                    case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_B_POLY:
+                    case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_R_POLY:
+                    case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_T_POLY:
                         break;
                     default:
                         continue;
@@ -359,13 +358,13 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
             switch (polygon.Id)
             {
-                case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateTopEdge:
+                case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_T_POLY:
                     return SolmetorDisplayableParallelogram.LabelPlacement.TopEdge;
-                case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateRightEdge:
+                case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_R_POLY:
                     return SolmetorDisplayableParallelogram.LabelPlacement.RightEdge;
-                case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateBottomEdge:
+                case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_B_POLY:
                     return SolmetorDisplayableParallelogram.LabelPlacement.BottomEdge;
-                case (int)SolmetorGraphicIdentifiers.OCRMAXSegmentCandidateLeftEdge:
+                case (int)SolmetorOcrMaxAutoTune.DataValueIdentifiers.XData_OCRMAX_GRIDPT_L_POLY:
                     return SolmetorDisplayableParallelogram.LabelPlacement.LeftEdge;
                 default:
                     return SolmetorDisplayableParallelogram.LabelPlacement.Default;
@@ -420,12 +419,12 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 graphic.EditFlags = SolmetorEditFlags.EditRegion
                                             | SolmetorEditFlags.SignedRegion
                                             | SolmetorEditFlags.OutOfBoundsEditFix
-                                            | SolmetorEditFlags.DeleteRegion
+                                            | SolmetorEditFlags.DeleteItem
                                             | SolmetorEditFlags.OutOfBoundsEdit
-                                            | SolmetorEditFlags.MoveRegion
-                                            | SolmetorEditFlags.SkewRegion
-                                            | SolmetorEditFlags.ScaleRegion
-                                            | SolmetorEditFlags.RotateRegion
+                                            | SolmetorEditFlags.Location
+                                            | SolmetorEditFlags.Skew
+                                            | SolmetorEditFlags.Size
+                                            | SolmetorEditFlags.Rotation
                                             | SolmetorEditFlags.EditLabel;
 
                 graphic.EditBounds = PrimaryDisplay.GetGraphicsEditBounds(AutoTune.CellLocation);
@@ -516,7 +515,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                         // manual editing with the same text and regions, and the session-ended
                         // event, the onCompleted callback and the reinspect are held back until a
                         // later pass ends it.
-                        if (ocrex.Code == SolmetorOcrMaxAutoTune.AutoTuneException.OCRMAX_E_SEGMENTATION_CANCELED)
+                        if (ocrex.Code == (int)SolmetorOcrMaxAutoTune.ErrorCodes.OperationCancelled)
                         {
                             retryManualSegment = true;
                             ex = null;

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using Cognex.Common;
 using Cognex.Explorer;
-using Cognex.Utilities.Gui;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Graphic;

@@ -25,9 +25,9 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             // result before use.
             switch (argument.Type)
             {
-                case SolmetorFunctionArgTypes.Boolean:
+                case SolmetorFunctionArgTypes.Bool:
                     return new BooleanArgument(argument);
-                case SolmetorFunctionArgTypes.Integer:
+                case SolmetorFunctionArgTypes.Int:
                     return new IntegerArgument(argument);
                 case SolmetorFunctionArgTypes.Float:
                     return new FloatArgument(argument);

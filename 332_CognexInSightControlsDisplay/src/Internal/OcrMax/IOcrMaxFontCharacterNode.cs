@@ -1,7 +1,7 @@
 namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 {
     using System.Drawing;
-    using Cognex.InSight.Internal.OcrMaxFont;
+    using static Cognex.InSight.Internal.OcrMaxFont;
 
     public interface IOcrMaxFontCharacterNode : IOcrMaxFontNode
     {

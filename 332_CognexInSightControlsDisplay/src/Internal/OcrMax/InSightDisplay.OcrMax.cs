@@ -522,7 +522,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
             // Minimum string length
             IntegerArgument intArgument = 
-               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMinimumLength) as IntegerArgument;
+               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MinimumStringLength) as IntegerArgument;
             if (intArgument != null)
             {
                mView.InitializeMinimumStringLength(intArgument.MinimumValue, intArgument.MaximumValue, intArgument.Value);
@@ -530,7 +530,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
             // Maximum string length
             intArgument = 
-               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMaximumLength) as IntegerArgument;
+               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MaximumStringLength) as IntegerArgument;
             if (intArgument != null)
             {
                mView.InitializeMaximumStringLength(intArgument.MinimumValue, intArgument.MaximumValue, intArgument.Value);
@@ -538,7 +538,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
             // Maximum start index
             intArgument = 
-               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMaximumStartIndex) as IntegerArgument;
+               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MaximumFirstFieldedIndex) as IntegerArgument;
             if (intArgument != null)
             {
                mView.InitializeMaximumStartIndex(intArgument.MinimumValue, intArgument.MaximumValue, intArgument.Value);
@@ -546,7 +546,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
             // Minimum end index
             intArgument = 
-               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMinimumEndIndex) as IntegerArgument;
+               mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MinimumLastFieldedIndex) as IntegerArgument;
             if (intArgument != null)
             {
                mView.InitializeMinimumEndIndex(intArgument.MinimumValue, intArgument.MaximumValue, intArgument.Value);
@@ -571,7 +571,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                bool enabled = ReadModeSelected || mAllowFieldingEditsOnVerify;
 
                // Minimum string length
-               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMinimumLength) 
+               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MinimumStringLength) 
                   as IntegerArgument;
                if (intArgument != null)
                {
@@ -582,7 +582,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                   mView.MinimumStringLengthEnabled = false;
 
                // Maximum string length
-               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMaximumLength) 
+               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MaximumStringLength) 
                   as IntegerArgument;
                if (intArgument != null)
                {
@@ -593,7 +593,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                   mView.MaximumStringLengthEnabled = false;
 
                // Maximum start index
-               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMaximumStartIndex) 
+               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MaximumFirstFieldedIndex) 
                   as IntegerArgument;
                if (intArgument != null)
                {
@@ -604,7 +604,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                   mView.MaximumStartIndexEnabled = false;
 
                // Minimum end index
-               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMinimumEndIndex) 
+               intArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MinimumLastFieldedIndex) 
                   as IntegerArgument;
                if (intArgument != null)
                {
@@ -616,7 +616,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
                // Variable fielding
                EnumArgument enumArgument = 
-                  mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldingOption) 
+                  mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.StringLengthMode) 
                   as EnumArgument;
                if (enumArgument != null)
                {
@@ -627,7 +627,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                   mView.UseVariableLengthFieldingEnabled = false;
 
                // Ignore nonfielded characters
-               booleanArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_nonfieldErrAction) 
+               booleanArgument = mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.IgnoreUnfieldedCharacters) 
                   as BooleanArgument;
                if (booleanArgument != null)
                {
@@ -954,7 +954,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
          if (mInitializingCount > 0)
             return;
          IntegerArgument integerArgument = 
-            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMinimumLength) as IntegerArgument;
+            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MinimumStringLength) as IntegerArgument;
          if (integerArgument == null)
             return;
          integerArgument.Value = value;
@@ -967,7 +967,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
          if (mInitializingCount > 0)
             return;
          IntegerArgument integerArgument = 
-            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMaximumLength) as IntegerArgument;
+            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MaximumStringLength) as IntegerArgument;
          if (integerArgument == null)
             return;
          integerArgument.Value = value;
@@ -979,7 +979,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
          if (mInitializingCount > 0)
             return;
          IntegerArgument integerArgument = 
-            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMaximumStartIndex) as IntegerArgument;
+            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MaximumFirstFieldedIndex) as IntegerArgument;
          if (integerArgument == null)
             return;
          integerArgument.Value = value;
@@ -991,7 +991,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
          if (mInitializingCount > 0)
             return;
          IntegerArgument integerArgument = 
-            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_fieldMinimumEndIndex) as IntegerArgument;
+            mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.MinimumLastFieldedIndex) as IntegerArgument;
          if (integerArgument == null)
             return;
          integerArgument.Value = value;
@@ -1003,7 +1003,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
          if (mInitializingCount > 0)
             return;
          BooleanArgument booleanArgument =
-           mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.OCRMax_OCRMaxSetter_nonfieldErrAction) as BooleanArgument;
+           mSetter.GetArgument(OcrMaxFont.InternalSettings.ArgumentKey.IgnoreUnfieldedCharacters) as BooleanArgument;
          if (booleanArgument == null)
             return;
          booleanArgument.Value = value;

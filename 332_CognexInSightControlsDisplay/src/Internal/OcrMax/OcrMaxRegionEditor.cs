@@ -131,9 +131,9 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
         return;
       }
 
-      this.mEditRegionGraphic = Display.GetEditableGraphic(graphic);
+      this.mEditRegionGraphic = Display.GetEditableGraphic((ISolmetorEditableGraphic)graphic);
       this.mEditRegionGraphic.EditBounds = this.Display.GetGraphicsEditBounds(new SolmetorCellLocation(-1, -1));
-      this.mEditRegionGraphic.EditFlags = SolmetorEditFlags.Interactive | SolmetorEditFlags.Rotational | SolmetorEditFlags.Mask;
+      this.mEditRegionGraphic.EditFlags = SolmetorEditFlags.MoveResize | SolmetorEditFlags.Rotation | SolmetorEditFlags.MaskArea;
       this.mOriginalRegionArguments = SaveRegionArguments(graphic);
       this.mSegmentGraphics = CreateSegmentGraphics();
 
@@ -143,7 +143,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
       graphicsToAdd[0] = mEditRegionGraphic;
       mSegmentGraphics.CopyTo(graphicsToAdd, 1);
 
-      Display.EditInternalGraphics(graphicsToAdd, EditInspectionRegion_Changed, EditInspectionRegion_Completed);
+      Display.EditInternalGraphics(graphicsToAdd, null, EditInspectionRegion_Changed, EditInspectionRegion_Completed);
     }
 
     /// <summary>

@@ -97,14 +97,14 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             get
             {
                 // Indexes directly, so this throws if the function has no font name argument.
-                var arg = mArguments[InternalSettings.ArgumentKey.FontName] as StringArgument;
+                var arg = mArguments[InternalSettings.ArgumentKey.Name] as StringArgument;
                 if (arg == null)
                     return string.Empty;
                 return arg.Value;
             }
             set
             {
-                var arg = mArguments[InternalSettings.ArgumentKey.FontName] as StringArgument;
+                var arg = mArguments[InternalSettings.ArgumentKey.Name] as StringArgument;
                 if (arg == null)
                     return;
                 arg.Value = value;
@@ -115,7 +115,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
         {
             get
             {
-                var arg = GetArgument(InternalSettings.ArgumentKey.FieldMode) as EnumArgument;
+                var arg = GetArgument(InternalSettings.ArgumentKey.StringLengthMode) as EnumArgument;
                 if (arg == null)
                     return false;
                 // Code 0 is the variable mode; any other code counts as fixed.
@@ -123,7 +123,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             }
             set
             {
-                var arg = GetArgument(InternalSettings.ArgumentKey.FieldMode) as EnumArgument;
+                var arg = GetArgument(InternalSettings.ArgumentKey.StringLengthMode) as EnumArgument;
                 if (arg == null)
                     return;
                 // Writing goes through SelectedCode, which raises ValueChanged and so updates
@@ -270,18 +270,18 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
                 switch (arg.Type)
                 {
-                    case SolmetorFunctionArgTypes.BOOL:
+                    case SolmetorFunctionArgTypes.Bool:
                     case SolmetorFunctionArgTypes.UINT:
-                    case SolmetorFunctionArgTypes.INT:
-                    case SolmetorFunctionArgTypes.FLOAT:
+                    case SolmetorFunctionArgTypes.Int:
+                    case SolmetorFunctionArgTypes.Float:
                         sb.Append(arg.DefaultValue);
                         break;
-                    case SolmetorFunctionArgTypes.STRING:
+                    case SolmetorFunctionArgTypes.String:
                         // Strings default to an empty quoted literal and enums to code 0,
                         // regardless of the declared default.
                         sb.Append("\"\"");
                         break;
-                    case SolmetorFunctionArgTypes.ENUM:
+                    case SolmetorFunctionArgTypes.Enum:
                     case SolmetorFunctionArgTypes.MAXPOINTS:
                         sb.Append("0");
                         break;

@@ -50,7 +50,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             if (mFont.Results == null)
                 return;
 
-            mView.StatusText = mFont.Results.Status == OverallStatus.Pass ? InSightDisplay.OcrMaxResultsPass : InSightDisplay.OcrMaxResultsFailed;
+            mView.StatusText = mFont.Results.Status == OverallStatus.Passed ? InSightDisplay.OcrMaxResultsPass : InSightDisplay.OcrMaxResultsFailed;
 
             var charResults = new List<string[]>();
 
@@ -60,7 +60,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 string status = string.Empty;
                 switch (result.Status)
                 {
-                    case CharacterStatus.Read:
+                    case CharacterStatus.Passed:
                         status = InSightDisplay.OcrMaxResultsRead;
                         break;
                     case CharacterStatus.Failed:
@@ -78,10 +78,10 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                     case CharacterStatus.Mismatch:
                         status = InSightDisplay.OcrMaxResultsMismatch;
                         break;
-                    case CharacterStatus.NotFound:
+                    case CharacterStatus.NoRead:
                         status = InSightDisplay.OcrMaxResultsNotFound;
                         break;
-                    case CharacterStatus.ValidationFailed:
+                    case CharacterStatus.FailedValidation:
                         status = InSightDisplay.OcrMaxResultsValidationFailed;
                         break;
                 }

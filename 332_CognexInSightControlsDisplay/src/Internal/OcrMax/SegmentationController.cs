@@ -6,7 +6,7 @@ using Cognex.Extensions;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Explorer.Resources;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Internal.OcrMaxFont;
+using static Cognex.InSight.Internal.OcrMaxFont;
 
 namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 {
@@ -483,7 +483,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                     mView.ShowMessage(
                           Resources.InSightDisplay.ErrorCaption
                         , ex.Message
-                        , Controls.Internal.SolmetorMessageBoxButtons.Ok
+                        , Controls.Internal.SolmetorMessageBoxButtons.OK
                         , Controls.Internal.SolmetorMessageBoxIcons.Error);
                 }
             }
@@ -638,7 +638,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             {
                 int index = OcrMaxSettingsIndex;
                 // Note: Argument changes are sent separately from row changes, and are set after applying
-                InSight.GetInternalIsp().SendRunSingleChange(newExpr, (short)SolmetorChangeOrigin.User, (short)SolmetorChangeType.Arg, (short)index, (short)index, new short[] { (short)location.Row }, new short[] { (short)location.Column }, null, (short)0);
+                InSight.GetInternalIsp().SendRunSingleChange(newExpr, (short)1, (short)0, (short)index, (short)index, new short[] { (short)location.Row }, new short[] { (short)location.Column }, null, (short)0);
 
                 if (ProcessArgumentUpdatesEvent != null)
                 {
@@ -647,7 +647,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             }
             catch (SolmetorCommunicationException ex)
             {
-                mView.ShowMessage(Resources.InSightDisplay.ErrorCaption, ex.Message, Controls.Internal.SolmetorMessageBoxButtons.Ok, Controls.Internal.SolmetorMessageBoxIcons.Error);
+                mView.ShowMessage(Resources.InSightDisplay.ErrorCaption, ex.Message, Controls.Internal.SolmetorMessageBoxButtons.OK, Controls.Internal.SolmetorMessageBoxIcons.Error);
             }
         }
 
@@ -663,9 +663,9 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                     mView.ShowMessage(
                         Resources.InSightDisplay.Warning
                         , string.Format(Resources.InSightDisplay.OcrMaxSettingsCellInUseWarning, location.ToString())
-                        , Controls.Internal.SolmetorMessageBoxButtons.OkCancel
+                        , Controls.Internal.SolmetorMessageBoxButtons.OKCancel
                         , Controls.Internal.SolmetorMessageBoxIcons.Warning);
-                if (result != Controls.Internal.SolmetorDialogResult.Ok)
+                if (result != Controls.Internal.SolmetorDialogResult.OK)
                 {
                     return false;
                 }
@@ -784,7 +784,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 mView.ShowMessage(
                     Resources.InSightDisplay.ErrorCaption
                     , ex.Message
-                    , Controls.Internal.SolmetorMessageBoxButtons.Ok
+                    , Controls.Internal.SolmetorMessageBoxButtons.OK
                     , Controls.Internal.SolmetorMessageBoxIcons.Error);
             }
             finally
@@ -829,7 +829,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 mView.ShowMessage(
                     Resources.InSightDisplay.ErrorCaption
                     , ex.Message
-                    , Controls.Internal.SolmetorMessageBoxButtons.Ok
+                    , Controls.Internal.SolmetorMessageBoxButtons.OK
                     , Controls.Internal.SolmetorMessageBoxIcons.Error);
             }
         }
@@ -1064,7 +1064,9 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
         void ActionOnCharacterControl(int segmentIndex, Action<TrainSelectedControl> action)
         {
-            mCharacterControls.Apply(segmentIndex, action);
+            TrainSelectedControl control;
+            if (mCharacterControls.TryGetValue(segmentIndex, out control))
+                action(control);
         }
 
         void UpdateCharacterControlLayout()
