@@ -58,7 +58,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             {
                 foreach (var record in mAutoTune.Records)
                 {
-                    mView.AddAutoTuneRecord(record.Id, (record.Id + 1).ToString(CultureInfo.CurrentCulture), record.TrainString, record.RecordVerified, record.CharactersVerified);
+                    mView.AddAutoTuneRecord(record.Id, string.Format(CultureInfo.CurrentCulture, InSightDisplay.OcrMaxAutoTuneRecordName, record.Id + 1), record.TrainString, record.RecordVerified, record.CharactersVerified);
                 }
                 mView.AutoSizeColumns();
             }
@@ -121,7 +121,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                     view.CurrentSegmentationResults = DrawRecord(record.TrainedImage, record.CurrentCharacterRegions);
                     // Only a segmentation the current settings found can replace the trained one.
                     bool segmented = record.CurrentCharacterRegions != null && record.CurrentCharacterRegions.Length > 0;
-                    view.AllowUpdateToSelectedRecord(segmented, string.Empty);
+                    view.AllowUpdateToSelectedRecord(segmented, segmented ? string.Empty : InSightDisplay.OcrMaxCannotUseCurrentAsModelError);
                 }
                 catch (SolmetorCommunicationException)
                 {
