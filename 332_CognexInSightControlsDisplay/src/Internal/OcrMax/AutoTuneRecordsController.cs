@@ -172,10 +172,14 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
         {
             if (image == null)
                 return null;
-            var bitmap = new Bitmap(image.Size.Width, image.Size.Height);
-            for (int y = 0; y < bitmap.Height; y++)
-                for (int x = 0; x < bitmap.Width; x++)
-                    bitmap.SetPixel(x, y, image.GetPixel(x, y));
+            // A copy in 32 bits, so the outlines can be drawn on it whatever the image's format.
+            Bitmap bitmap;
+            using (var source = image.ToBitmap())
+            {
+                bitmap = new Bitmap(source.Width, source.Height);
+                using (var g = Graphics.FromImage(bitmap))
+                    g.DrawImage(source, 0, 0, source.Width, source.Height);
+            }
             if (regions != null)
             {
                 using (var g = Graphics.FromImage(bitmap))
@@ -222,6 +226,8 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 layout.Controls.Add(mMessage, 0, 1);
                 layout.Controls.Add(mUpdate, 1, 1);
                 Controls.Add(layout);
+                // The display shows its dialogs modeless, where a DialogResult button does not close the form.
+                mUpdate.Click += (sender, e) => Close();
             }
 
             public bool WaitCursor

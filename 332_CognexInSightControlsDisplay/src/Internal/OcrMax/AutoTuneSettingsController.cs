@@ -126,6 +126,8 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             dialog.Controls.Add(list);
             dialog.Controls.Add(ok);
             dialog.AcceptButton = ok;
+            // The display shows its dialogs modeless, where a DialogResult button does not close the form.
+            ok.Click += (sender, e) => dialog.Close();
 
             for (var p = (SolmetorOcrMaxAutoTune.LockableParameter)0; p < SolmetorOcrMaxAutoTune.LockableParameter.PARAMETER_COUNT; p++)
             {
