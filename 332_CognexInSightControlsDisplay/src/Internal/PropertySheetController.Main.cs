@@ -116,6 +116,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     };
                     int index = i;
                     row.Edit.Enter += (s, e) => SelectRow(index);
+                    row.Label.MouseDown += (s, e) => StartArgumentDrag(index, e.Button);
                     mRows.Add(row);
                 }
             }
@@ -157,6 +158,32 @@ namespace Cognex.InSight.Controls.Display.Internal
             var box = new TextBox { Text = text };
             box.TextChanged += (s, e) => OnArgumentChanged();
             return box;
+        }
+
+        /// <summary>
+        /// Drags a yes/no, list, number or text argument by its label onto the sheet, where the display
+        /// has the argument write its label and control cells and link the argument to them (the display
+        /// takes drops that allow Copy, and answers Link); with the right button a yes/no argument
+        /// becomes a button.
+        /// </summary>
+        private void StartArgumentDrag(int index, MouseButtons button)
+        {
+            SolmetorFunctionArg arg = mRows[index].Arg;
+            if (arg == null || InSight == null || (button != MouseButtons.Left && button != MouseButtons.Right))
+            {
+                return;
+            }
+            switch (arg.Type)
+            {
+                case SolmetorFunctionArgTypes.Bool:
+                case SolmetorFunctionArgTypes.Enum:
+                case SolmetorFunctionArgTypes.Int:
+                case SolmetorFunctionArgTypes.Float:
+                case SolmetorFunctionArgTypes.String:
+                    var argument = new PropertySheetEditArgument(this, index, arg, mRows[index].Edit, button == MouseButtons.Right);
+                    mRows[index].Label.DoDragDrop(argument, DragDropEffects.Copy | DragDropEffects.Link);
+                    break;
+            }
         }
 
         private static string GetText(ArgumentRow row)
