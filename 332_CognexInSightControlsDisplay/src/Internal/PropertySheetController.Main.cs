@@ -141,15 +141,15 @@ namespace Cognex.InSight.Controls.Display.Internal
             bool isCode = int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out code);
             if (arg != null && arg.Type == SolmetorFunctionArgTypes.Bool && (isCode || text.Length == 0))
             {
-                var check = new CheckBox { AutoSize = true, Checked = isCode && code != 0 };
+                var check = new Cognex.InSight.Controls.UI.CheckBox { Checked = isCode && code != 0 };
                 check.CheckedChanged += (s, e) => OnArgumentChanged();
                 return check;
             }
             if (arg != null && arg.Type == SolmetorFunctionArgTypes.Enum && arg.Enums != null && arg.Enums.Length > 0
                 && (text.Length == 0 || (isCode && arg.Enums.Any(en => en.Code == code))))
             {
-                var list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-                list.Items.AddRange(arg.Enums.Select(en => (object)en.Name).ToArray());
+                var list = new Cognex.InSight.Controls.UI.DropDownList { DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList };
+                list.Items.AddRange(arg.Enums.Select(en => en.Name).ToArray());
                 int selected = Array.FindIndex(arg.Enums, en => en.Code == code);
                 list.SelectedIndex = isCode && selected >= 0 ? selected : 0;
                 list.SelectedIndexChanged += (s, e) => OnArgumentChanged();
@@ -188,11 +188,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private static string GetText(ArgumentRow row)
         {
-            if (row.Edit is CheckBox check)
+            if (row.Edit is Cognex.InSight.Controls.UI.CheckBox check)
             {
                 return check.Checked ? "1" : "0";
             }
-            if (row.Edit is ComboBox list)
+            if (row.Edit is Cognex.InSight.Controls.UI.DropDownList list)
             {
                 return list.SelectedIndex >= 0 ? row.Arg.Enums[list.SelectedIndex].Code.ToString(CultureInfo.InvariantCulture) : string.Empty;
             }
