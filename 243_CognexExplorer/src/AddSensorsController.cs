@@ -1090,12 +1090,12 @@ namespace Cognex.Explorer
                                 SolmetorMessageBoxIcons.Error, SolmetorMessageBoxButtons.YesNo))
                             {
                                 AuthorizationUIController authorization =
-                                    new AuthorizationUIController(AuthorizationUIType.Logon);
+                                    new AuthorizationUIController(AuthorizationUIType.Sensor);
                                 authorization.FenvavelStatus(false, false);
                                 authorization.RememberPasswordVisible = false;
                                 authorization.LogOffButtonVisible = false;
 
-                                if (authorization.ShowUI(_View.ParentForm) == AuthorizationUIResult.OK)
+                                if (authorization.ShowUI(_View.ParentForm) == AuthorizationUIResult.LogOn)
                                 {
                                     // New credentials replace the controller's own for every later
                                     // command, including the restart command.

@@ -542,7 +542,7 @@ namespace Cognex.Explorer
                         logOn.ShowDialog();
                         // If the user cancels, the loop ends and the client is returned
                         // unconnected, which callers check through Connected.
-                        if (logOn.Result.Result != AuthorizationUIResult.UserAborted)
+                        if (logOn.Result.Result != AuthorizationUIResult.Cancel)
                         {
                             // logon again with username and password specified
                             name = logOn.UserName;

@@ -282,7 +282,7 @@ namespace Cognex.Explorer
 		{
 			using(var dialog = new ImportNetworkGridDataDialog(this.ctrlNetworkTree.Columns))
 			{
-				var defaultISEFolderInfo = new DirectoryInfo(Options.ISEWriteDirectory);
+				var defaultISEFolderInfo = new DirectoryInfo(ExplorerOptions.ISEWriteDirectory);
 				var parentISEFolderInfo = defaultISEFolderInfo.Parent;
 				// Every Options.xml under the parent of the ISE write directory is offered,
 				// including those in sibling folders. Each one is labelled by the name of its
@@ -293,7 +293,7 @@ namespace Cognex.Explorer
 					ExplorerOptions options;
 					try
 					{
-						XElement optionElement = SystemOptions.GetOptionsFrom(optionFile, "Preferences");
+						string optionElement = SystemOptions.GetOptionsFrom(optionFile, "Preferences");
 						options = ExplorerOptions.Read(optionElement);
 					}
 					catch

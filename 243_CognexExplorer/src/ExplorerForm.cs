@@ -49,6 +49,17 @@ namespace Cognex.Explorer
         // SolmetorAction.InitializeActionFields, which requires these names and types.
         // The local emulator's sensor ID, as SolmetorSensor.GetSensorID gives it for a host named like this machine.
         private const string EmulatorSensorID = "In-Sight:Emulator";
+        // Values not in the sources (lead decision): the documentation folders under the program's folder, the default
+        // group's name, the root element of the saved layout, the configuration keys of the timer-starvation monitor and
+        // the memory a sensor view is checked for before it opens.
+        private const string DocumentationDir = "Documentation";
+        private const string ManualsDir = "Manuals";
+        private const string RelNoteDir = "ReleaseNotes";
+        private const string DefaultGroupName = "Default";
+        private const string RootLayoutName = "ExplorerLayout";
+        private const string TimerStarvationInterval = "TimerStarvationInterval";
+        private const string TimerStarvationEnabled = "TimerStarvationEnabled";
+        private const int ViewSizeInMegaBytes = 100;
         private static TraceSwitch mSwitch;
         private static Form frmExiting;
         private static System.Threading.Thread frmExitingThread;
@@ -76,7 +87,7 @@ namespace Cognex.Explorer
         private string mDemoConfig;
         private Size mNormalSize;
         private Point mNormalLocation;
-        private int mCurrentUpdateId;
+        private uint mCurrentUpdateId;
         private int mConnectingCount;
         private bool mDeviceNodeSelected;
         private bool mLargeIcons;

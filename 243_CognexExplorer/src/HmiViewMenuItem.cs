@@ -40,7 +40,7 @@ namespace Cognex.Explorer
         {
             AuthorizationResult result = SensorLogOnForm.Show(new AuthorizationSettings(), null);
 
-            if (result.Result != AuthorizationUIResult.UserCancel)
+            if (result.Result != AuthorizationUIResult.Cancel)
             {
                 username = result.UserName;
                 password = result.Password;

@@ -118,7 +118,7 @@ namespace Cognex.Explorer
             {
                 // The combo box item stores the whole option set, and ToString supplies the text
                 // shown in the list.
-                cboRelease.Items.Add(new ImportNetworkGridDataItem(header, options));
+                cboRelease.Items.Add(new RadListDataItem(header, new ImportNetworkGridDataItem(header, options)));
 
                 // At least one item has been added
                 return true;

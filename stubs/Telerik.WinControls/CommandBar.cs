@@ -21,6 +21,8 @@ namespace Telerik.WinControls.UI
             Rows.Removed = row => Controls.Remove(row.Panel);
         }
         public RadCommandBarElement CommandBarElement { get; }
+        /// <summary>Raised before a strip floats off the bar (cancellable); the stand-in floats no strip, so it is never raised.</summary>
+        public event System.ComponentModel.CancelEventHandler FloatingStripCreating { add { } remove { } }
         public RadCommandBarLinesElementCollection Rows => CommandBarElement.Rows;
         public ImageList ImageList { get; set; }
         public string ThemeName { get; set; }

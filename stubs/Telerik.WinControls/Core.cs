@@ -225,6 +225,7 @@ namespace Telerik.WinControls
         public ComponentThemableElementTree(Control control) { Control = control; RootElement = new RootRadElement(this); }
         public Control Control { get; }
         public RootRadElement RootElement { get; }
+        public void PerformLayout() => Control.PerformLayout();
 
         static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Control, ComponentThemableElementTree> trees =
             new System.Runtime.CompilerServices.ConditionalWeakTable<Control, ComponentThemableElementTree>();

@@ -21,5 +21,11 @@ namespace Cognex.Extensions
             foreach (T item in items)
                 collection.Remove(item);
         }
+
+        /// <summary>The same, as the network tree calls it to take out the menu items it put into a shared menu.</summary>
+        public static void RemoveAll<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            RemoveRange(collection, items);
+        }
     }
 }

@@ -152,7 +152,7 @@ namespace Cognex.InSight.Controls.UserAccess
         /// <summary>
         /// Private.
         /// </summary>
-        private static void InitializeFenvavelPrivileges(ISolmetorFenvavelPrivilegeDirectoryController privilegeController, SolmetorUserDefinedPrivilegeInfo info, SolmetorUserDefinedPrivilegeProvider provider, Func<bool,bool> loginToFENVAVEL)
+        private static void InitializeFenvavelPrivileges(ISolmetorFenvavelPrivilegeDirectoryController privilegeController, SolmetorUserDefinedPrivilegeInfo info, SolmetorUserDefinedPrivilegeProvider provider, System.Func<bool,bool> loginToFENVAVEL)
         {
             List<SolmetorPrivilege> privileges = info.CustomPrivileges;
             bool overwrite= false;

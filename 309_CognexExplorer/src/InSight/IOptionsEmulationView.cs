@@ -62,6 +62,11 @@ namespace Cognex.Explorer.InSight
         /// <summary>
         /// EasyBuilder (VPP/EBX files).
         /// </summary>
-        EasyBuilder = 2
+        EasyBuilder = 2,
+
+        /// <summary>
+        /// Changing the emulated model from the network tree (value not in the sources: the next free one).
+        /// </summary>
+        ChangeModel = 3
     };
 }

@@ -131,8 +131,20 @@ namespace Cognex
         /// <summary>Hides the separators that would show first, last or next to another separator.</summary>
         public static void NormalizeItems(this RadContextMenu menu)
         {
+            NormalizeItems(menu.Items);
+        }
+
+        /// <summary>The same for a menu item's sub-items (the explorer's view menu items).</summary>
+        public static void Normalize(this RadMenuItemBase item)
+        {
+            NormalizeItems(item.Items);
+        }
+
+        /// <summary>The same for a list of menu items (the main menu's items after a merge).</summary>
+        public static void NormalizeItems(RadItemOwnerCollection items)
+        {
             RadItem lastShown = null;
-            foreach (var item in menu.Items)
+            foreach (var item in items)
             {
                 if (item is RadMenuSeparatorItem separator)
                 {

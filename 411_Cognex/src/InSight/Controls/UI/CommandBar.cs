@@ -159,6 +159,18 @@ namespace Cognex.InSight.Controls.UI
 			return false;
 		}
 
+		/// <summary>Shows or hides one of the bar's tool bar strips.</summary>
+		public void ViewToolBar(CommandBarStripElement strip, bool visible)
+		{
+			strip.VisibleInCommandBar = visible;
+		}
+
+		/// <summary>Lays the strips out again (after their properties were reset).</summary>
+		public void UpdateStripLayout()
+		{
+			PerformLayout();
+		}
+
 		public void SetMinButtonSize()
 		{
 			var buttons = this.GetItems().Where(i => i is CommandBarButton || i is CommandBarToggleButton);
