@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace Cognex.Designer.Database
+{
+    /// <summary>
+    /// A small table of text: the column names and the rows, each row a text per column (a selection
+    /// box's content, a recipe group's configurations). Made from script/web objects through
+    /// TableDataTypeConverter.
+    /// </summary>
+    [TypeConverter(typeof(TableDataTypeConverter))]
+    public class TableData
+    {
+        public TableData(string[] columns, string[][] data)
+        {
+            Columns = columns;
+            Data = data;
+        }
+
+        public string[] Columns { get; }
+
+        public string[][] Data { get; }
+    }
+}
