@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Cognex.Launcher.Sdk.Internal;
 using Newtonsoft.Json.Linq;
-using static Cognex.Launcher.Sdk.FfpConfigurationService;
 
 namespace Cognex.Launcher.Sdk.InSightController
 {
@@ -29,7 +28,7 @@ namespace Cognex.Launcher.Sdk.InSightController
         /// <summary>
         /// Gets and sets in-memory Ffp settings.
         /// </summary>
-        public FfpConfigurationService.FfpSettings NewFfpSettings
+        public FfpSettings NewFfpSettings
         {
             get
             {
@@ -41,7 +40,7 @@ namespace Cognex.Launcher.Sdk.InSightController
             }
         }
 
-        private FfpConfigurationService.FfpValidation _ffpValidation;
+        private FfpValidation _ffpValidation;
 
         /// <summary>
         /// The validation errors, if the call returned false when Signaling success.
