@@ -255,7 +255,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       components = new System.ComponentModel.Container();
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ColorMatchModelControl));
-      label1 = new Label();
+      label1 = new System.Windows.Forms.Label();
       mModelListCtrl = new GridView();
       imageList1 = new ImageList(components);
       tableLayoutPanel1 = new TableLayoutPanel();
@@ -303,7 +303,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       ResumeLayout(false);
     }
     private IContainer components;
-    private Label label1;
+    private System.Windows.Forms.Label label1;
     private GridView mModelListCtrl;
     private ImageList imageList1;
     private TableLayoutPanel tableLayoutPanel1;

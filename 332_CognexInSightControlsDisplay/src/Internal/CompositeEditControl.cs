@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Cognex.Extensions;
-using Cognex.InSight.Displays.Extensions;
 using Cognex.InSight.Graphic;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
