@@ -21,7 +21,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         private System.Windows.Forms.Panel pnlCalibrating;
         private System.Windows.Forms.Label lblCalibrating;
 
-        SolmetorCalibrationDataList mDataList;
+        CalibrationDataList mDataList;
         private TableLayoutPanel tableLayoutPanel1;
         private TableLayoutPanel tableLayoutPanel2;
         private Panel pnlArea;
@@ -53,7 +53,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
             this.lblResults = new System.Windows.Forms.Label();
             this.pnlCalibrating = new System.Windows.Forms.Panel();
             this.lblCalibrating = new System.Windows.Forms.Label();
-            this.mDataList = new SolmetorCalibrationDataList();
+            this.mDataList = new CalibrationDataList();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.pnlArea = new System.Windows.Forms.Panel();

@@ -16,7 +16,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         #region Construction and Destruction
 
 
-        readonly SolmetorCalibrateGridError calError;
+        readonly CalibrateGridError calError;
 
 
         #region Constructors
@@ -30,7 +30,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
             // each new average error.
             this.pnlArea.SetDoubleBuffered( true );
             // The graphic is sized from pnlArea's client rectangle at construction time.
-            calError = new SolmetorCalibrateGridError(pnlArea.ClientRectangle, pnlArea);
+            calError = new CalibrateGridError(pnlArea.ClientRectangle, pnlArea);
             calError.BackColor = BackColor;
 
             // {0} is a format placeholder the data list fills in for each calibrated point.

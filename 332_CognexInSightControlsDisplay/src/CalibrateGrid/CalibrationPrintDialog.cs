@@ -91,7 +91,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       }
     }
 
-    public Cognex.InSight.Internal.SolmetorCalibrateGridType GridType
+    public SolmetorCalibrateGridType GridType
     {
       get { return mGridPrinter.GridType; }
       set
@@ -101,7 +101,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       }
     }
 
-    public Cognex.InSight.Internal.SolmetorCalibrateGridUnit GridUnit
+    public SolmetorCalibrateGridUnit GridUnit
     {
       get { return mGridPrinter.Unit; }
       set
