@@ -241,12 +241,12 @@ namespace Cognex.Explorer
 
         #region Dialogs
 
-        public void OpenExplorerBasedDialog(Form dialog, bool modeless)
+        public void OpenExplorerBasedDialog(Form dialog, bool modeless = false)
         {
             OpenExplorerBasedDialog(null, dialog, modeless);
         }
 
-        public void OpenExplorerBasedDialog(IWin32Window owner, Form dialog, bool modeless)
+        public void OpenExplorerBasedDialog(IWin32Window owner, Form dialog, bool modeless = false)
         {
             // Both handlers remove themselves, so the same dialog can be opened again without
             // adding duplicate handlers.

@@ -145,6 +145,30 @@ namespace Cognex.Explorer
         private SolmetorAction _InSightManuals;
         private SolmetorAction _ImportNetworkGridData;
 
+        // The active child's shortcuts join the window's own while it is active.
+        private void MergeShortcuts(BaseMenuShortcutForm other)
+        {
+            if (other != null)
+            {
+                menuShortcutManager1.Merge(other.ShortcutManager);
+            }
+        }
+
+        private void UnmergeShortcuts(BaseMenuShortcutForm other)
+        {
+            if (other != null)
+            {
+                menuShortcutManager1.Unmerge(other.ShortcutManager);
+            }
+        }
+
+        // The options dialog asked for a restart: the form closes and, once closed, starts the program again.
+        private void RestartApplication()
+        {
+            sApplicationRestart = true;
+            Close();
+        }
+
         private bool IsStartupConnecting
         {
             get

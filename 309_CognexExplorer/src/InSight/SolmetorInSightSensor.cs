@@ -189,7 +189,7 @@ namespace Cognex.Explorer.InSight
       ISolmetorDeviceFileInfo[] files = ListFiles(explorer, "", null).Where(f => (f.Attributes & SolmetorDeviceFileAttributes.Directory) == 0).ToArray();
       for (int i = 0; i < files.Length; i++)
       {
-        if (progressHandler != null && !progressHandler(files[i].Path, Name, i * 100 / files.Length))
+        if (progressHandler != null && progressHandler(files[i].Path, Name, i * 100 / files.Length))
           return;
         using (Stream data = ReadFile(explorer, files[i].Path))
         using (FileStream target = File.Create(System.IO.Path.Combine(info.Directory, files[i].Path)))
@@ -211,7 +211,7 @@ namespace Cognex.Explorer.InSight
       for (int i = 0; i < files.Length; i++)
       {
         string name = System.IO.Path.GetFileName(files[i]);
-        if (progressHandler != null && !progressHandler(name, Name, i * 100 / files.Length))
+        if (progressHandler != null && progressHandler(name, Name, i * 100 / files.Length))
           return;
         using (FileStream data = File.OpenRead(files[i]))
           WriteFile(explorer, name, data);
@@ -252,7 +252,7 @@ namespace Cognex.Explorer.InSight
         {
           if (!sensors[s].ValidateFilename(file.Path))
             continue;
-          if (progressHandler != null && !progressHandler(file.Path, sensors[s].Name, (s - 1) * 100 / (sensors.Length - 1)))
+          if (progressHandler != null && progressHandler(file.Path, sensors[s].Name, (s - 1) * 100 / (sensors.Length - 1)))
             return;
           using (Stream data = source.ReadFile(explorer, file.Path))
           {

@@ -123,6 +123,12 @@ namespace Cognex.InSight.Controls.UI
             base.OnHelpRequested(e);
         }
 
+        /// <summary>The form's shortcuts, which a main window that is not such a form merges with its own.</summary>
+        internal MenuShortcutManager ShortcutManager
+        {
+            get { return menuShortcutManager1; }
+        }
+
         protected void MergeShortcuts(BaseMenuShortcutForm other)
         {
             if(other == null)
