@@ -1004,7 +1004,9 @@ namespace Cognex.InSight.Sensor
         /// <summary>An FTP server listed in the explorer's network (value not in the sources: the next free one).</summary>
         FtpServer = 7,
         /// <summary>A host of an older explorer, whose HMI connection is not known (value not in the sources: the next free one).</summary>
-        OldExplorer = 8
+        OldExplorer = 8,
+        Serial = 9, // value not in the sources: the next free one
+        Mobile = 10 // value not in the sources: the next free one
     }
 
     [Guid("0DBC903B-4534-42C5-9512-8A340FE63959"), Serializable]
@@ -1110,6 +1112,8 @@ namespace Cognex.InSight.Sensor
         Motoman = 9,
         Kuka = 10,
         SingleByteIsPingResponse = 11,
+        OnDemandSerial = 12, // value not in the sources: the next free one
+        StreamingSerial = 13, // value not in the sources: the next free one
     }
 
     [Guid("5C0B4D9A-E05B-4FAB-A492-7477873B1514")]
