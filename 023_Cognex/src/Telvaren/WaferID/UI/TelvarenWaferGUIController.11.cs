@@ -361,14 +361,14 @@ namespace Cognex.Telvaren.WaferID.UI {
             StatusBarUpdate(ConnectionInfoId.NULL);
             //Used for look at result checkbox in the run tab  CR3263
             bool bolAllowLookAtResultSettings = (_connection.Access ==
-                                                    SolmetorInSightSecurityAccess.None ||
+                                                    SolmetorInSightSecurityAccess.Full ||
                                                     _connection.Access ==
                                                     SolmetorInSightSecurityAccess.Locked);
             _control.ExpandImageButton.Enabled = CanExpandImage();
 
             _control.AcquireButton.Enabled = CanAquire();
             // Live mode needs full access as well as CanGoLive.
-            _control.LiveManualButton.Enabled = (CanGoLive() && (_connection.Access == SolmetorInSightSecurityAccess.None));
+            _control.LiveManualButton.Enabled = (CanGoLive() && (_connection.Access == SolmetorInSightSecurityAccess.Full));
 
 
 
@@ -403,7 +403,7 @@ namespace Cognex.Telvaren.WaferID.UI {
                 _control.DisableAcquireCheckBox.Enabled = !LiveAcquisitionDisable && (_connection.ValidWaferJob && (_connection.State != SolmetorInSightState.NotConnected &&
                                                 _connection.State != SolmetorInSightState.Online & !tuning
                                                  && !filterEditing))
-                                                 && (_connection.Access == SolmetorInSightSecurityAccess.None); // CR3263
+                                                 && (_connection.Access == SolmetorInSightSecurityAccess.Full); // CR3263
             }
         }
 

@@ -734,7 +734,7 @@ namespace Cognex.Telvaren.WaferID.UI
             // File-free live, mode and power controls also need the sensor soft-online off, no
             // tuning, no filter editing and no security access level.
             bool offline = (!tuning && !filterEditing && _connection.SoftOnlineOff &&
-                           _connection.Access == SolmetorInSightSecurityAccess.None);
+                           _connection.Access == SolmetorInSightSecurityAccess.Full);
 
             disableAcquire = disabled;
             _control.AcquireButton.Enabled = CanAquire();
@@ -785,7 +785,7 @@ namespace Cognex.Telvaren.WaferID.UI
             }
             BoolReference liveReference = _connection.GetLiveAcquisition();
             bool live = (liveReference != null) && liveReference.Value;
-            return (!live && !tuning && _connection.SoftOnlineOff && !disableAcquire && _connection.Access == SolmetorInSightSecurityAccess.None);
+            return (!live && !tuning && _connection.SoftOnlineOff && !disableAcquire && _connection.Access == SolmetorInSightSecurityAccess.Full);
         }
 
         /// <summary>

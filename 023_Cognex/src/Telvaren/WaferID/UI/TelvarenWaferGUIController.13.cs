@@ -488,8 +488,8 @@ namespace Cognex.Telvaren.WaferID.UI
 				this.UpdateJobLabel(Strings.StatusBarCurrentJob(jobFile), SystemColors.Control);
 			}
 			this._control.UserNameLabel3.Text = Strings.StatusBarUserName(userName);
-			// Access None is shown as full, ReadOnly as locked, and ReadWrite as protected.
-			String accessText = (this._connection == null) ? "" : ((this._connection.Access == SolmetorInSightSecurityAccess.None) ? LocalStrings.AccessFull : ((this._connection.Access == SolmetorInSightSecurityAccess.Locked) ? LocalStrings.AccessLocked : ((this._connection.Access == SolmetorInSightSecurityAccess.Protected) ? LocalStrings.AccessProtected : LocalStrings.None)));
+			// Full, Locked and Protected access are shown as such; any other as none.
+			String accessText = (this._connection == null) ? "" : ((this._connection.Access == SolmetorInSightSecurityAccess.Full) ? LocalStrings.AccessFull : ((this._connection.Access == SolmetorInSightSecurityAccess.Locked) ? LocalStrings.AccessLocked : ((this._connection.Access == SolmetorInSightSecurityAccess.Protected) ? LocalStrings.AccessProtected : LocalStrings.None)));
 			this._control.AccessLabel.Text = Strings.StatusBarAccess(accessText);
 			TelvarenWaferGUIController.ConnectionInfo connectionState = this.GetConnectionState(id);
 			// A null state leaves the connection label unchanged.
@@ -790,16 +790,16 @@ namespace Cognex.Telvaren.WaferID.UI
 		}
 		private void SetThisGuiFileControlsEnabled(bool enabled)
 		{
-			// Load operations need None or ReadWrite access. Saving and startup settings need
-			// None.
-			bool hasWriteAccess = this._connection.Access == SolmetorInSightSecurityAccess.None || this._connection.Access == SolmetorInSightSecurityAccess.Protected;
+			// Load operations need Full or Protected access. Saving and startup settings need
+			// Full.
+			bool hasWriteAccess = this._connection.Access == SolmetorInSightSecurityAccess.Full || this._connection.Access == SolmetorInSightSecurityAccess.Protected;
 			this._control.JobsGroupBox.Enabled = (enabled && hasWriteAccess);
 			this._control.ImageGroupBox.Enabled = (enabled && hasWriteAccess);
 			this._control.LoadImageButton.Enabled = (enabled && this._control.DisableAcquireCheckBox.Checked && hasWriteAccess);
-			this._control.SaveAsImageButton.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.None);
+			this._control.SaveAsImageButton.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.Full);
 			this._control.LoadJobButton.Enabled = (enabled && hasWriteAccess);
-			this._control.SaveJobButton.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.None);
-			this._control.SaveAsJobButton.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.None);
+			this._control.SaveJobButton.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.Full);
+			this._control.SaveAsJobButton.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.Full);
 			bool ftpEnabled = enabled && hasWriteAccess;
 			if (ftpEnabled)
 			{
@@ -809,9 +809,9 @@ namespace Cognex.Telvaren.WaferID.UI
 				ftpEnabled = (ftpAccess != null && ftpAccess.Value);
 			}
 			this._control.FtpGroupBox.Enabled = ftpEnabled;
-			this._control.StartupJobGroupBox.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.None);
-			this._control.StartupJobComboBox.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.None);
-			this._control.StartupJobCheckBox.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.None);
+			this._control.StartupJobGroupBox.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.Full);
+			this._control.StartupJobComboBox.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.Full);
+			this._control.StartupJobCheckBox.Enabled = (enabled && this._connection.Access == SolmetorInSightSecurityAccess.Full);
 		}
 		private void SensorToGuiStartupInfo()
 		{

@@ -33,7 +33,7 @@ namespace Cognex.Telvaren.WaferID.UI
                _connection != null &&
                _connection.SoftOnlineOff &&
                _connection.ValidWaferJob &&
-               satisfiedAccess == Cognex.InSight.SolmetorInSightSecurityAccess.None &&
+               satisfiedAccess == Cognex.InSight.SolmetorInSightSecurityAccess.Full &&
                !(this.IsGraphicEditing) &&
                !live &&
                !tuning;
