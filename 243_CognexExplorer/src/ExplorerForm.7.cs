@@ -15,7 +15,6 @@ using Cognex.Explorer.InSight;
 using Cognex.InSight;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Display.Dialogs;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.ExplorerPlugin;
@@ -283,7 +282,7 @@ namespace Cognex.Explorer
 		{
 			using(var dialog = new ImportNetworkGridDataDialog(this.ctrlNetworkTree.Columns))
 			{
-				var defaultISEFolderInfo = new DirectoryInfo(Options.ISEWriteDirectory);
+				var defaultISEFolderInfo = new DirectoryInfo(ExplorerOptions.ISEWriteDirectory);
 				var parentISEFolderInfo = defaultISEFolderInfo.Parent;
 				// Every Options.xml under the parent of the ISE write directory is offered,
 				// including those in sibling folders. Each one is labelled by the name of its
@@ -294,7 +293,7 @@ namespace Cognex.Explorer
 					ExplorerOptions options;
 					try
 					{
-						XElement optionElement = SystemOptions.GetOptionsFrom(optionFile, "Preferences");
+						string optionElement = SystemOptions.GetOptionsFrom(optionFile, "Preferences");
 						options = ExplorerOptions.Read(optionElement);
 					}
 					catch

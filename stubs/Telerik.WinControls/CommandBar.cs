@@ -21,6 +21,8 @@ namespace Telerik.WinControls.UI
             Rows.Removed = row => Controls.Remove(row.Panel);
         }
         public RadCommandBarElement CommandBarElement { get; }
+        /// <summary>Raised before a strip floats off the bar (cancellable); the stand-in floats no strip, so it is never raised.</summary>
+        public event System.ComponentModel.CancelEventHandler FloatingStripCreating { add { } remove { } }
         public RadCommandBarLinesElementCollection Rows => CommandBarElement.Rows;
         public ImageList ImageList { get; set; }
         public string ThemeName { get; set; }
@@ -224,7 +226,7 @@ namespace Telerik.WinControls.UI
             get => Visibility == ElementVisibility.Visible;
             set { if (value == VisibleInStrip) return; Visibility = value ? ElementVisibility.Visible : ElementVisibility.Collapsed; VisibleInStripChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public virtual int ImageIndex { get => imageIndex; set { imageIndex = value; if (HostItem != null) HostItem.ImageIndex = value; } }
+        public override int ImageIndex { get => imageIndex; set { imageIndex = value; if (HostItem != null) HostItem.ImageIndex = value; } }
         public virtual string ImageKey { get => imageKey; set { imageKey = value; if (HostItem != null) HostItem.ImageKey = value; } }
         public virtual new ContentAlignment ImageAlignment { get => base.ImageAlignment; set { base.ImageAlignment = value; if (HostItem != null) HostItem.ImageAlign = value; } }
         public virtual new ContentAlignment TextAlignment { get => base.TextAlignment; set { base.TextAlignment = value; if (HostItem != null) HostItem.TextAlign = value; } }

@@ -116,6 +116,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     };
                     int index = i;
                     row.Edit.Enter += (s, e) => SelectRow(index);
+                    row.Label.MouseDown += (s, e) => StartArgumentDrag(index, e.Button);
                     mRows.Add(row);
                 }
             }
@@ -140,15 +141,15 @@ namespace Cognex.InSight.Controls.Display.Internal
             bool isCode = int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out code);
             if (arg != null && arg.Type == SolmetorFunctionArgTypes.Bool && (isCode || text.Length == 0))
             {
-                var check = new CheckBox { AutoSize = true, Checked = isCode && code != 0 };
+                var check = new Cognex.InSight.Controls.UI.CheckBox { Checked = isCode && code != 0 };
                 check.CheckedChanged += (s, e) => OnArgumentChanged();
                 return check;
             }
             if (arg != null && arg.Type == SolmetorFunctionArgTypes.Enum && arg.Enums != null && arg.Enums.Length > 0
                 && (text.Length == 0 || (isCode && arg.Enums.Any(en => en.Code == code))))
             {
-                var list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-                list.Items.AddRange(arg.Enums.Select(en => (object)en.Name).ToArray());
+                var list = new Cognex.InSight.Controls.UI.DropDownList { DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList };
+                list.Items.AddRange(arg.Enums.Select(en => en.Name).ToArray());
                 int selected = Array.FindIndex(arg.Enums, en => en.Code == code);
                 list.SelectedIndex = isCode && selected >= 0 ? selected : 0;
                 list.SelectedIndexChanged += (s, e) => OnArgumentChanged();
@@ -159,13 +160,39 @@ namespace Cognex.InSight.Controls.Display.Internal
             return box;
         }
 
+        /// <summary>
+        /// Drags a yes/no, list, number or text argument by its label onto the sheet, where the display
+        /// has the argument write its label and control cells and link the argument to them (the display
+        /// takes drops that allow Copy, and answers Link); with the right button a yes/no argument
+        /// becomes a button.
+        /// </summary>
+        private void StartArgumentDrag(int index, MouseButtons button)
+        {
+            SolmetorFunctionArg arg = mRows[index].Arg;
+            if (arg == null || InSight == null || (button != MouseButtons.Left && button != MouseButtons.Right))
+            {
+                return;
+            }
+            switch (arg.Type)
+            {
+                case SolmetorFunctionArgTypes.Bool:
+                case SolmetorFunctionArgTypes.Enum:
+                case SolmetorFunctionArgTypes.Int:
+                case SolmetorFunctionArgTypes.Float:
+                case SolmetorFunctionArgTypes.String:
+                    var argument = new PropertySheetEditArgument(this, index, arg, mRows[index].Edit, button == MouseButtons.Right);
+                    mRows[index].Label.DoDragDrop(argument, DragDropEffects.Copy | DragDropEffects.Link);
+                    break;
+            }
+        }
+
         private static string GetText(ArgumentRow row)
         {
-            if (row.Edit is CheckBox check)
+            if (row.Edit is Cognex.InSight.Controls.UI.CheckBox check)
             {
                 return check.Checked ? "1" : "0";
             }
-            if (row.Edit is ComboBox list)
+            if (row.Edit is Cognex.InSight.Controls.UI.DropDownList list)
             {
                 return list.SelectedIndex >= 0 ? row.Arg.Enums[list.SelectedIndex].Code.ToString(CultureInfo.InvariantCulture) : string.Empty;
             }
