@@ -1,4 +1,4 @@
-namespace Cognex.Designer.IDE.Internal
+namespace Cognex.Designer.IDE.Documents.Internal
 {
     /// <summary>
     /// The document shown while the project runs in test mode: the view manager opens it when
