@@ -171,6 +171,18 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Properties {
             }
         }
         
+        public static string OpenWebHMIMenuPathPosition {
+            get {
+                return ((string)(ResourceManager.GetString("OpenWebHMIMenuPathPosition", resourceCulture)));
+            }
+        }
+        
+        public static string WebHMI {
+            get {
+                return ((string)(ResourceManager.GetString("WebHMI", resourceCulture)));
+            }
+        }
+        
         public static string OK {
             get {
                 return ((string)(ResourceManager.GetString("OK", resourceCulture)));

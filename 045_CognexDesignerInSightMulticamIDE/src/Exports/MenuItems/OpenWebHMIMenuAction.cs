@@ -21,7 +21,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
         {
             this.Path = (string)Resources.OpenWebHMIMenuPathPosition;
             this.DisplayName = (string)Resources.WebHMI;
-            this.ActionType = ActionType.Command;
+            this.ActionType = ActionType.MenuItem;
             this._modeProvider = modeProvider;
             this._testDocument = testModeDocument;
         }
@@ -35,7 +35,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
         /// <returns>Is Enable</returns>
         protected override bool CanExecute(object obj)
         {
-            return this._modeProvider.Mode == DevEnvMode.Edit;
+            return this._modeProvider.Mode == DevEnvMode.Program;
         }
 
         /// <summary>
