@@ -182,7 +182,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Set Bounds. 
             gphs[0].EditBounds = (RectangleF)display.GetGraphicsEditBounds(SolmetorCellLocation.PropertySheet);
 
-            display.EditInternalGraphics(gphs, null, this.OnGraphicEditCompleted);
+            display.EditInternalGraphics(gphs, null, null, this.OnGraphicEditCompleted);
         }
 
         /// <summary>

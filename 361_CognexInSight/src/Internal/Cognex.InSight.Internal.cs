@@ -1121,6 +1121,8 @@ namespace Cognex.InSight.Internal
         HUE = ((int)(182)),
         SEMI = ((int)(186)),
         TRANS = ((int)(190)),
+        // value not in the sources: the next free one
+        DistortionCalibrationCorrectedGrid = ((int)(194)),
     }
 
     [Guid("86B00707-038A-4D04-803D-4E54DB293C8A")]
