@@ -7,8 +7,6 @@ namespace Cognex.InSight.Controls.Display.Internal
     using Cognex.Common;
     using Cognex.Explorer;
     using Cognex.Explorer.Diagnostics;
-    using Cognex.Explorer.Interface.Internal;
-    using Cognex.Explorer.Validation;
     using Cognex.InSight.Internal;
     using Cognex.InSight.Controls.Internal;
     using Cognex.InSight.Controls.Display.Resources;
