@@ -108,6 +108,20 @@ namespace Cognex.InSight.Controls.Display
         }
 
         /// <summary>
+        /// Asks where to save the displayed image; SaveImageAsDialog_Closing saves it.
+        /// </summary>
+        private void DoSaveImageAs()
+        {
+            FileDialog dlg = new FileDialog(FileDialogDeviceEnumerator, FileDialogCurrentDevice, FileDialogJobServer, this.InSight.Sensor.ProcessorConstants.MaxFileNameLength)
+            {
+                Filter = InSightDisplay.DisplayEditOpenImageFilter
+            };
+            dlg.SetSaveFileMode(CurrentHostNameString());
+            dlg.Closing += SaveImageAsDialog_Closing;
+            mDisplay.Controller.OpenDialog(dlg);
+        }
+
+        /// <summary>
         /// Gets an action delegate that saves the current job to the active job file
         /// if there is one and saves it to a new file if there is none.
         /// </summary>
