@@ -863,7 +863,7 @@ namespace Cognex.Explorer
 				ISolmetorDevice emulator = FindSensor(EmulatorSensorID);
 				if(emulator != null)
 				{
-					ViewForm view = ShowView(emulator, GetDefaultViewName(emulator)) as ViewForm;
+					ViewForm view = ShowView(emulator, GetDefaultViewName(emulator), null, null) as ViewForm;
 					if(view != null)
 					{
 						view.WindowState = FormWindowState.Maximized;

@@ -84,7 +84,7 @@ namespace Cognex.InSight.Controls.UserAccess
                 {
                     var userAccessController = SolmetorUserAccessFactory.GetController(null);
                     bool retry = true;
-                    Func<bool, bool> login = overwrite => CognexNetworkServerLoginProvider.AttemptToLogin(username, password, userAccessController, parentForm, overwrite);
+                    System.Func<bool, bool> login = overwrite => CognexNetworkServerLoginProvider.AttemptToLogin(username, password, userAccessController, parentForm, overwrite);
                     // When an initial permission is required, the login happens once up front, and
                     // the later overwrite step skips its own reprompt.
                     if (initialUserMustHaveFENVAVELAll)
