@@ -61,6 +61,7 @@ namespace Telerik.WinControls.UI
         public RadListDataItemCollection() { }
 
         public RadListDataItem Add(string text) { var i = new RadListDataItem(text); Add(i); return i; }
+        public RadListDataItem Add(string text, object value) { var i = new RadListDataItem(text, value); Add(i); return i; }
         public void AddRange(IEnumerable<RadListDataItem> items) { foreach (var i in items) Add(i); }
         public void AddRange(params RadListDataItem[] items) { foreach (var i in items) Add(i); }
         public void AddRange(params string[] texts) { foreach (var t in texts) Add(t); }

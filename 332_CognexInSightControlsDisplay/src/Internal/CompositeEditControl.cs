@@ -363,19 +363,19 @@ namespace Cognex.InSight.Controls.Display.Internal {
         /// Each Add menu item asks the controller to insert a shape of its own type.
         /// </summary>
         private void annulusToolStripMenuItem1_Click(object sender,EventArgs e) {
-            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.Annulus );
+            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.AnnulusType );
         }
 
         private void circleToolStripMenuItem1_Click(object sender,EventArgs e) {
-            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.Circle );
+            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.CircleType );
         }
 
         private void polygonToolStripMenuItem1_Click(object sender,EventArgs e) {
-            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.Polygon );
+            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.PolygonType );
         }
 
         private void regionToolStripMenuItem1_Click(object sender,EventArgs e) {
-            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.Region );
+            this.mController.OnInsertSubRegion( SolmetorCompositeShapeType.RegionType );
         }
 
         private void mButtonRemove_Click_1(object sender,EventArgs e) {

@@ -76,7 +76,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                     // A subregion of any other shape yields no polygon, so the points list below
                     // comes out empty instead of failing a cast.
-                    if (null == sub || sub.ShapeType != SolmetorCompositeShapeType.Polygon)
+                    if (null == sub || sub.ShapeType != SolmetorCompositeShapeType.PolygonType)
                         return null;
 
                     return sub.InSightGraphic as SolmetorGraphicPolygon;
@@ -511,8 +511,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         public static void FillOperationCombo(DropDownList combo)
         {
             combo.Items.SafeClear();
-            combo.Items.Add(InSightDisplay.Add, SolmetorCompositeOperation.Union);
-            combo.Items.Add(InSightDisplay.Subtract, SolmetorCompositeOperation.Difference);
+            combo.Items.Add(InSightDisplay.Add, SolmetorCompositeOperation.Add);
+            combo.Items.Add(InSightDisplay.Subtract, SolmetorCompositeOperation.Subtract);
         }
 
         /// <summary>
@@ -554,7 +554,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             SolmetorCellLocation cell = mPropertySheet ? SolmetorCellLocation.PropertySheet : mEditor.CellLocation;
 
             SolmetorDisplayableComposite dGraphic = new SolmetorDisplayableComposite(mEditor.SubRegions);
-            dGraphic.Color = SolmetorColorHelper.InSightToARGB(Cognex.InSight.Internal.InSightColors.Yellow);
+            dGraphic.Color = SolmetorColorHelper.InSightToARGB(Cognex.InSight.Internal.InSightColors.YELLOW);
 
             dGraphic.EditBounds = display.GetGraphicsEditBounds(cell);
 
@@ -570,7 +570,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     l.Add((SolmetorEditableDisplayGraphic)subregion);
                 }
             }
-            display.EditInternalGraphics(l.ToArray(), null, OnGraphicEditCompleted);
+            display.EditInternalGraphics(l.ToArray(), null, null, OnGraphicEditCompleted);
         }
 
         /// <summary>
@@ -625,12 +625,12 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return;
 
             int index = mListSelectedItems[0];
-            var op = SolmetorCompositeOperation.Difference;
+            var op = SolmetorCompositeOperation.Subtract;
             // A shape inserted at the top becomes a Union, because the first shape has nothing
             // before it to subtract from. Anywhere else, a new shape starts as a Difference.
             if (0 == index)
             {
-                op = SolmetorCompositeOperation.Union;
+                op = SolmetorCompositeOperation.Add;
             }
             mEditor.InsertSubRegion(index, shapeType, op);
 
@@ -1038,23 +1038,23 @@ namespace Cognex.InSight.Controls.Display.Internal
             // The fields are filled under the flag so that their change events do not write the
             // values straight back as user edits.
             mInitializingCtrls = true;
-            mView.ShowRegionEditFields = (shapeType == SolmetorCompositeShapeType.Rectangle);
-            mView.ShowCircleEditFields = (shapeType == SolmetorCompositeShapeType.Circle);
-            mView.ShowAnnulusEditFields = (shapeType == SolmetorCompositeShapeType.Annulus);
-            mView.ShowPolygonEditFields = (shapeType == SolmetorCompositeShapeType.Polygon);
+            mView.ShowRegionEditFields = (shapeType == SolmetorCompositeShapeType.RegionType);
+            mView.ShowCircleEditFields = (shapeType == SolmetorCompositeShapeType.CircleType);
+            mView.ShowAnnulusEditFields = (shapeType == SolmetorCompositeShapeType.AnnulusType);
+            mView.ShowPolygonEditFields = (shapeType == SolmetorCompositeShapeType.PolygonType);
 
             switch (shapeType)
             {
-                case SolmetorCompositeShapeType.Rectangle:
+                case SolmetorCompositeShapeType.RegionType:
                     mView.SetRegionEditFieldValues((SolmetorGraphicRegion)graphic, subOperation);
                     break;
-                case SolmetorCompositeShapeType.Circle:
+                case SolmetorCompositeShapeType.CircleType:
                     mView.SetCircleEditFieldValues((SolmetorGraphicCircle)graphic, subOperation);
                     break;
-                case SolmetorCompositeShapeType.Annulus:
+                case SolmetorCompositeShapeType.AnnulusType:
                     mView.SetAnnulusEditFieldValues((SolmetorGraphicAnnulus)graphic, subOperation);
                     break;
-                case SolmetorCompositeShapeType.Polygon:
+                case SolmetorCompositeShapeType.PolygonType:
                     mView.RefreshPolygonValues(index, subOperation);
                     break;
             }

@@ -1318,5 +1318,11 @@ namespace Cognex.InSight.Controls.Display.Resources {
                 return ResourceManager.GetString("AdjustingGraphicMayClearExpressions", resourceCulture);
             }
         }
+        
+        internal static string Add {
+            get {
+                return ResourceManager.GetString("Add", resourceCulture);
+            }
+        }
     }
 }
