@@ -362,7 +362,7 @@ namespace Cognex.Explorer.InSight.JobView
     /// Dictionary of column sizes.  Key is the column name (either the result string key, or
     /// a special key), and value is the width.
     /// </summary>
-    public Common.DictionarySerializable<string, int> ColumnSizes;
+    public global::Cognex.Common.DictionarySerializable<string, int> ColumnSizes;
 
     public DetailedResultsDisplayOptions() { }
 

@@ -133,7 +133,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
                mIsp.MsgWaiterProgressRequested += MsgWaiterProgressRequested;
 
                // Initialize based on our new connection.
-               if (mInSight.State == SolmetorInSightState.Unknown)
+               if (mInSight.State == SolmetorInSightState.NotConnected)
                {
                   OnLiveChanged(false, false);
                   OnStateChanged(mInSight.State, false, false, false, SolmetorIOStatus.NotConfigured, false);
@@ -161,7 +161,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             else
             {
                OnLiveChanged(false, false);
-               OnStateChanged(SolmetorInSightState.Unknown, false, false, false, SolmetorIOStatus.NotConfigured, false);
+               OnStateChanged(SolmetorInSightState.NotConnected, false, false, false, SolmetorIOStatus.NotConfigured, false);
                UpdateToolPalette();
                UpdateStatus();
                UpdateEditMenu();
@@ -192,7 +192,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          // The wait is skipped when there is no connection, when the reply has already arrived, or
          // when a message box is already open for it. This keeps a posted wait from blocking after
          // its reason has gone.
-         if (mIsp != null && mIsp.State != SolmetorInSightState.Unknown && !waiter.MsgReceived && !waiter.MessageBoxOpened)
+         if (mIsp != null && mIsp.State != SolmetorInSightState.NotConnected && !waiter.MsgReceived && !waiter.MessageBoxOpened)
          {
             // Events are blocked while the modal wait runs. The finally block unblocks them and
             // clears WaitingForResponse even if the wait throws, so the view is never left
@@ -281,7 +281,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
       private void StateChangedEvent(object sender, SolmetorStateChangedEventArgs e)
       {
          // If the config has changed, fire the OnSensorChanged event.
-         if (mState == SolmetorInSightState.Unknown && mInSight.State != SolmetorInSightState.Unknown)
+         if (mState == SolmetorInSightState.NotConnected && mInSight.State != SolmetorInSightState.NotConnected)
          {
             SolmetorSettings settings = mInSight.Sensor.GetSettings();
             OnSensorChanged(mInSight.Sensor.ModelNumber, mInSight.Sensor.Version, settings.SntpSupported,
@@ -294,7 +294,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
 
          // On disconnect the online flags and IO status are forced off, because the camera's own
          // values cannot be read while it is disconnected.
-         if (e.State == SolmetorInSightState.Unknown)
+         if (e.State == SolmetorInSightState.NotConnected)
          {
             OnStateChanged(e.State, false, false, false, SolmetorIOStatus.NotConfigured);
             return;
@@ -442,7 +442,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          {
             // See if the host name has changed.
             string hostName = null;
-            if ((mInSight != null) && (mInSight.State != SolmetorInSightState.Unknown))
+            if ((mInSight != null) && (mInSight.State != SolmetorInSightState.NotConnected))
             {
                hostName = mInSight.Sensor.GetSettings().NetworkSettings.HostName;
                if (!String.IsNullOrEmpty(hostName))
@@ -742,7 +742,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             UpdateEditMenu();
 
             // Only call status changed if our expression count changed.
-            if (mIsp != null && mIsp.State != SolmetorInSightState.Unknown && mIsp.JobAvailableCells.AvailableCells != mLastAvailableCells)
+            if (mIsp != null && mIsp.State != SolmetorInSightState.NotConnected && mIsp.JobAvailableCells.AvailableCells != mLastAvailableCells)
             {
                UpdateStatus();
             }
@@ -889,10 +889,10 @@ namespace Cognex.Explorer.InSight.JobView.Internal
       {
          switch (mState)
          {
-            case SolmetorInSightState.Unknown:
+            case SolmetorInSightState.NotConnected:
                mView.SetStateInformation(Cognex.InSight.JobView.Resources.JobView.Disconnected, StatusMode.Default);
                break;
-            case SolmetorInSightState.Connected:
+            case SolmetorInSightState.Offline:
                // In the Connected state with soft online, a warning appears only when native or
                // discrete online is off. If both are on, the state text set earlier is kept.
                if (mSoftOnline)
@@ -959,7 +959,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             mView.SetVersionMismatch(warning, firmwareMismatchIcon);
          }
 
-         if (mState != SolmetorInSightState.Unknown)
+         if (mState != SolmetorInSightState.NotConnected)
          {
             switch (mIoStatus)
             {
@@ -979,7 +979,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             mView.SetIOInformation(string.Empty, StatusMode.Default);
          }
 
-         if ((mInSight != null && mInSight.State != SolmetorInSightState.Unknown) && (mIsp != null))
+         if ((mInSight != null && mInSight.State != SolmetorInSightState.NotConnected) && (mIsp != null))
          {
             // Set available cells.
             try
@@ -1006,7 +1006,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
 
          try
          {
-            if (mIsp != null && mIsp.State != SolmetorInSightState.Unknown)
+            if (mIsp != null && mIsp.State != SolmetorInSightState.NotConnected)
             {
                EvMessageHandler evMessageHandler = mIsp.EvMessageHandler;
                // Only the first space-separated token of the reply is parsed. A token that is not
@@ -1033,10 +1033,10 @@ namespace Cognex.Explorer.InSight.JobView.Internal
       {
          switch (mState)
          {
-            case SolmetorInSightState.Unknown:
+            case SolmetorInSightState.NotConnected:
                mView.ChangeToolPalette(true);
                break;
-            case SolmetorInSightState.Connected:
+            case SolmetorInSightState.Offline:
             case SolmetorInSightState.Online:
                mView.ChangeToolPalette(false);
                break;
@@ -1048,7 +1048,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          if (InSight != null && InSight.Sensor != null && InSight.LocalIPAddress != null)
          {
             var id = SolmetorSensor.GetSensorID(InSight.Sensor.SystemType, InSight.Sensor.HostName, InSight.Sensor.MacAddress, InSight.LocalIPAddress.ToString());
-            var bOnline = (mState != SolmetorInSightState.Unknown);
+            var bOnline = (mState != SolmetorInSightState.NotConnected);
             mView.ChangeSensorIcon(id, bOnline);
          }
       }
@@ -1057,11 +1057,11 @@ namespace Cognex.Explorer.InSight.JobView.Internal
       {
          // Offline means connected but not soft online, and only in that state can the job be
          // edited.
-         bool offline = mState == SolmetorInSightState.Connected && !mSoftOnline;
+         bool offline = mState == SolmetorInSightState.Offline && !mSoftOnline;
          bool displayIdle = mDisplayState == SolmetorDisplayState.Idle;
          bool userDialogIdle = mUserDialogState == SolmetorDisplayState.Idle;
          bool readOnlyMode = mDisplayState == SolmetorDisplayState.ReadOnly;
-         bool connected = mState != SolmetorInSightState.Unknown;
+         bool connected = mState != SolmetorInSightState.NotConnected;
          // This calls GetInternalIsp again rather than using mIsp, so it does not depend on the
          // order in which the InSight setter assigns the field.
          bool testRunning = InSight == null ? false : InSight.GetInternalIsp().TestRunState.IsRunning();
