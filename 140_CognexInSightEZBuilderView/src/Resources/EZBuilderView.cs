@@ -832,5 +832,11 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string WriteTypeOverwrite => ResourceManager.GetString("WriteTypeOverwrite", Culture);
         internal static string XYScaleCalibration => ResourceManager.GetString("XYScaleCalibration", Culture);
         internal static string XonXoff => ResourceManager.GetString("XonXoff", Culture);
+        internal static string CCLinkIEFBDisplayName => ResourceManager.GetString("CCLinkIEFBDisplayName", Culture);
+        internal static string SelectFixturesTitle => ResourceManager.GetString("SelectFixturesTitle", Culture);
+        internal static string SetupComm_Protocol_CcLinkInstructions => ResourceManager.GetString("SetupComm_Protocol_CcLinkInstructions", Culture);
+        internal static string SetupComm_Protocol_EthernetNativeString => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeString", Culture);
+        internal static string SetupComm_Protocol_UDP => ResourceManager.GetString("SetupComm_Protocol_UDP", Culture);
+        internal static string UndoEditTool => ResourceManager.GetString("UndoEditTool", Culture);
     }
 }
