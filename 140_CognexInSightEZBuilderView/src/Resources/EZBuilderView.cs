@@ -838,5 +838,10 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string SetupComm_Protocol_EthernetNativeString => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeString", Culture);
         internal static string SetupComm_Protocol_UDP => ResourceManager.GetString("SetupComm_Protocol_UDP", Culture);
         internal static string UndoEditTool => ResourceManager.GetString("UndoEditTool", Culture);
+        internal static string CCLinkIEFBInstructions => ResourceManager.GetString("CCLinkIEFBInstructions", Culture);
+        internal static string InspectEdgePairDefectTableTitle => ResourceManager.GetString("InspectEdgePairDefectTableTitle", Culture);
+        internal static string LastNetworkError => ResourceManager.GetString("LastNetworkError", Culture);
+        internal static string ProtocolDisabledMessage => ResourceManager.GetString("ProtocolDisabledMessage", Culture);
+        internal static string SetupComm_Protocol_UDPInstructions => ResourceManager.GetString("SetupComm_Protocol_UDPInstructions", Culture);
     }
 }
