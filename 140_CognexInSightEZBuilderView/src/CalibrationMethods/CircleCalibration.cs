@@ -142,7 +142,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 			base.Update();
 			if (Calibrated)
 			{
-				FeatureControl.Shape = CalibrationShape.Circle;
+				FeatureControl.Shape = CalibrationShape.Circular;
 				FeatureControl.Circle = CircleCenter;
 				FeatureControl.Radius = CircleRadius;
 			}

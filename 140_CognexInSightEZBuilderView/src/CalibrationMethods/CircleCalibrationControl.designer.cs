@@ -170,7 +170,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
       this.Graph.MaximumSize = new System.Drawing.Size(1000, 1000);
       this.Graph.Name = "Graph";
       this.Graph.Radius = 0;
-      this.Graph.Shape = Cognex.InSight.Controls.Display.EZBuilder.CalibrationShape.Circle;
+      this.Graph.Shape = Cognex.InSight.Controls.Display.EZBuilder.CalibrationShape.Circular;
       this.Graph.Type = Cognex.InSight.Controls.Display.EZBuilder.CalibrationType.Manual;
       this.Graph.YEdge1 = new System.Drawing.Point(0, 0);
       this.Graph.YEdge2 = new System.Drawing.Point(0, 0);

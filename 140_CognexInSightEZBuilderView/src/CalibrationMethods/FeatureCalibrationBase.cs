@@ -59,7 +59,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             }
             // The shape is reset and the image size is copied every time the panels are requested,
             // because the sensor may have changed since the last request.
-            this.FeatureControl.Shape = CalibrationShape.None;
+            this.FeatureControl.Shape = CalibrationShape.Nothing;
             this.FeatureControl.Display = mEasyBuilderSystem.Display;
             this.FeatureControl.ImageHeight = ImageHeight;
             this.FeatureControl.ImageWidth = ImageWidth;
@@ -395,7 +395,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 
 		protected virtual void Update()
 		{
-			FeatureControl.Shape = CalibrationShape.None;
+			FeatureControl.Shape = CalibrationShape.Nothing;
 			FeatureControl.DimensionString = DimensionString;
 		}
 

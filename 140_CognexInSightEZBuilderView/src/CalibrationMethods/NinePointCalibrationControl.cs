@@ -1010,7 +1010,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             this.pboxTrained.ImageWidth = 640;
             this.pboxTrained.Name = "pboxTrained";
             this.pboxTrained.Radius = 0;
-            this.pboxTrained.Shape = CalibrationShape.None;
+            this.pboxTrained.Shape = CalibrationShape.Nothing;
             this.pboxTrained.ShowAxes = false;
             this.pboxTrained.TabStop = false;
             this.pboxTrained.Type = CalibrationType.NinePoint;

@@ -44,7 +44,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             lNoneCalibrationControl.CalibrationMethod = this;
             // Shape is set before the image size so the preview graph draws with no calibration
             // shape.
-            lNoneCalibrationControl.Shape = CalibrationShape.None;
+            lNoneCalibrationControl.Shape = CalibrationShape.Nothing;
             lNoneCalibrationControl.ImageHeight = ImageHeight;
             lNoneCalibrationControl.ImageWidth = ImageWidth;
             controls.Add(lNoneCalibrationControl);

@@ -49,7 +49,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             this.Graph.ImageWidth = 0;
             this.Graph.Name = "Graph";
             this.Graph.Radius = 0;
-            this.Graph.Shape = Cognex.InSight.Controls.Display.EZBuilder.CalibrationShape.None;
+            this.Graph.Shape = Cognex.InSight.Controls.Display.EZBuilder.CalibrationShape.Nothing;
             this.Graph.Type = Cognex.InSight.Controls.Display.EZBuilder.CalibrationType.XandY;
             this.Graph.YEdge1 = new System.Drawing.Point(0, 0);
             this.Graph.YEdge2 = new System.Drawing.Point(0, 0);

@@ -171,7 +171,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         {
             if (this.Snippet != null && this.mView.Type == CalibrationType.Measurement)
             {
-                if (this.mView.Shape == CalibrationShape.Circle && !this.Snippet.CircleCalibrated)
+                if (this.mView.Shape == CalibrationShape.Circular && !this.Snippet.CircleCalibrated)
                 {
                     return true;
                 }
@@ -477,7 +477,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     // Auto extraction needs one circle or at least two edges; with fewer found
                     // features it is turned off and the user places the region by hand.
                     if (
-                        this.mView.Shape == CalibrationShape.Circle && this.Snippet.FeaturesFound == 0 
+                        this.mView.Shape == CalibrationShape.Circular && this.Snippet.FeaturesFound == 0 
                         || this.mView.Shape == CalibrationShape.Edge && this.Snippet.FeaturesFound <= 1)
                     {
                         // Changing AutoExtract here would otherwise re-enter OnSelectPart through
@@ -490,7 +490,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
                 if (this.mView.AutoExtract)
                 {
-                    if (this.mView.Shape == CalibrationShape.Circle)
+                    if (this.mView.Shape == CalibrationShape.Circular)
                     {
                         this.mView.Instructions = Resources.EZBuilderView.SelectTheCircle;
                     }
@@ -501,7 +501,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 }
                 else
                 {
-                    if (this.mView.Shape == CalibrationShape.Circle)
+                    if (this.mView.Shape == CalibrationShape.Circular)
                     {
                         this.mView.Instructions = Resources.EZBuilderView.PlaceTheCircularRegion;
                     }
@@ -625,7 +625,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             {
                 // A None shape is not stored, so the snippet keeps its last real shape; units use
                 // the same check.
-                if (this.Snippet != null && this.mView.Shape != CalibrationShape.None)
+                if (this.Snippet != null && this.mView.Shape != CalibrationShape.Nothing)
                 {
                     this.Snippet.Shape = this.mView.Shape;
                 }
@@ -637,7 +637,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         {
             if (!this.mBlockChangedEvents)
             {
-                if (this.Snippet != null && this.mView.Shape != CalibrationShape.None)
+                if (this.Snippet != null && this.mView.Shape != CalibrationShape.Nothing)
                 {
                     this.Snippet.Units = this.mView.Units;
                 }
@@ -721,7 +721,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             bool isPixel = (this.mView.Type == CalibrationType.Pixel);
             bool isMeasurement = (this.mView.Type == CalibrationType.Measurement);
             bool isGrid = (this.mView.Type == CalibrationType.Grid);
-            bool isCircle = (isMeasurement && this.mView.Shape == CalibrationShape.Circle);
+            bool isCircle = (isMeasurement && this.mView.Shape == CalibrationShape.Circular);
             bool isEdge = (isMeasurement && this.mView.Shape == CalibrationShape.Edge);
             bool isEdit = (this.Mode == EZCalibrateMode.Edit || (this.mEZSystem != null && this.mEZSystem.Display != null && this.EZSystem.Display.State == SolmetorDisplayState.Edit));
             bool isExit = (this.Mode == EZCalibrateMode.Exit);
@@ -757,11 +757,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                             && this.Snippet.Shape == CalibrationShape.Edge
                             && this.Snippet.Line0Found && this.Snippet.Line1Found);
                 this.Snippet.ShowCalibrationCircle = (this.Snippet.Type == CalibrationType.Measurement
-                            && this.Snippet.Shape == CalibrationShape.Circle
+                            && this.Snippet.Shape == CalibrationShape.Circular
                             && this.Snippet.CircleFound);
                 if (this.mView.Type == CalibrationType.Measurement)
                 {
-                    if (this.mView.Shape == CalibrationShape.Circle)
+                    if (this.mView.Shape == CalibrationShape.Circular)
                     {
                         // For measurement the enable rule is replaced by whether the circle or
                         // both lines are active and found.
