@@ -131,6 +131,8 @@ namespace Cognex.InSight.Controls.Display
         [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
         private static extern int SetWindowLong32(IntPtr hWnd, int index, IntPtr newLong);
 
+        static SolmetorInSightDisplay() { PropertySheetEditDialogs.Register(); }
+
         public SolmetorInSightDisplay()
             : this(null)
         {
