@@ -1,4 +1,5 @@
 using System;
+using Xceed.Wpf.AvalonDock;
 
 namespace Cognex.Designer.IDE.Internal
 {
@@ -14,5 +15,8 @@ namespace Cognex.Designer.IDE.Internal
         IUserView CurrentView { get; }
 
         void ChangeView(IUserView layoutMode);
+
+        /// <summary>The docking area of the main view, into which the views' layouts are loaded.</summary>
+        DockingManager DockingManager { get; set; }
     }
 }
