@@ -7,8 +7,13 @@
    (libgdi32.so, which draws nothing): GetDC (a DC of the screen) and ReleaseDC, FillRect (draws nothing), DrawText
    (draws nothing; measures with the font's height); the desktop window and its rectangles (the screen, the X
    display's size); the keyboard state (no key is down: Mono reads the keyboard itself); SetWindowRgn takes the region
-   over (Mono's windows are not shaped by it). */
+   over (Mono's windows are not shaped by it).
+   Part 023 (WaferID's ControlParentFix) reads and sets a window's extended style with GetWindowLong/SetWindowLong:
+   each window's long values are kept in a small table by handle and index (a value never set reads 0); Mono's
+   windows are not styled by them. */
 #include <stddef.h>
+#include <stdlib.h>
+#include <pthread.h>
 
 typedef struct { int left, top, right, bottom; } RECT;
 
@@ -98,4 +103,53 @@ short GetAsyncKeyState(int key)
 short GetKeyState(int key)
 {
     return 0;
+}
+
+typedef struct { void *hWnd; int index; int value; } WindowLong;
+
+static WindowLong *longs;
+static int longCount, longSpace;
+static pthread_mutex_t longLock = PTHREAD_MUTEX_INITIALIZER;
+
+static WindowLong *FindLong(void *hWnd, int index, int add)
+{
+    for (int i = 0; i < longCount; i++)
+        if (longs[i].hWnd == hWnd && longs[i].index == index)
+            return &longs[i];
+    if (!add)
+        return NULL;
+    if (longCount == longSpace)
+    {
+        WindowLong *more = realloc(longs, (longSpace ? longSpace * 2 : 64) * sizeof *longs);
+        if (!more)
+            return NULL;
+        longs = more;
+        longSpace = longSpace ? longSpace * 2 : 64;
+    }
+    longs[longCount] = (WindowLong){ hWnd, index, 0 };
+    return &longs[longCount++];
+}
+
+int GetWindowLong(void *hWnd, int index)
+{
+    pthread_mutex_lock(&longLock);
+    WindowLong *entry = FindLong(hWnd, index, 0);
+    int value = entry ? entry->value : 0;
+    pthread_mutex_unlock(&longLock);
+    return value;
+}
+
+/* Gives the value before (0 if none was set), as the desktop's does. */
+int SetWindowLong(void *hWnd, int index, int value)
+{
+    pthread_mutex_lock(&longLock);
+    WindowLong *entry = FindLong(hWnd, index, 1);
+    int old = 0;
+    if (entry)
+    {
+        old = entry->value;
+        entry->value = value;
+    }
+    pthread_mutex_unlock(&longLock);
+    return old;
 }

@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests.WaferID
+{
+    // The wafer-ID editor (part 415's Program) started with its options and no sensor: each start runs the program's
+    // own Main in an application domain of its own, waits for its window's first screen, notes what the options set,
+    // and closes the window.
+    [Collection("Windows")]
+    public class WaferIDWindowTests
+    {
+        [Serializable]
+        public class Started
+        {
+            public string Title, Screen, UICulture;
+            public bool PromptToSave;
+        }
+
+        public class Start : MarshalByRefObject
+        {
+            static Control Find(Control parent, string typeName)
+            {
+                foreach (Control child in parent.Controls)
+                {
+                    Control found = child.GetType().Name == typeName ? child : Find(child, typeName);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+                return null;
+            }
+
+            public Started Run(string exe, string[] args)
+            {
+                MethodInfo main = Assembly.LoadFrom(exe).GetType("Cognex.Telvaren.WaferIDExe.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                var program = new Thread(() => main.Invoke(null, new object[] { args }));
+                program.SetApartmentState(ApartmentState.STA);
+                program.Start();
+                Form form = null;
+                for (int i = 0; i < 600 && form == null; i++)
+                {
+                    Thread.Sleep(100);
+                    // The GUI first tells that its help file is missing (no help ships): that notice is answered OK.
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToArray())
+                    {
+                        box.Invoke(new Action(box.Close));
+                    }
+                    form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WaferID_Form" && f.IsHandleCreated && f.Visible);
+                }
+                if (form == null)
+                {
+                    throw new TimeoutException("no window");
+                }
+                var started = new Started();
+                try
+                {
+                    // Mono runs an invoked call in the caller's context, culture included: without the caller's flow the
+                    // call sees the window thread's own culture.
+                    using (ExecutionContext.SuppressFlow())
+                    form.Invoke(new Action(() =>
+                    {
+                        Control screen = Find(form, "TelvarenWaferIDScreen");
+                        started.Title = form.Text;
+                        started.Screen = screen?.GetType().Name;
+                        started.UICulture = Thread.CurrentThread.CurrentUICulture.Name;
+                        started.PromptToSave = screen != null && (bool)screen.GetType().GetProperty("GUIOnlinePromptToSave").GetValue(screen);
+                    }));
+                }
+                finally
+                {
+                    form.Invoke(new Action(form.Close));
+                }
+                if (!program.Join(30000))
+                {
+                    throw new TimeoutException("Main did not end");
+                }
+                return started;
+            }
+        }
+
+        static Started Run(string arguments)
+        {
+            AppDomain domain = AppDomain.CreateDomain("WaferID " + arguments, null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var start = (Start)domain.CreateInstanceAndUnwrap(typeof(Start).Assembly.FullName, typeof(Start).FullName);
+                return start.Run(ProgramRunner.Exe("WaferID"), arguments.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            }
+            finally
+            {
+                var unload = new Thread(() =>
+                {
+                    try
+                    {
+                        AppDomain.Unload(domain);
+                    }
+                    catch (CannotUnloadAppDomainException)
+                    {
+                    }
+                }) { IsBackground = true };
+                unload.Start();
+                unload.Join(10000);
+            }
+        }
+
+        [Fact]
+        public void WithoutASensorTheWaferScreenOpensOfflineUnderTheDefaultTitle()
+        {
+            Started started = Run("");
+            Assert.Equal("TelvarenWaferIDScreen", started.Screen);
+            Assert.StartsWith("Wafer ID - ", started.Title);
+            Assert.False(started.PromptToSave);
+        }
+
+        [Fact]
+        public void LangSetsTheWindowsCulture()
+        {
+            // Options are lowered before they are read; the culture name is not case sensitive.
+            Started started = Run("/lang:ja-JP");
+            Assert.Equal("ja-JP", started.UICulture);
+        }
+
+        [Fact]
+        public void OnlineSavePromptReachesTheScreen()
+        {
+            Started started = Run("/onlinesaveprompt:true");
+            Assert.True(started.PromptToSave);
+        }
+    }
+}
