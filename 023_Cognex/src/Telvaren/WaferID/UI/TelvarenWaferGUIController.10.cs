@@ -397,7 +397,7 @@ namespace Cognex.Telvaren.WaferID.UI
 			}
 		}
 
-		public TelvarenWaferGUIController(TelvarenWaferGUI control, SensorConnection connection, ITelvarenSystem system, Cognex.InSight.Controls.Display.SolmetorInSightDisplay display, SetTitleBar titleBarDelegate, bool showFileTab)
+		public TelvarenWaferGUIController(TelvarenWaferGUI control, SensorConnection connection, ITelvarenSystem system, Cognex.InSight.Controls.Display.SolmetorInSightDisplay display, SetTitleBar titleBarDelegate, bool showFileTab) : this()
 		{
 			// The network tab is always removed; the file tab stays only when showFileTab is true.
 			control.MainTabs.TabPages.Remove(control.InSightNetworkTab);

@@ -34,7 +34,8 @@ namespace Cognex.Telvaren.WaferID.UI {
     {   
         /***********************************************************/
         #region General Variables
-        public TelvarenWaferGUIController(TelvarenWaferGUI control)
+        // The values both constructors start from (the connected one's light change thread waits on the event made here).
+        private TelvarenWaferGUIController()
         {
             plus = new System.Drawing.Bitmap(Cognex.Telvaren.WaferID.Properties.Resources.plus);
             minus = new System.Drawing.Bitmap(Cognex.Telvaren.WaferID.Properties.Resources.minus);
@@ -124,6 +125,10 @@ namespace Cognex.Telvaren.WaferID.UI {
             zoomCodeItems = new ROEnumerationItemCollection(new EnumerationItem[] { ZoomType0, ZoomType1, ZoomType2, ZoomType3, ZoomType4, ZoomType5 });
             OldJobFileName = "";
             OnlineCheckBox_ChangedDone = true;
+        }
+
+        public TelvarenWaferGUIController(TelvarenWaferGUI control) : this()
+        {
             // Discovery is refreshed before the controls are built so the network tree has sensors
             // to show.
             RefreshDiscoveryService();
