@@ -240,7 +240,7 @@ namespace Cognex.InSight.Controls.Display
             bool live = mLiveAcquisition.Value;
             bool play = mPlayActive.Value;
             bool gridShown = mShowGridNow.Value;
-            bool readOnly = mDisplay.ReadOnly;
+            bool readOnly = mController.mReadOnly.Value;
             bool canEditJob = connected && !readOnly && mUserAccess.HasModifyPermission("IS.EDITJOB");
             bool canConfigJob = connected && !readOnly && mUserAccess.HasModifyPermission("IS.CFGJOB");
             bool canConfigSensor = connected && !readOnly && mUserAccess.HasModifyPermission("IS.CFGSENSOR");
