@@ -384,11 +384,11 @@ namespace Cognex.InSight.Controls.Display
             Enable(_ShowDependencyLevelsIncrease, connected && normal && gridShown);
             Enable(_ShowDependencyLevelsReset, connected && normal && gridShown);
             SetToggle(_ShowCustomView, mShowCustomView.Value);
-            SetToggle(_ShowEntireSheet, mDisplay.ShowEntireSheet);
+            SetToggle(_ShowEntireSheet, mController.mShowEntireSheet.Value);
             SetToggle(_ShowGraphics, mController.ShowGraphics);
             SetToggle(_ShowGrid, mController.ShowGrid);
             SetToggle(_ShowImageSaturation, mController.ShowImageSaturation);
-            SetToggle(_ShowDependencyErrorsOnly, mDisplay.ShowDependencyErrorsOnly);
+            SetToggle(_ShowDependencyErrorsOnly, mController.mDependencyDrawing.ShowDependencyErrorsOnly);
             foreach (SolmetorAction a in new SolmetorAction[] { _ZoomGrid1To1, _ZoomGridIn, _ZoomGridOut, _SetGridScale })
             {
                 Enable(a, connected && gridShown);

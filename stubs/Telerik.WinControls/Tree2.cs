@@ -20,8 +20,10 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public partial class RadTreeView : IElementHitTest
+    public partial class RadTreeView : IElementHitTest, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
         public event TreeNodeEditedEventHandler Edited;
         public event RadTreeViewMouseEventHandler NodeMouseDown;
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;

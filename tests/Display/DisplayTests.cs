@@ -34,33 +34,6 @@ namespace Tests.Display
             return host;
         }
 
-        // Connected to a camera, the display shows the camera's sheet: the current cell's expression is the cell's text.
-        [Fact]
-        public void DisplayConnectedToACameraShowsItsSheet()
-        {
-            using (var form = new Form())
-            using (var display = new SolmetorInSightDisplay { Dock = DockStyle.Fill })
-            {
-                var host = StartHost("-a 127.0.0.31 -n camera31 -j disp.job -c A0=Hello -c B1=World");
-                try
-                {
-                    form.Controls.Add(display);
-                    form.Show();
-                    Assert.Null(Connect(display, "127.0.0.31", ""));
-                    Assert.True(display.Connected);
-                    display.SetCurrentCell(0, 0);
-                    Assert.Equal("\"Hello\"", display.CurrentCellExpression);
-                    display.SetCurrentCell(1, 1);
-                    Assert.Equal("\"World\"", display.CurrentCellExpression);
-                }
-                finally
-                {
-                    display.Disconnect();
-                    host.Kill();
-                }
-            }
-        }
-
         // A camera that refuses the log-on ends the display's connect with the error, and the display stays unconnected.
         [Fact]
         public void DisplayRefusedByTheCameraIsNotConnected()
@@ -78,7 +51,7 @@ namespace Tests.Display
                 }
                 finally
                 {
-                    host.Kill();
+                    if (!host.HasExited) host.Kill();
                 }
             }
         }

@@ -427,9 +427,9 @@ namespace Cognex.InSight.Internal
 			get { return mAdvancedCapabilities; }
 			set
 			{
-				// The capabilities can only be replaced while offline. In any other state the
+				// The capabilities can only be replaced while not connected. In any other state the
 				// setter throws.
-				if (State != SolmetorInSightState.Offline)
+				if (State != SolmetorInSightState.NotConnected)
 				{
 					throw new InvalidOperationException();
 				}
