@@ -104,7 +104,7 @@ namespace Cognex.Explorer.InSight.JobView
       set { mRecordMax = value; }
     }
 
-    private SolmetorImageResolution mRecordResolution = SolmetorImageResolution.QVGA;
+    private SolmetorImageResolution mRecordResolution = SolmetorImageResolution.Half;
 
     public SolmetorImageResolution RecordResolution
     {
@@ -120,7 +120,7 @@ namespace Cognex.Explorer.InSight.JobView
       set { mRecordFileFormat = value; }
     }
 
-    private SolmetorColorBitDepth mRecordBitDepth = SolmetorColorBitDepth.Gray8;
+    private SolmetorColorBitDepth mRecordBitDepth = SolmetorColorBitDepth.D16;
 
     public SolmetorColorBitDepth RecordBitDepth
     {

@@ -22,5 +22,7 @@ namespace Cognex.InSight.Controls.Display
         DialogEditingReferenceRanges,
         DialogOpenedByPeer,
         Wizard,
+        // value not in the sources: the next free one
+        ReadOnly,
 	}
 }

@@ -136,7 +136,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
                if (mInSight.State == SolmetorInSightState.NotConnected)
                {
                   OnLiveChanged(false, false);
-                  OnStateChanged(mInSight.State, false, false, false, SolmetorIOStatus.NotConfigured, false);
+                  OnStateChanged(mInSight.State, false, false, false, SolmetorIOStatus.None, false);
                }
                else
                {
@@ -161,7 +161,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             else
             {
                OnLiveChanged(false, false);
-               OnStateChanged(SolmetorInSightState.NotConnected, false, false, false, SolmetorIOStatus.NotConfigured, false);
+               OnStateChanged(SolmetorInSightState.NotConnected, false, false, false, SolmetorIOStatus.None, false);
                UpdateToolPalette();
                UpdateStatus();
                UpdateEditMenu();
@@ -296,7 +296,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          // values cannot be read while it is disconnected.
          if (e.State == SolmetorInSightState.NotConnected)
          {
-            OnStateChanged(e.State, false, false, false, SolmetorIOStatus.NotConfigured);
+            OnStateChanged(e.State, false, false, false, SolmetorIOStatus.None);
             return;
          }
 
@@ -521,7 +521,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             if (mInSight.Results.JobExecutionInfo != null)
             {
                float jobTime = InSight.Results.JobExecutionInfo.JobTime;
-               float additionalTime = InSight.Results.JobExecutionInfo.JobAdditionalProcessingTime;
+               float additionalTime = InSight.Results.JobExecutionInfo.LastJobDuration;
 
                // The total time is shown only when there is post-job processing. For example, 12.5
                // plus 3.0 shows 15.5, and with 0 additional time the total field is blanked.
@@ -782,8 +782,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
       private void OnStatusInformationChanged(string statusInformation, Cognex.InSight.Controls.Display.SolmetorStatusInformationState state)
       {
          StatusMode mode = StatusMode.Default;
-         if ((state == SolmetorStatusInformationState.ClientError) ||
-            (state == SolmetorStatusInformationState.ServerError))
+         if (state == SolmetorStatusInformationState.Error)
          {
             mode = StatusMode.Error;
          }
@@ -833,7 +832,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
                }
             }
 
-            foreach (SolmetorHostVersion version in Cognex.Explorer.InSight.Internal.EmulatorModeGeneration.Versions
+            foreach (SolmetorHostVersion version in Cognex.Explorer.InSight.EmulatorModeGeneration.Versions
                .Select(SafeParseVersion)
                .Where(v => v != null))
             {
@@ -948,7 +947,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             {
                // Versions are formatted with two-digit minor and revision fields in the invariant
                // culture, so 6.5.1 appears as "6.05.01".
-               Func<SolmetorHostVersion, string> versionFormat = version =>
+               System.Func<SolmetorHostVersion, string> versionFormat = version =>
                   string.Format(CultureInfo.InvariantCulture, "{0}.{1:D2}.{2:D2}",
                      version.Major, version.Minor, version.Revision);
                warning = string.Format(Cognex.InSight.JobView.Resources.JobView.FirmwareVersionMismatch,
@@ -963,13 +962,13 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          {
             switch (mIoStatus)
             {
-               case SolmetorIOStatus.NotResponding:
+               case SolmetorIOStatus.Faulted:
                   mView.SetIOInformation(Cognex.InSight.JobView.Resources.JobView.IO_NotResponding, StatusMode.Warning);
                   break;
                case SolmetorIOStatus.OK:
                   mView.SetIOInformation(Cognex.InSight.JobView.Resources.JobView.IO_Ok, StatusMode.Info);
                   break;
-               case SolmetorIOStatus.NotConfigured:
+               case SolmetorIOStatus.None:
                   mView.SetIOInformation(string.Empty, StatusMode.Default);
                   break;
             }
@@ -1058,8 +1057,8 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          // Offline means connected but not soft online, and only in that state can the job be
          // edited.
          bool offline = mState == SolmetorInSightState.Offline && !mSoftOnline;
-         bool displayIdle = mDisplayState == SolmetorDisplayState.Idle;
-         bool userDialogIdle = mUserDialogState == SolmetorDisplayState.Idle;
+         bool displayIdle = mDisplayState == SolmetorDisplayState.Normal;
+         bool userDialogIdle = mUserDialogState == SolmetorDisplayState.Normal;
          bool readOnlyMode = mDisplayState == SolmetorDisplayState.ReadOnly;
          bool connected = mState != SolmetorInSightState.NotConnected;
          // This calls GetInternalIsp again rather than using mIsp, so it does not depend on the

@@ -1201,6 +1201,10 @@ namespace Cognex.Explorer.InSight
 		[EmulatorGeneration(EmulatorGenerationType.v6x)]
 		MS8402,
 		#endregion Yaskawa 8000 series
+
+		// value not in the sources: the next free one. It names a PC host's model (model numbers
+		// "PC..."), not an emulated camera, so it carries no EmulatorInfo and no emulator list shows it.
+		Direct,
 	}
 
 }
