@@ -104,7 +104,7 @@ namespace Cognex.Explorer.InSight.JobView
             }
         }
 
-        FilmstripControlOptions mOptions = new FilmstripControlOptions();
+        global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions mOptions = new global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions();
 
         /// <summary>
         /// The controllers exist before InitializeComponent so that property setters called during
@@ -881,7 +881,7 @@ namespace Cognex.Explorer.InSight.JobView
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
-        public FilmstripControlOptions Options
+        public global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions Options
         {
             get
             {

@@ -186,9 +186,9 @@ namespace Cognex.Explorer.InSight.JobView
     int QueueSize { get; }
 
     /// <summary>
-    /// Settings for the filmstrip control.  See the FilmstripControlOptions class.
+    /// Settings for the filmstrip control.  See the SolmetorFilmstripResultsQueueOptions class.
     /// </summary>
-    FilmstripControlOptions Options { get;set;}
+    global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions Options { get;set;}
 
     /// <summary>
     /// The First button enabled state.

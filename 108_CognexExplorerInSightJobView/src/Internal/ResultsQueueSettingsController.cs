@@ -200,7 +200,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
             }
         }
 
-        public FilmstripControlOptions Options { get { return mOptions; } set { mOptions = value; } }
+        public global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions Options { get { return mOptions; } set { mOptions = value; } }
 
         #region Private Methods
 
@@ -634,7 +634,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
         ISolmetorResultsQueue mRQ;
         SolmetorInSightDisplay mDisplay;
         SolmetorInSight mInSight;
-        FilmstripControlOptions mOptions;
+        global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions mOptions;
 
         #endregion Private fields
     }
