@@ -705,7 +705,7 @@ namespace Cognex.Explorer.InSight.JobView
         {
             get
             {
-                return this.mOptions.DisplayAction;
+                return (SolmetorResultsQueueDisplayAction)this.mOptions.DisplayAction;
             }
         }
 
@@ -840,7 +840,7 @@ namespace Cognex.Explorer.InSight.JobView
                             {
                                 this.mController.ResultsQueueService.FreezeQueue();
                             }
-                            this.telvarenFilmstrip.SelectSlot(value);
+                            this.telvarenFilmstrip.DoShowSelectedResultsAction(value);
                         }
                     }
                     catch
@@ -899,7 +899,7 @@ namespace Cognex.Explorer.InSight.JobView
                     this.mPlaybackController.OnOptionsChanged();
                 }
 
-                telvarenFilmstrip.StatusLevelStyle = mOptions.LedStyle;
+                telvarenFilmstrip.StatusLevelStyle = (TelvarenStatusLevelStyle)mOptions.LedStyle;
 
                 this.telvarenFilmstrip.Invalidate();
                 pnlSummary.Invalidate();
