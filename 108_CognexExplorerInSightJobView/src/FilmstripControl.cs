@@ -104,7 +104,7 @@ namespace Cognex.Explorer.InSight.JobView
             }
         }
 
-        FilmstripControlOptions mOptions = new FilmstripControlOptions();
+        global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions mOptions = new global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions();
 
         /// <summary>
         /// The controllers exist before InitializeComponent so that property setters called during
@@ -705,7 +705,7 @@ namespace Cognex.Explorer.InSight.JobView
         {
             get
             {
-                return this.mOptions.DisplayAction;
+                return (SolmetorResultsQueueDisplayAction)this.mOptions.DisplayAction;
             }
         }
 
@@ -840,7 +840,7 @@ namespace Cognex.Explorer.InSight.JobView
                             {
                                 this.mController.ResultsQueueService.FreezeQueue();
                             }
-                            this.telvarenFilmstrip.SelectSlot(value);
+                            this.telvarenFilmstrip.DoShowSelectedResultsAction(value);
                         }
                     }
                     catch
@@ -881,7 +881,7 @@ namespace Cognex.Explorer.InSight.JobView
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
-        public FilmstripControlOptions Options
+        public global::Cognex.InSight.Controls.Filmstrip.SolmetorFilmstripResultsQueueOptions Options
         {
             get
             {
@@ -899,7 +899,7 @@ namespace Cognex.Explorer.InSight.JobView
                     this.mPlaybackController.OnOptionsChanged();
                 }
 
-                telvarenFilmstrip.StatusLevelStyle = mOptions.LedStyle;
+                telvarenFilmstrip.StatusLevelStyle = (TelvarenStatusLevelStyle)mOptions.LedStyle;
 
                 this.telvarenFilmstrip.Invalidate();
                 pnlSummary.Invalidate();
