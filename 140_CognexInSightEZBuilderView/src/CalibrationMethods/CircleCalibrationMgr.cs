@@ -29,7 +29,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 
 		protected override EasyBuilderSnippetMgrIndex Index
 		{
-			get { return EasyBuilderSnippetMgrIndex.CircleCalibration; }
+			get { return EasyBuilderSnippetMgrIndex.CircleCalibrationMgr; }
 		}
 
 		/// <summary>

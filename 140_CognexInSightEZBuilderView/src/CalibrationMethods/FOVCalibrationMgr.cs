@@ -41,7 +41,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.EB_FOV_CALIBRATION_V920; }
+            get { return EasyBuilderSnippetMgrIndex.FOVCalibrationMgr; }
         }
 
         public override string GetSnippet()

@@ -40,7 +40,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.EB_GRIDCALIBRATION_V920; }
+            get { return EasyBuilderSnippetMgrIndex.GridCalibrationMgr; }
         }
 
         public override string GetSnippet()

@@ -17,7 +17,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             get { yield return new Guid("707768EB-CE8A-47be-BB80-72D6A0F9E633"); }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.CalibrationImport;
+        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ImportCalibrationMgr;
 
         public override string GetSnippet()
         {

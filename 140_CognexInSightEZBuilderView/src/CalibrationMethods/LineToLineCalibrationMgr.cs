@@ -35,7 +35,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 
 		protected override EasyBuilderSnippetMgrIndex Index
 		{
-			get { return EasyBuilderSnippetMgrIndex.LineToLineCalibration; }
+			get { return EasyBuilderSnippetMgrIndex.LineToLineCalibrationMgr; }
 		}
 
 		public override string GetSnippet()

@@ -55,9 +55,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            // Flags combine, so the manager binds into both the positioning and the measurement
-            // parts of the dialog.
-            get { return EasyBuilderSnippetMgrIndex.AnyPositioning | EasyBuilderSnippetMgrIndex.Measurement; }
+            get { return EasyBuilderSnippetMgrIndex.NinePointCalibrationMgr; }
         }
 
         /// <summary>
@@ -115,7 +113,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                 // short-circuit skips those calls in that case.
                 return result
                     // Features require Geometry/Align to be available.
-                    && EZSystem.InSight.Sensor.SupportsTool(SolmetorSupportedTools.Align)
+                    && EZSystem.InSight.Sensor.SupportsTool(SolmetorSupportedTools.Geometry)
                     && EZSystem.InSight.Sensor.SupportsTool(SolmetorSupportedTools.Calibrate)
                     && family != EasyBuilderFamily.Spreadsheet
                     && family != EasyBuilderFamily.CheckerBased;

@@ -37,7 +37,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         {
             get 
             { 
-                return EasyBuilderSnippetMgrIndex.EasyBuilder_Pattern_Calibration;
+                return EasyBuilderSnippetMgrIndex.NoneCalibrationMgr;
             }
         }
 

@@ -38,7 +38,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 		{
 			get
             {
-                return EasyBuilderSnippetMgrIndex.AlignmentCalibration;
+                return EasyBuilderSnippetMgrIndex.XYScaleCalibrationMgr;
             }
 		}
 

@@ -55,7 +55,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         }
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ConvertProtocol_CcLinkIE; }
+            get { return EasyBuilderSnippetMgrIndex.CcLinkIEFBMgr; }
         }
 
         public override SolmetorProtocolServices Protocol

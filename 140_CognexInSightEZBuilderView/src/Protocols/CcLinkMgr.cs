@@ -82,7 +82,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ConvertProtocol_CcLink; }
+            get { return EasyBuilderSnippetMgrIndex.CcLinkMgr; }
         }
 
         public override String GetSnippet(EasyBuilderDevice device)

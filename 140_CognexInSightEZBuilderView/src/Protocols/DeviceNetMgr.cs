@@ -76,7 +76,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 		{
 			get
 			{
-				return EasyBuilderSnippetMgrIndex.DeviceNet;
+				return EasyBuilderSnippetMgrIndex.DeviceNetMgr;
 			}
 		}
 

@@ -40,7 +40,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.Ip;
+                return EasyBuilderSnippetMgrIndex.EthernetIPMgr;
             }
         }
 

@@ -38,7 +38,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.SetupCommunication_EIP; } }
+        protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.EthernetIPRobotMgr; } }
 
         /// <summary>
         /// Devices from other makers fall back to the plain EtherNet/IP manager's snippet; FANUC

@@ -61,7 +61,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
     {
       get
       {
-        return EasyBuilderSnippetMgrIndex.EthernetMelvirix3;
+        return EasyBuilderSnippetMgrIndex.EthernetMelvirixRobotMgr;
       }
     }
 

@@ -47,7 +47,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.EthernetNative; }
+            get { return EasyBuilderSnippetMgrIndex.EthernetNativeMgr; }
         }
 
         public override string GetSnippet(EasyBuilderDevice device)

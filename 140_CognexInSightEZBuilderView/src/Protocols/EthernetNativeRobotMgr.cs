@@ -48,7 +48,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.SetupCommunication_EIPNativeRobot; } }
+        protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.EthernetNativeRobotMgr; } }
 
         /// <summary>
         /// Falls back to the generic native robot template for a null device or any maker not

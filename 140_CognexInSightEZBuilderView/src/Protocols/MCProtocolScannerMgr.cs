@@ -90,7 +90,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         yield return new Guid("25F446E7-AA76-4354-844B-D02C449EB062");
       }
     }
-    protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.MCProtocolScanner; } }
+    protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.MCProtocolScannerMgr; } }
 
     /// <summary>Determines the .cxd file name based on the firmware version</summary>
     private string SnippetFile

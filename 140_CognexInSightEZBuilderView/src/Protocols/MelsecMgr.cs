@@ -60,7 +60,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.MC; }
+            get { return EasyBuilderSnippetMgrIndex.MelsecMgr; }
         }
 
         private string SnippetFile

@@ -52,7 +52,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ModbusTcpServer; }
+            get { return EasyBuilderSnippetMgrIndex.ModbusTcpServerMgr; }
         }
 
         public override string GetSnippet(EasyBuilderDevice device)

@@ -100,7 +100,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.SerialKuka;
+                return EasyBuilderSnippetMgrIndex.SerialKukaMgr;
             }
         }
         #endregion

@@ -61,7 +61,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
 
     protected override EasyBuilderSnippetMgrIndex Index {
       get {
-        return EasyBuilderSnippetMgrIndex.SerialMelvirixRobot;
+        return EasyBuilderSnippetMgrIndex.SerialMelvirixRobotMgr;
       }
     }
 

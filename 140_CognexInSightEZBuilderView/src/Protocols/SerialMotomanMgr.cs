@@ -47,7 +47,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
 
     protected override EasyBuilderSnippetMgrIndex Index {
       get {
-        return EasyBuilderSnippetMgrIndex.SerialMotoman;
+        return EasyBuilderSnippetMgrIndex.SerialMotomanMgr;
       }
     }
 

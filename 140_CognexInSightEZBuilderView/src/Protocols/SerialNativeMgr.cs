@@ -51,7 +51,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
 
     protected override EasyBuilderSnippetMgrIndex Index {
       get {
-        return EasyBuilderSnippetMgrIndex.SerialNative;
+        return EasyBuilderSnippetMgrIndex.SerialNativeMgr;
       }
     }
 

@@ -63,7 +63,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
 
     protected override EasyBuilderSnippetMgrIndex Index {
       get {
-        return EasyBuilderSnippetMgrIndex.SerialNativeRobot;
+        return EasyBuilderSnippetMgrIndex.SerialNativeRobotMgr;
       }
     }
 

@@ -53,7 +53,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
 
     protected override EasyBuilderSnippetMgrIndex Index
     {
-      get { return EasyBuilderSnippetMgrIndex.SerialText; }
+      get { return EasyBuilderSnippetMgrIndex.SerialTextMgr; }
     }
 
     /// <summary>

@@ -57,7 +57,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
     protected override EasyBuilderSnippetMgrIndex Index
     {
-      get { return EasyBuilderSnippetMgrIndex.TcpIp; }
+      get { return EasyBuilderSnippetMgrIndex.TcpIpMgr; }
     }
 
     /// <summary>

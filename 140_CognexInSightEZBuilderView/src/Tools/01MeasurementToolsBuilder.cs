@@ -144,7 +144,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 		{
 			get
 			{
-				return EasyBuilderSnippetMgrIndex.CircleDiameter;
+				return EasyBuilderSnippetMgrIndex.MeasureDiameter;
 			}
 		}
 		/// <summary>
@@ -252,7 +252,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 		{
 			get
 			{
-				return EasyBuilderSnippetMgrIndex.FindCurve;
+				return EasyBuilderSnippetMgrIndex.MeasureRadius;
 			}
 		}
 		public override string Description

@@ -73,7 +73,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
 		protected override EasyBuilderSnippetMgrIndex Index
 		{
-			get { return EasyBuilderSnippetMgrIndex.General; }
+			get { return EasyBuilderSnippetMgrIndex.BisectAngle; }
 		}
 
 		/// <summary>

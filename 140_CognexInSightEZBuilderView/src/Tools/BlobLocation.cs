@@ -25,7 +25,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
             // and blob regions, the ExtractCalibration function, and the snippet file chosen by
             // the current compatibility mode.
             return AreAnyGuidsEnabled( Guids ) &&
-                   AreToolsSupported( SolmetorSupportedTools.BlobInspection, SolmetorSupportedTools.BlobRegions ) &&
+                   AreToolsSupported( SolmetorSupportedTools.Blob, SolmetorSupportedTools.Blob ) &&
                    FunctionExists( "ExtractCalibration" ) &&
                    SnippetFileExists( SnippetFile);
          }
@@ -36,7 +36,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
       public override string Description { get {return EZResources.EZBuilderView.BlobLocationDescription;} }
       public override int SortId { get {return 1500;} }
       protected override IEnumerable<System.Guid> Guids { get { yield return EzToolGuids.Location.Blob; } }
-      protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.Tools; } }
+      protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.BlobLocation; } }
 
       #endregion ISupportable
 

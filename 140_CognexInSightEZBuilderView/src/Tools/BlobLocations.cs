@@ -27,7 +27,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // All four checks must pass. SnippetFile depends on UseBackwardsCompatibleSnippet,
                 // so support can change with that flag even when the device checks are unchanged.
                 return AreAnyGuidsEnabled(Guids)
-                        && AreToolsSupported(SolmetorSupportedTools.LocateBlob, SolmetorSupportedTools.Extraction)
+                        && AreToolsSupported(SolmetorSupportedTools.Blob, SolmetorSupportedTools.Extraction)
                         && FunctionExists("ExtractCalibration")
                         && SnippetFileExists(SnippetFile);
             }
@@ -72,7 +72,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Locate; }
+            get { return EasyBuilderSnippetMgrIndex.BlobLocations; }
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
             // Needs presence/absence inspection support rather than blob inspection, plus blob
             // regions, ExtractCalibration and the selected snippet file.
             return AreAnyGuidsEnabled( Guids ) &&
-                   AreToolsSupported( SolmetorSupportedTools.PresenceAbsenceInspection, SolmetorSupportedTools.BlobRegions) &&
+                   AreToolsSupported( SolmetorSupportedTools.PresenceAbsenceInspection, SolmetorSupportedTools.Blob) &&
                    FunctionExists( "ExtractCalibration" ) &&
                    SnippetFileExists( SnippetFile);
          }
@@ -37,7 +37,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
       
       public override int SortId { get { return 3500; } }
       protected override IEnumerable<System.Guid> Guids { get { yield return EzToolGuids.Presence.Blob; } }
-      protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.PresenceAbsenceTools; } }
+      protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.BlobPresence; } }
 
       #endregion ISupportable
 

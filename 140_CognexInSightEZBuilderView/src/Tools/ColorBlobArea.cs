@@ -20,7 +20,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // Also requires base support and the sensor's ExtractColor tool, on top of the
                 // snippet file being present.
                 return base.IsSupported &&
-                    AreToolsSupported(Cognex.InSight.Sensor.SolmetorSupportedTools.ExtractColor) &&
+                    AreToolsSupported(Cognex.InSight.Sensor.SolmetorSupportedTools.Color) &&
                     SnippetFileExists(SnippetFile);
             }
         }
@@ -33,7 +33,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.ColorBlobAreaMeasurement;
+                return EasyBuilderSnippetMgrIndex.ColorBlobArea;
             }
         }
         #region IEasyBuilderToolMgr Members

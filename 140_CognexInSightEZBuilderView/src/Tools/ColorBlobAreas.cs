@@ -28,7 +28,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // so its FunctionExists probe runs only after the cheaper checks succeed.
                 return base.IsSupported
                     // tools required
-                    && AreToolsSupported(SolmetorSupportedTools.ExtractColor)
+                    && AreToolsSupported(SolmetorSupportedTools.Color)
                     // custom snippet check (if any)
                     && SnippetFileExists(SnippetFile);
             }
@@ -60,7 +60,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.MeasurementColorBlobAreas;
+        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ColorBlobAreas;
 
         /// <summary>
         /// Is tool location tool?

@@ -29,7 +29,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // template picked by SnippetFile exists on this device; the file probe runs last.
                 return base.IsSupported
                     // tools required
-                    && AreToolsSupported(SolmetorSupportedTools.ExtractColor)
+                    && AreToolsSupported(SolmetorSupportedTools.Color)
                     // custom snippet check (if any)
                     && SnippetFileExists(SnippetFile);
             }
@@ -60,7 +60,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.CountingColorBlobs;
+        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ColorBlobCount;
 
         /// <summary>
         /// Is tool location tool?

@@ -28,7 +28,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // SnippetFile from running when an earlier check already fails.
                 return base.IsSupported
                     // tools required
-                    && AreToolsSupported(SolmetorSupportedTools.ExtractColor)
+                    && AreToolsSupported(SolmetorSupportedTools.Color)
                     // custom snippet check (if any)
                     && SnippetFileExists(SnippetFile);
             }
@@ -57,7 +57,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.LocatingColorBlob;
+        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ColorBlobLocation;
 
         /// <summary>
         /// Is tool location tool?

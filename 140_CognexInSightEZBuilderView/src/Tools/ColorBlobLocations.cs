@@ -27,7 +27,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // selected template exists; SnippetFile is evaluated last.
                 return base.IsSupported
                     // tools required
-                    && AreToolsSupported(SolmetorSupportedTools.ExtractColor)
+                    && AreToolsSupported(SolmetorSupportedTools.Color)
                     // custom snippet check (if any)
                     && SnippetFileExists(SnippetFile);
             }
@@ -57,7 +57,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.LocatingColorBlobs;
+        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ColorBlobLocations;
 
         /// <summary>
         /// Is tool location tool?

@@ -12,7 +12,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             // The existence check applies to whichever snippet variant would be inserted, so the
             // tool is hidden if that file is absent.
-            get { return base.IsSupported && AreToolsSupported(SolmetorSupportedTools.BlobAnalyzer) && SnippetFileExists(SnippetFile); }
+            get { return base.IsSupported && AreToolsSupported(SolmetorSupportedTools.Blob) && SnippetFileExists(SnippetFile); }
         }
 
         public override int SortId
@@ -27,7 +27,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ColorBlob; }
+            get { return EasyBuilderSnippetMgrIndex.ColorBlobPresence; }
         }
 
         public override string Description

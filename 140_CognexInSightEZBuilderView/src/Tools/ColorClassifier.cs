@@ -63,7 +63,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ColorClassifierModel; }
+            get { return EasyBuilderSnippetMgrIndex.ColorClassifier; }
         }
 
         /// <summary>

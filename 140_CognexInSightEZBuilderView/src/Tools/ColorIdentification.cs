@@ -40,7 +40,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // so the file checked here is the one AddTool would insert.
                 return
                     base.AreAnyGuidsEnabled(Guids) &&
-                    base.AreToolsSupported(SolmetorSupportedTools.MatchColorV2) &&                    
+                    base.AreToolsSupported(SolmetorSupportedTools.Color) &&                    
                     base.FunctionExists("TrainMatchColor") &&  // sanity check
                     base.SnippetFileExists(SnippetFile);       //make sure the file exists
             }
@@ -99,7 +99,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ColorClassifierIdent; }
+            get { return EasyBuilderSnippetMgrIndex.ColorIdentification; }
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ColorMatchModel; }
+            get { return EasyBuilderSnippetMgrIndex.ColorModelIdentification; }
         }
 
         /// <summary>

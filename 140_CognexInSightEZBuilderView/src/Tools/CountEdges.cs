@@ -49,7 +49,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // calibration tools are missing, the ExtractCalibration function is absent or the
                 // snippet file is missing.
                 return AreAnyGuidsEnabled(Guids) &&
-                    AreToolsSupported(SolmetorSupportedTools.SolmetorCalibration) &&
+                    AreToolsSupported(SolmetorSupportedTools.Calibration) &&
                     FunctionExists("ExtractCalibration") &&
                     SnippetFileExists(CountEdgesSnippetFile);
             }

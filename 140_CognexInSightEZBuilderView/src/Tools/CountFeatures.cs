@@ -84,7 +84,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             {
                 // All three conditions must hold: a GUID is enabled, the sensor reports
                 // PatMaxPatterns support, and the chosen snippet file exists for this sensor.
-                return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new SolmetorSupportedTools[] { SolmetorSupportedTools.PatMaxPatterns }) && SnippetFileExists(SnippetFile);
+                return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new SolmetorSupportedTools[] { SolmetorSupportedTools.CvtPatmax }) && SnippetFileExists(SnippetFile);
             }
         }
 

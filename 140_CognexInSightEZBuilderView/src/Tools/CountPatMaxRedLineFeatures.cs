@@ -51,7 +51,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.CountingPatMaxRedLinePatterns; }
+            get { return EasyBuilderSnippetMgrIndex.CountPatMaxRedLineFeatures; }
         }
 
         /// <summary>

@@ -164,7 +164,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.Logic;
+                return EasyBuilderSnippetMgrIndex.LogicTool;
             }
         }
 

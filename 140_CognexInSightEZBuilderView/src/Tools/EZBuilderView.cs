@@ -577,7 +577,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             get
             {
                 return AreAnyGuidsEnabled(Guids) &&
-                    AreToolsSupported(SolmetorSupportedTools.ImageFilter) &&
+                    AreToolsSupported(SolmetorSupportedTools.Image) &&
                     SnippetFileExists(ImageFilterSnippetFile);
             }
         }

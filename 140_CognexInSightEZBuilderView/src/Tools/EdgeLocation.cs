@@ -62,7 +62,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override IEnumerable<Guid> Guids => EzToolGuids.Location.Edge;
 
-        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.FindEdgeIndex;
+        protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.EdgeLocation;
 
         public override bool SupportsImageInput => true;
 

@@ -39,7 +39,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 				// All three must hold: an enabled tool guid, Extract Color support, and the
 				// firmware function the tool's snippet relies on.
 				return AreAnyGuidsEnabled(Guids) &&
-					AreToolsSupported(SolmetorSupportedTools.ExtractColor) &&
+					AreToolsSupported(SolmetorSupportedTools.Color) &&
 					FunctionExists("SetExtClrColorModelState");
 			}
 		}

@@ -93,7 +93,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.PresenceAbsenceCircle;
+                return EasyBuilderSnippetMgrIndex.FindCircle;
             }
         }
 

@@ -41,7 +41,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // the required search tools, provides ExtractCalibration, and the snippet file is
                 // present; any one missing hides it.
                 return AreAnyGuidsEnabled(Guids)
-                       && AreToolsSupported(SolmetorSupportedTools.MultiSearch, SolmetorSupportedTools.PatMax)
+                       && AreToolsSupported(SolmetorSupportedTools.MultiSearch, SolmetorSupportedTools.CvtPatmax)
                        && FunctionExists("ExtractCalibration")
                        && SnippetFileExists(FindLineSnippetFile);
             }
@@ -74,7 +74,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Edge; }
+            get { return EasyBuilderSnippetMgrIndex.FindLine; }
         }
 
         public override string Description

@@ -38,7 +38,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.ImageFilterColorToBinary;
+                return EasyBuilderSnippetMgrIndex.ImageColorExtractFilter;
             }
         }
 
@@ -165,7 +165,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // Besides the colour and frame grabber tools, this also needs the
                 // SetExtClrColorModelState function on the target.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.SimpleColor, SolmetorSupportedTools.FixedFrameGrabber) &&
+                       AreToolsSupported(SolmetorSupportedTools.Color, SolmetorSupportedTools.FixedFrameGrabber) &&
                        FunctionExists("SetExtClrColorModelState") &&
                        SnippetFileExists(ImageColorExtractFilter.SnippetFile);
             }

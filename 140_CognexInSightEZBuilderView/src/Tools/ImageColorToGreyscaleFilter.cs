@@ -35,7 +35,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.ColorToGreyscaleFilter;
+                return EasyBuilderSnippetMgrIndex.ImageColorToGreyscaleFilter;
             }
         }
 
@@ -70,7 +70,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             {
                 // There is no function-existence check here, unlike the colour extract filter.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.SimpleColor, SolmetorSupportedTools.FixedFrameGrabber) &&
+                       AreToolsSupported(SolmetorSupportedTools.Color, SolmetorSupportedTools.FixedFrameGrabber) &&
                        SnippetFileExists(ImageColorToGreyscaleFilter.SnippetFile);
             }
         }

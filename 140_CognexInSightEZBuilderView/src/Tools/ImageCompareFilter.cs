@@ -45,7 +45,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.ImageFilterCompare;
+                return EasyBuilderSnippetMgrIndex.ImageCompareFilter;
             }
         }
 
@@ -112,7 +112,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // Needs only the Compare tool. The fixed frame grabber is not required here,
                 // unlike the other tools.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.Compare) &&
+                       AreToolsSupported(SolmetorSupportedTools.CompareImage) &&
                        SnippetFileExists(ImageCompareFilterSnippetFile);
             }
         }

@@ -116,7 +116,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ezcToolImageNeighborFilter; }
+            get { return EasyBuilderSnippetMgrIndex.ImageNeighborFilter; }
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ezcToolImagePointFilter; }
+            get { return EasyBuilderSnippetMgrIndex.ImagePointFilter; }
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ezcToolImageSceneCorrection; }
+            get { return EasyBuilderSnippetMgrIndex.ImageSceneCorrection; }
         }
 
         /// <summary>

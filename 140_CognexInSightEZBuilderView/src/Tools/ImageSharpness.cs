@@ -75,7 +75,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ezcToolImageSharpness; }
+            get { return EasyBuilderSnippetMgrIndex.ImageSharpness; }
         }
 
         public override Bitmap GetBitmap(bool large)

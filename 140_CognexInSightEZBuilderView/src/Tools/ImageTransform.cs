@@ -89,7 +89,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ezcToolImageTransform; }
+            get { return EasyBuilderSnippetMgrIndex.ImageTransform; }
         }
 
         public override Bitmap GetBitmap(bool large)

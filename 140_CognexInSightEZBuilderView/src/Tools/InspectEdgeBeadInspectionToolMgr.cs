@@ -56,7 +56,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
         }
 
         protected override EasyBuilderSnippetMgrIndex Index {
-            get { return EasyBuilderSnippetMgrIndex.InspectEdgeBeadInspection; }
+            get { return EasyBuilderSnippetMgrIndex.InspectEdgeBeadInspectionToolMgr; }
         }
 
         public override string Description {

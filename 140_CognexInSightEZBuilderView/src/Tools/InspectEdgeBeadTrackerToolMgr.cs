@@ -78,7 +78,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.InspectEdgeBeadTrackerIndex; }
+            get { return EasyBuilderSnippetMgrIndex.InspectEdgeBeadTrackerToolMgr; }
         }
 
         public override string Description

@@ -79,7 +79,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.InspectEdgeCircleFitIndex; }
+            get { return EasyBuilderSnippetMgrIndex.InspectEdgeCircleFit; }
         }
 
         public override int SortId

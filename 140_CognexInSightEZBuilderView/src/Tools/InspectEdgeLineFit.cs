@@ -78,7 +78,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.InspectEdgeLineFitIndex; }
+            get { return EasyBuilderSnippetMgrIndex.InspectEdgeLineFit; }
         }
 
         public override int SortId

@@ -42,7 +42,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.InspectEdgeMinMaxPointsIndex; }
+            get { return EasyBuilderSnippetMgrIndex.InspectEdgeMinMax; }
         }
 
         public override string Description

@@ -59,7 +59,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.InspectEdgePairIndex; }
+            get { return EasyBuilderSnippetMgrIndex.InspectEdgePair; }
         }
 
         public override string Description

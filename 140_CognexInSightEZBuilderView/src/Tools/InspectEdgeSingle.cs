@@ -48,7 +48,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.InspectEdge;
+                return EasyBuilderSnippetMgrIndex.InspectEdgeSingle;
             }
         }
 

@@ -28,7 +28,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
             get {
                 // Needs a connected sensor that supports the tool and whose version is not below
                 // 4.5.0.1.128; with no sensor connected this is false rather than throwing.
-                return (EZSystem.InSight != null && EZSystem.InSight.Sensor.SupportsTool(SolmetorSupportedTools.InspectEdge) &&
+                return (EZSystem.InSight != null && EZSystem.InSight.Sensor.SupportsTool(SolmetorSupportedTools.Edge) &&
                         !(EZSystem.InSight.Sensor.Version.CompareTo(4, 5, 0, 1, 128) < 0));
             }
         }

@@ -79,7 +79,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 			}
 		}
 
-		protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.EdgeIntersection;
+		protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.LocateEdgeIntersection;
 
 		/// <summary>
 		/// Builds the pickable set in a fixed order: top, bottom, left, right borders, then other

@@ -80,7 +80,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 }
                 // Either PatMax or find-patterns plus is enough; the tool is hidden only when both
                 // are missing.
-                if (AreToolsSupported(SolmetorSupportedTools.PatMax) == false && 
+                if (AreToolsSupported(SolmetorSupportedTools.CvtPatmax) == false && 
                     SupportsFindPatternsPlus() == false)
                 {
                     return false;
@@ -167,7 +167,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.CountPatterns;
+                return EasyBuilderSnippetMgrIndex.CountFeaturesBasic;
             }
         }
 

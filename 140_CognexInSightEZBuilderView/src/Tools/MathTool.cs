@@ -254,7 +254,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </value>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Math; }
+            get { return EasyBuilderSnippetMgrIndex.MathTool; }
         }
         /// <summary>
         /// Gets the bitmap for the tool.

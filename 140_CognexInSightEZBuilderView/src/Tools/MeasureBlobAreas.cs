@@ -46,7 +46,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.BlobAreas; }
+            get { return EasyBuilderSnippetMgrIndex.MeasureBlobAreas; }
         }
 
         public override string Name

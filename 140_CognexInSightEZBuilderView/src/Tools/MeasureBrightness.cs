@@ -44,7 +44,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 			}
 		}
 
-		protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ToolPresenceBrightness;
+		protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.MeasureBrightness;
 
 		/// <summary>
 		/// This value sets the order among tools, and Contrast uses 3100 so it lists right after

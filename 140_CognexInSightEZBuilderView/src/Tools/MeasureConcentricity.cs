@@ -78,7 +78,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.CircleConcentricity; }
+            get { return EasyBuilderSnippetMgrIndex.MeasureConcentricity; }
         }
 
         public override void AddTool()

@@ -63,7 +63,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 			}
 		}
 
-		protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.ToolPresenceContrast;
+		protected override EasyBuilderSnippetMgrIndex Index => EasyBuilderSnippetMgrIndex.MeasureContrast;
 
 		public override string Name => Resources.EZBuilderView.Contrast;
 

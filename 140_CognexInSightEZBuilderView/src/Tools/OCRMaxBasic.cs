@@ -164,7 +164,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             get
             {
-                return EasyBuilderSnippetMgrIndex.ReadTextOcrMaxBasic;
+                return EasyBuilderSnippetMgrIndex.OCRMaxBasic;
             }
         }
 

@@ -41,8 +41,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
         // disk; any one enabled guid is enough.
         return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[]
           {
-            Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign,
-            Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign_Lite
+            Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax,
+            Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax
           })
           && SnippetFileExists(SnippetFile);
       }

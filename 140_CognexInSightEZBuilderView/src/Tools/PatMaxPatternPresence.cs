@@ -77,7 +77,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
       {
         // Unlike the location tools, this one requires full PmAlign and does not accept
         // PmAlign_Lite.
-        return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[] { Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign })
+        return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[] { Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax })
           && SnippetFileExists(SnippetFile);
       }
     }

@@ -40,7 +40,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         // There is no unversioned template, so firmware below 4.3.0.1.0 is rejected here. The null
         // check on EZSystem.InSight comes before the version read so a missing sensor reports
         // unsupported.
-        return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[] { Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign, Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign_Lite })
+        return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[] { Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax, Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax })
           && EZSystem.InSight != null && (EZSystem.InSight.Sensor.Version.CompareTo(new Cognex.InSight.Sensor.SolmetorHostVersion(4, 3, 0, 1, 0)) >= 0)
           && SnippetFileExists(SnippetFile);
       }

@@ -228,7 +228,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
     }
 
     protected override EasyBuilderSnippetMgrIndex Index {
-      get { return EasyBuilderSnippetMgrIndex.Index_PatternLoc; }
+      get { return EasyBuilderSnippetMgrIndex.PatternLocation; }
     }
 
     public override string[] Groups {

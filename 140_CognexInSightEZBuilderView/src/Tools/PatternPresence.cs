@@ -151,7 +151,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
     }
 
     protected override EasyBuilderSnippetMgrIndex Index {
-      get { return EasyBuilderSnippetMgrIndex.Index_PatternPres; }
+      get { return EasyBuilderSnippetMgrIndex.PatternPresence; }
     }
 
     /// <summary>

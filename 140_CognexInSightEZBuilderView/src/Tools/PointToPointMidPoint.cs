@@ -121,7 +121,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
     protected override EasyBuilderSnippetMgrIndex Index
     {
-      get { return EasyBuilderSnippetMgrIndex.Geometry_PointToPointMidpoint; }
+      get { return EasyBuilderSnippetMgrIndex.PointToPointMidPoint; }
     }
     #endregion
 

@@ -98,7 +98,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
       {
         // Ensure at least one tool is enabled before making available
         return (AreAnyGuidsEnabled(Guids) &&
-        AreToolsSupported(SolmetorSupportedTools.PmaxTrainRect) &&
+        AreToolsSupported(SolmetorSupportedTools.CvtPatmax) &&
         SnippetFileExists(SnippetFile));
       }
     }

@@ -62,7 +62,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // find-patterns-plus support; even then it is offered only when the matching
                 // snippet file exists.
                 if (this.AreAnyGuidsEnabled(this.Guids) &&
-                    (this.AreToolsSupported(SolmetorSupportedTools.PatternFind)
+                    (this.AreToolsSupported(SolmetorSupportedTools.PatFind)
                     || this.SupportsFindPatternsPlus()))
                 {
                     return this.SnippetFileExists(this.ProductIdentificationNoPmSnippetFile);
@@ -136,7 +136,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ProductIdBasic; }
+            get { return EasyBuilderSnippetMgrIndex.ProductIdentificationBasic; }
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         public override bool IsSupported => AreAnyGuidsEnabled(Guids) &&
                                             AreFunctionsSupported(SolmetorSupportedFunctions.ReadIdMaxFunction) &&
-                                            AreToolsSupported(SolmetorSupportedTools.Read1D) &&
+                                            AreToolsSupported(SolmetorSupportedTools.Barcode) &&
                                             SnippetFileExists(SnippetFile);
 
         public override bool IsSupportedFamily(EasyBuilderFamily family)

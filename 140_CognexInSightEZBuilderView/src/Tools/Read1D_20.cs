@@ -51,7 +51,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // The snippet name is resolved again here, so a sensor whose version picks a file
                 // that is not installed hides the tool instead of failing at insert time.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.IDReader) &&
+                       AreToolsSupported(SolmetorSupportedTools.CvtIdCode) &&
                        FunctionExists("ReadIDMax") &&
                        SnippetFileExists(SnippetFile);
             }
@@ -77,7 +77,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Read1DCodes; }
+            get { return EasyBuilderSnippetMgrIndex.Read1D_20; }
         }
 
         public override string Name

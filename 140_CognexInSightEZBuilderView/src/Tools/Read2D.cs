@@ -53,7 +53,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // This needs the ReadIDMax function, so sensors that only have the older
                 // ReadIDCode function show Read ID Codes instead.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.IDReader) &&
+                       AreToolsSupported(SolmetorSupportedTools.CvtIdCode) &&
                        FunctionExists("ReadIDMax") &&
                        SnippetFileExists(SnippetFile);
             }
@@ -77,7 +77,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Read2DCode; }
+            get { return EasyBuilderSnippetMgrIndex.Read2D; }
         }
 
         public override string Name

@@ -52,7 +52,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // If the resolved file for this firmware is missing, the tool reports itself
                 // unsupported instead of being offered.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.IDReader) &&
+                       AreToolsSupported(SolmetorSupportedTools.CvtIdCode) &&
                        FunctionExists("ReadIDMax") &&
                        SnippetFileExists(SnippetFile);
             }
@@ -76,7 +76,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Read2DCodes; }
+            get { return EasyBuilderSnippetMgrIndex.Read2D_20; }
         }
 
         public override string Name

@@ -52,7 +52,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // Unlike the newer tools, this check does not test for a function; function checks
                 // happen in Visible instead.
                 return AreAnyGuidsEnabled(Guids) &&
-                       AreToolsSupported(SolmetorSupportedTools.IDReader) && 
+                       AreToolsSupported(SolmetorSupportedTools.CvtIdCode) && 
                        SnippetFileExists(ReadIdCodeSnippetFile);
             }
         }
@@ -70,7 +70,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.ReadIDCodes; }
+            get { return EasyBuilderSnippetMgrIndex.ReadIdCode; }
         }
 
         protected override int Version

@@ -57,7 +57,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 		public override int SortId { get { return 9400; } }
 
 		protected override IEnumerable<Guid> Guids { get { yield return EzToolGuids.Identification.ReadPostalCode; } }
-		protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.Postal; } }
+		protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.ReadPostal; } }
 
 		#region IEasyBuilderToolMgr Members
 

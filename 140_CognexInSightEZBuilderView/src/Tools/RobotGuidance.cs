@@ -70,7 +70,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.TOOL_ComputeFx; }
+            get { return EasyBuilderSnippetMgrIndex.RobotGuidance; }
         }
 
         public override System.Drawing.Bitmap GetBitmap(bool large)

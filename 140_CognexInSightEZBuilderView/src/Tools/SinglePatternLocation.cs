@@ -111,7 +111,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // Every condition must hold. Where Find Patterns Plus is available this tool is
                 // never supported.
                 return AreAnyGuidsEnabled(Guids) &&
-                    AreToolsSupported(SolmetorSupportedTools.PmaImg, SolmetorSupportedTools.PmaImgHp) &&
+                    AreToolsSupported(SolmetorSupportedTools.CvtPatmax, SolmetorSupportedTools.CvtPatmax) &&
                     !SupportsFindPatternsPlus() &&
                     FunctionExists("ExtractCalibration") &&
                     SnippetFileExists(SnippetFile);

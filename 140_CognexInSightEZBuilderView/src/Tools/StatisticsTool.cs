@@ -84,7 +84,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             }
         }
 
-        protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.Statistics; } }
+        protected override EasyBuilderSnippetMgrIndex Index { get { return EasyBuilderSnippetMgrIndex.StatisticsTool; } }
 
         public override System.Drawing.Bitmap GetBitmap(bool large)
         {

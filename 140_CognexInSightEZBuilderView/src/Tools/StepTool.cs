@@ -101,7 +101,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 		{
 			get
 			{
-				return EasyBuilderSnippetMgrIndex.Sequence;
+				return EasyBuilderSnippetMgrIndex.StepTool;
 			}
 		}
 

@@ -201,7 +201,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Trend; }
+            get { return EasyBuilderSnippetMgrIndex.TrendTool; }
         }
         #endregion
 

@@ -1346,7 +1346,33 @@ namespace Cognex.InSight.Sensor
         ReadIDMaxDotCode,
         FfpPassFailOnly,
         LiteUI,
-        SalesModel = 91
+        SalesModel = 91,
+        // values not in the sources: the next free ones (tool ids the sensor reports, so guessed)
+        Analyze = 92,
+        Calibrate = 93,
+        Calibration = 94,
+        Circle = 95,
+        Compute = 96,
+        EasyBuilderFilter = 97,
+        Extraction = 98,
+        Find = 99,
+        FindCurve = 100,
+        FindPatternPxPyIs = 101,
+        FixedFrameGrabber = 102,
+        Generic = 103,
+        LineMax = 104,
+        Locator = 105,
+        MeasureDistance = 106,
+        Measurement = 107,
+        MultiSearch = 108,
+        MultiSearchRectangle = 109,
+        OCRMax = 110,
+        PresenceAbsence = 111,
+        PresenceAbsenceInspection = 112,
+        ReadPostal = 113,
+        Search = 114,
+        Sensor = 115,
+        Shape = 116
     }
 
     /// <summary>
