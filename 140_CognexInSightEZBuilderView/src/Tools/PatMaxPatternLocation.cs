@@ -51,7 +51,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
     public override bool IsSupportedFamily(EasyBuilderFamily family)
     {
       // InSight 1000 and 2000 family sensors never offer this tool.
-      if (family == EasyBuilderFamily.InSight_1000 || family == EasyBuilderFamily.InSight_2000)
+      if (family == EasyBuilderFamily.InSight1000 || family == EasyBuilderFamily.InSight2000)
         return false;
       return true;
     }

@@ -49,7 +49,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
     public override bool IsSupportedFamily(EasyBuilderFamily family)
     {
       // Not offered on InSight 1000 or 2000 family sensors.
-      if (family == EasyBuilderFamily.InSight_1000 || family == EasyBuilderFamily.InSight_2000)
+      if (family == EasyBuilderFamily.InSight1000 || family == EasyBuilderFamily.InSight2000)
         return false;
       return true;
     }

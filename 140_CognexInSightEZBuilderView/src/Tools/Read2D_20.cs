@@ -60,7 +60,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         public override bool IsSupportedFamily(EasyBuilderFamily family)
         {
-            return family != EasyBuilderFamily.Insight2000 && family != EasyBuilderFamily.Cam2000;
+            return family != EasyBuilderFamily.InSight2000 && family != EasyBuilderFamily.Cam2000;
         }
 
         public override int SortId

@@ -71,7 +71,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override bool IsSupportedFamily(EasyBuilderFamily family)
         {
             // Every family except InSight_2000 is supported.
-            return family != EasyBuilderFamily.InSight_2000;
+            return family != EasyBuilderFamily.InSight2000;
         }
 
         protected override bool ShouldToolBeVisible

@@ -41,7 +41,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override bool IsSupportedFamily(EasyBuilderFamily family)
         {
             // Every family except InSight_3D is supported.
-            return family != EasyBuilderFamily.InSight_3D;
+            return family != EasyBuilderFamily.InSight3D;
         }
 
         public override int SortId { get { return 14200; } }
