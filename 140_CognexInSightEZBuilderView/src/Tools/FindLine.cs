@@ -125,7 +125,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // 80, so the user always has something to drag.
                 SolmetorGraphicLine graphicLine = new SolmetorGraphicLine(SolmetorCellLocation.Invalid, new SolmetorImageLocation(100.0f, 80.0f), new SolmetorImageLocation(200.0f, 80.0f), string.Empty);
                 mDisplayableLine = new SolmetorDisplayableLine(graphicLine);
-                mDisplayableLine.EditFlags = SolmetorEditFlags.MoveStartPoint | SolmetorEditFlags.MoveEndPoint;
+                mDisplayableLine.EditFlags = SolmetorEditFlags.Start | SolmetorEditFlags.End;
                 mDisplayableLine.Color = UnselectedColor;
                 mDisplayableLine.SelectedColor = SelectedColor;
                 mDisplayableLine.EditBounds = EditBounds;

@@ -185,7 +185,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             // AllowAll lets the user move, resize and rotate the region, unlike the edge-only
             // filters.
-            DefineRegion(ImageCompareFilterSnippetFile, EZSystem.EnglishOnlyTags ? "Filter" : EZBuilderView.Resources.EZBuilderView.DefaultFilterName, new Size(100, 100), SolmetorEditFlags.AllowAll, false);
+            DefineRegion(ImageCompareFilterSnippetFile, EZSystem.EnglishOnlyTags ? "Filter" : EZBuilderView.Resources.EZBuilderView.DefaultFilterName, new Size(100, 100), SolmetorEditFlags.All, false);
         }
         public override Bitmap GetBitmap(bool large)
         {

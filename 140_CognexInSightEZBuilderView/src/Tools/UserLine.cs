@@ -47,7 +47,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             SolmetorGraphicLine point = new SolmetorGraphicLine(SolmetorCellLocation.Invalid, new SolmetorImageLocation(100, 100), new SolmetorImageLocation(200, 200), string.Empty);
             this.mEditableLine = new SolmetorDisplayableLine(point);
             // Resize as well as Drag, so each end of the line can be moved on its own.
-            this.mEditableLine.EditFlags = SolmetorEditFlags.Drag | SolmetorEditFlags.Resize;
+            this.mEditableLine.EditFlags = SolmetorEditFlags.Move | SolmetorEditFlags.Resize;
             this.mEditableLine.Color = UnselectedColor;
             this.mEditableLine.SelectedColor = SelectedColor;
 

@@ -48,7 +48,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             SolmetorGraphicPoint point = new SolmetorGraphicPoint(SolmetorCellLocation.Invalid, new SolmetorImageLocation(100, 100), string.Empty);
             this.mEditablePoint = new SolmetorDisplayablePoint(point);
             // Drag only, since a point has no size to resize.
-            this.mEditablePoint.EditFlags = SolmetorEditFlags.Drag;
+            this.mEditablePoint.EditFlags = SolmetorEditFlags.Move;
             this.mEditablePoint.Color = UnselectedColor;
             this.mEditablePoint.SelectedColor = SelectedColor;
 
