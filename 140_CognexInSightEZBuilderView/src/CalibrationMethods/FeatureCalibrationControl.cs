@@ -147,7 +147,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         {
             // Picking features and calibrating are allowed only while the display is idle (State
             // is None).
-            bool enable = mDisplay.State == SolmetorDisplayState.None;
+            bool enable = mDisplay.State == SolmetorDisplayState.Normal;
             btnSelect.Enabled = enable;
             btnYSelect.Enabled = enable;
             UpdateCalibrateEnabled();
@@ -228,7 +228,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         /// </summary>
         void UpdateCalibrateEnabled()
         {
-            bool enable = Display != null && Display.State == SolmetorDisplayState.None;
+            bool enable = Display != null && Display.State == SolmetorDisplayState.Normal;
             ctlCalibrate.CalibrateEnabled = CalibrateEnabled && enable;
         }
         #endregion
