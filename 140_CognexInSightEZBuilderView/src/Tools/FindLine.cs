@@ -41,7 +41,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // the required search tools, provides ExtractCalibration, and the snippet file is
                 // present; any one missing hides it.
                 return AreAnyGuidsEnabled(Guids)
-                       && AreToolsSupported(SolmetorSupportedTools.MultiSearch, SolmetorSupportedTools.PatMax)
+                       && AreToolsSupported(SolmetorSupportedTools.MultiSearch, SolmetorSupportedTools.CvtPatmax)
                        && FunctionExists("ExtractCalibration")
                        && SnippetFileExists(FindLineSnippetFile);
             }
@@ -74,7 +74,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         protected override EasyBuilderSnippetMgrIndex Index
         {
-            get { return EasyBuilderSnippetMgrIndex.Edge; }
+            get { return EasyBuilderSnippetMgrIndex.FindLine; }
         }
 
         public override string Description
@@ -125,7 +125,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // 80, so the user always has something to drag.
                 SolmetorGraphicLine graphicLine = new SolmetorGraphicLine(SolmetorCellLocation.Invalid, new SolmetorImageLocation(100.0f, 80.0f), new SolmetorImageLocation(200.0f, 80.0f), string.Empty);
                 mDisplayableLine = new SolmetorDisplayableLine(graphicLine);
-                mDisplayableLine.EditFlags = SolmetorEditFlags.MoveStartPoint | SolmetorEditFlags.MoveEndPoint;
+                mDisplayableLine.EditFlags = SolmetorEditFlags.Start | SolmetorEditFlags.End;
                 mDisplayableLine.Color = UnselectedColor;
                 mDisplayableLine.SelectedColor = SelectedColor;
                 mDisplayableLine.EditBounds = EditBounds;

@@ -40,7 +40,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         // There is no unversioned template, so firmware below 4.3.0.1.0 is rejected here. The null
         // check on EZSystem.InSight comes before the version read so a missing sensor reports
         // unsupported.
-        return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[] { Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign, Cognex.InSight.Sensor.SolmetorSupportedTools.PmAlign_Lite })
+        return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new[] { Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax, Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax })
           && EZSystem.InSight != null && (EZSystem.InSight.Sensor.Version.CompareTo(new Cognex.InSight.Sensor.SolmetorHostVersion(4, 3, 0, 1, 0)) >= 0)
           && SnippetFileExists(SnippetFile);
       }
@@ -49,7 +49,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
     public override bool IsSupportedFamily(EasyBuilderFamily family)
     {
       // Not offered on InSight 1000 or 2000 family sensors.
-      if (family == EasyBuilderFamily.InSight_1000 || family == EasyBuilderFamily.InSight_2000)
+      if (family == EasyBuilderFamily.InSight1000 || family == EasyBuilderFamily.InSight2000)
         return false;
       return true;
     }

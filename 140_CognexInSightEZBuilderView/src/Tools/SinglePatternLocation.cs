@@ -71,7 +71,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override bool IsSupportedFamily(EasyBuilderFamily family)
         {
             // Every family except InSight_2000 is supported.
-            return family != EasyBuilderFamily.InSight_2000;
+            return family != EasyBuilderFamily.InSight2000;
         }
 
         protected override bool ShouldToolBeVisible
@@ -111,7 +111,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // Every condition must hold. Where Find Patterns Plus is available this tool is
                 // never supported.
                 return AreAnyGuidsEnabled(Guids) &&
-                    AreToolsSupported(SolmetorSupportedTools.PmaImg, SolmetorSupportedTools.PmaImgHp) &&
+                    AreToolsSupported(SolmetorSupportedTools.CvtPatmax, SolmetorSupportedTools.CvtPatmax) &&
                     !SupportsFindPatternsPlus() &&
                     FunctionExists("ExtractCalibration") &&
                     SnippetFileExists(SnippetFile);
