@@ -154,9 +154,9 @@ namespace Cognex.InSight.Internal
         {
             get
             {
-                // The property is null while not connected or when the sensor lacks resource messages.
+                // The property is null while offline or when the sensor lacks resource messages.
                 // In that case Create and Destroy below do nothing.
-                if (State != SolmetorInSightState.NotConnected && mSettings.ResourceMessagesSupported)
+                if (State != SolmetorInSightState.Offline && mSettings.ResourceMessagesSupported)
                 {
                     return mEventManager.ResourceHandler.SystemResource;
                 }
