@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests.Display
 {
+    [Collection("Windows")]
     public class DisplayTests
     {
         // Puts a display on a form and connects it to a camera (the InSightHost stand-in on a loopback address), pumping
