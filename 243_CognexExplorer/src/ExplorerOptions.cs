@@ -2,6 +2,7 @@ namespace Cognex.Explorer
 {
     using Cognex.Telvaren.Framework;
     using Cognex.Telvaren.Net.Ftp;
+    using Cognex.Telvaren.Net.Implementation.Security;
     using Cognex.InSight;
     using Cognex.InSight.Controls.Authorization;
     using Cognex.InSight.Controls.Display.Internal;

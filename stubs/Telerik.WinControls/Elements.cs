@@ -306,6 +306,7 @@ namespace Telerik.WinControls.UI
     {
         internal RadScrollViewer(RadElement viewport) { ScrollLayoutPanel = new RadScrollLayoutPanel(viewport); }
         public RadScrollLayoutPanel ScrollLayoutPanel { get; }
+        public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
     }
     public class RadScrollLayoutPanel : LightVisualElement
     {
@@ -344,7 +345,11 @@ namespace Telerik.WinControls.UI
         }
     }
     public class RadCommandBarOverflowMenuItem : RadMenuItem { }
-    public class GroupPanelElement : LightVisualElement { }
+    /// <summary>The grid's group panel: the stand-in's grid shows none, so its scroll view stays at rest.</summary>
+    public class GroupPanelElement : LightVisualElement
+    {
+        public RadScrollViewer ScrollView { get; } = new RadScrollViewer(null);
+    }
     public class TokenizedTextBlockElement : LightVisualElement { }
     public class RadHostItem : RadItem
     {

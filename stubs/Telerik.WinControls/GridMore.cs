@@ -150,6 +150,7 @@ namespace Telerik.WinControls.UI
         RadGridView grid;
         internal void Attach(RadGridView grid) => this.grid = grid;
         public RadGridViewElement GridViewElement => grid?.GridViewElement;
+        public RadGridView GridControl => grid;
         /// <summary>The behaviour of the row under a point (a data row's), or null.</summary>
         protected GridRowBehavior GetRowBehaviorAtPoint(Point point)
         {

@@ -41,7 +41,7 @@ namespace Cognex.Telvaren.Net.Ftp
         private string _lastResponse = null;
 
         // The tcp listener for file transfers
-        private TcpListener _tcpListener = null;
+        private DataChannel _tcpListener = null;
 
         // The datastream for file transfers
         private NetworkStream _dataStream = null;
@@ -595,7 +595,7 @@ namespace Cognex.Telvaren.Net.Ftp
                 SetMode();
 
                 // Create our listener on a dynamic port for receiving data
-                TcpListener listener = MakeListener();
+                DataChannel listener = MakeListener();
                 if (listener == null)
                 {
                     throw new TelvarenCommunicationException(Strings.FileTransferError);
@@ -606,6 +606,19 @@ namespace Cognex.Telvaren.Net.Ftp
                 {
                     for (int index = 0; index < localFilenames.Count; index++)
                     {
+                        // A passive data connection serves one transfer, so each further file
+                        // asks the server for a new one.
+                        if (index > 0 && listener.Passive != null)
+                        {
+                            listener.Stop();
+                            DataChannel next = MakeListener();
+                            if (next == null)
+                            {
+                                throw new TelvarenCommunicationException(Strings.FileTransferError);
+                            }
+                            listener = next;
+                        }
+
                         // Ok we are good to go, so lets download our file
                         WriteToStream("RETR " + remoteFilenames[index]);
                         // This reads the reply to RETR. Each RETR needs a new data connection,
@@ -1847,7 +1860,7 @@ namespace Cognex.Telvaren.Net.Ftp
                 SetMode();
 
                 // Create our listener on a dynamic port for receiving data
-                TcpListener listener = MakeListener();
+                DataChannel listener = MakeListener();
                 if (listener == null)
                 {
                     throw new TelvarenCommunicationException(Strings.FileTransferError);
@@ -2034,9 +2047,41 @@ namespace Cognex.Telvaren.Net.Ftp
             return false;
         }
 
-        //made into separate function to simplify testing
-        private TcpListener MakeListener()
+        /// <summary>
+        /// True: data connections are passive (PASV, this side connects to the port the server
+        /// opens), for clients behind a firewall or NAT; false (the default): active (PORT, the
+        /// server connects back to a port this side listens on). Holds for every client.
+        /// </summary>
+        public static bool PassiveFTP { get; set; }
+
+        // The data connection of one transfer: a listener the server connects to (PORT), or a
+        // socket connected to the server's passive port (PASV).
+        private sealed class DataChannel
         {
+            public TcpListener Listener;
+            public Socket Passive;
+
+            public void Stop()
+            {
+                if (Listener != null)
+                {
+                    Listener.Stop();
+                }
+                if (Passive != null)
+                {
+                    Passive.Close();
+                }
+            }
+        }
+
+        //made into separate function to simplify testing
+        private DataChannel MakeListener()
+        {
+            if (PassiveFTP)
+            {
+                return MakePassiveConnection();
+            }
+
 
             // The listener binds to the local address of the control connection, so the address
             // sent in PORT is one the server already reaches. Port 0 lets the stack pick a free
@@ -2058,16 +2103,62 @@ namespace Cognex.Telvaren.Net.Ftp
             if (!ValidateResponse(_lastResponse, 200))
             {
                 listener.Stop();
-                listener = null;
+                return null;
             }
 
             // All done
-            return listener;
+            return new DataChannel { Listener = listener };
+        }
+
+        // Sends PASV and connects to the address and port of the reply
+        // "227 Entering Passive Mode (h1,h2,h3,h4,p1,p2)"; null if the server refuses.
+        private DataChannel MakePassiveConnection()
+        {
+            WriteToStream("PASV");
+            _lastResponse = _streamReader.ReadLine();
+            if (!ValidateResponse(_lastResponse, 227))
+            {
+                return null;
+            }
+
+            int open = _lastResponse.IndexOf('(');
+            int close = _lastResponse.IndexOf(')', open + 1);
+            if (open < 0 || close < 0)
+            {
+                return null;
+            }
+            string[] numbers = _lastResponse.Substring(open + 1, close - open - 1).Split(',');
+            if (numbers.Length != 6)
+            {
+                return null;
+            }
+            IPAddress address = IPAddress.Parse(string.Join(".", numbers, 0, 4).Replace(" ", ""));
+            int port = (int.Parse(numbers[4], CultureInfo.InvariantCulture) << 8) | int.Parse(numbers[5], CultureInfo.InvariantCulture);
+
+            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            try
+            {
+                socket.Connect(new IPEndPoint(address, port));
+            }
+            catch
+            {
+                socket.Close();
+                throw;
+            }
+            return new DataChannel { Passive = socket };
         }
 
         // Accepts the incoming connection
-        private Socket AcceptConnection(TcpListener conn, out string response)
+        private Socket AcceptConnection(DataChannel channel, out string response)
         {
+            // A passive connection is already made: the completion reply is read after the data.
+            if (channel.Passive != null)
+            {
+                response = null;
+                return channel.Passive;
+            }
+
+            TcpListener conn = channel.Listener;
 
             // Timeout is in milliseconds. Select and Poll take microseconds, hence the "* 1000"
             // below: 30000 ms becomes 30,000,000 µs.
