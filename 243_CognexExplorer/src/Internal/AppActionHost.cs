@@ -46,7 +46,7 @@ namespace Cognex.Explorer.Internal
             {
                 throw new InvalidOperationException(
                     string.Format(
-                        Strings.ActionHost_Execute_UnableToFindAllTargets,
+                        Cognex.Explorer.Strings.ActionHost_Execute_UnableToFindAllTargets,
                         string.Join(", ", action.TargetNames)));
             }
 
@@ -57,12 +57,12 @@ namespace Cognex.Explorer.Internal
             if (targetAction == null)
             {
                 throw new InvalidOperationException(
-                    string.Format(Strings.AppActionHost_Execute_UnableToFindAction, action.ActionDisplayName));
+                    string.Format(Cognex.Explorer.Strings.AppActionHost_Execute_UnableToFindAction, action.ActionDisplayName));
             }
 
             if (!targetAction.IsEnabled)
             {
-                throw new InvalidOperationException(Strings.AppActionHost_Execute_ActionIsNotEnabled);
+                throw new InvalidOperationException(Cognex.Explorer.Strings.AppActionHost_Execute_ActionIsNotEnabled);
             }
 
             this.host.ExecuteAction(targetAction, targets.Select(t => t.Target).ToArray());
