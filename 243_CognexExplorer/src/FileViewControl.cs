@@ -123,8 +123,8 @@ namespace Cognex.Explorer
             mOptions = options;
 
             lstFiles.RegisterAdditionalMenuItem(new JobCompare.JobCompareFileViewMenuItem(mExplorer));
-            // File names are shown with at most 19 characters, in Manager mode.
-            lstFiles.InitializeView(new FileListViewInitializeParams() { MaxFileNameLength = 19, Mode = FileListViewMode.Manager });
+            // File names are shown with at most 19 characters, in the file view mode (not the browser).
+            lstFiles.InitializeView(new FileListViewInitializeParams() { MaxFileNameLength = 19, Mode = FileListViewMode.FileView });
         }
 
         public void RefreshFileList()

@@ -541,32 +541,32 @@ namespace Cognex.Explorer
             // Compute the initial docking position and desired absolute size in pixels.
             switch (site)
             {
-                case DockingSite.Left:
-                case DockingSite.LeftLast:
-                case DockingSite.LeftSibling:
+                case DockingSite.FarLeft:
+                case DockingSite.NearLeft:
+                case DockingSite.LeftTab:
                     position = DockPosition.Left;
                     absoluteSize = new Size(size, 0);
                     break;
 
-                case DockingSite.Right:
-                case DockingSite.RightLast:
-                case DockingSite.RightSibling:
-                case DockingSite.RightLastTop:
-                case DockingSite.RightLastBottom:
+                case DockingSite.FarRight:
+                case DockingSite.NearRight:
+                case DockingSite.RightTab:
+                case DockingSite.TopRightCorner:
+                case DockingSite.BottomRightCorner:
                     position = DockPosition.Right;
                     absoluteSize = new Size(size, 0);
                     break;
 
-                case DockingSite.Top:
-                case DockingSite.TopLast:
-                case DockingSite.TopSibling:
+                case DockingSite.FarTop:
+                case DockingSite.NearTop:
+                case DockingSite.TopTab:
                     position = DockPosition.Top;
                     absoluteSize = new Size(0, size);
                     break;
 
-                case DockingSite.Bottom:
-                case DockingSite.BottomLast:
-                case DockingSite.BottomSibling:
+                case DockingSite.FarBottom:
+                case DockingSite.NearBottom:
+                case DockingSite.BottomTab:
                     position = DockPosition.Bottom;
                     absoluteSize = new Size(0, size);
                     break;
@@ -578,10 +578,10 @@ namespace Cognex.Explorer
 
             switch (site)
             {
-                case DockingSite.LeftSibling:
-                case DockingSite.RightSibling:
-                case DockingSite.TopSibling:
-                case DockingSite.BottomSibling:
+                case DockingSite.LeftTab:
+                case DockingSite.RightTab:
+                case DockingSite.TopTab:
+                case DockingSite.BottomTab:
                 {
                     DockWindow target = GetTargetWindowForPosition(position);
                     if (target == null)
@@ -619,19 +619,19 @@ namespace Cognex.Explorer
                     break;
                 }
 
-                case DockingSite.Left:
-                case DockingSite.Right:
-                case DockingSite.Top:
-                case DockingSite.Bottom:
+                case DockingSite.FarLeft:
+                case DockingSite.FarRight:
+                case DockingSite.FarTop:
+                case DockingSite.FarBottom:
                     mDock.DockWindow(window, position);
                     break;
 
-                case DockingSite.LeftLast:
-                case DockingSite.RightLast:
-                case DockingSite.TopLast:
-                case DockingSite.BottomLast:
-                case DockingSite.RightLastTop:
-                case DockingSite.RightLastBottom:
+                case DockingSite.NearLeft:
+                case DockingSite.NearRight:
+                case DockingSite.NearTop:
+                case DockingSite.NearBottom:
+                case DockingSite.TopRightCorner:
+                case DockingSite.BottomRightCorner:
                 {
                     // Only windows that were docked before and are now hidden are shown and
                     // re-hidden, so windows already visible keep their state.
@@ -645,11 +645,11 @@ namespace Cognex.Explorer
                     DockWindow target = GetTargetWindowForPosition(position);
                     if (target != null)
                     {
-                        if (site == DockingSite.RightLastBottom)
+                        if (site == DockingSite.BottomRightCorner)
                         {
                             mDock.DockWindow(window, target, DockPosition.Bottom);
                         }
-                        else if (site == DockingSite.RightLastTop)
+                        else if (site == DockingSite.TopRightCorner)
                         {
                             mDock.DockWindow(window, target, DockPosition.Top);
                         }

@@ -133,7 +133,8 @@ namespace Telerik.WinControls.UI
         public event EventHandler OverflowMenuOpening;
         public event EventHandler ItemOverflowed;
         public event EventHandler ItemOutOfOverflow;
-        public event EventHandler Underflow;
+        /// <summary>Brings overflowed items back to the strip: the ToolStrip keeps them in its Items all along, so a layout is all it takes.</summary>
+        public void Underflow() => Strip.PerformLayout();
         public event EventHandler Overflow;
         public event CancelEventHandler LineChanging;
         public event EventHandler LineChanged;
@@ -154,8 +155,14 @@ namespace Telerik.WinControls.UI
         public RadFitToSizeMode FitToSizeMode { get; set; }
         public BorderBoxStyle BorderBoxStyle { get; set; }
         public ControlBindingsCollection DataBindings { get; } = new ControlBindingsCollection(null);
-        public void BeginAddRemoveItems() => Strip.SuspendLayout();
-        public void EndAddRemoveItems() => Strip.ResumeLayout();
+        /// <summary>Holds the strip's layout until the returned object is disposed.</summary>
+        public IDisposable BeginAddRemoveItems() { Strip.SuspendLayout(); return new AddRemoveItems(Strip); }
+        sealed class AddRemoveItems : IDisposable
+        {
+            readonly ToolStrip strip;
+            public AddRemoveItems(ToolStrip strip) { this.strip = strip; }
+            public void Dispose() => strip.ResumeLayout();
+        }
         public string DisplayName { get; set; }
         public PointF DesiredLocation { get; set; }
         public bool EnableDragging { get; set; }

@@ -29,6 +29,8 @@ namespace Telerik.WinControls.UI.Docking
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
         public RadDock DockManager { get; internal set; }
         public DockTabStrip DockTabStrip => TabPage?.Parent?.Parent as DockTabStrip;
+        /// <summary>The strip the window is a tab of (a DocumentTabStrip for a document).</summary>
+        public DockTabStrip TabStrip => DockTabStrip;
         internal TabPage TabPage => Parent as TabPage;
         public DockType DockType { get; protected set; }
         public DockState DockState { get => dockState; set { if (DockManager != null) DockManager.SetWindowState(this, value); else dockState = value; } }
@@ -354,6 +356,48 @@ namespace Telerik.WinControls.UI.Docking
             SetState(window, DockState.TabbedDocument);
         }
 
+        /// <summary>Adds the window as a document: Fill puts it in the document strip, a side in a new document strip on that side of it.</summary>
+        public void AddDocument(DockWindow window, DockPosition position) => AddDocument(window, (DockWindow)null, position);
+
+        /// <summary>Adds the window as a document in (Fill) or beside the strip.</summary>
+        public void AddDocument(DockWindow window, DockTabStrip target, DockPosition position) => AddDocument(window, target?.Windows.FirstOrDefault(), position);
+
+        /// <summary>Adds the window as a document in the target document's strip (Fill) or in a new document strip beside it.</summary>
+        public void AddDocument(DockWindow window, DockWindow target, DockPosition position)
+        {
+            var targetStrip = target?.DockTabStrip as DocumentTabStrip ?? DocumentStrip(true);
+            if (position == DockPosition.Fill)
+            {
+                if (targetStrip == window.DockTabStrip) return;
+                Detach(window);
+                targetStrip.AddWindow(window);
+            }
+            else
+            {
+                Detach(window);
+                var orientation = position == DockPosition.Left || position == DockPosition.Right ? Orientation.Vertical : Orientation.Horizontal;
+                var container = targetStrip.Parent;
+                if (container is RadSplitContainer split && split.SplitPanels.Count > 1 && split.Orientation != orientation)
+                {
+                    // The other way than its row: the target and the new strip share a split of their own in the target's place.
+                    var inner = new RadSplitContainer { Orientation = orientation };
+                    int index = container.Controls.GetChildIndex(targetStrip);
+                    container.Controls.Add(inner);
+                    container.Controls.SetChildIndex(inner, index);
+                    inner.Controls.Add(targetStrip);
+                    container = inner;
+                }
+                else if (container is RadSplitContainer row) row.Orientation = orientation;
+                var strip = new DocumentTabStrip();
+                container.Controls.Add(strip);
+                bool before = position == DockPosition.Left || position == DockPosition.Top;
+                container.Controls.SetChildIndex(strip, container.Controls.GetChildIndex(targetStrip) + (before ? 0 : 1));
+                strip.AddWindow(window);
+            }
+            Register(window);
+            SetState(window, DockState.TabbedDocument);
+        }
+
         public void AutoHideWindow(DockWindow window) => SetWindowState(window, DockState.AutoHide);
         public void FloatWindow(DockWindow window) => SetWindowState(window, DockState.Floating);
         public void RemoveWindow(DockWindow window) { Detach(window); windows.Remove(window); window.DockManager = null; DockWindowRemoved?.Invoke(this, new DockWindowEventArgs(window)); }
@@ -392,7 +436,7 @@ namespace Telerik.WinControls.UI.Docking
         {
             var strip = window.DockTabStrip;
             strip?.RemoveWindow(window);
-            if (strip != null && !strip.Windows.Any() && strip is ToolTabStrip) strip.Parent?.Controls.Remove(strip);
+            if (strip != null && !strip.Windows.Any() && (strip is ToolTabStrip || Descendants(this).OfType<DocumentTabStrip>().Count() > 1)) strip.Parent?.Controls.Remove(strip);
         }
 
         DockTabStrip DocumentStrip(bool create)

@@ -90,6 +90,7 @@ namespace Cognex.InSight.Internal
         public static int RevisionNumber = 1;
 
         public static bool EnableDRAVEVIOConnection = true;
+        public static bool EnableGssConnection = false;
         internal static byte[] SpecialKey = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 }; // placeholder key
 
         [System.Diagnostics.Conditional("DEBUG")]
@@ -694,6 +695,8 @@ namespace Cognex.InSight.Internal
                     lowLevelServiceBits |= 0x100000;            // This flag tells sensor that only EB lite connections are allowed.
                 if (EnableDRAVEVIOConnection)
                     lowLevelServiceBits |= 0x0100;              // This flag tells the sensor to allow new connections even when DRAVEVIO job niot loaded.
+                if (EnableGssConnection)
+                    lowLevelServiceBits |= 0x0200;              // Allows connections to GSS sensors; value not in the sources: the next free one.
                 writer.Write(lowLevelServiceBits);
                 writer.Write(unchecked((byte)MajorVersionNumber));
                 writer.Write(unchecked((byte)MinorVersionNumber));

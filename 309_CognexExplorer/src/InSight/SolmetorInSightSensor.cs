@@ -148,11 +148,22 @@ namespace Cognex.Explorer.InSight
         case SolmetorDeviceExplorerAction.ReadFile:
         case SolmetorDeviceExplorerAction.Backup:
         case SolmetorDeviceExplorerAction.Restore:
+        case SolmetorDeviceExplorerAction.CreateReport:
+        case SolmetorDeviceExplorerAction.Clone:
         case SolmetorDeviceExplorerAction.PropertiesForm:
           return true;
         default:
           return false;
       }
+    }
+
+    /// <summary>
+    /// Whether the host serves the web HMI: the sensor reports the HMI web view among its tools (the rule of
+    /// SolmetorSettings.HmiServerSupported); false for a host table entry.
+    /// </summary>
+    public bool SupportsHMIServer
+    {
+      get { return HostSensor != null && HostSensor.SupportsTool(SolmetorSupportedTools.HmiWebView); }
     }
 
     public bool IsSecureSupported
