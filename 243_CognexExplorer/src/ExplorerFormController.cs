@@ -738,7 +738,7 @@ namespace Cognex.Explorer
                 Factory factory = mFirmwareUpdateFactory.Value;
 
                 using (IFirmwareUpdateService service =
-                    factory.CreateFirmwareUpdateService(CogNamerNetworkDeviceType.Device))
+                    factory.CreateFirmwareUpdateService(CogNamerNetworkDeviceType.InSightFamily))
                 {
                     using (FirmwareUpdateSdkDialog dialog = new FirmwareUpdateSdkDialog(
                         service, mForm.Options.FirmwareFolderPath,
@@ -924,7 +924,7 @@ namespace Cognex.Explorer
             SetOverrideIsSupportedChecks(factory, true);
             try
             {
-                using (var service = factory.CreateFirmwareUpdateService(CogNamerNetworkDeviceType.Device))
+                using (var service = factory.CreateFirmwareUpdateService(CogNamerNetworkDeviceType.InSightFamily))
                 {
                     var cogNextract = Options.ISEWriteDirectory;
                     cogNextract = Path.Combine(cogNextract, ".cog");

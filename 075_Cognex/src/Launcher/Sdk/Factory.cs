@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Cognex.CogNamer.Client;
+using Cognex.CogNamer.Client.Attributes;
 using Cognex.Launcher.Sdk.Internal;
 
 namespace Cognex.Launcher.Sdk
@@ -12,7 +14,7 @@ namespace Cognex.Launcher.Sdk
     /// process-wide test switches of the firmware update.
     /// </summary>
     [CLSCompliant(false)]
-    public class Factory : IDisposable
+    public class Factory : IFactoryForInSight
     {
         /// <summary>
         /// For tests only: the number of firmware updates run side by side (0: as many as the
@@ -51,6 +53,55 @@ namespace Cognex.Launcher.Sdk
             if (CommonLogger != null)
                 CommonLogger.Dispose();
             CommonLogger = new Logger(LogFolder);
+        }
+
+        /// <summary>
+        /// The same options, as the newer library's callers give them (243's explorer, 035's controller manager): its
+        /// two last flags are named in no file of the sources, so they are taken and not used.
+        /// </summary>
+        public void SetOptions(CultureInfo language, IDispatcher notificationDispatcher, string backupsDirectory, string logDirectory, bool useCachedNetworkAdapters, bool unnamedFlag1, bool unnamedFlag2)
+        {
+            SetOptions(language, notificationDispatcher, backupsDirectory, logDirectory, useCachedNetworkAdapters);
+        }
+
+        internal IEnumerable<ICogNamerRemoteSubnet> RemoteSubnets { get; private set; }
+
+        internal bool DiscoverMisconfiguredDevices { get; private set; }
+
+        /// <summary>The newest In-Sight firmware version the updates treat as compatible (null: the library's own rule).</summary>
+        internal Version MaxInSightVersion { get; private set; }
+
+        public void NetworkConfiguration(IEnumerable<ICogNamerRemoteSubnet> remoteSubnets, bool discoverMisconfiguredDevices = false)
+        {
+            RemoteSubnets = remoteSubnets;
+            DiscoverMisconfiguredDevices = discoverMisconfiguredDevices;
+        }
+
+        public void SetInSightOptions(Version maxVersion)
+        {
+            MaxInSightVersion = maxVersion;
+        }
+
+        // The services these make (InSight/FirmwareUpdateService and the others) are not built yet: the In-Sight one
+        // derives from a BackupRestoreService of its namespace that no part holds. Until they are, each refuses.
+        public IFirmwareUpdateService CreateFirmwareUpdateService(CogNamerNetworkDeviceType type)
+        {
+            throw NoService(type);
+        }
+
+        public IBackupRestoreService CreateBackupRestoreService(CogNamerNetworkDeviceType type)
+        {
+            throw NoService(type);
+        }
+
+        public INetworkService CreateNetworkService(CogNamerNetworkDeviceType type, bool trackNetwork = false)
+        {
+            throw NoService(type);
+        }
+
+        private static NotSupportedException NoService(CogNamerNetworkDeviceType type)
+        {
+            return new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "No service of the launcher library is built for {0} devices.", type));
         }
 
         public void Dispose()
