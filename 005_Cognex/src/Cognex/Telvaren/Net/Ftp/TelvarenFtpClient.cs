@@ -671,6 +671,13 @@ namespace Cognex.Telvaren.Net.Ftp
                                 tcpClient.Close();
                             }
                         }
+
+                        // This file's completion reply, unless the accept already read it: left
+                        // unread, it would be taken for the reply to the next RETR.
+                        if (_lastResponse == null)
+                        {
+                            _lastResponse = _streamReader.ReadLine();
+                        }
                     }
                 }
                 finally
