@@ -7,7 +7,7 @@ namespace Cognex.InSight.Job.Ise
     /// that the reader fills in while loading. Setters are internal so only the reader assigns
     /// them.
     /// </summary>
-    public class IseCell : Cell
+    public class IseCell : Common.Cell
     {
         /// <summary>
         /// The cell dependencies as per the EasyBuilder tag(s) on this cell.

@@ -231,7 +231,7 @@ namespace Cognex.InSight.Job.Ise
 
             // Only functions with a registered converter get decoded values; others keep just the
             // expression text.
-            if (BasicExpressionParser.TryParseFunction(expression, out var fn, out var _) && CellDataConverters.Converters.TryGetValue(fn.ToLower(), out var converter))
+            if (BasicExpressionParser.TryParseFunction(expression, out var fn, out List<string> _) && CellDataConverters.Converters.TryGetValue(fn.ToLower(), out var converter))
             {
                 // Peeks the next line; if it is not binary it is stashed and returned by the next
                 // ReadLine, so nothing is lost.
@@ -268,7 +268,7 @@ namespace Cognex.InSight.Job.Ise
         /// </summary>
         private bool TryProcessStandaloneFunction(string line)
         {
-            if (!BasicExpressionParser.TryParseFunction(line, out var fnName, out var fnArgs))
+            if (!BasicExpressionParser.TryParseFunction(line, out var fnName, out List<string> fnArgs))
                 return false;
 
             switch (fnName.ToLowerInvariant())

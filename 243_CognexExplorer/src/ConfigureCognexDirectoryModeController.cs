@@ -931,7 +931,7 @@ namespace Cognex.Explorer
 			cmdAction.CompleteEvent.Set();
 		}
 
-		public void CheckServer(int delay)
+		public void CheckServer(int delay = 0)
 		{
 			// Restarts a one-shot timer, so a burst of calls (for example while the user types)
 			// leads to one verification, run delay milliseconds after the last call; -1 stops the
@@ -1317,7 +1317,7 @@ namespace Cognex.Explorer
 					string deviceMacID = sensor.NetworkSettings.MacId;
 					// Both MAC strings are reduced to bare hex before comparing: braces are
 					// removed from one and dashes from the other.
-					bool isLocalInterface = NetworkInterface.GetAllNetworkInterfaces().Exists((NetworkInterface n) => n.OperationalStatus == OperationalStatus.Up && n.Supports(NetworkInterfaceComponent.IPv4) && string.Compare(string.Join(string.Empty, n.GetPhysicalAddress().ToString().Split(new char[2]
+					bool isLocalInterface = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces().Any((System.Net.NetworkInformation.NetworkInterface n) => n.OperationalStatus == OperationalStatus.Up && n.Supports(NetworkInterfaceComponent.IPv4) && string.Compare(string.Join(string.Empty, n.GetPhysicalAddress().ToString().Split(new char[2]
 					{
 						'{',
 						'}'
@@ -1613,7 +1613,7 @@ namespace Cognex.Explorer
 			return result;
 		}
 
-		public void ReadCleanUpServer(int delay)
+		public void ReadCleanUpServer(int delay = 0)
 		{
 			mPendingCleanServerReadDebounceTimer.Change(delay, -1);
 		}
@@ -1781,7 +1781,7 @@ namespace Cognex.Explorer
 		{
 			if (!mView.SwitchEmulatorToFenvavel)
 			{
-				if (!mFenvavelDeviceList.Exists((DeviceFenvavelDisplayItem d) => d.Selected))
+				if (!mFenvavelDeviceList.Any((DeviceFenvavelDisplayItem d) => d.Selected))
 				{
 					mView.ShowMessageBox(Resources.Explorer.FenvavelTheLocalEmulatorNorAnySystemsAreSelected, Resources.Explorer.FenvavelSelectionNeeded, (SolmetorMessageBoxButtons)4096, (SolmetorMessageBoxIcons)8);
 					return;
@@ -1814,7 +1814,7 @@ namespace Cognex.Explorer
 						{
 							deviceFenvavelDisplayItem.Selected = false;
 							switchEmulator = mLocalEmulator;
-							mProgrammingProgrammingViewsModel.UpdateViewState(mLocalEmulator as ISolmetorDevice, ViewState.Offline);
+							mProgrammingProgrammingViewsModel.UpdateViewState(mLocalEmulator as ISolmetorDevice, ViewState.Close);
 						}
 						else
 						{
@@ -1843,7 +1843,7 @@ namespace Cognex.Explorer
 			}
 			enumerable.ForEach(delegate(IInSightModel d)
 			{
-				mProgrammingProgrammingViewsModel.UpdateViewState(d as ISolmetorDevice, ViewState.Offline);
+				mProgrammingProgrammingViewsModel.UpdateViewState(d as ISolmetorDevice, ViewState.Close);
 			});
 			SwitchAction switchAction = new SwitchAction
 			{
@@ -1880,7 +1880,7 @@ namespace Cognex.Explorer
 
 		private void ApplyClassic()
 		{
-			if (!mClassicDeviceList.Exists((DeviceClassicDisplayItem d) => d.Selected))
+			if (!mClassicDeviceList.Any((DeviceClassicDisplayItem d) => d.Selected))
 			{
 				mView.ShowMessageBox(Resources.Explorer.FenvavelTheLocalEmulatorNorAnySystemsAreSelected, Resources.Explorer.FenvavelSelectionNeeded, (SolmetorMessageBoxButtons)4096, (SolmetorMessageBoxIcons)8);
 				return;
@@ -1922,7 +1922,7 @@ namespace Cognex.Explorer
 				select d.Device;
 				enumerable.ForEach(delegate(IInSightModel d)
 				{
-					mProgrammingProgrammingViewsModel.UpdateViewState(d as ISolmetorDevice, ViewState.Offline);
+					mProgrammingProgrammingViewsModel.UpdateViewState(d as ISolmetorDevice, ViewState.Close);
 				});
 				mAdminPasswordResetUserCancelled = false;
 				mAdminPasswordResetWorker.RunWorkerAsync(new SwitchAction
@@ -1946,7 +1946,7 @@ namespace Cognex.Explorer
 							// In classic mode the emulator stays selected, because it goes through
 							// the same worker, which picks it out through SwitchEmulator.
 							deviceClassicDisplayItem.Selected = true;
-							mProgrammingProgrammingViewsModel.UpdateViewState(mLocalEmulator as ISolmetorDevice, ViewState.Offline);
+							mProgrammingProgrammingViewsModel.UpdateViewState(mLocalEmulator as ISolmetorDevice, ViewState.Close);
 						}
 						else
 						{
@@ -1959,7 +1959,7 @@ namespace Cognex.Explorer
 				select d.Device;
 				devices.ForEach(delegate(IInSightModel d)
 				{
-					mProgrammingProgrammingViewsModel.UpdateViewState(d as ISolmetorDevice, ViewState.Offline);
+					mProgrammingProgrammingViewsModel.UpdateViewState(d as ISolmetorDevice, ViewState.Close);
 				});
 				SwitchAction modeSwitch = new SwitchAction
 				{
@@ -2544,7 +2544,7 @@ namespace Cognex.Explorer
 				{
 					deviceFenvavelDisplayItem.ModeSwitchStatus = Resources.Explorer.FENVAVELLocalEmulatorSwitchSuccessfulRestarting;
 					progress(deviceFenvavelDisplayItem);
-					mEmulatorModelCtrl.UpdateRunState(IInSightEmulatorStates.Restarting);
+					mEmulatorModelCtrl.UpdateRunState(IInSightEmulatorStates.Restart);
 					deviceFenvavelDisplayItem.Restarting = true;
 				}
 				results.DeviceResults.Add(deviceFenvavelDisplayItem);
@@ -2648,7 +2648,7 @@ namespace Cognex.Explorer
 			{
 				deviceClassicDisplayItem.ModeSwitchStatus = Resources.Explorer.FENVAVELLocalEmulatorSwitchSuccessfulRestarting;
 				progress(deviceClassicDisplayItem);
-				mEmulatorModelCtrl.UpdateRunState(IInSightEmulatorStates.Restarting);
+				mEmulatorModelCtrl.UpdateRunState(IInSightEmulatorStates.Restart);
 				deviceClassicDisplayItem.Restarting = true;
 			}
 			results.DeviceResults.Add(deviceClassicDisplayItem);
@@ -2680,11 +2680,11 @@ namespace Cognex.Explorer
 				results.ModeSwitchStatusIcon = ((!modeSwitchResult.Restarted) ? StatusImage.SwitchSuccess : StatusImage.Restarting);
 				result = true;
 				break;
-			case ModeSwitchResultStatus.Warning:
+			case ModeSwitchResultStatus.SuccessWithWarning:
 				results.ModeSwitchStatusIcon = StatusImage.SwitchWarning;
 				result = true;
 				break;
-			case ModeSwitchResultStatus.LoginFailure:
+			case ModeSwitchResultStatus.FailInvalidLogin:
 				results.ModeSwitchStatusIcon = StatusImage.SwitchError;
 				results.InvalidCredentials = true;
 				break;
@@ -2704,7 +2704,7 @@ namespace Cognex.Explorer
 
 		private bool IsFenvavelKnownByDnsName(string serverName)
 		{
-			return serverName.Exists(char.IsLetter);
+			return serverName.Any(char.IsLetter);
 		}
 
 		public void OnOpenDirectoryManagement()

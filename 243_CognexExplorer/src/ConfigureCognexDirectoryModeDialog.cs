@@ -158,6 +158,12 @@ namespace Cognex.Explorer
 
         #region Methods
 
+        /// <summary>True when any of the values is null.</summary>
+        private static bool IsAnyNull(params object[] values)
+        {
+            return values.Any(v => v == null);
+        }
+
         /// <summary>
         /// Stores the service models, controller and other items locally within the dialog.
         /// </summary>
@@ -499,7 +505,7 @@ namespace Cognex.Explorer
             g.AllowRowResize = false;
             g.ShowItemToolTips = true;
             g.ShowCellHeaderToolTips = false;
-            g.CellToolTipMode = GridView.GridViewCellToolTipMode.ActiveCell;
+            g.CellToolTipMode = GridView.GridViewCellToolTipMode.Always;
             g.EnableHotTracking = false;
             g.AutoGenerateColumns = true;
             g.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;

@@ -446,7 +446,7 @@ namespace Cognex.Explorer
             g.AllowRowResize = false;
             g.ShowItemToolTips = true;
             g.ShowCellHeaderToolTips = false;
-            g.CellToolTipMode = Cognex.InSight.Controls.UI.GridView.GridViewCellToolTipMode.CellElement;
+            g.CellToolTipMode = Cognex.InSight.Controls.UI.GridView.GridViewCellToolTipMode.Always;
             g.EnableHotTracking = false;
             g.AutoGenerateColumns = true;
             g.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;

@@ -330,7 +330,7 @@ namespace Cognex.Explorer
 			mClmnSelected.FieldName = "Selected";
 			// The checkbox column is pinned at a fixed 24 pixels so it stays visible while
 			// scrolling sideways.
-			mClmnSelected.LockColumnWidth(24, true);
+			mClmnSelected.LockColumnWidth(24);
 			mClmnSelected.AllowResize = false;
 			mClmnSelected.AllowSort = false;
 			mClmnSelected.IsPinned = true;
@@ -554,7 +554,7 @@ namespace Cognex.Explorer
 		#region IFirmwareUpdateUserInterface implementation
 		public Cognex.InSight.Controls.Internal.SolmetorDialogResult ShowMessageBox(String msg, String caption, Cognex.InSight.Controls.Internal.SolmetorMessageBoxButtons buttons, Cognex.InSight.Controls.Internal.SolmetorMessageBoxIcons icon)
 		{
-			return InSight.Controls.Internal.SolmetorMessageBox.Show(msg, caption, buttons, icon);
+			return Cognex.InSight.Controls.Internal.SolmetorMessageBox.Show(msg, caption, buttons, icon);
 		}
 
 		public void UpdateEnableState(Boolean enabled)

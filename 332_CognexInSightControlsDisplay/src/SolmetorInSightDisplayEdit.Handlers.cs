@@ -1088,6 +1088,22 @@ namespace Cognex.InSight.Controls.Display
             }
         }
 
+        /// <summary>
+        /// Loads a file of this computer into the sensor: a job file as the job, any other file as the
+        /// current image. The sensor raises LoadCompleted when it is loaded.
+        /// </summary>
+        public void OpenJobFromFile(string fileName)
+        {
+            if (fileName.EndsWith(".job", StringComparison.OrdinalIgnoreCase))
+            {
+                InSight.File.LoadJobFileLocally(fileName);
+            }
+            else
+            {
+                InSight.File.SendImageToInSight(fileName);
+            }
+        }
+
         /// <summary>True when the job may be replaced: unchanged, saved now, or its changes dropped.</summary>
         private bool ConfirmJobChangesSaved()
         {

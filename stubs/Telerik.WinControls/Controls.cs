@@ -530,6 +530,8 @@ namespace Telerik.WinControls.UI
     public class RadFormTitleBarElement : LightVisualElement
     {
         public LightVisualElement IconPrimitive { get; } = new LightVisualElement();
+        /// <summary>The title bar's close button (the stand-in's form keeps its own close box).</summary>
+        public LightVisualElement CloseButton { get; } = new LightVisualElement();
     }
 
     public class RadPropertyGrid : PropertyGrid

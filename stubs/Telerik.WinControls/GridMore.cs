@@ -71,6 +71,8 @@ namespace Telerik.WinControls.UI
         public override void Invalidate() => grid?.Invalidate();
         public void BeginUpdate() => grid?.SuspendLayout();
         public void EndUpdate() { grid?.ResumeLayout(); grid?.Invalidate(); }
+        /// <summary>Ends an update; the grid is laid out and drawn anew only when update is true.</summary>
+        public void EndUpdate(bool update) { grid?.ResumeLayout(update); if (update) grid?.Invalidate(); }
         public void Focus() => grid?.Focus();
         public GridViewInfo ViewInfo { get; } = new GridViewInfo();
     }

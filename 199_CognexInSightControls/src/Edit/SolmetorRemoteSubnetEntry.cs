@@ -13,6 +13,10 @@ namespace Cognex.InSight.Sensor
     [Serializable]
     public class SolmetorRemoteSubnetEntry
     {
+        /// <summary>The name the user gives the subnet (the add/edit control binds its text box to it).</summary>
+        [XmlAttribute("Name")]
+        public string Name { get; set; }
+
         [XmlIgnore]
         public IPAddress IPAddress { get; set; }
 

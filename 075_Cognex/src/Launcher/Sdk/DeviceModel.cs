@@ -131,6 +131,12 @@ namespace Cognex.Launcher.Sdk
         public bool UpgradeSupported { get; set; }
         public bool BackupRestoreSupported { get; set; }
         public bool InFailSafeMode { get; set; }
+        /// <summary>The device is the PC's emulator.</summary>
+        public bool IsEmulator { get; set; }
+        /// <summary>The device's firmware takes the improved log-on encryption.</summary>
+        public bool IsImprovedEncryptionSupported { get; set; }
+        /// <summary>The log-on was refused while reading what the device supports, so that is not known.</summary>
+        public bool InvalidLoginToDetermineSupport { get; set; }
         public bool InformationReadFromCogNamer { get; set; }
 
         public int TelnetPort { get; set; }

@@ -465,6 +465,15 @@ namespace Cognex.Telvaren.Net.Implementation
 			return TelvarenCogNamerResolver.Resolve(new TelvarenStringAttribute(TelvarenCogNamerAttributeType.HostName, name), TelvarenCogNamerResolver.ResolveTimeout, broadcast ? IPAddress.Broadcast : IPAddress.Any);
 		}
 
+		/// <summary>Resolve a CogNamer Device by its MAC address.</summary>
+		/// <param name="macAddress">The device's MAC address.</param>
+		/// <param name="broadcast">True if the devices should be contacted on the network broadcast instead of as they are currently configured.</param>
+		/// <returns>A CogNamer Device object.</returns>
+		public static TelvarenCogNamerDevice ResolveDevice(System.Net.NetworkInformation.PhysicalAddress macAddress, bool broadcast)
+		{
+			return TelvarenCogNamerResolver.Resolve(new TelvarenMacAddressAttribute(macAddress.GetAddressBytes()), TelvarenCogNamerResolver.ResolveTimeout, broadcast ? IPAddress.Broadcast : IPAddress.Any);
+		}
+
 		/// <summary>Resolve a host name to a specific ip address.</summary>
 		/// <param name="ip">The host ip to resolve to a device.</param>
 		/// <returns>A CogNamer Device object.</returns>

@@ -559,7 +559,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             else
             {
-                _View.HostNameErrorInfo = Resources.Explorer.HostNameError;
+                _View.HostNameErrorInfo = Cognex.Explorer.Resources.Explorer.HostNameError;
                 m_ValidHostName = false;
             }
 
@@ -648,7 +648,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (e.Result != null && requester.DuplicateDetected && m_ValidIPAddress && _View.IPAddressEnabled && _View.IPAddress != null
                 && requester.IPAddress.Equals(_View.IPAddress))
             {
-                _View.IPAddressErrorInfo = Resources.Explorer.IPAddressAlreadyExistsError;
+                _View.IPAddressErrorInfo = Cognex.Explorer.Resources.Explorer.IPAddressAlreadyExistsError;
                 m_ValidIPAddress = false;
                 UpdateAllControlDataValid();
             }
@@ -664,7 +664,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (e.Result != null && requester.DuplicateDetected && m_ValidHostName && _View.HostName != null
                 && requester.HostName.Equals(_View.HostName))
             {
-                _View.HostNameErrorInfo = Resources.Explorer.DeviceNameMayAlreadyExist;
+                _View.HostNameErrorInfo = Cognex.Explorer.Resources.Explorer.DeviceNameMayAlreadyExist;
             }
             DequeueDeviceInfoChecker();
         }
@@ -681,7 +681,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (ipAddr == null)
             {
-                _View.IPAddressErrorInfo = Resources.Explorer.IPAddressCannotBeBlankError;
+                _View.IPAddressErrorInfo = Cognex.Explorer.Resources.Explorer.IPAddressCannotBeBlankError;
                 m_ValidIPAddress = false;
                 UpdateAllControlDataValid();
             }
@@ -700,7 +700,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // the flag stays true and does not block the form.
                     if (!IsCompatibleIPAddress(ipAddr))
                     {
-                        _View.IPAddressErrorInfo = Resources.Explorer.IncompatibleIPAddress;
+                        _View.IPAddressErrorInfo = Cognex.Explorer.Resources.Explorer.IncompatibleIPAddress;
                         m_ValidIPAddress = true; // but only a warning
                         UpdateAllControlDataValid();
                     }
@@ -718,7 +718,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (subnet == null)
             {
-                _View.SubnetMaskErrorInfo = Resources.Explorer.SubnetMaskCannotBeBlankError;
+                _View.SubnetMaskErrorInfo = Cognex.Explorer.Resources.Explorer.SubnetMaskCannotBeBlankError;
                 m_ValidSubnetMask = false;
                 UpdateAllControlDataValid();
             }
@@ -737,7 +737,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // address.
                     if (!IsCompatibleSubnetMask(subnet))
                     {
-                        _View.SubnetMaskErrorInfo = Resources.Explorer.IncompatibleSubnetMask;
+                        _View.SubnetMaskErrorInfo = Cognex.Explorer.Resources.Explorer.IncompatibleSubnetMask;
                         m_ValidSubnetMask = true; // but only a warning
                         UpdateAllControlDataValid();
                     }
@@ -844,7 +844,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             else
             {
-                _View.DomainNameErrorInfo = Resources.Explorer.DomainNameError;
+                _View.DomainNameErrorInfo = Cognex.Explorer.Resources.Explorer.DomainNameError;
                 m_ValidDomainName = false;
             }
 
