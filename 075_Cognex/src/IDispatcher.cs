@@ -9,4 +9,9 @@ public interface IDispatcher
     /// </summary>
     bool CheckAccess();
     void BeginInvoke(Action action);
+
+    /// <summary>
+    /// Runs the action on the dispatcher's thread and returns once it has run (243's AppContentViewModel.Remove).
+    /// </summary>
+    void Invoke(Action action);
 }

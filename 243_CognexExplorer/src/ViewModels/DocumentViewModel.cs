@@ -51,6 +51,21 @@ namespace Cognex.Explorer.ViewModels
         /// <summary>
         /// Gets the framework element that is hosted by this document view model
         /// </summary>
+        /// <summary>
+        /// The page of one open document: it follows the document's property changes, close requests
+        /// and closing (the handlers below), and the host takes it out of the shell.
+        /// </summary>
+        public DocumentViewModel(IContentPageHost hostPage, ICloseableDocument dataModel, IDispatcher dispatcher)
+        {
+            this.hostPage = hostPage;
+            this.dataModel = dataModel;
+            this.dispatcher = dispatcher;
+            CloseCommandField = new RelayCommand<object>(ExecuteCloseCommand, CanExecuteCloseCommand);
+            dataModel.PropertyChanged += DocumentPropertyChanged;
+            dataModel.CloseRequested += OnCloseRequested;
+            dataModel.Closing += OnClosing;
+        }
+
         public FrameworkElement HostedContent => (FrameworkElement)dataModel.HostedContent;
 
         /// <summary>

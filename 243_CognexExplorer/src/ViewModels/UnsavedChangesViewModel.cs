@@ -18,6 +18,19 @@ namespace Cognex.Explorer.ViewModels
         public ObservableCollection<UnsavedChangeViewModel> Changes { get; }
         #endregion
 
+        /// <summary>
+        /// One entry a page with unsaved changes (UnsavedChangesView.ShowUnsavedChanges passes the pages).
+        /// </summary>
+        public UnsavedChangesViewModel(params IContentPageViewModel[] unsavedChangeSources)
+        {
+            _unsavedChangeSources = unsavedChangeSources;
+            Changes = new ObservableCollection<UnsavedChangeViewModel>();
+            foreach (var contentPage in unsavedChangeSources)
+            {
+                Changes.Add(new UnsavedChangeViewModel(contentPage));
+            }
+        }
+
         #region Commands
         public ICommand SaveChanges { get; }
         #endregion Commands
@@ -56,6 +69,16 @@ namespace Cognex.Explorer.ViewModels
             private bool _saving;
             private bool _shouldSave;
             #endregion
+
+            /// <summary>
+            /// The page's title is the entry's text; a page is saved unless the user unticks it.
+            /// </summary>
+            public UnsavedChangeViewModel(IContentPageViewModel contentPage)
+            {
+                _contentPage = contentPage;
+                _text = contentPage.Title;
+                _shouldSave = true;
+            }
 
             #region Properties
             public string Text { get => _text; private set => _text = value; }

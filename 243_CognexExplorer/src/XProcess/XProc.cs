@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 
 using Cognex.Dependency;
+using Cognex.Designer.HMI.Controls.Internal.Remote;
 using Cognex.Explorer.Common;
 using Cognex.Explorer.Common.AppServices;
 using Cognex.Explorer.Internal;

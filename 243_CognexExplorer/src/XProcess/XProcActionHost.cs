@@ -142,7 +142,7 @@ namespace Cognex.Explorer.XProcess
                     xproc.Exited += (o, e) => ReleaseTargets(reservationId);
 
                     var defaultName = targets[0].DisplayName;
-                    if (xProcDialog.DialogType == DialogType.AsDocument)
+                    if (xProcDialog.DialogType == DialogType.Dialog)
                     {
                         // This method runs on a Task.Run worker, so the window is created on the
                         // UI thread through the dispatcher.
@@ -161,7 +161,7 @@ namespace Cognex.Explorer.XProcess
                                     host.Show();
                                 });
                     }
-                    else if (xProcDialog.DialogType == DialogType.AsDialog)
+                    else if (xProcDialog.DialogType == DialogType.ModalDialog)
                     {
                         _dispatcher.BeginInvoke(
                             () =>
