@@ -7,11 +7,9 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Sensor;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
-using Cognex.InSight.Explorer.Properties;
 using System.Reflection;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.Controls.UI.Utility;
 
 namespace Cognex.Explorer.InSight.JobView {
     public partial class FocusMetricControl : UserControl, IFenvavelPermissionBased, IHaveLayoutConstraints {

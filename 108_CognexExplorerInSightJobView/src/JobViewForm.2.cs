@@ -9,8 +9,6 @@ namespace Cognex.Explorer.InSight.JobView
     public partial class JobViewForm : ViewForm, IJobView, IPaletteOwner, IToolWindowProvider, IDemoConfigurationViewForm,
         ISolmetorEasyBuilderConnectionModeProvider
     {
-        private SolmetorInSightDisplay mDisplay;
-
         public override int FtpPort
         {
             set

@@ -16,7 +16,6 @@ namespace Cognex.Explorer.InSight.JobView
    using Cognex.InSight.Controls.Display.Scripting.Internal;
    using Cognex.InSight.Controls.Filmstrip;
    using Cognex.InSight.Controls.UI;
-   using Cognex.InSight.Controls.Validation;
    using Cognex.InSight.Internal;
    using Cognex.InSight.UserAccess.Internal;
    using Telerik.WinControls;

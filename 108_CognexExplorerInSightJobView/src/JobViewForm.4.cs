@@ -18,10 +18,8 @@ namespace Cognex.Explorer.InSight.JobView
 	using Cognex.Explorer.Demos;
 	using Cognex.Explorer.InSight.JobView.Internal;
 	using Cognex.InSight.Controls;
-	using Cognex.InSight.Controls.PropertiesTabPage;
 	using Cognex.InSight.Controls.UI;
 	using Cognex.InSight.Controls.UI.Internal;
-	using Cognex.InSight.Controls.UI.Microsoft;
 	using Cognex.InSight.Validation;
 	using Cognex.InSight.Internal;
 

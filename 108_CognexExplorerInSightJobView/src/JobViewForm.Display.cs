@@ -11,7 +11,6 @@ using Cognex.InSight.Controls.UI.Controls;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Internal;
 using Cognex.InSight.Controls.Display.Internal;
-using Cognex.InSight.Scripting.Internal;
 
 using Telerik.WinControls.UI;
 

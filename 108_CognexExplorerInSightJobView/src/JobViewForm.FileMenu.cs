@@ -9,7 +9,6 @@ using Telerik.WinControls.UI;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls;
-using Cognex.Explorer.CloudOffice.Internal.Exceptions;
 using Telerik.WinControls;
 using Cognex.InSight.Controls.UI;
 

@@ -5,7 +5,6 @@ using Cognex.InSight.Controls;
 using Cognex.Explorer;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Explorer;
-using Cognex.InSight.Helpers;
 using Telerik.WinControls.UI;
 
 namespace Cognex.Explorer.InSight.JobView {

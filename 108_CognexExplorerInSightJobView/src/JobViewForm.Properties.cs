@@ -10,7 +10,6 @@ using Cognex.InSight.Explorer;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display.Scripting.Internal;
-using Cognex.InSight.Scripting;
 
 namespace Cognex.Explorer.InSight.JobView {
   /// <summary>

@@ -6,9 +6,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Controls;
-using Cognex.InSight.Cwl;
-using Cognex.InSight.Cwl.Forms;
-using Cognex.InSight.Web;
 
 using Cognex.InSight.Internal;
 using Cognex.Explorer.InSight.JobView.Internal;

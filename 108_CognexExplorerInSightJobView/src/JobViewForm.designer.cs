@@ -148,7 +148,7 @@ namespace Cognex.Explorer.InSight.JobView {
 
     private int mAvailableCells;
     private IContainer components;
-    private FormulaTextBoxItem ftbFormula2;
+    private SolmetorUserDialog.FormulaTextBoxItem ftbFormula2;
     private SolmetorInSightDisplay mDisplay;
     private CellNameNavigatorItem navCellName;
     private FilmstripControl mFilmstrip;

@@ -1,7 +1,6 @@
 using System;
 
 using Cognex.Telvaren.Controls;
-using Cognex.Explorer.Framework.Common.Properties;
 using Cognex.InSight.Internal;
 using Cognex.InSight.ExplorerPlugin;
 

@@ -8,16 +8,13 @@ namespace Cognex.InSight.Controls.Display.Internal
 	using System.Linq;
 	using System.Windows.Forms;
 	using Cognex.InSight.Controls.UI.Behavior;
-	using Cognex.InSight.Controls.UI.Converters;
 	using Cognex.Explorer;
 	using Cognex.Explorer.Framework.Common;
-	using Cognex.Explorer.Framework.Controls;
 	using Cognex.InSight.Controls.Display.Resources;
 	using Cognex.InSight.Controls.Filmstrip;
 	using Cognex.InSight.Controls.UI;
 	using Cognex.InSight.Internal;
 	using Cognex.InSight;
-	using Cognex.InSight.Controls.UI.Licensing;
 	using System.Drawing;
 
 	#region Filmstrip Control

@@ -152,8 +152,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (mDisplay.InSightInternal != null)
                 {
                     setupMode = setupMode && (!mDisplay.InSightInternal.LiveAcquisition);
-                    sensorRunning = (mDisplay.InSightInternal.State == SolmetorInSightState.Running);
-                    validCamera = (mDisplay.InSightInternal.State != SolmetorInSightState.None);
+                    sensorRunning = (mDisplay.InSightInternal.State == SolmetorInSightState.Online);
+                    validCamera = (mDisplay.InSightInternal.State != SolmetorInSightState.NotConnected);
                 }
                 validEditObject = (mDisplay.Edit.PlayFirst.Enabled ||
                                     mDisplay.Edit.PlayNext.Enabled ||

@@ -2385,7 +2385,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 		static bool sShowGridLines = true;
 		#endregion	
 
-		private class FormulaTextBoxItem : Telerik.WinControls.UI.CommandBarHostItem {
+		internal class FormulaTextBoxItem : Telerik.WinControls.UI.CommandBarHostItem {
 			public FormulaTextBoxItem() :
 				base(SolmetorInSightDisplay.CreateFTB()) {
 				this.HostedControl.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));

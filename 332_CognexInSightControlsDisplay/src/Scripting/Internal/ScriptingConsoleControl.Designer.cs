@@ -10,6 +10,7 @@ using Cognex.Explorer.Framework.Resources;
 using Cognex.InSight.Controls.UI;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
+using RichTextBox = System.Windows.Forms.RichTextBox;
 
 namespace Cognex.InSight.Controls.Display.Scripting.Internal
 {
