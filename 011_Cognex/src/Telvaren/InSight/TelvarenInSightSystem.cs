@@ -196,6 +196,90 @@ namespace Cognex.Telvaren.InSight
 
     #region Service Overrides
 
+    public override object GetService(Type serviceType)
+    {
+      ThrowIfDisposed();
+      if (serviceType == typeof(ITelvarenResultsQueueService))
+      {
+        // The local queue is offered only while the sensor's results queue is not Off.
+        if (_resultsQueue != null &&
+            _inSight.GetInternalIsp().ResultsQueue.GetStatus().Settings.Mode != SolmetorResultsQueueMode.Off)
+          return _resultsQueue;
+        return null;
+      }
+      if (serviceType == typeof(SolmetorInSight))
+      {
+        return _inSight;
+      }
+      if (serviceType == typeof(ITelvarenOnlineOfflineService))
+      {
+        // Offline control requires Full access, or Protected access when the logged-on
+        // user has online/offline rights.
+        bool offlineAllowed = (_inSight.Access == SolmetorInSightSecurityAccess.Full ||
+                                (_inSight.Access == SolmetorInSightSecurityAccess.Protected && _userOnlineOfflineEnabled));
+        return offlineAllowed ? this : null;
+      }
+      else if (serviceType == typeof(ITelvarenLiveAcquisitionService) ||
+               serviceType == typeof(ITelvarenSoftwareTriggerService))
+      {
+        // Live acquisition and software trigger are never offered on an emulator or to
+        // users below Protected access.
+        if (!FullOrProtectedAccess || SystemInformation.TypeInformation.IsEmulator)
+          return null;
+        return this;
+      }
+      else if (serviceType == typeof(ITelvarenComponentConfigurationService))
+      {
+        return CreateConfigurationService();
+      }
+      else if (serviceType == typeof(ITelvarenSystemEventNotificationService))
+      {
+        // The alert service is only exposed while auto-save is configured for at least one
+        // result type; otherwise this falls through to the base lookup.
+        var autoSaveService = GetService(typeof(ITelvarenResultsQueueAutoSaveService)) as ITelvarenResultsQueueAutoSaveService;
+        if (autoSaveService != null && autoSaveService.ResultTypesToAutoSave != 0)
+        {
+          if (_alertEvents == null)
+          {
+            _alertEvents = new TelvarenSystemEventNotificationService(MySynchronizationContext.Current);
+          }
+          return _alertEvents;
+        }
+      }
+      else if (serviceType == typeof(ITelvarenEditCustomViewScreenService))
+      {
+        return _customViewProvider;
+      }
+      else if (serviceType == typeof(ITelvarenTrainFontScreenService))
+      {
+        return _trainFontProvider;
+      }
+      else if (serviceType == typeof(ITelvarenLanguageSelectionService))
+      {
+        return _tntProvider;
+      }
+      else if (serviceType == typeof(ITelvarenSaveJobService) ||
+               serviceType == typeof(ITelvarenDeleteJobService) ||
+               serviceType == typeof(ITelvarenStartupJobService) ||
+               serviceType == typeof(ITelvarenFolderEntryListService))
+      {
+        return JobProvider;
+      }
+      else if (serviceType == typeof(ITelvarenFocusService))
+      {
+        return FullOrProtectedAccess ? this : null;
+      }
+      else if (_inSight != null)
+      {
+        // Unknown services are first asked of the sensor connection, then of the base class.
+        object obj = _inSight.GetInternalIsp().GetService(serviceType);
+        if (obj != null)
+          return obj;
+      }
+
+      return base.GetService(serviceType);
+    }
+
     private ITelvarenComponentConfigurationService CreateConfigurationService()
     {
       if (_inSight == null)
@@ -214,7 +298,7 @@ namespace Cognex.Telvaren.InSight
 
         default:
           return _inSight.Sensor.SpreadsheetSupported && _inSight.State != 0
-                   ? (ITelvarenComponentConfigurationService)GetService(typeof(ITelvarenComponentConfigurationService))
+                   ? (ITelvarenComponentConfigurationService)base.GetService(typeof(ITelvarenComponentConfigurationService))
                    : null;
       }
 
