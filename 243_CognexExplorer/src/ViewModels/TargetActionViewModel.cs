@@ -20,6 +20,17 @@ namespace Cognex.Explorer.ViewModels
         private readonly ITargetAction action;
         private AsyncCommand _executecommand;
 
+        /// <summary>
+        /// One action offered for the selected targets; Execute runs it through the action host.
+        /// </summary>
+        public TargetActionViewModel(IActionHost actionHost, IDiscoveredTarget[] selectedTargets, ITargetAction action)
+        {
+            this.actionHost = actionHost;
+            this.selectedTargets = selectedTargets;
+            this.action = action;
+            ExecuteCommand = new AsyncCommand(ExecuteAsync, CanExecute);
+        }
+
         public string DisplayName { get { return action.DisplayName; } }
         public string Description { get { return action.Description; } }
         public ImageSource Icon { get { return action.Icon; } }

@@ -28,6 +28,24 @@ namespace Cognex.Explorer.ViewModels
         private bool _isSelected;
         private ICommand _openCommand;
         private string _displayType;
+
+        /// <summary>
+        /// One target of the target browser: its view fields follow the target (when it tells of
+        /// property changes), and Open runs its default action through the host.
+        /// </summary>
+        public TargetViewModel(IManagedTarget target, IActionHost host, INetworkDiscovery networkDiscovery)
+        {
+            _target = target;
+            _host = host;
+            _networkDiscovery = networkDiscovery;
+            _id = target.Identifier;
+            OpenCommand = new RelayCommand<object>(OpenCommand_Execute, OpenCommand_CanExecute);
+            if (target is INotifyPropertyChanged notifying)
+            {
+                notifying.PropertyChanged += target_PropertyChanged;
+            }
+            UpdateTargetProperties();
+        }
         public IEnumerable<KeyValuePair<string, string>> Details
         {
             get { return _details; }

@@ -31,6 +31,30 @@ namespace Cognex.Explorer.ViewModels.Network
         private readonly bool isSaveProfileAllowed = false;
         private bool isSaved;
 
+        /// <summary>
+        /// Settings of one adapter; a profile saved from them goes to the profile store and is applied
+        /// through the configurator (NetworkAdapterViewModel makes one for each stored profile).
+        /// </summary>
+        public AdapterConfigurationViewModel(INetworkAdapter adapter, INetworkProfileStore profileStore, INetworkConfigurator networkConfigurator)
+        {
+            this.adapter = adapter;
+            this.profileStore = profileStore;
+            this.networkConfigurator = networkConfigurator;
+        }
+
+        /// <summary>
+        /// A copy to edit in the settings window (NetworkAdapterSettingsWindow keeps the original).
+        /// </summary>
+        public AdapterConfigurationViewModel(AdapterConfigurationViewModel viewModel)
+            : this(viewModel.adapter, viewModel.profileStore, viewModel.networkConfigurator)
+        {
+            newIpAddress = viewModel.newIpAddress;
+            newSubnetMask = viewModel.newSubnetMask;
+            profileName = viewModel.profileName;
+            saveAsProfile = viewModel.saveAsProfile;
+            isDhcpEnabled = viewModel.isDhcpEnabled;
+        }
+
         public string DeviceName
         {
             get

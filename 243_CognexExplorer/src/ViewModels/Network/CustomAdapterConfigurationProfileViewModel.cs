@@ -1,4 +1,6 @@
+using Cognex.Explorer.Internal;
 using Cognex.Explorer.NetworkInterface;
+using Cognex.Explorer.Utilities;
 
 namespace Cognex.Explorer.ViewModels.Network
 {
@@ -8,5 +10,9 @@ namespace Cognex.Explorer.ViewModels.Network
     /// </summary>
     internal sealed class CustomAdapterConfigurationProfileViewModel : AdapterConfigurationViewModel
     {
+        public CustomAdapterConfigurationProfileViewModel(INetworkAdapter adapter, INetworkProfileStore profileStore, INetworkConfigurator networkConfigurator)
+            : base(adapter, profileStore, networkConfigurator)
+        {
+        }
     }
 }

@@ -32,6 +32,25 @@ namespace Cognex.Explorer.ViewModels.Network
 
         private bool currentlyDeleting;
 
+        /// <summary>
+        /// One adapter of the network settings window (NetworkManagementViewModel lists them): its
+        /// automatic and fixed settings, its stored profiles, and the setting type it has now.
+        /// </summary>
+        public NetworkAdapterViewModel(INetworkAdapter networkAdapter, INetworkProfileStore networkProfileStore, INetworkConfigurator networkConfigurator)
+        {
+            this.networkAdapter = networkAdapter;
+            this.networkProfileStore = networkProfileStore;
+            this.networkConfigurator = networkConfigurator;
+            customProfile = new CustomAdapterConfigurationProfileViewModel(networkAdapter, networkProfileStore, networkConfigurator);
+            dhcpProfile = new DHCPAdapterConfigurationProfileViewModel(networkAdapter, networkProfileStore, networkConfigurator);
+            applyConfigurationCommand = new RelayCommand<object>(Apply);
+            createNewConfigurationCommand = new RelayCommand<object>(AddNewConfiguration);
+            deleteProfileCommand = new RelayCommand<AdapterConfigurationViewModel>(RemoveProfile);
+            modifyProfileCommand = new RelayCommand<AdapterConfigurationViewModel>(EditProfile);
+            LoadNetworkProfileList();
+            AutoDetect();
+        }
+
         public string AdapterName
         {
             get
