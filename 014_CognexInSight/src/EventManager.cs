@@ -1166,8 +1166,9 @@ namespace Cognex.InSight {
 				// I add a finalizer to the InSight class, Dispose it here or use threadpool threads.
 				mStillAlive = false;
 				// The invoker control is disposed on the main thread through the context. A
-				// control whose Tag is set is left alone.
-				if (!invoker.IsDisposed) {
+				// control whose Tag is set is left alone; there is none while no application
+				// has set its main control.
+				if (invoker != null && !invoker.IsDisposed) {
 					MainThreadContext.Post(o => {
                             Control c = (o as Control);
                             if (c != null && c.Tag == null)

@@ -599,6 +599,7 @@ namespace Cognex.InSight.Internal
 
             mConnectionCookie += 1;
             mLanguage = language;
+            mLogOnUsername = username;
             try
             {
                 InitOnJobChange(true);
@@ -761,6 +762,8 @@ namespace Cognex.InSight.Internal
                 }
 
                 mState = SolmetorInSightState.Offline;
+                // The user list came during the log-on, before the connection had a state.
+                UpdateClassicConnectedUser();
 
                 // Set initialization complete; turn off socket receive timeout
                 mSocket.SetReceiveTimeout(0);
@@ -841,6 +844,7 @@ namespace Cognex.InSight.Internal
         }
 
         private Cognex.InSight.UserAccess.ISolmetorConnectedUser mConnectedUser = new Cognex.InSight.UserAccess.Internal.NullUser();
+        private string mLogOnUsername = string.Empty;
 
         /// <summary>
         /// The user of this connection; a user with no permissions until the sensor's user list arrives.
@@ -854,10 +858,10 @@ namespace Cognex.InSight.Internal
         {
             // The logged-in name's entry of the user list; a name the list lacks keeps the access
             // that the connection granted.
-            SolmetorUser user = mSettings.NetworkSettings.UserList[mInSight.Username];
+            SolmetorUser user = mSettings.NetworkSettings.UserList[mLogOnUsername];
             mConnectedUser = user != null
                 ? new Cognex.InSight.UserAccess.Internal.SolmetorClassicConnectedUser(user)
-                : new Cognex.InSight.UserAccess.Internal.SolmetorClassicConnectedUser(mInSight.Username, string.Empty, InternalAccess, false, false, false);
+                : new Cognex.InSight.UserAccess.Internal.SolmetorClassicConnectedUser(mLogOnUsername, string.Empty, InternalAccess, false, false, false);
         }
 
         private void CreateIspClient()
