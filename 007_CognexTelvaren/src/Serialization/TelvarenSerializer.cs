@@ -47,14 +47,34 @@ namespace Cognex.Telvaren.Serialization
         {
             lock (__typeSerializers)
             {
-                foreach (Type tp in assembly.GetTypes())
+                Type[] types;
+                try
                 {
+                    types = assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    // The types that load (null for the others).
+                    types = e.Types;
+                }
+                foreach (Type tp in types)
+                {
+                    bool isSerializer;
+                    try
+                    {
+                        isSerializer = tp != null && tp.IsClass &&
+                            typeof(ITelvarenTypeSerializer).IsAssignableFrom(tp) &&
+                            !tp.IsAbstract;
+                    }
+                    catch (TypeLoadException)
+                    {
+                        // A type whose base type does not load here (such as a WPF one under Mono).
+                        isSerializer = false;
+                    }
                     // Only concrete classes can be created by Activator. Each one must have a
                     // public parameterless constructor, or registration throws and stops partway
                     // through the assembly.
-                    if (tp.IsClass &&
-                        typeof(ITelvarenTypeSerializer).IsAssignableFrom(tp) &&
-                        !tp.IsAbstract)
+                    if (isSerializer)
                     {
                         ITelvarenTypeSerializer serializer = (ITelvarenTypeSerializer)
                                                         Activator.CreateInstance(tp);
