@@ -6,10 +6,15 @@
 //    firmware version (172..175);
 //  - then packets: a 4-byte length and that many bytes of messages, each a 4-byte length (counting itself), a 16-bit
 //    type and its body; a length of -1 is the heart beat, which both sides send every few seconds;
-//  - Connect: the camera sends its settings (Settings), its job (JobInfo, the cells of its sheet, UpdateComplete),
-//    its state (Status) and the acknowledgement (ConnectAck); Online sets the state that GetProcStatus then reports.
+//  - Connect: the camera sends its settings (Settings; from firmware 4.4.2 its users in a UserList of their own), the
+//    strings and the table of its spreadsheet functions (ResText, FuncTable: empty, no engine is here), its job
+//    (JobInfo, the cells of its sheet, UpdateComplete), its state (Status) and the acknowledgement (ConnectAck); Online
+//    sets the state that GetProcStatus then reports; the display's view (SetCurrentView, SwitchCurrentView) is taken;
+//  - resource requests (Telvaren messages in MessageFrameGP frames, answered in MessageFramePG frames, read and written
+//    with the library's own serializer): a small tree of values, subscriptions to its events.
 // The camera's state is small: the user "admin" (password -p), one job (-j NAME, none by default) whose sheet holds
-// the cells given with -c (A0=text: string cells), offline until a client sets it online (nothing runs then either).
+// the cells given with -c (A0=text: string cells), offline until a client sets it online or its job starts online
+// (--online); nothing runs either way.
 // Requests it does not know are written to its standard error and left unanswered.
 using System;
 using System.Collections.Generic;
@@ -19,6 +24,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Cognex.Telvaren.Remoting;
+using Cognex.Telvaren.Serialization;
 
 static partial class Program
 {
@@ -27,6 +34,7 @@ static partial class Program
   static readonly Encoding sIspText = Encoding.GetEncoding(1252);
   static string sJobName = "";
   static volatile bool sOnline;
+  static bool sStartOnline;
   static readonly SortedDictionary<string, string> sCells = new SortedDictionary<string, string>();
 
   static void StartIsp()
@@ -44,6 +52,12 @@ static partial class Program
     for (int i = 0; i < 3 && i < parts.Length; i++)
       version[i] = byte.Parse(parts[i], CultureInfo.InvariantCulture);
     return version;
+  }
+
+  static bool AtLeast(int major, int minor, int release)
+  {
+    byte[] v = VersionBytes();
+    return v[0] != major ? v[0] > major : v[1] != minor ? v[1] > minor : v[2] >= release;
   }
 
   static void ServeIsp(TcpClient client)
@@ -69,6 +83,7 @@ static partial class Program
         if (status != 0)
           return;
 
+        MemoryStream frames = new MemoryStream();                 // the resource request being put together
         object sendLock = new object();
         Action<List<byte[]>> send = messages =>
         {
@@ -109,7 +124,7 @@ static partial class Program
               break;
             short type = BitConverter.ToInt16(packet, position + 4);
             BinaryReader body = new BinaryReader(new MemoryStream(packet, position + 6, messageLength - 6));
-            List<byte[]> answer = Answer(type, body, peer);
+            List<byte[]> answer = Answer(type, body, peer, frames);
             if (answer.Count > 0)
               send(answer);
             position += messageLength;
@@ -144,13 +159,17 @@ static partial class Program
   }
 
   /// <summary>The messages the camera sends back for one request.</summary>
-  static List<byte[]> Answer(short type, BinaryReader body, string peer)
+  static List<byte[]> Answer(short type, BinaryReader body, string peer, MemoryStream frames)
   {
     List<byte[]> answer = new List<byte[]>();
     switch (type)
     {
       case 1:      // Connect
         answer.Add(Message(139, SettingsBody));
+        if (AtLeast(4, 4, 2))                  // from 4.4.2 the users come in their own message, no longer in the settings
+          answer.Add(Message(237, UserListBody));
+        answer.Add(Message(137, ResourceTextBody));
+        answer.Add(Message(115, FunctionTableBody));
         answer.Add(Message(184, ProcessorConstantsBody));
         answer.Add(Message(138, JobInfoBody));
         answer.Add(Message(140, StatusBody));
@@ -206,6 +225,20 @@ static partial class Program
       case 45:     // GetProcStatus
         answer.Add(Message(140, StatusBody));
         break;
+      case 25:     // SetCurrentView: the current cell, the visible cells and the view's bounds, as the display shows them;
+        break;     // the client makes its own new result, and nothing runs here to send another
+      case 43:     // SwitchCurrentView (flags 1: the custom view, 0: the sheet): the client makes its own new result from the
+        break;     // cells it holds, and nothing runs here to send another
+      case 94:     // MessageFrameGP: flags (2 the first frame, 128 the last), a piece of a resource request
+        {
+          short flags = body.ReadInt16();
+          if ((flags & 15) != 0)
+            frames.SetLength(0);
+          body.BaseStream.CopyTo(frames);
+          if ((flags & 128) != 0)
+            answer.Add(Message(252, w => { w.Write((short)(2 | 128)); w.Write(ResourceResponse(frames.ToArray())); }));
+          break;
+        }
       case 96:     // JobServerPathReq: the job server's URL; none is set
         answer.Add(Message(257, w => w.Write((byte)0)));
         break;
@@ -291,6 +324,57 @@ static partial class Program
     };
     foreach (short value in values)
       w.Write(value);
+  }
+
+  /// <summary>The camera's resource tree as the resource requests (Telvaren messages) reach it: a value put under a path is
+  /// what a get of that path answers, a delete takes it away; a path nothing was put under holds nothing (null). A post
+  /// calls a method of the camera's engine, which is not here: it answers nothing. Event subscriptions are taken; no event
+  /// is ever raised, since nothing runs.</summary>
+  static readonly Dictionary<string, object> sResources = new Dictionary<string, object>();
+
+  static byte[] ResourceResponse(byte[] frames)
+  {
+    TelvarenMessage request = (TelvarenMessage)new TelvarenBinaryDecoder(new MemoryStream(frames), 0).ReadObject();
+    object data = null;
+    lock (sResources)
+      switch (request.MessageType)
+      {
+        case TelvarenCoreTypeId.ResourceGetRequest: sResources.TryGetValue(request.Identifier, out data); break;
+        case TelvarenCoreTypeId.ResourcePutRequest: sResources[request.Identifier] = request.Data; break;
+        case TelvarenCoreTypeId.ResourceDeleteRequest: sResources.Remove(request.Identifier); break;
+      }
+    MemoryStream response = new MemoryStream();
+    TelvarenBinaryEncoder encoder = new TelvarenBinaryEncoder(response, 0);
+    new TelvarenMessage(request.RequestId, null, data).Encode(encoder);
+    encoder.Flush();
+    return response.ToArray();
+  }
+
+  /// <summary>The camera's users (UserList: the header's and a user's length, the most users it holds, their count, then each
+  /// user: name and password of 16 bytes, each followed by 48 bytes of its hash, access, FTP read and write, custom view
+  /// off, online/offline and online job save allowed): the one user admin, full access.</summary>
+  static void UserListBody(BinaryWriter w)
+  {
+    w.Write((short)8); w.Write((short)32); w.Write((short)1); w.Write((short)136);
+    Fixed(w, "admin", 16); w.Write(new byte[48]);
+    Fixed(w, sPassword, 16); w.Write(new byte[48]);
+    w.Write(new byte[] { 0, 1, 1, 0, 1, 1, 0, 0 });
+  }
+
+  /// <summary>The strings the function table names its groups and functions by (ResText, one packet: its number and the
+  /// count, the size of all labels, this packet's size, the labels each ending in a zero). No engine runs here, so the
+  /// camera has no functions and no labels.</summary>
+  static void ResourceTextBody(BinaryWriter w)
+  {
+    w.Write((byte)0); w.Write((byte)1);
+    w.Write(0); w.Write(0);
+  }
+
+  /// <summary>The spreadsheet functions (FuncTable: flags, the number of groups, then each group): none, as above.</summary>
+  static void FunctionTableBody(BinaryWriter w)
+  {
+    w.Write((short)0);
+    w.Write(0);
   }
 
   /// <summary>Online or offline (as the last Online request set it; the job never runs), no I/O.</summary>
@@ -402,8 +486,8 @@ static partial class Program
     for (int i = 0; i < 16; i++) w.Write((byte)0);
     for (int i = 0; i < 16; i++) w.Write((byte)(i == 0 ? 1 : 0));
     for (int i = 0; i < 16; i++) w.Write((byte)0);
-    Fixed(w, sJobName, 32);                                   // start-up job, start online
-    w.Write(0);
+    Fixed(w, sJobName, 32);                                   // start-up job, start online (--online)
+    w.Write(sStartOnline ? 1 : 0);
     Ints(w, 2);                                               // timers, job time-out
     w.Write(0);
     w.Write(VersionBytes());

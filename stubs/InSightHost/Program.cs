@@ -59,9 +59,10 @@ static partial class Program
         case "-d": sFolder = value; i++; break;
         case "-j": sJobName = value; i++; break;
         case "-c": sCells[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); i++; break;
+        case "--online": sOnline = sStartOnline = true; break;
         case "--emulator": sEmulator = true; break;
         default:
-          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [-j JOB] [-c CELL=TEXT]... [--emulator]");
+          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [-j JOB] [-c CELL=TEXT]... [--online] [--emulator]");
           return 1;
       }
     }

@@ -35,6 +35,34 @@ namespace Tests.Display
             return host;
         }
 
+        // A display connects to a camera that logs the user on (its job started online, so the display keeps the sheet's
+        // results): the connect ends without an error, the display is connected and the formula bar's expression is the
+        // current cell's, from the camera's sheet.
+        [Fact]
+        public void DisplayConnectsAndShowsTheCurrentCellsExpression()
+        {
+            using (var form = new Form())
+            using (var display = new SolmetorInSightDisplay { Dock = DockStyle.Fill })
+            {
+                var host = StartHost("-a 127.0.0.31 -n camera31 -j disp.job -c A0=Hello -c B1=World --online");
+                try
+                {
+                    form.Controls.Add(display);
+                    form.Show();
+                    Assert.Null(Connect(display, "127.0.0.31", ""));
+                    Assert.True(display.Connected);
+                    display.SetCurrentCell(0, 0);
+                    Assert.Equal("\"Hello\"", display.CurrentCellExpression);
+                    display.SetCurrentCell(1, 1);
+                    Assert.Equal("\"World\"", display.CurrentCellExpression);
+                }
+                finally
+                {
+                    if (!host.HasExited) host.Kill();
+                }
+            }
+        }
+
         // A camera that refuses the log-on ends the display's connect with the error, and the display stays unconnected.
         [Fact]
         public void DisplayRefusedByTheCameraIsNotConnected()
