@@ -40,6 +40,13 @@ namespace Telerik.WinControls.UI
     public enum RadGridViewSplitMode { None, Vertical, Horizontal, NoSplit = None }
     public enum ItemScrollerScrollModes { Smooth, Discrete, Deferred }
 
+    /// <summary>The designers bracket the template's settings with BeginInit/EndInit: the grid's layout waits meanwhile.</summary>
+    public partial class GridViewTemplate : System.ComponentModel.ISupportInitialize
+    {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { Grid?.SuspendLayout(); }
+        void System.ComponentModel.ISupportInitialize.EndInit() { Grid?.ResumeLayout(); }
+    }
+
     public class GridTableElement : LightVisualElement
     {
         internal RadGridView grid;
