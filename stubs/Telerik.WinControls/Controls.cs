@@ -216,8 +216,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A text box with a hint shown while empty (the hint is kept; the plain TextBox does not draw it).</summary>
-    public class RadTextBox : TextBox
+    public class RadTextBox : TextBox, ISupportInitialize
     {
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
         RadTextBoxElement textBoxElement;
         public RadTextBoxElement TextBoxElement => textBoxElement ?? (textBoxElement = new RadTextBoxElement(this));
         public event TextChangingEventHandler TextChanging;

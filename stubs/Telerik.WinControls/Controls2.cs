@@ -12,8 +12,11 @@ using Telerik.WinControls.UI;
 
 namespace Telerik.WinControls
 {
-    public partial class RadControl
+    public partial class RadControl : ISupportInitialize
     {
+        /// <summary>The designers cast the control to ISupportInitialize around its settings: layout waits meanwhile.</summary>
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
         // The suite's spin editor, group box, drop-down list and list view are RadControls. Here they stand on
         // NumericUpDown, GroupBox, ComboBox and ListView, so where a caller takes one as a RadControl it gets a
         // RadControl that speaks for it: the same element tree (root element, theme texts) and image list.
@@ -140,7 +143,14 @@ namespace Telerik.WinControls.UI
         public bool EnableAnalytics { get; set; }
     }
 
-    public partial class RadGroupBox
+    /// <summary>The designers cast these controls to ISupportInitialize around their settings: layout waits meanwhile.</summary>
+    public partial class RadDropDownList : ISupportInitialize
+    {
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
+    }
+
+    public partial class RadGroupBox : ISupportInitialize
     {
         public void BeginInit() => SuspendLayout();
         public void EndInit() => ResumeLayout();
