@@ -45,7 +45,8 @@ namespace Tests.WaferID
                 for (int i = 0; i < 600 && form == null; i++)
                 {
                     Thread.Sleep(100);
-                    // The GUI first tells that its help file is missing (no help ships): that notice is answered OK.
+                    // The GUI first tells that its help file is missing (no help ships), and a camera whose job is not a
+                    // wafer reader's says so: each notice is answered OK.
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToArray())
                     {
                         box.Invoke(new Action(box.Close));
@@ -130,6 +131,26 @@ namespace Tests.WaferID
         {
             Started started = Run("/onlinesaveprompt:true");
             Assert.True(started.PromptToSave);
+        }
+
+        [Fact]
+        public void SensorUserAndPasswordLogOnAndOpenTheScreenConnected()
+        {
+            // A wafer reader's model holds "17"; the camera stand-in asks for the password given.
+            string store = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(store);
+            var host = ProgramRunner.Start("InSightHost", "-a 127.0.0.43 -n wafer43 -m 1721 -p secret -d " + store);
+            try
+            {
+                Thread.Sleep(1000);
+                Started started = Run("127.0.0.43 admin secret");
+                Assert.Equal("TelvarenWaferIDScreen", started.Screen);
+                Assert.EndsWith(" - wafer43", started.Title);
+            }
+            finally
+            {
+                host.Kill();
+            }
         }
     }
 }
