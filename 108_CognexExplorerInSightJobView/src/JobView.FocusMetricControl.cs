@@ -377,7 +377,7 @@ namespace Cognex.Explorer.InSight.JobView {
                 // Repaints the disabled buttons before the blocking autofocus call.
                 this.Update ();
                 if (mDisplay != null) {
-                    mDisplay.SetStatusInformation (Cognex.Explorer.InSight.JobView.Internal.Strings.Autofocus (), SolmetorStatusInformationState.Busy);
+                    mDisplay.SetStatusInformation (Cognex.Explorer.InSight.JobView.Internal.Strings.Autofocus (), SolmetorStatusInformationState.Info);
                 }
                 mIgnoreFocusPositionChange = true;
                 if (mInSight.State != SolmetorInSightState.Offline) {
@@ -387,7 +387,7 @@ namespace Cognex.Explorer.InSight.JobView {
                 }
                 mIgnoreFocusPositionChange = false;
                 if (mDisplay != null) {
-                    mDisplay.SetStatusInformation (string.Empty, SolmetorStatusInformationState.Busy);
+                    mDisplay.SetStatusInformation (string.Empty, SolmetorStatusInformationState.Info);
                 }
                 // Input queued during autofocus is processed while the controls are still
                 // disabled, so clicks made during the wait have no effect.
@@ -418,7 +418,7 @@ namespace Cognex.Explorer.InSight.JobView {
                     mModel.SaveFocusPosition (mUiFocusPosition);
                     if (mDisplay != null) {
                         mDisplay.SetStatusInformation (
-                            Cognex.Explorer.InSight.JobView.Internal.Strings.FocusPositionOfSavedAsTheCameraDefault (mUiFocusPosition), SolmetorStatusInformationState.Busy);
+                            Cognex.Explorer.InSight.JobView.Internal.Strings.FocusPositionOfSavedAsTheCameraDefault (mUiFocusPosition), SolmetorStatusInformationState.Info);
                     }
                 } catch (SolmetorNotConnectedException) {
                 }

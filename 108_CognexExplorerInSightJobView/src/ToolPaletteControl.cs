@@ -534,7 +534,7 @@ namespace Cognex.Explorer.InSight.JobView
         /// </summary>
         public override DockingSite InitialSite
         {
-            get { return DockingSite.Right; }
+            get { return DockingSite.FarRight; }
         }
 
         /// <summary>

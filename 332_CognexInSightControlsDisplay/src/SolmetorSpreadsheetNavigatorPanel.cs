@@ -43,7 +43,7 @@ namespace Cognex.InSight.Controls.Display
 
     public override DockingSite InitialSite
     {
-      get {return Cognex.Explorer.DockingSite.SpreadsheetNavigator;}
+      get {return Cognex.Explorer.DockingSite.NearRight;}
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Cognex.Explorer;
+using Cognex.InSight.Controls.Display.Internal;
 using System.Xml.Serialization;
 using Telerik.WinControls.UI;
 

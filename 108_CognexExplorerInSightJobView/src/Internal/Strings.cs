@@ -19,6 +19,12 @@ namespace Cognex.Explorer.InSight.JobView.Internal {
 			return s;
 		}
 		
+		public static string Autofocus() {
+			return StringResources.GetString("Autofocus");
+		}
+		public static string FocusPositionOfSavedAsTheCameraDefault(object arg0) {
+			return StringResources.GetString("FocusPositionOfSavedAsTheCameraDefault", arg0);
+		}
 		public static string JobViewHelpTopic() {
 			return StringResources.GetString("JobViewHelpTopic");
 		}

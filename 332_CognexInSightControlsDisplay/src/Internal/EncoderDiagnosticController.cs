@@ -148,7 +148,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       try
       {
-        if (e.Type == ISP_MSG.ISP_DIAG_RSP && _insight != null)
+        if (e.Type == IspMsgType.EncoderRsp && _insight != null)
         {
           if (_insight.GetInternalIsp().Encoder.EncoderConfig.EncoderEnabled)
           {

@@ -16,6 +16,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 	using Cognex.InSight.Internal;
 	using Cognex.InSight;
 	using System.Drawing;
+	using Panel = System.Windows.Forms.Panel;
 
 	#region Filmstrip Control
 	[ToolboxItem(false)]

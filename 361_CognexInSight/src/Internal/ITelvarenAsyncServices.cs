@@ -13,6 +13,19 @@ namespace Cognex.Telvaren.ComponentModel
     }
 
     /// <summary>
+    /// The asynchronous requests of a resource (the sensor's resource tree answers them as the
+    /// resource requests of the same names): each returns the pending request at once.
+    /// </summary>
+    public interface ITelvarenAsyncResource
+    {
+        IWaitableTelvarenAsyncMethod GetAsync(string name);
+
+        IWaitableTelvarenAsyncMethod PutAsync(string name, object value);
+
+        IWaitableTelvarenAsyncMethod PostAsync(string name, object value);
+    }
+
+    /// <summary>
     /// A results queue that holds the images of several sheets: thumbnails are asked for by sheet.
     /// </summary>
     public interface ITelvarenMultiResultsQueueService

@@ -165,7 +165,7 @@ namespace Cognex.InSight.Internal
 			return writer;
 		}
 
-		private class SolmetorIspResource : ITelvarenResource
+		private class SolmetorIspResource : ITelvarenResource, ITelvarenAsyncResource
 		{
 			private const string Separator = "/";
 			private const string LegacyPrefix = "/sys";

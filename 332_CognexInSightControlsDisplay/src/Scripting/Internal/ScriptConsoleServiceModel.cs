@@ -31,7 +31,7 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
     /// </summary>
     public async Task<string[]> GetConsoleLines()
     {
-      if ((mInSight.State == SolmetorInSightState.Inactive) || mInSight.LiveAcquisition)
+      if ((mInSight.State == SolmetorInSightState.NotConnected) || mInSight.LiveAcquisition)
         return sEmpty;
 
       string[] lines = null;

@@ -32,7 +32,7 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
 
     public override DockingSite InitialSite
     {
-      get { return DockingSite.Bottom; }
+      get { return DockingSite.FarBottom; }
     }
 
     public override int InitialSize
