@@ -169,6 +169,23 @@ namespace Cognex.InSight.Controls.Display
             get { return mController; }
         }
 
+        /// <summary>Whether playback can play, go to the first, previous, next or last image (the play
+        /// states the recorder keeps from its position).</summary>
+        [Browsable(false)]
+        public bool CanPlay => mController.mCanPlay.Value;
+
+        [Browsable(false)]
+        public bool CanPlayFirst => mController.mCanPlayFirst.Value;
+
+        [Browsable(false)]
+        public bool CanPlayPrevious => mController.mCanPlayPrevious.Value;
+
+        [Browsable(false)]
+        public bool CanPlayNext => mController.mCanPlayNext.Value;
+
+        [Browsable(false)]
+        public bool CanPlayLast => mController.mCanPlayLast.Value;
+
         [Browsable(false)]
         internal SolmetorInSightDisplay ParentDisplay
         {

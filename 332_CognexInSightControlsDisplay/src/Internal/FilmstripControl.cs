@@ -1170,7 +1170,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			this.mFilmstrip.SelectedIndex = -1;
 			this.mFilmstrip.ShowSummary = true;
 			this.mFilmstrip.ShowThumbnailImage = true;
-			this.mFilmstrip.StatusLevelStyle = default(SolmetorStatusLevelStyle);
+			this.mFilmstrip.StatusLevelStyle = default(Cognex.InSight.Controls.Filmstrip.SolmetorStatusLevelStyle);
 			this.mFilmstrip.TabStop = false;
 			// 
 			// pnlFilter

@@ -133,7 +133,7 @@ namespace Cognex.InSight.Controls.Filmstrip
                     mResultsStatus = new SolmetorPlaybackResultStatus[count];
                     for( int index = 0; index < count; index++ )
                     {
-                        mResultsStatus[index] = new SolmetorPlaybackResultStatus(TelvarenStatusLevel.Success);
+                        mResultsStatus[index] = new SolmetorPlaybackResultStatus(TelvarenStatusLevel.Pass);
                     }
 
                     newstatus = true;
@@ -533,7 +533,7 @@ namespace Cognex.InSight.Controls.Filmstrip
                     try
                     {
                         TelvarenImage[] thumbImages = new TelvarenImage[count];
-                        mRecorder.GetPlaybackThumbnails(ref thumbImages, index, count, imageIndex, thumbSize);
+                        mRecorder.GetPlaybackThumbnails(ref thumbImages, index, count, thumbSize);
                         mThumbnailImages = thumbImages;
                     }
                     catch (Exception ex)
