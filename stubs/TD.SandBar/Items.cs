@@ -132,6 +132,9 @@ namespace TD.SandBar
         {
             DisplayStyle = ToolStripItemDisplayStyle.Image;
         }
+
+        /// <summary>The menu item that goes with this button (kept only: callers bind both to their action).</summary>
+        public MenuButtonItem BuddyMenu { get; set; }
     }
 
     public class MenuPopupEventArgs : CancelEventArgs

@@ -42,7 +42,8 @@ namespace Cognex.Telvaren.InSight
         /// </summary>
         RqShortStatus = 128,
         None = 0,
-        JobInfoOnly = 256 // value not in the sources: the next free one
+        JobInfoOnly = 256, // value not in the sources: the next free one
+        MachineIPAddress = 512 // value not in the sources: the next free one
     }
 
 }

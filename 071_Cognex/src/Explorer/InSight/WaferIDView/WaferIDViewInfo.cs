@@ -2,6 +2,7 @@ using System;
 
 using Cognex.Explorer.Framework;
 using Cognex.Explorer;
+using Cognex.InSight.Controls.UI;
 using Cognex.InSight.WaferID.WaferIDISEView;
 
 
@@ -58,7 +59,7 @@ namespace Cognex.Explorer.InSight.WaferIDView {
             // For now, this view only supports InSight sensors
             if (sensor.GetType().Name == "SolmetorInSightSensor") {
                 // Check the Type attribute to see if the sensor type is a WAFER code reader
-                string type = sensor.Attributes["Type"] as string;
+                string type = sensor.GetAttributes()["Type"] as string;
                 // A missing Type attribute, or one that is not a string, becomes null through "as"
                 // and is treated as unsupported.
                 if (type != null) {

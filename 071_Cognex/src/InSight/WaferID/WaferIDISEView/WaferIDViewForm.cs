@@ -23,6 +23,7 @@ using Cognex.Explorer;
 using Cognex.InSight;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
+using Cognex.InSight.Controls.UI;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
 
 namespace Cognex.InSight.WaferID.WaferIDISEView
@@ -149,7 +150,7 @@ namespace Cognex.InSight.WaferID.WaferIDISEView
             Bind(_displayEdit.EditFtpSettings, mnuFtpSettings);
             Bind(_displayEdit.EditSerialPort1Settings, mnuSerialPort1Settings);
             Bind(_displayEdit.EditStartupSettings, mnuStartupSettings);
-            Bind(_displayEdit.EditUserListSettings, mnuUserList);
+            Bind(_displayEdit.EditUserAccessSettings, mnuUserList);
             Bind(_displayEdit.EditImageSettings, mnuImageSettings);
         }
 
