@@ -30,5 +30,7 @@ namespace Cognex.Explorer
 		internal static string AProblemOccurredWhenStarting { get { return "A problem occurred when starting."; } }
 
 		internal static string DocumentView_ServiceTerminatedUnexpectedly { get { return "The service terminated unexpectedly."; } }
+
+		internal static string Default { get { return "Default"; } }
 	}
 }
