@@ -32,5 +32,7 @@ namespace Cognex.Explorer
 		internal static string DocumentView_ServiceTerminatedUnexpectedly { get { return "The service terminated unexpectedly."; } }
 
 		internal static string Default { get { return "Default"; } }
+
+		internal static string ManualTargetConfigurationViewModel_NoDuplicateAddresses { get { return "The address is already in the list."; } }
 	}
 }

@@ -15,6 +15,20 @@ namespace Cognex.Explorer.ViewModels
     {
         private readonly INetworkDiscovery cogNamerConfig = default;
 
+        /// <summary>
+        /// The manual target list of the discovery service: it starts from the stored targets, and
+        /// AcceptChanges stores the edited list back.
+        /// </summary>
+        public ManualTargetConfigurationViewModel(INetworkDiscovery cogNamerConfig)
+        {
+            this.cogNamerConfig = cogNamerConfig;
+            this.targets = new ObservableCollection<string>();
+            this.addTarget = new RelayCommand<DependencyObject>(this.AddTarget_Exec);
+            this.removeTarget = new RelayCommand<string>(this.RemoveTarget_Exec);
+            this.acceptChanges = new RelayCommand<Window>(this.AcceptChanges_Exec);
+            this.ResetToDefaults_Exec();
+        }
+
         private readonly ICommand addTarget = default;
         public ICommand AddTarget
         {

@@ -107,7 +107,7 @@ namespace Cognex.Explorer.Views.UserTarget
 
                 // IsValid is derived from HasErrors, so its change is raised only after the error
                 // is recorded.
-                _ = this.SetError(() => this.Address, errorText);
+                this.SetError(() => this.Address, errorText);
                 this.OnPropertyChanged(nameof(this.IsValid));
             }
         }
