@@ -71,6 +71,8 @@ namespace Telerik.WinControls.UI
         public override void Invalidate() => grid?.Invalidate();
         public void BeginUpdate() => grid?.SuspendLayout();
         public void EndUpdate() { grid?.ResumeLayout(); grid?.Invalidate(); }
+        /// <summary>Ends an update; the grid is laid out and drawn anew only when update is true.</summary>
+        public void EndUpdate(bool update) { grid?.ResumeLayout(update); if (update) grid?.Invalidate(); }
         public void Focus() => grid?.Focus();
         public GridViewInfo ViewInfo { get; } = new GridViewInfo();
     }
@@ -150,6 +152,7 @@ namespace Telerik.WinControls.UI
         RadGridView grid;
         internal void Attach(RadGridView grid) => this.grid = grid;
         public RadGridViewElement GridViewElement => grid?.GridViewElement;
+        public RadGridView GridControl => grid;
         /// <summary>The behaviour of the row under a point (a data row's), or null.</summary>
         protected GridRowBehavior GetRowBehaviorAtPoint(Point point)
         {
