@@ -30,5 +30,29 @@ namespace Cognex.Explorer
 		internal static string AProblemOccurredWhenStarting { get { return "A problem occurred when starting."; } }
 
 		internal static string DocumentView_ServiceTerminatedUnexpectedly { get { return "The service terminated unexpectedly."; } }
+
+		// The help manager's texts (the newer explorer's help menu), read from their names.
+		internal static string AboutProductFormatString { get { return "About {0}"; } }
+
+		internal static string AdapterHelpTitleFormatString { get { return "{0} {1}"; } }
+
+		internal static string UserGuide { get { return "User Guide"; } }
+
+		internal static string ErrorNavigatingTo { get { return "Error navigating to "; } }
+
+		internal static string DS900SeriesAndDS1000SeriesSensorReferenceGuide { get { return "DS900 Series and DS1000 Series Sensor Reference Guide"; } }
+
+		internal static string HelpContext_Hw_Reference { get { return "Hw_Reference"; } }
+
+		internal static string SupportUtility { get { return "Support Utility"; } }
+
+		internal static string FailedToStartTheSupportUtility { get { return "Failed to start the support utility."; } }
+
+		internal static string SupportOnWeb { get { return "Support on the Web"; } }
+
+		internal static string NoDefaultBrowserIsConfigured { get { return "No default browser is configured."; } }
+
+		/// <summary>The explorer's string table, where a help file's title is looked up by the file's name.</summary>
+		internal static System.Resources.ResourceManager ResourceManager { get { return Resources.Explorer.ResourceManager; } }
 	}
 }

@@ -174,7 +174,7 @@ namespace Cognex.Explorer.Internal
                 string aboutTitle = item.HelpGuide.Title;
                 aboutEntries.Add(aboutTitle);
                 item.OpenAction = () => OpenChildWindow(aboutTitle);
-                item.HelpGuide.Title = string.Format(Strings.AboutProductFormatString, item.HelpGuide.Title);
+                item.HelpGuide.Title = string.Format(Cognex.Explorer.Strings.AboutProductFormatString, item.HelpGuide.Title);
                 return;
             }
             if (item.HelpGuide.Category == HardwareGuideType)
@@ -202,7 +202,7 @@ namespace Cognex.Explorer.Internal
                     HelpGuide = new HelpGuide()
                     {
                         Id = id,
-                        Title = string.Format(Strings.AdapterHelpTitleFormatString, profilerAdapter.AdapterGroup, profilerAdapter.Version, Strings.UserGuide),
+                        Title = string.Format(Cognex.Explorer.Strings.AdapterHelpTitleFormatString, profilerAdapter.AdapterGroup, profilerAdapter.Version, Cognex.Explorer.Strings.UserGuide),
                         Category = UserGuideType,
                         Adapter = profilerAdapter.AdapterGroup,
                         Version = profilerAdapter.Version.ToString()
@@ -219,7 +219,7 @@ namespace Cognex.Explorer.Internal
                         }
                         catch
                         {
-                            System.Windows.MessageBox.Show(Strings.ErrorNavigatingTo + url, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                            System.Windows.MessageBox.Show(Cognex.Explorer.Strings.ErrorNavigatingTo + url, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
                     }
                 });
@@ -250,7 +250,7 @@ namespace Cognex.Explorer.Internal
                             HelpGuide = new HelpGuide()
                             {
                                 Id = id,
-                                Title = Strings.ResourceManager.GetString(id),
+                                Title = Cognex.Explorer.Strings.ResourceManager.GetString(id),
                                 Category = HardwareGuideType,
                                 Adapter = "Explorer",
                                 Version = Assembly.GetExecutingAssembly().GetName().Version.ToString()
@@ -266,7 +266,7 @@ namespace Cognex.Explorer.Internal
                                 }
                                 catch
                                 {
-                                    System.Windows.MessageBox.Show(Strings.ErrorNavigatingTo + file, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                                    System.Windows.MessageBox.Show(Cognex.Explorer.Strings.ErrorNavigatingTo + file, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                                 }
                             }
                         });
@@ -286,21 +286,21 @@ namespace Cognex.Explorer.Internal
             var helpItem = new HelpItem();
             var helpGuide = new HelpGuide();
             helpGuide.Id = "AdvancedFeaturesReference";
-            helpGuide.Title = Strings.DS900SeriesAndDS1000SeriesSensorReferenceGuide;
+            helpGuide.Title = Cognex.Explorer.Strings.DS900SeriesAndDS1000SeriesSensorReferenceGuide;
             helpGuide.Category = "HardwareGuide";
             helpGuide.Adapter = "Explorer";
             helpGuide.Version = "1.3.0";
             helpItem.HelpGuide = helpGuide;
             helpItem.OpenAction = () => 
             {
-                string url = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Help/Help.html#" + Strings.HelpContext_Hw_Reference);
+                string url = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Help/Help.html#" + Cognex.Explorer.Strings.HelpContext_Hw_Reference);
                 try
                 {
                     Process.Start(url);
                 }
                 catch
                 {
-                    System.Windows.MessageBox.Show(Strings.ErrorNavigatingTo + url, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    System.Windows.MessageBox.Show(Cognex.Explorer.Strings.ErrorNavigatingTo + url, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             };
 
@@ -312,7 +312,7 @@ namespace Cognex.Explorer.Internal
             var helpItem = new HelpItem();
             var helpGuide = new HelpGuide();
             helpGuide.Id = "ExplorerUserGuide";
-            helpGuide.Title = string.Format(Strings.AdapterHelpTitleFormatString, Strings.SupportUtility, Strings.UserGuide);
+            helpGuide.Title = string.Format(Cognex.Explorer.Strings.AdapterHelpTitleFormatString, Cognex.Explorer.Strings.SupportUtility, Cognex.Explorer.Strings.UserGuide);
             helpGuide.Adapter = "Explorer";
             helpGuide.Category = UserGuideType;
             helpGuide.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -340,7 +340,7 @@ namespace Cognex.Explorer.Internal
             }
             catch
             {
-                System.Windows.MessageBox.Show(Strings.ErrorNavigatingTo + triedFiles, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                System.Windows.MessageBox.Show(Cognex.Explorer.Strings.ErrorNavigatingTo + triedFiles, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -350,7 +350,7 @@ namespace Cognex.Explorer.Internal
             var helpGuide = new HelpGuide()
             {
                 Id = "SupportUtility",
-                Title = Strings.SupportUtility
+                Title = Cognex.Explorer.Strings.SupportUtility
             };
             helpItem.HelpGuide = helpGuide;
             helpItem.OpenAction = () =>
@@ -362,7 +362,7 @@ namespace Cognex.Explorer.Internal
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Error opening the support utility website");
-                    System.Windows.MessageBox.Show(Strings.FailedToStartTheSupportUtility, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    System.Windows.MessageBox.Show(Cognex.Explorer.Strings.FailedToStartTheSupportUtility, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             };
             return helpItem;
@@ -375,12 +375,12 @@ namespace Cognex.Explorer.Internal
             // This is a relative path, so it is resolved against the process working directory,
             // not the assembly folder.
             var file = "Help/QuickStart/AdvOpt.html";
-            var errorMessage = Strings.ErrorNavigatingTo + file;
+            var errorMessage = Cognex.Explorer.Strings.ErrorNavigatingTo + file;
 
             var helpGuide = new HelpGuide()
             {
                 Id = "SupportOnWeb",
-                Title = string.Format(Strings.AdapterHelpTitleFormatString, Strings.SupportUtility, Strings.SupportOnWeb)
+                Title = string.Format(Cognex.Explorer.Strings.AdapterHelpTitleFormatString, Cognex.Explorer.Strings.SupportUtility, Cognex.Explorer.Strings.SupportOnWeb)
             };
             helpItem.HelpGuide = helpGuide;
             helpItem.OpenAction = () =>
@@ -395,16 +395,16 @@ namespace Cognex.Explorer.Internal
                     // is configured.
                     if (ex.ErrorCode == unchecked((int)0x80004005))
                     {
-                        System.Windows.MessageBox.Show(Strings.NoDefaultBrowserIsConfigured, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                        System.Windows.MessageBox.Show(Cognex.Explorer.Strings.NoDefaultBrowserIsConfigured, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
                     else
                     {
-                        System.Windows.MessageBox.Show(errorMessage, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                        System.Windows.MessageBox.Show(errorMessage, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
                 }
                 catch (Exception)
                 {
-                    System.Windows.MessageBox.Show(errorMessage, Strings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    System.Windows.MessageBox.Show(errorMessage, Cognex.Explorer.Strings.Error(), MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             };
             return helpItem;
@@ -415,7 +415,7 @@ namespace Cognex.Explorer.Internal
             var helpItem = new HelpItem();
             var helpGuide = new HelpGuide();
             helpGuide.Id = "About";
-            helpGuide.Title = string.Format(Strings.AboutProductFormatString, Strings.SupportUtility);
+            helpGuide.Title = string.Format(Cognex.Explorer.Strings.AboutProductFormatString, Cognex.Explorer.Strings.SupportUtility);
             helpGuide.Category = "About";
             helpGuide.Adapter = "Explorer";
             helpGuide.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -434,7 +434,7 @@ namespace Cognex.Explorer.Internal
                 string path = ((AdapterInfo)adapter).Directory;
                 // This format string is given two arguments here and three elsewhere; the resource
                 // text decides which of them appear.
-                var aboutTitle = string.Format(Strings.AdapterHelpTitleFormatString, adapter.AdapterGroup, adapter.Version);
+                var aboutTitle = string.Format(Cognex.Explorer.Strings.AdapterHelpTitleFormatString, adapter.AdapterGroup, adapter.Version);
                 // These entries are appended while the list is being built, so the about dialog
                 // lists every adapter added so far.
                 aboutEntries.Add(aboutTitle);
@@ -442,8 +442,8 @@ namespace Cognex.Explorer.Internal
                 {
                     HelpGuide = new HelpGuide()
                     {
-                        Id = string.Format(Strings.AdapterHelpTitleFormatString, AdapterAboutType, path),
-                        Title = string.Format(Strings.AboutProductFormatString, aboutTitle),
+                        Id = string.Format(Cognex.Explorer.Strings.AdapterHelpTitleFormatString, AdapterAboutType, path),
+                        Title = string.Format(Cognex.Explorer.Strings.AboutProductFormatString, aboutTitle),
                         Category = AdapterAboutType,
                         Version = Assembly.GetExecutingAssembly().GetName().Version.ToString()
                     },
