@@ -8,7 +8,7 @@ using System.Threading;
 using Cognex.Telvaren.Net.Ftp;
 using Xunit;
 
-namespace Tests.ExplorerOptions
+namespace Tests.PassiveFtp
 {
     // The passive option holds for every FTP client of the process: no other test runs beside this one.
     [CollectionDefinition("PassiveFtp", DisableParallelization = true)]
