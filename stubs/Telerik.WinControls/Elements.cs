@@ -402,8 +402,11 @@ namespace Telerik.WinControls.UI
         public RadMultiColumnComboBoxElement MultiColumnComboBoxElement { get; }
     }
 
-    public class RadAutoCompleteBox : TextBox
+    /// <summary>The designer brackets its settings with BeginInit/EndInit: a TextBox applies each setting at once.</summary>
+    public class RadAutoCompleteBox : TextBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         RadTextBoxElement textBoxElement;
         public RadTextBoxElement TextBoxElement => textBoxElement ?? (textBoxElement = new RadTextBoxElement(this));
         public int CaretIndex { get => SelectionStart; set => SelectionStart = value; }

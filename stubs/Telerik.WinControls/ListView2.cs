@@ -161,4 +161,11 @@ namespace Telerik.WinControls.UI
             return item == null ? null : new SimpleListViewVisualItem { Data = item };
         }
     }
+
+    /// <summary>The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.</summary>
+    public partial class RadListView : System.ComponentModel.ISupportInitialize
+    {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+    }
 }

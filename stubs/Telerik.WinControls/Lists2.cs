@@ -204,4 +204,18 @@ namespace Telerik.WinControls.UI
             e.DrawFocusRectangle();
         }
     }
+
+    /// <summary>The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.</summary>
+    public partial class RadCommandBar : System.ComponentModel.ISupportInitialize
+    {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+    }
+
+    /// <summary>The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.</summary>
+    public partial class RadDropDownList : System.ComponentModel.ISupportInitialize
+    {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+    }
 }
