@@ -112,6 +112,12 @@ namespace Telerik.WinControls.UI
         protected virtual void OnItemSelected(ItemSelectedEventArgs args) => ItemSelected?.Invoke(this, args);
         protected virtual void OnItemDeselected(ItemSelectedEventArgs args) => ItemDeselected?.Invoke(this, args);
         RadMenuState menuState = RadMenuState.NotInMenuMode;
+        // The suite's private menu-mode flags, which 411's MenuBar reads and writes by reflection (a MenuStrip opens the
+        // next item's drop-down and cycles its highlight by itself, so nothing here reads them).
+        bool _shouldShowChildren;
+        bool highLightCycleCompleted;
+        /// <summary>The suite's private switch of the underlined access keys, set by 411's MenuBar through a delegate.</summary>
+        bool ShowMenuKeyboardCues { get; set; }
         protected virtual void OnMenuStateChanged(RadMenuState oldState, RadMenuState newState) { }
         protected void SetMenuState(RadMenuState state) => SetState(state);
         void SetState(RadMenuState state) { var old = menuState; if (old == state) return; menuState = state; OnMenuStateChanged(old, state); }
