@@ -11,8 +11,11 @@ using Telerik.WinControls.UI;
 namespace Telerik.WinControls
 {
     /// <summary>A control drawn from its element tree: each visible element's fill, image and text, inside its padding.</summary>
-    public partial class RadControl : Control
+    public partial class RadControl : Control, ISupportInitialize
     {
+        // The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public RadControl()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
@@ -254,8 +257,11 @@ namespace Telerik.WinControls.UI
         public string NullText { get; set; }
     }
 
-    public class RadPanel : Panel
+    public class RadPanel : Panel, ISupportInitialize
     {
+        // The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadPanel() { PanelElement = new RadPanelElement(); }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }

@@ -97,8 +97,11 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A menu bar: a MenuStrip whose items are the RadMenuItems of Items.</summary>
-    public partial class RadMenu : MenuStrip
+    public partial class RadMenu : MenuStrip, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadMenu() { Items = new RadItemOwnerCollection(base.Items); }
         public new RadItemOwnerCollection Items { get; }
         public string ThemeName { get; set; }

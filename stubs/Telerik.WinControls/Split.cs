@@ -28,8 +28,11 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>One pane of a split container: a Panel.</summary>
-    public class SplitPanel : Panel
+    public class SplitPanel : Panel, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with BeginInit/EndInit: the stand-in applies each setting at once.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         bool collapsed;
         public SplitPanel() { SizeInfo.Changed = () => Parent?.PerformLayout(); }
         public SplitPanelSizeInfo SizeInfo { get; } = new SplitPanelSizeInfo();
