@@ -16,11 +16,8 @@ namespace Telerik.WinControls.UI
     /// <summary>The behaviour that handles the grid's mouse and keys.</summary>
     public interface IGridBehavior { }
 
-    /// <summary>The designer brackets a template's settings with BeginInit/EndInit: the stand-in's template applies each setting at once.</summary>
-    public partial class GridViewTemplate : System.ComponentModel.ISupportInitialize
+    public partial class GridViewTemplate
     {
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
         /// <summary>True once a self reference (parent/child key) is set through the grid's Relations.</summary>
         public bool IsSelfReference { get; internal set; }
     }
