@@ -80,6 +80,17 @@ namespace Cognex.Explorer.InSight.JobView {
                 mInSight.LiveAcquisitionChanged -= mInSight_LiveAcquisitionChanged;
             }
         }
+        private bool mAutoShowOnLiveMode = JobViewOptions.Options.FocusMetricVisible;
+
+        /// <summary>
+        /// Whether the control shows itself while the camera is live (the view's focus metric
+        /// toggle). Setting it changes nothing at once: it is read when live mode next changes.
+        /// </summary>
+        public bool AutoShowOnLiveMode {
+            get { return mAutoShowOnLiveMode; }
+            set { mAutoShowOnLiveMode = value; }
+        }
+
         public SolmetorInSightDisplay Display {
             get { return mDisplay; }
             set { mDisplay = value; }
@@ -163,7 +174,7 @@ namespace Cognex.Explorer.InSight.JobView {
                 this.Visible = false;
             } else {
                 bool liveMode = mInSight.LiveAcquisition;
-                bool visible = JobViewOptions.Options.FocusMetricVisible;
+                bool visible = mAutoShowOnLiveMode;
                 this.Visible = liveMode && visible;
                 try {
                     // Any failure from this live-mode request is ignored so the visibility update

@@ -206,7 +206,7 @@ namespace Cognex.Explorer.InSight.JobView
          // The hosted control is cast with "as", so if it is not a RichTextBox, ftbFormula is null
          // and the property assignments below throw. Every later use of ftbFormula depends on this
          // cast succeeding.
-         this.ftbFormula = this.ftbFormula2.HostedControl as RichTextBox;
+         this.ftbFormula = this.ftbFormula2.HostedControl as System.Windows.Forms.RichTextBox;
          this.ftbFormula.AcceptsTab = true;
          this.ftbFormula.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
          this.ftbFormula.Name = "ftbFormula";
@@ -643,7 +643,7 @@ namespace Cognex.Explorer.InSight.JobView
          this.mFilmstrip.Display = this.mDisplay;
          // ResultsQueue is the default mode, used when there is no sensor or no stored per-sensor
          // options.
-         this.mFilmstrip.Mode = SolmetorFilmstripMode.ResultsQueue;
+         this.mFilmstrip.Mode = Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.ResultsQueue;
          this.mFilmstrip.ModeChanged += mFilmstrip_ModeChanged;
 
          JobViewOptions jvo = JobViewOptions.Options;
@@ -684,7 +684,7 @@ namespace Cognex.Explorer.InSight.JobView
                this.mDisplay.GridOpacity = jvso.GridOpacity;
                // ShowPlaybackQueue false maps to ResultsQueue and true maps to Playback. This
                // overrides the ResultsQueue default set a few lines earlier.
-               this.mFilmstrip.Mode = (jvso.ShowPlaybackQueue == false) ? SolmetorFilmstripMode.ResultsQueue : SolmetorFilmstripMode.Playback;
+               this.mFilmstrip.Mode = (jvso.ShowPlaybackQueue == false) ? Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.ResultsQueue : Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.Playback;
                // When saved recorder options exist, they are applied to the existing recorder.
                // Otherwise a fresh recorder named after the sensor replaces it, so the recorder
                // always starts from its own defaults in that case.

@@ -31,7 +31,7 @@ namespace Cognex.Explorer.InSight.JobView
 				// The nodes are built once and cached. While the sensor is missing or offline
 				// nothing is built and null is returned, so a later call can still build them. If
 				// the function table is null, the cache stays null.
-				if( mControlNodes == null && this.InSight != null && this.InSight.State != SolmetorInSightState.cisOffline )
+				if( mControlNodes == null && this.InSight != null && this.InSight.State != SolmetorInSightState.Offline )
 				{
 					// Get the functions from the datamanager.
 					//
@@ -339,7 +339,7 @@ namespace Cognex.Explorer.InSight.JobView
 			{
 				// Cached the same way as ControlNodes. It stays null while offline or when the
 				// table has no groups.
-				if( mToolNodes == null && this.InSight != null && this.InSight.State != SolmetorInSightState.cisOffline )
+				if( mToolNodes == null && this.InSight != null && this.InSight.State != SolmetorInSightState.Offline )
 				{
 					// Get the functions from the datamanager.
 					//
@@ -907,14 +907,14 @@ namespace Cognex.Explorer.InSight.JobView
 		{
 			// For a PC host, the user is only told to restart. Any other host is offered a yes/no
 			// choice, and the reset runs only on Yes.
-			if (SolmetorHostType.chtPC == systemType)
+			if (SolmetorHostType.PC == systemType)
 			{
-				SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.PromptRestartPCInSightMessage,hostName), Resource.PromptRestartInSightCaption, SolmetorMessageBoxButtons.cmbOk, SolmetorMessageBoxIcons.cmiInformation);
+				SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.PromptRestartPCInSightMessage,hostName), Resource.PromptRestartInSightCaption, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Information);
 			}
 			else
 			{
-				SolmetorDialogResult result = SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.PromptRestartInSightMessage,hostName), Resource.PromptRestartInSightCaption, SolmetorMessageBoxButtons.cmbYesNo, SolmetorMessageBoxIcons.cmiYesNoQuestion);
-				if (result == SolmetorDialogResult.cdrYes)
+				SolmetorDialogResult result = SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.PromptRestartInSightMessage,hostName), Resource.PromptRestartInSightCaption, SolmetorMessageBoxButtons.YesNo, SolmetorMessageBoxIcons.Question);
+				if (result == SolmetorDialogResult.Yes)
 				{
 					try
 					{
@@ -924,15 +924,15 @@ namespace Cognex.Explorer.InSight.JobView
 					}
 					catch(Cognex.InSight.SolmetorNetworkException rException)
 					{
-						SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.err_5302, hostName, rException.Message), Resource.GeneralStringError,SolmetorMessageBoxButtons.cmbOk, SolmetorMessageBoxIcons.cmiError);
+						SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.err_5302, hostName, rException.Message), Resource.GeneralStringError,SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
 					}
 					catch(Cognex.InSight.SolmetorException rException)
 					{
-						SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture,Resource.err_5301, hostName, rException.Message), Resource.GeneralStringError,SolmetorMessageBoxButtons.cmbOk, SolmetorMessageBoxIcons.cmiError);
+						SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture,Resource.err_5301, hostName, rException.Message), Resource.GeneralStringError,SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
 					}
 					catch(System.Exception rException)
 					{
-						SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.err_5301, hostName, rException.Message), Resource.GeneralStringError,SolmetorMessageBoxButtons.cmbOk, SolmetorMessageBoxIcons.cmiError);
+						SolmetorMessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resource.err_5301, hostName, rException.Message), Resource.GeneralStringError,SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
 					}
 				}
 			}

@@ -127,7 +127,7 @@ namespace Cognex.Explorer.InSight.JobView {
     {
       if (!this.mStatusFlashTimer.Enabled)
         return;
-      Color warningBackgroundColor = Cognex.InSight.Controls.UI.Theme.ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.WarningPanelBackgroundColor);
+      Color warningBackgroundColor = Cognex.InSight.Controls.UI.Theme.ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.StatusWarning);
       Color transparent = Color.Transparent;
       var warningColorGhost = true.Equals(this.staIoStatus.Tag);
       Color newColor = warningColorGhost ? transparent : warningBackgroundColor;
@@ -641,7 +641,7 @@ namespace Cognex.Explorer.InSight.JobView {
 
       // This is read before Disconnect. Running state is passed on, inverted, as "InspectPart" to
       // the next view.
-      bool inspect = InSight.State == SolmetorInSightState.solmetorInSightRunning;
+      bool inspect = InSight.State == SolmetorInSightState.Online;
 
       int startIndex = -1;
       int selIndex = -1;
@@ -729,10 +729,10 @@ namespace Cognex.Explorer.InSight.JobView {
     private void UpdateFilmstripModeOption() {
       JobViewSensorOptions joptions = JobViewOptions.Options.FindSensorOptions(this.Sensor.SensorID);
       if (joptions != null) {
-        joptions.ShowPlaybackQueue = (this.mFilmstrip.Mode == Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.PlaybackQueue);
+        joptions.ShowPlaybackQueue = (this.mFilmstrip.Mode == Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.Playback);
       }
       else {
-        joptions = new JobViewSensorOptions(this.Sensor.SensorID, this.mDisplay.GridOpacity, this.mDisplay.Recorder.Options, mFilmstrip.Options, mFilmstrip.Mode == Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.PlaybackQueue);
+        joptions = new JobViewSensorOptions(this.Sensor.SensorID, this.mDisplay.GridOpacity, this.mDisplay.Recorder.Options, mFilmstrip.Options, mFilmstrip.Mode == Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode.Playback);
         JobViewOptions.Options.SensorOptions.Add(joptions);
       }
     }

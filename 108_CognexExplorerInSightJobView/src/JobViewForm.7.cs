@@ -221,9 +221,9 @@ namespace Cognex.Explorer.InSight.JobView
                     // what the connected user may change.
                     SolmetorAuthenticationResultDisplay.LoginResults loginResults = SolmetorAuthenticationResultDisplay.ShowResult(inSight.GetInternalIsp().AuthenticationResult, canModify, this);
 
-                    // Cancel in the login result dialog closes the view and returns at once, so no
+                    // A failed or refused login closes the view and returns at once, so no
                     // job tag sync or user switch takes place.
-                    if (loginResults == SolmetorAuthenticationResultDisplay.LoginResults.Cancel)
+                    if (loginResults == SolmetorAuthenticationResultDisplay.LoginResults.Failure)
                     {
                         this.Close();
                         return;
@@ -319,7 +319,7 @@ namespace Cognex.Explorer.InSight.JobView
             // After pressing Escape in SolmetorDisplay, the formula has been clears, and
             // the non-empty cell is restored. If focus is in the formula box, shift
             // it back to the display control.
-            if (mDisplay.State == SolmetorDisplayState.None && ftbFormula.Focused)
+            if (mDisplay.State == SolmetorDisplayState.Normal && ftbFormula.Focused)
             {
                 // Move the focus back to the visual tool we were just editing.
                 mDisplay.Focus();
@@ -578,25 +578,25 @@ namespace Cognex.Explorer.InSight.JobView
 
         private void mnuImageRotateClockwise90_Activate(object sender, EventArgs e)
         {
-            mDisplay.ImageOrientation = SolmetorImageOrientation.Clockwise90;
+            mDisplay.ImageOrientation = SolmetorImageOrientation.RotateClockwise90;
         }
 
         private void mnuImageRotate180_Activate(object sender, EventArgs e)
         {
-            mDisplay.ImageOrientation = SolmetorImageOrientation.Normal180;
+            mDisplay.ImageOrientation = SolmetorImageOrientation.Rotate180;
         }
 
         private void mnuImageRotateCounterclockwise90_Activate(object sender, EventArgs e)
         {
-            mDisplay.ImageOrientation = SolmetorImageOrientation.Counterclockwise90;
+            mDisplay.ImageOrientation = SolmetorImageOrientation.RotateCounterclockwise90;
         }
 
         private void mnuImageOrientation_BeforePopup(object sender, EventArgs e)
         {
             mnuImageNormal.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.Normal;
-            mnuImageRotateClockwise90.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.Clockwise90;
-            mnuImageRotate180.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.Normal180;
-            mnuImageRotateCounterclockwise90.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.Counterclockwise90;
+            mnuImageRotateClockwise90.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.RotateClockwise90;
+            mnuImageRotate180.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.Rotate180;
+            mnuImageRotateCounterclockwise90.IsChecked = mDisplay.ImageOrientation == SolmetorImageOrientation.RotateCounterclockwise90;
         }
 
         private void NextImageOrientation_EnabledChanged(object sender, EventArgs e)
@@ -623,13 +623,13 @@ namespace Cognex.Explorer.InSight.JobView
                     // is its disabled version.
                     tbbImageOrientation.ImageIndex = mDefaultImageOrientationImageIndex;
                     break;
-                case SolmetorImageOrientation.Clockwise90:
+                case SolmetorImageOrientation.RotateClockwise90:
                     tbbImageOrientation.ImageIndex = mDefaultImageOrientationImageIndex + 2;
                     break;
-                case SolmetorImageOrientation.Normal180:
+                case SolmetorImageOrientation.Rotate180:
                     tbbImageOrientation.ImageIndex = mDefaultImageOrientationImageIndex + 4;
                     break;
-                case SolmetorImageOrientation.Counterclockwise90:
+                case SolmetorImageOrientation.RotateCounterclockwise90:
                     tbbImageOrientation.ImageIndex = mDefaultImageOrientationImageIndex + 6;
                     break;
             }

@@ -27,7 +27,7 @@ namespace Cognex.Explorer.InSight.JobView
       }
       // The selection change runs inside the recorder's image-loading deferral, which ends when
       // the block exits.
-      using (this.mDisplay.Recorder.DeferImageLoading())
+      using (this.mDisplay.Recorder.DeferImageLoading)
       {
         // The selection is written only when it differs; if it already matches, the saved index
         // stays set.

@@ -705,7 +705,7 @@ namespace Cognex.Explorer.InSight.JobView
             resources.ApplyResources(this.treeTools, "treeTools");
             this.treeTools.HideSelection = false;
             this.treeTools.ImageIndex = 0;
-            this.mImageSource.SetImageSource(this.treeTools, Cognex.Explorer.ImageListType.DotNetFirst);
+            this.mImageSource.SetImageSource(this.treeTools, Cognex.Explorer.ImageListType.Functions_16x16);
             this.treeTools.Name = "treeTools";
             this.treeTools.SpacingBetweenNodes = -1;
             this.treeTools.SelectedNodeChanged += new Telerik.WinControls.UI.RadTreeView.RadTreeViewEventHandler(this.treeTools_SelectedNodeChanged);

@@ -23,6 +23,14 @@ namespace Telerik.WinControls.UI
     public partial class RadTreeView : IElementHitTest, System.ComponentModel.ISupportInitialize
     {
         public void BeginInit() => SuspendLayout();
+        /// <summary>Drawing waits until the returned object is disposed.</summary>
+        public IDisposable DeferRefresh() { BeginUpdate(); return new DeferredTreeRefresh(this); }
+        sealed class DeferredTreeRefresh : IDisposable
+        {
+            readonly RadTreeView tree;
+            public DeferredTreeRefresh(RadTreeView tree) { this.tree = tree; }
+            public void Dispose() => tree.EndUpdate();
+        }
         public void EndInit() => ResumeLayout();
         public event TreeNodeEditedEventHandler Edited;
         public event RadTreeViewMouseEventHandler NodeMouseDown;

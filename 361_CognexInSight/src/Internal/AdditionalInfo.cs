@@ -1372,7 +1372,8 @@ namespace Cognex.InSight.Sensor
         ReadPostal = 113,
         Search = 114,
         Sensor = 115,
-        Shape = 116
+        Shape = 116,
+        InspectionGroup = 117 // value not in the sources: the next free one
     }
 
     /// <summary>
