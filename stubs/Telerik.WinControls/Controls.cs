@@ -83,8 +83,10 @@ namespace Telerik.WinControls
 
 namespace Telerik.WinControls.UI
 {
-    public class RadLabel : Label
+    public class RadLabel : Label, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadLabel() { AutoSize = true; LabelElement = new RadLabelElement(); CreateChildItems(RootElement); }
         /// <summary>Builds the control's elements under the root (the Label draws its own text).</summary>
         protected virtual void CreateChildItems(RadElement parent) { }
@@ -219,8 +221,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A text box with a hint shown while empty (the hint is kept; the plain TextBox does not draw it).</summary>
-    public class RadTextBox : TextBox
+    public class RadTextBox : TextBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         RadTextBoxElement textBoxElement;
         public RadTextBoxElement TextBoxElement => textBoxElement ?? (textBoxElement = new RadTextBoxElement(this));
         public event TextChangingEventHandler TextChanging;
@@ -277,7 +281,7 @@ namespace Telerik.WinControls.UI
 
     public enum RadGroupBoxStyle { Standard, Office }
 
-    public partial class RadGroupBox : GroupBox
+    public partial class RadGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {
         public RadGroupBoxElement GroupBoxElement { get; } = new RadGroupBoxElement();
         protected virtual void OnLoad(Size desiredSize) { }
@@ -290,8 +294,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A panel that scrolls: a Panel holding a scrolling container panel.</summary>
-    public class RadScrollablePanel : Panel
+    public class RadScrollablePanel : Panel, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadScrollablePanel()
         {
             PanelContainer = new RadScrollablePanelContainer(this) { Dock = DockStyle.Fill, AutoScroll = true };
@@ -348,8 +354,10 @@ namespace Telerik.WinControls.UI
         public Primitives.BorderPrimitive Border { get; } = new Primitives.BorderPrimitive();
     }
 
-    public partial class RadSpinEditor : NumericUpDown
+    public partial class RadSpinEditor : NumericUpDown, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
@@ -357,8 +365,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A track bar: a WinForms TrackBar. In range mode the thumb moves the end of the first range.</summary>
-    public partial class RadTrackBar : TrackBar
+    public partial class RadTrackBar : TrackBar, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadTrackBar()
         {
             TrackBarElement = new RadTrackBarElement(this);
@@ -485,16 +495,20 @@ namespace Telerik.WinControls.UI
         public Point LocationToControl() => Location;
     }
 
-    public partial class RadProgressBar : ProgressBar
+    public partial class RadProgressBar : ProgressBar, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
     }
 
     /// <summary>A bar that shows work going on: a marquee ProgressBar.</summary>
-    public class RadWaitingBar : ProgressBar
+    public class RadWaitingBar : ProgressBar, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadWaitingBar() { Style = ProgressBarStyle.Marquee; MarqueeAnimationSpeed = 0; }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
@@ -504,15 +518,19 @@ namespace Telerik.WinControls.UI
         public void StopWaiting() => MarqueeAnimationSpeed = 0;
     }
 
-    public class RadDateTimePicker : DateTimePicker
+    public class RadDateTimePicker : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
     }
 
-    public class RadTimePicker : DateTimePicker
+    public class RadTimePicker : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadTimePicker() { Format = DateTimePickerFormat.Time; ShowUpDown = true; }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
@@ -563,8 +581,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A status strip whose items are RadItems.</summary>
-    public partial class RadStatusStrip : StatusStrip
+    public partial class RadStatusStrip : StatusStrip, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadStatusStrip() { Items = new RadItemOwnerCollection(base.Items); }
         public ComponentThemableElementTree ElementTree => ComponentThemableElementTree.For(this);
         public LightVisualElement StatusBarElement { get; } = new LightVisualElement();

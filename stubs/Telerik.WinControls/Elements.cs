@@ -344,7 +344,11 @@ namespace Telerik.WinControls.UI
             public override ComponentThemableElementTree ElementTree => ComponentThemableElementTree.For(host);
         }
     }
-    public class RadCommandBarOverflowMenuItem : RadMenuItem { }
+    /// <summary>An item of a strip's add/remove-buttons menu; menuElement (private, read by name by its users) is the element that draws it.</summary>
+    public class RadCommandBarOverflowMenuItem : RadMenuItem
+    {
+        readonly LightVisualElement menuElement = new LightVisualElement();
+    }
     /// <summary>The grid's group panel: the stand-in's grid shows none, so its scroll view stays at rest.</summary>
     public class GroupPanelElement : LightVisualElement
     {
@@ -379,8 +383,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A drop-down with columns: a ComboBox (shows DisplayMember of each row).</summary>
-    public class RadMultiColumnComboBox : ComboBox
+    public class RadMultiColumnComboBox : ComboBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadMultiColumnComboBox()
         {
             MultiColumnComboBoxElement = CreateMultiColumnComboBoxElement();
@@ -417,8 +423,10 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;
     }
 
-    public class RadMaskedEditBox : MaskedTextBox
+    public class RadMaskedEditBox : MaskedTextBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get; set; }
         public RootRadElement RootElement => ComponentThemableElementTree.For(this).RootElement;

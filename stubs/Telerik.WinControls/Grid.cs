@@ -499,8 +499,10 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A grid: a DataGridView with the suite's rows, columns, template and events.</summary>
-    public partial class RadGridView : DataGridView
+    public partial class RadGridView : DataGridView, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadGridView()
         {
             Columns = new GridViewColumnCollection(this);

@@ -204,8 +204,10 @@ namespace Telerik.WinControls.UI
     public enum SizingMode { None, RightBottom, UpDown, UpDownAndRightBottom }
 
     /// <summary>A list box: a ListBox whose entries are RadListDataItems.</summary>
-    public partial class RadListControl : ListBox
+    public partial class RadListControl : ListBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public RadListControl()
         {
             Items = new RadListDataItemCollection(this);

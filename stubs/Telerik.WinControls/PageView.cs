@@ -75,7 +75,7 @@ namespace Telerik.WinControls.UI
     public enum StripViewAlignment { Top, Bottom, Left, Right }
 
     /// <summary>A page view: a TabControl whose pages are RadPageViewPages.</summary>
-    public partial class RadPageView : TabControl
+    public partial class RadPageView : TabControl, System.ComponentModel.ISupportInitialize
     {
         public RadPageView()
         {

@@ -31,21 +31,30 @@ namespace Telerik.WinControls
 
         public void AddListener(IMessageListener listener)
         {
-            if (listeners.Contains(listener)) return;
-            if (listeners.Count == 0) Application.AddMessageFilter(this);
-            listeners.Add(listener);
+            lock (listeners)
+            {
+                if (listeners.Contains(listener)) return;
+                if (listeners.Count == 0) Application.AddMessageFilter(this);
+                listeners.Add(listener);
+            }
         }
 
         public void RemoveListener(IMessageListener listener)
         {
-            if (!listeners.Remove(listener)) return;
-            if (listeners.Count == 0) Application.RemoveMessageFilter(this);
+            lock (listeners)
+            {
+                if (!listeners.Remove(listener)) return;
+                if (listeners.Count == 0) Application.RemoveMessageFilter(this);
+            }
         }
 
         public bool PreFilterMessage(ref Message m)
         {
             bool stop = false;
-            foreach (var l in listeners.ToList())
+            IMessageListener[] current;
+            // Windows of other threads (a splash screen's loop) add and remove listeners while this one filters.
+            lock (listeners) current = listeners.ToArray();
+            foreach (var l in current)
             {
                 var hook = l.DesiredHook;
                 if ((hook & InstalledHook.GetMessage) != 0)
