@@ -10,7 +10,12 @@
    over (Mono's windows are not shaped by it).
    Part 023 (WaferID's ControlParentFix) reads and sets a window's extended style with GetWindowLong/SetWindowLong:
    each window's long values are kept in a small table by handle and index (a value never set reads 0); Mono's
-   windows are not styled by them. */
+   windows are not styled by them.
+   Part 243's explorer window joins the clipboard viewers' chain (SetClipboardViewer, ChangeClipboardChain), asks for
+   the focused window (GetFocus), sends it messages (SendMessage) and walks a window's children (EnumChildWindows):
+   this host keeps no clipboard viewers and no windows of its own (Mono's windows are not this library's), so the
+   chain has no next viewer (NULL), no window has the focus (NULL), a message to none is answered 0 and no child is
+   enumerated. */
 #include <stddef.h>
 #include <stdlib.h>
 #include <pthread.h>
@@ -152,4 +157,34 @@ int SetWindowLong(void *hWnd, int index, int value)
     }
     pthread_mutex_unlock(&longLock);
     return old;
+}
+
+void *SetClipboardViewer(void *hWndNewViewer)
+{
+    return NULL;
+}
+
+int ChangeClipboardChain(void *hWndRemove, void *hWndNewNext)
+{
+    return 0;
+}
+
+void *GetFocus(void)
+{
+    return NULL;
+}
+
+void *SendMessage(void *hWnd, unsigned msg, void *wParam, void *lParam)
+{
+    return NULL;
+}
+
+void *SendMessageW(void *hWnd, unsigned msg, void *wParam, void *lParam)
+{
+    return NULL;
+}
+
+int EnumChildWindows(void *hWndParent, void *lpEnumFunc, void *lParam)
+{
+    return 0;
 }
