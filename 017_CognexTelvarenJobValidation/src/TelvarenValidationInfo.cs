@@ -1517,6 +1517,90 @@ namespace Cognex.Telvaren.JobValidation
 			set { _validationActionFolder = value; }
 		}
 
+		/// <summary>
+		/// True when there is no validation folder or it holds nothing. Left out of the XML.
+		/// </summary>
+		[XmlIgnore]
+		public bool EmptyValidationFolder
+		{
+			get { return _validationActionFolder == null || _validationActionFolder.Count == 0; }
+		}
+
+		private readonly Dictionary<string, TelvarenValidationActionBase> _validationActionMap = new Dictionary<string, TelvarenValidationActionBase>();
+
+		/// <summary>
+		/// Finds a validation action by its path: in the map once UpdateMaps has filled it, else by walking the folder.
+		/// </summary>
+		public TelvarenValidationActionBase FindValidationAction(string path)
+		{
+			if (string.IsNullOrEmpty(path) || _validationActionFolder == null)
+			{
+				return null;
+			}
+			if (_validationActionMap.Count > 0)
+			{
+				TelvarenValidationActionBase action;
+				_validationActionMap.TryGetValue(path, out action);
+				return action;
+			}
+			return _validationActionFolder.FindByPath(path);
+		}
+
+		/// <summary>
+		/// Rebuilds the path map of the validation actions after the tree has changed.
+		/// </summary>
+		public void UpdateMaps()
+		{
+			_validationActionMap.Clear();
+			if (_validationActionFolder != null)
+			{
+				AddToMap(_validationActionFolder);
+			}
+		}
+
+		private void AddToMap(TelvarenValidationActionFolder folder)
+		{
+			foreach (TelvarenValidationActionBase action in folder.Actions)
+			{
+				if (!string.IsNullOrEmpty(action.Path))
+				{
+					_validationActionMap[action.Path] = action;
+				}
+				var subFolder = action as TelvarenValidationActionFolder;
+				if (subFolder != null)
+				{
+					AddToMap(subFolder);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Links every validation action again to the setup or test action its path names, as after reading.
+		/// </summary>
+		public void NormalizeActions()
+		{
+			ValidationFolder.Resolve(this);
+		}
+
+		/// <summary>
+		/// Takes the results of a validation report into the actions of the same path; others are skipped.
+		/// </summary>
+		public void FillValidationFromReport(TelvarenValidationReport report)
+		{
+			if (report == null || report.Results == null)
+			{
+				return;
+			}
+			foreach (TelvarenValidationReportResult result in report.Results)
+			{
+				var action = FindValidationAction(result.Path) as TelvarenValidationAction;
+				if (action != null)
+				{
+					action.FillFromReport(result);
+				}
+			}
+		}
+
 		#endregion Properties
 
 		#region Read and Write

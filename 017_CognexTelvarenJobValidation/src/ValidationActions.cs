@@ -365,6 +365,17 @@ namespace Cognex.Telvaren.JobValidation
         {
             RefAction = info.FindAction(RefPath);
         }
+
+        /// <summary>
+        /// Takes the results a validation report kept for this action.
+        /// </summary>
+        internal void FillFromReport(TelvarenValidationReportResult result)
+        {
+            _status = result.Status;
+            _observedResult = result.ObservedResult;
+            _testValue = result.TestValue;
+            _displayableTestValue = result.TestValue;
+        }
             
         #endregion
     }

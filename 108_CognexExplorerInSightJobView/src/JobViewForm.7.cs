@@ -170,7 +170,7 @@ namespace Cognex.Explorer.InSight.JobView
             SolmetorInSight inSight = mDisplay.InSight;
 
             // When there is no sensor, EasyBuilder is treated as not capable.
-            bool easyBuilderCapable = inSight == null ? false : inSight.GetInternalIsp().Settings.EasyBuilderCapable;
+            bool easyBuilderCapable = inSight == null ? false : inSight.GetInternalIsp().Settings.EZBuilderSupported;
             SolmetorAction.SetEnabled(ShowEasyBuilder, easyBuilderCapable);
 
             this.InSight = inSight;

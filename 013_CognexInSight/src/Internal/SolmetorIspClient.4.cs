@@ -592,11 +592,17 @@ namespace Cognex.InSight.Internal
             }
         }
 
+        /// <summary>
+        /// The result of the last log-on to the sensor; null until a connect has logged on.
+        /// </summary>
+        internal Cognex.InSight.UserAccess.Internal.SolmetorAuthenticationResult AuthenticationResult { get; private set; }
+
         internal void ConnectIsp(IPAddress address, string username, string password,
             SolmetorInSightLanguage language, bool force)
         {
             TelvarenTrace.Comm.Isp.Info.TraceMessage("ConnectIsp: {0}", address);
 
+            AuthenticationResult = null;
             mConnectionCookie += 1;
             mLanguage = language;
             mLogOnUsername = username;
@@ -669,6 +675,9 @@ namespace Cognex.InSight.Internal
                 this.DisconnectIspClient();
                 throw;
             }
+
+            // The socket refuses a log-on by throwing, so reaching here means the user was accepted.
+            AuthenticationResult = new Cognex.InSight.UserAccess.Internal.SolmetorAuthenticationResult { Connected = true, Success = true, UserName = username };
 
             // Check if 4.x sensor
             try

@@ -46,6 +46,10 @@ namespace Cognex.InSight.Internal
         Disabled = ((int)(0)),
         EasyBuilderOnly = ((int)(1)),
         EasyBuilderLiteOnly = ((int)(2)),
+        // values not in the sources: the next free ones
+        Auto = ((int)(3)),
+        Lite = ((int)(4)),
+        UseVPP = ((int)(5)),
     }
 
     [ComVisible(false)]

@@ -238,7 +238,7 @@ namespace Cognex.InSight.Validation.TestActions
          if (Display != null && Tags != null)
          {
             tags.Insert(0, TelvarenValidationTags.JobPassFailDisplayTag);
-            if (Display.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.None)
+            if (Display.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Disabled)
             {
                tags.Insert(0, mSelectACell);
             }
@@ -353,7 +353,7 @@ namespace Cognex.InSight.Validation.TestActions
          ComboBoxStyle style = ComboBoxStyle.DropDownList;
          // Free text editing, which renames a cell, is offered only for a real spreadsheet tag
          // with no EasyBuilder connection. Fixed entries such as Undefined stay list-only.
-         if (Display != null && Display.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.None && Tags != null && (!string.IsNullOrEmpty(tag)) && Tags[tag] != null)
+         if (Display != null && Display.EasyBuilderConnectionMode == SolmetorEasyBuilderConnectionMode.Disabled && Tags != null && (!string.IsNullOrEmpty(tag)) && Tags[tag] != null)
          {
             style = ComboBoxStyle.DropDown;
          }

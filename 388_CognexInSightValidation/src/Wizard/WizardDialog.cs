@@ -310,7 +310,7 @@ namespace Cognex.InSight.Validation.Wizard
                 if (!StandAlone)
                 {
                     if (this.Display == null || this.Display.EasyBuilderConnectionMode ==
-                        SolmetorEasyBuilderConnectionMode.None)
+                        SolmetorEasyBuilderConnectionMode.Disabled)
                     {
                         node =
                             new RadTreeNode(Cognex.InSight.Validation.Resources.Validation.WizJobPassfail);
