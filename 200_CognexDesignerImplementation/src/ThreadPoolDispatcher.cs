@@ -6,6 +6,8 @@ using Cognex.Designer.Core.Internal.Process;
 
 namespace Cognex.Designer.Implementation
 {
+	using IDispatcher = Cognex.Designer.Core.Internal.Process.IDispatcher;
+
 	[Export(typeof(IDispatcher))]
 	[ExportMetadata("ID", "ThreadPool")]
 	class ThreadPoolDispatcher : IDispatcher
