@@ -2,3 +2,6 @@
 // the library holds as internal; their exes are built beside the library, so it lets them see its internal types.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VisionView")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VisionViewPC")]
+// The explorer's 32-bit process host (part 431) serves its proxy with the host classes of parts 430 and 431 and the
+// remoting channel of part 241, which the library holds as internal.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Explorer.ProcHost32")]

@@ -53,7 +53,7 @@ namespace Cognex.Explorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetLocalizedString(int index)
         {
-            return StringResources.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Cognex.Explorer.ProcHost
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetString(int index)
         {
-            return StringResources.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }

@@ -528,7 +528,7 @@ namespace Cognex.Explorer.ProcHost
 
 		private static string LoadResourceString(int id)
 		{
-			return StringResources.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
+			return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
 		}
 	}
 }

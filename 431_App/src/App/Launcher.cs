@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Threading;
 using App.Hosting;
 using Cognex.Dependency.Implementation;
+using Cognex.Designer.HMI.Controls.Internal.Remote;
 using Cognex.Explorer.XProc;
 using Dispatching;
 using Loading;
@@ -40,7 +41,7 @@ internal class Launcher
 			SetDllDirectory(Environment.CurrentDirectory);
 			// Explicit shutdown keeps the process alive with no window open; it exits only when
 			// something calls Shutdown.
-			var application = new ShellApplication
+			var application = new MainApplication
 				{ ShutdownMode = ShutdownMode.OnExplicitShutdown };
 			// The parent passes four arguments in a fixed order; fewer than four throws here and
 			// the outer catch only logs it.

@@ -1,12 +1,11 @@
 using lRoAmWLwehSD8XPOTm;
-using PDCgDKoqGMuOMmlhCT;
 using System;
 using System.Linq;
 using System.Reflection;
 
 namespace lRoAmWLwehSD8XPOTm
 {
-	internal class EntryPointLocator : erjNpDc2yA0qnp90E5
+	internal class EntryPointLocator : PluginLoading.IEntryPointResolver
 	{
 		private readonly Cognex.Dependency.IAssemblyLoader assemblyLoader;
 
@@ -23,7 +22,7 @@ namespace lRoAmWLwehSD8XPOTm
 			this.assemblyLoader = loader;
 		}
 
-		public Cognex.Explorer.Common.IEntryPoint JETlHdRepJ(string assemblyPath, string action)
+		public Cognex.Explorer.Common.IEntryPoint ResolveEntryPoint(string assemblyPath, string action)
 		{
 			Cognex.Explorer.Common.EntryPointAttribute[] array = this.assemblyLoader.LoadFile(assemblyPath).GetCustomAttributes<Cognex.Explorer.Common.EntryPointAttribute>().ToArray<Cognex.Explorer.Common.EntryPointAttribute>();
 			// An exact, case-sensitive match on the requested name wins over any default; if

@@ -11,7 +11,7 @@ using Cognex.Explorer.Common.AppServices;
 using Cognex.Explorer.Common.Report;
 using Cognex.Explorer.XProc;
 using Cognex.Explorer.XProc.Document;
-using zFNo1Va9SwwmpTq4ih;
+using Cognex.Explorer.ProcHost;
 
 namespace App.Hosting
 {
@@ -25,7 +25,7 @@ namespace App.Hosting
 
 		private IEntryPoint hostedEntryPoint;
 
-		private yVgGdwZH3SIRh8GaSM.gScnPq41JmsPNSMD5N hostMonitor;
+		private ProcessMonitor hostMonitor;
 
 		private PropertyChangedDelegate infoChanged;
 
@@ -186,8 +186,8 @@ namespace App.Hosting
 			// thread, so host loss cannot trigger Stop before hostedEntryPoint is set.
 			// context.service must not be null here, or GetService throws before any subscriptions
 			// are made.
-			hostMonitor = new yVgGdwZH3SIRh8GaSM.gScnPq41JmsPNSMD5N(new TimerImpl(new System.Timers.Timer(5000.0)), context.service.GetService<IHostInfoService>());
-			hostMonitor.QpZlKC1D2(new EventHandler<EventArgs>(HandleHostLost));
+			hostMonitor = new ProcessMonitor(new TimerImpl(new System.Timers.Timer(5000.0)), context.service.GetService<IHostInfoService>());
+			hostMonitor.HostConnectionLost += new EventHandler<EventArgs>(HandleHostLost);
 			// Each subscription checks whether the entry point implements the matching interface,
 			// so an entry point that offers only some services is hosted without error.
 			SubscribeDocumentPropertyChanged();
@@ -336,7 +336,7 @@ namespace App.Hosting
 			// The contract is created on the WPF application's dispatcher because the hosted
 			// FrameworkElement can only be touched from its own thread; the result is then wrapped
 			// before being returned across the process boundary.
-			return new TeY8CiK6v6Kb6eAfCn(((System.Windows.Threading.DispatcherObject)GetApplicationCurrent()).Dispatcher.Invoke<INativeHandleContract>(new Func<INativeHandleContract>(CreateDocumentContract)));
+			return new NativeHandleContractInsulator(((System.Windows.Threading.DispatcherObject)GetApplicationCurrent()).Dispatcher.Invoke<INativeHandleContract>(new Func<INativeHandleContract>(CreateDocumentContract)));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -667,6 +667,12 @@ namespace App.Hosting
 			internal static void InitializeLoader()
 			{
 				Runtime.Bootstrap.StartupState.Initialize();
+			}
+
+			// The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+			// constructor has already run, so there is nothing for it to do.
+			internal static void gU6F1eEeDns33Dh6xOE(object context)
+			{
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
