@@ -43,6 +43,12 @@ namespace ProxyRuntime
 			NiGZUqutndJJMfXKk6d(this);
 		}
 
+		// The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+		// constructor has already run, so there is nothing for it to do.
+		private static void NiGZUqutndJJMfXKk6d(object instance)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Type ResolveType(object module, int token)
 		{

@@ -4,6 +4,7 @@ using System.AddIn.Pipeline;
 using System.Collections.Generic;
 using System.Windows;
 using Cognex.Dependency;
+using Cognex.Dependency.Implementation;
 using Cognex.Explorer.Common;
 using Cognex.Explorer.Common.AppServices;
 using Cognex.Explorer.Common.Emulator;

@@ -13,6 +13,12 @@ namespace Cognex.Designer.VisionPro.Controls
             RegisterDependency();
         }
 
+        // The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+        // constructor has already run, so there is nothing for it to do.
+        private static void zMC8quqcNqhbhuP9FHc(object instance)
+        {
+        }
+
         bool Cognex.Designer.Core.IInitialization.Initialize()
         {
             // The handler is static, so this subscription keeps no reference to this instance

@@ -32,6 +32,12 @@ namespace Cognex.Designer.Editor.WPF
             this.folder = (string)FileEditorPreferences.CombinePath(FileEditorPreferences.GetUserDataFolder(applicationFolders, true), FileEditorPreferences.GetString(0));
         }
 
+        // The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+        // constructor has already run, so there is nothing for it to do.
+        private static void lq1xaY2nOdZGZ00Kab(object instance)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StoreValue(string key, object value)
         {

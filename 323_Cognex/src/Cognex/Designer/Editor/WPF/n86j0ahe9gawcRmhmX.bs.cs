@@ -24,6 +24,12 @@ namespace Cognex.Designer.Editor.WPF
             k9xDwPouU5XOI3jpVw(this);
         }
 
+        // The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+        // constructor has already run, so there is nothing for it to do.
+        private static void k9xDwPouU5XOI3jpVw(object instance)
+        {
+        }
+
         /// <summary>
         /// Assigns each public field of the resolved type a delegate of that type, built from a
         /// method found by token arithmetic.
