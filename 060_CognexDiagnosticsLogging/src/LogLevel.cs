@@ -11,5 +11,9 @@ namespace Cognex.Diagnostics.Logging
         Warn,
         Error,
         Fatal,
+
+        // The names the designer's log targets give the two levels (parts 046, 223, 279 and others).
+        Information = Info,
+        Warning = Warn,
     }
 }

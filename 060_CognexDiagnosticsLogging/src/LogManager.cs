@@ -12,7 +12,11 @@ namespace Cognex.Diagnostics.Logging
         public static void Initialize(ILogFactory logFactory)
         {
             factory = logFactory ?? throw new ArgumentNullException(nameof(logFactory));
+            IsInitialized = true;
         }
+
+        /// <summary>Whether Initialize has given the factory.</summary>
+        public static bool IsInitialized { get; private set; }
 
         public static ILogger GetLogger(string name)
         {

@@ -18,6 +18,7 @@ using Cognex.Designer.VisionPro.Projects;
 using Cognex.Designer.Plugin;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core;
+using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Utils.IO.SharpZip;
 
@@ -324,7 +325,7 @@ namespace Cognex.Designer.Deployer
             finally
             {
                 if (internalGrandParentFolder != null)
-                    internalGrandParentFolder.Dispose();
+                    ((IDisposable)internalGrandParentFolder).Dispose();
             }
 
             string deleteError;

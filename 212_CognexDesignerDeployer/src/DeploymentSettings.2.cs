@@ -133,7 +133,7 @@ namespace Cognex.Designer.Deployer
         {
             // The display name comes from the localized resources and has no backing field, so it
             // is never saved with the other settings.
-            get { return Resources.Deployment; }
+            get { return Properties.Resources.Deployment; }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Cognex.Designer.Core;
+using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Deployer.Internal.Exports;
 using Cognex.Designer.Plugin;

@@ -8,5 +8,8 @@ namespace Cognex.Designer.Core
         bool Exists(string name);
 
         string Get(string name);
+
+        /// <summary>Sets the named value (programs add what they learn at start, e.g. the project's password).</summary>
+        void Add(string name, string value);
     }
 }

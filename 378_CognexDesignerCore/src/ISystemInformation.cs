@@ -16,6 +16,9 @@ namespace Cognex.Designer.Core
 
         string Name { get; }
 
+        /// <summary>The release shown to the user (the application folders' version-specific folder name).</summary>
+        string DisplayVersion { get; }
+
         /// <summary>Tells whether the named feature is available in this installation.</summary>
         bool IsFeatureSupported(string feature);
     }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
 
 namespace Cognex.Designer.VisionPro.Implementation
 {
@@ -20,6 +21,13 @@ namespace Cognex.Designer.VisionPro.Implementation
         {
             // Keys match regardless of case, so "Mode" and "mode" are one option.
             Options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+            // A subclass that reads the command line (the deployer's CommandLineArgsStartupInfo, part 212) gives its
+            // arguments here; the first is the program's own path. No copy of this class held these two members.
+            foreach (var option in Parse(GetCommandLineArgs().Skip(1).ToArray()))
+            {
+                Options.Add(option.Key, option.Value);
+            }
         }
 
         public StartupInfo(string[] arguments) : this()
@@ -114,6 +122,13 @@ namespace Cognex.Designer.VisionPro.Implementation
         #endregion Public Methods
 
         #region Protected Methods
+
+        protected virtual string[] GetCommandLineArgs()
+        {
+            return new string[0];
+        }
+
+        protected virtual bool DebugMode { get { return false; } }
 
         protected void Clear()
         {

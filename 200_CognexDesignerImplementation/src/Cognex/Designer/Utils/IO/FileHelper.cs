@@ -135,5 +135,69 @@ namespace Cognex.Designer.Utils.IO
         {
             return GetFilesByExtension(new DirectoryInfo(directory), extension, searchOption);
         }
+
+        /// <summary>
+        /// Deletes the folder with its contents and returns only when it is gone; false (with the exception, if one was
+        /// thrown) when it is still there. A missing folder counts as deleted.
+        /// </summary>
+        public static bool DeleteFolderSync(string path, out Exception exception)
+        {
+            exception = null;
+            try
+            {
+                if (Directory.Exists(path))
+                {
+                    foreach (var file in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                        File.SetAttributes(file, FileAttributes.Normal);
+                    Directory.Delete(path, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                exception = ex;
+            }
+            return !Directory.Exists(path);
+        }
+
+        /// <summary>
+        /// Copies the folder with all its files and subfolders into the target (made if missing), replacing files there.
+        /// </summary>
+        public static void CopyDirectory(string sourceDirectory, string targetDirectory)
+        {
+            CopyDirectory(sourceDirectory, targetDirectory, true, null);
+        }
+
+        /// <summary>
+        /// Copies the folder with its subfolders into the target (made if missing); files already there are replaced
+        /// when overwrite is set. Files and folders whose name the exclude test accepts are left out.
+        /// </summary>
+        public static void CopyDirectory(string sourceDirectory, string targetDirectory, bool overwrite, Func<string, bool> exclude)
+        {
+            Directory.CreateDirectory(targetDirectory);
+            foreach (var file in Directory.GetFiles(sourceDirectory))
+            {
+                var name = Path.GetFileName(file);
+                if (exclude != null && exclude(name))
+                    continue;
+                var target = Path.Combine(targetDirectory, name);
+                if (overwrite || !File.Exists(target))
+                    File.Copy(file, target, overwrite);
+            }
+            foreach (var directory in Directory.GetDirectories(sourceDirectory))
+            {
+                var name = Path.GetFileName(directory);
+                if (exclude != null && exclude(name))
+                    continue;
+                CopyDirectory(directory, Path.Combine(targetDirectory, name), overwrite, exclude);
+            }
+        }
+
+        /// <summary>
+        /// The path as a full path.
+        /// </summary>
+        public static string ToNormalizedPath(this string path)
+        {
+            return Path.GetFullPath(path);
+        }
     }
 }

@@ -16,5 +16,26 @@ namespace Cognex.Designer.Utils.IO.SharpZip
             var entry = zipFile.GetEntry(entryName);
             return entry == null ? null : zipFile.GetInputStream(entry);
         }
+
+        /// <summary>
+        /// Writes every entry of the archive (decrypted with the archive's password) below the folder, keeping the
+        /// entries' relative paths.
+        /// </summary>
+        public static void ExtractToFolder(this ZipFile zipFile, string folder)
+        {
+            foreach (ZipEntry entry in zipFile)
+            {
+                var target = Path.Combine(folder, entry.Name.Replace('/', Path.DirectorySeparatorChar));
+                if (entry.IsDirectory)
+                {
+                    Directory.CreateDirectory(target);
+                    continue;
+                }
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                using (var input = zipFile.GetInputStream(entry))
+                using (var output = File.Create(target))
+                    input.CopyTo(output);
+            }
+        }
     }
 }
