@@ -5,3 +5,6 @@
 // The explorer's 32-bit process host (part 431) serves its proxy with the host classes of parts 430 and 431 and the
 // remoting channel of part 241, which the library holds as internal.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Explorer.ProcHost32")]
+// The designer's deployer (part 212) creates its internal exports (DeployerSystemInformation, DeployerFolders) and calls
+// DeploymentRunner.FullDeploy, which are internal to the library.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.Deployer")]
