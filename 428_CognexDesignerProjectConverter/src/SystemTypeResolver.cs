@@ -226,7 +226,8 @@ namespace Cognex.Designer.ProjectConverter
             {
                 // All designer assemblies collapse onto the converter's own assembly, where
                 // ResolveType looks up the redirected type names.
-                return typeof(Program).Assembly;
+                // (the converter's own assembly, named by this class: both starts, 049's and 428's, are built with it)
+                return typeof(SystemTypeResolver).Assembly;
             }
 
             if (IsInstalledAssembly(e))

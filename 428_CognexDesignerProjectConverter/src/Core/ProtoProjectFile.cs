@@ -26,6 +26,29 @@ namespace Cognex.Designer.ProjectConverter.Core
 
         #endregion
 
+        #region Constructor
+
+        // value not in the sources: the entry that holds the data table
+        private const string DataTableFileName = "FileDataTable.xml";
+
+        // The constructor is not in the sources: it opens the packed project and reads its data table with the
+        // project's XML serializer; a password (null: none) opens encrypted entries, as JsonProjectFile sets one.
+        public ProtoProjectFile(string fileName, string password)
+        {
+            _zip = ZipFile.Read(fileName);
+            if (password != null)
+            {
+                _zip.Password = password;
+            }
+
+            using (Stream stream = OpenFile(DataTableFileName))
+            {
+                _dataTable = Serialization.DeserializeXml<FileDataTable>(stream);
+            }
+        }
+
+        #endregion
+
         #region File access
 
         public IEnumerable<FileEntry> EnumerateFiles()

@@ -9,7 +9,7 @@ using ProtoBuf;
 
 namespace Cognex.Designer.ProjectConverter.Core
 {
-    public static class Serialization
+    public static partial class Serialization
     {
         private static readonly Logger s_Logger = LogManager.GetCurrentClassLogger();
         private static readonly Dictionary<Type, XmlSerializer> s_Serializers = new Dictionary<Type, XmlSerializer>();

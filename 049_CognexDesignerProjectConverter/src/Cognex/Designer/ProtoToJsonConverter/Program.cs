@@ -12,6 +12,8 @@ using NLog;
 using NLog.Targets;
 using ProtoBuf;
 using Project = Cognex.Designer.ProjectConverter.Core.Project;
+// NLog.Targets names a DefaultJsonSerializer of its own since NLog 4.1: the converter's is meant
+using DefaultJsonSerializer = Cognex.Designer.ProjectConverter.Json.DefaultJsonSerializer;
 
 namespace Cognex.Designer.ProtoToJsonConverter
 {

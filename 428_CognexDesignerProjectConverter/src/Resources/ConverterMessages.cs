@@ -1,0 +1,21 @@
+namespace Cognex.Designer.ProjectConverter.Resources
+{
+    /// <summary>
+    /// The converter's message and id strings (the part's string resources, whose .resx is not in the sources): only the
+    /// entries the converter reads.
+    /// </summary>
+    internal static class ConverterMessages
+    {
+        // value not in the sources
+        internal static string DataTableNoIdFoundException => "The project's data table has no entry with the id ";
+
+        // value not in the sources
+        internal static string ProjectFileNotFoundException => "The project file has no entry of that name.";
+
+        // value not in the sources
+        internal static string LoadingFailureExceptionMessage => "Loading failed for the object with the id ";
+
+        // value not in the sources
+        internal static string FileNotFoundException => "The project file has no entry named ";
+    }
+}
