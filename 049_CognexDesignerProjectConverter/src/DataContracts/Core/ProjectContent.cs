@@ -27,6 +27,16 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Core
 
         #region -- constructors ------------------------------------------------------------------------------------
 
+        // The two-argument constructor that the one below calls is not in this copy: joined from 428's copy of the class
+        // (428_CognexDesignerProjectConverter/src/DataContracts/Core/ProjectContent.cs).
+        public ProjectContent(string contentPath, string contentTypeId)
+        {
+            ContentPath = contentPath;
+            ContentTypeId = SystemTypeResolver.GetNewName(contentTypeId);
+            Content = new Dictionary<string, object>();
+            SubContents = new List<object>();
+        }
+
         /// <summary>
         /// Builds the content map and sub-contents by reflection over the public instance
         /// properties of source. [Content] properties are stored by content name, [SubContent]

@@ -1,4 +1,4 @@
-using Cognex.Designer.ProjectConverter.Core.Internal;
+// (a using of Cognex.Designer.ProjectConverter.Core.Internal dropped: no part holds it, nothing here uses it)
 using Cognex.Designer.ProjectConverter.DataContracts.Alarms;
 using Cognex.Designer.ProjectConverter.DataContracts.Core;
 using Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal;

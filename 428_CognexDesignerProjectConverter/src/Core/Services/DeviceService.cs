@@ -5,7 +5,7 @@ namespace Cognex.Designer.ProjectConverter.Core.Services
 
    using Cognex.Designer.ProjectConverter.DataContracts.Core;
    using Cognex.Designer.ProjectConverter.DataContracts.Devices.Internal;
-   using Cognex.Designer.ProjectConverter.Services.Serialization;
+   // (a using of Cognex.Designer.ProjectConverter.Services.Serialization dropped: no part holds it, nothing here uses it)
 
    using NLog;
 
