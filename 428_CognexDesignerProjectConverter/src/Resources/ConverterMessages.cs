@@ -17,5 +17,20 @@ namespace Cognex.Designer.ProjectConverter.Resources
 
         // value not in the sources
         internal static string FileNotFoundException => "The project file has no entry named ";
+
+        // value not in the sources: the id of the alarm definitions in both project files
+        internal static string AlarmDefinitionsId => "Alarms";
+
+        // value not in the sources: named like the device and memory tag lists ("deviceList", "memoryTagList")
+        internal static string AlarmDefinitionsTypeName => "alarmList";
+
+        // value not in the sources: the id of the script objects that the alarms name
+        internal static string ScriptObjectCollectionId => "ScriptObjects";
+
+        // value not in the sources: the id of the component configurations in both project files
+        internal static string ComponentConfigurationsId => "Components";
+
+        // value not in the sources: named like the device and memory tag lists
+        internal static string ComponentConfigurationsTypeName => "componentList";
     }
 }

@@ -8,7 +8,7 @@ namespace Cognex.Designer.ProjectConverter.Core.Services
    using Cognex.Designer.ProjectConverter.DataContracts.Implementation.Project;
    using Cognex.Designer.ProjectConverter.DataContracts.Plugin;
    using Cognex.Designer.ProjectConverter.Json;
-   using Cognex.Designer.ProjectConverter.Services.Serialization;
+   // (a using of Cognex.Designer.ProjectConverter.Services.Serialization dropped: no part holds it, nothing here uses it)
 
    using NLog;
 

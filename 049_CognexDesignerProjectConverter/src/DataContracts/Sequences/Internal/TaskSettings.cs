@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel;
 using Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.Internal;
-using Cognex.Designer.ProjectConverter.DataContracts.Core.PinCollection;
+// (a using of Cognex.Designer.ProjectConverter.DataContracts.Core.PinCollection dropped: no part holds it, nothing here uses it)
 using ProtoBuf;
 
 namespace Cognex.Designer.ProjectConverter.DataContracts.Sequences.Internal

@@ -3,7 +3,9 @@ using Newtonsoft.Json;
 using Cognex.Designer.ProjectConverter.Core;
 using NLog;
 
-namespace Cognex.Designer.ProjectConverter.Cognex.Designer.ProjectConverter.Json
+// (the namespace's prefix stood twice, Cognex.Designer.ProjectConverter.Cognex.Designer.ProjectConverter.Json, which hid
+// the converter's own namespaces from all its files: mended)
+namespace Cognex.Designer.ProjectConverter.Json
 {
     /// <summary>
     /// Writes any ICustomSerializable as whatever ToSerializableObject returns, so the JSON shape

@@ -2,7 +2,9 @@ using Cognex.Designer.ProjectConverter;
 using System;
 using System.Runtime.Serialization;
 
-namespace Cognex.Designer.ProjectConverter.Cognex.Designer.ProjectConverter.Json
+// (the namespace's prefix stood twice, Cognex.Designer.ProjectConverter.Cognex.Designer.ProjectConverter.Json, which hid
+// the converter's own namespaces from all its files: mended)
+namespace Cognex.Designer.ProjectConverter.Json
 {
     internal class TypeToTypeNameSerializer : SerializationBinder
     {
