@@ -1,4 +1,4 @@
-using Cognex.Designer.ProjectConverter.DataContracts.Core.Resources;
+// (a using of Cognex.Designer.ProjectConverter.DataContracts.Core.Resources dropped: no part holds it, nothing here uses it)
 
 namespace Cognex.Designer.ProjectConverter.DataContracts.VisionPro
 {

@@ -1,6 +1,6 @@
 using Cognex.Designer.ProjectConverter.Core;
 using Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.Internal;
-using Cognex.Designer.ProjectConverter.DataContracts.Core.Persistence.Internal;
+// (a using of Cognex.Designer.ProjectConverter.DataContracts.Core.Persistence.Internal dropped: no part holds it, nothing here uses it)
 using NLog;
 
 namespace Cognex.Designer.ProjectConverter.DataContracts.AlignPlus.Alignment

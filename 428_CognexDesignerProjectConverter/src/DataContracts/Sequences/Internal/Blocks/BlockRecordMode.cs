@@ -1,4 +1,4 @@
-using Cognex.Designer.ProjectConverter.DataContracts.VisionPro.MTCI;
+// (a using of Cognex.Designer.ProjectConverter.DataContracts.VisionPro.MTCI dropped: no part holds it, nothing here uses it)
 
 namespace Cognex.Designer.ProjectConverter.DataContracts.Sequences.Internal.Blocks
 {
