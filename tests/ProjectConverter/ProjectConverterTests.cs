@@ -165,7 +165,10 @@ namespace Tests.ProjectConverter
         {
             string output = Temp(".json");
             Assert.Equal(0, Run("ProtoToJsonConverter", "type:recipeconfigurations input:" + WriteRecipeConfigurations() + " output:" + output).ExitCode);
-            Assert.Equal("Night", (string)JArray.Parse(File.ReadAllText(output))[0]["Name"]);
+            // This start writes the list itself (428's writes only its configurations).
+            var list = JObject.Parse(File.ReadAllText(output));
+            Assert.Equal("RecipeConfigurationList", (string)list["$type"]);
+            Assert.Equal("Night", (string)list["Configurations"][0]["Name"]);
         }
 
         [Fact]
