@@ -1,4 +1,3 @@
-using Cognex.Diff.UI.ThirdParty.DiffMatchPatch;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -7,6 +6,7 @@ using System.Windows.Media;
 
 namespace Cognex.Diff.UI
 {
+    using DiffMatchPatch; // the diff library (package DiffMatchPatch); named in here, where Diff would otherwise name the namespace Cognex.Diff
     /// <summary>
     /// One block of a flow document per diff fragment. Its colours come from the operation type and
     /// its text comes from the filter and minify rules.

@@ -1,4 +1,3 @@
-using Cognex.Diff.UI.ThirdParty.DiffMatchPatch;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Windows.Documents;
@@ -6,6 +5,7 @@ using System.Windows.Media;
 
 namespace Cognex.Diff.UI
 {
+    using DiffMatchPatch; // the diff library (package DiffMatchPatch); named in here, where Diff would otherwise name the namespace Cognex.Diff
     /// <summary>
     /// Builds two documents from a single diff list. The base side hides inserts and the modified
     /// side hides deletes.

@@ -111,14 +111,14 @@ This application has not been qualified by QA. Use at your own risk.
                 processorAffinitySetting = GetProcessorAffinitySetting(startupInfo.Get("config"));
             }
 
-            // Core indices here start at 1, so this mask selects the second core, matching the
-            // help text.
+            // Mended: the helper counts physical cores from 0, so the help's Core 2 is index 1 and
+            // its Core 1 index 0 (2 and 1 gave the third and the second core).
             var core2ProcessorAffinity =
-                ProcessorLockedThreadHelper.GetProcessorAffinityMask(2);
+                ProcessorLockedThreadHelper.GetProcessorAffinityMask(1);
             var defaultProcessorAffinity = processorAffinitySetting != null
                 ? ProcessorLockedThreadHelper.GetProcessorAffinityMask(processorAffinitySetting
                     .DefaultCoreAssignment)
-                : ProcessorLockedThreadHelper.GetProcessorAffinityMask(1);
+                : ProcessorLockedThreadHelper.GetProcessorAffinityMask(0);
 
             var core2Processes = new List<string>();
             if (startupInfo.Exists("core2"))

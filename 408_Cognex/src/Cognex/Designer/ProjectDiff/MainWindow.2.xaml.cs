@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.Diff.ProjectDiffLib;
 using Cognex.Diff.UI;
-using Cognex.Diff.UI.ReflectionRecord;
 
 
 namespace Cognex.Designer.ProjectDiff
