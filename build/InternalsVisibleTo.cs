@@ -8,3 +8,5 @@
 // The designer's deployer (part 212) creates its internal exports (DeployerSystemInformation, DeployerFolders) and calls
 // DeploymentRunner.FullDeploy, which are internal to the library.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.Deployer")]
+// The processor affinity tool's start (part 047) reads its options, settings and exit codes from the part's internal classes.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProcessorAffinityTool")]
