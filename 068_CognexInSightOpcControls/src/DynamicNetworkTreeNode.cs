@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Cognex.InSight.Controls;
 
 namespace Cognex.InSight.Opc.Controls
 {

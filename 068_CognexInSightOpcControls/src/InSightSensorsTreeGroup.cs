@@ -5,6 +5,7 @@ using Cognex.InSight.Sensor;
 using Cognex.InSight.Opc.Controls.Resources;
 using System.Windows.Forms;
 using System.Globalization;
+using Cognex.InSight.Controls;
 
 namespace Cognex.InSight.Opc.Controls
 {

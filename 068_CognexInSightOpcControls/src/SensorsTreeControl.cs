@@ -5,6 +5,7 @@ using Cognex.InSight.Opc.Controls.Internal;
 using Cognex.InSight.Opc.Server;
 using Cognex.InSight.Sensor;
 using Cognex.Explorer;
+using Cognex.InSight.Controls;
 
 namespace Cognex.InSight.Opc.Controls
 {

@@ -2,15 +2,10 @@ using System;
 using System.Threading;
 
 using SDK = Cognex.InSight;
-using Cmd = Cognex.InSight.InSightCommand;
-using Tag = Cognex.InSight.Scan.SolmetorScanTag;
 using System.IO;
 using System.Diagnostics;
-using Cognex.InSight.Scan;
 using Cognex.InSight.Opc.Server;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Scan;
-using Cognex.Telvaren.Communications;
 using System.Threading.Tasks;
 
 namespace Cognex.InSight.Opc.Server

@@ -2,13 +2,9 @@ using System;
 using System.Text;
 using System.Threading;
 
-using Cmd = Cognex.InSight.InSightCommand;
-using Tag = Cognex.InSight.Scan.SolmetorScanTag;
 using System.Diagnostics;
-using Cognex.InSight.Scan;
 using System.Xml;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Scan;
 using Cognex.InSight.Opc.Server.Resources;
 using System.Globalization;
 using System.Runtime.CompilerServices;
@@ -42,7 +38,7 @@ namespace Cognex.InSight.Opc.Server
             base(name, connection, items)
         {
             _Parser = parser;
-            _Identifier = string.Format("{0}:{1}", name, OpcServer.Read);
+            _Identifier = string.Format("{0}:{1}", name, Resources.OpcServer.Read);
             mTraceCategory = string.Format("OpcChannel_{0}", name);
         }
 

@@ -1,12 +1,8 @@
 using System;
 
 using SDK = Cognex.InSight;
-using Cmd = Cognex.InSight.InSightCommand;
-using Tag = Cognex.InSight.Scan.SolmetorScanTag;
-using Cognex.InSight.Scan;
 using Cognex.InSight.Opc.Server;
 using Cognex.Telvaren.Diagnostics;
-using Cognex.Telvaren.Scan;
 
 
 namespace Cognex.InSight.Opc.Server

@@ -6,7 +6,6 @@ namespace Cognex.InSight.Opc.Server
 	using System.Collections;
 	using Cognex.InSight;
 	using Cognex.Telvaren.Common;
-	using Cognex.InSight.Communication.Security;
 	using System.Globalization;
     using System.ComponentModel;
 

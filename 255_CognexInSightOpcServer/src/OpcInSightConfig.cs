@@ -11,7 +11,7 @@ namespace Cognex.InSight.Opc.Server
 	using Cognex.InSight;
 	using Cognex.InSight.Sensor;
 	using Cognex.InSight.Internal;
-	using Cognex.InSight.Controls.ObjectModel;
+	using Cognex.Telvaren.Net.Implementation.Security;
 	using System.Text.RegularExpressions;
 
 	/// <summary>
@@ -325,7 +325,7 @@ namespace Cognex.InSight.Opc.Server
         {
             get
             {
-                return Encrypt.av_encrypt(_Password);
+                return System.Text.Encoding.ASCII.GetString(Encrypt.av_encrypt(_Password));
             }
             set
             {

@@ -395,7 +395,7 @@ namespace Cognex.InSight.Opc.Server
             foreach (IItem item in refClient.Items)
             {
               if (item.Quality != OpcQuality.ConfigurationError)
-                item.Update(OpcQuality.GenericGood);
+                item.Update(OpcQuality.Good);
             }
           }
         }
@@ -746,10 +746,10 @@ namespace Cognex.InSight.Opc.Server
           if (item.Quality != OpcQuality.Good) item.Update(OpcQuality.Uncertain);
         }
         else if (item.Name == "SaveJobAs")
-          item.Update(OpcQuality.GenericGood);
+          item.Update(OpcQuality.Good);
         else
         if (item.TagType == OpcTag.Type.Trigger)
-          item.Update(OpcQuality.GenericGood);
+          item.Update(OpcQuality.Good);
 
       } // each tag
     } // UpdateConnectBasedTypes

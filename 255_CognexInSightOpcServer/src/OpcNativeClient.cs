@@ -312,7 +312,7 @@ namespace Cognex.InSight.Opc.Server
       {
         ChannelState = OpcClientState.ConnectionDropped;
         // Update the tag
-        item.Update(OpcQuality.CommFailure);
+        item.Update(OpcQuality.BadCommFailure);
 
         // Client is invalid
         ShutdownClient();

@@ -387,7 +387,7 @@ namespace Cognex.InSight.Opc.Server
                 string access = _TextReader.GetAttribute("Access");
                 // A missing Access attribute is treated the same as "r", so only an explicit other
                 // value gives write access.
-                OpcAccessRights rights = ((access == null) || ("r" == access)) ? OpcAccessRights.ReadOnly : OpcAccessRights.ReadWrite;
+                OpcAccessRights rights = ((access == null) || ("r" == access)) ? OpcAccessRights.Read : OpcAccessRights.ReadWrite;
 
 				// Invalid names return before any read, so the reader stays on the Cell start tag
 				// and the caller's loop walks through its children.

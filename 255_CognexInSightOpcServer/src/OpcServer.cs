@@ -83,15 +83,15 @@ namespace Cognex.InSight.Opc.Server
 			_IWinTech.ReadNotification += new ReadNotificationHandler( this.opcServer_ReadNotification );
 			_IWinTech.DisconnectNotification += new DisconnectNotificationHandler( this.opcServer_DisconnectNotification );
 			_IWinTech.RateChange += new RateChangeHandler( this.opcServer_RateChange );
-            _IWinTech.UnknownItemNotification += new UnknownItemNotificationHandler(this.opcServer_UnknownItemNotification);
+            _IWinTech.UnknownItemNotification += new UnknownItemNotificationHandler(opcServer_UnknownItemNotification);
             _IWinTech.TagUpdated += new ItemUpdatedHandler(this.opcServer_TagUpdated);
             // Event messages are only subscribed when verbose tracing is on at startup; turning
             // verbose on later does not add the handler.
             if (_ServerSwitch.TraceVerbose)
             {
-                _IWinTech.EventMessageNotification += new EventMessagesHandler(this.opcServer_EventMessageNotification);
+                _IWinTech.EventMessageNotification += new EventMessagesHandler(opcServer_EventMessageNotification);
             }
-            _IWinTech.RemoveNotification += new RemoveItemNotificationHandler(this.opcServer_RemoveNotification);
+            _IWinTech.RemoveNotification += new RemoveItemNotificationHandler(opcServer_RemoveNotification);
 
             // The argument is the minimum update rate in milliseconds. Assigning State also pushes
             // the value to the interface and raises StateChanged, so the handlers wired above must

@@ -10,6 +10,7 @@ using Microsoft.Win32;
 
 namespace Cognex.OpcService
 {
+    using ServiceBase = System.ServiceProcess.ServiceBase; // the library also holds a namespace ServiceBase (part 062)
     /// <summary>
     /// Service host for the OPC server. Main handles the command-line switches, and OnStart and
     /// OnStop run the server on a dedicated message-loop thread.
@@ -259,12 +260,12 @@ namespace Cognex.OpcService
                             OpcServerState state = _Server.LoadTags(cfg);
                             // Any unexpected state is only logged, and startup goes on to connect
                             // the sensors.
-                            if (state != OpcServerState.ServerRunningWithNoCustomTags)
+                            if (state != OpcServerState.OpcSuspended)
                             {
                                 WriteEventLog(string.Format("RunServer LoadTags: {0} {1}", state, _Server.ErrorReason), EventLogEntryType.Information);
                             }
                             state = _Server.ConnectToInSights();
-                            if (state != OpcServerState.ServerRunningWithInSightsConnected)
+                            if (state != OpcServerState.OpcRunning)
                             {
                                 WriteEventLog(string.Format("RunServer LoadTags: {0} {1}", state, _Server.ErrorReason), EventLogEntryType.Information);
                             }

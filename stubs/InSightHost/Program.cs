@@ -12,6 +12,7 @@
 //    named after the host).
 //  - serves the image and spreadsheet protocol (ISP, TCP 1069; Isp.cs): the log-on, then the job and the sheet that
 //    part 361's SolmetorInSight reads when it connects, and the requests of its connect.
+//  - serves the OPC channel (TCP 50000; OpcChannel.cs) that part 255's OPC server reads the cells named as OPC tags from.
 // There is no camera engine behind it: the job (-j) is only a name and its sheet holds the string cells given with -c;
 // it is offline until a client sets it online, but nothing runs either way (idle), no image is taken, and telnet is
 // not served.
@@ -59,10 +60,11 @@ static partial class Program
         case "-d": sFolder = value; i++; break;
         case "-j": sJobName = value; i++; break;
         case "-c": sCells[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); i++; break;
+        case "-o": sOpcTags[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1); i++; break;
         case "--online": sOnline = sStartOnline = true; break;
         case "--emulator": sEmulator = true; break;
         default:
-          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [-j JOB] [-c CELL=TEXT]... [--online] [--emulator]");
+          Console.Error.WriteLine("usage: InSightHost [-a 127.x.y.z] [-n HOSTNAME] [-m MODEL] [-v VERSION] [-p ADMINPASSWORD] [-d FOLDER] [-j JOB] [-c CELL=TEXT]... [-o OPCTAG=CELL]... [--online] [--emulator]");
           return 1;
       }
     }
@@ -79,6 +81,7 @@ static partial class Program
     TcpListener ftp = new TcpListener(sAddress, FtpPort);
     ftp.Start();
     StartIsp();
+    StartOpcChannel();
     new Thread(() => { while (true) { TcpClient c = ftp.AcceptTcpClient(); new Thread(() => ServeFtp(c)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
     Log("Info", "Network", "Started on " + sAddress);
     Console.WriteLine("InSightHost {0} ({1}, {2}) on {3}", sHostName, sModel, MacAddressString(), sAddress);

@@ -1,5 +1,6 @@
 using Cognex.InSight.Sensor;
 using Cognex.InSight.Opc.Server;
+using Cognex.InSight.Controls;
 
 namespace Cognex.InSight.Opc.Controls.Internal
 {

@@ -7,6 +7,7 @@ using Cognex.InSight.Opc.Server;
 using Cognex.InSight.Opc.Controls.Resources;
 using Cognex.InSight.Sensor;
 using System.Diagnostics;
+using Cognex.InSight.Controls;
 
 // there are instances where we check messages in the catch statement and throw new exceptions
 #pragma warning disable 1574
