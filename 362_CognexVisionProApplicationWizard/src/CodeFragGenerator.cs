@@ -115,7 +115,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 					control.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 					// Queue items show values only: text boxes become read-only, other controls
 					// are disabled.
-					if (_designerData.PathType == CogJobPathType.Queue)
+					if (_designerData.PathType == CogJobPathType.FromUserQueue)
 					{
 						if (_designerData.ControlType == CogDesignerGUIItemType.TextBox || _designerData.ControlType == CogDesignerGUIItemType.NumberBox)
 						{
@@ -148,7 +148,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 					//label lineup adjustment
 					int additionalSpacingX = 2;
 					control.Location = new Point(p.X + additionalSpacingX,p.Y);
-					if (_designerData.PathType == CogJobPathType.Queue)
+					if (_designerData.PathType == CogJobPathType.FromUserQueue)
 					{
 						control.Enabled = false;
 					}
@@ -734,7 +734,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			}
 			else
 			{
-				if (jobItem.PathType == CogJobPathType.Queue)
+				if (jobItem.PathType == CogJobPathType.FromUserQueue)
 				{
 					ArrayList items = _hashJobIndexToQueueItems[jobItem.JobIndex] as ArrayList;
 					if (items == null)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Text;
-using System.Windows;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.Serialization;

@@ -25,6 +25,10 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		/// Generate Visual Basic source files.
 		/// </summary>
 		NewVB             = 6,
+		/// <summary>
+		/// The language that stands in for NoSource (the template's first language).
+		/// </summary>
+		Default           = -1, // value not in the sources
 	}
 
 }

@@ -175,7 +175,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 					// Tabs with Any access get no Tag here, so the generated code only sees Tag
 					// strings for restricted levels. The Tag text is the enum member name from
 					// ToString().
-					if (tab.AccessLevel != CogUserAccessLevel.Any) // those are registered by default.
+					if (tab.AccessLevel != CogAccessLevel.Operator) // those are registered by default.
 					{
 						ICogLayoutControlAccess jobTabLCA = context.AppLayout.LayoutHash[tab] as ICogLayoutControlAccess;
 						if (jobTabLCA!=null)

@@ -284,7 +284,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             {
                 foreach (CogDesignerGUITab tab in context.AppInfo.Tabs)
                 {
-                    if (tab.AccessLevel != CogUserAccessLevel.Operator)
+                    if (tab.AccessLevel != CogAccessLevel.Operator)
                     {
                         ICogLayoutControlAccess layoutControl = context.AppLayout.LayoutHash[tab] as ICogLayoutControlAccess;
                         if (null != layoutControl)

@@ -106,7 +106,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			_errors = "";
 			_configFile = "";
 			_outputDirectory = "";
-			_sourceLanguage = CogSourceLanguage.None;
+			_sourceLanguage = CogSourceLanguage.NoSource;
 			_sourceSpecified = false;
 
 			// Help is recognised only as the sole argument; with any other argument present it is
@@ -148,13 +148,13 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 							switch (args[i].ToLower())
 							{
 								case _sourceCodeNone:
-									_sourceLanguage = CogSourceLanguage.None;
+									_sourceLanguage = CogSourceLanguage.NoSource;
 									break;
 								case _sourceCodeCSharp:
 									_sourceLanguage = CogSourceLanguage.CSharp;
 									break;
 								case _sourceCodeVBNet:
-									_sourceLanguage = CogSourceLanguage.VBNet;
+									_sourceLanguage = CogSourceLanguage.VB;
 									break;
 								default:
 									_errors += string.Format(CogLocalizer.GetString(typeof(CogResourceKeys), CogResourceKeys.RkInvalidArg), args[i], Environment.NewLine);

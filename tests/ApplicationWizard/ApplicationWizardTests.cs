@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using Cognex.VisionPro;
+using Cognex.VisionPro.ApplicationWizard.Implementation.Internal;
+using Xunit;
+
+namespace Tests.ApplicationWizard
+{
+    public class ApplicationWizardTests
+    {
+        const string Exe = "Cognex.VisionPro.ApplicationWizardConsole";
+
+        // Mono creates the COM string dictionary that CogLocalizer asks for through ole32.dll from its own library, so it
+        // finds the stand-in beside the exe through LD_LIBRARY_PATH.
+        static (int ExitCode, string Output) Run(string arguments, params (string Name, string Value)[] environment)
+        {
+            var all = new (string, string)[environment.Length + 1];
+            all[0] = ("LD_LIBRARY_PATH", AppDomain.CurrentDomain.BaseDirectory);
+            environment.CopyTo(all, 1);
+            return ProgramRunner.Run(Exe, arguments, environment: all);
+        }
+
+        static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        // A template as the generator reads one: its description naming the plugin, a strings file, and a C# solution
+        // whose form holds the wizard's markers.
+        static string WriteTemplate(string folder)
+        {
+            string template = Path.Combine(folder, "template");
+            string project = Path.Combine(template, "C#", "VisionApplication");
+            Directory.CreateDirectory(project);
+            Directory.CreateDirectory(Path.Combine(template, "C#", "VisionControl"));
+            Directory.CreateDirectory(Path.Combine(template, "strings"));
+            File.WriteAllText(Path.Combine(template, "template-description.txt"),
+                "TemplateName = Test\nTemplateVersion = 1\nTemplateDescription = A form with the job tabs\n" +
+                "TemplateAssembly = " + typeof(ControlTemplatePlugin).FullName + ", Library\n");
+            File.WriteAllText(Path.Combine(template, "strings", "strings-Test.txt"), "# strings\nRunButton = Run\n");
+            File.WriteAllText(Path.Combine(template, "C#", "VisionApplication.sln"),
+                "Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"VisionApplication\", \"VisionApplication/VisionApplication.csproj\", \"{6A1C2B3D-0000-0000-0000-000000000001}\"\nEndProject\n");
+            File.WriteAllText(Path.Combine(project, "VisionApplication.csproj"),
+                "<Project>\n  <PropertyGroup>\n    <OutputType>WinExe</OutputType>\n    <ProjectGuid>{6A1C2B3D-0000-0000-0000-000000000001}</ProjectGuid>\n" +
+                "    <AssemblyName>VisionApplication</AssemblyName>\n    <RootNamespace>VisionApplication</RootNamespace>\n    <OutputPath>bin/Release/</OutputPath>\n  </PropertyGroup>\n" +
+                "  <ItemGroup>\n    <Reference Include=\"System\" />\n    <Reference Include=\"System.Drawing\" />\n    <Reference Include=\"System.Windows.Forms\" />\n    <Compile Include=\"Form1.cs\" />\n  </ItemGroup>\n</Project>\n");
+            File.WriteAllText(Path.Combine(project, "Form1.cs"),
+                "using System;\nusing System.Windows.Forms;\n\nnamespace VisionApplication\n{\n  public class Form1 : Form\n  {\n" +
+                "    // cognex.wizard.globals.begin\n    // cognex.wizard.globals.end\n" +
+                "    // cognex.wizard.controldeclarations.begin\n    // cognex.wizard.controldeclarations.end\n" +
+                "    private TabControl tabControl_JobTabs;\n\n    public Form1()\n    {\n      InitializeComponent();\n      this.Text = mApplicationName;\n" +
+                "      this.Tag = new object[] { mVppFilename, mUsePasswords, mQuickBuildAccess, mDefaultAdministratorPassword, mDefaultSupervisorPassword, mGenerationDateTime, mGeneratedByVersion };\n    }\n\n" +
+                "    // cognex.wizard.initializecomponent\n    private void InitializeComponent()\n    {\n" +
+                "      this.tabControl_JobTabs = new TabControl();\n      this.SuspendLayout();\n      this.Controls.Add(this.tabControl_JobTabs);\n      this.ResumeLayout(false);\n    }\n\n" +
+                "    [STAThread]\n    static void Main()\n    {\n      Application.Run(new Form1());\n    }\n  }\n}\n");
+            return template;
+        }
+
+        [Fact]
+        public void UsageNamesTheExeAndItsOptions()
+        {
+            var (code, output) = Run("/?");
+            Assert.Equal(0, code);
+            Assert.Contains("Usage:", output);
+            Assert.Contains("  " + Exe + " config_file /generate [/source <none | csharp | vbnet>] [/output <output_dir>]", output);
+            Assert.Contains("    /output:    Output directory.", output);
+        }
+
+        [Fact]
+        public void ArgumentErrorsAreAllReportedBeforeTheUsage()
+        {
+            var (code, output) = Run("app.cfg /source cobol /verbose /output");
+            Assert.Equal(1, code);
+            Assert.Contains("Invalid Arg: cobol", output);
+            Assert.Contains("Unknown Arg: /verbose", output);
+            Assert.Contains("Missing Arg: /output", output);
+            Assert.Contains("Missing Generate.", output);
+            Assert.True(output.IndexOf("Missing Generate.") < output.IndexOf("Usage:"));
+        }
+
+        [Fact]
+        public void GeneratesAndBuildsTheApplicationOfASavedConfiguration()
+        {
+            string folder = NewFolder();
+            var info = new CogDesignerApplicationInfo();
+            info.VppFilename = Path.Combine(folder, "Inspection.vpp");
+            info.ApplicationName = "Bottle Check";
+            info.ApplicationTemplateDirectory = WriteTemplate(folder);
+            info.SelectedSourceLanguage = CogSourceLanguage.VB;
+            var count = new CogDesignerGUIJobItem { Caption = "Part count", ControlType = CogDesignerGUIItemType.TextBox, JobIndex = 0, JobPath = "Count" };
+            info.Tabs = new[] { new CogDesignerGUITab { Caption = "Results", JobIndex = 0, Items = new CogDesignerGUIItem[] { count } } };
+            string config = Path.Combine(folder, "app.cfg");
+            info.SaveToFile(config);
+            string output = Path.Combine(folder, "out");
+
+            // The command line's language and folder replace those of the file.
+            var (code, printed) = Run("\"" + config + "\" /generate /source csharp /output \"" + output + "\"", ("VPRO_ROOT", folder));
+
+            Assert.True(code == 0, printed);
+            Assert.Contains("<AssemblyName>BottleCheck</AssemblyName>", File.ReadAllText(Path.Combine(output, "VisionApplication", "VisionApplication.csproj")));
+            string form = File.ReadAllText(Path.Combine(output, "VisionApplication", "Form1.cs"));
+            Assert.Contains("private const string mApplicationName = \"Bottle Check\";", form);
+            Assert.Contains("private TextBox textBox_Job0_PartCount;", form);
+            Assert.Contains("this.tabControl_JobTabs.Controls.Add(this.tabPage_Job0_Results);", form);
+            Assert.Contains("name=\"RunButton\"", File.ReadAllText(Path.Combine(output, "VisionControl", "strings.resx")));
+            Assert.True(File.Exists(Path.Combine(output, "VisionApplication", "bin", "Release", "BottleCheck.exe")));
+        }
+
+        [Fact]
+        public void AFileThatIsNoConfigurationEndsWithCode3()
+        {
+            string folder = NewFolder();
+            string config = Path.Combine(folder, "notes.cfg");
+            File.WriteAllText(config, "not a saved configuration");
+
+            var (code, output) = Run("\"" + config + "\" /generate");
+
+            Assert.Equal(3, code);
+            Assert.NotEqual("", output.Trim());
+            Assert.DoesNotContain("Usage:", output);
+        }
+    }
+}
