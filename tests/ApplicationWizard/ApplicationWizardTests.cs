@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
-using Cognex.VisionPro;
 using Cognex.VisionPro.ApplicationWizard.Implementation.Internal;
 using Xunit;
 
@@ -81,10 +79,9 @@ namespace Tests.ApplicationWizard
             Assert.True(output.IndexOf("Missing Generate.") < output.IndexOf("Usage:"));
         }
 
-        [Fact]
-        public void GeneratesAndBuildsTheApplicationOfASavedConfiguration()
+        // A configuration saved as the wizard saves it: a tab of job 0 showing one result in a text box.
+        static string SaveConfiguration(string folder)
         {
-            string folder = NewFolder();
             var info = new CogDesignerApplicationInfo();
             info.VppFilename = Path.Combine(folder, "Inspection.vpp");
             info.ApplicationName = "Bottle Check";
@@ -94,6 +91,14 @@ namespace Tests.ApplicationWizard
             info.Tabs = new[] { new CogDesignerGUITab { Caption = "Results", JobIndex = 0, Items = new CogDesignerGUIItem[] { count } } };
             string config = Path.Combine(folder, "app.cfg");
             info.SaveToFile(config);
+            return config;
+        }
+
+        [Fact]
+        public void GeneratesAndBuildsTheApplicationOfASavedConfiguration()
+        {
+            string folder = NewFolder();
+            string config = SaveConfiguration(folder);
             string output = Path.Combine(folder, "out");
 
             // The command line's language and folder replace those of the file.
@@ -107,6 +112,21 @@ namespace Tests.ApplicationWizard
             Assert.Contains("this.tabControl_JobTabs.Controls.Add(this.tabPage_Job0_Results);", form);
             Assert.Contains("name=\"RunButton\"", File.ReadAllText(Path.Combine(output, "VisionControl", "strings.resx")));
             Assert.True(File.Exists(Path.Combine(output, "VisionApplication", "bin", "Release", "BottleCheck.exe")));
+        }
+
+        [Fact]
+        public void WithoutTheLibraryRootTheBuildFailsWithCode2()
+        {
+            string folder = NewFolder();
+            string config = SaveConfiguration(folder);
+            string output = Path.Combine(folder, "out");
+
+            var (code, printed) = Run("\"" + config + "\" /generate /source csharp /output \"" + output + "\"");
+
+            Assert.Equal(2, code);
+            Assert.Contains("Compile failed.", printed);
+            Assert.True(File.Exists(Path.Combine(output, "VisionApplication", "Form1.cs")));
+            Assert.False(File.Exists(Path.Combine(output, "VisionApplication", "bin", "Release", "BottleCheck.exe")));
         }
 
         [Fact]

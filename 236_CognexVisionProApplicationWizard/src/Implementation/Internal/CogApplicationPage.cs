@@ -354,7 +354,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             // Only Developer access checks the box.
             this._provideQuickBuildAccess.Checked = AppInfo.SelectedConfigurationModeAccess ==  CogConfigurationModeAccess.Developer;
             // If the language is neither Vb nor CSharp, both buttons stay unchecked.
-            this._outputVBProject.Checked = AppInfo.SelectedSourceLanguage ==  CogSourceLanguage.Vb;
+            this._outputVBProject.Checked = AppInfo.SelectedSourceLanguage ==  CogSourceLanguage.VB;
             this._outputCSharpProject.Checked = AppInfo.SelectedSourceLanguage ==  CogSourceLanguage.CSharp;
 		}
 
@@ -367,7 +367,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             this.AppInfo.SelectedConfigurationModeAccess = this._provideQuickBuildAccess.Checked ? CogConfigurationModeAccess.Developer : CogConfigurationModeAccess.Operator;
 			// Only the C# button is read, so any other state saves Visual Basic, including neither
 			// button being checked.
-			this.AppInfo.SelectedSourceLanguage = this._outputCSharpProject.Checked ? CogSourceLanguage.CSharp : CogSourceLanguage.Vb;
+			this.AppInfo.SelectedSourceLanguage = this._outputCSharpProject.Checked ? CogSourceLanguage.CSharp : CogSourceLanguage.VB;
         }
         #endregion
 

@@ -9,7 +9,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 	/// Wizard page that lets the user choose whether the generated application is run once it has
 	/// been built; the choice is kept in RunExecutable on the wizard settings.
 	/// </summary>
-	public class CogRunExecutablePage : Cognex.VisionPro.ApplicationWizard.CogWizardPage
+	public class CogRunExecutablePage : CogWizardPage
 	{
 		private System.Windows.Forms.CheckBox _runApplication;
 		private System.Windows.Forms.Panel _contentPanel;

@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 	/// First wizard page: offers to open a saved wizard configuration, and first asks to save any
 	/// unsaved changes so they are not lost.
 	/// </summary>
-	public class CogSelectConfigurationPage : Cognex.VisionPro.ApplicationWizard.CogWizardPage
+	public class CogSelectConfigurationPage : CogWizardPage
 	{
 		private System.Windows.Forms.Panel _contentPanel;
 		private System.Windows.Forms.LinkLabel _openConfiguration;

@@ -14,7 +14,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 	/// Page for choosing the vision project file. It loads the file as a CogJobManager and passes
 	/// the result to listeners through JobManagerLoaded.
 	/// </summary>
-	public class CogSelectQuickBuildProjectPage : Cognex.VisionPro.ApplicationWizard.CogWizardPage
+	public class CogSelectQuickBuildProjectPage : CogWizardPage
 	{
 		#region Eventargs
 		public class CogJobManagerLoadedEventArgs : EventArgs

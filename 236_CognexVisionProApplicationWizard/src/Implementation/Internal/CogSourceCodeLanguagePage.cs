@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 	/// but stay part of the mapping, so a saved value of VSNewVB or VSNewCSHARP still comes
 	/// through.
 	/// </summary>
-	public class CogSourceCodeLanguagePage : Cognex.VisionPro.ApplicationWizard.CogWizardPage
+	public class CogSourceCodeLanguagePage : CogWizardPage
 	{
 		private System.Windows.Forms.Panel _contentPanel;
 		private System.Windows.Forms.RadioButton _radVSVB;
@@ -157,11 +157,11 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		{
 			// Each button is set from the stored language. A value that matches none of them
 			// leaves every button cleared, and applying the page then gives NONE.
-			this._radVSVB.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.VSVB);
-			this._radVSCSharp.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.VSCSHARP);
-			this._radNoSource.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.NONE);
-			this._radVSNewCSharp.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.VSNewCSHARP);
-			this._radVSNewVB.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.VSNewVB);
+			this._radVSVB.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.VB);
+			this._radVSCSharp.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.CSharp);
+			this._radNoSource.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.NoSource);
+			this._radVSNewCSharp.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.NewCSharp);
+			this._radVSNewVB.Checked = (this.AppInfo.SelectedSourceLanguage == CogSourceLanguage.NewVB);
 			
 			base.OnShowingPage();
 		}
@@ -174,23 +174,23 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		{
 			if (_radVSVB.Checked)
 			{
-				AppInfo.SelectedSourceLanguage = CogSourceLanguage.VSVB;
+				AppInfo.SelectedSourceLanguage = CogSourceLanguage.VB;
 			}
 			else if (_radVSCSharp.Checked)
 			{
-				AppInfo.SelectedSourceLanguage = CogSourceLanguage.VSCSHARP;
+				AppInfo.SelectedSourceLanguage = CogSourceLanguage.CSharp;
 			}
 			else if (_radVSNewVB.Checked)
 			{
-				AppInfo.SelectedSourceLanguage = CogSourceLanguage.VSNewVB;
+				AppInfo.SelectedSourceLanguage = CogSourceLanguage.NewVB;
 			}
 			else if (_radVSNewCSharp.Checked)
 			{
-				AppInfo.SelectedSourceLanguage = CogSourceLanguage.VSNewCSHARP;
+				AppInfo.SelectedSourceLanguage = CogSourceLanguage.NewCSharp;
 			}
 			else
 			{
-				this.AppInfo.SelectedSourceLanguage = CogSourceLanguage.NONE;
+				this.AppInfo.SelectedSourceLanguage = CogSourceLanguage.NoSource;
 			}
 		}
 

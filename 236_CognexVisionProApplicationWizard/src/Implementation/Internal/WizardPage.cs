@@ -7,7 +7,6 @@ using Cognex.VisionPro.Implementation.Internal;
 using Cognex.VisionPro.ApplicationWizard.Implementation.Internal;
 using Cognex.VisionPro.ApplicationWizard.Resources;
 using Cognex.VisionPro.Implementation;
-using Cognex.VisionPro.ApplicationWizard.Core.Internal;
 
 
 namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
