@@ -167,6 +167,15 @@ namespace Cognex.Platform
             {
                 try
                 {
+                    // Mono has neither Windows pipe security (WindowsIdentity.User throws) nor message mode, so elsewhere
+                    // the pipe is made without them, in byte mode (the requests and answers are lines either way).
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    {
+                        _serverStream = new NamedPipeServerStream(_name, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 20000, 20000);
+                        _reader = new StreamReader(_serverStream);
+                        return;
+                    }
+
                     // Note PipeSecurity and PipeAccess do not have ToString accessors.  Once retrieved, set GetAccessControlSddlForm() on your
                     // debug window to see the full string.
 

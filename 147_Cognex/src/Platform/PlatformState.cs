@@ -1,5 +1,3 @@
-using Cognex.Platform.Network;
-
 namespace Cognex.Platform
 {
     /// <summary>

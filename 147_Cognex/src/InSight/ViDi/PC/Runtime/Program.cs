@@ -20,7 +20,8 @@ namespace Cognex.InSight.ViDi.PC.Runtime
             // Relative paths then resolve against the executable's folder rather than the launch
             // folder.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            Logging.LogInfo($"Runtime: DIR: {Environment.CurrentDirectory} USER: {Environment.UserDomainName}:{Environment.UserName} ELEVATED: {WindowsIdentity.GetCurrent().Owner.IsWellKnown(WellKnownSidType.BuiltinAdministratorsSid)}");
+            // Mono has no Windows token owner (WindowsIdentity.Owner throws), so elsewhere the log says not elevated.
+            Logging.LogInfo($"Runtime: DIR: {Environment.CurrentDirectory} USER: {Environment.UserDomainName}:{Environment.UserName} ELEVATED: {Environment.OSVersion.Platform == PlatformID.Win32NT && WindowsIdentity.GetCurrent().Owner.IsWellKnown(WellKnownSidType.BuiltinAdministratorsSid)}");
 
             // The interval is assigned before Instance is read; keep this order.
             ControllerServices.PollingIntervalInSeconds = Settings.Default.PollingIntervalInSeconds;

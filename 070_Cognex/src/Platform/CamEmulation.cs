@@ -1,0 +1,36 @@
+namespace Cognex.Platform
+{
+    /// <summary>
+    /// The settings of one emulated camera slot (written here: no part holds the class; its members are the ones
+    /// the platform's configuration and camera configuration use): the slot, the image folder it plays, its sensor
+    /// resolution and the arguments added to its start command.
+    /// </summary>
+    public class CamEmulation
+    {
+        public CamEmulation()
+        {
+        }
+
+        public CamEmulation(CamEmulation other)
+        {
+            CamSlot = other.CamSlot;
+            Resolution = other.Resolution;
+            Directory = other.Directory;
+            Enabled = other.Enabled;
+            IsResolutionChangeSupported = other.IsResolutionChangeSupported;
+            Arguments = other.Arguments;
+        }
+
+        public string CamSlot { get; set; }
+
+        public string Resolution { get; set; }
+
+        public string Directory { get; set; }
+
+        public bool Enabled { get; set; }
+
+        public bool IsResolutionChangeSupported { get; set; }
+
+        public string Arguments { get; set; }
+    }
+}
