@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using Cognex.Platform;
-using Cognex.Utilities.GigEBinaryReader;
 using System.Linq;
 using Microsoft.Win32;
 using System.Net;
-using Cognex.Gentl;
-using Cognex.ppemulator;
 using System.Management;
 
 namespace Cognex.CameraConfig
