@@ -11,7 +11,7 @@ namespace Cognex.Designer.Deployer.Internal.Exports
 	/// Identifies debug mode in which deployer program was launched based on command line arguments passed in.
 	/// </summary>
 	[Export( typeof( IStartupInfo ) ), Shared]
-	internal class CommandLineArgsStartupInfo : StartupInfo
+	internal class CommandLineArgsStartupInfo : Cognex.Designer.VisionPro.Implementation.StartupInfo // in full: part 408's namespace StartupInfo would hide the class
 	{
 		/// <summary>
 		/// The first element from Environment.GetCommandLineArgs is the program's own path, so the
