@@ -173,7 +173,7 @@ namespace DisplayControl {
                 // bar, state panel and connect button always follow the current display control.
                 System.EventHandler eventHandler = this.SolmetorInSightDisplay1_StatusInformationChanged;
                 Cognex.InSight.SolmetorConnectCompletedEventHandler eventHandler1 = this.SolmetorInSightDisplay1_ConnectCompleted;
-                System.EventHandler eventHandler2 = this.SolmetorInSightDisplay1_StateChanged;
+                Cognex.InSight.Controls.Display.SolmetorDisplayStateChangedEventHandler eventHandler2 = this.SolmetorInSightDisplay1_StateChanged;
                 System.EventHandler eventHandler3 = this.SolmetorInSightDisplay1_ConnectedChanged;
                 if ((this._SolmetorInSightDisplay1 != null)) {
                     this._SolmetorInSightDisplay1.StatusInformationChanged -=eventHandler;
@@ -706,25 +706,25 @@ namespace DisplayControl {
                 case Cognex.InSight.Controls.Display.SolmetorDisplayState.Dialog:
                     this.StatusBar1.Panels[0].Text = "Dialog";
                     break;
-                case Cognex.InSight.Controls.Display.SolmetorDisplayState.DialogReference:
+                case Cognex.InSight.Controls.Display.SolmetorDisplayState.DialogEditingReferenceRanges:
                     this.StatusBar1.Panels[0].Text = "Dialog Reference";
                     break;
-                case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingExpression:
+                case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingCellExpression:
                     this.StatusBar1.Panels[0].Text = "Editing Expression";
                     break;
-                case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingValue:
+                case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingCellValue:
                     this.StatusBar1.Panels[0].Text = "Editing Value";
                     break;
                 case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingGraphics:
                     this.StatusBar1.Panels[0].Text = "Editing Graphics";
                     break;
-                case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingReference:
+                case Cognex.InSight.Controls.Display.SolmetorDisplayState.EditingReferenceRanges:
                     this.StatusBar1.Panels[0].Text = "Editing Reference";
                     break;
                 case Cognex.InSight.Controls.Display.SolmetorDisplayState.Normal:
                     this.StatusBar1.Panels[0].Text = "Normal";
                     break;
-                case Cognex.InSight.Controls.Display.SolmetorDisplayState.WaitingForResults:
+                case Cognex.InSight.Controls.Display.SolmetorDisplayState.Waiting:
                     this.StatusBar1.Panels[0].Text = "Waiting...";
                     break;
                 case Cognex.InSight.Controls.Display.SolmetorDisplayState.Wizard:
