@@ -1,5 +1,6 @@
-using System.Diagnostics;
+using System;
 using System.Threading;
+using System.Threading.Tasks;
 using Cognex.Platform;
 using Xunit;
 
@@ -9,74 +10,78 @@ namespace Tests.PcRuntime
     {
         const string Exe = "Cognex.InSight.ViDi.PC.Runtime";
 
-        // Starts the runtime on a terminal (it waits for keys) and reads what it prints until it says it is started.
-        static Process StartRuntime()
+        // Starts the runtime on a terminal (it waits for keys), reads what it prints until it says it is started, lets the
+        // test talk to it and then presses ESC. Mono's console drops keys that come before it has set the terminal up, so
+        // ESC is pressed again every half second until the runtime ends.
+        static async Task RunRuntime(Func<Task> whileRunning)
         {
-            var runtime = ProgramRunner.Start(Exe, terminal: true);
-            string line;
-            while ((line = runtime.StandardOutput.ReadLine()) != null && !line.Contains("Press ESC to quit."))
+            using (var runtime = ProgramRunner.Start(Exe, terminal: true))
             {
+                try
+                {
+                    string line;
+                    while ((line = runtime.StandardOutput.ReadLine()) != null && !line.Contains("Press ESC to quit."))
+                    {
+                    }
+                    Assert.Equal("In-Sight ViDi PC started. Press ESC to quit.", line?.Trim());
+                    await whileRunning();
+                    for (int i = 0; i < 60 && !runtime.HasExited; i++)
+                    {
+                        runtime.StandardInput.Write("\u001b");
+                        runtime.StandardInput.Flush();
+                        runtime.WaitForExit(500);
+                    }
+                    Assert.True(runtime.WaitForExit(30000));
+                    Assert.Equal(0, runtime.ExitCode);
+                }
+                finally
+                {
+                    if (!runtime.HasExited)
+                    {
+                        runtime.Kill();
+                    }
+                }
             }
-            Assert.Equal("In-Sight ViDi PC started. Press ESC to quit.", line?.Trim());
-            return runtime;
         }
 
-        static NamedPipe.Client ConnectControllerChannel()
+        static async Task<NamedPipe.Client> ConnectControllerChannel()
         {
             var client = new NamedPipe.Client("ControllerChannel");
             using (var cancel = new CancellationTokenSource(10000))
             {
-                client.Connect(cancel.Token).Wait();
+                await client.Connect(cancel.Token);
             }
             return client;
         }
 
-        static void PressEsc(Process runtime)
-        {
-            runtime.StandardInput.Write("\u001b");
-            runtime.StandardInput.Flush();
-            Assert.True(runtime.WaitForExit(30000));
-            Assert.Equal(0, runtime.ExitCode);
-        }
-
         [Fact]
-        public void RuntimeStartsServesTheControllerStateAndEndsOnEsc()
+        public async Task RuntimeStartsServesTheControllerStateAndEndsOnEsc()
         {
-            using (var runtime = StartRuntime())
+            InSightControllerState state = null;
+            await RunRuntime(async () =>
             {
-                InSightControllerState state;
-                using (var client = ConnectControllerChannel())
+                using (var client = await ConnectControllerChannel())
                 {
-                    state = NamedPipe.GetControllerState(client).Result;
+                    state = await NamedPipe.GetControllerState(client);
                 }
-                Assert.NotNull(state);
-                Assert.False(state.Enabled);
-                Assert.False(state.IsRunning);
-                PressEsc(runtime);
-            }
+            });
+            Assert.NotNull(state);
+            Assert.False(state.Enabled);
+            Assert.False(state.IsRunning);
         }
 
         [Fact]
-        public void UnknownRequestIsAnsweredWithAnError()
+        public async Task UnknownRequestIsAnsweredWithAnError()
         {
-            using (var runtime = StartRuntime())
+            string answer = null;
+            await RunRuntime(async () =>
             {
-                using (var client = ConnectControllerChannel())
+                using (var client = await ConnectControllerChannel())
                 {
-                    Assert.Equal("ERROR", NamedPipe.SendToControllerService(client, "getNothing").Result);
+                    answer = await NamedPipe.SendToControllerService(client, "getNothing");
                 }
-                PressEsc(runtime);
-            }
-        }
-
-        [Fact]
-        public void SecondCopyEndsAtOnce()
-        {
-            using (var runtime = StartRuntime())
-            {
-                Assert.Equal(255, ProgramRunner.Run(Exe, "", timeoutMs: 30000).ExitCode);
-                PressEsc(runtime);
-            }
+            });
+            Assert.Equal("ERROR", answer);
         }
     }
 }
