@@ -103,9 +103,10 @@ namespace Tests.OpcService
             var tags = new ConcurrentDictionary<string, IItem>();
             var parser = new OpcParser();
             parser.CycleParsed += (sender, e) => { if (e.Item != null) tags[e.Item.Name] = e.Item; };
-            var client = OpcClient.OpcChannelClient("camera", new InSightConnection("", IPAddress.Parse("127.0.0.71"), "admin", "", 50000, false), null, parser);
+            IOpcChannelClient client = null;
             try
             {
+                client = OpcClient.OpcChannelClient("camera", new InSightConnection("", IPAddress.Parse("127.0.0.71"), "admin", "", 50000, false), null, parser);
                 client.Connect();
                 for (int i = 0; i < 80 && tags.Count < 2; i++)
                     Thread.Sleep(250);
@@ -117,7 +118,7 @@ namespace Tests.OpcService
             }
             finally
             {
-                client.Disconnect();
+                client?.Disconnect();
                 host.Kill();
             }
         }
@@ -127,9 +128,10 @@ namespace Tests.OpcService
         public void ChannelClientWithAWrongPasswordIsRefused()
         {
             var host = Camera("127.0.0.72", "-p secret -c A0=Ready -o Status=A0");
-            var client = OpcClient.OpcChannelClient("camera", new InSightConnection("", IPAddress.Parse("127.0.0.72"), "admin", "", 50000, false), null, new OpcParser());
+            IOpcChannelClient client = null;
             try
             {
+                client = OpcClient.OpcChannelClient("camera", new InSightConnection("", IPAddress.Parse("127.0.0.72"), "admin", "", 50000, false), null, new OpcParser());
                 var refused = new ManualResetEvent(false);
                 client.StateChanged += (sender, e) => { if (e.State == OpcClientState.IncorrectLogin) refused.Set(); };
                 client.Connect();
@@ -137,7 +139,7 @@ namespace Tests.OpcService
             }
             finally
             {
-                client.Disconnect();
+                client?.Disconnect();
                 host.Kill();
             }
         }
