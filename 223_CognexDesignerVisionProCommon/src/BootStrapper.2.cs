@@ -174,8 +174,10 @@ namespace Cognex.Designer.VisionPro.Common
 
             // Order matters for type registration below: system assemblies first, then the
             // executing assembly, then plugins.
+            // The parts are one library here, so the system assemblies' references name the same assembly: it is
+            // searched once.
             var allAssemblies = systemAssemblies.Concat(new[] { executingAssembly }).Concat(pluginAssemblies)
-                .ToArray();
+                .Distinct().ToArray();
 
             logger.Info(Resources.LoadingCognexDesigner);
             serviceLocator = new RuntimeServiceLocator(allAssemblies);

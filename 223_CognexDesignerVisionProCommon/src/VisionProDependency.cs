@@ -42,7 +42,7 @@ namespace Cognex.Designer.VisionPro.Common
         {
             Logger.Trace(@"No VisionPro installed");
 
-            errorTitle = Resources.VisionProCompatabilityCheckFailed;
+            errorTitle = Properties.Resources.VisionProCompatabilityCheckFailed;
 
             return GetCompatibleVersionInstalled(out errorMessage) != null;
         }
@@ -73,7 +73,7 @@ namespace Cognex.Designer.VisionPro.Common
                 Version minRequired;
                 if (!Version.TryParse(MinimumVisionProVersion, out minRequired))
                 {
-                    errorMessage = Resources.UnableToDetectVisionProVersion;
+                    errorMessage = Properties.Resources.UnableToDetectVisionProVersion;
                     Logger.Error(@"Unable to parse regex");
                     return null;
                 }
@@ -81,7 +81,7 @@ namespace Cognex.Designer.VisionPro.Common
                 Version maxAllowed;
                 if (!Version.TryParse(MaximumVisionProVersion, out maxAllowed))
                 {
-                    errorMessage = Resources.UnableToDetectVisionProVersion;
+                    errorMessage = Properties.Resources.UnableToDetectVisionProVersion;
                     Logger.Error(@"Unable to parse regex");
                     return null;
                 }
@@ -94,7 +94,7 @@ namespace Cognex.Designer.VisionPro.Common
                 {
                     var listApps = string.Join(@"" +
                         "", filtered.Select(v => v.Name));
-                    errorMessage = string.Format(Resources._0IsIncompatibleWithThisVersionOfDesigner, listApps, SupplementaryVersion);
+                    errorMessage = string.Format(Properties.Resources._0IsIncompatibleWithThisVersionOfDesigner, listApps, SupplementaryVersion);
                     return null;
                 }
                 else
@@ -105,7 +105,7 @@ namespace Cognex.Designer.VisionPro.Common
                 }
             }
             // Reached only when no installed entry carries the runtime's upgrade code.
-            errorMessage = Resources.VisionPro9xIsNotInstalledOnThisDevice;
+            errorMessage = Properties.Resources.VisionPro9xIsNotInstalledOnThisDevice;
 
             return null;
         }
@@ -164,12 +164,12 @@ namespace Cognex.Designer.VisionPro.Common
                 return;
             }
 
-            var infostring = string.Concat(Resources.VisionProPatchRequired, @" ", Resources.VisionProInstallPatchRedirect);
+            var infostring = string.Concat(Properties.Resources.VisionProPatchRequired, @" ", Properties.Resources.VisionProInstallPatchRedirect);
 
             var confirmResult = MessageBox.Show
             (
                 infostring,
-                Resources.VisionProCompatabilityCheckFailed,
+                Properties.Resources.VisionProCompatabilityCheckFailed,
                 MessageBoxButton.YesNo,
                 MessageBoxImage.Exclamation,
                 MessageBoxResult.No,
@@ -177,7 +177,7 @@ namespace Cognex.Designer.VisionPro.Common
             );
 
             // The coalesce keeps the abort message non-null even if the resource is missing.
-            string completeString = Resources.VisionProPatchRequired ?? "";
+            string completeString = Properties.Resources.VisionProPatchRequired ?? "";
 
             // Only a No answer aborts; any other result lets startup continue without the patch.
             if (confirmResult == MessageBoxResult.No)
