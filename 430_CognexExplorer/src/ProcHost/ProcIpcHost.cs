@@ -4,6 +4,7 @@ using System.AddIn.Pipeline;
 using System.Collections.Generic;
 using System.Windows;
 using Cognex.Dependency;
+using Cognex.Dependency.Implementation;
 using Cognex.Explorer.Common;
 using Cognex.Explorer.Common.AppServices;
 using Cognex.Explorer.Common.Emulator;
@@ -528,7 +529,7 @@ namespace Cognex.Explorer.ProcHost
 
 		private static string LoadResourceString(int id)
 		{
-			return StringResources.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
+			return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
 		}
 	}
 }
