@@ -352,7 +352,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             this._appNameField.Text = AppInfo.ApplicationName;
             this._applicationFolder.Text = AppInfo.ApplicationOutputDirectory;
             // Only Developer access checks the box.
-            this._provideQuickBuildAccess.Checked = AppInfo.SelectedConfigurationModeAccess ==  CogConfigurationModeAccess.Developer;
+            this._provideQuickBuildAccess.Checked = AppInfo.SelectedConfigurationModeAccess ==  CogConfigurationModeAccess.QuickBuild;
             // If the language is neither Vb nor CSharp, both buttons stay unchecked.
             this._outputVBProject.Checked = AppInfo.SelectedSourceLanguage ==  CogSourceLanguage.VB;
             this._outputCSharpProject.Checked = AppInfo.SelectedSourceLanguage ==  CogSourceLanguage.CSharp;
@@ -364,7 +364,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             this.AppInfo.ApplicationOutputDirectory = this._applicationFolder.Text;
             // Unchecked always saves Operator, so any access mode other than Developer becomes
             // Operator once the user leaves this page.
-            this.AppInfo.SelectedConfigurationModeAccess = this._provideQuickBuildAccess.Checked ? CogConfigurationModeAccess.Developer : CogConfigurationModeAccess.Operator;
+            this.AppInfo.SelectedConfigurationModeAccess = this._provideQuickBuildAccess.Checked ? CogConfigurationModeAccess.QuickBuild : CogConfigurationModeAccess.None;
 			// Only the C# button is read, so any other state saves Visual Basic, including neither
 			// button being checked.
 			this.AppInfo.SelectedSourceLanguage = this._outputCSharpProject.Checked ? CogSourceLanguage.CSharp : CogSourceLanguage.VB;

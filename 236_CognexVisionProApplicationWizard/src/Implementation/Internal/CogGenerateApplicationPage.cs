@@ -136,7 +136,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 				generator.Generate ();
 
 				// Any outcome other than Succeeded shows the messages, warnings included.
-				if (generator.Status.Overall != CogWizardStatusCode.Succeeded)
+				if (generator.Status.Overall != CogWizardStatusCode.Success)
 				{
 					// Joins the messages with newlines and no trailing newline, e.g. "a", "b"
 					// becomes "a\nb". With no messages the box text is empty.
@@ -153,13 +153,13 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 
 					// The box title says failure only for Failed; any other non-success status
 					// gets the warning title.
-					MessageBox.Show ( status, generator.Status.Overall == CogWizardStatusCode.Failed ? 
+					MessageBox.Show ( status, generator.Status.Overall == CogWizardStatusCode.Error ? 
 						CogLocalizer.GetString (typeof(CogResourceKeys), CogResourceKeys.RkFailGenApp) : CogLocalizer.GetString (typeof(CogResourceKeys), CogResourceKeys.RkAppGenWarning) );
 				}
 
 				// Warnings still let the user move on; only Failed keeps the user on this page,
 				// after the message box has been shown.
-				if (generator.Status.Overall == CogWizardStatusCode.Failed)
+				if (generator.Status.Overall == CogWizardStatusCode.Error)
 				{
 					// cannot go to next page anymore
 					return false;

@@ -119,7 +119,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal {
     /// held.
     /// </summary>
     public override bool OnSelectingNextPage() {
-      AppInfo.SelectedConfigurationModeAccess = _includeQuickBuild.Checked ? CogConfigurationModeAccess.QuickBuild : CogConfigurationModeAccess.Classic;
+      AppInfo.SelectedConfigurationModeAccess = _includeQuickBuild.Checked ? CogConfigurationModeAccess.QuickBuild : CogConfigurationModeAccess.None;
       return base.OnSelectingNextPage();
     }
 
@@ -127,7 +127,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal {
     /// Same mapping as going forward, so leaving in either direction saves the choice.
     /// </summary>
     public override bool OnSelectingPreviousPage() {
-      AppInfo.SelectedConfigurationModeAccess = _includeQuickBuild.Checked ? CogConfigurationModeAccess.QuickBuild : CogConfigurationModeAccess.Classic;
+      AppInfo.SelectedConfigurationModeAccess = _includeQuickBuild.Checked ? CogConfigurationModeAccess.QuickBuild : CogConfigurationModeAccess.None;
       return base.OnSelectingPreviousPage();
     }
 
