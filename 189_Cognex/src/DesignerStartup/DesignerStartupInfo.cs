@@ -27,7 +27,7 @@ namespace DesignerStartup
     /// </remarks>
     [System.Composition.Shared]
     [System.Composition.Export(typeof(IStartupInfo))]
-    internal class DesignerStartupInfo : StartupInfo
+    internal class DesignerStartupInfo : Cognex.Designer.VisionPro.Implementation.StartupInfo // in full: part 408's namespace StartupInfo would hide the class
     {
         #region Ctors
         /// <summary>

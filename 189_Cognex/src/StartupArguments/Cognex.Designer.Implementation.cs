@@ -8,7 +8,7 @@ namespace StartupArguments
 	/// Adds no members; exported as one shared instance of StartupInfo.
 	/// </summary>
 	[Export(typeof(IStartupInfo)), Shared]
-	internal class CommandLineStartupInfo : StartupInfo
+	internal class CommandLineStartupInfo : Cognex.Designer.VisionPro.Implementation.StartupInfo // in full: part 408's namespace StartupInfo would hide the class
 	{
 	}
 }

@@ -4,11 +4,16 @@ using System.Runtime.CompilerServices;
 namespace Cognex.Designer.Launcher.Controls.Helpers
 {
     /// <summary>
-    /// Holds elapsed whole seconds; the setter is private, so the value stays at zero for any
-    /// instance built here.
+    /// Holds elapsed whole seconds, given to the constructor.
     /// </summary>
     public class ClosingEventArgs : EventArgs
     {
+        /// <summary>The seconds left, as ProcessHandler counts them down.</summary>
+        public ClosingEventArgs(int ellapsedSeconds)
+        {
+            EllapsedSeconds = ellapsedSeconds;
+        }
+
         /// <summary>Gets the ellapsed seconds.</summary>
         public int EllapsedSeconds
         {

@@ -14,7 +14,7 @@ namespace Designer.Startup
 	/// </summary>
 	[Shared]
 	[Export(typeof(IStartupInfo))]
-	internal class ExportedStartupInfo : StartupInfo
+	internal class ExportedStartupInfo : Cognex.Designer.VisionPro.Implementation.StartupInfo // in full: part 408's namespace StartupInfo would hide the class
 	{
 	}
 }
