@@ -199,5 +199,21 @@ namespace Cognex.Designer.Utils.IO
         {
             return Path.GetFullPath(path);
         }
+
+        /// <summary>
+        /// The characters a file name may not hold, the printable ones, each once, separated by spaces.
+        /// </summary>
+        public static string GetPrintableInvalidFileNameDisplayString()
+        {
+            return string.Join(" ", Path.GetInvalidFileNameChars().Where(c => !char.IsControl(c)).Distinct());
+        }
+
+        /// <summary>
+        /// The characters a path may not hold, the printable ones, each once, separated by spaces.
+        /// </summary>
+        public static string GetPrintableInvalidPathDisplayString()
+        {
+            return string.Join(" ", Path.GetInvalidPathChars().Where(c => !char.IsControl(c)).Distinct());
+        }
     }
 }
