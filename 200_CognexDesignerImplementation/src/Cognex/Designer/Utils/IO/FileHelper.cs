@@ -201,7 +201,7 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
-        /// The characters a file name may not hold, the printable ones, each once, separated by spaces.
+        /// The characters a file name may not hold, the printable ones, each once, separated by spaces (the separator: value not in the sources).
         /// </summary>
         public static string GetPrintableInvalidFileNameDisplayString()
         {
@@ -209,7 +209,7 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
-        /// The characters a path may not hold, the printable ones, each once, separated by spaces.
+        /// The characters a path may not hold, the printable ones, each once, separated by spaces (the separator: value not in the sources).
         /// </summary>
         public static string GetPrintableInvalidPathDisplayString()
         {
