@@ -48,7 +48,8 @@ namespace Cognex.Designer.Modbus.Internal.Blocks
         [Saved]
         [DisplayName("Data Format")]
         [Category("Common")]
-        [BlockProperty(ConfigurationOption.Readonly, ConfigurationOption.Readonly)]
+        // mended: the built ConfigurationOption (part 395) has no Readonly; None (no option) stands for it
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Order(2)]
         public ModbusDataFormatType DataFormat
         {
@@ -71,7 +72,7 @@ namespace Cognex.Designer.Modbus.Internal.Blocks
         [Saved]
         [DisplayName("IO Type")]
         [Category("Common")]
-        [BlockProperty(ConfigurationOption.Readonly, ConfigurationOption.Readonly)]
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Order(1)]
         public ModbusIOType IOType
         {

@@ -28,7 +28,8 @@ namespace Cognex.Designer.Modbus.Internal.Blocks
         [Saved]
         [DisplayName("Data Format")]
         [Category("Common")]
-        [BlockProperty(ConfigurationOption.Readonly, ConfigurationOption.Readonly)]
+        // mended: the built ConfigurationOption (part 395) has no Readonly; None (no option) stands for it
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Order(2)]
         public ModbusDataFormatType DataFormat
         {
@@ -51,7 +52,7 @@ namespace Cognex.Designer.Modbus.Internal.Blocks
         [Saved]
         [DisplayName("IO Type")]
         [Category("Common")]
-        [BlockProperty(ConfigurationOption.Readonly, ConfigurationOption.Readonly)]
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Order(1)]
         public WriteableModbusIOType IOType
         {
@@ -72,7 +73,7 @@ namespace Cognex.Designer.Modbus.Internal.Blocks
         [Saved]
         [DisplayName("Is Async")]
         [Category("Common")]
-        [BlockProperty(ConfigurationOption.Readonly, ConfigurationOption.Readonly)]
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Order(3)]
         public Boolean IsAsync
         {

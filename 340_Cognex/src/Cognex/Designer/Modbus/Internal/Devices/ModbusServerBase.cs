@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Modbus.Internal.Devices.Adapters;
 using Cognex.Designer.Modbus.Internal.Helpers;
@@ -8,8 +7,8 @@ namespace Cognex.Designer.Modbus.Internal.Devices
 {
     /// <summary>
     /// A Modbus server device: holds the four data tables (coils, discrete inputs, input and
-    /// holding registers) that remote clients read and write, and the tag associations that map
-    /// them to tags. No part held it; written from its callers (TagAssociation, the IDE).
+    /// holding registers) that remote clients read and write, that the tag associations (TagAssociation)
+    /// map to tags. No part held it; written from its callers (TagAssociation, the IDE).
     /// </summary>
     public abstract class ModbusServerBase : ApplicationComponent
     {
@@ -18,7 +17,6 @@ namespace Cognex.Designer.Modbus.Internal.Devices
         private readonly bool[] discreteInputs = new bool[TableSize];
         private readonly short[] inputRegisters = new short[TableSize];
         private readonly short[] holdingRegisters = new short[TableSize];
-        private readonly List<TagAssociation> tagAssociations = new List<TagAssociation>();
 
         /// <summary>Raised after a remote client's write request changed the tables.</summary>
         public event EventHandler<ModbusFunctionEventArgs> WriteRequestCompleted;
@@ -32,22 +30,6 @@ namespace Cognex.Designer.Modbus.Internal.Devices
         public Endianness Endianness { get; set; }
 
         public bool ByteSwapping { get; set; }
-
-        public IEnumerable<TagAssociation> TagAssociations => this.tagAssociations.ToArray();
-
-        public void AddAssociation(TagAssociation association)
-        {
-            this.tagAssociations.Add(association);
-            association.Parent = this;
-        }
-
-        public void RemoveAssociation(TagAssociation association)
-        {
-            if (this.tagAssociations.Remove(association))
-            {
-                association.Parent = null;
-            }
-        }
 
         public bool[] ReadBits(ModbusIOType ioType, int startingAddress, int count)
         {
