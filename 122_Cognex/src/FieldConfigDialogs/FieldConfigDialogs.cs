@@ -24,6 +24,12 @@ namespace FieldConfigDialogs
             AttachButtonHandlers();
         }
 
+        // The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+        // constructor has already run, so there is nothing for it to do.
+        private static void psWS6BBLUDd6c7sHl52(object instance)
+        {
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.List<Cognex.Designer.Authentication.Internal.UserField> GetUserFields()

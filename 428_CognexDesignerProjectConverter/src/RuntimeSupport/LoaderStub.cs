@@ -20,6 +20,12 @@ namespace RuntimeSupport
             D0gkUufC7NIS6W06WDT(this);
         }
 
+        // The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+        // constructor has already run, so there is nothing for it to do.
+        private static void D0gkUufC7NIS6W06WDT(object instance)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static LoaderStub()
         {

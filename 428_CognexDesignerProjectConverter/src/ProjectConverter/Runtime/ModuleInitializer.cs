@@ -14,5 +14,11 @@ internal static void Initialize() { }
             // Passes the new instance to a helper named by the class.
             qN109ksl5gd8wMelAqB(this);
         }
+
+        // The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
+        // constructor has already run, so there is nothing for it to do.
+        private static void qN109ksl5gd8wMelAqB(object instance)
+        {
+        }
     }
 }
