@@ -3,6 +3,8 @@ using System.Windows.Input;
 
 namespace Cognex.Diff.UI
 {
+    using Cognex.Designer.UI.Utils; // ViewModelBase and RelayCommand of the designer's UI utilities (part 117)
+
     /// <summary>
     /// Base for view models that can ask their host to close them. The view model raises
     /// RequestClose and the host decides how to close.

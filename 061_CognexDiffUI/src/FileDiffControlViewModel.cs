@@ -5,6 +5,7 @@ using System.Windows.Media;
 
 namespace Cognex.Diff.UI
 {
+    using Cognex.Designer.UI.Utils; // ViewModelBase and RelayCommand of the designer's UI utilities (part 117)
     using DiffMatchPatch; // the diff library (package DiffMatchPatch); named in here, where Diff would otherwise name the namespace Cognex.Diff
     /// <summary>
     /// Builds two documents from a single diff list. The base side hides inserts and the modified
