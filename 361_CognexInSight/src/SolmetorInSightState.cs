@@ -33,6 +33,11 @@ namespace Cognex.InSight
 		/// </summary>
 		Disposed = 4,
 		Failed = 5, // value not in the sources: the next free one
-		Connecting = 6 // value not in the sources: the next free one
+		Connecting = 6, // value not in the sources: the next free one
+		// Names of the EZ-Builder view (140) for the same states.
+		Setup = Offline, Edit = Offline, Stopped = Offline, SolmetorRunning = Online, SolmetorOnLine = Online,
+		Detached = NotConnected, None = NotConnected,
+		// Connected..Simulating (140, 388): values not in the sources: the next free ones
+		Connected = 7, SolmetorInSightConnected = Connected, Primary = 8, Results = 9, Ready = 10, Simulating = 11
 	}
 }

@@ -10,6 +10,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
     public class SolmetorCheckBoxControl : SolmetorEditControlBase
     {
         private readonly CheckBox chkValue;
+        private readonly ToolTip mToolTip = new ToolTip();
         private bool mUpdating;
 
         /// <summary> Creates a new <see cref="SolmetorCheckBoxControl"/>. </summary>
@@ -27,16 +28,36 @@ namespace Cognex.InSight.EZBuilderView.Controls
             get { return chkValue.GetPreferredSize(System.Drawing.Size.Empty).Width; }
         }
 
+        /// <summary> The caption shown instead of the check box cell's own, where <see cref="UseCheckBoxText"/> is set. </summary>
+        public string CheckBoxText { get; set; }
+
+        /// <summary> Whether <see cref="CheckBoxText"/> is shown instead of the check box cell's caption. </summary>
+        public bool UseCheckBoxText { get; set; }
+
+        /// <summary> The caption shown where the cell is a list box (its first entry unchecked, any other checked). </summary>
+        public string ListBoxText { get; set; }
+
+        /// <summary> The tooltip shown where the cell is a list box. </summary>
+        public string ListBoxToolTip { get; set; }
+
         /// <summary> Shows the cell's state and caption. </summary>
         protected override void UpdateValue()
         {
             base.UpdateValue();
             SolmetorCellCheckBox cell = GetCell<SolmetorCellCheckBox>();
+            SolmetorCellListBox listBox = cell == null ? GetCell<SolmetorCellListBox>() : null;
             mUpdating = true;
             try
             {
+                if (listBox != null)
+                {
+                    chkValue.Checked = listBox.Value > 0;
+                    chkValue.Text = ListBoxText ?? string.Empty;
+                    mToolTip.SetToolTip(chkValue, ListBoxToolTip);
+                    return;
+                }
                 chkValue.Checked = cell != null && cell.Checked;
-                chkValue.Text = cell != null ? cell.Text : string.Empty;
+                chkValue.Text = UseCheckBoxText ? CheckBoxText ?? string.Empty : cell != null ? cell.Text : string.Empty;
             }
             finally
             {
@@ -51,7 +72,14 @@ namespace Cognex.InSight.EZBuilderView.Controls
             {
                 return;
             }
-            InSight.SetCheckBox(CellLocation, chkValue.Checked);
+            if (GetCell<SolmetorCellListBox>() != null)
+            {
+                InSight.SetListBoxIndex(CellLocation, chkValue.Checked ? 1 : 0);
+            }
+            else
+            {
+                InSight.SetCheckBox(CellLocation, chkValue.Checked);
+            }
             UpdateInSight();
         }
     }

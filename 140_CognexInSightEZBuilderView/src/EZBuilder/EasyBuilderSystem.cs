@@ -350,6 +350,12 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             return mTools.FirstOrDefault(t => t.Contains(location));
         }
 
+        /// <summary>The tool of that name, or null.</summary>
+        public EasyBuilderTool FindTool(string name)
+        {
+            return mTools.FirstOrDefault(t => t.Name == name);
+        }
+
         /// <summary>
         /// Removes a tool from the job: <see cref="PreSnippetDelete"/> lets the tool's users let go of it first,
         /// then its cells are cleared, the tool is disposed and <see cref="ToolsChanged"/> is raised.

@@ -494,6 +494,7 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string OcrMax => ResourceManager.GetString("OcrMax", Culture);
         internal static string OcrMaxAutoTuneCharEditInstructions => ResourceManager.GetString("OcrMaxAutoTuneCharEditInstructions", Culture);
         internal static string OcrMaxAutoTuneResizeInstructions => ResourceManager.GetString("OcrMaxAutoTuneResizeInstructions", Culture);
+        internal static string OCRMaxBasic => ResourceManager.GetString("OCRMaxBasic", Culture);
         internal static string OcrMaxBasicDescription => ResourceManager.GetString("OcrMaxBasicDescription", Culture);
         internal static string OcrMaxBasicInstructions => ResourceManager.GetString("OcrMaxBasicInstructions", Culture);
         internal static string OcrMaxDefaultName => ResourceManager.GetString("OcrMaxDefaultName", Culture);

@@ -9,6 +9,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         Microns = 0,
         Millimeters = 1,
         Centimeters = 2,
-        Inches = 3
+        Inches = 3,
+        // Names of the EZ-Builder view (140) for the same units.
+        mm = Millimeters, Pixels = Nothing, PIXELS = Nothing
     }
 }

@@ -15,6 +15,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         Composite = 7,
         MaskedRegion = 8,
         PolylinePath = 9,
-        Polygon = 10
+        Polygon = 10,
+        // Names of the EZ-Builder view (140) for the same shapes.
+        CircularArc = Arc, LineSegment = Line, PointLocation = Point, PolyLine = PolylinePath, Rectangle = Region,
+        // Displayable, PointLocationOffset (140): values not in the sources: the next free ones
+        Displayable = 11, PointLocationOffset = 12
     }
 }

@@ -7,6 +7,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     {
         Standard,
         SecureFtp,
-        MelvirixGOT
+        MelvirixGOT,
+        // Names of the EZ-Builder view (140) for the same connections; Tcp: value not in the sources: the next free one
+        StandardFTP = Standard, FtpExplicitSsl = SecureFtp, Melvirix = MelvirixGOT, Tcp = 3
     }
 }

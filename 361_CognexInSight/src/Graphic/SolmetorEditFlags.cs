@@ -114,6 +114,13 @@ namespace Cognex.InSight.Graphic
 		EditChild = AddItem, EditInforesult = DeleteItem, EditResultType = EditItem, CreateGraphic = AddItem, DeleteGraphic = DeleteItem, EditLocation = Location,
 		VertexSplit = AddItem, MergeAdjacentVertices = DeleteItem, MoveResize = Location | Size,
 		// EditRegion..EditLabel (332 OCR auto-tune segment graphics): values not in the sources: the next free bits
-		EditRegion = 0x4000, SignedRegion = 0x8000, OutOfBoundsEdit = 0x10000, OutOfBoundsEditFix = 0x20000, EditLabel = 0x40000
+		EditRegion = 0x4000, SignedRegion = 0x8000, OutOfBoundsEdit = 0x10000, OutOfBoundsEditFix = 0x20000, EditLabel = 0x40000,
+		// Names of the EZ-Builder view's regions and calibrations (140): the same bits.
+		Loc = Location, Draggable = Location, CanDrag = Location, CanPan = Location, Translatable = Location, AllowTranslate = Location, MoveSingle = Location, Center = Location,
+		Resizable = Size, Scalable = Size, AllowScale = Size, ChangeSize = Size, CanZoom = Size, Width = Size, Height = Size, Extent = Size, PerpendicularScaling = Size, AllowEdgeMove = Size,
+		Rotatable = Rotation, Angle = Rotation, Arc = Bend, EditHandles = EditItem, Selectable = Select, SelectMovement = Select | Location,
+		Transform = Location | Size | Rotation, AllowTransform = Transform, Enabled = Location | Size, Default = All,
+		// Standalone, ClickAroundCenter (140): values not in the sources: the next free bits
+		Standalone = 0x80000, ClickAroundCenter = 0x100000
 	}
 }

@@ -1006,7 +1006,11 @@ namespace Cognex.InSight.Sensor
         /// <summary>A host of an older explorer, whose HMI connection is not known (value not in the sources: the next free one).</summary>
         OldExplorer = 8,
         Serial = 9, // value not in the sources: the next free one
-        Mobile = 10 // value not in the sources: the next free one
+        Mobile = 10, // value not in the sources: the next free one
+        // Names of the EZ-Builder view (140) for the same hosts.
+        Emulator = InSightEmulator, Emulated = InSightEmulator, NetDevice = InSightSensor, SOLMETOR = InSightSensor,
+        // Client..LeopardOrDragonfly (140): values not in the sources: the next free ones
+        Client = 11, Disconnected = 12, In5100 = 13, LeopardOrDragonfly = 14
     }
 
     [Guid("0DBC903B-4534-42C5-9512-8A340FE63959"), Serializable]
@@ -1044,7 +1048,9 @@ namespace Cognex.InSight.Sensor
         // value not in the sources: the next free one
         Discrete16Outputs = 15,
         // value not in the sources: the next free one
-        BiDirectional = 16
+        BiDirectional = 16,
+        // The EZ-Builder view (140) names the CC-Link I/O module so; Driver: value not in the sources: the next free one
+        CcLinkIOModule = CIO_Micro_CC, Driver = 17
     }
 
     [Guid("848C0B30-82BF-43C8-AFA2-C8952549F01F"), Serializable()]
@@ -1114,6 +1120,11 @@ namespace Cognex.InSight.Sensor
         SingleByteIsPingResponse = 11,
         OnDemandSerial = 12, // value not in the sources: the next free one
         StreamingSerial = 13, // value not in the sources: the next free one
+        // Names of the EZ-Builder view's serial protocols (140) for the same modes.
+        ResultString = Native, SerialNative = Native, DataEntry = Text, SerialAscii = Text, Normal = Motoman,
+        RobotTcpMotomanSerial = Motoman, MotorolaEncoder = Kuka, RobotTcpKukaSerial = Kuka, Unknown = Unused,
+        PcComm = 14, // value not in the sources: the next free one
+        NotSupported = 15, // value not in the sources: the next free one
     }
 
     [Guid("5C0B4D9A-E05B-4FAB-A492-7477873B1514")]
@@ -1233,7 +1244,10 @@ namespace Cognex.InSight.Sensor
         /// 0x1FF is the OR of every single-bit member from Modbus (0x1) through OpcUA (0x100). A
         /// new service bit must be added here as well.
         /// </summary>
-        All = 0x1FF
+        All = 0x1FF,
+        // Names of the EZ-Builder view (140) for the same services.
+        EthernetIp = EipService, EthernetIP = EipService, PowerLink = Powerlink, CcLink = CcLinkIEFB,
+        DocumentBuilder = 0x200 // value not in the sources: the next free bit
     }
 
     [Guid("A9FCC252-B190-42C8-B3D3-63EBC3B06BE8")]

@@ -125,6 +125,8 @@ namespace Cognex.InSight.Internal
         PosRef = ((int)(14)),
         // value not in the sources: the next free one
         SolmetorFunctionArgButton = ((int)(15)),
+        // The EZ-Builder view's math tool (140) names the cell reference argument so.
+        CellRef = Cell,
 
     }
 

@@ -22,5 +22,7 @@ namespace Cognex.InSight.Controls.UI
         ProgressBar,
         RadioButton,
         TextBox,
+        // Names of the EZ-Builder view (140) for the same columns; Special1: value not in the sources: the next free one
+        Command = Button, DropDown = ComboBox, Text = TextBox, EditText = TextBox, StringEditor = TextBox, ReadOnly = Label, Special1 = 12
     }
 }
