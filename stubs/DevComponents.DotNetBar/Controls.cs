@@ -186,7 +186,9 @@ namespace DevComponents.DotNetBar
     public class LabelX : Label
     {
         private StringAlignment textAlignment = StringAlignment.Near;
+        private StringAlignment textLineAlignment = StringAlignment.Center;
         private eBorderType borderType = eBorderType.None;
+        private bool wordWrap;
 
         public StringAlignment TextAlignment
         {
@@ -194,10 +196,41 @@ namespace DevComponents.DotNetBar
             set
             {
                 textAlignment = value;
-                TextAlign = value == StringAlignment.Far ? ContentAlignment.MiddleRight
-                    : value == StringAlignment.Center ? ContentAlignment.MiddleCenter
-                    : ContentAlignment.MiddleLeft;
+                UpdateTextAlign();
             }
+        }
+
+        /// <summary>The text's vertical alignment.</summary>
+        public StringAlignment TextLineAlignment
+        {
+            get { return textLineAlignment; }
+            set
+            {
+                textLineAlignment = value;
+                UpdateTextAlign();
+            }
+        }
+
+        /// <summary>Whether the text wraps within the label's bounds (the label then keeps its size).</summary>
+        public bool WordWrap
+        {
+            get { return wordWrap; }
+            set
+            {
+                wordWrap = value;
+                if (value)
+                {
+                    AutoSize = false;
+                }
+            }
+        }
+
+        private void UpdateTextAlign()
+        {
+            int column = textAlignment == StringAlignment.Far ? 2 : textAlignment == StringAlignment.Center ? 1 : 0;
+            int row = textLineAlignment == StringAlignment.Far ? 2 : textLineAlignment == StringAlignment.Near ? 0 : 1;
+            // ContentAlignment's values go TopLeft = 1, TopCenter = 2, TopRight = 4, MiddleLeft = 16, ... by powers of two.
+            TextAlign = (ContentAlignment)(1 << (row * 4 + column));
         }
 
         public eBorderType BorderType

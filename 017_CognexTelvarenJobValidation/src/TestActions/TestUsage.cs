@@ -9,6 +9,8 @@ namespace Cognex.Telvaren.JobValidation.TestActions
     {
         Unknown = 0,
         ValueCheck = 1,
-        Defect = 2
+        Defect = 2,
+        // Names of the validation editors (388) for the same uses.
+        Good = ValueCheck, Success = ValueCheck, JobDefect = Defect
     };
 }

@@ -22,6 +22,8 @@ using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {
+    // The camera core's class Cognex.InSight.Strings (361) would hide this view's string table, which the using above names.
+    using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
     public partial class SetUpFtpControl : UserControl, IFenvavelPermissionBasedUsingEasyBuilder, IHaveLayoutConstraints
     {
         /// <summary>

@@ -16,6 +16,8 @@ using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {
+    // The camera core's class Cognex.InSight.Strings (361) would hide this view's string table, which the using above names.
+    using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
    /// <summary>
    /// This component is the control for the Set Up FTP UI.
    /// </summary>

@@ -660,6 +660,17 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             }
         }
 
+        /// <summary>
+        /// The cell ranges of graphics picked on the display, in their order: a tool output's graphic gives its edit
+        /// range's cells (its <see cref="SolmetorEditableDisplayGraphic.Tag"/>). A graphic that no tool output holds
+        /// (one a feature extractor found in the source image) gives none, so callers that want one range a graphic
+        /// add no tool; the source image and addPerimeter are for those graphics.
+        /// </summary>
+        public SolmetorCellRange[] ConvertGraphicsToCellRanges(SolmetorCellLocation sourceImage, IEnumerable<SolmetorEditableDisplayGraphic> graphics, bool addPerimeter)
+        {
+            return graphics.Select(g => g.Tag as EasyEditRange).Where(r => r != null).Select(r => r.CellRange).ToArray();
+        }
+
         /// <summary>Lines the job's feature extractors find in the current image.</summary>
         public List<SolmetorEditableDisplayGraphic> FindLines()
         {

@@ -55,6 +55,27 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         }
 
         /// <summary>
+        /// Fits the masked region's primary region into its edit bounds as <see cref="EasyEditRegion.FitRegion"/> fits a
+        /// region (its masks follow it); true where it changed.
+        /// </summary>
+        public static bool FitMaskedRegion(SolmetorDisplayableMaskedRegion maskedRegion)
+        {
+            SolmetorGraphicRegion primary = maskedRegion?.PrimaryRegion;
+            if (primary == null)
+            {
+                return false;
+            }
+            var region = new SolmetorDisplayableRegion(primary) { EditBounds = maskedRegion.EditBounds };
+            region.EditFlags = maskedRegion.EditFlags;
+            if (!EasyEditRegion.FitRegion(region))
+            {
+                return false;
+            }
+            maskedRegion.PrimaryRegion = region.Region;
+            return true;
+        }
+
+        /// <summary>
         /// The masked region has no value cells of its own to offer as signals.
         /// </summary>
         public override EasyBuilderSignals GetSignals(EasyBuilderSignals signals, string baseName, bool useXY, bool englishOnly)

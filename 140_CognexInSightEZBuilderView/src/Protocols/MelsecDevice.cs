@@ -4,6 +4,8 @@ using Cognex.Explorer.InSight.EZBuilderView.Internal;
 
 namespace Cognex.InSight.EZBuilderView.Protocols
 {
+    // The camera core's class Cognex.InSight.Strings (361) would hide this view's string table, which the using above names.
+    using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
     /// <summary>
     /// Represents a memory location in the PLC
     /// </summary>

@@ -710,7 +710,9 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string SetupComm_Protocol_EthernetIpInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetIpInstructions", Culture);
         internal static string SetupComm_Protocol_EthernetNative => ResourceManager.GetString("SetupComm_Protocol_EthernetNative", Culture);
         internal static string SetupComm_Protocol_EthernetNativeInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeInstructions", Culture);
+        internal static string SetupComm_Protocol_EthernetIPRobot => ResourceManager.GetString("SetupComm_Protocol_EthernetIPRobot", Culture);
         internal static string SetupComm_Protocol_EthernetNativeRobot => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeRobot", Culture);
+        internal static string SetupComm_Protocol_EthernetNativeRobotInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeRobotInstructions", Culture);
         internal static string SetupComm_Protocol_MCProtocolScanner => ResourceManager.GetString("SetupComm_Protocol_MCProtocolScanner", Culture);
         internal static string SetupComm_Protocol_MCProtocolScannerInstructions => ResourceManager.GetString("SetupComm_Protocol_MCProtocolScannerInstructions", Culture);
         internal static string SetupComm_Protocol_Melsec => ResourceManager.GetString("SetupComm_Protocol_Melsec", Culture);

@@ -11,6 +11,8 @@ using Cognex.Explorer.InSight.EZBuilderView.Internal;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+    // The camera core's class Cognex.InSight.Strings (361) would hide this view's string table, which the using above names.
+    using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
     /// <summary>
     /// The blob table control
     /// </summary>

@@ -97,8 +97,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override System.Drawing.Bitmap GetBitmap(bool large)
         {
             if (!large)
-                return Explorer.IconResources.ezbv_MsClrArea_16;
-            return Explorer.IconResources.ezbv_MsClrArea_32;
+                return Cognex.Explorer.IconResources.ezbv_MsClrArea_16;
+            return Cognex.Explorer.IconResources.ezbv_MsClrArea_32;
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override System.Drawing.Bitmap GetGroupBitmap(bool large)
         {
             if (!large)
-                return Explorer.IconResources.ezbv_measure_16;
+                return Cognex.Explorer.IconResources.ezbv_measure_16;
             return base.GetGroupBitmap(true);
         }
 

@@ -202,7 +202,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             {
                 var selected = mView.SelectedItems;
                 if (selected.Length == 0) return;
-                var toDelete = selected.ConvertAll(element => element.Data);
+                var toDelete = Array.ConvertAll(selected, element => element.Data);
                 if ((toDelete == null) || (toDelete.Length == 0))
                     return;
                 var result = Subregions.Except(toDelete).ToArray();

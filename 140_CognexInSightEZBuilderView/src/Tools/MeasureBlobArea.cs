@@ -93,12 +93,12 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         override public System.Drawing.Bitmap GetBitmap(bool large)
         {
-            return large ? base.GetBitmap(large) : Explorer.IconResources.ezbv_MsArea_16;
+            return large ? base.GetBitmap(large) : Cognex.Explorer.IconResources.ezbv_MsArea_16;
         }
 
         override public System.Drawing.Bitmap GetGroupBitmap(bool large)
         {
-            return large ? base.GetGroupBitmap(large) : Explorer.IconResources.ezbv_measure_16;
+            return large ? base.GetGroupBitmap(large) : Cognex.Explorer.IconResources.ezbv_measure_16;
         }
 
         private string SnippetFile

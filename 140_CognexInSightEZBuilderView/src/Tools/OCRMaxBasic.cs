@@ -252,9 +252,9 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
             // The new region starts at 300 by 100 and allows every kind of edit.
             base.DefineRegion(
-                snippetFile: SnippetFile,
-                name: name,
-                regionSize: new System.Drawing.Size(300, 100),
+                snippetFileName: SnippetFile,
+                baseName: name,
+                size: new System.Drawing.Size(300, 100),
                 editFlags: SolmetorEditFlags.All);
         }
 

@@ -107,12 +107,12 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// </summary>
         public override System.Drawing.Bitmap GetBitmap(bool large)
         {
-            return large ? Explorer.IconResources.ezbv_tlgrp_32 : Explorer.IconResources.ezbv_tlgrp_16;
+            return large ? Cognex.Explorer.IconResources.ezbv_tlgrp_32 : Cognex.Explorer.IconResources.ezbv_tlgrp_16;
         }
 
         public override System.Drawing.Bitmap GetGroupBitmap(bool large)
         {
-            return large ? base.GetGroupBitmap(large) : Explorer.IconResources.ezbv_mthlgc_16;
+            return large ? base.GetGroupBitmap(large) : Cognex.Explorer.IconResources.ezbv_mthlgc_16;
         }
 
         public IEasyBuilderToolRestore CreateBackup(EasyBuilderTool tool)

@@ -169,6 +169,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         WriteLocalSnippetMgr,
         OCRMaxBasic,
         RobotCalibration,
-        RobotGuidance
+        RobotGuidance,
+        // MelsecQR100..SimpleLanguageProtocol (140's Melsec PLC and robot protocols): values not in the sources: the next free ones
+        MelsecQR100, MelsecA_1C, MelsecA_3C, MelsecA_4C, MelsecQ4C, SimpleLanguageProtocol
     }
 }

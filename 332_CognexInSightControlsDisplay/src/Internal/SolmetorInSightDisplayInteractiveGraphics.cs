@@ -160,6 +160,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             mEditGraphics.Clear();
         }
 
+        // The EZ-Builder view's point tools (140) remove a graphic without moving the focus on, as its other tools ask.
+        public void EditGraphicRemove(ISolmetorEditableDisplayGraphic graphic)
+        {
+            EditGraphicRemove(graphic, false);
+        }
+
         public void EditGraphicRemove(ISolmetorEditableDisplayGraphic graphic, bool nextFocus)
         {
             if (graphic == null)

@@ -36,6 +36,8 @@ namespace Cognex.InSight.Controls.UI
 
             [Description("Custom tool tips will be displayed for rows.")]
             RowCustom,
+            // Names of the EZ-Builder view's format lists (140): Auto the same as AsNeeded; OnlyErrorRows: value not in the sources: the next free one
+            Auto = AsNeeded, OnlyErrorRows = 4,
         }
 
         private static readonly string themeClassName;
