@@ -206,8 +206,8 @@ namespace Cognex.InSight.EZBuilderView.Tools {
             mSnippetFile = snippet;
             mBaseName = baseName;
             List<SolmetorEditableDisplayGraphic> graphics = new List<SolmetorEditableDisplayGraphic>();
-            graphic.Color = EasyBuilderToolMgr.UnselectedColor;
-            graphic.SelectedColor = EasyBuilderToolMgr.SelectedColor;
+            graphic.Color = UnselectedColor;
+            graphic.SelectedColor = SelectedColor;
 
             graphic.EditBounds = EditBounds;
             graphics.Add(graphic);
