@@ -494,6 +494,7 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string OcrMax => ResourceManager.GetString("OcrMax", Culture);
         internal static string OcrMaxAutoTuneCharEditInstructions => ResourceManager.GetString("OcrMaxAutoTuneCharEditInstructions", Culture);
         internal static string OcrMaxAutoTuneResizeInstructions => ResourceManager.GetString("OcrMaxAutoTuneResizeInstructions", Culture);
+        internal static string OCRMaxBasic => ResourceManager.GetString("OCRMaxBasic", Culture);
         internal static string OcrMaxBasicDescription => ResourceManager.GetString("OcrMaxBasicDescription", Culture);
         internal static string OcrMaxBasicInstructions => ResourceManager.GetString("OcrMaxBasicInstructions", Culture);
         internal static string OcrMaxDefaultName => ResourceManager.GetString("OcrMaxDefaultName", Culture);
@@ -709,7 +710,9 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string SetupComm_Protocol_EthernetIpInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetIpInstructions", Culture);
         internal static string SetupComm_Protocol_EthernetNative => ResourceManager.GetString("SetupComm_Protocol_EthernetNative", Culture);
         internal static string SetupComm_Protocol_EthernetNativeInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeInstructions", Culture);
+        internal static string SetupComm_Protocol_EthernetIPRobot => ResourceManager.GetString("SetupComm_Protocol_EthernetIPRobot", Culture);
         internal static string SetupComm_Protocol_EthernetNativeRobot => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeRobot", Culture);
+        internal static string SetupComm_Protocol_EthernetNativeRobotInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetNativeRobotInstructions", Culture);
         internal static string SetupComm_Protocol_MCProtocolScanner => ResourceManager.GetString("SetupComm_Protocol_MCProtocolScanner", Culture);
         internal static string SetupComm_Protocol_MCProtocolScannerInstructions => ResourceManager.GetString("SetupComm_Protocol_MCProtocolScannerInstructions", Culture);
         internal static string SetupComm_Protocol_Melsec => ResourceManager.GetString("SetupComm_Protocol_Melsec", Culture);
