@@ -69,6 +69,25 @@ namespace Cognex.Designer.UI.Utils
             return true;
         }
 
+        /// <summary>
+        /// Validates every property that <see cref="GetPropertiesToValidate"/> names (the settings views' view models
+        /// override it with their own checks); false, with the first property's error, when one is invalid.
+        /// </summary>
+        protected virtual bool ValidateAll(out string errorMessage)
+        {
+            errorMessage = null;
+            foreach (var propertyName in this.GetPropertiesToValidate())
+            {
+                this.Validate(propertyName);
+                if (errorMessage == null && this.errors.TryGetValue(propertyName, out var message))
+                {
+                    errorMessage = message;
+                }
+            }
+
+            return errorMessage == null;
+        }
+
         protected virtual void OnPropertyChanged(string propertyName)
         {
             this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
