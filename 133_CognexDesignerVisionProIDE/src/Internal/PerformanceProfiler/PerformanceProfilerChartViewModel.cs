@@ -16,6 +16,8 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 {
+	// The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 	internal class PerformanceProfilerChartViewModel : NotifyObject
 	{
 		private static readonly ILogger Logger = LogManager.GetLogger<PerformanceProfilerChartViewModel>();

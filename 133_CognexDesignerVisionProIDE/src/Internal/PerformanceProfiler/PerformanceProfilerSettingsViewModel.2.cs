@@ -16,6 +16,8 @@ using System.Windows.Input;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 {
+	// The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 	/// <summary>
 	/// Settings for one profiling run: the run name, which sets the output folder, and the set of
 	/// tasks to profile. Both profile commands stay disabled while any property error is set.

@@ -12,6 +12,8 @@ using System.Diagnostics;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.TestMode
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     [Export(typeof(IMenuAction))]
   class LaunchWebBrowserAction : MenuActionBase
   {

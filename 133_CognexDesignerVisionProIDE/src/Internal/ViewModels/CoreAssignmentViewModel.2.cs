@@ -12,6 +12,8 @@ using System.Linq;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     internal class CoreAssignmentViewModel : ViewModelBase, IApplyCancelCommands
     {
         #region Private Members

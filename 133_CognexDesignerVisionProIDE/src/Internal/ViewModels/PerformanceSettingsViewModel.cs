@@ -10,6 +10,8 @@ using System.Windows.Input;
 using Cognex.Designer.VisionPro.IDE;
 namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 
     /// <summary>
     /// Composition builds this through the IRegister constructor; the parameterless one is only for

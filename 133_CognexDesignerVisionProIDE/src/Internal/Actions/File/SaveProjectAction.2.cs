@@ -9,6 +9,8 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.File
 {
+	// The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 	/// <summary>
 	/// Shared so that both exports resolve to one instance and WasLastExecutionSuccessful, read
 	/// through ISaveProjectAction, reflects saves started from the menu.

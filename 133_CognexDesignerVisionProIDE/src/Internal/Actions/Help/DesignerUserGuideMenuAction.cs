@@ -8,6 +8,8 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 {
+	// The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 	[Export(typeof(IMenuAction))]
 	internal class DesignerUserGuideMenuAction : MenuActionBase
 	{

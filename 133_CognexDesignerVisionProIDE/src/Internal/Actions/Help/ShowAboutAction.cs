@@ -9,6 +9,8 @@ using System.Composition;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 {
+	// The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 	[Export(typeof(IMenuAction))]
 	internal class ShowAboutAction : MenuActionBase
 	{

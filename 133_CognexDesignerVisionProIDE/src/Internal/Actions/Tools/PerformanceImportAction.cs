@@ -13,6 +13,8 @@ using System.IO;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     /// <summary>
     /// Provides the functionality for importing performance profiling data
     /// </summary>

@@ -5,6 +5,8 @@ using System.Composition;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     /// <summary>
     /// Provides the performance parent action
     /// </summary>

@@ -9,6 +9,8 @@ using Register = Cognex.Designer.Core.Internal.IRegister;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     /// <summary>
     /// Menu entry that opens the performance profiler settings dialog. It is exported so the main
     /// menu collects it as an IMenuAction.

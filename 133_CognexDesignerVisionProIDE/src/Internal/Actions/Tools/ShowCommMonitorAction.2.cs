@@ -5,6 +5,8 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     /// <summary>
     /// Menu entry under the Tools menu that brings up the communications monitor tool window. It is
     /// always enabled.

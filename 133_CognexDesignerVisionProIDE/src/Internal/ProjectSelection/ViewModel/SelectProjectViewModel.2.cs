@@ -12,6 +12,8 @@ using JetBrains.Annotations;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 {
+    // The namespace Cognex.Designer.Resources would take the name Resources before the file's usings.
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     public class SelectProjectViewModel : NotifyObject, IRequestClose, IDisposable
     {
         #region IRequestClose Members

@@ -27,5 +27,28 @@ namespace Cognex.Designer.UI.Utils
         {
             SetWindowToForeground(new WindowInteropHelper(window).Handle);
         }
+
+        private const int GWL_STYLE = -16;
+        private const int WS_MAXIMIZEBOX = 0x10000;
+        private const int WS_MINIMIZEBOX = 0x20000;
+
+        [DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        [DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
+        /// <summary>
+        /// Takes the minimize and maximize buttons off the window's title bar (the dialogs call it from their
+        /// constructors, so it waits for the window's handle).
+        /// </summary>
+        public static void HideMinimizeMaximizeButtons(Window window)
+        {
+            window.SourceInitialized += (sender, e) =>
+            {
+                var handle = new WindowInteropHelper(window).Handle;
+                SetWindowLong(handle, GWL_STYLE, GetWindowLong(handle, GWL_STYLE) & ~WS_MAXIMIZEBOX & ~WS_MINIMIZEBOX);
+            };
+        }
     }
 }

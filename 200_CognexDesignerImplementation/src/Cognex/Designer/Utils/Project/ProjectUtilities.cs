@@ -31,6 +31,26 @@ namespace Cognex.Designer.Utils.Project
             return File.Exists(cdpPath) || GetLatestBackupFile(cdpPath) != null;
         }
 
+        /// <summary>The project's name: the name of its folder.</summary>
+        public static string GetProjectName(string projectPath)
+        {
+            return Path.GetFileName(projectPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
+        }
+
+        /// <summary>
+        /// The project folders directly under the folder: those holding their project file, and (where
+        /// includeBackups is set) those holding only a backup of it (the flag's meaning is not in the sources).
+        /// None where the folder is not there.
+        /// </summary>
+        public static DirectoryInfo[] GetProjectDirectories(string rootPath, bool includeBackups)
+        {
+            if (!Directory.Exists(rootPath))
+                return new DirectoryInfo[0];
+            return new DirectoryInfo(rootPath).GetDirectories()
+                .Where(d => includeBackups ? ContainsProjectFile(d.FullName) : File.Exists(GetDefaultProjectCdp(d.FullName)))
+                .ToArray();
+        }
+
         /// <summary>Copies the file to a new backup beside it.</summary>
         public static void BackupFile(string filePath)
         {
