@@ -11,6 +11,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 	[MetadataAttribute]
 	public class ExportAsBlockViewAttribute : ExportAttribute, IExportAsViewMetadata
 	{
+		// The callers give the model types; the views are found as IBlockView exports.
+		public ExportAsBlockViewAttribute(params Type[] modelType)
+			: base(typeof(IBlockView))
+		{
+			ModelType = modelType;
+		}
+
 		public Type ViewType { get; set; }
 
 		public IEnumerable<Type> ModelType { get; set; }

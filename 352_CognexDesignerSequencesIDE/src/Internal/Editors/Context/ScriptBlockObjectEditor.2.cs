@@ -18,6 +18,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+	using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
 	[ExportContextMenuEntry(typeof(Resources), "_ReconfigureScriptIO", OrderSet= 1, CategorySet = "0New")]
 	[Shared]
 	[Export(typeof (IObjectEditor))]

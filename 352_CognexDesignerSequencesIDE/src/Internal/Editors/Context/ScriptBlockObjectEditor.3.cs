@@ -22,6 +22,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [
         Export(typeof(IScriptConfigurator)), 
         ExportContextMenuEntry(typeof(Resources), "_ReconfigureScriptIO", CategorySet = "0New", OrderSet = 1),

@@ -15,6 +15,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [Export(typeof (IObjectEditor))]
     [Export(typeof (IScriptConfigurator))]
     [Shared]

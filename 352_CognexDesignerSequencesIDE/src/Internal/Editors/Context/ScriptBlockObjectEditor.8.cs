@@ -16,6 +16,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Command for reconfiguring a script
     /// </summary>

@@ -15,6 +15,7 @@ using Cognex.Designer.Core;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// One shared instance acts as object editor, script configurator and the
     /// reconfigure-script-I/O context menu entry.

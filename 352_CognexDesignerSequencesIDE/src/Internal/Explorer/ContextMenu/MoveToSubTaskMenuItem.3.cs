@@ -17,6 +17,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._CreateSubTask), RequiredFeatureSet = "SubTask",
                             OrderSet = 1, CategorySet = "1New")]

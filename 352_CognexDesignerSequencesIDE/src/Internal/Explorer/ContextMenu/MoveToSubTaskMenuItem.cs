@@ -20,6 +20,7 @@ using MessageBoxResult = System.Windows.MessageBoxResult;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 {
+	using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
 	[ExportContextMenuEntry(typeof(Resources), "_CreateSubTask", null, CategorySet = "1New", RequiredFeatureSet = "SubTask", OrderSet = 1.0)]
 	[Shared]
 	public class MoveToSubTaskMenuItem : BaseMenuItem

@@ -3,8 +3,8 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 {
-    public abstract class BooleanLogicBlockViewModel<TBlock> : BlockViewModel<TBlock> where TBlock : IBlock,
-        BooleanLogicBlock
+    public abstract class BooleanLogicBlockViewModel<TBlock> : BlockViewModel<TBlock> where TBlock : BooleanLogicBlock,
+        IBlock
     {
         public BooleanLogicBlockViewModel(TBlock model) : base(model) { }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Composition;
+using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 {
@@ -12,6 +13,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = false)]
 	public class ExportAsBlockViewModelAttribute : ExportAttribute, IExportAsViewModelMetadata
 	{
+		// The callers give the exported type, the view model type and then the model types.
+		public ExportAsBlockViewModelAttribute(params Type[] types)
+			: base(types[0])
+		{
+			ExportedViewModelType = types[0];
+			ViewModelType = types[1];
+			ModelType = types.Skip(2).ToArray();
+		}
+
 		public Type ExportedViewModelType { get; set; }
 
 		public Type ViewModelType { get; set; }

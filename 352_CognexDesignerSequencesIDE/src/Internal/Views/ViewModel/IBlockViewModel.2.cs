@@ -53,4 +53,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
         /// </summary>
         void ShowUnconnectablePinsAsNonCompatible(Pin sourcePin);
     }
+
+    /// <summary>
+    /// View model for one block of the given kind; the block view models and the orderings of
+    /// the canvas elements use it (no part held it: written with what its callers use).
+    /// </summary>
+    public interface IBlockViewModel<TBlock> : IBlockViewModel where TBlock : IBlock
+    {
+    }
 }

@@ -1,7 +1,7 @@
 using System.Composition;
 using System.Windows;
 using System.Windows.Media;
-using Cognex.Designer.Sequences.IDE.Language;
+// using Cognex.Designer.Sequences.IDE.Language; -- no part holds this namespace and nothing here uses it
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel

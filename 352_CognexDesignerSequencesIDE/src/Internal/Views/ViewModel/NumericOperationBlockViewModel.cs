@@ -7,7 +7,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
   /// Same display settings as NumericLogicBlockViewModel, but for blocks that implement
   /// NumericOperationBlock.
   /// </summary>
-  public abstract class NumericOperationBlockViewModel<TBlock> : BlockViewModel<TBlock> where TBlock : IBlock, NumericOperationBlock
+  public abstract class NumericOperationBlockViewModel<TBlock> : BlockViewModel<TBlock> where TBlock : NumericOperationBlock, IBlock
   {
     public NumericOperationBlockViewModel(TBlock model)
       : base(model)

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Composition;
-using Cognex.Designer.Sequences.IDE.Language;
+// using Cognex.Designer.Sequences.IDE.Language; -- no part holds this namespace and nothing here uses it
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 using Cognex.Designer.Sequences.Internal.Blocks.Logic;
 using Cognex.Designer.Sequences.Internal.Blocks.Logic.Math;

@@ -5,10 +5,10 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.IDE.Internal.Converters;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
 using Cognex.Designer.UI.Utils;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [System.Composition.Shared]
     [ExportContextMenuEntry(typeof(Resources), resourceKey: "_AssignToNewTag", designerFacility: null, OrderSet = 1, CategorySet = "1New")]
     internal class AssignPinToNewTagMenuItem : SingleSubjectMenuItem

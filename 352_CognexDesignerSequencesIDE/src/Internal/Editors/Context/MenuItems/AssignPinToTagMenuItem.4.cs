@@ -2,12 +2,12 @@ using System;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.IDE.Internal.Converters;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
 using Cognex.Designer.IDE.Controls.Internal;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [System.Composition.Shared]
     [ExportContextMenuEntry(typeof(Resources), resourceKey: "_AssignToTag", designerFacility: null, OrderSet = 0, CategorySet = "1New")]
     public class AssignPinToTagMenuItem : SingleSubjectMenuItem

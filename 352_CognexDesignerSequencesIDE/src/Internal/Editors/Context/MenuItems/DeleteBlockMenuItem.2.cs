@@ -6,10 +6,10 @@ using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
 using Cognex.Designer.Sequences.Internal.Blocks;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), "_Delete", null, OrderSet = 0,
      CategorySet = "3New",
      IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/18_action_Cancel_16xLG.png")]

@@ -7,6 +7,7 @@ using Cognex.Designer.Sequences.Internal.Blocks;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [Shared]
     [ExportContextMenuEntry(typeof (Resources), "_DeleteOperation", CategorySet = "0New", OrderSet = 1.0)]
     internal class DeleteOperationMenuItem : SingleSubjectMenuItem

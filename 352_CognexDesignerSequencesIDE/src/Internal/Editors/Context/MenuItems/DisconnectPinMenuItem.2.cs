@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [Shared]
     [Cognex.Designer.IDE.ExportContextMenuEntry(typeof(Resources), nameof(Resources._Disconnect), null, OrderSet = 0, CategorySet = "0New")]
     public class DisconnectPinMenuItem : SingleSubjectMenuItem

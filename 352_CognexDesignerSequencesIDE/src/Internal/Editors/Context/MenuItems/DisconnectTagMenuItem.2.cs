@@ -9,6 +9,7 @@ using Cognex.Designer.Sequences.Internal.Pins;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+	using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
 	[ExportContextMenuEntry(typeof(Resources), "_DisconnectTag", OrderSet = 1, CategorySet = "0New")]
 	[Shared]
 	internal class DisconnectTagMenuItem : SingleSubjectMenuItem

@@ -1,9 +1,9 @@
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), resourceKey: "_DisconnectTag", designerFacility: null,
         OrderSet = 1, CategorySet = "0New")]
     [System.Composition.Shared]

@@ -8,6 +8,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), "_DisconnectTag", CategorySet = "0New", OrderSet = 1.0)]
     [Shared]
     internal class DisconnectTagMenuItem : SingleSubjectMenuItem

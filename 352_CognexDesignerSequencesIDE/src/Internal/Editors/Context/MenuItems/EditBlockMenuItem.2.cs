@@ -11,6 +11,7 @@ using Cognex.Designer.Sequences.Internal.Blocks;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Context menu entry that opens the editor of a block or sub task.
     /// </summary>

@@ -4,10 +4,10 @@ using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Sequences.Internal.Blocks;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), "_Edit", null, OrderSet = 0,
      CategorySet = "1New")]
     [Shared]

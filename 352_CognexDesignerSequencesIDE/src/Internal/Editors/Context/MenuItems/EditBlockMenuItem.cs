@@ -17,6 +17,7 @@ using ValueExpression = Cognex.Designer.Sequences.Internal.ValueExpression;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Menu item for editing block.
     /// </summary>

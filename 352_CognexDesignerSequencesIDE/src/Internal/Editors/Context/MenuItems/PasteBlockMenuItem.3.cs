@@ -8,10 +8,10 @@ using Cognex.Designer.Sequences.IDE.Internal.Actions;
 using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Sequences.Internal.Blocks;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), "_Paste", null, OrderSet = 2,
      IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/54-55 Paste_6520.png", CategorySet = "4")]
     [Shared]

@@ -15,6 +15,7 @@ using Cognex.Designer.Sequences.Internal.Blocks;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), "_Paste", CategorySet = "4", OrderSet = 2.0, IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/54-55 Paste_6520.png")]
     [Shared]
     internal class PasteBlockMenuItem : BlockMenuItem

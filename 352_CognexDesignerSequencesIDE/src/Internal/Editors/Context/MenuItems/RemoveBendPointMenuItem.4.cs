@@ -3,10 +3,10 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
-using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [System.Composition.Shared]
     [Cognex.Designer.IDE.Explorer.ContextMenu.ExportContextMenuEntry(
         typeof(Resources),

@@ -12,6 +12,7 @@ using Cognex.Designer.Sequences.Internal;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Context menu entry that renames a block in place through a popup over the block's element.
     /// </summary>

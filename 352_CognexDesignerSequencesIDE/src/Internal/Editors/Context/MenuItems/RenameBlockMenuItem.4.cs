@@ -15,6 +15,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Single-selection entry that renames a block in place through a popup on its canvas element.
     /// </summary>

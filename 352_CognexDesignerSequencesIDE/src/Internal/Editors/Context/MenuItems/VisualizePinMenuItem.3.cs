@@ -14,6 +14,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), "_Visualize", CategorySet = "2New", OrderSet = 0d)]
     public partial class VisualizePinMenuItem : SingleSubjectMenuItem
