@@ -7,6 +7,7 @@ using System.Windows.Controls;
 
 namespace Cognex.Designer.HMI.Controls
 {
+   using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    /// <summary>
    /// This component is used to display a bar to visualize a value between a range of values
    /// </summary>

@@ -8,6 +8,7 @@ using Cognex.Designer.HMI.Controls.Properties;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Interaction logic for BarGraph.xaml
     /// </summary>

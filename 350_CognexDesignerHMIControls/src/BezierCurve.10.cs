@@ -10,6 +10,7 @@ using Cognex.Designer.HMI.Controls.Properties;
 
 namespace Cognex.Designer.HMI.Controls
 {
+	using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[TypeName("WPFBezierCurve")]
 	[Category(typeof(Resources), "Graphics", "Graphics")]
 	[DisplayName(typeof(Resources), "BezierSegment")]

@@ -9,6 +9,7 @@ using Color = System.Windows.Media.Color;
 
 namespace Cognex.Designer.HMI.Controls
 {
+	using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[TypeName("WPFBezierCurve")]
 	[Description(typeof(Resources), "DisplaysAnAdjustableBezierCurve")]
 	[Category(typeof(Resources), "Graphics", "Graphics")]

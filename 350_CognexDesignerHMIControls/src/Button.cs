@@ -11,6 +11,7 @@ using Color = System.Windows.Media.Color;
 
 namespace Cognex.Designer.HMI.Controls
 {
+  using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   [TypeName("WPFButton")]
   [DisplayName(typeof (Resources), "Button")]
   [Description(typeof (Resources), "DisplaysConfigurableButtonWhereTheClickEventCanBe")]

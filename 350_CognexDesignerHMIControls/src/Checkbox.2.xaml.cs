@@ -10,6 +10,7 @@ using Cognex.Designer.HMI.Controls.Internal;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Interaction logic for Checkbox.xaml
     /// </summary>

@@ -12,6 +12,7 @@ using Cognex.Designer.HMI.Controls.Properties;
 using Cognex.Designer.Scripting;
 
 namespace Cognex.Designer.HMI.Controls;
+using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 [TypeName("WPFCheckbox")]
 [Category(typeof(Resources), "UserInputs", "User Inputs")]

@@ -17,6 +17,7 @@ using System.Windows.Controls;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [TypeName("WPFDateTimeEntry")]
     [Category(typeof(Resources), "UserInputs", "User Inputs")]
     [DisplayName(typeof(Resources), "DateTimeEntry")]

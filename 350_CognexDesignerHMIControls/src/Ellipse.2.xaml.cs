@@ -8,6 +8,7 @@ using Point = System.Windows.Point;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Interaction logic for Ellipse.xaml
     /// </summary>

@@ -11,6 +11,7 @@ using System.Windows.Markup;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Represents an ellipse shape.
     /// </summary>

@@ -12,6 +12,7 @@ using Xceed.Wpf.Toolkit;
 
 namespace Cognex.Designer.HMI.Controls
 {
+	using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// A line drawn by a WPF Line whose bounding box always spans its two endpoints.
 	/// </summary>

@@ -19,6 +19,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.HMI.Controls
 {
+	using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[DisplayName(typeof(Resources), "ListBox")]
 	[Description(typeof(Resources), "DisplaysAnItemSelectorWhichEnablesTheUserCanSelect")]
 	[Category(typeof(Resources), "UserInputs", "User Inputs")]

@@ -3,6 +3,7 @@ using Cognex.Designer.HMI.Controls.Properties;
 using System.Windows;
 using System.Windows.Media;
 namespace Cognex.Designer.HMI.Controls;
+using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 [CategoryAttribute(typeof(Resources), "UserInputs", "User Inputs")]
 [DisplayNameAttribute(typeof(Resources), "Panel")]

@@ -15,6 +15,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.HMI.Controls
 {
+  using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>  
   /// Interaction logic for PasswordBox.xaml  
   /// </summary>  

@@ -16,6 +16,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.HMI.Controls
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// WPF Interaction logic for RadioButton.xaml.
     /// </summary>

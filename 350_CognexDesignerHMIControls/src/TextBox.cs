@@ -13,6 +13,7 @@ using System.Windows.Media;
 using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.HMI.Controls;
+using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 [TypeName("WPFTextBox")]
 [Category(typeof(Resources), "UserInputs", "User Inputs")]

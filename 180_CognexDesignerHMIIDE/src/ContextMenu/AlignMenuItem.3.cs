@@ -12,6 +12,7 @@ using Cognex.Designer.HMI.IDE.Properties;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), "Align", CategorySet = "4HMIEditor")]
     internal class AlignMenuItem : BaseMenuItem
     {

@@ -12,6 +12,7 @@ using Cognex.Designer.HMI.Controls.Internal;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Shown only when at least two elements are selected; the six entries appear as a submenu and
     /// act on the editor's current selection.

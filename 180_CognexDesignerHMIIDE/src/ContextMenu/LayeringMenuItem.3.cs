@@ -12,6 +12,7 @@ using Cognex.Designer.HMI.Controls.Internal;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Order 4 in "4HMIEditor" makes this the last of the editor submenus, after Group (order 3).
     /// </summary>

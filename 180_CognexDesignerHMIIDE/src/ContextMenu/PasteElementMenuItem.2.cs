@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Explorer.ContextMenu;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+  using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   [ExportContextMenuEntry(typeof(Resources), "_Paste", null, IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/54-55 Paste_6520.png", OrderSet = 3, CategorySet = "2New")]
   internal class PasteElementMenuItem : ElementMenuItem
   {

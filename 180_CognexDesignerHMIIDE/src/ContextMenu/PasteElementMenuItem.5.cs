@@ -10,6 +10,7 @@ using Cognex.Designer.IDE.Explorer;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Paste), null,
         IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/54-55 Paste_6520.png", OrderSet = 3,
         CategorySet = "2New")]

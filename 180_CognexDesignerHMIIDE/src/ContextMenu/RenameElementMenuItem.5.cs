@@ -12,6 +12,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Rename), null,
         IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/63-Rename_6779.png", OrderSet = 1,
         CategorySet = "0New")]

@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Listed in the "4HMIEditor" category at order 2; the visible label comes from
     /// Resources.Spacing.

@@ -15,6 +15,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Resources.Help.Utils;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu;
+using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 /// <summary>
 /// Does nothing itself; the four entries built in GetSubItems carry the actions.

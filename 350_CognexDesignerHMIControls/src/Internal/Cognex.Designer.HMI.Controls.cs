@@ -5,6 +5,7 @@ using Cognex.Designer.HMI.Controls.Tables;
 using Cognex.Designer.HMI.Controls.Tables.ColumnsTypes;
 namespace Cognex.Designer.HMI.Controls.Internal
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Base for button colour schemes. Each brush property returns a new brush on every read.
     /// </summary>

@@ -4,6 +4,7 @@ using Cognex.Designer.HMI.Controls.Properties;
 
 namespace Cognex.Designer.HMI.Controls.Internal
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Four-stop gradient button whose hover and pressed gradients are all derived from one base
     /// colour.

@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace Cognex.Designer.HMI.IDE.Explorer.ContextMenu
 {
+  using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// The label comes from the "_NewPage" resource. OrderSet 1.0 orders it within the "1New"
   /// category.

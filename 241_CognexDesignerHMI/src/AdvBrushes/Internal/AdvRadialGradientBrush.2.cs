@@ -7,6 +7,7 @@ using AdvPoint = Cognex.Designer.HMI.Internal.AdvPoint;
 
 namespace Cognex.Designer.HMI.AdvBrushes.Internal
 {
+    using Resources = Cognex.Designer.HMI.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Represents a brush that paints an area with a radial gradient.
     /// </summary>

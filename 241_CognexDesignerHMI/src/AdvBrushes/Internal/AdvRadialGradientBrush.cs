@@ -8,6 +8,7 @@ using Cognex.Designer.HMI.Properties;
 
 namespace Cognex.Designer.HMI.AdvBrushes.Internal
 {
+    using Resources = Cognex.Designer.HMI.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Mirrors a two-stop radial gradient. Getters read only the backing fields, so they never
     /// touch the brush, which belongs to the thread that built it.

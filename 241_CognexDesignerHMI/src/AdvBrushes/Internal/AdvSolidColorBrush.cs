@@ -7,6 +7,7 @@ using Cognex.Designer.HMI.Properties;
 
 namespace Cognex.Designer.HMI.AdvBrushes.Internal
 {
+    using Resources = Cognex.Designer.HMI.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [DataContract(Name = "AdvSolidColorBrush")]
     public class AdvSolidColorBrush : BrushBase
     {

@@ -23,6 +23,7 @@ using Cognex.Designer.HMI.Properties;
 
 namespace Cognex.Designer.HMI.Controls.Internal
 {
+    using Resources = Cognex.Designer.HMI.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Represents a root container element.
     /// </summary>

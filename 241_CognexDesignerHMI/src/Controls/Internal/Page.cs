@@ -21,6 +21,7 @@ using Cognex.Designer.Implementation.ObjectModel;
 using Cognex.Designer.Scripting;
 
 namespace Cognex.Designer.HMI.Controls.Internal {
+    using Resources = Cognex.Designer.HMI.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ManagedAttribute]
     [TypeNameAttribute("Page")]
     public partial class Page : Element, IElement, IRectangle, IApplicationComponent, IProjectComponent, IBindableObject, IProjectComponentContainer, INotifyCollectionChanged, IElementContainer, IDisplayFolder, IProtectable, IAutoTagBindContainer {

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Threading;
+using Stopwatch = System.Diagnostics.Stopwatch;
 
 #nullable disable
 namespace Cognex.Designer.HMI.Internal.Runtime;

@@ -14,6 +14,7 @@ using Cognex.Designer.Core.Expressions;
 
 namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Serves as a base class for all table column types.
     /// </summary>

@@ -12,6 +12,7 @@ using Cognex.Designer.HMI.Internal.Bindings;
 
 namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Base for table column definitions. It holds the serialized settings and builds a WPF grid
     /// column from them on demand.

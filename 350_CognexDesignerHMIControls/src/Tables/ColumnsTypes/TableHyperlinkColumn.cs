@@ -6,6 +6,7 @@ using Cognex.Designer.HMI.Controls.Properties;
 
 namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
 {
+    using Resources = Cognex.Designer.HMI.Controls.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [DataContract(Name = "TableHyperlinkColumn")]
     [DisplayName(typeof(Resources),"HyperlinkColumn")]
     public class TableHyperlinkColumn : TableColumnView

@@ -8,6 +8,7 @@ using Cognex.Designer.HMI.Properties;
 
 namespace Cognex.Designer.HMI.Controls.Internal.Remote
 {
+    using Resources = Cognex.Designer.HMI.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Remote View allows to display content of different view created in separate process context
     /// </summary>
