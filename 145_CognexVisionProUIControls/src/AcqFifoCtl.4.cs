@@ -1,4 +1,5 @@
 using MivaNix;
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Implementation;
 using System;

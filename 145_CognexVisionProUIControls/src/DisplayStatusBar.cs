@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Properties;

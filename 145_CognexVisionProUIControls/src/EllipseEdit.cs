@@ -4,6 +4,7 @@ using Cognex.VisionProUI.Implementation;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls
 {

@@ -7,6 +7,7 @@ using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Properties;
 using Cognex.VisionProUI.Implementation.Internal;
 using GeometryImplementation = MivaNix.Geometry.Implementation;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls
 {

@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
+using EventArgs = System.EventArgs;
 using MivaNix.Geometry;
 using MivaNix.Geometry.Implementation;
 using Cognex.VisionProUI.Controls;

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using MivaNix.Display.Core;
 using MivaNix.Implementation.Internal;

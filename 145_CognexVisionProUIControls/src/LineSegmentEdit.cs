@@ -4,6 +4,7 @@ using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls
 {

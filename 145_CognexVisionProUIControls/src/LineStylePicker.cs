@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Meta;
 using System.Drawing.Drawing2D;
 #endregion

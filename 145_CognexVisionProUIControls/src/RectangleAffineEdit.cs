@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Properties;
 using Cognex.VisionProUI.Implementation;

@@ -5,6 +5,7 @@ namespace Cognex.VisionProUI.Controls
     using System.Drawing;
     using System.Windows.Forms;
     using MivaNix;
+    using EventArgs = System.EventArgs;
     using Cognex.VisionProUI.Controls.Implementation;
     using Cognex.VisionProUI.Controls.Properties;
     using Cognex.VisionProUI.Implementation;

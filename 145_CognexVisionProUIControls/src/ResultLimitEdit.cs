@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MivaNix;
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
+using EventArgs = System.EventArgs;
 using MivaNix.ResultLimit;
 using Cognex.VisionProUI.Controls.Controls;
 using Cognex.VisionProUI.Controls.Implementation;

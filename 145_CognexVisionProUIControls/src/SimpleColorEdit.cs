@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Cognex.Rbbt;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using Cognex.VisionProUI.Controls.Implementation;
 

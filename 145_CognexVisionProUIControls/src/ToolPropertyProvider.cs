@@ -7,6 +7,8 @@ using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Windows.Forms;
 using MivaNix;
+using EventArgs = System.EventArgs;
+using NumericUpDown = Cognex.VisionProUI.Controls.Implementation.NumericUpDown;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Controls.ValueConverters;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using MivaNix.ImageProcessing;
 using Cognex.VisionProUI.Controls.Implementation.Internal;

@@ -1,6 +1,7 @@
 using System;
 using Cognex.VisionProUI.Controls.Controls;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation.Internal;
 using MivaNix.Implementation;
 namespace Cognex.VisionProUI.Controls.Implementation

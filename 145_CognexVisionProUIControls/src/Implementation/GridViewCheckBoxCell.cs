@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms.VisualStyles;
 
 using MivaNix;
+using Rectangle = System.Drawing.Rectangle;
 using Cognex.VisionProUI.Implementation.Internal;
 
 namespace Cognex.VisionProUI.Controls.Implementation

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Collections;
 using MivaNix;
+using Rectangle = System.Drawing.Rectangle;
 using Cognex.VisionProUI.Implementation.Internal;
 
 namespace Cognex.VisionProUI.Controls.Implementation

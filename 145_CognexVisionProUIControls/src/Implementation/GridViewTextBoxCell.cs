@@ -5,6 +5,7 @@ using Cognex.VisionProUI.Implementation.Internal;
 using System.Globalization;
 using System.Text;
 using MivaNix;
+using Rectangle = System.Drawing.Rectangle;
 using System.ComponentModel;
 using System.Reflection;
 

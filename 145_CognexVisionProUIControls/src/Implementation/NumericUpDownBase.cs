@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
+using Vision = MivaNix;
 
 
 namespace Cognex.VisionProUI.Controls.Implementation

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
+using EventArgs = System.EventArgs;
 using System.Reflection;
 using Cognex.VisionProUI.Implementation.Controls.Localization;
 using System.ComponentModel;

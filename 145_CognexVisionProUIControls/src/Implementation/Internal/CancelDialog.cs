@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading.Tasks;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
 using System.Collections.Generic;

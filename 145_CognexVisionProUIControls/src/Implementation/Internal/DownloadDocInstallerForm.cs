@@ -7,6 +7,7 @@ using MivaNix.Implementation;
 using MivaNix.Meta;
 using MivaNix.Utility;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using System.Xml.Serialization;
 using System.Resources;
 

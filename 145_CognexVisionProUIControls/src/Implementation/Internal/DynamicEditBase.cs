@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using MivaNix.Meta;
 using Cognex.VisionProUI.Implementation;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using Cognex.Rbbt;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Cognex.Rbbt;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation.Internal;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Cognex.Rbbt.Interop;
 using Cognex.VisionProUI.Implementation.Internal;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {

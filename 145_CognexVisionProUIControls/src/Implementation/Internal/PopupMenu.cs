@@ -1,6 +1,7 @@
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {
     using MivaNix;
+    using EventArgs = System.EventArgs;
     using Cognex.VisionProUI.Controls.Properties;
     using System;
     using System.Collections;

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Meta;
 using Cognex.VisionProUI.Implementation.Internal;
 

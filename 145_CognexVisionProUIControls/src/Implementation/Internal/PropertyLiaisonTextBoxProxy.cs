@@ -1,4 +1,5 @@
 using MivaNix;
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using MivaNix.Meta;
 using System;
 using System.Windows.Forms;

@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using Cognex.VisionProUI.Implementation.Internal;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Controls.ValueConverters;
 using MivaNix.Meta;
 using System.Collections;
@@ -659,7 +660,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             return ctlValue;
         }
 
-        private void _facade_ValueChanged(object sender, Cognex.VisionProUI.Controls.Implementation.Internal.ValueChangedEventArgs e)
+        private void _facade_ValueChanged(object sender, Cognex.VisionProUI.Controls.Implementation.ValueChangedEventArgs e)
         {
             if (IsConnected)
             {

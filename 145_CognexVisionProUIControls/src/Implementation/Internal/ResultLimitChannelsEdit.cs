@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using Cognex.VisionProUI.Implementation;
 using MivaNix.ResultLimit;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {

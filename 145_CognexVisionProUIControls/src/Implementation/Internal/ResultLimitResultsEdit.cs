@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 using Cognex.Language;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.ResultLimit;
 using MivaNix.ResultLimit.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 
 namespace Cognex.VisionProUI.Controls.Internal.Controls

@@ -2,6 +2,7 @@ using System;
 using MivaNix;
 using Cognex.VisionProUI.Controls.Internal.Models;
 using Cognex.VisionProUI.Controls.Properties;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 {

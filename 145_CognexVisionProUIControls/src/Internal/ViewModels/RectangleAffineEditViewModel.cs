@@ -3,6 +3,7 @@ using Cognex.VisionProUI.Controls.Properties;
 using Cognex.VisionProUI.Controls.Internal.Utils;
 using Cognex.VisionProUI.Controls.Internal.Models;
 using Cognex.VisionProUI.Implementation.Internal;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MivaNix;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 {

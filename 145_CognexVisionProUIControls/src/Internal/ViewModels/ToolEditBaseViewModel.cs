@@ -12,6 +12,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Cognex.Rbbt;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Implementation.Internal;

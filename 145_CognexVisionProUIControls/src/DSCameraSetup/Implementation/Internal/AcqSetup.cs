@@ -1,3 +1,4 @@
+using Vision = MivaNix;
 namespace Cognex.VisionProUI.Controls.DSCameraSetup.Implementation.Internal
 {
     /// <summary>
