@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections;
+using Hashtable = System.Collections.Hashtable;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;

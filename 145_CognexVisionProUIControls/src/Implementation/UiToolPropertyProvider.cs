@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Hashtable = System.Collections.Hashtable;
 using System.Diagnostics;
 using MivaNix;
 using Cognex.VisionProUI.Implementation;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Hashtable = System.Collections.Hashtable;
 using System.Windows.Forms;
 using MivaNix.Meta;
 using Cognex.VisionProUI.Implementation.Internal;
