@@ -2,12 +2,14 @@
 
 using System;
 using System.Collections;
+using Hashtable = System.Collections.Hashtable;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using MivaNix.Display.Core;
 using MivaNix.Implementation.Internal;

@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using Hashtable = System.Collections.Hashtable;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using Cognex.Rbbt;
 using System.Collections.Generic;
