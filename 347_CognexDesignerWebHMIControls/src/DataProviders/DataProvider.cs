@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Media;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Resources;
 
