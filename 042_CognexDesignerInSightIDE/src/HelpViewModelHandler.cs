@@ -1,7 +1,6 @@
 using Cognex.Diagnostics.Logging;
 using Cognex.Documentation;
 using Cognex.InSight.Controls.ViewModels;
-using Cognex.InSight.Controls.ViewModels.Help;
 using Cognex.InSight.Controls.Wpf;
 using Cognex.InSight.Internal;
 using Cognex.ServiceLocator;

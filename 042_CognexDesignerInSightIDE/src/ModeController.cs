@@ -10,7 +10,6 @@ using Cognex.Designer.Core.Internal.Serialization;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Editor;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.IDE.Controls.TestMode;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Views.Internal.ViewModels;
 using Cognex.Designer.InSight;

@@ -2,7 +2,6 @@ using System;
 using Cognex.Designer.Core;
 using Cognex.Designer.InSight;
 using Cognex.Designer.IDE.Documents;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.InSight.Controls.Display;
 using Cognex.ServiceLocator;
 using System.Drawing.Drawing2D;

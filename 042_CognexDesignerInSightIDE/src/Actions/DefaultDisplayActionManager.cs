@@ -10,6 +10,13 @@ namespace Cognex.Designer.InSight.IDE.Actions
     {
         private readonly IDocumentManager m_DocumentManager;
 
+        // The field was never set: the manager the composition hands over is kept.
+        [ImportingConstructor]
+        public DefaultDisplayActionManager(IDocumentManager documentManager)
+        {
+            this.m_DocumentManager = documentManager;
+        }
+
         /// <summary>
         /// Null whenever the active document does not implement IDisplayActionTarget.
         /// </summary>
@@ -21,8 +28,8 @@ namespace Cognex.Designer.InSight.IDE.Actions
         /// </summary>
         public event EventHandler<EventArgs> CurrentDocumentChanged
         {
-            add { this.m_DocumentManager.CurrentDocumentChanged += value; }
-            remove { this.m_DocumentManager.CurrentDocumentChanged -= value; }
+            add { this.m_DocumentManager.CurrentDocumentChanged += new EventHandler(value); }
+            remove { this.m_DocumentManager.CurrentDocumentChanged -= new EventHandler(value); }
         }
     }
 }

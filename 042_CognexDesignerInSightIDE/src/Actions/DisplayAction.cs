@@ -6,6 +6,7 @@ using Cognex.Designer.IDE.MainMenu;
 using Cognex.Designer.InSight.IDE.SpreadsheetBlock;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
+using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.InSight.IDE.Actions {
     /// <summary>
@@ -16,7 +17,7 @@ namespace Cognex.Designer.InSight.IDE.Actions {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected DisplayAction(IDevEnvModeProvider modeProvider, IDocumentManager documentManager) {
             ActionVisibility = ActionVisibility.SheetEditor;
-            ActionType = ActionType.ToolBoxAndMainMenu;
+            ActionType = ActionType.MenuAndToolbar; // ToolBoxAndMainMenu in the first commit: the toolbar and main menu are MenuAndToolbar here
             m_documentManager = documentManager;
             m_documentManager.CurrentDocumentChanged += m_documentManager_CurrentDocumentChanged;
             modeProvider.ModeChanged += modeProvider_ModeChanged;
@@ -24,6 +25,25 @@ namespace Cognex.Designer.InSight.IDE.Actions {
             // document that was already open before subscribing.
             m_documentManager_CurrentDocumentChanged(null, EventArgs.Empty);
         }
+
+        // The subclasses that name no constructor take the display action manager from the locator,
+        // then set their caption and place in Initialize.
+        protected DisplayAction() : this(Locator.Current.GetInstance<IDisplayActionManager>()) {
+            Initialize();
+        }
+
+        protected DisplayAction(IDisplayActionManager actionManager) {
+            ActionVisibility = ActionVisibility.SheetEditor;
+            ActionType = ActionType.MenuAndToolbar; // ToolBoxAndMainMenu in the first commit: the toolbar and main menu are MenuAndToolbar here
+            m_actionManager = actionManager;
+            m_actionManager.CurrentDocumentChanged += m_documentManager_CurrentDocumentChanged;
+            m_documentManager_CurrentDocumentChanged(null, EventArgs.Empty);
+        }
+
+        protected virtual void Initialize() {
+        }
+
+        public virtual object Icon => null;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnExecute(object obj) {
@@ -53,7 +73,7 @@ namespace Cognex.Designer.InSight.IDE.Actions {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_documentManager_CurrentDocumentChanged(object sender, EventArgs e) {
-            var target = m_documentManager.CurrentDocument as IDisplayActionTarget;
+            var target = m_actionManager != null ? m_actionManager.CurrentDocument : m_documentManager.CurrentDocument as IDisplayActionTarget;
             try {
                 // HasFlag passes when every flag of the document's visibility is also set on this
                 // action.
@@ -97,5 +117,6 @@ namespace Cognex.Designer.InSight.IDE.Actions {
 
         SolmetorAction m_solmetorAction;
         readonly IDocumentManager m_documentManager;
+        readonly IDisplayActionManager m_actionManager;
     }
 }

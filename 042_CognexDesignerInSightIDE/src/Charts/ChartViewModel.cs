@@ -1,3 +1,4 @@
+using Cognex.Mvvm;
 using System.Runtime.CompilerServices;
 using Cognex.InSight.Controls.ViewModels;
 

@@ -1,3 +1,4 @@
+using Cognex.Mvvm;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using Cognex.Mvvm;
 namespace Cognex.Designer.InSight.IDE.Charts
 {
     using System;

@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.InSight.Sheet;
-using Cognex.InSight.Chart;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Charts.DataSeriesRenderers;
-using Cognex.InSight.Sheet.Blocks;
 
 namespace Cognex.Designer.InSight.IDE.Charts
 {

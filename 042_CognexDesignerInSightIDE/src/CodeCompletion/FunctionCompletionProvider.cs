@@ -6,7 +6,6 @@ using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpers;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Providers;
-using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.ProxyTypes;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.TypeSpecifications;
 
 namespace Cognex.Designer.InSight.IDE.CodeCompletion

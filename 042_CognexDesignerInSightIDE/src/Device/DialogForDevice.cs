@@ -1,6 +1,5 @@
 using System.Composition;
 using System.Linq;
-using Cognex.Designer.IDE.DeviceDialog;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.IDE.Documents;

@@ -12,7 +12,7 @@ namespace Cognex.Designer.InSight.IDE.Exports
   /// </summary>
   [Shared]
   [Export(typeof (IRuntime))]
-  internal class ISRuntime : Runtime
+  internal class ISRuntime : Cognex.Designer.Implementation.Runtime // named in full: a namespace Runtime hides the class
   {
     [ImportingConstructor]
     public ISRuntime(IApplicationServiceController serviceController, IRegister register, [ImportMany] IEnumerable<IInitialization> initializers)

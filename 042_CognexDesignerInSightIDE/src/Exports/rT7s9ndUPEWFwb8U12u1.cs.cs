@@ -7,7 +7,6 @@ using Cognex.Designer.Implementation;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Internal;
 using Cognex.Documentation;
-using Cognex.Documentation.Wpf;
 using Cognex.Designer.Core.Internal.TypeLoader;
 namespace Cognex.Designer.InSight.IDE.Exports
 {

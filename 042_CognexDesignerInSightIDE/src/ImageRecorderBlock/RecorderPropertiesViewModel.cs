@@ -13,7 +13,6 @@ namespace Cognex.Designer.InSight.IDE.ImageRecorderBlock
     using Cognex.Designer.Devices;
     using Cognex.Designer.Devices.IDE.Internal.Windows;
     using Cognex.Designer.Devices.Internal;
-    using Cognex.Designer.Devices.Internal.Plugin;
     using Cognex.Designer.InSight.Devices.ImageUpload;
     using Cognex.Designer.InSight.IDE.Properties;
     using Cognex.Designer.InSight.IDE.Recoder.Internal.Windows;

@@ -1,7 +1,5 @@
 using Cognex.Common.Wpf.Extensions;
-using Cognex.Designer.Editor.Resources;
 using Cognex.Designer.IDE.Documents;
-using Cognex.Designer.IDE.Resources;
 using Cognex.Designer.Sequences.IDE.Internal.Debugging;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using System.ComponentModel;
 
 using Cognex.Designer.Devices.IO;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.IDE.Commands;
 using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.IDE.ToolWindows.Internal;
 using Cognex.Diagnostics;

@@ -1,9 +1,8 @@
+using Cognex.Mvvm;
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
-using Cognex.Common.Commands;
 using Cognex.InSight;
-using Cognex.InSight.Controls.Providers;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Cell;
 using Cognex.Designer.InSight.IDE.Properties;

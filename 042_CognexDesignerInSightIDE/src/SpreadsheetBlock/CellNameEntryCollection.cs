@@ -1,18 +1,16 @@
+using Cognex.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using Cognex.Common.Commands;
-using Cognex.Designer.InSight.IDE.SpreadsheetBlock.Properties;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal.PinOperations;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Providers;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Internal;
 

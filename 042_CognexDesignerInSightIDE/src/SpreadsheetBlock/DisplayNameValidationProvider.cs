@@ -1,6 +1,5 @@
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Providers;
 using System;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock

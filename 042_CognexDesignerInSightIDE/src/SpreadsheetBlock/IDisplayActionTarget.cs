@@ -2,7 +2,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.Designer.InSight.IDE.Actions;
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.InSight.Sheet;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 {

@@ -1,16 +1,15 @@
+using Cognex.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
-using Cognex.Common.Commands;
 using Cognex.Designer.Sequences;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.Designer.Sequences.Internal.PinOperations;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
-using Cognex.InSight.Controls.Providers;
 using Cognex.InSight.Controls.Display;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock

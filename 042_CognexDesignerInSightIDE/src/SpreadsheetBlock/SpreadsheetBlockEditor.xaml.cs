@@ -24,7 +24,6 @@ using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Display.DisplayPersistence;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Remoting.Serialization;
 

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.IDE.Resources;
 using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock

@@ -2,14 +2,9 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Database;
 using Cognex.Designer.Editor;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.IDE.Common;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.ToolWindows;
-using Cognex.Designer.IDE.ToolWindows.ContentElements;
 using Cognex.Designer.InSight;
-using Cognex.Designer.InSight.IDE.ImageBlock;
-using Cognex.Designer.InSight.InteractiveGraphics;
-using Cognex.Designer.Remote.RuntimeCallback;
 using System.Composition;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock

@@ -10,7 +10,6 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 	using Cognex.InSight;
 	using Cognex.InSight.Cell;
 	using Cognex.InSight.Controls.Display;
-	using Cognex.MVVM;
 
 	/// <summary>
 	/// View model class used by the SpreadsheetEditorControl

@@ -5,14 +5,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Cognex.Designer.IDE.ToolWindows;
-using Cognex.Designer.Implementation.Support;
 using Cognex.Extensions;
 using Cognex.InSight;
-using Cognex.InSight.Controls.ViewModels.FunctionTree;
 using Cognex.InSight.Controls.Wpf;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Wpf.FunctionTree;
-using Cognex.InSight.Controls.Display.Services;
 using System.Runtime.CompilerServices;
 using Cognex.InSight.Internal;
 

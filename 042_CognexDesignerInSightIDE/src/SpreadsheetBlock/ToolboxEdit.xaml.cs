@@ -2,9 +2,7 @@ using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Extensions;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.ViewModels.FunctionTree;
 using Cognex.InSight.Controls.Wpf;
-using Cognex.InSight.Controls.Wpf.FunctionTree;
 using Cognex.InSight.Internal;
 using System;
 using System.Annotations;
@@ -12,7 +10,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.InSight.Controls.Display.Services;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 
 using Cognex.Designer.Themes.Controls;
-using Cognex.Designer.UI.Utils.WPF;
 using Cognex.Designer.Utils;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel;

@@ -1,3 +1,4 @@
+using Cognex.Mvvm;
 #region Using Directives
 
 using System;
@@ -7,7 +8,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 
-using Cognex.Common.Commands;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;

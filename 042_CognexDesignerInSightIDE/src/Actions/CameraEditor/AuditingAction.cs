@@ -1,10 +1,8 @@
-using Cognex.Designer.InSight.Implementation;
 using Cognex.Designer.IDE.MainMenu;
 using System.Composition;
 using System.Linq.Expressions;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Controls.Display;
-using Cognex.Designer.InSight.IDE.ViewModel;
 using Cognex.Designer.InSight.IO;
 
 namespace Cognex.Designer.InSight.IDE.Actions.CameraEditor

@@ -1,6 +1,3 @@
-using Cognex.Designer.InSight.IDE.Actions.Application;
-using Cognex.Designer.InSight.IDE.ViewModel;
-using Cognex.Designer.InSight.Implementation;
 using Cognex.Designer.IDE.MainMenu;
 using System.Composition;
 using System.Linq.Expressions;

@@ -1,10 +1,6 @@
-using Cognex.Designer.InSight.Implementation;
 using Cognex.Designer.IDE.MainMenu;
 using System.Composition;
 using System.Linq.Expressions;
-using Cognex.Designer.InSight.IDE.Actions.Application;
-using Cognex.Designer.InSight.IDE.ViewModel;
-using Cognex.Designer.IDE.UI;
 
 namespace Cognex.Designer.InSight.IDE.Actions.CameraEditor
 {

@@ -1,8 +1,4 @@
-using Cognex.Designer.InSight.IDE.Actions.Application;
-using Cognex.Designer.InSight.IDE.ViewModel;
-using Cognex.Designer.InSight.Implementation;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.IDE.UI;
 using System.Composition;
 using System.Linq.Expressions;
 

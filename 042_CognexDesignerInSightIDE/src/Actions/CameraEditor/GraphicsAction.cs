@@ -1,10 +1,7 @@
 using Cognex.Designer.IDE.MainMenu;
 using System.Composition;
-using Cognex.Designer.InSight.Implementation;
-using Cognex.Designer.InSight.IDE.ViewModel;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.ViewModels;
-using Cognex.Designer.InSight.IDE.UI;
 using Cognex.Designer.InSight.IDE.Views;
 using Cognex.Designer.InSight.IO;
 

@@ -1,6 +1,5 @@
 using System.Composition;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.InSight.IDE.Common;
 
 namespace Cognex.Designer.InSight.IDE.Actions.CameraEditor
 {

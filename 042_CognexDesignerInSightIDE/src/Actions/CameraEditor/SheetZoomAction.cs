@@ -1,10 +1,8 @@
 using Cognex.InSight.Remoting;
 using Cognex.Designer.IDE.MainMenu;
 using System.Linq.Expressions;
-using Cognex.Designer.InSight.Implementation;
 using System.Composition;
 using Cognex.InSight;
-using Cognex.Designer.InSight.IDE.ViewModel;
 using Cognex.Designer.InSight.IO;
 
 namespace Cognex.Designer.InSight.IDE.Actions.CameraEditor

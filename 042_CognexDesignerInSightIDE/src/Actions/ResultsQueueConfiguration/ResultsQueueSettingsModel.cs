@@ -8,7 +8,6 @@ using Cognex.Designer.Sequences.Internal.PinOperations;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Localization;
 
 namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
 {

@@ -5,19 +5,14 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
   using System.Diagnostics.CodeAnalysis;
   using System.Threading.Tasks;
   using System.Windows;
-  using Cognex.Common.Commands;
   using Cognex.Designer.InSight.IDE.Properties;
   using Cognex.Designer.Sequences.Internal;
   using Cognex.Designer.InSight.IDE;
   using Cognex.Documentation;
   using Cognex.Extensions;
-  using Cognex.Foundations.Mvvm.Common;
   using Cognex.InSight;
   using Cognex.InSight.Controls.Display;
-  using Cognex.InSight.Controls.Display.Services;
   using Cognex.InSight.Controls.ViewModels;
-  using Cognex.InSight.Controls.ViewModels.Common;
-  using Cognex.InSight.Controls.ViewModels.PropertySheetApi.LeafViewModels;
 
   /// <summary>
   /// This view model joins the display, the model, the cell picker, the message broadcaster and the

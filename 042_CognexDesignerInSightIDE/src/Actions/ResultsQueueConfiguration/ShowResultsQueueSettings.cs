@@ -27,7 +27,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
         public ShowResultsQueueSettings(IRegister register, IDisplayActionManager actionManager, ISystemInformation systemInformation, IDevEnvModeProvider modeProvider, IDocumentManager documentManager)
         {
             _register = register;
-            ActionType = ActionType.Menu;
+            ActionType = ActionType.MenuItem; // ActionType.Menu in the first commit: the menu item is MenuItem here
             DisplayName = Resources.Results_Queue_Settings;
             Path = Strings.Edit;
             Position = 0.1;

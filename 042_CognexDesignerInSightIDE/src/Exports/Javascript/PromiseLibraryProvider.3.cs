@@ -1,7 +1,6 @@
 using System.Composition;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpers;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Providers;
-using Cognex.Designer.Scripting.JavaScript.IDE.ZoneExtender;
 
 namespace Cognex.Designer.InSight.IDE.Exports.Javascript
 {

@@ -15,7 +15,6 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
   using Cognex.Designer.Remote.Editor.Projects;
   using Cognex.Designer.Themes;
   using Cognex.Designer.UI.Utils;
-  using Cognex.Designer.UI.Utils.Controls.Internal;
   using Cognex.Diagnostics.Logging;
 
   using Resources = Cognex.Designer.InSight.IDE.Properties.Resources;

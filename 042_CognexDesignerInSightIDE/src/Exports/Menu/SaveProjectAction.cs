@@ -7,7 +7,6 @@ using Cognex.Designer.IDE.MainMenu;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Projects;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Controls.Internal;
 using Cognex.Designer.Utils;
 using Cognex.Diagnostics;
 using Cognex.Diagnostics.Logging;

@@ -5,7 +5,6 @@ using Cognex.Designer.IDE.MainMenu;
 using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.Designer.Remote;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Controls.Internal;
 using Cognex.Designer.Utils;
 using Cognex.Designer.Utils.Operations;
 using Cognex.Diagnostics.Logging;

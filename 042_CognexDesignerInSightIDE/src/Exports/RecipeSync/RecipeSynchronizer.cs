@@ -11,7 +11,6 @@ namespace Cognex.Designer.InSight.IDE.Exports.RecipeSync
     using Cognex.Designer.Core.Project;
     using Cognex.Designer.Recipes.Internal;
     using Cognex.Designer.Recipes.Internal.Data;
-    using Cognex.Designer.Recipes.Internal.Model;
     using Cognex.Designer.Remote;
     using Cognex.Designer.Remote.IDE;
     using Cognex.Designer.Utils.IO;

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Core.ObjectModel.Verification;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Recipes;
 using Cognex.Designer.Remote;

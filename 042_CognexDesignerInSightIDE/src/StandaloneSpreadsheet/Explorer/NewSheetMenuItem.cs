@@ -3,7 +3,6 @@ using System.Composition;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
-using Cognex.Designer.InSight.IDE.Explorer;
 using Cognex.Designer.Editor.Modes;
 
 namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet.Explorer

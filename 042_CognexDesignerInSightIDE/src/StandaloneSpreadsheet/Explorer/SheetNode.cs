@@ -3,7 +3,6 @@ using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
-using Cognex.Designer.IDE.Explorer.Interfaces.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.Designer.Themes;

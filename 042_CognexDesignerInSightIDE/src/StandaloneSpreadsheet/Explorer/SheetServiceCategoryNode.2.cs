@@ -9,7 +9,6 @@ namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet.Explorer
     using Cognex.Designer.IDE.Explorer.Nodes.Internal;
     using Cognex.Designer.InSight.Services;
     using Cognex.Designer.Themes;
-    using Cognex.Designer.Utils.Helpers;
 
     [Shared]
     [Export(typeof(IDevService))]

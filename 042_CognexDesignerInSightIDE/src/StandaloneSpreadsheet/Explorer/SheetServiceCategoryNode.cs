@@ -6,8 +6,6 @@ using Cognex.Designer.InSight.Services;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.InSight.Proxies;
-using Cognex.Designer.InSight.Proxies.Loaders;
 using Cognex.Designer.Themes;
 using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.Designer.Editor.Modes;

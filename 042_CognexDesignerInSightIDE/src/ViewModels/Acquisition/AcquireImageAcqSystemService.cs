@@ -8,7 +8,6 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
-using Cognex.InSight.Controls.Display.Providers;
 using Cognex.InSight.Controls.ViewModels.PropertySheet;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Remoting.Serialization;

@@ -1,7 +1,4 @@
-using Cognex.Designer.Core.UI.Extensibility;
-using Cognex.Designer.InSight_Private.Interfaces;
 using Cognex.Designer.InSight.IDE.Properties;
-using Cognex.Designer.InSight.Visualization;
 using Cognex.Designer.IDE;
 using Cognex.Extensions;
 using Cognex.InSight;
@@ -11,13 +8,11 @@ using Cognex.InSight.Controls.ViewModels.PropertySheet;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Remoting.Serialization;
 using Cognex.InSight.Services;
-using Cognex.InSight.Undo;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using Cognex.Designer.InSight.Visualization.Func;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition;
 

@@ -1,6 +1,4 @@
-using Cognex.Common.Commands;
 using Cognex.InSight;
-using Cognex.InSight.Controls.Providers;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Remoting.Serialization;
 using Cognex.InSight.Services;

@@ -1,7 +1,6 @@
 using Cognex.InSight;
 using Cognex.InSight.Controls.ViewModels.PropertySheet;
 using Cognex.InSight.Remoting.Serialization;
-using Cognex.InSight.Undo;
 using System;
 using System.Threading.Tasks;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
-using Cognex.Designer.InSight.IDE.Mocks;
-using Cognex.Designer.InSight.IDE.Services;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Remoting.Serialization;
 

@@ -1,5 +1,4 @@
 using Cognex.Designer.IDE.Controls.Common;
-using Cognex.Designer.InSight.IDE.Models;
 using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.InSight;
 using Cognex.InSight.Internal;

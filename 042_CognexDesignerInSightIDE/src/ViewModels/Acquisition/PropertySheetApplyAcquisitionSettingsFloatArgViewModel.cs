@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Cognex.InSight;
-using Cognex.InSight.Undo;
 using Cognex.InSight.Controls.ViewModels;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using Cognex.InSight;
 using Cognex.InSight.Controls.ViewModels;
-using Cognex.InSight.Undo;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 {

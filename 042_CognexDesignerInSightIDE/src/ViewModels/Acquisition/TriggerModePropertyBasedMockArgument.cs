@@ -4,22 +4,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.Controls;
 using Cognex.Designer.Devices.IO;
-using Cognex.Designer.InSight.IDE.Util;
 using Cognex.Designer.Sequences.Internal;
-using Cognex.InSight.Controls.Graphics;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Controls.Wpf;
 using Cognex.InSight.Internal;
 using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.InSight.Remoting.Serialization;
 using Cognex.Designer.Sequences;
-using Cognex.Designer.IDE.PlugIns;
-using Cognex.Designer.IDE.Editors;
 using Cognex.Designer.Recipes.Internal;
 using Cognex.Designer.InSight.IO;
-using Cognex.Designer.InSight.IDE.Behaviors;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 {

@@ -3,9 +3,7 @@ using Cognex.InSight.Remoting.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Cognex.Foundations.Wpf;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Editing;
 using Cognex.InSight;
-using Cognex.InSight.Acquisition;
 using System.Threading.Tasks; 
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition {

@@ -13,7 +13,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.Image.Orientation
     {
         public ImageOrientation180Action()
         {
-            this.DisplayName = Resources._Rotate180;
+            this.DisplayName = Resources._Rotate_180;
             this.Path = "";
         }
     }

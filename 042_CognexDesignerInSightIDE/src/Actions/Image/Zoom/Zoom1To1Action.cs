@@ -13,7 +13,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.Image.Zoom
     {
         public Zoom1To1Action()
         {
-            this.DisplayName = Resources.MenuItemView_Zoom1To1;
+            this.DisplayName = Resources.Zoom_1to1;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.Image.Zoom
     {
         public ZoomOutAction()
         {
-            this.DisplayName = Resources.MenuItemView_ZoomOut;
+            this.DisplayName = Resources.Zoom_Out;
             this.Path = "";
         }
     }

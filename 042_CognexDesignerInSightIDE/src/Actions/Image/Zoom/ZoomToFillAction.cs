@@ -13,7 +13,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.Image.Zoom
     {
         public ZoomToFillAction()
         {
-            this.DisplayName = Resources.MenuItemView_ZoomToFill;
+            this.DisplayName = Resources.ZoomToFi_ll;
         }
     }
 }

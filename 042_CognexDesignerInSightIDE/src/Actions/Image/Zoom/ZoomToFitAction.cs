@@ -13,7 +13,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.Image.Zoom
     {
         public ZoomToFitAction()
         {
-            this.DisplayName = Resources.MenuItemView_ZoomToFit;
+            this.DisplayName = Resources.ZoomToFi_t;
             // Path is explicitly an empty string rather than a menu resource.
             this.Path = "";
         }

@@ -1,6 +1,5 @@
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.InSight;
-using Cognex.Designer.InSight.Graphics;
 using System;
 using System.Collections.Generic;
 using System.Composition;

@@ -7,7 +7,6 @@ using Cognex.Designer.IDE.Internal.Templating;
 using Cognex.Designer.UI.Utils;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
-using Cognex.InSight.Controls.Display.Internal.ExtensionPoints;
 using Cognex.InSight.Controls.Display.Properties;
 
 namespace Cognex.InSight.Controls.Display.Internal

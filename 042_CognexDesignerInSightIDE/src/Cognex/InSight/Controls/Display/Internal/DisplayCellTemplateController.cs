@@ -15,7 +15,6 @@ using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.Properties;
 using Cognex.InSight.Internal;
-using Cognex.InSight.Tools;
 using Cognex.ServiceLocator;
 using Newtonsoft.Json;
 

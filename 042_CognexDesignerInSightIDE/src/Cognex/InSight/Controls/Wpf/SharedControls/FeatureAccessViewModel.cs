@@ -1,6 +1,6 @@
+using Cognex.Mvvm;
 using System;
 using System.Windows.Input;
-using Cognex.Common.Commands;
 using Cognex.Designer.InSight.IDE.Exports.SequenceResults;
 using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.Designer.Remote;
