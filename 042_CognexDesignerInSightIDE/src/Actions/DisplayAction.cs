@@ -105,9 +105,8 @@ namespace Cognex.Designer.InSight.IDE.Actions {
         void UpdateAction(SolmetorAction solmetorAction) {
             // A null action keeps the previous image, tooltip and key gesture.
             if (solmetorAction != null) {
-                Image = solmetorAction.SmallImage;
-                ToolTip = solmetorAction.ToolTip;
-                KeyGesture = solmetorAction.InputGesture;
+                // This version's SolmetorAction (WinForms) has a hint text, but no small image or key gesture.
+                ToolTip = solmetorAction.HintText;
             }
         }
 

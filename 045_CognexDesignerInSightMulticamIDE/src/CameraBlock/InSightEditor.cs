@@ -16,7 +16,6 @@ namespace Cognex.Designer.InSight.Multicam.IDE.CameraBlock {
     using Cognex.Designer.InSight.IDE.SpreadsheetBlock;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Documents;
-    using Cognex.Designer.IDE.Editor;
     using Cognex.Designer.InSight.Multicam;
     using Cognex.Designer.InSight.Multicam.Device;
     using Cognex.Designer.InSight.IDE.Actions;

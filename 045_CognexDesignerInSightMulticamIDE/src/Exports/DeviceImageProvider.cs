@@ -1,7 +1,6 @@
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Controller.Shell.Internal;
     using Cognex.Designer.Remote.FileSystem;
     using Cognex.Designer.Remote.IDE.Internal.DeviceFileSelection;
     using Cognex.Utilities.Sdk;

@@ -9,7 +9,6 @@ using Cognex.Designer.Utils.Operations;
 using Cognex.Designer.Remote.Editor.Projects;
 using System.Composition;
 using System.Windows;
-using Cognex.Designer.UI.Utils.Controls.Internal;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {

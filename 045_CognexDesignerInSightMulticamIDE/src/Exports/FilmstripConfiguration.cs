@@ -14,7 +14,6 @@ using System.Windows.Documents;
 using System.Annotations;
 
 using Cognex.Designer.Core.Project;
-using Cognex.Designer.Editor.Platform.General;
 using Cognex.Designer.Filmstrip.IDE;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.InSight.Multicam.IDE.Properties;

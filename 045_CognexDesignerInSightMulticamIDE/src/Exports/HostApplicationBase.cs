@@ -2,9 +2,7 @@ using Cognex.Diagnostics.Logging;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Editor.Commands;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.Editor.Commands.Controller;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
 using System;
@@ -19,8 +17,6 @@ using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Implementation;
-using Cognex.Designer.InSight.IDE.Commands;
-using Cognex.Designer.InSight.IDE.Import;
 using Cognex.Designer.InSight.IDE.Views;
 using Cognex.ServiceLocator;
 

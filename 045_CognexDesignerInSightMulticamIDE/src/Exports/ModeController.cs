@@ -14,7 +14,6 @@ using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.Serialization.Json;
 using Cognex.Diagnostics.Logging;
 
-using Cognex.Designer.WebHMI.Controls.Helpers;
 using Cognex.Designer.WebHMI.IDE.TestMode;
 
 // ReSharper disable once CheckNamespace

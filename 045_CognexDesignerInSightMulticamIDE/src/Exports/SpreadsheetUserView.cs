@@ -32,7 +32,6 @@ using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.IDE.Internal.Debugging;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Utils.Operations;
-using Cognex.Designer.Utils.Operations.Internal;
 using Cognex.Designer.WebHMI.IDE.Actions.Internal.Project;
 using Cognex.Diagnostics.Logging;
 

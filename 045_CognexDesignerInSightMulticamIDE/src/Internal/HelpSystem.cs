@@ -4,7 +4,6 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Internal
     using System.IO;
     using System.Reflection;
 
-    using Cognex.Documentation.Wpf;
 
     /// <summary>
     /// Exported as the documentation help system so the help infrastructure finds this mapping.

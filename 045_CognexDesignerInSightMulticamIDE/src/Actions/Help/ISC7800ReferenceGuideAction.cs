@@ -2,11 +2,7 @@ using System;
 using System.Composition;
 using System.IO;
 using Cognex.Designer.Core;
-using Cognex.Designer.Diagnostics;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.InSight.Databases.Internal;
-using Cognex.Designer.InSight.Factories;
-using Cognex.Designer.InSight.IDE.Actions.Help;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Help
 {

@@ -2,9 +2,6 @@ using System.Composition;
 using Cognex.Designer.Core;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.InSight.Databases.Internal;
-using Cognex.Designer.InSight.DisplayControls;
-using Cognex.Designer.InSight.Factories;
 using Cognex.Designer.InSight.IDE.Actions;
 
 

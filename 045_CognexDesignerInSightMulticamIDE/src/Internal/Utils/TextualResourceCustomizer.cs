@@ -4,7 +4,6 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Internal.Utils
   using System.Linq;
   using System.Resources;
   using System.Composition;
-  using Cognex.Designer.InSight.Multicam.Internal.Utils;
 
   [Shared]
   [Export(typeof(ITextualResourceCustomizer))]

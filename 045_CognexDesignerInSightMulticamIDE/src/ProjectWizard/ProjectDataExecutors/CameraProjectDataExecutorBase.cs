@@ -9,7 +9,6 @@ using Cognex.Designer.Devices;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Devices.IO;
 using Cognex.Designer.Editor;
-using Cognex.Designer.Editor.API;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.InSight;

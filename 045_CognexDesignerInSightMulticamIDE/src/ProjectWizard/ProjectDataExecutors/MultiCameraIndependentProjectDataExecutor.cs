@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Project;
-using Cognex.Designer.Core.Synchronization;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.InSight;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Composition;
 using Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Interfaces;
 using Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Providers.Interfaces;
-using Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Templates;
 using Cognex.Designer.Remote.Editor.ProjectWizard;
 using Cognex.SoftwareController.Common;
 
