@@ -67,6 +67,12 @@ namespace Cognex.Designer.Scripting.CSharp
 		/// </summary>
 		/// <param name="pathConverter">The path converter.</param>
 		/// <param name="references">The references.</param>
+		// the public constructor its callers use is not in the sources: it takes the application's path converter
+		public ScriptReferenceList(IEnumerable<string> references)
+			: this(Cognex.ServiceLocator.Locator.Current.GetInstance<IEnvironmentPathConverter>(), references)
+		{
+		}
+
 		private ScriptReferenceList(IEnvironmentPathConverter pathConverter, IEnumerable<string> references)
 		{
 			_pathConverter = pathConverter;

@@ -12,8 +12,8 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
     /// This service logs results from the script compiler when the application is launched. It is started after the
     /// CSharpScriptService and the other services.
     /// </summary>
-    [TypeName(nameof(CSharpPostStartScriptService))]
-    [Layer(ApplicationLayer.MainModelInitialization, double.MaxValue)]
+    [TypeNameAttribute(nameof(CSharpPostStartScriptService))]
+    [LayerAttribute(ApplicationLayer.MainModelInitialization, double.MaxValue)]
     partial class CSharpPostStartScriptService : ApplicationService, IBackgroundLoadingService
     {
         readonly CSharpBackgroundCompiler _backgroundCompiler;

@@ -29,6 +29,16 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			}
 		}
 
+		// the list's getter is not in the sources: it gives the stored references in their absolute form, as
+		// ContainsReference expects
+		public IEnumerable<string> ExternalReferences
+		{
+			get
+			{
+				return externalReferences.Select(pathConverter.ConvertToAbsoluteFilePath);
+			}
+		}
+
 		public string RequiredFeature
 		{
 			get

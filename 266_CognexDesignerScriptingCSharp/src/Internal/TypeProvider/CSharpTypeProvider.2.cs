@@ -250,6 +250,9 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             return Assembly.Load(customTypeDefinition.AssemblyFullName).GetType(customTypeDefinition.FullName);
         }
 
+        // the core's ITypeHistorySupport names this member HistoryEnque
+        void ITypeHistorySupport.HistoryEnque(System.Type item) => this.HistoryEnqueue(item);
+
         /// <inheritdoc/>
         public void HistoryEnqueue(System.Type item)
         {
