@@ -28,6 +28,12 @@ namespace Cognex.Designer.Core
         this.m_requiredFeaturesReadOnly = (string[]) requiredFeatures.Clone();
     }
 
+    // the state's constructor is not in the sources: every state allows editing, in order 0
+    public EditableAttribute(EditableState state)
+    {
+      this.m_requiredFeaturesReadOnly = new string[0];
+    }
+
     /// <summary>
     /// Marks the property editable (true) or not editable (false), in order 0.
     /// </summary>

@@ -16,7 +16,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
     internal class ScriptAstCompileCodeGenerator : ScriptAstCached
     {
         public ScriptAstCompileCodeGenerator(string scriptText, ScriptObjectReference[] cachedReferences) : 
-            base(scriptText, isRoslynRequired: false, cachedReferences)
+            base(scriptText, generateClassWrapper: false, cachedReferences)
         {
         }
         

@@ -19,7 +19,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
             string name)
         {
             return references.Any(
-                r => r.Type == SyntaxSegmentType.GlobalFunctionName &&
+                r => r.Type == Scripting.Internal.SyntaxSegmentType.Func &&
                      string.Equals(r.OriginalName, name, StringComparison.OrdinalIgnoreCase));
         }
         
@@ -43,7 +43,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
             string name)
         {
             return references.Any(
-                r => r.Type == SyntaxSegmentType.LocalIoObject &&
+                r => r.Type == Scripting.Internal.SyntaxSegmentType.Tag &&
                      string.Equals(r.OriginalName, name, StringComparison.OrdinalIgnoreCase));
         }
         
@@ -56,7 +56,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
         {
             // When names collide, the first match in enumeration order wins.
             return references.FirstOrDefault(
-                r => r.Type == SyntaxSegmentType.GlobalFunctionName &&
+                r => r.Type == Scripting.Internal.SyntaxSegmentType.Func &&
                      string.Equals(r.OriginalName, name, StringComparison.OrdinalIgnoreCase));
         }
 
@@ -82,7 +82,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
         {
             // Only local IO objects qualify; a global function with the same name is skipped.
             return references.FirstOrDefault(
-                r => r.Type == SyntaxSegmentType.LocalIoObject &&
+                r => r.Type == Scripting.Internal.SyntaxSegmentType.Tag &&
                      string.Equals(r.OriginalName, name, StringComparison.OrdinalIgnoreCase));
         }
     }
