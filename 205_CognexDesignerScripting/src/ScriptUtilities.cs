@@ -43,6 +43,43 @@ namespace Cognex.Designer.Scripting
         }
 
         /// <summary>The text's lines (any line break ends a line).</summary>
+        /// <summary>
+        /// True when both scripts hold the same lines (two missing scripts are the same).
+        /// </summary>
+        public static bool Compare(string[] lines, string[] otherLines)
+        {
+            if (lines == null || otherLines == null)
+                return lines == otherLines;
+            if (lines.Length != otherLines.Length)
+                return false;
+            for (int i = 0; i < lines.Length; i++)
+            {
+                if (!string.Equals(lines[i], otherLines[i], StringComparison.Ordinal))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Finds the tag a script names in the register.
+        /// </summary>
+        public static bool TryGetDesignerTag(IRegister register, string name, out ITag tag)
+        {
+            IApplicationComponent component = null;
+            tag = register != null && !string.IsNullOrEmpty(name) && register.TryGetComponent(name, out component) ? component as ITag : null;
+            return tag != null;
+        }
+
+        /// <summary>
+        /// Finds the function a script names in the register.
+        /// </summary>
+        public static bool TryGetDesignerFunction(IRegister register, string name, out IFunction function)
+        {
+            IApplicationComponent component = null;
+            function = register != null && !string.IsNullOrEmpty(name) && register.TryGetComponent(name, out component) ? component as IFunction : null;
+            return function != null;
+        }
+
         public static string[] TextToLines(string text)
         {
             return (text ?? string.Empty).Split(LineBreaks, StringSplitOptions.None);

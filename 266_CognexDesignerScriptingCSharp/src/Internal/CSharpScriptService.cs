@@ -216,7 +216,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
     [DataContract( Name = "CSharpScriptSettings" )]
     public class CSharpScriptSettings : IProjectSetting
     {
-        public static readonly string SettingsKey = Resources.Scripts;
+        public static readonly string SettingsKey = Properties.Resources.Scripts;
         private string[] _defaultReferences;
         private List<string> _defaultUsings;
         /// <summary>

@@ -24,6 +24,8 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 	public class ScriptingServiceCategoryNode : ServiceCategoryNode, IDevService
 	{
 		public override int Index { get { return 5; } }
+		// as the copy ScriptingServiceCategoryNode.7.cs has it: nothing is added to the scripting category itself
+		public override void AddNewItemToParent(string pathToFolder = null) => throw new NotSupportedException();
 		public override string Description
 		{
 			get { return Resources.ViewConfigureSystemScripts; }
