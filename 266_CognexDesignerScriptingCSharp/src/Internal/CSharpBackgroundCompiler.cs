@@ -391,7 +391,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
     private void OnScriptsModified(object s, ScriptReferenceModifiedEventArgs e)
     {
       // A removed reference never needs compiling.
-      if (e.Action == ScriptReferenceModifiedEventArgs.ActionType.Removed)
+      if (e.Action == ScriptReferenceModifiedEventArgs.ActionType.Detach)
         return;
       IScriptableObject scriptableObject = s as IScriptableObject;
       // A sender that is not a scriptable object gives a null script here, so it always raises a

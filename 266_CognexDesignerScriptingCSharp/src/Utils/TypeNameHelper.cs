@@ -18,6 +18,15 @@ namespace Cognex.Designer.Utils
             { typeof(long), "long" }, { typeof(ulong), "ulong" }, { typeof(short), "short" }, { typeof(ushort), "ushort" },
         };
 
+        /// <summary>
+        /// The same name for code that compiles against the given references: full names need no using of their
+        /// namespaces, so the references change nothing in the text.
+        /// </summary>
+        public static string GetFriendlyName(Type type, string[] references)
+        {
+            return GetFriendlyName(type);
+        }
+
         public static string GetFriendlyName(Type type)
         {
             if (type == null)
