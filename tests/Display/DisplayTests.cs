@@ -1,7 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
-using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
 using Xunit;
 
@@ -10,29 +11,106 @@ namespace Tests.Display
     [Collection("Windows")]
     public class DisplayTests
     {
-        // Puts a display on a form and connects it to a camera (the InSightHost stand-in on a loopback address), pumping
-        // the form's messages until the display reports the connect's end; returns the connect's error, if any.
-        static Exception Connect(SolmetorInSightDisplay display, string address, string password)
+        /// <summary>What the display showed once its connect had ended.</summary>
+        [Serializable]
+        public class Seen
         {
-            Exception error = null;
-            bool done = false;
-            display.ConnectCompleted += (sender, e) => { error = e.Exception; done = true; };
-            display.Connect(address, "admin", password, false);
-            var watch = Stopwatch.StartNew();
-            while (!done && watch.ElapsedMilliseconds < 60000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(done);
-            return error;
+            public string Error;
+            public bool Connected;
+            public string[] Expressions;
         }
 
-        static Process StartHost(string arguments)
+        /// <summary>Puts a display on a form run by a message loop on a thread of its own (as a program's Main runs it),
+        /// connects it to a camera and, once the connect has ended, reads the expressions of the given cells
+        /// (row, column pairs) on the form's thread; the form closes before the camera ends. It runs in an application
+        /// domain of its own, since Mono's forms marshal every synchronous call to the first window thread of a
+        /// domain.</summary>
+        public class Window : MarshalByRefObject
         {
-            var host = ProgramRunner.Start("InSightHost", arguments);
-            System.Threading.Thread.Sleep(1000);
-            return host;
+            public Seen Run(string address, string password, int[] cells)
+            {
+                var seen = new Seen();
+                var completed = new ManualResetEvent(false);
+                var shown = new ManualResetEvent(false);
+                Form form = null;
+                SolmetorInSightDisplay display = null;
+                var thread = new Thread(() =>
+                {
+                    form = new Form();
+                    display = new SolmetorInSightDisplay { Dock = DockStyle.Fill };
+                    form.Controls.Add(display);
+                    form.Shown += (sender, e) => shown.Set();
+                    Application.Run(form);
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                try
+                {
+                    if (!shown.WaitOne(60000)) throw new TimeoutException("no window");
+                    form.Invoke(new Action(() =>
+                    {
+                        display.ConnectCompleted += (sender, e) => { seen.Error = e.Exception?.GetType().Name; completed.Set(); };
+                        display.Connect(address, "admin", password, false);
+                    }));
+                    if (!completed.WaitOne(60000)) throw new TimeoutException("the connect did not end");
+                    form.Invoke(new Action(() =>
+                    {
+                        seen.Connected = display.Connected;
+                        seen.Expressions = new string[cells.Length / 2];
+                        for (int i = 0; i < seen.Expressions.Length; i++)
+                        {
+                            display.SetCurrentCell(cells[2 * i], cells[2 * i + 1]);
+                            seen.Expressions[i] = display.CurrentCellExpression;
+                        }
+                    }));
+                }
+                finally
+                {
+                    if (form != null && form.IsHandleCreated) form.Invoke(new Action(form.Close));
+                    thread.Join(60000);
+                }
+                return seen;
+            }
+        }
+
+        // Starts a camera (the InSightHost stand-in on a loopback address), waits until its image and spreadsheet port
+        // (TCP 1069) takes connections, and runs the display's window in a domain of its own against it.
+        static Seen Connect(string host, string address, string password, params int[] cells)
+        {
+            Process camera = ProgramRunner.Start("InSightHost", host);
+            AppDomain domain = AppDomain.CreateDomain("Display", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                for (int i = 0; i < 240; i++)
+                {
+                    try
+                    {
+                        using (new TcpClient(address, 1069)) break;
+                    }
+                    catch (SocketException)
+                    {
+                        Thread.Sleep(250);
+                    }
+                }
+                var window = (Window)domain.CreateInstanceAndUnwrap(typeof(Window).Assembly.FullName, typeof(Window).FullName);
+                return window.Run(address, password, cells);
+            }
+            finally
+            {
+                if (!camera.HasExited) camera.Kill();
+                var unload = new Thread(() =>
+                {
+                    try
+                    {
+                        AppDomain.Unload(domain);
+                    }
+                    catch (CannotUnloadAppDomainException)
+                    {
+                    }
+                }) { IsBackground = true };
+                unload.Start();
+                unload.Join(10000);
+            }
         }
 
         // A display connects to a camera that logs the user on (its job started online, so the display keeps the sheet's
@@ -41,48 +119,19 @@ namespace Tests.Display
         [Fact]
         public void DisplayConnectsAndShowsTheCurrentCellsExpression()
         {
-            using (var form = new Form())
-            using (var display = new SolmetorInSightDisplay { Dock = DockStyle.Fill })
-            {
-                var host = StartHost("-a 127.0.0.31 -n camera31 -j disp.job -c A0=Hello -c B1=World --online");
-                try
-                {
-                    form.Controls.Add(display);
-                    form.Show();
-                    Assert.Null(Connect(display, "127.0.0.31", ""));
-                    Assert.True(display.Connected);
-                    display.SetCurrentCell(0, 0);
-                    Assert.Equal("\"Hello\"", display.CurrentCellExpression);
-                    display.SetCurrentCell(1, 1);
-                    Assert.Equal("\"World\"", display.CurrentCellExpression);
-                }
-                finally
-                {
-                    if (!host.HasExited) host.Kill();
-                }
-            }
+            Seen seen = Connect("-a 127.0.0.31 -n camera31 -j disp.job -c A0=Hello -c B1=World --online", "127.0.0.31", "", 0, 0, 1, 1);
+            Assert.Null(seen.Error);
+            Assert.True(seen.Connected);
+            Assert.Equal(new[] { "\"Hello\"", "\"World\"" }, seen.Expressions);
         }
 
         // A camera that refuses the log-on ends the display's connect with the error, and the display stays unconnected.
         [Fact]
         public void DisplayRefusedByTheCameraIsNotConnected()
         {
-            using (var form = new Form())
-            using (var display = new SolmetorInSightDisplay { Dock = DockStyle.Fill })
-            {
-                var host = StartHost("-a 127.0.0.32 -n camera32 -p secret");
-                try
-                {
-                    form.Controls.Add(display);
-                    form.Show();
-                    Assert.IsType<SolmetorInvalidLogonException>(Connect(display, "127.0.0.32", "wrong"));
-                    Assert.False(display.Connected);
-                }
-                finally
-                {
-                    if (!host.HasExited) host.Kill();
-                }
-            }
+            Seen seen = Connect("-a 127.0.0.32 -n camera32 -p secret", "127.0.0.32", "wrong");
+            Assert.Equal("SolmetorInvalidLogonException", seen.Error);
+            Assert.False(seen.Connected);
         }
     }
 }
