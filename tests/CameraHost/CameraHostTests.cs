@@ -132,6 +132,15 @@ namespace Tests.CameraHost
             }
         }
 
+        // Where no camera listens, the connect ends with the network error and the core's own text for it (read from
+        // the core's strings by the library's assembly name).
+        [Fact]
+        public void ConnectingWhereNoCameraListensGivesTheNetworkError()
+        {
+            var error = Assert.Throws<SolmetorNetworkException>(() => new SolmetorInSight().Connect("127.0.0.29", "admin", "", false, false));
+            Assert.Equal("Connect failed", error.Message);
+        }
+
         // The status view reads the camera's machine status through the status client.
         [Fact]
         public void StatusViewReadsTheCamerasMachineStatus()
