@@ -27,6 +27,7 @@ namespace Cognex.Designer.VisionPro.Common
     using NLog.Targets;
     using NLog.Targets.Wrappers;
     using LogLevel = NLog.LogLevel;
+    using ProcessorLockedThreadHelper = Cognex.Designer.Implementation.Threading.ProcessorLockedThreadHelper; // the copy with PhysicalCoreCount
 
     /// <summary>Class containing logic to initialize the Cognex.Designer.XX.Common and plugin assemblies.</summary>
     public abstract class BootStrapper

@@ -7,6 +7,7 @@ using Cognex.VisionPro;
 
 namespace Cognex.Designer.VisionPro.Common
 {
+	using Resources = Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	public class PerformanceManager
 	{
 		private static bool designerLicenseDeployOnly;

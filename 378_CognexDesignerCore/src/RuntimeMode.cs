@@ -11,6 +11,8 @@ namespace Cognex.Designer.Core
         // and web services name them: designing or editing is the stopped mode, running the started one.
         Design = Manual,
         Edit = Manual,
+        Designer = Manual,
         Run = Automatic,
+        Deploy = Automatic,
     }
 }

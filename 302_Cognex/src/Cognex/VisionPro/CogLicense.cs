@@ -40,5 +40,14 @@ namespace Cognex.VisionPro
             // is done.
             return true;
         }
+
+        /// <summary>
+        /// The state of a licensed feature. The licence runtime that answers this (a licence server or
+        /// dongle) is not here, so every feature is reported as not found: the check always refuses.
+        /// </summary>
+        public static CogLicenseResultConstants CheckLicenseState(CogLicenseConstants feature)
+        {
+            return CogLicenseResultConstants.NotFound;
+        }
     }
 }

@@ -88,6 +88,9 @@ public enum CogLicenseConstants
 	CdDev = 30000,
 	CdDeploy = 30010,
 	CdDevelopment = 30020,
+	// the designer's run-time (deploy) and development licences, as part 223 names them
+	DesignerRuntime = CdDeploy,
+	DesignerDevelop = CdDevelopment,
 #endregion
 
 }

@@ -17,6 +17,9 @@ public enum CogLicenseResultConstants
 	Valid=0,
 	Expired=1,
 	NotFound=2,
+	// names part 223 reads: a licensed feature, and one whose licence is about to expire
+	Licensed=Valid,
+	ExpirationWarning=3,
 #endregion
 
 }

@@ -18,7 +18,7 @@ namespace Cognex.VisionPro
 		/// Native interface pointer held for the whole type; it is static, so every instance shares
 		/// it.
 		/// </summary>
-		private static unsafe global::ICogMisc* pCom;
+		private static unsafe void* pCom; // the native interface (global::ICogMisc) is not here
 		#endregion -Private-
 
 		/// <summary>
@@ -68,6 +68,31 @@ namespace Cognex.VisionPro
 			// through a cycle, is checked only once.
 			ArrayList traversedObjects = new ArrayList();
 			return AnyObjectHasChanged(obj, traversedObjects);
+		}
+
+		// The object, then the sub-objects its public properties and collections hold; one already visited counts once.
+		private static bool AnyObjectHasChanged(ICogHasChanged obj, ArrayList traversedObjects)
+		{
+			if (obj == null || traversedObjects.Contains(obj))
+				return false;
+			traversedObjects.Add(obj);
+			if (obj.HasChanged)
+				return true;
+			foreach (var property in obj.GetType().GetProperties())
+			{
+				if (!property.CanRead || property.GetIndexParameters().Length != 0)
+					continue;
+				object value;
+				try { value = property.GetValue(obj, null); }
+				catch (Exception) { continue; }
+				if (value is ICogHasChanged child && AnyObjectHasChanged(child, traversedObjects))
+					return true;
+				if (value is IEnumerable items && !(value is string))
+					foreach (object item in items)
+						if (item is ICogHasChanged element && AnyObjectHasChanged(element, traversedObjects))
+							return true;
+			}
+			return false;
 		}
 
 		public CogMisc()
