@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Cognex.VisionPro;
-using Cognex.VisionPro.Controls;
 using Cognex.VisionPro.Implementation;
 
 using ColorDialog = System.Windows.Forms.ColorDialog; // Disambiguate between VisionPro.ColorDialog in Controls and System.Windows.Forms.ColorDialog

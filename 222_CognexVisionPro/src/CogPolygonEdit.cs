@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Cognex.VisionPro.ImageFile;
 using Cognex.VisionPro.ImageProcessing;
-using Cognex.VisionPro.Core;
 using Cognex.VisionPro.Implementation;
 
 namespace Cognex.VisionPro

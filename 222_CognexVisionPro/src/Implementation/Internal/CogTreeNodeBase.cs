@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Cognex.VisionPro.Controls;
 using Cognex.VisionPro;
 using Cognex.VisionPro.Implementation;
 using System.ComponentModel;

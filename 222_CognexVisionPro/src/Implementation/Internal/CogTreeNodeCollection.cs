@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using Cognex.VisionPro;
-using Cognex.VisionPro.Controls;
 
 namespace Cognex.VisionPro.Implementation.Internal
 {

@@ -1,7 +1,6 @@
 using Cognex.VisionPro.Implementation.Internal;
 
 using System;
-using Cognex.VisionPro.Interop.Core;
 
 namespace Cognex.VisionPro
 {

@@ -58,7 +58,7 @@ public interface ICogImage : ICogChangedEvent {
     [CogDocEvent("Txmog", "<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogImage\"]/function[@vbname=\"Width\"]/EVENTS' />")]
     [CogDocException("Txmog", "<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogImage\"]/function[@vbname=\"Width\"]/ERROR_HRESULTS' />")]
     [CogDocRemarks("<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogImage\"]/function[@vbname=\"Width\"]/CONTENT' />")]
-    [CogFilterThreshold(CogFilterThresholdConstants.Z50)]
+    [CogFilterThreshold(CogFilterThresholdConstants.Expanded)]
     int Width { get; }
 
     /// <summary>
@@ -81,7 +81,7 @@ public interface ICogImage : ICogChangedEvent {
     [CogDocRemarks("<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogImage\"]/function[@vbname=\"Height\"]/CONTENT' />")]
     [CogDocEvent("Txmog", "<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogImage\"]/function[@vbname=\"Height\"]/EVENTS' />")]
     [CogDocException("Txmog", "<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogImage\"]/function[@vbname=\"Height\"]/ERROR_HRESULTS' />")]
-    [CogFilterThreshold(CogFilterThresholdConstants.Z50)]
+    [CogFilterThreshold(CogFilterThresholdConstants.Expanded)]
     int Height { get; }
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace Cognex.VisionPro
 	using System;
 	using Cognex.VisionPro;
 	using Cognex.VisionPro.Implementation;
-	using Cognex.VisionPro.Internal.Implementation;
 	using Cognex.VisionPro.Implementation.Internal;
 
 /// <summary>

@@ -3,7 +3,6 @@ namespace Cognex.VisionPro
 	using System.Diagnostics.CodeAnalysis;
 	using Cognex.VisionPro;
 	using Cognex.VisionPro.Implementation;
-	using Cognex.VisionPro.Internal.Implementation;
 	using Cognex.VisionPro.Implementation.Internal;
 
 /// <summary>

@@ -4,7 +4,6 @@ namespace Cognex.VisionPro
 	using System.Runtime.InteropServices;
 	using Cognex.VisionPro;
 	using Cognex.VisionPro.Implementation;
-	using Cognex.VisionPro.Internal.Implementation;
 	using Cognex.VisionPro.Implementation.Internal;
 
 [CogDocRemarksAttribute("<include file='CognexImagingDevice.merged.xml' path='//interface[@name=\"ICogFeatureAccessImagingDevice\"]/CONTENT' />")]

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Cognex.VisionPro;
 using Cognex.VisionPro.Implementation.Internal;
-using Cognex.VisionPro.Interop.Core;
 
 namespace Cognex.VisionPro
 {

@@ -23,7 +23,7 @@ namespace Cognex.VisionPro
         [ CogDocExceptionAttribute("Txmog", "<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogShape\"]/function[@vbname=\"SelectedSpaceName\"]/ERROR_HRESULTS' />" ) ]
         [ CogDocSummaryAttribute("Coordinate space in which this shape is to be interpreted.")]
         [ CogDocEventAttribute("Txmog", "<include file='CognexCore.merged.xml' path='//interface[@name=\"ICogShape\"]/function[@vbname=\"SelectedSpaceName\"]/EVENTS' />" ) ]
-        [ CogFilterThresholdAttribute( CogFilterThresholdConstants.Hours) ] 
+        [ CogFilterThresholdAttribute( CogFilterThresholdConstants.Typical) ] 
         string SelectedSpaceName { get; set; }
 
 

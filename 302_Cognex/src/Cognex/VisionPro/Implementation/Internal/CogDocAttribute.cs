@@ -132,6 +132,21 @@ namespace Cognex.VisionPro.Implementation.Internal
 		}
 
 		/// <summary>
+		/// constructor for the named form, [CogDocSummary(Summary = "...")]
+		/// </summary>
+		public CogDocSummaryAttribute()
+		{}
+
+		/// <summary>
+		/// summary text, as the named form gives it
+		/// </summary>
+		public string Summary
+		{
+			get {return _mDescription;}
+			set {_mDescription = value;}
+		}
+
+		/// <summary>
 		/// description property
 		/// </summary>
 		public string Description
