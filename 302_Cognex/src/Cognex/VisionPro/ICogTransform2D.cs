@@ -12,6 +12,9 @@ namespace Cognex.VisionPro
         /// <summary>Maps interleaved x,y pairs; returns a new array of the mapped pairs.</summary>
         double[] MapPoints(double[] inputXY);
 
+        /// <summary>The linear transform that best matches this one near (x, y).</summary>
+        CogTransform2DLinear LinearTransform(double x, double y);
+
         /// <summary>A new transform that is the inverse of this one.</summary>
         ICogTransform2D InvertBase();
 

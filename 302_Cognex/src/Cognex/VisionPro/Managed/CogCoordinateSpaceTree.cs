@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using Cognex.VisionPro.Implementation;
+
+namespace Cognex.VisionPro
+{
+    /// <summary>
+    /// The named coordinate spaces of an image, as a tree under the root space "@". Each space
+    /// holds the transform that maps its points into its parent space. Full names are paths from
+    /// the root: "@", "@\Fixture", "@\Fixture\Part". It stands in for the engine's wrapper in
+    /// CogCoordinateSpaceTree.cs, which points into the native engine that is not rebuilt.
+    /// </summary>
+    [Serializable]
+    public class CogCoordinateSpaceTree : CogSerializableChangedEventBase, ICloneable
+    {
+        private const string Root = "@";
+
+        private sealed class Space
+        {
+            public string Parent;
+            public ICogTransform2D ParentFromThis;
+        }
+
+        private readonly Dictionary<string, Space> _spaces = new Dictionary<string, Space>(StringComparer.Ordinal);
+
+        public CogCoordinateSpaceTree() { }
+
+        public CogCoordinateSpaceTree(CogCoordinateSpaceTree other)
+        {
+            if (other == null) throw new ArgumentNullException(nameof(other));
+            foreach (var pair in other._spaces)
+                _spaces.Add(pair.Key, new Space { Parent = pair.Value.Parent, ParentFromThis = pair.Value.ParentFromThis.CopyBase() });
+        }
+
+        /// <summary>Name of the root space.</summary>
+        public string RootName { get { return Root; } }
+
+        /// <summary>Full name of a space given as a full name, a name under the root, or a path under the root.</summary>
+        public string ResolvePartialName(string name)
+        {
+            if (string.IsNullOrEmpty(name)) throw new ArgumentException("A space name is required.", nameof(name));
+            string full = name.StartsWith(Root, StringComparison.Ordinal) ? name : Root + "\\" + name.TrimStart('\\');
+            if (full != Root && !_spaces.ContainsKey(full))
+                throw new ArgumentException("No coordinate space named " + name + ".", nameof(name));
+            return full;
+        }
+
+        /// <summary>Adds the space newSpaceName under parentSpaceName; transform maps the new space's points into the parent.</summary>
+        public void AddSpace(string parentSpaceName, string newSpaceName, ICogTransform2D transform, bool copyTransform, CogAddSpaceConstants addConstant)
+        {
+            if (transform == null) throw new ArgumentNullException(nameof(transform));
+            if (string.IsNullOrEmpty(newSpaceName) || newSpaceName.IndexOf('\\') >= 0)
+                throw new ArgumentException("A new space needs a plain name.", nameof(newSpaceName));
+            string parent = ResolvePartialName(parentSpaceName);
+            string full = parent + "\\" + newSpaceName;
+            if (_spaces.ContainsKey(full))
+            {
+                if (addConstant == CogAddSpaceConstants.IgnoreDuplicate) return;
+                if (addConstant == CogAddSpaceConstants.DuplicateIsError)
+                    throw new ArgumentException("The space " + full + " is there already.", nameof(newSpaceName));
+            }
+            _spaces[full] = new Space { Parent = parent, ParentFromThis = copyTransform ? transform.CopyBase() : transform };
+            OnChanged(0);
+        }
+
+        /// <summary>Full names of all the spaces, the root first.</summary>
+        public string[] AllChildNames()
+        {
+            var names = new List<string> { Root };
+            names.AddRange(_spaces.Keys);
+            return names.ToArray();
+        }
+
+        /// <summary>The transform that maps points of fromSpaceName into toSpaceName.</summary>
+        public ICogTransform2D GetTransform(string toSpaceName, string fromSpaceName)
+        {
+            ICogTransform2D rootFromTo = RootFrom(ResolvePartialName(toSpaceName));
+            ICogTransform2D rootFromFrom = RootFrom(ResolvePartialName(fromSpaceName));
+            return rootFromTo.InvertBase().ComposeBase(rootFromFrom);
+        }
+
+        private ICogTransform2D RootFrom(string full)
+        {
+            ICogTransform2D result = new CogTransform2DLinear();
+            while (full != Root)
+            {
+                Space space = _spaces[full];
+                result = space.ParentFromThis.ComposeBase(result);
+                full = space.Parent;
+            }
+            return result;
+        }
+
+        object ICloneable.Clone() { return new CogCoordinateSpaceTree(this); }
+    }
+}
