@@ -12,7 +12,7 @@ namespace Cognex.VisionPro.Implementation.Internal
     /// it. The engine that held the pixels natively is not rebuilt; an image is its pixels in memory.
     /// </summary>
     [Serializable]
-    public abstract class CogImagePixels<T> : CogSerializableChangedEventBase, ICogImage, ICloneable where T : struct
+    public abstract class CogImagePixels<T> : CogSerializableChangedEventBase, ICogImage, IPellaRioData, ICloneable where T : struct
     {
         private int _width, _height;
         private T[][] _planes;
