@@ -134,6 +134,21 @@ namespace Cognex.CogNamer.Client
         }
 
         /// <summary>
+        /// The services the device reported (name and port, from its Services record); empty when it sent none.
+        /// </summary>
+        public System.Collections.Generic.Dictionary<string, int> GetServices()
+        {
+            var services = new System.Collections.Generic.Dictionary<string, int>();
+            byte[] data = _answer.Find((int)CogNamerAttributeType.Services);
+            if (data == null)
+                return services;
+            var reader = new BinaryReader(new MemoryStream(data));
+            while (reader.BaseStream.Position < data.Length)
+                services.Add(CogNamerPacket.ReadString(reader), reader.ReadUInt16());
+            return services;
+        }
+
+        /// <summary>
         /// The data of a device-specific attribute, or null when the device sent none.
         /// </summary>
         public byte[] GetDeviceSpecificAttribute(int attributeId)

@@ -6,12 +6,12 @@ namespace Cognex.SupportUtility.Actions
 {
   internal class GatherInSightViDiPcConfigurationFiles : CopyDirectoryBase
   {
-    public override Category Category => Category.Iscve;
+    public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Iscve };
 
     /// <summary>
     /// The destination ends with '/', unlike the other destinations in these actions.
     /// </summary>
-    protected override DirectoryInfo SourceDirectory => GetDirectory(Environment.SpecialFolder.CommonApplicationData, @"Cognex\In-Sight\In-Sight ViDi PC\configs");
+    protected override String SourceDirectory => GetDirectoryPath(Environment.SpecialFolder.CommonApplicationData, @"Cognex\In-Sight\In-Sight ViDi PC\configs");
     protected override String DestinationDirectory => @"config_files/insight-vidi-pc/";
     protected override String FilesDescription => "In-Sight ViDi PC Configuration Files";
   }

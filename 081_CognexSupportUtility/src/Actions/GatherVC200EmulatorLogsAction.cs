@@ -7,12 +7,12 @@ namespace Cognex.SupportUtility.Actions
 {
   internal class GatherVC200EmulatorLogsAction : ActionToPerformBase
   {
-    public override Category Category => Category.Iscve;
+    public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Iscve };
 
     protected DirectoryInfo SourceDirectory => GetDirectory(Environment.SpecialFolder.CommonApplicationData, @"Cognex\In-Sight\Emulators\vc200");
     protected String FilesDescription => "VC200 Emulator Logs";
 
-    public override async Task PerformAction(ActionsResponder responder)
+    public override async Task<ActionResults> PerformAction(ActionsResponder responder)
     {
       int total = 0;
 
@@ -26,11 +26,12 @@ namespace Cognex.SupportUtility.Actions
 
         // The emulator folder name keeps logs from different emulators apart in the package.
         String folderName = $"logs/vc200-emulators/{directory.Name}";
-        int count = await responder.CopyFilesFromDirectoryPreservingDirectoryStructure(logDirectory, folderName);
+        int count = await responder.CopyFilesFromDirectoryPreservingDirectoryStructure(logDirectory.FullName, folderName);
         total += count;
       }
 
       responder.Log(this, $"{total} {FilesDescription} copied");
+      return ActionResults.Empty;
     }
   }
 }

@@ -7,9 +7,9 @@ namespace Cognex.SupportUtility.Actions
 {
   internal class GatherViDiApplicationLogsAction : ActionToPerformBase
   {
-    public override Category Category => Category.Vidi;
+    public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Vidi };
 
-    public override async Task PerformAction(ActionsResponder responder)
+    public override async Task<ActionResults> PerformAction(ActionsResponder responder)
     {
       DirectoryInfo cognexDataDirectory = GetDirectory(Environment.SpecialFolder.ApplicationData, @"Cognex Corporation");
 
@@ -21,10 +21,11 @@ namespace Cognex.SupportUtility.Actions
         if (!logPath.Exists)
           continue;
 
-        int fileCount = await responder.CopyFilesFromDirectoryPreservingDirectoryStructure(logPath, $"logs/vidi-suite/{vidiSuiteDirectory.Name}");
+        int fileCount = await responder.CopyFilesFromDirectoryPreservingDirectoryStructure(logPath.FullName, $"logs/vidi-suite/{vidiSuiteDirectory.Name}");
 
         responder.Log(this, $"{fileCount} log files copied for {vidiSuiteDirectory.Name}");
       }
+      return ActionResults.Empty;
     }
   }
 }

@@ -10,11 +10,11 @@ namespace Cognex.SupportUtility.Actions
 {
   public class InSightViDiEventLogQueryAction : EventLogQueryAction
   {
-    public override Category Category => Category.Iscve;
+    public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Iscve };
 
     private const string FileName = "eventlogs.insight_vidi.xml";
 
-    public override Task PerformAction(ActionsResponder responder)
+    public override Task<ActionResults> PerformAction(ActionsResponder responder)
     {
       // Newest first, limited to 100 records and to the responder's time interval.
       EventLogQuery vidiLog = new EventLogQuery("Cognex In-Sight ViDI PC", PathType.LogName)
@@ -33,7 +33,7 @@ namespace Cognex.SupportUtility.Actions
         rootNode.Save(output);
       }
 
-      return Task.CompletedTask;
+      return Task.FromResult(ActionResults.Empty);
     }
   }
 }

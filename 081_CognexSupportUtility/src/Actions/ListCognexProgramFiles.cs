@@ -5,6 +5,7 @@ namespace Cognex.SupportUtility.Actions
 {
 	internal sealed class ListCognexProgramFiles : DirectoryListingActionBase
 	{
+    public override Framework.ActionInfo ActionInfo { get; } = new Framework.ActionInfo();
     public override String OutputFileName => "directory_programfiles_cognex.txt";
     /// <summary>
     /// Lists the Cognex folder under Program Files, including version details for DLLs.

@@ -5,7 +5,7 @@ namespace Cognex.SupportUtility.Actions
 {
   public class ListIsvceDocumentFolder : DirectoryListingActionBase
 	{
-    public override Framework.Category Category => Framework.Category.Iscve;
+    public override Framework.ActionInfo ActionInfo { get; } = new Framework.ActionInfo { Category = Framework.Category.Iscve };
 
     /// <summary>
     /// Lists the VC Explorer folder in the user's documents into a text file.

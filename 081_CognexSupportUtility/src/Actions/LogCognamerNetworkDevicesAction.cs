@@ -57,7 +57,7 @@ namespace Cognex.SupportUtility.Actions
                     await Task.Delay(System.TimeSpan.FromMilliseconds(100));
                 }
 
-                return _listener.Hosts;
+                return _listener.Hosts.ToList();
             }
 
             private void HandleHostChanged(object sender, PropertyChangedEventArgs e) {

@@ -29,9 +29,9 @@ namespace Cognex.SupportUtility.Actions
 			}
 		}
 
-		public override Category Category { get; } = Category.Cdvp;
+		public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Cdvp };
 
-		public override async Task PerformAction(ActionsResponder responder)
+		public override async Task<ActionResults> PerformAction(ActionsResponder responder)
 		{
 			var sourceDirectory = new DirectoryInfo(LogsDirectory);
 			var oldLogsDirectory = new DirectoryInfo(OldLogsDirectoryPath);
@@ -42,6 +42,7 @@ namespace Cognex.SupportUtility.Actions
 			count += await responder.CopyFilesFromDirectory(sourceDirectory, @"logs/cdvp");
 
 			responder.Log(this, $"{count} CDVP logs copied");
+			return ActionResults.Empty;
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Cognex.SupportUtility.Actions
 	{
 		#region Public Properties
 		
-		public override Category Category { get; } = Category.Cdvp;
+		public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Cdvp };
 
 
 		public override string OutputFileName { get; } = "designer_install_directory.txt";
@@ -20,9 +20,9 @@ namespace Cognex.SupportUtility.Actions
 		/// ProgramFiles follows process bitness, so a 32-bit build on 64-bit Windows lists the x86
 		/// folder, the same one the installer listing uses.
 		/// </summary>
-		public override string PathToList { get; } = Path.Combine(
+		public override DirectoryInfo PathToList { get; } = new DirectoryInfo(Path.Combine(
 			Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),
-			"Cognex");
+			"Cognex"));
 	
 		#endregion
 

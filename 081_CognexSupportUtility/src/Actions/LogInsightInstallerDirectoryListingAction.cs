@@ -11,7 +11,7 @@ namespace Cognex.SupportUtility.Actions
 	{
 		#region Public Properties
 
-		public override Category Category { get; } = Category.Iscve;
+		public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Iscve };
 
 
 		public override string OutputFileName { get; } = "install_directory.txt";
@@ -21,8 +21,8 @@ namespace Cognex.SupportUtility.Actions
 		/// ProgramFilesX86 gives the 32-bit program folder on 64-bit Windows whatever the process
 		/// bitness, unlike the designer listing's ProgramFiles.
 		/// </summary>
-		public override string PathToList { get; } =
-		    Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Cognex");
+		public override DirectoryInfo PathToList { get; } =
+		    new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Cognex"));
 
 		#endregion
 

@@ -8,9 +8,9 @@ namespace Cognex.SupportUtility.Actions
 {
   public class RetrieveCodeMeterLogsAction : ActionToPerformBase
   {
-    public override Category Category => Category.Iscve;
+    public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Iscve };
 
-    public override async Task PerformAction(ActionsResponder responder)
+    public override async Task<ActionResults> PerformAction(ActionsResponder responder)
     {
       var client = new HttpClient();
       // Both pages download concurrently through one client.
@@ -19,6 +19,7 @@ namespace Cognex.SupportUtility.Actions
         DownloadToFile("http://localhost:22352/diagnosis/events.html"),
         DownloadToFile("http://localhost:22352/container.html")
       );
+      return ActionResults.Empty;
 
       // Any failure, such as the local service not listening on port 22352, is logged per URL, so
       // the other download still proceeds.

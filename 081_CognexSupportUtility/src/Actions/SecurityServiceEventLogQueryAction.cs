@@ -11,11 +11,11 @@ namespace Cognex.SupportUtility.Actions
 {
   public class SecurityServiceEventLogQueryAction : EventLogQueryAction
   {
-    public override Category Category => Category.Iscve;
+    public override ActionInfo ActionInfo { get; } = new ActionInfo { Category = Category.Iscve };
 
     private const string FileName = "eventlogs.securityservice2.xml";
 
-    public override Task PerformAction(ActionsResponder responder)
+    public override Task<ActionResults> PerformAction(ActionsResponder responder)
     {
       // XPath filter run on the System log, selecting Service Control Manager events only.
       var containsServiceControlManager = "*[System[(Provider[@Name='Service Control Manager'])]]";
@@ -40,7 +40,7 @@ namespace Cognex.SupportUtility.Actions
         rootNode.Save(output);
       }
 
-      return Task.CompletedTask;
+      return Task.FromResult(ActionResults.Empty);
     }
 
     /// <summary>

@@ -12,6 +12,11 @@ namespace Cognex.SupportUtility.Framework {
         Default = 0,
 
         /// <summary>
+        /// No product: as the setting, every action runs
+        /// </summary>
+        None = Default,
+
+        /// <summary>
         /// In-Sight Explorer, Vision Software, or Vision Edition
         /// </summary>
         Isvs = 1,

@@ -25,7 +25,7 @@ namespace Cognex.SupportUtility.Utility
         /// Disposing the writers also closes the passed stream, so callers cannot go on using it
         /// afterwards.
         /// </summary>
-        public static void SerializeToJson<T>(T instance, Stream stream)
+        public static void SerializeToJson<T>(this T instance, Stream stream)
         {
             using (var textWriter = new StreamWriter(stream))
             using (JsonWriter jsonWriter = new JsonTextWriter(textWriter))

@@ -49,7 +49,7 @@ namespace Cognex.SupportUtility.ViewModels
             MacAddress = device.MacAddress;
             ModelNumber = device.ModelNumber;
             SubnetMask = device.SubnetMask.ToString();
-            Version = device.Version.ToString();
+            Version = device.VersionString;
             SerialNumber = device.SerialNumber;
             Type = device.Type.ToString();
         }

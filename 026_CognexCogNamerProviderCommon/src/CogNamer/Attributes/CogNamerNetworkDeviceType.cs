@@ -63,5 +63,6 @@ namespace Cognex.CogNamer.Client.Attributes
         ModelNumber = 0x25,
         SerialNumber = 0x26,
         SoftwareVersion = 0x27,
+        Services = 0x2b,
     }
 }
