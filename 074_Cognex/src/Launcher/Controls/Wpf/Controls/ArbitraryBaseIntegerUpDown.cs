@@ -48,7 +48,7 @@ namespace Cognex.Launcher.Controls.Wpf.Controls
       }
       catch (Exception e)
       {
-        ArgumentException argument = new ArgumentException(Launcher.Properties.Resources.NotConvertible, "NumberBase", e);
+        ArgumentException argument = new ArgumentException(Properties.Resources.NotConvertible, "NumberBase", e);
         argument.Data.Add("BaseNumber", number);
         throw argument;
       }

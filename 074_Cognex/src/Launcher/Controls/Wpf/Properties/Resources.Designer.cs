@@ -1453,5 +1453,50 @@ namespace Cognex.Launcher.Controls.Wpf.Properties {
                 return ResourceManager.GetString("XML", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Expected type {0} but received {1}.
+        /// </summary>
+        public static string Expected_type__0__but_received__1__ {
+            get {
+                return ResourceManager.GetString("Expected_type__0__but_received__1__", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type {0} cannot be converted to the target type {1}.
+        /// </summary>
+        public static string Type__0__cannot_be_converted_to_the_target_type__1__ {
+            get {
+                return ResourceManager.GetString("Type__0__cannot_be_converted_to_the_target_type__1__", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 0x.
+        /// </summary>
+        public static string _00 {
+            get {
+                return ResourceManager.GetString("_00", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 0.
+        /// </summary>
+        public static string _major {
+            get {
+                return ResourceManager.GetString("_major", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The value cannot be converted in this number base.
+        /// </summary>
+        public static string NotConvertible {
+            get {
+                return ResourceManager.GetString("NotConvertible", resourceCulture);
+            }
+        }
     }
 }

@@ -5,7 +5,6 @@ namespace Cognex.Launcher.Controls.Wpf.Xaml
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Markup;
-    using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
 
     /// <summary>
     /// Defines the lookup special values.
