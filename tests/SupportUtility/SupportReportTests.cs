@@ -1,9 +1,10 @@
 using System;
 using System.IO;
-using System.IO.Compression;
-using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using Cognex.SupportUtility.Actions;
 using Cognex.SupportUtility.Framework;
-using Cognex.SupportUtility.ViewModels;
 using Xunit;
 
 namespace Tests.SupportUtility
@@ -19,27 +20,37 @@ namespace Tests.SupportUtility
         }
 
         [Fact]
-        public void GatheringRunsTheActionsAndWritesTheReportArchive()
+        public void TheLicenceServicePagesAreDownloadedIntoTheReportFolder()
         {
-            var staging = new DirectoryInfo(Path.Combine(folder, "staging"));
-            var report = new FileInfo(Path.Combine(folder, "report.supportInfo"));
-            // Only the actions of no product (and of the designer) run: no device is chosen.
-            var gather = new GatherReportInformationViewModel(staging, new ActionParameters(null), new ConfigurationSettings { Category = Category.Cdvp });
-
-            gather.GatherReportInformationCommand.Invoke().Wait();
-
-            Assert.True(gather.Completed.Result);
-            Assert.NotEmpty(gather.Results);
-            gather.WriteReportToFile(report, new ReportManifest { CompanyName = "Test" });
-            using (var zip = ZipFile.OpenRead(report.FullName))
+            // The licence service's two diagnosis pages, served on its port on loopback.
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://localhost:22352/");
+            listener.Start();
+            var serving = Task.Run(() =>
             {
-                var names = zip.Entries.Select(e => e.FullName.Replace('\\', '/')).ToArray();
-                Assert.Contains("info.log", names);
-                Assert.Contains("problem_info.json", names);
-                Assert.Contains("directory_app.txt", names);
-                using (var log = new StreamReader(zip.GetEntry("info.log").Open()))
-                    Assert.Contains("ListCurrentProgramDirectoryAction`: Executed action without error", log.ReadToEnd());
+                for (var i = 0; i < 2; i++)
+                {
+                    var context = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes("page " + context.Request.Url.AbsolutePath);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+
+            try
+            {
+                using (var responder = new ActionsResponder(Directory.CreateDirectory(folder), new ActionParameters(null)))
+                    Assert.False(new RetrieveCodeMeterLogsAction().PerformAction(responder).Result.Error);
+                Assert.True(serving.Wait(TimeSpan.FromSeconds(10)));
             }
+            finally
+            {
+                listener.Close();
+            }
+
+            Assert.Equal("page /diagnosis/events.html", File.ReadAllText(Path.Combine(folder, "logs", "codemeter", "events.html")));
+            Assert.Equal("page /container.html", File.ReadAllText(Path.Combine(folder, "logs", "codemeter", "container.html")));
+            Assert.Contains("Downloading http://localhost:22352/container.html", File.ReadAllText(Path.Combine(folder, "info.log")));
         }
     }
 }
