@@ -57,6 +57,35 @@ namespace Cognex.Designer.Core
 		}
 
 		/// <summary>
+		/// The same, with the display name looked up in the strings of the given resources class
+		/// (its static ResourceManager); the name itself where the table holds no such string.
+		/// </summary>
+		public ParameterAttribute(Type resourceType, float index, string id, string displayName, Type dataType, object defaultValue)
+			: this(index, id, displayName, dataType, defaultValue)
+		{
+			this.parameter.DisplayName = Localized(resourceType, displayName);
+		}
+
+		public ParameterAttribute(Type resourceType, float index, string id, string displayName, Type dataType, object defaultValue, string editorName, params object[] editorOptions)
+			: this(index, id, displayName, dataType, defaultValue, editorName, editorOptions)
+		{
+			this.parameter.DisplayName = Localized(resourceType, displayName);
+		}
+
+		private static string Localized(Type resourceType, string name)
+		{
+			var manager = resourceType?.GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.GetValue(null) as System.Resources.ResourceManager;
+			try
+			{
+				return manager?.GetString(name) ?? name;
+			}
+			catch (System.Resources.MissingManifestResourceException)
+			{
+				return name;
+			}
+		}
+
+		/// <summary>
 		/// Gets the parameter attribute.
 		/// </summary> 
 		public Parameter Parameter

@@ -13,7 +13,7 @@ namespace Cognex.Designer.Database.Services.Internal
     /// the base.
     /// </summary>
     [Layer(ApplicationLayer.Engine, -500000)]
-    [AutoImport(Core.Internal.ConflictResolution.ReplaceIfChanged)]
+    [AutoImport(ConflictResolution.ReplaceIfChanged)]
     [TypeName("DatabaseManagerService")]
     public class DatabaseManagerService : ProjectComponentContainerService
     {

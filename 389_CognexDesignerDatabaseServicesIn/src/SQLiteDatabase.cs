@@ -9,7 +9,7 @@ using System.Data;
 using Cognex.Designer.Core.Project;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.OpcBrowsing;
+
 
 
 using Cognex.Designer.Database.Internal;
@@ -17,6 +17,7 @@ using Cognex.Designer.Database.Services.Properties;
 
 namespace Cognex.Designer.Database.Services.Internal
 {
+    using Resources = Cognex.Designer.Database.Services.Properties.Resources;
     #region Build Api Documentation
 
 	/// <developer-doc>

@@ -12,6 +12,7 @@ namespace Cognex.Designer.Database.Services.Internal
 	using Cognex.Designer.Database.Services.Properties;
 	using System.Linq;
 	using Cognex.Designer.Database.Internal;
+	using DataColumn = Cognex.Designer.Database.DataColumn;
 
 	[TypeName("SqlServerDatabase")]
 	[Parameter(typeof(Resources), 1, "SqlConnectionString", "SqlConnectionString", typeof(string), "Server=myServerName\\myInstanceName;Database=myDataBase;User Id=myUsername;Password=myPassword;")]

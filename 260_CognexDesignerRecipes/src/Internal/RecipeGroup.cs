@@ -22,6 +22,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Recipes.Internal
 {
+    using RecipeConfiguration = Cognex.Designer.Recipes.Internal.Data.RecipeConfiguration;
     /// <summary>
     /// Defines an application-level object representing a group of ordered triples of (<see cref="RecipeIngredient"/>, address, value) that can be atomically
     /// stored and loaded.
