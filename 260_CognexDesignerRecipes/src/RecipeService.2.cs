@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace Cognex.Designer.Recipes
 {
+    using Resources = Cognex.Designer.Recipes.Properties.Resources;
     [Cognex.Designer.Core.TypeName("RecipeService")]
     [Layer(ApplicationLayer.AfterProjectComponentContainerService, -500000)]
     public class RecipeService : ProjectComponentContainerService

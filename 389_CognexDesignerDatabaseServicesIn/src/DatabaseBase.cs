@@ -29,6 +29,15 @@ namespace Cognex.Designer.Database.Services.Internal
       private readonly object dataBaseLock;
       private bool restoreDataBaseIfNotFound;
 
+      protected DatabaseBase(IComponentFactory componentFactory, Cognex.Designer.Core.Internal.IRegister register, IDatabaseRecorderService databaseRecorderService = null)
+      {
+        this.componentFactory = componentFactory;
+        this.register = register;
+        this.databaseRecorderService = databaseRecorderService;
+        this.currentTables = new ObservableCollection<ITableProxy>();
+        this.dataBaseLock = new object();
+      }
+
       public bool AutoPublish
       {
         get => this.autoPublish;
@@ -262,7 +271,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
           if (!this.TableExists(tableName))
           {
-            TableProxy tableProxy = new TableProxy((IProjectBase) this, tableName, this.databaseRecorderService);
+            TableProxy tableProxy = new TableProxy(this, tableName);
             this.CurrentTables.Add((ITableProxy) tableProxy);
             if (this.Handle != null)
               this.register.RegisterComponent((IApplicationComponent) tableProxy, tableName, (IApplicationComponent) this);
@@ -325,7 +334,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
           if (!this.TableExists(tableName))
           {
-            TableProxy tableProxy = new TableProxy((IProjectBase) this, tableName, this.databaseRecorderService);
+            TableProxy tableProxy = new TableProxy(this, tableName);
             this.CurrentTables.Add((ITableProxy) tableProxy);
             if (this.Handle != null)
               this.register.RegisterComponent((IApplicationComponent) tableProxy, tableName, (IApplicationComponent) this);

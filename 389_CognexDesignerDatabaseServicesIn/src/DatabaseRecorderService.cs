@@ -18,6 +18,8 @@ using System.Threading.Tasks;
 
 namespace Cognex.Designer.Database.Services.Internal
 {
+    using Resources = Cognex.Designer.Database.Services.Properties.Resources;
+    using Stopwatch = System.Diagnostics.Stopwatch;
     /// <summary>
     /// Service for recording values to all databases.
     /// Implements a dedicated thread for each database and bulk buffer queue for commands.
@@ -351,7 +353,7 @@ namespace Cognex.Designer.Database.Services.Internal
             try
             {
                 // Start transation
-                using (var transaction = database.BeginTransaction())
+                using (var transaction = ((IDatabaseComponent)database).BeginTransaction())
                 {
                     // Start all commands
                     foreach (BulkValues data in buffer)

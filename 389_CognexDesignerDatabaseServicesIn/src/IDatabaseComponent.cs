@@ -6,5 +6,7 @@ namespace Cognex.Designer.Database
     /// </summary>
     public interface IDatabaseComponent : IDatabase
     {
+        /// <summary>Begins a transaction on the open connection (the recorder's bulk commits).</summary>
+        System.Data.Common.DbTransaction BeginTransaction();
     }
 }

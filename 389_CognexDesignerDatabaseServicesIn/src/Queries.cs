@@ -33,7 +33,7 @@ namespace Cognex.Designer.Database.Services.Internal
             {
                 sb.Append(string.Format("[{0}]", column.Name));
                 sb.Append(' ');
-                sb.Append(column.DataType.GetSQLDbTypeName());
+                sb.Append(SqlTypeConversions.GetSQLDbTypeName(column.DataType));
                 if (column.Index.IsAutoIncrement)
                 {
                     sb.Append(' ');
@@ -86,7 +86,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 sb.Append(string.Format("[{0}]", column.Name));
 
                 sb.Append(' ');
-                sb.Append(column.DataType.GetSQLDbTypeName());
+                sb.Append(SqlTypeConversions.GetSQLDbTypeName(column.DataType));
                 if (column.Index.IsAutoIncrement)
                 {
                     sb.Append(' ');
@@ -157,7 +157,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 {
                     var colParam = database.CreateParameter();
                     colParam.ParameterName = "@param" + column.Name;
-                    colParam.DbType = column.DataType.GetDbType();
+                    colParam.DbType = SqlTypeConversions.GetDbType(column.DataType);
                     insertCmd.Parameters.Add(colParam);
 
                     colParams += colParam.ParameterName + ",";

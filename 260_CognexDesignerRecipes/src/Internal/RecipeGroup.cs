@@ -23,6 +23,7 @@ using Cognex.ServiceLocator;
 namespace Cognex.Designer.Recipes.Internal
 {
     using RecipeConfiguration = Cognex.Designer.Recipes.Internal.Data.RecipeConfiguration;
+    using Resources = Cognex.Designer.Recipes.Properties.Resources;
     /// <summary>
     /// Defines an application-level object representing a group of ordered triples of (<see cref="RecipeIngredient"/>, address, value) that can be atomically
     /// stored and loaded.
@@ -817,7 +818,7 @@ namespace Cognex.Designer.Recipes.Internal
             }
 
             string errorMessage;
-            return !FileHelper.ValidateFilename(name, out errorMessage) ? 
+            return !Cognex.Designer.UI.Utils.ValidationHelper.ValidateFilename(name, out errorMessage) ? 
                 new ValidationResult(errorMessage) : 
                 ValidationResult.Success;
         }
@@ -1190,7 +1191,7 @@ namespace Cognex.Designer.Recipes.Internal
             }
 
             var tag = recipeTags[ingredient.Id];
-            Host.Tags.RemoveTag(tag.Handle.Ptr);
+            Host.Tags.RemoveTag(tag.Handle);
             Host.Register.RemoveComponent(tag.Handle);
             recipeTags.Remove(ingredient.Id);
             ingredient.PropertyChanged -= OnIngredientPropertyChanged;

@@ -13,6 +13,7 @@ using TagImpl = Cognex.Designer.Implementation.Tags.MemoryTag;
 
 namespace Cognex.Designer.Recipes.Internal
 {
+    using Resources = Cognex.Designer.Recipes.Properties.Resources;
     public class RecipeValueModel
     {
         private readonly RecipeIngredient _ingredient;
@@ -122,7 +123,7 @@ namespace Cognex.Designer.Recipes.Internal
             {
                 // Because the lambda also tests a.IsEnum, any enum type matches regardless of the
                 // listed types.
-                return new[] { typeof(bool), typeof(int), typeof(double), typeof(string), typeof(DataSet) }.Any(t => t == a || a.IsEnum);
+                return new[] { typeof(bool), typeof(int), typeof(double), typeof(string), typeof(System.Data.DataSet) }.Any(t => t == a || a.IsEnum);
             }
             return true;
         }

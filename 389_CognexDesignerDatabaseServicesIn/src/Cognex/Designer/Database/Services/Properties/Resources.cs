@@ -129,5 +129,244 @@ namespace Cognex.Designer.Database.Services.Properties
                 return ResourceManager.GetString("UnsafeWrite", resourceCulture);
             }
         }
+            public static string BulkBufferPeriodExceptionMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("BulkBufferPeriodExceptionMessage", resourceCulture);
+            }
+        }
+
+        public static string BulkBufferSizeException
+        {
+            get
+            {
+                return ResourceManager.GetString("BulkBufferSizeException", resourceCulture);
+            }
+        }
+
+        public static string ClosingTransaction
+        {
+            get
+            {
+                return ResourceManager.GetString("ClosingTransaction", resourceCulture);
+            }
+        }
+
+        public static string ColumnEmptySchemeTypeWarning
+        {
+            get
+            {
+                return ResourceManager.GetString("ColumnEmptySchemeTypeWarning", resourceCulture);
+            }
+        }
+
+        public static string CommitOut
+        {
+            get
+            {
+                return ResourceManager.GetString("CommitOut", resourceCulture);
+            }
+        }
+
+        public static string DatabaseService
+        {
+            get
+            {
+                return ResourceManager.GetString("DatabaseService", resourceCulture);
+            }
+        }
+
+        public static string DatabaseTableNotExist
+        {
+            get
+            {
+                return ResourceManager.GetString("DatabaseTableNotExist", resourceCulture);
+            }
+        }
+
+        public static string DbActionReplace
+        {
+            get
+            {
+                return ResourceManager.GetString("DbActionReplace", resourceCulture);
+            }
+        }
+
+        public static string DbCommitFailed
+        {
+            get
+            {
+                return ResourceManager.GetString("DbCommitFailed", resourceCulture);
+            }
+        }
+
+        public static string EditingTable
+        {
+            get
+            {
+                return ResourceManager.GetString("EditingTable", resourceCulture);
+            }
+        }
+
+        public static string InsertingValues
+        {
+            get
+            {
+                return ResourceManager.GetString("InsertingValues", resourceCulture);
+            }
+        }
+
+        public static string MissingTableRestored
+        {
+            get
+            {
+                return ResourceManager.GetString("MissingTableRestored", resourceCulture);
+            }
+        }
+
+        public static string NotConvertibleColumnMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("NotConvertibleColumnMessage", resourceCulture);
+            }
+        }
+
+        public static string NotConvertibleInvalidNameMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("NotConvertibleInvalidNameMessage", resourceCulture);
+            }
+        }
+
+        public static string ParamAction
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamAction", resourceCulture);
+            }
+        }
+
+        public static string ParamBulkBufferPeriod
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamBulkBufferPeriod", resourceCulture);
+            }
+        }
+
+        public static string ParamBulkBufferSize
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamBulkBufferSize", resourceCulture);
+            }
+        }
+
+        public static string ParamDatabase
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamDatabase", resourceCulture);
+            }
+        }
+
+        public static string ParamDbCommand
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamDbCommand", resourceCulture);
+            }
+        }
+
+        public static string ParamQueue
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamQueue", resourceCulture);
+            }
+        }
+
+        public static string ParamValues
+        {
+            get
+            {
+                return ResourceManager.GetString("ParamValues", resourceCulture);
+            }
+        }
+
+        public static string ParameterCountNotMatch
+        {
+            get
+            {
+                return ResourceManager.GetString("ParameterCountNotMatch", resourceCulture);
+            }
+        }
+
+        public static string ParameterCountNotMatch2
+        {
+            get
+            {
+                return ResourceManager.GetString("ParameterCountNotMatch2", resourceCulture);
+            }
+        }
+
+        public static string ParameterCountNotMatch3
+        {
+            get
+            {
+                return ResourceManager.GetString("ParameterCountNotMatch3", resourceCulture);
+            }
+        }
+
+        public static string RecordingThread
+        {
+            get
+            {
+                return ResourceManager.GetString("RecordingThread", resourceCulture);
+            }
+        }
+
+        public static string StartingChangeTable
+        {
+            get
+            {
+                return ResourceManager.GetString("StartingChangeTable", resourceCulture);
+            }
+        }
+
+        public static string StartingTransaction
+        {
+            get
+            {
+                return ResourceManager.GetString("StartingTransaction", resourceCulture);
+            }
+        }
+
+        public static string StateMachineIO
+        {
+            get
+            {
+                return ResourceManager.GetString("StateMachineIO", resourceCulture);
+            }
+        }
+
+        public static string ValuesCntExceptionMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("ValuesCntExceptionMessage", resourceCulture);
+            }
+        }
+
+        public static string ValuesCntExceptionMessage2
+        {
+            get
+            {
+                return ResourceManager.GetString("ValuesCntExceptionMessage2", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using Cognex.Designer.Database;
+using Cognex.Designer.Database.Services.Internal;
+using Cognex.Designer.Implementation;
+using Xunit;
+
+namespace Tests.DatabaseServices
+{
+    public class SQLiteDatabaseTests
+    {
+        // Part 389's SQLite database: a table that it creates in a new file keeps the row written
+        // through the database's own command and parameters, and gives back its columns, after the
+        // file is closed and opened again.
+        [Fact]
+        public void CreatedTableKeepsItsRowsAcrossConnections()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db3");
+            var db = new SQLiteDatabase(null, null, new EnvironmentPathConverter(null)) { Filename = file };
+            db.Connect();
+            Assert.True(db.IsConnected);
+            db.CreateTable("Parts", new DataColumn("Name", typeof(string)), new DataColumn("Count", typeof(int)));
+            Assert.Contains("Parts", db.AvailableTables);
+            Assert.Contains(db.CurrentTables, t => t.Name == "Parts");
+
+            using (var insert = db.CreateCommand())
+            {
+                insert.CommandText = "INSERT INTO [Parts] ([Name], [Count]) VALUES (@name, @count)";
+                var name = db.CreateParameter();
+                name.ParameterName = "@name";
+                name.Value = "bolt";
+                insert.Parameters.Add(name);
+                var count = db.CreateParameter();
+                count.ParameterName = "@count";
+                count.Value = 3;
+                insert.Parameters.Add(count);
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+            db.Disconnect();
+            Assert.False(db.IsConnected);
+
+            db.Connect();
+            using (var select = db.CreateCommand())
+            {
+                select.CommandText = "SELECT [Name], [Count] FROM [Parts]";
+                using (var reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("bolt", reader.GetString(0));
+                    Assert.Equal(3, Convert.ToInt32(reader.GetValue(1)));
+                    Assert.False(reader.Read());
+                }
+            }
+            Assert.Equal(new[] { "Name", "Count" }, db.GetColumnList("Parts").Select(c => c.Name));
+            db.Disconnect();
+            File.Delete(file);
+        }
+    }
+}
