@@ -14,6 +14,22 @@ namespace Tests
 
         /// <summary>Starts the exe and leaves it running with its standard input and output open; on a terminal (which
         /// script gives it) for a program that waits for a key, since Mono's Console.ReadKey waits only on one.</summary>
+        /// <summary>Waits (up to a minute) until a started program takes connections on the TCP port.</summary>
+        public static void WaitForPort(string address, int port)
+        {
+            for (int i = 0; i < 240; i++)
+            {
+                try
+                {
+                    using (new System.Net.Sockets.TcpClient(address, port)) return;
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    System.Threading.Thread.Sleep(250);
+                }
+            }
+        }
+
         public static Process Start(string name, string arguments = "", bool terminal = false)
         {
             var info = new ProcessStartInfo(terminal ? "script" : "mono", terminal ? "-qfec \"mono '" + Exe(name) + "' " + arguments + "\" /dev/null" : "\"" + Exe(name) + "\" " + arguments)

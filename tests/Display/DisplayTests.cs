@@ -81,17 +81,7 @@ namespace Tests.Display
             AppDomain domain = AppDomain.CreateDomain("Display", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                for (int i = 0; i < 240; i++)
-                {
-                    try
-                    {
-                        using (new TcpClient(address, 1069)) break;
-                    }
-                    catch (SocketException)
-                    {
-                        Thread.Sleep(250);
-                    }
-                }
+                ProgramRunner.WaitForPort(address, 1069);
                 var window = (Window)domain.CreateInstanceAndUnwrap(typeof(Window).Assembly.FullName, typeof(Window).FullName);
                 return window.Run(address, password, cells);
             }

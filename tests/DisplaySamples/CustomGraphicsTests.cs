@@ -14,7 +14,7 @@ namespace Tests.DisplaySamples
             var camera = ProgramRunner.Start("InSightHost", host);
             try
             {
-                Thread.Sleep(1000);
+                ProgramRunner.WaitForPort(address, 1069);
                 return SampleWindow.Start("CustomGraphics", "CustomGraphics.Form1",
                     new Dictionary<string, string> { { "txtIPAddress", address }, { "txtUsername", "admin" }, { "txtPassword", password } }, "btnConnect");
             }

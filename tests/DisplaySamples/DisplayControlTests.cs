@@ -14,7 +14,7 @@ namespace Tests.DisplaySamples
             var camera = ProgramRunner.Start("InSightHost", host);
             try
             {
-                Thread.Sleep(1000);
+                ProgramRunner.WaitForPort(address, 1069);
                 return SampleWindow.Start("DisplayControl", "DisplayControl.Program",
                     new Dictionary<string, string> { { "txtAddress", address }, { "txtUserName", "admin" }, { "txtPassword", password } }, "cmdConnect");
             }
