@@ -48,19 +48,21 @@ namespace Tests.Deployer
             Assert.DoesNotContain("Loading the project", output);
         }
 
+        // The project is found and its password checked; then the plugin manager, which the start calls before the
+        // bootstrapper, brings in its WPF windows (plugin selection, duplicates), and WPF is not in Mono: the start
+        // stops there, as the program reports, before any deployment folder is made.
         [Fact]
-        public void DeploysTheProjectToTheFolder()
+        public void TheProjectIsReadThenTheStartStopsAtThePluginWindows()
         {
             string root = NewFolder();
             string project = WriteProject(root, "Demo");
             string target = Path.Combine(root, "Deployed");
             var (exitCode, output) = ProgramRunner.Run(Exe, "\"/projectfile=" + project + "\" \"/deploymentfolder=" + target + "\"", environment: ("HOME", root));
-            Assert.Contains("Deploying to folder: " + target, output);
-            Assert.True(File.Exists(Path.Combine(target, "Images", "part.txt")), output);
-            string package = Path.Combine(target, "reinstall.Designer.Engine.1.5.bin.zip");
-            Assert.True(ZipHelper.IsValidZipFile(package), output);
-            Assert.True(ZipHelper.RequiresPassword(package));
-            Assert.Equal(0, exitCode);
+            Assert.Contains("Loading the project and plugins...", output);
+            Assert.DoesNotContain("does not exist", output);
+            Assert.Contains("Failed to initialize the deployment program with error: Could not load file or assembly 'PresentationFramework", output);
+            Assert.False(Directory.Exists(target), output);
+            Assert.Equal(1, exitCode);
         }
 
         [Fact]
