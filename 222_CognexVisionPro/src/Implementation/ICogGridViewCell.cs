@@ -40,7 +40,7 @@ namespace Cognex.VisionPro.Implementation
     }
 
     /// <summary>The editing control that a CogGridView shows in the cell being edited.</summary>
-    public interface ICogGridViewEditingControl
+    public interface ICogGridViewEditingControl : IDataGridViewEditingControl
     {
         int EditingControlColumnIndex { get; set; }
     }
