@@ -4,6 +4,9 @@ using System.Windows.Forms;
 
 namespace Cognex.VisionPro.Implementation
 {
+    /// <summary>Sets a cell's value; a cell hands it to CogGridView.ForceHandleCreatedInvoke to set it on the grid's thread.</summary>
+    public delegate void CogSetValueDelegate(object value);
+
     /// <summary>
     /// A DataGridView whose cells (ICogGridViewCell) each edit a property of a subject. The cell
     /// being edited is bound, through EditingControlProvider, to a CogToolPropertyProvider that

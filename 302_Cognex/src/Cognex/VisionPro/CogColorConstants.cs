@@ -72,6 +72,9 @@ namespace Cognex.VisionPro
         /// </summary>
         [Cognex.VisionPro.Implementation.Internal.CogDocRemarksAttribute("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogColorConstants\"]/constant[@name=\"cogColorNone\"]/CONTENT' />")]
         [Cognex.VisionPro.Implementation.Internal.CogDocSummaryAttribute("Special color for hidden objects, or to indicate that no graphics should be drawn.")]
-        None = -1
+        None = -1,
+
+        /// <summary>A colour that none of the named constants gives: pickers offer it for a colour of the user's choice.</summary>
+        Custom = -2
     };
 }

@@ -5,7 +5,6 @@ namespace Cognex.VisionPro
 	using Cognex.VisionPro;
 	using Cognex.VisionPro.Internal;
 	using Cognex.VisionPro.Implementation;
-	using Cognex.VisionPro.Exceptions.Internal;
 	using Cognex.VisionPro.Implementation.Internal;
 
 	/// <include file='CognexCore.merged.xml' path='//enum[@name="CogShapeExtractVocabularyConstants"]/CONTENT' />

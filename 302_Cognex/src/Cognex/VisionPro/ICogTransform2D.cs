@@ -6,6 +6,9 @@ namespace Cognex.VisionPro
     /// </summary>
     public interface ICogTransform2D
     {
+        /// <summary>Whether the transform is linear (the same linear transform everywhere).</summary>
+        bool Linear { get; }
+
         /// <summary>Maps the point (x, y) to (mappedX, mappedY).</summary>
         void MapPoint(double x, double y, out double mappedX, out double mappedY);
 

@@ -26,6 +26,9 @@ namespace Cognex.VisionPro
             SetMatrixElementsTranslation(other._a, other._b, other._c, other._d, other._tx, other._ty);
         }
 
+        /// <summary>A linear transform is linear.</summary>
+        public bool Linear { get { return true; } }
+
         public double TranslationX { get { return _tx; } set { _tx = value; OnChanged(0); } }
         public double TranslationY { get { return _ty; } set { _ty = value; OnChanged(0); } }
 

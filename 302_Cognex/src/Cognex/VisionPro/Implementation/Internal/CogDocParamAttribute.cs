@@ -15,9 +15,22 @@ namespace Cognex.VisionPro.Implementation.Internal
             _mDescription = Description;
         }
 
+        /// <summary>For the named form, [CogDocParam(Name = "...", Value = "...")].</summary>
+        public CogDocParamAttribute()
+        {
+        }
+
         public string Name
         {
             get { return (_mName); }
+            set { _mName = value; }
+        }
+
+        /// <summary>The description, as the named form gives it.</summary>
+        public string Value
+        {
+            get { return (_mDescription); }
+            set { _mDescription = value; }
         }
 
         public string Description
