@@ -6,11 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 namespace Cognex.Designer.Devices;
-public abstract class AssemblyReference
-{
-    /// <summary>Defines a reference to the current assembly to simplify retrieving resource by path in scripts.</summary>
-    public static readonly Assembly Get = Assembly.GetExecutingAssembly();
-}
 public class DeviceConnectionState
 {
     /// <summary>
@@ -144,6 +139,12 @@ public abstract class ScriptableDevice : GateDevice, IScriptableObject
 {
     private readonly ScriptObjectCollection _scripts;
     private EventHandler<ScriptReferenceModifiedEventArgs> _scriptsModified;
+    protected ScriptableDevice()
+    {
+        EnabledChanged += DeviceSettings_EnabledChanged;
+        _scripts = new ScriptObjectCollection();
+        _scripts.ScriptsModified += Scripts_ScriptReferenceModified;
+    }
     public event EventHandler<ScriptReferenceModifiedEventArgs> ScriptsModified
     {
         add

@@ -71,6 +71,15 @@ namespace Cognex.Designer.Devices
         }
 
         /// <summary>
+        /// Adds a device driver association for a pseudo device (a driver that no scanner finds, such as a server); it gets the
+        /// default connectivity options.
+        /// </summary>
+        public static void AddDriverAssociation(string path, string deviceCategory, string driverName, Type driverType, bool isServerPseudoDevice)
+        {
+            AddDriverAssociation(path, deviceCategory, driverName, driverType, (DriverConnectionOptions)null);
+        }
+
+        /// <summary>
         /// Adds a device driver association alias.
         /// </summary>
         /// <param name="path">Relative path to device driver assembly.</param>

@@ -59,6 +59,23 @@ namespace Cognex.Designer.Core
 		/// <summary>
 		/// Gets the parameter attribute.
 		/// </summary> 
+		/// <summary>The display name is the string that <paramref name="resourceType"/> holds under <paramref name="displayNameKey"/> (the key where it holds none).</summary>
+		public ParameterAttribute(Type resourceType, float index, string id, string displayNameKey, Type dataType, object defaultValue)
+			: this(index, id, ResourceString(resourceType, displayNameKey), dataType, defaultValue)
+		{
+		}
+
+		public ParameterAttribute(Type resourceType, float index, string id, string displayNameKey, Type dataType, object defaultValue, string editorName, params object[] editorOptions)
+			: this(index, id, ResourceString(resourceType, displayNameKey), dataType, defaultValue, editorName, editorOptions)
+		{
+		}
+
+		private static string ResourceString(Type resourceType, string key)
+		{
+			var property = resourceType?.GetProperty(key, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+			return property?.GetValue(null, null) as string ?? key;
+		}
+
 		public Parameter Parameter
 		{
 			// Returns the same instance on every read, so setting its properties changes what

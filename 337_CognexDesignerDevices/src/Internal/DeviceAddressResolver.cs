@@ -4,6 +4,7 @@ using Cognex.Designer.Devices.Properties;
 
 namespace Cognex.Designer.Devices.Internal
 {
+    using Resources = Cognex.Designer.Devices.Properties.Resources;
     /// <summary>
     /// This class provides the <see cref="AddressedSource"/> out of a <see cref="string"/>.
     /// </summary>

@@ -9,6 +9,7 @@ using Cognex.Designer.Devices.Properties;
 
 namespace Cognex.Designer.Devices.Internal
 {
+    using Resources = Cognex.Designer.Devices.Properties.Resources;
     /// <summary>
     /// Shared, so a single instance serves both the resolver and the validator exports.
     /// </summary>

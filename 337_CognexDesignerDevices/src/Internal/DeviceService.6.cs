@@ -22,6 +22,17 @@ namespace Cognex.Designer.Devices.Internal
         private readonly DeviceTable connectionTable;
         private readonly DeviceLocator monitor;
 
+        [System.Composition.ImportingConstructor]
+        public DeviceService(IRuntime runtime, IWeakEventFactory weakEvents, [System.Composition.ImportMany] System.Collections.Generic.IEnumerable<IDeviceScanner> scanners)
+        {
+            this.runtime = runtime;
+            this.weakEvents = weakEvents;
+            this.connectionTable = new DeviceTable();
+            this.monitor = new DeviceLocator(this.connectionTable, scanners);
+            this.runtime.Started += this.OnScanningStateChanged;
+            this.runtime.Stopped += this.OnScanningStateChanged;
+        }
+
         public DeviceTable Connections
         {
             get { return this.connectionTable; }
@@ -167,7 +178,7 @@ namespace Cognex.Designer.Devices.Internal
             // no state check runs against a closing device.
             this.Connections.CheckConnectionsEnabled = false;
             this.Monitor.Stop();
-            this.Monitor.Dispose();
+            ((IDisposable)this.Monitor).Dispose();
 
             // Children are copied to an array so the loop works on a fixed snapshot.
             IProjectComponent[] components = this.ChildComponents.ToArray();
@@ -242,7 +253,7 @@ namespace Cognex.Designer.Devices.Internal
         {
             // if scanning is allowed to continue while running
             // or while in setup mode
-            if (this.runtime.Mode != RuntimeMode.Simulate)
+            if (this.runtime.Mode != RuntimeMode.Run)
             {
                 Monitor.Start();
             }

@@ -2,12 +2,12 @@ namespace Cognex.Designer.Devices.Internal
 {
     using System;
     using System.Collections.Generic;
-    using Cognex.Designer.Core.Internal.Host;
+    using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Core.ObjectModel.Internal;
     using Cognex.Diagnostics.Logging;
     using System.Linq;
     using System.Timers;
-    using Cognex.Designer.Scripting.Resources;
+    using Resources = Cognex.Designer.Devices.Properties.Resources;
 
     /// <summary>
     /// The <see cref="DeviceTable"/> manages the state of the devices that are connecting through the Devices API.
@@ -25,6 +25,12 @@ namespace Cognex.Designer.Devices.Internal
         private bool performingConnectionCheck;
 
         private bool checkForCssChanges;
+
+        public DeviceTable()
+        {
+            this.deviceMap = new Dictionary<string, DeviceStatusMonitor>();
+            this.CheckConnections = new Timer(30000);
+        }
 
         private Timer CheckConnections
         {
@@ -386,7 +392,7 @@ namespace Cognex.Designer.Devices.Internal
             this.checkForCssChanges = true;
 
             // Get a list of connected components
-            var components = Register.FindComponents<IConnectedComponent>();
+            var components = Host.Register.FindComponents<IConnectedComponent>();
 
             // Cycle through components
             for (int i = 0; i < components.Length; i++)

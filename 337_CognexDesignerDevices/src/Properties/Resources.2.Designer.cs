@@ -48,6 +48,51 @@ namespace Cognex.Designer.Devices.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to New device found: {0}.
+        /// </summary>
+        public static string DiagnosticsNewDevice {
+            get {
+                return ResourceManager.GetString("DiagnosticsNewDevice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not set the enabled state of device {0}.
+        /// </summary>
+        public static string DiagnosticsSetEnabled {
+            get {
+                return ResourceManager.GetString("DiagnosticsSetEnabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Device connection check failed.
+        /// </summary>
+        public static string DiagnosticsCheckConnection {
+            get {
+                return ResourceManager.GetString("DiagnosticsCheckConnection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Device connection check loop failed.
+        /// </summary>
+        public static string DiagnosticsMainLoop {
+            get {
+                return ResourceManager.GetString("DiagnosticsMainLoop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not restart the standard port of .
+        /// </summary>
+        public static string DiagnosticsRestartStandardPort {
+            get {
+                return ResourceManager.GetString("DiagnosticsRestartStandardPort", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to &apos;{0}&apos; is not a device.
         /// </summary>
         public static string _0IsNotADevice {

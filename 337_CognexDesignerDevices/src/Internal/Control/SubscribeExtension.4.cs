@@ -7,6 +7,13 @@ namespace Cognex.Designer.Devices.Internal.Control
 {
 	internal partial class SubscribeExtension : TagExtension
 	{
+		internal static readonly TagExtensionField UpdateRateField;
+
+		public SubscribeExtension() : base("Subscribe")
+		{
+			AddField(UpdateRateField);
+		}
+
 		public override bool AppliesTo(IMemoryTag tagState)
 		{
 			// A tag applies only when its path parses and names a registered component that can

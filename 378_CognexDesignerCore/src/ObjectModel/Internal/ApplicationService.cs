@@ -6,7 +6,21 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
     /// </summary>
     public abstract class ApplicationService : ApplicationComponent, IApplicationService
     {
-        public bool Enabled { get; set; } = true;
+        private bool enabled = true;
+
+        /// <summary>Setting it runs <see cref="OnEnabled"/> or <see cref="OnDisabled"/>.</summary>
+        public bool Enabled
+        {
+            get { return this.enabled; }
+            set
+            {
+                this.enabled = value;
+                if (value)
+                    this.OnEnabled();
+                else
+                    this.OnDisabled();
+            }
+        }
 
         public string ServiceName => this.GetServiceName();
 
@@ -35,6 +49,14 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
         }
 
         protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnEnabled()
+        {
+        }
+
+        protected virtual void OnDisabled()
         {
         }
     }

@@ -4,5 +4,8 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
 {
     public interface IExportable
     {
+        bool CanExport();
+
+        ProjectContent Export(ExportContext context);
     }
 }

@@ -7,6 +7,13 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
 {
 	internal partial class PollExtension : TagExtension
 	{
+		internal static readonly TagExtensionField UpdateRateField;
+
+		public PollExtension() : base("Poll")
+		{
+			AddField(UpdateRateField);
+		}
+
 		public override bool AppliesTo(IMemoryTag tagState)
 		{
 			// Unparsable paths, unregistered targets and components that cannot be addressed all

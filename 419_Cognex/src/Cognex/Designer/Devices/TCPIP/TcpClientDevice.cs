@@ -346,8 +346,8 @@ namespace Cognex.Designer.Devices.TCPIP {
         /// Gets a list of all published event types.
         /// </summary>
         /// <returns>An array of method name strings.</returns>
-        protected override string[] GetEventTypes() {
-            return new[] { "DataReceived" };
+        protected override IEvent[] GetEventTypes() {
+            return new IEvent[] { new GeneralEvent( "DataReceived" ) };
         }
 
         /// <summary>
@@ -505,7 +505,7 @@ namespace Cognex.Designer.Devices.TCPIP {
                 OnDataReceived( EventArgs.Empty );
                 OnDataReceived( text, this );
                 RunScript( "DataReceived", text );
-                TriggerEvent( "DataReceived" );
+                TriggerEvent( new GeneralEvent( "DataReceived" ) );
             } catch ( SocketException exception ) {
                 // Only socket errors are caught here. Exceptions from handlers or scripts
                 // propagate out of the callback thread.

@@ -286,9 +286,9 @@ namespace Cognex.Designer.Devices.Rs232.Internal
             return points;
         }
 
-        protected override string[] GetEventTypes()
+        protected override Cognex.Designer.Core.Internal.IEvent[] GetEventTypes()
         {
-            return new string[] { "DataReceived" };
+            return new Cognex.Designer.Core.Internal.IEvent[] { new Cognex.Designer.Core.Internal.GeneralEvent("DataReceived") };
         }
 
         protected override bool InternalCheck()
@@ -418,7 +418,7 @@ namespace Cognex.Designer.Devices.Rs232.Internal
             // The script receives the whole chunk decoded with the port's encoding, so it can see
             // bytes that were truncated or dropped from the queue.
             this.RunScript("OnDataReceived", new object[] { this.port.Encoding.GetString(data) });
-            this.TriggerEvent("DataReceived");
+            this.TriggerEvent(new Cognex.Designer.Core.Internal.GeneralEvent("DataReceived"));
         }
 
         private void SerialPortPinChanged(object sender, SerialPinChangedEventArgs e)
