@@ -9,7 +9,6 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.IDE;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Devices.IDE.Properties;
-using yiZXxrj1gN9DkXYjh3;
 
 
 namespace DeviceConnectMenus

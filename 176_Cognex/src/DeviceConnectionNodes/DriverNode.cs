@@ -1,4 +1,3 @@
-using BcitWLviaOFwGifMoA;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;

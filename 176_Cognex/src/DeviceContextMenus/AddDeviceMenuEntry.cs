@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Composition;
 using System.Linq;
-using Cognex.Designer.Core.Commands;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Devices.IDE;

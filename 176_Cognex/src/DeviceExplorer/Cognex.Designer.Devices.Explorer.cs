@@ -1,4 +1,3 @@
-using Ce3GjfT24QK3bafRI0;
 using Cognex.Designer;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;

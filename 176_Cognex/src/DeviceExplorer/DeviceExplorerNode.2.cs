@@ -12,11 +12,9 @@ using Cognex.Designer.Devices.IDE.Properties;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
-using Cognex.Designer.IDE.Commands;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.IDE.Services;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
 

@@ -1,6 +1,6 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.Host;
+using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
@@ -18,7 +18,6 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes;
 using DeviceExplorerNodes;
 using DeviceSelection;
-using p4i0A2bFMNx57lIP82;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -15,7 +15,6 @@ namespace DeviceExplorer
     using Cognex.Designer.IDE.Internal;
     using Cognex.Diagnostics.Logging;
     using DeviceConfiguration;
-    using DeviceServices;
     using Localization;
 
     [Export(typeof(IDevService))]

@@ -18,7 +18,6 @@ using Cognex.Diagnostics;
 using System.Composition;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.Editor.Modes;
-using XXK3JphaOvFXapWsKw;
 using DeviceExplorer;
 namespace DeviceExplorer2
 {

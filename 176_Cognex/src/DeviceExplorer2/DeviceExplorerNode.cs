@@ -11,7 +11,6 @@ using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Controls.Internal;
 using System.Collections.Generic;
-using p4i0A2bFMNx57lIP82;
 
 
 namespace DeviceExplorer2

@@ -14,7 +14,6 @@ using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Diagnostics.Logging;
-using p4i0A2bFMNx57lIP82;
 
 namespace DeviceExplorerNodes
 {

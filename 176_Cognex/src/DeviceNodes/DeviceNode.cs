@@ -26,7 +26,6 @@ using Cognex.Designer.Core.Project;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes;
 using DeviceExplorerPlugin;
-using SimulationDialogs;
 
 namespace DeviceNodes
 {

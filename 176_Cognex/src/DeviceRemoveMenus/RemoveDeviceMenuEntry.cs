@@ -6,7 +6,6 @@ using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
-using yiZXxrj1gN9DkXYjh3;
 using Cognex.Designer.IDE;
 using Cognex.Designer.Devices.IDE.Properties;
 

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cognex.Designer.Devices.IDE.Properties;
-using Cognex.Designer.IDE.Commands;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.Devices.Internal;
 using DisableSimulationMenu;
-using LdpudcxciRoblSiaxk;
 
 namespace DisableSimulationMenu
 {

@@ -4,7 +4,6 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
-using Cognex.Designer.IDE.Explorer.Internal.Plugins;
 using DeviceConnectionNodes;
 using System;
 using System.Collections.Generic;

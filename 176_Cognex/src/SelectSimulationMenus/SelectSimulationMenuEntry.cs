@@ -7,7 +7,6 @@ using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Devices.IDE.Properties;
-using DeviceServices;
 
 namespace SelectSimulationMenus
 {

@@ -9,7 +9,6 @@ using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
-using LSO6lrqjYRSIT7Wlkh;
 
 namespace SimulationContextMenu
 {

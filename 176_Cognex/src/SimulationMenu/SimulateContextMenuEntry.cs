@@ -4,7 +4,6 @@ using System.Composition;
 using System.Linq;
 using Cognex.Designer.Devices.IDE.Explorer;
 using Cognex.Designer.Devices.IDE.Explorer.Internal.MenuItems;
-using Cognex.Designer.Devices.IDE.Main;
 using Cognex.Designer.Devices.IDE.Properties;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.IDE;

@@ -1,8 +1,6 @@
-using BcitWLviaOFwGifMoA;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Devices.IDE.Properties;
-using Cognex.Designer.Devices.Simulation.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;

@@ -18,7 +18,7 @@ namespace Cognex.Designer.Devices.TCPIP
     [Category("TCP")]
     [Parameter(0, "LocalAddress", "Local Address", typeof(string), "0.0.0.0")]
     [Parameter(1, "Port", "Port", typeof(int), 7891)]
-    public class TcpServerDevice : ScriptableDevice, ICommunicationDevice
+    public class TcpServerDevice : ScriptableDevice
     {
         private readonly Logger _logger = SystemLog.GetCurrentClassLogger();
         private readonly List<TcpServerConnectionInfo> _connections = new List<TcpServerConnectionInfo>();

@@ -3,7 +3,6 @@ using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.MainMenu;
 using Resources;
-using ToolWindows;
 
 namespace Cognex.Designer.Devices.IDE.Internal.Init
 {

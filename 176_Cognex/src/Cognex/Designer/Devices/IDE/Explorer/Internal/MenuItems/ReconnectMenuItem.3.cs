@@ -4,7 +4,6 @@ using Cognex.Designer.Devices.IDE.Internal.Windows;
 using Cognex.Designer.Devices.IDE.Properties;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
-using Cognex.Designer.IDE.Status;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer;

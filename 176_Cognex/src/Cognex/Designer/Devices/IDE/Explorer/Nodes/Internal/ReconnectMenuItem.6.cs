@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Editing;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project.Internal;
@@ -15,7 +14,6 @@ using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Devices.IDE.Properties;
-using Cognex.Designer.Devices.IDE.Explorer.DragAndDrop;
 using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
