@@ -10,6 +10,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Devices.IDE.Explorer.Internal.MenuItems
 {
+  using Resources = Cognex.Designer.Devices.IDE.Properties.Resources;
   /// <summary>
   /// Shown only for a device that can reconnect, and opens its configuration window.
   /// </summary>

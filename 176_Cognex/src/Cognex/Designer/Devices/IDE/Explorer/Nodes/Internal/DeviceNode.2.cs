@@ -165,6 +165,8 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
         public override ImageSource Icon => this.GetDeviceIcon();
 
         public override string Text => this.GetText();
+
+        public Cognex.Designer.Scripting.Internal.IScriptableObject ScriptableObject => this.device as Cognex.Designer.Scripting.Internal.IScriptableObject;
         public override bool ShowRename => true;
 
         public override bool CanRename => this.deviceStatus.Device != null;
