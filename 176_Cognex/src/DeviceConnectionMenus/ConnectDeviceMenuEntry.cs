@@ -67,7 +67,7 @@ namespace DeviceConnectionMenus
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] e)
+        public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] e)
         {
             return null;
         }

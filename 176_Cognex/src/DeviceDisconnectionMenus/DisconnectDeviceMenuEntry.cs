@@ -16,7 +16,7 @@ namespace DeviceDisconnectionMenus
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] e)
+        public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] e)
         {
             return null;
         }

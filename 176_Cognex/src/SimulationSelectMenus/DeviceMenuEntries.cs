@@ -25,7 +25,7 @@ namespace SimulationSelectMenus
         /// Returns null, so the attribute header is used, unless exactly one gate device with a
         /// simulation type is selected.
         /// </summary>
-        public IContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] selection)
+        public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] selection)
         {
             DeviceStatusMonitor device;
             if (!GetSelectedDevice(selection, out device))
@@ -134,7 +134,7 @@ namespace SimulationDisableMenus
             return null;
         }
 
-        public IContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] selection)
+        public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] selection)
         {
             return null;
         }

@@ -1,6 +1,7 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Editor.Modes;
+using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;
 
 namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
@@ -21,7 +22,7 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 
         public override string Text => this.family;
 
-        public void RemoveDeviceNode(DeviceNode node)
+        public void RemoveDeviceNode(IBaseNode node)
         {
             this.RemoveChild(node);
         }
