@@ -140,6 +140,8 @@ namespace DeviceExplorer
         /// <summary>
         /// Gets the text.
         /// </summary>
+        public Cognex.Designer.Scripting.Internal.IScriptableObject ScriptableObject => this.DalObject?.Device as Cognex.Designer.Scripting.Internal.IScriptableObject;
+
         public override string Text
         {
             get { return this.GetText(); }

@@ -109,6 +109,8 @@ namespace DeviceExplorer2 {
             get { return GetDeviceIcon(); }
         }
 
+        public Cognex.Designer.Scripting.Internal.IScriptableObject ScriptableObject => GetDevice() as Cognex.Designer.Scripting.Internal.IScriptableObject;
+
         public override string Text {
             get { return GetText(); }
         }

@@ -20,6 +20,7 @@ using Resources = Cognex.Designer.Devices.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 {
+	using Resources = Cognex.Designer.Devices.IDE.Properties.Resources;
 	[ExportContextMenuEntry(typeof(Cognex.Designer.Devices.IDE.Properties.Resources), "_Reconnect", null, CategorySet = "0New", OrderSet = 1)]
 	[Shared]
 	public class ReconnectMenuItem : SingleSubjectMenuItem
