@@ -94,6 +94,14 @@ namespace Cognex.Designer.Recipes.Properties
             }
         }
 
+        public static string RECIPE_SERVICE_NAME
+        {
+            get
+            {
+                return ResourceManager.GetString("RECIPE_SERVICE_NAME", resourceCulture);
+            }
+        }
+
         public static string RestoreLast
         {
             get
