@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Cognex.Designer.Database;
 using Cognex.Designer.Database.Services.Internal;
 using Cognex.Designer.Implementation;
+using Cognex.ServiceLocator;
 using Xunit;
 
 namespace Tests.DatabaseServices
@@ -16,6 +19,9 @@ namespace Tests.DatabaseServices
         [Fact]
         public void CreatedTableKeepsItsRowsAcrossConnections()
         {
+            // A project component asks the service locator for the project's services; the
+            // database is not part of a project here, so the locator holds none.
+            Locator.Init(new NoServices());
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db3");
             var db = new SQLiteDatabase(null, null, new EnvironmentPathConverter(null)) { Filename = file };
             db.Connect();
@@ -55,6 +61,17 @@ namespace Tests.DatabaseServices
             Assert.Equal(new[] { "Name", "Count" }, db.GetColumnList("Parts").Select(c => c.Name));
             db.Disconnect();
             File.Delete(file);
+            Locator.Reset();
+        }
+
+        class NoServices : IServiceLocator
+        {
+            public T GetInstance<T>(string contractName = null) => default(T);
+            public object GetInstance(Type type, string contractName = null) => null;
+            public T GetInstanceOrDefault<T>(string contractName = null) => default(T);
+            public object GetInstanceOrDefault(Type type, string contractName = null) => null;
+            public IEnumerable<T> GetInstances<T>(string contractName = null) => new T[0];
+            public IEnumerable GetInstances(Type type, string contractName = null) => new object[0];
         }
     }
 }
