@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using Cognex.VisionPro;
 using Cognex.VisionPro.Exceptions;
-using Cognex.VisionPro.Internal.Helper;
-using Cognex.VisionPro.VisionException.Internal;
 #endregion
 
 namespace Cognex.VisionPro.Exceptions

@@ -2,7 +2,6 @@ namespace Cognex.VisionPro.Implementation.Internal
 {
     using Cognex.VisionPro;
     using System.Collections.Immutable;
-    using System.Runtime.Loader;
 
     public partial class CognexTypeToAssemblyDictionary
     {

@@ -8,7 +8,6 @@ using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.InteropServices;
 
 using Cognex.VisionPro.Implementation.Internal;
-using Cognex.VisionPro.IObriNorNetHook;
 
 
 namespace Cognex.VisionPro.Implementation.Internal
