@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using MivaNix;
 using EventArgs = System.EventArgs;
 using MivaNix.Display;
+using KeyPressEventArgs = System.Windows.Forms.KeyPressEventArgs;
+using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Properties;
 

@@ -451,7 +451,7 @@ namespace Cognex.VisionProUI.Controls
 			}
 		}
 
-		public class FitShapePointCollection : ChangedEventBase, ICollectionEvents<FitShapePoint>, IList, ICollection, IEnumerable, IList<FitShapePoint>, ICollection<FitShapePoint>, IEnumerable<FitShapePoint>, IDisposable
+		public class FitShapePointCollection : ChangedEventBase, ICollectionEvents<FitShapePoint>, IList, ICollection, IEnumerable, IList<FitShapePoint>, System.Collections.Generic.ICollection<FitShapePoint>, IEnumerable<FitShapePoint>, IDisposable
 		{
 			private const long Sf0 = 1L;
 

@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
+using ArgumentNullException = System.ArgumentNullException;
+using NotSupportedException = System.NotSupportedException;
 
 namespace Cognex.VisionProUI.Controls
 {

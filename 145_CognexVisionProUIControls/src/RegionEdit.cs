@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
+using InvalidOperationException = System.InvalidOperationException;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Properties;

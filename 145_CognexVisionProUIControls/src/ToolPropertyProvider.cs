@@ -7,6 +7,8 @@ using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Windows.Forms;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using NumericUpDown = Cognex.VisionProUI.Controls.Implementation.NumericUpDown;
 using Cognex.VisionProUI.Controls.Implementation;

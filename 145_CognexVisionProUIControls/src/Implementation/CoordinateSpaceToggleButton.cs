@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MivaNix;
+using NotSupportedException = System.NotSupportedException;
 using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Properties;

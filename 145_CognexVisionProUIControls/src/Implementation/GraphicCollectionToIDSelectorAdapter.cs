@@ -1,6 +1,10 @@
 using System;
 using Cognex.VisionProUI.Controls.Controls;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
+using ArgumentNullException = System.ArgumentNullException;
+using InvalidCastException = System.InvalidCastException;
+using NotSupportedException = System.NotSupportedException;
 using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation.Internal;
 using MivaNix.Implementation;

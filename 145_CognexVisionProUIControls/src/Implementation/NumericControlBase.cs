@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 
 using Cognex.VisionProUI.Controls.Implementation.Internal;
-using Cognex.Rbbt.Core;
 using MivaNix.Geometry;
 using MivaNix.Meta;
 using MivaNix.ResultLimit;

@@ -1,5 +1,6 @@
 using System;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using Cognex.VisionProUI.Controls.Properties;
 
 namespace Cognex.VisionProUI.Controls.Implementation

@@ -4,6 +4,8 @@ using Hashtable = System.Collections.Hashtable;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using Cognex.Rbbt;

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Threading;
 using System.Threading.Tasks;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
 using MivaNix.Acquisition;
 using MivaNix.Display;
 using System.Linq;

@@ -1,6 +1,8 @@
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {
     using MivaNix;
+using ArgumentOutOfRangeException = System.ArgumentOutOfRangeException;
+using InvalidCastException = System.InvalidCastException;
     using EventArgs = System.EventArgs;
     using Cognex.VisionProUI.Controls.Properties;
     using System;

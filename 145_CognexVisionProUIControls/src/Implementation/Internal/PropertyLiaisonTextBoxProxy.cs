@@ -1,4 +1,5 @@
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using MivaNix.Meta;
 using System;

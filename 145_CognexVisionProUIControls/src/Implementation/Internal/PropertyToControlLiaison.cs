@@ -4,6 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using Cognex.VisionProUI.Implementation.Internal;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
+using NotSupportedException = System.NotSupportedException;
 using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Controls.ValueConverters;
 using MivaNix.Meta;

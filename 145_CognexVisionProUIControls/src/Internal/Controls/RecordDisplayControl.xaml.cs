@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MivaNix;
 using EventArgs = System.EventArgs;
 using MivaNix.Display;
+using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 
 namespace Cognex.VisionProUI.Controls.Internal.Controls
 {

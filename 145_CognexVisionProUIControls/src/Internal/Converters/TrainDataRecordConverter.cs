@@ -1,4 +1,5 @@
 using MivaNix;
+using NotImplementedException = System.NotImplementedException;
 using MivaNix.ELCore;
 using System;
 using System.Globalization;
