@@ -17,5 +17,10 @@ namespace Strings
         {
             return null;
         }
+
+        public static string GetString(int index)
+        {
+            return null;
+        }
     }
 }
