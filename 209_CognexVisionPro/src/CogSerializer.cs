@@ -31,10 +31,65 @@ namespace Cognex.VisionPro
 		/// </summary>
 		public static void SaveObjectToFile(object obj, string path, Type formatterType)
 		{
+			SaveObjectToFile(obj, path, formatterType, CogSerializationOptionsConstants.All);
+		}
+
+		/// <summary>Saves the object to the file in the binary format.</summary>
+		public static void SaveObjectToFile(object obj, string path)
+		{
+			SaveObjectToFile(obj, path, typeof(BinaryFormatter));
+		}
+
+		/// <summary>
+		/// Saves the object to the file with a formatter of the given type, writing only the parts that the options
+		/// keep.
+		/// </summary>
+		public static void SaveObjectToFile(object obj, string path, Type formatterType, CogSerializationOptionsConstants options)
+		{
 			IFormatter formatter = (IFormatter)Activator.CreateInstance(formatterType);
+			formatter.Context = new StreamingContext(StreamingContextStates.File, CogSerializationOptionsContext.FromOptionBits(options));
+			formatter.SurrogateSelector = new CogSerializationSurrogateSelector(formatter.SurrogateSelector);
 			using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
 			{
 				formatter.Serialize(stream, obj);
+			}
+		}
+
+		/// <summary>Saves the object to the stream in the binary format.</summary>
+		public static void SaveObjectToStream(object obj, Stream stream)
+		{
+			BinaryFormatter formatter = new BinaryFormatter();
+			formatter.SurrogateSelector = new CogSerializationSurrogateSelector(null);
+			formatter.Serialize(stream, obj);
+		}
+
+		/// <summary>Loads an object saved in the binary format from the stream.</summary>
+		public static object LoadObjectFromStream(Stream stream)
+		{
+			BinaryFormatter formatter = new BinaryFormatter();
+			formatter.Binder = new CogSerializationBinder(null);
+			return formatter.Deserialize(stream);
+		}
+
+		/// <summary>A deep copy of the object, made by saving it and loading it back.</summary>
+		public static object DeepCopyObject(object obj)
+		{
+			return DeepCopyObject(obj, CogSerializationOptionsConstants.All);
+		}
+
+		/// <summary>A deep copy of the object, made by saving the parts that the options keep and loading them back.</summary>
+		public static object DeepCopyObject(object obj, CogSerializationOptionsConstants options)
+		{
+			if (obj == null)
+				return null;
+			StreamingContext context = new StreamingContext(StreamingContextStates.Clone, CogSerializationOptionsContext.FromOptionBits(options));
+			BinaryFormatter formatter = new BinaryFormatter(new CogSerializationSurrogateSelector(null), context);
+			formatter.Binder = new CogSerializationBinder(null);
+			using (MemoryStream stream = new MemoryStream())
+			{
+				formatter.Serialize(stream, obj);
+				stream.Position = 0;
+				return formatter.Deserialize(stream);
 			}
 		}
 	}

@@ -236,7 +236,7 @@ namespace Cognex.VisionPro.ToolBlock
             if (disposing)
             {
                 OnDisposed();
-                ((Component)this.internalToolImpl).Dispose();
+                this.internalToolImpl.Dispose();
             }
             this.mDisposed = true;
         }

@@ -133,8 +133,7 @@ namespace Cognex.VisionPro.Implementation
             if (mDisposed)
                 throw new ObjectDisposedException(GetType().Name);
             Stopwatch total = Stopwatch.StartNew();
-            if (Running != null)
-                Running(this, EventArgs.Empty);
+            OnRunning();
             string message = "";
             CogToolResultConstants result;
             Exception exception = null;
@@ -155,6 +154,19 @@ namespace Cognex.VisionPro.Implementation
             double processingTime = Math.Max(0.0, processing.Elapsed.TotalMilliseconds + ProcessingTimeAdjustment_);
             mRunStatus = new CogRunStatus(result, message, processingTime, total.Elapsed.TotalMilliseconds, exception);
             OnChanged(SfRunStatus);
+            OnRan();
+        }
+
+        /// <summary>Raises Running, before the tool runs.</summary>
+        protected virtual void OnRunning()
+        {
+            if (Running != null)
+                Running(this, EventArgs.Empty);
+        }
+
+        /// <summary>Raises Ran, after the tool has run and its run status is set.</summary>
+        protected virtual void OnRan()
+        {
             if (Ran != null)
                 Ran(this, EventArgs.Empty);
         }

@@ -10,7 +10,11 @@ namespace Cognex.VisionPro.Implementation
     public enum CogFilterThresholdConstants
     {
         All = Int32.MinValue,
+        // The levels 115's tools name: a property shows where its level is at least the filter's.
+        AllExceptSet = Int32.MinValue + 1,
+        Advanced = 25,
         Expanded = 50,
+        IntermediateUsage = 75,
         Typical = 100,
     }
 

@@ -47,6 +47,13 @@ namespace Cognex.VisionPro.Implementation.Internal
     {
         ScriptCSharp,
         ScriptVB,
+        // The names the callers use for the same two languages.
+        CSharp = ScriptCSharp,
+        ScriptCS = ScriptCSharp,
+        VisualBasic = ScriptVB,
+        VB = ScriptVB,
+        VbDotNet = ScriptVB,
+        VBNET = ScriptVB,
     }
 
     public interface ICogCancelEventArgs

@@ -1,6 +1,5 @@
 using System;
 using Cognex.VisionPro.Implementation.Internal;
-using Cognex.VisionPro.UIPublisher;
 using System.Xml.Serialization;
 
 

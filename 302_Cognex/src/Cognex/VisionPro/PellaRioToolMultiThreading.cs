@@ -5,7 +5,7 @@ using Cognex.VisionPro;
 namespace Cognex.VisionPro
 {
 	[CogDocSummary("Class that provides API to control vision tool multithreading behavior")]
-	public class PellaRioToolMultiThreading
+	public partial class PellaRioToolMultiThreading
 	{
 		/// <summary>
 		/// Static, so every instance of this class shares one native pointer.

@@ -1,6 +1,5 @@
 namespace Cognex.VisionPro.Display
 {
-  using CogCommon = Cognex.VisionPro.Implementation.CogCommon;
   using CogInteropMarshal = Cognex.VisionPro.Implementation.CogInteropMarshal;
   using System.Runtime.InteropServices;
   
