@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Cognex.VisionPro.Exceptions;
 
 namespace Cognex.VisionPro.Implementation
 {
