@@ -7,6 +7,7 @@ using System.Composition;
 using Cognex.Designer.IDE.Explorer;
 namespace Cognex.Designer.Sequences.IDE.Init
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Export(typeof(ICategoryInfoProvider))]
     public class ScriptCategoryInfoProvider : ICategoryInfoProvider, Cognex.Designer.IDE.Internal.IIconProvider
     {

@@ -1457,5 +1457,137 @@ namespace Cognex.Designer.Sequences.IDE.Properties {
                 return ResourceManager.GetString("ZoomPercentageFormatString", resourceCulture);
             }
         }
+        
+        public static string AssignConstantValue {
+            get {
+                return ResourceManager.GetString("AssignConstantValue", resourceCulture);
+            }
+        }
+        
+        public static string AssignConstantValueFor {
+            get {
+                return ResourceManager.GetString("AssignConstantValueFor", resourceCulture);
+            }
+        }
+        
+        public static string Asynchronous {
+            get {
+                return ResourceManager.GetString("Asynchronous", resourceCulture);
+            }
+        }
+        
+        public static string ExecutesTheCurrentTaskF6 {
+            get {
+                return ResourceManager.GetString("ExecutesTheCurrentTaskF6", resourceCulture);
+            }
+        }
+        
+        public static string FileNameCannotBeEmpty {
+            get {
+                return ResourceManager.GetString("FileNameCannotBeEmpty", resourceCulture);
+            }
+        }
+        
+        public static string InvalidConstantValue {
+            get {
+                return ResourceManager.GetString("InvalidConstantValue", resourceCulture);
+            }
+        }
+        
+        public static string MultiEventDebounceDelayTooltip {
+            get {
+                return ResourceManager.GetString("MultiEventDebounceDelayTooltip", resourceCulture);
+            }
+        }
+        
+        public static string MultiEventModeTooltip {
+            get {
+                return ResourceManager.GetString("MultiEventModeTooltip", resourceCulture);
+            }
+        }
+        
+        public static string SaveAllImagesToAZipFile {
+            get {
+                return ResourceManager.GetString("SaveAllImagesToAZipFile", resourceCulture);
+            }
+        }
+        
+        public static string SaveSelectedImagesToAZipFile {
+            get {
+                return ResourceManager.GetString("SaveSelectedImagesToAZipFile", resourceCulture);
+            }
+        }
+        
+        public static string SomeOfTheSelectedTypesAreNotSupporedByDesigner {
+            get {
+                return ResourceManager.GetString("SomeOfTheSelectedTypesAreNotSupporedByDesigner", resourceCulture);
+            }
+        }
+        
+        public static string _AssignToConstant {
+            get {
+                return ResourceManager.GetString("_AssignToConstant", resourceCulture);
+            }
+        }
+        
+        public static string DatabaseCategory {
+            get {
+                return ResourceManager.GetString("DatabaseCategory", resourceCulture);
+            }
+        }
+        
+        public static string MathCategory {
+            get {
+                return ResourceManager.GetString("MathCategory", resourceCulture);
+            }
+        }
+        
+        public static string ScriptCategory {
+            get {
+                return ResourceManager.GetString("ScriptCategory", resourceCulture);
+            }
+        }
+        
+        public static string EnumTypeNotSupported {
+            get {
+                return ResourceManager.GetString("EnumTypeNotSupported", resourceCulture);
+            }
+        }
+        
+        public static string BlockElapsedTime {
+            get {
+                return ResourceManager.GetString("BlockElapsedTime", resourceCulture);
+            }
+        }
+        
+        public static string GroupBox2Text {
+            get {
+                return ResourceManager.GetString("GroupBox2Text", resourceCulture);
+            }
+        }
+        
+        public static string CustomType {
+            get {
+                return ResourceManager.GetString("CustomType", resourceCulture);
+            }
+        }
+        
+        public static string TaskNameDefault {
+            get {
+                return ResourceManager.GetString("TaskNameDefault", resourceCulture);
+            }
+        }
+        
+        public static string Title {
+            get {
+                return ResourceManager.GetString("Title", resourceCulture);
+            }
+        }
+        
+        public static string _NewSubTask {
+            get {
+                return ResourceManager.GetString("_NewSubTask", resourceCulture);
+            }
+        }
     }
 }

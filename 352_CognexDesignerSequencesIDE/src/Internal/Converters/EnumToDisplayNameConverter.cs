@@ -6,7 +6,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Converters
     using System.Runtime.CompilerServices;
 
     using Cognex.Designer.Core;
-    using Cognex.Designer.Sequences.IDE.Internal.Resources;
+    using SequenceResources = Cognex.Designer.Sequences.IDE.Properties.Resources;
 
     using NLog;
 
