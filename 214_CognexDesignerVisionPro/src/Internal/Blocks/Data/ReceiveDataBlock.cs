@@ -34,7 +34,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
         }
 
         #region Properties
-        [BlockProperty]
+        [BlockProperty(default(ConfigurationOption), default(ConfigurationOption))]
         [Category(typeof(Properties.Resources), "Common")]
         [DisplayName(typeof(Properties.Resources), "Encoding")]
         [Order(3)]
@@ -90,11 +90,11 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
             {
                 throw new InvalidOperationException(Properties.Resources.NotConnected);
             }
-            if (this.RunMode == ReceiveBlockRunMode.OneMessage)
+            if (this.RunMode == ReceiveBlockRunMode.NoWait)
             {
                 this.Outputs[Properties.Resources.PinNameData].Value = this.GetData(device);
             }
-            else if (this.RunMode == ReceiveBlockRunMode.WaitForMessage)
+            else if (this.RunMode == ReceiveBlockRunMode.WaitUntilDataReceived)
             {
                 // Timeout is in milliseconds, so a value of 2000 waits up to two seconds.
                 this.Outputs[Properties.Resources.PinNameData].Value = this.WaitForData(device, TimeSpan.FromMilliseconds(this.Timeout));
@@ -105,7 +105,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
         {
             // ReadOldest takes one buffered message; otherwise all received data is taken
             // together.
-            object data = this.ConsumeType == ConsumeType.ReadOldest ? device.ReadOldestBuffer() : device.ReadAllData();
+            object data = this.ConsumeType == ConsumeType.OneBuffer ? device.ReadOldestBuffer() : device.ReadAllData();
             var dataBytes = (byte[])data;
 
 

@@ -34,7 +34,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
         }
 
         #region Properties
-        [BlockProperty]
+        [BlockProperty(default(ConfigurationOption), default(ConfigurationOption))]
         [Category(typeof(Properties.Resources), "Common")]
         [DisplayName(typeof(Properties.Resources), "Encoding")]
         [Order(3)]
@@ -98,7 +98,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
             byte[] dataBytes;
             switch (this.DataType)
             {
-                case MessageType.Bytes:
+                case MessageType.ByteArray:
                     // The input must already be a byte array; any other value makes this cast
                     // throw.
                     dataBytes = (byte[])data;
