@@ -1,6 +1,5 @@
 using System.Composition;
 using Cognex.Designer.Core.Internal.Process;
-using Cognex.Designer.VisionPro.Implementation.Process;
 
 namespace Cognex.Designer.VisionPro.Implementation
 {

@@ -8,7 +8,7 @@ namespace Cognex.Designer.VisionPro.Implementation
 {
     [Shared]
     [Export(typeof(IRuntime))]
-    public class VProRuntime : Runtime
+    public class VProRuntime : Cognex.Designer.Implementation.Runtime
     {
         /// <summary>
         /// Adds no behavior of its own; it exports Runtime as the shared IRuntime, built with every

@@ -30,6 +30,8 @@ namespace Cognex.Designer.VisionPro.IDE.Properties {
             set { resourceCulture = value; }
         }
 
+        public static string CommCardInstallationManual => ResourceManager.GetString("CommCardInstallationManual", resourceCulture);
+        public static string VisionControllerHardwareManualPath => ResourceManager.GetString("VisionControllerHardwareManualPath", resourceCulture);
         public static string _01Results => ResourceManager.GetString("_01Results", resourceCulture);
         public static string _0HasBeenSuccessfullyDeployedTo1 => ResourceManager.GetString("_0HasBeenSuccessfullyDeployedTo1", resourceCulture);
         public static string _0OnlineDocumentation => ResourceManager.GetString("_0OnlineDocumentation", resourceCulture);

@@ -19,7 +19,7 @@ namespace Cognex.Designer.VisionPro.Devices
     /// This abstract class is the basis for all of the default communication options. It provides basic send and
     /// receive functionality that derived classes are built on top of.
     /// </summary>
-    public abstract class CommunicationDeviceBase : ScriptableDevice, ICommunicationDevice
+    public abstract class CommunicationDeviceBase : ScriptableDevice, Cognex.Designer.Communications.Internal.ICommunicationDevice
     {
         #region Fields
 

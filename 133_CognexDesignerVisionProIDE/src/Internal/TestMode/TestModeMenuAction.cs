@@ -25,7 +25,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.TestMode
 		[ImportingConstructor]
 		public TestModeMenuAction(IDevEnvModeProvider modeProvider, ITestModeController testModeController, IDocumentManager documentManager)
 		{
-			ActionType = ActionType.Toggle;
+			ActionType = ActionType.MenuItem;
 			Image = AssemblyResourceLoader.GetImage(new Uri("pack://application:,,,/IDE/Resources/runmode_16.png"), 16);
 			KeyGesture = new KeyGesture(Key.F5);
 

@@ -47,7 +47,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader
 
 		public Task<ProjectUpgradeResult> PostLoadUpgradeAsync(Progress<ProjectUpgradeProgress> progress)
 		{
-			return Task.Factory.StartNew((Func<ProjectUpgradeResult>)delegate
+			return System.Threading.Tasks.Task.Factory.StartNew((Func<ProjectUpgradeResult>)delegate
 			{
 				ProjectUpgradeResult obj = new ProjectUpgradeResult();
 				RecipeGroup[] array = register.FindComponents<RecipeGroup>().ToArray();
@@ -67,7 +67,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader
 
 		public Task<ProjectUpgradeResult> PreLoadUpgradeAsync(Progress<ProjectUpgradeProgress> progress)
 		{
-			return Task.Factory.StartNew((Func<ProjectUpgradeResult>)delegate
+			return System.Threading.Tasks.Task.Factory.StartNew((Func<ProjectUpgradeResult>)delegate
 			{
 				// Thrown inside the task, so callers see a faulted task rather than a synchronous
 				// exception.

@@ -5,6 +5,7 @@ using System;
 
 namespace Cognex.Designer.VisionPro.Internal.Blocks
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [DisplayName(typeof(Resources), "Now")]
     [TypeName("NowBlock")]
     [Category(typeof(Resources), "Structure")]

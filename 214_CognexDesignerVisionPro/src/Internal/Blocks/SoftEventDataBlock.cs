@@ -16,6 +16,7 @@ using DisplayNameAttribute = Cognex.Designer.Core.DisplayNameAttribute;
 
 namespace Cognex.Designer.VisionPro.Internal.Blocks
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Outputs the data a task holds for one numbered soft event. The number comes from the last
 	/// character of an event name, so only 0 to 9 can be found.

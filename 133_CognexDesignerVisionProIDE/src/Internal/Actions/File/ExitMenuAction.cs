@@ -18,7 +18,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.File
 		protected override bool CanExecute(object obj)
 		{
 			// Exit is disabled outside design mode.
-			return _singleLineView.Mode == DevEnvMode.Design;
+			return _singleLineView.Mode == DevEnvMode.Program;
 		}
 
 		protected override void OnExecute(object obj)

@@ -25,7 +25,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.File
 
 		protected override bool CanExecute(object obj)
 		{
-			return _deviceEnvModeProvider.Mode == DevEnvMode.Design;
+			return _deviceEnvModeProvider.Mode == DevEnvMode.Program;
 		}
 
 		protected override void OnExecute(object obj)

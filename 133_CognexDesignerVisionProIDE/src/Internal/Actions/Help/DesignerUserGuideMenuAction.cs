@@ -23,7 +23,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 			DisplayName = Resources.CognexDesignerUserGuide;
 			Path = "Help\\CognexDesignerUserGuide";
 			Position = 0.1;
-			ActionType = ActionType.WebNavigation;
+			ActionType = ActionType.MenuItem;
 			// The logger name is shared with the other help actions, so their warnings go to one
 			// logger.
 			_log = LogManager.GetLogger("Cognex.Designer.VisionPro.IDE.Internal.Actions");

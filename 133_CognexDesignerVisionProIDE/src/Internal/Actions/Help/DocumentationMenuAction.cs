@@ -22,7 +22,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
         public DocumentationMenuAction(ISystemInformation systemInformation)
         {
             this.Position = 1.3;
-            this.ActionType = ActionType.Button;
+            this.ActionType = ActionType.MenuItem;
             this.Path = "";
             this.DisplayName = string.Format(Resources._0OnlineDocumentation, Resources.VisionProDesignerVisionPro);
         }

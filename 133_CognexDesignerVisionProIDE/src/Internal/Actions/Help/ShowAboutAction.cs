@@ -26,7 +26,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 			// then.
 			base.DisplayName = string.Format(Resources._About0, _systemInformation.Name);
 			base.Path = "Help\\About";
-			base.ActionType = ActionType.WebNavigation;
+			base.ActionType = ActionType.MenuItem;
 			base.Position = 2.1;
 		}
 

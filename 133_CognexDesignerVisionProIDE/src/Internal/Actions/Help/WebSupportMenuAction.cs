@@ -22,7 +22,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 			_log = LogManager.GetLogger("Cognex.Designer.VisionPro.IDE.Internal.Actions");
 			base.DisplayName = Resources.SupportOnWeb;
 			base.Position = 0.3;
-			base.ActionType = ActionType.WebNavigation;
+			base.ActionType = ActionType.MenuItem;
 		}
 		protected override bool CanExecute(object obj)
 		{

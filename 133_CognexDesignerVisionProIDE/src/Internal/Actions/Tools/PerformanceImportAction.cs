@@ -47,7 +47,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
             // This entry nests under the Performance submenu created by PerformanceMenuAction at
             // "Main/Tools". Position 0.1 puts it before the Profiler entry at 0.2.
             Path = "Main/Tools/Performance";
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
             Position = 0.1;
         }
 

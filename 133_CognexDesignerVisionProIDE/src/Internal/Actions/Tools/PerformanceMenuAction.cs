@@ -27,7 +27,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
             DisplayName = Resources.Performance;
             // Actions with the Path "Main/Tools/Performance" nest under this entry.
             Path = "Main/Tools";
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
             Position = 1;
         }
 

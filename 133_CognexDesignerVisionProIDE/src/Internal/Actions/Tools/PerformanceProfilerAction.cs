@@ -40,7 +40,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
             DisplayName = Resources.Profiler;
             ToolTip = Resources.OpenThePerformanceProfiler;
             Path = "Main/Tools/Performance";
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
             // Position 0.2 puts it after Import (0.1) in the Performance submenu.
             Position = 0.2;
         }

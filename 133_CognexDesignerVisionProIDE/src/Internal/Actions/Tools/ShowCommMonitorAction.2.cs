@@ -23,7 +23,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
             DisplayName = Resources.CommsMonitor;
             // Position orders this entry among the others in the same menu group.
             Position = 0.2;
-            ActionType = ActionType.Separator;
+            ActionType = ActionType.MenuItem;
             Path = "MainMenu/ToolMenu/CommMonitorGroup";
         }
 

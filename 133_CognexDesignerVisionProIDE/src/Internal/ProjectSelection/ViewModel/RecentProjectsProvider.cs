@@ -16,6 +16,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
     /// <summary>
     /// Exported under both interfaces so the picker sees one shared list. The recent file holds one

@@ -10,6 +10,7 @@ using Cognex.Designer.VisionPro.Properties;
 
 namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [TypeName("ComposeCollectionBlock")]
     [Category(typeof(Resources), "DataManipulationCollection", "Data Manipulation")]
     [DisplayName(typeof(Resources), "ComposeCollection")]

@@ -139,7 +139,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
         private int _index ;
         [TypeEditor("int", new object[] { 0, int.MaxValue})]
         [Category(typeof(global::Cognex.Designer.VisionPro.Properties.Resources), "Common")]
-        [BlockProperty(ConfigurationOption.Allow, ConfigurationOption.Allow)]
+        [BlockProperty(ConfigurationOption.All, ConfigurationOption.All)]
         [Saved]
         [DisplayName(typeof(global::Cognex.Designer.VisionPro.Properties.Resources), "Index")]
         [Order(1)]
@@ -156,7 +156,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
         }
 
         private Type _ElementType;
-        [BlockProperty(ConfigurationOption.Show, ConfigurationOption.Show)]
+        [BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
         [DisplayName(typeof(global::Cognex.Designer.VisionPro.Properties.Resources), "ElementType")]
 
         [Category(typeof(global::Cognex.Designer.VisionPro.Properties.Resources), "Common")]

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Text;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.Communications.Internal.Blocks.Communication;

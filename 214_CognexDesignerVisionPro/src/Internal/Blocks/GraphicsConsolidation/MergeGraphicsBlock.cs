@@ -15,6 +15,7 @@ using System.Reflection;
 
 namespace Cognex.Designer.VisionPro.Internal.Blocks.GraphicsConsolidation
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [CategoryAttribute(typeof(Resources), "Vision", "Tool")]
     [DescriptionAttribute(typeof(Resources), "TaskBlockForMergingVisionProToolBlockGraphicsIntoASingle")]
     [DisplayNameAttribute(typeof(Resources), "MergeGraphics")]

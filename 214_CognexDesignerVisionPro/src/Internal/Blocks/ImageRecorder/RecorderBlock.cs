@@ -8,6 +8,7 @@ using Cognex.Designer.VisionPro.Properties;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder;
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 [Description(typeof(Resources), "DataSaveBlockWhichEnablesTheUserToSaveImagesInto")]
 [DisplayName(typeof(Resources), "ImageRecorder")]
