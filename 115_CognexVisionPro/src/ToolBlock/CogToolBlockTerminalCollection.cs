@@ -118,7 +118,7 @@ namespace Cognex.VisionPro.ToolBlock
         {
             string[] pStrings = new string[this.Count];
             int i = 0;
-            foreach (CogToolBlockTerminal t in ((CogSerializableCollectionBase<CogToolBlockTerminal>)this).InnerList)
+            foreach (CogToolBlockTerminal t in this.InnerList)
             {
                 // Each entry has the form "|name|" + pathRoot + Item["id"].Value.(type), e.g.
                 // "|Score|Item["a1"].Value.(System.Double)" with an empty root; the type name has
