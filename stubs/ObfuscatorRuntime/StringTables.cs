@@ -535,3 +535,44 @@ namespace Cognex.Explorer.ProcHost32
         }
     }
 }
+
+namespace StringTables
+{
+    public static class ResourceStrings
+    {
+        public static string TIEfSXtFi0(int index)
+        {
+            return null;
+        }
+    }
+}
+
+namespace Du6LWdhqhUwYDACWFJ
+{
+    public static class StringLookup
+    {
+        public static string sAfv0YIfe(int index)
+        {
+            return null;
+        }
+    }
+}
+
+namespace br7hthygwTpu0rTTWf
+{
+    public static class StringResources
+    {
+        public static string EUH59s8i18(int index)
+        {
+            return null;
+        }
+
+        public static class Messages
+        {
+            public static string MJgFDInd45(int index)
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -13,6 +13,7 @@ using Cognex.Designer.VisionPro.Common;
 using Cognex.Designer.VisionPro.Projects;
 using Cognex.ServiceLocator;
 using StartupInfo;
+using SystemInfo;
 
 namespace Bootstrap
 {

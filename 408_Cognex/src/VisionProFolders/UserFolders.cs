@@ -1,4 +1,3 @@
-using Cognex.Designer.Core.Configuration;
 using Cognex.Designer.VisionPro.Interfaces;
 using Cognex.Designer.Core;
 using Cognex.Designer.VisionPro.Common;

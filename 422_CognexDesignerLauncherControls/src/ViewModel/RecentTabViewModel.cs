@@ -15,6 +15,7 @@ using Cognex.Designer.Utils.Project;
 
 namespace Cognex.Designer.Launcher.Controls.ViewModel
 {
+  using Resources = Cognex.Designer.Launcher.Controls.Properties.Resources; // the global namespace Resources hides it otherwise
   public class RecentTabViewModel : BaseProjectsViewModel
   {
     //================================================================================================

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace TempStartup
 {
+	using StringResources = br7hthygwTpu0rTTWf.StringResources; // the hidden table; the global StringResources of part 120 hides it otherwise
 	[Export(typeof(ITemporaryPathProvider)), Shared]
 	internal class TemporaryPathProvider : ITemporaryPathProvider, IDisposable
 	{

@@ -4,6 +4,7 @@ using Cognex.InSight.IDE.Common.Authentication;
 
 namespace UserLevelMapping
 {
+	using StringResources = br7hthygwTpu0rTTWf.StringResources; // the hidden table; the global StringResources of part 120 hides it otherwise
 	/// <summary>
 	/// Text matching ignores case under invariant culture.
 	/// </summary>

@@ -1,13 +1,11 @@
 namespace Cognex.Designer.ProjectDiff;
 
-using uMG09jf9i6unQfvBsn;
 using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
-using Cognex.Diff.ProjectDiffLib;
 
 
 using System.ComponentModel;
