@@ -10,3 +10,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.Deployer")]
 // The processor affinity tool's start (part 047) reads its options, settings and exit codes from the part's internal classes.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProcessorAffinityTool")]
+// The designer (part 189's Cognex.Designer.cs) starts with the part's internal SharedStartupInfo and saves its internal Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer")]

@@ -576,3 +576,12 @@ namespace br7hthygwTpu0rTTWf
         }
     }
 }
+
+/// <summary>The launcher controls' hidden string table (part 422's WaitToCloseViewModel), looked up by number.</summary>
+public static class Globals
+{
+    public static string GetString(int index)
+    {
+        return null;
+    }
+}

@@ -37,7 +37,7 @@ namespace Bootstrap
             AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
 
             _sysInformation = new SystemInformation { ExecutingAssembly = _app.GetType().Assembly };
-            var applicationFolders = new ApplicationFolders(_sysInformation);
+            var applicationFolders = new VisionProFolders.ProjectUserFolders(_sysInformation); // the part's application folders (VisionProUserFolders with an importing constructor)
 
             // The factory is installed before any logger is requested from it.
             LogManager.Initialize(new LogFactory());
