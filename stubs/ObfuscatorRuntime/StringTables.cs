@@ -535,3 +535,53 @@ namespace Cognex.Explorer.ProcHost32
         }
     }
 }
+
+namespace StringTables
+{
+    public static class ResourceStrings
+    {
+        public static string TIEfSXtFi0(int index)
+        {
+            return null;
+        }
+    }
+}
+
+namespace Du6LWdhqhUwYDACWFJ
+{
+    public static class StringLookup
+    {
+        public static string sAfv0YIfe(int index)
+        {
+            return null;
+        }
+    }
+}
+
+namespace br7hthygwTpu0rTTWf
+{
+    public static class StringResources
+    {
+        public static string EUH59s8i18(int index)
+        {
+            return null;
+        }
+
+        public static class Messages
+        {
+            public static string MJgFDInd45(int index)
+            {
+                return null;
+            }
+        }
+    }
+}
+
+/// <summary>The launcher controls' hidden string table (part 422's WaitToCloseViewModel), looked up by number.</summary>
+public static class Globals
+{
+    public static string GetString(int index)
+    {
+        return null;
+    }
+}

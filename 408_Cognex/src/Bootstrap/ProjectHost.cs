@@ -13,6 +13,7 @@ using Cognex.Designer.VisionPro.Common;
 using Cognex.Designer.VisionPro.Projects;
 using Cognex.ServiceLocator;
 using StartupInfo;
+using SystemInfo;
 
 namespace Bootstrap
 {
@@ -36,7 +37,7 @@ namespace Bootstrap
             AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
 
             _sysInformation = new SystemInformation { ExecutingAssembly = _app.GetType().Assembly };
-            var applicationFolders = new ApplicationFolders(_sysInformation);
+            var applicationFolders = new VisionProFolders.ProjectUserFolders(_sysInformation); // the part's application folders (VisionProUserFolders with an importing constructor)
 
             // The factory is installed before any logger is requested from it.
             LogManager.Initialize(new LogFactory());
