@@ -8,7 +8,6 @@ using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using MivaNix.Acquisition;
 using Cognex.VisionProUI.Implementation;
-using MivaNix.Display.Advanced;
 using MivaNix.Display.Implementation;
 using MivaNix.AcqFifoDisplay.Implementation;
 using MivaNix.Display.Core;

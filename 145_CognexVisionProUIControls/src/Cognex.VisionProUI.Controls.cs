@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
-using Cognex.VBBindings;
 using Cognex.ImagingDevice;
 using VisionPro;
 

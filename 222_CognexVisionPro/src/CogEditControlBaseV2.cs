@@ -121,6 +121,15 @@ namespace Cognex.VisionPro
             return mSubject;
         }
 
+        /// <summary>The Subject property of an edit control's type: declared, then inherited public, then non-public; null if none.</summary>
+        protected System.Reflection.PropertyInfo GetSubjectPropertyInfo(Type type)
+        {
+            const System.Reflection.BindingFlags instance = System.Reflection.BindingFlags.Instance;
+            return type.GetProperty("Subject", instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly)
+                ?? type.GetProperty("Subject", instance | System.Reflection.BindingFlags.Public)
+                ?? type.GetProperty("Subject", instance | System.Reflection.BindingFlags.NonPublic);
+        }
+
         protected void SetSubject(object value)
         {
             SetSubject(value, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants.External);
@@ -128,9 +137,9 @@ namespace Cognex.VisionPro
 
         /// <summary>
         /// Replaces the subject for the given cause: SubjectChanging, the new subject's values in
-        /// the controls (InitializeFromSubject), SubjectChanged.
+        /// the controls (InitializeFromSubject), SubjectChanged (unless raiseChangedEvent is false).
         /// </summary>
-        protected void SetSubject(object value, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants cause)
+        protected void SetSubject(object value, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants cause, bool raiseChangedEvent = true)
         {
             AssertSafe();
             if (ReferenceEquals(value, mSubject))
@@ -150,7 +159,8 @@ namespace Cognex.VisionPro
                 ((CogPropertyWatcher)entry.Value).Subject = value;
             using (mSafeFlag.StartUsing())
                 InitializeFromSubject();
-            OnSubjectChanged(args);
+            if (raiseChangedEvent)
+                OnSubjectChanged(args);
         }
 
         /// <summary>

@@ -207,8 +207,35 @@ namespace ICSharpCode.AvalonEdit
             return arrangeBounds;
         }
 
+        private int _changeDepth;
+        private bool _changedInGroup;
+
+        /// <summary>Groups the changes up to the matching EndChange: TextChanged is raised once, at the end.</summary>
+        public void BeginChange()
+        {
+            _changeDepth++;
+        }
+
+        public void EndChange()
+        {
+            if (_changeDepth == 0)
+            {
+                throw new InvalidOperationException("EndChange without BeginChange");
+            }
+            if (--_changeDepth == 0 && _changedInGroup)
+            {
+                _changedInGroup = false;
+                OnTextChanged(EventArgs.Empty);
+            }
+        }
+
         protected virtual void OnTextChanged(EventArgs e)
         {
+            if (_changeDepth > 0)
+            {
+                _changedInGroup = true;
+                return;
+            }
             TextChanged?.Invoke(this, e);
         }
 

@@ -427,7 +427,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
                     }
 
                     break;
-                case AccessModeConstants.Normal:
+                case AccessModeConstants.ReadWrite:
                 default:
                     PropReadOnly = false;
                     txtValue.ReadOnly = _mUserReadOnly;

@@ -8,7 +8,6 @@ using EventArgs = System.EventArgs;
 using System.Reflection;
 using Cognex.VisionProUI.Implementation.Controls.Localization;
 using System.ComponentModel;
-using MivaNix.Core;
 using Cognex.VisionProUI.Implementation.Delegate_Queue;
 using Cognex.VisionProUI.Controls.Properties;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Cognex.VisionPro.UIBase;
 using Cognex.VisionPro.Implementation.Resources;
 
 namespace Cognex.VisionPro.Implementation

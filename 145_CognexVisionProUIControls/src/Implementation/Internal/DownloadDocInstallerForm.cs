@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MivaNix.Implementation;
 using MivaNix.Meta;
-using MivaNix.Utility;
 using MivaNix;
 using EventArgs = System.EventArgs;
 using System.Xml.Serialization;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 
-using Cognex.Language;
 using MivaNix;
 using EventArgs = System.EventArgs;
 using MivaNix.ResultLimit;

@@ -11,7 +11,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 
 using MivaNix;
-using Cognex.Framework.Services;
 
 #pragma warning disable SDK001
 

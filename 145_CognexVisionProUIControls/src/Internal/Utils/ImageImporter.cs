@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Cognex.Framework.Services;
 using MivaNix;
 using MivaNix.ImageFile;
 using Cognex.VisionProUI.Controls.LoadingWindow;

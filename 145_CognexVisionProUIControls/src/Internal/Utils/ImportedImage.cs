@@ -1,5 +1,4 @@
 using MivaNix;
-using Cognex.Framework.Services;
 
 using Cognex.VisionProUI.Controls.Internal.ViewModels;
 

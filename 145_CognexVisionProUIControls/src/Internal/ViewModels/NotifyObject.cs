@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+
 namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 {
     /// <summary>
@@ -5,5 +7,10 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
     /// </summary>
     public class NotifyObject : Iceberg.ViewModel.NotifyObject
     {
+        /// <summary>Stores value in field and raises PropertyChanged when it differs; true where it changed.</summary>
+        protected bool SetBackingField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            return Set(ref field, value, propertyName);
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
     /// Base class for shape editors. It keeps the selected space name list and messages in step
     /// with the image's coordinate space tree.
     /// </summary>
-    public abstract class ShapeEditBaseViewModelViewModel<T> : EditBaseViewModel<T>, IShapeEditBaseViewModel where T : class, IShape
+    public abstract class ShapeEditBaseViewModelViewModel<T> : EditBaseViewModel<T>, IShapeEditBaseViewModel where T : class, IShape, IChangedEvent
     {
         private readonly ObservableCollection<SpaceName> _spaceNames = new ObservableCollection<SpaceName>();
 

@@ -28,7 +28,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 {
     public abstract class ToolEditBaseViewModel<T> : EditBaseViewModel<T>, IToolEditViewModel<T>, ISubjectEventListener,
         IDisposable, IElectricViewModel, INotifyPropertyChanged, ITooltipServiceSupporter
-        where T : class, ITool
+        where T : class, ITool, IChangedEvent
     {
         public event EventHandler FilenameChanged;
         public event EventHandler SubjectReplaced;

@@ -15,6 +15,11 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal {
     {
         public T AcceptedValue { get; set; }
 
+        protected override bool ConvertValue(T value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return System.Collections.Generic.EqualityComparer<T>.Default.Equals(value, AcceptedValue);
+        }
+
         protected override T ConvertValueBack(bool value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // One-way only: a bool cannot tell which source value produced it.

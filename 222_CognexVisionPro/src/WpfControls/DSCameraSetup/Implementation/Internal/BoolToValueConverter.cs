@@ -14,6 +14,11 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal {
         public T FalseValue { get; set; }
         public T TrueValue { get; set; }
 
+        protected override bool ConvertValueBack(T value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return System.Collections.Generic.EqualityComparer<T>.Default.Equals(value, TrueValue);
+        }
+
         protected override T ConvertValue(bool value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             if (!value)

@@ -12,6 +12,11 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
     {
         public T RejectedValue { get; set; }
 
+        protected override bool ConvertValue(T value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return !System.Collections.Generic.EqualityComparer<T>.Default.Equals(value, RejectedValue);
+        }
+
         protected override T ConvertValueBack(bool value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // One-way only: the bool does not say which value it came from.

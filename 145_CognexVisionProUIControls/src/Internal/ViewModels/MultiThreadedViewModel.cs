@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Threading;
+
+namespace Cognex.VisionProUI.Controls.Internal.ViewModels
+{
+    /// <summary>
+    /// Base of the view models whose subject changes on other threads (no part held it; written from its callers in
+    /// parts 145 and 284): CurrentDispatcher is the dispatcher of the thread that made the view model (the UI's),
+    /// and InvokeAction runs an action there, at once where the caller is already on it.
+    /// </summary>
+    public class MultiThreadedViewModel : NotifyObject
+    {
+        public MultiThreadedViewModel()
+        {
+            CurrentDispatcher = Dispatcher.CurrentDispatcher;
+        }
+
+        /// <summary>The dispatcher of the UI thread that the view model's bound collections belong to.</summary>
+        public Dispatcher CurrentDispatcher { get; set; }
+
+        /// <summary>Runs action on CurrentDispatcher's thread and waits for it.</summary>
+        protected void InvokeAction(Action action)
+        {
+            if (CurrentDispatcher == null || CurrentDispatcher.CheckAccess())
+                action();
+            else
+                CurrentDispatcher.Invoke(action);
+        }
+    }
+}
