@@ -45,6 +45,10 @@ namespace Cognex.Designer.InSight.IDE.Actions {
 
         public virtual object Icon => null;
 
+        // The sheet editor's display actions that set their Path from here share the main menu's Edit menu,
+        // ordered there by Position.
+        protected string MenuPath => "Edit";
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnExecute(object obj) {
             m_solmetorAction.Execute();

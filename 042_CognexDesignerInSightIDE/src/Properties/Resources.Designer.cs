@@ -1883,5 +1883,29 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("ZoomToFi_t", resourceCulture);
             }
         }
+
+        public static string MenuItemView
+        {
+            get
+            {
+                return ResourceManager.GetString("MenuItemView", resourceCulture);
+            }
+        }
+
+        public static string _ConfigureInSight
+        {
+            get
+            {
+                return ResourceManager.GetString("_ConfigureInSight", resourceCulture);
+            }
+        }
+
+        public static string _SwitchCameraModel
+        {
+            get
+            {
+                return ResourceManager.GetString("_SwitchCameraModel", resourceCulture);
+            }
+        }
     }
 }
