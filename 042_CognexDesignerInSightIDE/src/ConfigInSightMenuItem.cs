@@ -39,7 +39,7 @@ namespace Cognex.Designer.InSight.IDE
         {
             return node.Subject is DeviceStatusMonitor &&
                 (node.Subject as DeviceStatusMonitor).Device is InSightDevice &&
-                ModeProvider.Mode == DevEnvMode.Configuration;
+                ModeProvider.Mode == DevEnvMode.Program; // Configuration in the first commit: this version's mode is Program
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using Cognex.Designer.Remote;
 
 namespace Cognex.Designer.InSight.IDE.Providers
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
     [Export(typeof(ITooltipProvider<Task>))]
     public class TaskTootipProvider : ITooltipProvider<Task>

@@ -3,6 +3,7 @@ using System.Composition;
 using System.Windows.Media;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.InSight.Multicam.IDE.Properties;
+using MultiCamIdeRes = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the name the code uses for the part's resources
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Init
 {

@@ -243,6 +243,18 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Properties {
             }
         }
         
+        public static string LabelImageAcquisition {
+            get {
+                return ResourceManager.GetString("LabelImageAcquisition", resourceCulture);
+            }
+        }
+        
+        public static string Menu_ReferenceHelp {
+            get {
+                return ResourceManager.GetString("Menu_ReferenceHelp", resourceCulture);
+            }
+        }
+        
         public static string WhiteBalanceButtonText {
             get {
                 return ((string)(ResourceManager.GetString("WhiteBalanceButtonText", resourceCulture)));

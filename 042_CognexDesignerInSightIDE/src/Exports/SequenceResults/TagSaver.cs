@@ -12,6 +12,12 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
         private readonly IRemoteConnection connection;
         private readonly Dictionary<string, object> savedTagValues;
 
+        public TagSaver(IRemoteConnection connection)
+        {
+            this.connection = connection;
+            savedTagValues = new Dictionary<string, object>();
+        }
+
         public void Save()
         {
             var tagDescriptors = (connection.Get("sequence/data/tags").Result as object[]).Select(r => r as TagDescriptor);

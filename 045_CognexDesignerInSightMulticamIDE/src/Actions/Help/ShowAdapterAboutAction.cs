@@ -18,7 +18,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Help
         {
             Path = S.Adapter_MenuItem_AdapterAbout;
 #pragma warning disable 612
-            ActionType = ActionType.ShowInModalDialog;
+            ActionType = ActionType.MenuItem; // ShowInModalDialog in the first commit: this version's menu has MenuItem
 #pragma warning restore 612
 
             // Title and open action are read once here, so later changes in the help items are not

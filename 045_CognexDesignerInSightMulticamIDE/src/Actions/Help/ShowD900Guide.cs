@@ -25,7 +25,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Help
             action = helpItem.Open;
             this.startupInfo = startupInfo;
             base.Path = Properties.Resources.Menu_ReferenceHelp;
-            base.ActionType = ActionType.Button;
+            base.ActionType = ActionType.MenuItem; // Button in the first commit: this version's menu has MenuItem
             base.Position = 1.3;
         }
         protected override void OnExecute(object obj)

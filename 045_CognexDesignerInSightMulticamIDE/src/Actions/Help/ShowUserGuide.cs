@@ -17,7 +17,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Help
         {
             var helpItem = helpItems.GetAdapterUserGuide();
             DisplayName = helpItem.Title;
-            ActionType = ActionType.ShowInModalDialog;
+            ActionType = ActionType.MenuItem; // ShowInModalDialog in the first commit: this version's menu has MenuItem
             Path = S.Adapter_MenuItem_AdapterUserGuide;
             // Only the delegate is kept; the help item itself is not stored.
             _showDialogAction = helpItem.Open;

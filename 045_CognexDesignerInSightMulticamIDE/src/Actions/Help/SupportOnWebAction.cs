@@ -17,7 +17,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Help
         {
             var helpItem = helpItems.GetSupportOnWeb();
             DisplayName = helpItem.Title;
-            ActionType = ActionType.ShowInModalDialog;
+            ActionType = ActionType.MenuItem; // ShowInModalDialog in the first commit: this version's menu has MenuItem
             Path = S.Adapter_MenuItem_Support;
             // Only the delegate is stored; it is read once at composition.
             _showDialogAction = helpItem.Open;

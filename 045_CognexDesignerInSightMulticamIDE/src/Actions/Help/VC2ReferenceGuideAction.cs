@@ -19,7 +19,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Help
             DisplayName = helpItem.Title;
             Path = S.Adapter_MenuItem_ReferenceGuide;
 #pragma warning disable 612
-            ActionType = ActionType.ShowInModalDialog;
+            ActionType = ActionType.MenuItem; // ShowInModalDialog in the first commit: this version's menu has MenuItem
 #pragma warning restore 612
 
             // Captured once, so later changes to the help item are not picked up.

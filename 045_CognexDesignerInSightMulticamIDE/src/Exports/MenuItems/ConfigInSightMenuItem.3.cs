@@ -36,7 +36,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
             // Enabled only for InSight devices and only in configuration mode; other devices stay
             // disabled in every mode.
             if (node.Subject is DeviceStatusMonitor && (node.Subject as DeviceStatusMonitor).Device is InSightDevice)
-                return this.ModeProvider.Mode == DevEnvMode.Configuration;
+                return this.ModeProvider.Mode == DevEnvMode.Program; // Configuration in the first commit: this version's mode is Program
             return false;
         }
 

@@ -9,7 +9,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
 	using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 	using Cognex.Designer.IDE.Explorer;
-	using Devices.Internal;
+	using Cognex.Designer.Devices.Internal; // Devices.Internal would name Cognex.Designer.InSight.Devices, which has no Internal
 	using InSight.Multicam.Device;
 
 	/// <summary>

@@ -118,7 +118,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Providers
         private void AddControllerListener()
         {
             // The handler passed here must match the one passed to RemoveListener.
-            _remoteConnection.AddListener(ConditionUri, new RemoteConnectionEventHandler(OnConditionChanged), false);
+            _remoteConnection.AddListener(ConditionUri, new RemoteConnectionEventHandler(OnConditionChanged));
         }
 
         /// <summary>
