@@ -12,6 +12,7 @@ using Cognex.Designer.InSight.IDE.Properties;
 
 namespace Cognex.Designer.InSight.IDE
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Serves both as an explorer context-menu entry and as an editor that opens a device's
     /// configuration document, sharing one instance.
@@ -22,6 +23,12 @@ namespace Cognex.Designer.InSight.IDE
     public class ConfigInSightMenuItem : SingleSelectionMenuItem, IObjectEditor
     {
         private readonly IDocumentManager _documentManager;
+
+        [ImportingConstructor]
+        public ConfigInSightMenuItem(IDevEnvModeProvider modeProvider, IDocumentManager documentManager) : base(modeProvider)
+        {
+            _documentManager = documentManager;
+        }
 
         protected override void ExecuteDefault(IBaseNode node)
         {

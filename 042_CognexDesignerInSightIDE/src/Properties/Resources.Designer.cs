@@ -1884,6 +1884,14 @@ namespace Cognex.Designer.InSight.IDE.Properties
             }
         }
 
+        public static string Spreadsheets
+        {
+            get
+            {
+                return ResourceManager.GetString("Spreadsheets", resourceCulture);
+            }
+        }
+
         public static string MenuItemView
         {
             get

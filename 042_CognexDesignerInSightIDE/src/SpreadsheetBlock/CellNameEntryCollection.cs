@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using JetBrains.Annotations;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal.PinOperations;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;

@@ -57,7 +57,8 @@ namespace Cognex.Designer.InSight.Multicam.Device
             const int lineColor = -16777077;
             const string tag = "";
 
-            return new SolmetorCogRegion(this.X, this.Y, this.Width, this.Height, angle, curve, isPositive, isVisible, isSelected, isPositionDependent, lineColor, tag);
+            // This version's region carries position, size and rotation only (the curve, flags, colour and tag are the display's).
+            return new SolmetorCogRegion { X = this.X, Y = this.Y, Width = this.Width, Height = this.Height, Rotation = angle };
         }
 
         public object Clone()

@@ -14,6 +14,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
   using Cognex.Designer.Remote.Editor.Projects;
   using Cognex.Designer.Themes;
   using Cognex.Designer.UI.Utils;
+  using JetBrains.Annotations;
 
   /// <summary>
   /// Exported as an IMenuAction so the main menu discovers it through composition; the constructor

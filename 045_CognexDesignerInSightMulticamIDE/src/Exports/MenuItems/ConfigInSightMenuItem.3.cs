@@ -21,6 +21,14 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
     [System.Composition.Export(typeof(IObjectEditor))]
     public class ConfigInSightMenuItem : SingleSelectionMenuItem, IObjectEditor
     {
+        private IDocumentManager DocumentManager { get; }
+
+        [System.Composition.ImportingConstructor]
+        public ConfigInSightMenuItem(IDevEnvModeProvider modeProvider, IDocumentManager documentManager) : base(modeProvider)
+        {
+            DocumentManager = documentManager;
+        }
+
         protected override void ExecuteDefault(IBaseNode node)
         {
             var monitor = node.Subject as DeviceStatusMonitor;
