@@ -9,6 +9,7 @@ using Cognex.Designer.InSight.IDE.Properties;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// View model for a single cell entry in the spreadsheet. This class implements the INotifyDataErrorInfo interface and make the cell name a validating property that will
     /// prevent the cell from being updated unless the name is valid.
