@@ -21,6 +21,14 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
     [System.Composition.Export(typeof(IObjectEditor))]
     public class ConfigInSightMenuItem : SingleSelectionMenuItem, IObjectEditor
     {
+        private IDocumentManager DocumentManager { get; }
+
+        [System.Composition.ImportingConstructor]
+        public ConfigInSightMenuItem(IDevEnvModeProvider modeProvider, IDocumentManager documentManager) : base(modeProvider)
+        {
+            DocumentManager = documentManager;
+        }
+
         protected override void ExecuteDefault(IBaseNode node)
         {
             var monitor = node.Subject as DeviceStatusMonitor;
@@ -36,7 +44,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
             // Enabled only for InSight devices and only in configuration mode; other devices stay
             // disabled in every mode.
             if (node.Subject is DeviceStatusMonitor && (node.Subject as DeviceStatusMonitor).Device is InSightDevice)
-                return this.ModeProvider.Mode == DevEnvMode.Configuration;
+                return this.ModeProvider.Mode == DevEnvMode.Program; // Configuration in the first commit: this version's mode is Program
             return false;
         }
 
