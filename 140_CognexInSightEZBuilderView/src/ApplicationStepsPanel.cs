@@ -175,7 +175,7 @@ namespace Cognex.InSight.EZBuilderView
         /// <summary>
         /// Gets or sets the ContextPane that contains the state used by this panel.
         /// </summary>
-        public Cognex.InSight.EZBuilderView.ContextPane.IContextPane ContextPane
+        public Cognex.InSight.EZBuilderView.IContextPane ContextPane
         {
             get
             {

@@ -80,7 +80,7 @@ namespace Cognex.InSight.EZBuilderView
             //interesting things from the view
             _view.InSightChanged +=new ChangedInSight(OnInSightChanged);
                 //if the applicaiton changes insight state we need to enable and disable buttons
-            _easyBuilderModel.Display.StateChanged +=new EventHandler(OnStateChanged);
+            _easyBuilderModel.Display.StateChanged += new SolmetorDisplayStateChangedEventHandler(OnStateChanged);
 
             //things we need to be aware of going on in the model
             _easyBuilderModel.BeforeJobChange += new EventHandler(OnBeforeJobChange);

@@ -36,7 +36,6 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
 using StatusMode = Cognex.Explorer.InSight.JobView.Internal.StatusMode;
-using PlaybackTarget = Cognex.InSight.Controls.Display.PlaybackTarget;
 
 
 namespace Cognex.InSight.EZBuilderView
@@ -785,6 +784,15 @@ namespace Cognex.InSight.EZBuilderView
 
         void IJobView.ChangeToolPalette(bool reset)
         {
+        }
+
+        // The view has no tool tree of its own; the size the explorer asks for is kept for it.
+        private bool mLargeTreeIcons;
+
+        bool IJobView.LargeTreeIcons
+        {
+            get { return mLargeTreeIcons; }
+            set { mLargeTreeIcons = value; }
         }
 
         void IJobView.ChangeSensorIcon(string sensorID, bool connected)

@@ -459,11 +459,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         }
 
         /// <summary>Gets the value indicating how the image is being cropped and scaled for display</summary>
-        SolmetorInSightDisplayCropScaleMode ISolmetorDisplayContext.ActualCropScaleMode
+        Cognex.InSight.Controls.Display.Internal.SolmetorInSightDisplayCropScaleMode ISolmetorDisplayContext.ActualCropScaleMode
         {
             // One of only two context members that return a value, along with DisplayBounds; the
             // chart painting relies on these not throwing.
-            get { return SolmetorInSightDisplayCropScaleMode.CropToDisplay; }
+            get { return Cognex.InSight.Controls.Display.Internal.SolmetorInSightDisplayCropScaleMode.CropOnly; }
         }
 
         /// <summary>Retrieves a color value depending on the current display state.</summary>

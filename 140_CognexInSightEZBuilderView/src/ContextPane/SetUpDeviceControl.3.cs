@@ -14,7 +14,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using static Cognex.InSight.Explorer.Resources.SolmetorInSightExplorerResources;
+using static Cognex.InSight.Explorer.Resources.Resource;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {

@@ -17,7 +17,6 @@ using Telerik.WinControls.UI.Data;
 using Telerik.WinControls.UI;
 using Button = System.Windows.Forms.Button;
 using CheckBox = Cognex.InSight.Controls.UI.CheckBox;
-using ComboBox = Cognex.InSight.Controls.UI.ComboBox;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
 using TabControl = Cognex.InSight.Controls.UI.TabControl;

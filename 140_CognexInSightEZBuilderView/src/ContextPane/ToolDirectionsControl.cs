@@ -10,6 +10,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
   using Cognex.InSight.Controls.UI;
   using Cognex.Explorer.InSight.EZBuilderView.Internal;
   using Controls = Cognex.InSight.Controls;
+  using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
 
   /// <summary>
   /// A control that is shown to provide tool setup information during Easy Builder

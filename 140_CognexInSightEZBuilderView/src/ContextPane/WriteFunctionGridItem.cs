@@ -131,7 +131,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         /// <summary>
         /// Range of the Write Image Function's snippet in the SOLMETOR editor.
         /// </summary>
-        internal SolmetorCellRange SnippetRange { get; set; } = null;
+        internal SolmetorCellRange SnippetRange { get; set; }
 
         #endregion
     }

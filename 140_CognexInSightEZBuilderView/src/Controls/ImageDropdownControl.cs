@@ -88,7 +88,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
                 // Any failure is shown to the user in an error box rather than escaping the
                 // selection event.
                 SolmetorMessageBox.Show(ex.Message, Resources.EZBuilderView.GeneralStringError,
-                              SolmetorMessageBoxButtons.Ok, SolmetorMessageBoxIcons.Error);
+                              SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
             }
         }
         #endregion

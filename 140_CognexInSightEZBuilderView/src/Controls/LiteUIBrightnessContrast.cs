@@ -2,7 +2,6 @@ using Cognex.Common;
 using Cognex.Explorer;
 using Cognex.Explorer.Framework.Resources;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using EZBuilderLib;
 using System;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;

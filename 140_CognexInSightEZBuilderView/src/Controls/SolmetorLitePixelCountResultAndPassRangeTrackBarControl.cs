@@ -268,7 +268,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         {
             // Collapses each tick as it is formatted, which hides them all whatever the pass range
             // is.
-            e.TickElement.Visibility = ElementVisibility.Collapsed;
+            e.TickElement.Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
         }
 
         /// <summary>

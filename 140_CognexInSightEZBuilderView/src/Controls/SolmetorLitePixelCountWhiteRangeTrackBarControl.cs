@@ -182,7 +182,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         /// <param name="e">event arguments</param>
         private void RootTrackBar_TickFormatting(object sender, TickFormattingEventArgs e)
         {
-            e.TickElement.Visibility = ElementVisibility.Collapsed;
+            e.TickElement.Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
         }
 
         private void trbValue_RangeChanged(object sender, System.EventArgs e)

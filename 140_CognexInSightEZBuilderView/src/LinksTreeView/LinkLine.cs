@@ -111,7 +111,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
       }
       // nodeAElement is always above nodeBElement.
 
-      int maxWidth = TreeViewHelper.IterateNodesBetweenThatWillBeDrawn(nodeA, nodeB)
+      int maxWidth = (int)TreeViewHelper.IterateNodesBetweenThatWillBeDrawn(nodeA, nodeB)
                                     .Select(node => treeView.TreeViewElement.GetElement(node).CalculateActualWidth())
                                     .Max();
 

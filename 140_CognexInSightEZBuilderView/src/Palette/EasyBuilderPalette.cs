@@ -69,7 +69,7 @@ namespace Cognex.InSight.EZBuilderView.Palette
         {
             get
             {
-                return DockingSite.Left;
+                return DockingSite.NearLeft;
             }
         }
 

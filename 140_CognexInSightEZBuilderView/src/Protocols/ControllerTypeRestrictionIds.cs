@@ -32,7 +32,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 					.Select(v => new
 					             {
 						             v,
-						             attr = E.GetAttribute<ControllerTypeRestrictionIdGuidAttribute>(v)
+						             attr = (ControllerTypeRestrictionIdGuidAttribute)Attribute.GetCustomAttribute(typeof(ControllerTypeRestrictionId).GetField(v.ToString()), typeof(ControllerTypeRestrictionIdGuidAttribute))
 					             })
 					.Where(a => !String.IsNullOrWhiteSpace(a.attr?.Guid))
 					.Select(a => new

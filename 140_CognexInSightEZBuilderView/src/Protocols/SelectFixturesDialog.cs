@@ -48,7 +48,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             // The selection can include several items (MultiExtended). A value that is not a
             // FixtureItem becomes null in the list.
-            get { return listBox.SelectedItems.Select(i => i.Value as FixtureItem).ToList(); }
+            get { return listBox.SelectedItems.Cast<Telerik.WinControls.UI.RadListDataItem>().Select(i => i.Value as FixtureItem).ToList(); }
         }
     }
 }

@@ -846,5 +846,14 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string LastNetworkError => ResourceManager.GetString("LastNetworkError", Culture);
         internal static string ProtocolDisabledMessage => ResourceManager.GetString("ProtocolDisabledMessage", Culture);
         internal static string SetupComm_Protocol_UDPInstructions => ResourceManager.GetString("SetupComm_Protocol_UDPInstructions", Culture);
+        internal static string DeviceError_IncompatibleInputArguments => ResourceManager.GetString("DeviceError_IncompatibleInputArguments", Culture);
+        internal static string DeviceError_HostUnreachable => ResourceManager.GetString("DeviceError_HostUnreachable", Culture);
+        internal static string DeviceError_PortUnreachable => ResourceManager.GetString("DeviceError_PortUnreachable", Culture);
+        internal static string DeviceError_MessageExceedsLimit => ResourceManager.GetString("DeviceError_MessageExceedsLimit", Culture);
+        internal static string DeviceError_Timeout => ResourceManager.GetString("DeviceError_Timeout", Culture);
+        internal static string DeviceError_PortNumberInUse => ResourceManager.GetString("DeviceError_PortNumberInUse", Culture);
+        internal static string DeviceError_Other => ResourceManager.GetString("DeviceError_Other", Culture);
+        internal static string FormatIODataItem_DataType => ResourceManager.GetString("FormatIODataItem_DataType", Culture);
+        internal static string FormatIODataItem_ElementIndex => ResourceManager.GetString("FormatIODataItem_ElementIndex", Culture);
     }
 }

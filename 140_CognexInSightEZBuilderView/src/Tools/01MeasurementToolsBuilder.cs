@@ -321,7 +321,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 				list.Insert(0, (SolmetorEditableDisplayGraphic)mDisplayableRegion);
 				// The region is both the only graphic and the selected one, so editing starts on
 				// it; Changed fires during edits and Completed once at the end.
-				EZSystem.Display.EditInternalGraphics((IEnumerable<SolmetorEditableDisplayGraphic>)list, (SolmetorEditableDisplayGraphic)mDisplayableRegion, DefineCurveChanged, DefineCurveCompleted);
+				EZSystem.Display.EditInternalGraphics(list, (SolmetorEditableDisplayGraphic)mDisplayableRegion, DefineCurveChanged, DefineCurveCompleted);
 			}
 		}
 		private void DefineCurveChanged(object sender, SolmetorEditEventArgs e)

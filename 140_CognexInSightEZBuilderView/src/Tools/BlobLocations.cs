@@ -192,7 +192,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             // Runs only after the snippet is in place, so the tool's area limit cells exist when
             // the limits are written.
-            NumericCellControlUpdater.UpdateBlobAreaLimits(tool, system, updateZero: false);
+            NumericCellControlUpdater.UpdateBlobAreaLimits(tool, system, false);
         }
 
         public IEasyBuilderToolRestore CreateBackup(EasyBuilderTool tool)

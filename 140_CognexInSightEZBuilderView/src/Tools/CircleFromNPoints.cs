@@ -196,7 +196,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
       ClearEditGraphics();
       mEditGraphics = GetGraphics();
       foreach (var graphic in mEditGraphics) {
-        EZSystem.Display.InteractiveGraphics.EditGraphicAdd(graphic);
+        EZSystem.Display.InteractiveGraphics.EditGraphicAdd(graphic, false);
       }
     }
 

@@ -136,7 +136,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                         // Keys are the To colors, so the map is keyed by display color. Two
                         // entries with the same To color make ToDictionary throw, which the catch
                         // below turns into an empty table.
-                        return colorMap.ToDictionary(e => e.To, e => e.From, ColorComparer.Instance);
+                        return colorMap.ToDictionary(e => e.To, e => e.From, global::Cognex.Controls.Theming.ThemeColorComparer.Instance);
                     }
                     catch (Exception)
                     {

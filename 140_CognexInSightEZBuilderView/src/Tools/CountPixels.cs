@@ -48,7 +48,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             get
             {
                 // The tool requires both Blob and Caliper support on the sensor.
-                return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new SolmetorSupportedTools[] { ez.BlobTool, ez.Caliper }) && SnippetFileExists(SnippetFile);
+                return AreAnyGuidsEnabled(Guids) && AreToolsSupported(new SolmetorSupportedTools[] { ez.Blob, ez.Caliper }) && SnippetFileExists(SnippetFile);
             }
         }
 

@@ -149,7 +149,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 {
                     // Z-order is not rebuilt per removal; graphics are removed one after another
                     // in a batch.
-                    base.EZSystem.Display.InteractiveGraphics.EditGraphicRemove(mEditGraphic, rebuildZOrder: false);
+                    base.EZSystem.Display.InteractiveGraphics.EditGraphicRemove(mEditGraphic);
                 }
                 mEditGraphics.Clear();
             }

@@ -38,6 +38,11 @@ namespace Cognex.InSight.EZBuilderView.Tools
             get { return 11900; }
         }
 
+        public override string BrowseName
+        {
+            get { return "Location Tools|Curve"; }
+        }
+
         public override bool IsSupportedTool(Guid guid)
         {
             Guid thisGuid = new Guid(Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("2F09D8D1-EEB0-4d91-A69C-66D29EF92B8D"));

@@ -689,12 +689,14 @@ namespace Cognex.InSight.EZBuilderView.Tools
                                     {
                                         // skip.
                                     }
-                                    else if (arg.Type != SolmetorFunctionArgTypes.StringRef
-                                        && arg.Type != SolmetorFunctionArgTypes.Constant
-                                        && arg.Type != SolmetorFunctionArgTypes.FilePath
-                                        && arg.Type != SolmetorFunctionArgTypes.FileName
-                                        && arg.Type != SolmetorFunctionArgTypes.GenericString
-                                        && arg.Type != SolmetorFunctionArgTypes.Enumeration)
+                                    // The built argument types: constants (Float, Int, Bool), strings (String, StrFloat: string,
+                                    // file path and name arguments) and enumerations (Enum).
+                                    else if (arg.Type != SolmetorFunctionArgTypes.String
+                                        && arg.Type != SolmetorFunctionArgTypes.StrFloat
+                                        && arg.Type != SolmetorFunctionArgTypes.Float
+                                        && arg.Type != SolmetorFunctionArgTypes.Int
+                                        && arg.Type != SolmetorFunctionArgTypes.Bool
+                                        && arg.Type != SolmetorFunctionArgTypes.Enum)
                                     {
                                         keep = false;
                                     }

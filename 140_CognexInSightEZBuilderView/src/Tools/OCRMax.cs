@@ -539,9 +539,9 @@ namespace Cognex.InSight.EZBuilderView.Tools
                             double d = editableGraphicString.Region.Height;
                             double ang = editableGraphicString.Region.Angle + editableGraphicString.Region.Curve;
 
-                            editableGraphicMax.Region.Height = d;
+                            editableGraphicMax.Region.Height = (float)d;
                             editableGraphicMax.Region.Width = editableGraphicMax.Region.Height;  // Make box
-                            editableGraphicMax.Region.Angle = ang;
+                            editableGraphicMax.Region.Angle = (float)ang;
 
                             double row = 0.0, col = 0.0;
                             if (editableGraphicString.Region.Curve == 0)

@@ -418,7 +418,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         // The bold runs are built in a scratch RichTextBox and copied over as RTF in one
         // assignment, so richTextBox1 raises one text change rather than one per selection.
-        using (RichTextBox temp = new RichTextBox())
+        using (System.Windows.Forms.RichTextBox temp = new System.Windows.Forms.RichTextBox())
         {
           temp.Text = fieldingString;
 

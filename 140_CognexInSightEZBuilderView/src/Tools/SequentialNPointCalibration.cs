@@ -243,8 +243,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
 					SolmetorEditableDisplayGraphic graphic = easyEditCross.GetGraphic(this.EZSystem.InSight.Results.Cells);
 					if (graphic != null)
 					{
-						graphic.Color = SequentialNPointCalibration.UnselectedColor;
-						graphic.SelectedColor = SequentialNPointCalibration.SelectedColor;
+						graphic.Color = UnselectedColor;
+						graphic.SelectedColor = SelectedColor;
 						graphic.EditBounds = base.EditBounds;
 						list.Add(graphic);
 					}
@@ -267,8 +267,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
 						SolmetorEditableDisplayGraphic solmetorEditableDisplayGraphic = easyEditRange.GetGraphic(this.EZSystem.InSight.Results.Cells);
 						if (solmetorEditableDisplayGraphic != null)
 						{
-							solmetorEditableDisplayGraphic.Color = SequentialNPointCalibration.UnselectedColor;
-							solmetorEditableDisplayGraphic.SelectedColor = SequentialNPointCalibration.SelectedColor;
+							solmetorEditableDisplayGraphic.Color = UnselectedColor;
+							solmetorEditableDisplayGraphic.SelectedColor = SelectedColor;
 							solmetorEditableDisplayGraphic.EditBounds = base.EditBounds;
 							if (solmetorEditableDisplayGraphic is SolmetorDisplayableCircle)
 							{

@@ -64,9 +64,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             // moving the bottom and right sides.
             float deltaWidth = width - bounds.Width;
             float deltaHeight = height - bounds.Height;
-            dp.Scale(deltaWidth, deltaHeight,
-                     PolylineEditHandles.ScaleHandleSide.Bottom | PolylineEditHandles.ScaleHandleSide.Right, bounds,
-                     dp.Points);
+            dp.Scale(deltaWidth, 0, global::Cognex.InSight.Controls.Display.Internal.PolylineEditHandles.ScaleHandleSide.ScaleRight, bounds, dp.Points);
+            dp.Scale(0, deltaHeight, global::Cognex.InSight.Controls.Display.Internal.PolylineEditHandles.ScaleHandleSide.ScaleBottom, dp.BoundingBox, dp.Points);
         }
 
         public override void Translate(float rows, float columns)
