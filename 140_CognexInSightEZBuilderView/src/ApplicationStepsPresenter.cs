@@ -502,7 +502,7 @@ namespace Cognex.InSight.EZBuilderView
                         // SetUpDiscreteOutputs, for example Emulated, which lists every state.
                         if (_hostTypeEnableFlags.ContainsKey(insightTypeSecurity.HostType) &&
                                 Array.IndexOf(_hostTypeEnableFlags[insightTypeSecurity.HostType],
-                                    EasyBuilderState.SetUpDiscreteOutputs.ToString()) != -1)
+                                    EasyBuilderState.SetUpDiscreteIO.ToString()) != -1)
                         {
                             _view.ShowIO();
                         }

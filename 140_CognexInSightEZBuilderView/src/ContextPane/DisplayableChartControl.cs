@@ -31,7 +31,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private SolmetorDisplayableChart mDisplayableChart = null;
 
         /// <summary>Cell location of the graphic to create</summary>
-        private SolmetorCellLocation mGraphicCellLocation = null;
+        private SolmetorCellLocation mGraphicCellLocation = SolmetorCellLocation.Invalid;
 
         /// <summary> Display back buffer image.</summary>
         private Bitmap mBackBuffer;

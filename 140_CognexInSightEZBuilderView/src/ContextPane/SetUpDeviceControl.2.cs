@@ -400,7 +400,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         // Each element starts at FirstOutputRegister plus the registers used by
                         // every element before it. With FirstOutputRegister = 100 and elements of
                         // 4, 5 and 2 bytes, the addresses come out as 100, 102 and 105.
-                        item.StartingAddress = (this.FirstOutputRegister + currentRegOffset).ToString();
+                        item.StartingAddress = (FirstOutputRegister + currentRegOffset).ToString();
                     }
                     else
                     {

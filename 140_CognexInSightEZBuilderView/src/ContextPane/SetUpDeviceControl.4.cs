@@ -716,7 +716,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 							}
 						}
 					}
-					formatOutputItems.Add( new FormatIODataItem() { DataType = element.DataTypeString, Name = name, Size = element.TotalSize, StartingAddress = ( this.FirstOutputRegister + i ).ToString(), Tag = element, Value = value, Error = error } ) ;
+					formatOutputItems.Add( new FormatIODataItem() { DataType = element.DataTypeString, Name = name, Size = element.TotalSize, StartingAddress = ( FirstOutputRegister + i ).ToString(), Tag = element, Value = value, Error = error } ) ;
           // Sizes are rounded up to whole two-byte registers, so an odd-sized element still takes
           // a full register and the next one starts on a register boundary.
           i += ( element.Size + 1 ) / 2;

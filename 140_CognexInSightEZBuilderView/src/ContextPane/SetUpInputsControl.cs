@@ -319,7 +319,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 {
                     this.Enabled = false;
                 }
-                catch (Cognex.InSight.Net.SolmetorNetworkException)
+                catch (Cognex.InSight.SolmetorNetworkException)
                 {
                     this.Enabled = false;
                 }

@@ -118,9 +118,9 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
       // Get the starting point and the end point of whole link line, adjust the end 
       // points to be in the certain horizontal space between top and bottom node.
       LinkLineDrawData drawData = new LinkLineDrawData() {
-        Start = new Point(nodeAElement.CalculateActualWidth(),
+        Start = new Point((int)nodeAElement.CalculateActualWidth(),
                                   nodeAElement.PointToControl(Point.Empty).Y + 10),
-        End = new Point(nodeBElement.CalculateActualWidth(),
+        End = new Point((int)nodeBElement.CalculateActualWidth(),
                                 nodeBElement.PointToControl(Point.Empty).Y + 10),
         LineColumn = (int)Math.Ceiling(maxWidth / 10f),
         Selected = nodeA.HasSelectedNodeInHierarchy() || nodeB.HasSelectedNodeInHierarchy()

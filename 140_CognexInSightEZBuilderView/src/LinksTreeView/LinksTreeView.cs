@@ -80,7 +80,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
 
             mImageCache = new Dictionary<string, Image>
             {
-                { string.Empty, Resources.ToolType16x16 }
+                { string.Empty, Properties.Resources.ToolType16x16 }
             };
 
             // The drag helper shares mLinkPairs so it can add and check links directly against the

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
 using Cognex.Common;
+using Cognex.Extensions;
 using Cognex.Explorer;
 using Cognex.InSight.Controls;
 using Cognex.InSight.Controls.Display.EZBuilder;

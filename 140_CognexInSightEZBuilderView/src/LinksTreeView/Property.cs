@@ -5,6 +5,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
     using System.Linq;
     using Cognex.Explorer;
     using Cognex.Common;
+    using Cognex.Extensions;
     using Cognex.InSight.Cell;
     using Cognex.InSight.EZBuilderView.Resources;
 

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+    using EZBuilderView = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     /// <summary>
     /// This class defines a specific tool that finds the location of a feature.
     /// It derives from the EasyBuilderSetupBehaviorToolMgr class, which defines all of the characteristics

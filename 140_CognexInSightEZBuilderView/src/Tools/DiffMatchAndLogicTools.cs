@@ -186,19 +186,4 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
 
     }
-    /// <summary>
-    /// Reports the shape type and index of a subregion added to a composite region.
-    /// </summary>
-    public class SubregionInsertedEventArgs : EventArgs
-    {
-        public SolmetorCompositeShapeType Type { get; private set; }
-
-        public int Index { get; private set; }
-
-        public SubregionInsertedEventArgs(SolmetorCompositeShapeType type, int index)
-        {
-            Type = type;
-            Index = index;
-        }
-    }
 }

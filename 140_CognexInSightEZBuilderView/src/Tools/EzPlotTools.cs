@@ -15,6 +15,7 @@ using Cognex.Explorer;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+    using EZBuilderView = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 	#region PlotPoint Tool
 
 	///

@@ -151,7 +151,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                             SolmetorGraphic[] graphics = new SolmetorGraphic[] { g };
                             // The tag is the fixed text "Curve" when the system wants English-only
                             // tags, otherwise the localized word.
-                            base.EZSystem.AddUndo(new UndoToolAdd(base.EZSystem, sFindCurveSnippetFile, (base.EZSystem.EnglishOnlyTags ? "Curve" : Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.Curve()), SourceImageCellLocation, graphics));
+                            base.EZSystem.AddUndo(new UndoToolAdd(base.EZSystem, sFindCurveSnippetFile, (base.EZSystem.EnglishOnlyTags ? "Curve" : Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.Curve())) { SourceImageCellLocation = SourceImageCellLocation, Graphics = graphics });
                         }
                     }
                 }

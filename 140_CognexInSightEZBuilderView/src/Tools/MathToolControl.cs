@@ -1595,7 +1595,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             resources.ApplyResources(this.treeFunctions, "treeFunctions");
             this.treeFunctions.HideSelection = false;
             this.treeFunctions.ImageIndex = 0;
-            this.explorerImageList.SetImageSource(this.treeFunctions, Cognex.Explorer.ImageListType.Functions);
+            this.explorerImageList.SetImageSource(this.treeFunctions, Cognex.Explorer.ImageListType.Functions_16x16);
             this.treeFunctions.Name = "treeFunctions";
             this.tableLayoutPanel2.SetRowSpan(this.treeFunctions, 4);
             this.treeFunctions.ShowNodeToolTips = true;
