@@ -38,6 +38,11 @@ namespace Cognex.InSight.EZBuilderView.Tools
             get { return 11900; }
         }
 
+        public override string BrowseName
+        {
+            get { return "Location Tools|Curve"; }
+        }
+
         public override bool IsSupportedTool(Guid guid)
         {
             Guid thisGuid = new Guid(Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("2F09D8D1-EEB0-4d91-A69C-66D29EF92B8D"));
@@ -146,7 +151,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                             SolmetorGraphic[] graphics = new SolmetorGraphic[] { g };
                             // The tag is the fixed text "Curve" when the system wants English-only
                             // tags, otherwise the localized word.
-                            base.EZSystem.AddUndo(new UndoToolAdd(base.EZSystem, sFindCurveSnippetFile, (base.EZSystem.EnglishOnlyTags ? "Curve" : Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.Curve()), SourceImageCellLocation, graphics));
+                            base.EZSystem.AddUndo(new UndoToolAdd(base.EZSystem, sFindCurveSnippetFile, (base.EZSystem.EnglishOnlyTags ? "Curve" : Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.Curve())) { SourceImageCellLocation = SourceImageCellLocation, Graphics = graphics });
                         }
                     }
                 }

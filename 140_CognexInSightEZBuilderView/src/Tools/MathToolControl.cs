@@ -689,12 +689,14 @@ namespace Cognex.InSight.EZBuilderView.Tools
                                     {
                                         // skip.
                                     }
-                                    else if (arg.Type != SolmetorFunctionArgTypes.StringRef
-                                        && arg.Type != SolmetorFunctionArgTypes.Constant
-                                        && arg.Type != SolmetorFunctionArgTypes.FilePath
-                                        && arg.Type != SolmetorFunctionArgTypes.FileName
-                                        && arg.Type != SolmetorFunctionArgTypes.GenericString
-                                        && arg.Type != SolmetorFunctionArgTypes.Enumeration)
+                                    // The built argument types: constants (Float, Int, Bool), strings (String, StrFloat: string,
+                                    // file path and name arguments) and enumerations (Enum).
+                                    else if (arg.Type != SolmetorFunctionArgTypes.String
+                                        && arg.Type != SolmetorFunctionArgTypes.StrFloat
+                                        && arg.Type != SolmetorFunctionArgTypes.Float
+                                        && arg.Type != SolmetorFunctionArgTypes.Int
+                                        && arg.Type != SolmetorFunctionArgTypes.Bool
+                                        && arg.Type != SolmetorFunctionArgTypes.Enum)
                                     {
                                         keep = false;
                                     }
@@ -1593,7 +1595,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             resources.ApplyResources(this.treeFunctions, "treeFunctions");
             this.treeFunctions.HideSelection = false;
             this.treeFunctions.ImageIndex = 0;
-            this.explorerImageList.SetImageSource(this.treeFunctions, Cognex.Explorer.ImageListType.Functions);
+            this.explorerImageList.SetImageSource(this.treeFunctions, Cognex.Explorer.ImageListType.Functions_16x16);
             this.treeFunctions.Name = "treeFunctions";
             this.tableLayoutPanel2.SetRowSpan(this.treeFunctions, 4);
             this.treeFunctions.ShowNodeToolTips = true;
