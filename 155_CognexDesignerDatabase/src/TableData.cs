@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 
 namespace Cognex.Designer.Database
@@ -14,6 +15,14 @@ namespace Cognex.Designer.Database
         {
             Columns = columns;
             Data = data;
+        }
+
+        /// <summary>
+        /// A copy of another table (the list editor's result), its rows copied too.
+        /// </summary>
+        public TableData(TableData other)
+            : this((string[])other.Columns?.Clone(), Array.ConvertAll(other.Data ?? new string[0][], row => (string[])row?.Clone()))
+        {
         }
 
         public string[] Columns { get; }

@@ -2,12 +2,8 @@ using Xceed.Wpf.AvalonDock.Layout;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Core;
 using Cognex.Designer.IDE;
-using Cognex.Designer.IDE.Explorer.ElementTree;
-using Cognex.Designer.Editor.Page;
-using Cognex.Designer.Editor.LayoutEditor;
 using System.Windows;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.HMI.Library;
 
 namespace Cognex.Designer.HMI.IDE
 {

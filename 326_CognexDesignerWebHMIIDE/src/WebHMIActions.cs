@@ -11,7 +11,6 @@ namespace Cognex.Designer.WebHMI.IDE
     using Cognex.Designer.Core.Project;
     using Cognex.Designer.UI.Utils;
     using Cognex.Designer.Utils;
-    using Cognex.Designer.IDE.Commands;
     using Cognex.Designer.IDE.Documents;
     using Cognex.Designer.IDE.Internal.Commands;
     using Cognex.Designer.Serialization.Json;

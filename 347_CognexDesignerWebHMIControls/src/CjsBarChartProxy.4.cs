@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Events;
 using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Database;
 

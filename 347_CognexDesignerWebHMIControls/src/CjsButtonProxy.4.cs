@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Functions;
-using Cognex.Designer.Core.Events;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

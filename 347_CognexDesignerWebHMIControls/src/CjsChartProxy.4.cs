@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Events;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Database;
 using Cognex.Designer.Core.Functions;

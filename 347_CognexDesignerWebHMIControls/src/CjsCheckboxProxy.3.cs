@@ -2,12 +2,7 @@ namespace Cognex.Designer.WebHMI.Controls
 {
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal.Attributes;
-    using Cognex.Designer.Core.Internal.Styles;
     using Cognex.Designer.Core.Tags;
-    using Cognex.Designer.Core.Translation;
-    using Cognex.Designer.Core.Types;
-    using Cognex.Designer.Imp.Styles;
-    using Cognex.Designer.Imp.Tags;
 
     /// <summary>
     /// Represents a CheckBox control that can be placed on an HMI Page.

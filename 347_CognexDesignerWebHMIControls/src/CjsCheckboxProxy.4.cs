@@ -6,7 +6,6 @@ namespace Cognex.Designer.WebHMI.Controls
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Resources;
-    using Cognex.Designer.Core.ComponentModel;
     using Cognex.Designer.Core.Internal.Attributes;
     using Cognex.Designer.Core.Tags;
 

@@ -1,7 +1,5 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.RemoteInterfaces;
 using Cognex.Designer.Core.Tags;
-using Cognex.Designer.WebHMI.Controls.Resources;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

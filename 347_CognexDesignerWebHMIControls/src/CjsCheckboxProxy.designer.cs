@@ -3,7 +3,6 @@ namespace Cognex.Designer.WebHMI.Controls
     using System;
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal.Attributes;
-    using Cognex.Designer.Scripting.Runtime;
     using Cognex.Designer.WebHMI.Controls;
 
     /// <summary>

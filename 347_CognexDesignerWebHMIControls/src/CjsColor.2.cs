@@ -1,8 +1,5 @@
 using System;
-using Cognex.Designer.Implementation.Base;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.Resources;
-using Cognex.Designer.WebHMI.Controls.Utility;
 using System.Runtime.Serialization;
 using Cognex.Designer.Core;
 using System.ComponentModel;

@@ -2,10 +2,6 @@ namespace Cognex.Designer.WebHMI.Controls
 {
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal.Attributes;
-    using Cognex.Designer.Core.Types;
-    using Cognex.Designer.Imp.Remote;
-    using Cognex.Designer.Imp.Factories;
-    using Cognex.Designer.Core.Translation;
 
     /// <summary>
     /// Represents a container for HMI Page controls that can be accessed outside of the HMI Page.

@@ -1,6 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.RemoteInterfaces;
-using Cognex.Designer.WebHMI.Controls.Resources;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

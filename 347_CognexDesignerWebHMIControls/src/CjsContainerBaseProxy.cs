@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Implementation;
 using Cognex.Designer.Scripting;
-using Cognex.Designer.Remote.Interfaces;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

@@ -1,10 +1,6 @@
 namespace Cognex.Designer.WebHMI.Controls
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Translation;
-    using Cognex.Designer.Imp.Commands.HmiPages;
-    using Cognex.Designer.Imp.Common;
-    using Cognex.Designer.Imp.Remote;
 
     /// <summary>
     /// Represents an HMI Page control that acts as a container for other HMI Page controls.

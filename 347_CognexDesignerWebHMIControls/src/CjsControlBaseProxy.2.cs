@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Resources;
-using Cognex.Designer.Scripting.Execution;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -4,7 +4,6 @@ namespace Cognex.Designer.WebHMI.Controls
     using System.CodeDom;
     using System.Runtime.CompilerServices;
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.LinkHandling;
     using Cognex.Designer.Core.Tags;
     using Cognex.Designer.WebHMI.Controls.DataProviders;
 

@@ -1,7 +1,6 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Database;
-using Cognex.Designer.Remote.Devices;
 using Cognex.Designer.Scripting;
 using System;
 using System.Runtime.CompilerServices;

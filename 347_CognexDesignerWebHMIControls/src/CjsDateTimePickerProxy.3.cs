@@ -5,7 +5,6 @@ namespace Cognex.Designer.WebHMI.Controls
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.LinkHandling;
     using Cognex.Designer.Core.Tags;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Tags;
-using Cognex.Designer.Remote.Devices;
 using Cognex.Designer.Scripting;
 using System;
 using System.Runtime.CompilerServices;

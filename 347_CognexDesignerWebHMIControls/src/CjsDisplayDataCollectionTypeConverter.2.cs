@@ -43,7 +43,7 @@ namespace Cognex.Designer.WebHMI.Controls
                     // number, are silently dropped. The remaining items are still added.
                     try
                     {
-                        collection.Add(item.Name, Cognex.Designer.Core.ObjectModel.ConvertEx.To(item.Value, typeof(CjsEditableNumber)));
+                        collection.Add(item.Name, Cognex.Designer.Core.ObjectModel.ConvertEx.ChangeType(item.Value, typeof(CjsEditableNumber)));
                     }
                     catch { }
                 }

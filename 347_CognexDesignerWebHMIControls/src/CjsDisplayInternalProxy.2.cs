@@ -4,9 +4,7 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.WebHMI;
-using Cognex.Designer.WebHMI.Binding;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
-using Cognex.Designer.WebServices.Client;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

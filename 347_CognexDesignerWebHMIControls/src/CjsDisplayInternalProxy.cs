@@ -1,10 +1,5 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.ServiceLocator;
-using Cognex.Designer.Core.ServiceLocator.Resolvers;
 using Cognex.Designer.Core.Tags;
-using Cognex.Designer.Devices.Processors;
-using Cognex.Designer.Devices.Services;
-using Cognex.Designer.Remote.Services;
 using Cognex.Designer.Remote.View;
 using Cognex.Designer.Resources;
 using Cognex.Designer.WebHMI.Controls.DataProviders;

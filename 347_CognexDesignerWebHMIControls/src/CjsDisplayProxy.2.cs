@@ -1,8 +1,6 @@
 using System;
 using System.Composition;
-using Cognex.Designer.Columbus;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.SelectableProvider;
 using Cognex.Designer.Remote.View;
 using Cognex.ServiceLocator;
 using Cognex.Designer.WebHMI.Controls.DataProviders;

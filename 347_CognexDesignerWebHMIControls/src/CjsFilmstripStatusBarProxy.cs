@@ -1,13 +1,11 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Resources;
 using Cognex.Designer.Utils;
-using Cognex.Designer.Utils.Reliability;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Implementation;
-using Cognex.Designer.Core.ModelBase;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
 

@@ -1,11 +1,9 @@
 using System.Runtime.CompilerServices;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Events;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Resources;
 using Cognex.Diagnostics;
 using Cognex.Designer.Utils;
-using Cognex.Designer.Utils.Reliability;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices;

@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal.Attributes;
-using Cognex.Designer.Core.RuntimeProxies;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
 

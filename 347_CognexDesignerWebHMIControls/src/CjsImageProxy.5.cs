@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.RuntimeProxies;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
 
 namespace Cognex.Designer.WebHMI.Controls

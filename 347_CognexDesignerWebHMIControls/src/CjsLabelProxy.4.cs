@@ -1,6 +1,5 @@
 using System.Drawing;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.RuntimeProxies;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

@@ -25,7 +25,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Category(typeof(ControlResources), "CjsLiveDisplayProxy_Props_Camera_Category")]
         [DisplayName("Camera")]
         [Bindable]
-        [Editable(EditorVisibility.Visible)]
+        [Editable(true)]
         [TypeEditor("webhmi_filteredcomboboxeditor", new object[] { typeof(AcquisitionDeviceProvider) })]
         [Saved]
         public object Camera

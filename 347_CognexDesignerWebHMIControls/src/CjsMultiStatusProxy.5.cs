@@ -3,7 +3,6 @@
 namespace Cognex.Designer.WebHMI.Controls
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Configuration;
 
     /// <summary>
     /// Design-time description of a row of on/off lamps, each lamp showing one bit of a bound

@@ -1,7 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Client;
-using Cognex.Designer.Resources.Services;
-using Cognex.Designer.Core.Client.Tags;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

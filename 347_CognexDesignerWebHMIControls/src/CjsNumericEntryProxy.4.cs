@@ -3,7 +3,6 @@
 namespace Cognex.Designer.WebHMI.Controls
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Configuration;
     using Cognex.Designer.Core.Internal;
 
     /// <summary>

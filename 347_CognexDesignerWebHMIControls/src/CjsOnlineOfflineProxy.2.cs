@@ -7,16 +7,9 @@ using System.Windows.Media;
 using Cognex.Diagnostics;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal.Attributes;
-using Cognex.Designer.Databaseless.Core;
-using Cognex.Designer.Databaseless.Core.Internal;
 using Cognex.Designer.Implementation;
-using Cognex.Designer.Remote.Client;
-using Cognex.Designer.Remote.Events;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.Sequences;
-using Cognex.Designer.Utils.MessageBox;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.WebHMI.Utils;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

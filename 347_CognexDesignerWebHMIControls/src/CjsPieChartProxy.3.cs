@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Resources;
-using Cognex.Designer.WebHMI.Controls.Views;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

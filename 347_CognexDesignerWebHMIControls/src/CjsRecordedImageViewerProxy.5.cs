@@ -1,12 +1,9 @@
 using System.Windows.Media;
 using Cognex.Designer;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Converters;
 using Cognex.Designer.Core.Tags;
-using Cognex.Designer.Core.Editors;
 using Cognex.Designer.Resources;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.Database.Interface.Data;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

@@ -2,11 +2,7 @@ using System.CodeDom.Compiler;
 using System.Resources;
 using System.Windows;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.CodeGeneration;
-using Cognex.Designer.Core.Extensions;
 using Cognex.Designer.Resources;
-using Deserialize = Cognex.Designer.WebHMI.Controls.Migrations.Deserialize;
-using Serialize = Cognex.Designer.WebHMI.Controls.Migrations.Serialize;
 
 
 namespace Cognex.Designer.WebHMI.Controls

@@ -2,24 +2,14 @@ using System;
 using System.CodeDom;
 using System.Windows;
 using System.Windows.Media;
-using Cognex.Designer.Core.CodeGeneration;
 using Cognex.Designer.Resources;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Navigation;
 using Cognex.Designer.Implementation;
-using Cognex.Designer.Implementation.Devices;
-using Cognex.Designer.Implementation.Devices.Connectivity;
-using Cognex.Designer.Implementation.Devices.Mapping;
-using Cognex.Designer.Implementation.Devices.Items;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Utils;
 using System.Diagnostics.CodeAnalysis;
-using Cognex.Designer.Implementation.DependencyInjection;
-using Cognex.Designer.Implementation.Scripting;
 using Cognex.Designer.Sequences;
-using Deserialize = Cognex.Designer.WebHMI.Controls.Migrations.Deserialize;
-using Serialize = Cognex.Designer.WebHMI.Controls.Migrations.Serialize;
 
 
 namespace Cognex.Designer.WebHMI.Controls

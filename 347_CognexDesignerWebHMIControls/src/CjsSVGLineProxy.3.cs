@@ -1,7 +1,6 @@
 namespace Cognex.Designer.WebHMI.Controls {
     using System;
     using System.Linq;
-    using Cognex.Diagnostics.TraceServices;
     using Cognex.Designer.Core;
     using Cognex.Designer.Implementation;
     using Cognex.Designer.Resources;

@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.DataStructures.Common;
 using ControlResources = Resources.Controls.WebHMI.ControlResources;
 
 namespace Cognex.Designer.WebHMI.Controls

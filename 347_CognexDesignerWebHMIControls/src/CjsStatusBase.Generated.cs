@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
-using Cognex.DataStructures.Common;
 using ControlResources = Resources.Controls.WebHMI.ControlResources;
 
 namespace Cognex.Designer.WebHMI.Controls

@@ -47,7 +47,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
             ProjectContentUtilities.FillProperties(component, projectContent, largeObjects);
 
-            component.FillBindings(projectContent);
+            ProjectContentUtilities.FillBindings(component, projectContent);
             ScriptContentUtilities.FillScripts(component, projectContent);
 
             return projectContent;

@@ -19,6 +19,8 @@ namespace Cognex.Designer.WebHMI.Controls
 	[TypeName("WebPage")]
 	public partial class WebPage : ProjectComponentContainer, IExportable, IDisplayFolder, IScriptableObject, IApplicationComponent, IProtectable, IWebComponent, IProjectComponentContainer, IProjectComponent, INotifyProjectComponent, IAutoTagBindContainer
 	{
+		private readonly Cognex.Designer.Implementation.ObjectModel.ProtectionController protectionController = new Cognex.Designer.Implementation.ObjectModel.ProtectionController();
+
 		static WebPage()
 		{
 			// This runs once per AppDomain, before any page is created or any static member is

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Tags;

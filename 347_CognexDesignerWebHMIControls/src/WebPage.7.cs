@@ -13,9 +13,7 @@ namespace Cognex.Designer.WebHMI.Controls
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
-    using Cognex.Designer.Scripting.ObjectModel;
     using Cognex.Designer.WebHMI.Controls.Internal;
-    using Cognex.Designer.Core.Internal.ExtensionMethods;
     using Cognex.Designer.Implementation.ObjectModel;
 
     [TypeName("WebPage")]

@@ -10,7 +10,6 @@ using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
-using Cognex.Designer.Remote.Interfaces.Internal;
 using Cognex.Designer.Resources;
 using Cognex.Designer.WebHMI.Controls.Scripts;
 using Cognex.Designer.WebServices.Remote;

@@ -158,7 +158,7 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         public WebPage CreateNewPage(string pathToFolder)
         {
-            var newPage = this.CreateComponent<WebPage>();
+            var newPage = Host.Addins.CreateComponent<WebPage>(string.Empty, this);
             // New pages start at 1024 by 768, with a 2-wide black border on a dim gray background.
             newPage.Width = 1024;
             newPage.Height = 768;

@@ -3,7 +3,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
-using Cognex.Designer.Core.Proxies;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Resources;

@@ -13,7 +13,6 @@ namespace Cognex.Designer.WebHMI.Controls
   using Cognex.Designer.Core.Internal;
   using Cognex.Designer.Core.ObjectModel.Internal;
   using Cognex.Designer.Core.Project;
-  using Cognex.Designer.Core.Project.Service;
   using Cognex.Designer.Core.Tags;
   using Cognex.Designer.Resources;
   using Cognex.Diagnostics.Logging;

@@ -12,7 +12,6 @@ using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Implementation;
 using Cognex.Designer.Remote;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.Resources;
 using Cognex.Designer.Utils;
 using Cognex.Designer.WebHMI.Controls.Internal;

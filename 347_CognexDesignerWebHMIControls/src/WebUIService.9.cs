@@ -12,7 +12,6 @@ using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Resources;
-using Cognex.Designer.WebHMI.Controls.Resources;
 using Cognex.Designer.WebHMI.Controls.Scripts;
 using Cognex.Diagnostics;
 using Cognex.Diagnostics.Logging;

@@ -14,7 +14,6 @@ using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Resources;
-using Cognex.Designer.Resources.Internal;
 using Cognex.Designer.Scripting.Internal;
 using Cognex.Designer.Scripting.Internal.Model;
 using Cognex.Designer.Utils;
@@ -24,7 +23,6 @@ using Cognex.Designer.WebHMI.Controls.Properties;
 using Cognex.Designer.WebHMI.Controls.Scripts;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
-using Cognex.ServiceLocator.Attributes.DependencyInjection;
 
 namespace Cognex.Designer.WebHMI.Controls
 {

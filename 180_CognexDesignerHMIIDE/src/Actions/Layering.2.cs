@@ -1,7 +1,6 @@
 using System.Windows;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Xaml;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.HMI.IDE.DocumentEditors;
 using Cognex.Designer.HMI.IDE.Commands;

@@ -5,9 +5,7 @@ using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.IDE.Internal.Utility;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.UI.Internal.Utility;
 using Cognex.ServiceLocator;
 using System.Composition;
 

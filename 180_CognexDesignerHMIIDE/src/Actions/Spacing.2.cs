@@ -2,9 +2,7 @@ using Cognex.Designer.HMI.IDE.Commands;
 using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.IDE.Internal.Utility;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.UI.Internal.Utility;
 using System.Composition;
 
 namespace Cognex.Designer.HMI.IDE.Actions

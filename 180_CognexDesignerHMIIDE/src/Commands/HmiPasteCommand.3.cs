@@ -9,7 +9,6 @@ using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
-using Cognex.Designer.IDE.Selections;
 
 namespace Cognex.Designer.HMI.IDE.Commands
 {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.Editor.UICore.Container;
 using Cognex.Designer.HMI.Controls.Internal;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE;

@@ -3,7 +3,6 @@ using System.Windows;
 
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.HMI.Controls.Internal;
-using Cognex.Designer.Editor.UICore.Container;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;

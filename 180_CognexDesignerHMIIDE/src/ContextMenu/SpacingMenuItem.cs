@@ -9,10 +9,8 @@ using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
-using Cognex.Designer.IDE.Explorer.Internal.ExplorerTypes;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
-using Cognex.Resources.Help.Utils;
 
 namespace Cognex.Designer.HMI.IDE.ContextMenu;
 using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it

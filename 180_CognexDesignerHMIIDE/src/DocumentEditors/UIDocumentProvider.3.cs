@@ -3,8 +3,6 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.HMI;
 using Cognex.Designer.HMI.Controls.Internal;
 using Cognex.Designer.HMI.Internal;
-using Cognex.Designer.HMI.IDE.DocumentEditors.Designer;
-using Cognex.Designer.HMI.IDE.External;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Documents;

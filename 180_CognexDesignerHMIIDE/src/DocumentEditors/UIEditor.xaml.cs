@@ -23,7 +23,7 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host; using Host = Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.Templates.IDE.Internal;

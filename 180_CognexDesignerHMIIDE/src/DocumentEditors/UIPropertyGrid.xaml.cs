@@ -1,5 +1,4 @@
 using Cognex.Designer.HMI.Controls.Internal;
-using Cognex.Designer.HMI.IDE.UIExtensions;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE.ToolWindows;
 using System;

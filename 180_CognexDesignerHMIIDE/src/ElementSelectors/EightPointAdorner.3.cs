@@ -10,7 +10,6 @@ using System.Windows.Shapes;
 using Cognex.Designer.HMI.IDE.Commands;
 using Cognex.Designer.HMI.IDE.DocumentEditors;
 using Cognex.Designer.HMI.Internal;
-using Cognex.Designer.IDE.Framework;
 using Cognex.Designer.IDE.Internal;
 
 namespace Cognex.Designer.HMI.IDE.ElementSelectors

@@ -4,12 +4,10 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Input;
-using Cognex.Designer.HMI.UI.DevProperties;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE;
 using Cognex.Designer.HMI.IDE.Commands;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.HMI.IDE.UI.ComponentModel.Events.Resources;
 using Cognex.Designer.HMI.IDE.DocumentEditors;
 using Cognex.Designer.UI.Utils;
 

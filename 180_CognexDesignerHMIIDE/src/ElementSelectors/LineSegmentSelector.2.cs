@@ -11,7 +11,6 @@ using Xceed.Wpf.Toolkit;
 using Cognex.Designer.HMI.IDE.DocumentEditors;
 using Cognex.Designer.HMI.IDE.Commands;
 using Cognex.Designer.HMI.Internal;
-using Cognex.Designer.IDE.Commands;
 
 
 namespace Cognex.Designer.HMI.IDE.ElementSelectors

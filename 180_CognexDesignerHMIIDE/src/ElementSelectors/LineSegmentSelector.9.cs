@@ -1,4 +1,3 @@
-using Cognex.Designer.HMI.IDE.Base;
 using Cognex.Designer.HMI.IDE.Commands.LineCommands;
 using Cognex.Designer.HMI.IDE.DocumentEditors;
 using Cognex.Designer.HMI.Internal;

@@ -11,7 +11,6 @@ using Cognex.Designer.IDE.Internal.Actions;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.HMI.IDE.Properties;
 using System.Windows;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.HMI.IDE.Explorer

@@ -1,7 +1,6 @@
 using System;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.Designer.HMI.Internal.KeyPress;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;

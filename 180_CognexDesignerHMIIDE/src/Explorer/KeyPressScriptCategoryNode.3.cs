@@ -1,8 +1,6 @@
 using Cognex.Designer.HMI.Internal.KeyPress;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
-using Cognex.Designer.Localization;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Scripting.Internal.Model;
 using System;

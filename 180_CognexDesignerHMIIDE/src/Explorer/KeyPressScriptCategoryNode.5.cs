@@ -7,7 +7,6 @@ using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.HMI.Internal.KeyPress;
 using Cognex.Designer.HMI.IDE.Properties;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;

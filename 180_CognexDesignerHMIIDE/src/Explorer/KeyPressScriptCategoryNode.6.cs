@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.HMI.Internal.KeyPress;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Scripting.Internal.Model;

@@ -5,8 +5,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.HMI.IDE.Properties;
-using Cognex.Designer.HMI.IDE.Utilities;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.Designer.HMI.Internal.KeyPress;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;

@@ -2,7 +2,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.HMI.IDE.Properties;
-using Cognex.Designer.HMI.IDE.Windows;
 using Cognex.Designer.HMI.Internal.KeyPress;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Internal;

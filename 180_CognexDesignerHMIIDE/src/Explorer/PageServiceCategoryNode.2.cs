@@ -7,7 +7,6 @@ using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.Localization;
 
 namespace Cognex.Designer.HMI.IDE.Explorer
 {

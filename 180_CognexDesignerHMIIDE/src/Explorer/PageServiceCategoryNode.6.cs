@@ -3,7 +3,6 @@ using System.Windows.Media;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.HMI.Controls.Internal;
-using Cognex.Designer.HMI.Resources;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;

@@ -1,5 +1,3 @@
-using Cognex.Designer.Core.StudioModel;
-using Cognex.Designer.Core.StudioModel.Hmi;
 using Cognex.Designer.HMI.Controls.Internal;
 using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.HMI.Internal.Runtime;

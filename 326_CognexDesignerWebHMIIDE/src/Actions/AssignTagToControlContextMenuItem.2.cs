@@ -5,7 +5,6 @@ namespace Cognex.Designer.WebHMI.IDE.Actions
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE;
     using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
-    using Cognex.Designer.IDE.Internal.WPF.ContextMenus;
     using Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems;
     using Cognex.Designer.WebHMI.IDE.Properties;
     using System.Composition;

@@ -4,7 +4,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.WebHMI.IDE.Containers;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 using Cognex.Designer.Utils;
 using System;

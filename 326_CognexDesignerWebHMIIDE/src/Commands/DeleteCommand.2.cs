@@ -1,10 +1,8 @@
 namespace Cognex.Designer.WebHMI.IDE.Commands
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Internal.Host;
+    using Host = Cognex.Designer.Core.Internal.Host;
     using Cognex.Designer.Core.Project;
-    using Cognex.Designer.Core.Serialization;
-    using Cognex.Designer.Editor.Commands;
     using Cognex.Designer.IDE.Internal.Commands;
     using Cognex.Designer.WebHMI.IDE.WebEditors;
     using Cognex.Diagnostics.Logging;

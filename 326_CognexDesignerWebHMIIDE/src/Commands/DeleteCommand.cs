@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Exceptions;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.IDE.Internal.Commands;

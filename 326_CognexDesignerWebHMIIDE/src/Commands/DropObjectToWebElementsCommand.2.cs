@@ -9,7 +9,6 @@ using Cognex.Designer.IDE.Internal.Commands;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.WebHMI.IDE.Containers;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 
 namespace Cognex.Designer.WebHMI.IDE.Commands

@@ -1,7 +1,7 @@
 namespace Cognex.Designer.WebHMI.IDE.Commands
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Internal.Host;
+    using Host = Cognex.Designer.Core.Internal.Host;
     using Cognex.Designer.Core.Internal.Serialization;
     using Cognex.Designer.Core.ObjectModel;
     using Cognex.Designer.Core.ObjectModel.Internal;

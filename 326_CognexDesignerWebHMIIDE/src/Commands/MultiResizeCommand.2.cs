@@ -1,5 +1,5 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Internal.Host;
+using Host = Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.IDE.Internal.Commands;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,9 +1,8 @@
 namespace Cognex.Designer.WebHMI.IDE.Commands
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Internal.Host;
+    using Host = Cognex.Designer.Core.Internal.Host;
     using Cognex.Designer.Core.ObjectModel.Internal;
-    using Cognex.Designer.Core.Serialization;
     using Cognex.Designer.Core.Internal.Serialization;
     using Cognex.Designer.Core.Project;
     using Cognex.Designer.IDE.Internal.Commands;

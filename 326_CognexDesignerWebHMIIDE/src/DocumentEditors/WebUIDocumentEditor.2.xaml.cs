@@ -4,7 +4,6 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.IDE.Actions;
-using Cognex.Designer.WebHMI.IDE.Elements;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 using System;

@@ -6,7 +6,6 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Controls.Internal.CustomEventArgs;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.Utils;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.IDE.Actions;

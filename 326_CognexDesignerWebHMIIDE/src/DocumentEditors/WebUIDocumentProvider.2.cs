@@ -6,7 +6,6 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.IDE.Controls.Internal;
-using Cognex.Designer.IDE.Core.Internal;
 
 namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 {

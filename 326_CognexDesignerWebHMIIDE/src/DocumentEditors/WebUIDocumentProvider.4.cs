@@ -6,10 +6,8 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.ToolWindows;
-using Cognex.Designer.IDE.VisualLayout;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.IDE.Actions;
-using Cognex.Designer.WebHMI.IDE.Controls;
 using Cognex.Designer.WebHMI.IDE.Internal;
 
 using System.IO;
@@ -18,7 +16,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Attributes;
 using System.Windows;
-using Cognex.Designer.IDE.Internal.ControlDisplay;
 using Cognex.Designer.IDE.Explorer;
 
 namespace Cognex.Designer.WebHMI.IDE.DocumentEditors

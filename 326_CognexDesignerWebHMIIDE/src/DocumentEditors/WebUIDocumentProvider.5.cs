@@ -7,7 +7,6 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.ToolWindows;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 using Cognex.Designer.WebServices.Remote;

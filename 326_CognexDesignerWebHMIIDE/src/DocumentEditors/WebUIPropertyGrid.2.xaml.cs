@@ -3,7 +3,6 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
-using Cognex.Designer.IDE.Internal.EventManagement;
 using Cognex.Designer.IDE.ToolWindows;
 using System;
 using System.Collections.Generic;

@@ -10,9 +10,7 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
 using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.WebHMI.IDE.Controls;
 using Cognex.Designer.WebHMI.IDE.Actions;
-using Cognex.Designer.WebHMI.IDE.Selector;
 
 namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 {

@@ -16,7 +16,6 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
 using Cognex.Designer.IDE.ToolWindows;
-using Cognex.Designer.IDE.Utils;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.IDE.Actions;
 using Cognex.Designer.WebHMI.IDE.WebEditors;

@@ -5,11 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Cognex.Designer.Themes.Controls;
-using Cognex.Designer.Themes.DarkStyle;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.Controls.Internal;
 using Cognex.ServiceLocator;
-using Cognex.Designer.WebHMI.Controls.DefaultWebElements;
 using Cognex.Designer.WebHMI.IDE.Actions;
 using MessageBox = System.Windows.MessageBox;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.Designer.Core.Framework;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.WebHMI.Controls;
 

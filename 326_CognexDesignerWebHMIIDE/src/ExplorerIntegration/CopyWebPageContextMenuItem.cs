@@ -3,8 +3,6 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
-using Cognex.Designer.IDE.ExplorerIntegration;
-using Cognex.Designer.WebHMI.Controls.Extensions;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using System.Composition;
 using System.Linq;

@@ -1,11 +1,8 @@
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
-using Cognex.Designer.IDE.Explorer.Interaction;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.WebHMI.Controls.Wizard;
-using Cognex.Designer.WebHMI.IDE.Gui;
 using Cognex.ServiceLocator;
 using System;
 using System.Composition;

@@ -1,10 +1,8 @@
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
-using Cognex.Designer.IDE.CodeSnippets;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
-using Cognex.Designer.IDE.ExplorerIntegration;
 using Cognex.Designer.WebHMI.IDE.Editors;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using System;

@@ -8,7 +8,6 @@ using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Scripting.Internal;
 using Cognex.Designer.Scripting.Internal.Model;
-using Cognex.Designer.WebHMI.Controls.Internal.Scripts;
 using Cognex.Designer.WebHMI.Controls.Scripts;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using Cognex.ServiceLocator;

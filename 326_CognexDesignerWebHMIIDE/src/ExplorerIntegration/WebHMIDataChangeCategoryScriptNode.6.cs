@@ -1,15 +1,10 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.Editor.Property;
 using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Nodes;
-using Cognex.Designer.IDE.Internal.Controllers;
-using Cognex.Designer.IDE.Internal.Wizards;
-using Cognex.Designer.Scripting.Editor.Toolbox;
-using Cognex.Designer.Scripting.Internal.Compiler;
 using Cognex.Designer.Scripting.Internal.Model;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.WebHMI.Controls.Scripts;

@@ -1,12 +1,8 @@
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.Scripting.Dialog;
-using Cognex.Designer.Scripting.Editor.Toolbox;
-using Cognex.Designer.Scripting.Internal.Compiler;
 using Cognex.Designer.Scripting.Internal.Model;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
-using Cognex.Designer.Scripting.IDE.Internal.Compilation;
 using Cognex.Designer.WebHMI.Controls.Scripts;
 using Res = Cognex.Designer.WebHMI.IDE.Properties.Resources;
 

@@ -1,6 +1,5 @@
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Core.Scripting;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Editor.Modes;

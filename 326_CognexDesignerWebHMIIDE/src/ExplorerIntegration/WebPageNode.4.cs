@@ -14,12 +14,9 @@ using Cognex.Designer.Scripting;
 using Cognex.Designer.WebHMI.Controls.Internal;
 using Cognex.Designer.Serialization.Json;
 using Cognex.Designer.Core.ObjectModel;
-using Cognex.Designer.IDE.Explorer.Nodes.Internal.Enums;
 
 #if _3_3
-using Cognex.Designer.IDE.Explorer.Nodes.Internal.Events;
 #elif _4_2
-using Cognex.Designer.IDE.Internal.Events;
 #endif
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration

@@ -9,7 +9,6 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
     using Cognex.Designer.IDE.Explorer;
     using Cognex.Designer.IDE.Explorer.Nodes;
     using Cognex.Designer.IDE.Explorer.Nodes.Internal;
-    using Cognex.Designer.IDE.Explorer.Nodes.Internal.Properties;
     using Cognex.Designer.IDE.Internal;
     using Cognex.Designer.WebHMI.Controls;
     using Cognex.Designer.WebHMI.IDE.Actions;

@@ -7,7 +7,6 @@ using Cognex.Designer.WebHMI.Controls.Scripts;
 using Cognex.Designer.WebHMI.IDE.Editors;
 using Cognex.Designer.WebHMI.IDE.ExplorerIntegration;
 using Cognex.Designer.WebHMI.IDE.Properties;
-using Cognex.Designer.WebHMI.IDE.Views;
 using System;
 using DevEnv.Common.Utils;
 

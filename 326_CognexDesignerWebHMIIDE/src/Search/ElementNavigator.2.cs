@@ -38,7 +38,7 @@ namespace Cognex.Designer.WebHMI.IDE.Search
             var page = GetPage(element);
             // GetEditor only looks up an editor that is already open; when the page has no open
             // editor, nothing happens.
-            if (!(_documentManager.GetEditor(page) is WebUIDocumentEditor editor))
+            if (!(_documentManager.GetEditor(page, string.Empty, false) is WebUIDocumentEditor editor))
             {
                 return;
             }

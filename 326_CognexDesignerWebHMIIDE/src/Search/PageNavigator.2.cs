@@ -29,7 +29,7 @@ namespace Cognex.Designer.WebHMI.IDE.Search
         /// <inheritdoc />
         public void NavigateTo(IApplicationComponent component, string path, NavigationParameterDictionary parameters = null)
         {
-            _documentManager.OpenEditor(component);
+            _documentManager.OpenEditor(component, path);
         }
 
         /// <inheritdoc />

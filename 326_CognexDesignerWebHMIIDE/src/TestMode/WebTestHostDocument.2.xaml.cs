@@ -17,7 +17,6 @@ using Cognex.Designer.WebHMI.IDE.WebEditors;
 using Cognex.Designer.WebHMI.IDE.WebEditors.UIAutomation;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
-using Cognex.Designer.Remote.Interfaces;
 
 namespace Cognex.Designer.WebHMI.IDE.TestMode
 {

@@ -17,7 +17,6 @@ namespace Cognex.Designer.WebHMI.IDE.TestMode
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Documents;
     using Cognex.Designer.Remote;
-    using Cognex.Designer.Scripting.IDE.Services;
     using Cognex.Designer.WebHMI.Controls;
     using Cognex.Designer.WebHMI.IDE.WebEditors;
     using Cognex.Diagnostics.Logging;

@@ -7,15 +7,11 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Internal.Serialization;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
-using Cognex.Designer.Core.Resources;
-using Cognex.Designer.Core.Serialization;
 using Cognex.Designer.IDE.Documents;
-using Cognex.Designer.Remote.ExternalCollaboration;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.Serialization.Json;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.IDE.WebEditors.UIAutomation;

@@ -1,35 +1,12 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Flow;
-using Cognex.Designer.Core.Internal.Host;
-using Cognex.Designer.Core.Navigation;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Utilities;
-using Cognex.Designer.IDE.Asset;
-using Cognex.Designer.IDE.Commands;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal.Commands;
-using Cognex.Designer.IDE.Internal.Project;
-using Cognex.Designer.IDE.Project;
-using Cognex.Designer.IDE.Navigation;
-using Cognex.Designer.IDE.UI.Controls;
-using Cognex.Designer.ObjectModel;
 using Cognex.Designer.Resources;
 using Cognex.Designer.Scripting.IDE.Internal.Windows;
-using Cognex.Designer.Sequences.IDE.DocumentEditors;
-using Cognex.Designer.Sequences.IDE.Internal.Sequencing;
-using Cognex.Designer.Sequences.IDE.Sequencing;
-using Cognex.Designer.Sequences.IDE.Sequencing.Commands;
 using Cognex.Designer.Serialization.Json;
-using Cognex.Designer.Services;
-using Cognex.Designer.Sfc;
-using Cognex.Designer.Sfc.Internal.Commands;
-using Cognex.Designer.Sfc.IDE.Internal.Commands;
 using Cognex.Designer.Templates.IDE.Internal;
-using Cognex.Designer.Tools.Database;
-using Cognex.Designer.Tools.Database.Internal;
-using Cognex.Designer.Tools.Database.Internal.Project;
-using Cognex.Designer.Tools.Database.Internal.Windows.BookmarkManager;
-using Cognex.Designer.Tools.Database.IDE.Windows;
-using Cognex.Designer.Tools.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
 using Cognex.Designer.WebHMI.Controls;
@@ -42,7 +19,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Templates.IDE.Package;
 
 namespace Cognex.Designer.WebHMI.IDE.WebEditors {
 	/// <summary>

@@ -6,7 +6,6 @@ using System.Windows;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Core.Platform;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.IDE.Internal.Templating;
 using Cognex.Designer.WebHMI.Controls;

@@ -50,12 +50,12 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
 
         public string GetDisplayPath()
         {
-            return Resources.Microsoft.Interopt.Properties.Resources.S_Name;
+            return "Name";
         }
 
         public string GetValuePath()
         {
-            return Resources.Microsoft.Interopt.Properties.Resources.S_Name;
+            return "Name";
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Devices;
 
 namespace Cognex.Designer.WebHMI.Controls.DataProviders

@@ -8,6 +8,11 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
     /// </summary>
     public abstract class ApplicationComponentNameWrapper<T> where T : ApplicationComponentNameWrapper<T>
     {
+        protected ApplicationComponentNameWrapper(string componentName)
+        {
+            _componentRef.Address = "reference://" + componentName;
+        }
+
         public override string ToString()
         {
             return _componentRef.IsConnected && _componentRef.Source.Handle != null ? _componentRef.Source.Handle.ShortName : string.Empty;
@@ -37,6 +42,6 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
             return t != null && Equals(t);
         }
 
-        internal readonly Reference<IApplicationComponent> _componentRef;
+        internal readonly Reference<IApplicationComponent> _componentRef = new Reference<IApplicationComponent>((Cognex.Designer.Core.Internal.IRegister)null);
     }
 }

@@ -8,6 +8,9 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
     [TypeConverter(typeof(TaskNameWrapperConverter))]
     public class TaskNameWrapper : ApplicationComponentNameWrapper<TaskNameWrapper>
     {
+        public TaskNameWrapper(string componentName) : base(componentName)
+        {
+        }
     }
 
     /// <summary>

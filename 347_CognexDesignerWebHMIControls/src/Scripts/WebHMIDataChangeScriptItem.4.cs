@@ -1,7 +1,5 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Exceptions;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Reporting;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Scripting.Internal;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Controls;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Scripting.Internal.Model;

@@ -4,5 +4,8 @@ namespace Cognex.Designer.Core.Internal
 {
     public interface IAutoTagBindSource
     {
+        Type SourceType { get; }
+
+        bool IsEditable { get; }
     }
 }

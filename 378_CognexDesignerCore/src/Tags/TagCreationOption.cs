@@ -59,6 +59,7 @@ namespace Cognex.Designer.Core.Tags
         Save,
         SeparateTag,
         Simple,
+        Source,
         Standard,
         Static,
         Transient,

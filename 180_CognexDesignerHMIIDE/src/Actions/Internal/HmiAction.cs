@@ -17,7 +17,7 @@ internal abstract class HmiAction : MenuActionBase
 	{
 		m_modeProvider = modeProvider;
 		m_documentManager = documentManager;
-		ActionType = ActionType.Large;
+		ActionType = ActionType.MenuItem;
 		// Recomputed on every document switch; the handler stays subscribed for as long as the
 		// document manager holds it.
 		m_documentManager.CurrentDocumentChanged += delegate(object o, EventArgs e)
@@ -32,6 +32,6 @@ internal abstract class HmiAction : MenuActionBase
 	/// </summary>
 	protected override bool CanExecute(object obj)
 	{
-		return m_modeProvider.Mode == DevEnvMode.Dev && m_documentManager.CurrentDocument is UIEditor;
+		return m_modeProvider.Mode == DevEnvMode.Program && m_documentManager.CurrentDocument is UIEditor;
 	}
 }

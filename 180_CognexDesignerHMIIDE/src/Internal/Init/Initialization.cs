@@ -2,7 +2,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.HMI.Controls.Internal;
 using Cognex.Designer.HMI.IDE.Explorer;
 using Cognex.Designer.HMI.Internal;
-using Cognex.Designer.HMI.Internal.AdvEffects;
 using Cognex.Designer.HMI.Internal.KeyPress;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.IDE.Internal;

@@ -26,7 +26,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal
 
             // Set here before derived constructors run, so a subclass may still replace it with
             // Toggle or Action.
-            ActionType = ActionType.Document;
+            ActionType = ActionType.MenuItem;
 
             // Sets the initial visibility, because no document-change event has fired yet when the
             // command is created.
@@ -37,7 +37,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal
         {
             // Both conditions are required. A web editor opened in another mode shows the command
             // but leaves it disabled.
-            return _modeProvider.Mode == DevEnvMode.Configuration && _documentManager.CurrentDocument is WebUIDocumentEditor;
+            return _modeProvider.Mode == DevEnvMode.Program && _documentManager.CurrentDocument is WebUIDocumentEditor;
         }
 
         private void DocumentManagerCurrentDocumentChanged(object sender, EventArgs e)

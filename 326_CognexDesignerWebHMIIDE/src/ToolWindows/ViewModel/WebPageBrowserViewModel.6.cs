@@ -18,7 +18,6 @@ using Cognex.Designer.WebHMI.IDE.Internal;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 using Cognex.Designer.Templates.IDE.Internal;
 using Cognex.Designer.Themes;
-using Cognex.Designer.Themes.Internal;
 using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel

@@ -1,7 +1,6 @@
 using System.Configuration;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
-using Cognex.Designer.Remote.Interfaces;
 
 namespace Cognex.Designer.WebHMI.IDE.WebEditors.UIAutomation
 {

@@ -17,7 +17,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
       : base(modeProvider, documentManager)
     {
       base.Path = "Edit";
-      this.ActionType = ActionType.Edit;
+      this.ActionType = ActionType.MenuItem;
       this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMICopy.png"));
       this.DisplayName = Resources._Copy;
       this.ToolTip = Resources.Copy;

@@ -24,7 +24,7 @@ internal class CopyAction : HmiAction
 		base.Position = 2.2;
 		base.Path = "Edit";
 		// Set after the base constructor, this replaces the Large type that HmiAction assigns.
-		base.ActionType = ActionType.Small;
+		base.ActionType = ActionType.MenuItem;
 		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/copy_16.png"));
 	}
 

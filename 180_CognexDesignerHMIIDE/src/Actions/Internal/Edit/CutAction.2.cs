@@ -17,7 +17,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
       : base(modeProvider, documentManager)
     {
       this.Path = "Edit";
-      this.ActionType = ActionType.Edit;
+      this.ActionType = ActionType.MenuItem;
       this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMICut.png"));
       this.DisplayName = Resources.Cu_t;
       this.ToolTip = Resources.Cut;

@@ -24,7 +24,7 @@ internal class PasteAction : HmiAction
 		base.Path = "Edit";
 		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/paste_16.png"));
 		base.KeyGesture = new KeyGesture(Key.V, ModifierKeys.Control);
-		base.ActionType = ActionType.Small;
+		base.ActionType = ActionType.MenuItem;
 	}
 
 	protected override void OnExecute(object obj)

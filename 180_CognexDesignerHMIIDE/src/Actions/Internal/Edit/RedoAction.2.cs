@@ -19,7 +19,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
     {
       this.DisplayName = Resources._Redo;
       this.Path = "Edit";
-      this.ActionType = ActionType.Edit;
+      this.ActionType = ActionType.MenuItem;
       this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMIRedo.png"));
       this.Position = 0.2;
       this.ToolTip = Resources.Redo;

@@ -25,7 +25,7 @@ internal class RedoAction : HmiAction
 		// Ctrl+Y; Copy, Paste and ReplaceTags use Ctrl+C, Ctrl+V and Ctrl+R, so these gestures
 		// must stay distinct.
 		base.KeyGesture = new KeyGesture(Key.Y, ModifierKeys.Control);
-		base.ActionType = ActionType.Small;
+		base.ActionType = ActionType.MenuItem;
 	}
 
 	protected override void OnExecute(object obj)

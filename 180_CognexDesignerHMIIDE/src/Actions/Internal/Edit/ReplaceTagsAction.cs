@@ -24,7 +24,7 @@ internal class ReplaceTagsAction : HmiAction
 		base.Position = 4.1;
 		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/Tag/Tag_16.png"));
 		base.KeyGesture = new KeyGesture(Key.R, ModifierKeys.Control);
-		base.ActionType = ActionType.Small;
+		base.ActionType = ActionType.MenuItem;
 	}
 
 	/// <summary>

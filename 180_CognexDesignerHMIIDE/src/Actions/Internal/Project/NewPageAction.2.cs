@@ -21,7 +21,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Project
       this._modeProvider = modeProvider;
       this.DisplayName = Resources.NewPage;
       this.Path = "File";
-      this.ActionType = ActionType.Execute;
+      this.ActionType = ActionType.MenuItem;
       this.Image = AssemblyResourceLoader.GetImage("/Resources/Media/16x16/HMINew.png", 16);
       // Position 0.0 puts New Page first in the File menu.
       this.Position = 0.0;

@@ -20,7 +20,7 @@ internal class NewPageAction : MenuActionBase
 	{
 		m_modeProvider = modeProvider;
 		DisplayName = Resources.NewPage;
-		ActionType = ActionType.Normal;
+		ActionType = ActionType.MenuItem;
 		Image = AssemblyResourceLoader.GetImage("/Cognex.Designer.HMI;component/Resources/Images/newpage_16.png", 16);
 		Position = 0.0;
 		Path = "Project/Screens";

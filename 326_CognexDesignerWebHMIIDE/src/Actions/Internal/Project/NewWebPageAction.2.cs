@@ -23,7 +23,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Project
 
             DisplayName = Prop.Resources.NewWebPage;
             Path = "Project|New Web Page";
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
             ToolTip = Prop.Resources.NewWebPage;
             Image = AssemblyResourceLoader.GetImage("pack://application:,,,/Cognex.Designer.Themes;component/Images/NewWindow_6277.png", 16);
             // A position of 0 sorts this item ahead of the other Project menu entries.

@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.View
             DisplayName = Prop.Resources.WebPages;
             Path = "View|WebPages";
             ToolTip = Prop.Resources.WebPages;
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
             Position = 1.3;
             // Showing the tool window should not pull focus back to the current document.
             FocusOnCurrentDocument = false;

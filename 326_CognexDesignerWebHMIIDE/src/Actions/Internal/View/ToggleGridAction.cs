@@ -25,7 +25,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.View
             Image = AssemblyResourceLoader.GetImage(new Uri(@"pack://application:,,,/Cognex.Designer.Themes;component/Images/AligntoGrid_7432.png"));
             // Replaces the Document type set by the base, so the menu treats this item as an
             // on/off toggle.
-            ActionType = ActionType.Toggle;
+            ActionType = ActionType.MenuItem;
         }
 
         protected override void OnExecute(object obj)

@@ -2,17 +2,11 @@ using System;
 using System.Composition;
 using Cognex.Designer.Core;
 using Cognex.Designer.IDE;
-using Cognex.Designer.IDE.Codeblocks.Documents.Codeblock;
-using Cognex.Designer.IDE.Document;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.Internal.Search;
-using Cognex.Designer.IDE.Navigation;
-using Cognex.Designer.Scripting.Languages.CSharp;
-using Cognex.Designer.Scripting.Languages.VBNet;
 using Cognex.Designer.Utils;
 using Cognex.Designer.WebHMI.Controls;
-using Cognex.Designer.WebHMI.Controls.Scripting.Languages.EcmaScript;
 using Cognex.Designer.WebHMI.IDE.DocumentEditors;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 

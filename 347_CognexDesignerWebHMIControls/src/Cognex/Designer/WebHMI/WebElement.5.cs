@@ -12,7 +12,6 @@ using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.Controls.Properties;
-using Cognex.Designer.Core.Instances;
 using System.Runtime.Serialization;
 using System.Linq;
 using System.Reflection;

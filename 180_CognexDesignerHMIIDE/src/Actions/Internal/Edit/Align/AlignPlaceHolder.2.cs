@@ -18,7 +18,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
         [ImportingConstructor]
         public AlignPlaceHolder(IDevEnvModeProvider modeProvider, IDocumentManager documentManager) : base(modeProvider, documentManager)
         {
-            ActionType = ActionType.Separator;
+            ActionType = ActionType.MenuItem;
             DisplayName = Resources._Align;
             Path = "Edit/Align";
             ToolTip = Resources.Align;

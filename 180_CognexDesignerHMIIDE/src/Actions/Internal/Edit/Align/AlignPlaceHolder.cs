@@ -24,7 +24,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             this.Path = "Edit.Edit2";
             // 3.1 is below the Group placeholder's 3.4 on the same path, leaving 3.2 and 3.3 free.
             this.Position = 3.1;
-            this.ActionType = ActionType.MenuPlaceHolder;
+            this.ActionType = ActionType.MenuItem;
             this.ToolTip = Resources.Align;
         }
 

@@ -1,5 +1,4 @@
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.HMI.Commands;
 using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;

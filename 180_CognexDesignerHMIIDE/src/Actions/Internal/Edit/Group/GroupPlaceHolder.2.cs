@@ -19,7 +19,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Group
         [ImportingConstructor]
         public GroupPlaceHolder(IDevEnvModeProvider modeProvider, IDocumentManager documentManager) : base(modeProvider, documentManager)
         {
-             ActionType = ActionType.Separator;
+             ActionType = ActionType.MenuItem;
 
              DisplayName = Resources.Group;
              Path = "Edit/Align"; 

@@ -25,7 +25,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Group
             this.Path = "Edit.Edit2";
             // 3.4 comes after the Align placeholder's 3.1 on the same Edit.Edit2 path.
             this.Position = 3.4;
-            this.ActionType = ActionType.MenuPlaceHolder;
+            this.ActionType = ActionType.MenuItem;
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.HMI.Commands;
 using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
@@ -42,7 +41,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Layering
         {
             this.DisplayName = Resources.Layering;
             // Placeholder type marks this as a label, so OnExecute does nothing.
-            this.ActionType = ActionType.Placeholder;
+            this.ActionType = ActionType.MenuItem;
             this.Path = "Layering";
             this.Position = 3.5;
         }

@@ -16,7 +16,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Layering
             base.Path = "Layout/Layering";
             // A placeholder with no image and an empty handler; it only names the Layering
             // submenu.
-            base.ActionType = ActionType.PlaceHolder;
+            base.ActionType = ActionType.MenuItem;
             // 3.5 sorts Layering after Size (3.2) and Spacing (3.3).
             base.Position = 3.5;
         }

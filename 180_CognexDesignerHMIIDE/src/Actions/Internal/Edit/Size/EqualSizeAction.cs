@@ -1,5 +1,4 @@
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.HMI.Commands;
 using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
@@ -89,7 +88,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Size
         {
             this.DisplayName = Resources.Si_ze;
             // A placeholder only labels the group and carries no icon or tooltip.
-            this.ActionType = ActionType.Placeholder;
+            this.ActionType = ActionType.MenuItem;
             this.Path = "Size";
             // Changing 3.2 can reorder the Size, Spacing and Layering groups against each other.
             this.Position = 3.2;

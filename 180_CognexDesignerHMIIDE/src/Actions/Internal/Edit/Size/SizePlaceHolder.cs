@@ -17,7 +17,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Size
             base.DisplayName = Properties.Resources.Si_ze;
             base.Path = "Layout/Size";
             // Marked as a placeholder with no image; it exists only to title the Size submenu.
-            base.ActionType = ActionType.PlaceHolder;
+            base.ActionType = ActionType.MenuItem;
             // 3.2 places Size before Spacing (3.3) and Layering (3.5).
             base.Position = 3.2;
         }

@@ -1,5 +1,4 @@
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.HMI.Commands;
 using Cognex.Designer.HMI.IDE.Properties;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
@@ -98,7 +97,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Spacing
         {
             this.DisplayName = Resources.Spacing;
             // Marked as a placeholder, so it labels a group rather than running a command.
-            this.ActionType = ActionType.Placeholder;
+            this.ActionType = ActionType.MenuItem;
             this.Path = "Spacing";
             this.Position = 3.3;
         }

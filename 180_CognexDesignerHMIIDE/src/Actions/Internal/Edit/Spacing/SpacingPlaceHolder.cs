@@ -18,7 +18,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Spacing
             base.Path = "Layout/Spacing";
             // A PlaceHolder with no image and an empty handler; it only gives the Spacing submenu
             // its title.
-            base.ActionType = ActionType.PlaceHolder;
+            base.ActionType = ActionType.MenuItem;
             // 3.3 places Spacing between Size (3.2) and Layering (3.5).
             base.Position = 3.3;
         }

@@ -20,7 +20,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Align
             this.Position = 3.1;
             this.ToolTip = Resources.Align;
             // A placeholder holds the submenu rather than a command, so executing it does nothing.
-            this.ActionType = ActionType.PlaceHolder;
+            this.ActionType = ActionType.MenuItem;
         }
         protected override void ExecuteAction()
         {

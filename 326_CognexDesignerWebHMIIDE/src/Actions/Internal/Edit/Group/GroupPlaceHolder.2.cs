@@ -23,7 +23,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Group
             Position = 3.5;
             ToolTip = Prop.Resources.GroupControls;
             // Overrides the base Document type so the item acts as a plain submenu header.
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
         }
 
         protected override void OnExecute(object obj)

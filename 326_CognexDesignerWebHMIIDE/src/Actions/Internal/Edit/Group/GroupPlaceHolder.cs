@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Group
          DisplayName = Resources._Group;
          Path = "Alignment_";
          Position = 3.5;
-         ActionType = ActionType.MenuPlaceHolder;
+         ActionType = ActionType.MenuItem;
          ToolTip = Resources.GroupControls;
       }
 

@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Layering
             // Between Spacing at 3.3 and Group at 3.5.
             Position = 3.4;
             ToolTip = Prop.Resources.Layering;
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
             // The divider falls after Layering, so Group at 3.5 starts a new section.
             PutSeparatorAfterItem = true;
         }

@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Size
             // First of the layout submenus, ahead of Spacing at 3.3.
             Position = 3.2;
             // Overrides the base Document type so the item acts as a plain submenu header.
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
         }
 
         protected override void OnExecute(object obj)

@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Size
          DisplayName = Resources.Si_ze;
          Path = "Alignment_Controls_";
          Position = 3.2;
-         ActionType = ActionType.MenuPlaceHolder;
+         ActionType = ActionType.MenuItem;
       }
 
       ////////////////////////////////////////////////////////////

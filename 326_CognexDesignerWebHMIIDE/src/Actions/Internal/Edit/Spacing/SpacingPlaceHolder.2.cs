@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Spacing
             // At 3.3 it falls between Size at 3.2 and Layering at 3.4.
             Position = 3.3;
             // Replaces the base Document type so the item acts as a plain submenu header.
-            ActionType = ActionType.Action;
+            ActionType = ActionType.MenuItem;
         }
 
         protected override void OnExecute(object obj)

@@ -15,7 +15,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Spacing
         {
             // The PlaceHolder type makes this an entry that groups the "Edit.Spacing" items, not a
             // command.
-            ActionType = ActionType.PlaceHolder;
+            ActionType = ActionType.MenuItem;
             Position = 3.3;
             DisplayName = Resource.Spacing;
             Path = "Edit";
