@@ -79,7 +79,7 @@ namespace Cognex.Designer.WebHMI.IDE
         {
             // Uploads at once if already in device mode; otherwise it waits for the first switch
             // to device mode.
-            if (_devEnvModeProvider.Mode == DevEnvMode.Device)
+            if (_devEnvModeProvider.Mode == DevEnvMode.Run)
             {
                 UploadFramework();
             }
@@ -91,7 +91,7 @@ namespace Cognex.Designer.WebHMI.IDE
 
         private void DevEnvModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
-            if (e.Mode == DevEnvMode.Device)
+            if (e.Mode == DevEnvMode.Run)
             {
                 UploadFramework();
                 // Unsubscribes after the first device-mode upload, so later mode switches never

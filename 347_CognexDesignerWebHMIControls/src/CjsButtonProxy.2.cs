@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		[Saved]
 		[DisplayName("Click Command")]
 		[Category(typeof(ControlResources), "CjsButtonProxy_Props_ClickCommand_Category")]
-		[Editable(EditStatus.Editable)]
+		[Editable(true)]
 		public DynamicCommand ClickCommand
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,7 +44,7 @@ namespace Cognex.Designer.WebHMI.Controls
 			}
 		}
 
-		[Editable(EditStatus.Editable)]
+		[Editable(true)]
 		[DisplayName("Text")]
 		[Category(typeof(ControlResources), "CjsButtonProxy_Props_Text_Category")]
 		[Saved]

@@ -24,7 +24,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		[Saved]
 		[DisplayName("Visible Columns")]
 		[Bindable]
-		[Editable(EditStatus.Editable)]
+		[Editable(true)]
 		[Category(typeof(ControlResources), "CjsChartProxy_Props_VisibleColumns_Category")]
 		public string VisibleColumns
 		{
@@ -54,7 +54,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		{
 		})]
 		[Bindable]
-		[Editable(EditStatus.Editable)]
+		[Editable(true)]
 		[DisplayName("Content")]
 		public DataSet Content
 		{
@@ -81,7 +81,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		[Bindable]
 		[Saved]
 		[DisplayName("Show Legends")]
-		[Editable(EditStatus.Editable)]
+		[Editable(true)]
 		public bool ShowLegend
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,7 +103,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		}
 
 		[DisplayName("Font Color")]
-		[Editable(EditStatus.Editable)]
+		[Editable(true)]
 		[Bindable]
 		[Saved]
 		[Category(typeof(ControlResources), "CjsChartProxy_Props_FontColor_Category")]

@@ -116,7 +116,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Category(typeof(ControlResources), "CjsControlBaseProxy_Props_TabIndex_Category")]
         [Saved]
         [Editable(false)]
-        public int TabIndex
+        public virtual int TabIndex
         {
             get { return tabIndex; }
             set

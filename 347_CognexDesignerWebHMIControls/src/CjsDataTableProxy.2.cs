@@ -13,6 +13,8 @@ namespace Cognex.Designer.WebHMI.Controls
     [Category("Controls")]
     public partial class CjsDataTableProxy : CjsTableBaseProxy
     {
+        private ITabularData _Content;
+
         /// <summary>
         /// Content is published as a read-only tag and its editor is disabled, so it is shown in
         /// the designer but not edited there.

@@ -126,7 +126,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
 		[DisplayName("Processed Images Visible")]
 		[Published(TagCreationOption.Source)]
-		[Editable(false, "LegacyInSight")]
+		[Editable(false)]
 		[Bindable]
 		[Saved]
 		[Category(typeof(ControlResources), "CjsDisplayInternalProxy_Props_ProcessedImagesVisible_Category")]
@@ -267,7 +267,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		[Saved]
 		[Category(typeof(ControlResources), "CjsDisplayInternalProxy_Props_BaseImageRotation_Category")]
 		[DisplayName("Base Image Rotation")]
-		[Editable(false, "LegacyInSight")]
+		[Editable(false)]
 		[Bindable]
 		public int BaseImageRotation
 		{

@@ -70,7 +70,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [
          DisplayName("Tab Index"),
          Saved,
-         Editable(ControlPathItemType.ControlTabIndex),
+         Editable(true),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_TabIndex_Category")
         ]
         public override int TabIndex
@@ -100,7 +100,7 @@ namespace Cognex.Designer.WebHMI.Controls
          Bindable, Saved,
          DisplayName("Task Name"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_TaskName_Category"),
-         Editable(ControlPathItemType.ControlAssociation)
+         Editable(true)
         ]
         public string TaskName
         {
@@ -161,7 +161,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlDisplaySwitch),
+         Editable(true),
          DisplayName("ShowControlButtons"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_ShowControlButtons_Category"),
          
@@ -183,7 +183,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlDisplaySwitch),
+         Editable(true),
          DisplayName("ShowStatusBar"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_ShowStatusBar_Category"),
          
@@ -205,7 +205,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlDisplaySwitch),
+         Editable(true),
          DisplayName("Pause On Fail"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_PauseOnFail_Category")
         ]
@@ -230,7 +230,7 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlTime),
+         Editable(true),
          DisplayName("Delay To Continue"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_DelayToContinue_Category")
         ]

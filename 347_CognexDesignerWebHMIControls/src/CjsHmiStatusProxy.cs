@@ -26,7 +26,7 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         [
             Bindable, Saved,
-            Editable(ControlPathItemType.ControlDisplaySwitch),
+            Editable(true),
             DisplayName("Hide When Ready"),
             Category(typeof(ControlResources), "CjsHMIStatusProxy_Props_HideWhenReady_Category")
         ]

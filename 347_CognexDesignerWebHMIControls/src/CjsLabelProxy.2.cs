@@ -19,9 +19,9 @@ namespace Cognex.Designer.WebHMI.Controls {
 		[DisplayName("Text")]
 		[Saved]
 		[Category(typeof(ControlResources), "CjsLabelProxy_Props_Text_Category")]
-		[Editable(EditableType.Yes)]
+		[Editable(true)]
 		[Bindable]
-		public string Text {
+		public virtual string Text {
 			get { return text; }
 			set {
 				// String != compares by value, so the same text does not raise a notice. A null
@@ -35,7 +35,7 @@ namespace Cognex.Designer.WebHMI.Controls {
 
 		[Bindable]
 		[Saved]
-		[Editable(EditableType.Yes)]
+		[Editable(true)]
 		[DisplayName("Font Size")]
 		[Category(typeof(ControlResources), "CjsLabelProxy_Props_FontSize_Category")]
 		public override int FontSize {
@@ -51,7 +51,7 @@ namespace Cognex.Designer.WebHMI.Controls {
 		}
 
 		[Saved]
-		[Editable(EditableType.Yes)]
+		[Editable(true)]
 		[Bindable]
 		[Category(typeof(ControlResources), "CjsLabelProxy_Props_BorderSize_Category")]
 		[DisplayName("Border Size")]
@@ -67,7 +67,7 @@ namespace Cognex.Designer.WebHMI.Controls {
 
 		[DisplayName("Border Color")]
 		[Category(typeof(ControlResources), "CjsLabelProxy_Props_BorderColor_Category")]
-		[Editable(EditableType.Yes)]
+		[Editable(true)]
 		[Bindable]
 		[Saved]
 		public override CjsColor BorderColor {
@@ -83,7 +83,7 @@ namespace Cognex.Designer.WebHMI.Controls {
 		}
 
 		[Category(typeof(ControlResources), "CjsLabelProxy_Props_TextAlignment_Category")]
-		[Editable(EditableType.Yes)]
+		[Editable(true)]
 		[Saved]
 		[DisplayName("Text Alignment")]
 		[Bindable]

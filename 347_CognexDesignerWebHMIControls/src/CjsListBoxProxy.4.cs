@@ -14,6 +14,12 @@ namespace Cognex.Designer.WebHMI.Controls
     [Category("Controls")]
     public partial class CjsListBoxProxy :  CjsSelectionBoxProxy
     {
+        private bool mShowScrollbar;
+        private int mFontSize;
+        private string mFontFamily;
+        private CjsColor mFontColor;
+        private bool mBold;
+
         #region Compatability properties
 
         /// <summary>

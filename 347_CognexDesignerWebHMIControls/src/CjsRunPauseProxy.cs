@@ -56,7 +56,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 NotifyChange("HighlightColor");
             }
         }
-        private CjsColor m_highlightColor = CjsColor.DarkSlateGray;
+        private CjsColor m_highlightColor = System.Windows.Media.Colors.DarkSlateGray;
 
 
         /// <summary>

@@ -80,8 +80,8 @@ namespace Cognex.Designer.WebHMI.Controls
 
             // Properties are applied before bindings and scripts. Later steps may rely on the
             // renamed property values already being present.
-            createdcomponent.ApplyProperties(content, largeObjects);
-            createdcomponent.ApplyBindings(content);
+            ProjectContentUtilities.ApplyProperties(createdcomponent, content, largeObjects);
+            ProjectContentUtilities.ApplyBindings(createdcomponent, content);
             ScriptContentUtilities.ApplyScripts(createdcomponent, content, false);
             return createdcomponent;
         }

@@ -20,6 +20,20 @@ namespace Cognex.Designer.WebHMI.Controls
 	public partial class WebPage : ProjectComponentContainer, IExportable, IDisplayFolder, IScriptableObject, IApplicationComponent, IProtectable, IWebComponent, IProjectComponentContainer, IProjectComponent, INotifyProjectComponent, IAutoTagBindContainer
 	{
 		private readonly Cognex.Designer.Implementation.ObjectModel.ProtectionController protectionController = new Cognex.Designer.Implementation.ObjectModel.ProtectionController();
+		private readonly ScriptObjectCollection scriptObjectCollection = new ScriptObjectCollection();
+		private string id;
+		private int width;
+		private int height;
+		private bool isDefault;
+		private PageMode mode;
+		private string title;
+		private CjsColor backgroundColor;
+		private CjsColor borderColor;
+		private int? borderSize;
+		private string path;
+		private bool fitToScreen;
+		private string displayFolder;
+		private ScriptablePoint[] scriptPoints;
 
 		static WebPage()
 		{

@@ -245,7 +245,7 @@ namespace Cognex.Designer.WebHMI.Controls
         {
             // Static content is loaded only when the register holds this key; otherwise the
             // existing resource children are left untouched.
-            if (!this.register.Exists("STATIC_CONTENT_REGISTER_KEY"))
+            if (!Host.Register.Exists("STATIC_CONTENT_REGISTER_KEY"))
             {
                 return;
             }

@@ -340,7 +340,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
                 // checks this first.
                 if (docM.CurrentDocument is UIEditor &&
                         ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Editor.Modes.IDevEnvModeProvider>().Mode ==
-                        DevEnvMode.Build)
+                        DevEnvMode.Program)
                 {
                     return true;
                 }

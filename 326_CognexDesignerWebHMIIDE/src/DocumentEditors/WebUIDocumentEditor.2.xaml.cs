@@ -35,7 +35,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
             devEnvMode = args.Mode;
-            var enable = args.Mode != DevEnvMode.Simulation;
+            var enable = args.Mode != DevEnvMode.Playback;
             IsEnabled = enable;
 
             if (webEditor != null)
@@ -90,7 +90,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             // Replays the last mode seen, because a mode change that arrives before startup
             // finishes is overridden by IsEnabled = true above; simulation mode then disables the
             // editor again.
-            OnDevEnvModeChanged(this, new DevEnvModeChangedEventArgs(devEnvMode, DevEnvMode.Stop));
+            OnDevEnvModeChanged(this, new DevEnvModeChangedEventArgs(devEnvMode, DevEnvMode.Run));
 
             //"ShowGrid" actions have to be done after the page is completely loaded. otherwise, exeption is thrown.
             webEditor.ShowGrid = ShowGrid;

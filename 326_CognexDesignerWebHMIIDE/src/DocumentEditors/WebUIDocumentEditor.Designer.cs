@@ -98,7 +98,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             this.IsEnabled = true;
 
             // Apply the current development environment mode now that the editor is ready
-            this.OnDevEnvModeChanged(this, new DevEnvModeChangedEventArgs(this.currentMode, DevEnvMode.Edit));
+            this.OnDevEnvModeChanged(this, new DevEnvModeChangedEventArgs(this.currentMode, DevEnvMode.Program));
 
             // Turn the grid on/off based on the setting
             this.webEditor.ShowGrid = WebUIDocumentEditor.ShowGrid;

@@ -67,7 +67,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 
         public override bool RemoveRequiresConfirmation()
         {
-            return ModeProvider.Mode == Editor.Modes.DevEnvMode.Create;
+            return ModeProvider.Mode == Editor.Modes.DevEnvMode.Program;
         }
 
         public override bool CanDelete()

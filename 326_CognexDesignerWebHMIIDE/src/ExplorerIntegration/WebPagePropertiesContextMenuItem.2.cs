@@ -37,7 +37,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 		public override bool IsEnabled(IBaseNode[] selectedNodes)
 		{
 			// Properties can be edited only in editing mode and for a single page.
-			return ModeProvider.Mode == DevEnvMode.Editing && selectedNodes.Count() == 1;
+			return ModeProvider.Mode == DevEnvMode.Program && selectedNodes.Count() == 1;
 		}
 
 		public void Execute(IBaseNode[] selectedNodes)

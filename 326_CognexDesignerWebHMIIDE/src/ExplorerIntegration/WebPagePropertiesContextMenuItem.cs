@@ -49,7 +49,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
         }
         public override bool IsEnabled(IBaseNode[] selectedNodes)
         {
-            if (ModeProvider.Mode != DevEnvMode.Design)
+            if (ModeProvider.Mode != DevEnvMode.Program)
             {
                 return false;
             }

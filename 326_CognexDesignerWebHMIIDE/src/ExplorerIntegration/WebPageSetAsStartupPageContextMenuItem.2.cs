@@ -52,7 +52,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
         public override bool IsEnabled(IBaseNode[] selectedNodes)
         {
             WebPageNode node = GetSelectedWebPageNode(selectedNodes);
-            return ModeProvider.Mode == DevEnvMode.Configuration && node != null && node.CanSetAsStartupPage();
+            return ModeProvider.Mode == DevEnvMode.Program && node != null && node.CanSetAsStartupPage();
         }
 
         public void Execute(IBaseNode[] selectedNodes)

@@ -55,7 +55,7 @@ namespace Cognex.Designer.WebHMI.IDE.Internal
         public override void ExecuteDefaultAction()
         {
             // Navigation is only allowed in Design mode; other modes ignore the default action.
-            if (_devEnvModeProvider.Mode == DevEnvMode.Design)
+            if (_devEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 _navigator.NavigateTo(this.Component.Handle.Name);
             }

@@ -169,7 +169,7 @@ namespace Cognex.Designer.WebHMI.IDE.Internal
         /// </summary>
         public override void ExecuteDefaultAction()
         {
-            if (_devEnvModeProvider.Mode == DevEnvMode.Configuration)
+            if (_devEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 _documentManager.OpenEditor(WebPage);
             }

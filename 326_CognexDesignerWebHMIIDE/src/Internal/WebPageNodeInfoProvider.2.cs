@@ -53,7 +53,7 @@ namespace Cognex.Designer.WebHMI.IDE.Internal {
 
     public override void ExecuteDefaultAction() {
       // Outside Edit mode the default action does nothing.
-      if (DevEnvModeProvider.Mode == DevEnvMode.Edit) {
+      if (DevEnvModeProvider.Mode == DevEnvMode.Program) {
         DocumentManager.OpenEditor(WebPage, String.Empty);
       }
     }

@@ -107,8 +107,8 @@ namespace Cognex.Designer.WebHMI.IDE.TestMode
         private void UpdateCanPlayback()
         {
             // Playback is possible only in edit and device modes.
-            CanPlayback = DevEnvModeProvider.Mode == DevEnvMode.Edit
-			        || DevEnvModeProvider.Mode == DevEnvMode.Device;
+            CanPlayback = DevEnvModeProvider.Mode == DevEnvMode.Program
+			        || DevEnvModeProvider.Mode == DevEnvMode.Run;
         }
 
         #region ITaskFilmstripTarget

@@ -18,7 +18,7 @@ public partial class WebPageBrowserToolWindow : ToolViewModelBase
 	/// </summary>
 	protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
 	{
-		IsEnabled = args.Mode != DevEnvMode.ApplicationPage;
+		IsEnabled = args.Mode != DevEnvMode.Run;
 	}
 
 	private void SetContextMenuEntries(RegisterTreeNodeViewModel[] selectedItems)

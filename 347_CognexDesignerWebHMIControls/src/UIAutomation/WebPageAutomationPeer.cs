@@ -48,7 +48,7 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
         {
             string phrase = "WebPage";
             // With no page loaded the name part is null and the id is just "WebPage".
-            return string.Concat(phrase, _root.GetWebPage()?.Name);
+            return string.Concat(phrase, _root.GetWebPage()?.Handle?.ShortName);
         }
 
         protected override Rect GetBoundingRectangleCore()
@@ -170,7 +170,7 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
             {
                 return null;
             }
-            return webpage.Name;
+            return webpage.Handle?.ShortName;
         }
 
         protected override AutomationOrientation GetOrientationCore()

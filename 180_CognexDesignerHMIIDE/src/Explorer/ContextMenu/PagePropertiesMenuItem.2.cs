@@ -58,7 +58,7 @@ namespace Cognex.Designer.HMI.IDE.Explorer.ContextMenu
         {
             // Enabled only in design mode and only for exactly one node, so Execute opens at most
             // one properties dialog even though it loops.
-            return ModeProvider.Mode == DevEnvMode.Design && selectedNodes.Count() == 1;
+            return ModeProvider.Mode == DevEnvMode.Program && selectedNodes.Count() == 1;
         }
 
         /// <inheritdoc />

@@ -103,7 +103,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
         private void CreateWebPage(object parameter)
         {
             // The create entry works in edit mode only, matching CanCreateWebPage.
-            if (devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit)
+            if (devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program)
             {
                 // No parent or context is passed for the new page.
                 Cognex.Designer.WebHMI.IDE.WebEditors.WebHMIActions.NewWebPage(null);
@@ -115,7 +115,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             // Every selected web page gets its own editor; other nodes in the array are skipped.
             foreach (Cognex.Designer.IDE.Controls.ViewModel.RegisterTreeNodeViewModel node in (Cognex.Designer.IDE.Controls.ViewModel.RegisterTreeNodeViewModel[])parameter)
             {
-                if (node?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webInfoProvider && devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit)
+                if (node?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webInfoProvider && devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program)
                 {
                     documentManager.OpenEditor(webInfoProvider.WebPage, "");
                 }
@@ -130,7 +130,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                 // Edit mode is checked again on execution because the mode may have changed after
                 // CanExecute was last evaluated. Null nodes and non-page nodes in the selection
                 // are skipped.
-                if (node?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webNodeInfoProvider && devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit)
+                if (node?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webNodeInfoProvider && devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program)
                 {
                     // A new default page is chosen while the page is still under its parent,
                     // before it is removed.
@@ -148,7 +148,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             // Only the first selected node is renamed; CanRenameWebPage allows this command only
             // when exactly one web page is selected.
             if (System.Linq.Enumerable.FirstOrDefault(selNodes)?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webNodeInfoProvider &&
-                 devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit)
+                 devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program)
             {
                 string name = webNodeInfoProvider.WebPage.Name;
                 var userInputDialog = new Cognex.Designer.UI.Utils.SimpleTextInputDialog();
@@ -200,7 +200,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             // page.
             if (System.Linq.Enumerable.FirstOrDefault(selNodes)?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webNodeInfoProvider)
             {
-                if (devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit)
+                if (devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program)
                 {
                     Cognex.Designer.WebHMI.Controls.WebUIService.SetNewDefaultPage(webNodeInfoProvider.WebPage);
                 }
@@ -213,7 +213,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             // Only the first selected node is used; CanShowPageProperties requires exactly one web
             // page.
             if (System.Linq.Enumerable.FirstOrDefault(selNodes)?.InfoProvider is Cognex.Designer.WebHMI.IDE.Internal.WebPageNodeInfoProvider webNodeInfoProvider &&
-                devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit)
+                devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program)
             {
                 Cognex.Designer.WebHMI.IDE.Actions.WebPages.EditPage(webNodeInfoProvider.WebPage);
             }
@@ -224,34 +224,34 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
         /// </summary>
         private bool CanCreateWebPage(object parameter)
         {
-            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit;
+            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program;
         }
         
         private bool CanOpenWebPages(object parameter)
         {
-            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit && AreAllWebPages(parameter);
+            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program && AreAllWebPages(parameter);
         }
 
         private bool CanDeleteWebPages(object parameter)
         {
-            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit && AreAllWebPages(parameter);
+            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program && AreAllWebPages(parameter);
         }
         
         private bool CanRenameWebPage(object parameter)
         {
-            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit && IsSingleWebPage(parameter);
+            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program && IsSingleWebPage(parameter);
         }
 
         private bool CanSetAsStartupPage(object parameter)
         {
             // The current startup page cannot be set as startup again, so the entry is disabled
             // for it.
-            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit && IsSingleWebPage(parameter) && !IsDefaultPage(parameter);
+            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program && IsSingleWebPage(parameter) && !IsDefaultPage(parameter);
         }
 
         private bool CanShowPageProperties(object parameter)
         {
-            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Edit && IsSingleWebPage(parameter);
+            return devEnvModeProvider.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program && IsSingleWebPage(parameter);
         }
     }
 }

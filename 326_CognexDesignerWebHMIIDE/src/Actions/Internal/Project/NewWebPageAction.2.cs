@@ -39,7 +39,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Project
         protected override bool CanExecute(object obj)
         {
             // Only the mode matters here, so the command works even when no web page is open.
-            return _modeProvider.Mode == DevEnvMode.Configuration;
+            return _modeProvider.Mode == DevEnvMode.Program;
         }
     }
 }
