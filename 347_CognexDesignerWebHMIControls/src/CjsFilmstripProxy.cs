@@ -1,19 +1,15 @@
 using System;
 using System.Composition;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Events;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Resources;
 using Cognex.Diagnostics;
 using Cognex.Designer.Utils;
-using Cognex.Designer.Utils.Reliability;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Implementation;
-using Cognex.Designer.Core.ModelBase;
-using Cognex.Designer.Remote.Interfaces;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
@@ -74,7 +70,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [
          DisplayName("Tab Index"),
          Saved,
-         Editable(ControlPathItemType.ControlTabIndex),
+         Editable(true),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_TabIndex_Category")
         ]
         public override int TabIndex
@@ -104,7 +100,7 @@ namespace Cognex.Designer.WebHMI.Controls
          Bindable, Saved,
          DisplayName("Task Name"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_TaskName_Category"),
-         Editable(ControlPathItemType.ControlAssociation)
+         Editable(true)
         ]
         public string TaskName
         {
@@ -165,7 +161,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlDisplaySwitch),
+         Editable(true),
          DisplayName("ShowControlButtons"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_ShowControlButtons_Category"),
          
@@ -187,7 +183,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlDisplaySwitch),
+         Editable(true),
          DisplayName("ShowStatusBar"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_ShowStatusBar_Category"),
          
@@ -209,7 +205,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlDisplaySwitch),
+         Editable(true),
          DisplayName("Pause On Fail"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_PauseOnFail_Category")
         ]
@@ -234,7 +230,7 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         [
          Bindable, Saved,
-         Editable(ControlPathItemType.ControlTime),
+         Editable(true),
          DisplayName("Delay To Continue"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_DelayToContinue_Category")
         ]

@@ -4,14 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.HMI.Controls.Internal;
 using Cognex.Designer.HMI.IDE.Commands;
 using Cognex.Designer.HMI.IDE.DocumentEditors;
-using Cognex.Designer.HMI.IDE.Resources;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.HMI.Internal.Runtime;
 using Cognex.Designer.IDE.Documents;
@@ -341,7 +340,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
                 // checks this first.
                 if (docM.CurrentDocument is UIEditor &&
                         ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Editor.Modes.IDevEnvModeProvider>().Mode ==
-                        DevEnvMode.Build)
+                        DevEnvMode.Program)
                 {
                     return true;
                 }
