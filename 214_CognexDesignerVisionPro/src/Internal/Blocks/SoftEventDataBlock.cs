@@ -58,7 +58,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
 			}
 		}
 		
-		[BlockProperty(ConfigurationOption.Enabled, ConfigurationOption.Enabled)]
+		[BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
 		[TypeEditor("Type")]
 		[Saved]
 		[Category(typeof(Resources), "Common")]
@@ -97,7 +97,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
 			}
 		}
 
-		[BlockProperty(ConfigurationOption.Enabled, ConfigurationOption.Enabled)]
+		[BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
 		[TypeEditor("int", new object[] { 0, 7 })]
 		[Saved]
 		[Category(typeof(Resources), "Common")]
@@ -124,7 +124,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
 			}
 		}
 
-		[BlockProperty(ConfigurationOption.Enabled, ConfigurationOption.Enabled)]
+		[BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
 		[TypeEditor("boolean", new object[] { })]
 		[Saved]
 		[Category(typeof(Resources), "Common")]

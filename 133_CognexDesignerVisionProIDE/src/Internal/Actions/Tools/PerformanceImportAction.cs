@@ -55,7 +55,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
         protected override bool CanExecute(object obj)
         {
             // Like the parent Performance menu, it is only available in design mode.
-            return modeProvider.Mode == DevEnvMode.Design;
+            return modeProvider.Mode == DevEnvMode.Program;
         }
 
         /// <inheritdoc/>

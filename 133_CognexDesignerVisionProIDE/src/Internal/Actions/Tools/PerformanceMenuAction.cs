@@ -35,7 +35,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
         protected override bool CanExecute(object obj)
         {
             // This matches its child entries, which are also only available in design mode.
-            return modeProvider.Mode == DevEnvMode.Design;
+            return modeProvider.Mode == DevEnvMode.Program;
         }
 
         /// <inheritdoc/>

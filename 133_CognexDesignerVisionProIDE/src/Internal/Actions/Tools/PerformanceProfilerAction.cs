@@ -48,7 +48,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Tools
         protected override bool CanExecute(object obj)
         {
             // Like the other Performance entries, it is only available in design mode.
-            return modeProvider.Mode == DevEnvMode.Design;
+            return modeProvider.Mode == DevEnvMode.Program;
         }
 
         protected override void OnExecute(object obj)

@@ -100,7 +100,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
             }
         }
 
-        private object? GetData(ICommunicationDevice device)
+        private object? GetData(Cognex.Designer.Communications.Internal.ICommunicationDevice device)
         {
             // ReadOldest takes one buffered message; otherwise all received data is taken
             // together.
@@ -119,7 +119,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
         /// <summary>
         /// Returns null when nothing arrives within the timeout, which leaves the data output null.
         /// </summary>
-        private object? WaitForData(ICommunicationDevice device, TimeSpan timeout)
+        private object? WaitForData(Cognex.Designer.Communications.Internal.ICommunicationDevice device, TimeSpan timeout)
         {
             object? data = null;
             if (device.HasBufferedData)

@@ -122,7 +122,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.GraphicsConsolidation
 
         #region Properties
 
-        [BlockProperty]
+        [BlockProperty(default(ConfigurationOption), default(ConfigurationOption))]
         [DisplayName("IgnoreUnavailableGraphics")]
         [Published]
         [Category(typeof(Resources), "Common")]
