@@ -838,6 +838,23 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
         }
 
         /// <summary>
+        /// Highlights the output pins that can give the given type.
+        /// </summary>
+        public void HighlightCompatibleOutputPin(Type type)
+        {
+            foreach (var pinViewModel in this.outputPins)
+            {
+                pinViewModel.HighlightCompatibleOutputPin(type);
+            }
+        }
+
+        IBlock IBlockViewModel.Model
+        {
+            get => Model;
+            set => Model = (TBlock)value;
+        }
+
+        /// <summary>
         /// Removes the highlight from all the pins in this block.
         /// </summary>
         public void RemoveHighlightFromPin()
