@@ -7,6 +7,7 @@ using Cognex.Designer.Sequences.Internal;
 
 namespace Cognex.Designer.Sequences.IDE.Internal
 {
+    using TemplateRegister = Cognex.Designer.IDE.Internal.Templating.TemplateRegister; // Cognex.Designer.IDE.Internal holds an older one too
     /// <summary>
     /// Type used for initialization when the add-in is loaded.
     /// </summary>

@@ -13,6 +13,7 @@ using Microsoft.Win32;
 
 namespace Cognex.Designer.Sequences.IDE.Playback
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Shared export: one instance serves every importer, so Exporting and Exported subscribers see
 	/// every export.

@@ -24,6 +24,7 @@ using Cognex.Designer.Sequences.IDE.Properties;
 
 namespace Cognex.Designer.Sequences.IDE.Playback
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     internal class PlaybackViewModel : INotifyPropertyChanged, IDisposable
     {
         private readonly IDevEnvModeProvider _modeProvider;

@@ -15,5 +15,7 @@ namespace Cognex.Designer.Sequences.Internal
         bool CanDisconnectTag();
 
         bool CanEdit();
+
+        bool CanAssignToTag();
     }
 }

@@ -25,6 +25,7 @@ using Cognex.Designer.Imaging;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class DragDropManager : IDisposable
     {
         private static readonly ILogger _logger = LogManager.GetLogger(typeof(DragDropManager));

@@ -188,6 +188,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Debugging
         {
             private readonly IBlock _block;
 
+            public BlockResultsProxy(SequenceResultsProxy sequenceProxy, IBlock block)
+               : base(sequenceProxy, (Sequence)block.Parent)
+            {
+                _block = block;
+                Provider.ResultsChanged += OnProviderResultsChanged;
+            }
+
             public void Dispose()
             {
                 // Unhooks from the shared provider first, which may outlive this proxy, so it no

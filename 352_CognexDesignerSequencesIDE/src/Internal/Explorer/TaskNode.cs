@@ -22,6 +22,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     // Explorer node to display task.
     internal class TaskNode : ProjectComponentNode, ICategoryNode
     {

@@ -234,6 +234,18 @@ namespace Cognex.Designer.Sequences.IDE.Internal.ViewModels
             return string.IsNullOrEmpty(errorMessage);
         }
 
+        /// <summary>
+        /// Appends the property's error message, when it has one, as a line of the combined message.
+        /// </summary>
+        private void AddIfError(string propertyName, ref System.Text.StringBuilder messages)
+        {
+            string message;
+            if (!ValidateProperty(propertyName, out message))
+            {
+                messages.AppendLine(message);
+            }
+        }
+
         #endregion
 
         #region Private command methods.

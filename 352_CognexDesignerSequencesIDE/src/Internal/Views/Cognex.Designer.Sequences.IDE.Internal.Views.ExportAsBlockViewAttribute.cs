@@ -22,4 +22,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 
 		public IEnumerable<Type> ModelType { get; set; }
 	}
+
+	/// <summary>
+	/// Metadata of an IBlockView export: the view's type and the model types it shows.
+	/// </summary>
+	public class ExportAsViewMetadata : IExportAsViewMetadata
+	{
+		public Type ViewType { get; set; }
+
+		public IEnumerable<Type> ModelType { get; set; }
+	}
 }

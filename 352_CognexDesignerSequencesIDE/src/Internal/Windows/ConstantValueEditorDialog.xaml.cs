@@ -48,7 +48,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
             Type expectedType = ExpectedDataType;
             string typeName = expectedType != null ? expectedType.Name : null;
             // An invalid value keeps the dialog open with DialogResult unset.
-            MessageBox.Show(string.Format(Resources.InvalidConstantValue, typeName), Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            MessageBox.Show(string.Format(Properties.Resources.InvalidConstantValue, typeName), Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
 
         private bool IsValueValid()

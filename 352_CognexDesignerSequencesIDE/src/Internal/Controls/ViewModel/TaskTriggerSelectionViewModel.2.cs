@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class TaskTriggerSelectionViewModel : ViewModelBase
     {
         private TaskTriggerModel selectedTaskTrigger;

@@ -8,6 +8,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Export(typeof(IObjectEditor))]
     internal class NoteObjectEditor : ObjectEditor<Note>
     {

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System.Linq;
     using System.Composition;
     using Cognex.Designer.IDE.Explorer;

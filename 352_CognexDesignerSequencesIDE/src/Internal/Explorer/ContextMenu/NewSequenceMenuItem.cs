@@ -12,6 +12,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
     [ExportContextMenuEntry(HeaderSet = "_New Sequence", OrderSet = 1.0, CategorySet = "1New")]
     public class NewSequenceMenuItem: CategoryNodeNewMenuItem
     {
+        [System.Composition.ImportingConstructor]
+        public NewSequenceMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+        {
+        }
+
         /// <summary>
         /// New items are created under TaskNode categories.
         /// </summary>

@@ -91,7 +91,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
         public override string ToString()
         {
             // Reads Event.Event without a null check, so this throws if the row holds no event.
-            return $"{this.Event.EventSource}.{this.Event.Event.DisplayName}";
+            return $"{this.Event.EventSource}.{this.Event.Event.EventName}";
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Edits a copy of a FormatBufferDataDescriptionCollection for a dialog. Every edit to a field,
     /// the field list or the format settings reruns validation, and IsValid tracks the result.

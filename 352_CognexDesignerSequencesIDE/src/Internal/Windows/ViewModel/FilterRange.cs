@@ -4,6 +4,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
 
     internal partial class FilterRange
     {
+        internal FilterRange(int minIndex, int maxIndex)
+        {
+            MinIndex = minIndex;
+            MaxIndex = maxIndex;
+        }
+
         internal int MinIndex { get; set; }
 
         internal int MaxIndex { get; set; }

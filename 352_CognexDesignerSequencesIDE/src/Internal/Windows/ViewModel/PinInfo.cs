@@ -8,6 +8,7 @@ using Cognex.Designer.Sequences.IDE.Properties;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Editable row for one sequence pin's name and data type. Validation comes from the row-level
     /// errors below.

@@ -63,7 +63,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
             dialog.Value = value;
 
             // open it
-            var dr = dialog.ShowCenteredDialog();
+            var dr = Cognex.Designer.UI.Utils.WindowManager.ShowCenteredDialog(dialog);
 
             // A null or false result means the dialog was cancelled, and the pin is left
             // unchanged.

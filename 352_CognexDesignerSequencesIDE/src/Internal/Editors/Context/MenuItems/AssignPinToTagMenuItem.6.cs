@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System.Composition;
     using System.Linq;
     using Cognex.Designer.Core;

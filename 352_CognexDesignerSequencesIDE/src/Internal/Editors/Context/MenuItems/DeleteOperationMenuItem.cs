@@ -12,6 +12,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
     [ExportContextMenuEntry(typeof (Resources), "_DeleteOperation", CategorySet = "0New", OrderSet = 1.0)]
     internal class DeleteOperationMenuItem : SingleSubjectMenuItem
     {
+        [System.Composition.ImportingConstructor]
+        public DeleteOperationMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+        {
+        }
+
         /// <summary>
         /// Clearing the operation on anything other than a pin does nothing.
         /// </summary>
