@@ -15,6 +15,7 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Core;
 using Cognex.Designer.IDE;
 using Cognex.Designer.Sequences.Internal.Blocks;
+using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Core.Project;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
@@ -846,12 +847,6 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
             {
                 pinViewModel.HighlightCompatibleOutputPin(type);
             }
-        }
-
-        IBlock IBlockViewModel.Model
-        {
-            get => Model;
-            set => Model = (TBlock)value;
         }
 
         /// <summary>
