@@ -24,7 +24,6 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Plugin;
 using Cognex.Designer.Themes.Controls;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Controls.Internal;
 using Cognex.Designer.Utils;
 using Cognex.Designer.Utils.IO;
 using Cognex.Designer.Utils.Project;
