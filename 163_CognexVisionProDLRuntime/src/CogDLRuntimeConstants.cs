@@ -26,6 +26,7 @@ namespace Cognex.VisionPro.DLRuntime
     {
         None = 0,
         RedScoreMaps = 1,
+        Results = 1 << 1,
         All = ~0
     }
 
@@ -45,6 +46,13 @@ namespace Cognex.VisionPro.DLRuntime
         RedDiagsWithHeatMap = 1 << 4,
         GreenDiags = 1 << 5,
         BlueDiags = 1 << 6,
+        // The names the tool (CogDLRuntimeTool.cs) uses.
+        InputImage = InputImageByReference,
+        RedTool = RedDiags,
+        RedToolDetail = RedDiagsWithHeatMap,
+        GreenTool = GreenDiags,
+        BlueTool = BlueDiags,
+        RedScoreMaps = 1 << 7,
         /// <summary>
         /// All as ~0 turns on both InputImageByReference and InputImageDeepCopy at once.
         /// </summary>

@@ -161,7 +161,7 @@ namespace Cognex.VisionPro.DLRuntime
             mProcessed = vmk.Processed;
             mSets = new CogDLRuntimeSetInfoCollection(vmk.Sets);
             mToolName = vmk.ToolName;
-            mToolType = vmk.ToolType;
+            mToolType = (CogDLRuntimeToolTypeConstants)vmk.ToolType;
             // Views are wrapped first, then each one is given this marking as its parent, so a
             // view can reach its marking's data.
             mViews = new CogDLRuntimeViewCollection(vmk.Views);

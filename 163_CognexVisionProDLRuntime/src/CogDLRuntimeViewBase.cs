@@ -160,7 +160,7 @@ namespace Cognex.VisionPro.DLRuntime
             mMask = (vview.Mask == null ? null : vview.Mask.ToCogImage());
             mMemo = vview.Memo;
             mPose = vview.Pose.ToLinear2DTransform();
-            mProcessingError = vview.ProcessingError;
+            mProcessingError = (CogDLRuntimeViewErrorConstants)vview.ProcessingError;
             mRefPose = vview.RefPose.ToLinear2DTransform();
             // Width, height and the empty flag are copied from the engine's size.
             mSize = new CogDLRuntimeSize(vview.Size.Width, vview.Size.Height, vview.Size.IsEmpty);

@@ -123,7 +123,7 @@ namespace Cognex.VisionPro.DLRuntime
 			// runtime object changes later.
 			mALEncoded = vrv.ALEncoded;
 			mFilteredScore = vrv.FilteredScore;
-			mMode = vrv.Mode;
+			mMode = (CogDLRuntimeRedModeConstants)vrv.Mode;
 			// The wrapper collections are created here even when empty, which keeps the accessors
 			// from returning null.
 			mRegions = new CogDLRuntimeRegionCollection(vrv.Regions);

@@ -22,7 +22,9 @@ namespace Cognex.VisionPro.Implementation
         public const long SfUserData = Sf0 << 2;
         public const long SfDataBindings = Sf0 << 3;
         public const long SfSite = Sf0 << 4;
-        protected const long SfNextSf = Sf0 << 5;
+        public const long SfCreateCurrentRecord = Sf0 << 5;
+        public const long SfCreateLastRunRecord = Sf0 << 6;
+        protected const long SfNextSf = Sf0 << 7;
         #endregion
 
         private string mName = "";

@@ -12,6 +12,9 @@ namespace Cognex.VisionPro.Implementation
         All = Int32.MinValue,
         // The levels 115's tools name: a property shows where its level is at least the filter's.
         AllExceptSet = Int32.MinValue + 1,
+        // The levels 163's and 202's run parameters name, below the rest.
+        Full = 0,
+        RunTime = 1,
         Advanced = 25,
         Expanded = 50,
         IntermediateUsage = 75,
