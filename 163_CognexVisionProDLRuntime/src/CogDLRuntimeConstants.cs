@@ -104,6 +104,9 @@ namespace Cognex.VisionPro.DLRuntime
     {
         None = 0,
         ErrorInProcessing = 1,
-        ErrorInPostProcessing = 2
+        ErrorInPostProcessing = 2,
+        // The names the results control (part 313) uses.
+        ViewProcessingError = ErrorInProcessing,
+        ViewPostProcessingError = ErrorInPostProcessing
     }
 }

@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using ViDi2;
 using ViDi2.Runtime;
 using ViDi2.Runtime.Local;
+using IWorkspace = ViDi2.Runtime.IWorkspace;
 
 namespace Cognex.VisionPro.DLRuntime
 {

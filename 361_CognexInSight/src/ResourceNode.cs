@@ -27,7 +27,7 @@ namespace Cognex.InSight
             return string.IsNullOrEmpty(name) ? Path : Path.TrimEnd('/') + "/" + name;
         }
 
-        public Task<T> GetAsync<T>(string child)
+        public Task<T> GetAsync<T>(string child = null)
         {
             return mSocket.GetAsync<T>(Child(child));
         }
@@ -36,6 +36,12 @@ namespace Cognex.InSight
         public Task<T> PostAsync<T>(string command, params object[] args)
         {
             return mSocket.PostAsync<T>(Child(command), args ?? new object[0]);
+        }
+
+        /// <summary>Writes a value to a child resource (T: the answer's type, which a write has none of).</summary>
+        public Task PutAsync<T>(string child, object value)
+        {
+            return mSocket.PutAsync(Child(child), value);
         }
 
         public Task<Stream> GetHttpAsync(string child, TimeSpan timeout)

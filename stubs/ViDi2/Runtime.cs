@@ -16,9 +16,8 @@ namespace ViDi2.Runtime
     }
 
     /// <summary>A workspace loaded into the runtime.</summary>
-    public interface IWorkspace
+    public interface IWorkspace : ViDi2.IWorkspace
     {
-        string UniqueName { get; }
         INameList<IStream> Streams { get; }
         void Close();
     }

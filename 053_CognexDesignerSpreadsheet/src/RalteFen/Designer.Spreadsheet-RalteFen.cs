@@ -1,4 +1,4 @@
-namespace Cognex.Designer.Spreadsheet.RalteFen
+namespace Cognex.Designer.Spreadsheet.ViDi
 {
     using Newtonsoft.Json;
     using System;
@@ -8,7 +8,7 @@ namespace Cognex.Designer.Spreadsheet.RalteFen
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.ObjectModel;
     using Cognex.Designer.Core.ObjectModel.Internal;
-    using Cognex.Designer.Spreadsheet.RalteFen.Exports;
+    using Cognex.Designer.Spreadsheet.ViDi.Exports;
     using Cognex.InSight;
     using Cognex.InSight.Services;
 
@@ -19,13 +19,13 @@ namespace Cognex.Designer.Spreadsheet.RalteFen
         static AssemblyReference() => Get = Assembly.GetExecutingAssembly();
     }
 
-    public abstract class RalteFenToolFunctionsThatOwnWorkspaces
+    public abstract class ViDiToolFunctionsThatOwnWorkspaces
     {
         /// <summary>
         /// Names of spreadsheet tool functions that own a workspace; matching against these strings
         /// is exact.
         /// </summary>
-        public static ReadOnlyCollection<string> RalteFenFunctions = new ReadOnlyCollection<string>(new[]
+        public static ReadOnlyCollection<string> ViDiFunctions = new ReadOnlyCollection<string>(new[]
         {
             "Geometric Pattern",
             "Geometric Area",
@@ -35,10 +35,10 @@ namespace Cognex.Designer.Spreadsheet.RalteFen
         });
     }
 
-    [TypeName("KnownRalteFenWorkspace")]
-    public class RalteFenCellWorkspaceConfiguration : ApplicationComponent, IProjectComponent
+    [TypeName("KnownViDiWorkspace")]
+    public class ViDiCellWorkspaceConfiguration : ApplicationComponent, IProjectComponent
     {
-        private RalteFenWorkspaceDetails details;
+        private ViDiWorkspaceDetails details;
         private IProjectComponentContainer parent;
 
         public string Name
@@ -50,7 +50,7 @@ namespace Cognex.Designer.Spreadsheet.RalteFen
         }
 
         [Saved]
-        public RalteFenWorkspaceDetails Details
+        public ViDiWorkspaceDetails Details
         {
             get => details;
             set => details = value;
@@ -64,7 +64,7 @@ namespace Cognex.Designer.Spreadsheet.RalteFen
     }
 }
 
-namespace Cognex.Designer.Spreadsheet.RalteFen.PropertySheet
+namespace Cognex.Designer.Spreadsheet.ViDi.PropertySheet
 {
     using System;
     using System.IO;
@@ -72,45 +72,45 @@ namespace Cognex.Designer.Spreadsheet.RalteFen.PropertySheet
     using Cognex.InSight;
     using Cognex.InSight.Remoting.Serialization;
 
-    public class RalteFenToolApi : IRalteFenToolApi
+    public class ViDiToolApi : IViDiToolApi
     {
         private readonly ResourceNode resourceNode;
 
-        public RalteFenToolApi(ResourceNode resourceNode)
+        public ViDiToolApi(ResourceNode resourceNode)
         {
             this.resourceNode = resourceNode;
         }
 
         public ResourceNode ResourceNode => resourceNode;
 
-        Task<RalteFenTool> IRalteFenToolApi.GetToolInfo() => resourceNode.GetAsync<RalteFenTool>();
+        Task<ViDiTool> IViDiToolApi.GetToolInfo() => resourceNode.GetAsync<ViDiTool>();
 
-        Task<string> IRalteFenToolApi.GetWorkspaceName()
+        Task<string> IViDiToolApi.GetWorkspaceName()
         {
-            return resourceNode.GetAsync<string>(nameof(RalteFenTool.WorkspaceName));
+            return resourceNode.GetAsync<string>(nameof(ViDiTool.WorkspaceName));
         }
 
-        Task IRalteFenToolApi.SetWorkspaceName(string workspaceName)
+        Task IViDiToolApi.SetWorkspaceName(string workspaceName)
         {
-            // The property names of RalteFenTool name the device resources, so renaming those
+            // The property names of ViDiTool name the device resources, so renaming those
             // properties changes the paths this client calls.
-            return resourceNode.PutAsync<object>(nameof(RalteFenTool.WorkspaceName), workspaceName);
+            return resourceNode.PutAsync<object>(nameof(ViDiTool.WorkspaceName), workspaceName);
         }
 
-        Task IRalteFenToolApi.SetIsUsingDefaultWorkspace(bool isUsingDefaultWorkspace)
+        Task IViDiToolApi.SetIsUsingDefaultWorkspace(bool isUsingDefaultWorkspace)
         {
-            return resourceNode.PutAsync<object>(nameof(RalteFenTool.IsUsingDefaultWorkspace), isUsingDefaultWorkspace);
+            return resourceNode.PutAsync<object>(nameof(ViDiTool.IsUsingDefaultWorkspace), isUsingDefaultWorkspace);
         }
 
         /// <summary>
         /// The interface method name is the posted action name; renaming the method changes what
         /// the device is asked to do.
         /// </summary>
-        Task IRalteFenToolApi.ReloadWorkspace() => resourceNode.PostAsync<string>(nameof(IRalteFenToolApi.ReloadWorkspace));
+        Task IViDiToolApi.ReloadWorkspace() => resourceNode.PostAsync<string>(nameof(IViDiToolApi.ReloadWorkspace));
 
-        Task IRalteFenToolApi.ResetToolParameters() => resourceNode.PostAsync<string>(nameof(IRalteFenToolApi.ResetToolParameters));
+        Task IViDiToolApi.ResetToolParameters() => resourceNode.PostAsync<string>(nameof(IViDiToolApi.ResetToolParameters));
 
-        async Task IRalteFenToolApi.SetWorkspace(Stream wsStream)
+        async Task IViDiToolApi.SetWorkspace(Stream wsStream)
         {
             using(var ms = new MemoryStream())
             {
@@ -121,39 +121,39 @@ namespace Cognex.Designer.Spreadsheet.RalteFen.PropertySheet
                 // file is held in memory twice, as raw bytes and as text. A 3 MB file becomes
                 // about 4 MB of Base64.
                 var solmetorCogByteArray = new SolmetorCogByteArray(Convert.ToBase64String(ms.ToArray()));
-                await resourceNode.PostAsync<string>(nameof(IRalteFenToolApi.SetWorkspace), solmetorCogByteArray);
+                await resourceNode.PostAsync<string>(nameof(IViDiToolApi.SetWorkspace), solmetorCogByteArray);
             }
         }
     }
 }
 
-namespace Cognex.Designer.Spreadsheet.RalteFen.Exports
+namespace Cognex.Designer.Spreadsheet.ViDi.Exports
 {
     using System.Collections.ObjectModel;
     using System.Linq;
     using Newtonsoft.Json;
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.ObjectModel.Internal;
-    using Cognex.Designer.Spreadsheet.RalteFen.PropertySheet;
+    using Cognex.Designer.Spreadsheet.ViDi.PropertySheet;
     using Cognex.InSight;
     using Cognex.InSight.Services;
 
-    [TypeName("RalteFenWorkspaces")]
+    [TypeName("ViDiWorkspaces")]
     [Layer(ApplicationLayer.Session)]
-    public class RalteFenWorkspaceContainer : ProjectComponentContainerService
+    public class ViDiWorkspaceContainer : ProjectComponentContainerService
     {
-        protected override string GetServiceName() => nameof(RalteFenWorkspaceContainer);
+        protected override string GetServiceName() => nameof(ViDiWorkspaceContainer);
 
-        public RalteFenCellWorkspaceConfiguration GetOrCreateConfiguration(RalteFenWorkspaceDetails details)
+        public ViDiCellWorkspaceConfiguration GetOrCreateConfiguration(ViDiWorkspaceDetails details)
         {
             // Matches on Name, which reads Details.WorkspaceName, so lookups are case-sensitive
-            // ordinal string equality. A child that is not a RalteFenCellWorkspaceConfiguration
+            // ordinal string equality. A child that is not a ViDiCellWorkspaceConfiguration
             // but shares the name yields null here and a second record is created.
             var stored =
-                    ChildComponents.FirstOrDefault(c => c.Name == details.WorkspaceName) as RalteFenCellWorkspaceConfiguration;
+                    ChildComponents.FirstOrDefault(c => c.Name == details.WorkspaceName) as ViDiCellWorkspaceConfiguration;
             if (stored == null)
             {
-                stored = new RalteFenCellWorkspaceConfiguration
+                stored = new ViDiCellWorkspaceConfiguration
                 {
                     Parent = this,
                     Details = details
@@ -168,11 +168,11 @@ namespace Cognex.Designer.Spreadsheet.RalteFen.Exports
         }
     }
 
-    public struct RalteFenWorkspaceDetails
+    public struct ViDiWorkspaceDetails
     {
         private string workspaceName;
         private SolmetorCellLocation originalLocation;
-        private IRalteFenFixtureService fixtureService;
+        private IViDiFixtureService fixtureService;
         private string cellName;
         private string spreadsheetToolName;
 
@@ -193,7 +193,7 @@ namespace Cognex.Designer.Spreadsheet.RalteFen.Exports
         /// property is null until set again.
         /// </summary>
         [JsonIgnore]
-        public IRalteFenFixtureService PropertySheetService
+        public IViDiFixtureService PropertySheetService
         {
             get => fixtureService;
             set => fixtureService = value;
@@ -215,8 +215,8 @@ namespace Cognex.Designer.Spreadsheet.RalteFen.Exports
         /// A new value on every read, since the type is a struct. OriginalLocation uses
         /// SolmetorCellLocation.Invalid to mark that no cell is tied to it.
         /// </summary>
-        public static RalteFenWorkspaceDetails Empty =>
-            new RalteFenWorkspaceDetails
+        public static ViDiWorkspaceDetails Empty =>
+            new ViDiWorkspaceDetails
             {
                 WorkspaceName = string.Empty,
                 OriginalLocation = SolmetorCellLocation.Invalid,

@@ -17,7 +17,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor.Extensions
             }
             // GetExistingInstance relies on the service already being registered; these helpers do
             // not create it.
-            return ServiceLocator.Instance.GetExistingInstance<ViDiWorkspaceContextService>().GetEditorMode(workspace);
+            return ViDi2.Common.Utilities.ServiceLocator.Instance.GetExistingInstance<ViDiWorkspaceContextService>().GetEditorMode(workspace);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor.Extensions
             {
                 throw new ArgumentNullException(nameof(workspace));
             }
-            ServiceLocator.Instance.GetExistingInstance<ViDiWorkspaceContextService>().StartRefixture(workspace);
+            ViDi2.Common.Utilities.ServiceLocator.Instance.GetExistingInstance<ViDiWorkspaceContextService>().StartRefixture(workspace);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor.Extensions
             {
                 throw new ArgumentNullException(nameof(workspace));
             }
-            return ServiceLocator.Instance.GetExistingInstance<ViDiWorkspaceContextService>().GetFixtureCellLocation(workspace);
+            return ViDi2.Common.Utilities.ServiceLocator.Instance.GetExistingInstance<ViDiWorkspaceContextService>().GetFixtureCellLocation(workspace);
         }
     }
 }
