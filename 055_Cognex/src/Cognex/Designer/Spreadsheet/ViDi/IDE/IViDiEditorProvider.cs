@@ -1,5 +1,4 @@
 using Cognex.Designer.Spreadsheet.ViDi;
-using Cognex.Foundations.Mvvm;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE
 {

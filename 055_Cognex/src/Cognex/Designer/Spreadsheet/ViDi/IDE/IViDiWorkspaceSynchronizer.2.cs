@@ -12,7 +12,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE
     /// <summary>
     /// Support class to synchronize the workspace references with Remote cameras.
     /// </summary>
-    public interface IViDiWorkspaceSynchronizer
+    public partial interface IViDiWorkspaceSynchronizer
     {
         /// <summary>
         /// Finds all cells on the cameras of the default connection that reference a workspace.

@@ -8,7 +8,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE
     /// workspace path, so the local ViDi engine can load them. Queries and transfers are
     /// asynchronous; save, copy and remove complete before returning.
     /// </summary>
-    public interface IViDiWorkspaceSynchronizer
+    public partial interface IViDiWorkspaceSynchronizer
     {
         /// <summary>
         ///     Transfers any out of date workspaces to the local machine.

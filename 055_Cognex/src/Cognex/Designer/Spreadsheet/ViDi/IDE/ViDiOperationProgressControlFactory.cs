@@ -10,7 +10,6 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE {
     using System.Threading;
     using System.Windows;
     using System.Windows.Interop;
-    using Cognex.Designer.CognexSettings;
     using Cognex.Designer.Editor;
     using Cognex.Diagnostics;
     using ViDi2.UI;

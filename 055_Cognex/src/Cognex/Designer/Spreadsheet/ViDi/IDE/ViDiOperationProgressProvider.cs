@@ -11,7 +11,6 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE {
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Interop;
-    using Cognex.Designer.CognexSettings;
     using Cognex.Designer.Editor;
     using ViDi2.UI;
 
