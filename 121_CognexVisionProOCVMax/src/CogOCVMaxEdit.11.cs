@@ -10,7 +10,7 @@ using Cognex.VisionPro.Display;
 using Cognex.VisionPro.ImageProcessing;
 using Cognex.VisionPro.Exceptions;
 
-using Cognex.VisionPro.OCVMax.Cognex.VisionPro.OCVMax.Controls.Resources;
+using Cognex.VisionPro.OCVMax.Controls.Resources;
 
 namespace Cognex.VisionPro.OCVMax
 {

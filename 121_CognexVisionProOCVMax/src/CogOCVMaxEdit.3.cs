@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
-using Cognex.VisionPro.OCVMax.Cognex.VisionPro.OCVMax.Controls.Resources;
+using Cognex.VisionPro.OCVMax.Controls.Resources;
 using Cognex.VisionPro;
 using Cognex.VisionPro.Display;
 using Cognex.VisionPro.Implementation.Internal;
@@ -54,7 +54,7 @@ namespace Cognex.VisionPro.OCVMax
 
 		private string GetLocalText(string keyString)
 		{
-			return CogLocalizer.GetString(typeof(Cognex.VisionPro.OCVMax.Cognex.VisionPro.OCVMax.Controls.Resources.CogResourceKeys), keyString);
+			return CogLocalizer.GetString(typeof(Cognex.VisionPro.OCVMax.Controls.Resources.CogResourceKeys), keyString);
 		}
 
 		private double RadToDeg(double dRad)

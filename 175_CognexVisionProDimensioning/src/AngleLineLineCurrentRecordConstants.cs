@@ -2,8 +2,8 @@ using System;
 
 namespace Cognex.VisionPro.Dimensioning;
 
-using CogDocSummaryAttribute=Implementation.Internal.CogDocSummaryAttribute;
-using CogDocRemarksAttribute=Implementation.Internal.CogDocRemarksAttribute;
+using CogDocSummaryAttribute=Cognex.VisionPro.Implementation.Internal.CogDocSummaryAttribute;
+using CogDocRemarksAttribute=Cognex.VisionPro.Implementation.Internal.CogDocRemarksAttribute;
 
 /// <summary>
 /// Each named bit selects one item for the CurrentRecord, and values combine with bitwise OR. For

@@ -57,7 +57,7 @@ namespace Cognex.VisionPro
             set { mContentMutable = value; }
         }
 
-        public object Content
+        public virtual object Content
         {
             get { return mContent; }
             set { mContent = value; }

@@ -348,7 +348,7 @@ namespace Cognex.VisionPro.CNLSearch.Implementation.Internal
         private string topStr;
         private string bottomStr;
 
-        private readonly Cognex.VisionPro.Implementation.ICogIDSelector mIDSelector;
+        private readonly Cognex.VisionPro.ICogIDSelector mIDSelector;
         private readonly Cognex.VisionPro.Implementation.CogResultsGridFacade mDgvResultsViewFacade;
         private readonly DataGridViewColumn mIDCol;
         private readonly DataGridViewColumn mScoreCol;
@@ -406,7 +406,7 @@ namespace Cognex.VisionPro.CNLSearch.Implementation.Internal
             }
         }
 
-        public Cognex.VisionPro.Implementation.ICogIDSelector ResultSelector => mIDSelector;
+        public Cognex.VisionPro.ICogIDSelector ResultSelector => mIDSelector;
 
         private string LocalizeString(string key) => Cognex.VisionPro.CogLocalizer.GetString(typeof(CogResourceKeys), key);
 

@@ -1,6 +1,5 @@
 using Cognex.VisionPro;
 using Cognex.VisionPro.Implementation.Internal;
-using rE=Cognex.VisionPro.ImageProcessing.CogImageConvertToolResources;
 
 namespace Cognex.VisionPro.ImageProcessing
 {

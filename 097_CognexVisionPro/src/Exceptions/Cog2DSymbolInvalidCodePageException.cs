@@ -11,7 +11,7 @@ namespace Cognex.VisionPro.Exceptions
   /// DecodedStringCodePage.
   /// </summary>
   [System.Serializable()]
-    public class Cog2DSymbolInvalidCodePageException : Cognex.VisionPro.CogException
+    public class Cog2DSymbolInvalidCodePageException : Cognex.VisionPro.Exceptions.CogException
   {
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace Cognex.VisionPro.Exceptions
   /// do not constitute a valid combination for a DataMatrix symbol. 
   /// </summary>
   [System.Serializable()]
-    public class Cog2DSymbolInvalidRowColumnException : Cognex.VisionPro.CogException
+    public class Cog2DSymbolInvalidRowColumnException : Cognex.VisionPro.Exceptions.CogException
   {
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace Cognex.VisionPro.Exceptions
   /// is not set to 'DataMatrix'.)
   /// </summary>
   [System.Serializable()]
-    public class Cog2DSymbolNotAvailableForSymbologyException : Cognex.VisionPro.CogException
+    public class Cog2DSymbolNotAvailableForSymbologyException : Cognex.VisionPro.Exceptions.CogException
   {
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Cognex.VisionPro.Exceptions {
   /// (<see cref="CogPDF417Result.Decoded"/> is False).
   /// </summary>
   [System.Serializable()]
-  public class Cog2DSymbolNotDecodedException : Cognex.VisionPro.CogException {
+  public class Cog2DSymbolNotDecodedException : Cognex.VisionPro.Exceptions.CogException {
 
     /// <summary>
     /// Function for internal serialization.

@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.Exceptions
   /// (<see cref="Cog2DSymbolResult.Found"/> is False.)
   /// </summary>
   [System.Serializable()]
-    public class Cog2DSymbolNotFoundException : Cognex.VisionPro.CogException
+    public class Cog2DSymbolNotFoundException : Cognex.VisionPro.Exceptions.CogException
   {
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Cognex.VisionPro.Exceptions {
   /// (<see cref="Cog2DSymbolTrainResult.Trained"/> is False.)
   /// </summary>
   [System.Serializable()]
-  public class Cog2DSymbolNotTrainedException : Cognex.VisionPro.CogException {
+  public class Cog2DSymbolNotTrainedException : Cognex.VisionPro.Exceptions.CogException {
 
     /// <summary>
     /// Function for internal serialization.

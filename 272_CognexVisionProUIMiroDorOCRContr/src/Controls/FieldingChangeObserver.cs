@@ -1,3 +1,4 @@
+using Vision = MivaNix;
 using System;
 
 namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls

@@ -6,7 +6,7 @@ namespace Cognex.VisionPro.Exceptions
 	/// <summary>
 	/// Thrown when an attempt is made to tune with a tune parameters object which are not supported. 
 	/// </summary>
-	public class CogOCRMaxInvalidTuneParamsException : Cognex.VisionPro.CogException 
+	public class CogOCRMaxInvalidTuneParamsException : Cognex.VisionPro.Exceptions.CogException 
 	{
 		/// <exclude/>
 		protected CogOCRMaxInvalidTuneParamsException(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)

@@ -6,7 +6,7 @@ namespace Cognex.VisionPro.Exceptions
 	/// <summary>
 	/// Thrown when an attempt is made to swap a character parameters object which are not supported. 
 	/// </summary>
-	public class CogOCRMaxSwapCharParamsException : Cognex.VisionPro.CogException 
+	public class CogOCRMaxSwapCharParamsException : Cognex.VisionPro.Exceptions.CogException 
 	{
 		/// <exclude/>
 		protected CogOCRMaxSwapCharParamsException(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)

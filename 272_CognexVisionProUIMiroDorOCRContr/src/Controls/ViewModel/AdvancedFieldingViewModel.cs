@@ -1,3 +1,4 @@
+using Vision = MivaNix;
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;

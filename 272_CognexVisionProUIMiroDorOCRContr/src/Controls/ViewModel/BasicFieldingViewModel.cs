@@ -1,3 +1,4 @@
+using Vision = MivaNix;
 using System;
 using MivaNix.MiroDor;
 using Cognex.VisionProUI.Controls.Internal.ViewModels;

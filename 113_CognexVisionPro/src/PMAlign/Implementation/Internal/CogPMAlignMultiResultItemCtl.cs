@@ -75,7 +75,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
         /// Since this can change during the execution of a program (e.g. during a subject
         /// change) this property should be accessed at the time of synchronization.
         /// </summary>
-        public Cognex.VisionPro.Implementation.ICogIDSelector ResultSelector
+        public Cognex.VisionPro.ICogIDSelector ResultSelector
         {
             // Use this property to access the result selector implementation because
             // it is possible for it to be replaced...

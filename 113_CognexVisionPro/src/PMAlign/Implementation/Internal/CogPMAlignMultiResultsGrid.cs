@@ -8,7 +8,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
         #region Member variables
 
         // Wrapper objects to map results grid elements to results
-        private Cognex.VisionPro.Implementation.ICogIDSelector mIDSelector;
+        private Cognex.VisionPro.ICogIDSelector mIDSelector;
         /// <summary>
         /// Maps each row of the results array into the grid; column order here must match the order
         /// of values in RefreshGrdResults.
@@ -85,7 +85,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
         /// <summary>
         /// Gets the ICogIDSelector interface on this editor for external synchronization.
         /// </summary>
-        public Cognex.VisionPro.Implementation.ICogIDSelector ResultSelector
+        public Cognex.VisionPro.ICogIDSelector ResultSelector
         {
             get { return mIDSelector; }
         }

@@ -176,7 +176,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
       }
     }
 
-    private Cognex.VisionPro.Implementation.ICogIDSelector mIDSelector;
+    private Cognex.VisionPro.ICogIDSelector mIDSelector;
     private CogResultsGridFacade mGrdResultsFacade;
     /// <summary>
     /// About 57.2958 degrees per radian.

@@ -5,7 +5,7 @@ namespace Cognex.VisionPro.Exceptions
 	/// of the input image would produce an ellipse.
 	/// </summary>
 	[System.Serializable]
-	public class CogDimensioningCircleWouldBeEllipseException : Cognex.VisionPro.CogException
+	public class CogDimensioningCircleWouldBeEllipseException : Cognex.VisionPro.Exceptions.CogException
 	{
 		/// <summary>
 		/// Serialization constructor; the base class restores its own state from the stream.

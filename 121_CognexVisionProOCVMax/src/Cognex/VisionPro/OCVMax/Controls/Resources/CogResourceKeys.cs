@@ -1,4 +1,4 @@
-namespace Cognex.VisionPro.OCVMax.Cognex.VisionPro.OCVMax.Controls.Resources 
+namespace Cognex.VisionPro.OCVMax.Controls.Resources 
 {
 	/// <summary>
 	/// Resource keys used for the controls
