@@ -15,3 +15,6 @@ namespace MivaNix.Core.Implementation
 namespace MivaNix.Implementation.Serialization
 {
 }
+namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Extensions
+{
+}

@@ -1,3 +1,4 @@
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -1,3 +1,4 @@
+using EventArgs = System.EventArgs;
 using Cognex.Rbbt;
 using MivaNix;
 using MivaNix.ELCore;

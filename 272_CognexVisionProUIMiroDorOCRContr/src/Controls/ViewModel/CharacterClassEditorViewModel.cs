@@ -1,3 +1,4 @@
+using EventArgs = System.EventArgs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,6 +11,7 @@ using MivaNix.MiroDor;
 using Cognex.VisionProUI.Controls.Internal.ViewModels;
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.MiroDor.OCR.Controls.Extensions;
+using Cognex.Rbbt;
 
 namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
 {
