@@ -15,6 +15,7 @@ using Cognex.Designer.IDE.Controls;
 
 namespace Cognex.Designer.Remote.Editor
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[Export(typeof (IRemoteAuthentication)), Shared]
 	public class RemoteAuthentication : IRemoteAuthentication
 	{

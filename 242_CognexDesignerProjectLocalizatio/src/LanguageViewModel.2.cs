@@ -8,6 +8,7 @@ using Cognex.Designer.ProjectLocalization.IDE.Properties;
 
 namespace Cognex.Designer.ProjectLocalization.IDE
 {
+    using Resources = Cognex.Designer.ProjectLocalization.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// LanguageViewModel wraps a localization configuration language configuration for use in UI
     /// data binding scenarios.

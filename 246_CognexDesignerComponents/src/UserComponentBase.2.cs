@@ -8,11 +8,12 @@ using System;
 
 namespace Cognex.Designer.Components
 {
+    using Resources = Cognex.Designer.Components.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Base class for all user scriptable components to be displayed in the Project Explorer. Scripting is enabled by default.
     /// </summary>
     [Parameter(typeof(Resources), -99, "Name", "Name", typeof(string), "", "name")]
-    public abstract class UserComponentBase : ScriptableComponentBase, IUserComponent
+    public abstract class UserComponentBase : Cognex.Designer.Scripting.ScriptableComponentBase, IUserComponent
     {
         #region Events
 
@@ -103,7 +104,7 @@ namespace Cognex.Designer.Components
         /// <summary>
         /// Gets or sets the name of the project component 
         /// </summary>
-        public override string Name
+        public string Name
         {
             // Once a Handle exists its ShortName wins, and _name is only the fallback; setting
             // Name then does not change what the getter returns.

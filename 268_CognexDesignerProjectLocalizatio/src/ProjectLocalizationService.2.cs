@@ -6,7 +6,6 @@ using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Database;
 using Cognex.Designer.Database.Internal;
 using Cognex.Designer.ProjectLocalization.Internal;
-using Cognex.Designer.ProjectLocalization.Resources;
 using Cognex.Diagnostics.Logging;
 using System;
 using System.Collections.Generic;

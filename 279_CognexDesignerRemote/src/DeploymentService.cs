@@ -14,6 +14,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Remote
 {
+    using GeneralSettings = Cognex.Designer.Core.GeneralSettings; // the project settings' type (Core.Internal has another)
     /// <summary>
     /// Shared export, so one instance and the connection taken in the constructor serve every
     /// deployment.

@@ -1,7 +1,6 @@
 namespace Cognex.Designer.Authentication
 {
     using Cognex.Designer.Authentication.Internal;
-    using Cognex.Designer.Core.Reflection;
     using System.Collections;
     using System.Collections.Generic;
     using System.Diagnostics;

@@ -7,6 +7,7 @@ using Cognex.Designer.Templates.IDE.Properties;
 
 namespace Cognex.Designer.Templates.IDE.Internal
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported so the main menu discovers this action. The importing constructor receives the
     /// document manager.

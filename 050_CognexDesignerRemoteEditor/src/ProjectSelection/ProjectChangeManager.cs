@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Remote.Editor.ProjectSelection
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using Cognex.Designer.Core.Project;
     using Cognex.Designer.IDE.Controls.Common;
     using Cognex.Designer.Remote.Editor.Projects;

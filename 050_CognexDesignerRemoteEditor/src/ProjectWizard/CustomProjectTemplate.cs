@@ -10,6 +10,7 @@ using System.Security;
 
 namespace Cognex.Designer.Remote.Editor.ProjectWizard
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// Template built from a saved project file; it adds no setup pages, so the wizard shows only the
   /// selector page.

@@ -13,6 +13,7 @@ using Cognex.Designer.Core.Properties;
 
 namespace Cognex.Designer.Remote.Editor.Synchronizers
 {
+    using Resources = Cognex.Designer.Core.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Coordinates file copies between the project and the controller across all imported
     /// synchronizers.

@@ -15,6 +15,11 @@ namespace ChangePathMenu
 	[ExportContextMenuEntry(typeof(Resources), "_ChangePath", null, OrderSet = 1, CategorySet = "0Custom")]
 	internal class ChangePathMenuItem : SingleSubjectMenuItem
 	{
+		[ImportingConstructor]
+		public ChangePathMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		protected override void InternalExecuteDefault(object nodeObject)
 		{
 			ChangeDatabasePath(nodeObject);

@@ -13,6 +13,11 @@ namespace DisableBufferMenu
 	[ExportContextMenuEntry(typeof(Resources), "_DisableBuffer", null, OrderSet = 1, CategorySet = "0Custom")]
 	internal class DisableBufferMenuItem : BaseMenuItem
 	{
+		[ImportingConstructor]
+		public DisableBufferMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		/// <summary>
 		/// Applies to every selected node; the cast holds only because IsVisible required all
 		/// subjects to be table proxies.

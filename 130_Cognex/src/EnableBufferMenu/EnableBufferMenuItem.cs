@@ -13,6 +13,11 @@ namespace EnableBufferMenu
 	[ExportContextMenuEntry(typeof(Resources), "_EnableBuffer", null, OrderSet = 1, CategorySet = "0Custom")]
 	internal class EnableBufferMenuItem : BaseMenuItem
 	{
+		[ImportingConstructor]
+		public EnableBufferMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		/// <summary>
 		/// Runs the configuration dialog once per selected table; the cast depends on IsVisible
 		/// having checked every subject.

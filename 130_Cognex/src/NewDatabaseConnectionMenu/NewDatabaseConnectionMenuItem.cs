@@ -17,6 +17,11 @@ namespace NewDatabaseConnectionMenu
 	[ExportContextMenuEntry(typeof(Resources), "_NewDatabaseConnection", null, OrderSet = 3, CategorySet = "2New")]
 	internal class NewDatabaseConnectionMenuItem : SingleSubjectMenuItem
 	{
+		[ImportingConstructor]
+		public NewDatabaseConnectionMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		protected override void InternalExecuteDefault(object nodeObject)
 		{
 			DatabaseDialogs.ConnectSqlServerDatabase();

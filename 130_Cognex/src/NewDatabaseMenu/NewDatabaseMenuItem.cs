@@ -15,6 +15,11 @@ namespace NewDatabaseMenu
 	[ExportContextMenuEntry(typeof(Resources), "_NewDatabase", null, OrderSet = 2, CategorySet = "1New")]
 	internal class NewDatabaseMenuItem : SingleSubjectMenuItem
 	{
+		[ImportingConstructor]
+		public NewDatabaseMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		protected override void InternalExecuteDefault(object nodeObject)
 		{
 			CreateNewDatabase();

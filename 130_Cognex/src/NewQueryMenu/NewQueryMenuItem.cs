@@ -13,6 +13,11 @@ namespace NewQueryMenu
 	[ExportContextMenuEntry(typeof(Resources), "_NewQuery", null, OrderSet = 2, CategorySet = "1New")]
 	internal class NewQueryMenuItem : SingleSubjectMenuItem
 	{
+		[ImportingConstructor]
+		public NewQueryMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		protected override void InternalExecuteDefault(object nodeObject)
 		{
 			CreateNewQuery(nodeObject);

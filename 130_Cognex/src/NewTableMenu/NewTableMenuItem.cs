@@ -11,6 +11,11 @@ namespace NewTableMenu
 	[ExportContextMenuEntry(typeof(Resources), "_NewTable", null, OrderSet = 2, CategorySet = "1New")]
 	internal class NewTableMenuItem : SingleSubjectMenuItem
 	{
+		[ImportingConstructor]
+		public NewTableMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		protected override void InternalExecuteDefault(object nodeObject)
 		{
 			// The cast relies on InternalGetIsVisible, which shows the entry only for IDatabase

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.ProjectLocalization.IDE.Explorer
 {
+    using Resources = Cognex.Designer.ProjectLocalization.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System.Composition;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Media;

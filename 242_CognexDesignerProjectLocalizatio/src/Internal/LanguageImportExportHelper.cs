@@ -1,5 +1,6 @@
 namespace Cognex.Designer.ProjectLocalization.IDE.Internal
 {
+    using Resources = Cognex.Designer.ProjectLocalization.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
     using System.Collections.Generic;
     using System.Composition;

@@ -9,6 +9,7 @@ using JetBrains.Annotations;
 
 namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 {
+    using Resources = Cognex.Designer.ProjectLocalization.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// This is the row element for an ItemsControl that binds to a <see cref="LocalizationObjectModel"/>.
   /// Depending on the state of the LocalizationObjectModel, this class binds to the default strings of a Resource,

@@ -18,6 +18,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 {
+    using Resources = Cognex.Designer.ProjectLocalization.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// The view model of the localization table view.
     /// </summary>

@@ -108,7 +108,7 @@ namespace Cognex.Designer.Components.Internal
 
             // Sent under the event name "Components.Names" when ServiceName matches the constant;
             // with no children the dictionary is empty but still sent.
-            _ts.Track(ServiceName + ".Names", null, dct);
+            _ts.Track(ServiceName + ".Names", (System.Collections.Generic.IDictionary<string, string>)null, dct);
         }
 
         #endregion  //Overridden Methods 

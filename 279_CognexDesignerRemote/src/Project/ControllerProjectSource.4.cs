@@ -23,6 +23,7 @@ using CoreResources = Cognex.Designer.Core.Properties.Resources;
 
 namespace Cognex.Designer.Remote.Project
 {
+    using Resources = Cognex.Designer.Remote.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported under five contracts but marked Shared, so every importer gets this one instance.
     /// The job token and settings it holds are therefore process-wide state.

@@ -4,6 +4,7 @@ using Cognex.Designer.Implementation.Properties;
 
 namespace Cognex.Designer.Remote.Project
 {
+    using Resources = Cognex.Designer.Implementation.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [DataContract(Name=@"ProjectProfileSettings")]
     public class ProjectProfileSettings
     {

@@ -6,6 +6,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Remote.Project
 {
+    using Resources = Cognex.Designer.Remote.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// One instance is shared by every importer.
     /// </summary>

@@ -6,7 +6,6 @@ using System.Text;
 
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Core.Security;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Authentication.Internal

@@ -15,6 +15,7 @@ using IApplicationComponent = Cognex.Designer.Core.IApplicationComponent;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Represents a recipe group in the Explorer tree.
     /// </summary>

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.Design;

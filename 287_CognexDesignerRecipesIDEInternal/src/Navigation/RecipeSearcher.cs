@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Navigation
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported through MEF so the search framework can discover it as an ISystemSearcher.
     /// </summary>

@@ -10,6 +10,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Utils
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Layer(ApplicationLayer.HMIConfiguration, double.NegativeInfinity)]
     internal class FileRecipeMetadataSyncService : ApplicationService
     {

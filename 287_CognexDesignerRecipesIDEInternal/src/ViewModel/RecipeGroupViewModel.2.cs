@@ -16,6 +16,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// View model for one recipe group. It holds pending edits of the group name and start-up mode
     /// until Apply or Cancel, and it keeps a list of configuration view models. The first entry in

@@ -26,6 +26,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	// View model for one row of a recipe value table. Each row is one recipe value of the parent configuration.
 	public class RecipeValueRowViewModel : ValidatedRow, ICloneable, IEditableObject
 	{

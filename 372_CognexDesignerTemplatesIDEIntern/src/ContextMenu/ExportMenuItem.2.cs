@@ -11,6 +11,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This class represents the context menu item "Export" for the solution explorer
     /// </summary>

@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using System.Collections.Generic;
 using System.Composition;
 using System.Linq;
@@ -13,6 +14,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Import), null, OrderSet = 1, CategorySet = "2ExportImport")]
     [Shared]
     class ImportMenuItem : BaseMenuItem

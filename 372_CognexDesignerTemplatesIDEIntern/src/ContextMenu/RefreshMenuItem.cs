@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using System.Composition;
 using System.Linq;
 using Cognex.Designer.Editor.Modes;
@@ -10,6 +11,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Refresh), null, OrderSet = 1, CategorySet = "3Refresh", IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/StandardRefresh_16xLG.png")]
     [Shared]
     class RefreshMenuItem : BaseMenuItem

@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using System.Composition;
 using System.Diagnostics;
 using System.Linq;
@@ -11,6 +12,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._ShowInExplorer), null, OrderSet = 1, CategorySet = "6Other")]
     [Shared]
     class ShowInExplorerMenuItem : BaseMenuItem

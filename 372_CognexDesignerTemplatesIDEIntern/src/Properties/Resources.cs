@@ -36,6 +36,7 @@ namespace Cognex.Designer.Templates.IDE.Properties
         public static string ValidationError => "Validation Error";
         public static string YouCantSelectADirectoryThatIsASubDirectoryOfAn => "You can't select a directory that is a sub-directory of another library folder.";
         public static string _01and2More => "{0}: {1} and {2} more";
+        public static string _Export => "_Export...";
         public static string _Import => "_Import...";
         public static string _Refresh => "_Refresh";
         public static string _ShowInExplorer => "_Show in Explorer";

@@ -2,6 +2,7 @@ using System.ComponentModel;
 
 namespace Cognex.Designer.Templates.IDE.Internal.View
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Ink;

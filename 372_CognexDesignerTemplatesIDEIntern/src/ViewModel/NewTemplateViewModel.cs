@@ -14,6 +14,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// View model for saving a new template into a folder of the template library.
     /// </summary>

@@ -22,6 +22,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Represents the view model object used to represent a folder in the Templates Explorer tree structure.
     /// </summary>

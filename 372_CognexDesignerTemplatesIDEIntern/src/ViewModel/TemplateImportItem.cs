@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -15,6 +15,7 @@ using Cognex.Diagnostics.Logging;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ViewModel;
+using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 using System.Composition;
 using System.Diagnostics.CodeAnalysis;

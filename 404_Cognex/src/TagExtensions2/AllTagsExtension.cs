@@ -20,6 +20,11 @@ namespace TagExtensions2
             DefaultValue = false,
         };
 
+        public AllTagsExtension() : base("AuditTrail")
+        {
+            this.AddField(extensionField);
+        }
+
         /// <summary>Gets a value indicating whether this extension can be applied to the tag.</summary>
         /// <param name="o">The tag.</param>
         /// <returns>True if this extension can be applied; otherwise, false.</returns>

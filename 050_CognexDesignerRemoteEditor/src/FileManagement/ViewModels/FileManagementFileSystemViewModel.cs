@@ -12,6 +12,7 @@ using Cognex.Designer.Remote.FileSystem;
 
 namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// A class representing the file management dialog's file system
     /// </summary>

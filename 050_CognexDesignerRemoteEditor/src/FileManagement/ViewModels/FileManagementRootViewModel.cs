@@ -20,6 +20,7 @@ using Cognex.Designer.Utils;
 
 namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public partial class FileManagementRootViewModel : FileManagementFileViewModel
     {
         private static readonly ILogger _log = LogManager.GetLogger(typeof(FileManagementRootViewModel));

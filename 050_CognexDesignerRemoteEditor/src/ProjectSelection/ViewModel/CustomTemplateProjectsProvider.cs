@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Contains a list of custom template projects
     /// <see cref="ProjectDirViewModel"/>

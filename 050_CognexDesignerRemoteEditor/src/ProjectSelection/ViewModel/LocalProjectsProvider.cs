@@ -15,6 +15,7 @@ using Cognex.Designer.Utils.Project;
 
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Provides projects from local PC
     /// </summary>

@@ -6,6 +6,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
    public class ProjectSelectorViewModel : NotifyObject, IRequestClose, IDisposable
    {
       public ProjectSelectorViewModel()

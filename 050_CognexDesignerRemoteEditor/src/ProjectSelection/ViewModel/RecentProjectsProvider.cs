@@ -15,6 +15,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	internal class RecentProjectsProvider : NotifyObject, IRecentProjectsProvider
 	{
 		private readonly IActiveController _controller;

@@ -1,4 +1,5 @@
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using Cognex.Designer.Core.ObjectModel;
     using Cognex.Designer.Remote.Editor.Properties;
     using Cognex.Designer.UI.Utils;

@@ -3,6 +3,7 @@ using Cognex.Designer.Remote.Editor.Properties;
 
 namespace Cognex.Designer.Remote.Editor.Projects.Helpers
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Fixed storage locations on the remote device, with Unix-style paths since they name folders
     /// on the device rather than on this machine.

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Remote.Editor.Projects.Internal
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using Cognex.Designer.IDE.Controls.Common;
     using Cognex.Designer.Remote.Editor.ProjectData;
     using Cognex.Designer.Remote.Editor.ProjectSelection;

@@ -18,6 +18,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Defines the view model of the controller data tree.
     /// </summary>

@@ -12,6 +12,7 @@ using Cognex.Designer.Utils;
 
 namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
 {
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// ViewModel representing a project.
     /// </summary>

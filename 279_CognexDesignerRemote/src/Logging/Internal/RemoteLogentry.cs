@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Remote.Logging.Internal
 {
+    using Resources = Cognex.Designer.Remote.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
     using System.Collections.Generic;
     using System.Globalization;

@@ -29,6 +29,7 @@ using ValidationResult = System.ComponentModel.DataAnnotations.ValidationResult;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer.ContextMenu
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Adds the "new recipe" entry to the recipe category node.
     /// </summary>

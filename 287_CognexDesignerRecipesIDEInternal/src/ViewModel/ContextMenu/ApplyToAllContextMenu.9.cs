@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;

@@ -1,5 +1,4 @@
 namespace Cognex.Designer.Alarms {
-    using Cognex.Designer.Core.Variable;
     using Cognex.Diagnostics;
     using Cognex.Designer.Core;
     using Cognex.Designer.Database;

@@ -9,6 +9,7 @@ using System.Windows.Input;
 
 namespace Cognex.Designer.Remote.IDE
 {
+    using Resources = Cognex.Designer.Remote.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// View model for editor used to modify a SecuritySettings model.
     /// </summary>

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Templates.IDE
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System.Composition;
     using Cognex.Designer.IDE;
     using Cognex.Designer.IDE.Documents;

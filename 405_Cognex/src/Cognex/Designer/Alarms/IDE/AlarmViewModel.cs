@@ -10,6 +10,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Alarms.IDE
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This class is the data context for alarms and all alarm related views. 
     /// This is the source of all databinding for alarms and should remain the 

@@ -4,6 +4,7 @@ namespace Cognex.Designer.Database.IDE.Search
     using Cognex.Designer.Database.IDE.Internal;
     using Cognex.Designer.Database.Internal;
     using Cognex.Designer.Database.Services.Internal;
+    using DatabaseManagerService = Cognex.Designer.Database.Services.Internal.DatabaseManagerService;
     using Cognex.Designer.IDE.Internal;
     using Cognex.Designer.IDE.Internal.Search;
     using System;

@@ -20,6 +20,7 @@ using Cognex.Designer.Utils;
 
 namespace Cognex.Designer.Database.IDE.Windows
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Interaction logic for TableDefinitionEditorWindow.xaml
 	/// </summary>

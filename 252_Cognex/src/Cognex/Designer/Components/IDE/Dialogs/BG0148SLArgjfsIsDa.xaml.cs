@@ -1,4 +1,5 @@
 namespace Cognex.Designer.Components.IDE.Dialogs {
+    using Resources = Cognex.Designer.Components.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
     using System.Collections.Generic;
     using System.Windows;

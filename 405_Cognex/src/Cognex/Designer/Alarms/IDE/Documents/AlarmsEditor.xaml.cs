@@ -29,6 +29,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Alarms.IDE.Documents
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public partial class AlarmsEditor : DocumentEditor
     {
         private static readonly ILogger logger = LogManager.GetLogger(typeof(AlarmsEditor));

@@ -1,5 +1,6 @@
 namespace Cognex.Designer.Alarms.IDE.Explorer
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     using System;
     using System.Composition;
     using System.Diagnostics;

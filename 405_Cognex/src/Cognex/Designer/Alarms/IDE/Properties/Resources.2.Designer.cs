@@ -59,6 +59,17 @@ namespace Cognex.Designer.Alarms.IDE.Properties
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to the message of the exception thrown when an alarm view model has no model to create.
+        /// </summary>
+        public static string CreateAlarmModelNullException
+        {
+            get
+            {
+                return Resources.ResourceManager.GetString("CreateAlarmModelNullException", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to &amp;Load Alarms from CSV ....
         /// </summary>
         public static string _LoadAlarmsFromCSV

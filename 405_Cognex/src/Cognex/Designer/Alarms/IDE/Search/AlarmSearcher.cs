@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Internal.Search;
 
 namespace Cognex.Designer.Alarms.IDE.Search
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported as an ISystemSearcher so that composition picks this searcher up alongside the
     /// other system searchers.

@@ -18,6 +18,7 @@ using UtilsTaskExtensions = Cognex.Designer.Utils.TaskExtensions;
 
 namespace Cognex.Designer.Remote.IDE.Internal.DeviceFileSelection
 {
+    using Resources = Cognex.Designer.Remote.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [System.Composition.Export(typeof(IDeviceFileSelectorViewModel))]
     public sealed class DeviceFileSelectorViewModel : NotifyObject, IDeviceFileSelectorViewModel, IDisposable
     {

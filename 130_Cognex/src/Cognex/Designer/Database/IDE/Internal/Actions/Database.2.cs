@@ -18,6 +18,9 @@ using Cognex.ServiceLocator;
 using Microsoft.Win32;
 
 namespace Cognex.Designer.Database.IDE.Internal.Actions;
+using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+using DatabaseManagerService = Cognex.Designer.Database.Services.Internal.DatabaseManagerService;
+using SQLiteDatabase = Cognex.Designer.Database.Services.Internal.SQLiteDatabase;
 
 internal class Database
 {

@@ -10,6 +10,7 @@ using Path = System.IO.Path;
 
 namespace Cognex.Designer.Database.IDE.Windows.Validators
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class FilePathRule : ValidationRule
     {
         private static readonly Regex FilenameRegex = new Regex(@"^(?!(?:AUX|CON|COM[1-9]|,PRN|LPT[1-9]|NUL)(?:\.|$))[^\\/:*?<>|""]{1,255}$");

@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using System.Composition;
 using System.Linq;
 using Cognex.Designer.Alarms.IDE.Properties;
@@ -8,6 +9,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.Alarms.IDE.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Alarms.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Load alarms from CSV
     /// </summary>

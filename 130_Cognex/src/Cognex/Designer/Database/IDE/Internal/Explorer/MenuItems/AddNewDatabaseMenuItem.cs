@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using System.Composition;
 using Cognex.Designer.Database.IDE.Properties;
 using Cognex.Designer.Database.Services.Internal;
@@ -9,6 +10,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This is the context menu entry for a new database. It shares its subject with the
     /// new-connection entry but uses category "1New" instead of "2New".

@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Database.IDE.Properties; 
 using Cognex.Designer.Database.IDE.Internal.Actions;
 using Cognex.Designer.Editor.Modes;
@@ -9,6 +10,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Context menu action to add a new query as child of the selected table.
     /// </summary>

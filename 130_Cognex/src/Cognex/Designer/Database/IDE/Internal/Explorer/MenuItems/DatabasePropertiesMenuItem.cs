@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Database.IDE.Properties; 
 using Cognex.Designer.Database.Services.Internal;
 using Cognex.Designer.Editor.Modes;
@@ -11,6 +12,7 @@ using System.Windows;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Context menu action to show and edit the properties of the selected database.
     /// </summary>

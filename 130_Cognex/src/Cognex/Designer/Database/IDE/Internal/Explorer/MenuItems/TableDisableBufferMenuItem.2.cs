@@ -1,3 +1,4 @@
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Database.IDE.Internal.Actions;
 using Cognex.Designer.Database.IDE.Properties;
 using Cognex.Designer.Database.Services;

@@ -16,6 +16,7 @@ using Cognex.Designer.IDE.Internal;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
   /// A explorer node representing the <see cref="IDevService"/> node for the database category
   /// </summary>

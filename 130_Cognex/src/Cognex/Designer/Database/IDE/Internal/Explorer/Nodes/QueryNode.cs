@@ -13,6 +13,7 @@ using static System.Environment;
 
 namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 {
+    using Resources = Cognex.Designer.Database.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Explorer node for database queries.
     /// </summary>
