@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 
+using Cognex.DirectoryServer.ServiceBase.Internal;
+
 namespace Cognex.NetworkServer.ServiceBase.Internal
 {
     /// <summary>

@@ -4,6 +4,8 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using Cognex.NetworkServer.ServiceBase.Internal.ExceptionHandling;
 
+using Cognex.DirectoryServer.ServiceBase.Internal;
+
 namespace Cognex.NetworkServer.ServiceBase.Internal
 {
   /// <summary>

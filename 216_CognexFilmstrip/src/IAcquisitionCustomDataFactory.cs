@@ -16,4 +16,15 @@ namespace Cognex.Filmstrip
 
         IAcquisitionPreviewViewModel CreatePreviewViewModel();
     }
+
+    /// <summary>
+    /// The view model of the preview of one acquisition (what the custom data factory makes for the playback
+    /// preview; the default one shows the acquisition's image).
+    /// </summary>
+    public interface IAcquisitionPreviewViewModel : System.ComponentModel.INotifyPropertyChanged
+    {
+        System.Windows.Media.ImageSource DeviceIcon { get; }
+
+        Acquisition Model { set; }
+    }
 }

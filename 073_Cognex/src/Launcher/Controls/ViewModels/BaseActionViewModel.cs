@@ -140,7 +140,19 @@ namespace Cognex.Launcher.Controls.ViewModels
 
 		protected bool IsWaitingForCancelToComplete => _cancelSrc.IsCancellationRequested;
 
-		public LauncherBusyOperationIndicator OperationsInProgressIndicator { get; } = new LauncherBusyOperationIndicator();
+		public LauncherBusyOperationIndicator OperationsInProgressIndicator { get; }
+
+		protected BaseActionViewModel(CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+		{
+			_deviceType = type;
+			_options = options;
+			// Without a factory given, the view model makes its own and disposes it in CleanUp.
+			_factoryIsOwned = factory == null;
+			_factory = factory ?? new Cognex.Launcher.Sdk.Factory();
+			_cancelSrc = new CancellationTokenSource();
+			PrimaryOperationCommand = new AsyncDelegateCommand(PrimaryActionImplementation, CanDoOperation);
+			OperationsInProgressIndicator = new LauncherBusyOperationIndicator(RejectCommand);
+		}
 
 		/// <summary>
 		/// Prompt the user for credentials.

@@ -20,6 +20,14 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         protected abstract ILoginServiceForInSightController LoginService { get; }
 
+        /// <summary>The factory of the controller's services (the one given to the constructor).</summary>
+        protected IFactoryForInSightController Factory => (IFactoryForInSightController)_factory;
+
+        protected BaseControllerConfigurationViewModel(DeviceModel device, CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+            : base(new DeviceViewModel(device), type, options, factory)
+        {
+        }
+
         /// <summary>
         /// Indicates that a Login attempt is in progress
         /// </summary>

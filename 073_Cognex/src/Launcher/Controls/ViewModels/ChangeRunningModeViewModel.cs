@@ -21,6 +21,14 @@ namespace Cognex.Launcher.Controls.ViewModels
     /// </summary>
     public class ChangeRunningModeViewModel : BaseControllerConfigurationViewModel, INotifyDataErrorInfo
     {
+        public ChangeRunningModeViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+            : base(device, type, options, factory)
+        {
+            _heading = string.Format(Resources.ChangeTheModeMessage, device.HostName);
+            _errorsByPropertyName = new Dictionary<string, ICollection<string>>();
+            _sCIService = factory.CreateStateServiceForInSightController();
+        }
+
         private bool _runModeInitialValue;
 
         private IStateServiceForInSightController _sCIService;

@@ -86,6 +86,22 @@ namespace Cognex.Launcher.Controls.ViewModels
             add => Errors.ErrorsChanged += value;
             remove => Errors.ErrorsChanged -= value;
         }
+
+        /// <summary>Initializes the protocol view model of <paramref name="type"/> for its dialog.</summary>
+        protected BaseFactoryProtocolViewModel(FactoryProtocolsViewModel parent, FfpSettings.FfpType type) : base(parent)
+        {
+            ProtocolType = type;
+            Errors = new ErrorValidation(this);
+        }
+
+        /// <summary>Writes this protocol's fields into the settings.</summary>
+        public abstract void StoreSettings(FfpSettings settings);
+
+        /// <summary>Reads this protocol's fields from the settings.</summary>
+        public abstract void LoadSettings(FfpSettings settings);
+
+        /// <summary>Adds to <see cref="Errors"/> the errors of this protocol's fields.</summary>
+        protected abstract void ValidateProtocolProperties(FfpValidation validationResult);
     }
 
     /// <summary>
@@ -97,7 +113,7 @@ namespace Cognex.Launcher.Controls.ViewModels
         /// Initializes a new instance of the <see cref="ProfinetViewModel"/> class.
         /// </summary>
         /// <param name="parent">Gets or sets the parent <see cref="FactoryProtocolsViewModel"/>.</param>
-        public ProfinetViewModel(FactoryProtocolsViewModel parent) : base(parent, FfpSettings.FfpType.Profinet)
+        public ProfinetViewModel(FactoryProtocolsViewModel parent) : base(parent, FfpSettings.FfpType.ProfiNet)
         {
         }
 
@@ -138,7 +154,7 @@ namespace Cognex.Launcher.Controls.ViewModels
         {
             // The protocol section is replaced with a new instance rather than edited in place, so
             // nothing from earlier settings survives.
-            settings.ProtocolType = FfpSettings.FfpType.Profinet;
+            settings.ProtocolType = FfpSettings.FfpType.ProfiNet;
             var protocolSettings = new ProfinetSettings();
             protocolSettings.UseStationName = this.UseProfiStationName;
             // Blank or whitespace-only names are stored as null, so an empty text box and a

@@ -246,7 +246,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         // A PROFINET station name that is required but blank is not sent to the device. The last
         // stored validation result is reused instead.
-        if (newSettings.ProtocolType == FfpSettings.FfpType.Profinet &&
+        if (newSettings.ProtocolType == FfpSettings.FfpType.ProfiNet &&
             newSettings.ProfinetSettings.UseStationName &&
             string.IsNullOrWhiteSpace(newSettings.ProfinetSettings.StationName))
         {

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cognex.Common;
 using Cognex.Extensions;
-using Cognex.Launcher.Common;
 using Cognex.Launcher.Controls.ViewModels.Common;
 using Cognex.Launcher.Controls.ViewModels.Properties;
 using Cognex.Launcher.Sdk;
-using Cognex.Logging;
 using Cognex.Mvvm;
 
 namespace Cognex.Launcher.Controls.ViewModels
@@ -17,6 +15,11 @@ namespace Cognex.Launcher.Controls.ViewModels
     /// <summary> The identify view-model which is used for identifying is a device reachable. </summary>
     public class IdentifyViewModel : BaseSingleDeviceActionViewModel<DeviceViewModel>
     {
+        public IdentifyViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(new DeviceViewModel(device), type, options, factory)
+        {
+        }
+
         public override string Heading => Resources.IdentifyDevice;
 
         /// <inheritdoc />

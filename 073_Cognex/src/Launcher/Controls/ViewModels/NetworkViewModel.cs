@@ -22,6 +22,11 @@ namespace Cognex.Launcher.Controls.ViewModels
 {
 	public class NetworkViewModel : BaseSingleDeviceActionViewModel<DeviceViewModel>, INotifyDataErrorInfo
 	{
+        public NetworkViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(new DeviceViewModel(device), type, options, factory)
+        {
+        }
+
 		NetworkSettings _networkSettings;
 
 		DelegateCommand _copyFromPCCommand;

@@ -11,6 +11,11 @@ namespace Cognex.Launcher.Controls.ViewModels
 {
     public class ResetToFactoryDefaultsViewModel : BaseMultiDeviceActionViewModel<DeviceViewModel>
     {
+        public ResetToFactoryDefaultsViewModel(IEnumerable<DeviceModel> devices, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(devices.Select(device => new DeviceViewModel(device)), type, options, factory)
+        {
+        }
+
         private bool _useCredentials;
 
         private readonly string _heading = Resources.ResetToFactoryDefault;

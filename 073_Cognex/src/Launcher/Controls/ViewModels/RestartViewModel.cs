@@ -9,6 +9,11 @@ namespace Cognex.Launcher.Controls.ViewModels
 {
    public class RestartViewModel :BaseMultiDeviceActionViewModel<DeviceViewModel>
    {
+        public RestartViewModel(IEnumerable<DeviceModel> devices, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(devices.Select(device => new DeviceViewModel(device)), type, options, factory)
+        {
+        }
+
       public override string Heading => ViewModelSpecialStrings.Restart;
       /// <summary>
       /// Method to initialize the context of this viewmodel.  This should be called after construction and property-setting has completed.

@@ -33,24 +33,9 @@ namespace Cognex.Launcher.Controls.ViewModels {
         /// <param name="model">The device to configure</param>
         /// <param name="nameServiceUrl">URL string of the Name Service URL
 		/// which allows devices to resolve names in the current subnet</param>
-        public StopProjectViewModel(
-            INetworkService networkService,
-            ILoginServiceForInSightController loginService,
-            IStateServiceForInSightController stateService,
-            ISavedNameRetriever savedNameRetriever,
-            IValidateFirmwareForInSightController firmwareValidationService,
-            UserCredentials userCredentials,
-            DeviceViewModel model,
-            string nameServiceUrl)
-            : base(
-                networkService,
-                loginService,
-                savedNameRetriever,
-                firmwareValidationService,
-                userCredentials,
-                model,
-                nameServiceUrl) {
-            _stateService = stateService;
+        public StopProjectViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+            : base(device, type, options, factory) {
+            _stateService = factory.CreateStateServiceForInSightController();
             _title = Properties.Resources.StopProject;
         }
 

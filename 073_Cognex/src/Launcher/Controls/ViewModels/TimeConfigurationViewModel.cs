@@ -24,6 +24,13 @@ namespace Cognex.Launcher.Controls.ViewModels
         BaseControllerConfigurationViewModel,
         INotifyDataErrorInfo
     {
+        public TimeConfigurationViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+            : base(device, type, options, factory)
+        {
+            _heading = string.Format(Properties.Resources.ConfigureTheTimeSettingsFor0, device.HostName);
+            _timeConfigurationService = factory.CreateTimeConfigurationServiceForInSightController();
+        }
+
         private InSightControllerTimeSettings _timeSettings;
         private List<string> _allTimeZones;
         private List<string> _filteredTimeZones;

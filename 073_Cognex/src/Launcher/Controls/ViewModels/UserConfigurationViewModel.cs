@@ -27,7 +27,8 @@ namespace Cognex.Launcher.Controls.ViewModels
       private ViewModelErrorState _errorState;
       private readonly Dictionary<string, ICollection<string>> _validationErrors = new Dictionary<string, ICollection<string>>();
 
-      public UserConfigurationViewModel()
+      public UserConfigurationViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+         : base(device, type, options, factory)
       {
          _heading = Resources.UserConfiguration;
          _userConfigurationService = Factory.CreateUserConfigurationServiceForInSightController();

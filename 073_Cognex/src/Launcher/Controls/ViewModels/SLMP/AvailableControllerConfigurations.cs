@@ -1,5 +1,4 @@
 using Cognex.Launcher.Controls.ViewModels.Properties;
-using Cognex.Launcher.SLMP.Enums;
 
 namespace Cognex.Launcher.Controls.ViewModels.SLMP
 {

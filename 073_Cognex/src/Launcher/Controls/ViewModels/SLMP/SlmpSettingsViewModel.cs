@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Runtime.CompilerServices;
 using Cognex.Launcher.Controls.ViewModels.Common;
-using Cognex.Launcher.Controls.ViewModels.SLMP.Common;
 using Cognex.Launcher.Sdk.InSightController;
 using Cognex.Mvvm;
 

@@ -12,7 +12,7 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Cognex.Extensions;
-using Cognex.Launcher.Sdk.DeviceModel;
+using static Cognex.Launcher.Sdk.DeviceModel;
 
 namespace Cognex.Launcher.Controls.Wpf.Converters
 {

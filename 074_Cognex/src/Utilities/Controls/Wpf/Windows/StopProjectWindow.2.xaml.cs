@@ -1,6 +1,7 @@
 namespace Cognex.Utilities.Controls.Wpf.Windows
 {
     using Cognex.Utilities.Controls.ViewModels;
+    using Cognex.Launcher.Controls.ViewModels;
     using Cognex.Mvvm;
     using Cognex.Mvvm.Wpf;
     using Cognex.Mvvm.Wpf.Views;
