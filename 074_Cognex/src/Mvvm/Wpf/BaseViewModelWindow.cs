@@ -20,6 +20,13 @@ namespace Cognex.Mvvm.Wpf
         LauncherPendingOperationHandler networkFileSystemStateHandler;
 
         /// <summary>
+        /// Registers with the default broadcaster, the one that view models fall back to.
+        /// </summary>
+        protected BaseViewModelWindow() : this(ViewModelBroadcaster.Default)
+        {
+        }
+
+        /// <summary>
         /// Base constructor handles registration with a broadcaster.
         /// </summary>
         /// <param name="broadcaster">The <see cref="IViewModelBroadcaster"/> receiving the viewmodels.</param>

@@ -2070,5 +2070,35 @@ namespace Cognex.Launcher.Sdk.Properties {
                 return ResourceManager.GetString("StartupUnexpectedError", resourceCulture);
             }
         }
+        
+        public static string Available {
+            get {
+                return ResourceManager.GetString("Available", resourceCulture);
+            }
+        }
+        
+        public static string Maintenance {
+            get {
+                return ResourceManager.GetString("Maintenance", resourceCulture);
+            }
+        }
+        
+        public static string Missing {
+            get {
+                return ResourceManager.GetString("Missing", resourceCulture);
+            }
+        }
+        
+        public static string UnknownLocation {
+            get {
+                return ResourceManager.GetString("UnknownLocation", resourceCulture);
+            }
+        }
+        
+        public static string UnknownUser {
+            get {
+                return ResourceManager.GetString("UnknownUser", resourceCulture);
+            }
+        }
     }
 }
