@@ -41,6 +41,12 @@ namespace Cognex.Remoting.CogSocket
         /// <summary>How long a request waits for its answer before CogSocketMessageTimeoutException.</summary>
         public TimeSpan MessageTimeout { get; set; }
 
+        /// <summary>Raised with each text message received, before it is matched to its request.</summary>
+        public event EventHandler<MessagePayloadPreviewEventArgs> PreviewMessage;
+
+        /// <summary>Raised once the connection has closed or broken.</summary>
+        public event EventHandler Closed;
+
         public bool Connected
         {
             get { return _socket.State == WebSocketState.Open; }
@@ -145,6 +151,7 @@ namespace Cognex.Remoting.CogSocket
                     text.Append(Encoding.UTF8.GetString(buffer, 0, result.Count));
                     if (!result.EndOfMessage)
                         continue;
+                    PreviewMessage?.Invoke(this, new MessagePayloadPreviewEventArgs(text.ToString()));
                     Dispatch(text.ToString());
                     text.Clear();
                 }
@@ -155,6 +162,7 @@ namespace Cognex.Remoting.CogSocket
             }
             foreach (var answer in _pending.Values)
                 answer.TrySetException(new CogSocketException("The connection to " + _uri + " closed."));
+            Closed?.Invoke(this, EventArgs.Empty);
         }
 
         private void Dispatch(string text)
@@ -201,5 +209,16 @@ namespace Cognex.Remoting.CogSocket
             _socket.Abort();
             _socket.Dispose();
         }
+    }
+
+    /// <summary>A text message as it arrives on the socket.</summary>
+    public class MessagePayloadPreviewEventArgs : EventArgs
+    {
+        public MessagePayloadPreviewEventArgs(string payload)
+        {
+            Payload = payload;
+        }
+
+        public string Payload { get; }
     }
 }

@@ -1,6 +1,7 @@
 using Cognex.CogNamer.Client;
 using Cognex.CogNamer.Client.Attributes;
 using Cognex.Launcher.Controls.ViewModels.Common;
+using Cognex.Extensions;
 using Cognex.Launcher.Controls.ViewModels.Extensions;
 using Cognex.Launcher.Sdk;
 using System;
