@@ -45,5 +45,11 @@ namespace Cognex.NetworkServer.ServiceBase.Internal
 
         [DataMember]
         public string UserLevelRef { get; set; }
+
+        /// <summary>A copy of the permission (what the network server's user copies call; as the directory server's has).</summary>
+        public CognexPermission Clone()
+        {
+            return new CognexPermission() { CognexUID = CognexUID, EntityRef = EntityRef, UserLevelRef = UserLevelRef };
+        }
     }
 }
