@@ -16,7 +16,10 @@ namespace Cognex.Filmstrip
 
         IAcquisitionPreviewViewModel CreatePreviewViewModel();
     }
+}
 
+namespace Cognex.Filmstrip.Preview
+{
     /// <summary>
     /// The view model of the preview of one acquisition (what the custom data factory makes for the playback
     /// preview; the default one shows the acquisition's image).
