@@ -577,6 +577,33 @@ namespace br7hthygwTpu0rTTWf
     }
 }
 
+// Part 176's hidden string table (Explorer.Nodes.Internal.ReconnectMenuItem), looked up by number.
+namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
+{
+    public static class ResourceStrings
+    {
+        public static string jeVxChR49m(int index)
+        {
+            return null;
+        }
+    }
+}
+
+// Part 340's hidden string table (Validation.ValidationHelper), looked up by number.
+namespace Validation
+{
+    public static class StringResources
+    {
+        public static class StringLookup
+        {
+            public static string SFua2nrrRk(int index)
+            {
+                return null;
+            }
+        }
+    }
+}
+
 /// <summary>The launcher controls' hidden string table (part 422's WaitToCloseViewModel), looked up by number.</summary>
 public static class Globals
 {

@@ -13,6 +13,7 @@ namespace DeviceContextMenus
     using Cognex.Designer.IDE.Explorer;
     using Cognex.Designer.IDE.Explorer.ContextMenu;
     using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
+    using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // two classes of this name are built (117, 206); these entries take a mode provider
 
     /// <summary>
     /// Offers "Add" for a device node that has no driver yet; with several fitting drivers it opens

@@ -7,6 +7,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using DeviceConnectionNodes;
 using System;
 using System.Collections.Generic;
+using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // two classes of this name are built (117, 206); these entries take a mode provider
 
 namespace DriverContextMenus
 {

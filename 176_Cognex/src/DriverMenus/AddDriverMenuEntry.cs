@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Composition;
 using System.Linq;
+using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // two classes of this name are built (117, 206); these entries take a mode provider
 
 namespace DriverMenus
 {

@@ -20,7 +20,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
         {
             typeof (ICommunicationCardComponent)
         })]
-        [BlockProperty(ConfigurationOption.NotAllowed, ConfigurationOption.NotAllowed)]
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         public new string SelectedDevice
         {
             get { return base.SelectedDevice; }

@@ -3,7 +3,6 @@ using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Sequences;
-using Cognex.Designer.Sequences.ObjectModel;
 using Cognex.Diagnostics.Logging;
 using System;
 using System.Collections.Generic;
@@ -37,7 +36,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
 
         [DisplayName(typeof(Properties.Resources), nameof(Cognex.Designer.Devices.IO.Properties.Resources.SelectedDevice))]
         [Order(0)]
-        [BlockProperty(ConfigurationOption.Visible, ConfigurationOption.BlockConfiguration)]
+        [BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
         [Saved]
         [Category(typeof(Properties.Resources), nameof(Cognex.Designer.Devices.IO.Properties.Resources.Common))]
         [TypeEditor("componentpicker", typeof(IDiscreteIODevice))]
@@ -50,7 +49,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
         [Category(typeof(Properties.Resources), nameof(Cognex.Designer.Devices.IO.Properties.Resources.Common))]
         [Saved]
         [DisplayName(typeof(Properties.Resources), nameof(Cognex.Designer.Devices.IO.Properties.Resources.VisiblePins))]
-        [BlockProperty(ConfigurationOption.Visible, ConfigurationOption.BlockConfiguration)]
+        [BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
         public PinCollectionVisibility PinCollectionVisibility
         {
             get => m_pinCollectionVisibility;

@@ -40,7 +40,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
     [Category( typeof( Resources ), "Common", null )]
     [TypeEditor( "notificationModeEditor" )]
     [Order( 1 )]
-    [BlockProperty( ConfigurationOption.Normal, ConfigurationOption.Normal )]
+    [BlockProperty( ConfigurationOption.Editable, ConfigurationOption.Editable )]
     [Saved]
     public Helpers.NotificationMethodTypeConstants NotificationMethodType
     {
@@ -65,7 +65,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
     }
 
     [Saved]
-    [BlockProperty( ConfigurationOption.Normal, ConfigurationOption.Normal )]
+    [BlockProperty( ConfigurationOption.Editable, ConfigurationOption.Editable )]
     [DisplayName( typeof( Resources ), "Arguments" )]
     [Order( 2 )]
     [Category( typeof( Resources ), "Common", null )]

@@ -1,7 +1,6 @@
 namespace Cognex.Designer.Devices.IO.Blocks
 {
 	using Cognex.Designer.Core;
-	using Cognex.Designer.Core.Messages;
 	using Cognex.Designer.Devices.IO;
 	using Cognex.Designer.Scripting;
 	using Cognex.Designer.Sequences;
@@ -21,7 +20,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
 		/// Fixed in both configurations, so the device choice is never exposed as a pin; the
 		/// component picker lists only IConfigurablePrecisionIODevice instances.
 		/// </summary>
-		[Cognex.Designer.Sequences.BlockPropertyAttribute(Cognex.Designer.Sequences.ConfigurationOption.Fixed, Cognex.Designer.Sequences.ConfigurationOption.Fixed)]
+		[Cognex.Designer.Sequences.BlockPropertyAttribute(Cognex.Designer.Sequences.ConfigurationOption.None, Cognex.Designer.Sequences.ConfigurationOption.None)]
 		[Cognex.Designer.Core.TypeEditorAttribute("componentpicker", new object[] {
 				typeof(IConfigurablePrecisionIODevice)})]
 		[Cognex.Designer.Core.CategoryAttribute(typeof(Cognex.Designer.Devices.IO.Properties.Resources), "Common")]

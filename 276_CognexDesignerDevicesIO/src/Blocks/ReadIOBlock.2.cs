@@ -4,7 +4,6 @@ using System.Linq;
 namespace Cognex.Designer.Devices.IO.Blocks
 {
 	using Cognex.Designer.Core;
-	using Cognex.Designer.Core.Messages;
 	using Cognex.Designer.Devices.IO;
 	using Cognex.Designer.Devices.IO.Helpers;
 	using Cognex.Designer.Sequences;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 namespace Cognex.Designer.Devices.IO.Blocks
 {
 	using Cognex.Designer.Core;
-	using Cognex.Designer.Core.Messages;
 	using Cognex.Designer.Devices.IO.Helpers;
 	using Cognex.Designer.Sequences;
 	
@@ -38,7 +37,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
 		/// <summary>
 		/// Editor limits the channel to 0..3; the setter itself does not check the range.
 		/// </summary>
-		[Cognex.Designer.Sequences.BlockPropertyAttribute(Cognex.Designer.Sequences.ConfigurationOption.Optional, Cognex.Designer.Sequences.ConfigurationOption.Fixed)]
+		[Cognex.Designer.Sequences.BlockPropertyAttribute(Cognex.Designer.Sequences.ConfigurationOption.Input | Cognex.Designer.Sequences.ConfigurationOption.Editable, Cognex.Designer.Sequences.ConfigurationOption.Editable)]
 		[Cognex.Designer.Core.TypeEditorAttribute("int", new object[] {
 				0,
 				3})]
@@ -85,7 +84,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
 			}
 		}
 		
-		[Cognex.Designer.Sequences.BlockPropertyAttribute(Cognex.Designer.Sequences.ConfigurationOption.Fixed, Cognex.Designer.Sequences.ConfigurationOption.Fixed)]
+		[Cognex.Designer.Sequences.BlockPropertyAttribute(Cognex.Designer.Sequences.ConfigurationOption.None, Cognex.Designer.Sequences.ConfigurationOption.None)]
 		[Cognex.Designer.Core.CategoryAttribute(typeof(Cognex.Designer.Devices.IO.Properties.Resources), "Common")]
 		[Cognex.Designer.Core.DisplayNameAttribute(typeof(Cognex.Designer.Devices.IO.Properties.Resources), "VisiblePins")]
 		public PinCollectionVisibility PinCollectionVisibility
@@ -126,7 +125,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
 		{
 			// A saved block whose pin was Optional gets its visible pin list restored before base
 			// loading finishes; Single throws if the definition is missing.
-			if ((this.PropertyDefinitions.Single(d => d.Name == Constants.Pin).CurrentConfiguration == ConfigurationOption.Optional))
+			if ((this.PropertyDefinitions.Single(d => d.Name == Constants.Pin).CurrentConfiguration == ConfigurationOption.Input))
 			{
 				this.PinCollectionVisibility.VisiblePins = new List<string>() { Constants.Pin };
 			}
@@ -141,7 +140,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
 			NewDefinitions = new ConfigurableBlock.BlockPropertyDefinition[this.PropertyDefinitions.Length];
 			this.PropertyDefinitions.CopyTo(NewDefinitions, 0);
 			// Visible pin means Optional (shown as a pin), hidden means Fixed.
-			NewDefinitions.Single(d => d.Name == Constants.Pin).CurrentConfiguration = (this.PinCollectionVisibility.VisiblePins.Contains(Constants.Pin) ? ConfigurationOption.Optional : ConfigurationOption.Fixed);
+			NewDefinitions.Single(d => d.Name == Constants.Pin).CurrentConfiguration = (this.PinCollectionVisibility.VisiblePins.Contains(Constants.Pin) ? ConfigurationOption.Input : ConfigurationOption.Editable);
 			this.PropertyDefinitions = NewDefinitions;
 		}
 	}

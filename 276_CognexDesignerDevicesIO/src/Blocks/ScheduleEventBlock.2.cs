@@ -3,7 +3,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Devices.IO.Properties;
-using Cognex.Designer.Scripting.Services;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Devices.IO;
@@ -86,7 +85,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
         [DisplayName(typeof(Resources), "ScheduleType")]
         [Order(2)]
         [Saved]
-        [BlockProperty(connectionSupport: ConfigurationOption.Available, defaultValue: ConfigurationOption.Available)]
+        [BlockProperty(ConfigurationOption.Input | ConfigurationOption.Editable, ConfigurationOption.Editable)]
         [TypeEditor("scheduleTypeEditor")]
         public PrioEventScheduleType ScheduleType
         {
@@ -106,7 +105,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
         [DisplayName(typeof(Resources), "ScheduleValue")]
         [Order(3)]
         [Saved]
-        [BlockProperty(connectionSupport: ConfigurationOption.Available, defaultValue: ConfigurationOption.Available)]
+        [BlockProperty(ConfigurationOption.Input | ConfigurationOption.Editable, ConfigurationOption.Editable)]
         public double ScheduleValue
         {
             get { return _scheduleValue; }
@@ -129,7 +128,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
         [Category(typeof(Resources), "Common")]
         [DisplayName(typeof(Resources), "PrecisionIOEvent")]
         [Order(1)]
-        [BlockProperty(connectionSupport: ConfigurationOption.Available, defaultValue: ConfigurationOption.Available)]
+        [BlockProperty(ConfigurationOption.Editable, ConfigurationOption.Editable)]
         public EditablePrioEventID SelectedEvent
         {
             get

@@ -5,7 +5,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Devices.IO.Properties;
-using Cognex.Designer.Scripting.Services;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal;
 

@@ -2,7 +2,6 @@ using System.Composition;
 using System.Windows;
 using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Devices.IO.Helpers;
-using Cognex.Designer.IDE.Controls.Rulebase;
 using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.UI.Utils;
 

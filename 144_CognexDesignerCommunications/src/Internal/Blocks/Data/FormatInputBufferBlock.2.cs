@@ -33,7 +33,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         /// Gets or sets bytes array data.
         /// </summary>
         [DisplayName(typeof(Cognex.Designer.Communications.Properties.Resources), "Data")]
-        [BlockProperty(ConfigurationOption.Configurable, ConfigurationOption.Configurable)]
+        [BlockProperty(ConfigurationOption.Input, ConfigurationOption.Input)]
         [Category(typeof(Cognex.Designer.Communications.Properties.Resources), "Common")]
         public byte[] Data
         {
@@ -59,7 +59,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         /// </summary>
         [Saved]
         [DisplayName(typeof(Cognex.Designer.Communications.Properties.Resources), "DataFormat")]
-        [BlockProperty(ConfigurationOption.Fixed, ConfigurationOption.Fixed)]
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Category(typeof(Cognex.Designer.Communications.Properties.Resources), "Common")]
         [TypeEditor("dataDescriptionCollection", new object[] { FormatBufferDataDescriptionCollectionEditMode.InputBuffer })]
         public FormatBufferDataDescriptionCollection DataFormat

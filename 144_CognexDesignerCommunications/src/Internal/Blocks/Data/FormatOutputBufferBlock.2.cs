@@ -23,7 +23,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         private byte[] data;
         private FormatBufferDataDescriptionCollection dataDescriptionCollection;
 
-        [BlockProperty(ConfigurationOption.NotTunable, ConfigurationOption.NotTunable)]
+        [BlockProperty(ConfigurationOption.Output, ConfigurationOption.Output)]
         [DisplayName(typeof(Communications.Properties.Resources), "Data")]
         [Category(typeof(Communications.Properties.Resources), "Common")]
         public byte[] Data

@@ -129,7 +129,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Helpers
 
             // Bytes are reversed only when the protocol order differs from this machine's order,
             // so the format reader always gets native order.
-            var systemEndianness = BitConverter.IsLittleEndian ? Endianness.LittleEndian : Endianness.BigEndian;
+            var systemEndianness = BitConverter.IsLittleEndian ? Endianness.Little : Endianness.Big;
 
             if (this.Endianness != systemEndianness)
             {
@@ -139,7 +139,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Helpers
                 {
                     // Reverse() allocates a new array, and the ref parameter passes it back to the
                     // caller.
-                    byteArray = byteArray.Reverse().ToArray();
+                    byteArray = Enumerable.Reverse(byteArray).ToArray();
                 }
             }
 

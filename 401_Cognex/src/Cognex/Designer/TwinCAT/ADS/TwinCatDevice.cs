@@ -770,7 +770,7 @@ namespace Cognex.Designer.TwinCAT.ADS
             {
                 // If the conversion fails, the failure is logged and no value change is raised.
                 // The subscription stays in place.
-                value = info.ConvertData(e.Data);
+                value = info.ReadValue(e.Data);
             }
             catch (Exception exc)
             {
@@ -943,6 +943,23 @@ namespace Cognex.Designer.TwinCAT.ADS
             catch (Exception exc)
             {
                 Logger.WarnException(Resource.SYMBOLREADERROR, exc);
+            }
+        }
+
+        /// <summary>
+        /// Mirrors a symbol's sub-symbols, recursively, as children of its variable and into ItemsByPath
+        /// (a path already there keeps its variable).
+        /// </summary>
+        private void AddChildVariables(ISymbol symbol, TwinCatVariable variable)
+        {
+            foreach (ISymbol subSymbol in symbol.SubSymbols)
+            {
+                if (ItemsByPath.ContainsKey(subSymbol.InstancePath))
+                    continue;
+                var child = new TwinCatVariable(this, subSymbol);
+                ItemsByPath.Add(subSymbol.InstancePath, child);
+                variable.GetChildren().Add(subSymbol.InstancePath, child);
+                AddChildVariables(subSymbol, child);
             }
         }
 

@@ -182,7 +182,7 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
                 if (Parent.Endianness.IsDifferent())
                 {
                     // A new array is assigned, which is why registers is passed by ref.
-                    registers = registers.Reverse().ToArray();
+                    registers = Enumerable.Reverse(registers).ToArray();
                     shouldApplyEndianness = true;
                 }
             }

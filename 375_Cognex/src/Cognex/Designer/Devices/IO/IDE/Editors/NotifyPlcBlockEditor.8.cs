@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Transform;
 using Cognex.Designer.Devices.IO.Blocks;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;

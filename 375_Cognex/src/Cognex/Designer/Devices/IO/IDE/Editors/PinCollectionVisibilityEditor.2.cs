@@ -3,7 +3,6 @@ using System.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Transform;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.ToolWindows;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Composition;
 using System.Windows;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Communicators;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;
 using Cognex.Designer.Devices.IO.IDE.Init;
 using Cognex.Designer.IDE.Documents;
