@@ -7,6 +7,11 @@ namespace Cognex.Designer.Communications.DataFormatProviders
 {	
 	public partial class BitDataFromat : SimplePlcDataFormat<bool>
 	{
+		// The format's id (the key DataFormatProvider registers it under) and the IEC 61131-3 name of its PLC type.
+		public BitDataFromat() : base("Bit", "BOOL")
+		{
+		}
+
 		public override bool BitAddressEditable
 		{
 			get

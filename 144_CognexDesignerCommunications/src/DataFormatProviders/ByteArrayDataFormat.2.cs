@@ -5,6 +5,11 @@ namespace Cognex.Designer.Communications.DataFormatProviders
 {
 	public partial class ByteArrayDataFormat : SimplePlcDataFormat<byte[]>
 	{
+		// The format's id (the key DataFormatProvider registers it under) and the IEC 61131-3 name of its PLC type.
+		public ByteArrayDataFormat() : base("ByteArray", "ARRAY OF BYTE")
+		{
+		}
+
 		public override bool EditableInUI
 		{
 			get

@@ -5,6 +5,11 @@ namespace Cognex.Designer.Communications.DataFormatProviders
 {
 	public partial class DoubleDataFromat : SimplePlcDataFormat<double>
 	{
+		// The format's id (the key DataFormatProvider registers it under) and the IEC 61131-3 name of its PLC type.
+		public DoubleDataFromat() : base("Double", "LREAL")
+		{
+		}
+
 		public override byte[] ConvertToByteArray(object value)
 		{
 			// Uses machine byte order from BitConverter, little-endian on usual hardware;

@@ -5,6 +5,11 @@ namespace Cognex.Designer.Communications.DataFormatProviders
 {
 	public partial class IntegerDataFormat : SimplePlcDataFormat<int>
 	{
+		// The format's id (the key DataFormatProvider registers it under) and the IEC 61131-3 name of its PLC type.
+		public IntegerDataFormat() : base("Integer", "DINT")
+		{
+		}
+
 		public override byte[] ConvertToByteArray(object value)
 		{
 			// Strings parse with invariant culture; values outside the Int32 range throw

@@ -5,6 +5,11 @@ namespace Cognex.Designer.Communications.DataFormatProviders
 {
 	public partial class SingleDataFromat : PlcDataFormat<double, float>
 	{
+		// The format's id (the key DataFormatProvider registers it under) and the IEC 61131-3 name of its PLC type.
+		public SingleDataFromat() : base("Single", "REAL")
+		{
+		}
+
 		public override byte[] ConvertToByteArray(object value)
 		{
 			// Doubles outside float range become infinity, and extra precision is rounded away.

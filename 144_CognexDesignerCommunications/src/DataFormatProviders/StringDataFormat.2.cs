@@ -5,8 +5,13 @@ namespace Cognex.Designer.Communications.DataFormatProviders
     /// </summary>
     public class StringDataFormat : SimplePlcDataFormat<string>
     {
+        // The format's id (the key DataFormatProvider registers it under) and the IEC 61131-3 name of its PLC type.
+        public StringDataFormat() : base("String", "STRING")
+        {
+        }
+
         /// <inheritDoc/>
-        public override string TypeEditorId => TypeEditors.StringSingleLineEditorId;
+        public override string TypeEditorId => "StringTypeEditorTemplate"; // as its other copy (StringDataFormat.cs) names it
 
         /// <inheritDoc/>
         public override int DefaultByteLengthInPlc => 0;

@@ -7,6 +7,10 @@ namespace Cognex.Designer.Devices.IO.Blocks
     [Category(typeof(Cognex.Designer.Devices.IO.Properties.Resources), "CommCard")]
     public abstract class CommunicationCardBlock : DeviceHandlerBlock<ICommunicationCard>
     {
+        protected CommunicationCardBlock(Cognex.Designer.Core.Internal.IRegister register) : base(register)
+        {
+        }
+
         /// <summary>
         /// Redeclared with new so this block can carry its own editor and saved metadata; the
         /// picker offers only ICommunicationCardComponent entries, and storage stays in the base

@@ -13,6 +13,9 @@ namespace Cognex.Designer.Devices.IO.Blocks
 
   using Properties;
   using Helpers           = Cognex.Designer.Devices.IO.Helpers;
+  using DisplayName       = Cognex.Designer.Core.DisplayNameAttribute; // System.ComponentModel holds these names too
+  using Description       = Cognex.Designer.Core.DescriptionAttribute;
+  using Category          = Cognex.Designer.Core.CategoryAttribute;
 
   [DisplayName( typeof( Resources ), "NotifyPLC" )]
   [Description( typeof( Resources ), "CallsTheSelectedNotificationMethodWithTheSpecified" )]

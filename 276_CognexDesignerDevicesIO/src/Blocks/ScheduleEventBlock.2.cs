@@ -9,6 +9,7 @@ using Cognex.Designer.Devices.IO;
 
 namespace Cognex.Designer.Devices.IO.Blocks
 {
+    using Resources = Cognex.Designer.Devices.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Block that asks a precision I/O device to schedule the selected event and exposes the
     /// device's result on the "Event Token" output pin.

@@ -10,6 +10,7 @@ using Cognex.Designer.Sequences.Internal;
 
 namespace Cognex.Designer.Devices.IO.Blocks
 {
+    using Resources = Cognex.Designer.Devices.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Category(typeof(Resources), "CommunicationDiscreteIO", "Communication")]
     [TypeName("WriteIOBlock")]
     [DisplayName(typeof(Resources), "WriteIO")]

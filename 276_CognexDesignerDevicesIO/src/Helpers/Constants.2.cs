@@ -112,5 +112,25 @@ namespace Cognex.Designer.Devices.IO.Helpers
             PrioEventScheduleType.Time,
             PrioEventScheduleType.Encoder,
         };
+
+        /// <summary>
+        /// The most cameras a card's notifications name, and the size of its PLC user data area; the cards' initializations
+        /// (parts 043, 191) set them, these are the values they set.
+        /// </summary>
+        public static int MaximumNumberOfCameras = 4;
+
+        public static int UserDataMaximumSize = 1440;
+
+        // The notification pins' names (not in the sources; {0} is the camera's index).
+        public const string RESULT_PIN_NAME = "Result code";
+        public const string NODE_SUCCESS_PIN_NAME = "Node success";
+        public const string NR_OF_OK_PIN_NAME = "Number of OK";
+        public const string PASS_FAIL_PIN_NAME = "Pass/Fail";
+        public const string ASYNCHRONOUS_MARKER_PIN_NAME = "Asynchronous marker";
+        public const string SCORE_PREFIX_PIN_NAME = "Score {0}";
+        public const string ACQ_ID_PREFIX_PIN_NAME = "Acquisition ID {0}";
+
+        /// <summary>The name of the PLC user data block's pin.</summary>
+        public const string Pin = "Pin";
     }
 }

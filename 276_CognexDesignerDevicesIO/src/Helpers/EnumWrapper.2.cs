@@ -35,6 +35,12 @@ namespace Cognex.Designer.Devices.IO.Helpers
 			Value = TypeExtensions.GetDefault(enumType);
 		}
 
+		/// <summary>Wraps an enum value (a pin's value), of its own enum type.</summary>
+		public EnumWrapper(object value) : this(value.GetType())
+		{
+			Value = value;
+		}
+
 		[DataMember(Order = 2)]
 		public object Value
 		{

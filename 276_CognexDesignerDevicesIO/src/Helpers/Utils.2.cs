@@ -2,8 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Diagnostics;
-using Cognex.Designer.Diagnostics.Internal;
 using SLScriptService = Cognex.Designer.Scripting.Internal.ScriptService;
 using Cognex.Designer.Scripting.Internal.Model;
 using Cognex.ServiceLocator;

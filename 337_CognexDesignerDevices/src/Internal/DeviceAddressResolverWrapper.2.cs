@@ -6,6 +6,7 @@ using Cognex.Designer.Devices.Properties;
 
 namespace Cognex.Designer.Devices.Internal
 {
+	using Resources = Cognex.Designer.Devices.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// One shared instance serves both as tag source resolver and as path validator.
 	/// </summary>

@@ -10,10 +10,8 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.Devices.IO;
 using Cognex.Designer.Devices.IO.Blocks;
 using Cognex.Designer.Devices.IO.Helpers;
-using Cognex.Designer.Devices.IO.IDE.Commands;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;
 using Cognex.Designer.Devices.IO.IDE.ViewModels;
-using Cognex.Designer.Devices.IO.IDE.Views;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 

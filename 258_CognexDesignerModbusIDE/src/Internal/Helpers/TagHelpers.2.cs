@@ -1,7 +1,7 @@
 namespace Cognex.Designer.Modbus.IDE.Internal.Helpers
 {
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Internal.Host;
+    using static Cognex.Designer.Core.Internal.Host;
     using Cognex.Designer.Core.ObjectModel.Internal;
     using Cognex.Designer.Core.Tags;
 

@@ -30,7 +30,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.MenuItems
             // The direct cast relies on InternalGetIsVisible having accepted this subject.
             ModbusServer newModel = ((DeviceStatusMonitor)subject).Device as ModbusServer;
 
-            Locator locator = Locator.Current;
+            var locator = Locator.Current;
             var documentManager = locator.GetInstance<IDocumentManager>();
             // The empty path matches ModbusServerDocumentProvider.CanOpen, which opens only when
             // the path is null or empty.

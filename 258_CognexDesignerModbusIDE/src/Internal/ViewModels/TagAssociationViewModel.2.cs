@@ -5,7 +5,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
     using System.Windows.Input;
 
     using Cognex.Designer.Core;
-    using Cognex.Designer.Core.Internal.Host;
+    using static Cognex.Designer.Core.Internal.Host;
     using Cognex.Designer.Implementation.Tags;
     using Cognex.Designer.Modbus.IDE.Internal.Helpers;
     using Cognex.Designer.Modbus.Internal.Helpers;

@@ -25,7 +25,7 @@ namespace Cognex.Designer.Devices.IO.Blocks.NotificationModes
         {
             this._cameraPin = new GenericPin<int>
             {
-                Name = Resource.CameraIndex,
+                Name = "CameraIndex",
                 Type = typeof(int),
                 IsInput = true,
                 Index = 0

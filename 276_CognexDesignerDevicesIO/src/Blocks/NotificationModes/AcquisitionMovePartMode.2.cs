@@ -31,7 +31,7 @@ namespace Cognex.Designer.Devices.IO.Blocks.NotificationModes
         {
             this._acquisitionIDPin = new GenericPin<int>
             {
-                Name = Resource.Acquisition,
+                Name = "AcquisitionID", // as its other copy names the pin
                 Type = typeof(int),
                 IsInput = true,
                 Index = 1
@@ -39,7 +39,7 @@ namespace Cognex.Designer.Devices.IO.Blocks.NotificationModes
 
             this._cameraIndexPin = new GenericPin<int>
             {
-                Name = Resource.CameraIndex,
+                Name = "CameraIndex",
                 Type = typeof(int),
                 IsInput = true,
                 Index = 0

@@ -18,7 +18,7 @@ namespace Cognex.Designer.Devices.IO.Blocks.NotificationModes
             {
                 // Ordering by Index keeps the message ID pin (0) before the soft event number pin
                 // (1).
-                return new[] { mMessageIDPin, mSoftEventNmbrPin }.OrderBy(p => p.Index);
+                return new Pin[] { mMessageIDPin, mSoftEventNmbrPin }.OrderBy(p => p.Index);
             }
         }
 

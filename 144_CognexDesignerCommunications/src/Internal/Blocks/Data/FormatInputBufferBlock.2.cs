@@ -86,7 +86,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
 
                     // Output pins are rebuilt to match the new field list before listeners are
                     // told of the change.
-                    DataFormatHelper.SynchronizePins(this.Outputs, this.DataFormat, this, false);
+                    PinManager.ResynchronizePins(this.Outputs, this.DataFormat, this, false); // the part's pin helper (PinManager)
                     this.OnPropertyChanged(() => this.DataFormat);
                 }
             }

@@ -206,7 +206,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
                 this.OnPropertyChanged(() => (object) this.ArrayLength);
             }
 
-            this.Inputs.SetSavedPins(newDataDescription, this, true);
+            this.Inputs.ResynchronizePins(newDataDescription, this, true); // the part's pin helper (PinManager)
         }
 
         /// <summary>

@@ -31,6 +31,11 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Helpers
         /// </summary>
         private bool _automaticArrayLength;
 
+        /// <summary>An empty collection (a new block's).</summary>
+        public FormatBufferDataDescriptionCollection() : this(new FormatBufferDataDescription[0])
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="FormatBufferDataDescriptionCollection"/> class.
         /// </summary>

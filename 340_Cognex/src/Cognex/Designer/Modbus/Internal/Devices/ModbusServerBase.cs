@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Modbus.Internal.Devices.Adapters;
 using Cognex.Designer.Modbus.Internal.Helpers;
@@ -30,6 +32,39 @@ namespace Cognex.Designer.Modbus.Internal.Devices
         public Endianness Endianness { get; set; }
 
         public bool ByteSwapping { get; set; }
+
+        private List<TagAssociation> tagAssociations = new List<TagAssociation>();
+
+        /// <summary>The tags mapped to the tables; saved with the server.</summary>
+        [Saved]
+        public IEnumerable<TagAssociation> TagAssociations
+        {
+            get { return this.tagAssociations; }
+            set
+            {
+                this.tagAssociations = new List<TagAssociation>();
+                foreach (TagAssociation association in value ?? new TagAssociation[0])
+                {
+                    this.AddAssociation(association);
+                }
+            }
+        }
+
+        /// <summary>Maps a tag to the tables: the association takes this server as its parent.</summary>
+        public void AddAssociation(TagAssociation association)
+        {
+            this.tagAssociations.Add(association);
+            association.Parent = this;
+        }
+
+        /// <summary>Unmaps a tag: the association lets go of this server and its tag.</summary>
+        public void RemoveAssociation(TagAssociation association)
+        {
+            if (this.tagAssociations.Remove(association))
+            {
+                association.Disconnect();
+            }
+        }
 
         public bool[] ReadBits(ModbusIOType ioType, int startingAddress, int count)
         {

@@ -10,6 +10,7 @@ using System.Composition;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors
 {
+    using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Reports invalid card event settings as errors in the system search; contributes nothing to
     /// tag searches.

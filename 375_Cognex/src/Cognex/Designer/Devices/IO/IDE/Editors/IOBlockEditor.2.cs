@@ -9,6 +9,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors
 {
+    using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Export(typeof(IObjectEditor))]
     public class IOBlockEditor : ObjectEditor<IIOBlock>
     {

@@ -10,10 +10,8 @@ using Cognex.Designer.IDE.TypeEditors;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.Devices.IO.Blocks;
 using Cognex.Designer.Devices.IO.Helpers;
-using Cognex.Designer.Devices.IO.IDE.Commands;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;
 using Cognex.Designer.Devices.IO.IDE.ViewModels;
-using Cognex.Designer.Devices.IO.IDE.Views;
 using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors

@@ -9,9 +9,7 @@ using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.IDE.TypeEditors;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.Devices.IO.Helpers;
-using Cognex.Designer.Devices.IO.IDE.Commands;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;
-using Cognex.Designer.Devices.IO.IDE.Views;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors
 {

@@ -49,6 +49,16 @@ public abstract class EventViewModel<T> : ThreadAwareNotificationObject, IDataEr
   public void Dispose() => Dispose(true);
 
   /// <summary>
+  /// Stops listening to the line's and its own changes.
+  /// </summary>
+  protected virtual void Dispose(bool disposing) {
+    if(disposing) {
+      PropertyChanged -= OnPropertyChanged;
+      _config.Changed -= OnConfigChanged;
+    }
+  }
+
+  /// <summary>
   /// Gets the underlying block controller.
   /// </summary>
   public T Config => _config;

@@ -30,7 +30,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
       this.NbrOfCameras = model.NbrOfCameras;
       // Loading the model's own arguments last replaces those rebuilt lists, so saved values and
       // pin flags win over defaults.
-      IEnumerable<NotificationArgumentViewModel> valueModels = model.GetUsedArguments(ArgumentMode.Value).Select<NotificationArgumentSetup, NotificationArgumentViewModel>(p => new NotificationArgumentViewModel(p));
+      IEnumerable<NotificationArgumentViewModel> valueModels = model.GetUsedArguments(ArgumentMode.Parameter).Select<NotificationArgumentSetup, NotificationArgumentViewModel>(p => new NotificationArgumentViewModel(p));
       this.Arguments = new ObservableCollection<NotificationArgumentViewModel>(valueModels);
 
     }

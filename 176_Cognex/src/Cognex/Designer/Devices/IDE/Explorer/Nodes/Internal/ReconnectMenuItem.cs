@@ -27,6 +27,11 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 	{
 		private static readonly ILogger Log = LogManager.GetLogger(typeof(ReconnectMenuItem));
 
+		[ImportingConstructor]
+		public ReconnectMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		protected override void InternalExecuteDefault(object subject)
 		{
 			// The direct casts rely on InternalGetIsVisible, which only shows this entry when the

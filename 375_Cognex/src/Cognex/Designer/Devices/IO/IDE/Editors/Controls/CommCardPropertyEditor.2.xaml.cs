@@ -2,7 +2,6 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.IDE.Controls;
-using Cognex.Designer.IDE.PropertyBinding;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors.Controls
 {
