@@ -113,14 +113,6 @@ namespace Cognex.Designer.Devices.IO.Helpers
             PrioEventScheduleType.Encoder,
         };
 
-        /// <summary>
-        /// The most cameras a card's notifications name, and the size of its PLC user data area; the cards' initializations
-        /// (parts 043, 191) set them, these are the values they set.
-        /// </summary>
-        public static int MaximumNumberOfCameras = 4;
-
-        public static int UserDataMaximumSize = 1440;
-
         // The notification pins' names (not in the sources; {0} is the camera's index).
         public const string RESULT_PIN_NAME = "Result code";
         public const string NODE_SUCCESS_PIN_NAME = "Node success";
