@@ -13,6 +13,9 @@ namespace Cognex.Designer.Devices.IO.Blocks
 
   using Properties;
   using Helpers           = Cognex.Designer.Devices.IO.Helpers;
+  using DisplayName       = Cognex.Designer.Core.DisplayNameAttribute; // System.ComponentModel holds these names too
+  using Description       = Cognex.Designer.Core.DescriptionAttribute;
+  using Category          = Cognex.Designer.Core.CategoryAttribute;
 
   [DisplayName( typeof( Resources ), "NotifyPLC" )]
   [Description( typeof( Resources ), "CallsTheSelectedNotificationMethodWithTheSpecified" )]
@@ -40,7 +43,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
     [Category( typeof( Resources ), "Common", null )]
     [TypeEditor( "notificationModeEditor" )]
     [Order( 1 )]
-    [BlockProperty( ConfigurationOption.Normal, ConfigurationOption.Normal )]
+    [BlockProperty( ConfigurationOption.Editable, ConfigurationOption.Editable )]
     [Saved]
     public Helpers.NotificationMethodTypeConstants NotificationMethodType
     {
@@ -65,7 +68,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
     }
 
     [Saved]
-    [BlockProperty( ConfigurationOption.Normal, ConfigurationOption.Normal )]
+    [BlockProperty( ConfigurationOption.Editable, ConfigurationOption.Editable )]
     [DisplayName( typeof( Resources ), "Arguments" )]
     [Order( 2 )]
     [Category( typeof( Resources ), "Common", null )]

@@ -5,12 +5,12 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Devices.IO.Properties;
-using Cognex.Designer.Scripting.Services;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal;
 
 namespace Cognex.Designer.Devices.IO.Blocks
 {
+    using Resources = Cognex.Designer.Devices.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Category(typeof(Resources), "CommunicationDiscreteIO", "Communication")]
     [TypeName("WriteIOBlock")]
     [DisplayName(typeof(Resources), "WriteIO")]

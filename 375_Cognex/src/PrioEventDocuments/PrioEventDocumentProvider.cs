@@ -2,7 +2,6 @@ using System.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Transform;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.ToolWindows;
@@ -11,10 +10,8 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.Devices.IO;
 using Cognex.Designer.Devices.IO.Blocks;
 using Cognex.Designer.Devices.IO.Helpers;
-using Cognex.Designer.Devices.IO.IDE.Commands;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;
 using Cognex.Designer.Devices.IO.IDE.ViewModels;
-using Cognex.Designer.Devices.IO.IDE.Views;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 

@@ -33,7 +33,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         /// Gets or sets bytes array data.
         /// </summary>
         [DisplayName(typeof(Cognex.Designer.Communications.Properties.Resources), "Data")]
-        [BlockProperty(ConfigurationOption.Configurable, ConfigurationOption.Configurable)]
+        [BlockProperty(ConfigurationOption.Input, ConfigurationOption.Input)]
         [Category(typeof(Cognex.Designer.Communications.Properties.Resources), "Common")]
         public byte[] Data
         {
@@ -59,7 +59,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         /// </summary>
         [Saved]
         [DisplayName(typeof(Cognex.Designer.Communications.Properties.Resources), "DataFormat")]
-        [BlockProperty(ConfigurationOption.Fixed, ConfigurationOption.Fixed)]
+        [BlockProperty(ConfigurationOption.None, ConfigurationOption.None)]
         [Category(typeof(Cognex.Designer.Communications.Properties.Resources), "Common")]
         [TypeEditor("dataDescriptionCollection", new object[] { FormatBufferDataDescriptionCollectionEditMode.InputBuffer })]
         public FormatBufferDataDescriptionCollection DataFormat
@@ -86,7 +86,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
 
                     // Output pins are rebuilt to match the new field list before listeners are
                     // told of the change.
-                    DataFormatHelper.SynchronizePins(this.Outputs, this.DataFormat, this, false);
+                    PinManager.ResynchronizePins(this.Outputs, this.DataFormat, this, false); // the part's pin helper (PinManager)
                     this.OnPropertyChanged(() => this.DataFormat);
                 }
             }

@@ -23,7 +23,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         private byte[] data;
         private FormatBufferDataDescriptionCollection dataDescriptionCollection;
 
-        [BlockProperty(ConfigurationOption.NotTunable, ConfigurationOption.NotTunable)]
+        [BlockProperty(ConfigurationOption.Output, ConfigurationOption.Output)]
         [DisplayName(typeof(Communications.Properties.Resources), "Data")]
         [Category(typeof(Communications.Properties.Resources), "Common")]
         public byte[] Data
@@ -206,7 +206,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
                 this.OnPropertyChanged(() => (object) this.ArrayLength);
             }
 
-            this.Inputs.SetSavedPins(newDataDescription, this, true);
+            this.Inputs.ResynchronizePins(newDataDescription, this, true); // the part's pin helper (PinManager)
         }
 
         /// <summary>

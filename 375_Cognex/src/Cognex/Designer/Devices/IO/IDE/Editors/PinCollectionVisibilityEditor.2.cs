@@ -3,16 +3,13 @@ using System.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Transform;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.IDE.TypeEditors;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.Devices.IO.Helpers;
-using Cognex.Designer.Devices.IO.IDE.Commands;
 using Cognex.Designer.Devices.IO.IDE.Editors.Controls;
-using Cognex.Designer.Devices.IO.IDE.Views;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors
 {
