@@ -330,7 +330,7 @@ namespace Cognex.VisionPro3D
         /// <summary>
         /// Frees resources used by a Cog3DCrspFeaturesCollection object
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
 

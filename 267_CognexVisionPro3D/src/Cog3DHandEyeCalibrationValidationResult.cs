@@ -126,7 +126,7 @@ public class Cog3DHandEyeCalibrationValidationResult : CogSerializableObjectBase
         ReleaseUnmanaged();
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         Dispose(toDispose: true);
         GC.SuppressFinalize(this);

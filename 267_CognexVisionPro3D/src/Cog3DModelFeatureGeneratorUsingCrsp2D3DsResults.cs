@@ -226,7 +226,7 @@ namespace Cognex.VisionPro3D
         //This is the Dispose you should use if you have custom
         //code to run.  Do not change this method unless you intend to modify the
         //dispose pattern.
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             // Tells the runtime not to finalize this object once it has been disposed.

@@ -98,7 +98,7 @@ public class Cog3DPoseEstimatorUsing2DPoints : CogSerializableObjectBase , IDisp
     /// <summary>
     /// Destructor for the object.
     /// </summary>
-    public sealed override void Dispose() {
+    public void Dispose() {
       this.Dispose(true);
       System.GC.SuppressFinalize(this);
     }

@@ -126,7 +126,7 @@ public class Cog3DPoseEstimatorUsing2DPointsResult : CogSerializableObjectBase ,
     /// <summary>
     /// Destructor for the object.
     /// </summary>
-    public sealed override void Dispose() {
+    public void Dispose() {
       this.Dispose(true);
       System.GC.SuppressFinalize(this);
     }

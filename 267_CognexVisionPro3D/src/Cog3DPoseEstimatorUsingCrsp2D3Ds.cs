@@ -122,7 +122,7 @@ public partial class Cog3DPoseEstimatorUsingCrsp2D3Ds : CogSerializableObjectBas
 		}
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(true);
 		global::System.GC.SuppressFinalize(this);

@@ -236,7 +236,7 @@ public class Cog3DPoseEstimatorUsingCrsp2D3DsResult : CogSerializableObjectBase,
 		}
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(true);
 		global::System.GC.SuppressFinalize(this);

@@ -88,7 +88,7 @@ namespace Cognex.VisionPro3D
                 ReleaseResources();
             }
         }
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);

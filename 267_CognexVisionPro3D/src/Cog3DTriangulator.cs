@@ -66,7 +66,7 @@ public class Cog3DTriangulator : CogSerializableObjectBase, System.IDisposable {
     /// <summary>
     /// Destructor for the object.
     /// </summary>
-    public sealed override void Dispose() {
+    public void Dispose() {
       this.Dispose(true);
       System.GC.SuppressFinalize(this);
     }

@@ -148,5 +148,13 @@ namespace Cognex.VisionPro3D
 			return !(alpha == beta);
 		}
 		#endregion
+
+		/// <summary>
+		/// True when each component of a and b differs by no more than epsilon.
+		/// </summary>
+		public static bool RealEqual(Cog3DVect3 a, Cog3DVect3 b, double epsilon)
+		{
+			return Math.Abs(a.mX - b.mX) <= epsilon && Math.Abs(a.mY - b.mY) <= epsilon && Math.Abs(a.mZ - b.mZ) <= epsilon;
+		}
 	}
 }

@@ -191,7 +191,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);

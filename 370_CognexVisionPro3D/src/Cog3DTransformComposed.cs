@@ -220,7 +220,7 @@ namespace Cognex.VisionPro3D
  {
   Dispose(false);
  }
- public sealed override void Dispose()
+ public void Dispose()
  {
   Dispose(true);
   GC.SuppressFinalize(this);

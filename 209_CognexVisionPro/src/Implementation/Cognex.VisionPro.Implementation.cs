@@ -16,6 +16,22 @@ namespace Cognex.VisionPro.Implementation
         Expanded = 50,
         IntermediateUsage = 75,
         Typical = 100,
+        // The further levels the tool parts' properties name (their filter attributes only).
+        AbsoluteThreshold, Adaptive, AdvancedNumeric, AllErrors, AllFilters, AllMembers, AllValues, Alpha, AlwaysRun,
+        AlwaysShow, AppLocal, ApplicationPreview, Author, Auto, Basic, BasicOperators, Beginner, BelowFifty,
+        BelowHundred, Beta, Bold, CogRuntimeData, CogRuntimeDesign, CommandLine, CommandLineText, Configuration,
+        ContentAnalysis, Controlled, Debug, Default, Developer, DeveloperExtended, DevelopmentOnly, Differences,
+        DontCare, Dynamic, EditingInternals, Eq, Escape, Essential, Everything, Execution, Exhaustive, Expert,
+        Explanatory, Filter, FilterLevel4, FilterTargetSize, Fine, ForDebug, Frequent, Full, Hidden, Hide, High,
+        Infrequent, InteractiveConfiguration, IntermediateOperators, Large, LastResult, Level1, Level3,
+        LockedInternal, LockedSubject, Low, Lowest, ManagedGenerator, Master, MaximumReflectionFilter, Medium,
+        MicroscopeTools, Min, Minimum, MinimumAndMaximum, NeverNotify, NoThreshold, None, Normal, NovicePlus, Null,
+        Occasionally, OneHundred, OptionalCopyParams, OptionalInputs, OptionalStatisticsParams, PerformanceHigh,
+        Preferred, Program, RarelyUsed, RealTime, RkLevel100Ticks, RkLevel50Ticks, Robustness, RunParameters,
+        RunResults, RunTime, Score, Serialization, SomeErrors, Stability, SystemUseOnly, ThresholdDeveloper,
+        ThresholdOperator, ToolClassAdvanced, ToolClassHidden, ToolRuntimeState, TraceDiagnostic, TrainAndRunTime,
+        Uncommon, User0, User1, UserFriendly, UserLevelAdvanced, UserLevelEnd, Value, VerySlowTransition, Viewing,
+        Volatile, _100, xB, xH,
     }
 
     public enum CogPropertyGridAutoExpandConstants

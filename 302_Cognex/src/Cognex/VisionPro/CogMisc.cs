@@ -95,6 +95,30 @@ namespace Cognex.VisionPro
 			return false;
 		}
 
+		/// <summary>
+		/// Checks the form of a coordinate space name: a full name is the root "@" or "@" followed by
+		/// "\NAME" parts; where partial names are allowed, "NAME" parts joined by "\" are taken too.
+		/// Parts are not empty. On failure errorMessage says what is wrong.
+		/// </summary>
+		public static bool CheckSpaceNameSyntax(string spaceName, bool allowPartialName, out string errorMessage)
+		{
+			errorMessage = null;
+			if (string.IsNullOrEmpty(spaceName))
+				errorMessage = "The space name is empty.";
+			else if (spaceName[0] != '@' && !allowPartialName)
+				errorMessage = "The space name \"" + spaceName + "\" does not start at the root \"@\".";
+			else
+			{
+				string[] parts = spaceName.Split('\\');
+				for (int i = spaceName[0] == '@' ? 1 : 0; i < parts.Length && errorMessage == null; i++)
+					if (parts[i].Length == 0)
+						errorMessage = "The space name \"" + spaceName + "\" has an empty part.";
+				if (parts[0] != "@" && parts[0].IndexOf('@') >= 0)
+					errorMessage = "The space name \"" + spaceName + "\" holds \"@\" inside a part.";
+			}
+			return errorMessage == null;
+		}
+
 		public CogMisc()
 		{
 		}
