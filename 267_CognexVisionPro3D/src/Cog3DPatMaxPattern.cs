@@ -573,7 +573,7 @@ namespace Cognex.VisionPro3D
     /// <summary>
     /// Releases all resources used by this <see cref="Cog3DPatMaxPattern" />.
     /// </summary>
-    public sealed override void Dispose()
+    public void Dispose()
     {
       Dispose(true);
       // Cleanup has already run, so finalization is suppressed to keep Dispose(false) from running

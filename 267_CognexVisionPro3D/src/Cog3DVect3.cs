@@ -150,6 +150,14 @@ namespace Cognex.VisionPro3D
 		#endregion
 
 		/// <summary>
+		/// The vector's Euclidean length.
+		/// </summary>
+		public double Length
+		{
+			get{return Math.Sqrt(mX * mX + mY * mY + mZ * mZ);}
+		}
+
+		/// <summary>
 		/// True when each component of a and b differs by no more than epsilon.
 		/// </summary>
 		public static bool RealEqual(Cog3DVect3 a, Cog3DVect3 b, double epsilon)
