@@ -140,7 +140,7 @@ namespace Cognex.VisionPro.ResultsAnalysis {
             if (_result.Decision == CogToolResultConstants.Reject) {
                 message = CogLocalizer.GetString(typeof(Cognex.VisionPro.ResultsAnalysis.Resources.CogResourceKeys), "RkRejectLevelResult");
             }
-            else if (_result.Decision == CogToolResultConstants.Warn) {
+            else if (_result.Decision == CogToolResultConstants.Warning) {
                 message = CogLocalizer.GetString(typeof(Cognex.VisionPro.ResultsAnalysis.Resources.CogResourceKeys), "RkWarnLevelResult");
             }
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -180,6 +181,67 @@ namespace Cognex.VisionPro.Implementation.Internal
 				throw ex.InnerException ?? ex;
 			}
 			throw new NotSupportedException("Unsupported member info type: " + (memberInfo == null ? "null" : memberInfo.GetType().Name));
+		}
+
+		/// <summary>
+		/// GetValue of the member; where it fails, null unless throwOnError.
+		/// </summary>
+		public static object GetValue(object component, MemberInfo memberInfo, bool throwOnError)
+		{
+			try
+			{
+				return GetValue(component, memberInfo);
+			}
+			catch (Exception) when (!throwOnError)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The value at the end of a terminal path (SplitPath's segments: casts, indexed properties,
+		/// methods without arguments, properties and fields) from the component; where a segment can't
+		/// be read, null unless throwOnError.
+		/// </summary>
+		public static object GetValue(object component, string path, bool throwOnError)
+		{
+			try
+			{
+				object value = component;
+				foreach (string segment in SplitPath(RemoveExtraAssemblyInfoFromPath(path)))
+				{
+					if (value == null)
+						throw new NullReferenceException("The path " + path + " reaches null before " + segment + ".");
+					if (IsFormattedAsCast(segment))
+					{
+						Type type = Type.GetType(GetCastExpressionDestinationTypeName(segment), false);
+						if (type != null && !type.IsInstanceOfType(value))
+							throw new InvalidCastException("The value at " + segment + " is a " + value.GetType().FullName + ".");
+						continue;
+					}
+					const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+					if (IsFormattedAsIndexedProperty(segment))
+					{
+						object key = GetIndexedPropertyArgument(segment);
+						PropertyInfo indexer = value.GetType().GetProperties(flags).FirstOrDefault(p => p.Name == GetIndexedPropertyName(segment)
+							&& p.GetIndexParameters().Length == 1 && p.GetIndexParameters()[0].ParameterType.IsInstanceOfType(key));
+						if (indexer == null)
+							throw new MissingMemberException(value.GetType().FullName, segment);
+						value = GetValue(value, new CogIndexedPropertyInfo(indexer, new object[] { key }));
+						continue;
+					}
+					string name = IsFormattedAsMethod(segment) ? GetMethodName(segment) : segment;
+					MemberInfo member = value.GetType().GetMember(name, flags).FirstOrDefault(m => !(m is MethodInfo) || ((MethodInfo)m).GetParameters().Length == 0);
+					if (member == null)
+						throw new MissingMemberException(value.GetType().FullName, name);
+					value = GetValue(value, member);
+				}
+				return value;
+			}
+			catch (Exception) when (!throwOnError)
+			{
+				return null;
+			}
 		}
 
 		/// <summary>

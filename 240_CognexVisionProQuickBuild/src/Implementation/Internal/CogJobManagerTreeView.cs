@@ -197,7 +197,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         imageList1.Draw(g, node.Bounds.Right + 5, node.Bounds.Top, 12, 12, mAcceptPosition);
                     else if (job.RunStatus.Result == CogToolResultConstants.Error)
                         imageList1.Draw(g, node.Bounds.Right + 5, node.Bounds.Top, 12, 12, mErrorPosition);
-                    else if (job.RunStatus.Result == CogToolResultConstants.Warn)
+                    else if (job.RunStatus.Result == CogToolResultConstants.Warning)
                         imageList1.Draw(g, node.Bounds.Right + 5, node.Bounds.Top, 12, 12, mWarnPosition);
                     else
                         imageList1.Draw(g, node.Bounds.Right + 5, node.Bounds.Top, 12, 12, mRejectPosition);
