@@ -5,7 +5,6 @@ using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.QuickBuild.Implementation;
 using Cognex.VisionPro.QuickBuild.Implementation.Internal;
 using Cognex.VisionPro.QuickBuild.IO;
-using Cognex.VisionPro.Messaging;
 
 namespace Cognex.VisionPro.QuickBuild
 {
@@ -560,4 +559,176 @@ namespace Cognex.VisionPro.QuickBuild
 		}
 	}
 	#endregion
+
+	// The job manager itself, which no file held: written from its callers (the facades above and CogJob), with only the members they call.
+	/// <summary>Whether the jobs run each on its own (independent) or under the manager's vision tool (dependent).</summary>
+	public enum CogJobManagerOperatingModeConstants
+	{
+		Independent,
+		Dependent
+	}
+
+	/// <summary>Holds the jobs, the I/O devices and error log, and the dependent mode's vision tool, links and real-time queue.</summary>
+	public class CogJobManager
+	{
+		private readonly ArrayList _jobs = new ArrayList();
+		private readonly ArrayList _links = new ArrayList();
+		private readonly ArrayList _realTimeQueue = new ArrayList();
+		private readonly ArrayList _ioDevices = new ArrayList();
+		private int _realTimeQueueCapacity = 32;
+		private CogJobManagerIndependent _independent;
+		private CogJobManagerDependent _dependent;
+		private readonly CogSyncObject _visionToolSyncRoot = new CogSyncObject();
+
+		public CogJobManager()
+		{
+			_independent = new CogJobManagerIndependent(this);
+			_dependent = new CogJobManagerDependent(this);
+		}
+
+		public string Name { get; set; } = "";
+		public CogJobManagerOperatingModeConstants OperatingMode { get; set; }
+		internal CogJobManagerIndependent InternalIndependent => _independent;
+		internal CogProcessingModelConstants ProcessingModelInternal { get; set; }
+		internal int ProcessorCountInternal { get; set; } = Environment.ProcessorCount;
+
+		// I/O
+		public bool IOEnable { get; set; }
+		public int IOClearQueueOnStop { get; set; }
+		public int IOQueueCapacity { get; set; } = 32;
+		public CogIOErrorLogger IOErrorLog { get; } = new CogIOErrorLogger();
+		internal bool IsEStopAsserted { get; set; }
+
+		/// <summary>Attaches (add) or detaches the handler to the input line the info names; false when no discrete device holds it.</summary>
+		internal bool AssignInputDelegate(CogIOInputLineInfo info, CogIODiscreteDevice.InputDelegateFn handler, bool add)
+		{
+			if (info == null)
+				return true;
+			foreach (object o in _ioDevices)
+			{
+				CogIODiscreteDevice device = o as CogIODiscreteDevice;
+				if (device == null || device.DeviceName != info.DeviceName || device.DeviceIndex != info.DeviceIndex)
+					continue;
+				CogIODiscreteDevice.InputDelegateFn current = device.InputDelegate[info.InputLine];
+				device.InputDelegate[info.InputLine] = add ? current + handler : current - handler;
+				return true;
+			}
+			return false;
+		}
+
+		// jobs
+		internal bool IsJobNameUnique(string name)
+		{
+			foreach (CogJob job in _jobs)
+				if (job.Name == name)
+					return false;
+			return true;
+		}
+
+		internal bool JobNotStopped(CogJob job) => job.IsRunning;
+
+		/// <summary>The number of jobs that are running.</summary>
+		internal int JobsRunningState
+		{
+			get
+			{
+				int n = 0;
+				foreach (CogJob job in _jobs)
+					if (job.IsRunning)
+						n++;
+				return n;
+			}
+		}
+
+		/// <summary>Shares the processors among the running jobs when the processing model is Balanced.</summary>
+		internal void UpdateBalancedStructures()
+		{
+			int running = Math.Max(1, JobsRunningState);
+			ProcessorCountInternal = Math.Max(1, Environment.ProcessorCount / running);
+		}
+
+		// dependent mode
+		internal CogJobManagerStateConstants DependentStateInternal { get; set; }
+		internal ICogTool VisionToolInternal { get; set; }
+		internal CogSyncObject VisionToolSyncRootInternal => _visionToolSyncRoot;
+		internal ICogRunStatus VisionToolRunStatusInternal => VisionToolInternal?.RunStatus;
+
+		internal void VisionToolLinkAddInternal(CogVTLink link)
+		{
+			_links.Add(link);
+			_dependent.OnVisionToolLinkAdded(link.LinkName);
+		}
+
+		internal void VisionToolLinkRemoveInternal(CogVTLink link)
+		{
+			_links.Remove(link);
+			_dependent.OnVisionToolLinkRemoved(link.LinkName);
+		}
+
+		internal void VisionToolLinkRemoveInternal(string linkName)
+		{
+			CogVTLink link = VisionToolLinkInternal(linkName);
+			if (link != null)
+				VisionToolLinkRemoveInternal(link);
+		}
+
+		internal CogVTLink VisionToolLinkInternal(int index) => (CogVTLink)_links[index];
+
+		internal CogVTLink VisionToolLinkInternal(string name)
+		{
+			foreach (CogVTLink link in _links)
+				if (link.LinkName == name)
+					return link;
+			return null;
+		}
+
+		internal int VisionToolLinkCountInternal => _links.Count;
+
+		/// <summary>Takes the oldest real-time result off the queue (null when empty).</summary>
+		internal ICogRecord RealTimeResultInternal() => _realTimeQueue.Count == 0 ? null : RealTimeResultInternal(0, true);
+
+		internal ICogRecord RealTimeResultInternal(int index, bool removeResult)
+		{
+			ICogRecord record = (ICogRecord)_realTimeQueue[index];
+			if (removeResult)
+			{
+				_realTimeQueue.RemoveAt(index);
+				_dependent.OnRealTimeResultRemoved();
+			}
+			return record;
+		}
+
+		internal void RealTimeQueueFlushInternal()
+		{
+			_realTimeQueue.Clear();
+			_dependent.OnRealTimeQueueFlushed();
+		}
+
+		internal int RealTimeQueueCountInternal => _realTimeQueue.Count;
+
+		internal int RealTimeQueueCapacityInternal
+		{
+			get => _realTimeQueueCapacity;
+			set
+			{
+				if (value < 1)
+					throw new ArgumentOutOfRangeException(nameof(value));
+				_realTimeQueueCapacity = value;
+				while (_realTimeQueue.Count > value)
+					_realTimeQueue.RemoveAt(0);
+			}
+		}
+
+		internal long TotalDependentIterationsInternal { get; set; }
+		internal long TotalVisionToolAcceptsInternal { get; set; }
+		internal long TotalVisionToolWarningsInternal { get; set; }
+		internal long TotalVisionToolRejectsInternal { get; set; }
+		internal long TotalVisionToolErrorsInternal { get; set; }
+
+		internal void ResetAllStatisticsInternal()
+		{
+			TotalDependentIterationsInternal = TotalVisionToolAcceptsInternal = TotalVisionToolWarningsInternal = 0;
+			TotalVisionToolRejectsInternal = TotalVisionToolErrorsInternal = 0;
+		}
+	}
 }
