@@ -6,6 +6,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.HMI.Internal.Popups
 {
+    using Page = Cognex.Designer.HMI.Controls.Internal.Page;
     /// <summary>
     /// The popup window class used in the HMI plug-in.
     /// </summary>
