@@ -68,7 +68,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             // Only entries implementing IDisposable are disposed; the placeholder entry is
             // skipped.
             Images.OfType<IDisposable>().ForEach(vm => vm.Dispose());
-            Model.Images.CollectionChanged -= OnImagesCollectionChanged;
+            ((INotifyCollectionChanged)Model.Images).CollectionChanged -= OnImagesCollectionChanged;
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

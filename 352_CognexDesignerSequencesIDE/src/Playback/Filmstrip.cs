@@ -151,7 +151,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             playback.PlaybackDirectory = directory;
             // Ordinal file-name order keeps the frame order the same on every machine and culture;
             // subfolders are not searched.
-            foreach (var item in Directory.GetFiles(directory, Strings.SerializedFrameFullWildcard, SearchOption.TopDirectoryOnly).OrderBy(Path.GetFileName, StringComparer.Ordinal))
+            foreach (var item in Directory.GetFiles(directory, "*." + Frame.FILE_EXTENSION, SearchOption.TopDirectoryOnly).OrderBy(Path.GetFileName, StringComparer.Ordinal))
             {
                 playback.AddFile(item, cameraIndices, customDataFactory);
             }

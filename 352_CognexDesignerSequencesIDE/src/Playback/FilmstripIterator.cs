@@ -25,7 +25,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         {
             _filmstrip = filmstrip;
             _filmstripFrames = filmstrip.Frames;
-            _filmstrip.Frames.CollectionChanged += CollectionChanged;
+            ((INotifyCollectionChanged)_filmstrip.Frames).CollectionChanged += CollectionChanged;
             Current = null;
         }
 
@@ -47,7 +47,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         public void Dispose()
         {
             // Unsubscribing lets the filmstrip drop its reference to this iterator.
-            _filmstrip.Frames.CollectionChanged -= CollectionChanged;
+            ((INotifyCollectionChanged)_filmstrip.Frames).CollectionChanged -= CollectionChanged;
         }
 
         public bool MoveFirst()

@@ -13,6 +13,7 @@ namespace Cognex.Designer.Templates.IDE.Properties
         public static string ErrorsDetectedWhileValidatingItemsToImport => "Errors were detected while validating the items to import:";
         public static string FolderNoLongerExists => "The folder no longer exists.";
         public static string LibraryFolderDoesNotExist => "The library folder does not exist: ";
+        public static string Machine => "_Machine";
         public static string NotAValidDirectory => "Not a valid directory";
         public static string OverwriteExistingItems => "Overwrite Existing Items";
         public static string OverwriteExistingTemplate => "Overwrite Existing Template";

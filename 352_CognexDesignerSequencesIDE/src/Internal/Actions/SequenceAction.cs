@@ -27,7 +27,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions
         {
             // The action is enabled only in Dev mode with a SequenceEditor open; visibility alone
             // does not check the mode.
-            return this.modeProvider.Mode == DevEnvMode.Dev && this.documentManager.CurrentDocument is SequenceEditor;
+            return this.modeProvider.Mode == DevEnvMode.Program && this.documentManager.CurrentDocument is SequenceEditor;
         }
                
         private void OnCurrentDocumentChanged(object sender, EventArgs e)

@@ -45,12 +45,12 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
         {
             get
             {
-                if (_devEnvModeProvider.Mode == DevEnvMode.Running)
+                if (_devEnvModeProvider.Mode == DevEnvMode.Run)
                 {
                     return HasAcquisitions;
                 }
 
-                return _devEnvModeProvider.Mode == DevEnvMode.Stopped && HasAcquisitions; 
+                return _devEnvModeProvider.Mode == DevEnvMode.Program && HasAcquisitions; 
             }
         }
 

@@ -17,12 +17,31 @@ namespace Cognex.Designer.Utils
             }
         }
 
+        /// <summary>Runs <paramref name="action"/> with each element and its index, counting from 0 in enumeration order.</summary>
+        public static void ForEach<T>(this IEnumerable<T> sequence, Action<int, T> action)
+        {
+            int i = 0;
+            foreach (var element in sequence)
+            {
+                action(i++, element);
+            }
+        }
+
         /// <summary>Adds every item of <paramref name="range"/> to <paramref name="collection"/>, in order.</summary>
         public static void AddRange<T>(ICollection<T> collection, IEnumerable<T> range)
         {
             foreach (var item in range)
             {
                 collection.Add(item);
+            }
+        }
+
+        /// <summary>Inserts the items of <paramref name="range"/> in their order, the first at <paramref name="startIndex"/>.</summary>
+        public static void AddRange<T>(this IList<T> collection, int startIndex, IEnumerable<T> range)
+        {
+            foreach (var item in range)
+            {
+                collection.Insert(startIndex++, item);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions.Project
         {
             // The command is available only while the environment is offline; in any other mode it
             // stays disabled.
-            return _modeProvider.Mode == DevEnvMode.Offline;
+            return _modeProvider.Mode == DevEnvMode.Program;
         }
 
         [ImportingConstructor]

@@ -7,6 +7,7 @@ using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.IDE.Internal.Editors;
 using Cognex.Designer.Sequences.IDE.Properties;
 using Cognex.Designer.Templates.IDE;
+using TemplatesIDE = Cognex.Designer.Templates.IDE.Properties;
 using System;
 using System.Composition;
 using System.Windows.Input;

@@ -5,6 +5,7 @@ using Cognex.Designer.IDE.MainMenu;
 using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.IDE.Properties;
 using Cognex.Designer.Templates.IDE;
+using TemplatesIDE = Cognex.Designer.Templates.IDE.Properties;
 using System;
 using System.Composition;
 using System.IO;

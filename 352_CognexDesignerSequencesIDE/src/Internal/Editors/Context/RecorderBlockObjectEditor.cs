@@ -30,7 +30,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
             // on it.
             var recorderProperties = new RecorderProperties
             { 
-                Owner = DocumentManager.GetMainWindow() 
+                Owner = Application.Current.MainWindow 
             };
 
             var recorderBlock = (RecorderBlock)subject;

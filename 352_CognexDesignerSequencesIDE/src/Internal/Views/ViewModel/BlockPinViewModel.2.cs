@@ -389,9 +389,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
           // The two visibility properties derive from this flag, so they must be announced with
           // it.
-          this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.PinPreviewEnabled));
-          this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.InputPinPreviewVisible));
-          this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.OutputPinPreviewVisible));
+          this.OnPropertyChanged(nameof(this.PinPreviewEnabled));
+          this.OnPropertyChanged(nameof(this.InputPinPreviewVisible));
+          this.OnPropertyChanged(nameof(this.OutputPinPreviewVisible));
         }
       }
     }
@@ -414,7 +414,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
         this.m_pinPreviewOpacity = value;
 
-        this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.PinPreviewOpacity));
+        this.OnPropertyChanged(nameof(this.PinPreviewOpacity));
       }
     }
 
@@ -439,7 +439,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
         this.m_showAsCompatible = value;
 
         this.OnPropertyChanged(
-          ReflectionHelper.GetPropertyName(() => this.ShowAsCompatible));
+          nameof(this.ShowAsCompatible));
       }
     }
 
@@ -460,7 +460,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
         this.m_showAsNonCompatible = value;
 
         this.OnPropertyChanged(
-          ReflectionHelper.GetPropertyName(() => this.ShowAsNonCompatible));
+          nameof(this.ShowAsNonCompatible));
       }
     }
 
@@ -593,7 +593,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
         this.m_result = value;
 
         this.OnPropertyChanged(
-          ReflectionHelper.GetPropertyName(() => this.Result));
+          nameof(this.Result));
       }
     }
 
@@ -609,34 +609,34 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
       // This is the single place that announces derived and margin properties.
       // InputOperationLabelMargin's setter raises nothing, so a margin change shows only after
       // Update.
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.Name));
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.Index));
+      this.OnPropertyChanged(nameof(this.Name));
+      this.OnPropertyChanged(nameof(this.Index));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.IsInput));
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.IsOutput));
+      this.OnPropertyChanged(nameof(this.IsInput));
+      this.OnPropertyChanged(nameof(this.IsOutput));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.PinType));
+      this.OnPropertyChanged(nameof(this.PinType));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.Operation));
+      this.OnPropertyChanged(nameof(this.Operation));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.OperationName));
+      this.OnPropertyChanged(nameof(this.OperationName));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.AssignedTag));
+      this.OnPropertyChanged(nameof(this.AssignedTag));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.InputOperationLabelVisible));
+      this.OnPropertyChanged(nameof(this.InputOperationLabelVisible));
       // Listed before InputPinPreviewMargin because that margin is derived from this one.
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.InputOperationLabelMargin));
+      this.OnPropertyChanged(nameof(this.InputOperationLabelMargin));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.InputPinPreviewMargin));
+      this.OnPropertyChanged(nameof(this.InputPinPreviewMargin));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.OutputOperationLabelVisible));
+      this.OnPropertyChanged(nameof(this.OutputOperationLabelVisible));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.OutputPinPreviewMargin));
+      this.OnPropertyChanged(nameof(this.OutputPinPreviewMargin));
 
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.PinPreviewOpacity));
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.PinPreviewEnabled));
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.InputPinPreviewVisible));
-      this.OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.OutputPinPreviewVisible));
+      this.OnPropertyChanged(nameof(this.PinPreviewOpacity));
+      this.OnPropertyChanged(nameof(this.PinPreviewEnabled));
+      this.OnPropertyChanged(nameof(this.InputPinPreviewVisible));
+      this.OnPropertyChanged(nameof(this.OutputPinPreviewVisible));
     }
 
     #endregion Update

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Cognex.Designer.Controls.Validation;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Sequences.Interfaces;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Sequences.IDE.Properties;
 
