@@ -85,7 +85,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 
                 // Only tables that pass the read-write access check are listed, since a writer
                 // step needs to write.
-                if (QueryUtilities.CheckTableAccess(tableProxy.AccessMode, TableAccessMode.ReadWrite))
+                if (QueryUtilities.CheckTableAccess(tableProxy.AccessMode, TableAccessMode.Select | TableAccessMode.Update))
                 {
                     // if the component is of type table proxy
                     // add the table to the combo box

@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Cognex.Designer.Sequences.IDE.Internal.Editors.Controls.Rendering;
 using Cognex.Designer.Core.NamingService;
 using Cognex.Designer.IDE.Drawing;
 using NLog;

@@ -8,7 +8,7 @@ namespace Cognex.Designer.UI.Utils
     /// </summary>
     public static class WindowManager
     {
-        public static bool? ShowCenteredDialog(Window window)
+        public static bool? ShowCenteredDialog(this Window window)
         {
             if (SetOwner(window))
             {
