@@ -16,6 +16,7 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Internal;
 
 namespace Cognex.InSight.Controls.Display.CalibrateGrid {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     /// <summary>This class controls the behavior of the calibrate grid
     /// dialog.  It interfaces with client specified views to populate them with
     /// appropriate data and interpret user commands.

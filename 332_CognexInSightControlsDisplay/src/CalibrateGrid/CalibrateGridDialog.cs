@@ -18,6 +18,7 @@ using Cognex.Telvaren.Framework;
 
 namespace Cognex.InSight.Controls.Display.CalibrateGrid
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     public class CalibrateGridDialog : PropertySheetBase, ICalibrateGridDialogView, ICalibrateGridCommonView
     {
         #region Members

@@ -7,6 +7,7 @@ using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display.CalibrateGrid
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
 	public class CalibrateGridError : IDisposable
 	{
 		private Pen						mBorderPen;

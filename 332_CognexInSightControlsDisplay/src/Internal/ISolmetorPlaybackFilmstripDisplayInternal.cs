@@ -95,7 +95,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         ISolmetorFilmQueue FilmQueue { get; set; }
 
-        SolmetorStatusLevelStyle StatusLevelStyle { get; set; }
+        Cognex.InSight.Controls.Display.SolmetorStatusLevelStyle StatusLevelStyle { get; set; }
 
         bool ShowThumbnailImage { get; set; }
 

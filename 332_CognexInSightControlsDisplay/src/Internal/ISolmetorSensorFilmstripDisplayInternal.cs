@@ -80,7 +80,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         ISolmetorFilmQueue FilmQueue { get; set; }
 
-        SolmetorStatusLevelStyle StatusLevelStyle { get; set; }
+        Cognex.InSight.Controls.Display.SolmetorStatusLevelStyle StatusLevelStyle { get; set; }
 
         bool ShowThumbnailImage { get; set; }
 

@@ -155,7 +155,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                 // Create an image
                 image = new SolmetorImage();
-                image.Initialize(640, 480, SolmetorPixelFormat.Mono8);
+                image.Initialize(640, 480, SolmetorPixelFormat.Format8bppGrayscale);
                 // The font is created once and shared by all images.
                 if (font == null) font = new SolmetorFont(new Font("Times New Roman", 24.0f));
                 image.Buffer.FillRectangle(Color.FromArgb(128, 128, 128), new Rectangle(0, 0, 640, 480));

@@ -50,7 +50,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             // Graphics paint into a 24-bit RGB buffer. The buffer is disposed when this block
             // exits, so the result must be taken out of it before then.
-            using(var buffer = SolmetorImageBuffer.FromBitmap(mImage.ToBitmap(), SolmetorPixelFormat.Format24BppRgb))
+            using(var buffer = SolmetorImageBuffer.FromBitmap(mImage.ToBitmap(), SolmetorPixelFormat.Format24bppRgb))
             {
                 var context = new SolmetorMarkedImageDisplayContext(mImage, buffer, mInSight);
                 // A null provider is not passed on, so the context keeps its default provider. Its

@@ -4,6 +4,7 @@ using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display.Protocols
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     /// <summary>MC Protocol Scanner Data block.
     /// </summary>
     public class MCScannerDataBlock

@@ -2,6 +2,7 @@ using System;
 
 namespace Cognex.InSight.Controls.Display.Protocols
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     /// <summary>Class containing information about and validation of Melvirix PLC devices (for MC protocol).
     ///</summary>
     public class MelsecDevice

@@ -3,10 +3,10 @@ using Cognex.InSight.Internal;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
 
 namespace Cognex.InSight.Controls.Display.Protocols
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     /// <summary>
     /// Represents Profinet settings.
     /// </summary>

@@ -2,6 +2,7 @@ using Cognex.InSight;
 
 namespace Cognex.InSight.Controls.Display.Protocols
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     /// <summary>
     /// Controller for the POWERLINK Settings
     /// </summary>

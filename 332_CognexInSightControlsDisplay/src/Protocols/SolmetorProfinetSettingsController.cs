@@ -6,6 +6,7 @@ using System.Diagnostics;
 
 namespace Cognex.InSight.Controls.Display.Protocols
 {
+    using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
     /// <summary>
     /// Controller for the Profinet Settings
     /// </summary>

@@ -10,7 +10,6 @@ using Cognex.InSight.Controls.Display.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
-    using Strings = Cognex.Telvaren.InSight.Strings;
 	/// <summary>
 	/// Displays a line.
 	/// </summary>
@@ -170,7 +169,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             get
             {
                 return string.Format(
-                    Strings.DisplayableLineAdjustmentFormat,
+                    Cognex.Telvaren.InSight.Strings.DisplayableLineAdjustmentFormat,
                     FormatPoint(mLine.StartPoint),
                     FormatPoint(mLine.EndPoint));
             }
@@ -383,7 +382,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             get
             {
                 return string.Format(
-                    Strings.DisplayableOffsetAdjustmentFormat,
+                    Cognex.Telvaren.InSight.Strings.DisplayableOffsetAdjustmentFormat,
                     FormatPoint(new SolmetorImageLocation((float)Offset.Y, (float)Offset.X)));
             }
         }

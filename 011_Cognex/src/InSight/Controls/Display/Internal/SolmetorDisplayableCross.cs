@@ -8,7 +8,6 @@ using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
-    using Strings = Cognex.Telvaren.InSight.Strings;
     /// <summary>
     /// Displays a cross graphic as two perpendicular lines through its center, optionally with
     /// arrowheads, and lets it be moved, resized and rotated.
@@ -215,7 +214,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         public override string AdjustmentString
         {
-            get { return string.Format(Strings.DisplayableCrossAdjustmentFormat,
+            get { return string.Format(Cognex.Telvaren.InSight.Strings.DisplayableCrossAdjustmentFormat,
                                         FormatPoint(mCross.Center),
                                         FormatSize(new SizeF(mCross.Width, mCross.Height)),
                                         FormatAngle(mCross.Angle));
@@ -279,7 +278,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 get
                 {
-                    return string.Format(Strings.EditableGraphicLocationAdjustmentFormat,
+                    return string.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicLocationAdjustmentFormat,
                          FormatPoint(mCrossGraphic.Center));
                 }
             }
@@ -331,7 +330,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 get
                 {
-                    return string.Format(Strings.EditableGraphicRotationAdjustmentFormat,
+                    return string.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicRotationAdjustmentFormat,
                         FormatAngle(mCrossGraphic.Angle));
                 }
             }
@@ -376,7 +375,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 get
                 {
-                    return string.Format(Strings.EditableGraphicSizeAdjustmentFormat,
+                    return string.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicSizeAdjustmentFormat,
                         FormatSize(new SizeF(mCrossGraphic.Width, mCrossGraphic.Height)));
                 }
             }

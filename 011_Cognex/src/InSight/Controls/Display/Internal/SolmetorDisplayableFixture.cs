@@ -8,7 +8,6 @@ using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
-    using Strings = Cognex.Telvaren.InSight.Strings;
     /// <summary>
     /// Displays a fixture as a fixed-size coordinate frame marker with two arrowed axes; it can be
     /// moved and rotated but not resized.
@@ -148,7 +147,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         public override string AdjustmentString
         {
             get{
-                return string.Format(Strings.DisplayableFixtureAdjustmentFormat,
+                return string.Format(Cognex.Telvaren.InSight.Strings.DisplayableFixtureAdjustmentFormat,
                                     FormatPoint(mFixture.Center),
                                     FormatAngle((float)GraphicMath.NormalizeAngle(Math.Round(mFixture.Theta))));
             }
@@ -199,7 +198,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 get
                 {
-                    return string.Format(Strings.EditableGraphicLocationAdjustmentFormat,
+                    return string.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicLocationAdjustmentFormat,
                          FormatPoint(mFixtureGraphic.Center));
                 }
             }
@@ -248,7 +247,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 get
                 {
-                    return string.Format(Strings.EditableGraphicRotationAdjustmentFormat,
+                    return string.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicRotationAdjustmentFormat,
                         FormatAngle((float)GraphicMath.NormalizeAngle(Math.Round(mFixture.mFixture.Theta))));
                 }
             }

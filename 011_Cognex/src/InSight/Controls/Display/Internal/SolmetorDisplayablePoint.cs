@@ -8,7 +8,6 @@ using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
-    using Strings = Cognex.Telvaren.InSight.Strings;
 	/// <summary>
 	/// Displays an point inside a graphic placement.
 	/// </summary>
@@ -175,7 +174,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         public override string AdjustmentString
         {
-            get { return string.Format(Strings.EditableGraphicLocationAdjustmentFormat, FormatPoint(Location)); }
+            get { return string.Format(Cognex.Telvaren.InSight.Strings.EditableGraphicLocationAdjustmentFormat, FormatPoint(Location)); }
         }
 
         /// <summary>

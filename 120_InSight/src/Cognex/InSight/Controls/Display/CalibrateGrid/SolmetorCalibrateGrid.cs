@@ -112,7 +112,9 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       /// <summary>Centimeters</summary>
       Centimeter = 2,
       /// <summary>Inches</summary>
-      Inch = 3
+      Inch = 3,
+      /// <summary>Grid tiles (the grid generator's own unit: a length in tiles is not converted)</summary>
+      Tile = 4
    }
 
    public partial class SolmetorCalibrateGrid : IDisposable
