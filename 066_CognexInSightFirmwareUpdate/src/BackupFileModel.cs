@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate
 {

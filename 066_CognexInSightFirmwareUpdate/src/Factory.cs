@@ -5,6 +5,7 @@ using Cognex.InSight.FirmwareUpdate.Internal;
 using System.Threading.Tasks;
 using System.Linq;
 using System.Collections.Generic;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate
 {

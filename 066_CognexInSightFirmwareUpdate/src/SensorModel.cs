@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
 using Cognex.InSight.FirmwareUpdate.Internal;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate
 {

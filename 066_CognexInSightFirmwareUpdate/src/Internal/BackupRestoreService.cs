@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using Cognex.CogNamer.Client;
 using Cognex.InSight.FirmwareUpdate.Properties;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -11,6 +11,7 @@ using System.Net;
 using System.Security.Authentication;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

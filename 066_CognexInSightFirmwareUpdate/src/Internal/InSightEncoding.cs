@@ -1,4 +1,5 @@
 using System.Text;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Text;
 using Telephone = Cognex.InSight.FirmwareUpdate.Internal.BlowfishTelephone;
 using Cognex.InSight.FirmwareUpdate.Properties;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.IO;
+using Cognex.Launcher.Sdk;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

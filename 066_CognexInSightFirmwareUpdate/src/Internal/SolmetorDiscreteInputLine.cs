@@ -3,6 +3,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Remoting.Messaging;
 using System.Net.Sockets;
 using System.Security.Permissions;
+using Cognex.Launcher.Sdk.InSight.Internal;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Security.Permissions;
+using Cognex.Launcher.Sdk.InSight.Internal;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
+using Cognex.Launcher.Sdk.InSight.Internal;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

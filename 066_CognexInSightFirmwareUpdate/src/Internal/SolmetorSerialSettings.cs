@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
+using Cognex.Launcher.Sdk.InSight.Internal;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Cognex.Launcher.Sdk.InSight.Internal;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {
