@@ -3,7 +3,7 @@ using System.Collections;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using Cognex.VisionPro.Implementation;
-using Cognex.VisionPro.QuickBuild.Implementation.Internal.CogIOTCPIP;
+using static Cognex.VisionPro.QuickBuild.Implementation.Internal.CogIOTCPIP;
 using Cognex.VisionPro.QuickBuild.IO.Resources;
 
 namespace Cognex.VisionPro.QuickBuild.IO

@@ -798,7 +798,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 	/// <summary> Base class CogIOInfo
 	/// </summary>
 	[Serializable()]
-	public abstract class CogIOInfo : Implementation.CogSerializableChangedEventBase
+	public abstract class CogIOInfo : Cognex.VisionPro.Implementation.CogSerializableChangedEventBase
 	{
 		/// <summary>
 		/// The device name is never null or empty once constructed through the public path.
@@ -869,7 +869,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 	/// <summary> Class for Info List
 	/// </summary>
 	[Serializable()]
-	public class CogIOInfoList : Implementation.CogSerializableChangedEventBase 
+	public class CogIOInfoList : Cognex.VisionPro.Implementation.CogSerializableChangedEventBase 
 	{
 		private CogIODiscreteInfoList _discreteInfoList;
 		private CogIOTCPIPInfoList _tcpipInfoList;
@@ -1009,7 +1009,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 	/// <summary> Class for Cognex.VisionPro.QuickBuild.IO.CogIOInputLineInfoList
 	/// </summary>
 	[Serializable()]
-	public class CogIOInputLineInfoList : Implementation.CogSerializableChangedEventBase 
+	public class CogIOInputLineInfoList : Cognex.VisionPro.Implementation.CogSerializableChangedEventBase 
 	{
 		private CogIOInputLineInfo _runOnce;
 		private CogIOInputLineInfo _runContinuously;
@@ -1207,7 +1207,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 	/// <summary> Class for Cognex.VisionPro.QuickBuild.IO.CogIOOutputLineInfoList
 	/// </summary>
 	[Serializable()]
-	public class CogIOOutputLineInfoList : Implementation.CogSerializableChangedEventBase 
+	public class CogIOOutputLineInfoList : Cognex.VisionPro.Implementation.CogSerializableChangedEventBase 
 	{
 		private CogIOOutputLineInfo _dataReadyInfo;
 		private CogIOOutputLineInfo _movePartInfo;
