@@ -41,5 +41,12 @@ namespace Cognex.VisionPro
         /// Serializes Results, Run-time Input Images, Output Images and ToolBlockTerminalImages.
         /// </summary>
         All = 1793,
+        // Flags that callers of parts 115 and 235 name (a tool block's deep copy, the job's image field); own bits,
+        // outside All.
+        EnableBackwardCompatibilitySupport = 4096,
+        MinimizeSerializationSize = 8192,
+        DoNotTestForSharedReferences = 16384,
+        Memberwise = 32768,
+        ReferenceAlways = 65536,
     }
 }

@@ -312,7 +312,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 				{
 					// A failed property lookup is only traced. The value stays null and is printed
 					// as "?".
-					value = Implementation.Internal.CogToolTerminals.GetValue(instance, property, false);
+					value = Cognex.VisionPro.Implementation.Internal.CogToolTerminals.GetValue(instance, property, false);
 				}
 				catch(Exception exc)
 				{

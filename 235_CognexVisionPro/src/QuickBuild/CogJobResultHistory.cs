@@ -460,8 +460,8 @@ namespace Cognex.VisionPro.QuickBuild
 			bool failure = false;
 			try
 			{
-				Implementation.CogRunStatus runStatus =
-					(Implementation.CogRunStatus) record.SubRecords["RunStatus"].Content;
+				CogRunStatus runStatus =
+					(CogRunStatus) record.SubRecords["RunStatus"].Content;
 				if ((runStatus.Result == CogToolResultConstants.Reject) ||
 					((int) runStatus.Result == -1))
 				{
@@ -484,7 +484,7 @@ namespace Cognex.VisionPro.QuickBuild
 	/// <summary>
 	/// A collection of ICogJobResultHistory objects.
 	/// </summary>
-	public class CogJobResultHistoryCollection : Implementation.CogCollectionBase
+	public class CogJobResultHistoryCollection : Cognex.VisionPro.Implementation.CogCollectionBase
 	{
 		/// <summary>
 		/// Sf0 and SfNextSf are not used by the members of this class.

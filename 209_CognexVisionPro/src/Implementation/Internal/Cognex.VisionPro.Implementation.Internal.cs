@@ -33,6 +33,15 @@ namespace Cognex.VisionPro.Implementation.Internal
         System = 1,
         VisionPro = 2,
         Custom = 3,
+        // The names that the tool group, tool block and job configuration (parts 115, 240) give the same three
+        // places: the framework's directory, the library's directory, a path of the caller's.
+        Framework = System,
+        FrameworkDir = System,
+        Gac = System,
+        FrameworkCommon = VisionPro,
+        VisionProDir = VisionPro,
+        AppDir = VisionPro,
+        RawPath = Custom,
     }
 
     public delegate void CogRemovedEventHandler(object sender, CogRemovedEventArgs e);

@@ -51,6 +51,12 @@ namespace Cognex.VisionPro
         /// Unknown type.  Can be set, but no guidance for validity can be given.
         /// </summary>
         [CogDocSummary("Unknown type.  Can be set, but no guidance for validity can be given.")]
-        TypeUnknown			= -1
+        TypeUnknown			= -1,
+        // The names that the custom property list and its access (part 222) give these types.
+        Enumeration = TypeEnum,
+        Command = TypeCommand,
+        Boolean = TypeBoolean,
+        Unknown = TypeUnknown,
+        None = TypeUnknown
     }
 }

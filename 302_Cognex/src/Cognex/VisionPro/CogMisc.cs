@@ -95,6 +95,19 @@ namespace Cognex.VisionPro
 			return false;
 		}
 
+		/// <summary>The vision library's release number: its version (AssemblyInfoVersionNumber).</summary>
+		public static string VisionProReleaseNumber()
+		{
+			return AssemblyInfoVersionNumber.CurrentVersion;
+		}
+
+		/// <summary>The library's copyright notice: its AssemblyCopyright attribute, empty when it has none.</summary>
+		public static string VisionProCopyright()
+		{
+			var a = (System.Reflection.AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(typeof(CogMisc).Assembly, typeof(System.Reflection.AssemblyCopyrightAttribute));
+			return a == null ? "" : a.Copyright;
+		}
+
 		/// <summary>
 		/// Checks the form of a coordinate space name: a full name is the root "@" or "@" followed by
 		/// "\NAME" parts; where partial names are allowed, "NAME" parts joined by "\" are taken too.
