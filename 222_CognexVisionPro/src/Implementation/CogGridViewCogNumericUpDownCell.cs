@@ -14,6 +14,11 @@ namespace Cognex.VisionPro.Implementation
         private double mMaximum = 100;
         private double mIncrement = 1;
 
+        public override Type EditType
+        {
+            get { return typeof(CogGridViewCogNumericUpDownEditingControl); }
+        }
+
         public double Minimum
         {
             get { return mMinimum; }
@@ -47,7 +52,7 @@ namespace Cognex.VisionPro.Implementation
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            CogNumericUpDown ctl = DataGridView.EditingControl as CogNumericUpDown;
+            CogGridViewCogNumericUpDownEditingControl ctl = DataGridView.EditingControl as CogGridViewCogNumericUpDownEditingControl;
             if (ctl == null)
                 return;
             // The range first, so that the cell's value is not clamped to the previous cell's range.
@@ -55,7 +60,7 @@ namespace Cognex.VisionPro.Implementation
             ctl.Maximum = mMaximum;
             ctl.Increment = mIncrement;
             if (initialFormattedValue != null && !(initialFormattedValue is string && ((string)initialFormattedValue).Length == 0))
-                ((IDataGridViewEditingControl)DataGridView.EditingControl).EditingControlFormattedValue = initialFormattedValue;
+                ctl.EditingControlFormattedValue = initialFormattedValue;
         }
 
         /// <summary>The text alignment of the editing control for a cell style's content alignment.</summary>

@@ -109,7 +109,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 			// Exposes the cached image as "OutputImage", marked both as a result and a run
 			// parameter so a job can use it as its output image.
 			newRecord.SubRecords.Add(
-				new Cognex.VisionPro.Implementation.CogRecord(
+				new Cognex.VisionPro.CogRecord(
 				"OutputImage", typeof(Cognex.VisionPro.ICogImage), 
 				Cognex.VisionPro.CogRecordUsageConstants.Result | Cognex.VisionPro.CogRecordUsageConstants.RunParameter, 
 				false, 
