@@ -12,6 +12,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
     /// </summary>
     public class ByteDataFormat : PlcDataFormat<int, byte>
     {
+        public ByteDataFormat() : base("Byte", "USINT") { }
+
         /// <summary>
         /// Creates a byte array based on a numeric value that is to be sent.
         /// </summary>

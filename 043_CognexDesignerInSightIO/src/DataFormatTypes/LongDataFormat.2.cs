@@ -9,6 +9,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
     /// </summary>
     public class LongDataFormat : PlcDataFormat<double, long>
     {
+        public LongDataFormat() : base("Long", "LINT") { }
+
         /// <summary>
         /// Creates a byte array based on a numeric value that is to be sent.
         /// </summary>

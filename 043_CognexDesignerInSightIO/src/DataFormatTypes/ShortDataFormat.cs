@@ -7,6 +7,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
 {
     public class ShortDataFormat : PlcDataFormat<int, short>
     {
+        public ShortDataFormat() : base("Short", "INT") { }
+
         /// <inheritdoc />
         public override byte[] ConvertToByteArray(object value)
         {

@@ -10,6 +10,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
     /// </summary>
     public class UIntDataFormat : PlcDataFormat<double, uint>
     {
+        public UIntDataFormat() : base("UInt", "UDINT") { }
+
         /// <summary>
         /// Creates a byte array based on a numeric value that is to be sent.
         /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using Cognex.Designer.Communications.DataFormatProviders;
-using Cognex.Designer.Communications.DataFormatProviders.Internal;
 
 namespace Cognex.Designer.InSight.IO.DataFormatTypes
 {
@@ -9,6 +8,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
     /// </summary>
     public class ULongDataFormat : PlcDataFormat<Double, UInt64>
     {
+        public ULongDataFormat() : base("ULong", "ULINT") { }
+
         /// <summary>
         /// Returns the byte array representation of an unsigned 64-bit value.
         /// </summary>

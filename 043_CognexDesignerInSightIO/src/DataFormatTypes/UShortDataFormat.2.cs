@@ -10,6 +10,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
     /// </summary>
     public class UShortDataFormat : PlcDataFormat<int, ushort>
     {
+        public UShortDataFormat() : base("UShort", "UINT") { }
+
         /// <summary>
         /// Creates a byte array based on a numeric value that is to be sent.
         /// </summary>

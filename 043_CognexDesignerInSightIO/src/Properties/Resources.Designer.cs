@@ -214,6 +214,12 @@ namespace Cognex.Designer.InSight.IO.Properties {
         /// <summary>
         ///   Looks up a localized string similar to 8-bit: Single Byte.
         /// </summary>
+        public static string DataBoundsError {
+            get {
+                return ResourceManager.GetString("DataBoundsError", resourceCulture);
+            }
+        }
+        
         public static string SingleByte {
             get {
                 return ResourceManager.GetString("SingleByte", resourceCulture);
