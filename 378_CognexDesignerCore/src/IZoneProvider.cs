@@ -1,4 +1,4 @@
-namespace Cognex.Designer.Core
+namespace Cognex.Designer.Core.Internal
 {
     /// <summary>
     /// A component that names its own access zone.
