@@ -15,5 +15,6 @@ namespace Cognex.Diagnostics.Logging
         // The names the designer's log targets give the two levels (parts 046, 223, 279 and others).
         Information = Info,
         Warning = Warn,
+        Critical = Fatal,
     }
 }

@@ -367,11 +367,25 @@ namespace Cognex.Designer.Implementation
         public string DefaultZone { get; set; }
 
         /// <summary>
-        /// A component without a zone is reached from anywhere; one with a zone only from that zone.
+        /// A component without a zone is reached from anywhere; one with a zone from that zone and from the zones a rule lets reach it.
         /// </summary>
         public bool IsAccessible(string zone, string accessingZone)
         {
-            return string.IsNullOrEmpty(zone) || string.Equals(zone, accessingZone, StringComparison.OrdinalIgnoreCase);
+            if (string.IsNullOrEmpty(zone) || string.Equals(zone, accessingZone, StringComparison.OrdinalIgnoreCase))
+                return true;
+            lock (accessibilityRules)
+                return accessibilityRules.Contains(accessingZone + "\u0001" + zone);
+        }
+
+        private readonly HashSet<string> accessibilityRules = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// Lets components of the zone toZone be reached from the zone fromZone as well.
+        /// </summary>
+        public void RegisterAccesibilityRule(string fromZone, string toZone)
+        {
+            lock (accessibilityRules)
+                accessibilityRules.Add(fromZone + "\u0001" + toZone);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using Cognex.Mvvm;
 using System;
+using JetBrains.Annotations;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

@@ -10,6 +10,8 @@ namespace Cognex.Designer.Core.Internal
     {
         event EventHandler<ComponentEventArgs> ComponentAdded;
 
+        event EventHandler<ComponentEventArgs> ComponentRemoved;
+
         event EventHandler<ComponentEventArgs> ComponentRemoving;
 
         event EventHandler<ComponentEventArgs> ComponentRenamed;
@@ -21,6 +23,8 @@ namespace Cognex.Designer.Core.Internal
 
         /// <summary>Tells whether a component in <paramref name="zone"/> may be reached from <paramref name="accessingZone"/>.</summary>
         bool IsAccessible(string zone, string accessingZone);
+
+        void RegisterAccesibilityRule(string fromZone, string toZone);
 
         void ChangeComponentName(Handle handle, string newShortName);
 

@@ -1,6 +1,7 @@
 namespace Cognex.Designer.InSight.IDE.Exports.Menu
 {
   using System;
+  using JetBrains.Annotations;
   using System.ComponentModel;
   using System.Composition;
   using System.Runtime.CompilerServices;
