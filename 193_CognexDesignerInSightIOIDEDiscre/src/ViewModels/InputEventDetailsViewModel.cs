@@ -12,7 +12,7 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
     {
         public event RequestCloseEventHandler RequestClose;
 
-        public EdgeType[] AvailableEdgeTypes { get; } = {EdgeType.Rising, EdgeType.Falling, EdgeType.DualEdge};
+        public EdgeType[] AvailableEdgeTypes { get; } = {EdgeType.Rising, EdgeType.Falling, EdgeType.Both};
 
         public InputEventDetailsViewModel(InSightIOLineInputEventDetails model)
         {
