@@ -10,6 +10,15 @@ namespace ZoneFunctions
     /// </summary>
     internal class ZoneFunction : PlaceHolderFunction, IZoneProvider
     {
+        /// <summary>
+        /// The function reports the zone of the component that owns it.
+        /// </summary>
+        public ZoneFunction(Cognex.Designer.Core.IApplicationComponent owner, Cognex.Designer.Core.Functions.ArgumentDescriptor[] arguments, System.Type returnType)
+            : base(owner, arguments, returnType)
+        {
+            this.Zone = (owner as IZoneProvider)?.Zone;
+        }
+
         private string zone;
 
         public string Zone
