@@ -7,10 +7,10 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Scripting;
 using Cognex.Diagnostics.Logging;
 
-using Resources = Cognex.Designer.Windows.Properties.Resources;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Monitors the last user input and calls the user-defined script when a timeout has elapsed.
     /// </summary>

@@ -7,10 +7,11 @@ using Cognex.Designer.Core.Internal.Process;
 using Cognex.Designer.Scripting;
 
 
-using Resources = Cognex.Designer.Windows.Properties.Resources;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using Stopwatch = System.Diagnostics.Stopwatch;
     /// <summary>
     /// Highest precision timer for executing code at a specified time interval.
     /// </summary>

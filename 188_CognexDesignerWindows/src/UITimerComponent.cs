@@ -8,6 +8,7 @@ using System.Windows.Threading;
 
 namespace Cognex.Designer.Windows
 {
+    using Resources = Cognex.Designer.Windows.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Timer whose ticks run on the dispatcher, so the script can update the user interface.
     /// </summary>

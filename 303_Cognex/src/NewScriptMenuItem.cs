@@ -15,6 +15,7 @@ using Cognex.Designer.Scripting.IDE.Properties;
 [Shared]
 internal class NewScriptMenuItem : CategoryNodeNewMenuItem
 {
+    [ImportingConstructor] public NewScriptMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
 	/// <summary>
 	/// Method for setting IsVisible value.
 	/// </summary>

@@ -39,6 +39,14 @@ namespace ApplicationScriptCategories
     }
 
     /// <summary>
+    /// ChildrenFixed is true, so adding an item is refused (as the copy ApplicationScripts/ApplicationScriptCategoryNode.3.cs has it).
+    /// </summary>
+    public override void AddNewItemToParent(string name = null)
+    {
+      throw new NotSupportedException();
+    }
+
+    /// <summary>
     /// Only ScriptItem subjects can become children; anything else ends in an exception rather than
     /// a skipped node.
     /// </summary>

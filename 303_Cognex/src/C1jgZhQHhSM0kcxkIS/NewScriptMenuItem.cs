@@ -15,6 +15,7 @@ namespace C1jgZhQHhSM0kcxkIS
     [Shared]
     internal class NewScriptMenuItem : CategoryNodeNewMenuItem //-V3072
     {
+        [ImportingConstructor] public NewScriptMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public override bool IsVisible(params IBaseNode[] subjects)
         {
             var isVisibleBase = base.IsVisible(subjects);

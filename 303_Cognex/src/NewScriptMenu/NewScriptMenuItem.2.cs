@@ -13,6 +13,7 @@ namespace NewScriptMenu
     [ExportContextMenuEntry( typeof( Resources ), "_NewScript", CategorySet = "1New", OrderSet = 1.0 )]
     class NewScriptMenuItem : CategoryNodeNewMenuItem
     {
+        [ImportingConstructor] public NewScriptMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Shown only while the base check passes and the relevant script category still accepts
         /// new children.

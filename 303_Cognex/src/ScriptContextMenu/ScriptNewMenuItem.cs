@@ -16,6 +16,7 @@ namespace ScriptContextMenu
         CategorySet = "1New")]
     internal class ScriptNewMenuItem : CategoryNodeNewMenuItem
     {
+        [ImportingConstructor] public ScriptNewMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Shows New Script only where scripts may be added: on a selected script category, or on a
         /// single node whose category ancestor is a script category, and in both cases only if that

@@ -1,3 +1,4 @@
+using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
 using System;
 using System.Collections.Generic;
 using System.Composition;

@@ -1,5 +1,6 @@
 namespace ScriptContextMenu2
 {
+    using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Explorer;
     using System.Collections.Generic;

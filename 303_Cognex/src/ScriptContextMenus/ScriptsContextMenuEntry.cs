@@ -1,5 +1,6 @@
 namespace ScriptContextMenus
 {
+    using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
     using System;
     using System.Linq;
     using System.Collections.Generic;

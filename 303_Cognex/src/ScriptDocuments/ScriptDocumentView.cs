@@ -12,6 +12,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace ScriptDocuments
 {
+    using ScriptEditor = Cognex.Designer.Scripting.IDE.Documents.Internal.ScriptEditor;
   internal partial class ScriptDocumentView : DocumentEditor, IScriptDocumentEditor
   {
     /// <summary>

@@ -16,6 +16,7 @@ namespace ScriptMenuItems
 	[Shared, ExportContextMenuEntry(typeof(Resources), "_NewScript", CategorySet = "1New", OrderSet = 1.0)]
 	internal class NewScriptMenuItem : CategoryNodeNewMenuItem
 	{
+	    [ImportingConstructor] public NewScriptMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <inheritdoc />
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool IsVisible(IBaseNode[] nodes)

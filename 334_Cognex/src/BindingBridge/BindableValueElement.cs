@@ -3,17 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Data;
 
-[assembly: AssemblyVersion("1.0.0.0")]
-[assembly: AssemblyTitle("Cognex.Designer.IDE.Controls")]
-[assembly: AssemblyDescription("Cognex.Designer.IDE.Controls.dll")]
-[assembly: AssemblyConfiguration("")]
-[assembly: AssemblyCompany("")]
-[assembly: AssemblyProduct("Cognex.Designer.IDE.Controls")]
-[assembly: AssemblyCopyright("")]
-[assembly: AssemblyTrademark("")]
-[assembly: ComVisible(false)]
-[assembly: Guid("bd771ae4-c5af-4355-af10-d176237cbcf6")]
-[assembly: AssemblyFileVersion("1.0.0.0")]
+// (the part's own assembly attributes are left to the library's build/AssemblyInfo.cs)
 #pragma warning disable CS1591
 
 namespace BindingBridge

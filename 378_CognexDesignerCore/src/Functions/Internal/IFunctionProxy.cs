@@ -4,5 +4,10 @@ namespace Cognex.Designer.Core.Functions.Internal
 {
     public interface IFunctionProxy
     {
+        bool IsConnected { get; }
+
+        void Disconnect();
+
+        object ExecuteAlt(object[] args);
     }
 }

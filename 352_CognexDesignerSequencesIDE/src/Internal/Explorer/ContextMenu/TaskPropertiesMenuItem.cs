@@ -1,6 +1,7 @@
 namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 {
     using System.Composition;
+    using Cognex.Designer.IDE.Explorer.ContextMenu;
 
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE;

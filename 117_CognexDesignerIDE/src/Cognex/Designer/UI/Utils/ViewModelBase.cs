@@ -37,6 +37,9 @@ namespace Cognex.Designer.UI.Utils
         /// <summary>True while a property of the view model is invalid (the settings views' Apply waits for false).</summary>
         public bool HasError => this.HasErrors;
 
+        /// <summary>The message of the first invalid property, or an empty string (the name entry's callers show it when HasError).</summary>
+        public string Error => this.errors.Values.FirstOrDefault() ?? string.Empty;
+
         public IEnumerable GetErrors(string propertyName)
         {
             if (propertyName != null && this.errors.TryGetValue(propertyName, out var message))

@@ -1,4 +1,5 @@
 namespace Cognex.Designer.Scripting.IDE {
+    using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
     using System;
     using System.Collections.Generic;
     using System.Composition;

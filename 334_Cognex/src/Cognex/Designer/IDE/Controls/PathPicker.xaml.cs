@@ -90,7 +90,7 @@ namespace Cognex.Designer.IDE.Controls
 			if (obj == null)
 				return false;
 
-			return !Validation.GetHasError(obj.PART_textBox);
+			return !System.Windows.Controls.Validation.GetHasError(obj.PART_textBox);
 		}
 
 		private static void OnPathChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

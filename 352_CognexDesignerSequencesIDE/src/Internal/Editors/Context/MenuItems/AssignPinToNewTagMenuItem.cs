@@ -1,4 +1,5 @@
 using System;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using System.Composition;
 using System.Linq;
 using System.Windows;

@@ -1,6 +1,7 @@
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
-    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources;
+    using Cognex.Designer.IDE.Explorer.ContextMenu; // the namespace Cognex.Designer.Resources would hide it
     using System.Composition;
     using System.Linq;
     using Cognex.Designer.Core;

@@ -1,6 +1,7 @@
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
 {
     using Cognex.Designer.Editor.Modes;
+    using Cognex.Designer.IDE.Explorer.ContextMenu;
     using Cognex.Designer.IDE;
     using Cognex.Designer.IDE.Explorer;
     using Cognex.Designer.Sequences;

@@ -1,4 +1,5 @@
 using Cognex.Designer.Core;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;

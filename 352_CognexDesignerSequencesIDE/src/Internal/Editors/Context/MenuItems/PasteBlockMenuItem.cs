@@ -1,4 +1,5 @@
 using System.Linq;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 
 using Cognex.Designer.Editor.Modes;
 

@@ -1,4 +1,5 @@
 using Cognex.Designer.Editor.Modes;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Documents;

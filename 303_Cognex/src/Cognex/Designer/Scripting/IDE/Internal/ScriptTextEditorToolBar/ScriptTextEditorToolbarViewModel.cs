@@ -3,6 +3,7 @@ using Cognex.Designer.Scripting.IDE.Documents.Internal;
 
 namespace Cognex.Designer.Scripting.IDE.Internal.ScriptTextEditorToolBar
 {
+    using ScriptEditor = Cognex.Designer.Scripting.IDE.Documents.Internal.ScriptEditor;
     /// <summary>
     /// DataContext for ScriptToolBar. Its button bindings and the Ctrl key handler both use these
     /// commands.

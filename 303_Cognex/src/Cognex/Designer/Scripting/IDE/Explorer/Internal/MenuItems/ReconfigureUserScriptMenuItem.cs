@@ -1,6 +1,7 @@
 namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems
 {
     using Cognex.Designer.Editor.Modes;
+    using Cognex.Designer.IDE.Explorer.ContextMenu;
     using Cognex.Designer.IDE.Documents;
     using Cognex.Designer.UI.Utils;
     using Cognex.Designer.IDE.Explorer.Internal.MenuItems;

@@ -19,6 +19,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 {
+    using Resources = Cognex.Designer.Scripting.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[Export(typeof(IDevService))]
 	[Shared]
 	public class ScriptingServiceCategoryNode : ServiceCategoryNode, IDevService

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 
 namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.Editor.ToolBar
 {
+    using ScriptEditor = Cognex.Designer.Scripting.IDE.Documents.Internal.ScriptEditor;
     public partial class ScriptAutoFixToolbar : System.Windows.Controls.ToolBar, INotifyPropertyChanged, IDisposable
     {
         /// <summary>

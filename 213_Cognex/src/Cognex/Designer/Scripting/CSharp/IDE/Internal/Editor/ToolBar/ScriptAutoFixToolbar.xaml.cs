@@ -9,6 +9,7 @@ using Cognex.Designer.Scripting.IDE.Documents.Internal;
 
 namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.Editor.ToolBar
 {
+    using ScriptEditor = Cognex.Designer.Scripting.IDE.Documents.Internal.ScriptEditor;
     /// <summary>
     /// Toolbar for AutoFix erros in CSharpEditor.
     /// </summary>
