@@ -19,6 +19,7 @@ using Cognex.Designer.Scripting;
 [Shared]
 internal class ScriptsContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 {
+    [ImportingConstructor] public ScriptsContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
 	#region IBaseNodeContextMenuEntry implementation
 
 	/// <summary>

@@ -30,6 +30,9 @@ namespace Cognex.Designer.IDE.Documents
         /// <summary>The open editor of the source's path; with create, one is opened where none is.</summary>
         DocumentEditor GetEditor(IApplicationComponent source, string path, bool create);
 
+        /// <summary>As GetEditor; a protected component's editor is opened with the password its provider unlocks it with.</summary>
+        DocumentEditor GetEditor(IApplicationComponent source, string path, bool create, string password);
+
         void CloseEditor(IApplicationComponent source, string path);
 
         ToolViewModelBase GetToolWindow(string contentId, bool activate = false);

@@ -19,6 +19,7 @@ namespace ScriptContextMenus
     [ExportContextMenuEntryAttribute(typeof(Resources), "_Scripts", CategorySet = "5Scripts", OrderSet = 1.0 )]
     class ScriptContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [ImportingConstructor] public ScriptContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Builds one submenu entry per script point of the first selected node's subject; a
         /// subject that is not scriptable, or has no script points, yields an empty list.

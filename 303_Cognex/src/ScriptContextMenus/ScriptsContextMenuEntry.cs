@@ -21,6 +21,7 @@ namespace ScriptContextMenus
     [Shared]
     internal class ScriptsContextMenuEntry : BaseNodeContextMenuEntry
     {
+        [ImportingConstructor] public ScriptsContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             // Assumes IsVisible already admitted this node, so the first node is always an

@@ -93,7 +93,7 @@ namespace ScriptDocuments
     protected override void OnDevEnvModeChanged(object source, DevEnvModeChangedEventArgs args)
     {
       // Editing is locked outside DesignTime and re-enabled when the mode returns to it.
-      this.IsEnabled = args.Mode == DevEnvMode.DesignTime;
+      this.IsEnabled = args.Mode == DevEnvMode.Program;
     }
 
     protected override bool GetIsVisibleInTestMode()

@@ -196,7 +196,7 @@ namespace ScriptDocuments
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
             // Editing is possible only in design mode. In other modes the whole pane is disabled.
-            this.IsEnabled = ( e.Mode == DevEnvMode.Design );
+            this.IsEnabled = ( e.Mode == DevEnvMode.Program );
         }
 
         /// <summary>
@@ -643,7 +643,7 @@ namespace ScriptDocuments
         private void OnKeyUp(object sender, KeyEventArgs e)
         {
             // F6 saves and compiles the script in design mode
-            if (e.Key == Key.F6 && this.DevEnvModeProvider.Mode == DevEnvMode.Design)
+            if (e.Key == Key.F6 && this.DevEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 this.SaveChanges();
                 e.Handled = true;

@@ -224,7 +224,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs eventArgs)
         {
-            base.IsEnabled = (eventArgs.Mode == DevEnvMode.Test);
+            base.IsEnabled = (eventArgs.Mode == DevEnvMode.Program);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool GetIsVisibleInTestMode()
@@ -575,7 +575,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScriptDocumentEditor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.F6 && base.DevEnvModeProvider.Mode == DevEnvMode.Test)
+            if (e.Key == Key.F6 && base.DevEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 this.SaveChanges();
                 e.Handled = true;

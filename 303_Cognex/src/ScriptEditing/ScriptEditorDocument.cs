@@ -97,7 +97,7 @@ namespace ScriptEditing {
 
         protected override void OnDevEnvModeChanged(object sender, Cognex.Designer.Editor.Modes.DevEnvModeChangedEventArgs e) {
             // Editing is allowed only in design mode; every other mode disables the tab.
-            this.IsEnabled = e.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Design;
+            this.IsEnabled = e.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program;
         }
 
         protected override bool GetIsVisibleInTestMode() {

@@ -48,7 +48,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             _customDataFactory = customDataFactory;
             FilmstripConfiguration = filmstripConfiguration;
 
-            _filmstrip.Frames.CollectionChanged += Frames_CollectionChanged;
+            ((INotifyCollectionChanged)_filmstrip.Frames).CollectionChanged += Frames_CollectionChanged;
             _deviceService.CollectionChanged += DeviceCollection_CollectionChanged;
 
             // Devices already present are hooked before the first refresh, so any later connect or
@@ -64,7 +64,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             _modeProvider.ModeChanged += ModeService_ModeChanged;
             // Changes are allowed only in Edit mode. ModeChanged keeps this in step afterwards.
-            IsEnabled = _modeProvider.Mode == DevEnvMode.Edit;
+            IsEnabled = _modeProvider.Mode == DevEnvMode.Program;
 
             // View models are built for frames that already exist. Later frames arrive through
             // Frames_CollectionChanged.
@@ -192,7 +192,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
         public void Dispose()
         {
-            _filmstrip.Frames.CollectionChanged -= Frames_CollectionChanged;
+            ((INotifyCollectionChanged)_filmstrip.Frames).CollectionChanged -= Frames_CollectionChanged;
             _deviceService.CollectionChanged -= DeviceCollection_CollectionChanged;
             AllDevices.ForEach(x =>
             {
@@ -213,7 +213,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
         private void ModeService_ModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
-            IsEnabled = e.Mode == DevEnvMode.Edit;
+            IsEnabled = e.Mode == DevEnvMode.Program;
         }
 
         private void DevicesChanged()

@@ -93,6 +93,11 @@ namespace Cognex.Designer.IDE.Documents.Internal
 
         public DocumentEditor GetEditor(IApplicationComponent source, string path, bool create)
         {
+            return this.GetEditor(source, path, create, null);
+        }
+
+        public DocumentEditor GetEditor(IApplicationComponent source, string path, bool create, string password)
+        {
             var subject = new Subject { Source = source, Path = path };
             DocumentEditor document;
             if (!this.documents.TryGetValue(subject, out document))
@@ -107,7 +112,9 @@ namespace Cognex.Designer.IDE.Documents.Internal
                 {
                     return null;
                 }
-                document = provider.CreateDocument(source, path);
+                document = password != null && provider is IProtectedDocumentProvider protectedProvider
+                    ? protectedProvider.CreateDocument(source, path, password)
+                    : provider.CreateDocument(source, path);
                 if (document == null)
                 {
                     return null;

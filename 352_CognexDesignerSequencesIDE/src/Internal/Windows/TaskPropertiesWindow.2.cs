@@ -10,6 +10,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
     /// </summary>
     internal partial class TaskPropertiesWindow
     {
+        /// <summary>
+        /// Opens the dialog on a task's start generator (the constructor the copy TaskPropertiesWindow.cs has).
+        /// </summary>
+        public TaskPropertiesWindow(TaskStartGenerator taskStartGenerator)
+        {
+            InitializeComponent();
+            ViewModel = new TaskTriggerSelectionViewModel(taskStartGenerator);
+        }
+
         #region ViewModel DependencyProperty
 
         /// <summary>

@@ -14,6 +14,7 @@ using System.Windows.Input;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Exported through System.Composition so that the main menu picks it up as an IMenuAction.
     /// </summary>

@@ -11,6 +11,7 @@ using System.IO;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     /// <summary>
     /// Hidden placeholder entry under the Machine menu, at Position 0.5, which is ahead of the
     /// sequence actions.

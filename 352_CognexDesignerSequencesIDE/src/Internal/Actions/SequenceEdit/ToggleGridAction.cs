@@ -12,6 +12,7 @@ using System.IO;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit
 {
+    using Resources = Cognex.Designer.Sequences.IDE.Properties.Resources; // the namespace Cognex.Designer.Sequences.Resources would hide it
     [Export(typeof(IMenuAction))]
     internal class ToggleGridAction : SequenceAction
     {

@@ -15,6 +15,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._CreateSubSequence), CategorySet = "1New", OrderSet = 1.0, RequiredFeatureSet = "SubSequence")]
     public partial class MoveToSubSequenceMenuItem : BaseMenuItem
     {
+        [ImportingConstructor] public MoveToSubSequenceMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public override bool IsVisible(IBaseNode[] selectedNodes)
         {
             // Shown only when at least one selected node is a block other than a sub-sequence

@@ -13,6 +13,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
     [Shared]
     internal class EditBlockMenuItem : SingleSubjectMenuItem
     {
+        [ImportingConstructor] public EditBlockMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         #region SingleSubjectMenuItem implementation
 
         protected override void InternalExecuteDefault(object subject)

@@ -15,6 +15,7 @@ using System.Windows;
 
 namespace Cognex.Designer.IDE.Internal.Actions
 {
+	using Resources = Cognex.Designer.Scripting.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	public abstract class Scripts
 	{
 		/// <summary>

@@ -226,7 +226,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor
 		{
 			// Closes before subscribing when not in the default mode. Removing handlers that were
 			// never added, on closing, does nothing.
-			if (this.devEnvModeProvider.Mode != DevEnvMode.Default)
+			if (this.devEnvModeProvider.Mode != DevEnvMode.Program)
 			{
 				this.Close();
 				return;
