@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Cognex.Launcher.Sdk.Internal;
 using System.Composition;
 using System.Linq;
 using Cognex.Designer.Core;

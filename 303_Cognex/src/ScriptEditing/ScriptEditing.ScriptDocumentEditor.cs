@@ -1,6 +1,7 @@
 namespace ScriptEditing
 {
     using Cognex.Designer.Core;
+    using Cognex.Launcher.Sdk.Internal;
     using Cognex.Designer.Core.Project;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Documents;

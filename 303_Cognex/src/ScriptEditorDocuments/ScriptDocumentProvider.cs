@@ -1,4 +1,5 @@
 using Cognex.Designer.Core;
+using Cognex.Launcher.Sdk.Internal;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Documents;

@@ -2,30 +2,12 @@ using System;
 
 using System.Composition;
 using Cognex.Designer.Core;
-using Cognex.Designer.IDE.Explorer.Reflection;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Sequences.IDE;
-using Cognex.Designer.Sequences.IDE.Internal.Commands.Reflection;
-using Cognex.Designer.Sequences.IDE.Internal.Documents.Reflection;
-using Cognex.Designer.IDE.Scripting;
-using Cognex.Designer.Sequences.IDE.Internal.Commands;
-using Cognex.Designer.Sequences.IDE.Internal.Commands.Runtime;
-using Cognex.Designer.UIUtils.EventBinding.CommandBindings;
-using Cognex.Designer.IDE.Scripting.Reflection.Roslyn;
-using Cognex.Designer.IDE.Scripting.Reflection;
 using Cognex.Designer.Core.Internal.Commands;
-using Cognex.Designer.IDE.ContextMenu;
-using Cognex.Designer.Core.Internal.Documents;
 using Cognex.Designer.IDE.Explorer;
-using Cognex.Designer.Core.Installation;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.IDE.Explorer.TreeView;
-using Cognex.Designer.Sequences.IDE.Internal.SequenceEditor;
 using System.Windows;
-using Cognex.Designer.IDE.Controls.List;
-using Cognex.Designer.UIUtils.List;
-using Cognex.Designer.Sequences.IDE.Internal.Documents;
-using Cognex.Designer.Sequences.IDE.Internal.SequenceEditor.SceneElements;
 
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Debugging

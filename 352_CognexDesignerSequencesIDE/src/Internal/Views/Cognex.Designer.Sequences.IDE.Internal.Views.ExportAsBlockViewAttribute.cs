@@ -12,10 +12,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 	public class ExportAsBlockViewAttribute : ExportAttribute, IExportAsViewMetadata
 	{
 		// The callers give the model types; the views are found as IBlockView exports.
-		public ExportAsBlockViewAttribute(params Type[] modelType)
+		public ExportAsBlockViewAttribute(params Type[] blockType)
 			: base(typeof(IBlockView))
 		{
-			ModelType = modelType;
+			ModelType = blockType;
 		}
 
 		public Type ViewType { get; set; }

@@ -7,12 +7,10 @@ using System.Windows.Controls;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Controls.Codevice;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 using Cognex.ServiceLocator;
-using Cognex.ServiceLocator.Interfaces;
 using System.Composition.Hosting;
 using Cognex.Designer.Implementation;
 using DragEventArgs = System.Windows.DragEventArgs;
@@ -147,7 +145,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
     {
         //When edit box is hit and it's in Design mode shows cursor and coice to edit name of block 
         // It should be hit only in Design Mode
-        if (m_DevModeProvider.Mode == DevEnvMode.Design)
+        if (m_DevModeProvider.Mode == DevEnvMode.Program)
         {
             //For hiting a text edit must be visible visible. This is done in InternalMouseHandlerEnabled property
             InternalMouseHandlerEnabled = true;

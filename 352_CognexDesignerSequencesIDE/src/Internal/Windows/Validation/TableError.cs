@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cognex.Designer.Sequences.IDE.Internal.Windows.Controls;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
 {

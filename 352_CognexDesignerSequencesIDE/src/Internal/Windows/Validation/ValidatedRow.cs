@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Cognex.Designer.Core.ObjectModel;
-using Cognex.Designer.Sequences.IDE.Internal.Windows.Controls;
 using JetBrains.Annotations;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation

@@ -21,6 +21,7 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
 using Cognex.ServiceLocator;
 using ScriptEditorToolBarUi;
+using Cognex.Launcher.Sdk.Internal;
 
 namespace Cognex.Designer.Scripting.IDE.Documents.Internal;
 
@@ -350,7 +351,7 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		{
 			return false;
 		}
-		if (saveDialogResult == SaveDialogResult.No)
+		if (saveDialogResult == SaveDialogResult.DontSave)
 		{
 			ProjectErrors.ClearErrors(this.Editor.ID);
 			return true;
@@ -489,6 +490,17 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		}
 	}
 
+	/// <summary>
+	/// Undoes what AttachSubject subscribed to, before the subject changes.
+	/// </summary>
+	private void DetachSubject()
+	{
+		if (Subject is IProtectable protectable)
+		{
+			protectable.ProtectionChanged -= Protectable_ProtectionChanged;
+		}
+	}
+
 	private void Protectable_ProtectionChanged(object sender, ProtectionChangedEventArgs args)
 	{
 		// A null password in the event clears the stored password. A non-null one also decrypts
@@ -538,7 +550,7 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		// The path match ignores case. Only Modified actions count, and only when they do not come
 		// from our own save.
 		if (string.Compare(e.ScriptID, Path, StringComparison.OrdinalIgnoreCase) == 0
-			&& e.Action == ScriptReferenceModifiedEventArgs.ActionType.Modified
+			&& e.Action == ScriptReferenceModifiedEventArgs.ActionType.Attach // the collection reports a replaced script as a new Attach
 			&& !processing)
 		{
 			subjectModifiedOutsideEditor = true;
@@ -628,7 +640,7 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		}
 		// F6 saves only in Design mode. In other modes the key is left unhandled for other
 		// handlers.
-		if (modeProvider.Mode != DevEnvMode.Design)
+		if (modeProvider.Mode != DevEnvMode.Program)
 		{
 			return;
 		}

@@ -1,5 +1,3 @@
-using Cognex.Designer.Core.Descriptors.Internal;
-using Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Builders;
 
 namespace Cognex.Designer.Scripting.IDE.Internal.CodeCompletion
 {
