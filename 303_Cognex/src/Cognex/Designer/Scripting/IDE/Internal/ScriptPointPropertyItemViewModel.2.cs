@@ -10,6 +10,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Scripting.IDE.Internal
 {
+    using Resources = Cognex.Designer.Scripting.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Subscribes to the parent's ScriptsModified in the constructor, so Dispose must be called or
     /// the parent keeps this view model alive.
