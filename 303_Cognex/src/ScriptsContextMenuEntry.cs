@@ -1,3 +1,4 @@
+using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
 using System;
 using System.Collections.Generic;
 using System.Composition;
@@ -18,6 +19,7 @@ using Cognex.Designer.Scripting;
 [Shared]
 internal class ScriptsContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 {
+    [ImportingConstructor] public ScriptsContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
 	#region IBaseNodeContextMenuEntry implementation
 
 	/// <summary>

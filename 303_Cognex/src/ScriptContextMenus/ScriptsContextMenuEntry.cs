@@ -1,5 +1,6 @@
 namespace ScriptContextMenus
 {
+    using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
     using System;
     using System.Linq;
     using System.Collections.Generic;
@@ -20,6 +21,7 @@ namespace ScriptContextMenus
     [Shared]
     internal class ScriptsContextMenuEntry : BaseNodeContextMenuEntry
     {
+        [ImportingConstructor] public ScriptsContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             // Assumes IsVisible already admitted this node, so the first node is always an

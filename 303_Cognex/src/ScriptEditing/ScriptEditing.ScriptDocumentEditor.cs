@@ -1,6 +1,7 @@
 namespace ScriptEditing
 {
     using Cognex.Designer.Core;
+    using Cognex.Launcher.Sdk.Internal;
     using Cognex.Designer.Core.Project;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Documents;
@@ -224,7 +225,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs eventArgs)
         {
-            base.IsEnabled = (eventArgs.Mode == DevEnvMode.Test);
+            base.IsEnabled = (eventArgs.Mode == DevEnvMode.Program);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool GetIsVisibleInTestMode()
@@ -575,7 +576,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScriptDocumentEditor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.F6 && base.DevEnvModeProvider.Mode == DevEnvMode.Test)
+            if (e.Key == Key.F6 && base.DevEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 this.SaveChanges();
                 e.Handled = true;
