@@ -17,6 +17,9 @@ namespace Cognex.Designer.Editor.Modes
 
         // value not in the sources: the next free one
         Runtime = 5,
+
+        // the later versions' name of Program (the design mode), which their callers name
+        Edit = Program,
     }
 
     /// <summary>

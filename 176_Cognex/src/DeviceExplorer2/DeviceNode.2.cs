@@ -47,6 +47,8 @@ namespace DeviceExplorer2
             return m_device;
         }
 
+        public Cognex.Designer.Scripting.Internal.IScriptableObject ScriptableObject => GetDevice() as Cognex.Designer.Scripting.Internal.IScriptableObject;
+
         /// <summary>
         /// Synchronized so that unhooking the old device and hooking the new one cannot interleave
         /// with another call. Otherwise a device could be left with two subscriptions or none.

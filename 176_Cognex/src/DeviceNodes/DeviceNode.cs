@@ -36,6 +36,8 @@ namespace DeviceNodes
             return device;
         }
 
+        public Cognex.Designer.Scripting.Internal.IScriptableObject ScriptableObject => GetDevice() as Cognex.Designer.Scripting.Internal.IScriptableObject;
+
         /// <summary>
         /// Sets the device referenced by this node.
         /// </summary>

@@ -8,6 +8,7 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 namespace Cognex.Designer.Devices.IO.IDE.Editors
 {
+    using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// The entry is shown only for a status monitor whose device is an
     /// IConfigurablePrecisionIODevice.

@@ -425,5 +425,14 @@ namespace Cognex.Designer.Devices.IO.IDE.Properties {
                 return ResourceManager.GetString("Visible", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to the configuration is not valid.
+        /// </summary>
+        public static string ValidationErrorMessage {
+            get {
+                return ResourceManager.GetString("ValidationErrorMessage", resourceCulture);
+            }
+        }
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Devices.IO.IDE.Helpers;
 using Cognex.Designer.Sequences;
+using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Devices.IO.IDE.ViewModels;
 
