@@ -6,9 +6,9 @@ using System.Windows.Threading;
 using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.Devices.IO.IDE.Helpers;
 using Cognex.Designer.Sequences;
-using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources;
 
 namespace Cognex.Designer.Devices.IO.IDE.ViewModels;
+using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources; // inside the namespace: the namespace Cognex.Designer.Resources would hide it
 
 /// <summary>
 /// ViewModel for WaitEventBlockEditor CauseLines
