@@ -8,6 +8,7 @@ using Cognex.Designer.Devices.IO.IDE.Helpers;
 using Cognex.Designer.Sequences;
 
 namespace Cognex.Designer.Devices.IO.IDE.ViewModels;
+using Resources = Cognex.Designer.Devices.IO.IDE.Properties.Resources; // inside the namespace: the namespace Cognex.Designer.Resources would hide it
 
 /// <summary>
 /// ViewModel for WaitEventBlockEditor CauseLines
