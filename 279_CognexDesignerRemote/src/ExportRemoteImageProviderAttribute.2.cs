@@ -1,4 +1,3 @@
-using Cognex.Designer.Implementation.Framework;
 using System;
 using System.ComponentModel;
 using System.Composition;
@@ -9,5 +8,9 @@ namespace Cognex.Designer.Remote
     [AttributeUsage(AttributeTargets.Class)]
     public class ExportRemoteImageProviderAttribute : ExportAttribute
     {
+        /// <summary>Exports the class as the IRemoteImageRefConverter of the content type named.</summary>
+        public ExportRemoteImageProviderAttribute(string contentType) : base(contentType, typeof(IRemoteImageRefConverter))
+        {
+        }
     }
 }

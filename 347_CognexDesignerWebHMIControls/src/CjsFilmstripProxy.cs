@@ -255,7 +255,7 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         [
          Bindable, Saved,
-         Editable("enumtypeeditor"),
+         Editable, TypeEditor("enumtypeeditor"),
          DisplayName("Marker Style"),
          Category(typeof(ControlResources), "CjsFilmstripProxy_Props_MarkerStyle_Category"),
          Published

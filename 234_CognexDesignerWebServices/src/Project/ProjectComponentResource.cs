@@ -12,6 +12,12 @@ namespace Cognex.Designer.WebServices.Project
   {
     private readonly IProjectComponent _component;
 
+    public ProjectComponentResource(IProjectComponent component, IRemoteResource parent)
+      : base(parent, component.Name)
+    {
+      this._component = component;
+    }
+
     /// <summary>
     /// Names of the direct child components, in container order. A component that is not a
     /// container throws NotSupportedException from AsContainer.

@@ -289,6 +289,22 @@ namespace Cognex.Designer.HMI.Controls.Internal {
             elementContainer.RemoveChild(component);
         }
 
+        public void RemoveChild(string name) {
+            RemoveChild(GetChild(name));
+        }
+
+        public bool ContainsChild(string name) {
+            return elementContainer.ContainsChild(name);
+        }
+
+        public IProjectComponent GetChild(string name) {
+            return elementContainer.GetChild(name);
+        }
+
+        public T[] GetAll<T>() {
+            return ChildComponents.OfType<T>().ToArray();
+        }
+
         public void ResetScale() {
             // Removes the whole canvas transform, not only its scale.
             CanvasHost.RenderTransform = null;

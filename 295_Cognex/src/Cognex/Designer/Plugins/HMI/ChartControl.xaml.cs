@@ -11,6 +11,7 @@ using OxyPlot.Wpf;
 
 namespace Cognex.Designer.Plugins.HMI
 {
+    using Element = Cognex.Designer.HMI.Controls.Element; // OxyPlot has an Element too
     [Category("Plugins")]
     [DisplayName("ChartControl")]
     [Description("Chart and plot control")]
