@@ -150,6 +150,24 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
+        /// <summary>
+        /// Joined from the CjsControlBaseProxy.5.cs copy: saved and editable, not bindable.
+        /// </summary>
+        [Editable(true), Category(typeof(ControlResources), "CjsControlBaseProxy_Props_DisableWhenFrozen_Category"), DisplayName("Disable When Frozen"), Saved]
+        public bool DisableWhenFrozen
+        {
+            get { return disableWhenFrozen; }
+            set
+            {
+                if (!Equals(value, disableWhenFrozen))
+                {
+                    disableWhenFrozen = value;
+                    NotifyChange("DisableWhenFrozen");
+                }
+            }
+        }
+        private bool disableWhenFrozen;
+
         [Editable(false)]
         [Saved]
         [Bindable]

@@ -34,6 +34,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		private bool fitToScreen;
 		private string displayFolder;
 		private ScriptablePoint[] scriptPoints;
+		private readonly IWebElementCreator creator; // as in the other copies, nothing here sets it
 
 		static WebPage()
 		{

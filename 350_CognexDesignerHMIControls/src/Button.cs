@@ -47,7 +47,7 @@ namespace Cognex.Designer.HMI.Controls
     [Category(typeof (Resources), "Appearance")]
     [Bindable]
     [DisplayName(typeof (Resources), "Background")]
-    [Editable(EditMode.Design)]
+    [Editable]
     public Color BackgroundColor1
     {
       get => this._offColor;
@@ -75,7 +75,7 @@ namespace Cognex.Designer.HMI.Controls
 
     [DisplayName(typeof (Resources), "ButtonStyle")]
     [Category(typeof (Resources), "Appearance")]
-    [Editable(EditMode.Design)]
+    [Editable]
     public ButtonStyle BStyle
     {
       get => this._style;
@@ -90,7 +90,7 @@ namespace Cognex.Designer.HMI.Controls
 
     public Brush ClickBrush => this._brushes.ClickBrush;
 
-    [Editable(EditMode.Design)]
+    [Editable]
     [Expandable]
     [Category(typeof (Resources), "FrequentlyUsed")]
     [DisplayName(typeof (Resources), "ClickCommand")]
@@ -105,7 +105,7 @@ namespace Cognex.Designer.HMI.Controls
     /// </summary>
     public Color ClickedBorderColor => Color.FromRgb((byte) 44, (byte) 98, (byte) 139 /*0x8B*/);
 
-    [Editable(EditMode.Design)]
+    [Editable]
     [DisplayName(typeof (Resources), "ClickMode")]
     [Category(typeof (Resources), "Behavior")]
     public ClickMode ClickMode
@@ -117,7 +117,7 @@ namespace Cognex.Designer.HMI.Controls
     }
 
     [DisplayName(typeof (Resources), "CornerRadius")]
-    [Editable(EditMode.Design)]
+    [Editable]
     [Category(typeof (Resources), "Appearance")]
     [Bindable]
     public double CornerRadius
@@ -130,7 +130,7 @@ namespace Cognex.Designer.HMI.Controls
       }
     }
 
-    [Editable(EditMode.Design)]
+    [Editable]
     [Category(typeof (Resources), "Behavior")]
     [DisplayName(typeof (Resources), "RepeatDelay")]
     public int Delay
@@ -145,7 +145,7 @@ namespace Cognex.Designer.HMI.Controls
     public Brush DisabledBorderBrush => (Brush) this._brushes.DisabledBorderBrush;
 
     [TypeEditor("Font")]
-    [Editable(EditMode.Design)]
+    [Editable]
     [Category(typeof (Resources), "Appearance")]
     [DisplayName(typeof (Resources), "Font")]
     [Bindable]
@@ -155,7 +155,7 @@ namespace Cognex.Designer.HMI.Controls
       set => this.editButton.FontFamily = new FontFamily(value);
     }
 
-    [Editable(EditMode.Design)]
+    [Editable]
     [Bindable]
     [Category(typeof (Resources), "Appearance")]
     [DisplayName(typeof (Resources), "Bold")]
@@ -166,7 +166,7 @@ namespace Cognex.Designer.HMI.Controls
       set => this.editButton.FontWeight = value ? FontWeights.Bold : FontWeights.Normal;
     }
 
-    [Editable(EditMode.Design)]
+    [Editable]
     [Bindable]
     [DisplayName(typeof (Resources), "FontSize")]
     [Category(typeof (Resources), "Appearance")]
@@ -179,7 +179,7 @@ namespace Cognex.Designer.HMI.Controls
     [Bindable]
     [DisplayName(typeof (Resources), "FontColor")]
     [Category(typeof (Resources), "Appearance")]
-    [Editable(EditMode.Design)]
+    [Editable]
     public Color Foreground_
     {
       get => this._onColor;
@@ -194,7 +194,7 @@ namespace Cognex.Designer.HMI.Controls
 
     [Category(typeof (Resources), "Appearance")]
     [DisplayName(typeof (Resources), "HorizontalAlignment")]
-    [Editable(EditMode.Design)]
+    [Editable]
     public HorizontalAlignment HorizontalTextAlignment
     {
       get => this.editButton.HorizontalContentAlignment;
@@ -211,7 +211,7 @@ namespace Cognex.Designer.HMI.Controls
     public Brush HoverBrush => this._brushes.HoverBrush;
 
     [DisplayName(typeof (Resources), "RepeatInterval")]
-    [Editable(EditMode.Design)]
+    [Editable]
     [Category(typeof (Resources), "Behavior")]
     public int Interval
     {
@@ -224,7 +224,7 @@ namespace Cognex.Designer.HMI.Controls
 
     [DisplayName(typeof (Resources), "TabIndex")]
     [Bindable]
-    [Editable(EditMode.Design)]
+    [Editable]
     [Category(typeof (Resources), "Behavior")]
     public int TabOrder
     {
@@ -232,7 +232,7 @@ namespace Cognex.Designer.HMI.Controls
       set => this.TabIndex = value;
     }
 
-    [Editable(EditMode.Design)]
+    [Editable]
     [Bindable]
     [Category(typeof (Resources), "FrequentlyUsed")]
     [DisplayName(typeof (Resources), "Text")]
@@ -270,7 +270,7 @@ namespace Cognex.Designer.HMI.Controls
     }
 
     [Category(typeof (Resources), "Appearance")]
-    [Editable(EditMode.Design)]
+    [Editable]
     [DisplayName(typeof (Resources), "VerticalAlignment")]
     public VerticalAlignment VerticalTextAlignment
     {

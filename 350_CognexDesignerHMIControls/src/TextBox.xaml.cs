@@ -38,7 +38,7 @@ namespace Cognex.Designer.HMI.Controls
       }
 
       [Bindable]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [DisplayName(typeof (Resources), "Background")]
       [Category(typeof (Resources), "Appearance")]
       public Color Background_
@@ -50,7 +50,7 @@ namespace Cognex.Designer.HMI.Controls
       }
 
       [Category(typeof (Resources), "Appearance")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Bindable]
       [TypeEditor("Font", new object[] {})]
       [DisplayName(typeof (Resources), "Font")]
@@ -64,7 +64,7 @@ namespace Cognex.Designer.HMI.Controls
 
       [Bindable]
       [DisplayName(typeof (Resources), "Bold")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Category(typeof (Resources), "Appearance")]
       public bool FontBold
       {
@@ -74,7 +74,7 @@ namespace Cognex.Designer.HMI.Controls
 
       [DisplayName(typeof (Resources), "FontSize")]
       [Category(typeof (Resources), "Appearance")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Bindable]
       public double FontSize_
       {
@@ -85,7 +85,7 @@ namespace Cognex.Designer.HMI.Controls
       [Bindable]
       [DisplayName(typeof (Resources), "Foreground")]
       [Category(typeof (Resources), "Appearance")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       public Color Foreground_
       {
         // Same SolidColorBrush cast rule as Background_.
@@ -95,7 +95,7 @@ namespace Cognex.Designer.HMI.Controls
 
       [Category(typeof (Resources), "Appearance")]
       [DisplayName(typeof (Resources), "HorizontalAlignment")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       public System.Windows.HorizontalAlignment HorizontalTextAlignment
       {
         get => ((Control) this.editTextbox).HorizontalContentAlignment;
@@ -105,7 +105,7 @@ namespace Cognex.Designer.HMI.Controls
       [Category(typeof (Resources), "Appearance")]
       [Bindable]
       [DisplayName("IsReadOnly")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       public bool IsReadOnly
       {
         get => this.editTextbox.IsReadOnly;
@@ -115,14 +115,14 @@ namespace Cognex.Designer.HMI.Controls
       [Bindable]
       [Category(typeof (Resources), "Behavior")]
       [DisplayName(typeof (Resources), "PopupKeyboard")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       public TextBox.PopupBehavior KeyBoardMode
       {
         get => this.keyBoardMode;
         set => this.keyBoardMode = value;
       }
 
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Category(typeof (Resources), "Behavior")]
       [DisplayName(typeof (Resources), "MaxLength")]
       [Description(typeof (Resources), "TheMaximumNumberOfCharactersThatCanBeManuallyEnteredIntoTheTextBox")]
@@ -136,7 +136,7 @@ namespace Cognex.Designer.HMI.Controls
       }
 
       [DisplayName(typeof (Resources), "TabIndex")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Category(typeof (Resources), "Behavior")]
       [Bindable]
       public int TabOrder
@@ -146,7 +146,7 @@ namespace Cognex.Designer.HMI.Controls
       }
 
       [Dispatcher("UI")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Bindable]
       [Published]
       [DisplayName(typeof (Resources), "Text")]
@@ -158,7 +158,7 @@ namespace Cognex.Designer.HMI.Controls
       }
 
       [DisplayName(typeof (Resources), "VerticalAlignment")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       [Category(typeof (Resources), "Appearance")]
       public System.Windows.VerticalAlignment VerticalTextAlignment
       {
@@ -169,7 +169,7 @@ namespace Cognex.Designer.HMI.Controls
       [DisplayName(typeof (Resources), "WrapText")]
       [Bindable]
       [Category(typeof (Resources), "Appearance")]
-      [Editable(EditableAttribute.EditMode.None)]
+      [Editable]
       public bool WrapText
       {
         get => this.wrapText;

@@ -14,6 +14,11 @@ namespace Cognex.Designer.HMI.IDE.ContextMenu
   /// </summary>
   internal abstract class ElementMenuItem : BaseMenuItem
   {
+    // the constructor that the items call, as ElementMenuItem.cs has it
+    protected ElementMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+    {
+    }
+
     /// <summary>
     /// Gets whether this item is visible
     /// </summary>

@@ -13,6 +13,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public partial class WebPageNode : ProjectComponentNode
     {
         private WebPage webPage;

@@ -104,7 +104,7 @@ namespace Cognex.Designer.HMI.Controls.Internal {
 
         [CategoryAttribute(typeof(Resources), "Appearance")]
         [DisplayNameAttribute(typeof(Resources), "Background")]
-        [EditableAttribute(EditableAttribute.EditOptions.None)]
+        [EditableAttribute(false)]
         public System.Windows.Media.Color BackgroundColor {
             get {
                 // Assumes Background is a SolidColorBrush. Any other brush throws
@@ -178,7 +178,7 @@ namespace Cognex.Designer.HMI.Controls.Internal {
             }
         }
 
-        [EditableAttribute(EditableAttribute.EditOptions.None)]
+        [EditableAttribute(false)]
         public bool IsDefault {
             get {
                 return isDefault;

@@ -9,6 +9,7 @@ using System.Composition;
 
 namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   [Export(typeof (IMenuAction))]
   internal class CutAction : HmiAction
   {

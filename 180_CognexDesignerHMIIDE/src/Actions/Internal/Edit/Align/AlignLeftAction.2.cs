@@ -8,6 +8,7 @@ using Cognex.Designer.HMI.IDE.Properties;
 
 namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// The AlignLeftAction action aligns the shapes at left.
     /// </summary>

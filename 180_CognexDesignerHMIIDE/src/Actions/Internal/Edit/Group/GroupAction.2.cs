@@ -8,6 +8,7 @@ using System.Composition;
 
 namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Group
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Menu entry for grouping elements. No group header for it is shown, so its Position of 0.1
     /// orders it only among its siblings.

@@ -6,6 +6,7 @@ using Cognex.Designer.IDE.Documents;
 
 namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Group
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This is a place holder for disabling the group action in IDE.
     /// </summary>

@@ -8,6 +8,7 @@ using System;
 
 namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Group
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This action ungroups grouped shapes into individual shapes.
     /// </summary>

@@ -85,7 +85,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessLeft
         {
             get { return oxyPlotViewBorder.BorderThickness.Left; }
@@ -102,7 +102,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessTop
         {
             get { return oxyPlotViewBorder.BorderThickness.Top; }
@@ -117,7 +117,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessRight
         {
             get { return oxyPlotViewBorder.BorderThickness.Right; }
@@ -132,7 +132,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessBottom
         {
             get { return oxyPlotViewBorder.BorderThickness.Bottom; }
@@ -164,7 +164,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("PlotModel")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color PlotAreaBackground
         {
             get { return _model.Background.ToColor(); }
@@ -186,7 +186,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color LegendBackground
         {
             get { return _model.LegendBackground.ToColor(); }
@@ -201,7 +201,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color LegendBorderColor
         {
             get { return _model.LegendBorder.ToColor(); }
@@ -212,7 +212,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color LegendTextColor
         {
             get { return _model.LegendTextColor.ToColor(); }
@@ -223,7 +223,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double LegendBorderThickness
         {
             get { return _model.LegendBorderThickness; }
@@ -240,7 +240,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Title")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public string Title
         {
             get { return _model.Title; }
@@ -255,7 +255,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Title")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color TitleColor
         {
             get { return _model.TitleColor.ToColor(); }
@@ -270,7 +270,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Title")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double TitleFontSize
         {
             get { return _model.TitleFontSize; }
@@ -286,7 +286,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Subtitle")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public string Subtitle
         {
             get { return _model.Subtitle; }
@@ -301,7 +301,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Subtitle")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color SubtitleColor
         {
             get { return _model.SubtitleColor.ToColor(); }
@@ -316,7 +316,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Subtitle")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double SubtitleFontSize
         {
             get { return _model.SubtitleFontSize; }
@@ -330,7 +330,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Axes")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color AxesLineColor
         {
             // Reads only the first axis and throws if the model has no axes. The setter applies

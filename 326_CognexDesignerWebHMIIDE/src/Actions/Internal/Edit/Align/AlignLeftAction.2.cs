@@ -8,6 +8,7 @@ using System.Composition;
 
 namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Align
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported as a menu action placed under Edit, Align by its path.
     /// </summary>

@@ -7,6 +7,7 @@ using System.Composition;
 
 namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Align
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Supplies the Edit, Align submenu entry itself, which the align commands nest under through
     /// their paths.

@@ -9,6 +9,7 @@ using System.Composition;
 
 namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Group
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported as a menu action so the main menu discovers it by composition; the path places it
     /// under Edit, Group.

@@ -9,6 +9,7 @@ using System.Composition;
 
 namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.Edit.Group
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported as a menu action; shares the Edit, Group path with the Group command, so both
     /// appear in one submenu.
