@@ -337,7 +337,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
 				{
 					// The lambda captures value rather than reading zOrder later, so each queued
 					// update applies the number it was given.
-					Content.Dispatcher.BeginInvoke(new Action(() => Panel.SetZIndex(GetContent(), value)));
+					Content.Dispatcher.BeginInvoke(new Action(() => System.Windows.Controls.Panel.SetZIndex(GetContent(), value)));
 				}
 			}
 		}
