@@ -104,7 +104,7 @@ namespace Cognex.Designer.HMI.Controls.Internal {
 
         [CategoryAttribute(typeof(Resources), "Appearance")]
         [DisplayNameAttribute(typeof(Resources), "Background")]
-        [EditableAttribute(EditableAttribute.EditOptions.None)]
+        [EditableAttribute(false)]
         public System.Windows.Media.Color BackgroundColor {
             get {
                 // Assumes Background is a SolidColorBrush. Any other brush throws
@@ -178,7 +178,7 @@ namespace Cognex.Designer.HMI.Controls.Internal {
             }
         }
 
-        [EditableAttribute(EditableAttribute.EditOptions.None)]
+        [EditableAttribute(false)]
         public bool IsDefault {
             get {
                 return isDefault;
@@ -287,6 +287,22 @@ namespace Cognex.Designer.HMI.Controls.Internal {
                 return;
             }
             elementContainer.RemoveChild(component);
+        }
+
+        public void RemoveChild(string name) {
+            RemoveChild(GetChild(name));
+        }
+
+        public bool ContainsChild(string name) {
+            return elementContainer.ContainsChild(name);
+        }
+
+        public IProjectComponent GetChild(string name) {
+            return elementContainer.GetChild(name);
+        }
+
+        public T[] GetAll<T>() {
+            return ChildComponents.OfType<T>().ToArray();
         }
 
         public void ResetScale() {

@@ -11,6 +11,7 @@ using OxyPlot.Wpf;
 
 namespace Cognex.Designer.Plugins.HMI
 {
+    using Element = Cognex.Designer.HMI.Controls.Element; // OxyPlot has an Element too
     [Category("Plugins")]
     [DisplayName("ChartControl")]
     [Description("Chart and plot control")]
@@ -84,7 +85,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessLeft
         {
             get { return oxyPlotViewBorder.BorderThickness.Left; }
@@ -101,7 +102,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessTop
         {
             get { return oxyPlotViewBorder.BorderThickness.Top; }
@@ -116,7 +117,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessRight
         {
             get { return oxyPlotViewBorder.BorderThickness.Right; }
@@ -131,7 +132,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Border")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double BorderThicknessBottom
         {
             get { return oxyPlotViewBorder.BorderThickness.Bottom; }
@@ -163,7 +164,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("PlotModel")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color PlotAreaBackground
         {
             get { return _model.Background.ToColor(); }
@@ -185,7 +186,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color LegendBackground
         {
             get { return _model.LegendBackground.ToColor(); }
@@ -200,7 +201,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color LegendBorderColor
         {
             get { return _model.LegendBorder.ToColor(); }
@@ -211,7 +212,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color LegendTextColor
         {
             get { return _model.LegendTextColor.ToColor(); }
@@ -222,7 +223,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Legend")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double LegendBorderThickness
         {
             get { return _model.LegendBorderThickness; }
@@ -239,7 +240,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Title")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public string Title
         {
             get { return _model.Title; }
@@ -254,7 +255,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Title")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color TitleColor
         {
             get { return _model.TitleColor.ToColor(); }
@@ -269,7 +270,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Title")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double TitleFontSize
         {
             get { return _model.TitleFontSize; }
@@ -285,7 +286,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Subtitle")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public string Subtitle
         {
             get { return _model.Subtitle; }
@@ -300,7 +301,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Subtitle")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color SubtitleColor
         {
             get { return _model.SubtitleColor.ToColor(); }
@@ -315,7 +316,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Subtitle")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public double SubtitleFontSize
         {
             get { return _model.SubtitleFontSize; }
@@ -329,7 +330,7 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         [Bindable]
         [Category("Axes")]
-        [Editable(EditableMode.Always)]
+        [Editable]
         public Color AxesLineColor
         {
             // Reads only the first axis and throws if the model has no axes. The setter applies
