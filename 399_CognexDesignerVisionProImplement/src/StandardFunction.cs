@@ -214,6 +214,11 @@ namespace Cognex.Designer.VisionPro.Implementation
         }
 
         /// <summary>
+        /// Gets the assemblies a script calling this function needs: none beyond the function's own.
+        /// </summary>
+        public string[] References => new string[0];
+
+        /// <summary>
         /// Gets the type of the return.
         /// </summary>
         /// <value>The type of the return.</value>

@@ -7,7 +7,7 @@ namespace Startup
 {
 	[Shared]
 	[Export(typeof(IStartupInfo))]
-	internal class ShellStartupInfo : StartupInfo
+	internal class ShellStartupInfo : Cognex.Designer.VisionPro.Implementation.StartupInfo
 	{
 		public static Dictionary<string, object> StartupArguments;
 

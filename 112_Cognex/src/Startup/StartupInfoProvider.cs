@@ -9,7 +9,7 @@ namespace Startup
 	/// </summary>
 	[Shared]
 	[Export(typeof(IStartupInfo))]
-	internal class StartupInfoProvider : StartupInfo
+	internal class StartupInfoProvider : Cognex.Designer.VisionPro.Implementation.StartupInfo
 	{
 	}
 }

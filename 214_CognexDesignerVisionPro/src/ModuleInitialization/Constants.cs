@@ -32,24 +32,6 @@ namespace Cognex.Designer.VisionPro
         IReadOnlyDictionary<string, global::Cognex.VisionPro.ICogRecord> GraphicsRecords { get; }
     }
 
-    internal interface IVisionProAcqDevice : global::Cognex.Designer.Core.IApplicationComponent
-    {
-        global::Cognex.VisionPro.ICogAcqFifo Acq { get; }
-    }
-
-    public interface IVisionProHardware
-    {
-        global::Cognex.Designer.VisionPro.Internal.Devices.CameraPort[] Ports { get; }
-
-        global::Cognex.VisionPro.ICogAcqFifo CreateFifo(string portId, string videoFormat);
-
-        void FreePorts();
-
-        global::Cognex.Designer.VisionPro.Internal.Devices.CameraPort GetCameraPort(string portId);
-
-        void ScanPorts();
-    }
-
     /// <summary>
     /// Controls whether graphics records are created, and whether the image is copied when they
     /// are.
@@ -193,15 +175,6 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
         Remote,
         [global::Cognex.Designer.Core.DescriptionAttribute(typeof(global::Cognex.Designer.VisionPro.Properties.Resources), "LocalRemote")]
         LocalAndRemote
-    }
-}
-namespace Cognex.Designer.VisionPro.Internal.Devices
-{
-    public interface IFrameGrabberDetector
-    {
-        IEnumerable<global::Cognex.VisionPro.ICogFrameGrabber> IterateFrameGrabbers();
-
-        bool ShouldExcludeFrameGrabber(global::Cognex.VisionPro.ICogFrameGrabber frameGrabber);
     }
 }
 namespace Cognex.Designer.VisionPro.Internal.Helpers

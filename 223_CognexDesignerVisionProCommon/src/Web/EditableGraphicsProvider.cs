@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cognex.Designer.VisionPro.Interfaces.GraphicInteractive;
 using Cognex.VisionPro;
 using Cognex.VisionPro.ToolBlock;
 

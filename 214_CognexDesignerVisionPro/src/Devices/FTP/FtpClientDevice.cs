@@ -317,7 +317,7 @@ namespace Cognex.Designer.VisionPro.Devices.FTP
             var contentBytes = Encoding.UTF8.GetBytes(text);
             // The fourth argument lets the upload create missing remote folders, so no
             // CreateDirectory call is made first, unlike in AppendText.
-            _client.Upload(contentBytes, filePath, FtpRemoteExists.ResumeNoCheck, true, null);
+            _client.Upload(contentBytes, filePath, FtpRemoteExists.AppendNoCheck, true, null);
         }
         #endregion Public Methods
         #region Internal

@@ -169,3 +169,34 @@ namespace Cognex.Designer.VisionPro.Internal.Devices
         }
     }
 }
+
+// Moved here from ModuleInitialization/Constants.cs: these interfaces need the acquisition types.
+namespace Cognex.Designer.VisionPro
+{
+    internal interface IVisionProAcqDevice : global::Cognex.Designer.Core.IApplicationComponent
+    {
+        global::Cognex.VisionPro.ICogAcqFifo Acq { get; }
+    }
+
+    public interface IVisionProHardware
+    {
+        global::Cognex.Designer.VisionPro.Internal.Devices.CameraPort[] Ports { get; }
+
+        global::Cognex.VisionPro.ICogAcqFifo CreateFifo(string portId, string videoFormat);
+
+        void FreePorts();
+
+        global::Cognex.Designer.VisionPro.Internal.Devices.CameraPort GetCameraPort(string portId);
+
+        void ScanPorts();
+    }
+}
+namespace Cognex.Designer.VisionPro.Internal.Devices
+{
+    public interface IFrameGrabberDetector
+    {
+        IEnumerable<global::Cognex.VisionPro.ICogFrameGrabber> IterateFrameGrabbers();
+
+        bool ShouldExcludeFrameGrabber(global::Cognex.VisionPro.ICogFrameGrabber frameGrabber);
+    }
+}

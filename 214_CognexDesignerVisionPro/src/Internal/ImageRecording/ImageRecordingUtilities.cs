@@ -1,5 +1,4 @@
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.VisionPro.Common;
 using Cognex.VisionPro;
 using System;

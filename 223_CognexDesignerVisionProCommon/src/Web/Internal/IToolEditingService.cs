@@ -3,7 +3,6 @@ using Cognex.Designer.Plugin;
 using Cognex.Designer.VisionPro.Common.Internal;
 using Cognex.Designer.VisionPro.Common.Web.Internal;
 using Cognex.Designer.VisionPro.Common.Web.Internal.DataContracts.EditingObjects;
-using Cognex.Designer.VisionPro.Interfaces.GraphicInteractive;
 using Cognex.VisionPro;
 using Cognex.VisionPro.ToolBlock;
 

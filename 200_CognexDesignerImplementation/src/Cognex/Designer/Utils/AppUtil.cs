@@ -22,5 +22,15 @@ namespace Cognex.Designer.Utils
 
         /// <summary>The file version of the application's executable.</summary>
         public static string ApplicationFileVersion => EntryFileVersion.FileVersion;
+
+        /// <summary>
+        /// A file name for saving an error report: the application's name and the current time,
+        /// e.g. MyApp_Error_20240131_142501.log.
+        /// </summary>
+        public static string GetDefaultErrorLogFileName()
+        {
+            var assembly = Assembly.GetEntryAssembly() ?? typeof(AppUtil).Assembly;
+            return assembly.GetName().Name + "_Error_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log";
+        }
     }
 }

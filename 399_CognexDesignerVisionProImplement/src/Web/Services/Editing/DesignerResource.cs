@@ -1,7 +1,7 @@
 namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
 {
-    using System;
-    using System.Composition;
+    using global::System;
+    using global::System.Composition;
 
     using Cognex.Designer.Core.Internal;
     using Cognex.Designer.VisionPro.Common.Web.Internal;

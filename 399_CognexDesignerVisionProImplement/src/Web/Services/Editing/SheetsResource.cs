@@ -49,7 +49,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// </returns>
         public override object Get(string path)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// <param name="path">The path to listen to.</param>
         public override void Listen(string path)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// </returns>
         public override object Post(string path, object[] args)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// <param name="value">The value.</param>
         public override void Put(string path, object value)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// <param name="path">The path to stop  listening to.</param>
         public override void Unlisten(string path)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>

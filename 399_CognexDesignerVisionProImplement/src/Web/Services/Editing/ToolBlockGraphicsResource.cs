@@ -43,7 +43,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// </returns>
         public override object Get(string path)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// <param name="path">The path to listen to.</param>
         public override void Listen(string path)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// </returns>
         public override object Post(string path, object[] args)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// <param name="value">The value.</param>
         public override void Put(string path, object value)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         /// <param name="path">The path to stop  listening to.</param>
         public override void Unlisten(string path)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         /// <summary>

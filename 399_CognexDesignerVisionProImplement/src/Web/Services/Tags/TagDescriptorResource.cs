@@ -26,7 +26,7 @@ internal class TagDescriptorResource : BaseResource
 		get
 		{
 			// Returns the helper's non-pretty web form of the tag value.
-			return tagToWebHelper.GetWebValue(tag, pretty: false);
+			return tagToWebHelper.GetWebValue(tag, false);
 		}
 		set
 		{

@@ -1,12 +1,12 @@
 namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 {
-	using System;
-	using System.Collections.Generic;
-	using System.Linq;
-	using System.Reactive;
-	using System.Reactive.Concurrency;
-	using System.Reactive.Linq;
-	using System.Threading;
+	using global::System;
+	using global::System.Collections.Generic;
+	using global::System.Linq;
+	using global::System.Reactive;
+	using global::System.Reactive.Concurrency;
+	using global::System.Reactive.Linq;
+	using global::System.Threading;
 
 	using Cognex.Designer.Core;
 	using Cognex.Designer.Core.Internal.Process;

@@ -14,8 +14,8 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 	/// One instance is shared by every importer, so all clients see the same set of groups and the
 	/// same keep-alive thread.
 	/// </summary>
-	[System.Composition.Export(typeof(ITagSubscriptionService))]
-	[System.Composition.Shared]
+	[global::System.Composition.Export(typeof(ITagSubscriptionService))]
+	[global::System.Composition.Shared]
 	internal sealed class TagSubscriptionService : ITagSubscriptionService, IDisposable
 	{
 		public event EventHandler<ITagGroupSubscription> TagGroupAdded;
@@ -38,7 +38,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 			}
 		}
 
-		[System.Composition.ImportingConstructor]
+		[global::System.Composition.ImportingConstructor]
 		public TagSubscriptionService(ITagManager tagManager, ITagToWebHelper tagToWebHelper, WebCpuScheduler cpuScheduler)
 		{
 			_tagGroupsLock = new ReaderWriterLockSlim();
@@ -47,13 +47,13 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 			_scheduler = cpuScheduler;
 			_activeTagGroups = new Dictionary<int, ITagGroupSubscription>();
 			InitializeKeepAliveThread();
-			if (_scheduler is System.ComponentModel.INotifyPropertyChanged propertyChangedObject)
+			if (_scheduler is global::System.ComponentModel.INotifyPropertyChanged propertyChangedObject)
 				propertyChangedObject.PropertyChanged += OnPropertyChanged;
 		}
 
 		public void Dispose()
 		{
-			if (_scheduler is System.ComponentModel.INotifyPropertyChanged propertyChangedObject)
+			if (_scheduler is global::System.ComponentModel.INotifyPropertyChanged propertyChangedObject)
 				propertyChangedObject.PropertyChanged -= OnPropertyChanged;
 			StopKeepAliveThread();
 		}
@@ -203,7 +203,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 			_keepAliveThread?.AbortSafe(5000);
 		}
 
-		private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		private void OnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			// The thread is rebuilt because its processor affinity is fixed when it is created and
 			// must follow the new core setting.

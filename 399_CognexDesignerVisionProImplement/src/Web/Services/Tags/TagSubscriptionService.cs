@@ -251,7 +251,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags {
       this._thread.SetProcessorAffinityMask(this._cpuScheduler.CoresToUse);
       this._thread.Start();
     }
-    private void CpuScheduler_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
+    private void CpuScheduler_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e) {
       if (e.PropertyName != nameof(ICpuScheduler.CoresToUse)) {
         return;
       }

@@ -215,5 +215,59 @@ namespace Cognex.Designer.Utils.IO
         {
             return string.Join(" ", Path.GetInvalidPathChars().Where(c => !char.IsControl(c)).Distinct());
         }
+
+        /// <summary>
+        /// True when a file can be made in the folder (one is written and deleted again to find out).
+        /// </summary>
+        public static bool CanWriteToFolder(string folder)
+        {
+            var probe = Path.Combine(folder, Path.GetRandomFileName());
+            try
+            {
+                File.WriteAllBytes(probe, new byte[0]);
+                File.Delete(probe);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The size of the file in bytes.
+        /// </summary>
+        public static long GetFileSize(string path)
+        {
+            return new FileInfo(path).Length;
+        }
+
+        /// <summary>
+        /// True when the path can name a folder on this machine: rooted at a drive (not a network
+        /// share) and free of characters a path cannot hold; otherwise false with the reason.
+        /// </summary>
+        public static bool ValidateLocalFolderPath(string path, out string errorMessage)
+        {
+            errorMessage = null;
+            if (string.IsNullOrWhiteSpace(path) || path.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+            {
+                errorMessage = "The folder path is empty or contains the characters " + GetPrintableInvalidPathDisplayString() + ".";
+                return false;
+            }
+            if (!Path.IsPathRooted(path) || new Uri(Path.GetFullPath(path)).IsUnc)
+            {
+                errorMessage = "The folder path '" + path + "' is not a full path on this machine.";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// True when the name can be used as a file name; otherwise false with the reason.
+        /// </summary>
+        public static bool ValidateFilename(string name, out string errorMessage)
+        {
+            return Cognex.Designer.UI.Utils.ValidationHelper.ValidateFilename(name, out errorMessage);
+        }
     }
 }

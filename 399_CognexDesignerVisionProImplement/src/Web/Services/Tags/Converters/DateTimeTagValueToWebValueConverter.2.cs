@@ -33,6 +33,12 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags.Converters
             return val;
         }
 
+        public object GetTagValue(object webValue)
+        {
+            // A date the web side sends back is turned into the DateTime the tag holds.
+            return webValue is CjsDateTime date ? date.ToDateTime() : webValue;
+        }
+
         public void ReleaseWebValue(string refUrl)
         {
         }
