@@ -367,12 +367,32 @@ namespace Cognex.Designer.Implementation
         public string DefaultZone { get; set; }
 
         /// <summary>
-        /// A component without a zone is reached from anywhere; one with a zone only from that zone.
+        /// A component without a zone is reached from anywhere; one with a zone from that zone and
+        /// from the zones a rule lets in.
         /// </summary>
         public bool IsAccessible(string zone, string accessingZone)
         {
-            return string.IsNullOrEmpty(zone) || string.Equals(zone, accessingZone, StringComparison.OrdinalIgnoreCase);
+            if (string.IsNullOrEmpty(zone) || string.Equals(zone, accessingZone, StringComparison.OrdinalIgnoreCase))
+                return true;
+            lock (accessibilityRules)
+                return accessibilityRules.Contains(AccessibilityRuleKey(zone, accessingZone));
         }
+
+        /// <summary>
+        /// Lets components in the accessing zone reach those in the zone (names compared without case).
+        /// </summary>
+        public void RegisterAccesibilityRule(string zone, string accessingZone)
+        {
+            lock (accessibilityRules)
+                accessibilityRules.Add(AccessibilityRuleKey(zone, accessingZone));
+        }
+
+        private static string AccessibilityRuleKey(string zone, string accessingZone)
+        {
+            return (zone ?? string.Empty).ToUpperInvariant() + "\n" + (accessingZone ?? string.Empty).ToUpperInvariant();
+        }
+
+        private readonly HashSet<string> accessibilityRules = new HashSet<string>();
 
         /// <summary>
         /// Checks whether a component is already in the register.

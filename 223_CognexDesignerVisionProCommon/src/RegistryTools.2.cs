@@ -122,14 +122,14 @@ namespace Cognex.Designer.VisionPro.Common
 
 		private void ExpireSoon(int minutes)
 		{
-			string text = string.Format(Resources.SessionExpiringIn0MinutesPleaseSave, minutes) + Environment.NewLine + Environment.NewLine + Resources.YourDevelopmentLicenseAllowsYouToRunForALimited;
+			string text = string.Format(Properties.Resources.SessionExpiringIn0MinutesPleaseSave, minutes) + Environment.NewLine + Environment.NewLine + Properties.Resources.YourDevelopmentLicenseAllowsYouToRunForALimited;
 			if (Application.Current.MainWindow == null)
 			{
-				MessageBoxHelper.ShowWarning(text, Resources.SessionExpiring);
+				MessageBoxHelper.ShowWarning(text, Properties.Resources.SessionExpiring);
 			}
 			else
 			{
-				MessageBox.Show(Application.Current.MainWindow, text, Resources.SessionExpiring, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show(Application.Current.MainWindow, text, Properties.Resources.SessionExpiring, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}
 		}
 
@@ -149,15 +149,15 @@ namespace Cognex.Designer.VisionPro.Common
 		{
 			try
 			{
-				string text = Resources.SessionExpiredApplicationWillExit + Environment.NewLine + Environment.NewLine + Resources.YourDevelopmentLicenseAllowsYouToRunForALimited;
+				string text = Properties.Resources.SessionExpiredApplicationWillExit + Environment.NewLine + Environment.NewLine + Properties.Resources.YourDevelopmentLicenseAllowsYouToRunForALimited;
 				logger.Fatal(text);
 				if (Application.Current.MainWindow == null)
 				{
-					MessageBoxHelper.ShowError(text, Resources.SessionExpired);
+					MessageBoxHelper.ShowError(text, Properties.Resources.SessionExpired);
 				}
 				else
 				{
-					MessageBox.Show(Application.Current.MainWindow, text, Resources.SessionExpired, MessageBoxButton.OK, MessageBoxImage.Hand);
+					MessageBox.Show(Application.Current.MainWindow, text, Properties.Resources.SessionExpired, MessageBoxButton.OK, MessageBoxImage.Hand);
 				}
 				Application.Current.MainWindow?.Close();
 			}
@@ -192,7 +192,7 @@ namespace Cognex.Designer.VisionPro.Common
 				int num = minutes - messageAdjust;
 				if (num > 0)
 				{
-					logger.Warn(string.Format(Resources.SessionExpiringIn0MinutesPleaseSave, num));
+					logger.Warn(string.Format(Properties.Resources.SessionExpiringIn0MinutesPleaseSave, num));
 				}
 			}
 		}

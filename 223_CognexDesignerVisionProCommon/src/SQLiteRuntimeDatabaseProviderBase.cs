@@ -63,14 +63,14 @@ namespace Cognex.Designer.VisionPro.Common
             {
                 // This exception usually means the native SQLite library was built for a different
                 // processor architecture than the process.
-                throw new AbortStartupException(Resources.UnableToLoadSqlite3dllMismatchingProcessor, ex, true);
+                throw new AbortStartupException(Properties.Resources.UnableToLoadSqlite3dllMismatchingProcessor, ex, true);
             }
             catch (Exception ex)
             {
                 // Any other construction failure aborts startup with a hint to check the Visual
                 // C++ runtime.
-                throw new AbortStartupException(Resources.UnableToCreateSqliteDatabase + Environment.NewLine +
-                                                Resources.PleaseCheckThatTheRequiredMicrosoftVisualC, ex, true);
+                throw new AbortStartupException(Properties.Resources.UnableToCreateSqliteDatabase + Environment.NewLine +
+                                                Properties.Resources.PleaseCheckThatTheRequiredMicrosoftVisualC, ex, true);
             }
             // The new database is built before the old one is disconnected, so a failed build
             // leaves the previous instance in place.

@@ -193,7 +193,7 @@ namespace Cognex.Designer.VisionPro.Common
                 throw new ApplicationException("The environment variable COGNEX_VISIONPRO does not exist.");
             }
 
-            throw new DirectoryNotFoundException(string.Format(Resources.TheDirectory0DoesNotExist,
+            throw new DirectoryNotFoundException(string.Format(Properties.Resources.TheDirectory0DoesNotExist,
                 Path.Combine(@"%COGNEX_VISIONPRO%", @"bin\AssemblyService")));
         }
 

@@ -7,12 +7,14 @@ namespace Cognex.Designer.Core
         Manual,
         Automatic,
 
-        // Other names of the two modes, as the designer's host start-up (part 223), its start page (133), HMI controls
-        // and web services name them: designing or editing is the stopped mode, running the started one.
+        // Other names of the two modes, as the designer's host start-up (part 223), its start page (133), HMI controls,
+        // web services and the host's shutdown name them: designing or editing is the stopped mode, running the started one.
         Design = Manual,
         Edit = Manual,
         Designer = Manual,
         Run = Automatic,
         Deploy = Automatic,
+        Running = Automatic,
+        Stopped = Manual,
     }
 }

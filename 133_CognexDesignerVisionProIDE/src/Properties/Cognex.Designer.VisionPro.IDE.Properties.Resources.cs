@@ -308,6 +308,9 @@ namespace Cognex.Designer.VisionPro.IDE.Properties {
         public static string RunTask => ResourceManager.GetString("RunTask", resourceCulture);
         public static string RunTools => ResourceManager.GetString("RunTools", resourceCulture);
         public static string SampleProjects => ResourceManager.GetString("SampleProjects", resourceCulture);
+        public static string SampleProjectsFolder => ResourceManager.GetString("SampleProjectsFolder", resourceCulture);
+        public static string ApiReferenceFolder => ResourceManager.GetString("ApiReferenceFolder", resourceCulture);
+        public static string VisionProDesignerVisionPro => ResourceManager.GetString("VisionProDesignerVisionPro", resourceCulture);
         public static string Samples => ResourceManager.GetString("Samples", resourceCulture);
         public static string Save => ResourceManager.GetString("Save", resourceCulture);
         public static string SaveAll => ResourceManager.GetString("SaveAll", resourceCulture);

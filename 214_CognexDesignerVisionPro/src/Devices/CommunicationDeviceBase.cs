@@ -15,6 +15,7 @@ using System.Threading;
 
 namespace Cognex.Designer.VisionPro.Devices
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// This abstract class is the basis for all of the default communication options. It provides basic send and
     /// receive functionality that derived classes are built on top of.

@@ -22,6 +22,9 @@ namespace Cognex.Designer.Core.Internal
         /// <summary>Tells whether a component in <paramref name="zone"/> may be reached from <paramref name="accessingZone"/>.</summary>
         bool IsAccessible(string zone, string accessingZone);
 
+        /// <summary>Lets components in <paramref name="accessingZone"/> reach those in <paramref name="zone"/> from now on.</summary>
+        void RegisterAccesibilityRule(string zone, string accessingZone);
+
         void ChangeComponentName(Handle handle, string newShortName);
 
         void ChangeComponentName(IApplicationComponent component, string newName);

@@ -837,7 +837,7 @@ public class StartPageViewModel : NotifyObject, IRequestClose
 	private Assembly[] GetPluginAssemblies(SystemInformationBase systemInformation, ProjectLoadParameters projectLoadParameters)
 	{
 		_log.Info(GetString(34000));
-		StartupInfo startupInfo = new StartupInfo();
+		var startupInfo = new Cognex.Designer.VisionPro.Implementation.StartupInfo();
 		projectLoadParameters.InjectSettingsIntoStartupInfo(startupInfo);
 		if (!projectLoadParameters.NewProjectPlugins.Any())
 		{

@@ -15,6 +15,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class CollectionSettingsWindowViewModel : NotifyObject
     {
         private ICommand _acceptCommand;

@@ -14,6 +14,7 @@ using System.Threading;
 
 namespace Cognex.Designer.VisionPro.Devices.FTP
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     ///     FTP Client base class for FTP devices.
     /// </summary>

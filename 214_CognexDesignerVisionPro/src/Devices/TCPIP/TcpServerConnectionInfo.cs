@@ -8,6 +8,7 @@ using System.Text;
 
 namespace Cognex.Designer.VisionPro.Devices.TCPIP
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[TypeName("TcpServerConnectionInfo")]
 	[TypeAlias(new string[] { "Cognex.Designer.Devices.TCPIP.TcpServerConnectionInfo, Cognex.Designer.Devices.TCPIP, Version=1.0.0.0, Culture=neutral, PublicKeyToken=8435c339e4fd2557" })]
 	public class TcpServerConnectionInfo

@@ -21,7 +21,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
 
         protected override string GetExtension()
         {
-            return Strings.BmpExtension;
+            return Resources.Strings.BmpExtension;
         }
 
         protected override Type GetRecordType()
@@ -87,7 +87,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
                     }
                     else
                     {
-                        throw new System.ArgumentException(Strings.ErrorUnsupportValueTypeMessage +
+                        throw new System.ArgumentException(Resources.Strings.ErrorUnsupportValueTypeMessage +
                             cogimage.GetType().Name);
                     }
                 }

@@ -12,7 +12,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
 
         protected override string GetExtension()
         {
-            return Strings.BmpExtension;
+            return Resources.Strings.BmpExtension;
         }
 
         protected override System.Type GetRecordType()

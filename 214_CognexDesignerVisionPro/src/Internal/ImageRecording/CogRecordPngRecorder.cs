@@ -22,7 +22,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
 
         protected override string GetExtension()
         {
-            return Strings.PngExtension;
+            return Resources.Strings.PngExtension;
         }
 
         protected override Type GetRecordType()

@@ -25,7 +25,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
 
         protected override string GetExtension()
         {
-            return Strings.BmpExtension;
+            return Resources.Strings.BmpExtension;
         }
 
         protected override Type GetRecordType()
@@ -47,7 +47,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // Example: "out\img01.bmp" gives "out\img01" followed by SvgExtension.
             _svgFullpathName =
                 System.IO.Path.Combine(System.IO.Path.GetDirectoryName(filePath),
-                    System.IO.Path.GetFileNameWithoutExtension(filePath) + Strings.SvgExtension);
+                    System.IO.Path.GetFileNameWithoutExtension(filePath) + Resources.Strings.SvgExtension);
 
             // Receives the BMP's file name without its directory.
             string svgString = svgData.GetSvgData(false,
@@ -83,7 +83,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
                     }
                     else
                     {
-                        throw new System.ArgumentException(Strings.ErrorUnsupportValueTypeMessage +
+                        throw new System.ArgumentException(Resources.Strings.ErrorUnsupportValueTypeMessage +
                             currentImage.GetType().Name);
                     }
                 }
@@ -95,7 +95,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // Applies the same rule as locally: the SVG takes the BMP's folder and base name.
             var svgFileLibFName = System.IO.Path.Combine(
                 System.IO.Path.GetDirectoryName(remoteFilePath),
-                System.IO.Path.GetFileNameWithoutExtension(remoteFilePath) + Strings.SvgExtension);
+                System.IO.Path.GetFileNameWithoutExtension(remoteFilePath) + Resources.Strings.SvgExtension);
 
             string svgString = svgData.GetSvgData(false, false, System.IO.Path.GetFileName(remoteFilePath));
             using (var remoteStream = remoteRecorder.OpenWriteStream(svgFileLibFName))

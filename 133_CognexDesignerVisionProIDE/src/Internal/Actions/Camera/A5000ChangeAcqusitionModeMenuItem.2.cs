@@ -16,6 +16,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Camera
 {
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[Shared]
 	[ExportContextMenuEntry(typeof (Resources), "AcquisitionMode", null, OrderSet = 1.0, CategorySet = "0Settings")]
 	internal class A5000ChangeAcqusitionModeMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry

@@ -10,6 +10,7 @@ using System.Windows;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Help menu entry that opens the API reference folder that sits next to the HelpSystem
     /// assembly.

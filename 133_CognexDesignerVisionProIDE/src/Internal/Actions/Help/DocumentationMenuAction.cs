@@ -10,6 +10,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Export(typeof(IMenuAction))]
     internal class DocumentationMenuAction : MenuActionBase
     {

@@ -12,6 +12,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.Context
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Exported both as a context-menu entry and as an object editor, so the same picker opens from
     /// the menu and from the editor system.

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Composition;
 using System.Threading;
 using Cognex.Designer.VisionPro.Interfaces;
-using Cognex.Designer.Core.Files;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Internal.Process;

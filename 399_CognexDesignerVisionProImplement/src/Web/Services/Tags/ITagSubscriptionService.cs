@@ -18,7 +18,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
         void KeepAlive(int id);
     }
 
-    internal interface ITagGroupSubscription
+    internal interface ITagGroupSubscription : IDisposable
     {
         /// <summary>Raised with the changed tags' names and web values.</summary>
         event EventHandler<Dictionary<string, object>> Changed;
