@@ -10,8 +10,6 @@ namespace Cognex.Designer.Core.Internal
     {
         event EventHandler<ComponentEventArgs> ComponentAdded;
 
-        event EventHandler<ComponentEventArgs> ComponentRemoved;
-
         event EventHandler<ComponentEventArgs> ComponentRemoving;
 
         event EventHandler<ComponentEventArgs> ComponentRenamed;
@@ -24,7 +22,8 @@ namespace Cognex.Designer.Core.Internal
         /// <summary>Tells whether a component in <paramref name="zone"/> may be reached from <paramref name="accessingZone"/>.</summary>
         bool IsAccessible(string zone, string accessingZone);
 
-        void RegisterAccesibilityRule(string fromZone, string toZone);
+        /// <summary>Lets components in <paramref name="accessingZone"/> reach those in <paramref name="zone"/> from now on.</summary>
+        void RegisterAccesibilityRule(string zone, string accessingZone);
 
         void ChangeComponentName(Handle handle, string newShortName);
 

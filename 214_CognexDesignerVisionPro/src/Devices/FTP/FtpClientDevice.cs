@@ -14,6 +14,7 @@ using System.Threading;
 
 namespace Cognex.Designer.VisionPro.Devices.FTP
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     ///     FTP Client base class for FTP devices.
     /// </summary>
@@ -317,7 +318,7 @@ namespace Cognex.Designer.VisionPro.Devices.FTP
             var contentBytes = Encoding.UTF8.GetBytes(text);
             // The fourth argument lets the upload create missing remote folders, so no
             // CreateDirectory call is made first, unlike in AppendText.
-            _client.Upload(contentBytes, filePath, FtpRemoteExists.ResumeNoCheck, true, null);
+            _client.Upload(contentBytes, filePath, FtpRemoteExists.AppendNoCheck, true, null);
         }
         #endregion Public Methods
         #region Internal
