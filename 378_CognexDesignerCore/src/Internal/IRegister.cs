@@ -10,6 +10,8 @@ namespace Cognex.Designer.Core.Internal
     {
         event EventHandler<ComponentEventArgs> ComponentAdded;
 
+        event EventHandler<ComponentEventArgs> ComponentRemoved;
+
         event EventHandler<ComponentEventArgs> ComponentRemoving;
 
         event EventHandler<ComponentEventArgs> ComponentRenamed;
