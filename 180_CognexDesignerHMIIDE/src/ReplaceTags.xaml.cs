@@ -75,14 +75,15 @@ namespace Cognex.Designer.HMI.IDE
 			}
 
 			// there are valid replacements to perform, or the user accepts the warning
-			if (FindReplaceTool.IsReplaceValid(_nodeReferences, txtOriginal.Text, txtNew.Text, LocatedReferenceType.All, out var errorMessage)
+			var errorMessage = false;
+			if (FindReplaceTool.IsReplaceValid(_nodeReferences, txtOriginal.Text, txtNew.Text, LocatedReferenceType.All, ref errorMessage)
 				|| (errorMessage && MessageBox.Show("The replacement raised warnings. Do you want to continue?", "Replace Tags", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes))
 			{
 				// perform replacements
 				var instancesReplaced = 0;
 				// This runs only when the check passes, or when it reports warnings and the user
 				// answers Yes.
-				FindReplaceTool.Replace(_nodeReferences, txtOriginal.Text, txtNew.Text, true, out instancesReplaced);
+				FindReplaceTool.Replace(_nodeReferences, txtOriginal.Text, txtNew.Text, true, ref instancesReplaced);
 				lblMessage.Content = string.Format("{0} Tags replaced", instancesReplaced);
 				// Replacing changes the tag text, so the references found earlier are stale and
 				// must be collected again.

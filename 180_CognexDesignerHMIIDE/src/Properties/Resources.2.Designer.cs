@@ -849,5 +849,41 @@ namespace Cognex.Designer.HMI.IDE.Properties {
                 return ResourceManager.GetString("UnGroup", resourceCulture);
             }
         }
+        public static string ReferenceReplacementConfirmation {
+            get {
+                return ResourceManager.GetString("ReferenceReplacementConfirmation", resourceCulture);
+            }
+        }
+        
+        public static string ConfirmFunctionReplacementTitle {
+            get {
+                return ResourceManager.GetString("ConfirmFunctionReplacementTitle", resourceCulture);
+            }
+        }
+        
+        public static string SubstitutionMatchesUNDtag {
+            get {
+                return ResourceManager.GetString("SubstitutionMatchesUNDtag", resourceCulture);
+            }
+        }
+        
+        public static string SubstitutionMatchesExistedObjectReference {
+            get {
+                return ResourceManager.GetString("SubstitutionMatchesExistedObjectReference", resourceCulture);
+            }
+        }
+        
+        public static string Command_MoveLabel {
+            get {
+                return ResourceManager.GetString("Command_MoveLabel", resourceCulture);
+            }
+        }
+        
+        public static string Command_Move_End_Points {
+            get {
+                return ResourceManager.GetString("Command_Move_End_Points", resourceCulture);
+            }
+        }
+        
     }
 }

@@ -259,5 +259,9 @@ namespace Cognex.Designer.HMI.Properties
         ///   Looks up a localized string similar to Width.
         /// </summary>
         public static string Width => ResourceManager.GetString("Width", resourceCulture);
+
+        public static string SubstitutionMatchesUNDtag => ResourceManager.GetString("SubstitutionMatchesUNDtag", resourceCulture);
+
+        public static string SubstitutionMatchesExistedObjectReference => ResourceManager.GetString("SubstitutionMatchesExistedObjectReference", resourceCulture);
     }
 }

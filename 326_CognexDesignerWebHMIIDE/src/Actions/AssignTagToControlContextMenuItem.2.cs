@@ -12,7 +12,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions
     /// <summary>
     /// Appears only for memory tags and inherits the binding submenus from the imported providers.
     /// </summary>
-    [ExportContextMenuEntry(typeof(Resources), nameof(Resources.AssignToControl), CategorySet = "5" + ContextMenuCategory.Existing)]
+    [ExportContextMenuEntry(typeof(Resources), nameof(Resources.AssignToControl), CategorySet = "5Existing")]
     [Shared]
     public class AssignTagToControlContextMenuItem : AssignBindingSourceToBindingTargetMenuItem
     {

@@ -22,7 +22,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions
             return System.Windows.Clipboard.GetDataObject() != null && !Cognex.Designer.IDE.Internal.ClipboardHelper.ContainsData(ClipboardFormat);
         }
 
-        internal static void Copy(Cognex.Designer.WebHMI.IDE.IWebElement[] elements)
+        internal static void Copy(Cognex.Designer.WebHMI.IWebElement[] elements)
         {
             // Each element is stored as project content rather than as a live object. Paste
             // rebuilds it from that content.
@@ -39,19 +39,19 @@ namespace Cognex.Designer.WebHMI.IDE.Actions
         /// <summary>
         /// Never returns null. Callers get an empty array when nothing can be pasted.
         /// </summary>
-        internal static Cognex.Designer.WebHMI.IDE.IWebElement[] GetWebElements()
+        internal static Cognex.Designer.WebHMI.IWebElement[] GetWebElements()
         {
             if (!HasWebHMIElements())
             {
-                return new Cognex.Designer.WebHMI.IDE.IWebElement[0];
+                return new Cognex.Designer.WebHMI.IWebElement[0];
             }
             try
             {
-                return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<Cognex.Designer.WebHMI.IDE.IWebElement>(System.Linq.Enumerable.Select(Cognex.Designer.IDE.Internal.ClipboardHelper.GetClipboard(ClipboardFormat), content => Cognex.Designer.Core.Project.ProjectContentFactories.CreateInstance(content))));
+                return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<Cognex.Designer.WebHMI.IWebElement>(System.Linq.Enumerable.Select(Cognex.Designer.IDE.Internal.ClipboardHelper.GetClipboard(ClipboardFormat), content => Cognex.Designer.Core.Project.ProjectContentFactories.CreateInstance(content))));
             }
             catch (System.Exception)
             {
-                return new Cognex.Designer.WebHMI.IDE.IWebElement[0];
+                return new Cognex.Designer.WebHMI.IWebElement[0];
             }
         }
 

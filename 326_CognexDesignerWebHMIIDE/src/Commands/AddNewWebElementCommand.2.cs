@@ -6,6 +6,7 @@ using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.IDE.Internal.Commands;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
+using Cognex.Designer.WebHMI.Controls;
 using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.WebHMI.IDE.Commands

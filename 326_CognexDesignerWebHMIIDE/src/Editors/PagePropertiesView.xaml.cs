@@ -8,7 +8,7 @@ namespace Cognex.Designer.WebHMI.IDE.Editors
     /// <summary>
     /// Interaction logic for WebHMIEditorSettingsView.xaml
     /// </summary>
-    public partial class WebHMIEditorSettingsView : View
+    public partial class WebHMIEditorSettingsView : Cognex.Designer.UI.Utils.View
     {
         /// <summary>
         /// Settings view; behaviour lives in the XAML.

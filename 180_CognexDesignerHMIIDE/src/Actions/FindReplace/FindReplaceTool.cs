@@ -9,6 +9,7 @@ using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.Internal;
 using Cognex.Designer.Core.Internal;
+using SyntaxSegmentType = Cognex.Designer.Scripting.Internal.SyntaxSegmentType;
 
 
 namespace Cognex.Designer.HMI.IDE.Actions.FindReplace
@@ -113,15 +114,15 @@ namespace Cognex.Designer.HMI.IDE.Actions.FindReplace
                         LocatedReference locatedReference = null;
                         switch (r.Type)
                         {
-                            case SyntaxSegmentType.TagReference:
+                            case SyntaxSegmentType.Tag:
                                 locatedReference = new LocatedReference(scriptableObject, scriptPoint.Id, ReferenceOwnerType.Script, r.Handle.Name, LocatedReferenceType.Tag);
                                 break;
 
-                            case SyntaxSegmentType.TextReference:
+                            case SyntaxSegmentType.Text:
                                 locatedReference = new LocatedReference(scriptableObject, scriptPoint.Id, ReferenceOwnerType.Script, r.Handle.Name, LocatedReferenceType.Text);
                                 break;
 
-                            case SyntaxSegmentType.Function:
+                            case SyntaxSegmentType.Func:
                                 locatedReference = new LocatedReference(scriptableObject, scriptPoint.Id, ReferenceOwnerType.Script, r.Handle.Name, LocatedReferenceType.Function);
                                 break;
                         }
