@@ -12,6 +12,12 @@ namespace ApplicationScriptCategories
   /// </summary>
   internal partial class ApplicationScriptCategory : ScriptCategoryNode, IDefaultExport
   {
+    [System.Composition.ImportingConstructor]
+    public ApplicationScriptCategory(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider, Cognex.Designer.Core.Internal.IRegister register)
+      : base(Resources.Application, modeProvider, register)
+    {
+    }
+
     public override string HelpTopic
     {
       get

@@ -8,5 +8,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal
     public class Features
     {
         public const string PlaybackStatusMessage = "PlaybackStatusMessage";
+
+        // the switch AssignPinHelper asks for, spelled as its constant name like the one above
+        public const string Pins = "Pins";
     }
 }

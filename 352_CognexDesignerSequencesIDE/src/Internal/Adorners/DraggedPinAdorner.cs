@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
-using Cognex.Designer.Sequences.IDE.Internal.Shapes;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Adorners
 {

@@ -1,4 +1,3 @@
-using Cognex.Designer.Sequences.IDE.Internal.Shapes;
 using System;
 using System.Windows;
 using System.Windows.Documents;

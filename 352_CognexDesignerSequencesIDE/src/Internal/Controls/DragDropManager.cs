@@ -13,7 +13,6 @@ using Cognex.Designer.Sequences.IDE.Internal.Editors;
 using Cognex.Designer.Sequences.IDE.Properties;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Sequences.Internal.Blocks;
-using Cognex.Designer.Sequences.Internal.Templating;
 using Cognex.Designer.Templates.IDE.Internal;
 using Cognex.Designer.Templates.IDE.Internal.ViewModel;
 using Cognex.Designer.UI.Utils;

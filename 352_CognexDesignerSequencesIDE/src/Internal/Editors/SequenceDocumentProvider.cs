@@ -5,7 +5,7 @@ using Cognex.Designer.Sequences.Internal;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors
 {
-    class SequenceDocumentProvider : DocumentProvider
+    class SequenceDocumentProvider : DocumentProvider<Sequence>
     {
         public override bool CanOpen(IApplicationComponent subject, string path)
         {

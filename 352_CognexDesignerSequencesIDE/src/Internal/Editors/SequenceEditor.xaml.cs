@@ -153,9 +153,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors {
             return true;
         }
         
-        protected override void OnTestModeChanged() {
-            this.selectionManager.TestModeActive = base.TestModeActive;
-            this.btnRun.IsEnabled = !base.TestModeActive;
+        // 117's DocumentEditor tells of the mode, not of test mode: any mode but Program is test mode here.
+        protected override void OnDevEnvModeChanged(object sender, Cognex.Designer.Editor.Modes.DevEnvModeChangedEventArgs args) {
+            this.selectionManager.TestModeActive = args.Mode != Cognex.Designer.Editor.Modes.DevEnvMode.Program;
+            this.btnRun.IsEnabled = args.Mode == Cognex.Designer.Editor.Modes.DevEnvMode.Program;
         }
         
         protected override void OnActiveSet() {

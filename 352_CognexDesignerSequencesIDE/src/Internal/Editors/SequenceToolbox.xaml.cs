@@ -47,7 +47,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors
             {
                 // Must run before Clear, since after it the handles to unhook are no longer known;
                 // without it every rebuild would add one more NameChanged subscription per block.
-                handle.NameChanged -= EventHandlerUtils.MakeWeakEvent<NameChangedEventArgs>(OnNameChanged, (object)handle);
+                handle.NameChanged -= EventHandlerUtils.MakeWeakEvent<NameChangedEventArgs>(OnNameChanged, (object)handle, "NameChanged"); // 378 names the event the weak handler leaves
             }
             m_addedTasks.Clear();
             // The whole tree is rebuilt from scratch on every call, including the category nodes,
@@ -117,7 +117,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors
             m_addedTasks.Add(block.Handle);
             // The handle is passed as the sender so that OnNameChanged can rebuild the toolbox
             // whichever block was renamed.
-            block.Handle.NameChanged += EventHandlerUtils.MakeWeakEvent<NameChangedEventArgs>(OnNameChanged, (object)(block as IApplicationComponent).Handle);
+            block.Handle.NameChanged += EventHandlerUtils.MakeWeakEvent<NameChangedEventArgs>(OnNameChanged, (object)(block as IApplicationComponent).Handle, "NameChanged");
             newItem.Header = textBlock;
             ComponentData scd = ObjectExplorer.GetNameCategoryDescription(block.GetType());
             if (!string.IsNullOrEmpty(scd.Description))

@@ -38,7 +38,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions.Project
         {
             _modeProvider = modeProvider;
             // Identifies this action as the new-task entry for the main menu.
-            ActionType = ActionType.NewTask;
+            ActionType = ActionType.MenuItem; // 117's ActionType has no NewTask: a menu entry
         }
     }
 }

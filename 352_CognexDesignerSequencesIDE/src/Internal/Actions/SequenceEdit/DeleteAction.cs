@@ -2,15 +2,11 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.MainMenu;
-using Cognex.Designer.IDE.Services;
 using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.IDE.Internal.Editors;
-using Cognex.Designer.Sequences.IDE.Internal.Services;
-using Cognex.Designer.Sequences.IDE.Internal.ViewModel;
 using Cognex.Designer.Sequences.IDE.Properties;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Diagnostics.Logging;
-using Cognex.Services.Logging;
 using System.Composition;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit

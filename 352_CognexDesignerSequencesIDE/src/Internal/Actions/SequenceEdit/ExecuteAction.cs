@@ -28,7 +28,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit
             this.Path = TemplatesIDE.Resources.Machine;
             this.DisplayName =Resources.E_xecute;
             // Listed as a radio-button-group entry under the Machine menu, bound to F6.
-            this.ActionType = ActionType.RadioButtonGroup;
+            this.ActionType = ActionType.MenuItem; // 117's ActionType has no RadioButtonGroup: a menu entry
             this.ToolTip = Resources.Execute;
             this.KeyGesture = new KeyGesture(Key.F6);
             // Position sets its order within the menu; 2.1 places it just before Toggle Grid at

@@ -27,7 +27,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit
         {
             this.Path = TemplatesIDE.Resources.Machine;
             this.DisplayName =Resources._Sequence;
-            this.ActionType = ActionType.PlaceHolder;
+            this.ActionType = ActionType.MenuItem; // 117's ActionType has no PlaceHolder: a menu entry
             this.IsVisible = false;
             this.Position = 0.5;
         }

@@ -24,7 +24,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions.SequenceEdit
             this.DisplayName =Resources._ToggleGrid;
             this.ToolTip =Resources._ToggleGrid;
             // Shown as a check box menu entry.
-            this.ActionType = ActionType.CheckBoxOn;
+            this.ActionType = ActionType.MenuItem; // 117's ActionType has no CheckBoxOn: a menu entry
             this.Image = AssemblyResourceLoader.GetImage(new Uri("Cognex.Designer.Sequences.IDE;component/Resources/blockdiagramgrid.png", UriKind.RelativeOrAbsolute));
             // 2.2 places this entry just after Execute at 2.1.
             this.Position = 2.2;

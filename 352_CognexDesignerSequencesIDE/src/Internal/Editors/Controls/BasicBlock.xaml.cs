@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Cognex.Designer.Core;
-using Cognex.Designer.Core.Attributes;
 using Cognex.Designer.Core.Internal.Attributes;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.IDE.Documents;

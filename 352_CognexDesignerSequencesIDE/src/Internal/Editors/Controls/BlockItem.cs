@@ -7,14 +7,9 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Cognex.Designer.Core.NamingService;
-using Cognex.Designer.IDE.Drawing;
 using NLog;
 using System.ComponentModel.Composition;
 using Cognex.Designer.Core;
-using Cognex.Designer.Sequences.Scripting;
-using Cognex.Designer.Scripting.Debugger;
-using Cognex.Designer.Sequences.Scripting.IDE;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 {
@@ -306,7 +301,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
             {
                 // A value that is not an IBlock is stored as null, and OnSubjectChanged still
                 // runs.
-                Subject = value as Cognex.Designer.Sequences.IDE.Internal.Editors.Controls.IBlock;
+                Subject = value as IBlock;
             }
         }
 
@@ -317,8 +312,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
             IBaseNode_Drop(e);
         }
 
+        System.Windows.Input.ICommand IBaseNode.DefaultCommand => new Cognex.Designer.UI.Utils.RelayCommand(o => ExecuteDefaultAction());
+
+        // A block has no properties page of its own.
+        System.Windows.Input.ICommand IBaseNode.PropertiesCommand => null;
+
         bool IBaseNode.IsEnabled
         {
+            get { return IsEnabled; }
             set
             {
                 // The explorer can only set this value. It is applied to the WPF IsEnabled of the

@@ -2,7 +2,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 {
     using System.Composition;
 
-    using Cognex.Designer.Communications.Internal.Blocks.Data;
+    using Cognex.Designer.Sequences.Internal.Blocks.Data; // the blocks are built from 395 (144's copies are out)
     using Cognex.Designer.Sequences.Internal.Blocks;
 
     /// <summary>

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
-using Cognex.Designer.Core.Extensions;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Sequences.Internal.Blocks.Helpers;
 using Cognex.Designer.UI.Utils;

@@ -4,6 +4,7 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.Sequences;
+using Cognex.Designer.Sequences.Internal; // IPinAccessControl (395)
 using Cognex.Designer.Sequences.IDE.Properties;
 using System.Composition;
 

@@ -3,7 +3,6 @@ using Cognex.Designer.IDE.Explorer.ContextMenu;
 
 using Cognex.Designer.Editor.Modes;
 
-using Cognex.Designer.Controls.Editors;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;

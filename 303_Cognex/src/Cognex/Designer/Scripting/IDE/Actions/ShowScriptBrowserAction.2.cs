@@ -34,7 +34,7 @@ namespace Cognex.Designer.Scripting.IDE.Actions
         [ImportingConstructor]
         public ShowScriptBrowserAction(IDocumentManager documentManager)
         {
-            ActionType = ActionType.Command;
+            ActionType = ActionType.MenuItem; // 117's ActionType has no Command: a menu entry
             // Caption, menu path and tooltip all use the same Scripts resource.
             Path = Cognex.Designer.IDE.Properties.Resources.Scripts;
             DisplayName = Cognex.Designer.IDE.Properties.Resources.Scripts;

@@ -24,6 +24,12 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 	[Shared]
 	public class ScriptingServiceCategoryNode : ServiceCategoryNode, IDevService
 	{
+		[ImportingConstructor]
+		public ScriptingServiceCategoryNode(IDevEnvModeProvider modeProvider, IRegister register)
+			: base(Resources.Scripting, modeProvider, register)
+		{
+		}
+
 		public override int Index { get { return 5; } }
 		// as the copy ScriptingServiceCategoryNode.7.cs has it: nothing is added to the scripting category itself
 		public override void AddNewItemToParent(string pathToFolder = null) => throw new NotSupportedException();
@@ -76,7 +82,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 			
 			// The model is attached before the IBaseNode check, so a view model that fails that
 			// check has already received it.
-			vm.SetModel(model);
+			((ProjectComponentNode)vm).SetModel(model); // 117's IViewModel names no SetModel; ProjectComponentNode holds it
 			if(!(vm is IBaseNode))
 				throw new Exception(vm.GetType() + " does not implement IBaseNode ");
 			
@@ -150,7 +156,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 		public void EditScript()
 		{
 			// The three -1 values are passed through to the editor unchanged.
-			Cognex.Designer.IDE.Internal.Actions.Scripts.Edit(Model as ProjectComponent, "CommandLineEdit", -1, -1, -1);
+			Cognex.Designer.IDE.Internal.Actions.Scripts.Edit(Model as IScriptableObject, "CommandLineEdit", -1, -1, -1);
 		}
 
 		public override void ExecuteDefaultAction()
@@ -196,12 +202,16 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 			// guarantees.
 			return  args.Select(arg => String.Format("{0} {1}", arg.TypeName, arg.Name)).Aggregate((c, n) => c + ", " + n);
 		}
-		public ScriptNode()
+		// created through the locator: the services come from it too
+		public ScriptNode() : base(Locator.Current.GetInstance<IDevEnvModeProvider>(), Locator.Current.GetInstance<IRegister>())
 		{
 		}
 
-		public ScriptNode(ScriptItem script, Type parentType, IDevEnvModeProvider modeProvider, IRegister register) : base(script, parentType, modeProvider, register) 
+		public ScriptNode(ScriptItem script, Type parentType, IDevEnvModeProvider modeProvider, IRegister register) : base(modeProvider, register) 
 		{
+			// as the copy ScriptNode.cs has it: the script is the subject, and the parent category's type is compatible
+			Subject = script;
+			AddCompatibleType(parentType);
 		}
 
 		static ScriptNode()
