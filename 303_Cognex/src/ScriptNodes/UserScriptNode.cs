@@ -12,6 +12,13 @@ namespace ScriptNodes
     {
         private readonly IDocumentManager documentManager;
 
+        // the constructor UserScriptExplorer.UserScriptCategoryNode.CreateNode calls; the category is the parent type
+        public UserScriptNode(UserScriptItem script, IDevEnvModeProvider modeProvider, Cognex.Designer.Core.Internal.IRegister register, IDocumentManager documentManager)
+            : base(script, typeof(UserScriptExplorer.UserScriptCategoryNode), modeProvider, register)
+        {
+            this.documentManager = documentManager;
+        }
+
         protected override void ExecuteOpenProperties()
         {
             var us = (UserScriptItem)this.Subject;
@@ -29,7 +36,7 @@ namespace ScriptNodes
                 }
             }
 
-            Actions.Scripts.ReconfigureScript(us, Scripting_IDE.Scripts_Script, password);
+            Cognex.Designer.IDE.Internal.Actions.Scripts.ReconfigureScript(us, ScriptItem.ScriptPointName, password); // a script item's one script point
         }
     }
 }

@@ -15,6 +15,13 @@ namespace UserScriptExplorer
     {
         private readonly IDocumentManager documentManager;
 
+        [System.Composition.ImportingConstructor]
+        public UserScriptCategoryNode(IDevEnvModeProvider modeProvider, Cognex.Designer.Core.Internal.IRegister register, IDocumentManager documentManager)
+            : base(Cognex.Designer.Scripting.IDE.Properties.Resources.UserScripts, modeProvider, register)
+        {
+            this.documentManager = documentManager;
+        }
+
         public override string HelpTopic
         {
             get { return "Work_With_Scripts.html"; }
@@ -45,7 +52,7 @@ namespace UserScriptExplorer
             // script that is already part of the tree.
             Container.AddChild(script);
 
-            Actions.Scripts.Edit(script, Scripting_IDE.Scripts_Script, -1, -1, -1);
+            Cognex.Designer.IDE.Internal.Actions.Scripts.Edit(script, ScriptItem.ScriptPointName, -1, -1, -1); // a script item's one script point
         }
 
         protected override IBaseNode CreateNode(object item)
@@ -55,7 +62,7 @@ namespace UserScriptExplorer
             var script = item as UserScriptItem;
             if (script == null)
             {
-                throw new System.ArgumentNullException("item", Scripting_IDE.InvalidType_param);
+                throw new System.ArgumentNullException("item", "The item is not a user script.");
             }
 
             return new UserScriptNode(script, ModeProvider, base.Register, this.documentManager);

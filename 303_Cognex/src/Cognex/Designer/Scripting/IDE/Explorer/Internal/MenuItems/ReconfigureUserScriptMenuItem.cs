@@ -42,7 +42,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems
                 }
             }
 
-            Actions.Scripts.ReconfigureScript(script, Scripting_IDE.Scripts_Script, password);
+            Cognex.Designer.IDE.Internal.Actions.Scripts.ReconfigureScript(script, ScriptItem.ScriptPointName, password); // a script item's one script point
         }
 
         protected override bool InternalGetIsVisible(object subject)
@@ -53,7 +53,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems
         protected override bool InternalGetIsEnabled(object subject)
         {
             // The entry is visible in every mode but enabled only in Design mode.
-            return this.ModeProvider.Mode == DevEnvMode.Design;
+            return this.ModeProvider.Mode == DevEnvMode.Program; // 036's DevEnvMode names the design mode Program
         }
     }
 }
