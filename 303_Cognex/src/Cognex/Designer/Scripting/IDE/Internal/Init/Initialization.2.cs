@@ -12,9 +12,11 @@ using Cognex.Designer.Scripting.IDE.Documents.Internal;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Scripting.IDE.Internal.CodeCompletion;
 using Cognex.Designer.Scripting.IDE.Internal.ScriptTextEditorToolBar;
+using UserScriptExplorer; // the user scripts category node built (as the copy Initialization.cs names it)
 
 namespace Cognex.Designer.Scripting.IDE.Internal.Init
 {
+    using TemplateRegister = Cognex.Designer.IDE.Internal.Templating.TemplateRegister; // Cognex.Designer.IDE.Internal holds an older one too (as 352's Initialization.2 names it)
     /// <summary>
     /// The IDE Init for the Scripting Package.
     /// </summary>

@@ -224,6 +224,12 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 
 	public class DataChangeScriptNode : ScriptNode
 	{
+		// the constructor DataChangeCategoryScriptNode.CreateNode calls
+		public DataChangeScriptNode(DataChangeScriptItem script, IDevEnvModeProvider modeProvider, IRegister register)
+			: base(script, typeof(DataChangeCategoryScriptNode), modeProvider, register)
+		{
+		}
+
 		public override bool CanRename { get { return false; } }
 		public override bool ShowRename { get { return false; } }
 	}
