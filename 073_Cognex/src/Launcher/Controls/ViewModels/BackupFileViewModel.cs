@@ -8,6 +8,8 @@ namespace Cognex.Launcher.Controls.ViewModels
     {
         private BackupFileModel model;
 
+        public BackupFileViewModel(BackupFileModel file) { model = file; }
+
         public string Path => model.Path;
 
         public DateTime DateAndTime => model.DateAndTime;

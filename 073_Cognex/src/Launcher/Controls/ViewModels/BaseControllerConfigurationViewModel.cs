@@ -113,7 +113,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
             while (true)
             {
-                var login = await LoginService.Login(controller, InSightController.UserClass.Operator, UserCredentials, new Progress<InSightController>(this.UpdateProgress), _cancelSrc.Token);
+                var login = await LoginService.Login(controller, InSightController.UserClass.Full, UserCredentials, new Progress<InSightController>(this.UpdateProgress), _cancelSrc.Token);
                 _loggedInController = login;
 
                 // Any status type ordered after Canceling counts as a successful login; Canceling

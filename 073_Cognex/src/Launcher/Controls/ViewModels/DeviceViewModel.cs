@@ -579,12 +579,20 @@ namespace Cognex.Launcher.Controls.ViewModels
         public int GetHashCode(DeviceViewModel obj) { return obj._model.MacAddressLong.GetHashCode(); }
 
         #region Helpers
+        // The device kinds below are named as the device type enum of another version names them; a kind that this
+        // version's enum does not name matches no device.
+        private static bool IsKind(CogNamerNetworkDeviceType type, string kind)
+            => Enum.TryParse(kind, out CogNamerNetworkDeviceType value) && type == value;
+
+        private static bool HasKind(CogNamerNetworkDeviceType type, string kind)
+            => Enum.TryParse(kind, out CogNamerNetworkDeviceType value) && type.HasFlag(value);
+
         public static void GetDisplayType(DeviceViewModel device, out string type, out string subType, out string attachedType)
         {
             attachedType = string.Empty;
 
             // Scanners
-            if (device.CogNamerType.HasFlag(CogNamerNetworkDeviceType.DataMan))
+            if (HasKind(device.CogNamerType, "DataMan"))
             {
                 type = Resources.Scanner;
 
@@ -606,55 +614,43 @@ namespace Cognex.Launcher.Controls.ViewModels
             }
 
             // Vision sensors
-            if (device.CogNamerType.HasFlag(CogNamerNetworkDeviceType.In_Sight))
+            if (HasKind(device.CogNamerType, "In_Sight"))
             {
                 type = Resources.InSight;
 
-                switch (device.CogNamerType)
-                {
-                    case CogNamerNetworkDeviceType.In_SightSensor:
-                        subType = Resources.Sensor;
-                        break;
-                    case CogNamerNetworkDeviceType.T:
-                    case CogNamerNetworkDeviceType.Tc:
-                    case CogNamerNetworkDeviceType.In_SightTerminal:
-                        subType = Resources.Terminal;
-                        break;
-                    case CogNamerNetworkDeviceType.H:
-                        subType = Resources.HMI;
-                        break;
-                    case CogNamerNetworkDeviceType.In_SightExplorer:
-                    case CogNamerNetworkDeviceType.In_SightExplorerPlus:
-                        subType = Resources.Explorer;
-                        break;
-                    case CogNamerNetworkDeviceType.In_SightCompact:
-                        subType = Resources.Compact;
-                        break;
-                    case CogNamerNetworkDeviceType.Headquarters:
-                        subType = Resources.Corporate;
-                        break;
-                    default:
-                        subType = Resources.NotApplicable;
-                        break;
-                }
+                var kind = device.CogNamerType;
+                if (IsKind(kind, "In_SightSensor"))
+                    subType = Resources.Sensor;
+                else if (IsKind(kind, "T") || IsKind(kind, "Tc") || IsKind(kind, "In_SightTerminal"))
+                    subType = Resources.Terminal;
+                else if (IsKind(kind, "H"))
+                    subType = Resources.HMI;
+                else if (IsKind(kind, "In_SightExplorer") || IsKind(kind, "In_SightExplorerPlus"))
+                    subType = Resources.Explorer;
+                else if (IsKind(kind, "In_SightCompact"))
+                    subType = Resources.Compact;
+                else if (IsKind(kind, "Headquarters"))
+                    subType = Resources.Corporate;
+                else
+                    subType = Resources.NotApplicable;
                 return;
             }
 
-            if (device.CogNamerType.HasFlag(CogNamerNetworkDeviceType.VisionSystem))
+            if (HasKind(device.CogNamerType, "VisionSystem"))
             {
                 type = Resources.VisionSystem;
                 subType = Resources.NotApplicable;
                 return;
             }
 
-            if (device.CogNamerType.HasFlag(CogNamerNetworkDeviceType.Reader))
+            if (HasKind(device.CogNamerType, "Reader"))
             {
                 type = Resources.Reader;
                 subType = Resources.NotApplicable;
                 return;
             }
 
-            if (device.CogNamerType.HasFlag(CogNamerNetworkDeviceType.Gateway))
+            if (HasKind(device.CogNamerType, "Gateway"))
             {
                 type = Resources.Gateway;
                 subType = Resources.NotApplicable;

@@ -125,7 +125,7 @@ namespace Cognex.Launcher.Controls.ViewModels
             // Values live in the bag under the property name, so renaming the property changes its
             // storage key.
             get => GetBaggedField<bool>(nameof(this.UseProfiStationName));
-            set => SetBaggedField(value, propertyName: nameof(this.UseProfiStationName));
+            set => SetBaggedField(value, name: nameof(this.UseProfiStationName));
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Cognex.Launcher.Controls.ViewModels
         public string ProfiStationName
         {
             get => GetBaggedField<string>(nameof(ProfiStationName));
-            set => SetBaggedField(value, propertyName: nameof(ProfiStationName));
+            set => SetBaggedField(value, name: nameof(ProfiStationName));
         }
 
         /// <summary>

@@ -203,7 +203,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 				HostName = _networkSettings.HostName;
 				// Setting the source before Address and SubnetMask lets these assignments
 				// overwrite the values the IpAddressSource setter derives.
-				IpAddressSource = _networkSettings.DhcpEnabled ? IPAddressSource.DHCP : IPAddressSource.Static;
+				IpAddressSource = _networkSettings.DhcpEnabled ? IPAddressSource.Dynamic : IPAddressSource.Static;
 				Address = _networkSettings.IPAddress;
 				SubnetMask = _networkSettings.SubnetMask;
 				// A missing gateway or DNS server is shown as IPAddress.None.

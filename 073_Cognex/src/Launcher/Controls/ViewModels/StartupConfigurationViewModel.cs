@@ -307,7 +307,7 @@ namespace Cognex.Launcher.Controls.ViewModels
             }
 
             // Set after any replay, so the state shown reflects the most recent validation.
-            this.ValidationState = (HasErrors) ? CurrentValidationState.Errored : CurrentValidationState.Valid;
+            this.ValidationState = (HasErrors) ? CurrentValidationState.Errored : CurrentValidationState.Successful;
         }
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace Cognex.Launcher.Controls.ViewModels
          _heading = Resources.UserConfiguration;
          _userConfigurationService = Factory.CreateUserConfigurationServiceForInSightController();
          _users = new ObservableCollection<UserDataViewModel>();
-         _addUserCommand = new DelegateCommand(x => AddUser());
-         _removeUserCommand = new DelegateCommand(x => RemoveUsers(), x => CanRemoveUser());
+         _addUserCommand = new DelegateCommand(() => AddUser());
+         _removeUserCommand = new DelegateCommand(() => RemoveUsers(), () => CanRemoveUser());
          // Whenever the primary command's state changes, the add and remove commands re-query
          // their own state.
          PrimaryOperationCommand.CanExecuteChanged += OnCommandCanExecuteChanged;

@@ -6,6 +6,8 @@ namespace Cognex.Launcher.Controls.ViewModels.Common {
     ///     of error.
     /// </summary>
     public class ViewModelErrorState {
+        public ViewModelErrorState(string message, ErrorStateStatusLevel level) { Message = message; Level = level; }
+
         /// <summary>
         ///     Level of severity.
         /// </summary>

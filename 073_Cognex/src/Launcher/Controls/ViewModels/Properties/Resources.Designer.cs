@@ -1751,5 +1751,95 @@ namespace Cognex.Launcher.Controls.ViewModels.Properties {
                 return ResourceManager.GetString("_NA", resourceCulture);
             }
         }
+
+        public static string AllBackupsHaveBeenCompleted {
+            get {
+                return ResourceManager.GetString("AllBackupsHaveBeenCompleted", resourceCulture);
+            }
+        }
+
+        public static string AreYouSureYouWantToCancelTheBackup {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToCancelTheBackup", resourceCulture);
+            }
+        }
+
+        public static string BackingUpTheDevices {
+            get {
+                return ResourceManager.GetString("BackingUpTheDevices", resourceCulture);
+            }
+        }
+
+        public static string BackupIsNotSupportedOrIsNotAvailable {
+            get {
+                return ResourceManager.GetString("BackupIsNotSupportedOrIsNotAvailable", resourceCulture);
+            }
+        }
+
+        public static string DevicesWereFoundButNoneCanBeBackedUp {
+            get {
+                return ResourceManager.GetString("DevicesWereFoundButNoneCanBeBackedUp", resourceCulture);
+            }
+        }
+
+        public static string NoneOfTheDevicesCanBeBackedUp {
+            get {
+                return ResourceManager.GetString("NoneOfTheDevicesCanBeBackedUp", resourceCulture);
+            }
+        }
+
+        public static string NotAllDevicesCanBeBackedUp {
+            get {
+                return ResourceManager.GetString("NotAllDevicesCanBeBackedUp", resourceCulture);
+            }
+        }
+
+        public static string ReadyToBackupDevicesPressBackupToBeginCancelTo {
+            get {
+                return ResourceManager.GetString("ReadyToBackupDevicesPressBackupToBeginCancelTo", resourceCulture);
+            }
+        }
+
+        public static string SomeBackupsHaveFailed {
+            get {
+                return ResourceManager.GetString("SomeBackupsHaveFailed", resourceCulture);
+            }
+        }
+
+        public static string SomeOfTheBackupsFailedBecauseOfInvalidUser {
+            get {
+                return ResourceManager.GetString("SomeOfTheBackupsFailedBecauseOfInvalidUser", resourceCulture);
+            }
+        }
+
+        public static string SomeOfTheBackupsFailedRetryThoseThatFailed {
+            get {
+                return ResourceManager.GetString("SomeOfTheBackupsFailedRetryThoseThatFailed", resourceCulture);
+            }
+        }
+
+        public static string TheBackupAreCompleteOnDevicesWhichAllowedTheBackup {
+            get {
+                return ResourceManager.GetString("TheBackupAreCompleteOnDevicesWhichAllowedTheBackup", resourceCulture);
+            }
+        }
+
+        public static string TheCurrentUserCredentialsInvalidForBackingUp {
+            get {
+                return ResourceManager.GetString("TheCurrentUserCredentialsInvalidForBackingUp", resourceCulture);
+            }
+        }
+
+        public static string ConfigureCamerasViewModelHeading {
+            get {
+                return ResourceManager.GetString("ConfigureCamerasViewModelHeading", resourceCulture);
+            }
+        }
+
+        public static string TheCurrentUserCredentialsInvalidForRestoring {
+            get {
+                return ResourceManager.GetString("TheCurrentUserCredentialsInvalidForRestoring", resourceCulture);
+            }
+        }
     }
 }

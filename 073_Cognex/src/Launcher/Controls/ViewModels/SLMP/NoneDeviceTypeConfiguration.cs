@@ -27,6 +27,8 @@ namespace Cognex.Launcher.Controls.ViewModels.SLMP
             }
         }
 
+        private NoneDeviceTypeConfiguration() : base(string.Empty, Properties.Resources.None, DeviceEditFormat.Word, 10) { }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static NoneDeviceTypeConfiguration()
         {

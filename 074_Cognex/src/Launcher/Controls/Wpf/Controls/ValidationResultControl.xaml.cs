@@ -15,7 +15,7 @@ namespace Cognex.Launcher.Controls.Wpf.Controls
         /// </summary>
         public static readonly DependencyProperty ValidationStateProperty =
             DependencyProperty.Register(nameof(ValidationState), typeof(CurrentValidationState),
-                typeof(ValidationResultControl), new PropertyMetadata(CurrentValidationState.NotValidated, HandleValidationStateChanged));
+                typeof(ValidationResultControl), new PropertyMetadata(CurrentValidationState.Unvalidated, HandleValidationStateChanged));
 
         /// <summary>
         /// Constructor.
@@ -59,15 +59,15 @@ namespace Cognex.Launcher.Controls.Wpf.Controls
             // always set so no earlier state lingers.
             switch (ValidationState)
             {
-                case CurrentValidationState.NotValidated:
+                case CurrentValidationState.Unvalidated:
                     ValidationSuccess.Visibility = Visibility.Collapsed;
                     ValidationFail.Visibility = Visibility.Collapsed;
                     break;
-                case CurrentValidationState.Valid:
+                case CurrentValidationState.Successful:
                     ValidationSuccess.Visibility = Visibility.Visible;
                     ValidationFail.Visibility = Visibility.Collapsed;
                     break;
-                case CurrentValidationState.Invalid:
+                case CurrentValidationState.Errored:
                     ValidationSuccess.Visibility = Visibility.Collapsed;
                     ValidationFail.Visibility = Visibility.Visible;
                     break;

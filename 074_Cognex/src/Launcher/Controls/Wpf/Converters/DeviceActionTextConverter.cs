@@ -26,11 +26,11 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
             {
                 case DeviceActionType.Restart:
                     return Resources.RestartOperation;
-                case DeviceActionType.DownloadBackup:
+                case DeviceActionType.Backup:
                     return Resources.BackupOperation;
-                case DeviceActionType.DeployApplication:
+                case DeviceActionType.Deploy:
                     return Resources.DeployOperation;
-                case DeviceActionType.IEConfig:
+                case DeviceActionType.FactoryProtocol:
                     return Resources.IndustrialEthernetOperation;
                 case DeviceActionType.FactoryReset:
                     return Resources.FactoryResetOperation;
@@ -38,19 +38,19 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
                     return Resources.FirmwareUpdateOperation;
                 case DeviceActionType.Identify:
                     return Resources.IdentifyOperation;
-                case DeviceActionType.Monitor:
+                case DeviceActionType.MonitorStatus:
                     return Resources.MonitorStatusOperation;
                 case DeviceActionType.NetworkConfig:
                     return Resources.NetworkConfigOperation;
-                case DeviceActionType.RestoreBackup:
+                case DeviceActionType.Restore:
                     return Resources.RestoreOneOperation;
-                case DeviceActionType.ResetAdmin:
+                case DeviceActionType.PasswordReset:
                     return Resources.ResetAdminPasswordOperation;
-                case DeviceActionType.Startup:
+                case DeviceActionType.StartupConfig:
                     return Resources.StartupOperation;
-                case DeviceActionType.Time:
+                case DeviceActionType.TimeConfig:
                     return Resources.TimeOperation;
-                case DeviceActionType.User:
+                case DeviceActionType.UserConfig:
                     return Resources.UserOperation;
                 case DeviceActionType.Report:
                     return Resources.ReportOperation;

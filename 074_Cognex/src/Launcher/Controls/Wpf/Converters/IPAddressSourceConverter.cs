@@ -53,9 +53,9 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
 
             // Only Constant and Automatic are assumed. Clearing the Constant option selects
             // Automatic, and clearing any other source selects Constant.
-            return (newSource == ViewModels.IPAddressSource.Constant)
-                       ? ViewModels.IPAddressSource.Automatic
-                       : ViewModels.IPAddressSource.Constant;
+            return (newSource == ViewModels.IPAddressSource.Static)
+                       ? ViewModels.IPAddressSource.Dynamic
+                       : ViewModels.IPAddressSource.Static;
         }
         #endregion
     }

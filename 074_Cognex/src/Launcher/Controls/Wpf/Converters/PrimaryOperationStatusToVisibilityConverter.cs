@@ -8,8 +8,8 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
     /// <summary>
     /// Converts a <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus"/> value
     /// to a <see cref="Visibility"/> value for use in UI. Only
-    /// <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus.InProgress"/> or
-    /// <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus.CancellationPending"/>
+    /// <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus.OperatingRunning"/> or
+    /// <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus.OperationCompleted"/>
     /// operations should have a visible UI.
     /// </summary>
     public class PrimaryOperationStatusToVisibilityConverter : BaseConverter<PrimaryOperationStatusToVisibilityConverter,
@@ -20,7 +20,7 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
         /// <inheritdoc />
         /// <remarks>
         /// Returns <see cref="Visibility.Collapsed"/> if <paramref name="value"/> is
-        /// <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus.None"/>; otherwise,
+        /// <see cref="Cognex.Launcher.Controls.ViewModels.SingleOperationStatus.OperationNotStarted"/>; otherwise,
         /// returns <see cref="Visibility.Visible"/>.
         /// </remarks>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -32,7 +32,7 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
 
             // Every status other than None shows the control, CancellationPending included, so a
             // cancel that is still running stays visible.
-            return (status != ViewModels.SingleOperationStatus.None)
+            return (status != ViewModels.SingleOperationStatus.OperationNotStarted)
                        ? Visibility.Visible
                        : Visibility.Collapsed;
         }

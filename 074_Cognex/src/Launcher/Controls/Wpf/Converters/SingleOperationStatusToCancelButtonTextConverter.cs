@@ -29,9 +29,9 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
             }
             switch (value)
             {
-                case SingleOperationStatus.None:
+                case SingleOperationStatus.OperationNotStarted:
                     return Properties.Resources._Cancel;
-                case SingleOperationStatus.InProgress:
+                case SingleOperationStatus.OperatingRunning:
                     // A prefix made only of whitespace counts as empty, which keeps a stray space
                     // out of the formatted text.
                     if (string.IsNullOrWhiteSpace(prefix))
@@ -44,7 +44,7 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
                         // no placeholder would just drop the prefix.
                         return string.Format(Properties.Resources._Cancel0, prefix);
                     }
-                case SingleOperationStatus.CancellationPending:
+                case SingleOperationStatus.OperationCompleted:
                     // Once cancellation is pending, the button offers Close rather than a second
                     // Cancel.
                     return Properties.Resources._Close;

@@ -48,9 +48,9 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
 
             // Only Add and Edit are assumed. Unchecking Add gives Edit, and unchecking any other
             // mode gives Add.
-            return (currentMode == InSightControllerStartupMode.Add)
-                    ? InSightControllerStartupMode.Edit
-                    : InSightControllerStartupMode.Add;
+            return (currentMode == InSightControllerStartupMode.Run)
+                    ? InSightControllerStartupMode.Program
+                    : InSightControllerStartupMode.Run;
         }
         #endregion
     }

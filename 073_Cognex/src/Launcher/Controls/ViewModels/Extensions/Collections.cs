@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Cognex.Launcher.Controls.ViewModels.Extensions
+{
+    /// <summary>Set operations over the collections of many items (written from its caller).</summary>
+    public static class Collections
+    {
+        /// <summary>The elements that the collection of every item holds (by their Equals); none when there are no items.</summary>
+        public static IEnumerable<TResult> IntersectMany<TSource, TResult>(IEnumerable<TSource> source, Func<TSource, IEnumerable<TResult>> selector)
+        {
+            IEnumerable<TResult> common = null;
+            foreach (var item in source)
+            {
+                var items = selector(item) ?? Enumerable.Empty<TResult>();
+                common = common == null ? items.Distinct().ToList() : common.Intersect(items).ToList();
+            }
+            return common ?? Enumerable.Empty<TResult>();
+        }
+    }
+}
