@@ -34,13 +34,13 @@ namespace Cognex.InSight.EZBuilderView
       // Must run first: the loop below reads _applicationStepsPanel, which this creates.
       InitializeComponent();
 
-      _appStepsActions = new List<DCAction>();
+      _appStepsActions = new List<UIAction>();
 
       // Wrap each button of the steps panel in an action.
-      foreach (ButtonX buttonX in _applicationStepsPanel.Buttons) {
+      foreach (var buttonX in _applicationStepsPanel.Buttons) {
         // One action per button, in the panel's order; buttons added to the panel later get no
         // action.
-        _appStepsActions.Add(new DCAction(buttonX));
+        _appStepsActions.Add(new UIAction(buttonX));
       }
     }
 
@@ -106,7 +106,7 @@ namespace Cognex.InSight.EZBuilderView
 
     private PanelEx _panelBackground;
     private ApplicationStepsPanel _applicationStepsPanel;
-    private List<DCAction> _appStepsActions;
+    private List<UIAction> _appStepsActions;
     private System.ComponentModel.Container components = null;
 
   }

@@ -59,7 +59,7 @@ namespace Cognex.InSight.EZBuilderView
             InitializeComponent();
 
             // Theme Manager customizations need to come after InitializeComponent.
-            BackColor = ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.Window);
+            BackColor = ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.BackgroundColor);
 
             // Double buffer the shell of the control to complete paint before displaying to screen.
             var doubleBufferedControls = new Control[]{tableLayoutPanel3, tableLayoutPanel4, tableLayoutPanel5, tableLayoutPanel6, tblAppSteps, radScrollablePanel1.PanelContainer};

@@ -36,6 +36,7 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
 using StatusMode = Cognex.Explorer.InSight.JobView.Internal.StatusMode;
+using FocusMetricControl = Cognex.Explorer.InSight.JobView.FocusMetricControl;
 
 
 namespace Cognex.InSight.EZBuilderView
@@ -721,7 +722,7 @@ namespace Cognex.InSight.EZBuilderView
                 return;
             }
 
-            Color lightGray = ThemeManager.GetColorFor(Cognex.Controls.Theming.ThemeColorId.LightGray);
+            Color lightGray = Color.LightGray;
             Color transparent = Color.Transparent;
             // Equals is used because Tag may hold something other than a bool, which then counts
             // as false.

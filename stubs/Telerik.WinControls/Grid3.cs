@@ -41,6 +41,20 @@ namespace Telerik.WinControls.UI
             if (GridBehavior is BaseGridBehavior behavior && behavior.OnMouseWheel(e)) { if (e is HandledMouseEventArgs h) h.Handled = true; return; }
             base.OnMouseWheel(e);
         }
+
+        /// <summary>Raised before the user deletes a row; cancelling keeps it.</summary>
+        public new event GridViewRowCancelEventHandler UserDeletingRow;
+
+        protected override void OnUserDeletingRow(DataGridViewRowCancelEventArgs e)
+        {
+            base.OnUserDeletingRow(e);
+            if (UserDeletingRow != null && !e.Cancel)
+            {
+                var args = new GridViewRowCancelEventArgs(GridViewRowInfo.Of(e.Row));
+                UserDeletingRow(this, args);
+                e.Cancel = args.Cancel;
+            }
+        }
     }
 }
 

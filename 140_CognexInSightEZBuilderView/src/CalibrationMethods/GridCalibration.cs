@@ -172,7 +172,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                     try
                     {
                         Dimension = settings.GridSpacing;
-                        Units = settings.GridUnit;
+                        Units = (CalibrationUnits)settings.GridUnit;
                     }
                     catch { }
                 }

@@ -242,7 +242,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 			}
 			// The row is only updated when the named job already exists in the display data; a
 			// missing row is skipped with no error.
-			Cognex.InSight.EZBuilderView.ContextPane.Internal.DetailedResultSet.JobsRow jobsRow = _detailedResultsViewControl.DisplayData.Jobs.FindByJobName(jobName);
+			Cognex.InSight.EZBuilderView.ContextPane.DetailedResultSet.JobsRow jobsRow = _detailedResultsViewControl.DisplayData.Jobs.FindByJobName(jobName);
 			if (jobsRow != null)
 			{
 				jobsRow.TestFailures = num3;
@@ -468,7 +468,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 			}
 		}
 
-		internal Cognex.InSight.EZBuilderView.ContextPane.Internal.DetailedResultSet DisplayData
+		internal Cognex.InSight.EZBuilderView.ContextPane.DetailedResultSet DisplayData
 		{
 			get
 			{
@@ -499,7 +499,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 					{
 						foreach (EasyBuilderTool easyBuilderTool in EZSystem.Tools)
 						{
-							Cognex.InSight.EZBuilderView.ContextPane.Internal.DetailedResultSet.ToolsRow toolsRow = _detailedResultsViewControl.DisplayData.Tools.Rows.Find(easyBuilderTool.Name) as Cognex.InSight.EZBuilderView.ContextPane.Internal.DetailedResultSet.ToolsRow;
+							Cognex.InSight.EZBuilderView.ContextPane.DetailedResultSet.ToolsRow toolsRow = _detailedResultsViewControl.DisplayData.Tools.Rows.Find(easyBuilderTool.Name) as Cognex.InSight.EZBuilderView.ContextPane.DetailedResultSet.ToolsRow;
 							if (toolsRow != null)
 							{
 								if (easyBuilderTool.ShowGraphics != toolsRow.ShowGraphic)

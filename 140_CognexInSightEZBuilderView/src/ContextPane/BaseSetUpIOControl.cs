@@ -54,7 +54,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         {
             if ((this.mEasyBuilderSystem != null) && (this.mEasyBuilderSystem.Display != null))
             {
-                EasyBuilderDisplayEditMenu edit = this.mEasyBuilderSystem.Display.Edit;
+                SolmetorInSightDisplayEdit edit = this.mEasyBuilderSystem.Display.Edit;
                 if (edit != null)
                 {
                     edit.EditFtpSettings.Suppressed = suppress;

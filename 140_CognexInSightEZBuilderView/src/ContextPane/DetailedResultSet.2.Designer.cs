@@ -893,3 +893,568 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
 }
 
 #pragma warning restore 1591
+
+namespace Cognex.InSight.EZBuilderView.ContextPane {
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Data;
+
+    // The tables, keys and relations of the results view's data set, whose rows the two DetailedResultSet
+    // pieces hold: tools, their types, results, fixtures and related tools; jobs; and I/O lines with their
+    // types and states. Every relation is without constraints, so rows can come in any order.
+    public partial class DetailedResultSet {
+        private ToolsDataTable tableTools;
+        private RelatedToolsDataTable tableRelatedTools;
+        private ToolTypesDataTable tableToolTypes;
+        private ResultsTypesDataTable tableResultsTypes;
+        private FixturesDataTable tableFixtures;
+        private JobsDataTable tableJobs;
+        private IODataTable tableIO;
+        private IOStateTypesDataTable tableIOStateTypes;
+        private IOTypeDataTable tableIOType;
+
+        public DetailedResultSet() {
+            DataSetName = "DetailedResultSet";
+            tableTools = new ToolsDataTable();
+            Tables.Add(tableTools);
+            tableRelatedTools = new RelatedToolsDataTable();
+            Tables.Add(tableRelatedTools);
+            tableToolTypes = new ToolTypesDataTable();
+            Tables.Add(tableToolTypes);
+            tableResultsTypes = new ResultsTypesDataTable();
+            Tables.Add(tableResultsTypes);
+            tableFixtures = new FixturesDataTable();
+            Tables.Add(tableFixtures);
+            tableJobs = new JobsDataTable();
+            Tables.Add(tableJobs);
+            tableIO = new IODataTable();
+            Tables.Add(tableIO);
+            tableIOStateTypes = new IOStateTypesDataTable();
+            Tables.Add(tableIOStateTypes);
+            tableIOType = new IOTypeDataTable();
+            Tables.Add(tableIOType);
+            Relations.Add(new DataRelation("JobTools", tableJobs.JobNameColumn, tableTools.JobNameColumn, false));
+            Relations.Add(new DataRelation("ResultOfTool", tableResultsTypes.ResultIDColumn, tableTools.ResultIDColumn, false));
+            Relations.Add(new DataRelation("FixtureOfTool", tableFixtures.FixtureNameColumn, tableTools.FixtureNameColumn, false));
+            Relations.Add(new DataRelation("RelationToTool", tableRelatedTools.RelatedToolNameColumn, tableTools.NameColumn, false));
+            Relations.Add(new DataRelation("TypeOfTool", tableToolTypes.TypeIDColumn, tableTools.TypeIDColumn, false));
+            Relations.Add(new DataRelation("ToolFixtures", tableTools.NameColumn, tableFixtures.ParentToolNameColumn, false));
+            Relations.Add(new DataRelation("ToolRelation", tableTools.NameColumn, tableRelatedTools.ToolNameColumn, false));
+            Relations.Add(new DataRelation("ResultOfJob", tableResultsTypes.ResultIDColumn, tableJobs.ResultIDColumn, false));
+            Relations.Add(new DataRelation("JobIO", tableJobs.JobNameColumn, tableIO.JobNameColumn, false));
+            Relations.Add(new DataRelation("StateOfIO", tableIOStateTypes.StateIDColumn, tableIO.StateIDColumn, false));
+            Relations.Add(new DataRelation("TypeOfIO", tableIOType.IOTypeIDColumn, tableIO.IOTypeIDColumn, false));
+        }
+
+        public ToolsDataTable Tools { get { return tableTools; } }
+        public RelatedToolsDataTable RelatedTools { get { return tableRelatedTools; } }
+        public ToolTypesDataTable ToolTypes { get { return tableToolTypes; } }
+        public ResultsTypesDataTable ResultsTypes { get { return tableResultsTypes; } }
+        public FixturesDataTable Fixtures { get { return tableFixtures; } }
+        public JobsDataTable Jobs { get { return tableJobs; } }
+        public IODataTable IO { get { return tableIO; } }
+        public IOStateTypesDataTable IOStateTypes { get { return tableIOStateTypes; } }
+        public IOTypeDataTable IOType { get { return tableIOType; } }
+
+        public partial class ToolsRow {
+            private readonly ToolsDataTable tableTools;
+
+            internal ToolsRow(DataRowBuilder rb) : base(rb) {
+                tableTools = (ToolsDataTable)Table;
+            }
+
+            public string Name {
+                get { return (string)this[tableTools.NameColumn]; }
+                set { this[tableTools.NameColumn] = value; }
+            }
+
+            public int TypeID {
+                get { return (int)this[tableTools.TypeIDColumn]; }
+                set { this[tableTools.TypeIDColumn] = value; }
+            }
+
+            public int ResultID {
+                get { return (int)this[tableTools.ResultIDColumn]; }
+                set { this[tableTools.ResultIDColumn] = value; }
+            }
+        }
+
+        public class ToolsDataTable : DataTable, IEnumerable<ToolsRow> {
+            private readonly DataColumn columnName;
+            private readonly DataColumn columnTypeID;
+            private readonly DataColumn columnResultID;
+            private readonly DataColumn columnFixtureName;
+            private readonly DataColumn columnProcessingTime;
+            private readonly DataColumn columnEnabled;
+            private readonly DataColumn columnInputOn;
+            private readonly DataColumn columnEnabler;
+            private readonly DataColumn columnResultString;
+            private readonly DataColumn columnTestOpportunities;
+            private readonly DataColumn columnTestFailures;
+            private readonly DataColumn columnTestSuccesses;
+            private readonly DataColumn columnWellness;
+            private readonly DataColumn columnJobName;
+            private readonly DataColumn columnShowGraphic;
+            private readonly DataColumn columnShowTool;
+            private readonly DataColumn columnGroupName;
+            private readonly DataColumn columnSequenceNumber;
+
+            public ToolsDataTable() : base("Tools") {
+                columnName = new DataColumn("Name", typeof(string));
+                Columns.Add(columnName);
+                columnTypeID = new DataColumn("TypeID", typeof(int));
+                Columns.Add(columnTypeID);
+                columnResultID = new DataColumn("ResultID", typeof(int));
+                Columns.Add(columnResultID);
+                columnFixtureName = new DataColumn("FixtureName", typeof(string));
+                Columns.Add(columnFixtureName);
+                columnProcessingTime = new DataColumn("ProcessingTime", typeof(float));
+                Columns.Add(columnProcessingTime);
+                columnEnabled = new DataColumn("Enabled", typeof(bool));
+                Columns.Add(columnEnabled);
+                columnInputOn = new DataColumn("InputOn", typeof(bool));
+                Columns.Add(columnInputOn);
+                columnEnabler = new DataColumn("Enabler", typeof(string));
+                Columns.Add(columnEnabler);
+                columnResultString = new DataColumn("ResultString", typeof(string));
+                Columns.Add(columnResultString);
+                columnTestOpportunities = new DataColumn("TestOpportunities", typeof(double));
+                Columns.Add(columnTestOpportunities);
+                columnTestFailures = new DataColumn("TestFailures", typeof(double));
+                Columns.Add(columnTestFailures);
+                columnTestSuccesses = new DataColumn("TestSuccesses", typeof(double));
+                Columns.Add(columnTestSuccesses);
+                columnWellness = new DataColumn("Wellness", typeof(float));
+                Columns.Add(columnWellness);
+                columnJobName = new DataColumn("JobName", typeof(string));
+                Columns.Add(columnJobName);
+                columnShowGraphic = new DataColumn("ShowGraphic", typeof(bool));
+                Columns.Add(columnShowGraphic);
+                columnShowTool = new DataColumn("ShowTool", typeof(bool));
+                Columns.Add(columnShowTool);
+                columnGroupName = new DataColumn("GroupName", typeof(string));
+                Columns.Add(columnGroupName);
+                columnSequenceNumber = new DataColumn("SequenceNumber", typeof(int));
+                Columns.Add(columnSequenceNumber);
+                columnName.AllowDBNull = false;
+                PrimaryKey = new[] { columnName };
+            }
+
+            public DataColumn NameColumn { get { return columnName; } }
+            public DataColumn TypeIDColumn { get { return columnTypeID; } }
+            public DataColumn ResultIDColumn { get { return columnResultID; } }
+            public DataColumn FixtureNameColumn { get { return columnFixtureName; } }
+            public DataColumn ProcessingTimeColumn { get { return columnProcessingTime; } }
+            public DataColumn EnabledColumn { get { return columnEnabled; } }
+            public DataColumn InputOnColumn { get { return columnInputOn; } }
+            public DataColumn EnablerColumn { get { return columnEnabler; } }
+            public DataColumn ResultStringColumn { get { return columnResultString; } }
+            public DataColumn TestOpportunitiesColumn { get { return columnTestOpportunities; } }
+            public DataColumn TestFailuresColumn { get { return columnTestFailures; } }
+            public DataColumn TestSuccessesColumn { get { return columnTestSuccesses; } }
+            public DataColumn WellnessColumn { get { return columnWellness; } }
+            public DataColumn JobNameColumn { get { return columnJobName; } }
+            public DataColumn ShowGraphicColumn { get { return columnShowGraphic; } }
+            public DataColumn ShowToolColumn { get { return columnShowTool; } }
+            public DataColumn GroupNameColumn { get { return columnGroupName; } }
+            public DataColumn SequenceNumberColumn { get { return columnSequenceNumber; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public ToolsRow this[int index] { get { return (ToolsRow)Rows[index]; } }
+
+            public ToolsRow NewToolsRow() { return (ToolsRow)NewRow(); }
+
+            public void AddToolsRow(ToolsRow row) { Rows.Add(row); }
+
+            public void RemoveToolsRow(ToolsRow row) { Rows.Remove(row); }
+
+            public ToolsRow FindByName(string name) { return (ToolsRow)Rows.Find(new object[] { name }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new ToolsRow(builder); }
+
+            protected override Type GetRowType() { return typeof(ToolsRow); }
+
+            public IEnumerator<ToolsRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (ToolsRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class RelatedToolsDataTable : DataTable, IEnumerable<RelatedToolsRow> {
+            private readonly DataColumn columnToolName;
+            private readonly DataColumn columnRelatedToolName;
+            private readonly DataColumn columnDependent;
+
+            public RelatedToolsDataTable() : base("RelatedTools") {
+                columnToolName = new DataColumn("ToolName", typeof(string));
+                Columns.Add(columnToolName);
+                columnRelatedToolName = new DataColumn("RelatedToolName", typeof(string));
+                Columns.Add(columnRelatedToolName);
+                columnDependent = new DataColumn("Dependent", typeof(bool));
+                Columns.Add(columnDependent);
+            }
+
+            public DataColumn ToolNameColumn { get { return columnToolName; } }
+            public DataColumn RelatedToolNameColumn { get { return columnRelatedToolName; } }
+            public DataColumn DependentColumn { get { return columnDependent; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public RelatedToolsRow this[int index] { get { return (RelatedToolsRow)Rows[index]; } }
+
+            public RelatedToolsRow NewRelatedToolsRow() { return (RelatedToolsRow)NewRow(); }
+
+            public void AddRelatedToolsRow(RelatedToolsRow row) { Rows.Add(row); }
+
+            public void RemoveRelatedToolsRow(RelatedToolsRow row) { Rows.Remove(row); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new RelatedToolsRow(builder); }
+
+            protected override Type GetRowType() { return typeof(RelatedToolsRow); }
+
+            public IEnumerator<RelatedToolsRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (RelatedToolsRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class ToolTypesDataTable : DataTable, IEnumerable<ToolTypesRow> {
+            private readonly DataColumn columnTypeID;
+            private readonly DataColumn columnName;
+            private readonly DataColumn columnPictureID;
+
+            public ToolTypesDataTable() : base("ToolTypes") {
+                columnTypeID = new DataColumn("TypeID", typeof(int));
+                Columns.Add(columnTypeID);
+                columnName = new DataColumn("Name", typeof(string));
+                Columns.Add(columnName);
+                columnPictureID = new DataColumn("PictureID", typeof(int));
+                Columns.Add(columnPictureID);
+                columnTypeID.AllowDBNull = false;
+                PrimaryKey = new[] { columnTypeID };
+            }
+
+            public DataColumn TypeIDColumn { get { return columnTypeID; } }
+            public DataColumn NameColumn { get { return columnName; } }
+            public DataColumn PictureIDColumn { get { return columnPictureID; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public ToolTypesRow this[int index] { get { return (ToolTypesRow)Rows[index]; } }
+
+            public ToolTypesRow NewToolTypesRow() { return (ToolTypesRow)NewRow(); }
+
+            public void AddToolTypesRow(ToolTypesRow row) { Rows.Add(row); }
+
+            public void RemoveToolTypesRow(ToolTypesRow row) { Rows.Remove(row); }
+
+            public ToolTypesRow FindByTypeID(int typeID) { return (ToolTypesRow)Rows.Find(new object[] { typeID }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new ToolTypesRow(builder); }
+
+            protected override Type GetRowType() { return typeof(ToolTypesRow); }
+
+            public IEnumerator<ToolTypesRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (ToolTypesRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class ResultsTypesDataTable : DataTable, IEnumerable<ResultsTypesRow> {
+            private readonly DataColumn columnResultID;
+            private readonly DataColumn columnPictureID;
+            private readonly DataColumn columnString;
+
+            public ResultsTypesDataTable() : base("ResultsTypes") {
+                columnResultID = new DataColumn("ResultID", typeof(int));
+                Columns.Add(columnResultID);
+                columnPictureID = new DataColumn("PictureID", typeof(int));
+                Columns.Add(columnPictureID);
+                columnString = new DataColumn("String", typeof(string));
+                Columns.Add(columnString);
+                columnResultID.AllowDBNull = false;
+                PrimaryKey = new[] { columnResultID };
+            }
+
+            public DataColumn ResultIDColumn { get { return columnResultID; } }
+            public DataColumn PictureIDColumn { get { return columnPictureID; } }
+            public DataColumn StringColumn { get { return columnString; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public ResultsTypesRow this[int index] { get { return (ResultsTypesRow)Rows[index]; } }
+
+            public ResultsTypesRow NewResultsTypesRow() { return (ResultsTypesRow)NewRow(); }
+
+            public void AddResultsTypesRow(ResultsTypesRow row) { Rows.Add(row); }
+
+            public void RemoveResultsTypesRow(ResultsTypesRow row) { Rows.Remove(row); }
+
+            public ResultsTypesRow FindByResultID(int resultID) { return (ResultsTypesRow)Rows.Find(new object[] { resultID }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new ResultsTypesRow(builder); }
+
+            protected override Type GetRowType() { return typeof(ResultsTypesRow); }
+
+            public IEnumerator<ResultsTypesRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (ResultsTypesRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class FixturesDataTable : DataTable, IEnumerable<FixturesRow> {
+            private readonly DataColumn columnFixtureName;
+            private readonly DataColumn columnParentToolName;
+            private readonly DataColumn columnPictureID;
+
+            public FixturesDataTable() : base("Fixtures") {
+                columnFixtureName = new DataColumn("FixtureName", typeof(string));
+                Columns.Add(columnFixtureName);
+                columnParentToolName = new DataColumn("ParentToolName", typeof(string));
+                Columns.Add(columnParentToolName);
+                columnPictureID = new DataColumn("PictureID", typeof(int));
+                Columns.Add(columnPictureID);
+                columnFixtureName.AllowDBNull = false;
+                PrimaryKey = new[] { columnFixtureName };
+            }
+
+            public DataColumn FixtureNameColumn { get { return columnFixtureName; } }
+            public DataColumn ParentToolNameColumn { get { return columnParentToolName; } }
+            public DataColumn PictureIDColumn { get { return columnPictureID; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public FixturesRow this[int index] { get { return (FixturesRow)Rows[index]; } }
+
+            public FixturesRow NewFixturesRow() { return (FixturesRow)NewRow(); }
+
+            public void AddFixturesRow(FixturesRow row) { Rows.Add(row); }
+
+            public void RemoveFixturesRow(FixturesRow row) { Rows.Remove(row); }
+
+            public FixturesRow FindByFixtureName(string fixtureName) { return (FixturesRow)Rows.Find(new object[] { fixtureName }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new FixturesRow(builder); }
+
+            protected override Type GetRowType() { return typeof(FixturesRow); }
+
+            public IEnumerator<FixturesRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (FixturesRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class JobsDataTable : DataTable, IEnumerable<JobsRow> {
+            private readonly DataColumn columnJobName;
+            private readonly DataColumn columnResultID;
+            private readonly DataColumn columnResultString;
+            private readonly DataColumn columnProcessingTime;
+            private readonly DataColumn columnTestOpportunities;
+            private readonly DataColumn columnTestFailures;
+            private readonly DataColumn columnTestSuccesses;
+            private readonly DataColumn columnWellness;
+            private readonly DataColumn columnIOModuleTypeName;
+            private readonly DataColumn columnForcedInputs;
+            private readonly DataColumn columnForcedOutputs;
+
+            public JobsDataTable() : base("Jobs") {
+                columnJobName = new DataColumn("JobName", typeof(string));
+                Columns.Add(columnJobName);
+                columnResultID = new DataColumn("ResultID", typeof(int));
+                Columns.Add(columnResultID);
+                columnResultString = new DataColumn("ResultString", typeof(string));
+                Columns.Add(columnResultString);
+                columnProcessingTime = new DataColumn("ProcessingTime", typeof(float));
+                Columns.Add(columnProcessingTime);
+                columnTestOpportunities = new DataColumn("TestOpportunities", typeof(double));
+                Columns.Add(columnTestOpportunities);
+                columnTestFailures = new DataColumn("TestFailures", typeof(double));
+                Columns.Add(columnTestFailures);
+                columnTestSuccesses = new DataColumn("TestSuccesses", typeof(double));
+                Columns.Add(columnTestSuccesses);
+                columnWellness = new DataColumn("Wellness", typeof(int));
+                Columns.Add(columnWellness);
+                columnIOModuleTypeName = new DataColumn("IOModuleTypeName", typeof(string));
+                Columns.Add(columnIOModuleTypeName);
+                columnForcedInputs = new DataColumn("ForcedInputs", typeof(bool));
+                Columns.Add(columnForcedInputs);
+                columnForcedOutputs = new DataColumn("ForcedOutputs", typeof(bool));
+                Columns.Add(columnForcedOutputs);
+                columnJobName.AllowDBNull = false;
+                PrimaryKey = new[] { columnJobName };
+            }
+
+            public DataColumn JobNameColumn { get { return columnJobName; } }
+            public DataColumn ResultIDColumn { get { return columnResultID; } }
+            public DataColumn ResultStringColumn { get { return columnResultString; } }
+            public DataColumn ProcessingTimeColumn { get { return columnProcessingTime; } }
+            public DataColumn TestOpportunitiesColumn { get { return columnTestOpportunities; } }
+            public DataColumn TestFailuresColumn { get { return columnTestFailures; } }
+            public DataColumn TestSuccessesColumn { get { return columnTestSuccesses; } }
+            public DataColumn WellnessColumn { get { return columnWellness; } }
+            public DataColumn IOModuleTypeNameColumn { get { return columnIOModuleTypeName; } }
+            public DataColumn ForcedInputsColumn { get { return columnForcedInputs; } }
+            public DataColumn ForcedOutputsColumn { get { return columnForcedOutputs; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public JobsRow this[int index] { get { return (JobsRow)Rows[index]; } }
+
+            public JobsRow NewJobsRow() { return (JobsRow)NewRow(); }
+
+            public void AddJobsRow(JobsRow row) { Rows.Add(row); }
+
+            public void RemoveJobsRow(JobsRow row) { Rows.Remove(row); }
+
+            public JobsRow FindByJobName(string jobName) { return (JobsRow)Rows.Find(new object[] { jobName }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new JobsRow(builder); }
+
+            protected override Type GetRowType() { return typeof(JobsRow); }
+
+            public IEnumerator<JobsRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (JobsRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class IODataTable : DataTable, IEnumerable<IORow> {
+            private readonly DataColumn columnName;
+            private readonly DataColumn columnLineID;
+            private readonly DataColumn columnIOTypeID;
+            private readonly DataColumn columnCaption;
+            private readonly DataColumn columnStateID;
+            private readonly DataColumn columnJobName;
+            private readonly DataColumn columnForced;
+            private readonly DataColumn columnEnabled;
+
+            public IODataTable() : base("IO") {
+                columnName = new DataColumn("Name", typeof(string));
+                Columns.Add(columnName);
+                columnLineID = new DataColumn("LineID", typeof(int));
+                Columns.Add(columnLineID);
+                columnIOTypeID = new DataColumn("IOTypeID", typeof(int));
+                Columns.Add(columnIOTypeID);
+                columnCaption = new DataColumn("Caption", typeof(string));
+                Columns.Add(columnCaption);
+                columnStateID = new DataColumn("StateID", typeof(int));
+                Columns.Add(columnStateID);
+                columnJobName = new DataColumn("JobName", typeof(string));
+                Columns.Add(columnJobName);
+                columnForced = new DataColumn("Forced", typeof(bool));
+                Columns.Add(columnForced);
+                columnEnabled = new DataColumn("Enabled", typeof(bool));
+                Columns.Add(columnEnabled);
+                columnName.AllowDBNull = false;
+                PrimaryKey = new[] { columnName };
+            }
+
+            public DataColumn NameColumn { get { return columnName; } }
+            public DataColumn LineIDColumn { get { return columnLineID; } }
+            public DataColumn IOTypeIDColumn { get { return columnIOTypeID; } }
+            public DataColumn CaptionColumn { get { return columnCaption; } }
+            public DataColumn StateIDColumn { get { return columnStateID; } }
+            public DataColumn JobNameColumn { get { return columnJobName; } }
+            public DataColumn ForcedColumn { get { return columnForced; } }
+            public DataColumn EnabledColumn { get { return columnEnabled; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public IORow this[int index] { get { return (IORow)Rows[index]; } }
+
+            public IORow NewIORow() { return (IORow)NewRow(); }
+
+            public void AddIORow(IORow row) { Rows.Add(row); }
+
+            public void RemoveIORow(IORow row) { Rows.Remove(row); }
+
+            public IORow FindByName(string name) { return (IORow)Rows.Find(new object[] { name }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new IORow(builder); }
+
+            protected override Type GetRowType() { return typeof(IORow); }
+
+            public IEnumerator<IORow> GetEnumerator() { foreach (DataRow row in Rows) yield return (IORow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class IOStateTypesDataTable : DataTable, IEnumerable<IOStateTypesRow> {
+            private readonly DataColumn columnStateID;
+            private readonly DataColumn columnPictureID;
+            private readonly DataColumn columnString;
+
+            public IOStateTypesDataTable() : base("IOStateTypes") {
+                columnStateID = new DataColumn("StateID", typeof(int));
+                Columns.Add(columnStateID);
+                columnPictureID = new DataColumn("PictureID", typeof(int));
+                Columns.Add(columnPictureID);
+                columnString = new DataColumn("String", typeof(string));
+                Columns.Add(columnString);
+                columnStateID.AllowDBNull = false;
+                PrimaryKey = new[] { columnStateID };
+            }
+
+            public DataColumn StateIDColumn { get { return columnStateID; } }
+            public DataColumn PictureIDColumn { get { return columnPictureID; } }
+            public DataColumn StringColumn { get { return columnString; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public IOStateTypesRow this[int index] { get { return (IOStateTypesRow)Rows[index]; } }
+
+            public IOStateTypesRow NewIOStateTypesRow() { return (IOStateTypesRow)NewRow(); }
+
+            public void AddIOStateTypesRow(IOStateTypesRow row) { Rows.Add(row); }
+
+            public void RemoveIOStateTypesRow(IOStateTypesRow row) { Rows.Remove(row); }
+
+            public IOStateTypesRow FindByStateID(int stateID) { return (IOStateTypesRow)Rows.Find(new object[] { stateID }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new IOStateTypesRow(builder); }
+
+            protected override Type GetRowType() { return typeof(IOStateTypesRow); }
+
+            public IEnumerator<IOStateTypesRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (IOStateTypesRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class IOTypeDataTable : DataTable, IEnumerable<IOTypeRow> {
+            private readonly DataColumn columnIOTypeID;
+            private readonly DataColumn columnPictureID;
+            private readonly DataColumn columnString;
+
+            public IOTypeDataTable() : base("IOType") {
+                columnIOTypeID = new DataColumn("IOTypeID", typeof(int));
+                Columns.Add(columnIOTypeID);
+                columnPictureID = new DataColumn("PictureID", typeof(int));
+                Columns.Add(columnPictureID);
+                columnString = new DataColumn("String", typeof(string));
+                Columns.Add(columnString);
+                columnIOTypeID.AllowDBNull = false;
+                PrimaryKey = new[] { columnIOTypeID };
+            }
+
+            public DataColumn IOTypeIDColumn { get { return columnIOTypeID; } }
+            public DataColumn PictureIDColumn { get { return columnPictureID; } }
+            public DataColumn StringColumn { get { return columnString; } }
+
+            public int Count { get { return Rows.Count; } }
+
+            public IOTypeRow this[int index] { get { return (IOTypeRow)Rows[index]; } }
+
+            public IOTypeRow NewIOTypeRow() { return (IOTypeRow)NewRow(); }
+
+            public void AddIOTypeRow(IOTypeRow row) { Rows.Add(row); }
+
+            public void RemoveIOTypeRow(IOTypeRow row) { Rows.Remove(row); }
+
+            public IOTypeRow FindByIOTypeID(int iOTypeID) { return (IOTypeRow)Rows.Find(new object[] { iOTypeID }); }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new IOTypeRow(builder); }
+
+            protected override Type GetRowType() { return typeof(IOTypeRow); }
+
+            public IEnumerator<IOTypeRow> GetEnumerator() { foreach (DataRow row in Rows) yield return (IOTypeRow)row; }
+
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+    }
+}

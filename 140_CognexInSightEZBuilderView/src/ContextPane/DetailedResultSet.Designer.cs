@@ -885,7 +885,6 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class JobsRow : global::System.Data.DataRow {
             
             private JobsDataTable tableJobs;

@@ -49,7 +49,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             this._btnRestoreToDefaults = new Cognex.InSight.Controls.UI.Button();
             this._groupToolVisiblity = new Cognex.InSight.Controls.UI.GroupBox();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
-            this._resultSet = new Cognex.InSight.EZBuilderView.ContextPane.Internal.DetailedResultSet();
+            this._resultSet = new Cognex.InSight.EZBuilderView.ContextPane.DetailedResultSet();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
             this._btnOK = new Cognex.InSight.Controls.UI.Button();
@@ -352,7 +352,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private Cognex.InSight.Controls.UI.Button _btnCheckAllGraphic;
         private Cognex.InSight.Controls.UI.Button _btnRestoreToDefaults;
         private Cognex.InSight.Controls.UI.GroupBox _groupToolVisiblity;
-        private Cognex.InSight.EZBuilderView.ContextPane.Internal.DetailedResultSet _resultSet;
+        private Cognex.InSight.EZBuilderView.ContextPane.DetailedResultSet _resultSet;
         private Cognex.InSight.Controls.UI.CheckBox _chkShowRelatedTools;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;

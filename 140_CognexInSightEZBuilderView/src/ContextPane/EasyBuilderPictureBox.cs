@@ -364,7 +364,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 mTrainedFeaturesFormat = new SolmetorCellFormat(SolmetorCellRange.EntireJob)
                 {
                     LineWidth = 2,
-                    ForeColor = SolmetorColorHelper.InSightToARGB(InSightColors.Green)
+                    ForeColor = SolmetorColorHelper.InSightToARGB(InSightColors.GREEN)
                 };
             }
 

@@ -23,18 +23,18 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         #region Static Members
         private static System.Diagnostics.TraceSwitch mSwitch =
             new System.Diagnostics.TraceSwitch(
-            Explorer.InSight.EZBuilderView.Internal.Strings.NL("EZBuilder"),
-            Explorer.InSight.EZBuilderView.Internal.Strings.NL("Trace Level"));
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("EZBuilder"),
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Trace Level"));
         #endregion
 
         #region Private Members (Instance)
         private string BlankHelpPageUrl =
-            Explorer.InSight.EZBuilderView.Internal.Strings.NL("about:blank");
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("about:blank");
         private string FailedUrlText =
-            Explorer.InSight.EZBuilderView.Internal.Strings.NL("<html><head><title>Fault</title></head>") +
-            Explorer.InSight.EZBuilderView.Internal.Strings.NL("<body><span style=\"font-family: Arial\">") +
-            Explorer.InSight.EZBuilderView.Internal.Strings.TheRequestedHelpFileCantBeFound() +
-            Explorer.InSight.EZBuilderView.Internal.Strings.NL("</span></body></html>");
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("<html><head><title>Fault</title></head>") +
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("<body><span style=\"font-family: Arial\">") +
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.TheRequestedHelpFileCantBeFound() +
+            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("</span></body></html>");
         private IHelpView _view;
         private Uri _originalUri;
 
@@ -100,7 +100,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 {
                     // Default help to English if the localized help does not exist
                     directory = Path.Combine(_rootDynamicHelpLocation,
-                        Explorer.InSight.EZBuilderView.Internal.Strings.NL("en"));
+                        global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("en"));
                 }
                 return directory;
             }
@@ -125,8 +125,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             // The dynamic help root is absolute under the startup path. The help root is relative,
             // so chm paths built from it stay relative unless RootHelpDirectory is reassigned.
             _rootDynamicHelpLocation = Path.Combine(Application.StartupPath,
-                    Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help\\Content"));
-            _rootHelpLocation = Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help");          
+                    global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help\\Content"));
+            _rootHelpLocation = global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help");          
         }
 
         public HelpPresenter(IHelpView view, IHelpModel model)
@@ -151,7 +151,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         /// </summary>
         public static Uri MakeUrl(string path, string helpTopic)
         {
-            return new Uri(Explorer.InSight.EZBuilderView.Internal.Strings.NL("file://") +
+            return new Uri(global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("file://") +
                 Path.Combine(path, helpTopic));
         }
         #endregion
@@ -178,7 +178,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private void OnNavigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             // mk: links are cancelled in the browser and opened in the HTML Help viewer instead.
-            if (e.Url.Scheme == Explorer.InSight.EZBuilderView.Internal.Strings.NL("mk"))
+            if (e.Url.Scheme == global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("mk"))
             {
                 e.Cancel = true;
                 // extract the help arguments for .chm file an the page to show
@@ -192,11 +192,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 // to: data/Display/About_Easy_Vision_Programming.htm 
                 //
                 string[] rawHelpArgs = e.Url.LocalPath
-                    .Replace(Explorer.InSight.EZBuilderView.Internal.Strings.NL("@MSITStore:"), string.Empty)
-                    .Split(new string[] { Explorer.InSight.EZBuilderView.Internal.Strings.NL("::") }, StringSplitOptions.RemoveEmptyEntries);
+                    .Replace(global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("@MSITStore:"), string.Empty)
+                    .Split(new string[] { global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("::") }, StringSplitOptions.RemoveEmptyEntries);
 
                 // Appending the fragment keeps anchors inside the topic working.
-                if (rawHelpArgs.Length == 2 && rawHelpArgs[1] != Explorer.InSight.EZBuilderView.Internal.Strings.NL("/"))
+                if (rawHelpArgs.Length == 2 && rawHelpArgs[1] != global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("/"))
                 {
                     // show specific help topic
                     //
@@ -206,7 +206,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     string chmFile = Path.Combine(RootHelpDirectory, rawHelpArgs[0]);
                     Help.ShowHelp(helpTargetControl, chmFile, HelpNavigator.Topic, helpTopic);
                 }
-                else if ((rawHelpArgs.Length == 2 && rawHelpArgs[1] == Explorer.InSight.EZBuilderView.Internal.Strings.NL("/")) ||
+                else if ((rawHelpArgs.Length == 2 && rawHelpArgs[1] == global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("/")) ||
                     (rawHelpArgs.Length == 1))
                 {
                     // If the programmer didn't specify a specific linked help file show the help 'Contents'
@@ -308,7 +308,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     new System.Collections.ObjectModel.ReadOnlyCollection<HistoryElement>(_forwardList)
                     );
                 System.Diagnostics.Trace.WriteLineIf(mSwitch.TraceError,
-                    Explorer.InSight.EZBuilderView.Internal.Strings.NL("Forward/Back tracking failed:") + ex.Message);
+                    global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Forward/Back tracking failed:") + ex.Message);
             }
         }
 
@@ -393,7 +393,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         _forwardList.Clear();
                         _backList.Clear();
                         System.Diagnostics.Trace.WriteLineIf(mSwitch.TraceError,
-                            Explorer.InSight.EZBuilderView.Internal.Strings.NL("Forward/Back tracking failed:") + ex.Message);
+                            global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Forward/Back tracking failed:") + ex.Message);
                     }
                     // Direction flags are reset only on this path. The bad-page path clears
                     // _goingBack itself and leaves _goingFoward as it was.
@@ -420,7 +420,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         _forwardList.Clear();
                         // A missing page reached by new navigation is recorded under the browser's
                         // URL with the missing-link title, and the failure text is shown again.
-                        HistoryElement fault = new HistoryElement(_view.HelpUrl.ToString(), Explorer.InSight.EZBuilderView.Internal.Strings.MissingHelpLink());
+                        HistoryElement fault = new HistoryElement(_view.HelpUrl.ToString(), global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.MissingHelpLink());
                         _backList.Insert(0, fault);
                         _view.SetHistoryDropDown(
                             new System.Collections.ObjectModel.ReadOnlyCollection<HistoryElement>(_backList),

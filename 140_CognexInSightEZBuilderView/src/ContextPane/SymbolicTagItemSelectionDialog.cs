@@ -185,7 +185,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
       grdSymbolicItems.Columns["DataType"].BestFit();
 
       // The selection column is held at 80 pixels so the Fill autosize mode does not stretch it.
-      grdSymbolicItems.Columns["IsSelected"].LockColumnWidth(80, true);
+      grdSymbolicItems.Columns.LockColumnWidth("IsSelected", 80, true);
     }
 
     #endregion Event Handlers

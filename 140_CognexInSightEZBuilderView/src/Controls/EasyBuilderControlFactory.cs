@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -123,6 +124,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
     public abstract bool Visible { get; set; }
     /// <summary>Lays out labels[i] beside controls[i], one row each.</summary>
     public abstract void AddControls(IEasyBuilderControl[] labels, IEasyBuilderControl[] controls);
+    /// <summary>The editors laid out so far, in their order.</summary>
+    public abstract IEnumerable<IEasyBuilderControl> EditControls { get; }
     public abstract void AddToParent(Control parent);
     public abstract int GetPreferredWidth();
     public abstract Control RootControl { get; }
@@ -230,6 +233,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
   public class WindowsPanel : EasyBuilderPanel
   {
     private readonly Panel mPanel = new Panel();
+    private readonly List<IEasyBuilderControl> mEditControls = new List<IEasyBuilderControl>();
 
     public override string Name { get { return mPanel.Name; } set { mPanel.Name = value; } }
     public override Point Location { get { return mPanel.Location; } set { mPanel.Location = value; } }
@@ -242,11 +246,13 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
     public override void AddControls(IEasyBuilderControl[] labels, IEasyBuilderControl[] controls)
     {
+      mEditControls.AddRange(controls);
       TableLayoutPanel table = ControlTableHelper.CreateControlTable(controls, labels);
       mPanel.Controls.Add(table);
       ControlTableHelper.ResizeTableToParent(table, mPanel);
     }
 
+    public override IEnumerable<IEasyBuilderControl> EditControls { get { return mEditControls; } }
     public override void AddToParent(Control parent) { parent.Controls.Add(mPanel); }
     public override int GetPreferredWidth() { return mPanel.PreferredSize.Width; }
     public override void Dispose() { mPanel.Dispose(); }

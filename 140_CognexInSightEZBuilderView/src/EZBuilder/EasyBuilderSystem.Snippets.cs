@@ -310,6 +310,22 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             return valid + number;
         }
 
+        /// <summary>
+        /// Whether a colour tool of the manager needs the job's shared colour library brought in: the manager is
+        /// enabled, the job holds no colour library yet and the library's snippet manager is enabled on the sensor.
+        /// </summary>
+        public bool UseSharedColorLibrary(IEasyBuilderToolMgr mgr)
+        {
+            return mgr != null && mgr.Enabled && ColorLibraries == null && SnippetMgrs.OfType<ColorLibrarySnippetMgr>().Any(m => m.Enabled);
+        }
+
+        /// <summary>Inserts the shared resources snippet that holds the colour library, and reads the results again.</summary>
+        public void LoadSharedColorResources()
+        {
+            InsertSnippet("EasyBuilder\\SharedResources.cxd");
+            UpdateResults();
+        }
+
         /// <summary>Inserts a named snippet file and names the snippet after the base name.</summary>
         public EasyBuilderNamedSnippet InsertNamedSnippet(string snippetFile, string baseName)
         {

@@ -432,7 +432,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
             // gaps still match the background.
             if (!Enabled)
             {
-                color = ThemeManager.GetColorFor(ThemeColorId.ControlOutline);
+                color = ThemeManager.GetColorFor(ThemeColorId.DisabledColor);
             }
             pnlScrollPane.BackColor = color;
 

@@ -903,3 +903,140 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
 		}
 	}
 }
+
+namespace Cognex.InSight.EZBuilderView.LinksTreeView
+{
+    using System;
+    using Cognex.InSight.Controls.Display.EZBuilder;
+    using Cognex.InSight.Internal;
+
+    /// <summary>
+    /// The undo step of a link between two tool properties: the input property's cell takes the output property's
+    /// cell as its expression, its own expression kept by the job's tool property references so that removing the
+    /// link gives it back. Create and delete are the same step run in the two directions.
+    /// </summary>
+    public abstract class UndoLinkBase : IUndoAction
+    {
+        private readonly EasyBuilderSystem mSystem;
+        private readonly SolmetorCellLocation mInput;
+        private readonly SolmetorCellLocation mOutput;
+        private readonly string mDescription;
+        private readonly Action<string> mLog;
+
+        protected UndoLinkBase(EasyBuilderSystem system, PropertyLink link, Action<string> log)
+        {
+            mSystem = system;
+            mInput = link.Input.Location;
+            mOutput = link.Output.Location;
+            mDescription = string.Format("{0}.{1} --> {2}.{3}", link.Output.Tool.Name, link.Output.Name, link.Input.Tool.Name, link.Input.Name);
+            mLog = log;
+        }
+
+        public int Cost
+        {
+            get { return 0; }
+        }
+
+        public abstract string Text { get; }
+
+        public void SaveState()
+        {
+        }
+
+        public abstract void Do();
+
+        public void Redo()
+        {
+            Do();
+        }
+
+        public abstract void Undo();
+
+        /// <summary>Makes the input cell read the output cell, keeping the input cell's own expression.</summary>
+        protected void Link()
+        {
+            ToolPropertyReferencesSnippet references = mSystem.ToolPropertyReferences;
+            if (references == null)
+            {
+                throw new SolmetorException("The job keeps no tool property references.");
+            }
+            string reference = mOutput.ToString(true, true);
+            references.BackupOriginalCell(mInput);
+            mSystem.SetExpression(mInput, reference);
+            if (!string.Equals(mSystem.GetCellExpression(mInput), reference))
+            {
+                // the sheet refused the expression (a circular reference): the input keeps its own
+                references.RemoveLink(mInput);
+                Log("Create link failed: " + mDescription);
+                throw new SolmetorException("Cannot create a link that generates circular links.");
+            }
+            Log("Created link: " + mDescription);
+        }
+
+        /// <summary>Gives the input cell its own expression back.</summary>
+        protected void Unlink()
+        {
+            ToolPropertyReferencesSnippet references = mSystem.ToolPropertyReferences;
+            if (references != null && references.RemoveLink(mInput))
+            {
+                Log("Removed link: " + mDescription);
+            }
+        }
+
+        private void Log(string text)
+        {
+            mLog?.Invoke(text);
+        }
+
+        protected string Description
+        {
+            get { return mDescription; }
+        }
+    }
+
+    /// <summary>Links an output property to an input property.</summary>
+    public class UndoLinkCreate : UndoLinkBase
+    {
+        public UndoLinkCreate(EasyBuilderSystem system, PropertyLink link, Action<string> log) : base(system, link, log)
+        {
+        }
+
+        public override string Text
+        {
+            get { return "Create link " + Description; }
+        }
+
+        public override void Do()
+        {
+            Link();
+        }
+
+        public override void Undo()
+        {
+            Unlink();
+        }
+    }
+
+    /// <summary>Removes the link between an output property and an input property.</summary>
+    public class UndoLinkDelete : UndoLinkBase
+    {
+        public UndoLinkDelete(EasyBuilderSystem system, PropertyLink link, Action<string> log) : base(system, link, log)
+        {
+        }
+
+        public override string Text
+        {
+            get { return "Delete link " + Description; }
+        }
+
+        public override void Do()
+        {
+            Unlink();
+        }
+
+        public override void Undo()
+        {
+            Link();
+        }
+    }
+}

@@ -195,19 +195,17 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
             //! There might exist a way to use the easy builder connection API to iterate
             //! over the possible connection but it might not provide any benifit.
             SolmetorCellCollection cells = Tool.mEasyBuilderSystem.InSight.Results.Cells;
-            // Real and Integer outputs may feed Real, Integer, Bool or String inputs. A String
+            // Real and Integer outputs may feed Real, Integer, Bool or String inputs (the built cell types hold no Bool). A String
             // output feeds only a String input. Every other pairing is refused, including any Bool
             // output.
             SolmetorCellDataType otherDataType = cells[other.Location].DataType;
             SolmetorCellDataType thisDataType = cells[Location].DataType;
 
-            return ((thisDataType == SolmetorCellDataType.Real) && (otherDataType == SolmetorCellDataType.Real)) ||
-                   ((thisDataType == SolmetorCellDataType.Real) && (otherDataType == SolmetorCellDataType.Integer)) ||
-                   ((thisDataType == SolmetorCellDataType.Real) && (otherDataType == SolmetorCellDataType.Bool)) ||
-                   ((thisDataType == SolmetorCellDataType.Real) && (otherDataType == SolmetorCellDataType.String)) ||
-                   ((thisDataType == SolmetorCellDataType.Integer) && (otherDataType == SolmetorCellDataType.Real)) ||
+            return ((thisDataType == SolmetorCellDataType.FloatingPoint) && (otherDataType == SolmetorCellDataType.FloatingPoint)) ||
+                   ((thisDataType == SolmetorCellDataType.FloatingPoint) && (otherDataType == SolmetorCellDataType.Integer)) ||
+                   ((thisDataType == SolmetorCellDataType.FloatingPoint) && (otherDataType == SolmetorCellDataType.String)) ||
+                   ((thisDataType == SolmetorCellDataType.Integer) && (otherDataType == SolmetorCellDataType.FloatingPoint)) ||
                    ((thisDataType == SolmetorCellDataType.Integer) && (otherDataType == SolmetorCellDataType.Integer)) ||
-                   ((thisDataType == SolmetorCellDataType.Integer) && (otherDataType == SolmetorCellDataType.Bool)) ||
                    ((thisDataType == SolmetorCellDataType.Integer) && (otherDataType == SolmetorCellDataType.String)) ||
                    (thisDataType == SolmetorCellDataType.String && otherDataType == SolmetorCellDataType.String);
         }

@@ -2,12 +2,12 @@
 
 using System;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using Resources = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 
 #endregion
 
 namespace Cognex.InSight.EZBuilderView.Protocols
 {
+    using Resources = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     public class EthernetNativeRobot : RobotStringProtocolBase
     {
         public EthernetNativeRobot(EasyBuilderSystem easyBuilderSystem, SolmetorCellRange cellRange, Guid guid)

@@ -961,7 +961,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 FormatBufferElement[][] elementSplits = SplitOutputBuffers(elements.ToArray());
                 if (elementSplits.Length > mFormatOutputBuffers.Count)
                 {
-                    Controls.Internal.SolmetorMessageBox.Show(Resources.EZBuilderView.FormatItemsCouldNotBeStored, Resources.EZBuilderView.FormatItemsCouldNotBeStoredCaption, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
+                    Cognex.InSight.Controls.Internal.SolmetorMessageBox.Show(Resources.EZBuilderView.FormatItemsCouldNotBeStored, Resources.EZBuilderView.FormatItemsCouldNotBeStoredCaption, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
                 }
                 // write out the element splits
                 foreach (FormatBufferElement[] bufferElements in elementSplits)

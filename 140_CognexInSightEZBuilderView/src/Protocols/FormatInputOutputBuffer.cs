@@ -405,7 +405,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     SolmetorCell cell = mEasyBuilderSystem.InSight.Results.Cells[formatBufferLocation];
                     if (cell != null)
                     {
-                        List<FormatBufferElement> cellElements = FormatOutputBufferController.ParseExpression(cell.GetExpression());
+                        List<FormatBufferElement> cellElements = FormatOutputBufferController.ParseExpression(cell.GetExpression(), mEasyBuilderSystem.Display.SheetContext);
                         if (cellElements.Count > 0)
                         {
                             elements.AddRange(cellElements.ToArray());

@@ -58,7 +58,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             base.UpdateSymbolicTags(forceUpdate);
 
             // Report the output string as "Job.Robot.FormatString".
-            mEasyBuilderSystem.SetSymbolicTag(mOutputStringLocation, "Job.Robot.FormatString", EZBuilderView.Resources.EZBuilderView.JobRobotFormatString, forceUpdate);
+            mEasyBuilderSystem.SetSymbolicTag(mOutputStringLocation, "Job.Robot.FormatString", Resources.EZBuilderView.JobRobotFormatString, forceUpdate);
         }
 
         protected override void DisposeInternal()
@@ -131,7 +131,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             List<Control> result = new List<Control>();
 
             FormatRobotStringControl3 robotFormatStringControl = new FormatRobotStringControl3();
-            robotFormatStringControl.Text = Cognex.InSight.EZBuilderView.Resources.EZBuilderView.RobotFormatOutputStringControlText;
+            robotFormatStringControl.Text = Resources.EZBuilderView.RobotFormatOutputStringControlText;
             robotFormatStringControl.EZSystem = this.mEasyBuilderSystem;
             robotFormatStringControl.Protocol = this;
             result.Add(robotFormatStringControl);

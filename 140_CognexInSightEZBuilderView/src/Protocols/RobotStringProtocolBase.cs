@@ -9,6 +9,7 @@ using Cognex.InSight.Cell;
 
 namespace Cognex.InSight.EZBuilderView.Protocols
 {
+    using EZBuilderView = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 
     /// <summary>
     /// Format a list of positions to the robot protocol

@@ -8,6 +8,7 @@ using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.EZBuilderView.Protocols
 {
+    using EZBuilderView = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     /// <summary>
     /// Implementation for a serial KUKA protocol.
     /// </summary>

@@ -6,6 +6,7 @@ using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.EZBuilderView.Protocols
 {
+    using EZBuilderView = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     /// <summary>
     /// Protocol manager for a kuka serial, handling any registration and creation of the correct files.
     /// </summary>

@@ -855,5 +855,6 @@ namespace Cognex.InSight.EZBuilderView.Resources
         internal static string DeviceError_Other => ResourceManager.GetString("DeviceError_Other", Culture);
         internal static string FormatIODataItem_DataType => ResourceManager.GetString("FormatIODataItem_DataType", Culture);
         internal static string FormatIODataItem_ElementIndex => ResourceManager.GetString("FormatIODataItem_ElementIndex", Culture);
+        internal static string SetupComm_Protocol_EthernetIPRobotInstructions => ResourceManager.GetString("SetupComm_Protocol_EthernetIPRobotInstructions", Culture);
     }
 }

@@ -254,9 +254,9 @@ namespace Cognex.InSight.EZBuilderView.Tools {
       // but the edit still ends.
       if (e.Accept && (mSelectedGraphics.Count >= 3)) {
         var inputRanges = EZSystem.ConvertGraphicsToCellRanges(SourceImageCellLocation, mSelectedGraphics, false);
-        foreach (var t in inputRanges) {
+        for (int i = 0; i < inputRanges.Length; i++) {
           // Each input range is widened to two columns.
-          t.Columns = 2;
+          inputRanges[i].Columns = 2;
         }
         // The tag stays in English when EnglishOnlyTags is set, and is localised otherwise.
         var operationName = EZSystem.EnglishOnlyTags ? "Circle" : EZBuilderView.Circle;

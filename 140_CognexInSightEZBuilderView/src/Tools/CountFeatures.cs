@@ -127,12 +127,12 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         override public System.Drawing.Bitmap GetBitmap(bool large)
         {
-            return large ? base.GetBitmap(large) : Explorer.IconResources.ezbv_cntPatMax_16;
+            return large ? base.GetBitmap(large) : global::Cognex.Explorer.IconResources.ezbv_cntPatMax_16;
         }
 
         override public System.Drawing.Bitmap GetGroupBitmap(bool large)
         {
-            return large ? base.GetGroupBitmap(large) : Explorer.IconResources.ezbv_count_16;
+            return large ? base.GetGroupBitmap(large) : global::Cognex.Explorer.IconResources.ezbv_count_16;
         }
 
         public IEasyBuilderToolRestore CreateBackup(EasyBuilderTool tool)

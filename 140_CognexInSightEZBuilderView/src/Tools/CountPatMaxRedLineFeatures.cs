@@ -8,6 +8,7 @@ using System.Drawing;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+    using EZBuilderView = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     /// <summary>
     /// This class contains the actual tool and instance definitions
     /// for the "Count RedLine Pattern" tool.

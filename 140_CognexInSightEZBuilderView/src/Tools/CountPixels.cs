@@ -174,12 +174,12 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         override public System.Drawing.Bitmap GetBitmap(bool large)
         {
-            return large ? base.GetBitmap(large) : Explorer.IconResources.ezbv_PAPxl_16;
+            return large ? base.GetBitmap(large) : global::Cognex.Explorer.IconResources.ezbv_PAPxl_16;
         }
 
         override public System.Drawing.Bitmap GetGroupBitmap(bool large)
         {
-            return large ? base.GetGroupBitmap(large) : Explorer.IconResources.ezbv_PAtools_16;
+            return large ? base.GetGroupBitmap(large) : global::Cognex.Explorer.IconResources.ezbv_PAtools_16;
         }
 
         override protected void OnAfterInsertSnippet(EasyBuilderSystem system, EasyBuilderTool tool)

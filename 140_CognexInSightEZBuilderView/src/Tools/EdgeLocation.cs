@@ -167,7 +167,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 mEditGraphics = GetGraphics();
                 foreach (SolmetorEditableDisplayGraphic mEditGraphic in mEditGraphics)
                 {
-                    base.EZSystem.Display.InteractiveGraphics.EditGraphicAdd(mEditGraphic, rebuildZOrder: false);
+                    base.EZSystem.Display.InteractiveGraphics.EditGraphicAdd(mEditGraphic, false);
                 }
             }
         }

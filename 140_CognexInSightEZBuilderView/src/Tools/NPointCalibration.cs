@@ -13,6 +13,7 @@ using Cognex.InSight.EZBuilderView.Resources;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+    using EZBuilderView = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     /// <summary>
     /// N-point calibration tool manager: image points picked on the display become the calibration
     /// inputs, each paired with editable world X/Y fields.

@@ -7,10 +7,10 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Internal;
-using Resources = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+    using Resources = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     /// <summary>
     ///   Methods to drive the PointToPointLine auto-tool in the easy builder.
     /// </summary>

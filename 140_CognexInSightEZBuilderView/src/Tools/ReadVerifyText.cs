@@ -13,6 +13,7 @@ using Cognex.Common;
 
 namespace Cognex.InSight.EZBuilderView.Tools
 {
+	using EZBuilderView = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 	public class ReadVerifyText : MeasureRegion, IEasyBuilderToolMgrConvert
 	{
 		private static readonly string ReadVerifyTextSnippetFile = "EasyBuilder\\ReadVerifyText.cxd";

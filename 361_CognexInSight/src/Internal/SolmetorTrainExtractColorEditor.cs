@@ -460,7 +460,10 @@ namespace Cognex.InSight.Internal
         public enum SolmetorColorModelOperation
         {
             Additive,
-            Subtractive
+            Subtractive,
+            // the names 332's colour image list and 140's colour tools use
+            Add = Additive,
+            Subtract = Subtractive
         }
 
         [ComVisible(false)]

@@ -10,10 +10,10 @@ using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
 using Cognex.InSight.EZBuilderView.Tools;
 
-using Resources = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane.ToolPanelControls
 {
+	using Resources = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 	/// <summary>
 	/// Builds chart panels for a tool's histogram and edge-profile cells.
 	/// </summary>

@@ -6,10 +6,10 @@ using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.Graphic;
 
-using Resources = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane.ToolPanelControls
 {
+    using Resources = global::Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
     public static class TableProvider
     {
         /// <summary>

@@ -80,9 +80,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             RectangleF bounds = dp.BoundingBox;
             float deltaWidth = width - bounds.Width;
             float deltaHeight = height - bounds.Height;
-            dp.ScalePoints(deltaWidth, deltaHeight,
-                           PolylineEditHandles.ScaleHandleSide.Bottom | PolylineEditHandles.ScaleHandleSide.Right,
-                           bounds, dp.GetAllVertices());
+            // the built scale handles move one side a call: the right side, then the bottom
+            dp.ScalePoints(deltaWidth, 0, global::Cognex.InSight.Controls.Display.Internal.PolylineEditHandles.ScaleHandleSide.ScaleRight, bounds, dp.GetAllVertices());
+            dp.ScalePoints(0, deltaHeight, global::Cognex.InSight.Controls.Display.Internal.PolylineEditHandles.ScaleHandleSide.ScaleBottom, dp.BoundingBox, dp.GetAllVertices());
         }
     }
 }
