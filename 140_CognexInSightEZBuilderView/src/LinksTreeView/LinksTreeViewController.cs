@@ -958,7 +958,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
             ToolPropertyReferencesSnippet references = mSystem.ToolPropertyReferences;
             if (references == null)
             {
-                throw new SolmetorException("The job keeps no tool property references.");
+                throw new SolmetorExpressionException("The job keeps no tool property references.");
             }
             string reference = mOutput.ToString(true, true);
             references.BackupOriginalCell(mInput);
@@ -968,7 +968,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                 // the sheet refused the expression (a circular reference): the input keeps its own
                 references.RemoveLink(mInput);
                 Log("Create link failed: " + mDescription);
-                throw new SolmetorException("Cannot create a link that generates circular links.");
+                throw new SolmetorExpressionException("Cannot create a link that generates circular links.");
             }
             Log("Created link: " + mDescription);
         }
