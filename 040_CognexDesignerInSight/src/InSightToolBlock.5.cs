@@ -18,7 +18,6 @@ using Cognex.InSight.Controls.Display;
 using Cognex.Designer.Recipes.Internal;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Remote;
-using Cognex.Designer.Core.Persistence;
 
 namespace Cognex.Designer.InSight
 {

@@ -31,7 +31,8 @@ namespace Cognex.Designer.InSight.Multicam.Device
         IDynamicPropertyProvider,
         IDeviceDescription,
         INotifyProjectComponent,
-        ISpreadsheetExecutionDevice
+        ISpreadsheetExecutionDevice,
+        Interfaces.IInSightDevice
     {
         #region Constants
 

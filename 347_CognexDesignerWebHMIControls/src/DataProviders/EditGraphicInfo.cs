@@ -25,7 +25,7 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
             get
             {
                 return _handleProxy != null
-                ? String.Format(WebHMI.Resources.ResourceLib.EditGraphicNameFormat, _handleProxy.Name, Name)
+                ? String.Format(Properties.Resources.EditGraphicNameFormat, _handleProxy.Name, Name)
                 : Name;
             }
         }
@@ -51,7 +51,7 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
 
         private EditGraphicInfo()
         {
-            Name = WebHMI.Resources.ResourceLib.EditGraphicEmpty;
+            Name = Properties.Resources.EditGraphicEmpty;
             Url = String.Empty;
         }
 

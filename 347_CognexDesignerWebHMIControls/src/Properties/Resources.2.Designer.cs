@@ -328,5 +328,23 @@ namespace Cognex.Designer.WebHMI.Controls.Properties {
                 return ResourceManager.GetString("Width", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string of the name of an edit graphic that is connected to no graphic.
+        /// </summary>
+        public static string EditGraphicEmpty {
+            get {
+                return ResourceManager.GetString("EditGraphicEmpty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string of the format of an edit graphic's name: {0} the graphic's owner, {1} its name.
+        /// </summary>
+        public static string EditGraphicNameFormat {
+            get {
+                return ResourceManager.GetString("EditGraphicNameFormat", resourceCulture);
+            }
+        }
     }
 }
