@@ -260,5 +260,17 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Properties {
                 return ((string)(ResourceManager.GetString("WhiteBalanceButtonText", resourceCulture)));
             }
         }
+        
+        public static string SelectCameras {
+            get {
+                return ResourceManager.GetString("SelectCameras", resourceCulture);
+            }
+        }
+        
+        public static string ImagePreview {
+            get {
+                return ResourceManager.GetString("ImagePreview", resourceCulture);
+            }
+        }
     }
 }

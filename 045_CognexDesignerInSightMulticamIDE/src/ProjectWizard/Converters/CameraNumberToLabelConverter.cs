@@ -22,9 +22,9 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Converters
 			// shown.
 			if (source.Count() != 1)
 			{
-				return Resources.SelectCameras;
+				return Properties.Resources.SelectCameras;
 			}
-			return Resources.ImagePreview;
+			return Properties.Resources.ImagePreview;
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
