@@ -212,12 +212,12 @@ namespace Cognex.Designer.InSight
                 logger.Error("The value to be set is null.");
                 return false;
             }
-            else if (IsEncrypted != (n as IEncryptable).IsEncrypted)
+            else if (IsEncrypted != n.IsEncrypted)
             {
                 logger.Error("Cannot recall recipe from a product template with different encryption.");
                 return false;
             }
-            else if (IsEncrypted && SecurityKey != (n as IEncryptable).SecurityKey)
+            else if (IsEncrypted && SecurityKey != n.SecurityKey)
             {
                 logger.Error("Cannot recall recipe from a product template with a different security key.");
                 return false;
@@ -233,6 +233,8 @@ namespace Cognex.Designer.InSight
                 return true;
             }
         }
+
+        public bool SupportsBatchUpdate => true;
 
         /// <summary>
         /// Gets the type of the configuration.

@@ -1455,6 +1455,14 @@ namespace Cognex.Designer.InSight.IDE.Properties
             }
         }
 
+        public static string Menu_File
+        {
+            get
+            {
+                return ResourceManager.GetString("Menu_File", resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   Looks up a localized string similar to Save _As....
         /// </summary>

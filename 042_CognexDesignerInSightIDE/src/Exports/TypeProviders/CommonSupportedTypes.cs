@@ -67,5 +67,9 @@ namespace Cognex.Designer.InSight.IDE.Exports.TypeProviders
         /// Gets the Types.
         /// </summary>
         public IEnumerable<Type> Types => this.types;
+
+        public IEnumerable<Type> AvailableTypes => this.types;
+
+        public bool IsTypeSupported(Type type) => this.types.Contains(type);
     }
 }
