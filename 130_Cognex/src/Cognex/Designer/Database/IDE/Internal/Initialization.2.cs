@@ -9,6 +9,8 @@ using Cognex.Designer.IDE.Internal.Templating;
 
 namespace Cognex.Designer.Database.IDE.Internal
 {
+    using TemplateRegister = Cognex.Designer.IDE.Internal.Templating.TemplateRegister;
+    using SQLiteDatabase = Cognex.Designer.Database.Services.Internal.SQLiteDatabase;
     class Initialization : IInitialization
     {
         public static readonly TemplateType DatabaseTemplateType = new TemplateType("Database.product");

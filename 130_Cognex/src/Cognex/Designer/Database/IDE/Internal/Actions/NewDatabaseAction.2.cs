@@ -35,12 +35,12 @@ namespace Cognex.Designer.Database.IDE.Internal.Actions
 
         internal static void SetDisplayName(object action, object displayName)
         {
-            ((MenuActionBase)action).DisplayName = (string)displayName;
+            ((NewDatabaseAction)action).DisplayName = (string)displayName;
         }
 
         internal static void SetActionType(object action, ActionType actionType)
         {
-            ((MenuActionBase)action).ActionType = actionType;
+            ((NewDatabaseAction)action).ActionType = actionType;
         }
 
         internal static object ResolveValue(int token)

@@ -38,6 +38,19 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
     /// </summary>
     public override int Index { get { return 8; } }
 
+    [System.Composition.ImportingConstructor]
+    public DatabaseCategoryServiceNode(IDevEnvModeProvider modeProvider, IRegister register)
+      : base(Resources.Databases, modeProvider, register)
+    {
+    }
+
+    /// <summary>
+    /// Databases are added through the explorer's menu items, not through this call.
+    /// </summary>
+    public override void AddNewItemToParent(string pathToFolder = null)
+    {
+    }
+
     protected override IBaseNode CreateNode(object subject)
     {
       return new DatabaseNode((IDatabase)subject, ModeProvider, Register);

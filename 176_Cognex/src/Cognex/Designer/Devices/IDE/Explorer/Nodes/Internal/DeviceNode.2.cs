@@ -28,6 +28,7 @@ using System.Windows.Media.Imaging;
 
 namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 {
+    using SelectDeviceWindow = DeviceSelection.DeviceSelectionDialog; // the simulation device picker
     public partial class DeviceNode : ExplorerBaseNode, INodeWithScripts
     {
         #region Fields
@@ -278,7 +279,7 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
             }
 
             var window = new SelectDeviceWindow();
-            window.SetSimulationType(this.deviceStatus.Device.SimulationType);
+            window.SetDeviceType(this.deviceStatus.Device.SimulationType);
 
             var result = WindowManager.ShowCenteredDialog(window);
             if (result == true)
