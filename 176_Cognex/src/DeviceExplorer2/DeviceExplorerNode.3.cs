@@ -31,6 +31,7 @@ namespace DeviceExplorer2
 
         private readonly DeviceTable deviceTable;
         private readonly object syncRoot = new object();
+        private readonly Dictionary<string, DeviceNode> nodesByPath;
         private static readonly ILogger Logger = LogManager.GetLogger(typeof(DeviceExplorerNode));
 
         [ImportingConstructor]
@@ -109,7 +110,7 @@ namespace DeviceExplorer2
             {
                 try
                 {
-                    ((DeviceCategoryLibrary.DeviceCategoryNode)GetOrCreateNode(DriverAssociations.GetPath(category))).Eh1AA03SA().Add(category);
+                    ((DeviceCategoryNode)GetOrCreateNode(DriverAssociations.GetPath(category))).GetDeviceNames().Add(category);
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -161,7 +162,7 @@ namespace DeviceExplorer2
                     else if (monitor.Device != null)
                     {
                         string driver = null, driverAlias = null;
-                        DriverAssociations.GetDriverDetails(monitor.Device.GetType(), out driver, out driverAlias);
+                        DriverAssociations.GetDriverDetails(monitor.Device.GetType(), ref driver, ref driverAlias);
 
                         parent = GetOrCreateNode(DriverAssociations.GetPath(driver));
                     }
@@ -230,7 +231,7 @@ namespace DeviceExplorer2
 
                 if (node == null)
                 {
-                    node = new DeviceCategoryLibrary.DeviceCategoryNode(part, deviceService, (IDevEnvModeProvider)ModeProvider, Register);
+                    node = new DeviceCategoryNode(part, deviceService, (IDevEnvModeProvider)ModeProvider, Register);
                     parent.AddChild(node);
                 }
                 parent = node;

@@ -155,6 +155,22 @@ namespace Cognex.Designer.Database.IDE.Properties
             }
         }
 
+        public static string Tab01
+        {
+            get
+            {
+                return ResourceManager.GetString("Tab01", resourceCulture);
+            }
+        }
+
+        public static string _QueryDescription
+        {
+            get
+            {
+                return ResourceManager.GetString("_QueryDescription", resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   Looks up a localized string similar to Access Mode = 0 with {1} ms buffer (by {2} records).
         /// </summary>

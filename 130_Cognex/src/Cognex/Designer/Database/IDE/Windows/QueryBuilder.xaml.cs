@@ -13,8 +13,6 @@ namespace Cognex.Designer.Database.IDE.Windows
   using Cognex.Designer.Database.Internal;
   using Cognex.Designer.Database.Services.Internal;
   using Cognex.Designer.IDE.Controls.Internal;
-  using Cognex.Designer.IDE.Controls.Internal.DataGridPaster;
-  using Cognex.Designer.IDE.Explorer.Internal.Editors;
   using Cognex.Designer.Themes.Controls;
   using Cognex.Designer.UI.Utils;
   using Internal;

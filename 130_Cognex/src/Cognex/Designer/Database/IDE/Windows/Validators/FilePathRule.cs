@@ -48,7 +48,7 @@ namespace Cognex.Designer.Database.IDE.Windows.Validators
 
             string outMessage = "";
 
-            if (!ObjectRegister.IsFullyQualifiedNameValid(path, out outMessage))
+            if (!ObjectRegister.IsFullyQualifiedNameValid(path, ref outMessage))
             {
                 return new ValidationResult(false, outMessage);
             }

@@ -70,26 +70,26 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 
                 // The full combination is spelled out directly. Other combinations list each flag
                 // and then drop the trailing separator.
-                if (table.AccessMode == TableAccessMode.ReadWriteRegister)
+                if (table.AccessMode == TableAccessMode.All)
                 {
-                    type = "Read, Write, Register";
+                    type = "Select, Update, Delete";
                 }
                 else
                 {
-                    if (table.AccessMode.HasFlag(TableAccessMode.Read))
+                    if (table.AccessMode.HasFlag(TableAccessMode.Select))
                     {
-                        type += "Read, ";
+                        type += "Select, ";
                     }
-                    if (table.AccessMode.HasFlag(TableAccessMode.Write))
+                    if (table.AccessMode.HasFlag(TableAccessMode.Update))
                     {
-                        type += "Write, ";
+                        type += "Update, ";
                     }
-                    if (table.AccessMode.HasFlag(TableAccessMode.Register))
+                    if (table.AccessMode.HasFlag(TableAccessMode.Delete))
                     {
-                        type += "Register";
+                        type += "Delete";
                     }
 
-                    // Read plus Write builds "Read, Write, ", which is trimmed to "Read, Write".
+                    // Select plus Update builds "Select, Update, ", which is trimmed to "Select, Update".
                     type = type.TrimEnd(' ', ',');
                 }
 

@@ -29,6 +29,7 @@ using System.Windows.Media.Imaging;
 namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 {
     using SelectDeviceWindow = DeviceSelection.DeviceSelectionDialog; // the simulation device picker
+    using Resources = Cognex.Designer.Devices.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public partial class DeviceNode : ExplorerBaseNode, INodeWithScripts
     {
         #region Fields
