@@ -15,6 +15,8 @@ namespace Cognex.Designer.Plugin
     public class ProjectPluginSettings : IProjectSetting
     {
         public const string Key = "Plug-ins";
+        /// <summary>The project document's extension (133's sample copy renames NAME + this to the project file).</summary>
+        public const string DefaultDocumentFileExtension = Cognex.Designer.Utils.Project.ProjectUtilities.ProjectExtension;
         public static readonly string[] PluginsInDesignerCodebase = {
             "System.Windows.Controls.DataVisualization.Toolkit.dll",
             "WpfToolkit.dll",

@@ -13,6 +13,7 @@ namespace Cognex.Designer.Core
         Edit = Manual,
         Designer = Manual,
         Run = Automatic,
+        Runtime = Automatic,
         Deploy = Automatic,
         Running = Automatic,
         Stopped = Manual,

@@ -32,7 +32,7 @@ namespace Tests.PcRuntime
                         runtime.WaitForExit(500);
                     }
                     Assert.True(runtime.WaitForExit(30000));
-                    Assert.Equal(0, runtime.ExitCode);
+                    Assert.True(runtime.ExitCode == 0, "exit code " + runtime.ExitCode + ", then printed: " + runtime.StandardOutput.ReadToEnd());
                 }
                 finally
                 {

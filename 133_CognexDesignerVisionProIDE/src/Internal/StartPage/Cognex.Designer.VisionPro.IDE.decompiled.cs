@@ -42,6 +42,7 @@ using Cognex.Documentation;
 using Cognex.ServiceLocator;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.WindowsAPICodePack.Dialogs;
+using ProjectPluginSettings = Cognex.Designer.Plugin.ProjectPluginSettings;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.StartPage;
 

@@ -31,6 +31,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Threading;
+using Configuration = System.Configuration.Configuration;
+using WindowManager = Cognex.Designer.Exports.WindowManager;
 
 namespace Cognex.Designer
 {
@@ -210,6 +212,15 @@ namespace Cognex.Designer
         {
             _allowNoSave = true;
             Close();
+        }
+
+        // Cancels closing on the dialog's Cancel, or while the host application is busy (as MainWindow.xaml.cs's OnClosing).
+        private void HWelcomeWindow_Closing(object sender, CancelEventArgs e)
+        {
+            if (new ApplicationClosingDialog().Result == SaveDialogResult.Cancel || Locator.Current.Resolve<IHostApplication>().IsBusy)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void HWelcomeWindow_Closed(object sender, EventArgs e)
