@@ -194,7 +194,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                     //
                     // Add the plugin samples
                     //
-                    var pluginStartupInfo = new StartupInfo();
+                    var pluginStartupInfo = new Cognex.Designer.VisionPro.Implementation.StartupInfo();
                     // The samples option is always added with no value first. It is added again
                     // with the caller's value only when that value exists.
                     pluginStartupInfo.Add(SamplesController.SamplesStartupOption, null);

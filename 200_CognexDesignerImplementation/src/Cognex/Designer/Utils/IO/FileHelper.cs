@@ -269,5 +269,19 @@ namespace Cognex.Designer.Utils.IO
         {
             return Cognex.Designer.UI.Utils.ValidationHelper.ValidateFilename(name, out errorMessage);
         }
+
+        /// <summary>
+        /// Clears the attributes from the folder and the files in it (and, where recursive, in its subfolders), as 133's
+        /// project copies need to make installed read-only samples editable. Written from its callers.
+        /// </summary>
+        public static void ClearAttributes(string path, FileAttributes attributes, bool recursive)
+        {
+            var folder = new DirectoryInfo(path);
+            folder.Attributes &= ~attributes;
+            foreach (FileSystemInfo entry in folder.EnumerateFileSystemInfos("*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
+            {
+                entry.Attributes &= ~attributes;
+            }
+        }
     }
 }
