@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using System.Text.RegularExpressions;
 using System.IO;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using Cognex.Designer.Utils.Annotations;
+using System.Annotations;
 
 namespace Cognex.Designer.Database.IDE.Windows.Validators
 {

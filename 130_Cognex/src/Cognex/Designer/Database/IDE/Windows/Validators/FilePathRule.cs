@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Controls;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Database.IDE.Properties;
-using Cognex.Designer.Utils.Annotations;
+using System.Annotations;
 using Path = System.IO.Path;
 
 namespace Cognex.Designer.Database.IDE.Windows.Validators
