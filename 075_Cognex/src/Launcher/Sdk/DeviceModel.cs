@@ -148,6 +148,7 @@ namespace Cognex.Launcher.Sdk
         public NetworkSettings NetworkSettings { get; set; }
         public Dictionary<string, object> Capabilties { get; set; }
         public IEnumerable<DeviceId> DuplicateDevices { get; set; }
+        public IEnumerable<DeviceModel> ConnectedDevices { get; set; }
 
         public State CurrentState { get; set; }
         public string CurrentStateString { get; set; }
@@ -172,6 +173,7 @@ namespace Cognex.Launcher.Sdk
         public int OperationProgress { get; set; }
         public string OperationStatus { get; set; }
         public Exception OperationError { get; set; }
+        public Exception[] OperationErrorList { get; set; }
         public string OperationErrorMessage => OperationError?.Message;
         public bool HasError => OperationError != null;
         public bool OperationComplete { get; set; }

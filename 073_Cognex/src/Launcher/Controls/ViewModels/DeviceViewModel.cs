@@ -298,9 +298,9 @@ namespace Cognex.Launcher.Controls.ViewModels
             {
                 var deviceModel = new DeviceModel()
                 {
-                    HostName = identity[CogNamerAttributeType.H.ToString()].ToString(),
-                    IPAddress = IPAddress.Parse(identity[CogNamerAttributeType.I.ToString()].ToString()),
-                    MacAddress = identity[CogNamerAttributeType.M.ToString()].ToString(),
+                    HostName = identity["H"].ToString(),
+                    IPAddress = IPAddress.Parse(identity["I"].ToString()),
+                    MacAddress = identity["M"].ToString(),
                     CogNamerDeviceType = type,
                     CurrentStateString = Resources.Unknown
                 };

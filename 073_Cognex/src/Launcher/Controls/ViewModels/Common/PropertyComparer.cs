@@ -13,6 +13,10 @@ namespace Cognex.Launcher.Controls.ViewModels.Common {
         /// </summary>
         PropertyInfo prop;
 
+        public PropertyComparer(string propertyName) {
+            prop = typeof(T).GetProperty(propertyName);
+        }
+
         /// <summary>
         ///     Determines whether two instances are conceptually equal based on the specified property.
         /// </summary>
