@@ -20,6 +20,11 @@ namespace Cognex.Mvvm.Wpf
         LauncherPendingOperationHandler networkFileSystemStateHandler;
 
         /// <summary>
+        /// The view model the window shows: its data context (the utilities' windows read it).
+        /// </summary>
+        public BaseViewModel ViewModel => DataContext as BaseViewModel;
+
+        /// <summary>
         /// Registers with the default broadcaster, the one that view models fall back to.
         /// </summary>
         protected BaseViewModelWindow() : this(ViewModelBroadcaster.Default)

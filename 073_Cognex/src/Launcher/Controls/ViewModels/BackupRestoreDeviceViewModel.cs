@@ -17,6 +17,10 @@ namespace Cognex.Launcher.Controls.ViewModels
         /// </summary>
         private BackupRestoreModel _backupRestoreModel;
 
+        public BackupRestoreDeviceViewModel(DeviceModel model) : base(model)
+        {
+        }
+
         /// <summary>
         ///     Available backup files.
         /// </summary>

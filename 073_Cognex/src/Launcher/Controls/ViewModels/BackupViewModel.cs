@@ -12,6 +12,13 @@ namespace Cognex.Launcher.Controls.ViewModels {
       private IBackupRestoreService backupRestoreService ;
       private readonly String  msgHeading  ;
 
+      public BackupViewModel ( IEnumerable<DeviceModel> devices , Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type , OptionsViewModel options , Cognex.Launcher.Sdk.IFactory factory = null )
+         : base ( devices . Select ( device => new BackupRestoreDeviceViewModel ( device )), type , options , factory )
+      {
+         msgHeading = ViewModelSpecialStrings . Backup ;
+         backupRestoreService = _factory . CreateBackupRestoreService ( type ) ;
+      }
+
       public override String Heading { get { return msgHeading; } }
 
       private String msg ;
@@ -207,7 +214,7 @@ namespace Cognex.Launcher.Controls.ViewModels {
                try
                {
                   List<Task<BackupRestoreModel>> pendingBackups = backupRestoreService . GetBackup (
-                     Devices . Where ( CanBackUp ) . Select ( bk => bk . CreateBackupModel ()),
+                     Devices . Where ( CanBackUp ) . Select ( bk => bk . CreateBackupRestoreModel ()),
                      new Progress < DeviceModel > ( UpdateDevice ), _cancelSrc . Token , UserCredentials ). ToList ();
 
                   while( pendingBackups . Any())

@@ -116,9 +116,9 @@ namespace Cognex.Launcher.Controls.ViewModels
                 var login = await LoginService.Login(controller, InSightController.UserClass.Full, UserCredentials, new Progress<InSightController>(this.UpdateProgress), _cancelSrc.Token);
                 _loggedInController = login;
 
-                // Any status type ordered after Canceling counts as a successful login; Canceling
-                // and everything before it falls through to the failure handling below.
-                if (_loggedInController.Status.Type > InSightController.LastOperationStatus.StatusType.Canceling)
+                // Success (or any status ordered after it) counts as a successful login, as the SDK's
+                // services read it; everything before it falls through to the failure handling below.
+                if (_loggedInController.Status.Type >= InSightController.StatusType.Success)
                 {
                     loggedIn = true;
                     break;

@@ -21,6 +21,12 @@ namespace Cognex.Launcher.Controls.ViewModels
     {
         private List<BackupFileModel> _backups;
         private readonly IBackupRestoreService _backupRestoreService;
+
+        public DeployViewModel(IEnumerable<DeviceModel> devices, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(devices.Select(device => new BackupRestoreDeviceViewModel(device)), type, options, factory)
+        {
+            _backupRestoreService = _factory.CreateBackupRestoreService(type);
+        }
         private readonly string _heading = Cognex.Launcher.Controls.ViewModels.Properties.Resources.Deploy;
         private string _baseName;
         private bool _renameAll;

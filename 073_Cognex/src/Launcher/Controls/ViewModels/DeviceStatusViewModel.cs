@@ -18,6 +18,13 @@ namespace Cognex.Launcher.Controls.ViewModels
 		private readonly string _initialHeading;
 		private string _errorToolTip;
 
+		public DeviceStatusViewModel(IEnumerable<DeviceModel> devices, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+			: base(devices.Select(device => new DeviceViewModel(device)), type, options, factory)
+		{
+			_initialHeading = ViewModelSpecialStrings.DeviceStatus;
+			_scanSrc = new ScanService(GetNetworkService(), new Progress<DeviceModel>(UpdateDevice), ViewModelSpecialStrings.ScanInterval, UserCredentials);
+		}
+
 		public override string Heading => _initialHeading;
 
 		public string ErrorToolTip

@@ -14,8 +14,12 @@ namespace Cognex.Launcher.Controls.ViewModels
     public class FirmwareUpdateDeviceViewModel : DeviceViewModel
     {
         private FirmwareUpdateModel _model;
-        private readonly ObservableCollection<FirmwareFileViewModel> _availableUpdates;
+        private readonly ObservableCollection<FirmwareFileViewModel> _availableUpdates = new ObservableCollection<FirmwareFileViewModel>();
         private bool _initializationComplete;
+
+        public FirmwareUpdateDeviceViewModel(DeviceModel model) : base(model)
+        {
+        }
 
         /// <summary>
         /// returns the observable collection of available firmware updates.

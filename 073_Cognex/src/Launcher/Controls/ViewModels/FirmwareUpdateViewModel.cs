@@ -18,6 +18,14 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         #region INPC properties
 
+        public FirmwareUpdateViewModel(IEnumerable<DeviceModel> devices, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(devices.Select(device => new FirmwareUpdateDeviceViewModel(device)), type, options, factory)
+        {
+            _heading = ViewModelSpecialStrings.FirmwareUpdate;
+            _pathToFirmware = options.FirmwareFolder;
+            _fwSvc = _factory.CreateFirmwareUpdateService(type);
+        }
+
         public override string Heading => _heading;
 
         private bool _backupDevice;
@@ -432,7 +440,7 @@ namespace Cognex.Launcher.Controls.ViewModels
             return a.SelectedFile != null;
         }
 
-        private FirmwareUpdateModel CreateUpdateModel(FirmwareUpdateDeviceViewModel a) => a.CreateUpdateModel(BackupDevice, AllowStateChange, IgnoreErrors);
+        private FirmwareUpdateModel CreateUpdateModel(FirmwareUpdateDeviceViewModel a) => a.GetFirmwareUpdateModel(BackupDevice, AllowStateChange, IgnoreErrors);
 
         private void ReportLocatingProgress(double progress)
         {

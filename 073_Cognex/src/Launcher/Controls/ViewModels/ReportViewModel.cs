@@ -55,6 +55,12 @@ namespace Cognex.Launcher.Controls.ViewModels
 		private bool _xmlFileType;
 		#endregion
 
+		public ReportViewModel(IEnumerable<DeviceModel> devices, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+			: base(devices.Select(device => new DeviceViewModel(device)), type, options, factory)
+		{
+			_scanService = new ScanService(GetNetworkService(), new Progress<DeviceModel>(UpdateConnection), ViewModelSpecialStrings.ScanInterval, UserCredentials);
+		}
+
 		#region Public Properties
 
 		/// <summary>
@@ -221,7 +227,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
 			// Raised after the using block so the busy state has already ended when the UI and the
 			// command's CanExecute are re-evaluated.
-			FirePropertyChangedExplicit(nameof(OperationInProgress));
+			FirePropertyChangedExplicit("OperationInProgress");
 			PrimaryOperationCommand.RaiseCanExecuteChanged();
 		}
 

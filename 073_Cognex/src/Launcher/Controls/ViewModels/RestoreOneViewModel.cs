@@ -18,6 +18,13 @@ namespace Cognex.Launcher.Controls.ViewModels
         private bool _showAllBackups;
         private string _progressStatus;
 
+        public RestoreOneViewModel(DeviceModel device, Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, Cognex.Launcher.Sdk.IFactory factory = null)
+            : base(new BackupRestoreDeviceViewModel(device), type, options, factory)
+        {
+            _heading = string.Format(Resources.Restore0, device.HostName);
+            _backupRestoreService = _factory.CreateBackupRestoreService(type);
+        }
+
         public override async Task Initialize()
         {
             await base.Initialize();
@@ -264,7 +271,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         private async Task PutBackup(IBackupRestoreService service)
         {
-            var restoreModel = Device.GetBackupCopy();
+            var restoreModel = Device.CreateBackupRestoreModel();
             // Works on a copy, so setting RestoreIdentity does not change the backup held by
             // Device.
             restoreModel.RestoreIdentity = RestoreNetworkSettings;

@@ -1,3 +1,4 @@
+using Cognex.Extensions;
 using Cognex.Launcher.Controls.ViewModels.Common;
 using Cognex.Launcher.Controls.ViewModels.Extensions;
 using Cognex.Launcher.Controls.ViewModels.Properties;
@@ -330,7 +331,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
       private UserDataViewModel CreateUserDataViewModel(User user)
       {
-         return new UserDataViewModel(this, user);
+         return new UserDataViewModel(this, user.Username, user.Password, user.Comment, (AccessLevelsTypes)user.AccessLevel);
       }
    }
 }

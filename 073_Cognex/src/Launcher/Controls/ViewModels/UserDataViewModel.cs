@@ -203,7 +203,7 @@ namespace Cognex.Launcher.Controls.ViewModels
                     // Only a user named exactly "admin" (case-sensitive) is held to Full access.
                     // Because every setter revalidates, renaming a user to "admin" re-raises this
                     // error too.
-                    if (Username == "admin" && AccessLevel != AccessLevelsTypes.Full) { r = Properties.Resources.TheadminMustHaveFullAccess; break; }
+                    if (Username == "admin" && AccessLevel?.EnumValue != AccessLevelsTypes.Full) { r = Properties.Resources.TheadminMustHaveFullAccess; break; }
                     break;
                 case nameof(Comment):
                     // A null comment passes; only more than 1024 characters fails.

@@ -13,5 +13,17 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         /// <summary>The message over the devices whose password is to be reset.</summary>
         public const string ResetPasswordOfTheseDevices = "Reset the administrator password of these devices.";
+
+        /// <summary>The heading of the firmware update dialog.</summary>
+        public const string FirmwareUpdate = "Firmware Update";
+
+        /// <summary>The heading of the backup dialog.</summary>
+        public const string Backup = "Backup";
+
+        /// <summary>The heading of the device status dialog.</summary>
+        public const string DeviceStatus = "Device Status";
+
+        /// <summary>How long the status and report dialogs wait between two reads of the devices' state.</summary>
+        public static readonly System.TimeSpan ScanInterval = System.TimeSpan.FromSeconds(5);
     }
 }

@@ -36,6 +36,11 @@ namespace Cognex.Launcher.Sdk.InSightController
         /// </summary>
         public IReadOnlyList<ConnectionInformation> Connections { get { return _connections; } }
 
+        /// <summary>
+        /// True when a web HMI client is connected to the device (it watches what the device runs).
+        /// </summary>
+        public bool OtherWebHmiUserConnected => _connections.Exists(c => c.Client == ClientType.WebHMI);
+
         internal void SetConnections(List<ConnectionInformation> connections)
         {
             _connections = connections;

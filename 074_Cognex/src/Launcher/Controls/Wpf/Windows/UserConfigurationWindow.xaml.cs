@@ -2,7 +2,6 @@ namespace Cognex.Launcher.Controls.Wpf.Windows
 {
     using Cognex.Launcher.Controls.ViewModels;
     using Cognex.Launcher.Controls.ViewModels.Common;
-    using Cognex.Launcher.Controls.Wpf.Misc;
     using Cognex.Mvvm.Wpf.Views;
     using System.CodeDom.Compiler;
     using System.Diagnostics.CodeAnalysis;

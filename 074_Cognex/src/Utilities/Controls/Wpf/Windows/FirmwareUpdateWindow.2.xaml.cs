@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows;
 using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Launcher.Controls.ViewModels;
 using Cognex.Mvvm.Wpf;
 using Cognex.Mvvm.Wpf.Views;
 

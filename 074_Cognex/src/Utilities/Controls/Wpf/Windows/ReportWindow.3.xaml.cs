@@ -7,6 +7,7 @@ using Cognex.Mvvm;
 using Cognex.Mvvm.Wpf;
 using Cognex.Mvvm.Wpf.Views;
 using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Launcher.Controls.ViewModels;
 
 namespace Cognex.Utilities.Controls.Wpf.Windows
 {

@@ -6,10 +6,9 @@ namespace Cognex.Utilities.Controls.Wpf.Windows
 	using System.Windows.Controls;
 	using System.Windows.Ink;
 	using System.Windows.Media.Animation;
-	using Cognex.Foundations.Wpf.Attributes;
+	using Cognex.Launcher.Controls.ViewModels;
 	using Cognex.Mvvm;
 	using Cognex.Mvvm.Wpf;
-	using Cognex.Mvvm.Wpf.Markup;
 	using Cognex.Mvvm.Wpf.Views;
 	using Cognex.Utilities.Controls;
 	using Cognex.Utilities.Controls.ViewModels;
