@@ -279,7 +279,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 			do
 			{
 				Thread.Sleep(mPluginAccessLatency);
-			} while ((mPlugin.MotionStatus != MotionStatusConstants.msNotMoving) &&
+			} while ((mPlugin.MotionStatus != MotionStatusConstants.Idle) &&
 				(mPlugin.StartPosition == false));
 		}
 
@@ -316,7 +316,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 			do
 			{
 				Thread.Sleep(mPluginAccessLatency);
-			} while ((mPlugin.MotionStatus != MotionStatusConstants.msNotMoving) &&
+			} while ((mPlugin.MotionStatus != MotionStatusConstants.Idle) &&
 				(mPlugin.StopPosition == false));
 		}
 
@@ -328,7 +328,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 		{
 			// No loaded check here, so calling this before LoadPlugin throws
 			// NullReferenceException.
-			return mPlugin.MotionStatus == MotionStatusConstants.msMoving;
+			return mPlugin.MotionStatus == MotionStatusConstants.Moving;
 		}
 	}
 

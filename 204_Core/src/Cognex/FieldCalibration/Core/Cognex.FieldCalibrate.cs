@@ -254,107 +254,11 @@ namespace Cognex.FieldCalibration.Core
 	}
 
 	/// <summary>Defines a number of convenient utility functions for use with field calibration.</summary>
-	public static class CogFieldCalibrateUtilities
+	public static partial class CogFieldCalibrateUtilities
 	{
 		internal unsafe static CogImage16Grey MakeVproGrey16(NorbelorImage* norbelorImage, ICogImage referenceImage)
 		{
 			return Module1.MakeVproGrey16(norbelorImage, referenceImage);
-		}
-
-		public static void CheckSubobjectFeatures(List<List<int>> subobjectIds, List<List<List<List<double>>>> phys3DFeatures, List<List<List<List<double>>>> model3DFeatures)
-		{
-			if (subobjectIds == null)
-			{
-				throw new ArgumentNullException("subobjectIds");
-			}
-			if (phys3DFeatures == null)
-			{
-				throw new ArgumentNullException("phys3DFeatures");
-			}
-			if (model3DFeatures == null)
-			{
-				throw new ArgumentNullException("model3DFeatures");
-			}
-			// The outer lists must match in length because they are indexed in step. The argument
-			// name goes into the exception so the caller can see which list is out of line.
-			if (subobjectIds.Count != phys3DFeatures.Count)
-			{
-				throw new CogFieldCalibrateInvalidSubobjectFeaturesException("phys3DFeatures");
-			}
-			if (subobjectIds.Count != model3DFeatures.Count)
-			{
-				throw new CogFieldCalibrateInvalidSubobjectFeaturesException("model3DFeatures");
-			}
-			// Each group is checked by the single-level overload, so a null inner list passes its
-			// own null checks and throws ArgumentNullException naming that inner argument.
-			for (int i = 0; i < subobjectIds.Count; i++)
-			{
-				CheckSubobjectFeatures(subobjectIds[i], phys3DFeatures[i], model3DFeatures[i]);
-			}
-		}
-
-		public static void CheckSubobjectFeatures(List<int> subobjectIds, List<List<List<double>>> phys3DFeatures, List<List<List<double>>> model3DFeatures)
-		{
-			if (subobjectIds == null)
-			{
-				throw new ArgumentNullException("subobjectIds");
-			}
-			if (phys3DFeatures == null)
-			{
-				throw new ArgumentNullException("phys3DFeatures");
-			}
-			if (model3DFeatures == null)
-			{
-				throw new ArgumentNullException("model3DFeatures");
-			}
-			if (subobjectIds.Count != phys3DFeatures.Count)
-			{
-				throw new CogFieldCalibrateInvalidSubobjectFeaturesException("phys3DFeatures");
-			}
-			if (subobjectIds.Count != model3DFeatures.Count)
-			{
-				throw new CogFieldCalibrateInvalidSubobjectFeaturesException("model3DFeatures");
-			}
-			for (int i = 0; i < subobjectIds.Count; i++)
-			{
-				if (phys3DFeatures[i] == null)
-				{
-					throw new ArgumentNullException("phys3DFeatures[" + i + "]");
-				}
-				if (model3DFeatures[i] == null)
-				{
-					throw new ArgumentNullException("model3DFeatures[" + i + "]");
-				}
-				// Each subobject must have exactly 8 features, and each feature must be a
-				// 3-element point, in both the physical list and the model list.
-				if (phys3DFeatures[i].Count != 8)
-				{
-					throw new CogFieldCalibrateInvalidSubobjectFeaturesException("phys3DFeatures[" + i + "]");
-				}
-				if (model3DFeatures[i].Count != 8)
-				{
-					throw new CogFieldCalibrateInvalidSubobjectFeaturesException("model3DFeatures[" + i + "]");
-				}
-				for (int j = 0; j < model3DFeatures[i].Count; j++)
-				{
-					if (phys3DFeatures[i][j] == null)
-					{
-						throw new ArgumentNullException("phys3DFeatures[" + i + "][" + j + "]");
-					}
-					if (model3DFeatures[i][j] == null)
-					{
-						throw new ArgumentNullException("model3DFeatures[" + i + "][" + j + "]");
-					}
-					if (phys3DFeatures[i][j].Count != 3)
-					{
-						throw new CogFieldCalibrateInvalidSubobjectFeaturesException("phys3DFeatures[" + i + "][" + j + "]");
-					}
-					if (model3DFeatures[i][j].Count != 3)
-					{
-						throw new CogFieldCalibrateInvalidSubobjectFeaturesException("model3DFeatures[" + i + "][" + j + "]");
-					}
-				}
-			}
 		}
 
 		public static void RecoverVpro2DSpace(CogImage16Range image)
@@ -428,37 +332,6 @@ namespace Cognex.FieldCalibration.Core
 				phys3DFeatures.RemoveAt(num);
 				model3DFeatures.RemoveAt(num);
 			}
-		}
-	}
-
-	/// <summary>Defines the reference geometry of a frustum used as a calibration object.</summary>
-	public struct CogFieldCalibrateFrustumDescriptor
-	{
-		public double topSideLength;
-
-		public double zFrustumHeight;
-
-		public double zBaseHeight;
-
-		public CogFieldCalibrateFrustumDescriptor(double topSideLength, double zFrustumHeight, double zBaseHeight)
-		{
-			// All three dimensions must be strictly positive, so zero or negative values are
-			// rejected.
-			if (topSideLength <= 0.0)
-			{
-				throw new ArgumentOutOfRangeException("topSideLength");
-			}
-			if (zFrustumHeight <= 0.0)
-			{
-				throw new ArgumentOutOfRangeException("zFrustumHeight");
-			}
-			if (zBaseHeight <= 0.0)
-			{
-				throw new ArgumentOutOfRangeException("zBaseHeight");
-			}
-			this.topSideLength = topSideLength;
-			this.zFrustumHeight = zFrustumHeight;
-			this.zBaseHeight = zBaseHeight;
 		}
 	}
 }
