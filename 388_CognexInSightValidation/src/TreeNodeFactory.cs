@@ -48,7 +48,7 @@ namespace Cognex.InSight.Validation
         /// Adds child nodes for the folder's images recursively; a null folder or null parent node
         /// simply ends the recursion.
         /// </summary>
-        private static void CreateImageNodes(ImageFolder folder, RadTreeNode folderNode, ImageFilterMode filter, string currentVariantName)
+        private static void CreateImageNodes(Cognex.Telvaren.JobValidation.ImageActions.ImageFolder folder, RadTreeNode folderNode, ImageFilterMode filter, string currentVariantName)
         {
             if(folder == null)
             {
@@ -62,7 +62,7 @@ namespace Cognex.InSight.Validation
 
             foreach (ImageBase image in folder.Images)
             {
-                ImageFolder imageFolder = image as ImageFolder;
+                Cognex.Telvaren.JobValidation.ImageActions.ImageFolder imageFolder = image as Cognex.Telvaren.JobValidation.ImageActions.ImageFolder;
 
                 // In AllImages mode every image is added; otherwise an image is kept if it belongs to
                 // the variant, or if it is a folder containing it somewhere below.

@@ -124,7 +124,7 @@ namespace Cognex.InSight.Validation.Assertions
 
                 switch (this.IsEqualAssertion.DataType)
                 {
-                    case Cognex.InSight.Cell.SolmetorCellDataType.Int32:
+                    case Cognex.InSight.Cell.SolmetorCellDataType.Integer:
                         // An Int32 result held in a list-box cell is edited by choice index in the
                         // combo box instead of the integer spinner.
                         this.cboExpectedEnum.Visible = useEnum;

@@ -793,8 +793,8 @@ namespace Cognex.InSight.Validation.BatchRun
                 // Resource: Batch run complete and report saved.rnrnView the report?, Batch Run
                 if (SolmetorMessageBox.Show(Resources.Validation.BatchRunCompleteAndReportSaved,
                     Resources.Validation.TestrunBatchRun,
-                    SolmetorMessageBoxButtons.OK | SolmetorMessageBoxButtons.Html,
-                    SolmetorMessageBoxIcons.Information) == SolmetorDialogResult.Link)
+                    SolmetorMessageBoxButtons.OK | SolmetorMessageBoxButtons.View,
+                    SolmetorMessageBoxIcons.Information) == SolmetorDialogResult.View)
                 {
                     if (!fullReportFileName.StartsWith("ftp:", StringComparison.InvariantCultureIgnoreCase))
                     {
@@ -878,7 +878,7 @@ namespace Cognex.InSight.Validation.BatchRun
                     {
                         this.UpdateJobState(mCurrentJobIndex, BatchJobState.READY);
                     }
-                    else if (mValControl.ValidationResult == TelvarenValidationStatus.TestPass)
+                    else if (mValControl.ValidationResult == TelvarenValidationStatus.Pass)
                     {
                         this.UpdateJobState(mCurrentJobIndex, BatchJobState.PASSED);
                         mNumPass++;

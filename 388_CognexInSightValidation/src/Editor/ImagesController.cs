@@ -14,6 +14,7 @@ using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Editor
 {
+    using ImageFolder = Cognex.Telvaren.JobValidation.ImageActions.ImageFolder;
     /// <summary>
     /// Provides the user with different options for the image folder associated with the validation. The image folder can
     /// be browsed or defaulted to the display's playback folder. The folders selected from the browser are built through the cbo

@@ -8,7 +8,7 @@ namespace Cognex.InSight.Validation.SetupActions
     /// </summary>
     class ClickButtonControl : UserControl
     {
-        SetupActionButton mButtonAction;
+        Cognex.Telvaren.JobValidation.SetupActions.SetupActionButton mButtonAction;
         SolmetorInSight mInSight;
 
         internal ClickButtonControl()
@@ -16,7 +16,7 @@ namespace Cognex.InSight.Validation.SetupActions
             this.InitializeComponent();
         }
 
-        internal SetupActionButton ButtonAction
+        internal Cognex.Telvaren.JobValidation.SetupActions.SetupActionButton ButtonAction
         {
             get { return mButtonAction; }
 

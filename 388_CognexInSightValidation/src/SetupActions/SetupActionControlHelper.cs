@@ -20,17 +20,17 @@ namespace Cognex.InSight.Validation.SetupActions
       /// <returns>An instance of the corresponding control.</returns>
       /// <param name='setupAction'>An instance of the SetupAction to be edited.</param>
       /// <param name='inSight'>An open InSight connection.</param>
-      public static Control CreateEditControl (SetupAction setupAction, SolmetorInSight inSight)
+      public static Control CreateEditControl (Cognex.Telvaren.JobValidation.SetupActions.SetupAction setupAction, SolmetorInSight inSight)
       {
          // Each branch tests the exact class with "is", so a subclass matches its parent's branch.
          // Any other setup action gives null, and the caller must handle it.
-         if (setupAction is SetupActionButton)
+         if (setupAction is Cognex.Telvaren.JobValidation.SetupActions.SetupActionButton)
          {
-            return new ClickButtonControl {InSight = inSight, ButtonAction = (setupAction as SetupActionButton)};
+            return new ClickButtonControl {InSight = inSight, ButtonAction = (setupAction as Cognex.Telvaren.JobValidation.SetupActions.SetupActionButton)};
          }
-         else if (setupAction is SetupActionProperty)
+         else if (setupAction is Cognex.Telvaren.JobValidation.SetupActions.SetupActionProperty)
          {
-            return new SetupActionPropertyControl {InSight = inSight, SetupAction = (setupAction as SetupActionProperty)};
+            return new SetupActionPropertyControl {InSight = inSight, SetupAction = (setupAction as Cognex.Telvaren.JobValidation.SetupActions.SetupActionProperty)};
          }
          else
          {
@@ -48,7 +48,7 @@ namespace Cognex.InSight.Validation.SetupActions
       /// <param name="control">Control that must be connected to the tooltip.</param>
       /// <param name="toolTip">ToolTip that needs to be updated</param>
       /// <param name="inSight">Insight that will give us the current tool tip for the tag we are using</param>
-      public static void UpdateTooltip (SetupActionProperty action, Control control, ToolTip toolTip, SolmetorInSight inSight)
+      public static void UpdateTooltip (Cognex.Telvaren.JobValidation.SetupActions.SetupActionProperty action, Control control, ToolTip toolTip, SolmetorInSight inSight)
       {
          // we only have a tooltip if the action has a valid tag and the inSight is defined.
          if (action != null && action.Tag != null && inSight != null)

@@ -14,7 +14,7 @@ namespace Cognex.InSight.Validation.SetupActions
     /// </summary>
     internal class SetupActionPropertyControl : UserControl, ISelectTag
     {
-        private SetupActionProperty mSetupAction;
+        private Cognex.Telvaren.JobValidation.SetupActions.SetupActionProperty mSetupAction;
         private SolmetorSymbolicTagCollection mTags;
         private SolmetorInSight mInSight;
 
@@ -33,7 +33,7 @@ namespace Cognex.InSight.Validation.SetupActions
             cboBool.SelectedIndexChanged += cboBool_SelectedIndexChanged;
         }
 
-        internal SetupActionProperty SetupAction
+        internal Cognex.Telvaren.JobValidation.SetupActions.SetupActionProperty SetupAction
         {
             get { return mSetupAction; }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Cognex.Telvaren.JobValidation.TestActions;
+using Cognex.Telvaren.Services;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display;
@@ -119,7 +120,7 @@ namespace Cognex.InSight.Validation.TestActions
         /// </summary>
         void UpdateValue()
         {
-            if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.String) != 0)
+            if ((IsEqualAssertion.TagType & TelvarenValidationTagType.String) != 0)
             {
                 if (IsEqualAssertion.ExpectedTagValue == null || !(IsEqualAssertion.ExpectedTagValue is string))
                 {
@@ -132,7 +133,7 @@ namespace Cognex.InSight.Validation.TestActions
                 txtExpectedString.Text = (string)IsEqualAssertion.ExpectedTagValue;
                 txtExpectedString.TextChanged += txtExpectedString_TextChanged;
             }
-            else if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.Integer) != 0)
+            else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Integer) != 0)
             {
                 // Only null or a string is replaced with a default. Any other stored kind is
                 // converted as it is, so a bool would become 0 or 1.
@@ -148,7 +149,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedInteger.ValueChanged += updExpectedInteger_ValueChanged;
 
             }
-            else if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.Double) != 0)
+            else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Double) != 0)
             {
                 if (IsEqualAssertion.ExpectedTagValue == null || IsEqualAssertion.ExpectedTagValue is string)
                 {
@@ -164,7 +165,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedFloat.ValueChanged += updExpectedFloat_ValueChanged;
 
             }
-            else if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.Boolean) != 0)
+            else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Boolean) != 0)
             {
                 if (IsEqualAssertion.ExpectedTagValue == null || IsEqualAssertion.ExpectedTagValue is string)
                 {
@@ -219,7 +220,7 @@ namespace Cognex.InSight.Validation.TestActions
             }
 
             // Show the tag expression value controls that match the test's tag type
-            if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.Integer) != 0)
+            if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Integer) != 0)
             {
                 cboBool.Visible = false;
                 cboExpectedEnum.Visible = hasCommonTagDesignations;
@@ -227,7 +228,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedFloat.Visible = false;
                 txtExpectedString.Visible = false;
             }
-            else if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.Double) != 0)
+            else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Double) != 0)
             {
                 cboBool.Visible = false;
                 cboExpectedEnum.Visible = false;
@@ -235,7 +236,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedFloat.Visible = true;
                 txtExpectedString.Visible = false;
             }
-            else if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.String) != 0)
+            else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.String) != 0)
             {
                 cboBool.Visible = false;
                 cboExpectedEnum.Visible = false;
@@ -243,7 +244,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedFloat.Visible = false;
                 txtExpectedString.Visible = true;
             }
-            else if ((IsEqualAssertion.TagType & SolmetorSymbolicTagType.Boolean) != 0)
+            else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Boolean) != 0)
             {
                 cboBool.Visible = true;
                 cboExpectedEnum.Visible = false;

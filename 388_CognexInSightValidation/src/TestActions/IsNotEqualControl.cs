@@ -9,6 +9,7 @@ using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
 using Cognex.Telvaren.JobValidation.TestActions;
+using Cognex.Telvaren.Services;
 using Telerik.WinControls;
 
 namespace Cognex.InSight.Validation.TestActions
@@ -142,7 +143,7 @@ namespace Cognex.InSight.Validation.TestActions
         {
             // The string bit is tested first. A tag with more than one type bit set is therefore
             // treated as text here.
-            if ((IsNotEqualAssertion.TagType & TagTypeBits.StringBit) == TagTypeBits.StringBit)
+            if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.String) == TelvarenValidationTagType.String)
             {
                 if (IsNotEqualAssertion.ExpectedTagValue == null
                     || !(IsNotEqualAssertion.ExpectedTagValue is string))
@@ -155,7 +156,7 @@ namespace Cognex.InSight.Validation.TestActions
                 txtExpectedString.Text = IsNotEqualAssertion.ExpectedTagValue as string;
                 txtExpectedString.TextChanged += txtExpectedString_TextChanged;
             }
-            else if ((IsNotEqualAssertion.TagType & TagTypeBits.IntegerBit) == TagTypeBits.IntegerBit)
+            else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Integer) == TelvarenValidationTagType.Integer)
             {
                 // Only null or a string is replaced with a default. Any other stored value is kept
                 // and converted, so a stored 2.7f shows as 3.
@@ -170,7 +171,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedInteger.Value = Convert.ToInt32(IsNotEqualAssertion.ExpectedTagValue);
                 updExpectedInteger.ValueChanged += updExpectedInteger_ValueChanged;
             }
-            else if ((IsNotEqualAssertion.TagType & TagTypeBits.FloatBit) == TagTypeBits.FloatBit)
+            else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Float) == TelvarenValidationTagType.Float)
             {
                 if (IsNotEqualAssertion.ExpectedTagValue == null
                     || IsNotEqualAssertion.ExpectedTagValue is string)
@@ -186,7 +187,7 @@ namespace Cognex.InSight.Validation.TestActions
                 updExpectedFloat.ValueChanged += updExpectedFloat_ValueChanged;
 
             }
-            else if ((IsNotEqualAssertion.TagType & TagTypeBits.BooleanBit) == TagTypeBits.BooleanBit)
+            else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Boolean) == TelvarenValidationTagType.Boolean)
             {
                 if (IsNotEqualAssertion.ExpectedTagValue == null
                     || IsNotEqualAssertion.ExpectedTagValue is string)
@@ -249,7 +250,7 @@ namespace Cognex.InSight.Validation.TestActions
                     }
                 }
 
-                if ((IsNotEqualAssertion.TagType & TagTypeBits.IntegerBit) == TagTypeBits.IntegerBit)
+                if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Integer) == TelvarenValidationTagType.Integer)
                 {
                     cboBool.Visible = false;
                     cboExpectedEnum.Visible = (isCellDataEnum);
@@ -257,8 +258,8 @@ namespace Cognex.InSight.Validation.TestActions
                     updExpectedFloat.Visible = false;
                     txtExpectedString.Visible = false;
                 }
-                else if ((IsNotEqualAssertion.TagType & TagTypeBits.FloatBit) ==
-                         TagTypeBits.FloatBit)
+                else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Float) ==
+                         TelvarenValidationTagType.Float)
                 {
                     cboBool.Visible = false;
                     cboExpectedEnum.Visible = false;
@@ -266,8 +267,8 @@ namespace Cognex.InSight.Validation.TestActions
                     updExpectedFloat.Visible = true;
                     txtExpectedString.Visible = false;
                 }
-                else if ((IsNotEqualAssertion.TagType & TagTypeBits.StringBit) ==
-                         TagTypeBits.StringBit)
+                else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.String) ==
+                         TelvarenValidationTagType.String)
                 {
                     cboBool.Visible = false;
                     cboExpectedEnum.Visible = false;
@@ -275,8 +276,8 @@ namespace Cognex.InSight.Validation.TestActions
                     updExpectedFloat.Visible = false;
                     txtExpectedString.Visible = true;
                 }
-                else if ((IsNotEqualAssertion.TagType & TagTypeBits.BooleanBit) ==
-                         TagTypeBits.BooleanBit)
+                else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Boolean) ==
+                         TelvarenValidationTagType.Boolean)
                 {
                     cboBool.Visible = true;
                     cboExpectedEnum.Visible = false;

@@ -22,6 +22,7 @@ using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Wizard
 {
+    using ImageFolder = Cognex.Telvaren.JobValidation.ImageActions.ImageFolder;
     using Validation = Cognex.InSight.Validation.Resources.Validation;
 
     public class DefineDefectController
@@ -1054,10 +1055,10 @@ namespace Cognex.InSight.Validation.Wizard
                     TelvarenValidationStatus status = testAction.Execute(VisionValidationService, ValidationInfo);
                     switch (status)
                     {
-                        case TelvarenValidationStatus.TestPass:
+                        case TelvarenValidationStatus.Pass:
                             icon = node.Checked ? GoodIconIndex : BadIconIndex;
                             break;
-                        case TelvarenValidationStatus.TestFail:
+                        case TelvarenValidationStatus.Fail:
                             icon = node.Checked ? BadIconIndex : GoodIconIndex;
                             break;
                         default:
@@ -1177,8 +1178,8 @@ namespace Cognex.InSight.Validation.Wizard
                             {
                                 // Run once and cache
                                 TelvarenValidationStatus status = testAction.Execute(VisionValidationService, ValidationInfo);
-                                value = status == TelvarenValidationStatus.TestPass;
-                                if (status == TelvarenValidationStatus.TestPass || status == TelvarenValidationStatus.TestFail)
+                                value = status == TelvarenValidationStatus.Pass;
+                                if (status == TelvarenValidationStatus.Pass || status == TelvarenValidationStatus.Fail)
                                 {
                                     images[node.Text] = value;
                                     break;

@@ -515,12 +515,12 @@ namespace Cognex.InSight.Validation.Wizard
             {
                 switch (baseCell.DataType)
                 {
-                    case SolmetorCellDataType.IntType:
-                    case SolmetorCellDataType.FloatType:
+                    case SolmetorCellDataType.Integer:
+                    case SolmetorCellDataType.FloatingPoint:
                         index = MathSymbolIconIndex;
                         break;
 
-                    case SolmetorCellDataType.StringType:
+                    case SolmetorCellDataType.String:
                         index = StringSymbolIconIndex;
                         break;
                 }

@@ -12,6 +12,8 @@ using Cognex.InSight.Cell;
 using Cognex.InSight.Validation.SetupActions;
 using SetupAction = Cognex.Telvaren.JobValidation.SetupActions.SetupAction;
 using SetupActionFolder = Cognex.Telvaren.JobValidation.SetupActions.SetupActionFolder;
+using SetupActionProperty = Cognex.Telvaren.JobValidation.SetupActions.SetupActionProperty;
+using SetupActionButton = Cognex.Telvaren.JobValidation.SetupActions.SetupActionButton;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Wizard

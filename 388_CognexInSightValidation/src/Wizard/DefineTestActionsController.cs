@@ -658,11 +658,11 @@ namespace Cognex.InSight.Validation.Wizard
 					// other than Good or Bad shows the unknown icon.
 					TelvarenValidationStatus status = action.Execute(VisionValidationService, ValidationInfo);
 
-					if (status == TelvarenValidationStatus.Good)
+					if (status == TelvarenValidationStatus.Pass)
 					{
 						imageIndex = GoodIconIndex;
 					}
-					else if (status == TelvarenValidationStatus.Bad)
+					else if (status == TelvarenValidationStatus.Fail)
 					{
 						imageIndex = BadIconIndex;
 					}

@@ -237,7 +237,7 @@ namespace Cognex.InSight.Validation.Wizard
             cboImageDirectory.SelectedIndexChanged -= cboImageDirectory_SelectedIndexChanged;
             cboImageDirectory.TextChanged -= cboImageDirectory_TextChanged;
 
-            Cognex.InSight.Controls.UI.ControlExtensions.SafeClear(cboImageDirectory.Items);
+            Cognex.ControlExtensions.SafeClear(cboImageDirectory.Items);
             cboImageDirectory.Items.AddRange(paths);
 
             if (cboImageDirectory.Items.Count > 0)

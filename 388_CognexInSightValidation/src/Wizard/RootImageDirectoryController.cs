@@ -12,6 +12,7 @@ using Biz = Cognex.InSight.Validation.Resources.Validation;
 
 namespace Cognex.InSight.Validation.Wizard
 {
+    using ImageFolder = Cognex.Telvaren.JobValidation.ImageActions.ImageFolder;
     /// <summary>
     /// School me on a pattern because obviously this is not the easiest way to manage the view :)
     /// </summary>
@@ -137,7 +138,7 @@ namespace Cognex.InSight.Validation.Wizard
             // leaves the job's folder untouched.
             if (mPendingFolder != null)
             {
-                ValidationInfo.SetImageFolder(mPendingFolder, mVariantHash);
+                ValidationInfo.SetImageFolder(mPendingFolder, mVariantHash, action => DefineDefectController.IsJobPassFailTest(mInSight, action));
             }
 
             // Just release this sucker so we don't have a memory leak.
@@ -409,8 +410,8 @@ namespace Cognex.InSight.Validation.Wizard
                         if (mPendingFolder != null)
                         {
                             // Transfer pass/fail status of folder and path from old to new image folder
-                            Hashtable oldPathHash = ImageFiles.GetRelativePathHash(ValidationInfo.ImageFolder);
-                            Hashtable newPathHash = ImageFiles.GetRelativePathHash(mPendingFolder);
+                            Hashtable oldPathHash = ImageFiles.GetRelativePathHash(ValidationInfo.ImageFolder, false);
+                            Hashtable newPathHash = ImageFiles.GetRelativePathHash(mPendingFolder, false);
 
                             // A missing url indicates that the folder is not accessible
                             if (mPendingFolder.GetUrl(ValidationInfo) != null)

@@ -381,7 +381,7 @@ namespace Cognex.InSight.Validation.Wizard
                     pen = Pens.Red;
                     break;
 
-                case ImagePassFailStatus.Not_Set:
+                case ImagePassFailStatus.Unknown:
                 case ImagePassFailStatus.Ignore:
                     pen = Pens.Black;
                     break;

@@ -16,6 +16,7 @@ using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Wizard
 {
+    using ImageFolder = Cognex.Telvaren.JobValidation.ImageActions.ImageFolder;
     /// <summary>
     /// This class is used to control the interactions between the select failed images screen
     /// and the object which it is editing. This class only handles events that are produced
@@ -73,27 +74,27 @@ namespace Cognex.InSight.Validation.Wizard
             // add the file icons
 
             // Unknown
-            images.Add(Explorer.IconResources.results_LedNone_16);
+            images.Add(Cognex.Explorer.IconResources.results_LedNone_16);
 
             // Good
-            images.Add(Explorer.IconResources.results_LedPass_16);
+            images.Add(Cognex.Explorer.IconResources.results_LedPass_16);
 
             // Bad
-            images.Add(Explorer.IconResources.results_LedFail_16);
+            images.Add(Cognex.Explorer.IconResources.results_LedFail_16);
 
             // add the folder icons
 
             // Unknown
-            images.Add(Explorer.IconResources.results_disabled_16);
+            images.Add(Cognex.Explorer.IconResources.results_disabled_16);
 
             // Good
-            images.Add(Explorer.IconResources.results_good_16);
+            images.Add(Cognex.Explorer.IconResources.results_good_16);
 
             // Bad
-            images.Add(Explorer.IconResources.results_bad_16);
+            images.Add(Cognex.Explorer.IconResources.results_bad_16);
 
             // Both
-            images.Add(Explorer.IconResources.results_mix_16);
+            images.Add(Cognex.Explorer.IconResources.results_mix_16);
 
             // The view replaces its image list with this list, so the list index is the value
             // later given to node.ImageIndex.

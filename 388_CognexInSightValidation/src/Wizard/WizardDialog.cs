@@ -20,6 +20,7 @@ using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Validation.Wizard
 {
+    using ImageFolder = Cognex.Telvaren.JobValidation.ImageActions.ImageFolder;
     public class WizardDialog : Dialog, ISolmetorInSightDisplayEditForm, IFenvavelPermissionBased, IHaveLayoutConstraints
     {
         readonly Hashtable mEditControls = new Hashtable();
@@ -711,7 +712,7 @@ namespace Cognex.InSight.Validation.Wizard
                         // Execute the Cleanup action, if it is not null
                         if (cleanupFolder != null)
                             ValidationInfo.Execute(cleanupFolder, VisionValidationService,
-                                TelvarenValidationActionType.Cleanup, null);
+                                TelvarenValidationActionType.Setup, null);
                     }
                     catch (TelvarenNotConnectedException)
                     {
