@@ -8,6 +8,10 @@ using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Implementation.Internal;
 using EventArgs = System.EventArgs;
+using Hashtable = System.Collections.Hashtable;
+using ArgumentNullException = System.ArgumentNullException;
+using InvalidOperationException = System.InvalidOperationException;
+using NotSupportedException = System.NotSupportedException;
 
 namespace Cognex.VisionProUI.Controls
 {
@@ -252,7 +256,7 @@ namespace Cognex.VisionProUI.Controls
         {
             private readonly EditControlBase mParent;
             private readonly string mPath;
-            private PropertyWatcher mWatcher;
+            private MivaNix.PropertyWatcher mWatcher;
             private object mSubject;
 
             public SubControlWatcher(EditControlBase parent, EditControlBase control, string path)
@@ -282,7 +286,7 @@ namespace Cognex.VisionProUI.Controls
                     mSubject = value;
                     if (value != null && mParent.GetCustomSubControlSubject(mPath) == null)
                     {
-                        mWatcher = new PropertyWatcher(value, mPath);
+                        mWatcher = new MivaNix.PropertyWatcher(value, mPath);
                         mWatcher.Changed += Watcher_Changed;
                     }
                 }

@@ -9,6 +9,7 @@ using MivaNix;
 using EventArgs = System.EventArgs;
 using System.Xml.Serialization;
 using System.Resources;
+using FontFamily = System.Drawing.FontFamily;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {

@@ -16,7 +16,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
 	/// </summary>
 	[TemplatePart(Name = "PART_BaseRoot", Type = typeof(Grid))]
 	public abstract class ShapeEditBase<T> : WpfEditBase<ShapeEditBaseViewModelViewModel<T>>
-		where T : class, IShape
+		where T : class, IShape, IChangedEvent
 	{
 		#region Properties
 		public static readonly DependencyProperty ImageProperty =

@@ -11,6 +11,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 
 using MivaNix;
+using ArgumentException = System.ArgumentException;
 
 #pragma warning disable SDK001
 

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
+using NotImplementedException = System.NotImplementedException;
 
 namespace Cognex.VisionProUI.Controls.Internal.Converters
 {

@@ -12,6 +12,7 @@ using System.Windows.Threading;
 using DialogResult = System.Windows.Forms.DialogResult;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using Cognex.VisionProUI.Controls.Properties;
+using EventArgs = System.EventArgs;
 
 #pragma warning disable SDK001
 // This class contains helper methods for SDK users to load an image (and other derived types)

@@ -6,6 +6,7 @@ namespace Cognex.VisionProUI.Implementation.Internal
     /// </summary>
     public enum ReferencedAssemblyPathConstants
     {
+        NoPathConstant = 0,
         SystemPath = 1,
         VisionProPath = 2,
         CustomPath = 3,
