@@ -14,5 +14,8 @@ namespace MivaNix.Meta
 
     public interface IPropertyMeta
     {
+        bool IsReadOnly { get; }
+
+        TypeMeta PropertyType { get; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cognex.Rbbt;
+using Cognex.Rbbt.Interop;
 using MivaNix;
 using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation.Internal;

@@ -6,5 +6,12 @@ namespace Cognex.VisionProUI.Implementation.Internal
     /// </summary>
     public class TypeConvertUtils : Cognex.VisionPro.Implementation.Internal.CogTypeConvertUtils
     {
+        /// <summary>The value converted from its own type to T; null gives T's default.</summary>
+        public static T ConvertValue<T>(object value)
+        {
+            if (value == null)
+                return default(T);
+            return (T)ConvertValue(value, value.GetType(), typeof(T));
+        }
     }
 }
