@@ -130,7 +130,7 @@ namespace Cognex.VisionPro
                 ?? type.GetProperty("Subject", instance | System.Reflection.BindingFlags.NonPublic);
         }
 
-        protected void SetSubject(object value)
+        protected internal void SetSubject(object value)
         {
             SetSubject(value, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants.External);
         }

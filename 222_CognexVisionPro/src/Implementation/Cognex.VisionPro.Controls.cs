@@ -792,4 +792,10 @@ namespace Cognex.VisionPro.Implementation {
     /// </summary>
     public bool LogOnly { get { return mLogOnly; } }
   }
+
+  /// <summary>The action a palette command runs, given its arguments in one array.</summary>
+  public delegate void CogExecuteDelegate(object[] args);
+
+  /// <summary>Handles a palette tool's ExecuteCommand event.</summary>
+  public delegate void CogToolPaletteCommandHandler(object sender, CogToolPaletteCommandArgs e);
 }

@@ -93,5 +93,21 @@ namespace Cognex.VisionPro.Implementation.Internal
         /// Include partial
         /// </summary>
         MainScriptClassIsPartial = 0x40000,
+        // The names CogScriptGen gives the same options.
+        AddMainScriptClass = IncludeMainScriptClass,
+        AddGroupRunMethod = OverrideGroupRun,
+        AddModifyCurrentRunRecordMethod = OverrideModifyCurrentRunRecord,
+        AddModifyLastRunRecordMethod = OverrideModifyLastRunRecord,
+        AddInitializeMethod = OverrideInitialize,
+        AddAccessToInputTerminals = IncludeInputsAdapterClass,
+        AddAccessToOutputTerminals = IncludeOutputsAdapterClass,
+        AddAccessToTools = IncludeToolsAdapterClass,
+        SaveLocalCopyOfHost = ExposeToolBlockReference,
+        GroupRunReturnValue = GroupRunReturnsTrue,
+        RunAllTools = GroupRunIncludesLoop,
+        UseDirectToolRun = GroupRunWalksTools,
+        AddEnumeratorForTools = AdapterClassIsEnumerable,
+        AddRunTool = IncludeRunToolFunction,
+        UsePartialClass = MainScriptClassIsPartial,
     }
 }

@@ -120,7 +120,7 @@ namespace Cognex.VisionPro
                 OnFinalizing();
             }
         }
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);

@@ -131,7 +131,7 @@ namespace Cognex.VisionPro
                 OnFinalizing();
             }
         }
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             // Suppressing finalization after explicit disposal stops InnerDispose from running a

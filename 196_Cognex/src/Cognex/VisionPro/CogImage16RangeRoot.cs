@@ -145,7 +145,7 @@ namespace Cognex.VisionPro
         }
 
 
-        public override sealed void Dispose()
+        public void Dispose()
 		{                        
 			Dispose(true);
 			// Dispose already cleared everything, so the finalizer is skipped.

@@ -1051,4 +1051,95 @@ namespace Cognex.VisionPro.Implementation.Internal
         private readonly CogTreeView.CogNodeAnchorConstants anchor_;
         private Image Image_;
     }
+
+    // The links of a tree view (from a link source node to the nodes that take their input from it), which
+    // CogTreeNode, CogTreeView and CogTreeViewBase use and no part held: written from those callers.
+
+    /// <summary>Where a link is drawn: from the source node's link point to the destination's; -1 until located.</summary>
+    public class CogTreeLinkLine
+    {
+        public int startX = -1;
+        public int startY = -1;
+        public int endX = -1;
+        public int endY = -1;
+        public int Width = 1;
+
+        public int topY() { return Math.Min(startY, endY); }
+
+        public int bottomY() { return Math.Max(startY, endY); }
+    }
+
+    /// <summary>One link from a source node to a destination node; a change of its look raises Changed (flag 1: redraw).</summary>
+    public class CogTreeLink : Cognex.VisionPro.Implementation.CogChangedEventBase
+    {
+        public const long SfLook = 1;
+
+        private System.Drawing.Drawing2D.DashStyle mDashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+        private Color mLineColor = Color.Black;
+
+        public CogTreeLink(CogTreeNode fromNode, CogTreeNode toNode)
+        {
+            if (fromNode == null) throw new ArgumentNullException(nameof(fromNode));
+            if (toNode == null) throw new ArgumentNullException(nameof(toNode));
+            FromNode = fromNode;
+            ToNode = toNode;
+        }
+
+        public CogTreeNode FromNode { get; }
+
+        public CogTreeNode ToNode { get; }
+
+        public CogTreeLinkLine Line { get; } = new CogTreeLinkLine();
+
+        public System.Drawing.Drawing2D.DashStyle DashStyle
+        {
+            get { return mDashStyle; }
+            set { if (mDashStyle != value) { mDashStyle = value; OnChanged(SfLook); } }
+        }
+
+        public Color LineColor
+        {
+            get { return mLineColor; }
+            set { if (mLineColor != value) { mLineColor = value; OnChanged(SfLook); } }
+        }
+    }
+
+    /// <summary>The links of one source node, with the collection events the tree view follows; links are found by their destination too.</summary>
+    public class CogTreeLinks : Cognex.VisionPro.Implementation.CogSerializableCollectionBase<CogTreeLink>
+    {
+        private readonly CogTreeNode mOwner;
+
+        public CogTreeLinks(CogTreeNode owner)
+        {
+            mOwner = owner ?? throw new ArgumentNullException(nameof(owner));
+        }
+
+        /// <summary>Links the owner to the node.</summary>
+        public void Add(CogTreeNode toNode)
+        {
+            Add(new CogTreeLink(mOwner, toNode));
+        }
+
+        /// <summary>The index of the link to the node, -1 when there is none.</summary>
+        public int IndexOf(CogTreeNode toNode)
+        {
+            for (int i = 0; i < Count; i++)
+                if (this[i].ToNode == toNode) return i;
+            return -1;
+        }
+
+        public bool Contains(CogTreeNode toNode)
+        {
+            return IndexOf(toNode) != -1;
+        }
+
+        /// <summary>Removes the link to the node; false when there is none.</summary>
+        public bool Remove(CogTreeNode toNode)
+        {
+            int i = IndexOf(toNode);
+            if (i == -1) return false;
+            RemoveAt(i);
+            return true;
+        }
+    }
 }

@@ -49,5 +49,11 @@ namespace Cognex.VisionPro
         {
             return CogLicenseResultConstants.NotFound;
         }
+
+        /// <summary>Whether a licensed feature is enabled: only a valid licence state enables it (222's script editor).</summary>
+        public static bool IsEnabled(CogLicenseConstants feature)
+        {
+            return CheckLicenseState(feature) == CogLicenseResultConstants.Valid;
+        }
     }
 }

@@ -91,6 +91,8 @@ public enum CogLicenseConstants
 	// the designer's run-time (deploy) and development licences, as part 223 names them
 	DesignerRuntime = CdDeploy,
 	DesignerDevelop = CdDevelopment,
+	// the full graphical editing feature that 222's script editor checks
+	FullGui = 20010,
 #endregion
 
 }

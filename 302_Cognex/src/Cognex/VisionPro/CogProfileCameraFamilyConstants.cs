@@ -26,5 +26,8 @@ namespace Cognex.VisionPro
         /// </summary>
         [CogDocSummary("The camera is a member of the L38 model family.")]
         L38 = 3,
+
+        // the name 222's camera-setup converters give the DS1000 family
+        DS_1000 = DS1000,
     }
 }

@@ -11,3 +11,19 @@ internal struct IPellaRioToolMultiThreading
 {
     private long _value;
 }
+
+/// <summary>The engine's math functions object, which CogMath points to.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct ICogMath
+{
+    private long _value;
+}
+
+/// <summary>The engine's image conversion object, which CogImageConvert points to.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct ICogImageConvert
+{
+    private long _value;
+}
