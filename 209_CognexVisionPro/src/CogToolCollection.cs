@@ -609,6 +609,12 @@ namespace Cognex.VisionPro
 			}
 		}
 
+		/// <summary>Copies the tools into the array from the index on (the tool group and block of part 115 take them as an array).</summary>
+		public void CopyTo(Array array, int index)
+		{
+			InnerList.CopyTo(array, index);
+		}
+
 		// Returns all tools in collection in ICollection
 		ICollection IDictionary.Values
 		{

@@ -216,6 +216,12 @@ namespace Cognex.VisionPro
 
         #region Private Methods
 
+        /// <summary>Marks the root as read back from a stream.</summary>
+        void IDeserializationCallback.OnDeserialization(object sender)
+        {
+            mIsDeserialized = true;
+        }
+
         private void DisposedCk(string sName)
         {
             if (mIsDisposed == true)

@@ -14,7 +14,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 	/// listed, how a member name is written with its index keys, arguments or cast, and reading and
 	/// writing a member's value.
 	/// </summary>
-	public static class CogToolTerminals
+	public static partial class CogToolTerminals
 	{
 		/// <summary>
 		/// An indexed property bound to fixed index arguments, so that it reads and writes like a

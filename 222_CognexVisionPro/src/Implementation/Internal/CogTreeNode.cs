@@ -1142,4 +1142,20 @@ namespace Cognex.VisionPro.Implementation.Internal
             return true;
         }
     }
+
+    /// <summary>
+    /// A node that stands for an object whose data bindings its links show (the tree view moves a dropped link's
+    /// bindings on the subject tool); no part held it: written with the member the tree view reads.
+    /// </summary>
+    public class CogDataBindingNode : CogTreeNode
+    {
+        public CogDataBindingNode(CogTreeView treeView, object subject, bool isLinkSourceCandidate, bool isLinkDestinationCandidate)
+            : base(treeView, isLinkSourceCandidate, isLinkDestinationCandidate)
+        {
+            Subject = subject;
+        }
+
+        /// <summary>The object (a tool) whose data bindings this node stands for.</summary>
+        public object Subject { get; }
+    }
 }
