@@ -145,7 +145,7 @@ namespace Cognex.VisionPro
         }
 
 
-        public override sealed void Dispose()
+        public void Dispose()
 		{                        
 			Dispose(true);
 			// Dispose already cleared everything, so the finalizer is skipped.
@@ -215,6 +215,12 @@ namespace Cognex.VisionPro
 
 
         #region Private Methods
+
+        /// <summary>Marks the root as read back from a stream.</summary>
+        void IDeserializationCallback.OnDeserialization(object sender)
+        {
+            mIsDeserialized = true;
+        }
 
         private void DisposedCk(string sName)
         {
