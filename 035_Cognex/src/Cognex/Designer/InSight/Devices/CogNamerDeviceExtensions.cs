@@ -5,7 +5,7 @@ using Cognex.CogNamer.Client;
 
 namespace Cognex.Designer.InSight.Devices
 {
-	public static class CogNamerDeviceExtensions
+	public static partial class CogNamerDeviceExtensions
 	{
 		public static ControllerInfo AsControllerInfo(this CogNamerDevice device)
 		{

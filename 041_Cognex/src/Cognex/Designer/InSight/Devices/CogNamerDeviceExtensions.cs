@@ -5,7 +5,7 @@ namespace Cognex.Designer.InSight.Devices
     using System;
     using System.Net.NetworkInformation;
 
-    public static class CogNamerDeviceExtensions
+    public static partial class CogNamerDeviceExtensions
     {
         public static string AsIdentifyString(this CogNamerDevice device)
         {
