@@ -30,7 +30,8 @@ public class DriverConnectionOptions
         DirectConnectOnly,
         SimpleConnect,
         None,
-        Singleton
+        Singleton,
+        DriverSelectableOnly
     }
     public enum DisconnectOptions
     {

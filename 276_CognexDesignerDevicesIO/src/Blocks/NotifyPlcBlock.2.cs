@@ -217,7 +217,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
       {
       // A method type change coming from the settings goes through this block's setter, which
       // keeps the pins in step.
-      case Tags.PROFINET_NotificationSettings:
+      case "MethodType":
         this.NotificationMethodType     = this.NotificationSettings.MethodType;
         break;
       default:

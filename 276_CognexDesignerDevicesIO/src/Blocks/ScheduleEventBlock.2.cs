@@ -19,7 +19,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
     [DisplayName(typeof(Resources), "ScheduleEvent")]
     [Description(typeof(Resources), "ManuallySchedulesAPrecisionIOEventToOccur")]
     [FixedPinConfiguration]
-    [Published(PublishedTag.PrioEventScheduling)]
+    [Published("PrioEventScheduling")]
     public class ScheduleEventBlock : PrecisionIOCardBlock
     {
         public ScheduleEventBlock(IRegister register)

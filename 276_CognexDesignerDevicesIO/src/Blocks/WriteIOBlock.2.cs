@@ -16,7 +16,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
     [DisplayName(typeof(Resources), "WriteIO")]
     [Description(typeof(Resources), "WritesTheGivenValuesOfTheOutputBanksToThe")]
     [FixedPinConfiguration]
-    [Published(PublishedTag.DiscreteIO)]
+    [Published("DiscreteIO")]
     public class WriteIOBlock : DIOBlock
     {
         public WriteIOBlock(IRegister register)

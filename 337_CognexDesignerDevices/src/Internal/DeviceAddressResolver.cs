@@ -12,6 +12,9 @@ namespace Cognex.Designer.Devices.Internal
     {
         private DeviceAddressResolver() { }
 
+        /// <summary>The domain under which devices are registered ("Devices." + name).</summary>
+        public const string DevicesDomain = "Devices.";
+
         /// <summary>
         /// Returns the Source of the given path.
         /// </summary>

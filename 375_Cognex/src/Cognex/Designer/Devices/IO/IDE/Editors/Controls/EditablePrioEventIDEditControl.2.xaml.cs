@@ -36,7 +36,7 @@ namespace Cognex.Designer.Devices.IO.IDE.Editors.Controls
             var oldValue = e.OldValue as EditablePrioEventID;
             var newValue = e.NewValue as EditablePrioEventID;
 
-            (d as EditablePrioEventIDEditControl).ViewModel.FireSelectedEventChanged(oldValue, newValue);
+            (d as EditablePrioEventIDEditControl).ViewModel.SubscribeToModelChanges(oldValue, newValue);
         }
 
         public EditablePrioEventIDEditControl()
