@@ -6,6 +6,8 @@ using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 internal partial class DriverContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 {
+    [System.Composition.ImportingConstructor]
+    public DriverContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
 	/// <summary>
 	/// Returns a submenu only when the category has two or more drivers; with one driver the entry
 	/// itself connects through Execute, and null means no submenu.

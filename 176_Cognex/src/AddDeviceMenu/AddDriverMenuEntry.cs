@@ -19,6 +19,8 @@ namespace AddDeviceMenu
     [ExportContextMenuEntry(typeof(Resources), "_Add", null, OrderSet = 1, CategorySet = "0Custom")]
     class AddDriverMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public AddDriverMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Offers a submenu only for a single device node with an address whose category has more
         /// than one driver; otherwise null means no submenu.

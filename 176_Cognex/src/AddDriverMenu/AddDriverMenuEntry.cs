@@ -18,6 +18,8 @@ namespace AddDriverMenu
    [ExportContextMenuEntry(typeof(Resources), "_Add", null, OrderSet = 1.0, CategorySet = "0Custom")]
    class AddDriverMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
    {
+       [System.Composition.ImportingConstructor]
+       public AddDriverMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
       public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
       {
          // works for single node only

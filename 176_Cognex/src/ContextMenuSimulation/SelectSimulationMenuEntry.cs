@@ -14,6 +14,8 @@ namespace ContextMenuSimulation
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._SelectSimulation), null, OrderSet = 1D, CategorySet = "1Simulation")]
     internal class SelectSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public SelectSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// No submenu.
         /// </summary>

@@ -7,6 +7,8 @@ namespace DeviceContextMenu {
   [global::Cognex.Designer.IDE.Explorer.ContextMenu.ExportContextMenuEntry(typeof (Cognex.Designer.Devices.IDE.Properties.Resources), "_Add", null, OrderSet=1D, CategorySet="1New")]
   internal class DeviceContextMenuEntry : Cognex.Designer.IDE.Explorer.ContextMenu.BaseNodeContextMenuEntry, Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry
   {
+      [System.Composition.ImportingConstructor]
+      public DeviceContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
     #region interface IBaseNodeContextMenuEntry 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

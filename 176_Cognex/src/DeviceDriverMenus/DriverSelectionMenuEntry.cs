@@ -15,6 +15,8 @@ namespace DeviceDriverMenus
     /// </summary>
     partial class DriverSelectionMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 	{
+        [System.Composition.ImportingConstructor]
+        public DriverSelectionMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Builds one submenu entry per driver, only when more than one driver exists; with zero or
         /// one driver there is no submenu and Execute handles the single-driver case.

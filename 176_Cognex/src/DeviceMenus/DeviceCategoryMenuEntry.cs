@@ -22,6 +22,8 @@ namespace DeviceMenus
 	[Shared]
 	internal class DeviceCategoryMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 	{
+	    [System.Composition.ImportingConstructor]
+	    public DeviceCategoryMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
 		/// <summary>
 		/// Returns null when no submenu is needed, so Execute adds the device instead. Categories
 		/// without drivers get no entry.

@@ -19,6 +19,8 @@ namespace DeviceMenus
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Remove), null, CategorySet = "0Custom", OrderSet = 1d)]
     class RemoveDeviceMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public RemoveDeviceMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             return null;

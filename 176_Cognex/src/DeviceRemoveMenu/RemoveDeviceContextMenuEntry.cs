@@ -20,6 +20,8 @@ namespace DeviceRemoveMenu
     [Shared]
     internal class RemoveDeviceContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public RemoveDeviceContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             return null;

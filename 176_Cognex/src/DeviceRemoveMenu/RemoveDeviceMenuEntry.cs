@@ -18,6 +18,8 @@ namespace DeviceRemoveMenu
     [Shared]
     internal class RemoveDeviceMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public RemoveDeviceMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         #region IBaseNodeContextMenuEntry properties
 
         /// <summary>

@@ -16,6 +16,8 @@ namespace DeviceSimulationMenu
     [Shared]
     internal class SelectSimulationContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public SelectSimulationContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             return null;

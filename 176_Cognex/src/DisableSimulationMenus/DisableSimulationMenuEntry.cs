@@ -18,6 +18,8 @@ namespace DisableSimulationMenus
     [ExportContextMenuEntry(typeof(Resources), "_DisableSimulation", CategorySet = "1Simulation", OrderSet = 1)]
     internal class DisableSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public DisableSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             return null;

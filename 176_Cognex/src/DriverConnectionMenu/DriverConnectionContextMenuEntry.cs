@@ -10,6 +10,8 @@ namespace DriverConnectionMenu
 {
     internal partial class DriverConnectionContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public DriverConnectionContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] baseNodes)
         {
             // With one driver or none, no submenu is built; a single driver connects straight from

@@ -23,6 +23,8 @@ namespace DriverContextMenus
         OrderSet = 1, CategorySet = "0Custom")]
     class AddDriverMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public AddDriverMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <inheritdoc />
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] node)
         {

@@ -12,6 +12,8 @@ namespace DriverContextMenus
 {
     internal partial class DriverChoiceContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public DriverChoiceContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             // With one driver or none there is no choice to offer, so no sub-menu is built.

@@ -11,6 +11,8 @@ namespace DriverMenuEntries
    // Menu entry for one device category: with several connection drivers one sub entry per driver is offered, with exactly one driver the connection is added directly.
    partial class DriverSelectionMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
    {
+       [System.Composition.ImportingConstructor]
+       public DriverSelectionMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
       public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
       {
          // need more than 1 device driver type to make it worth showing the extra menu level

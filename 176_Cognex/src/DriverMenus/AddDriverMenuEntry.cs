@@ -21,6 +21,8 @@ namespace DriverMenus
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Add), null, CategorySet = "0Custom", OrderSet = 1d)]
     class AddDriverMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public AddDriverMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             if (nodes.Count() != 1)

@@ -11,6 +11,8 @@ namespace DriverMenus
 {
 	internal partial class DriverMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 	{
+	    [System.Composition.ImportingConstructor]
+	    public DriverMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
 		public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] selectedNodes)
 		{
 			// One entry per driver, labelled with the driver name; with a single driver there is

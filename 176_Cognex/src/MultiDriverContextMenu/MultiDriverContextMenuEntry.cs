@@ -1,6 +1,8 @@
 namespace MultiDriverContextMenu {
   internal partial class MultiDriverContextMenuEntry : Cognex.Designer.IDE.Explorer.ContextMenu.BaseNodeContextMenuEntry, Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry
   {
+      [System.Composition.ImportingConstructor]
+      public MultiDriverContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
     #region interface IBaseNodeContextMenuEntry 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -18,6 +18,8 @@ namespace RemoveDeviceMenus
     [ExportContextMenuEntry(typeof(Resources), "_Remove", CategorySet="0Custom", OrderSet = 1)]
     internal class RemoveDeviceMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public RemoveDeviceMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Gets the sub menu items.
         /// </summary>

@@ -18,6 +18,8 @@ namespace SelectSimulationMenus
     [ExportContextMenuEntry(typeof(Resources), "_SelectSimulation", CategorySet = "1Simulation", OrderSet = 1)]
     internal class SelectSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public SelectSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             return null;

@@ -21,6 +21,8 @@ namespace SimulationContextMenus
         OrderSet = 1, CategorySet = "1Simulation")]
     class DisableSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public DisableSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <inheritdoc />
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] node)
         {

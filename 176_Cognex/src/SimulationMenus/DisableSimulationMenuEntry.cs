@@ -20,6 +20,8 @@ namespace SimulationMenus
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._DisableSimulation), null, CategorySet = "1Simulation", OrderSet = 1d)]
     class DisableSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public DisableSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
             return null;

@@ -21,6 +21,8 @@ namespace SimulationSelectionMenus
         OrderSet = 1, CategorySet = "1Simulation")]
     class SelectSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public SelectSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <inheritdoc />
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] node)
         {

@@ -23,6 +23,8 @@ namespace DeviceMenus.Removal
     [Shared]
     internal class RemoveDeviceMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public RemoveDeviceMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Gets a meta data of the context menu entry.
         /// </summary>

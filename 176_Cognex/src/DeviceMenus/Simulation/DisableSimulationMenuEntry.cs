@@ -23,6 +23,8 @@ namespace DeviceMenus.Simulation
     [Shared]
     internal class DisableSimulationMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [System.Composition.ImportingConstructor]
+        public DisableSimulationMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         /// <summary>
         /// Gets a meta data of the context menu entry.
         /// </summary>

@@ -172,7 +172,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
     internal NotificationSettings ToModel()
     {
       NotificationSettings settings = new NotificationSettings(this.MethodType, this.NbrOfCameras);
-      foreach (var argument in settings.GetUsedArguments(ArgumentMode.Value))
+      foreach (var argument in settings.GetUsedArguments(ArgumentMode.Parameter))
       {
         // Single throws unless exactly one view-model argument has that name, so Arguments must
         // match the inputs of the current method and camera count.

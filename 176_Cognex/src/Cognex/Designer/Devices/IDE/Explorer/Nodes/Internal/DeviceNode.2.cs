@@ -709,6 +709,16 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
         {
         }
 
+        /// <summary>
+        /// Moves the name handler to the handle of the current device, so renames refresh the node.
+        /// </summary>
+        private void UpdateState()
+        {
+            if (this.componentHandle != null) this.componentHandle.NameChanged -= DeviceNode_NameChanged;
+            this.componentHandle = this.device?.Handle as Handle;
+            if (this.componentHandle != null) this.componentHandle.NameChanged += DeviceNode_NameChanged;
+        }
+
         private void UpdateDisplayedAttributes()
         {
             // The state is updated before the change notifications, so bindings read the refreshed

@@ -8,5 +8,7 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 	public interface IDeviceNodeCreator
 	{
 		bool CanCreateNode(DeviceStatusMonitor deviceStatusMonitor);
+
+		DeviceNode CreateNode(DeviceStatusMonitor deviceStatusMonitor);
 	}
 }
