@@ -27,6 +27,9 @@ namespace Cognex.Designer.IDE.Documents
 
         void OpenEditor(IApplicationComponent source, string path);
 
+        /// <summary>Whether an object editor or a document provider can open the source's path.</summary>
+        bool CanEdit(IApplicationComponent source, string path);
+
         /// <summary>The open editor of the source's path; with create, one is opened where none is.</summary>
         DocumentEditor GetEditor(IApplicationComponent source, string path, bool create);
 

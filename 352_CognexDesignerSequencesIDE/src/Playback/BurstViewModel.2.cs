@@ -58,6 +58,25 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         readonly ICommand _deleteImageCommand;
         static BurstViewModel() { }
 
+        /// <summary>
+        /// The view model of a burst of the frame that <paramref name="parent"/> shows: one image
+        /// view model a shot (an empty one while there is none), following the burst's images, and
+        /// the command that deletes an image. (Joined from BurstViewModel.cs.)
+        /// </summary>
+        internal BurstViewModel(Burst burst, IFrameViewModel parent, IMessageBoxService messageBoxService, IAcquisitionCustomDataFactory customDataFactory)
+        {
+            _model = burst;
+            _parent = parent;
+            _messageBoxService = messageBoxService;
+            _customDataFactory = customDataFactory;
+            _images = new ObservableCollection<IAcquisitionViewModel>();
+            foreach (var acquisition in burst.Images)
+                _images.Add(CreateViewModel(acquisition));
+            AddEmptyViewModelIfNeeded();
+            ((INotifyCollectionChanged)burst.Images).CollectionChanged += OnImagesCollectionChanged;
+            _deleteImageCommand = new Cognex.Designer.UI.Utils.RelayCommand(OnDeleteImage, CanDeleteImage);
+        }
+
         public IFrameViewModel Parent { get { return _parent; } }
         public Burst Model { get { return _model; } }
         public ObservableCollection<IAcquisitionViewModel> Images { get { return _images; } }
@@ -134,6 +153,39 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         {
             if (!Images.Any())
                 Images.Add(new EmptyAcquisitionViewModel(this));
+        }
+
+        /// <summary>
+        /// Removes the image from its burst and saves the frame; on Yes the image file goes too,
+        /// unless another image of the filmstrip uses it. (Joined from BurstViewModel.cs.)
+        /// </summary>
+        void OnDeleteImage(object arg)
+        {
+            var viewModel = arg as AcquisitionViewModel;
+            if (viewModel == null || !CanDeleteImage(viewModel))
+                return;
+            var response = _messageBoxService.ShowQuestion(global::Cognex.Designer.Sequences.IDE.Properties.Resources.DoYouWantToDeleteTheImageFile,
+                                                           global::Cognex.Designer.Sequences.IDE.Properties.Resources.DeleteImageFile,
+                                                           System.Windows.MessageBoxButton.YesNoCancel);
+            if (response == System.Windows.MessageBoxResult.Cancel)
+                return;
+
+            var imageToDelete = viewModel.Model;
+            Model.Remove(imageToDelete);
+            Parent.Model.Write();
+
+            if (response == System.Windows.MessageBoxResult.Yes
+                && Parent.Parent.Model.Images.Count(image => imageToDelete.Path == image.Path) <= 0)
+            {
+                try
+                {
+                    imageToDelete.Delete();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex.Message);
+                }
+            }
         }
 
         bool CanDeleteImage(object arg)

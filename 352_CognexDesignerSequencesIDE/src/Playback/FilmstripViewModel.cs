@@ -68,7 +68,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             // View models are built for frames that already exist. Later frames arrive through
             // Frames_CollectionChanged.
-            Frames.AddRange(_filmstrip.Frames.Select(x =>
+            EnumerableHelpers.AddRange(Frames, _filmstrip.Frames.Select(x =>
             {
                 return new FrameViewModel(x, this, MessageBoxService, _customDataFactory);
             }));
@@ -288,7 +288,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                     throw new NotImplementedException();
                 case NotifyCollectionChangedAction.Add:
                     // New view models are appended to the end of Frames.
-                    Frames.AddRange(e.NewItems.Cast<Frame>().Select(x => new FrameViewModel(x, this, MessageBoxService, _customDataFactory)));
+                    EnumerableHelpers.AddRange(Frames, e.NewItems.Cast<Frame>().Select(x => new FrameViewModel(x, this, MessageBoxService, _customDataFactory)));
                     break;
                 default:
                     throw new NotImplementedException();

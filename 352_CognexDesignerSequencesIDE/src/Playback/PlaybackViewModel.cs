@@ -1093,6 +1093,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             public string ModelName { get; }
 
             public string CameraPath { get; }
+
+            public string ProductFamilyName => string.Empty;
         }
     }
 }

@@ -24,6 +24,8 @@ namespace Cognex.Designer.Sequences.Internal
 
         private TaskStartGenerator taskStartGenerator;
         private bool enabled;
+        private string playbackDirectory;
+        private bool isRecording;
 
         public Task(IRegister register, ISystemInformation systemInformation = null, IEnumerable<ITaskContentVerifier> taskContentVerifiers = null)
             : base(register, systemInformation, taskContentVerifiers)
@@ -89,6 +91,52 @@ namespace Cognex.Designer.Sequences.Internal
                 }
 
                 this.OnPropertyChanged(nameof(this.TaskStartGenerator));
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the folder that the task's runs are recorded to and played back from.
+        /// </summary>
+        [Saved]
+        public string PlaybackDirectory
+        {
+            get
+            {
+                return this.playbackDirectory;
+            }
+
+            set
+            {
+                if (this.playbackDirectory == value)
+                {
+                    return;
+                }
+
+                this.playbackDirectory = value;
+                this.OnPropertyChanged(nameof(this.PlaybackDirectory));
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets whether the task's runs are recorded (the record service writes a frame of
+        /// each run to <see cref="PlaybackDirectory"/>).
+        /// </summary>
+        public bool IsRecording
+        {
+            get
+            {
+                return this.isRecording;
+            }
+
+            set
+            {
+                if (this.isRecording == value)
+                {
+                    return;
+                }
+
+                this.isRecording = value;
+                this.OnPropertyChanged(nameof(this.IsRecording));
             }
         }
 

@@ -91,6 +91,13 @@ namespace Cognex.Designer.IDE.Documents.Internal
             this.GetEditor(source, path, true);
         }
 
+        public bool CanEdit(IApplicationComponent source, string path)
+        {
+            return source != null
+                && (this.documentSource.ObjectEditors.Any(e => e.CanOpen(source, path))
+                    || this.documentSource.DocumentProviders.Any(p => p.CanOpen(source, path)));
+        }
+
         public DocumentEditor GetEditor(IApplicationComponent source, string path, bool create)
         {
             return this.GetEditor(source, path, create, null);

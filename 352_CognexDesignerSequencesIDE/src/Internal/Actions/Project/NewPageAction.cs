@@ -15,7 +15,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions.Project
         [ImportingConstructor]
         public NewPageAction(IDevEnvModeProvider modeProvider) : base()
         {
-            ActionType = MainMenu.ActionType.MenuItem; // 117's ActionType has no Normal: a menu entry
+            ActionType = Cognex.Designer.IDE.MainMenu.ActionType.MenuItem; // 117's ActionType has no Normal: a menu entry
             Path = StringResourceHelper.MainMenuFile;
             Image = AssemblyResourceLoader.GetImage(MenuImagesHelper.ImagesPath, 16);
             DisplayName = Resources.NewTask;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Composition;
 using System.Linq;
 
-using Cognex.Designer.Algorithms.Internal;
 using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel;
 using Cognex.Designer.Sequences.Internal;

@@ -14,6 +14,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
 
         private bool isVisible;
 
+        public PinVisibilityViewModel(int index, bool isVisible)
+        {
+            this.index = index;
+            this.isVisible = isVisible;
+            this.pinName = string.Format(PIN_NAME, index);
+        }
+
         public string PinName => this.pinName;
 
         public bool IsVisible

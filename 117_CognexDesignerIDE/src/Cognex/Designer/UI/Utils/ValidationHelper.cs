@@ -70,6 +70,37 @@ namespace Cognex.Designer.UI.Utils
         }
 
         /// <summary>
+        /// True when the text is a full folder path (rooted, no characters a path cannot hold, each
+        /// folder name valid) and, where <paramref name="mustExist"/> is set, the folder is there;
+        /// otherwise the reason is written to <paramref name="errorMessage"/>.
+        /// </summary>
+        public static bool ValidateFolderPath(string path, out string errorMessage, bool mustExist)
+        {
+            errorMessage = null;
+            if (string.IsNullOrWhiteSpace(path) || path.IndexOfAny(Path.GetInvalidPathChars()) >= 0 || !Path.IsPathRooted(path))
+            {
+                errorMessage = "The folder must be a full path, for example C:\\Data.";
+                return false;
+            }
+
+            foreach (var name in path.Substring(Path.GetPathRoot(path).Length).Split(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (!ValidateFilename(name, out errorMessage))
+                {
+                    return false;
+                }
+            }
+
+            if (mustExist && !Directory.Exists(path))
+            {
+                errorMessage = "The folder " + path + " does not exist.";
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
         /// True when the text is a version of two to four numbers separated by dots (1.0,
         /// 1.2.3.4), or empty where that is allowed; otherwise the reason is written to
         /// <paramref name="errorMessage"/>.

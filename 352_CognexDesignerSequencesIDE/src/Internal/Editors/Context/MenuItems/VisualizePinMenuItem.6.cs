@@ -4,7 +4,6 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.IDE.Visualization;
-using Cognex.Designer.IDE.Visualization.Internal.Caption;
 using Cognex.Designer.Sequences.IDE.Properties;
 using Cognex.Diagnostics;
 using Cognex.Designer.UI.Utils;
