@@ -292,7 +292,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             // handler has marked the key handled, but only in Editing mode.
             if (e.Key == Key.F6)
             {
-                if (DevEnvModeProvider.Mode != DevEnvMode.Editing) return;
+                if (DevEnvModeProvider.Mode != DevEnvMode.Edit) return;
                 RunSequence();
                 e.Handled = true;
                 return;
@@ -511,7 +511,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     return false;
 
                 // Links can only be drawn in Editing mode.
-                return Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode == DevEnvMode.Editing;
+                return Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode == DevEnvMode.Edit;
             }
 
             public override void Start(MouseEventArgs e)
