@@ -269,7 +269,7 @@ namespace Cognex.InSight.EZBuilderView
             // 
             // buttonMinimizer
             // 
-            this.buttonMinimizer.CollapseMode = Cognex.InSight.Controls.UI.ButtonMinimizer.CollapseType.ByWidth;
+            this.buttonMinimizer.CollapseMode = Cognex.InSight.Controls.UI.ButtonMinimizer.CollapseType.ExceedsOwner;
             this.buttonMinimizer.OwnerControl = this.tblAppSteps;
             // 
             // _btnRunJob

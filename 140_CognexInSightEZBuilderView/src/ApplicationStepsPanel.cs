@@ -283,7 +283,7 @@ namespace Cognex.InSight.EZBuilderView
         /// </summary>
         public override Cognex.Explorer.DockingSite InitialSite
         {
-            get { return Cognex.Explorer.DockingSite.Tabbed; }
+            get { return Cognex.Explorer.DockingSite.LeftTab; }
         }
 
         /// <summary>

@@ -877,7 +877,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     SolmetorHostSensor hostSensor = sensor.HostSensor;
                     if (hostSensor != null)
                     {
-                        bool isLegacy = ( ( hostSensor.Subtype == SolmetorHostSubtype.Subtype100 ) || ( hostSensor.Subtype == SolmetorHostSubtype.Subtype125 ) );
+                        bool isLegacy = ( ( (int)hostSensor.Subtype == 0x100 ) || ( (int)hostSensor.Subtype == 0x125 ) );
                         autoExposureIsSupported = isLegacy || hostSensor.SupportsFeature( SolmetorSupportedFeatures.AutoExposure );
                     }
                     else

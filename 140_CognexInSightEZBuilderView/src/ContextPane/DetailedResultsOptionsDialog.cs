@@ -147,7 +147,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
                 // Only locked columns are checked, which means those given a fixed width in
                 // InitializeGridColumns; the hidden ShowTool column is skipped.
-                foreach (var column in grdTools.Columns.Where(c => c.IsVisible && c.IsLocked())) 
+                foreach (var column in grdTools.Columns.Where(c => c.IsVisible && c.IsLocked)) 
                 {
                     int width = TextRenderer.MeasureText(column.HeaderText, grdTools.Font).Width;
 

@@ -28,6 +28,7 @@ using Cognex.InSight.Controls.Display;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {
+    using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
     /// <summary>
     /// This components interacts with the results
     /// view/dialog and updates the results as

@@ -82,7 +82,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 desiredMode = SolmetorMode.SerialNative;
               }
               break;
-            case EasyBuilderProtocolEnum.SerialAsciiEvent:
+            case EasyBuilderProtocolEnum.SerialText:
               if (SolmetorMode.SerialAscii != mSerialController.Settings.SerialPort1Settings.Mode)
               {
                 checkMode = true;
@@ -163,13 +163,13 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         // protocol; during a serial conflict the two can differ.
         switch (mProtocol)
         {
-          case EasyBuilderProtocolEnum.EtherNetIp:
+          case EasyBuilderProtocolEnum.EthernetIP:
             // A true result means the service was not already on and the settings object has been
             // changed, so the settings have to be written back to the sensor.
             networkSettingsConflict = networkSettings.TryEnableProtocolService(SolmetorProtocolServices.EthernetIP, supportedSettings);
             break;
 
-          case EasyBuilderProtocolEnum.Modbus:
+          case EasyBuilderProtocolEnum.ModbusTCP:
             networkSettingsConflict = networkSettings.TryEnableProtocolService(SolmetorProtocolServices.Modbus, supportedSettings);
             break;
 
@@ -679,7 +679,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
           uiTabCommunication.Pages.Add(uiTbpInputData);
           break;
 
-        case EasyBuilderProtocolEnum.TcpIpNative:
+        case EasyBuilderProtocolEnum.EthernetNative:
           // On Ethernet devices this protocol uses the robot format tab; on other devices it uses
           // the plain format string tab.
           if(EasyBuilderCommunicationDevice.Ethernet == mEasyBuilderSystem.Communication.Device)
@@ -692,7 +692,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
           }
           break;
 
-        case EasyBuilderProtocolEnum.EtherNetIp:
+        case EasyBuilderProtocolEnum.EthernetIP:
           uiTabCommunication.Pages.Add(uiTbpOutputData);
           uiTabCommunication.Pages.Add(uiTbpInputData);
           break;
@@ -710,12 +710,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
           AddSerialPortTabs();
           break;
 
-        case EasyBuilderProtocolEnum.Modbus:
+        case EasyBuilderProtocolEnum.ModbusTCP:
           uiTabCommunication.Pages.Add(uiTbpOutputData);
           uiTabCommunication.Pages.Add(uiTbpInputData);
           break;
 
-        case EasyBuilderProtocolEnum.SerialAsciiEvent:
+        case EasyBuilderProtocolEnum.SerialText:
           SetSerialMode(SolmetorMode.SerialAscii);
           uiTabCommunication.Pages.Add(uiTbpFormatString);
           AddSerialPortTabs();
@@ -735,7 +735,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
           uiTabCommunication.Pages.Add(uiTbpInputData);
           break;
 
-        case EasyBuilderProtocolEnum.None:
+        case EasyBuilderProtocolEnum.Unknown:
           uiTabCommunication.Pages.Add(uiTbpOutputData);
           uiTabCommunication.Pages.Add(uiTbpInputData);
           break;
@@ -754,7 +754,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
           UpdateMotomanEncodedLocation();
           break;
 
-        case EasyBuilderProtocolEnum.TcpIpEvent:
+        case EasyBuilderProtocolEnum.TCPIP:
           uiTabCommunication.Pages.Add(uiTbpFormatString);
           uiTabCommunication.Pages.Add(uiTbpTcpIpSettings);
           break;

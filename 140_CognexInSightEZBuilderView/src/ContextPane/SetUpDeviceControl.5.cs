@@ -256,7 +256,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         {
             bool modbus = false;
 
-            if (mEasyBuilderSystem.Communication.Protocol == EasyBuilderProtocolEnum.MODBUS)
+            if (mEasyBuilderSystem.Communication.Protocol == EasyBuilderProtocolEnum.ModbusTCP)
             {
                 modbus = true;
             }

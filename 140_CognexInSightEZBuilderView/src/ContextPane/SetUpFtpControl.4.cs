@@ -141,9 +141,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     // updated unless results are known to come from the queue.
                     if (!(solmetorResultSet?.ResultsFromQueue ?? false))
                     {
-                        // JPEG and BMP are updated separately, each with its own call.
-                        this.UpdateWriteImageFunctions(ImageFormat.Jpeg);
-                        this.UpdateWriteImageFunctions(ImageFormat.Bmp);
+                        // Each FTP device (1 and 2) is updated with its own call.
+                        this.UpdateWriteImageFunctions(1);
+                        this.UpdateWriteImageFunctions(2);
                     }
                 }
             }

@@ -36,14 +36,14 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
     private readonly ProtocolComboboxItem mProtocolEthernetIp = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_EthernetIp, EasyBuilderProtocolEnum.EthernetIP );
     private readonly ProtocolComboboxItem mProtocolEthernetNative = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_EthernetNative, EasyBuilderProtocolEnum.EthernetNative );
     private readonly ProtocolComboboxItem mProtocolModBusTcp = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_ModbusTcp, EasyBuilderProtocolEnum.ModbusTCP );
-    private ProtocolComboboxItem mProtocolProfibus = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_Profibus, EasyBuilderProtocolEnum.Profibus );
-    private readonly ProtocolComboboxItem mProtocolProfinet = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_Profinet, EasyBuilderProtocolEnum.Profinet );
+    private ProtocolComboboxItem mProtocolProfibus = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_Profibus, EasyBuilderProtocolEnum.PROFIBUS );
+    private readonly ProtocolComboboxItem mProtocolProfinet = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_Profinet, EasyBuilderProtocolEnum.PROFINET );
     private readonly ProtocolComboboxItem mProtocolSerialNative = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_SerialNative, EasyBuilderProtocolEnum.SerialNative );
     private readonly ProtocolComboboxItem mProtocolSerialText = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_SerialText, EasyBuilderProtocolEnum.SerialText );
     private readonly ProtocolComboboxItem mProtocolTcpIp = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_TcpIp, EasyBuilderProtocolEnum.TCPIP );
     private readonly ProtocolComboboxItem mProtocolSerialKuka = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_SerialKuka, EasyBuilderProtocolEnum.SerialKuka );
     private readonly ProtocolComboboxItem mProtocolSerialMotoman = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupComm_Protocol_SerialMotoman, EasyBuilderProtocolEnum.SerialMotoman );
-    private ProtocolComboboxItem mProtocolNoneAvailable = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupCommProtocolNoneAvailable, EasyBuilderProtocolEnum.None );
+    private ProtocolComboboxItem mProtocolNoneAvailable = new ProtocolComboboxItem( EZBuilderView.Resources.EZBuilderView.SetupCommProtocolNoneAvailable, EasyBuilderProtocolEnum.Unknown );
 
     private readonly string mProtocolNotSupportedOnEmulatorString = EZBuilderView.Resources.EZBuilderView.SetupCommProtocolErrorProvider;
     private readonly string mProtocolNotSupportedOnSensorString = EZBuilderView.Resources.EZBuilderView.SetupCommProtocolNotSupportedOnSensor;
@@ -750,7 +750,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
     /// selected value is a ProtocolComboboxItem, which is the case only in Communication mode.
     /// </summary>
     private EasyBuilderProtocolEnum GetProtocol ( int index ) {
-      var ret = EasyBuilderProtocolEnum.None;
+      var ret = EasyBuilderProtocolEnum.Unknown;
       var item = cboProtocol.SelectedValue as ProtocolComboboxItem;
 
       if (item != null) {
@@ -901,7 +901,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
 
       // mSystemIsEmulator and mSerialPortSupported are set in LoadProtocol only when an InSight
       // object exists; otherwise both keep their defaults of false.
-      if (protocol != EasyBuilderProtocolEnum.EthernetNative && protocol != EasyBuilderProtocolEnum.EthernetIP && protocol != EasyBuilderProtocolEnum.TCPIP && protocol != EasyBuilderProtocolEnum.ModbusTCP && protocol != EasyBuilderProtocolEnum.None && mSystemIsEmulator) {
+      if (protocol != EasyBuilderProtocolEnum.EthernetNative && protocol != EasyBuilderProtocolEnum.EthernetIP && protocol != EasyBuilderProtocolEnum.TCPIP && protocol != EasyBuilderProtocolEnum.ModbusTCP && protocol != EasyBuilderProtocolEnum.Unknown && mSystemIsEmulator) {
         emulatorProtocolNotSupported = true;
       }
       else if (!mSerialPortSupported) {

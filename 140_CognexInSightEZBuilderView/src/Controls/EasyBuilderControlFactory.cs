@@ -57,7 +57,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
     public virtual EasyBuilderColorScheme ColorScheme { get { return EasyBuilderColorScheme.Simple; } }
 
     public virtual EasyBuilderButton CreateButton() { return new WindowsButton(); }
-    public virtual EasyBuilderComboBox CreateComboBox() { return new WindowsComboBox(); }
+    public virtual EasyBuilderComboBox CreateComboBox() { return new StandardComboBox(); }
     public virtual EasyBuilderGroupBox CreateGroupBox() { return new WindowsGroupBox(); }
     public virtual EasyBuilderLabel CreateLabel() { return new WindowsLabel(); }
     public virtual EasyBuilderPanel CreatePanel() { return new WindowsPanel(); }

@@ -476,7 +476,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
             if (args.OldItems != null)
             {
                 //This will cascade to the other event which will redraw and fix up existing links
-                mLinkPairs.Remove(pair => args.OldItems.Contains(pair.Output) || args.OldItems.Contains(pair.Input));
+                foreach (var pair in mLinkPairs.Where(p => args.OldItems.Contains(p.Output) || args.OldItems.Contains(p.Input)).ToList()) mLinkPairs.Remove(pair);
             }
 
             // don't redraw, because they'll get auto-removed when this is called

@@ -1016,7 +1016,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 // If this element is a one byte per row item, then the cell displacement
                 // is really only one column since all one byte items are placed into one
                 // row. All other items use a cell displacement of one column per byte.
-                if (element.DataType == FormatBufferElementDataType.OneByte)
+                if ((element.DataType == FormatInputOutputBufferDataType.Int8 || element.DataType == FormatInputOutputBufferDataType.UInt8))
                 {
                     // First one-byte in sequence
                     if (continuousOneBytes == 0)

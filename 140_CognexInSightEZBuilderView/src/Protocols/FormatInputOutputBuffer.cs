@@ -1039,7 +1039,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 }
                 foreach (FormatBufferElement[] buffer in outputBuffers)
                 {
-                    string expr = FormatOutputBufferController.AssembleExpression(mEasyBuilderSystem.InSight, buffer, true);
+                    string expr = FormatOutputBufferController.AssembleExpression(mEasyBuilderSystem.InSight, mEasyBuilderSystem.Display.SheetContext, buffer, true);
 
                     UpdateFormatOutputExpression(mFormatOutputBuffers[outputCellIndex], expr);
                     ++outputCellIndex;

@@ -16,7 +16,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 	/// IFormatIOBuffer defines the properties used by the Modbus input and output
 	/// buffer formatting queries/pages.
 	/// </summary>
-	public interface IFormatIOBuffer : IDisposable
+	public interface IFormatIOBuffer : IDisposable, Cognex.InSight.Controls.Display.Internal.IFormatIOBuffer
 	{
 		/// <summary>
 		/// Elements in buffer order, for input and output formatting.

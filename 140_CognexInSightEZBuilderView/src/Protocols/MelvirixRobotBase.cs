@@ -300,7 +300,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                     // prints no value.
                                     switch (curCell.DataType)
                                     {
-                                        case SolmetorCellDataType.Int32:
+                                        case SolmetorCellDataType.Integer:
                                             expression = "%d";
                                             break;
                                         case SolmetorCellDataType.Float:

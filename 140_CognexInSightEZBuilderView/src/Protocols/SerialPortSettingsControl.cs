@@ -413,7 +413,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             // Rebuilding clears the list first, so the position of each rate shifts when 1200 or
             // 2400 is left out; with both disallowed, index 0 is 4800 rather than 1200.
-            Cognex.InSight.Controls.UI.ControlExtensions.SafeClear(cboBaudRate.Items);
+            Cognex.ControlExtensions.SafeClear(cboBaudRate.Items);
             if(allow1200)
                 cboBaudRate.Items.Add("1200");
             if(allow2400)

@@ -224,7 +224,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     Rectangle rect = new Rectangle(Point.Empty.X, Point.Empty.Y, image.Width, image.Height);
                     // The buffer is switched to color before colors are replaced, since the
                     // highlight and mapped colors need a color format.
-                    image.ChangePixelFormatAndBackup(SolmetorPixelFormat.Color);
+                    image.ChangePixelFormatAndBackup(SolmetorPixelFormat.Format24bppRgb);
                     // with a color map, replace each mapped color; otherwise highlight
                     // pixels by replacing the non-transparent color of black / white
                     if (colorToReplaceDict.Count > 0)

@@ -30,7 +30,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             // File name suffix depends on the find-patterns variant chosen for grey scale or
             // colour images, so the support check, insertion and backup all pick the same variant.
-            get { return string.Format(@"EasyBuilder\PatternCount{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.GreyScale, FindPatternTypes.ColorScale)); }
+            get { return string.Format(@"EasyBuilder\PatternCount{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus })); }
         }
 
         

@@ -202,7 +202,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
       get {
         // The file name gets a suffix chosen from the supported single or radial-single Find
         // Patterns variants.
-        var cxdFile = string.Format("EasyBuilder\\PatternLocation{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.One, FindPatternTypes.RadialOne));
+        var cxdFile = string.Format("EasyBuilder\\PatternLocation{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus }));
         return cxdFile;
       }
     }

@@ -22,7 +22,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
     protected override string SnippetFile {
       get {
         // Unlike location, presence also accepts the oriented single-pattern variant.
-        var cxdFile = string.Format("EasyBuilder\\PatternPresence{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.One, FindPatternTypes.OrientedOne, FindPatternTypes.RadialOne));
+        var cxdFile = string.Format("EasyBuilder\\PatternPresence{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns, FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus }));
         return cxdFile;
       }
     }

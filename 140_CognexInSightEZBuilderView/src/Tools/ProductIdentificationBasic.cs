@@ -39,7 +39,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 // The suffix depends on which find-pattern types the system offers, so the chosen
                 // snippet file can differ between systems; IsSupported, the add and the backup all
                 // read the same name.
-                return string.Format("EasyBuilder\\ProductIdentificationNoPM{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.Find, FindPatternTypes.FindIndexed));
+                return string.Format("EasyBuilder\\ProductIdentificationNoPM{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus }));
             }
         }
 

@@ -205,7 +205,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// The snippet file name gets a suffix chosen by Find Patterns support, so the file checked
         /// in IsSupported changes with the sensor.
         /// </summary>
-        protected override string SnippetFile { get { return string.Format("EasyBuilder\\SinglePatternLocation{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.NotSupported, FindPatternTypes.Supported)); } }
+        protected override string SnippetFile { get { return string.Format("EasyBuilder\\SinglePatternLocation{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus })); } }
 
         string IEasyBuilderToolSnippetProvider.SnippetFile { get { return SnippetFile; } }
 

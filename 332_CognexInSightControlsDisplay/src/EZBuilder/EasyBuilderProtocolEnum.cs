@@ -17,6 +17,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         TCPIP,
         ModbusTCP,
         CCLink,
-        PROFIBUS
+        PROFIBUS,
+        // the serial ASCII and fixed-format protocols that part 140's device pane sets up (added at the end, so the values above stay)
+        SerialAscii,
+        SerialFixed
     }
 }

@@ -169,8 +169,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         StringWithLength,
         ByteSwappedStringWithLength,
         None,
-        BitArray
-
+        BitArray,
+        // members that part 140's protocol screens name and this copy lacked (added at the end, so the values above stay)
+        Boolean, Byte, UByte, SByte, Short, Int, UInt, Integer, Long, DInt, ULInt, Word, Dword, Float, Double,
+        U16, S32, F32, F64, C32, C64, TypeByte, ArrayUInt8, Ascii, Binary, Variable,
+        CustomConst, CustomEnumerable, Range, Range3, RangeCustomEnumerable, TextFormatter
     };
     /// <summary>
     /// default(FormatStringDelimiter) is Comma.

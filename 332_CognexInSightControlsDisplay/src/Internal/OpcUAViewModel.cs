@@ -80,11 +80,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // shown with the sensor's current setting.
                 if (mModel?.IsOpcUASupported ?? false)
                 {
-                    if (mModel?.SupportedProtocols.HasFlag(SolmetorProtocolServices.OpcUaServer) ?? false)
+                    if (mModel?.SupportedProtocols.HasFlag(SolmetorProtocolServices.OpcUA) ?? false)
                     {
                         SolmetorNetworkSettings settings = mModel?.GetSettings()?.NetworkSettings;
                         // Missing settings read as off.
-                        Show(settings?.ProtocolService.HasFlag(SolmetorProtocolServices.OpcUaServer) ?? false);
+                        Show(settings?.ProtocolService.HasFlag(SolmetorProtocolServices.OpcUA) ?? false);
                     }
                     else
                     {

@@ -207,7 +207,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             return new RectangleF { X = rect.X - Image.StartColumn, Y = rect.Y - Image.StartRow, Width = rect.Width, Height = rect.Height };
         }
 
-        public SolmetorImageOrientation ImageOrientation => SolmetorImageOrientation.None;
+        public SolmetorImageOrientation ImageOrientation => SolmetorImageOrientation.Normal;
 
         public PointF TransformClientVector(PointF pt)
         {

@@ -21,5 +21,10 @@ namespace Cognex.InSight.Controls.Display.Protocols
         ExtensionRegister = 13,
         StateRelay = 14,
         Unknown = 15,
+        // the device letters part 140's Melsec settings list by (the same devices), and the edge relay and the
+        // timer and counter contacts and coils, which the names above lack (the next free values)
+        X = InputRelay, Y = OutputRelay, M = InternalRelay, L = LatchRelay, F = Annunciator, B = LinkRelay,
+        D = DataRegister, W = LinkRegister, TN = TimerValue, CN = CounterValue,
+        V = 16, TS = 17, TC = 18, CS = 19, CC = 20,
     }
 }

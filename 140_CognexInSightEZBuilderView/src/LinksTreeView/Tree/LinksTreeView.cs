@@ -14,6 +14,7 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Cognex.InSight.Controls.UI.TreeViewHelpers;
 using Tree;
+using Cognex.Common;
 
 namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
 {

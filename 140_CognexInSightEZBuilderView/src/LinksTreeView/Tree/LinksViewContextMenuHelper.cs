@@ -10,6 +10,7 @@ using TreeView = Cognex.InSight.Controls.UI.TreeView;
 
 namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
 {
+    using Strings = Cognex.Explorer.InSight.EZBuilderView.Internal.Strings;
     /// <summary>
     /// Builds the right-click menus for the links tree. A tool node gets one fixed menu. An input
     /// property gets a menu built fresh each time, listing possible link sources, plus an unlink
