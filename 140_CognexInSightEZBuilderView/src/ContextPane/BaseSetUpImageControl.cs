@@ -944,7 +944,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 SolmetorCellRange cellRange = this.mEasyBuilderSystem.Acquisition.CellRange;
 
                 bool isColor = this.mEasyBuilderSystem.InSight.Sensor.ProcessorConstants.IsColor;
-                bool isLegacy = this.mEasyBuilderSystem.InSight.Sensor.SystemSubtype.IsBasedOn7000Series();
+                bool isLegacy = Cognex.InSight.Sensor.SolmetorHostSubtypeExtensions.IsBasedOn7000Series(this.mEasyBuilderSystem.InSight.Sensor.SystemSubtype);
                 bool hasLightSettings = this.mEasyBuilderSystem.InSight.Sensor.IsLightSettingsModelSupported;
 
                 // The list is edited below, so unsupported auto exposure cells are dropped before
@@ -1103,10 +1103,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
                                 //Check to enable focus position if using SetFocusPosition() in expression
                                 this.mEasyBuilderSystem.Analyzer.Validate();
-                                SolmetorCellReferenceInfo focusReferenceInfo = this.mEasyBuilderSystem.Analyzer.GetCellReferenceInfo( this.mEasyBuilderSystem.Acquisition.FocusPositionLocation );
+                                var focusReferenceInfo = this.mEasyBuilderSystem.Analyzer.GetCellReferenceInfo( this.mEasyBuilderSystem.Acquisition.FocusPositionLocation );
                                 if (focusReferenceInfo != null)
                                 {
-                                    foreach( SolmetorCellReference cr in focusReferenceInfo.Dependents )
+                                    foreach( var cr in focusReferenceInfo.Dependents )
                                     {
                                         // Only the first float dependent whose expression starts
                                         // with setfocusposition (case ignored) is used. Focus

@@ -12,6 +12,16 @@ namespace Cognex.InSight.EZBuilderView.Controls
         private readonly EasyBuilderButton btnValue;
 
         /// <summary> Creates a new <see cref="SolmetorButtonControl"/>. </summary>
+        /// <summary>Whether the button shows its cell's text; false keeps the text the screen gives it (<see cref="Text"/>).</summary>
+        public bool TextUpdateEnabled { get; set; } = true;
+
+        /// <summary>The button's caption.</summary>
+        public override string Text
+        {
+            get { return btnValue.Text; }
+            set { btnValue.Text = value; }
+        }
+
         public SolmetorButtonControl()
         {
             btnValue = EasyBuilderControlFactory.Factory.CreateButton();
@@ -32,7 +42,10 @@ namespace Cognex.InSight.EZBuilderView.Controls
         {
             base.UpdateValue();
             SolmetorCellButton cell = GetCell<SolmetorCellButton>();
-            btnValue.Text = cell != null ? cell.Text : string.Empty;
+            if (TextUpdateEnabled)
+            {
+                btnValue.Text = cell != null ? cell.Text : string.Empty;
+            }
         }
 
         private void btnValue_Click(object sender, EventArgs e)

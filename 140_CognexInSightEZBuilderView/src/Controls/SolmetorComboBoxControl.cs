@@ -14,6 +14,12 @@ namespace Cognex.InSight.EZBuilderView.Controls
         private bool mUpdating;
 
         /// <summary> Creates a new <see cref="SolmetorComboBoxControl"/>. </summary>
+        /// <summary>The Windows Forms list inside (the screens read its selection and items directly).</summary>
+        public ComboBox RootComboBoxControl
+        {
+            get { return cboValue.RootControl as ComboBox; }
+        }
+
         public SolmetorComboBoxControl()
         {
             CreateComboBox(mItems);

@@ -168,8 +168,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			mDisplay = mEasyBuilderSystem.Display;
 			mTool = new SolmetorTrainExtractColorEditor();
 			mTool.Init(easyBuilderSystem.InSight, easyBuilderTool.ExtractColorReferenceLocation, false);
-			mColorAddCursor = LoadColorCursor(Resources.ColorAdd);
-			mColorSubtractCursor = LoadColorCursor(Resources.ColorSubtract);
+			mColorAddCursor = LoadColorCursor(Properties.Resources.ColorAdd);
+			mColorSubtractCursor = LoadColorCursor(Properties.Resources.ColorSubtract);
 
 			mLibraryTable = new TableLayoutPanel();
 			// Color Column, Tolerance Column, Operation column, Up Column, Down Column, Delete Column

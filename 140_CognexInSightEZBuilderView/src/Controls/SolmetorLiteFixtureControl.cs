@@ -21,7 +21,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		#region Attributes
 
 		private readonly EasyBuilderToggleButton mFixtureToggleButton;
-		private readonly EasyBuilderComboBox mFixturesComboBox;
+		private readonly StandardComboBox mFixturesComboBox;
 
 		private Display.EZBuilder.EasyBuilderSystem mEasyBuilderSystem;
 		private Display.EZBuilder.EasyBuilderTool mFocusTool;

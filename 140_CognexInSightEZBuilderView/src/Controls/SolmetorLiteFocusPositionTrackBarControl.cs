@@ -92,7 +92,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
           mSuppressUpdates = false;
         }
 
-        trbValue.SetToolTip(toolTip, string.Format(FrameworkStrings.FocusPosition, trbValue.Value));
+        trbValue.SetToolTip(string.Format(FrameworkStrings.FocusPosition, trbValue.Value));
       }
     }
 

@@ -597,6 +597,16 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     select new FixtureItem(tool, GetSignalName(tool.Name, GetEditCellLabel(fixture.CellRange.Location, false)), fixture.CellRange)).ToArray();
         }
 
+        /// <summary>
+        /// The fixtures a tool can be fixtured to: with includeNone, no fixture first; then the fixture outputs of the
+        /// job's other tools (a tool is never fixtured to its own output).
+        /// </summary>
+        public FixtureItem[] GetAvailableFixtures(bool includeNone, EasyBuilderTool tool)
+        {
+            var items = includeNone ? GetDisplayFixtures() : GetAvailableFixtures();
+            return items.Where(f => f.Tool == null || f.Tool != tool).ToArray();
+        }
+
         /// <summary>The fixtures a display offers: no fixture first, then <see cref="GetAvailableFixtures"/>.</summary>
         public FixtureItem[] GetDisplayFixtures()
         {

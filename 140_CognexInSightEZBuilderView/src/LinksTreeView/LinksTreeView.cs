@@ -737,8 +737,8 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
         public void ResumeUpdates()
         {
             treLinksView.EndUpdate();
-            this.ResumeAll(refresh: true);
-            mTreeCollection.RefreshSuspensionCounter.Unsuspend(refresh: true);
+            this.ResumeAll(true);
+            mTreeCollection.RefreshSuspensionCounter.Unsuspend();
         }
 
         #region Component Designer generated code

@@ -69,7 +69,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override EasyBuilderProtocol CreateNetworkProtocol(SolmetorCellRange cellRange, Guid guid)
         {
-            return new Cognex.InSight.Controls.Display.EZBuilder.EthernetIP(base.EZSystem, cellRange, guid);
+            return new EthernetIP(base.EZSystem, cellRange, guid);
         }
 
         public IEasyBuilderProtocolRestore CreateBackup(EasyBuilderProtocol protocol)

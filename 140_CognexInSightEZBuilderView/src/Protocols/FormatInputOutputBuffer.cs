@@ -1055,7 +1055,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     List<FormatBufferElement> clearElements = new List<FormatBufferElement>();
                     for (int i = outputCellIndex; i < mFormatOutputBuffers.Count; ++i)
                     {
-                        string expr = FormatOutputBufferController.AssembleExpression(mEasyBuilderSystem.InSight, clearElements.ToArray(), true);
+                        string expr = FormatOutputBufferController.AssembleExpression(mEasyBuilderSystem.InSight, mEasyBuilderSystem.Display.SheetContext, clearElements.ToArray(), true);
 
                         // Uses outputCellIndex, not i, to pick the cell; both advance together, so
                         // each leftover cell is cleared once.
@@ -1105,7 +1105,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 expr.Add(item);
                 // Consecutive UInt16 items are counted as one 2-byte slot for the whole run, not 2
                 // bytes each; e.g. three UInt16 items in a row add only 2 to size.
-                if (item.DataType == FormatDataType.UInt16)
+                if (item.DataType == FormatInputOutputBufferDataType.UInt16)
                 {
                     if (sequentialUInt16Count == 0)
                         size += 2;

@@ -237,19 +237,19 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                         switch ((ControllerTypeArgValue)mEasyBuilderSystem.GetCellListBox(mControllerTypeLocation))
                         {
                             case ControllerTypeArgValue.FX:
-                                mLastControllerType = SolmetorMCProtocolScannerControllerType.FX;
+                                mLastControllerType = SolmetorMCProtocolScannerControllerType.FXSeries;
                                 break;
 
                             case ControllerTypeArgValue.iQ_F:
-                                mLastControllerType = SolmetorMCProtocolScannerControllerType.iQ_F;
+                                mLastControllerType = SolmetorMCProtocolScannerControllerType.IQFSeries;
                                 break;
 
                             case ControllerTypeArgValue.iQ_RQL:
-                                mLastControllerType = SolmetorMCProtocolScannerControllerType.iQ_RQL;
+                                mLastControllerType = SolmetorMCProtocolScannerControllerType.IQRQLSeries;
                                 break;
 
                             case ControllerTypeArgValue.CR800:
-                                mLastControllerType = SolmetorMCProtocolScannerControllerType.CR800;
+                                mLastControllerType = SolmetorMCProtocolScannerControllerType.CR800DSeries;
                                 break;
                         }
                     }
@@ -259,7 +259,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
                 // Without a controller type cell, iQ_RQL is reported; it matches list index 0 in
                 // the setter.
-                return SolmetorMCProtocolScannerControllerType.iQ_RQL;
+                return SolmetorMCProtocolScannerControllerType.IQRQLSeries;
             }
 
             set
@@ -271,19 +271,19 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     int eListIndex = 0;
                     switch (value)
                     {
-                        case SolmetorMCProtocolScannerControllerType.FX:
+                        case SolmetorMCProtocolScannerControllerType.FXSeries:
                             eListIndex = 1;
                             break;
 
-                        case SolmetorMCProtocolScannerControllerType.iQ_F:
+                        case SolmetorMCProtocolScannerControllerType.IQFSeries:
                             eListIndex = 2;
                             break;
 
-                        case SolmetorMCProtocolScannerControllerType.iQ_RQL:
+                        case SolmetorMCProtocolScannerControllerType.IQRQLSeries:
                             eListIndex = 0;
                             break;
 
-                        case SolmetorMCProtocolScannerControllerType.CR800:
+                        case SolmetorMCProtocolScannerControllerType.CR800DSeries:
                             eListIndex = 3;
                             break;
                     }
@@ -381,7 +381,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 mInputBufferCtl.AddressFormat = device.Code + "{0:d5}";
                                 break;
 
-                            case SolmetorMelsecAddressUnits.Hexadecimal:
+                            case SolmetorMelsecAddressUnits.Hex:
                                 // Hexadecimal devices show four hex digits and octal devices six,
                                 // with the device code as prefix, so the rows read like the
                                 // controller's own addresses.
@@ -438,7 +438,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 mInputBuffer.SetDataFormat(ProtocolDataFormat.Bit);
                                 // Bit buffers accept constants only. The byte limit is 32 for FX
                                 // and 988 for the others.
-                                mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 32 : 988); // remaining bytes
+                                mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 32 : 988); // remaining bytes
                                 break;
 
                             case SolmetorMelsecDataFormat.Word:
@@ -449,7 +449,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 mInputBuffer.SetDataFormat(ProtocolDataFormat.Binary);
                                 // Word buffers allow every element type; 1920 bytes are 960 words
                                 // of 2 bytes, and FX is limited to 128 bytes.
-                                mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
+                                mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
                                 break;
 
                             default:
@@ -458,7 +458,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                                                                              FormatInputOutputBufferDataType.Range3, FormatInputOutputBufferDataType.CustomEnumerable, 
                                                                                              FormatInputOutputBufferDataType.Range, FormatInputOutputBufferDataType.RangeCustomEnumerable };
                                 mInputBuffer.SetDataFormat(ProtocolDataFormat.Binary);
-                                mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
+                                mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
                                 break;
                         }
                     }
@@ -469,7 +469,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                                                                      FormatInputOutputBufferDataType.Range3, FormatInputOutputBufferDataType.CustomEnumerable, 
                                                                                      FormatInputOutputBufferDataType.Range, FormatInputOutputBufferDataType.RangeCustomEnumerable };
                         mInputBuffer.SetDataFormat(ProtocolDataFormat.Binary);
-                        mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
+                        mInputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
                     }
 
                     mInputBufferCtl.SupportedDataTypes = SupportedDataTypes;
@@ -513,7 +513,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 mOutputBufferCtl.AddressFormat = device.Code + "{0:d5}";
                                 break;
 
-                            case SolmetorMelsecAddressUnits.Hexadecimal:
+                            case SolmetorMelsecAddressUnits.Hex:
                                 mOutputBufferCtl.AddressFormat = device.Code + "{0:x4}";
                                 break;
 
@@ -563,7 +563,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 mOutputBuffer.SetDataFormat(ProtocolDataFormat.Bit);
                                 // Output bit buffers are limited to 20 bytes on FX, less than the
                                 // 32 allowed for input; other controllers allow 988.
-                                mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 20 : 988); // remaining bytes
+                                mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 20 : 988); // remaining bytes
                                 break;
 
                             case SolmetorMelsecDataFormat.Word:
@@ -572,7 +572,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                                                                              FormatInputOutputBufferDataType.Range3, FormatInputOutputBufferDataType.CustomEnumerable, 
                                                                                              FormatInputOutputBufferDataType.Range, FormatInputOutputBufferDataType.RangeCustomEnumerable };
                                 mOutputBuffer.SetDataFormat(ProtocolDataFormat.Binary);
-                                mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
+                                mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
                                 break;
 
                             default:
@@ -581,7 +581,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                                                                              FormatInputOutputBufferDataType.Range3, FormatInputOutputBufferDataType.CustomEnumerable, 
                                                                                              FormatInputOutputBufferDataType.Range, FormatInputOutputBufferDataType.RangeCustomEnumerable };
                                 mOutputBuffer.SetDataFormat(ProtocolDataFormat.Binary);
-                                mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
+                                mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
                                 break;
                         }
                     }
@@ -592,7 +592,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                                                                      FormatInputOutputBufferDataType.Range3, FormatInputOutputBufferDataType.CustomEnumerable, 
                                                                                      FormatInputOutputBufferDataType.Range, FormatInputOutputBufferDataType.RangeCustomEnumerable };
                         mOutputBuffer.SetDataFormat(ProtocolDataFormat.Binary);
-                        mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FX ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
+                        mOutputBuffer.SetMaxBytes(mMelsecSettingsCtl.ControllerType == SolmetorMCProtocolScannerControllerType.FXSeries ? 128 : 1920); // Because of all of the different modes (0-960 words), just use the largest amount.
                     }
 
                     mOutputBufferCtl.SupportedDataTypes = SupportedDataTypes;

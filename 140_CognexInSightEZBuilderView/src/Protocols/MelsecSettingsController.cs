@@ -163,7 +163,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         public void OnCommit()
         {
             // If the destination address is set to Job Pass/Fail <Done Event>
-            if (mDevice[DESTINATION].Format == SolmetorMelsecDataFormat.Discrete
+            if (mDevice[DESTINATION].Format == SolmetorMelsecDataFormat.Bit
                 && mProtocol.OutputBuffer.FormatBufferElements.Count == 1)
             {
                 // Only a single-element output buffer is rewritten. Its argument is compared as
@@ -455,7 +455,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         public void OnSourceAddressKeyPress(KeyPressEventArgs e)
         {
             CheckAddressKey(e,
-                mDevice[SOURCE].Units == SolmetorMelsecAddressUnits.Hexidecimal);
+                mDevice[SOURCE].Units == SolmetorMelsecAddressUnits.Hex);
         }
 
         public void OnSourceAddressChanged()
@@ -497,7 +497,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         public void OnDestinationAddressKeyPress(KeyPressEventArgs e)
         {
             CheckAddressKey(e,
-                mDevice[DESTINATION].Units == SolmetorMelsecAddressUnits.Hexidecimal);
+                mDevice[DESTINATION].Units == SolmetorMelsecAddressUnits.Hex);
         }
 
         private void LoadLists()

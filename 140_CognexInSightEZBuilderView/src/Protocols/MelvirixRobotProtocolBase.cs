@@ -46,10 +46,10 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 			switch(mControllerRestriction)
 			{
 				case ControllerTypeRestrictionId.NonRobots:
-					return type != SolmetorMCProtocolScannerControllerType.RobotController;
+					return type != SolmetorMCProtocolScannerControllerType.CR800DSeries;
 
 				case ControllerTypeRestrictionId.Robots:
-					return type == SolmetorMCProtocolScannerControllerType.RobotController;
+					return type == SolmetorMCProtocolScannerControllerType.CR800DSeries;
 
 				default: // all types valid
 					return true;

@@ -144,7 +144,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             if (SnippetUsesCompositeRegion(tool))
             {
                 CompositeRegionControl regionControl = new CompositeRegionControl();
-                regionControl.Initialize(EZSystem, tool);
+                regionControl.Initialize(EZSystem, tool, 0);
                 controls.Add(regionControl);
             }
 

@@ -52,7 +52,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     SolmetorCellLocationOffset offset = indexOffset.Value;
                     var cindex = offset.Apply(tagLocation);
                     var cell = system.GetCell(cindex);
-                    string value = FormatElement.ReadValueFromCell(cell);
+                    string value = FormatInputBufferController.ReadValueFromCell(cell);
                     // Parsed as float and truncated, so a cell showing "2.7" gives index 2. A
                     // value that does not parse throws out of this method.
                     index = (int)float.Parse(value, NumberStyles.Any);

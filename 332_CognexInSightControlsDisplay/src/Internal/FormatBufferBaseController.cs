@@ -55,6 +55,36 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         public int MaximumBufferSize { get; set; }
 
+        private string mAddressFormat;
+        private int mFirstRegister;
+
+        /// <summary>
+        /// The format of an address in the address column, the register number going in {0} (a device code
+        /// before it, "{0:x4}" for hexadecimal registers); null shows the plain number.
+        /// </summary>
+        public string AddressFormat
+        {
+            get { return mAddressFormat; }
+            set
+            {
+                mAddressFormat = value;
+                RecomputeRegisters();
+            }
+        }
+
+        /// <summary>
+        /// The register of the buffer's first element: the addresses count on from it.
+        /// </summary>
+        public int FirstRegister
+        {
+            get { return mFirstRegister; }
+            set
+            {
+                mFirstRegister = value;
+                RecomputeRegisters();
+            }
+        }
+
         /// <summary>
         /// The largest element size the view offers.
         /// </summary>
@@ -82,7 +112,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         protected string FormatAddress(int offset)
         {
-            return offset.ToString(CultureInfo.InvariantCulture);
+            int register = mFirstRegister + offset;
+            return mAddressFormat == null
+                ? register.ToString(CultureInfo.InvariantCulture)
+                : string.Format(CultureInfo.InvariantCulture, mAddressFormat, register).ToUpperInvariant();
         }
     }
 }

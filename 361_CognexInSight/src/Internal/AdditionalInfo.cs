@@ -1050,7 +1050,9 @@ namespace Cognex.InSight.Sensor
         // value not in the sources: the next free one
         BiDirectional = 16,
         // The EZ-Builder view (140) names the CC-Link I/O module so; Driver: value not in the sources: the next free one
-        CcLinkIOModule = CIO_Micro_CC, Driver = 17
+        CcLinkIOModule = CIO_Micro_CC, Driver = 17,
+        // The EZ-Builder view (140) labels this module's lines too; value not in the sources: the next free one
+        ButtonFlash = 18
     }
 
     [Guid("848C0B30-82BF-43C8-AFA2-C8952549F01F"), Serializable()]

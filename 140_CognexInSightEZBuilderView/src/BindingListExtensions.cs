@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Cognex.InSight.EZBuilderView
+{
+    /// <summary>
+    /// Batches changes to a grid's item list (the format buffer and write function grids): no list-changed
+    /// events while the items are reloaded, and at most one reset at the end.
+    /// </summary>
+    internal static class BindingListExtensions
+    {
+        public static void BeginUpdate<T>(this BindingList<T> list)
+        {
+            list.RaiseListChangedEvents = false;
+        }
+
+        /// <summary>Turns the list's events back on; with reset, the grid rebuilds its rows (else the items' own changes show).</summary>
+        public static void EndUpdate<T>(this BindingList<T> list, bool reset)
+        {
+            list.RaiseListChangedEvents = true;
+            if (reset)
+            {
+                list.ResetBindings();
+            }
+        }
+    
+        /// <summary>The index of the first item that matches, or -1 (the train input among the listed cell texts).</summary>
+        public static int IndexOf<T>(this IEnumerable<T> items, Func<T, bool> match)
+        {
+            return items.FirstIndex(match);
+        }
+
+        /// <summary>The index of the first item that matches, or -1 (the robot position lists' custom item).</summary>
+        public static int FirstIndex<T>(this IEnumerable<T> items, Func<T, bool> match)
+        {
+            int index = 0;
+            foreach (T item in items)
+            {
+                if (match(item))
+                {
+                    return index;
+                }
+                index++;
+            }
+            return -1;
+        }
+    }
+}
