@@ -128,7 +128,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             public void Apply()
             {
-                mColumn.LockColumnWidth(mWidth, true);
+                mColumn.LockColumnWidth(mWidth);
             }
         }
 

@@ -298,7 +298,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
         cboDeviceType.SelectedIndex = GetDeviceIndex( device );
 
         switch (device) {
-          case EasyBuilderCommunicationDevice.Plc:
+          case EasyBuilderCommunicationDevice.PLC:
             cboPlcManufacturer.SelectedIndex = GetPlcIndex( mEasyBuilderSystem.Communication.PLCManufacturer );
             break;
 
@@ -346,11 +346,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
         cboPlcManufacturer.SelectedIndex = -1;
         cboRobotType.SelectedIndex = -1;
 
-        cboPlcManufacturer.Visible = device == EasyBuilderCommunicationDevice.Plc;
+        cboPlcManufacturer.Visible = device == EasyBuilderCommunicationDevice.PLC;
         cboRobotType.Visible = device == EasyBuilderCommunicationDevice.Robot;
 
         cboManufacturer.Visible = false;
-        lblManufacturer.Visible = (device == EasyBuilderCommunicationDevice.Plc) || (device == EasyBuilderCommunicationDevice.Robot);
+        lblManufacturer.Visible = (device == EasyBuilderCommunicationDevice.PLC) || (device == EasyBuilderCommunicationDevice.Robot);
 
         // "Other" in Communication mode offers the full protocol list with no manufacturer.
         if (device == EasyBuilderCommunicationDevice.Other) {
@@ -430,7 +430,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
     /// yields NoPlc.
     /// </summary>
     private EasyBuilderPLCManufacturer GetPlc ( int index ) {
-      EasyBuilderPLCManufacturer plc = EasyBuilderPLCManufacturer.NoPlc;
+      EasyBuilderPLCManufacturer plc = EasyBuilderPLCManufacturer.Unknown;
       switch (index) {
         case 0:
           plc = EasyBuilderPLCManufacturer.Omron;
@@ -443,7 +443,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           break;
         case 3:
           if (IsModbusPlcSupported) {
-            plc = EasyBuilderPLCManufacturer.GE_Fanuc;
+            plc = EasyBuilderPLCManufacturer.GEFanuc;
           }
           else {
             plc = EasyBuilderPLCManufacturer.Other;
@@ -494,7 +494,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           index = 2;
           break;
 
-        case EasyBuilderPLCManufacturer.GE_Fanuc:
+        case EasyBuilderPLCManufacturer.GEFanuc:
           if (IsModbusPlcSupported) {
             index = 3;
           }
@@ -543,7 +543,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           cboProtocol.Items.Add( CreateItem( mProtocolDeviceNet ) );
           break;
 
-        case EasyBuilderPLCManufacturer.GE_Fanuc:
+        case EasyBuilderPLCManufacturer.GEFanuc:
           cboProtocol.Items.SafeClear();
           if (IsModbusSupported) {
             cboProtocol.Items.Add( CreateItem( mProtocolModBusTcp ) );
@@ -589,7 +589,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           index = 0;
           break;
 
-        case EasyBuilderRobotManufacturer.DENSO:
+        case EasyBuilderRobotManufacturer.Denso:
           index = 1;
           break;
 
@@ -597,7 +597,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           index = 2;
           break;
 
-        case EasyBuilderRobotManufacturer.KUKA:
+        case EasyBuilderRobotManufacturer.Kuka:
           index = 3;
           break;
 
@@ -609,7 +609,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           index = 5;
           break;
 
-        case EasyBuilderRobotManufacturer.Stabla:
+        case EasyBuilderRobotManufacturer.Staubli:
           index = 6;
           break;
       }
@@ -632,7 +632,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           cboProtocol.Items.Add( CreateItem( mProtocolSerialNative ) );
           break;
 
-        case EasyBuilderRobotManufacturer.DENSO:
+        case EasyBuilderRobotManufacturer.Denso:
           cboProtocol.Items.Add( CreateItem( mProtocolEthernetNative ) );
           cboProtocol.Items.Add( CreateItem( mProtocolSerialNative ) );
           break;
@@ -642,7 +642,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           cboProtocol.Items.Add( CreateItem( mProtocolSerialNative ) );
           break;
 
-        case EasyBuilderRobotManufacturer.KUKA:
+        case EasyBuilderRobotManufacturer.Kuka:
           cboProtocol.Items.Add( CreateItem( mProtocolEthernetNative ) );
           cboProtocol.Items.Add( CreateItem( mProtocolSerialKuka ) );
           break;
@@ -662,7 +662,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           cboProtocol.Items.Add( CreateItem( mProtocolSerialNative ) );
           break;
 
-        case EasyBuilderRobotManufacturer.Stabla:
+        case EasyBuilderRobotManufacturer.Staubli:
           cboProtocol.Items.Add( CreateItem( mProtocolEthernetNative ) );
           cboProtocol.Items.Add( CreateItem( mProtocolSerialNative ) );
           break;
@@ -1176,7 +1176,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
       // 
       // cboProtocol.GetChildAt(0)
       // 
-      this.cboProtocol.GetChildAt(0).DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
+      this.cboProtocol.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
       this.cboProtocol.GetChildAt(0).Padding = ((System.Windows.Forms.Padding)(resources.GetObject("resource.Padding")));
       // 
       // lblProtocol

@@ -13,6 +13,7 @@ using Cognex.InSight.Cell;
 using Cognex.Explorer;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display.Internal;
+using Cognex.InSight.Sensor;
 
 
 namespace Cognex.InSight.EZBuilderView.Tools

@@ -351,8 +351,6 @@ namespace Cognex.InSight.EZBuilderView.Tools
 				var readonlyParams = new List<SolmetorOcrMaxAutoTune.LockableParameter>();
 				foreach (SolmetorOcrMaxAutoTune.LockableParameter lockableParam in Enum.GetValues(typeof (SolmetorOcrMaxAutoTune.LockableParameter)))
 				{
-					// None is skipped because it names no parameter.
-					if (lockableParam == SolmetorOcrMaxAutoTune.LockableParameter.None) continue;
 					if (IsParameterReadOnly(lockableParam))
 					{
 						readonlyParams.Add(lockableParam);

@@ -47,7 +47,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
         // PatMax/PatQuick or Find Patterns Plus is supported, and the ExtractCalibration function
         // exists.
         if (AreAnyGuidsEnabled(Guids)) {
-          if (AreToolsSupported(TaskPatMax, TaskPatQuick) || SupportsFindPatternsPlus()) {
+          if (AreToolsSupported(SolmetorSupportedTools.CvtPatmax, SolmetorSupportedTools.PatFind) || SupportsFindPatternsPlus()) {
             if (FunctionExists("ExtractCalibration")) {
               return SnippetFileExists(SnippetFile);
             }

@@ -6,6 +6,7 @@ using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
+using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.EZBuilderView.Resources;
 using Cognex.InSight.Graphic;
@@ -88,7 +89,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
         if (AreAnyGuidsEnabled(Guids)) {
           // Presence requires PatMax itself, or Find Patterns Plus. PatQuick alone is not enough,
           // which differs from the location tool.
-          if (AreToolsSupported(TaskPatMax) || SupportsFindPatternsPlus()) {
+          if (AreToolsSupported(Cognex.InSight.Sensor.SolmetorSupportedTools.CvtPatmax) || SupportsFindPatternsPlus()) {
             if (FunctionExists("ExtractCalibration")) {
               return SnippetFileExists(SnippetFile);
             }

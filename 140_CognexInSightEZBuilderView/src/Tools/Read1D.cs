@@ -41,7 +41,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// version is present.
         /// </summary>
         public override bool IsSupported => AreAnyGuidsEnabled(Guids) &&
-                                            AreFunctionsSupported(SolmetorSupportedFunctions.ReadIdMaxFunction) &&
+                                            FunctionExists("ReadIDMax") &&
                                             AreToolsSupported(SolmetorSupportedTools.Barcode) &&
                                             SnippetFileExists(SnippetFile);
 

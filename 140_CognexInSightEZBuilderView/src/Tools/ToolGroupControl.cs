@@ -158,7 +158,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 			int maxIndex = -1;
 			int redundant = 0;
 			List<EasyBuilderTool> addTools = new List<EasyBuilderTool>();
-			foreach (var item in lstTools.SelectedItems)
+			foreach (RadListDataItem item in lstTools.SelectedItems)
 			{
 				int indexer = lstTools.Items.IndexOf(item);
 				EasyBuilderTool tool = item.Value as EasyBuilderTool;
@@ -197,7 +197,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
 			int maxIndex = -1;
 			int redundant = 0;
 			List<EasyBuilderTool> downgrade = new List<EasyBuilderTool>();
-			foreach (var item in lstChildTools.SelectedItems)
+			foreach (RadListDataItem item in lstChildTools.SelectedItems)
 			{
 				int indexer = lstChildTools.Items.IndexOf(item);
 				EasyBuilderTool tool = item.Value as EasyBuilderTool;

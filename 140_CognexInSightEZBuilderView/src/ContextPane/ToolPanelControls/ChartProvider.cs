@@ -169,7 +169,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane.ToolPanelControls
 			// Round-trips through the reader so the empty chart is built like a graphic received
 			// from the sensor.
 			using (MemoryStream stream = new MemoryStream(data, false))
-			using (IspReader reader = new IspReader(stream, SolmetorInSightLanguage.Cognex))
+			using (IspReader reader = new IspReader(stream, SolmetorInSightLanguage.English))
 				return new SolmetorGraphicHistogram(reader);
 		}
 
@@ -188,7 +188,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane.ToolPanelControls
 			}
 
 			using (MemoryStream stream = new MemoryStream(data, false))
-			using (IspReader reader = new IspReader(stream, SolmetorInSightLanguage.Cognex))
+			using (IspReader reader = new IspReader(stream, SolmetorInSightLanguage.English))
 				return new SolmetorGraphicEdgeProfile(reader);
 		}
 	}
