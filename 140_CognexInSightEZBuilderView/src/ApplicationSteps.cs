@@ -68,7 +68,7 @@ namespace Cognex.InSight.EZBuilderView
       System.ComponentModel.ComponentResourceManager resources =
             new System.ComponentModel.ComponentResourceManager(typeof(ApplicationSteps));
       this._panelBackground = new DevComponents.DotNetBar.PanelEx();
-      this._applicationStepsPanel = new Cognex.InSight.EZBuilderView.ApplicationStepsPanel();
+      this._applicationStepsPanel = new Cognex.InSight.EZBuilderView.ApplicationStepsPanel(this.components);
       this._panelBackground.SuspendLayout();
       this.SuspendLayout();
       // 

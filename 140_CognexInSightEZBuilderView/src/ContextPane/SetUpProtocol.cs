@@ -520,7 +520,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
       cboProtocol.Items.SafeClear();
 
       switch (plc) {
-        case EasyBuilderPLCManufacturer.CCLink:
+        case EasyBuilderPLCManufacturer.Melvirix:
           cboProtocol.Items.Add( CreateItem( mProtocolCCLink ) );
           cboProtocol.SelectedValue = mProtocolCCLink;
           break;
