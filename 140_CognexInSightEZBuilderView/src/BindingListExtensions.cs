@@ -25,6 +25,30 @@ namespace Cognex.InSight.EZBuilderView
             }
         }
     
+        /// <summary>
+        /// Puts the given items back as the grid's list (a cancelled selection dialog's snapshot), the grid laid
+        /// out and its rows rebuilt once.
+        /// </summary>
+        public static void PerformSafeRefresh<T>(this System.Windows.Forms.Control grid, BindingList<T> items, IEnumerable<T> newItems)
+        {
+            var snapshot = new List<T>(newItems);
+            grid.SuspendLayout();
+            items.BeginUpdate();
+            try
+            {
+                items.Clear();
+                foreach (T item in snapshot)
+                {
+                    items.Add(item);
+                }
+            }
+            finally
+            {
+                items.EndUpdate(true);
+                grid.ResumeLayout();
+            }
+        }
+
         /// <summary>The index of the first item that matches, or -1 (the train input among the listed cell texts).</summary>
         public static int IndexOf<T>(this IEnumerable<T> items, Func<T, bool> match)
         {

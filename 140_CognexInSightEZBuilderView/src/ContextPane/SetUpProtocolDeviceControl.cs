@@ -341,13 +341,13 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
       // The resume action works on the control captured here. It is nulled afterwards so a second
       // Dispose does not resume updates again.
       var tabControlRef = tabControl;
-      tabControlRef?.SuspendUpdate();
+      tabControlRef?.SuspendLayout();
 
       return new UsingStatement(() =>
       {
         if (tabControlRef != null && !tabControlRef.IsDisposed)
         {
-          tabControlRef.ResumeUpdate(true);
+          tabControlRef.ResumeLayout(true);
         }
         tabControlRef = null;
         mCommitChangesOnPageChange = true;
@@ -367,7 +367,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         commitControl = mPageInfo[currentPage].Commit;
         if (commitControl != null)
         {
-          commitControl.Commit(EasyBuilderProtocolCommitType.Soft);
+          commitControl.Commit(EasyBuilderProtocolCommitType.Cache);
         }
       }
 
@@ -394,7 +394,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         var commitControl = info.Commit;
         if (commitControl != null)
         {
-          commitControl.Commit(EasyBuilderProtocolCommitType.Hard);
+          commitControl.Commit(EasyBuilderProtocolCommitType.WriteProcSet);
         }
 
         if (page == tabControl.SelectedPage)

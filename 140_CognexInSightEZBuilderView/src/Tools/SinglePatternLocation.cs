@@ -4,6 +4,7 @@ using System.Linq;
 
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.Display.EZBuilder;
+using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Sensor;
@@ -228,12 +229,12 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             // Only the small icon is specific to this tool; the large one comes from the base
             // class.
-            return large ? base.GetBitmap(large) : Explorer.IconResources.ezbv_locsnglptrn_16;
+            return large ? base.GetBitmap(large) : global::Cognex.Explorer.IconResources.ezbv_locsnglptrn_16;
         }
 
         public override System.Drawing.Bitmap GetGroupBitmap(bool large)
         {
-            return large ? base.GetGroupBitmap(large) : Explorer.IconResources.ezbv_locate_16;
+            return large ? base.GetGroupBitmap(large) : global::Cognex.Explorer.IconResources.ezbv_locate_16;
         }
     }
 }

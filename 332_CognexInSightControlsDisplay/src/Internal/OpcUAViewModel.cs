@@ -102,7 +102,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             catch(Exception ex)
             {
-                Common.ExceptionHelper.LogAndDebug(ex);
+                global::Cognex.Common.ExceptionHelper.LogAndDebug(ex);
             }
 
             // Hide on exception.
