@@ -52,7 +52,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     SolmetorCellLocationOffset offset = indexOffset.Value;
                     var cindex = offset.Apply(tagLocation);
                     var cell = system.GetCell(cindex);
-                    string value = FormatElement.ReadValueFromCell(cell);
+                    string value = FormatInputBufferController.ReadValueFromCell(cell);
                     // Parsed as float and truncated, so a cell showing "2.7" gives index 2. A
                     // value that does not parse throws out of this method.
                     index = (int)float.Parse(value, NumberStyles.Any);
@@ -224,7 +224,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     Rectangle rect = new Rectangle(Point.Empty.X, Point.Empty.Y, image.Width, image.Height);
                     // The buffer is switched to color before colors are replaced, since the
                     // highlight and mapped colors need a color format.
-                    image.ChangePixelFormatAndBackup(SolmetorPixelFormat.Color);
+                    image.ChangePixelFormatAndBackup(SolmetorPixelFormat.Format24bppRgb);
                     // with a color map, replace each mapped color; otherwise highlight
                     // pixels by replacing the non-transparent color of black / white
                     if (colorToReplaceDict.Count > 0)

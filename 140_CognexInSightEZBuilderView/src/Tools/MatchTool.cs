@@ -13,6 +13,7 @@ using Cognex.InSight.Cell;
 using Cognex.Explorer;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Display.Internal;
+using Cognex.InSight.Sensor;
 
 
 namespace Cognex.InSight.EZBuilderView.Tools
@@ -30,7 +31,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         {
             // File name suffix depends on the find-patterns variant chosen for grey scale or
             // colour images, so the support check, insertion and backup all pick the same variant.
-            get { return string.Format(@"EasyBuilder\PatternCount{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.GreyScale, FindPatternTypes.ColorScale)); }
+            get { return string.Format(@"EasyBuilder\PatternCount{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus })); }
         }
 
         

@@ -47,7 +47,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
         // PatMax/PatQuick or Find Patterns Plus is supported, and the ExtractCalibration function
         // exists.
         if (AreAnyGuidsEnabled(Guids)) {
-          if (AreToolsSupported(TaskPatMax, TaskPatQuick) || SupportsFindPatternsPlus()) {
+          if (AreToolsSupported(SolmetorSupportedTools.CvtPatmax, SolmetorSupportedTools.PatFind) || SupportsFindPatternsPlus()) {
             if (FunctionExists("ExtractCalibration")) {
               return SnippetFileExists(SnippetFile);
             }
@@ -202,7 +202,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
       get {
         // The file name gets a suffix chosen from the supported single or radial-single Find
         // Patterns variants.
-        var cxdFile = string.Format("EasyBuilder\\PatternLocation{0}.cxd", GetFindPatternsSnippetNameAddition(FindPatternTypes.One, FindPatternTypes.RadialOne));
+        var cxdFile = string.Format("EasyBuilder\\PatternLocation{0}.cxd", GetFindPatternsSnippetNameAddition(new[] { FindPatternTypes.FindPatterns2, FindPatternTypes.FindPatternsPlus }));
         return cxdFile;
       }
     }

@@ -80,11 +80,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // shown with the sensor's current setting.
                 if (mModel?.IsOpcUASupported ?? false)
                 {
-                    if (mModel?.SupportedProtocols.HasFlag(SolmetorProtocolServices.OpcUaServer) ?? false)
+                    if (mModel?.SupportedProtocols.HasFlag(SolmetorProtocolServices.OpcUA) ?? false)
                     {
                         SolmetorNetworkSettings settings = mModel?.GetSettings()?.NetworkSettings;
                         // Missing settings read as off.
-                        Show(settings?.ProtocolService.HasFlag(SolmetorProtocolServices.OpcUaServer) ?? false);
+                        Show(settings?.ProtocolService.HasFlag(SolmetorProtocolServices.OpcUA) ?? false);
                     }
                     else
                     {
@@ -102,7 +102,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             catch(Exception ex)
             {
-                Common.ExceptionHelper.LogAndDebug(ex);
+                global::Cognex.Common.ExceptionHelper.LogAndDebug(ex);
             }
 
             // Hide on exception.
