@@ -22,6 +22,8 @@ namespace Cognex.Designer.Recipes {
 		string currentDescription;
 		string currentName;
 		internal readonly CurrentConfigurationsQuery AvailableRecipes;
+		// The name the list of available recipes is registered under.
+		const string CAvailableRecipes = "AvailableRecipes";
 		EventHandler configurationChanged;
 		string name;
 		IProjectComponentContainer parent;

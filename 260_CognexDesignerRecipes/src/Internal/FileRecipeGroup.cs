@@ -23,7 +23,7 @@ public class FileRecipeGroup : RecipeGroup
         using (FileStream stream = File.OpenRead(sourceFileName))
         {
             var configuration = dataService.DeserializeConfiguration(stream, Name, Path.GetFileNameWithoutExtension(sourceFileName), folderName);
-            this.ApplyValues(configuration.Values, me: true, isSystem: false);
+            this.ApplyValues(configuration.Values, toSystem: true, toRecipeTags: false);
         }
     }
 

@@ -29,6 +29,9 @@ namespace Cognex.Designer.Recipes.Internal.Data
 {
 	public partial class FileRecipeDataService : IRecipeDataService
 	{
+		// The project-relative folder that holds one folder of recipe files per recipe group.
+		private const string RecipeEditorLocalProjectDataFolder = "Recipes";
+
 		#region Constructors
 
 		[ImportingConstructor]

@@ -16,6 +16,14 @@ namespace Cognex.Designer.Core.Project.Internal
             this.converter = converter;
         }
 
+        /// <summary>
+        /// Converts a value to its inline form, the one GetValue reads back; the path is not kept.
+        /// </summary>
+        public object StoreObject(string path, object value)
+        {
+            return new LargeObjectValue { DataType = value.GetType(), Data = converter.ToByteArray(value) };
+        }
+
         #region ILargeObjectTable Members
 
         public object GetStoreObject(IProjectComponent component, string propertyName, Type type)
