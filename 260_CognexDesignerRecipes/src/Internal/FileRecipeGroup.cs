@@ -12,6 +12,18 @@ public class FileRecipeGroup : RecipeGroup
     private static readonly ILogger logger = LogManager.GetLogger("FileRecipeGroup");
 
     private readonly FileRecipeDataService dataService;
+
+    // The constructor the recipe category node calls (no copy of the class held one): the group
+    // keeps its recipes in files through a data service of its own.
+    public FileRecipeGroup(ISystemInformation systemInformation, Core.Project.IProjectLocalStorage localStorage, Core.Internal.Serialization.ISerializer serializer, Core.Internal.IRegister register, Core.Internal.ITemporaryPathProvider temporaryPathProvider)
+        : this(new FileRecipeDataService(systemInformation, localStorage, serializer, register, temporaryPathProvider))
+    {
+    }
+
+    private FileRecipeGroup(FileRecipeDataService dataService) : base(dataService)
+    {
+        this.dataService = dataService;
+    }
     
     [Published("FileSystem")]
     public void LoadFromFile(string sourceFileName)

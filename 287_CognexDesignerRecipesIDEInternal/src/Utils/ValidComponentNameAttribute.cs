@@ -28,11 +28,11 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Utils
 
             if (_fullyQualifiedName)
             {
-                return ObjectRegister.IsFullyQualifiedNameValid(valueString, out _errorMessage);
+                return ObjectRegister.IsFullyQualifiedNameValid(valueString, ref _errorMessage);
             }
             else
             {
-                return ObjectRegister.IsShortNameValid(valueString, out _errorMessage);
+                return ObjectRegister.IsShortNameValid(valueString, ref _errorMessage);
             }
         }
     }

@@ -1,6 +1,5 @@
 using Cognex.Designer.Recipes.Internal;
 using Cognex.Designer.Recipes.Internal.Data;
-using Cognex.Designer.Recipes.Internal.View.Ingredient;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -51,7 +51,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.View
         {
             string reason = null;
             // The rejection reason is not needed here, so it is dropped.
-            return RecipeValueModel.CanComponentBeIngredient(candidate, out reason);
+            return RecipeValueModel.CanComponentBeIngredient(candidate, ref reason);
         }
 
         private void FocusSearchTextbox(object sender, RoutedEventArgs e)

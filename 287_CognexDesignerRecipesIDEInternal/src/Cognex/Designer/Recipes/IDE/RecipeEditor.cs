@@ -137,13 +137,13 @@ namespace Cognex.Designer.Recipes.IDE
             return true;
         }
 
-        protected override void OnTestModeChanged()
+        protected override void OnDevEnvModeChanged(object sender, Cognex.Designer.Editor.Modes.DevEnvModeChangedEventArgs args)
         {
             try
             {
                 // An InvalidOperationException from the base class is swallowed here. Any other
                 // exception still propagates.
-                base.OnTestModeChanged();
+                base.OnDevEnvModeChanged(sender, args);
             }
             catch (InvalidOperationException)
             {

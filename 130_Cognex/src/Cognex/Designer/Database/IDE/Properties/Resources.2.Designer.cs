@@ -1084,16 +1084,11 @@ namespace Cognex.Designer.Database.IDE.Properties
             }
         }
 
-        // Names the callers read that neither copy of this class held (no string table in the part).
+        // Names the callers read that this copy lacked (the first two stand in the other copy; the part has no string table).
         public static string ConfirmDeleteParameters => ResourceManager.GetString("ConfirmDeleteParameters", resourceCulture);
         public static string DeleteParameters => ResourceManager.GetString("DeleteParameters", resourceCulture);
         public static string ReplaceTable => ResourceManager.GetString("ReplaceTable", resourceCulture);
         public static string QueryParameter => ResourceManager.GetString("QueryParameter", resourceCulture);
         public static string SQLiteDatabaseFileFilter => ResourceManager.GetString("SQLiteDatabaseFileFilter", resourceCulture);
-        public static string DataTypeInteger => ResourceManager.GetString("DataTypeInteger", resourceCulture);
-        public static string DataTypeNumeric => ResourceManager.GetString("DataTypeNumeric", resourceCulture);
-        public static string DataTypeLongInteger => ResourceManager.GetString("DataTypeLongInteger", resourceCulture);
-        public static string DataTypeReal => ResourceManager.GetString("DataTypeReal", resourceCulture);
-        public static string DataTypeText => ResourceManager.GetString("DataTypeText", resourceCulture);
     }
 }

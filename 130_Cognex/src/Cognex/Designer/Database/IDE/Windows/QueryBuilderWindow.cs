@@ -482,7 +482,7 @@ namespace Cognex.Designer.Database.IDE.Windows
         /// </summary>
         public Query GetQuery()
         {
-            return new Query((IPublisher?)null)
+            return new Query()
             {
                 Name = QueryName,
                 QueryText = QueryText,

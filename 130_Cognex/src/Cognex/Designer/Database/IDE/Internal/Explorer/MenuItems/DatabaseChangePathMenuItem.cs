@@ -31,7 +31,7 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
         /// </summary>
         protected override void InternalExecuteDefault(object subject)
         {
-            Database.ChangePath((IDatabase)subject);
+            Actions.Database.ChangePath((IDatabase)subject);
         }
 
         protected override bool InternalGetIsEnabled(object subject)

@@ -29,7 +29,7 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
             // subjects to be table proxies.
             foreach (var node in selectedNodes)
             {
-                Database.DisableTableBuffer((ITableProxy)node.Subject);
+                Actions.Database.DisableTableBuffer((ITableProxy)node.Subject);
             }
         }
 

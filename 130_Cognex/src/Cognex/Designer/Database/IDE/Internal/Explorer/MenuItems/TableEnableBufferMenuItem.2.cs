@@ -29,7 +29,7 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
             // subject to be a table proxy.
             foreach (var node in selectedNodes)
             {
-                Database.EnableTableBuffer((ITableProxy)node.Subject);
+                Actions.Database.EnableTableBuffer((ITableProxy)node.Subject);
             }
         }
 
