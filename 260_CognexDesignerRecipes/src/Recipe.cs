@@ -22,6 +22,8 @@ namespace Cognex.Designer.Recipes {
 		string currentDescription;
 		string currentName;
 		internal readonly CurrentConfigurationsQuery AvailableRecipes;
+		// The tags that mirror the recipe's ingredients, by the same ingredient names (no copy held the table).
+		readonly Dictionary<string, RecipeTag> subTags = new Dictionary<string, RecipeTag>(StringComparer.CurrentCultureIgnoreCase);
 		// The name the list of available recipes is registered under.
 		const string CAvailableRecipes = "AvailableRecipes";
 		EventHandler configurationChanged;

@@ -1,16 +1,19 @@
 using System;
-using Cognex.Designer.Editor.Modes;
 using System.Composition;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Media;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Internal.Serialization;
+using Cognex.Designer.Core.Internal.X;
+using Cognex.Designer.Core.Interfaces;
+using Cognex.Designer.Editor.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Recipes.Internal;
+using Cognex.Designer.Recipes.TransferService.Contracts;
 using Cognex.Designer.Recipes.IDE.Internal.Utils;
 using Cognex.Designer.Recipes.IDE.Properties;
 using Cognex.Designer.Remote;
@@ -21,6 +24,7 @@ using Cognex.Diagnostics.Logging;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Recipes.IDE.Internal.View;
 using Cognex.Designer.Recipes.IDE.Internal.ViewModel;
+using Cognex.Designer.Core.Internal.Host;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 {
@@ -40,21 +44,6 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
         private readonly ITemporaryPathProvider m_temporaryPathProvider;
 
         private static readonly ILogger m_logger = LogManager.GetLogger(typeof(RecipeServiceCategoryNode));
-
-        [ImportingConstructor]
-        public RecipeServiceCategoryNode(IDevEnvModeProvider modeProvider, IRegister register, IDocumentManager documentManager, IDialogService dialogService,
-            [Import(AllowDefault = true)] IDeploymentService deploymentService, ISystemInformation systemInformation, IProjectLocalStorage projectLocalStorage,
-            ISerializer serializer, ITemporaryPathProvider temporaryPathProvider)
-            : base(Resources.Recipes, modeProvider, register)
-        {
-            m_documentManager = documentManager;
-            m_dialogService = dialogService;
-            m_deploymentService = deploymentService;
-            m_systemInformation = systemInformation;
-            m_projectLocalStorage = projectLocalStorage;
-            m_serializer = serializer;
-            m_temporaryPathProvider = temporaryPathProvider;
-        }
 
         public override int Index { get { return 1; } }
         public override string HelpTopic { get { return HelpTopics.WorkingWithRecipes; } }

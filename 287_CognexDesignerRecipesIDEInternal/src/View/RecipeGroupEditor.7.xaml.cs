@@ -26,7 +26,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.View
         {
             // The same instance is used both as the navigation service and as the DataContext for
             // the view.
-            _navigationService = new RecipeGroupEditorViewModel(dialogService, deploymentService, Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Core.ISystemInformation>());
+            _navigationService = new RecipeGroupEditorViewModel(dialogService, deploymentService);
             DataContext = _navigationService;
             IconSource = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Recipes.IDE;component/Resources/RecipeManager_256x256x32.png", UriKind.Relative));
             InitializeComponent();

@@ -192,7 +192,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 
       foreach (var row in this.tableVM.Rows)
       {
-        var ingredient = new global::Cognex.Designer.Recipes.Internal.Data.RecipeIngredient
+        var ingredient = new Data.RecipeIngredient
         {
           Address = row.Address,
           TypeId = row.DataTypeId
@@ -551,7 +551,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
         return;
       }
 
-      global::Cognex.Designer.Recipes.Internal.Data.RecipeConfiguration configModel = null;
+      Data.RecipeConfiguration configModel = null;
 
       try
       {

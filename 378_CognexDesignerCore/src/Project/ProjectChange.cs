@@ -9,6 +9,5 @@ namespace Cognex.Designer.Core.Project
         FilePath,
         Closing,
         Loading,
-        MetadataUpdate,
     }
 }

@@ -29,9 +29,6 @@ namespace Cognex.Designer.Recipes.Internal.Data
 {
 	public partial class FileRecipeDataService : IRecipeDataService
 	{
-		// The project-relative folder that holds one folder of recipe files per recipe group.
-		private const string RecipeEditorLocalProjectDataFolder = "Recipes";
-
 		#region Constructors
 
 		[ImportingConstructor]

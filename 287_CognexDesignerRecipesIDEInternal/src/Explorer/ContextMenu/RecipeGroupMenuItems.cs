@@ -2,6 +2,8 @@ using System;
 using System.Composition;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
+using Cognex.Designer.Diagnostics.Events;
+using Cognex.Designer.Editor.Internal;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer.Internal;
@@ -14,10 +16,14 @@ using Cognex.Designer.Recipes.IDE.Internal.Utils;
 using Cognex.Designer.Recipes.IDE.Internal.View;
 using Cognex.Designer.Recipes.IDE.Internal.ViewModel;
 using Cognex.Designer.Recipes.IDE.Properties;
+using Cognex.Designer.Recipes.TransferService.Contracts;
 using Cognex.Designer.Remote;
 using Cognex.Designer.UI;
+using Cognex.Designer.UI.Utils.Commanding;
 using Cognex.Designer.Utils;
+using Constants = Cognex.Designer.Recipes.Internal.Constants;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
+using Cognex.Designer.UI.Internal;
 
 using ValidationResult = System.ComponentModel.DataAnnotations.ValidationResult;
 

@@ -137,13 +137,13 @@ namespace Cognex.Designer.Recipes.IDE
             return true;
         }
 
-        protected override void OnDevEnvModeChanged(object sender, Cognex.Designer.Editor.Modes.DevEnvModeChangedEventArgs args)
+        protected override void OnTestModeChanged()
         {
             try
             {
                 // An InvalidOperationException from the base class is swallowed here. Any other
                 // exception still propagates.
-                base.OnDevEnvModeChanged(sender, args);
+                base.OnTestModeChanged();
             }
             catch (InvalidOperationException)
             {

@@ -81,7 +81,7 @@ namespace Cognex.Designer.Database.IDE.Search
         {
             // Path and parameters are ignored; the cast throws InvalidCastException unless the
             // component is a Query, which CanNavigate checks.
-            Actions.Database.EditQuery((Query)component);
+            Internal.Actions.Database.EditQuery((Query)component);
         }
     }
 }

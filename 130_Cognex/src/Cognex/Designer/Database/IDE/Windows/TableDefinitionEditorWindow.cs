@@ -290,7 +290,7 @@ namespace Cognex.Designer.Database.IDE.Windows
 				errorMsg = "";
 				if (!ObjectRegister.IsShortNameValid(col.Name, ref errorMsg))
 				{
-					MessageBoxHelper.ShowWarning(errorMsg, Resources.InvalidColumnName);
+					MessageBoxHelper.ShowWarning(errorMsg, Properties.Resources.InvalidColumnName);
 					return;
 				}
 			}
@@ -313,14 +313,14 @@ namespace Cognex.Designer.Database.IDE.Windows
 			{
 				if (string.IsNullOrWhiteSpace(column.Name))
 				{
-					MessageBoxHelper.ShowError(Resources.YouMustEnterANameForTheColumn, Cognex.Designer.Database.IDE.Properties.Resources.ValidationFailed);
+					MessageBoxHelper.ShowError(Properties.Resources.YouMustEnterANameForTheColumn, Cognex.Designer.Database.IDE.Properties.Resources.ValidationFailed);
 					return;
 				}
 
 				// Make sure there are no two columns with the same name
 				if (newColumns.Any(c => string.Compare(c.Name, column.Name, StringComparison.OrdinalIgnoreCase) == 0))
 				{
-					MessageBoxHelper.ShowError(string.Format(Resources.DuplicateColumnsNamesExist0ColumnName1, Environment.NewLine, column.Name), Cognex.Designer.Database.IDE.Properties.Resources.ValidationFailed);
+					MessageBoxHelper.ShowError(string.Format(Properties.Resources.DuplicateColumnsNamesExist0ColumnName1, Environment.NewLine, column.Name), Cognex.Designer.Database.IDE.Properties.Resources.ValidationFailed);
 					return;
 				}
 				newColumns.Add(column);

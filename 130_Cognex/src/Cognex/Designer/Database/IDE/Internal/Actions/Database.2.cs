@@ -300,7 +300,7 @@ internal class Database
     {
         // Deletion needs the DeleteChildren access flag; otherwise the user only sees a message
         // and nothing is deleted.
-        if ((table.AccessMode & AccessMode.DeleteChildren) != 0)
+        if ((table.AccessMode & TableAccessMode.Delete) != 0)
         {
             table.Parent.DeleteTable(table.Name);
         }

@@ -22,6 +22,11 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.MenuItems
         CategorySet = "0Custom")]
     class TableEnableBufferMenuItem : BaseMenuItem
     {
+        [ImportingConstructor]
+        public TableEnableBufferMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+        {
+        }
+
         /// <inheritdoc /> 
         public override void Execute(IBaseNode[] selectedNodes)
         {
