@@ -1083,5 +1083,12 @@ namespace Cognex.Designer.Database.IDE.Properties
                 return ResourceManager.GetString("YouMustEnterANameForTheColumn", resourceCulture);
             }
         }
+
+        // Names the callers read that this copy lacked (the first two stand in the other copy; the part has no string table).
+        public static string ConfirmDeleteParameters => ResourceManager.GetString("ConfirmDeleteParameters", resourceCulture);
+        public static string DeleteParameters => ResourceManager.GetString("DeleteParameters", resourceCulture);
+        public static string ReplaceTable => ResourceManager.GetString("ReplaceTable", resourceCulture);
+        public static string QueryParameter => ResourceManager.GetString("QueryParameter", resourceCulture);
+        public static string SQLiteDatabaseFileFilter => ResourceManager.GetString("SQLiteDatabaseFileFilter", resourceCulture);
     }
 }

@@ -4,10 +4,8 @@ using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Database.IDE.Internal;
 using Cognex.Designer.Database.Internal;
 using Cognex.Designer.Database.Services.Internal;
-using Cognex.Designer.Editor.UI.Automation.Internal;
 using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Internal;
 using Cognex.Designer.Themes.Controls;
 using Cognex.ServiceLocator;
 using System.ComponentModel;
@@ -484,7 +482,7 @@ namespace Cognex.Designer.Database.IDE.Windows
         /// </summary>
         public Query GetQuery()
         {
-            return new Query((IPublisher?)null)
+            return new Query()
             {
                 Name = QueryName,
                 QueryText = QueryText,
