@@ -8,5 +8,16 @@ namespace Cognex.Designer.Core
   [AttributeUsage(AttributeTargets.Property)]
   public sealed class BindableAttribute : Attribute
   {
+    public BindableAttribute()
+    {
+    }
+
+    /// <summary>The HMI controls' form, <c>[Bindable(true)]</c>.</summary>
+    public BindableAttribute(bool bindable)
+    {
+      Bindable = bindable;
+    }
+
+    public bool Bindable { get; } = true;
   }
 }

@@ -13,6 +13,11 @@ using System.Linq;
                 CategorySet = "3HMIEditor")]
 internal class LockElementMenuItem : BaseMenuItem
 {
+    [System.Composition.ImportingConstructor]
+    public LockElementMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+    {
+    }
+
     /// <summary>
     /// Every selected subject is cast with "as". IsEnabled requires IsVisible, so a subject that is
     /// not an element should not reach this call when the menu is used.

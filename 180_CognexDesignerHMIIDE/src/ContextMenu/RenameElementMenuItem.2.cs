@@ -15,6 +15,11 @@ namespace Cognex.Designer.HMI.IDE.ContextMenu
   [ExportContextMenuEntry(typeof(Resources), "_Rename", null, IconSet = "pack://application:,,,/Cognex.Designer.Themes;component/Images/63-Rename_6779.png", OrderSet = 1, CategorySet = "0New" )]
   internal class RenameElementMenuItem : SingleSubjectMenuItem
   {
+    [System.Composition.ImportingConstructor]
+    public RenameElementMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+    {
+    }
+
     protected override void InternalExecuteDefault(object subject)
     {
       GraphicControl graphic = subject as GraphicControl;

@@ -240,6 +240,14 @@ namespace Cognex.Designer.HMI.Controls
             AddBinding(rules.PropertyName, new ExpressionData { Expression = "@SQLTag." + tag });
         }
 
+        /// <summary>The mouse script points that the controls list with their own (their handlers run them by these names).</summary>
+        protected ScriptablePoint MouseMoveScriptPoint { get; } = MousePoint("MouseMove");
+        protected ScriptablePoint MouseEnterScriptPoint { get; } = MousePoint("MouseEnter");
+        protected ScriptablePoint MouseLeaveScriptPoint { get; } = MousePoint("MouseLeave");
+
+        private static ScriptablePoint MousePoint(string name) => new ScriptablePoint(name, name, name,
+            new[] { new Cognex.Designer.Core.Functions.ArgumentDescriptor("sender", typeof(object)), new Cognex.Designer.Core.Functions.ArgumentDescriptor("e", typeof(MouseEventArgs)) }, typeof(void));
+
         protected virtual ScriptablePoint[] GetAllScriptPoints() => new ScriptablePoint[0];
 
         protected virtual ScriptablePoint[] GetScriptPoints() => GetAllScriptPoints();

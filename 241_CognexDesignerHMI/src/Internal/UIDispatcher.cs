@@ -8,7 +8,7 @@ namespace Cognex.Designer.HMI.Internal
   /// <summary>
   /// Represents a UI dispatcher that can be used by HMI functions.
   /// </summary>
-  class UIDispatcher : IDispatcher
+  class UIDispatcher : Cognex.Designer.Core.Internal.Process.IDispatcher // the global IDispatcher would hide it
   {
     private readonly Dispatcher dispatcher;
     private readonly Random random;

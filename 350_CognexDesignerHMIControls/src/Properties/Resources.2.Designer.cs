@@ -727,6 +727,20 @@ namespace Cognex.Designer.HMI.Controls.Properties {
             }
         }
 
+        /// <summary>The property name that ListBox.2.cs reports changed.</summary>
+        public static string SourceColumn {
+            get {
+                return ResourceManager.GetString("SourceColumn", resourceCulture);
+            }
+        }
+
+        /// <summary>The script point name that TextBox.xaml.cs reads.</summary>
+        public static string TextBox_OnChange {
+            get {
+                return ResourceManager.GetString("TextBox_OnChange", resourceCulture);
+            }
+        }
+
         public static string RunsTheScriptWhenTheTextInTheTextboxHasBeenChanged {
             get {
                 return ResourceManager.GetString("RunsTheScriptWhenTheTextInTheTextboxHasBeenChanged", resourceCulture);

@@ -2,6 +2,7 @@ using Cognex.Designer.Resources;
 using System.Runtime.Serialization;
 using System.Windows.Controls;
 using Cognex.Designer.Core;
+using Cognex.Designer.HMI.Controls.Tables.ColumnsTypes; // the built TableColumnView, base of its sibling columns
 
 namespace Cognex.Designer.HMI.Controls.Tables
 {
@@ -30,7 +31,7 @@ namespace Cognex.Designer.HMI.Controls.Tables
         {
             // The header fills the localized format, so a null header formats as an empty string
             // rather than throwing.
-            return string.Format(WidgetUILocalizedResources.Widget_Checkbox_Column_ToString, Header);
+            return string.Format(Cognex.Designer.HMI.Controls.Properties.Resources.CheckboxColumn0, Header);
         }
 
         /// <summary>

@@ -12,6 +12,11 @@ namespace Cognex.Designer.HMI.IDE.Explorer.ContextMenu
 	[ExportContextMenuEntry(typeof(Resources), "_NewPage", CategorySet = "1New", OrderSet = 1)]
 	public class NewPageMenuItem : CategoryNodeNewMenuItem
 	{
+		[System.Composition.ImportingConstructor]
+		public NewPageMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		/// <summary>
 		/// The new page entry applies to the page service category node.
 		/// </summary>

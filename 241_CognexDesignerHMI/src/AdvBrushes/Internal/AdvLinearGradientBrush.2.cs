@@ -214,6 +214,11 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
 			}
 		}
 
+		/// <summary>The brush library's prototype: a two-stop gradient, white to black from top to bottom.</summary>
+		public AdvLinearGradientBrush() : this(new LinearGradientBrush(Colors.White, Colors.Black, 90.0))
+		{
+		}
+
 		public AdvLinearGradientBrush(LinearGradientBrush brush)
 		{
 			// Clone the caller's brush so edits here never change it. The brush must hold at least

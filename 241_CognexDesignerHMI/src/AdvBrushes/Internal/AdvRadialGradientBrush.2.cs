@@ -226,6 +226,11 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
             }
         }
 
+        /// <summary>The brush library's prototype: a two-stop gradient, white in the centre to black.</summary>
+        public AdvRadialGradientBrush() : this(new RadialGradientBrush(Colors.White, Colors.Black))
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="AdvRadialGradientBrush"/> class.
         /// </summary>

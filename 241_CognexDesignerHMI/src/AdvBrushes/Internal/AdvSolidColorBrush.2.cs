@@ -39,6 +39,11 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
             }
         }
 
+        /// <summary>The brush library's prototype: a default solid brush.</summary>
+        public AdvSolidColorBrush() : this(new SolidColorBrush())
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="AdvSolidColorBrush"/> class.
         /// </summary>

@@ -118,7 +118,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
             _pageHandler.Register(page);
 
             // Page setup/initialize should be handled there.
-            if (page.Mode == HmiPageMode.Designer)
+            if (page.Mode == Cognex.Designer.HMI.Internal.PageMode.Standard)
             {
                 myCanvas.Children.Add(page);
             }

@@ -49,7 +49,7 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                 return;
             }
 
-            if (page.Mode == PageMode.Normal)
+            if (page.Mode == PageMode.Standard)
             {
                 var location = page.GetBounds();
 
@@ -108,7 +108,7 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                 return;
             }
 
-            if (page.Mode != PageMode.Normal)
+            if (page.Mode != PageMode.Standard)
             {
                 return;
             }

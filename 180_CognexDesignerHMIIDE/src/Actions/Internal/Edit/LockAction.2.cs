@@ -10,6 +10,14 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
   [Export(typeof (IMenuAction))]
   internal partial class LockAction : HmiAction
   {
+    [ImportingConstructor]
+    public LockAction([Import] IDevEnvModeProvider modeProvider, [Import] IDocumentManager documentManager)
+      : base(modeProvider, documentManager)
+    {
+      base.Path = "Edit";
+      this.DisplayName = Cognex.Designer.HMI.IDE.Properties.Resources._ToggleLock;
+      this.ToolTip = Cognex.Designer.HMI.IDE.Properties.Resources.Lock;
+    }
 
     /// <summary>
     /// Enablement comes from HmiAction: a UIEditor page in Runtime mode.

@@ -13,6 +13,17 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
   [Export(typeof (IMenuAction))]
   internal partial class ReplaceTagsAction : HmiAction
   {
+    [ImportingConstructor]
+    public ReplaceTagsAction([Import] IDevEnvModeProvider modeProvider, [Import] IDocumentManager documentManager)
+      : base(modeProvider, documentManager)
+    {
+      base.DisplayName = Cognex.Designer.HMI.IDE.Properties.Resources.ReplaceTa_gs;
+      base.ToolTip = Cognex.Designer.HMI.IDE.Properties.Resources.ReplaceTags;
+      base.Path = "Edit";
+      base.Position = 4.1;
+      base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/Tag/Tag_16.png"));
+      base.KeyGesture = new System.Windows.Input.KeyGesture(System.Windows.Input.Key.R, System.Windows.Input.ModifierKeys.Control);
+    }
     protected override bool CanExecute(object obj)
     {
       // Disabled only when there is neither a multiple nor a single selection; Multiple is read

@@ -3,6 +3,7 @@ using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using System.Windows;
 using System.Windows.Controls;
+using Cognex.Explorer.ProcHost; // NativeHandleContractInsulator (part 430)
 
 namespace Cognex.Designer.HMI.Controls.Internal.Remote
 {   
