@@ -42,8 +42,8 @@ namespace Cognex.Designer.HMI.Controls
 
             // Subscribes to static runtime events, which keep a reference to this control for as
             // long as the runtime object exists.
-            Cognex.Designer.Core.Application.Runtime.Started += new EventHandler<EventArgs>(OnDesignerOpen);
-            Cognex.Designer.Core.Application.Runtime.Stopped += new EventHandler<EventArgs>(OnDesignerOpen);
+            this.Runtime.Started += new EventHandler<EventArgs>(OnDesignerOpen);
+            this.Runtime.Stopped += new EventHandler<EventArgs>(OnDesignerOpen);
 
             this.IsEnabledChanged += OnIsEnabledColorChange;
         }
@@ -123,7 +123,7 @@ namespace Cognex.Designer.HMI.Controls
 
                 // In designer or runtime mode a disabled control shows gray text. In any other
                 // mode the chosen color is always used.
-                if (Cognex.Designer.Core.Application.Runtime.Mode == Cognex.Designer.Core.RuntimeMode.Designer ||
+                if (this.Runtime.Mode == Cognex.Designer.Core.RuntimeMode.Designer ||
                     this.StartupInfo.IsRuntimeMode())
                 {
                     if (IsEnabled)

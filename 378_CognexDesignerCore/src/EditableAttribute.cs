@@ -35,6 +35,17 @@ namespace Cognex.Designer.Core
     }
 
     /// <summary>
+    /// The HMI controls' form: the property is editable in the given mode, in order 0.
+    /// </summary>
+    public EditableAttribute(EditableMode mode)
+    {
+      this.Mode = mode;
+      this.m_requiredFeaturesReadOnly = new string[0];
+    }
+
+    public EditableMode Mode { get; }
+
+    /// <summary>
     /// Marks the property editable (true) or not editable (false), in order 0.
     /// </summary>
     public EditableAttribute(bool allowEdit)

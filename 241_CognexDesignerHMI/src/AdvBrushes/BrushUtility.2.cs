@@ -5,14 +5,11 @@ using System.Windows.Media;
 namespace Cognex.Designer.HMI.AdvBrushes
 {
   /// <summary>
-  /// Static helper only; the private constructor keeps it from being created.
+  /// Static helper only (an extension of the framework's brushes, as the controls call it).
   /// </summary>
-  public sealed class BrushUtility
+  public static class BrushUtility
   {
-    private BrushUtility()
-    {
-    }
-    public static BrushBase ToAdvBrush(Brush brush)
+    public static BrushBase ToAdvBrush(this Brush brush)
     {
       // A null brush becomes a transparent solid fill rather than null, so callers always get an
       // editable brush for the empty case.

@@ -252,6 +252,22 @@ namespace Cognex.Designer.HMI.Controls
 
         protected virtual ScriptablePoint[] GetScriptPoints() => GetAllScriptPoints();
 
+        /// <summary>
+        /// Stores a command property's new value and ties the command to this element under the property's
+        /// name, so that its parameter values can be bound (PROPERTY.ParameterValues.NAME).
+        /// </summary>
+        protected void UpdateDynamicCommand(ref Cognex.Designer.Core.Functions.DynamicCommand field,
+            Cognex.Designer.Core.Functions.DynamicCommand value, string propertyName)
+        {
+            if (field == value)
+            {
+                return;
+            }
+            field = value;
+            value?.SetBindingInfo(this, propertyName);
+            OnPropertyChanged(propertyName);
+        }
+
         protected virtual bool GetContainerSupport() => false;
 
         protected virtual void InternalEnable(bool designMode)

@@ -49,7 +49,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
         public void AddPage(Page pageToAdd)
         {
             _pageHandler.Register(pageToAdd);
-            if (pageToAdd.Mode == PageMode.Standard)
+            if (pageToAdd.Mode == HMI.Internal.PageMode.Standard)
             {
                 MyCanvas.Children.Add(pageToAdd);
                 // Width and height are tracked separately, so the maximum can combine the widest
@@ -64,7 +64,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
         public void RemovePage(Page pageToRemove)
         {
             _pageHandler.Unregister(pageToRemove);
-            if (pageToRemove.Mode == PageMode.Standard)
+            if (pageToRemove.Mode == HMI.Internal.PageMode.Standard)
             {
                 // Removing a page does not shrink the stored maximum content size.
                 MyCanvas.Children.Remove(pageToRemove);
@@ -251,7 +251,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
                 // Every page starts hidden; only default pages in Auto mode are activated here.
                 page.Visibility = Visibility.Hidden;
 
-                if (page.IsDefault && page.Mode == PageMode.Standard)
+                if (page.IsDefault && page.Mode == HMI.Internal.PageMode.Standard)
                     _pageHandler.ActivatePage(page.Handle.ShortName, double.NaN, double.NaN, false);
             }
 

@@ -3,6 +3,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
     using System;
     using Core;
     using VisionPro.Interfaces;
+    using Cognex.Designer.Core.Internal; // RuntimeScreenScale
 
     using BaseRuntimeMetaKeys = Cognex.Designer.Resources.BaseRuntimeMetaKeys;
     using RuntimeMetaKeys = Cognex.Designer.Resources.RuntimeMetaKeys;

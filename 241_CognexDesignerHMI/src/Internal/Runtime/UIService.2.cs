@@ -320,6 +320,10 @@ namespace Cognex.Designer.HMI.Internal.Runtime
             set { coresToUse = value; }
         }
 
+        /// <summary>The priority the scheduler's threads are asked to run at (ICpuScheduler).</summary>
+        [Saved]
+        public ThreadPriority ThreadPriority { get; set; }
+
         /// <summary>
         /// Can be called again after CoresToUse changes. The work is queued, not run inline, so it
         /// happens later on the dispatcher of the calling thread.

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Markup;
 using Cognex.Designer.Core;
-using Cognex.Designer.HMI.Controls.Utility;
 using Cognex.Designer.HMI.Properties;
 
 namespace Cognex.Designer.HMI.Controls.Internal.Remote
