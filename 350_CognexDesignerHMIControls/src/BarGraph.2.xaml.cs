@@ -92,7 +92,7 @@ namespace Cognex.Designer.HMI.Controls
 
             rect2.Fill = _Fill.InternalBrush;
             // Raised with a resource string, unlike Background_, which passes its property name.
-            OnPropertyChanged(Resources.Fill);
+            OnPropertyChanged(Cognex.Designer.HMI.Controls.Properties.Resources.Fill);
          }
       }
 
@@ -169,7 +169,7 @@ namespace Cognex.Designer.HMI.Controls
          // bar inside the control.
          if (Value < MinimumValue || Value > MaximumValue)
          {
-            LOG.Trace(Resources.ValueShouldBeInRangeOfMaximumAndMinimum);
+            LOG.Trace(Cognex.Designer.HMI.Controls.Properties.Resources.ValueShouldBeInRangeOfMaximumAndMinimum);
          }
 
          var range = MaximumValue - MinimumValue;
@@ -203,7 +203,7 @@ namespace Cognex.Designer.HMI.Controls
          // Equal limits are accepted; the range is then zero and both rows get a zero star length.
          if (value < MinimumValue)
          {
-            LOG.Warn(Resources.BarGraph + " " + Resources.MinimumValueCannotBeGreaterThanMaximumValue);
+            LOG.Warn(Cognex.Designer.HMI.Controls.Properties.Resources.BarGraph + " " + Cognex.Designer.HMI.Controls.Properties.Resources.MinimumValueCannotBeGreaterThanMaximumValue);
             return false;
          }
          return true;
@@ -216,7 +216,7 @@ namespace Cognex.Designer.HMI.Controls
 
          if (value > MaximumValue)
          {
-            LOG.Warn(Resources.BarGraph + " " + Resources.MinimumValueCannotBeGreaterThanMaximumValue);
+            LOG.Warn(Cognex.Designer.HMI.Controls.Properties.Resources.BarGraph + " " + Cognex.Designer.HMI.Controls.Properties.Resources.MinimumValueCannotBeGreaterThanMaximumValue);
             return false;
          }
          return true;

@@ -175,11 +175,11 @@ namespace Cognex.Designer.HMI.Controls
             // Both points share the same (Sender, Args) signature and return nothing.
             var checkedScriptPoint = new ScriptablePoint("Checked",
                 "CalledWhenCheckboxIsChecked",
-                Resources.CalledWhenTheCheckboxIsChecked, argDescriptorArray, typeof(void), false);
+                Cognex.Designer.HMI.Controls.Properties.Resources.CalledWhenTheCheckboxIsChecked, argDescriptorArray, typeof(void), false);
 
             var uncheckedScriptPoint = new ScriptablePoint("Unchecked",
                 "CalledWhenCheckboxIsUnchecked",
-                Resources.CalledWhenTheCheckboxIsUnchecked, argDescriptorArray, typeof(void), false);
+                Cognex.Designer.HMI.Controls.Properties.Resources.CalledWhenTheCheckboxIsUnchecked, argDescriptorArray, typeof(void), false);
 
             // Only the Checked and Unchecked points are declared here. The mouse points come from
             // the base element.

@@ -17,5 +17,7 @@ namespace Cognex.Designer.Core
         Deploy = Automatic,
         Running = Automatic,
         Stopped = Manual,
+        Online = Automatic,
+        Stop = Manual,
     }
 }

@@ -25,7 +25,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
 
         public static RuntimeScreenScale RuntimeScale(this IStartupInfo info)
         {
-            RuntimeScreenScale scale = RuntimeScreenScale.none;
+            RuntimeScreenScale scale = RuntimeScreenScale.None;
 
             if (info.Exists(RuntimeMetaKeys.RuntimeScale))
                 Enum.TryParse(info.Get(RuntimeMetaKeys.RuntimeScale), out scale);

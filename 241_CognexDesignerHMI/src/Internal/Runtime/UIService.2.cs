@@ -75,6 +75,9 @@ namespace Cognex.Designer.HMI.Internal.Runtime
             }
         }
 
+        /// <summary>The name the service is registered under (the IDE's page category asks for "Pages").</summary>
+        public new const string ServiceName = "Pages";
+
         /// <summary>
         /// Gets all loaded pages.
         /// </summary>
