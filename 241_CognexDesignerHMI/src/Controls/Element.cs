@@ -240,9 +240,33 @@ namespace Cognex.Designer.HMI.Controls
             AddBinding(rules.PropertyName, new ExpressionData { Expression = "@SQLTag." + tag });
         }
 
+        /// <summary>The mouse script points that the controls list with their own (their handlers run them by these names).</summary>
+        protected ScriptablePoint MouseMoveScriptPoint { get; } = MousePoint("MouseMove");
+        protected ScriptablePoint MouseEnterScriptPoint { get; } = MousePoint("MouseEnter");
+        protected ScriptablePoint MouseLeaveScriptPoint { get; } = MousePoint("MouseLeave");
+
+        private static ScriptablePoint MousePoint(string name) => new ScriptablePoint(name, name, name,
+            new[] { new Cognex.Designer.Core.Functions.ArgumentDescriptor("sender", typeof(object)), new Cognex.Designer.Core.Functions.ArgumentDescriptor("e", typeof(MouseEventArgs)) }, typeof(void));
+
         protected virtual ScriptablePoint[] GetAllScriptPoints() => new ScriptablePoint[0];
 
         protected virtual ScriptablePoint[] GetScriptPoints() => GetAllScriptPoints();
+
+        /// <summary>
+        /// Stores a command property's new value and ties the command to this element under the property's
+        /// name, so that its parameter values can be bound (PROPERTY.ParameterValues.NAME).
+        /// </summary>
+        protected void UpdateDynamicCommand(ref Cognex.Designer.Core.Functions.DynamicCommand field,
+            Cognex.Designer.Core.Functions.DynamicCommand value, string propertyName)
+        {
+            if (field == value)
+            {
+                return;
+            }
+            field = value;
+            value?.SetBindingInfo(this, propertyName);
+            OnPropertyChanged(propertyName);
+        }
 
         protected virtual bool GetContainerSupport() => false;
 

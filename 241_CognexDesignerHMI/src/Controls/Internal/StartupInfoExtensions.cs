@@ -3,6 +3,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
     using System;
     using Core;
     using VisionPro.Interfaces;
+    using Cognex.Designer.Core.Internal; // RuntimeScreenScale
 
     using BaseRuntimeMetaKeys = Cognex.Designer.Resources.BaseRuntimeMetaKeys;
     using RuntimeMetaKeys = Cognex.Designer.Resources.RuntimeMetaKeys;
@@ -24,7 +25,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
 
         public static RuntimeScreenScale RuntimeScale(this IStartupInfo info)
         {
-            RuntimeScreenScale scale = RuntimeScreenScale.none;
+            RuntimeScreenScale scale = RuntimeScreenScale.None;
 
             if (info.Exists(RuntimeMetaKeys.RuntimeScale))
                 Enum.TryParse(info.Get(RuntimeMetaKeys.RuntimeScale), out scale);

@@ -75,6 +75,9 @@ namespace Cognex.Designer.HMI.Internal.Runtime
             }
         }
 
+        /// <summary>The name the service is registered under (the IDE's page category asks for "Pages").</summary>
+        public new const string ServiceName = "Pages";
+
         /// <summary>
         /// Gets all loaded pages.
         /// </summary>
@@ -319,6 +322,10 @@ namespace Cognex.Designer.HMI.Internal.Runtime
             get { return coresToUse; }
             set { coresToUse = value; }
         }
+
+        /// <summary>The priority the scheduler's threads are asked to run at (ICpuScheduler).</summary>
+        [Saved]
+        public ThreadPriority ThreadPriority { get; set; }
 
         /// <summary>
         /// Can be called again after CoresToUse changes. The work is queued, not run inline, so it
