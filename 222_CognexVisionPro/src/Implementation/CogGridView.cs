@@ -41,6 +41,81 @@ namespace Cognex.VisionPro.Implementation
             set { EditingControlProvider.SubjectInUse = value; }
         }
 
+        /// <summary>Raised before the row of a collection item is added; a handler may build the row itself.</summary>
+        public event EventHandler<CogInsertingRowEventArgs> InsertingRow;
+
+        /// <summary>The row that shows item (the same reference), or null.</summary>
+        public CogGridViewRow FindRow(object item)
+        {
+            foreach (DataGridViewRow row in Rows)
+            {
+                CogGridViewRow cogRow = row as CogGridViewRow;
+                if (cogRow != null && ReferenceEquals(cogRow.Item, item))
+                    return cogRow;
+            }
+            return null;
+        }
+
+        /// <summary>Adds at index the row of item, its cells bound to subject (unless an InsertingRow handler did it).</summary>
+        public void InsertRow(ICogChangedEvent subject, object item, int index)
+        {
+            if (OnInsertingRow(subject, item, index).Handled)
+                return;
+            Rows.Insert(index, NewRow(subject, item));
+            BindCells(Rows[index], subject);
+        }
+
+        /// <summary>Replaces the rows with one for each item of collection, its subject made by itemWrapper (or the item itself).</summary>
+        public void AddAllRows(Func<object, object> itemWrapper, System.Collections.IEnumerable collection)
+        {
+            Rows.Clear();
+            int index = 0;
+            foreach (object item in collection)
+            {
+                ICogChangedEvent subject = (ICogChangedEvent)(itemWrapper != null ? itemWrapper(item) : item);
+                if (!OnInsertingRow(subject, item, index++).Handled)
+                {
+                    int at = Rows.Add(NewRow(subject, item));
+                    BindCells(Rows[at], subject);
+                }
+            }
+        }
+
+        /// <summary>Moves a row; toIndex counts positions after its removal.</summary>
+        public void MoveRow(int fromIndex, int toIndex)
+        {
+            DataGridViewRow row = Rows[fromIndex];
+            Rows.RemoveAt(fromIndex);
+            Rows.Insert(toIndex, row);
+        }
+
+        protected virtual CogInsertingRowEventArgs OnInsertingRow(ICogChangedEvent subject, object item, int index)
+        {
+            CogInsertingRowEventArgs ea = new CogInsertingRowEventArgs(subject, item, index);
+            if (InsertingRow != null)
+                InsertingRow(this, ea);
+            return ea;
+        }
+
+        private CogGridViewRow NewRow(ICogChangedEvent subject, object item)
+        {
+            CogGridViewRow template = RowTemplate as CogGridViewRow;
+            CogGridViewRow row = template != null ? (CogGridViewRow)template.Clone() : new CogGridViewRow();
+            row.Subject = subject;
+            row.Item = item;
+            return row;
+        }
+
+        private static void BindCells(DataGridViewRow row, ICogChangedEvent subject)
+        {
+            foreach (DataGridViewCell cell in row.Cells)
+            {
+                ICogGridViewCell cogCell = cell as ICogGridViewCell;
+                if (cogCell != null)
+                    cogCell.SetSubject(subject, true);
+            }
+        }
+
         /// <summary>Whether a call must be marshalled to the thread that created the grid.</summary>
         public bool ForceHandleCreatedInvokeRequired()
         {
