@@ -21,18 +21,6 @@ namespace Cognex.VisionPro.Implementation.Internal
             mOwner = owner;
         }
 
-        /// <summary>The edit frame held, or null once disposed.</summary>
-        public object EditFrame
-        {
-            get { return mEditFrame; }
-        }
-
-        /// <summary>The control that hosts the edit frame, or null once disposed.</summary>
-        public Control Owner
-        {
-            get { return mOwner; }
-        }
-
         public void Dispose()
         {
             mEditFrame = null;
