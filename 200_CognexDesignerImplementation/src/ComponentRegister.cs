@@ -435,7 +435,7 @@ namespace Cognex.Designer.Implementation
         /// <typeparam name="T">The type of component to retrieve.</typeparam>
         /// <returns>Returns an array of all application components of 
         /// type T registered in the register.</returns>
-        public T[] FindComponents<T>() where T : IApplicationComponent
+        public T[] FindComponents<T>()
         {
             using (CreateReader()) {
                 // OfType drops null entries as well as components of other types.

@@ -15,7 +15,7 @@ namespace Cognex.Designer.VisionPro.Implementation
     /// <summary>
     /// Standard function
     /// </summary>
-    public class StandardFunction : ApplicationComponent, IFunction, Cognex.Designer.Core.IZoneProvider
+    public class StandardFunction : ApplicationComponent, IFunction, Cognex.Designer.Core.Internal.IZoneProvider
     {
         private readonly string _dispatcherId;
         private readonly ApplicationFunction _dispatcher;

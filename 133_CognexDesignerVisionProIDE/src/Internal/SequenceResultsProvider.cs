@@ -21,6 +21,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal
 
         #endregion Private Fields
 
+        public SequenceResultsProvider(Cognex.Designer.Sequences.Internal.Sequence sequence)
+        {
+            this.sequence = sequence;
+            this.Sequence.SequenceComplete += OnSequenceComplete;
+        }
+
         #region Public Methods
 
         public void Dispose()

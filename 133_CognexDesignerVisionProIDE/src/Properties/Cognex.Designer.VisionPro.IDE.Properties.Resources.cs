@@ -30,6 +30,17 @@ namespace Cognex.Designer.VisionPro.IDE.Properties {
             set { resourceCulture = value; }
         }
 
+        public static string ApplicationMenu_Deployment => ResourceManager.GetString("ApplicationMenu_Deployment", resourceCulture);
+        public static string DataDirectory => ResourceManager.GetString("DataDirectory", resourceCulture);
+        public static string ErrorFormat => ResourceManager.GetString("ErrorFormat", resourceCulture);
+        public static string ErrorIllegalFileFormat => ResourceManager.GetString("ErrorIllegalFileFormat", resourceCulture);
+        public static string ErrorIllegalRootDirectory => ResourceManager.GetString("ErrorIllegalRootDirectory", resourceCulture);
+        public static string Explorer => ResourceManager.GetString("Explorer", resourceCulture);
+        public static string HistogramM_W_h_n => ResourceManager.GetString("HistogramM_W_h_n", resourceCulture);
+        public static string ModelWasNull => ResourceManager.GetString("ModelWasNull", resourceCulture);
+        public static string StartingTestMode => ResourceManager.GetString("StartingTestMode", resourceCulture);
+        public static string StoppingTestMode => ResourceManager.GetString("StoppingTestMode", resourceCulture);
+        public static string _0__1 => ResourceManager.GetString("_0__1", resourceCulture);
         public static string CommCardInstallationManual => ResourceManager.GetString("CommCardInstallationManual", resourceCulture);
         public static string VisionControllerHardwareManualPath => ResourceManager.GetString("VisionControllerHardwareManualPath", resourceCulture);
         public static string _01Results => ResourceManager.GetString("_01Results", resourceCulture);

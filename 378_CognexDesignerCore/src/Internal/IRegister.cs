@@ -37,7 +37,7 @@ namespace Cognex.Designer.Core.Internal
 
         bool Exists(string name);
 
-        T[] FindComponents<T>() where T : IApplicationComponent;
+        T[] FindComponents<T>();
 
         IApplicationComponent[] FindComponents(Type interfaceType);
 

@@ -27,7 +27,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Sequences
 			this.task = FindTask(sequence);
 			// The sequence must sit under a task; otherwise FindTask returns null and reading Name
 			// throws here.
-			scheduler = new ProcessorLockedDynamicTaskScheduler("Designer.VisionPro Sequence " + this.task.Name, ThreadPriority.Normal, isBackground: false, 1);
+			scheduler = new ProcessorLockedDynamicTaskScheduler("Designer.VisionPro Sequence " + this.task.Name, ThreadPriority.Normal, autoAddThreads: false, 1);
 		}
 
 		public void Dispose()

@@ -230,7 +230,7 @@ namespace Cognex.Designer.VisionPro.Devices.FTP
             // The limit is 5,000,000 bytes, a little below 5 MiB (5,242,880). A size of -1 means
             // the size is unknown, which passes this check, so the download then runs without a
             // cap. This exception is thrown outside the try, so it is not logged.
-            if (_client.GetFileSize(filePath, -1L) > 5000000L)
+            if (_client.GetFileSize(filePath) > 5000000L)
             {
                 throw new ArgumentOutOfRangeException(nameof(filePath),
                                                       string.Format("File is too big, size have to be less than {0} bytes", 5000000L));

@@ -28,7 +28,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Internal.Factories
             Task task = targetObject as Task;
             if (task != null)
             {
-                return new TaskPerformanceProfiler(task);
+                return new TaskPerformanceProfiler(task, new CsvFileLogWriter());
             }
 
             // The error names the component's handle when the target is an application component

@@ -7,7 +7,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.ImageHandlers
 {
   interface IViewStorageServer
   {
-    ViewRecord GetViewRecord(string viewUrl);
+    Cognex.Designer.Remote.View.ViewRecord GetViewRecord(string viewUrl);
     /// <summary>
     /// Returns the address under which a view of this image is stored; ReleaseView frees it.
     /// </summary>

@@ -11,6 +11,12 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Server
    /// </summary>
    internal class ResourceFileHttpRequestHandler : FileHttpRequestHandlerBase
    {
+      public ResourceFileHttpRequestHandler(HmiWebServerSettings settings) : base(settings.UserRootDirectory)
+      {
+         this._settings = settings;
+         settings.PropertyChanged += this.HmiWebServerSettings_PropertyChanged;
+      }
+
       /// <summary>
       /// Determines whether the server can respond on the http context request.
       /// </summary>

@@ -12,6 +12,12 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Server
     internal class UserStoreHttpRequestHandler : FileHttpRequestHandlerBase
     {
         private readonly HmiWebServerSettings hmiWebServerSettings;
+
+        public UserStoreHttpRequestHandler(HmiWebServerSettings settings, string route) : base(settings.UserRootDirectory, route)
+        {
+            this.hmiWebServerSettings = settings;
+            settings.PropertyChanged += this.OnHmiWebServerSettingsPropertyChanged;
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnHmiWebServerSettingsPropertyChanged(object sender, PropertyChangedEventArgs e)
         {

@@ -25,6 +25,8 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 
         int ID { get; }
 
+        DateTime LastKeepAlive { get; set; }
+
         string[] TagNames { get; }
 
         void Add(string[] tagNames);
