@@ -18,8 +18,8 @@ namespace Cognex.Designer.VisionPro.Implementation
     public class StandardFunction : ApplicationComponent, IFunction, Cognex.Designer.Core.Internal.IZoneProvider
     {
         private readonly string _dispatcherId;
-        private readonly ApplicationFunction _dispatcher;
-        private readonly ApplicationFunction _delegate;
+        private readonly Cognex.Designer.Core.Internal.ApplicationFunction _dispatcher;
+        private readonly Cognex.Designer.Core.Internal.ApplicationFunction _delegate;
         private readonly System.Reflection.MethodInfo _methodInfo;
         private readonly System.Reflection.ParameterInfo[] _parameterInfos;
         private string _information;

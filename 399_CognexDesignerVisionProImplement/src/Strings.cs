@@ -17,5 +17,7 @@ namespace Cognex.Designer.VisionPro.Implementation
         public const string LogImageData = "Cognex.Designer.VisionPro.Web.ImageData";
 
         public const string ErrorImgProcessException = "Image processing failure: ";
+
+        public const string Error_UnknowApplicationComponentImplementation = "Unknown application component implementation: {0}";
     }
 }

@@ -24,6 +24,19 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 
 		private readonly IBackgroundWaiter backgroundWaiter;
 
+		public PerformanceProfilerChartViewModel(string filePath, IBackgroundWaiter backgroundWaiter)
+		{
+			this.backgroundWaiter = backgroundWaiter;
+			this.distributionChartController = new PlotController();
+			this.scatterChartController = new PlotController();
+			this.chartTypes = new string[] { Resources.ScatterPlot, Resources.DistributionPlot };
+			this.selectedChartType = Resources.ScatterPlot;
+			// A quick first load of 1000 rows shows the scatter chart; the full load, which the chart
+			// switches and "load more" wait on, fills the statistics and the distribution.
+			Task.Run(() => this.LoadFirstResultsAndShowScatterChart(filePath));
+			this.loadingTask = Task.Run(() => this.LoadAllResults(filePath));
+		}
+
 		/// <summary>
 		/// Gets or sets the displayed average execution time.
 		/// </summary>

@@ -10,6 +10,7 @@ using Cognex.Designer.IDE.Internal;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.TestMode
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Toggle action bound to F5. It starts test mode from Edit and stops it from Test.
 	/// </summary>

@@ -12,6 +12,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     internal class CoreAssignmentViewModel : ViewModelBase, IApplyCancelCommands
     {
         private readonly ICpuScheduler[] cpuSchedulers;

@@ -41,7 +41,7 @@ protected override void OnStart()
                 { "PortCount",_vproHardware.Ports.Length }
             };
 
-            _telemetryService.Track($"{ServiceName} started", value: value);
+            _telemetryService.Track($"{ServiceName} started", (IDictionary<string, object>)null, value);
         }
 
         protected override string GetServiceName()

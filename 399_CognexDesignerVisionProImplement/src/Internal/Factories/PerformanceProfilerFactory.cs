@@ -7,6 +7,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Internal.Factories
     using Cognex.Designer.PerformanceProfiler;
     using Cognex.Designer.Sequences.Internal;
     using Cognex.Designer.VisionPro.Implementation.Internal.Profiler;
+    using R = Cognex.Designer.VisionPro.Implementation.Strings;
 
     /// <summary>
     /// Represents factory class that creates performance profiler.

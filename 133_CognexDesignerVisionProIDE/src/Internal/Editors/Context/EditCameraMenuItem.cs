@@ -26,7 +26,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.Context
         {
             // The cast throws InvalidCastException for a subject that is not an
             // IApplicationComponent.
-            _documentManager.OpenEditor((IApplicationComponent)subject);
+            _documentManager.OpenEditor((IApplicationComponent)subject, "");
         }
 
         protected override bool InternalGetIsEnabled(object subject)

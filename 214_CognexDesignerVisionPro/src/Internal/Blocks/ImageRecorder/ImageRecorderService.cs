@@ -12,6 +12,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// The RecorderService is created to persist images to disk/host. It also allows images in remote sessions to be sent to the host so they can be persisted to disk there also.
     /// When an image recorder block triggers a record command a request is stored in the RecordQueue.

@@ -8,6 +8,7 @@ using ViDi2.Training.UI;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Actions
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Help-menu action showing the deep-learning about dialog, or a licence warning.
     /// </summary>
