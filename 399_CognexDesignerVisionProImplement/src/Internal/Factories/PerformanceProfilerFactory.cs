@@ -7,6 +7,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Internal.Factories
     using Cognex.Designer.PerformanceProfiler;
     using Cognex.Designer.Sequences.Internal;
     using Cognex.Designer.VisionPro.Implementation.Internal.Profiler;
+    using R = Cognex.Designer.VisionPro.Implementation.Strings;
 
     /// <summary>
     /// Represents factory class that creates performance profiler.
@@ -28,7 +29,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Internal.Factories
             Task task = targetObject as Task;
             if (task != null)
             {
-                return new TaskPerformanceProfiler(task);
+                return new TaskPerformanceProfiler(task, new CsvFileLogWriter());
             }
 
             // The error names the component's handle when the target is an application component
