@@ -10,6 +10,7 @@ namespace Cognex.VisionProUI.Controls
     using Cognex.VisionProUI.Controls.Implementation;
     using Cognex.VisionProUI.Controls.Implementation.Internal;
     using MivaNix;
+    using EventArgs = System.EventArgs;
     using MivaNix.Acquisition;
     using MivaNix.Implementation;
 

@@ -108,32 +108,6 @@ namespace Cognex.VisionProUI.Controls
 
 	#region Event Args
 
-	/// <summary>
-	/// Encapsulates data associated with the AddElectric event
-	/// </summary>
-	public class AddElectricEventArgs
-		: ElectricEventArgs
-	{
-		/// <summary>
-		/// Constructor
-		/// </summary>
-		public AddElectricEventArgs(Control control)
-			: base(control) { }
-	}
-
-	/// <summary>
-	/// Encapsulates data associated with the AddElectricCanceled event
-	/// </summary>
-	public class AddElectricCancelEventArgs
-		: ElectricCancelEventArgs
-	{
-		/// <summary>
-		/// Constructor
-		/// </summary>
-		public AddElectricCancelEventArgs(Control control)
-			: base(control) { }
-	}
-
 	#endregion Event Args
 
 	#region AddRemoveEvents

@@ -29,4 +29,50 @@ namespace Cognex.VisionProUI.Controls
         {
         }
     }
+
+    /// <summary>
+    /// Encapsulates data associated with the AddElectric event
+    /// </summary>
+    public class AddElectricEventArgs
+        : ElectricEventArgs
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public AddElectricEventArgs(Control control)
+            : base(control) { }
+    }
+
+    /// <summary>
+    /// Encapsulates data associated with the AddElectricCanceled event
+    /// </summary>
+    public class AddElectricCancelEventArgs
+        : ElectricCancelEventArgs
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public AddElectricCancelEventArgs(Control control)
+            : base(control) { }
+    }
+
+    /// <summary>
+    /// Adds no members; it only lets removal be told apart by type.
+    /// </summary>
+    public class RemoveElectricCancelEventArgs : ElectricCancelEventArgs
+    {
+        public RemoveElectricCancelEventArgs(Control control) : base(control)
+        {
+        }
+    };
+
+    /// <summary>
+    /// Adds no members; it only lets removal be told apart by type.
+    /// </summary>
+    public class RemoveElectricEventArgs : ElectricEventArgs
+    {
+        public RemoveElectricEventArgs(Control control) : base(control)
+        {
+        }
+    };
 }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Properties;

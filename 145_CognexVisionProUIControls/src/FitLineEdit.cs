@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using MivaNix.Geometry;
 using MivaNix.Geometry.Implementation;
 using Cognex.VisionProUI.Controls.Implementation;

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using EventArgs = System.EventArgs;
 using MivaNix.Geometry;

@@ -9,6 +9,7 @@ using MivaNix;
 using EventArgs = System.EventArgs;
 using MivaNix.Meta;
 using System.Drawing.Drawing2D;
+using EnumExtensions = Cognex.VisionPro.EnumExtensions;
 #endregion
 
 namespace Cognex.VisionProUI.Controls

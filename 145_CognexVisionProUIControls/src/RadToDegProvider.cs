@@ -92,7 +92,7 @@ namespace Cognex.VisionProUI.Controls
             // never stored, so only overrides appear in the table.
             if (_radToDegSettings.ContainsKey(ctl))
                 return (RadToDegConstants) _radToDegSettings[ctl];
-            else if (ctl is Controls.Implementation.INumericControl) return RadToDegConstants.No;
+            else if (ctl is Implementation.INumericControl) return RadToDegConstants.No;
             else return RadToDegConstants.AutoDetermine;
         }
 
@@ -102,13 +102,13 @@ namespace Cognex.VisionProUI.Controls
             if (_propertyLiaisons.ContainsKey(ctl))
                 RefreshPropertyValueConverter((PropertyToControlLiaison) _propertyLiaisons[ctl], value);
 
-            if (ctl is Controls.Implementation.INumericControl && value == RadToDegConstants.No)
+            if (ctl is Implementation.INumericControl && value == RadToDegConstants.No)
             {
                 if (_radToDegSettings.ContainsKey(ctl))
                     _radToDegSettings.Remove(ctl);
                 return;
             }
-            else if (!(ctl is Controls.Implementation.INumericControl) && value == RadToDegConstants.AutoDetermine)
+            else if (!(ctl is Implementation.INumericControl) && value == RadToDegConstants.AutoDetermine)
             {
                 if (_radToDegSettings.ContainsKey(ctl))
                     _radToDegSettings.Remove(ctl);

@@ -489,25 +489,6 @@ namespace Cognex.VisionProUI.Controls
 
 namespace Cognex.VisionProUI.Controls
 {
-    /// <summary>
-    /// Adds no members; it only lets removal be told apart by type.
-    /// </summary>
-    public class RemoveElectricCancelEventArgs : ElectricCancelEventArgs
-    {
-        public RemoveElectricCancelEventArgs(Control control) : base(control)
-        {
-        }
-    };
-
-    /// <summary>
-    /// Adds no members; it only lets removal be told apart by type.
-    /// </summary>
-    public class RemoveElectricEventArgs : ElectricEventArgs
-    {
-        public RemoveElectricEventArgs(Control control) : base(control)
-        {
-        }
-    };
 }
 
 #endregion

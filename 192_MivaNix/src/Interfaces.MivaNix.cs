@@ -29,8 +29,15 @@ namespace MivaNix
     {
     }
 
-    public interface IImage : Cognex.Rbbt.IObject
+    public interface IImage : Cognex.Rbbt.IObject, IChangedEvent
     {
+        bool Allocated { get; }
+
+        int Width { get; }
+
+        int Height { get; }
+
+        CoordinateSpaceTree CoordinateSpaceTree { get; }
     }
 
     public interface IImage16GreyData
@@ -102,7 +109,16 @@ namespace MivaNix
     {
     }
 
-    public interface ITool : Cognex.Rbbt.IObject
+    public interface ITool : Cognex.Rbbt.IObject, IChangedEvent
     {
+        string Name { get; set; }
+
+        event EventHandler<CancelChangingStringEventArgs> NameChanging;
+
+        MivaNix.Implementation.ToolPinTrackingCollection Inputs { get; }
+
+        MivaNix.Implementation.ToolPinTrackingCollection Outputs { get; }
+
+        void Run();
     }
 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using MivaNix.ImageProcessing;
 using Cognex.VisionProUI.Controls.Implementation;

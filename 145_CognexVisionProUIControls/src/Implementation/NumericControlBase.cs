@@ -43,6 +43,13 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
     protected abstract void ResetToInitialState();
 
+    /// <summary>The gap between the magnitude of value and the next larger double (one unit in the last place).</summary>
+    public static double EpsilonOf(double value)
+    {
+      double magnitude = Math.Abs(value);
+      return BitConverter.Int64BitsToDouble(BitConverter.DoubleToInt64Bits(magnitude) + 1) - magnitude;
+    }
+
     #region UserControl overrides
 
     /// <summary>

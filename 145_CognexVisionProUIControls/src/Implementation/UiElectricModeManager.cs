@@ -2,6 +2,7 @@
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using System;
 using System.Windows.Forms;

@@ -3,6 +3,7 @@ using System.Collections;
 using Hashtable = System.Collections.Hashtable;
 using System.Diagnostics;
 using MivaNix;
+using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Implementation.Internal;

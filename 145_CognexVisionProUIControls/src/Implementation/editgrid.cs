@@ -43,8 +43,8 @@ namespace Cognex.VisionProUI.Controls.Implementation
         bool _mMoveDownButtonVisible = true;
 
         private System.ComponentModel.IContainer components;
-        private Cognex.VisionProUI.Controls.GridView cogGridView1;
-        private Cognex.VisionProUI.Controls.ToolStripWithClickThrough toolStrip1;
+        private Cognex.VisionProUI.Controls.Implementation.GridView cogGridView1;
+        private Cognex.VisionProUI.Controls.Implementation.ToolStripWithClickThrough toolStrip1;
         private System.Windows.Forms.ToolStripButton tbbAdd;
         private System.Windows.Forms.ToolStripButton tbbRemove;
         private System.Windows.Forms.ToolStripButton tbbUp;
@@ -1453,13 +1453,13 @@ namespace Cognex.VisionProUI.Controls.Implementation
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
 
-            this.toolStrip1 = new Cognex.VisionProUI.Controls.ToolStripWithClickThrough();
+            this.toolStrip1 = new Cognex.VisionProUI.Controls.Implementation.ToolStripWithClickThrough();
             this.tbbAdd = new System.Windows.Forms.ToolStripButton();
             this.tbbRemove = new System.Windows.Forms.ToolStripButton();
             this.tbbUp = new System.Windows.Forms.ToolStripButton();
             this.tbbDown = new System.Windows.Forms.ToolStripButton();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.cogGridView1 = new Cognex.VisionProUI.Controls.GridView();
+            this.cogGridView1 = new Cognex.VisionProUI.Controls.Implementation.GridView();
             this.toolStrip1.SuspendLayout();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cogGridView1)).BeginInit();

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Media;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using MivaNix.ResultLimit;
 using Cognex.VisionProUI.Controls.Internal;

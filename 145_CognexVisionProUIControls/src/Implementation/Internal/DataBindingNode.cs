@@ -16,6 +16,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
   using MivaNix.Meta;
   using MivaNix.Utility;
   using Cognex.VisionProUI.Implementation.Internal;
+  using ChangedEventSuspender = Cognex.VisionProUI.Implementation.Internal.ChangedEventSuspender;
 
   // ******************************************************************************
   // ******************************************************************************

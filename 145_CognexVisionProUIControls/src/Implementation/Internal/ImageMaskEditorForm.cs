@@ -1,4 +1,5 @@
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Implementation.Internal;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Reflection;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using MivaNix.Meta;
 using Cognex.VisionProUI.Implementation.Internal;

@@ -1,4 +1,5 @@
 using MivaNix;
+using EventArgs = System.EventArgs;
 using ArgumentNullException = System.ArgumentNullException;
 using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using MivaNix.Meta;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using Cognex.VisionProUI.Controls.Internal;
 using Cognex.VisionProUI.Implementation.Internal;
 

@@ -7,6 +7,7 @@ using System.Reflection;
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.ValueConverters;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using MivaNix.Meta;
 using Cognex.VisionProUI.Controls.Implementation.Internal;

@@ -5,8 +5,8 @@ using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
 
 
-using Runtime = System.Runtime;
 namespace Cognex.VisionPro.Implementation.Internal {
+using Runtime = System.Runtime;
   [Serializable()]
   public partial class CogAcq1394DCAM : CogSerializableObjectBase, ICogAcq1394DCAM, Runtime.Serialization.IDeserializationCallback, IDisposable {
     /// <summary>

@@ -5,8 +5,8 @@ using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
 
 
-using Runtime = System.Runtime;
 namespace Cognex.VisionPro.Implementation.Internal {
+using Runtime = System.Runtime;
   [Serializable()]
   public partial class CogAcqBrightness : CogSerializableObjectBase, ICogAcqBrightness, Runtime.Serialization.IDeserializationCallback, IDisposable {
     /// <summary>

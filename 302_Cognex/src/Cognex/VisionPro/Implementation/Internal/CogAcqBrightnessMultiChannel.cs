@@ -6,8 +6,8 @@ using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
 
 
-using Runtime = System.Runtime;
 namespace Cognex.VisionPro.Implementation.Internal {
+using Runtime = System.Runtime;
   [Serializable()]
   public partial class CogAcqBrightnessMultiChannel : CogSerializableObjectBase, ICogAcqBrightnessMultiChannel, Runtime.Serialization.IDeserializationCallback, IDisposable {
     /// <summary>

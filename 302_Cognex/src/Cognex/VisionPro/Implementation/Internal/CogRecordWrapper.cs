@@ -1,11 +1,11 @@
 using System;
-using Runtime = System.Runtime;
 using Cognex.VisionPro;
 
 using Cognex.VisionPro.Implementation;
 
 namespace Cognex.VisionPro.Implementation.Internal
 {
+using Runtime = System.Runtime;
 public partial class CogRecordWrapper: ICogRecordConstructor, IDisposable
 {
   private unsafe global::ICogRecord* pRecord;
