@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
 using EventArgs = System.EventArgs;
 using MivaNix.Implementation;
 using MivaNix.Acquisition;

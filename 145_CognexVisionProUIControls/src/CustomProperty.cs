@@ -22,7 +22,7 @@ namespace Cognex.VisionProUI.Controls
         {
             mName = name;
             mType = access.GetFeatureType(name);
-            if (mType == CustomPropertyTypeConstants.Enumeration)
+            if (mType == CustomPropertyTypeConstants.TypeEnum)
             {
                 ValidValues = new List<string>(access.GetValidEnumValues(name));
             }
@@ -40,7 +40,7 @@ namespace Cognex.VisionProUI.Controls
         /// </summary>
         public CustomProperty(CustomPropertyTypeConstants type, string name)
         {
-            if (type == CustomPropertyTypeConstants.Enumeration)
+            if (type == CustomPropertyTypeConstants.TypeEnum)
                 throw new System.ArgumentException("Use other constructor for this typeSystem.Windows.Forms.");
             RawValue = "";
             mName = name;
@@ -48,7 +48,7 @@ namespace Cognex.VisionProUI.Controls
         }
         public CustomProperty(CustomPropertyTypeConstants type, string name, string value)
         {
-            if (type == CustomPropertyTypeConstants.Enumeration)
+            if (type == CustomPropertyTypeConstants.TypeEnum)
                 throw new System.ArgumentException("Use other constructor for this type");
             RawValue = value;
             mName = name;
@@ -58,14 +58,14 @@ namespace Cognex.VisionProUI.Controls
         {
             RawValue = "";
             mName = name;
-            mType = CustomPropertyTypeConstants.Enumeration;
+            mType = CustomPropertyTypeConstants.TypeEnum;
             ValidValues = validValues;
         }
         public CustomProperty(string name, List<string> validValues, string value)
         {
             RawValue = value;
             mName = name;
-            mType = CustomPropertyTypeConstants.Enumeration;
+            mType = CustomPropertyTypeConstants.TypeEnum;
             ValidValues = validValues;
         }
         #endregion constructors
@@ -119,7 +119,7 @@ namespace Cognex.VisionProUI.Controls
             {
                 // Only "0" and "1" are mapped, to "False" and "True"; any other raw text is
                 // returned unchanged.
-                if (mType == CustomPropertyTypeConstants.Boolean)
+                if (mType == CustomPropertyTypeConstants.TypeBoolean)
                 {
                     if (RawValue == "0") 
                         return "False";
@@ -134,7 +134,7 @@ namespace Cognex.VisionProUI.Controls
                 {
                     // The "True"/"False" mapping applies only while the raw text is "0" or "1".
                     // Any other text leaves RawValue as it is.
-                    if ((mType == CustomPropertyTypeConstants.Boolean) && ((RawValue == "0") || (RawValue == "1")))
+                    if ((mType == CustomPropertyTypeConstants.TypeBoolean) && ((RawValue == "0") || (RawValue == "1")))
                     {
                         if (value == "True")
                             RawValue = "1";
@@ -156,7 +156,7 @@ namespace Cognex.VisionProUI.Controls
         /// </summary>
         public override string ToString()
         {
-            if (mType == CustomPropertyTypeConstants.Command)
+            if (mType == CustomPropertyTypeConstants.TypeCommand)
                 return "Command" + "\t" + Name + "\n\r";
             return "Write" + "\t" + Name + "\t" + RawValue + "\n\r";
         }

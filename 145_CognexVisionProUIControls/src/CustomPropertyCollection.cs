@@ -42,17 +42,17 @@ namespace Cognex.VisionProUI.Controls
                 {
                     // A feature the device cannot describe is kept as Integer, so its value text
                     // is still stored and written back.
-                    type = CustomPropertyTypeConstants.Integer;
+                    type = CustomPropertyTypeConstants.TypeInteger;
                 }
                 if (components.Length == 2) // command
                 {
                     // A command line becomes a Command property with an empty value, whatever type
                     // the device reports for it.
-                    prop = new CustomProperty(CustomPropertyTypeConstants.Command, components[1], "");
+                    prop = new CustomProperty(CustomPropertyTypeConstants.TypeCommand, components[1], "");
                 }
                 else if (components.Length == 3) // param
                 {
-                    if (type == CustomPropertyTypeConstants.Enumeration)
+                    if (type == CustomPropertyTypeConstants.TypeEnum)
                         prop = new CustomProperty(components[1], new List<string>(access.GetValidEnumValues(components[1])), components[2]);
                     else
                         prop = new CustomProperty(type, components[1], components[2]);

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MivaNix;
 using EventArgs = System.EventArgs;
+using Font = System.Drawing.Font;
 using MivaNix.Display;
 using KeyPressEventArgs = System.Windows.Forms.KeyPressEventArgs;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;

@@ -486,5 +486,75 @@ namespace Cognex.VisionProUI.Controls
             }
             base.Dispose(disposing);
         }
+
+        /// <summary>True while the control is hosted by a designer.</summary>
+        protected bool IsDesignMode
+        {
+            get { return DesignMode || LicenseManager.UsageMode == LicenseUsageMode.Designtime; }
+        }
+
+        #region Control update scopes
+
+        private int mControlUpdateCount;
+
+        /// <summary>Disposing closes one ControlUpdate scope.</summary>
+        private class ControlUpdateTag : IDisposable
+        {
+            private readonly EditControlBase mParent;
+
+            public ControlUpdateTag(EditControlBase parent)
+            {
+                mParent = parent;
+            }
+
+            public void Dispose()
+            {
+                mParent.EndControlUpdate();
+            }
+        }
+
+        /// <summary>The nearest edit control above this one, whose counter nested editors share.</summary>
+        private EditControlBase ParentEditor
+        {
+            get
+            {
+                for (Control c = Parent; c != null; c = c.Parent)
+                {
+                    EditControlBase editor = c as EditControlBase;
+                    if (editor != null)
+                        return editor;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>Opens a scope (for a using block) within which changes the code makes to the controls are not taken as the user's.</summary>
+        protected IDisposable ControlUpdate()
+        {
+            EditControlBase parent = ParentEditor;
+            if (parent != null)
+                return parent.ControlUpdate();
+            mControlUpdateCount++;
+            return new ControlUpdateTag(this);
+        }
+
+        /// <summary>True within a scope opened by ControlUpdate (of this editor or the outermost one above it).</summary>
+        protected bool UpdatingControl
+        {
+            get
+            {
+                EditControlBase parent = ParentEditor;
+                if (parent != null)
+                    return parent.UpdatingControl;
+                return mControlUpdateCount > 0;
+            }
+        }
+
+        internal void EndControlUpdate()
+        {
+            mControlUpdateCount--;
+        }
+
+        #endregion
     }
 }

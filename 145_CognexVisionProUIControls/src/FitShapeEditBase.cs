@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using ArgumentOutOfRangeException = System.ArgumentOutOfRangeException;
+using NotSupportedException = System.NotSupportedException;
 using ArgumentNullException = System.ArgumentNullException;
 using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 using EventArgs = System.EventArgs;

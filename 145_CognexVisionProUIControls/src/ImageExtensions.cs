@@ -4,6 +4,7 @@ using MivaNix;
 using ArgumentException = System.ArgumentException;
 using ArgumentNullException = System.ArgumentNullException;
 using NotSupportedException = System.NotSupportedException;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Cognex.VisionProUI.Controls
 {

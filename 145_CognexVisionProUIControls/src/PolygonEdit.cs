@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MivaNix;
+using NotSupportedException = System.NotSupportedException;
 using EventArgs = System.EventArgs;
 using Cognex.Rbbt;
 using Cognex.VisionProUI.Controls.Implementation;

@@ -976,9 +976,9 @@ namespace Cognex.VisionProUI.Controls
 
         private GroupBox grpSelectMode;
 
-        private RadioButton radOrigin;
-        private RadioButton rad3Points;
-        private RadioButton radCenter;
+        private System.Windows.Forms.RadioButton radOrigin;
+        private System.Windows.Forms.RadioButton rad3Points;
+        private System.Windows.Forms.RadioButton radCenter;
         private Cognex.VisionProUI.Controls.Implementation.NumericUpDown numFirst;
         private Cognex.VisionProUI.Controls.Implementation.NumericUpDown numSecond;
         private Cognex.VisionProUI.Controls.Implementation.NumericUpDown numThird;

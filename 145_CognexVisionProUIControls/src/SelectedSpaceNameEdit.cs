@@ -241,7 +241,7 @@ namespace Cognex.VisionProUI.Controls
             base.SubjectValuesChanged(sender, e);
 
             // If the selected space name has changed, rework the internals of this editor
-            if ((e.StateFlags & MivaNix.GraphicShapeState.SelectedSpaceName) != 0)
+            if ((e.StateFlags & MivaNix.GraphicInteractiveBase.SfSelectedSpaceName) != 0)
             {
                 // Only a change to the selected space name forces a rebuild. Other shape changes
                 // leave this editor as it is.
@@ -404,7 +404,7 @@ namespace Cognex.VisionProUI.Controls
 
             // Only replacement of the coordinate space tree matters here. Other image changes are
             // ignored.
-            if ((e.StateFlags & MivaNix.ImageState.CoordinateSpaceTree) == 0)
+            if ((e.StateFlags & MivaNix.Image8Grey.SfCoordinateSpaceTree) == 0)
                 return;
 
             // Handlers are moved from the old tree to the new one. Otherwise the old tree would
@@ -697,7 +697,7 @@ namespace Cognex.VisionProUI.Controls
                 if (_mReadOnly)
                     return;
 
-                mComboBox.Clear();
+                mComboBox.Items.Clear();
                 mComboBox.Text = "";
                 mComboBox.SelectedIndex = -1;
                 // The default color marks "nothing to edit". The written color marks the subject's

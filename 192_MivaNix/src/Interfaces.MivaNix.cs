@@ -19,6 +19,15 @@ namespace MivaNix
 
     public interface IGraphicInteractive : Cognex.Rbbt.IObject
     {
+        bool Interactive { get; set; }
+
+        GraphicDOFConstants GraphicDOFEnableBase { get; set; }
+
+        Color32 Color { get; set; }
+
+        Color32 DragColor { get; set; }
+
+        Color32 SelectedColor { get; set; }
     }
 
     public interface IGraphicMultiPen
@@ -38,6 +47,8 @@ namespace MivaNix
         int Height { get; }
 
         CoordinateSpaceTree CoordinateSpaceTree { get; }
+
+        string SelectedSpaceName { get; }
     }
 
     public interface IImage16GreyData
@@ -84,7 +95,7 @@ namespace MivaNix
     {
     }
 
-    public interface IRegion : Cognex.Rbbt.IObject
+    public interface IRegion : Cognex.Rbbt.IObject, IChangedEvent
     {
     }
 
@@ -94,6 +105,8 @@ namespace MivaNix
 
     public interface IShape
     {
+        string SelectedSpaceName { get; set; }
+
         double DistanceToPoint(double x, double y);
 
         Rectangle EnclosingRectangle(CopyShapeConstants copyFlags);
@@ -107,6 +120,7 @@ namespace MivaNix
 
     public interface ITransform2D : Cognex.Rbbt.IObject
     {
+        void MapPoint(double x, double y, out double mappedX, out double mappedY);
     }
 
     public interface ITool : Cognex.Rbbt.IObject, IChangedEvent

@@ -501,6 +501,21 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_Rectangle_SetXYWidthHeight_0_double_1_double_2_double_3_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, width, height).ThrowIfError();
     }
+    /// <summary>The x of the rectangle's center (its origin plus half its width).</summary>
+    public double CenterX
+    {
+      get { return X + Width / 2.0; }
+    }
+    /// <summary>The y of the rectangle's center (its origin plus half its height).</summary>
+    public double CenterY
+    {
+      get { return Y + Height / 2.0; }
+    }
+    /// <summary>Places the rectangle by its center and size.</summary>
+    public void SetCenterWidthHeight(double centerX, double centerY, double width, double height)
+    {
+      SetXYWidthHeight(centerX - width / 2.0, centerY - height / 2.0, width, height);
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using InvalidOperationException = System.InvalidOperationException;
 using EventArgs = System.EventArgs;
 using MivaNix.Display;
 using MivaNix.ImageProcessing;

@@ -14,7 +14,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
         /// </summary>
         /// <param name="d">delegate to invoke</param>
         /// <param name="a">argument array</param>
-        public DelegateQueueItem(Delegate d, object[] a)
+        public DelegateQueueItem(Delegate d, params object[] a)
         {
             // Both are stored as given, with no null checks. The array is kept by reference, so
             // later changes by the caller show through MArgs.

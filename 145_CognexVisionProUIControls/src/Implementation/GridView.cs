@@ -130,7 +130,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
             // item's position in Subject, not its row number.
             Rows.Clear();
 
-            System.Collections.IEnumerator enumerator = Subject.GetEnumerator();
+            System.Collections.IEnumerator enumerator = ((System.Collections.IEnumerable)Subject).GetEnumerator();
             List<GridViewRow> rowsToAdd = new List<GridViewRow>();
             int index = 0;
             while (enumerator.MoveNext())

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms.VisualStyles;
 
 using MivaNix;
+using InvalidOperationException = System.InvalidOperationException;
 using ArgumentNullException = System.ArgumentNullException;
 using Rectangle = System.Drawing.Rectangle;
 using Cognex.VisionProUI.Implementation.Internal;

@@ -5,6 +5,7 @@ using System.Text;
 using System.Globalization;
 
 using MivaNix;
+using InvalidCastException = System.InvalidCastException;
 
 namespace Cognex.VisionProUI.Controls.Implementation
 {

@@ -6,7 +6,9 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Collections;
 using MivaNix;
+using InvalidOperationException = System.InvalidOperationException;
 using Rectangle = System.Drawing.Rectangle;
+using Hashtable = System.Collections.Hashtable;
 using Cognex.VisionProUI.Implementation.Internal;
 
 namespace Cognex.VisionProUI.Controls.Implementation

@@ -2,6 +2,7 @@
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.Implementation.Internal;
 using MivaNix;
+using ArgumentException = System.ArgumentException;
 using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using System;
@@ -250,7 +251,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 				_funnel.ItemChanged += new EventHandler<ChangedEventArgs>(Funnel_ItemChanged);
 			}
 			_liaisonFunnel.ItemChanged += new EventHandler<ChangedEventArgs >(LiaisonFunnel_ItemChanged);
-			_liaisonFunnel.Cleared += new EventHandler<EventArgs>(LiaisonFunnel_Cleared);
+			_liaisonFunnel.Cleared += new EventHandler(LiaisonFunnel_Cleared);
 			_liaisonFunnel.InsertedItem += new EventHandler<Cognex.Rbbt.CollectionInsertEventArgs<IChangedEvent>>(LiaisonFunnel_InsertedItem);
 			_liaisonFunnel.RemovedItem += new EventHandler<Cognex.Rbbt.CollectionRemoveEventArgs<IChangedEvent>>(LiaisonFunnel_RemovedItem);
 			_liaisonFunnel.ReplacedItem += new EventHandler<Cognex.Rbbt.CollectionReplaceEventArgs<IChangedEvent>>(LiaisonFunnel_ReplacedItem);

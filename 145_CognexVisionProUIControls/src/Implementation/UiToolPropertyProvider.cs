@@ -3,6 +3,8 @@ using System.Collections;
 using Hashtable = System.Collections.Hashtable;
 using System.Diagnostics;
 using MivaNix;
+using NotImplementedException = System.NotImplementedException;
+using ArgumentException = System.ArgumentException;
 using EventArgs = System.EventArgs;
 using Cognex.VisionProUI.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
@@ -391,14 +393,14 @@ namespace Cognex.VisionProUI.Controls.Implementation
             {
                 UiPropertyToControlLiaison liaison = (UiPropertyToControlLiaison)_propertyLiaisons[ctrl];
                 liaison.SubjectInUseMode = value;
-                if ((value == SubjectInUseModeConstants.Default) && (CanPurgeLiaison(liaison) == true))
+                if ((value == SubjectInUseModeConstants.ReadOnly) && (CanPurgeLiaison(liaison) == true))
                 {
                     PurgeLiaison(liaison);
                 }
             }
             else
             {
-                if(value != SubjectInUseModeConstants.Default)
+                if(value != SubjectInUseModeConstants.ReadOnly)
                 {
                     UiPropertyToControlLiaison liaison = ConstructLiaison(ctrl, "");
                     liaison.SubjectInUseMode = value;
@@ -480,7 +482,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
         bool CanPurgeLiaison(UiPropertyToControlLiaison liaison)
         {
             if ((liaison.Path != "") ||
-                (liaison.SubjectInUseMode != SubjectInUseModeConstants.Default))
+                (liaison.SubjectInUseMode != SubjectInUseModeConstants.ReadOnly))
             {
                 return false;
             }

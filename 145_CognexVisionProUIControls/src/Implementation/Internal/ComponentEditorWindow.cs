@@ -14,6 +14,7 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using MivaNix;
 using ArgumentNullException = System.ArgumentNullException;
+using ArgumentException = System.ArgumentException;
 using EventArgs = System.EventArgs;
 using MivaNix.ResultLimit;
 using Cognex.VisionProUI.Controls.Internal;

@@ -121,7 +121,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
 		private Cognex.VisionProUI.Implementation.Internal.InUseFlag SafeFlag
 		{
-			get { return _mEditControl.MSafeFlag; }
+			get { return _mEditControl.SafeFlag; }
 		}
 
 		#endregion

@@ -5,6 +5,7 @@ using MivaNix.Meta;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {
+	using CheckBox = System.Windows.Forms.CheckBox;
 	/// <summary>
 	/// Binds a CheckBox to a bool property.
 	/// </summary>

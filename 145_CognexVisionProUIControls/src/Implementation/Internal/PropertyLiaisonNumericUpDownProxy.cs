@@ -10,6 +10,7 @@ using Cognex.VisionProUI.Implementation.Internal;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {
+	using NumericUpDown = System.Windows.Forms.NumericUpDown;
 	/// <summary>
 	/// Binds a NumericUpDown to a numeric property. The background colour shows the state: edited
 	/// but not written, queued, or written.
@@ -162,7 +163,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			{
 				// Invalid means disabled and read-only. Disabled means disabled but still editable
 				// once re-enabled. ReadOnly means enabled but not editable.
-				case AccessModeConstants.Invalid:
+				case AccessModeConstants.DisabledAndReadOnly:
 					_upDown.Enabled = false;
 					_upDown.ReadOnly = true;
 					break;

@@ -5,6 +5,7 @@ using MivaNix.Meta;
 
 namespace Cognex.VisionProUI.Controls.Implementation.Internal
 {
+	using RadioButton = System.Windows.Forms.RadioButton;
 	/// <summary>
 	/// Binds a RadioButton to a bool property.
 	/// </summary>

@@ -382,7 +382,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             {
                 if (_controlProxy != null)
                 {
-                    _controlProxy.ValueChanged -= new Cognex.VisionProUI.Controls.Implementation.Internal.ValueChangedEventHandler(_facade_ValueChanged);
+                    _controlProxy.ValueChanged -= new Cognex.VisionProUI.Controls.Implementation.ValueChangedEventHandler(_facade_ValueChanged);
                     _controlProxy.ControlTouched -= new EventHandler(_facade_ControlTouched);
                     // Only proxies this class created are disposed; a control that implements the
                     // interface itself is left alone.
@@ -441,7 +441,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
                 if (_controlProxy != null)
                 {
-                    _controlProxy.ValueChanged += new Cognex.VisionProUI.Controls.Implementation.Internal.ValueChangedEventHandler(_facade_ValueChanged);
+                    _controlProxy.ValueChanged += new Cognex.VisionProUI.Controls.Implementation.ValueChangedEventHandler(_facade_ValueChanged);
                     _controlProxy.ControlTouched += new System.EventHandler(_facade_ControlTouched);
                 }
                 UpdateControlEnabledState();
@@ -749,7 +749,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if (_forceReadOnly ||
                     (PropertyMeta != null && PropertyMeta.IsReadOnly) ||
                         (_subjectInUse &&
-                        (_subjectInUseMode == SubjectInUseModeConstants.Disable || !_enableDelegateQueuing))
+                        (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || !_enableDelegateQueuing))
                     )
                 {
                     return AccessModeConstants.DisabledAndReadOnly;
@@ -764,7 +764,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if (_forceReadOnly ||
                     (PropertyMeta != null && PropertyMeta.IsReadOnly) ||
                     (_subjectInUse &&
-                     (_subjectInUseMode == SubjectInUseModeConstants.Disable || !_enableDelegateQueuing)))
+                     (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || !_enableDelegateQueuing)))
                 {
                     return AccessModeConstants.ReadOnly;
                 }

@@ -7,6 +7,7 @@ using System.Reflection;
 using Cognex.VisionProUI.Implementation.Internal;
 using Cognex.VisionProUI.Controls.ValueConverters;
 using MivaNix;
+using NotSupportedException = System.NotSupportedException;
 using ArgumentNullException = System.ArgumentNullException;
 using EventArgs = System.EventArgs;
 using MivaNix.Meta;
@@ -609,9 +610,9 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 {
                     propertyLiaisonControl = new PropertyLiaisonTextBoxProxy((TextBox)Control);
                 }
-                else if (Control is NumericUpDown)
+                else if (Control is System.Windows.Forms.NumericUpDown)
                 {
-                    propertyLiaisonControl = new PropertyLiaisonNumericUpDownProxy((NumericUpDown)Control);
+                    propertyLiaisonControl = new PropertyLiaisonNumericUpDownProxy((System.Windows.Forms.NumericUpDown)Control);
                 }
                 else if (Control is CheckBox)
                 {
@@ -811,7 +812,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             {
                 if (_forceReadOnly
                 || (PropertyDescriptor != null && PropertyDescriptor.IsReadOnly)
-                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.Block || (!_enableDelegateQueuing))))
+                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || (!_enableDelegateQueuing))))
                 {
                     return AccessModeConstants.DisabledAndReadOnly;
                 }
@@ -824,7 +825,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             {
                 if (_forceReadOnly
                 || (PropertyDescriptor != null && PropertyDescriptor.IsReadOnly)
-                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.Block || (!_enableDelegateQueuing))))
+                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || (!_enableDelegateQueuing))))
                 {
                     return AccessModeConstants.ReadOnly;
                 }

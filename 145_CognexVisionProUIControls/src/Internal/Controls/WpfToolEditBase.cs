@@ -8,6 +8,8 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
     using System.Windows;
     using System.Windows.Data;
     using MivaNix;
+    using NotSupportedException = System.NotSupportedException;
+    using EventArgs = System.EventArgs;
     using Cognex.VisionProUI.Controls.Implementation;
     using Cognex.VisionProUI.Implementation.Internal;
     using ViewModels;

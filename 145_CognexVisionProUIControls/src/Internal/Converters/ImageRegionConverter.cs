@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
 using MivaNix;
+using InvalidOperationException = System.InvalidOperationException;
+using NotImplementedException = System.NotImplementedException;
 using MivaNix.ImageProcessing;
 
 namespace Cognex.VisionProUI.Controls.Internal.Converters

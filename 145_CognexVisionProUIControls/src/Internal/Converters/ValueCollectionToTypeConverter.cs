@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Data;
+using Vision = MivaNix;
 
 namespace Cognex.VisionProUI.Controls.Internal.Converters
 {

@@ -13,5 +13,19 @@ namespace Cognex.VisionProUI.Implementation.Internal
                 return default(T);
             return (T)ConvertValue(value, value.GetType(), typeof(T));
         }
+
+        /// <summary>The value converted between two meta types (the meta type system's conversion).</summary>
+        public static object ConvertValue(object value, MivaNix.Meta.TypeMeta sourceType, MivaNix.Meta.TypeMeta destinationType)
+        {
+            return MivaNix.Meta.TypeMeta.ConvertValue(value, sourceType, destinationType);
+        }
+
+        /// <summary>The value converted from its own type to the meta type; null stays null.</summary>
+        public static object ConvertValue(object value, MivaNix.Meta.TypeMeta destinationType)
+        {
+            if (value == null)
+                return null;
+            return MivaNix.Meta.TypeMeta.ConvertValue(value, new MivaNix.Meta.TypeMeta(value.GetType()), destinationType);
+        }
     }
 }

@@ -13,5 +13,11 @@ namespace Cognex.VisionProUI.Implementation.Internal
         {
             return Conversion.GetType(new IntPtr((long)typeMeta.Id));
         }
+
+        /// <summary>The type meta of a .NET type (the inverse of GetNetType).</summary>
+        public static TypeMeta GetTypeMeta(this Type type)
+        {
+            return new TypeMeta(type);
+        }
     }
 }
