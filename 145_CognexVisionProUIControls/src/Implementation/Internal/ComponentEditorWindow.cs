@@ -13,6 +13,8 @@ using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Media;
 using MivaNix;
+using ArgumentNullException = System.ArgumentNullException;
+using ArgumentException = System.ArgumentException;
 using EventArgs = System.EventArgs;
 using MivaNix.ResultLimit;
 using Cognex.VisionProUI.Controls.Internal;
