@@ -38,6 +38,9 @@ namespace Cognex.VisionPro
         Result = 6,
         Temporary = 7,
         QuickBuild = 8,
+        Default = 0,
+        Graphics = 9,
+        RunParameter = 10,
         /// <summary>
         /// ToolDefined and UserDefined sit far above the built-in usages 1 to 8, so tool and user
         /// values can be added without colliding with the fixed set.

@@ -9,6 +9,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
         ///Undefined
         ///</summary>
         Undefined = 0,
+        Uninitialized = Undefined,
 		///<summary>
 		///Output.
 		///</summary>

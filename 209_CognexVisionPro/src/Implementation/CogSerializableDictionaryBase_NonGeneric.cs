@@ -28,6 +28,12 @@ namespace Cognex.VisionPro.Implementation
 		public const long SfCount = 2;
 		protected const long SfNextSf = 4;
 
+		/// <summary>Completes the inner table once the whole graph is read (its keys' hash codes are valid only then).</summary>
+		public void OnDeserialization(object sender)
+		{
+			mInnerHashtable.OnDeserialization(sender);
+		}
+
 		public CogSerializableDictionaryBase()
 		{
 		}

@@ -2062,7 +2062,7 @@ public sealed class CogJob : CogSerializableChangedEventBase, IDeserializationCa
 			{
 				// In Independent mode with the Balanced processing model, capacity cannot change
 				// while any job of the manager is running, even if this job is stopped.
-				if (HasManager && Manager.OperatingMode == CogJobManagerOperatingModeConstants.Independent && Manager.InternalIndependent.ProcessingModel == CogProcessingModelConstants.Balanced && Manager.JobsRunningState != 0)
+				if (HasManager && Manager.OperatingMode == CogOperatingModeConstants.Independent && Manager.InternalIndependent.ProcessingModel == CogProcessingModelConstants.Balanced && Manager.JobsRunningState != 0)
 				{
 					throw new CogNotStoppedException(Name, CogLocalizer.GetString(typeof(CogResourceKeys), "RkImageQueueCapacity2"));
 				}
@@ -2142,7 +2142,7 @@ public sealed class CogJob : CogSerializableChangedEventBase, IDeserializationCa
 	{
 		get
 		{
-			if (Manager.OperatingMode == CogJobManagerOperatingModeConstants.Independent)
+			if (Manager.OperatingMode == CogOperatingModeConstants.Independent)
 			{
 				return InternalIndependent;
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.Serialization;
+using System.Threading;
 using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.QuickBuild.Implementation;
 using Cognex.VisionPro.QuickBuild.Implementation.Internal;
@@ -587,14 +588,14 @@ namespace Cognex.VisionPro.QuickBuild
 		}
 
 		public string Name { get; set; } = "";
-		public CogJobManagerOperatingModeConstants OperatingMode { get; set; }
+		public CogOperatingModeConstants OperatingMode { get; set; }
 		internal CogJobManagerIndependent InternalIndependent => _independent;
 		internal CogProcessingModelConstants ProcessingModelInternal { get; set; }
 		internal int ProcessorCountInternal { get; set; } = Environment.ProcessorCount;
 
 		// I/O
 		public bool IOEnable { get; set; }
-		public int IOClearQueueOnStop { get; set; }
+		public CogIOClearQueueOnStop IOClearQueueOnStop { get; set; }
 		public int IOQueueCapacity { get; set; } = 32;
 		public CogIOErrorLogger IOErrorLog { get; } = new CogIOErrorLogger();
 		internal bool IsEStopAsserted { get; set; }
@@ -646,6 +647,122 @@ namespace Cognex.VisionPro.QuickBuild
 			int running = Math.Max(1, JobsRunningState);
 			ProcessorCountInternal = Math.Max(1, Environment.ProcessorCount / running);
 		}
+
+		// What the jobs' control and I/O handlers and the manager's control call: the I/O devices and lines, the
+		// jobs by index, the user, failure and real-time queues, the stop bookkeeping and the balanced scheduling
+		// (which CogJobManagerControl keeps).
+		private readonly CogIOJMDeviceList _ioDeviceList = new CogIOJMDeviceList();
+		private readonly CogIOInfoList _ioInfoList = new CogIOInfoList();
+		private readonly CogIOHeartbeatProcess _heartbeatProcess = new CogIOHeartbeatProcess();
+		private readonly ArrayList _userQueue = new ArrayList();
+		private readonly ArrayList _failureQueue = new ArrayList();
+		private readonly ArrayList _needToStop = new ArrayList();
+		private int _userResultTag;
+		private int _failureItemTag;
+		private CogJobManagerControl _control;
+
+		public CogIODeviceList IODeviceList => _ioDeviceList;
+		public CogIOInfoList IOInfoList => _ioInfoList;
+		public CogIOOutputLineInfo IOHeartbeat { get; set; }
+		internal CogIOHeartbeatProcess HeartbeatProcess => _heartbeatProcess;
+		public CogFailureLogModeConstants FailureLogModes { get; set; }
+		public CogUserQueueResultCreationConstants UserQueueResultCreation { get; set; }
+		public int UserQueueCapacity { get; set; } = 32;
+		public int FailureQueueCapacity { get; set; } = 32;
+		public int JobCount => _jobs.Count;
+		public CogJob Job(int index) => (CogJob)_jobs[index];
+		internal CogJobManagerDependent InternalDependent => _dependent;
+		internal ArrayList VisionToolLinkArrayInternal => _links;
+		public int UserQueueCount => _userQueue.Count;
+		public int FailureQueueCount => _failureQueue.Count;
+
+		/// <summary>Each read gives the next tag (1, 2, ...).</summary>
+		internal int UserResultTagGenerator => Interlocked.Increment(ref _userResultTag);
+		internal int FailureItemTagGenerator => Interlocked.Increment(ref _failureItemTag);
+
+		internal void UserQueueEnqueue(ICogRecord result) => Enqueue(_userQueue, result, UserQueueCapacity);
+		internal void FailureQueueEnqueue(ICogRecord item) => Enqueue(_failureQueue, item, FailureQueueCapacity);
+
+		/// <summary>Takes the oldest user result off its queue (null when empty).</summary>
+		public ICogRecord UserResult() => Dequeue(_userQueue);
+		public ICogRecord FailureItem() => Dequeue(_failureQueue);
+
+		internal void RealTimeQueueEnqueue(ICogRecord result)
+		{
+			bool overflowed = Enqueue(_realTimeQueue, result, _realTimeQueueCapacity);
+			_dependent.OnRealTimeResultAvailable();
+			if (overflowed)
+				_dependent.OnRealTimeQueueOverflowed();
+		}
+
+		// A full queue drops its oldest entries; true when it did.
+		private static bool Enqueue(ArrayList queue, ICogRecord record, int capacity)
+		{
+			lock (queue.SyncRoot)
+			{
+				queue.Add(record);
+				bool overflowed = queue.Count > capacity;
+				while (queue.Count > capacity)
+					queue.RemoveAt(0);
+				return overflowed;
+			}
+		}
+
+		private static ICogRecord Dequeue(ArrayList queue)
+		{
+			lock (queue.SyncRoot)
+			{
+				if (queue.Count == 0)
+					return null;
+				ICogRecord record = (ICogRecord)queue[0];
+				queue.RemoveAt(0);
+				return record;
+			}
+		}
+
+		// The jobs the manager still has to see stop in this iteration: all of them while it runs.
+		internal void PrepNeedToStopList()
+		{
+			lock (_needToStop.SyncRoot)
+			{
+				_needToStop.Clear();
+				_needToStop.AddRange(_jobs);
+			}
+		}
+
+		internal void ClearNeedToStopList()
+		{
+			lock (_needToStop.SyncRoot)
+				_needToStop.Clear();
+		}
+
+		/// <summary>Frees what the stopped jobs' last runs left behind.</summary>
+		internal void RunGarbageCollector()
+		{
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+		}
+
+		public CogJobManagerStateConstants State { get; private set; }
+		public event EventHandler StateChanged;
+		public event EventHandler Stopped;
+		public event EventHandler VisionToolRunStatusChanged;
+
+		internal void OnStateChanged(CogJobManagerStateConstants state)
+		{
+			if (state == State)
+				return;
+			State = state;
+			StateChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		internal void OnStopped(bool runContinuous) => Stopped?.Invoke(this, EventArgs.Empty);
+		internal void OnVisionToolRunStatusChanged() => VisionToolRunStatusChanged?.Invoke(this, EventArgs.Empty);
+
+		private CogJobManagerControl Control => _control ?? (_control = new CogJobManagerControl(this));
+		internal void AddJobToBalanacedReadyQueue(CogJob job) => Control.AddJobToBalanacedReadyQueue(job);
+		internal void ReleaseBalancedWorkSemaphore(CogJob job) => Control.ReleaseBalancedWorkSemaphore(job);
+		internal void BalancedPurgeJob(CogJob job) => Control.BalancedPurgeJob(job);
 
 		// dependent mode
 		internal CogJobManagerStateConstants DependentStateInternal { get; set; }

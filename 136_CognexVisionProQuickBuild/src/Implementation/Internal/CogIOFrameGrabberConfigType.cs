@@ -11,6 +11,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         Split,
         LVDS,
         TTL,
-        DualLVDS
+        DualLVDS,
+        Smart_IO
     }
 }

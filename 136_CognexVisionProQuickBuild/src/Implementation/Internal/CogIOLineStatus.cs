@@ -11,6 +11,12 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         OutputEnabled,
         BiDirectionUsedAsInput,
         BiDirectionUsedAsOutput,
-        BiDirectionDisabled
+        BiDirectionDisabled,
+        Uninitialized,
+        SimpleDigitalInput,
+        ComplexDigitalInput,
+        GeneralOutput,
+        SpecialOutput,
+        Strobe
     }
 }

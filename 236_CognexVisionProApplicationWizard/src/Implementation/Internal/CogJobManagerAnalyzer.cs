@@ -142,7 +142,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
                     {
                         // Result links that do not feed the Results queue are skipped before the
                         // path is resolved, so their paths are never checked and cannot throw.
-                        bool isResultVTLink = (link.DestinationQueue & CogVTLinkDestinationQueueConstants.Results) != 0;
+                        bool isResultVTLink = (link.DestinationQueue & CogDestinationQueueConstants.User) != 0;
                         if (!isResultVTLink) continue;
                         
                         // The descriptor type comes from the last member on the source path. An
@@ -162,7 +162,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 
                     // For result links this check repeats the one above. For record and image
                     // links it is the only Results-queue filter.
-                    bool shouldBeAdded = (link.DestinationQueue & CogVTLinkDestinationQueueConstants.Results) != 0;
+                    bool shouldBeAdded = (link.DestinationQueue & CogDestinationQueueConstants.User) != 0;
                     if (shouldBeAdded)
                     {
                         result.Add(new CogUserResultDescriptor(job, link.LinkName,

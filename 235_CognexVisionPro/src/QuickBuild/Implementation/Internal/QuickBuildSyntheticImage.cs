@@ -625,6 +625,19 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
 
     /// <summary>
+    /// Vision data of a synthetic fifo is the image it reads, where that image is vision data.
+    /// </summary>
+    public Cognex.VisionPro.IPellaRioData AcquireVisionData(out int triggerNumber)
+    {
+      return Acquire(out triggerNumber) as Cognex.VisionPro.IPellaRioData;
+    }
+
+    public Cognex.VisionPro.IPellaRioData CompleteAcquireVisionDataEx(Cognex.VisionPro.ICogAcqInfo info)
+    {
+      return CompleteAcquireEx(info) as Cognex.VisionPro.IPellaRioData;
+    }
+
+    /// <summary>
     /// No image is read here. This only schedules Complete and always returns 0 as the ticket.
     /// </summary>
     public int StartAcquire()
