@@ -14,7 +14,8 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>
 		/// Moving Average: Calculates the throughput based on the actual throughput during the last 1000 frames.
 		/// </summary>
-		MovingAverage
+		MovingAverage,
+		OverallAverage
 	}
 
 	/// <summary>

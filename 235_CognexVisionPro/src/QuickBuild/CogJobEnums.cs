@@ -54,7 +54,8 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>
 		/// Job is stopped.
 		/// </summary>
-		Stopped
+		Stopped,
+		Offline
 	}
 
 	/// <summary>

@@ -736,12 +736,11 @@ namespace Cognex.VisionPro.QuickBuild
 				_needToStop.Clear();
 		}
 
-		/// <summary>Frees what the stopped jobs' last runs left behind.</summary>
-		internal void RunGarbageCollector()
-		{
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
-		}
+		/// <summary>Collects every GarbageCollectionInterval-th call, when GarbageCollection is on (CogGarbageCollector counts).</summary>
+		public bool GarbageCollection { get; set; } = true;
+		public int GarbageCollectionInterval { get; set; } = 1;
+		private CogGarbageCollector _garbageCollector;
+		internal void RunGarbageCollector() => (_garbageCollector ?? (_garbageCollector = new CogGarbageCollector(this))).RunGarbageCollector();
 
 		public CogJobManagerStateConstants State { get; private set; }
 		public event EventHandler StateChanged;

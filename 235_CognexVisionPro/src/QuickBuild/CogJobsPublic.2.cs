@@ -60,7 +60,8 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>
 		/// Job manager divides the time equally between all slow jobs.
 		/// </summary>
-		Balanced
+		Balanced,
+		Deterministic = Shared
 	}
 
 }

@@ -16,6 +16,7 @@ namespace Cognex.VisionPro.QuickBuild
 		/// Dependent ManualRunContinuous mode can be activated using a script.
 		/// </summary>
 		Dependent,
+		Offline
 	};
 
 	/// <summary>
@@ -46,7 +47,8 @@ namespace Cognex.VisionPro.QuickBuild
 		/// has the same effect as issuing a trigger directly to the
 		/// <see cref="CogJob.StartModeTrigger">start mode trigger</see> with that fixed delay.
 		/// </summary>
-		IssuedAtFixedRate
+		IssuedAtFixedRate,
+		AlwaysOn
 	}
 
 	/// <summary>

@@ -43,7 +43,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             Uninitialized,
             Stopped,
             Running,
-            Terminated
+            Terminated,
+            Exited
         }
 
         public abstract Boolean IsRunning();

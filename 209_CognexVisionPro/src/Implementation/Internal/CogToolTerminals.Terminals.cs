@@ -161,6 +161,54 @@ namespace Cognex.VisionPro.Implementation.Internal
 			return members.ToArray();
 		}
 
+		/// <summary>
+		/// The members a terminal path names, walked from the type (the inverse of ConvertMemberInfosToPath): a cast
+		/// switches the type the next name is looked up on, an indexed property gives a CogIndexedPropertyInfo with its
+		/// argument, a method is one called without arguments; a name the type lacks throws.
+		/// </summary>
+		public static MemberInfo[] ConvertPathToMemberInfos(object component, Type type, string path)
+		{
+			if (type == null)
+				throw new ArgumentNullException("type");
+			const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+			List<MemberInfo> members = new List<MemberInfo>();
+			Type current = type;
+			foreach (string segment in SplitPath(RemoveExtraAssemblyInfoFromPath(path)))
+			{
+				if (IsFormattedAsCast(segment))
+				{
+					current = Type.GetType(GetCastExpressionDestinationTypeName(segment), true);
+					continue;
+				}
+				MemberInfo member;
+				if (IsFormattedAsIndexedProperty(segment))
+				{
+					object key = GetIndexedPropertyArgument(segment);
+					PropertyInfo indexer = current.GetProperties(flags).FirstOrDefault(p => p.Name == GetIndexedPropertyName(segment)
+						&& p.GetIndexParameters().Length == 1 && p.GetIndexParameters()[0].ParameterType.IsInstanceOfType(key));
+					member = indexer == null ? null : new CogIndexedPropertyInfo(indexer, new object[] { key });
+				}
+				else
+				{
+					string name = IsFormattedAsMethod(segment) ? GetMethodName(segment) : segment;
+					member = current.GetMember(name, flags).FirstOrDefault(m => !(m is MethodInfo) || ((MethodInfo)m).GetParameters().Length == 0);
+				}
+				if (member == null)
+					throw new MissingMemberException(current.FullName, segment);
+				members.Add(member);
+				current = GetReturnType(member);
+			}
+			return members.ToArray();
+		}
+
+		/// <summary>The members a terminal path names on the component's own type.</summary>
+		public static MemberInfo[] ConvertPathToMemberInfos(object component, string path)
+		{
+			if (component == null)
+				throw new ArgumentNullException("component");
+			return ConvertPathToMemberInfos(component, component.GetType(), path);
+		}
+
 		/// <summary>The data-binding path of a terminal path: its member names joined by dots, without the casts.</summary>
 		public static string ConvertMemberInfoPathToPropertyDescriptorPath(object component, string path)
 		{

@@ -799,7 +799,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
       // [NOTE] Only flush for RealTime mode. Flushing iQueue crashes when using 
       // the 86/98/2080 cards for real time mode.
-      if (_job.Manager.OperatingMode == CogOperatingModeConstants.RealTime)
+      if (_job.Manager.OperatingMode == CogOperatingModeConstants.Independent)
         _job.OwnedIndependent.RealTimeQueueFlush(); // Flushing now per-toolblock flushes on CogJob.Run()
 
       // Check data count.

@@ -122,7 +122,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             {
                 // This stops the job-stopped notification from firing for each job while the whole
                 // manager is being stopped.
-                if (_job.Manager.JobsRunningState != CogJobRunningStateConstants.StoppedAllJobs)
+                if (_job.Manager.JobsRunningState != 0)
                     _job.JobControl.MaybeFireJobStopped();
             }
         }

@@ -413,12 +413,12 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             while (!BalancedThreadTerminate)
             {
                 // sleep until the Balanced thing wakes us up.
-                Cognex.VisionPro.Implementation.Internal.CogRTEventLogger.LogEvent("Balanced_Sleep");
+                CogRTEventLogger.LogEvent("Balanced_Sleep");
                 // Each of enqueue, finish and purge releases this once. Wakeups that arrive while
                 // the thread is busy may collapse into one, so each wakeup fills every free slot
                 // it can.
                 _balancedWorkSemaphore.Acquire();
-                Cognex.VisionPro.Implementation.Internal.CogRTEventLogger.LogEvent("Balanced_Wakeup");
+                CogRTEventLogger.LogEvent("Balanced_Wakeup");
 
                 // The flag is checked again after waking, because Shutdown sets it and then
                 // releases this semaphore.
@@ -673,7 +673,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         internal void Run(bool runContinuous)
         {
             // Offline mode ignores Run entirely: no state change is made and no threads are woken.
-            if (_parentManager.OperatingMode == CogJobManagerModeConstants.Offline)
+            if (_parentManager.OperatingMode == CogOperatingModeConstants.Offline)
             {
                 return;
             }

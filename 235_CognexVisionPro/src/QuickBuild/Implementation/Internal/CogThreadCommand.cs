@@ -13,7 +13,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 			/// </summary>
 			Stop,
 			Run,
-			Terminate
+			Terminate,
+			None
 		};
 		#endregion
 		#region CogThreadCommand private member variables

@@ -17,7 +17,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 			Waiting,
 			WaitingComplete,
 			Running,
-			Terminated
+			Terminated,
+			Offline
 		};
 		#endregion
 		#region CogThreadsState private member variables
