@@ -43,6 +43,11 @@ namespace Cognex.Designer.WebHMI.Controls
         private bool isEditingInProgress;
         private bool isAnyGraphicsAtInvalidLocation;
 
+        /// <summary>True while the host application shuts down.</summary>
+        private static bool VisionObjectEquals(object a, object b) => object.Equals(a, b);
+
+        private static bool IsShuttingDown => Cognex.ServiceLocator.Locator.Current?.GetInstanceOrDefault<IHostApplication>()?.IsShuttingDown == true;
+
         /// <summary>
         /// Determines whether graphics editing is allowed
         /// </summary>

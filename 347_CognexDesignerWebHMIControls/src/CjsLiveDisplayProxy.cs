@@ -68,7 +68,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Bindable]
         [Saved]
         [TypeEditor("webhmi_disabled")]
-        public new View Source
+        public new Cognex.Designer.Remote.View.View Source
         {
             get
             {

@@ -33,6 +33,8 @@ namespace Cognex.Designer.WebHMI.Controls
         }
         #endregion // Constructors
 
+        partial void RegisterSequences();
+
 
         #region CjsRunPauseProxy properties
 

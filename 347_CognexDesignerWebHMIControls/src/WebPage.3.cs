@@ -35,6 +35,7 @@ namespace Cognex.Designer.WebHMI.Controls
 		private string displayFolder;
 		private ScriptablePoint[] scriptPoints;
 		private readonly IWebElementCreator creator; // as in the other copies, nothing here sets it
+		private IEnumerable<Type> targets;
 
 		static WebPage()
 		{

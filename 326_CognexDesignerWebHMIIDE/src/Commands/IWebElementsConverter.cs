@@ -74,8 +74,11 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         IWebEditorAdapter Adapter { get; }
         void CreateControl(IWebElement element, System.Windows.Point location, string parentGuid);
         void LoadControl(WebElement element);
+        void LoadControls(IWebElement[] elements);
         void LoadControl(WebElement element, System.Windows.Point offset);
+        void LoadControls(IWebElement[] element, System.Windows.Point offset);
         void DeleteControl(IWebElement webElement);
+        void DeleteControls(IWebElement[] guid);
         void RefreshEmbeddedPages();
         void RemoveEventHandlers(IWebElement webElement);
         void AddEventHandlers(IWebElement webElement);
@@ -86,11 +89,14 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         T GetControlProperty<T>(string guid, string propName);
 
         void SelectControl(string guid);
+        void SelectControls(string[] guids);
         void DeselectControl(string guid);
         void ClearSelection();
+        bool IsControlSelected(string guid);
 
         int GetZIndex(string guid);
         void SetZIndex(string guid, int index);
+        void SetZIndices(string[] guids, int[] indices);
         void BringForward(string guid);
         void SendBackward(string guid);
         void BringToTop(string guid);
@@ -100,14 +106,13 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         void ZoomOut();
         void ZoomToFit();
         void ZoomTo100Percent();
-        int GetZoomValue();
+        double GetZoomValue();
         void SetZoomIndex(int index);
         void OnZoomChanged(double level, int index);
 
         event EventHandler<WebElementRemovedEventArgs> WebElementRemoved;
         event EventHandler<WebElementAddedEventArgs> WebElementAdded;
         event EventHandler StartupCompleted;
-        event EventHandler Failure;
         event EventHandler<ZoomChangedEventArgs> ZoomChanged;
 
         void SetPageProperty(string propertyName, object value);

@@ -21,6 +21,13 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
     {
         private DevEnvMode devEnvMode;
 
+        public WebUIDocumentEditor(IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
+        {
+            InitializeComponent();
+            WebElementSelector = new WebElementSelector(this);
+        }
+
         public event EventHandler DocumentLoaded;
 
         /// <summary>

@@ -7,7 +7,6 @@ using Cognex.Designer.WebHMI.IDE.Editors;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using System;
 using System.Composition;
-using static Cognex.Designer.Editor.Modes.EnvironmentModes;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {

@@ -1033,5 +1033,23 @@ namespace Cognex.Designer.WebHMI.IDE.Properties {
                 return ResourceManager.GetString("ZoomPercentageFormatString", resourceCulture);
             }
         }
+
+        public static string RunMode {
+            get {
+                return ResourceManager.GetString("RunMode", resourceCulture);
+            }
+        }
+
+        public static string SetAsStartupPage {
+            get {
+                return ResourceManager.GetString("SetAsStartupPage", resourceCulture);
+            }
+        }
+
+        public static string _SetAsStartupPage {
+            get {
+                return ResourceManager.GetString("_SetAsStartupPage", resourceCulture);
+            }
+        }
     }
 }

@@ -40,7 +40,6 @@ using Newtonsoft.Json.Linq;
 using Cognex.Designer.IDE.Internal.Actions;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.Internal;
-using DotNetBrowser.Js;
 using Point = System.Windows.Point;
 namespace Cognex.Designer.WebHMI.IDE.WebEditors
 {
@@ -200,13 +199,13 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
                 case IApplicationComponent[] objects:
                     {
                         var val = _editor.Adapter.ConvertToType(propertyValue, prop.PropertyType);
-                        setValueCommand = new SetPropertyCommand(objects, propertyName, val);
+                        setValueCommand = new SetPropertyCommand(objects, Tuple.Create(propertyName, val));
                         break;
                     }
                 case IApplicationComponent component when component.Handle != null:
                     {
                         var val = _editor.Adapter.ConvertToType(propertyValue, prop.PropertyType);
-                        setValueCommand = new SetPropertyCommand((object)element, propertyName, val);
+                        setValueCommand = new SetPropertyCommand(new[] { component }, Tuple.Create(propertyName, val));
                         break;
                     }
             }

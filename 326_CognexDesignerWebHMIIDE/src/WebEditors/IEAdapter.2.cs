@@ -34,7 +34,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 				ErrorListWindow errorlistWindow = new ErrorListWindow();
 				errorlistWindow.ErrorMessage = Properties.Resources.BrowserEmulationNotSet;
 				errorlistWindow.Title = Properties.Resources.WebHMIEditor;
-				errorlistWindow.ButtonsToUse = Cognex.Designer.UI.Utils.Controls.Internal.ErrorDialogButtons.Ok;
+				errorlistWindow.ButtonsToUse = Cognex.Designer.UI.Utils.ErrorDialogButtons.Ok;
 
 				string registryKeyName = "Browser emulation key";
 				string moduleName = Process.GetCurrentProcess().MainModule.ModuleName;
@@ -231,7 +231,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 		{
 			try
 			{
-				return ConvertEx.ConvertToType((dynamic)value, targetType);
+				return ConvertEx.ChangeType(value, targetType);
 			}
 			catch (Exception)
 			{

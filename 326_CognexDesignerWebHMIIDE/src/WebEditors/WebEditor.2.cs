@@ -18,6 +18,7 @@ using Cognex.Designer.WebHMI.IDE.WebEditors.UIAutomation;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Utils;
+using Cognex.Designer.Remote.Interfaces;
 
 namespace Cognex.Designer.WebHMI.IDE.WebEditors
 {
@@ -42,7 +43,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 
       _weakEventFactory = Cognex.ServiceLocator.Locator.Current.GetInstance<IWeakEventFactory>();
 
-      _adapter = new DotNetBrowserAdapter();
+      _adapter = new IEAdapter();
 
       _adapter.ConsoleMessage += OnWebEditorConsoleMessage;
 
@@ -906,7 +907,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
     {
       // The sender is the Handle, so the element is looked up from the handle's pointer and the
       // new short name is sent as the Name property.
-      SetControlProperty( ( (IWebElement)Register.GetComponent( ( (Handle)sender ).Ptr ) ).GUID, nameof( IApplicationComponent.Name ), ( (Handle)sender ).ShortName );
+      SetControlProperty( ( (IWebElement)Register.GetComponent( ( (Handle)sender ).Ptr ) ).GUID, "Name", ( (Handle)sender ).ShortName );
     }
 
     private void OnWebElementRemoved( IWebElement e )
@@ -937,18 +938,5 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
     private ICogSocketServer _server;
     private UIElement _control;
     #endregion
-  }
-
-  public class ZoomChangedEventArgs
-  {
-    public ZoomChangedEventArgs( double level, int index )
-    {
-      Level = level;
-      Index = index;
-    }
-
-    public double Level { get; }
-
-    public int Index { get; }
   }
 }

@@ -28,6 +28,30 @@ namespace Cognex.Designer.WebHMI.IDE
         }
 
         /// <summary>
+        /// The page in the editor's browser selected the element: the selection takes it in.
+        /// </summary>
+        public void SelectElementFromEditor(IWebElement element)
+        {
+            SelectElement(element);
+        }
+
+        /// <summary>
+        /// The page in the editor's browser deselected the element: the selection lets it go.
+        /// </summary>
+        public void DeselectElementFromEditor(IWebElement element)
+        {
+            RemoveSelection(element);
+        }
+
+        /// <summary>
+        /// The page in the editor's browser cleared its selection: so does this one.
+        /// </summary>
+        public void ClearSelectionFromEditor()
+        {
+            ClearSelection();
+        }
+
+        /// <summary>
         /// The editor closes: nothing stays selected.
         /// </summary>
         public void Dispose()

@@ -1,4 +1,5 @@
 using System.Configuration;
+using Cognex.Designer.Remote.Interfaces;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 

@@ -51,6 +51,14 @@ namespace Cognex.Designer.Scripting.Internal.Model
                 }
                 return this.tagProxy;
             }
+            set
+            {
+                if (this.tagProxy != null)
+                    this.tagProxy.LowPriorityValueChanged -= this.OnTagProxyLowPriorityValueChanged;
+                this.tagProxy = value;
+                if (value != null)
+                    value.LowPriorityValueChanged += this.OnTagProxyLowPriorityValueChanged;
+            }
         }
 
         /// <summary>
