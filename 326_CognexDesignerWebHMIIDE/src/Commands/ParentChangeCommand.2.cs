@@ -30,6 +30,13 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
 
         private readonly IWebEditor _webEditor;
         private readonly WebElementSelector _selector;
+
+        public ParentChangeCommand(IWebEditor webEditor, WebElementSelector selector, IWebElement[] elements, System.Collections.Generic.Dictionary<string, RecordedState> relativePositions)
+            : base(elements.Cast<IApplicationComponent>().ToArray(), relativePositions)
+        {
+            _webEditor = webEditor;
+            _selector = selector;
+        }
         protected override string GetCommandType()
         {
             return "ParentChange";

@@ -10,6 +10,7 @@ using System.Composition;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), "_NewWebPage", null, OrderSet = 1, CategorySet = "1New")]
     public class CreateNewWebPageContextMenuItem : CategoryNodeNewMenuItem

@@ -11,6 +11,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Data-change script category for the web zone: it accepts web data-change script nodes in
     /// place of the general ones.

@@ -60,7 +60,7 @@ namespace Cognex.Designer.WebHMI.IDE.Internal
 
         public T CreateElement<T>(WebPage webpage, Point position) where T : WebElement
         {
-            return TemplateWebElementFactory.AddElementFromTemplate<T>(webpage, position);
+            return (T)TemplateWebElementFactory.AddElementFromTemplate(webpage, typeof(T), position);
         }
 
         public void LoadControl(WebPage webpage, WebElement element)

@@ -20,6 +20,16 @@ namespace Cognex.Designer.WebHMI.Controls.Scripts
   [TypeName("WebHMIDataChangeScriptItem")]
   public class WebHMIDataChangeScriptItem : DataChangeScriptItem
   {
+    public WebHMIDataChangeScriptItem()
+    {
+    }
+
+    /// <summary>An item whose tag is looked up in the given register (the explorer's data change node makes it).</summary>
+    public WebHMIDataChangeScriptItem(IRegister register)
+      : base(null, register)
+    {
+    }
+
     /// <summary>
     /// Empty override: low-priority value changes never run this script, so only regular-priority
     /// changes reach the base handling.

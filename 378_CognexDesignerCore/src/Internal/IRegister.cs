@@ -33,6 +33,9 @@ namespace Cognex.Designer.Core.Internal
 
         void ChangeComponentName(string oldName, string newName);
 
+        /// <summary>Moves a registered component under another parent (null: the top level).</summary>
+        void ChangeComponentPath(Handle handle, IApplicationComponent newParent);
+
         bool Exists(int handlePtr);
 
         bool Exists(string name);
