@@ -43,7 +43,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
                 ScriptItem existingScript = Container.GetChild(browserWindow.ResolvedTag) as ScriptItem;
                 if (existingScript is not null)
                 {
-                    Scripts.Edit(existingScript);
+                    Scripts.Edit(existingScript, ScriptItem.ScriptPointName); // a script item's one script point
                 }
                 else
                 {
@@ -54,7 +54,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
                     };
 
                     Container.AddChild(newScript);
-                    Scripts.Edit(newScript);
+                    Scripts.Edit(newScript, ScriptItem.ScriptPointName);
                 }
             }
         }
