@@ -7,10 +7,10 @@ using Cognex.Designer.WebHMI.IDE.Editors;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using System;
 using System.Composition;
-using static Cognex.Designer.Editor.Modes.EnvironmentModes;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), "_NewWebPage", null, OrderSet = 1, CategorySet = "1New")]
     public class CreateNewWebPageContextMenuItem : CategoryNodeNewMenuItem

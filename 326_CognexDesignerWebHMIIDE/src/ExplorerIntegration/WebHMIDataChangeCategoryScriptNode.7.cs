@@ -11,6 +11,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Data-change script category for the web zone: it accepts web data-change script nodes in
     /// place of the general ones.
@@ -42,7 +43,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
                 ScriptItem existingScript = Container.GetChild(browserWindow.ResolvedTag) as ScriptItem;
                 if (existingScript is not null)
                 {
-                    Scripts.Edit(existingScript);
+                    Scripts.Edit(existingScript, ScriptItem.ScriptPointName); // a script item's one script point
                 }
                 else
                 {
@@ -53,7 +54,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
                     };
 
                     Container.AddChild(newScript);
-                    Scripts.Edit(newScript);
+                    Scripts.Edit(newScript, ScriptItem.ScriptPointName);
                 }
             }
         }
