@@ -11,6 +11,8 @@ using Cognex.Designer.InSight.IO.Properties;
 
 namespace Cognex.Designer.InSight.IO
 {
+    using Resources = Cognex.Designer.InSight.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     ///     InitializationModule. Initialization task for InSight.IO driver.
     /// </summary>

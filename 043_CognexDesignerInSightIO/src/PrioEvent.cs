@@ -124,7 +124,7 @@ namespace Cognex.Designer.InSight.IO
 
                 // CausesNdm has no DataMember attribute, unlike the other collections, so it is
                 // not part of the data contract.
-                OnNotificationChanged<ICauseNdm>(oldValue, this._causesNdm, LineEnum.CausesNdm);
+                OnNotificationChanged<ICauseNdm>(oldValue, this._causesNdm, LineEnum.CauseNdm);
             }
         }
 
@@ -147,7 +147,7 @@ namespace Cognex.Designer.InSight.IO
                 var oldValue = this._causesLine;
                 this._causesLine = value;
 
-                OnNotificationChanged<ICauseLine>(oldValue, this._causesLine, LineEnum.CausesLine);
+                OnNotificationChanged<ICauseLine>(oldValue, this._causesLine, LineEnum.CauseLine);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Cognex.Designer.InSight.IO
                 var oldValue = this._responsesLine;
                 this._responsesLine = value;
 
-                OnNotificationChanged<IResponseLine>(oldValue, this._responsesLine, LineEnum.ResponsesLine);
+                OnNotificationChanged<IResponseLine>(oldValue, this._responsesLine, LineEnum.ResponseLine);
             }
         }
 
@@ -193,8 +193,8 @@ namespace Cognex.Designer.InSight.IO
                     return;
 
                 this._name = value;
-                // A rename reports LineEnum.None because no line collection changed.
-                this.OnChanged(new LineChangedEventArgs(LineEnum.None));
+                // A rename reports LineEnum.Other because no line collection changed.
+                this.OnChanged(new LineChangedEventArgs(LineEnum.Other));
             }
         }
 

@@ -448,7 +448,15 @@ namespace Cognex.Designer.InSight.Multicam
                 // Sent once after all indexes are reassigned so listeners see a consistent order.
                 Outputs.NotifyPinOrderChanged();
             }
+            AcquisitionDevicesChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        // The acquisition devices are the included cameras' devices.
+        public event EventHandler AcquisitionDevicesChanged;
+
+        public string[] AcquisitionDeviceNames => Enumerable.Range(0, MaxNumCameras)
+            .Where(index => includedCameras[index] && deviceReferences[index].Source != null)
+            .Select(index => deviceReferences[index].Source.Name).ToArray();
 
         // This function is called when the location has finished deserializing from persistent
         // storage on load; do any fixups of deserialized data here

@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using Cognex.Designer.Core;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.InSight.IDE.Exports.SequenceResults;

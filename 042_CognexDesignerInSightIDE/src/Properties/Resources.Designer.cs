@@ -1923,5 +1923,45 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("_SwitchCameraModel", resourceCulture);
             }
         }
+
+        public static string Results_Queue_Settings
+        {
+            get
+            {
+                return ResourceManager.GetString("Results_Queue_Settings", resourceCulture);
+            }
+        }
+
+        public static string Deploying
+        {
+            get
+            {
+                return ResourceManager.GetString("Deploying", resourceCulture);
+            }
+        }
+
+        public static string SaveJob_DeploymentFailed
+        {
+            get
+            {
+                return ResourceManager.GetString("SaveJob_DeploymentFailed", resourceCulture);
+            }
+        }
+
+        public static string SavingComponents
+        {
+            get
+            {
+                return ResourceManager.GetString("SavingComponents", resourceCulture);
+            }
+        }
+
+        public static string SavingJob
+        {
+            get
+            {
+                return ResourceManager.GetString("SavingJob", resourceCulture);
+            }
+        }
     }
 }

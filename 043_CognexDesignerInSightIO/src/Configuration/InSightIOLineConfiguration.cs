@@ -178,5 +178,10 @@ namespace Cognex.Designer.InSight.IO.Configuration
         /// Not a data member, so it is lost on save and load.
         /// </summary>
         internal IOCapabilities IOCapabilities { get; set; }
+
+        /// <summary>
+        /// Gives a loaded line its capabilities back (they are not saved).
+        /// </summary>
+        internal void Recreate(IOCapabilities ioCapabilities) => IOCapabilities = ioCapabilities;
     }
 }

@@ -60,21 +60,21 @@ namespace Cognex.Designer.InSight.IO.Events {
 
         /// <summary>
         /// Matches the exact type argument only; a subclass of a known line type maps to
-        /// LineEnum.None.
+        /// LineEnum.Other.
         /// </summary>
         LineEnum GetLineType() {
             Type type = typeof(T);
 
             if (type == typeof(PrioEventCauseLine))
-                return LineEnum.RequestWrite;
+                return LineEnum.CauseLine;
 
             if (type == typeof(PrioEventResponseLine))
-                return LineEnum.ResultRead;
+                return LineEnum.ResponseLine;
 
             if (type == typeof(PrioEventCauseNdm))
-                return LineEnum.NDMWrite;
+                return LineEnum.CauseNdm;
 
-            return LineEnum.None;
+            return LineEnum.Other;
         }
 
         IEnumerator<T> IEnumerable<T>.GetEnumerator() {

@@ -234,6 +234,138 @@ namespace Cognex.Designer.InSight.IO.Properties {
                 return ResourceManager.GetString("Unknown0", resourceCulture);
             }
         }
+        
+        public static string TriggerLineName {
+            get {
+                return ResourceManager.GetString("TriggerLineName", resourceCulture);
+            }
+        }
+        
+        public static string In0LineName {
+            get {
+                return ResourceManager.GetString("In0LineName", resourceCulture);
+            }
+        }
+        
+        public static string In0TriggerLineName {
+            get {
+                return ResourceManager.GetString("In0TriggerLineName", resourceCulture);
+            }
+        }
+        
+        public static string In1LineName {
+            get {
+                return ResourceManager.GetString("In1LineName", resourceCulture);
+            }
+        }
+        
+        public static string In1EncoderLineName {
+            get {
+                return ResourceManager.GetString("In1EncoderLineName", resourceCulture);
+            }
+        }
+        
+        public static string In2LineName {
+            get {
+                return ResourceManager.GetString("In2LineName", resourceCulture);
+            }
+        }
+        
+        public static string In3LineName {
+            get {
+                return ResourceManager.GetString("In3LineName", resourceCulture);
+            }
+        }
+        
+        public static string Out0LineName {
+            get {
+                return ResourceManager.GetString("Out0LineName", resourceCulture);
+            }
+        }
+        
+        public static string Out1LineName {
+            get {
+                return ResourceManager.GetString("Out1LineName", resourceCulture);
+            }
+        }
+        
+        public static string InOut2LineName {
+            get {
+                return ResourceManager.GetString("InOut2LineName", resourceCulture);
+            }
+        }
+        
+        public static string InOut3LineName {
+            get {
+                return ResourceManager.GetString("InOut3LineName", resourceCulture);
+            }
+        }
+        
+        public static string ReadLedLineName {
+            get {
+                return ResourceManager.GetString("ReadLedLineName", resourceCulture);
+            }
+        }
+        
+        public static string ErrorLedLineName {
+            get {
+                return ResourceManager.GetString("ErrorLedLineName", resourceCulture);
+            }
+        }
+        
+        public static string Status {
+            get {
+                return ResourceManager.GetString("Status", resourceCulture);
+            }
+        }
+        
+        public static string OutputModeStatus {
+            get {
+                return ResourceManager.GetString("OutputModeStatus", resourceCulture);
+            }
+        }
+        
+        public static string StatusOutputValue {
+            get {
+                return ResourceManager.GetString("StatusOutputValue", resourceCulture);
+            }
+        }
+        
+        public static string OutputLine {
+            get {
+                return ResourceManager.GetString("OutputLine", resourceCulture);
+            }
+        }
+        
+        public static string SetOutput {
+            get {
+                return ResourceManager.GetString("SetOutput", resourceCulture);
+            }
+        }
+        
+        public static string Value {
+            get {
+                return ResourceManager.GetString("Value", resourceCulture);
+            }
+        }
+        
+        public static string NotifyInspectionComplete {
+            get {
+                return ResourceManager.GetString("NotifyInspectionComplete", resourceCulture);
+            }
+        }
+        
+        public static string NotifyError {
+            get {
+                return ResourceManager.GetString("NotifyError", resourceCulture);
+            }
+        }
+        
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
     }
 }
 #pragma warning restore 1591

@@ -53,7 +53,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             // and nothing else here runs.
             if (!this._startupInfo.IsStarfish)
             {
-                _documentManager.OpenEditor((Core.IApplicationComponent) device);
+                _documentManager.OpenEditor((Core.IApplicationComponent) device, "");
                 return;
             }
 

@@ -35,7 +35,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Playback
                 .SingleOrDefault(t => t.Name == sequenceResults.BlockName);
             if (task == null)
             {
-                throw new InvalidOperationException(Cognex.Designer.InSight.Multicam.IDE.Resources.CannotFindTaskInSequence);
+                throw new InvalidOperationException(Cognex.Designer.InSight.Multicam.IDE.Properties.Resources.CannotFindTaskInSequence);
             }
 
             InSightDevice[] devices = this.deviceService.ChildComponents.OfType<InSightDevice>()

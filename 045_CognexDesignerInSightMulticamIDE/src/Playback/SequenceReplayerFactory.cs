@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 {
     using Cognex.Designer.Devices.Internal;

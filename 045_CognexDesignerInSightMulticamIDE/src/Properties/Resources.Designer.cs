@@ -272,5 +272,47 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Properties {
                 return ResourceManager.GetString("ImagePreview", resourceCulture);
             }
         }
+        
+        public static string DoesNotContainSpreadsheet {
+            get {
+                return ResourceManager.GetString("DoesNotContainSpreadsheet", resourceCulture);
+            }
+        }
+        
+        public static string MissingJobCamera {
+            get {
+                return ResourceManager.GetString("MissingJobCamera", resourceCulture);
+            }
+        }
+        
+        public static string MissingJobCameraStarfish {
+            get {
+                return ResourceManager.GetString("MissingJobCameraStarfish", resourceCulture);
+            }
+        }
+        
+        public static string NoDeviceAssignedToSpreadsheet {
+            get {
+                return ResourceManager.GetString("NoDeviceAssignedToSpreadsheet", resourceCulture);
+            }
+        }
+        
+        public static string NotSupportedJobType {
+            get {
+                return ResourceManager.GetString("NotSupportedJobType", resourceCulture);
+            }
+        }
+        
+        public static string NotSupportedJobVersion {
+            get {
+                return ResourceManager.GetString("NotSupportedJobVersion", resourceCulture);
+            }
+        }
+        
+        public static string CannotFindTaskInSequence {
+            get {
+                return ResourceManager.GetString("CannotFindTaskInSequence", resourceCulture);
+            }
+        }
     }
 }

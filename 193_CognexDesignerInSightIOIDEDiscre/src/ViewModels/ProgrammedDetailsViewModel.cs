@@ -1,5 +1,5 @@
 using Cognex.Designer.InSight.IO.Configuration;
-using Cognex.Designer.InSight.IO.Configuration.IOCapabilities;
+using static Cognex.Designer.InSight.IO.Configuration.IOCapabilities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

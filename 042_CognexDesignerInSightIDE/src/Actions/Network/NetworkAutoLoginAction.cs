@@ -13,6 +13,8 @@ using ActionType = Cognex.Designer.IDE.MainMenu.ActionType;
 
 namespace Cognex.Designer.InSight.IDE.Actions.Network
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported so composition discovers it as a main menu action.
     /// </summary>

@@ -8,6 +8,8 @@ using ActionType = Cognex.Designer.IDE.MainMenu.ActionType;
 
 namespace Cognex.Designer.InSight.IDE.Actions.Network
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported so composition discovers it and places it under the Network menu.
     /// </summary>

@@ -6,6 +6,8 @@ using ActionType = Cognex.Designer.IDE.MainMenu.ActionType;
 
 namespace Cognex.Designer.InSight.IDE.Actions.Network
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// This is the top-level container for the Network items; it does nothing when executed.
     /// </summary>

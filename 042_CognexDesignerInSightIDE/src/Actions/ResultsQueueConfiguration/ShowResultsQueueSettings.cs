@@ -14,6 +14,8 @@ using System.Composition;
 
 namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Menu action that show up the Results queue setting dialog box with the selected cell details.
     /// </summary>

@@ -11,6 +11,8 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.InSight.IDE.Exports.Menu
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// The save project base action.
     /// </summary>

@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using Cognex.Designer.IDE.Controls.Common;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;

@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;
 using Cognex.Designer.Sequences.IDE.Internal.Debugging;

@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using Cognex.Common;
 using Cognex.Designer.Controller.Utilities;
 using Cognex.Designer.Core;

@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 #pragma warning restore 1591
 #pragma warning restore 1591
 

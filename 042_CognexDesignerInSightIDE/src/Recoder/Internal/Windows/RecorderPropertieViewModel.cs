@@ -11,6 +11,8 @@ using System.IO;
 
 namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 	/// <summary>
 	///     A view model for the recorder properties window.
 	/// </summary>
