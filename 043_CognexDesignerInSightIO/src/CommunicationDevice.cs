@@ -32,6 +32,8 @@ using Newtonsoft.Json;
 
 namespace Cognex.Designer.InSight.IO
 {
+    using Resources = Cognex.Designer.InSight.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 
   /// <summary>
   /// The representation of the communication device.

@@ -21,6 +21,8 @@ using System.Linq;
 #pragma warning disable 1591
 namespace Cognex.Designer.InSight.Multicam
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     using Cognex.Designer.InSight.Properties;
 
     [TypeName("MultiCameraBlock")]

@@ -2,6 +2,8 @@ using System.Runtime.CompilerServices;
 using Cognex.Designer.InSight.IDE.Properties;
 
 namespace Cognex.Designer.InSight.IDE.Charts {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Immutable description of a chart taken from a spreadsheet cell; all values are fixed at
     /// construction.

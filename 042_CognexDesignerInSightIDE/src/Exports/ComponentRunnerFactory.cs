@@ -6,7 +6,6 @@ using Cognex.Designer.InSight.IDE.StandaloneSpreadsheet;
 using Cognex.Designer.Sequences.IDE.Internal.Debugging;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Sequences.Internal;
 

@@ -1,5 +1,7 @@
 namespace Cognex.Designer.InSight.IDE.ImageRecorderBlock
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;

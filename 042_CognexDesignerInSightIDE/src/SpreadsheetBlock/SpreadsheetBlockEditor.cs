@@ -30,6 +30,8 @@ using SequenceExtensions = Cognex.Designer.Sequences.Internal.SequenceExtensions
 using Sequence = Cognex.Designer.Sequences.Internal.Sequence;
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
   /// <summary>
   /// Document editor for a spreadsheet block
   /// </summary>

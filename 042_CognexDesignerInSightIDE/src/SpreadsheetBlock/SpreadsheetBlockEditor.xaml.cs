@@ -29,6 +29,8 @@ using Cognex.InSight.Remoting.Serialization;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Interaction logic for SpreadsheetBlockEditor.xaml
     /// </summary>

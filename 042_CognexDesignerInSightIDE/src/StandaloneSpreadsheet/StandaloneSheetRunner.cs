@@ -6,11 +6,12 @@ using Cognex.Designer.InSight.IDE.Properties;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Runs one standalone sheet on the controller of the default remote connection, which is
     /// captured once at construction.

@@ -4,7 +4,6 @@ using System.Composition;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet

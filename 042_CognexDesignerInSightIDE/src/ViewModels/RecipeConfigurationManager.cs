@@ -40,6 +40,8 @@ using RecipeResources = Cognex.Designer.Recipes.IDE.Properties.Resources;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Manage UI interaction for recipe service
     /// </summary>

@@ -6,6 +6,8 @@ using System.Runtime.Serialization;
 
 namespace Cognex.Designer.InSight.IO.Configuration
 {
+    using Resources = Cognex.Designer.InSight.IO.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
   [DataContract(Name = "IOCapabilities")]
   public class IOCapabilities
   {

@@ -19,6 +19,11 @@ namespace Cognex.Designer.InSight.IO.Configuration
             PulseLengthMs = 10;
         }
 
+        public InSightIOLineJobCompletedDetails(string eventSource) : this()
+        {
+            EventSource = eventSource;
+        }
+
         [DataMember]
         public string EventSource { get; set; }
 

@@ -20,5 +20,15 @@ namespace Cognex.Designer.InSight.IO.Enumerations
 
         [DisplayName(typeof(Resources), "RedGreen")]
         RedGreen = 3,
+
+        // The read LED's settings (part 193's dialogs): its normal behaviour, lit on a pass, or set per line.
+        [DisplayName(typeof(Resources), "Normal")]
+        Normal = 4,
+
+        [DisplayName(typeof(Resources), "OnPass")]
+        OnPass = 5,
+
+        [DisplayName(typeof(Resources), "Custom")]
+        Custom = 6,
     }
 }

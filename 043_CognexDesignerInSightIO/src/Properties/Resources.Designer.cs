@@ -366,6 +366,42 @@ namespace Cognex.Designer.InSight.IO.Properties {
                 return ResourceManager.GetString("Error", resourceCulture);
             }
         }
+        
+        public static string OffGreen {
+            get {
+                return ResourceManager.GetString("OffGreen", resourceCulture);
+            }
+        }
+        
+        public static string OffRed {
+            get {
+                return ResourceManager.GetString("OffRed", resourceCulture);
+            }
+        }
+        
+        public static string RedGreen {
+            get {
+                return ResourceManager.GetString("RedGreen", resourceCulture);
+            }
+        }
+        
+        public static string Normal {
+            get {
+                return ResourceManager.GetString("Normal", resourceCulture);
+            }
+        }
+        
+        public static string OnPass {
+            get {
+                return ResourceManager.GetString("OnPass", resourceCulture);
+            }
+        }
+        
+        public static string Custom {
+            get {
+                return ResourceManager.GetString("Custom", resourceCulture);
+            }
+        }
     }
 }
 #pragma warning restore 1591

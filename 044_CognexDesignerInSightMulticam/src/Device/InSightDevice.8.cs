@@ -1,5 +1,7 @@
 namespace Cognex.Designer.InSight.Multicam.Device
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     using Cognex.Common;
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;

@@ -13,6 +13,8 @@ using Cognex.Designer.IDE;
 
 namespace Cognex.Designer.InSight.Multicam.Device
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     ///  Registers the tags and functions of an InSight device.
     /// </summary>

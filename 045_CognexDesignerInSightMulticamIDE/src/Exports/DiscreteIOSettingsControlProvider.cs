@@ -12,11 +12,12 @@ using Cognex.Designer.InSight.IO.Configuration;
 using Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.Views;
 using Cognex.Designer.Remote;
 using Cognex.Designer.UI.Utils;
-using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Shared provider that opens the discrete I/O settings for a device, either as an editor or as
     /// a dialog.

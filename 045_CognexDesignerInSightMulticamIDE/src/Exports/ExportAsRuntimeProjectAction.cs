@@ -12,6 +12,8 @@ using System.Windows;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Menu entry that exports the open project as a runtime-only project; offered only in
     /// development-environment mode.

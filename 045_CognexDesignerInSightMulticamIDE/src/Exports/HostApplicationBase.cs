@@ -22,6 +22,8 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Provides the base application logic for the IDE.
     /// </summary>

@@ -11,7 +11,6 @@ using Cognex.Designer.IDE.Documents.Internal;
 using Cognex.Designer.InSight.IDE;
 using Cognex.Designer.InSight.Multicam.IDE;
 using Cognex.Designer.Remote;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.Serialization.Json;
 using Cognex.Diagnostics.Logging;
 

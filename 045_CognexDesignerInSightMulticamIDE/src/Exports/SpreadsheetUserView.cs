@@ -38,6 +38,8 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 	/// <summary>
 	/// Shared, so one instance serves every importer of IUserView and of this concrete type.
 	/// </summary>

@@ -13,6 +13,8 @@ using Cognex.Designer.InSight.Multicam.IDE.Properties;
 using Cognex.InSight.Remoting.Serialization;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     [Export(typeof(IWebElementsConverter))]
     public class AcqSettingsConverter : IWebElementsConverter {
         private const string CaptionNamePrefix = "Label";

@@ -14,6 +14,8 @@ using Cognex.Designer.WebHMI.IDE.HMIConverters;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 	/// <summary>
 	/// Turns a dropped file recipe group into up to three controls laid out left to right: an
 	/// optional caption, a recipe picker and a load button. Any control the creator fails to make

@@ -16,6 +16,8 @@ using System.Drawing;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 	class FrameReplayer
 	{
 		private readonly DeviceService m_deviceService;

@@ -18,6 +18,8 @@ using Frame = Cognex.Designer.Sequences.IDE.Playback.Frame;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
   /// <summary>Class responsible for replaying sequences on devices.</summary>
   internal class SequenceReplayer : ISequenceReplayer
   {

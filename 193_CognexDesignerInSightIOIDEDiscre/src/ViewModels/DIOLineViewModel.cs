@@ -17,6 +17,8 @@ using DisplayNameAttribute = Cognex.Designer.Core.DisplayNameAttribute;
 
 namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
 {
+    using Resources = Cognex.Designer.InSight.IO.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Editable view of one discrete I/O line. Edits stay here until the settings screen copies
     /// them into the line configuration on OK. A details view model is kept for the current signal
@@ -156,7 +158,7 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
                 {
                     switch (signal)
                     {
-                        case SignalType.JobTrigger:
+                        case SignalType.Trigger:
                             if (_model.IsTriggerLine && Direction == LineDirection.Input)
                             {
                                 // A dedicated trigger input offers only JobTrigger and drops
@@ -184,7 +186,7 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
                             }
 
                             break;
-                        case SignalType.InputEvent:
+                        case SignalType.Event:
                             if (_model.AreInputEventsSupported && Direction == LineDirection.Input)
                             {
                                 availableSignals.Add(signal);
@@ -201,14 +203,14 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
                             }
 
                             break;
-                        case SignalType.AcqComplete:
+                        case SignalType.AcqEnd:
                             if (_model.AreAcqEndSignalsSupported && Direction == LineDirection.Output)
                             {
                                 availableSignals.Add(signal);
                             }
 
                             break;
-                        case SignalType.AcqFailed:
+                        case SignalType.AcqMissed:
                             if (_model.AreAcqMissedSignalsSupported && Direction == LineDirection.Output)
                             {
                                 availableSignals.Add(signal);
@@ -276,12 +278,12 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
         /// </summary>
         private SignalTypeDetails GetSignalTypeDetails()
         {
-            if (SignalType == SignalType.ShowLed && _isSpreadsheetView && !IsLedConfigurationSupported)
+            if (SignalType == SignalType.High && _isSpreadsheetView && !IsLedConfigurationSupported)
             {
                 return SignalTypeDetails.None;
             }
 
-            if (SignalType == SignalType.ProgrammedPulse && !_model.IsProgrammedPulseConfigurationSupported && 
+            if (SignalType == SignalType.Programmed && !_model.IsProgrammedPulseConfigurationSupported && 
                 !_model.IsProgrammedOutputDelayConfigurationSupported && !IsLedConfigurationSupported)
             {
                 return SignalTypeDetails.None;
@@ -298,17 +300,17 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
         {
             switch (GetSignalTypeDetails())
             {
-                case SignalTypeDetails.InputEventDetails:
+                case SignalTypeDetails.InputEvent:
                     InputEventDetailsViewModel = new InputEventDetailsViewModel(_model.InputEventDetails);
 
                     break;
 
-                case SignalTypeDetails.LedColorDetails:
+                case SignalTypeDetails.LedColors:
                     LedColorDetailsViewModel = new LedColorDetailsViewModel(this);
 
                     break;
 
-                case SignalTypeDetails.ProgrammedDetails:
+                case SignalTypeDetails.Programmed:
                     ProgrammedDetailsViewModel = new ProgrammedDetailsViewModel(_model.ProgrammedDetails, this, 
                                                                                 _model.IsProgrammedOutputDelayConfigurationSupported, 
                                                                                 _model.IsProgrammedPulseConfigurationSupported, 
@@ -316,25 +318,25 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
 
                     break;
 
-                case SignalTypeDetails.SignalDetails:
+                case SignalTypeDetails.Signal:
                     SignalDetailsViewModel = new SignalDetailsViewModel(_model.SignalDetails, this);
 
                     break;
 
-                case SignalTypeDetails.JobCompletedDetails:
+                case SignalTypeDetails.JobCompleted:
                     JobCompletedDetailsViewModel = new JobCompletedDetailsViewModel(_model.JobCompletedDetails, this, 
                                                                                     !_isSpreadsheetView, EventSourceNames);
 
                     break;
 
-                case SignalTypeDetails.StrobeDetails:
+                case SignalTypeDetails.Strobe:
                     StrobeDetailsViewModel = new StrobeDetailsViewModel(_model.StrobeDetails,
                                                                         _model.AvailableStrobeControlTriggers,
                                                                         _model.AvailableStrobeStartPositions);
 
                     break;
 
-                case SignalTypeDetails.BusyDetails:
+                case SignalTypeDetails.Busy:
                     BusyDetailsViewModel = new BusyDetailsViewModel(_model.BusyDetails, this, !_isSpreadsheetView, EventSourceNames);
 
                     break;
@@ -351,37 +353,37 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
         {
             SignalTypeDetails type = GetSignalTypeDetails();
 
-            InputEventDetailsViewModel = type == SignalTypeDetails.InputEventDetails 
+            InputEventDetailsViewModel = type == SignalTypeDetails.InputEvent 
                                        ? new InputEventDetailsViewModel(new InSightIOLineInputEventDetails())
                                        : null;
 
-            LedColorDetailsViewModel = type == SignalTypeDetails.LedColorDetails 
+            LedColorDetailsViewModel = type == SignalTypeDetails.LedColors 
                                      ? new LedColorDetailsViewModel(this)
                                      : null;
 
-            ProgrammedDetailsViewModel = type == SignalTypeDetails.ProgrammedDetails 
+            ProgrammedDetailsViewModel = type == SignalTypeDetails.Programmed 
                                        ? new ProgrammedDetailsViewModel(new InSightIOLineProgrammedDetails(), this,
                                                                         _model.IsProgrammedOutputDelayConfigurationSupported, 
                                                                         _model.IsProgrammedPulseConfigurationSupported,
                                                                         _model.SupportedOutputDelayUnits)
                                        : null;
 
-            SignalDetailsViewModel = type == SignalTypeDetails.SignalDetails
+            SignalDetailsViewModel = type == SignalTypeDetails.Signal
                                    ? new SignalDetailsViewModel(new InSightIOLineSignalDetails(), this)
                                    : null;
 
-            JobCompletedDetailsViewModel = type == SignalTypeDetails.JobCompletedDetails 
+            JobCompletedDetailsViewModel = type == SignalTypeDetails.JobCompleted 
                                          ? new JobCompletedDetailsViewModel(new InSightIOLineJobCompletedDetails(EventSourceNames.FirstOrDefault()),
                                                                             this, !_isSpreadsheetView, EventSourceNames)
                                          : null;
 
-            StrobeDetailsViewModel = type == SignalTypeDetails.StrobeDetails 
+            StrobeDetailsViewModel = type == SignalTypeDetails.Strobe 
                                    ? new StrobeDetailsViewModel(new InSightIOLineStrobeDetails(_model.AvailableStrobeControlTriggers.First(),
                                                                                                _model.AvailableStrobeStartPositions.First()),
                                                                 _model.AvailableStrobeControlTriggers, _model.AvailableStrobeStartPositions)
                                    : null;
 
-            BusyDetailsViewModel = type == SignalTypeDetails.BusyDetails
+            BusyDetailsViewModel = type == SignalTypeDetails.Busy
                                  ? new BusyDetailsViewModel(new InSightIOLineBusyDetails(EventSourceNames.FirstOrDefault()),
                                                                this, !_isSpreadsheetView, EventSourceNames)
                                  : null;
@@ -396,37 +398,37 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
         {
             switch (GetSignalTypeDetails())
             {
-                case SignalTypeDetails.InputEventDetails:
+                case SignalTypeDetails.InputEvent:
                     WindowManager.ShowCenteredDialog(new InputEventDetailsDialog(InputEventDetailsViewModel));
 
                     break;
 
-                case SignalTypeDetails.LedColorDetails:
+                case SignalTypeDetails.LedColors:
                     WindowManager.ShowCenteredDialog(new LedColorDetailsDialog(LedColorDetailsViewModel));
 
                     break;
 
-                case SignalTypeDetails.ProgrammedDetails:
+                case SignalTypeDetails.Programmed:
                     WindowManager.ShowCenteredDialog(new ProgrammedDetailsDialog(ProgrammedDetailsViewModel));
 
                     break;
 
-                case SignalTypeDetails.SignalDetails:
+                case SignalTypeDetails.Signal:
                     WindowManager.ShowCenteredDialog(new SignalDetailsDialog(SignalDetailsViewModel));
 
                     break;
 
-                case SignalTypeDetails.JobCompletedDetails:
+                case SignalTypeDetails.JobCompleted:
                     WindowManager.ShowCenteredDialog(new JobCompletedDetailsDialog(JobCompletedDetailsViewModel));
 
                     break;
 
-                case SignalTypeDetails.StrobeDetails:
+                case SignalTypeDetails.Strobe:
                     WindowManager.ShowCenteredDialog(new StrobeDetailsDialog(StrobeDetailsViewModel));
 
                     break;
 
-                case SignalTypeDetails.BusyDetails:
+                case SignalTypeDetails.Busy:
                     WindowManager.ShowCenteredDialog(new BusyDetailsDialog(BusyDetailsViewModel));
 
                     break;

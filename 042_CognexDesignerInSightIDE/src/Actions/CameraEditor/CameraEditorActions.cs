@@ -8,6 +8,8 @@ using Cognex.InSight.Controls;
 
 namespace Cognex.Designer.InSight.IDE.Actions.CameraEditor
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// This action calls the PublishAsOutput method on the sheet editor.
     /// </summary>

@@ -7,6 +7,8 @@ using System.Linq;
 
 namespace Cognex.Designer.InSight.IDE.Actions.Edit
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Class that provides the action to Push the old values to use with Edit, not this is different from load from camera
     /// </summary>

@@ -1,5 +1,7 @@
 namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
   using System.Collections.Generic;
   using System.ComponentModel;
   using System.Diagnostics.CodeAnalysis;

@@ -7,6 +7,8 @@ using Cognex.Designer.InSight.IDE.Properties;
 
 namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Class that provides an action to switch to Watch cell tool
     /// </summary>

@@ -10,6 +10,8 @@ using System.Composition;
 
 namespace Cognex.Designer.InSight.IDE.Actions.View
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported as an IMenuAction so the menu picks it up. Toggling opens the charts tool window.
     /// </summary>

@@ -4,6 +4,8 @@ using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Providers
 
 namespace Cognex.Designer.InSight.IDE.Exports.Javascript
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exports a Promise provider class.
     /// </summary>

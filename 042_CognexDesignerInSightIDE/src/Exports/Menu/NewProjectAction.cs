@@ -1,5 +1,7 @@
 namespace Cognex.Designer.InSight.IDE.Exports.Menu
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
   using System;
   using JetBrains.Annotations;
   using System.ComponentModel;

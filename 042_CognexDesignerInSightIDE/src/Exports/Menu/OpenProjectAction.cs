@@ -19,6 +19,8 @@ using System.Windows;
 
 namespace Cognex.Designer.InSight.IDE.Exports.Menu
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     [Export(typeof(IMenuAction))]
     internal class OpenProjectAction : MenuActionBase
     {

@@ -9,6 +9,8 @@ using Cognex.Designer.Themes;
 
 namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet.Explorer
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Explorer node for a single standalone sheet; its subject is expected to be a
     /// StandaloneSheet.

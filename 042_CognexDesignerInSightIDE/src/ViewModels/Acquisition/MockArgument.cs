@@ -9,6 +9,8 @@ using System.Threading.Tasks;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 	internal class AutoFocusPropertyBasedMockArgument : BasePropertyBasedMockArgument<int>
 	{
 		public AutoFocusPropertyBasedMockArgument(int argIndex, UntypedDescribedProperty descriptor, IAcqSystemService acqService) : base(argIndex, descriptor, SolmetorFunctionArgTypes.AutofocusLens, acqService, true)

@@ -3,6 +3,8 @@ using Cognex.InSight.Controls.ViewModels;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     public class PropertySheetWhiteBalanceRegionButtonArgViewModel : PropertySheetButtonArgViewModel
     {
         public PropertySheetWhiteBalanceRegionButtonArgViewModel(PropertySheetArgConfig configuration) : base(configuration)

@@ -17,6 +17,8 @@ using Cognex.Designer.InSight.IO;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
 	/// <summary>
 	/// Maps the trigger-mode choice to an int index and keeps AcqService.TaskStartGenerator and
 	/// AcqService.TriggerMode consistent with it.

@@ -5,6 +5,8 @@ using Cognex.Designer.InSight.Properties;
 
 namespace Cognex.Designer.InSight.Multicam.Internal.Init
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Initializes the InSight multicam device library.
     /// </summary>

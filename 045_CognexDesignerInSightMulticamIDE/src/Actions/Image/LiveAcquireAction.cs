@@ -9,6 +9,8 @@ using System.Composition;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Image
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported as a menu action so composition discovers it and adds it under the acquire menu
     /// root.

@@ -7,6 +7,8 @@ using Cognex.Designer.InSight.Multicam.Device;
 using Cognex.Designer.InSight.Multicam.IDE.Properties;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports.Search {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Registered through MEF as a searcher; it only reports errors and finds no tags.
     /// </summary>

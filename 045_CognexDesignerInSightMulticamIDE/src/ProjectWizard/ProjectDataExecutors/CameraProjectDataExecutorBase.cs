@@ -24,7 +24,6 @@ using Cognex.Designer.InSight.Multicam.IDE.Properties;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.ProjectData;
 using Cognex.Designer.Remote.Editor.ProjectSelection;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.WebHMI;
@@ -42,6 +41,8 @@ using Task = System.Threading.Tasks.Task;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectDataExecutors
 {
+    using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     internal abstract class CameraProjectDataExecutorBase : IProjectDataExecutor
     {
         protected abstract IUserView UserView { get; }

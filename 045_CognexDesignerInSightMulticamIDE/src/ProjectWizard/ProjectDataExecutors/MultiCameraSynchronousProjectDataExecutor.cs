@@ -20,7 +20,6 @@ using Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectData;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.ProjectData;
 using Cognex.Designer.Remote.Editor.ProjectSelection;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.Sequences.IDE;
 using Cognex.Designer.Sequences.IDE.Internal;
 using Cognex.Designer.Sequences.Internal;

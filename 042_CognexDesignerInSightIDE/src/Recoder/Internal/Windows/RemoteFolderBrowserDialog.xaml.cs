@@ -14,6 +14,8 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
 {
+    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     public partial class RemoteFolderBrowserDialog
     {
         private readonly IRemoteConnection m_Connection;
