@@ -21,6 +21,8 @@ using System.Linq;
 #pragma warning disable 1591
 namespace Cognex.Designer.InSight.Multicam
 {
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     using Cognex.Designer.InSight.Properties;
 
     [TypeName("MultiCameraBlock")]
@@ -448,7 +450,15 @@ namespace Cognex.Designer.InSight.Multicam
                 // Sent once after all indexes are reassigned so listeners see a consistent order.
                 Outputs.NotifyPinOrderChanged();
             }
+            AcquisitionDevicesChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        // The acquisition devices are the included cameras' devices.
+        public event EventHandler AcquisitionDevicesChanged;
+
+        public string[] AcquisitionDeviceNames => Enumerable.Range(0, MaxNumCameras)
+            .Where(index => includedCameras[index] && deviceReferences[index].Source != null)
+            .Select(index => deviceReferences[index].Source.Name).ToArray();
 
         // This function is called when the location has finished deserializing from persistent
         // storage on load; do any fixups of deserialized data here

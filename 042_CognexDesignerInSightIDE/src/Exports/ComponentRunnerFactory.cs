@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using Cognex.Designer.Core;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.InSight.IDE.Exports.SequenceResults;
@@ -5,7 +6,6 @@ using Cognex.Designer.InSight.IDE.StandaloneSpreadsheet;
 using Cognex.Designer.Sequences.IDE.Internal.Debugging;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Sequences.Internal;
 

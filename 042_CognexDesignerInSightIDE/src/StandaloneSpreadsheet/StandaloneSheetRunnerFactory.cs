@@ -1,9 +1,9 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using System;
 using System.Composition;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Remote;
 using Cognex.Designer.Remote.Editor.Synchronizers;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet

@@ -1,3 +1,4 @@
+using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer;
 using System;
 using System.Composition;
 using System.Windows;
@@ -10,7 +11,6 @@ using Cognex.Designer.IDE.Documents.Internal;
 using Cognex.Designer.InSight.IDE;
 using Cognex.Designer.InSight.Multicam.IDE;
 using Cognex.Designer.Remote;
-using Cognex.Designer.Remote.IDE.Internal;
 using Cognex.Designer.Serialization.Json;
 using Cognex.Diagnostics.Logging;
 
