@@ -252,7 +252,7 @@ namespace Cognex.VisionPro.ImageProcessing
 					ICogRegion pRegion = (ICogRegion) this.pRegion;
 					// This graphic record is created as modifiable (true), unlike the last-run
 					// region record, which passes false.
-					pRecord.SubRecords.Add(new CogRecord(strRegionKey, pRegion.GetType(), CogRecordUsageConstants.Graphic, true, pRegion, strRegion));
+					pRecord.SubRecords.Add(new CogRecord(strRegionKey, pRegion.GetType(), CogRecordUsageConstants.Graphics, true, pRegion, strRegion));
 				}
 			}
 		}
@@ -304,7 +304,7 @@ namespace Cognex.VisionPro.ImageProcessing
 				ICogRegion pRegion = (ICogRegion) pRegion_LastRun;
 				// pRecord is never null here, because diagRegionRecord implies diagInputImage, so
 				// the input record was added above.
-				pRecord.SubRecords.Add(new CogRecord(strRegionKey, pRegion.GetType(), CogRecordUsageConstants.Graphic, false, pRegion, strRegion));
+				pRecord.SubRecords.Add(new CogRecord(strRegionKey, pRegion.GetType(), CogRecordUsageConstants.Graphics, false, pRegion, strRegion));
 			}
 			// OutputImage record
 			if (resultsOutputImage)

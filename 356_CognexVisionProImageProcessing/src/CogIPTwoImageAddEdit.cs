@@ -7,7 +7,7 @@ namespace Cognex.VisionPro.ImageProcessing
     using System.Drawing;
     using Cognex.VisionPro;
     using Cognex.VisionPro.Exceptions;
-    using Cognex.VisionPro.CogEditControlBase;
+    using static Cognex.VisionPro.CogEditControlBase;
 
     /// <summary>
     /// This class is obsolete.  Please use CogIPTwoImageAddEditV2 instead.

@@ -399,3 +399,49 @@ namespace Cognex.VisionPro.Implementation.Internal
         private System.ComponentModel.IContainer components;
     }
 }
+
+namespace Cognex.VisionPro
+{
+    /// <summary>
+    /// The display of a record: shows the record's image and puts the graphics of its sub-records
+    /// on the display (interactive ones where the record lets them be changed). Written here, beside
+    /// its only caller in this part, until 341's CogDisplay is built.
+    /// </summary>
+    public class CogRecordDisplay : Cognex.VisionPro.Display.CogDisplay
+    {
+        private ICogRecord mRecord;
+
+        /// <summary>The record shown; null clears the display.</summary>
+        public ICogRecord Record
+        {
+            get { return mRecord; }
+            set
+            {
+                mRecord = value;
+                StaticGraphics.Clear();
+                InteractiveGraphics.Clear();
+                Image = value == null ? null : value.Content as ICogImage;
+                if (value != null) AddGraphics(value.SubRecords);
+            }
+        }
+
+        private void AddGraphics(ICogRecords records)
+        {
+            if (records == null) return;
+            foreach (ICogRecord record in records)
+            {
+                if (record.RecordUsage != CogRecordUsageConstants.Graphics) continue;
+                if (record.Content is CogGraphicInteractiveCollection interactiveList)
+                    InteractiveGraphics.AddList(interactiveList, "", false);
+                else if (record.Content is CogGraphicCollection list)
+                    StaticGraphics.AddList(list, "");
+                else if (record.Content is ICogGraphicInteractive graphic)
+                {
+                    graphic.Interactive = record.ContentMutable;
+                    InteractiveGraphics.Add(graphic, "", false);
+                }
+                AddGraphics(record.SubRecords);
+            }
+        }
+    }
+}
