@@ -232,7 +232,7 @@ namespace Cognex.VisionPro.OCRMax
         /// Implements a way for the developer to explicitly free a Fielding Credentials
         /// object used by the caller.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             // The finalizer has no more work once Dispose has run.

@@ -253,7 +253,7 @@ namespace Cognex.VisionPro.OCRMax
 			}
 		}
 
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);

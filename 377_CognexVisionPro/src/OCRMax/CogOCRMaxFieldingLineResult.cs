@@ -231,7 +231,7 @@ namespace Cognex.VisionPro.OCRMax
 			}
 		}
 
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);

@@ -152,7 +152,7 @@ namespace Cognex.VisionPro.OCRMax
 		/// <summary>
 		/// Releases all resources used by this object.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);

@@ -800,7 +800,7 @@ namespace Cognex.VisionPro.OCRMax
 
 		}
 
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);

@@ -107,6 +107,9 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 		}
 
 
+    // The bits this gate raises in its Changed events.
+    private enum StateFlags : long { SubjectSet = 1, Dependent = 2 }
+
     private readonly Gate _mainGate;
 		private readonly GateCollection<T> _subGate;
 

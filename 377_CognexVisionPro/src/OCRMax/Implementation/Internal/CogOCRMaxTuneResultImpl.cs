@@ -87,7 +87,7 @@ namespace Cognex.VisionPro.OCRMax.Implementation.Internal
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             // Native memory is already released, so finalization would add nothing.

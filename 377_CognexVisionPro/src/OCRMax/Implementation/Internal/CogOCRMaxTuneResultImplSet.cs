@@ -87,7 +87,7 @@ namespace Cognex.VisionPro.OCRMax.Implementation.Internal
 		/// Suppressing finalization after explicit disposal keeps the native set from being
 		/// released a second time.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
