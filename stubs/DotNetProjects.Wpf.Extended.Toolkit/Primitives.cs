@@ -177,6 +177,21 @@ namespace Xceed.Wpf.Toolkit.Primitives
         }
 
         /// <summary>Steps the value up (the up button, the Up key).</summary>
+        /// <summary>The text box of the control's template (its part PART_TextBox), once the template is applied.</summary>
+        protected TextBox TextBox { get; private set; }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            TextBox = GetTemplateChild("PART_TextBox") as TextBox;
+        }
+
+        /// <summary>Takes the typed text in as the value; false where the text is no value.</summary>
+        public bool CommitInput()
+        {
+            return SyncTextAndValueProperties(true, Text);
+        }
+
         protected abstract void OnIncrement();
 
         /// <summary>Steps the value down (the down button, the Down key).</summary>
