@@ -1,0 +1,9 @@
+// Namespaces that this part's files import with a using directive and that no part declares (the data binding
+// node's colour views and utilities); the files use no type from them.
+namespace MivaNix.Color.View
+{
+}
+
+namespace MivaNix.Utility
+{
+}
