@@ -1292,4 +1292,577 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
 		#endregion
     }
+
+	/// <summary>
+	/// The tree view of the UI library's nodes (on the model of 222's CogTreeView): it tracks the nodes put into it
+	/// (their images in its image list, their selection, their redraw on change) and routes the mouse, keyboard,
+	/// drag and expand events of the inner tree to the node they concern.
+	/// </summary>
+	public class TreeView : TreeViewBase
+	{
+		/// <summary>Where a node stays among its siblings: anywhere, at the top or at the bottom.</summary>
+		public enum NodeAnchorConstants
+		{
+			None = 0,
+			Top = 1,
+			Bottom = 2
+		}
+
+		private readonly System.ComponentModel.IContainer components = new System.ComponentModel.Container();
+		private readonly ImageList NodeImages;
+		private readonly ToolTip mToolTips;
+		private readonly Timer toolTipTimer = new Timer();
+		private readonly ArrayList TrackedNodes_ = new ArrayList();
+		private readonly Hashtable NodeImages_ = new Hashtable();
+		private TreeNode ClickedNode_;
+		private TreeNode ActiveNode_;
+		private TreeNode DragNode_;
+		private TreeNode DropNode_;
+		private TreeNode HoveredNode_;
+		private TreeNode DropNodeSourceNode_;
+		private object _DropNodeValue;
+		private int lastKnownX;
+		private int lastKnownY;
+
+		public TreeView()
+		{
+			NodeImages = new ImageList(components);
+			NodeImages.ColorDepth = ColorDepth.Depth8Bit;
+			NodeImages.ImageSize = new Size(16, 16);
+			NodeImages.TransparentColor = Color.Transparent;
+			// A node without an image of its own shows an empty slot.
+			NodeImages.Images.Add(new Bitmap(16, 16));
+			ImageIndex = NodeImages.Images.Count - 1;
+			mToolTips = new ToolTip(components);
+			mToolTips.OwnerDraw = true;
+			mToolTips.Popup += mToolTips_Popup;
+			mToolTips.Draw += mToolTips_Draw;
+			Name = "TreeView";
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				toolTipTimer.Dispose();
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>Whether hovering a node shows its tool tip.</summary>
+		protected bool ShowNodeToolTips { get; set; }
+
+		/// <summary>Starts a drag of node data from this view.</summary>
+		public virtual DragDropEffects DoDragDropNode(object data, DragDropEffects allowedEffects)
+		{
+			return DoDragDrop(data, allowedEffects);
+		}
+
+		public void DeselectAllNodes()
+		{
+			DeselectAllNodes(Nodes);
+		}
+
+		public void DeselectAllNodes(TreeNodeCollection nodes)
+		{
+			BeginUpdate();
+			_DeselectAllNodes(nodes, null);
+			EndUpdate();
+		}
+
+		protected void DeselectAllNodesExcept(TreeNodeCollection ignoreNodes)
+		{
+			BeginUpdate();
+			_DeselectAllNodes(Nodes, ignoreNodes);
+			EndUpdate();
+		}
+
+		private void _DeselectAllNodes(TreeNodeCollection nodes, TreeNodeCollection ignoreNodes)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				if (ignoreNodes == null || !ignoreNodes.Contains(node))
+				{
+					node.Selected = false;
+				}
+				_DeselectAllNodes(node.Nodes, ignoreNodes);
+			}
+		}
+
+		protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+		{
+			e.Node.OnBeforeExpand(e);
+		}
+
+		protected override void OnAfterExpand(TreeViewEventArgs e)
+		{
+			e.Node.OnAfterExpand(e);
+		}
+
+		protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+		{
+			e.Node.OnBeforeCollapse(e);
+		}
+
+		protected override void OnAfterCollapse(TreeViewEventArgs e)
+		{
+			e.Node.OnAfterCollapse(e);
+		}
+
+		protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+		{
+			e.Node.OnAfterLabelEdit(e);
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			Point mousePos = PointToClient(MousePosition);
+			TreeNode clickedNode = GetNodeAt(mousePos);
+			if (clickedNode != null)
+			{
+				clickedNode.OnClick(e ?? new MouseEventArgs(MouseButtons.Left, 1, mousePos.X, mousePos.Y, 0));
+			}
+		}
+
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			Point mousePos = PointToClient(MousePosition);
+			TreeNode clickedNode = GetNodeAt(mousePos);
+			if (clickedNode != null)
+			{
+				clickedNode.OnDoubleClick(e ?? new MouseEventArgs(MouseButtons.Left, 2, mousePos.X, mousePos.Y, 0));
+			}
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			ClickedNode_ = GetNodeAt(e.X, e.Y);
+			if (ClickedNode_ != null)
+			{
+				ClickedNode_.OnMouseDown(e);
+			}
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			if (ClickedNode_ != null)
+			{
+				ClickedNode_.OnMouseUp(e);
+				ClickedNode_ = null;
+			}
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			RecursiveOnSelectedNodeMethod(Nodes, (node, args) => node.OnKeyDown((KeyEventArgs)args), e);
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			RecursiveOnSelectedNodeMethod(Nodes, (node, args) => node.OnKeyPress((KeyPressEventArgs)args), e);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e)
+		{
+			RecursiveOnSelectedNodeMethod(Nodes, (node, args) => node.OnKeyUp((KeyEventArgs)args), e);
+		}
+
+		protected override void OnDragEnter(DragEventArgs e)
+		{
+			DropNode_ = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
+			if (DropNode_ != null)
+			{
+				AddTemporaryDragDropLink();
+				DropNode_.OnDragEnter(e);
+			}
+		}
+
+		protected override void OnDragLeave(EventArgs e)
+		{
+			if (DropNode_ != null)
+			{
+				RemoveTemporaryDragDropLink();
+				DropNode_.OnDragLeave(e);
+				DropNode_ = null;
+			}
+		}
+
+		protected override void OnDragOver(DragEventArgs e)
+		{
+			TreeNode dropNode = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
+			if (DropNode_ != dropNode)
+			{
+				if (DropNode_ != null)
+				{
+					RemoveTemporaryDragDropLink();
+					DropNode_.OnDragLeave(EventArgs.Empty);
+					e.Effect &= ~DragDropEffects.Link;
+					DropNode_ = null;
+				}
+				if (dropNode != null)
+				{
+					dropNode.OnDragEnter(e);
+					DropNode_ = dropNode;
+					AddTemporaryDragDropLink();
+				}
+			}
+			if (DropNode_ != null)
+			{
+				DropNode_.OnDragOver(e);
+			}
+		}
+
+		protected override void OnDragDrop(DragEventArgs e)
+		{
+			TreeNode dropNode = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
+			RemoveTemporaryDragDropLink();
+			if (dropNode != null)
+			{
+				dropNode.OnDragDrop(e);
+			}
+			DropNode_ = null;
+		}
+
+		protected override void OnItemDrag(ItemDragEventArgs e)
+		{
+			DragNode_ = e.Item as TreeNode;
+			if (DragNode_ != null)
+			{
+				DragNode_.OnItemDrag(e);
+				DragNode_ = null;
+			}
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			TreeNode hoverNode = GetNodeAt(e.X, e.Y);
+			lastKnownX = e.X;
+			lastKnownY = e.Y;
+			if (hoverNode == null)
+			{
+				HideToolTip();
+			}
+			else if (hoverNode != HoveredNode_)
+			{
+				HoveredNode_ = hoverNode;
+				HideToolTip();
+				if (ShowNodeToolTips)
+				{
+					mToolTips.Tag = HoveredNode_.GetToolTip();
+					toolTipTimer.Interval = 250;
+					toolTipTimer.Tick += toolTipTimer_Tick;
+					toolTipTimer.Start();
+				}
+			}
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			HideToolTip();
+			HoveredNode_ = null;
+		}
+
+		/// <summary>Takes a node into the view: its image, its selection and its redraw on change.</summary>
+		protected internal virtual void StartTracking(TreeNode node)
+		{
+			if (TrackedNodes_.Contains(node))
+			{
+				throw new ApplicationException(Cognex.VisionProUI.Controls.Properties.Resources.RkCannotAddNode);
+			}
+			TrackedNodes_.Add(node);
+			node.Changed += node_Changed;
+			node.ImageChanging += node_ImageChanging;
+			node.ImageChanged += node_ImageChanged;
+			node.GiveFeedback += node_GiveFeedback;
+			node.AfterSelect += node_AfterSelect;
+			if (ImageList == null)
+			{
+				ImageList = NodeImages;
+			}
+			AddRefNodeImage(node);
+		}
+
+		/// <summary>Lets go of a node that leaves the view.</summary>
+		protected internal virtual void StopTracking(TreeNode node)
+		{
+			if (node.TreeView != null)
+			{
+				if (node.TreeView != this)
+				{
+					throw new ApplicationException();
+				}
+				if (!IsDisposed)
+				{
+					node.Remove();
+				}
+			}
+			if (!TrackedNodes_.Contains(node))
+			{
+				throw new ArgumentException("Instructed to stop tracking a node not currently being tracked", "node");
+			}
+			TrackedNodes_.Remove(node);
+			node.Changed -= node_Changed;
+			node.ImageChanging -= node_ImageChanging;
+			node.ImageChanged -= node_ImageChanged;
+			node.GiveFeedback -= node_GiveFeedback;
+			node.AfterSelect -= node_AfterSelect;
+			ReleaseNodeImage(node);
+		}
+
+		protected override void TreeViewWndProc(System.Windows.Forms.TreeView tv, ref Message m)
+		{
+			switch (m.Msg)
+			{
+				case 0x0203: // WM_LBUTTONDBLCLK
+					OnDoubleClick(EventArgs.Empty);
+					break;
+				case 0x1132: // TVM_INSERTITEMW
+					base.TreeViewWndProc(tv, ref m);
+					RerouteLinks();
+					break;
+				case 0x1101: // TVM_DELETEITEM
+					base.TreeViewWndProc(tv, ref m);
+					PurgeStaleLinks();
+					RerouteLinks();
+					break;
+				default:
+					base.TreeViewWndProc(tv, ref m);
+					break;
+			}
+		}
+
+		private void HideToolTip()
+		{
+			if (toolTipTimer.Enabled)
+			{
+				toolTipTimer.Tick -= toolTipTimer_Tick;
+				toolTipTimer.Stop();
+			}
+			IDisposable tag = mToolTips.Tag as IDisposable;
+			if (tag != null)
+			{
+				tag.Dispose();
+			}
+			mToolTips.Tag = null;
+			mToolTips.Hide(this);
+		}
+
+		private void toolTipTimer_Tick(object sender, EventArgs e)
+		{
+			toolTipTimer.Tick -= toolTipTimer_Tick;
+			toolTipTimer.Stop();
+			TreeViewToolTip toolTip = mToolTips.Tag as TreeViewToolTip;
+			if (ShowNodeToolTips && toolTip != null)
+			{
+				mToolTips.Show(toolTip.Text, this, lastKnownX, lastKnownY + 26, 30000);
+			}
+		}
+
+		private void mToolTips_Popup(object sender, PopupEventArgs e)
+		{
+			if (HoveredNode_ != null) HoveredNode_.OnToolTipPopup(sender, e);
+		}
+
+		private void mToolTips_Draw(object sender, DrawToolTipEventArgs e)
+		{
+			if (HoveredNode_ != null) HoveredNode_.OnToolTipDraw(sender, e);
+		}
+
+		private void node_Changed(object sender, MivaNix.ChangedEventArgs e)
+		{
+			TreeNodeBase node = (TreeNodeBase)sender;
+			if (node.RealView == null)
+				return;
+			if (InvokeRequired)
+			{
+				BeginInvoke(new EventHandler<MivaNix.ChangedEventArgs>(node_Changed), sender, e);
+				return;
+			}
+			if (!node.IsVisible)
+				return;
+			// The area right of the node's text is redrawn (where a changed value shows).
+			Rectangle bounds = node.Bounds;
+			node.RealView.Invalidate(new Rectangle(new Point(bounds.Right + 1, bounds.Location.Y), bounds.Size));
+		}
+
+		private void node_ImageChanging(object sender, EventArgs e)
+		{
+			ReleaseNodeImage((TreeNode)sender);
+		}
+
+		private void node_ImageChanged(object sender, EventArgs e)
+		{
+			AddRefNodeImage((TreeNode)sender);
+		}
+
+		private void node_GiveFeedback(object sender, GiveFeedbackEventArgs e)
+		{
+			if (InvokeRequired)
+			{
+				Invoke(new GiveFeedbackEventHandler(node_GiveFeedback), sender, e);
+				return;
+			}
+			OnGiveFeedback(e);
+		}
+
+		private void node_AfterSelect(object sender, TreeNode.NodeSelectEventArgs e)
+		{
+			TreeNode newActiveNode = e.Node;
+			if (e.ShiftDown && ActiveNode_ != null && e.Node.SiblingNodes.Contains(ActiveNode_))
+			{
+				// Shift selects the run of siblings between the active node and this one.
+				DeselectAllNodesExcept(e.Node.SiblingNodes);
+				if (!ActiveNode_.Selected)
+				{
+					ActiveNode_ = null;
+				}
+				bool turnOnSelection = false;
+				foreach (TreeNode node in e.Node.SiblingNodes)
+				{
+					if (node == e.Node || node == ActiveNode_)
+					{
+						node.Selected = true;
+						turnOnSelection = !turnOnSelection;
+						if (turnOnSelection)
+						{
+							newActiveNode = node;
+						}
+						if (ActiveNode_ == null || e.Node == ActiveNode_)
+						{
+							turnOnSelection = false;
+						}
+					}
+					else
+					{
+						node.Selected = turnOnSelection;
+					}
+				}
+			}
+			else if (!e.CtrlDown)
+			{
+				DeselectAllNodes();
+				e.Node.Selected = true;
+			}
+			ActiveNode_ = newActiveNode;
+		}
+
+		private int IndexOfNodeImage(Image nodeImage)
+		{
+			foreach (DictionaryEntry entry in NodeImages_)
+			{
+				if (entry.Value == nodeImage)
+				{
+					return ((TreeNode)entry.Key).ImageIndex;
+				}
+			}
+			return -1;
+		}
+
+		private void AddRefNodeImage(TreeNode node)
+		{
+			Image img = node.Image;
+			if (img != null)
+			{
+				int index = IndexOfNodeImage(img);
+				if (index == -1)
+				{
+					NodeImages.Images.Add(img);
+					index = NodeImages.Images.Count - 1;
+				}
+				node.ImageIndex = index;
+				node.SelectedImageIndex = index;
+			}
+			NodeImages_.Add(node, img);
+		}
+
+		private void ReleaseNodeImage(TreeNode node)
+		{
+			Image nodeImage = (Image)NodeImages_[node];
+			NodeImages_.Remove(node);
+			if (nodeImage != null && !IsDisposed && !NodeImages_.ContainsValue(nodeImage))
+			{
+				// The image leaves the list: the nodes after it move down one place.
+				foreach (TreeNode testNode in NodeImages_.Keys)
+				{
+					if (testNode.ImageIndex > node.ImageIndex)
+					{
+						testNode.ImageIndex = testNode.ImageIndex - 1;
+						testNode.SelectedImageIndex = testNode.SelectedImageIndex - 1;
+					}
+				}
+				NodeImages.Images.RemoveAt(node.ImageIndex);
+			}
+		}
+
+		private void RecursiveOnSelectedNodeMethod(TreeNodeCollection nodes, Action<TreeNode, object> onNodeMethod, object e)
+		{
+			int count = nodes.Count;
+			for (int i = count - 1; i >= 0; i--)
+			{
+				TreeNode node = nodes[i];
+				if (node == null)
+					continue;
+				if (node.Selected)
+				{
+					onNodeMethod(node, e);
+					// A delete can take more than this node away; the index follows.
+					KeyEventArgs keyArgs = e as KeyEventArgs;
+					if (keyArgs != null && keyArgs.KeyCode == Keys.Delete)
+					{
+						int removedCount = count - nodes.Count;
+						if (1 < removedCount)
+							i -= removedCount;
+					}
+				}
+				else
+				{
+					RecursiveOnSelectedNodeMethod(node.Nodes, onNodeMethod, e);
+				}
+			}
+		}
+
+		private void AddTemporaryDragDropLink()
+		{
+			if (DragNode_ == null || DragNode_.Links == null)
+				return;
+			if (DropNode_ == null)
+			{
+				DropNodeSourceNode_ = null;
+				return;
+			}
+			try
+			{
+				_DropNodeValue = DropNode_.Value;
+			}
+			catch
+			{
+				_DropNodeValue = null;
+			}
+			DropNodeSourceNode_ = DropNode_.SourceNode;
+			// While a compatible node is dragged over, the drop node shows it as its source.
+			if (DropNode_.IsCompatible(DragNode_) && DragNode_ != DropNode_.SourceNode)
+			{
+				DropNode_.SourceNode = DragNode_;
+			}
+		}
+
+		private void RemoveTemporaryDragDropLink()
+		{
+			if (DragNode_ == null || DragNode_.Links == null)
+				return;
+			if (DropNode_ != null && DropNode_.SourceNode != DropNodeSourceNode_)
+			{
+				try
+				{
+					DropNode_.Value = _DropNodeValue;
+				}
+				catch
+				{
+				}
+				DropNode_.SourceNode = DropNodeSourceNode_;
+			}
+			DropNodeSourceNode_ = DropNode_ == null ? null : DropNode_.SourceNode;
+		}
+	}
 }
