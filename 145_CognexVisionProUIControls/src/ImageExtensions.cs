@@ -14,7 +14,7 @@ namespace Cognex.VisionProUI.Controls
         /// Returns a thumbnail whose longer side is at most thumbSize. The image must be non-null
         /// and allocated, and thumbSize must be positive.
         /// </summary>
-        public static Image GetThumbnailImage(IImage image, int thumbSize)
+        public static Image GetThumbnailImage(this IImage image, int thumbSize)
         {
             if (image == null)
             {

@@ -57,6 +57,13 @@ namespace MivaNix
 
     public interface IImage16PixelMemory
     {
+        int Width { get; }
+
+        int Height { get; }
+
+        int Stride { get; }
+
+        IntPtr Scan0 { get; }
     }
 
     public interface IImage16Root
@@ -77,6 +84,13 @@ namespace MivaNix
 
     public interface IImage8PixelMemory
     {
+        int Width { get; }
+
+        int Height { get; }
+
+        int Stride { get; }
+
+        IntPtr Scan0 { get; }
     }
 
     public interface IImage8Root : Cognex.Rbbt.IObject
