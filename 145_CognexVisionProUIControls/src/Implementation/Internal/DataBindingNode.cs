@@ -331,4 +331,37 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         .Single(n => n.Pin.Handle.Address == _pinPtr);
     }
   }
+
+  /// <summary>
+  /// The nodes of the tree a node stands in, depth first: from the tree view's root nodes, or from the node's topmost
+  /// parent while it is in no view (a dragged node's handle looks its node up among them).
+  /// </summary>
+  internal static class TreeNodeFlattening
+  {
+    public static System.Collections.Generic.IEnumerable<TreeNode> GetAllNodesFlattened(this TreeNode treeNode)
+    {
+      if (treeNode.TreeView != null)
+      {
+        return Flatten(treeNode.TreeView.Nodes.Cast<TreeNode>());
+      }
+      TreeNode top = treeNode;
+      while (top.Parent != null)
+      {
+        top = top.Parent;
+      }
+      return Flatten(new[] { top });
+    }
+
+    private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(System.Collections.Generic.IEnumerable<TreeNode> nodes)
+    {
+      foreach (TreeNode node in nodes)
+      {
+        yield return node;
+        foreach (TreeNode child in Flatten(node.Nodes.Cast<TreeNode>()))
+        {
+          yield return child;
+        }
+      }
+    }
+  }
 }

@@ -474,7 +474,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
             if (this._propMinValue > this._UserMinValue * this.ValueScale) return this._propMinValue;
             double hardLimit = this._UserMinValue * this.ValueScale;
             if (this._UserMinInclusive || !factorInclusive) return hardLimit;
-            return hardLimit + EpsilonOf(hardLimit);
+            return hardLimit + NumericControlBase.EpsilonOf(hardLimit);
         }
 
         private double ComputeMaxValue()
@@ -490,7 +490,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
             if (this._propMaxValue < this._UserMaxValue * this.ValueScale) return this._propMaxValue;
             double hardLimit = this._UserMaxValue * this.ValueScale;
             if (this._UserMaxInclusive || !factorInclusive) return hardLimit;
-            return hardLimit - EpsilonOf(hardLimit);
+            return hardLimit - NumericControlBase.EpsilonOf(hardLimit);
         }
 
         private string ComputeDisplayedString(double value)
