@@ -239,7 +239,7 @@ namespace Cognex.VisionPro.ImageProcessing
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             // Finalization is suppressed only after the explicit dispose has run, so a throw
             // during release still leaves the finalizer as a fallback.

@@ -218,7 +218,7 @@ public partial class CogIPOneImageConvolve3x3 : CogObjectBase, IDaltaVanInternal
 		ReleaseUnmanaged();
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(disposing: true);
 		// Stops the finalizer from releasing the same native object a second time.

@@ -200,7 +200,7 @@ public partial class CogIPOneImageConvolveNxM : CogObjectBase, IDaltaVanInternal
 		ReleaseUnmanaged();
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(disposing: true);
 		// Prevents a second release from the finalizer.

@@ -186,7 +186,7 @@ public partial class CogIPOneImageEqualize : CogObjectBase, IDaltaVanInternal, I
 		ReleaseUnmanaged();
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(disposing: true);
 		// Avoids a duplicate release from the finalizer.

@@ -180,7 +180,7 @@ public partial class CogIPOneImageMissingPixel : Cognex.VisionPro.Implementation
     else
       FinalizeCore();
   }
-  public sealed override void Dispose()
+  public void Dispose()
   {
     this.Dispose(true);
     // The native object is already released, so the finalizer is suppressed to avoid releasing it

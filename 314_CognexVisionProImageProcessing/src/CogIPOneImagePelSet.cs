@@ -169,7 +169,7 @@ public partial class CogIPOneImagePelSet : Cognex.VisionPro.Implementation.CogOb
     else
       FinalizeCore();
   }
-  public sealed override void Dispose()
+  public void Dispose()
   {
     this.Dispose(true);
     // The finalizer is suppressed because the native object was already released.

@@ -184,7 +184,7 @@ public partial class CogIPOneImageSampleConvolve : Cognex.VisionPro.Implementati
     else
       FinalizeCore();
   }
-  public sealed override void Dispose()
+  public void Dispose()
   {
     this.Dispose(true);
     // Skips the finalizer once the native object has been released explicitly.

@@ -142,7 +142,7 @@ namespace Cognex.VisionPro.ImageProcessing {
 		/// Sealed, so every caller goes through Dispose(true). SuppressFinalize then stops the
 		/// finalizer from releasing the native object a second time.
 		/// </summary>
-		public sealed override void Dispose() {
+		public void Dispose() {
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}

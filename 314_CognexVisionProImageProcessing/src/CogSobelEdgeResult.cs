@@ -140,7 +140,7 @@ namespace Cognex.VisionPro.ImageProcessing
 			}
 		}
 		
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			this.Dispose(true);
 			// Native resources are already freed here, so the finalizer has nothing left to do.

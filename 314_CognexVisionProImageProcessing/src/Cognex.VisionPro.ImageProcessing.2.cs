@@ -437,7 +437,7 @@ namespace Cognex.VisionPro.ImageProcessing
 		/// <summary>
 		/// Sealed so that derived classes clean up by overriding Dispose(bool), not this method.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			// Stops the finalizer from running a second release after an explicit Dispose.
@@ -719,7 +719,7 @@ namespace Cognex.VisionPro.ImageProcessing
 				bwv();
 		}
 
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			// Skips the finalizer once resources have been released explicitly.

@@ -243,7 +243,7 @@ namespace Cognex.VisionPro.ImageProcessing
 		/// Disposal is finished here, so finalization is suppressed and the native object is not
 		/// released a second time.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
@@ -474,7 +474,7 @@ namespace Cognex.VisionPro.ImageProcessing
 		/// Finalization is suppressed once disposal has run, so the native object is not released
 		/// twice.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
@@ -707,7 +707,7 @@ namespace Cognex.VisionPro.ImageProcessing
 		/// After explicit disposal the finalizer must not run, or the native object would be
 		/// released again.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);

@@ -154,7 +154,7 @@ namespace Cognex.VisionPro.ImageProcessing {
                 }
             }
         }
-        public sealed override void Dispose() {
+        public void Dispose() {
             // Releases first, then suppresses finalization, so the native object is never released
             // twice. If the release throws, the finalizer stays registered.
             this.Dispose(true);
@@ -310,7 +310,7 @@ namespace Cognex.VisionPro.ImageProcessing {
                 }
             }
         }
-        public sealed override void Dispose() {
+        public void Dispose() {
             // Finalization is suppressed only after a successful release, so the native object is
             // released once.
             this.Dispose(true);
@@ -502,7 +502,7 @@ namespace Cognex.VisionPro.ImageProcessing {
                 }
             }
         }
-        public sealed override void Dispose() {
+        public void Dispose() {
             // Releasing before SuppressFinalize means a failed release still leaves the finalizer
             // to try again.
             this.Dispose(true);

@@ -163,7 +163,7 @@ namespace Cognex.VisionPro.ImageProcessing
                 ReleaseNative();
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);
@@ -306,7 +306,7 @@ namespace Cognex.VisionPro.ImageProcessing
                 ReleaseNative();
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);
@@ -685,7 +685,7 @@ namespace Cognex.VisionPro.ImageProcessing
                 ReleaseNative();
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);

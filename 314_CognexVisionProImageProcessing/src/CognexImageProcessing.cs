@@ -392,7 +392,7 @@ namespace Cognex.VisionPro.ImageProcessing {
       /// suppresses the finalizer. The native release therefore does not run a second time from the
       /// finalizer thread.
       /// </summary>
-      public sealed override void Dispose() {
+      public void Dispose() {
          Dispose(true);
          System.GC.SuppressFinalize(this);
       }
@@ -765,7 +765,7 @@ namespace Cognex.VisionPro.ImageProcessing {
       /// Sealed so that explicit disposal always suppresses finalization after Dispose(true). This
       /// prevents the native object from being released twice.
       /// </summary>
-      public sealed override void Dispose() {
+      public void Dispose() {
          Dispose(true);
          System.GC.SuppressFinalize(this);
       }

@@ -150,7 +150,7 @@ namespace Cognex.VisionPro.ImageProcessing
 		/// Sealed, so every explicit dispose follows the true path. SuppressFinalize stops the
 		/// finalizer path from running a second time for an object that is already released.
 		/// </summary>
-		public sealed override void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
+		public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
 		[Cognex.VisionPro.Implementation.Internal.CogDocNoneAttribute()]
 		protected class CreatorClass : Cognex.VisionPro.Implementation.Internal.ICogComanagedCreator {
 			public virtual System.IntPtr CreateInstance( System.IntPtr impl) {
@@ -485,7 +485,7 @@ namespace Cognex.VisionPro.ImageProcessing
 		/// Sealed dispose entry point. It suppresses finalization so the native collection is not
 		/// released twice.
 		/// </summary>
-		public sealed override void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
+		public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
 		[Cognex.VisionPro.Implementation.Internal.CogDocNoneAttribute()]
 		protected class CreatorClass : Cognex.VisionPro.Implementation.Internal.ICogComanagedCreator {
 			public virtual System.IntPtr CreateInstance( System.IntPtr impl) {

@@ -111,7 +111,7 @@ else ReleaseUnmanaged();}
 /// Suppresses finalization only after the release, so a throw during release leaves the finalizer
 /// still able to try again.
 /// </summary>
-public sealed override void Dispose() { Dispose(true); GC.SuppressFinalize(this);}
+public void Dispose() { Dispose(true); GC.SuppressFinalize(this);}
 #endregion // ICogDispose support
 #region comanaged class factory support
 [CogDocNone]

@@ -548,7 +548,7 @@ namespace Cognex.VisionPro.ImageProcessing
         /// <summary>
         /// Releases all resources used by this object.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             // Disposes first, then suppresses finalization, so the finalizer never runs the
             // release a second time.
@@ -1137,7 +1137,7 @@ namespace Cognex.VisionPro.ImageProcessing
         /// <summary>
         /// Releases all resources used by this object.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             // Disposes first, then suppresses finalization, so the release is not repeated by the
             // finalizer.
