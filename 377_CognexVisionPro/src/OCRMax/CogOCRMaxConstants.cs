@@ -32,4 +32,22 @@ namespace Cognex.VisionPro.OCRMax
         TuneData,
         AutoCorrect
     }
+
+    /// <summary>The outcome of reading a line (from its positions' outcomes, NoText where it has none).</summary>
+    public enum CogOCRMaxLineResultStatusConstants
+    {
+        Read,
+        Confused,
+        Failed,
+        NotRead,
+        NoText
+    }
+
+    /// <summary>The polarity of the characters: dark on light, light on dark, or not known (found automatically).</summary>
+    public enum CogOCRMaxPolarityConstants
+    {
+        Unknown,
+        DarkOnLight,
+        LightOnDark
+    }
 }
