@@ -80,6 +80,9 @@ namespace Cognex.Designer.InSight.Multicam
 
         #region ICustomProperty Members
 
+        CategoryInfo ICustomProperty.CategoryInfo => ((ICustomProperty)this).Category;
+        public event EventHandler EditorOptionsChanged;
+
         string ICustomProperty.Category
         {
             get

@@ -14,6 +14,8 @@ namespace Cognex.Designer.Sequences
         Output = 2,
         Tag = 4,
         Editable = 8,
+        /// <summary>A setting edited in the property panel only: no pin and no tag.</summary>
+        Default = Editable,
         All = Input | Output | Tag | Editable
     }
 }

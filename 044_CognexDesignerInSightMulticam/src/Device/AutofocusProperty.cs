@@ -65,6 +65,9 @@ namespace Cognex.Designer.InSight.Multicam.Device
       private set => this.k_Index = value;
     }
 
+    CategoryInfo ICustomProperty.CategoryInfo => ((ICustomProperty)this).Category;
+    public event EventHandler EditorOptionsChanged;
+
     string ICustomProperty.Category => this.k_Category;
 
     ICustomProperty[] ICustomProperty.ChildProperties => null;

@@ -77,6 +77,9 @@ namespace Cognex.Designer.InSight.Multicam.Device
             private set { iIndex = value; }
         }
 
+        CategoryInfo ICustomProperty.CategoryInfo => ((ICustomProperty)this).Category;
+        public event EventHandler EditorOptionsChanged;
+
         string ICustomProperty.Category
         {
             get { return iCategory; }

@@ -18,7 +18,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
     public class FunctionConverter : IWebElementsConverter
     {
         [Import]
-        private IWebElementCreator creator;
+        public IWebElementCreator creator { get; set; }
 
         public int Order
         {

@@ -1,5 +1,6 @@
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.InSight.Multicam.Device;
+using InSightDevice = Cognex.Designer.InSight.Multicam.Device.InSightDevice; // 332 holds an internal InSightDevice in Cognex.InSight.Controls.Display
 using Cognex.InSight.Controls.Display;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,5 @@
 using Cognex.Designer.InSight.Multicam.Device;
+using InSightDevice = Cognex.Designer.InSight.Multicam.Device.InSightDevice; // 332 holds an internal InSightDevice in Cognex.InSight.Controls.Display
 using Cognex.Designer.Remote;
 using Cognex.InSight;
 using Cognex.InSight.Controls;

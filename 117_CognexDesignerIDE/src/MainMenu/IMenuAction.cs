@@ -37,7 +37,17 @@ namespace Cognex.Designer.IDE.MainMenu
     /// <summary>
     /// All flags.
     /// </summary>
-    All = 7
+    All = 7,
+
+    /// <summary>
+    /// A main-menu entry of the first rank (a top-level menu or its first items); shown as a menu item.
+    /// </summary>
+    Primary = MenuItem,
+
+    /// <summary>
+    /// A main-menu entry of the second rank (e.g. Save As); shown as a menu item.
+    /// </summary>
+    Secondary = MenuItem
   }
 
   /// <summary>

@@ -1181,5 +1181,17 @@ namespace Cognex.Designer.Core.Properties {
                 return ResourceManager.GetString("UnexpectedClosingParentheses", resourceCulture);
             }
         }
+
+        public static string Synchronizing {
+            get {
+                return ResourceManager.GetString("Synchronizing", resourceCulture);
+            }
+        }
+
+        public static string RemoteSynchronizationService {
+            get {
+                return ResourceManager.GetString("RemoteSynchronizationService", resourceCulture);
+            }
+        }
     }
 }

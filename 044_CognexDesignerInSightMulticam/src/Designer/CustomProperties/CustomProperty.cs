@@ -5,7 +5,6 @@ using System.Threading;
 
 using Cognex.Designer.Core;
 
-using Resources;
 
 #nullable disable
 namespace Designer.CustomProperties;
@@ -366,6 +365,9 @@ internal class CustomProperty<T> : ICustomProperty
 	{
 		_tag = e;
 	}
+
+	CategoryInfo ICustomProperty.CategoryInfo => ((ICustomProperty)this).Category;
+	public event EventHandler EditorOptionsChanged;
 
 	string ICustomProperty.Category
 	{

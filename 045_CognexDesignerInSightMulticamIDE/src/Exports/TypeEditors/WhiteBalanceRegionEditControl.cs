@@ -3,6 +3,7 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.InSight;
 using Cognex.Designer.InSight.Multicam.Device;
+using InSightDevice = Cognex.Designer.InSight.Multicam.Device.InSightDevice; // 332 holds an internal InSightDevice in Cognex.InSight.Controls.Display
 using Cognex.Designer.InSight.Multicam.IDE.MultiCamera;
 using Cognex.Designer.InSight.Multicam.IDE.Properties;
 using Cognex.InSight.Controls.Display;
