@@ -356,5 +356,19 @@ namespace Cognex.InSight.EZBuilderView
         private System.Windows.Forms.ToolTip mToolTip;
 #endregion
 #endregion
+
+        /// <summary>
+        /// The view's palettes and panes are docked inside its own form, so it hands the explorer no tool windows.
+        /// </summary>
+        ToolWindowInfo[] IToolWindowProvider.AvailableToolWindows
+        {
+            get { return new ToolWindowInfo[0]; }
+        }
+
+        /// <summary>The camera display of the view.</summary>
+        SolmetorInSightDisplay IDemoConfigurationViewForm.Display
+        {
+            get { return mEasyBuilderDisplay.Display; }
+        }
     }
 }

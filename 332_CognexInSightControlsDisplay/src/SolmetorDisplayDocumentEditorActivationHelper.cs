@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using Cognex.Common.Wpf.Extensions;
 using Cognex.Designer.IDE.Documents;
-using Cognex.Explorer.Integration;
 using Cognex.Reflection;
 
 namespace Cognex.InSight.Controls.Display

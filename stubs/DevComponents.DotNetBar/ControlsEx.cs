@@ -21,6 +21,9 @@ namespace DevComponents.DotNetBar.Controls
             OwnerDraw = true;
         }
 
+        /// <summary>The style of the list's border (its style class name).</summary>
+        public ElementStyle Border { get; } = new ElementStyle();
+
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
             e.DrawDefault = true;

@@ -35,6 +35,7 @@ namespace DevComponents.DotNetBar
     /// <summary>How a group panel paints itself: colours from parts of the scheme, borders, corners and text.</summary>
     public class ElementStyle
     {
+        public string Class { get; set; }
         public eColorSchemePart BackColorSchemePart { get; set; }
         public eColorSchemePart BackColor2SchemePart { get; set; }
         public int BackColorGradientAngle { get; set; }

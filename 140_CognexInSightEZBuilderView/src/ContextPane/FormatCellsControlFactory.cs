@@ -9,6 +9,8 @@ using Cognex.InSight.Controls.UI;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {
+    using EZBuilderView = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
+
     /// <summary>
     /// Builds one editing control per cell-format property for a set of selected cells. Each
     /// control keeps, in its Tag, a key into mControlAndCellTags that finds the cell tags it edits,

@@ -115,7 +115,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private void ConnectEvents()
         {
             _easyBuilderModel.Display.InSightChanged += new EventHandler(OnInSightChanged);
-            _easyBuilderModel.Display.StateChanged += new EventHandler(OnDisplayStateChanged);
+            _easyBuilderModel.Display.StateChanged += new SolmetorDisplayStateChangedEventHandler(OnDisplayStateChanged);
             _easyBuilderModel.BeforeJobChange += new EventHandler(OnBeforeJobChange);
             _easyBuilderModel.Display.EndLoad += new EventHandler(Display_EndLoad);
         }
@@ -123,7 +123,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private void DisconnectEvents()
         {
             _easyBuilderModel.Display.InSightChanged -= new EventHandler(OnInSightChanged);
-            _easyBuilderModel.Display.StateChanged -= new EventHandler(OnDisplayStateChanged);
+            _easyBuilderModel.Display.StateChanged -= new SolmetorDisplayStateChangedEventHandler(OnDisplayStateChanged);
             _easyBuilderModel.BeforeJobChange -= new EventHandler(OnBeforeJobChange);
             _easyBuilderModel.Display.EndLoad -= new EventHandler(Display_EndLoad);
         }

@@ -41,7 +41,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             // region so edits are checked against the source image.
             mSetupManager = new RegionSetupManager();
             mSetupManager.AddRegion(mGraphicCollection);
-            mSetupManager.AddConstraint(new Controls.Display.EZBuilder.ImageContraint());
+            mSetupManager.AddConstraint(new Cognex.InSight.Controls.Display.EZBuilder.ImageContraint());
         }
 
         public override IEasyBuilderToolSetupOption[] SetupOptions

@@ -2,6 +2,7 @@ using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display.EZBuilder;
 using Cognex.InSight.EZBuilderView.Controls;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Controls;
 
 using System;
 using System.Collections.Generic;
@@ -215,8 +216,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override Bitmap GetBitmap(bool large)
         {
             if (!large)
-                return Explorer.IconResources.ezbv_trend_16;
-            return Explorer.IconResources.ezbv_trend_32;
+                return Cognex.Explorer.IconResources.ezbv_trend_16;
+            return Cognex.Explorer.IconResources.ezbv_trend_32;
         }
 
         /// <summary>
@@ -227,7 +228,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         public override Bitmap GetGroupBitmap(bool large)
         {
             if (!large)
-                return Explorer.IconResources.ezbv_mthlgc_16;
+                return Cognex.Explorer.IconResources.ezbv_mthlgc_16;
             // There was no Image for large.
             return base.GetGroupBitmap(large: true);
         }

@@ -6,7 +6,6 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
-using Cognex.InSight.Controls.UI.Util;
 using Telerik.WinControls.UI;
 using Button = Cognex.InSight.Controls.UI.Button;
 using Image = System.Drawing.Image;

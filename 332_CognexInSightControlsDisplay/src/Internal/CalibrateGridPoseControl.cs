@@ -6,7 +6,6 @@ using System.Xml.Xsl;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 using Cognex.InSight;
-using Cognex.InSight.Web;
 using Cognex.InSight.Graphic;
 using Cognex.InSight.Util;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Cognex.InSight.Calibration;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Cognex.InSight.Util;
 using Cognex.InSight.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -17,7 +17,7 @@ namespace Cognex.InSight.Controls.Display.Internal
   /// </summary>
   [ToolboxItem(false)]
   [Browsable(false)]
-  public partial class FocusMetricControl : UserControl, UserAccess.Internal.IFenvavelPermissionBased, UI.Behavior.IHaveLayoutConstraints
+  public partial class FocusMetricControl : UserControl, Cognex.InSight.UserAccess.Internal.IFenvavelPermissionBased, UI.Behavior.IHaveLayoutConstraints
   {
     /// <summary>
     /// Sent to the device to clear the saved default, and used locally as the "unknown" position

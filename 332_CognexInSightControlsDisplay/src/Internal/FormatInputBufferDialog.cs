@@ -1,4 +1,3 @@
-using Cognex.ApplicationFramework.Api;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Display.Internal;
 using Cognex.InSight.Util;

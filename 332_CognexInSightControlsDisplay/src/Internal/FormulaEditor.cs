@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Internal;
 using QWhale.Editor;
+using TreeView = Cognex.InSight.Controls.UI.TreeView;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

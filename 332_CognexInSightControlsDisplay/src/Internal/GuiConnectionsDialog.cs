@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 
 using Cognex.Controls.DataBinding;
 using Cognex.Controls.ViewModel;
-using Cognex.Controls.Utility;
 using Cognex.InSight.Sensor;
 using Cognex.Controls.ErrorProviding;
 using Cognex.InSight.UserAccess;

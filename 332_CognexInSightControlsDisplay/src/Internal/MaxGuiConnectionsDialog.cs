@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
+using Panel = System.Windows.Forms.Panel;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Controls.UI;
 using Cognex.Controls.DataBinding;
+using Cognex.InSight.Controls.Display.Network;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

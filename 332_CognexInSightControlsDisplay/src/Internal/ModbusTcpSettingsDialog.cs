@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.UI;
+using Cognex.InSight.Controls.Display.Network;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

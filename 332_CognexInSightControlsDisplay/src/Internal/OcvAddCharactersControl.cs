@@ -7,7 +7,6 @@ using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.Internal;
 using Cognex.Telvaren;
 using Cognex.Telvaren.Framework;
-using Cognex.Telvaren.Framework.Internal;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

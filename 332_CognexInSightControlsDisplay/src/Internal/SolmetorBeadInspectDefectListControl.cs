@@ -77,12 +77,12 @@ namespace Cognex.InSight.Controls.Display.Internal
 
       if (!this.DesignMode)
       {
-        commandBarButtonExpandAll.Image = Explorer.IconResources.ezbv_expand_16;
-        commandBarButtonCollapseAll.Image = Explorer.IconResources.ezbv_cntrct_16;
-        commandBarToggleButtonGroupByNone.Image = Explorer.IconResources.visiontools_beadInspect_Nogrp16;
-        commandBarToggleButtonGroupByDefectIndex.Image = Explorer.IconResources.visiontools_beadInspect_Grpbydfctindx16;
-        commandBarToggleButtonGroupByDefectType.Image = Explorer.IconResources.visiontools_beadInspect_Grpbydfcttype16;
-        commandBarToggleButtonZoomToDefect.Image = Explorer.IconResources.visiontools_beadInspect_Zmtosel16;
+        commandBarButtonExpandAll.Image = Cognex.Explorer.IconResources.ezbv_expand_16;
+        commandBarButtonCollapseAll.Image = Cognex.Explorer.IconResources.ezbv_cntrct_16;
+        commandBarToggleButtonGroupByNone.Image = Cognex.Explorer.IconResources.visiontools_beadInspect_Nogrp16;
+        commandBarToggleButtonGroupByDefectIndex.Image = Cognex.Explorer.IconResources.visiontools_beadInspect_Grpbydfctindx16;
+        commandBarToggleButtonGroupByDefectType.Image = Cognex.Explorer.IconResources.visiontools_beadInspect_Grpbydfcttype16;
+        commandBarToggleButtonZoomToDefect.Image = Cognex.Explorer.IconResources.visiontools_beadInspect_Zmtosel16;
       }
 
       // Sets the initial toggle and enabled state before any grouping is applied. Expand and

@@ -2,10 +2,7 @@ using System;
 
 using Cognex.Controls.ViewModel;
 using Cognex.InSight;
-using Cognex.InSight.Tool;
-using Cognex.InSight.Machine;
 using Cognex.InSight.Sensor;
-using Cognex.InSight.Location;
 using Cognex.InSight.NativeMode;
 
 using Cognex.Explorer.InSight;

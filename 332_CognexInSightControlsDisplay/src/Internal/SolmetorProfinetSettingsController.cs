@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Controls.Display.Protocols;
 
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Cognex.InSight.Controls.Edit;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Controls.Display.Protocols;
 
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -1,6 +1,5 @@
 using System;
 using Cognex.Telvaren;
-using Cognex.InSight.Controls.Graphics;
 using Cognex.InSight.Controls.Display;
 
 namespace Cognex.InSight.Controls.Display.Internal

@@ -548,5 +548,45 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return StringResources.GetString("QueueType.MostRecent");
             }
         }
+
+        public static string CIO1350()
+        {
+            return StringResources.GetString("CIO1350");
+        }
+
+        public static string CIO1400()
+        {
+            return StringResources.GetString("CIO1400");
+        }
+
+        public static string CIO1450()
+        {
+            return StringResources.GetString("CIO1450");
+        }
+
+        public static string CIO1460()
+        {
+            return StringResources.GetString("CIO1460");
+        }
+
+        public static string LabelCannotBeTheFormat1()
+        {
+            return StringResources.GetString("LabelCannotBeTheFormat1");
+        }
+
+        public static string LabelCannotBeTheFormat2()
+        {
+            return StringResources.GetString("LabelCannotBeTheFormat2");
+        }
+
+        public static string OcvAddCharsDialogTitle(object arg0, object arg1)
+        {
+            return StringResources.GetString("OcvAddCharsDialogTitle", arg0, arg1);
+        }
+
+        public static string Wago750_341()
+        {
+            return StringResources.GetString("Wago750_341");
+        }
     }
 }

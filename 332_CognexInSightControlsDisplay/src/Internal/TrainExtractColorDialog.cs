@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Cognex.InSight;
-using Cognex.InSight.Controls.Tools;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Tools.Resources;

@@ -2,7 +2,6 @@ using System;
 
 using Cognex.Telvaren.Net.Implementation;
 using Cognex.Telvaren.Exceptions;
-using Cognex.Telvaren.Utilities;
 using Cognex.InSight;
 using Cognex.InSight.Sensor;
 using System.Net;

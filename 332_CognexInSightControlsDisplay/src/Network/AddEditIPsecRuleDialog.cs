@@ -9,6 +9,7 @@ using Cognex.InSight.Sensor;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Edit;
 using Cognex.InSight.Controls.Display;
+using ErrorProvider = System.Windows.Forms.ErrorProvider;
 
 
 

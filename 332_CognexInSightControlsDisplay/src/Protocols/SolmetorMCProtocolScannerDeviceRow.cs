@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
+using Label = Cognex.InSight.Controls.UI.Label;
 
 namespace Cognex.InSight.Controls.Display.Protocols
 {

@@ -51,7 +51,7 @@ namespace Cognex.InSight.Controls.Display.UserAccessSettings
                 .ToArray();
             // A privilege counts as assigned when some user-defined privilege tag in the job's
             // cell tags has the same UID, compared with CustomPrivilegeIDComparison.
-            Func<SolmetorPrivilege, bool> isAssigned = p => privilegeTags.Any(a => CustomPrivilegeIDComparison.Equals(a.UID, p.UID));
+            System.Func<SolmetorPrivilege, bool> isAssigned = p => privilegeTags.Any(a => CustomPrivilegeIDComparison.Equals(a.UID, p.UID));
             mView.Privileges = Settings.UserDefinedPrivileges.Select(p => new DisplayableCustomPrivilege(p, isAssigned(p))).ToList();
             // Save does nothing until Load has run, so an unloaded page never overwrites the
             // settings with an empty list.

@@ -31,7 +31,7 @@ namespace Cognex.InSight.Controls.Display.UserAccessSettings
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomPrivilegesControl));
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.lblCurrentCustomPrivileges = new System.Windows.Forms.Label();
-            this.txtFilter = new Cognex.InSight.Controls.Display.UserAccessSettings.TextBoxEx();
+            this.txtFilter = new TextBoxEx();
             this.gridPrivileges = new System.Windows.Forms.DataGridView();
             this.btnAdd = new Cognex.InSight.Controls.UI.Button();
             this.btnEdit = new Cognex.InSight.Controls.UI.Button();

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cognex.Explorer.Framework.Forms.Wizard;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Explorer.Resources;

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using Cognex.InSight.Controls.ViewModels;
+using Cognex.Mvvm;
 using Cognex.InSight.Mocking;
 
 namespace Cognex.InSight.Controls.Display.Debugging.Internal

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using Cognex.InSight.Controls.ViewModels;
+using Cognex.Mvvm;
 using Cognex.InSight.Mocking;
 using Cognex.Extensions;
 using System.Threading.Tasks;

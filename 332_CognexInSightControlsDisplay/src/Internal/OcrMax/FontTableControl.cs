@@ -167,6 +167,14 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 item.BeginEdit();
         }
 
+        /// <summary>
+        /// The basic tool's page has no train panel beside the table: the table fills its host's single column.
+        /// </summary>
+        public void ConfigureForOcrMaxBasicTool(Control host)
+        {
+            Dock = DockStyle.Fill;
+        }
+
         private static TreeNode CreateTreeNode(IOcrMaxFontNode node)
         {
             var treeNode = new TreeNode(node.Label) { Tag = node };

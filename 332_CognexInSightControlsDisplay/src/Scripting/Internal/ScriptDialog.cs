@@ -13,7 +13,6 @@ using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.Internal;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.Controls.UI.Controls;
-using Cognex.InSight.Controls.UI.Styling;
 using Cognex.InSight.Explorer;
 using QWhale.Editor;
 using QWhale.Editor.TextSource;

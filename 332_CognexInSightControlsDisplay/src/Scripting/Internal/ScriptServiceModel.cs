@@ -148,7 +148,7 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
                 // Subscribed only for the length of this run and always removed in the finally
                 // block, so no handler is left attached after a failure.
                 isp.CellError += OnCellError;
-                isp.SendRunSingleRun(mExpression, restore: false, wait: true);
+                isp.SendRunSingleRun(mExpression, false, wait: true);
 
                 result = GetLastResult();
             }

@@ -163,6 +163,9 @@ namespace Cognex.InSight.Controls.UI
         [Browsable(true)]
         public bool ShowCellHeaderToolTips { get; set; } = true;
 
+        /// <summary>The small images the grid's cells show (its owner draws them from this list).</summary>
+        public ImageList SmallImageList { get; set; }
+
         [DefaultValue(GridViewCellToolTipMode.Always)]
         [Browsable(true)]
         public GridViewCellToolTipMode CellToolTipMode { get; set; } = GridViewCellToolTipMode.Always;
