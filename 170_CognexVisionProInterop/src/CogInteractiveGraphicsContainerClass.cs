@@ -64,6 +64,12 @@ namespace Cognex.VisionPro.Interop
 		/// Searches from the front by default; pass cogDisplayZOrderBack to search from the back
 		/// instead.
 		/// </summary>
+		// The number of graphics and the z-order group names, which the display's container wrapper reads (no
+		// dispatch id is known for them).
+		public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		public virtual extern CogStringCollection ZOrderGroups { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[DispId(16859220), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern int FindItem([In][MarshalAs(UnmanagedType.Struct)] object ObjectOrGroupName, [In] CogDisplayZOrderConstants SearchOrigin = CogDisplayZOrderConstants.cogDisplayZOrderFront);
 	}

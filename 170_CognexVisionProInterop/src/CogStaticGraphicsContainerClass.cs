@@ -36,6 +36,9 @@ namespace Cognex.VisionPro.Interop
 		[DispId(16859153), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void Clear();
 
+		// The z-order group names, which the display's container wrapper reads (no dispatch id is known for it).
+		public virtual extern CogStringCollection ZOrderGroups { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		/// <summary>
 		/// GroupName is optional here, unlike the interactive Remove, which takes an index or a
 		/// name.

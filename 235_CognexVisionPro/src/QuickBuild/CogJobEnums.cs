@@ -55,7 +55,15 @@ namespace Cognex.VisionPro.QuickBuild
 		/// Job is stopped.
 		/// </summary>
 		Stopped,
-		Offline
+		Offline,
+		// The names the quick build's job pages and tree (240) use.
+		AcceptingImages,
+		Idle,
+		ImageQueueingEnabled,
+		Off,
+		OnLive,
+		OnRun,
+		Running
 	}
 
 	/// <summary>

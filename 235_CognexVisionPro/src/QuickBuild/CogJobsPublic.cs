@@ -48,7 +48,12 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <see cref="CogJob.StartModeTrigger">start mode trigger</see> with that fixed delay.
 		/// </summary>
 		IssuedAtFixedRate,
-		AlwaysOn
+		AlwaysOn,
+		// The names the quick build's job pages (240) use.
+		AfterInspectionsComplete,
+		Asynchronous,
+		CustomRate,
+		PreQueued
 	}
 
 	/// <summary>

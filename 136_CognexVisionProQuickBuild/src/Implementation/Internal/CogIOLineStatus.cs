@@ -17,6 +17,28 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         ComplexDigitalInput,
         GeneralOutput,
         SpecialOutput,
-        Strobe
+        Strobe,
+        // The names the quick build's I/O pages (240) read: enabled and paired lines of motion control boards,
+        // the configured direction and read-only state of frame grabber lines, independent and bidirectional lines.
+        LineNotEnabled,
+        BiDirectionalLine,
+        PairedLine,
+        EnabledInput,
+        EnabledOutput,
+        Input,
+        InputOnly,
+        NotConfigured,
+        Output,
+        OutputConfiguredAsReadOnly,
+        OutputNotConfigured,
+        OutputOnly,
+        ConfiguredAsReadOnly,
+        kBiDirectional_InputOnly,
+        kBiDirectional_OutputOnly,
+        kBiDirectional_Unused,
+        kIndependantInput,
+        kIndependantInputUnused,
+        kIndependantOutput,
+        kIndependantOutputUnused
     }
 }

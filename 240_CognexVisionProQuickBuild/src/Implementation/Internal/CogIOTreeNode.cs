@@ -64,6 +64,16 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         {
             _type = type;
         }
+        public CogIOTreeNode(string text, int imageIndex, int selectedImageIndex, CogIOTreeNode[] children, CogIOSupportType type)
+            : base(text, imageIndex, selectedImageIndex, children)
+        {
+            _type = type;
+        }
+        public CogIOTreeNode(string text, CogIOTreeNode[] children, CogIOSupportType type)
+            : base(text, children)
+        {
+            _type = type;
+        }
 
 
     }

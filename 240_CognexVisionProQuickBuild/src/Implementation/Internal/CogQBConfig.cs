@@ -13,7 +13,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
     /// Reads and writes window size, position, maximized state, language and up to five recent file
     /// names in a per-user XML config file.
     /// </summary>
-    public class CogQBConfig : Cognex.VisionPro.CogConfigBase
+    public class CogQBConfig : CogConfigBase
     {
         private const int _iSizeWidth = 0;
         private const int _iSizeHeight = 1;

@@ -36,6 +36,16 @@ namespace Cognex.VisionPro.Implementation
             return objectForIUnknown;
         }
 
+        /// <summary>
+        /// The exception that an interop call's failure stands for: a COM failure maps to the framework's exception
+        /// for its code; any other exception is itself.
+        /// </summary>
+        public static Exception GetExceptionForInteropException(Exception e)
+        {
+            COMException com = e as COMException;
+            return (com != null ? Marshal.GetExceptionForHR(com.ErrorCode) : null) ?? e;
+        }
+
         public static IPictureDisp GetPictureForCursor(Cursor cur)
         {
             object objectForIUnknown;
