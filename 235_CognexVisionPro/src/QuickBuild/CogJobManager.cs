@@ -671,6 +671,36 @@ namespace Cognex.VisionPro.QuickBuild
 		public int FailureQueueCapacity { get; set; } = 32;
 		public int JobCount => _jobs.Count;
 		public CogJob Job(int index) => (CogJob)_jobs[index];
+
+		public delegate void CogJobAddedEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void CogJobRemovedEventHandler(object sender, CogJobManagerActionEventArgs e);
+
+		/// <summary>Raised after a job joined the manager (the tree and the floating results follow it).</summary>
+		public event CogJobAddedEventHandler JobAdded;
+		/// <summary>Raised after a job left the manager.</summary>
+		public event CogJobRemovedEventHandler JobRemoved;
+
+		/// <summary>Adds a job (its name unique among the manager's jobs) and makes this its manager.</summary>
+		public void JobAdd(CogJob job)
+		{
+			if (job == null)
+				throw new ArgumentNullException("job");
+			if (!IsJobNameUnique(job.Name))
+				throw new ArgumentException("A job of this name is in the manager already: " + job.Name, "job");
+			_jobs.Add(job);
+			job.Manager = this;
+			JobAdded?.Invoke(this, new CogJobManagerActionEventArgs(job, CogActionConstants.JobAdded));
+		}
+
+		/// <summary>Removes a job of the manager (nothing when it holds no such job).</summary>
+		public void JobRemove(CogJob job)
+		{
+			if (job == null || !_jobs.Contains(job))
+				return;
+			_jobs.Remove(job);
+			job.Manager = null;
+			JobRemoved?.Invoke(this, new CogJobManagerActionEventArgs(job, CogActionConstants.JobRemoved));
+		}
 		internal CogJobManagerDependent InternalDependent => _dependent;
 		internal ArrayList VisionToolLinkArrayInternal => _links;
 		public int UserQueueCount => _userQueue.Count;
@@ -680,7 +710,16 @@ namespace Cognex.VisionPro.QuickBuild
 		internal int UserResultTagGenerator => Interlocked.Increment(ref _userResultTag);
 		internal int FailureItemTagGenerator => Interlocked.Increment(ref _failureItemTag);
 
-		internal void UserQueueEnqueue(ICogRecord result) => Enqueue(_userQueue, result, UserQueueCapacity);
+		internal void UserQueueEnqueue(ICogRecord result)
+		{
+			Enqueue(_userQueue, result, UserQueueCapacity);
+			UserResultAvailable?.Invoke(this, new CogJobManagerActionEventArgs(null, CogActionConstants.UserResultAvailable));
+		}
+
+		public delegate void CogUserResultAvailableEventHandler(object sender, CogJobManagerActionEventArgs e);
+
+		/// <summary>Raised after a result was put on the user queue (read it with <see cref="UserResult"/>).</summary>
+		public event CogUserResultAvailableEventHandler UserResultAvailable;
 		internal void FailureQueueEnqueue(ICogRecord item) => Enqueue(_failureQueue, item, FailureQueueCapacity);
 
 		/// <summary>Takes the oldest user result off its queue (null when empty).</summary>

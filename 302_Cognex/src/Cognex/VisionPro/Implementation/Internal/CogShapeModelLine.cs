@@ -16,7 +16,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 	/// </remarks>
 	[Serializable()]
 	public partial class CogShapeModelLine : Cognex.VisionPro.Implementation.CogObjectBase,
-		Cognex.VisionPro.Implementation.IDaltaVanInternal,
+		Cognex.VisionPro.Implementation.Internal.IDaltaVanInternal,
 		System.IDisposable,
 		Cognex.VisionPro.ICogShapeModel,
 		Cognex.VisionPro.ICogModelFeature,

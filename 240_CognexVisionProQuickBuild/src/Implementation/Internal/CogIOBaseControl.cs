@@ -1,0 +1,133 @@
+using System;
+using System.Windows.Forms;
+using Cognex.VisionPro.QuickBuild.IO;
+
+namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
+{
+    /// <summary>
+    /// The base of the I/O explorer's pages (no part held it): a page shows the I/O of a job manager and, where it
+    /// configures one device, that device (its subject). Setting either runs the Changing/Changed hooks around the
+    /// change; a page follows its job manager's state (online or running) through <see cref="OnlineOrRunningChanged"/>.
+    /// </summary>
+    public class CogIOBaseControl : UserControl
+    {
+        private CogJobManager mJobManager;
+        private CogIODevice mSubject;
+        private bool mVisualIndicator;
+
+        public CogJobManager JobManager
+        {
+            get { return mJobManager; }
+            set
+            {
+                if (ReferenceEquals(value, mJobManager))
+                    return;
+                JobManagerChanging();
+                if (mJobManager != null)
+                    mJobManager.StateChanged -= JobManager_StateChanged;
+                mJobManager = value;
+                if (mJobManager != null)
+                    mJobManager.StateChanged += JobManager_StateChanged;
+                JobManagerChanged();
+                OnlineOrRunningChanged();
+            }
+        }
+
+        /// <summary>The device the page configures (null on pages that show all devices).</summary>
+        public CogIODevice Subject
+        {
+            get { return mSubject; }
+            set
+            {
+                SubjectChanging();
+                mSubject = value;
+                SubjectChanged();
+            }
+        }
+
+        /// <summary>Whether the page marks the lines' live state (the explorer's visual indicator).</summary>
+        public bool VisualIndicator
+        {
+            get { return mVisualIndicator; }
+            set
+            {
+                mVisualIndicator = value;
+                OnVisualIndicator();
+            }
+        }
+
+        /// <summary>True while the job manager is not stopped: the pages then lock their editing.</summary>
+        public bool IsOnlineOrRunning
+        {
+            get { return mJobManager != null && mJobManager.State != CogJobManagerStateConstants.Stopped; }
+        }
+
+        public virtual void RefreshAll()
+        {
+            UpdateView();
+        }
+
+        public virtual void JobManagerChanging()
+        {
+            UpdateView();
+        }
+
+        public virtual void JobManagerChanged()
+        {
+            UpdateView();
+        }
+
+        /// <summary>Called when another page is brought to the front; a page ends its open edits.</summary>
+        public virtual void LostControlFocus()
+        {
+        }
+
+        /// <summary>Called when the lines' polarity changed elsewhere; a page that shows it redraws.</summary>
+        public virtual void UpdatePolarity()
+        {
+        }
+
+        protected virtual void SubjectChanging()
+        {
+        }
+
+        protected virtual void SubjectChanged()
+        {
+        }
+
+        protected virtual void UpdateView()
+        {
+        }
+
+        protected virtual void OnVisualIndicator()
+        {
+        }
+
+        protected virtual void OnJobAdded(CogJob job)
+        {
+        }
+
+        protected virtual void OnJobRemoved(CogJob job)
+        {
+        }
+
+        protected virtual void OnlineOrRunningChanged()
+        {
+        }
+
+        private void JobManager_StateChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+                BeginInvoke(new MethodInvoker(OnlineOrRunningChanged));
+            else
+                OnlineOrRunningChanged();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && mJobManager != null)
+                mJobManager.StateChanged -= JobManager_StateChanged;
+            base.Dispose(disposing);
+        }
+    }
+}
