@@ -64,9 +64,11 @@ namespace Cognex.VisionPro.Interop
 		/// Searches from the front by default; pass cogDisplayZOrderBack to search from the back
 		/// instead.
 		/// </summary>
-		// The number of graphics and the z-order group names, which the display's container wrapper reads (no
-		// dispatch id is known for them).
+		// The number of graphics, the graphic at an index and the z-order group names, which the display's container
+		// wrapper reads (no dispatch id is known for them).
 		public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		public virtual extern ICogGraphicInteractive this[int index] { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
 		public virtual extern CogStringCollection ZOrderGroups { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 

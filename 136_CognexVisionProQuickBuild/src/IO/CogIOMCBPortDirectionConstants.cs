@@ -17,6 +17,12 @@ namespace Cognex.VisionPro.QuickBuild.IO
 		///<summary>
 		///Input.
 		///</summary>
-		Input = 2
+		Input = 2,
+		// The names the quick build's I/O pages (240) use: a port's lines all inputs or all outputs, or paired.
+		InputOnly = Input,
+		OutputOnly = Output,
+		kAllInput = Input,
+		kAllOutput = Output,
+		InputOutputPair = 3
 	}
 }

@@ -16,7 +16,13 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>
 		/// Only image processing will happen on already acquired images (injected or if Job has acquisition source attached).
 		/// </summary>
-		ImageProcessingOnly
+		ImageProcessingOnly,
+		// The names the quick build's job pages and tree (240) use.
+		Continuous,
+		Live,
+		Normal,
+		OnlineSynchronous,
+		Simulation
 	}
 
 	/// <summary>

@@ -724,6 +724,18 @@ namespace Cognex.VisionPro.QuickBuild
 
 		/// <summary>Takes the oldest user result off its queue (null when empty).</summary>
 		public ICogRecord UserResult() => Dequeue(_userQueue);
+
+		/// <summary>The user result at index (0 the oldest); with removeResult it also leaves the queue.</summary>
+		public ICogRecord UserResult(int index, bool removeResult)
+		{
+			lock (_userQueue.SyncRoot)
+			{
+				ICogRecord record = (ICogRecord)_userQueue[index];
+				if (removeResult)
+					_userQueue.RemoveAt(index);
+				return record;
+			}
+		}
 		public ICogRecord FailureItem() => Dequeue(_failureQueue);
 
 		internal void RealTimeQueueEnqueue(ICogRecord result)

@@ -14,6 +14,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         private CogJobManager mJobManager;
         private CogIODevice mSubject;
         private bool mVisualIndicator;
+        private bool mToolTipsEnabled = true;
+        private ImageList mBaseImageList;
 
         public CogJobManager JobManager
         {
@@ -60,6 +62,54 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         public bool IsOnlineOrRunning
         {
             get { return mJobManager != null && mJobManager.State != CogJobManagerStateConstants.Stopped; }
+        }
+
+        /// <summary>The help text a page shows for creating a device.</summary>
+        public string ChangeHelpTextMessage { get; set; }
+
+        /// <summary>Whether the page shows its tool tips; a page sets or clears them in <see cref="OnToolTipsEnableChanged"/>.</summary>
+        public bool ToolTipsEnabled
+        {
+            get { return mToolTipsEnabled; }
+            set
+            {
+                if (value == mToolTipsEnabled)
+                    return;
+                mToolTipsEnabled = value;
+                OnToolTipsEnableChanged();
+            }
+        }
+
+        /// <summary>The pages' list images: 0 the ascending and 1 the descending sort arrow of a column.</summary>
+        protected ImageList BaseImageList
+        {
+            get
+            {
+                if (mBaseImageList == null)
+                {
+                    mBaseImageList = new ImageList { ImageSize = new System.Drawing.Size(16, 16) };
+                    mBaseImageList.Images.Add(SortArrow(true));
+                    mBaseImageList.Images.Add(SortArrow(false));
+                }
+                return mBaseImageList;
+            }
+        }
+
+        private static System.Drawing.Bitmap SortArrow(bool up)
+        {
+            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(16, 16);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                System.Drawing.Point[] tri = up
+                    ? new[] { new System.Drawing.Point(4, 10), new System.Drawing.Point(12, 10), new System.Drawing.Point(8, 5) }
+                    : new[] { new System.Drawing.Point(4, 6), new System.Drawing.Point(12, 6), new System.Drawing.Point(8, 11) };
+                g.FillPolygon(System.Drawing.SystemBrushes.ControlDark, tri);
+            }
+            return bmp;
+        }
+
+        protected virtual void OnToolTipsEnableChanged()
+        {
         }
 
         public virtual void RefreshAll()
@@ -127,6 +177,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         {
             if (disposing && mJobManager != null)
                 mJobManager.StateChanged -= JobManager_StateChanged;
+            if (disposing && mBaseImageList != null)
+                mBaseImageList.Dispose();
             base.Dispose(disposing);
         }
     }
