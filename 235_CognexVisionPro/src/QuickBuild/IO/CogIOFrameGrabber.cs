@@ -56,6 +56,13 @@ namespace Cognex.VisionPro.QuickBuild.IO
             get { return _lineCount; }
         }
 
+        // The line counts the quick build's I/O pages (240) number their rows by: every line here keeps an input
+        // and an output set-up, so all are bidirectional, numbered from 0; which side asks (the flag) changes nothing.
+        public int GetBiDirectionalLineCount(bool output) { return _lineCount; }
+        public int GetInputLineCount(bool output) { return 0; }
+        public int GetOutputLineCount(bool output) { return 0; }
+        public int GetStartingIOLine { get { return 0; } }
+
         public CogIOFrameGrabberConfigType IOConfig
         {
             get { return _ioConfig; }

@@ -31,7 +31,6 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 if (mJobManager != null)
                     mJobManager.StateChanged += JobManager_StateChanged;
                 JobManagerChanged();
-                OnlineOrRunningChanged();
             }
         }
 
