@@ -35,6 +35,14 @@ namespace Cognex.Designer.Core
     }
 
     /// <summary>
+    /// Part 214's form: the reason's constructor is not in the sources; the property stays editable, in order 0.
+    /// </summary>
+    public EditableAttribute(NonEditableReason reason)
+    {
+      this.m_requiredFeaturesReadOnly = new string[0];
+    }
+
+    /// <summary>
     /// The HMI controls' form: the property is editable in the given mode, in order 0.
     /// </summary>
     public EditableAttribute(EditableMode mode)

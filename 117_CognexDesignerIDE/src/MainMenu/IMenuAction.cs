@@ -37,7 +37,13 @@ namespace Cognex.Designer.IDE.MainMenu
     /// <summary>
     /// All flags.
     /// </summary>
-    All = 7
+    All = 7,
+
+    /// <summary>
+    /// A menu item set apart from the entries before it (part 133's help entries name it; its value is not in the
+    /// sources).
+    /// </summary>
+    Separator = MenuItem | 8
   }
 
   /// <summary>

@@ -1,4 +1,5 @@
 using System.Composition;
+using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.CSharp;
 using Cognex.Designer.Scripting.Internal;
 using Cognex.Designer.Scripting.JavaScript;

@@ -435,5 +435,7 @@ namespace Cognex.Designer.VisionPro.IDE.Properties {
         public static string XFrameOptionsToolTip => ResourceManager.GetString("XFrameOptionsToolTip", resourceCulture);
         public static string Yes => ResourceManager.GetString("Yes", resourceCulture);
         public static string YouAreOnTheLatestDesigner => ResourceManager.GetString("YouAreOnTheLatestDesigner", resourceCulture);
+        public static string Histogram => ResourceManager.GetString("Histogram", resourceCulture);
+        public static string VisionFileVersionControl => ResourceManager.GetString("VisionFileVersionControl", resourceCulture);
     }
 }

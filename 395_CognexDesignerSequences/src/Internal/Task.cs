@@ -27,6 +27,13 @@ namespace Cognex.Designer.Sequences.Internal
         private string playbackDirectory;
         private bool isRecording;
 
+        /// <summary>
+        /// The processor cores the task's runs are locked to, one flag a core (part 133's sequence runner reads it; the
+        /// member is not in the sources); saved with the project.
+        /// </summary>
+        [Saved]
+        public bool[] CoresToUse { get; set; }
+
         public Task(IRegister register, ISystemInformation systemInformation = null, IEnumerable<ITaskContentVerifier> taskContentVerifiers = null)
             : base(register, systemInformation, taskContentVerifiers)
         {

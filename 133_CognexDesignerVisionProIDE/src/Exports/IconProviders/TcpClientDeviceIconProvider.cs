@@ -2,7 +2,7 @@ using System.Composition;
 using System.Windows.Media;
 
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.VisionPro.Devices.TCPIP;
+using Cognex.Designer.Devices.TCPIP;
 
 namespace Cognex.Designer.VisionPro.IDE.Exports.IconProviders
 {

@@ -9,6 +9,7 @@ using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.TypeSpeci
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
 using ICodeCompletionProvider = Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Providers.ICodeCompletionProvider;
+using IScriptTypeDefinitions = Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.IScriptTypeDefinitions;
 
 namespace Cognex.Designer.VisionPro.IDE.Exports.Javascript
 {

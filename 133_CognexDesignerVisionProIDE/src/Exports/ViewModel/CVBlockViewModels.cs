@@ -2,6 +2,7 @@ namespace Cognex.Designer.VisionPro.IDE.Exports.ViewModel
 {
     using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
     using Cognex.Designer.VisionPro.Internal.Blocks.Collection;
+    using DecomposeCollectionBlock = Cognex.Designer.Sequences.Internal.Blocks.Collection.DecomposeCollectionBlock;
     using Cognex.Designer.VisionPro.Internal.Blocks.Data;
     using System.Composition;
 

@@ -9,6 +9,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 {
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
 	internal class PerformanceProfilerResultsViewModel : NotifyObject
 	{
 		private readonly string _filename;

@@ -166,6 +166,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels {
             return string.IsNullOrEmpty(errorMessage);
         }
         
+        private void AddIfError(string propertyName, ref System.Text.StringBuilder errors) {
+            string message;
+            if (!this.ValidateProperty(propertyName, out message))
+                errors.AppendLine(message);
+        }
+        
         protected override bool ValidateProperty(string propertyName, out string errorMessage) {
             if ((propertyName == "GarbageCollectionFrequency")) {
                 errorMessage = this.ValidateFrequency();

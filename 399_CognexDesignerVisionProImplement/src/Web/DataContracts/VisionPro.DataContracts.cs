@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
+using Cognex.Designer.Remote.View;
 
 namespace Cognex.Designer.VisionPro.Implementation.Web.DataContracts
 {

@@ -1,5 +1,5 @@
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.VisionPro.Devices.TCPIP;
+using Cognex.Designer.Devices.TCPIP;
 using System.Composition;
 
 
