@@ -62,7 +62,7 @@ namespace Cognex.Designer.VisionPro
             {
                 // Image content is cloned before it reaches the tag. Graphics records are always
                 // passed on as they are.
-                if (graphicsType == RecordGraphicsCreationType.BackgroundImageAndGraphics)
+                if (graphicsType == RecordGraphicsCreationType.EnabledWithCopy)
                     DeepCloneIfICloneable(rec.Value);
 
                 // _recordsTags is keyed by the raw record key, while _records is keyed by the

@@ -441,6 +441,32 @@ namespace Cognex.Designer.VisionPro.Common
         }
 
         /// <summary>
+        /// Starts the designer after Initialize and SetStartMode (this copy's Start is not in the sources; it follows
+        /// the other copy's over this copy's helpers, part 133's start page calls it): logs the start, fails with the
+        /// start mode's message, initializes the start-up assemblies, enables the application services, puts the IDE's
+        /// mode provider (design or run) and the runtime into the start mode and checks the vision library's licence.
+        /// </summary>
+        public static void Start()
+        {
+            LogStartupInformation();
+            var error = runtimeMode.Result;
+            if (!string.IsNullOrEmpty(error))
+            {
+                throw new Exception(error);
+            }
+
+            InitializeStartupAssemblies(Locator.Current.GetInstances<IInitialization>());
+            Locator.Current.GetInstance<IApplicationServiceController>().Enable();
+            var modeProvider = Locator.Current.GetInstanceOrDefault<global::Cognex.Designer.Editor.Modes.IDevEnvModeProvider>();
+            modeProvider?.ChangeMode(StartMode.Value == RuntimeMode.Manual
+                ? global::Cognex.Designer.Editor.Modes.DevEnvMode.Program
+                : global::Cognex.Designer.Editor.Modes.DevEnvMode.Run);
+            Locator.Current.GetInstance<IRuntime>().Mode = StartMode.Value;
+            CheckVisionProLicense();
+            IsStartUpComplete = true;
+        }
+
+        /// <summary>
         /// Uninitialize service locator and internal assembly resolution.
         /// </summary>
         public static void Uninitialize()

@@ -6,6 +6,7 @@ using Cognex.Designer.Serialization.Json;
 using Cognex.Remoting.CogSocket;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using JsonSerializer = Newtonsoft.Json.JsonSerializer;
 
 namespace Cognex.Designer.WebServices
 {

@@ -13,6 +13,7 @@ using Cognex.VisionPro.ToolGroup;
 
 namespace Cognex.Designer.VisionPro.IDE.Exports
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     /// <summary>
     /// Defines a class that represents a searcher for ToolBlock objects.
     /// </summary>

@@ -16,6 +16,12 @@ namespace Cognex.Designer.VisionPro.Internal
         /// The path is fixed for the tag's lifetime. Update rebinds only the subject.
         /// </summary>
         private readonly string _path;
+
+        /// <summary>
+        /// The key under which a tool block's UserData carries job tags saved with it (the tool block reads and
+        /// removes them once; the key's text is not in the sources).
+        /// </summary>
+        internal const string SavedTempTagKey = "SavedTempTags";
         private System.Type _dataType;
         private bool _isReadOnly;
         private static readonly ILogger _log;

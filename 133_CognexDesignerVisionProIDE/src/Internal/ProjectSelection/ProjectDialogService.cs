@@ -27,6 +27,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
     /// <summary>
     /// Service to display modal dialogs.
     /// </summary>
