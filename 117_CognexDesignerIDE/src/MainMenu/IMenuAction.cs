@@ -47,7 +47,13 @@ namespace Cognex.Designer.IDE.MainMenu
     /// <summary>
     /// A main-menu entry of the second rank (e.g. Save As); shown as a menu item.
     /// </summary>
-    Secondary = MenuItem
+    Secondary = MenuItem,
+
+    /// <summary>
+    /// A menu item set apart from the entries before it (part 133's help entries name it; its value is not in the
+    /// sources).
+    /// </summary>
+    Separator = MenuItem | 8
   }
 
   /// <summary>
