@@ -97,6 +97,15 @@ namespace Cognex.Designer.WebHMI.Controls {
 			}
 		}
 
+		private string icon;
+
+		/// <summary>Icon of the label (kept as given, like the other copies' icon); 347's run status control overrides it.</summary>
+		[Editable(true), Bindable(true), TypeEditor("webhmi_filteredcomboboxeditor", typeof(DataProviders.ResourceProvider)), Category(typeof(ControlResources), "CjsControlWithFontAndIconProxy_Props_Icon_Category"), DisplayName("Icon"), Saved]
+		public virtual string Icon {
+			get => icon;
+			set { if (Equals(value, icon)) return; icon = value; NotifyChange("Icon"); }
+		}
+
 		/// <summary>
 		/// Every field keeps its type default until it is set.
 		/// </summary>

@@ -405,7 +405,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 
                         // The register is checked before functions, so a component and a function
                         // with the same name resolve to the component.
-                        if (comp != null && _overallConverter.TryConvert(comp, _editor.Page, position, createInFolder:true, out var webElements))
+                        if (comp != null && _overallConverter.TryConvert(comp, _editor.Page, position, true, out var webElements))
                         {
                             var command = new DropObjectToWebElementsCommand(_editor, webElements);
                             Locator.Current.GetInstance<IDocumentManager>().CurrentDocument

@@ -118,7 +118,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors {
 						.ToArray();
 					// An empty clipboard queues no command, so it never adds an empty undo step.
 					if (projectContents.Length != 0) {
-						var paste = new PasteCommand(document.WebEditor, projectContents, pasteContainer);
+						var paste = new Commands.PasteCommand(document.WebEditor, projectContents, pasteContainer);
 						document.Queue.AppendNewCommand(paste);
 						document.WebElementSelector.SelectMultiple(paste.PastedWebElements);
 					}
