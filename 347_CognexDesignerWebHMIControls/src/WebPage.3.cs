@@ -565,5 +565,28 @@ namespace Cognex.Designer.WebHMI.Controls
 		public void Removed()
 		{
 		}
+
+		/// <summary>
+		/// Address of the page in the runtime: the assembly's directory, "/HMIRuntime/" and the page's Name, with the
+		/// socket port of its web UI service when it has one (as the other copies of the page give it).
+		/// </summary>
+		public Uri URI
+		{
+			get
+			{
+				string completeURIString = System.IO.Path.GetDirectoryName(AssemblyReference.Get.Location) + "/HMIRuntime/" + Name;
+				if (Parent is WebUIService service)
+				{
+					completeURIString += "?COGSOCK=" + service.CogSocketPort;
+				}
+				return new Uri(completeURIString);
+			}
+		}
+
+		/// <summary>Names of the page's properties in the editor's page.</summary>
+		public static class PropertyName
+		{
+			public const string Name = "Name";
+		}
 	}
 }

@@ -42,6 +42,9 @@ namespace Cognex.Designer.WebHMI.Controls
         [Published(TagCreationOption.Automatic)]
         public string CurrentUsername { get; private set; }
 
+        /// <summary>Port of the runtime's socket, added to each page's address (as in the other copies of the service).</summary>
+        public int CogSocketPort { get; private set; }
+
         /// <summary>
         /// Gets a numeric value corresponding to the currently logged in user's access level.
         /// </summary>

@@ -87,7 +87,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
         private void ZoomChanged(object a, ZoomChangedEventArgs b)
         {
             // Level is a fraction, so 1.5 is shown as 150 in the format string.
-            lblZoom.Content = string.Format(Resources.ZoomPercentageFormatString, (b.Level * 100));
+            lblZoom.Content = string.Format(Cognex.Designer.WebHMI.IDE.Properties.Resources.ZoomPercentageFormatString, (b.Level * 100));
             zoom.Value = b.Index;
         }
 

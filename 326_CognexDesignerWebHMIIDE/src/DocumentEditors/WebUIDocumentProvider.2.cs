@@ -39,7 +39,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 
         protected override Cognex.Designer.IDE.ToolWindows.EditorContent GetToolboxEdit()
         {
-            return new ToolBoxControl(ModeProvider, ComponentContainer.FindComponents(typeof(IWebElement)), false, null)
+            return new ToolBoxControl(ModeProvider, Cognex.ServiceLocator.Locator.Current.GetInstance<IComponentLocator>().FindComponents(typeof(IWebElement)), false, null)
             {
                 // Each toolbox item dropped on the page is turned into a DragDropItem that carries
                 // both the designer type and the name from its TypeNameAttribute.

@@ -19,7 +19,8 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
     /// </summary>
     internal partial class WebUIPropertyGrid : EditorContent
     {
-        public WebUIPropertyGrid()
+        public WebUIPropertyGrid(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
         {
             InitializeComponent();
             pGridTwo.SetPropertyOverride = SetProperty;
@@ -121,12 +122,12 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             var targets = target as IApplicationComponent[];
             if (targets != null)
             {
-                command = new SetPropertyCommand(targets, propertyPath, newValue);
+                command = new SetPropertyCommand(targets, Tuple.Create(propertyPath, newValue));
             }
             else
             {
                 command = (target as IApplicationComponent)?.Handle != null
-                    ? new SetPropertyCommand(target, propertyPath, newValue)
+                    ? new SetPropertyCommand(new[] { (IApplicationComponent)target }, Tuple.Create(propertyPath, newValue))
                     : null;
             }
 

@@ -19,6 +19,12 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
     [ExportContextMenuEntry(typeof(Res), nameof(Res._EnableBuiltinAuthentication), OrderSet = 2, CategorySet = "2New")]
     public class EnableAuthenticationWebPageContexMenuItem : BaseNodeContextMenuEntry, IBaseNodeCheckableContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        [ImportingConstructor]
+        public EnableAuthenticationWebPageContexMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
+        {
+        }
+
         /// <inheritdoc />
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] selectedNodes) => null;
 

@@ -17,6 +17,12 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 	[ExportContextMenuEntry(typeof(Resources), "_Properties", OrderSet = 1, CategorySet = "4Prop")]
 	internal class WebPagePropertiesContextMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
 	{
+		[ImportingConstructor]
+		public WebPagePropertiesContextMenuItem(IDevEnvModeProvider modeProvider)
+			: base(modeProvider)
+		{
+		}
+
 		public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] selectedNodes)
 		{
 			return null;

@@ -530,7 +530,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 			if (ContainerToUse == null)
 			{
 				//If no outside target component is chosen, then use the default import target for the content type
-				item.Target = TemplateRegister.GetSingleImportTarget(item.Content.ContentTypeId);
+				item.Target = Cognex.Designer.IDE.Internal.Templating.TemplateRegister.GetSingleImportTarget(item.Content.ContentTypeId);
 			}
 			else
 			{

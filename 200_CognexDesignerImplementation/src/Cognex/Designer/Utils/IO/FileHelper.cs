@@ -28,6 +28,29 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Waits until the file can be opened for reading and writing (a writer has closed it), at most
+        /// <paramref name="timeoutMilliseconds"/>; false when it is still locked then.
+        /// </summary>
+        public static bool WaitUntilFileUnlocked(this FileInfo file, int timeoutMilliseconds)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMilliseconds);
+            while (true)
+            {
+                try
+                {
+                    using (file.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                        return true;
+                }
+                catch (IOException)
+                {
+                    if (DateTime.UtcNow >= end)
+                        return false;
+                    Thread.Sleep(50);
+                }
+            }
+        }
+
+        /// <summary>
         /// Creates the file (and its folder) empty, replacing one that is there; null with the
         /// reason when that fails.
         /// </summary>

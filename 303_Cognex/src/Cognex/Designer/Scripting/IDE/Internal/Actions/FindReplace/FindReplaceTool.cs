@@ -105,14 +105,14 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
                IScriptDefinition definition = scriptableObject.GetDefinition( point.Id );
                if (definition != null)
                {
-                  string text = definition.ScriptText;
+                  string[] text = definition.ScriptText;
                   foreach (ScriptObjectReference scriptObjectReference in definition.ReferencedComponents)
                   {
                      LocatedReference reference = null;
                      // Segment types other than Function, Tag and Text are not recorded.
                      switch (scriptObjectReference.Type)
                      {
-                        case SyntaxSegmentType.Function:
+                        case Cognex.Designer.Scripting.Internal.SyntaxSegmentType.Func:
                            reference =
                               new LocatedReference(
                                  (IApplicationComponent) scriptableObject,
@@ -123,7 +123,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
                            tags.Add( reference );
                            break;
 
-                        case SyntaxSegmentType.Tag:
+                        case Cognex.Designer.Scripting.Internal.SyntaxSegmentType.Tag:
                            reference =
                               new LocatedReference(
                                  (IApplicationComponent) scriptableObject,
@@ -134,7 +134,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
                            tags.Add( reference );
                            break;
 
-                        case SyntaxSegmentType.Text:
+                        case Cognex.Designer.Scripting.Internal.SyntaxSegmentType.Text:
                            reference =
                               new LocatedReference(
                                  (IApplicationComponent) scriptableObject,
@@ -267,27 +267,27 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
 
                // Bindings are rewritten one reference at a time. Script references are grouped so
                // that each script is edited and compiled once.
-               if (tagReference.Reference().GetReferencingKind() == ReferenceKinds.ReferencingKind.Binding)
+               if (tagReference.Reference.GetReferencingKind() == ReferenceKinds.ReferencingKind.Binding)
                {
                   numReplaced += 1;
                   ownerBindableObjects.Add( tagReference );
                }
 
-               if (tagReference.Reference().GetReferencingKind() == ReferenceKinds.ReferencingKind.ScriptPoint)
+               if (tagReference.Reference.GetReferencingKind() == ReferenceKinds.ReferencingKind.ScriptPoint)
                {
                   numReplaced += 1;
                   // The group key is the owner name followed by the script point path, e.g.
                   // "Panel1" and "OnLoad" give "Panel1OnLoad".
-                  ownerScriptablePoints.Add( tagReference.Reference().ReferencingObject.Name + tagReference.Reference().ReferencingObjectPath, tagReference );
+                  ownerScriptablePoints.Add( tagReference.Reference.ReferencingObject.Name + tagReference.Reference.ReferencingObjectPath, tagReference );
                }
             }
          }
 
          foreach (ReplaceOperation r in ownerBindableObjects)
          {
-            IBindableObject bindableObject = (IBindableObject) r.Reference().ReferencingObject.GetComponent();
+            IBindableObject bindableObject = (IBindableObject) r.Reference.ReferencingObject.GetComponent();
             ReplaceTagInBinding(
-               bindableObject.GetBinding( r.Reference().ReferencingObjectPath ).Expression.ExpressionTree,
+               bindableObject.GetBinding( r.Reference.ReferencingObjectPath ).Expression.ExpressionTree,
                r );
          }
 
@@ -296,21 +296,22 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
          {
             // Every entry in a group shares the same owner and path, so the first entry stands for
             // the whole group.
-            string path = ownerScriptablePoints.GetValues( s )[0].Reference().ReferencingObjectPath;
-            IScriptableObject so = (IScriptableObject)ownerScriptablePoints.GetValues( s )[0].Reference().ReferencingObject.GetComponent();
+            string path = ownerScriptablePoints.GetValues( s )[0].Reference.ReferencingObjectPath;
+            IScriptableObject so = (IScriptableObject)ownerScriptablePoints.GetValues( s )[0].Reference.ReferencingObject.GetComponent();
             IScriptDefinition definition = so.GetDefinition( path );
             string[] oldReferences =
                ownerScriptablePoints.GetValues( s )
-                  .Select( r => r.Reference().Reference )
+                  .Select( r => r.Reference.Reference )
                   .ToArray();
             string[] newReferences =
                ownerScriptablePoints.GetValues( s )
-                  .Select( r => r.Result() )
+                  .Select( r => r.Result )
                   .ToArray();
             // All old/new pairs for one script go in a single call. The script is then recompiled
             // and reattached at the same path.
             definition.ReplaceReferences( oldReferences, newReferences );
-            so.AttachScript( path, definition.Compile( out _ ), definition );
+            ScriptCompileError[] errors = null;
+            so.AttachScript( path, definition.Compile( ref errors ), definition );
          }
       }
 
@@ -320,8 +321,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
       /// </summary>
       private static bool ReplaceTagInBinding( Expression expression, ReplaceOperation operation )
       {
-         return operation.Reference().ReferenceType == LocatedReferenceType.Tag &&
-            expression.ReplaceTag( operation.Reference().Reference, operation.Result() );
+         return operation.Reference.ReferenceType == LocatedReferenceType.Tag &&
+            expression.ReplaceTag( operation.Reference.Reference, operation.Result );
       }
    }
 }
