@@ -11,7 +11,6 @@ using Cognex.InSight.Controls.Display.Internal;
 using Cognex.InSight.Controls.UI;
 using System.Globalization;
 using Cognex.InSight.Internal;
-using Cognex.Explorer.Controls;
 
 namespace Cognex.InSight.Controls.Display
 {

@@ -320,13 +320,5 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         #endregion input controls for Format String (8)
         #endregion declarations
-
-        /// <summary>
-        /// Buttons size to their text, as on the other panes of the context pane.
-        /// </summary>
-        LayoutConstraints IHaveLayoutConstraints.GetLayoutConstraints()
-        {
-            return new LayoutConstraints { ButtonsShouldAutosize = true };
-        }
     }
 }

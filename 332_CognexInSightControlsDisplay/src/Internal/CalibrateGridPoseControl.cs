@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using Cognex.InSight;
 using Cognex.InSight.Graphic;
-using Cognex.InSight.Util;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -667,7 +667,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       ResetFocusPosition();
     }
 
-    public void UpdatePermissions(UserAccess.ISolmetorConnectedUser inSightUser, UserAccess.ISolmetorConnectedUser explorerUser)
+    public void UpdatePermissions(Cognex.InSight.UserAccess.ISolmetorConnectedUser inSightUser, Cognex.InSight.UserAccess.ISolmetorConnectedUser explorerUser)
     {
       // Focus controls can be changed only by users with modify permission on "IS.CFG"; everyone
       // else sees them disabled.

@@ -1,5 +1,4 @@
 using Cognex.InSight.Cell;
-using Cognex.InSight.Display.Internal;
 using Cognex.InSight.Util;
 using Cognex.Explorer.Framework.Presentation.ErrorProvider;
 using Cognex.InSight.Controls.Display.Resources;

@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
 using Panel = System.Windows.Forms.Panel;
+using Label = System.Windows.Forms.Label;
+using TrackBar = System.Windows.Forms.TrackBar;
+using TableLayoutPanel = System.Windows.Forms.TableLayoutPanel;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

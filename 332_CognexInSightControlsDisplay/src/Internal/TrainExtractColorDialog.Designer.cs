@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
-using Cognex.InSight.Controls.Tools.Resources;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.Display.Resources;
 using Telerik.WinControls.UI;

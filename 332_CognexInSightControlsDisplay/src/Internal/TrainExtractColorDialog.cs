@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cognex.InSight;
 using Cognex.InSight.Controls.Display.Resources;
 using Cognex.InSight.Controls.UI;
-using Cognex.InSight.Controls.Tools.Resources;
 using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.Controls.Display.Internal

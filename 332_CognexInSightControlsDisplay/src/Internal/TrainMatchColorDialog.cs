@@ -7,7 +7,6 @@ using System.Windows.Forms;
 namespace Cognex.InSight.Controls.Display.Internal
 {
   using Cognex.InSight.Graphic;
-  using Cognex.InSight.Util;
   using Cognex.InSight.Controls.Display.Resources;
 
 

@@ -10,5 +10,7 @@ namespace Cognex.Controls.DataBinding
         /// </summary>
         Default,
         Inverted,
+        /// <summary>The name the display's settings panels use for Default (the value passed as it is).</summary>
+        Regular = Default,
     }
 }
