@@ -1963,5 +1963,21 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("SavingJob", resourceCulture);
             }
         }
+
+        public static string Item_CjsControlProxyGenerators_ButtonProxyGenerator_PropertyNameInWebPage
+        {
+            get
+            {
+                return ResourceManager.GetString("Item_CjsControlProxyGenerators_ButtonProxyGenerator_PropertyNameInWebPage", resourceCulture);
+            }
+        }
+
+        public static string Item_CjsControlProxyGenerators_DisplayProxyGenerator_PropertyNameInWebPage
+        {
+            get
+            {
+                return ResourceManager.GetString("Item_CjsControlProxyGenerators_DisplayProxyGenerator_PropertyNameInWebPage", resourceCulture);
+            }
+        }
     }
 }

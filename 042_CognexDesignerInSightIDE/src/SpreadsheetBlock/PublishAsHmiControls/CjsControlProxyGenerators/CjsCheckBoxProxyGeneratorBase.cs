@@ -1,5 +1,6 @@
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.InSight.Cell;
+using PropsResources = Cognex.Designer.InSight.IDE.Properties.Resources;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsControlProxyGenerators
 {

@@ -12,7 +12,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
         /// </summary>
         protected T AddToPageFromTemplate<T>(WebPage page, string name) where T : WebElement
         {
-            T val = TemplateWebElementFactory.AddElementFromTemplate<T>(page, null);
+            T val = (T)TemplateWebElementFactory.AddElementFromTemplate(page, typeof(T), null);
             object component = val;
             // The element is cast to ApplicationComponent here, so T must derive from it or this
             // cast throws.
