@@ -314,5 +314,143 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Properties {
                 return ResourceManager.GetString("CannotFindTaskInSequence", resourceCulture);
             }
         }
+        
+        public static string Deploying {
+            get {
+                return ResourceManager.GetString("Deploying", resourceCulture);
+            }
+        }
+        
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        public static string ExecutingGetImage {
+            get {
+                return ResourceManager.GetString("ExecutingGetImage", resourceCulture);
+            }
+        }
+        
+        public static string ExecutingInspection {
+            get {
+                return ResourceManager.GetString("ExecutingInspection", resourceCulture);
+            }
+        }
+        
+        public static string ExportError {
+            get {
+                return ResourceManager.GetString("ExportError", resourceCulture);
+            }
+        }
+        
+        public static string ExportRuntimeJobCaption {
+            get {
+                return ResourceManager.GetString("ExportRuntimeJobCaption", resourceCulture);
+            }
+        }
+        
+        public static string ExportingCaption {
+            get {
+                return ResourceManager.GetString("ExportingCaption", resourceCulture);
+            }
+        }
+        
+        public static string ExportingJob {
+            get {
+                return ResourceManager.GetString("ExportingJob", resourceCulture);
+            }
+        }
+        
+        public static string FailureWhenTryingToEstablishConnectionToDocumentFile {
+            get {
+                return ResourceManager.GetString("FailureWhenTryingToEstablishConnectionToDocumentFile", resourceCulture);
+            }
+        }
+        
+        public static string GeneratingJob {
+            get {
+                return ResourceManager.GetString("GeneratingJob", resourceCulture);
+            }
+        }
+        
+        public static string High {
+            get {
+                return ResourceManager.GetString("High", resourceCulture);
+            }
+        }
+        
+        public static string Low {
+            get {
+                return ResourceManager.GetString("Low", resourceCulture);
+            }
+        }
+        
+        public static string JobGeneratorError {
+            get {
+                return ResourceManager.GetString("JobGeneratorError", resourceCulture);
+            }
+        }
+        
+        public static string JobGeneratorWarning {
+            get {
+                return ResourceManager.GetString("JobGeneratorWarning", resourceCulture);
+            }
+        }
+        
+        public static string LogMessageException {
+            get {
+                return ResourceManager.GetString("LogMessageException", resourceCulture);
+            }
+        }
+        
+        public static string OneOrMoreErrorsOccuredWhileExportingPleaseReview {
+            get {
+                return ResourceManager.GetString("OneOrMoreErrorsOccuredWhileExportingPleaseReview", resourceCulture);
+            }
+        }
+        
+        public static string OnlyCameraTypesSupported {
+            get {
+                return ResourceManager.GetString("OnlyCameraTypesSupported", resourceCulture);
+            }
+        }
+        
+        public static string Playback {
+            get {
+                return ResourceManager.GetString("Playback", resourceCulture);
+            }
+        }
+        
+        public static string StartupAbortedBecauseTheUserCanceledLogin {
+            get {
+                return ResourceManager.GetString("StartupAbortedBecauseTheUserCanceledLogin", resourceCulture);
+            }
+        }
+        
+        public static string DefaultLayoutFileName {
+            get {
+                return ResourceManager.GetString("DefaultLayoutFileName", resourceCulture);
+            }
+        }
+        
+        public static string OfflineLayoutFileName {
+            get {
+                return ResourceManager.GetString("OfflineLayoutFileName", resourceCulture);
+            }
+        }
+        
+        public static string Load {
+            get {
+                return ResourceManager.GetString("Load", resourceCulture);
+            }
+        }
+        
+        public static string InSightMulticamCameraUID {
+            get {
+                return ResourceManager.GetString("InSightMulticamCameraUID", resourceCulture);
+            }
+        }
     }
 }

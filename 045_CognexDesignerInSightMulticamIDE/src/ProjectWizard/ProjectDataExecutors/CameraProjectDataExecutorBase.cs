@@ -70,6 +70,25 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectDataExecutor
         private readonly IInSightInitializationHelper _initializationHelper;
         private Dictionary<InSightToolBlock, CjsDisplayProxy> _cjsDisplayProxiesPerToolBlock;
 
+        // The services the derived executors hand over, in the order they pass them.
+        protected CameraProjectDataExecutorBase(IProjectSource projectSource, IDeploymentService deploymentService, IComponentFactory componentFactory,
+            DeviceService deviceService, IRemoteConnectionService remoteConnectionService, IDevEnvViewManager devEnvViewManager,
+            IObjectToWebElementsConverter converter, IWebElementCreator creator, IGeneralProjectSettings generalProjectSettings,
+            ITagSynchronizer tagSynchronizer, IInSightInitializationHelper inSightInitializationHelper)
+        {
+            _projectSource = projectSource;
+            _deploymentService = deploymentService;
+            _factory = componentFactory;
+            _deviceService = deviceService;
+            _connectionService = remoteConnectionService;
+            _devEnvViewManager = devEnvViewManager;
+            _converter = converter;
+            _creator = creator;
+            _projectSettings = generalProjectSettings;
+            _tagSynchronizer = tagSynchronizer;
+            _initializationHelper = inSightInitializationHelper;
+        }
+
         public abstract bool Supports(Type projectDataType);
 
         public abstract Task<bool> Process(IProjectData projectData);
