@@ -16,13 +16,15 @@ namespace ToolParameters
     /// Restricted implementation of <see cref="IToolParametersViewModelFactory"/> interface.  This blocks
     /// changing the network model properties in vampp.
     /// </summary>
-    internal class ToolParametersFactory : IToolParametersViewModelFactory
+    internal partial class ToolParametersFactory : IToolParametersViewModelFactory
     {
         /// <summary>
         /// Customized red tool parameters view model.
         /// </summary>
         internal class RestrictedRedToolParametersViewModel : RedToolParametersViewModel
         {
+            public RestrictedRedToolParametersViewModel(IRedTool tool) : base(tool) { }
+
             /// <summary>
             /// Gets the available deep learning options.
             /// </summary>

@@ -22,7 +22,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
     /// Implementation of tool pill view model factory and stream pill view model factory
     /// interfaces which restricts editing the tool chain depending on the editor mode.
     /// </summary>
-    public class ConditionallyDisallowAddOrRemoveFactory : IToolPillViewModelFactory, IStreamPillViewModelFactory
+    public partial class ConditionallyDisallowAddOrRemoveFactory : IToolPillViewModelFactory, IStreamPillViewModelFactory
     {
         /// <summary>
         /// Customized tool chain stream pill view model which doesn't allow addition of tools
@@ -30,6 +30,8 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
         /// </summary>
         private class ToolChainStreamPill : ToolChainStreamPillViewModel
         {
+            public ToolChainStreamPill(IToolChainViewModel parent) : base(parent) { }
+
             protected override bool CanExecuteAddToolCommand()
             {
                 // Stays null when the parent workspace is not an IWorkspace, so the switch falls

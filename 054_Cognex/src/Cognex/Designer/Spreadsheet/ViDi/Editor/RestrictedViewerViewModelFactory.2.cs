@@ -12,13 +12,14 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
     /// <summary>
     /// Restricted implementation of <see cref="IViewerViewModelFactory"/> interface.
     /// </summary>
-    public class RestrictedViewerViewModelFactory : IViewerViewModelFactory
+    public partial class RestrictedViewerViewModelFactory : IViewerViewModelFactory
     {
         /// <summary>
         /// Restricted Blue tool viewer view model.
         /// </summary>
         private class RestrictedBlueToolViewer : BlueToolViewerViewModel
         {
+            public RestrictedBlueToolViewer(IBlueDatabase database) : base(database) { }
         }
     }
 }
