@@ -58,6 +58,9 @@ namespace Cognex.VisionPro
 		[CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogEllipseDOFConstants\"]/constant[@name=\"cogEllipseDOFRotation\"]/CONTENT' />")]
 		Rotation					= 1 << 2,
 
+		/// <summary>The radii, as the ellipse editor names them: the same bit as Size.</summary>
+		Radius = Size,
+
 		/// <summary>
 		/// Enables interactive manipulation of the X,Y position of the ellipse's center.
 		/// </summary>

@@ -9,7 +9,7 @@ namespace Cognex.VisionPro
 	/// 	<para>Class that provides image format conversion functions.</para>
 	/// </summary>
 	[CogDocSummary("Class that provides image format conversion functions.")]
-	public class CogImageConvert
+	public partial class CogImageConvert
 	{
 		#region Local Functions
 		/// <summary>

@@ -19,6 +19,9 @@ namespace Cognex.VisionPro
         [CogDocSummary("Enables interactive manipulation of size of the rectangle.")]
         Size = 0x01,
 
+        /// <summary>The width, as the rectangle editor names it: the same bit as Size.</summary>
+        Width = Size,
+
         /// <include file='CognexCore.merged.xml' path='//enum[@name="CogRectangleDOFConstants"]/constant[@name="cogRectangleDOFScale"]/CONTENT' />
         [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogRectangleDOFConstants\"]/constant[@name=\"cogRectangleDOFScale\"]/CONTENT' />")]
         [CogDocSummary("Enables interactive manipulation of relative X,Y scale of the rectangle.")]

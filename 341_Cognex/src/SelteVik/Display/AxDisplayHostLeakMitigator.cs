@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using Cognex.VisionPro;
+using Cognex.VisionPro.Display;
 
 namespace Cognex.SelteVik.Display
 {

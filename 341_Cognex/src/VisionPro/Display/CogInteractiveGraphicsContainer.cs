@@ -237,11 +237,11 @@ namespace Cognex.VisionPro.Display
         // graphic and unwrapped to its interop interface first.
         if (objectOrGroupName.GetType().Equals(typeof(string)))
         {
-          result = rcw_.FindItem(objectOrGroupName, searchOrigin);
+          result = rcw_.FindItem(objectOrGroupName, (Cognex.VisionPro.Interop.CogDisplayZOrderConstants)searchOrigin);
         }
         else
         {
-          result = rcw_.FindItem(CogInteropMarshal.GetInteropInterfaceForObject(objectOrGroupName), searchOrigin);
+          result = rcw_.FindItem(CogInteropMarshal.GetInteropInterfaceForObject(objectOrGroupName), (Cognex.VisionPro.Interop.CogDisplayZOrderConstants)searchOrigin);
         }
         return result;
       }
