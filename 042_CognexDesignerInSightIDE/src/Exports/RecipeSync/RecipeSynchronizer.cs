@@ -183,6 +183,33 @@ namespace Cognex.Designer.InSight.IDE.Exports.RecipeSync
         }
 
         /// <summary>
+        /// Estimated as the other synchronizers do: one second a thousand bytes of the recipe files to send.
+        /// </summary>
+        public TimeSpan GetEstimatedCopyToControllerTime()
+        {
+            long bytes = 0;
+            foreach (RecipeGroup group in this.register.FindComponents<RecipeGroup>())
+            {
+                string remoteFolder = group.Handle.ShortName;
+                var names = new[] { Constants.FriendlyName.RecipeGroupFileName }.Concat(group.ConfigurationCollection.Select(configuration => configuration.Name));
+                foreach (string name in names)
+                {
+                    var file = new FileInfo(FileRecipeDataService.GetFileName(remoteFolder, name, this.projectLocalStorage));
+                    bytes += file.Exists ? file.Length : 0;
+                }
+            }
+            return TimeSpan.FromSeconds(bytes / 1000);
+        }
+
+        /// <summary>
+        /// Copying from the controller is estimated as zero seconds, as the other synchronizers do.
+        /// </summary>
+        public TimeSpan GetEstimatedCopyFromControllerTime()
+        {
+            return TimeSpan.FromSeconds(0.0);
+        }
+
+        /// <summary>
         /// Called when [start].
         /// </summary>
         public void OnStart()
