@@ -19,5 +19,11 @@ namespace Cognex.Launcher.Sdk
         IStateServiceForInSightController CreateStateServiceForInSightController();
 
         IFileSystemService CreateFileSystemForInSightController();
+
+        IStartupStateServiceForInSightController CreateStartupStateServiceForInSightController();
+
+        ITouchScreenCalibrationService CreateTouchScreenCalibrationServiceForInSightController();
+
+        ICameraConfigurationService CreateCameraConfigurationServiceForInSightController();
     }
 }

@@ -22,5 +22,14 @@ namespace Cognex.Launcher.Sdk
         }
 
         public int ErrorCode {  get { return _errorCode; } }
+
+        /// <summary>
+        /// Error codes shared by the services and the view models.
+        /// </summary>
+        public static class Common
+        {
+            /// <summary>The device gave no answer (a code that no other error uses).</summary>
+            public const int DeviceNotResponding = 5;
+        }
     }
 }

@@ -49,6 +49,19 @@ namespace Cognex.Launcher.Controls.ViewModels
         private readonly Dictionary<string, ICollection<string>> _errors = new Dictionary<string, ICollection<string>>();
         #endregion
 
+        /// <summary>
+        /// Browses the projects of <paramref name="device"/>. A controller that the caller has
+        /// logged into already is used as it is (no second login, no logout here); the path the
+        /// caller holds as the startup project is marked until the device's own is read.
+        /// </summary>
+        public BrowseProjectOrJobsViewModel(DeviceModel device, InSightController loggedInController, string startupProjectPath,
+            CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactory factory = null)
+            : base(new DeviceViewModel(device), type, options, factory)
+        {
+            _controller = loggedInController;
+            _startupProjectPath = startupProjectPath;
+        }
+
         #region Public properties
         public override string Heading => _heading;
 
@@ -190,13 +203,16 @@ namespace Cognex.Launcher.Controls.ViewModels
                     while (true)
                     {
                         _controller = await ((ILoginServiceForInSightController)StateService).Login(controller,
-                            InSightController.UserClass.User,
+                            InSightController.UserClass.Full,
                             UserCredentials,
                             new Progress<InSightController>(OnControllerProgress),
                             _cancelSrc.Token);
 
-                        if (_controller.Status.Type >= InSightController.LastOperationStatus.ResultType.Error)
+                        if (_controller.Status.Type >= InSightController.StatusType.Success)
+                        {
                             _loggedIn = true;
+                            break;
+                        }
                         else if (_controller.Status.Error != null)
                         {
                             await Broadcast(new ErrorMessageViewModel()

@@ -26,6 +26,14 @@ namespace Cognex.Launcher.Controls.ViewModels
           get { return _heading; }
       }
 
+      public CalibrateTouchScreenViewModel(DeviceModel device, CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+          : base(device, type, options, factory)
+      {
+          _touchScreenCalibrationService = factory.CreateTouchScreenCalibrationServiceForInSightController();
+          _stateService = factory.CreateStateServiceForInSightController();
+          _heading = Resources.CalibrateTouchScreen;
+      }
+
     /// <inheritdoc />
     public override async Task Initialize()
     {

@@ -48,6 +48,13 @@ namespace Cognex.Launcher.Controls.ViewModels
       /// Heading of the view
       /// </summary>
       public override string Heading => heading;
+
+      public ConfigureCamerasViewModel(DeviceModel device, CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+         : base(device, type, options, factory)
+      {
+         cameraConfigurationService = factory.CreateCameraConfigurationServiceForInSightController();
+         networkService = factory.CreateNetworkService(type);
+      }
       public ObservableCollection<ConfigureCameraViewModel> CameraConfigurationCollection => cameraConfigurationCollection;
 
 

@@ -113,6 +113,23 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         #endregion
 
+        /// <summary>
+        /// The controller's startup service also browses its files, so the project folders that a
+        /// startup project must lie in are the ones that service names.
+        /// </summary>
+        public StartupConfigurationViewModel(DeviceModel device, CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+            : base(device, type, options, factory)
+        {
+            _service = factory.CreateStartupStateServiceForInSightController();
+            var fileSystem = (IFileSystemService)_service;
+            _projectsFolder = fileSystem.StandardProjectFolder;
+            _usbProjectsFolder = fileSystem.UsbProjectFolder;
+            _sdCardProjectsFolder = fileSystem.SdCardProjectFolder;
+            _heading = Resources.StartupProject;
+            _validateCommand = new AsyncDelegateCommand(OnValidateCommandAsync);
+            SelectProjectCommand = new AsyncDelegateCommand(OnSelectProjectCommandAsync);
+        }
+
         public override async Task Initialize()
         {
             await base.Initialize();

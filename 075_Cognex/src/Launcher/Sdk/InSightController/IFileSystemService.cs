@@ -16,5 +16,14 @@ namespace Cognex.Launcher.Sdk.InSightController {
         Task<DateTime> GetTimestamp(DeviceFile file, NetworkCredential userCredentials, CancellationToken cancel);
 
         Task<bool> IsOnline(DeviceModel device, int timeout = 2000);
+
+        /// <summary>The controller's folder of projects.</summary>
+        string StandardProjectFolder { get; }
+
+        /// <summary>The folder of projects on a USB drive plugged into the controller.</summary>
+        string UsbProjectFolder { get; }
+
+        /// <summary>The folder of projects on the controller's SD card.</summary>
+        string SdCardProjectFolder { get; }
     }
 }

@@ -12,5 +12,12 @@ namespace Cognex.Launcher.Controls.ViewModels.Extensions
         {
             return predicate == null ? !source.Any() : !source.Any(predicate);
         }
+
+        /// <summary>The sequence without its last <paramref name="count"/> elements (the browse view model's parent folder).</summary>
+        public static IEnumerable<T> DropLast<T>(this IEnumerable<T> source, int count)
+        {
+            var list = source.ToList();
+            return list.Take(System.Math.Max(0, list.Count - count));
+        }
     }
 }

@@ -1836,6 +1836,24 @@ namespace Cognex.Launcher.Controls.ViewModels.Properties {
             }
         }
 
+        public static string ConfiguringTheCameras {
+            get {
+                return ResourceManager.GetString("ConfiguringTheCameras", resourceCulture);
+            }
+        }
+
+        public static string RestartingTheControllerToCompletTheConfiguration_ {
+            get {
+                return ResourceManager.GetString("RestartingTheControllerToCompletTheConfiguration_", resourceCulture);
+            }
+        }
+
+        public static string CalibrateTouchScreen {
+            get {
+                return ResourceManager.GetString("CalibrateTouchScreen", resourceCulture);
+            }
+        }
+
         public static string TheCurrentUserCredentialsInvalidForRestoring {
             get {
                 return ResourceManager.GetString("TheCurrentUserCredentialsInvalidForRestoring", resourceCulture);

@@ -55,12 +55,12 @@ namespace Cognex.Launcher.Controls.ViewModels.SLMP
             // Input and output blocks are limited to D, M, L and B and take no trailing size
             // argument.
             InputBlockDataBlockViewModel = new DeviceAddressingViewModel(
-                SlmpMappedBlockEntry.SlmpMappedBlockEntryType.InputBlock,
+                SlmpMappedBlockEntry.SlmpMappedBlockEntryType.VisionSystemInput,
                 Resources.DataBlock_InputBlock_DisplayName,
                 Resources.DataBlock_InputBlock_Description,
                 new[] { "D", "M", "L", "B" });
             OutputBlockDataBlockViewModel = new DeviceAddressingViewModel(
-                SlmpMappedBlockEntry.SlmpMappedBlockEntryType.OutputBlock,
+                SlmpMappedBlockEntry.SlmpMappedBlockEntryType.VisionSystemOutput,
                 Resources.DataBlock_OutputBlock_DisplayName,
                 Resources.DataBlock_OutputBlock_Description,
                 new[] { "D", "M", "L", "B" });
@@ -176,9 +176,9 @@ namespace Cognex.Launcher.Controls.ViewModels.SLMP
                     return ControlDataBlock;
                 case SlmpMappedBlockEntry.SlmpMappedBlockEntryType.Status:
                     return StatusDataBlock;
-                case SlmpMappedBlockEntry.SlmpMappedBlockEntryType.InputBlock:
+                case SlmpMappedBlockEntry.SlmpMappedBlockEntryType.VisionSystemInput:
                     return InputBlockDataBlock;
-                case SlmpMappedBlockEntry.SlmpMappedBlockEntryType.OutputBlock:
+                case SlmpMappedBlockEntry.SlmpMappedBlockEntryType.VisionSystemOutput:
                     return OutputBlockDataBlock;
                 default:
                     return null;

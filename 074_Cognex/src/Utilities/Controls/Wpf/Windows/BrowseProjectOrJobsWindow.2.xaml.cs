@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Cognex.Mvvm.Wpf;
 using Cognex.Mvvm.Wpf.Views;
 using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Launcher.Controls.ViewModels;
 
 /// <summary>
 /// Interaction logic for BrowseProjectOrJobsWindow.xaml

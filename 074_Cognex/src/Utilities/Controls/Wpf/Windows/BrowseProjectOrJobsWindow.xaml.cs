@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Launcher.Controls.ViewModels;
 using Cognex.Mvvm.Wpf;
 using Cognex.Mvvm.Wpf.Views;
 

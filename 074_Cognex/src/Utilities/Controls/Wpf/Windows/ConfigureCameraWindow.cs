@@ -1,7 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.Utilities.Controls.Wpf.Controls;
+using Cognex.Launcher.Controls.Wpf.Controls;
 using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Launcher.Controls.ViewModels;
 using System.Windows.Data;
 using Cognex.Mvvm.Wpf;
 using Cognex.Mvvm.Wpf.Views;

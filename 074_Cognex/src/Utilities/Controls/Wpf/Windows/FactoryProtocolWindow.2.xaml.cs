@@ -5,6 +5,7 @@ namespace Cognex.Utilities.Controls.Wpf.Windows
     using Cognex.Mvvm.Wpf;
     using Cognex.Mvvm.Wpf.Views;
     using Cognex.Utilities.Controls.ViewModels;
+    using Cognex.Launcher.Controls.ViewModels;
 
     using Xceed.Wpf.Toolkit;
 

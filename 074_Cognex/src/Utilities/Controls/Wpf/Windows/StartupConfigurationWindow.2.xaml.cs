@@ -2,6 +2,7 @@ namespace Cognex.Utilities.Controls.Wpf.Windows
 {
     using Microsoft.Win32;
     using Cognex.Utilities.Controls.ViewModels;
+    using Cognex.Launcher.Controls.ViewModels;
     using Cognex.Mvvm.Wpf;
     using Cognex.Mvvm.Wpf.Views;
     using System.Windows;
