@@ -37,6 +37,17 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
         private DragDropEffects _dragDropEffects = DragDropEffects.None;
         private Sequence _sequence;
 
+        public DragDropManager(SequenceEditor sequenceEditor, SmartCanvas smartCanvas, IComponentFactory componentFactory)
+        {
+            _sequenceEditor = sequenceEditor;
+            _smartCanvas = smartCanvas;
+            _componentFactory = componentFactory;
+            _telemetryService = Locator.Current.GetInstance<ITelemetryService>();
+            _smartCanvas.PreviewDragEnter += SmartCanvas_OnPreviewDragEnter;
+            _smartCanvas.PreviewDragOver += SmartCanvas_OnPreviewDragOver;
+            _smartCanvas.PreviewDrop += SmartCanvas_OnPreviewDrop;
+        }
+
         public void Dispose()
         {
             if (_smartCanvas != null)
@@ -55,7 +66,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 
         public static IEnumerable<ISimpleBlock> GetSimpleBlocksFromDragEvent(DragEventArgs e)
         {
-            if (!e.Data.GetDataPresent(DropDataFormat.BaseNodeListFormat))
+            if (!e.Data.GetDataPresent(DropDataFormat.BaseNodeList))
             {
                 yield break;
             }
@@ -190,7 +201,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             {
                 _dragDropEffects = DragDropEffects.Copy;
             }
-            else if (e.Data.GetDataPresent(DropDataFormat.BaseNodeListFormat))
+            else if (e.Data.GetDataPresent(DropDataFormat.BaseNodeList))
             {
                 var nodes = DropDataFormat.GetBaseNodeList(e.Data);
                 if (nodes.Any(n => n.Subject is Template))
@@ -231,7 +242,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     var componentMetadata = (ComponentMetadata)e.Data.GetData(typeof(ComponentMetadata));
                     AddSeqeunceComponent(componentMetadata, dropPosition);
                 }
-                else if (e.Data.GetDataPresent(DropDataFormat.BaseNodeListFormat))
+                else if (e.Data.GetDataPresent(DropDataFormat.BaseNodeList))
                 {
                     var nodes = DropDataFormat.GetBaseNodeList(e.Data);
                     ExtractNodeIntoSimpleBlocks(nodes, dropPosition);

@@ -13,7 +13,7 @@ using Cognex.Designer.Sequences.IDE.Internal.Shapes;
 using Cognex.Designer.Sequences.IDE.Internal.Views;
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 using Cognex.Designer.Sequences.IDE.Properties;
-using Cognex.Designer.Sequences.IDE.Internal.DragDrop;
+using Cognex.Designer.Sequences.IDE.Internal.Debugging;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.UI.Utils;
@@ -34,6 +34,37 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
     [TemplatePart(Name = "PART_Canvas", Type = typeof(SmartCanvas))]
     public partial class SequenceEditor : Designer.IDE.Documents.DocumentEditor
     {
+        public static readonly DependencyProperty CanResizeProperty;
+        private static readonly DependencyPropertyKey ViewModelPropertyKey;
+        private static bool snapToGrid;
+        private SmartCanvas Panel;
+        private Slider ZoomSlider;
+        private DragDropManager dragDropManager;
+        private bool zoomToFitOnLoad = true;
+
+        public SequenceEditor(IDocumentManager documentManager, IResultProviderFactory resultProviderFactory, IDevEnvModeProvider modeProvider,
+            ISequenceRunnerFactory sequenceRunnerFactory, ISequenceToolBarProvider[] toolBarProviders)
+            : base(modeProvider)
+        {
+            ViewModel = new SequenceEditorViewModel(documentManager, resultProviderFactory, modeProvider, sequenceRunnerFactory, toolBarProviders);
+            DataContext = ViewModel;
+            Loaded += OnLoaded;
+            PreviewKeyDown += OnPreviewKeyDown;
+        }
+
+        /// <summary>Whether moved blocks snap to the grid; shared by every sequence editor.</summary>
+        public static bool SnapToGrid
+        {
+            get { return snapToGrid; }
+            set { snapToGrid = value; }
+        }
+
+        public void UpdateGrid()
+        {
+            if (Panel != null)
+                Panel.SnapToGrid = SnapToGrid;
+        }
+
         public SequenceEditorViewModel ViewModel
         {
             get { return (SequenceEditorViewModel)GetValue(ViewModelPropertyKey.DependencyProperty); }
@@ -78,6 +109,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             Panel = GetTemplateChild("PART_Canvas") as SmartCanvas;
 
             ZoomSlider = GetTemplateChild("PART_Slider") as Slider;
+            UpdateGrid();
 
             //Register actions with canvas
             Panel.RegisterMouseEventHandler(new OutputPinDrawingMouseEventHandler(Panel), Double.PositiveInfinity);
@@ -87,7 +119,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             // type.
             ViewModel.SelectedElements = (ObservableCollection<object>)Panel.SelectedItems;
 
-            dragDropManager = new DragDropManager(this, Panel, DevEnvModeProvider);
+            dragDropManager = new DragDropManager(this, Panel, Locator.Current.GetInstance<Cognex.Designer.Core.Internal.IComponentFactory>());
             dragDropManager.Sequence = ViewModel.Model;
 
             Panel.ViewModel.PropertyChanged += OnPanelPropertyChanged;

@@ -51,6 +51,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             this.Template = new ControlTemplate(typeof(SmartCanvas)) { VisualTree = scroller };
         }
 
+        /// <summary>Whether blocks dropped after a move are put on the nearest grid point.</summary>
+        public bool SnapToGrid { get; set; }
+
+        /// <summary>The grid's spacing in canvas units.</summary>
+        public const double GridSpacing = 10;
+
         /// <summary>The canvas's zoom and display settings.</summary>
         public SmartCanvasViewModel ViewModel { get; }
 
@@ -256,6 +262,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             if (this.moveStart.HasValue)
             {
                 this.moveStart = null;
+                if (this.SnapToGrid)
+                {
+                    foreach (var block in this.SelectedItems.OfType<IBlockViewModel>())
+                    {
+                        block.PositionX = Math.Round(block.PositionX / GridSpacing) * GridSpacing;
+                        block.PositionY = Math.Round(block.PositionY / GridSpacing) * GridSpacing;
+                    }
+                }
+
                 this.ReleaseMouseCapture();
             }
         }

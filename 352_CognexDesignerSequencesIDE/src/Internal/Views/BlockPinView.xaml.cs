@@ -9,7 +9,6 @@ using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Visualization;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Converters;
 using System.Windows.Automation;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Views

@@ -3,9 +3,6 @@ using System.Composition;
 using System.Windows;
 using System.Windows.Controls;
 
-using Cognex.Designer.Algorithms.Internal;
-using Cognex.Designer.IDE.Controls.Navigation;
-using Cognex.Designer.Sequences.IDE.Internal.Additions.DragDrop;
 using Cognex.Designer.Sequences.IDE.Internal.Controls;
 
 namespace Cognex.Designer.Sequences.IDE.Internal.Views

@@ -805,6 +805,34 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel
 			UpdateFromModel();
 		}
 
+		/// <summary>
+		/// Refills the element list from the model: the execution break and concurrent blocks
+		/// elements, then each block, then each link followed by its bend points. Links are detached
+		/// from their models first; a null sequence leaves the list empty.
+		/// </summary>
+		private void UpdateFromModel()
+		{
+			foreach (SequenceLinkViewModel link in m_sequenceElements.OfType<SequenceLinkViewModel>().ToArray())
+				link.Model = null;
+
+			m_sequenceElements.Clear();
+
+			if (m_sequence == null)
+				return;
+
+			m_sequenceElements.Add(new SequenceExecutionBreakViewModel());
+			m_sequenceElements.Add(new SequenceConcurrentBlocksViewModel { XPositions = new ObservableCollection<double>() });
+
+			foreach (IBlock block in m_sequence.Blocks)
+				m_sequenceElements.Add(CreateViewModel(block, this));
+
+			foreach (SequenceLink link in m_sequence.Links)
+			{
+				m_sequenceElements.Add(CreateViewModel(link, this));
+				link.BendPoints.ToList().ForEach(bendPoint => m_sequenceElements.Add(CreateViewModel(bendPoint, this)));
+			}
+		}
+
 		private void UpdateResult(SequenceExecutionResults result)
 		{
 			if (result == null) { return; }
