@@ -13,6 +13,7 @@ using Cognex.Designer.Scripting.JavaScript.Properties;
 using Cognex.ServiceLocator;
 using Microsoft.ClearScript;
 using Microsoft.ClearScript.V8;
+using IScriptObject = Cognex.Designer.Scripting.Internal.IScriptObject;
 
 namespace Cognex.Designer.Scripting.JavaScript {
 	[System.Runtime.Serialization.DataContract(Name = "JSScriptDefinition")]

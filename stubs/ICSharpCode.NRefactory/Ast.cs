@@ -360,6 +360,9 @@ namespace ICSharpCode.NRefactory.CSharp
             this.Region = location;
         }
 
+        /// <summary>A parse error is always of the kind Error.</summary>
+        public ICSharpCode.NRefactory.TypeSystem.ErrorType ErrorType => ICSharpCode.NRefactory.TypeSystem.ErrorType.Error;
+
         public string Message { get; }
 
         public TextLocation Region { get; }
@@ -374,6 +377,15 @@ namespace ICSharpCode.NRefactory.CSharp
         public List<Error> Errors { get; } = new List<Error>();
 
         public override string GetText() => string.Concat(this.Children.Select(c => c.GetText()));
+
+        /// <summary>The file as the type system holds it: the tree's file name and its errors.</summary>
+        public ICSharpCode.NRefactory.CSharp.TypeSystem.CSharpUnresolvedFile ToTypeSystem()
+        {
+            var file = new ICSharpCode.NRefactory.CSharp.TypeSystem.CSharpUnresolvedFile { FileName = this.FileName };
+            foreach (var error in this.Errors)
+                file.Errors.Add(error);
+            return file;
+        }
     }
 
     public class CSharpParser
@@ -389,6 +401,11 @@ namespace ICSharpCode.NRefactory.CSharp
             tree.Errors.Add(new Error("C# parsing is not available (NRefactory stand-in).", new TextLocation(1, 1)));
             this.HasErrors = true;
             return tree;
+        }
+
+        public SyntaxTree Parse(ICSharpCode.NRefactory.Editor.IDocument document, string fileName = "")
+        {
+            return this.Parse(document.Text, fileName);
         }
     }
 

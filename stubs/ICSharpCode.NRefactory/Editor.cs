@@ -1,5 +1,6 @@
 // Stands in for NRefactory's editor documents (namespace ICSharpCode.NRefactory.Editor): IDocument and
-// StringBuilderDocument, a text kept in a StringBuilder with offsets and 1-based line/column locations.
+// StringBuilderDocument, a text kept in a StringBuilder with offsets and 1-based line/column locations, and the
+// ReadOnlyDocument over a fixed text.
 using System;
 using System.Text;
 
@@ -159,5 +160,26 @@ namespace ICSharpCode.NRefactory.Editor
             delimiterLength = 1;
             return c == '\n';
         }
+    }
+
+    /// <summary>A document whose text does not change: the edits are refused.</summary>
+    public sealed class ReadOnlyDocument : StringBuilderDocument, IDocument
+    {
+        public ReadOnlyDocument(string text)
+            : base(text)
+        {
+        }
+
+        string IDocument.Text
+        {
+            get => this.Text;
+            set => throw new NotSupportedException("The document is read-only.");
+        }
+
+        void IDocument.Insert(int offset, string text) => throw new NotSupportedException("The document is read-only.");
+
+        void IDocument.Remove(int offset, int length) => throw new NotSupportedException("The document is read-only.");
+
+        void IDocument.Replace(int offset, int length, string newText) => throw new NotSupportedException("The document is read-only.");
     }
 }

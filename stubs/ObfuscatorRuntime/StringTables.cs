@@ -612,3 +612,16 @@ public static class Globals
         return null;
     }
 }
+
+// The JavaScript scripting part's reserved-word initializer (part 288) reads its keywords from this table by offset.
+
+namespace ab11cVFKjtB1sbKuQH
+{
+    public static class StringTable
+    {
+        public static string llvnBxqKx(int index)
+        {
+            return null;
+        }
+    }
+}

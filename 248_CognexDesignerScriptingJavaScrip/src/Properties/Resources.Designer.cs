@@ -132,6 +132,18 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Properties {
             }
         }
         
+        public static string JSScript {
+            get {
+                return ResourceManager.GetString("JSScript", resourceCulture);
+            }
+        }
+        
+        public static string TagProvider {
+            get {
+                return ResourceManager.GetString("TagProvider", resourceCulture);
+            }
+        }
+        
         public static string FindAllReferences {
             get {
                 return ResourceManager.GetString(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(366), resourceCulture);

@@ -165,12 +165,12 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
             if (ScriptObjectReferenceHelpers.IsValidName(node.Text))
             {
                 var nextCharacter = this.FindNextCharacter(node);
-                var usage = SyntaxSegmentType.Read;
+                var usage = SyntaxSegmentType.Tag;
                 // A name followed by "(", even with whitespace or line breaks in between, is
                 // recorded as a function reference.
                 if (nextCharacter == '(')
                 {
-                    usage = SyntaxSegmentType.FunctionReference;
+                    usage = SyntaxSegmentType.Func;
                 }
 
                 var objectReference = ScriptObjectReferenceHelpers.Create(

@@ -19,8 +19,8 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
             if (reference.StartIndex != other.StartIndex || reference.LineNumber != other.LineNumber)
                 return false;
 
-            bool otherTyped = other.Type != SyntaxSegmentType.Undefined;
-            bool referenceTyped = reference.Type != SyntaxSegmentType.Undefined;
+            bool otherTyped = other.Type != SyntaxSegmentType.Unknown;
+            bool referenceTyped = reference.Type != SyntaxSegmentType.Unknown;
 
             // A typed reference beats an untyped one. When both or neither are typed, the longer
             // name wins. Equal lengths give false in both directions, so neither has priority.
@@ -35,13 +35,13 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
         }
 
         public static ScriptObjectReference Create(IRegister register, string name, int lineNumber, int startIndex,
-            SyntaxSegmentType usage = SyntaxSegmentType.Undefined)
+            SyntaxSegmentType usage = SyntaxSegmentType.Unknown)
         {
             var scriptObjectReference = new ScriptObjectReference
             {
                 OriginalName = name,
 
-                Type = SyntaxSegmentType.Undefined
+                Type = SyntaxSegmentType.Unknown
             };
             ScriptUtilities.FillReference(register, scriptObjectReference);
             // These are set after FillReference, so the returned reference always carries the

@@ -15,6 +15,12 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.ReferenceNavigation
 
 		private readonly ITagManager _tagManager;
 
+		public TagNavigationTarget(ITagManager tagManager, ISystemNavigationService navigationService, ISyntaxNode node)
+			: base(navigationService, node)
+		{
+			_tagManager = tagManager;
+		}
+
 		public override string FullName => ComponentName;
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Scripting.CSharp.Internal.TypeProvider;
-using Cognex.Diagnostics.Enhanced;
 using ICSharpCode.NRefactory.TypeSystem;
 
 namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl

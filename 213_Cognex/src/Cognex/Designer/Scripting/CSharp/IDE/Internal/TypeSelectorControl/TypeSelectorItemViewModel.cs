@@ -5,6 +5,9 @@ using System.Text;
 using Cognex.Designer.Core.Internal.TypeLoader;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Scripting.CSharp.Internal.TypeProvider;
+using CustomTypeDefinition = Cognex.Designer.Scripting.CSharp.Internal.TypeProvider.CustomTypeDefinition;
+using CustomGenericParameter = Cognex.Designer.Scripting.CSharp.Internal.TypeProvider.CustomGenericParameter;
+using InstanceDescription = Cognex.Designer.Core.Internal.TypeLoader.InstanceDescription;
 namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
 {
     public class TypeSelectorItemViewModel : NotifyObject, IEqualityComparer<TypeSelectorItemViewModel>
@@ -143,7 +146,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
                 // it also counts as a value type.
                 if (typeDescription.IsEnum)
                 {
-                    return InstanceDescription.EnumType;
+                    return InstanceDescription.Enum;
                 }
                 if (typeDescription.IsValueType)
                 {
@@ -151,7 +154,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
                 }
                 if (typeDescription.IsClass)
                 {
-                    return InstanceDescription.ClassType;
+                    return InstanceDescription.Class;
                 }
                 if (typeDescription.IsInterface)
                 {
