@@ -16,6 +16,7 @@ using Microsoft.ClearScript.V8;
 using IScriptObject = Cognex.Designer.Scripting.Internal.IScriptObject;
 
 namespace Cognex.Designer.Scripting.JavaScript {
+	using SyntaxSegmentType = Cognex.Designer.Scripting.Internal.SyntaxSegmentType;
 	[System.Runtime.Serialization.DataContract(Name = "JSScriptDefinition")]
 	public class JSScriptDefinition : IEncryptableScriptDefinition {
 		private readonly object syncRoot;

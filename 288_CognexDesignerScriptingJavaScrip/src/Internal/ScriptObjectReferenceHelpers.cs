@@ -4,6 +4,7 @@ using Cognex.Designer.Scripting.Internal;
 
 namespace Cognex.Designer.Scripting.JavaScript.Internal
 {
+    using SyntaxSegmentType = Cognex.Designer.Scripting.Internal.SyntaxSegmentType;
     public static class ScriptObjectReferenceHelpers
     {
         private static readonly Regex validNameRegex =

@@ -422,6 +422,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Properties
 			get { return ResourceManager.GetString("UnableToParseTheSpecifiedRegularExpression0", resourceCulture); }
 		}
 
+		public static string TypeSelector_AssemblyNotFound
+		{
+			get { return ResourceManager.GetString("TypeSelector_AssemblyNotFound", resourceCulture); }
+		}
+
 		public static string UnknownError
 		{
 			get { return ResourceManager.GetString("UnknownError", resourceCulture); }
