@@ -64,7 +64,7 @@ namespace Cognex.Designer.VisionPro.IDE
         {
             try
             {
-                Editor.ItemsSource = VisionProHardware.GetCameraPort(Convert.ToString(ParentValue)).VideoFormats;
+                Editor.ItemsSource = Cognex.ServiceLocator.Locator.Current.GetInstance<IVisionProHardware>(null).GetCameraPort(Convert.ToString(ParentValue)).VideoFormats;
                 // Selects the first format of the new port, replacing any previously chosen
                 // format.
                 Editor.SelectedIndex = 0;

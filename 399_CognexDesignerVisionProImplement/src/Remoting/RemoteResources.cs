@@ -48,6 +48,28 @@ namespace Cognex.Remoting
             return null;
         }
 
+        /// <summary>The names from the root down to this resource, joined by '/' (empty names left out).</summary>
+        public string FullPath
+        {
+            get
+            {
+                var names = new System.Collections.Generic.List<string>();
+                for (IRemoteResource r = this; r != null; r = r.Parent)
+                    if (!string.IsNullOrEmpty(r.Name)) names.Insert(0, r.Name);
+                return string.Join("/", names);
+            }
+        }
+
+        /// <summary>Raised for each notification this resource or one below it sends; the root's is what a server forwards to its clients.</summary>
+        public event EventHandler<NotifyEventArgs> Notify;
+
+        /// <summary>Raises Notify here and passes the notification up to the parent, so that it reaches the root.</summary>
+        protected void SendNotifyEvent(NotifyEventArgs e)
+        {
+            for (IRemoteResource r = this; r != null; r = r.Parent)
+                (r as BaseResource)?.Notify?.Invoke(this, e);
+        }
+
         protected Exception NotSupported(string verb, string path)
         {
             return new NotSupportedException(verb + " is not supported by the resource '" + this.Name + "' (path '" + path + "').");
@@ -85,5 +107,23 @@ namespace Cognex.Remoting
                 throw this.NotSupported(verb, path);
             return child;
         }
+    }
+
+    /// <summary>A notification a resource sends: the event's path, its data and a flag the sender sets (true for the
+    /// runtime mode's events, false for tag changes), carried as given.</summary>
+    public class NotifyEventArgs : EventArgs
+    {
+        public NotifyEventArgs(string path, object data, bool flag)
+        {
+            this.Path = path;
+            this.Data = data;
+            this.Flag = flag;
+        }
+
+        public string Path { get; }
+
+        public object Data { get; }
+
+        public bool Flag { get; }
     }
 }

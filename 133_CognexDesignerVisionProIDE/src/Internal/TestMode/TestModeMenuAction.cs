@@ -7,6 +7,7 @@ using Cognex.Designer.IDE.MainMenu;
 using Cognex.Designer.VisionPro.IDE.Properties;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.IDE.Internal;
+using Cognex.Designer.InSight.IDE;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.TestMode
 {

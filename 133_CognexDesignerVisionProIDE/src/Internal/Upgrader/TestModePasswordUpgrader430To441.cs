@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
 using Cognex.Designer.VisionPro.IDE.Properties;
+using Cognex.Launcher.Sdk.Internal;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader;
 

@@ -9,6 +9,8 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// ViewModel for the dialog lists the VisionPro, and HMI projects and allows user to select which one to open.
     /// </summary>
