@@ -119,7 +119,7 @@ namespace Cognex.VisionPro{
 
         string GetLocalText(string sKeyString)
         {
-		    return Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),sKeyString);
+		    return CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),sKeyString);
 	    }
 
         #endregion end of Constructor
@@ -227,15 +227,15 @@ namespace Cognex.VisionPro{
             // A space other than RGB or HSI leaves the labels as they were.
             if (mSelectedSpace == CogImageColorSpaceConstants.RGB)
             {               
-                 this.lblPlane0.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorRedLabel"); 
-                 this.lblPlane1.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorGreenLabel"); 
-                 this.lblPlane2.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorBlueLabel"); 
+                 this.lblPlane0.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorRedLabel"); 
+                 this.lblPlane1.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorGreenLabel"); 
+                 this.lblPlane2.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorBlueLabel"); 
             }
             else if(mSelectedSpace == CogImageColorSpaceConstants.HSI)
             {
-                this.lblPlane0.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorHueLabel"); 
-                this.lblPlane1.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorSaturationLabel"); 
-                this.lblPlane2.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorIntensityLabel"); 
+                this.lblPlane0.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorHueLabel"); 
+                this.lblPlane1.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorSaturationLabel"); 
+                this.lblPlane2.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorIntensityLabel"); 
             }
 
             // cbSpace and txtSpace share one location, and exactly one is visible: the text box
@@ -268,14 +268,14 @@ namespace Cognex.VisionPro{
             }
             // Labels follow the combo even when there is no subject.
             if(this.cbSpace.SelectedIndex  == 0) {
-                this.lblPlane0.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorRedLabel"); 
-                this.lblPlane1.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorGreenLabel"); 
-                this.lblPlane2.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorBlueLabel");             
+                this.lblPlane0.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorRedLabel"); 
+                this.lblPlane1.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorGreenLabel"); 
+                this.lblPlane2.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorBlueLabel");             
             }
             else {
-                this.lblPlane0.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorHueLabel"); 
-                this.lblPlane1.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorSaturationLabel"); 
-                this.lblPlane2.Text = Implementation.CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorIntensityLabel");             
+                this.lblPlane0.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorHueLabel"); 
+                this.lblPlane1.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorSaturationLabel"); 
+                this.lblPlane2.Text = CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys),"RkSimpleColorIntensityLabel");             
             }
             if (Subject == null)
                 return;

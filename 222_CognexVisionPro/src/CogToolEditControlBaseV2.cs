@@ -181,28 +181,49 @@ namespace Cognex.VisionPro
             tbbOpen.Enabled = tbbReset.Enabled = !SubjectInUse;
         }
 
+        private ICogRecord mCurrentRecord;
+        private ICogRecord mLastRunRecord;
+
+        /// <summary>Raised after the tool's current record was made anew (a new subject, a run).</summary>
+        public event EventHandler CurrentRecordChanged;
+
+        /// <summary>Raised after the record of the tool's last run was made anew (a new subject, a run).</summary>
+        public event EventHandler LastRunRecordChanged;
+
         /// <summary>
-        /// The tool's current record (for the display before a run); null without a tool.
+        /// The tool's current record (for the display before a run), as last made; null without a tool.
         /// </summary>
-        protected ICogRecord CurrentRecord
+        protected internal ICogRecord CurrentRecord
         {
-            get { return mTool == null ? null : mTool.CreateCurrentRecord(); }
+            get { return mCurrentRecord; }
         }
 
         /// <summary>
-        /// The record of the tool's last run; null without a tool.
+        /// The record of the tool's last run, as last made; null without a tool.
         /// </summary>
-        protected ICogRecord LastRunRecord
+        protected internal ICogRecord LastRunRecord
         {
-            get { return mTool == null ? null : mTool.CreateLastRunRecord(); }
+            get { return mLastRunRecord; }
         }
 
         /// <summary>
         /// Called when the tool's current or last-run record changed (after a run, after a new
-        /// subject); shows them in the displays.
+        /// subject): makes the records anew, tells the listeners, and shows them in the displays.
         /// </summary>
         protected virtual void ToolRecordsUpdated(bool currentRecordUpdated, bool lastRunRecordUpdated)
         {
+            if (currentRecordUpdated)
+            {
+                mCurrentRecord = mTool == null ? null : mTool.CreateCurrentRecord();
+                if (CurrentRecordChanged != null)
+                    CurrentRecordChanged(this, EventArgs.Empty);
+            }
+            if (lastRunRecordUpdated)
+            {
+                mLastRunRecord = mTool == null ? null : mTool.CreateLastRunRecord();
+                if (LastRunRecordChanged != null)
+                    LastRunRecordChanged(this, EventArgs.Empty);
+            }
             PushRecordsToDisplays();
         }
 

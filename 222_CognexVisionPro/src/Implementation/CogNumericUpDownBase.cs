@@ -72,7 +72,7 @@ namespace Cognex.VisionPro.Implementation
     {
         public System.Delegate mDelegate;
         public object[] mArgs;
-        public DelegateQueueItem(System.Delegate d, object[] a)
+        public DelegateQueueItem(System.Delegate d, params object[] a)
         {
             this.mDelegate = d;
             this.mArgs = a;

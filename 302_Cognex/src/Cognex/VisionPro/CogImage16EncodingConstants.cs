@@ -42,6 +42,13 @@ namespace Cognex.VisionPro
         /// <remarks>
         /// <include file='CognexCore.merged.xml' path='//enum[@name="CogImage16EncodingConstants"]/constant[@name="cogImage16EncodingGrey8"]/CONTENT' />
         /// </remarks>
-        Grey8 = 5
+        Grey8 = 5,
+
+        // The names the display (part 341) gives the same encodings.
+        Normal8Bit = Grey8,
+        Dicom10bit = Grey10,
+        Dicom12bit = Grey12,
+        Dicom14bit = Grey14,
+        Dicom16bit = Grey16
     }
 }

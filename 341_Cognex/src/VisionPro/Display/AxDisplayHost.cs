@@ -53,7 +53,7 @@ namespace Cognex.VisionPro.Display
 		/// <summary>
 		/// Null until AttachInterfaces runs; members reach it through DemandOcx.
 		/// </summary>
-		private Cognex.VisionPro.Interop.ICogDisplay ocx;
+		private Cognex.VisionPro.Interop.ICogDisplay_Disp ocx;
 		private CogDisplayEventMulticaster eventMulticaster;
 		private AxHost.ConnectionPointCookie cookie;
 		private System.Windows.Forms.Cursor mUserDefinedMouseCursor;
@@ -2868,7 +2868,7 @@ namespace Cognex.VisionPro.Display
 				this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "set_MouseCursor");
 				try
 				{
-					this.ocx.set_MouseCursor(Cognex.VisionPro.Interop.CogDisplayMouseCursorConstants.UserDefined, CogInteropMarshal.GetPictureForCursor(value));
+					this.ocx[Cognex.VisionPro.Interop.CogDisplayMouseCursorConstants.cogDisplayMouseCursorUserDefined] = CogInteropMarshal.GetPictureForCursor(value);
 					mUserDefinedMouseCursor = value;
 				}
 				catch (System.Exception ex)
@@ -3281,6 +3281,22 @@ namespace Cognex.VisionPro.Display
 		}
 
 		/// <summary>
+		///     Starts the display running live from the acquisition fifo; own hands the fifo over to the display.
+		/// </summary>
+		public virtual void StartLiveDisplay(object acqFifo, bool own)
+		{
+			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "StartLiveDisplay");
+			try
+			{
+				this.ocx.StartLiveDisplay(Cognex.VisionPro.Implementation.CogInteropMarshal.GetInteropInterfaceForObject(acqFifo), own);
+			}
+			catch (System.Exception ex)
+			{
+				throw CogInteropMarshal.GetExceptionForInteropException(ex);
+			}
+		}
+
+		/// <summary>
 		///     Stops the display from running live.
 		/// </summary>
 		public virtual void StopLiveDisplay()
@@ -3364,7 +3380,7 @@ namespace Cognex.VisionPro.Display
 			try
 			{            
 				// If this fails, ocx stays null and the first DemandOcx call throws instead.
-				this.ocx = (Cognex.VisionPro.Interop.ICogDisplay)this.GetOcx();
+				this.ocx = (Cognex.VisionPro.Interop.ICogDisplay_Disp)this.GetOcx();
 			}
 			catch (System.Exception){}
 		}

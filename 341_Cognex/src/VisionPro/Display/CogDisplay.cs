@@ -300,7 +300,7 @@ namespace Cognex.VisionPro.Display
         private CogStaticGraphicsContainer mStaticContainer;
         private CogInteractiveGraphicsContainer mInterActiveContainer;
         private ICogImage mImage;
-        private Cognex.VisionPro.Interop.ICogDisplay ocx;
+        private Cognex.VisionPro.Interop.ICogDisplay_Disp ocx;
 
         private CogDisplayEventMulticaster eventMulticaster;
         private ConnectionPointCookie cookie;
@@ -3384,7 +3384,7 @@ namespace Cognex.VisionPro.Display
                 try
                 {
                     // The field is updated only after the control accepts the cursor.
-                    ocx.set_MouseCursor(CogDisplayMouseCursorConstants.CogDisplayMouseCursorUserDefined, CogInteropMarshal.GetPictureForCursor(value));
+                    ocx[CogDisplayMouseCursorConstants.cogDisplayMouseCursorUserDefined] = CogInteropMarshal.GetPictureForCursor(value);
                     mUserDefinedMouseCursor = value;
                 }
                 catch (Exception e)
@@ -3836,7 +3836,7 @@ namespace Cognex.VisionPro.Display
             {
                 // If the cast fails, ocx stays null and the members that need it throw
                 // InvalidActiveXStateException.
-                ocx = (Cognex.VisionPro.Interop.ICogDisplay)GetOcx();
+                ocx = (Cognex.VisionPro.Interop.ICogDisplay_Disp)GetOcx();
             }
             catch (Exception)
             {

@@ -13,9 +13,9 @@ namespace Cognex.VisionPro
         public CogImage16Grey(int width, int height) { Allocate(width, height); }
 
         /// <summary>A copy of other, pixels included.</summary>
-        public CogImage16Grey(CogImage16Grey other) : base(other, CogImageCopyModeConstants.CopyPixels) { }
+        public CogImage16Grey(CogImage16Grey other) : base(other, CogImageCopyModeConstants.CopyPixels) { mEncoding = other.mEncoding; }
 
-        private CogImage16Grey(CogImage16Grey other, CogImageCopyModeConstants copyMode) : base(other, copyMode) { }
+        private CogImage16Grey(CogImage16Grey other, CogImageCopyModeConstants copyMode) : base(other, copyMode) { mEncoding = other.mEncoding; }
 
         /// <summary>An image of the same size whose pixels are those of image scaled to 16 bits (v * 257).</summary>
         public CogImage16Grey(CogImage8Grey image)
@@ -35,6 +35,18 @@ namespace Cognex.VisionPro
         public CogImage16Grey(Bitmap bitmap) { LoadBitmap(bitmap); }
 
         protected override int PlaneCount { get { return 1; } }
+
+        /// <summary>How many of the 16 bits the pixels use (Grey16, all of them, unless set).</summary>
+        public CogImage16EncodingConstants Encoding
+        {
+            get { return mEncoding; }
+            set { if (value == mEncoding) return; mEncoding = value; OnChanged(0); }
+        }
+
+        private CogImage16EncodingConstants mEncoding = CogImage16EncodingConstants.Grey16;
+
+        /// <summary>The image's root: its pixels in memory.</summary>
+        public void GetRoot(out ICogImage16Root root) { root = new CogImage16PixelRoot(this); }
 
         public ushort GetPixel(int x, int y) { return Plane(0)[Index(x, y)]; }
 

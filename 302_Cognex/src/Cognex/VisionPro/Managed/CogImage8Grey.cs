@@ -22,6 +22,9 @@ namespace Cognex.VisionPro
 
         protected override int PlaneCount { get { return 1; } }
 
+        /// <summary>The image's root: its pixels in memory.</summary>
+        public void GetRoot(out ICogImage8Root root) { root = new CogImage8PixelRoot(this); }
+
         public byte GetPixel(int x, int y) { return Plane(0)[Index(x, y)]; }
 
         public void SetPixel(int x, int y, byte value)

@@ -89,6 +89,19 @@ namespace Cognex.VisionPro.Implementation.Internal
             OnChanged(0);
         }
 
+        /// <summary>
+        /// A window of plane 0's pixels pinned in memory, as the image's root hands it out (GetRawPixelMemory);
+        /// disposing it unpins it, and raises Changed unless it was opened only for reading.
+        /// </summary>
+        internal CogPinnedPixelMemory PinPixels(CogImageDataModeConstants dataMode, int x, int y, int width, int height)
+        {
+            if (width <= 0 || height <= 0 || x < 0 || y < 0 || x + width > _width || y + height > _height)
+                throw new ArgumentOutOfRangeException(nameof(width), "The window (" + x + ", " + y + ", " + width + "x" + height + ") is not inside the " + _width + "x" + _height + " image.");
+            Action written = null;
+            if (dataMode != CogImageDataModeConstants.Read) written = () => OnChanged(0);
+            return new CogPinnedPixelMemory(Plane(0), Marshal.SizeOf(typeof(T)), _width, x, y, width, height, written);
+        }
+
         public abstract ICogImage CopyBase(CogImageCopyModeConstants copyMode);
 
         /// <summary>

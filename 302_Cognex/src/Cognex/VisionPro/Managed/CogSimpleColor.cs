@@ -55,6 +55,18 @@ namespace Cognex.VisionPro
         public double Plane1 { get { return mPlane1; } set { if (value == mPlane1) return; mPlane1 = value; OnChanged(SfPlane1); } }
         public double Plane2 { get { return mPlane2; } set { if (value == mPlane2) return; mPlane2 = value; OnChanged(SfPlane2); } }
 
+        /// <summary>The colour as the screen shows it (an HSI colour converted to RGB first), planes rounded into 0 to 255.</summary>
+        public System.Drawing.Color SystemColorValue
+        {
+            get
+            {
+                CogSimpleColor rgb = mColorSpace == CogImageColorSpaceConstants.RGB ? this : CogImageConvert.GetRGBColor(this);
+                return System.Drawing.Color.FromArgb(ToByte(rgb.mPlane0), ToByte(rgb.mPlane1), ToByte(rgb.mPlane2));
+            }
+        }
+
+        private static int ToByte(double v) { return v <= 0 ? 0 : v >= 255 ? 255 : (int)Math.Round(v); }
+
         public object Clone() { return new CogSimpleColor(this); }
     }
 
