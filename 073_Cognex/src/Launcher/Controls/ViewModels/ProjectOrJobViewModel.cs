@@ -15,6 +15,13 @@ namespace Cognex.Launcher.Controls.ViewModels
         private bool _isStartupProject;
         private bool _isCurrentProject;
 
+        public ProjectOrJobViewModel(DeviceFile file, bool isStartupProject, bool isCurrentProject)
+        {
+            _file = file;
+            _isStartupProject = isStartupProject;
+            _isCurrentProject = isCurrentProject;
+        }
+
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1848,6 +1848,18 @@ namespace Cognex.Launcher.Controls.ViewModels.Properties {
             }
         }
 
+        public static string NoCamerasAreConfigurable {
+            get {
+                return ResourceManager.GetString("NoCamerasAreConfigurable", resourceCulture);
+            }
+        }
+
+        public static string ConfigureCameras {
+            get {
+                return ResourceManager.GetString("ConfigureCameras", resourceCulture);
+            }
+        }
+
         public static string CalibrateTouchScreen {
             get {
                 return ResourceManager.GetString("CalibrateTouchScreen", resourceCulture);
