@@ -580,7 +580,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             this.IsPlaying = true;
 
-            this.devEnvModeProvider.ChangeMode(DevEnvMode.Play);
+            this.devEnvModeProvider.ChangeMode(DevEnvMode.Playback);
 
             // Reset before Play so that a wait issued after this point blocks until this run's
             // PlaybackStopped.
@@ -599,7 +599,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         private void StopPlaybackOperation()
         {
             // Outside Play mode there is nothing to stop, and stopped stays false.
-            if (this.devEnvModeProvider.Mode != DevEnvMode.Play)
+            if (this.devEnvModeProvider.Mode != DevEnvMode.Playback)
             {
                 return;
             }
@@ -970,7 +970,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             bool exists = Directory.Exists(this.Task.PlaybackDirectory);
             // isStopMode is true while the editor is in Play mode, that is while a sequence is
             // being played and can be stopped.
-            bool isStopMode = this.devEnvModeProvider.Mode == DevEnvMode.Play;
+            bool isStopMode = this.devEnvModeProvider.Mode == DevEnvMode.Playback;
             // No connected devices counts as no frames, so navigation, playback and export all
             // stay off without cameras.
             bool listHasFrames = devicesExist && this.filmstrip.Frames.Any();

@@ -93,7 +93,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             foreach (var block in simpleBlocks)
             {
                 ReferenceBlock referenceBlock;
-                var imageDeviceCore = block as ImageDeviceCore;
+                var imageDeviceCore = block is IAcquisitionDeviceInfo ? block as Device : null; // an image device: a device that acquires
 
                 if (block is Device)
                 {
@@ -155,7 +155,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 {
                     var eventGenerator = new SingleEventGenerator();
                     eventGenerator.EventSource = imageDeviceCore.Handle.Name;
-                    eventGenerator.EventName = Device.DeviceConnectedEvent;
+                    eventGenerator.EventName = nameof(Device.Connected);
                     task.TaskStartGenerator = eventGenerator;
                     _logger.Info("New block created in the sequence " + sequence.Name + " for Device " + imageDeviceCore.Handle.Name);
                 }

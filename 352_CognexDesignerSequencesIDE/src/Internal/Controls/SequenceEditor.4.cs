@@ -523,6 +523,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 
         private partial class OutputPinDrawingMouseEventHandler : SmartCanvas.SmartCanvasMouseMoveEventHandler
         {
+            private OutputPinShape startPin;
+            private InputPinShape targetPin;
+            private Point startPoint;
+            private Point endPoint;
+            private DrawLinkAdorner linkAdorner;
 
             public OutputPinDrawingMouseEventHandler(SmartCanvas owner)
                 : base(owner)
@@ -565,7 +570,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 }
                 // If there is no enclosing editor, the adorner is still shown but no input pins
                 // are highlighted.
-                sequenceEditor.ViewModel.HighlightCompatibleInputPin(pin?.Type);
+                sequenceEditor.ViewModel.HighlightCompatibleInputPin(pin);
             }
 
             public override bool Handle(MouseEventArgs e)

@@ -157,6 +157,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views {
             : this.GetBendPointViewPosition(bendPointView);
       }
 
+      /// <summary>The view of <paramref name="bendPoint"/> on the canvas this line stands on, or null while it has none.</summary>
+      private BendPointView FindBendPointView(BendPoint bendPoint) {
+         var canvas = DependencyObjectExtensions.FindAncestor<Controls.SmartCanvas>(this);
+         return canvas == null
+            ? null
+            : DependencyObjectExtensions.FindVisualChild<BendPointView>(canvas, view => view.ViewModel != null && view.ViewModel.Model == bendPoint, 20);
+      }
+
       private Point GetBendPointViewPosition(BendPointView bendPointView) {
          var position = new Point(bendPointView.ViewModel.PositionX, bendPointView.ViewModel.PositionY);
          var canvas = this.FindCommonVisualAncestor(bendPointView) as Canvas;

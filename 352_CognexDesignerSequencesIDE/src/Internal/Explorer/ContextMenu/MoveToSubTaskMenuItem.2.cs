@@ -28,6 +28,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 	[Shared]
 	public partial class MoveToSubTaskMenuItem : BaseMenuItem
     {
+		[ImportingConstructor]
+		public MoveToSubTaskMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider, Cognex.Designer.Core.Internal.IRegister register) : base(modeProvider) { LinkContext = register; }
+
+		/// <summary>The register the new links are made in.</summary>
+		private Cognex.Designer.Core.Internal.IRegister LinkContext { get; }
+
 		/// <summary>
 		/// Filters nodes of unsupported types to ensure we don't try to mix blocks with other node types or display this for unsupported selected nodes.
 		/// </summary>

@@ -16,7 +16,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 	[Shared]
 	public partial class SubSequenceBlockViewModel : BlockViewModel<SubSequence>
 	{
-		private readonly ObservableCollection<object> _blocks;
+		private readonly ObservableCollection<object> _blocks = new ObservableCollection<object>();
 		private readonly ICollectionView _sequenceElements;
 		private readonly ICollectionView _blockCollection;
 		private SubSequence _model;
@@ -24,6 +24,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
 		public SubSequenceBlockViewModel() : this(null)
 		{
+		}
+
+		public SubSequenceBlockViewModel(SubSequence model) : base(model)
+		{
+			_sequenceElements = System.Windows.Data.CollectionViewSource.GetDefaultView(_blocks);
+			_blockCollection = new System.Windows.Data.ListCollectionView(_blocks) { Filter = item => item is IBlockViewModel };
 		}
 
 		public ICollectionView SequenceElements => _sequenceElements;
@@ -87,12 +93,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 				{
 					// Blocks are added before links, so the list holds all blocks first and then
 					// all links.
-					_blocks.Add(SequenceEditorViewModel.CreateViewModel(block));
+					_blocks.Add(SequenceEditorViewModel.CreateViewModel(block, null));
 				}
 
 				foreach (var link in _model.Links)
 				{
-					_blocks.Add(SequenceEditorViewModel.CreateViewModel(link));
+					_blocks.Add(SequenceEditorViewModel.CreateViewModel(link, null));
 				}
 			}
 

@@ -51,7 +51,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
         /// </summary>
         protected override bool GetIsEnabled(IBaseNode node)
         {
-            return this.ModeProvider.Mode == DevEnvMode.Design;
+            return this.ModeProvider.Mode == DevEnvMode.Edit;
         }
 
         protected override bool GetIsVisible(IBaseNode node)
