@@ -16,6 +16,7 @@ using Microsoft.ClearScript.V8;
 using IScriptObject = Cognex.Designer.Scripting.Internal.IScriptObject;
 
 namespace Cognex.Designer.Scripting.JavaScript {
+	using Resources = Cognex.Designer.Scripting.JavaScript.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	using SyntaxSegmentType = Cognex.Designer.Scripting.Internal.SyntaxSegmentType;
 	[System.Runtime.Serialization.DataContract(Name = "JSScriptDefinition")]
 	public class JSScriptDefinition : IEncryptableScriptDefinition {

@@ -89,7 +89,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.TypeSelectorControl
 
             // Add all types from TypeLoader to the Types collection
             IEnumerable<JavaScriptTypeViewModel> allTypes =
-                from t in _internalTypes.Types
+                from t in _internalTypes.AvailableTypes
                 select new JavaScriptTypeViewModel(t, _tyNameResolver.GetAliasFor(t));
 
             // Add all locally defined types to the Types collection

@@ -8,6 +8,7 @@ using QWhale.Syntax.Parsers;
 
 namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.ReferenceNavigation
 {
+    using Resources = Cognex.Designer.Scripting.JavaScript.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Represents a <see cref="JsCommand"/> that performs a go-to-declaration command.
     /// </summary>

@@ -5,6 +5,7 @@ using QWhale.Syntax;
 
 namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.ReferenceNavigation
 {
+    using Resources = Cognex.Designer.Scripting.JavaScript.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	public class ScriptNavigationTarget : ProjectComponentNavigationTarget
 	{
 		/// <summary>

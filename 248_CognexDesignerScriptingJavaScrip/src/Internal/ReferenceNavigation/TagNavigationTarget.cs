@@ -9,6 +9,7 @@ using QWhale.Syntax.CodeCompletion;
 
 namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.ReferenceNavigation
 {
+    using Resources = Cognex.Designer.Scripting.JavaScript.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	public class TagNavigationTarget : JsIDENavigationTarget
 	{
 		private string _tagIdentifier;
