@@ -576,6 +576,7 @@ namespace Cognex.VisionPro.Implementation.Resources
 		/// The FitShape numbers overlap the numbers used by the FitCircle, FitEllipse and FitLine
 		/// keys below. The prefix makes each one a distinct key.
 		/// </summary>
+		public const string RkDemoModeReadOnly = "RkDemoModeReadOnly";
 		public const string RkFitShape1003   = "RkFitShape1003";
 		public const string RkFitShape1011   = "RkFitShape1011";
 		public const string RkFitShape1016   = "RkFitShape1016";

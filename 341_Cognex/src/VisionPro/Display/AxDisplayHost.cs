@@ -588,7 +588,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "get_Image16GreyColorMap");
 			try
 			{
-				colorMap = this.ocx.Image16GreyColorMap;
+				colorMap = this.ocx.get_Image16GreyColorMap();
 			}
 			catch (System.Exception ex)
 			{
@@ -660,7 +660,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "get_Image16RangeColorMap");
 			try
 			{
-				colorMap = this.ocx.Image16RangeColorMap;
+				colorMap = this.ocx.get_Image16RangeColorMap();
 			}
 			catch (System.Exception ex)
 			{
@@ -1926,7 +1926,7 @@ namespace Cognex.VisionPro.Display
 				this.DemandOcx(AxHost.ActiveXInvokeKind.PropertyGet, "ScalingMethod");
 				try
 				{
-					return this.ocx.ScalingMethod;
+					return (CogDisplayScalingMethodConstants)this.ocx.ScalingMethod;
 				}
 				catch (System.Exception ex)
 				{
@@ -1940,7 +1940,7 @@ namespace Cognex.VisionPro.Display
 				this.DemandOcx(AxHost.ActiveXInvokeKind.PropertySet, "ScalingMethod");
 				try
 				{
-					this.ocx.ScalingMethod = value;
+					this.ocx.ScalingMethod = (Cognex.VisionPro.Interop.CogDisplayScalingMethodConstants)value;
 				}
 				catch (System.Exception ex)
 				{
@@ -2000,7 +2000,7 @@ namespace Cognex.VisionPro.Display
 				this.DemandOcx(AxHost.ActiveXInvokeKind.PropertyGet, "MouseMode");
 				try
 				{
-					return this.ocx.MouseMode;
+					return (CogDisplayMouseModeConstants)this.ocx.MouseMode;
 				}
 				catch (System.Exception ex)
 				{
@@ -2014,7 +2014,7 @@ namespace Cognex.VisionPro.Display
 				this.DemandOcx(AxHost.ActiveXInvokeKind.PropertySet, "MouseMode");
 				try
 				{
-					this.ocx.MouseMode = value;
+					this.ocx.MouseMode = (Cognex.VisionPro.Interop.CogDisplayMouseModeConstants)value;
 				}
 				catch (System.Exception ex)
 				{
@@ -3058,7 +3058,7 @@ namespace Cognex.VisionPro.Display
 			{
 				// contentRect and bitmapSize go to the control as given; the save-image handler
 				// passes null and 0.
-				return (System.Drawing.Image)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(this.ocx.CreateContentBitmap(content, (Cognex.VisionPro.Interop.CogRectangle)Cognex.VisionPro.Implementation.CogInteropMarshal.GetInteropInterfaceForObject(contentRect), bitmapSize));
+				return (System.Drawing.Image)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(this.ocx.CreateContentBitmap((Cognex.VisionPro.Interop.CogDisplayContentBitmapConstants)content, (Cognex.VisionPro.Interop.CogRectangle)Cognex.VisionPro.Implementation.CogInteropMarshal.GetInteropInterfaceForObject(contentRect), bitmapSize));
 			}
 			catch (System.Exception ex)
 			{
@@ -3075,7 +3075,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "get_Image8GreyColorMap");
 			try
 			{
-				return this.ocx.get_Image8GreyColorMap(greyValue);
+				return (CogColorConstants)this.ocx.get_Image8GreyColorMap(greyValue);
 			}
 			catch (System.Exception ex)
 			{
@@ -3096,7 +3096,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "get_Image8GreyWholeColorMap");
 			try
 			{
-				colorMap = this.ocx.Image8GreyWholeColorMap;
+				colorMap = this.ocx.get_Image8GreyWholeColorMap();
 			}
 			catch (System.Exception ex)
 			{
@@ -3127,7 +3127,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "set_Image8GreyColorMap");
 			try
 			{
-				this.ocx.set_Image8GreyColorMap(greyValue, pColor);
+				this.ocx.set_Image8GreyColorMap(greyValue, (Cognex.VisionPro.Interop.CogColorConstants)pColor);
 			}
 			catch (System.Exception ex)
 			{
@@ -3212,7 +3212,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "SetImagePanAnchor");
 			try
 			{
-				this.ocx.SetImagePanAnchor(x, y, method);
+				this.ocx.SetImagePanAnchor(x, y, (Cognex.VisionPro.Interop.CogDisplayPanAnchorConstants)method);
 			}
 			catch (System.Exception ex)
 			{
@@ -3233,8 +3233,8 @@ namespace Cognex.VisionPro.Display
 				// The values are passed by ref, so they need values before the call.
 				x = 0.0;
 				y = 0.0;
-				this.ocx.GetImagePanAnchor(ref x, ref y, ref tempmethod);
-				method = tempmethod;
+				this.ocx.GetImagePanAnchor(out x, out y, out tempmethod);
+				method = (CogDisplayPanAnchorConstants)tempmethod;
 			}
 			catch (System.Exception ex)
 			{
@@ -3251,7 +3251,7 @@ namespace Cognex.VisionPro.Display
 			this.DemandOcx(AxHost.ActiveXInvokeKind.MethodInvoke, "SetScreenPanAnchor");
 			try
 			{
-				this.ocx.SetScreenPanAnchor(x, y, method);
+				this.ocx.SetScreenPanAnchor(x, y, (Cognex.VisionPro.Interop.CogDisplayPanAnchorConstants)method);
 			}
 			catch (System.Exception ex)
 			{
@@ -3271,12 +3271,71 @@ namespace Cognex.VisionPro.Display
 			{
 				x = 0.0;
 				y = 0.0;
-				this.ocx.GetScreenPanAnchor(ref x, ref y, ref tempmethod);
-				method = tempmethod;
+				this.ocx.GetScreenPanAnchor(out x, out y, out tempmethod);
+				method = (CogDisplayPanAnchorConstants)tempmethod;
 			}
 			catch (System.Exception ex)
 			{
 				throw CogInteropMarshal.GetExceptionForInteropException(ex);
+			}
+		}
+
+		/// <summary>The colours of a colour map (System.Drawing.Color, or ARGB values) as the control takes them.</summary>
+		private static int[] ColorMapToArgb(ArrayList colorMap)
+		{
+			if (colorMap == null)
+				return new int[0];
+			int[] values = new int[colorMap.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = colorMap[i] is Color ? ((Color)colorMap[i]).ToArgb() : Convert.ToInt32(colorMap[i]);
+			return values;
+		}
+
+		/// <summary>Hands the 8-bit map to the control as its whole 256-entry map, leaving ColorMapPredefined as it is.</summary>
+		private void SetImage8GreyColorMapInternal(ArrayList colorMap)
+		{
+			if (ocx == null)
+				throw new InvalidActiveXStateException("SetImage8GreyColorMap", ActiveXInvokeKind.MethodInvoke);
+			int[] values = ColorMapToArgb(colorMap);
+			try
+			{
+				ocx.set_Image8GreyWholeColorMap(ref values);
+			}
+			catch (Exception e)
+			{
+				throw CogInteropMarshal.GetExceptionForInteropException(e);
+			}
+		}
+
+		/// <summary>Hands the 16-bit grey map to the control, leaving ColorMapPredefined as it is.</summary>
+		private void SetImage16GreyColorMapInternal(ArrayList colorMap)
+		{
+			if (ocx == null)
+				throw new InvalidActiveXStateException("SetImage16GreyColorMap", ActiveXInvokeKind.MethodInvoke);
+			int[] values = ColorMapToArgb(colorMap);
+			try
+			{
+				ocx.set_Image16GreyColorMap(ref values);
+			}
+			catch (Exception e)
+			{
+				throw CogInteropMarshal.GetExceptionForInteropException(e);
+			}
+		}
+
+		/// <summary>Hands the range image map to the control, leaving ColorMapPredefined as it is.</summary>
+		private void SetImage16RangeColorMapInternal(ArrayList colorMap)
+		{
+			if (ocx == null)
+				throw new InvalidActiveXStateException("SetImage16RangeColorMap", ActiveXInvokeKind.MethodInvoke);
+			int[] values = ColorMapToArgb(colorMap);
+			try
+			{
+				ocx.set_Image16RangeColorMap(ref values);
+			}
+			catch (Exception e)
+			{
+				throw CogInteropMarshal.GetExceptionForInteropException(e);
 			}
 		}
 

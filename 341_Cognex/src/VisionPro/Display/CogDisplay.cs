@@ -1763,7 +1763,7 @@ namespace Cognex.VisionPro.Display
                 throw new InvalidActiveXStateException("get_Image8GreyColorMap", ActiveXInvokeKind.MethodInvoke);
             try
             {
-                return ocx.get_Image8GreyColorMap(greyValue);
+                return (CogColorConstants)ocx.get_Image8GreyColorMap(greyValue);
             }
             catch (Exception e)
             {
@@ -1789,7 +1789,7 @@ namespace Cognex.VisionPro.Display
                 {
                     // Do not use 'get_Image8GreyColorMap' because it will extend CMap to 256 entries (and raise events).
                     // Hence it is not a const function!!!
-                    temp = ocx.Image8GreyWholeColorMap;
+                    temp = ocx.get_Image8GreyWholeColorMap();
                 }
                 catch (Exception e)
                 {
@@ -1820,7 +1820,7 @@ namespace Cognex.VisionPro.Display
                 throw new InvalidActiveXStateException("set_Image8GreyColorMap", ActiveXInvokeKind.MethodInvoke);
             try
             {
-                ocx.set_Image8GreyColorMap(greyValue, pColor);
+                ocx.set_Image8GreyColorMap(greyValue, (Cognex.VisionPro.Interop.CogColorConstants)pColor);
             }
             catch (Exception e)
             {
@@ -1840,6 +1840,65 @@ namespace Cognex.VisionPro.Display
             // Custom map alone, so the map set next is not overwritten.
             ColorMapPredefined = CogDisplayColorMapPredefinedConstants.Custom;
             SetImage8GreyColorMapInternal(colorMap);
+        }
+
+        /// <summary>The colours of a colour map (System.Drawing.Color, or ARGB values) as the control takes them.</summary>
+        private static int[] ColorMapToArgb(ArrayList colorMap)
+        {
+            if (colorMap == null)
+                return new int[0];
+            int[] values = new int[colorMap.Count];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = colorMap[i] is Color ? ((Color)colorMap[i]).ToArgb() : Convert.ToInt32(colorMap[i]);
+            return values;
+        }
+
+        /// <summary>Hands the 8-bit map to the control as its whole 256-entry map, leaving ColorMapPredefined as it is.</summary>
+        private void SetImage8GreyColorMapInternal(ArrayList colorMap)
+        {
+            if (ocx == null)
+                throw new InvalidActiveXStateException("SetImage8GreyColorMap", ActiveXInvokeKind.MethodInvoke);
+            int[] values = ColorMapToArgb(colorMap);
+            try
+            {
+                ocx.set_Image8GreyWholeColorMap(ref values);
+            }
+            catch (Exception e)
+            {
+                throw CogInteropMarshal.GetExceptionForInteropException(e);
+            }
+        }
+
+        /// <summary>Hands the 16-bit grey map to the control, leaving ColorMapPredefined as it is.</summary>
+        private void SetImage16GreyColorMapInternal(ArrayList colorMap)
+        {
+            if (ocx == null)
+                throw new InvalidActiveXStateException("SetImage16GreyColorMap", ActiveXInvokeKind.MethodInvoke);
+            int[] values = ColorMapToArgb(colorMap);
+            try
+            {
+                ocx.set_Image16GreyColorMap(ref values);
+            }
+            catch (Exception e)
+            {
+                throw CogInteropMarshal.GetExceptionForInteropException(e);
+            }
+        }
+
+        /// <summary>Hands the range image map to the control, leaving ColorMapPredefined as it is.</summary>
+        private void SetImage16RangeColorMapInternal(ArrayList colorMap)
+        {
+            if (ocx == null)
+                throw new InvalidActiveXStateException("SetImage16RangeColorMap", ActiveXInvokeKind.MethodInvoke);
+            int[] values = ColorMapToArgb(colorMap);
+            try
+            {
+                ocx.set_Image16RangeColorMap(ref values);
+            }
+            catch (Exception e)
+            {
+                throw CogInteropMarshal.GetExceptionForInteropException(e);
+            }
         }
 
         /// <summary>
@@ -1898,7 +1957,7 @@ namespace Cognex.VisionPro.Display
                 int[] temp = null;
                 try
                 {
-                    temp = ocx.Image16GreyColorMap;
+                    temp = ocx.get_Image16GreyColorMap();
                 }
                 catch (Exception e)
                 {
@@ -1973,7 +2032,7 @@ namespace Cognex.VisionPro.Display
                 int[] temp = null;
                 try
                 {
-                    temp = ocx.Image16RangeColorMap;
+                    temp = ocx.get_Image16RangeColorMap();
                 }
                 catch (Exception e)
                 {
@@ -2329,7 +2388,7 @@ namespace Cognex.VisionPro.Display
                     throw new InvalidActiveXStateException("ScalingMethod", ActiveXInvokeKind.PropertyGet);
                 try
                 {
-                    return ocx.ScalingMethod;
+                    return (CogDisplayScalingMethodConstants)ocx.ScalingMethod;
                 }
                 catch (Exception e)
                 {
@@ -2343,7 +2402,7 @@ namespace Cognex.VisionPro.Display
                     throw new InvalidActiveXStateException("ScalingMethod", ActiveXInvokeKind.PropertySet);
                 try
                 {
-                    ocx.ScalingMethod = value;
+                    ocx.ScalingMethod = (Cognex.VisionPro.Interop.CogDisplayScalingMethodConstants)value;
                 }
                 catch (Exception e)
                 {
@@ -2423,7 +2482,7 @@ namespace Cognex.VisionPro.Display
             {
                 if (ocx == null)
                     throw new InvalidActiveXStateException("MouseMode", ActiveXInvokeKind.PropertyGet);
-                return ocx.MouseMode;
+                return (CogDisplayMouseModeConstants)ocx.MouseMode;
             }
 
             set
@@ -2432,7 +2491,7 @@ namespace Cognex.VisionPro.Display
                     throw new InvalidActiveXStateException("MouseMode", ActiveXInvokeKind.PropertySet);
                 try
                 {
-                    ocx.MouseMode = value;
+                    ocx.MouseMode = (Cognex.VisionPro.Interop.CogDisplayMouseModeConstants)value;
                 }
                 catch (Exception e)
                 {

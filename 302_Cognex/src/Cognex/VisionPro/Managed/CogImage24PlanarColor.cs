@@ -22,6 +22,9 @@ namespace Cognex.VisionPro
 
         protected override int PlaneCount { get { return 3; } }
 
+        /// <summary>The colour space of the planes: the images held in memory are red, green, blue.</summary>
+        public CogImageColorSpaceConstants ColorSpace { get { return CogImageColorSpaceConstants.RGB; } }
+
         public void GetPixel(int x, int y, out byte val0, out byte val1, out byte val2)
         {
             int i = Index(x, y);
