@@ -1659,7 +1659,7 @@ namespace Cognex.VisionPro.Display
 
 				// Invoke the property.
 				this.DemandOcx(AxHost.ActiveXInvokeKind.PropertySet, "Image");
-				Cognex.VisionPro.Interop.ICogDisplayNoImageReference noImageRef = (Cognex.VisionPro.Interop.ICogDisplayNoImageReference)this.ocx;
+				Cognex.VisionPro.Interop.ICogDisplayNoImageReference_Disp noImageRef = (Cognex.VisionPro.Interop.ICogDisplayNoImageReference_Disp)this.ocx;
 				
 				// Ensure that NoImageReference is enabled.
 				if (!noImageRef.NoImageReferenceEnabled)

@@ -2111,7 +2111,7 @@ namespace Cognex.VisionPro.Display
 
                 // If the ocx has not yet had an image set in it, don't raise exceptions for display
                 // base on no image.
-                Cognex.VisionPro.Interop.ICogDisplayNoImageReference ocxNoImageReference = (Cognex.VisionPro.Interop.ICogDisplayNoImageReference)ocx;
+                Cognex.VisionPro.Interop.ICogDisplayNoImageReference_Disp ocxNoImageReference = (Cognex.VisionPro.Interop.ICogDisplayNoImageReference_Disp)ocx;
                 // Enabled before the first image is forwarded, so that displaying with no image
                 // set does not raise errors.
                 if (!ocxNoImageReference.NoImageReferenceEnabled)
