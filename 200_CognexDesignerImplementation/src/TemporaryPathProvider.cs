@@ -27,6 +27,9 @@ namespace Cognex.Designer.Implementation
 
 		public string TempPath { get; private set; }
 
+		/// <summary>The application's folder under the system's temporary folder; TempPath is made in it.</summary>
+		public string RootTempPath => Path.Combine(Path.GetTempPath(), _applicationName);
+
 		public void Dispose()
 		{
 			CleanupTemporaryPath();

@@ -268,7 +268,7 @@ namespace Cognex.Designer.HMI.Controls
         {
             // The argument order must match the array that ComboBoxSelectionChanged passes to
             // RunScript, which is index first and value second.
-            var onValueChange = new ScriptablePoint("SelectionChanged", Cognex.Designer.HMI.Controls.Properties.Resources.ScriptCalledWheneverTheSelectedItemChanges, null, typeof(void))
+            var onValueChange = new ScriptablePoint("SelectionChanged", "SelectionChanged", Cognex.Designer.HMI.Controls.Properties.Resources.ScriptCalledWheneverTheSelectedItemChanges, null, typeof(void))
             {
                 Arguments = new[]
                             {

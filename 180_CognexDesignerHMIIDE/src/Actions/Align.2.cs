@@ -38,7 +38,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
             // Going through the current document's queue instead of moving elements directly is
             // what makes the alignment undoable.
             Locator.Current.GetInstance<IDocumentManager>().CurrentDocument
-                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Left));
+                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Lefts));
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
                 return;
 
             Locator.Current.GetInstance<IDocumentManager>().CurrentDocument
-                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Right));
+                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Rights));
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
                 return;
 
             ((DocumentEditor)Locator.Current.GetInstance<IDocumentManager>().CurrentDocument)
-                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Top));
+                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Tops));
         }
         /// <summary>
         /// Aligns the selected elements to center.
@@ -91,7 +91,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
             // Center is paired with Left and Right here, and Middle with Top and Bottom, going by
             // the order of the methods; the axis itself is decided by AlignCommand.
             Locator.Current.GetInstance<IDocumentManager>().CurrentDocument
-                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Center));
+                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Centers));
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
             // Same null and two-element guards as the other modes; only the AlignmentMode passed
             // differs.
             Locator.Current.GetInstance<IDocumentManager>().CurrentDocument
-                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Middle));
+                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Middles));
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
                 return;
 
             Locator.Current.GetInstance<IDocumentManager>().CurrentDocument
-                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Bottom));
+                .Queue.AppendNewCommand(new AlignCommand(selection, AlignmentMode.Bottoms));
         }
 
 	}

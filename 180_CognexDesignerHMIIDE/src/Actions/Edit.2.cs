@@ -21,6 +21,7 @@ using Cognex.Designer.Scripting.IDE.Internal.Windows;
 using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
 using Cognex.ServiceLocator;
+using HMISR = Cognex.Designer.HMI.Properties.Resources;
 
 namespace Cognex.Designer.HMI.IDE.Actions
 {
@@ -149,14 +150,14 @@ namespace Cognex.Designer.HMI.IDE.Actions
             page.Width = 1024;
             page.Height = 768;
             // The name is made unique against the names of existing top-level components.
-            page.Name = ObjectRegister.GenerateUniqueName(HMISR.PageString, model.ChildComponents.Select(c => c.Name).ToList());
+            page.Name = ObjectRegister.GenerateUniqueName(HMISR.Page, model.ChildComponents.Select(c => c.Name).ToList());
 
             if (!String.IsNullOrEmpty(folderPath))
                 page.DisplayFolder = folderPath + Path.AltDirectorySeparatorChar + page.Handle.ShortName;
 
             model.AddChild(page);
             // The page is added to the model before its editor is opened.
-            ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Documents.IDocumentManager>().OpenEditor(page);
+            ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Documents.IDocumentManager>().OpenEditor(page, "");
         }
 
         /// <summary>
@@ -214,7 +215,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
             if (component.Handle.ShortName == newName)
                 return;
             if (GetCommandQueue() != null)
-                GetCommandQueue().AppendNewCommand(new SetNameCommand((string)component.Handle.Name, newName));
+                GetCommandQueue().AppendNewCommand(new Commands.SetNameCommand((string)component.Handle.Name, newName));
         }
 
         /// <summary>
@@ -257,7 +258,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
             var set = subject as IApplicationComponent[];
             if (set != null && set.All(p => p.Handle != null))
             {
-                cmd = new SetPropertyCommand(set, path, value);
+                cmd = new SetPropertyCommand(set, Tuple.Create(path, value));
             }
             else
             {
@@ -267,7 +268,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
 
                 // An array that failed the check above is not an IApplicationComponent, so it
                 // returns before this line.
-                cmd = new SetPropertyCommand(subject, path, value);
+                cmd = new SetPropertyCommand(new[] { component }, Tuple.Create(path, value));
             }
 
             if (GetCommandQueue() != null)

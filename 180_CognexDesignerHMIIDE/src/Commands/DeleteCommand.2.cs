@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Cognex.Designer.HMI.IDE.Commands
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     internal class DeleteCommand : CommandBase
     {
         private readonly IProjectComponentContainer _container;

@@ -68,7 +68,7 @@ namespace Cognex.Designer.HMI.IDE.Commands
 				return;
 			}
 
-			var newOffset = new Bounds(leftOffset, topOffset, widthOffset, heightOffset);
+			var newOffset = new Bounds(leftOffset, topOffset, widthOffset, heightOffset, 0, 0, 0); // an offset: no rotation
 
 			if (Locator.Current.GetInstance<IDocumentManager>().CurrentDocument.Queue.Commands.Length != 0)
 			{
@@ -84,7 +84,7 @@ namespace Cognex.Designer.HMI.IDE.Commands
 						lastResize.Offset = new Bounds(lastResize.Offset.Left + leftOffset,
 									lastResize.Offset.Top + topOffset,
 									lastResize.Offset.Width + widthOffset,
-									lastResize.Offset.Height + heightOffset);
+									lastResize.Offset.Height + heightOffset, 0, 0, 0);
 						// Only this increment is executed; the merged entry already reflects the
 						// earlier resizes.
 						newResize.Execute();

@@ -27,6 +27,24 @@ namespace Cognex.Designer.HMI.IDE.Commands
 
 		private string m_groupShortName;
 
+		/// <summary>
+		/// Groups the elements (isGroup true) or dissolves the one group given (false); the names are
+		/// kept so that undo and redo find the elements again (no file held the constructor).
+		/// </summary>
+		public GroupingCommand(IElement[] elements, bool isGroup)
+			: base(elements.Cast<IApplicationComponent>().ToArray(), !isGroup) // Args: true when it ungroups (GetCommandType)
+		{
+			this.m_isGroup = isGroup;
+			if (isGroup)
+			{
+				this.m_restoreChildren = GroupingCommand.GetList(elements);
+			}
+			else
+			{
+				this.m_groupName = elements[0].Handle.Name;
+			}
+		}
+
 		public static string[] GetList(IEnumerable<IElement> elements)
 		{
 			List<string> list = new List<string>();

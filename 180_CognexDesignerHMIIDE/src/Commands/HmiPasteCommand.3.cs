@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using Cognex.Designer.Core;
+using Cognex.Designer.Core.Project;
 using Cognex.Designer.HMI.Internal;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;

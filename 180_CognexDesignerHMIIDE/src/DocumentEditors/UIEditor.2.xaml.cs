@@ -10,6 +10,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
     using System.Windows.Media;
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;
+    using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.HMI.Controls;
     using Cognex.Designer.HMI.Controls.Internal;
     using Cognex.Designer.HMI.IDE.Commands;
@@ -55,6 +56,26 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
         static UIEditor()
         {
             Logger = LogManager.GetLogger(typeof(UIEditor));
+        }
+
+        /// <summary>
+        /// The editor of one page; the document provider passes the document manager and the mode
+        /// provider (no file of this copy held the constructor; it wires the handlers this copy holds).
+        /// </summary>
+        public UIEditor(IDocumentManager documentManager, IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
+        {
+            this.documentManager = documentManager;
+            this.zoomControlViewModel = new ZoomControlViewModel { MinScale = MinScale, MaxScale = MaxScale, SliderValue = CurrentScale, SmallChange = 0.1, LargeChange = 0.1 };
+            this.zoomControlViewModel.ValueChanged += OnZoomControlValueChanged;
+            this.zoomControlViewModel.OnFitZoom += OnFitViewClick;
+            this.zoomControlViewModel.OnReset += OnResetZoomClick;
+            this.zoomControlViewModel.OnZoomIn += OnZoomInClick;
+            this.zoomControlViewModel.OnZoomOut += OnZoomOutClick;
+            InitializeComponent();
+            ZoomControl.DataContext = this.zoomControlViewModel;
+            contentHost.AddHandler(PreviewKeyDownEvent, new KeyEventHandler(OnEditorKeyDown), true);
+            AttachLoadedHandler();
         }
 
         private enum LeftButtonMode
@@ -342,7 +363,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             {
                 // Any failure while building or queuing the import is collected and shown in the
                 // dialog below, not rethrown.
-                errors.Add(new ErrorItem(ex.Message, ex, Resources.ImportError));
+                errors.Add(new ErrorItem(ex.Message, ex, Properties.Resources.ImportError));
             }
 
             if (errors.Any())
@@ -607,14 +628,14 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
                     ex.Message);
 
                 var errMsg = string.Format(
-                                Resources.ErrorWhileCreating0Component12,
+                                Properties.Resources.ErrorWhileCreating0Component12,
                                 metadata.DisplayName,
                                 Environment.NewLine,
                                 ex.Message);
 
                 Logger.TraceException(msg, ex);
 
-                MessageBox.Show(errMsg, Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+                MessageBox.Show(errMsg, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
             }
         }
 

@@ -885,5 +885,11 @@ namespace Cognex.Designer.HMI.IDE.Properties {
             }
         }
         
+        public static string DeleteCommandDescription {
+            get {
+                return ResourceManager.GetString("DeleteCommandDescription", resourceCulture);
+            }
+        }
+        
     }
 }

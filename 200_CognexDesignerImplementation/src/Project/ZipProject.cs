@@ -108,6 +108,12 @@ namespace Cognex.Designer.Implementation.Project
 			StoreValue(contentPath, text);
 		}
 
+		/// <summary>Stores the bytes under the path given, as they are.</summary>
+		public void StoreBinaryData(string path, byte[] data)
+		{
+			StoreRaw(path, data);
+		}
+
 		public void StoreResourceData(string path, byte[] data)
 		{
 			string resourcePath = Cognex.Designer.Core.Project.LargeObjectPathBase.RESOURCEDATA_ROOT + path + ".dat";

@@ -10,6 +10,7 @@ using System.Windows;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Copies a single selected web page to the clipboard as serialized project content under the
     /// "CognexWebPage" format.

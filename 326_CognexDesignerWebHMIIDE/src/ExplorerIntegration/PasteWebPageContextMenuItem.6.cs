@@ -15,6 +15,7 @@ using System.Windows;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Pastes a copied web page into the web pages category, or into a folder beneath it.
     /// </summary>

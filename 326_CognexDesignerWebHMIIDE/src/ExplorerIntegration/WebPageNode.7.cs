@@ -12,10 +12,10 @@ using Cognex.Designer.WebHMI.Controls.Internal;
 using Cognex.Designer.WebHMI.IDE.Actions;
 using Cognex.Designer.WebHMI.IDE.Properties;
 using Cognex.ServiceLocator;
-using IDeleteAsType = Cognex.Designer.IDE.Explorer.Nodes.IDeleteAsType;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+  using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// Explorer node for one web page; keeps the tooltip and icon in step with the page by listening
   /// to its PropertyChanged while it is the subject.
@@ -55,7 +55,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
         var imageUris = "pack://application:,,,/Cognex.Designer.Themes;component/Images/Standard32x32.png";
         // Mode wins over the startup flag: a popup or moveable page shows its mode icon even if
         // IsDefault is set.
-        if (_page.Mode == PageMode.Moveable)
+        if (_page.Mode == PageMode.MoveablePopup)
         {
           imageUris = "pack://application:,,,/Cognex.Designer.Themes;component/Images/Moveable_Popup32x32.png";
         }

@@ -13,6 +13,7 @@ using System.Linq;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Marks a single web page as the startup page, in configuration mode only, and only when the
     /// node allows it.

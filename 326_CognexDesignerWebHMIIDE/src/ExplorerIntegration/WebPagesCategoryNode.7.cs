@@ -15,6 +15,7 @@ using Cognex.Designer.WebHMI.IDE.WebEditors;
 
 namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
 {
+  using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   /// <summary>
   /// Shared MEF service that owns the "Web Pages" category in the explorer and builds a WebPageNode
   /// per page.

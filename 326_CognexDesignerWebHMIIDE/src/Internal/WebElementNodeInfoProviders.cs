@@ -171,7 +171,7 @@ namespace Cognex.Designer.WebHMI.IDE.Internal
         {
             if (_devEnvModeProvider.Mode == DevEnvMode.Program)
             {
-                _documentManager.OpenEditor(WebPage);
+                _documentManager.OpenEditor(WebPage, "");
             }
         }
         #endregion Public Methods
@@ -210,13 +210,13 @@ namespace Cognex.Designer.WebHMI.IDE.Internal
         {
             switch (WebPage.Mode)
             {
-                case Cognex.Designer.WebHMI.Controls.Internal.PageMode.Page:
+                case Cognex.Designer.WebHMI.Controls.Internal.PageMode.Standard:
                     Icon = WebPage.IsDefault ? StandardStartupPageIcon : StandardPageIcon;
                     break;
                 case Cognex.Designer.WebHMI.Controls.Internal.PageMode.Popup:
                     Icon = PopupPageIcon;
                     break;
-                case Cognex.Designer.WebHMI.Controls.Internal.PageMode.MovablePopup:
+                case Cognex.Designer.WebHMI.Controls.Internal.PageMode.MoveablePopup:
                     Icon = MovablePopupPageIcon;
                     break;
             }

@@ -11,6 +11,7 @@ using System.Windows.Controls;
 
 namespace Cognex.Designer.WebHMI.IDE.ToolWindows
 {
+    using Resources = Cognex.Designer.WebHMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [ExportToolWindow(ToolWindowName = ToolName)]
     public partial class WebPageBrowserToolWindow : ToolViewModelBase
     {

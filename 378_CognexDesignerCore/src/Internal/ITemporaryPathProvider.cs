@@ -6,5 +6,8 @@ namespace Cognex.Designer.Core.Internal
     {
         /// <summary>The folder for the application's temporary files.</summary>
         string TempPath { get; }
+
+        /// <summary>The application's folder under the system's temporary folder, which holds TempPath (the web HMI keeps its framework cache there).</summary>
+        string RootTempPath { get; }
     }
 }

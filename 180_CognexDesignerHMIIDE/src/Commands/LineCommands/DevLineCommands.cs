@@ -168,7 +168,7 @@ namespace Cognex.Designer.HMI.IDE.Commands.LineCommands {
 		}
 
 		protected override string GetCommandType() {
-			return CommandNames.HMIOffsetCommand.ToString();
+			return Properties.Resources.Command_MoveLabel;
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace Cognex.Designer.HMI.IDE.Commands.LineCommands {
 		}
 
 		protected override string GetCommandType() {
-			return CommandNames.HMIOffsetCommand.ToString();
+			return Properties.Resources.Command_Move_End_Points;
 		}
 
 		protected override LineSegmentState RecordState(string name) {

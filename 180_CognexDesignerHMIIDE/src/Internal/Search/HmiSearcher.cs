@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace Cognex.Designer.HMI.IDE.Internal.Search
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   [Export(typeof (ISystemSearcher))]
   internal class HmiSearcher : SystemSearcher<UIService>
   {

@@ -8,6 +8,7 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using s = System.Windows.Forms.Screen;
 using Cognex.Designer.Core;
+using Cognex.Designer.Core.Internal;
 using Cognex.Designer.HMI.Internal.Runtime;
 using Cognex.Designer.VisionPro.Interfaces;
 
@@ -193,7 +194,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
         {
             switch (_startupInfo.RuntimeScale())
             {
-                case RuntimeScreenScale.FitToScreen:
+                case RuntimeScreenScale.Stretch:
                     // Fill stretches the content to the maximized window, so aspect ratio is not
                     // kept; OriginalSize uses Uniform and keeps it.
                     WindowState = WindowState.Maximized;
@@ -201,7 +202,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
                     Height = SystemParameters.PrimaryScreenHeight;
                     viewBox.Stretch = Stretch.Fill;
                     break;
-                case RuntimeScreenScale.Resolution:
+                case RuntimeScreenScale.None:
                     // Offsets are added to the current position, so each call moves the window
                     // again by the same amount.
                     Left += _startupInfo.RuntimeScreenLeftAdjust();
@@ -212,7 +213,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
                     viewBox.Height = _maxContentHeight;
                     SizeToContent = SizeToContent.WidthAndHeight;
                     break;
-                case RuntimeScreenScale.OriginalSize:
+                case RuntimeScreenScale.Fit:
                     WindowState = WindowState.Maximized;
                     Width = SystemParameters.PrimaryScreenWidth;
                     Height = SystemParameters.PrimaryScreenHeight;

@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Cognex.Designer.Implementation.Threading;
+using Cognex.Designer.Scripting.CSharp.Internal;
 
 /// <summary>
 /// Service holding the HMI pages and scheduling the user interface thread.
@@ -44,12 +45,35 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
     private readonly IPublisher publisher;
     private readonly IRegister register;
     private readonly IRuntime runtime;
-    private readonly ScriptService scriptService;
+    private readonly CSharpScriptService scriptService;
     private readonly IStartupInfo startupInfo;
     private readonly ISystemInformation systemInformation;
     private readonly ITelemetryService telemetryService;
 
     private static readonly ILogger log = LogManager.GetLogger(typeof(UIService));
+
+    /// <summary>
+    /// The services the page service uses, passed in by the component factory (no file of this copy
+    /// held the constructor; the fields are the copy's own).
+    /// </summary>
+    public UIService(IHostApplication host, IComponentFactory factory, IGeneralProjectSettings generalProjectSettings,
+        IPublisher publisher, IRegister register, IRuntime runtime, CSharpScriptService scriptService,
+        IStartupInfo startupInfo, ISystemInformation systemInformation, ITelemetryService telemetryService)
+    {
+        this.host = host;
+        this.factory = factory;
+        this.generalProjectSettings = generalProjectSettings;
+        this.publisher = publisher;
+        this.register = register;
+        this.runtime = runtime;
+        this.scriptService = scriptService;
+        this.startupInfo = startupInfo;
+        this.systemInformation = systemInformation;
+        this.telemetryService = telemetryService;
+    }
+
+    /// <summary>The runtime's page window (the keypads open over it); set when the runtime shows the pages locally.</summary>
+    public static Window MainWindow { get; set; }
 
     public static UICoordinateMapper CoordinateMapper => coordinateMapper ?? (coordinateMapper = new UICoordinateMapper());
     private static UICoordinateMapper coordinateMapper;
@@ -247,6 +271,7 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
 
             runtimePageHost.Init();
             Navigator = runtimePageHost;
+            MainWindow = runtimePageHost;
         }
     }
 
@@ -299,7 +324,7 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
                 thread.ProcessorAffinity = mask;
                 // The ideal processor is derived from the same mask, so it always lies inside the
                 // allowed cores.
-                thread.IdealProcessor = ProcessorLockedThreadHelper.GetIdealProcessorIndex(mask);
+                thread.IdealProcessor = Cognex.Designer.Implementation.ProcessorLockedThreadHelper.GetIdealProcessorIndex(mask.ToInt32());
             }
             catch (Exception ex)
             {

@@ -24,7 +24,7 @@ namespace Cognex.Designer.HMI.Controls.Internal.Remote
             remoteView.Visibility = Visibility.Hidden;
         }
 
-        [Category("Common"), DisplayName("Remote Path"), Editable(EditableType.Editable)]
+        [Category("Common"), DisplayName("Remote Path"), Editable(EditableMode.Editable)]
         public string RemotePath
         {
             get => remoteView.RemotePath;

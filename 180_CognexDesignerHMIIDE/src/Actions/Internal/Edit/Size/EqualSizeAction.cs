@@ -8,6 +8,7 @@ using System.Composition;
 
 namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Size
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Size commands are ordered Equal Sizes (0.1), Equal Heights (0.2), Equal Widths (0.3), no
     /// matter what order the classes appear in the file.
