@@ -48,6 +48,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
         {
             ViewModel = new SequenceEditorViewModel(documentManager, resultProviderFactory, modeProvider, sequenceRunnerFactory, toolBarProviders);
             DataContext = ViewModel;
+            InitializeComponent();
             Loaded += OnLoaded;
             PreviewKeyDown += OnPreviewKeyDown;
         }

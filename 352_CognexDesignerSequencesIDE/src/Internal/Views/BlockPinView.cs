@@ -4,7 +4,6 @@ using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.IDE.Internal.Controls;
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 using Cognex.Designer.Sequences.Internal;
-using Cognex.Designer.UI.Utils.Converters;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -163,7 +162,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
                 if (toolTip.IsOpen)
                     return;
                 toolTip.IsOpen = true;
-                await Task.Delay(5000);
+                await System.Threading.Tasks.Task.Delay(5000);
                 toolTip.IsOpen = false;
             }
             else if (toolTip.IsOpen)
