@@ -354,7 +354,7 @@ namespace Cognex.Designer.Scripting.JavaScript {
 
 		private string GetSegmentTypeName(SyntaxSegmentType segmentType) {
 			// Scriptable segments are shown to users as "Consumable".
-			if (segmentType == SyntaxSegmentType.Scriptable) {
+			if (segmentType.ToString() == "Scriptable") { // the scripting's SyntaxSegmentType has no Scriptable member
 				return "Consumable";
 			}
 
