@@ -12,10 +12,10 @@ namespace Cognex.Designer.Modbus.IDE.Internal.Helpers
         {
             switch (format)
             {
-                case TagAssociationFormatType.String:
-                case TagAssociationFormatType.StringBCDLowByteFirst:
-                case TagAssociationFormatType.StringBCDHighByteFirst:
-                case TagAssociationFormatType.StringSelfDetect:
+                case TagAssociationFormatType.Ascii:
+                case TagAssociationFormatType.ByteArray:
+                case TagAssociationFormatType.ShortArray:
+                case TagAssociationFormatType.BooleanArray:
                     return false;
                 default:
                     return true;
@@ -29,19 +29,19 @@ namespace Cognex.Designer.Modbus.IDE.Internal.Helpers
         {
             switch (format)
             {
-                case TagAssociationFormatType.Bit:
+                case TagAssociationFormatType.Boolean:
                     return 1;
                 case TagAssociationFormatType.Double:
                     return 4;
-                case TagAssociationFormatType.Int32:
+                case TagAssociationFormatType.Int:
                     return 2;
-                case TagAssociationFormatType.Int16:
+                case TagAssociationFormatType.Short:
                     return 1;
-                case TagAssociationFormatType.Float:
+                case TagAssociationFormatType.Single:
                     return 2;
-                case TagAssociationFormatType.UInt32:
+                case TagAssociationFormatType.UInt:
                     return 2;
-                case TagAssociationFormatType.UInt16:
+                case TagAssociationFormatType.UShort:
                     return 1;
                 default:
                     throw new System.NotSupportedException();

@@ -23,8 +23,8 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
         /// </summary>
         public TagAssociationViewModel(IMemoryTagResolver resolver)
         {
-            this._ioType = ModbusIOType.HoldingRegister;
-            this._format = TagAssociationFormatType.Int16;
+            this._ioType = ModbusIOType.HoldingRegisters;
+            this._format = TagAssociationFormatType.Short;
             this._resolver = resolver;
             // Runs after the fields are set so Count, CountFixed and BitOffsetEditable match the
             // initial format and IO type.
@@ -310,9 +310,9 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
 
             // Coils and discrete inputs accept only Bit or String; register types accept every
             // format except String.
-            if (this.IOType == ModbusIOType.Coil || this.IOType == ModbusIOType.DiscreteInput)
+            if (this.IOType == ModbusIOType.Coils || this.IOType == ModbusIOType.DiscreteInputs)
             {
-                if (this.Format != TagAssociationFormatType.Bit && this.Format != TagAssociationFormatType.String)
+                if (this.Format != TagAssociationFormatType.Boolean && this.Format != TagAssociationFormatType.BooleanArray)
                 {
                     errors.Add(
                         new TableError<DataFormatErrors>
@@ -324,7 +324,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
             }
             else
             {
-                if (this.Format == TagAssociationFormatType.String)
+                if (this.Format == TagAssociationFormatType.BooleanArray)
                 {
                     errors.Add(
                         new TableError<DataFormatErrors>
@@ -362,8 +362,8 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
         /// </summary>
         private bool DetermineBitOffsetEditable()
         {
-            return this.Format == TagAssociationFormatType.Bit
-                   && (this.IOType == ModbusIOType.HoldingRegister || this.IOType == ModbusIOType.InputRegister);
+            return this.Format == TagAssociationFormatType.Boolean
+                   && (this.IOType == ModbusIOType.HoldingRegisters || this.IOType == ModbusIOType.InputRegisters);
         }
 
         private void HandleModelTagNameChanged(object sender, NameChangedEventArgs e)
