@@ -14,6 +14,8 @@ using Cognex.Designer.Devices.Internal;
 using Cognex.Designer.Modbus.IDE.Internal.Documents;
 using Cognex.Designer.Modbus.Internal.Devices;
 using Cognex.Designer.Modbus.Internal.Helpers;
+using Cognex.Designer.Modbus.IDE.Internal.Helpers;
+using TableValidation;
 using Cognex.Designer.Implementation.Tags;
 using Cognex.Designer.UI.Utils;
 using Cognex.ServiceLocator;

@@ -9,6 +9,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
     using Cognex.Designer.Implementation.Tags;
     using Cognex.Designer.Modbus.IDE.Internal.Helpers;
     using Cognex.Designer.Modbus.Internal.Helpers;
+    using TableValidation;
     using Cognex.Designer.UI.Utils;
     using Cognex.Diagnostics.Logging;
 
