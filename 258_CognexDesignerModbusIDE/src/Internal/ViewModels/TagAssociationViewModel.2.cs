@@ -309,8 +309,8 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
                 errors.Add(new TableError<DataFormatErrors> { ErrorID = DataFormatErrors.AddressOutOfBounds, AffectedColumns = new[] { "StartingAddress" } });
             }
 
-            // Coils and discrete inputs accept only Bit or String; register types accept every
-            // format except String.
+            // Coils and discrete inputs accept only Boolean or BooleanArray; register types accept every
+            // format except BooleanArray.
             if (this.IOType == ModbusIOType.Coils || this.IOType == ModbusIOType.DiscreteInputs)
             {
                 if (this.Format != TagAssociationFormatType.Boolean && this.Format != TagAssociationFormatType.BooleanArray)
