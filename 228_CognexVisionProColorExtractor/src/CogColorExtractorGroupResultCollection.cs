@@ -420,7 +420,7 @@ namespace Cognex.VisionPro.ColorExtractor
         /// Sealed so subclasses extend cleanup through Dispose(bool); the finalizer is suppressed
         /// after cleanup.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);

@@ -207,7 +207,7 @@ namespace Cognex.VisionPro.ColorExtractor
         /// Sealed so subclasses extend cleanup through the virtual Dispose(bool) overload instead;
         /// the finalizer is suppressed because cleanup has already run.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose( true );
             GC.SuppressFinalize( this );

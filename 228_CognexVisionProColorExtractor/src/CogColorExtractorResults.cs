@@ -136,7 +136,7 @@ namespace Cognex.VisionPro.ColorExtractor
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose( true );
             GC.SuppressFinalize( this );

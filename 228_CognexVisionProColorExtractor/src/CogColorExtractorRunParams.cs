@@ -517,7 +517,7 @@ namespace Cognex.VisionPro.ColorExtractor
         /// Sealed so subclasses extend cleanup through Dispose(bool); the finalizer is suppressed
         /// once cleanup has run.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose( true );
             GC.SuppressFinalize( this );

@@ -17,7 +17,7 @@ public class ClassNameListStateTooltipVisibilityConverter : IValueConverter
     {
         if (value is InvalidClass invalidClass)
         {
-            return invalidClass != InvalidClass.None;
+            return invalidClass != InvalidClass.Valid;
         }
 
         return false;

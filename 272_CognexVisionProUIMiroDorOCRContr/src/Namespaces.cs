@@ -18,3 +18,9 @@ namespace MivaNix.Implementation.Serialization
 namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Extensions
 {
 }
+namespace Cognex.VisionProUI.Controls.Internal.Collections
+{
+}
+namespace MivaNix.Tool.Implementation
+{
+}

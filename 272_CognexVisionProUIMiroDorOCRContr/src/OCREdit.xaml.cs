@@ -1,5 +1,6 @@
 namespace Cognex.VisionProUI.MiroDor.OCR.Controls;
 
+using EventArgs = System.EventArgs;
 using System;
 using System.Linq;
 using System.Windows;

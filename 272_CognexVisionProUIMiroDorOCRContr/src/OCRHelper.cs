@@ -22,7 +22,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls {
             if (results?.CharacterResults == null) return assignments;
             foreach (OCRCharacterResult character in results.CharacterResults)
                 assignments.Add(new OCRClassItemToShapeAssignment(
-                    character.ClassScores.First().ClassItem, character.BoundingRectangle.Copy()));
+                    character.ClassScores.First().ClassItem, character.BoundingRectangle.Copy(CopyShapeConstants.All)));
             return assignments;
         }
     }

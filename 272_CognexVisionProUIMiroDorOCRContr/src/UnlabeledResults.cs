@@ -1,3 +1,4 @@
+using EventArgs = System.EventArgs;
 using System;
 using System.Collections.Generic;
 using System.Linq;

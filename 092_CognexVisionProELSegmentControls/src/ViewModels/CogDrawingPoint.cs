@@ -52,7 +52,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels {
         /// </summary>
         /// <param name="image">The image to check.</param>
         public bool IsInImage(ICogImage image) {
-            ArgumentNullException.ThrowIfNull(image);
+            if (image == null) throw new ArgumentNullException(nameof(image));
             // Maps into root space "#"; the result is labelled "." although the coordinates are
             // root space, and bounds are checked against 0..Width and 0..Height inclusive.
             CogTransform2DLinear transform = image.GetTransform("#", SelectedSpaceName) as CogTransform2DLinear;
@@ -69,7 +69,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels {
         /// <param name="image">The class image markings are derived from.</param>
         /// <returns>The point transformed from its SelectedSpace to the coordinates in which it was marked in the given image.</returns>
         public CogDrawingPoint NearestPointInImage(ICogImage image) {
-            ArgumentNullException.ThrowIfNull(image);
+            if (image == null) throw new ArgumentNullException(nameof(image));
             // Inside points are returned as the same instance, not a copy.
             if (IsInImage(image)) {
                 return this;
@@ -94,7 +94,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels {
         /// <param name="transform">The CogTransform2DLinear to transform point.</param>
         /// <param name="toSelectedSpaceName">Required SelectedSpace by caller.</param>
         public CogDrawingPoint Map(CogTransform2DLinear transform, string toSelectedSpaceName) {
-            ArgumentNullException.ThrowIfNull(transform);
+            if (transform == null) throw new ArgumentNullException(nameof(transform));
             // The result carries toSelectedSpaceName as given; nothing checks that it matches the
             // transform.
             transform.MapPoint(X, Y, out double mappedPointX, out double mappedPointY);

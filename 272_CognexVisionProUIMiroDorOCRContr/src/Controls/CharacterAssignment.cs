@@ -113,7 +113,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                 _result = result;
                 // The rectangle is copied once here, so Shape returns the same snapshot on every
                 // call.
-                _boundingRectangle = result.BoundingRectangle?.Copy();
+                _boundingRectangle = result.BoundingRectangle?.Copy(CopyShapeConstants.All);
                 // Only the first class score is kept, taken as the best match; later candidates
                 // are ignored.
                 var max = result.ClassScores?.FirstOrDefault();

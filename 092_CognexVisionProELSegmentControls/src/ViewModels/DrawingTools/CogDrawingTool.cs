@@ -80,7 +80,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels.DrawingTools
         /// </summary>
         protected void AddShape(ICogShape shape, string key)
         {
-            ArgumentNullException.ThrowIfNull(shape, nameof(shape));
+            if (shape == null) throw new ArgumentNullException(nameof(shape));
             this.DrawnShapes.Children.Add(shape as ICogGraphicParentChild, key);
         }
 
