@@ -21,6 +21,7 @@ namespace ViDi2.VisionPro
         public int Height => CogImage.Height;
         public int Channels => CogImage is CogImage24PlanarColor ? 3 : 1;
         public int BitsPerChannel => CogImage is CogImage16Grey ? 16 : 8;
+        public System.Drawing.Bitmap Bitmap => CogImage.ToBitmap();
         public void Dispose() { }
     }
 

@@ -26,6 +26,15 @@ namespace ViDi2.Training
     {
         string Name { get; }
         ToolType Type { get; }
+        /// <summary>The stream the tool belongs to.</summary>
+        IStream Stream { get; }
+        /// <summary>The tool feeding this one (null for a tool at the head of the chain).</summary>
+        ITool Parent { get; }
+        IRegionOfInterest RegionOfInterest { get; }
+        /// <summary>The tool's image database.</summary>
+        IDatabase Database { get; }
+        /// <summary>The filters last used in the tool's database explorer.</summary>
+        object RecentFilters { get; }
     }
     public interface IRedTool : ITool { }
     public interface IGreenTool : ITool { }
@@ -35,6 +44,8 @@ namespace ViDi2.Training
     public interface IToolList : INameList<ITool>
     {
         ITool Add(string name, ToolType type);
+        /// <summary>Every tool of the stream, the ones fed by others included.</summary>
+        IEnumerable<ITool> Descendants { get; }
     }
 
     /// <summary>A stream of a training workspace.</summary>
@@ -42,6 +53,10 @@ namespace ViDi2.Training
     {
         string Name { get; }
         IToolList Tools { get; }
+        /// <summary>The workspace the stream belongs to.</summary>
+        IWorkspace Workspace { get; }
+        /// <summary>The stream's image database.</summary>
+        IDatabase Database { get; }
     }
 
     /// <summary>A training workspace.</summary>
@@ -164,6 +179,17 @@ namespace ViDi2.Common.Utilities
                 mInstances[k] = made;
                 return made;
             }
+        }
+
+        /// <summary>A new instance of T from its factory (null where none is registered).</summary>
+        public T GetNewInstance<T>(string key = null) where T : class
+        {
+            Func<object> f;
+            lock (mFactories)
+            {
+                if (!mFactories.TryGetValue(Tuple.Create(typeof(T), key), out f)) return null;
+            }
+            return (T)f();
         }
 
         /// <summary>The instance of T registered without a key (null where none is registered).</summary>

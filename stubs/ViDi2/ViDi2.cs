@@ -65,6 +65,8 @@ namespace ViDi2
         int Height { get; }
         int Channels { get; }
         int BitsPerChannel { get; }
+        /// <summary>The image's pixels as a bitmap.</summary>
+        System.Drawing.Bitmap Bitmap { get; }
     }
 
     /// <summary>A named list (streams, tools, workspaces).</summary>

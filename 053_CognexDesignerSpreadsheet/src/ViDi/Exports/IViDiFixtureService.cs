@@ -14,5 +14,11 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Exports
         Task<bool> Fixture(SolmetorCellLocation location, string filter);
 
         ResourceNode GetSpreadsheetResourceNode(SolmetorCellLocation location);
+
+        /// <summary>Fixtures one image just added to the cell's workspace (stored under imagePath, pixels given).</summary>
+        void FixtureSingle(SolmetorCellLocation location, string imagePath, System.Drawing.Bitmap image);
+
+        /// <summary>Processes one image of the cell's workspace with the cell's tools.</summary>
+        void ProcessSingle(SolmetorCellLocation location, string imagePath);
     }
 }

@@ -11,5 +11,6 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
         ViDiCheck,
         ViDiDetect,
         ViDiClassify,
+        CrossCheck,
     }
 }

@@ -25,7 +25,7 @@ public class RestrictedLayoutBlueToolViewModelFactory : IToolModelsViewModelFact
             EditorMode? val = null;
             // The mode is read once here, so a later mode change does not refilter this view
             // model.
-            IWorkspace workspace = ((IStream)((ToolModelsViewModelBase)this).Tool.Stream).Workspace;
+            ViDi2.Training.IWorkspace workspace = ((IStream)((ToolModelsViewModelBase)this).Tool.Stream).Workspace;
             if (workspace != null)
             {
                 val = WorkspaceExtensions.EditorSettings.GetEditorMode(workspace);

@@ -1,0 +1,81 @@
+// Stands in for the WPF controls of the deep-learning runtime's training editor (ViDi.NET.UI): each control holds the
+// view model it is given (and shows it as its data context); the tool chain starts with the view model registered in
+// the runtime's service locator, the workspace browser tells when another workspace is opened.
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using ViDi2.Common.Utilities;
+using ViDi2.Training.UI.ViewModels;
+
+namespace ViDi2.Training.UI
+{
+    /// <summary>The commands of a workspace that the editor watches for.</summary>
+    public static class WorkspaceCommands
+    {
+        public static RoutedUICommand CreateRuntime { get; } = new RoutedUICommand(nameof(CreateRuntime), nameof(CreateRuntime), typeof(WorkspaceCommands));
+        public static RoutedUICommand ExportRuntimeWorkspaceToService { get; } = new RoutedUICommand(nameof(ExportRuntimeWorkspaceToService), nameof(ExportRuntimeWorkspaceToService), typeof(WorkspaceCommands));
+    }
+
+    /// <summary>A control showing one view model.</summary>
+    public class ViewModelControl<TViewModel> : Control where TViewModel : class
+    {
+        private TViewModel mViewModel;
+
+        public TViewModel ViewModel
+        {
+            get => mViewModel;
+            set { mViewModel = value; DataContext = value; }
+        }
+    }
+
+    /// <summary>The tool chain of the opened stream.</summary>
+    public class ToolChain : ViewModelControl<IToolChainViewModel>
+    {
+        public ToolChain()
+        {
+            ViewModel = ServiceLocator.Instance.GetNewInstance<IToolChainViewModel>() ?? new ToolChainViewModel();
+        }
+    }
+
+    public class ToolParameters : ViewModelControl<IToolParametersViewModel> { }
+    public class DatabaseOverview : ViewModelControl<IDatabaseOverviewViewModel> { }
+    public class Viewer : ViewModelControl<IViewerViewModel> { }
+    public class DatabaseExplorer : ViewModelControl<IDatabaseExplorerViewModel> { }
+
+    /// <summary>The training workspaces; opening another one raises WorkspaceSelected.</summary>
+    public class WorkspaceBrowser : Control, IWorkspaceBrowser
+    {
+        private IWorkspace mCurrent;
+
+        public IWorkspace CurrentWorkspace
+        {
+            get => mCurrent;
+            set
+            {
+                if (ReferenceEquals(mCurrent, value)) return;
+                mCurrent = value;
+                WorkspaceSelected?.Invoke(value);
+            }
+        }
+
+        public event Action<IWorkspace> WorkspaceSelected;
+    }
+}
+
+namespace ViDi2.UI
+{
+    /// <summary>Shows a processed sample; clicking a tool's result raises ToolSelected.</summary>
+    public class SampleViewer : Control
+    {
+        public ISample Sample { get; set; }
+
+        /// <summary>The tool whose results are shown.</summary>
+        public string ToolName { get; set; }
+
+        public event Action<ViDi2.ITool> ToolSelected;
+
+        /// <summary>Tells that the results of the tool were chosen.</summary>
+        protected void OnToolSelected(ViDi2.ITool tool) => ToolSelected?.Invoke(tool);
+    }
+}
