@@ -3,6 +3,7 @@ using Cognex.Designer.Editor;
 using System;
 using System.Security;
 using Cognex.Designer.Utils;
+using Cognex.Launcher.Sdk.Internal; // SecureStrings (part 075)
 
 namespace Cognex.Designer.Remote.Editor
 {

@@ -1,5 +1,4 @@
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Session;
 using Cognex.Designer.Remote.FileSystem;
 using Cognex.Designer.Remote.Interfaces;
 using Cognex.Diagnostics.Logging;

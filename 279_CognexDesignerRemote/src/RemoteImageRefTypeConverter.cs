@@ -1,4 +1,3 @@
-using Cognex.Designer.Implementation.Framework;
 using Cognex.ServiceLocator;
 using System;
 using System.ComponentModel;

@@ -122,8 +122,8 @@ namespace UserAuthenticationUi
 
             //the fixed columns are looked up like the additional fields
             List<UserField> fields = new List<UserField>(additionalUserFields);
-            fields.Add(new UserField { Type = typeof(string), Name = Resources.Username });
-            fields.Add(new UserField { Type = typeof(string), Name = Resources.Password });
+            fields.Add(new UserField { Type = typeof(string), Name = Cognex.Designer.Authentication.IDE.Properties.Resources.Username });
+            fields.Add(new UserField { Type = typeof(string), Name = Cognex.Designer.Authentication.IDE.Properties.Resources.Password });
 
             //copy the existing rows into the new table
             foreach (DataRow oldRow in this._databaseObject.Rows)
@@ -169,10 +169,10 @@ namespace UserAuthenticationUi
             DataTable dataTable = new DataTable();
 
             //Create columns
-            dataTable.Columns.Add(Resources.Username, typeof(string));
+            dataTable.Columns.Add(Cognex.Designer.Authentication.IDE.Properties.Resources.Username, typeof(string));
             // Password defaults to an empty string. Username has no default, so a new row starts
             // with a null name until one is entered.
-            dataTable.Columns.Add(Resources.Password, typeof(string))
+            dataTable.Columns.Add(Cognex.Designer.Authentication.IDE.Properties.Resources.Password, typeof(string))
                 .DefaultValue = string.Empty;
 
             foreach (UserField field in additionalUserFields)
@@ -203,16 +203,16 @@ namespace UserAuthenticationUi
                     {
                         //username cannot be null
                         MessageBoxHelper.ShowError(
-                            Resources.UsersMustHaveAValidUsernamePleaseFixBefore,
-                            Resources.Error);
+                            Cognex.Designer.Authentication.IDE.Properties.Resources.UsersMustHaveAValidUsernamePleaseFixBefore,
+                            Cognex.Designer.Authentication.IDE.Properties.Resources.Error);
                         return;
                     }
                 }
                 catch
                 {
                     MessageBoxHelper.ShowError(
-                        Resources.UsersMustHaveAValidUsernamePleaseFixBefore,
-                        Resources.Error);
+                        Cognex.Designer.Authentication.IDE.Properties.Resources.UsersMustHaveAValidUsernamePleaseFixBefore,
+                        Cognex.Designer.Authentication.IDE.Properties.Resources.Error);
                     return;
                 }
             }

@@ -86,8 +86,8 @@ namespace UserAuthenticationViews
             // table finds a UserField; without them, userField would be null for those two
             // columns.
             List<UserField> fields = new List<UserField>(currentUserFields);
-            fields.Add(new UserField { Type = typeof(String), Name = Resources.Username });
-            fields.Add(new UserField { Type = typeof(String), Name = Resources.Password });
+            fields.Add(new UserField { Type = typeof(String), Name = Cognex.Designer.Authentication.IDE.Properties.Resources.Username });
+            fields.Add(new UserField { Type = typeof(String), Name = Cognex.Designer.Authentication.IDE.Properties.Resources.Password });
 
             foreach (DataRow existingUser in _usersTable.Rows)
             {
@@ -135,8 +135,8 @@ namespace UserAuthenticationViews
         {
             DataTable newTable = new DataTable();
 
-            newTable.Columns.Add(Resources.Username, typeof(String));
-            newTable.Columns.Add(Resources.Password, typeof(String)).DefaultValue = String.Empty;
+            newTable.Columns.Add(Cognex.Designer.Authentication.IDE.Properties.Resources.Username, typeof(String));
+            newTable.Columns.Add(Cognex.Designer.Authentication.IDE.Properties.Resources.Password, typeof(String)).DefaultValue = String.Empty;
 
             foreach (UserField property in userFields)
             {
@@ -187,19 +187,19 @@ namespace UserAuthenticationViews
                     // into an empty string, so the second check catches it.
                     if (row[0] == null)
                     {
-                        MessageBoxHelper.ShowError(Resources.UsersMustHaveAValidUsernamePleaseFixBefore, Resources.Error);
+                        MessageBoxHelper.ShowError(Cognex.Designer.Authentication.IDE.Properties.Resources.UsersMustHaveAValidUsernamePleaseFixBefore, Cognex.Designer.Authentication.IDE.Properties.Resources.Error);
                         return;
                     }
 
                     if (String.IsNullOrEmpty(Convert.ToString(row[0])))
                     {
-                        MessageBoxHelper.ShowError(Resources.UsersMustHaveAValidUsernamePleaseFixBefore, Resources.Error);
+                        MessageBoxHelper.ShowError(Cognex.Designer.Authentication.IDE.Properties.Resources.UsersMustHaveAValidUsernamePleaseFixBefore, Cognex.Designer.Authentication.IDE.Properties.Resources.Error);
                         return;
                     }
                 }
                 catch
                 {
-                    MessageBoxHelper.ShowError(Resources.UsersMustHaveAValidUsernamePleaseFixBefore, Resources.Error);
+                    MessageBoxHelper.ShowError(Cognex.Designer.Authentication.IDE.Properties.Resources.UsersMustHaveAValidUsernamePleaseFixBefore, Cognex.Designer.Authentication.IDE.Properties.Resources.Error);
                     return;
                 }
             }

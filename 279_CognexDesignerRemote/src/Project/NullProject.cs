@@ -1,6 +1,5 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Project;
-using Cognex.Designer.Implementation.Extensions;
 using Cognex.Designer.Implementation.Properties;
 
 namespace Cognex.Designer.Remote.Project

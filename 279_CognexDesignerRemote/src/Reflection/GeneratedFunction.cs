@@ -67,6 +67,9 @@ namespace Cognex.Designer.Remote.Reflection
 
         public Type ReturnType => _return;
 
+        // A function made from a method refers to no script sources.
+        public string[] References => new string[0];
+
         public string Zone => _zone;
 
         public object Execute(object[] @params)

@@ -5,7 +5,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Core.Functions.Internal;
-using Cognex.Designer.Core.Persistence;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Core.Tags.Internal;
 using Cognex.Designer.Core.ObjectModel;

@@ -5,7 +5,6 @@ using Cognex.Designer.IDE.Internal.Search;
 using Cognex.Designer.Recipes.Internal;
 using Cognex.Designer.Recipes.Internal.Data;
 using Cognex.Designer.Recipes.IDE.Properties;
-using Cognex.Designer.UI.Utils.Internal;
 using Cognex.Designer.Utils;
 using System;
 using System.Collections.Generic;

@@ -192,7 +192,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 
       foreach (var row in this.tableVM.Rows)
       {
-        var ingredient = new Data.RecipeIngredient
+        var ingredient = new Recipes.Internal.Data.RecipeIngredient
         {
           Address = row.Address,
           TypeId = row.DataTypeId
@@ -551,7 +551,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
         return;
       }
 
-      Data.RecipeConfiguration configModel = null;
+      Recipes.Internal.Data.RecipeConfiguration configModel = null;
 
       try
       {

@@ -300,7 +300,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
                 // skips the rename call when the name was not edited.
                 if (!String.Equals(Name, Model.Name))
                 {
-                    RecipeGroup.RenameRecipeGroup(Model, Name);
+                    Model.RenameRecipeGroup(Name);
                 }                
 
                 // The start-up mode is applied after the rename. If the rename throws, the mode is

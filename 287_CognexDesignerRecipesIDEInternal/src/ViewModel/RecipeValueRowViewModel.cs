@@ -396,7 +396,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 				{
 					break;
 				}
-				RecipeConfiguration recipeConfiguration = recipeGroup.ReadConfiguration(name);
+				Recipes.Internal.Data.RecipeConfiguration recipeConfiguration = recipeGroup.ReadConfiguration(name);
 				List<RecipeValue> list = recipeConfiguration.Values.ToList<RecipeValue>();
 				// Throws if a configuration holds two values for the same ingredient.
 				RecipeValue recipeValue = list.SingleOrDefault((RecipeValue rv) => rv.IngredientId == ingredientId);

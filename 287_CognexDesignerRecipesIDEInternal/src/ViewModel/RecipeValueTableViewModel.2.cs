@@ -54,8 +54,8 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 
                 // In design mode both commands stay null and the Pull/Push command properties
                 // return null.
-                this.pullAllValuesCommand = new RelayCommand(this.PullAllValues, this.CanPullAnyValueFromSystem);
-                this.pushAllValuesCommand = new RelayCommand(this.PushAllValues, this.CanPushAnyValueToSystem);
+                this.pullAllValuesCommand = new RelayCommand(this.PullAllValues, _ => this.CanPullAnyValueFromSystem());
+                this.pushAllValuesCommand = new RelayCommand(this.PushAllValues, _ => this.CanPushAnyValueToSystem());
             }
 
             var validator = new CollectionValidator(this);

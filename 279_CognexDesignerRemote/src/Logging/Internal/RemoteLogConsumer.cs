@@ -480,7 +480,7 @@ namespace Cognex.Designer.Remote.Logging.Internal
                                     throw new ArgumentOutOfRangeException();
                             }
 
-                            this.log.Log( new RemoteConsoleMessage( logentry.TimeStamp, "Remote Log: " + logentry.Source + ": " + logentry.Message, level ) );
+                            this.log.Log( new RemoteConsoleMessage( logentry.TimeStamp, "Remote Log: " + logentry.Source + ": " + logentry.Message, level, new Dictionary<object, object>() ) );
                         }
 
                         // Clearing these after a good batch lets the next failure be logged even

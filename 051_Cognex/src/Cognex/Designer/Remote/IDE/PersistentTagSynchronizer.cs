@@ -4,7 +4,7 @@ using System.IO;
 using System.Threading.Tasks;
 using Cognex.Diagnostics.Logging;
 using System.Linq;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Implementation.Tags;
 using Cognex.Designer.Remote;

@@ -19,7 +19,7 @@ namespace Cognex.Designer.Authentication.IDE
 
         private DataTable table;
         private bool enableBackButtonClickHandling;
-        private Internal.UserConfiguration originalConfiguration;
+        private Authentication.Internal.UserConfiguration originalConfiguration;
         private object[][] userTableRowDump;
 
         public UserAuthenticationConfigurationWindow() {
@@ -38,7 +38,7 @@ namespace Cognex.Designer.Authentication.IDE
             private set { this.SetValue(UsersTableProperty, value); }
         }
 
-        public Internal.UserConfiguration Configuration {
+        public Authentication.Internal.UserConfiguration Configuration {
             get { return originalConfiguration; }
             set { originalConfiguration = value; }
         }
@@ -52,15 +52,15 @@ namespace Cognex.Designer.Authentication.IDE
 
         #region Actions
 
-        public DataTable RebuildTableForUserFields(Internal.UserField[] requiredFields) {
+        public DataTable RebuildTableForUserFields(Authentication.Internal.UserField[] requiredFields) {
             // Copied so the username and password fields can be added for lookup without changing
             // the caller's array.
-            var fields = new List<Internal.UserField>(requiredFields);
-            var usernameField = new Internal.UserField() {
+            var fields = new List<Authentication.Internal.UserField>(requiredFields);
+            var usernameField = new Authentication.Internal.UserField() {
                 Type = typeof(String),
                 Name = Cognex.Designer.Authentication.IDE.Properties.Resources.Username,
             };
-            var passwordField = new Internal.UserField() {
+            var passwordField = new Authentication.Internal.UserField() {
                 Type = typeof(String),
                 Name = Cognex.Designer.Authentication.IDE.Properties.Resources.Password
             };
@@ -171,7 +171,7 @@ namespace Cognex.Designer.Authentication.IDE
             // value.
             window.CanRemoveAdmin = (this.table.Rows.Count == 0);
 
-            window.SetUserFields(new List<Internal.UserField>(this.Configuration.Fields));
+            window.SetUserFields(new List<Authentication.Internal.UserField>(this.Configuration.Fields));
             window.Owner = this;
 
             var result = WindowManager.ShowCenteredDialog(window);
@@ -200,12 +200,12 @@ namespace Cognex.Designer.Authentication.IDE
 
         #region Helpers
 
-        private void InitializeTable(Internal.UserField[] requiredFields) {
+        private void InitializeTable(Authentication.Internal.UserField[] requiredFields) {
             this.table = this.BuildTableForUserFields(requiredFields);
             this.UsersTable = this.table.DefaultView;
         }
 
-        private DataTable BuildTableForUserFields(Internal.UserField[] requiredFields) {
+        private DataTable BuildTableForUserFields(Authentication.Internal.UserField[] requiredFields) {
             DataTable table = new DataTable();
             // Username and password always come first, at index 0 and 1, before the custom fields.
             table.Columns.Add(Cognex.Designer.Authentication.IDE.Properties.Resources.Username, typeof(String));

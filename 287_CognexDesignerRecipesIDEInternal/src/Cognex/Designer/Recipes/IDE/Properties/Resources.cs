@@ -687,5 +687,17 @@ namespace Cognex.Designer.Recipes.IDE.Properties
         return Resources.ResourceManager.GetString("Value", Resources.resourceCulture);
       }
     }
+
+    // The strings the recipe view model reads (their texts are in the part's resource table, which is not in the sources).
+    public static string RECIPE_QUESTION_MOVE => Resources.ResourceManager.GetString("RECIPE_QUESTION_MOVE", Resources.resourceCulture);
+    public static string RECIPE_QUESTION_MOVE_TITLE => Resources.ResourceManager.GetString("RECIPE_QUESTION_MOVE_TITLE", Resources.resourceCulture);
+    public static string ERROR_DELETE_FILES => Resources.ResourceManager.GetString("ERROR_DELETE_FILES", Resources.resourceCulture);
+    public static string ERROR_CREATE_FOLDER => Resources.ResourceManager.GetString("ERROR_CREATE_FOLDER", Resources.resourceCulture);
+    public static string RECIPE_OVERWRITE_QUESTION => Resources.ResourceManager.GetString("RECIPE_OVERWRITE_QUESTION", Resources.resourceCulture);
+    public static string RECIPE_OVERWRITE_QUESTION_TITLE => Resources.ResourceManager.GetString("RECIPE_OVERWRITE_QUESTION_TITLE", Resources.resourceCulture);
+    public static string RECIPE_ERROR_EMPTY_FOLDER => Resources.ResourceManager.GetString("RECIPE_ERROR_EMPTY_FOLDER", Resources.resourceCulture);
+    public static string RECIPE_COMPONENT_NAME_EMPTY => Resources.ResourceManager.GetString("RECIPE_COMPONENT_NAME_EMPTY", Resources.resourceCulture);
+    public static string RECIPE_COMPONENT_NAME_DUPLICATE => Resources.ResourceManager.GetString("RECIPE_COMPONENT_NAME_DUPLICATE", Resources.resourceCulture);
+    public static string RECIPE_COMPONENT_NAME_ALREADY_EXISTS => Resources.ResourceManager.GetString("RECIPE_COMPONENT_NAME_ALREADY_EXISTS", Resources.resourceCulture);
   }
 }
