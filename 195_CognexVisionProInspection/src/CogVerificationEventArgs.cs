@@ -138,6 +138,8 @@ namespace Cognex.VisionPro.Inspection
     }
 }
 
+// Another copy of the verifier keys that Resources/CogResourceKeys.cs holds (built from there).
+#if VERIFIER_KEYS_COPY
 namespace Cognex.VisionPro.Inspection.Resources 
 {
 	/// <summary>
@@ -167,3 +169,4 @@ namespace Cognex.VisionPro.Inspection.Resources
 		public static string RkVerifier_IsIdle {get {return "RkVerifier_IsIdle";}}
 	}
 }
+#endif

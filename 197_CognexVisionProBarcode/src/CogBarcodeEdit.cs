@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.VisionPro;
 using Cognex.VisionPro.Barcode;
-using Cognex.VisionPro.CogEditControlBase;
+using static Cognex.VisionPro.CogEditControlBase;
 using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
 using Cognex.VisionPro.Interop;

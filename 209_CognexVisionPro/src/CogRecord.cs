@@ -9,8 +9,18 @@ namespace Cognex.VisionPro
     /// graphic, a result) with its usage, an annotation and the records below it.
     /// </summary>
     [Serializable]
-    public class CogRecord : ICogRecord
+    public class CogRecord : CogSerializableChangedEventBase, ICogRecord
     {
+        // A change of each property raises Changed with its flag, in the order ICogRecord names them
+        // (195's value containers follow Content through 16).
+        public const long SfRecordKey = 1L << 0;
+        public const long SfContentType = 1L << 1;
+        public const long SfRecordUsage = 1L << 2;
+        public const long SfContentMutable = 1L << 3;
+        public const long SfContent = 1L << 4;
+        public const long SfAnnotation = 1L << 5;
+        protected new const long SfNextSf = 1L << 6;
+
         private string mRecordKey = "";
         private Type mContentType;
         private CogRecordUsageConstants mRecordUsage;
@@ -33,40 +43,45 @@ namespace Cognex.VisionPro
             mAnnotation = annotation ?? "";
         }
 
+        protected CogRecord(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public string RecordKey
         {
             get { return mRecordKey; }
-            set { mRecordKey = value ?? ""; }
+            set { mRecordKey = value ?? ""; OnChanged(SfRecordKey); }
         }
 
         public Type ContentType
         {
             get { return mContentType; }
-            set { mContentType = value; }
+            set { mContentType = value; OnChanged(SfContentType); }
         }
 
         public CogRecordUsageConstants RecordUsage
         {
             get { return mRecordUsage; }
-            set { mRecordUsage = value; }
+            set { mRecordUsage = value; OnChanged(SfRecordUsage); }
         }
 
         public bool ContentMutable
         {
             get { return mContentMutable; }
-            set { mContentMutable = value; }
+            set { mContentMutable = value; OnChanged(SfContentMutable); }
         }
 
         public virtual object Content
         {
             get { return mContent; }
-            set { mContent = value; }
+            set { mContent = value; OnChanged(SfContent); }
         }
 
         public string Annotation
         {
             get { return mAnnotation; }
-            set { mAnnotation = value ?? ""; }
+            set { mAnnotation = value ?? ""; OnChanged(SfAnnotation); }
         }
 
         public ICogRecords SubRecords

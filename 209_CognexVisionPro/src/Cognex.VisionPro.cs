@@ -41,6 +41,9 @@ namespace Cognex.VisionPro
         Default = 0,
         Graphics = 9,
         RunParameter = 10,
+        // The verification records' usages (195), combined as flags; no source gives their values.
+        OriginalInspectionRecord = 0x1000,
+        VisionVerifierResult = 0x2000,
         /// <summary>
         /// ToolDefined and UserDefined sit far above the built-in usages 1 to 8, so tool and user
         /// values can be added without colliding with the fixed set.
@@ -75,6 +78,8 @@ namespace Cognex.VisionPro
         Warning,
         Reject,
         Error = -1,
+        // A run status not yet known (195, 224); no source gives its value.
+        Unknown = -2,
 
     }
 
