@@ -17,6 +17,15 @@ namespace ViDi2.Training.UI
         public static RoutedUICommand ExportRuntimeWorkspaceToService { get; } = new RoutedUICommand(nameof(ExportRuntimeWorkspaceToService), nameof(ExportRuntimeWorkspaceToService), typeof(WorkspaceCommands));
     }
 
+    /// <summary>The runtime's dialog window (the base of its dialogs' style).</summary>
+    public class Dialog : Window { }
+
+    /// <summary>The window editing a tool's models.</summary>
+    public class ModelEditorView : Window { }
+
+    /// <summary>The window telling the runtime's version.</summary>
+    public class AboutDialog : Window { }
+
     /// <summary>A control showing one view model.</summary>
     public class ViewModelControl<TViewModel> : Control where TViewModel : class
     {
@@ -77,5 +86,19 @@ namespace ViDi2.UI
 
         /// <summary>Tells that the results of the tool were chosen.</summary>
         protected void OnToolSelected(ViDi2.ITool tool) => ToolSelected?.Invoke(tool);
+    }
+}
+
+namespace ViDi.Training.UI
+{
+    /// <summary>The editor's display strings that the callers read: the name a new tool gets in each restricted mode
+    /// (the original text is not part of these sources; each is its key in words, "ToolChain_BlueTool" giving
+    /// "Blue Tool").</summary>
+    public static class Resources
+    {
+        public static string ToolChain_LocalizerTool => ViDi2.Training.UI.Properties.Resources.Words();
+        public static string ToolChain_BlueTool => ViDi2.Training.UI.Properties.Resources.Words();
+        public static string ToolChain_CheckTool => ViDi2.Training.UI.Properties.Resources.Words();
+        public static string ToolChain_ClassifyTool => ViDi2.Training.UI.Properties.Resources.Words();
     }
 }

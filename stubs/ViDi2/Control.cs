@@ -67,6 +67,12 @@ namespace ViDi2.UI
 
 namespace ViDi2.UI.Avalon.Common
 {
+    /// <summary>Marks the namespace, which the callers import.</summary>
+    public static class NamespaceMarker { }
+}
+
+namespace ViDi2.Training.UI
+{
     /// <summary>Makes the progress display of an operation and runs the operation with it.</summary>
     public interface IProgressControlFactory
     {

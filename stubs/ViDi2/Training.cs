@@ -38,7 +38,17 @@ namespace ViDi2.Training
     }
     public interface IRedTool : ITool { }
     public interface IGreenTool : ITool { }
-    public interface IBlueTool : ITool { }
+    public interface IBlueTool : ITool
+    {
+        IBlueToolParameters Parameters { get; }
+    }
+
+    /// <summary>The blue tool's settings that the callers set.</summary>
+    public interface IBlueToolParameters
+    {
+        /// <summary>The filter choosing the features the tool learns.</summary>
+        string FeatureFilter { get; set; }
+    }
 
     /// <summary>The tools of a stream.</summary>
     public interface IToolList : INameList<ITool>
@@ -69,12 +79,20 @@ namespace ViDi2.Training
         void Unlock();
         void Save();
         void Close(bool save, bool force);
+        /// <summary>Opens the workspace (loads it from its folder).</summary>
+        void Open();
+        /// <summary>Brings the fixtures of the workspace's views up to date.</summary>
+        void UpdateFixtures();
+        /// <summary>The workspace as an archive to be written to a file.</summary>
+        System.IO.Stream Export(bool full);
     }
 
     /// <summary>The training workspaces a control holds, by name.</summary>
     public interface IWorkspaceList : INameList<IWorkspace>
     {
         void Remove(string name);
+        /// <summary>Reads the list again from the workspace folder.</summary>
+        void Refresh();
     }
 }
 
@@ -179,6 +197,23 @@ namespace ViDi2.Common.Utilities
                 mInstances[k] = made;
                 return made;
             }
+        }
+
+        /// <summary>Removes every registration of T (with or without a key) and the instances made from them.</summary>
+        public void Unregister<T>() where T : class
+        {
+            lock (mFactories)
+            {
+                foreach (var k in mFactories.Keys.Where(k => k.Item1 == typeof(T)).ToList()) mFactories.Remove(k);
+                foreach (var k in mInstances.Keys.Where(k => k.Item1 == typeof(T)).ToList()) mInstances.Remove(k);
+            }
+        }
+
+        /// <summary>Registers the factory for T in place of any registered before.</summary>
+        public void Replace<T>(Func<T> factory) where T : class
+        {
+            Unregister<T>();
+            Register(factory);
         }
 
         /// <summary>A new instance of T from its factory (null where none is registered).</summary>

@@ -56,7 +56,8 @@ namespace ViDi2.Training.UI
         public IViewerViewModel Create(IDatabase database)
         {
             if (database == null) return null;
-            return database is IBlueDatabase blue ? new BlueToolViewerViewModel(blue) : new ViewerViewModel(database);
+            if (database is IBlueDatabase blue) return new BlueToolViewerViewModel(blue);
+            return database is IRedDatabase red ? new RedToolViewerViewModel(red) : new ViewerViewModel(database);
         }
     }
 
@@ -73,11 +74,53 @@ namespace ViDi2.Training.UI
 
 namespace ViDi2.Training.UI.Properties
 {
-    /// <summary>The editor's display strings that the callers read.</summary>
+    /// <summary>The editor's display strings that the callers read. The runtime's own texts are not part of these
+    /// sources: each command's text is its key in words (the part after the group, split before each word).</summary>
     public static class Resources
     {
         /// <summary>The red tool's unsupervised training mode as the editor lists it (the mode's name).</summary>
         public static string NetworkModelUnsupervised => RedMode.Unsupervised.ToString();
+
+        public static string DatabaseCommands_AcceptViews => Words();
+        public static string DatabaseCommands_AddImages => Words();
+        public static string DatabaseCommands_AddImagesFromFolder => Words();
+        public static string DatabaseCommands_ClearViews => Words();
+        public static string DatabaseCommands_LabelViews => Words();
+        public static string DatabaseCommands_SetTrainingFlags => Words();
+        public static string EditModels => Words();
+        public static string Generic_Abort => Words();
+        public static string Generic_Clone => Words();
+        public static string Generic_Export => Words();
+        public static string Generic_Import => Words();
+        public static string Generic_Process => Words();
+        public static string Generic_Rename => Words();
+        public static string Generic_Reset => Words();
+        public static string Generic_Train => Words();
+        public static string ViewCommand_AcceptView => Words();
+        public static string ViewCommand_ApplyMaskToTool => Words();
+        public static string ViewCommand_ClearMarking => Words();
+        public static string ViewCommand_ClearMarkingAndLabels => Words();
+        public static string ViewCommand_EditMask => Words();
+        public static string ViewCommand_EditROI => Words();
+        public static string ViewCommand_EditRegions => Words();
+        public static string ViewCommand_Process => Words();
+        public static string ViewCommand_ShowLabels => Words();
+        public static string ViewCommand_ShowMarkings => Words();
+        public static string ViewCommand_ToggleOverlay => Words();
+        public static string WorkspaceCommands_EditDeploymentTarget => Words();
+
+        /// <summary>"ViewCommand_EditROI" gives "Edit ROI".</summary>
+        public static string Words([System.Runtime.CompilerServices.CallerMemberName] string key = null)
+        {
+            string name = key.Substring(key.IndexOf('_') + 1);
+            var text = new System.Text.StringBuilder();
+            for (int i = 0; i < name.Length; i++)
+            {
+                if (i > 0 && char.IsUpper(name[i]) && char.IsLower(name[i - 1])) text.Append(' ');
+                text.Append(name[i]);
+            }
+            return text.ToString();
+        }
     }
 }
 
@@ -123,6 +166,14 @@ namespace ViDi2.Training.UI.ViewModels
     }
 
     /// <summary>The blue tool's viewer: its features can be selected, deleted, copied and pasted.</summary>
+    /// <summary>The red tool's viewer: its regions can be edited (which needs the runtime's engine).</summary>
+    public class RedToolViewerViewModel : ToolViewerViewModel
+    {
+        public RedToolViewerViewModel(IRedDatabase database) : base(database) { }
+
+        public System.Windows.Input.ICommand EditRegions { get; } = NotPresent.Command(nameof(EditRegions));
+    }
+
     public class BlueToolViewerViewModel : ToolViewerViewModel
     {
         private readonly List<IFeature> mCopied = new List<IFeature>();
@@ -183,6 +234,21 @@ namespace ViDi2.Training.UI.ViewModels
         ViewKey SelectedView { get; set; }
         System.Windows.Input.ICommand NextView { get; }
         System.Windows.Input.ICommand PreviousView { get; }
+        System.Windows.Input.ICommand LabelViews { get; }
+        System.Windows.Input.ICommand SetViewTrainFlags { get; }
+        System.Windows.Input.ICommand ClearViews { get; }
+        System.Windows.Input.ICommand AcceptViews { get; }
+        System.Windows.Input.ICommand AddImages { get; }
+        System.Windows.Input.ICommand AddImagesRecursive { get; }
+        System.Windows.Input.ICommand RenameSamples { get; }
+        System.Windows.Input.ICommand RemoveSamples { get; }
+    }
+
+    /// <summary>The commands of the runtime's engine, which is not here: they never run.</summary>
+    internal static class NotPresent
+    {
+        public static ViDi2.UI.RelayCommand<object> Command(string name) =>
+            new ViDi2.UI.RelayCommand<object>(p => { }, p => false, false, name);
     }
 
     /// <summary>Browses a database and adds images to it. Adding needs the runtime's engine, which is not here.</summary>
@@ -204,6 +270,17 @@ namespace ViDi2.Training.UI.ViewModels
         public ViewKey SelectedView { get; set; }
         public System.Windows.Input.ICommand NextView { get; }
         public System.Windows.Input.ICommand PreviousView { get; }
+
+        // What follows labels, flags, clears, accepts, adds, renames or removes views and samples of the database:
+        // all of it needs the runtime's engine, which is not here.
+        public System.Windows.Input.ICommand LabelViews { get; } = NotPresent.Command(nameof(LabelViews));
+        public System.Windows.Input.ICommand SetViewTrainFlags { get; } = NotPresent.Command(nameof(SetViewTrainFlags));
+        public System.Windows.Input.ICommand ClearViews { get; } = NotPresent.Command(nameof(ClearViews));
+        public System.Windows.Input.ICommand AcceptViews { get; } = NotPresent.Command(nameof(AcceptViews));
+        public System.Windows.Input.ICommand AddImages { get; } = NotPresent.Command(nameof(AddImages));
+        public System.Windows.Input.ICommand AddImagesRecursive { get; } = NotPresent.Command(nameof(AddImagesRecursive));
+        public System.Windows.Input.ICommand RenameSamples { get; } = NotPresent.Command(nameof(RenameSamples));
+        public System.Windows.Input.ICommand RemoveSamples { get; } = NotPresent.Command(nameof(RemoveSamples));
 
         public IDatabase Database { get; }
 
@@ -242,3 +319,10 @@ namespace ViDi2.Training.UI.ViewModels
 namespace ViDi2.Stream { public static class NamespaceMarker { } }
 namespace ViDi2.UI.Wpf { public static class NamespaceMarker { } }
 namespace ViDi2.Training.UI.ViewModels.Red { public static class NamespaceMarker { } }
+namespace ViDi2.Local.Analysis { public static class NamespaceMarker { } }
+namespace ViDi2.Performance { public static class NamespaceMarker { } }
+namespace ViDi2.Training.IDE.Shared.Wpf.Controls.Messages { public static class NamespaceMarker { } }
+namespace ViDi2.Training.UI.Messages { public static class NamespaceMarker { } }
+namespace ViDi2.Training.UI.ViewModels.Blue { public static class NamespaceMarker { } }
+namespace ViDi2.Training.UI.ViewModels.PillViewModels { public static class NamespaceMarker { } }
+namespace Cognex.Spreadsheet.ViDi.IDE.Adapter.Bridge { public static class NamespaceMarker { } }

@@ -1,5 +1,6 @@
 using Cognex.Designer.Spreadsheet.ViDi.Editor;
 using Cognex.Designer.Spreadsheet.ViDi.IDE.Editor;
+using Cognex.Designer.Spreadsheet.ViDi.Editor.Extensions;
 using Cognex.Spreadsheet.ViDi.IDE.Adapter.Bridge;
 
 using GalaSoft.MvvmLight.Messaging;

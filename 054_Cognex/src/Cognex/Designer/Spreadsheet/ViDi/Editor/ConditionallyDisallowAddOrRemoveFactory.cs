@@ -5,6 +5,8 @@ using ViDi2;
 using ViDi2.Training;
 using ViDi2.Training.UI;
 using ViDi2.Training.UI.ViewModels;
+using ITool = ViDi2.Training.ITool;
+using IWorkspace = ViDi2.Training.IWorkspace;
 namespace Cognex.Designer.Spreadsheet.ViDi.Editor;
 
 public partial class ConditionallyDisallowAddOrRemoveFactory : IToolPillViewModelFactory, IStreamPillViewModelFactory

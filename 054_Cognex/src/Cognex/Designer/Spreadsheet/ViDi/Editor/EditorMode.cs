@@ -12,5 +12,6 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
         ViDiDetect,
         ViDiClassify,
         CrossCheck,
+        AnyTool,
     }
 }

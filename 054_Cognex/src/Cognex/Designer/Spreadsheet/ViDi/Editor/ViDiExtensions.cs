@@ -18,6 +18,7 @@ using IWorkspace = ViDi2.Training.IWorkspace;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.Editor
 {
+    using ServiceLocator = ViDi2.Common.Utilities.ServiceLocator; // the namespace Cognex.ServiceLocator would hide it
     public static partial class ViDiExtensions
     {
         private static readonly ILogger Log = LogManager.GetLogger<Cognex.Designer.Spreadsheet.ViDi.IDE.Editor.ViDiEditor>();

@@ -15,6 +15,7 @@ using ViDi2.UI;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
 {
+    using ServiceLocator = ViDi2.Common.Utilities.ServiceLocator; // the namespace Cognex.ServiceLocator would hide it
     /// <summary>
     ///     Interaction logic for ViDiEditor.xaml
     /// </summary>

@@ -7,6 +7,7 @@ using Cognex.Designer.Core;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal.Init
 {
+    using ServiceLocator = ViDi2.Common.Utilities.ServiceLocator; // the namespace Cognex.ServiceLocator would hide it
     /// <summary>
     /// IInitialization implementation for ViDi Library
     /// </summary>
