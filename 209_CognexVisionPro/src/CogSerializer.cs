@@ -71,6 +71,26 @@ namespace Cognex.VisionPro
 			return formatter.Deserialize(stream);
 		}
 
+		/// <summary>
+		/// The formatter type the file was saved with: the binary format begins with its header record (byte 0),
+		/// the SOAP format with XML ('&lt;'); null when the file is empty or neither.
+		/// </summary>
+		public static Type GetFileFormat(string path)
+		{
+			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
+			{
+				int b;
+				while ((b = stream.ReadByte()) == 0xEF || b == 0xBB || b == 0xBF || (b >= 0 && char.IsWhiteSpace((char)b)))
+				{
+				}
+				if (b == 0)
+					return typeof(BinaryFormatter);
+				if (b == '<')
+					return typeof(System.Runtime.Serialization.Formatters.Soap.SoapFormatter);
+				return null;
+			}
+		}
+
 		/// <summary>A deep copy of the object, made by saving it and loading it back.</summary>
 		public static object DeepCopyObject(object obj)
 		{

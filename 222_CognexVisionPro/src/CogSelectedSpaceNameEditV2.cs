@@ -660,7 +660,7 @@ namespace Cognex.VisionPro
 				SelectLastItemInComboBox();
 				return;
 			}
-			CogStringCollection allNames = mTree.AllChildNames(mTree.RootName, CogSpaceTreePathnameConstants.SlashSeparator, false);
+			CogStringCollection allNames = mTree.AllChildNames(mTree.RootName, CogSpaceTreePathnameConstants.Full, false);
             int countAll = allNames.Count;
             string rssn = "";
 			try

@@ -9,7 +9,7 @@ namespace Cognex.VisionPro
     /// editor and its callers use. The state flags are the wrapper's.
     /// </summary>
     [Serializable]
-    public class CogCircle : CogShapeBase
+    public class CogCircle : CogShapeBase, ICogRegion
     {
         public const long SfCenterX = 8589934592L;
         public const long SfCenterY = 17179869184L;

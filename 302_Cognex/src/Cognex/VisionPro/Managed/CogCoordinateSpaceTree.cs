@@ -61,7 +61,53 @@ namespace Cognex.VisionPro
             }
             _spaces[full] = new Space { Parent = parent, ParentFromThis = copyTransform ? transform.CopyBase() : transform };
             OnChanged(0);
+            SpaceAdded?.Invoke(this, new CogSpaceAddedEventArgs(full));
         }
+
+        /// <summary>Full name of a space named relative to the space startName (a full name, "." for startName itself, or a path under it).</summary>
+        public string ResolvePartialName(string startName, string name)
+        {
+            if (string.IsNullOrEmpty(name)) throw new ArgumentException("A space name is required.", nameof(name));
+            if (name.StartsWith(Root, StringComparison.Ordinal)) return ResolvePartialName(name);
+            string start = ResolvePartialName(startName);
+            if (name == ".") return start;
+            string full = start + "\\" + name.TrimStart('.').TrimStart('\\');
+            if (!_spaces.ContainsKey(full))
+                throw new ArgumentException("No coordinate space named " + name + " under " + start + ".", nameof(name));
+            return full;
+        }
+
+        /// <summary>Full names of the spaces named so: the space itself for a full name, else every space whose path ends in the name.</summary>
+        public CogStringCollection FindNames(string name)
+        {
+            var found = new CogStringCollection();
+            bool isFull = name.StartsWith(Root, StringComparison.Ordinal);
+            foreach (string full in AllChildNames())
+                if (isFull ? full == name : full.EndsWith("\\" + name, StringComparison.Ordinal))
+                    found.Add(full);
+            return found;
+        }
+
+        /// <summary>Full names of the space name and all the spaces under it (without name itself when childrenOnly).</summary>
+        public CogStringCollection AllChildNames(string name, CogSpaceTreePathnameConstants pathnameType, bool childrenOnly)
+        {
+            string start = ResolvePartialName(name);
+            var names = new CogStringCollection();
+            foreach (string full in AllChildNames())
+            {
+                bool under = start == Root || full.StartsWith(start + "\\", StringComparison.Ordinal);
+                if ((full == start && !childrenOnly) || (full != start && under))
+                    names.Add(pathnameType == CogSpaceTreePathnameConstants.Partial && full != start ? full.Substring(start.Length + 1) : full);
+            }
+            return names;
+        }
+
+        [field: NonSerialized] public event CogSpaceAddedEventHandler SpaceAdded;
+        [field: NonSerialized] public event CogTreeAddedEventHandler TreeAdded;
+        [field: NonSerialized] public event CogNameChangedEventHandler NameChanged;
+        [field: NonSerialized] public event CogSubtreeDeletedEventHandler SubtreeDeleted;
+        [field: NonSerialized] public event CogSubtreeMovedEventHandler SubtreeMoved;
+        [field: NonSerialized] public event CogTransformChangedEventHandler TransformChanged;
 
         /// <summary>Full names of all the spaces, the root first.</summary>
         public string[] AllChildNames()

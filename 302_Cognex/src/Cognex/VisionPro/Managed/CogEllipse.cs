@@ -9,7 +9,7 @@ namespace Cognex.VisionPro
     /// is not rebuilt; it holds what the ellipse editor and its callers use. The state flags are the wrapper's.
     /// </summary>
     [Serializable]
-    public class CogEllipse : CogShapeBase
+    public class CogEllipse : CogShapeBase, ICogRegion
     {
         public const long SfCenterX = 0x200000000L;
         public const long SfCenterY = 0x400000000L;

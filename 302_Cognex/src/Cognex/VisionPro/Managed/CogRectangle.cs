@@ -10,7 +10,7 @@ namespace Cognex.VisionPro
     /// the colour editor) use. The state flags are the wrapper's.
     /// </summary>
     [Serializable]
-    public class CogRectangle : CogShapeBase
+    public class CogRectangle : CogShapeBase, ICogRegion
     {
         public const long SfX = 8589934592L;
         public const long SfY = 17179869184L;

@@ -10,7 +10,7 @@ namespace Cognex.VisionPro
     /// it holds what the affine rectangle editor and its callers use. The state flags are the wrapper's.
     /// </summary>
     [Serializable]
-    public class CogRectangleAffine : CogShapeBase
+    public class CogRectangleAffine : CogShapeBase, ICogRegion
     {
         public const long SfCenterX = 8589934592L;
         public const long SfCenterY = 17179869184L;

@@ -122,5 +122,23 @@ namespace Cognex.VisionPro.Implementation.Internal
         }
 
         public abstract object Clone();
+
+        /// <summary>
+        /// The shape's pixels in its selected space (ICogRegion.CreateRLE for the closed shapes): a buffer over its
+        /// enclosing rectangle, each pixel whose centre lies inside the shape (DistanceToPoint not above 0) set to
+        /// insidePelValue, the others to outsidePelValue.
+        /// </summary>
+        public CogRLEBuffer CreateRLE(byte insidePelValue, byte outsidePelValue)
+        {
+            CogRectangle box = EnclosingRectangle(CogCopyShapeConstants.GeometryOnly);
+            int x0 = (int)Math.Floor(box.X), y0 = (int)Math.Floor(box.Y);
+            int x1 = (int)Math.Ceiling(box.X + box.Width), y1 = (int)Math.Ceiling(box.Y + box.Height);
+            CogRLEBuffer rle = new CogRLEBuffer(x0, y0, x1 - x0, y1 - y0, outsidePelValue);
+            for (int y = y0; y < y1; y++)
+                for (int x = x0; x < x1; x++)
+                    if (DistanceToPoint(x + 0.5, y + 0.5) <= 0)
+                        rle.SetPixel(x, y, insidePelValue);
+            return rle;
+        }
     }
 }

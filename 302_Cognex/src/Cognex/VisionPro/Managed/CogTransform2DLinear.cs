@@ -96,6 +96,13 @@ namespace Cognex.VisionPro
             mappedY = _c * x + _d * y + _ty;
         }
 
+        /// <summary>Maps a vector (a difference of points): the matrix alone, without the translation.</summary>
+        public void MapVector(double vx, double vy, out double mappedVx, out double mappedVy)
+        {
+            mappedVx = _a * vx + _b * vy;
+            mappedVy = _c * vx + _d * vy;
+        }
+
         public double[] MapPoints(double[] inputXY)
         {
             if (inputXY == null) throw new ArgumentNullException(nameof(inputXY));
