@@ -3,3 +3,24 @@
 namespace Cognex.VisionPro.Matcher
 {
 }
+namespace Cognex.VisionPro.Imaging.Internal
+{
+}
+namespace Cognex.VisionPro.Interop.Core
+{
+}
+namespace Cognex.VisionPro.Interop.PMAlign
+{
+}
+namespace Cognex.VisionPro.PMAlign.Internal
+{
+}
+namespace Cognex.VisionPro.PMAlign.Implementation.Internal.FlexDeform.Algorithm
+{
+}
+namespace Cognex.VisionPro.PMAlign.Implementation.Internal.FlexDeform.Results
+{
+}
+namespace Cognex.VisionPro.Utility.CustomCollection
+{
+}

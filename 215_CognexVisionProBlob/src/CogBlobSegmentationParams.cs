@@ -1698,7 +1698,7 @@ namespace Cognex.VisionPro.Blob
     /// <summary>
     /// Releases object resources.
     /// </summary>
-    public sealed override void Dispose()
+    public void Dispose()
     {
           // SuppressFinalize follows Dispose(true) because the release has already run.
           Dispose(true);

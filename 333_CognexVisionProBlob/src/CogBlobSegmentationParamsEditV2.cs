@@ -80,7 +80,7 @@ namespace Cognex.VisionPro.Blob
             modes.Add(CogBlobSegmentationModeConstants.HardDynamicThreshold, CogLocalizer.GetString(typeof(CogBlobControlsResourceKeys), "RkSegmentationModeHardDynamicThreshold"));
             modes.Add(CogBlobSegmentationModeConstants.SoftFixedThreshold, CogLocalizer.GetString(typeof(CogBlobControlsResourceKeys), "RkSegmentationModeSoftFixedThreshold"));
             modes.Add(CogBlobSegmentationModeConstants.SoftRelativeThreshold, CogLocalizer.GetString(typeof(CogBlobControlsResourceKeys), "RkSegmentationModeSoftRelativeThreshold"));
-            modes.Add(CogBlobSegmentationModeConstants.SubtractImage, CogLocalizer.GetString(typeof(CogBlobControlsResourceKeys), "RkSegmentationModeSubtractionImage"));
+            modes.Add(CogBlobSegmentationModeConstants.SubtractionImage, CogLocalizer.GetString(typeof(CogBlobControlsResourceKeys), "RkSegmentationModeSubtractionImage"));
 
             // The mode names are stored in the combo's Tag rather than its Items; the combo is
             // bound to the subject's Mode property.

@@ -750,7 +750,7 @@ namespace Cognex.VisionPro.PMAlign
 		{
 			// The state label is refreshed when the pattern object, its trained flag or its train
 			// image changes.
-			Implementation.Internal.ICogGate gate = CreateGate("Pattern", "Pattern.Trained", "Pattern.TrainImage");
+			Cognex.VisionPro.Implementation.Internal.ICogGate gate = CreateGate("Pattern", "Pattern.Trained", "Pattern.TrainImage");
 			((ICogChangedEvent)gate).Changed += new CogChangedEventHandler(controlStateChanged_Changed);
 		}
 
@@ -798,7 +798,7 @@ namespace Cognex.VisionPro.PMAlign
 		}
 
 		//--------------------------------------------------------------------------------
-		private void InitializeControl(Implementation.Internal.ICogGate enabler, CogChangedEventHandler OnEnable)
+		private void InitializeControl(Cognex.VisionPro.Implementation.Internal.ICogGate enabler, CogChangedEventHandler OnEnable)
 		{
 			AssertSubjectNotInUseBecauseInConstructor();
 			OnEnable(this, new CogChangedEventArgs(-1));

@@ -15,6 +15,7 @@ namespace Cognex.VisionPro.PMAlign
 {
 	public partial class CogPMAlignEditV2 : CogToolEditControlBaseV2
 	{
+#if false // these fields repeat the declarations in CogPMAlignEditV2.cs
 		private TabPage tpgTrainRegionOrigin;
 
 		private GroupBox grpme4;
@@ -445,6 +446,7 @@ namespace Cognex.VisionPro.PMAlign
 		private GroupBox grpRangeImage;
 
 		private Button btnDeepCopyTrainImage;
+#endif
 
 		/// <summary>
 		/// Tab order comes from the SetChildIndex calls. Each page is moved to index 0 in reverse

@@ -598,7 +598,7 @@ namespace Cognex.VisionPro.PMAlign
 			{
 				// Each gate is disposed along with the control, since gates hold the subject
 				// assigned in InitializeFromSubject.
-				foreach (Implementation.Internal.ICogGate gate in mGates)
+				foreach (Cognex.VisionPro.Implementation.Internal.ICogGate gate in mGates)
 				{
 					((IDisposable)gate).Dispose();
 				}

@@ -10,10 +10,10 @@ namespace Cognex.VisionPro.PMAlign
     /// of the tool. It has the general tool methods and the tool specific properties.
     /// </summary>
     [System.ComponentModel.Editor("Cognex.VisionPro.PMAlign.CogPMAlignMultiEditV2, Cognex.VisionPro.PMAlign.Controls , Version=91.0.0.0 , Culture=neutral, PublicKeyToken=ef0f902af9dee505", "System.Windows.Forms.Control, System.Windows.Forms, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b77a5c561934e089")]
-    [Implementation.Internal.CogDocSummary("The multi-model tool locates multiple patterns in the runtime image.  This tool encompasses all the classes required to run the inspection. This is the main class of the tool. It has the general tool methods and the tool specific properties.")]
-    [Implementation.CogDefaultToolInputTerminal(0, "InputImage", "InputImage")]
+    [Cognex.VisionPro.Implementation.Internal.CogDocSummary("The multi-model tool locates multiple patterns in the runtime image.  This tool encompasses all the classes required to run the inspection. This is the main class of the tool. It has the general tool methods and the tool specific properties.")]
+    [Cognex.VisionPro.Implementation.CogDefaultToolInputTerminal(0, "InputImage", "InputImage")]
     [Serializable()]
-    public class CogPMAlignMultiTool : Implementation.CogToolBase, IDisposable
+    public class CogPMAlignMultiTool : Cognex.VisionPro.Implementation.CogToolBase, IDisposable
     {
         /// <summary>
         /// Used internally and reserved for future use.
@@ -23,42 +23,42 @@ namespace Cognex.VisionPro.PMAlign
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="LastRunRecordEnable"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by LastRunRecordEnable may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by LastRunRecordEnable may have changed.")]
         public const Int64 SfLastRunRecordEnable = 32;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="LastRunRecordDiagEnable"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by LastRunRecordDiagEnable may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by LastRunRecordDiagEnable may have changed.")]
         public new const Int64 SfLastRunRecordDiagEnable = 64;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="CurrentRecordEnable"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by CurrentRecordEnable may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by CurrentRecordEnable may have changed.")]
         public const Int64 SfCurrentRecordEnable = 128;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="InputImage"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by InputImage may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by InputImage may have changed.")]
         public const Int64 SfInputImage = 256;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by MultiPatterns may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by MultiPatterns may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by MultiPatterns may have changed.")]
         public const Int64 SfOperator = 512;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="RunParams"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by RunParams may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by RunParams may have changed.")]
         public const Int64 SfRunParams = 1024;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="Results"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by Results may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by Results may have changed.")]
         public const Int64 SfResults = 2048;
         /// <summary>
         /// This bit will be set in the EventArgs of a Changed event every time the value returned by <see cref="SearchRegion"/> may have changed.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by SearchRegion may have changed.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("This bit will be set in the EventArgs of a Changed event every time the value returned by SearchRegion may have changed.")]
         public const Int64 SfSearchRegion = 4096;
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <param name="Info"></param>
         /// <param name="Ctxt"></param>
-        [Implementation.Internal.CogDocSummary("Serialization constructor for a CogPMAlignMultiTool object.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Serialization constructor for a CogPMAlignMultiTool object.")]
         protected CogPMAlignMultiTool(System.Runtime.Serialization.SerializationInfo Info, System.Runtime.Serialization.StreamingContext Ctxt)
             : base(Info, Ctxt)
         {
@@ -160,9 +160,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <param name="Other">The CogPMAlignMultiTool object to be copied.  May not be NULL.</param>
         /// <exception cref="System.NullReferenceException">If <paramref name="Other"/>t is NULL.</exception>
-        [Implementation.Internal.CogDocSummary("Construct a deep copy of the supplied CogPMAlignMultiTool object.")]
-        [Implementation.Internal.CogDocParam("other", "The CogPMAlignMultiTool object to be copied. May not be NULL.")]
-        [Implementation.Internal.CogDocException("T:System.NullReferenceException", "If <paramref name=\"other\"/>t is NULL.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Construct a deep copy of the supplied CogPMAlignMultiTool object.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocParam("other", "The CogPMAlignMultiTool object to be copied. May not be NULL.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocException("T:System.NullReferenceException", "If <paramref name=\"other\"/>t is NULL.")]
         public CogPMAlignMultiTool(CogPMAlignMultiTool Other)
             : base(Other)
         {
@@ -218,7 +218,7 @@ namespace Cognex.VisionPro.PMAlign
                     System.ICloneable cRgn = oSrchRegion as ICloneable;
                     if (cRgn == null)
                     {
-                        throw new InvalidOperationException(CogLocalizer.GetString(typeof(Implementation.Resources.CogResourceKeys), "RkCogOperatorInvalidRegionException"));
+                        throw new InvalidOperationException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogResourceKeys), "RkCogOperatorInvalidRegionException"));
                     }
                     mSearchRegion = cRgn.Clone() as ICogRegion;
                 }
@@ -236,7 +236,7 @@ namespace Cognex.VisionPro.PMAlign
                     System.ICloneable cRgn = oSrchRgn_LastRun as ICloneable;
                     if (cRgn == null)
                     {
-                        throw new InvalidOperationException(CogLocalizer.GetString(typeof(Implementation.Resources.CogResourceKeys), "RkCogOperatorInvalidRegionException"));
+                        throw new InvalidOperationException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogResourceKeys), "RkCogOperatorInvalidRegionException"));
                     }
                     mSearchRegion_LastRun = cRgn.Clone() as ICogRegion;
                 }
@@ -283,7 +283,7 @@ namespace Cognex.VisionPro.PMAlign
                     System.ICloneable cPatRgn = oPatRgn as ICloneable;
                     if (cPatRgn == null)
                     {
-                        throw new InvalidOperationException(CogLocalizer.GetString(typeof(Implementation.Resources.CogResourceKeys), "RkCogOperatorInvalidRegionException"));
+                        throw new InvalidOperationException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogResourceKeys), "RkCogOperatorInvalidRegionException"));
                     }
                     mPatternRegion = cPatRgn.Clone() as ICogRegion;
                 }
@@ -351,7 +351,7 @@ namespace Cognex.VisionPro.PMAlign
         /// <summary>
         /// Construct a default CogPMAlignMultiTool object.
         /// </summary>
-        [Implementation.Internal.CogDocSummary("Construct a default CogPMAlignMultiTool object.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Construct a default CogPMAlignMultiTool object.")]
         public CogPMAlignMultiTool()
         {
             // initialize read-only member variables
@@ -450,9 +450,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value>This default value is: InputImage, SearchRegion, and PatternTrainImage.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Medium)]
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Enables creation of records by bitwise ORing the appropriate CogPMAlignMultiCurrentRecordConstants.")]
-        [Implementation.Internal.CogDocValue("This default value is: InputImage, SearchRegion, and PatternTrainImage.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Enables creation of records by bitwise ORing the appropriate CogPMAlignMultiCurrentRecordConstants.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("This default value is: InputImage, SearchRegion, and PatternTrainImage.")]
         public Cognex.VisionPro.PMAlign.CogPMAlignMultiCurrentRecordConstants CurrentRecordEnable
         {
             get
@@ -489,9 +489,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value>The default value is: ResultsOrigin, ResultsMatchRegion, and TipText.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Medium)]
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Enables creation of records by bitwise ORing the appropriate CogPMAlignMultiLastRunRecordConstants.")]
-        [Implementation.Internal.CogDocValue("The default value is: ResultsOrigin, ResultsMatchRegion, and TipText.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Enables creation of records by bitwise ORing the appropriate CogPMAlignMultiLastRunRecordConstants.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("The default value is: ResultsOrigin, ResultsMatchRegion, and TipText.")]
         public Cognex.VisionPro.PMAlign.CogPMAlignMultiLastRunRecordConstants LastRunRecordEnable
         {
             get
@@ -529,9 +529,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value>The default value is: InputImageByReference and SearchRegion.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Medium)]
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Enables creation of records by bitwise ORing the appropriate CogPMAlignMultiLastRunRecordDiagConstants.")]
-        [Implementation.Internal.CogDocValue("The default value is: InputImageByReference and SearchRegion.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Enables creation of records by bitwise ORing the appropriate CogPMAlignMultiLastRunRecordDiagConstants.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("The default value is: InputImageByReference and SearchRegion.")]
         public Cognex.VisionPro.PMAlign.CogPMAlignMultiLastRunRecordDiagConstants LastRunRecordDiagEnable
         {
             get
@@ -567,9 +567,9 @@ namespace Cognex.VisionPro.PMAlign
         /// Gets or sets the operator used by this tool.
         /// </summary>
         /// <value> A default constructed CogPMAlignMulti object.</value>
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Gets or sets the operator used by this tool.")]
-        [Implementation.Internal.CogDocValue("A default constructed CogPMAlignMulti object.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Gets or sets the operator used by this tool.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("A default constructed CogPMAlignMulti object.")]
         public Cognex.VisionPro.PMAlign.CogPMAlignMulti Operator
         {
             get
@@ -617,9 +617,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value> A default constructed CogPMAlignMultiRunParams object.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Lowest)]
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Gets or sets the run parameters used by this tool.")]
-        [Implementation.Internal.CogDocValue("A default constructed CogPMAlignMultiRunParams object.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Gets or sets the run parameters used by this tool.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("A default constructed CogPMAlignMultiRunParams object.")]
         public Cognex.VisionPro.PMAlign.CogPMAlignMultiRunParams RunParams
         {
             get
@@ -673,9 +673,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value>The default value is null.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Lowest)]
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Gets or sets the input image. CogImage8Grey is the only supported image type; a runtime error will be reported if the image type is not CogImage8Grey.")]
-        [Implementation.Internal.CogDocValue("The default value is null.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Gets or sets the input image. CogImage8Grey is the only supported image type; a runtime error will be reported if the image type is not CogImage8Grey.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("The default value is null.")]
         public Cognex.VisionPro.ICogImage InputImage
         {
             get
@@ -713,9 +713,9 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value>The default value is null.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Lowest)]
-        [Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
-        [Implementation.Internal.CogDocSummary("Region of interest in the InputImage that is used to locate the patterns. Null means use entire InputImage. The ICogPMAlignRunParams::SearchRegionMode property specifies exactly how the region will be applied to this image.")]
-        [Implementation.Internal.CogDocValue("The default value is null.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocEvent("E:Cognex.VisionPro.ICogChangedEvent.Changed", "Fires when this property changes.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Region of interest in the InputImage that is used to locate the patterns. Null means use entire InputImage. The ICogPMAlignRunParams::SearchRegionMode property specifies exactly how the region will be applied to this image.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("The default value is null.")]
         public Cognex.VisionPro.ICogRegion SearchRegion
         {
             get
@@ -751,8 +751,8 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <value>The default value is null.</value>
         [CogFilterThreshold(CogFilterThresholdConstants.Lowest)]
-        [Implementation.Internal.CogDocSummary("Gets the results of the inspection")]
-        [Implementation.Internal.CogDocValue("The default value is null.")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocSummary("Gets the results of the inspection")]
+        [Cognex.VisionPro.Implementation.Internal.CogDocValue("The default value is null.")]
         public Cognex.VisionPro.PMAlign.CogPMAlignMultiResults Results
         {
             get
@@ -822,7 +822,7 @@ namespace Cognex.VisionPro.PMAlign
             // under it.
             if (blnCreateCurrenRecord)
             {
-                CogRecord irInpImgRecord = new CogRecord(strInputImageKey, typeof(ICogImage), CogRecordUsageConstants.SubRecord, false, mInputImage, CogLocalizer.GetString(typeof(Implementation.Resources.CogCoreResourceKeys), Implementation.Resources.CogCoreResourceKeys.RkStrInputImage));
+                CogRecord irInpImgRecord = new CogRecord(strInputImageKey, typeof(ICogImage), CogRecordUsageConstants.SubRecord, false, mInputImage, CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkStrInputImage));
                 newRecord.SubRecords.Add(irInpImgRecord);
 
                 // A search region record needs an image, a region and the SearchRegion bit.
@@ -830,7 +830,7 @@ namespace Cognex.VisionPro.PMAlign
                 {
                     ICogRegion oRegion = mSearchRegion;
 
-                    CogRecord irSrchRegionRecord = new CogRecord(strSearchRegionKey, oRegion.GetType(), CogRecordUsageConstants.Result, true, oRegion, CogLocalizer.GetString(typeof(Implementation.Resources.CogCoreResourceKeys), Implementation.Resources.CogCoreResourceKeys.RkStrRegion));
+                    CogRecord irSrchRegionRecord = new CogRecord(strSearchRegionKey, oRegion.GetType(), CogRecordUsageConstants.Result, true, oRegion, CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkStrRegion));
                     irInpImgRecord.SubRecords.Add(irSrchRegionRecord);
                 }
                 if (((currentRecordEnable & (int)CogPMAlignMultiCurrentRecordConstants.SearchImageMask) != 0))
@@ -1061,7 +1061,7 @@ namespace Cognex.VisionPro.PMAlign
 
                 // This record is added even when no image was cached, in which case it holds null.
                 // The region and mask below are attached only when an image is present.
-                ICogRecord subImageRecord = new CogRecord(strInputImageKey, typeof(ICogImage), CogRecordUsageConstants.Temporary, false, this.mInputImage_LastRun, CogLocalizer.GetString(typeof(Implementation.Resources.CogCoreResourceKeys), Implementation.Resources.CogCoreResourceKeys.RkStrInputImage));
+                ICogRecord subImageRecord = new CogRecord(strInputImageKey, typeof(ICogImage), CogRecordUsageConstants.Temporary, false, this.mInputImage_LastRun, CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkStrInputImage));
 
                 newRecord.SubRecords.Add(subImageRecord);
 
@@ -1075,7 +1075,7 @@ namespace Cognex.VisionPro.PMAlign
                     if (blnSrchRgn_LRRD && blnSrchRgnNotNull)
                     {
                         ICogRegion oSeRgn = mSearchRegion_LastRun;
-                        subImageRecord.SubRecords.Add(new CogRecord(strSearchRegionKey, oSeRgn.GetType(), CogRecordUsageConstants.Temporary, false, oSeRgn, CogLocalizer.GetString(typeof(Implementation.Resources.CogCoreResourceKeys), Implementation.Resources.CogCoreResourceKeys.RkStrRegion)));
+                        subImageRecord.SubRecords.Add(new CogRecord(strSearchRegionKey, oSeRgn.GetType(), CogRecordUsageConstants.Temporary, false, oSeRgn, CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkStrRegion)));
                     }
 
                     // Bit 16 of the diag flags gates the search mask record. The mask and its
@@ -1165,7 +1165,7 @@ namespace Cognex.VisionPro.PMAlign
         /// </summary>
         /// <param name="msg">Exception message string.</param>
         /// <returns>Cognex.VisionPro.Implementation.CogToolResultConstants</returns>
-        protected override Implementation.CogToolResultConstants InternalRun(ref string msg)
+        protected override Cognex.VisionPro.Implementation.CogToolResultConstants InternalRun(ref string msg)
         {
             if (mIsDisposed)
             {
@@ -1220,7 +1220,7 @@ namespace Cognex.VisionPro.PMAlign
 
             // Every run that returns reports Accept. Failures surface only as exceptions from the
             // checks above or from Execute, and msg is never set here.
-            return Implementation.CogToolResultConstants.Accept;
+            return Cognex.VisionPro.Implementation.CogToolResultConstants.Accept;
         }
 
         /// <summary>
@@ -1341,7 +1341,7 @@ namespace Cognex.VisionPro.PMAlign
                 {
                     // The region is cloned against the current input image and coloured dark green
                     // for the record. mSearchRegion itself is left as it was.
-                    this.mSearchRegion_LastRun = Implementation.CogToolUtility.CloneRegionForInspectionRecord(oSrchRgn, mInputImage, CogColorConstants.DarkGreen);
+                    this.mSearchRegion_LastRun = Cognex.VisionPro.Implementation.CogToolUtility.CloneRegionForInspectionRecord(oSrchRgn, mInputImage, CogColorConstants.DarkGreen);
                 }
             }
         }
