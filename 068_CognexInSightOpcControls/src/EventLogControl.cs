@@ -379,13 +379,13 @@ namespace Cognex.InSight.Opc.Controls
 			{
 				switch ( e.Action )
 				{
-					case OpcEventLogChangedAction.Add:
+					case OpcEventLogChangedAction.ItemAdded:
 						if ( e.Item != null )
 						{
 							AddItem(e.Item);
 						}//end if
 						break;
-					case OpcEventLogChangedAction.Clear:
+					case OpcEventLogChangedAction.LogCleared:
 						this.Items.Clear();
 						break;
 				}//end Action

@@ -203,7 +203,7 @@ namespace Cognex.InSight.Opc.Controls
     /// <summary>
     /// The current state of the OPC Server.
     /// </summary>
-    public OpcServerState ServerState { get { return _Server == null ? OpcServerState.FAILED : _Server.State; } }
+    public OpcServerState ServerState { get { return _Server == null ? OpcServerState.OpcFailed : _Server.State; } }
 
     /// <summary>
     /// Returns the Server. Null if not connected.

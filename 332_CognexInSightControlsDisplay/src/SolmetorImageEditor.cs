@@ -415,7 +415,7 @@ namespace Cognex.InSight.Controls.Display
 
                     // Editing works on a Gray8 copy held in mImageBuffer, not on the buffer that
                     // was passed in.
-                    mImageBuffer = SolmetorImageBuffer.Copy(imageBuffer, SolmetorPixelFormat.Gray8);
+                    mImageBuffer = SolmetorImageBuffer.Copy(imageBuffer, SolmetorPixelFormat.Format8bppGrayscale);
                     // During a cancel, value is mOriginalImage itself. The baseline is left as it
                     // is, and only the working copy is rebuilt from it.
                     mImage = new SolmetorImage(mImageBuffer);
@@ -425,7 +425,7 @@ namespace Cognex.InSight.Controls.Display
                     if (mCancelInProgress != true)
                     {
                         // Save the original image also, so that we can undo changes
-                        mOriginalImageBuffer = SolmetorImageBuffer.Copy(mImageBuffer, SolmetorPixelFormat.Gray8);
+                        mOriginalImageBuffer = SolmetorImageBuffer.Copy(mImageBuffer, SolmetorPixelFormat.Format8bppGrayscale);
                         mOriginalImage = new SolmetorImage(mOriginalImageBuffer);
                     }
                     // The display shows results, so the image is wrapped in a result set with
@@ -553,7 +553,7 @@ namespace Cognex.InSight.Controls.Display
             this.UpdateImageDirtyFlag(false);
 
             // Copy the current image to the original image
-            mOriginalImageBuffer = SolmetorImageBuffer.Copy(mImage.Buffer, SolmetorPixelFormat.Gray8);
+            mOriginalImageBuffer = SolmetorImageBuffer.Copy(mImage.Buffer, SolmetorPixelFormat.Format8bppGrayscale);
             mOriginalImage = new SolmetorImage(mOriginalImageBuffer);
 
             // Notify completion of Save image editing to the parent controls
@@ -569,7 +569,7 @@ namespace Cognex.InSight.Controls.Display
         /// </summary>
         private void UpdateDisplayedImage(SolmetorImage image)
         {
-            ISolmetorImageBuffer newImageBuffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Gray8);
+            ISolmetorImageBuffer newImageBuffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Format8bppGrayscale);
             mImage = new SolmetorImage(newImageBuffer);
             mResults = new SolmetorResultSet(0, null, mImage, null, null, null, null, null, null, null, null, null);
             this.ctlSolmetorInSightDisplay.ResultsInternal = mResults;
@@ -878,7 +878,7 @@ namespace Cognex.InSight.Controls.Display
                             // drew inside the image.
                             if ((changed == true) || (mDrawHasModifiedImage == true))
                             {
-                                ISolmetorImageBuffer bufferCopy = SolmetorImageBuffer.Copy(mImage.Buffer, SolmetorPixelFormat.Gray8);
+                                ISolmetorImageBuffer bufferCopy = SolmetorImageBuffer.Copy(mImage.Buffer, SolmetorPixelFormat.Format8bppGrayscale);
                                 this.StoreImageForUndo(bufferCopy, false);
                                 UpdateUndoRedoToolbarButtons(false);
                                 UpdateSaveCancelToolbarButtons(true);
@@ -891,7 +891,7 @@ namespace Cognex.InSight.Controls.Display
                             bool changed = this.DrawThickLine(mLastMouseEventArgs.X, mLastMouseEventArgs.Y, e.X, e.Y);
                             if ((changed == true) || (mDrawHasModifiedImage == true))
                             {
-                                ISolmetorImageBuffer bufferCopy = SolmetorImageBuffer.Copy(mImage.Buffer, SolmetorPixelFormat.Gray8);
+                                ISolmetorImageBuffer bufferCopy = SolmetorImageBuffer.Copy(mImage.Buffer, SolmetorPixelFormat.Format8bppGrayscale);
                                 this.StoreImageForUndo(bufferCopy, false);
                                 UpdateUndoRedoToolbarButtons(false);
                                 UpdateSaveCancelToolbarButtons(true);

@@ -57,7 +57,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 				catch (Exception e)
 				{
 					Controls.Internal.SolmetorMessageBox.Show(e.Message, Strings.ErrorWhilePrinting(),
-						Controls.Internal.SolmetorMessageBoxButtons.Ok, 
+						Controls.Internal.SolmetorMessageBoxButtons.OK, 
 						Controls.Internal.SolmetorMessageBoxIcons.Warning);
 				}
 			}

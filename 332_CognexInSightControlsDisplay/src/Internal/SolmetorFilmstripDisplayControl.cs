@@ -1724,7 +1724,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <summary>
         /// Gets or sets the maximum allowed access level of the user.
         /// </summary>
-        [DefaultValue(SolmetorInSightSecurityAccess.Default)]
+        [DefaultValue(SolmetorInSightSecurityAccess.Full)]
         [Category("Behavior")]
         [Description("The maximum allowed access level of the user.")]
         public SolmetorInSightSecurityAccess MaxUserAccess

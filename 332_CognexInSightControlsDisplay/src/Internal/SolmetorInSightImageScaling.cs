@@ -81,7 +81,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		static TelvarenVector2F NormalizeSizeToRotation( TelvarenVector2F size, SolmetorImageOrientation orientation )
 		{
 			var retVal = size;
-			if( orientation == SolmetorImageOrientation.Rotate270 || orientation == SolmetorImageOrientation.Rotate90 )
+			if( orientation == SolmetorImageOrientation.RotateClockwise90 || orientation == SolmetorImageOrientation.RotateCounterclockwise90 )
 			{
 				retVal = new TelvarenVector2F( size.Y, size.X );
 			}
@@ -192,7 +192,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			// native far edge; the 0.5 matches the half-pixel shift of the valid bounds.
 			switch( orientation )
 			{
-				case SolmetorImageOrientation.Rotate90:
+				case SolmetorImageOrientation.RotateCounterclockwise90:
 					location.X = nativeCfg.ValidBounds.SizeX - clippedNormalizedNewSize.X - scrollOffset.Y - 0.5f;
 					location.Y = scrollOffset.X;
 					break;
@@ -200,7 +200,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 					location.X = nativeCfg.ValidBounds.SizeX - clippedNormalizedNewSize.X - scrollOffset.X - 0.5f;
 					location.Y = nativeCfg.ValidBounds.SizeY - clippedNormalizedNewSize.Y - scrollOffset.Y - 0.5f;
 					break;
-				case SolmetorImageOrientation.Rotate270:
+				case SolmetorImageOrientation.RotateClockwise90:
 					location.X = scrollOffset.Y;
 					location.Y = nativeCfg.ValidBounds.SizeY - clippedNormalizedNewSize.Y - scrollOffset.X - 0.5f;
 					break;
@@ -259,7 +259,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 			switch( orientation )
 			{
-				case SolmetorImageOrientation.Rotate90:
+				case SolmetorImageOrientation.RotateCounterclockwise90:
 					temp.X = nativeCfg.ValidBounds.SizeX - (float)(adjustedSize.X / adjustedScale) - scrollOffset.Y - 0.5f;
 					temp.Y += scrollOffset.X;
 					break;
@@ -267,7 +267,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 					temp.X = nativeCfg.ValidBounds.SizeX - (float)(adjustedSize.X / adjustedScale) - scrollOffset.X - 0.5f;
 					temp.Y = nativeCfg.ValidBounds.SizeY - (float)(adjustedSize.Y / adjustedScale) - scrollOffset.Y - 0.5f;
 					break;
-				case SolmetorImageOrientation.Rotate270:
+				case SolmetorImageOrientation.RotateClockwise90:
 					temp.X += scrollOffset.Y;
 					temp.Y = nativeCfg.ValidBounds.SizeY - (float)(adjustedSize.Y / adjustedScale) - scrollOffset.X - 0.5f;
 					break;

@@ -147,7 +147,7 @@ namespace Cognex.InSight.Controls.Display.Network
         {
             // AcceptButton is dereferenced directly, so it must already be assigned (through the
             // base Dialog or the OK panel) before the control raises this event.
-            AcceptButton.Enabled = e.ControlDataIsValid;
+            ((Control)AcceptButton).Enabled = e.ControlDataIsValid;
         }
 
         /// <summary>
