@@ -1,4 +1,5 @@
-// Stands in for the obfuscator's hidden string table of the database IDE (part 130), read by index. Nothing is decoded
+// Stands in for the obfuscator's hidden string table of the database IDE (part 130) and of the authentication IDE
+// (part 122's users window), read by index. Nothing is decoded
 // or replaced: each lookup gives null.
 
 namespace ResourceAccess
@@ -11,6 +12,11 @@ namespace ResourceAccess
         }
 
         public static string LYPkjinGux(int index)
+        {
+            return null;
+        }
+
+        public static string SavMhhkqnV(int index)
         {
             return null;
         }

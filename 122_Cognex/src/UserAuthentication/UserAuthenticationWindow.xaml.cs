@@ -11,6 +11,7 @@ using Cognex.Designer.IDE.Controls.Internal;
 using Cognex.Designer.Authentication.Internal;
 using Cognex.Designer.UI.Utils;
 using UserFieldEditing;
+using ResourceAccess; // the obfuscator's string table (stubs/ObfuscatorRuntime)
 
 namespace UserAuthentication
 {

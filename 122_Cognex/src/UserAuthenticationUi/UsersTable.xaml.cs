@@ -255,7 +255,7 @@ namespace UserAuthenticationUi
         {
             var listOfParameters =
                 ObjectExplorer.GetParameters(
-                    UserAuthentication.GetAuthenticationType(Convert.ToString(this.cboAuthenticationModes.SelectedValue)));
+                    Cognex.Designer.Authentication.Internal.UserAuthentication.GetAuthenticationType(Convert.ToString(this.cboAuthenticationModes.SelectedValue)));
 
             // An empty parameter list means the mode has nothing to configure. A null list still
             // opens the dialog.

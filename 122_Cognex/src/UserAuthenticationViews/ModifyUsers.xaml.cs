@@ -289,7 +289,7 @@ namespace UserAuthenticationViews
         /// <param name="e">Routed events params.</param>
         private void OnConfigureParameters(Object sender, RoutedEventArgs e)
         {
-            Parameter[] parameters = ObjectExplorer.GetParameters(UserAuthentication.GetAuthenticationType(Convert.ToString(this.cboAuthenticationModes.SelectedValue)));
+            Parameter[] parameters = ObjectExplorer.GetParameters(Cognex.Designer.Authentication.Internal.UserAuthentication.GetAuthenticationType(Convert.ToString(this.cboAuthenticationModes.SelectedValue)));
 
             // don't show parameter config if we don't have any
             if (parameters.Length == 0)

@@ -60,6 +60,28 @@ namespace UserFieldDialogs
             _validateResult = value;
         }
 
+        // OK: an invalid field name blocks closing; changed field definitions need confirmation (as the other field
+        // dialogs of the part do).
+        private void OnClicked(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (this.fieldEditor.IsNameInvalid())
+            {
+                System.Windows.MessageBox.Show(Cognex.Designer.Authentication.IDE.Properties.Resources.AnErrorExistsPleaseCorrectItBeforeSaving, Cognex.Designer.Authentication.IDE.Properties.Resources.ValidationError,
+                    System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                return;
+            }
+
+            if (this.fieldEditor.ColumnDefinitionModified &&
+                System.Windows.MessageBox.Show(Cognex.Designer.Authentication.IDE.Properties.Resources.TheFieldConfigurationHasBeenChangedAreYouSureYou, Cognex.Designer.Authentication.IDE.Properties.Resources.FieldConfigurationChange,
+                    System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.No)
+            {
+                return;
+            }
+
+            this.DialogResult = true;
+            this.Close();
+        }
+
         private void CancelEditDefinition(object sender, System.Windows.RoutedEventArgs e)
         {
             // Makes the caller's ShowDialog return false, so the editor's changes are not applied.

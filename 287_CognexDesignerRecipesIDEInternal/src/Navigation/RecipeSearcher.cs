@@ -29,7 +29,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Navigation
             {
                 // The validator's reason comes back in message and is passed as argument {2}
                 // before message is overwritten.
-                if (!RecipeValueModel.ValidateIngredientAddress(ingredient.Address, out message))
+                if (!RecipeValueModel.ValidateIngredientAddress(ingredient.Address, ref message))
                 {
                     message = string.Format(Resources.InvalidIngredient0InTheRecipe12, ingredient.Address, recipeGroup.Name, message);
                     errors.Add(CreateErrorInformation(recipeGroup, message));

@@ -561,7 +561,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
                 AvailableRecipes.Clear();
                 // The placeholder is always put back first, ahead of the model's configurations.
                 AvailableRecipes.Add(emptyViewModel);
-                AvailableRecipes.AddRange(listOfConfigurationModels);
+                EnumerableHelpers.AddRange(AvailableRecipes, listOfConfigurationModels);
 
                 // The pending values were just copied from the model, so nothing is left to apply.
                 IsDirty = false;

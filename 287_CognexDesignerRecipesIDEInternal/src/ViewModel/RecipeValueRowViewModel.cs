@@ -77,6 +77,18 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 			_pushValueCommand = new RelayCommand(o => this.PushValueToSystem(), _ => this.CanPushValueToSystem());
 		}
 
+		// The row of a value model (the other copy's constructor, on this copy's names): values that did not come
+		// from the data service start dirty.
+		public RecipeValueRowViewModel(RecipeValueModel model): this()
+		{
+			_address = model.Ingredient.Address;
+			_systemValue = model.Value;
+			IsDirty = model.IsNotFromDataService;
+			UpdateDataTypeFromSystem();
+			LoadValueIfMissing();
+			UpdateEditType();
+		}
+
 		public RecipeValueRowViewModel(string address): this()
 		{
 			_address = address;

@@ -143,7 +143,7 @@ namespace Cognex.Designer.Authentication.IDE
 
         private void OnBtnConfigureAuthentication_Click(Object sender, RoutedEventArgs e) {
 
-            var parameters = ObjectExplorer.GetParameters(UserAuthentication.GetAuthenticationType(Convert.ToString(cboAuthenticationModes.SelectedValue)));
+            var parameters = ObjectExplorer.GetParameters(Authentication.Internal.UserAuthentication.GetAuthenticationType(Convert.ToString(cboAuthenticationModes.SelectedValue)));
             if (parameters.Length == 0)
                 return;
 
