@@ -33,7 +33,7 @@ namespace DeviceDisconnectionMenus
                 return false;
             }
 
-            var o = e.First() as DeviceModels.DeviceNode;
+            var o = e.First() as Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal.DeviceNode;
             if (o != null)
             {
                 var p = o.Subject as Cognex.Designer.Devices.Internal.DeviceStatusMonitor;
@@ -60,8 +60,8 @@ namespace DeviceDisconnectionMenus
             var p = e;
             for (var @as = 0; @as < p.Length; @as++)
             {
-                var o = (DeviceModels.DeviceNode)p[@as];
-                o.VlVMo8IdV();
+                var o = (Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal.DeviceNode)p[@as];
+                o.Disconnect();
             }
         }
     }
