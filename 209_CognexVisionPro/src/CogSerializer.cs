@@ -91,6 +91,18 @@ namespace Cognex.VisionPro
 			}
 		}
 
+		/// <summary>
+		/// True when the saved data holds no member of that name (it was saved by a version without it), so the
+		/// loading object keeps its default for it.
+		/// </summary>
+		public static bool GetIsDefault(SerializationInfo info, string name)
+		{
+			foreach (SerializationEntry entry in info)
+				if (entry.Name == name)
+					return false;
+			return true;
+		}
+
 		/// <summary>A deep copy of the object, made by saving it and loading it back.</summary>
 		public static object DeepCopyObject(object obj)
 		{

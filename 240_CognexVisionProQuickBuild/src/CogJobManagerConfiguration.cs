@@ -111,15 +111,15 @@ namespace Cognex.VisionPro.QuickBuild {
             radioShared.Checked = (managerJob.OwnedIndependent.ProcessingModel == CogProcessingModelConstants.Serial) ? true : false;
             radImageQueueOverflowNone.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.None) ? true : false;
             radImageQueueOverflowStopJob.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.StopJob) ? true : false;
-            radImageQueueOverflowStopQB.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.StopQB) ? true : false;
+            radImageQueueOverflowStopQB.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.StopJobManager) ? true : false;
             // The discrete and TCP actions share one IOErrorAction bit set. Each radio is checked
             // only if all bits of its constant are present.
             radIOErrorNone.Checked = TestIOErrorAction(CogIOErrorActionConstants.None);
             radIOErrorStopJob.Checked = TestIOErrorAction(CogIOErrorActionConstants.StopJob);
-            radIOErrorStopQB.Checked = TestIOErrorAction(CogIOErrorActionConstants.StopQB);
-            radTCPIPErrorNone.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPNone);
-            radTCPIPErrorStopJob.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPStopJob);
-            radTCPIPErrorStopQB.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPStopQB);
+            radIOErrorStopQB.Checked = TestIOErrorAction(CogIOErrorActionConstants.StopJobManager);
+            radTCPIPErrorNone.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPIPErrorIgnore);
+            radTCPIPErrorStopJob.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPIPErrorStopJob);
+            radTCPIPErrorStopQB.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPIPErrorStopJobManager);
             chkAutoRetry.Checked = managerJob.IOClientAutoReconnect;
             chkClearQueueOnStop.Checked = managerJob.IOClearQueueOnStop == CogIOClearQueueOnStop.Enable ? true : false;
             numDiscreteQueueCapacity.Value = managerJob.IOQueueCapacity; 
@@ -1182,7 +1182,7 @@ namespace Cognex.VisionPro.QuickBuild {
             } else if (radImageQueueOverflowStopJob.Checked) {
                 mJobManager.ImageQueueOverflowAction = CogImageQueueOverflowActionConstants.StopJob;
             } else {
-                mJobManager.ImageQueueOverflowAction = CogImageQueueOverflowActionConstants.StopQB;
+                mJobManager.ImageQueueOverflowAction = CogImageQueueOverflowActionConstants.StopJobManager;
             }
 
             // This plain assignment replaces the whole bit set, including old TCP bits. It must
@@ -1192,15 +1192,15 @@ namespace Cognex.VisionPro.QuickBuild {
             } else if (radIOErrorStopJob.Checked) {
                 mJobManager.IOErrorAction = CogIOErrorActionConstants.StopJob;
             } else {
-                mJobManager.IOErrorAction = CogIOErrorActionConstants.StopQB;
+                mJobManager.IOErrorAction = CogIOErrorActionConstants.StopJobManager;
             }
 
             if (radTCPIPErrorNone.Checked) {
-                mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPNone;
+                mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPIPErrorIgnore;
             } else if (radTCPIPErrorStopJob.Checked) {
-                mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPStopJob;
+                mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPIPErrorStopJob;
             } else {
-                mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPStopQB;
+                mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPIPErrorStopJobManager;
             }
             mJobManager.IOClientAutoReconnect = chkAutoRetry.Checked;
             mJobManager.IOClearQueueOnStop = this.chkClearQueueOnStop.Checked == true ? CogIOClearQueueOnStop.Enable : CogIOClearQueueOnStop.Disable;

@@ -1099,7 +1099,7 @@ namespace Cognex.VisionPro.QuickBuild
 			// Requires a non-null mJobManager. It is true only when the running state is Stopped.
 			get
 			{
-				return (mJobManager.JobsRunningState == CogJobsRunningStateConstants.Stopped);
+				return (mJobManager.JobsRunningState == CogJobsRunningStateConstants.None);
 			}
 		}
 		/// <summary>

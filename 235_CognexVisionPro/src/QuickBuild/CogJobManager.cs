@@ -628,8 +628,23 @@ namespace Cognex.VisionPro.QuickBuild
 
 		internal bool JobNotStopped(CogJob job) => job.IsRunning;
 
+		/// <summary>Whether none, some or all of the jobs run, as the manager's operating mode runs them.</summary>
+		public CogJobsRunningStateConstants JobsRunningState
+		{
+			get
+			{
+				int running = JobsRunningCount;
+				if (running == 0)
+					return CogJobsRunningStateConstants.None;
+				bool dependent = OperatingMode == CogOperatingModeConstants.Dependent;
+				if (running == _jobs.Count)
+					return dependent ? CogJobsRunningStateConstants.AllDependentJobs : CogJobsRunningStateConstants.AllIndependentJobs;
+				return dependent ? CogJobsRunningStateConstants.SomeDependentJobs : CogJobsRunningStateConstants.SomeIndependentJobs;
+			}
+		}
+
 		/// <summary>The number of jobs that are running.</summary>
-		internal int JobsRunningState
+		internal int JobsRunningCount
 		{
 			get
 			{
@@ -644,7 +659,7 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>Shares the processors among the running jobs when the processing model is Balanced.</summary>
 		internal void UpdateBalancedStructures()
 		{
-			int running = Math.Max(1, JobsRunningState);
+			int running = Math.Max(1, JobsRunningCount);
 			ProcessorCountInternal = Math.Max(1, Environment.ProcessorCount / running);
 		}
 
@@ -720,7 +735,112 @@ namespace Cognex.VisionPro.QuickBuild
 
 		/// <summary>Raised after a result was put on the user queue (read it with <see cref="UserResult"/>).</summary>
 		public event CogUserResultAvailableEventHandler UserResultAvailable;
-		internal void FailureQueueEnqueue(ICogRecord item) => Enqueue(_failureQueue, item, FailureQueueCapacity);
+		internal void FailureQueueEnqueue(ICogRecord item)
+		{
+			Enqueue(_failureQueue, item, FailureQueueCapacity);
+			FailureItemAvailable?.Invoke(this, new CogJobManagerActionEventArgs(null, CogActionConstants.FailureItemAvailable));
+		}
+
+		public delegate void CogFailureItemAvailableEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void CogUserQueueFlushedEventHandler(object sender, CogJobManagerActionEventArgs e);
+		public delegate void CogFailureQueueFlushedEventHandler(object sender, CogJobManagerActionEventArgs e);
+
+		/// <summary>Raised after an item was put on the failure queue (read it with <see cref="FailureItem"/>).</summary>
+		public event CogFailureItemAvailableEventHandler FailureItemAvailable;
+		public event CogUserQueueFlushedEventHandler UserQueueFlushed;
+		public event CogFailureQueueFlushedEventHandler FailureQueueFlushed;
+
+		/// <summary>Empties the user queue.</summary>
+		public void UserQueueFlush()
+		{
+			lock (_userQueue.SyncRoot)
+				_userQueue.Clear();
+			UserQueueFlushed?.Invoke(this, new CogJobManagerActionEventArgs(null, CogActionConstants.UserQueueFlushed));
+		}
+
+		/// <summary>Empties the failure queue.</summary>
+		public void FailureQueueFlush()
+		{
+			lock (_failureQueue.SyncRoot)
+				_failureQueue.Clear();
+			FailureQueueFlushed?.Invoke(this, new CogJobManagerActionEventArgs(null, CogActionConstants.FailureQueueFlushed));
+		}
+
+		/// <summary>Raised after the manager's state or one of its settings changed.</summary>
+		public event CogChangedEventHandler Changed;
+
+		private void OnChanged() => Changed?.Invoke(this, new CogChangedEventArgs(0));
+
+		private CogImageQueueOverflowActionConstants _imageQueueOverflowAction;
+		private CogIOErrorActionConstants _ioErrorAction;
+		private bool _ioClientAutoReconnect;
+
+		/// <summary>What a job's full image queue does.</summary>
+		public CogImageQueueOverflowActionConstants ImageQueueOverflowAction
+		{
+			get => _imageQueueOverflowAction;
+			set { _imageQueueOverflowAction = value; OnChanged(); }
+		}
+
+		/// <summary>What an I/O error does (a discrete and a TCP/IP action, as bits).</summary>
+		public CogIOErrorActionConstants IOErrorAction
+		{
+			get => _ioErrorAction;
+			set { _ioErrorAction = value; OnChanged(); }
+		}
+
+		/// <summary>Whether a TCP/IP client device reconnects by itself after its connection dropped.</summary>
+		public bool IOClientAutoReconnect
+		{
+			get => _ioClientAutoReconnect;
+			set { _ioClientAutoReconnect = value; OnChanged(); }
+		}
+
+		/// <summary>The independent mode's settings (only in that mode, as CogJob.OwnedIndependent).</summary>
+		public CogJobManagerIndependent OwnedIndependent
+		{
+			get
+			{
+				if (OperatingMode != CogOperatingModeConstants.Independent)
+					throw new Cognex.VisionPro.Exceptions.CogOperatingModeMismatchException(CogLocalizer.GetString(typeof(Cognex.VisionPro.QuickBuild.Core.Resources.CogResourceKeys), "RkOwnedIndependent"));
+				return _independent;
+			}
+		}
+
+		/// <summary>The dependent mode's vision tool, links and real-time queue (only in that mode).</summary>
+		public CogJobManagerDependent OwnedDependent
+		{
+			get
+			{
+				if (OperatingMode != CogOperatingModeConstants.Dependent)
+					throw new Cognex.VisionPro.Exceptions.CogOperatingModeMismatchException(CogLocalizer.GetString(typeof(Cognex.VisionPro.QuickBuild.Core.Resources.CogResourceKeys), "RkOwnedDependent"));
+				return _dependent;
+			}
+		}
+
+		/// <summary>A manager with this one's settings and none of its jobs, devices or queued results.</summary>
+		public CogJobManager CloneParameters()
+		{
+			CogJobManager copy = new CogJobManager();
+			copy.Name = Name;
+			copy.OperatingMode = OperatingMode;
+			copy.ProcessingModelInternal = ProcessingModelInternal;
+			copy.ProcessorCountInternal = ProcessorCountInternal;
+			copy.IOEnable = IOEnable;
+			copy.IOClearQueueOnStop = IOClearQueueOnStop;
+			copy.IOQueueCapacity = IOQueueCapacity;
+			copy.FailureLogModes = FailureLogModes;
+			copy.UserQueueResultCreation = UserQueueResultCreation;
+			copy.UserQueueCapacity = UserQueueCapacity;
+			copy.FailureQueueCapacity = FailureQueueCapacity;
+			copy.GarbageCollection = GarbageCollection;
+			copy.GarbageCollectionInterval = GarbageCollectionInterval;
+			copy._realTimeQueueCapacity = _realTimeQueueCapacity;
+			copy._imageQueueOverflowAction = _imageQueueOverflowAction;
+			copy._ioErrorAction = _ioErrorAction;
+			copy._ioClientAutoReconnect = _ioClientAutoReconnect;
+			return copy;
+		}
 
 		/// <summary>Takes the oldest user result off its queue (null when empty).</summary>
 		public ICogRecord UserResult() => Dequeue(_userQueue);
@@ -804,6 +924,7 @@ namespace Cognex.VisionPro.QuickBuild
 				return;
 			State = state;
 			StateChanged?.Invoke(this, EventArgs.Empty);
+			OnChanged();
 		}
 
 		internal void OnStopped(bool runContinuous) => Stopped?.Invoke(this, EventArgs.Empty);

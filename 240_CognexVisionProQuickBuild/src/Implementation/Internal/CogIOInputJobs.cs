@@ -94,7 +94,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 					case 4194304L:
 						// For these two state flags only, the dialog stays usable just while I/O
 						// is disabled and jobs are stopped.
-						this.Enabled = !_manager.IOEnable && _manager.JobsRunningState == CogJobsRunningStateConstants.Stop;
+						this.Enabled = !_manager.IOEnable && _manager.JobsRunningState == CogJobsRunningStateConstants.None;
 						break;
 				}
 			}
