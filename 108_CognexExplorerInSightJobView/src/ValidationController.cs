@@ -107,8 +107,8 @@ namespace Cognex.Explorer.InSight.JobView
       List<TreeNode> nodeList = new List<TreeNode>();      
       // A tag name such as "Tool.Score" becomes the cell node "Tool" with the child "Score"; a
       // name with no dot becomes a top-level node with no children.
-      SymbolicTagMapCollection collection = mInSight.GetInternalIsp().EvMessageHandler.TagMapCollection;
-      foreach (SymbolicTagMap map in collection)
+      SolmetorSymbolicTagCollection collection = mInSight.GetInternalIsp().EvMessageHandler.TagMapCollection;
+      foreach (SolmetorSymbolicTag map in collection)
       {
         string cellName = map.Name;
         string subName = null;
@@ -459,7 +459,7 @@ namespace Cognex.Explorer.InSight.JobView
     private ValidationAssertion CreateAssertion(string tag)
     {
       int typeIndex = 0;
-      SymbolicTagMap map = this.InSight.GetInternalIsp().EvMessageHandler.TagMapCollection[tag];      
+      SolmetorSymbolicTag map = this.InSight.GetInternalIsp().EvMessageHandler.TagMapCollection[tag];      
       if (map != null)
       {
         SolmetorCell cell = this.InSight.Results.Cells[map.Location];

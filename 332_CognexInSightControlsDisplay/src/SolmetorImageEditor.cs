@@ -430,7 +430,7 @@ namespace Cognex.InSight.Controls.Display
                     }
                     // The display shows results, so the image is wrapped in a result set with
                     // every other part left null.
-                    mResults = new SolmetorResultSet(0, null, mImage, null, null, null, null, null, null, null, null, null); ;
+                    mResults = new SolmetorResultSet(0, null, mImage, null, null, null, null, null, null, null, null, SolmetorStatusLevel.None); ;
 
                     // Fancy fit
                     double scale1 = (double)this.ctlSolmetorInSightDisplay.Width / (double)mImage.Width;
@@ -457,7 +457,7 @@ namespace Cognex.InSight.Controls.Display
                 {
                     mImage = null;
                     mImageBuffer = null;
-                    mResults = new SolmetorResultSet(0, null, null, null, null, null, null, null, null, null, null, null);
+                    mResults = new SolmetorResultSet(0, null, null, null, null, null, null, null, null, null, null, SolmetorStatusLevel.None);
                     this.ctlSolmetorInSightDisplay.ResultsInternal = mResults;
                     UpdateModeToolbarButtons(mCurrentMode, false);
                     UpdateSaveCancelToolbarButtons(false);
@@ -571,7 +571,7 @@ namespace Cognex.InSight.Controls.Display
         {
             ISolmetorImageBuffer newImageBuffer = SolmetorImageBuffer.Copy(image.Buffer, SolmetorPixelFormat.Format8bppGrayscale);
             mImage = new SolmetorImage(newImageBuffer);
-            mResults = new SolmetorResultSet(0, null, mImage, null, null, null, null, null, null, null, null, null);
+            mResults = new SolmetorResultSet(0, null, mImage, null, null, null, null, null, null, null, null, SolmetorStatusLevel.None);
             this.ctlSolmetorInSightDisplay.ResultsInternal = mResults;
         }
 

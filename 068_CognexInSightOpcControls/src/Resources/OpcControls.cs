@@ -25,5 +25,13 @@ namespace Cognex.InSight.Opc.Controls.Resources
         internal static string IpAddressMinRangeException { get { return "The minimum of the range must be between 0 and 255."; } }
         internal static string IpAddressMaxRangeException { get { return "The maximum of the range must be between 0 and 255."; } }
         internal static string IpAddressFieldParameterException { get { return "The field must be between 0 and 3."; } }
+        internal static string IPAddressRangeError_NoArgs { get { return "The IP address is out of range."; } }
+        internal static string IPAddressDuplicateError { get { return "The IP address {0} is already used by {1}."; } }
+        internal static string PasswordError { get { return "Invalid password."; } }
+        internal static string UserNameError { get { return "Invalid user name."; } }
+        internal static string DnsNameError { get { return "Invalid DNS name."; } }
+        internal static string SensorNameDuplicateError { get { return "The sensor name {0} is already used."; } }
+        internal static string SensorNameError { get { return "Invalid sensor name."; } }
+        internal static string VerifyPasswordError { get { return "The passwords do not match."; } }
     }
 }

@@ -441,7 +441,7 @@ namespace Cognex.InSight.Controls.Display.Network
                   case SolmetorAuthenticationAlgorithms.MD5:
 							cboAH.SelectedIndex = 1;
 							break;
-						case SolmetorAuthenticationAlgorithms.SHA:
+						case SolmetorAuthenticationAlgorithms.SHA1:
 							cboAH.SelectedIndex = 2;
 							break;
 						default:
@@ -456,7 +456,7 @@ namespace Cognex.InSight.Controls.Display.Network
 						case SolmetorAuthenticationAlgorithms.MD5:
 							cboIntegrityAlg.SelectedIndex = 1;
 							break;
-						case SolmetorAuthenticationAlgorithms.SHA:
+						case SolmetorAuthenticationAlgorithms.SHA1:
 							cboIntegrityAlg.SelectedIndex = 2;
 							break;
 						default:
@@ -1010,7 +1010,7 @@ namespace Cognex.InSight.Controls.Display.Network
 						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.MD5;
 						break;
 					case 2:
-						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.SHA;
+						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.SHA1;
 						break;
 					default:
 						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.None;
@@ -1029,7 +1029,7 @@ namespace Cognex.InSight.Controls.Display.Network
 						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.MD5;
 						break;
 					case 2:
-						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.SHA;
+						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.SHA1;
 						break;
 					default:
 						mAuthenAlgorithm = SolmetorAuthenticationAlgorithms.None;
