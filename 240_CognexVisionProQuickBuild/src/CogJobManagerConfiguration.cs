@@ -106,7 +106,7 @@ namespace Cognex.VisionPro.QuickBuild {
             chkAccept.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Accept) == CogFailureLogModeConstants.Accept) ? true : false);
             chkReject.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Reject) == CogFailureLogModeConstants.Reject) ? true : false);
             chkError.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Error) == CogFailureLogModeConstants.Error) ? true : false);
-            chkWarn.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Warn) == CogFailureLogModeConstants.Warn) ? true : false);
+            chkWarn.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Warning) == CogFailureLogModeConstants.Warning) ? true : false);
             radioBalanced.Checked = (managerJob.OwnedIndependent.ProcessingModel == CogProcessingModelConstants.Balanced) ? true : false;
             radioShared.Checked = (managerJob.OwnedIndependent.ProcessingModel == CogProcessingModelConstants.Serial) ? true : false;
             radImageQueueOverflowNone.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.None) ? true : false;
@@ -1171,7 +1171,7 @@ namespace Cognex.VisionPro.QuickBuild {
                 mJobManager.FailureLogModes |= CogFailureLogModeConstants.Error;
             }
             if (chkWarn.Checked) {
-                mJobManager.FailureLogModes |= CogFailureLogModeConstants.Warn;
+                mJobManager.FailureLogModes |= CogFailureLogModeConstants.Warning;
             }
             // We no longer support the state of independent/dependent job manager state and hence remove all current checks
             // for that check code

@@ -1162,7 +1162,7 @@ namespace Cognex.VisionPro.QuickBuild
 		{
 			get
 			{
-				return mJobManager.OperatingMode == CogOperatingModeConstants.DependentMode;
+				return mJobManager.OperatingMode == CogOperatingModeConstants.Dependent;
 			}
 		}
 		private void updateCount(string currentPos, string totalCount)

@@ -687,6 +687,15 @@ namespace Cognex.VisionPro.QuickBuild
 		public int JobCount => _jobs.Count;
 		public CogJob Job(int index) => (CogJob)_jobs[index];
 
+		/// <summary>The manager's job of that name.</summary>
+		public CogJob Job(string name)
+		{
+			foreach (CogJob job in _jobs)
+				if (job.Name == name)
+					return job;
+			throw new ArgumentException("The manager holds no job named " + name + ".", "name");
+		}
+
 		public delegate void CogJobAddedEventHandler(object sender, CogJobManagerActionEventArgs e);
 		public delegate void CogJobRemovedEventHandler(object sender, CogJobManagerActionEventArgs e);
 

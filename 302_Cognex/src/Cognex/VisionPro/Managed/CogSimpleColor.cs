@@ -67,6 +67,54 @@ namespace Cognex.VisionPro
 
         private static int ToByte(double v) { return v <= 0 ? 0 : v >= 255 ? 255 : (int)Math.Round(v); }
 
+        public void UpdateUsingMeanColorFromImageRegion(ICogImage image, ICogRegion region)
+        {
+            UpdateUsingMeanColorFromImageRegion(image, region, mColorSpace);
+        }
+
+        /// <summary>
+        /// Takes the mean colour of the image's pixels whose centres lie inside the region (all of them for a null
+        /// region), in the given colour space. A grey image gives a grey colour.
+        /// </summary>
+        public void UpdateUsingMeanColorFromImageRegion(ICogImage image, ICogRegion region, CogImageColorSpaceConstants colorSpace)
+        {
+            if (image == null) throw new ArgumentNullException(nameof(image));
+            CogImage24PlanarColor color = image as CogImage24PlanarColor;
+            CogImage8Grey grey = image as CogImage8Grey;
+            if (color == null && grey == null) throw new ArgumentException("The image is neither an 8-bit grey nor a planar colour image.", nameof(image));
+            ICogTransform2D toRegion = region == null ? null : image.GetTransform(region.SelectedSpaceName, "#");
+            double sum0 = 0, sum1 = 0, sum2 = 0;
+            long count = 0;
+            for (int y = 0; y < image.Height; y++)
+                for (int x = 0; x < image.Width; x++)
+                {
+                    if (toRegion != null)
+                    {
+                        double rx, ry;
+                        toRegion.MapPoint(x + 0.5, y + 0.5, out rx, out ry);
+                        if (region.DistanceToPoint(rx, ry) > 0) continue;
+                    }
+                    byte v0, v1, v2;
+                    if (color != null) color.GetPixel(x, y, out v0, out v1, out v2);
+                    else v0 = v1 = v2 = grey.GetPixel(x, y);
+                    sum0 += v0; sum1 += v1; sum2 += v2;
+                    count++;
+                }
+            if (count == 0) throw new ArgumentException("The region holds no pixel of the image.", nameof(region));
+            CogSimpleColor mean = new CogSimpleColor(CogImageColorSpaceConstants.RGB, sum0 / count, sum1 / count, sum2 / count);
+            if (colorSpace != CogImageColorSpaceConstants.RGB) mean = CogImageConvert.GetHSIColor(mean);
+            SuspendChangedEvent();
+            try
+            {
+                ColorSpace = mean.mColorSpace;
+                Plane0 = mean.mPlane0; Plane1 = mean.mPlane1; Plane2 = mean.mPlane2;
+            }
+            finally
+            {
+                ResumeAndRaiseChangedEvent();
+            }
+        }
+
         public object Clone() { return new CogSimpleColor(this); }
     }
 
