@@ -108,7 +108,7 @@ namespace Cognex.VisionPro.QuickBuild {
             chkError.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Error) == CogFailureLogModeConstants.Error) ? true : false);
             chkWarn.Checked = (((managerJob.FailureLogModes & CogFailureLogModeConstants.Warning) == CogFailureLogModeConstants.Warning) ? true : false);
             radioBalanced.Checked = (managerJob.OwnedIndependent.ProcessingModel == CogProcessingModelConstants.Balanced) ? true : false;
-            radioShared.Checked = (managerJob.OwnedIndependent.ProcessingModel == CogProcessingModelConstants.Serial) ? true : false;
+            radioShared.Checked = (managerJob.OwnedIndependent.ProcessingModel == CogProcessingModelConstants.Shared) ? true : false;
             radImageQueueOverflowNone.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.None) ? true : false;
             radImageQueueOverflowStopJob.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.StopJob) ? true : false;
             radImageQueueOverflowStopQB.Checked = (managerJob.ImageQueueOverflowAction == CogImageQueueOverflowActionConstants.StopJobManager) ? true : false;
@@ -121,7 +121,7 @@ namespace Cognex.VisionPro.QuickBuild {
             radTCPIPErrorStopJob.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPIPErrorStopJob);
             radTCPIPErrorStopQB.Checked = TestIOErrorAction(CogIOErrorActionConstants.TCPIPErrorStopJobManager);
             chkAutoRetry.Checked = managerJob.IOClientAutoReconnect;
-            chkClearQueueOnStop.Checked = managerJob.IOClearQueueOnStop == CogIOClearQueueOnStop.Enable ? true : false;
+            chkClearQueueOnStop.Checked = managerJob.IOClearQueueOnStop == CogIOClearQueueOnStop.IO ? true : false;
             numDiscreteQueueCapacity.Value = managerJob.IOQueueCapacity; 
 
             ShowToolTips(ToolTips);
@@ -1175,7 +1175,7 @@ namespace Cognex.VisionPro.QuickBuild {
             }
             // We no longer support the state of independent/dependent job manager state and hence remove all current checks
             // for that check code
-            mJobManager.OwnedIndependent.ProcessingModel = this.radioBalanced.Checked ? CogProcessingModelConstants.Balanced : CogProcessingModelConstants.Serial;
+            mJobManager.OwnedIndependent.ProcessingModel = this.radioBalanced.Checked ? CogProcessingModelConstants.Balanced : CogProcessingModelConstants.Shared;
             // If no radio in a group is checked, the final else branch picks StopQB.
             if (radImageQueueOverflowNone.Checked) {
                 mJobManager.ImageQueueOverflowAction = CogImageQueueOverflowActionConstants.None;
@@ -1203,7 +1203,7 @@ namespace Cognex.VisionPro.QuickBuild {
                 mJobManager.IOErrorAction |= CogIOErrorActionConstants.TCPIPErrorStopJobManager;
             }
             mJobManager.IOClientAutoReconnect = chkAutoRetry.Checked;
-            mJobManager.IOClearQueueOnStop = this.chkClearQueueOnStop.Checked == true ? CogIOClearQueueOnStop.Enable : CogIOClearQueueOnStop.Disable;
+            mJobManager.IOClearQueueOnStop = this.chkClearQueueOnStop.Checked == true ? CogIOClearQueueOnStop.IO : CogIOClearQueueOnStop.None;
             mJobManager.IOQueueCapacity = System.Convert.ToInt32(numDiscreteQueueCapacity.Value);
         }
 

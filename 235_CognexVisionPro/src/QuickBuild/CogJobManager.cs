@@ -867,6 +867,18 @@ namespace Cognex.VisionPro.QuickBuild
 		}
 		public ICogRecord FailureItem() => Dequeue(_failureQueue);
 
+		/// <summary>The failure record at index (0 the oldest); with removeResult it also leaves the queue.</summary>
+		public ICogRecord FailureItem(int index, bool removeResult)
+		{
+			lock (_failureQueue.SyncRoot)
+			{
+				ICogRecord record = (ICogRecord)_failureQueue[index];
+				if (removeResult)
+					_failureQueue.RemoveAt(index);
+				return record;
+			}
+		}
+
 		internal void RealTimeQueueEnqueue(ICogRecord result)
 		{
 			bool overflowed = Enqueue(_realTimeQueue, result, _realTimeQueueCapacity);
