@@ -38,11 +38,11 @@ namespace Cognex.VisionPro.Implementation
         return null;
 
       // First clone the region
-      cloneRegion = ((ICogRegion) (region.Clone()));
+      cloneRegion = ((ICogRegion) (((ICloneable) region).Clone()));
 
       // If so know, apply the new color to the clone
       if (newColor != CogColorConstants.None)
-        cloneRegion.Color = newColor;
+        ((ICogGraphic) cloneRegion).Color = newColor;
 
       // Next take care of the SelectedSpaceName property
 
@@ -66,7 +66,7 @@ namespace Cognex.VisionPro.Implementation
         else
           {
           // Find the fully-qualified pathname for the specified name
-          lookedUpName = imageForResolvingSpaceName.CoordinateSpaceTree.LookUpName(fullyQualifiedName, CogSpaceTreePathnameConstants.FullyQualifiedPathname);
+          lookedUpName = imageForResolvingSpaceName.CoordinateSpaceTree.LookUpName(fullyQualifiedName, CogSpaceTreePathnameConstants.Full);
           // A resolved name with no fully-qualified pathname in the tree is also a failure.
           if ((object)lookedUpName == null)
             throw new InvalidOperationException();

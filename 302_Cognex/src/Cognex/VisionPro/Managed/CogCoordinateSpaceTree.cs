@@ -45,6 +45,13 @@ namespace Cognex.VisionPro
             return full;
         }
 
+        /// <summary>The name of a space in the form asked for: its leaf name for Partial, else its full name.</summary>
+        public string LookUpName(string name, CogSpaceTreePathnameConstants pathnameType)
+        {
+            string full = ResolvePartialName(name);
+            return pathnameType == CogSpaceTreePathnameConstants.Partial && full != Root ? full.Substring(full.LastIndexOf('\\') + 1) : full;
+        }
+
         /// <summary>Adds the space newSpaceName under parentSpaceName; transform maps the new space's points into the parent.</summary>
         public void AddSpace(string parentSpaceName, string newSpaceName, ICogTransform2D transform, bool copyTransform, CogAddSpaceConstants addConstant)
         {
