@@ -327,6 +327,20 @@ namespace Cognex.VisionPro.Implementation
 			return ExceptionLocator.GetExceptionForHR(errorCode, errorInfo) ?? CogMarshal.GetSystemExceptionForHR(errorCode, errorInfo);
 		}
 
+		// The overloads without error information (GetExceptionForHR(int) calls them).
+		private static Exception GetModuleExceptionForHR(int errorCode)
+		{
+			return ExceptionLocator.GetExceptionForHR(errorCode, IntPtr.Zero) ?? CogMarshal.GetSystemExceptionForHR(errorCode);
+		}
+
+		private static Exception GetGlobalExceptionForHR(int errorCode)
+		{
+			// The two-argument form's fallback takes a reference on the error info, which fails on a null
+			// pointer; a code with no typed exception takes the framework's mapping instead.
+			Exception ex = CogMarshal.GetGlobalExceptionForHR(errorCode, IntPtr.Zero);
+			return ex is ArgumentNullException ? CogMarshal.GetSystemExceptionForHR(errorCode) : ex;
+		}
+
 		private static Exception GetGlobalExceptionForHR(int errorCode, IntPtr errorInfo)
 		{
 			// strMsg feeds every typed exception below. The default branch passes errorInfo on
