@@ -81,12 +81,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             }
             catch (UserAbortStartupException)
             {
-                this.LogInfo(Exports.Resources.StartupAbortedBecauseTheUserCanceledLogin);
+                this.LogInfo(Resources.StartupAbortedBecauseTheUserCanceledLogin);
                 CloseApplication();
             }
             catch (Exception ex)
             {
-                this.LogErrorException(Exports.Resources.FailureWhenTryingToEstablishConnectionToDocumentFile, ex);
+                this.LogErrorException(Resources.FailureWhenTryingToEstablishConnectionToDocumentFile, ex);
 
                 // Load up error page
                 mMainContentControl.Content = new StartupErrorView { DataContext = new StartupErrorViewModel { ConnectionErrorDetails = ex } };
@@ -126,12 +126,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             var devEnvModeProvider = Locator.Current.GetInstance<IDevEnvModeProvider>();
             if (devEnvModeProvider.Mode == DevEnvMode.Connected || devEnvModeProvider.Mode == DevEnvMode.Emulated)
             {
-                Locator.Current.GetInstance<IDocumentManager>().SaveLayout(Exports.Resources.DefaultLayoutFileName);
+                Locator.Current.GetInstance<IDocumentManager>().SaveLayout(Resources.DefaultLayoutFileName);
             }
 
             if (Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Offline)
             {
-                Locator.Current.GetInstance<IDocumentManager>().SaveLayout(Exports.Resources.OfflineLayoutFileName);
+                Locator.Current.GetInstance<IDocumentManager>().SaveLayout(Resources.OfflineLayoutFileName);
             }
 
             // Invoke the shutdown event for anyone else who may need to do cleanup.
@@ -192,7 +192,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             }
             catch (Exception ex)
             {
-                this.LogErrorException(Exports.Resources.FailureWhenTryingToEstablishConnectionToDocumentFile, ex);
+                this.LogErrorException(Resources.FailureWhenTryingToEstablishConnectionToDocumentFile, ex);
 
                 // Load up error page
                 ShowConnectionError(ex);
@@ -271,7 +271,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             }
             catch (Exception ex)
             {
-                this.LogErrorException(Exports.Resources.FailureWhenTryingToEstablishConnectionToDocumentFile, ex);
+                this.LogErrorException(Resources.FailureWhenTryingToEstablishConnectionToDocumentFile, ex);
 
                 // Load up error page.
                 var cmdView = new StartupErrorView { DataContext = new StartupErrorViewModel { ConnectionErrorDetails = ex } };

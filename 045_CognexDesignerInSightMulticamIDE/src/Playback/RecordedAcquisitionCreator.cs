@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 {
+	using Acquisition = Cognex.Filmstrip.Acquisition; // the namespace Cognex.Designer.InSight.Acquisition would hide it
 	[Shared]
 	[Export(typeof(RecordedAcquisitionCreator))]
 	internal class RecordedAcquisitionCreator

@@ -115,9 +115,9 @@ namespace Cognex.Designer.Remote.Editor.Synchronizers
         {
             // Files are pulled only when entering Debug from Run or from Offline; every other
             // transition, including Debug to Debug, copies nothing.
-            if (e.Mode == DevEnvMode.Debug && e.LastMode == DevEnvMode.Run)
+            if (e.Mode == DevEnvMode.Program && e.LastMode == DevEnvMode.Run)
                 CopyFilesFromController();
-            else if (e.Mode == DevEnvMode.Debug && e.LastMode == DevEnvMode.Offline)
+            else if (e.Mode == DevEnvMode.Program && e.LastMode == DevEnvMode.Disconnected)
                 CopyFilesFromController();
         }
 
