@@ -52,7 +52,7 @@ namespace Cognex.Explorer.InSight.JobView
       if (mDisplay != null)
       {
         mDisplay.InSightChanged -= new EventHandler(Display_InSightChanged);
-        mDisplay.StateChanged -= new EventHandler(Display_StateChanged);
+        mDisplay.StateChanged -= new SolmetorDisplayStateChangedEventHandler(Display_StateChanged);
         mDisplay.PlayActiveChanged -= new EventHandler(Display_PlayActiveChanged);        
         mDisplay.ConnectedChanged -= new EventHandler(mDisplay_ConnectedChanged);
       }
@@ -259,7 +259,7 @@ namespace Cognex.Explorer.InSight.JobView
         if (mDisplay != null)
         {
           mDisplay.InSightChanged -= new EventHandler(Display_InSightChanged);
-          mDisplay.StateChanged -= new EventHandler(Display_StateChanged);
+          mDisplay.StateChanged -= new SolmetorDisplayStateChangedEventHandler(Display_StateChanged);
           mDisplay.PlayActiveChanged -= new EventHandler(Display_PlayActiveChanged);
           mDisplay.ConnectedChanged -= new EventHandler(mDisplay_ConnectedChanged);
         }
@@ -267,7 +267,7 @@ namespace Cognex.Explorer.InSight.JobView
         if (mDisplay != null)
         {
           mDisplay.InSightChanged += new EventHandler(Display_InSightChanged);
-          mDisplay.StateChanged += new EventHandler(Display_StateChanged);
+          mDisplay.StateChanged += new SolmetorDisplayStateChangedEventHandler(Display_StateChanged);
           mDisplay.PlayActiveChanged += new EventHandler(Display_PlayActiveChanged);
           mDisplay.ConnectedChanged += new EventHandler(mDisplay_ConnectedChanged);
           // Setting the display also picks up its InSight instance; setting the display to null

@@ -40,7 +40,7 @@ namespace Cognex.Explorer.InSight.JobView
       if (mDisplay != null)
       {
         mDisplay.InSightChanged -= new EventHandler(Display_InSightChanged);
-        mDisplay.StateChanged -= new EventHandler(Display_StateChanged);
+        mDisplay.StateChanged -= new SolmetorDisplayStateChangedEventHandler(Display_StateChanged);
         mDisplay.ConnectedChanged -= new EventHandler(mDisplay_ConnectedChanged);
       }
       mDisplay = null;
@@ -272,14 +272,14 @@ namespace Cognex.Explorer.InSight.JobView
         if (mDisplay != null)
         {
           mDisplay.InSightChanged -= new EventHandler(Display_InSightChanged);
-          mDisplay.StateChanged -= new EventHandler(Display_StateChanged);
+          mDisplay.StateChanged -= new SolmetorDisplayStateChangedEventHandler(Display_StateChanged);
           mDisplay.ConnectedChanged -= new EventHandler(mDisplay_ConnectedChanged);
         }
         mDisplay = value;
         if (mDisplay != null)
         {
           mDisplay.InSightChanged += new EventHandler(Display_InSightChanged);
-          mDisplay.StateChanged += new EventHandler(Display_StateChanged);
+          mDisplay.StateChanged += new SolmetorDisplayStateChangedEventHandler(Display_StateChanged);
           mDisplay.ConnectedChanged += new EventHandler(mDisplay_ConnectedChanged);
           // Follows the display's current sensor immediately. Later changes arrive through
           // Display_InSightChanged.

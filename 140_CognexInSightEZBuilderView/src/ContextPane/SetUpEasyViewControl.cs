@@ -19,6 +19,7 @@ using Telerik.WinControls.UI;
 
 namespace Cognex.InSight.EZBuilderView.ContextPane
 {
+	using EZBuilderView = Cognex.InSight.EZBuilderView.Resources.EZBuilderView;
 	public partial class SetUpEasyViewControl : UserControl, IEasyViewSetup, IFenvavelPermissionBased, IHaveLayoutConstraints
 	{
 		#region global

@@ -101,7 +101,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return true;
             }
 
-            public ProjectContent Export()
+            public ProjectContent Export(ExportContext context)
             {
                 return _projectContent;
             }

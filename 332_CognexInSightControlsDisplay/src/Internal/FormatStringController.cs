@@ -7,7 +7,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     /// fields (its delimiter), read back from a format as StringfFormat.ParseFormats returns it, with the
     /// escapes written as in the expression text (a carriage return as the two characters \r).
     /// </summary>
-    public class FormatStringController
+    public partial class FormatStringController
     {
         private const string CarriageReturn = @"\r";
         private const string LineFeed = @"\n";

@@ -437,7 +437,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             this.mController.OnPadChanged(this.Pad);
         }
 
-        protected override void OnChildRequestedResize(Size delta)
+        protected void OnChildRequestedResize(Size delta)
         {
             // Only the axes the child asked to change are pinned to the current size; e.g. a delta
             // of (10, 0) fixes the minimum width and keeps the minimum height.

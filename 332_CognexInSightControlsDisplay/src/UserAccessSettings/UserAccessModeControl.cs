@@ -120,7 +120,7 @@ namespace Cognex.InSight.Controls.Display.UserAccessSettings
     private void Mode_CheckedChanged(object sender, EventArgs e)
     {
       // View handles its widgets state and routes all state change notifications to the controller
-      mController.OnModeChanged(rbtEnableClassic.Checked ? UserAccessMode.Legacy : UserAccessMode.CognexDirectory);
+      mController.OnModeChanged(rbtEnableClassic.Checked ? UserAccessMode.Legacy : UserAccessMode.Directory);
     }
 
     protected override void Dispose(bool disposing)
