@@ -68,7 +68,7 @@ namespace Bootstrap
                     projectPath = projectFileName;
                     dirName = Path.GetDirectoryName(projectFileName);
                     _startupInfo.Add("ProjectsPath", dirName);
-                    _startupInfo.Add(KnownStartupValues.Password, password);
+                    _startupInfo.Add(StartupInfoSettings.Password, password);
                 }
                 else
                 {
@@ -79,11 +79,11 @@ namespace Bootstrap
 
                 // ProcessPassword may hand back a different password. That value, not the one
                 // given, is stored and returned.
-                if (!ProjectSource.ProcessPassword(projectPath, _startupInfo.Get(KnownStartupValues.Password), out updatedPassword))
+                if (!ProjectSource.ProcessPassword(projectPath, _startupInfo.Get(StartupInfoSettings.Password), out updatedPassword))
                 {
                     throw new UnauthorizedAccessException("Provided password is not valid.");
                 }
-                _startupInfo.Add(KnownStartupValues.Password, updatedPassword);
+                _startupInfo.Add(StartupInfoSettings.Password, updatedPassword);
 
                 Assembly[] loadedPlugins = PluginManager.GetPluginAssemblies(_sysInformation, _startupInfo).ToArray();
 
@@ -110,7 +110,7 @@ namespace Bootstrap
                 // After Initialize, the startup info comes from the service locator, so the
                 // password and ProjectsPath are added again to that instance.
                 _startupInfo = Locator.Current.GetInstance<IStartupInfo>();
-                _startupInfo.Add(KnownStartupValues.Password, updatedPassword);
+                _startupInfo.Add(StartupInfoSettings.Password, updatedPassword);
                 _startupInfo.Add("ProjectsPath", dirName);
 
                 _projectSource = Locator.Current.GetInstance<Cognex.Designer.Core.Project.IProjectSource>();

@@ -9,11 +9,11 @@ using Diff = Cognex.Diff;
 namespace DiffTreeView {
     internal class DiffTreeViewModel : Diff.UI.ClosableViewModel {
         private ProjectDiffBuilder _projectDiffBuilder;
-        private Diff.UI.RelayCommand _helpButtonClick;
-        private Diff.UI.RelayCommand _licenseButtonClick;
-        private Diff.UI.ViewModelBase _selectedNode;
+        private Cognex.Designer.UI.Utils.RelayCommand _helpButtonClick;
+        private Cognex.Designer.UI.Utils.RelayCommand _licenseButtonClick;
+        private Cognex.Designer.UI.Utils.ViewModelBase _selectedNode;
         private string _status;
-        private Diff.UI.RelayCommand _treeviewSelectedItemChanged;
+        private Cognex.Designer.UI.Utils.RelayCommand _treeviewSelectedItemChanged;
         private readonly ObservableCollection<DiffNodeGroup> _diffNodeGroups;
 
         internal DiffTreeViewModel(string leftPath, string rightPath, string leftName, string rightName, ProjectHost host) {
@@ -66,7 +66,7 @@ namespace DiffTreeView {
         /// Only the selection handler sets this, and each accepted selection creates a new view
         /// model.
         /// </summary>
-        public Diff.UI.ViewModelBase SelectedNode {
+        public Cognex.Designer.UI.Utils.ViewModelBase SelectedNode {
             get {
                 return _selectedNode;
             }
@@ -76,23 +76,23 @@ namespace DiffTreeView {
             }
         }
 
-        public Diff.UI.RelayCommand TreeviewSelectedItemChanged {
+        public Cognex.Designer.UI.Utils.RelayCommand TreeviewSelectedItemChanged {
             get {
                 // The command is created on first access and then reused, so every caller gets the
                 // same instance.
-                return _treeviewSelectedItemChanged ?? (_treeviewSelectedItemChanged = new Diff.UI.RelayCommand(param => OnTreeviewSelectedItemChanged(param)));
+                return _treeviewSelectedItemChanged ?? (_treeviewSelectedItemChanged = new Cognex.Designer.UI.Utils.RelayCommand(param => OnTreeviewSelectedItemChanged(param)));
             }
         }
 
-        public Diff.UI.RelayCommand HelpButtonClick {
+        public Cognex.Designer.UI.Utils.RelayCommand HelpButtonClick {
             get {
-                return _helpButtonClick ?? (_helpButtonClick = new Diff.UI.RelayCommand(param => OpenHelpWindow()));
+                return _helpButtonClick ?? (_helpButtonClick = new Cognex.Designer.UI.Utils.RelayCommand(param => OpenHelpWindow()));
             }
         }
 
-        public Diff.UI.RelayCommand LicenseButtonClick {
+        public Cognex.Designer.UI.Utils.RelayCommand LicenseButtonClick {
             get {
-                return _licenseButtonClick ?? (_licenseButtonClick = new Diff.UI.RelayCommand(param => OpenLicenseWindow()));
+                return _licenseButtonClick ?? (_licenseButtonClick = new Cognex.Designer.UI.Utils.RelayCommand(param => OpenLicenseWindow()));
             }
         }
 
@@ -124,7 +124,7 @@ namespace DiffTreeView {
             // DiffMatchPatch diffs. If DiffData is neither a tree nor a file, SelectedNode keeps
             // its previous value.
             if (diffNode.DiffData is Diff.UI.DiffFile diffFile)
-                SelectedNode = new Diff.UI.FileDiffControlViewModel((List<Diff.UI.ThirdParty.DiffMatchPatch.Diff>) diffFile.Data,
+                SelectedNode = new Diff.UI.FileDiffControlViewModel((List<DiffMatchPatch.Diff>) diffFile.Data,
                     "" + diffFile.Name, "" + diffFile.Name, Diff.UI.DiffColor.HighlightBackgroundColor);
         }
     }

@@ -8,7 +8,7 @@ using Cognex.Diff.UI;
 using System.Text;
 using Cognex.VisionPro;
 using Cognex.VisionPro.ToolBlock;
-using Cognex.Diff.UI.ThirdParty.DiffMatchPatch;
+using DiffMatchPatch;
 using System.Windows.Media;
 using Cognex.Designer.Implementation.Project;
 using Cognex.Designer.Core.Project;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Text;
 
 using Cognex.Diff.UI;
-using Cognex.Diff.UI.ThirdParty.DiffMatchPatch;
+using DiffMatchPatch;
 
 using Cognex.VisionPro;
 using Cognex.VisionPro.ToolBlock;

@@ -2,7 +2,7 @@ using System.Composition;
 using System.Windows.Media;
 
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.VisionPro.Devices.Rs232;
+using Cognex.Designer.Devices.Rs232.Internal; // the serial device is built from part 418
 
 namespace Cognex.Designer.VisionPro.IDE.Exports.IconProviders
 {

@@ -1,5 +1,5 @@
 using Cognex.Designer.IDE.Internal;
-using Cognex.Designer.VisionPro.Devices.Rs232;
+using Cognex.Designer.Devices.Rs232.Internal; // the serial device is built from part 418
 using System.Composition;
 
 
