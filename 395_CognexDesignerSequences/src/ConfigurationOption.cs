@@ -16,6 +16,10 @@ namespace Cognex.Designer.Sequences
         Editable = 8,
         /// <summary>A setting edited in the property panel only: no pin and no tag.</summary>
         Default = Editable,
-        All = Input | Output | Tag | Editable
+        All = Input | Output | Tag | Editable,
+        /// <summary>Set while the project is designed (the example blocks' properties); no pin by itself.</summary>
+        DesignTime = 16,
+        /// <summary>The block's pins stay as they are when the property changes.</summary>
+        FixedPin = 32
     }
 }

@@ -449,7 +449,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SubjectObject_OnScriptsChanged(object sender, ScriptReferenceModifiedEventArgs e)
         {
-            if (string.Compare(e.ScriptID, base.Path, true) == 0 && e.Action == ScriptReferenceModifiedEventArgs.ActionType.ScriptRemoved)
+            if (string.Compare(e.ScriptID, base.Path, true) == 0 && e.Action == ScriptReferenceModifiedEventArgs.ActionType.Detach)
             {
                 if (!this.isSaving)
                 {

@@ -78,5 +78,19 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         protected virtual void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs e)
         {
         }
+
+        /// <summary>
+        /// Called when the active document editor changes; a tool window that follows the editor overrides it.
+        /// </summary>
+        protected virtual void OnEditorChanged()
+        {
+        }
+
+        /// <summary>
+        /// Called when the tool window is closed; a tool window that holds resources overrides it.
+        /// </summary>
+        protected virtual void OnClose()
+        {
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 			{
 				// This returns the same view model the window binds to, so callers read the edited
 				// values from it.
-				return _viewModel;
+				return (FormatBufferDataDescriptionCollection)_viewModel;
 			}
 		}
 	}

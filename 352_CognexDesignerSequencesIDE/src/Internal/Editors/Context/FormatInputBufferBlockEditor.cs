@@ -27,7 +27,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
         {
             FormatInputBufferBlock fmtblock = subject as FormatInputBufferBlock;
             // Input mode is what separates this dialog from the output block's editor.
-            var dlg = new DataDescriptionCollectionWindow(fmtblock.DataFormat, FormatBufferDataDescriptionCollectionEditMode.Input);
+            var dlg = new DataDescriptionCollectionWindow(fmtblock.DataFormat, FormatBufferDataDescriptionCollectionEditMode.InputBuffer);
             if (WindowManager.ShowCenteredDialog(dlg) != true)
                 return;
             fmtblock.DataFormat = dlg.Settings;

@@ -25,7 +25,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
         {
             FormatOutputBufferBlock fmtblock = subject as FormatOutputBufferBlock;
             // Output mode is what separates this dialog from the input block's editor.
-            var dlg = new DataDescriptionCollectionWindow(fmtblock.DataFormat, FormatBufferDataDescriptionCollectionEditMode.Output);
+            var dlg = new DataDescriptionCollectionWindow(fmtblock.DataFormat, FormatBufferDataDescriptionCollectionEditMode.OutputBuffer);
             if (WindowManager.ShowCenteredDialog(dlg) != true)
                 return;
             fmtblock.DataFormat = dlg.Settings;

@@ -41,7 +41,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
         internal DataDescriptionCollectionWindowViewModel(FormatBufferDataDescriptionCollection model, FormatBufferDataDescriptionCollectionEditMode editMode)
         {
             // Only byte mode lets the user edit the length and checks fields against it.
-            byteArrayEditable = editMode == FormatBufferDataDescriptionCollectionEditMode.Byte;
+            byteArrayEditable = editMode == FormatBufferDataDescriptionCollectionEditMode.InputBuffer;
             arrayLength = model.ArrayLength;
             protocol = model.PlcFormatSettings.Protocol;
             usePlcProtocol = model.PlcFormatSettings.UsePlcProtocol;

@@ -41,6 +41,14 @@ namespace Cognex.Designer.IDE.Internal.Actions
 		}
 
 		/// <summary>
+		/// Opens the Script editor at the object's first script point (a user script has one); no point opens nothing.
+		/// </summary>
+		public static void Edit(IScriptableObject scriptableObject)
+		{
+			Edit(scriptableObject, scriptableObject.ScriptPoints?.FirstOrDefault()?.Id);
+		}
+
+		/// <summary>
 		/// Ambiguity FIX: Opens a new Script editor window for the given code
 		/// </summary>
 		/// <param name="scriptableObject">Object that holds the code.</param>

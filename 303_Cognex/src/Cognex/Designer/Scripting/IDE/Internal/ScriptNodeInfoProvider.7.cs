@@ -30,11 +30,21 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 	public class ScriptNodeInfoProvider : ComponentNodeInfoProvider
 	{
 		private static IEnumerable<IScriptConfigurator> _scriptConfigurators = Locator.Current.GetInstances<IScriptConfigurator>();
-		private static readonly ImageSource EmptyScriptIcon = AssemblyResourceLoader.GetImage(new Uri(Images.EmptyScript));
+		private static readonly ImageSource EmptyScriptIcon = AssemblyResourceLoader.GetImage(new Uri(Cognex.Designer.Themes.Images.EmptyScript));
 		private static readonly ImageSource ScriptIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Scripting.IDE;component/Resources/ScriptConfigResources.xaml"));
 		private IScriptableObject _scriptableObject;
 		private ScriptablePoint _scriptPoint;
 		private IRegisterBrowserFilter _markAsVisible;
+
+		/// <summary>
+		/// A node for one script point of a scriptable component; the point is set before the model, which reads its id.
+		/// </summary>
+		public ScriptNodeInfoProvider(IScriptableObject scriptableObject, ScriptablePoint scriptPoint)
+			: base((IApplicationComponent)scriptableObject, scriptPoint.DisplayName, false)
+		{
+			_scriptPoint = scriptPoint;
+			SetModel(scriptableObject);
+		}
 
 		/// <summary>
 		/// Path of the node in the tree.
@@ -497,7 +507,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 		        {
 			        Header = Resources._Edit,
 			        Tooltip = Resources.Edit,
-			        Icon = Images.EditScriptIcon,
+			        Icon = Cognex.Designer.Themes.Images.EditScriptIcon,
 			        Command = new RelayCommand((o) => { EditSelectedScript(o); }, (o) =>
 			        {
 				        return Locator.Current.GetInstance<IDevEnvModeProvider>().Mode == DevEnvMode.Runtime;
@@ -537,7 +547,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 		        {
 			        Header = Resources._Delete,
 			        Tooltip = Resources.Delete,
-			        Icon = Images.DeleteIcon,
+			        Icon = Cognex.Designer.Themes.Images.DeleteIcon,
 			        Command = new RelayCommand((o) => { DeleteSelectedScript(o); }, (o) => { return CanDeleteSelectedScript( o ); } )
 		        },
 	        };

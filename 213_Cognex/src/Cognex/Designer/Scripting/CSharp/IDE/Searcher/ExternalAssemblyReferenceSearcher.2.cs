@@ -11,6 +11,7 @@ using Cognex.Designer.Scripting.CSharp.IDE.Properties;
 
 namespace Cognex.Designer.Scripting.CSharp.IDE.Searcher
 {
+    using Resources = Cognex.Designer.Scripting.CSharp.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Searcher for <see cref="ExternalAssemblyReferencesService"/> that return <see cref="ErrorInformation"/>.
     /// </summary>

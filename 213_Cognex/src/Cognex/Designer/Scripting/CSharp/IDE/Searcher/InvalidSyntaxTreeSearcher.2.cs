@@ -11,6 +11,7 @@ using ICSharpCode.NRefactory.TypeSystem;
 
 namespace Cognex.Designer.Scripting.CSharp.IDE.Searcher
 {
+    using Resources = Cognex.Designer.Scripting.CSharp.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Searcher for <see cref="CSharpProjectService"/> that returns <see cref="ErrorInformation"/> if the syntax tree contains syntax errors.
     /// </summary>

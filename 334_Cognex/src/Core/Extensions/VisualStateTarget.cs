@@ -1,0 +1,10 @@
+namespace CHcsYZ1mINyUe1er6E
+{
+    /// <summary>
+    /// A control that lays out its own visual states; the interaction extensions ask it to refresh them.
+    /// </summary>
+    internal interface VisualStateTarget
+    {
+        void UpdateVisualState(bool useTransitions);
+    }
+}
