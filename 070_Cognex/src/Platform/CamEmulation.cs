@@ -3,7 +3,7 @@ namespace Cognex.Platform
     /// <summary>
     /// The settings of one emulated camera slot (written here: no part holds the class; its members are the ones
     /// the platform's configuration and camera configuration use): the slot, the image folder it plays, its sensor
-    /// resolution and the arguments added to its start command.
+    /// resolution, the arguments added to its start command and the camera model it emulates.
     /// </summary>
     public class CamEmulation
     {
@@ -19,6 +19,7 @@ namespace Cognex.Platform
             Enabled = other.Enabled;
             IsResolutionChangeSupported = other.IsResolutionChangeSupported;
             Arguments = other.Arguments;
+            Model = other.Model;
         }
 
         public string CamSlot { get; set; }
@@ -32,5 +33,8 @@ namespace Cognex.Platform
         public bool IsResolutionChangeSupported { get; set; }
 
         public string Arguments { get; set; }
+
+        /// <summary>The camera model the slot emulates (reported as the emulated camera's model).</summary>
+        public string Model { get; set; }
     }
 }
