@@ -19,6 +19,7 @@ using Frame = Cognex.Designer.Sequences.IDE.Playback.Frame;
 namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 {
     using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using Task = System.Threading.Tasks.Task; // Cognex.Designer.Sequences.Internal has a Task too
 
   /// <summary>Class responsible for replaying sequences on devices.</summary>
   internal class SequenceReplayer : ISequenceReplayer

@@ -9,6 +9,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Playback
     using Cognex.Designer.WebHMI.IDE.Internal;
     using Cognex.Designer.Sequences.Internal;
     using System.Composition;
+    using ITagSynchronizer = Cognex.Designer.Remote.IDE.ITagSynchronizer; // the one imported from WebHMI.IDE.Internal above would hide the file's alias
 
     /// <summary>
     /// Exported as shared, so the composition container builds one factory and every importer gets

@@ -64,25 +64,44 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
         private readonly IRemoteConnection connection;
 
         /// <summary>
+        /// The constructor as RemoteSequenceRunnerFactory calls it: the services are shared, the
+        /// results provider is the runner's own, and the connection is the default controller's.
+        /// </summary>
+        public RemoteSequenceRunner(IDeploymentService deploymentService, IRemoteConnectionService connectionService,
+            ITagSynchronizer webHmiTagSynchronizer, RemoteSynchronizationService remoteSynchronizationService,
+            IResultProviderFactory resultProviderFactory, Sequences.Internal.Sequence sequence)
+        {
+            this.deploymentService = deploymentService;
+            this.webHmiTagSynchronizer = webHmiTagSynchronizer;
+            this.remoteSynchronizationService = remoteSynchronizationService;
+            this.sequence = sequence;
+            this.connection = connectionService.GetDefaultConnection();
+            this.resultProvider = resultProviderFactory.CreateResultsProviderFor(sequence);
+            this.pinTagHelper = new RestorePinTagHelper(sequence, this.resultProvider, this.connection);
+        }
+
+        /// <summary>
         /// Executes the whole sequence without saving or restoring pin and tag values.
         /// </summary>
-        public void Run()
+        public System.Threading.Tasks.Task Run()
         {
             // Passes false, so a full run never saves, restores or disposes pin and tag values;
             // whatever the sequence leaves on the controller stays there.
             ExecuteAction(CreateAction("RunSequence", new object[0]),
                           false);
+            return System.Threading.Tasks.Task.CompletedTask; // the action has run to its end inside the wait dialog
         }
 
         /// <summary>
         /// Runs the sequence starting from the given block through the end of the sequence.
         /// </summary>
         /// <param name="blockFrom">The block to start execution from.</param>
-        public void RunBlocksToEnd(string blockFrom)
+        public System.Threading.Tasks.Task RunBlocksToEnd(string blockFrom)
         {
             // Passes true, so pins and tags are saved before deployment and put back before the
             // partial run starts.
             ExecuteAction(CreateAction("RunBlocksToEnd", new object[] { blockFrom }), true);
+            return System.Threading.Tasks.Task.CompletedTask; // the action has run to its end inside the wait dialog
         }
 
         /// <summary>
@@ -90,22 +109,24 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
         /// </summary>
         /// <param name="blockFrom">The block to start execution from.</param>
         /// <param name="blockTo">The block to stop execution at.</param>
-        public void RunBlocksFromTo(string blockFrom, string blockTo)
+        public System.Threading.Tasks.Task RunBlocksFromTo(string blockFrom, string blockTo)
         {
             // The block names are passed through unchanged; checking them and the inclusive range
             // is left to the controller's sequence runner.
             ExecuteAction(CreateAction("RunBlocksFromTo", new object[] { blockFrom, blockTo }), true);
+            return System.Threading.Tasks.Task.CompletedTask; // the action has run to its end inside the wait dialog
         }
 
         /// <summary>
         /// Runs the given blocks in order.
         /// </summary>
         /// <param name="blocks">The blocks to run in order.</param>
-        public void RunBlocks(string[] blocks)
+        public System.Threading.Tasks.Task RunBlocks(string[] blocks)
         {
             // The array is wrapped in an object array so it goes over as one argument rather than
             // being spread by the params parameter of CreateAction.
             ExecuteAction(CreateAction("RunBlocks", new object[] { blocks }), true);
+            return System.Threading.Tasks.Task.CompletedTask; // the action has run to its end inside the wait dialog
         }
 
 
