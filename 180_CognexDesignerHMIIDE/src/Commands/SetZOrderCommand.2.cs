@@ -11,6 +11,10 @@ namespace Cognex.Designer.HMI.IDE.Commands
     /// </summary>
     internal class SetZOrderCommand : UndoableCommand<Boolean, Int32>
     {
+        public SetZOrderCommand(IElement[] elements, bool toFront)
+            : base(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<IApplicationComponent>(elements)), toFront)
+        {
+        }
         /// <summary>
         /// Get the Command type of this command, for internal use only
         /// </summary>
@@ -29,7 +33,7 @@ namespace Cognex.Designer.HMI.IDE.Commands
             // The z-index read here before the change is the value RestoreState later passes back
             // to the parent, so undo puts the element back at its former stacking position. The
             // component must be an IElement, or the cast throws.
-            return ( ( IElement )Host.Register.GetComponent( name ) ).GetZIndex();
+            return ( ( IElement )Host.Register.GetComponent( name ) ).ZOrder;
         }
         /// <summary>
         /// Restore IUndoableComponent state, for internal use only

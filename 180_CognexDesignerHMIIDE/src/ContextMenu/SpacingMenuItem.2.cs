@@ -16,6 +16,11 @@ namespace Cognex.Designer.HMI.IDE.ContextMenu
 	[ExportContextMenuEntry(typeof(Resources), "Spacing", OrderSet = 2, CategorySet = "4HMIEditor")]
 	internal class SpacingMenuItem : BaseMenuItem
 	{
+		[System.Composition.ImportingConstructor]
+		public SpacingMenuItem(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+		{
+		}
+
 		/// <summary>
 		///     Executes a command using a subitem.
 		/// </summary>
@@ -39,19 +44,19 @@ namespace Cognex.Designer.HMI.IDE.ContextMenu
                      // Actions ignore the node argument and act on the editor's current selection.
                      Cognex.Designer.HMI.IDE.Actions.Spacing.HorizontalSpacingEqual();
                  }
-                     ,this.IsVisible),
+                     ,this.ModeProvider),
                 ContextMenuHelper.CreateMenuItem(Cognex.Designer.HMI.IDE.Properties.Resources.EqualVerticalSpacing,"VerticalSpacingEqual",(n) =>
                     {
                         Cognex.Designer.HMI.IDE.Actions.Spacing.VerticalSpacingEqual();
-                   },this.IsVisible),
+                   },this.ModeProvider),
                 ContextMenuHelper.CreateMenuItem(Cognex.Designer.HMI.IDE.Properties.Resources.RemoveHorizontalSpacing,"RemoveHorizontalSpacing",(n)=>
                     {
                     Cognex.Designer.HMI.IDE.Actions.Spacing.RemoveHorizontalSpacing();
-                    },this.IsVisible),
+                    },this.ModeProvider),
                 ContextMenuHelper.CreateMenuItem(Cognex.Designer.HMI.IDE.Properties.Resources.RemoveVerticalSpacing,"RemoveVerticalSpacing",(n)=>
                 {
                     Cognex.Designer.HMI.IDE.Actions.Spacing.RemoveVerticalSpacing();
-                },this.IsVisible),
+                },this.ModeProvider),
 			};
 		}
 

@@ -16,6 +16,11 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
     /// </summary>
     public partial class UIToolbox : EditorContent
     {
+        public UIToolbox(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider)
+        {
+            InitializeComponent();
+            AttachEventHandlers();
+        }
 
         bool mInitalAddinLoad = false;
         private Addin[] mAddinWidgets;

@@ -73,7 +73,7 @@ namespace Cognex.Designer.HMI.IDE.Editors
             {
                 // Ticking Default page forces the mode to Startup. Unticking never changes the
                 // mode back.
-                CboPageMode.SelectedItem = PageMode.Startup;
+                CboPageMode.SelectedItem = PageMode.Standard;
             }
 
         }

@@ -24,6 +24,22 @@ namespace Cognex.Designer.HMI.IDE.Explorer
             PageServiceCategoryNode.pagesName = Resources.Pages;
         }
 
+        // The construction and the members read below, which no piece held: the category is named,
+        // and looks up its subject and help topic, by "Pages" (as the other versions do).
+        private static readonly string pagesName;
+
+        private static string TopicPath => pagesName;
+
+        private IDocumentManager DocumentManager { get; }
+
+        [ImportingConstructor]
+        public PageServiceCategoryNode(IDevEnvModeProvider modeProvider, IRegister register, IDocumentManager documentManager)
+            : base(Resources.Pages, modeProvider, register)
+        {
+            DocumentManager = documentManager;
+            AddCompatibleType(typeof(PageNode));
+        }
+
         /// <summary>
         /// Gets the tool tip, which is the name of the page service.
         /// </summary>

@@ -21,6 +21,10 @@ namespace Cognex.Designer.HMI.IDE.TestMode
     /// </summary>		
     public partial class TestHostDocument : DocumentEditor, IComponentConnector
     {
+        private static readonly Cognex.Diagnostics.Logging.ILogger logger = Cognex.Diagnostics.Logging.LogManager.GetLogger(typeof(TestHostDocument));
+        private TestHostControl testHost;
+        private bool _contentLoaded;
+
         public TestHostControl TestHost
         {
            get
@@ -88,7 +92,7 @@ namespace Cognex.Designer.HMI.IDE.TestMode
 
         private void OnTestHostClosing(object sender, CancelEventArgs e)
         {
-            documentManager.CloseDocument((DocumentEditor)this);
+            DocumentManager.CloseDocument((DocumentEditor)this);
         }
 
         private void OnToggleFullScreenRequested()

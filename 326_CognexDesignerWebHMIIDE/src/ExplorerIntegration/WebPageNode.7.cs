@@ -84,7 +84,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
     public override bool RemoveRequiresConfirmation()
     {
       // Confirmation is asked only in development mode; other modes remove without prompting.
-      return base.ModeProvider.Mode == DevEnvMode.Development;
+      return base.ModeProvider.Mode == DevEnvMode.Program;
     }
 
     public override bool CanDelete()

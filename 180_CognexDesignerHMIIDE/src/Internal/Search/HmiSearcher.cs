@@ -29,7 +29,7 @@ namespace Cognex.Designer.HMI.IDE.Internal.Search
         return new ErrorInformation[0];
       return new ErrorInformation[1]
       {
-        new ErrorInformation(typeof (HmiSearcher), Resources.TheProjectDoesNotHaveAStartupPageSetAccessThePage, "Page", false)
+        new ErrorInformation(typeof (HmiSearcher).Name, Resources.TheProjectDoesNotHaveAStartupPageSetAccessThePage, "Page", false)
       };
     }
 

@@ -17,7 +17,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
 
     /// <summary>
     /// Supplies the context-menu entries for the web-page browser. Every action requires
-    /// DevEnvMode.Configure, both when deciding whether it is enabled and again when it runs.
+    /// DevEnvMode.Program, both when deciding whether it is enabled and again when it runs.
     /// </summary>
     public class WebPageBrowserViewModel : RegisterBrowserViewModel, IWebPageBrowserFilter
     {
@@ -51,7 +51,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                 Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(IDEWebHMIImages.AddPageIcon)),
                 Command = new RelayCommand(
                     this.ExecuteNewPageCommand,
-                    (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Configure)
+                    (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Program)
             };
 
             this.contextMenuEntries = new[]
@@ -64,7 +64,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                     Command = new RelayCommand(
                         this.ExecuteEditCommand,
                         (parameter) =>
-                            this.devEnvModeProvider.Mode == DevEnvMode.Configure && IsValidSelection(parameter))
+                            this.devEnvModeProvider.Mode == DevEnvMode.Program && IsValidSelection(parameter))
                 },
                 new ContextMenuEntry
                 {
@@ -73,7 +73,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                     Icon = Cognex.Designer.Themes.Images.DeleteIcon,
                     Command = new RelayCommand(
                         this.ExecuteDeleteCommand,
-                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Configure && IsValidSelection(parameter))
+                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Program && IsValidSelection(parameter))
                 },
                 new ContextMenuEntry
                 {
@@ -81,7 +81,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                     Tooltip = Properties.Resources.Rename,
                     Command = new RelayCommand(
                         this.ExecuteRenameCommand,
-                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Configure && IsSingleSelection(parameter))
+                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Program && IsSingleSelection(parameter))
                 },
                 new ContextMenuEntry
                 {
@@ -90,7 +90,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                     Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(IDEWebHMIImages.SetStartupPageIcon)),
                     Command = new RelayCommand(
                         this.ExecuteSetAsStartupPageCommand,
-                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Configure
+                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Program
                         && IsSingleSelection(parameter)
                         && !GetSelectedPageIsDefault(parameter))
                 },
@@ -100,7 +100,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
                     Tooltip = Properties.Resources.PageProperties,
                     Command = new RelayCommand(
                         this.ExecuteGoToPropertiesCommand,
-                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Configure && IsSingleSelection(parameter))
+                        (parameter) => this.devEnvModeProvider.Mode == DevEnvMode.Program && IsSingleSelection(parameter))
                 }
             };
         }
@@ -122,7 +122,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
         {
             // The mode is checked again here because it can change after CanExecute was last
             // evaluated.
-            if (this.devEnvModeProvider.Mode != DevEnvMode.Configure)
+            if (this.devEnvModeProvider.Mode != DevEnvMode.Program)
             {
                 return;
             }
@@ -137,7 +137,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             foreach (var node in (RegisterTreeNodeViewModel[])parameter)
             {
                 var infoProvider = node?.InfoProvider as WebPageNodeInfoProvider;
-                if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Configure)
+                if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Program)
                 {
                     this.documentManager.OpenEditor(infoProvider.WebPage, "");
                 }
@@ -151,7 +151,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             foreach (var node in (RegisterTreeNodeViewModel[])parameter)
             {
                 var infoProvider = node?.InfoProvider as WebPageNodeInfoProvider;
-                if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Configure)
+                if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Program)
                 {
                     // Runs before the editor is closed and the page removed, while the page is
                     // still attached to its parent, so a replacement default can be chosen from
@@ -169,7 +169,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
             // one.
             var nodeViewModel = ((RegisterTreeNodeViewModel[])parameter).FirstOrDefault();
             var infoProvider = nodeViewModel?.InfoProvider as WebPageNodeInfoProvider;
-            if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Configure)
+            if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 WebUIService.SetNewDefaultPage(infoProvider.WebPage);
             }
@@ -179,7 +179,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
         {
             var nodeViewModel = ((RegisterTreeNodeViewModel[])parameter).FirstOrDefault();
             var infoProvider = nodeViewModel?.InfoProvider as WebPageNodeInfoProvider;
-            if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Configure)
+            if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 WebPages.EditPage(infoProvider.WebPage);
             }
@@ -189,7 +189,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows.ViewModel
         {
             var nodeViewModel = ((RegisterTreeNodeViewModel[])parameter).FirstOrDefault();
             var infoProvider = nodeViewModel?.InfoProvider as WebPageNodeInfoProvider;
-            if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Configure)
+            if (infoProvider != null && this.devEnvModeProvider.Mode == DevEnvMode.Program)
             {
                 var dialog = new SimpleTextInputDialog();
                 dialog.Title = Properties.Resources.Rename;

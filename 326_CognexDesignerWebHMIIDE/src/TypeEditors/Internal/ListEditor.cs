@@ -52,7 +52,7 @@ namespace Cognex.Designer.WebHMI.IDE.TypeEditors.Internal
         {
             base.SetControlProperties();
             // Fixed localized label shown in place of the table contents.
-            Editor.HostedContent = Strings.ResourceManager.GetString("WebEditTableData");
+            Editor.HostedContent = Cognex.Designer.WebHMI.IDE.Properties.Resources.ResourceManager.GetString("WebEditTableData");
         }
     }
 }

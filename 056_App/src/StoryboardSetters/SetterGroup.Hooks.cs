@@ -1,0 +1,12 @@
+namespace StoryboardSetters
+{
+    partial class SetterGroup
+    {
+        /// <summary>
+        /// The obfuscator's start-up hook that the constructor calls (as stubs/ObfuscatorRuntime's hooks, it does nothing here).
+        /// </summary>
+        private static void InitializeBase(SetterGroup instance)
+        {
+        }
+    }
+}
