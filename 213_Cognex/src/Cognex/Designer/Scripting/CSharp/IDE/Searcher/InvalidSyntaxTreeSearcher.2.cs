@@ -40,7 +40,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Searcher
                 Log.Debug($"Project has syntax errors!{Environment.NewLine}{string.Join(Environment.NewLine, errors)}{Environment.NewLine}");
                 // All syntax errors collapse into a single entry carrying their count and joined
                 // messages, e.g. three errors give one item with count 3.
-                return new[] { new ErrorInformation(Resources.Scripts, $"{string.Format(Resources.SyntaxTreeError, errors.Length, string.Join(Environment.NewLine, errors))}", Resources.Scripts) };
+                return new[] { new ErrorInformation(Resources.Scripts, $"{string.Format(Resources.SyntaxTreeError, errors.Length, string.Join(Environment.NewLine, errors))}", Resources.Scripts, true) };
             }
 
             return new ErrorInformation[0];

@@ -32,7 +32,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Searcher
                 // Stops at the first bad segment, so at most one error is reported per tag.
                 if (!CodeGenerator.IsValidLanguageIndependentIdentifier(name))
                 {
-                    return new[] { new ErrorInformation(Resources.Scripts, string.Format(Resources.InvalidTagError, component.Handle.Name, name), component.Handle.Parent.Name) };
+                    return new[] { new ErrorInformation(Resources.Scripts, string.Format(Resources.InvalidTagError, component.Handle.Name, name), component.Handle.Parent.Name, true) };
                 }
             }
 

@@ -1,0 +1,49 @@
+using System.Windows;
+
+namespace ControlBehaviors
+{
+    /// <summary>
+    /// Moves a control to the first of the named visual states that its template defines (names it lacks are skipped).
+    /// </summary>
+    internal static class StateGroupManager
+    {
+        public static void kZmGajJKuj(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        {
+            if (control == null || stateNames == null)
+                return;
+            foreach (string name in stateNames)
+            {
+                if (name != null && VisualStateManager.GoToState(control, name, useTransitions))
+                    return;
+            }
+        }
+    }
+}
+
+namespace InteractionBehaviors
+{
+    /// <summary>
+    /// Moves a control to the first of the named visual states that its template defines (names it lacks are skipped).
+    /// </summary>
+    internal static class VisualStateManagerHelper
+    {
+        public static void YyYDZIQXXt(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        {
+            ControlBehaviors.StateGroupManager.kZmGajJKuj(control, useTransitions, stateNames);
+        }
+    }
+}
+
+namespace VisualStateBridge
+{
+    /// <summary>
+    /// Moves a control to the first of the named visual states that its template defines (names it lacks are skipped).
+    /// </summary>
+    internal static class dXPYRrqhDBvfeAFqA5
+    {
+        public static void um67jm7y7g(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        {
+            ControlBehaviors.StateGroupManager.kZmGajJKuj(control, useTransitions, stateNames);
+        }
+    }
+}
