@@ -48,5 +48,9 @@ namespace Cognex.VisionPro
         DoNotTestForSharedReferences = 16384,
         Memberwise = 32768,
         ReferenceAlways = 65536,
+        // Names the tool group edit (339) saves with: "minimum saves use the None option, which leaves out the data
+        // that Full saves include", i.e. the parameters only and everything.
+        None = Minimum,
+        Full = All,
     }
 }

@@ -168,6 +168,7 @@ namespace Cognex.VisionPro
                 mTool.Running += new EventHandler(Tool_Running);
             }
             tbbRun.Enabled = mTool != null && !SubjectInUse;
+            OnProtectedChanged(Cognex.VisionPro.Implementation.Internal.CogGuiProtectUtils.IsProtected(mTool));
             UpdateStatusBar();
             ToolRecordsUpdated(true, true);
             if (mFloatingResultsForm != null)
@@ -424,7 +425,68 @@ namespace Cognex.VisionPro
             }
         }
 
-        private void OnSaveClick()
+        /// <summary>The tool being edited; null when the subject is not a tool.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ICogTool Tool
+        {
+            get { return mTool; }
+        }
+
+        /// <summary>The formatter the subject is saved with.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Type FormatterType
+        {
+            get { return mFormatterType; }
+            set { mFormatterType = value ?? typeof(BinaryFormatter); }
+        }
+
+        /// <summary>Called with the tool's protection state when a subject comes in.</summary>
+        protected virtual void OnProtectedChanged(bool isProtected)
+        {
+        }
+
+        /// <summary>Asks for a file to save to; on OK it becomes the Filename.</summary>
+        protected bool BrowseToFile(SaveFileDialog dialog)
+        {
+            dialog.Filter = "VisionPro files (*.vpp)|*.vpp|All files (*.*)|*.*";
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+                return false;
+            SetFilename(dialog.FileName);
+            return true;
+        }
+
+        /// <summary>Saves the subject without its results and images (to Filename, or a file asked for).</summary>
+        protected virtual void OnSaveMinimumToolClick()
+        {
+            if (mFilename.Length == 0)
+                OnSaveMinimumToolAsClick();
+            else
+                Save(mFilename, CogSerializationOptionsConstants.Minimum);
+        }
+
+        protected virtual void OnSaveMinimumToolAsClick()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                if (BrowseToFile(dialog))
+                    Save(dialog.FileName, CogSerializationOptionsConstants.Minimum);
+            }
+        }
+
+        /// <summary>The least width the control takes (its minimum size's width by default).</summary>
+        protected virtual int BoundsCoreMinWidth()
+        {
+            return MinimumSize.Width;
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if ((specified & BoundsSpecified.Width) != 0)
+                width = Math.Max(width, BoundsCoreMinWidth());
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
+        protected virtual void OnSaveClick()
         {
             if (mFilename.Length == 0)
             {
@@ -434,7 +496,7 @@ namespace Cognex.VisionPro
             Save(mFilename);
         }
 
-        private void OnSaveAsClick()
+        protected virtual void OnSaveAsClick()
         {
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
@@ -446,9 +508,14 @@ namespace Cognex.VisionPro
 
         private bool Save(string path)
         {
+            return Save(path, CogSerializationOptionsConstants.All);
+        }
+
+        private bool Save(string path, CogSerializationOptionsConstants options)
+        {
             try
             {
-                OnSaveSubject(GetSubject(), path, mFormatterType, CogSerializationOptionsConstants.All);
+                OnSaveSubject(GetSubject(), path, mFormatterType, options);
                 return true;
             }
             catch (Exception ex)

@@ -8,8 +8,10 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
     /// parts 145 and 284): CurrentDispatcher is the dispatcher of the thread that made the view model (the UI's),
     /// and InvokeAction runs an action there, at once where the caller is already on it.
     /// </summary>
-    public class MultiThreadedViewModel : NotifyObject
+    public class MultiThreadedViewModel : NotifyObject, IMultiThreadedViewModel
     {
+        private bool _subjectInUse;
+
         public MultiThreadedViewModel()
         {
             CurrentDispatcher = Dispatcher.CurrentDispatcher;
@@ -17,6 +19,13 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 
         /// <summary>The dispatcher of the UI thread that the view model's bound collections belong to.</summary>
         public Dispatcher CurrentDispatcher { get; set; }
+
+        /// <summary>True while the subject is busy on another thread (a run); the commands that change it are off then.</summary>
+        public bool SubjectInUse
+        {
+            get { return _subjectInUse; }
+            set { SetBackingField(ref _subjectInUse, value); }
+        }
 
         /// <summary>Runs action on CurrentDispatcher's thread and waits for it.</summary>
         protected void InvokeAction(Action action)

@@ -42,6 +42,9 @@ namespace Cognex.VisionPro.Implementation.Internal
         VisionProDir = VisionPro,
         AppDir = VisionPro,
         RawPath = Custom,
+        // The type selector's (339) names: the framework's assemblies listed under "System", the library's own.
+        Local = System,
+        Installed = VisionPro,
     }
 
     public delegate void CogRemovedEventHandler(object sender, CogRemovedEventArgs e);

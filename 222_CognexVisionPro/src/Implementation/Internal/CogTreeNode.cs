@@ -1045,7 +1045,7 @@ namespace Cognex.VisionPro.Implementation.Internal
         private int _StateImageIndex = -1;
         private object _Value;
         private readonly bool IsLinkDestinationCandidate_;
-        private readonly CogTreeView TreeView_;
+        protected readonly CogTreeView TreeView_;
         private CogTreeNode SourceNode_;
         private bool _HasAnonymousLinkSource;
         private readonly CogTreeView.CogNodeAnchorConstants anchor_;
@@ -1149,8 +1149,16 @@ namespace Cognex.VisionPro.Implementation.Internal
     /// </summary>
     public class CogDataBindingNode : CogTreeNode
     {
+        /// <summary>Called when the node's link source changes, to write the change into the subject's data bindings.</summary>
+        public delegate void UpdateDataBindingDelegate(CogDataBindingNode node);
+
         public CogDataBindingNode(CogTreeView treeView, object subject, bool isLinkSourceCandidate, bool isLinkDestinationCandidate)
-            : base(treeView, isLinkSourceCandidate, isLinkDestinationCandidate)
+            : this(treeView, subject, isLinkSourceCandidate, isLinkDestinationCandidate, CogTreeView.CogNodeAnchorConstants.None)
+        {
+        }
+
+        public CogDataBindingNode(CogTreeView treeView, object subject, bool isLinkSourceCandidate, bool isLinkDestinationCandidate, CogTreeView.CogNodeAnchorConstants anchor)
+            : base(treeView, isLinkSourceCandidate, isLinkDestinationCandidate, anchor)
         {
             Subject = subject;
         }

@@ -621,7 +621,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             {
                 // Any anchor other than Top, Bottom or None throws here. Add and Insert clamp
                 // before raising any event, so such an insert fails before any handler runs.
-                if (anchoring != CogTreeView.CogNodeAnchorConstants.None)
+                if (anchoring != CogTreeView.CogNodeAnchorConstants.None && anchoring != CogTreeView.CogNodeAnchorConstants.Left && anchoring != CogTreeView.CogNodeAnchorConstants.Right)
                     throw new ApplicationException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys), "RkUnknownNodeAnchor") + anchoring );
                 // A free node is first pulled back out of the Bottom block, then pushed forward
                 // out of the Top block. With [Top, Top, None, Bottom], index 4 becomes 3 and index

@@ -19,7 +19,11 @@ namespace Cognex.VisionPro.Implementation.Internal
         {
             None = 0,
             Top = 1,
-            Bottom = 2
+            Bottom = 2,
+            // The side a terminal manager node's links attach to (339's [Inputs]/[Outputs] nodes); for the order of
+            // the nodes these are free, like None.
+            Left = 3,
+            Right = 4
         }
         private IContainer components;
         private ImageList NodeImages;

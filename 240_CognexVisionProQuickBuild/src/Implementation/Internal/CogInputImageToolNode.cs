@@ -44,7 +44,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
         #region Protected methods
 
-        protected override void OnDoubleClick(EventArgs e)
+        protected internal override void OnDoubleClick(EventArgs e)
         {
             // The notification is raised only when a delegate has been set.
             if (_tool != null && _tool.SelectionNotification != null)
@@ -52,13 +52,13 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 _tool.SelectionNotification();
             }
         }
-        protected override void OnItemDrag(ItemDragEventArgs e)
+        protected internal override void OnItemDrag(ItemDragEventArgs e)
         {
             // don't do anything -- this prevents the user from dragging this node
         }
         #endregion
 
-        protected override void OnLoaded()
+        protected internal override void OnLoaded()
         {
             base.OnLoaded();
             // Only child nodes present once the base has loaded get the handler, so only their

@@ -21,7 +21,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             }
         }
 
-        protected override void OnLoaded()
+        protected internal override void OnLoaded()
         {
             // These handlers stay attached for the node's whole loaded life; they only keep
             // tracking and ToolSyncObject current and are not switched off by the sync guards.
@@ -52,7 +52,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             base.OnLoaded();
         }
 
-        protected override void OnUnloaded()
+        protected internal override void OnUnloaded()
         {
             // Removal uses new delegates, which still detach because delegate equality compares
             // target and method.

@@ -59,7 +59,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             return true;
         }
 
-        protected override void OnItemDrag(ItemDragEventArgs e)
+        protected internal override void OnItemDrag(ItemDragEventArgs e)
         {
             base.OnItemDrag(e);
         }

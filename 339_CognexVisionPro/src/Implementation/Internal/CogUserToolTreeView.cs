@@ -9,7 +9,7 @@ using Cognex.VisionPro.Implementation;
 
 namespace Cognex.VisionPro.Implementation.Internal
 {
-    [Obsolete("This class is obsolete.  Please use " + nameof(CogUserToolTreeViewV2) + " instead.")]
+    [Obsolete("This class is obsolete.  Please use " + "CogUserToolTreeViewV2" + " instead.")]
     class CogUserToolTreeView : CogToolCollectionEdit
     {
         #region Constructors

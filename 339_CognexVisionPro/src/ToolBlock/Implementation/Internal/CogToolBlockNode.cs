@@ -115,12 +115,12 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
 
         #region CogToolNode Overrides
 
-        protected override void OnLoaded()
+        protected internal override void OnLoaded()
         {
             base.OnLoaded();
         }
 
-        protected override void OnUnloaded()
+        protected internal override void OnUnloaded()
         {
             // Changed is unsubscribed again in Dispose. Removing a handler that is not attached
             // does nothing, so a second unsubscribe is harmless.
@@ -148,16 +148,16 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
         #region CogToolNode Overrides
 
         // NodeParent event handlers
-        protected override void OnDragEnter(DragEventArgs e)
+        protected internal override void OnDragEnter(DragEventArgs e)
         {
             base.OnDragEnter(e);
         }
 
-        protected override void OnDragLeave(EventArgs e)
+        protected internal override void OnDragLeave(EventArgs e)
         {
             base.OnDragLeave(e);
         }
-        protected override void OnDragDrop(DragEventArgs e)
+        protected internal override void OnDragDrop(DragEventArgs e)
         {
             if (IsEffectSet(e.AllowedEffect, DragDropEffects.Link))
             {
@@ -251,7 +251,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             e.Effect |= DragDropEffects.Link;
         }
 
-        protected override void OnDragOver(DragEventArgs e)
+        protected internal override void OnDragOver(DragEventArgs e)
         {
             base.OnDragOver(e);
         }
@@ -261,13 +261,13 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             base.OnGiveFeedback(e);
         }
 
-        protected override void OnItemDrag(ItemDragEventArgs e)
+        protected internal override void OnItemDrag(ItemDragEventArgs e)
         {
             base.OnItemDrag(e);
         }
 
         // NodeOperations virtual methods
-        protected override bool IsCompatible(CogTreeNode other)
+        protected internal override bool IsCompatible(CogTreeNode other)
         {
             // An output terminal of this same block cannot be dropped back onto the block as an
             // input.
@@ -372,7 +372,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             return cm;
         }
 
-        protected override void OnLoading()
+        protected internal override void OnLoading()
         {
             base.OnLoading();
 
@@ -662,7 +662,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             }
 
             CogTreeView mCachedTreeView;
-            protected override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
+            protected internal override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
             {
                 if (e.Label == null)
                 {
@@ -831,7 +831,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             }
 
             CogTreeView mCachedTreeView;
-            protected override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
+            protected internal override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
             {
                 if (e.Label == null)
                 {

@@ -345,7 +345,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             /// the terminal in the collection changes. The edit itself is always cancelled
             /// afterwards, so the tree never applies the typed label directly.
             /// </summary>
-            protected override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
+            protected internal override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
             {
                 if (e.Label == null)
                 {
@@ -419,7 +419,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             return false;
         }
 
-        protected override bool IsCompatible(CogTreeNode other)
+        protected internal override bool IsCompatible(CogTreeNode other)
         {
             return base.IsCompatible(other);
         }
@@ -527,7 +527,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
             /// Validates the label in the same order as on the input side. Only the terminal Name
             /// is updated, and the tree edit is always cancelled.
             /// </summary>
-            protected override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
+            protected internal override void OnAfterLabelEdit(CogTreeViewBase.CogNodeLabelEditEventArgs e)
             {
                 if (e.Label == null)
                 {
@@ -566,7 +566,7 @@ namespace Cognex.VisionPro.ToolBlock.Implementation.Internal
         /// Dropping an output terminal creates a new block output of the matching type and binds it
         /// to the source path.
         /// </summary>
-        protected override void OnDragDrop(DragEventArgs e)
+        protected internal override void OnDragDrop(DragEventArgs e)
         {
             if (IsEffectSet(e.AllowedEffect, DragDropEffects.Link))
             {

@@ -36,7 +36,7 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
         /// of this node for the purpose of showing the appropriate icon. This will be called just before
         /// <see cref="OnLoaded"/>.
         /// </remarks>
-        protected override void OnLoading()
+        protected internal override void OnLoading()
         {
             // The base class runs first so the node is in its edit control before the icon is
             // picked from the group's script language.
@@ -46,7 +46,7 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
         }
 
         /// <inheritdoc />
-        protected override void OnLoaded()
+        protected internal override void OnLoaded()
         {
             // Keep track of changes to the disabled tools list
             CogToolCollection disabledTools = ToolGroup.DisabledTools;
@@ -84,7 +84,7 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
         }
 
         /// <inheritdoc />
-        protected override void OnUnloaded()
+        protected internal override void OnUnloaded()
         {
             // Stop watching disabled tools list changes
             CogToolCollection disabledTools = ToolGroup.DisabledTools;
