@@ -238,7 +238,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         private void InitializeMultiColumnDropDown()
         {
-            this.cboReadSerialInputName.DropDownStyle = RadDropDownStyle.DropDownList;
+            this.cboReadSerialInputName.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
             this.cboReadSerialInputName.EditorControl.AutoGenerateColumns = false;
             this.cboReadSerialInputName.EditorControl.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.FitToCells;
             // Key is both what is shown and what is stored as the value, so keys must be unique

@@ -465,7 +465,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 txtInputMessageSize.Text = mInputBufferTotalBytes.ToString();
                 if (!InputBufferElementsAreValid)
                 {
-                    errorProviderFormatInput.SetError(btnDownInputData, Explorer.Framework.Resources.FrameworkStrings.ElementsExceedExpressionLimit);
+                    errorProviderFormatInput.SetError(btnDownInputData, Cognex.Explorer.Framework.Resources.FrameworkStrings.ElementsExceedExpressionLimit);
                 }
                 else if (mInputBufferTotalBytes > mMaximumInputOutputBufferLength)
                 {

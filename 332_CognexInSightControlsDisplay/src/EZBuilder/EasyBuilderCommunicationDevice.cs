@@ -6,5 +6,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
     public enum EasyBuilderCommunicationDevice
     {
         None, PLC, Robot, Other,
+        // Named by 140's device set-up (an Ethernet device takes the robot format tab); its value is not in the sources: the next free one.
+        Ethernet,
     }
 }

@@ -147,7 +147,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             lstItems.Columns.Add(mTypeColumn);
 
             this.lstItems.RowFormatting += new RowFormattingEventHandler(lstItems_RowFormatting);
-            this.lstItems.CellToolTipMode = GridView.GridViewCellToolTipMode.EnableAlwaysTooltip;
+            this.lstItems.CellToolTipMode = GridView.GridViewCellToolTipMode.Always;
         }
 
         /// <summary>
