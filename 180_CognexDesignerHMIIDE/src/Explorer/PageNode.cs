@@ -16,6 +16,7 @@ using System.Windows.Media;
 
 namespace Cognex.Designer.HMI.IDE.Explorer
 {
+  using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
   public class PageNode : ProjectComponentNode
   {
     private readonly IDocumentManager _documentManager;

@@ -15,6 +15,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.HMI.IDE.Explorer
 {
+    using Resources = Cognex.Designer.HMI.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     [Shared]
     [Export(typeof(IDevService))]
     public partial class PageServiceCategoryNode : ServiceCategoryNode, IDevService

@@ -24,7 +24,7 @@ namespace Cognex.Designer.WebHMI.IDE.ToolWindows
             // loads.
             this.InitializeComponent();
 
-            base.Title = Resources.WebPages;
+            base.Title = Cognex.Designer.WebHMI.IDE.Properties.Resources.WebPages;
             // ContentId matches the exported ToolName so both identify the same tool window.
             this.Name = this.ContentId = ToolName;
             this.WebPageBrowser.ViewModel = new ViewModel.WebPageBrowserViewModel(register, documentManager, modeProvider, backgroundWaiter);

@@ -7,6 +7,15 @@ namespace Cognex.Foundations.Wpf.Controls
 {
     public partial class LauncherControlAdorner : Adorner
     {
+        // The construction, which no copy held: the one visual child is the presenter of the content.
+        public LauncherControlAdorner( UIElement adornedElement )
+            : base( adornedElement )
+        {
+            _visualChildren = new VisualCollection( this );
+            _contentPresenter = new ContentPresenter();
+            _visualChildren.Add( _contentPresenter );
+        }
+
         public bool FillAvailableSpace
         {
             get;
