@@ -1202,7 +1202,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             return TabOrderProvider.DefaultOrder(parentControl)
                     .ButReorder(new Control[] { this.txtLeadingText, this.txtTrailingText, this.cboTerminators, this.pnlDelimiter })
                     .ButReorder(new Control[] { this.txtLabel, this.txtCells, this.cboDataType, this.chkIncludeLabel, this.pnlFixedWidth })
-                    .ToArray();
+                    ; // the provider turns into its Control[] by its implicit conversion
         }
 
         ResizeRequest IRequestResize.GetResizeRequest()
