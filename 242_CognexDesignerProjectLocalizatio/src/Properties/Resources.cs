@@ -703,6 +703,17 @@ namespace Cognex.Designer.ProjectLocalization.IDE.Properties
             return dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(id);
         }
 
+        // Strings that callers read and no resource table of the part holds: the file extension
+        // that imports check (exact match, see LanguageImportExportHelper) and the CSV export's
+        // column headers (key, default value, translation).
+        public static string CsvFileExtension => ".csv";
+
+        public static string LanguageKey => "Key";
+
+        public static string LanguageDefaultValue => "Default Value";
+
+        public static string LanguageEditableValue => "Translation";
+
         internal Resources()
         {
             rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.CFsaSvGz7rNSF();

@@ -264,8 +264,9 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 
       // The key is checked as the segment after a dot in a qualified name, so it must be valid as
       // a single name part. An empty key can yield both errors.
+      string errorText = null;
       if (!ObjectRegister.IsFullyQualifiedNameValid("a." + Key,
-                                                    out string errorText))
+                                                    ref errorText))
       {
         yield return new TableError(errorText, nameof(Key));
       }
