@@ -169,5 +169,21 @@ namespace Cognex.VisionPro.Implementation.Internal
             using (VBCodeProvider vb = new VBCodeProvider())
                 return cs.IsValidIdentifier(name) && vb.IsValidIdentifier(name);
         }
+
+        /// <summary>
+        /// A variable name made from a label (339's terminal drops): letters, digits and '_' kept, others dropped, a
+        /// leading digit (or an empty result) given a '_' in front, a keyword of either language given a '_' too.
+        /// </summary>
+        public static string MakeVariableName(string text)
+        {
+            System.Text.StringBuilder name = new System.Text.StringBuilder();
+            foreach (char c in text ?? "")
+                if (char.IsLetterOrDigit(c) || c == '_')
+                    name.Append(c);
+            if (name.Length == 0 || char.IsDigit(name[0]))
+                name.Insert(0, '_');
+            string result = name.ToString();
+            return IsValidVariableName(result) ? result : "_" + result;
+        }
     }
 }

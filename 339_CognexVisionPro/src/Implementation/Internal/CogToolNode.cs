@@ -71,6 +71,54 @@ namespace Cognex.VisionPro.Implementation.Internal
             StateImageIndex = index;
         }
 
+        /// <summary>The icon in a file beside the path given without extension (.bmp, .ico or .png), or null.</summary>
+        public static Bitmap GetComponentImageFromFile(string pathWithoutExtension)
+        {
+            foreach (string extension in new string[] { ".bmp", ".ico", ".png" })
+            {
+                string file = pathWithoutExtension + extension;
+                if (!System.IO.File.Exists(file)) continue;
+                try
+                {
+                    if (extension == ".ico")
+                        using (Icon icon = new Icon(file, 16, 16))
+                            return icon.ToBitmap();
+                    using (Image image = Image.FromFile(file))
+                        return new Bitmap(image);
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The icon an assembly embeds under a name ending in name.bmp or name.ico, or null.</summary>
+        public static Bitmap GetComponentImageFromManifest(System.Reflection.Assembly assembly, string name)
+        {
+            if (assembly == null || string.IsNullOrEmpty(name)) return null;
+            foreach (string resource in assembly.GetManifestResourceNames())
+            {
+                bool isIcon = resource.EndsWith("." + name + ".ico", StringComparison.OrdinalIgnoreCase);
+                if (!isIcon && !resource.EndsWith("." + name + ".bmp", StringComparison.OrdinalIgnoreCase)) continue;
+                try
+                {
+                    using (System.IO.Stream stream = assembly.GetManifestResourceStream(resource))
+                    {
+                        if (isIcon)
+                            using (Icon icon = new Icon(stream, 16, 16))
+                                return icon.ToBitmap();
+                        using (Bitmap loaded = new Bitmap(stream))
+                            return new Bitmap(loaded);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return null;
+        }
+
         /// <summary>Whether the tool runs; a disabled tool's node is drawn grey.</summary>
         public bool ToolEnabled
         {

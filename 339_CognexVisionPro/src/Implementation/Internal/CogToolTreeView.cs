@@ -10,8 +10,33 @@ using Cognex.VisionPro.ToolGroup;
 
 namespace Cognex.VisionPro.Implementation.Internal
 {
-    public class CogToolTreeView : CogTreeView
+    public class CogToolTreeView : CogTreeView, ICogMultithreadedComponent
     {
+        private bool mSubjectInUse;
+
+        #region ICogMultithreadedComponent
+        public System.Collections.Queue DelegateQueue { get; set; }
+
+        public System.Collections.Queue LoopSafeDelegateQueue { get; set; }
+
+        public CogInUseFlag SafeFlag { get; set; }
+
+        public bool EnableDelegateQueuing { get; set; }
+
+        /// <summary>While the tools run, nodes can be neither dragged nor renamed.</summary>
+        [System.ComponentModel.Browsable(false), System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        public bool SubjectInUse
+        {
+            get { return mSubjectInUse; }
+            set
+            {
+                mSubjectInUse = value;
+                AllowDrop = !value;
+                if (value) LabelEdit = false;
+            }
+        }
+        #endregion
+
         private ICogContextMenuCustomizer mCustomizer;
         private readonly List<CogTreeNode> mMenuNodes = new List<CogTreeNode>();
 
