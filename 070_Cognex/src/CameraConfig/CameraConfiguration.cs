@@ -645,7 +645,7 @@ namespace Cognex.CameraConfig
 
                 // does not return till client connect
                 if (!PipeNative.ConnectNamedPipe(hPipe, IntPtr.Zero) &&
-                    (PipeNative.GetLastError() != (uint)SystemError.ERROR_PIPE_CONNECTED))
+                    (PipeNative.GetLastError() != PipeNative.ERROR_PIPE_CONNECTED))
                 {
                     Logging.LogError("Error occurred while connecting to the client: 0x{0:X}", PipeNative.GetLastError());
                     PipeNative.CloseHandle(hPipe);
