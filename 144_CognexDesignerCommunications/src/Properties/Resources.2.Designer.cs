@@ -221,5 +221,11 @@ namespace Cognex.Designer.Communications.Properties
 				return Resources.ResourceManager.GetString("WaitUntilDataReceived", Resources.resourceCulture);
 			}
 		}
+
+		// Messages the input buffer block throws and no resource table of the part holds: no
+		// received data, and a field (named by {0}) that runs past the received bytes.
+		public static string NoBytesSpecified => "No bytes were received.";
+
+		public static string OffsetOrSizeGreaterThanReceiveDataSize => "The offset or size of '{0}' is greater than the received data size.";
 	}
 }

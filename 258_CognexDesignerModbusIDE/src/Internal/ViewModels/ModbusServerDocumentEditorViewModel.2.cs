@@ -425,6 +425,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
     }
   }
 
+#if false // a repeat of Helpers.TableError (built), which the rows' validation takes
   public class TableError<TErrorID>
   {
     #region MyRegion
@@ -432,4 +433,5 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
     public TErrorID ErrorID { get; set; }
     #endregion
   }
+#endif
 }

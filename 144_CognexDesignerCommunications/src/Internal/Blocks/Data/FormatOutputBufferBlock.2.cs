@@ -109,7 +109,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
                 // type, length and bounds checks.
                 byte[] temp = dataDescription.DataFormat.ConvertToByteArray(pins[dataDescription.Name], dataDescription.BitAddress);
                 // The buffer is passed by ref, so the settings may replace it before it is copied.
-                this.DataFormat.PlcFormatSettings.VerifyMemoryOverflow(ref temp, dataDescription.DataFormat);
+                this.DataFormat.PlcFormatSettings.ConvertBytes(ref temp, dataDescription.DataFormat);
 
                 // CopyTo throws if the converted bytes run past the end of the buffer. For
                 // example, with a buffer of 10, an offset of 8 and 4 converted bytes, the copy

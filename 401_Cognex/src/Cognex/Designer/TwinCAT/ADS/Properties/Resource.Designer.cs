@@ -76,5 +76,32 @@ namespace Cognex.Designer.TwinCAT.ADS.Properties {
                 return ResourceManager.GetString("WhitelistedVars", resourceCulture);
             }
         }
+        // Texts that the device reads and no resource table of the part holds (messages, log lines and
+        // the description's labels; callers join them with paths, codes and states).
+        internal static string NAME => "Name";
+        internal static string AMSNETID => "AMS Net ID";
+        internal static string PORT => "Port";
+        internal static string CURRENTSTATE => "Current state";
+        internal static string TIMEOUT => "Timeout";
+        internal static string PLCVARSIZELIMITERROR => "{0}: the PLC variable size limit must be between {1} and {2} MB.";
+        internal static string ERRORCODE => "The PLC returned the error code {0}.";
+        internal static string ERRORPATH => "Writing the PLC variables failed: ";
+        internal static string RESOLVERERROR => "The PLC variable '";
+        internal static string RESOLVERERROR_2 => "' was not found; no notification is added.";
+        internal static string DEVICECONNECTIONERROR => "The PLC variable '";
+        internal static string DEVICECONNECTIONERROR_2 => "' was not found on the device.";
+        internal static string UNSUBS_FAIL => "Removing a PLC notification failed.";
+        internal static string SIZEWARNING => "The numbers of paths and values differ.";
+        internal static string APPSTOPINGERROR => "Stopping the device failed.";
+        internal static string APPSTOPINGERROR_2 => "Closing the connection failed.";
+        internal static string ADSSTATE => "Device {0}: the PLC state is now {1}.";
+        internal static string PLC_VAR_READ_FAIL_LOG => "Reading the PLC variable '";
+        internal static string PLC_VAR_READ_FAIL_EXCEPTION_DESC => "' failed: ";
+        internal static string NOTIF_ERROR => "A PLC notification failed: ";
+        internal static string NOTIF_EXT_DEBUG => "A PLC notification was received.";
+        internal static string CONNECTIONSTATE => "Device {0}: the connection state changed from {1} to {2}.";
+        internal static string DEVICECONNERROR => "The PLC does not answer: ";
+        internal static string DEVICECONNERROR_2 => "Connecting to the PLC failed.";
+        internal static string SYMBOLREADERROR => "Reading the PLC symbols failed.";
     }
 }
