@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using Cognex.InSight.Internal;
 using Cognex.InSight.Opc.Server;
+using Encrypt = Cognex.Telvaren.Net.Implementation.Security.Encrypt;
 
 using Cognex.InSight.Opc.Controls.Resources;
 
@@ -437,7 +438,7 @@ namespace Cognex.InSight.Opc.Controls
 			{
 				// The plain password is XmlIgnore; this property is what gets written, so the file
 				// only ever holds the encrypted form.
-				return Encrypt.av_encrypt(_LogonPassword);
+				return System.Text.Encoding.ASCII.GetString(Encrypt.av_encrypt(_LogonPassword));
 			}
 			set
 			{
@@ -482,7 +483,7 @@ namespace Cognex.InSight.Opc.Controls
 		{
 			get
 			{
-				return Encrypt.av_encrypt(_ConfigurationLaunchPassword);
+				return System.Text.Encoding.ASCII.GetString(Encrypt.av_encrypt(_ConfigurationLaunchPassword));
 			}
 			set
 			{

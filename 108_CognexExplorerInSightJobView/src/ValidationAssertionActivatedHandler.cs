@@ -1,4 +1,5 @@
 #region Using directives
+using Cognex.InSight.Validation;
 #endregion Using directives
 
 namespace Cognex.Explorer.InSight.JobView

@@ -16,7 +16,7 @@ namespace Cognex.InSight.Controls.Display.Internal
   using Cognex.InSight.Explorer.Resources;
 
   using System.IO;
-  using Cognex.InSight.Net.Ftp;
+  using Cognex.InSight.Ftp;
 
   /// <summary>
   /// Drives the image setup dialog through IImageSetupView: it tracks the live view state, the

@@ -349,8 +349,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 				mView.EnableCheckboxEnabled = false;
 				mView.SelectedImage = null;
 
-				if( mOcvFontTrainer.GetEnabledState().Equals(OcvCharacterEnableState.AllInstancesEnabled) ||
-					mOcvFontTrainer.GetEnabledState().Equals(OcvCharacterEnableState.Enabled))
+				if( mOcvFontTrainer.GetEnabledState().Equals(OcvCharacterEnableState.AllEnabled) ||
+					mOcvFontTrainer.GetEnabledState().Equals(OcvCharacterEnableState.SomeEnabled))
 				{
 					mView.EnableModelOrInstance = true;
 				}
@@ -377,8 +377,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 					mView.RelabelEnabled = true;
 					mView.EnableCheckboxEnabled = true;
 
-					if( curChar.GetEnabledState().Equals(OcvCharacterEnableState.AllInstancesEnabled) ||
-						curChar.GetEnabledState().Equals(OcvCharacterEnableState.Enabled))
+					if( curChar.GetEnabledState().Equals(OcvCharacterEnableState.AllEnabled) ||
+						curChar.GetEnabledState().Equals(OcvCharacterEnableState.SomeEnabled))
 					{
 						mView.EnableModelOrInstance = true;
 					}
@@ -438,7 +438,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 						if( modelListItem != null )
 						{
 							mView.AddListItem( modelListItem );
-							if(character.GetEnabledState() == OcvCharacterEnableState.AllInstancesEnabled || character.GetEnabledState() == OcvCharacterEnableState.Enabled )
+							if(character.GetEnabledState() == OcvCharacterEnableState.AllEnabled || character.GetEnabledState() == OcvCharacterEnableState.SomeEnabled )
 							{
 								mView.SetListItemFontEnableState(z,true);
 							}
@@ -469,7 +469,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 				{
 					mView.AddListItem( modelListItem );
 
-					if (curChar.GetEnabledState() == OcvCharacterEnableState.AllInstancesEnabled || curChar.GetEnabledState() == OcvCharacterEnableState.Enabled)
+					if (curChar.GetEnabledState() == OcvCharacterEnableState.AllEnabled || curChar.GetEnabledState() == OcvCharacterEnableState.SomeEnabled)
 					{
 						mView.SetListItemFontEnableState(0, true);
 					}
@@ -642,7 +642,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 				// Partially enabled characters count as enabled for the tree icon; only fully
 				// disabled characters get the disabled icon.
-				if( mModelCharacter.GetEnabledState() != OcvCharacterEnableState.Disabled )
+				if( mModelCharacter.GetEnabledState() != OcvCharacterEnableState.AllDisabled )
 				{
 					SetTreeIcon(newNode,OcvTreeAttributes.TreeFolderUnknown,OcvTreeAttributes.TreeFolderEnabled);
 				}
@@ -679,7 +679,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 					if( curObj.GetType() == typeof(SolmetorOcvFontTrainer.Character))
 					{
 						SolmetorOcvFontTrainer.Character character = (SolmetorOcvFontTrainer.Character)curObj;
-						if( character.GetEnabledState() != OcvCharacterEnableState.Disabled )
+						if( character.GetEnabledState() != OcvCharacterEnableState.AllDisabled )
 						{
 							node.SelectedImageIndex = (int)OcvControlTreeIcon.FolderOpen;
 							node.ImageIndex = (int)OcvControlTreeIcon.FolderClosed;

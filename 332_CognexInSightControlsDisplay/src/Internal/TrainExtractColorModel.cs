@@ -1,4 +1,4 @@
-using Cognex.InSight.Internal.SolmetorTrainExtractColorEditor;
+using static Cognex.InSight.Internal.SolmetorTrainExtractColorEditor;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {

@@ -30,6 +30,8 @@ namespace Cognex.InSight.Internal
 		/// the SolmetorBeadInspectSpreadsheet only reports the ID NoBeadPathFound.
 		/// The other defects reported by the device will not be evaluated
 		/// </summary>
-        NoBeadPathFound = 0x8000
+        NoBeadPathFound = 0x8000,
+        // the names 332's defect view models give the missing-edge defects
+        MissingEdge0 = MissingFirstEdge, MissingEdge1 = MissingSecondEdge, MissingEdges = MissingBothEdges
 	}
 }

@@ -22,6 +22,8 @@ namespace Cognex.InSight.Internal
 		/// <summary>
 		/// Adjust Mask Calipers
 		/// </summary>
-		MaskCalipers = 2
+		MaskCalipers = 2,
+		// the names 332's defect fix view model gives the fill-edges and mask fixes
+		AllowFillToEdgesOfImage = UseFillEdges, MaskNaturalAlignmentFeatures = MaskCalipers
 	}
 }

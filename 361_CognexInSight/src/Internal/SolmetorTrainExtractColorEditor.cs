@@ -463,7 +463,9 @@ namespace Cognex.InSight.Internal
             Subtractive,
             // the names 332's colour image list and 140's colour tools use
             Add = Additive,
-            Subtract = Subtractive
+            Subtract = Subtractive,
+            // and these, of 332's extract-colour dialog and 140's pixel-count colour tool
+            Include = Additive, Exclude = Subtractive, ColorModelOperation_Add = Additive, ColorModelOperation_Subtract = Subtractive
         }
 
         [ComVisible(false)]

@@ -96,7 +96,9 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       /// <summary>value not in the sources: the next free one</summary>
       LinearNoFiducials = 5,
       /// <summary>value not in the sources: the next free one</summary>
-      VariableNoFiducials = 6
+      VariableNoFiducials = 6,
+      /// <summary>the names 332's grid generator (CalibrateGrid/SolmetorCalibrateGridGenerator.cs) gives these four</summary>
+      Dot = RegularDotGrid, DotFiducial = FiducialDotGrid, Checkerboard = RegularCheckerboardGrid, CheckerboardFiducial = FiducialCheckerboardGrid
    }
 
    /// <summary>
