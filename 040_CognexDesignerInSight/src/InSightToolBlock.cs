@@ -102,7 +102,7 @@ namespace Cognex.Designer.InSight
 					new NamedCell{ Name = p.Name, DataType = "Image", IsInput = p.IsInput, IsOutput = !p.IsInput, IsTag = false, IsReadOnly = true }
 				};
 				this.NamedCells = this.namedCells;
-				this.ImageProperties = new InSightImageProperties(true);
+				this.ImageProperties = InSightImageProperties.CreateImageProperties(true);
 
 				base.NameChanged += this.HandleBlockRenamed;
 				this.hostApplication.ApplicationShuttingDown += this.OnApplicationShuttingDown;
