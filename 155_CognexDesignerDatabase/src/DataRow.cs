@@ -50,6 +50,13 @@ namespace Cognex.Designer.Database
             set { ItemArray[IndexOf(columnName)] = value; }
         }
 
+        /// <summary>The index of the named column, or -1 where the row has no such column.</summary>
+        public int FindIndexOfColumn(string columnName)
+        {
+            var dataColumns = columns();
+            return dataColumns == null ? -1 : dataColumns.GetColumnIndex(columnName);
+        }
+
         private int IndexOf(string columnName)
         {
             var dataColumns = columns();

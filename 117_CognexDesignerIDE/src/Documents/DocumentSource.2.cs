@@ -32,7 +32,7 @@ namespace Cognex.Designer.IDE.Documents
         [ImportingConstructor]
         public DocumentSource([ImportMany]IEnumerable<IDocumentProvider> docProviders, [ImportMany]IEnumerable<IObjectEditor> objectEditors, [ImportMany]IEnumerable<ExportFactory<ToolViewModelBase, ToolWindowMetadata>> toolWindows, Lazy<IDevEnvViewManager> viewManager)
         {
-            this.DocumentProviders = docProviders;
+            this.DocumentProviders = System.Linq.Enumerable.Concat(docProviders, DocumentManager.RegisteredProviders);
             this.ObjectEditors = objectEditors;
             this.toolWindows = toolWindows;
             this.viewManager = viewManager;

@@ -12,6 +12,16 @@ public class FileRecipeGroup : RecipeGroup
     private static readonly ILogger logger = LogManager.GetLogger("FileRecipeGroup");
 
     private readonly FileRecipeDataService dataService;
+
+    public FileRecipeGroup(ISystemInformation systemInformation, Core.Project.IProjectLocalStorage localStorage, Core.Internal.Serialization.ISerializer serializer, Core.Internal.IRegister register, Core.Internal.ITemporaryPathProvider temporaryPathProvider)
+        : this(new FileRecipeDataService(systemInformation, localStorage, serializer, register, temporaryPathProvider))
+    {
+    }
+
+    private FileRecipeGroup(FileRecipeDataService dataService) : base(dataService)
+    {
+        this.dataService = dataService;
+    }
     
     [Published("FileSystem")]
     public void LoadFromFile(string sourceFileName)
@@ -23,7 +33,7 @@ public class FileRecipeGroup : RecipeGroup
         using (FileStream stream = File.OpenRead(sourceFileName))
         {
             var configuration = dataService.DeserializeConfiguration(stream, Name, Path.GetFileNameWithoutExtension(sourceFileName), folderName);
-            this.ApplyValues(configuration.Values, me: true, isSystem: false);
+            this.ApplyValues(configuration.Values, toSystem: true, toRecipeTags: false);
         }
     }
 

@@ -4,7 +4,7 @@ using Cognex.Designer.Database;
 
 namespace Cognex.Designer.Authentication.Internal
 {
-	public class StandardAuthentication : UserAuthenticator
+	public partial class StandardAuthentication : UserAuthenticator
 	{
 		public const string AuthenticationType = "Standard";
 

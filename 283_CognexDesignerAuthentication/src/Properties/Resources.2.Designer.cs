@@ -10,7 +10,7 @@ namespace Cognex.Designer.Authentication.Properties
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-  public class Resources
+  public partial class Resources
   {
     private static global::System.Resources.ResourceManager resourceMan;
 

@@ -140,7 +140,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
         {
 			// A group that failed to load shows an error instead of opening an editor on partial
 			// data.
-			if (!this.recipeGroup.IsLoaded)
+			if (!this.recipeGroup.IsRegistered)
 			{
 				this.dialogService.ShowError(Resources.NotLoaded, Resources.TheRecipeWasNotLoadedCorrectlyPleaseReferToThe);
 				return;

@@ -100,7 +100,7 @@ namespace Cognex.Designer.Plugin.ViewModel
             }
         }
 
-        private void SelectFile(Window owner = null)
+        private void SelectFile(System.Windows.Window owner = null)
         {
             var projectPluginSettings =
                 (ProjectPluginSettings) PluginManager.GetAndUpdatePluginSettings(_systemInformation, _startupInfo);

@@ -91,7 +91,7 @@ namespace AlarmQueries
                 // The access mode reports Write as well as Read, but the members that change data
                 // (Append, QueueAppend, Delete, Update, ClearData) do nothing, and CreateNewRow
                 // returns null.
-                return TableAccessMode.NonBlocking | TableAccessMode.Read | TableAccessMode.Write;
+                return TableAccessMode.Select | TableAccessMode.Update | TableAccessMode.Delete;
             }
         }
 

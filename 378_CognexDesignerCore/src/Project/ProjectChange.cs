@@ -9,5 +9,6 @@ namespace Cognex.Designer.Core.Project
         FilePath,
         Closing,
         Loading,
+        MetadataUpdate,
     }
 }

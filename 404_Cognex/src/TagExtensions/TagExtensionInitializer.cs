@@ -1,6 +1,6 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Tags.Internal.Extensions;
-using TagExtensionTypes;
+using TagExtensions2;
 
 namespace TagExtensions
 {

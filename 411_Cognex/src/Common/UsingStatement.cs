@@ -6,7 +6,7 @@ namespace Cognex.Common
     /// Runs an action when it is disposed, so that a "using" block can undo what its start did.
     /// The action runs once, however often Dispose is called.
     /// </summary>
-    public sealed class UsingStatement : IDisposable
+    public class UsingStatement : IDisposable
     {
         private Action mDisposeAction;
 

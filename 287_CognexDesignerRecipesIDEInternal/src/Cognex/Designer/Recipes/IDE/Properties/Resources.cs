@@ -7,7 +7,7 @@ namespace Cognex.Designer.Recipes.IDE.Properties
 {
   [DebuggerNonUserCode]
   [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-  public class Resources
+  public partial class Resources
   {
     private static ResourceManager resourceMan;
     private static CultureInfo resourceCulture;
