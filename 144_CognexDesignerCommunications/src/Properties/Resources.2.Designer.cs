@@ -227,5 +227,11 @@ namespace Cognex.Designer.Communications.Properties
 		public static string NoBytesSpecified => "No bytes were received.";
 
 		public static string OffsetOrSizeGreaterThanReceiveDataSize => "The offset or size of '{0}' is greater than the received data size.";
+
+		// Messages the output buffer block throws for a field (named by {0}) whose value has the wrong type or is longer
+		// than the field.
+		public static string InvalidTypeFormat => "The value of '{0}' has a type that the field does not take.";
+
+		public static string InvalidInputLengthFormat => "The value of '{0}' is longer than the field.";
 	}
 }

@@ -13,6 +13,7 @@ using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
+using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // two classes of this name are built (117, 206); these entries take a mode provider
 using DriverConnectionMenu;
 
 namespace AddDeviceMenuEntries
@@ -41,7 +42,7 @@ namespace AddDeviceMenuEntries
                 ContextMenuEntryMetadata MenuEntryMetadata = new ContextMenuEntryMetadata()
                 {
                     Header = header,
-                    Category = ContextMenuEntryCategory.NewItem,
+                    Category = Resources.Categories.NewDeviceMenu,
                     Order = (double)index
                 };
                 string[] drivers = DriverAssociations.GetDrivers(DevicePath);
@@ -58,7 +59,7 @@ namespace AddDeviceMenuEntries
                         // A driver whose only connect option is Offline is skipped when the
                         // category already holds a device of that driver type, so a second
                         // instance is never offered.
-                        if (connectionOptions.SupportedConnectionOptions == DriverConnectionOptions.ConnectOptions.Offline && parent.Children.FirstOrDefault<IBaseNode>((Func<IBaseNode, bool>)(c => c is DeviceNode && ((DeviceNode)c).Device.GetType() == existingDeviceNodeType)) != null)
+                        if (connectionOptions.SupportedConnectionOptions == DriverConnectionOptions.ConnectOptions.Singleton && parent.Children.FirstOrDefault<IBaseNode>((Func<IBaseNode, bool>)(c => c is DeviceNode && ((DeviceNode)c).Device.GetType() == existingDeviceNodeType)) != null)
                             continue;
                         DeviceConnection deviceConnectionInfo = new DeviceConnection()
                         {
@@ -85,7 +86,7 @@ namespace AddDeviceMenuEntries
             return devicesNode.GetDeviceNames().Count == 1 ? new ContextMenuEntryMetadata()
             {
                 Header = string.Format(Resources.Add0Device, (object)devicesNode.GetDeviceNames().First<string>()),
-                Category = ContextMenuEntryCategory.NewItem,
+                Category = Resources.Categories.NewDeviceMenu,
                 Order = 1.0
             } : (ContextMenuEntryMetadata)null;
         }
@@ -108,12 +109,12 @@ namespace AddDeviceMenuEntries
                     DriverConnectionOptions connectionOptions = DriverAssociations.GetConnectionOptions(DevicePath, driver);
                     // A driver with None as its connect option can always be added, so one such
                     // driver is enough to show the entry.
-                    if (connectionOptions.SupportedConnectionOptions == DriverConnectionOptions.ConnectOptions.None)
+                    if (connectionOptions.SupportedConnectionOptions == DriverConnectionOptions.ConnectOptions.All)
                         return true;
                     System.Type existingDeviceNodeType = DriverAssociations.GetDriverType(DevicePath, driver);
                     // An Offline driver counts only while no device of its type sits under this
                     // category, matching the skip in GetSubItems.
-                    if (connectionOptions.SupportedConnectionOptions == DriverConnectionOptions.ConnectOptions.Offline && parent.Children.FirstOrDefault<IBaseNode>((Func<IBaseNode, bool>)(c => c is DeviceNode && ((DeviceNode)c).Device.GetType() == existingDeviceNodeType)) == null)
+                    if (connectionOptions.SupportedConnectionOptions == DriverConnectionOptions.ConnectOptions.Singleton && parent.Children.FirstOrDefault<IBaseNode>((Func<IBaseNode, bool>)(c => c is DeviceNode && ((DeviceNode)c).Device.GetType() == existingDeviceNodeType)) == null)
                         return true;
                 }
             }
@@ -174,10 +175,10 @@ namespace RemoveDeviceMenuEntries
             DriverConnectionOptions connectionOptions = (DriverConnectionOptions)DriverAssociations.GetConnectionOptions(device.GetType());
             // Drivers disconnected through a property may only be removed while the device is not
             // connected.
-            if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Property)
+            if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Disconnected)
                 return !device.IsConnected;
             // Drivers that declare Remove as their disconnect option never show this entry here.
-            return connectionOptions.SupportedDisconnectionOptions != DriverConnectionOptions.DisconnectOptions.Remove;
+            return connectionOptions.SupportedDisconnectionOptions != DriverConnectionOptions.DisconnectOptions.None;
         }
 
         public void Execute(IBaseNode[] selectedNodes)

@@ -5,11 +5,26 @@ using Cognex.Designer.Devices.IDE.Properties;
 using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
+using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // two classes of this name are built (117, 206); these entries take a mode provider
 
 namespace DriverConnectionMenu
 {
     internal partial class DriverConnectionContextMenuEntry : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        // The category node, the device category and the driver names that the category's Add entry
+        // (AddDeviceMenuEntries/DeviceContextMenus.cs) hands this entry; a chosen driver connects through the node.
+        private readonly DeviceCategoryNode ConnectionService;
+        private readonly string DeviceCategory;
+        private readonly string[] DriverNames;
+
+        public DriverConnectionContextMenuEntry(DeviceCategoryNode categoryNode, string deviceCategory, string[] driverNames, Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider)
+            : this(modeProvider)
+        {
+            this.ConnectionService = categoryNode;
+            this.DeviceCategory = deviceCategory;
+            this.DriverNames = driverNames;
+        }
+
         [System.Composition.ImportingConstructor]
         public DriverConnectionContextMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] baseNodes)

@@ -10,6 +10,11 @@ namespace Cognex.Designer.Devices.IO.Helpers
     public abstract class Constants
     {
         /// <summary>
+        /// The name the script service is registered under (the other copy of Utils looks it up so).
+        /// </summary>
+        public const string KScriptService = "ScriptService";
+
+        /// <summary>
         /// The message that will be shown when no device is selected
         /// </summary>
         public static readonly string ERROR_NO_DEVICE_SELECTED = Resources.NoDeviceSelected;

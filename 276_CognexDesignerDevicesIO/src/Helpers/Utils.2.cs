@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Core.ObjectModel.Internal;
-using SLScriptService = Cognex.Designer.Scripting.Internal.ScriptService;
+using SLScriptService = Cognex.Designer.Scripting.CSharp.Internal.CSharpScriptService; // the service registered as "ScriptService" (as 266's CSharpScriptDefinition reads it)
 using Cognex.Designer.Scripting.Internal.Model;
 using Cognex.ServiceLocator;
 using Newtonsoft.Json;

@@ -52,7 +52,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
       // itself sets them and would loop back into another validation pass.
       _collectionChangeTracker = new ViewModelCollectionChangeTracker<TagAssociationViewModel>
                                  {
-                                   NonTriggeringProperties = new[] {nameof(TagAssociationViewModel.ValidationErrors), nameof(TagAssociationViewModel.Errors), nameof(TagAssociationViewModel.NameValid)}
+                                   NonTriggeringProperties = new[] {nameof(TagAssociationViewModel.ValidationErrors), "Errors" /* no row property has this name */, nameof(TagAssociationViewModel.NameValid)}
                                  };
       _byteSwapping = model.ByteSwapping;
       _endianness = model.Endianness;

@@ -404,6 +404,31 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
             }
         }
 
+        /// <summary>
+        /// The new-tag command (neither copy of the class holds it; the other copy names it NewTagAction): opens the
+        /// create-tag window with the row's tag name and the default tag type of its format; on OK a memory tag of the
+        /// chosen name and type is added to the memory tags and the row takes its name. Cancel changes nothing.
+        /// </summary>
+        private void OnNewTag(object parameter)
+        {
+            var window = new Cognex.Designer.Modbus.IDE.Internal.Documents.CreateTagWindow(this.TagName, this.Format.ToDefaultTagType());
+            if (window.ShowCenteredDialog() != true)
+            {
+                return;
+            }
+
+            var settings = window.Settings;
+            var tag = new MemoryTag
+            {
+                Address = settings.TagName,
+                TagDataType = settings.Type,
+                DefaultValue = Cognex.Designer.Core.Internal.TypeHelper.GenerateDefaultValueForType(settings.Type),
+            };
+            Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Core.Tags.Internal.IMemoryTagService>().AddChild(tag);
+
+            this.TagName = settings.TagName;
+        }
+
         private void OnUpload(object parameter)
         {
             if (this._model.UpdateTagFromDevice())
