@@ -24,7 +24,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
       SolmetorCellButton solmetorButton = cell as SolmetorCellButton;
       if (solmetorButton != null)
       {
-        button = AddToPageFromTemplate<CjsButtonProxy>(page, cell.Name);
+        button = AddToPageFromTemplate<CjsButtonProxy>(page, cell.SymbolicTag);
 
         if (button != null)
         {

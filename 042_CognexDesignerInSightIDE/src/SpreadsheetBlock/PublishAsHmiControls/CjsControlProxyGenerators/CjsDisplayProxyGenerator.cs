@@ -19,7 +19,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
     /// </summary>
     public CjsControlBaseProxy GetControl(SolmetorCell cell, WebPage page)
     {
-      return AddToPageFromTemplate<CjsDisplayProxy>(page, cell.Name);
+      return AddToPageFromTemplate<CjsDisplayProxy>(page, cell.SymbolicTag);
     }
   }
 }

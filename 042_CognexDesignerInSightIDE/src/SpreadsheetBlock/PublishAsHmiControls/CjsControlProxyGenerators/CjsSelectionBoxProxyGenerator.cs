@@ -19,7 +19,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
             SolmetorCellListBox listBox = cell as SolmetorCellListBox;
             if (listBox != null)
             {
-                selectionBox = AddToPageFromTemplate<CjsSelectionBoxProxy>(page, cell.Name);
+                selectionBox = AddToPageFromTemplate<CjsSelectionBoxProxy>(page, cell.SymbolicTag);
                 if (selectionBox != null)
                 {
                     // Each row holds the item text under "Name" and its position as text under

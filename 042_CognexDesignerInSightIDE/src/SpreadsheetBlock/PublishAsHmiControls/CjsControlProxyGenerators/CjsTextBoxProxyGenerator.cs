@@ -17,7 +17,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
             SolmetorCellEditString editString = cell as SolmetorCellEditString;
             if (editString != null)
             {
-                textBox = AddToPageFromTemplate<CjsTextBoxProxy>(page, cell.Name);
+                textBox = AddToPageFromTemplate<CjsTextBoxProxy>(page, cell.SymbolicTag);
                 if (textBox != null)
                 {
                     // The box's length limit is copied from the cell so the panel accepts no more

@@ -36,7 +36,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             var loader = new ExternalTemplateDataLoader(this.waiter);
             // Only result cells inside the range are passed, and each handler receives the same
             // array and shared entry list.
-            var cells = insight.Results.Cells.Where(c => range.Contains(c.Location)).ToArray();
+            var cells = insight.Results.Cells.Cast<SolmetorCell>().Where(c => range.Contains(c.Location)).ToArray();
             foreach (var handler in this.importExportHandlers.Values)
             {
                 handler.PrepareExternalData(insight, cells, loader.Entries);
