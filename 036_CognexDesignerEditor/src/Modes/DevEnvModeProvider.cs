@@ -20,6 +20,10 @@ namespace Cognex.Designer.Editor.Modes
 
         // the later versions' name of Program (the design mode), which their callers name
         Edit = Program,
+
+        // the earlier versions' names: the design mode, and the mode without a device
+        Design = Program,
+        Offline = Disconnected,
     }
 
     /// <summary>

@@ -50,8 +50,8 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             // Both focus properties are made read-only when disabled, keeping the region and
             // autofocus controls in step.
-            SetRegionPropertyReadOnly((FocusRegionProperty)GetDynamicProperty(XMl509xcki, GetResourceString(1898)), !enabled);
-            SetAutofocusPropertyReadOnly((AutofocusProperty)GetDynamicProperty(XMl509xcki, GetResourceString(1676)), !enabled);
+            SetRegionPropertyReadOnly((FocusRegionProperty)GetDynamicProperty(customPropertiesTable, GetResourceString(1898)), !enabled);
+            SetAutofocusPropertyReadOnly((AutofocusProperty)GetDynamicProperty(customPropertiesTable, GetResourceString(1676)), !enabled);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

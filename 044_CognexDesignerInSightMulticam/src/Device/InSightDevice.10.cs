@@ -72,7 +72,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     this.connectionKey = temperature;                   
                 }
 
-                _uiSyncContext.Post(o =>
+                synchronizationContext.Post(o =>
                 {
                     // Reads back the stored value rather than the local, so the property shows
                     // what the lock holds when the post runs.
@@ -91,7 +91,11 @@ namespace Cognex.Designer.InSight.Multicam.Device
             Unknown,
             Program,
             Run,
-            Disconnected
+            Disconnected,
+
+            // the names the connect code (InSightDevice.9.cs) gives: the camera's design mode, and its running (online) mode
+            Design = Program,
+            Online = Run
         }
     }
 

@@ -209,13 +209,13 @@ namespace Cognex.Designer.InSight.Multicam.Device
         {
             bool isReadOnly = IlluminationMode != default(IlluminationMode);
 
-            BankSelectionProperty bankSelectionProperty = XMl509xcki["LightBankEnables"] as BankSelectionProperty;
+            BankSelectionProperty bankSelectionProperty = customPropertiesTable["LightBankEnables"] as BankSelectionProperty;
             if (bankSelectionProperty != null)
             {
                 bankSelectionProperty.ReadOnly = isReadOnly;
             }
 
-            CustomProperty<double> intensityProperty = XMl509xcki["IlluminationIntensity"] as CustomProperty<double>;
+            CustomProperty<double> intensityProperty = customPropertiesTable["IlluminationIntensity"] as CustomProperty<double>;
             // Without an intensity property the bank lock above still applies, but intensity is
             // left untouched.
             if (intensityProperty == null)

@@ -254,7 +254,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
         {
             // Names that are not found, or that are not custom properties, are ignored without
             // error.
-            var property = GetDynamicProperty(_propertyTable, propertyName) as ICustomProperty;
+            var property = GetDynamicProperty(customPropertiesTable, propertyName) as ICustomProperty;
             if (property != null)
             {
                 SetCustomPropertyValue(property, value);

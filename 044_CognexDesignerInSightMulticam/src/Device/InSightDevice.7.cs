@@ -40,7 +40,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 			{
 				// The connect runs on the captured synchronization context rather than on the
 				// caller's thread.
-				SendOnContext(this.gNJ5Otbl1M, new SendOrPostCallback(this.ConnectCamera), null);
+				SendOnContext(this.synchronizationContext, new SendOrPostCallback(this.ConnectCamera), null);
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 			{
 				// Send blocks until DisconnectCamera2 has finished on the target context, so the
 				// disconnect is complete when this returns.
-				this.gNJ5Otbl1M.Send(new SendOrPostCallback(this.DisconnectCamera2), null);
+				this.synchronizationContext.Send(new SendOrPostCallback(this.DisconnectCamera2), null);
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
 		bool IDynamicPropertyProvider.ContainsProperty(string propertyName)
 		{
-			return this.XMl509xcki.Contains(propertyName);
+			return this.customPropertiesTable.Contains(propertyName);
 		}
 
 		ICustomProperty[] IDynamicPropertyProvider.GetProperties()
@@ -131,7 +131,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 		ICustomProperty IDynamicPropertyProvider.GetProperty(string propertyName)
 		{
 			// Returns null both for a missing key and for an entry that is not an ICustomProperty.
-			return this.XMl509xcki[propertyName] as ICustomProperty;
+			return this.customPropertiesTable[propertyName] as ICustomProperty;
 		}
 
 		private static string FormatResourceText(string text)
@@ -238,12 +238,12 @@ namespace Cognex.Designer.InSight.Multicam.Device
 		{
 			using (BeginTraceScope(GetResourceString(6680)))
 			{
-				this.bby53upQuv(null);
+				this.SetPrecisionIOProvider(null);
 				this.componentRegister.ComponentAdded -= this.taNect2OpE;
 				this.componentRegister.ComponentRemoved -= this.OnDeviceComponentChanged;
 				UnsubscribeRemoteStateChanged(this.remoteConnection, new RemoteConnectionStateChangeEventHandler(this.HandleRemoteConnectionChanged));
 				this.remoteConnection.RemoveListener(GetResourceString(2106), new RemoteConnectionEventHandler(this.HandleCameraReady));
-				StopTimer(this.O6551KNgyp);
+				StopTimer(this.runModeTimer);
 				if (this.solmetorInSight == null)
 				{
 					return;
@@ -432,12 +432,12 @@ namespace Cognex.Designer.InSight.Multicam.Device
 			((InSightDevice)device).NotifyDisconnected();
 		}
 
-		internal static DevEnvMode GetLastMode(object args)
+		internal static Cognex.Designer.Editor.Modes.DevEnvMode GetLastMode(object args)
 		{
 			return ((DevEnvModeChangedEventArgs)args).LastMode;
 		}
 
-		internal static DevEnvMode GetNewMode(object args)
+		internal static Cognex.Designer.Editor.Modes.DevEnvMode GetNewMode(object args)
 		{
 			return ((DevEnvModeChangedEventArgs)args).Mode;
 		}

@@ -124,7 +124,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 
             // Save layout.
             var devEnvModeProvider = Locator.Current.GetInstance<IDevEnvModeProvider>();
-            if (devEnvModeProvider.Mode == DevEnvMode.Connected || devEnvModeProvider.Mode == DevEnvMode.Emulated)
+            if (devEnvModeProvider.Mode == DevEnvMode.Program || devEnvModeProvider.Mode == DevEnvMode.Run) // connected or emulated: a device's modes
             {
                 Locator.Current.GetInstance<IDocumentManager>().SaveLayout(Resources.DefaultLayoutFileName);
             }

@@ -105,6 +105,20 @@ namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
 			return (WebElement)(object)val;
 		}
 
+		// The status tags' light shows the tag's value, bound as the checkbox binds its tag.
+		private void SetStatusProperties(WebElement element, ITag tag, WebPage page, global::System.Windows.Point position)
+		{
+			CjsStatusProxy status = element as CjsStatusProxy;
+			if (status == null)
+			{
+				return;
+			}
+			((WebElement)status).AddBinding("Value", new ExpressionData
+			{
+				Expression = "@@" + ((IApplicationComponent)tag).Handle.Name
+			});
+		}
+
 		private void SetCheckboxProperties(WebElement element, ITag tag, WebPage page, global::System.Windows.Point position)
 		{
 			CjsCheckboxProxy checkbox = element as CjsCheckboxProxy;

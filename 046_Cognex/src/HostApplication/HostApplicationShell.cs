@@ -3,6 +3,7 @@ using AppHost;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.InSight.IDE.Exports;
+using Cognex.Designer.InSight.Multicam.IDE.Exports;
 using Cognex.Designer.Remote;
 using Cognex.Explorer.Common.AppServices;
 
