@@ -36,7 +36,7 @@ namespace Cognex.InSight
 		Connecting = 6, // value not in the sources: the next free one
 		// Names of the EZ-Builder view (140) for the same states.
 		Setup = Offline, Edit = Offline, Stopped = Offline, SolmetorRunning = Online, SolmetorOnLine = Online,
-		Detached = NotConnected, None = NotConnected,
+		Detached = NotConnected, None = NotConnected, Closed = NotConnected /* 332's image setup: "the InSight has disconnected" */,
 		// Connected..Simulating (140, 388): values not in the sources: the next free ones
 		Connected = 7, SolmetorInSightConnected = Connected, Primary = 8, Results = 9, Ready = 10, Simulating = 11
 	}

@@ -938,7 +938,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             SolmetorTrainExtractColorEditor.SolmetorColorGroup group = SelectedGroup;
             bool trainingInProgress = mTrainingSession != null;
-            bool multicolor = mTrainingMode == SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.Multicolor;
+            bool multicolor = mTrainingMode == SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.MultiColor;
 
             view.EnableTrainingModeControl = group != null;
             view.EnableTrainingOperationControl = group != null;
