@@ -298,9 +298,9 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
       // Auto-format coils or discrete inputs at the same start conflict only on the same bit
       // offset, so several single bits can share one address.
       if (row.StartingAddress == otherRow.StartingAddress
-          && row.Format == TagAssociationFormatType.Auto && otherRow.Format == TagAssociationFormatType.Auto)
+          && row.Format == TagAssociationFormatType.Boolean && otherRow.Format == TagAssociationFormatType.Boolean)
       {
-        if (row.IOType == ModbusIOType.Coils || row.IOType == ModbusIOType.DiscreteInput)
+        if (row.IOType == ModbusIOType.Coils || row.IOType == ModbusIOType.DiscreteInputs)
         {
           return row.BitOffset == otherRow.BitOffset;
         }

@@ -418,7 +418,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
             }
 
             var settings = window.Settings;
-            var tag = new MemoryTag
+            var tag = new MemoryTag(this._resolver)
             {
                 Address = settings.TagName,
                 TagDataType = settings.Type,
