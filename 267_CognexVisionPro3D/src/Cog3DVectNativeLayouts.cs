@@ -1,5 +1,6 @@
 // The engine's plain point layouts (two and three doubles) that Cog3DVect2 and Cog3DVect3 copy
-// themselves into, and the copy routines they call. No engine is behind them: they only fill the
+// themselves into, the residuals, quaternion and range layouts of Cog3DResiduals, Cog3DQuaternion
+// and Cog3DRange, and the copy routines they call. No engine is behind them: they only fill the
 // caller's buffer. They stand in this namespace, so the global Module1 of other parts' engines is
 // not hidden.
 
@@ -15,8 +16,58 @@ namespace Cognex.VisionPro3D
         public double X, Y, Z;
     }
 
+    internal struct cc3DResiduals
+    {
+        public double Max, Rms;
+    }
+
+    internal struct ccQuaternion
+    {
+        public double W, X, Y, Z;
+    }
+
+    internal struct ccRange
+    {
+        public Cog3DRangeTypeConstants Type;
+        public double Start, End;
+    }
+
     internal static class Module1
     {
+        internal static unsafe void fwd(cc3DResiduals* pOut, double max, double rms)
+        {
+            pOut->Max = max;
+            pOut->Rms = rms;
+        }
+
+        internal static unsafe void gdc(ccQuaternion* pOut, double w, double x, double y, double z)
+        {
+            pOut->W = w;
+            pOut->X = x;
+            pOut->Y = y;
+            pOut->Z = z;
+        }
+
+        // Empty, full and partial ranges.
+        internal static unsafe void fzb(ccRange* pOut)
+        {
+            pOut->Type = Cog3DRangeTypeConstants.Empty;
+            pOut->Start = pOut->End = 0.0;
+        }
+
+        internal static unsafe void fza(ccRange* pOut)
+        {
+            pOut->Type = Cog3DRangeTypeConstants.Full;
+            pOut->Start = pOut->End = 0.0;
+        }
+
+        internal static unsafe void eua(ccRange* pOut, double start, double end)
+        {
+            pOut->Type = Cog3DRangeTypeConstants.Partial;
+            pOut->Start = start;
+            pOut->End = end;
+        }
+
         internal static unsafe void dlf(aq* pOut, double x, double y)
         {
             pOut->X = x;
