@@ -79,7 +79,7 @@ namespace ResourceImportDialogs {
 
             if ((lstResources.SelectedItem != null)) {
 
-                if ((MessageBoxHelper.ShowQuestion(Resources.AreYouSureYouWantToDeleteThisResource, Resources.Delete) == System.Windows.MessageBoxResult.Yes)) {
+                if ((MessageBoxHelper.ShowQuestion(Cognex.Designer.Resources.IDE.Properties.Resources.AreYouSureYouWantToDeleteThisResource, Cognex.Designer.Resources.IDE.Properties.Resources.Delete) == System.Windows.MessageBoxResult.Yes)) {
 
                     string name = ((string)(lstResources.SelectedItem));
 
@@ -96,7 +96,7 @@ namespace ResourceImportDialogs {
 
             Microsoft.Win32.OpenFileDialog dialog = new Microsoft.Win32.OpenFileDialog();
 
-            dialog.Filter = Resources.ImageFiles + string.Join("<unreadable>", ImageExtensions);
+            dialog.Filter = Cognex.Designer.Resources.IDE.Properties.Resources.ImageFiles + string.Join("<unreadable>", ImageExtensions);
 
             // The same flag decides whether the video filter is offered and whether video
             // extensions are accepted below. If the feature is off, a video file picked by typing
@@ -131,7 +131,7 @@ namespace ResourceImportDialogs {
             } else if (videoSupported && VideoExtensions.Contains(extension)) {
                 isVideo = true;
             } else {
-                MessageBoxHelper.ShowError(Resources.SelectedFileDoesNotHaveACompatibleFileType, Resources.IncompatibleFileType);
+                MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
                 return;
             }
 
@@ -139,13 +139,13 @@ namespace ResourceImportDialogs {
             // before the name prompt, so an oversized file is rejected before the user types a
             // name.
             if (new FileInfo(dialog.FileName).Length > 100000000L) {
-                MessageBoxHelper.ShowError(Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Resources.TooLarge);
+                MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Cognex.Designer.Resources.IDE.Properties.Resources.TooLarge);
                 return;
             }
 
             SimpleTextInputDialog nameDialog = new SimpleTextInputDialog();
-            nameDialog.Title = Resources.EnterResourceName;
-            nameDialog.SubHeading = Resources.NameOfTheResource;
+            nameDialog.Title = Cognex.Designer.Resources.IDE.Properties.Resources.EnterResourceName;
+            nameDialog.SubHeading = Cognex.Designer.Resources.IDE.Properties.Resources.NameOfTheResource;
 
             string name = Path.GetFileNameWithoutExtension(dialog.FileName);
             // If the name cannot be converted, the raw file name is offered unchanged.
@@ -199,7 +199,7 @@ namespace ResourceImportDialogs {
             // The comparison ignores case, so "Logo" is rejected when "logo" already exists.
             // ResourceNames must be filled by RefreshResourceList before this runs.
             if (Enumerable.Any<string>(ResourceNames, (string r) => string.Equals(r, resourceId, StringComparison.OrdinalIgnoreCase))) {
-                result = Resources.AResourceWithTheSameNameAlreadyExists;
+                result = Cognex.Designer.Resources.IDE.Properties.Resources.AResourceWithTheSameNameAlreadyExists;
             }
 
             return result;

@@ -14,7 +14,7 @@ namespace AlarmQueries
     /// </summary>
     internal class AlarmQuery :
         ApplicationComponent,
-        IQuery
+        IQuery, ITableProxy
     {
         /// <summary>
         /// When ParameterValueChanged is called, this timer starts.

@@ -17,7 +17,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer.ContextMenu
 	/// <summary>
 	/// Shown in the fourth properties category, first in its order.
 	/// </summary>
-	[ExportContextMenuEntry(typeof(Resources), "_Properties", CategorySet = "4Prop", OrderSet = 1)]
+	[ExportContextMenuEntry(typeof(Properties.Resources), "_Properties", CategorySet = "4Prop", OrderSet = 1)]
     [Shared]
     public class RecipeGroupPropertiesMenuItem : SingleSubjectMenuItem
     {

@@ -266,6 +266,20 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// The bytes of all files under the folder, its subfolders' included; 0 where the folder does not exist.
+        /// </summary>
+        public static long GetDirectorySize(string path)
+        {
+            var directory = new DirectoryInfo(path);
+            if (!directory.Exists)
+                return 0;
+            long size = 0;
+            foreach (FileInfo file in directory.EnumerateFiles("*", SearchOption.AllDirectories))
+                size += file.Length;
+            return size;
+        }
+
+        /// <summary>
         /// True when the path can name a folder on this machine: rooted at a drive (not a network
         /// share) and free of characters a path cannot hold; otherwise false with the reason.
         /// </summary>
