@@ -531,7 +531,7 @@ namespace AlarmQueries
                 // reorder one, reorder the other, or values will show up under the wrong column
                 // headings.
                 queryResults[m] = new DataRow(
-                    this,
+                    (IQuery)this,
                     new object[]
                     {
                         alarm.TimeTriggered,
