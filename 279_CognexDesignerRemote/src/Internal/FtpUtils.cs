@@ -16,7 +16,7 @@ namespace Cognex.Designer.Remote.Internal
             var file = new ControllerFile(info, source.LocalPath);
             // Existing local files are overwritten, and one failed item does not stop the rest of
             // the tree.
-            fs.DownloadTree(file, destination, overwrite: true, stopOnError: false);
+            fs.DownloadTree(file, destination, overwrite: true);
         }
 
         public static void UploadTree(string source, Uri destination)
@@ -24,7 +24,7 @@ namespace Cognex.Designer.Remote.Internal
             var info = new ControllerInfo { Address = destination.Host };
             var fs = new ControllerFileSystem(info, FtpCredentialsFromUri(destination));
             var file = new ControllerFile(info, destination.LocalPath);
-            fs.UploadTree(source, file, overwrite: true, stopOnError: false);
+            fs.UploadTree(source, file, overwrite: true);
         }
 
         public static void Delete(Uri path)
@@ -42,7 +42,7 @@ namespace Cognex.Designer.Remote.Internal
             var file = new ControllerFile(info, path.LocalPath);
 
             // Content is not resolved, so the check looks only at whether the item is there.
-            fs.Resolve(file, resolveContent: false);
+            fs.Resolve(file, forceRefresh: false);
             return file.Exists;
         }
 
