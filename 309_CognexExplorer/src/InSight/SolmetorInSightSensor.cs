@@ -497,5 +497,20 @@ namespace Cognex.Explorer.InSight
       }
       return client;
     }
+
+    /// <summary>
+    /// Reads the sensor's processor settings ("RS") over an open native-mode connection and gives the
+    /// Data element's text (hex digits, broken into lines by CR+LF); a status other than 1 or another
+    /// reply throws SolmetorNativeModeResponseException. Written for this project (332's EIP settings read a key from it),
+    /// in the form of 243's CloneHelper.GetProcSettings.
+    /// </summary>
+    public string GetProcSettingsEx(global::Cognex.InSight.NativeMode.SolmetorNativeModeClient native)
+    {
+      native.SendCommand("RS");
+      XmlNodeReader reader = native.ReadStatusValue() == 1 ? native.LastResponseReader : null;
+      if (reader == null || !reader.Read() || reader.Name != "Data")
+        throw new global::Cognex.InSight.NativeMode.SolmetorNativeModeResponseException();
+      return reader.ReadString();
+    }
   }
 }

@@ -6,6 +6,7 @@ namespace Cognex.InSight.Controls.Display.Internal
   using System.Drawing;
   using System.Windows.Forms;
   using Container = System.ComponentModel.Container;
+  using FileDialog = Cognex.InSight.Controls.FileDialog;
   
   using System.Globalization;
 
