@@ -135,6 +135,12 @@ namespace Cognex.VisionPro
             SetSubject(value, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants.External);
         }
 
+        /// <summary>An external change of subject, raising SubjectChanged or not (the form 222's display toolbar calls).</summary>
+        protected void SetSubject(object value, bool raiseChangedEvent)
+        {
+            SetSubject(value, CogSubjectChangeEventArgs.CogSubjectChangeTriggerConstants.External, raiseChangedEvent);
+        }
+
         /// <summary>
         /// Replaces the subject for the given cause: SubjectChanging, the new subject's values in
         /// the controls (InitializeFromSubject), SubjectChanged (unless raiseChangedEvent is false).

@@ -51,6 +51,13 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>
 		/// Enables the user queue.
 		/// </summary>
-		User = 0x02
+		User = 0x02,
+
+		/// <summary>Same as RealTime (240's spelling).</summary>
+		Realtime = RealTime,
+
+		// The next free flags (no source gives their values).
+		PostOperatingQueue = 0x04,
+		DataOverlays = 0x08
 	}
 }

@@ -24,7 +24,11 @@ namespace Cognex.VisionPro.QuickBuild
 		/// <summary>
 		/// All of the jobs supposed to run are dependent jobs.
 		/// </summary>
-		AllDependentJobs
+		AllDependentJobs,
+		/// <summary>
+		/// The names 240 gives the state where no job runs (its pages compare them where 240's other pages compare None).
+		/// </summary>
+		Stopped = None, Idle = None, IdleAndStopped = None
 	};
 
 	/// <summary>

@@ -12,6 +12,13 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         LVDS,
         TTL,
         DualLVDS,
-        Smart_IO
+        Smart_IO,
+        // The names 240's I/O pages use, appended (no source gives their values); NotSupported marks a board whose
+        // configuration the driver's settings file does not give.
+        NotSupported,
+        CogIO,
+        OneInputFourteenOutput,
+        OutputOutputDualTapLVDS,
+        QuadrantsAsInput
     }
 }

@@ -149,6 +149,33 @@ namespace Cognex.VisionPro.QuickBuild.IO
             OnChanged(SfNextSf);
         }
 
+        /// <summary>The configuration's name as the I/O pages list it.</summary>
+        public static string GetStringFromIOConfigType(CogIOFrameGrabberConfigType config)
+        {
+            return config.ToString();
+        }
+
+        /// <summary>The configuration a listed name stands for; Undefined for a name that is none.</summary>
+        public static CogIOFrameGrabberConfigType GetIOConfigTypeFromString(string name)
+        {
+            CogIOFrameGrabberConfigType config;
+            return Enum.TryParse(name, out config) ? config : CogIOFrameGrabberConfigType.Undefined;
+        }
+
+        /// <summary>The configuration the driver's settings file gives the board: no driver is installed here, so
+        /// none is given (NotSupported, which the pages show as a missing configuration).</summary>
+        public static CogIOFrameGrabberConfigType GetIOConfigFromVisionProINI(string deviceName, int deviceIndex)
+        {
+            return CogIOFrameGrabberConfigType.NotSupported;
+        }
+
+        /// <summary>Grabbers whose lines are not split into inputs and outputs take the line alone: both sides get it.</summary>
+        public void SetLinePolarity(int line, CogIOLinePolarity polarity)
+        {
+            SetLinePolarity(line, polarity, true);
+            SetLinePolarity(line, polarity, false);
+        }
+
         public string GetLineAlias(int line, bool input)
         {
             return (input ? _inAliases[CheckLine(line)] : _outAliases[CheckLine(line)]) ?? "";

@@ -63,8 +63,24 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             get { return mJobManager != null && mJobManager.State != CogJobManagerStateConstants.Stopped; }
         }
 
+        /// <summary>The label over the page that shows its help text (the page hides it once used).</summary>
+        protected Label msgLabel;
+
+        public CogIOBaseControl()
+        {
+            msgLabel = new Label { AutoSize = true, Location = new System.Drawing.Point(8, 40), BackColor = System.Drawing.SystemColors.Window };
+            Controls.Add(msgLabel);
+        }
+
+        /// <summary>The sorter of the page's list (the page flips its order and column on a column click).</summary>
+        protected CogListViewColumnSorter ColumnSorter = new CogListViewColumnSorter();
+
         /// <summary>The help text a page shows for creating a device.</summary>
-        public string ChangeHelpTextMessage { get; set; }
+        public string ChangeHelpTextMessage
+        {
+            get { return msgLabel.Text; }
+            set { msgLabel.Text = value; }
+        }
 
         /// <summary>Whether the page shows its tool tips; a page sets or clears them in <see cref="OnToolTipsEnableChanged"/>.</summary>
         public bool ToolTipsEnabled

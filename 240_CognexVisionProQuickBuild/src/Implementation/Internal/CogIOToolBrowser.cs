@@ -336,7 +336,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         {
             // Nothing is raised for an empty path or when no handler is attached. The job is
             // passed as the combo box index, not by name.
-            string selectedPropertyStr = Implementation.Internal.CogToolTerminals.ConvertMemberInfosToPath(cogPropertyGrid1.SelectedProperty.Path);
+            string selectedPropertyStr = Cognex.VisionPro.Implementation.Internal.CogToolTerminals.ConvertMemberInfosToPath(cogPropertyGrid1.SelectedProperty.Path);
             if ((string.Empty != selectedPropertyStr) && (AddRealTimeQueueEvent != null))
                 AddRealTimeQueueEvent(this, new IOQueueEventArg(selectedPropertyStr, this.cboJobName.SelectedIndex));
         }
