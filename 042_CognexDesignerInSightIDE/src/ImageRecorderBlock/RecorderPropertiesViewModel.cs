@@ -176,7 +176,7 @@ namespace Cognex.Designer.InSight.IDE.ImageRecorderBlock
             {
                 // Local settings are editable for Local and Both; any other target value leaves
                 // them disabled.
-                return RecorderTarget == RecorderBlockTarget.Local || RecorderTarget == RecorderBlockTarget.Both;
+                return RecorderTarget == RecorderBlockTarget.Local || RecorderTarget == RecorderBlockTarget.LocalAndRemote;
             }
         }
 
@@ -189,7 +189,7 @@ namespace Cognex.Designer.InSight.IDE.ImageRecorderBlock
             {
                 // Remote settings are editable for Remote and Both, mirroring the local rule
                 // above.
-                return RecorderTarget == RecorderBlockTarget.Remote || RecorderTarget == RecorderBlockTarget.Both;
+                return RecorderTarget == RecorderBlockTarget.Remote || RecorderTarget == RecorderBlockTarget.LocalAndRemote;
             }
         }
 
