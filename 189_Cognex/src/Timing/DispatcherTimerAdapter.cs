@@ -33,7 +33,7 @@ namespace Timing
         /// Raised when the timer is fired. Callback will always run on the dispatcher thread in which the 
         /// timer was created on.
         /// </summary>
-        public event EventHandler Tick;
+        public event EventHandler<EventArgs> Tick;
 
         /// <summary>
         /// Gets or sets a value indicating whether the timer is running.
@@ -54,9 +54,9 @@ namespace Timing
         /// <value>
         /// The interval.
         /// </value>
-        public double Interval
+        public int Interval
         {
-            get { return _dispatcherTimer.Interval.TotalMilliseconds; }
+            get { return (int)_dispatcherTimer.Interval.TotalMilliseconds; }
             // Fractional milliseconds are kept, for example 16.7 becomes a 16.7 ms TimeSpan. A
             // negative value is rejected by DispatcherTimer.
             set { _dispatcherTimer.Interval = TimeSpan.FromMilliseconds(value); }

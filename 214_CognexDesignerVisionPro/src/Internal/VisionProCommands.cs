@@ -1,6 +1,6 @@
 using Cognex.Designer.Communications.Devices;
 using Cognex.Designer.Core.Internal.Attributes;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.VisionPro.Common;
 using Cognex.Designer.VisionPro.Common.Internal;
 using Cognex.VisionPro;

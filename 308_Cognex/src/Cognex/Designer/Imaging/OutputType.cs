@@ -8,6 +8,13 @@ public enum OutputType
     None = 0,
     Tag = 1,
     Pin = 2,
+    // The flags below are what 214's camera definition asks of its outputs; no file gives their
+    // values, so they take the next free bits (within All).
+    OnDemand = 4,
+    PooledOnDemand = 8,
+    Reusable = 16,
+    LatestDataExpected = 32,
+    SupportsSink = 64,
     /// <summary>
     /// Sets all 16 low bits, so it includes Tag and Pin.
     /// </summary>
