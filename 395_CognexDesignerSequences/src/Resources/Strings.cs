@@ -10,6 +10,7 @@ namespace Cognex.Designer.Sequences.Resources
         internal const string GCManager_GenerationCount = "Garbage collection of generation {0} after {1} task cycles.";
         internal const string GCManager_NoCollection = "No garbage collection needed after {0} task cycles.";
         internal const string RecordingDisplayNameService = "Recording";
+        internal const string TotalProcessingTime = "Total processing time: {0}";
         internal const string GetPlaybackNameError = "The name of the playback could not be read.";
     }
 }

@@ -127,7 +127,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors
 
             // A category such as "A.B" places the item under node B, which is nested under
             // top-level node A.
-            CategoryItem(scd.Category).Items.Add(newItem);
+            CategoryItem(scd.CategoryInfo.Name).Items.Add(newItem);
             textBlock.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(textBlock_PreviewMouseLeftButtonDown);
         }
 

@@ -1,4 +1,4 @@
-using Cognex.Designer.Sequences.Internal.Blocks.Data; // the blocks are built from 395 (144's copies are out)
+using Cognex.Designer.Communications.Internal.Blocks.Data;
 using Cognex.Designer.Sequences.IDE.Internal.Windows;
 using Cognex.Designer.UI.Utils;
 using System.Windows;

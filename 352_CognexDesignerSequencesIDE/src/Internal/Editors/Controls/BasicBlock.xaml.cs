@@ -221,18 +221,18 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 
 				if (_inputs != null)
 				{
-					_inputs.PinAdded -= OnInputPinAdded;
+					_inputs.PinsAdded -= OnInputPinAdded;
 					_inputs.PinOrderChanged -= OnInputPinOrderChanged;
-					_inputs.PinRemoved -= OnInputPinRemoved;
+					_inputs.PinsRemoved -= OnInputPinRemoved;
 				}
 
 				_inputs = value;
 
 				if (_inputs != null)
 				{
-					_inputs.PinAdded += OnInputPinAdded;
+					_inputs.PinsAdded += OnInputPinAdded;
 					_inputs.PinOrderChanged += OnInputPinOrderChanged;
-					_inputs.PinRemoved += OnInputPinRemoved;
+					_inputs.PinsRemoved += OnInputPinRemoved;
 				}
 			}
 		}
@@ -249,18 +249,18 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 
 				if (_outputs != null)
 				{
-					_outputs.PinAdded -= OnOutputPinAdded;
+					_outputs.PinsAdded -= OnOutputPinAdded;
 					_outputs.PinOrderChanged -= OnOutputPinOrderChanged;
-					_outputs.PinRemoved -= OnOutputPinRemoved;
+					_outputs.PinsRemoved -= OnOutputPinRemoved;
 				}
 
 				_outputs = value;
 
 				if (_outputs != null)
 				{
-					_outputs.PinAdded += OnOutputPinAdded;
+					_outputs.PinsAdded += OnOutputPinAdded;
 					_outputs.PinOrderChanged += OnOutputPinOrderChanged;
-					_outputs.PinRemoved += OnOutputPinRemoved;
+					_outputs.PinsRemoved += OnOutputPinRemoved;
 				}
 			}
 		}
@@ -488,7 +488,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 			UpdateBlockPinViews();
 		}
 
-		private void OnOutputPinAdded(object sender, PinChangedEventArgs e)
+		private void OnOutputPinAdded(object sender, EventArgs e)
 		{
 			UpdateBlockPinViews();
 		}
@@ -498,7 +498,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 			UpdateBlockPinViews();
 		}
 
-		private void OnOutputPinRemoved(object sender, PinChangedEventArgs e)
+		private void OnOutputPinRemoved(object sender, EventArgs e)
 		{
 			UpdateBlockPinViews();
 		}

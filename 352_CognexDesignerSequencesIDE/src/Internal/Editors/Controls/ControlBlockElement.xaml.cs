@@ -75,7 +75,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 
             if (status != null)
             {
-                txtElapsedTime.Text = String.Format(Resources.Strings.TotalProcessingTime, status.ProcessingTime);
+                txtElapsedTime.Text = String.Format(Sequences.Resources.Strings.TotalProcessingTime, status.ProcessingTime);
 
                 if (status.Result != BlockResultStatus.Success)
                 {

@@ -113,14 +113,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls {
                     return;
 
                 if (_inputs != null) {
-                    _inputs.PinAdded -= BlockPinCollectionChanged;
-                    _inputs.PinRemoved -= BlockPinCollectionChanged;
+                    _inputs.PinsAdded -= BlockPinCollectionChanged;
+                    _inputs.PinsRemoved -= BlockPinCollectionChanged;
                     _inputs.PinOrderChanged -= BlockPinCollectionChanged;
                 }
                 _inputs = value;
                 if (_inputs != null) {
-                    _inputs.PinAdded += BlockPinCollectionChanged;
-                    _inputs.PinRemoved += BlockPinCollectionChanged;
+                    _inputs.PinsAdded += BlockPinCollectionChanged;
+                    _inputs.PinsRemoved += BlockPinCollectionChanged;
                     _inputs.PinOrderChanged += BlockPinCollectionChanged;
                 }
             }
@@ -132,14 +132,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls {
                     return;
 
                 if (_outputs != null) {
-                    _outputs.PinAdded -= BlockPinCollectionChanged;
-                    _outputs.PinRemoved -= BlockPinCollectionChanged;
+                    _outputs.PinsAdded -= BlockPinCollectionChanged;
+                    _outputs.PinsRemoved -= BlockPinCollectionChanged;
                     _outputs.PinOrderChanged -= BlockPinCollectionChanged;
                 }
                 _outputs = value;
                 if (_outputs != null) {
-                    _outputs.PinAdded += BlockPinCollectionChanged;
-                    _outputs.PinRemoved += BlockPinCollectionChanged;
+                    _outputs.PinsAdded += BlockPinCollectionChanged;
+                    _outputs.PinsRemoved += BlockPinCollectionChanged;
                     _outputs.PinOrderChanged += BlockPinCollectionChanged;
                 }
             }
