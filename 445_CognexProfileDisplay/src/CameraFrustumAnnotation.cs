@@ -19,6 +19,9 @@ namespace Cognex.ProfileDisplay
 
         public bool Visible { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set; }
 
+        // The plot library's annotations transform a DataPoint; these callers pass its two coordinates.
+        private ScreenPoint Transform(double x, double y) => Transform(new DataPoint(x, y));
+
         public ICameraFrustum CameraFrustum { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

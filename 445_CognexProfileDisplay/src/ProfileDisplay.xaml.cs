@@ -221,8 +221,7 @@ namespace Cognex.ProfileDisplay {
 			PlotModel.TrackerChanged += PlotModel_TrackerChanged;
 			View.ActualController.BindMouseWheel(PlotCommands.ZoomWheel);
 
-			PlotModel.LegendPosition = LegendPosition.RightTop;
-			PlotModel.LegendTextColor = OxyColors.White;
+			PlotModel.Legends.Add(new OxyPlot.Legends.Legend { LegendPosition = OxyPlot.Legends.LegendPosition.RightTop, LegendTextColor = OxyColors.White });
 			SizeChanged += ResizeRatioChange;
 
 			// The annotations and handles must exist before their MouseDown events are wired

@@ -14,6 +14,9 @@ namespace Cognex.ProfileDisplay
     {
         private WhichPlane whichPlane;
 
+        // The plot library's annotations transform a DataPoint; these callers pass its two coordinates.
+        private ScreenPoint Transform(double x, double y) => Transform(new DataPoint(x, y));
+
         public ICameraFrustum CameraFrustum;
 
         public enum WhichPlane

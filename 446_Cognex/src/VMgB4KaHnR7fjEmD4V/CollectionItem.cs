@@ -1,0 +1,9 @@
+namespace VMgB4KaHnR7fjEmD4V
+{
+    /// <summary>
+    /// An entry of an ItemList (ItemCollections). The list's callers read no member of it, so it carries none here.
+    /// </summary>
+    internal class CollectionItem
+    {
+    }
+}
