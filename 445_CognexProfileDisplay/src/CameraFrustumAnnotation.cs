@@ -53,7 +53,7 @@ namespace Cognex.ProfileDisplay
                 // area itself as the clip rectangle.
                 var exclusionBounds = OxyRect.Create(bounds.Left, bounds.Top, bounds.Right, bounds.Bottom);
 
-                RenderingExtensions.DrawClippedPolygon(rc, exclusionBounds, points, 2.0, OxyColors.Transparent, OxyColors.Cyan, 2.0, LineStyle.Solid, LineJoin.Miter, false);
+                rc.PushClip(exclusionBounds); rc.DrawReducedPolygon(points, 2.0, OxyColors.Transparent, OxyColors.Cyan, 2.0, EdgeRenderingMode.Automatic, LineStyle.Solid, LineJoin.Miter); rc.PopClip();
             }
         }
     }

@@ -78,12 +78,12 @@ namespace Cognex.ProfileDisplay {
 			if (propertyName == nameof(IRoiParameters.ZRoiNear)) {
 				if (Roi.CameraFrustum == null)
 					return;
-				PlaneNear.PlaneDepth = ((ISetting<double>)Roi.ZRoiNear).Value;
+				PlaneNear.Z = ((ISetting<double>)Roi.ZRoiNear).Value;
 				PlotModel.InvalidatePlot(true);
 			} else if (propertyName == nameof(IRoiParameters.ZRoiFar)) {
 				if (Roi.CameraFrustum == null)
 					return;
-				PlaneFar.PlaneDepth = ((ISetting<double>)Roi.ZRoiFar).Value;
+				PlaneFar.Z = ((ISetting<double>)Roi.ZRoiFar).Value;
 				PlotModel.InvalidatePlot(true);
 			} else if (propertyName == "RoiType") {
 				UpdateAnnotationRoi(Roi);
@@ -99,8 +99,8 @@ namespace Cognex.ProfileDisplay {
 			PlaneFar.CameraFrustum = (ICameraFrustum)roi.CameraFrustum;
 			// This reads the Roi property, not the roi parameter. In RoiPropertyChanged both are
 			// the same object, because the new value is already set when the callback runs.
-			PlaneNear.PlaneDepth = ((ISetting<double>)Roi.ZRoiNear).Value;
-			PlaneFar.PlaneDepth = ((ISetting<double>)Roi.ZRoiFar).Value;
+			PlaneNear.Z = ((ISetting<double>)Roi.ZRoiNear).Value;
+			PlaneFar.Z = ((ISetting<double>)Roi.ZRoiFar).Value;
 		}
 
 		/// <summary>

@@ -84,7 +84,7 @@ namespace Cognex.ProfileDisplay
 
                 // Translucent teal fill with no outline, so the band does not hide the frustum
                 // outline drawn over the same area.
-                RenderingExtensions.DrawClippedPolygon(rc, exclusionBounds, planePoints, 2.0, OxyColor.FromArgb(100, 0, 128, 128), OxyColors.Transparent, 2.0, LineStyle.Solid, LineJoin.Miter, false);
+                rc.PushClip(exclusionBounds); rc.DrawReducedPolygon(planePoints, 2.0, OxyColor.FromArgb(100, 0, 128, 128), OxyColors.Transparent, 2.0, EdgeRenderingMode.Automatic, LineStyle.Solid, LineJoin.Miter); rc.PopClip();
             }
         }
     }
