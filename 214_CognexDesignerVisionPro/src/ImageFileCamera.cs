@@ -12,7 +12,7 @@ using System.IO;
 
 namespace Cognex.Designer.VisionPro
 {
-	[TypeName("VisionProImageFileCamera"), Category(typeof(Resources), "Cameras", "Camera")]
+	[TypeName("VisionProImageFileCamera"), Category(typeof(Properties.Resources), "Cameras", "Camera")]
     public class ImageFileCamera : ImageDeviceCore, IInternalObjectAccess
     {
         #region fields

@@ -64,7 +64,7 @@ namespace Cognex.Designer.VisionPro
 
         public VisionProCamera(IVisionProHardware hardware)
         {
-            Hardware = hardware ?? throw new ArgumentNullException(hardware.CannotBeNull());
+            Hardware = hardware ?? throw new ArgumentNullException(nameof(hardware));
             AttachEnabledChangedHandler();
         }
 

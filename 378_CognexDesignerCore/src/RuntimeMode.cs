@@ -19,5 +19,6 @@ namespace Cognex.Designer.Core
         Stopped = Manual,
         Online = Automatic,
         Stop = Manual,
+        Started = Automatic,
     }
 }

@@ -18,6 +18,12 @@ namespace Cognex.Designer.Editor.Modes
         // value not in the sources: the next free one
         Runtime = 5,
 
+        // the IDE's test mode (the project runs as at runtime inside the IDE); value not in the sources: the next free one
+        Test = 6,
+
+        // the VisionPro IDE's name of the test mode, which its test mode controller gives
+        VpTest = Test,
+
         // the later versions' name of Program (the design mode), which their callers name
         Edit = Program,
 

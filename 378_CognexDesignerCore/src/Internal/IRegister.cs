@@ -27,6 +27,9 @@ namespace Cognex.Designer.Core.Internal
         /// <summary>Lets components in <paramref name="accessingZone"/> reach those in <paramref name="zone"/> from now on.</summary>
         void RegisterAccesibilityRule(string zone, string accessingZone);
 
+        /// <summary>Starts the background reset of the register (part 200's register does it; part 223's session timer calls it).</summary>
+        void ResetComponent(int index);
+
         void ChangeComponentName(Handle handle, string newShortName);
 
         void ChangeComponentName(IApplicationComponent component, string newName);

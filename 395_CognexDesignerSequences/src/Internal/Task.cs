@@ -34,6 +34,12 @@ namespace Cognex.Designer.Sequences.Internal
         [Saved]
         public bool[] CoresToUse { get; set; }
 
+        /// <summary>
+        /// The data that came with the task's soft events, by soft event number (part 214's soft event data block reads
+        /// the entry of its event; the member is not in the sources). A number with no data has no entry.
+        /// </summary>
+        public System.Collections.Concurrent.ConcurrentDictionary<int, object> SoftEventData { get; } = new System.Collections.Concurrent.ConcurrentDictionary<int, object>();
+
         public Task(IRegister register, ISystemInformation systemInformation = null, IEnumerable<ITaskContentVerifier> taskContentVerifiers = null)
             : base(register, systemInformation, taskContentVerifiers)
         {

@@ -32,7 +32,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
         /// </summary>
         public class TaskSelectViewModel : NotifyObject
         {
-            public TaskSelectViewModel(Sequences.Internal.Task task)
+            public TaskSelectViewModel(Cognex.Designer.Sequences.Internal.Task task)
             {
                 DisplayName = task.Name;
                 FullName = task.Handle.Name;
@@ -88,7 +88,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
             ProfilerName = generalProjectSettings.Settings.ProjectName;
             // ToList keeps one fixed set of row objects. A lazy Select would build new rows on
             // each enumeration and lose the handlers and selections.
-            _taskList    = register.FindComponents<Sequences.Internal.Task>().Select(task => new TaskSelectViewModel(task)).OrderBy(task => task.DisplayName).ToList();
+            _taskList    = register.FindComponents<Cognex.Designer.Sequences.Internal.Task>().Select(task => new TaskSelectViewModel(task)).OrderBy(task => task.DisplayName).ToList();
 
             foreach (var t in TaskList)
             {

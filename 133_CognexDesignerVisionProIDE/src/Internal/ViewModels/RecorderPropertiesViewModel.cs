@@ -128,7 +128,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
     /// <summary>
     /// Gets a value indicating whether fields related to saving local are enabled.
     /// </summary>
-    public bool LocalSettingIsEnabled => this.RecorderTarget == RecorderBlockTarget.Local || this.RecorderTarget == RecorderBlockTarget.Both;
+    public bool LocalSettingIsEnabled => this.RecorderTarget == RecorderBlockTarget.Local || this.RecorderTarget == RecorderBlockTarget.LocalAndRemote;
 
     /// <summary>
     /// Gets or sets the target to record to (local directory or remote device).
@@ -146,7 +146,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
         // Remote and Both offer only recorders that support remote recording. The RecorderTypes
         // setter replaces only a null selection, so an existing SelectedRecorderType is kept even
         // if the new list leaves it out.
-        if (this.recorderTarget == RecorderBlockTarget.Remote || this.recorderTarget == RecorderBlockTarget.Both)
+        if (this.recorderTarget == RecorderBlockTarget.Remote || this.recorderTarget == RecorderBlockTarget.LocalAndRemote)
         {
           this.RecorderTypes = ImageRecorderFactory.GetRecorderList().Where(r => r.IsRemoteRecordSupported);
         }
@@ -250,7 +250,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
     {
       get
       {
-        if (this.RecorderTarget == RecorderBlockTarget.Both || this.RecorderTarget == RecorderBlockTarget.Remote)
+        if (this.RecorderTarget == RecorderBlockTarget.LocalAndRemote || this.RecorderTarget == RecorderBlockTarget.Remote)
         {
           return true;
         }

@@ -14,6 +14,7 @@ using Cognex.Explorer.Integration;
 
 namespace Cognex.Designer.VisionPro.Shell.Controllers
 {
+	using Resources = Cognex.Designer.VisionPro.Shell.Properties.Resources; // a namespace Resources of Cognex.Designer would hide it
 	internal partial class ShellTargetController : SingleTargetController
 	{
 		/// <summary>

@@ -1,8 +1,10 @@
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
+#if SHELL_ASSEMBLY // the shell's own assembly attributes; the library has its own
 [assembly: AssemblyTitle("Cognex.Designer.VisionPro.Shell")]
 [assembly: AssemblyVersion("1.0.0.0")]
+#endif
 
 namespace Cognex.Designer.VisionPro.Shell.Runtime
 {
