@@ -1,6 +1,6 @@
 // Stands in for the date/time, colour, collection and check-list controls of the Extended WPF Toolkit
 // (Xceed.Wpf.Toolkit): DateTimeUpDown/DateTimePicker (a date and time shown in a chosen format, stepped by a day),
-// ColorPicker (a selected colour), PrimitiveTypeCollectionControl (a list of plain values edited as text, one a line)
+// ColorPicker and ColorCanvas (a selected colour), PrimitiveTypeCollectionControl (a list of plain values edited as text, one a line)
 // and CheckListBox (a list of check boxes).
 using System;
 using System.Collections;
@@ -175,6 +175,20 @@ namespace Xceed.Wpf.Toolkit
         private static void OnSelectedColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((ColorPicker)d).RaiseEvent(new RoutedPropertyChangedEventArgs<Color?>((Color?)e.OldValue, (Color?)e.NewValue, SelectedColorChangedEvent));
+        }
+    }
+
+    /// <summary>A colour canvas: the colour the user picked on it (null before any).</summary>
+    public class ColorCanvas : Control
+    {
+        public static readonly DependencyProperty SelectedColorProperty = DependencyProperty.Register(
+            nameof(SelectedColor), typeof(Color?), typeof(ColorCanvas),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public Color? SelectedColor
+        {
+            get { return (Color?)GetValue(SelectedColorProperty); }
+            set { SetValue(SelectedColorProperty, value); }
         }
     }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using Cognex.ColorGradientEditor.Interfaces;
-using Cognex.ColorGradientEditor.Structs;
+using ColorGradientEditor.Structs;
 
 namespace Cognex.ColorGradientEditor
 {

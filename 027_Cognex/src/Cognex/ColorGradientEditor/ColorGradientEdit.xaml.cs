@@ -79,7 +79,7 @@ namespace Cognex.ColorGradientEditor
 
       // The range is read before the markers are built, and Calib is set before UpdateRange,
       // because UpdateRange scales offsets with Calib.Value1 and Value2.
-      Range range = GradientColorProjector.GetRange(adapter);
+      Range range = GradientColorProjector.GetScaleRange(adapter);
       calipers.AddRange(GradientColorProjector.ProjectColorOffsets<CaliperBase>(adapter, new Func<Color, double, CaliperBase>(CreateCaliperForOffset)));
       Calib.Value1 = range.Top;
       Calib.Value2 = range.Bottom;
