@@ -49,6 +49,8 @@ namespace MivaNix
         CoordinateSpaceTree CoordinateSpaceTree { get; }
 
         string SelectedSpaceName { get; }
+
+        ITransform2D GetTransform(string toSpaceName, string fromSpaceName);
     }
 
     public interface IImage16GreyData
@@ -111,6 +113,7 @@ namespace MivaNix
 
     public interface IRegion : Cognex.Rbbt.IObject, IChangedEvent
     {
+        string SelectedSpaceName { get; set; }
     }
 
     public interface IRunStatus
@@ -135,6 +138,8 @@ namespace MivaNix
     public interface ITransform2D : Cognex.Rbbt.IObject
     {
         void MapPoint(double x, double y, out double mappedX, out double mappedY);
+
+        Transform2DLinear LinearTransform(double x, double y);
     }
 
     public interface ITool : Cognex.Rbbt.IObject, IChangedEvent

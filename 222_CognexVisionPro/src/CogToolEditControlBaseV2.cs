@@ -569,6 +569,16 @@ namespace Cognex.VisionPro
             get { return mFloatingResultsForm == null || mFloatingResultsForm.Controls.Count == 0 ? null : mFloatingResultsForm.Controls[0]; }
         }
 
+        /// <summary>
+        /// Gives the open floating results control (an edit control) its subject.
+        /// </summary>
+        protected void SetFloatingResultsSubject(object subject)
+        {
+            CogEditControlBaseV2 edit = FloatingResultsControl as CogEditControlBaseV2;
+            if (edit != null)
+                edit.SetSubjectAndInitialize(subject);
+        }
+
         private void OnFloatingResultsClick(bool pressed)
         {
             if (pressed && mFloatingResultsForm == null)

@@ -727,14 +727,14 @@ namespace Internal
 				if (checkedItem == _addToolProperty)
 				{
 					CogDesignerGUIJobItem toolProperty = new CogDesignerGUIJobItem();
-					toolProperty.PathType = CogJobPathType.Tool;
+					toolProperty.PathType = CogJobPathType.ToolProperty;
 					toolProperty.JobIndex = ((CogDesignerGUITab)SelectedTabNode().Item).JobIndex;
 					add = new CogToolPropertyNode(toolProperty, AppInfo, _jobManager, target.Tab);
 				}
 				else if (checkedItem == _addUserResult)
 				{
 					CogDesignerGUIJobItem userResult = new CogDesignerGUIJobItem();
-					userResult.PathType = CogJobPathType.ResultFromUserQueue;
+					userResult.PathType = CogJobPathType.FromUserQueue;
 					userResult.JobIndex = ((CogDesignerGUITab)SelectedTabNode().Item).JobIndex;
 					add = new CogUserResultNode(userResult, AppInfo, _jobManager, target.Tab);
 				}
@@ -1242,11 +1242,11 @@ namespace Internal
 						else if (item is CogDesignerGUIJobItem)
 						{
 							CogDesignerGUIJobItem jobItem = (CogDesignerGUIJobItem)item;
-							if (jobItem.PathType == CogJobPathType.Tool)
+							if (jobItem.PathType == CogJobPathType.ToolProperty)
 							{
 								Nodes.Add(new CogToolPropertyNode(jobItem, app, jobManager, tab));
 							}
-							else if (jobItem.PathType ==  CogJobPathType.ResultFromUserQueue)
+							else if (jobItem.PathType ==  CogJobPathType.FromUserQueue)
 							{
 								Nodes.Add(new CogUserResultNode(jobItem, app, jobManager, tab));
 							}
@@ -1306,11 +1306,11 @@ namespace Internal
 						if (item is CogDesignerGUIJobItem)
 						{
 							CogDesignerGUIJobItem jobItem = (CogDesignerGUIJobItem)item;
-							if (jobItem.PathType == CogJobPathType.Tool)
+							if (jobItem.PathType == CogJobPathType.ToolProperty)
 							{
 								Nodes.Add(new CogToolPropertyNode(jobItem, app, jobManager, tab));
 							}
-							else if (jobItem.PathType == CogJobPathType.ResultFromUserQueue)
+							else if (jobItem.PathType == CogJobPathType.FromUserQueue)
 							{
 								Nodes.Add(new CogUserResultNode(jobItem, app, jobManager, tab));
 							}
@@ -1361,7 +1361,7 @@ namespace Internal
 				}
 
 				// The node type must match the item's path type.
-				if (toolProperty.PathType != CogJobPathType.Tool)
+				if (toolProperty.PathType != CogJobPathType.ToolProperty)
 				{
 					throw new ArgumentException(CogLocalizer.GetString(typeof(CogResourceKeys), "RkPathTypeToolProperty"), "toolProperty");
 				}
@@ -1402,7 +1402,7 @@ namespace Internal
 				}
 
 				// The node type must match the item's path type.
-				if (userResult.PathType != CogJobPathType.ResultFromUserQueue)
+				if (userResult.PathType != CogJobPathType.FromUserQueue)
 				{
 					throw new ArgumentException(CogLocalizer.GetString(typeof(CogResourceKeys), "RkPathTypeFromUserQueue"), "userResult");
 				}

@@ -194,7 +194,7 @@ namespace Cognex.VisionPro.QuickBuild {
                 return;
             }
             // In Reported mode the count is shown for information but stays read-only.
-            if (VTMTThreadCountMode == PellaRioToolMultiThreadingThreadCountModeConstants.Reported) {
+            if (VTMTThreadCountMode == PellaRioToolMultiThreadingThreadCountModeConstants.HardwareDefined) {
                 if (mVTMTThreadCount > 0) {
                     numVTMTThreads.Value = (decimal)mVTMTThreadCount;
                 }
@@ -1238,7 +1238,7 @@ namespace Cognex.VisionPro.QuickBuild {
             }
             if (radVTMTHardwareDefined.Checked) {
                 mVTMTEnable = true;
-                mVTMTThreadCountMode = PellaRioToolMultiThreadingThreadCountModeConstants.Reported;
+                mVTMTThreadCountMode = PellaRioToolMultiThreadingThreadCountModeConstants.HardwareDefined;
             }
         }
 

@@ -725,6 +725,16 @@ namespace Cognex.VisionPro.QuickBuild
 			job.Manager = null;
 			JobRemoved?.Invoke(this, new CogJobManagerActionEventArgs(job, CogActionConstants.JobRemoved));
 		}
+		/// <summary>Stops and shuts down every job and ends the heartbeat loop (236's analyzer and 240's I/O explorer call it).</summary>
+		public void Shutdown()
+		{
+			foreach (CogJob job in _jobs.ToArray())
+			{
+				job.Stop();
+				job.Shutdown();
+			}
+			_heartbeatProcess.Terminate();
+		}
 		internal CogJobManagerDependent InternalDependent => _dependent;
 		internal ArrayList VisionToolLinkArrayInternal => _links;
 		public int UserQueueCount => _userQueue.Count;

@@ -15,7 +15,7 @@ using Cognex.VisionPro.ToolGroup.Implementation.Resources;
 using Cognex.VisionPro.ToolGroup.Controls.Implementation;
 using Cognex.VisionPro.Controls;
 using Cognex.VisionPro.Implementation.Internal;
-using Cognex.VisionPro.ToolGroup.Implementation.System.ComponentModel;
+// using Cognex.VisionPro.ToolGroup.Implementation.System.ComponentModel; (declaring it would hide System in that namespace's files)
 
 
 

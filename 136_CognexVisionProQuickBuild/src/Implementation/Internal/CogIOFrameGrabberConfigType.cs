@@ -19,6 +19,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         CogIO,
         OneInputFourteenOutput,
         OutputOutputDualTapLVDS,
-        QuadrantsAsInput
+        QuadrantsAsInput,
+        // the 8-in/8-out discrete board configuration 240's I/O queue check names (appended likewise)
+        CogIO8600_Dio_8in_8out
     }
 }

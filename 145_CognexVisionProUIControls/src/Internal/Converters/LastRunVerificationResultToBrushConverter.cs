@@ -17,13 +17,13 @@ namespace Cognex.VisionProUI.Controls.Internal.Converters
       {
         switch (trainDataVerificationStatusConstants)
         {
-          case TrainDataVerificationStatusConstants.NotTested:
+          case TrainDataVerificationStatusConstants.NotRun:
             return Brushes.Beige;
-          case TrainDataVerificationStatusConstants.Good:
+          case TrainDataVerificationStatusConstants.Pass:
             return Brushes.LightGreen;
-          case TrainDataVerificationStatusConstants.Bad:
+          case TrainDataVerificationStatusConstants.Fail:
             return Brushes.OrangeRed;
-          case TrainDataVerificationStatusConstants.Confused:
+          case TrainDataVerificationStatusConstants.Invalid:
             return Brushes.Yellow;
           default:
             return System.Windows.DependencyProperty.UnsetValue;

@@ -127,7 +127,9 @@ namespace Cognex.VisionPro.Implementation.Internal
 			for (int i = 0; i < memberInfos.Length; i++)
 			{
 				MemberInfo m = memberInfos[i];
-				if (m is CogIndexedPropertyInfo)
+				if (m is CogTypeInfo)
+					segments[i] = FormatNameAsCast(((CogTypeInfo)m).WrappedType.AssemblyQualifiedName);
+				else if (m is CogIndexedPropertyInfo)
 					segments[i] = FormatNameAsIndexedProperty(m.Name, ((CogIndexedPropertyInfo)m).GetIndexParameterArguments());
 				else if (m is MethodInfo)
 					segments[i] = FormatNameAsParameterizedMethod(m.Name, new object[0]);
@@ -135,6 +137,12 @@ namespace Cognex.VisionPro.Implementation.Internal
 					segments[i] = m.Name;
 			}
 			return string.Join(".", segments);
+		}
+
+		/// <summary>The terminal path of a chain of members read from the component (a runtime type in the chain is a cast).</summary>
+		public static string ConvertMemberInfosToPath(MemberInfo[] memberInfos, object component)
+		{
+			return ConvertMemberInfosToPath(memberInfos);
 		}
 
 		/// <summary>

@@ -70,6 +70,20 @@ namespace Cognex.VisionPro.Implementation.Internal
 		}
 
 		/// <summary>
+		/// A runtime type taken as a member (the actual type of a member's value, where the member
+		/// declares a wider one); it stands for the type it wraps.
+		/// </summary>
+		public class CogTypeInfo : TypeDelegator
+		{
+			/// <param name="sourceMember">The member whose value has the type (null when not known).</param>
+			public CogTypeInfo(Type wrappedType, MemberInfo sourceMember) : base(wrappedType)
+			{
+			}
+
+			public Type WrappedType { get { return typeImpl; } }
+		}
+
+		/// <summary>
 		/// A method bound to fixed arguments, read like a read-only property.
 		/// </summary>
 		public abstract class CogMethodInfo : MethodInfo

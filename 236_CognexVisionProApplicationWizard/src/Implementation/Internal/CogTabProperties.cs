@@ -174,10 +174,10 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			{
 				// Indices follow the item order added in localizeGUI: 0 Operator, 1 Supervisor, 2
 				// Administrator. Any level other than New or Basic shows as index 2.
-				case CogAccessLevel.New:
+				case CogAccessLevel.Operator:
 					_securityLevel.SelectedIndex = 0;
 					break;
-				case CogAccessLevel.Basic:
+				case CogAccessLevel.Supervisor:
 					_securityLevel.SelectedIndex = 1;
 					break;
 				default:
@@ -223,13 +223,13 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			switch (_securityLevel.SelectedIndex)
 			{
 				case 0:
-					accessLevel = CogAccessLevel.New;
+					accessLevel = CogAccessLevel.Operator;
 					break;
 				case 1:
-					accessLevel = CogAccessLevel.Basic;
+					accessLevel = CogAccessLevel.Supervisor;
 					break;
 				default:
-					accessLevel = CogAccessLevel.Supervisor;
+					accessLevel = CogAccessLevel.Administrator;
 					break;
 			}
 

@@ -540,11 +540,11 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			{
 				if (type.Equals(typeof(Boolean)))
 				{
-					_jobItem.ControlType = CogDesignerGUIItemType.List;
+					_jobItem.ControlType = CogDesignerGUIItemType.CheckBox;
 				}
 				else if (IsFlagsEnum(type))
 				{
-					_jobItem.ControlType = CogDesignerGUIItemType.List;
+					_jobItem.ControlType = CogDesignerGUIItemType.CheckBox;
 					if (_jobItem.ControlWidgetData == "")
 					{
 						// For flags enums, "-1" is used when nothing was chosen yet; cast to int,
@@ -557,21 +557,21 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 				{
 					// A non-flags enum with no fixed value uses a Button control, and one with a
 					// fixed value uses a Label control.
-					_jobItem.ControlType = _jobItem.ControlWidgetData == "" ? CogDesignerGUIItemType.Button : CogDesignerGUIItemType.Label;
+					_jobItem.ControlType = _jobItem.ControlWidgetData == "" ? CogDesignerGUIItemType.ComboBox : CogDesignerGUIItemType.RadioButton;
 					clearValue = false;
 				}
 				else if (type.Equals(typeof(Double)) || type.Equals(typeof(Int32)))
 				{
-					_jobItem.ControlType = CogDesignerGUIItemType.OptionalEdit;
+					_jobItem.ControlType = CogDesignerGUIItemType.NumberBox;
 				}
 				else
 				{
-					_jobItem.ControlType = CogDesignerGUIItemType.Edit;
+					_jobItem.ControlType = CogDesignerGUIItemType.TextBox;
 				}
 			}
 			else
 			{
-				_jobItem.ControlType = CogDesignerGUIItemType.Other;
+				_jobItem.ControlType = CogDesignerGUIItemType.Default;
 			}
 
 			if (clearValue)
@@ -657,7 +657,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 				// between Button and Label.
 				if (type != null && type.IsEnum && !IsFlagsEnum(type))
 				{
-					_jobItem.ControlType = _jobItem.ControlWidgetData == "" ? CogDesignerGUIItemType.Button : CogDesignerGUIItemType.Label;
+					_jobItem.ControlType = _jobItem.ControlWidgetData == "" ? CogDesignerGUIItemType.ComboBox : CogDesignerGUIItemType.RadioButton;
 				}
 
 				base.RefreshControls();

@@ -205,15 +205,15 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 				userResultDescriptors.Find(job, (string) _pathField.SelectedItem);
 			if (userResultDescriptor != null)
 			{
-				_jobItem.ControlType = CogDesignerGUIItemType.Edit;
+				_jobItem.ControlType = CogDesignerGUIItemType.TextBox;
 				// Radian-typed results are flagged so the edit control can treat the value as an
 				// angle. All other results get no flags.
 				_jobItem.ItemFlags = (userResultDescriptor.ResultType == typeof(CogRadian)) ?
-					CogJobItemFlags.Radian : CogJobItemFlags.None;
+					CogJobItemFlags.ConvertToDegrees : CogJobItemFlags.None;
 			}
 			else
 			{
-				_jobItem.ControlType = CogDesignerGUIItemType.Other;
+				_jobItem.ControlType = CogDesignerGUIItemType.Default;
 				_jobItem.ItemFlags = CogJobItemFlags.None;
 			}
 			base.RefreshControls();

@@ -893,21 +893,21 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
           // high-to-low, or as active-low for level lines.
           // PolarityComboBox_SelectionChangeCommitted relies on this, mapping index 0
           // (high-to-low/active-low) back to kTerminalActiveHigh.
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.kTerminalActiveHigh ? _highToLowString : _lowToHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.LowToHigh ? _highToLowString : _lowToHighString) : "";
         }
         else
         {
-         _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line, input) == CogIOLinePolarity.kTerminalActiveHigh ? _highToLowString : _lowToHighString) : "";
+         _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line, input) == CogIOLinePolarity.LowToHigh ? _highToLowString : _lowToHighString) : "";
         }
       }
       else
       {
         if (IsGALSAREN)
         {
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.kTerminalActiveHigh ? _activeLowString : _activeHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.LowToHigh ? _activeLowString : _activeHighString) : "";
         }
         else
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line, input) == CogIOLinePolarity.kTerminalActiveHigh ? _activeLowString : _activeHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line, input) == CogIOLinePolarity.LowToHigh ? _activeLowString : _activeHighString) : "";
       }
     }
 
@@ -1261,16 +1261,16 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
       if (showPulseWidth)
       {
         if (IsGALSAREN)
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.kTerminalActiveHigh ? _highToLowString : _lowToHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.LowToHigh ? _highToLowString : _lowToHighString) : "";
         else
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line) == CogIOLinePolarity.kTerminalActiveHigh ? _highToLowString : _lowToHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line) == CogIOLinePolarity.LowToHigh ? _highToLowString : _lowToHighString) : "";
       }
       else
       {
         if (IsGALSAREN)
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.kTerminalActiveHigh ? _activeLowString : _activeHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOMCB).GetLinePolarity(line) == CogIOLinePolarity.LowToHigh ? _activeLowString : _activeHighString) : "";
         else
-          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line) == CogIOLinePolarity.kTerminalActiveHigh ? _activeLowString : _activeHighString) : "";
+          _fieldNames[PolarityField] = enabled ? ((Subject as CogIOFrameGrabber).GetLinePolarity(line) == CogIOLinePolarity.LowToHigh ? _activeLowString : _activeHighString) : "";
       }
     }
 
@@ -1701,7 +1701,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
       ListView.ActiveListViewItem.ViewItem.SubItems[ListView.ActiveListViewItem.Column].Text = (string)polarityComboBox.SelectedItem;
 
-      CogIOLinePolarity polarity = (polarityComboBox.SelectedIndex == 0) ? CogIOLinePolarity.kTerminalActiveHigh : CogIOLinePolarity.kTerminalActiveLow;
+      CogIOLinePolarity polarity = (polarityComboBox.SelectedIndex == 0) ? CogIOLinePolarity.LowToHigh : CogIOLinePolarity.HighToLow;
       
       if (IsGALSAREN)
       {

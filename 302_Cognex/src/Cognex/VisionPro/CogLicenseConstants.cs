@@ -93,6 +93,8 @@ public enum CogLicenseConstants
 	DesignerDevelop = CdDevelopment,
 	// the full graphical editing feature that 222's script editor checks
 	FullGui = 20010,
+	// several tools in one tool group or user tool, which 339's user tool edit checks (no source gives the number)
+	MultipleTools = 20030,
 #endregion
 
 }
