@@ -278,7 +278,7 @@ namespace Cognex.ProfileDisplay {
 			if (model == null)
 				return;
 
-			foreach (var series in ProfileRenderer.RenderProfile(model, ShowOverUnderExposure ? ProfileColorMode.IndicateOverExposure : ProfileColorMode.Default))
+			foreach (var series in ProfileRenderer.RenderProfile(model, ShowOverUnderExposure ? ProfileColorMode.Saturation : ProfileColorMode.Default))
 				PlotModel.Series.Add(series);
 		}
 
