@@ -39,6 +39,14 @@ namespace Cognex.Designer.InSight.Multicam.Device
 			this.intensity = intensity;
 		}
 
+		/// <summary>Starts from mode 0, no banks enabled and intensity 0 (the fields' own zero values).</summary>
+		private void SetDefaultValues()
+		{
+			illuminationMode = 0;
+			bankEnables = 0;
+			intensity = 0;
+		}
+
 		[DataMember(Name = "mode")]
 		public int IlluminationMode
 		{
