@@ -3,6 +3,7 @@ using System.Windows.Markup;
 using Cognex.Mvvm.Wpf;
 using Cognex.Mvvm.Wpf.Views;
 using Cognex.Utilities.Controls.ViewModels;
+using Cognex.Launcher.Controls.ViewModels;
 
 namespace Cognex.Utilities.Controls.Wpf.Windows
 {
