@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -27,6 +28,7 @@ namespace Cognex.VisionPro
         protected ToolBarButton tbbRun;
         protected ToolBarButton tbbElectric;
         protected ToolBarButton tbbLocalDisplay;
+        protected ToolBarButton tbbFloatingDisplay;
         protected ToolBarButton tbbOpen;
         protected ToolBarButton tbbSave;
         protected ToolBarButton tbbSaveAs;
@@ -35,6 +37,7 @@ namespace Cognex.VisionPro
         protected ToolBarButton tbbToolTips;
         protected ToolBarButton tbbHelp;
         protected TabControl tabControl;
+        protected SplitContainer mainSplitContainer;
         protected TabPage tpgSettings;
         protected CogRecordsDisplay mCogRecordsDisplay;
         protected Label lblControlState;
@@ -49,6 +52,7 @@ namespace Cognex.VisionPro
 
         private readonly bool mHasFloatingResults;
         private Form mFloatingResultsForm;
+        private readonly List<CogRecordsDisplay> mFloatingDisplays = new List<CogRecordsDisplay>();
         private string mFilename = "";
         private Type mFormatterType = typeof(BinaryFormatter);
         private ICogTool mTool;
@@ -79,6 +83,7 @@ namespace Cognex.VisionPro
             tbbRun = new ToolBarButton();
             tbbElectric = new ToolBarButton();
             tbbLocalDisplay = new ToolBarButton();
+            tbbFloatingDisplay = new ToolBarButton();
             tbbOpen = new ToolBarButton();
             tbbSave = new ToolBarButton();
             tbbSaveAs = new ToolBarButton();
@@ -87,6 +92,7 @@ namespace Cognex.VisionPro
             tbbToolTips = new ToolBarButton();
             tbbHelp = new ToolBarButton();
             tabControl = new TabControl();
+            mainSplitContainer = new SplitContainer();
             tpgSettings = new TabPage();
             mCogRecordsDisplay = new CogRecordsDisplay();
             lblControlState = new Label();
@@ -107,6 +113,7 @@ namespace Cognex.VisionPro
             tbbRun.ToolTipText = "Run";
             tbbElectric.ToolTipText = "Electric";
             tbbLocalDisplay.ToolTipText = "Display";
+            tbbFloatingDisplay.ToolTipText = "Floating Display";
             tbbOpen.ToolTipText = "Open";
             tbbSave.ToolTipText = "Save";
             tbbSaveAs.ToolTipText = "Save As";
@@ -118,7 +125,7 @@ namespace Cognex.VisionPro
             tbrButtons.ImageList = imlButtons;
             tbrButtons.ShowToolTips = true;
             tbrButtons.Dock = DockStyle.Top;
-            tbrButtons.Buttons.AddRange(new ToolBarButton[] { tbbRun, tbbElectric, tbbLocalDisplay, tbbOpen, tbbSave, tbbSaveAs, tbbReset, tbbFloatingResults, tbbToolTips, tbbHelp });
+            tbrButtons.Buttons.AddRange(new ToolBarButton[] { tbbRun, tbbElectric, tbbLocalDisplay, tbbFloatingDisplay, tbbOpen, tbbSave, tbbSaveAs, tbbReset, tbbFloatingResults, tbbToolTips, tbbHelp });
             tbrButtons.ButtonClick += new ToolBarButtonClickEventHandler(tbrButtons_ButtonClick);
 
             sbpIcon.AutoSize = StatusBarPanelAutoSize.Contents;
@@ -133,12 +140,18 @@ namespace Cognex.VisionPro
             tpgSettings.Text = "Settings";
             tabControl.Controls.Add(tpgSettings);
             tabControl.Dock = DockStyle.Fill;
-            mCogRecordsDisplay.Dock = DockStyle.Right;
+            mCogRecordsDisplay.Dock = DockStyle.Fill;
             mCogRecordsDisplay.Size = new Size(255, 354);
             mCogRecordsDisplay.ShapeClick += new CogShapeEventHandler(mCogRecordsDisplay_ShapeClick);
+            // the settings tabs on the left, the records display on the right (hidden with the local display)
+            mainSplitContainer.Dock = DockStyle.Fill;
+            mainSplitContainer.Size = new Size(600, 354);
+            mainSplitContainer.SplitterDistance = 340;
+            mainSplitContainer.FixedPanel = FixedPanel.Panel2;
+            mainSplitContainer.Panel1.Controls.Add(tabControl);
+            mainSplitContainer.Panel2.Controls.Add(mCogRecordsDisplay);
 
-            Controls.Add(tabControl);
-            Controls.Add(mCogRecordsDisplay);
+            Controls.Add(mainSplitContainer);
             Controls.Add(lblControlState);
             Controls.Add(tbrButtons);
             Controls.Add(sbrStatus);
@@ -237,10 +250,14 @@ namespace Cognex.VisionPro
             if (mTool == null)
             {
                 mCogRecordsDisplay.Subject = null;
+                foreach (CogRecordsDisplay display in mFloatingDisplays)
+                    display.Subject = null;
                 return;
             }
             ICogRecord record = mTool.RunStatus != null ? LastRunRecord : null;
             mCogRecordsDisplay.Subject = record ?? CurrentRecord;
+            foreach (CogRecordsDisplay display in mFloatingDisplays)
+                display.Subject = mCogRecordsDisplay.Subject;
         }
 
         private void Tool_Running(object sender, EventArgs e)
@@ -288,7 +305,8 @@ namespace Cognex.VisionPro
         {
             if (e.Button == tbbRun) OnRunClick();
             else if (e.Button == tbbElectric) OnElectricClick(tbbElectric.Pushed);
-            else if (e.Button == tbbLocalDisplay) mCogRecordsDisplay.Visible = tbbLocalDisplay.Pushed;
+            else if (e.Button == tbbLocalDisplay) mainSplitContainer.Panel2Collapsed = !tbbLocalDisplay.Pushed;
+            else if (e.Button == tbbFloatingDisplay) OpenFloatingDisplay();
             else if (e.Button == tbbOpen) OnOpenClick();
             else if (e.Button == tbbSave) OnSaveClick();
             else if (e.Button == tbbSaveAs) OnSaveAsClick();
@@ -567,6 +585,23 @@ namespace Cognex.VisionPro
         protected Control FloatingResultsControl
         {
             get { return mFloatingResultsForm == null || mFloatingResultsForm.Controls.Count == 0 ? null : mFloatingResultsForm.Controls[0]; }
+        }
+
+        /// <summary>
+        /// Opens another window with a records display of the tool's records (kept up to date until it closes).
+        /// </summary>
+        protected void OpenFloatingDisplay()
+        {
+            CogRecordsDisplay display = new CogRecordsDisplay();
+            display.Dock = DockStyle.Fill;
+            display.Subject = mCogRecordsDisplay.Subject;
+            Form form = new Form();
+            form.Text = tbbFloatingDisplay.ToolTipText;
+            form.Size = new Size(400, 400);
+            form.Controls.Add(display);
+            mFloatingDisplays.Add(display);
+            form.FormClosed += delegate { mFloatingDisplays.Remove(display); };
+            form.Show(this);
         }
 
         /// <summary>

@@ -259,6 +259,12 @@ namespace Cognex.VisionPro.Implementation
             get { return false; }
         }
 
+        /// <summary>Copies the items into the array from the index on (236's tab collection keeps its order so).</summary>
+        public void CopyTo(Array array, int index)
+        {
+            InnerList.CopyTo(array, index);
+        }
+
         void ICollection.CopyTo(Array array, int index)
         {
             InnerList.CopyTo(array, index);

@@ -44,6 +44,8 @@ namespace Cognex.VisionPro.Implementation
     {
         None = 0,
         Default = 8,
+        // the name 222's path selector gives the default mode (its "Common" choice: the common members expand)
+        UseCommonMembers = Default,
     }
 
     //interfaces

@@ -163,7 +163,7 @@ namespace Cognex.VisionPro.ToolBlock
 
       newRow.Cells.Add(nameCell);
       newRow.Cells.Add(typeCell);
-      newRow.Cells.Add(valueCell);
+      newRow.Cells.Add((DataGridViewCell)valueCell);
       if (IsOutputs())
       {
         CogGridViewCheckBoxCell fcbCell = new CogGridViewCheckBoxCell();

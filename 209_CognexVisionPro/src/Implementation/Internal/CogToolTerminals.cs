@@ -95,6 +95,12 @@ namespace Cognex.VisionPro.Implementation.Internal
 		/// Browsable(false)); with includeMethods, the public instance methods that take no
 		/// arguments and return a value as well; with includeStatic, the static ones too.
 		/// </summary>
+		public static MemberInfo[] GetMemberInfos(object component, Type type, bool includeMethods)
+		{
+			return GetMemberInfos(component, type, includeMethods, false);
+		}
+
+		/// <summary>As above; with includeStatic, the static members too.</summary>
 		public static MemberInfo[] GetMemberInfos(object component, Type type, bool includeMethods, bool includeStatic)
 		{
 			if (type == null)
@@ -256,6 +262,30 @@ namespace Cognex.VisionPro.Implementation.Internal
 			{
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// Writes the member at the end of a terminal path: the members before it are read from the component.
+		/// </summary>
+		public static void SetValue(object component, string path, object value)
+		{
+			MemberInfo[] chain = ConvertPathToMemberInfos(component, path);
+			if (chain.Length == 0)
+				throw new ArgumentException("The path names no member.", "path");
+			object target = component;
+			for (int i = 0; i < chain.Length - 1; i++)
+				target = GetValue(target, chain[i]);
+			SetValue(target, chain[chain.Length - 1], value);
+		}
+
+		/// <summary>
+		/// The type a member yields, a runtime type taken as a member (CogTypeInfo) being the type it wraps.
+		/// </summary>
+		public static Type GetAdaptedReturnType(MemberInfo memberInfo)
+		{
+			Type type = GetReturnType(memberInfo);
+			CogTypeInfo typeInfo = type as CogTypeInfo;
+			return typeInfo != null ? typeInfo.WrappedType : type;
 		}
 
 		/// <summary>

@@ -176,6 +176,12 @@ namespace Cognex.VisionPro.QuickBuild.IO
             SetLinePolarity(line, polarity, false);
         }
 
+        /// <summary>The polarity of a line that is not split into input and output (both sides have it; the input side is read).</summary>
+        public CogIOLinePolarity GetLinePolarity(int line)
+        {
+            return GetLinePolarity(line, true);
+        }
+
         public string GetLineAlias(int line, bool input)
         {
             return (input ? _inAliases[CheckLine(line)] : _outAliases[CheckLine(line)]) ?? "";

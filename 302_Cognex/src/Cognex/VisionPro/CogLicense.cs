@@ -55,5 +55,14 @@ namespace Cognex.VisionPro
         {
             return CheckLicenseState(feature) == CogLicenseResultConstants.Valid;
         }
+
+        /// <summary>
+        /// Whether a licensed feature is enabled (the edit controls of 247 and 339 ask); like IsEnabled, it refuses
+        /// without a licence. The second argument (callers pass false; the sources do not say what it selects) changes nothing here.
+        /// </summary>
+        public static bool IsLicenseEnabled(CogLicenseConstants feature, bool option)
+        {
+            return IsEnabled(feature);
+        }
     }
 }
