@@ -140,14 +140,14 @@ namespace Cognex.InSight.Validation
             }
 
             // Fill tree images
-            imageList.Images.Add(Explorer.IconResources.results_LedNone_16);
-            imageList.Images.Add(Explorer.IconResources.results_LedPass_16);
-            imageList.Images.Add(Explorer.IconResources.results_LedFail_16);
+            imageList.Images.Add(Cognex.Explorer.IconResources.results_LedNone_16);
+            imageList.Images.Add(Cognex.Explorer.IconResources.results_LedPass_16);
+            imageList.Images.Add(Cognex.Explorer.IconResources.results_LedFail_16);
 
-            staleImageList.Images.Add(Explorer.IconResources.results_LedNoneStale_16);
-            staleImageList.Images.Add(Explorer.IconResources.results_LedPassStale_16);
-            staleImageList.Images.Add(Explorer.IconResources.results_LedFailStale_16);
-            this.tmnuRepair.Image = ExplorerImageList.GetIcon(Explorer.ExplorerIcons.CvdetectorDropDownHover, false, true);
+            staleImageList.Images.Add(Cognex.Explorer.IconResources.results_LedNoneStale_16);
+            staleImageList.Images.Add(Cognex.Explorer.IconResources.results_LedPassStale_16);
+            staleImageList.Images.Add(Cognex.Explorer.IconResources.results_LedFailStale_16);
+            this.tmnuRepair.Image = ExplorerImageList.GetIcon(Cognex.Explorer.ExplorerIcons.CvdetectorDropDownHover, false, true);
 
             InitTree();
 

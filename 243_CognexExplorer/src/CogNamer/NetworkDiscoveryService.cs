@@ -103,7 +103,7 @@ namespace Cognex.Explorer.CogNamer
                 return;
             }
 
-            mCogNamerHosts = mCogNamerListener.Hosts;
+            mCogNamerHosts = (ICollection<CogNamerDevice>)mCogNamerListener.Hosts;
             // The fresh hosts come before the existing list, so Distinct keeps the new entry when
             // an Identifier appears in both. Targets that are no longer in Hosts are still kept.
             this.mDiscoveredTargets = mCogNamerHosts.Select(this.ConvertCogNamerHostToDiscoveredTargetDefault).Concat(mDiscoveredTargets).Distinct(new IdentifierComparer()).ToList();

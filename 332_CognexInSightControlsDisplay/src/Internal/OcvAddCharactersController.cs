@@ -442,7 +442,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 SolmetorGraphicRegion tempRegion = mOcvFontTrainer.GetSegment(i).GetRegion();
                 mSegments[i] = new SolmetorDisplayableRegion(tempRegion);
-                mSegments[i].Color = SolmetorColorHelper.InSightToARGB(InSightColors.RegionLine);
+                mSegments[i].Color = SolmetorColorHelper.InSightToARGB(InSightColors.YELLOW);
                 mSegments[i].LabelBackgroundColor = Color.Yellow;
                 mSegments[i].LabelForegroundColor = Color.Black;
                 mSegments[i].DisplayAxisLabels = SolmetorDisplayableRegion.AxisLabel.None;
@@ -528,7 +528,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mDisplayableSearchRegion = new SolmetorDisplayableRegion(tempRegion);
 
                 mDisplay.TemporaryGraphics.Add(mDisplayableSearchRegion);
-                mDisplayableSearchRegion.Color = SolmetorColorHelper.InSightToARGB(InSightColors.RegionLine);
+                mDisplayableSearchRegion.Color = SolmetorColorHelper.InSightToARGB(InSightColors.YELLOW);
                 mDisplay.Invalidate();
 
                 mRegionGraphicInImage = true;

@@ -433,7 +433,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             if (mInSight != null)
             {
-                SolmetorResults res = mInSight.Results;
+                SolmetorResultSet res = mInSight.Results;
                 if (res != null)
                 {
                     SolmetorImage image = res.Image;
@@ -1760,7 +1760,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 SolmetorGraphicRegion region = (SolmetorGraphicRegion)mOcvFontTrainer.GetSegment(i).GetRegion();
 
                 mSegments[i] = new SolmetorDisplayableRegion(region);
-                mSegments[i].Color = SolmetorColorHelper.InSightToARGB(InSightColors.Yellow);
+                mSegments[i].Color = SolmetorColorHelper.InSightToARGB(InSightColors.YELLOW);
                 mSegments[i].LabelBackgroundColor = Color.Yellow;
                 mSegments[i].LabelForegroundColor = Color.Black;
                 mSegments[i].DisplayAxisLabels = SolmetorDisplayableRegion.AxisLabel.None;
@@ -1881,7 +1881,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mDisplayableSearchRegion = new SolmetorDisplayableRegion(mSearchRegion);
                 MainDisplay.TemporaryGraphics.Add(mDisplayableSearchRegion);
 
-                mDisplayableSearchRegion.Color = SolmetorColorHelper.InSightToARGB(InSightColors.Yellow);
+                mDisplayableSearchRegion.Color = SolmetorColorHelper.InSightToARGB(InSightColors.YELLOW);
 
                 MainDisplay.Invalidate();
 

@@ -358,8 +358,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         [Browsable(false)]
         public SolmetorStatusLevelStyle StatusLevelStyle
         {
-            get { return mFilmstrip.StatusLevelStyle; }
-            set { mFilmstrip.StatusLevelStyle = value; }
+            get { return (SolmetorStatusLevelStyle)mFilmstrip.StatusLevelStyle; }
+            set { mFilmstrip.StatusLevelStyle = (Cognex.InSight.Controls.Filmstrip.SolmetorStatusLevelStyle)value; }
         }
 
         //<summary>Gets or sets a value indicting whether to show thumbnail image.</summary>

@@ -375,6 +375,9 @@ namespace Cognex.InSight.Internal
         RunningFirmwareDriven = ((short)(1)),
         RunningClientDriven = ((short)(2)),
         NoConfigLoaded = ((short)(3)),
+        /// <summary>the names 388's validation page uses: NotRunning is Idle; Queued and Ended are not in the
+        /// sources (the sensor reports neither here): the next free values</summary>
+        NotRunning = Idle, Queued = ((short)(4)), Ended = ((short)(5)),
     }
 
     [ComVisible(false)]

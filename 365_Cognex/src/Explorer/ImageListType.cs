@@ -14,5 +14,7 @@ namespace Cognex.Explorer
 		Functions_32x32,
 		/// <summary>The explorer's tool bars and menus (value not in the sources: the next free one); the form sets their list itself, by its large-icons option.</summary>
 		toolbar,
+		/// <summary>The image editor's tool bar (332's SolmetorImageEditor; value not in the sources: the next free one): SetImageSource has no case for it, so the tool bar keeps its own list.</summary>
+		Common,
 	}
 }

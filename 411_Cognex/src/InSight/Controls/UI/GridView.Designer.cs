@@ -38,6 +38,8 @@ namespace Cognex.InSight.Controls.UI
             RowCustom,
             // Names of the EZ-Builder view's format lists (140): Auto the same as AsNeeded; OnlyErrorRows: value not in the sources: the next free one
             Auto = AsNeeded, OnlyErrorRows = 4,
+            // Name of 332's bead defect list: every cell's tool tip comes from the grid view, the same as Always
+            AllToolTipsFromGridView = Always,
         }
 
         private static readonly string themeClassName;

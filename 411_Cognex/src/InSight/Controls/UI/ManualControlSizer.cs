@@ -25,6 +25,9 @@ namespace Cognex.InSight.Controls.UI
             /// are ignored.
             /// </summary>
             PreferredOrExpandWidth,
+            /// <summary>the names 332's grid setup page gives: fit to the preferred size, fill (expand) the column's width</summary>
+            Fit = Preferred,
+            Fill = PreferredOrExpandWidth,
         }
 
         private readonly Dictionary<Control, SizeMethod> mSizeMethods;

@@ -12,6 +12,8 @@ namespace Cognex.InSight.Controls.UI
         Tile,
         SmallList,
         LargeList,
+        /// <summary>The name 332's font trainer gives its image list (not in the sources: the next free value); the list view has no case for it and keeps its current layout.</summary>
+        ImagesOnly,
     }
 
 }

@@ -98,7 +98,12 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       /// <summary>value not in the sources: the next free one</summary>
       VariableNoFiducials = 6,
       /// <summary>the names 332's grid generator (CalibrateGrid/SolmetorCalibrateGridGenerator.cs) gives these four</summary>
-      Dot = RegularDotGrid, DotFiducial = FiducialDotGrid, Checkerboard = RegularCheckerboardGrid, CheckerboardFiducial = FiducialCheckerboardGrid
+      Dot = RegularDotGrid, DotFiducial = FiducialDotGrid, Checkerboard = RegularCheckerboardGrid, CheckerboardFiducial = FiducialCheckerboardGrid,
+      /// <summary>the names 332's setup control (CalibrateGrid/CalibrateGridSetupControl.cs) gives its four list entries, in their order:
+      /// checkerboard with fiducial, checkerboard without, dots with fiducial, dots without</summary>
+      ComplexWithSpacing = FiducialCheckerboardGrid, OutlineBlacksSimplePattern = RegularCheckerboardGrid, SimpleNoSpacing = FiducialDotGrid, DotGridWithSpacing = RegularDotGrid,
+      /// <summary>values not in the sources (332's controller and printer name them): the next free ones</summary>
+      Grid = 7, WorldOffset = 8, WorldOffsetRotation = 9
    }
 
    /// <summary>

@@ -194,6 +194,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         RegularCheckerboardGrid = 2,
         /// <summary/>
         FiducialCheckerboardGrid = 3,
+        /// <summary>the names 332's grid generator (Internal/SolmetorCalibrateGridGenerator.cs) draws: dots with
+        /// and without the fiducial, the checkerboard with the fiducial and the plain one</summary>
+        Clipped = FiducialDotGrid, FullDots = RegularDotGrid, Checkerboard = FiducialCheckerboardGrid, Checkerboard7x8 = RegularCheckerboardGrid,
     }
     /// <summary>unit of measure.  Used by SolmetorCalibrateGrid.SetGridType.
     /// </summary>
@@ -208,6 +211,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         Centimeter = 2,
         /// <summary/>
         Inch       = 3,
+        /// <summary>the names 332's grid generator gives; Pixels (drawn unscaled) is not in the sources: the next free value</summary>
+        Cm = Centimeter, Mm = Millimeter, Pixels = 4,
     }
     /// <summary/>
     [CLSCompliant( true )]
