@@ -20,6 +20,7 @@ using System.Threading;
 
 namespace Cognex.Designer.VisionPro
 {
+    using Resources = Cognex.Designer.VisionPro.Properties.Resources; // a namespace Resources would hide it
     /// <summary>
     /// Class that wraps a ICogFrameGrabber
     /// </summary>

@@ -20,5 +20,7 @@ namespace Cognex.Designer.Core
         Online = Automatic,
         Stop = Manual,
         Started = Automatic,
+        // the IDE's test mode runs the project as the runtime does (part 133's test mode controller)
+        TestHost = Automatic,
     }
 }

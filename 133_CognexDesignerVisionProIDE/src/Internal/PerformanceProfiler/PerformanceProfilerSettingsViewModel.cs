@@ -14,6 +14,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // a namespace Resources would hide it
     /// <summary>
     /// Backs the profiler settings dialog. The run name sets the report folder, and at least one
     /// selected task is needed before either profile command can run.

@@ -8,6 +8,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 using Cognex.Launcher.Sdk.Internal;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader;
+using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // a namespace Resources would hide it
 
 /// <summary>
 /// Provides project version compatibility upgrader between designer version 4.3.0 to 4.4.1

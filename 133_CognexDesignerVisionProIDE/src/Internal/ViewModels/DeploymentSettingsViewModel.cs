@@ -8,6 +8,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
     using System.Windows.Input;
 
     using Cognex.Designer.Core.ObjectModel.Internal;
+    using Cognex.Designer.Core.Internal;
     using Cognex.Designer.Deployer;
     using Cognex.Designer.Resources;
     using Cognex.Designer.Resources.IDE.Properties;

@@ -8,6 +8,7 @@ using System.Windows.Input;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // a namespace Resources would hide it
   /// <summary>
   /// Represents the view model for the general VisionPro application settings page
   /// </summary>

@@ -70,6 +70,22 @@ namespace Cognex.Designer.UI.Utils
         }
 
         /// <summary>
+        /// True when the path is a folder given as a full local path, a network (UNC) path or a file URI, whose names a
+        /// file name can hold (checked as <see cref="ValidateFolderPath"/> checks them); with mustExist the folder must
+        /// exist too (the image recorders' root folders of parts 042 and 133).
+        /// </summary>
+        public static bool ValidateUriPath(string path, out string errorMessage, bool mustExist)
+        {
+            if (!string.IsNullOrWhiteSpace(path) && Uri.TryCreate(path, UriKind.Absolute, out Uri uri) && uri.IsFile)
+            {
+                return ValidateFolderPath(uri.LocalPath, out errorMessage, mustExist);
+            }
+
+            errorMessage = "The folder must be a full path or a network path, for example C:\\Data or \\\\server\\share.";
+            return false;
+        }
+
+        /// <summary>
         /// True when the text is a full folder path (rooted, no characters a path cannot hold, each
         /// folder name valid) and, where <paramref name="mustExist"/> is set, the folder is there;
         /// otherwise the reason is written to <paramref name="errorMessage"/>.
