@@ -62,7 +62,7 @@ namespace Cognex.Designer.Database
             var dataColumns = columns();
             int index = dataColumns == null ? -1 : dataColumns.GetColumnIndex(columnName);
             if (index < 0)
-                throw new ArgumentException("No column of that name: " + columnName, nameof(columnName));
+                throw new ColumnNotFoundException(columnName);
             return index;
         }
     }

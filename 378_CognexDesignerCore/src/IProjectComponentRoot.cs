@@ -10,5 +10,8 @@ namespace Cognex.Designer.Core
         void Load();
 
         void Unload();
+
+        /// <summary>Takes the content's properties and bindings, and its sub-contents' for the children.</summary>
+        void Apply(ProjectContent content, Project.ILargeObjectTable largeObjects);
     }
 }

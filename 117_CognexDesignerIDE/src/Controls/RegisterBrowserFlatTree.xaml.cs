@@ -403,6 +403,9 @@ namespace Cognex.Designer.IDE.Controls
 			}
         }
 
+        /// <summary>Raised with the right-clicked selection once its context menu is built and before it opens, so that a host can add entries.</summary>
+        public event System.Action<RegisterTreeNodeViewModel[]> ContextMenuCreated;
+
         protected override void OnContextMenuOpening(ContextMenuEventArgs e)
         {
 			// To figure out which node is right-clicked, we have to walk the visual tree looking for
@@ -469,6 +472,7 @@ namespace Cognex.Designer.IDE.Controls
 			// A new menu is built on every opening, so the entries reflect the node under the
 			// pointer.
 			this.ContextMenu = menu;
+			this.ContextMenuCreated?.Invoke(selection);
 			base.OnContextMenuOpening(e);
         }
 

@@ -13,8 +13,14 @@ namespace Cognex.Designer.HMI.IDE.Explorer
     /// Explorer category that lists key-press scripts, one per key combination, named after the
     /// combination's string form.
     /// </summary>
+    [System.Composition.Export(typeof(KeyPressScriptCategoryNode))]
     internal class KeyPressScriptCategoryNode :  ScriptCategoryNode
     {
+        public KeyPressScriptCategoryNode()
+            : base("Key Press", Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Editor.Modes.IDevEnvModeProvider>(), Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Core.Internal.IRegister>())
+        {
+        }
+
         public override string Description
         {
             get { return "Key Press"; }
@@ -51,7 +57,7 @@ namespace Cognex.Designer.HMI.IDE.Explorer
                 script = Container.GetChild(keyCombination.ToString()) as ScriptItem;
                 if (script == null)
                 {
-                    script = new KeyPressScriptItem();
+                    script = new KeyPressScriptItem(Cognex.ServiceLocator.Locator.Current.GetInstance<IRuntime>());
                     script.Name = keyCombination.ToString();
 
                     Container.AddChild(script);

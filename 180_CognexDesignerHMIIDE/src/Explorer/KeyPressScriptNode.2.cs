@@ -10,7 +10,7 @@ namespace Cognex.Designer.HMI.IDE.Explorer
     internal class KeyPressScriptNode : ScriptNode
     {
         public KeyPressScriptNode(KeyPressScriptItem script)
-            : base(script)
+            : base(script, typeof(KeyPressScriptCategoryNode), Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Editor.Modes.IDevEnvModeProvider>(), Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Core.Internal.IRegister>())
         {
         }
 

@@ -90,7 +90,7 @@ namespace Cognex.Designer.WebServices.Remote
         {
           _CogSocketServer = new Cognex.Remoting.CogSocket.CogSocketServer(Port, rootResource, _RemoteSerializer);
           _CogSocketServer.Start();
-          Logger.Debug(string.Format(Localization.CogSocketServer_WakeUp, Port));
+          Logger.Debug(string.Format(Properties.Localization.CogSocketServer_WakeUp, Port));
           IsListening = true;
           return;
         }

@@ -20,7 +20,7 @@ namespace Cognex.Designer.WebServices.Remote
 
         private static readonly ILogger _log = LogManager.GetLogger(typeof(CogSocketServerService));
 
-        private CogSocketServer _server;
+        private Cognex.Remoting.CogSocket.CogSocketServer _server;
 
         public const string Name = "CogSocketServer";
 
@@ -44,7 +44,7 @@ namespace Cognex.Designer.WebServices.Remote
             {
                 try
                 {
-                    _server = new CogSocketServer(Port, root, DefaultJsonSerializer.DefaultSettings);
+                    _server = new Cognex.Remoting.CogSocket.CogSocketServer(Port, root, DefaultJsonSerializer.DefaultSettings);
                     _server.Start();
                     break;
                 }

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Cognex.Designer.Themes.Controls;
+using Cognex.Designer.Themes.DarkStyle;
 using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.Controls.Internal;
 using Cognex.ServiceLocator;
@@ -155,7 +156,7 @@ namespace Cognex.Designer.WebHMI.IDE.Editors
     {
       // Popup and moveable pages cannot fit to screen, so the box is cleared and locked.
       if (((PageMode)CboPageMode.SelectedItem == PageMode.Popup) ||
-          ((PageMode)CboPageMode.SelectedItem == PageMode.Moveable))
+          ((PageMode)CboPageMode.SelectedItem == PageMode.MoveablePopup))
       {
         this.ChkIsFitToScreen.IsChecked = false;
         this.ChkIsFitToScreen.IsEnabled = false;

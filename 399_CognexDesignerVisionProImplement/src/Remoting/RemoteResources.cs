@@ -9,7 +9,7 @@ namespace Cognex.Remoting
     {
         string Name { get; }
 
-        IRemoteResource Parent { get; }
+        IRemoteResource Parent { get; set; }
 
         object Get(string path);
 

@@ -11,6 +11,7 @@ using System.ComponentModel;
 
 namespace Cognex.Designer.HMI.IDE.Internal.Init
 {
+  using TemplateRegister = Cognex.Designer.IDE.Internal.Templating.TemplateRegister; // both IDE.Internal and its Templating hold one
   public class Initialization : IInitialization
   {
     /// <summary>
@@ -19,8 +20,8 @@ namespace Cognex.Designer.HMI.IDE.Internal.Init
     /// </summary>
     public bool Initialize()
     {
-      EffectLibrary.RegisterEffect((IEffect) new AdvDropShadowEffect());
-      EffectLibrary.RegisterEffect((IEffect) new AdvBlurEffect());
+      EffectLibrary.RegisterEffect((EffectBase) new AdvDropShadowEffect());
+      EffectLibrary.RegisterEffect((EffectBase) new AdvBlurEffect());
       // Tells the scripting category which explorer node type shows KeyPressScripts.
       ScriptingServiceCategoryNode.RegisterModelAndViewModel(typeof (KeyPressScripts), typeof (KeyPressScriptCategoryNode));
       TemplateRegister.RegisterTemplateType(typeof (IElement), TemplateType.WPFControl);

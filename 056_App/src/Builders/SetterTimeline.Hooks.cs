@@ -1,0 +1,12 @@
+namespace Builders
+{
+    partial class SetterTimeline
+    {
+        /// <summary>
+        /// The obfuscator's start-up hook that the constructor calls (as stubs/ObfuscatorRuntime's hooks, it does nothing here).
+        /// </summary>
+        private static void InitializeBase(SetterTimeline instance)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace UIDesignerLib.Functionality.Theming.ControlTemplates
+{
+    internal partial class SetterKeyFrame
+    {
+        /// <summary>
+        /// The obfuscator's start-up hook that the constructor calls (as stubs/ObfuscatorRuntime's hooks, it does nothing here).
+        /// </summary>
+        private static void YYmjcP1Nqjee5e6Kae(SetterKeyFrame instance)
+        {
+        }
+    }
+}
