@@ -9,7 +9,7 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
     /// Holds the codes and the version as text so that incomplete input can be edited before it is
     /// converted.
     /// </summary>
-    public class InstalledApplicationViewModel : ViewModelBase<InstalledApplication>
+    public partial class InstalledApplicationViewModel : ViewModelBase<InstalledApplication>
     {
         #region Variables
         private string _productCode;

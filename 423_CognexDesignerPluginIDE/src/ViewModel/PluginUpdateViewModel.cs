@@ -134,7 +134,7 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
 
             // Sorting here fixes the order of UpgradeOptions, which the default selection below
             // relies on.
-            IEnumerable<PluginConfig> retVal = ThisPlugin.Model.GetUpgradeList().OrderBy(o => o.Version);
+            IEnumerable<PluginConfig> retVal = ThisPlugin.Model.GetUpdateList().OrderBy(o => o.Version);
 
             // If there are no upgrades, the list stays empty
             if (!retVal.Any())

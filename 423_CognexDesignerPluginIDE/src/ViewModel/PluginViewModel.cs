@@ -5,7 +5,7 @@ using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.Plugin.IDE.ViewModel
 {
-    public class PluginViewModel : ViewModelBase<PluginConfig>
+    public partial class PluginViewModel : ViewModelBase<PluginConfig>
     {
         private bool _isRequired;
 
