@@ -13,6 +13,7 @@ using Cognex.Controller.Emulator.Views;
 using Cognex.Explorer.Common.AppServices;
 using Cognex.Explorer.Common.Emulator;
 using Cognex.Explorer.Integration;
+using Cognex.Designer.UI.Utils;
 using NLog;
 using NLog.Config;
 

@@ -3,8 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;//RegEx
 using Cognex.VisionPro;
-using Cognex.VisionPro.Comm.Implementation;
-using Cognex.VisionPro.Comm.Misc;
+// using Cognex.VisionPro.Comm.Implementation; (no part holds that namespace and nothing of it is used here)
+// using Cognex.VisionPro.Comm.Misc; (no part holds that namespace and nothing of it is used here)
 using Cognex.VisionPro.Comm.Implementation.Internal;
 using Cognex.VisionPro.Comm;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
@@ -51,6 +52,17 @@ namespace Cognex.Controller.Emulator.Overlord
             }
             errors = sb.ToString();
             return returnValue;
+        }
+
+        /// <summary>
+        /// Reads an overlord config file as this class writes it (an object whose Applications array lists the
+        /// services) and hands each application to the derived config.
+        /// </summary>
+        public void LoadConfig(string configFile)
+        {
+            var root = JObject.Parse(File.ReadAllText(configFile));
+            foreach (var application in root["Applications"] ?? new JArray())
+                ParseApplicationObject(application);
         }
 
         protected abstract void ParseApplicationObject(JToken application);

@@ -46,8 +46,8 @@ namespace Cognex.Controller.Emulator.Views
             // the dialog open.
             if ((System.IO.File.Exists(System.IO.Path.Combine(_settingsFolder, SettingsName + ".json")))
                 && ((SettingsName != "__autogenconfig__")) &&
-                (MessageBox.Show(Resources.SettingsNameAlreadyExists,
-                    Resources.ExistingSettingsDialogTitle,
+                (MessageBox.Show(Properties.Resources.SettingsNameAlreadyExists,
+                    Properties.Resources.ExistingSettingsDialogTitle,
                     MessageBoxButton.YesNo) == MessageBoxResult.No))
             {
                 createConfiguration = false;

@@ -14,7 +14,7 @@ namespace DeviceDriverRegistration
     {
       // Makes this assembly's types resolvable by the host before any device type is listed in the
       // catalog.
-      SystemTypeResolver.Add(AssemblyReference.Get);
+      SystemTypeResolver.Add(Cognex.Designer.InSight.Devices.AssemblyReference.Get);
       // The backslash nests the TCP/IP category under Communications in the catalog path.
       string categoryName = Resources.Communications + "\\" + Resources.TCP_IP;
       DriverAssociations.AddDriverAssociation(categoryName, "Client", "Basic Connection", typeof (TcpServerDevice), (DriverConnectionOptions) null);

@@ -26,14 +26,14 @@ if (GetInstance() == null)
 {
 // The category path is the Communications resource, then the string at index 140, then the TCP/IP
 // resource. Both TCP drivers share this path.
-string s1 = Resources.Communications + pCvQLkJahC9Gorm8Qq.yaBE8dFmy0boE0xhrs.yTKnG2DtL(140) + (string)GetTcpIpCategory();
+string s1 = Properties.Resources.Communications + pCvQLkJahC9Gorm8Qq.yaBE8dFmy0boE0xhrs.yTKnG2DtL(140) + (string)GetTcpIpCategory();
 string s2 = (string)DecryptString(146);
 string s3 = (string)DecryptString(176);
 AddDriverAssociation(s1, s2, s3, GetTypeFromHandle(typeof(TcpServerDevice).TypeHandle), null);
 AddDriverAssociation(s1, pCvQLkJahC9Gorm8Qq.yaBE8dFmy0boE0xhrs.yTKnG2DtL(194), DecryptString(176), GetTypeFromHandle(typeof(TcpClientDevice).TypeHandle), null);
 // This uses the same index 140 joiner as the TCP path, so the FTP entries sit beside TCP/IP under
 // Communications.
-string s4 = (string)GetCommunicationsCategory() + (string)DecryptString(140) + Resources.FTP;
+string s4 = (string)GetCommunicationsCategory() + (string)DecryptString(140) + Properties.Resources.FTP;
 AddDriverAssociation(s4, pCvQLkJahC9Gorm8Qq.yaBE8dFmy0boE0xhrs.yTKnG2DtL(224), pCvQLkJahC9Gorm8Qq.yaBE8dFmy0boE0xhrs.yTKnG2DtL(176), typeof(FtpClientDevice), null);
 AddDriverAssociation(s4, DecryptString(248), pCvQLkJahC9Gorm8Qq.yaBE8dFmy0boE0xhrs.yTKnG2DtL(176), typeof(SftpClientDevice), null);
 }
@@ -54,7 +54,7 @@ SystemTypeResolver.Add((Assembly)a);
 
 internal static object GetTcpIpCategory()
 {
-return Resources.TCP_IP;
+return Properties.Resources.TCP_IP;
 }
 
 internal static object DecryptString(int a)
@@ -74,7 +74,7 @@ DriverAssociations.AddDriverAssociation((string)a, (string)b, (string)c, d, (Dri
 
 internal static object GetCommunicationsCategory()
 {
-return Resources.Communications;
+return Properties.Resources.Communications;
 }
 
 /// <summary>

@@ -6,7 +6,7 @@ using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Devices;
 using Cognex.Designer.InSight.Devices.Properties;
 using Cognex.Designer.InSight.IO.Deserialization;
-using Cognex.Designer.InSight.IO.Remote;
+// using Cognex.Designer.InSight.IO.Remote; (no part holds that namespace and nothing of it is used here)
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.Internal;
 using System;
@@ -20,15 +20,15 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
     /// <summary>
     /// A device used to send and receive data over an inline, standard TCP Ethernet connection.
     /// </summary>
-    [CategoryAttribute(typeof(Resources), "TCP")]
+    [CategoryAttribute(typeof(Properties.Resources), "TCP")]
     [TypeName("TcpClientDevice")]
-    [Parameter(typeof(Resources), 4f, "DataType", "DataType", typeof(TcpDeviceDataType), TcpDeviceDataType.String, "enum", new object[] { })]
-    [Parameter(typeof(Resources), 0f, "RemoteAddress", "RemoteAddress", typeof(string), "127.0.0.1")]
-    [Parameter(typeof(Resources), 3f, "NumberOfBuffers", "NumberOfBuffers", typeof(int), 10, "int", new object[] { 1, 65536 })]
-    [Parameter(typeof(Resources), 2f, "BufferSize", "BufferSize", typeof(int), 8192, "int", new object[] { 1, 67108864 })]
-    [Parameter(typeof(Resources), 1f, "Port", "Port", typeof(int), 7890, "int", new object[] { 0, 65535 })]
-    [DisplayName(typeof(Resources), "BasicClient")]
-    public class TcpClientDevice : ScriptableDevice, ICommunicationDevice
+    [Parameter(typeof(Properties.Resources), 4f, "DataType", "DataType", typeof(TcpDeviceDataType), TcpDeviceDataType.String, "enum", new object[] { })]
+    [Parameter(typeof(Properties.Resources), 0f, "RemoteAddress", "RemoteAddress", typeof(string), "127.0.0.1")]
+    [Parameter(typeof(Properties.Resources), 3f, "NumberOfBuffers", "NumberOfBuffers", typeof(int), 10, "int", new object[] { 1, 65536 })]
+    [Parameter(typeof(Properties.Resources), 2f, "BufferSize", "BufferSize", typeof(int), 8192, "int", new object[] { 1, 67108864 })]
+    [Parameter(typeof(Properties.Resources), 1f, "Port", "Port", typeof(int), 7890, "int", new object[] { 0, 65535 })]
+    [DisplayName(typeof(Properties.Resources), "BasicClient")]
+    public class TcpClientDevice : ScriptableDevice, Cognex.Designer.Core.Internal.ICommunicationDevice
     {
         public event EventHandler DataReceived;
 
@@ -168,7 +168,7 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return string.Format(Resources.TCPClientRemoteAddress01, RemoteAddress, Port);
+            return string.Format(Properties.Resources.TCPClientRemoteAddress01, RemoteAddress, Port);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -199,7 +199,7 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override ScriptablePoint[] GetScriptPoints()
         {
-            ScriptablePoint dataReceivedEvent = new ScriptablePoint("DataReceived", "DataReceived", Resources.ScriptCalledWheneverDataIsReceivedByTheTCPClient, false);
+            ScriptablePoint dataReceivedEvent = new ScriptablePoint("DataReceived", "DataReceived", Properties.Resources.ScriptCalledWheneverDataIsReceivedByTheTCPClient, false);
 
             //String
             if (DataType != TcpDeviceDataType.ByteArray)

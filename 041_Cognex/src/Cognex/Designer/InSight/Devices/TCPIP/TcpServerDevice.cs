@@ -6,7 +6,7 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Internal;
-using Cognex.Designer.Core.Tuples;
+// using Cognex.Designer.Core.Tuples; (no part holds that namespace and nothing of it is used here)
 using Cognex.Designer.Devices;
 using Cognex.Designer.InSight.Devices.TCPIP;
 using Cognex.Designer.InSight.Devices.Properties;
@@ -22,11 +22,11 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
     // Port is limited to 0..65535 and defaults to 7890; DataType defaults to String and decides
     // whether scripts and functions work with text or DataView bytes.
     [TypeName("TcpServerDevice")]
-    [Category(typeof(Resources), "TCP")]
-    [DisplayName(typeof(Resources), "BasicServer")]
-    [Parameter(typeof(Resources), 0, "Port", "Port", typeof(int), 7890, "int", 0, 65535)]
+    [Category(typeof(Properties.Resources), "TCP")]
+    [DisplayName(typeof(Properties.Resources), "BasicServer")]
+    [Parameter(typeof(Properties.Resources), 0, "Port", "Port", typeof(int), 7890, "int", 0, 65535)]
 #pragma warning disable 612
-    [Parameter(typeof(Resources), 1, "DataType", "DataType", typeof(TcpDeviceDataType), TcpDeviceDataType.String, "enum")]
+    [Parameter(typeof(Properties.Resources), 1, "DataType", "DataType", typeof(TcpDeviceDataType), TcpDeviceDataType.String, "enum")]
 #pragma warning restore 612
     public class TcpServerDevice : ScriptableDevice
     {
@@ -142,7 +142,7 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
 
         protected override ScriptablePoint[] GetScriptPoints()
         {
-            var results = new ScriptablePoint("Results", "SendData", Resources.ScriptCalledWheneverDataIsReceivedByTheTCPServer, false);
+            var results = new ScriptablePoint("Results", "SendData", Properties.Resources.ScriptCalledWheneverDataIsReceivedByTheTCPServer, false);
 #pragma warning restore 612
             // ByteArray passes the received data as a DataView named dataView; every other data
             // type passes it as a string named text.
@@ -155,8 +155,8 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
                 results.Arguments = new[] { new ArgumentDescriptor("text", typeof(string)), new ArgumentDescriptor("clientInfo", typeof(ClientInfo)) };
             }
 
-            var connected = new ScriptablePoint("ClientConnected", "ClientManagement", Resources.ScriptCalledWheneverAClientHasConnectedToThis, new ArgumentDescriptor[] { new ArgumentDescriptor("clientInfo", typeof(ClientInfo)) });
-            var disconnected = new ScriptablePoint("ClientDisconnected", "ClientManagement", Resources.ScriptCalledWheneverAClientHasDisconnectedFromThis, new ArgumentDescriptor[] { new ArgumentDescriptor("clientInfo", typeof(ClientInfo)) });
+            var connected = new ScriptablePoint("ClientConnected", "ClientManagement", Properties.Resources.ScriptCalledWheneverAClientHasConnectedToThis, new ArgumentDescriptor[] { new ArgumentDescriptor("clientInfo", typeof(ClientInfo)) }, typeof(void));
+            var disconnected = new ScriptablePoint("ClientDisconnected", "ClientManagement", Properties.Resources.ScriptCalledWheneverAClientHasDisconnectedFromThis, new ArgumentDescriptor[] { new ArgumentDescriptor("clientInfo", typeof(ClientInfo)) }, typeof(void));
             return new[] { results, connected, disconnected };
         }
 
