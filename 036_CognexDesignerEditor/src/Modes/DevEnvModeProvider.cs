@@ -30,6 +30,19 @@ namespace Cognex.Designer.Editor.Modes
         // the earlier versions' names: the design mode, and the mode without a device
         Design = Program,
         Offline = Disconnected,
+
+        // part 042's names: no mode yet (the previous mode at start), the mode without a device,
+        // the IDE's test mode, and online (the device runs its job: Run)
+        None = Unknown,
+        NotConnected = Disconnected,
+        IDETest = Test,
+        Online = Run,
+
+        // part 045's names: Play is the playback mode; Help and Preview have no value in the
+        // sources: the next free ones
+        Play = Playback,
+        Help = 7,
+        Preview = 8,
     }
 
     /// <summary>

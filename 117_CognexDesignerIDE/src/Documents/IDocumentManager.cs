@@ -49,5 +49,11 @@ namespace Cognex.Designer.IDE.Documents
         void RestoreDocuments();
 
         void ResetLayout();
+
+        /// <summary>Writes the docking layout to the named file of the user's configuration folder.</summary>
+        void SaveLayout(string layoutName);
+
+        /// <summary>Loads the current view's default docking layout.</summary>
+        void LoadDefaultLayout();
     }
 }

@@ -53,7 +53,31 @@ namespace Cognex.Designer.IDE.MainMenu
     /// A menu item set apart from the entries before it (part 133's help entries name it; its value is not in the
     /// sources).
     /// </summary>
-    Separator = MenuItem | 8
+    Separator = MenuItem | 8,
+
+    /// <summary>A menu item that takes the place of the main menu's entry of the same path (value not in the sources).</summary>
+    ReplaceMain = MenuItem | 16,
+
+    /// <summary>A menu item that closes or cancels (an exit entry; value not in the sources).</summary>
+    Cancel = MenuItem | 32,
+
+    /// <summary>A menu item shown in the IDE only, not in a runtime shell (value not in the sources).</summary>
+    IdeOnly = MenuItem | 64,
+
+    /// <summary>A toolbar command with a key (start/stop of the test mode; value not in the sources).</summary>
+    Debugging = Toolbar | KeyPress | 128,
+
+    /// <summary>The save command, in menu and toolbar (value not in the sources).</summary>
+    Save = MenuAndToolbar | 256,
+
+    /// <summary>A menu item that opens a link (value not in the sources).</summary>
+    Link = MenuItem | 512,
+
+    /// <summary>A plain menu command: a menu item.</summary>
+    MenuCommand = MenuItem,
+
+    /// <summary>A toggle of the toolbar's advanced set (value not in the sources).</summary>
+    AdvancedToggle = Toolbar | 1024
   }
 
   /// <summary>

@@ -23,6 +23,12 @@ namespace Cognex.InSight.Controls {
 			NonAlpha16 = nonAlpha16;
 			NonAlpha32 = nonAlpha32;
 		}
+
+		/// <summary>
+		/// One image (a pack URI) for every size and depth; no image-list index (-1).
+		/// </summary>
+		public SolmetorIconAttribute(string packUri) : this(-1, -1, packUri, packUri, packUri, packUri) {
+		}
 		
 		/// <summary>
 		/// String fields are compared with instance Equals, so a null string on the other attribute
@@ -862,6 +868,7 @@ namespace Cognex.InSight.Cell {
 			this.mCellState = cell.mCellState;
 			this.mExpr = cell.mExpr;
 			this.mSymbolicTag = cell.mSymbolicTag;
+			this.CellResult = cell.CellResult;
 		}
 		
 		internal SolmetorCell(SolmetorCellLocation cell) {
@@ -940,6 +947,57 @@ namespace Cognex.InSight.Cell {
 			get {
 				return mLocation;
 			}
+		}
+
+		/// <summary>
+		/// The binding expression of a named cell's tag ("{name}", as the HMI binds a tag by name);
+		/// the format is not in the sources.
+		/// </summary>
+		public const string NamedTagPrefixFormat = "{{{0}}}";
+
+		/// <summary>
+		/// The cell as the sensor's web socket last sent it (name, pin flags, comment, value); null for
+		/// a cell read from a binary sheet.
+		/// </summary>
+		[field: global::System.NonSerialized]
+		public Cognex.InSight.Remoting.Serialization.SolmetorCogCellResult CellResult { get; set; }
+
+		/// <summary>The cell's name: the result's name, else its symbolic tag.</summary>
+		public string Name {
+			get {
+				return CellResult?.Name ?? mSymbolicTag;
+			}
+		}
+
+		/// <summary>Whether the cell is named as an input pin.</summary>
+		public bool Input {
+			get {
+				return CellResult != null && CellResult.Input;
+			}
+		}
+
+		/// <summary>Whether the cell is named as an output pin.</summary>
+		public bool Output {
+			get {
+				return CellResult != null && CellResult.Output;
+			}
+		}
+
+		/// <summary>The result's value; null without a result.</summary>
+		public object CellValue {
+			get {
+				return CellResult?.Value;
+			}
+		}
+
+		/// <summary>The cell's comment (empty without a result).</summary>
+		public SolmetorCellComment GetComment() {
+			return CellResult != null ? CellResult.GetComment() : new SolmetorCellComment(string.Empty);
+		}
+
+		/// <summary>True for no cell or a cell flagged empty.</summary>
+		public static bool IsNullOrEmpty(SolmetorCell cell) {
+			return cell == null || (cell.mFlags & Cognex.InSight.Internal.SolmetorCellFlags.Empty) != 0;
 		}
 		// internal Expression
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]

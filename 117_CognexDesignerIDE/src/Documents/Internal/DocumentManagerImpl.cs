@@ -249,6 +249,23 @@ namespace Cognex.Designer.IDE.Documents.Internal
             this.CurrentToolWindows.Clear();
         }
 
+        public void SaveLayout(string layoutName)
+        {
+            var dockingManager = Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Internal.IDevEnvViewManager>()?.DockingManager;
+            if (dockingManager == null)
+            {
+                return;
+            }
+            var file = new System.IO.FileInfo(System.IO.Path.Combine(Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.Core.Project.IApplicationFolders>().GetPrivateUserDataFolder(true), "configuration", layoutName));
+            file.Directory?.Create();
+            new Xceed.Wpf.AvalonDock.Layout.Serialization.XmlLayoutSerializer(dockingManager).Serialize(file.FullName);
+        }
+
+        public void LoadDefaultLayout()
+        {
+            (Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Internal.IDevEnvViewManager>() as Cognex.Designer.IDE.Internal.DevEnvViewManager)?.LoadDefaultView();
+        }
+
         private void OnDocumentsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             // No tab left: no current document.

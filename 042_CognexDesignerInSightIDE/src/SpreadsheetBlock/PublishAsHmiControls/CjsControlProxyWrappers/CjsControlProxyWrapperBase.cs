@@ -113,4 +113,32 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
       }
     }
   }
+
+    /// <summary>
+    /// A wrapper of one control made by a generator from a cell; binding a tag binds the generator's
+    /// binding property of that control.
+    /// </summary>
+    public abstract class CjsSingleControlProxyWrapperBase : CjsControlProxyWrapperBase
+    {
+        private readonly ICjsControlProxyGenerator _generator;
+
+        protected CjsSingleControlProxyWrapperBase()
+        {
+        }
+
+        /// <summary>Makes the control from the cell (none when generator or cell is null).</summary>
+        protected CjsSingleControlProxyWrapperBase(ICjsControlProxyGenerator generator, SolmetorCell cell, WebPage page)
+        {
+            _generator = generator;
+            Control = CreateControl(generator, cell, page);
+        }
+
+        /// <summary>The wrapped control; null when none was made.</summary>
+        protected CjsControlBaseProxy Control { get; set; }
+
+        public void CreateBinding(string tagName)
+        {
+            CreateBinding(tagName, Control, _generator?.BindingPropertyName);
+        }
+    }
 }
