@@ -151,6 +151,12 @@ namespace Cognex.VisionPro.Implementation.Internal
         /// <summary>Whether a member of the object is shown: its filter level reaches the grid's threshold.</summary>
         protected virtual bool OnQueryMemberInfoLoad(object obj, MemberInfo memberInfo)
         {
+            return IsMemberFilterThresholdGreaterThanOrEqualToThatOfCurrentView(memberInfo);
+        }
+
+        /// <summary>Whether the member's filter level reaches the grid's threshold (every member does at the widest views).</summary>
+        protected bool IsMemberFilterThresholdGreaterThanOrEqualToThatOfCurrentView(MemberInfo memberInfo)
+        {
             switch (mFilterThreshold)
             {
                 case CogFilterThresholdConstants.Advanced:
