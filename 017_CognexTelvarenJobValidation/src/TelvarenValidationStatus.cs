@@ -57,6 +57,12 @@ namespace Cognex.Telvaren.JobValidation
         Incomplete = CannotEvaluate,
         FailRepaired = Repaired,
         Failed = Fail,
-        Passed = Pass
+        Passed = Pass,
+
+        /// <summary>
+        /// The connection to the sensor was lost during the action (388's validation tree shows it
+        /// as a failure). Value not in the sources: the next free one; nothing built sets it yet.
+        /// </summary>
+        Reconnect = -3
     }
 }

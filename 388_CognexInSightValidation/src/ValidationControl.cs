@@ -510,18 +510,18 @@ namespace Cognex.InSight.Validation
 
         void ValidationControl_IspMessage(object sender, IspMessageEventArgs e)
         {
-            if (e.Type == IspMessagingProtocol.InSightOderReplyType.JobOperation)
+            if (e.Type == IspMsgType.JobOperation)
             {
                 var data = e.Data as SolmetorIspClient.SolmetorJobOperationData;
                 if (data != null)
                 {
-                    if (data.Operation == SolmetorIspClient.SolmetorJobOperation.New || data.Operation == SolmetorIspClient.SolmetorJobOperation.Load)
+                    if (data.Operation == SolmetorIspClient.SolmetorJobOperation.NewJobCompleted || data.Operation == SolmetorIspClient.SolmetorJobOperation.LoadJobCompleted)
                     {
                         if (ValidationRunning)
                         {
                             StopTestRun();
                         }
-                        UpdateValidationInfo(data.Operation == SolmetorIspClient.SolmetorJobOperation.Load);
+                        UpdateValidationInfo(data.Operation == SolmetorIspClient.SolmetorJobOperation.LoadJobCompleted);
                     }
                 }
             }
@@ -1754,7 +1754,7 @@ namespace Cognex.InSight.Validation
             // 
             // radContextMenu1
             // 
-            this.explorerImageList1.SetImageSource(this.radContextMenu1, Cognex.Explorer.ImageListType.Icons);
+            this.explorerImageList1.SetImageSource(this.radContextMenu1, Cognex.Explorer.ImageListType.toolbar);
             this.radContextMenu1.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.mnuNew,
             this.mnuConfig,
@@ -1781,7 +1781,7 @@ namespace Cognex.InSight.Validation
             // toolBar1
             // 
             resources.ApplyResources(this.toolBar1, "toolBar1");
-            this.explorerImageList1.SetImageSource(this.toolBar1, Cognex.Explorer.ImageListType.Icons);
+            this.explorerImageList1.SetImageSource(this.toolBar1, Cognex.Explorer.ImageListType.toolbar);
             this.toolBar1.Name = "toolBar1";
             this.toolBar1.Rows.AddRange(new Telerik.WinControls.UI.CommandBarRowElement[] {
             this.commandBarRowElement1});

@@ -22,6 +22,17 @@ namespace Cognex.InSight.Controls.Display.Internal
 		private Container components = null;
 
         /// <summary>
+        /// The sheet's menu shortcuts; a sheet merges its child controls' shortcut managers into it
+        /// (the colour training dialogs), and key presses are offered to it first.
+        /// </summary>
+        protected MenuShortcutManager menuShortcutManager1 = new MenuShortcutManager();
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return menuShortcutManager1.ProcessShortcut(keyData) || base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
         /// Creates a new PropertySheetBase object.
         /// </summary>
 		public PropertySheetBase()

@@ -243,8 +243,18 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             PaintAxes(buffer, context, dim, color);
-            PaintLabel(buffer, context, dim, mRegion.Label, mFont, color);
+            PaintLabel(buffer, context, dim, mRegion.Label, mFont, LabelForegroundColor.IsEmpty ? color : LabelForegroundColor, LabelBackgroundColor);
         }
+
+        /// <summary>
+        /// The label's text colour; empty draws it in the region's colour.
+        /// </summary>
+        public Color LabelForegroundColor { get; set; }
+
+        /// <summary>
+        /// The label's background; empty leaves it transparent.
+        /// </summary>
+        public Color LabelBackgroundColor { get; set; }
 
         public void DrawLabel(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, string label, SolmetorFont font, Color color)
         {
@@ -259,7 +269,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// Draws the label above the topmost corner of the region.
         /// </summary>
         private static void PaintLabel(ISolmetorImageBuffer buffer, ISolmetorDisplayContext context, RegionDimensions dim,
-            string label, SolmetorFont font, Color color)
+            string label, SolmetorFont font, Color color, Color backColor = default(Color))
         {
             if (string.IsNullOrEmpty(label))
             {
@@ -279,6 +289,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
             }
             SizeF size = buffer.MeasureString(label, font);
+            if (!backColor.IsEmpty)
+            {
+                buffer.FillRectangle(backColor, new Rectangle(top.X, (int)(top.Y - size.Height - 1), (int)Math.Ceiling(size.Width), (int)Math.Ceiling(size.Height)));
+            }
             buffer.DrawString(label, font, color, top.X, (int)(top.Y - size.Height - 1));
         }
 

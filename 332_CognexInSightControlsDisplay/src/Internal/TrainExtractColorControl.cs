@@ -662,8 +662,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             set
             {
-                this.radioAllColors.Checked = ( value == SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.All );
-                this.radioDominantColor.Checked = ( value == SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.Dominant );
+                this.radioAllColors.Checked = ( value == SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.MultiColor );
+                this.radioDominantColor.Checked = ( value == SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.SingleColor );
                 
             }
         }
@@ -1172,12 +1172,12 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         private void radioDominantColor_CheckedChanged( object sender, EventArgs e )
         {
-            if ( this.radioDominantColor.Checked ) this.controller.UpdateTrainingMode( SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.Dominant );
+            if ( this.radioDominantColor.Checked ) this.controller.UpdateTrainingMode( SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.SingleColor );
         }
 
         private void radioAllColors_CheckedChanged( object sender, EventArgs e )
         {
-            if ( this.radioAllColors.Checked ) this.controller.UpdateTrainingMode( SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.All );
+            if ( this.radioAllColors.Checked ) this.controller.UpdateTrainingMode( SolmetorTrainExtractColorEditor.SolmetorColorTrainingMode.MultiColor );
         }
 
         private void numericSmoothing_ValueChanged( object sender, EventArgs e )

@@ -1215,7 +1215,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             region.EditBounds = Display.GetGraphicsEditBounds(SolmetorCellLocation.PropertySheet);
             this.Display.EditInternalGraphics(
                 new SolmetorEditableDisplayGraphic[] { region }, 
-                null,
+                null, null,
                 EndEditTrainRegion);
         }
         /// <summary>

@@ -609,37 +609,37 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 case TrainRegionType.Region:
                     SolmetorGraphicRegion greenRegion = new SolmetorGraphicRegion();
-                    greenRegion.EditFlags = SolmetorEditFlags.Edit;
+                    greenRegion.EditFlags = SolmetorEditFlags.All;
                     // Image locations take row first, then column, so height comes before width.
                     greenRegion.Location = new SolmetorImageLocation( ( arbitraryClosetSize.Height - regionSize ) / 2, ( arbitraryClosetSize.Width - regionSize ) / 2 );
                     greenRegion.Width = regionSize;
                     greenRegion.Height = regionSize;
 
                     normalizedCoordGraphic = new SolmetorDisplayableRegion( greenRegion );
-                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.Edit;
+                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.All;
 
                     break;
 
                 case TrainRegionType.Circle:
                     SolmetorGraphicCircle circle = new SolmetorGraphicCircle();
-                    circle.EditFlags = SolmetorEditFlags.Edit;
+                    circle.EditFlags = SolmetorEditFlags.All;
                     circle.Center = new SolmetorImageLocation( arbitraryClosetSize.Height / 2, arbitraryClosetSize.Width / 2 );
                     circle.Radius = regionSize / 2;
 
                     normalizedCoordGraphic = new SolmetorDisplayableCircle( circle );
-                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.Edit;
+                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.All;
 
                     break;
 
                 case TrainRegionType.Annulus:
                     SolmetorGraphicAnnulus annulus = new SolmetorGraphicAnnulus();
-                    annulus.EditFlags = SolmetorEditFlags.Edit;
+                    annulus.EditFlags = SolmetorEditFlags.All;
                     annulus.Center = new SolmetorImageLocation( arbitraryClosetSize.Height / 2, arbitraryClosetSize.Width / 2 );
                     annulus.InnerRadius = regionSize / 2;
                     annulus.OuterRadius = regionSize;
 
                     normalizedCoordGraphic = new SolmetorDisplayableAnnulus( annulus );
-                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.Edit;
+                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.All;
 
                     break;
 
@@ -660,7 +660,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     point.Location = new SolmetorImageLocation( ( arbitraryClosetSize.Height - regionSize ) / 2, ( arbitraryClosetSize.Width - regionSize ) / 2 );
 
                     normalizedCoordGraphic = new SolmetorDisplayablePoint( point );
-                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.Edit;
+                    normalizedCoordGraphic.EditFlags = SolmetorEditFlags.All;
 
                     break;
 
