@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Cognex.Designer.IDE.Internal.Templating;
@@ -10,7 +11,7 @@ namespace Cognex.Designer.Templates.IDE.Internal
   /// A folder of a template library on disk: its templates and its sub-folders, loaded from the folder's files.
   /// No file of the sources holds it; written from its callers (TemplateLibrary, TemplateService).
   /// </summary>
-  internal class TemplateFolder
+  internal class TemplateFolder : INotifyPropertyChanged
   {
     public TemplateFolder(string folder, TemplateFolder parent)
     {
@@ -35,8 +36,14 @@ namespace Cognex.Designer.Templates.IDE.Internal
 
     private TemplateFolder Library => ParentFolder == null ? this : ParentFolder.Library;
 
+    /// <summary>The library (the topmost folder) that holds this folder.</summary>
+    public TemplateFolder LibraryFolder => Library;
+
+    /// <summary>Raised with "FullFolderPath" when the folder gets another path on disk.</summary>
+    public event PropertyChangedEventHandler PropertyChanged;
+
     /// <summary>Path of this folder below its library's folder ("" for the library itself).</summary>
-    private string RelativePath =>
+    public string RelativePath =>
       ParentFolder == null ? string.Empty : Path.Combine(ParentFolder.RelativePath, Directory.Name);
 
     /// <summary>
@@ -74,6 +81,16 @@ namespace Cognex.Designer.Templates.IDE.Internal
     {
       Directory = new DirectoryInfo(Path.Combine(Directory.Parent.FullName, newName));
       UpdateTemplatePaths();
+      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(FullFolderPath)));
+    }
+
+    /// <summary>Reads the folder from disk again: its templates and sub-folders as they are now.</summary>
+    public void RefreshFolder()
+    {
+      Directory.Refresh();
+      Folders.Clear();
+      Templates.Clear();
+      Load();
     }
 
     /// <summary>Loads (again) the folder at <paramref name="fullPath"/>, below this folder, with all it holds.</summary>

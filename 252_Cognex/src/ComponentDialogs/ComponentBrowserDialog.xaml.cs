@@ -143,7 +143,7 @@ namespace ComponentDialogs
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxHelper.ShowError(String.Format(Resources.UnableToAddSelectedComponent0, ex.Message), Resources.ErrorAddingComponent);
+                    MessageBoxHelper.ShowError(String.Format(Cognex.Designer.Components.IDE.Properties.Resources.UnableToAddSelectedComponent0, ex.Message), Cognex.Designer.Components.IDE.Properties.Resources.ErrorAddingComponent);
                 }
             }
         }

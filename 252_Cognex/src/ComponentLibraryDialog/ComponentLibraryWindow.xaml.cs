@@ -124,7 +124,7 @@ namespace ComponentLibraryDialog
          }
          catch (Exception ex)
          {
-            MessageBoxHelper.ShowError(string.Format(Resources.UnableToAddSelectedComponent0, ex.Message), Resources.ErrorAddingComponent);
+            MessageBoxHelper.ShowError(string.Format(Cognex.Designer.Components.IDE.Properties.Resources.UnableToAddSelectedComponent0, ex.Message), Cognex.Designer.Components.IDE.Properties.Resources.ErrorAddingComponent);
          }
       }
 

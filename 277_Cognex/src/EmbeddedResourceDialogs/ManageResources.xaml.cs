@@ -102,7 +102,7 @@ namespace EmbeddedResourceDialogs
         {
             if (lstResources.SelectedItem != null)
             {
-                if (MessageBoxHelper.ShowQuestion(Resources.AreYouSureYouWantToDeleteThisResource, Resources.Delete) == MessageBoxResult.Yes)
+                if (MessageBoxHelper.ShowQuestion(Cognex.Designer.Resources.IDE.Properties.Resources.AreYouSureYouWantToDeleteThisResource, Cognex.Designer.Resources.IDE.Properties.Resources.Delete) == MessageBoxResult.Yes)
                 {
                     string resource = (string)lstResources.SelectedItem;
                     ((ProjectComponentContainer)ResourceService.GetService()).RemoveChild(resource);
@@ -120,7 +120,7 @@ namespace EmbeddedResourceDialogs
         void btnImport_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = Resources.ImageFiles + string.Join(";", ImageFileExtensions);
+            openFileDialog.Filter = Cognex.Designer.Resources.IDE.Properties.Resources.ImageFiles + string.Join(";", ImageFileExtensions);
 
             bool showVideoResource = Locator.Current.GetInstance<ISystemInformation>().IsFeatureSupported("VideoResource");
 
@@ -159,7 +159,7 @@ namespace EmbeddedResourceDialogs
             }
             else if (!showVideoResource || !VideoFileExtensions.Contains(imageType))
             {
-                MessageBoxHelper.ShowError(Resources.SelectedFileDoesNotHaveACompatibleFileType, Resources.IncompatibleFileType);
+                MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
                 return;
             }
 
@@ -171,13 +171,13 @@ namespace EmbeddedResourceDialogs
             if (file.Length > fileSizeLimit)
             {
                 //file size limit has exceeded
-                MessageBoxHelper.ShowError(Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Resources.TooLarge);
+                MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Cognex.Designer.Resources.IDE.Properties.Resources.TooLarge);
                 return;
             }
 
             SimpleTextInputDialog dialog = new SimpleTextInputDialog();
-            dialog.Title = Resources.EnterResourceName;
-            dialog.SubHeading = Resources.NameOfTheResource;
+            dialog.Title = Cognex.Designer.Resources.IDE.Properties.Resources.EnterResourceName;
+            dialog.SubHeading = Cognex.Designer.Resources.IDE.Properties.Resources.NameOfTheResource;
 
             string resourceName = Path.GetFileNameWithoutExtension(openFileDialog.FileName);
             // If ConvertToSafeName throws, the unconverted file name stays as the proposed input.
@@ -198,7 +198,7 @@ namespace EmbeddedResourceDialogs
             dialog.InputValidator = (uniqueResourceName) =>
             {
                 string msg = string.Empty;
-                if (!ObjectRegister.IsFullyQualifiedNameValid(uniqueResourceName, out msg))
+                if (!ObjectRegister.IsFullyQualifiedNameValid(uniqueResourceName, ref msg))
                 {
                     return msg;
                 }
@@ -206,7 +206,7 @@ namespace EmbeddedResourceDialogs
                 // Raise a warning if there are more than one resources with the same name
                 if (ExistingResourceNames.Any((a) => a.Equals(uniqueResourceName, System.StringComparison.OrdinalIgnoreCase)))
                 {
-                    return Resources.AResourceWithTheSameNameAlreadyExists;
+                    return Cognex.Designer.Resources.IDE.Properties.Resources.AResourceWithTheSameNameAlreadyExists;
                 }
 
                 return msg;

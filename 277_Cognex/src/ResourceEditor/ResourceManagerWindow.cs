@@ -111,8 +111,8 @@ namespace ResourceEditor
             }
 
             if (MessageBoxHelper.ShowQuestion(
-                    Resources.AreYouSureYouWantToDeleteThisResource,
-                    Resources.Delete) != MessageBoxResult.Yes)
+                    Cognex.Designer.Resources.IDE.Properties.Resources.AreYouSureYouWantToDeleteThisResource,
+                    Cognex.Designer.Resources.IDE.Properties.Resources.Delete) != MessageBoxResult.Yes)
             {
                 // The list is rebuilt even when the user declines, which also clears the
                 // selection.
@@ -136,7 +136,7 @@ namespace ResourceEditor
             var openFileDialog = new Microsoft.Win32.OpenFileDialog();
             // A Filter is made of "label|patterns" pairs and only the patterns are appended here,
             // so the resource text must supply the label and its '|'.
-            openFileDialog.Filter = Resources.ImageFiles + string.Join(";", ImageExtensions);
+            openFileDialog.Filter = Cognex.Designer.Resources.IDE.Properties.Resources.ImageFiles + string.Join(";", ImageExtensions);
 
             // The check is read once and reused in the type validation below, so a video file is
             // accepted only when the filter offered videos.
@@ -144,7 +144,7 @@ namespace ResourceEditor
             if (isVideoSupported)
             {
                 // The '|' separates the image pair from the video pair.
-                openFileDialog.Filter += '|' + Resources.VideoFiles + string.Join(";", VideoExtensions);
+                openFileDialog.Filter += '|' + Cognex.Designer.Resources.IDE.Properties.Resources.VideoFiles + string.Join(";", VideoExtensions);
             }
 
             openFileDialog.Multiselect = false;
@@ -187,7 +187,7 @@ namespace ResourceEditor
             }
             else
             {
-                MessageBoxHelper.ShowError(Resources.SelectedFileDoesNotHaveACompatibleFileType, Resources.IncompatibleFileType);
+                MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
                 return;
             }
 
@@ -197,14 +197,14 @@ namespace ResourceEditor
             // accepted.
             if (fileInfo.Length > 100000000)
             {
-                MessageBoxHelper.ShowError(Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Resources.TooLarge);
+                MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Cognex.Designer.Resources.IDE.Properties.Resources.TooLarge);
                 return;
             }
 
             // so let's get a user name
             SimpleTextInputDialog dialog = new SimpleTextInputDialog();
-            dialog.Title = Resources.EnterResourceName;
-            dialog.SubHeading = Resources.NameOfTheResource;
+            dialog.Title = Cognex.Designer.Resources.IDE.Properties.Resources.EnterResourceName;
+            dialog.SubHeading = Cognex.Designer.Resources.IDE.Properties.Resources.NameOfTheResource;
 
             // get the name from the filename
             string name = Path.GetFileNameWithoutExtension(openFileDialog.FileName);
@@ -246,7 +246,7 @@ namespace ResourceEditor
             else
             {
                 // This cannot be reached, because an unknown type already returned above.
-                throw new Exception(Resources.InvalidResourceType);
+                throw new Exception(Cognex.Designer.Resources.IDE.Properties.Resources.InvalidResourceType);
             }
 
             // set the resource's name to the string that came from the dialog
@@ -280,7 +280,7 @@ namespace ResourceEditor
                 // The comparison ignores case. ResourceNames holds only non-hidden resources.
                 if (existingResourceName.Equals(proposedName, StringComparison.OrdinalIgnoreCase))
                 {
-                    return Resources.AResourceWithTheSameNameAlreadyExists;
+                    return Cognex.Designer.Resources.IDE.Properties.Resources.AResourceWithTheSameNameAlreadyExists;
                 }
             }
 

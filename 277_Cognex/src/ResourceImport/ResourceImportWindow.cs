@@ -81,7 +81,7 @@ namespace ResourceImport
                 return;
             }
 
-            if (MessageBoxHelper.ShowQuestion(Resources.AreYouSureYouWantToDeleteThisResource, Resources.Delete) == MessageBoxResult.Yes)
+            if (MessageBoxHelper.ShowQuestion(Cognex.Designer.Resources.IDE.Properties.Resources.AreYouSureYouWantToDeleteThisResource, Cognex.Designer.Resources.IDE.Properties.Resources.Delete) == MessageBoxResult.Yes)
             {
                 // SelectedItem is always a string, because the list is filled only from resource
                 // names in RefreshResources.
@@ -97,7 +97,7 @@ namespace ResourceImport
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
 
-            openFileDialog.Filter = string.Concat(Resources.ImageFiles, string.Join(StringTable.GWai4eMSS(908), ImageExtensions));
+            openFileDialog.Filter = string.Concat(Cognex.Designer.Resources.IDE.Properties.Resources.ImageFiles, string.Join(StringTable.GWai4eMSS(908), ImageExtensions));
             bool videoSupported = Locator.Current.GetInstance<ISystemInformation>(null).IsFeatureSupported(StringTable.GWai4eMSS(916));
             if (videoSupported)
             {
@@ -131,7 +131,7 @@ namespace ResourceImport
                 bool isVideo = !isImage && videoSupported && VideoExtensions.Contains(extension);
                 if (!isImage && !isVideo)
                 {
-                    MessageBoxHelper.ShowError(Resources.SelectedFileDoesNotHaveACompatibleFileType, Resources.IncompatibleFileType);
+                    MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
                 }
                 else
                 {
@@ -140,13 +140,13 @@ namespace ResourceImport
                     // is accepted.
                     if (fileInfo.Length > 100000000L)
                     {
-                        MessageBoxHelper.ShowError(Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Resources.TooLarge);
+                        MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Cognex.Designer.Resources.IDE.Properties.Resources.TooLarge);
                     }
                     else
                     {
                         SimpleTextInputDialog simpleTextInputDialog = new SimpleTextInputDialog();
-                        simpleTextInputDialog.Title = Resources.EnterResourceName;
-                        simpleTextInputDialog.SubHeading = Resources.NameOfTheResource;
+                        simpleTextInputDialog.Title = Cognex.Designer.Resources.IDE.Properties.Resources.EnterResourceName;
+                        simpleTextInputDialog.SubHeading = Cognex.Designer.Resources.IDE.Properties.Resources.NameOfTheResource;
 
                         string text = Path.GetFileNameWithoutExtension(openFileDialog.FileName);
                         // If conversion throws, the raw file name is kept as the suggestion. The
@@ -200,7 +200,7 @@ namespace ResourceImport
             // match ignores case, so "Logo" is rejected when "logo" exists.
             if (ObjectRegister.IsFullyQualifiedNameValid(resourceId, ref result) && this.GetResourceNames().Any(name => name.Equals(resourceId, StringComparison.OrdinalIgnoreCase)))
             {
-                result = Resources.AResourceWithTheSameNameAlreadyExists;
+                result = Cognex.Designer.Resources.IDE.Properties.Resources.AResourceWithTheSameNameAlreadyExists;
             }
 
             return result;

@@ -407,7 +407,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
                     Properties.Resources.RECIPE_COMPONENT_NAME_DUPLICATE, recipeName);
             }
             // Validate name is unique to all resources
-            else if (Model != null && !ObjectRegister.IsRenameValid(((ApplicationComponent)Model).Handle, recipeName))
+            else if (Model != null && !Cognex.ServiceLocator.Locator.Current.GetInstance<IRegister>().IsRenameValid(((ApplicationComponent)Model).Handle, recipeName, ref errorMessage))
             {
                 errorMessage = string.Format(Properties.Resources.RECIPE_COMPONENT_NAME_ALREADY_EXISTS, recipeName);
             }

@@ -64,7 +64,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
             // Each template must be valid, declare at least one child type, and have a single
             // import target for every child type. An empty list passes All here, but IsVisible has
             // already hidden that case.
-            return selectedItems.All(vm => vm.Model.Type != TemplateType.Invalid && vm.Model.ChildrenTypeIds.Any() && vm.Model.ChildrenTypeIds.All(c => TemplateRegister.GetSingleImportTarget(c) != null));
+            return selectedItems.All(vm => vm.Model.Type != TemplateType.Invalid && vm.Model.ChildrenTypeIds.Any() && vm.Model.ChildrenTypeIds.All(c => Cognex.Designer.IDE.Internal.Templating.TemplateRegister.GetSingleImportTarget(c) != null));
         }
 
         public override void Execute(IBaseNode[] selectedNodes)

@@ -7,7 +7,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.View
     using System.Windows.Controls;
     using System.Windows.Ink;
     using System.Windows.Media.Animation;
-    using Cognex.Designer.Editor.Internal;
+    using Cognex.Designer.Editor;
     using Cognex.Designer.IDE.Controls;
     using Cognex.Designer.UI.Utils;
     using Properties;
@@ -16,7 +16,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.View
     /// Interaction logic for TemplateSettingsView.xaml
     /// </summary>
     [Cognex.Designer.Core.DisplayName(typeof(Resources),
-        nameof(Resources.TemplateSettingsHeading))]
+        nameof(Properties.Resources.TemplateSettingsHeading))]
     public partial class TemplateSettingsView : View
     {
         /// <summary>

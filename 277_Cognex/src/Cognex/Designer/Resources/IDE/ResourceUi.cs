@@ -79,7 +79,7 @@ namespace Cognex.Designer.Resources.IDE
         {
             if (lstResources.SelectedItem != null)
             {
-                if (MessageBoxHelper.ShowQuestion(Resources.IDE.Properties.Resources.AreYouSureYouWantToDeleteThisResource, Resources.IDE.Properties.Resources.Delete) == MessageBoxResult.Yes)
+                if (MessageBoxHelper.ShowQuestion(Cognex.Designer.Resources.IDE.Properties.Resources.AreYouSureYouWantToDeleteThisResource, Cognex.Designer.Resources.IDE.Properties.Resources.Delete) == MessageBoxResult.Yes)
                 {
                     string resourceName = (string)lstResources.SelectedItem;
                     ResourceService.GetService().RemoveChild(resourceName);
@@ -98,7 +98,7 @@ namespace Cognex.Designer.Resources.IDE
             var dlg = new OpenFileDialog();
             // string.Join only puts ";*" between entries, giving ".bmp;*.jpg;*.jpeg…". The first
             // "*" must therefore come at the end of the localized prefix text.
-            dlg.Filter = Resources.IDE.Properties.Resources.ImageFiles + string.Join(";*", ImageFileExtensions);
+            dlg.Filter = Cognex.Designer.Resources.IDE.Properties.Resources.ImageFiles + string.Join(";*", ImageFileExtensions);
 
             bool videoSupported = Locator.Current.GetInstance<ISystemInformation>(null).IsFeatureSupported("Video");
             if (videoSupported)
@@ -138,7 +138,7 @@ namespace Cognex.Designer.Resources.IDE
                     }
                     else
                     {
-                        MessageBoxHelper.ShowError(Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Resources.IDE.Properties.Resources.IncompatibleFileType);
+                        MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
                         return;
                     }
                 }
@@ -148,15 +148,15 @@ namespace Cognex.Designer.Resources.IDE
                 // 95.4 MiB. A file of exactly that size is still accepted.
                 if (fileInfo.Length > 100000000)
                 {
-                    MessageBoxHelper.ShowError(Resources.IDE.Properties.Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Resources.IDE.Properties.Resources.TooLarge);
+                    MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileIsTooLargeToBeEmbeddedAsAResource, Cognex.Designer.Resources.IDE.Properties.Resources.TooLarge);
                     return;
                 }
 
                 var userDialog = new SimpleTextInputDialog();
 
-                userDialog.Title = Resources.IDE.Properties.Resources.EnterResourceName;
+                userDialog.Title = Cognex.Designer.Resources.IDE.Properties.Resources.EnterResourceName;
 
-                userDialog.SubHeading = Resources.IDE.Properties.Resources.NameOfTheResource;
+                userDialog.SubHeading = Cognex.Designer.Resources.IDE.Properties.Resources.NameOfTheResource;
 
                 suggestedName = System.IO.Path.GetFileNameWithoutExtension(dlg.FileName);
 

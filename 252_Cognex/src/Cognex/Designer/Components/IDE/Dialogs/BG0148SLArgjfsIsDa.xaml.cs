@@ -108,9 +108,9 @@ namespace Cognex.Designer.Components.IDE.Dialogs {
             {
                 MessageBoxHelper.ShowError(
                     string.Format(
-                        Resources.UnableToAddSelectedComponent0,
+                        Properties.Resources.UnableToAddSelectedComponent0,
                         ex.Message),
-                    Resources.ErrorAddingComponent);
+                    Properties.Resources.ErrorAddingComponent);
             }
         }
 

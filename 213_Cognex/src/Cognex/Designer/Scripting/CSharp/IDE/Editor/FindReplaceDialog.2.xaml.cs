@@ -285,9 +285,9 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor
 			{
 				MessageBoxHelper.ShowError(
 					string.Format(
-					Resources.UnableToParseTheSpecifiedRegularExpression0,
+					Properties.Resources.UnableToParseTheSpecifiedRegularExpression0,
 					ae.Message),
-					Resources.Error);
+					Properties.Resources.Error);
 
 				regex = null;
 			}
@@ -299,9 +299,9 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor
 		{
 			var result = MessageBoxHelper.ShowQuestion(
 					string.Format(
-						Resources.AreYouSureYouWantToReplaceAllOccurrencesOf0With,
+						Properties.Resources.AreYouSureYouWantToReplaceAllOccurrencesOf0With,
 						txtFind.Text, txtReplace.Text),
-					Resources.ReplaceAll, MessageBoxButton.OKCancel);
+					Properties.Resources.ReplaceAll, MessageBoxButton.OKCancel);
 
 			if (result != MessageBoxResult.OK)
 			{
