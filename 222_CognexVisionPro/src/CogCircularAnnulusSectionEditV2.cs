@@ -237,8 +237,8 @@ namespace Cognex.VisionPro
       // interactive, or when no matching DOF bit is set. Before any subject is assigned,
       // mGraphicDOFEnable is zero, so every field starts locked.
       position = ReadOnly || (Subject != null && !mInteractive) || (((mGraphicDOFEnable & (CogCircularAnnulusSectionDOFConstants.Position | entireDOF)) == 0));
-      size = ReadOnly || (Subject != null && !mInteractive) || (((mGraphicDOFEnable & (CogCircularAnnulusSectionDOFConstants.Size | entireDOF)) == 0));
-      angle = ReadOnly || (Subject != null && !mInteractive) || (((mGraphicDOFEnable & (CogCircularAnnulusSectionDOFConstants.Angle | entireDOF)) == 0));
+      size = ReadOnly || (Subject != null && !mInteractive) || (((mGraphicDOFEnable & (CogCircularAnnulusSectionDOFConstants.Radii | entireDOF)) == 0));
+      angle = ReadOnly || (Subject != null && !mInteractive) || (((mGraphicDOFEnable & (CogCircularAnnulusSectionDOFConstants.SectionSpan | entireDOF)) == 0));
       // Fit In Image stays enabled only when position, size and angle are all editable.
       if (position || size || angle)
         enable = false;

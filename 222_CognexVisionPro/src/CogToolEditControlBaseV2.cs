@@ -305,8 +305,8 @@ namespace Cognex.VisionPro
         {
             if (e.Button == tbbRun) OnRunClick();
             else if (e.Button == tbbElectric) OnElectricClick(tbbElectric.Pushed);
-            else if (e.Button == tbbLocalDisplay) mainSplitContainer.Panel2Collapsed = !tbbLocalDisplay.Pushed;
-            else if (e.Button == tbbFloatingDisplay) OpenFloatingDisplay();
+            else if (e.Button == tbbLocalDisplay) OnLocalDisplayClick(tbbLocalDisplay.Pushed);
+            else if (e.Button == tbbFloatingDisplay) OnFloatingDisplayClick();
             else if (e.Button == tbbOpen) OnOpenClick();
             else if (e.Button == tbbSave) OnSaveClick();
             else if (e.Button == tbbSaveAs) OnSaveAsClick();
@@ -314,6 +314,18 @@ namespace Cognex.VisionPro
             else if (e.Button == tbbFloatingResults) OnFloatingResultsClick(tbbFloatingResults.Pushed);
             else if (e.Button == tbbToolTips) OnToolTipsClick(tbbToolTips.Pushed);
             else if (e.Button == tbbHelp) OnHelpClick();
+        }
+
+        /// <summary>Shows or hides the records display beside the settings.</summary>
+        protected virtual void OnLocalDisplayClick(bool pressed)
+        {
+            tbbLocalDisplay.Pushed = pressed;
+            mainSplitContainer.Panel2Collapsed = !pressed;
+        }
+
+        protected virtual void OnFloatingDisplayClick()
+        {
+            OpenFloatingDisplay();
         }
 
         protected virtual void OnRunClick()
@@ -614,8 +626,9 @@ namespace Cognex.VisionPro
                 edit.SetSubjectAndInitialize(subject);
         }
 
-        private void OnFloatingResultsClick(bool pressed)
+        protected virtual void OnFloatingResultsClick(bool pressed)
         {
+            tbbFloatingResults.Pushed = pressed;
             if (pressed && mFloatingResultsForm == null)
             {
                 Control results = CreateFloatingResultsControl();

@@ -861,6 +861,29 @@ namespace Cognex.VisionPro.QuickBuild
 			return copy;
 		}
 
+		/// <summary>Takes over the parameters CloneParameters copies (a configuration dialog's edited copy).</summary>
+		public void CopyParameters(CogJobManager original)
+		{
+			if (original == null) throw new ArgumentNullException(nameof(original));
+			Name = original.Name;
+			OperatingMode = original.OperatingMode;
+			ProcessingModelInternal = original.ProcessingModelInternal;
+			ProcessorCountInternal = original.ProcessorCountInternal;
+			IOEnable = original.IOEnable;
+			IOClearQueueOnStop = original.IOClearQueueOnStop;
+			IOQueueCapacity = original.IOQueueCapacity;
+			FailureLogModes = original.FailureLogModes;
+			UserQueueResultCreation = original.UserQueueResultCreation;
+			UserQueueCapacity = original.UserQueueCapacity;
+			FailureQueueCapacity = original.FailureQueueCapacity;
+			GarbageCollection = original.GarbageCollection;
+			GarbageCollectionInterval = original.GarbageCollectionInterval;
+			_realTimeQueueCapacity = original._realTimeQueueCapacity;
+			_imageQueueOverflowAction = original._imageQueueOverflowAction;
+			_ioErrorAction = original._ioErrorAction;
+			_ioClientAutoReconnect = original._ioClientAutoReconnect;
+		}
+
 		/// <summary>Takes the oldest user result off its queue (null when empty).</summary>
 		public ICogRecord UserResult() => Dequeue(_userQueue);
 

@@ -321,7 +321,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 		/// Gets the property path in this property browser. The property path is a 
 		/// collection of Cognex.Rbbt.IMetaData objects.
 		/// </summary>
-		public virtual global::Cognex.VisionProUI.Controls.PropertyGrid.PropertyPath Path
+		public virtual global::Cognex.VisionProUI.Controls.Implementation.Internal.PropertyGrid.PropertyPath Path
 		{
 			get
 			{

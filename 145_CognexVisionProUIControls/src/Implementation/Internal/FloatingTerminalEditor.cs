@@ -65,7 +65,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			// PropertyTree
 			// 
 			PropertyTree.Name = "PropertyTree";
-			PropertyTree.SelectedPropertyChanged += new Cognex.VisionProUI.Controls.PropertyGrid.SelectedPropertyChangedEventHandler(this.PropertyTree_SelectedPropertyChanged);
+			PropertyTree.SelectedPropertyChanged += new Cognex.VisionProUI.Controls.Implementation.Internal.PropertyGrid.SelectedPropertyChangedEventHandler(this.PropertyTree_SelectedPropertyChanged);
 			// 
 			// _okButton
 			// 
@@ -153,7 +153,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 		/// Gets/Sets the property path in this property browser.
 		/// The property path is a collection of IMetaData interfaces.
 		/// </summary>
-		public override global::Cognex.VisionProUI.Controls.PropertyGrid.PropertyPath Path
+		public override global::Cognex.VisionProUI.Controls.Implementation.Internal.PropertyGrid.PropertyPath Path
 		{
 			get
 			{

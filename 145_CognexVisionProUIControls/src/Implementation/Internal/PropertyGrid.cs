@@ -146,7 +146,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 // OnSubjectChanged before the path is walked.
                 this.Subject = value.Subject;
 
-                TreeNodeCollection nodes = _propTreeView.Nodes;
+                System.Windows.Forms.TreeNodeCollection nodes = _propTreeView.Nodes;
                 // A path may start either with the subject's type node or directly with one of its
                 // members. When the first entry does not name the top node, the search begins one
                 // level down, inside the expanded top node.
@@ -1080,7 +1080,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// </summary>
         /// <param name="fromNodes">The source.</param>
         /// <param name="toNodes">The destination.</param>
-        private void CopyNodesExpandedStates(TreeNodeCollection fromNodes, TreeNodeCollection toNodes)
+        private void CopyNodesExpandedStates(System.Windows.Forms.TreeNodeCollection fromNodes, System.Windows.Forms.TreeNodeCollection toNodes)
         {
             foreach (TreeNode node in toNodes)
             {
@@ -1106,7 +1106,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// <param name="nodes">The nodes to search.</param>
         /// <param name="mi">The IMemberMeta info interface.</param>
         /// <returns>The member info node or null if not found.</returns>
-        private static TreeNode FindMemberInfoNode(TreeNodeCollection nodes, IMemberMeta mi)
+        private static TreeNode FindMemberInfoNode(System.Windows.Forms.TreeNodeCollection nodes, IMemberMeta mi)
         {
             foreach (object obj in nodes)
             {
@@ -1133,7 +1133,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// <returns>
         /// A similar node.
         /// </returns>
-        private TreeNode FindSimilarNode(TreeNode node, TreeNodeCollection nodesToSearch)
+        private TreeNode FindSimilarNode(TreeNode node, System.Windows.Forms.TreeNodeCollection nodesToSearch)
         {
             foreach (TreeNode checkNode in nodesToSearch.OfType<TreeNode>())
             {
@@ -1158,7 +1158,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             if (depth == 0)
                 return;
 
-            TreeNodeCollection nodes = containerNode.Nodes;
+            System.Windows.Forms.TreeNodeCollection nodes = containerNode.Nodes;
 
             // if this class is a subclass and is a supported type,
             // add a node to reveal its base class properties

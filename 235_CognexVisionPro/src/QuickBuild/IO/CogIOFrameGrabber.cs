@@ -135,6 +135,12 @@ namespace Cognex.VisionPro.QuickBuild.IO
             OnChanged(SfNextSf);
         }
 
+        /// <summary>One pulse width a line, as GetLinePulseWidth(line, input) reads it.</summary>
+        public void SetLinePulseWidth(int line, int pulseWidth, bool input)
+        {
+            SetLinePulseWidth(line, pulseWidth);
+        }
+
         public override CogIOLinePolarity GetLinePolarity(int line, bool input)
         {
             return input ? _inPolarities[CheckLine(line)] : _outPolarities[CheckLine(line)];

@@ -37,6 +37,12 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
     protected const int PolarityField = 5;
     protected const int DescriptionField = 6;
 
+    /// <summary>The row icon that tells a line's editor: a plain line (2), a strobe line, a trigger line.</summary>
+    internal enum View { TextBox = 2, TriggerOptionComboBox = _strobeIcon, TriggerModeComboBox = _triggerIcon }
+
+    /// <summary>The columns by the names the device pages use (the field indexes above).</summary>
+    internal enum Column { Label = LineNumberField, Status = UsageField, OwnerElement = OwnerNameField, OwnerSubElement = InputOrOutputField, Pulsewidth = PulseWidthField, Polarity = PolarityField, Description = DescriptionField }
+
     protected readonly string _inputString;
     protected readonly string _outputString;
     protected readonly string _bidirectionString;

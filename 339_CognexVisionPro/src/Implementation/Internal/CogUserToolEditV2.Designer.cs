@@ -450,7 +450,7 @@ namespace Cognex.VisionPro.Implementation.Internal
         {
             if (Subject != null)
             {
-                if ((Subject.LastRunRecordEnable & LastRunRecordDiagConstants.Graphs) == 0)
+                if ((Subject.LastRunRecordEnable & CogUserToolLastRunRecordConstants.CompositeSubToolRecords) == 0)
                 {
                     mPropertyProvider.SetForceDisabled(this.chkShowSharedGraphics, true);
                 }

@@ -54,6 +54,12 @@ namespace Cognex.VisionPro
             set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
         }
 
+        /// <summary>The interface's name for SetCenterRadiusXYRotation.</summary>
+        public void SetCenterXYRadiusXYRotation(double centerX, double centerY, double radiusX, double radiusY, double rotation)
+        {
+            SetCenterRadiusXYRotation(centerX, centerY, radiusX, radiusY, rotation);
+        }
+
         public void SetCenterRadiusXYRotation(double centerX, double centerY, double radiusX, double radiusY, double rotation)
         {
             if (radiusX < 0 || radiusY < 0) throw new ArgumentOutOfRangeException(radiusX < 0 ? nameof(radiusX) : nameof(radiusY), "An ellipse's radii are not negative.");
