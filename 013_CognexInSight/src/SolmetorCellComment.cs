@@ -9,7 +9,7 @@ namespace Cognex.InSight
   /// </summary>
   [Serializable]
   [Guid("41D2241E-0F61-4080-B953-19B1881B628D")]
-  public struct SolmetorCellComment
+  public class SolmetorCellComment
   {
     #region Constants
 
@@ -62,7 +62,7 @@ namespace Cognex.InSight
     /// The flag color for the cell comment.
     /// </param>
     public SolmetorCellComment(string text, Color flagColor)
-        : this()
+        : base()
     {
       // Assigned through the property so that an empty string is stored as null.
       this.Text = text;
@@ -128,8 +128,8 @@ namespace Cognex.InSight
     #region Methods
 
     /// <summary>Two comments are equal as <see cref="Equals(object)"/> says.</summary>
-    public static bool operator ==(SolmetorCellComment a, SolmetorCellComment b) { return a.Equals(b); }
-    public static bool operator !=(SolmetorCellComment a, SolmetorCellComment b) { return !a.Equals(b); }
+    public static bool operator ==(SolmetorCellComment a, SolmetorCellComment b) { return object.Equals(a, b); }
+    public static bool operator !=(SolmetorCellComment a, SolmetorCellComment b) { return !object.Equals(a, b); }
 
     /// <summary>
     /// Determines if the current instance is similar to another instance of a <see cref="SolmetorCellComment"/> object.

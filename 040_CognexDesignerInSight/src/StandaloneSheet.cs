@@ -43,7 +43,8 @@ namespace Cognex.Designer.InSight
                                     ISpreadsheetContainer,
                                     ISharedResourceComponent,
                                     IProtectable,
-                                    IEncryptable
+                                    IEncryptable,
+                                    IProjectComponent
 	{
 		#region Fields
 

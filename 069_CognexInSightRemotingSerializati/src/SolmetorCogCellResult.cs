@@ -30,6 +30,19 @@ namespace Cognex.InSight.Remoting.Serialization
         [JsonProperty("value", DefaultValueHandling = DefaultValueHandling.Ignore)]
         public object Value { get; set; }
 
+        /// <summary>
+        /// The cell's format as the sheet's format tags give it; not part of the socket's message,
+        /// so null until the reader of the sheet's formats sets it.
+        /// </summary>
+        [JsonIgnore]
+        public Cognex.InSight.Internal.SolmetorCellFormat CellFormat { get; set; }
+
+        /// <summary>The cell's format, or null when none is known.</summary>
+        public Cognex.InSight.Internal.SolmetorCellFormat GetCellFormat()
+        {
+            return CellFormat;
+        }
+
         /// <summary>The cell's comment as a sheet comment (with the default flag color).</summary>
         public SolmetorCellComment GetComment()
         {

@@ -44,4 +44,31 @@ namespace Cognex.InSight.Remoting.Serialization
         [JsonProperty("height")] public double Height { get; set; }
         [JsonProperty("rotation", DefaultValueHandling = DefaultValueHandling.Ignore)] public double Rotation { get; set; }
     }
+
+    // The shapes below are told apart by their type only (a cell's tag base name follows its
+    // value's shape); the sensor's fields for them are not read by any caller.
+
+    /// <summary>A ring between two circles about one center.</summary>
+    [SolmetorSerializable(JsonName = "Annulus")]
+    public class SolmetorCogAnnulus : SolmetorCogShape
+    {
+    }
+
+    /// <summary>A closed polygon.</summary>
+    [SolmetorSerializable(JsonName = "Polygon")]
+    public class SolmetorCogPolygon : SolmetorCogShape
+    {
+    }
+
+    /// <summary>An open chain of line segments.</summary>
+    [SolmetorSerializable(JsonName = "Polyline")]
+    public class SolmetorCogPolyline : SolmetorCogShape
+    {
+    }
+
+    /// <summary>A region made of several shapes.</summary>
+    [SolmetorSerializable(JsonName = "CompositeRegion")]
+    public class SolmetorCogCompositeRegion : SolmetorCogShape
+    {
+    }
 }

@@ -1979,5 +1979,101 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("Item_CjsControlProxyGenerators_DisplayProxyGenerator_PropertyNameInWebPage", resourceCulture);
             }
         }
+
+        public static string ToolbarsViewMenuCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("ToolbarsViewMenuCaption", resourceCulture);
+            }
+        }
+
+        public static string AuditVisibilityMenuItemCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("AuditVisibilityMenuItemCaption", resourceCulture);
+            }
+        }
+
+        public static string ConfigurationVisibilityMenuItemCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("ConfigurationVisibilityMenuItemCaption", resourceCulture);
+            }
+        }
+
+        public static string EditVisibilityMenuItemCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("EditVisibilityMenuItemCaption", resourceCulture);
+            }
+        }
+
+        public static string ExpressionVisibilityMenuItemCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("ExpressionVisibilityMenuItemCaption", resourceCulture);
+            }
+        }
+
+        public static string FormatVisibilityMenuItemCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("FormatVisibilityMenuItemCaption", resourceCulture);
+            }
+        }
+
+        public static string ImageVisibilityMenuAction
+        {
+            get
+            {
+                return ResourceManager.GetString("ImageVisibilityMenuAction", resourceCulture);
+            }
+        }
+
+        public static string designerInSight_JavaScriptLibJsonJavaScriptSchemaName
+        {
+            get
+            {
+                return ResourceManager.GetString("designerInSight_JavaScriptLibJsonJavaScriptSchemaName", resourceCulture);
+            }
+        }
+
+        public static string designerInSight_codeCompletionTypeSpecificationAlreadyRegistered
+        {
+            get
+            {
+                return ResourceManager.GetString("designerInSight_codeCompletionTypeSpecificationAlreadyRegistered", resourceCulture);
+            }
+        }
+
+        public static string RunStop
+        {
+            get
+            {
+                return ResourceManager.GetString("RunStop", resourceCulture);
+            }
+        }
+
+        public static string SpreadheetViewChartFormat
+        {
+            get
+            {
+                return ResourceManager.GetString("SpreadheetViewChartFormat", resourceCulture);
+            }
+        }
+
+        public static string SpreadheetViewChartFullPathFormat
+        {
+            get
+            {
+                return ResourceManager.GetString("SpreadheetViewChartFullPathFormat", resourceCulture);
+            }
+        }
     }
 }

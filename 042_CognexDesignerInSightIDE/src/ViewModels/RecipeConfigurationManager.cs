@@ -125,7 +125,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels
                 if (recipeGroup != null && recipeGroup.StartUpMode != value)
                 {
                     recipeGroup.StartUpMode = value;
-                    OnPropertyChanged(nameof(RecipeStartUpMode));
+                    FirePropertyChanged(nameof(RecipeStartUpMode));
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels
 
             // This is raised on every mode change because the toolbar's visibility depends on the
             // mode.
-            OnPropertyChanged(nameof(IsRecipeConfigurationsToolbarSupported));
+            FirePropertyChanged(nameof(IsRecipeConfigurationsToolbarSupported));
         }
 
         /// <summary>

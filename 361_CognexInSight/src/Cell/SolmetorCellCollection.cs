@@ -107,6 +107,26 @@ namespace Cognex.InSight.Cell
             }
         }
 
+        /// <summary>
+        /// Returns the first cell whose name (see <see cref="SolmetorCell.Name"/>) is the given
+        /// name, compared ordinally; null when no cell has that name.
+        /// </summary>
+        public SolmetorCell FindCellByName(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return null;
+            }
+            foreach (SolmetorCell cell in (IEnumerable)mArray)
+            {
+                if (cell != null && string.Equals(cell.Name, name, StringComparison.Ordinal))
+                {
+                    return cell;
+                }
+            }
+            return null;
+        }
+
         internal void StoreItem(SolmetorCell cell)
         {
             mArray.StoreItem(cell);

@@ -1,6 +1,7 @@
 namespace Cognex.Designer.InSight.IDE.Exports.Menu
 {
     using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using Images = Cognex.Designer.Themes.Images; // Cognex.Designer.IDE.Internal.Images holds no NewDocument
 
   using System;
   using JetBrains.Annotations;

@@ -70,6 +70,11 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
         }
 
         /// <summary>
+        /// Whether the last save wrote the project (a failed deployment still counts as saved).
+        /// </summary>
+        public bool? WasLastExecutionSuccessful { get; private set; }
+
+        /// <summary>
         /// Is the command enabled.
         /// </summary>
         /// <param name="obj"></param>
@@ -87,6 +92,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
         protected override void OnExecute(object obj)
         {
             Exception exception = null;
+            WasLastExecutionSuccessful = false; // stays false when the save is cancelled or cannot start
 
             // Pending editor changes are applied first so the save writes them; if applying them
             // fails, nothing is saved and no dialog is shown.
@@ -145,6 +151,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
             }
             // A successful save, including one whose deployment failed, ends here without the
             // error dialog.
+            WasLastExecutionSuccessful = exception == null;
             if (exception == null)
             {
                 return;
