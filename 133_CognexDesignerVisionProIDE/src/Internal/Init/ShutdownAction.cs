@@ -1,11 +1,9 @@
 using System.ComponentModel;
 using System.Composition;
 using System.Windows;
-using Cognex.Designer.Editor.Actions;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.IDE.Services;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.VisionPro.IDE.Internal.Helpers;
+using Cognex.Designer.IDE.Internal.Windows;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Init
 {

@@ -15,6 +15,7 @@ using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 {
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[System.Composition.Export(typeof(WebHmiServerSettingsViewModel))]
 	internal class WebHmiServerSettingsViewModel : ViewModelBase<HmiWebServerSettings>, IApplyCancelCommands
 	{

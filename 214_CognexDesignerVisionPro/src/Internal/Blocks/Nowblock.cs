@@ -14,6 +14,9 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
     {
         private readonly Pin _dateTimePin;
 
+        /// <summary>The name of the output pin that carries the time (the block's view model reads the pin by it).</summary>
+        public static string TimeOutputPinName => Resources.NowBlock_DateTimePin;
+
         /// <summary>Constructor.</summary>
         public NowBlock()
         {

@@ -3,7 +3,6 @@ using System.Composition;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
-using Cognex.Designer.Authentication.Users;
 using Cognex.Designer.Core.Internal.Serialization;
 using Cognex.Designer.Remote.View;
 using Cognex.Designer.VisionPro.Common.Web.Internal;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Cognex.Designer.VisionPro.Common.Web.Internal.Service;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro.Implementation.Web.Server

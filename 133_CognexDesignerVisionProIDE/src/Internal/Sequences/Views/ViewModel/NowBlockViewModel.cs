@@ -4,7 +4,6 @@ using System.Windows.Threading;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel;
 using Cognex.Designer.VisionPro.Internal.Blocks;
-using Cognex.Designer.VisionPro.Internal.Sequences;
 
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Sequences.Views.ViewModel
