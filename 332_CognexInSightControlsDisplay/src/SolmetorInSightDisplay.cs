@@ -1162,6 +1162,16 @@ namespace Cognex.InSight.Controls.Display
             mController.EditInternalGraphics(graphics, focusGraphic, onChanged, onCompleted);
         }
 
+        /// <summary>
+        /// Edits the graphics with no notice of each change, only of the end of the edit (the
+        /// training dialogs' regions and segments).
+        /// </summary>
+        public void EditInternalGraphics(SolmetorEditableDisplayGraphic[] graphics, SolmetorEditableDisplayGraphic focusGraphic,
+            SolmetorEditEventHandler onCompleted)
+        {
+            mController.EditInternalGraphics(new List<SolmetorEditableDisplayGraphic>(graphics), focusGraphic, null, onCompleted);
+        }
+
         internal SolmetorEditableDisplayGraphic GetEditableGraphic(ISolmetorEditableGraphic graphic)
         {
             return mInteractiveGraphics.GetEditableGraphic(graphic as SolmetorGraphic, null);

@@ -453,11 +453,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // or relabel) stay fixed and can only be picked.
                 if (editable)
                 {
-                    mSegments[i].EditFlags = SolmetorEditFlags.AllowUserInteraction;
+                    mSegments[i].EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size | SolmetorEditFlags.Rotation;
                 }
                 else
                 {
-                    mSegments[i].EditFlags = SolmetorEditFlags.NoEditing;
+                    mSegments[i].EditFlags = SolmetorEditFlags.None;
                 }
             }
             // Edit or select mode hands the segments to the display's editor, which calls one of
@@ -573,11 +573,11 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 // The selection bar edit, which allows a curved region, is enabled only when the
                 // trainer supports bent regions.
-                sceneRegion.EditFlags = SolmetorEditFlags.AllowUserInteraction | SolmetorEditFlags.AllowSelectionBarEdit;
+                sceneRegion.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size | SolmetorEditFlags.Rotation | SolmetorEditFlags.Bend;
             }
             else
             {
-                sceneRegion.EditFlags = SolmetorEditFlags.AllowUserInteraction;
+                sceneRegion.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size | SolmetorEditFlags.Rotation;
             }
             mDisplay.EditInternalGraphics(new SolmetorEditableDisplayGraphic[] { sceneRegion }, null, new SolmetorEditEventHandler(EditGraphicsCompleted));
         }

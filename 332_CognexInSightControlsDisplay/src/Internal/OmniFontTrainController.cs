@@ -662,8 +662,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Update Omni tab training set image area
             UpdateCharDisplay(true);
 
-            mView.UseDarkOnLightOmniPolarity = mOcvFontTrainer.GetFontPolarity().Equals(OcvFontPolarity.DarkolorOnLightBg);
-            mView.UseLightOnDarkOmniPolarity = mOcvFontTrainer.GetFontPolarity().Equals(OcvFontPolarity.LightolorOnDarkBg);
+            mView.UseDarkOnLightOmniPolarity = mOcvFontTrainer.GetFontPolarity().Equals(OcvFontPolarity.DarkOnLight);
+            mView.UseLightOnDarkOmniPolarity = mOcvFontTrainer.GetFontPolarity().Equals(OcvFontPolarity.LightOnDark);
 
             // Set up the auto-training type and display the value.
             mView.UseTrainAllCharactersOption = mOcvFontTrainer.GetTrainAllCharactersSetting();
@@ -1771,11 +1771,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                 if (editable)
                 {
-                    mSegments[i].EditFlags = SolmetorEditFlags.ALLOW_MOVE | SolmetorEditFlags.ALLOW_SIZE | SolmetorEditFlags.ALLOW_ROTATE;
+                    mSegments[i].EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size | SolmetorEditFlags.Rotation;
                 }
                 else
                 {
-                    mSegments[i].EditFlags = SolmetorEditFlags.NONE;
+                    mSegments[i].EditFlags = SolmetorEditFlags.None;
                 }
             }
 
@@ -2270,11 +2270,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             if (mOcvFontTrainer.BentRegionsSupported)
             {
-                regionToEdit.EditFlags = SolmetorEditFlags.ALLOW_MOVE | SolmetorEditFlags.ALLOW_SIZE | SolmetorEditFlags.ALLOW_ROTATE | SolmetorEditFlags.ALLOW_BEND;
+                regionToEdit.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size | SolmetorEditFlags.Rotation | SolmetorEditFlags.Bend;
             }
             else
             {
-                regionToEdit.EditFlags = SolmetorEditFlags.ALLOW_MOVE | SolmetorEditFlags.ALLOW_SIZE | SolmetorEditFlags.ALLOW_ROTATE;
+                regionToEdit.EditFlags = SolmetorEditFlags.Location | SolmetorEditFlags.Size | SolmetorEditFlags.Rotation;
             }
 
             mDisplay.EditInternalGraphics(new SolmetorDisplayableRegion[] { regionToEdit }, null, EditGraphicsCompleted);

@@ -1293,7 +1293,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     mSelectedModelIds.Add(lastModel.Id);
                 }
             }
-            tool.ExitTrainingSession(mTrainingSession, SolmetorTrainExtractColorEditor.SolmetorColorTrainingResult.Accepted);
+            tool.ExitTrainingSession(mTrainingSession, SolmetorTrainExtractColorEditor.SolmetorColorTrainingResult.Commit);
             mTrainingSession = null;
             PopulateModels();
             RefreshMarking();
