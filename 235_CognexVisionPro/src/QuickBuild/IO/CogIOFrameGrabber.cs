@@ -63,6 +63,11 @@ namespace Cognex.VisionPro.QuickBuild.IO
         public int GetOutputLineCount(bool output) { return 0; }
         public int GetStartingIOLine { get { return 0; } }
 
+        // Whether a line is wired to a camera's strobe or trigger: this stand-in models general-purpose lines only
+        // (no camera is attached), so none is; the pages then give every line the plain editor.
+        public bool CanBeStrobeLine(int line) { CheckLine(line); return false; }
+        public bool CanBeTriggerLine(int line) { CheckLine(line); return false; }
+
         public CogIOFrameGrabberConfigType IOConfig
         {
             get { return _ioConfig; }

@@ -2289,7 +2289,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         if (e.Button == MouseButtons.Right)
           return;
 
-        if (cogListView1.View != View.Details)
+        if (cogListView1.View != System.Windows.Forms.View.Details)
           return;
 
         cogListView1.RemoveEmbeddedControl();

@@ -29,9 +29,6 @@ namespace Cognex.VisionPro
             mSizeInScreenPixels = other.mSizeInScreenPixels; mGraphicDOFEnable = other.mGraphicDOFEnable;
         }
 
-        /// <summary>Raised when the user stops dragging the marker on a display.</summary>
-        public event CogDraggingStoppedEventHandler DraggingStopped;
-
         public double X { get { return mX; } set { if (value == mX) return; mX = value; OnChanged(SfX); } }
         public double Y { get { return mY; } set { if (value == mY) return; mY = value; OnChanged(SfY); } }
         public double Rotation { get { return mRotation; } set { if (value == mRotation) return; mRotation = value; OnChanged(SfRotation); } }
@@ -46,13 +43,6 @@ namespace Cognex.VisionPro
         {
             get { return mGraphicDOFEnable; }
             set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
-        }
-
-        /// <summary>Raises DraggingStopped; the display calls it when a drag of the marker ends.</summary>
-        protected virtual void OnDraggingStopped(CogDraggingEventArgs e)
-        {
-            CogDraggingStoppedEventHandler handler = DraggingStopped;
-            if (handler != null) handler(this, e);
         }
 
         public override double DistanceToPoint(double x, double y)

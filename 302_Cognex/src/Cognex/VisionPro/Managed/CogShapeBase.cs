@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.Implementation.Internal
     /// FitToBoundingBox. The state flags are the wrappers'.
     /// </summary>
     [Serializable]
-    public abstract class CogShapeBase : CogSerializableChangedEventBase, ICogShape, ICogGraphic, ICloneable
+    public abstract class CogShapeBase : CogSerializableChangedEventBase, ICogShape, ICogGraphic, ICogGraphicInteractive, ICloneable
     {
         public const long SfSelectedSpaceName = 1L;
         public const long SfVisible = 2L;
@@ -18,6 +18,15 @@ namespace Cognex.VisionPro.Implementation.Internal
         public const long SfLineStyle = 8L;
         public const long SfLineWidthInScreenPixels = 16L;
         public const long SfInteractive = 32L;
+        public const long SfTipText = 0x40L;
+        public const long SfSelected = 0x80L;
+        public const long SfSelectedColor = 0x100L;
+        public const long SfSelectedLineStyle = 0x200L;
+        public const long SfSelectedLineWidthInScreenPixels = 0x400L;
+        public const long SfDragColor = 0x800L;
+        public const long SfDragLineStyle = 0x1000L;
+        public const long SfDragLineWidthInScreenPixels = 0x2000L;
+        public const long SfMouseCursor = 0x4000L;
         public const long SfGraphicDOFEnableBase = 32768L;
         public const long SfGraphicDOFEnable = 4294967296L;
 
@@ -27,6 +36,14 @@ namespace Cognex.VisionPro.Implementation.Internal
         private CogColorConstants mColor = CogColorConstants.Green;
         private CogGraphicLineStyleConstants mLineStyle = CogGraphicLineStyleConstants.Solid;
         private int mLineWidthInScreenPixels = 1;
+        // The selected and dragged looks start as the normal look (green, solid, one pixel).
+        private string mTipText = "";
+        private bool mSelected;
+        private CogColorConstants mSelectedColor = CogColorConstants.Green, mDragColor = CogColorConstants.Green;
+        private CogGraphicLineStyleConstants mSelectedLineStyle = CogGraphicLineStyleConstants.Solid, mDragLineStyle = CogGraphicLineStyleConstants.Solid;
+        private int mSelectedLineWidthInScreenPixels = 1, mDragLineWidthInScreenPixels = 1;
+        private CogStandardCursorConstants mMouseCursor;
+        private CogGraphicDOFConstants mGraphicDOFEnableBase = CogGraphicDOFConstants.All;
 
         protected CogShapeBase() { }
 
@@ -39,6 +56,10 @@ namespace Cognex.VisionPro.Implementation.Internal
             mColor = other.mColor;
             mLineStyle = other.mLineStyle;
             mLineWidthInScreenPixels = other.mLineWidthInScreenPixels;
+            mTipText = other.mTipText; mSelected = other.mSelected; mMouseCursor = other.mMouseCursor;
+            mSelectedColor = other.mSelectedColor; mSelectedLineStyle = other.mSelectedLineStyle; mSelectedLineWidthInScreenPixels = other.mSelectedLineWidthInScreenPixels;
+            mDragColor = other.mDragColor; mDragLineStyle = other.mDragLineStyle; mDragLineWidthInScreenPixels = other.mDragLineWidthInScreenPixels;
+            mGraphicDOFEnableBase = other.mGraphicDOFEnableBase;
         }
 
         public string SelectedSpaceName
@@ -84,6 +105,24 @@ namespace Cognex.VisionPro.Implementation.Internal
         }
 
         /// <summary>A copy of the shape (all its state: the copy flags only narrow what the engine copied).</summary>
+        public string TipText { get { return mTipText; } set { if (value == mTipText) return; mTipText = value ?? ""; OnChanged(SfTipText); } }
+        public bool Selected { get { return mSelected; } set { if (value == mSelected) return; mSelected = value; OnChanged(SfSelected); } }
+        public CogColorConstants SelectedColor { get { return mSelectedColor; } set { if (value == mSelectedColor) return; mSelectedColor = value; OnChanged(SfSelectedColor); } }
+        public CogGraphicLineStyleConstants SelectedLineStyle { get { return mSelectedLineStyle; } set { if (value == mSelectedLineStyle) return; mSelectedLineStyle = value; OnChanged(SfSelectedLineStyle); } }
+        public int SelectedLineWidthInScreenPixels { get { return mSelectedLineWidthInScreenPixels; } set { if (value == mSelectedLineWidthInScreenPixels) return; mSelectedLineWidthInScreenPixels = value; OnChanged(SfSelectedLineWidthInScreenPixels); } }
+        public CogColorConstants DragColor { get { return mDragColor; } set { if (value == mDragColor) return; mDragColor = value; OnChanged(SfDragColor); } }
+        public CogGraphicLineStyleConstants DragLineStyle { get { return mDragLineStyle; } set { if (value == mDragLineStyle) return; mDragLineStyle = value; OnChanged(SfDragLineStyle); } }
+        public int DragLineWidthInScreenPixels { get { return mDragLineWidthInScreenPixels; } set { if (value == mDragLineWidthInScreenPixels) return; mDragLineWidthInScreenPixels = value; OnChanged(SfDragLineWidthInScreenPixels); } }
+        public CogStandardCursorConstants MouseCursor { get { return mMouseCursor; } set { if (value == mMouseCursor) return; mMouseCursor = value; OnChanged(SfMouseCursor); } }
+        public CogGraphicDOFConstants GraphicDOFEnableBase { get { return mGraphicDOFEnableBase; } set { if (value == mGraphicDOFEnableBase) return; mGraphicDOFEnableBase = value; OnChanged(SfGraphicDOFEnableBase); } }
+
+        /// <summary>Raised by a display while the user drags the shape, and when the drag ends.</summary>
+        public event CogDraggingEventHandler Dragging;
+        public event CogDraggingStoppedEventHandler DraggingStopped;
+
+        protected virtual void OnDragging(CogDraggingEventArgs e) { Dragging?.Invoke(this, e); }
+        protected virtual void OnDraggingStopped(CogDraggingEventArgs e) { DraggingStopped?.Invoke(this, e); }
+
         public ICogGraphic CopyBase(CogCopyShapeConstants copyFlags)
         {
             return (ICogGraphic)Clone();
