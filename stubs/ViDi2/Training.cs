@@ -12,6 +12,12 @@ namespace ViDi2
     /// <summary>What the runtime's licence allows.</summary>
     public enum LicenseType { Runtime, ViDiRuntime, Training, Train, VersionControl }
 
+    /// <summary>Thrown when a workspace, stream or tool asked for by name does not exist.</summary>
+    public class NotFoundException : Exception
+    {
+        public NotFoundException(string message) : base(message) { }
+    }
+
     /// <summary>A workspace, training or runtime.</summary>
     public interface IWorkspace
     {
@@ -85,6 +91,12 @@ namespace ViDi2.Training
         void UpdateFixtures();
         /// <summary>The workspace as an archive to be written to a file.</summary>
         System.IO.Stream Export(bool full);
+        /// <summary>Whether the workspace has changes not saved yet.</summary>
+        bool IsModified { get; }
+        /// <summary>Whether a long operation (training, processing) runs on the workspace.</summary>
+        bool IsBusy { get; }
+        /// <summary>Copies the workspace under a new name.</summary>
+        void Clone(string name);
     }
 
     /// <summary>The training workspaces a control holds, by name.</summary>

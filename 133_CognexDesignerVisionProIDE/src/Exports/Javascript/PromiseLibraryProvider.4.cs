@@ -4,6 +4,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Exports.Javascript
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Adds the promise library definitions to completion, only for the VisionPro zone.
     /// </summary>

@@ -18,7 +18,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Sequences.Views.ViewModel
 
         private DateTime? _time;
 
-        public NowBlockViewModel(NowBlock model)
+        public NowBlockViewModel(NowBlock model) : base(model)
         {
             // Created stopped. The view switches it on and off through IsEnabled as visibility
             // changes, and it ticks on the dispatcher thread.

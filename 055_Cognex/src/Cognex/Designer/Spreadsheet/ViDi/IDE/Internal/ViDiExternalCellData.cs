@@ -9,6 +9,7 @@ using Cognex.InSight.Undo;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// External data implementation for ViDi.
     /// </summary>
