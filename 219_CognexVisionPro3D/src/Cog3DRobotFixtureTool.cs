@@ -246,7 +246,7 @@ namespace Cognex.VisionPro3D
 					// imaging pose.
 					ABd = (A * e) + d;
 					spaceTransform = new Cog3DTransformRigid(new Cog3DTransformRotation(AB), (ABd));
-					spaceTransform = spaceTransform.Inverse();
+					spaceTransform = spaceTransform.InverseBase();
 				}
 				else //stationary case
 				{
@@ -255,7 +255,7 @@ namespace Cognex.VisionPro3D
 					// calibration.
 					ABd = (Bi * d) + e;
 					spaceTransform = new Cog3DTransformRigid(new Cog3DTransformRotation(AB), (ABd));
-					spaceTransform = spaceTransform.Inverse();
+					spaceTransform = spaceTransform.InverseBase();
 				}
 			}
 

@@ -60,6 +60,12 @@ namespace Cognex.VisionPro3D
 			get {return mMax;}
 		}
 
+		/// <summary>True when Rms and Max each differ by no more than epsilon.</summary>
+		public static bool RealEqual(Cog3DResiduals a, Cog3DResiduals b, double epsilon)
+		{
+			return Math.Abs(a.mRms - b.mRms) <= epsilon && Math.Abs(a.mMax - b.mMax) <= epsilon;
+		}
+
         /// <summary>
         /// Equality operator
         /// </summary>

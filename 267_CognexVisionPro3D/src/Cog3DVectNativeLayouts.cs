@@ -80,5 +80,14 @@ namespace Cognex.VisionPro3D
             pOut->Y = y;
             pOut->Z = z;
         }
+
+        // The engine's graphic stream buffers (qd, tp) and its stand-alone viewer registration (qm),
+        // which 368's Cog3DGraphicBuffer calls: no engine stands behind them, so there is nothing to
+        // set up and nothing is returned.
+        internal static void qd(bool secondBuffer) { }
+
+        internal static void tp() { }
+
+        internal static void qm() { }
     }
 }

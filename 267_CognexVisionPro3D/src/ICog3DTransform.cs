@@ -10,5 +10,11 @@ namespace Cognex.VisionPro3D
 		/// Returns the inverse as the base interface type.
 		/// </summary>
 		ICog3DTransform InverseBase();
+
+		ICog3DTransform CopyBase();
+
+		ICog3DTransform ComposeBase(ICog3DTransform rhs);
+
+		bool Linear { get; }
 	}
 }
