@@ -51,7 +51,7 @@ namespace Cognex.Designer.InSight.IO
                 // link would leave the old script's NameChanged still updating this handler.
                 if (userScriptName != null)
                 {
-                    UserScriptItem oldUserScript = Utils.FindUserScript(userScriptName);
+                    UserScriptItem oldUserScript = Cognex.Designer.Devices.IO.Helpers.Utils.FindUserScript(userScriptName);
                     if (oldUserScript != null && oldUserScript.Handle != null)
                     {
                         oldUserScript.Handle.NameChanged -= new EventHandler<Cognex.Designer.Core.NameChangedEventArgs>(Handle_NameChanged);
@@ -62,7 +62,7 @@ namespace Cognex.Designer.InSight.IO
                 // script, or a script without a Handle, is stored but not tracked.
                 if (userScriptName != null)
                 {
-                    UserScriptItem userScript = Utils.FindUserScript(userScriptName);
+                    UserScriptItem userScript = Cognex.Designer.Devices.IO.Helpers.Utils.FindUserScript(userScriptName);
                     if (userScript != null && userScript.Handle != null)
                     {
                         userScript.Handle.NameChanged += new EventHandler<Cognex.Designer.Core.NameChangedEventArgs>(Handle_NameChanged);

@@ -1119,7 +1119,7 @@ namespace Cognex.Designer.InSight.Multicam
         // Retrieves a string from the program's string table
         private static string GetString(int id)
         {
-            return global::Resources.SecureResourceLoader.DecryptString(id);
+            return SecureResourceLoader.DecryptString(id);
         }
         #endregion
 

@@ -37,6 +37,8 @@ namespace Cognex.InSight
 		// Names of the EZ-Builder view (140) for the same states.
 		Setup = Offline, Edit = Offline, Stopped = Offline, SolmetorRunning = Online, SolmetorOnLine = Online,
 		Detached = NotConnected, None = NotConnected, Closed = NotConnected /* 332's image setup: "the InSight has disconnected" */,
+		// Names of the multi-camera device (044) for the same states: no connect attempted yet, connected and running.
+		NotAttempted = NotConnected, Running = Online,
 		// Connected..Simulating (140, 388): values not in the sources: the next free ones
 		Connected = 7, SolmetorInSightConnected = Connected, Primary = 8, Results = 9, Ready = 10, Simulating = 11
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Linq; // the collections' ToArray
 using Cognex.Designer.Devices.IO;
 using Newtonsoft.Json;
 

@@ -16,8 +16,8 @@ using Cognex.InSight.Sequences.MSP.Norbelor.PropertyList;
 using Cognex.InSight.Sequences.MSP.Vpm;
 using Cognex.InSight.Sequences.MSP.Vpm.PropertyList;
 using Cognex.InSight.StringProtocol;
-using Cognex.InSight.Tools;
-using Cognex.InSight.Tools.Vpm;
+// using Cognex.InSight.Tools; (no part declares it, nothing of it is used)
+// using Cognex.InSight.Tools.Vpm; (no part declares it, nothing of it is used)
 
 namespace Cognex.Designer.InSight.Multicam.Device
 {
@@ -135,6 +135,9 @@ namespace Cognex.Designer.InSight.Multicam.Device
         {
             get { return _category; }
         }
+
+        CategoryInfo ICustomProperty.CategoryInfo => ((ICustomProperty)this).Category;
+        public event EventHandler EditorOptionsChanged;
 
         ICustomProperty[] ICustomProperty.ChildProperties
         {

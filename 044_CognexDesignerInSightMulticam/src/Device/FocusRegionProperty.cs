@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Cognex.Designer.InSight.Multicam.Device.Properties;
 using Cognex.Designer.Core;
 using Cognex.InSight;
-using Cognex.InSight.Tool;
+// using Cognex.InSight.Tool; (no part declares it, nothing of it is used)
 using Cognex.InSight.Toolblock;
 
 namespace Cognex.Designer.InSight.Multicam.Device

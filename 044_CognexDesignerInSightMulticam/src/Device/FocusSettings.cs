@@ -24,6 +24,12 @@ namespace Cognex.Designer.InSight.Multicam.Device
             iSolmetorCogRegion = null;
         }
 
+        public FocusSettings(double position, SolmetorCogRegion region)
+        {
+            m_d_position = position;
+            iSolmetorCogRegion = region;
+        }
+
         [DataMember(Name = PositionName)]
         public double Position
         {

@@ -91,7 +91,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     // answers; a faulted read surfaces here as an exception and is logged below
                     // instead of propagating.
                     CachedFocusPosition = ((SolmetorCogSocketAcq)GetAcquisitionObject(GetCogSocket2(InSight))).GetAcqSetting<double>(FormatResourceText((string)GetResourceString(3984))).Result;
-                    this.SetValueAndNotify<double>(CachedFocusPosition, global::Resources.SecureResourceLoader.DecryptString(4004));
+                    this.SetValueAndNotify<double>(CachedFocusPosition, SecureResourceLoader.DecryptString(4004));
                 }
             }
             catch (Exception ex)
@@ -123,7 +123,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                LogErrorException(Xm552endAK, global::Resources.SecureResourceLoader.DecryptString(4362), ex);
+                LogErrorException(Xm552endAK, SecureResourceLoader.DecryptString(4362), ex);
             }
         }
 
@@ -141,7 +141,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             {
                 using (IDisposable counterScope = busyCounter.Increment())
                 {
-                    CachedIlluminationIntensity = ((SolmetorCogSocketAcq)GetAcquisitionObject(InSight.CogSocket)).GetAcqSetting<double>((string)ResolveDisplayText(global::Resources.SecureResourceLoader.DecryptString(4144))).Result;
+                    CachedIlluminationIntensity = ((SolmetorCogSocketAcq)GetAcquisitionObject(InSight.CogSocket)).GetAcqSetting<double>((string)ResolveDisplayText(SecureResourceLoader.DecryptString(4144))).Result;
                     this.SetValueAndNotify<double>(CachedIlluminationIntensity, (string)GetResourceString(4166));
                 }
             }
@@ -167,7 +167,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 {
                     // The long read from the camera is narrowed to int before the lookup; the
                     // lookup key is its decimal string form.
-                    int mode = (int)((Cognex.InSight.Internal.SolmetorCogSocket)GetCogSocket2(InSight)).Acq.GetAcqSetting<long>((string)ResolveDisplayText(global::Resources.SecureResourceLoader.DecryptString(4034))).Result;
+                    int mode = (int)((Cognex.InSight.Internal.SolmetorCogSocket)GetCogSocket2(InSight)).Acq.GetAcqSetting<long>((string)ResolveDisplayText(SecureResourceLoader.DecryptString(4034))).Result;
                     // The mode is stored and published only if the current illumination settings
                     // list it, so an unknown numeric mode from the camera leaves the previous
                     // value untouched.
@@ -180,7 +180,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                LogErrorException(Xm552endAK, global::Resources.SecureResourceLoader.DecryptString(4550), ex);
+                LogErrorException(Xm552endAK, SecureResourceLoader.DecryptString(4550), ex);
             }
         }
 
@@ -206,7 +206,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 {
                     // The setting is read as a long and narrowed to int, so a camera value outside
                     // the int range would wrap rather than fail.
-                    CachedLightBankEnables = (int)((SolmetorCogSocketAcq)GetAcquisitionObject(InSight.CogSocket)).GetAcqSetting<long>((string)ResolveDisplayText(global::Resources.SecureResourceLoader.DecryptString(4082))).Result;
+                    CachedLightBankEnables = (int)((SolmetorCogSocketAcq)GetAcquisitionObject(InSight.CogSocket)).GetAcqSetting<long>((string)ResolveDisplayText(SecureResourceLoader.DecryptString(4082))).Result;
                     this.SetValueAndNotify<int>(CachedLightBankEnables, (string)GetResourceString(4108));
                 }
             }

@@ -36,7 +36,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     }
                     catch (Exception ex)
                     {
-                        InSightLogger.LogDebugException(string.Format(global::Resources.SecureResourceLoader.DecryptString(4850), ex.Message), ex);
+                        InSightLogger.LogDebugException(string.Format(SecureResourceLoader.DecryptString(4850), ex.Message), ex);
                         isSettingsRetrieveFail = true;
                     }
                 }
@@ -50,32 +50,32 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 // supported.
                 if (isSettingsRetrieveFail)
                 {
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3424), Delay);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3568), Exposure);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3656), Gain);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3772), NumberOfRows);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3864), NumberOfColumns);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3624), Offset);
+                    settings.Add(SecureResourceLoader.DecryptString(3424), Delay);
+                    settings.Add(SecureResourceLoader.DecryptString(3568), Exposure);
+                    settings.Add(SecureResourceLoader.DecryptString(3656), Gain);
+                    settings.Add(SecureResourceLoader.DecryptString(3772), NumberOfRows);
+                    settings.Add(SecureResourceLoader.DecryptString(3864), NumberOfColumns);
+                    settings.Add(SecureResourceLoader.DecryptString(3624), Offset);
                     // Enums are stored as ints so the setter can cast them back with
                     // Convert.ToInt32.
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3680), (int) Orientation);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3732), StartRow);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3818), StartColumn);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3504), (int) StrobePolarity);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3452), (int) StrobeStart);
-                    settings.Add(global::Resources.SecureResourceLoader.DecryptString(3916), TriggerDebounce);
+                    settings.Add(SecureResourceLoader.DecryptString(3680), (int) Orientation);
+                    settings.Add(SecureResourceLoader.DecryptString(3732), StartRow);
+                    settings.Add(SecureResourceLoader.DecryptString(3818), StartColumn);
+                    settings.Add(SecureResourceLoader.DecryptString(3504), (int) StrobePolarity);
+                    settings.Add(SecureResourceLoader.DecryptString(3452), (int) StrobeStart);
+                    settings.Add(SecureResourceLoader.DecryptString(3916), TriggerDebounce);
 
                     if (FocusRegion != null)
                     {
                         var focusSettings = new FocusSettings(FocusPosition, FocusRegion.ToSolmetorCogRegion());
-                        settings.Add(global::Resources.SecureResourceLoader.DecryptString(4888), focusSettings);
+                        settings.Add(SecureResourceLoader.DecryptString(4888), focusSettings);
                     }
 
                     // White balance is saved from cache only if it came from a project file, so a
                     // project that never held white balance does not gain an entry for it.
                     if (WhiteBalance.DidLoadSettingsFromProjectFile)
                     {
-                        settings.Add(global::Resources.SecureResourceLoader.DecryptString(4902), WhiteBalance.GetSettings());
+                        settings.Add(SecureResourceLoader.DecryptString(4902), WhiteBalance.GetSettings());
                     }
 
                     // Illumination is saved from cache only after a loaded project supplied it.
@@ -83,42 +83,42 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     if (hasIlluminationSettings)
                     {
                         var newSettings = new IlluminationSettings((int)IlluminationMode, LightBankEnables, IlluminationIntensity);
-                        settings.Add(global::Resources.SecureResourceLoader.DecryptString(4930), newSettings);
+                        settings.Add(SecureResourceLoader.DecryptString(4930), newSettings);
                     }
                 }
                 else
                 {
-                    AddIfSupported(settings, acquisitionSettings.IsDelaySupported, global::Resources.SecureResourceLoader.DecryptString(3424), acquisitionSettings.Delay);
-                    AddIfSupported(settings, acquisitionSettings.IsExposureSupported, global::Resources.SecureResourceLoader.DecryptString(3568), acquisitionSettings.Exposure);
-                    AddIfSupported(settings, acquisitionSettings.IsGainSupported, global::Resources.SecureResourceLoader.DecryptString(3656), acquisitionSettings.Gain);
-                    AddIfSupported(settings, acquisitionSettings.IsNumberOfRowsSupported, global::Resources.SecureResourceLoader.DecryptString(3772), acquisitionSettings.NumberOfRows);
-                    AddIfSupported(settings, acquisitionSettings.IsNumberOfColumnsSupported, global::Resources.SecureResourceLoader.DecryptString(3864), acquisitionSettings.NumberOfColumns);
-                    AddIfSupported(settings, acquisitionSettings.IsOffsetSupported, global::Resources.SecureResourceLoader.DecryptString(3624), acquisitionSettings.Offset);
-                    AddIfSupported(settings, acquisitionSettings.IsOrientationSupported, global::Resources.SecureResourceLoader.DecryptString(3680), acquisitionSettings.Orientation);
-                    AddIfSupported(settings, acquisitionSettings.IsStartRowSupported, global::Resources.SecureResourceLoader.DecryptString(3732), acquisitionSettings.StartRow);
-                    AddIfSupported(settings, acquisitionSettings.IsStartColumnSupported, global::Resources.SecureResourceLoader.DecryptString(3818), acquisitionSettings.StartColumn);
-                    AddIfSupported(settings, acquisitionSettings.IsStrobePolaritySupported, global::Resources.SecureResourceLoader.DecryptString(3504), acquisitionSettings.StrobePolarity);
-                    AddIfSupported(settings, acquisitionSettings.IsStrobeStartSupported, global::Resources.SecureResourceLoader.DecryptString(3452), acquisitionSettings.StrobeStart);
-                    AddIfSupported(settings, acquisitionSettings.IsTriggerDebounceSupported, global::Resources.SecureResourceLoader.DecryptString(3916), acquisitionSettings.TriggerDebounce);
+                    AddIfSupported(settings, acquisitionSettings.IsDelaySupported, SecureResourceLoader.DecryptString(3424), acquisitionSettings.Delay);
+                    AddIfSupported(settings, acquisitionSettings.IsExposureSupported, SecureResourceLoader.DecryptString(3568), acquisitionSettings.Exposure);
+                    AddIfSupported(settings, acquisitionSettings.IsGainSupported, SecureResourceLoader.DecryptString(3656), acquisitionSettings.Gain);
+                    AddIfSupported(settings, acquisitionSettings.IsNumberOfRowsSupported, SecureResourceLoader.DecryptString(3772), acquisitionSettings.NumberOfRows);
+                    AddIfSupported(settings, acquisitionSettings.IsNumberOfColumnsSupported, SecureResourceLoader.DecryptString(3864), acquisitionSettings.NumberOfColumns);
+                    AddIfSupported(settings, acquisitionSettings.IsOffsetSupported, SecureResourceLoader.DecryptString(3624), acquisitionSettings.Offset);
+                    AddIfSupported(settings, acquisitionSettings.IsOrientationSupported, SecureResourceLoader.DecryptString(3680), acquisitionSettings.Orientation);
+                    AddIfSupported(settings, acquisitionSettings.IsStartRowSupported, SecureResourceLoader.DecryptString(3732), acquisitionSettings.StartRow);
+                    AddIfSupported(settings, acquisitionSettings.IsStartColumnSupported, SecureResourceLoader.DecryptString(3818), acquisitionSettings.StartColumn);
+                    AddIfSupported(settings, acquisitionSettings.IsStrobePolaritySupported, SecureResourceLoader.DecryptString(3504), acquisitionSettings.StrobePolarity);
+                    AddIfSupported(settings, acquisitionSettings.IsStrobeStartSupported, SecureResourceLoader.DecryptString(3452), acquisitionSettings.StrobeStart);
+                    AddIfSupported(settings, acquisitionSettings.IsTriggerDebounceSupported, SecureResourceLoader.DecryptString(3916), acquisitionSettings.TriggerDebounce);
 
                     // The focus entry is built from the cached position and region, not from the
                     // camera, so a null FocusRegion leaves it out even when the camera supports
                     // focus.
                     if (acquisitionSettings.Focus != null && acquisitionSettings.Focus.IsRegionSupported && FocusRegion != null)
                     {
-                        AddIfSupported(settings, acquisitionSettings.Focus.IsPositionSupported, global::Resources.SecureResourceLoader.DecryptString(4888), new FocusSettings(FocusPosition, FocusRegion.ToSolmetorCogRegion()));
+                        AddIfSupported(settings, acquisitionSettings.Focus.IsPositionSupported, SecureResourceLoader.DecryptString(4888), new FocusSettings(FocusPosition, FocusRegion.ToSolmetorCogRegion()));
                     }
 
                     if (acquisitionSettings.WhiteBalance != null && acquisitionSettings.WhiteBalance.IsRegionSupported)
                     {
-                        AddIfSupported(settings, acquisitionSettings.WhiteBalance.IsRegionSupported, global::Resources.SecureResourceLoader.DecryptString(4902), new WhiteBalanceSettings(acquisitionSettings.WhiteBalance));
+                        AddIfSupported(settings, acquisitionSettings.WhiteBalance.IsRegionSupported, SecureResourceLoader.DecryptString(4902), new WhiteBalanceSettings(acquisitionSettings.WhiteBalance));
                     }
 
                     if (acquisitionSettings.Illumination != null)
                     {
                         // The illumination entry also comes from cached values. The camera is
                         // checked only to see whether the mode is supported.
-                        AddIfSupported(settings, acquisitionSettings.Illumination.IsIlluminationModeSupported, global::Resources.SecureResourceLoader.DecryptString(4930), new IlluminationSettings((int)IlluminationMode, LightBankEnables, IlluminationIntensity));
+                        AddIfSupported(settings, acquisitionSettings.Illumination.IsIlluminationModeSupported, SecureResourceLoader.DecryptString(4930), new IlluminationSettings((int)IlluminationMode, LightBankEnables, IlluminationIntensity));
                     }
                 }
 
@@ -135,80 +135,80 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 // public setter. That means the range check, the camera write and the change
                 // notice all apply, and an out-of-range saved value throws partway through, after
                 // the earlier keys have already been applied.
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3424)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3424)))
                 {
-                    Delay = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3424)]);
+                    Delay = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3424)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3568)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3568)))
                 {
-                    Exposure = Convert.ToDouble(settings[global::Resources.SecureResourceLoader.DecryptString(3568)]);
+                    Exposure = Convert.ToDouble(settings[SecureResourceLoader.DecryptString(3568)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3656)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3656)))
                 {
-                    Gain = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3656)]);
+                    Gain = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3656)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3772)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3772)))
                 {
-                    NumberOfRows = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3772)]);
+                    NumberOfRows = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3772)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3864)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3864)))
                 {
-                    NumberOfColumns = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3864)]);
+                    NumberOfColumns = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3864)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3624)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3624)))
                 {
-                    Offset = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3624)]);
+                    Offset = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3624)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3680)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3680)))
                 {
-                    Orientation = (Orientation) Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3680)]);
+                    Orientation = (Orientation) Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3680)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3732)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3732)))
                 {
-                    StartRow = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3732)]);
+                    StartRow = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3732)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3818)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3818)))
                 {
-                    StartColumn = Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3818)]);
+                    StartColumn = Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3818)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3504)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3504)))
                 {
-                    StrobePolarity = (StrobePolarity) Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3504)]);
+                    StrobePolarity = (StrobePolarity) Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3504)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3452)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3452)))
                 {
-                    StrobeStart = (StrobeStart) Convert.ToInt32(settings[global::Resources.SecureResourceLoader.DecryptString(3452)]);
+                    StrobeStart = (StrobeStart) Convert.ToInt32(settings[SecureResourceLoader.DecryptString(3452)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(3916)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(3916)))
                 {
-                    TriggerDebounce = Convert.ToDouble(settings[global::Resources.SecureResourceLoader.DecryptString(3916)]);
+                    TriggerDebounce = Convert.ToDouble(settings[SecureResourceLoader.DecryptString(3916)]);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(4888)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(4888)))
                 {
                     // This is a direct cast, so an entry of another type throws
                     // InvalidCastException. White balance below uses "as" instead and skips a
                     // mismatched type quietly.
-                    var focusSettings = (FocusSettings) settings[global::Resources.SecureResourceLoader.DecryptString(4888)];
+                    var focusSettings = (FocusSettings) settings[SecureResourceLoader.DecryptString(4888)];
 
                     FocusPosition = Convert.ToDouble(focusSettings.Position);
                     FocusRegion = new ToolboxAdjustableRegion(focusSettings.Region);
                 }
 
-                if (settings.Keys.Contains(global::Resources.SecureResourceLoader.DecryptString(4930)))
+                if (settings.Keys.Contains(SecureResourceLoader.DecryptString(4930)))
                 {
-                    var newSettings = (IlluminationSettings) settings[global::Resources.SecureResourceLoader.DecryptString(4930)];
+                    var newSettings = (IlluminationSettings) settings[SecureResourceLoader.DecryptString(4930)];
 
                     IlluminationMode = (IlluminationMode) Convert.ToInt32(newSettings.IlluminationMode);
                     LightBankEnables = Convert.ToInt32(newSettings.BankEnables);
@@ -220,7 +220,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 }
 
                 object whiteBalance;
-                if (settings.TryGetValue(global::Resources.SecureResourceLoader.DecryptString(4902), out whiteBalance))
+                if (settings.TryGetValue(SecureResourceLoader.DecryptString(4902), out whiteBalance))
                 {
                     var balanceSettings = whiteBalance as WhiteBalanceSettings;
                     if (balanceSettings != null)
@@ -306,19 +306,19 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 if (acquisitionSettings != null &&
                     (value < acquisitionSettings.DelayRange[0] || value > acquisitionSettings.DelayRange[1]))
                 {
-                    throw new ArgumentOutOfRangeException(global::Resources.SecureResourceLoader.DecryptString(3438));
+                    throw new ArgumentOutOfRangeException(SecureResourceLoader.DecryptString(3438));
                 }
 
                 // The camera is written before the cache, so a failed write throws and leaves the
                 // cached value and listeners untouched.
                 if (InSight != null && InSight.State != SolmetorInSightState.Disconnected)
                 {
-                    InSight.CogSocket.Acq.PutAcqSetting(global::Resources.SecureResourceLoader.DecryptString(3424), value);
+                    InSight.CogSocket.Acq.PutAcqSetting(SecureResourceLoader.DecryptString(3424), value);
                 }
 
                 CachedDelay = value;
-                SetPropertyValue(global::Resources.SecureResourceLoader.DecryptString(3438), CachedDelay);
-                RaisePropertyChanged(global::Resources.SecureResourceLoader.DecryptString(3438));
+                SetPropertyValue(SecureResourceLoader.DecryptString(3438), CachedDelay);
+                RaisePropertyChanged(SecureResourceLoader.DecryptString(3438));
             }
         }
 
@@ -348,19 +348,19 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 if (acquisitionSettings != null &&
                     (value < acquisitionSettings.ExposureRange[0] || value > acquisitionSettings.ExposureRange[1]))
                 {
-                    throw new ArgumentOutOfRangeException(global::Resources.SecureResourceLoader.DecryptString(3588));
+                    throw new ArgumentOutOfRangeException(SecureResourceLoader.DecryptString(3588));
                 }
 
                 // A write failure on the camera throws before the cache changes, the same as for
                 // Delay.
                 if (InSight != null && InSight.State != SolmetorInSightState.Disconnected)
                 {
-                    InSight.CogSocket.Acq.PutAcqSetting(global::Resources.SecureResourceLoader.DecryptString(3568), value);
+                    InSight.CogSocket.Acq.PutAcqSetting(SecureResourceLoader.DecryptString(3568), value);
                 }
 
                 CachedExposure = value;
-                SetPropertyValue(global::Resources.SecureResourceLoader.DecryptString(3588), CachedExposure);
-                RaisePropertyChanged(global::Resources.SecureResourceLoader.DecryptString(3588));
+                SetPropertyValue(SecureResourceLoader.DecryptString(3588), CachedExposure);
+                RaisePropertyChanged(SecureResourceLoader.DecryptString(3588));
             }
         }
 
@@ -389,7 +389,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 if (acquisitionSettings != null &&
                     (value < acquisitionSettings.StartRowRange[0] || value > acquisitionSettings.StartRowRange[1]))
                 {
-                    throw new ArgumentOutOfRangeException(global::Resources.SecureResourceLoader.DecryptString(3752));
+                    throw new ArgumentOutOfRangeException(SecureResourceLoader.DecryptString(3752));
                 }
 
                 // The start row is cached before the row count is trimmed, because the trim reads
@@ -407,11 +407,11 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
                 if (InSight != null && InSight.State != SolmetorInSightState.Disconnected)
                 {
-                    InSight.CogSocket.Acq.PutAcqSetting(global::Resources.SecureResourceLoader.DecryptString(3732), CachedStartRow);
+                    InSight.CogSocket.Acq.PutAcqSetting(SecureResourceLoader.DecryptString(3732), CachedStartRow);
                 }
 
-                SetPropertyValue(global::Resources.SecureResourceLoader.DecryptString(3752), CachedStartRow);
-                RaisePropertyChanged(global::Resources.SecureResourceLoader.DecryptString(3752));
+                SetPropertyValue(SecureResourceLoader.DecryptString(3752), CachedStartRow);
+                RaisePropertyChanged(SecureResourceLoader.DecryptString(3752));
             }
         }
 
@@ -440,7 +440,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 if (acquisitionSettings != null &&
                     (value < acquisitionSettings.StartColumnRange[0] || value > acquisitionSettings.StartColumnRange[1]))
                 {
-                    throw new ArgumentOutOfRangeException(global::Resources.SecureResourceLoader.DecryptString(3838));
+                    throw new ArgumentOutOfRangeException(SecureResourceLoader.DecryptString(3838));
                 }
 
                 // The start column is cached before the column count is trimmed, because the trim
@@ -458,11 +458,11 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
                 if (InSight != null && InSight.State != SolmetorInSightState.Disconnected)
                 {
-                    InSight.CogSocket.Acq.PutAcqSetting(global::Resources.SecureResourceLoader.DecryptString(3818), CachedStartColumn);
+                    InSight.CogSocket.Acq.PutAcqSetting(SecureResourceLoader.DecryptString(3818), CachedStartColumn);
                 }
 
-                SetPropertyValue(global::Resources.SecureResourceLoader.DecryptString(3838), CachedStartColumn);
-                RaisePropertyChanged(global::Resources.SecureResourceLoader.DecryptString(3838));
+                SetPropertyValue(SecureResourceLoader.DecryptString(3838), CachedStartColumn);
+                RaisePropertyChanged(SecureResourceLoader.DecryptString(3838));
             }
         }
     }

@@ -7,7 +7,7 @@ using Cognex.Designer.Devices;
 using Cognex.Designer.Devices.IO;
 using Cognex.InSight;
 
-using SecureResourceLoader = Resources.SecureResourceLoader;
+using SecureResourceLoader = Cognex.Designer.InSight.Multicam.SecureResourceLoader;
 
 namespace Cognex.Designer.InSight.Multicam.Device
 {
@@ -197,7 +197,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return via5JjJ7cA;
+        return CachedOffset;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -205,7 +205,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
       {
         ForceRefresh = false;
 
-        if (via5JjJ7cA == value)
+        if (CachedOffset == value)
         {
           return;
         }
@@ -225,9 +225,9 @@ namespace Cognex.Designer.InSight.Multicam.Device
           InSight.CogSocket.Acq.PutAcqSetting("Offset", value);
         }
 
-        via5JjJ7cA = value;
+        CachedOffset = value;
 
-        SetPropertyEditorValue("Offset", via5JjJ7cA);
+        SetPropertyEditorValue("Offset", CachedOffset);
         OnPropertyChanged("Offset");
       }
     }

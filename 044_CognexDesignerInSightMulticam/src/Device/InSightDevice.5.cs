@@ -33,7 +33,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             {
                 IOEventCollection = null;
                 eventProvider.EventsChanged -= OnIOEventsChanged;
-                TriggerMode = global::Resources.SecureResourceLoader.DecryptString(2016);
+                TriggerMode = SecureResourceLoader.DecryptString(2016);
                 PrioEvent = null;
                 PublishValue((string)GetResourceString(3398), TriggerModeString);
             }
@@ -90,7 +90,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 return;
             }
 
-            TriggerMode = global::Resources.SecureResourceLoader.DecryptString(2016);
+            TriggerMode = SecureResourceLoader.DecryptString(2016);
             PrioEvent = null;
             PublishValue((string)GetResourceString(3398), TriggerModeString);
         }
@@ -127,7 +127,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 PrioEvent = null;
             }
 
-            PublishValue(global::Resources.SecureResourceLoader.DecryptString(3398), TriggerModeString);
+            PublishValue(SecureResourceLoader.DecryptString(3398), TriggerModeString);
         }
 
         [Published]
@@ -138,7 +138,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             {
                 // While the sheet value is the priority-event marker, the event's name is reported
                 // in its place. Callers then see the event name rather than the marker.
-                if (AreStringsEqual(sheetName, global::Resources.SecureResourceLoader.DecryptString(5048)))
+                if (AreStringsEqual(sheetName, SecureResourceLoader.DecryptString(5048)))
                 {
                     return PrioEventName;
                 }
@@ -153,12 +153,12 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     return;
                 }
 
-                if (AreStringsEqual(value, global::Resources.SecureResourceLoader.DecryptString(4988)) || AreStringsEqual(value, GetResourceString(2016)))
+                if (AreStringsEqual(value, SecureResourceLoader.DecryptString(4988)) || AreStringsEqual(value, GetResourceString(2016)))
                 {
                     sheetName = value;
                     PrioEventName = string.Empty;
                 }
-                else if (AreStringsEqual(value, global::Resources.SecureResourceLoader.DecryptString(5070)) || value == (string)GetResourceString(5004) || value == (string)GetResourceString(5118))
+                else if (AreStringsEqual(value, SecureResourceLoader.DecryptString(5070)) || value == (string)GetResourceString(5004) || value == (string)GetResourceString(5118))
                 {
                     sheetName = (string)GetResourceString(5004);
                     PrioEventName = string.Empty;
@@ -179,7 +179,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     IPrioEvent matchingEvent = FindPrioEvent(value);
                     if (matchingEvent == null)
                     {
-                        sheetName = global::Resources.SecureResourceLoader.DecryptString(2016);
+                        sheetName = SecureResourceLoader.DecryptString(2016);
                     }
                     else
                     {
@@ -212,7 +212,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 string mode = value;
                 if (AreStringsEqual(mode, GetResourceString(5070)))
                 {
-                    mode = global::Resources.SecureResourceLoader.DecryptString(5004);
+                    mode = SecureResourceLoader.DecryptString(5004);
                 }
                 TriggerMode = mode;
             }
@@ -315,7 +315,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 }
 
                 CachedTriggerDebounce = value;
-                PublishValue(global::Resources.SecureResourceLoader.DecryptString(3950), CachedTriggerDebounce);
+                PublishValue(SecureResourceLoader.DecryptString(3950), CachedTriggerDebounce);
                 InvokePropertyChanged(this, GetResourceString(3950));
             }
         }
@@ -352,7 +352,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
                 CachedFocusPosition = value;
                 PublishValue((string)GetResourceString(4004), CachedFocusPosition);
-                InvokePropertyChanged(this, global::Resources.SecureResourceLoader.DecryptString(4004));
+                InvokePropertyChanged(this, SecureResourceLoader.DecryptString(4004));
             }
         }
     }

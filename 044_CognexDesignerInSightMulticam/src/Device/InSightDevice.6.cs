@@ -10,13 +10,13 @@ using Cognex.Designer.Core.Tags;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Devices.IO;
 using Cognex.Designer.InSight.Common;
-using Cognex.Designer.InSight.Device;
+// using Cognex.Designer.InSight.Device; (no part declares it, nothing of it is used; declaring it would hide the base class Device in part 041)
 using Cognex.Designer.InSight.Multicam.Multicam;
 using Cognex.Designer.InSight.Properties;
 using Cognex.Designer.InSight.Utilities.Extensions;
 using Cognex.Designer.Scripting;
 using Cognex.InSight;
-using Cognex.InSight.Common;
+// using Cognex.InSight.Common; (no part declares it, nothing of it is used; declaring it would hide Cognex.Common in other parts)
 using Cognex.InSight.Internal;
 using Cognex.InSight.Remoting;
 using Cognex.InSight.Remoting.Serialization;

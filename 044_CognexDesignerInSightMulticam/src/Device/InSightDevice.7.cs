@@ -305,7 +305,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
 		internal static string GetResourceString(int id)
 		{
-			return global::Resources.SecureResourceLoader.DecryptString(id);
+			return SecureResourceLoader.DecryptString(id);
 		}
 
 		internal static object FormatString(object format, object arg0, object arg1)

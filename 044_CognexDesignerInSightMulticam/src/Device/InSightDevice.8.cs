@@ -15,7 +15,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
     using Cognex.Designer.Sequences.VisionTools;
     using Cognex.Diagnostics;
     using Cognex.InSight;
-    using Cognex.InSight.Common;
+    // using Cognex.InSight.Common; (no part declares it, nothing of it is used; declaring it would hide Cognex.Common in other parts)
     using Cognex.InSight.Internal;
     using Cognex.InSight.Remoting;
     using Cognex.InSight.Remoting.Serialization;

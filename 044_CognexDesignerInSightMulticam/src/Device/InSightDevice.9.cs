@@ -26,14 +26,14 @@ namespace Cognex.Designer.InSight.Multicam.Device
 		{
 			try
 			{
-				long mode = (long)await (Task<object>)this.remoteConnection.Get(global::Resources.SecureResourceLoader.DecryptString(7950));
+				long mode = (long)await (Task<object>)this.remoteConnection.Get(SecureResourceLoader.DecryptString(7950));
 				// Only a mode value of 1 maps to Design; any other number read back maps to
 				// Online.
 				this.devEnvMode = (mode == 1L) ? DevEnvMode.Design : DevEnvMode.Online;
 			}
 			catch (Exception ex)
 			{
-				InSightLogger.LogDebugException(string.Format(global::Resources.SecureResourceLoader.DecryptString(7976), ex.Message), ex);
+				InSightLogger.LogDebugException(string.Format(SecureResourceLoader.DecryptString(7976), ex.Message), ex);
 				// Any failure, including a result that is not a boxed long, leaves the mode
 				// Unknown instead of keeping the previous value.
 				this.devEnvMode = DevEnvMode.Unknown;
@@ -45,7 +45,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 		/// </summary>
 		public async void DoAutoFocus()
 		{
-			using (this.BeginTraceScope(global::Resources.SecureResourceLoader.DecryptString(8026)))
+			using (this.BeginTraceScope(SecureResourceLoader.DecryptString(8026)))
 			{
 				// The default camera state is skipped, so autofocus is only attempted once a state
 				// has been set.

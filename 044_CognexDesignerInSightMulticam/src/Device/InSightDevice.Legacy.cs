@@ -47,7 +47,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 					}
 					catch (Exception ex)
 					{
-						LogDebugWithException(global::Resources.SecureResourceLoader.DecryptString(3168), ex);
+						LogDebugWithException(SecureResourceLoader.DecryptString(3168), ex);
 					}
 				}
 

@@ -362,7 +362,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
         {
             // Reading the info also stores its version string in Version as a side effect; this
             // requires InSight and its socket to be non-null.
-            SolmetorCogCamInfo info = ReadCameraInfo(this.InSight.CogSocket);
+            SolmetorCogCamInfo info = (SolmetorCogCamInfo)ReadCameraInfo(this.InSight.CogSocket);
             Version = info.VersionString;
             return info;
         }

@@ -57,7 +57,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             ProviderTag tag = new ProviderTag(_tagValueProvider, _device, registeredTagName, dataType, isReadOnly);
             // A name that already exists is skipped silently, so registering the same tag twice on
             // one camera leaves the first tag in place.
-            if (!Host.Register.Exists(tag.TagName()))
+            if (!Host.Register.Exists(tag.TagName))
             {
                 // Registered under the short tag name with the tag's owner, while the tag itself
                 // carries the camera-qualified name.

@@ -13,6 +13,13 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
 		public double Height { get; set; }
 
+		// The adjustable values under the names the device's focus region check gives them: the
+		// region's x and y, its width in columns and its height in rows.
+		public double XRegionAdjustableValue => X;
+		public double YRegionAdjustableValue => Y;
+		public double RColumnAdjustableValue => Width;
+		public double RRowAdjustableValue => Height;
+
         /// <summary>
         /// Output the values with ToString formatting
         /// </summary>

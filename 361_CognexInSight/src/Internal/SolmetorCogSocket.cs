@@ -15,7 +15,7 @@ namespace Cognex.InSight.Internal
     /// web server. Failures reach the callers as <see cref="SolmetorNetworkException"/> (an error
     /// answer of the sensor as <see cref="SolmetorErrorResponseNetworkException"/>).
     /// </summary>
-    public class SolmetorCogSocket : IDisposable
+    public partial class SolmetorCogSocket : IDisposable
     {
         private static readonly object sRegisterLock = new object();
         private static bool sRegistered;

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 
 using Cognex.Designer.Core;
+using SecureResourceLoader = Cognex.Designer.InSight.Multicam.SecureResourceLoader; // the hidden string table
 
 
 #nullable disable

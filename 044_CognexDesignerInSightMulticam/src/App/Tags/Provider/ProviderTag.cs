@@ -3,7 +3,7 @@ using Cognex.Designer.IDE;
 using Cognex.Diagnostics.Logging;
 using Cognex.Extensions;
 using System;
-using Resources;
+using Cognex.Designer.InSight.Multicam; // its SecureResourceLoader (the hidden string table)
 
 
 namespace App.Tags.Provider
