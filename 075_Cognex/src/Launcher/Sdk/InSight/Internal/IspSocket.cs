@@ -8,6 +8,7 @@ using System.Diagnostics;
 using Cognex.Launcher.Sdk;
 using Cognex.Launcher.Sdk.Properties;
 
+using InSightEncoding = Cognex.InSight.FirmwareUpdate.Internal.InSightEncoding;
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
     /// <summary>

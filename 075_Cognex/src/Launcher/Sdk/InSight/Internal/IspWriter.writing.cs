@@ -2,6 +2,7 @@ using System.IO;
 using System.Text;
 using System;
 
+using InSightEncoding = Cognex.InSight.FirmwareUpdate.Internal.InSightEncoding;
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
     internal sealed partial class IspWriter

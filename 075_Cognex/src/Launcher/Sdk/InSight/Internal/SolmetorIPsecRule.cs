@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.IO;
 
+using InSightEncoding = Cognex.InSight.FirmwareUpdate.Internal.InSightEncoding;
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
     /// <summary>
