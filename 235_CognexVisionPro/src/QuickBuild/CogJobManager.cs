@@ -617,6 +617,18 @@ namespace Cognex.VisionPro.QuickBuild
 			return false;
 		}
 
+		/// <summary>Sets the I/O up after a load or a change of the input commands: every discrete device watches its
+		/// input lines (monitorInputs) or stops watching them.</summary>
+		public void IOPostLoadSetup(bool monitorInputs)
+		{
+			foreach (object o in _ioDevices)
+			{
+				CogIODiscreteDevice device = o as CogIODiscreteDevice;
+				if (device != null)
+					device.MonitorInputs = monitorInputs;
+			}
+		}
+
 		// jobs
 		internal bool IsJobNameUnique(string name)
 		{

@@ -198,6 +198,13 @@ namespace Cognex.VisionPro.QuickBuild.IO
             return (input ? _inAliases[CheckLine(line)] : _outAliases[CheckLine(line)]) ?? "";
         }
 
+        /// <summary>The alias of a line that is not split into input and output (both sides get it).</summary>
+        public void SetLineAlias(int line, string alias)
+        {
+            SetLineAlias(line, alias, true);
+            SetLineAlias(line, alias, false);
+        }
+
         public void SetLineAlias(int line, string alias, bool input)
         {
             if (input)

@@ -23,7 +23,7 @@ namespace Cognex.VisionPro.Display
 	/// </summary>
 	[AxHost.Clsid("{0c009349-6ef1-11d4-9751-0060089571fc}")]
 	[ToolboxItem(false)]
-	internal partial class AxDisplayHost :AxHost
+	internal partial class AxDisplayHost :AxHost, ICogDisplayEventTarget
 	{
 		// State flags raised with the Changed event
 		private const long SfPopupMenu = 4194304L;
@@ -3913,7 +3913,7 @@ namespace Cognex.VisionPro.Display
 		}
 
 
-		internal void RaiseOnDraggingStopped(System.Object sender, System.EventArgs e)
+		public void RaiseOnDraggingStopped(System.Object sender, System.EventArgs e)
 		{
 			if (this.DraggingStopped != null)
 			{
@@ -3921,7 +3921,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnKeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
+		public void RaiseOnKeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (this.KeyDown != null)
 			{
@@ -3929,7 +3929,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnKeyUpEvent(System.Object sender, System.Windows.Forms.KeyEventArgs e)
+		public void RaiseOnKeyUpEvent(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (this.KeyUp != null)
 			{
@@ -3937,7 +3937,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnKeyPressEvent(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
+		public void RaiseOnKeyPressEvent(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if (this.KeyPress != null)
 			{
@@ -3945,7 +3945,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnMouseUpEvent(System.Object sender, System.Windows.Forms.MouseEventArgs e)
+		public void RaiseOnMouseUpEvent(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (this.MouseUp != null)
 			{
@@ -3953,7 +3953,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnMouseDownEvent(System.Object sender, System.Windows.Forms.MouseEventArgs e)
+		public void RaiseOnMouseDownEvent(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 
 			// MouseDown subscribers run before the menu logic.
@@ -3990,7 +3990,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnDblClick(System.Object sender, System.EventArgs e)
+		public void RaiseOnDblClick(System.Object sender, System.EventArgs e)
 		{
 			if (this.DoubleClick != null)
 			{
@@ -4065,7 +4065,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnClickEvent(System.Object sender, System.EventArgs e)
+		public void RaiseOnClickEvent(System.Object sender, System.EventArgs e)
 		{
 			if (this.Click != null)
 			{
@@ -4073,7 +4073,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnMouseMoveEvent(System.Object sender, System.Windows.Forms.MouseEventArgs e)
+		public void RaiseOnMouseMoveEvent(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (this.MouseMove != null)
 			{
@@ -4081,7 +4081,7 @@ namespace Cognex.VisionPro.Display
 			}
 		}
 
-		internal void RaiseOnChanged(System.Object sender, CogChangedEventArgs e)
+		public void RaiseOnChanged(System.Object sender, CogChangedEventArgs e)
 		{
 			// Reset Double tap zoom cycle counter
 			if ((e.StateFlags & SfImageProperties) > 0 && mDblTapZoomFlag == false)

@@ -16,7 +16,7 @@ namespace Cognex.VisionPro.Display
 		/// This is the display whose Raise methods receive every translated event; every handler
 		/// dereferences it.
 		/// </summary>
-		private CogDisplay parent;
+		private ICogDisplayEventTarget parent;
 
 		//***********************************************************************
 		// Summary:
@@ -26,7 +26,7 @@ namespace Cognex.VisionPro.Display
 		//     Parent CogDisplaye associated with this instance of the 
 		//     CogDisplayEventMulticaster class.
 		//***********************************************************************
-		public CogDisplayEventMulticaster(CogDisplay parent)
+		public CogDisplayEventMulticaster(ICogDisplayEventTarget parent)
 		{
 			// The parent is stored without a null check, so passing null fails only when the first
 			// event arrives.
