@@ -2337,6 +2337,11 @@ namespace Cognex.Explorer
 			return StringResources.GetString("UserNameErrorProvider");
 		}
 
+		public static string PasswordErrorProvider()
+		{
+			return StringResources.GetString("PasswordErrorProvider");
+		}
+
 		public static string BackupDialogHelpTopic()
 		{
 			return StringResources.GetString("BackupDialogHelpTopic");

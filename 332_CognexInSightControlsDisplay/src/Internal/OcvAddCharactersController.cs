@@ -814,7 +814,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     // present the dialog
                     String currentLabel = mOcvFontTrainer.GetSegment(segmentIndex).GetLabel().ToString();
-                    Cognex.InSight.Controls.RelabelDialog dialog = new Cognex.InSight.Controls.RelabelDialog(segmentIndex);
+                    RelabelDialog dialog = new RelabelDialog(segmentIndex);
                     dialog.LabelString = currentLabel;
                     ((Form) dialog).Closed += new EventHandler(RelabelDialog_Closed);
 
@@ -838,7 +838,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <exclude/>
         void RelabelDialog_Closed(object sender, EventArgs e)
         {
-            Cognex.InSight.Controls.RelabelDialog dialog = (Cognex.InSight.Controls.RelabelDialog) sender;
+            RelabelDialog dialog = (RelabelDialog) sender;
             if ( dialog.DialogResult == DialogResult.OK )
             {
                 String outString = dialog.LabelString;
