@@ -983,6 +983,17 @@ namespace Cognex.InSight.Cell {
 			}
 		}
 
+		/// <summary>
+		/// Whether the cell is an input image: its expression calls the InputImage function, the
+		/// sheet's entry for an image that the block's input pin gives.
+		/// </summary>
+		public bool IsInputImage {
+			get {
+				string expr = (mExpr ?? string.Empty).TrimStart('=', ' ');
+				return expr.StartsWith("InputImage(", global::System.StringComparison.OrdinalIgnoreCase);
+			}
+		}
+
 		/// <summary>The result's value; null without a result.</summary>
 		public object CellValue {
 			get {
