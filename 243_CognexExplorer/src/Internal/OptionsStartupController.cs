@@ -98,14 +98,14 @@ namespace Cognex.Explorer.Internal
 			catch( InSightAdminHelper.AdminUtilityNotFoundException exc )
 			{
 				System.Diagnostics.Trace.WriteLine( exc );
-				SolmetorMessageBox.Show( Strings.InsightAdminUtilityCouldntBeFound(), Strings.Error(), SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Warning );
+				SolmetorMessageBox.Show( Cognex.Explorer.Strings.InsightAdminUtilityCouldntBeFound(), Cognex.Explorer.Strings.Error(), SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Warning );
 			}
 			catch( System.Exception exc )
 			{
 				System.Diagnostics.Trace.WriteLine( exc.Message );
 				// Failures are shown as warnings, and the option below is stored whatever the
 				// outcome.
-				SolmetorMessageBox.Show( Strings.StartAtLogOnRegistryError(), Strings.Error(), SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Warning );
+				SolmetorMessageBox.Show( Cognex.Explorer.Strings.StartAtLogOnRegistryError(), Cognex.Explorer.Strings.Error(), SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Warning );
 			}
 			// update the options
 			mExplorerOptions.StartAtWindowsLogOn = mView.StartAtWindowsLogOn;
@@ -206,8 +206,8 @@ namespace Cognex.Explorer.Internal
 
 		#region Private Local Masters
 
-		private static string UserNameError = Strings.UserNameErrorProvider();
-		private static string PasswordError = Strings.PasswordErrorProvider();
+		private static string UserNameError = Cognex.Explorer.Strings.UserNameErrorProvider();
+		private static string PasswordError = Cognex.Explorer.Strings.PasswordErrorProvider();
 		#endregion
 	}
 }
