@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Cognex.Platform.IO.IDE.DiscreteIOSettings.ViewModels;
+using Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels; // the view model stands there (part 193)
 
 namespace DioTemplates
 {

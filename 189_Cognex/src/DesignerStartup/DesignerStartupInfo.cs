@@ -6,14 +6,14 @@ using Cognex.Designer.VisionPro.IDE.Internal;
 using Cognex.Designer.VisionPro.Implementation;
 using Cognex.Designer.VisionPro.IDE;
 using System.Windows;
-using Cognex.Designer.Editor.DataModel;
-using Cognex.Logging.NLog;
+// using Cognex.Designer.Editor.DataModel; (no part declares it; the file uses nothing from it)
+// using Cognex.Logging.NLog; (no part declares it; the file uses nothing from it)
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.VisionPro.Common;
-using Cognex.Designer.VisionPro.IDE.Panes;
-using Cognex.Designer.Core.EditorDataModel;
+// using Cognex.Designer.VisionPro.IDE.Panes; (no part declares it; the file uses nothing from it)
+// using Cognex.Designer.Core.EditorDataModel; (no part declares it; the file uses nothing from it)
 using System.Windows.Controls;
-using LogLevel = Cognex.Diagnostics.LogLevel;
+using LogLevel = Cognex.Diagnostics.Logging.LogLevel; // the enum stands there (part 060)
 
 namespace DesignerStartup
 {

@@ -10,6 +10,7 @@ using Resources = Cognex.Designer.Properties.Resources;
 
 namespace GL6YyZ73QRtB5Jv3XZ
 {
+	using StringLookup = Du6LWdhqhUwYDACWFJ.StringLookup; // a global namespace StringLookup (the obfuscator stand-in) hides the class otherwise
 	/// <summary>
 	/// Exported as a shared IMenuAction, so the menu host composes one instance that serves both
 	/// the File menu and the ribbon.

@@ -10,6 +10,7 @@ using Resources = Cognex.Designer.Properties.Resources;
 
 namespace NewProjectMenu
 {
+	using StringLookup = Du6LWdhqhUwYDACWFJ.StringLookup; // a global namespace StringLookup (the obfuscator stand-in) hides the class otherwise
 	[Export(typeof(IMenuAction))]
 	[Shared]
 	internal class NewProjectAction : MenuActionBase

@@ -4,7 +4,7 @@ namespace OpenProjectMenu
     using System.Composition;
     using System.Windows.Input;
 
-    using Cognex.Designer.Application.UI.Menu;
+    // using Cognex.Designer.Application.UI.Menu; (a namespace Cognex.Designer.Application would hide System.Windows.Application: MenuPath stands in Cognex.Designer.IDE.MainMenu)
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Internal;
     using Cognex.Designer.IDE.MainMenu;

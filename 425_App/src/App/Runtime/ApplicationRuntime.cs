@@ -14,7 +14,7 @@ namespace App.Runtime
   {
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     [ImportingConstructorAttribute]
-    public ApplicationRuntime(IRegister e, global::Cognex.Designer.Core.ObjectModel.Internal.IApplicationServiceController o, [ImportManyAttribute] IEnumerable<IInitialization> initializers) : base(o, initializers)
+    public ApplicationRuntime(IRegister e, global::Cognex.Designer.Core.IApplicationServiceController o, [ImportManyAttribute] IEnumerable<IInitialization> initializers) : base(o, initializers)
     {
       // Bootstrap runs before base initialization and before any resource lookup below.
       StartupHelper.RuntimeBootstrap.Initialize();
