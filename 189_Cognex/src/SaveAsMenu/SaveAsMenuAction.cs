@@ -5,7 +5,7 @@ namespace SaveAsMenu
     using System.Windows.Input;
 
     // using Cognex.Designer.Application.UI.Menu; (a namespace Cognex.Designer.Application would hide System.Windows.Application: MenuPath stands in Cognex.Designer.IDE.MainMenu)
-    using Cognex.Designer.Collections;
+    // using Cognex.Designer.Collections; (no part declares it; the file uses nothing from it)
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE.Internal;
     using Cognex.Designer.IDE.MainMenu;
