@@ -32,6 +32,8 @@ namespace Cognex.VisionPro
         /// <remarks>
         /// <include file='CognexCore.merged.xml' path='//enum[@name="CogGraphicLabelDOFConstants"]/constant[@name="cogGraphicLabelDOFAll"]/CONTENT' />
         /// </remarks>
-        All = -1
+        All = -1,
+        /// <summary>The degrees of freedom a new label enables (all of them, as for the other graphics).</summary>
+        Default = All
     }
 }

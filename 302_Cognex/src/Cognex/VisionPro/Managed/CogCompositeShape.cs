@@ -15,9 +15,11 @@ namespace Cognex.VisionPro
     {
         public const long SfSelected = 128L;
         public const long SfID = 34359738368L;
+        public const long SfParentFromChildTransform = 17179869184L;
 
         private int mID;
         private bool mSelected;
+        private CogTransform2DLinear mParentFromChild = new CogTransform2DLinear();
 
         public CogCompositeShape() { }
 
@@ -27,6 +29,7 @@ namespace Cognex.VisionPro
             if (other == null) throw new ArgumentNullException(nameof(other));
             mID = other.mID;
             mSelected = other.mSelected;
+            mParentFromChild = new CogTransform2DLinear(other.mParentFromChild);
         }
 
         public int ID
@@ -39,6 +42,13 @@ namespace Cognex.VisionPro
         {
             get { return mSelected; }
             set { if (value == mSelected) return; mSelected = value; OnChanged(SfSelected); }
+        }
+
+        /// <summary>Maps the child shapes' space into the composite's parent space (identity at first).</summary>
+        public CogTransform2DLinear ParentFromChildTransform
+        {
+            get { return mParentFromChild; }
+            set { if (value == null) throw new ArgumentNullException(nameof(value)); mParentFromChild = value; OnChanged(SfParentFromChildTransform); }
         }
 
         public object Clone() { return new CogCompositeShape(this); }
