@@ -131,7 +131,7 @@ namespace Cognex.VisionPro3D
 						break;
 
 					default:
-						throw new ArgumentException(CogLocalizer.GetString(Cognex.VisionPro.Implementation.Resources.CogResourceKeys.RkCogInvalidDisplayStateForG3D));
+						throw new ArgumentException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogResourceKeys), "RkCogInvalidDisplayStateForG3D"));
 				}
 			}
 		}

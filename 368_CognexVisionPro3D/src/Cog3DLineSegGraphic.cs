@@ -122,7 +122,7 @@ namespace Cognex.VisionPro3D
 				// WireFrame.
 				if (value != Cog3DGraphicDisplayStateConstants.WireFrame)
 				{
-					throw new ArgumentException(CogLocalizer.GetString(Cognex.VisionPro.Implementation.Resources.CogResourceKeys.RkCogInvalidDisplayStateForG3D));
+					throw new ArgumentException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogResourceKeys), "RkCogInvalidDisplayStateForG3D"));
 				}
 				base.DisplayState = Cog3DGraphicDisplayStateConstants.WireFrame;
 			}

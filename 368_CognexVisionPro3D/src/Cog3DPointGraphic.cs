@@ -119,7 +119,7 @@ namespace Cognex.VisionPro3D
 				// Every value other than Vertices throws before the base setter is reached.
 				if (value != Cog3DGraphicDisplayStateConstants.Vertices)
 				{
-					throw new ArgumentException(CogLocalizer.GetString(Cognex.VisionPro.Implementation.Resources.CogResourceKeys.RkCogInvalidDisplayStateForG3D));
+					throw new ArgumentException(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogResourceKeys), "RkCogInvalidDisplayStateForG3D"));
 				}
 				base.DisplayState = Cog3DGraphicDisplayStateConstants.Vertices;
 			}
