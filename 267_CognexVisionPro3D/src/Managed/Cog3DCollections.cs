@@ -137,9 +137,15 @@ namespace Cognex.VisionPro3D
 
 		public virtual void Dispose()
 		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>Drops the items; subclasses free their own state and call this.</summary>
+		protected virtual void Dispose(bool disposing)
+		{
 			mIsDisposed = true;
 			mItems = null;
-			GC.SuppressFinalize(this);
 		}
 	}
 

@@ -1,5 +1,5 @@
-// The 3D line segment, line, plane, rectangle and box, held in managed fields. They stand for the
-// engine wrapper halves of these classes (370's Cog3DLine.cs, Cog3DPlane.cs, Cog3DRectangle.cs,
+// The 3D line segment, line, ray, plane, rectangle and box, held in managed fields. They stand for the
+// engine wrapper halves of these classes (370's Cog3DLine.cs, Cog3DRay.cs, Cog3DPlane.cs, Cog3DRectangle.cs,
 // Cog3DBox.cs, Cog3DShapesBase.cs and 267's 3d_shape.cs), whose state lives behind native pointers
 // (not rebuilt). Their callers: 368's shape graphics, 267's tool results, 201's edit controls.
 // A rectangle is the unit square [0,1]^2 (z = 0) and a box the unit cube [0,1]^3, scaled by Size
@@ -664,6 +664,116 @@ namespace Cognex.VisionPro3D
 		public override string ToString()
 		{
 			return "  Cog3DBox: " + Environment.NewLine + "  Center: " + Center.ToString() + Environment.NewLine + "  Size: " + mSize.ToString() + Environment.NewLine + "  ShapeFromScaledUnitBox: " + mShapeFromScaledUnitBox.ToString() + Environment.NewLine + "  ShapeState " + mShapeState.ToString() + Environment.NewLine + "  SelectedSpaceName3D " + SelectedSpaceName3D + Environment.NewLine;
+		}
+
+		public void Dispose() { GC.SuppressFinalize(this); }
+	}
+
+	/// <summary>A ray: the points P1 + t·Direction, t at least 0 (Direction of unit length).</summary>
+	[Serializable]
+	public class Cog3DRay : Cog3DShapeBase, ICog3DShape, IDisposable
+	{
+		public enum ParameterizationType
+		{
+			Points = 1,
+			PointAndDirection = 2
+		}
+
+		private Cog3DVect3 mP1, mDirection;
+		private Cog3DShapeStateConstants mShapeState = Cog3DShapeStateConstants.Curve;
+
+		public const long SfP1 = 0x1L << 11;
+		public const long SfDirection = 0x1L << 12;
+		protected new const long SfNextSf = 0x1L << 13;
+
+		/// <summary>A degenerate ray (no direction) at the origin.</summary>
+		public Cog3DRay() { }
+
+		/// <summary>From its start toward a second point, or from its start along a direction.</summary>
+		public Cog3DRay(Cog3DVect3 p1, Cog3DVect3 b, ParameterizationType type)
+		{
+			if (type != ParameterizationType.Points && type != ParameterizationType.PointAndDirection)
+				throw new ArgumentException("Invalid ParameterizationType.", "type");
+			mP1 = p1;
+			mDirection = Cog3DShapeMath.Unit(type == ParameterizationType.Points ? b - p1 : b);
+		}
+
+		public Cog3DRay(Cog3DRay other)
+			: base(other)
+		{
+			mP1 = other.mP1;
+			mDirection = other.mDirection;
+			mShapeState = other.mShapeState;
+		}
+
+		protected Cog3DRay(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt) { }
+
+		public Cog3DVect3 P1 { get { return mP1; } }
+
+		public Cog3DVect3 Direction
+		{
+			get
+			{
+				if (IsDegenerateCurve)
+					throw new InvalidOperationException("A degenerate ray has no direction.");
+				return mDirection;
+			}
+		}
+
+		public Cog3DShapeStateConstants ShapeState
+		{
+			get { return mShapeState; }
+			set { if (value != mShapeState) { mShapeState = value; OnChanged(SfShapeState); } }
+		}
+
+		public bool IsFinite { get { return Cog3DShapeMath.Finite(mP1) && Cog3DShapeMath.Finite(mDirection); } }
+
+		public bool IsEmpty { get { return false; } }
+
+		public bool IsDegenerateCurve { get { return mDirection.Length == 0.0; } }
+
+		public Cog3DVect3 ComputeNearestPoint(Cog3DVect3 point3D)
+		{
+			return mP1 + mDirection * Math.Max(0.0, Cog3DShapeMath.Dot(point3D - mP1, mDirection));
+		}
+
+		public double ComputeDistance(Cog3DVect3 point3D) { return (point3D - ComputeNearestPoint(point3D)).Length; }
+
+		/// <summary>Unbounded along every axis the ray moves in (an aligned box cannot hold a half-space).</summary>
+		public Cog3DAlignedBox ComputeBoundingBox()
+		{
+			double inf = double.PositiveInfinity;
+			Cog3DVect3 size = new Cog3DVect3(mDirection.X != 0 ? inf : 0, mDirection.Y != 0 ? inf : 0, mDirection.Z != 0 ? inf : 0);
+			Cog3DAlignedBox box = new Cog3DAlignedBox(mP1, size);
+			box.SelectedSpaceName3D = SelectedSpaceName3D;
+			return box;
+		}
+
+		public ICog3DShape MapShape(ICog3DTransform transform)
+		{
+			if (transform == null)
+				throw new ArgumentNullException("transform");
+			Cog3DRay r = new Cog3DRay(transform.MapPoint(mP1), transform.MapPoint(mP1 + mDirection), ParameterizationType.Points);
+			r.mShapeState = mShapeState;
+			r.spaceName3D = spaceName3D;
+			return r;
+		}
+
+		public ICog3DShape Clone() { return new Cog3DRay(this); }
+
+		public static bool RealEqual(Cog3DRay a, Cog3DRay b, double epsilon)
+		{
+			if (a == null || b == null)
+				return a == b;
+			return a.spaceName3D == b.spaceName3D && a.mShapeState == b.mShapeState
+				&& Cog3DVect3.RealEqual(a.mP1, b.mP1, epsilon) && Cog3DVect3.RealEqual(a.mDirection, b.mDirection, epsilon);
+		}
+
+		public override string ToString()
+		{
+			string s = "  Cog3DRay: " + Environment.NewLine + "  P1: " + mP1.ToString() + Environment.NewLine;
+			s += IsDegenerateCurve ? "  Degenerate Ray " + Environment.NewLine : "  Direction: " + mDirection.ToString() + Environment.NewLine;
+			return s + "  ShapeState " + mShapeState.ToString();
 		}
 
 		public void Dispose() { GC.SuppressFinalize(this); }
