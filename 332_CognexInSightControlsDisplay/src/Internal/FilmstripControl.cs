@@ -1099,7 +1099,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			this.mFilmstrip.Visible = this.Visible;
 		}
 
-		internal void ApplyQueueMode(SolmetorResultsQueueMode? mode)
+		internal void ApplyQueueMode(SolmetorResultsQueueMode? mode = null)
 		{
 			this.mController.ApplyQueueMode(mode);
 		}

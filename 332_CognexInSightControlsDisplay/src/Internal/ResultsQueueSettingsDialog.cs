@@ -117,7 +117,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 			this.mBinder.For(this.txtSavePath)
 				.Bind(c => c.Text, v => v.SavePath)
-				.Configure(updateMode: DataSourceUpdateMode.OnPropertyChanged);
+				.Configure(DataSourceUpdateMode.OnPropertyChanged);
 
 			this.mBinder.For(this.pictureBoxPassIcon)
 				.Bind(
@@ -250,7 +250,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			if (selector != null)
 			{
 				// The current watch cell is shown in red as the starting selection.
-				var refRange = new SolmetorReferenceRange(new SolmetorCellRange(this.mViewModel.WatchCell), Color.Red);
+				var refRange = new SolmetorReferenceRange(new SolmetorCellRange(this.mViewModel.WatchCell), Color.Red, false, true, true, true, true);
 				var editEventArgs = await selector.SelectCell(new[] { refRange }, null, SolmetorCellRange.Empty);
 				if (editEventArgs.Accept)
 				{
