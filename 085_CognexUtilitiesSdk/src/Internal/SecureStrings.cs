@@ -1,41 +1,23 @@
-using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using System.Security;
+using LauncherSecureStrings = global::Cognex.Launcher.Sdk.Internal.SecureStrings;
 
 namespace Cognex.Utilities.Sdk.Internal
 {
     /// <summary>
-    /// Conversions between plain strings and SecureString.
+    /// The utilities SDK's names of the conversions between plain strings and SecureString; the launcher SDK's
+    /// SecureStrings (part 075) does the work.
     /// </summary>
     public static class SecureStrings
     {
-        /// <summary>A read-only SecureString holding the characters; null stays null.</summary>
         public static SecureString ToSecureString(this IEnumerable<char> input)
         {
-            if (input == null)
-                return null;
-            var secure = new SecureString();
-            foreach (var c in input)
-                secure.AppendChar(c);
-            secure.MakeReadOnly();
-            return secure;
+            return LauncherSecureStrings.ToSecureString(input);
         }
 
-        /// <summary>The plain text of a SecureString (the unmanaged copy is zeroed); null stays null.</summary>
         public static string ToInsecureString(this SecureString input)
         {
-            if (input == null)
-                return null;
-            IntPtr ptr = Marshal.SecureStringToBSTR(input);
-            try
-            {
-                return Marshal.PtrToStringBSTR(ptr);
-            }
-            finally
-            {
-                Marshal.ZeroFreeBSTR(ptr);
-            }
+            return LauncherSecureStrings.ToInsecureString(input);
         }
     }
 }
