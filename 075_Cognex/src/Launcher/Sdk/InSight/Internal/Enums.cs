@@ -655,6 +655,17 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         /// and application events until the GUI Ready command is received.
         /// </summary>
         LiveWithGuiReady = 8,
+
+        /// <summary>
+        /// Connects although the settings version differs. No source gives the value: it is the
+        /// first bit after those the other copies of this enum name (16, 32).
+        /// </summary>
+        IgnoreSettingsVersion = 64,
+
+        /// <summary>
+        /// Asks the device to allow going online. No source gives the value: the bit after the one above.
+        /// </summary>
+        ForceOnlineEnable = 128,
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ using Cognex.Launcher.Sdk;
 using Cognex.Launcher.Sdk.Properties;
 
 using InSightEncoding = Cognex.InSight.FirmwareUpdate.Internal.InSightEncoding;
+using Telephone = Cognex.InSight.FirmwareUpdate.Internal.Telephone;
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
     /// <summary>

@@ -8,6 +8,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
     using System.Net.Sockets;
     using System.Runtime.InteropServices;
     using System.Text.RegularExpressions;
+    using SolmetorFtpSettings = Cognex.InSight.FirmwareUpdate.Internal.SolmetorFtpSettings;
 
     /// <summary>
     /// Network configuration settings for a SOLMETOR based product.

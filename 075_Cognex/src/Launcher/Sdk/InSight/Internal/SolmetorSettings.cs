@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Resources;
 using System.ComponentModel;
 using Cognex.Launcher.Sdk.Properties;
+using SolmetorHostVersion = Cognex.InSight.FirmwareUpdate.Internal.SolmetorHostVersion;
 
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
