@@ -284,6 +284,18 @@ namespace Cognex.Explorer
             }
         }
 
+        /// <summary>
+        /// The startup password in clear, as the startup options page edits it; it is kept wrapped
+        /// in StartupPassword2, so only that is written with the options.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public string StartupPassword
+        {
+            get { return GetStartupPassword(); }
+            set { StartupPassword2 = Fax.Call(value); }
+        }
+
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
         [ComVisible(false)]

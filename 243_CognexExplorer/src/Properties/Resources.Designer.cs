@@ -48,6 +48,15 @@ namespace Cognex.Explorer.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to the name of the emulator configuration opened from the emulator settings.
+        /// </summary>
+        internal static string FaceMaskGN251 {
+            get {
+                return ResourceManager.GetString("FaceMaskGN251", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap ISE_Help_About {

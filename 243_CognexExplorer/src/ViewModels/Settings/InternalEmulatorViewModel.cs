@@ -75,7 +75,7 @@ namespace Cognex.Explorer.ViewModels.Settings
                     // The host window stays disabled until the emulator reports its configuration
                     // window closed; the close handler is what enables it again, so nothing else
                     // does.
-                    Win32.EnableWindow(_emulatorWindowHost.WindowHandle, false);
+                    XProcess.Win32.EnableWindow(_emulatorWindowHost.WindowHandle, false);
                     var s = Emulator;
                     if (s != null)
                     {
@@ -106,7 +106,7 @@ namespace Cognex.Explorer.ViewModels.Settings
 
             Emulator.ConfigurationWindowClosed -= Emulator_ConfigurationWindowClosed;
 
-            Win32.EnableWindow(_emulatorWindowHost.WindowHandle, true);
+            XProcess.Win32.EnableWindow(_emulatorWindowHost.WindowHandle, true);
         }
     }
 }
