@@ -672,26 +672,26 @@ namespace Cognex.Launcher.Controls.ViewModels
 
             switch (state.ValidationError?.ValidationResult)
             {
-                case InSightControllerStartupSettingsValidationErrors.ValidationRemoteConnectionFailed:
-                case InSightControllerStartupSettingsValidationErrors.ValidationProjectNotFound:
-                case InSightControllerStartupSettingsValidationErrors.ValidationRemotenameEmpty:
-                case InSightControllerStartupSettingsValidationErrors.ValidationTargetProjectFolderNotFound:
-                case InSightControllerStartupSettingsValidationErrors.ValidationInvalidProjectPath:
+                case InSightControllerStartupSettingsValidationErrors.ServerUnreachable:
+                case InSightControllerStartupSettingsValidationErrors.NotAValidRemoteProject:
+                case InSightControllerStartupSettingsValidationErrors.InvalidParameter:
+                case InSightControllerStartupSettingsValidationErrors.NotAValidLocalProject:
+                case InSightControllerStartupSettingsValidationErrors.InvalidConfiguration:
                     RemoveErrors(nameof(Password));
                     SetErrors(nameof(StartupProjectPath), state.ValidationError.GetErrorMessage());
                     break;
                 // Login failures are reported against the path while any password error is kept,
                 // because a login failure does not tell which field is at fault.
-                case InSightControllerStartupSettingsValidationErrors.ValidationLoginFailed:
+                case InSightControllerStartupSettingsValidationErrors.NetworkTimeout:
                     SetErrors(nameof(StartupProjectPath), state.ValidationError.GetErrorMessage());
                     break;
                 // Only a credential error is shown against the password, and any path error is
                 // cleared.
-                case InSightControllerStartupSettingsValidationErrors.ValidationInvalidCredentials:
+                case InSightControllerStartupSettingsValidationErrors.InvalidUserCredentials:
                     RemoveErrors(nameof(StartupProjectPath));
                     SetErrors(nameof(Password), state.ValidationError.GetErrorMessage());
                     break;
-                case InSightControllerStartupSettingsValidationErrors.ValidationFeatureNotSupported:
+                case InSightControllerStartupSettingsValidationErrors.ApiNotSupported:
                     // The device does not support validation, so later runs fall back to local
                     // checks. Setting the pending flag makes the caller repeat validation straight
                     // away, this time locally.
