@@ -118,6 +118,13 @@ namespace MivaNix
 
     public interface IRunStatus
     {
+        ToolResultConstants Result { get; }
+
+        string Message { get; }
+
+        double ProcessingTime { get; }
+
+        double TotalTime { get; }
     }
 
     public interface IShape
@@ -151,6 +158,16 @@ namespace MivaNix
         MivaNix.Implementation.ToolPinTrackingCollection Inputs { get; }
 
         MivaNix.Implementation.ToolPinTrackingCollection Outputs { get; }
+
+        IRunStatus RunStatus { get; }
+
+        event EventHandler<System.EventArgs> Ran;
+
+        Record CreateCurrentRecord();
+
+        Record CreateLastRunRecord();
+
+        ITool CopyBase(ToolCopyModeConstants copyMode);
 
         void Run();
     }

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Cognex.Rbbt;
 using MivaNix;
+using Rectangle = System.Drawing.Rectangle;
 using InvalidOperationException = System.InvalidOperationException;
 using EventArgs = System.EventArgs;
 using MivaNix.Display;

@@ -222,6 +222,14 @@ namespace Cognex.VisionPro.Display
       }
     }
     
+    /// <summary>Removes the graphic given (the first found from the front); a graphic not held is ignored.</summary>
+    public virtual void RemoveItem(ICogGraphicInteractive graphic)
+    {
+      int index = FindItem(graphic, CogDisplayZOrderConstants.Front);
+      if (index >= 0)
+        Remove(index);
+    }
+
     /// <summary>
     /// Accepts either a group name or a graphic. Passing null throws NullReferenceException at
     /// GetType, and that exception also goes through the interop conversion.

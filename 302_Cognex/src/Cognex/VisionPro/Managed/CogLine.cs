@@ -47,6 +47,12 @@ namespace Cognex.VisionPro
             if (flags != 0) OnChanged(flags);
         }
 
+        /// <summary>The line through the start point, pointing toward the end point.</summary>
+        public void SetFromStartXYEndXY(double startX, double startY, double endX, double endY)
+        {
+            SetXYRotation(startX, startY, Math.Atan2(endY - startY, endX - startX));
+        }
+
         public void GetXYRotation(out double x, out double y, out double rotation)
         {
             x = mX; y = mY; rotation = mRotation;
