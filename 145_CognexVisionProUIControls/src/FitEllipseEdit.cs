@@ -433,11 +433,11 @@ namespace Cognex.VisionProUI.Controls
             {
                 get
                 {
-                    return Subject.CurrentRecordEnable;
+                    return (FitShapeCurrentRecordConstants)Subject.CurrentRecordEnable;
                 }
                 set
                 {
-                    Subject.CurrentRecordEnable = value;
+                    Subject.CurrentRecordEnable = (MivaNix.Geometry.FitEllipseCurrentRecordConstants)value;
                 }
             }
 
@@ -445,11 +445,11 @@ namespace Cognex.VisionProUI.Controls
             {
                 get
                 {
-                    return Subject.LastRunRecordDiagEnable;
+                    return (FitShapeLastRunRecordDiagConstants)Subject.LastRunRecordDiagEnable;
                 }
                 set
                 {
-                    Subject.LastRunRecordDiagEnable = value;
+                    Subject.LastRunRecordDiagEnable = (MivaNix.Geometry.FitEllipseLastRunRecordDiagConstants)value;
                 }
             }
 
@@ -457,11 +457,11 @@ namespace Cognex.VisionProUI.Controls
             {
                 get
                 {
-                    return Subject.LastRunRecordEnable;
+                    return (FitShapeLastRunRecordConstants)Subject.LastRunRecordEnable;
                 }
                 set
                 {
-                    Subject.LastRunRecordEnable = value;
+                    Subject.LastRunRecordEnable = (MivaNix.Geometry.FitEllipseLastRunRecordConstants)value;
                 }
             }
 

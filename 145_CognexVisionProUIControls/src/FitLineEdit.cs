@@ -374,11 +374,11 @@ namespace Cognex.VisionProUI.Controls
 			{
 				get
 				{
-					return Subject.CurrentRecordEnable;
+					return (FitShapeCurrentRecordConstants)Subject.CurrentRecordEnable;
 				}
 				set
 				{
-					Subject.CurrentRecordEnable = value;
+					Subject.CurrentRecordEnable = (MivaNix.Geometry.FitLineCurrentRecordConstants)value;
 				}
 			}
 
@@ -389,11 +389,11 @@ namespace Cognex.VisionProUI.Controls
 			{
 				get
 				{
-					return Subject.LastRunRecordDiagEnable;
+					return (FitShapeLastRunRecordDiagConstants)Subject.LastRunRecordDiagEnable;
 				}
 				set
 				{
-					Subject.LastRunRecordDiagEnable = value;
+					Subject.LastRunRecordDiagEnable = (MivaNix.Geometry.FitLineLastRunRecordDiagConstants)value;
 				}
 			}
 
@@ -404,11 +404,11 @@ namespace Cognex.VisionProUI.Controls
 			{
 				get
 				{
-					return Subject.LastRunRecordEnable;
+					return (FitShapeLastRunRecordConstants)Subject.LastRunRecordEnable;
 				}
 				set
 				{
-					Subject.LastRunRecordEnable = value;
+					Subject.LastRunRecordEnable = (MivaNix.Geometry.FitLineLastRunRecordConstants)value;
 				}
 			}
 

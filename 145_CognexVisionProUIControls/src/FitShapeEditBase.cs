@@ -1045,7 +1045,7 @@ namespace Cognex.VisionProUI.Controls
 		}
 
 		protected FitShapeEditBase(FitShapeEditSettings fitShapeEditSettings)
-			: base(handleElectricWhileActive: true)
+			: base(true)
 		{
 			MFitShapeEditSettings = fitShapeEditSettings;
 			InitializeComponent();
@@ -1569,7 +1569,7 @@ namespace Cognex.VisionProUI.Controls
 			chkShowFittedShape.AutoSize = true;
 			chkShowFittedShape.Location = new Point(227, 19);
 			mPropertyProvider.SetMask(chkShowFittedShape, 4u);
-			mPropertyProvider.SetMaskEnabled(chkShowFittedShape, enabled: true);
+			mPropertyProvider.SetMaskEnabled(chkShowFittedShape, true);
 			chkShowFittedShape.Name = "chkShowFittedShape";
 			mPropertyProvider.SetPath(chkShowFittedShape, "LastRunRecordEnable");
 			chkShowFittedShape.Size = new Size(106, 17);
@@ -1580,7 +1580,7 @@ namespace Cognex.VisionProUI.Controls
 			chkShowIgnoredInputPoints.AutoSize = true;
 			chkShowIgnoredInputPoints.Location = new Point(19, 42);
 			mPropertyProvider.SetMask(chkShowIgnoredInputPoints, 2u);
-			mPropertyProvider.SetMaskEnabled(chkShowIgnoredInputPoints, enabled: true);
+			mPropertyProvider.SetMaskEnabled(chkShowIgnoredInputPoints, true);
 			chkShowIgnoredInputPoints.Name = "chkShowIgnoredInputPoints";
 			mPropertyProvider.SetPath(chkShowIgnoredInputPoints, "LastRunRecordEnable");
 			chkShowIgnoredInputPoints.Size = new Size(158, 17);
@@ -1591,7 +1591,7 @@ namespace Cognex.VisionProUI.Controls
 			chkShowUsedInputPoints.AutoSize = true;
 			chkShowUsedInputPoints.Location = new Point(19, 19);
 			mPropertyProvider.SetMask(chkShowUsedInputPoints, 1u);
-			mPropertyProvider.SetMaskEnabled(chkShowUsedInputPoints, enabled: true);
+			mPropertyProvider.SetMaskEnabled(chkShowUsedInputPoints, true);
 			chkShowUsedInputPoints.Name = "chkShowUsedInputPoints";
 			mPropertyProvider.SetPath(chkShowUsedInputPoints, "LastRunRecordEnable");
 			chkShowUsedInputPoints.Size = new Size(147, 17);
@@ -1609,7 +1609,7 @@ namespace Cognex.VisionProUI.Controls
 			chkShowInputPoints.AutoSize = true;
 			chkShowInputPoints.Location = new Point(19, 23);
 			mPropertyProvider.SetMask(chkShowInputPoints, 2u);
-			mPropertyProvider.SetMaskEnabled(chkShowInputPoints, enabled: true);
+			mPropertyProvider.SetMaskEnabled(chkShowInputPoints, true);
 			chkShowInputPoints.Name = "chkShowInputPoints";
 			mPropertyProvider.SetPath(chkShowInputPoints, "CurrentRecordEnable");
 			chkShowInputPoints.Size = new Size(119, 17);

@@ -567,8 +567,8 @@ namespace Cognex.VisionProUI.Controls
       this.lblBufferLength = new System.Windows.Forms.Label();
       this.grpChannels = new System.Windows.Forms.GroupBox();
       this.grdChannels = new Cognex.VisionProUI.Controls.Implementation.Internal.ResultLimitChannelsEdit();
-      this.chkRejectOnInvalidData = new System.Windows.Forms.CheckBox();
-      this.chkIndividualResultsEnabled = new System.Windows.Forms.CheckBox();
+      this.chkRejectOnInvalidData = new CheckBox();
+      this.chkIndividualResultsEnabled = new CheckBox();
       this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
       this.panel1 = new System.Windows.Forms.Panel();
       this.tpgResults = new System.Windows.Forms.TabPage();

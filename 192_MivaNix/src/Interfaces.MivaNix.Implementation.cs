@@ -6,6 +6,7 @@ namespace MivaNix.Implementation
 {
     public interface ITrackingCollectionTrackedItem
     {
+        string Name { get; set; }
     }
 
     public interface ILinkManager

@@ -17,7 +17,7 @@ namespace MivaNix
     {
     }
 
-    public interface IGraphicInteractive : Cognex.Rbbt.IObject
+    public interface IGraphicInteractive : Cognex.Rbbt.IObject, IGraphic
     {
         bool Interactive { get; set; }
 
@@ -162,6 +162,8 @@ namespace MivaNix
         IRunStatus RunStatus { get; }
 
         event EventHandler<System.EventArgs> Ran;
+
+        event EventHandler<System.EventArgs> Running;
 
         Record CreateCurrentRecord();
 

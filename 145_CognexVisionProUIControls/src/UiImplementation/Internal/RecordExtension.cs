@@ -17,5 +17,11 @@ namespace Cognex.VisionProUI.Implementation.Internal
 			else
 				records.Add(record);
 		}
+
+		/// <summary> The record that the key names; throws when the collection holds none under it. </summary>
+		public static Record GetRecord(this RecordCollection records, string key)
+		{
+			return records.GetItemByKey(key);
+		}
 	}
 }
