@@ -17,7 +17,7 @@ namespace MivaNix
     {
     }
 
-    public interface IGraphicInteractive : Cognex.Rbbt.IObject
+    public interface IGraphicInteractive : Cognex.Rbbt.IObject, IGraphic
     {
         bool Interactive { get; set; }
 
@@ -118,6 +118,13 @@ namespace MivaNix
 
     public interface IRunStatus
     {
+        ToolResultConstants Result { get; }
+
+        string Message { get; }
+
+        double ProcessingTime { get; }
+
+        double TotalTime { get; }
     }
 
     public interface IShape
@@ -151,6 +158,18 @@ namespace MivaNix
         MivaNix.Implementation.ToolPinTrackingCollection Inputs { get; }
 
         MivaNix.Implementation.ToolPinTrackingCollection Outputs { get; }
+
+        IRunStatus RunStatus { get; }
+
+        event EventHandler<System.EventArgs> Ran;
+
+        event EventHandler<System.EventArgs> Running;
+
+        Record CreateCurrentRecord();
+
+        Record CreateLastRunRecord();
+
+        ITool CopyBase(ToolCopyModeConstants copyMode);
 
         void Run();
     }
