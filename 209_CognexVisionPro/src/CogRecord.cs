@@ -88,6 +88,37 @@ namespace Cognex.VisionPro
         {
             get { return mSubRecords; }
         }
+
+        /// <summary>
+        /// Record content that is a call to make on the display when the record is shown: a
+        /// dotted member path from the display (e.g. "UserPixelTree.AddSpace"), its arguments and
+        /// the binding flags of the last step.
+        /// </summary>
+        [Serializable]
+        public class DisplayMethod
+        {
+            public DisplayMethod(string methodName, object[] args, System.Reflection.BindingFlags flags)
+            {
+                MethodName = methodName ?? throw new ArgumentNullException("methodName");
+                Args = args ?? new object[0];
+                Flags = flags;
+            }
+
+            public string MethodName { get; }
+            public object[] Args { get; }
+            public System.Reflection.BindingFlags Flags { get; }
+
+            /// <summary>Follows the path's properties from the target and invokes its last step.</summary>
+            public object Invoke(object target)
+            {
+                string[] steps = MethodName.Split('.');
+                for (int i = 0; i < steps.Length - 1 && target != null; i++)
+                    target = target.GetType().InvokeMember(steps[i], System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, target, null);
+                if (target == null)
+                    return null;
+                return target.GetType().InvokeMember(steps[steps.Length - 1], Flags | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, target, Args);
+            }
+        }
     }
 
     /// <summary>

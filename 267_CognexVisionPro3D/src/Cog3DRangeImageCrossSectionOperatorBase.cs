@@ -798,7 +798,7 @@ namespace Cognex.VisionPro3D
         /// Dispose on that object when you're done with it, rather than waiting for the garbage
         /// collector to notice that the object is inaccessible. This will result in improved
         /// memory use.</remarks>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);

@@ -168,7 +168,7 @@ namespace Cognex.VisionPro3D
         /// Implements the basic destructor pattern Dipose() used by client. This method suppresses the non default
         /// garbage collection  and subsequently calls Dispose (true) method.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);

@@ -301,7 +301,7 @@ namespace Cognex.VisionPro3D
     /// destructor. Inherited implementations should
     /// call base.Dispose() last.
     /// </summary>
-    public sealed override void Dispose()
+    public void Dispose()
     {
       // do not re-create Dispose clean-up code here.
       // Calling Dispose(true) is optimal in terms of

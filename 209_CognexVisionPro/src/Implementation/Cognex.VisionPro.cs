@@ -599,6 +599,23 @@ namespace Cognex.VisionPro.Implementation
         }
 
         /// <summary>
+        /// Several threshold tests; FilterThreshold gives the first, FilterThresholds all of them.
+        /// </summary>
+        public CogFilterThresholdAttribute(params CogFilterThresholdConstants[] filterThresholds)
+            : this(filterThresholds != null && filterThresholds.Length > 0 ? filterThresholds[0] : CogFilterThresholdConstants.Null)
+        {
+            _thresholds = filterThresholds ?? new CogFilterThresholdConstants[0];
+        }
+
+        private readonly CogFilterThresholdConstants[] _thresholds;
+
+        /// <summary>All the threshold tests given to the attribute.</summary>
+        public CogFilterThresholdConstants[] FilterThresholds
+        {
+            get { return _thresholds ?? new[] { _threshold }; }
+        }
+
+        /// <summary>
         /// Gets the CogFilterThresholdConstants associated with the filter.
         /// </summary>
         public CogFilterThresholdConstants FilterThreshold
