@@ -30,7 +30,7 @@ namespace Cognex.Designer.Templates.IDE.Internal
             this.Path = "View";
             this.Image = AssemblyResourceLoader.GetImage("Templates.IDE;Ribbon;View.Templates_400.png", 16);
             this.Position = 1;
-            this.ActionType = ActionType.CheckedActionButton;
+            this.ActionType = ActionType.MenuItem; // CheckedActionButton in the first commit: this version's menu has MenuItem
             this.ToolTip = Resources.Templates;
         }
 

@@ -9,9 +9,12 @@ using Cognex.Designer.IDE.Internal.Templating;
 using Cognex.Designer.Templates.IDE.Properties;
 using System.Linq;
 using System.Composition;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 
 namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 {
+    using Resources = Cognex.Designer.Templates.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using TemplateRegister = Cognex.Designer.IDE.Internal.Templating.TemplateRegister; // both IDE.Internal and its Templating hold one
     /// <summary>
     /// Shared instance registered as a context-menu entry; OrderSet 2.0 places it after Import
     /// (1.0) within the same "2ExportImport" category.
