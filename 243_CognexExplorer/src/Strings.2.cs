@@ -56,6 +56,13 @@ namespace Cognex.Explorer
 
 		internal static string NoDefaultBrowserIsConfigured { get { return "No default browser is configured."; } }
 
+		// The language settings page's texts.
+		internal static string LanguageSettingsView_Header { get { return "Language"; } }
+
+		internal static string RestartMessage { get { return "The language takes effect when the application restarts. Restart now?"; } }
+
+		internal static string RestartCaption { get { return "Restart"; } }
+
 		/// <summary>The explorer's string table, where a help file's title is looked up by the file's name.</summary>
 		internal static System.Resources.ResourceManager ResourceManager { get { return Resources.Explorer.ResourceManager; } }
 	}
