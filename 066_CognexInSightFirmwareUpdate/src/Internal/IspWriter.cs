@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.IO;
 using Cognex.Launcher.Sdk;
+using IspMsgType = Cognex.Launcher.Sdk.InSight.Internal.IspMsgType;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using Cognex.Launcher.Sdk;
+using SolmetorIPsecRule = Cognex.Launcher.Sdk.InSight.Internal.SolmetorIPsecRule;
 
 namespace Cognex.InSight.FirmwareUpdate.Internal
 {

@@ -521,6 +521,12 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         /// to indicate serial transmit.
         /// </summary>
         SerialTransmit = 20,
+
+        /// <summary>
+        /// Output delayed after the acquisition. No source gives the value: the next free one after
+        /// SerialTransmit.
+        /// </summary>
+        AcquisitionDelay = 21,
     }
 
     /// <summary>
@@ -536,6 +542,12 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         DeviceNet = 8,
         Motoman = 9,
         Kuka = 10,
+
+        /// <summary>
+        /// A mode older firmware reported and that is read as Unused. No source gives the value:
+        /// it is the first of the values left free between None and Text.
+        /// </summary>
+        Legacy = 1,
     }
 
     /// <summary>
