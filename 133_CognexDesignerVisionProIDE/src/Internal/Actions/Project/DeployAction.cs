@@ -15,6 +15,7 @@ using Cognex.Designer.VisionPro.Interfaces;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Project
 {
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // a namespace Resources of Cognex.Designer would hide it
 	[Export(typeof(IMenuAction))]
 	internal class DeployAction : MenuActionBase
 	{
