@@ -2,6 +2,8 @@
 // Each request is one JSON text message (CogSocketMessage: "id", "method" get/post/put, "path", "value") on a web
 // socket; the device answers with the same "id" and a "value", or an "error" {"code", "message"}. Values carry "$type" names
 // registered with JsonSerializer.TypeNameBinder, so the caller gets its own classes back.
+// Events: "listen"/"unlisten" requests name an event (path); the device then sends "event" messages with that path and
+// the arguments as "value", which go to the listeners.
 using System;
 using System.Collections.Concurrent;
 using System.Net.WebSockets;
@@ -23,6 +25,7 @@ namespace Cognex.Remoting.CogSocket
         private readonly SemaphoreSlim _sendLock = new SemaphoreSlim(1, 1);
         private readonly CancellationTokenSource _closing = new CancellationTokenSource();
         private long _nextId;
+        private readonly ConcurrentDictionary<string, CogSocketEventHandler> _listeners = new ConcurrentDictionary<string, CogSocketEventHandler>();
 
         public CogSocket(string uri, JsonSerializerSettings settings, X509CertificateCollection clientCertificates)
         {
@@ -38,8 +41,26 @@ namespace Cognex.Remoting.CogSocket
             MessageTimeout = TimeSpan.FromSeconds(30);
         }
 
+        /// <summary>The serializer form of the constructor: a JsonRemoteSerializer's settings name the callers' classes.</summary>
+        public CogSocket(string uri, IRemoteSerializer serializer)
+            : this(uri, serializer, null)
+        {
+        }
+
+        public CogSocket(string uri, IRemoteSerializer serializer, X509CertificateCollection clientCertificates)
+            : this(uri, (serializer as JsonRemoteSerializer)?.Settings, clientCertificates)
+        {
+        }
+
         /// <summary>How long a request waits for its answer before CogSocketMessageTimeoutException.</summary>
         public TimeSpan MessageTimeout { get; set; }
+
+        /// <summary>The other name of MessageTimeout: how long a request waits for its answer.</summary>
+        public TimeSpan ResponseTimeout
+        {
+            get { return MessageTimeout; }
+            set { MessageTimeout = value; }
+        }
 
         /// <summary>Raised with each text message received, before it is matched to its request.</summary>
         public event EventHandler<MessagePayloadPreviewEventArgs> PreviewMessage;
@@ -85,14 +106,37 @@ namespace Cognex.Remoting.CogSocket
             return ToObject(await Request("post", path, value, cancel).ConfigureAwait(false));
         }
 
-        public Task Put(string path, object value)
+        public Task<object> Put(string path, object value)
         {
             return PutAsync(path, value, CancellationToken.None);
         }
 
-        public Task PutAsync(string path, object value, CancellationToken cancel)
+        public async Task<object> PutAsync(string path, object value, CancellationToken cancel)
         {
-            return Request("put", path, value, cancel);
+            return ToObject(await Request("put", path, value, cancel).ConfigureAwait(false));
+        }
+
+        /// <summary>Asks the device for the named event ("listen" request, path = event name); each "event" message
+        /// with that path then goes to the handler with its value as the arguments.</summary>
+        public async Task<object> AddListener(string eventName, CogSocketEventHandler handler)
+        {
+            _listeners.AddOrUpdate(eventName, handler, (name, old) => old + handler);
+            return ToObject(await Request("listen", eventName, null, CancellationToken.None).ConfigureAwait(false));
+        }
+
+        /// <summary>Drops the handler (all of the event's handlers when null); the device is told once none is left.</summary>
+        public async Task<object> RemoveListener(string eventName, CogSocketEventHandler handler)
+        {
+            CogSocketEventHandler left = null;
+            if (handler != null && _listeners.TryGetValue(eventName, out var current))
+                left = current - handler;
+            if (left != null)
+            {
+                _listeners[eventName] = left;
+                return null;
+            }
+            _listeners.TryRemove(eventName, out _);
+            return ToObject(await Request("unlisten", eventName, null, CancellationToken.None).ConfigureAwait(false));
         }
 
         private async Task<JToken> Request(string method, string path, object value, CancellationToken cancel)
@@ -151,7 +195,7 @@ namespace Cognex.Remoting.CogSocket
                     text.Append(Encoding.UTF8.GetString(buffer, 0, result.Count));
                     if (!result.EndOfMessage)
                         continue;
-                    PreviewMessage?.Invoke(this, new MessagePayloadPreviewEventArgs(text.ToString()));
+                    PreviewMessage?.Invoke(this, new MessagePayloadPreviewEventArgs(text.ToString(), true));
                     Dispatch(text.ToString());
                     text.Clear();
                 }
@@ -176,11 +220,17 @@ namespace Cognex.Remoting.CogSocket
             {
                 return;
             }
+            if (message != null && message.Method == "event" && message.Path != null)
+            {
+                if (_listeners.TryGetValue(message.Path, out var handler))
+                    handler(this, new CogSocketEventArgs(message.Path, ToObject(message.Value)));
+                return;
+            }
             TaskCompletionSource<JToken> answer;
             if (message == null || !_pending.TryGetValue(message.Id, out answer))
                 return;
             if (message.Error != null)
-                answer.TrySetException(new CogSocketErrorResponseReceivedException(message.Error.Code, message.Error.Message));
+                answer.TrySetException(new CogSocketErrorResponseReceivedException(message.Error.Code, message.Error.Message) { AdditionalData = ToObject(message.Error.Data) });
             else
                 answer.TrySetResult(message.Value);
         }
@@ -219,6 +269,32 @@ namespace Cognex.Remoting.CogSocket
             Payload = payload;
         }
 
+        public MessagePayloadPreviewEventArgs(string payload, bool isIncoming)
+        {
+            Payload = payload;
+            IsIncoming = isIncoming;
+        }
+
         public string Payload { get; }
+
+        /// <summary>True for a message received, false for one sent.</summary>
+        public bool IsIncoming { get; }
+    }
+
+    /// <summary>Handles an event message that the device sends to a listener.</summary>
+    public delegate void CogSocketEventHandler(object sender, CogSocketEventArgs e);
+
+    /// <summary>The event's name and the arguments the device sent with it.</summary>
+    public class CogSocketEventArgs : EventArgs
+    {
+        public CogSocketEventArgs(string eventName, object args)
+        {
+            EventName = eventName;
+            Args = args;
+        }
+
+        public string EventName { get; }
+
+        public object Args { get; }
     }
 }

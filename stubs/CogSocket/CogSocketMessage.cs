@@ -32,5 +32,9 @@ namespace Cognex.Remoting.CogSocket
 
         [JsonProperty("message")]
         public string Message { get; set; }
+
+        /// <summary>What the device adds to the error (a value the message names, such as a version).</summary>
+        [JsonProperty("data", NullValueHandling = NullValueHandling.Ignore)]
+        public JToken Data { get; set; }
     }
 }

@@ -20,6 +20,9 @@ namespace Cognex.Remoting.CogSocket
         }
 
         public int ErrorCode { get; private set; }
+
+        /// <summary>The data the device sent with the error, if any.</summary>
+        public object AdditionalData { get; set; }
     }
 
     /// <summary>A request could not be sent.</summary>

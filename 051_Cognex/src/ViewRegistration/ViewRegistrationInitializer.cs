@@ -8,7 +8,7 @@ namespace ViewRegistration
     using Cognex.Designer.Remote.Modes.Internal;
     using Cognex.Designer.IDE.Views;
 
-    using ControllerRuntimeSettingsViewModels;
+    using RuntimeSettingsViewModels; // ControllerRuntimeSettingsViewModels in the first commit: the view model stands in that namespace
 
     using System.Windows;
 
