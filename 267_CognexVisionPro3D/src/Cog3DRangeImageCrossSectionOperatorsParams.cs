@@ -102,8 +102,8 @@ namespace Cognex.VisionPro3D
                 this.InnerList.Add(other.InnerList[i]);
                 if (object.ReferenceEquals(this.InnerList[i], null) == false)
                 {
-                    this.InnerList[i].InternalID = other.InnerList[i].InternalID;
-                    this.InnerList[i].Parent = this;
+                    ((Cog3DRangeImageCrossSectionOperatorBase)this.InnerList[i]).InternalID = ((Cog3DRangeImageCrossSectionOperatorBase)other.InnerList[i]).InternalID;
+                    ((Cog3DRangeImageCrossSectionOperatorBase)this.InnerList[i]).Parent = this;
                 }
             }
             // The sequence number carries over, so operators added later get IDs that do not clash
@@ -256,8 +256,8 @@ namespace Cognex.VisionPro3D
                     switch (value)
                     {
                         case Cog3DRangeImageCrossSectionProfileSpaceSelectionConstants.Default:
-                        case Cog3DRangeImageCrossSectionProfileSpaceSelectionConstants.NewName:
-                        case Cog3DRangeImageCrossSectionProfileSpaceSelectionConstants.ExistingName:
+                        case Cog3DRangeImageCrossSectionProfileSpaceSelectionConstants.New:
+                        case Cog3DRangeImageCrossSectionProfileSpaceSelectionConstants.Existing:
 
                             this.mProfileSpaceSelection = value;
                             OnChanged(Cog3DRangeImageCrossSectionOperatorsParams.SfProfileSpaceSelection);
@@ -369,7 +369,7 @@ namespace Cognex.VisionPro3D
                     // the tree rejects throws before it is stored. The tree is then discarded.
                     CogCoordinateSpaceTree ct = new CogCoordinateSpaceTree();
                     ct.AddSpace("@", value, new CogTransform2DLinear(), false,
-                       CogAddSpaceConstants.None);
+                       CogAddSpaceConstants.DuplicateIsError);
                     this.mProfileNewSpaceName = value;
                     OnChanged(Cog3DRangeImageCrossSectionOperatorsParams.SfProfileNewSpaceName);
                 }

@@ -1,0 +1,90 @@
+// The named 3D coordinate spaces of a range image or point cloud, held in managed fields. It stands for
+// the engine wrapper in 370's Cognex.VisionPro3D.Core.cs, whose tree lives behind native pointers (not
+// rebuilt). Like the 2D CogCoordinateSpaceTree: a tree under the root "@", each space holding the
+// transform that maps its points into its parent; full names are paths from the root ("@\Sensor3D").
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Cognex.VisionPro;
+using Cognex.VisionPro.Implementation;
+
+namespace Cognex.VisionPro3D
+{
+	[Serializable]
+	public class Cog3DCoordinateSpaceTree : CogSerializableObjectBase, IDisposable
+	{
+		private const string Root = "@";
+
+		[Serializable]
+		private sealed class Space
+		{
+			public string Parent;
+			public ICog3DTransform ParentFromThis;
+		}
+
+		private Dictionary<string, Space> mSpaces = new Dictionary<string, Space>(StringComparer.Ordinal);
+
+		public Cog3DCoordinateSpaceTree() { }
+
+		protected Cog3DCoordinateSpaceTree(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt) { }
+
+		public Cog3DCoordinateSpaceTree(Cog3DCoordinateSpaceTree other)
+		{
+			if (other == null) throw new ArgumentNullException("other");
+			foreach (var pair in other.mSpaces)
+				mSpaces.Add(pair.Key, new Space { Parent = pair.Value.Parent, ParentFromThis = pair.Value.ParentFromThis.CopyBase() });
+		}
+
+		public string RootName { get { return Root; } }
+
+		/// <summary>Full name of a space given by its full name, or by its path under the root.</summary>
+		public string ResolvePartialName(string name)
+		{
+			if (string.IsNullOrEmpty(name)) throw new ArgumentException("A space name is required.", "name");
+			string full = name.StartsWith(Root, StringComparison.Ordinal) ? name : Root + "\\" + name.TrimStart('.').TrimStart('\\');
+			if (full == Root + "\\") full = Root;
+			if (full != Root && !mSpaces.ContainsKey(full))
+				throw new Cog3DException("No 3D coordinate space named " + name + ".");
+			return full;
+		}
+
+		/// <summary>Adds newSpaceName under parentSpaceName; transform maps the new space's points into the parent.</summary>
+		public void AddSpace(string parentSpaceName, string newSpaceName, ICog3DTransform transform, CogAddSpaceConstants addConstant)
+		{
+			if (transform == null) throw new ArgumentNullException("transform");
+			if (string.IsNullOrEmpty(newSpaceName) || newSpaceName.IndexOf('\\') >= 0)
+				throw new ArgumentException("A new space needs a plain name.", "newSpaceName");
+			string parent = ResolvePartialName(parentSpaceName);
+			string full = parent + "\\" + newSpaceName;
+			if (mSpaces.ContainsKey(full))
+			{
+				if (addConstant == CogAddSpaceConstants.IgnoreDuplicate) return;
+				if (addConstant == CogAddSpaceConstants.DuplicateIsError)
+					throw new Cog3DException("The 3D space " + full + " is there already.");
+			}
+			mSpaces[full] = new Space { Parent = parent, ParentFromThis = transform.CopyBase() };
+		}
+
+		/// <summary>The transform that maps points of fromSpaceName into toSpaceName.</summary>
+		public ICog3DTransform GetTransform(string toSpaceName, string fromSpaceName)
+		{
+			string to = ResolvePartialName(toSpaceName), from = ResolvePartialName(fromSpaceName);
+			// Up from each space to their nearest common ancestor, then down again.
+			var ancestors = new HashSet<string>();
+			for (string s = to; ; s = mSpaces[s].Parent) { ancestors.Add(s); if (s == Root) break; }
+			string common = from;
+			while (!ancestors.Contains(common)) common = mSpaces[common].Parent;
+			ICog3DTransform commonFromFrom = null, commonFromTo = null;
+			for (string s = from; s != common; s = mSpaces[s].Parent)
+				commonFromFrom = commonFromFrom == null ? mSpaces[s].ParentFromThis.CopyBase() : mSpaces[s].ParentFromThis.ComposeBase(commonFromFrom);
+			for (string s = to; s != common; s = mSpaces[s].Parent)
+				commonFromTo = commonFromTo == null ? mSpaces[s].ParentFromThis.CopyBase() : mSpaces[s].ParentFromThis.ComposeBase(commonFromTo);
+			if (commonFromTo == null)
+				return commonFromFrom ?? new Cog3DTransformRigid();
+			ICog3DTransform toFromCommon = commonFromTo.InverseBase();
+			return commonFromFrom == null ? toFromCommon : toFromCommon.ComposeBase(commonFromFrom);
+		}
+
+		public void Dispose() { GC.SuppressFinalize(this); }
+	}
+}
