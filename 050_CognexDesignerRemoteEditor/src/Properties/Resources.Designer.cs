@@ -455,5 +455,21 @@ namespace Cognex.Designer.Remote.Editor.Properties {
                 return ResourceManager.GetString("UserName", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up the name of the file of the recent projects list.
+        /// </summary>
+        public static string RecentProjectsFileName {
+            get {
+                return ResourceManager.GetString("RecentProjectsFileName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up the name of the folder of the remote access data in the public user data folder.
+        /// </summary>
+        public static string RemoteAccessSection {
+            get {
+                return ResourceManager.GetString("RemoteAccessSection", resourceCulture);
+            }
+        }
     }
 }

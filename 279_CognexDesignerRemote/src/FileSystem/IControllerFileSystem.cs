@@ -97,6 +97,16 @@ namespace Cognex.Designer.Remote.FileSystem
 		Task<List<ControllerFile>> GetFilesAsync(string path);
 
 		/// <summary>
+		/// Gets the files of the folder with their details (size, time, folder or not).
+		/// </summary>
+		List<ControllerFileDetails> GetFilesWithDetails(string path);
+
+		/// <summary>
+		/// Gets the details of the file or folder (Exists false where it is not there).
+		/// </summary>
+		ControllerFileDetails GetDetails(ControllerFile file);
+
+		/// <summary>
 		/// Gets the timestamp.
 		/// </summary>
 		/// <param name="file">The file.</param>

@@ -91,6 +91,19 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Writes the bytes to the file without blocking the calling thread, opened in the given mode; what the
+        /// file held beyond the new bytes is cut off (part 279's download helper writes what it fetched).
+        /// </summary>
+        public static async System.Threading.Tasks.Task WriteDataAsync(string path, byte[] data, FileMode mode)
+        {
+            using (var stream = new FileStream(path, mode, FileAccess.Write, FileShare.None, 4096, true))
+            {
+                await stream.WriteAsync(data, 0, data.Length).ConfigureAwait(false);
+                stream.SetLength(stream.Position);
+            }
+        }
+
+        /// <summary>
         /// Creates a new empty folder under the temp path.
         /// </summary>
         public static DirectoryInfo CreateTempFolder()

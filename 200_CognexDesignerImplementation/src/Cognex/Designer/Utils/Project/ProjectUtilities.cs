@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -49,6 +50,25 @@ namespace Cognex.Designer.Utils.Project
             return new DirectoryInfo(rootPath).GetDirectories()
                 .Where(d => includeBackups ? ContainsProjectFile(d.FullName) : File.Exists(GetDefaultProjectCdp(d.FullName)))
                 .ToArray();
+        }
+
+        /// <summary>
+        /// The project folders under the folder (those holding their project file), listed by the project pages of
+        /// part 050; with includeSubDir, folders that are no project are searched on down for projects. None where
+        /// the folder is not there.
+        /// </summary>
+        public static IEnumerable<DirectoryInfo> GetProjects(string rootPath, bool includeSubDir)
+        {
+            if (!Directory.Exists(rootPath))
+                yield break;
+            foreach (var directory in new DirectoryInfo(rootPath).GetDirectories())
+            {
+                if (File.Exists(GetDefaultProjectCdp(directory.FullName)))
+                    yield return directory;
+                else if (includeSubDir)
+                    foreach (var project in GetProjects(directory.FullName, true))
+                        yield return project;
+            }
         }
 
         /// <summary>Copies the file to a new backup beside it.</summary>
