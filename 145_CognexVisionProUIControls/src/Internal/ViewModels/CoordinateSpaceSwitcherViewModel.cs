@@ -151,7 +151,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
             newValue.CoordinateSpaceTree.TreeAdded += OnCoordinateSpaceRelatedEventFired;
         }
 
-        private void OnCoordinateSpaceRelatedEventFired(object sender, Vision.EventArgs e)
+        private void OnCoordinateSpaceRelatedEventFired(object sender, System.EventArgs e)
         {
             OnPropertyChanged("ConvertedValue");
         }
