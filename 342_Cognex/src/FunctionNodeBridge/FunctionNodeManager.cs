@@ -9,7 +9,7 @@ using Cognex.Designer.Core;
 using FunctionNodes;
 using NodeFactories;
 using NodeSupport;
-using ItemChangedMode = Cognex.Designer.Core.Internal.ItemChangedMode;
+using ItemChangedMode = Cognex.Designer.Core.ItemChangedMode;
 
 namespace FunctionNodeBridge
 {
