@@ -31,13 +31,15 @@ public class DriverConnectionOptions
         SimpleConnect,
         None,
         Singleton,
-        DriverSelectableOnly
+        DriverSelectableOnly,
+        Explicit
     }
     public enum DisconnectOptions
     {
         All,
         Disconnected,
-        None
+        None,
+        Manual
     }
     private ConnectOptions _supportedConnectionOptions;
     private DisconnectOptions _supportedDisconnectionOptions;

@@ -7,6 +7,7 @@ namespace Cognex.Designer.Core
     {
         internal const string ApplicationName = "Designer";
         internal const string ComponentIsReadOnly = "The component is read-only.";
+        internal const string InternalError = "Internal error.";
         internal const string ExpressionPropertyName = "Text";
         internal const string InvalidExpression = "Invalid expression: ";
         internal const string TagInUse = "$";

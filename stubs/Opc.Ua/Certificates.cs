@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace Opc.Ua
 {
-    public class ApplicationConfiguration
+    public partial class ApplicationConfiguration
     {
         public SecurityConfiguration SecurityConfiguration { get; set; }
     }

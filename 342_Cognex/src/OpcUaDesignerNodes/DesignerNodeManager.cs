@@ -14,6 +14,7 @@ namespace OpcUaDesignerNodes
     using ComponentNodes;
     using NodeFactories;
     using NodeSupport;
+    using Cognex.Designer.OpcUa.Internal.Reference;
 
     using Opc.Ua;
     using Opc.Ua.Server;
@@ -131,7 +132,7 @@ namespace OpcUaDesignerNodes
                 if (this.TryToAddQueryNode(query, out node))
                 {
                     // The node is registered only when it was newly stored in the dictionary.
-                    this.serverInstance.RegisterPredefinedNode(node.State());
+                    this.serverInstance.RegisterPredefinedNode(node.State);
                 }
             }
         }
@@ -164,7 +165,7 @@ namespace OpcUaDesignerNodes
 
             if (this.addedQueries.TryRemove(component.Handle.Ptr, out node))
             {
-                this.RemovePredefinedNode(this.SystemContext, node.State(), new List<LocalReference>());
+                this.RemovePredefinedNode(this.SystemContext, node.State, new List<LocalReference>());
             }
         }
 

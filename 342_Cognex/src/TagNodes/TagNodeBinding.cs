@@ -33,7 +33,7 @@ namespace TagNodes
         {
             // The node's data type is updated even when the tag turns out unsupported or
             // blacklisted.
-            var known = VariableNodeFactory.LookupDataType(Source.DataType, out NodeId dataType);
+            var known = VariableNodeFactory.TryGetDataTypeId(Source.DataType, out NodeId dataType);
             if (State.DataType != dataType) State.DataType = dataType;
             var blacklisted = false;
             if (Source is Cognex.Designer.Core.Tags.Internal.IMemoryTag memoryTag)

@@ -1,5 +1,6 @@
 using System;
 
+#if false // a repeat of Cognex.Designer.OpcUa.AssemblyReference, built from 133_CognexDesignerVisionProIDE/src/Exports/AssemblyReferences.cs
 namespace Cognex.Designer.OpcUa
 {
 	public abstract class AssemblyReference
@@ -15,6 +16,7 @@ namespace Cognex.Designer.OpcUa
 		}
 	}
 }
+#endif
 namespace Cognex.Designer.OpcUa
 {
 	[Cognex.Designer.Core.Parameter(typeof(global::Cognex.Designer.OpcUa.Properties.Resources), 1f, "EndpointPort", "EndpointPort", typeof(int), 4840, "int", new object[] { 0, 65535 })]
@@ -266,6 +268,8 @@ namespace Cognex.Designer.OpcUa.Internal
 {
 	public class OpcUaServerTagExtension : global::Cognex.Designer.Core.Tags.Internal.Extensions.TagExtension
 	{
+		public OpcUaServerTagExtension() : base("OpcUaServer") { }
+
 		public static readonly global::Cognex.Designer.Core.Tags.Internal.Extensions.TagExtensionField BlacklistTagField;
 
 		public override bool AppliesTo(global::Cognex.Designer.Core.Tags.Internal.IMemoryTag tagState)

@@ -9,5 +9,10 @@ namespace Cognex.Designer.OpcUa.Internal.Reference
         /// The namespace uri for the Reference Applications  .
         /// </summary>
         public const string ReferenceApplications = "http://opcfoundation.org/Quickstarts/ReferenceApplications";
+
+        /// <summary>
+        /// Joins a parent node's string id and a child's symbolic name into the child's id.
+        /// </summary>
+        public const string ColonSeparator = ":";
     }
 }
