@@ -9,7 +9,7 @@ namespace Cognex.Designer.Database
     /// TableDataTypeConverter.
     /// </summary>
     [TypeConverter(typeof(TableDataTypeConverter))]
-    public class TableData
+    public class TableData : ITabularData
     {
         public TableData(string[] columns, string[][] data)
         {

@@ -12,6 +12,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Explorer.Nodes
 
 	using Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal;
 	using Cognex.Designer.InSight.Multicam.IDE.Utility.Strings;
+	using Resources = Cognex.Designer.InSight.Multicam.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
 	/// <summary>
 	/// Exported creator the tree asks for every device status monitor; it claims only monitors

@@ -91,6 +91,20 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Writes the bytes to the file opened with the given mode, without blocking the calling thread; except when
+        /// appending, the file then holds exactly these bytes.
+        /// </summary>
+        public static async System.Threading.Tasks.Task WriteDataAsync(string path, byte[] data, FileMode mode)
+        {
+            using (var stream = new FileStream(path, mode, FileAccess.Write, FileShare.None, 4096, true))
+            {
+                await stream.WriteAsync(data, 0, data.Length).ConfigureAwait(false);
+                if (mode != FileMode.Append)
+                    stream.SetLength(stream.Position);
+            }
+        }
+
+        /// <summary>
         /// Creates a new empty folder under the temp path.
         /// </summary>
         public static DirectoryInfo CreateTempFolder()

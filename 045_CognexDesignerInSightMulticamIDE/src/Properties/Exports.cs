@@ -1,0 +1,13 @@
+namespace Cognex.Designer.InSight.Multicam.IDE.Properties
+{
+    /// <summary>
+    /// Fixed texts of the type editors under Exports. The illumination mode editor binds its combo box to the
+    /// Text and Value members of IlluminationModeOption (as its comment says), so these are those member names.
+    /// </summary>
+    internal static class Exports
+    {
+        internal const string SectionText = nameof(global::Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors.IlluminationModeOption.Text);
+
+        internal const string SectionValue = nameof(global::Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors.IlluminationModeOption.Value);
+    }
+}
