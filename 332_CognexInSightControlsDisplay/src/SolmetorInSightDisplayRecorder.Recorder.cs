@@ -611,6 +611,16 @@ namespace Cognex.InSight.Controls.Display
         }
 
         /// <summary>
+        /// The same for image imageIndex of each record; a record here is one image file, so every
+        /// index reads that file. Returns how many playback images the range holds.
+        /// </summary>
+        public int GetPlaybackThumbnails(ref TelvarenImage[] images, int start, int count, int imageIndex, Size size)
+        {
+            GetPlaybackThumbnails(ref images, start, count, size);
+            return Math.Max(0, Math.Min(count, mPlaybackBuffer.Count - Math.Max(0, start)));
+        }
+
+        /// <summary>
         /// Thumbnails of the playback images start .. start + count - 1 into images[0..], each
         /// scaled to fit size (aspect kept); unreadable files give null.
         /// </summary>

@@ -1559,7 +1559,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid {
                 // data image, not html readable.
                 using (ISolmetorImageBuffer newData =
                     SolmetorImageBuffer.FromBitmap (
-                        poseImage.ToBitmap(), SolmetorPixelFormat.Mono8)) {
+                        poseImage.ToBitmap(), SolmetorPixelFormat.Format8bppGrayscale)) {
                     using (Bitmap dataBitmap = newData.ToBitmap()) {
                         try {
                             using (MemoryStream dataStream = new MemoryStream()) {

@@ -165,7 +165,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // Bundle everything into a result set
                 resultSets[resultSetIndex] = new SolmetorResultSet(
                     resultSetIndex, resultCells, image, graphics,
-                    constants, jobInfo, colorCell, jobTag, sheetTags,
+                    constants, jobInfo, colorCell, jobTag, /* sheetTags: this constructor takes none */
                     cellTags, new SolmetorRowColumnTagCollection(true), new SolmetorRowColumnTagCollection(false));
             }
 

@@ -45,6 +45,11 @@ namespace Cognex.InSight.Controls.Display.Internal
       TypeTickAndLine = TypeTick | TypeLine, // Tick and line
 
       /// <summary>
+      /// Draws a diamond on the X axis at the marker's value (the one free bit below Horizontal)
+      /// </summary>
+      Diamond = 0x4,
+
+      /// <summary>
       /// Calls TypeStringOnly | TypeHorizontal
       /// </summary>
       TypeHorizontal = 0x8, // Horizontal
@@ -801,6 +806,15 @@ namespace Cognex.InSight.Controls.Display.Internal
                     + xTemp,
                     yBounds + sTicklen + sEdgeSpacing + m.TextYOffset);
                 }
+              }
+              else if (m.IsType(MarkerType.Diamond))
+              {
+                xTemp = bounds.X + (m.Value) * bounds.Width / (s.MaxX - s.MinX);
+                Color c = m.TickColor.IsEmpty ? seriesColor : m.TickColor;
+                buffer.DrawLine(c, xTemp, yBounds - sTicklen, xTemp + sTicklen, yBounds);
+                buffer.DrawLine(c, xTemp + sTicklen, yBounds, xTemp, yBounds + sTicklen);
+                buffer.DrawLine(c, xTemp, yBounds + sTicklen, xTemp - sTicklen, yBounds);
+                buffer.DrawLine(c, xTemp - sTicklen, yBounds, xTemp, yBounds - sTicklen);
               }
               else if (m.IsType(MarkerType.TypeHorizontal))
               {
