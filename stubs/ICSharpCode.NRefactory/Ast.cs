@@ -416,6 +416,8 @@ namespace ICSharpCode.NRefactory.CSharp
     public static class FormattingOptionsFactory
     {
         public static CSharpFormattingOptions CreateAllman() => new CSharpFormattingOptions();
+
+        public static CSharpFormattingOptions CreateSharpDevelop() => new CSharpFormattingOptions();
     }
 
     public class TextEditorOptions

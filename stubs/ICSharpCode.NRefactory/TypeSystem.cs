@@ -1,12 +1,90 @@
 // Stands in for NRefactory's type system namespaces (ICSharpCode.NRefactory.TypeSystem, ….CSharp.TypeSystem,
 // ….CSharp.Resolver) as far as the parts name them: the type of the type system, the parsed file (its name and its
-// parse errors) and the resolver. No type system stands behind them.
+// parse errors), the symbols (entities, members, parameters, type definitions) and their documentation, and the
+// resolver. No type system stands behind them: nothing here loads assemblies or resolves code.
 namespace ICSharpCode.NRefactory.TypeSystem
 {
     using System.Collections.Generic;
 
     public interface IType
     {
+        string Name { get; }
+    }
+
+    public enum SymbolKind
+    {
+        None,
+        Module,
+        TypeDefinition,
+        Field,
+        Property,
+        Indexer,
+        Event,
+        Method,
+        Operator,
+        Constructor,
+        Destructor,
+        Accessor,
+        Namespace,
+        Variable,
+        Parameter,
+        TypeParameter,
+    }
+
+    public enum TypeKind
+    {
+        Other,
+        Class,
+        Interface,
+        Struct,
+        Delegate,
+        Enum,
+    }
+
+    public interface ISymbol
+    {
+        SymbolKind SymbolKind { get; }
+
+        string Name { get; }
+    }
+
+    public interface IAttribute
+    {
+        IType AttributeType { get; }
+    }
+
+    /// <summary>A type or member: its declaring type, attributes and documentation.</summary>
+    public interface IEntity : ISymbol
+    {
+        IType DeclaringType { get; }
+
+        IList<IAttribute> Attributes { get; }
+
+        ICSharpCode.NRefactory.Documentation.DocumentationComment Documentation { get; }
+    }
+
+    public interface ITypeDefinition : IType, IEntity
+    {
+        TypeKind Kind { get; }
+    }
+
+    public interface IMember : IEntity
+    {
+        IType ReturnType { get; }
+    }
+
+    public interface IVariable : ISymbol
+    {
+        IType Type { get; }
+    }
+
+    public interface IParameter : IVariable
+    {
+    }
+
+    public interface IParameterizedMember : IMember
+    {
+        IList<IParameter> Parameters { get; }
     }
 
     public enum ErrorType
@@ -22,6 +100,49 @@ namespace ICSharpCode.NRefactory.TypeSystem
         string FileName { get; }
 
         IList<ICSharpCode.NRefactory.CSharp.Error> Errors { get; }
+    }
+}
+
+namespace ICSharpCode.NRefactory.TypeSystem.Implementation
+{
+    using System.Collections.Generic;
+
+    /// <summary>A type definition as the type system resolves it.</summary>
+    public class DefaultResolvedTypeDefinition : ITypeDefinition
+    {
+        public DefaultResolvedTypeDefinition(string name, TypeKind kind)
+        {
+            this.Name = name;
+            this.Kind = kind;
+        }
+
+        public TypeKind Kind { get; }
+
+        public string Name { get; }
+
+        public SymbolKind SymbolKind => SymbolKind.TypeDefinition;
+
+        public IType DeclaringType { get; set; }
+
+        public IList<IAttribute> Attributes { get; } = new List<IAttribute>();
+
+        public ICSharpCode.NRefactory.Documentation.DocumentationComment Documentation { get; set; }
+    }
+}
+
+namespace ICSharpCode.NRefactory.Documentation
+{
+    /// <summary>An entity's XML documentation; its text is the XML.</summary>
+    public class DocumentationComment
+    {
+        public DocumentationComment(string xml)
+        {
+            this.Xml = xml ?? string.Empty;
+        }
+
+        public string Xml { get; }
+
+        public override string ToString() => this.Xml;
     }
 }
 

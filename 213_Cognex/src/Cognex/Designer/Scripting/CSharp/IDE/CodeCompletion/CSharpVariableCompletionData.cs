@@ -13,5 +13,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
     /// Gets the variable wrapped by this completion item.
     /// </summary>
     public IVariable Variable { get; private set; }
+
+    public CSharpVariableCompletionData(IVariable variable) : base(variable.Name) { Variable = variable; }
   }
 }

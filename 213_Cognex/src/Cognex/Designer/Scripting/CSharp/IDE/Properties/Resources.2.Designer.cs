@@ -62,6 +62,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Properties
 			get { return ResourceManager.GetString("AddFile", resourceCulture); }
 		}
 
+		public static string And10MoreEllipses
+		{
+			get { return ResourceManager.GetString("And10MoreEllipses", resourceCulture); }
+		}
+
 		public static string AreYouSureYouWantToReplaceAllOccurrencesOf0With
 		{
 			get { return ResourceManager.GetString("AreYouSureYouWantToReplaceAllOccurrencesOf0With", resourceCulture); }
@@ -180,6 +185,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Properties
 		public static string DiscoveredReferences
 		{
 			get { return ResourceManager.GetString("DiscoveredReferences", resourceCulture); }
+		}
+
+		public static string DotNetAssembliesFilter
+		{
+			get { return ResourceManager.GetString("DotNetAssembliesFilter", resourceCulture); }
 		}
 
 		public static string Edit
@@ -430,6 +440,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Properties
 		public static string UnknownError
 		{
 			get { return ResourceManager.GetString("UnknownError", resourceCulture); }
+		}
+
+		public static string UpdateModelCalledOnNull
+		{
+			get { return ResourceManager.GetString("UpdateModelCalledOnNull", resourceCulture); }
 		}
 	}
 }
