@@ -1,5 +1,6 @@
 // Stands in for NRefactory's completion data (namespace ICSharpCode.NRefactory.Completion): an entry of a completion
-// list with its texts, category, display flags and overloads, and the entry of a variable.
+// list with its texts, category, display flags and overloads, and the entry of a variable; and the factory interface
+// (namespace ICSharpCode.NRefactory.CSharp.Completion) that the completion engine makes entries with.
 using System;
 using System.Collections.Generic;
 
@@ -42,5 +43,16 @@ namespace ICSharpCode.NRefactory.Completion
     public interface IVariableCompletionData : ICompletionData
     {
         ICSharpCode.NRefactory.TypeSystem.IVariable Variable { get; }
+    }
+}
+
+namespace ICSharpCode.NRefactory.CSharp.Completion
+{
+    /// <summary>
+    /// What the completion engine makes its entries with; no engine stands behind the stand-in, so nothing here calls
+    /// its implementers' methods.
+    /// </summary>
+    public interface ICompletionDataFactory
+    {
     }
 }

@@ -9,6 +9,30 @@ namespace ICSharpCode.NRefactory.TypeSystem
     public interface IType
     {
         string Name { get; }
+
+        string FullName { get; }
+
+        /// <summary>The type's definition, or null for a type that has none (a type parameter, an unknown type).</summary>
+        ITypeDefinition GetDefinition();
+    }
+
+    public interface ITypeParameter : IType
+    {
+    }
+
+    public interface INamespace : ISymbol
+    {
+    }
+
+    /// <summary>A member as parsed, before it is resolved.</summary>
+    public interface IUnresolvedMember
+    {
+        string Name { get; }
+    }
+
+    /// <summary>A type definition as parsed, before it is resolved.</summary>
+    public interface IUnresolvedTypeDefinition
+    {
     }
 
     public enum SymbolKind
@@ -73,6 +97,10 @@ namespace ICSharpCode.NRefactory.TypeSystem
         IType ReturnType { get; }
     }
 
+    public interface IEvent : IMember
+    {
+    }
+
     public interface IVariable : ISymbol
     {
         IType Type { get; }
@@ -120,6 +148,10 @@ namespace ICSharpCode.NRefactory.TypeSystem.Implementation
 
         public string Name { get; }
 
+        public string FullName => this.DeclaringType != null ? this.DeclaringType.FullName + "." + this.Name : this.Name;
+
+        public ITypeDefinition GetDefinition() => this;
+
         public SymbolKind SymbolKind => SymbolKind.TypeDefinition;
 
         public IType DeclaringType { get; set; }
@@ -148,6 +180,11 @@ namespace ICSharpCode.NRefactory.Documentation
 
 namespace ICSharpCode.NRefactory.CSharp.TypeSystem
 {
+    /// <summary>Where a C# name is resolved (the compilation, the current type and member); the stand-in holds none.</summary>
+    public class CSharpTypeResolveContext
+    {
+    }
+
     public class CSharpUnresolvedFile : ICSharpCode.NRefactory.TypeSystem.IUnresolvedFile
     {
         public string FileName { get; set; }
