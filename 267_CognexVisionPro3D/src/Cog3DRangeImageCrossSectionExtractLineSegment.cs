@@ -355,7 +355,7 @@ namespace Cognex.VisionPro3D {
                         defaultSpaceName = this.Parent.InternalProfile.GetProfileDefaultSpace();
                         // Gets the transform from the segment's selected space to the profile
                         // default space, so the result can be drawn over the image in that space.
-                        transformer = global::Module1.dse(this.Parent.InternalProfile.ProfileSpaceTree.GetTransform(defaultSpaceName, cogLineSegment.SelectedSpaceName));
+                        transformer = Cog3DRangeImageCrossSectionSupport.dse(this.Parent.InternalProfile.ProfileSpaceTree.GetTransform(defaultSpaceName, cogLineSegment.SelectedSpaceName));
                         inImageLineSeg = new CogLineSegment((this.ResultObject as CogLineSegment));
                         inImageLineSeg = inImageLineSeg.MapLinear(transformer, CogCopyShapeConstants.GeometryOnly);
                         // The "@\" prefix is prepended to the default space name before it is used

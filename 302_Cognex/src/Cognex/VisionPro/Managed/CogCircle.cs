@@ -87,6 +87,30 @@ namespace Cognex.VisionPro
             return box;
         }
 
+        /// <summary>
+        /// The circle mapped through the transform: an ellipse centred on the mapped centre whose radii are the radius
+        /// times the singular values of the transform's matrix, turned to the larger one's direction.
+        /// </summary>
+        public CogEllipse MapLinear(CogTransform2DLinear transform, CogCopyShapeConstants copyFlags)
+        {
+            if (transform == null) throw new ArgumentNullException(nameof(transform));
+            double cx, cy, a, b, c, d;
+            transform.MapPoint(mCenterX, mCenterY, out cx, out cy);
+            transform.MapVector(1, 0, out a, out c);
+            transform.MapVector(0, 1, out b, out d);
+            double e = (a + d) / 2, f = (a - d) / 2, g = (c + b) / 2, h = (c - b) / 2;
+            double q = Math.Sqrt(e * e + h * h), r = Math.Sqrt(f * f + g * g);
+            CogEllipse mapped = new CogEllipse();
+            if ((copyFlags & CogCopyShapeConstants.BasicGraphics) != 0)
+            {
+                mapped.Color = Color; mapped.LineStyle = LineStyle; mapped.LineWidthInScreenPixels = LineWidthInScreenPixels;
+                mapped.Interactive = Interactive; mapped.TipText = TipText;
+            }
+            mapped.SelectedSpaceName = SelectedSpaceName;
+            mapped.SetCenterRadiusXYRotation(cx, cy, mRadius * (q + r), mRadius * Math.Abs(q - r), (Math.Atan2(g, f) + Math.Atan2(h, e)) / 2);
+            return mapped;
+        }
+
         public override object Clone() { return new CogCircle(this); }
     }
 }

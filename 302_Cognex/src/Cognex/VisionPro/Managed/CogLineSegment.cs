@@ -21,9 +21,11 @@ namespace Cognex.VisionPro
         public const long SfLength = 2199023255552L;
         public const long SfMidpointX = 4398046511104L;
         public const long SfMidpointY = 8796093022208L;
+        public const long SfEndPointAdornment = 549755813888L;
 
         private double mStartX, mStartY, mEndX = 1, mEndY;
         private CogLineSegmentDOFConstants mGraphicDOFEnable = CogLineSegmentDOFConstants.All;
+        private CogLineSegmentAdornmentConstants mEndPointAdornment = CogLineSegmentAdornmentConstants.None;
 
         public CogLineSegment() { }
 
@@ -32,6 +34,7 @@ namespace Cognex.VisionPro
         {
             mStartX = other.mStartX; mStartY = other.mStartY; mEndX = other.mEndX; mEndY = other.mEndY;
             mGraphicDOFEnable = other.mGraphicDOFEnable;
+            mEndPointAdornment = other.mEndPointAdornment;
         }
 
         public double StartX { get { return mStartX; } set { SetStartEnd(value, mStartY, mEndX, mEndY); } }
@@ -47,6 +50,13 @@ namespace Cognex.VisionPro
         {
             get { return mGraphicDOFEnable; }
             set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
+        }
+
+        /// <summary>The mark drawn at the end point (an arrow shows the segment's direction).</summary>
+        public CogLineSegmentAdornmentConstants EndPointAdornment
+        {
+            get { return mEndPointAdornment; }
+            set { if (value == mEndPointAdornment) return; mEndPointAdornment = value; OnChanged(SfEndPointAdornment); }
         }
 
         public void SetStartEnd(double startX, double startY, double endX, double endY)
@@ -109,6 +119,12 @@ namespace Cognex.VisionPro
             box.SelectedSpaceName = SelectedSpaceName;
             box.SetXYWidthHeight(Math.Min(mStartX, mEndX), Math.Min(mStartY, mEndY), Math.Abs(mEndX - mStartX), Math.Abs(mEndY - mStartY));
             return box;
+        }
+
+        /// <summary>A copy whose start and end are mapped through the transform.</summary>
+        public CogLineSegment MapLinear(CogTransform2DLinear transform, CogCopyShapeConstants copyFlags)
+        {
+            return (CogLineSegment)Map(transform, copyFlags);
         }
 
         public override object Clone() { return new CogLineSegment(this); }

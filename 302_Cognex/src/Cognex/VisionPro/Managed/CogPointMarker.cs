@@ -78,6 +78,12 @@ namespace Cognex.VisionPro
             return box;
         }
 
+        /// <summary>A copy mapped through the transform (see Map).</summary>
+        public CogPointMarker MapLinear(CogTransform2DLinear transform, CogCopyShapeConstants copyFlags)
+        {
+            return (CogPointMarker)Map(transform, copyFlags);
+        }
+
         public override object Clone() { return new CogPointMarker(this); }
     }
 }
