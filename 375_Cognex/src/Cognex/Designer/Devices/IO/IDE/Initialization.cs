@@ -17,11 +17,11 @@ namespace Cognex.Designer.Devices.IO.IDE
 		public bool Initialize()
 		{
 			// The document provider is registered before the type editors that refer to it.
-			DocumentManager.RegisterDocumentProvider(new global::Providers.DocumentProvider());
+			DocumentManager.RegisterDocumentProvider(new global::CommCardDocuments.CommCardDocumentProvider());
 
 			// Communication card components are edited through the document provider itself, not a
 			// separate editor class.
-			TypeEditorLibrary.RegisterEditorByType(typeof(ICommunicationCardComponent), typeof(global::Providers.DocumentProvider));
+			TypeEditorLibrary.RegisterEditorByType(typeof(ICommunicationCardComponent), typeof(global::CommCardDocuments.CommCardDocumentProvider));
 			TypeEditorLibrary.RegisterEditorByType(typeof(PinCollectionVisibility), typeof(PinCollectionVisibilityEditor));
 			TypeEditorLibrary.RegisterEditorByType(typeof(EditablePrioEventID), typeof(EditablePrioEventIDEditor));
 			TypeEditorLibrary.RegisterEditorByType(typeof(NotificationSettings), typeof(NotificationSettingsEditor));

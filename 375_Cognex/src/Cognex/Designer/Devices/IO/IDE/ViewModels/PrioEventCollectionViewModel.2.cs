@@ -55,7 +55,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			if (null != Host.Register)
 			{
 				this.ScriptService =
-				Host.Register.GetComponent(Constants.ScriptServiceName) as ScriptService;
+				Host.Register.GetComponent(Constants.KScriptService) as ScriptService;
 
 				if (null == this.ScriptService)
 				{
@@ -140,7 +140,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 					yield break;
 				}
 
-				var currentScriptService = Host.Register.GetComponent(Constants.ScriptServiceName) as ScriptService;
+				var currentScriptService = Host.Register.GetComponent(Constants.KScriptService) as ScriptService;
 
 				if (null == currentScriptService)
 				{
@@ -404,7 +404,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 				return;
 			}
 
-			var scriptService = Host.Register.GetComponent(Constants.ScriptServiceName)as ScriptService;
+			var scriptService = Host.Register.GetComponent(Constants.KScriptService)as ScriptService;
 
 			var arguments = this.commCard.HostNotificationArguments;
 
@@ -458,7 +458,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 				return;
 			}
 
-			if (Host.Register.GetComponent(Constants.ScriptServiceName)is not ScriptService scriptService)
+			if (Host.Register.GetComponent(Constants.KScriptService)is not ScriptService scriptService)
 			{ return; }
 
 
@@ -487,7 +487,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 		private void this_CommCard_eventsChanged(object sender, PrecisionIOEventsChangedEventArgs e)
 		{
 			List<IPrioEvent> missingSubjects = null;
-			if (PrioEventChangeCause.EventCreated == e.EventCause)
+			if (PrioEventChangeCause.CollectionReplaced == e.EventCause)
 			{
 				// Reassigning the collection deregisters and disposes every existing view model
 				// and rebuilds them from the model, including host notifications.
@@ -495,7 +495,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 				this.RefreshOutputBanks();
 			}
-			else if (PrioEventChangeCause.CacheRefreshed == e.EventCause)
+			else if (PrioEventChangeCause.CollectionCountChanged == e.EventCause)
 			{
 				// These are view models whose subject is no longer in the model; they are
 				// deregistered and disposed.
@@ -519,7 +519,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 					this.RegisterEvent(eventModel);
 				}
 			}
-			else if (PrioEventChangeCause.CacheCleared == e.EventCause)
+			else if (PrioEventChangeCause.Undefined == e.EventCause)
 			{
 				// View models are cleared only when the model's collection is really empty.
 				if (!this.commCard.EventCollection.Any())
