@@ -4,6 +4,7 @@ using Cognex.Designer.Sequences.Internal;
 using Cognex.InSight;
 using Cognex.InSight.Controls.ViewModels.PropertySheet;
 using Cognex.InSight.Remoting.Serialization;
+using Task = System.Threading.Tasks.Task;
 
 namespace Cognex.Designer.InSight.IDE;
 

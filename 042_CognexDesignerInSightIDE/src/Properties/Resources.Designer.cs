@@ -2075,5 +2075,13 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("SpreadheetViewChartFullPathFormat", resourceCulture);
             }
         }
+
+        public static string EditRegion
+        {
+            get
+            {
+                return ResourceManager.GetString("EditRegion", resourceCulture);
+            }
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
         /// <param name="descriptor">The image acquisition property descriptor.</param>
         /// <param name="acqService">The Vision Sensor's acquisition service.</param>
         public AutoWhiteBalancePropertyBasedMockArgument(int argIndex, UntypedDescribedProperty descriptor, IAcqSystemService acqService) 
-            : base(argIndex, descriptor, SolmetorFunctionArgTypes.SOLMETOR_FUNCTION_ARG_TYPE_PRESS, acqService, true)
+            : base(argIndex, descriptor, SolmetorFunctionArgTypes.SolmetorFunctionArgButton, acqService, true)
         {
             // A descriptor value that is not an int, or is null, leaves the current value at 0.
             CurrentValue = (descriptor.Value as int?).GetValueOrDefault();

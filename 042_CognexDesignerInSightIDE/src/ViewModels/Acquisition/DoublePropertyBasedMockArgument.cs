@@ -28,7 +28,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
         public DoublePropertyBasedMockArgument(int argIndex,
             UntypedDescribedProperty descriptor,
             IAcqSystemService acqService,
-            bool runSequenceOnChange = true) : base(argIndex: argIndex, property: descriptor, argType: Cognex.InSight.Internal.SolmetorFunctionArgTypes.ArgTypeDouble, acqService: acqService, runSequenceOnChange: runSequenceOnChange)
+            bool runSequenceOnChange = true) : base(argIndex: argIndex, property: descriptor, argType: Cognex.InSight.Internal.SolmetorFunctionArgTypes.Float, acqService: acqService, runSequenceOnChange: runSequenceOnChange)
         {
             // Only a boxed double is taken; a null or any other boxed type, including an int,
             // falls back to 0.

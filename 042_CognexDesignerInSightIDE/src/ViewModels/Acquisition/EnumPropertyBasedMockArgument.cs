@@ -24,7 +24,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
             IAcqSystemService acqService) : base(
                 argIndex: argIndex,
                 property: property,
-                argType: Cognex.InSight.Internal.SolmetorFunctionArgTypes.ArgTypeInt32,
+                argType: Cognex.InSight.Internal.SolmetorFunctionArgTypes.Int,
                 acqService: acqService)
         {
             // Only a boxed int is taken; a boxed enum value or null falls back to 0, which need

@@ -1,0 +1,18 @@
+using System;
+using Cognex.InSight.Services;
+
+namespace Cognex.InSight.Controls.ViewModels
+{
+    /// <summary>
+    /// What a property sheet is opened with: the service that writes its expression back to the edited cell.
+    /// </summary>
+    public class PropertySheetConfiguration
+    {
+        public PropertySheetConfiguration(IPropertySheetService propertySheetService)
+        {
+            PropertySheetService = propertySheetService ?? throw new ArgumentNullException(nameof(propertySheetService));
+        }
+
+        public IPropertySheetService PropertySheetService { get; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace Cognex.InSight.Remoting.Serialization
+{
+    /// <summary>
+    /// A sensor property described for editing without its type fixed at compile time: its name, its value boxed,
+    /// and whether every change of it is sent to the sensor at once.
+    /// </summary>
+    public class UntypedDescribedProperty
+    {
+        public UntypedDescribedProperty(string propertyName)
+        {
+            PropertyName = propertyName;
+        }
+
+        public string PropertyName { get; }
+
+        public object Value { get; set; }
+
+        public bool ShouldAlwaysUpdate { get; set; }
+    }
+}
