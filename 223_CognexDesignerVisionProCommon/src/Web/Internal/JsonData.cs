@@ -139,18 +139,18 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
             if (contour != null)
             {
                 CogGeneralContourSegmentIterator segmentIterator = (CogGeneralContourSegmentIterator)contour.CreateSegmentIterator(0);
-                ICogGeneralContourLineSegmentIterator lineSegmentIterator = segmentIterator.OwnedLineSegmentIterator;
-                ICogGeneralContourEllipticalArcSegmentIterator ellipticalArcSegmentIterator = segmentIterator.OwnedEllipticalArcSegmentIterator;
+                var lineSegmentIterator = segmentIterator.OwnedLineSegmentIterator;
+                var ellipticalArcSegmentIterator = segmentIterator.OwnedEllipticalArcSegmentIterator;
                 // Segment types other than line and elliptical arc add nothing. The owned
                 // iterators are read at each step, after the segment type is checked.
                 while (!segmentIterator.IsEnd)
                 {
-                    if (segmentIterator.SegmentType == CogGeneralContourSegmentTypeConstants.LineSegment)
+                    if (segmentIterator.SegmentType == CogGeneralContourSegmentTypeConstants.Line)
                     {
                         grahics.Add(GraphicsHelper.CreateCjsShapeFromGraphic(lineSegmentIterator.CreateLineSegment()));
 
                     }
-                    else if (segmentIterator.SegmentType == CogGeneralContourSegmentTypeConstants.EllipticalArcSegment)
+                    else if (segmentIterator.SegmentType == CogGeneralContourSegmentTypeConstants.EllipticalArc)
                     {
                         CogEllipticalArc arc = ellipticalArcSegmentIterator.CreateEllipticalArc();
                         grahics.Add(CreateArcData_70(arc));

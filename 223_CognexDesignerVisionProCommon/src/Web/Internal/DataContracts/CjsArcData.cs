@@ -8,6 +8,15 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal.DataContracts
     [DataContract(Name = "Arc")]
     public class CjsArcData : CjsShapeBase
     {
+        public CjsArcData() { }
+
+        /// <summary>An arc about (x, y): start angle0 and span angle1 in degrees, radius, direction, colour, thickness and source.</summary>
+        public CjsArcData(float x, float y, float angle0, float angle1, float radius, bool rotateClockwise, long color = DefaultColor, int lineThickness = 1, string source = "")
+        {
+            X = x; Y = y; Angle0 = angle0; Angle1 = angle1; Radius = radius; RotateClockwise = rotateClockwise;
+            Color = color; LineThickness = lineThickness; Source = source;
+        }
+
         /// <summary>
         /// Gets/Sets the x coordinate
         /// </summary>

@@ -9,6 +9,15 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal.DataContracts
     [DataContract(Name = "Parallelogram")]
     public class CjsParallelogramData : CjsShapeBase
     {
+        public CjsParallelogramData() { }
+
+        /// <summary>Three vertices, all x values first and then all y values, with colour, thickness and source.</summary>
+        public CjsParallelogramData(double x0, double x1, double x2, double y0, double y1, double y2, long color = DefaultColor, int lineThickness = 1, string source = "")
+        {
+            X0 = x0; X1 = x1; X2 = x2; Y0 = y0; Y1 = y1; Y2 = y2;
+            Color = color; LineThickness = lineThickness; Source = source;
+        }
+
         [DataMember(Name = "x0")]
         public double X0 { get; set; }
 

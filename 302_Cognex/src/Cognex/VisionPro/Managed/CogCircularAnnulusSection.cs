@@ -108,6 +108,19 @@ namespace Cognex.VisionPro
             return SectionGeometry.Box(this, mCenterX, mCenterY, mRadius, mRadius, 0, mAngleStart, mAngleSpan, mRadialScale);
         }
 
+        /// <summary>
+        /// The arc at radialFraction across the section: 0 gives the arc of Radius, 1 the arc of Radius times
+        /// RadialScale, values between lie linearly between. With BasicGraphics the arc takes the section's look.
+        /// </summary>
+        public CogCircularArc CreateCircularArc(double radialFraction = 0.5, CogCopyShapeConstants copyFlags = CogCopyShapeConstants.All)
+        {
+            CogCircularArc arc = new CogCircularArc();
+            arc.SelectedSpaceName = SelectedSpaceName;
+            if ((copyFlags & CogCopyShapeConstants.BasicGraphics) != 0) { arc.Color = Color; arc.LineStyle = LineStyle; arc.LineWidthInScreenPixels = LineWidthInScreenPixels; }
+            arc.SetCenterRadiusAngleStartAngleSpan(mCenterX, mCenterY, mRadius * (1 + radialFraction * (mRadialScale - 1)), mAngleStart, mAngleSpan);
+            return arc;
+        }
+
         public override object Clone() { return new CogCircularAnnulusSection(this); }
     }
 

@@ -107,6 +107,20 @@ namespace Cognex.VisionPro
             return SectionGeometry.Box(this, mCenterX, mCenterY, mRadiusX, mRadiusY, mRotation, mAngleStart, mAngleSpan, mRadialScale);
         }
 
+        /// <summary>
+        /// The arc at radialFraction across the section: 0 gives the arc of RadiusX and RadiusY, 1 the arc of both
+        /// times RadialScale, values between lie linearly between. With BasicGraphics the arc takes the section's look.
+        /// </summary>
+        public CogEllipticalArc CreateEllipticalArc(double radialFraction = 0.5, CogCopyShapeConstants copyFlags = CogCopyShapeConstants.All)
+        {
+            double scale = 1 + radialFraction * (mRadialScale - 1);
+            CogEllipticalArc arc = new CogEllipticalArc();
+            arc.SelectedSpaceName = SelectedSpaceName;
+            if ((copyFlags & CogCopyShapeConstants.BasicGraphics) != 0) { arc.Color = Color; arc.LineStyle = LineStyle; arc.LineWidthInScreenPixels = LineWidthInScreenPixels; }
+            arc.SetCenterRadiusXYRotationAngleStartAngleSpan(mCenterX, mCenterY, mRadiusX * scale, mRadiusY * scale, mRotation, mAngleStart, mAngleSpan);
+            return arc;
+        }
+
         public override object Clone() { return new CogEllipticalAnnulusSection(this); }
     }
 }
