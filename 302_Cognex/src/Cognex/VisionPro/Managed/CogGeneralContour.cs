@@ -7,7 +7,8 @@ namespace Cognex.VisionPro
     /// <summary>
     /// A contour of line segments and elliptical arcs, in order, held in managed memory. It stands in for the
     /// engine's wrapper of the same name (CogGeneralContour.cs), which points into the native engine that is not
-    /// rebuilt; it holds what the drawing callers use: adding segments and walking them with a segment iterator.
+    /// rebuilt; it holds what the drawing callers use: walking the segments with a segment iterator (the callers that
+    /// add segments, in 224 and 412, stay out for other reasons, so no adder is written yet).
     /// Each segment is kept as its own shape (a CogLineSegment or a CogEllipticalArc). The state flags are the wrapper's.
     /// </summary>
     [Serializable]
@@ -26,21 +27,6 @@ namespace Cognex.VisionPro
         }
 
         public int SegmentCount { get { return mSegments.Count; } }
-
-        /// <summary>Adds a line segment from (startX, startY) to (endX, endY) at the end of the contour.</summary>
-        public void AddLineSegment(double startX, double startY, double endX, double endY)
-        {
-            mSegments.Add(new CogLineSegment { StartX = startX, StartY = startY, EndX = endX, EndY = endY });
-            OnChanged(SfSegmentCount);
-        }
-
-        /// <summary>Adds a copy of the arc at the end of the contour.</summary>
-        public void AddEllipticalArcSegment(CogEllipticalArc arc)
-        {
-            if (arc == null) throw new ArgumentNullException(nameof(arc));
-            mSegments.Add(new CogEllipticalArc(arc));
-            OnChanged(SfSegmentCount);
-        }
 
         /// <summary>An iterator standing on the segment at index (at the end when index is SegmentCount).</summary>
         public CogGeneralContourSegmentIterator CreateSegmentIterator(int index)
