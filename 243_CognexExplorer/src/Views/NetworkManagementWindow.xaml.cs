@@ -7,9 +7,7 @@ namespace Cognex.Explorer.Views
     {
         public NetworkManagementWindow()
         {
-            // DataContext is set before InitializeComponent so bindings resolve against the view
-            // model when the XAML loads.
-            DataContext = new NetworkAdapterViewModel();
+            // The opener (NetworkManagementViewModel) sets DataContext to itself.
             InitializeComponent();
         }
     }
