@@ -7,7 +7,6 @@ using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Internal.TypeLoader;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Core.Tags;
-using Cognex.Designer.Core.Tags.Internal.Tags;
 using Cognex.Designer.Scripting.CSharp;
 using Cognex.Designer.Scripting.IDE;
 using Cognex.Designer.Scripting.IDE.Documents;

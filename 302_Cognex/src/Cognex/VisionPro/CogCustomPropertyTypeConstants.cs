@@ -55,6 +55,7 @@ namespace Cognex.VisionPro
         // The names that the custom property list and its access (part 222) give these types.
         Enumeration = TypeEnum,
         Command = TypeCommand,
+        Category = TypeCategory,
         Boolean = TypeBoolean,
         Unknown = TypeUnknown,
         None = TypeUnknown
