@@ -9,7 +9,7 @@ namespace MivaNix
         string SelectedSpaceName { get; set; }
     }
 
-    public interface IGraphic
+    public interface IGraphic : IChangedEvent
     {
     }
 
@@ -127,7 +127,7 @@ namespace MivaNix
         double TotalTime { get; }
     }
 
-    public interface IShape
+    public interface IShape : IChangedEvent
     {
         string SelectedSpaceName { get; set; }
 

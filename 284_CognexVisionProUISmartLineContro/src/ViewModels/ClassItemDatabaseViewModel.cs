@@ -280,7 +280,7 @@ namespace Cognex.VisionProUI.SmartLine.Controls.ViewModels
     {
       // Only selection changes on composite shapes matter; other flags and graphic types are
       // ignored.
-      if((e.StateFlags & GraphicInteractiveBase.ChangedStateFlags.Selected) != 0 && (sender is CompositeShape))
+      if((e.StateFlags & GraphicInteractiveBase.SfSelected) != 0 && (sender is CompositeShape))
       {
         SetShapeFromSmartLineResults();
       }

@@ -185,7 +185,7 @@ namespace Cognex.VisionProUI.SmartLine.Controls.ViewModels
         private void _classItem_Changed(object sender, ChangedEventArgs e)
         {
             // Only a change to the Class state affects Name; other flags are ignored.
-            if ((e.StateFlags & ClassItem.State.Class) != 0)
+            if ((e.StateFlags & ClassItem.SfClass) != 0)
             {
                 OnPropertyChanged(nameof(Name));
             }

@@ -184,7 +184,7 @@ namespace Cognex.VisionProUI.SmartLine.Controls.ViewModels
 
         private void SelectedGraphics_Changed(object sender, ChangedEventArgs e)
         {
-            if ((e.StateFlags & GraphicInteractiveBase.State.Selected) != 0)
+            if ((e.StateFlags & GraphicInteractiveBase.SfSelected) != 0)
             {
                // Only Selected-state changes update the row; other graphic changes are ignored.
                SelectedItem = GetSelectedGraphics();

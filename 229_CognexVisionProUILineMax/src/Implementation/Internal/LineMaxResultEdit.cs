@@ -1,3 +1,4 @@
+using Vision = MivaNix;
 using System;
 using System.Windows.Forms;
 
