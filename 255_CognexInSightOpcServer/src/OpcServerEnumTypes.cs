@@ -15,7 +15,12 @@ namespace Cognex.InSight.Opc.Server
 
         OpcTest = 5,
 
-        OpcDisconnected = 6
+        OpcDisconnected = 6,
+
+        // the names the OPC controls (068) give the same states
+        Running = OpcRunning, Failed = OpcFailed, NoConfig = OpcNoConfig, Suspended = OpcSuspended, Test = OpcTest, Disconnected = OpcDisconnected,
+        // the tray icon's (068) state between suspended and running: value not in the sources: the next free one
+        InService = 7
     }
 
     /// <summary>
@@ -51,7 +56,10 @@ namespace Cognex.InSight.Opc.Server
 
         FailedToSendData = 13,
 
-        ConnectionDropped = 14
+        ConnectionDropped = 14,
+
+        // the states the OPC controls' sensor tree (068) reads from a sensor that answered: values not in the sources: the next free ones
+        ConfiguredForOPC = 15, NotConfiguredForOPC = 16
     }
 
     /// <summary>
@@ -193,7 +201,10 @@ namespace Cognex.InSight.Opc.Server
 
         InvalidInitialValue = 19,
 
-        InvalidAccess = 20
+        InvalidAccess = 20,
+
+        // the names the OPC controls (068) give no error
+        eNoError = NoError, Ok = NoError
     }
 
     /// <summary>
@@ -280,7 +291,10 @@ namespace Cognex.InSight.Opc.Server
 
         Chinese = 6,
 
-        Korean = 7
+        Korean = 7,
+
+        // the OPC controls (068) show an unset language as the default one
+        Invalid = Default
     }
 
     /// <summary>
@@ -324,7 +338,11 @@ namespace Cognex.InSight.Opc.Server
 
         SuspendedDisconnected = 17,
 
-        OfflineStillConnected = 18
+        OfflineStillConnected = 18,
+
+        // the names the OPC controls (068) give the same details
+        ConfigurationRead = ConfigRead, ConfigurationWritten = ConfigWritten, ConfigurationAccess = ConfigAccess, ConfigurationInvalid = ConfigInvalid,
+        ConfigurationNotFound = ConfigNotFound, ConfigurationInUse = ConfigInUse, StartRunning = StartedRunning
     }
 
     /// <summary>
@@ -337,5 +355,8 @@ namespace Cognex.InSight.Opc.Server
         ConfigFile = 1,
 
         OpcEventLog = 2,
+
+        // the names the OPC controls (068) give the same sources
+        OpcServer = Server, ConfigurationFile = ConfigFile, EventLog = OpcEventLog,
     }
 }

@@ -1052,7 +1052,11 @@ namespace Cognex.InSight.Sensor
         // The EZ-Builder view (140) names the CC-Link I/O module so; Driver: value not in the sources: the next free one
         CcLinkIOModule = CIO_Micro_CC, Driver = 17,
         // The EZ-Builder view (140) labels this module's lines too; value not in the sources: the next free one
-        ButtonFlash = 18
+        ButtonFlash = 18,
+        // The discrete I/O dialog's (332) names, by the module texts it shows for them (Local: Standard, Expansion: CIO-1450,
+        // Wago750_352: CIO-1400, WagoDIN: WAGO 750-341, CognexOne: CIO-Micro); Ethernet: value not in the sources: the next free one
+        None = CIO_None, Local = CIO_Standard, Expansion = CIO_1450, Expansion1460 = CIO_1460, Wago750_352 = CIO_1400, WagoDIN = WAGO_750_341,
+        CognexOne = CIO_Micro, CognexOneCC = CIO_Micro_CC, Ethernet = 19
     }
 
     [Guid("848C0B30-82BF-43C8-AFA2-C8952549F01F"), Serializable()]

@@ -19,6 +19,8 @@ namespace Cognex.InSight.Internal
 		VALIDATE = 4,
 		CHECK_AGAINST = 5,
 		UPDATE_ON_DISCONNECT = 6,
-		IS_CRC_MSG_LAST = 7
+		IS_CRC_MSG_LAST = 7,
+		// The emulator's message before it saves a job (332); value not in the sources: the next free one.
+		SCREEN_ZERO = 8
 	}
 }
