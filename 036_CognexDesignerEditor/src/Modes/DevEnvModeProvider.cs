@@ -43,6 +43,9 @@ namespace Cognex.Designer.Editor.Modes
         Play = Playback,
         Help = 7,
         Preview = 8,
+
+        // part 189's file actions of another version: the design mode (the built ones give Design)
+        Project = Program,
     }
 
     /// <summary>

@@ -77,7 +77,10 @@ namespace Cognex.Designer.IDE.MainMenu
     MenuCommand = MenuItem,
 
     /// <summary>A toggle of the toolbar's advanced set (value not in the sources).</summary>
-    AdvancedToggle = Toolbar | 1024
+    AdvancedToggle = Toolbar | 1024,
+
+    /// <summary>Menu, toolbar and key (part 189's file actions of another version name it where the built ones give All).</summary>
+    AlwaysEnabled = All
   }
 
   /// <summary>

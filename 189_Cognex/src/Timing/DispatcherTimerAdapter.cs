@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Threading;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal.Process;
+using Cognex.Designer.Properties;
 using NLog;
 
 namespace Timing

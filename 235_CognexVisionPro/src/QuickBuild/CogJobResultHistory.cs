@@ -25,7 +25,17 @@ namespace Cognex.VisionPro.QuickBuild
 			/// <summary>
 			/// Store the results from Done signals indicating something went wrong.
 			/// </summary>
-			Failures
+			Failures,
+
+			/// <summary>
+			/// Part 240's queue switch names All so (its left half, drawn with the pass, warn and fail marks).
+			/// </summary>
+			Unvisited = All,
+
+			/// <summary>
+			/// Part 240's queue switch names Failures so (its right half, drawn with the fail mark only).
+			/// </summary>
+			Visited = Failures
 		};
 	}
 

@@ -148,5 +148,14 @@ namespace Cognex.Designer.Properties {
                 return ResourceManager.GetString("SaveAs", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string (the message logged when a timer's Tick handler throws).
+        /// </summary>
+        public static string TimerEventUnhandledException {
+            get {
+                return ResourceManager.GetString("TimerEventUnhandledException", resourceCulture);
+            }
+        }
     }
 }
