@@ -16,7 +16,7 @@ namespace Cognex.InSight.Opc.Controls.Resources
         internal static string SaveEventLog { get { return "Save Event Log"; } }
         internal static string LogSaveFailed { get { return "The event log could not be saved."; } }
         internal static string LogPrintFailed { get { return "The event log could not be printed."; } }
-        internal static string ServerTitle { get { return "In-Sight OPC Server"; } }
+        internal static string ServerTitle { get { return "OPC Server"; } }
         internal static string InvalidUserName { get { return "Invalid user name"; } }
         internal static string InvalidPassword { get { return "Invalid password"; } }
         internal static string OptionsCorrupt { get { return "The options file is corrupt and will be replaced by the default options."; } }
