@@ -50,6 +50,15 @@ namespace Cognex.Designer.InSight.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string: the message logged when a multi-camera device tag or function ({0}) cannot be registered.
+        /// </summary>
+        public static string Could_not_register_the_InSight_Multicam {
+            get {
+                return ResourceManager.GetString("Could_not_register_the_InSight_Multicam", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to ID.
         /// </summary>
         public static string IdText {
@@ -739,6 +748,15 @@ namespace Cognex.Designer.InSight.Properties {
         public static string MasterDevice {
             get {
                 return ResourceManager.GetString("MasterDevice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the message when a multi-camera device function is added without a name, return type or arguments.
+        /// </summary>
+        public static string Multicam_functions_require_a_valid_function_name_to_be_created {
+            get {
+                return ResourceManager.GetString("Multicam_functions_require_a_valid_function_name_to_be_created", resourceCulture);
             }
         }
         

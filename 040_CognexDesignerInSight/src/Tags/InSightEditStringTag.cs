@@ -15,6 +15,10 @@ namespace Cognex.Designer.InSight.Tags
     /// </summary>
     public class InSightEditStringTag : InSightTag, IZoneProvider
     {
+        public InSightEditStringTag(IRegister register, IWebElementCreator creator, ISpreadsheetContainer spreadsheetContainer, string cellName) : base(register, creator, spreadsheetContainer, cellName, string.Empty)
+        {
+        }
+
         protected override Type GetDataType()
         {
             return typeof(string);

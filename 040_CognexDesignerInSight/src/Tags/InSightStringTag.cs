@@ -19,6 +19,10 @@ namespace Cognex.Designer.InSight.Tags
 	/// </summary>
 	public class InSightStringTag : InSightTag, IZoneProvider
 	{
+		public InSightStringTag(IRegister register, IWebElementCreator creator, ISpreadsheetContainer spreadsheetContainer, string cellName) : base(register, creator, spreadsheetContainer, cellName, string.Empty)
+		{
+		}
+
 		protected override Type GetDataType()
 		{
 			return typeof(string);
