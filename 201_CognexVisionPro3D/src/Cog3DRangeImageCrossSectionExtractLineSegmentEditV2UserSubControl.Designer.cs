@@ -1,6 +1,5 @@
 namespace Cognex.VisionPro3D
 {
-    [System.ComponentModel.ToolboxItem(false)]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "The complexity of the class is due to a good feature set where all the assembly classes work together")]
     public partial class Cog3DRangeImageCrossSectionExtractLineSegmentEditV2 : Cognex.VisionPro.CogEditControlBaseV2
     {

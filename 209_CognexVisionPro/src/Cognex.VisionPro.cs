@@ -14,6 +14,7 @@ namespace Cognex.VisionPro
         DuplicateIsError = 0,
         ReplaceDuplicate = 1,
         IgnoreDuplicate = 2,
+        Recalibrate = 3,
 
     }
 

@@ -225,6 +225,7 @@ namespace Cognex.VisionPro3D
         RightToLeft = 1,
         Sharpness = 2,
         AlongAngleDirection = 3,
+        DirectionAngle = AlongAngleDirection,
     }
 
     /// <summary>
@@ -263,6 +264,9 @@ namespace Cognex.VisionPro3D
         DirectionFromPredefinedList = 0,
         DirectionFromAngle = 1,
         DirectionFromLineSegment = 2,
+        PredefinedList = DirectionFromPredefinedList,
+        FixAngle = DirectionFromAngle,
+        BasedOnLineSegment = DirectionFromLineSegment,
     }
 
     public enum Cog3DRangeImageCrossSectionExtractPointLineSegmentDirectionConstants : int
@@ -271,6 +275,8 @@ namespace Cognex.VisionPro3D
         OppositeOfLineSegment = 1,
         LeftPerpendicular = 2,
         RightPerpendicular = 3,
+        MinusLeftPerpendicular = 4,
+        MinusRightPerpendicular = 5,
     }
 
     [System.Flags]
@@ -336,6 +342,9 @@ namespace Cognex.VisionPro3D
         Value = 16,
         AreaResult = 32,
         Circle = 64,
+        Line = LineSegment,
+        CircleGauge = Circle,
+        Position = Point,
     }
 
     /// <summary>
@@ -371,6 +380,7 @@ namespace Cognex.VisionPro3D
     {
         ProfileDefaultSpace = 0,
         ProfileSelectedSpace = 1,
+        PixelSpace = 2,
     }
 
     [System.Flags]

@@ -139,6 +139,7 @@ namespace Cognex.VisionPro3D
 
 
 
+#if NATIVE_ENGINE // constructors over the engine's native vectors, which are not rebuilt
 		internal Cog3DVect3ShapeCollection (IntPtr initialNORBELORIntPtr, [MarshalAs(UnmanagedType.U1)] bool deepCopy) :
 			base (initialNORBELORIntPtr, deepCopy)
 		{
@@ -150,6 +151,7 @@ namespace Cognex.VisionPro3D
 			base(InitialNORBELOR)
 		{
 		}
+#endif
 
 
 		private void CleanupDotNetMemory ()

@@ -37,14 +37,21 @@ namespace Cognex.VisionPro3D
 
 		public string RootName { get { return Root; } }
 
-		/// <summary>Full name of a space given by its full name, or by its path under the root.</summary>
+		/// <summary>Full name of a space given by its full name, by its path under the root, or by the end of its path.</summary>
 		public string ResolvePartialName(string name)
 		{
 			if (string.IsNullOrEmpty(name)) throw new ArgumentException("A space name is required.", "name");
 			string full = name.StartsWith(Root, StringComparison.Ordinal) ? name : Root + "\\" + name.TrimStart('.').TrimStart('\\');
 			if (full == Root + "\\") full = Root;
 			if (full != Root && !mSpaces.ContainsKey(full))
-				throw new Cog3DException("No 3D coordinate space named " + name + ".");
+			{
+				// A partial name: the one space whose path ends in it (a fixture's space under the sensor's).
+				string found = null;
+				foreach (string key in mSpaces.Keys)
+					if (!name.StartsWith(Root, StringComparison.Ordinal) && key.EndsWith(full.Substring(Root.Length), StringComparison.Ordinal))
+						found = found == null ? key : throw new Cog3DException("More than one 3D coordinate space is named " + name + ".");
+				return found ?? throw new Cog3DException("No 3D coordinate space named " + name + ".");
+			}
 			return full;
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using Cognex.VisionPro.Implementation.Internal;
+using Cognex.VisionPro3D;
 
 namespace Cognex.VisionPro
 {
@@ -11,12 +12,68 @@ namespace Cognex.VisionPro
     [Serializable]
     public class CogImage16Range : CogImagePixels<ushort>
     {
-        public CogImage16Range() { }
+        private string _selectedSpaceName3D = "Sensor3D";
+        private Cog3DCoordinateSpaceTree _tree3D;
+        private ICog3DTransform _pixelFromRoot3D = new Cog3DTransformLinear();
+
+        /// <summary>The 3D spaces start with the sensor's space under the root ("Sensor3D", the selected one).</summary>
+        public CogImage16Range()
+        {
+            _tree3D = new Cog3DCoordinateSpaceTree();
+            _tree3D.AddSpace("@", "Sensor3D", new Cog3DTransformLinear(), CogAddSpaceConstants.ReplaceDuplicate);
+        }
 
         /// <summary>A copy of other, pixels included.</summary>
-        public CogImage16Range(CogImage16Range other) : base(other, CogImageCopyModeConstants.CopyPixels) { }
+        public CogImage16Range(CogImage16Range other) : this(other, CogImageCopyModeConstants.CopyPixels) { }
 
-        private CogImage16Range(CogImage16Range other, CogImageCopyModeConstants copyMode) : base(other, copyMode) { }
+        /// <summary>A copy of other: pixels as copyMode says, its 2D and 3D spaces copied.</summary>
+        private CogImage16Range(CogImage16Range other, CogImageCopyModeConstants copyMode) : base(other, copyMode)
+        {
+            _selectedSpaceName3D = other._selectedSpaceName3D;
+            _tree3D = new Cog3DCoordinateSpaceTree(other._tree3D);
+            _pixelFromRoot3D = other._pixelFromRoot3D.CopyBase();
+        }
+
+        public string SelectedSpaceName3D
+        {
+            get { return _selectedSpaceName3D; }
+            set { _selectedSpaceName3D = value ?? throw new ArgumentNullException(nameof(value)); OnChanged(0); }
+        }
+
+        public Cog3DCoordinateSpaceTree CoordinateSpaceTree3D
+        {
+            get { return _tree3D; }
+            set { _tree3D = value ?? throw new ArgumentNullException(nameof(value)); OnChanged(0); }
+        }
+
+        /// <summary>Maps the root 3D space's points into the pixel space ("#": x, y in pixels, z the stored height).</summary>
+        public ICog3DTransform PixelFromRootTransform3D
+        {
+            get { return _pixelFromRoot3D; }
+            set { _pixelFromRoot3D = value ?? throw new ArgumentNullException(nameof(value)); OnChanged(0); }
+        }
+
+        /// <summary>
+        /// The 3D transform from fromSpaceName to toSpaceName; "#" names the pixel space, "." the
+        /// selected 3D space, other names are spaces of the 3D tree.
+        /// </summary>
+        public ICog3DTransform GetTransform3D(string toSpaceName, string fromSpaceName)
+        {
+            ICog3DTransform rootFromTo = RootFrom3D(toSpaceName);
+            ICog3DTransform rootFromFrom = RootFrom3D(fromSpaceName);
+            return rootFromTo.InverseBase().ComposeBase(rootFromFrom);
+        }
+
+        private ICog3DTransform RootFrom3D(string name)
+        {
+            if (name == null) throw new ArgumentNullException(nameof(name));
+            if (name == "#") return _pixelFromRoot3D.InverseBase();
+            if (name == ".") name = _selectedSpaceName3D;
+            return _tree3D.GetTransform("@", name);
+        }
+
+        /// <summary>A copy of this image with its pixels and its 2D and 3D spaces.</summary>
+        public CogImage16Range Clone() { return Copy(CogImageCopyModeConstants.CopyPixels); }
 
         /// <summary>Plane 0 holds the heights, plane 1 the visibility (0: no height measured).</summary>
         protected override int PlaneCount { get { return 2; } }
@@ -49,6 +106,21 @@ namespace Cognex.VisionPro
                 for (int x = 0; x < Width; x++)
                     grey.SetPixel(x, y, Plane(0)[Index(x, y)]);
             return grey;
+        }
+
+        /// <summary>The visibility as an 8-bit grey image with this image's spaces: 255 where a height was measured, 0 elsewhere.</summary>
+        public CogImage8Grey GetMaskData()
+        {
+            CogImage8Grey mask = new CogImage8Grey();
+            mask.CoordinateSpaceTree = new CogCoordinateSpaceTree(CoordinateSpaceTree);
+            mask.PixelFromRootTransform = PixelFromRootTransform.CopyBase();
+            mask.SelectedSpaceName = SelectedSpaceName;
+            if (!Allocated) return mask;
+            mask.Allocate(Width, Height);
+            for (int y = 0; y < Height; y++)
+                for (int x = 0; x < Width; x++)
+                    mask.SetPixel(x, y, (byte)(Plane(1)[Index(x, y)] != 0 ? 255 : 0));
+            return mask;
         }
 
         public CogImage16Range Copy(CogImageCopyModeConstants copyMode) { return new CogImage16Range(this, copyMode); }
