@@ -77,7 +77,10 @@ namespace Cognex.Designer.IDE.MainMenu
     MenuCommand = MenuItem,
 
     /// <summary>A toggle of the toolbar's advanced set (value not in the sources).</summary>
-    AdvancedToggle = Toolbar | 1024
+    AdvancedToggle = Toolbar | 1024,
+
+    /// <summary>A help-menu entry, such as an about box (part 055 names it; value not in the sources).</summary>
+    Help = MenuItem | 2048
   }
 
   /// <summary>

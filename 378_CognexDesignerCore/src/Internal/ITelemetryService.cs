@@ -13,6 +13,6 @@ namespace Cognex.Designer.Core.Internal
 
         void Track(string eventName, IDictionary<string, object> properties = null, IDictionary<string, double> metrics = null);
 
-        void Track(string eventName, IDictionary<string, string> properties = null, IDictionary<string, double> metrics = null);
+        void Track(string eventName, IDictionary<string, string> properties, IDictionary<string, double> metrics = null);
     }
 }

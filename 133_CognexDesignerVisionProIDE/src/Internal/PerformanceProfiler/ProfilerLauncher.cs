@@ -20,6 +20,8 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 {
+    using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported as a shared part, so one instance serves every importer; TargetNames and the
     /// remembered results folder carry over between profiling runs.
