@@ -80,7 +80,10 @@ namespace Cognex.Designer.IDE.MainMenu
     AdvancedToggle = Toolbar | 1024,
 
     /// <summary>Menu, toolbar and key (part 189's file actions of another version name it where the built ones give All).</summary>
-    AlwaysEnabled = All
+    AlwaysEnabled = All,
+
+    /// <summary>A help-menu entry, such as an about box (part 055 names it; value not in the sources).</summary>
+    Help = MenuItem | 2048
   }
 
   /// <summary>
