@@ -1,3 +1,4 @@
+using Cognex.Tuna.Common;
 using Newtonsoft.Json;
 
 namespace Cognex.Designer.Profiler.Models.ProfilerTools

@@ -1,10 +1,8 @@
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.View
 {
-    extern alias core;
 
     using System.Windows;
     using System.Windows.Controls;
-    using core::Cognex.Designer.Controls.Helpers;
     using Remote;
 
     public partial class NewProjectViewBase
