@@ -41,7 +41,7 @@ namespace Cognex.VisionPro.Implementation.Internal
         }
 
         private System.ComponentModel.IContainer components;
-        private Display.CogDisplay cogDisplay1;
+        private Cognex.VisionPro.Display.CogDisplay cogDisplay1;
 
         #region Windows Form Designer generated code
         

@@ -3806,6 +3806,24 @@ namespace Cognex.VisionPro.Display
         }
 
         /// <summary>
+        /// Start a live display loop of the given acquisition fifo (part 222's live display window calls it);
+        /// <paramref name="own"/> hands the fifo to the display.
+        /// </summary>
+        public virtual void StartLiveDisplay(object acqFifo, bool own)
+        {
+            if (ocx == null)
+                throw new InvalidActiveXStateException("StartLiveDisplay", ActiveXInvokeKind.MethodInvoke);
+            try
+            {
+                ocx.StartLiveDisplay(CogInteropMarshal.GetInteropInterfaceForObject(acqFifo), own);
+            }
+            catch (Exception e)
+            {
+                throw CogInteropMarshal.GetExceptionForInteropException(e);
+            }
+        }
+
+        /// <summary>
         /// Stop an already-running live display loop.
         /// </summary>
         /// <remarks>
