@@ -76,10 +76,5 @@ namespace Cognex.Explorer.InSight.JobView
     /// Take no action.
     /// </summary>
     Nothing = 2,
-
-    /// <summary>
-    /// Like <see cref="Pause"/> with no delay (the queue controller sets a delay of 0); value not in the sources: the next free one.
-    /// </summary>
-    NoChange = 3,
   }
 }

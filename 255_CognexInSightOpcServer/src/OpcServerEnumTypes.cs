@@ -17,9 +17,9 @@ namespace Cognex.InSight.Opc.Server
 
         OpcDisconnected = 6,
 
-        // the names the OPC controls (068) give the same states
-        Running = OpcRunning, Failed = OpcFailed, NoConfig = OpcNoConfig, Suspended = OpcSuspended, Test = OpcTest, Disconnected = OpcDisconnected,
-        // the tray icon's (068) state between suspended and running: value not in the sources: the next free one
+        // the names the OPC controls' tray icon (068) gives the same states
+        Running = OpcRunning, Suspended = OpcSuspended,
+        // the tray icon's state between suspended and running: value not in the sources: the next free one
         InService = 7
     }
 
@@ -56,10 +56,7 @@ namespace Cognex.InSight.Opc.Server
 
         FailedToSendData = 13,
 
-        ConnectionDropped = 14,
-
-        // the states the OPC controls' sensor tree (068) reads from a sensor that answered: values not in the sources: the next free ones
-        ConfiguredForOPC = 15, NotConfiguredForOPC = 16
+        ConnectionDropped = 14
     }
 
     /// <summary>
@@ -201,10 +198,7 @@ namespace Cognex.InSight.Opc.Server
 
         InvalidInitialValue = 19,
 
-        InvalidAccess = 20,
-
-        // the names the OPC controls (068) give no error
-        eNoError = NoError, Ok = NoError
+        InvalidAccess = 20
     }
 
     /// <summary>
@@ -291,10 +285,7 @@ namespace Cognex.InSight.Opc.Server
 
         Chinese = 6,
 
-        Korean = 7,
-
-        // the OPC controls (068) show an unset language as the default one
-        Invalid = Default
+        Korean = 7
     }
 
     /// <summary>
@@ -338,11 +329,7 @@ namespace Cognex.InSight.Opc.Server
 
         SuspendedDisconnected = 17,
 
-        OfflineStillConnected = 18,
-
-        // the names the OPC controls (068) give the same details
-        ConfigurationRead = ConfigRead, ConfigurationWritten = ConfigWritten, ConfigurationAccess = ConfigAccess, ConfigurationInvalid = ConfigInvalid,
-        ConfigurationNotFound = ConfigNotFound, ConfigurationInUse = ConfigInUse, StartRunning = StartedRunning
+        OfflineStillConnected = 18
     }
 
     /// <summary>
@@ -355,8 +342,5 @@ namespace Cognex.InSight.Opc.Server
         ConfigFile = 1,
 
         OpcEventLog = 2,
-
-        // the names the OPC controls (068) give the same sources
-        OpcServer = Server, ConfigurationFile = ConfigFile, EventLog = OpcEventLog,
     }
 }

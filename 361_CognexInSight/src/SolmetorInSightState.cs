@@ -39,8 +39,8 @@ namespace Cognex.InSight
 		Detached = NotConnected, None = NotConnected, Closed = NotConnected /* 332's image setup: "the InSight has disconnected" */,
 		// Names of the multi-camera device (044) for the same states: no connect attempted yet, connected and running.
 		NotAttempted = NotConnected, Running = Online,
-		// Names of the job view (108) for the same states: no explorer (not connected), idle (the Library idling: offline).
-		NoExplorer = NotConnected, Idle = Offline,
+		// The job view's (108) name for the same state: no explorer (not connected).
+		NoExplorer = NotConnected,
 		// Connected..Simulating (140, 388): values not in the sources: the next free ones
 		Connected = 7, SolmetorInSightConnected = Connected, Primary = 8, Results = 9, Ready = 10, Simulating = 11
 	}

@@ -270,48 +270,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal {
 			return StringResources.GetString("FirmwareVersionMismatch", arg0, arg1);
 		}
 
-		public static string Disabled() {
-			return StringResources.GetString("Disabled");
-		}
-		public static string PassResults() {
-			return StringResources.GetString("PassResults");
-		}
-		public static string FailResults() {
-			return StringResources.GetString("FailResults");
-		}
-		public static string PassAndFailResults() {
-			return StringResources.GetString("PassAndFailResults");
-		}
-		public static string FolderNameIsTooLong() {
-			return StringResources.GetString("FolderNameIsTooLong");
-		}
-		public static string FolderHasInvalidFormat() {
-			return StringResources.GetString("FolderHasInvalidFormat");
-		}
-		public static string FolderDoesNotExist() {
-			return StringResources.GetString("FolderDoesNotExist");
-		}
-		public static string InvalidCharactersInFileName() {
-			return StringResources.GetString("InvalidCharactersInFileName");
-		}
-		public static string FolderPathCannotBeEmptyString() {
-			return StringResources.GetString("FolderPathCannotBeEmptyString");
-		}
-
 		//Nested Types
-
-		internal sealed class QueueType {
-
-			private QueueType() {
-			}
-
-			public static string FirstOnly() {
-				return StringResources.GetString("QueueType.FirstOnly");
-			}
-			public static string MostRecent() {
-				return StringResources.GetString("QueueType.MostRecent");
-			}
-		}
 
 		internal sealed class Options {
 			//Methods

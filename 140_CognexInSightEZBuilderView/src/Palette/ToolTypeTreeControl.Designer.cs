@@ -124,7 +124,7 @@ namespace Cognex.InSight.EZBuilderView.Palette
 					if (mEasyBuilderSystem.InSight != null)
 					{
 						if (mEasyBuilderSystem.InSight.Sensor.SpreadsheetSupported ||    // all spreadsheet guys
-							mEasyBuilderSystem.InSight.Sensor.SystemSubtype == SolmetorHostSubtype.InSight500Series ||     // all 570 sensors
+							mEasyBuilderSystem.InSight.Sensor.SystemSubtype == SolmetorSensorSubtype.FiveSeventy ||     // all 570 sensors
 							(mEasyBuilderSystem.InSight.Sensor.SystemType == SolmetorHostType.LeopardOrDragonfly && mEasyBuilderSystem.InSight.Sensor.ModelNumber.Contains("ez"))) // ez sensors
 						{
 							addMgr = false;

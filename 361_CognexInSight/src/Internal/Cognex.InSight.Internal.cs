@@ -273,8 +273,6 @@ namespace Cognex.InSight.Internal
         Fail = OnlyFail,
         Pass = OnlyPass,
         PassAndFail = All,
-        // the names the results queue settings (108, 332) give the same modes
-        PassResults = OnlyPass, FailResults = OnlyFail, PassAndFailResults = All,
     }
 
     [ComVisible(false)]

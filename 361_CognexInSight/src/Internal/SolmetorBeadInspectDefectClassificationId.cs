@@ -32,8 +32,6 @@ namespace Cognex.InSight.Internal
 		/// </summary>
         NoBeadPathFound = 0x8000,
         // the names 332's defect view models give the missing-edge defects
-        MissingEdge0 = MissingFirstEdge, MissingEdge1 = MissingSecondEdge, MissingEdges = MissingBothEdges,
-        // the missing-edge kinds 332's defect list sums up: values not in the sources: the next free flags
-        Gap = 0x100, LocalizedGap = 0x200, Scratch = 0x400
+        MissingEdge0 = MissingFirstEdge, MissingEdge1 = MissingSecondEdge, MissingEdges = MissingBothEdges
 	}
 }
