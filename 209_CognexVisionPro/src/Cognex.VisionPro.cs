@@ -42,6 +42,8 @@ namespace Cognex.VisionPro
         Default = 0,
         Graphics = 9,
         RunParameter = 10,
+        // The original image that a fixture tool (219) passes on; no source gives its value: the next free one.
+        Original = 11,
         // The verification records' usages (195), combined as flags; no source gives their values.
         OriginalInspectionRecord = 0x1000,
         VisionVerifierResult = 0x2000,

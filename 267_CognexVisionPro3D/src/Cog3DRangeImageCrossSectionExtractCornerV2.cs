@@ -946,7 +946,7 @@ namespace Cognex.VisionPro3D
 				{
 					string selectedSpaceName = current.SelectedSpaceName;
 					string profileDefaultSpace = base.Parent.InternalProfile.GetProfileDefaultSpace();
-					CogTransform2DLinear transform = Module1.dse(base.Parent.InternalProfile.ProfileSpaceTree.GetTransform(profileDefaultSpace, selectedSpaceName));
+					CogTransform2DLinear transform = Cog3DRangeImageCrossSectionSupport.dse(base.Parent.InternalProfile.ProfileSpaceTree.GetTransform(profileDefaultSpace, selectedSpaceName));
 					CogPointMarker cachedPoint2 = new CogPointMarker(ResultObject as CogPointMarker);
 					// The result is mapped from its selected space into the profile default space,
 					// and that space is then named on the marker so it draws in the profile view.

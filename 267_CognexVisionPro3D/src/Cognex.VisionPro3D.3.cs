@@ -345,6 +345,7 @@ namespace Cognex.VisionPro3D
         Line = LineSegment,
         CircleGauge = Circle,
         Position = Point,
+        Position3D = Point,
     }
 
     /// <summary>
