@@ -22,14 +22,14 @@ namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
 
         public bool CanConvert(object obj)
         {
-            return obj is InSightTag;
+            return obj is global::Cognex.Designer.InSight.Tags.InSightTag;
         }
 
         public WebElement[] Convert(object obj, WebPage page, Point position, bool addCaption)
         {
             var result = new List<WebElement>();
 
-            var tag = obj as InSightTag;
+            var tag = obj as global::Cognex.Designer.InSight.Tags.InSightTag;
             if (tag != null)
             {
                 // The tag decides how many elements it yields; a non-tag input returns an empty
