@@ -53,6 +53,11 @@ namespace Cognex.VisionPro
             SetXYRotation(startX, startY, Math.Atan2(endY - startY, endX - startX));
         }
 
+        public void SetFromLineSegment(CogLineSegment segment)
+        {
+            SetFromStartXYEndXY(segment.StartX, segment.StartY, segment.EndX, segment.EndY);
+        }
+
         public void GetXYRotation(out double x, out double y, out double rotation)
         {
             x = mX; y = mY; rotation = mRotation;
@@ -76,6 +81,11 @@ namespace Cognex.VisionPro
         }
 
         /// <summary>The line through the box's centre, keeping its rotation.</summary>
+        public CogLine MapLinear(CogTransform2DLinear transform, CogCopyShapeConstants copyFlags)
+        {
+            return (CogLine)Map(transform, copyFlags);
+        }
+
         public override void FitToBoundingBox(CogRectangle boundingRectangle)
         {
             if (boundingRectangle == null) throw new ArgumentNullException(nameof(boundingRectangle));
