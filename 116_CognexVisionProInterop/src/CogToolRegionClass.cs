@@ -20,6 +20,25 @@ namespace Cognex.VisionPro.Interop
 	]
 	public class CogToolRegionClass : _CogToolRegion, CogToolRegion, __CogToolRegion_Event
 	{
+		[DispId(0x68030000)]
+		public virtual extern object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		[DispId(0x68030001)]
+		public virtual extern bool ShowToolTips { get; set; }
+		[DispId(0x68030002)]
+		public virtual extern bool AllowNone { get; set; }
+		[DispId(0x68030003)]
+		public virtual extern string Path { get; set; }
+		[DispId(0x68030004)]
+		public virtual extern ICogImage Image { get; set; }
+		[DispId(0x68030005)]
+		public virtual extern string AllowedShapes { get; set; }
+		[DispId(0x68030006)]
+		public virtual extern string ElectricMethod { get; set; }
+		[DispId(0x68030007)]
+		public virtual extern bool Electric { get; set; }
+		[DispId(0x68030008)]
+		public virtual extern object Subject { [return: MarshalAs(UnmanagedType.IDispatch)] get; [param: MarshalAs(UnmanagedType.IDispatch)] set; }
+
 		/// <summary>
 		/// The call goes to the COM control; DispId 0x600040e4 must match _CogToolRegion.Refresh.
 		/// </summary>

@@ -18,6 +18,25 @@ namespace Cognex.VisionPro.Interop
 	]
 	public interface _CogToolRegion
 	{
+		[DispId(0x68030000)]
+		object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		[DispId(0x68030001)]
+		bool ShowToolTips { get; set; }
+		[DispId(0x68030002)]
+		bool AllowNone { get; set; }
+		[DispId(0x68030003)]
+		string Path { get; set; }
+		[DispId(0x68030004)]
+		ICogImage Image { get; set; }
+		[DispId(0x68030005)]
+		string AllowedShapes { get; set; }
+		[DispId(0x68030006)]
+		string ElectricMethod { get; set; }
+		[DispId(0x68030007)]
+		bool Electric { get; set; }
+		[DispId(0x68030008)]
+		object Subject { [return: MarshalAs(UnmanagedType.IDispatch)] get; [param: MarshalAs(UnmanagedType.IDispatch)] set; }
+
 		/// <summary>
 		/// DispId must stay equal to the coclass's Refresh for dispatch calls to resolve.
 		/// </summary>

@@ -16,6 +16,15 @@ namespace Cognex.VisionPro.Interop {
     [SuppressUnmanagedCodeSecurity()]
     public class CogImageMaskEditorClass : _CogImageMaskEditor, CogImageMaskEditor, __CogImageMaskEditor_Event {
         
+        [DispId(1745027072)]
+        public virtual extern object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        public virtual extern bool ShowToolTips { get; set; }
+        [DispId(1745027074)]
+        public virtual extern CogImage8Grey MaskImage { get; set; }
+        [DispId(1745027075)]
+        public virtual extern ICogImage Image { get; set; }
+        
         /// <summary>
         /// DispIds must match the native type library exactly; late-bound callers dispatch by these
         /// numbers, not by name.

@@ -14,6 +14,15 @@ namespace Cognex.VisionPro.Interop {
     [ComImport()]
     public interface _CogImageMaskEditor {
         
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027074)]
+        CogImage8Grey MaskImage { get; set; }
+        [DispId(1745027075)]
+        ICogImage Image { get; set; }
+        
         [DispId(1610809348)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetColorAndTransparencyMap([In, Out] ref byte Index, [In, Out] ref CogColorConstants Color, [In, Out] ref CogMaskGraphicTransparencyConstants Transparency);

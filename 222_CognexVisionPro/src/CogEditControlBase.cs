@@ -77,6 +77,7 @@ namespace Cognex.VisionPro
                     External,
                     Reset,
                     Persistence,
+                    TrainerTemplateChanged,
                 }
 
             /// <summary>

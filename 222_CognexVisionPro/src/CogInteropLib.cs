@@ -315,7 +315,7 @@ namespace Cognex.VisionPro {
                 // native exceptions. The native control may reject values, and callers then see a
                 // toolkit exception instead of a raw COM one.
                 try {
-                    return this.ocx.DOFEnable;
+                    return (CogTransform2DLinearEditDOFConstants)this.ocx.DOFEnable;
                 }
                 catch (System.Exception e) {
                     throw CogInteropMarshal.GetExceptionForInteropException(e);
@@ -326,7 +326,7 @@ namespace Cognex.VisionPro {
                     throw new global::System.Windows.Forms.AxHost.InvalidActiveXStateException("DOFEnable", global::System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 try {
-                    this.ocx.DOFEnable = value;
+                    this.ocx.DOFEnable = (Cognex.VisionPro.Interop.CogTransform2DLinEditDOFConstants)value;
                 }
                 catch (System.Exception e) {
                     throw CogInteropMarshal.GetExceptionForInteropException(e);
@@ -342,7 +342,7 @@ namespace Cognex.VisionPro {
                     throw new global::System.Windows.Forms.AxHost.InvalidActiveXStateException("DOFVisible", global::System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 try {
-                    return this.ocx.DOFVisible;
+                    return (CogTransform2DLinearEditDOFConstants)this.ocx.DOFVisible;
                 }
                 catch (System.Exception e) {
                     throw CogInteropMarshal.GetExceptionForInteropException(e);
@@ -353,7 +353,7 @@ namespace Cognex.VisionPro {
                     throw new global::System.Windows.Forms.AxHost.InvalidActiveXStateException("DOFVisible", global::System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 try {
-                    this.ocx.DOFVisible = value;
+                    this.ocx.DOFVisible = (Cognex.VisionPro.Interop.CogTransform2DLinEditDOFConstants)value;
                 }
                 catch (System.Exception e) {
                     throw CogInteropMarshal.GetExceptionForInteropException(e);

@@ -147,15 +147,31 @@ namespace Cognex.VisionPro.Interop
 	[ComImport, Guid("99EF5633-F68B-4125-828D-B690A48AB116"), ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity, ComSourceInterfaces("Cognex.VisionPro.Interop.__CogFitEllipseEdit\0\0"), TypeLibType(TypeLibTypeFlags.FControl)]
 	public class CogFitEllipseEditClass : _CogFitEllipseEdit, CogFitEllipseEdit, __CogFitEllipseEdit_Event
 	{
+		[DispId(0x68030002)]
+		public virtual extern bool AutoCreateTool { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)] [param: In] set; }
+		[DispId(0x68030001)]
+		public virtual extern CogFitEllipseTool Subject { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030001)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030001)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003001A)]
 		public virtual extern void Refresh();
+		[DispId(0x68030000)]
+		public virtual extern object EditFrame { [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(0x68030000)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		[DispId(0x6803001B)]
+		public virtual extern object Controls { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001B), TypeLibFunc(TypeLibFuncFlags.FHidden)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 	}
 
 	[ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), Guid("3A7E5F7A-D39F-4A41-BA20-EC04F175FD86"), SuppressUnmanagedCodeSecurity]
 	public interface _CogFitEllipseEdit
 	{
+		[DispId(0x68030002)]
+		bool AutoCreateTool { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)] [param: In] set; }
+		[DispId(0x68030001)]
+		CogFitEllipseTool Subject { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030001)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030001)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003001A)]
 		void Refresh();
+		[DispId(0x68030000)]
+		object EditFrame { [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(0x68030000)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		[DispId(0x6803001B)]
+		object Controls { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001B), TypeLibFunc(TypeLibFuncFlags.FHidden)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 	}
 
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("58FCB5B3-BDCD-404D-BABD-203DA990CCC6"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FHidden), SuppressUnmanagedCodeSecurity]

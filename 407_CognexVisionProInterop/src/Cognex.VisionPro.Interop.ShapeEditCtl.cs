@@ -65,17 +65,34 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogCircleEdit\0\0")]
   public class CogCircleEditClass : Cognex.VisionPro.Interop._CogCircleEdit, Cognex.VisionPro.Interop.CogCircleEdit, Cognex.VisionPro.Interop.__CogCircleEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogCircle Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Property getter routed by DispId. The getter and setter share 1745027079 because they are
     /// the two halves of one COM property. Changing either value alone breaks dispatch to that
     /// property. FHidden only hides it from type-library browsers; it is still callable.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// The value goes by ref with In and Out, so it is marshalled to the control and copied back
@@ -107,15 +124,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogCircularAnnSectEdit\0\0")]
   public class CogCircularAnnSectEditClass : Cognex.VisionPro.Interop._CogCircularAnnSectEdit, Cognex.VisionPro.Interop.CogCircularAnnSectEdit, Cognex.VisionPro.Interop.__CogCircularAnnSectEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogCircularAnnulusSection Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Getter and setter must keep the same DispId, 1745027079, to stay one property.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// Marshalled both ways; the caller's bool may be rewritten by the control.
@@ -146,15 +180,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogCircularArcEdit\0\0")]
   public class CogCircularArcEditClass : Cognex.VisionPro.Interop._CogCircularArcEdit, Cognex.VisionPro.Interop.CogCircularArcEdit, Cognex.VisionPro.Interop.__CogCircularArcEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogCircularArc Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Paired with set_ElectricIndicators through the shared DispId 1745027079.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// The ref bool is copied in and back out, so the control may write back to the caller's
@@ -186,17 +237,34 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogCoordinateAxesEdit\0\0")]
   public class CogCoordinateAxesEditClass : Cognex.VisionPro.Interop._CogCoordinateAxesEdit, Cognex.VisionPro.Interop.CogCoordinateAxesEdit, Cognex.VisionPro.Interop.__CogCoordinateAxesEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool ReadOnly { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern CogCoordinateAxes Subject { get; set; }
     
     /// <summary>
     /// Here ElectricIndicators is 1745027080, not 1745027079 as in most siblings, because
     /// 1745027079 is taken by FixedSelectedSpaceName. Swapping the two numbers would route each
     /// call to the other property.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027080)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027080)]
+      get;
+    }
     
     /// <summary>
     /// Must keep the getter's DispId, 1745027080. The value is marshalled in and back out.
@@ -211,10 +279,13 @@ namespace Cognex.VisionPro.Interop {
     /// Unlike ElectricIndicators, this accessor carries no FHidden flag, so it shows in
     /// type-library browsers. Its DispId, 1745027079, is shared with its setter.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_FixedSelectedSpaceName();
+    public virtual extern bool FixedSelectedSpaceName
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// The bool is passed by ref in both directions, and the control may change the caller's copy.
@@ -243,15 +314,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogEllipseAnnSectEdit\0\0")]
   public class CogEllipseAnnSectEditClass : Cognex.VisionPro.Interop._CogEllipseAnnSectEdit, Cognex.VisionPro.Interop.CogEllipseAnnSectEdit, Cognex.VisionPro.Interop.__CogEllipseAnnSectEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogEllipticalAnnulusSection Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Shares DispId 1745027079 with its setter.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// Marshalled in and out; the caller's variable may be rewritten.
@@ -280,15 +368,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogEllipseEdit\0\0")]
   public class CogEllipseEditClass : Cognex.VisionPro.Interop._CogEllipseEdit, Cognex.VisionPro.Interop.CogEllipseEdit, Cognex.VisionPro.Interop.__CogEllipseEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogEllipse Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// The getter and setter form one property through DispId 1745027079.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// A ref bool, copied to the control and back.
@@ -317,15 +422,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogEllipticalArcEdit\0\0")]
   public class CogEllipticalArcEditClass : Cognex.VisionPro.Interop._CogEllipticalArcEdit, Cognex.VisionPro.Interop.CogEllipticalArcEdit, Cognex.VisionPro.Interop.__CogEllipticalArcEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogEllipticalArc Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Shares DispId 1745027079 with the setter below.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// Marshalled in both directions; the control may write back.
@@ -355,15 +477,34 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogGeneralContourEdit\0\0")]
   public class CogGeneralContourEditClass : Cognex.VisionPro.Interop._CogGeneralContourEdit, Cognex.VisionPro.Interop.CogGeneralContourEdit, Cognex.VisionPro.Interop.__CogGeneralContourEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern CogGeneralContour Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSegmentGeometry { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027080)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// ElectricIndicators is 1745027081 on this interface. The getter and setter must keep this
     /// shared value.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
     [System.Runtime.InteropServices.DispIdAttribute(1745027081)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027081)]
+      get;
+    }
     
     /// <summary>
     /// The ref bool is copied in and back out.
@@ -391,15 +532,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogLineEdit\0\0")]
   public class CogLineEditClass : Cognex.VisionPro.Interop._CogLineEdit, Cognex.VisionPro.Interop.CogLineEdit, Cognex.VisionPro.Interop.__CogLineEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogLine Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Paired with its setter through DispId 1745027079.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// Marshalled both ways; the caller's variable may change.
@@ -428,15 +586,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogLineSegmentEdit\0\0")]
   public class CogLineSegmentEditClass : Cognex.VisionPro.Interop._CogLineSegmentEdit, Cognex.VisionPro.Interop.CogLineSegmentEdit, Cognex.VisionPro.Interop.__CogLineSegmentEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogLineSegment Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool ReadOnly { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
     
     /// <summary>
     /// Shares DispId 1745027079 with the setter.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// The ref bool goes to the control and is copied back.
@@ -465,15 +640,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogPointMarkerEdit\0\0")]
   public class CogPointMarkerEditClass : Cognex.VisionPro.Interop._CogPointMarkerEdit, Cognex.VisionPro.Interop.CogPointMarkerEdit, Cognex.VisionPro.Interop.__CogPointMarkerEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogPointMarker Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// The getter and setter share DispId 1745027079.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// Marshalled in and out; the control may overwrite the value.
@@ -503,15 +695,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogPolygonEdit\0\0")]
   public class CogPolygonEditClass : Cognex.VisionPro.Interop._CogPolygonEdit, Cognex.VisionPro.Interop.CogPolygonEdit, Cognex.VisionPro.Interop.__CogPolygonEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern CogPolygon Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Must keep the same DispId, 1745027080, as its setter.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027080)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027080)]
+      get;
+    }
     
     /// <summary>
     /// The ref bool is copied to the control and back.
@@ -540,15 +749,32 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogRectangleAffineEdit\0\0")]
   public class CogRectangleAffineEditClass : Cognex.VisionPro.Interop._CogRectangleAffineEdit, Cognex.VisionPro.Interop.CogRectangleAffineEdit, Cognex.VisionPro.Interop.__CogRectangleAffineEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern CogRectangleAffine Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern bool ReadOnly { get; set; }
     
     /// <summary>
     /// Shares DispId 1745027079 with its setter.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
     [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
-    public virtual extern bool get_ElectricIndicators();
+    public virtual extern bool ElectricIndicators
+    {
+      [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+      [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+      get;
+    }
     
     /// <summary>
     /// Marshalled both ways; the caller's variable may be rewritten.
@@ -568,7 +794,7 @@ namespace Cognex.VisionPro.Interop {
   }
   
   /// <summary>
-  /// Wrapper for the rectangle editor. Of the editor members, this class declares only Refresh. It
+  /// Wrapper for the rectangle editor. Its ElectricIndicators is a plain property. It
   /// still binds by Guid and exposes __CogRectangleEdit as its default event source.
   /// </summary>
   [System.Runtime.InteropServices.ComImportAttribute()]
@@ -578,6 +804,22 @@ namespace Cognex.VisionPro.Interop {
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Cognex.VisionPro.Interop.__CogRectangleEdit\0\0")]
   public class CogRectangleEditClass : Cognex.VisionPro.Interop._CogRectangleEdit, Cognex.VisionPro.Interop.CogRectangleEdit, Cognex.VisionPro.Interop.__CogRectangleEdit_Event {
+    [System.Runtime.InteropServices.DispIdAttribute(1745027072)]
+    public virtual extern object Controls { [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)] get; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027073)]
+    public virtual extern bool HideFitInImage { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027074)]
+    public virtual extern bool ShowToolTips { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027075)]
+    public virtual extern bool HideSelectedSpaceName { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027076)]
+    public virtual extern bool ReadOnly { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027077)]
+    public virtual extern ICogImage Image { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027078)]
+    public virtual extern CogRectangle Subject { get; set; }
+    [System.Runtime.InteropServices.DispIdAttribute(1745027079)]
+    public virtual extern bool ElectricIndicators { get; set; }
     
     /// <summary>
     /// Refresh uses 1610809376 in this interface and is dispatched by that number.

@@ -12,14 +12,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FControl)]
     public partial class CogSelectedSpaceNameClass : _CogSelectedSpaceName, CogSelectedSpaceName, __CogSelectedSpaceName_Event
     {
+        [DispId(1745027072)]
+        public virtual extern object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        public virtual extern bool ReadOnly { get; set; }
+        [DispId(1745027074)]
+        public virtual extern ICogImage Image { get; set; }
+        [DispId(1745027075)]
+        public virtual extern object Subject { [return: MarshalAs(UnmanagedType.IDispatch)] get; [param: MarshalAs(UnmanagedType.IDispatch)] set; }
+        [DispId(1745027076)]
+        public virtual extern bool ShowToolTips { get; set; }
+
         /// <summary>
         /// Getter and setter share one DispId because COM dispatch treats them as the get and put
         /// halves of the same property; giving them different ids would split the property in two.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(1745027078)]
-        public virtual extern bool get_ElectricIndicators();
+        public virtual extern bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027078)]
+            get;
+        }
 
         /// <summary>
         /// The value is passed by ref with In and Out so it marshals as a pointer to a COM boolean,
@@ -36,9 +51,13 @@ namespace Cognex.VisionPro.Interop
         /// those on _CogSelectedSpaceName, since both declarations describe the same vtable and
         /// dispatch entries.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027077)]
-        public virtual extern bool get_FixedSelectedSpaceName();
+        public virtual extern bool FixedSelectedSpaceName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027077)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027077)]
@@ -61,14 +80,31 @@ namespace Cognex.VisionPro.Interop
     [SuppressUnmanagedCodeSecurity]
     public partial class CogTransform2DLinEditClass : _CogTransform2DLinEdit, CogTransform2DLinEdit, __CogTransform2DLinEdit_Event
     {
+        [DispId(1745027072)]
+        public virtual extern object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        public virtual extern bool ReadOnly { get; set; }
+        [DispId(1745027074)]
+        public virtual extern CogTransform2DLinear Subject { get; set; }
+        [DispId(1745027076)]
+        public virtual extern bool ShowToolTips { get; set; }
+        [DispId(1745027077)]
+        public virtual extern CogTransform2DLinEditDOFConstants DOFVisible { get; set; }
+        [DispId(1745027078)]
+        public virtual extern CogTransform2DLinEditDOFConstants DOFEnable { get; set; }
+
         /// <summary>
         /// ElectricIndicators uses DispId 1745027075 on this control, unlike most shape editors
         /// here, and must stay equal to the id on _CogTransform2DLinEdit.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(1745027075)]
-        public virtual extern bool get_ElectricIndicators();
+        public virtual extern bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027075)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027075)]
@@ -115,10 +151,29 @@ namespace Cognex.VisionPro.Interop
     [SuppressUnmanagedCodeSecurity]
     public interface _CogCircleEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogCircle Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
@@ -136,10 +191,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogCircularAnnSectEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogCircularAnnulusSection Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
@@ -157,10 +231,29 @@ namespace Cognex.VisionPro.Interop
     [SuppressUnmanagedCodeSecurity]
     public interface _CogCircularArcEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogCircularArc Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027079)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
@@ -178,10 +271,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogCoordinateAxesEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027075)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027076)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027077)]
+        bool ReadOnly { get; set; }
+        [DispId(1745027078)]
+        CogCoordinateAxes Subject { get; set; }
+
         [DispId(1745027080)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027080)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
@@ -193,9 +305,13 @@ namespace Cognex.VisionPro.Interop
         /// takes 1745027080; the pairing differs from _CogSelectedSpaceName, so ids must be checked
         /// per interface.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
-        bool get_FixedSelectedSpaceName();
+        bool FixedSelectedSpaceName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
@@ -212,10 +328,29 @@ namespace Cognex.VisionPro.Interop
     [SuppressUnmanagedCodeSecurity]
     public interface _CogEllipseAnnSectEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogEllipticalAnnulusSection Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
@@ -233,10 +368,29 @@ namespace Cognex.VisionPro.Interop
     [Guid("3B817734-5F4B-4B6F-B130-FC3A2B8857F4")]
     public interface _CogEllipseEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogEllipse Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
@@ -254,10 +408,29 @@ namespace Cognex.VisionPro.Interop
     [Guid("ADDA51BB-9384-4FD5-B8D2-0F4BFECBCE71")]
     public interface _CogEllipticalArcEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogEllipticalArc Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
@@ -275,13 +448,34 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogGeneralContourEdit
     {
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027074)]
+        ICogImage Image { get; set; }
+        [DispId(1745027075)]
+        CogGeneralContour Subject { get; set; }
+        [DispId(1745027076)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027077)]
+        bool HideSegmentGeometry { get; set; }
+        [DispId(1745027078)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027079)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027080)]
+        bool ReadOnly { get; set; }
+
         /// <summary>
         /// This getter and setter are not marked hidden, unlike ElectricIndicators on the other
         /// editors, so type library browsers may list them.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027081)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027081)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027081)]
@@ -298,10 +492,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogLineEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogLine Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027079)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
@@ -319,10 +532,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogLineSegmentEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogLineSegment Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool ReadOnly { get; set; }
+        [DispId(1745027078)]
+        bool HideSelectedSpaceName { get; set; }
+
         [DispId(1745027079)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027079)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
@@ -340,10 +572,29 @@ namespace Cognex.VisionPro.Interop
     [SuppressUnmanagedCodeSecurity]
     public interface _CogPointMarkerEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogPointMarker Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027079)]
@@ -361,10 +612,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogPolygonEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027074)]
+        ICogImage Image { get; set; }
+        [DispId(1745027075)]
+        CogPolygon Subject { get; set; }
+        [DispId(1745027076)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027077)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027078)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027079)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027080)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027080)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027080)]
@@ -382,10 +652,29 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogRectangleAffineEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        ICogImage Image { get; set; }
+        [DispId(1745027074)]
+        CogRectangleAffine Subject { get; set; }
+        [DispId(1745027075)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027076)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027077)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027078)]
+        bool ReadOnly { get; set; }
+
         [DispId(1745027079)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027079)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
@@ -403,8 +692,25 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogRectangleEdit
     {
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        bool HideFitInImage { get; set; }
+        [DispId(1745027074)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027075)]
+        bool HideSelectedSpaceName { get; set; }
+        [DispId(1745027076)]
+        bool ReadOnly { get; set; }
+        [DispId(1745027077)]
+        ICogImage Image { get; set; }
+        [DispId(1745027078)]
+        CogRectangle Subject { get; set; }
+        [DispId(1745027079)]
+        bool ElectricIndicators { get; set; }
+
         /// <summary>
-        /// This interface exposes only Refresh and has no ElectricIndicators pair.
+        /// Unlike its siblings, ElectricIndicators here is a plain property with a by-value setter.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809376)]
@@ -417,19 +723,38 @@ namespace Cognex.VisionPro.Interop
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _CogSelectedSpaceName
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        bool ReadOnly { get; set; }
+        [DispId(1745027074)]
+        ICogImage Image { get; set; }
+        [DispId(1745027075)]
+        object Subject { [return: MarshalAs(UnmanagedType.IDispatch)] get; [param: MarshalAs(UnmanagedType.IDispatch)] set; }
+        [DispId(1745027076)]
+        bool ShowToolTips { get; set; }
+
         [DispId(1745027078)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027078)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027078)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void set_ElectricIndicators([In] [Out] ref bool p0);
 
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027077)]
-        bool get_FixedSelectedSpaceName();
+        bool FixedSelectedSpaceName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027077)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1745027077)]
@@ -446,10 +771,27 @@ namespace Cognex.VisionPro.Interop
     [SuppressUnmanagedCodeSecurity]
     public interface _CogTransform2DLinEdit
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+        [DispId(1745027072)]
+        object Controls { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1745027073)]
+        bool ReadOnly { get; set; }
+        [DispId(1745027074)]
+        CogTransform2DLinear Subject { get; set; }
+        [DispId(1745027076)]
+        bool ShowToolTips { get; set; }
+        [DispId(1745027077)]
+        CogTransform2DLinEditDOFConstants DOFVisible { get; set; }
+        [DispId(1745027078)]
+        CogTransform2DLinEditDOFConstants DOFEnable { get; set; }
+
         [DispId(1745027075)]
-        bool get_ElectricIndicators();
+        bool ElectricIndicators
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            [DispId(1745027075)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
