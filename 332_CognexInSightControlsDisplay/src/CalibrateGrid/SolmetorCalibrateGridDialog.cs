@@ -27,7 +27,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
     private OkayCancelPanel pnlOkayCancel;
     private Button btnCalibrate;
 
-    private readonly SolmetorCalibrateGridController mController;
+    private readonly CalibrateGridController mController;
     private readonly CalibrateGridSetupControl ctlSetup;
     private readonly CalibrateGridPoseControl ctlPose;
     private readonly CalibrateGridResultsControl ctlResults;
@@ -254,7 +254,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       tvStep.Nodes.Add(new RadTreeNode(InSightDisplay.CalibGridPose));
       tvStep.Nodes.Add(new RadTreeNode(InSightDisplay.CalibGridResults));
 
-      mController = new SolmetorCalibrateGridController(this, ctlSetup, ctlPose, ctlResults);
+      mController = new CalibrateGridController(this, ctlSetup, ctlPose, ctlResults);
     }
 
     protected override SolmetorInSight InSight

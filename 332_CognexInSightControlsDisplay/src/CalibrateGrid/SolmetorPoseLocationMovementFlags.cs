@@ -8,6 +8,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
     [Flags]
     public enum SolmetorPoseLocationMovementFlags
     {
+        None = 0,
         SideToSide = 1,
         UpAndDown = 2,
         Rotation = 4,

@@ -8,8 +8,9 @@ using System.ComponentModel.Design;
 using Cognex.InSight;
 using Cognex.InSight.Graphic;
 
-namespace Cognex.InSight.Controls.Display.Internal
+namespace Cognex.InSight.Controls.Display.CalibrateGrid
 {
+  using Strings = Cognex.InSight.Controls.Display.Internal.Strings;
   /// <summary>
   /// This ui portion of Calibrate Grid Pose GUI
   /// </summary>
@@ -921,7 +922,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       get { return this.btnManual.Text; }
     }
 
-    SolmetorInSightDisplay ICalibrateGridPoseView.Display
+    public SolmetorInSightDisplay Display
     {
       set { mDataList.Display = value; }
       get { return mDataList.Display; }
@@ -966,10 +967,6 @@ namespace Cognex.InSight.Controls.Display.Internal
       mDataList.Features = (double[,]) features;
       mDataList.Enabled = (!(features == null));
       this.lblMessage.Text = message;
-    }
-
-    void ICalibrateGridPoseView.Paint()
-    {
     }
 
     void ICalibrateGridPoseView.HideResults()
@@ -1035,13 +1032,11 @@ namespace Cognex.InSight.Controls.Display.Internal
     }
 
     /// <summary>
-    /// SizeChanged can fire during InitializeComponent, before Initialize has supplied a
-    /// controller, hence the null check.
+    /// The grid controller this view now serves (ICalibrateGridPoseController of the
+    /// CalibrateGrid namespace) takes no size callback, so a size change asks nothing of it.
     /// </summary>
     private void CalibrateGridPoseControl_SizeChanged(object sender, EventArgs e)
     {
-      if(mController != null)
-        mController.SizeChanged();
     }
 
     /// <summary>

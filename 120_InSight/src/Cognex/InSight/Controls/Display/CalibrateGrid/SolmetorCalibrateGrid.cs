@@ -50,6 +50,9 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
       ThreeCoefficients = 4,
       /// <summary>value not in the sources: the next free one</summary>
       Wafer = 5,
+      /// <summary>values not in the sources (332's setup control names them): the next free ones</summary>
+      PerspectiveOnly = 6,
+      RadialLensDistortion = 7,
    }
 
    /// <summary>
