@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Cognex.Designer.Core;
 using Cognex.Designer.Remote;
-using ImageRefConverters;
 
 namespace Cognex.Designer.InSight {
 	/// <summary>

@@ -7,6 +7,12 @@ namespace Cognex.Designer.Remote
     public class Ref
     {
         /// <summary>
+        /// The content type of an image reference: the name the image classes export their
+        /// converter under (value not in the sources: 040's Image exports itself as "Image").
+        /// </summary>
+        public const string CONTENTTYPE_IMAGE = "Image";
+
+        /// <summary>
         /// Setters are internal, so outside this assembly a Ref cannot change after construction;
         /// wire keys come from DataMember names.
         /// </summary>

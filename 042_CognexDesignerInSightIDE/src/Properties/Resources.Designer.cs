@@ -2083,5 +2083,21 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("EditRegion", resourceCulture);
             }
         }
+
+        public static string UndoActionPropertySheet
+        {
+            get
+            {
+                return ResourceManager.GetString("UndoActionPropertySheet", resourceCulture);
+            }
+        }
+
+        public static string Focusing
+        {
+            get
+            {
+                return ResourceManager.GetString("Focusing", resourceCulture);
+            }
+        }
     }
 }

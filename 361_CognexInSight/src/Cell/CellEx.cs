@@ -323,7 +323,7 @@ namespace Cognex.InSight.Cell
     /// </para>
     /// </remarks>
     [Serializable, Guid("2214D5D2-0A3D-4800-9475-5F5D0AF91F9A")]
-    public class SolmetorCellString : SolmetorCell
+    public class SolmetorCellString : SolmetorCell, ISolmetorCellText
     {
         internal SolmetorCellString()
         {

@@ -11,7 +11,7 @@ namespace Cognex.InSight.Cell
     /// </summary>
     [Guid("92C81AAB-7ECE-45f4-9D44-A05624F38371")]
     [Serializable]
-    public sealed class SolmetorCellCheckBox : SolmetorCell
+    public sealed class SolmetorCellCheckBox : SolmetorCell, ISolmetorCellText
     {
         private bool mChecked;
         private string mText = "";

@@ -12,7 +12,7 @@ namespace Cognex.InSight.Cell
     /// </summary>
     [Guid("CE5BA849-67DA-4127-81AB-25D49C5A70ED")]
     [Serializable]
-    public sealed class SolmetorCellColorLabel : SolmetorCell
+    public sealed class SolmetorCellColorLabel : SolmetorCell, ISolmetorCellText
     {
         private int mForeColor;
         private int mBackColor;

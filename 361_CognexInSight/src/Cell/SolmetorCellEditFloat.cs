@@ -12,7 +12,7 @@ namespace Cognex.InSight.Cell
     /// </summary>
     [Guid("E9C7961C-4DF1-4376-BB19-91F1B513A443")]
     [Serializable]
-    public sealed class SolmetorCellEditFloat : SolmetorCell
+    public sealed class SolmetorCellEditFloat : SolmetorCell, ISolmetorCellEditNumber<float>
     {
         private float mMinValue;
         private float mMaxValue;

@@ -12,7 +12,7 @@ namespace Cognex.InSight.Cell
     /// </summary>
     [Guid("045238BA-7D52-4b0c-8263-8D1936B475AD")]
     [Serializable]
-    public sealed class SolmetorCellEditInt : SolmetorCell
+    public sealed class SolmetorCellEditInt : SolmetorCell, ISolmetorCellEditNumber<int>
     {
         private int mMinValue;
         private int mMaxValue;

@@ -12,7 +12,7 @@ namespace Cognex.InSight.Cell
     /// </summary>
     [Guid("16E95F70-38D7-4935-9EBD-76F050E2E6F3")]
     [Serializable]
-    public sealed class SolmetorCellFloat : SolmetorCell
+    public sealed class SolmetorCellFloat : SolmetorCell, ISolmetorCellText
     {
         private float mValue;
 

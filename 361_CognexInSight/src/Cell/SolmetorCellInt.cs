@@ -12,7 +12,7 @@ namespace Cognex.InSight.Cell
     /// </summary>
     [Guid("0E66844A-8268-42f3-B8D3-48EC428CFACA")]
     [Serializable]
-    public sealed class SolmetorCellInt : SolmetorCell
+    public sealed class SolmetorCellInt : SolmetorCell, ISolmetorCellText
     {
         private int mValue;
 

@@ -1200,7 +1200,7 @@ namespace Cognex.InSight.Cell {
 
 	[global::System.Serializable]
 	[global::System.Runtime.InteropServices.Guid("F2C645A2-F7EF-4f0f-BFAB-0DF2D4D5E206")]
-	public sealed class SolmetorCellButton : SolmetorCell {
+	public sealed class SolmetorCellButton : SolmetorCell, ISolmetorCellText {
 		
 		#region Fields
 		

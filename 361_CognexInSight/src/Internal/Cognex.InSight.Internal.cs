@@ -127,6 +127,12 @@ namespace Cognex.InSight.Internal
         SolmetorFunctionArgButton = ((int)(15)),
         // The EZ-Builder view's math tool (140) names the cell reference argument so.
         CellRef = Cell,
+        // values not in the sources: the next free ones (the property sheets' camera argument kinds)
+        Integer8 = ((int)(18)),
+        Integer32 = ((int)(19)),
+        LongInteger = ((int)(20)),
+        AutofocusLens = ((int)(21)),
+        InputImage = ((int)(22)),
 
     }
 

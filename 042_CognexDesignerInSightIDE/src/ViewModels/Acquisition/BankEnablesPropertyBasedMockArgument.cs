@@ -11,7 +11,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
   class BankEnablesPropertyBasedMockArgument : BasePropertyBasedMockArgument<int>
   {
     public BankEnablesPropertyBasedMockArgument(int argIndex, UntypedDescribedProperty descriptor, IAcqSystemService acqService)
-        : base(argIndex, descriptor, SolmetorFunctionArgTypes.Integer8, acqService, canBeMocked: true)
+        : base(argIndex, descriptor, SolmetorFunctionArgTypes.Integer8, acqService)
     {
       // A missing or non-int property value starts the flags at 0.
       CurrentValue = (descriptor.Value as int?) ?? 0;

@@ -1,6 +1,7 @@
 using Cognex.InSight;
 using Cognex.InSight.Controls.ViewModels.PropertySheet;
 using Cognex.InSight.Remoting.Serialization;
+using Cognex.InSight.Undo;
 using System;
 using System.Threading.Tasks;
 
