@@ -365,7 +365,7 @@ namespace Telerik.WinControls
         public ToolTipTextNeededEventArgs(ToolTip toolTip, string toolTipText) : this(toolTipText) { ToolTip = toolTip; }
         public ToolTip ToolTip { get; }
         public string ToolTipText { get; set; }
-        public Point Offset { get; set; }
+        public Size Offset { get; set; }
         public bool ShowToolTip { get; set; } = true;
     }
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);

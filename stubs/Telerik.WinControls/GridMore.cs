@@ -120,8 +120,12 @@ namespace Telerik.WinControls.UI
     }
     public class GridGroupContentCellElement : GridCellElement { public GridGroupContentCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
 
-    public class DataGroup
+    /// <summary>A group of rows; the stand-in's grid does not group, so a group holds no rows.</summary>
+    public class DataGroup : IEnumerable<GridViewRowInfo>
     {
+        readonly List<GridViewRowInfo> rows = new List<GridViewRowInfo>();
+        public IEnumerator<GridViewRowInfo> GetEnumerator() => rows.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         public string Header { get; set; }
         public bool IsExpanded { get; set; } = true;
         public int ItemCount { get; set; }

@@ -41,9 +41,9 @@ namespace Cognex.InSight.Opc.Controls.Resources
         {
             switch (source)
             {
-                case StatusSource.OpcServer: return OpcControls.Server;
-                case StatusSource.ConfigurationFile: return OpcControls.ConfigFile;
-                case StatusSource.EventLog: return OpcControls.OpcEventLog;
+                case StatusSource.Server: return OpcControls.Server;
+                case StatusSource.ConfigFile: return OpcControls.ConfigFile;
+                case StatusSource.OpcEventLog: return OpcControls.OpcEventLog;
             }
             return source.ToString();
         }
@@ -77,7 +77,7 @@ namespace Cognex.InSight.Opc.Controls.Resources
             {
                 // Invalid is shown as the "Default" label, not as an error, so an unset language
                 // reads as the default choice in the UI.
-                case Language.Invalid: return OpcControls.Default;
+                case Language.Default: return OpcControls.Default;
                 case Language.English: return OpcControls.English;
                 case Language.Japanese: return OpcControls.Japanese;
                 case Language.German: return OpcControls.German;
@@ -94,11 +94,11 @@ namespace Cognex.InSight.Opc.Controls.Resources
             switch (state)
             {
                 case OpcServerState.Running: return OpcControls.OpcRunning;
-                case OpcServerState.Failed: return OpcControls.OpcFailed;
-                case OpcServerState.NoConfig: return OpcControls.OpcNoConfig;
+                case OpcServerState.OpcFailed: return OpcControls.OpcFailed;
+                case OpcServerState.OpcNoConfig: return OpcControls.OpcNoConfig;
                 case OpcServerState.Suspended: return OpcControls.OpcSuspended;
-                case OpcServerState.Test: return OpcControls.OpcTest;
-                case OpcServerState.Disconnected: return OpcControls.OpcDisconnected;
+                case OpcServerState.OpcTest: return OpcControls.OpcTest;
+                case OpcServerState.OpcDisconnected: return OpcControls.OpcDisconnected;
             }
             return state.ToString();
         }
@@ -112,10 +112,10 @@ namespace Cognex.InSight.Opc.Controls.Resources
             // The "Float" label maps to Double, matching the Double -> Float pairing in GetString.
             // Both directions must change together, or a round trip stops returning the same
             // value.
-            if (type == OpcControls.Float) return OpcTag.DataType.Double;
+            if (type == OpcControls.Float) return OpcTag.DataType.Float;
             if (type == OpcControls.String) return OpcTag.DataType.String;
-            if (type == OpcControls.Integer) return OpcTag.DataType.Int;
-            if (type == OpcControls.Boolean) return OpcTag.DataType.Bool;
+            if (type == OpcControls.Integer) return OpcTag.DataType.Integer;
+            if (type == OpcControls.Boolean) return OpcTag.DataType.Boolean;
             return OpcTag.DataType.Invalid;
         }
 
@@ -127,10 +127,10 @@ namespace Cognex.InSight.Opc.Controls.Resources
                 // Invalid for any unmatched text. Parsing that label back therefore also yields
                 // Invalid.
                 case OpcTag.DataType.Invalid : return OpcControls.Invalid;
-                case OpcTag.DataType.Bool: return OpcControls.Boolean;
+                case OpcTag.DataType.Boolean: return OpcControls.Boolean;
                 case OpcTag.DataType.String: return OpcControls.String;
-                case OpcTag.DataType.Int: return OpcControls.Integer;
-                case OpcTag.DataType.Double: return OpcControls.Float;
+                case OpcTag.DataType.Integer: return OpcControls.Integer;
+                case OpcTag.DataType.Float: return OpcControls.Float;
             }
             return dataType.ToString();
         }
@@ -187,20 +187,20 @@ namespace Cognex.InSight.Opc.Controls.Resources
             switch (reason)
             {
                 case StatusDetail.Suspending: return OpcControls.Suspending;
-                case StatusDetail.ConfigurationAccess: return OpcControls.ConfigAccess;
-                case StatusDetail.ConfigurationRead: return OpcControls.ConfigRead;
-                case StatusDetail.ConfigurationInvalid: return OpcControls.ConfigInvalid;
-                case StatusDetail.ConfigurationNotFound: return OpcControls.ConfigNotFound;
-                case StatusDetail.ConfigurationInUse: return OpcControls.ConfigInUse;
+                case StatusDetail.ConfigAccess: return OpcControls.ConfigAccess;
+                case StatusDetail.ConfigRead: return OpcControls.ConfigRead;
+                case StatusDetail.ConfigInvalid: return OpcControls.ConfigInvalid;
+                case StatusDetail.ConfigNotFound: return OpcControls.ConfigNotFound;
+                case StatusDetail.ConfigInUse: return OpcControls.ConfigInUse;
                 case StatusDetail.ComServerFailed: return OpcControls.ComServerFailed;
                 case StatusDetail.StartSuspended: return OpcControls.StartSuspended;
                 // The enum member StartRunning maps to the resource named StartedRunning. The
                 // names differ, so a rename search on one will not find the other.
-                case StatusDetail.StartRunning: return OpcControls.StartedRunning;
+                case StatusDetail.StartedRunning: return OpcControls.StartedRunning;
                 case StatusDetail.StartRunningFailed: return OpcControls.StartRunningFailed;
                 case StatusDetail.SuspendedDisconnected: return OpcControls.SuspendedDisconnected;
                 case StatusDetail.OfflineStillConnected: return OpcControls.OfflineStillConnected;
-                case StatusDetail.ConfigurationWritten: return OpcControls.ConfigWritten;
+                case StatusDetail.ConfigWritten: return OpcControls.ConfigWritten;
             }
             return reason.ToString();
         }

@@ -36,5 +36,72 @@ namespace Cognex.InSight.Opc.Controls.Resources
         internal static string TrayText_Suspended { get { return "OPC Server suspended"; } }
         internal static string TrayText_Running { get { return "OPC Server running"; } }
         internal static string TrayText_ErrorsEncountered { get { return "OPC Server errors encountered"; } }
+        internal static string Server { get { return "Server"; } }
+        internal static string ConfigFile { get { return "Configuration File"; } }
+        internal static string OpcEventLog { get { return "OPC Event Log"; } }
+        internal static string Uninitialized { get { return "Uninitialized"; } }
+        internal static string Initialized { get { return "Initialized"; } }
+        internal static string LibraryFailed { get { return "Library failed"; } }
+        internal static string DnsResolutionFailed { get { return "DNS resolution failed"; } }
+        internal static string IncorrectLogin { get { return "Incorrect login"; } }
+        internal static string ConnectionRejected { get { return "Connection rejected"; } }
+        internal static string ConnectionClosed { get { return "Connection closed"; } }
+        internal static string OpcChannelFailedToInitialize { get { return "OPC channel failed to initialize"; } }
+        internal static string LoginSuccessful { get { return "Login successful"; } }
+        internal static string UnexpectedLoginResponse { get { return "Unexpected login response"; } }
+        internal static string OpcXmlError { get { return "OPC XML error"; } }
+        internal static string ConnectionEstablished { get { return "Connection established"; } }
+        internal static string NoResponseReceived { get { return "No response received"; } }
+        internal static string FailedToSendData { get { return "Failed to send data"; } }
+        internal static string ConnectionDropped { get { return "Connection dropped"; } }
+        internal static string Default { get { return "Default"; } }
+        internal static string English { get { return "English"; } }
+        internal static string Japanese { get { return "Japanese"; } }
+        internal static string German { get { return "German"; } }
+        internal static string French { get { return "French"; } }
+        internal static string Spanish { get { return "Spanish"; } }
+        internal static string Chinese { get { return "Chinese"; } }
+        internal static string Korean { get { return "Korean"; } }
+        internal static string OpcRunning { get { return "Running"; } }
+        internal static string OpcFailed { get { return "Failed"; } }
+        internal static string OpcNoConfig { get { return "No configuration"; } }
+        internal static string OpcSuspended { get { return "Suspended"; } }
+        internal static string OpcTest { get { return "Test"; } }
+        internal static string OpcDisconnected { get { return "Disconnected"; } }
+        internal static string Float { get { return "Float"; } }
+        internal static string String { get { return "String"; } }
+        internal static string Integer { get { return "Integer"; } }
+        internal static string Boolean { get { return "Boolean"; } }
+        internal static string Invalid { get { return "Invalid"; } }
+        internal static string ReadWrite { get { return "Read/Write"; } }
+        internal static string Read { get { return "Read"; } }
+        internal static string Write { get { return "Write"; } }
+        internal static string Uncertain { get { return "Uncertain"; } }
+        internal static string Bad { get { return "Bad"; } }
+        internal static string Good { get { return "Good"; } }
+        internal static string ConfigurationError { get { return "Configuration error"; } }
+        internal static string BadNotConnected { get { return "Bad: not connected"; } }
+        internal static string BadDeviceFailure { get { return "Bad: device failure"; } }
+        internal static string BadSensorFailure { get { return "Bad: sensor failure"; } }
+        internal static string BadLastKnown { get { return "Bad: last known value"; } }
+        internal static string BadCommFailure { get { return "Bad: communication failure"; } }
+        internal static string BadOutOfService { get { return "Bad: out of service"; } }
+        internal static string Suspending { get { return "Suspending"; } }
+        internal static string ConfigAccess { get { return "Configuration access"; } }
+        internal static string ConfigRead { get { return "Configuration read"; } }
+        internal static string ConfigInvalid { get { return "Configuration invalid"; } }
+        internal static string ConfigNotFound { get { return "Configuration not found"; } }
+        internal static string ConfigInUse { get { return "Configuration in use"; } }
+        internal static string ComServerFailed { get { return "COM server failed"; } }
+        internal static string StartSuspended { get { return "Started suspended"; } }
+        internal static string StartedRunning { get { return "Started running"; } }
+        internal static string StartRunningFailed { get { return "Start running failed"; } }
+        internal static string SuspendedDisconnected { get { return "Suspended, disconnected"; } }
+        internal static string OfflineStillConnected { get { return "Offline, still connected"; } }
+        internal static string ConfigWritten { get { return "Configuration written"; } }
+        internal static string DefaultNewTagName { get { return "NewTag"; } }
+        internal static string TagNameInvalid { get { return "Invalid tag name"; } }
+        internal static string TagNameIsPredefined { get { return "The tag name is predefined"; } }
+        internal static string TagNameAlreadyUsed { get { return "The tag name {0} is already used"; } }
     }
 }

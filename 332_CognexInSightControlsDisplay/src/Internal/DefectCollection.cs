@@ -216,7 +216,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
 
             // count 2 + index 4 + 12 (type 2, size 2, contrast 4, roi left 4) + roi width 4 + 4 (height)
-            if (e.Type != IspMessageType.ReportCurrentDefectList)
+            if (e.Type != IspMsgType.DefectData)
             {
                 return;
             }

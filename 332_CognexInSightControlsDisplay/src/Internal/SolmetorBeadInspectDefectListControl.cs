@@ -355,13 +355,13 @@ namespace Cognex.InSight.Controls.Display.Internal
         SolmetorBeadInspectDefectClassificationId defectClassId = defectModel.DefectClassification.ClassificationId;
         switch (defectClassId)
         {
-        case SolmetorBeadInspectDefectClassificationId.Gap:
+        case SolmetorBeadInspectDefectClassificationId.MissingBothEdges:
           gapDefectType = defectModel.DefectType;
           break;
-        case SolmetorBeadInspectDefectClassificationId.LocalizedGap:
+        case SolmetorBeadInspectDefectClassificationId.MissingFirstEdge:
           localizedGapDefectType = defectModel.DefectType;
           break;
-        case SolmetorBeadInspectDefectClassificationId.Scratch:
+        case SolmetorBeadInspectDefectClassificationId.MissingSecondEdge:
           scratchDefectType = defectModel.DefectType;
           break;
         }
@@ -651,6 +651,22 @@ namespace Cognex.InSight.Controls.Display.Internal
           toolTipTextNeededEventArgs.ToolTipText = defect.TooltipText;
         }
       }
+    }
+
+    /// <summary>
+    /// The defect shown where a grid event came from: a cell gives its row's defect, an element
+    /// inside a cell (the fix button) that of the cell's row, and a group header cell the first
+    /// defect of its group. Anything else gives null.
+    /// </summary>
+    private SolmetorBeadInspectDefectViewModel GetDefectFromSender(object sender)
+    {
+      GridCellElement cell = sender as GridCellElement ?? (sender as RadElement)?.FindAncestor<GridCellElement>();
+      GridViewRowInfo row = cell?.RowInfo;
+      if (row is GridViewGroupRowInfo)
+      {
+        return row.Group?.Select(rowInfo => rowInfo.DataBoundItem).OfType<SolmetorBeadInspectDefectViewModel>().FirstOrDefault();
+      }
+      return row?.DataBoundItem as SolmetorBeadInspectDefectViewModel;
     }
 
     private void FixDefect(SolmetorBeadInspectDefectFixViewModel fix)
