@@ -78,6 +78,7 @@ namespace Cognex.VisionPro
                     Reset,
                     Persistence,
                     TrainerTemplateChanged,
+                    InternalSubjectMember,
                 }
 
             /// <summary>

@@ -165,6 +165,12 @@ namespace Cognex.VisionPro.Interop
 	[ComImport, TypeLibType(TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), SuppressUnmanagedCodeSecurity, Guid("694A8FC5-8D6C-4774-BCAA-ED75F38DF1C4"), ComSourceInterfaces("Cognex.VisionPro.Interop.__CogAcqFifoEdit\0\0")]
 	public class CogAcqFifoEditClass : _CogAcqFifoEdit, CogAcqFifoEdit, __CogAcqFifoEdit_Event
 	{
+		[DispId(0x68030000)]
+		public virtual extern bool AutoCreateTool { get; set; }
+		[DispId(0x68030001)]
+		public virtual extern CogAcqFifoTool Subject { get; set; }
+		[DispId(0x68030002)]
+		public virtual extern object EditFrame { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003000D)]
 		public virtual extern void Refresh();
 	}
@@ -172,6 +178,12 @@ namespace Cognex.VisionPro.Interop
 	[ComImport, Guid("FC2F2175-09FC-46BD-BE17-8B15C64C6628"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), SuppressUnmanagedCodeSecurity]
 	public interface _CogAcqFifoEdit
 	{
+		[DispId(0x68030000)]
+		bool AutoCreateTool { get; set; }
+		[DispId(0x68030001)]
+		CogAcqFifoTool Subject { get; set; }
+		[DispId(0x68030002)]
+		object EditFrame { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(0x6003000D)]
 		void Refresh();
 	}
