@@ -7,6 +7,7 @@ using Cognex.Diagnostics.Logging;
 using Cognex.VisionPro;
 using Cognex.VisionPro.ImageFile;
 using Cognex.VisionPro.QuickBuild.Implementation.Internal;
+using Cognex.VisionProUI.Implementation.Internal;
 using System;
 using System.IO;
 

@@ -1,4 +1,3 @@
-using Cognex.Designer.VisionPro.Internal.ImageRecording.Bitmap;
 using Cognex.VisionPro;
 using System;
 using System.Drawing;

@@ -7,6 +7,7 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Documents;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.VisionPro.IDE.Properties;
 

@@ -96,7 +96,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
                 }
                 catch (System.ArgumentException ex)
                 {
-                    System.Windows.MessageBox.Show(ex.Message, Resources.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    System.Windows.MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
         }

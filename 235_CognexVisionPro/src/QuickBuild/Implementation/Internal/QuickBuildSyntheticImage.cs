@@ -983,13 +983,13 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
     }
     public CogImagePixelFormatConstants AcquiredPixelFormat()
     {
-      return CogImagePixelFormatConstants.Grey;
+      return CogImagePixelFormatConstants.Grey8;
     }
     public CogImagePixelFormatConstants OutputPixelFormat
     {
       get
       {
-        return CogImagePixelFormatConstants.Grey;
+        return CogImagePixelFormatConstants.Grey8;
       }
       set
       {
@@ -1334,7 +1334,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
     public CogFrameGrabberStatusConstants GetStatus(bool cached)
     {
-      return CogFrameGrabberStatusConstants.Connected;
+      return CogFrameGrabberStatusConstants.Active;
     }
 
   }

@@ -15,6 +15,9 @@ namespace Cognex.VisionPro
     {
         private const string Root = "@";
 
+        /// <summary>The name of an image's own (root) space, which acquired images select.</summary>
+        public const string ImageCoordinateSpaceName = Root;
+
         private sealed class Space
         {
             public string Parent;

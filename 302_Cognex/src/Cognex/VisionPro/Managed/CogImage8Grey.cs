@@ -25,6 +25,9 @@ namespace Cognex.VisionPro
         /// <summary>The image's root: its pixels in memory.</summary>
         public void GetRoot(out ICogImage8Root root) { root = new CogImage8PixelRoot(this); }
 
+        /// <summary>The window's pixels, pinned until the returned memory is disposed.</summary>
+        public ICogImage8PixelMemory Get8GreyPixelMemory(CogImageDataModeConstants dataMode, int x, int y, int width, int height) { return PinPixels(dataMode, x, y, width, height); }
+
         public byte GetPixel(int x, int y) { return Plane(0)[Index(x, y)]; }
 
         public void SetPixel(int x, int y, byte value)

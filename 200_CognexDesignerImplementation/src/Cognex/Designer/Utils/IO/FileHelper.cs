@@ -28,6 +28,14 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Whether a file or a folder of that path exists.
+        /// </summary>
+        public static bool DoesPathExist(string path)
+        {
+            return File.Exists(path) || Directory.Exists(path);
+        }
+
+        /// <summary>
         /// Waits until the file can be opened for reading and writing (a writer has closed it), at most
         /// <paramref name="timeoutMilliseconds"/>; false when it is still locked then.
         /// </summary>
