@@ -206,6 +206,26 @@ namespace Cognex.Designer.InSight
         }
 
         /// <summary>
+        /// CanBeOutputPin determines whether a cell can be presented as a Sequence output pin: the
+        /// cells ConstructOutputPin builds a pin for, save plain strings (see CannotBeOutputPin).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool CanBeOutputPin(this SolmetorCell cell)
+        {
+            if (SolmetorCell.IsNullOrEmpty(cell))
+                return false;
+
+            if (cell.IsInputImage || cell.CellResult?.Value is SolmetorCogImage)
+                return true;
+
+            return cell is SolmetorCellFloat || cell is SolmetorCellEditFloat ||
+                   cell is SolmetorCellEditInt || cell is SolmetorCellListBox ||
+                   cell is SolmetorCellStatus || cell is SolmetorCellStatusLight || cell is SolmetorCellMultiStatus ||
+                   cell is SolmetorCellEditString || cell is SolmetorCellColorLabel ||
+                   cell is SolmetorCellCheckBox || cell is SolmetorCellButton;
+        }
+
+        /// <summary>
         /// CannotBeOutputPin conveys whether a cell cannot be expressed as an output pin. The complication
         /// is that strings cannot be output pins unless they have an error present.
         /// </summary>

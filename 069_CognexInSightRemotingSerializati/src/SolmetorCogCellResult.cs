@@ -31,6 +31,12 @@ namespace Cognex.InSight.Remoting.Serialization
         public object Value { get; set; }
 
         /// <summary>
+        /// What the cell shows, as the sensor sends it beside the value.
+        /// </summary>
+        [JsonProperty("face", DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public object Face { get; set; }
+
+        /// <summary>
         /// The cell's format as the sheet's format tags give it; not part of the socket's message,
         /// so null until the reader of the sheet's formats sets it.
         /// </summary>

@@ -1899,6 +1899,16 @@ namespace Cognex.InSight
 				throw new SolmetorNetworkException("Unexpected error code: " + rval);
 			}
 		}
+
+		/// <summary>
+		/// Checks that name can name the cell at location: the sensor's rules for cell names, the
+		/// names the sensor's tags already hold and the predefined names.
+		/// </summary>
+		/// <exception cref="ArgumentException">If the name can't be given to the cell.</exception>
+		public void ValidateCellName(SolmetorCellLocation location, string name)
+		{
+			EvMessageHandler.ValidateCellName(location, name, mIsp.EvMessageHandler.TagMapCollection, mSensor);
+		}
 		
 		/// <summary>
 		/// EasyBuilder(TM) view of the cells within the <see cref="Sensor"/>.

@@ -70,7 +70,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
             // The provider must be set before CellLocation and Name, since the Name and
             // EditableName setters call it.
             this.validationProvider = cellNameValidationProvider;
-            this.SelectCellCommand = new RelayCommand(this.OnCellSelected, null, null);
+            this.SelectCellCommand = new DelegateCommand(this.OnCellSelected);
             // CellLocation is assigned before Name so that the name is validated against this
             // cell's location rather than Invalid.
             this.CellLocation = cell.Location;
@@ -81,8 +81,8 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
             this.Output = info.Output;
             this.CanBeInput = cell.CanBeInputPin();
             this.CanBeOutput = cell.CanBeOutputPin();
-            this.CommitEditableNameCommand = new RelayCommand(this.CommitEditableName, null, null);
-            this.RevertEditableNameCommand = new RelayCommand(this.RevertEditableName, null, null);
+            this.CommitEditableNameCommand = new DelegateCommand(this.CommitEditableName);
+            this.RevertEditableNameCommand = new DelegateCommand(this.RevertEditableName);
         }
 
         /// <summary>

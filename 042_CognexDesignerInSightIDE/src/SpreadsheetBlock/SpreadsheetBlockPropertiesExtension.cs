@@ -18,7 +18,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
             _devEnvViewManager = Locator.Current.GetInstance<IDevEnvViewManager>();
             // The weak subscription lets the view manager raise the event without keeping this
             // extension alive, so no unsubscribe is needed when the panel goes away.
-            WeakEventManager<IDevEnvViewManager, UserViewModeChanged>.AddHandler(_devEnvViewManager, nameof(IDevEnvViewManager.UserViewModeChanged),
+            WeakEventManager<IDevEnvViewManager, UserViewModeChanged>.AddHandler(_devEnvViewManager, nameof(IDevEnvViewManager.ViewModeChanged),
                 OnUserViewModeChanged);
         }
 
