@@ -14,6 +14,8 @@ namespace Cognex.Telvaren.Imaging
         public TelvarenPixelFormat PixelFormat { get; set; }
         public TelvarenCoordinateOrientation Orientation { get; set; }
         public TelvarenImageQuality ImageQuality { get; set; }
+        /// <summary>How scaled pixels are computed (the display's crop-and-scale settings give it).</summary>
+        public TelvarenInterpolationAlgorithm InterpolationAlgorithm { get; set; }
 
         /// <summary>
         /// True for a configuration that was never set.

@@ -2112,7 +2112,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             this.mFilmstrip.ShowSummary = false;
             this.mFilmstrip.ShowThumbnailImage = true;
             this.mFilmstrip.Size = new System.Drawing.Size(584, 54);
-            this.mFilmstrip.StatusLevelStyle = SolmetorStatusLevelStyle.Image;
+            this.mFilmstrip.StatusLevelStyle = Cognex.InSight.Controls.Filmstrip.SolmetorStatusLevelStyle.Image;
             this.mFilmstrip.TabIndex = 1;
             this.mFilmstrip.SizeChanged +=
               new System.EventHandler(this.mFilmstrip_SizeChanged);

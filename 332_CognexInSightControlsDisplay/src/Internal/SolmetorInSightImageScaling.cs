@@ -166,7 +166,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		{
 			var retVal = new TelvarenImageConfiguration
 			{
-				ImageQuality = TelvarenImageQuality.High,
+				ImageQuality = TelvarenImageQuality.Highest,
 				PixelFormat = currentCfg.PixelFormat,
 				Orientation = currentCfg.Orientation,
 				InterpolationAlgorithm = sInterpolationAlgorithm,
@@ -225,7 +225,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		{
 			TelvarenImageConfiguration imageConfig = new TelvarenImageConfiguration
 			{
-				ImageQuality = TelvarenImageQuality.High,
+				ImageQuality = TelvarenImageQuality.Highest,
 				PixelFormat = currentCfg.PixelFormat,
 				Orientation = currentCfg.Orientation,
 				InterpolationAlgorithm = sInterpolationAlgorithm

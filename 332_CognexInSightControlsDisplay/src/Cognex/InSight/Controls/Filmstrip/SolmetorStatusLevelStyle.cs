@@ -31,6 +31,11 @@ namespace Cognex.InSight.Controls.Filmstrip
         /// 检查的标志
         /// </summary>
         Check,
+
+        /// <summary>
+        /// The style the filmstrip display control gives its filmstrip: value not in the sources, the next free one
+        /// </summary>
+        Image,
     }
     #endregion SolmetorStatusLevelStyle
 }
