@@ -123,7 +123,7 @@ namespace Cognex.VisionPro.ImageFile
             using (var stream = File.OpenRead(fileName))
             using (var image = Image.FromStream(stream))
             {
-                int frames = image.FrameDimensionsList.Length > 0 ? image.GetFrameCount(FrameDimension.Page) : 1;
+                int frames = Array.IndexOf(image.FrameDimensionsList, FrameDimension.Page.Guid) >= 0 ? image.GetFrameCount(FrameDimension.Page) : 1;
                 for (int i = 0; i < frames; i++)
                 {
                     if (frames > 1)
