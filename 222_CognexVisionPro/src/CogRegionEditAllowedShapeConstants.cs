@@ -17,6 +17,9 @@ namespace Cognex.VisionPro
 		RectangleAffine = 0x20,
 		CircularAnnulusSection = 0x40,
 		EllipticalAnnulusSection = 0x80,
-		All = 0xFF
+		All = 0xFF,
+		CogRectangleAffine = RectangleAffine,
+		AffineRectangle = RectangleAffine,
+		PerimeterRectangle = 0x100
 	}
 }
