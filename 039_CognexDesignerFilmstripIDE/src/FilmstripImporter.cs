@@ -10,6 +10,7 @@ using Ionic.Zip;
 using System.Composition;
 namespace Cognex.Designer.Filmstrip.IDE
 {
+	using Resources = Cognex.Filmstrip.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	[Export(typeof(IFilmstripImporter))]
 	[Shared]
 	internal class FilmstripImporter : IFilmstripImporter

@@ -19,6 +19,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using IFilmstripExporter = Cognex.Designer.Sequences.IDE.Playback.IFilmstripExporter;
 
 namespace Cognex.Designer.Filmstrip.IDE
 {

@@ -111,6 +111,23 @@ namespace Cognex.Designer.Filmstrip.IDE
 
 		private readonly IAcquisitionSources _acquisitionSources;
 
+		/// <summary>
+		/// Wraps the task's document: recordings of the task come from the record service, replays go through a
+		/// replayer made for the task, and the images come from the task's acquisition sources. Both permissions
+		/// start allowed; playback is available while the target can play back, recording while there is a task.
+		/// </summary>
+		internal TaskFilmstripTargetAdapter(ITaskFilmstripTarget target, IRecordService recordService, ISequenceReplayerFactory sequenceReplayerFactory, ITaskAcquisitionSourcesFactory taskAcquisitionSourcesFactory)
+		{
+			_target = target;
+			_recordService = recordService;
+			_canPlayback = new PermissionValue { Allowed = true, Available = target.CanPlayback };
+			_canRecord = new PermissionValue { Allowed = true, Available = target.Task != null };
+			_replayer = target.Task == null ? null : sequenceReplayerFactory.CreateSequenceReplayerFor(target.Task);
+			_acquisitionSources = target.Task == null ? null : taskAcquisitionSourcesFactory.Create(target.Task);
+			_recordService.RecordCompleted += OnRecordCompleted;
+			_target.CanPlaybackChanged += OnCanPlaybackChanged;
+		}
+
 		internal bool PlaybackAllowed
 		{
 			get

@@ -1,5 +1,4 @@
 using Cognex.Designer.IDE;
-using Cognex.Designer.Platform;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.IDE;
 using Cognex.Filmstrip;

@@ -306,6 +306,11 @@ namespace Cognex.Designer.Implementation
 			}
 		}
 
+		public string ProjectDisplayName
+		{
+			get { return this.projectPath == null ? string.Empty : System.IO.Path.GetFileNameWithoutExtension(this.projectPath.LocalPath.TrimEnd('\\', '/')); }
+		}
+
 		protected string ProjectExtension
 		{
 			get { return this.baseProjectExtension; }

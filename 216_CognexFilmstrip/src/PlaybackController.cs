@@ -11,7 +11,7 @@ namespace Cognex.Filmstrip
     /// Keeps recording and playback mutually exclusive and mirrors every state change onto both
     /// State and the current Target.
     /// </summary>
-    public sealed class PlaybackController : IDisposable, INotifyPropertyChanged
+    public sealed class PlaybackController : IPlaybackController, IDisposable, INotifyPropertyChanged
     {
         private IReplayer _replayer;
         private Filmstrip _filmstrip;

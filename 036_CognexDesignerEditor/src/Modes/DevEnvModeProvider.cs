@@ -46,6 +46,16 @@ namespace Cognex.Designer.Editor.Modes
 
         // part 189's file actions of another version: the design mode (the built ones give Design)
         Project = Program,
+
+        // part 039's name: the IDE is connected to a device; value not in the sources: the next free one
+        Connected = 9,
+
+        // part 039's names of the filmstrip's modes: Simulating is the test mode (the project runs on recorded
+        // images, as the built playback windows replay in Test), Executing runs on the device (Run); Paused has
+        // no value in the sources: the next free one
+        Simulating = Test,
+        Executing = Run,
+        Paused = 10,
     }
 
     /// <summary>

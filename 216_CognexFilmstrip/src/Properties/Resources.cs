@@ -14,5 +14,7 @@ namespace Cognex.Filmstrip.Properties
         internal static string FrameNameCannotBeEmpty => "The frame name cannot be empty.";
         internal static string NotAValidFileName => "The name is not a valid file name.";
         internal static string FileAlreadyExists => "A file with this name already exists.";
+        internal static string CouldNotImportFilmstripDataText => "Could not import the filmstrip data.";
+        internal static string ImportingFilmstrip => "Importing filmstrip...";
     }
 }

@@ -17,8 +17,17 @@ namespace Cognex.Designer.Core.Project
         /// <summary>Raised when a project has been loaded.</summary>
         event EventHandler Loaded;
 
+        /// <summary>Raised before a new project is created.</summary>
+        event EventHandler NewProjectCreating;
+
+        /// <summary>Raised after a new project has been created.</summary>
+        event EventHandler NewProjectCreated;
+
         IProject Current { get; set; }
 
         Uri ProjectPath { get; }
+
+        /// <summary>The project's name as shown to the user (its file or folder name without extension); empty when no project is open.</summary>
+        string ProjectDisplayName { get; }
     }
 }

@@ -92,5 +92,16 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         protected virtual void OnClose()
         {
         }
+
+        /// <summary>
+        /// Releases the tool window: stops listening to the development mode; a tool window that holds more overrides it.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            if (this.DevEnvModeProvider != null)
+            {
+                this.DevEnvModeProvider.ModeChanged -= this.OnDevEnvModeChanged;
+            }
+        }
     }
 }

@@ -58,9 +58,15 @@ namespace Cognex.Designer.VisionPro.Projects
 
         public event EventHandler Loaded;
 
+        public event EventHandler NewProjectCreating;
+
+        public event EventHandler NewProjectCreated;
+
         public IProject Current { get; set; }
 
         public Uri ProjectPath { get; private set; }
+
+        public string ProjectDisplayName => ProjectPath == null ? string.Empty : Path.GetFileNameWithoutExtension(ProjectPath.LocalPath.TrimEnd('\\', '/'));
 
         public GeneralSettings Settings { get; private set; }
 
