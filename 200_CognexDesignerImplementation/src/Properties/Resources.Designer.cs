@@ -190,5 +190,14 @@ namespace Cognex.Designer.Implementation.Properties {
                 return ResourceManager.GetString("XRegisterDoesNotExist", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to StandAlone (the default project profile's name).
+        /// </summary>
+        public static string StandAlone {
+            get {
+                return ResourceManager.GetString("StandAlone", resourceCulture);
+            }
+        }
     }
 }

@@ -21,6 +21,8 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 {
+    using Resources = Cognex.Designer.Recipes.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported as a single shared instance, so every explorer view uses one category node.
     /// </summary>
@@ -35,12 +37,26 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
         private readonly IDialogService dialogService;
 		private readonly IDocumentManager documentManager;
         private readonly IProjectLocalStorage projectLocalStorage;
-        private readonly IRecipeConverterProvider recipeConverterProvider;
         private readonly ISerializer serializer;
         private readonly ISystemInformation systemInformation;
         private readonly ITemporaryPathProvider temporaryPathProvider;
 
         #endregion
+
+        [ImportingConstructor]
+        public RecipeServiceCategoryNode(IDevEnvModeProvider modeProvider, IRegister register, IDeploymentService deploymentService,
+            IDialogService dialogService, IDocumentManager documentManager, IProjectLocalStorage projectLocalStorage, ISerializer serializer,
+            ISystemInformation systemInformation, ITemporaryPathProvider temporaryPathProvider)
+            : base(Resources.Recipes, modeProvider, register)
+        {
+            this.deploymentService = deploymentService;
+            this.dialogService = dialogService;
+            this.documentManager = documentManager;
+            this.projectLocalStorage = projectLocalStorage;
+            this.serializer = serializer;
+            this.systemInformation = systemInformation;
+            this.temporaryPathProvider = temporaryPathProvider;
+        }
 
         #region Public Properties
 
@@ -80,7 +96,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
         {
             // The group is built before the dialog but is only added to the project if the user
             // confirms a name.
-            var newGroup = new FileRecipeGroup(systemInformation, projectLocalStorage, serializer, Register, temporaryPathProvider, recipeConverterProvider);
+            var newGroup = new FileRecipeGroup(systemInformation, projectLocalStorage, serializer, Register, temporaryPathProvider);
             // Default text shown in the name prompt; the user must still pass both validation
             // checks.
             var tempText = "New Recipe";

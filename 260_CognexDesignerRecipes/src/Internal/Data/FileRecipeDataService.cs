@@ -306,12 +306,12 @@ namespace Cognex.Designer.Recipes.Internal.Data
 			// the data is left in both the old folder and the temporary copy. If the second copy
 			// fails, the temporary folder holds the only copy.
 			FileHelper.CopyDirectory(oldFolderPath, tempFolderPath, true);
-			if (!FileHelper.TryForceDelete(oldFolderPath, out var error, maxRetryCount: 1))
+			if (!FileHelper.TryForceDelete(oldFolderPath, out var error, numberOfAttempts: 1))
 			{
 				throw new Exception($"Failed to delete folder {oldFolderPath}: {error}");
 			}
 			FileHelper.CopyDirectory(tempFolderPath, newFolderPath, true);
-			if (!FileHelper.TryForceDelete(tempFolderPath, out var error1, maxRetryCount: 1))
+			if (!FileHelper.TryForceDelete(tempFolderPath, out var error1, numberOfAttempts: 1))
 			{
 				_Log.Warn($"Failed to delete folder {tempFolderPath}: {error1}");
 			}
@@ -464,7 +464,7 @@ namespace Cognex.Designer.Recipes.Internal.Data
 			// exactly matches the combined reference path. Delete failures are only logged.
 			foreach (string f in Directory.GetFiles(recipeDirectory).Except(referencedFiles))
 			{
-				if (!FileHelper.TryForceDelete(f, out var error, maxRetryCount: 2))
+				if (!FileHelper.TryForceDelete(f, out var error, numberOfAttempts: 2))
 				{
 					_Log.Debug($"Failed to delete unreferenced large ingredient file {f}: {error}");
 				}
@@ -570,6 +570,27 @@ namespace Cognex.Designer.Recipes.Internal.Data
 
 			FileHelper.ChangeToSupportLongPath(ref fileName);
 			return fileName;
+		}
+
+		/// <summary>
+		/// The reverse of ConvertToLargeObject: a value saved by reference is read back from its file in the
+		/// configuration's folder, a value saved inline from its bytes; the result replaces the wrapper in the value.
+		/// </summary>
+		private void RestoreLargeObject(ILargeObjectConverter converter, LargeObject lo, string configurationName,
+			RecipeValue rv, string baseDirectory)
+		{
+			if (lo is LargeObjectReference)
+			{
+				var path = ResolveLargeObjectPath(GetReferencedIngredientPath(baseDirectory, configurationName, rv), rv);
+				using (var stream = File.OpenRead(path))
+				{
+					rv.Value = converter.ToObject(lo.DataType, stream);
+				}
+			}
+			else if (lo is LargeObjectValue value)
+			{
+				rv.Value = converter.ToObject(lo.DataType, value.Data);
+			}
 		}
 
 		/// <summary>

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Cognex.Designer.Recipes.Internal.Data
 {
     /// <summary>
-    /// Holds everything in a RecipeValue except the address and the value itself.
+    /// Holds everything in a RecipeValue except the value itself.
     /// </summary>
     [DataContract(Name = "RecipeValueMetaData")]
     public class RecipeValueMetaData
@@ -24,6 +24,7 @@ namespace Cognex.Designer.Recipes.Internal.Data
         {
             IngredientId = metaData.IngredientId;
             TypeId = metaData.TypeId;
+            Address = metaData.Address;
         }
 
         /// <summary>
@@ -51,7 +52,13 @@ namespace Cognex.Designer.Recipes.Internal.Data
         }
 
         /// <summary>
-        /// Takes the id and type from rv, which must not be null, and drops its address and value.
+        /// Gets or sets the address the value had when it was saved (the metadata sync compares it with the current one).
+        /// </summary>
+        [DataMember(Order = 3)]
+        public string Address { get; set; }
+
+        /// <summary>
+        /// Takes the id, type and address from rv, which must not be null, and drops its value.
         /// </summary>
         public static RecipeValueMetaData Create(RecipeValue rv)
         {
@@ -59,6 +66,7 @@ namespace Cognex.Designer.Recipes.Internal.Data
 
             recipeValueMetaData.IngredientId = rv.IngredientId;
             recipeValueMetaData.TypeId = rv.TypeId;
+            recipeValueMetaData.Address = rv.Address;
 
             return recipeValueMetaData;
         }

@@ -8,6 +8,8 @@ namespace Cognex.Designer.Remote.Logging.Internal
         Verbose = 0,
         Info = 1,
         Warning = 2,
-        Error = 3
+        Error = 3,
+        Debug = 4,
+        Meta = 5
     }
 }

@@ -1,5 +1,6 @@
 using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using System;
 using System.Composition;

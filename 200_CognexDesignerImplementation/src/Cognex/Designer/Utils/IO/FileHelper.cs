@@ -208,7 +208,7 @@ namespace Cognex.Designer.Utils.IO
         /// Copies the folder with its subfolders into the target (made if missing); files already there are replaced
         /// when overwrite is set. Files and folders whose name the exclude test accepts are left out.
         /// </summary>
-        public static void CopyDirectory(string sourceDirectory, string targetDirectory, bool overwrite, Func<string, bool> exclude)
+        public static void CopyDirectory(string sourceDirectory, string targetDirectory, bool overwrite, Func<string, bool> exclude = null)
         {
             Directory.CreateDirectory(targetDirectory);
             foreach (var file in Directory.GetFiles(sourceDirectory))
@@ -333,6 +333,25 @@ namespace Cognex.Designer.Utils.IO
             {
                 entry.Attributes &= ~attributes;
             }
+        }
+
+        /// <summary>
+        /// The longest file name a path component may have (the limit of the file systems' names; value not in the sources).
+        /// </summary>
+        public const int MaxFileNameWhenUsingNonNormalizedPaths = 255;
+
+        /// <summary>
+        /// Gives a full Windows path of MAX_PATH (260) characters or more the extended-length prefix, so that it can be
+        /// opened past that limit (\\?\ for a drive path, \\?\UNC\ for a share). Other paths stay as they are.
+        /// </summary>
+        public static void ChangeToSupportLongPath(ref string path)
+        {
+            if (path == null || path.Length < 260 || Path.DirectorySeparatorChar != '\\' || path.StartsWith(@"\\?\"))
+                return;
+            if (path.StartsWith(@"\\"))
+                path = @"\\?\UNC\" + path.Substring(2);
+            else if (Path.IsPathRooted(path))
+                path = @"\\?\" + path;
         }
     }
 }

@@ -18,5 +18,9 @@ namespace Cognex.Designer.Recipes.IDE.Properties
         public static string MissingIngredient01FromTheConfiguration2ForRecipe3 => ResourceManager.GetString("MissingIngredient01FromTheConfiguration2ForRecipe3", resourceCulture);
 
         public static string TypeMismatch0For1InTheConfiguration2ForRecipe3 => ResourceManager.GetString("TypeMismatch0For1InTheConfiguration2ForRecipe3", resourceCulture);
+
+        public static string Updating01Of2 => ResourceManager.GetString("Updating01Of2", resourceCulture);
+
+        public static string ExpectingToCreateNodeForModelComponent => ResourceManager.GetString("ExpectingToCreateNodeForModelComponent", resourceCulture);
     }
 }
