@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cognex.Common;
 using Cognex.Extensions;
+using Cognex.Mvvm;
 
 namespace Cognex.InSight.Controls.ViewModels
 {

@@ -4,11 +4,11 @@ namespace Cognex.Common
 {
     /// <summary>
     /// Runs an action when it is disposed, so that a "using" block can undo what its start did.
-    /// The action runs once, however often Dispose is called.
+    /// The action runs on every Dispose, so one instance can be handed out for many scopes.
     /// </summary>
     public class UsingStatement : IDisposable
     {
-        private Action mDisposeAction;
+        private readonly Action mDisposeAction;
 
         public UsingStatement(Action disposeAction)
         {
@@ -21,9 +21,7 @@ namespace Cognex.Common
 
         public void Dispose()
         {
-            var action = mDisposeAction;
-            mDisposeAction = null;
-            action?.Invoke();
+            mDisposeAction();
         }
     }
 }
