@@ -666,6 +666,15 @@ namespace Cognex.InSight
 			}
 		}
 
+		[ComVisible(false)]
+		public SolmetorFunctionTable FunctionTable
+		{
+			get
+			{
+				return mIsp.FunctionTable;
+			}
+		}
+
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[ComVisible(false)]
 		internal SolmetorIspClient GetInternalIsp()

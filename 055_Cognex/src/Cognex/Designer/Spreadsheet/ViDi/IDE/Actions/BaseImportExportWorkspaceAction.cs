@@ -7,6 +7,7 @@ using ViDi2;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Actions
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public abstract class BaseImportExportWorkspaceAction : BaseViDiContextMenuAction
     {
         private bool isEnabled;

@@ -7,9 +7,11 @@ using Cognex.InSight;
 using Cognex.InSight.Cell;
 using Cognex.InSight.Controls.Display;
 using Cognex.InSight.Controls.ViewModels;
+using Cognex.Mvvm;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Actions
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Context-menu item that is its own command; subclasses supply the enable condition and the
     /// operation.

@@ -6,6 +6,7 @@ using Cognex.InSight.Undo;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Actions
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public class ExportViDiWorkspaceAction : BaseImportExportWorkspaceAction
     {
         /// <summary>

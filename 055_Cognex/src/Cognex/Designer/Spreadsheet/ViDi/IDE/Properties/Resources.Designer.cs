@@ -349,6 +349,12 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Properties {
             }
         }
 
+        public static string OperationUnsuccssfulLogMessage {
+            get {
+                return ResourceManager.GetString("OperationUnsuccssfulLogMessage", resourceCulture);
+            }
+        }
+
         public static string PossibleLossOfLabelsWhenFixturingWarningMessage {
             get {
                 return ResourceManager.GetString("PossibleLossOfLabelsWhenFixturingWarningMessage", resourceCulture);
