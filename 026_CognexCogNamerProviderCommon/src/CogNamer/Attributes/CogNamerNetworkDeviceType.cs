@@ -7,6 +7,8 @@ namespace Cognex.CogNamer.Client.Attributes
     /// </summary>
     public enum CogNamerNetworkDeviceType
     {
+        Unknown = 0,
+
         InSightFamily = 0x010000,
         InSightControllerFamily = 0x020000,
         InSightSC2d = 0x040000,
@@ -46,6 +48,14 @@ namespace Cognex.CogNamer.Client.Attributes
 
         VisionViewWeb = 0x1300,
         VisionViewWeb_HDMI = 0x1301,
+
+        CommBridgeSpike = 0x1400,
+        Controller = 0x1500,
+        DX = 0x1600,
+
+        // The names the launcher's action factory groups devices by.
+        InSight = InSightFamily,
+        DataMan = DM,
     }
 
     /// <summary>

@@ -33,6 +33,22 @@ namespace Cognex.Launcher.Controls.ViewModels
     private FfpValidation _ffpValidation;
     private BaseFactoryProtocolViewModel _selectedProtocol;
 
+    public FactoryProtocolsViewModel(DeviceModel device, CogNamer.Client.Attributes.CogNamerNetworkDeviceType type, OptionsViewModel options, IFactoryForInSightController factory)
+      : base(device, type, options, factory)
+    {
+      heading = ViewModelSpecialStrings.FactoryProtocols;
+      ffpService = Factory.CreateFfpConfigurationServiceForInSightController();
+      _errorValidation = new ErrorValidation(this);
+      onFieldChanged = CreateDelayedAction(ValidateSettings);
+      NoneProtocolVM = new SimpleProtocolViewModel(this, FfpSettings.FfpType.None);
+      EtherNetIpSettingsVm = new SimpleProtocolViewModel(this, FfpSettings.FfpType.EtherNetIp);
+      ProfinetSettingsVm = new ProfinetViewModel(this);
+      SlmpSettingsVm = new SlmpSettingsViewModel(this);
+      // An edit in any protocol's fields marks a change and asks for validation.
+      foreach (BaseFactoryProtocolViewModel protocol in new BaseFactoryProtocolViewModel[] { NoneProtocolVM, EtherNetIpSettingsVm, ProfinetSettingsVm, SlmpSettingsVm })
+        protocol.ValidationNeeded += OnProtocolSettingsChanged;
+    }
+
     /// <summary>
     /// Initialize
     /// </summary>

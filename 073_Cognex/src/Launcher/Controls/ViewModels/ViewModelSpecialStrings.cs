@@ -23,6 +23,9 @@ namespace Cognex.Launcher.Controls.ViewModels
         /// <summary>The heading of the device status dialog.</summary>
         public const string DeviceStatus = "Device Status";
 
+        /// <summary>The heading of the factory protocol dialog.</summary>
+        public const string FactoryProtocols = "Factory Protocols";
+
         /// <summary>How long the status and report dialogs wait between two reads of the devices' state.</summary>
         public static readonly System.TimeSpan ScanInterval = System.TimeSpan.FromSeconds(5);
     }

@@ -58,6 +58,15 @@ namespace Cognex.Launcher.Sdk.InSightController
             /// Localhost is currently configured.
             /// </summary>
             ccl_mc_warn_invalidIPAddress = 4493,
+
+            // The names the settings page's validation reads these errors by.
+            TimeUnitOutOfRange = ccl_mc_err_invalidTimeout,
+            PlcPortPollRateOutOfRange = ccl_mc_err_invalidPollRate,
+            HostPortOutOfRange = ccl_mc_err_invalidPortNumber,
+            PcNumberCannotBeInTheReserveRange = ccl_comn_err_invalidAddress,
+            InvalidHostAddress = ccl_mc_warn_invalidIPAddress,
+            IpAddressCannotBeEmpty = 4494,
+            ErrWebServerPortRemoteStationWithSlmpTcpAddress = 4495,
         }
 
         /// <summary>
