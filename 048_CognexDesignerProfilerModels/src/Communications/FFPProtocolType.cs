@@ -1,0 +1,7 @@
+namespace Cognex.Designer.Profiler.Models.Communications
+{
+    public enum FFPProtocolType
+    {
+        None = 0
+    }
+}
