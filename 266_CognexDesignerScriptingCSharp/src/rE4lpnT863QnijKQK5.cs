@@ -54,7 +54,8 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
     public enum AddRemove
     {
         Add,
-        Remove
+        Remove,
+        None
     }
     public interface ICSharpTypeProvider : ISupportedTypes, ITypeHistorySupport, ITypeNameResolver
     {

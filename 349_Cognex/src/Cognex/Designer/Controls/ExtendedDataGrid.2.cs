@@ -15,6 +15,7 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
+using Cognex.Designer.Sequences.IDE.Internal;
 
 namespace Cognex.Designer.Controls
 {

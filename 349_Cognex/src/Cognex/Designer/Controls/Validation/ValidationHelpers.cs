@@ -1,4 +1,5 @@
 using System.Windows;
+using Cognex.Designer.Sequences.IDE.Internal.Windows.Validation;
 
 namespace Cognex.Designer.Controls.Validation
 {

@@ -7,7 +7,6 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
   using Cognex.Designer.Scripting.CSharp.Internal.TypeProvider;
   using Cognex.Designer.UI.Utils;
   using ServiceLocator;
-  using Properties = Cognex.Designer.Scripting.CSharp.IDE.Properties;
 
   /// <summary>
   /// Interaction logic for CSharpSettingsView.xaml.

@@ -46,7 +46,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 
                 // Each added name is kept in the list even if loading it fails, and a failed load
                 // doesn't stop the loop for the remaining assemblies.
-                _typeProvider.LoadAssembly(addedAssembly, "", failSilently: true);
+                _typeProvider.LoadAssembly(addedAssembly, "", isExternal: true);
             }
 
             this.Editor.Value = referenceList;

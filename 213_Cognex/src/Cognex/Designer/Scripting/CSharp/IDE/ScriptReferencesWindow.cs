@@ -53,7 +53,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
         // pending file that cannot be read makes the constructor throw.
         if (nonCommitted.Modified == AddRemove.Add && !assemblies.Any(p => p.AssemblyPath.Equals(nonCommitted.Path)))
         {
-          assemblies.Add(this.typeService.GetAssemblyDefinition(nonCommitted.Path, Properties.Resources.AssemblyMetadataText, throwIfFailed: true));
+          assemblies.Add(this.typeService.GetAssemblyDefinition(nonCommitted.Path, Properties.Resources.AssemblyMetadataText, isExternal: true));
           continue;
         }
 
@@ -238,7 +238,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
       // Returns a registered definition whose AssemblyDllName equals the given string. Otherwise
       // the type service builds one, and it throws if that fails.
       var registeredAssembly = this.typeService.RegisteredAssemblies.FirstOrDefault(p => p.AssemblyDllName == assemblyPath);
-      return registeredAssembly ?? this.typeService.GetAssemblyDefinition(assemblyPath, Properties.Resources.AssemblyMetadataText, throwIfFailed: true);
+      return registeredAssembly ?? this.typeService.GetAssemblyDefinition(assemblyPath, Properties.Resources.AssemblyMetadataText, isExternal: true);
     }
 
     private CustomAssemblyDefinition GetReferencedAssemblyDefinition(string reference)
@@ -297,7 +297,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
         {
           RestoreDirectory = true, Multiselect = true,
           InitialDirectory = Environment.CurrentDirectory,
-          Filter = Properties.Resources.FileDialogAssemblyFilter
+          Filter = Properties.Resources.DotNetAssembliesFilter
         };
       var result = openFileDialog.ShowDialog();
 

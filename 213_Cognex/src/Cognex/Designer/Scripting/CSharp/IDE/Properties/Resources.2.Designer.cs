@@ -92,6 +92,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Properties
 			get { return ResourceManager.GetString("AssemblyPath", resourceCulture); }
 		}
 
+		public static string AssemblyMetadataText
+		{
+			get { return ResourceManager.GetString("AssemblyMetadataText", resourceCulture); }
+		}
+
 		public static string AutoFixErrors
 		{
 			get { return ResourceManager.GetString("AutoFixErrors", resourceCulture); }
