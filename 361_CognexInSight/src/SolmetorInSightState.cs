@@ -42,6 +42,8 @@ namespace Cognex.InSight
 		// The job view's (108) name for the same state: no explorer (not connected).
 		NoExplorer = NotConnected,
 		// Connected..Simulating (140, 388): values not in the sources: the next free ones
-		Connected = 7, SolmetorInSightConnected = Connected, Primary = 8, Results = 9, Ready = 10, Simulating = 11
+		Connected = 7, SolmetorInSightConnected = Connected, Primary = 8, Results = 9, Ready = 10, Simulating = 11,
+		// The firmware update's (309) name for the same state.
+		Result = Results
 	}
 }

@@ -38,7 +38,7 @@ namespace Cognex.Explorer.InSight
 			SolmetorIspClient client = this.mInSight.GetInternalIsp();
 			client.FirmwareUpdateOnly = true;
 
-			SolmetorAdvancedCapabilities caps = SolmetorAdvancedCapabilities.Create(((ISolmetorDevice)this.mSensor).Attributes);
+			SolmetorAdvancedCapabilities caps = SolmetorAdvancedCapabilities.Create(((ISolmetorDevice)this.mSensor).GetAttributes());
 			if (caps != null)
 			{
 				client.AdvancedCapabilities = caps;
