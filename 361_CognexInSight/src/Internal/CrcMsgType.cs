@@ -19,10 +19,6 @@ namespace Cognex.InSight.Internal
 		VALIDATE = 4,
 		CHECK_AGAINST = 5,
 		UPDATE_ON_DISCONNECT = 6,
-		IS_CRC_MSG_LAST = 7,
-		// The emulator's message before it saves a job (332); value not in the sources: the next free one.
-		SCREEN_ZERO = 8,
-		// 309's name for the same message (its emulator sends it before saving a job, as 332 does).
-		GetJob = SCREEN_ZERO
+		IS_CRC_MSG_LAST = 7
 	}
 }
