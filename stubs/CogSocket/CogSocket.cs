@@ -101,9 +101,9 @@ namespace Cognex.Remoting.CogSocket
             return PostAsync(path, value, CancellationToken.None);
         }
 
-        public async Task<object> PostAsync(string path, object value, CancellationToken cancel)
+        public async Task<object> PostAsync(string path, object arguments, CancellationToken cancel)
         {
-            return ToObject(await Request("post", path, value, cancel).ConfigureAwait(false));
+            return ToObject(await Request("post", path, arguments, cancel).ConfigureAwait(false));
         }
 
         public Task<object> Put(string path, object value)

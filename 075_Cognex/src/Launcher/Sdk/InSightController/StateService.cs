@@ -5,6 +5,7 @@ using System.Net;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
+using Cognex.Launcher.Sdk.Internal;
 using Cognex.Launcher.Sdk.Properties;
 using Cognex.Remoting.CogSocket;
 using Newtonsoft.Json;

@@ -6,6 +6,17 @@ namespace Cognex.Launcher.Sdk.Internal
 {
     public static class AsyncSupport
     {
+        /// <summary>The form of <see cref="WithWaitCancellation{T}"/> for a task without a result.</summary>
+        public static async Task WithWaitCancellation(this Task task, CancellationToken cancellationToken)
+        {
+            var tcs = new TaskCompletionSource<bool>();
+            using (cancellationToken.Register(s => ((TaskCompletionSource<bool>)s).TrySetResult(true), tcs))
+            {
+                if (task != await Task.WhenAny(task, tcs.Task)) throw new OperationCanceledException(cancellationToken);
+            }
+            await task;
+        }
+
         public static async Task<T> WithWaitCancellation<T>(this Task<T> task, CancellationToken cancellationToken)
         {
             // The task completion source.

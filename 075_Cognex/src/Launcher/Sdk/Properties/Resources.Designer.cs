@@ -2100,5 +2100,77 @@ namespace Cognex.Launcher.Sdk.Properties {
                 return ResourceManager.GetString("UnknownUser", resourceCulture);
             }
         }
+        
+        public static string CalibratingTouchScreen {
+            get {
+                return ResourceManager.GetString("CalibratingTouchScreen", resourceCulture);
+            }
+        }
+        
+        public static string CommunicationErrorWhileReadingTouchScreenStatus {
+            get {
+                return ResourceManager.GetString("CommunicationErrorWhileReadingTouchScreenStatus", resourceCulture);
+            }
+        }
+        
+        public static string CommunicationErrorWhileResettingTouchScreenCalibrationFile {
+            get {
+                return ResourceManager.GetString("CommunicationErrorWhileResettingTouchScreenCalibrationFile", resourceCulture);
+            }
+        }
+        
+        public static string ControllerFailedToRespondWhileReadingTheTouchScreen {
+            get {
+                return ResourceManager.GetString("ControllerFailedToRespondWhileReadingTheTouchScreen", resourceCulture);
+            }
+        }
+        
+        public static string ControllerFailedToRespondWhileResettingTheTouchScreen {
+            get {
+                return ResourceManager.GetString("ControllerFailedToRespondWhileResettingTheTouchScreen", resourceCulture);
+            }
+        }
+        
+        public static string HasTouchScreen {
+            get {
+                return ResourceManager.GetString("HasTouchScreen", resourceCulture);
+            }
+        }
+        
+        public static string ReadingTouchSceenStatusWasCancelled {
+            get {
+                return ResourceManager.GetString("ReadingTouchSceenStatusWasCancelled", resourceCulture);
+            }
+        }
+        
+        public static string ResettingTouchSceenCalibrationFileWasCancelled {
+            get {
+                return ResourceManager.GetString("ResettingTouchSceenCalibrationFileWasCancelled", resourceCulture);
+            }
+        }
+        
+        public static string UnableToSendRequestToTheControllerWhileReadingThe_3 {
+            get {
+                return ResourceManager.GetString("UnableToSendRequestToTheControllerWhileReadingThe_3", resourceCulture);
+            }
+        }
+        
+        public static string UnableToSendRequestToTheControllerWhileSettingThe__3 {
+            get {
+                return ResourceManager.GetString("UnableToSendRequestToTheControllerWhileSettingThe__3", resourceCulture);
+            }
+        }
+        
+        public static string UnexpectedErrorWhileReadingTheTouchScreenStatus {
+            get {
+                return ResourceManager.GetString("UnexpectedErrorWhileReadingTheTouchScreenStatus", resourceCulture);
+            }
+        }
+        
+        public static string UnexpectedErrorWhileResettingTheTouchScreenCalibrationFile {
+            get {
+                return ResourceManager.GetString("UnexpectedErrorWhileResettingTheTouchScreenCalibrationFile", resourceCulture);
+            }
+        }
     }
 }

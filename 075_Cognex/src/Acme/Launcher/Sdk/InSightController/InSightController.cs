@@ -34,7 +34,13 @@ namespace Cognex.Launcher.Sdk.InSightController
             StrongWarning,
             Warning,
             None,
-            Success
+            Success,
+
+            // The names the services test progress by: no error yet, and a connection (or login) made.
+            Ready = None,
+            Connected = Success,
+            LoggedIn = Success,
+            Authorized = Success
         } ;
 
         public const int ProfilerApplicationId = 64;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using NativeDll = Cognex.InSight.FirmwareUpdate.Internal.NativeDll;
 
 namespace Cognex.Launcher.Sdk.InSight.Internal
 {
