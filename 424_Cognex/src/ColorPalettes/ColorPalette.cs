@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Media;
 using Cognex.Designer.EZ;
 
 namespace ColorPalettes
