@@ -1,6 +1,5 @@
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.View
 {
-    extern alias core;
 
     using System;
     using System.Composition;

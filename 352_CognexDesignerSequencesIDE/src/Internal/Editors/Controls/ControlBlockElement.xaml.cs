@@ -20,6 +20,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 
         private Handle _handle;
         private ControlRegion _controlRegion;
+        private EightPointAdorner eightPointAdorner;
 
         #endregion
 
