@@ -9,6 +9,8 @@ using Cognex.Designer.Communications.Internal;
 using Cognex.Designer.Scripting;
 namespace Cognex.Designer.Profiler.Runtime.Devices
 {
+    using ICommunicationDevice = Cognex.Designer.Communications.Internal.ICommunicationDevice;
+    using Resources = Cognex.Designer.Profiler.Runtime.Properties.Resources;
     /// <summary>
     /// The Tcp client (ethernet) communication device.
     /// </summary>
