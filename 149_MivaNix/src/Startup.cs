@@ -123,6 +123,9 @@ namespace MivaNix
             IsPcHost = 11,
             VProX = 12,
             EdgeInt = 14,
+            // Asked for by 400's dependencies loader; no file gives their values.
+            VisionPro99 = 15,
+            DeepNeuralNetworkTypes = 16,
         }
 
         private static bool librariesLoaded_ = false;

@@ -92,7 +92,7 @@ namespace Cognex.Designer.VisionPro.Compatibility.Internal
         {
             try
             {
-                Startup.Shutdown();
+                MivaNix.Startup.Shutdown();
             }
             catch (Exception ex)
             {
@@ -109,11 +109,11 @@ namespace Cognex.Designer.VisionPro.Compatibility.Internal
                 // other branch.
                 if (_installedVisionPro.Version.Major == 9 && _installedVisionPro.Version.Minor == 9)
                 {
-                    Startup.Initialize(Startup.ProductKey.VisionPro99, null, true);
+                    MivaNix.Startup.Initialize(MivaNix.Startup.ProductKey.VisionPro99, null, true);
                 }
                 else
                 {
-                    Startup.Initialize(Startup.ProductKey.DeepNeuralNetworkTypes, null, true);
+                    MivaNix.Startup.Initialize(MivaNix.Startup.ProductKey.DeepNeuralNetworkTypes, null, true);
                 }
             }
             catch (Exception ex)

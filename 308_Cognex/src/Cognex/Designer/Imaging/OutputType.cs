@@ -15,6 +15,8 @@ public enum OutputType
     Reusable = 16,
     LatestDataExpected = 32,
     SupportsSink = 64,
+    // What 278's example camera asks of its timestamp output; no file gives its value.
+    Available = 128,
     /// <summary>
     /// Sets all 16 low bits, so it includes Tag and Pin.
     /// </summary>
