@@ -1,4 +1,5 @@
 using System;
+using Cognex.Designer.Remote.Editor.ProjectData;
 
 namespace Cognex.Designer.Remote.Editor.Projects
 {
@@ -12,5 +13,7 @@ namespace Cognex.Designer.Remote.Editor.Projects
         Uri Open();
 
         Uri SaveAs(string dialogCaption = null);
+
+        IProjectData Wizard();
     }
 }
