@@ -31,9 +31,9 @@ namespace Cognex.Launcher.Sdk.InSightController
         /// </summary>
         internal static void RegisterTypes()
         {
-            TypeNameBinder.Register("FfpSettings", typeof(FfpSettings));
-            TypeNameBinder.Register("ProfinetSettings", typeof(ProfinetSettings));
-            TypeNameBinder.Register("FfpValidation", typeof(FfpValidation));
+            TypeNameBinder.Register("FfpSettings", typeof(global::Cognex.Launcher.Sdk.InSightController.FfpSettings));
+            TypeNameBinder.Register("ProfinetSettings", typeof(global::Cognex.Launcher.Sdk.InSightController.ProfinetSettings));
+            TypeNameBinder.Register("FfpValidation", typeof(global::Cognex.Launcher.Sdk.InSightController.FfpValidation));
         }
 
         public class FfpSettings
@@ -211,7 +211,7 @@ namespace Cognex.Launcher.Sdk.InSightController
                         // calls.
                         try
                         {
-                            var value = await workingController.Socket.GetAsync("Ffp", cancel) as FfpSettings;
+                            var value = await workingController.Socket.GetAsync("Ffp", cancel) as global::Cognex.Launcher.Sdk.InSightController.FfpSettings;
                             if (value == null)
                             {
                                 // This is thrown inside the try with code 0, so the general
@@ -307,7 +307,7 @@ namespace Cognex.Launcher.Sdk.InSightController
                             {
                                 var value =
                                     await workingController.Socket.Post("Ffp/validate",
-                                        workingController.NewFfpSettings) as FfpValidation;
+                                        workingController.NewFfpSettings) as global::Cognex.Launcher.Sdk.InSightController.FfpValidation;
                                 // A reply missing or of another type is treated like a timeout and
                                 // gets the same failed-to-respond message.
                                 if (value == null)
