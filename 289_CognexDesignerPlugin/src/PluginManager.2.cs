@@ -425,6 +425,14 @@ namespace Cognex.Designer.Plugin
          }
       }
 
+        internal static List<PluginConfig> TryDiscoverPlugins(string[] folders, out List<System.Exception> exceptions)
+      {
+         // Like UpdateSettings, but the errors are handed back instead of thrown
+         exceptions = new List<System.Exception>();
+         string projectOriginalLocation = Path.Combine(PluginManager.CommonFolder, "Cognex");
+         return GetPluginConfigs(folders, ref exceptions, in projectOriginalLocation);
+      }
+
         private static List<PluginConfig> GetPluginConfigs(string[] folders, ref List<System.Exception> exceptions, in string overrideFolder)
       {
          List<PluginConfig> detectedPlugins = new List<PluginConfig>();

@@ -13,6 +13,14 @@ namespace Cognex.Designer.Launcher.Controls.ViewModel
     private string _pluginName;
     private ObservableCollection<DirectoryInfo> _sampleProjects;
 
+    public SampleProjectLocationViewModel(string pluginName, string pluginDirectory, bool addNode)
+    {
+      PluginName = pluginName;
+      PluginDirectory = pluginDirectory;
+      LoadSampleProjects(addNode);
+      IsSampleNodeVisible = _sampleProjects.Count > 0;
+    }
+
     /// <summary>
     /// Gets the name of the sample project.
     /// </summary>

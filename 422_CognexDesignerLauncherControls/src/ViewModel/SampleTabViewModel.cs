@@ -24,6 +24,12 @@ namespace Cognex.Designer.Launcher.Controls.ViewModel
 
     #endregion
 
+    public SampleTabViewModel()
+    {
+      _pluginLoadExceptions = new List<Exception>();
+      _samples = new ObservableCollection<SampleProjectLocationViewModel>(LoadSampleProjectLocations(ref _pluginLoadExceptions).Where(UpdateModelFilter));
+    }
+
     #region Properties
 
     /// <summary>
@@ -149,7 +155,7 @@ namespace Cognex.Designer.Launcher.Controls.ViewModel
       var projectNodes = new List<SampleProjectLocationViewModel>();
 
       // Add the plugins' projects
-      string[] pluginLocations = PluginManager.GetRootPluginLocations().ToArray();
+      string[] pluginLocations = PluginManager.GetRootPluginLocations(false, null, null, null).ToArray();
       // Plugins that fail to load are collected into pluginLoadExceptions instead of stopping
       // discovery, so the remaining plugins still get listed.
       var allPlugins = PluginManager.TryDiscoverPlugins(pluginLocations, out pluginLoadExceptions);
