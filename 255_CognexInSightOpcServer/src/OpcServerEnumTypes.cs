@@ -20,7 +20,9 @@ namespace Cognex.InSight.Opc.Server
         // the names the OPC controls' tray icon (068) gives the same states
         Running = OpcRunning, Suspended = OpcSuspended,
         // the tray icon's state between suspended and running: value not in the sources: the next free one
-        InService = 7
+        InService = 7,
+        // the names the OPC controls' runtime (068) gives: ready to go online, and online with sensors missing
+        Ready = OpcSuspended, InSightNotAvailable = OpcDisconnected
     }
 
     /// <summary>
@@ -56,7 +58,12 @@ namespace Cognex.InSight.Opc.Server
 
         FailedToSendData = 13,
 
-        ConnectionDropped = 14
+        ConnectionDropped = 14,
+
+        // the sensor tree's (068) states of a sensor that answered: values not in the sources: the next free ones
+        ConfiguredForOPC = 15,
+
+        NotConfiguredForOPC = 16
     }
 
     /// <summary>
@@ -131,7 +138,15 @@ namespace Cognex.InSight.Opc.Server
         /// <summary>
         /// Existing Tags have been deleted.
         /// </summary>
-        TagsDeleted = 3
+        TagsDeleted = 3,
+
+        // the name the OPC controls (068) give TagsAdded
+        eTagsAdded = TagsAdded,
+
+        /// <summary>
+        /// A sensor's configuration has changed (value not in the sources: the next free one).
+        /// </summary>
+        InSightConfigChanged = 4
     };
 
     /// <summary>
@@ -198,7 +213,10 @@ namespace Cognex.InSight.Opc.Server
 
         InvalidInitialValue = 19,
 
-        InvalidAccess = 20
+        InvalidAccess = 20,
+
+        // the names the OPC controls (068) give NoError
+        Ok = NoError, eNoError = NoError
     }
 
     /// <summary>
@@ -329,7 +347,11 @@ namespace Cognex.InSight.Opc.Server
 
         SuspendedDisconnected = 17,
 
-        OfflineStillConnected = 18
+        OfflineStillConnected = 18,
+
+        // the names the OPC controls' runtime (068) gives: ok is the server's no-error reason (None)
+        ok = None, configuration_error = ConfigInvalid, configuration_file_cannot_be_found = ConfigNotFound,
+        configuration_file_cannot_be_read = ConfigAccess, configuration_saved = ConfigWritten
     }
 
     /// <summary>
@@ -342,5 +364,8 @@ namespace Cognex.InSight.Opc.Server
         ConfigFile = 1,
 
         OpcEventLog = 2,
+
+        // the OPC controls' runtime (068) as a source: value not in the sources: the next free one
+        Application = 3,
     }
 }

@@ -1026,7 +1026,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 			{
 				// The OpcHost type is preferred because IsInGroup updates it from the detected
 				// sensor.
-				if ((hostOpcMachine == null ? hostNode.Host.Type : hostOpcMachine.Type)  == SolmetorHostType.Pc)
+				if ((hostOpcMachine == null ? hostNode.Host.Type : hostOpcMachine.Type)  == SolmetorHostType.PC)
 				{
 					if (isInConfig)
 					{

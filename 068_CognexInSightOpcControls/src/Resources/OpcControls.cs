@@ -103,5 +103,31 @@ namespace Cognex.InSight.Opc.Controls.Resources
         internal static string TagNameInvalid { get { return "Invalid tag name"; } }
         internal static string TagNameIsPredefined { get { return "The tag name is predefined"; } }
         internal static string TagNameAlreadyUsed { get { return "The tag name {0} is already used"; } }
+        internal static string Details { get { return "Details"; } }
+        internal static string ConfigNotSaved { get { return "The configuration could not be saved."; } }
+        internal static string ContinueEditingPrompt { get { return "Do you want to continue editing?"; } }
+        internal static string RunSelectMessage { get { return "Select a sensor to see its tags."; } }
+        internal static string ConfigEmpty { get { return "The configuration is empty."; } }
+        internal static string ContinuePrompt { get { return "Do you want to continue?"; } }
+        internal static string ConfigWarning { get { return "Configuration warning"; } }
+        internal static string PredefinedTypeChange { get { return "The data type of a predefined tag cannot be changed."; } }
+        internal static string PredefinedEdit { get { return "A predefined tag cannot be edited."; } }
+        internal static string PredefinedAdd { get { return "A predefined tag cannot be added."; } }
+        internal static string BooleanVal_True { get { return "True"; } }
+        internal static string BooleanVal_False { get { return "False"; } }
+        internal static string ValueHeader { get { return "Value"; } }
+        internal static string QualityHeader { get { return "Quality"; } }
+        internal static string ConfiguredTags { get { return "Configured Tags"; } }
+        internal static string TagHeadingPrefix { get { return "All {0}"; } }
+        internal static string AllSensors { get { return "All Sensors"; } }
+        internal static string ConfiguredSensors { get { return "Configured Sensors"; } }
+        internal static string ConfiguredNotDetected { get { return "Configured, not detected"; } }
+        internal static string NoConnect { get { return "Could not connect to the sensor."; } }
+        internal static string ResolvingIP { get { return "Resolving the IP address of {0}"; } }
+        internal static string ConnectedDns { get { return "Connected to {0} (DNS name)"; } }
+        internal static string ConnectedStatic { get { return "Connected to {0} (static IP)"; } }
+        internal static string DNSname { get { return "DNS name: {0}"; } }
+        internal static string StaticIP { get { return "Static IP: {0}"; } }
+        internal static string OpcNotSupported { get { return "OPC is not supported"; } }
     }
 }

@@ -16,5 +16,7 @@ namespace Cognex.Explorer
 		toolbar,
 		/// <summary>The image editor's tool bar (332's SolmetorImageEditor; value not in the sources: the next free one): SetImageSource has no case for it, so the tool bar keeps its own list.</summary>
 		Common,
+		/// <summary>The OPC sensor tree's (068) name of the small images.</summary>
+		Small = All_16x16,
 	}
 }
