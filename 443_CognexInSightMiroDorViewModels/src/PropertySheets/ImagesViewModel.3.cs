@@ -1,6 +1,5 @@
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using Cognex.Foundations.Mvvm;
 using Cognex.InSight.Services;
 using Cognex.InSight.Controls.ViewModels;
 using System.Reactive;
