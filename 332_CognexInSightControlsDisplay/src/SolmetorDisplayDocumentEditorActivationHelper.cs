@@ -1,8 +1,10 @@
+using System;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using Cognex.Common.Wpf.Extensions;
 using Cognex.Designer.IDE.Documents;
+using Cognex.Designer.UI.Utils;
 using Cognex.Reflection;
 
 namespace Cognex.InSight.Controls.Display

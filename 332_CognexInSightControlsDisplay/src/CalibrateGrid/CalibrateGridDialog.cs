@@ -69,7 +69,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
             mControlArea = new Rectangle(0, 0, pnlCtrl.DisplayRectangle.Width, pnlCtrl.DisplayRectangle.Height);
             this.ctlSetup = new CalibrateGridSetupControl();
             this.ctlPose = new CalibrateGridPoseControl();
-            this.ctlResults = new CalibrateGridResultsControl(mControlArea);
+            this.ctlResults = new CalibrateGridResultsControl();
 
             this.ctlSetup.Step = Strings.CalibGridSetup();
             this.ctlSetup.Visible = false;
