@@ -15,6 +15,9 @@ namespace MivaNix
 
     public interface IGraphicHighlight
     {
+        void HighlightRequest();
+
+        void HighlightRelinquish();
     }
 
     public interface IGraphicInteractive : Cognex.Rbbt.IObject, IGraphic

@@ -9,7 +9,7 @@ namespace MivaNix
   /// <summary>
   /// Managed wrapper over one native Polygon.
   /// </summary>
-  public sealed class Polygon : GraphicInteractiveBase, IRegion, Cognex.Rbbt.IObject
+  public sealed class Polygon : GraphicInteractiveBase, IRegion, IGraphicHighlight, Cognex.Rbbt.IObject
   {
     private InteropHandle _interopHandle;
 
@@ -441,6 +441,16 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_Polygon_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public void HighlightRequest()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_HighlightRequest_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
+    }
+    public void HighlightRelinquish()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_HighlightRelinquish_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
+    }
     public int NumVertices
     {
       get
@@ -667,6 +677,10 @@ namespace MivaNix
       public extern static InstanceData MivaNix_Polygon_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_HighlightRequest_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_HighlightRelinquish_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_Get_NumVertices(IntPtr instance, out int _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

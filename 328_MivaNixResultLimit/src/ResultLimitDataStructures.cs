@@ -29,4 +29,17 @@ namespace MivaNix.ResultLimit
 		Warn 	= unchecked((int)0x40400),
 		Reject 	= unchecked((int)0x40410)
 	}
+
+	/// <summary>
+	/// Bits of a channel's Changed event state flags.
+	/// </summary>
+	[System.Flags]
+	public enum ChannelState : long
+	{
+		CurrentValueChanged 	= 1,
+		RejectLowLimitChanged 	= 2,
+		WarnLowLimitChanged 	= 4,
+		WarnHighLimitChanged 	= 8,
+		RejectHighLimitChanged 	= 16
+	}
 }
