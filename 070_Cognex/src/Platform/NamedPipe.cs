@@ -77,6 +77,7 @@ namespace Cognex.Platform
             private readonly object _syncRoot = new object();
             private NamedPipeServerStream _serverStream;
             private StreamReader _reader;
+            private Task _loop;
 
             public Server(string name)
             {
@@ -88,6 +89,9 @@ namespace Cognex.Platform
             {
                 Stop();
                 DisposePipe();
+                // Waits for the loop to end, so that no request or log of it is still running when the process ends
+                // (Mono aborts the threads that still run managed code then, and may fail doing so).
+                _loop?.Wait(5000);
             }
 
             public event Func<string, string> RequestReceived;
@@ -95,7 +99,7 @@ namespace Cognex.Platform
 
             public void Run()
             {
-                Task.Factory.StartNew(async () =>
+                _loop = Task.Factory.StartNew(async () =>
                     {
                         while (IsRunning())
                         {
@@ -143,7 +147,7 @@ namespace Cognex.Platform
                         }
                         Logging.LogInfo($"NamedPipe {_name} has exited");
 
-                    }, TaskCreationOptions.LongRunning);
+                    }, TaskCreationOptions.LongRunning).Unwrap();
             }
 
 

@@ -154,11 +154,18 @@ namespace Cognex.SoftwareController.ApplicationBase
         }
 
         /// <summary>
-        /// Ends the status reads and the controller channel.
+        /// Ends the status reads and the controller channel, and waits for them to end.
         /// </summary>
         public void Close()
         {
-            _statusTimer.Dispose();
+            // Waits for a status read that is running, as the channel's Dispose waits for its loop.
+            using (var statusReadsEnded = new ManualResetEvent(false))
+            {
+                if (_statusTimer.Dispose(statusReadsEnded))
+                {
+                    statusReadsEnded.WaitOne();
+                }
+            }
             _controllerChannel.Dispose();
         }
     }
