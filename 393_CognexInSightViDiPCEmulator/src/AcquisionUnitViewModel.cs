@@ -1,4 +1,4 @@
-using Cognex.Foundations.Mvvm.Common;
+using Cognex.Launcher.Controls.ViewModels.Common;
 using Cognex.Mvvm;
 using Cognex.Platform;
 using System.Threading.Tasks;

@@ -57,6 +57,9 @@ namespace ViDi2.Training.UI
     {
         private IWorkspace mCurrent;
 
+        /// <summary>The training control whose workspaces are listed.</summary>
+        ViDi2.Training.IControl IWorkspaceBrowser.Control { get; set; }
+
         public IWorkspace CurrentWorkspace
         {
             get => mCurrent;
@@ -101,4 +104,10 @@ namespace ViDi.Training.UI
         public static string ToolChain_CheckTool => ViDi2.Training.UI.Properties.Resources.Words();
         public static string ToolChain_ClassifyTool => ViDi2.Training.UI.Properties.Resources.Words();
     }
+}
+
+namespace ViDi.NET.UI
+{
+    /// <summary>Marks the namespace, which the callers import.</summary>
+    public static class NamespaceMarker { }
 }

@@ -17,6 +17,28 @@ namespace ViDi2
     {
         LicenseType Type { get; }
     }
+
+    /// <summary>A device the runtime computes on; Type names its kind ("GPU", "CPU").</summary>
+    public interface IComputeDevice
+    {
+        string Type { get; }
+    }
+
+    /// <summary>A control of the runtime: the devices it computes on and its diagnostic log.</summary>
+    public interface IControl
+    {
+        IEnumerable<IComputeDevice> ComputeDevices { get; }
+        System.Xml.XmlDocument LogMessages { get; }
+    }
+}
+
+namespace ViDi2.Training
+{
+    /// <summary>A training control: a control of the runtime holding training workspaces.</summary>
+    public interface IControl : ViDi2.IControl
+    {
+        IWorkspaceList Workspaces { get; }
+    }
 }
 
 namespace ViDi2.Training.Local
@@ -32,7 +54,7 @@ namespace ViDi2.Training.Local
     }
 
     /// <summary>The local training control. It needs the runtime's training licence, which is not present.</summary>
-    public class Control : IDisposable
+    public class Control : IControl, IDisposable
     {
         public Control(LibraryAccess libraryAccess, GpuMode gpuMode, IList<int> gpuDevices, bool useRemoteTraining)
         {
@@ -40,6 +62,8 @@ namespace ViDi2.Training.Local
         }
 
         public IWorkspaceList Workspaces { get; }
+        public IEnumerable<IComputeDevice> ComputeDevices { get; }
+        public System.Xml.XmlDocument LogMessages { get; }
         public ILicense License { get; }
         public void Dispose() { }
     }

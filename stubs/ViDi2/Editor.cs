@@ -117,6 +117,8 @@ namespace ViDi2.Training.UI
     /// <summary>Lists the training workspaces and tells which one is opened.</summary>
     public interface IWorkspaceBrowser
     {
+        /// <summary>The training control whose workspaces are listed.</summary>
+        IControl Control { get; set; }
         IWorkspace CurrentWorkspace { get; set; }
         event Action<IWorkspace> WorkspaceSelected;
     }
@@ -132,14 +134,19 @@ namespace ViDi2.Training.UI
         IToolChainToolPillViewModel SelectedToolPillViewModel { get; }
         /// <summary>Chooses where the runtime workspace is deployed (needs the runtime's engine).</summary>
         ICommand EditDeploymentTargetCommand { get; }
+        /// <summary>The pill of the stream at the head of the chain.</summary>
+        IToolChainStreamPillViewModel StreamPillViewModel { get; }
+        /// <summary>Tells the views that the property named changed (all of them, for an empty name).</summary>
+        void RaisePropertyChanged(string propertyName);
         event Action<ITool> ToolSelected;
     }
 
     /// <summary>Holds the opened workspace, stream and tool; selecting a tool raises ToolSelected. The pills are
     /// the ones the chain's view adds.</summary>
-    public class ToolChainViewModel : IToolChainViewModel
+    public class ToolChainViewModel : IToolChainViewModel, INotifyPropertyChanged
     {
         private ITool mTool;
+        private IToolChainStreamPillViewModel mStreamPill;
 
         public IWorkspace Workspace { get; set; }
         public IStream Stream { get; set; }
@@ -167,9 +174,16 @@ namespace ViDi2.Training.UI
 
         public ICommand EditDeploymentTargetCommand { get; } = NotPresent.Command(nameof(EditDeploymentTargetCommand));
 
+        /// <summary>Made once, by the stream pill factory registered with the runtime's service locator when there is one.</summary>
+        public IToolChainStreamPillViewModel StreamPillViewModel =>
+            mStreamPill ?? (mStreamPill = ServiceLocator.Instance.GetInstance<IStreamPillViewModelFactory>()?.Create(this) ?? new ToolChainStreamPillViewModel(this));
+
+        public void RaisePropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
         private static IEnumerable<IToolChainToolPillViewModel> Flatten(IEnumerable<IToolChainToolPillViewModel> pills) =>
             pills.SelectMany(p => new[] { p }.Concat(Flatten(p.Children)));
         public event Action<ITool> ToolSelected;
+        public event PropertyChangedEventHandler PropertyChanged;
     }
 
     public interface IDatabaseOverviewViewModelFactory
@@ -251,7 +265,11 @@ namespace ViDi2.Training.UI.ViewModels
     }
 
     public interface IToolPillViewModelBase { }
-    public interface IToolChainStreamPillViewModel { }
+    public interface IToolChainStreamPillViewModel
+    {
+        /// <summary>The cell giving the stream's fixture, shown on the pill.</summary>
+        string ExternalFixtureReference { get; set; }
+    }
 
     /// <summary>What the pills of a tool chain share: the chain, and the fixture that an outside cell gives.</summary>
     public abstract class ToolChainPillViewModelBase : IToolPillViewModelBase, INotifyPropertyChanged

@@ -106,6 +106,16 @@ namespace Cognex.Launcher.Controls.Wpf.Common
 
             AddHandler<SaveFileViewModel>(a => HandleFileDialog(a, new SaveFileDialog()));
             AddHandler<OpenFileViewModel>(a => HandleFileDialog(a, new OpenFileDialog()));
+            AddHandler<SelectDirectoryViewModel>(
+                a =>
+                {
+                    using (var dialog = new System.Windows.Forms.FolderBrowserDialog { Description = a.Message, SelectedPath = a.DefaultDirectory })
+                    {
+                        bool chosen = dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+                        a.SelectedDirectory = dialog.SelectedPath;
+                        a.MarkComplete(chosen);
+                    }
+                });
         }
 
         [SuppressMessage("ReSharper", "AssignNullToNotNullAttribute", Justification = "The dictionary will be null if not initialized, which makes no sense.")]

@@ -142,7 +142,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
             {
                 if (!this.viDiControl.ComputeDevices.Any(c => c.Type.Equals(@"GPU")))
                 {
-                    Logger.Warn(Resources.NoGPU_Notification);
+                    Logger.Warn(Properties.Resources.NoGPU_Notification);
 
                     this.UpdateViDiDiagnostics();
                 }
@@ -228,7 +228,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
                 // instead of the raw location.
                 this.Editor.ToolChainViewModel.StreamPillViewModel.ExternalFixtureReference =
                     this.Editor.FixtureCellLocation == @"info"
-                        ? Resources.ExternalSizeFixtureReference
+                        ? Properties.Resources.ExternalSizeFixtureReference
                         : this.Editor.FixtureCellLocation;
 
                 // An empty property name raises a change notification for every property of the
@@ -253,9 +253,9 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
                     catch (Exception ex)
                     {
                         MessageBoxHelper.ShowError(
-                            Resources.AnExceptionOccurredWhilePerformingTheOperation + Environment.NewLine +
+                            Properties.Resources.AnExceptionOccurredWhilePerformingTheOperation + Environment.NewLine +
                             ex.Message,
-                            Resources.ErrorOccurred);
+                            Properties.Resources.ErrorOccurred);
                     }
                 };
 
@@ -286,8 +286,8 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
             // closing the editor is not allowed while the current workspace is busy
             if (!this.IsProjectChangeAllowed)
             {
-                MessageBoxHelper.ShowWarning(Resources.ViDiDocumentEditor_OnClose_Cannot_close_the_editor,
-                    Resources.ViDiDocumentEditor_OnClose_Training_in_progress);
+                MessageBoxHelper.ShowWarning(Properties.Resources.ViDiDocumentEditor_OnClose_Cannot_close_the_editor,
+                    Properties.Resources.ViDiDocumentEditor_OnClose_Training_in_progress);
                 return;
             }
 

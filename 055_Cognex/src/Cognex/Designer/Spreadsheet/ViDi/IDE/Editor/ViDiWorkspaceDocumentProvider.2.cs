@@ -3,7 +3,6 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Editor;
 using Cognex.Designer.Editor.Modes;
-using Cognex.Designer.IDE.CellManager;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.IDE.ToolWindows;
