@@ -962,7 +962,7 @@ namespace Cognex.FieldCalibrationApplication.Core
                 int ticket = acqFifo.StartAcquire();
                 int completedTicket, triggerNumber;
                 CogImage16Range image = (CogImage16Range)acqFifo.CompleteAcquire(ticket, out completedTicket, out triggerNumber);
-                ICogImage16PixelMemory pixelMemory = image.GetPixelData();
+                CogImage16Grey pixelMemory = image.GetPixelData();
                 // The pixel holds the count in network byte order. The short round-trip swaps the
                 // bytes, and the ushort cast keeps it in the range 0 to 65535.
                 return (ushort)IPAddress.NetworkToHostOrder((short)pixelMemory.GetPixel(1276, 0));
@@ -1233,6 +1233,16 @@ namespace Cognex.FieldCalibrationApplication.Core
         }
 
         /// <summary>
+        /// Loads a ICogAcqFifo object from a vpp file.
+        /// </summary>
+        /// <param name="filename">The vpp file to load.</param>
+        /// <returns>The loaded ICogAcqFifo object, or null when the file holds another kind of object.</returns>
+        public static ICogAcqFifo Load(string filename)
+        {
+            return CogSerializer.LoadObjectFromFile(filename) as ICogAcqFifo;
+        }
+
+        /// <summary>
         /// Prepare and flush a ICogAcqFifo object.
         /// </summary>
         /// <param name="acqFifo">The ICogAcqFifo object to prepare and flush.</param>
@@ -1272,6 +1282,16 @@ namespace Cognex.FieldCalibrationApplication.Core
                 // Editing the returned list alone may not be enough.
                 acqFifo.OwnedCustomPropertiesParams.CustomProps = customProps;
             }
+        }
+
+        /// <summary>
+        /// Saves a ICogAcqFifo object to a vpp file.
+        /// </summary>
+        /// <param name="acqFifo">The ICogAcqFifo object to save.</param>
+        /// <param name="filename">The vpp file to write.</param>
+        public static void Save(ICogAcqFifo acqFifo, string filename)
+        {
+            CogSerializer.SaveObjectToFile(acqFifo, filename);
         }
 
         /// <summary>

@@ -41,6 +41,12 @@ Range = 2,
     [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogAcqCameraModeConstants\"]/constant[@name=\"Range\"]/CONTENT' />")] 
     [CogDocSummary("Camera operates as a linescan camera and outputs combined range and grey data. Output format is range data.")]
 RangeWithGrey = 4,
+
+/// <summary>
+/// Camera operates as a linescan camera and outputs the laser peak positions (alone, or with grey data).
+/// </summary>
+Peak = 5,
+PeakWithGrey = 6,
 }
 
 /// <summary>
@@ -191,6 +197,10 @@ Off = 0,
     [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogAcqLaserModeConstants\"]/constant[@name=\"Strobed\"]/CONTENT' />")] 
     [CogDocSummary("Laser only on during image exposure.")]
 Strobed = 2,
+
+// The names another release gives the strobed (pulsed) and always-on (full power) modes.
+Pulsed = Strobed,
+FullPower = On,
 }
 
 /// <summary>

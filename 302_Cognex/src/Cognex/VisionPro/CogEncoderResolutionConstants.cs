@@ -18,6 +18,10 @@ namespace Cognex.VisionPro
     cogEncoderResolution2x,
     [CogDocRemarksAttribute(@"<include file='CognexCore.merged.xml' path='//enum[@name=""CogEncoderResolutionConstants""]/constant[@name=""cogEncoderResolution4x""]/CONTENT' />")]
     [CogDocSummaryAttribute("One count on every encoder edge (recommended, behavior of 8120/CVM11).")]
-    cogEncoderResolution4x
+    cogEncoderResolution4x,
+    // The names another release gives the 1x, 2x and 4x resolutions.
+    SingleResolution = cogEncoderResolution1x,
+    DoubleResolution = cogEncoderResolution2x,
+    QuadrupleResolution = cogEncoderResolution4x
   }
 }

@@ -37,6 +37,14 @@ public enum CogMotionInputConstants
     /// </summary>
     [CogDocSummary("Linescan acquisition is performed using either a hardware encoder or the test encoder, depending upon the setting of <see cref=\"P:Cognex.VisionPro.ICogAcqLineScan.TestEncoderEnabled\" />.  This mode is intended for hardware which does not support <see cref=\"P:Cognex.VisionPro.ICogAcqLineScan.MotionInput\" />.")]
 	Legacy=3,
+
+	// The names another release gives the simulated-encoder and encoderless (constant rate) modes.
+	Simulated=SimulatedEncoder,
+	ConstantRate=Encoderless,
+
+	// Motion inputs another release names: the sensor's internal encoder input, and none.
+	Internal=4,
+	None=5,
 #endregion
 
 }

@@ -13,5 +13,11 @@ public enum CogProfileCameraDirectionConstants
     /// <summary>
     /// Scene moves in the laser-to-lens direction.
     /// </summary>
-    LaserToLens = 1
+    LaserToLens = 1,
+
+    /// <summary>
+    /// Scene moves in the sensor's positive (or negative) direction.
+    /// </summary>
+    Positive = 2,
+    Negative = 3
 }

@@ -29,5 +29,6 @@ namespace Cognex.VisionPro
 
         // the name 222's camera-setup converters give the DS1000 family
         DS_1000 = DS1000,
+        L4k = L4000,
     }
 }

@@ -35,6 +35,12 @@ public interface ICogAcqProfileCamera
   double ZDetectionHeightMax {get;}
   int ZDetectionSampling {get; set;}
   int ZDetectionSamplingMax {get;}
+  bool ZDetectionEnable2 {get; set;}
+  double ZDetectionBase2 {get;}
+  double ZDetectionHeight2 {get;}
+  int ZDetectionSampling2 {get; set;}
   void Set2ZDetectionZones(double Base, double Height, double Base2, double Height2);
+  CogProfileCameraTriggerSignalConstants TriggerSignal {get; set;}
+  CogProfileCameraTriggerTypeConstants TriggerType {get; set;}
 }
 }

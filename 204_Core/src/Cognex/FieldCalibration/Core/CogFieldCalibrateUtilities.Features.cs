@@ -1,11 +1,36 @@
 using System;
 using System.Collections.Generic;
+using Cognex.VisionPro;
+using Cognex.VisionPro3D;
 
 namespace Cognex.FieldCalibration.Core
 {
-	/// <summary>The checks of subobject features (managed code, built apart from the native calls in Cognex.FieldCalibrate.cs).</summary>
+	/// <summary>The checks of subobject features and the 2D space of a range image (managed code, built apart from the native calls in Cognex.FieldCalibrate.cs).</summary>
 	public static partial class CogFieldCalibrateUtilities
 	{
+		public static void RecoverVpro2DSpace(CogImage16Range image)
+		{
+			// The cast assumes "Sensor3D" maps to a linear transform, and an image with any other
+			// transform type throws InvalidCastException here.
+			Cog3DTransformLinear sensorTransform = (Cog3DTransformLinear)image.GetTransform3D("@", "Sensor3D");
+			double x = sensorTransform.Translation.X;
+			double y = sensorTransform.Translation.Y;
+			// Only the upper-left 2x2 block of the 3D linear matrix and its X and Y translation
+			// are kept, so the Z row and column and the Z translation are dropped. For example, a
+			// scale of 0.05 on X and Y with translation (10, 20) becomes a 2D transform with the
+			// same scale and offset.
+			double num = sensorTransform.GetMatrix().GetElement(0, 0);
+			double num2 = sensorTransform.GetMatrix().GetElement(0, 1);
+			double num3 = sensorTransform.GetMatrix().GetElement(1, 0);
+			double num4 = sensorTransform.GetMatrix().GetElement(1, 1);
+			CogTransform2DLinear cogTransform2DLinear = new CogTransform2DLinear();
+			cogTransform2DLinear.SetMatrixElementsTranslation(num, num2, num3, num4, x, y);
+			// Register the 2D space under root "@" so 2D tools can work on the range image, then
+			// select it so later tools measure in it by default.
+			image.CoordinateSpaceTree.AddSpace("@", "Sensor2D", cogTransform2DLinear, true, default(CogAddSpaceConstants));
+			image.SelectedSpaceName = "Sensor2D";
+		}
+
 		public static void CheckSubobjectFeatures(List<List<int>> subobjectIds, List<List<List<List<double>>>> phys3DFeatures, List<List<List<List<double>>>> model3DFeatures)
 		{
 			if (subobjectIds == null)
