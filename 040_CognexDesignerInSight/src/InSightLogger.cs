@@ -35,6 +35,38 @@ namespace Cognex.Designer.InSight {
 
 
         /// <summary>
+        /// Log some warning messages
+        /// </summary>
+        /// <param name="warnMessage">Messages to be logged</param>
+        public static void LogWarning(string warnMessage)
+        {
+            TracePlugIn.Info.TraceMessage(warnMessage);
+            Logger.Warn(warnMessage);
+        }
+
+        /// <summary>
+        /// Log some information messages with the exception that caused them
+        /// </summary>
+        /// <param name="infoMessage">Messages to be logged</param>
+        /// <param name="ex">Exception to be logged</param>
+        public static void LogInfo(string infoMessage, Exception ex)
+        {
+            TracePlugIn.Info.TraceMessage(infoMessage);
+            TracePlugIn.Info.TraceException(ex);
+            Logger.InfoException(infoMessage, ex);
+        }
+
+        /// <summary>
+        /// Trace some verbose messages
+        /// </summary>
+        /// <param name="verboseMessage">Messages to be logged</param>
+        public static void TraceVerbose(string verboseMessage)
+        {
+            // Trace only; nothing reaches the log file.
+            TracePlugIn.Info.TraceMessage(verboseMessage);
+        }
+
+        /// <summary>
         /// Trace some info messages
         /// </summary>
         /// <param name="infoMessage">Messages to be logged</param>

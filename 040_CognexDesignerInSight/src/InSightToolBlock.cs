@@ -62,8 +62,8 @@ namespace Cognex.Designer.InSight
 
 		public static int DisplayResultsTimeout
 		{
-			get { return displayResultsTimeout; }
-			set { displayResultsTimeout = value; }
+			get { return Spreadsheet.DisplayResultsTimeout; }
+			set { Spreadsheet.DisplayResultsTimeout = value; }
 		}
 
 		public InSightToolBlock(IRemoteConnectionService connectionService, DeviceService deviceService,

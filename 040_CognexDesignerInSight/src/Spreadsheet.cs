@@ -11,8 +11,19 @@ namespace Cognex.Designer.InSight
 	/// </summary>
 	public class Spreadsheet
 	{
+		private static int displayResultsTimeout;
 		private readonly ISpreadsheetContainer parent;
 		private readonly SolmetorInSight inSight;
+
+		/// <summary>
+		/// How long (ms) an editor waits for the display to show new results; set once for every
+		/// sheet from the device's configuration.
+		/// </summary>
+		public static int DisplayResultsTimeout
+		{
+			get { return displayResultsTimeout; }
+			set { displayResultsTimeout = value; }
+		}
 
 		public Spreadsheet(ISpreadsheetContainer parent)
 		{

@@ -9,6 +9,7 @@ using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.InSight.IDE.Properties;
+using Cognex.Designer.InSight.Multicam.Device;
 
 namespace Cognex.Designer.InSight.IDE
 {

@@ -4,6 +4,7 @@ using Cognex.Designer.IDE.Explorer;
 using Cognex.Designer.IDE.Explorer.ContextMenu;
 using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 using Cognex.Designer.Devices.Internal;
+using Cognex.Designer.InSight.Multicam.Device;
 using System.Composition;
 using System.Windows.Forms;
 

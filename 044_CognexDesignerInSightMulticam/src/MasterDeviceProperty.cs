@@ -31,6 +31,21 @@ namespace Cognex.Designer.InSight.Multicam
         private EventHandler readOnlyChangedEventHandler_;
 
         /// <summary>
+        /// The arguments are stored as given; the initial value is set without raising ValueChanged.
+        /// </summary>
+        public MasterDeviceProperty(object owner, string category, string name, string displayName, string description, int order, MultiCameraBlock device, string value)
+        {
+            this.owner_ = owner;
+            this.category_ = category;
+            this.name_ = name;
+            this.displayName_ = displayName;
+            this.description_ = description;
+            this.order_ = order;
+            this.device_ = device;
+            this.initialValue_ = value;
+        }
+
+        /// <summary>
         /// Whether the property is read-only.
         /// </summary>
         public bool ReadOnly

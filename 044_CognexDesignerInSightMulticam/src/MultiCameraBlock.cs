@@ -994,7 +994,7 @@ namespace Cognex.Designer.InSight.Multicam
                     if (includeProperty != null)
                     {
                         int index = (int)includeProperty.GetTag();
-                        SetIncluded(index, (bool)includeProperty.Value);
+                        SetIncluded(index, includeProperty.GetValue());
                     }
                 }
             }

@@ -32,7 +32,8 @@ public class DriverConnectionOptions
         None,
         Singleton,
         DriverSelectableOnly,
-        Explicit
+        Explicit,
+        Connected
     }
     public enum DisconnectOptions
     {

@@ -38,9 +38,10 @@ namespace Cognex.Designer.Editor.Modes
         IDETest = Test,
         Online = Run,
 
-        // part 045's names: Play is the playback mode; Help and Preview have no value in the
-        // sources: the next free ones
+        // part 045's names: Play is the playback mode; Editing is the design mode (Program); Help
+        // and Preview have no value in the sources: the next free ones
         Play = Playback,
+        Editing = Program,
         Help = 7,
         Preview = 8,
 

@@ -1916,6 +1916,22 @@ namespace Cognex.Designer.InSight.IDE.Properties
             }
         }
 
+        public static string CameraModel
+        {
+            get
+            {
+                return ResourceManager.GetString("CameraModel", resourceCulture);
+            }
+        }
+
+        public static string TheProjectsCameraModelHasBeenSwitchedTo0Please
+        {
+            get
+            {
+                return ResourceManager.GetString("TheProjectsCameraModelHasBeenSwitchedTo0Please", resourceCulture);
+            }
+        }
+
         public static string _SwitchCameraModel
         {
             get

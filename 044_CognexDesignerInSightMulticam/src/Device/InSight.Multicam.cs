@@ -96,7 +96,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                LogErrorException(Xm552endAK, GetResourceString(4258), ex);
+                LogErrorException(_log, GetResourceString(4258), ex);
             }
         }
 
@@ -123,7 +123,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                LogErrorException(Xm552endAK, SecureResourceLoader.DecryptString(4362), ex);
+                LogErrorException(_log, SecureResourceLoader.DecryptString(4362), ex);
             }
         }
 
@@ -147,7 +147,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                Xm552endAK.ErrorException((string)GetResourceString(4446), ex);
+                _log.ErrorException((string)GetResourceString(4446), ex);
             }
         }
 
@@ -180,7 +180,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                LogErrorException(Xm552endAK, SecureResourceLoader.DecryptString(4550), ex);
+                LogErrorException(_log, SecureResourceLoader.DecryptString(4550), ex);
             }
         }
 
@@ -212,7 +212,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             }
             catch (Exception ex)
             {
-                LogErrorException(Xm552endAK, GetResourceString(4644), ex);
+                LogErrorException(_log, GetResourceString(4644), ex);
             }
         }
     }

@@ -407,7 +407,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
       // If the lookup finds an event, it stays as the priority event and the trigger mode is left
       // as it is.
-      PrioEvent = FindEventByName(lastErrorMessage);
+      PrioEvent = FindPrioEvent(lastErrorMessage);
 
       if (PrioEvent != null)
       {

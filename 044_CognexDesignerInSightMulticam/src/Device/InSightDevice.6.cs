@@ -224,7 +224,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             try
             {
                 tagRegistry.RegisterFunction(InSightDeviceTagNames.FunctionOnNewResultsReceived);
-                tagRegistry.RegisterTag(InSightDeviceTagNames.TagCurrentImage);
+                tagRegistry.RegisterTag(InSightDeviceTagNames.TagCurrentImage, typeof(object));
             }
             catch (Exception ex)
             {
@@ -260,7 +260,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 tagRegistry.RegisterTag(InSightDeviceTagNames.PropertyFocusMotorMinimumRange, typeof(double), writable);
                 tagRegistry.RegisterTag(InSightDeviceTagNames.PropertyFocusRegionBottom, typeof(double), writable);
                 tagRegistry.RegisterTag(InSightDeviceTagNames.PropertyFocusRegionCenterX, typeof(double), writable);
-                tagRegistry.RegisterTag(InSightDeviceTagNames.FunctionAutoFocus);
+                tagRegistry.RegisterFunction(InSightDeviceTagNames.FunctionAutoFocus);
             }
             catch (Exception ex)
             {

@@ -239,8 +239,8 @@ namespace Cognex.Designer.InSight.Multicam.Device
 			using (BeginTraceScope(GetResourceString(6680)))
 			{
 				this.SetPrecisionIOProvider(null);
-				this.componentRegister.ComponentAdded -= this.taNect2OpE;
-				this.componentRegister.ComponentRemoved -= this.OnDeviceComponentChanged;
+				this.componentRegister.ComponentAdded -= this.OnDeviceComponentChanged;
+				this.componentRegister.ComponentRemoved -= this.OnDeviceComponentRemoved;
 				UnsubscribeRemoteStateChanged(this.remoteConnection, new RemoteConnectionStateChangeEventHandler(this.HandleRemoteConnectionChanged));
 				this.remoteConnection.RemoveListener(GetResourceString(2106), new RemoteConnectionEventHandler(this.HandleCameraReady));
 				StopTimer(this.runModeTimer);
@@ -320,7 +320,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
 		internal static void SetDisplayResultsTimeout(int timeout)
 		{
-			InSightToolBlock.DisplayResultsTimeout = timeout;
+			Spreadsheet.DisplayResultsTimeout = timeout;
 		}
 
 		internal static object GetCurrentSyncContext()

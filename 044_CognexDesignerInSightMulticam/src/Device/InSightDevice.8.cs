@@ -87,7 +87,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
         /// This returns the settings' IsStrobeStartSupported flag unchanged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool VIGUoE3EnvpIpircJso(object e) => ( ( SolmetorCogAcqSettings ) e ).IsStrobeStartSupported;
+        internal static bool ReadStrobeStartSupported(object e) => ( ( SolmetorCogAcqSettings ) e ).IsStrobeStartSupported;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object StrobeStartLabel() => Resources.StrobeStart;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -325,5 +325,170 @@ namespace Cognex.Designer.InSight.Multicam.Device
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object IncrementScopedCounter(object e) => ( ( ScopedCounter ) e ).Increment();
+    }
+}
+
+namespace Cognex.Designer.InSight.Multicam.Device
+{
+    using System;
+    using System.Globalization;
+    using System.Resources;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using System.Windows.Threading;
+    using Cognex.Designer.Core;
+    using global::Designer.CustomProperties;
+    using Cognex.Designer.Core.Internal;
+    using Cognex.Designer.Devices.IO;
+    using Cognex.Designer.Devices.IO.Helpers;
+    using Cognex.Designer.Remote;
+    using Cognex.Diagnostics.Logging;
+    using Cognex.InSight;
+    using Cognex.InSight.Remoting.Serialization;
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
+    /// <summary>
+    /// The rest of the device's small helpers, in the style of the other pieces: each takes its
+    /// target as object and casts it to the type it needs.
+    /// </summary>
+    public partial class InSightDevice
+    {
+        /// <summary>
+        /// Runs the autofocus that Autofocus starts through its hand-built builder; the work itself
+        /// is DoAutoFocus, and the builder completes when it returns.
+        /// </summary>
+        private struct AutofocusStateMachine : IAsyncStateMachine
+        {
+            public InSightDevice Device;
+            public AsyncVoidMethodBuilder Builder;
+            public int State;
+
+            public void MoveNext()
+            {
+                try
+                {
+                    Device.DoAutoFocus();
+                }
+                catch (Exception ex)
+                {
+                    State = -2;
+                    Builder.SetException(ex);
+                    return;
+                }
+                State = -2;
+                Builder.SetResult();
+            }
+
+            public void SetStateMachine(IAsyncStateMachine stateMachine)
+            {
+                Builder.SetStateMachine(stateMachine);
+            }
+        }
+
+        /// <summary>InSight sensors are reached over their own socket, never as GigE Vision cameras.</summary>
+        public bool IsGigE => false;
+
+        public bool SupportsFocusAccessory => HasFocusSettings;
+
+        /// <summary>The connected camera's model, else the model the project names.</summary>
+        public string ModelName => ActualCameraModel ?? ProjectCameraModel;
+
+        public string ProductFamilyName => hardwareDisplayModel.HasValue ? hardwareDisplayModel.Value.ToString() : null;
+
+        /// <summary>The acquisition settings the camera last reported (null before the first read).</summary>
+        internal SolmetorCogAcqSettings AcquisitionSettings => acquisitionSettings;
+
+        internal static AsyncVoidMethodBuilder CreateAsyncVoidBuilder() => AsyncVoidMethodBuilder.Create();
+
+        internal static void LogErrorException(object logger, object message, object exception) => ((ILogger)logger).ErrorException((string)message, (Exception)exception);
+
+        internal static bool GetBankEnablesSupported(object e) => ((SolmetorCogIlluminationSettings)e).IsBankEnablesSupported;
+
+        internal static object GetPropertyOwner(object e) => ((ICustomProperty)e).Owner;
+
+        internal static void ApplyWhiteBalanceProperty(object whiteBalance, object property) => ((InSightDeviceWhiteBalance)whiteBalance).ApplyProperty((ICustomProperty)property);
+
+        internal static void ConfigureTagsAndFunctions(object whiteBalance, object registry)
+        {
+            // A device without white balance has nothing of it to register.
+            if (whiteBalance != null)
+                ((InSightDeviceWhiteBalance)whiteBalance).ConfigureTagsAndFunctions((InSightDeviceTagsAndFunctions)registry);
+        }
+
+        /// <summary>A null region clones to null.</summary>
+        internal static object CloneRegion(object e) => e == null ? null : ((ToolboxAdjustableRegion)e).Clone();
+
+        /// <summary>Tells whether the property is locked; UpdateBankSelection compares it with the lock it wants.</summary>
+        internal static bool IsValidValue(object e) => ((CustomProperty<double>)e).GetIsReadOnly();
+
+        internal static void SetCustomPropertyValue(object e, object value) => ((ICustomProperty)e).Value = value;
+
+        internal static object FindComponentsOfType(object register, object type) => ((IRegister)register).FindComponents((Type)type);
+
+        internal static object GetPrioEventName(object e) => ((IPrioEvent)e).Name;
+
+        internal static object GetChangedCollectionValue(object e) => ((PrecisionIOEventCollectionChangedEventArgs)e).Value;
+
+        internal static LineEnum GetChangedLine(object e) => ((LineChangedEventArgs)e).ChangedLine;
+
+        internal static object GetIOEventCollection(object e) => ((IPrecisionIOEventProvider)e).EventCollection;
+
+        internal static bool AreStringsEqual(object a, object b) => string.Equals((string)a, (string)b);
+
+        internal static bool AreStringsDifferent(object a, object b) => !string.Equals((string)a, (string)b);
+
+        internal static object GetAcquisitionErrorScript() => Resources.ScriptCalledWhenAnAcquisitionErrorOccurs;
+
+        internal static object ConcatStrings(object a, object b) => string.Concat((string)a, (string)b);
+
+        internal static object ToCogRegion(object e) => ((ToolboxAdjustableRegion)e).ToSolmetorCogRegion();
+
+        internal static object GetFocusSettings(object e) => ((SolmetorCogAcqSettings)e).FocusSettings;
+
+        internal static void SetFocusRegionBounds(object e, object bounds) => ((SolmetorCogFocusSettings)e).RegionBounds = (SolmetorCogRegion)bounds;
+
+        internal static bool IsCorrectDeviceModel(object e) => ((InSightDevice)e).IsCorrectModel;
+
+        internal static bool IsDeviceConnected(object e) => ((InSightDevice)e).IsConnected;
+
+        internal static object GetCulture(object name) => CultureInfo.GetCultureInfo((string)name);
+
+        internal static object GetResourceManager() => Resources.ResourceManager;
+
+        internal static object GetLocalizedString(object manager, object name, object culture) => ((ResourceManager)manager).GetString((string)name, (CultureInfo)culture);
+
+        internal static object GetCameraModelMismatchMessage() => Resources.TheProjectsCameraModel0IsDifferentThanThe;
+
+        internal static object GetUnknownText() => Resources.unknown;
+
+        internal static void UnsubscribeRemoteStateChanged(object connection, object handler) => ((IRemoteConnection)connection).StateChanged -= (RemoteConnectionStateChangeEventHandler)handler;
+
+        internal static void StopTimer(object timer) => ((DispatcherTimer)timer).Stop();
+
+        internal static void DisconnectCamera(object inSight) => ((SolmetorInSight)inSight).Disconnect();
+
+        /// <summary>Starts the connect on the thread pool and returns at once; the sensor's own events report how it ends.</summary>
+        internal static Task ConnectCameraAsync(object inSight, Uri socketUri, Uri httpUri, string name, object username)
+        {
+            SolmetorInSight camera = (SolmetorInSight)inSight;
+            return Task.Run(() => camera.Connect(socketUri, httpUri, name, (string)username, null, false));
+        }
+
+        internal static bool IsRemoteConnected(object connection) => ((IRemoteConnection)connection).IsConnected;
+
+        internal static void SendOnContext(object context, object callback, object state) => ((SynchronizationContext)context).Send((SendOrPostCallback)callback, state);
+
+        /// <summary>Puts the value into the custom property the editor shows under that name.</summary>
+        private void SetPropertyEditorValue(string propertyName, object value) => SetPropertyValue(propertyName, value);
+
+        /// <summary>Published values are read through their properties, so a change is told to the listeners.</summary>
+        private void PublishValue(string propertyName, object value) => RaisePropertyChanged(propertyName);
+
+        /// <summary>The saved settings change with a custom property that really changed.</summary>
+        private void InvalidateFingerprintList() => RaisePropertyChanged(nameof(Settings));
+
+        /// <summary>Puts a property's new value into the custom property of that name, as the setters of the other pieces do.</summary>
+        private void OnPropertyChanging(string propertyName, object value) => SetPropertyValue(propertyName, value);
     }
 }

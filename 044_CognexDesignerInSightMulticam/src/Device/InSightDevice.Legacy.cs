@@ -611,14 +611,14 @@ namespace Cognex.Designer.InSight.Multicam.Device
 				// Get list of legacy properties and use hashtable to make
 				// lookup faster.
 				//////////////////////////////////////////////////////////////
-				this.legacyProperties.Clear();
+				this.customPropertiesTable.Clear();
 				foreach (ICustomProperty legacyAcquisitionProperty in this.CustomProperties)
 				{
 					// Each property forwards its edits to ApplyCustomProperty, which is how user
 					// changes reach the camera after this rebuild.
 					SubscribeCustomPropertyChanged(legacyAcquisitionProperty, new EventHandler(this.ApplyCustomProperty));
 
-					this.legacyProperties.Add(legacyAcquisitionProperty.Name, legacyAcquisitionProperty);
+					this.customPropertiesTable.Add(legacyAcquisitionProperty.Name, legacyAcquisitionProperty);
 				}
 
 				// Bank selection is updated only after the bank property exists in the new list.

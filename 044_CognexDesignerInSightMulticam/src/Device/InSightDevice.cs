@@ -145,6 +145,17 @@ namespace Cognex.Designer.InSight.Multicam.Device
         }
 
         /// <summary>
+        /// The device's own state: its custom property table, its white balance and the context
+        /// the camera connects on (ConnectCamera is sent to it).
+        /// </summary>
+        public InSightDevice()
+        {
+            customPropertiesTable = new Hashtable();
+            whiteBalanceDevice = new InSightDeviceWhiteBalance(this);
+            synchronizationContext = (SynchronizationContext)GetCurrentSyncContext();
+        }
+
+        /// <summary>
         /// True if the camera is in "run" mode; false otherwise.
         /// </summary>
         public bool IsRunning
@@ -165,7 +176,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 
             // The camera path prefixes each timing message so traces from several devices can be
             // told apart.
-            return TracePlugIn.Info.TimingCore(string.Format("InSightDevice ({0}): {1}", this.CameraPath, message));
+            return TracePlugIn.Info.TraceBlock(string.Format("InSightDevice ({0}): {1}", this.CameraPath, message));
         }
 
         private IDisposable BeginCameraTraceScope(string message)
@@ -173,7 +184,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             if (!TracePlugIn.Info.Enabled)
                 return null;
 
-            return TracePlugIn.Info.TimingCore(string.Format("InSightDevice ({0}): {1}", this.CameraPath, message));
+            return TracePlugIn.Info.TraceBlock(string.Format("InSightDevice ({0}): {1}", this.CameraPath, message));
         }
 
         internal Hashtable GetCustomProperties()
@@ -245,7 +256,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             // is made.
             ICustomProperty property = customPropertiesTable["Temperature"] as ICustomProperty;
             if (property != null)
-                UpdateTemperatureAsync(property);
+                GetTemperature(property);
         }
 
         private void HandleRemoteConnectionChanged(object sender, RemoteConnectionStateEventArgs e)
@@ -385,7 +396,239 @@ namespace Cognex.Designer.InSight.Multicam.Device
             // The base handler runs first so the new name is already in place when Name change
             // listeners are notified.
             base.OnNameChanged(sender, e);
-            NotifyPropertyChanged("Name");
+            RaisePropertyChanged("Name");
+        }
+    }
+}
+
+namespace Cognex.Designer.InSight.Multicam.Device
+{
+    using System;
+    using System.Collections.Generic;
+    using Cognex.Designer.Core;
+    using global::Designer.CustomProperties;
+    using Cognex.InSight;
+    using Cognex.InSight.Remoting.Serialization;
+    using Resources = Cognex.Designer.InSight.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
+    /// <summary>
+    /// A camera's white balance as the device shows it: the region it is measured in and the red,
+    /// green and blue gains, as custom properties owned by this object, with the auto white
+    /// balance action. Values a project loaded are kept and put back to the camera by Apply.
+    /// </summary>
+    public class InSightDeviceWhiteBalance
+    {
+        public const string RegionName = "WhiteBalanceRegion";
+        public const string AutoWhiteBalanceName = "AutoWhiteBalance";
+        public const string RedName = "WhiteBalanceRed";
+        public const string GreenName = "WhiteBalanceGreen";
+        public const string BlueName = "WhiteBalanceBlue";
+
+        private readonly InSightDevice device;
+        private SolmetorCogWhiteBalanceSettings cameraSettings;
+        private WhiteBalanceSettings settings;
+        private WhiteBalanceRegionProperty regionProperty;
+        private AutoWhiteBalanceProperty autoProperty;
+        private CustomProperty<double>[] gainProperties = new CustomProperty<double>[0];
+
+        public InSightDeviceWhiteBalance(InSightDevice device)
+        {
+            this.device = device;
+        }
+
+        /// <summary>True once the camera reported white balance settings.</summary>
+        public bool IsSupported => cameraSettings != null;
+
+        /// <summary>True when the values came from a project file rather than from the camera.</summary>
+        public bool DidLoadSettingsFromProjectFile { get; private set; }
+
+        /// <summary>The region the camera allows, as UpdateRegionBounds last read it.</summary>
+        public ToolboxAdjustableRegion RegionBounds { get; private set; }
+
+        public WhiteBalanceSettings GetSettings()
+        {
+            return settings;
+        }
+
+        public void LoadSettings(WhiteBalanceSettings loaded)
+        {
+            settings = loaded;
+            DidLoadSettingsFromProjectFile = loaded != null;
+        }
+
+        /// <summary>
+        /// Builds the white balance properties from the camera's settings. Unless a refresh is
+        /// forced, values a project loaded are put back to the camera first; otherwise the
+        /// camera's values are taken.
+        /// </summary>
+        public List<ICustomProperty> InitAcqProperties(bool forceRefresh)
+        {
+            List<ICustomProperty> properties = new List<ICustomProperty>();
+            SolmetorCogAcqSettings acqSettings = device.AcquisitionSettings;
+            cameraSettings = acqSettings != null ? acqSettings.WhiteBalance : null;
+            if (cameraSettings == null)
+                return properties;
+
+            if (forceRefresh || !DidLoadSettingsFromProjectFile || settings == null)
+                settings = new WhiteBalanceSettings(cameraSettings);
+            else
+                Apply();
+
+            string category = Resources.WhiteBalanceControls;
+            if (cameraSettings.IsRegionSupported)
+            {
+                regionProperty = new WhiteBalanceRegionProperty(this, category, RegionName, Resources.WhiteBalanceRegion,
+                    Resources.DefinesTheWhiteBalanceRegion, 100, device, settings.Region != null ? new ToolboxAdjustableRegion(settings.Region) : null);
+                properties.Add(regionProperty);
+            }
+            autoProperty = new AutoWhiteBalanceProperty(this, category, AutoWhiteBalanceName, Resources.AutoWhiteBalance,
+                Resources.DefinesTheAutoWhiteBalance, 200, device, 0);
+            properties.Add(autoProperty);
+            string editor = InSightDevice.GetResourceString(3608);
+            gainProperties = new[]
+            {
+                new CustomProperty<double>(this, category, RedName, Resources.WhiteBalanceRed, Resources.DefinesTheWhiteBalanceRed, editor, 300, settings.Red),
+                new CustomProperty<double>(this, category, GreenName, Resources.WhiteBalanceGreen, Resources.DefinesTheWhiteBalanceGreen, editor, 400, settings.Green),
+                new CustomProperty<double>(this, category, BlueName, Resources.WhiteBalanceBlue, Resources.DefinesTheWhiteBalanceBlue, editor, 500, settings.Blue),
+            };
+            properties.AddRange(gainProperties);
+            return properties;
+        }
+
+        /// <summary>Takes an edit of one of the white balance properties to the camera.</summary>
+        public void ApplyProperty(ICustomProperty property)
+        {
+            if (settings == null)
+                settings = new WhiteBalanceSettings();
+            switch (property.Name)
+            {
+                case RegionName:
+                    ToolboxAdjustableRegion region = property.Value as ToolboxAdjustableRegion;
+                    settings.Region = region != null ? region.ToSolmetorCogRegion() : null;
+                    break;
+                case AutoWhiteBalanceName:
+                    DoAutoWhiteBalance();
+                    return;
+                case RedName:
+                    settings.Red = (double)property.Value;
+                    break;
+                case GreenName:
+                    settings.Green = (double)property.Value;
+                    break;
+                case BlueName:
+                    settings.Blue = (double)property.Value;
+                    break;
+                default:
+                    return;
+            }
+            Apply();
+        }
+
+        /// <summary>Puts the kept region and gains to a connected camera.</summary>
+        public void Apply()
+        {
+            SolmetorCogSocketAcq acq = GetConnectedAcq();
+            if (acq == null || settings == null)
+                return;
+            if (settings.Region != null && cameraSettings != null && cameraSettings.IsRegionSupported)
+                acq.PutWhiteBalanceRegionSetting(settings.Region).Wait();
+            acq.PutAcqSetting("whiteBalance/red", settings.Red);
+            acq.PutAcqSetting("whiteBalance/green", settings.Green);
+            acq.PutAcqSetting("whiteBalance/blue", settings.Blue);
+        }
+
+        /// <summary>Reads the gains back from the camera, which may have changed them itself (auto white balance, run mode).</summary>
+        public void ReloadRgbValuesFromCamera()
+        {
+            SolmetorCogSocketAcq acq = GetConnectedAcq();
+            if (acq == null)
+                return;
+            SolmetorCogWhiteBalanceSettings read = acq.GetAcqSettings().WhiteBalance;
+            if (read == null)
+                return;
+            cameraSettings = read;
+            if (settings == null)
+                settings = new WhiteBalanceSettings(read);
+            settings.Red = read.Red;
+            settings.Green = read.Green;
+            settings.Blue = read.Blue;
+            if (gainProperties.Length == 3)
+            {
+                gainProperties[0].SetValue(read.Red);
+                gainProperties[1].SetValue(read.Green);
+                gainProperties[2].SetValue(read.Blue);
+            }
+        }
+
+        public void UpdateRegionBounds()
+        {
+            SolmetorCogSocketAcq acq = GetConnectedAcq();
+            SolmetorCogWhiteBalanceSettings read = acq != null ? acq.GetAcqSettings().WhiteBalance : cameraSettings;
+            RegionBounds = read != null && read.RegionBounds != null ? new ToolboxAdjustableRegion(read.RegionBounds) : null;
+        }
+
+        /// <summary>Locks or frees the white balance properties, as while the region is drawn on the display.</summary>
+        public void EnableControls(bool enabled)
+        {
+            if (regionProperty != null)
+                regionProperty.ReadOnly = !enabled;
+            if (autoProperty != null)
+                autoProperty.ReadOnly = !enabled;
+            foreach (CustomProperty<double> gain in gainProperties)
+                gain.SetIsReadOnly(!enabled);
+        }
+
+        /// <summary>Offers the auto white balance as a function of the device.</summary>
+        public void ConfigureTagsAndFunctions(InSightDeviceTagsAndFunctions registry)
+        {
+            if (!IsSupported)
+                return;
+            try
+            {
+                registry.RegisterFunction(InSightDeviceTagNames.FunctionAutoWhiteBalance);
+            }
+            catch (Exception ex)
+            {
+                registry.LogRegistrationFailure(ex, InSightDeviceTagNames.FunctionAutoWhiteBalance);
+            }
+        }
+
+        private void DoAutoWhiteBalance()
+        {
+            SolmetorCogSocketAcq acq = GetConnectedAcq();
+            if (acq == null)
+                return;
+            try
+            {
+                acq.DoAutoWhiteBalance();
+                ReloadRgbValuesFromCamera();
+            }
+            catch (Exception)
+            {
+                InSightLogger.LogError(Resources.UnableToAutoWhiteBalance);
+            }
+        }
+
+        private SolmetorCogSocketAcq GetConnectedAcq()
+        {
+            SolmetorInSight inSight = device.InSight;
+            if (inSight == null || inSight.State == SolmetorInSightState.NotConnected || inSight.CogSocket == null)
+                return null;
+            return inSight.CogSocket.Acq;
+        }
+    }
+
+    /// <summary>The white balance region, edited on the display like the focus region.</summary>
+    public class WhiteBalanceRegionProperty : AdjustableRegionProperty, ICustomProperty
+    {
+        public WhiteBalanceRegionProperty(object owner, string category, string name, string displayName, string description, int order, InSightDevice inSightDevice, ToolboxAdjustableRegion val)
+            : base(owner, category, name, displayName, description, order, inSightDevice, val)
+        {
+        }
+
+        string ICustomProperty.EditorType
+        {
+            get { return "WhiteBalanceRegion"; }
         }
     }
 }

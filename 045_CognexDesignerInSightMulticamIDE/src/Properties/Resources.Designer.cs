@@ -279,6 +279,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Properties {
             }
         }
         
+        public static string ModelMismatch2 {
+            get {
+                return ResourceManager.GetString("ModelMismatch2", resourceCulture);
+            }
+        }
+        
         public static string MissingJobCamera {
             get {
                 return ResourceManager.GetString("MissingJobCamera", resourceCulture);

@@ -2,6 +2,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
 {
     using System;
     using Cognex.Designer.Core;
+    using Cognex.Designer.IDE.Explorer.ContextMenu;
     using Cognex.Designer.Devices.Internal;
     using Cognex.Designer.Editor.Modes;
     using Cognex.Designer.IDE;

@@ -9,6 +9,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
 	using Cognex.Designer.IDE.Explorer.Internal.MenuItems;
 
 	using Cognex.Designer.IDE.Explorer;
+	using Cognex.Designer.IDE.Explorer.ContextMenu;
 	using Cognex.Designer.Devices.Internal; // Devices.Internal would name Cognex.Designer.InSight.Devices, which has no Internal
 	using InSight.Multicam.Device;
 
@@ -35,7 +36,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.MenuItems
 			if (node.Subject is DeviceStatusMonitor node2 && node2.Device is InSightDevice device)
 			{
 				device.SwitchCameraModel();
-				MessageBox.Show(string.Format(Properties.Resources.TheJobsVisionSystemModelHasBeenSwitchedTo0Please, device.ProjectCameraModel), Properties.Resources.CameraModel, MessageBoxButtons.OK);
+				MessageBox.Show(string.Format(Properties.Resources.TheProjectsCameraModelHasBeenSwitchedTo0Please, device.ProjectCameraModel), Properties.Resources.CameraModel, MessageBoxButtons.OK);
 			}
 		}
 
