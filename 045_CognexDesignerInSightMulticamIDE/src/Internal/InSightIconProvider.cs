@@ -26,6 +26,11 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Internal {
             }
         }
 
+        /// <summary>
+        /// The explorer may draw the device's state (disconnected, wrong model) over this icon.
+        /// </summary>
+        public bool IsOverlaySupported => true;
+
         public ImageSource GetIcon() {
             HardwareModel? displayModel;
             // Read the field once so the null check and the model lookup use the same device.
