@@ -10,7 +10,7 @@ using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.Scripting.IDE.Documents;
 using Cognex.Designer.Scripting.IDE.ToolWindows.Internal;
 using Cognex.Designer.UI.Utils;
-using ResourceStrings;
+using ScriptToolbox.ResourceStrings;
 
 namespace ScriptToolbox
 {

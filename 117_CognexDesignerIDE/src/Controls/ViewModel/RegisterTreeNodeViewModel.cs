@@ -268,6 +268,11 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 		}
 
 		/// <summary>
+		/// Gets the text shown for this treeviewitem: its Name.
+		/// </summary>
+		public string Text => this.Name;
+
+		/// <summary>
 		/// Gets the Name of this treeviewitem.
 		/// </summary>
 		public string Name

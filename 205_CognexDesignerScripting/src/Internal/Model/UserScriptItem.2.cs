@@ -145,6 +145,16 @@ namespace Cognex.Designer.Scripting.Internal.Model
             }
         }
 
+        /// <summary>
+        /// Protects the script with the password, then restores its definition's plain text content, so the script can
+        /// still be read and run in this session while it stays protected.
+        /// </summary>
+        public void ProtectAndKeepPlainTextContent(string password)
+        {
+            this.Protect(password);
+            (this.GetDefinition(ScriptPointName) as IEncryptableScriptDefinition)?.RestoreContent(password);
+        }
+
         public void Unprotect(string password)
         {
             var definition = this.GetDefinition(ScriptPointName) as IEncryptable;

@@ -24,6 +24,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.Scripting.IDE.Internal
 {
+	using Resources = Cognex.Designer.Scripting.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 	/// <summary>
 	/// Provides a tree view node info for a script.
 	/// </summary>
@@ -389,7 +390,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 		        uScriptItem.Unprotect(password);
 	        }
 
-	        Actions.Scripts.ReconfigureScript(uScriptItem, id);
+	        Cognex.Designer.IDE.Internal.Actions.Scripts.ReconfigureScript(uScriptItem, id);
 
 	        if (password != null)
 	        {
