@@ -482,20 +482,20 @@ namespace Cognex.VisionPro
 
             public override CogFitShapeCurrentRecordConstants CurrentRecordEnable
             {
-                get { return mSubject.CurrentRecordEnable; }
-                set { mSubject.CurrentRecordEnable = value; }
+                get { return (CogFitShapeCurrentRecordConstants)mSubject.CurrentRecordEnable; }
+                set { mSubject.CurrentRecordEnable = (CogFitCircleCurrentRecordConstants)value; }
             }
 
             public override CogFitShapeLastRunRecordConstants LastRunRecordEnable
             {
-                get { return mSubject.LastRunRecordEnable; }
-                set { mSubject.LastRunRecordEnable = value; }
+                get { return (CogFitShapeLastRunRecordConstants)mSubject.LastRunRecordEnable; }
+                set { mSubject.LastRunRecordEnable = (CogFitCircleLastRunRecordConstants)value; }
             }
 
             public override CogFitShapeLastRunRecordDiagConstants LastRunRecordDiagEnable
             {
-                get { return mSubject.LastRunRecordDiagEnable; }
-                set { mSubject.LastRunRecordDiagEnable = value; }
+                get { return (CogFitShapeLastRunRecordDiagConstants)mSubject.LastRunRecordDiagEnable; }
+                set { mSubject.LastRunRecordDiagEnable = (CogFitCircleLastRunRecordDiagConstants)value; }
             }
 
             public override CogFitShapeResult Result

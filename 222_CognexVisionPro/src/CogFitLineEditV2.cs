@@ -139,20 +139,20 @@ namespace Cognex.VisionPro
 
       public override CogFitShapeEditBaseV2.CogFitShapeCurrentRecordConstants CurrentRecordEnable
       {
-        get { return mSubject.CurrentRecordEnable; }
-        set { mSubject.CurrentRecordEnable = value; }
+        get { return (CogFitShapeEditBaseV2.CogFitShapeCurrentRecordConstants)mSubject.CurrentRecordEnable; }
+        set { mSubject.CurrentRecordEnable = (CogFitLineCurrentRecordConstants)value; }
       }
 
       public override CogFitShapeEditBaseV2.CogFitShapeLastRunRecordConstants LastRunRecordEnable
       {
-        get { return mSubject.LastRunRecordEnable; }
-        set { mSubject.LastRunRecordEnable = value; }
+        get { return (CogFitShapeEditBaseV2.CogFitShapeLastRunRecordConstants)mSubject.LastRunRecordEnable; }
+        set { mSubject.LastRunRecordEnable = (CogFitLineLastRunRecordConstants)value; }
       }
 
       public override CogFitShapeEditBaseV2.CogFitShapeLastRunRecordDiagConstants LastRunRecordDiagEnable
       {
-        get { return mSubject.LastRunRecordDiagEnable; }
-        set { mSubject.LastRunRecordDiagEnable = value; }
+        get { return (CogFitShapeEditBaseV2.CogFitShapeLastRunRecordDiagConstants)mSubject.LastRunRecordDiagEnable; }
+        set { mSubject.LastRunRecordDiagEnable = (CogFitLineLastRunRecordDiagConstants)value; }
       }
 
       public override CogFitShapeEditBaseV2.CogFitShapeResult Result { get { return mResultWrapper; } }
