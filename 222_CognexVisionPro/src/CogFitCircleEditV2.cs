@@ -8,6 +8,7 @@ using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.ImageProcessing;
 using System.Diagnostics.CodeAnalysis;
 using Cognex.VisionPro.Implementation.Internal;
+using System.Annotations;
 using Cognex.VisionPro.Implementation.Resources;
 #endregion
 
