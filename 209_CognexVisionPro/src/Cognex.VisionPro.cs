@@ -68,6 +68,8 @@ namespace Cognex.VisionPro
         None = 0,
         Full = 1,
         Partial = 2,
+        // names relative to the space asked about (222's camera-setup wizard)
+        Relative = 3,
 
     }
 

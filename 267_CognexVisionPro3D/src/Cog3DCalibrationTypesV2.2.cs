@@ -20,6 +20,10 @@ namespace Cognex.VisionPro3D
         Range = 0x0001,
         
         Grey = 0x0002,
+
+        // the names 222's camera-setup wizard gives the two outputs
+        RangeImage = Range,
+        GreyImage = Grey,
     }
 
     public enum Cog3DVisionDataStitchXYModeConstants
@@ -58,6 +62,9 @@ namespace Cognex.VisionPro3D
         UseInputImageScales = 2,
 
         UseFirstInputImageScales = 3,
+
+        // the scales are set by hand (222's camera-setup wizard)
+        Manual = 4,
     }
   
     /// <summary>

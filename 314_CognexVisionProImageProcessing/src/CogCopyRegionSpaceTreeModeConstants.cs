@@ -27,6 +27,9 @@ namespace Cognex.VisionPro.ImageProcessing {
 
         [CogDocSummaryAttribute(@"Copy the coordinate space tree of the InputImage to the DestinationImage and merge the original space tree of the DestinationImage into it.")]
         [CogDocRemarksAttribute("<include file='CognexImageProcessing.merged.xml' path='//enum[@name=\"CogCopyRegionSpaceTreeModeConstants\"]/constant[@name=\"cogCopyRegionSpaceTreeModeCopyInputMergeDestination\"]/CONTENT' />")]
-        CopyInputMergeDestination = 3
+        CopyInputMergeDestination = 3,
+
+        // the name 222's camera-setup wizard gives the mode that keeps the input's spaces
+        Preserve = 4
     }
 }

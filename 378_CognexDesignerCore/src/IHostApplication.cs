@@ -8,6 +8,9 @@ namespace Cognex.Designer.Core
         /// <summary>Raised when a shutdown is asked for; a handler may cancel it.</summary>
         event EventHandler<CancelEventArgs> ApplicationShutdownInitiated;
 
+        /// <summary>Raised when the shutdown goes ahead (no handler cancelled it).</summary>
+        event EventHandler ApplicationShuttingDown;
+
         bool IsShuttingDown { get; }
 
         void Shutdown();

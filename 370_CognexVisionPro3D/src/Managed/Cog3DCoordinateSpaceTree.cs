@@ -24,6 +24,11 @@ namespace Cognex.VisionPro3D
 
 		private Dictionary<string, Space> mSpaces = new Dictionary<string, Space>(StringComparer.Ordinal);
 
+		// The name the root takes when this tree is added under another space (AddTree): "@" for a whole
+		// tree (so an added image's tree shows as "...\Image0\@\Sensor3D"), the copied space's own name
+		// for a tree made by CopySubtree.
+		private string mRootSpaceName = Root;
+
 		public Cog3DCoordinateSpaceTree() { }
 
 		protected Cog3DCoordinateSpaceTree(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt) { }
@@ -90,6 +95,78 @@ namespace Cognex.VisionPro3D
 				return commonFromFrom ?? new Cog3DTransformRigid();
 			ICog3DTransform toFromCommon = commonFromTo.InverseBase();
 			return commonFromFrom == null ? toFromCommon : toFromCommon.ComposeBase(commonFromFrom);
+		}
+
+		/// <summary>The spaces directly under name ("^" names the root), named as pathnameType says.</summary>
+		public List<string> ChildNames(string name, CogSpaceTreePathnameConstants pathnameType)
+		{
+			string start = ResolveStart(name);
+			var names = new List<string>();
+			foreach (var pair in mSpaces)
+				if (pair.Value.Parent == start)
+					names.Add(NameAs(pair.Key, start, pathnameType));
+			return names;
+		}
+
+		/// <summary>The spaces under name ("^" names the root), and name itself unless childrenOnly, named as pathnameType says.</summary>
+		public List<string> AllChildNames(string name, CogSpaceTreePathnameConstants pathnameType, bool childrenOnly)
+		{
+			string start = ResolveStart(name);
+			var names = new List<string>();
+			if (!childrenOnly)
+				names.Add(NameAs(start, start, pathnameType));
+			foreach (string full in mSpaces.Keys)
+				if (start == Root || full.StartsWith(start + "\\", StringComparison.Ordinal))
+					names.Add(NameAs(full, start, pathnameType));
+			return names;
+		}
+
+		/// <summary>A new tree of the space name and the spaces under it, name being its root.</summary>
+		public Cog3DCoordinateSpaceTree CopySubtree(string name)
+		{
+			string start = ResolvePartialName(name);
+			var tree = new Cog3DCoordinateSpaceTree();
+			tree.mRootSpaceName = start == Root ? mRootSpaceName : start.Substring(start.LastIndexOf('\\') + 1);
+			foreach (var pair in mSpaces)
+				if (start == Root || pair.Key.StartsWith(start + "\\", StringComparison.Ordinal))
+					tree.mSpaces.Add(Root + pair.Key.Substring(start.Length),
+						new Space { Parent = Root + pair.Value.Parent.Substring(start.Length), ParentFromThis = pair.Value.ParentFromThis.CopyBase() });
+			return tree;
+		}
+
+		/// <summary>Adds tree under the space parentSpaceName: its root as a new space that transform maps into the parent, its spaces under that.</summary>
+		public void AddTree(string parentSpaceName, Cog3DCoordinateSpaceTree tree, ICog3DTransform transform, CogAddSpaceConstants addConstant)
+		{
+			if (tree == null) throw new ArgumentNullException("tree");
+			string parent = ResolvePartialName(parentSpaceName);
+			string top = parent + "\\" + (tree.mRootSpaceName ?? Root);
+			AddSpace(parent, tree.mRootSpaceName ?? Root, transform, addConstant);
+			foreach (var pair in tree.mSpaces)
+			{
+				string full = top + pair.Key.Substring(Root.Length);
+				if (mSpaces.ContainsKey(full))
+				{
+					if (addConstant == CogAddSpaceConstants.IgnoreDuplicate) continue;
+					if (addConstant == CogAddSpaceConstants.DuplicateIsError)
+						throw new Cog3DException("The 3D space " + full + " is there already.");
+				}
+				mSpaces[full] = new Space { Parent = top + pair.Value.Parent.Substring(Root.Length), ParentFromThis = pair.Value.ParentFromThis.CopyBase() };
+			}
+		}
+
+		private string ResolveStart(string name)
+		{
+			// "^" stands for the root here (the wizard asks for the root's first child with it).
+			return name == "^" ? Root : ResolvePartialName(name);
+		}
+
+		private static string NameAs(string full, string start, CogSpaceTreePathnameConstants pathnameType)
+		{
+			if (pathnameType != CogSpaceTreePathnameConstants.Relative && pathnameType != CogSpaceTreePathnameConstants.Partial)
+				return full;
+			if (full == start)
+				return ".";
+			return full.Substring(start.Length + 1);
 		}
 
 		public void Dispose() { GC.SuppressFinalize(this); }

@@ -409,6 +409,9 @@ namespace Cognex.VisionPro3D
 
 		public virtual Cog3DVect3 MapPoint(Cog3DVect3 point3D) { return mMatrix * point3D + mTranslation; }
 
+		/// <summary>Maps a direction: the matrix alone, without the translation.</summary>
+		public virtual Cog3DVect3 MapVector(Cog3DVect3 vector3D) { return mMatrix * vector3D; }
+
 		public virtual Cog3DVect3Collection MapPoints(Cog3DVect3Collection points3D) { return Cog3DTransformMath.MapAll(this, points3D); }
 
 		public virtual ICog3DTransform InverseBase() { return Inverse(); }

@@ -680,6 +680,15 @@ namespace Cognex.VisionPro
         } // Add
 
         /// <summary>
+        ///     Adds a native vision data object by its pointer (the engine's legacy form). The
+        ///     engine is not part of this build, so no native object can be taken in.
+        /// </summary>
+        void IPellaRioDataContainerLegacy.Add(string Key, IntPtr Value)
+        {
+            throw new NotSupportedException("Native vision data cannot be added: the engine is not part of this build.");
+        }
+
+        /// <summary>
         ///     Removes all items from the collection and fires the related events.
         /// </summary>
         public virtual void Clear()

@@ -41,6 +41,11 @@ Range = 2,
     [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogAcqCameraModeConstants\"]/constant[@name=\"Range\"]/CONTENT' />")] 
     [CogDocSummary("Camera operates as a linescan camera and outputs combined range and grey data. Output format is range data.")]
 RangeWithGrey = 4,
+
+// the names 222's camera-setup wizard gives its camera modes
+IntensityOnly = 5,
+RangeOnly = 6,
+RangeGreyInLeftRightHalves = 7,
 }
 
 /// <summary>

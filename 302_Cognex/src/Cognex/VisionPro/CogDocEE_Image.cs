@@ -227,6 +227,8 @@ namespace Cognex.VisionPro
         /// <include file='CognexCore.merged.xml' path='//enum[@name="CogImagePixelFormatConstants"]/constant[@name="cogImagePixelFormatYUV422_8"]/summary/node()' />
         [CogDocSummary("Color, YUV 4:2:2 (YUYV), 16bits/pixel (average), no ICogImage support.")]
         YUV422_8 = 34,
+        // the range format 222's camera-setup wizard sets on a profile camera
+        RangeTwo = 35,
         // COGDOC:  Enum Value PlanarHSI8
         /// <include file='CognexCore.merged.xml' path='//enum[@name="CogImagePixelFormatConstants"]/constant[@name="cogImagePixelFormatPlanarHSI8"]/summary/node()' />
         [CogDocSummary("Color, H=S=I=8bits, 8bits/pixel * 3, ICogImage24PlanarColor.")]

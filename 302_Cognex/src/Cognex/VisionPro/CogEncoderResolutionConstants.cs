@@ -18,6 +18,11 @@ namespace Cognex.VisionPro
     cogEncoderResolution2x,
     [CogDocRemarksAttribute(@"<include file='CognexCore.merged.xml' path='//enum[@name=""CogEncoderResolutionConstants""]/constant[@name=""cogEncoderResolution4x""]/CONTENT' />")]
     [CogDocSummaryAttribute("One count on every encoder edge (recommended, behavior of 8120/CVM11).")]
-    cogEncoderResolution4x
+    cogEncoderResolution4x,
+
+    // the names 222's camera-setup helpers give the 1x, 2x and 4x resolutions
+    Standard = cogEncoderResolution1x,
+    High = cogEncoderResolution2x,
+    Ultra = cogEncoderResolution4x
   }
 }

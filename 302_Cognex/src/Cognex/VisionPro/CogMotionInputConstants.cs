@@ -37,6 +37,10 @@ public enum CogMotionInputConstants
     /// </summary>
     [CogDocSummary("Linescan acquisition is performed using either a hardware encoder or the test encoder, depending upon the setting of <see cref=\"P:Cognex.VisionPro.ICogAcqLineScan.TestEncoderEnabled\" />.  This mode is intended for hardware which does not support <see cref=\"P:Cognex.VisionPro.ICogAcqLineScan.MotionInput\" />.")]
 	Legacy=3,
+
+    // the names 222's camera-setup wizard gives the motion inputs it tells apart
+	None=4,
+	Freerun=5,
 #endregion
 
 }

@@ -13,5 +13,8 @@ public enum CogProfileCameraDirectionConstants
     /// <summary>
     /// Scene moves in the laser-to-lens direction.
     /// </summary>
-    LaserToLens = 1
+    LaserToLens = 1,
+
+    // the name 222's camera-setup wizard gives the reversed scan direction
+    Negative = 2
 }

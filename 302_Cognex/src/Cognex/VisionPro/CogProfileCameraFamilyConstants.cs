@@ -29,5 +29,10 @@ namespace Cognex.VisionPro
 
         // the name 222's camera-setup converters give the DS1000 family
         DS_1000 = DS1000,
+
+        // the families 222's camera-setup wizard keeps feature limits for
+        DS1100 = 4,
+        DS1200 = 5,
+        DS1300 = 6,
     }
 }

@@ -35,6 +35,11 @@ public interface ICogAcqProfileCamera
   double ZDetectionHeightMax {get;}
   int ZDetectionSampling {get; set;}
   int ZDetectionSamplingMax {get;}
+  // the second detection zone, as 222's camera-setup wizard reads and sets it
+  bool ZDetectionEnable2 {get; set;}
+  double ZDetectionBase2 {get; set;}
+  double ZDetectionHeight2 {get; set;}
+  int ZDetectionSampling2 {get; set;}
   void Set2ZDetectionZones(double Base, double Height, double Base2, double Height2);
 }
 }

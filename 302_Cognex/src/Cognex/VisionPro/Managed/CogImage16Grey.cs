@@ -48,6 +48,9 @@ namespace Cognex.VisionPro
         /// <summary>The image's root: its pixels in memory.</summary>
         public void GetRoot(out ICogImage16Root root) { root = new CogImage16PixelRoot(this); }
 
+        /// <summary>The window's pixels, pinned until the returned memory is disposed.</summary>
+        public ICogImage16PixelMemory Get16GreyPixelMemory(CogImageDataModeConstants dataMode, int x, int y, int width, int height) { return PinPixels(dataMode, x, y, width, height); }
+
         public ushort GetPixel(int x, int y) { return Plane(0)[Index(x, y)]; }
 
         public void SetPixel(int x, int y, ushort value)

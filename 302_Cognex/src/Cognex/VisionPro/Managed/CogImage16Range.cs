@@ -23,6 +23,37 @@ namespace Cognex.VisionPro
             _tree3D.AddSpace("@", "Sensor3D", new Cog3DTransformLinear(), CogAddSpaceConstants.ReplaceDuplicate);
         }
 
+        /// <summary>An image of width x height heights, none measured yet; the sensor's space is rootFromSensor3D under the root.</summary>
+        public CogImage16Range(int width, int height, ICog3DTransform rootFromSensor3D) : this(rootFromSensor3D)
+        {
+            if (width <= 0) throw new ArgumentOutOfRangeException(nameof(width));
+            if (height <= 0) throw new ArgumentOutOfRangeException(nameof(height));
+            Allocate(width, height);
+        }
+
+        /// <summary>The heights of pixelData, measured where maskData is not 0; the sensor's space is rootFromSensor3D under the root.</summary>
+        public CogImage16Range(CogImage16Grey pixelData, CogImage8Grey maskData, ICog3DTransform rootFromSensor3D) : this(rootFromSensor3D)
+        {
+            if (pixelData == null) throw new ArgumentNullException(nameof(pixelData));
+            if (maskData == null) throw new ArgumentNullException(nameof(maskData));
+            if (maskData.Width != pixelData.Width || maskData.Height != pixelData.Height)
+                throw new ArgumentException("The mask and the pixel data differ in size.", nameof(maskData));
+            Allocate(pixelData.Width, pixelData.Height);
+            for (int y = 0; y < Height; y++)
+                for (int x = 0; x < Width; x++)
+                {
+                    Plane(0)[Index(x, y)] = pixelData.GetPixel(x, y);
+                    Plane(1)[Index(x, y)] = (ushort)(maskData.GetPixel(x, y) != 0 ? 1 : 0);
+                }
+        }
+
+        private CogImage16Range(ICog3DTransform rootFromSensor3D)
+        {
+            if (rootFromSensor3D == null) throw new ArgumentNullException(nameof(rootFromSensor3D));
+            _tree3D = new Cog3DCoordinateSpaceTree();
+            _tree3D.AddSpace("@", "Sensor3D", rootFromSensor3D, CogAddSpaceConstants.ReplaceDuplicate);
+        }
+
         /// <summary>A copy of other, pixels included.</summary>
         public CogImage16Range(CogImage16Range other) : this(other, CogImageCopyModeConstants.CopyPixels) { }
 

@@ -8,6 +8,8 @@ namespace Cognex.VisionPro.WpfControls.Common.Implementation.Internal
         NotConnected,
         Initializing,
         Ready,
-        Disconnecting
+        Disconnecting,
+        // the state the acquisition wizard's view model resets its scale switches on
+        Stop
     } 
 }

@@ -16,6 +16,10 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
     /// <summary>
     /// Greyscale image overlaid with false color image derived from intensity.
     /// </summary>
-    RangeWithGrey
+    RangeWithGrey,
+    /// <summary>
+    /// Only the most recent image is displayed.
+    /// </summary>
+    RecentOnly
   }
 }

@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.Serialization;
+
+using Cognex.VisionPro;
+
+namespace Cognex.VisionPro3D
+{
+	/// <summary>
+	/// A 3D graphic that shows a range image, optionally with the grey image taken with it.
+	/// No part held this class; written from its callers (the acquisition wizard and the 3D renderers).
+	/// </summary>
+	[Serializable]
+	public class Cog3DRangeImageGraphic : Cog3DVisionDataGraphicBase
+	{
+		private CogImage16Range mRangeImage;
+		private CogImage16Grey mGreyImage;
+
+		protected Cog3DRangeImageGraphic(SerializationInfo info, StreamingContext ctxt)
+			: base(info, ctxt)
+		{
+		}
+
+		public Cog3DRangeImageGraphic(CogImage16Range rangeImage)
+			: this(rangeImage, null)
+		{
+		}
+
+		public Cog3DRangeImageGraphic(CogImage16Range rangeImage, CogImage16Grey greyImage)
+			: base(CogColorConstants.Cyan, Cog3DGraphicDisplayStateConstants.Surface)
+		{
+			if (rangeImage == null) throw new ArgumentNullException("rangeImage");
+			mRangeImage = rangeImage;
+			mGreyImage = greyImage;
+		}
+
+		/// <summary>The range image shown.</summary>
+		public CogImage16Range RangeImage
+		{
+			get { return mRangeImage; }
+		}
+
+		/// <summary>The grey image taken with the range image, or null.</summary>
+		public CogImage16Grey GreyImage
+		{
+			get { return mGreyImage; }
+		}
+	}
+}
