@@ -46,6 +46,7 @@ RangeWithGrey = 4,
 IntensityOnly = 5,
 RangeOnly = 6,
 RangeGreyInLeftRightHalves = 7,
+FreescanMode3D = 8,
 }
 
 /// <summary>

@@ -15,6 +15,8 @@ public enum CogProfileCameraDirectionConstants
     /// </summary>
     LaserToLens = 1,
 
-    // the name 222's camera-setup wizard gives the reversed scan direction
-    Negative = 2
+    // the names 222's camera-setup wizard gives the scan directions it tells apart
+    Negative = 2,
+    Forward = 3,
+    Backward = 4
 }

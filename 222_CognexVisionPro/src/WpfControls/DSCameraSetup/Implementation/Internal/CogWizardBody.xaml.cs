@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Cognex.VisionPro.WpfControls.Common.Implementation.Internal;
-using Cognex.VisionPro.WpfControls.DSCameraSetup.Views;
 
 namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
 {
