@@ -42,11 +42,17 @@ Range = 2,
     [CogDocSummary("Camera operates as a linescan camera and outputs combined range and grey data. Output format is range data.")]
 RangeWithGrey = 4,
 
+// the names 222's camera-setup wizard gives its camera modes
+IntensityOnly = 5,
+RangeOnly = 6,
+RangeGreyInLeftRightHalves = 7,
+FreescanMode3D = 8,
+
 /// <summary>
 /// Camera operates as a linescan camera and outputs the laser peak positions (alone, or with grey data).
 /// </summary>
-Peak = 5,
-PeakWithGrey = 6,
+Peak = 9,
+PeakWithGrey = 10,
 }
 
 /// <summary>

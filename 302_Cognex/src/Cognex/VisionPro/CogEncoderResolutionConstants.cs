@@ -22,6 +22,11 @@ namespace Cognex.VisionPro
     // The names another release gives the 1x, 2x and 4x resolutions.
     SingleResolution = cogEncoderResolution1x,
     DoubleResolution = cogEncoderResolution2x,
-    QuadrupleResolution = cogEncoderResolution4x
+    QuadrupleResolution = cogEncoderResolution4x,
+
+    // the names 222's camera-setup helpers give the 1x, 2x and 4x resolutions
+    Standard = cogEncoderResolution1x,
+    High = cogEncoderResolution2x,
+    Ultra = cogEncoderResolution4x
   }
 }

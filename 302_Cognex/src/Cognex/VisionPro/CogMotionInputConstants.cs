@@ -42,9 +42,12 @@ public enum CogMotionInputConstants
 	Simulated=SimulatedEncoder,
 	ConstantRate=Encoderless,
 
-	// Motion inputs another release names: the sensor's internal encoder input, and none.
-	Internal=4,
-	None=5,
+    // the names 222's camera-setup wizard gives the motion inputs it tells apart
+	None=4,
+	Freerun=5,
+
+	// The sensor's internal encoder input, as another release names it.
+	Internal=6,
 #endregion
 
 }

@@ -15,9 +15,13 @@ public enum CogProfileCameraDirectionConstants
     /// </summary>
     LaserToLens = 1,
 
+    // the names 222's camera-setup wizard gives the scan directions it tells apart
+    Negative = 2,
+    Forward = 3,
+    Backward = 4,
+
     /// <summary>
-    /// Scene moves in the sensor's positive (or negative) direction.
+    /// Scene moves in the sensor's positive direction.
     /// </summary>
-    Positive = 2,
-    Negative = 3
+    Positive = 5
 }
