@@ -502,12 +502,12 @@ namespace Cognex.VisionPro
     // numBufferLength
     // 
     this.numBufferLength.Location = new System.Drawing.Point(137, 19);
-    this.numBufferLength.Maximum = new decimal(new int[] {
+    this.numBufferLength.Maximum = (double)new decimal(new int[] {
             65536,
             0,
             0,
             0});
-    this.numBufferLength.Minimum = new decimal(new int[] {
+    this.numBufferLength.Minimum = (double)new decimal(new int[] {
             1,
             0,
             0,
@@ -517,7 +517,7 @@ namespace Cognex.VisionPro
     this.numBufferLength.Size = new System.Drawing.Size(75, 20);
     this.mPropertyProvider.SetSubjectInUseMode(this.numBufferLength, Cognex.VisionPro.CogSubjectInUseModeConstants.Queue);
     this.numBufferLength.TabIndex = 2;
-    this.numBufferLength.Value = new decimal(new int[] {
+    this.numBufferLength.Value = (double)new decimal(new int[] {
             1,
             0,
             0,

@@ -323,6 +323,14 @@ namespace Cognex.VisionPro
             mainSplitContainer.Panel2Collapsed = !pressed;
         }
 
+        /// <summary>Whether the records display beside the settings is shown (as the display button sets it).</summary>
+        [DefaultValue(true)]
+        public bool LocalDisplayVisible
+        {
+            get { return tbbLocalDisplay.Pushed; }
+            set { OnLocalDisplayClick(value); }
+        }
+
         protected virtual void OnFloatingDisplayClick()
         {
             OpenFloatingDisplay();
