@@ -339,6 +339,35 @@ namespace Cognex.Designer.Implementation
         #region IApplicationServiceController Members
 
         /// <summary>
+        /// Start all services, layer group by layer group.
+        /// </summary>
+        public void StartServices()
+        {
+            var sw = Stopwatch.StartNew();
+            this.ClearLoadOrders();
+            var backgroundTasks = new List<Task>();
+            int index = 0;
+            foreach (var layerGroup in this.GetLayerGroups())
+            {
+                if (this.initialExperimentalSettings.ShouldParallelLoadServices)
+                {
+                    index = this.HandleConcurrency(layerGroup, backgroundTasks, index);
+                    continue;
+                }
+
+                foreach (var service in layerGroup.ServiceGroup)
+                {
+                    this.RegisterStartupService(service, ++index, this.services.Count);
+                }
+            }
+
+            Task.WaitAll(backgroundTasks.ToArray());
+            this.AdjustLoadOrders();
+            this.WaitForBackgroundTasksIfNecessary(sw);
+            this.ResetExperimentalSettings(this.initialExperimentalSettings, this.currentExperimentalSettings);
+        }
+
+        /// <summary>
         /// Disable all services.
         /// </summary>
         public void Disable()

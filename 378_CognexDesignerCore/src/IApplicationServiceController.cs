@@ -18,5 +18,10 @@ namespace Cognex.Designer.Core
         /// Stops every running application service.
         /// </summary>
         void StopServices();
+
+        /// <summary>
+        /// Starts the application services.
+        /// </summary>
+        void StartServices();
     }
 }

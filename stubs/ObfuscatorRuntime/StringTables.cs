@@ -604,6 +604,22 @@ namespace Validation
     }
 }
 
+// Part 112's hidden string table (HostShell.ShellHostApplication), looked up by number; the global namespace's
+// StringResources is part 120's own class, so the table stands in the caller's namespace.
+namespace HostShell
+{
+    public static class StringResources
+    {
+        public static class StringLookup
+        {
+            public static string WF4CA2LRxw(int index)
+            {
+                return null;
+            }
+        }
+    }
+}
+
 /// <summary>The launcher controls' hidden string table (part 422's WaitToCloseViewModel), looked up by number.</summary>
 public static class Globals
 {

@@ -103,6 +103,14 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
         }
 
         /// <summary>
+        /// Disables the content of the main window.
+        /// </summary>
+        protected void DisableContent()
+        {
+            mMainContentControl.Dispatcher.Invoke(() => mMainContentControl.IsEnabled = false);
+        }
+
+        /// <summary>
         /// Handles shutting down the IDE, including services, windows..
         /// </summary>
         public virtual void Shutdown()
@@ -227,7 +235,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
         {
             try
             {
-                var generalSetting = Locator.Current.GetInstance<IRemoteConnectionService>().GetDefaultConnection().Get(Designer.Core.Interfaces.GeneralSettingsModelId).Result as GeneralSettings;
+                var generalSetting = Locator.Current.GetInstance<IRemoteConnectionService>().GetDefaultConnection().Get(Designer.Core.Interfaces.GeneralSettingsModelId).Result as Designer.Core.GeneralSettings;
                 if (!string.IsNullOrEmpty(generalSetting?.ProjectPassword))
                 {
                     bool pwMatches;
@@ -291,7 +299,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 
             Locator.Current.GetInstance<IDocumentManager>().LoadDefaultLayout();
 
-            Locator.Current.GetInstance<ModeController>().Initialize();
+            Locator.Current.GetInstance<IModeController>().Initialize();
 
             StartupCompleted = true;
 

@@ -198,7 +198,7 @@ namespace HostShell
 		}
 		internal static object LookupString(int id)
 		{
-			return global::StringResources.StringLookup.WF4CA2LRxw(id);
+			return StringResources.StringLookup.WF4CA2LRxw(id);
 		}
 		internal static object GetStartupValue(object startupInfo, object key)
 		{
@@ -271,7 +271,7 @@ namespace HostShell
 
 			internal bool ContainsText(string text)
 			{
-				return text.Contains(global::StringResources.StringLookup.WF4CA2LRxw(2800));
+				return text.Contains(StringResources.StringLookup.WF4CA2LRxw(2800));
 			}
 			internal static bool IsInstanceNull()
 			{

@@ -10,11 +10,13 @@ using Cognex.Designer.Remote.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
 using Cognex.Explorer.Common.AppServices;
+using Cognex.Filmstrip.Helpers;
 using Cognex.ServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Composition;
 namespace Cognex.Designer.InSight.Shell.Internal;
+using Resources = Cognex.Designer.InSight.Shell.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 [Shared]
 [Export(typeof(IHostApplication))]
 internal class ShellHostApplication : HostApplicationBase
@@ -107,7 +109,7 @@ internal class ShellHostApplication : HostApplicationBase
         }
         finally
         {
-            ((IAppService)Shell.AppHost).GetService<IWindowHostService>().RequestClose(forceClose: true);
+            ((IAppService)Shell.AppHost).GetService<IWindowHostService>().RequestClose(force: true);
         }
     }
 }
