@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using VMgB4KaHnR7fjEmD4V;
 
 namespace App.Collections
 {
