@@ -1,7 +1,9 @@
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
-using IProgress = System.IProgress<Cognex.Utilities.Sdk.InSightController.InSightController>;
+using Cognex.Launcher.Sdk;
+using Cognex.Launcher.Sdk.InSightController;
+using IProgress = System.IProgress<Cognex.Launcher.Sdk.InSightController.InSightController>;
 
 namespace Cognex.Utilities.Sdk.InSightController
 {

@@ -89,6 +89,15 @@ namespace Cognex.Launcher.Controls.ViewModels
 						 base.CanDoOperation();
 		}
 
+		/// <summary>
+		/// The base checks alone: the operation may start on the device whether or not the user has
+		/// changed anything.
+		/// </summary>
+		protected bool OperationCanStartOnDevice()
+		{
+			return base.CanDoOperation();
+		}
+
 		protected void ResolveProgress(List<DeviceModel> devicesFound)
 		{
 			foreach (var foundDevice in devicesFound)

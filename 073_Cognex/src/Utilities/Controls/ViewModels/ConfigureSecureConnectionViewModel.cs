@@ -5,14 +5,16 @@ using System.Reactive.Linq;
 using System.Security;
 using System.Threading;
 using System.Threading.Tasks;
-using Cognex.Foundations.Mvvm.Common;
+using Cognex.Launcher.Controls.ViewModels.Common;
 using Cognex.Mvvm;
 using Cognex.Utilities.Controls.ViewModels.Common;
-using Cognex.Utilities.Controls.ViewModels.Extensions;
+using Cognex.Launcher.Controls.ViewModels;
 using Cognex.Utilities.Controls.ViewModels.Interfaces;
-using Cognex.Utilities.Sdk;
+using Cognex.Launcher.Sdk;
+using Cognex.Launcher.Sdk.InSightController;
 using Cognex.Utilities.Sdk.API.Controller.SecureConnectionConfiguration;
 using Cognex.Utilities.Sdk.InSightController;
+using InSightController = Cognex.Launcher.Sdk.InSightController.InSightController;
 
 namespace Cognex.Utilities.Controls.ViewModels
 {
@@ -29,6 +31,22 @@ namespace Cognex.Utilities.Controls.ViewModels
         private readonly AsyncDelegateCommand _useMyOwnCertificateCommand;
         private readonly DelegateCommand _useCnsCommand;
         private readonly DelegateCommand _disposeSubscriptionsCommand;
+
+        public ConfigureSecureConnectionViewModel(DeviceModel device, CogNamer.Client.Attributes.CogNamerNetworkDeviceType type,
+            OptionsViewModel options, IFactoryForInSightController factory,
+            ISecureConnectionConfigurationService secureConnectionConfigurationService, ICnsUtilities cnsUtilities,
+            ICertificateUtiltities utiltities, IWebPageOpener webPageOpener)
+            : base(device, type, options, factory)
+        {
+            _secureConnectionConfigurationService = secureConnectionConfigurationService;
+            _cnsUtilities = cnsUtilities;
+            _utiltities = utiltities;
+            _cnsSettingsViewModel = new CnsSettingsViewModel(webPageOpener, cnsUtilities);
+            _customCertificateSettingsViewModel = new CustomCertificateSettingsViewModel();
+            _useMyOwnCertificateCommand = new AsyncDelegateCommand(UseMyOwnCertificateIfConfirmed);
+            _useCnsCommand = new DelegateCommand(UseCnsIfNeeded);
+            _disposeSubscriptionsCommand = new DelegateCommand(DisposeSubscriptions);
+        }
 
         private void UseCnsIfNeeded() => UseCustomCertificate = false;
 
@@ -434,7 +452,7 @@ namespace Cognex.Utilities.Controls.ViewModels
             Message = Properties.Resources.DiscoveringDevice;
             using (OperationsInProgressIndicator.CreateOperation())
             {
-                await BaseInitialization(false);
+                await BaseInitialization();
                 var controller = await readSecuritySettings();
 
                 if (controller == null)
@@ -462,7 +480,7 @@ namespace Cognex.Utilities.Controls.ViewModels
                 .Merge(_cnsSettingsViewModel.HasChangedStream)
                 .Merge(_customCertificateSettingsViewModel.HasChangedStream)
                 .Merge(OperationsInProgressIndicator
-                    .OnPropertyChanges(nameof(OperationsInProgressIndicator.IsBusyBeingIndicated)).
+                    .OnPropertyChanges(nameof(OperationsInProgressIndicator.IsBusy)).
                     Select(_ => Unit.Default))
                 .Subscribe(x => RefreshViews());
         }

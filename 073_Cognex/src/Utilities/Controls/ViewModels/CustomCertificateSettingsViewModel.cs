@@ -4,7 +4,7 @@ using System.IO;
 using System.Reactive;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using Cognex.Foundations.Mvvm.Common;
+using Cognex.Launcher.Controls.ViewModels.Common;
 using Cognex.Mvvm;
 using Cognex.Utilities.Controls.ViewModels.Common;
 using Cognex.Utilities.Sdk.API.Controller.SecureConnectionConfiguration;

@@ -408,6 +408,12 @@ namespace Cognex.Utilities.Controls.ViewModels.Properties {
             }
         }
 
+        public static string SecureConnectionSettingsAreNotAvailableDueToNetworkSettings {
+            get {
+                return ResourceManager.GetString("SecureConnectionSettingsAreNotAvailableDueToNetworkSettings", resourceCulture);
+            }
+        }
+
         public static string SecuritySetupComplete {
             get {
                 return ResourceManager.GetString("SecuritySetupComplete", resourceCulture);
