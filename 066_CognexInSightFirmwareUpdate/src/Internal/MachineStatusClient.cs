@@ -17,7 +17,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         /// <summary>
         /// Source of the low level telnet code.
         /// </summary>
-        private readonly NativeModeClient _nativeModeClient;
+        private readonly Cognex.InSight.NativeMode.SolmetorNativeModeClient _nativeModeClient;
 
         /// <summary>
         /// Stores the IP address of the machine.
@@ -38,7 +38,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             // 932=ShiftJS
             _encoding = System.Text.Encoding.GetEncoding(932);
             // create this 1st to be sure we have a default set of parameters
-            _nativeModeClient = new NativeModeClient();
+            _nativeModeClient = new Cognex.InSight.NativeMode.SolmetorNativeModeClient();
         }
 
         /// <summary>

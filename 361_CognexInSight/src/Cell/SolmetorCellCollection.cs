@@ -212,5 +212,20 @@ namespace Cognex.InSight.Cell
 
             return list;
         }
+
+        /// <summary>
+        /// The cells of a range as cell results (location, name and pin flags), so that they can
+        /// be written back to the sheet later.
+        /// </summary>
+        [ComVisible(false)]
+        public System.Collections.Generic.List<Cognex.InSight.Remoting.Serialization.SolmetorCogCellResult> CreateCogCellResultList(SolmetorCellRange range)
+        {
+            var list = new System.Collections.Generic.List<Cognex.InSight.Remoting.Serialization.SolmetorCogCellResult>();
+            foreach (SolmetorCell c in GetCells(range))
+            {
+                list.Add(new Cognex.InSight.Remoting.Serialization.SolmetorCogCellResult { Location = c.Location.ToString(), Name = c.Name, Input = c.Input, Output = c.Output });
+            }
+            return list;
+        }
     }
 }

@@ -19,6 +19,7 @@ namespace Cognex.InSight.Internal
 		VALIDATE = 4,
 		CHECK_AGAINST = 5,
 		UPDATE_ON_DISCONNECT = 6,
-		IS_CRC_MSG_LAST = 7
+		IS_CRC_MSG_LAST = 7,
+		GetJob = 8
 	}
 }
