@@ -330,6 +330,15 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// Whether the file at the path is marked read-only (133's save checks the project's default file before saving
+        /// over it). Written from its callers.
+        /// </summary>
+        public static bool IsReadOnly(string path)
+        {
+            return File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) != 0;
+        }
+
+        /// <summary>
         /// Clears the attributes from the folder and the files in it (and, where recursive, in its subfolders), as 133's
         /// project copies need to make installed read-only samples editable. Written from its callers.
         /// </summary>

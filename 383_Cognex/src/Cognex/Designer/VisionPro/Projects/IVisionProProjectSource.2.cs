@@ -25,5 +25,10 @@ namespace Cognex.Designer.VisionPro.Projects
         /// three settings groups.
         /// </summary>
         void CreatePackage(string path, string password, GeneralSettings generalSettings, ExperimentalSettings experimentalSettings, ProjectPluginSettings pluginSettings);
+
+        /// <summary>
+        /// Saves the project to the given folder (133's project dialogs: Save As, and saving the original before a copy).
+        /// </summary>
+        void Save(System.Uri path);
     }
 }
