@@ -17,6 +17,17 @@ namespace Cognex.Designer.InSight.Multicam.IDE.MultiCamera
         private bool _isIncluded;
         private PropertyChangedEventHandler _propertyChanged;
 
+        /// <summary>
+        /// The row of the block's camera slot at index: the slot's device and its included flag.
+        /// </summary>
+        public CameraItem(MultiCameraBlock parent, int index)
+        {
+            _parent = parent;
+            _index = index;
+            Device = parent.GetDevice(index);
+            _isIncluded = parent.IncludeCamera[index];
+        }
+
         public InSightDevice Device
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -40,7 +40,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.MultiCamera {
                 // must have at least Cameras.Count entries; a nonzero entry means included.
                 for (int index = 0;index < Cameras.Count; index++) {
                     Cameras[index].IsIncluded =
-                    this.MultiCameraBlock.IncludeCamera[index] != 0;
+                    this.MultiCameraBlock.IncludeCamera[index];
                 }
             }
         }

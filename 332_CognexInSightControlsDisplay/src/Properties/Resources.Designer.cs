@@ -136,5 +136,14 @@ namespace Cognex.InSight.Controls.Display.Properties
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string shown while cell templates are exported.
+        /// </summary>
+        internal static string ExportingCellTemplateWaitingMessage {
+            get {
+                return ResourceManager.GetString("ExportingCellTemplateWaitingMessage", resourceCulture);
+            }
+        }
     }
 }

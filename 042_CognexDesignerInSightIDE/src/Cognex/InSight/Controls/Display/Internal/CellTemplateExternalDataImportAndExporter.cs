@@ -11,6 +11,8 @@ using Cognex.InSight.Controls.Display.Properties;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
+    using Resources = Cognex.InSight.Controls.Display.Properties.Resources; // the namespace Cognex.InSight.Controls.Display.Resources would hide it
+
     [Export]
     [Shared]
     public class CellTemplateExternalDataImportAndExporter
