@@ -52,7 +52,9 @@ namespace Cognex.Launcher.Sdk
             Discovered,
             Local,
             Authorized,
-            Misconfigured
+            Misconfigured,
+            // The GigE service's timeout names it (value chosen, no source).
+            Remote
         }
 
         /// <summary>Who uses the device now.</summary>

@@ -311,9 +311,9 @@ namespace Cognex.Launcher.Sdk.InSightController
         {
             switch (model.NetworkScope)
             {
-                case NetworkScope.Local:
+                case DeviceModel.Scope.Local:
                     return DefaultTimeout;
-                case NetworkScope.Remote:
+                case DeviceModel.Scope.Remote:
                 // Any scope other than Local, including values added later, gets the longer remote
                 // timeout.
                 default:

@@ -515,6 +515,12 @@ namespace Cognex.Launcher.Sdk.Internal
         public static string BackupStatus = @"System/Backup/Status";
 
         /// <summary>
+        /// /system/gige/cameras: the GigE cameras and their configuration (read, and written with a put),
+        /// as the platform's maintenance server serves them
+        /// </summary>
+        public static string GigACameras = @"System/GigE/Cameras";
+
+        /// <summary>
         /// /maintenance/v1/System/Backup/State
         /// </summary>
         public string BackupStateUrl

@@ -2172,5 +2172,17 @@ namespace Cognex.Launcher.Sdk.Properties {
                 return ResourceManager.GetString("UnexpectedErrorWhileResettingTheTouchScreenCalibrationFile", resourceCulture);
             }
         }
+        
+        public static string Setting_the_GigE_configuration_was_cancelled_ {
+            get {
+                return ResourceManager.GetString("Setting_the_GigE_configuration_was_cancelled_", resourceCulture);
+            }
+        }
+        
+        public static string Unexpected_failure_occurred_setting_the_GigE_configuration {
+            get {
+                return ResourceManager.GetString("Unexpected_failure_occurred_setting_the_GigE_configuration", resourceCulture);
+            }
+        }
     }
 }
