@@ -51,7 +51,11 @@ namespace Cognex.Launcher.Sdk.InSightController
         /// <summary>
         /// Protocol is not supported
         /// </summary>
-        ProtocolNotSupported = 0x80002165
+        ProtocolNotSupported = 0x80002165,
+        /// <summary>
+        /// The controller gave a code that is none of these (value chosen, no source)
+        /// </summary>
+        Unknown = 0
     }
     
     /// <summary>

@@ -50,13 +50,13 @@ namespace Cognex.Launcher.Sdk.InSightController {
             // Only controllers that CheckState left with no error and at least Warning status are
             // contacted. All others are returned unchanged as copies.
             if (controllerStartupState.Status.Error == null &&
-               controllerStartupState.Status.Type >= InSightController.LastOperationStatus.StatusType.Warning) {
+               controllerStartupState.Status.Type >= InSightController.StatusType.Warning) {
                controllerStartupState.Device.CurrentState = DeviceModel.State.Available;
                try {
                   await DoConnect(controllerStartupState, progress, cancel);
                   // DoConnect reports failure through Status instead of throwing. The read runs
                   // only when the connection reached Success.
-                  if (controllerStartupState.Status.Type >= InSightController.LastOperationStatus.StatusType.Success) {
+                  if (controllerStartupState.Status.Type >= InSightController.StatusType.Success) {
                      ReportProgress(controllerStartupState, progress, Properties.Resources.ReadingTheDeviceState);
                      cancel.ThrowIfCancellationRequested();
                      ReportProgress(controllerStartupState, progress, Properties.Resources.ReadingTheStartupSettings);
@@ -172,7 +172,7 @@ namespace Cognex.Launcher.Sdk.InSightController {
 
                   await DoConnect(controllerStartupState, progress, cancel);
                }
-               if (controllerStartupState.Status.Type >= InSightController.LastOperationStatus.StatusType.Success) {
+               if (controllerStartupState.Status.Type >= InSightController.StatusType.Success) {
                   try {
                      StartupProjectSettings projectSettings = new StartupProjectSettings {
                         ProjectPath = controllerStartupState.StartupProject,

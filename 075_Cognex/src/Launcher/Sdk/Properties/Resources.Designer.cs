@@ -2184,5 +2184,41 @@ namespace Cognex.Launcher.Sdk.Properties {
                 return ResourceManager.GetString("Unexpected_failure_occurred_setting_the_GigE_configuration", resourceCulture);
             }
         }
+        
+        public static string OperationNotSupported {
+            get {
+                return ResourceManager.GetString("OperationNotSupported", resourceCulture);
+            }
+        }
+        
+        public static string StartupSendError {
+            get {
+                return ResourceManager.GetString("StartupSendError", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsFailtoRespond {
+            get {
+                return ResourceManager.GetString("StartupSettingsFailtoRespond", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsCancelled {
+            get {
+                return ResourceManager.GetString("StartupSettingsCancelled", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsCommunicationError {
+            get {
+                return ResourceManager.GetString("StartupSettingsCommunicationError", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsUnexpectedError {
+            get {
+                return ResourceManager.GetString("StartupSettingsUnexpectedError", resourceCulture);
+            }
+        }
     }
 }
