@@ -2172,5 +2172,53 @@ namespace Cognex.Launcher.Sdk.Properties {
                 return ResourceManager.GetString("UnexpectedErrorWhileResettingTheTouchScreenCalibrationFile", resourceCulture);
             }
         }
+        
+        public static string Setting_the_GigE_configuration_was_cancelled_ {
+            get {
+                return ResourceManager.GetString("Setting_the_GigE_configuration_was_cancelled_", resourceCulture);
+            }
+        }
+        
+        public static string Unexpected_failure_occurred_setting_the_GigE_configuration {
+            get {
+                return ResourceManager.GetString("Unexpected_failure_occurred_setting_the_GigE_configuration", resourceCulture);
+            }
+        }
+        
+        public static string OperationNotSupported {
+            get {
+                return ResourceManager.GetString("OperationNotSupported", resourceCulture);
+            }
+        }
+        
+        public static string StartupSendError {
+            get {
+                return ResourceManager.GetString("StartupSendError", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsFailtoRespond {
+            get {
+                return ResourceManager.GetString("StartupSettingsFailtoRespond", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsCancelled {
+            get {
+                return ResourceManager.GetString("StartupSettingsCancelled", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsCommunicationError {
+            get {
+                return ResourceManager.GetString("StartupSettingsCommunicationError", resourceCulture);
+            }
+        }
+        
+        public static string StartupSettingsUnexpectedError {
+            get {
+                return ResourceManager.GetString("StartupSettingsUnexpectedError", resourceCulture);
+            }
+        }
     }
 }
