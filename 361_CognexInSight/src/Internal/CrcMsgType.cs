@@ -20,6 +20,6 @@ namespace Cognex.InSight.Internal
 		CHECK_AGAINST = 5,
 		UPDATE_ON_DISCONNECT = 6,
 		IS_CRC_MSG_LAST = 7,
-		GetJob = 8
+		SCREEN_ZERO = 8
 	}
 }
