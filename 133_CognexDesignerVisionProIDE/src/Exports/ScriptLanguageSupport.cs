@@ -1,6 +1,7 @@
 using System.Composition;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.CSharp;
+using Cognex.Designer.Scripting.CSharp.Internal.TypeProvider;
 using Cognex.Designer.Scripting.Internal;
 using Cognex.Designer.Scripting.JavaScript;
 
@@ -10,6 +11,14 @@ namespace Cognex.Designer.VisionPro.IDE.Exports
     [Shared]
     internal class ScriptLanguageSupport : IScriptLanguageSupport
     {
+        private readonly ICSharpTypeProvider typeProvider;
+
+        [ImportingConstructor]
+        public ScriptLanguageSupport(ICSharpTypeProvider typeProvider)
+        {
+            this.typeProvider = typeProvider;
+        }
+
         /// <summary>
         /// A new array is built on each read. Any zone other than JavaScript gets a C# script
         /// definition.
@@ -27,7 +36,7 @@ namespace Cognex.Designer.VisionPro.IDE.Exports
                 return new JSScriptDefinition(scriptPoint);
             }
 
-            return new CSharpScriptDefinition(scriptPoint);
+            return new CSharpScriptDefinition(this.typeProvider, scriptPoint);
         }
     }
 }
