@@ -1,7 +1,7 @@
 using Cognex.Designer.Communications.DataFormatProviders;
 using System.Composition;
 
-using Cognex.Designer.VisionPro.CommCard.DataFormatTypes;
+using Cognex.Designer.InSight.IO.DataFormatTypes;
 
 namespace Cognex.Designer.VisionPro.CommCard;
 
