@@ -67,7 +67,7 @@ namespace Cognex.Explorer.InSight
                 // This get job command will fail outside of the simulator context and is unneeded
                 // for spreadsheet enabled sensors since every command acts as an end edit anyway.
                 if (!insight.Sensor.SpreadsheetSupported)
-                    insight.GetInternalIsp().SendCrcMsg(CrcMsgType.SCREEN_ZERO);
+                    insight.GetInternalIsp().SendCrcMsg(CrcMsgType.GetJob);
                 if (jsParam.FilePath.StartsWith(Strings.NL("ftp://")))
                     insight.File.SaveJobFile(jsParam.FilePath);
                 else

@@ -19,7 +19,6 @@ namespace Cognex.InSight.Internal
 		VALIDATE = 4,
 		CHECK_AGAINST = 5,
 		UPDATE_ON_DISCONNECT = 6,
-		IS_CRC_MSG_LAST = 7,
-		SCREEN_ZERO = 8
+		IS_CRC_MSG_LAST = 7
 	}
 }
