@@ -61,5 +61,25 @@ namespace Cognex.Designer.Utils
         }
 
         public static string FromBase64String(string base64) => Encoding.UTF8.GetString(Convert.FromBase64String(base64));
+
+        // No source gives the key; chosen here.
+        private static readonly byte[] XorKey = Encoding.UTF8.GetBytes("PasswordObscured");
+
+        /// <summary>The text's UTF-8 bytes XOR-ed with a fixed key, in base 64 (null stays null).</summary>
+        public static string XOREncryptAndBase64(string text)
+        {
+            if (text == null)
+            {
+                return null;
+            }
+
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] ^= XorKey[i % XorKey.Length];
+            }
+
+            return Convert.ToBase64String(bytes);
+        }
     }
 }
