@@ -9,7 +9,7 @@ namespace Cognex.DataMan.CogNamer
     /// </summary>
     public enum RecordType : byte
     {
-        LanguageID = 1,
+        LanguageID = 44,
     }
 
     /// <summary>
@@ -23,16 +23,24 @@ namespace Cognex.DataMan.CogNamer
         public abstract void Serialize(MemoryStream output);
 
         /// <summary>
-        /// Writes one record: the type (one byte), the value's length (two bytes, high byte first), then the value.
+        /// Writes one record as the naming protocol frames it (part 361's CogNamerRecord.Write): the type, then the
+        /// value's length, each a variable-length integer of 7 bits a byte, then the value.
         /// </summary>
         public static void Serialize(RecordType type, byte[] value, MemoryStream output)
         {
-            if (value.Length > ushort.MaxValue)
-                throw new ArgumentException("The record value is too long.", "value");
-            output.WriteByte((byte)type);
-            output.WriteByte((byte)(value.Length >> 8));
-            output.WriteByte((byte)value.Length);
+            WriteVarInt(output, (int)type);
+            WriteVarInt(output, value.Length);
             output.Write(value, 0, value.Length);
+        }
+
+        private static void WriteVarInt(MemoryStream output, int value)
+        {
+            while (value >= 0x80)
+            {
+                output.WriteByte((byte)(value | 0x80));
+                value = value >> 7;
+            }
+            output.WriteByte((byte)value);
         }
     }
 
