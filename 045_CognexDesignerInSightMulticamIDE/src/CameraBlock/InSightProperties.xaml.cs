@@ -1,3 +1,4 @@
+using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.ToolWindows;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.CameraBlock
@@ -7,6 +8,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.CameraBlock
 	/// </summary>
 	public partial class InSightProperties : EditorContent
 	{
+		public InSightProperties(IDevEnvModeProvider modeProvider) :
+			base(modeProvider)
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Rebinds the property grid whenever the subject changes, so the grid always edits the
 		/// currently active camera block.

@@ -22,6 +22,8 @@ using Cognex.Filmstrip;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 {
+    using Acquisition = Cognex.Filmstrip.Acquisition; // the namespace Cognex.Designer.InSight.Acquisition would hide it
+
     /// <summary>
     /// Exported as a single shared instance, so every filmstrip sees the same settings and the same
     /// view-change subscription.
