@@ -4,7 +4,6 @@ using Cognex.Designer.IDE.Internal.Search;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Scripting.IDE.Properties;
 using Cognex.Designer.Scripting.Internal;
-using StringTable;
 
 namespace Cognex.Designer.Scripting.IDE.Internal.Search
 {
@@ -107,7 +106,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Search
         // reported as not compiled and skipped, so no compile search runs on it.
         if (CompliedInBackground && scriptDefinition != null && scriptableObject.GetScript(scriptPoint.Id) == null)
         {
-          errors.Add(new ErrorInformation(ResourceCatalog.yX3ehE8iyn(3178), string.Format(Resources.Script0IsNotCompiled, scriptPath), scriptPath, true, new NavigationParameter[0]));
+          errors.Add(new ErrorInformation(ResourceCatalog.yX3ehE8iyn(3178), string.Format(Properties.Resources.Script0IsNotCompiled, scriptPath), scriptPath, true, new NavigationParameter[0]));
           continue;
         }
         // Runs for every point that did not trigger the not-compiled warning, including points
