@@ -31,7 +31,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using Configuration = System.Configuration.Configuration;
 using WindowManager = Cognex.Designer.Exports.WindowManager;
 
 namespace Cognex.Designer
@@ -166,7 +165,7 @@ namespace Cognex.Designer
         {
             try
             {
-                Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
+                System.Configuration.Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
             }
             catch (ConfigurationErrorsException ex)
             {
@@ -214,10 +213,10 @@ namespace Cognex.Designer
             Close();
         }
 
-        // Cancels closing on the dialog's Cancel, or while the host application is busy (as MainWindow.xaml.cs's OnClosing).
+        // Cancels closing on the dialog's Cancel, or while busy (as MainWindow.xaml.cs's OnClosing); the busy state here is the start page view model's, set while it loads a project.
         private void HWelcomeWindow_Closing(object sender, CancelEventArgs e)
         {
-            if (new ApplicationClosingDialog().Result == SaveDialogResult.Cancel || Locator.Current.Resolve<IHostApplication>().IsBusy)
+            if (new ApplicationClosingDialog().Result == SaveDialogResult.Cancel || (DataContext as StartPageViewModel)?.IsBusy == true)
             {
                 e.Cancel = true;
             }
