@@ -4,8 +4,10 @@ using System.Composition;
 using System.Linq;
 using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Internal;
+using Cognex.Designer.Scripting.IDE.Internal.CodeCompletion;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpers;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Providers;
+using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.ProxyTypes;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.TypeSpecifications;
 
 namespace Cognex.Designer.InSight.IDE.CodeCompletion
@@ -27,7 +29,7 @@ namespace Cognex.Designer.InSight.IDE.CodeCompletion
         /// <param name="typeDefinitions">The types definitions.</param>
         /// <param name="register">The functions register.</param>
         [ImportingConstructor]
-        public FunctionCompletionProvider(IScriptTypeDefinitions typeDefinitions, IRegister register)
+        public FunctionCompletionProvider([Import("JS")] IScriptTypeDefinitions typeDefinitions, IRegister register)
         {
             this.typeDefinitions = typeDefinitions;
             this.register = register;
@@ -84,7 +86,7 @@ namespace Cognex.Designer.InSight.IDE.CodeCompletion
 
                 foreach (var argument in f.Arguments)
                 {
-                    functionSpecification.Parameters.Add(new KeyValuePair<string, TypeSpecification>(argument.Name, this.typeDefinitions.GetTypeSpecificationFor(argument.Type)));
+                    functionSpecification.Parameters.Add(new KeyValuePair<string, ITypeSpecification>(argument.Name, DotNetToTypeSpecification.GetTypeSpecificationFor(this.typeDefinitions, argument.Type)));
 
                     // Argument types are registered so their members appear when completing on a
                     // parameter.
@@ -101,11 +103,11 @@ namespace Cognex.Designer.InSight.IDE.CodeCompletion
                     // returned value.
                     this.completion.RegisterCustomType(typeof(Promise));
 
-                    functionSpecification.ReturnType = this.typeDefinitions.GetTypeSpecificationFor(typeof(Promise));
+                    functionSpecification.ReturnType = DotNetToTypeSpecification.GetTypeSpecificationFor(this.typeDefinitions, typeof(Promise));
                 }
                 else if (f.ReturnType != null && f.ReturnType != typeof(void))
                 {
-                    functionSpecification.ReturnType = this.typeDefinitions.GetTypeSpecificationFor(f.ReturnType);
+                    functionSpecification.ReturnType = DotNetToTypeSpecification.GetTypeSpecificationFor(this.typeDefinitions, f.ReturnType);
                     this.completion.RegisterCustomType(f.ReturnType);
                 }
 
