@@ -16,5 +16,11 @@ namespace Cognex.InSight.Remoting.Serialization
         public object Value { get; set; }
 
         public bool ShouldAlwaysUpdate { get; set; }
+
+        /// <summary>The smallest value the property takes; null when the sensor gives no limit.</summary>
+        public double? Minimum { get; set; }
+
+        /// <summary>The largest value the property takes; null when the sensor gives no limit.</summary>
+        public double? Maximum { get; set; }
     }
 }

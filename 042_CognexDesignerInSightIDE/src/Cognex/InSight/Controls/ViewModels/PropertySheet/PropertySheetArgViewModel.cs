@@ -35,6 +35,23 @@ namespace Cognex.InSight.Controls.ViewModels
             }
         }
 
+        /// <summary>The smallest value the argument accepts.</summary>
+        public double MinValue { get; private set; }
+
+        /// <summary>The largest value the argument accepts.</summary>
+        public double MaxValue { get; private set; }
+
+        /// <summary>
+        /// Sets the range of values the argument accepts (for example when another argument changes it).
+        /// </summary>
+        public void SetMinMax(double minValue, double maxValue)
+        {
+            MinValue = minValue;
+            MaxValue = maxValue;
+            OnPropertyChanged(nameof(MinValue));
+            OnPropertyChanged(nameof(MaxValue));
+        }
+
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
