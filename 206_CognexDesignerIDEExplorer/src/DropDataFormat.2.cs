@@ -14,6 +14,11 @@ namespace Cognex.Designer.IDE.Explorer
         public const string BaseNodeList = "BaseNodeList";
 
         /// <summary>
+        /// Part 405's name of the node list's format (the format <see cref="GetBaseNodeList"/> reads).
+        /// </summary>
+        public const string Node = BaseNodeList;
+
+        /// <summary>
         /// Get the base node list.
         /// </summary>
         /// <param name="data">The data object.</param>

@@ -57,6 +57,9 @@ namespace Cognex.Designer.Editor.Modes
         Simulating = Test,
         Executing = Run,
         Paused = 10,
+
+        // part 405's alarm editor's name of the design mode (Program), in which it lets alarms be added and edited
+        Create = Program,
     }
 
     /// <summary>

@@ -100,8 +100,8 @@ namespace Cognex.Designer.ProjectLocalization.IDE.View
                 // DataContext; any other subject leaves the previous view model bound.
                 if (Subject is IProjectLocalizationService tree)
                 {
-                    _viewModel = new LocalizationEditorViewModel(tree, _translationsProvider, _languageProvider,
-                        _projectLocalStorage, _backgroundWaiter, _languageImportExportHelper);
+                    _viewModel = new LocalizationEditorViewModel(_backgroundWaiter, _projectLocalStorage, _languageImportExportHelper,
+                        tree, _languageProvider, _translationsProvider);
                     DataContext = _viewModel;
                 }
             }

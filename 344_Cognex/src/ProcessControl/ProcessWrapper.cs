@@ -41,7 +41,7 @@ namespace ProcessControl
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 internal static void DelegateToCore()
                 {
-                    CoreRunner.mSZO1XszcbUYB();
+                    pkjFnraPcfDCvU4IwX.CoreRunner.mSZO1XszcbUYB();
                 }
                 /// <summary>
                 /// These helpers cast their object arguments to Process and throw

@@ -11,7 +11,7 @@ namespace Utilities
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InvokeCore()
         {
-          CoreRunner.mSZO1XszcbUYB();
+          pkjFnraPcfDCvU4IwX.CoreRunner.mSZO1XszcbUYB();
         }
         /// <summary>
         /// Always returns true; NoInlining keeps it a real call, so the JIT never folds callers

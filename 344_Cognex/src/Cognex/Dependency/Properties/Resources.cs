@@ -25,5 +25,10 @@ namespace Cognex.Dependency.Properties
         internal static string CSLIB_SystemFileAssociations => ResourceManager.GetString("CSLIB_SystemFileAssociations", Culture);
 
         internal static string CSLIB_Validate_IncorrectProgIDFormat => ResourceManager.GetString("CSLIB_Validate_IncorrectProgIDFormat", Culture);
+
+        /// <summary>
+        /// A text read under a hidden (renamed) name; its key is not in these sources, so the lookup gives null.
+        /// </summary>
+        internal static string T9JIU560K() => null;
     }
 }

@@ -273,7 +273,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
         {
             base.OnSubjectChanged();
 
-            this.Title = Resources.Alarms;
+            this.Title = Properties.Resources.Alarms;
 
             lock ( this.syncRoot )
             {
@@ -396,7 +396,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             if ( string.IsNullOrEmpty( alarmViewModel.Name ) )
             {
                 valid = false;
-                errorMessage += Resources.YouMustEnterAName + Environment.NewLine;
+                errorMessage += Properties.Resources.YouMustEnterAName + Environment.NewLine;
                 // An empty name stops here, so the uniqueness and register checks never run on it.
                 return new ValidationResult( valid, errorMessage.Trim() );
             }
@@ -412,7 +412,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             if ( this.collection.Count( vm => vm.Name.Equals( alarmViewModel.Name, StringComparison.OrdinalIgnoreCase ) ) > 1 )
             {
                 valid = false;
-                errorMessage += Resources.NameIsAlreadyInUse + Environment.NewLine;
+                errorMessage += Properties.Resources.NameIsAlreadyInUse + Environment.NewLine;
                 return;
             }
 
@@ -428,7 +428,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
                 if ( Host.Register.Exists( alarmViewModel.Name ) )
                 {
                     valid = false;
-                    errorMessage += Resources.NameConflictWithAnExistingObjectInTheSystem;
+                    errorMessage += Properties.Resources.NameConflictWithAnExistingObjectInTheSystem;
                     return;
                 }
 
@@ -439,7 +439,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             if ( Host.Register.Exists( alarmViewModel.Name ) )
             {
                 valid = false;
-                errorMessage += Resources.NameConflictWithAnExistingObjectInTheSystem;
+                errorMessage += Properties.Resources.NameConflictWithAnExistingObjectInTheSystem;
                 return;
             }
 
@@ -639,13 +639,13 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             // None and nothing is deleted.
             if ( this.dataGrid.SelectedItems.Count > 1 )
             {
-                remove = MessageBoxHelper.ShowQuestion( Resources.AreYouSureYouWishToDeleteTheHighlightedAlarms, Resources.ConfirmDelete );
+                remove = MessageBoxHelper.ShowQuestion( Properties.Resources.AreYouSureYouWishToDeleteTheHighlightedAlarms, Properties.Resources.ConfirmDelete );
             }
             else
             {
                 if ( this.dataGrid.SelectedItem is AlarmViewModel )
                 {
-                    remove = MessageBoxHelper.ShowQuestion( Resources.AreYouSureYouWishToDeleteTheHighlightedAlarm, Resources.ConfirmDelete );
+                    remove = MessageBoxHelper.ShowQuestion( Properties.Resources.AreYouSureYouWishToDeleteTheHighlightedAlarm, Properties.Resources.ConfirmDelete );
                 }
             }
 
