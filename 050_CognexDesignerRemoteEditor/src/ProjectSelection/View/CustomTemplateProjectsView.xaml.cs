@@ -10,6 +10,10 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.View {
     /// </summary>
     [Export(typeof(IView))]
     public partial class CustomTemplateProjectsView : UserControl, IView {
+        public CustomTemplateProjectsView() {
+            InitializeComponent();
+        }
+
         public bool Supports(Type viewModelType) {
             return viewModelType == typeof(CustomTemplateProjectsProvider);
         }

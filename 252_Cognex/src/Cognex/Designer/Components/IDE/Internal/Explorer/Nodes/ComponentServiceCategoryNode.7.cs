@@ -13,7 +13,7 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.UI.Utils;
 using System.Composition;
 
-using jXxOrGUnCkWrYI9n3Y;
+using ComponentBrowser;
 using UserComponentNodes;
 
 namespace Cognex.Designer.Components.IDE.Internal.Explorer.Nodes
@@ -26,6 +26,13 @@ namespace Cognex.Designer.Components.IDE.Internal.Explorer.Nodes
     public class ComponentServiceCategoryNode : ServiceCategoryNode
     {
         private readonly IDocumentManager documentManager;
+
+        [ImportingConstructor]
+        public ComponentServiceCategoryNode(IDevEnvModeProvider modeProvider, Core.Internal.IRegister register, IDocumentManager documentManager)
+            : base(Properties.Resources.Components, modeProvider, register)
+        {
+            this.documentManager = documentManager;
+        }
 
         /// <summary>
         /// Gets the help topic.
