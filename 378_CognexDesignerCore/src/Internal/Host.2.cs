@@ -20,6 +20,11 @@ namespace Cognex.Designer.Core.Internal
         public static bool RunTimeEnabled => HostEnvironment.RunTimeMode;
 
         /// <summary>
+        /// True once all modules and services have been loaded (see <see cref="NotifyLoadingComplete"/>).
+        /// </summary>
+        public static bool IsInitialized { get; private set; }
+
+        /// <summary>
         /// Raised once all modules and services have been loaded.
         /// </summary>
         public static event EventHandler LoadingComplete;
@@ -45,6 +50,7 @@ namespace Cognex.Designer.Core.Internal
 
         public static void NotifyLoadingComplete()
         {
+            IsInitialized = true;
             LoadingComplete?.Invoke(null, EventArgs.Empty);
         }
 

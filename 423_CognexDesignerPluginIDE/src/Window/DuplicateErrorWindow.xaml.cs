@@ -14,6 +14,13 @@ namespace Cognex.Designer.Plugin.IDE.Window
     /// </summary>
     public partial class DuplicateErrorWindow : System.Windows.Window
     {
+        public DuplicateErrorWindow()
+        {
+            DupelicateDlls = new ObservableCollection<DuplicateDllViewModel>();
+            InitializeComponent();
+            Loaded += OnLoaded;
+        }
+
         public ObservableCollection<DuplicateDllViewModel> DupelicateDlls { get; private set; }
 
         public void SetDuplicates(System.Collections.Generic.List<FileInfo> fileInfos)

@@ -61,8 +61,8 @@ namespace Cognex.Designer.Plugin.IDE.Window
 		private void OnContinueClicked(object o, RoutedEventArgs unused)
 		{
 			var dialogResult = MessageBoxHelper.ShowWarningQuestion(
-				Properties.Resources.Plugins_LoadReportText + PluginManager.ContinueAtOwnRisk, 
-				Properties.Resources.Plugins_LoadReportTitle);
+				Properties.Resources.OneOrMorePluginsCannotBeLoaded + PluginManager.ContinueAtOwnRisk, 
+				Properties.Resources.PluginErrorsExist);
 
 			// Any answer other than Yes keeps this window open for another choice.
 			if (dialogResult == MessageBoxResult.Yes)

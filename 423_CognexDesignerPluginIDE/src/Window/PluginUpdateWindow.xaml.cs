@@ -11,6 +11,12 @@ namespace Cognex.Designer.Plugin.IDE.Window
         /// </summary>
         private PluginConfig pluginConfig;
 
+        public PluginUpdateWindow()
+        {
+            InitializeComponent();
+            Loaded += HandleLoaded;
+        }
+
         public PluginUpdateViewModel ViewModel { get; private set; }
 
         public PluginConfig PluginConfig
