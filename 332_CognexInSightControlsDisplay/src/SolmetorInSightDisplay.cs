@@ -186,6 +186,20 @@ namespace Cognex.InSight.Controls.Display
         [Browsable(false)]
         public bool CanPlayLast => mController.mCanPlayLast.Value;
 
+        /// <summary>The crop/scale mode the display asks the sensor for; the image is configured again at once.</summary>
+        [Browsable(false)]
+        public Internal.SolmetorInSightDisplayCropScaleMode PreferredCropScaleMode {
+            get { return mController.PreferredCropScaleMode; }
+            set {
+                mController.PreferredCropScaleMode = value;
+                mController.UpdateImageConfiguration(SolmetorInSightDisplayController.ForceCropScale.NoForce);
+            }
+        }
+
+        /// <summary>The crop/scale mode in force: the preferred one while connected, else none.</summary>
+        [Browsable(false)]
+        public Internal.SolmetorInSightDisplayCropScaleMode ActualCropScaleMode => mController.ActualCropScaleMode;
+
         [Browsable(false)]
         internal SolmetorInSightDisplay ParentDisplay
         {

@@ -754,9 +754,12 @@ namespace Cognex.InSight.Controls.Display.Internal {
         /// <summary>The crop/scale mode in force: the display's choice, or, by default, crop and scale when the sensor supports it.</summary>
         internal SolmetorInSightDisplayCropScaleMode ActualCropScaleMode {
             get {
-                return InSight != null && Connected ? SolmetorInSightDisplayCropScaleMode.CropScale : SolmetorInSightDisplayCropScaleMode.None;
+                return InSight != null && Connected ? PreferredCropScaleMode : SolmetorInSightDisplayCropScaleMode.None;
             }
         }
+
+        /// <summary>The crop/scale mode the display asks for while connected.</summary>
+        internal SolmetorInSightDisplayCropScaleMode PreferredCropScaleMode { get; set; } = SolmetorInSightDisplayCropScaleMode.CropScale;
 
         SolmetorFont ISolmetorDisplayContext.GetGraphicCellFont(SolmetorCellLocation location) {
             return GetGraphicCellFont(location);

@@ -102,6 +102,22 @@ namespace Cognex.Explorer.Diagnostics
 		}
 
 		/// <summary>
+		/// Contains TraceChannels related to the display's SVG graphics
+		/// </summary>
+		public static class Display
+		{
+			/// <summary>
+			/// SVG graphics processing.
+			/// </summary>
+			public static readonly TelvarenTraceChannel Svg = new TelvarenTraceChannel("app/gui/display/Svg", "Display SVG processing", TraceLevel.Info);
+
+			/// <summary>
+			/// Display errors.
+			/// </summary>
+			public static readonly TelvarenTraceChannel Error = new TelvarenTraceChannel("app/gui/display/Error", "Display errors", TraceLevel.Error);
+		}
+
+		/// <summary>
 		/// Contains TraceChannels related to InSight Explorer
 		/// </summary>
 		public static class Ise
