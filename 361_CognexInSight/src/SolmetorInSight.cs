@@ -675,6 +675,18 @@ namespace Cognex.InSight
 			}
 		}
 
+		/// <summary>
+		/// The spreadsheet's undo handler: edits made through it can be undone.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public UndoHandler UndoHandler
+		{
+			get
+			{
+				return mIsp.UndoHandler;
+			}
+		}
+
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[ComVisible(false)]
 		internal SolmetorIspClient GetInternalIsp()

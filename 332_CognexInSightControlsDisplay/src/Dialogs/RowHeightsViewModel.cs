@@ -20,7 +20,7 @@ namespace Cognex.InSight.Controls.Display.Dialogs
             _currentCell = currentCell;
             // Heights cover the whole spreadsheet range so they can be indexed directly by
             // absolute row number.
-            _rowHeights = _inSight.SheetInfo.GetRowHeights(_inSight.Sensor.ProcessorConstants.SpreadsheetRange);
+            _rowHeights = _inSight.JobInfo.GetRowHeights(_inSight.Sensor.ProcessorConstants.SpreadsheetRange);
 
             Title = Properties.Resources.RowHeight;
             Name = Properties.Resources.RowHeight__3;

@@ -74,7 +74,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             catch (Exception e)
             {
-                PopupDialogs.ShowError(Resources.CellTemplateExportUnexpectedErrorMessage, requireAcknowledge: true);
+                PopupDialogs.ShowError(Properties.Resources.CellTemplateExportUnexpectedErrorMessage, requireAcknowledge: true);
                 Log.ErrorException("Export Cell Template", e);
                 return null;
             }
@@ -173,7 +173,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             catch (Exception e)
             {
-                PopupDialogs.ShowError(Resources.CellTemplateImportUnexpectedErrorMessage, requireAcknowledge: true);
+                PopupDialogs.ShowError(Properties.Resources.CellTemplateImportUnexpectedErrorMessage, requireAcknowledge: true);
                 Log.ErrorException("Import Cell Template", e);
             }
             finally
@@ -218,8 +218,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 var columnDiff = Math.Max(range.LastColumn - activeRange.LastColumn, 0);
                 var rowDiff = Math.Max(range.LastRow - activeRange.LastRow, 0);
 
-                string errorMessage = string.Format(Resources.CellTemplateTooLargeFormatMessage, rowDiff, columnDiff);
-                PopupDialogs.ShowError(errorMessage, Resources.CellTemplateTooLargeHeading, requireAcknowledge: false);
+                string errorMessage = string.Format(Properties.Resources.CellTemplateTooLargeFormatMessage, rowDiff, columnDiff);
+                PopupDialogs.ShowError(errorMessage, Properties.Resources.CellTemplateTooLargeHeading, requireAcknowledge: false);
                 return;
             }
 
@@ -252,7 +252,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // Bad paste data is expected input, so it is logged at info level rather than as
                 // an error.
                 Log.InfoException("Invalid Cell Template", e);
-                PopupDialogs.ShowError(Resources.CellTemplateNotValid, requireAcknowledge: true);
+                PopupDialogs.ShowError(Properties.Resources.CellTemplateNotValid, requireAcknowledge: true);
             }
         }
 

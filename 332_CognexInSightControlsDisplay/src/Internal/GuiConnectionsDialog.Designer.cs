@@ -363,7 +363,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         private Cognex.Controls.Label labelImageResolution;
         private Controls.UI.DropDownList cboImageResolution;
 
-        private readonly Cognex.Controls.DataBinding.ObjectBinder<GuiConnectionsViewModel> mBinder;
-        private readonly GuiConnectionsViewModel mViewModel;
+        private readonly Cognex.Controls.DataBinding.ObjectBinder<HmiSettingsViewModel> mBinder;
+        private readonly HmiSettingsViewModel mViewModel;
     }
 }

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using Cognex.Controls.DataBinding;
 using Cognex.Controls.ViewModel;
 using Cognex.InSight.Sensor;
-using Cognex.Controls.ErrorProviding;
 using Cognex.InSight.UserAccess;
 using Cognex.InSight.UserAccess.Internal;
 
@@ -16,7 +15,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     /// </summary>
     public partial class GuiConnectionsDialog : Controls.UI.Dialog, IFenvavelPermissionBased
     {
-        internal GuiConnectionsDialog(GuiConnectionsViewModel viewModel)
+        internal GuiConnectionsDialog(HmiSettingsViewModel viewModel)
         {
             mViewModel = viewModel;
 
@@ -42,7 +41,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         }
 
-        internal GuiConnectionsViewModel ViewModel
+        internal HmiSettingsViewModel ViewModel
         {
             get { return mViewModel; }
         }
@@ -69,9 +68,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         void SetupBindings()
         {
             this.mBinder.For(this.checkBoxServerEnabled).BindChecked(t => t.ServerEnabled).BindEnabled(t => t.ServerEnabledEnabled);
-            this.mBinder.For(this.numericEditPort).BindEnabled(t => t.PortEnabled).BindValueRange(t => t.Port).Configure();
-            this.mBinder.For(this.numericEditMaxConnections).BindEnabled(t => t.MaxConnectionsEnabled).BindValueRange(t => t.MaxConnections).Configure();
-            this.mBinder.For(this.numericEditInactivityTimeout).BindEnabled(t => t.InactivityTimeoutEnabled).BindValueRange(t => t.InactivityTimeout).Configure();
+            this.mBinder.For(this.numericEditPort).BindEnabled(t => t.PortEnabled).BindValueRange(t => t.Port).Configure(DataSourceUpdateMode.OnPropertyChanged);
+            this.mBinder.For(this.numericEditMaxConnections).BindEnabled(t => t.MaxConnectionsEnabled).BindValueRange(t => t.MaxConnections).Configure(DataSourceUpdateMode.OnPropertyChanged);
+            this.mBinder.For(this.numericEditInactivityTimeout).BindEnabled(t => t.InactivityTimeoutEnabled).BindValueRange(t => t.InactivityTimeout).Configure(DataSourceUpdateMode.OnPropertyChanged);
 
             this.mBinder.For(cboImageResolution)
                 .BindEnabled(t => t.ImageResolutionEnabled)

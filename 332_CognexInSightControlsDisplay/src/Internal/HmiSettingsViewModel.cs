@@ -527,6 +527,26 @@ namespace Cognex.InSight.Controls.Display.Internal
             get { return mCognexNetworkServerService?.IsSensorConfiguredForFenvavel ?? false; }
         }
 
+        /// <summary>
+        /// Whether the HMI server runs (any server option but Disabled); switching it on chooses HTTP.
+        /// </summary>
+        public bool ServerEnabled
+        {
+            get { return HmiServerOption != HmiServerOption.Disabled; }
+            set
+            {
+                if (value != ServerEnabled)
+                {
+                    HmiServerOption = value ? HmiServerOption.HTTP : HmiServerOption.Disabled;
+                }
+            }
+        }
+
+        public bool ServerEnabledEnabled
+        {
+            get { return CanMakeChangesToHmi; }
+        }
+
         public IEnumerable<ValueDisplayItem<HmiServerOption>> HmiServerOptions
         {
             get { return mHmiServerOptionItems; }

@@ -145,5 +145,68 @@ namespace Cognex.InSight.Controls.Display.Properties
                 return ResourceManager.GetString("ExportingCellTemplateWaitingMessage", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string shown when a cell template export fails.
+        /// </summary>
+        internal static string CellTemplateExportUnexpectedErrorMessage {
+            get {
+                return ResourceManager.GetString("CellTemplateExportUnexpectedErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string shown when a cell template import fails.
+        /// </summary>
+        internal static string CellTemplateImportUnexpectedErrorMessage {
+            get {
+                return ResourceManager.GetString("CellTemplateImportUnexpectedErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string telling by how many rows and columns a cell template is too large.
+        /// </summary>
+        internal static string CellTemplateTooLargeFormatMessage {
+            get {
+                return ResourceManager.GetString("CellTemplateTooLargeFormatMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string heading the message that a cell template is too large.
+        /// </summary>
+        internal static string CellTemplateTooLargeHeading {
+            get {
+                return ResourceManager.GetString("CellTemplateTooLargeHeading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string shown when a cell template is not valid.
+        /// </summary>
+        internal static string CellTemplateNotValid {
+            get {
+                return ResourceManager.GetString("CellTemplateNotValid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string titling the row height dialog.
+        /// </summary>
+        internal static string RowHeight {
+            get {
+                return ResourceManager.GetString("RowHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string naming the row height value.
+        /// </summary>
+        internal static string RowHeight__3 {
+            get {
+                return ResourceManager.GetString("RowHeight__3", resourceCulture);
+            }
+        }
     }
 }
