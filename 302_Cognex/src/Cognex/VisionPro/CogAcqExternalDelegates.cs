@@ -347,6 +347,9 @@ Auto = 1,
     [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogAcqTriggerModelConstants\"]/constant[@name=\"cogAcqTriggerModelSemi\"]/CONTENT' />")] 
 Semi = 2,
 
+// The name the Trevista acquisition set-up (part 222) gives Semi.
+SemiAuto = Semi,
+
 /// <summary>
 /// Trigger model used by slave fifos - this is not settable.
 /// </summary>

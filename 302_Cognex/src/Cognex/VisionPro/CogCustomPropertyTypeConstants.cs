@@ -58,6 +58,10 @@ namespace Cognex.VisionPro
         Category = TypeCategory,
         Boolean = TypeBoolean,
         Unknown = TypeUnknown,
-        None = TypeUnknown
+        None = TypeUnknown,
+        // The names the Trevista acquisition set-up (part 222) gives them.
+        String = TypeString,
+        Double = TypeFloat,
+        Long = TypeInteger
     }
 }

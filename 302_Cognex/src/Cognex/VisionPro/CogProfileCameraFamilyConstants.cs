@@ -35,5 +35,7 @@ namespace Cognex.VisionPro
         DS1100 = 4,
         DS1200 = 5,
         DS1300 = 6,
+        // the family 222's region set-up display flips the Z axis for (value chosen: the next free number)
+        DS920xx = 7,
     }
 }

@@ -6,6 +6,10 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.ViewModels
     public enum DiagnosticState
     {
         /// <summary>
+        /// No diagnostic started yet (a new view model's state, from which only a diagnostic can start).
+        /// </summary>
+        None,
+        /// <summary>
         /// Diagnostic dialog is stopped.
         /// </summary>
         Stopped,

@@ -14,13 +14,9 @@ using Cognex.VisionPro.FGGigE.Implementation.Internal;
 using Cognex.VisionPro.Implementation;
 using Cognex.VisionPro.Implementation.Internal;
 using Cognex.VisionPro.Implementation.Resources;
-using Cognex.VisionPro.ImageFile.Implementation.Internal;
 using Cognex.VisionPro.ImageProcessing;
-using Cognex.VisionPro.ImageProcessing.Internal;
 using Cognex.VisionPro.ImagingDevice.Implementation.Internal;
 using Cognex.VisionPro.WpfControls.Common.Implementation.Internal;
-using Cognex.VisionPro.WpfControls.ImageFile.Implementation.Internal;
-using Cognex.VisionPro.WpfControls.ImageProcessing.Implementation.Internal;
 using Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal;
 using System.Windows.Forms;
 

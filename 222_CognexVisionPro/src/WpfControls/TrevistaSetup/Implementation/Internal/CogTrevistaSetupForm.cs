@@ -52,7 +52,7 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
         {
             // Shuts down every wizard in CogTrevistaWizard.Wizards, not only the one hosted by
             // this form.
-            List<CogTrevistaWizard> wizardsList = CogTrevistaWizard.Wizards;
+            List<CogTrevistaWizard> wizardsList = new List<CogTrevistaWizard>(CogTrevistaWizard.Wizards);
             foreach (CogTrevistaWizard w in wizardsList)
             {
                 w.Shutdown();

@@ -13,7 +13,11 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
         Undefined,
         Success,
         Error,
-        Warning
+        Warning,
+        /// <summary>
+        /// No result (the name the diagnostic view model gives Undefined).
+        /// </summary>
+        None = Undefined
     }
 
     /// <summary>
