@@ -666,7 +666,7 @@ namespace App.Hosting
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void InitializeLoader()
 			{
-				Runtime.Bootstrap.StartupState.Initialize();
+				global::Runtime.Bootstrap.StartupState.Initialize();
 			}
 
 			// The obfuscator's call at the start of the constructor; its body is not in the sources, and the base
@@ -717,7 +717,7 @@ namespace App.Hosting
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void InitializeStatics()
 			{
-				Runtime.Bootstrap.StartupState.Initialize();
+				global::Runtime.Bootstrap.StartupState.Initialize();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
