@@ -31,6 +31,14 @@ namespace Cognex.Explorer.Common
         Broadcast = MultipleTargetsOneAction,
         ExecutePerTarget = OneTargetOneAction,
         Replace = SingleTargetOnly,
-        ExecutePerDevice = SingleTargetOnly
+        ExecutePerDevice = SingleTargetOnly,
+        /// <summary>
+        /// The names the designer's plug-in actions use: one target only (Single), one execution with every
+        /// target (Multiple); the new multi-target per target and all modes are the next free values.
+        /// </summary>
+        Single = SingleTargetOnly,
+        Multiple = MultipleTargetsOneAction,
+        NewMultiTargetPerTarget = 3,
+        All = 4
     }
 }

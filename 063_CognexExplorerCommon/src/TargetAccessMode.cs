@@ -31,6 +31,13 @@ namespace Cognex.Explorer.Common
         /// </summary>
         WithSharedAccess = Default,
         WithExclusiveAccess = Exclusive,
-        WithWriteAccess = 3
+        WithWriteAccess = 3,
+        /// <summary>
+        /// The names the designer's plug-in actions use: read-write access is write access; any and all
+        /// access are the next free values.
+        /// </summary>
+        ReadWrite = WithWriteAccess,
+        Any = 4,
+        All = 5
     }
 }
