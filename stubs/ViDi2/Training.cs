@@ -84,6 +84,8 @@ namespace ViDi2.Training
         INameList<IStream> Streams { get; }
         void Unlock();
         void Save();
+        /// <summary>Saves the workspace; the flag is the caller's (part 055 passes false).</summary>
+        void Save(bool flag);
         void Close(bool save, bool force);
         /// <summary>Opens the workspace (loads it from its folder).</summary>
         void Open();

@@ -10,5 +10,9 @@ namespace Cognex.Designer.Core.Project
         Closing,
         Loading,
         MetadataUpdate,
+
+        // the project is saved under its path (part 055's workspace synchronizer purges then); value not in the
+        // sources: the next free one
+        Save,
     }
 }
