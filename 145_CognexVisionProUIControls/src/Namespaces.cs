@@ -7,3 +7,12 @@ namespace MivaNix.Color.View
 namespace MivaNix.Utility
 {
 }
+
+// The property path selector's serialization imports (no type of them is used).
+namespace MivaNix.Internal.Serialization.Converter
+{
+}
+
+namespace MivaNix.Serialization
+{
+}

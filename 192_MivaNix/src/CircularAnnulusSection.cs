@@ -441,6 +441,28 @@ namespace MivaNix
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_CircularAnnulusSection_SetCenterRadiusAngleStartAngleSpanRadialScale_0_double_1_double_2_double_3_double_4_double_5_double_6_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), centerX, centerY, radius, rotationAngle, startAngle, spanAngle, radialScale).ThrowIfError();
     }
+    /// <summary>
+    /// The section's centre, radius, start and span angles and radial scale, one at a time: each reads the
+    /// whole geometry and writes it back with the one value changed.
+    /// </summary>
+    public double CenterX { get { return GetGeometry()[0]; } set { SetGeometry(0, value); } }
+    public double CenterY { get { return GetGeometry()[1]; } set { SetGeometry(1, value); } }
+    public double Radius { get { return GetGeometry()[2]; } set { SetGeometry(2, value); } }
+    public double AngleStart { get { return GetGeometry()[4]; } set { SetGeometry(4, value); } }
+    public double AngleSpan { get { return GetGeometry()[5]; } set { SetGeometry(5, value); } }
+    public double RadialScale { get { return GetGeometry()[6]; } set { SetGeometry(6, value); } }
+    private double[] GetGeometry()
+    {
+      double[] g = new double[7];
+      GetCenterRadiusAngleStartAngleSpanRadialScale(ref g[0], ref g[1], ref g[2], ref g[3], ref g[4], ref g[5], ref g[6]);
+      return g;
+    }
+    private void SetGeometry(int index, double value)
+    {
+      double[] g = GetGeometry();
+      g[index] = value;
+      SetCenterRadiusAngleStartAngleSpanRadialScale(g[0], g[1], g[2], g[3], g[4], g[5], g[6]);
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");

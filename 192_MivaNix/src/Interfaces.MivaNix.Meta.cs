@@ -10,6 +10,13 @@ namespace MivaNix.Meta
 
     public interface IMemberMeta : Cognex.Rbbt.IObject
     {
+        string Name { get; }
+
+        bool IsFake { get; }
+
+        bool IsClass { get; }
+
+        string FormatNameForPath();
     }
 
     public interface IPropertyMeta
@@ -17,5 +24,9 @@ namespace MivaNix.Meta
         bool IsReadOnly { get; }
 
         TypeMeta PropertyType { get; }
+
+        string Name { get; }
+
+        bool IsStatic { get; }
     }
 }

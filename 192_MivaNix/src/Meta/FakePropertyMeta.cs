@@ -9,7 +9,7 @@ namespace MivaNix.Meta
     /// Managed view of a native property built from a getter and a setter method. Every member
     /// forwards to the native library through the handle, and a null handle is treated as disposed.
     /// </summary>
-    public sealed class FakePropertyMeta : ShareableBase, IPropertyMeta
+    public sealed class FakePropertyMeta : ShareableBase, IPropertyMeta, IMemberMeta
     {
         private InteropHandle _interopHandle;
         public override IInteropHandle Handle { get { return _interopHandle; } }

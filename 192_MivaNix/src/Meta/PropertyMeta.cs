@@ -21,7 +21,7 @@ namespace MivaNix.Meta
 	 * </p>
 	 * </remarks>
 	 */
-	public sealed class PropertyMeta : ShareableBase, IPropertyMeta
+	public sealed class PropertyMeta : ShareableBase, IPropertyMeta, IMemberMeta
 	{
 		/// <summary>
 		/// Native entry points for property metadata. Boolean outs are marshalled as one byte (I1),

@@ -1372,4 +1372,15 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
         #endregion
     }
+
+    /// <summary>
+    /// The indices of the member tree's node images in the grid's image list, in the order the grid names them.
+    /// </summary>
+    internal enum NodeImages
+    {
+        Property,
+        FakeProperty,
+        Class,
+        Interface
+    }
 }

@@ -31,6 +31,17 @@ namespace Cognex.VisionProUI.Implementation.Internal
             {
                 get { return _propertyType ?? (_propertyType = new TypeMeta(_descriptor.PropertyType)); }
             }
+
+            public string Name
+            {
+                get { return _descriptor.Name; }
+            }
+
+            /// <summary>A descriptor describes a property of the components it is asked about: never a static one.</summary>
+            public bool IsStatic
+            {
+                get { return false; }
+            }
         }
     }
 }

@@ -31,5 +31,16 @@ namespace Cognex.VisionPro
         {
             return new CogStringCollection(this);
         }
+
+        /// <summary>
+        /// The key of the item at the index, which the collection's dictionary enumerators read. The managed
+        /// collection keeps no keys (its items are added without one), so an item's key is null.
+        /// </summary>
+        public string GetKey(int index)
+        {
+            if (index < 0 || index >= Count)
+                throw new ArgumentOutOfRangeException("index");
+            return null;
+        }
     }
 }
