@@ -48,7 +48,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			AddOutput = new System.Windows.Forms.Button();
 			AddInput = new System.Windows.Forms.Button();
 			Panel2 = new System.Windows.Forms.Panel();
-			PropertyTree = new Cognex.VisionProUI.Controls.PropertyGrid();
+			PropertyTree = new PropertyGrid();
 			PropertyTreeCaption = new System.Windows.Forms.Label();
 			DisplayedNameCaption = new System.Windows.Forms.Label();
 			DisplayedName = new System.Windows.Forms.TextBox();

@@ -10,7 +10,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
     /// Edits an IRegion subject, and lets the user choose its shape type and region mode from lists
     /// narrowed by the supported arrays.
     /// </summary>
-    public class RegionEditViewModel : EditBaseViewModel<Vision.IRegion>
+    public class RegionEditViewModel : EditBaseViewModel<Vision.IRegion>, IRegionEditViewModel
     {
         private Vision.IImage _image;
 
