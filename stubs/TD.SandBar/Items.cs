@@ -179,6 +179,51 @@ namespace TD.SandBar
         }
     }
 
+    /// <summary>What opens a popup menu (here the drop-down menu item itself).</summary>
+    public interface IPopupMenuHost
+    {
+    }
+
+    /// <summary>The drop-down that shows a menu item's sub-items.</summary>
+    public class PopupMenu : ToolStripDropDownMenu
+    {
+        public PopupMenu(MenuItemBase menu, IPopupMenuHost host)
+        {
+            OwnerItem = menu;
+        }
+    }
+
+    /// <summary>A menu item whose sub-items are all of its DefaultChildType (another type throws
+    /// InvalidCastException), shown in the popup menu that CreatePopupMenu makes.</summary>
+    public class DropDownMenuItem : MenuItemBase, IPopupMenuHost
+    {
+        public DropDownMenuItem()
+        {
+            DropDown.ItemAdded += (s, e) =>
+            {
+                if (!(e.Item is ToolStripSeparator) && !DefaultChildType.IsInstanceOfType(e.Item))
+                {
+                    throw new InvalidCastException(e.Item.GetType() + " is not a " + DefaultChildType);
+                }
+            };
+        }
+
+        protected virtual Type DefaultChildType
+        {
+            get { return typeof(MenuButtonItem); }
+        }
+
+        protected virtual PopupMenu CreatePopupMenu(IPopupMenuHost host)
+        {
+            return new PopupMenu(this, host);
+        }
+
+        protected override ToolStripDropDown CreateDefaultDropDown()
+        {
+            return CreatePopupMenu(this);
+        }
+    }
+
     /// <summary>An item of a drop-down menu.</summary>
     public class MenuButtonItem : MenuItemBase
     {

@@ -69,7 +69,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
       {
         // Disconnect comes before Dispose so the session is closed on the sensor side first.
         _nativeModeClient.Disconnect();
-        _nativeModeClient.Dispose();
+        ((IDisposable)_nativeModeClient).Dispose();
       }
 
       _nativeModeClient = null;
@@ -373,7 +373,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         {
           try
           {
-            Cognex.Solmetor.SolmetorUtility.SolmetorHostVersion hostVersion = Cognex.Solmetor.SolmetorUtility.SolmetorHostVersion.Parse(versionString);
+            SolmetorHostVersion hostVersion = SolmetorHostVersion.Parse(versionString);
             version = new Version(hostVersion.Major, hostVersion.Minor, hostVersion.BuildNumber, hostVersion.Revision);
           }
           catch (Exception)

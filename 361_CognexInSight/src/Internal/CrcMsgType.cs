@@ -19,6 +19,11 @@ namespace Cognex.InSight.Internal
 		VALIDATE = 4,
 		CHECK_AGAINST = 5,
 		UPDATE_ON_DISCONNECT = 6,
-		IS_CRC_MSG_LAST = 7
+		IS_CRC_MSG_LAST = 7,
+		/// <summary>
+		/// Asks the emulator for its current job (the explorer sends it before saving the job); no file gives its
+		/// number: the next free one.
+		/// </summary>
+		GetJob = 8
 	}
 }

@@ -215,7 +215,7 @@ namespace Cognex.Telvaren.Net.NativeMode
 		/// <param name="username">Login name</param>
 		/// <param name="password">Login password</param>
 		/// <param name="port">Port to connect through</param>
-		void Connect( IPAddress address, string username, string password, int port )
+		internal void Connect( IPAddress address, string username, string password, int port )
 		{
 			try
 			{
