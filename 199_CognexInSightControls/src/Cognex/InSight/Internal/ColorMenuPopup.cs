@@ -20,7 +20,9 @@ namespace Cognex.InSight.Internal
 		protected override void OnLayout(LayoutEventArgs e)
 		{
 			base.OnLayout(e);
-			using (Graphics graphics = CreateGraphics())
+			// A measuring surface of its own, so laying out creates no window handle.
+			using (Bitmap surface = new Bitmap(1, 1))
+			using (Graphics graphics = Graphics.FromImage(surface))
 			{
 				foreach (ToolStripItem item in Items)
 				{
