@@ -52,5 +52,9 @@ namespace Cognex.VisionPro
         // that Full saves include", i.e. the parameters only and everything.
         None = Minimum,
         Full = All,
+        // Names the 3D height calculator tool (267) marks its fields with: its input image is saved as the tool
+        // input images are; Never is an own bit outside All, which no save sets.
+        InputImageTerminal = InputImages,
+        Never = 131072,
     }
 }

@@ -60,6 +60,9 @@ namespace Cognex.VisionPro
         PixelAlignedBoundingBoxAdjustMask = 0,
         PixelAlignedBoundingBox = 1,
         AffineTransform = 2,
+        // The volume calculator's (267) default region mode and the mode it refuses; the next free numbers.
+        CloseBoundary = 3,
+        WholeRegion = 4,
 
     }
 

@@ -490,6 +490,7 @@ namespace Cognex.VisionPro
                 case (CogSerializationOptionsConstants.OutputImages):
                 case (CogSerializationOptionsConstants.ExcludeDataBindings):
                 case (CogSerializationOptionsConstants.ToolBlockTerminalImages):
+                case (CogSerializationOptionsConstants.Never):
                     break;
                 default:
                     throw new ArgumentException(

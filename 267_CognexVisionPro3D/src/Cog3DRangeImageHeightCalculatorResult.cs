@@ -45,7 +45,7 @@ namespace Cognex.VisionPro3D
         /// The native result pointer must stay valid for the duration of SetFromCVT. StdDevMult and
         /// the diagnostic offsets come from the caller, not from the native result.
         /// </summary>
-        internal unsafe Cog3DRangeImageHeightCalculatorResult(global::c3d_heightResult* cvtResult,
+        internal Cog3DRangeImageHeightCalculatorResult(Cog3DRangeImageHeightMeasurement cvtResult,
                                                               int PixelCountsDiagImageOffsetX,
                                                               int PixelCountsDiagImageOffsetY,
                                                               double stdDevMult,

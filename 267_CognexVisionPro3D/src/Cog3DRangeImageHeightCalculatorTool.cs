@@ -368,7 +368,7 @@ namespace Cognex.VisionPro3D
 		/// Return a cloned copy of this object using the copy constructor
 		/// </summary>
 		/// <returns>cloned copy of the tool object</returns>
-		public override object Clone()
+		protected override object Clone()
 		{
 			return new Cog3DRangeImageHeightCalculatorTool(this);
 		}

@@ -20,7 +20,7 @@ namespace Cognex.VisionPro3D
         private int mNumUsedPixels; //Number of pixels not excluded by the Minimum HeightThreshold(note:if ToolMode is set to ignore an area, such an area does not count as a pixel in mNumUsedPixels), and those that are higher than the 3D Plane (if no plane is given, higher than just the 0 plane).Note that those lower than the threshold are NOT counted in this pixel count
 
         /// <value>No value here.  All methods are internal.</value>
-        internal unsafe Cog3DRangeImagePixelCounts(c3ip_pixelCount* cvtResult)
+        internal Cog3DRangeImagePixelCounts(Cog3DRangeImageHeightMeasurement cvtResult)
         {
             // Every count is read once from the native pixel-count structure here. Nothing in this
             // class changes them later, so an instance is a fixed snapshot of one calculation.

@@ -22,7 +22,7 @@ namespace Cognex.VisionPro3D
         private int mPixelCountsDiagImageOffsetY;  //Y offset of the results bounding box in the given rangemap, from which the results bounding box image corresponds at 0,0.
 
         /// <value>No value here.  All methods are internal.</value>
-        internal unsafe Cog3DRangeImageVolumeCalculatorResult(c3d_volumeResult* cvtResult,
+        internal Cog3DRangeImageVolumeCalculatorResult(Cog3DRangeImageHeightMeasurement cvtResult,
                                                               int PixelCountsDiagImageOffsetX,
                                                               int PixelCountsDiagImageOffsetY,
                                                               CogImage16Range inputImage)

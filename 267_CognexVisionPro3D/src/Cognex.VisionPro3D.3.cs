@@ -407,6 +407,8 @@ namespace Cognex.VisionPro3D
         None = 0,
         InputImageByReference = 1,
         InputImageDeepCopy = 2,
+        // The height calculator tool's name for bit 0 (it caches the input image by reference).
+        InputImage = InputImageByReference,
         Region = 4,
         InputImageMask = 8,
         UsedPixels = 16,

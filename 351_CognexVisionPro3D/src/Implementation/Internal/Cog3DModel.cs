@@ -259,7 +259,7 @@ namespace Cognex.VisionPro3D.Implementation.Internal
             else if (type == typeof(CogImage24PlanarColor))
             {
                 // if color image
-                using(CogImage8Grey img8 = CogImageConvert.GetIntensityImage(cogImage, 0, 0, cogImage.Width, cogImage.Height))
+                CogImage8Grey img8 = CogImageConvert.GetIntensityImage(cogImage, 0, 0, cogImage.Width, cogImage.Height);
                 {
                     using (ICogImage8PixelMemory imgMem = img8.Get8GreyPixelMemory(CogImageDataModeConstants.Read, 0, 0, cogImage.Width, cogImage.Height))
                     {
