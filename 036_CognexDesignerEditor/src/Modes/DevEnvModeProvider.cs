@@ -48,6 +48,9 @@ namespace Cognex.Designer.Editor.Modes
         // part 189's file actions of another version: the design mode (the built ones give Design)
         Project = Program,
 
+        // part 045's export action's name of the design mode (the development environment's editing mode)
+        DevEnv = Program,
+
         // part 039's name: the IDE is connected to a device; value not in the sources: the next free one
         Connected = 9,
 

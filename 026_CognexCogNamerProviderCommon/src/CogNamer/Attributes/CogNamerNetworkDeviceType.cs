@@ -33,6 +33,8 @@ namespace Cognex.CogNamer.Client.Attributes
         InSight3dController = InSightControllerFamily | InSight3D | 0x0A02,
         IS3D_A1000Controller = InSightControllerFamily | InSight3D | 0x0A03,
         IS3DL4000Controller = InSightControllerFamily | InSight3D | 0x0A04,
+        EmulatorController = InSightControllerFamily | 0x0A05,
+        EmulatorMultiCamController = InSightControllerFamily | 0x0A06,
 
         InSight7000HDCamera = InSightControllerFamily | InSightSC2d | 0x0B01,
         InSight2dHDControllerCamera = InSightControllerFamily | InSightSC2d | 0x0B02,
@@ -73,6 +75,7 @@ namespace Cognex.CogNamer.Client.Attributes
         ModelNumber = 0x25,
         SerialNumber = 0x26,
         SoftwareVersion = 0x27,
+        ApplicationId = 0x2e,
         Services = 0x2b,
     }
 }

@@ -3,6 +3,7 @@ using Cognex.CogNamer.Client;
 using Cognex.CogNamer.Client.Attributes;
 using Cognex.Explorer.Common;
 using Cognex.Launcher.Sdk;
+using CogNamerDeviceType = Cognex.CogNamer.Client.Attributes.CogNamerNetworkDeviceType;
 
 namespace Cognex.Designer.Controller.Profiler.Shell.Internal
 {
