@@ -63,6 +63,11 @@ namespace Cognex.Designer.Editor.Modes
 
         // part 405's alarm editor's name of the design mode (Program), in which it lets alarms be added and edited
         Create = Program,
+
+        // part 133's IDE host's names of the two modes whose layouts it restores and saves, as the IDE's view
+        // manager saves Program and Run: Automation is the design mode (Program), HMI the test mode's run (Run)
+        Automation = Program,
+        HMI = Run,
     }
 
     /// <summary>

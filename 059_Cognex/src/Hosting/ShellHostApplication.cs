@@ -14,7 +14,7 @@ namespace Hosting
 	internal class ShellHostApplication : IdeHostApplicationBase
 	{
 		[ImportingConstructor]
-		public ShellHostApplication(IApplicationServiceController applicationServiceController, IStartupInfo startupInfo, IRegister register, IProjectUpgradeService upgradeService) : base(applicationServiceController, startupInfo, register, upgradeService)
+		public ShellHostApplication(IApplicationServiceController applicationServiceController, IStartupInfo startupInfo, IRegister register, ExperimentalSettings experimentalSettings, IProjectUpgradeService upgradeService) : base(applicationServiceController, startupInfo, register, experimentalSettings, upgradeService)
 		{
 		}
 
@@ -22,7 +22,7 @@ namespace Hosting
 		{
 			// Relies on Shell.AppHost already being set by OnStarted; closing is requested only
 			// after shutdown completes.
-			Shell.AppHost.GetService<IWindowHostService>().RequestClose(true);
+			Cognex.Designer.VisionPro.Shell.Editor.Shell.AppHost.GetService<IWindowHostService>().RequestClose(true);
 		}
 	}
 }

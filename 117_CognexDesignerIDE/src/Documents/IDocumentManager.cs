@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using Cognex.Designer.Core;
+using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.ToolWindows.Internal;
 
 namespace Cognex.Designer.IDE.Documents
@@ -52,6 +53,15 @@ namespace Cognex.Designer.IDE.Documents
 
         /// <summary>Writes the docking layout to the named file of the user's configuration folder.</summary>
         void SaveLayout(string layoutName);
+
+        /// <summary>Writes the mode's docking layout; with storeOpenDocuments also the documents open now, to be opened again with it.</summary>
+        void SaveLayout(DevEnvMode mode, bool storeOpenDocuments);
+
+        /// <summary>Loads the mode's docking layout (with forceDefault the view's default one); with loadDocuments the documents stored with it are opened again.</summary>
+        void LoadLayout(DevEnvMode mode, bool forceDefault, bool loadDocuments);
+
+        /// <summary>Closes every open document.</summary>
+        void CloseAllDocuments();
 
         /// <summary>Loads the current view's default docking layout.</summary>
         void LoadDefaultLayout();

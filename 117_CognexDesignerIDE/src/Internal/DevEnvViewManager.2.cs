@@ -199,6 +199,28 @@ namespace Cognex.Designer.IDE.Internal
         }
 
         /// <summary>
+        /// As LoadView; with forceDefault the view's default layout is loaded, and the documents
+        /// stored for the mode are opened again only with loadDocuments.
+        /// </summary>
+        public void LoadView(DevEnvMode mode, bool forceDefault, bool loadDocuments)
+        {
+            if (DockingManager == null)
+                return;
+
+            if (forceDefault)
+                _documentSerializer.ResetLayout(_currentView);
+            else
+                _documentSerializer.LoadLayout(mode, _currentView);
+
+            if (loadDocuments)
+                LoadDocuments(mode);
+
+            _documentManager.CurrentToolWindows
+                .Where(x => !_currentView.IsToolWindowSupported(x))
+                .ForEach(_documentManager.CloseToolWindow);
+        }
+
+        /// <summary>
         /// Monitoring is paused so opening and closing documents here does not fire activation
         /// handling and store a half-restored set.
         /// </summary>

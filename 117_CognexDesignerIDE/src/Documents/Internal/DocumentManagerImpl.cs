@@ -261,6 +261,24 @@ namespace Cognex.Designer.IDE.Documents.Internal
             new Xceed.Wpf.AvalonDock.Layout.Serialization.XmlLayoutSerializer(dockingManager).Serialize(file.FullName);
         }
 
+        public void SaveLayout(Cognex.Designer.Editor.Modes.DevEnvMode mode, bool storeOpenDocuments)
+        {
+            (Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Internal.IDevEnvViewManager>() as Cognex.Designer.IDE.Internal.DevEnvViewManager)?.SaveView(mode, storeOpenDocuments);
+        }
+
+        public void LoadLayout(Cognex.Designer.Editor.Modes.DevEnvMode mode, bool forceDefault, bool loadDocuments)
+        {
+            (Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Internal.IDevEnvViewManager>() as Cognex.Designer.IDE.Internal.DevEnvViewManager)?.LoadView(mode, forceDefault, loadDocuments);
+        }
+
+        public void CloseAllDocuments()
+        {
+            foreach (DocumentEditor document in this.CurrentDocuments.ToList())
+            {
+                document.Remove();
+            }
+        }
+
         public void LoadDefaultLayout()
         {
             (Cognex.ServiceLocator.Locator.Current.GetInstance<Cognex.Designer.IDE.Internal.IDevEnvViewManager>() as Cognex.Designer.IDE.Internal.DevEnvViewManager)?.LoadDefaultView();
