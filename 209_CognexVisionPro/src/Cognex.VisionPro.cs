@@ -15,7 +15,9 @@ namespace Cognex.VisionPro
         ReplaceDuplicate = 1,
         IgnoreDuplicate = 2,
         Recalibrate = 3,
-
+        // The mode 267's height calculator tool adds its histogram space with (no source gives it): a space of that
+        // name already there is kept.
+        Keep = IgnoreDuplicate,
     }
 
     /// <summary>
@@ -44,6 +46,8 @@ namespace Cognex.VisionPro
         RunParameter = 10,
         // The original image that a fixture tool (219) passes on; no source gives its value: the next free one.
         Original = 11,
+        // The analysis region of 267's height calculator tool; no source gives its value: the next free one.
+        Region = 12,
         // The verification records' usages (195), combined as flags; no source gives their values.
         OriginalInspectionRecord = 0x1000,
         VisionVerifierResult = 0x2000,

@@ -315,6 +315,13 @@ namespace Cognex.VisionPro3D
 			mOffset = Cog3DShapeMath.Dot(mNormal, point3D);
 		}
 
+		/// <summary>The plane with the given normal at the given signed distance from the origin along it (267's tools).</summary>
+		public Cog3DPlane(Cog3DVect3 normal, double offset)
+		{
+			mNormal = Cog3DShapeMath.Unit(normal);
+			mOffset = offset;
+		}
+
 		public Cog3DPlane(Cog3DPlane other)
 			: base(other)
 		{

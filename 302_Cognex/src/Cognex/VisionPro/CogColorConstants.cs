@@ -64,6 +64,9 @@ namespace Cognex.VisionPro
 
         [Cognex.VisionPro.Implementation.Internal.CogDocRemarksAttribute("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogColorConstants\"]/constant[@name=\"cogColorMagenta\"]/CONTENT' />")]
         Magenta = 0xff00ff,
+        // The colour 267's height calculator tool marks its used pixels in (no source gives it): red with half blue,
+        // in the blue-green-red order of the others.
+        MagentaPink = 0x8000ff,
 
         /// <summary>
         /// None is -1, which is 0xFFFFFFFF as a 32-bit value. It sits outside the 24-bit color

@@ -192,7 +192,10 @@ namespace Cognex.VisionPro
 		/// </remarks>
 		[CogDocSummary("The graphic is drawn from the XAxisLength, Aspect, DisplayedScaleFactorX and DisplayedScaleFactorY properties.  Interactive manipulation of the axes size will modify the DisplayedScaleFactorX and DisplayedScaleFactorY properties.")]
 		[CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogCoordinateAxesModeConstants\"]/constant[@name=\"cogCoordinateAxesModeScale\"]/CONTENT' />")]
-		Scale							= 2
+		Scale							= 2,
+
+		// The mode 267's height calculator tool draws its histogram axes in (no source gives it): the next free value.
+		Origin							= 3
 	}
 }
 #endif

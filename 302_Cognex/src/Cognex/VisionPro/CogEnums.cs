@@ -290,7 +290,12 @@ namespace Cognex.VisionPro
         /// </summary>
         [CogDocSummary("The mask value is transparent.")]
         [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogMaskGraphicTransparencyConstants\"]/constant[@name=\"cogMaskGraphicTransparencyFull\"]/CONTENT' />")]
-        Full = 100
+        Full = 100,
+
+        // Names 267's height calculator tool shades its used pixels with (no source gives them), on the scale of
+        // the others (percent of the image let through).
+        Transparent = Full,
+        ThreeQuartersTransparent = 75
     }
 
     /// <summary>

@@ -42,5 +42,10 @@ namespace Cognex.VisionPro
         [CogDocRemarks("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogGeneralContourVertexConstants\"]/constant[@name=\"cogGeneralContourVertexClosed\"]/CONTENT' />")]
         [CogDocSummary("Indicates that the vertex is closing a chain of connected segments.")]
         Closed = 0x02,
+
+        // Names 267's height calculator tool builds its histogram curve with (no source gives them): None is no flag;
+        // a Line start vertex continues the line from the segment before it, i.e. is connected to it.
+        None = FlagNone,
+        Line = Connected,
     }
 }

@@ -20,9 +20,14 @@ namespace Cognex.VisionPro
         public const long SfXAxisLabel = 549755813888L;
         public const long SfYAxisLabel = 1099511627776L;
         public const long SfDisplayedXAxisLength = 17592186044416L;
+        public const long SfDisplayMode = 2199023255552L;
+        public const long SfDisplayedScaleFactorX = 4398046511104L;
+        public const long SfDisplayedScaleFactorY = 8796093022208L;
 
         // The arm length (30) and the labels' texts ("X", "Y") are chosen here: nothing in the parts gives them.
         private double mOriginX, mOriginY, mRotation, mSkew, mAspect = 1, mDisplayedXAxisLength = 30;
+        private double mDisplayedScaleFactorX = 1, mDisplayedScaleFactorY = 1;
+        private CogCoordinateAxesModeConstants mDisplayMode = CogCoordinateAxesModeConstants.Mathematical;
         private CogGraphicLabel mXAxisLabel = new CogGraphicLabel { Text = "X" }, mYAxisLabel = new CogGraphicLabel { Text = "Y" };
 
         public CogCoordinateAxes() { }
@@ -32,6 +37,7 @@ namespace Cognex.VisionPro
         {
             mOriginX = other.mOriginX; mOriginY = other.mOriginY; mRotation = other.mRotation; mSkew = other.mSkew;
             mAspect = other.mAspect; mDisplayedXAxisLength = other.mDisplayedXAxisLength;
+            mDisplayMode = other.mDisplayMode; mDisplayedScaleFactorX = other.mDisplayedScaleFactorX; mDisplayedScaleFactorY = other.mDisplayedScaleFactorY;
             mXAxisLabel = new CogGraphicLabel(other.mXAxisLabel); mYAxisLabel = new CogGraphicLabel(other.mYAxisLabel);
         }
 
@@ -47,6 +53,12 @@ namespace Cognex.VisionPro
             get { return mDisplayedXAxisLength; }
             set { if (value < 0) throw new ArgumentOutOfRangeException(nameof(value)); Set(ref mDisplayedXAxisLength, value, SfDisplayedXAxisLength); }
         }
+
+        /// <summary>Which of the axes' properties the drawing follows (see CogCoordinateAxesModeConstants).</summary>
+        public CogCoordinateAxesModeConstants DisplayMode { get { return mDisplayMode; } set { if (value == mDisplayMode) return; mDisplayMode = value; OnChanged(SfDisplayMode); } }
+        /// <summary>The lengths the x and y arms are drawn at, in the selected space.</summary>
+        public double DisplayedScaleFactorX { get { return mDisplayedScaleFactorX; } set { Set(ref mDisplayedScaleFactorX, value, SfDisplayedScaleFactorX); } }
+        public double DisplayedScaleFactorY { get { return mDisplayedScaleFactorY; } set { Set(ref mDisplayedScaleFactorY, value, SfDisplayedScaleFactorY); } }
 
         public CogGraphicLabel XAxisLabel { get { return mXAxisLabel; } set { if (value == null) throw new ArgumentNullException(nameof(value)); mXAxisLabel = value; OnChanged(SfXAxisLabel); } }
         public CogGraphicLabel YAxisLabel { get { return mYAxisLabel; } set { if (value == null) throw new ArgumentNullException(nameof(value)); mYAxisLabel = value; OnChanged(SfYAxisLabel); } }

@@ -7,8 +7,8 @@ namespace Cognex.VisionPro
     /// <summary>
     /// A contour of line segments and elliptical arcs, in order, held in managed memory. It stands in for the
     /// engine's wrapper of the same name (CogGeneralContour.cs), which points into the native engine that is not
-    /// rebuilt; it holds what the drawing callers use: walking the segments with a segment iterator (the callers that
-    /// add segments, in 224 and 412, stay out for other reasons, so no adder is written yet).
+    /// rebuilt; it holds what the drawing callers use: walking the segments with a segment iterator, and adding line
+    /// segments (267's height histogram draws its curve so).
     /// Each segment is kept as its own shape (a CogLineSegment or a CogEllipticalArc). The state flags are the wrapper's.
     /// </summary>
     [Serializable]
@@ -33,6 +33,21 @@ namespace Cognex.VisionPro
         {
             if (index < 0 || index > mSegments.Count) throw new ArgumentOutOfRangeException(nameof(index));
             return new CogGeneralContourSegmentIterator(mSegments, index);
+        }
+
+        /// <summary>
+        /// Adds a line segment before the segment that nextSegment stands on (at the end when it is null). A start
+        /// vertex flagged Connected joins the segment before it: the segment starts at that one's end point.
+        /// </summary>
+        public void AddLineSegment(CogGeneralContourSegmentIterator nextSegment, CogGeneralContourVertexConstants startFlags, double startX, double startY,
+            CogGeneralContourVertexConstants endFlags, double endX, double endY)
+        {
+            int index = nextSegment == null ? mSegments.Count : nextSegment.Index;
+            CogLineSegment before = index > 0 ? mSegments[index - 1] as CogLineSegment : null;
+            if ((startFlags & CogGeneralContourVertexConstants.Connected) != 0 && before != null) { startX = before.EndX; startY = before.EndY; }
+            CogLineSegment segment = new CogLineSegment { StartX = startX, StartY = startY, EndX = endX, EndY = endY };
+            mSegments.Insert(index, segment);
+            OnChanged(SfSegmentCount);
         }
 
         /// <summary>The distance to the nearest segment (infinity for an empty contour).</summary>
@@ -95,6 +110,8 @@ namespace Cognex.VisionPro
         internal CogGeneralContourSegmentIterator(List<CogShapeBase> segments, int index) { mSegments = segments; mIndex = index; }
 
         public bool IsEnd { get { return mIndex >= mSegments.Count; } }
+
+        internal int Index { get { return mIndex; } }
 
         public CogGeneralContourSegmentTypeConstants SegmentType
         {

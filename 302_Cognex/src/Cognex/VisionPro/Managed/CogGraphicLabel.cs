@@ -18,9 +18,9 @@ namespace Cognex.VisionPro
     {
         public const long SfGraphicDOFEnable = 1L << 32, SfX = 1L << 33, SfY = 1L << 34, SfText = 1L << 35,
             SfRotation = 1L << 36, SfAlignment = 1L << 37, SfFont = 1L << 38, SfBackgroundColor = 1L << 39,
-            SfSelectedBackgroundColor = 1L << 40, SfDragBackgroundColor = 1L << 41, SfOffset = 1L << 42, SfOffsetAngle = 1L << 43;
+            SfSelectedBackgroundColor = 1L << 40, SfDragBackgroundColor = 1L << 41, SfOffset = 1L << 42, SfOffsetAngle = 1L << 43, SfOffsetSpaceName = 1L << 44;
 
-        private string mSpace = ".", mTipText = "", mText = "";
+        private string mSpace = ".", mTipText = "", mText = "", mOffsetSpaceName = ".";
         private bool mVisible = true, mInteractive, mSelected;
         private CogColorConstants mColor = CogColorConstants.Green, mSelectedColor = CogColorConstants.Green, mDragColor = CogColorConstants.Green;
         private CogColorConstants mBackground = CogColorConstants.None, mSelectedBackground = CogColorConstants.None, mDragBackground = CogColorConstants.None;
@@ -46,7 +46,7 @@ namespace Cognex.VisionPro
             mLineStyle = other.mLineStyle; mSelectedLineStyle = other.mSelectedLineStyle; mDragLineStyle = other.mDragLineStyle;
             mLineWidth = other.mLineWidth; mSelectedLineWidth = other.mSelectedLineWidth; mDragLineWidth = other.mDragLineWidth;
             mCursor = other.mCursor; mDOFBase = other.mDOFBase; mDOF = other.mDOF; mAlignment = other.mAlignment;
-            mX = other.mX; mY = other.mY; mRotation = other.mRotation; mOffset = other.mOffset; mOffsetAngle = other.mOffsetAngle;
+            mX = other.mX; mY = other.mY; mRotation = other.mRotation; mOffset = other.mOffset; mOffsetAngle = other.mOffsetAngle; mOffsetSpaceName = other.mOffsetSpaceName;
             mFont = other.mFont == null ? null : (Font)other.mFont.Clone();
         }
 
@@ -86,6 +86,8 @@ namespace Cognex.VisionPro
         /// <summary>The distance the text is moved from (X, Y), along OffsetAngle (radians).</summary>
         public double Offset { get { return mOffset; } set { Set(ref mOffset, value, SfOffset); } }
         public double OffsetAngle { get { return mOffsetAngle; } set { Set(ref mOffsetAngle, value, SfOffsetAngle); } }
+        /// <summary>The space that Offset is measured in (its own, independent of SelectedSpaceName).</summary>
+        public string OffsetSpaceName { get { return mOffsetSpaceName; } set { if (value == null) throw new ArgumentNullException(nameof(value)); Set(ref mOffsetSpaceName, value, SfOffsetSpaceName); } }
 
         /// <summary>The text's font; a new label has the system's default dialog font.</summary>
         public Font Font

@@ -22,10 +22,12 @@ namespace Cognex.VisionPro
         public const long SfMidpointX = 4398046511104L;
         public const long SfMidpointY = 8796093022208L;
         public const long SfEndPointAdornment = 549755813888L;
+        public const long SfChildren = 0x20000L;
 
         private double mStartX, mStartY, mEndX = 1, mEndY;
         private CogLineSegmentDOFConstants mGraphicDOFEnable = CogLineSegmentDOFConstants.All;
         private CogLineSegmentAdornmentConstants mEndPointAdornment = CogLineSegmentAdornmentConstants.None;
+        private CogGraphicChildren mChildren;
 
         public CogLineSegment() { }
 
@@ -35,6 +37,7 @@ namespace Cognex.VisionPro
             mStartX = other.mStartX; mStartY = other.mStartY; mEndX = other.mEndX; mEndY = other.mEndY;
             mGraphicDOFEnable = other.mGraphicDOFEnable;
             mEndPointAdornment = other.mEndPointAdornment;
+            if (other.mChildren != null) mChildren = new CogGraphicChildren(other.mChildren);
         }
 
         public double StartX { get { return mStartX; } set { SetStartEnd(value, mStartY, mEndX, mEndY); } }
@@ -51,6 +54,9 @@ namespace Cognex.VisionPro
             get { return mGraphicDOFEnable; }
             set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
         }
+
+        /// <summary>The graphics drawn with the segment (a label at it, say); made when first asked for.</summary>
+        public CogGraphicChildren Children { get { return mChildren ?? (mChildren = new CogGraphicChildren()); } }
 
         /// <summary>The mark drawn at the end point (an arrow shows the segment's direction).</summary>
         public CogLineSegmentAdornmentConstants EndPointAdornment

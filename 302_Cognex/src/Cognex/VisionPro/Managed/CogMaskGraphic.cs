@@ -15,12 +15,21 @@ namespace Cognex.VisionPro
     {
         public const long SfGetColorMap = 0x1000000000L;
         public const long SfGetTransparencyMap = 0x2000000000L;
+        public const long SfImage = 0x200000000L;
+        public const long SfOffsetX = 0x400000000L;
+        public const long SfOffsetY = 0x800000000L;
 
         private string mSpace = ".";
         private bool mVisible = true;
         private CogColorConstants mColor = CogColorConstants.Green;
         private CogGraphicLineStyleConstants mLineStyle = CogGraphicLineStyleConstants.Solid;
         private int mLineWidth = 1;
+        private bool mInteractive;
+        private string mTipText = "";
+        private CogColorConstants mSelectedColor = CogColorConstants.Green;
+        private CogGraphicDOFConstants mDOF;
+        private CogImage8Grey mImage;
+        private int mOffsetX, mOffsetY;
         private readonly CogColorConstants[] mColorMap = new CogColorConstants[256];
         private readonly CogMaskGraphicTransparencyConstants[] mTransparencyMap = new CogMaskGraphicTransparencyConstants[256];
 
@@ -31,6 +40,8 @@ namespace Cognex.VisionPro
         {
             if (other == null) throw new ArgumentNullException(nameof(other));
             mSpace = other.mSpace; mVisible = other.mVisible; mColor = other.mColor; mLineStyle = other.mLineStyle; mLineWidth = other.mLineWidth;
+            mInteractive = other.mInteractive; mTipText = other.mTipText; mSelectedColor = other.mSelectedColor; mDOF = other.mDOF;
+            mImage = other.mImage; mOffsetX = other.mOffsetX; mOffsetY = other.mOffsetY;
             Array.Copy(other.mColorMap, mColorMap, 256);
             Array.Copy(other.mTransparencyMap, mTransparencyMap, 256);
         }
@@ -40,6 +51,16 @@ namespace Cognex.VisionPro
         public CogColorConstants Color { get { return mColor; } set { if (value == mColor) return; mColor = value; OnChanged(CogShapeBase.SfColor); } }
         public CogGraphicLineStyleConstants LineStyle { get { return mLineStyle; } set { if (value == mLineStyle) return; mLineStyle = value; OnChanged(CogShapeBase.SfLineStyle); } }
         public int LineWidthInScreenPixels { get { return mLineWidth; } set { if (value == mLineWidth) return; mLineWidth = value; OnChanged(CogShapeBase.SfLineWidthInScreenPixels); } }
+
+        public bool Interactive { get { return mInteractive; } set { if (value == mInteractive) return; mInteractive = value; OnChanged(CogShapeBase.SfInteractive); } }
+        public string TipText { get { return mTipText; } set { if (value == mTipText) return; mTipText = value ?? ""; OnChanged(CogShapeBase.SfTipText); } }
+        public CogColorConstants SelectedColor { get { return mSelectedColor; } set { if (value == mSelectedColor) return; mSelectedColor = value; OnChanged(CogShapeBase.SfSelectedColor); } }
+        public CogGraphicDOFConstants GraphicDOFEnable { get { return mDOF; } set { if (value == mDOF) return; mDOF = value; OnChanged(CogShapeBase.SfGraphicDOFEnable); } }
+
+        /// <summary>The mask image whose pixel values pick the colour and transparency, drawn with its pixel (0, 0) at (OffsetX, OffsetY).</summary>
+        public CogImage8Grey Image { get { return mImage; } set { if (value == mImage) return; mImage = value; OnChanged(SfImage); } }
+        public int OffsetX { get { return mOffsetX; } set { if (value == mOffsetX) return; mOffsetX = value; OnChanged(SfOffsetX); } }
+        public int OffsetY { get { return mOffsetY; } set { if (value == mOffsetY) return; mOffsetY = value; OnChanged(SfOffsetY); } }
 
         /// <summary>The colour that pixels of the mask value are drawn in.</summary>
         public void SetColorMap(byte maskValue, CogColorConstants color)
