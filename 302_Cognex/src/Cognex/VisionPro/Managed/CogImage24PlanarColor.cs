@@ -42,6 +42,19 @@ namespace Cognex.VisionPro
             OnChanged(0);
         }
 
+        /// <summary>The image takes the roots' size and pixels, one root a plane (copied into its own memory).</summary>
+        public void SetRoots(ICogImage8Root root0, ICogImage8Root root1, ICogImage8Root root2)
+        {
+            if (root0 == null || root1 == null || root2 == null) throw new ArgumentNullException(root0 == null ? nameof(root0) : root1 == null ? nameof(root1) : nameof(root2));
+            if (root1.Width != root0.Width || root2.Width != root0.Width || root1.Height != root0.Height || root2.Height != root0.Height)
+                throw new ArgumentException("The three roots are not of one size.");
+            Allocate(root0.Width, root0.Height);
+            CopyPlaneFrom(0, root0);
+            CopyPlaneFrom(1, root1);
+            CopyPlaneFrom(2, root2);
+            OnChanged(0);
+        }
+
         /// <summary>One plane as a grey image of its own (a copy).</summary>
         public CogImage8Grey GetPlane(CogImagePlaneConstants plane)
         {

@@ -25,6 +25,15 @@ namespace Cognex.VisionPro
         /// <summary>The image's root: its pixels in memory.</summary>
         public void GetRoot(out ICogImage8Root root) { root = new CogImage8PixelRoot(this); }
 
+        /// <summary>The image takes root's size and pixels (copied into its own memory).</summary>
+        public void SetRoot(ICogImage8Root root)
+        {
+            if (root == null) throw new ArgumentNullException(nameof(root));
+            Allocate(root.Width, root.Height);
+            CopyPlaneFrom(0, root);
+            OnChanged(0);
+        }
+
         /// <summary>The window's pixels, pinned until the returned memory is disposed.</summary>
         public ICogImage8PixelMemory Get8GreyPixelMemory(CogImageDataModeConstants dataMode, int x, int y, int width, int height) { return PinPixels(dataMode, x, y, width, height); }
 

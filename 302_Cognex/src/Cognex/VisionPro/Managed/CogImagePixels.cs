@@ -102,6 +102,27 @@ namespace Cognex.VisionPro.Implementation.Internal
             return new CogPinnedPixelMemory(Plane(0), Marshal.SizeOf(typeof(T)), _width, x, y, width, height, written);
         }
 
+        /// <summary>Copies a root's pixels into plane index; the image is at the root's size.</summary>
+        internal void CopyPlaneFrom(int index, ICogImage8Root root)
+        {
+            ICogImage8PixelMemory m;
+            root.GetRawPixelMemory(CogImageDataModeConstants.Read, 0, 0, _width, _height, out m);
+            using (m) CopyPlaneFrom(index, m.Scan0, m.Stride);
+        }
+
+        /// <summary>Copies rows of pixels (stride counted in pixels) from scan0 into plane index.</summary>
+        private void CopyPlaneFrom(int index, IntPtr scan0, int stride)
+        {
+            int size = Marshal.SizeOf(typeof(T));
+            byte[] row = new byte[_width * size];
+            T[] plane = Plane(index);
+            for (int y = 0; y < _height; y++)
+            {
+                Marshal.Copy(IntPtr.Add(scan0, y * stride * size), row, 0, row.Length);
+                Buffer.BlockCopy(row, 0, plane, y * row.Length, row.Length);
+            }
+        }
+
         public abstract ICogImage CopyBase(CogImageCopyModeConstants copyMode);
 
         /// <summary>
