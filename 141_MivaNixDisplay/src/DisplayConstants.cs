@@ -73,7 +73,8 @@ namespace MivaNix.Display {
 	public enum DisplayMouseWheelModeConstants : int {
 		None = (0x0),
 		Zoom1 = (0x1),
-		Zoom2 = (0x2)
+		Zoom2 = (0x2),
+		Zoom = Zoom1
 	}
 
 	public enum DisplayMouseCursorConstants : int {

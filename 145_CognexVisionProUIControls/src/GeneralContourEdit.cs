@@ -17,6 +17,7 @@ using Cognex.VisionProUI.Controls.Implementation;
 using Cognex.VisionProUI.Implementation;
 using Cognex.VisionProUI.Implementation.Internal;
 using GeneralContour = MivaNix.Implementation.Internal.GeneralContour;
+using ComboBox = Cognex.VisionPro.CogComboBox;
 
 #endregion Usings
 
@@ -2000,7 +2001,7 @@ namespace Cognex.VisionProUI.Controls
 			this.numEndY.Name = "numEndY";
 			this.mPropertyProvider.SetPath( this.numEndY, "EndY" );
 			this.numEndY.Size = new System.Drawing.Size( 100, 20 );
-			this.mPropertyProvider.SetSubjectInUseMode( this.numEndY, ( (Cognex.VisionProUI.SubjectInUseModeConstants)( Cognex.VisionProUI.SubjectInUseModeConstants.Queue ) ) );
+			this.mPropertyProvider.SetSubjectInUseMode( this.numEndY, ( (SubjectInUseModeConstants)( SubjectInUseModeConstants.Queue ) ) );
 			this.numEndY.TabIndex = 15;
 			this.numEndY.Value = 1D;
 			// 
@@ -2020,7 +2021,7 @@ namespace Cognex.VisionProUI.Controls
 			this.numEndX.Name = "numEndX";
 			this.mPropertyProvider.SetPath( this.numEndX, "EndX" );
 			this.numEndX.Size = new System.Drawing.Size( 100, 20 );
-			this.mPropertyProvider.SetSubjectInUseMode( this.numEndX, ( (Cognex.VisionProUI.SubjectInUseModeConstants)( Cognex.VisionProUI.SubjectInUseModeConstants.Queue ) ) );
+			this.mPropertyProvider.SetSubjectInUseMode( this.numEndX, ( (SubjectInUseModeConstants)( SubjectInUseModeConstants.Queue ) ) );
 			this.numEndX.TabIndex = 14;
 			this.numEndX.Value = 1D;
 			// 
@@ -2040,7 +2041,7 @@ namespace Cognex.VisionProUI.Controls
 			this.numMidY.Name = "numMidY";
 			this.mPropertyProvider.SetPath( this.numMidY, "MidpointY" );
 			this.numMidY.Size = new System.Drawing.Size( 100, 20 );
-			this.mPropertyProvider.SetSubjectInUseMode( this.numMidY, ( (Cognex.VisionProUI.SubjectInUseModeConstants)( Cognex.VisionProUI.SubjectInUseModeConstants.Queue ) ) );
+			this.mPropertyProvider.SetSubjectInUseMode( this.numMidY, ( (SubjectInUseModeConstants)( SubjectInUseModeConstants.Queue ) ) );
 			this.numMidY.TabIndex = 13;
 			this.numMidY.Value = 1D;
 			// 
@@ -2060,7 +2061,7 @@ namespace Cognex.VisionProUI.Controls
 			this.numMidX.Name = "numMidX";
 			this.mPropertyProvider.SetPath( this.numMidX, "MidpointX" );
 			this.numMidX.Size = new System.Drawing.Size( 100, 20 );
-			this.mPropertyProvider.SetSubjectInUseMode( this.numMidX, ( (Cognex.VisionProUI.SubjectInUseModeConstants)( Cognex.VisionProUI.SubjectInUseModeConstants.Queue ) ) );
+			this.mPropertyProvider.SetSubjectInUseMode( this.numMidX, ( (SubjectInUseModeConstants)( SubjectInUseModeConstants.Queue ) ) );
 			this.numMidX.TabIndex = 12;
 			this.numMidX.Value = 1D;
 			// 
@@ -2080,7 +2081,7 @@ namespace Cognex.VisionProUI.Controls
 			this.numStartY.Name = "numStartY";
 			this.mPropertyProvider.SetPath( this.numStartY, "StartY" );
 			this.numStartY.Size = new System.Drawing.Size( 100, 20 );
-			this.mPropertyProvider.SetSubjectInUseMode( this.numStartY, ( (Cognex.VisionProUI.SubjectInUseModeConstants)( Cognex.VisionProUI.SubjectInUseModeConstants.Queue ) ) );
+			this.mPropertyProvider.SetSubjectInUseMode( this.numStartY, ( (SubjectInUseModeConstants)( SubjectInUseModeConstants.Queue ) ) );
 			this.numStartY.TabIndex = 11;
 			this.numStartY.Value = 1D;
 			// 
@@ -2100,7 +2101,7 @@ namespace Cognex.VisionProUI.Controls
 			this.numStartX.Name = "numStartX";
 			this.mPropertyProvider.SetPath( this.numStartX, "StartX" );
 			this.numStartX.Size = new System.Drawing.Size( 100, 20 );
-			this.mPropertyProvider.SetSubjectInUseMode( this.numStartX, ( (Cognex.VisionProUI.SubjectInUseModeConstants)( Cognex.VisionProUI.SubjectInUseModeConstants.Queue ) ) );
+			this.mPropertyProvider.SetSubjectInUseMode( this.numStartX, ( (SubjectInUseModeConstants)( SubjectInUseModeConstants.Queue ) ) );
 			this.numStartX.TabIndex = 10;
 			this.numStartX.Value = 1D;
 			// 

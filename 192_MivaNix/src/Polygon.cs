@@ -9,7 +9,7 @@ namespace MivaNix
   /// <summary>
   /// Managed wrapper over one native Polygon.
   /// </summary>
-  public sealed class Polygon : GraphicInteractiveBase, IRegion, IGraphicHighlight, Cognex.Rbbt.IObject
+  public sealed class Polygon : GraphicInteractiveBase, IRegion, IShape, IGraphicHighlight, Cognex.Rbbt.IObject
   {
     private InteropHandle _interopHandle;
 
@@ -554,6 +554,37 @@ namespace MivaNix
       _result.ThrowIfError();
       return global::Cognex.Rbbt.Interop.Conversion.GetObject<Vect2Collection>(result);
     }
+    public double DistanceToPoint(double x, double y)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_DistanceToPoint_0_double_1_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), x, y, out double result);
+      _result.ThrowIfError();
+      return result;
+    }
+    public Rectangle EnclosingRectangle(CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_EnclosingRectangle_0_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<Rectangle>(result);
+    }
+    public void FitToBoundingBox(Rectangle boundingRectangle)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_FitToBoundingBox_0_const_MivaNix_Rectangle_ref_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(boundingRectangle)).ThrowIfError();
+    }
+    public void FitToImage(IImage image, double xScale, double yScale)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Polygon_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(image), xScale, yScale).ThrowIfError();
+    }
+    public IShape Map(ITransform2D transform, CopyShapeConstants copyFlags)
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InstanceData _result = InteropSupport.MivaNix_Polygon_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this), global::Cognex.Rbbt.Interop.Conversion.ToHandle(transform), copyFlags, out InstanceData result);
+      _result.ThrowIfError();
+      return global::Cognex.Rbbt.Interop.Conversion.GetObject<IShape>(result);
+    }
     public override global::MivaNix.Meta.TypeMeta GetTypeMeta()
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -713,6 +744,16 @@ namespace MivaNix
       public extern static InstanceData MivaNix_Polygon_NearestVertex_0_double_1_double(IntPtr instance, double x, double y, out int _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_GetVertices_(IntPtr instance, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_DistanceToPoint_0_double_1_double(IntPtr instance, double x, double y, out double _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_EnclosingRectangle_0_MivaNix_CopyShapeConstants(IntPtr instance, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_FitToBoundingBox_0_const_MivaNix_Rectangle_ref_(IntPtr instance, IntPtr boundingRectangle);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_FitToImage_0_const_MivaNix_IImage_ref__1_double_2_double(IntPtr instance, IntPtr image, double xScale, double yScale);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Polygon_Map_0_const_MivaNix_ITransform2D_ref__1_MivaNix_CopyShapeConstants(IntPtr instance, IntPtr transform, CopyShapeConstants copyFlags, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Polygon_GetTypeMeta_const_(IntPtr instance, out InstanceData _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -34,6 +34,27 @@ namespace MivaNix.Display
 			set { Display.Zoom = value; }
 		}
 
+		/// <summary> Whether the automatic fit takes the graphics in as well as the image. </summary>
+		public bool AutoFitWithGraphics
+		{
+			get { return Display.AutoFitWithGraphics; }
+			set { Display.AutoFitWithGraphics = value; }
+		}
+
+		/// <summary> What the mouse wheel does on the display. </summary>
+		public DisplayMouseWheelModeConstants MouseWheelMode
+		{
+			get { return Display.MouseWheelMode; }
+			set { Display.MouseWheelMode = value; }
+		}
+
+		/// <summary> How far one turn of the mouse wheel zooms. </summary>
+		public double MouseWheelSensitivity
+		{
+			get { return Display.MouseWheelSensitivity; }
+			set { Display.MouseWheelSensitivity = value; }
+		}
+
 		/// <summary> The coordinate space tree of the display. </summary>
 		public MivaNix.CoordinateSpaceTree UserDisplayTree
 		{

@@ -75,15 +75,20 @@ namespace Cognex.VisionPro.Interop
 		/// The getter and setter share one dispatch id because they are the two accessors of a
 		/// single COM property.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
+		[DispId(0x68030000)]
+		public extern virtual object Controls { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 		[DispId(0x68030001)]
-		public extern virtual void set_ShowToolTips([In, Out] ref bool value);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
-		[DispId(0x68030001)]
-		public extern virtual bool get_ShowToolTips();
+		public extern virtual bool ShowToolTips { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030002)]
+		public extern virtual string CoordinateSpaceName { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030003)]
+		public extern virtual bool AllowUserSpaceChange { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030004)]
+		public extern virtual bool ShowPixelValuePane { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030005)]
+		public extern virtual bool ShowZoomPane { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030006)]
+		public extern virtual CogDisplay Display { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
 	#endregion URT type library.
@@ -98,15 +103,20 @@ namespace Cognex.VisionPro.Interop
 		/// For a ComImport interface, the vtable slots follow declaration order, so reordering
 		/// these members changes which method each call reaches.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
+		[DispId(0x68030000)]
+		object Controls { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 		[DispId(0x68030001)]
-		bool get_ShowToolTips();
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
-		[DispId(0x68030001)]
-		void set_ShowToolTips([In, Out] ref bool value);
+		bool ShowToolTips { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030002)]
+		string CoordinateSpaceName { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030003)]
+		bool AllowUserSpaceChange { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030004)]
+		bool ShowPixelValuePane { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030005)]
+		bool ShowZoomPane { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030006)]
+		CogDisplay Display { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FOleAutomation)]
@@ -115,15 +125,14 @@ namespace Cognex.VisionPro.Interop
     [ComImport]
     public interface _CogDisplayToolbar 
     {
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
+		[DispId(0x68030000)]
+		object Controls { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 		[DispId(0x68030001)]
-		bool get_ShowToolTips();
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
-		[DispId(0x68030001)]
-		void set_ShowToolTips([In, Out] ref bool value);
+		bool ShowToolTips { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030002)]
+		CogDisplay Display { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030003)]
+		CogToolbarStyles Style { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
 	#region URT type library.
@@ -188,7 +197,9 @@ namespace Cognex.VisionPro.Interop
 		/// so reordering the members changes their meaning.
 		/// </summary>
 		cogToolbarStandard,
-		cogToolbarFlat
+		cogToolbarFlat,
+		cogToolbarStyleNormal = cogToolbarStandard,
+		cogToolbarStyleFlat = cogToolbarFlat
 	}
 
 	[SuppressUnmanagedCodeSecurity]
@@ -199,15 +210,14 @@ namespace Cognex.VisionPro.Interop
 	[ComSourceInterfaces("Cognex.VisionPro.Interop.__CogDisplayToolbar\0\0")]
 	public class CogDisplayToolbarClass : _CogDisplayToolbar, CogDisplayToolbar, __CogDisplayToolbar_Event 
 	{
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
+		[DispId(0x68030000)]
+		public extern virtual object Controls { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 		[DispId(0x68030001)]
-		public extern virtual void set_ShowToolTips([In, Out] ref bool value);
-
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
-		[DispId(0x68030001)]
-		public extern virtual bool get_ShowToolTips();
+		public extern virtual bool ShowToolTips { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030002)]
+		public extern virtual CogDisplay Display { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x68030003)]
+		public extern virtual CogToolbarStyles Style { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 	#endregion URT type library.
 }

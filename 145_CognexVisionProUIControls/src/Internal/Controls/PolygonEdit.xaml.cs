@@ -7,7 +7,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
     /// <summary>
     /// PolyonEditControl.xaml 的交互逻辑
     /// </summary>
-    public partial class PolygonEditControl : ShapeEditBase<PolygonEdit>
+    public partial class PolygonEditControl : ShapeEditBase<MivaNix.Polygon>
     {
         public PolygonEditControl()
         {

@@ -9,7 +9,7 @@ namespace MivaNix.Implementation.Internal
   /// <summary>
   /// Managed wrapper over one native GeneralContour.
   /// </summary>
-  public sealed class GeneralContour : GraphicInteractiveBase, IShape, Cognex.Rbbt.IObject
+  public sealed class GeneralContour : GraphicInteractiveBase, IShape, IGraphicHighlight, Cognex.Rbbt.IObject
   {
     private InteropHandle _interopHandle;
 
@@ -427,6 +427,16 @@ namespace MivaNix.Implementation.Internal
       if (Handle == null) throw new ObjectDisposedException("Handle");
       InteropSupport.MivaNix_Implementation_Internal_GeneralContour_SuspendChangedEvent_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
     }
+    public void HighlightRequest()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_HighlightRequest_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
+    }
+    public void HighlightRelinquish()
+    {
+      if (Handle == null) throw new ObjectDisposedException("Handle");
+      InteropSupport.MivaNix_Implementation_Internal_GeneralContour_HighlightRelinquish_(global::Cognex.Rbbt.Interop.Conversion.ToHandle(this)).ThrowIfError();
+    }
     public double DistanceToPoint(double x, double y)
     {
       if (Handle == null) throw new ObjectDisposedException("Handle");
@@ -653,6 +663,10 @@ namespace MivaNix.Implementation.Internal
       public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_ResumeAndRaiseChangedEvent_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_SuspendChangedEvent_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_HighlightRequest_(IntPtr instance);
+      [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
+      public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_HighlightRelinquish_(IntPtr instance);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
       public extern static InstanceData MivaNix_Implementation_Internal_GeneralContour_DistanceToPoint_0_double_1_double(IntPtr instance, double x, double y, out double _OutResult_);
       [DllImport("MivaNix.Core.ffi.dll", CallingConvention = CallingConvention.Cdecl)]
