@@ -73,6 +73,17 @@ namespace QWhale.Syntax.Parsers
 
         public string[] Lines { get; set; } = new string[0];
 
+        public QWhale.Syntax.SyntaxOptions Options { get; set; }
+
+        /// <summary>The characters after which the editor offers completion.</summary>
+        public char[] CodeCompletionChars { get; set; } = new char[0];
+
+        /// <summary>The lexer state the text starts in.</summary>
+        public int DefaultState { get; set; }
+
+        /// <summary>The colour scheme (XML) of the lexer's styles; the stand-in colours nothing.</summary>
+        public string XmlScheme { get; set; }
+
         public SyntaxTree SyntaxTree { get; } = new SyntaxTree();
 
         /// <summary>What the parser tells its editor (the references to highlight).</summary>

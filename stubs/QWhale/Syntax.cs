@@ -77,6 +77,20 @@ namespace QWhale.Syntax
         None = 0,
     }
 
+    /// <summary>What a parser does besides colouring (here stored only: the stand-in colours nothing).</summary>
+    [Flags]
+    public enum SyntaxOptions
+    {
+        None = 0,
+        Outline = 1,
+        SyntaxErrors = 2,
+        CodeCompletionTabs = 4,
+        ReparseOnLineChange = 8,
+        EvaluateConditionals = 16,
+        ErrorHelper = 32,
+        ErrorInfoInTooltip = 64,
+    }
+
     public interface ISyntaxAttribute
     {
         string Name { get; set; }
