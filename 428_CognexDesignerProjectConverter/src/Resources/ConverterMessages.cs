@@ -32,5 +32,15 @@ namespace Cognex.Designer.ProjectConverter.Resources
 
         // value not in the sources: named like the device and memory tag lists
         internal static string ComponentConfigurationsTypeName => "componentList";
+
+        // value not in the sources: the id of the database definitions in the older project files (the other
+        // copy of the converter names it DatabaseSettings)
+        internal static string DatabaseDefinitionId => "DatabaseSettings";
+
+        // value not in the sources: the designer's database service names itself "Databases" (part 389)
+        internal static string DatabaseManagerId => "Databases";
+
+        // value not in the sources: named like the device and memory tag lists
+        internal static string DatabaseDefinitionsTypeName => "databaseList";
     }
 }
