@@ -82,7 +82,9 @@ namespace Cognex.Designer.VisionPro.Devices
         CRTerminator,
         LFTerminator,
         NullTerminator,
-        Custom
+        Custom,
+        WriteReadPacket,
+        VariableLength
     }
 }
 namespace Cognex.Designer.VisionPro.Internal

@@ -11,6 +11,7 @@ using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Devices;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Utils;
+using Cognex.Designer.UI.Utils.Interop;
 using Cognex.Designer.VisionPro.Interfaces;
 using Cognex.Diagnostics.Logging;
 using MQTTnet.Extensions.ManagedClient;
