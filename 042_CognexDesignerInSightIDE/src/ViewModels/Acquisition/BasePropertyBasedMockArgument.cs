@@ -206,7 +206,9 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
             // arguments and the function descriptor aligned.
             _argumentDescriptor = new FunctionArgumentDescriptor(argType)
                                   {
-                                      Index = argIndex
+                                      Index = argIndex,
+                                      Min = property?.Minimum ?? double.MinValue,
+                                      Max = property?.Maximum ?? double.MaxValue
                                   };
         }
     }
