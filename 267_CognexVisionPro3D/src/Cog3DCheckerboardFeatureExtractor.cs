@@ -9,7 +9,7 @@ namespace Cognex.VisionPro3D
 	/// several threads.
 	/// </summary>
 	[Serializable]
-	public class Cog3DCheckerboardFeatureExtractor : Cog3DCalibrationFeatureExtractorBase
+	public partial class Cog3DCheckerboardFeatureExtractor : Cog3DCalibrationFeatureExtractorBase
 	{
 		private Cog3DVect2 mPhysGridPitch;
 

@@ -89,5 +89,17 @@ namespace Cognex.VisionPro3D
         internal static void tp() { }
 
         internal static void qm() { }
+
+        // Whether a stream holds a field of this name (older streams may lack fields that newer
+        // versions add, as 267's checkerboard extractor's deserializing constructor checks).
+        internal static bool dqa(System.Runtime.Serialization.SerializationInfo info, string name)
+        {
+            foreach (System.Runtime.Serialization.SerializationEntry entry in info)
+            {
+                if (entry.Name == name)
+                    return true;
+            }
+            return false;
+        }
     }
 }

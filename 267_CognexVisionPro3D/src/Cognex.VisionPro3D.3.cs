@@ -26,6 +26,10 @@ namespace Cognex.VisionPro3D
         ExhaustiveMultiRegion = 2,
         Efficient = 3,
         EfficientMultiRegion = 4,
+        // Named by the checkerboard extractor (another version of this list), whose setter accepts
+        // FineEstimateML..Dynamic: no source gives their values; FineEstimateML is put below the others.
+        FineEstimateML = -1,
+        Dynamic = 5,
     }
 
     public enum Cog3DCheckerboardFeatureExtractorLabelModeConstants : int
@@ -34,6 +38,8 @@ namespace Cognex.VisionPro3D
         UseFiducial = 1,
         UseDataMatrix = 2,
         UseDataMatrixWithGridPitch = 3,
+        // Named by the checkerboard extractor (another version of this list); no source gives its value.
+        DataMatrix = 4,
     }
 
     public enum Cog3DCircleFitterUsing2DPointsFitModeConstants : int
