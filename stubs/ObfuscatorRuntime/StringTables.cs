@@ -641,3 +641,14 @@ namespace ab11cVFKjtB1sbKuQH
         }
     }
 }
+
+namespace InitHelper
+{
+    // The start-up hook that part 287's obfuscated recipe service node calls before it reads its strings: does nothing.
+    public static class yPXHfetWL3LPQMCfTh
+    {
+        public static void c0cnomCzsZvX8()
+        {
+        }
+    }
+}

@@ -1,4 +1,4 @@
-using AuditTrailUi;
+using App.AuditTrail.Ui;
 using Cognex.Designer.AuditTrail;
 using Cognex.Designer.IDE.Internal.Search;
 using Cognex.Designer.UI.Utils;
@@ -21,7 +21,7 @@ namespace AuditTrailSearch
             }
             // The view model does the validation: loading the settings into it and reading Error
             // gives the same message the settings view would show.
-            var viewModelBase = Locator.Current.GetInstance<AuditTrailViewModel>() as ViewModelBase;
+            var viewModelBase = Locator.Current.GetInstance<AuditTrailSettingsViewModel>() as ViewModelBase;
             viewModelBase.SetModel(settings);
             var errorMessage = viewModelBase.Error;
             if (!string.IsNullOrEmpty(errorMessage))

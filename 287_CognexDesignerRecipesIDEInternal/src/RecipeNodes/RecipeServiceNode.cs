@@ -1,6 +1,7 @@
 using NLog;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
+using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Recipes;
 
@@ -19,7 +20,7 @@ namespace RecipeNodes
         private readonly RecipeService recipeService;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public RecipeServiceNode()
+        public RecipeServiceNode(IDevEnvModeProvider modeProvider, IRegister register) : base(modeProvider, register)
         {
             EnsureInitialized();
             recipeService = (RecipeService)GetComponent2(GetRegister(), LookupText(34));

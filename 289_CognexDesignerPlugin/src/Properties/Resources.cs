@@ -518,5 +518,35 @@ namespace Cognex.Designer.Plugin.Properties
                 return ResourceManager.GetString("Model_is_null_", resourceCulture);
             }
         }
+
+        public static string SelectAProject {
+            get {
+                return ResourceManager.GetString("SelectAProject", resourceCulture);
+            }
+        }
+
+        public static string Success {
+            get {
+                return ResourceManager.GetString("Success", resourceCulture);
+            }
+        }
+
+        public static string SuccessfullyAppliedNewPluginSettingsToTheProject {
+            get {
+                return ResourceManager.GetString("SuccessfullyAppliedNewPluginSettingsToTheProject", resourceCulture);
+            }
+        }
+
+        public static string TheFollowingDuplicatePluginsWillBeIgnored {
+            get {
+                return ResourceManager.GetString("TheFollowingDuplicatePluginsWillBeIgnored", resourceCulture);
+            }
+        }
+
+        public static string Warning {
+            get {
+                return ResourceManager.GetString("Warning", resourceCulture);
+            }
+        }
     }
 }

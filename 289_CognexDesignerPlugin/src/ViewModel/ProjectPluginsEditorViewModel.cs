@@ -12,10 +12,10 @@ using Cognex.Designer.Utils.Project;
 using Ionic.Zip;
 using Microsoft.Win32;
 using MessageBoxHelper = Cognex.Designer.UI.Utils.MessageBoxHelper;
-using Resources = Cognex.Designer.Plugin.Properties.Resources;
 
 namespace Cognex.Designer.Plugin.ViewModel
 {
+    using Resources = Cognex.Designer.Plugin.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     public sealed class ProjectPluginsEditorViewModel : PluginSelectorViewModel
     {
         private readonly IStartupInfo _startupInfo;
