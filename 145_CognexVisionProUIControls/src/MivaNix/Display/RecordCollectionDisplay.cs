@@ -84,5 +84,14 @@ namespace MivaNix.Display
 			get { return _rbbtDisplayBase != null && Inner.StatusBarEnabled; }
 			set { if (_rbbtDisplayBase != null) Inner.StatusBarEnabled = value; }
 		}
+
+		/// <summary> When the display draws (see <see cref="DisplayRenderModeConstants"/>). </summary>
+		public DisplayRenderModeConstants RenderMode { get; set; }
+
+		/// <summary> Whether the back colour follows the subject shown. </summary>
+		public bool AnchorBackColorWithSubject { get; set; }
+
+		/// <summary> The strength of the default back colour's gradient. </summary>
+		public double DefaultBackColorGradientBrush { get; set; }
 	}
 }

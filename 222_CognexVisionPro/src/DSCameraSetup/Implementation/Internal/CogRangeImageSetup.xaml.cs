@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Cognex.VisionPro.DSCameraSetup.Implementation.ViewModel;
 
 namespace Cognex.VisionPro.DSCameraSetup.Implementation.Internal
 {
