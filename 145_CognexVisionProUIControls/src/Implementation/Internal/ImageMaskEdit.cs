@@ -12,7 +12,8 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 	/// <summary>
 	/// Edits an 8-bit mask over an image (the control of ImageMaskEditorForm; no part held it, written on the model
 	/// of 222's CogImageMaskEditV2): the image is shown with the mask's "don't care" pixels (value 0) painted red at
-	/// half transparency over it, and the left mouse button paints the chosen value ("don't care" 0 or "care" 255)
+	/// half transparency over it (the values 1 to 254 in their colour, blue until SetMaskColor sets it, at half
+	/// transparency too: the colour's alpha is not read), and the left mouse button paints the chosen value ("don't care" 0 or "care" 255)
 	/// with a square brush; Fill sets the whole mask to it. The mask's pixel (0, 0) lies on the image's pixel
 	/// (X offset, Y offset).
 	/// </summary>
@@ -24,6 +25,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 		private readonly NumericUpDown mBrush = new NumericUpDown();
 		private readonly Button mFill = new Button();
 		private readonly ToolTip mToolTips = new ToolTip();
+		private readonly Color[] mColors = new Color[256];
 		private IImage mImage;
 		private Image8Grey mMask;
 		private int mOffsetX, mOffsetY;
@@ -31,6 +33,9 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
 		public ImageMaskEdit()
 		{
+			for (int i = 0; i < 256; i++)
+				mColors[i] = Color.Blue;
+			mColors[0] = Color.Red;
 			mValue.DropDownStyle = ComboBoxStyle.DropDownList;
 			mValue.Items.Add(Resources.RkImageMaskDontCarePixel);
 			mValue.Items.Add(Resources.RkImageMaskCarePixel);
@@ -84,6 +89,13 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			Redraw();
 		}
 
+		/// <summary>The colour the mask value is shown in.</summary>
+		public void SetMaskColor(byte value, Color32 color)
+		{
+			mColors[value] = Color.FromArgb(color.R, color.G, color.B);
+			Redraw();
+		}
+
 		/// <summary>Before the mask is applied: a stroke in progress ends, so the mask read is the one shown.</summary>
 		public void OnApplying()
 		{
@@ -127,7 +139,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			Redraw();
 		}
 
-		/// <summary>The image with the mask's "don't care" pixels blended red over it.</summary>
+		/// <summary>The image with the mask's colours blended over it (value 255 is not drawn).</summary>
 		private void Redraw()
 		{
 			System.Drawing.Image old = mView.Image;
@@ -149,10 +161,10 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 					for (int mx = 0; mx < mMask.Width; mx++)
 					{
 						int x = mx + mOffsetX, y = my + mOffsetY;
-						if (x < 0 || y < 0 || x >= bitmap.Width || y >= bitmap.Height || mMask.GetPixel(mx, my) != 0)
+						if (x < 0 || y < 0 || x >= bitmap.Width || y >= bitmap.Height || mMask.GetPixel(mx, my) == 255)
 							continue;
-						Color under = Color.FromArgb(pixels[y * bitmap.Width + x]);
-						pixels[y * bitmap.Width + x] = Color.FromArgb(255, (under.R + 255) / 2, under.G / 2, under.B / 2).ToArgb();
+						Color under = Color.FromArgb(pixels[y * bitmap.Width + x]), over = mColors[mMask.GetPixel(mx, my)];
+						pixels[y * bitmap.Width + x] = Color.FromArgb(255, (under.R + over.R) / 2, (under.G + over.G) / 2, (under.B + over.B) / 2).ToArgb();
 					}
 				Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
 				bitmap.UnlockBits(data);

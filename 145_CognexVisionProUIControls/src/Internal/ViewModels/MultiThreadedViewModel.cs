@@ -24,7 +24,12 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
         public bool SubjectInUse
         {
             get { return _subjectInUse; }
-            set { SetBackingField(ref _subjectInUse, value); }
+            set { if (SetBackingField(ref _subjectInUse, value)) UpdateSubjectInUseForComponents(); }
+        }
+
+        /// <summary>Passes a change of SubjectInUse on to the view model's component view models (the tool edits' tabs and editors override it).</summary>
+        protected virtual void UpdateSubjectInUseForComponents()
+        {
         }
 
         /// <summary>Runs action on CurrentDispatcher's thread and waits for it.</summary>
