@@ -14,7 +14,7 @@ namespace Cognex.VisionPro3D
     /// and its tilt, rotation, normal and offset.
     /// </summary>
     [Serializable()]
-    public class Cog3DRangeImagePlaneEstimatorResult : CogSerializableObjectBase, IDisposable
+    public partial class Cog3DRangeImagePlaneEstimatorResult : CogSerializableObjectBase, IDisposable
     {
         [NonSerialized()]
         private bool mIsDisposed;

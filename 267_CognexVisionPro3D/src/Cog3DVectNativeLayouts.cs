@@ -32,6 +32,20 @@ namespace Cognex.VisionPro3D
         public double Start, End;
     }
 
+    // The engine's cross-section, region set and difference-measure result layouts that the cross-section area
+    // operators' ExecuteMeasureArea takes pointers to: opaque here (no engine fills them).
+    public struct c3img_crossSectionConst
+    {
+    }
+
+    public struct cmath_shapeRegionSet
+    {
+    }
+
+    public struct c3ip_crossSectionDiffMeasureResult
+    {
+    }
+
     internal static class Module1
     {
         internal static unsafe void fwd(cc3DResiduals* pOut, double max, double rms)

@@ -5,7 +5,6 @@ using Cognex.VisionPro.Display;
 using Cognex.VisionPro.Exceptions;
 using Cognex.VisionPro.Implementation;
 using System.Runtime.Serialization;
-using Cognex.VisionPro3D.Internal;
 
 namespace Cognex.VisionPro3D
 {

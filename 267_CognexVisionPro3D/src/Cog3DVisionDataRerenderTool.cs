@@ -691,7 +691,7 @@ namespace Cognex.VisionPro3D
             CacheLastRunDataFinal();
 
             OnChanged(Cog3DVisionDataRerenderTool.SfResult);
-            return CogToolResultConstants.Accepted;
+            return CogToolResultConstants.Accept;
         }
 
         /// <summary>
@@ -938,6 +938,51 @@ namespace Cognex.VisionPro3D
         {
             // Any change in the input affects only the current record (bit 1).
             OnChanged(1L);
+        }
+
+        // The run params are followed: the destination rectangle is rebuilt when the XY limits change, and a dragged
+        // rectangle writes its limits back.
+        [NonSerialized]
+        private bool mWritingXYBounds;
+
+        private void OnRunParamsChanged(object sender, CogChangedEventArgs e)
+        {
+            const long limits = Cog3DVisionDataRerender.SfOutputImageXMin | Cog3DVisionDataRerender.SfOutputImageXMax
+                | Cog3DVisionDataRerender.SfOutputImageYMin | Cog3DVisionDataRerender.SfOutputImageYMax;
+            if ((e.StateFlags & limits) != 0 && !mWritingXYBounds)
+            {
+                if (mXYBounds != null)
+                    mXYBounds.Changed -= new CogChangedEventHandler(OnXYBoundsChanged);
+                mXYBounds = null;
+                SetupXYBounds();
+            }
+            OnChanged(SfRunParams | 1L);
+        }
+
+        private void OnXYBoundsChanged(object sender, CogChangedEventArgs e)
+        {
+            CogRectangle bounds = sender as CogRectangle;
+            if (bounds == null || mRunParams == null)
+                return;
+            double xMin, xMax, yMin, yMax;
+            Cog3DVisionDataToolSupport.GetLimits(bounds, out xMin, out xMax, out yMin, out yMax);
+            mWritingXYBounds = true;
+            try
+            {
+                mRunParams.OutputImageXMin = xMin;
+                mRunParams.OutputImageXMax = xMax;
+                mRunParams.OutputImageYMin = yMin;
+                mRunParams.OutputImageYMax = yMax;
+            }
+            finally
+            {
+                mWritingXYBounds = false;
+            }
+        }
+
+        private static void StripImagesFromVisionDataContainer(PellaRioDataContainer container)
+        {
+            Cog3DVisionDataToolSupport.StripImages(container);
         }
     }
 }

@@ -942,6 +942,98 @@ public Cog3DVisionDataStitchLastRunRecordDiagConstants LastRunRecordDiagEnable
       return (true);
     }
 
+    // The run params are followed (the destination rectangle is rebuilt when the XY limits change, and a dragged
+    // rectangle writes its limits back); the input is sorted into range (and grey) images with their keys.
+    [NonSerialized]
+    private bool mWritingXYBounds;
+
+    private void OnRunParamsChanged(object sender, CogChangedEventArgs e)
+    {
+      const long limits = Cog3DVisionDataStitch.SfOutputImageXMin | Cog3DVisionDataStitch.SfOutputImageXMax
+        | Cog3DVisionDataStitch.SfOutputImageYMin | Cog3DVisionDataStitch.SfOutputImageYMax;
+      // A rectangle the user drags is kept while its own limits are written back.
+      if ((e.StateFlags & limits) != 0 && !mWritingXYBounds)
+      {
+        if (mXYBounds != null)
+          mXYBounds.Changed -= new CogChangedEventHandler(OnXYBoundsChanged);
+        mXYBounds = null;
+        SetupXYBounds();
+      }
+      OnChanged(SfRunParams | 1L);
+    }
+
+    private void OnXYBoundsChanged(object sender, CogChangedEventArgs e)
+    {
+      CogRectangle bounds = sender as CogRectangle;
+      if (bounds == null || mRunParams == null)
+        return;
+      double xMin, xMax, yMin, yMax;
+      Cog3DVisionDataToolSupport.GetLimits(bounds, out xMin, out xMax, out yMin, out yMax);
+      mWritingXYBounds = true;
+      try
+      {
+        mRunParams.OutputImageXMin = xMin;
+        mRunParams.OutputImageXMax = xMax;
+        mRunParams.OutputImageYMin = yMin;
+        mRunParams.OutputImageYMax = yMax;
+      }
+      finally
+      {
+        mWritingXYBounds = false;
+      }
+    }
+
+    /// <summary>The range images of a container of range images, with their keys (null entries left out).</summary>
+    private void GetMostlyRangeImages(PellaRioDataContainer container, out CogImage16Range[] rangeImages, out string[] identifiers)
+    {
+      List<CogImage16Range> ranges = new List<CogImage16Range>();
+      List<string> ids = new List<string>();
+      for (int i = 0; i < container.Count; i++)
+      {
+        CogImage16Range range = container[i] as CogImage16Range;
+        if (range == null)
+          continue;
+        ranges.Add(range);
+        ids.Add(container.GetKey(i));
+      }
+      rangeImages = ranges.ToArray();
+      identifiers = ids.ToArray();
+    }
+
+    /// <summary>The range and grey images of a container of range/grey pairs, with the pairs' keys (null entries left out; a pair may lack either image).</summary>
+    private void GetMostlyRangeGreyImagePairs(PellaRioDataContainer container, out CogImage16Range[] rangeImages, out CogImage16Grey[] greyImages,
+      out string[] identifiers)
+    {
+      List<CogImage16Range> ranges = new List<CogImage16Range>();
+      List<CogImage16Grey> greys = new List<CogImage16Grey>();
+      List<string> ids = new List<string>();
+      for (int i = 0; i < container.Count; i++)
+      {
+        PellaRioDataContainer pair = container[i] as PellaRioDataContainer;
+        if (pair == null)
+          continue;
+        CogImage16Range range = null;
+        CogImage16Grey grey = null;
+        foreach (IPellaRioData element in pair.Values)
+        {
+          if (element is CogImage16Range) range = (CogImage16Range)element;
+          else if (element is CogImage16Grey) grey = (CogImage16Grey)element;
+        }
+        ranges.Add(range);
+        greys.Add(grey);
+        ids.Add(container.GetKey(i));
+      }
+      rangeImages = ranges.ToArray();
+      greyImages = greys.ToArray();
+      identifiers = ids.ToArray();
+    }
+
+    private static void StripImagesFromVisionDataContainer(PellaRioDataContainer container)
+    {
+      Cog3DVisionDataToolSupport.StripImages(container);
+    }
+  
+
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

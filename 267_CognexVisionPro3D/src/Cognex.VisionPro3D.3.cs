@@ -443,6 +443,8 @@ namespace Cognex.VisionPro3D
         Region = 2,
         InputImageMask = 4,
         Points = 8,
+        // The mask overlay the plane estimator tool records (no source gives its value: the next free bit).
+        Results = 16,
         All = -1,
     }
 
@@ -468,6 +470,8 @@ namespace Cognex.VisionPro3D
         Region = 4,
         InputImageMask = 8,
         Points = 16,
+        // The input image the plane estimator tool records by default (no source gives its value: the next free bit).
+        InputImage = 32,
         All = -1,
     }
 

@@ -15,6 +15,21 @@ namespace Cognex.VisionPro3D
 		}
 	}
 
+	// The area operators' name of the same conversion: a transform as a linear one they keep.
+	internal static class CogTransform2DLinearHelper
+	{
+		internal static CogTransform2DLinear ToCache(ICogTransform2D transform)
+		{
+			return Cog3DRangeImageCrossSectionSupport.dse(transform);
+		}
+	}
+
+	// The decimals the point area result's tip texts show: two, as the area operator's own point tip texts round.
+	internal static class Cog3DCsqResources
+	{
+		internal const int decimalPlaceToDisplay = 2;
+	}
+
 	internal static class Cog3DRangeImageCrossSectionOutputCalculationBase
 	{
 		internal static CogTransform2DLinear CogAffineTransformToCogLinearTransform(ICogTransform2D transform)

@@ -34,11 +34,11 @@ namespace Cognex.VisionPro3D
 		/// <summary>
 		/// Measures the heights of rangeImage's pixels inside region (the whole image where it is null) and
 		/// outside mask, against plane (in the image's selected 3D space); a visible pixel is used where use
-		/// accepts its height.
+		/// accepts its height; the used pixels' points are added to usedPoints where it is given (the plane estimator).
 		/// </summary>
 		internal static Cog3DRangeImageHeightMeasurement Measure(CogImage16Range rangeImage, ICogRegion region, Cog3DPlane plane,
 			Cog3DPlaneSideConstants planeSide, CogImage8Grey mask, int maskOffsetX, int maskOffsetY, bool computeDiagImage,
-			Func<double, bool> use)
+			Func<double, bool> use, List<Cog3DVect3> usedPoints = null)
 		{
 			if (rangeImage == null) throw new ArgumentNullException("rangeImage");
 			if (plane == null) throw new ArgumentNullException("plane");
@@ -95,6 +95,8 @@ namespace Cognex.VisionPro3D
 						continue;
 					m.NumUsedPixels++;
 					heights.Add(h);
+					if (usedPoints != null)
+						usedPoints.Add(p);
 					if (m.UsedPixelsImage != null)
 						m.UsedPixelsImage.SetPixel(x - x0, y - y0, 255);
 				}

@@ -78,6 +78,10 @@ namespace Cognex.VisionPro
         None = -1,
 
         /// <summary>A colour that none of the named constants gives: pickers offer it for a colour of the user's choice.</summary>
-        Custom = -2
+        Custom = -2,
+
+        // The colour 267's plane estimator gives its mask graphic (no source gives it): the graphic's own colours
+        // are used rather than one given colour. Next free value below Custom.
+        Automatic = -3
     };
 }

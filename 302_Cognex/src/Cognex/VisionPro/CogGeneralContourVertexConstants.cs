@@ -47,5 +47,8 @@ namespace Cognex.VisionPro
         // a Line start vertex continues the line from the segment before it, i.e. is connected to it.
         None = FlagNone,
         Line = Connected,
+        // 267's cross-section area operator opens its reference contour with a Start vertex (no source gives it):
+        // a vertex that begins a chain is not connected to the segment before it.
+        Start = FlagNone,
     }
 }

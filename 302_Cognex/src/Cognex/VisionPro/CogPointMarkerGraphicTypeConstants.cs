@@ -42,5 +42,10 @@ namespace Cognex.VisionPro
         [CogDocSummary("Displays a line segment with its center at the X,Y coordinates of the point marker.")]
         CenteredLineSegment = 6,
 
+        // Types 374's corner finder (Plus) and 403's graphic handler (CrossLine) draw (no source gives their values:
+        // the next free numbers).
+        Plus = 7,
+        CrossLine = 8,
+
 	}
 }

@@ -256,7 +256,12 @@ namespace Cognex.VisionPro
         /// </summary>
         [CogDocSummaryAttribute("In this mode, the shape will act as a conglomerate of shapes with many different colors, line styles, etc. Graphics properties of the composite are not propagated to the sub-shapes.")]
         [CogDocRemarksAttribute("<include file='CognexCore.merged.xml' path='//enum[@name=\"CogCompositeShapeCompositionModeConstants\"]/constant[@name=\"cogCompositeShapeCompositionModeFreeform\"]/CONTENT' />")]
-        Freeform = 1
+        Freeform = 1,
+
+        // Modes 267's plane estimator (Subset) and cross-section area operator (Union) set (no source gives their
+        // values: the next free numbers).
+        Subset = 2,
+        Union = 3
     }
 
     /// <summary>

@@ -112,6 +112,17 @@ namespace Cognex.VisionPro
             return names;
         }
 
+        /// <summary>Gives the space spaceName a new transform from it into its parent (copied when copyTransform).</summary>
+        public void ChangeTransform(string spaceName, ICogTransform2D newTransform, bool copyTransform)
+        {
+            if (newTransform == null) throw new ArgumentNullException(nameof(newTransform));
+            string full = ResolvePartialName(spaceName);
+            if (full == Root) throw new ArgumentException("The root space has no transform to change.", nameof(spaceName));
+            _spaces[full].ParentFromThis = copyTransform ? newTransform.CopyBase() : newTransform;
+            OnChanged(0);
+            TransformChanged?.Invoke(this, new CogTransformChangedEventArgs(full));
+        }
+
         [field: NonSerialized] public event CogSpaceAddedEventHandler SpaceAdded;
         [field: NonSerialized] public event CogTreeAddedEventHandler TreeAdded;
         [field: NonSerialized] public event CogNameChangedEventHandler NameChanged;

@@ -17,6 +17,7 @@ namespace Cognex.VisionPro
         public const long SfSegmentCount = 8589934592L;
 
         private readonly List<CogShapeBase> mSegments = new List<CogShapeBase>();
+        private CogGeneralContourDOFConstants mGraphicDOFEnable = CogGeneralContourDOFConstants.All;
 
         public CogGeneralContour() { }
 
@@ -24,6 +25,19 @@ namespace Cognex.VisionPro
         public CogGeneralContour(CogGeneralContour other) : base(other)
         {
             foreach (CogShapeBase s in other.mSegments) mSegments.Add((CogShapeBase)s.Clone());
+            mGraphicDOFEnable = other.mGraphicDOFEnable;
+        }
+
+        public CogGeneralContourDOFConstants GraphicDOFEnable
+        {
+            get { return mGraphicDOFEnable; }
+            set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
+        }
+
+        /// <summary>A copy mapped through the transform (see Map).</summary>
+        public CogGeneralContour MapLinear(CogTransform2DLinear transform, CogCopyShapeConstants copyFlags)
+        {
+            return (CogGeneralContour)Map(transform, copyFlags);
         }
 
         public int SegmentCount { get { return mSegments.Count; } }

@@ -15,10 +15,14 @@ namespace Cognex.VisionPro
         public const long SfY = 17179869184L;
         public const long SfRotation = 34359738368L;
         public const long SfSizeInScreenPixels = 68719476736L;
+        public const long SfChildren = 131072L;
+        public const long SfGraphicType = 137438953472L;
 
         private double mX, mY, mRotation;
         private int mSizeInScreenPixels = 10;
         private CogPointMarkerDOFConstants mGraphicDOFEnable = CogPointMarkerDOFConstants.All;
+        private CogPointMarkerGraphicTypeConstants mGraphicType = CogPointMarkerGraphicTypeConstants.Cross;
+        private CogGraphicChildren mChildren;
 
         public CogPointMarker() { }
 
@@ -27,6 +31,8 @@ namespace Cognex.VisionPro
         {
             mX = other.mX; mY = other.mY; mRotation = other.mRotation;
             mSizeInScreenPixels = other.mSizeInScreenPixels; mGraphicDOFEnable = other.mGraphicDOFEnable;
+            mGraphicType = other.mGraphicType;
+            if (other.mChildren != null) mChildren = new CogGraphicChildren(other.mChildren);
         }
 
         public double X { get { return mX; } set { if (value == mX) return; mX = value; OnChanged(SfX); } }
@@ -44,6 +50,16 @@ namespace Cognex.VisionPro
             get { return mGraphicDOFEnable; }
             set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
         }
+
+        /// <summary>The mark drawn at the point (a cross at first).</summary>
+        public CogPointMarkerGraphicTypeConstants GraphicType
+        {
+            get { return mGraphicType; }
+            set { if (value == mGraphicType) return; mGraphicType = value; OnChanged(SfGraphicType); }
+        }
+
+        /// <summary>The graphics drawn with the marker (a neighbourhood box around it, say); made when first asked for.</summary>
+        public CogGraphicChildren Children { get { return mChildren ?? (mChildren = new CogGraphicChildren()); } }
 
         public override double DistanceToPoint(double x, double y)
         {

@@ -20,6 +20,8 @@ namespace Cognex.VisionPro
         public const long SfArea = 0x80000000000L;
         private const long Geometry = SfGetVertexX | SfGetVertexY | SfPerimeter | SfArea;
 
+        private CogPolygonDOFConstants mGraphicDOFEnable = CogPolygonDOFConstants.All;
+
         private readonly List<KeyValuePair<double, double>> mVertices = new List<KeyValuePair<double, double>>();
 
         public CogPolygon() { }
@@ -28,6 +30,13 @@ namespace Cognex.VisionPro
         public CogPolygon(CogPolygon other) : base(other)
         {
             mVertices.AddRange(other.mVertices);
+            mGraphicDOFEnable = other.mGraphicDOFEnable;
+        }
+
+        public CogPolygonDOFConstants GraphicDOFEnable
+        {
+            get { return mGraphicDOFEnable; }
+            set { if (value == mGraphicDOFEnable) return; mGraphicDOFEnable = value; OnChanged(SfGraphicDOFEnable); }
         }
 
         public int NumVertices => mVertices.Count;
