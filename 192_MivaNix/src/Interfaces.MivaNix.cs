@@ -11,6 +11,7 @@ namespace MivaNix
 
     public interface IGraphic : IChangedEvent
     {
+        int LineWidthInScreenPixels { get; set; }
     }
 
     public interface IGraphicHighlight
@@ -23,6 +24,8 @@ namespace MivaNix
     public interface IGraphicInteractive : Cognex.Rbbt.IObject, IGraphic
     {
         bool Interactive { get; set; }
+
+        bool Selected { get; set; }
 
         GraphicDOFConstants GraphicDOFEnableBase { get; set; }
 
@@ -54,6 +57,8 @@ namespace MivaNix
         string SelectedSpaceName { get; }
 
         ITransform2D GetTransform(string toSpaceName, string fromSpaceName);
+
+        IImage CopyBase(ImageCopyModeConstants copyMode);
     }
 
     public interface IImage16GreyData

@@ -11,6 +11,23 @@ namespace MivaNix.Display
 	/// </summary>
 	public abstract class DisplayControlBase : UserControl
 	{
+		/// <summary> Draws a record (its image and graphics) into a new bitmap of width by height pixels. </summary>
+		public static System.Drawing.Image CreateRecordBitmap(MivaNix.Record record, int width, int height)
+		{
+			IntPtr hBitmap = Private.RbbtDisplayStatics.CreateRecordBitmap(record, width, height);
+			try
+			{
+				return System.Drawing.Image.FromHbitmap(hBitmap);
+			}
+			finally
+			{
+				DeleteObject(hBitmap);
+			}
+		}
+
+		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
+
 		/// <summary> The private display object; null in design mode. </summary>
 		protected Private.RbbtDisplayBase _rbbtDisplayBase;
 

@@ -80,6 +80,15 @@ namespace MivaNix.SmartLine
         public const long SfSelectedTrainingData = 1 << 19;
         public const long SfVerificationResults = 1 << 20;
 
+        /// <summary> The mask editor form's names of the state flags above. </summary>
+        public new static class ChangedStateFlags
+        {
+            public const long InputImage = SfInputImage;
+            public const long InputImageMask = SfInputImageMask;
+            public const long InputImageMaskOffsetX = SfInputImageMaskOffsetX;
+            public const long InputImageMaskOffsetY = SfInputImageMaskOffsetY;
+        }
+
         /// <summary>
         /// P/Invoke declarations for the native library. Without an EntryPoint, DllImport binds
         /// each declaration to the export of the same name, so these method names must match the

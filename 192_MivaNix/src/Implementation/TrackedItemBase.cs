@@ -21,5 +21,11 @@ namespace MivaNix.Implementation
 
         /// <summary> Occurs before the name changes; a handler can cancel the change. </summary>
         public abstract event EventHandler<CancelChangingStringEventArgs> NameChanging;
+
+        /// <summary> The state flag of a change of name (bit 0, as the line-max mask form reads it). </summary>
+        public static class ChangedStateFlags
+        {
+            public const long Name = 1L;
+        }
     }
 }

@@ -89,6 +89,12 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			Redraw();
 		}
 
+		public void GetXyOffsets(out int x, out int y)
+		{
+			x = mOffsetX;
+			y = mOffsetY;
+		}
+
 		/// <summary>The colour the mask value is shown in.</summary>
 		public void SetMaskColor(byte value, Color32 color)
 		{

@@ -10,7 +10,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
     /// </summary>
     public class MultiThreadedViewModel : NotifyObject, IMultiThreadedViewModel
     {
-        private bool _subjectInUse;
+        protected bool _subjectInUse;
 
         public MultiThreadedViewModel()
         {

@@ -64,7 +64,7 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.Converters {
     }
 
     public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture) {
-      throw new NotImplementedException();
+      throw new System.NotImplementedException();
     }
   }
 }
