@@ -2,7 +2,7 @@
 
 using System;
 using Cognex.VisionPro;
-using Implementation = Cognex.VisionPro.Implementation;
+using VisionProImplementation = Cognex.VisionPro.Implementation;
 
 namespace Cognex.VisionPro3D
 {
@@ -37,20 +37,20 @@ namespace Cognex.VisionPro3D
 		/// One shared formatter shows every bound result text box to six significant digits, so
 		/// those fields match the "g6" text written in SetupResultTab.
 		/// </summary>
-		private readonly Implementation.Internal.ICogControlValueConverter mDoubleToStringFormatter = new DoubleToStringFormatter();
+		private readonly VisionProImplementation.Internal.ICogControlValueConverter mDoubleToStringFormatter = new DoubleToStringFormatter();
 
 		/// <summary>
 		/// Cached so UpdateCachedRunParams can detach from the old run params when the tool swaps
 		/// them. Otherwise a replaced run-params object would keep driving this control.
 		/// </summary>
 		private Cog3DRangeImagePlaneEstimator mRunParams;
-		private Implementation.CogSelectorBinding mPointsSelectorBinding;
+		private VisionProImplementation.CogSelectorBinding mPointsSelectorBinding;
 		private CogPointsWrapper mPointsWrapper;
 		/// <summary>
 		/// Every gate made by CreateGate is stored here so it can be re-pointed at a new Subject in
 		/// InitializeFromSubject and disposed in Dispose.
 		/// </summary>
-		private readonly System.Collections.Generic.List<Implementation.Internal.ICogGate> mGates = new System.Collections.Generic.List<Implementation.Internal.ICogGate>();
+		private readonly System.Collections.Generic.List<VisionProImplementation.Internal.ICogGate> mGates = new System.Collections.Generic.List<VisionProImplementation.Internal.ICogGate>();
 
 		/// <summary>
 		/// Extra per-subject setup hooks in here, such as the region editor in InitializeRegion. It
@@ -161,7 +161,7 @@ namespace Cognex.VisionPro3D
 
 			// Each gate was created with the Subject known at construction time, so it is
 			// re-pointed here to follow subject changes.
-			foreach (Implementation.Internal.ICogGate gate in mGates)
+			foreach (VisionProImplementation.Internal.ICogGate gate in mGates)
 			{
 				gate.Subject = Subject;
 			}
@@ -736,12 +736,12 @@ namespace Cognex.VisionPro3D
 				};
 		}
 
-		private Implementation.Internal.ICogGate CreateGate(params string[] path)
+		private VisionProImplementation.Internal.ICogGate CreateGate(params string[] path)
 		{
 			AssertSafe();
 			// The gate starts from whatever Subject is current at creation, usually null in the
 			// constructor. InitializeFromSubject updates it later.
-			var gate = new Implementation.Internal.CogGate(this, Subject, path);
+			var gate = new VisionProImplementation.Internal.CogGate(this, Subject, path);
 			mGates.Add(gate);
 			return gate;
 		}
@@ -868,7 +868,7 @@ namespace Cognex.VisionPro3D
 		/// Binds one row of the grid to one sample point. The index is fixed at creation, so
 		/// reordering points means rebuilding rows.
 		/// </summary>
-		private class CogPoint : Implementation.CogChangedEventBase, System.ComponentModel.INotifyPropertyChanged
+		private class CogPoint : VisionProImplementation.CogChangedEventBase, System.ComponentModel.INotifyPropertyChanged
 		{
 			private const long Sf0 = 1;
 			public const long SfPointX = Sf0;
@@ -908,7 +908,7 @@ namespace Cognex.VisionPro3D
 			{
 				// Events raised inside this block are held back until it ends, so the X and Y
 				// updates go out together.
-				using (new Implementation.CogChangedEventSuspender(this))
+				using (new VisionProImplementation.CogChangedEventSuspender(this))
 				{
 					if (((stateFlags & SfEstimatorPointX) != 0) && (PointX != _cachedPointX))
 					{
@@ -1235,7 +1235,7 @@ namespace Cognex.VisionPro3D
 		}
 
 		// Edit grid that sizes its columns once, when the first rows arrive.
-		private class CogPointsGrid : Implementation.CogEditGrid
+		private class CogPointsGrid : VisionProImplementation.CogEditGrid
 		{
 			private bool mColumnsInitiallySized;
 
@@ -1246,7 +1246,7 @@ namespace Cognex.VisionPro3D
 
 			private void CogGridView_RowsAdded(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
 			{
-				Implementation.CogGridView gridView = (Implementation.CogGridView)sender;
+				VisionProImplementation.CogGridView gridView = (VisionProImplementation.CogGridView)sender;
 				if (mColumnsInitiallySized)
 					return;
 
@@ -1279,7 +1279,7 @@ namespace Cognex.VisionPro3D
 		/// Turns a raw numeric string into six significant digits: "3.14159265" shows as "3.14159".
 		/// ConvertBack passes the text through unchanged.
 		/// </summary>
-		private class DoubleToStringFormatter : Implementation.Internal.ICogControlValueConverter
+		private class DoubleToStringFormatter : VisionProImplementation.Internal.ICogControlValueConverter
 		{
 			public object Convert(object rawValue)
 			{
@@ -1326,8 +1326,8 @@ namespace Cognex.VisionPro3D
 			col0.CellTemplate.Style.SelectionForeColor = System.Drawing.SystemColors.ControlText;
 			col0.Frozen = true;
 
-			Implementation.CogGridViewCogNumericUpDownColumn[] cols =
-				{ new Implementation.CogGridViewCogNumericUpDownColumn(), new Implementation.CogGridViewCogNumericUpDownColumn() };
+			VisionProImplementation.CogGridViewCogNumericUpDownColumn[] cols =
+				{ new VisionProImplementation.CogGridViewCogNumericUpDownColumn(), new VisionProImplementation.CogGridViewCogNumericUpDownColumn() };
 			cols[0].HeaderText = LocalizeString("RkPointX");
 			cols[0].ToolTipText = LocalizeString("RkPointXTip");
 			cols[0].Path = "PointX";
@@ -1337,7 +1337,7 @@ namespace Cognex.VisionPro3D
 			cols[1].Path = "PointY";
 			cols[1].Width = 80;
 
-			foreach (Implementation.CogGridViewCogNumericUpDownColumn col in cols)
+			foreach (VisionProImplementation.CogGridViewCogNumericUpDownColumn col in cols)
 			{
 				col.ValueType = typeof(double);
 				// Coordinates stay editable while the tool runs; GridEnablement governs that
@@ -1377,11 +1377,11 @@ namespace Cognex.VisionPro3D
 
 			// Keeps grid row selection and display graphic selection in step through the shape IDs
 			// under Current.InputImage.Points.
-			mPointsSelectorBinding = new Implementation.CogSelectorBinding(
-				new Implementation.CogGraphicCollectionToIDSelectorAdapter(
+			mPointsSelectorBinding = new VisionProImplementation.CogSelectorBinding(
+				new VisionProImplementation.CogGraphicCollectionToIDSelectorAdapter(
 					this,
 					@"Current.InputImage.Points"),
-				new Implementation.CogDataGridViewToIDSelectorAdapter(gridView));
+				new VisionProImplementation.CogDataGridViewToIDSelectorAdapter(gridView));
 
 			// The grid is registered with extra handling switched off, because the gate above
 			// hands it its subject.
@@ -1459,7 +1459,7 @@ namespace Cognex.VisionPro3D
 			AssertSafe();
 
 			// Pending edits are committed first, so the swap reads the values the operator typed.
-			System.Windows.Forms.DataGridView grid = ((Implementation.CogEditGrid)sender).DataGridView;
+			System.Windows.Forms.DataGridView grid = ((VisionProImplementation.CogEditGrid)sender).DataGridView;
 
 			// Remember the original index, we are going to restore the selection to this value,
 			// after the selection wrecking software decides it wants to.
@@ -1523,7 +1523,7 @@ namespace Cognex.VisionPro3D
 		{
 			AssertSafe();
 
-			System.Windows.Forms.DataGridView grid = ((Implementation.CogEditGrid)sender).DataGridView;
+			System.Windows.Forms.DataGridView grid = ((VisionProImplementation.CogEditGrid)sender).DataGridView;
 
 			// Remember the original index, we are going to restore the selection to this value,
 			// after the selection wrecking software decides it wants to.
@@ -1600,7 +1600,7 @@ namespace Cognex.VisionPro3D
 			{
 				// Gates are disposed here so none keeps a hold on the subject after the control
 				// goes away.
-				foreach (Implementation.Internal.ICogGate gate in mGates)
+				foreach (VisionProImplementation.Internal.ICogGate gate in mGates)
 				{
 					gate.Dispose();
 				}

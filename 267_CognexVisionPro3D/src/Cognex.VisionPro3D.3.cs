@@ -350,6 +350,7 @@ namespace Cognex.VisionPro3D
         Circle = 64,
         Line = LineSegment,
         CircleGauge = Circle,
+        SingleArea = AreaResult,
         Position = Point,
         Position3D = Point,
     }
@@ -484,6 +485,7 @@ namespace Cognex.VisionPro3D
     public enum Cog3DRangeImagePlaneEstimatorZLookupMethodConstants : int
     {
         SinglePixel = 0,
+        Closest = SinglePixel,
         NeighborhoodMedian = 1,
         Neighborhood = 2,
     }

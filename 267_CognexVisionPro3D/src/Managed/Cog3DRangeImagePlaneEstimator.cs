@@ -30,6 +30,11 @@ namespace Cognex.VisionPro3D
 		public const long SfNumPoints = 512L;
 		public const long SfPointX = 1024L;
 		public const long SfPointY = 2048L;
+		// The flags of the settings 201's edit binds besides (the next free bits).
+		public const long SfTimeout = 4096L;
+		public const long SfTimeoutEnabled = 8192L;
+		public const long SfRobustFitParameters = 16384L;
+		public const long SfRegionMode = 32768L;
 
 		private Cog3DRangeImagePlaneEstimatorFitMethodConstants mFitMethod = Cog3DRangeImagePlaneEstimatorFitMethodConstants.Area;
 		private Cog3DRangeImagePlaneEstimatorZLookupMethodConstants mZLookupMethod = Cog3DRangeImagePlaneEstimatorZLookupMethodConstants.SinglePixel;
@@ -39,6 +44,10 @@ namespace Cognex.VisionPro3D
 		private int mInputImageMaskOffsetX, mInputImageMaskOffsetY;
 		private int mSelectedIndex = -1;
 		private readonly List<double> mPointsX = new List<double>(), mPointsY = new List<double>();
+		private double mTimeout = 1000.0;
+		private bool mTimeoutEnabled;
+		private Cog3DRobustFitParameters mRobustFitParameters = new Cog3DRobustFitParameters();
+		private CogRegionModeConstants mRegionMode = CogRegionModeConstants.PixelAlignedBoundingBoxAdjustMask;
 
 		public Cog3DRangeImagePlaneEstimator() { }
 
@@ -52,6 +61,8 @@ namespace Cognex.VisionPro3D
 			mInputImageMaskOffsetX = other.mInputImageMaskOffsetX; mInputImageMaskOffsetY = other.mInputImageMaskOffsetY;
 			mSelectedIndex = other.mSelectedIndex;
 			mPointsX.AddRange(other.mPointsX); mPointsY.AddRange(other.mPointsY);
+			mTimeout = other.mTimeout; mTimeoutEnabled = other.mTimeoutEnabled; mRegionMode = other.mRegionMode;
+			if (other.mRobustFitParameters != null) mRobustFitParameters = new Cog3DRobustFitParameters(other.mRobustFitParameters);
 		}
 
 		protected Cog3DRangeImagePlaneEstimator(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt) { }
@@ -105,6 +116,33 @@ namespace Cognex.VisionPro3D
 			set { if (value == mInputImageMaskOffsetY) return; mInputImageMaskOffsetY = value; OnChanged(SfInputImageMaskOffsetY); }
 		}
 
+		/// <summary>The longest a run may take, in milliseconds, where TimeoutEnabled.</summary>
+		public double Timeout
+		{
+			get { return mTimeout; }
+			set { if (value < 0) throw new ArgumentOutOfRangeException("value"); if (value == mTimeout) return; mTimeout = value; OnChanged(SfTimeout); }
+		}
+
+		public bool TimeoutEnabled
+		{
+			get { return mTimeoutEnabled; }
+			set { if (value == mTimeoutEnabled) return; mTimeoutEnabled = value; OnChanged(SfTimeoutEnabled); }
+		}
+
+		/// <summary>How the points are fitted: all of them, or the inliers of adaptive RANSAC.</summary>
+		public Cog3DRobustFitParameters RobustFitParameters
+		{
+			get { return mRobustFitParameters; }
+			set { if ((object)value == (object)mRobustFitParameters) return; mRobustFitParameters = value; OnChanged(SfRobustFitParameters); }
+		}
+
+		/// <summary>PixelAlignedBoundingBox fits the Area method over the whole pixel-aligned box of the region.</summary>
+		public CogRegionModeConstants RegionMode
+		{
+			get { return mRegionMode; }
+			set { if (value == mRegionMode) return; mRegionMode = value; OnChanged(SfRegionMode); }
+		}
+
 		/// <summary>The point the user has selected (-1 for none).</summary>
 		public int SelectedIndex
 		{
@@ -125,6 +163,9 @@ namespace Cognex.VisionPro3D
 			mPointsX[index] = x; mPointsY[index] = y;
 			if (flags != 0) OnChanged(flags);
 		}
+
+		public void SetPointX(int index, double x) { SetPoint(index, x, GetPointY(index)); }
+		public void SetPointY(int index, double y) { SetPoint(index, GetPointX(index), y); }
 
 		public void AddPoint(double x, double y)
 		{
@@ -148,6 +189,7 @@ namespace Cognex.VisionPro3D
 			CogImage16Range rangeImage = inputImage as CogImage16Range;
 			if (rangeImage == null) throw new ArgumentException("The plane estimator needs a range image.", "inputImage");
 			if (!rangeImage.Allocated) throw new ArgumentException("The range image is not allocated.", "inputImage");
+			DateTime start = DateTime.UtcNow;
 			ICog3DTransform selectedFromPixel = rangeImage.GetTransform3D(".", "#");
 			List<Cog3DVect3> points = new List<Cog3DVect3>();
 			if (mFitMethod == Cog3DRangeImagePlaneEstimatorFitMethodConstants.Points)
@@ -163,13 +205,72 @@ namespace Cognex.VisionPro3D
 			}
 			else
 			{
+				if (region != null && mRegionMode == CogRegionModeConstants.PixelAlignedBoundingBox)
+				{
+					CogRectangle box = region.Map(rangeImage.GetTransform("#", region.SelectedSpaceName), CogCopyShapeConstants.GeometryOnly).EnclosingRectangle(CogCopyShapeConstants.GeometryOnly);
+					box.SetXYWidthHeight(Math.Floor(box.X), Math.Floor(box.Y), Math.Ceiling(box.X + box.Width) - Math.Floor(box.X), Math.Ceiling(box.Y + box.Height) - Math.Floor(box.Y));
+					box.SelectedSpaceName = "#";
+					region = box;
+				}
 				Cog3DRangeImageHeightMeasurement.Measure(rangeImage, region, new Cog3DPlane(), Cog3DPlaneSideConstants.IncreasingPlaneNormal,
 					mInputImageMask, mInputImageMaskOffsetX, mInputImageMaskOffsetY, false, h => true, points);
 			}
 			Cog3DVect3 pixelZ = selectedFromPixel.MapPoint(new Cog3DVect3(0, 0, 1)) - selectedFromPixel.MapPoint(new Cog3DVect3(0, 0, 0));
+			CheckTimeout(start);
+			if (mRobustFitParameters != null && mRobustFitParameters.RobustFitTechnique == Cog3DRobustFitTechniqueConstants.AdaptiveRANSAC)
+				points = RansacInliers(points, start);
 			double rms;
 			Cog3DPlane plane = FitPlane(points, pixelZ * (mPlaneDirection == Cog3DRangeImagePlaneEstimatorPlaneDirectionConstants.NegativePixelSpaceZ ? -1.0 : 1.0), out rms);
 			return new Cog3DRangeImagePlaneEstimatorResult(plane, points.Count, rms);
+		}
+
+		private void CheckTimeout(DateTime start)
+		{
+			if (mTimeoutEnabled && (DateTime.UtcNow - start).TotalMilliseconds > mTimeout)
+				throw new Cognex.VisionPro.Exceptions.CogTimeoutExpiredException("The plane estimator took longer than its timeout.");
+		}
+
+		/// <summary>
+		/// Adaptive RANSAC: planes through three points drawn at random (a fixed seed, so runs repeat); the one with the
+		/// most points within DistanceThreshold wins. The number of draws is the one that reaches Assurance for the
+		/// worst-case share of outliers, lowered as better planes show a smaller share; the fit is then made over the
+		/// winner's inliers (over all points where no plane has three).
+		/// </summary>
+		private List<Cog3DVect3> RansacInliers(List<Cog3DVect3> points, DateTime start)
+		{
+			if (points.Count < 3) return points;
+			Cog3DRobustFitParameters p = mRobustFitParameters;
+			double trials = DrawsNeeded(1 - p.WorstCaseProportionOutliers, p.Assurance);
+			Random random = new Random(0);
+			List<Cog3DVect3> best = null;
+			for (int t = 0; t < trials; t++)
+			{
+				CheckTimeout(start);
+				int i = random.Next(points.Count), j = random.Next(points.Count - 1), k = random.Next(points.Count - 2);
+				if (j >= i) j++;
+				if (k >= Math.Min(i, j)) k++;
+				if (k >= Math.Max(i, j)) k++;
+				Cog3DVect3 a = points[i], u = points[j] - a, v = points[k] - a;
+				Cog3DVect3 n = new Cog3DVect3(u.Y * v.Z - u.Z * v.Y, u.Z * v.X - u.X * v.Z, u.X * v.Y - u.Y * v.X);
+				double length = Math.Sqrt(n.X * n.X + n.Y * n.Y + n.Z * n.Z);
+				if (length == 0) continue;
+				List<Cog3DVect3> inliers = new List<Cog3DVect3>();
+				foreach (Cog3DVect3 q in points)
+					if (Math.Abs(n.X * (q.X - a.X) + n.Y * (q.Y - a.Y) + n.Z * (q.Z - a.Z)) / length <= p.DistanceThreshold) inliers.Add(q);
+				if (best != null && inliers.Count <= best.Count) continue;
+				best = inliers;
+				trials = Math.Min(trials, DrawsNeeded((double)best.Count / points.Count, p.Assurance));
+			}
+			return best != null && best.Count >= 3 ? best : points;
+		}
+
+		/// <summary>The draws of three points that find one of inliers only with the given assurance (1 where all are inliers).</summary>
+		private static double DrawsNeeded(double inlierShare, double assurance)
+		{
+			double allInliers = Math.Pow(inlierShare, 3);
+			if (allInliers >= 1) return 1;
+			if (allInliers <= 0) return 100000;
+			return Math.Min(100000, Math.Ceiling(Math.Log(1 - assurance) / Math.Log(1 - allInliers)));
 		}
 
 		/// <summary>The height at the pixel of (px, py), by the Z lookup method; false where no pixel there is visible.</summary>
