@@ -8,6 +8,8 @@ namespace MivaNix.LineMax
     /// </summary>
     public enum LineMaxPolarityConstants
     {
+        /// <summary>No polarity asked (what the SmartLine edit shows without a tool).</summary>
+        DontCare = 0x00000000,
         DarkToLight = 0x00000001,
         LightToDark = 0x00000002,
         /// <summary>

@@ -11,6 +11,10 @@ namespace MivaNix
 
     public interface IGraphic : IChangedEvent
     {
+        Color32 FillColor { get; set; }
+
+        IGraphic CopyBase(CopyShapeConstants copyFlags);
+
         int LineWidthInScreenPixels { get; set; }
     }
 
@@ -135,10 +139,8 @@ namespace MivaNix
         double TotalTime { get; }
     }
 
-    public interface IShape : IChangedEvent
+    public interface IShape : IChangedEvent, IDiamondGraphicShape
     {
-        string SelectedSpaceName { get; set; }
-
         double DistanceToPoint(double x, double y);
 
         Rectangle EnclosingRectangle(CopyShapeConstants copyFlags);

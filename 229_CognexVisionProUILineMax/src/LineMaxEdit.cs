@@ -24,6 +24,12 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using Brush = System.Windows.Media.Brush;
+using ArgumentNullException = System.ArgumentNullException;
+using CheckBox = Cognex.VisionProUI.Controls.CheckBox;
+using EventArgs = System.EventArgs;
+using Hashtable = System.Collections.Hashtable;
+using NotSupportedException = System.NotSupportedException;
+using RadioButton = Cognex.VisionProUI.Controls.RadioButton;
 using Brushes = System.Windows.Media.Brushes;
 using Image = System.Drawing.Image;
 using NumericUpDown = Cognex.VisionProUI.Controls.Implementation.NumericUpDown;
@@ -239,7 +245,7 @@ namespace Cognex.VisionProUI.LineMax
         this._imageMaskEditor.Apply += new EventHandler(this._imageMaskEditor_Apply);
         this._imageMaskEditor.Closed += new EventHandler(this._imageMaskEditor_Closed);
         // The subject is set before Show so the form opens already initialised.
-        this._imageMaskEditor.SetSubjectAndInitialize((object) this.Subject);
+        this._imageMaskEditor.SetSubjectAndInitialize(this.Subject);
         this._imageMaskEditor.ShowToolTips = this.ShowToolTips;
         this._imageMaskEditor.Show();
       }
@@ -256,7 +262,7 @@ namespace Cognex.VisionProUI.LineMax
     {
       if (this._imageMaskEditor == null)
         return;
-      this._imageMaskEditor.SetSubjectAndInitialize((object) this.Subject);
+      this._imageMaskEditor.SetSubjectAndInitialize(this.Subject);
     }
 
     private void _imageMaskEditor_RefreshSubjectInUse(object sender, ChangedEventArgs args)
@@ -318,7 +324,7 @@ namespace Cognex.VisionProUI.LineMax
       this._showToolTipsChanged -= new EventHandler(this._imageMaskEditor_RefreshShowToolTips);
       this._imageMaskEditor.Apply -= new EventHandler(this._imageMaskEditor_Apply);
       this._imageMaskEditor.Closed -= new EventHandler(this._imageMaskEditor_Closed);
-      this._imageMaskEditor.SetSubjectAndInitialize((object) null);
+      this._imageMaskEditor.SetSubjectAndInitialize((LineMaxTool) null);
       this._imageMaskEditor.Dispose();
       this._imageMaskEditor = (LineMaxIMEForm) null;
     }
@@ -475,7 +481,7 @@ namespace Cognex.VisionProUI.LineMax
       // from Tag.
       hashtable[(object) LineMaxPolarityConstants.DarkToLight] = (object) Cognex.VisionProUI.LineMax.Properties.Resources.RkDarkToLight;
       hashtable[(object) LineMaxPolarityConstants.LightToDark] = (object) Cognex.VisionProUI.LineMax.Properties.Resources.RkLightToDark;
-      hashtable[(object) LineMaxPolarityConstants.EitherOne] = (object) Cognex.VisionProUI.LineMax.Properties.Resources.RkEither;
+      hashtable[(object) LineMaxPolarityConstants.Either] = (object) Cognex.VisionProUI.LineMax.Properties.Resources.RkEither;
       hashtable[(object) LineMaxPolarityConstants.Mixed] = (object) Cognex.VisionProUI.LineMax.Properties.Resources.RkMixed;
       this._edgePolarityControl.Tag = (object) hashtable;
     }

@@ -259,7 +259,7 @@ namespace Cognex.VisionProUI.SmartLine.Controls
                 }
                 else
                 {
-                    return LineMaxFittingModeConstants.Ransac;
+                    return LineMaxFittingModeConstants.RANSAC;
                 }
             }
             set
@@ -300,13 +300,13 @@ namespace Cognex.VisionProUI.SmartLine.Controls
         {
             get
             {
-                return FittingMode == LineMaxFittingModeConstants.Ransac;
+                return FittingMode == LineMaxFittingModeConstants.RANSAC;
             }
             set
             {
                 if (value)
                 {
-                    FittingMode = LineMaxFittingModeConstants.Ransac;
+                    FittingMode = LineMaxFittingModeConstants.RANSAC;
                 }
 
                 OnPropertyChanged(nameof(RansacModeButtonSelected));

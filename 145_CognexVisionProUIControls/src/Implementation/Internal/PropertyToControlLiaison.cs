@@ -749,7 +749,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if (_forceReadOnly ||
                     (PropertyMeta != null && PropertyMeta.IsReadOnly) ||
                         (_subjectInUse &&
-                        (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || !_enableDelegateQueuing))
+                        (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || !_enableDelegateQueuing && _subjectInUseMode != SubjectInUseModeConstants.AlwaysEnabled))
                     )
                 {
                     return AccessModeConstants.DisabledAndReadOnly;
@@ -764,7 +764,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if (_forceReadOnly ||
                     (PropertyMeta != null && PropertyMeta.IsReadOnly) ||
                     (_subjectInUse &&
-                     (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || !_enableDelegateQueuing)))
+                     (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || !_enableDelegateQueuing && _subjectInUseMode != SubjectInUseModeConstants.AlwaysEnabled)))
                 {
                     return AccessModeConstants.ReadOnly;
                 }

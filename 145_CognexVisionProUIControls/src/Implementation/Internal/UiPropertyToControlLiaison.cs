@@ -812,7 +812,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             {
                 if (_forceReadOnly
                 || (PropertyDescriptor != null && PropertyDescriptor.IsReadOnly)
-                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || (!_enableDelegateQueuing))))
+                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || (!_enableDelegateQueuing && _subjectInUseMode != SubjectInUseModeConstants.AlwaysEnabled))))
                 {
                     return AccessModeConstants.DisabledAndReadOnly;
                 }
@@ -825,7 +825,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             {
                 if (_forceReadOnly
                 || (PropertyDescriptor != null && PropertyDescriptor.IsReadOnly)
-                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || (!_enableDelegateQueuing))))
+                || (_subjectInUse && (_subjectInUseMode == SubjectInUseModeConstants.ReadOnly || (!_enableDelegateQueuing && _subjectInUseMode != SubjectInUseModeConstants.AlwaysEnabled))))
                 {
                     return AccessModeConstants.ReadOnly;
                 }

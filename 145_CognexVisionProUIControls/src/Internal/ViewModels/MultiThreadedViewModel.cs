@@ -6,7 +6,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
     /// <summary>
     /// Base of the view models whose subject changes on other threads (no part held it; written from its callers in
     /// parts 145 and 284): CurrentDispatcher is the dispatcher of the thread that made the view model (the UI's),
-    /// and InvokeAction runs an action there, at once where the caller is already on it.
+    /// and InvokeAction runs an action there, at once where the caller is already on it (BeginInvokeAction queues it).
     /// </summary>
     public class MultiThreadedViewModel : NotifyObject, IMultiThreadedViewModel
     {
@@ -39,6 +39,15 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
                 action();
             else
                 CurrentDispatcher.Invoke(action);
+        }
+
+        /// <summary>Queues action on CurrentDispatcher's thread and returns at once (it runs later even where the caller is on that thread).</summary>
+        protected void BeginInvokeAction(Action action)
+        {
+            if (CurrentDispatcher == null)
+                action();
+            else
+                CurrentDispatcher.BeginInvoke(action);
         }
     }
 }

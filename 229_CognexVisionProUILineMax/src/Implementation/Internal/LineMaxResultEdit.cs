@@ -8,6 +8,7 @@ using System.ComponentModel;
 
 namespace Cognex.VisionProUI.LineMax.Implementation.Internal
 {
+	using Controls = Cognex.VisionProUI.Controls;
 	/// <summary>
 	/// User interface control to view line max results.
 	/// </summary>
