@@ -29,7 +29,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private EasyBuilderTool mSelectedTool;
         private EasyBuilderTool mCopiedTool;
         private EasyBuilderMode mMode = EasyBuilderMode.Normal;
-        private bool mEnglishOnlyTags = true;
+        private bool mEnglishOnlyTags;
         private bool mSelectingTool;
 
         private readonly SolmetorAction[] mStepActions;
@@ -118,7 +118,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             get { return mState; }
             set
             {
-                if (mState == value && mStateControl != null)
+                if (mState == value)
                 {
                     return;
                 }
@@ -316,7 +316,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         public bool EnglishOnlyTags
         {
-            get { return mEnglishOnlyTags; }
+            // The system takes its first value from the explorer's options when its display
+            // makes it; later changes of the option come here.
+            get { return mEasyBuilderSystem != null ? mEasyBuilderSystem.EnglishOnlyTags : mEnglishOnlyTags; }
             set
             {
                 mEnglishOnlyTags = value;
@@ -670,12 +672,6 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         private void UpdateActions()
         {
-            if (mStepActions == null || ShowImmediateFeedback == null)
-            {
-                // Still in the constructor.
-                return;
-            }
-
             SolmetorInSight inSight = mEasyBuilderSystem?.InSight;
             bool connected = inSight != null && inSight.State != SolmetorInSightState.Offline && inSight.State != SolmetorInSightState.None;
             SolmetorInSightDisplay display = mEasyBuilderSystem?.Display;
