@@ -68,6 +68,9 @@ namespace Cognex.Designer.Editor.Modes
         // manager saves Program and Run: Automation is the design mode (Program), HMI the test mode's run (Run)
         Automation = Program,
         HMI = Run,
+
+        // part 042's save action's name of the design mode (Program), the only mode in which it saves the project
+        Home = Program,
     }
 
     /// <summary>

@@ -29,5 +29,8 @@ namespace Cognex.Designer.Core.Project
 
         /// <summary>The project's name as shown to the user (its file or folder name without extension); empty when no project is open.</summary>
         string ProjectDisplayName { get; }
+
+        /// <summary>Saves the open project to path, which becomes <see cref="ProjectPath"/>.</summary>
+        void Save(Uri path);
     }
 }

@@ -71,6 +71,36 @@ namespace Cognex.Designer.VisionPro.Projects
         public GeneralSettings Settings { get; private set; }
 
         /// <summary>
+        /// Saves the open project into the folder path: its project file is copied there under the folder's name (the
+        /// layout the constructor reads), and the folder becomes ProjectPath. This source opens a project as it was
+        /// deployed and changes nothing in it, so the project file holds the whole project.
+        /// </summary>
+        public void Save(Uri path)
+        {
+            if (ProjectPath == null)
+            {
+                throw new InvalidOperationException("No project is open.");
+            }
+
+            string source = ProjectFile(ProjectPath.LocalPath);
+            string folder = Path.GetFullPath(path.LocalPath);
+            string target = ProjectFile(folder);
+            if (!string.Equals(source, target, StringComparison.OrdinalIgnoreCase))
+            {
+                Directory.CreateDirectory(folder);
+                File.Copy(source, target, true);
+            }
+
+            ProjectPath = new Uri(folder);
+        }
+
+        private static string ProjectFile(string folder)
+        {
+            folder = folder.TrimEnd('\\', '/');
+            return Path.Combine(folder, Path.GetFileName(folder)) + ProjectFileExtension;
+        }
+
+        /// <summary>
         /// Checks that the project file opens with the password (none for a project saved without one); the password
         /// to open it with comes back in updatedPassword. A missing project file throws FileNotFoundException.
         /// </summary>
