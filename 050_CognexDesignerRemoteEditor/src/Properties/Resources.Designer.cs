@@ -471,5 +471,45 @@ namespace Cognex.Designer.Remote.Editor.Properties {
                 return ResourceManager.GetString("RemoteAccessSection", resourceCulture);
             }
         }
+        public static string MoveQuestionChoice {
+            get {
+                return ResourceManager.GetString("MoveQuestionChoice", resourceCulture);
+            }
+        }
+        public static string NOPROJECTSELECTED {
+            get {
+                return ResourceManager.GetString("NOPROJECTSELECTED", resourceCulture);
+            }
+        }
+        public static string NotConnectedToTheController {
+            get {
+                return ResourceManager.GetString("NotConnectedToTheController", resourceCulture);
+            }
+        }
+        public static string Projects {
+            get {
+                return ResourceManager.GetString("Projects", resourceCulture);
+            }
+        }
+        public static string ProjectAlreadyExistsOverwritePromptFormatString {
+            get {
+                return ResourceManager.GetString("ProjectAlreadyExistsOverwritePromptFormatString", resourceCulture);
+            }
+        }
+        public static string PromptToDeleteProjectFormatString {
+            get {
+                return ResourceManager.GetString("PromptToDeleteProjectFormatString", resourceCulture);
+            }
+        }
+        public static string UNABLETOPUBLISH {
+            get {
+                return ResourceManager.GetString("UNABLETOPUBLISH", resourceCulture);
+            }
+        }
+        public static string UnableToDeleteFolder {
+            get {
+                return ResourceManager.GetString("UnableToDeleteFolder", resourceCulture);
+            }
+        }
     }
 }

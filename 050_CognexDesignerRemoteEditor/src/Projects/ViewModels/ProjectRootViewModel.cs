@@ -12,12 +12,12 @@ using System.Windows.Input;
 using Cognex.Designer.Remote.Internal;
 using Cognex.Designer.UI.Utils;
 using MessageBoxResult = System.Windows.MessageBoxResult;
-using Resources = Cognex.Designer.Remote.Editor.Properties.Resources;
 using Cognex.Designer.Remote.Editor.Projects.Helpers;
 
 namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
 {
     using Diagnostics.Logging;
+    using Resources = Cognex.Designer.Remote.Editor.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
 
     [SuppressMessage(
         "StyleCop.CSharp.ReadabilityRules",
@@ -34,6 +34,22 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
         private readonly ICommand pasteCommand;
         private ProjectViewModel selectedProject;
         private IList selectedProjects;
+
+        public ProjectRootViewModel()
+        {
+            this.commandBindings = new CommandBindingCollection
+            {
+                new CommandBinding(ApplicationCommands.Delete, this.OnDeleteProject, (sender, args) => { args.CanExecute = true; }),
+                new CommandBinding(ApplicationCommands.Copy, this.OnCopyProject, (sender, args) => { args.CanExecute = true; }),
+                new CommandBinding(ApplicationCommands.Cut, this.OnCutProject, (sender, args) => { args.CanExecute = true; }),
+                new CommandBinding(ApplicationCommands.Paste, this.OnPasteProject, (sender, args) => { args.CanExecute = Clipboard.ContainsFileDropList(); }),
+            };
+            this.dropCommand = new RelayCommand<IDataObject>(this.DropCommandPerformed);
+            this.dragEnterCommand = new RelayCommand<DragDropBehavior.DragEnterOverExitArgs>(this.DragEnterCommandPerformed);
+            this.getCopyDataCommand = new RelayCommand<Action<IDataObject>>(this.GetCopyDataCommandPerformed);
+            this.pasteCommand = new RelayCommand<object>(this.DropCommandPerformed, o => Clipboard.ContainsFileDropList());
+            this.projects = new ObservableCollection<ControllerItemViewModel>();
+        }
 
         public CommandBindingCollection CommandBindings
         {

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using Cognex.Designer.Remote.Editor.Properties;
 using Cognex.Designer.Remote.Internal;
-using Cognex.Designer.Search.UI;
+
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
 
@@ -21,6 +21,18 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
         private readonly RelayCommand _deleteProjectCommand;
         private readonly RelayCommand<Action<IDataObject>> _getCopyDataCommand;
         private CommandBindingCollection _listingCommandBindings;
+
+        public ProjectViewModel()
+        {
+            _deleteProjectCommand = new RelayCommand(DeleteProjectHandler);
+            _getCopyDataCommand = new RelayCommand<Action<IDataObject>>(GetCopyDataHandler);
+            _listingCommandBindings = new CommandBindingCollection
+            {
+                new CommandBinding(ApplicationCommands.Delete, DeleteHandler),
+                new CommandBinding(ApplicationCommands.Copy, CopyDataHandler),
+                new CommandBinding(ApplicationCommands.Cut, CutDataHandler),
+            };
+        }
 
         /// <summary>
         /// Gets the DeleteProjectCommand.
