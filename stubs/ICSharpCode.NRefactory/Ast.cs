@@ -407,6 +407,11 @@ namespace ICSharpCode.NRefactory.CSharp
         {
             return this.Parse(document.Text, fileName);
         }
+
+        public SyntaxTree Parse(ICSharpCode.NRefactory.Editor.ITextSource source, string fileName = "")
+        {
+            return this.Parse(source.Text, fileName);
+        }
     }
 
     public class CSharpFormattingOptions

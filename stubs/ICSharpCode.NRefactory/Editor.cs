@@ -1,4 +1,4 @@
-// Stands in for NRefactory's editor documents (namespace ICSharpCode.NRefactory.Editor): IDocument and
+// Stands in for NRefactory's editor documents (namespace ICSharpCode.NRefactory.Editor): ITextSource (a text to read), IDocument and
 // StringBuilderDocument, a text kept in a StringBuilder with offsets and 1-based line/column locations, and the
 // ReadOnlyDocument over a fixed text.
 using System;
@@ -6,7 +6,12 @@ using System.Text;
 
 namespace ICSharpCode.NRefactory.Editor
 {
-    public interface IDocument
+    public interface ITextSource
+    {
+        string Text { get; }
+    }
+
+    public interface IDocument : ITextSource
     {
         string Text { get; set; }
 

@@ -64,7 +64,7 @@ namespace CompletionSync
             var tagsChanged = Observable.Select(Observable.FromEventPattern<Cognex.Designer.Core.Tags.Internal.TagsChangedEventArgs>(new Action<System.EventHandler<Cognex.Designer.Core.Tags.Internal.TagsChangedEventArgs>>(AddTagsChangedHandler), new Action<System.EventHandler<Cognex.Designer.Core.Tags.Internal.TagsChangedEventArgs>>(RemoveTagsChangedHandler)), new Func<System.Reactive.EventPattern<Cognex.Designer.Core.Tags.Internal.TagsChangedEventArgs>, System.Reactive.Unit>(TagsChangedToUnit));
             var functionsChanged = Observable.Select(Observable.FromEventPattern<Cognex.Designer.Core.Functions.Internal.FunctionDescriptorChangedEventArgs>(new Action<System.EventHandler<Cognex.Designer.Core.Functions.Internal.FunctionDescriptorChangedEventArgs>>(AddFunctionsChangedHandler), new Action<System.EventHandler<Cognex.Designer.Core.Functions.Internal.FunctionDescriptorChangedEventArgs>>(RemoveFunctionsChangedHandler)), new Func<System.Reactive.EventPattern<Cognex.Designer.Core.Functions.Internal.FunctionDescriptorChangedEventArgs>, System.Reactive.Unit>(FunctionsChangedToUnit));
             var componentsRenamed = Observable.Select(Observable.FromEventPattern<Cognex.Designer.Core.ObjectModel.Internal.ComponentEventArgs>(new Action<System.EventHandler<Cognex.Designer.Core.ObjectModel.Internal.ComponentEventArgs>>(AddComponentRenamedHandler), new Action<System.EventHandler<Cognex.Designer.Core.ObjectModel.Internal.ComponentEventArgs>>(RemoveComponentRenamedHandler)), new Func<System.Reactive.EventPattern<Cognex.Designer.Core.ObjectModel.Internal.ComponentEventArgs>, System.Reactive.Unit>(ComponentRenamedToUnit));
-            var tagsModified = Observable.Select(Observable.FromEventPattern(new Action<System.EventHandler>(state.AddTagsModifiedHandler), new Action<System.EventHandler>(state.RemoveTagsModifiedHandler)), new Func<System.Reactive.EventPattern<System.EventArgs>, System.Reactive.Unit>(TagsModifiedToUnit));
+            var tagsModified = Observable.Select(Observable.FromEventPattern(new Action<System.EventHandler>(state.AddTagsModifiedHandler), new Action<System.EventHandler>(state.RemoveTagsModifiedHandler)), new Func<System.Reactive.EventPattern<object>, System.Reactive.Unit>(TagsModifiedToUnit));
             // All four sources are reduced to Unit and merged, so any kind of change counts the
             // same and only its timing matters.
             var changes = Observable.Merge(Observable.Merge(Observable.Merge(tagsChanged, functionsChanged), componentsRenamed), tagsModified);
@@ -141,10 +141,10 @@ namespace CompletionSync
                         parent = parent.v9qxjiutX7()[text];
                     }
                 }
-                var value = new NAnFIUj2bGUf6pAD21.jlkpGd0ybinsHvtHrE();
+                var value = new NAnFIUj2bGUf6pAD21.FunctionSignatureNode();
                 value.Name = array[array.Length - 1];
-                value.vBhdd3L2SJ(current.ReturnType);
-                value.s2UxzabjgZ(current.Arguments);
+                value.ValueType = current.ReturnType;
+                value.ArgumentDescriptors = current.Arguments;
                 // Dictionary.Add throws on a duplicate leaf name, for example two functions with
                 // the same full name. The catch in BuildModel then drops the whole rebuild.
                 parent.v9qxjiutX7().Add(value.Name, value);
@@ -156,7 +156,7 @@ namespace CompletionSync
             foreach (var current in tags)
             {
                 // Tags in the Explicit category are left out of the outline.
-                if (current.Category != Cognex.Designer.Core.Tags.Internal.TagCategory.Explicit)
+                if (current.Category != Cognex.Designer.Core.Tags.TagCategory.Explicit)
                 {
                     var parent = rootNode;
                     var array = ((Cognex.Designer.Core.IApplicationComponent)current).Handle.Name.Split('.');
@@ -248,7 +248,7 @@ namespace CompletionSync
                         AppendLine2(builder, LookupString(1828));
                     }
                 }
-                var function = current.Value as NAnFIUj2bGUf6pAD21.jlkpGd0ybinsHvtHrE;
+                var function = current.Value as NAnFIUj2bGUf6pAD21.FunctionSignatureNode;
                 if (function != null)
                 {
                     builder.Append((string)IndentString(indent));
@@ -326,7 +326,7 @@ namespace CompletionSync
             return System.Reactive.Unit.Default;
         }
 
-        private static System.Reactive.Unit TagsModifiedToUnit(System.Reactive.EventPattern<System.EventArgs> pattern)
+        private static System.Reactive.Unit TagsModifiedToUnit(System.Reactive.EventPattern<object> pattern)
         {
             return System.Reactive.Unit.Default;
         }
@@ -425,7 +425,7 @@ namespace CompletionSync
 
         internal static object GetFriendlyName(System.Type type)
         {
-            return Cognex.Designer.Scripting.CSharp.CSharpCodeGenerator.GetFriendlyName(type);
+            return Cognex.Designer.Utils.TypeNameHelper.GetFriendlyName(type);
         }
 
         internal static bool IsNodeVisible(object tag)
@@ -435,12 +435,12 @@ namespace CompletionSync
 
         internal static System.Type ReturnTypeOf(object function)
         {
-            return ((NAnFIUj2bGUf6pAD21.jlkpGd0ybinsHvtHrE)function).aFEdxL5DcQ();
+            return ((NAnFIUj2bGUf6pAD21.FunctionSignatureNode)function).ValueType;
         }
 
         internal static object ArgumentsOf(object function)
         {
-            return ((NAnFIUj2bGUf6pAD21.jlkpGd0ybinsHvtHrE)function).rtGxuP6jGV();
+            return ((NAnFIUj2bGUf6pAD21.FunctionSignatureNode)function).ArgumentDescriptors;
         }
 
         internal static object GetFunctionDefinition(object name, System.Type returnType, object arguments, bool flag)

@@ -1,6 +1,6 @@
 using Cognex.Designer.Core.Functions;
 using System;
-using eHYkQMKHC25ZcXdTu6;
+using FunctionBase = skXljuykyB4E182935.SymbolNode;
 using System.Runtime.CompilerServices;
 namespace FunctionBindings
 {

@@ -1,7 +1,7 @@
 using System;
 
 using Cognex.Designer.Core.Functions;
-using swkcAoAHOdATnL3g23;
+using FunctionBase = skXljuykyB4E182935.SymbolNode;
 
 namespace FunctionDefinitions
 {

@@ -1,0 +1,11 @@
+using skXljuykyB4E182935;
+
+namespace rJaU9jkZ0bA4acnBg1
+{
+    /// <summary>
+    /// Adds no members; its type alone marks a node of the outline as a namespace.
+    /// </summary>
+    internal class NamespaceNode : SymbolNode
+    {
+    }
+}
