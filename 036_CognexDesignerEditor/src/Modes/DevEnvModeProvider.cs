@@ -68,6 +68,9 @@ namespace Cognex.Designer.Editor.Modes
         // manager saves Program and Run: Automation is the design mode (Program), HMI the test mode's run (Run)
         Automation = Program,
         HMI = Run,
+
+        // part 303's script browser tool window's mode in which it is disabled; value not in the sources: the next free one
+        OfflineEdit = 11,
     }
 
     /// <summary>

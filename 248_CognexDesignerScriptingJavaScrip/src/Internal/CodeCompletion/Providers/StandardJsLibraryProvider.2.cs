@@ -3,6 +3,8 @@ using Cognex.Designer.Scripting.JavaScript.IDE.Properties;
 
 namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Providers
 {
+  using Resources = Cognex.Designer.Scripting.JavaScript.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
   /// <summary>
   /// Exported so composition discovers it alongside the other completion providers.
   /// </summary>

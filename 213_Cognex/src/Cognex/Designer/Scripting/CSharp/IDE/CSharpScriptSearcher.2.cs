@@ -2,7 +2,7 @@ using System.Composition;
 using System.Linq;
 using Cognex.Designer.Core.Functions.Internal;
 using Cognex.Designer.Core.Initialization;
-using Cognex.Designer.Core.Internal.Host;
+using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.Core.Tags;
 using Cognex.Designer.IDE.Internal.Search;
 using Cognex.Designer.Scripting.CSharp.Internal;
@@ -12,6 +12,8 @@ using Cognex.Designer.Scripting.Internal;
 
 namespace Cognex.Designer.Scripting.CSharp.IDE
 {
+    using Resources = Cognex.Designer.Scripting.CSharp.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+
     /// <summary>
     /// Exported as a shared ISystemSearcher, so one instance serves every search over C# script
     /// definitions.
@@ -26,7 +28,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
             // cannot break the loop.
             foreach (ScriptObjectReference r in definition.ReferencedComponents.ToArray())
             {
-                if (r.Type == SyntaxSegmentType.Tag)
+                if (r.Type == Scripting.Internal.SyntaxSegmentType.Tag)
                 {
                     // Lookup by the name cached at compile time; if it fails, the handle pointer
                     // decides between renamed and nonexistent.
@@ -66,7 +68,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
                             string.Format(Resources.CompiledScript0ReferencesANonexistentTag1, path, r.OriginalName), path, true, r.LineNumber));
                     }
                 }
-                else if (r.Type == SyntaxSegmentType.Function)
+                else if (r.Type == Scripting.Internal.SyntaxSegmentType.Func)
                 {
                     if (Register.Exists(r.OriginalName))
                     {
