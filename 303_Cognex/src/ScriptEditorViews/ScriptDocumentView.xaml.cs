@@ -12,6 +12,15 @@ namespace ScriptEditorViews
         /// </summary>
         private IScriptDocumentEditor scriptEditor;
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ScriptDocumentView"/> class.
+        /// </summary>
+        public ScriptDocumentView(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
+        {
+            this.InitializeComponent();
+        }
+
         /// <inheritdoc />
         protected override void OnSubjectChanged()
         {

@@ -15,6 +15,15 @@ namespace ToolboxBrowsers
 
         private IScriptEditorFactory editorFactory;
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BrowserEditorContent"/> class.
+        /// </summary>
+        public BrowserEditorContent(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
+        {
+            this.InitializeComponent();
+        }
+
         protected override void OnSubjectChanged()
         {
             // A subject that is not an application component clears the zone and leaves the filter
