@@ -71,6 +71,9 @@ namespace Cognex.Designer.Editor.Modes
 
         // part 042's save action's name of the design mode (Program), the only mode in which it saves the project
         Home = Program,
+
+        // part 303's script browser tool window's mode in which it is disabled; value not in the sources: the next free one
+        OfflineEdit = 11,
     }
 
     /// <summary>
