@@ -1,5 +1,4 @@
 using System;
-using Cognex.VisionPro.Core;
 using Cognex.VisionPro3D;
 
 namespace Cognex.VisionPro3D.DisplayImpl.HOOPS

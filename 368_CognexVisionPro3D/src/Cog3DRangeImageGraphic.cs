@@ -14,6 +14,10 @@ namespace Cognex.VisionPro3D
 	{
 		private CogImage16Range mRangeImage;
 		private CogImage16Grey mGreyImage;
+		private bool mShowGreyImage = true;
+
+		/// <summary>Graphic state flag for <see cref="ShowGreyImage" /></summary>
+		public const long SfShowGreyImage = SfNextSf;
 
 		protected Cog3DRangeImageGraphic(SerializationInfo info, StreamingContext ctxt)
 			: base(info, ctxt)
@@ -43,6 +47,20 @@ namespace Cognex.VisionPro3D
 		public CogImage16Grey GreyImage
 		{
 			get { return mGreyImage; }
+		}
+
+		/// <summary>Whether the graphic was made with a grey image besides the range image.</summary>
+		public bool RangeWithGrey
+		{
+			get { return mGreyImage != null; }
+		}
+
+		/// <summary>With a grey image: true shades the range image by the grey values (black up to the graphic's
+		/// colour), false colours it flat in the graphic's colour.</summary>
+		public bool ShowGreyImage
+		{
+			get { return mShowGreyImage; }
+			set { if (value != mShowGreyImage) { mShowGreyImage = value; OnChanged(SfShowGreyImage); } }
 		}
 	}
 }

@@ -344,6 +344,14 @@ namespace Cognex.VisionPro3D
 			return rigid.Compose(rhs);
 		}
 
+		/// <summary>The rigid transform after the linear one (a linear transform).</summary>
+		public static Cog3DTransformLinear operator *(Cog3DTransformRigid rigid, Cog3DTransformLinear rhs)
+		{
+			if (rigid == null)
+				throw new ArgumentNullException("rigid");
+			return new Cog3DTransformLinear(rigid.mRotation.GetMatrix(), rigid.mTranslation).Compose(rhs);
+		}
+
 		public static Cog3DVect3 operator *(Cog3DTransformRigid rigid, Cog3DVect3 point3D)
 		{
 			if (rigid == null)
