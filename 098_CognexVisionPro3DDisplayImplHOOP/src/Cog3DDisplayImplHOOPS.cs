@@ -6,12 +6,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using CommonUtils;
 using Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WinForms;
 using System.Linq;
 using Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WPF;
 using Cognex.VisionPro3D.DisplayImpl.HOOPS.UI;
-using Cognex.VisionPro3D.BenchmarkVerification;
 
 namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
 {

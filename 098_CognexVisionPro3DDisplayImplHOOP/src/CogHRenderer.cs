@@ -2,9 +2,6 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Cognex.VisionPro3D;
-using Cognex.VisionPro.Implementation.StockGraphics;
-using Cognex.VisionPro3D.Implementation.StockGraphics;
-using Cognex.VisionPro3D.Graphic;
 using Cognex.VisionPro3D.DisplayImpl.HOOPS.Renderer.GraphicRenderer.VisionDataGraphicRenderer.RangeImageGraphicRenderer.RangeImageSegmentBuilder;
 
 namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
