@@ -35,6 +35,13 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
       return rangeImageGraphic.RangeImage.GetTransform3D(displaySpaceName3D, "#");
     }
 
+    /// <summary>The whole range image in one shell (not in chunks).</summary>
+    internal static HSegment BuildGeometry(Cog3DRangeImageGraphic rangeImageGraphic, ICog3DTransform renderTransform, double resolution,
+                                                    bool buildTriangleStrips)
+    {
+      return BuildGeometry(rangeImageGraphic, renderTransform, resolution, false, buildTriangleStrips);
+    }
+
     internal static HSegment BuildGeometry(Cog3DRangeImageGraphic rangeImageGraphic, ICog3DTransform renderTransform, double resolution,
                                                     bool renderInChunks, bool buildTriangleStrips)
     {

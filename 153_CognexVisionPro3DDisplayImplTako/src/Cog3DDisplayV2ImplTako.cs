@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms.Integration;
 using Cognex.Tako;
 using Cognex.VisionPro3D.Implementation.Internal;
+using Cognex.VisionPro3D.DisplayImpl.HOOPS;
 using System.Drawing;
 using Cognex.VisionPro.Exceptions;
 using ColorModel = Cognex.Tako.ColorMode;

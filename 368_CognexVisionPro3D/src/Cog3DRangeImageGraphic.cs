@@ -55,6 +55,18 @@ namespace Cognex.VisionPro3D
 			get { return mGreyImage != null; }
 		}
 
+		/// <summary>The transform between two 3D spaces of the range image.</summary>
+		public override ICog3DTransform GetTransform3D(string toSpaceName, string fromSpaceName)
+		{
+			return mRangeImage.GetTransform3D(toSpaceName, fromSpaceName);
+		}
+
+		/// <summary>The selected 3D space of the range image.</summary>
+		public override string SelectedSpaceName3D
+		{
+			get { return mRangeImage.SelectedSpaceName3D; }
+		}
+
 		/// <summary>With a grey image: true shades the range image by the grey values (black up to the graphic's
 		/// colour), false colours it flat in the graphic's colour.</summary>
 		public bool ShowGreyImage

@@ -32,6 +32,12 @@ namespace Cognex.VisionPro3D
 		{
 		}
 
+		/// <summary>The transform from the given space of the graphic's vision data to another of its spaces.</summary>
+		public abstract ICog3DTransform GetTransform3D(string toSpaceName, string fromSpaceName);
+
+		/// <summary>The 3D space of the graphic's vision data that "." stands for.</summary>
+		public abstract string SelectedSpaceName3D { get; }
+
 		/// <summary>Raises CoordinateSpaceTree3DChanged with the given state flags.</summary>
 		protected void OnCoordinateSpaceTree3DChanged(long stateFlags)
 		{

@@ -321,7 +321,7 @@ using System.Runtime.InteropServices;
  * \class Cognex.Tako.ModelBase
  * \brief This is the base class for tako visual objects.
  */
-public class ModelBase : Node
+public partial class ModelBase : Node
 {
     protected ModelBase()
     {
@@ -468,7 +468,7 @@ public class ModelBaseWithTextureOrVertexColors : ModelBase
 namespace Cognex.Tako
 {
 using System.Runtime.InteropServices;
-public class MeshStrip : Mesh
+public partial class MeshStrip : Mesh
 {
     /// <summary>
     /// Always throws, because mesh strips cannot be written to PLY in either format.
