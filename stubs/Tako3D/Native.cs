@@ -32,7 +32,10 @@ namespace Cognex.Tako
         public IntPtr Reserved;
     }
 
-    /// <summary>Colours a model by its height along a direction, through a native colour handle.</summary>
+    /// <summary>
+    /// Colours a model by its height along a direction: heights from Min to Max run through the colour scale. Built on a
+    /// native colour handle or on the range and colours themselves.
+    /// </summary>
     public class DirectionalHeightColor : IDisposable
     {
         protected unsafe NativeColorHandle* _native;
@@ -41,6 +44,25 @@ namespace Cognex.Tako
         protected DirectionalHeightColor()
         {
         }
+
+        protected DirectionalHeightColor(System.Windows.Media.Media3D.Vector3D direction, float min, float max, System.Drawing.Color[] colors)
+        {
+            if (colors == null)
+                throw new ArgumentNullException("colors");
+            Direction = direction;
+            Min = min;
+            Max = max;
+            Colors = (System.Drawing.Color[])colors.Clone();
+        }
+
+        public System.Windows.Media.Media3D.Vector3D Direction { get; private set; }
+
+        public float Min { get; private set; }
+
+        public float Max { get; private set; }
+
+        /// <summary>The colour scale, from the colour at Min to the colour at Max.</summary>
+        public System.Drawing.Color[] Colors { get; private set; }
 
         public void Dispose()
         {

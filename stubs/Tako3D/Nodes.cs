@@ -256,6 +256,37 @@ namespace Cognex.Tako
         }
     }
 
+    /// <summary>A mesh over a grid of width by height points (x, y, z triples, row after row), two triangles a cell.</summary>
+    public class QuadMesh : Mesh
+    {
+        public QuadMesh(float[] points, int width, int height)
+        {
+            if (points == null)
+                throw new ArgumentNullException("points");
+            if (width < 0 || height < 0 || points.Length < 3 * width * height)
+                throw new ArgumentException("The grid needs width * height points");
+            GridWidth = width;
+            GridHeight = height;
+            uint[] indices = new uint[6 * Math.Max(0, width - 1) * Math.Max(0, height - 1)];
+            int k = 0;
+            for (int row = 0; row + 1 < height; row++)
+            {
+                for (int col = 0; col + 1 < width; col++)
+                {
+                    uint a = (uint)(row * width + col), b = a + 1, c = a + (uint)width, d = c + 1;
+                    indices[k++] = a; indices[k++] = b; indices[k++] = d;
+                    indices[k++] = a; indices[k++] = d; indices[k++] = c;
+                }
+            }
+            Vertices = points;
+            Indices = indices;
+        }
+
+        public int GridWidth { get; private set; }
+
+        public int GridHeight { get; private set; }
+    }
+
     /// <summary>A line segment between two points.</summary>
     public class LineSeg : ModelBase
     {
@@ -295,6 +326,35 @@ namespace Cognex.Tako
     /// <summary>A unit sphere, placed by its model matrix.</summary>
     public class Sphere : ModelBaseWithTextureDefaultCoords
     {
+    }
+
+    /// <summary>Height colouring along z, with the colour scales the viewer offers (each given by its two end colours).</summary>
+    public partial class ZHeightColor
+    {
+        public ZHeightColor(float min, float max, Color[] colors)
+            : base(new Vector3D(0, 0, 1), min, max, colors)
+        {
+        }
+
+        public static ZHeightColor Viridis(float min, float max)
+        {
+            return new ZHeightColor(min, max, new[] { Color.FromArgb(0x44, 0x01, 0x54), Color.FromArgb(0xFD, 0xE7, 0x25) });
+        }
+
+        public static ZHeightColor Plasma(float min, float max)
+        {
+            return new ZHeightColor(min, max, new[] { Color.FromArgb(0x0D, 0x08, 0x87), Color.FromArgb(0xF0, 0xF9, 0x21) });
+        }
+
+        public static ZHeightColor Magma(float min, float max)
+        {
+            return new ZHeightColor(min, max, new[] { Color.FromArgb(0x00, 0x00, 0x04), Color.FromArgb(0xFC, 0xFD, 0xBF) });
+        }
+
+        public static ZHeightColor Inferno(float min, float max)
+        {
+            return new ZHeightColor(min, max, new[] { Color.FromArgb(0x00, 0x00, 0x04), Color.FromArgb(0xFC, 0xFF, 0xA4) });
+        }
     }
 
     public partial class DraggableModel

@@ -43,6 +43,19 @@ namespace Cognex.Tako
 
         public Color BackColor { get; set; } = Color.Black;
 
+        /// <summary>The height colouring of the scene's models, or null (their own colours).</summary>
+        public DirectionalHeightColor HeightColor { get; private set; }
+
+        public void SetHeightColor(DirectionalHeightColor heightColor)
+        {
+            HeightColor = heightColor;
+        }
+
+        public void ClearHeightColor()
+        {
+            HeightColor = null;
+        }
+
         public DisplayMode Mode { get; set; } = DisplayMode.Automatic;
 
         public Point3D CameraPosition { get; private set; }

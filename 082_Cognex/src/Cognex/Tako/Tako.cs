@@ -156,7 +156,7 @@ public class CreatorEventArgs : EventArgs
 }
 
 
-public class ZHeightColor : DirectionalHeightColor
+public partial class ZHeightColor : DirectionalHeightColor
 {
     protected ZHeightColor()
     {
