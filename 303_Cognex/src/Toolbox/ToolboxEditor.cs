@@ -19,6 +19,12 @@ namespace Toolbox
     /// </summary>
     internal partial class ToolboxEditor : EditorContent
     {
+        public ToolboxEditor(IDevEnvModeProvider modeProvider)
+            : base(modeProvider)
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Points the register browser at the zone of the new subject, so the toolbox lists
         /// registers from the active component.
