@@ -7,6 +7,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 	{
 		Accuracy,
 		Compatibility,
-		Speed
+		Speed,
+		SensorImageOverlap
 	}
 }

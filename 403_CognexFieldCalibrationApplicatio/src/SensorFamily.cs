@@ -7,6 +7,10 @@ namespace Cognex.FieldCalibrationApplication.Core
 		/// <summary>
 		/// None is declared last, so the default value is DS900, not None.
 		/// </summary>
-		None
+		None,
+		DS_925x,
+		PGV,
+		InSight8000,
+		TriSpector1000_DS1000 = DS1000
 	}
 }

@@ -6,6 +6,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
     public enum eDistanceBetweenFirstAndLastFrutrumsUnits
     {
         DistanceBetweenFirstAndLastFrutrumsUnits_mm,
-        DistanceBetweenFirstAndLastFrutrumsUnits_inch
+        DistanceBetweenFirstAndLastFrutrumsUnits_inch,
+        Millimeters = DistanceBetweenFirstAndLastFrutrumsUnits_mm
     }
 }

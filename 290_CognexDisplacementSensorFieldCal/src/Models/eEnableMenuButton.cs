@@ -11,5 +11,11 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
         CalibrateOnly,
         ValidateOnly,
         SetupAndCalibrate,
+        None = Unknown,
+        none = Unknown,
+        Null = Unknown,
+        NotSet = Unknown,
+        Default = Unknown,
+        Init_Default = Unknown,
     }
 }

@@ -7,5 +7,6 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
     {
         LineSpeedUnits_mm_per_sec,
         LineSpeedUnits_ft_per_min,
+        MilimetersPerSecond = LineSpeedUnits_mm_per_sec,
     }
 }

@@ -8,6 +8,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
         Unknown,
         LinearStage,
         ConveyorBelt,
-        MultiAxisRobot
+        MultiAxisRobot,
+        NoData = Unknown
     }
 }

@@ -6,6 +6,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
     public enum eStageMotionDistanceUnits 
     {
         StageMotionDistanceUnits_mm,
-        StageMotionDistanceUnits_inch
+        StageMotionDistanceUnits_inch,
+        Millimeters = StageMotionDistanceUnits_mm
     }
 }

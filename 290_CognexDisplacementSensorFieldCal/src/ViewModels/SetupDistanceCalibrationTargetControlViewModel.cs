@@ -463,7 +463,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 		public void PopulateDistanceCalibrationTargetParameters()
 		{
 			// Get "Clearance"
-			SensorHandler.GetZ(SystemConfig.Instance.CognexSensorModel, out double clearance, out double dof);
+			SensorHandler.GetZ(SystemConfig.Instance.CognexSensor, out double clearance, out double dof);
 			SystemConfig.Instance.DistanceCalTarget_Clearance_Z_mm = clearance;
 
 			// "Clearance" is the minimum distance to the top of the box
@@ -476,8 +476,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 			SystemConfig.Instance.DistanceCalTarget_Max_Z_mm = max_Z_mm;
 
 			// The "frustum" refers to the region considered when scanning the target
-			CogFieldCalibrateFrustumDescriptor frustumDescriptor_Min = SensorHandler.GetFrustumDescriptors(SystemConfig.Instance.CognexSensorModel).First();
-			CogFieldCalibrateFrustumDescriptor frustumDescriptor_Max = SensorHandler.GetFrustumDescriptors(SystemConfig.Instance.CognexSensorModel).Last();
+			CogFieldCalibrateFrustumDescriptor frustumDescriptor_Min = SensorHandler.GetFrustumDescriptors(SystemConfig.Instance.CognexSensor).First();
+			CogFieldCalibrateFrustumDescriptor frustumDescriptor_Max = SensorHandler.GetFrustumDescriptors(SystemConfig.Instance.CognexSensor).Last();
 
 			// Allow for the target to the tested outside of the calibration region
 			double default_H = (frustumDescriptor_Max.zFrustumHeight + frustumDescriptor_Max.zBaseHeight) * 1.5;
@@ -503,7 +503,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 			// It pulls all of these values from SystemConfig.Instance
 			// and sends them to the FieldCalibrationApi coarse parameters
 
-			double detectionHeight = SensorHandler.CalculateZDetectionHeightFromClearance(SystemConfig.Instance.CognexSensorModel, SystemConfig.Instance.DistanceCalTarget_Param_Z_mm);
+			double detectionHeight = SensorHandler.CalculateZDetectionHeightFromClearance(SystemConfig.Instance.CognexSensor, SystemConfig.Instance.DistanceCalTarget_Param_Z_mm);
 			// The coarse top is the detection height raised by H. For example, a detection height
 			// of 12 and H of 45 give a top of 57.
 			double topHeight = detectionHeight + SystemConfig.Instance.DistanceCalTarget_Param_H_mm;

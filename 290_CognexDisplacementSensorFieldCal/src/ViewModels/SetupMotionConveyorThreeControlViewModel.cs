@@ -236,7 +236,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
         {
             // The family is looked up from the sensor model each time back is pressed, so a model
             // change made earlier in the wizard takes effect here.
-            SensorFamily family = SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensorModel);
+            SensorFamily family = SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensor);
             // Only a conveyor belt with an InSight8000 sensor returns to the second conveyor step.
             // Every other motion type or sensor family falls back to the distance calibration
             // target screen.

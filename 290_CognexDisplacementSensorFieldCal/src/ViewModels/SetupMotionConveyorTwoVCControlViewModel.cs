@@ -103,7 +103,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 //vision computer
 
                 SensorFamily sensorFamily;
-                sensorFamily = SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensorModel);
+                sensorFamily = SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensor);
                 if (sensorFamily == SensorFamily.TriSpector1000_DS1000)
                 {
                     if (SystemConfig.Instance.MotionControlSystemType == eMotionControlSystemType.ConveyorBelt)
@@ -726,7 +726,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 //the view to include a velocity vision computer
 
                 SensorFamily sensorFamily;
-                sensorFamily = SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensorModel);
+                sensorFamily = SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensor);
                 // TriSpector1000/DS1000 on a conveyor goes to the third conveyor screen. This is
                 // the same combination for which RadioButton_HardwareTriggerYes_Enabled turns off
                 // the hardware-trigger Yes option. Every other case goes to the calibration target
@@ -880,7 +880,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                     try
                     {
                         //Did find the communications card so use it
-                        AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], TriggerType.Hardware);
+                        AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], ApplicationSensorList.Instance.SensorList, TriggerType.Hardware);
                     }
                     catch (Exception)
                     {
@@ -922,7 +922,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                         {
                             try
                             {
-                                AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], TriggerType.Hardware);
+                                AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], ApplicationSensorList.Instance.SensorList, TriggerType.Hardware);
                             }
                             catch (Exception)
                             {
@@ -935,7 +935,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                         {
                             try
                             {
-                                AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], TriggerType.Software);
+                                AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], ApplicationSensorList.Instance.SensorList, TriggerType.Software);
                             }
                             catch (Exception)
                             {
@@ -949,7 +949,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                     {
                         try
                         {
-                            AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], TriggerType.Software);
+                            AcqFifoHandler.SetTriggerType(SystemConfig.Instance.List_ICogAcqFifos[i], ApplicationSensorList.Instance.SensorList, TriggerType.Software);
                         }
                         catch (Exception)
                         {
