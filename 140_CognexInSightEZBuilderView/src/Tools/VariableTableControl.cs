@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using Cognex.InSight.Controls.Display.EZBuilder;
-using SolmetorEditCellControl = Cognex.InSight.Controls.SolmetorEditCellControl;
 using Cognex.InSight.Controls.UI;
 using Cognex.InSight.Controls.UI.Behavior;
 using Cognex.InSight.EZBuilderView.Controls;
