@@ -37,6 +37,7 @@ using Telerik.WinControls;
 
 using StatusMode = Cognex.Explorer.InSight.JobView.Internal.StatusMode;
 using FocusMetricControl = Cognex.Explorer.InSight.JobView.FocusMetricControl;
+using SolmetorFilmstripMode = Cognex.InSight.Controls.Display.Internal.SolmetorFilmstripMode;
 
 
 namespace Cognex.InSight.EZBuilderView
@@ -53,7 +54,7 @@ namespace Cognex.InSight.EZBuilderView
 
         private static ResourceManager sResources = new ResourceManager(
                     "Cognex.Explorer.InSight.EZBuilderView.Resources.EasyBuilderView",
-                    typeof(EasyBuilderViewForm).Assembly);
+                    typeof(EasyBuilderDisplay).Assembly);
 
 
         #region import to support WndProc
@@ -151,7 +152,7 @@ namespace Cognex.InSight.EZBuilderView
             InitializeColorScheme();
             SolmetorSnippetLocalization.DefaultResourceManager = new ResourceManager(
                 "Cognex.InSight.EZBuilderView.Resources.SnippetStrings.EZBToolStrings",
-                typeof(EasyBuilderViewForm).Assembly);
+                typeof(EasyBuilderDisplay).Assembly);
             mEasyBuilderSystem = new EasyBuilderSystem();
             mEasyBuilderSystem.Display = mDisplay;
             mEasyBuilderSystem.Device = device;
@@ -192,7 +193,7 @@ namespace Cognex.InSight.EZBuilderView
             InitializeExplorerOptions(explorer);
 
             mFilmstrip.Display = mDisplay;
-            mFilmstrip.Mode = SolmetorFilmstripMode.ViewAll;
+            mFilmstrip.Mode = SolmetorFilmstripMode.ResultsQueue;
             mFilmstrip.ModeChanged += mFilmstrip_ModeChanged;
 
             InitializeJobViewOptions();
@@ -343,7 +344,7 @@ namespace Cognex.InSight.EZBuilderView
                 if (sensorOptions != null)
                 {
                     mDisplay.GridOpacity = sensorOptions.GridOpacity;
-                    mFilmstrip.Mode = (sensorOptions.ShowPlaybackQueue) ? SolmetorFilmstripMode.ViewPlaybackQueue : SolmetorFilmstripMode.ViewAll;
+                    mFilmstrip.Mode = (sensorOptions.ShowPlaybackQueue) ? SolmetorFilmstripMode.Playback : SolmetorFilmstripMode.ResultsQueue;
                     // A saved recorder only has its options replaced; a new recorder is made only
                     // when none was saved and newRecorder is true.
                     if (sensorOptions.Recorder != null)
@@ -935,12 +936,12 @@ namespace Cognex.InSight.EZBuilderView
             JobViewSensorOptions sensorOptions = JobViewOptions.Options.FindSensorOptions(this.Device.SensorID);
             if (sensorOptions != null)
             {
-                sensorOptions.ShowPlaybackQueue = (mFilmstrip.Mode == SolmetorFilmstripMode.ViewPlaybackQueue);
+                sensorOptions.ShowPlaybackQueue = (mFilmstrip.Mode == SolmetorFilmstripMode.Playback);
             }
             else
             {
                 sensorOptions = new JobViewSensorOptions(this.Device.SensorID, mDisplay.GridOpacity,
-                    mDisplay.Recorder.Options, mFilmstrip.Options, mFilmstrip.Mode == SolmetorFilmstripMode.ViewPlaybackQueue);
+                    mDisplay.Recorder.Options, mFilmstrip.Options, mFilmstrip.Mode == SolmetorFilmstripMode.Playback);
                 JobViewOptions.Options.SensorOptions.Add(sensorOptions);
             }
         }

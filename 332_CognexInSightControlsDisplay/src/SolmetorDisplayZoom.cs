@@ -12,5 +12,6 @@ namespace Cognex.InSight.Controls.Display
 		None,
 		Fit,
 		Fill,
+		Custom,
 	}
 }

@@ -52,6 +52,7 @@ namespace Telerik.WinControls.UI
         public RadTreeNode this[int index] { get => (RadTreeNode)nodes[index]; set { nodes.RemoveAt(index); Insert(index, value); } }
         public RadTreeNode this[string name] => nodes[name] as RadTreeNode;
         public RadTreeNode Add(string text) { var n = new RadTreeNode(text); Add(n); return n; }
+        public RadTreeNode Add(string key, string text, int imageIndex) { var n = new RadTreeNode(text) { Name = key, ImageIndex = imageIndex }; Add(n); return n; }
         public void Add(RadTreeNode node) { nodes.Add(node); node.ShowImages(); }
         public void AddRange(IEnumerable<RadTreeNode> items) { foreach (var n in items) Add(n); }
         public void AddRange(params RadTreeNode[] items) { foreach (var n in items) Add(n); }

@@ -10,7 +10,8 @@ namespace Cognex.Explorer.InSight.JobView.Internal
         Info,
         Warning,
         Live,
-        Error
+        Error,
+        Online
     }
 
     public static class StatusModeExtensions

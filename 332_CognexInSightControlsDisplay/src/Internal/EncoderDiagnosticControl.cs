@@ -12,6 +12,7 @@ namespace Cognex.InSight.Controls.Display.Internal
   {
     private readonly EncoderDiagnosticController mController;
     private readonly ListView mValues;
+    private EZBuilder.EasyBuilderSystem mEasyBuilderSystem;
 
     public EncoderDiagnosticControl()
     {
@@ -27,6 +28,26 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       get { return mController.InSight; }
       set { mController.InSight = value; }
+    }
+
+    /// <summary>The EasyBuilder system whose sensor's encoder is shown; the control follows the system's sensor.</summary>
+    public EZBuilder.EasyBuilderSystem EZSystem
+    {
+      get { return mEasyBuilderSystem; }
+      set
+      {
+        if (mEasyBuilderSystem != null)
+          mEasyBuilderSystem.InSightChanged -= EasyBuilderSystem_InSightChanged;
+        mEasyBuilderSystem = value;
+        if (mEasyBuilderSystem != null)
+          mEasyBuilderSystem.InSightChanged += EasyBuilderSystem_InSightChanged;
+        InSight = mEasyBuilderSystem != null ? mEasyBuilderSystem.InSight : null;
+      }
+    }
+
+    private void EasyBuilderSystem_InSightChanged(object sender, System.EventArgs e)
+    {
+      InSight = mEasyBuilderSystem != null ? mEasyBuilderSystem.InSight : null;
     }
 
     public void UpdateDiagnostics(SolmetorEncoderConfig config, SolmetorEncoderStatistics stats)
@@ -54,7 +75,10 @@ namespace Cognex.InSight.Controls.Display.Internal
     protected override void Dispose(bool disposing)
     {
       if (disposing)
+      {
+        EZSystem = null;
         mController.InSight = null;
+      }
       base.Dispose(disposing);
     }
   }
