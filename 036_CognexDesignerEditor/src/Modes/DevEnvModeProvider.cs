@@ -74,6 +74,9 @@ namespace Cognex.Designer.Editor.Modes
 
         // part 303's script browser tool window's mode in which it is disabled; value not in the sources: the next free one
         OfflineEdit = 11,
+
+        // part 133's communications monitor's name of the mode in which it is disabled (its other copy gives Runtime)
+        RunningOnline = Runtime,
     }
 
     /// <summary>

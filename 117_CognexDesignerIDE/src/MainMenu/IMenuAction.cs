@@ -73,6 +73,9 @@ namespace Cognex.Designer.IDE.MainMenu
     /// <summary>A menu item that opens a link (value not in the sources).</summary>
     Link = MenuItem | 512,
 
+    /// <summary>Part 133's help entries' name of a menu item that opens a link (Link).</summary>
+    WebNavigation = Link,
+
     /// <summary>A plain menu command: a menu item.</summary>
     MenuCommand = MenuItem,
 

@@ -10,6 +10,7 @@ namespace Cognex.Designer.Scripting.Internal
         Text,
         Tag,
         Keyword,
-        Func
+        Func,
+        Custom
     }
 }

@@ -15,6 +15,9 @@ namespace Cognex.Designer.VisionPro.IDE.Exports.Internal
 		public static readonly Uri SamplesWebLink = new Uri(@"https://www.vendor.example/samples");
 		public static readonly Uri SupportWebLink = new Uri(@"https://www.vendor.example/support");
 
+		/// <summary>The product's name in the help menu's entries (value not in the sources).</summary>
+		public const string CognexDesignerBrandName = "Designer";
+
 		private readonly StringBuilder _helpFileNavigator = new StringBuilder();
 		private readonly System.Collections.Generic.Dictionary<string, string> _contentMappings = new System.Collections.Generic.Dictionary<string, string>();
 

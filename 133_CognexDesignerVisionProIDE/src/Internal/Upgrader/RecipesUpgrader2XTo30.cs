@@ -19,6 +19,8 @@ using System.Threading.Tasks;
 
 namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader
 {
+	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources;
+	using SyntaxSegmentType = Cognex.Designer.Scripting.Internal.SyntaxSegmentType;
 	[Export(typeof(IProjectUpgrader))]
 	public class RecipesUpgrader2XTo30 : IProjectUpgrader
 	{

@@ -24,8 +24,19 @@ namespace Cognex.Designer.Sequences.Internal.PinOperations
             TagProxy.Source = Host.Register.GetComponent(tagName) as ITag;
         }
 
-        /// <summary>The full name of the tag.</summary>
-        public string TagName { get; }
+        /// <summary>The full name of the tag; a new name binds the proxy to the tag of that name.</summary>
+        public string TagName
+        {
+            get { return tagName; }
+            set
+            {
+                tagName = value;
+                if (TagProxy != null)
+                    TagProxy.Source = Host.Register.GetComponent(value) as ITag;
+            }
+        }
+
+        string tagName;
 
         /// <summary>True when the tag's value goes into the pin, false when the pin's value goes into the tag.</summary>
         public bool WritesToPin { get; }
