@@ -63,6 +63,9 @@ namespace Cognex.InSight
     /// </summary>
     public SolmetorSheetTagCollection SheetTags { get { return mSheetTags; } }
 
+    /// <summary>True when the results hold no cells.</summary>
+    public bool IsEmpty { get { return Cells == null || Cells.Count == 0; } }
+
     /// <summary>
     /// Gets the image of a sheet: the image with the sheet's index, or <see cref="Image"/> where the
     /// result holds no image for that sheet.

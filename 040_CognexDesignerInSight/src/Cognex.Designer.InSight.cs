@@ -21,6 +21,19 @@ namespace Cognex.Designer.InSight
         SolmetorInSight inSight;
 
         /// <summary>
+        /// A tag of the tool block's cell (or view) of the name; it follows the block's camera.
+        /// </summary>
+        public InSightTag(InSightToolBlock source, string name, InSightTagType type)
+            : base(source)
+        {
+            tagSource = source;
+            tagName = name;
+            tagType = type;
+            inSight = source.InSight;
+            tagSource.PropertyChanged += tagSource_PropertyChanged;
+        }
+
+        /// <summary>
         /// Gets a InSightTagType associated with Element.
         /// </summary>
         public InSightTagType TagType { get { return tagType; } }
@@ -87,7 +100,7 @@ namespace Cognex.Designer.InSight
 
                         if (cell != null)
                         {
-                            dataType = cell.DataType;
+                            dataType = cell.PinDataType();
                         }
                     }
 

@@ -35,5 +35,8 @@ namespace Cognex.Designer.InSight
         /// </summary>
         bool IsRunning { get; }
 
+        /// <summary>The camera that runs the spreadsheet.</summary>
+        SolmetorInSight InSight { get; }
+
     }
 }

@@ -128,7 +128,7 @@ namespace Cognex.Designer.InSight
                     }
                     // Names that parse as a valid cell location are skipped, so only graphics with
                     // their own names are listed.
-                    SolmetorCellLocation location = SolmetorCellLocation.Parse(info.Name);
+                    SolmetorCellLocation location = SolmetorCellLocation.TryParse(info.Name);
                     if (location.IsValid)
                     {
                         continue;
@@ -159,7 +159,7 @@ namespace Cognex.Designer.InSight
                         continue;
                     }
                     // As with buttons, edit infos named like a cell location are left out.
-                    SolmetorCellLocation location = SolmetorCellLocation.Parse(info.Name);
+                    SolmetorCellLocation location = SolmetorCellLocation.TryParse(info.Name);
                     if (location.IsValid)
                     {
                         continue;
@@ -261,12 +261,12 @@ namespace Cognex.Designer.InSight
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return xNERR6qZaq;
+                return imageProperties;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                xNERR6qZaq = value;
+                imageProperties = value;
             }
         }
 

@@ -28,7 +28,7 @@ namespace Cognex.Designer.InSight
             {
                 // Only sheet graphics whose names match an editable graphic are disconnected;
                 // graphics with no match are left alone.
-                foreach (EditGraphicInfo graphic in from editable in GetEditableGraphics()
+                foreach (WebHMI.Controls.DataProviders.EditGraphicInfo graphic in from editable in GetEditableGraphics()
                                                     join current in GetSheetGraphics() on editable.Name equals current.Name
                                                     select current)
                 {
@@ -52,7 +52,7 @@ namespace Cognex.Designer.InSight
                     try
                     {
                         InSightLogger.TraceVerbose(TraceID(".DeleteSheetInSight: calling RemoveSheetAsync"));
-                        this.InSight.CogSocket.RemoveSheetAsync(SheetName).WaitOrThrow();
+                        this.InSight.CogSocket.RemoveSheetAsync(SheetName).GetAwaiter().GetResult();
                         return;
                     }
                     catch (Exception ex)
@@ -144,18 +144,18 @@ namespace Cognex.Designer.InSight
                         Pin pin;
                         // The link must end on this block at an input pin of image type before the
                         // image source device is taken from the block at the other end.
-                        if (newLink.DestinationBlock == this
+                        if (newLink.Destination == this
                                 && Inputs.TryGetValue(
-                                    newLink.DestinationPinName,
+                                    newLink.DestinationPath,
                                     out pin)
-                                && pin.DataType
+                                && pin.Type
                                     == typeof(Image))
                         {
-                            SequenceLink sourceLink = (SequenceLink)pin.Link;
+                            SequenceLink sourceLink = newLink;
                             object sourceBlock = null;
                             if (sourceLink != null)
                             {
-                                sourceBlock = sourceLink.SourceBlock;
+                                sourceBlock = sourceLink.Source;
                             }
                             IGetDevice deviceSource = sourceBlock as IGetDevice;
                             // The device is taken only when the linked source block can supply
@@ -164,7 +164,7 @@ namespace Cognex.Designer.InSight
                             {
                                 this.SelectedDevice =
                                 deviceSource.GetDevice(
-                                sourceLink.SourcePinName);
+                                sourceLink.SourcePath);
                             }
                         }
                     }
@@ -230,7 +230,7 @@ namespace Cognex.Designer.InSight
                     {
                         // When a device value is already available, the sheet is executed directly
                         // and the name lookup and create path below is skipped.
-                        if (this.GetDevice().HasValue)
+                        if (this.GetDevice() != null)
                         {
                             try
                             {
@@ -306,7 +306,7 @@ namespace Cognex.Designer.InSight
                 InSightLogger.TraceVerbose(TraceID(".AddSheetInSight: calling AddSheetAsync"));
                 // The sheet must exist on the camera before its data is set, the block is
                 // initialized, and its pins are updated.
-                this.InSight.CogSocket.AddSheetAsync(SheetName).WaitOrThrow();
+                this.InSight.CogSocket.AddSheetAsync(SheetName).GetAwaiter().GetResult();
                 InSightLogger.TraceVerbose(TraceID(".AddSheetInSight: AddSheetAsync successful for " + SheetName));
                 SetInSightData();
                 Initialize();
@@ -370,7 +370,7 @@ namespace Cognex.Designer.InSight
                         // first three characters; a shorter string or a non-numeric tail throws,
                         // and the catch below turns that into a false return.
                         int sheetByteArrayType = int.Parse(this.InSight.CogSocket.Camera.Substring(3));
-                        sheetDataService.LoadEncryptedSheet(sheetByteArrayType, SheetName, SecurityKey, encryptedSpreadsheetData);
+                        sheetDataService.SetEncryptedSheetData(sheetByteArrayType, SheetName, SecurityKey, encryptedSpreadsheetData);
                         this.InSight.CogSocket.Sheet.UpdateAfterSheetLoadedAndRan(false);
                     }
                     else
@@ -406,7 +406,7 @@ namespace Cognex.Designer.InSight
         {
             get
             {
-                return GetActionName();
+                return (string)GetRunSheetText();
             }
         }
         #endregion
@@ -420,7 +420,7 @@ namespace Cognex.Designer.InSight
                 return;
             // Duplicate model names make ToDictionary throw; inside DownloadSheetNow that makes
             // the whole download return false.
-            var data = modelData.ToDictionary(x => x.Name, x => x.Data);
+            var data = modelData.ToDictionary(x => x.Name, x => x.Data.RawData);
             this.InSight.CogSocket.Sheet.AutoTuneModelDataCache.AddModelData(data);
         }
         #endregion

@@ -34,15 +34,15 @@ namespace Cognex.Designer.InSight
       {
         // Reading only the valid session data also refreshes the autoTuneModelData field; if that
         // read throws, the field keeps its previous value.
-        dictionary = ((OcrMaxAutoTuneModelDataCache) GetAutoTuneModelDataCache(GetSocketSheet(InSight.CogSocket))).GetAllValidSessionData(InSight.Results);
+        dictionary = ((OcrMaxAutoTuneModelDataCache) GetAutoTuneModelCache(GetSocketSheet(InSight.CogSocket))).GetAllValidSessionData(InSight.Results);
         autoTuneModelData = dictionary.Select(x => new NamedBinaryData(x.Key, x.Value)).ToArray();
       }
       catch (Exception e)
       {
-        LogDebugWithException("Getting data from OcrMaxAutoTuneModelDataCache failed with exception.", e);
+        InSightLogger.LogDebugException("Getting data from OcrMaxAutoTuneModelDataCache failed with exception.", e);
         // The fallback returns every cached entry, not only the valid ones, so saving still keeps
         // all data when the validity check fails.
-        dictionary = ((OcrMaxAutoTuneModelDataCache) GetAutoTuneModelDataCache(GetSocketSheet(InSight.CogSocket))).AllData;
+        dictionary = ((OcrMaxAutoTuneModelDataCache) GetAutoTuneModelCache(GetSocketSheet(InSight.CogSocket))).AllData;
       }
       return dictionary.Select(x => new NamedBinaryData(x.Key, x.Value)).ToArray();
     }
@@ -70,7 +70,7 @@ namespace Cognex.Designer.InSight
       if (!isSaveRequired)
         return;
       string name = SheetName;
-      string currentSheetName = InSight != null ? (string) GetSheetName(InSight.Results.SheetInfo) : null;
+      string currentSheetName = InSight != null && InSight.CogSocket != null ? InSight.CogSocket.Sheet.Name : null;
       if (currentSheetName != name)
         return;
       UpdatePins();
@@ -118,7 +118,7 @@ namespace Cognex.Designer.InSight
           {
             // Invalid results are rejected before any pin is touched, so a bad read does not
             // remove every pin as stale.
-            if (HasInvalidResults(InSight.Results))
+            if (IsResultSetEmpty(InSight.Results))
             {
               string message = TraceID("InSight Hardware Connection: Invalid InSight results.");
               TracePlugIn.Error.TraceMessage(message);
@@ -126,7 +126,7 @@ namespace Cognex.Designer.InSight
             }
             bool inputsChanged = false;
             bool outputsChanged = false;
-            SolmetorCellCollection cells = InSight.Results.Cell;
+            SolmetorCellCollection cells = InSight.Results.Cells;
             List<Pin> pinList1 = new List<Pin>();
             List<Pin> pinList2 = new List<Pin>();
             foreach (SolmetorCell cell in cells)
@@ -141,7 +141,7 @@ namespace Cognex.Designer.InSight
                   AddInputPin(cell, pinList1);
                   inputsChanged = true;
                 }
-                else if (Inputs[cell.Name].Type != (System.Type) cell.LocalType)
+                else if (Inputs[cell.Name].Type != CellExtensions.PinDataType(cell))
                 {
                   RefreshPin(cell.Name);
                   AddInputPin(cell, pinList1);
@@ -165,9 +165,9 @@ namespace Cognex.Designer.InSight
             // New pins are gathered during the loop and added in one range afterwards, so the
             // collections are not changed while the cells are still being enumerated.
             if (pinList1.Count > 0)
-              Inputs.AddRange((IEnumerable<Pin>) pinList1);
+              Inputs.AddRange(pinList1.ToArray());
             if (pinList2.Count > 0)
-              Outputs.AddRange((IEnumerable<Pin>) pinList2);
+              Outputs.AddRange(pinList2.ToArray());
             // Stale pins are removed only after the new pins are added. As a result, the reindex
             // below sees the final set of pins.
             inputsChanged |= RemoveStaleInputs(cells);
@@ -228,7 +228,7 @@ namespace Cognex.Designer.InSight
       List<string> list = pinCollection.Keys.ToList<string>();
       list.Sort();
       for (int index = 0; index < list.Count; ++index)
-        pinCollection[list[index]].SortOrder = index;
+        pinCollection[list[index]].Index = index;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -34,7 +34,7 @@ namespace Cognex.Designer.InSight
                 return;
             }
 
-            var source = CellExtensions.ConstructInputPin(c);
+            var source = c.ConstructPin();
             if (source != null)
             {
                 source.Name = c.Name;
@@ -77,7 +77,7 @@ namespace Cognex.Designer.InSight
                 return;
             }
 
-            var source = CellExtensions.ConstructOutputPin(c);
+            var source = c.ConstructPin();
             if (source != null)
             {
                 source.Parent = this;
@@ -125,7 +125,7 @@ namespace Cognex.Designer.InSight
                 }
                 catch (Exception ex)
                 {
-                    LogDebugWithException(TraceID(nameof(Initialize)), ex);
+                    InSightLogger.LogDebugException(TraceID(nameof(Initialize)), ex);
                 }
             }
         }
@@ -141,11 +141,11 @@ namespace Cognex.Designer.InSight
                     // The table is cleared before re-registering so RegisterTag's duplicate check
                     // does not skip cells that are still present.
                     objectTable.Clear();
-                    foreach (SolmetorCell c in this.InSight.ResultSet.Cells)
+                    foreach (SolmetorCell c in this.InSight.Results.Cells)
                     {
-                        if (c.IsInputImage && !string.IsNullOrEmpty(c.FullName))
+                        if (c.IsInputImage && !string.IsNullOrEmpty(c.Name))
                         {
-                            RegisterTag(c.FullName);
+                            RegisterTag(c.Name);
                         }
                     }
                 }
@@ -160,8 +160,8 @@ namespace Cognex.Designer.InSight
             if (!objectTable.Contains(fullName))
             {
                 var tag = new InSightTag(this, fullName, InSightTagType.View);
-                Host.Register.Add(tag, fullName, this);
-                Host.Register.CreateTag(tag, TagCreationOption.None);
+                Host.Register.RegisterComponent(tag, fullName, this);
+                Host.Tags.AddTag(tag, TagCreationOption.None);
                 objectTable.Add(fullName, tag);
             }
         }
@@ -175,8 +175,8 @@ namespace Cognex.Designer.InSight
                 // The entry is removed by the tag's own name, which is expected to equal the pin
                 // name used as the key.
                 objectTable.Remove(tag.Name);
-                (Host.Register as ITagManager).RemoveTag(tag.Properties.ID);
-                Host.Tags.Remove(tag);
+                Host.Tags.RemoveTag(tag.Handle);
+                Host.Register.RemoveComponent(tag);
             }
         }
         #endregion
@@ -267,7 +267,7 @@ namespace Cognex.Designer.InSight
         {
             // When tracing is off this returns null, and a using statement accepts a null resource
             // without disposing anything.
-            return TracePlugIn.Info == null ? null : TracePlugIn.Info.Function(TraceID(function));
+            return TracePlugIn.Info == null ? null : TracePlugIn.Info.TraceFunction(TraceID(function));
         }
 
         #region IAddingRemoving
@@ -283,7 +283,7 @@ namespace Cognex.Designer.InSight
             {
                 // Handlers are detached first so that no shutdown, device or deployment event
                 // reaches this block while it is being torn down.
-                hostApplication.ShuttingDown -= new EventHandler(OnApplicationShuttingDown);
+                hostApplication.ApplicationShuttingDown -= new EventHandler(OnApplicationShuttingDown);
                 deviceService.CollectionChanged -= new NotifyCollectionChangedEventHandler(OnChildComponentsChanged);
                 deploymentService.Loaded -= new EventHandler(OnDeploymentLoaded);
                 SetCurrentDevice(null);
@@ -433,7 +433,7 @@ namespace Cognex.Designer.InSight
             // blocks are checked against the key, and an unprotected block accepts any password.
             if (IsEncrypted && encryptionProvider != null && encryptedSpreadsheetData != null)
             {
-                return encryptionProvider.IsPasswordValid(password, encryptedSpreadsheetData);
+                return encryptionProvider.IsDecryptedDataValid(password, encryptedSpreadsheetData);
             }
             else if (IsProtected && !IsEncrypted)
             {

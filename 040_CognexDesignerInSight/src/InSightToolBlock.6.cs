@@ -34,7 +34,7 @@ namespace Cognex.Designer.InSight
 		public void Decrypt(string password)
 		{
 			if (encryptedSpreadsheetData != null)
-				encryptedSpreadsheetData = encryptionProvider?.Decrypt(password, encryptedSpreadsheetData);
+				encryptedSpreadsheetData = encryptionProvider?.DecryptSigned(password, encryptedSpreadsheetData);
 
 			// The flag is cleared even when there was no data or no encryption provider, so a
 			// block with nothing stored still reads as decrypted.

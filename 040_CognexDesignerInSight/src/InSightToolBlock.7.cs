@@ -23,6 +23,7 @@ using Cognex.Designer.WebHMI.Controls;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
 using Cognex.InSight;
 using Cognex.InSight.Cell;
+using Task = System.Threading.Tasks.Task;
 namespace Cognex.Designer.InSight;
 
 public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeContent, IApplicationComponent, INotifyProjectComponent, IProjectComponent, IProtectable, IEncryptable, ISharedResourceComponent
@@ -35,13 +36,13 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object GetGraphicName(object graphic)
     {
-        return ((EditGraphicInfo)graphic).Name;
+        return ((WebHMI.Controls.DataProviders.EditGraphicInfo)graphic).Name;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void ConnectGraphic(object graphic, object source, object target)
     {
-        ((EditGraphicInfo)graphic).ConnectTo((string)source, (string)target);
+        ((WebHMI.Controls.DataProviders.EditGraphicInfo)graphic).ConnectTo((string)source, (string)target);
     }
 
     /// <summary>
@@ -89,7 +90,7 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void CompleteBlockLoading(object block)
     {
-        ((ConfigurableBlock)block).CompleteLoading();
+        ((InSightToolBlock)block).CompleteLoading();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -145,13 +146,13 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void LogBlockException(object logger, LogLevel level, object message, object exception)
     {
-        LoggerExtensions.LogException((ILogger)logger, level, (string)message, (Exception)exception);
+        ((ILogger)logger).LogException(level, (string)message, (Exception)exception);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void InvokeRegisterComplete(object component)
     {
-        ((ApplicationComponent)component).OnRegisterComplete();
+        ((InSightToolBlock)component).OnRegisterComplete();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,7 +204,7 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object GetSheetId2(object sheetInfo)
     {
-        return ((SolmetorSheetInfo)sheetInfo).SheetID;
+        return ((Cognex.InSight.Internal.SolmetorSheetInfo)sheetInfo).SheetIndex;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -539,26 +540,26 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
     {
         public static readonly DelegateCache Instance;
 
-        public static Func<CjsButtonProxy, IEnumerable<EditGraphicInfo>> ClickCommandGraphics;
+        public static Func<CjsButtonProxy, IEnumerable<WebHMI.Controls.DataProviders.EditGraphicInfo>> ClickCommandGraphics;
 
-        public static Func<EditGraphicInfo, bool> IsGraphicConnected2;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, bool> IsGraphicConnected2;
 
-        public static Func<EditGraphicInfo, string> GraphicName;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, string> GraphicName;
 
-        public static Func<EditGraphicInfo, string> GraphicDisplayName;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, string> GraphicDisplayName;
 
-        public static Func<EditGraphicInfo, EditGraphicInfo, (EditGraphicInfo, EditGraphicInfo)> GraphicPairCreator;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo, (WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo)> GraphicPairCreator;
 
-        public static Func<EditGraphicInfo, bool> IsGraphicSelectable;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, bool> IsGraphicSelectable;
 
-        public static Func<EditGraphicInfo, EditGraphicInfo, (EditGraphicInfo, EditGraphicInfo)>
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo, (WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo)>
             GraphicPairCopier;
 
-        public static Func<EditGraphicInfo, string> GraphicNameOfFirst;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, string> GraphicNameOfFirst;
 
-        public static Func<EditGraphicInfo, string> GraphicNameOfSecond;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, string> GraphicNameOfSecond;
 
-        public static Func<EditGraphicInfo, EditGraphicInfo, EditGraphicInfo> SelectSecondGraphic;
+        public static Func<WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo> SelectSecondGraphic;
 
         public static Func<NamedBinaryData, string> BinaryDataName;
 
@@ -575,15 +576,15 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal IEnumerable<EditGraphicInfo> GetButtonGraphics(CjsButtonProxy button)
+        internal IEnumerable<WebHMI.Controls.DataProviders.EditGraphicInfo> GetButtonGraphics(CjsButtonProxy button)
         {
-            // OfType skips null values and any value that is not an EditGraphicInfo. The result is
+            // OfType skips null values and any value that is not an WebHMI.Controls.DataProviders.EditGraphicInfo. The result is
             // lazy, so ParameterValues is read again on every enumeration.
-            return Enumerable.OfType<EditGraphicInfo>(((IDictionary<string, object>)button.ClickCommand.ParameterValues).Values);
+            return Enumerable.OfType<WebHMI.Controls.DataProviders.EditGraphicInfo>(((IDictionary<string, object>)button.ClickCommand.ParameterValues).Values);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bool IsUnconnected(EditGraphicInfo info)
+        internal bool IsUnconnected(WebHMI.Controls.DataProviders.EditGraphicInfo info)
         {
             // True means the graphic is not connected, so this fits a filter that keeps the
             // unconnected ones.
@@ -591,54 +592,54 @@ public partial class InSightToolBlock : ConfigurableBlock, IGetDevice, IRecipeCo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string GetFirstGraphicName(EditGraphicInfo info1)
+        internal string GetFirstGraphicName(WebHMI.Controls.DataProviders.EditGraphicInfo info1)
         {
             return (string)GetDisplayName(info1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string GetSecondGraphicName(EditGraphicInfo info2)
+        internal string GetSecondGraphicName(WebHMI.Controls.DataProviders.EditGraphicInfo info2)
         {
             return (string)GetDisplayName(info2);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal (EditGraphicInfo, EditGraphicInfo) CreateGraphicPair(EditGraphicInfo first,
-            EditGraphicInfo second)
+        internal (WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo) CreateGraphicPair(WebHMI.Controls.DataProviders.EditGraphicInfo first,
+            WebHMI.Controls.DataProviders.EditGraphicInfo second)
         {
             // ValueTuple is a struct, so the pair holds the two references by value and has no
             // identity of its own.
-            return new ValueTuple<EditGraphicInfo, EditGraphicInfo>(first, second);
+            return new ValueTuple<WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo>(first, second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bool IsGraphicRejected(EditGraphicInfo info)
+        internal bool IsGraphicRejected(WebHMI.Controls.DataProviders.EditGraphicInfo info)
         {
             return !IsGraphicConnected(info);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal (EditGraphicInfo, EditGraphicInfo) CreateGraphicPairCopy(EditGraphicInfo first,
-            EditGraphicInfo second)
+        internal (WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo) CreateGraphicPairCopy(WebHMI.Controls.DataProviders.EditGraphicInfo first,
+            WebHMI.Controls.DataProviders.EditGraphicInfo second)
         {
-            return new ValueTuple<EditGraphicInfo, EditGraphicInfo>(first, second);
+            return new ValueTuple<WebHMI.Controls.DataProviders.EditGraphicInfo, WebHMI.Controls.DataProviders.EditGraphicInfo>(first, second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string GetGraphicDisplayName(EditGraphicInfo info1)
+        internal string GetGraphicDisplayName(WebHMI.Controls.DataProviders.EditGraphicInfo info1)
         {
             return info1.DisplayName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string GetSecondGraphicLabel(EditGraphicInfo info2)
+        internal string GetSecondGraphicLabel(WebHMI.Controls.DataProviders.EditGraphicInfo info2)
         {
             return (string)GetDisplayName(info2);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal EditGraphicInfo SelectSecondGraphicInstance(EditGraphicInfo first,
-            EditGraphicInfo second)
+        internal WebHMI.Controls.DataProviders.EditGraphicInfo SelectSecondGraphicInstance(WebHMI.Controls.DataProviders.EditGraphicInfo first,
+            WebHMI.Controls.DataProviders.EditGraphicInfo second)
         {
             // The result is always the second argument, whatever the first is.
             return second;

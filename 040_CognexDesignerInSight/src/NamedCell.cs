@@ -24,6 +24,8 @@ namespace Cognex.Designer.InSight
 
 		private bool isReadOnly;
 
+		private bool isEnabled = true;
+
 		[Saved]
 		public string Name
 		{
@@ -111,6 +113,21 @@ namespace Cognex.Designer.InSight
 			set
 			{
 				this.isReadOnly = value;
+			}
+		}
+
+		/// <summary>Whether the cell's pin takes part in the block (cells are enabled unless set otherwise).</summary>
+		public bool IsEnabled
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.isEnabled;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.isEnabled = value;
 			}
 		}
 

@@ -11,6 +11,23 @@ namespace Cognex.InSight.Remoting.Serialization
     {
         [JsonProperty("url")]
         public string Url { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; }
+
+        /// <summary>What kind of editable object it is ("pushButtonType", "imageType", ...).</summary>
+        [JsonProperty("editingType")]
+        public string EditingType { get; set; }
+
+        /// <summary>The cell that holds the object.</summary>
+        [JsonProperty("location")]
+        public string Location { get; set; }
+
+        /// <summary>The name followed by the cell that holds it ("Name (A12)"); the name alone without a cell.</summary>
+        public string GetDecoratedDisplayName()
+        {
+            return string.IsNullOrEmpty(Location) ? Name : string.Format("{0} ({1})", Name, Location);
+        }
     }
 
     /// <summary>An edit session the sensor opened for an editable object; Url names the session.</summary>

@@ -17,6 +17,7 @@ namespace Cognex.InSight
 
         private readonly SolmetorCogSocket mSocket;
         private readonly string mPath;
+        private OcrMaxAutoTuneModelDataCache mAutoTuneModelDataCache;
 
         internal SolmetorCogSocketSheet(SolmetorCogSocket socket, string path)
         {
@@ -32,6 +33,13 @@ namespace Cognex.InSight
         public Task PutCellExpressionAsync(SolmetorCellLocation location, string expression)
         {
             return mSocket.PutAsync(CellPath(location) + "/expression", expression);
+        }
+
+        /// <summary>Sets the cell's expression and runs the sheet.</summary>
+        public void PutCellExpressionAndRunSheet(SolmetorCellLocation location, string expression)
+        {
+            SolmetorCogSocket.Wait(PutCellExpressionAsync(location, expression));
+            Run(true);
         }
 
         /// <summary>Runs the sheet once; with wait, returns when the run is done.</summary>
@@ -104,6 +112,80 @@ namespace Cognex.InSight
         {
             SolmetorCogSocket.Wait(mSocket.PutAsync(url, value));
             Run(true);
+        }
+    
+        /// <summary>The name of the job's current sheet on the sensor.</summary>
+        public string Name
+        {
+            get { return SolmetorCogSocket.Wait(mSocket.GetAsync<string>(mPath + "/name")); }
+        }
+
+        /// <summary>The sensor's id of the current sheet (what the sheet is removed by).</summary>
+        public string Id
+        {
+            get { return SolmetorCogSocket.Wait(mSocket.GetAsync<string>(mPath + "/id")); }
+        }
+
+        /// <summary>The name of the sheet block the sheet belongs to, as the sensor keeps it.</summary>
+        public string SheetBlockName
+        {
+            get { return SolmetorCogSocket.Wait(mSocket.GetAsync<string>(mPath + "/blockName")); }
+            set { SolmetorCogSocket.Wait(mSocket.PutAsync(mPath + "/blockName", value)); }
+        }
+
+        /// <summary>The same as <see cref="SheetBlockName"/>.</summary>
+        public string BlockName
+        {
+            get { return SheetBlockName; }
+            set { SheetBlockName = value; }
+        }
+
+        /// <summary>The OCRMax auto-tune model data of the sheet's tools, held for the session.</summary>
+        public OcrMaxAutoTuneModelDataCache AutoTuneModelDataCache
+        {
+            get { return mAutoTuneModelDataCache ?? (mAutoTuneModelDataCache = new OcrMaxAutoTuneModelDataCache(mSocket, mPath)); }
+        }
+
+        /// <summary>The editable objects (edit controls, shapes, buttons) of the whole sheet.</summary>
+        public Task<SolmetorCogEditInfo[]> GetEditInfosAsync()
+        {
+            return mSocket.GetAsync<SolmetorCogEditInfo[]>(mPath + "/editInfos");
+        }
+
+        /// <summary>Loads sheet data of <see cref="GetSheetData"/> into the sheet of the named block; runSheet runs it after.</summary>
+        public void LoadSheet(string data, string blockName, bool runSheet)
+        {
+            UpdateBeforeSheetLoadAndRun(blockName);
+            SolmetorCogSocket.Wait(mSocket.PutAsync(mPath + "/data", data));
+            UpdateAfterSheetLoadedAndRan(runSheet);
+        }
+
+        /// <summary>Loads a sheet archive (a file of the sensor) into the sheet of the named block and runs it; wait returns when the run is done.</summary>
+        public void LoadArchiveAndRunSheet(string archive, string blockName, bool wait)
+        {
+            UpdateBeforeSheetLoadAndRun(blockName);
+            SolmetorCogSocket.Wait(mSocket.PostAsync<object>(mPath + "/loadArchive", new object[] { archive }));
+            Run(wait);
+        }
+
+        /// <summary>The sheet's data (cells, names, styles) as the sensor saves it.</summary>
+        public string GetSheetData()
+        {
+            return SolmetorCogSocket.Wait(mSocket.GetAsync<string>(mPath + "/data"));
+        }
+
+        /// <summary>Before a sheet is loaded: names the block the loaded sheet belongs to.</summary>
+        public void UpdateBeforeSheetLoadAndRun(string blockName)
+        {
+            SheetBlockName = blockName;
+        }
+
+        /// <summary>After a sheet was loaded: the session's model data no longer belongs to it; runSheet runs it.</summary>
+        public void UpdateAfterSheetLoadedAndRan(bool runSheet)
+        {
+            AutoTuneModelDataCache.Clear();
+            if (runSheet)
+                Run(true);
         }
     }
 }

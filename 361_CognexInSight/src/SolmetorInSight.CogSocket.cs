@@ -68,5 +68,18 @@ namespace Cognex.InSight
                 mCogSocket.Sheet.Run(true);
             mIsp.MakeNewResult(fireResultsChanged);
         }
+    
+        /// <summary>Runs the sheet (runSheet) and makes its results current, as <see cref="MakeNewResult"/>.</summary>
+        public void Execute(bool runSheet, bool fireResultsChanged)
+        {
+            MakeNewResult(runSheet, fireResultsChanged);
+        }
+
+        /// <summary>Starts the current sheet afresh (an empty sheet on the sensor) and makes its results current.</summary>
+        public void InitSheet()
+        {
+            SolmetorCogSocket.Wait(mCogSocket.PostAsync<object>(SolmetorCogSocketSheet.DefaultPath + "/init", new object[0]));
+            MakeNewResult(false, true);
+        }
     }
 }

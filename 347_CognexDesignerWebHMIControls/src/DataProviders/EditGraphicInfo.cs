@@ -12,6 +12,7 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
     public class EditGraphicInfo
     {
         private HandleProxy _handleProxy;
+        private string _displayName;
         public static readonly EditGraphicInfo EmptyGraphicInfo;
         public string Name { get; private set; }
         public string Url { get; private set; }
@@ -25,7 +26,7 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
             get
             {
                 return _handleProxy != null
-                ? String.Format(Properties.Resources.EditGraphicNameFormat, _handleProxy.Name, Name)
+                ? String.Format(Properties.Resources.EditGraphicNameFormat, _handleProxy.Name, _displayName ?? Name)
                 : Name;
             }
         }
@@ -76,6 +77,16 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
                 var name = data.Substring(index + 1);
                 ConnectTo(path, name);
             }
+        }
+
+        /// <summary>
+        /// A graphic of the component: named by name, shown by displayName (as the component's
+        /// sheet decorates it).
+        /// </summary>
+        public EditGraphicInfo(Handle handle, string name, string displayName)
+        {
+            ConnectTo(handle.Name, name);
+            _displayName = displayName;
         }
 
         public override string ToString()

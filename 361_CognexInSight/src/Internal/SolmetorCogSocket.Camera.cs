@@ -43,5 +43,22 @@ namespace Cognex.InSight.Internal
         {
             return PostAsync<object>("/job/app/removeSheet", new object[] { name });
         }
+
+        /// <summary>Adds a sheet of the name to the job and makes it the current sheet.</summary>
+        public Task AddSheetAsync(string name)
+        {
+            return PostAsync<object>("/job/app/addSheet", new object[] { name });
+        }
+
+        public Task RenameSheetAsync(string oldName, string newName)
+        {
+            return PostAsync<object>("/job/app/renameSheet", new object[] { oldName, newName });
+        }
+
+        /// <summary>The sensor's model name (as "IS-8402").</summary>
+        public string Camera
+        {
+            get { return GetCameraInfo().ModelName; }
+        }
     }
 }
