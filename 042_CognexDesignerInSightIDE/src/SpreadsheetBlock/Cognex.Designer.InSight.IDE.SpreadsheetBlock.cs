@@ -8,6 +8,7 @@ using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Implementation.Tags;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
+using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock {
   public class TagGenerator{
@@ -112,7 +113,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock {
 
     private MemoryTag CreateMemoryTag(Pin a, string b) {
       var o = TypeHelper.GenerateDefaultValueForType(a.Type);
-      var a1 = new MemoryTag((ITagFunctionPublisher) null);
+      var a1 = new MemoryTag(Locator.Current.GetInstanceOrDefault<IMemoryTagResolver>(), (ITagFunctionPublisher) null);
       a1.Address = b;
       a1.Comment = "";
       a1.TagDataType = a.Type;

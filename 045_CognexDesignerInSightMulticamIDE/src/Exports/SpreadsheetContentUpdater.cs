@@ -42,7 +42,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             if (sequence == null)
                 return;
 
-            using (var runner = _sequenceRunnerFactory.CreateSequenceRunner(sequence))
+            using (var runner = _sequenceRunnerFactory.CreateSequenceRunnerFor(sequence))
             {
                 // The sequence runs first. The cell is written only after that, while the runner
                 // is still open inside the using block.

@@ -6,6 +6,7 @@ using Cognex.Designer.Implementation.Tags;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Sequences.IDE.Internal.Actions;
+using Cognex.ServiceLocator;
 using System;
 using System.Linq;
 
@@ -197,7 +198,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls
             // GetTag later replaces the default value.
             object nv = TypeHelper.GenerateDefaultValueForType(a.Type);
 
-            MemoryTag tag = new MemoryTag()
+            MemoryTag tag = new MemoryTag(Locator.Current.GetInstanceOrDefault<IMemoryTagResolver>())
             {
                 Address          = b,                    // Set tag name
                 Comment          = "",                   // Set tag comment

@@ -8,6 +8,7 @@ using System.Windows.Data;
 using static Cognex.Designer.Core.Internal.Host;
 using Cognex.Designer.InSight;
 using Cognex.Designer.WebHMI.Controls.DataProviders;
+using EditGraphicInfo = Cognex.Designer.WebHMI.Controls.DataProviders.EditGraphicInfo;
 
 namespace Cognex.Designer.IDE.TypeEditors.Internal
 {
@@ -17,7 +18,7 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
         /// <inheritdoc />
         public override void Attach(object initialValue, Type expectedDataType, object[] options)
         {
-            using (TracePlugIn.Info.TraceFunction()) {
+            using (TracePlugIn.Info.TraceFunction(nameof(Attach))) {
                 if (initialValue is string) {
                     initialValue = new EditGraphicInfoConverter().ConvertFrom((string)initialValue);
                 }
