@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Input;
 using Cognex.DisplacementSensorFieldCalibrator.Helpers;
+using RelayCommand = Cognex.Designer.UI.Utils.RelayCommand;
 
 namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 {
