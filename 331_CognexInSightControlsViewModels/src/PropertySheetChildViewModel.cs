@@ -8,6 +8,23 @@ namespace Cognex.InSight.Controls.ViewModels
     /// </summary>
     public abstract class PropertySheetChildViewModel : BaseViewModel
     {
+        protected PropertySheetChildViewModel()
+        {
+        }
+
+        /// <summary>
+        /// A panel of the sheet <paramref name="parent"/>.
+        /// </summary>
+        protected PropertySheetChildViewModel(PropertySheetViewModel parent)
+        {
+            Parent = parent;
+        }
+
+        /// <summary>
+        /// The sheet the panel belongs to; null when the panel was made without one.
+        /// </summary>
+        public PropertySheetViewModel Parent { get; }
+
         /// <summary>
         /// The configuration of the sheet the panel belongs to (its function and property sheet service).
         /// </summary>

@@ -29,7 +29,7 @@ namespace Cognex.InSight.Controls.ViewModels
         /// Completes the view model; only the first result counts.
         /// </summary>
         /// <param name="result">True if accepted, false if rejected</param>
-        protected void OnCompleted(bool result)
+        protected virtual void OnCompleted(bool result)
         {
             this._completionSource.TrySetResult(result);
         }

@@ -31,6 +31,11 @@ namespace Cognex.Common
             get { return Volatile.Read(ref mCount) == 0; }
         }
 
+        public bool IsNonZero
+        {
+            get { return !IsZero; }
+        }
+
         public int Count
         {
             get { return Volatile.Read(ref mCount); }

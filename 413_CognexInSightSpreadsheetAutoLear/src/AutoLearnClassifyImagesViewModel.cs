@@ -1,5 +1,6 @@
 using Cognex.InSight.Spreadsheet.AutoLearn.ViewModels;
 using Cognex.InSight.Controls.ViewModels;
+using Cognex.Mvvm;
 
 namespace Cognex.InSight.Spreadsheet.AutoLearn.ViewModels
 {

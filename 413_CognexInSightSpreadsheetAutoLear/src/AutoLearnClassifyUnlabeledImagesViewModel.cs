@@ -1,5 +1,6 @@
 using Cognex.Common.Commands;
 using Cognex.InSight.Controls.ViewModels;
+using Cognex.Mvvm;
 using System;
 using System.Threading.Tasks;
 

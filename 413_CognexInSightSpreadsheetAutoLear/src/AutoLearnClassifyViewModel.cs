@@ -1,4 +1,5 @@
 using Cognex.Common;
+using Cognex.Common.Commands;
 using Cognex.Designer.Utils.Operations;
 using Cognex.InSight.Controls.ViewModels;
 using Cognex.InSight.Services;

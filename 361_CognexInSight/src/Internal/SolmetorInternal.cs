@@ -1256,6 +1256,14 @@ namespace Cognex.InSight.Internal
         }
 
         /// <summary>
+        /// The name shown to the user (the evaluator name, localized where the function has one).
+        /// </summary>
+        public String DisplayName
+        {
+            get { return m_Name; }
+        }
+
+        /// <summary>
         /// Get the help keyword for this function
         /// </summary>
         public string HelpKeyword

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Cognex.Common.Commands
 {
@@ -14,6 +15,23 @@ namespace Cognex.Common.Commands
         public static RelayCommand CreateCommand(Action execute, Func<bool> canExecute = null)
         {
             return new RelayCommand(execute, canExecute);
+        }
+
+        /// <summary>
+        /// A command running the asynchronous <paramref name="execute"/>, enabled while
+        /// <paramref name="canExecute"/> holds (always, when it is null).
+        /// </summary>
+        public static AsyncRelayCommand CreateAsyncCommand(Func<Task> execute, Func<bool> canExecute = null)
+        {
+            return new AsyncRelayCommand(execute, canExecute);
+        }
+
+        /// <summary>
+        /// Starts <paramref name="execute"/> without waiting for it; a failure is raised where the caller runs.
+        /// </summary>
+        public static async void Execute(Func<Task> execute)
+        {
+            await execute();
         }
     }
 }

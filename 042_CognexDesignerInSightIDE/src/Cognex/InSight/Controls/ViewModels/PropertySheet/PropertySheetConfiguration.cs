@@ -1,4 +1,5 @@
 using System;
+using Cognex.InSight.Internal;
 using Cognex.InSight.Services;
 
 namespace Cognex.InSight.Controls.ViewModels
@@ -14,5 +15,8 @@ namespace Cognex.InSight.Controls.ViewModels
         }
 
         public IPropertySheetService PropertySheetService { get; }
+
+        /// <summary>The function of the edited cell whose sheet this is.</summary>
+        public SolmetorFunction Function { get; set; }
     }
 }
