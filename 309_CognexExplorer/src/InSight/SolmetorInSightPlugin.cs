@@ -17,7 +17,7 @@ namespace Cognex.Explorer.InSight
   /// emulator) into the explorer's tree through its enumerator, and starts, stops and waits for the
   /// local emulator process.
   /// </summary>
-  public class SolmetorInSightPlugin : ISolmetorExplorerPlugin
+  public partial class SolmetorInSightPlugin : ISolmetorExplorerPlugin
   {
     /// <summary>
     /// The port the In-Sight native protocol listens on; the emulator runs once it answers there.
