@@ -28,6 +28,9 @@ namespace Cognex.Designer.IDE.Documents
 
         void OpenEditor(IApplicationComponent source, string path);
 
+        /// <summary>Shows a document that no provider builds (a test host): adds its tab and makes it current.</summary>
+        void OpenDocument(DocumentEditor document);
+
         /// <summary>Whether an object editor or a document provider can open the source's path.</summary>
         bool CanEdit(IApplicationComponent source, string path);
 

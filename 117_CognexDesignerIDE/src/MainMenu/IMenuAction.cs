@@ -86,7 +86,13 @@ namespace Cognex.Designer.IDE.MainMenu
     AlwaysEnabled = All,
 
     /// <summary>A help-menu entry, such as an about box (part 055 names it; value not in the sources).</summary>
-    Help = MenuItem | 2048
+    Help = MenuItem | 2048,
+
+    /// <summary>A top-level menu that only hosts the entries under its path (part 055 names it; value not in the sources).</summary>
+    Root = MenuItem | 4096,
+
+    /// <summary>A menu entry that runs a command of the current document's editor panel (part 055 names it; value not in the sources).</summary>
+    Panel = MenuItem | 8192
   }
 
   /// <summary>

@@ -91,6 +91,21 @@ namespace Cognex.Designer.IDE.Documents.Internal
             this.GetEditor(source, path, true);
         }
 
+        /// <summary>Shows a document that no provider builds (a test host): adds its tab and makes it current.</summary>
+        public void OpenDocument(DocumentEditor document)
+        {
+            if (document == null)
+            {
+                return;
+            }
+            document.DocumentManager = this;
+            if (!this.CurrentDocuments.Contains(document))
+            {
+                this.CurrentDocuments.Add(document);
+            }
+            this.CurrentDocument = document;
+        }
+
         public bool CanEdit(IApplicationComponent source, string path)
         {
             return source != null

@@ -10,6 +10,7 @@ using ViDiEditorActions;
 
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
 {
+    using Resources = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
     /// <summary>
     /// Shared, so one provider and one set of menu items serve the whole designer.
     /// </summary>

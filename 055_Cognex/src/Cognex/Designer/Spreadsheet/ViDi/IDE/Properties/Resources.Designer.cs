@@ -307,6 +307,24 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Properties {
             }
         }
 
+        public static string MenuPath_ImageDatabase {
+            get {
+                return ResourceManager.GetString("MenuPath_ImageDatabase", resourceCulture);
+            }
+        }
+
+        public static string MenuPath_Tool {
+            get {
+                return ResourceManager.GetString("MenuPath_Tool", resourceCulture);
+            }
+        }
+
+        public static string MenuPath_View {
+            get {
+                return ResourceManager.GetString("MenuPath_View", resourceCulture);
+            }
+        }
+
         public static string NoGPU_Notification {
             get {
                 return ResourceManager.GetString("NoGPU_Notification", resourceCulture);
