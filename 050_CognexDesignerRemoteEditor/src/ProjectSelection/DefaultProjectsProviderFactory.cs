@@ -2,7 +2,6 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection
 {
     using System.Collections.Generic;
     using System.Composition;
-    using Cognex.Designer.IDE.Controls.Controller;
     using Cognex.Designer.Remote.Editor.ProjectSelection.View;
     using Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel;
     using Cognex.Designer.Remote.FileSystem;

@@ -1,9 +1,7 @@
 namespace Cognex.Designer.Remote.Editor.ProjectSelection
 {
-    using Cognex.Designer.IDE.Controls.Project;
     using Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel;
     using System.Composition;
-    using Cognex.Designer.IDE.Controls.Controller;
 
     /// <summary>
     /// A view model factory for starting a new project. Calling Create will return a view model

@@ -36,6 +36,12 @@ namespace Cognex.Designer.Remote.FileSystem
             factory = factoryProvider ?? new ProjectDirectoryFactoryProvider(null);
         }
 
+        /// <summary>Part 050's views open the file system with their device's file system manager factory; the FTP access here serves every device.</summary>
+        public ControllerFileSystem(ControllerInfo controller, NetworkCredential credentials, ProjectDirectoryFactoryProvider factoryProvider, IFileSystemManagerFactory fileSystemManagerFactory)
+            : this(controller, credentials, factoryProvider)
+        {
+        }
+
         public ControllerInfo ConInfo => conInfo;
 
         public bool HasValidCredentials { get; set; }

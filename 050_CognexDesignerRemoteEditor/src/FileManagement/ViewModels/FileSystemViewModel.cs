@@ -14,13 +14,10 @@ using System.Windows.Threading;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Remote.FileSystem;
 using Cognex.Designer.UI.Utils;
-using Cognex.Designer.UI.Utils.Converters;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.IDE.Controls;
-using Cognex.Designer.Interfaces.Remote;
 using Cognex.Designer.Remote.Internal;
-using ProjectDirectory = Cognex.Designer.Interfaces.FileSystem.ProjectDirectory;
 
 namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 {

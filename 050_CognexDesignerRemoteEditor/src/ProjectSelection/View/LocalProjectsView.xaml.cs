@@ -1,5 +1,4 @@
 namespace Cognex.Designer.Remote.Editor.ProjectSelection.View {
-    extern alias core;
 
     using System;
     using System.Composition;

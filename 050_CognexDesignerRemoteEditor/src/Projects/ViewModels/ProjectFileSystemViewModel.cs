@@ -13,7 +13,7 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
     /// <summary>
     /// Represents a file system for projects.
     /// </summary>
-    public class ProjectFileSystemViewModel : FileSystemViewModel
+    public class ProjectFileSystemViewModel : FileManagement.ViewModels.FileSystemViewModel // the file management one (Projects.ViewModels has another)
     {
         /// <summary>
         /// Resolved through the locator on every read, so IApplicationFolders must be registered

@@ -18,6 +18,9 @@ namespace Cognex.Designer.Plugins.HMI
     public partial class ChartControl : Element
     {
         PlotModel _model;
+        // The plot library keeps the legend's look in a Legend of the model (not on the model itself): the model's first one, added when it has none.
+        OxyPlot.Legends.Legend Legend => _model.Legends.OfType<OxyPlot.Legends.Legend>().FirstOrDefault() ?? AddLegend();
+        OxyPlot.Legends.Legend AddLegend() { var legend = new OxyPlot.Legends.Legend(); _model.Legends.Add(legend); return legend; }
         public ChartControl()
         {
             InitializeComponent();
@@ -189,8 +192,8 @@ namespace Cognex.Designer.Plugins.HMI
         [Editable]
         public Color LegendBackground
         {
-            get { return _model.LegendBackground.ToColor(); }
-            set { _model.LegendBackground = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
+            get { return Legend.LegendBackground.ToColor(); }
+            set { Legend.LegendBackground = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
         }
 
         /// <summary>
@@ -204,8 +207,8 @@ namespace Cognex.Designer.Plugins.HMI
         [Editable]
         public Color LegendBorderColor
         {
-            get { return _model.LegendBorder.ToColor(); }
-            set { _model.LegendBorder = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
+            get { return Legend.LegendBorder.ToColor(); }
+            set { Legend.LegendBorder = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
         }
 
         [DisplayName("LegendTextColor")]
@@ -215,8 +218,8 @@ namespace Cognex.Designer.Plugins.HMI
         [Editable]
         public Color LegendTextColor
         {
-            get { return _model.LegendTextColor.ToColor(); }
-            set { _model.LegendTextColor = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
+            get { return Legend.LegendTextColor.ToColor(); }
+            set { Legend.LegendTextColor = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
         }
 
         [DisplayName("LegendBorderThickness")]
@@ -226,9 +229,9 @@ namespace Cognex.Designer.Plugins.HMI
         [Editable]
         public double LegendBorderThickness
         {
-            get { return _model.LegendBorderThickness; }
+            get { return Legend.LegendBorderThickness; }
             // Passed through unchanged; no range check here.
-            set { _model.LegendBorderThickness = value; Refresh(); }
+            set { Legend.LegendBorderThickness = value; Refresh(); }
         }
         #endregion
 

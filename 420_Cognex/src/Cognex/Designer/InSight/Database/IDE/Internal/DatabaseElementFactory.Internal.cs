@@ -20,9 +20,9 @@ namespace Cognex.Designer.InSight.Database.IDE.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CanCreate(Type type)
         {
-            // Exact type match only, so subclasses of MsSqlDbConnection are not claimed by this
+            // Exact type match only, so subclasses of the SQL Server database are not claimed by this
             // factory.
-            return type == typeof(MsSqlDbConnection);
+            return type == typeof(Cognex.Designer.Database.Services.Internal.SqlServerDatabase);
         }
 
         /// <summary>
