@@ -175,6 +175,11 @@ namespace Cognex.Designer.Remote.Editor.Properties {
                 return ResourceManager.GetString("FailedToDeleteFile", resourceCulture);
             }
         }
+        public static string PasteNotDone {
+            get {
+                return ResourceManager.GetString("PasteNotDone", resourceCulture);
+            }
+        }
         public static string File_Name {
             get {
                 return ResourceManager.GetString("File_Name", resourceCulture);

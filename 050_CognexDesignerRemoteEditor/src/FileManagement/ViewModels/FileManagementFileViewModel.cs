@@ -1,6 +1,7 @@
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
+using Cognex.Designer.Remote.Internal; // Uri extensions (IsFtp, GetFileName)
 using  Cognex.Designer.Remote.Editor.Properties;
 using System;
 using System.Diagnostics;

@@ -17,6 +17,7 @@ using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
+using Cognex.Designer.Remote.Internal; // Uri extensions (IsFtp, GetFileName)
 
 namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 {
@@ -278,7 +279,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 
         private string GetDestinationPath(Uri file)
         {
-            if(file.IsFile())
+            if(file.IsFile)
             {
                 // For local files the extension comes from FileInfo, because the file name helper
                 // is combined with it here.
@@ -326,7 +327,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 
             // A local destination folder that already exists triggers an overwrite prompt, and
             // declining it aborts the drop.
-            if (destination.IsFile() && Directory.Exists(destination.LocalPath))
+            if (destination.IsFile && Directory.Exists(destination.LocalPath))
             {
                 var answer = MessageBoxHelper.ShowWarningQuestion(
                     string.Format(Resources.TheJobFileFolderAlreadyExistsOverwritePromptFormatString, destination.LocalPath),
@@ -348,7 +349,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
                 isTemporary = true;
                 this.FileSystem.DownloadFile(source, sourceLocalPath);
             }
-            else if (source.IsFile())
+            else if (source.IsFile)
             {
                 // Trailing separators are removed so that FileInfo, Directory.Exists and
                 // Path.GetFileName in CopyDirectory see the folder's own name rather than an empty
@@ -374,7 +375,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
                     throw new FileNotFoundException(Resources.UnableToLocateFileOrFolder, sourceLocalPath);
                 }
             }
-            else if (destination.IsFile())
+            else if (destination.IsFile)
             {
                 // CopyDirectory copies the source folder into a new subfolder of the destination.
                 CopyDirectory(sourceLocalPath, destination.LocalPath);
@@ -407,7 +408,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
                     {
                         this.FileSystem.Delete(source);
                     }
-                    else if (source.IsFile())
+                    else if (source.IsFile)
                     {
                         Directory.Delete(source.LocalPath);
                     }
@@ -599,6 +600,22 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
             for (int i = 0; i < directoriesList.Length; i++)
             {
                 CopyDirectory(directoriesList[i], newDirectory);
+            }
+        }
+
+        /// <summary>
+        /// The Delete command on the root: each selected file or folder is deleted as its own Delete command does it
+        /// (asked for, then deleted on the device, then the listing refreshed).
+        /// </summary>
+        private void DeleteSelectedFiles()
+        {
+            if (SelectedFiles == null)
+                return;
+
+            foreach (var file in SelectedFiles.OfType<FileManagementFileViewModel>().ToList())
+            {
+                if (file.DeleteFileCommand.CanExecute(null))
+                    file.DeleteFileCommand.Execute(null);
             }
         }
     }

@@ -14,6 +14,7 @@ using System.Windows.Threading;
 using Cognex.Designer.Core.ObjectModel;
 using Cognex.Designer.Remote.FileSystem;
 using Cognex.Designer.UI.Utils;
+using Cognex.Designer.UI.Utils.Converters;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.IDE.Controls;
@@ -349,7 +350,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
             {
                 // A failed existence check is not fatal. Control falls through to creating the
                 // directory, so an error here is treated the same as "not found".
-                result = await DefaultConnection.FileSystemRecordExists(rootFolder.LocalPath);
+                result = await Task.Run(() => Exists(CreateUri(rootFolder.LocalPath))); // the built connection has no file system calls: asked through the FTP file system
 
                 if (result)
                 {
@@ -427,7 +428,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
                 // an open connection.
                 if (!this.Connection.IsConnected)
                 {
-                    this.Connection.Connect(ClientType.File);
+                    this.Connection.Connect(); // the built connection service has one connect for every client
                 }
 
                 OnPropertyChanged(nameof(IsConnected));

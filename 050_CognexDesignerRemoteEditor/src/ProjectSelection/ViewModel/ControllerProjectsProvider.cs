@@ -90,7 +90,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 				{
                     FullPath = new UriBuilder
                         {
-                            Scheme = Constants.ProtocolName,
+                            Scheme = Cognex.Designer.Remote.Internal.Resources.UriSchemeFtp, // the controller's files are reached over FTP
                             Host = this.FileSystem.SelectedFile.FullPath.Host,
                             Path = this.FileSystem.SelectedFile.FullPath.LocalPath
                         }.Uri

@@ -161,7 +161,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
         {
             var dlg = new Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog();
             dlg.InitialDirectory = initialDirectory;
-            dlg.Filters.Add(new Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogFilter(Resources.Jobs, $"*{Cognex.Designer.Project.ProjectArgs.CjobFileExtension}"));
+            dlg.Filters.Add(new Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogFilter(Resources.Jobs, $"*{ProjectArgs.CjobFileExtension}"));
             var result = dlg.ShowDialog(m_Owner);
             if (result == Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogResult.Ok)
             {

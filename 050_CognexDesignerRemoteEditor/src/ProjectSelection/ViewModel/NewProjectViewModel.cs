@@ -415,7 +415,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 			try
 			{
 				// Blocks the calling thread until the device answers.
-				return m_connection.GetDefaultConnection().FileSystemRecordExists(uri.LocalPath).Result;
+				return m_mediaSelector.Exists(uri); // the built connection has no file system calls: asked through the FTP file system
 			}
 			catch (Exception)
 			{
@@ -423,6 +423,33 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 				// overwrite question is skipped and accepting goes ahead.
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// A new project is first written to the controller's temporary project folder under its name: the name is
+		/// refused when that full path cannot be made on this machine (a path of MAX_PATH, 260 characters, or more).
+		/// </summary>
+		private static bool ValidateTemporaryProjectPath(string path, string projectName, out string message)
+		{
+			message = null;
+			string full;
+			try
+			{
+				full = Path.GetFullPath(path);
+			}
+			catch (System.Exception ex)
+			{
+				message = ex.Message;
+				return false;
+			}
+
+			if (full.Length >= 260)
+			{
+				message = "The job name '" + projectName + "' makes the temporary project path '" + full + "' too long.";
+				return false;
+			}
+
+			return true;
 		}
 	}
 }

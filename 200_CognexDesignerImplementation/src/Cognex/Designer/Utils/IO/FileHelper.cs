@@ -330,6 +330,22 @@ namespace Cognex.Designer.Utils.IO
         }
 
         /// <summary>
+        /// As <see cref="ValidateFilename(string, out string)"/>, and the name must not hold any of the further
+        /// characters given (part 050's new project name refuses '#').
+        /// </summary>
+        public static bool ValidateFilename(string name, out string errorMessage, char[] invalidCharacters)
+        {
+            if (!ValidateFilename(name, out errorMessage))
+                return false;
+            if (invalidCharacters != null && name.IndexOfAny(invalidCharacters) >= 0)
+            {
+                errorMessage = "The name must not contain the characters " + string.Join(" ", invalidCharacters) + ".";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Whether the file at the path is marked read-only (133's save checks the project's default file before saving
         /// over it). Written from its callers.
         /// </summary>
