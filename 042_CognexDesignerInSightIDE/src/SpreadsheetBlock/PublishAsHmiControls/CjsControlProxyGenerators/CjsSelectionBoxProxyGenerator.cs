@@ -30,7 +30,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock.PublishAsHmiControls.CjsC
                     // least that many entries.
                     for (int i = 0; i < listBox.NumSelections; i++)
                         rows.Add(new[] { (string)listBox.Items[i], i.ToString() });
-                    selectionBox.Content = new Database.TableData(table, rows.ToArray());
+                    selectionBox.Content = new global::Cognex.Designer.Database.TableData(table, rows.ToArray());
                     // The cell's value is used directly as the selected row index.
                     selectionBox.SelectedIndex = listBox.Value;
                 }
