@@ -8,9 +8,10 @@ namespace Cognex.Platform
 	using System.Threading.Tasks;
 	using System.Security.Cryptography.X509Certificates;
 	using System.Diagnostics;
-	using Network;
+	using static Network;
 	using Nancy;
 	using Cognex.Utilities.Sdk.Internal;
+	using ProductInfo = Cognex.Launcher.Sdk.Internal.ProductInfo;
 
 	using static Cognex.Platform.PlatformCommonOperations;
 
