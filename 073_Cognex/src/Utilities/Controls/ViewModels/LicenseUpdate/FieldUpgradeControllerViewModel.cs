@@ -1,6 +1,8 @@
 using Cognex.Mvvm;
 using Cognex.Utilities.Sdk;
 using Cognex.Utilities.Sdk.InSightController;
+using Cognex.Launcher.Sdk;
+using Cognex.Launcher.Controls.ViewModels;
 
 namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
 {
