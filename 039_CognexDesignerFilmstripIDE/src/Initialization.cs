@@ -52,7 +52,7 @@ namespace Cognex.Designer.Filmstrip.IDE
       Cognex.Filmstrip.Environment.MainWindowHandle = WindowUtils.MainWindowHandle;
       // The plug-in folder lives under the public user data folder, so every user of the machine
       // shares the same base folder.
-      Cognex.Filmstrip.Environment.BaseFolder = System.IO.Path.Combine(this.applicationFolders.GetPublicUserDataFolder(), Resources.IDEResources.PluginFolderName);
+      Cognex.Filmstrip.Environment.BaseFolder = System.IO.Path.Combine(this.applicationFolders.GetPublicUserDataFolder(), Properties.Resources.PluginFolderName);
       // Dialogs go through the window manager so that they open centered on the designer's
       // windows.
       Cognex.Filmstrip.Environment.ShowCenteredDialog = d => this.windowManager.ShowCenteredDialog(d);

@@ -10,7 +10,7 @@ using Mono.Cecil;
 
 namespace ICSharpCode.NRefactory.TypeSystem
 {
-    public interface IUnresolvedAssembly
+    public interface IUnresolvedAssembly : IAssemblyReference
     {
         string AssemblyName { get; }
 

@@ -27,6 +27,8 @@ namespace ICSharpCode.NRefactory.Editor
 
         string GetText(int offset, int length);
 
+        char GetCharAt(int offset);
+
         void Insert(int offset, string text);
 
         void Remove(int offset, int length);
@@ -55,6 +57,8 @@ namespace ICSharpCode.NRefactory.Editor
         }
 
         public int TextLength => this.b.Length;
+
+        public char GetCharAt(int offset) => this.b[offset];
 
         public int LineCount
         {

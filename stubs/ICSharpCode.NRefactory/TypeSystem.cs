@@ -190,6 +190,12 @@ namespace ICSharpCode.NRefactory.CSharp.TypeSystem
         public string FileName { get; set; }
 
         public System.Collections.Generic.IList<ICSharpCode.NRefactory.CSharp.Error> Errors { get; } = new System.Collections.Generic.List<ICSharpCode.NRefactory.CSharp.Error>();
+
+        /// <summary>Where names at the location resolve; the stand-in's context holds nothing.</summary>
+        public CSharpTypeResolveContext GetTypeResolveContext(ICSharpCode.NRefactory.TypeSystem.ICompilation compilation, TextLocation location)
+        {
+            return new CSharpTypeResolveContext();
+        }
     }
 }
 

@@ -168,6 +168,93 @@ namespace QWhale.Syntax.Parsers
             Notification?.Invoke(this, args);
         }
 
+        /// <summary>Whether the editor may parse on a background thread.</summary>
+        public virtual bool SupportsThread => true;
+
+        /// <summary>Fills the request's answer; the plain parser offers no completion.</summary>
+        public virtual void CodeCompletion(string text, QWhale.Syntax.StringItemInfo[] textData, Point position, QWhale.Syntax.CodeCompletion.CodeCompletionArgs e)
+        {
+            if (e != null)
+            {
+                e.Provider = null;
+                e.NeedShow = false;
+            }
+        }
+
+        /// <summary>What starts a line comment in the language; null when it has none.</summary>
+        public virtual string GetSingleLineComment()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The kind of completion asked for at the request's start position (the caret): inside a // or a /* */
+        /// comment, that comment's kind; an opening bracket asks for the overloads of the call (Member); anything
+        /// else for the names in scope (Local).
+        /// </summary>
+        protected virtual QWhale.Syntax.CodeCompletionType GetCompletionType(QWhale.Syntax.CodeCompletion.CodeCompletionArgs e)
+        {
+            var lines = Lines ?? new string[0];
+            Point caret = e != null ? e.StartPosition : Point.Empty;
+            bool inBlockComment = false;
+            for (int y = 0; y <= caret.Y && y < lines.Length; y++)
+            {
+                string line = lines[y] ?? string.Empty;
+                int end = y == caret.Y ? Math.Min(caret.X, line.Length) : line.Length;
+                char quote = '\0';
+                for (int x = 0; x < end; x++)
+                {
+                    char c = line[x];
+                    char next = x + 1 < line.Length ? line[x + 1] : '\0';
+                    if (inBlockComment)
+                    {
+                        if (c == '*' && next == '/')
+                        {
+                            inBlockComment = false;
+                            x++;
+                        }
+                    }
+                    else if (quote != '\0')
+                    {
+                        if (c == '\\')
+                            x++;
+                        else if (c == quote)
+                            quote = '\0';
+                    }
+                    else if (c == '"' || c == '\'' || c == '`')
+                        quote = c;
+                    else if (c == '/' && next == '/')
+                    {
+                        if (y == caret.Y)
+                            return QWhale.Syntax.CodeCompletionType.SingleLineComment;
+                        break;
+                    }
+                    else if (c == '/' && next == '*')
+                    {
+                        inBlockComment = true;
+                        x++;
+                    }
+                }
+            }
+            if (inBlockComment)
+                return QWhale.Syntax.CodeCompletionType.MultiLineComment;
+            return e != null && e.KeyChar == '(' ? QWhale.Syntax.CodeCompletionType.Member : QWhale.Syntax.CodeCompletionType.Local;
+        }
+
+        /// <summary>Parses the text anew and gives the node at the position.</summary>
+        protected virtual void ReparseBlock(ref Point position, string text, out ISyntaxNode node, QWhale.Syntax.CodeCompletionType completionType)
+        {
+            Lines = (text ?? string.Empty).Replace("\r\n", "\n").Split('\n');
+            ReparseText();
+            node = GetNodeAt(position);
+        }
+
+        /// <summary>The node at the position in the text parsed last.</summary>
+        protected virtual ISyntaxNode GetNodeForCodeCompletion(ref Point position)
+        {
+            return GetNodeAt(position);
+        }
+
         public void Dispose()
         {
             Dispose(true);

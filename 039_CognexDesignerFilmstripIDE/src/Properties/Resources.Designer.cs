@@ -42,6 +42,15 @@ namespace Cognex.Designer.Filmstrip.IDE.Properties
       }
     }
 
+    /// <summary>The name of the folder, under the public user data folder, that holds the playback plug-ins.</summary>
+    internal static string PluginFolderName
+    {
+      get
+      {
+        return Resources.ResourceManager.GetString("PluginFolderName", Resources.resourceCulture);
+      }
+    }
+
     internal static string Filmstrip_Status_AssignedTo
     {
       get

@@ -101,11 +101,11 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal
 
         public override string LanguageID => _LanguageID;
 
-        public override string ProcessingFailedText => Resources.Error;
+        public override string ProcessingFailedText => Properties.Resources.Error;
 
-        public override string ProcessingStateText => Resources.Checking;
+        public override string ProcessingStateText => Properties.Resources.Checking;
 
-        public override string ProcessingTooltip => Resources.ChecksTheCurrentScriptF6;
+        public override string ProcessingTooltip => Properties.Resources.ChecksTheCurrentScriptF6;
 
         public JavaScriptEditorViewModel EditorViewModel { get => _EditorViewModel; set => _EditorViewModel = value; }
 
@@ -268,7 +268,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal
             ProjectErrors.ClearErrors(this.ID);
 
             ProjectErrors.AddErrors(information);
-            this.DocumentManager.ShowToolWindow(Designer.IDE.Resources.Explorer_Reference_Search_Window_Title);
+            this.DocumentManager.ShowToolWindow(Designer.IDE.Properties.Resources.ReferenceSearch);
         }
 
         private ErrorInformation[] GetDeployErrors(JSScriptDefinition definition)
@@ -286,19 +286,19 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal
         {
             var parameters = new[]
                 {
-                    new NavigationParameter(Resources.LineNumber, scriptError.LineNumber),
+                    new NavigationParameter(Properties.Resources.LineNumber, scriptError.LineNumber),
                     new NavigationParameter("Colomn", scriptError.ColumnNumber)
                 };
             // True plus line and column parameters make compile errors navigable from the error
             // list.
-            return new ErrorInformation(Resources.ErrorTypeCompile, scriptError.ErrorText, this.ID, true, parameters);
+            return new ErrorInformation(Properties.Resources.ErrorTypeCompile, scriptError.ErrorText, this.ID, true, parameters);
         }
 
         private ErrorInformation ConvertDeployError(ScriptCompileError scriptError)
         {
             // Deploy errors carry no position, so they are passed as non-navigable with no
             // parameters.
-            return new ErrorInformation(Resources.ErrorTypeCompile, scriptError.ErrorText, this.ID, false, Array.Empty<NavigationParameter>());
+            return new ErrorInformation(Properties.Resources.ErrorTypeCompile, scriptError.ErrorText, this.ID, false, Array.Empty<NavigationParameter>());
         }
 
         private void OnPreviewDragOver(object sender, DragEventArgs e)

@@ -126,6 +126,20 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Properties {
             }
         }
         
+        /// <summary>The error list's name of an error's line (its navigation parameter).</summary>
+        public static string LineNumber {
+            get {
+                return ResourceManager.GetString("LineNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>The error list's category of a script's compile errors.</summary>
+        public static string ErrorTypeCompile {
+            get {
+                return ResourceManager.GetString("ErrorTypeCompile", resourceCulture);
+            }
+        }
+        
         public static string ExceptionUnknownOrAmbiguousTag {
             get {
                 return ResourceManager.GetString(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(302), resourceCulture);

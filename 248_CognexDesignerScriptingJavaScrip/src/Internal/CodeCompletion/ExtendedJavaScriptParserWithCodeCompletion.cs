@@ -8,7 +8,7 @@ using Cognex.Designer.Scripting.JavaScript.Internal;
 using QWhale.Syntax;
 using QWhale.Syntax.CodeCompletion;
 using CodeCompletionImages = Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Helpers.CodeCompletionImages;
-using ScriptUtilities = Cognex.Designer.Scripting.Internal.ScriptUtilities;
+using ScriptUtilities = Cognex.Designer.Scripting.ScriptUtilities;
 
 namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion
 {

@@ -2,7 +2,7 @@ using System;
 using System.Security;
 using System.Text;
 using Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpers;
-using Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Helpers.CodeCompletionImages;
+using static Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Helpers.CodeCompletionImages;
 using QWhale.Syntax.CodeCompletion;
 
 namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
-using Cognex.Designer.Scripting.CSharp.Editor;
 using Cognex.Designer.Scripting.CSharp.IDE.Properties;
 using ICSharpCode.AvalonEdit.CodeCompletion;
 using ICSharpCode.NRefactory.CSharp.Completion;
@@ -22,7 +21,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 		private readonly EditorProjectContext editorContext;
 
 		//field that contains all the overloads as code completion items
-		private readonly List<OverloadItem> overloads;
+		private readonly List<SymbolDocumentationView> overloads;
 
 		//The overloads
 		private readonly List<IParameterizedMember> parameterizedParameters;
@@ -55,7 +54,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 			// the getters read the other.
 			this.parameterizedParameters = methods.Where(m => m != null).ToList();
 			this.StartOffset = startOffset;
-			this.overloads = this.parameterizedParameters.Select(m => new OverloadItem(m)).ToList();
+			this.overloads = this.parameterizedParameters.Select(m => new SymbolDocumentationView(m)).ToList();
 		}
 		// ------------------------------------------------------------------
 		#endregion Constructor
@@ -143,18 +142,18 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 
 		public object CurrentContent
 		{
-			get { return this.overloads[this.SelectedIndex].Content; }
+			get { return this.overloads[this.SelectedIndex].Documentation; }
 		}
 
 		public object CurrentHeader
 		{
-			get { return this.overloads[this.SelectedIndex].Header; }
+			get { return this.overloads[this.SelectedIndex].Display; }
 		}
 
 		public string CurrentIndexText
 		{
 			// SelectedIndex is zero-based, so one is added for display.
-			get { return string.Format(Resources._0Of1, this.SelectedIndex + 1, this.Count); }
+			get { return string.Format(Properties.Resources._0Of1, this.SelectedIndex + 1, this.Count); }
 		}
 
 		public bool RequestClose
@@ -228,10 +227,10 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 			// The caret is in an argument beyond what the selected overload takes. For example,
 			// with the caret in the third argument (3) of a two-parameter overload, the first
 			// overload with at least three parameters is picked.
-			if (parameterIndex > this.overloads[this.SelectedIndex].ParameterizedMember.Parameters.Count)
+			if (parameterIndex > this.overloads[this.SelectedIndex].Member.Parameters.Count)
 			{
 				// determine selected one
-				var currentOverload = this.overloads.FirstOrDefault(i => parameterIndex <= i.ParameterizedMember.Parameters.Count);
+				var currentOverload = this.overloads.FirstOrDefault(i => parameterIndex <= i.Member.Parameters.Count);
 				// If no overload has enough parameters, IndexOf returns -1 and the SelectedIndex
 				// setter clamps it to 0.
 				this.SelectedIndex = this.overloads.IndexOf(currentOverload);
@@ -243,7 +242,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 			}
 			foreach (var overload in this.overloads)
 			{
-				overload.ParameterIndex = parameterIndex;
+				overload.CachedIndex = parameterIndex;
 			}
 		}
 		// ------------------------------------------------------------------

@@ -3,7 +3,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
    using System.Text;
    using System.Windows;
    using System.Windows.Controls;
-   using global::Formatting.Positions;
+   using SpanTracking;
    using ICSharpCode.AvalonEdit.Highlighting;
    using ICSharpCode.NRefactory.CSharp;
    using ICSharpCode.NRefactory.TypeSystem;
@@ -117,14 +117,14 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
          var builder = new StringBuilder();
          // The writer gets the current index so it can record where that parameter's text falls in
          // the output.
-         var output = new PositionTrackingWriter(builder, this.CachedIndex);
+         var output = new SpanTrackingWriter(builder, this.CachedIndex);
 
          ambience.ConvertSymbol(this.rootMember, output, FormattingOptionsFactory.CreateSharpDevelop());
 
          var highlighter = new HighlightedInlineBuilder(builder.ToString());
          // The offsets come from the writer after conversion, so they only match the text captured
          // from this same builder.
-         highlighter.SetFontWeight(output.StartOffset, output.SpanLength, FontWeights.Bold);
+         highlighter.SetFontWeight(output.SpanStart, output.SpanLength, FontWeights.Bold);
 
          // Clearing first keeps a re-render from appending a second copy of the signature.
          this.descriptionView.Inlines.Clear();

@@ -17,7 +17,11 @@ namespace Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Helpers
 			Function,
 			Array,
 			Class,
-			Module
+			Module,
+
+			// the JavaScript completion items' names: a method shows the function image, plain text none
+			Method = Function,
+			Text = Unknown
 		}
 
 		static ImageList _icons;
