@@ -101,6 +101,23 @@ namespace Cognex.InSight.Controls.Wpf
 
 		public event EventHandler DragDropStarted;
 
+		/// <summary>What a start predicate is asked about one press; it sets <see cref="ShouldStartDragDrop"/>.</summary>
+		public class DragDropStopPredicateArgs : EventArgs
+		{
+			public DragDropStopPredicateArgs(MouseButtonEventArgs mouseButtonEventArgs, bool shouldStartDragDrop)
+			{
+				MouseButtonEventArgs = mouseButtonEventArgs;
+				ShouldStartDragDrop = shouldStartDragDrop;
+			}
+
+			public MouseButtonEventArgs MouseButtonEventArgs { get; }
+
+			public bool ShouldStartDragDrop { get; set; }
+		}
+
+		/// <summary>Asked on each press whether it may start a drag (part 050's file grid); with no handler every press may.</summary>
+		public event EventHandler<DragDropStopPredicateArgs> DragDropStartPredicate;
+
 		/// <summary>
 		/// Subscribers receive the associated element as sender, not the behavior.
 		/// </summary>
@@ -119,6 +136,11 @@ namespace Cognex.InSight.Controls.Wpf
 				return false;
 
 			if (e.ChangedButton == MouseButton.Right && !AllowRightMouseToEnableDragDrop)
+				return false;
+
+			var args = new DragDropStopPredicateArgs(e, true);
+			DragDropStartPredicate?.Invoke(this, args);
+			if (!args.ShouldStartDragDrop)
 				return false;
 
 			// MouseButtonEventArgs.Handled set to True prevents marquee selection... :(

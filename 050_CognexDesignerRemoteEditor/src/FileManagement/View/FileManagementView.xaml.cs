@@ -63,7 +63,7 @@ public partial class FileManagementView
         DragDrop.DoDragDrop(this, data, DragDropEffects.Copy);
     }
 
-    private void DragDropBehavior_DragDropStartPredicate(object sender, Cognex.Foundations.Wpf.Controls.DragDropBehavior.DragDropStopPredicateArgs e)
+    private void DragDropBehavior_DragDropStartPredicate(object sender, Cognex.InSight.Controls.Wpf.DragDropBehavior.DragDropStopPredicateArgs e)
     {
         // Drag starts only when the press lands inside a DataGridRow, so headers and scrollbars
         // never start one. ShouldStartDragDrop keeps its incoming value otherwise.
