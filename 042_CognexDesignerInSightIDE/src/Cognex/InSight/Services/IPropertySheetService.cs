@@ -1,4 +1,6 @@
 using System.Threading.Tasks;
+using Cognex.InSight.Controls.ViewModels;
+using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.Services
 {
@@ -9,5 +11,11 @@ namespace Cognex.InSight.Services
     {
         /// <summary>Sets the edited cell's expression; true when the cell took it.</summary>
         Task<bool> SetExpressionAsync(string expression);
+
+        /// <summary>The constants of the sensor's processor (the longest expression a cell takes, ...).</summary>
+        SolmetorProcessorConstants Configuration { get; }
+
+        /// <summary>Writes the argument's edit into the cell at <paramref name="location"/>, undoably; returns the cells written.</summary>
+        Task<SolmetorCellRange> EmbedArgumentAsync(SolmetorCellLocation location, PropertySheetEmbedAction action);
     }
 }

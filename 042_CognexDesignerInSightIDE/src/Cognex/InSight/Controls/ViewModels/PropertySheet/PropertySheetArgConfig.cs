@@ -1,3 +1,5 @@
+using Cognex.InSight.Internal;
+
 namespace Cognex.InSight.Controls.ViewModels
 {
     /// <summary>
@@ -18,5 +20,11 @@ namespace Cognex.InSight.Controls.ViewModels
         public int Index { get; }
 
         public object Value { get; }
+
+        /// <summary>The function's argument the row edits (its limits and choices); null when not known.</summary>
+        public SolmetorFunctionArg Argument { get; set; }
+
+        /// <summary>The standard property sheet the row belongs to.</summary>
+        public StandardPropertySheetViewModel Owner { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using System.Threading.Tasks;
+using Cognex.InSight.Internal;
 using System.Runtime.CompilerServices;
 
 namespace Cognex.InSight.Controls.ViewModels
@@ -16,7 +18,41 @@ namespace Cognex.InSight.Controls.ViewModels
             value = configuration?.Value;
         }
 
+        /// <summary>How an argument is embedded into a cell of the sheet.</summary>
+        public enum EmbeddingType
+        {
+            /// <summary>The cell gets an edit control holding the argument's value.</summary>
+            Value,
+
+            /// <summary>The argument is dragged out as a reference to the cell.</summary>
+            Reference,
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The function's argument this row edits; null when not known.</summary>
+        public SolmetorFunctionArg FunctionArg => Configuration?.Argument;
+
+        /// <summary>The standard property sheet this row belongs to.</summary>
+        public StandardPropertySheetViewModel Owner => Configuration?.Owner;
+
+        /// <summary>True when the argument may be dragged out of the sheet into a cell.</summary>
+        public virtual bool MayDragReference => false;
+
+        /// <summary>What embedding the argument into a cell does; the base argument has no edit to embed.</summary>
+        public virtual PropertySheetEmbedArgument GetEmbeddingInfo(EmbeddingType type)
+        {
+            return new PropertySheetEmbedArgument { Argument = this };
+        }
+
+        /// <summary>Embeds the argument into the cell at <paramref name="location"/> through the sheet's service.</summary>
+        protected virtual async Task EmbedAsyncUnsafe(SolmetorCellLocation location, PropertySheetEmbedArgument embedding)
+        {
+            if (embedding?.EmbedAction != null)
+            {
+                await Owner.PropertySheetService.EmbedArgumentAsync(location, embedding.EmbedAction);
+            }
+        }
 
         public PropertySheetArgConfig Configuration { get; }
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Cognex.Common.Commands;
 using Cognex.InSight.Internal;
+using Cognex.InSight.Services;
 using Cognex.Mvvm;
 
 namespace Cognex.InSight.Controls.ViewModels
@@ -20,9 +21,13 @@ namespace Cognex.InSight.Controls.ViewModels
             {
                 throw new ArgumentNullException(nameof(configuration));
             }
+            PropertySheetService = configuration.PropertySheetService;
             _expression = DefaultExpression(configuration.Function);
             Accept = CommandHelper.CreateAsyncCommand(() => configuration.PropertySheetService.SetExpressionAsync(Expression));
         }
+
+        /// <summary>The service that writes the sheet's edits into the cells.</summary>
+        public IPropertySheetService PropertySheetService { get; }
 
         /// <summary>The function's expression as the sheet edits it.</summary>
         public string Expression

@@ -1,9 +1,8 @@
 namespace Cognex.Designer.Spreadsheet.ViDi.IDE.PropertySheet
 {
 	using Cognex.Designer.IDE;
-	using Cognex.Designer.IDE.SelectionDialogs;
 	using Cognex.InSight.Controls.Wpf;
-	using Cognex.InSight.Controls.Wpf.Broadcasters;
+	using Cognex.Mvvm.Wpf.Views;
 	using global::System.Collections.Generic;
 	using global::System.Globalization;
 	using global::System.Windows;
@@ -21,7 +20,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.PropertySheet
 
 		internal static void InitializeEnvironment()
 		{
-			Stubs.StubHolder.Initialize();
+			// No file of the build holds the stub holder this called; there is nothing to set up.
 		}
 
 		/// <summary>

@@ -1,0 +1,29 @@
+using Cognex.InSight.Controls.ViewModels;
+
+namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
+{
+    /// <summary>
+    /// Embeds an enum acquisition setting into a cell as the apply-settings expression of the argument;
+    /// undoing writes back the code and choices it had.
+    /// </summary>
+    public class UndoApplyAcquisitionSettingsEnumPropertyAction : PropertySheetEmbedAction
+    {
+        private readonly string expressionPrefix;
+
+        /// <param name="argumentName">The setting's argument.</param>
+        /// <param name="expressionPrefix">The expression's start, ending in the dot before the argument's name.</param>
+        /// <param name="undoData">The setting's code and choices before the embedding.</param>
+        public UndoApplyAcquisitionSettingsEnumPropertyAction(string argumentName, string expressionPrefix, EnumUndoParameters undoData)
+            : base(argumentName)
+        {
+            this.expressionPrefix = expressionPrefix;
+            UndoData = undoData;
+        }
+
+        public EnumUndoParameters UndoData { get; }
+
+        public override string RedoExpression => expressionPrefix + ArgumentName;
+
+        public override string UndoExpression => UndoData.Expression;
+    }
+}
