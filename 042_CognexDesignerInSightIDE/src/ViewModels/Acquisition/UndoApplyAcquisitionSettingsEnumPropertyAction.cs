@@ -1,3 +1,4 @@
+using Cognex.InSight;
 using Cognex.InSight.Controls.ViewModels;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
@@ -6,7 +7,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
     /// Embeds an enum acquisition setting into a cell as the apply-settings expression of the argument;
     /// undoing writes back the code and choices it had.
     /// </summary>
-    public class UndoApplyAcquisitionSettingsEnumPropertyAction : PropertySheetEmbedAction
+    public class UndoApplyAcquisitionSettingsEnumPropertyAction : IUndoPropertyAction
     {
         private readonly string expressionPrefix;
 
@@ -14,16 +15,18 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
         /// <param name="expressionPrefix">The expression's start, ending in the dot before the argument's name.</param>
         /// <param name="undoData">The setting's code and choices before the embedding.</param>
         public UndoApplyAcquisitionSettingsEnumPropertyAction(string argumentName, string expressionPrefix, EnumUndoParameters undoData)
-            : base(argumentName)
         {
+            ArgumentName = argumentName;
             this.expressionPrefix = expressionPrefix;
             UndoData = undoData;
         }
 
         public EnumUndoParameters UndoData { get; }
 
-        public override string RedoExpression => expressionPrefix + ArgumentName;
+        public string ArgumentName { get; }
 
-        public override string UndoExpression => UndoData.Expression;
+        public string RedoExpression => expressionPrefix + ArgumentName;
+
+        public string UndoExpression => UndoData.Expression;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Cognex.InSight;
 using Cognex.InSight.Controls.ViewModels;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
@@ -8,7 +9,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
     /// Embeds an acquisition setting's edit into a cell; undoing puts the setting's former value back.
     /// </summary>
     /// <typeparam name="T">The type of the setting's value.</typeparam>
-    public class UndoApplyAcquisitionSettingsPropertyAction<T> : PropertySheetEmbedAction
+    public class UndoApplyAcquisitionSettingsPropertyAction<T> : IUndoPropertyAction
     {
         private readonly string newExpression;
 
@@ -17,8 +18,8 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
         /// <param name="newExpression">The expression the embedding writes.</param>
         /// <param name="oldValue">The setting's value before the embedding.</param>
         public UndoApplyAcquisitionSettingsPropertyAction(string argumentName, string cellAddress, string newExpression, T oldValue)
-            : base(argumentName)
         {
+            ArgumentName = argumentName;
             CellAddress = cellAddress;
             this.newExpression = newExpression;
             OldValue = oldValue;
@@ -28,8 +29,10 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 
         public T OldValue { get; }
 
-        public override string RedoExpression => newExpression;
+        public string ArgumentName { get; }
 
-        public override string UndoExpression => Convert.ToString(OldValue, CultureInfo.InvariantCulture);
+        public string RedoExpression => newExpression;
+
+        public string UndoExpression => Convert.ToString(OldValue, CultureInfo.InvariantCulture);
     }
 }

@@ -1,6 +1,4 @@
 using System.Threading.Tasks;
-using Cognex.InSight.Controls.ViewModels;
-using Cognex.InSight.Sensor;
 
 namespace Cognex.InSight.Services
 {
@@ -12,10 +10,10 @@ namespace Cognex.InSight.Services
         /// <summary>Sets the edited cell's expression; true when the cell took it.</summary>
         Task<bool> SetExpressionAsync(string expression);
 
-        /// <summary>The constants of the sensor's processor (the longest expression a cell takes, ...).</summary>
-        SolmetorProcessorConstants Configuration { get; }
+        /// <summary>The sensor the sheet edits for (its functions, the longest expression a cell takes).</summary>
+        SensorConfiguration Configuration { get; }
 
         /// <summary>Writes the argument's edit into the cell at <paramref name="location"/>, undoably; returns the cells written.</summary>
-        Task<SolmetorCellRange> EmbedArgumentAsync(SolmetorCellLocation location, PropertySheetEmbedAction action);
+        Task<SolmetorCellRange> EmbedArgumentAsync(SolmetorCellLocation location, IUndoPropertyAction embedAction);
     }
 }

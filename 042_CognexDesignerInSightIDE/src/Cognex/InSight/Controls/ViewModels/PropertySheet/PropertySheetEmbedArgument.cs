@@ -9,6 +9,6 @@ namespace Cognex.InSight.Controls.ViewModels
         public PropertySheetArgViewModel Argument { get; set; }
 
         /// <summary>The undoable edit written into the cell; null when the argument has nothing to embed.</summary>
-        public PropertySheetEmbedAction EmbedAction { get; set; }
+        public IUndoPropertyAction EmbedAction { get; set; }
     }
 }
