@@ -9,5 +9,11 @@ namespace Cognex.InSight.Services
     {
         /// <summary>Sets the edited cell's expression; true when the cell took it.</summary>
         Task<bool> SetExpressionAsync(string expression);
+
+        /// <summary>The sensor the sheet edits for (its functions, the longest expression a cell takes).</summary>
+        SensorConfiguration Configuration { get; }
+
+        /// <summary>Writes the argument's edit into the cell at <paramref name="location"/>, undoably; returns the cells written.</summary>
+        Task<SolmetorCellRange> EmbedArgumentAsync(SolmetorCellLocation location, IUndoPropertyAction embedAction);
     }
 }
