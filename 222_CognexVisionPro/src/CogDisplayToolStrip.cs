@@ -293,7 +293,7 @@ namespace Cognex.VisionPro
             // tsbPointer
             // 
             this.tsbPointer.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbPointer.Image = Properties.Resources.pointer.ToBitmap();
+            this.tsbPointer.Image = Properties.Resources.pointer?.ToBitmap();
             this.tsbPointer.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbPointer.Name = "tsbPointer";
             this.tsbPointer.Size = new System.Drawing.Size(23, 22);
@@ -302,7 +302,7 @@ namespace Cognex.VisionPro
             // tsbPan
             // 
             this.tsbPan.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbPan.Image = Properties.Resources.handopen.ToBitmap();
+            this.tsbPan.Image = Properties.Resources.handopen?.ToBitmap();
             this.tsbPan.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbPan.Name = "tsbPan";
             this.tsbPan.Size = new System.Drawing.Size(23, 22);
@@ -311,7 +311,7 @@ namespace Cognex.VisionPro
             // tsbZoomIn
             // 
             this.tsbZoomIn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbZoomIn.Image = Properties.Resources.zoomin.ToBitmap();
+            this.tsbZoomIn.Image = Properties.Resources.zoomin?.ToBitmap();
             this.tsbZoomIn.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbZoomIn.Name = "tsbZoomIn";
             this.tsbZoomIn.Size = new System.Drawing.Size(23, 22);
@@ -320,7 +320,7 @@ namespace Cognex.VisionPro
             // tsbZoomOut
             // 
             this.tsbZoomOut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbZoomOut.Image = Properties.Resources.zoomout.ToBitmap();
+            this.tsbZoomOut.Image = Properties.Resources.zoomout?.ToBitmap();
             this.tsbZoomOut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbZoomOut.Name = "tsbZoomOut";
             this.tsbZoomOut.Size = new System.Drawing.Size(23, 22);
@@ -334,7 +334,7 @@ namespace Cognex.VisionPro
             // tsbFit
             // 
             this.tsbFit.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbFit.Image = Properties.Resources.fit.ToBitmap();
+            this.tsbFit.Image = Properties.Resources.fit?.ToBitmap();
             this.tsbFit.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbFit.Name = "tsbFit";
             this.tsbFit.Size = new System.Drawing.Size(23, 22);
@@ -343,7 +343,7 @@ namespace Cognex.VisionPro
             // tsbZoom100
             // 
             this.tsbZoom100.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbZoom100.Image = Properties.Resources.zoom100.ToBitmap();
+            this.tsbZoom100.Image = Properties.Resources.zoom100?.ToBitmap();
             this.tsbZoom100.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbZoom100.Name = "tsbZoom100";
             this.tsbZoom100.Size = new System.Drawing.Size(23, 22);
@@ -358,7 +358,7 @@ namespace Cognex.VisionPro
             // 
             this.tsbGrid.CheckOnClick = true;
             this.tsbGrid.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbGrid.Image = Properties.Resources.grid.ToBitmap();
+            this.tsbGrid.Image = Properties.Resources.grid?.ToBitmap();
             this.tsbGrid.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbGrid.Name = "tsbGrid";
             this.tsbGrid.Size = new System.Drawing.Size(23, 22);
@@ -369,7 +369,7 @@ namespace Cognex.VisionPro
             // 
             this.tsbSubGrid.CheckOnClick = true;
             this.tsbSubGrid.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbSubGrid.Image = Properties.Resources.subgrid.ToBitmap();
+            this.tsbSubGrid.Image = Properties.Resources.subgrid?.ToBitmap();
             this.tsbSubGrid.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbSubGrid.Name = "tsbSubGrid";
             this.tsbSubGrid.Size = new System.Drawing.Size(23, 22);

@@ -302,6 +302,12 @@ namespace Cognex.VisionPro
             mPropertyProvider.ProcessLoopSafeQueuedDelegates();
         }
 
+        /// <summary>Runs the delegates queued while the subject was in use (before showing the control, say).</summary>
+        public void ProcessQueuedDelegates()
+        {
+            mPropertyProvider.ProcessQueuedDelegates();
+        }
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool SubjectInUse
         {

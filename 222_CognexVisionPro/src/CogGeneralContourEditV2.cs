@@ -10,7 +10,7 @@ using Cognex.VisionPro.Implementation;
 namespace Cognex.VisionPro
 {
     [ToolboxItem(true)]
-	[ToolboxBitmap(typeof(CogPolygonEditV2), "Bitmaps.CogGeneralContourEditV2.bmp")]
+	[ToolboxBitmap(typeof(CogGeneralContourEditV2), "Bitmaps.CogGeneralContourEditV2.bmp")]
 	public class CogGeneralContourEditV2 : CogShapeEditControlBaseV2
 	{
         public CogGeneralContourEditV2() : this(false, false)

@@ -1627,6 +1627,12 @@ namespace Cognex.VisionPro.Implementation.Resources
 		/// because only each string value is matched.
 		/// </summary>
 		public const string RkCustomPropsEnumError = "RkCustomPropsEnumError";
+		// The line-scan plus edit's labels.
+		public const string RkNumDistancePerCycleGUI = "RkNumDistancePerCycleGUI";
+		public const string RkDistancePerCycleUnit = "RkDistancePerCycleUnit";
+		public const string RklblPositiveEncoderDirection = "RklblPositiveEncoderDirection";
+		public const string RklblAcquireDirection = "RklblAcquireDirection";
+		public const string RkgrpAcquisitionSettings = "RkgrpAcquisitionSettings";
 	}
 }
 #pragma warning restore 1591

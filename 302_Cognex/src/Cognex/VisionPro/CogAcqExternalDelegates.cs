@@ -53,6 +53,11 @@ FreescanMode3D = 8,
 /// </summary>
 Peak = 9,
 PeakWithGrey = 10,
+
+/// <summary>
+/// Camera operates as a linescan camera that acquires while the encoder moves in the positive direction (222's line-scan plus edit).
+/// </summary>
+PositiveEncoderTracking = 11,
 }
 
 /// <summary>

@@ -62,6 +62,16 @@ namespace Cognex.VisionPro
         // The names the Trevista acquisition set-up (part 222) gives them.
         String = TypeString,
         Double = TypeFloat,
-        Long = TypeInteger
+        Long = TypeInteger,
+        // The names the acquisition FIFO control's custom property grid (part 222) gives them.
+        INTEGER = TypeInteger,
+        FLOAT = TypeFloat,
+        ENUMERATION = TypeEnum,
+        STRING = TypeString,
+        BOOLEAN = TypeBoolean,
+        // Kinds of an imaging device's register map that the same grid shows (part 222).
+        BASIC_VALUE_TYPE = 0x07,
+        BOOLEAN_VALUE_TYPE = 0x08,
+        REGISTER_TYPE = 0x09
     }
 }

@@ -27,6 +27,11 @@ namespace Cognex.VisionPro
     // the names 222's camera-setup helpers give the 1x, 2x and 4x resolutions
     Standard = cogEncoderResolution1x,
     High = cogEncoderResolution2x,
-    Ultra = cogEncoderResolution4x
+    Ultra = cogEncoderResolution4x,
+
+    // the names 222's line-scan plus edit gives them
+    X1 = cogEncoderResolution1x,
+    X2 = cogEncoderResolution2x,
+    X4 = cogEncoderResolution4x
   }
 }
