@@ -15,12 +15,15 @@ namespace Cognex.VisionPro
         // the state flags of the wrapper's source
         public const long SfOutputImage = 256;
         public const long SfOperator = 512;
+        public const long SfOutputVisionData = 2048;
 
         private static int sRunsSinceCollect;
 
         private ICogAcqFifo mOperator;
         [NonSerialized]
         private ICogImage mOutputImage;
+        [NonSerialized]
+        private IPellaRioData mOutputVisionData;
         private bool mGcEnabled;
         private int mGcFrequency = 1;
 
@@ -59,6 +62,12 @@ namespace Cognex.VisionPro
         public ICogImage OutputImage
         {
             get { return mOutputImage; }
+        }
+
+        /// <summary>The vision data (range image, point cloud) of the last run of a FIFO that gives range images; null otherwise.</summary>
+        public IPellaRioData OutputVisionData
+        {
+            get { return mOutputVisionData; }
         }
 
         /// <summary>Whether the tool calls the garbage collector after GarbageCollectionFrequency runs.</summary>
@@ -106,8 +115,18 @@ namespace Cognex.VisionPro
                     return CogToolResultConstants.Error;
                 }
                 int triggerNumber;
-                mOutputImage = mOperator.Acquire(out triggerNumber);
-                OnChanged(SfOutputImage);
+                // A FIFO that gives range images (OwnedRangeImageParams) fills OutputVisionData, the others OutputImage.
+                if (mOperator.OwnedRangeImageParams != null)
+                {
+                    mOutputImage = null;
+                    mOutputVisionData = mOperator.AcquireVisionData(out triggerNumber);
+                }
+                else
+                {
+                    mOutputVisionData = null;
+                    mOutputImage = mOperator.Acquire(out triggerNumber);
+                }
+                OnChanged(SfOutputImage | SfOutputVisionData);
                 return CogToolResultConstants.Accept;
             }
             finally
