@@ -12,3 +12,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProcessorAffinityTool")]
 // The designer (part 189's Cognex.Designer.cs) starts with the part's internal SharedStartupInfo and saves its internal Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer")]
+// The project diff's start (part 408) creates the part's internal ProjectHost and DiffTreeViewModel.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProjectDiff")]

@@ -201,6 +201,51 @@ namespace Cognex.Designer.ProjectDiff.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        public static string EmptyCogToolBlock {
+            get {
+                return ResourceManager.GetString("EmptyCogToolBlock", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string FullDiffSplitDeclaration {
+            get {
+                return ResourceManager.GetString("FullDiffSplitDeclaration", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string ImportZIPErrorFile {
+            get {
+                return ResourceManager.GetString("ImportZIPErrorFile", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string ProtectedTasksFile {
+            get {
+                return ResourceManager.GetString("ProtectedTasksFile", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string ProtectedTasksFolder {
+            get {
+                return ResourceManager.GetString("ProtectedTasksFolder", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         public static string Protected {
             get {
                 return ResourceManager.GetString("Protected", resourceCulture);
