@@ -12,5 +12,6 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProcessorAffinityTool")]
 // The designer (part 189's Cognex.Designer.cs) starts with the part's internal SharedStartupInfo and saves its internal Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer")]
-// The project diff's start (part 408) creates the part's internal ProjectHost and DiffTreeViewModel.
+// The project diff's starts (part 408) create the part's internal hosts (ProjectHost, ProgressReporter) and view models (DiffTreeViewModel, DiffSessionViewModel).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProjectDiff")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cognex.Designer.ProjectDiffWpf")]

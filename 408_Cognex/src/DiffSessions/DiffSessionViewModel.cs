@@ -5,6 +5,7 @@ using Cognex.Diff.UI;
 using Cognex.Designer.ProjectDiff;
 using System.Collections.Generic;
 using WgwSfMKHTG7JAsMOKg;
+using Cognex.Designer.UI.Utils; // ViewModelBase and RelayCommand of the designer's UI utilities (part 117)
 
 namespace DiffSessions
 {
@@ -14,7 +15,7 @@ namespace DiffSessions
     /// </summary>
     class DiffSessionViewModel : ClosableViewModel
     {
-        private x672RBZEPDlyid2mfe projectDiff;
+        private ProjectDiffView projectDiff;
         private RelayCommand helpButtonClick;
 
         private RelayCommand licenseButtonClick;
@@ -36,7 +37,7 @@ namespace DiffSessions
 
             // Building the diff does the comparison itself, with progress going to the loading
             // window.
-            this.projectDiff = new x672RBZEPDlyid2mfe(p4_path, p5_path, progressReporter);
+            this.projectDiff = new ProjectDiffView(p4_path, p5_path, progressReporter);
             Status = "";
             // Errors leave Status as one space-joined line; with none it stays empty.
             int errorCount = this.projectDiff.GetErrors().Count;
@@ -143,7 +144,7 @@ namespace DiffSessions
                 var highlightColor = DiffColor.HighlightBackgroundColor;
 
                 // The "_diff" prefix keeps the view's name apart from the bare file name.
-                SelectedNode = new FileDiffControlViewModel(file.Data, "_diff" + file.Name, "Changes found in " + file.Name, highlightColor);
+                SelectedNode = new FileDiffControlViewModel((List<DiffMatchPatch.Diff>)file.Data, "_diff" + file.Name, "Changes found in " + file.Name, highlightColor);
                 return;
             }
 

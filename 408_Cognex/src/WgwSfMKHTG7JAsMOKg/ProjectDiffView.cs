@@ -16,6 +16,8 @@ using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Project;
 using Cognex.Designer.Implementation.Project;
 using Cognex.Designer.ProjectDiff;
+using ToolblockLoaders; // the tool block loader (ToolBlockExtractor in this generation)
+using ToolGroupUtilities; // the file hash and name helpers (FileDiffHelper in this generation)
 
 namespace WgwSfMKHTG7JAsMOKg
 {
@@ -106,9 +108,9 @@ namespace WgwSfMKHTG7JAsMOKg
 				// Tools are read from the project source's current project after reporter.Load,
 				// not from the path directly, so this relies on Load making the given archive
 				// current.
-				var extractor = new ToolBlockExtractor(Locator.Current.GetInstance<IProjectSource>().Current as ZipProject,
+				var extractor = new ToolblockLoader(Locator.Current.GetInstance<IProjectSource>().Current as ZipProject,
 					Path.GetDirectoryName(path));
-				toolList = extractor.LoadTools();
+				toolList = extractor.LoadToolblocks();
 
 				reporter.Write();
 			}
@@ -137,11 +139,11 @@ namespace WgwSfMKHTG7JAsMOKg
 				{
 					// The line diff is only built when the contents differ under the given
 					// encoding; identical files produce no node.
-					if (FileDiffHelper.ContentsDiffer(job.GetFileContent(), job2.GetFileContent(), encoding))
+					if (ToolUtilities.HashDiffers(job.GetFileContent(), job2.GetFileContent(), encoding))
 					{
 						List<Diff> diffHTML = diff.diff_lineMode(job.GetFileContent(), job2.GetFileContent());
 						var diffData = new DiffFile { Name = job.Name, Data = diffHTML };
-						var node = new DiffNode(FileDiffHelper.StripPath(job.Name), ReflectionRecord.ReflectionRecordDiffAction.Modify, diffData, DiffItemType.FileDiff, job.Path);
+						var node = new DiffNode(ToolUtilities.GetLastPathSegment(job.Name), ReflectionRecord.ReflectionRecordDiffAction.ItemChanged, diffData, DiffItemType.FileDiff, job.Path);
 
 						diffList.Add(node);
 					}
@@ -152,7 +154,7 @@ namespace WgwSfMKHTG7JAsMOKg
 				// Diffing against an empty string shows a removed file as every line deleted.
 				List<Diff> diffHTML1 = diff.diff_lineMode(job.GetFileContent(), "");
 				var diffData1 = new DiffFile { Name = job.Name, Data = diffHTML1 };
-				var node1 = new DiffNode(FileDiffHelper.StripPath(job.Name), ReflectionRecord.ReflectionRecordDiffAction.Delete, diffData1, DiffItemType.FileDiff, job.Path);
+				var node1 = new DiffNode(ToolUtilities.GetLastPathSegment(job.Name), ReflectionRecord.ReflectionRecordDiffAction.ItemRemoved, diffData1, DiffItemType.FileDiff, job.Path);
 				diffList.Add(node1);
 			}
 
@@ -164,7 +166,7 @@ namespace WgwSfMKHTG7JAsMOKg
 				{
 					List<Diff> diffHtml = diff.diff_lineMode("", job.GetFileContent());
 					var diffData = new DiffFile { Name = job.Name, Data = diffHtml };
-					var node = new DiffNode(FileDiffHelper.StripPath(job.Name), ReflectionRecord.ReflectionRecordDiffAction.Add, diffData, DiffItemType.FileDiff, job.Path);
+					var node = new DiffNode(ToolUtilities.GetLastPathSegment(job.Name), ReflectionRecord.ReflectionRecordDiffAction.ItemAdded, diffData, DiffItemType.FileDiff, job.Path);
 					diffList.Add(node);
 				}
 			}
@@ -191,14 +193,14 @@ namespace WgwSfMKHTG7JAsMOKg
 					// text contains none.
 					firstRecord.Text = firstRecord.Text.Substring(0, firstRecord.Text.IndexOf("_"));
 					secondRecord.Text = secondRecord.Text.Substring(0, secondRecord.Text.IndexOf("_"));
-					ReflectionRecord.ReflectionRecordDiffAction recordDiffAction = ReflectionRecord.ReflectionRecordDiffAction.None;
+					ReflectionRecord.ReflectionRecordDiffAction recordDiffAction = ReflectionRecord.ReflectionRecordDiffAction.DiffNone;
 					// A pair is listed only when the root or something below it changed; unchanged
 					// tool groups are left out.
-					if (firstRecord.ChangeBelow || firstRecord.DiffAction == ReflectionRecord.ReflectionRecordDiffAction.Modify)
+					if (firstRecord.ChangeBelow || firstRecord.DiffAction == ReflectionRecord.ReflectionRecordDiffAction.ItemChanged)
 					{
-						recordDiffAction = ReflectionRecord.ReflectionRecordDiffAction.Modify;
+						recordDiffAction = ReflectionRecord.ReflectionRecordDiffAction.ItemChanged;
 					}
-					if (recordDiffAction == ReflectionRecord.ReflectionRecordDiffAction.Modify)
+					if (recordDiffAction == ReflectionRecord.ReflectionRecordDiffAction.ItemChanged)
 					{
 						var node = new DiffNode(firstRecord.Text, recordDiffAction, new DiffTree(tool.Name, firstRecord, secondRecord), DiffItemType.TreeDiff, rightPath);
 						diffList.Add(node);
@@ -212,7 +214,7 @@ namespace WgwSfMKHTG7JAsMOKg
 					var secondRecord = new ReflectionRecord("-", null, false, null, false);
 					SetChildrenColor(firstRecord, DiffColor.RemoveColor);
 
-					var node = new DiffNode(firstRecord.Text, ReflectionRecord.ReflectionRecordDiffAction.Delete, new DiffTree(tool.Name, firstRecord, secondRecord), DiffItemType.TreeDiff, rightPath);
+					var node = new DiffNode(firstRecord.Text, ReflectionRecord.ReflectionRecordDiffAction.ItemRemoved, new DiffTree(tool.Name, firstRecord, secondRecord), DiffItemType.TreeDiff, rightPath);
 					diffList.Add(node);
 				}
 			}
@@ -226,7 +228,7 @@ namespace WgwSfMKHTG7JAsMOKg
 					firstRecord.Text = firstRecord.Text.Substring(0, firstRecord.Text.IndexOf("_"));
 					firstRecord.BackColor = DiffColor.AddColor;
 					SetChildrenColor(firstRecord, DiffColor.AddColor);
-					firstRecord.DiffAction = ReflectionRecord.ReflectionRecordDiffAction.Add;
+					firstRecord.DiffAction = ReflectionRecord.ReflectionRecordDiffAction.ItemAdded;
 
 					var secondRecord = new ReflectionRecord("-", null, false, null, false);
 
