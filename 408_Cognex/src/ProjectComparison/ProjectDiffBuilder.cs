@@ -15,6 +15,8 @@ using Cognex.ServiceLocator;
 using Cognex.VisionPro.ToolBlock;
 using Startup2;
 using ToolBlockProject;
+using ToolGroupUtilities; // the file hash and name helpers (DiffHelper in this generation)
+using WgwSfMKHTG7JAsMOKg; // the project's text files (ProjectMetadata, ProjectLoader and PluginInfo in this generation: TextFileReader, FileCollector, SourceFile)
 
 
 namespace ProjectComparison
@@ -30,12 +32,12 @@ namespace ProjectComparison
         private void SetErrorMessages(List<string> e) => errors = e;
         private List<string> errors;
 
-        internal ProjectDiffBuilder(string baseProject, string comparedProject, PluginHost context)
+        internal ProjectDiffBuilder(string baseProject, string comparedProject, ProgressReporter context)
         {
             nodes = new List<DiffNode>();
             this.SetErrorMessages(new List<string>());
             List<CogToolBlock> list;
-            List<PluginInfo> loadedVppFiles;
+            List<SourceFile> loadedVppFiles;
             Encoding encoding;
             string failureMessage;
             LoadProject(context, baseProject, out list, out loadedVppFiles, out encoding, out failureMessage);
@@ -76,13 +78,13 @@ namespace ProjectComparison
             }
         }
 
-        private void LoadProject(PluginHost context, string project, out List<CogToolBlock> vppFiles, out List<PluginInfo> loadedFiles, out Encoding encoding, out string failureMessage)
+        private void LoadProject(ProgressReporter context, string project, out List<CogToolBlock> vppFiles, out List<SourceFile> loadedFiles, out Encoding encoding, out string failureMessage)
         {
-            ProjectMetadata projectMetadata = new ProjectMetadata(project, null);
-            ProjectLoader projectLoader = new ProjectLoader(projectMetadata);
+            TextFileReader projectMetadata = new TextFileReader(project, null);
+            FileCollector projectLoader = new FileCollector(projectMetadata);
             // The file list comes from the project metadata before the try block, so file diffs
             // are still produced when the host load or tool block load fails.
-            loadedFiles = projectLoader.GetFiles(new List<string> { ".vpp", ".vrsp" });
+            loadedFiles = projectLoader.CollectFiles(new List<string> { ".vpp", ".vrsp" });
             encoding = projectMetadata.GetEncoding();
             failureMessage = "";
             try
@@ -103,59 +105,59 @@ namespace ProjectComparison
             }
         }
 
-        private List<DiffNode> CompareFiles(List<PluginInfo> baseLoadedVppFiles, List<PluginInfo> comparedLoadedVppFiles, Encoding e)
+        private List<DiffNode> CompareFiles(List<SourceFile> baseLoadedVppFiles, List<SourceFile> comparedLoadedVppFiles, Encoding e)
         {
             List<DiffNode> diffNodeList = new List<DiffNode>();
             diff_match_patch diffMatchPatch = new diff_match_patch();
-            foreach (PluginInfo baseLoadedVppFile in baseLoadedVppFiles)
+            foreach (SourceFile baseLoadedVppFile in baseLoadedVppFiles)
             {
                 // Files are paired by exact, case-sensitive name. A file renamed between versions
                 // shows up as one removed file and one added file.
-                PluginInfo loadedVppFile = comparedLoadedVppFiles.FirstOrDefault((f) => String.Compare(f.Name, baseLoadedVppFile.Name, StringComparison.Ordinal) == 0);
+                SourceFile loadedVppFile = comparedLoadedVppFiles.FirstOrDefault((f) => String.Compare(f.Name, baseLoadedVppFile.Name, StringComparison.Ordinal) == 0);
 
                 if (loadedVppFile != null)
                 {
                     // Skips identical files before running the line diff, so unchanged files
                     // produce no node.
-                    if(!DiffHelper.HasDifferences(baseLoadedVppFile.GetIdentifier(), loadedVppFile.GetIdentifier(), e))
+                    if(!ToolUtilities.HashDiffers(baseLoadedVppFile.GetFileContent(), loadedVppFile.GetFileContent(), e))
                         continue;
-                    var diff = diffMatchPatch.diff_lineMode(baseLoadedVppFile.GetIdentifier(), loadedVppFile.GetIdentifier());
+                    var diff = diffMatchPatch.diff_lineMode(baseLoadedVppFile.GetFileContent(), loadedVppFile.GetFileContent());
                     var diffFile= new DiffFile()
                     {
                         Name = baseLoadedVppFile.Name,
                         Data = diff
                     };
-                    var diffNode = new DiffNode(DiffHelper.GetDisplayName(baseLoadedVppFile.Name), ReflectionRecord.ReflectionRecordDiffAction.Modified, diffFile, DiffItemType.FileDiff, baseLoadedVppFile.Path);
+                    var diffNode = new DiffNode(ToolUtilities.GetLastPathSegment(baseLoadedVppFile.Name), ReflectionRecord.ReflectionRecordDiffAction.ItemChanged, diffFile, DiffItemType.FileDiff, baseLoadedVppFile.Path);
                     diffNodeList.Add(diffNode);
                 }
                 else
                 {
                     // Diffing against an empty string makes every line show as deleted. The node
                     // uses the base file's path.
-                    var diff = diffMatchPatch.diff_lineMode(baseLoadedVppFile.GetIdentifier(), "");
+                    var diff = diffMatchPatch.diff_lineMode(baseLoadedVppFile.GetFileContent(), "");
                     var diffFile = new DiffFile()
                     {
                         Name = baseLoadedVppFile.Name,
                         Data = diff
                     };
-                    var diffNode = new DiffNode(DiffHelper.GetDisplayName(baseLoadedVppFile.Name), ReflectionRecord.ReflectionRecordDiffAction.Removed, diffFile, DiffItemType.FileDiff, baseLoadedVppFile.Path);
+                    var diffNode = new DiffNode(ToolUtilities.GetLastPathSegment(baseLoadedVppFile.Name), ReflectionRecord.ReflectionRecordDiffAction.ItemRemoved, diffFile, DiffItemType.FileDiff, baseLoadedVppFile.Path);
                     diffNodeList.Add(diffNode);
                 }
             }
             // The second pass only adds files that exist in the compared project alone; files
             // present in both were already handled in the first pass.
-            foreach (PluginInfo comparedLoadedVppFile in comparedLoadedVppFiles)
+            foreach (SourceFile comparedLoadedVppFile in comparedLoadedVppFiles)
             {
-                PluginInfo loadedVppFile = baseLoadedVppFiles.FirstOrDefault(f => String.Compare(f.Name, comparedLoadedVppFile.Name, StringComparison.Ordinal) == 0);
+                SourceFile loadedVppFile = baseLoadedVppFiles.FirstOrDefault(f => String.Compare(f.Name, comparedLoadedVppFile.Name, StringComparison.Ordinal) == 0);
                 if (loadedVppFile == null)
                 {
-                    var diff = diffMatchPatch.diff_lineMode("", comparedLoadedVppFile.GetIdentifier());
+                    var diff = diffMatchPatch.diff_lineMode("", comparedLoadedVppFile.GetFileContent());
                     var diffFile = new DiffFile()
                     {
                         Name = comparedLoadedVppFile.Name,
                         Data = diff
                     };
-                    var diffNode = new DiffNode(DiffHelper.GetDisplayName(comparedLoadedVppFile.Name), ReflectionRecord.ReflectionRecordDiffAction.Added, diffFile, DiffItemType.FileDiff, comparedLoadedVppFile.Path);
+                    var diffNode = new DiffNode(ToolUtilities.GetLastPathSegment(comparedLoadedVppFile.Name), ReflectionRecord.ReflectionRecordDiffAction.ItemAdded, diffFile, DiffItemType.FileDiff, comparedLoadedVppFile.Path);
                     diffNodeList.Add(diffNode);
                 }
             }
@@ -185,11 +187,11 @@ namespace ProjectComparison
                     ReflectionRecord.ReflectionRecordDiffAction action = default(ReflectionRecord.ReflectionRecordDiffAction);
                     // A node is produced only when the root or something below it differs. Blocks
                     // whose names match and that have no changes are left out entirely.
-                    if (diffTree.ChangeBelow || diffTree.DiffAction == ReflectionRecord.ReflectionRecordDiffAction.Modified)
+                    if (diffTree.ChangeBelow || diffTree.DiffAction == ReflectionRecord.ReflectionRecordDiffAction.ItemChanged)
                     {
-                        action = ReflectionRecord.ReflectionRecordDiffAction.Modified;
+                        action = ReflectionRecord.ReflectionRecordDiffAction.ItemChanged;
                     }
-                    if(action== ReflectionRecord.ReflectionRecordDiffAction.Modified)
+                    if(action== ReflectionRecord.ReflectionRecordDiffAction.ItemChanged)
                     { 
                         var diffNode = new DiffNode(diffTree.Text, action, new DiffTree(cogToolBlock.Name, diffTree, diffRecord), DiffItemType.TreeDiff, tooltip);
                         diffNodeList.Add(diffNode);
@@ -204,7 +206,7 @@ namespace ProjectComparison
                     // side, so the tree view always has two sides.
                     ReflectionRecord diffRecord = new ReflectionRecord("Not Available", null, false, null, false, null);
                     ApplyBackColor(diffTree, DiffColor.RemoveColor);
-                    var diffNode = new DiffNode(diffTree.Text, ReflectionRecord.ReflectionRecordDiffAction.Removed, new DiffTree(cogToolBlock.Name, diffTree, diffRecord), DiffItemType.TreeDiff, tooltip);
+                    var diffNode = new DiffNode(diffTree.Text, ReflectionRecord.ReflectionRecordDiffAction.ItemRemoved, new DiffTree(cogToolBlock.Name, diffTree, diffRecord), DiffItemType.TreeDiff, tooltip);
                     diffNodeList.Add(diffNode);
                 }
             }
@@ -219,7 +221,7 @@ namespace ProjectComparison
                     diffTree.Text = diffTree.Text.Substring(0, diffTree.Text.IndexOf("Datestamp="));
                     diffTree.BackColor = DiffColor.AddColor;
                     ApplyBackColor(diffTree, DiffColor.AddColor);
-                    diffTree.DiffAction = ReflectionRecord.ReflectionRecordDiffAction.Added;
+                    diffTree.DiffAction = ReflectionRecord.ReflectionRecordDiffAction.ItemAdded;
                     ReflectionRecord diffRecord = new ReflectionRecord("Not Available", null, false, null, false, null);
                     // The record order is reversed compared with the removed case: the placeholder
                     // goes on the base side and the added block on the compared side.
