@@ -77,6 +77,11 @@ namespace Cognex.Designer.Editor.Modes
 
         // part 133's communications monitor's name of the mode in which it is disabled (its other copy gives Runtime)
         RunningOnline = Runtime,
+
+        // part 051's modes in which tags are edited as in Edit (a dry run, a coaching preview); values not in the
+        // sources: the next free ones
+        DryRun = 12,
+        CoachingPreview = 13,
     }
 
     /// <summary>

@@ -58,6 +58,11 @@ namespace Cognex.CogNamer.Client.Attributes
         // The names the launcher's action factory groups devices by.
         InSight = InSightFamily,
         DataMan = DM,
+
+        // The names part 050's remote editor gives the devices without a controller's file system: the micro
+        // camera, and a GigE camera (a family whose value the sources do not give: the next free one).
+        Micro = InSightMicro,
+        Gige = 0x1700,
     }
 
     /// <summary>
