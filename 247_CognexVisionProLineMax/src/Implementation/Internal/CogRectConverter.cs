@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
+using Cognex.VisionProUI.LineMax.Implementation.Internal;
 
 namespace Cognex.VisionPro.LineMax.Implementation.Internal
 {
@@ -18,7 +19,7 @@ namespace Cognex.VisionPro.LineMax.Implementation.Internal
         long signedValue;
         // Signed is tried first, then unsigned, then decimal; a value none of them accepts throws
         // InvalidCastException.
-        if (CogPrimitiveExtensions.Unbox(values[index], out signedValue))
+        if (PrimitiveExtensions.Unbox(values[index], out signedValue))
         {
           if (index == 0)
             left = signedValue;
@@ -33,7 +34,7 @@ namespace Cognex.VisionPro.LineMax.Implementation.Internal
         {
           ulong unsignedValue;
           // Converting ulong to double can lose precision above 2^53.
-          if (CogPrimitiveExtensions.Unbox(values[index], out unsignedValue))
+          if (PrimitiveExtensions.Unbox(values[index], out unsignedValue))
           {
             if (index == 0)
               left = unsignedValue;
@@ -47,7 +48,7 @@ namespace Cognex.VisionPro.LineMax.Implementation.Internal
           else
           {
             double doubleValue;
-            if (CogPrimitiveExtensions.Unbox(values[index], out doubleValue))
+            if (PrimitiveExtensions.Unbox(values[index], out doubleValue))
             {
               if (index == 0)
                 left = doubleValue;

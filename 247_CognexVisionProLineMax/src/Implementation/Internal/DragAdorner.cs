@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
+using Cognex.VisionProUI.LineMax.Implementation.Internal;
 
 
 namespace Cognex.VisionPro.LineMax.Implementation.Internal
