@@ -1,3 +1,4 @@
+using InvalidOperationException = System.InvalidOperationException;
 using EventArgs = System.EventArgs;
 using System;
 using System.Collections;
@@ -417,12 +418,12 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                     
                     case RegionModeConstants.UNFL:
                     {
-                        rect2 = regionRect.MapLinear(Image.GetTransform("#", Region.SelectedSpaceName).LinearTransform(0, 0));
+                        rect2 = regionRect.MapLinear(Image.GetTransform("#", Region.SelectedSpaceName).LinearTransform(0, 0), CopyShapeConstants.GraphicDeep);
                         rect2 = new RectangleAffine {CenterX = rect2.CenterX, CenterY = rect2.CenterY};
                         break;
                     }
                     case RegionModeConstants.PRCS:
-                        rect2 = regionRect.MapLinear(Image.GetTransform("#", Region.SelectedSpaceName).LinearTransform(0, 0));
+                        rect2 = regionRect.MapLinear(Image.GetTransform("#", Region.SelectedSpaceName).LinearTransform(0, 0), CopyShapeConstants.GraphicDeep);
                         break;
                     default:
                         throw new InvalidOperationException("Invalid Region Mode");
@@ -435,7 +436,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
             // Side lengths always come from RectangleSize, whatever the region's size.
             rect2.SideXLength = RectangleSize.Width;
             rect2.SideYLength = RectangleSize.Height;
-            var adjustedRectangle = rect2.MapLinear(affineTransform);
+            var adjustedRectangle = rect2.MapLinear(affineTransform, CopyShapeConstants.GraphicDeep);
             adjustedRectangle.SelectedSpaceName = Image.SelectedSpaceName;
             // Lets the operator move, rotate or skew, and resize the box graphically.
             adjustedRectangle.GraphicDOFEnable = RectangleAffineDOFConstants.CenterX | RectangleAffineDOFConstants.CenterY | RectangleAffineDOFConstants.RotationSkew | RectangleAffineDOFConstants.Size;
@@ -460,14 +461,14 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                 // region's own sides.
                 case RegionModeConstants.UNFL:
                 {
-                    var regionInSsn = Region.Map(affineTransform) as RectangleAffine;
-                    var rectangle = regionInSsn.EnclosingRectangle();
+                    var regionInSsn = ((IShape)Region).Map(affineTransform, CopyShapeConstants.GraphicDeep) as RectangleAffine;
+                    var rectangle = regionInSsn.EnclosingRectangle(CopyShapeConstants.GraphicDeep);
                     rectAffine = new RectangleAffine();
                     rectAffine.SetFromRectangle(rectangle);
                     break;
                 }
                 case RegionModeConstants.PRCS:
-                    rectAffine = Region.Map(affineTransform) as RectangleAffine;
+                    rectAffine = ((IShape)Region).Map(affineTransform, CopyShapeConstants.GraphicDeep) as RectangleAffine;
                     break;
                 default:
                     throw new InvalidOperationException("Invalid Region Mode");
