@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using Cognex.InSight;
+using Cognex.InSight.Internal;
 using Cognex.InSight.Controls.ViewModels;
 
 namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
@@ -34,5 +35,43 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
         public string RedoExpression => newExpression;
 
         public string UndoExpression => Convert.ToString(OldValue, CultureInfo.InvariantCulture);
+
+        public SolmetorInSight InSight { get; set; }
+
+        public SolmetorCellLocation DropLocation { get; set; }
+
+        public SolmetorCellRange[] ModifiedCells => new[] { ValuesRange };
+
+        public SolmetorCellRange ValuesRange => new SolmetorCellRange(DropLocation.Row, DropLocation.Column, 1, 1);
+
+        public int Cost => UndoAction.BaseCost;
+
+        public string Text => ArgumentName;
+
+        public void SaveState()
+        { // the expression that undoes the embedding is given at construction
+        }
+
+        public void Do()
+        {
+            Redo();
+        }
+
+        public void Redo()
+        {
+            Put(RedoExpression);
+        }
+
+        public void Undo()
+        {
+            Put(UndoExpression);
+        }
+
+        private void Put(string expression)
+        {
+            InSight.CogSocket.Sheet.PutCellExpressionAsync(DropLocation, expression);
+            InSight.CogSocket.Sheet.Run(true);
+            InSight.MakeNewResult(true, true);
+        }
     }
 }

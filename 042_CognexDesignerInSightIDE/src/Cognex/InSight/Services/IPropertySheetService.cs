@@ -1,3 +1,4 @@
+using Cognex.InSight.Internal;
 using System.Threading.Tasks;
 
 namespace Cognex.InSight.Services

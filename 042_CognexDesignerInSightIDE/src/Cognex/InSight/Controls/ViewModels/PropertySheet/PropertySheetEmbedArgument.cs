@@ -1,3 +1,4 @@
+using Cognex.InSight.Internal;
 namespace Cognex.InSight.Controls.ViewModels
 {
     /// <summary>
