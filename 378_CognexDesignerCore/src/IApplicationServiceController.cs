@@ -23,5 +23,15 @@ namespace Cognex.Designer.Core
         /// Starts the application services.
         /// </summary>
         void StartServices();
+
+        /// <summary>
+        /// Loads the project components of the started services (the project roots), as after a project is opened.
+        /// </summary>
+        void Load();
+
+        /// <summary>
+        /// Unloads the project components of the started services, in the reverse order.
+        /// </summary>
+        void Unload();
     }
 }

@@ -14,6 +14,7 @@ using Cognex.Designer.Remote.FileSystem;
 using Cognex.Designer.Remote.Internal;
 using Cognex.Designer.Remote.Properties;
 using Cognex.Diagnostics.Logging;
+using GeneralSettings = Cognex.Designer.Core.GeneralSettings;
 
 namespace Cognex.Designer.Remote.Project
 {
@@ -531,12 +532,12 @@ namespace Cognex.Designer.Remote.Project
             // The checks run in this order: existence, profile, version, view, password, then the
             // verifier's project check. The first failure throws.
             if (!File.Exists(path))
-                throw new FileNotFoundException(string.Format(Resources.ProjectFileMissing, path));
+                throw new FileNotFoundException(string.Format(Properties.Resources.ProjectFileMissing, path));
 
             var metaData = this.contentGenerator.ReadMetaData(path);
 
             if (this.systemInformation.Name != metaData.Profile)
-                throw new ProjectFileException(string.Format(Resources.IncorrectProjectType, this.systemInformation.Name, metaData.Profile));
+                throw new ProjectFileException(string.Format(Properties.Resources.IncorrectProjectType, this.systemInformation.Name, metaData.Profile));
 
             this.verifier.VerifyVersion(this.systemInformation, metaData, path);
             var generalSettings = project.GetMetaData<GeneralSettings>("General");

@@ -19,6 +19,10 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
         [JsonProperty(PropertyName = "doc")]
         public string Documentation { get; set; }
 
+        /// <summary>Whether the completion comes from the script being edited; read from the reply's field of that
+        /// name (matched without case), which the completion script (a resource no file holds) sends.</summary>
+        public bool IsInScript { get; set; }
+
         public bool Equals(CodeCompletionItem other)
         {
             return other != null && other.Name == Name && other.MemberType == MemberType && other.Documentation == Documentation;
