@@ -82,6 +82,10 @@ namespace Cognex.Designer.Editor.Modes
         // sources: the next free ones
         DryRun = 12,
         CoachingPreview = 13,
+
+        // part 042's remote sequence results provider's mode in which, as in Run and Runtime, results come from the
+        // device (a debug run); value not in the sources: the next free one
+        Debug = 14,
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Documents;
 using Cognex.InSight.Controls.Display;
 using EventArgs = System.EventArgs;
+using InSightDevice = Cognex.Designer.InSight.Multicam.Device.InSightDevice;
 
 namespace Cognex.Designer.InSight.IDE.CameraBlock;
 
@@ -110,7 +111,7 @@ public partial class InSightEditor : DocumentEditor, IRunModeAllowed
   {
     // Forwards keys from the hosted Windows Forms display into WPF routing; keys with no WPF
     // equivalent are dropped.
-    System.Windows.Input.KeyEventArgs keyEventArgs = e.ToWpfKeyEventArgs(this, UIElement.KeyDownEvent);
+    System.Windows.Input.KeyEventArgs keyEventArgs = WinFormsToWpfExtensions.ToWpfKeyEventArgs(e, this, UIElement.KeyDownEvent);
     if (keyEventArgs == null)
       return;
     this.RaiseEvent(keyEventArgs);

@@ -2115,5 +2115,40 @@ namespace Cognex.Designer.InSight.IDE.Properties
                 return ResourceManager.GetString("Focusing", resourceCulture);
             }
         }
+    
+
+        /// <summary>
+        ///   Looks up a localized string named FolderSuccessfullyCreatedAtPath0 (no .resx holds it: null).
+        /// </summary>
+        public static string FolderSuccessfullyCreatedAtPath0
+        {
+            get
+            {
+                return ResourceManager.GetString("FolderSuccessfullyCreatedAtPath0", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string named ErrorOccurredWhileCreatingFolderAtPath0 (no .resx holds it: null).
+        /// </summary>
+        public static string ErrorOccurredWhileCreatingFolderAtPath0
+        {
+            get
+            {
+                return ResourceManager.GetString("ErrorOccurredWhileCreatingFolderAtPath0", resourceCulture);
+            }
+        }
+    
+
+        /// <summary>
+        ///   Looks up a localized string named ErrorOnRunSequence (no .resx holds it: null).
+        /// </summary>
+        public static string ErrorOnRunSequence
+        {
+            get
+            {
+                return ResourceManager.GetString("ErrorOnRunSequence", resourceCulture);
+            }
+        }
     }
 }

@@ -224,7 +224,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
             }
         }
 
-        public ActionVisibility? ActionVisibility
+        public ActionVisibility ActionVisibility
         {
             get
             {

@@ -15,6 +15,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
   using Cognex.InSight;
   using Cognex.InSight.Controls.Display;
   using Cognex.InSight.Controls.ViewModels;
+  using Cognex.Designer.UI.Utils;
 
   /// <summary>
   /// This view model joins the display, the model, the cell picker, the message broadcaster and the
@@ -96,7 +97,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
 
       this.okCommand = new RelayCommand(this.ApplyChanges_ButtonClicked);
       this.selectCellCommand = new RelayCommand(this.SelectCell_ButtonClicked);
-      this.cancelCommand = new RelayCommand(this.Cancel_ButtonClicked);
+      this.cancelCommand = new RelayCommand(_ => this.Cancel_ButtonClicked());
     }
 
    

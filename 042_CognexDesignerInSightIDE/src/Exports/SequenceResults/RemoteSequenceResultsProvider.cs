@@ -77,7 +77,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
 			{
 				// Any failure, including a faulted task or a result of another type, yields null,
 				// and Initialize then raises no event.
-				return connection.Get(string.Concat(default(Cognex.Designer.StringId.StringId107536694), ((Cognex.Designer.Core.Handle)((Cognex.Designer.Core.ObjectModel.ApplicationComponent)sequence).Handle).Name, default(Cognex.Designer.StringId.StringId401347273))).Result as SequenceExecutionResults;
+				return connection.Get(string.Concat(default(StringId.StringId107536694), ((Cognex.Designer.Core.Handle)((Cognex.Designer.Core.ObjectModel.ApplicationComponent)sequence).Handle).Name, default(StringId.StringId401347273))).Result as SequenceExecutionResults;
 			}
 			catch
 			{
@@ -97,14 +97,14 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
 				Unsubscribe();
 				// Drops any earlier handler first, so a rename leaves one subscription only, keyed
 				// to the current sequence name; the old name's tag is no longer watched.
-				resultsTagsHandler = new RemoteTagsHandler(connection, modeProvider, new string[] { string.Concat(((Cognex.Designer.Core.Handle)((Cognex.Designer.Core.ObjectModel.ApplicationComponent)sequence).Handle).Name, default(Cognex.Designer.StringId.StringId17650)) }, false, false);
+				resultsTagsHandler = new RemoteTagsHandler(connection, modeProvider, new string[] { string.Concat(((Cognex.Designer.Core.Handle)((Cognex.Designer.Core.ObjectModel.ApplicationComponent)sequence).Handle).Name, default(StringId.StringId17650)) }, false, false);
 				resultsTagsHandler.TagChanged += OnTagChanged;
 			}
 			catch (Exception ex)
 			{
 				// Subscription failures are logged, not thrown, so a rename or initialization
 				// continues with no handler.
-				logger.ErrorException(default(Cognex.Designer.StringId.StringId1105052928), ex);
+				logger.ErrorException(default(StringId.StringId1105052928), ex);
 			}
 		}
 

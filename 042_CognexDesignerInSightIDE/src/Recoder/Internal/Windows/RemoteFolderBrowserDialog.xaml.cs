@@ -14,7 +14,7 @@ using Cognex.ServiceLocator;
 
 namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
 {
-    using Resources = Cognex.Designer.InSight.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+    using IdeResources = Cognex.Designer.InSight.IDE.Properties.Resources; // the window's own Resources property would hide the name Resources
 
     public partial class RemoteFolderBrowserDialog
     {
@@ -69,7 +69,7 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
 
             m_StartupInfo = ServiceLocator.Locator.Current.GetInstance<IStartupInfo>();
             m_ControllerInfo = new ControllerInfo(m_StartupInfo.Get("Recipe.Controller"));
-            HeaderText.Text = string.Format(Resources.FTPFolderOf0IPAddress1, m_ControllerInfo.Name ?? Resources.Controller, rcs.DefaultIPAddress);
+            HeaderText.Text = string.Format(IdeResources.FTPFolderOf0IPAddress1, m_ControllerInfo.Name ?? IdeResources.Controller, rcs.DefaultIPAddress);
 
             LoadFolders();
             FolderTreeView.SelectedItemChanged += OnSelectedItemChanged;
@@ -102,8 +102,8 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
         {
             SimpleTextInputDialog dlg = new SimpleTextInputDialog()
             {
-                Title = Resources.AddNewFolder,
-                SubHeading = string.Format(Resources.EnterTheNameOfTheFolderToBeCreatedIn0, SelectedPath),
+                Title = IdeResources.AddNewFolder,
+                SubHeading = string.Format(IdeResources.EnterTheNameOfTheFolderToBeCreatedIn0, SelectedPath),
                 Owner = Window.GetWindow(this),
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
                 InputValidator = ValidateFolderName
@@ -124,7 +124,7 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
                     // refresh folders
                     if (DirectoryExists(@"\" + path))
                     {
-                        m_log.Info(string.Format(Resources.FolderSuccessfullyCreatedAtPath0, path));
+                        m_log.Info(string.Format(IdeResources.FolderSuccessfullyCreatedAtPath0, path));
                         // Setting through the property re-adds the extra leading backslash, so
                         // LoadFolders can match this path against the new item's tag and select
                         // it.
@@ -134,7 +134,7 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
                 }
                 catch (Exception ex)
                 {
-                    m_log.ErrorException(string.Format(Resources.ErrorOccurredWhileCreatingFolderAtPath0, path), ex);
+                    m_log.ErrorException(string.Format(IdeResources.ErrorOccurredWhileCreatingFolderAtPath0, path), ex);
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
             FolderTreeView.Items.Clear();
             TreeViewItem root = new TreeViewItem
             {
-                Header = m_ControllerInfo.Name ?? Resources.ControllerFTP,
+                Header = m_ControllerInfo.Name ?? IdeResources.ControllerFTP,
                 Tag = @"\"
             };
 
@@ -347,14 +347,14 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
             // validation error.
             if (string.IsNullOrWhiteSpace(folder))
             {
-                return Resources.FolderNameCanNotBeEmptyOrWhitespace;
+                return IdeResources.FolderNameCanNotBeEmptyOrWhitespace;
             }
 
             // Only characters invalid in a local Windows path are rejected; characters such as
             // backslash pass, so a name can hold nested segments.
             if (folder.Where(c => Path.GetInvalidPathChars().Contains(c)).ToList().Any())
             {
-                return Resources.FolderNameContainsIllegalCharacters;
+                return IdeResources.FolderNameContainsIllegalCharacters;
             }
 
             return string.Empty;
