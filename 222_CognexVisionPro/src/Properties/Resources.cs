@@ -55,5 +55,7 @@ namespace Cognex.VisionPro.Properties
         internal static global::System.Drawing.Bitmap laser2lens => (global::System.Drawing.Bitmap)GetObject("laser2lens");
         /// <summary>The line-scan plus edit's picture of the encoder direction from the lens towards the laser.</summary>
         internal static global::System.Drawing.Bitmap lens2laser => (global::System.Drawing.Bitmap)GetObject("lens2laser");
+        /// <summary>The QuickBuild splash panel's background picture (part 094).</summary>
+        internal static global::System.Drawing.Bitmap Splash => (global::System.Drawing.Bitmap)GetObject("Splash");
     }
 }
