@@ -346,7 +346,7 @@ namespace Cognex.VisionPro.RangeImageDisplay
                     CogImage16Grey imgGrey = (CogImage16Grey)inputRangeImage.GetPixelData();
 
                     CogCopyRegion _copyRegionTool = new CogCopyRegion();
-                    _copyRegionTool.SpaceTreeMode = CogCopyRegionSpaceTreeModeConstants.OnlyCenter;
+                    _copyRegionTool.SpaceTreeMode = CogCopyRegionSpaceTreeModeConstants.CopyInput;
                     bool success, isPartial;
                     ICogRegion transformedRegion;
 

@@ -207,7 +207,7 @@ namespace Cognex.VisionPro.Trevista
         this.rad16Bit.TabStop = true;
         this.rad16Bit.Text = "~16 bit";
         this.rad16Bit.UseVisualStyleBackColor = true;
-        this.mPropertyProvider.SetValue(this.rad16Bit, ((object)(Cognex.VisionPro.Trevista.CogTrevistaRasterType.Signed16)));
+        this.mPropertyProvider.SetValue(this.rad16Bit, ((int)(Cognex.VisionPro.Trevista.CogTrevistaImageTypeConstants.Signed16)));
         //
         // rad8Bit
         //

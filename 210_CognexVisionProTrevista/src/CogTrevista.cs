@@ -19,7 +19,7 @@ namespace Cognex.VisionPro.Trevista
 		/// None.
 		/// </summary>
 		[NonSerialized]
-		private CogImageInterlacedLightingSequenceTypeConstants mCachedSeq = CogImageInterlacedLightingSequenceTypeConstants.None;
+		private CogImageInterlacedLightingSequenceTypeConstants mCachedSeq = default(CogImageInterlacedLightingSequenceTypeConstants);
 
 		/// <summary>
 		/// Both branches release the native memory. Only the disposing path goes through
@@ -44,7 +44,7 @@ namespace Cognex.VisionPro.Trevista
 		/// Sealed so derived classes extend cleanup through Dispose(bool) rather than by replacing
 		/// this entry point.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			// Finalization is skipped because the native memory has just been released.

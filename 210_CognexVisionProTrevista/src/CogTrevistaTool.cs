@@ -235,7 +235,7 @@ namespace Cognex.VisionPro.Trevista
 				var rec = "InputImage";
 				// The record holds the current input reference, not the image cached for the last
 				// run.
-				Cognex.VisionPro.ICogRecord sub_rec = new Cognex.VisionPro.Implementation.CogRecord(rec, typeof(Cognex.VisionPro.IPellaRioData), Cognex.VisionPro.CogRecordUsageConstants.Input, false, InputImage, rec);
+				Cognex.VisionPro.ICogRecord sub_rec = new Cognex.VisionPro.CogRecord(rec, typeof(Cognex.VisionPro.IPellaRioData), Cognex.VisionPro.CogRecordUsageConstants.Input, false, InputImage, rec);
 				newRecord.SubRecords.Add(sub_rec);
 			}
 		}
@@ -247,7 +247,7 @@ namespace Cognex.VisionPro.Trevista
 			if ((((lastRunRecordDiagEnable & 1) != 0) || (((lastRunRecordDiagEnable >> 1) & 1) != 0)))
 			{
 				var rec = "InputImage";
-				Cognex.VisionPro.ICogRecord sub_rec = new Cognex.VisionPro.Implementation.CogRecord(rec, typeof(Cognex.VisionPro.IPellaRioData), Cognex.VisionPro.CogRecordUsageConstants.Diagnostic, false, mLastRunInputImage, rec);
+				Cognex.VisionPro.ICogRecord sub_rec = new Cognex.VisionPro.CogRecord(rec, typeof(Cognex.VisionPro.IPellaRioData), Cognex.VisionPro.CogRecordUsageConstants.Diagnostic, false, mLastRunInputImage, rec);
 				newRecord.SubRecords.Add(sub_rec);
 			}
 
@@ -374,7 +374,7 @@ namespace Cognex.VisionPro.Trevista
 		{
 			if (aImg != null)
 			{
-				var pRec = new Cognex.VisionPro.Implementation.CogRecord(sKey, typeof(Cognex.VisionPro.ICogImage), Cognex.VisionPro.CogRecordUsageConstants.Result, false, aImg, sKey);
+				var pRec = new Cognex.VisionPro.CogRecord(sKey, typeof(Cognex.VisionPro.ICogImage), Cognex.VisionPro.CogRecordUsageConstants.Result, false, aImg, sKey);
 				aRec.SubRecords.Add(pRec);
 			}
 		}
