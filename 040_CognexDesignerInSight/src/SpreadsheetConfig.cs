@@ -105,5 +105,12 @@ namespace Cognex.Designer.InSight
         _namedCells = value;
       }
     }
+
+    /// <summary>
+    /// Gets or sets the IDs of the external data (deep-learning workspaces) that the sheet's
+    /// cells need; null when the sheet names none.
+    /// </summary>
+    [DataMember(IsRequired = false)]
+    public string[] ExternalDataIDs { get; set; }
   }
 }

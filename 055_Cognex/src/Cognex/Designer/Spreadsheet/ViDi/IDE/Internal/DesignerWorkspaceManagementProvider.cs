@@ -62,8 +62,8 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal
             // Owned by the main window so the dialog is modal to it rather than free-floating.
             MessageBox.Show(
                 NativeWindow.FromHandle(DialogHelper.MainWindowHandle),
-                string.Format(Resources.ViDiPathTooLong_MessageFormatString, 115),
-                Resources.ViDiPathTooLong_Heading,
+                string.Format(Properties.Resources.ViDiPathTooLong_MessageFormatString, 115),
+                Properties.Resources.ViDiPathTooLong_Heading,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning,
                 MessageBoxDefaultButton.Button1,
