@@ -38,7 +38,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
     private EZLabel lblPassFail;
     private EZLabel lblExecutionTime;
     private SolmetorFloatDisplayControl fdcExecutionTime;
-    private SolmetorLiteColorPixelCountResultAndPassRangeTrackBarControl trbCountMeter;
+    private SolmetorLitePixelCountResultAndPassRangeTrackBarControl trbCountMeter;
     private Cognex.Controls.Button btnAutoRange;
     private Cognex.Controls.Button btnTrainColor;
     private SolmetorLiteFixtureControl btnFixture;
@@ -436,7 +436,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
       this.pbPassFail = new System.Windows.Forms.PictureBox();
       this.lblPassFail = new EZLabel();
       this.btnTrainColor = new Cognex.Controls.Button();
-      this.trbCountMeter = new SolmetorLiteColorPixelCountResultAndPassRangeTrackBarControl();
+      this.trbCountMeter = new SolmetorLitePixelCountResultAndPassRangeTrackBarControl();
       this.tlpAutoRange = new System.Windows.Forms.TableLayoutPanel();
       this.btnShowDetails = new SolmetorLiteShowDetailsControl();
       this.btnInvert = new SolmetorLiteInvertControl();

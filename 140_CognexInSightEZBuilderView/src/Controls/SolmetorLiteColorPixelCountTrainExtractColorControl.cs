@@ -620,7 +620,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			// Add Up action button
 			var upButton = CreateActionButton();
 			upButton.Tag = colorModel;
-			upButton.Image = Resources.LiteUIColorToolUp;
+			upButton.Image = Properties.Resources.LiteUIColorToolUp;
 			upButton.Click += upButton_Click;
 			mLibraryTable.Controls.Add(upButton, UpButtonColumnIndex, row);
 
@@ -631,7 +631,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			// Add Down action button
 			var downButton = CreateActionButton();
 			downButton.Tag = colorModel;
-			downButton.Image = Resources.LiteUIColorToolDown;
+			downButton.Image = Properties.Resources.LiteUIColorToolDown;
 			downButton.Click += downButton_Click;
 			mLibraryTable.Controls.Add(downButton, DownButtonColumnIndex, row);
 
@@ -644,7 +644,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			// Add Delete action button
 			var deleteButton = CreateActionButton();
 			deleteButton.Tag = colorModel;
-			deleteButton.Image = Resources.LiteUIColorToolDelete;
+			deleteButton.Image = Properties.Resources.LiteUIColorToolDelete;
 			deleteButton.Click += deleteButton_Click;
 			mLibraryTable.Controls.Add(deleteButton, DeleteButtonColumnIndex, row);
 
@@ -897,8 +897,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		private Bitmap GetOperationBitmap(ColorModelOperation operation)
 		{
 			return (operation == ColorModelOperation.ColorModelOperation_Add)
-				? Resources.LiteUIColorToolAdditive
-				: Resources.LiteUIColorToolSubtractive;
+				? Properties.Resources.LiteUIColorToolAdditive
+				: Properties.Resources.LiteUIColorToolSubtractive;
 		}
 
 		#region Training
@@ -915,7 +915,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 				mDisplay.Edit.AcceptChanges.Execute();
 			}
 
-			var editableGraphics = new List<ISolmetorEditableDisplayGraphic>();
+			var editableGraphics = new List<SolmetorEditableDisplayGraphic>();
 			foreach (var tool in mEasyBuilderSystem.Tools)
 			{
 				var graphics = tool.GetEditGraphics();
@@ -977,7 +977,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 					var modelIds = ColorModels.Select(c => c.Id).ToHashSet();
 
 					var session = mTool.CreateTrainingSession(ColorGroup.Id);
-					session.TrainingMode = ColorTrainingMode.ColorTrainingMode_Region;
+					session.TrainingMode = ColorTrainingMode.SingleColor;
 					session.Operation = mOperation;
 					// A 1x1 region at the clicked pixel, converted to sensor coordinates.
 					session.TrainingRegion =
@@ -985,7 +985,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
 					session.Train();
 
-					mTool.ExitTrainingSession(session, ColorTrainingResult.ColorTrainingResult_Accept);
+					mTool.ExitTrainingSession(session, ColorTrainingResult.Commit);
 
 					var newModels = ColorModels.Where(c => !modelIds.Contains(c.Id));
 					// Only newly trained models get the default tolerance and the current

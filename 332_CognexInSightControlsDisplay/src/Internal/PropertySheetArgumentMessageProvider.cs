@@ -98,7 +98,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             get
             {
                 // A null InSight and a Disconnected state both count as not connected.
-                return (InSight != null) && (InSight.State != SolmetorInSight.eState.Disconnected);
+                return (InSight != null) && (InSight.State != SolmetorInSightState.Disconnected);
             }
         }
 
@@ -110,7 +110,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     return null;
                 }
-                SolmetorInSight._SolmetorInSight isp = InSight.GetInternalIsp();
+                Cognex.InSight.Internal.SolmetorIspClient isp = InSight.GetInternalIsp();
                 return isp.SystemResource;
             }
         }
