@@ -17,18 +17,18 @@ namespace Cognex.License.Runtime.Support
         }
 
         /// <summary>The feature's name.</summary>
-        internal static unsafe sbyte** mc(LicensedFeature* feature) { return &feature->Name; }
+        internal static unsafe sbyte** mc(CognexFlexNetLicense.LicensedFeature* feature) { return &feature->Name; }
 
         /// <summary>The feature's version.</summary>
-        internal static unsafe sbyte** mf(LicensedFeature* feature) { return &feature->Version; }
+        internal static unsafe sbyte** mf(CognexFlexNetLicense.LicensedFeature* feature) { return &feature->Version; }
 
         /// <summary>The characters of a string that mc or mf gave.</summary>
         internal static unsafe sbyte* na(sbyte** text) { return *text; }
 
-        internal static unsafe bool mb(LicensedFeature* feature) { return feature->Expired; }
+        internal static unsafe bool mb(CognexFlexNetLicense.LicensedFeature* feature) { return feature->Expired; }
 
-        internal static unsafe bool md(LicensedFeature* feature) { return feature->Permanent; }
+        internal static unsafe bool md(CognexFlexNetLicense.LicensedFeature* feature) { return feature->Permanent; }
 
-        internal static unsafe int me(LicensedFeature* feature) { return feature->DaysRemaining; }
+        internal static unsafe int me(CognexFlexNetLicense.LicensedFeature* feature) { return feature->DaysRemaining; }
     }
 }
