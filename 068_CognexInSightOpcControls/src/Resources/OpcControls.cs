@@ -115,8 +115,6 @@ namespace Cognex.InSight.Opc.Controls.Resources
         internal static string PredefinedAdd { get { return "A predefined tag cannot be added."; } }
         internal static string BooleanVal_True { get { return "True"; } }
         internal static string BooleanVal_False { get { return "False"; } }
-        internal static string AccessHeader { get { return "Access"; } }
-        internal static string DataTypeHeader { get { return "Data Type"; } }
         internal static string ValueHeader { get { return "Value"; } }
         internal static string QualityHeader { get { return "Quality"; } }
         internal static string ConfiguredTags { get { return "Configured Tags"; } }
