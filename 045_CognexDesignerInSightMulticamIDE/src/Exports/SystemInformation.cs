@@ -124,13 +124,13 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 			}
 		}
 
-		public System.Version DisplayVersion
+		public string DisplayVersion
 		{
 			get
 			{
 				// Version.Parse needs two to four dot-separated numeric parts, for example
 				// "5.11.2". Any other text makes this getter throw.
-				return System.Version.Parse( _displayVersion );
+				return System.Version.Parse( _displayVersion ).ToString();
 			}
 		}
 

@@ -108,6 +108,12 @@ namespace Cognex.Designer.Sequences.Internal
         }
 
         /// <summary>
+        /// The trigger as the user sees it: the start generator's human-readable text (part 042's task tooltip shows it
+        /// after the trigger type's label; the member is not in the sources). Null while the task has no generator.
+        /// </summary>
+        public string TriggerName => this.taskStartGenerator?.ToString();
+
+        /// <summary>
         /// Gets or sets the folder that the task's runs are recorded to and played back from.
         /// </summary>
         [Saved]

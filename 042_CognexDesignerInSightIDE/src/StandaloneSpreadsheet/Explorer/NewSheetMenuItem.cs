@@ -4,6 +4,7 @@ using Cognex.Designer.IDE;
 using Cognex.Designer.IDE.Explorer.Nodes;
 using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Editor.Modes;
+using Cognex.Designer.IDE.Explorer.ContextMenu;
 
 namespace Cognex.Designer.InSight.IDE.StandaloneSpreadsheet.Explorer
 {
