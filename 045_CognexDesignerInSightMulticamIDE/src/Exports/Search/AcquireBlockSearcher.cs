@@ -47,7 +47,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.Search
             // A block has four camera slots; IncludeCamera is 0 for a slot that is left out.
             for (var i = 0; i < 4; ++i)
             {
-                if (block.IncludeCamera[i] == 0)
+                if (!block.IncludeCamera[i])
                     continue;
 
                 enabledDeviceCount++;
@@ -69,7 +69,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.Search
                 // Only synchronized acquisition is flagged; other modes add no warning here.
                 switch (block.SynchronizationMode)
                 {
-                    case SynchronizationMode.Synchronized:
+                    case SynchronizationMode.Synchronous:
                         var name = ((Cognex.Designer.Core.Handle)c.Handle).Name;
                         errors.Add(new ErrorInformation(Properties.Resources.TasksWithMultipleExternallyTriggeredCamerasShould, Properties.Resources.ForSynchronizedAcquisitionsTriggerModeMustBe, name, true));
                         break;
