@@ -108,10 +108,13 @@ namespace Cognex.Designer.Sequences.Internal
         }
 
         /// <summary>
-        /// The trigger as the user sees it: the start generator's human-readable text (part 042's task tooltip shows it
-        /// after the trigger type's label; the member is not in the sources). Null while the task has no generator.
+        /// The name of what triggers the task: a single-event start's event name (045's acquire block check compares it
+        /// with an event's name), else the start generator's text (042's task tooltip shows it after the trigger type's
+        /// label). Null while the task has no generator. The member is not in the sources.
         /// </summary>
-        public string TriggerName => this.taskStartGenerator?.ToString();
+        public string TriggerName => this.taskStartGenerator is SingleEventGenerator singleEvent
+            ? singleEvent.EventName
+            : this.taskStartGenerator?.ToString();
 
         /// <summary>
         /// Gets or sets the folder that the task's runs are recorded to and played back from.
