@@ -10,6 +10,7 @@ using Cognex.VisionPro.Implementation.Internal;
 using Cognex.VisionPro.Implementation.Resources;
 using Cognex.VisionPro.Trevista.Controls.Resources;
 using Cognex.VisionPro.Trevista.Internal;
+using CogResourceKeys = Cognex.VisionPro.Trevista.Controls.Resources.CogResourceKeys;
 
 namespace Cognex.VisionPro.Trevista
 {
