@@ -88,6 +88,9 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public bool ShowHiddenItems { get; set; }
 
+        /// <summary>The WinForms dialog always shows its places bar; kept for the callers that set it.</summary>
+        public bool ShowPlacesList { get; set; } = true;
+
         public CommonFileDialogFilterCollection Filters { get; }
 
         public int SelectedFileTypeIndex { get; set; }
@@ -176,6 +179,9 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public bool AllowNonFileSystemItems { get; set; }
 
+        /// <summary>Opens the picked files read-only (the dialog's read-only box, shown and ticked).</summary>
+        public bool EnsureReadOnly { get; set; }
+
         public IEnumerable<string> FileNames => FileNameCollection.ToList();
 
         protected override CommonFileDialogResult Show(Forms.IWin32Window owner)
@@ -209,6 +215,8 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 CheckPathExists = EnsurePathExists,
                 RestoreDirectory = RestoreDirectory,
                 FileName = DefaultFileName ?? string.Empty,
+                ShowReadOnly = EnsureReadOnly,
+                ReadOnlyChecked = EnsureReadOnly,
             })
             {
                 if (StartDirectory != null)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Media;
 using Cognex.Designer.Utils.Operations;
+using Cognex.Mvvm;
 using Cognex.InSight.Services;
 using Cognex.InSight.Undo;
 using Cognex.InSight.Spreadsheet.AutoLearn.ViewModels.UndoActions;
@@ -37,6 +38,11 @@ namespace Cognex.InSight.Spreadsheet.AutoLearn.ViewModels.AutoLearn
             OperationProgressManager = operationProgressManager;
             if (_insight != null)
                 _insight.StateChanged += OnInSightStateChanged;
+            // The import is run to its end inside Execute, so a failure reaches the caller's catch; the classifier's
+            // import fails at once (the tool's service takes no files).
+            ImportImages = new DelegateCommand<IEnumerable<string>>(
+                files => Perform(new UndoImport(this, files.ToList())).GetAwaiter().GetResult(),
+                files => files != null && files.Any());
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -80,6 +86,12 @@ namespace Cognex.InSight.Spreadsheet.AutoLearn.ViewModels.AutoLearn
             }
         }
 
+        /// <summary>The folder of the last images imported; the import dialog opens there.</summary>
+        public string LastImportDirectory { get; set; }
+
+        /// <summary>Imports the image files of the list (an undoable edit).</summary>
+        public System.Windows.Input.ICommand ImportImages { get; }
+
         public ImageSource CurrentImage
         {
             get => _currentImage;
@@ -102,6 +114,22 @@ namespace Cognex.InSight.Spreadsheet.AutoLearn.ViewModels.AutoLearn
 
         public Task ToggleFailClass(string className, bool isFail) => Perform(new UndoEditToolFailClass(this, className, isFail));
 
+        public Task AddClass(string className) => Perform(new UndoAddClass(_insight, this, className));
+
+        /// <summary>
+        /// Images dragged onto a class's list: onto its labeled images they get that class's label (those that
+        /// have it already are left); onto its unlabeled images, labeled images lose their label.
+        /// </summary>
+        public Task AddDroppedImages(List<AutoLearnClassifyImage> images, bool labeled, string currentClass, bool currentIsLabeled)
+        {
+            if (currentIsLabeled)
+            {
+                var moved = images.Where(i => !(i.IsLabeled && i.Label == currentClass)).ToList();
+                return moved.Count == 0 ? Task.CompletedTask : Perform(new UndoLabelImages(this, moved, currentClass));
+            }
+            return labeled ? Perform(new UndoUnlabelImages(this, images)) : Task.CompletedTask;
+        }
+
         private static async Task Perform(IUndoAction action)
         {
             await action.SaveState();
@@ -111,6 +139,13 @@ namespace Cognex.InSight.Spreadsheet.AutoLearn.ViewModels.AutoLearn
         #endregion
 
         #region Reading the tool
+
+        /// <summary>Reads the tool's classes and images and asks for the first image to label.</summary>
+        public async Task Initialize()
+        {
+            await Refresh();
+            await NextImage();
+        }
 
         /// <summary>Reads the classes, the failing classes and both image lists of every class again.</summary>
         public async Task Refresh()
