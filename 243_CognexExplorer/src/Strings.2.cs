@@ -63,6 +63,9 @@ namespace Cognex.Explorer
 
 		internal static string RestartCaption { get { return "Restart"; } }
 
+		// The emulator settings page's texts.
+		internal static string EmulatorSettings_InvalidKey { get { return "The key is not valid."; } }
+		internal static string ConfigurationError { get { return "Configuration Error"; } }
 		/// <summary>The explorer's string table, where a help file's title is looked up by the file's name.</summary>
 		internal static System.Resources.ResourceManager ResourceManager { get { return Resources.Explorer.ResourceManager; } }
 	}

@@ -126,6 +126,12 @@ namespace Cognex.Explorer
             return passed;
         }
 
+        /// <summary>True when the key unlocks the emulator for this computer's reference (the check SetKey makes).</summary>
+        public bool IsValidKey(string key)
+        {
+            return ValidateSecurityKey(mEmulatorId, key) > KeyCodeCombinationNotValid;
+        }
+
         public bool IsValidCombination()
         {
             return mUnlockFlags > KeyCodeCombinationNotValid;

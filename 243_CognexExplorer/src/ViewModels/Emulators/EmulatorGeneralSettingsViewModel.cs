@@ -63,7 +63,7 @@ namespace Cognex.Explorer.ViewModels.Emulators
             _securityKey.SetKey(OfflineKey);
             try
             {
-                _securityKey.SaveToRegistry();
+                if (!_securityKey.SaveToRegistry(out var error) && error != null) throw new ApplicationException(error.Message, error);
             }
             catch (ApplicationException ex)
             {
