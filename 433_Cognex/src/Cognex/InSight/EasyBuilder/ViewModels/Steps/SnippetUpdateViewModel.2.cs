@@ -36,7 +36,7 @@ namespace Cognex.InSight.EasyBuilder.ViewModels.Steps
             bool flag = _progressManager != null && !_progressManager.HasOperationsPending;
             if (flag)
             {
-                using ITopLevelProgressableOperation topLevelProgressableOperation = _progressManager.StartBlockingOperation(Resources.UpdatingSnippet, new StepDescriptor[0]);
+                using ITopLevelProgressableOperation topLevelProgressableOperation = _progressManager.StartBlockingOperation(Properties.Resources.UpdatingSnippet, new StepDescriptor[0]);
                 await _snippetOwner.UpdateSnippet(guid, cells, range);
                 return;
             }
