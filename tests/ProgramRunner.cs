@@ -30,16 +30,20 @@ namespace Tests
             }
         }
 
-        public static Process Start(string name, string arguments = "", bool terminal = false)
+        public static Process Start(string name, string arguments = "", bool terminal = false, string workingDirectory = null, params (string Name, string Value)[] environment)
         {
             var info = new ProcessStartInfo(terminal ? "script" : "mono", terminal ? "-qfec \"mono '" + Exe(name) + "' " + arguments + "\" /dev/null" : "\"" + Exe(name) + "\" " + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardInput = true,
-                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                WorkingDirectory = workingDirectory ?? AppDomain.CurrentDomain.BaseDirectory,
             };
             info.EnvironmentVariables["TERM"] = "xterm";
+            foreach (var (key, value) in environment)
+            {
+                info.EnvironmentVariables[key] = value;
+            }
             return Process.Start(info);
         }
 

@@ -2,8 +2,11 @@
 // (GenTL) cameras (devices; no part holds these classes). A FIFO keeps its set-up (video format,
 // camera port, time-out, pixel format, coordinate space, user data) and is copied with it; the
 // device offers no parameter groups (with no device, no FIFO is made but as a copy of another), and every acquisition throws as with the camera missing.
+// A GigE FIFO that a GigE camera of the stand-in makes (302's CogFrameGrabberGigE) acquires through the camera's stream
+// (302's CogAcqGigEStream), which also gives its trigger parameters.
 using System;
 using Cognex.VisionPro.Exceptions;
+using Cognex.VisionPro.FGGigE.Implementation.Internal;
 
 namespace Cognex.VisionPro.Implementation.Internal
 {
@@ -20,6 +23,18 @@ namespace Cognex.VisionPro.Implementation.Internal
         private CogImagePixelFormatConstants mOutputPixelFormat;
         private CogCoordinateSpaceTree mCoordinateSpaceTree = new CogCoordinateSpaceTree();
         private string mSelectedSpaceName = ".";
+        [NonSerialized]
+        private readonly CogAcqGigEStream mStream;
+
+        protected CogAcqFifoDeviceStandIn(ICogFrameGrabber frameGrabber, string videoFormat, int cameraPort, bool autoPrepare, CogAcqGigEStream stream)
+        {
+            mFrameGrabber = frameGrabber;
+            mVideoFormat = videoFormat;
+            mCameraPort = cameraPort;
+            mAutoPrepareEnabled = autoPrepare;
+            mUserData = new CogDictionary();
+            mStream = stream;
+        }
 
         protected CogAcqFifoDeviceStandIn(CogAcqFifoDeviceStandIn other)
         {
@@ -33,6 +48,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             mCoordinateSpaceTree = new CogCoordinateSpaceTree(other.mCoordinateSpaceTree);
             mSelectedSpaceName = other.mSelectedSpaceName;
             mUserData = new CogDictionary(other.mUserData);
+            mStream = other.mStream;
         }
 
         public event EventHandler Flushed;
@@ -54,23 +70,29 @@ namespace Cognex.VisionPro.Implementation.Internal
 
         public CogImagePixelFormatConstants AcquiredPixelFormat() { return mOutputPixelFormat; }
 
-        public ICogImage Acquire(out int triggerNumber) { throw NoDevice(); }
+        public ICogImage Acquire(out int triggerNumber) { return Stream.Acquire(this, out triggerNumber); }
         public IPellaRioData AcquireVisionData(out int triggerNumber) { throw NoDevice(); }
-        public int StartAcquire() { throw NoDevice(); }
-        public ICogImage CompleteAcquire(int requestedTicket, out int ticket, out int triggerNumber) { throw NoDevice(); }
+        public int StartAcquire() { return Stream.StartAcquire(this); }
+        public ICogImage CompleteAcquire(int requestedTicket, out int ticket, out int triggerNumber) { return Stream.CompleteAcquire(this, requestedTicket, out ticket, out triggerNumber); }
         public ICogImage CompleteAcquireEx(ICogAcqInfo info) { throw NoDevice(); }
         public IPellaRioData CompleteAcquireVisionDataEx(ICogAcqInfo info) { throw NoDevice(); }
-        public void Prepare() { throw NoDevice(); }
+        public void Prepare() { Stream.Prepare(); }
         public void Connect(ICogFrameGrabber fg) { throw NoDevice(); }
 
         public void Flush()
         {
             // Nothing is pending or ready without a device; the listeners are still told.
+            mStream?.Flush();
             Flushed?.Invoke(this, EventArgs.Empty);
         }
 
         public void GetFifoState(out int numPending, out int numReady, out bool busy)
         {
+            if (mStream != null)
+            {
+                mStream.GetFifoState(out numPending, out numReady, out busy);
+                return;
+            }
             numPending = 0;
             numReady = 0;
             busy = false;
@@ -107,13 +129,15 @@ namespace Cognex.VisionPro.Implementation.Internal
         public ICogAcqStrobeDelay OwnedStrobeDelayParams { get { return null; } }
         public ICogAcqStrobePulseDuration OwnedStrobePulseDurationParams { get { return null; } }
         public ICogAcqSync OwnedSyncParams { get { return null; } }
-        public ICogAcqTrigger OwnedTriggerParams { get { return null; } }
+        public ICogAcqTrigger OwnedTriggerParams { get { return mStream?.TriggerParams; } }
         public ICogAcqTriggerFilter OwnedTriggerFilterParams { get { return null; } }
         public ICogAcqCustomProperties OwnedCustomPropertiesParams { get { return null; } }
         public ICogAcqRangeImage OwnedRangeImageParams { get { return null; } }
         public ICogAcqFieldCalibration OwnedFieldCalibrationParams { get { return null; } }
         public ICogAcqGigEVisionTransport OwnedGigEVisionTransportParams { get { return null; } }
         public ICogAcqProfileCamera OwnedProfileCameraParams { get { return null; } }
+
+        private CogAcqGigEStream Stream { get { return mStream ?? throw NoDevice(); } }
 
         private CogAcqNoFrameGrabberException NoDevice()
         {
@@ -131,6 +155,10 @@ namespace Cognex.VisionPro.FGGigE.Implementation.Internal
     public class CogAcqFifoGigE : CogAcqFifoDeviceStandIn
     {
         public CogAcqFifoGigE(CogAcqFifoGigE other) : base(other) { }
+
+        /// <summary>A new FIFO of a GigE camera, acquiring through the camera's stream.</summary>
+        public CogAcqFifoGigE(ICogFrameGrabber frameGrabber, string videoFormat, int cameraPort, bool autoPrepare, CogAcqGigEStream stream)
+            : base(frameGrabber, videoFormat, cameraPort, autoPrepare, stream) { }
     }
 }
 

@@ -4,8 +4,8 @@ namespace Cognex.VisionPro.FGGigE
 {
     /// <summary>
     /// The GigE Vision cameras among the installed frame grabbers (the ones that give a GigE feature access), as a
-    /// collection; the GigE sample programs (parts 386, 447) acquire from each. The engine finds the cameras: without
-    /// it <see cref="CogFrameGrabbers"/> is empty, and so is this.
+    /// collection; the GigE sample programs (parts 386, 447) acquire from each. The engine finds the cameras; here
+    /// <see cref="CogFrameGrabbers"/> lists those of the GigE camera stand-in (stubs/GigECameras).
     /// </summary>
     public class CogFrameGrabberGigEs : IEnumerable
     {
