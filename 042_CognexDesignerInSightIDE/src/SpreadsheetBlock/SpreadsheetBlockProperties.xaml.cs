@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
+using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Extensions;
 
@@ -12,6 +13,11 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 	/// </summary>
 	public partial class SpreadsheetBlockProperties : EditorContent
 	{
+		public SpreadsheetBlockProperties( IDevEnvModeProvider modeProvider ) : base( modeProvider )
+		{
+			InitializeComponent();
+		}
+
 		protected override void OnEditorChanged()
 		{
 			base.OnEditorChanged();
