@@ -14,7 +14,7 @@ namespace Cognex.Filmstrip
     /// readable, but changing Name would not.
     /// </summary>
     [DataContract(Name = "FilmstripImage")]
-    public class Acquisition : INotifyPropertyChanged
+    public partial class Acquisition : INotifyPropertyChanged
     {
         private static readonly ILogger _logger = LogManager.GetLogger(typeof(Acquisition));
 

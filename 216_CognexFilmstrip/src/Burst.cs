@@ -13,7 +13,7 @@ namespace Cognex.Filmstrip
     /// unreadable.
     /// </summary>
     [DataContract(Name = "FilmstripBurst")]
-    public class Burst : INotifyPropertyChanged
+    public partial class Burst : INotifyPropertyChanged
     {
         /// <summary>
         /// Checked on every insert, including loading, so a saved burst with more than eight images

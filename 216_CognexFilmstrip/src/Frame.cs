@@ -16,7 +16,7 @@ using Newtonsoft.Json;
 namespace Cognex.Filmstrip
 {
     [DataContract(Name = "FilmstripFrame")]
-    public class Frame : INotifyPropertyChanged
+    public partial class Frame : INotifyPropertyChanged
     {
         private static readonly ILogger _logger = LogManager.GetLogger(typeof(Frame));
         public const string FILE_EXTENSION = "cfg";

@@ -23,6 +23,18 @@ namespace Cognex.Filmstrip
             return m.Success ? uint.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) : (uint?)null;
         }
 
+        private static readonly Regex TimeStamp = new Regex(@"\d{4}-\d{2}-\d{2}_\d{2}-\d{2}-\d{2}(\.\d+)?");
+
+        /// <summary>
+        /// The recording time written in the name as "yyyy-MM-dd_HH-mm-ss" with optional fractions of
+        /// a second ("2024-01-05_09-30-12.4"), or null when the name has none.
+        /// </summary>
+        public static string GetTimeStampFrom(string fileName)
+        {
+            var m = TimeStamp.Match(fileName ?? string.Empty);
+            return m.Success ? m.Value : null;
+        }
+
         /// <summary>Puts <paramref name="frameName"/> before the first underscore; the rest stays.</summary>
         public static string ReplaceFrameName(string fileName, string frameName)
         {

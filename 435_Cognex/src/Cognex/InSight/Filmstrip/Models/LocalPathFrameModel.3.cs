@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Cognex.Filmstrip.Defaults;
-using Cognex.Filmstrip.Frame;
+using DefaultFrameNameHelper = Cognex.Filmstrip.FrameNameGenerator;
+using Model = Cognex.Filmstrip.Frame.Model;
 using Microsoft.VisualBasic.FileIO;
 
 namespace Cognex.InSight.Filmstrip.Models

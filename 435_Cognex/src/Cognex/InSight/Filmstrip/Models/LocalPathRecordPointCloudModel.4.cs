@@ -1,4 +1,4 @@
-using Cognex.Filmstrip.Acquisition;
+using Model = Cognex.Filmstrip.Acquisition.Model;
 using System.IO;
 using System.Threading.Tasks;
 

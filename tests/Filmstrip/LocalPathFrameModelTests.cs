@@ -1,0 +1,24 @@
+using Cognex.Filmstrip;
+using Cognex.InSight.Filmstrip.Models;
+using Xunit;
+
+namespace Tests.Filmstrip
+{
+    public class LocalPathFrameModelTests
+    {
+        /// <summary>A local-path frame takes its name, counter and time stamp from its first record's file name.</summary>
+        [Fact]
+        public void FrameReadsNameCounterAndTimeStampFromItsRecordFileName()
+        {
+            var burst = new LocalPathBurstModel(null);
+            burst.Add(new LocalPathRecordImageModel("/records/016_2024-01-05_09-30-12.4_00003.bmp"));
+            var frame = new LocalPathFrameModel();
+            frame.Add(burst);
+
+            Assert.Equal("016", frame.Name);
+            Assert.Equal(3u, frame.Counter);
+            Assert.Equal("2024-01-05_09-30-12.4", frame.RecordingTimeStamp);
+            Assert.Equal(new[] { "/records/016_2024-01-05_09-30-12.4_00003.bmp" }, frame.GetFileNames());
+        }
+    }
+}
