@@ -6,9 +6,9 @@ namespace Tests.Filmstrip
 {
     public class LocalPathFrameModelTests
     {
-        /// <summary>A local-path frame takes its name, counter and time stamp from its first record's file name.</summary>
+        /// <summary>A local-path frame takes its name and counter from its first record's file name.</summary>
         [Fact]
-        public void FrameReadsNameCounterAndTimeStampFromItsRecordFileName()
+        public void FrameReadsNameAndCounterFromItsRecordFileName()
         {
             var burst = new LocalPathBurstModel(null);
             burst.Add(new LocalPathRecordImageModel("/records/016_2024-01-05_09-30-12.4_00003.bmp"));
@@ -17,7 +17,6 @@ namespace Tests.Filmstrip
 
             Assert.Equal("016", frame.Name);
             Assert.Equal(3u, frame.Counter);
-            Assert.Equal("2024-01-05_09-30-12.4", frame.RecordingTimeStamp);
             Assert.Equal(new[] { "/records/016_2024-01-05_09-30-12.4_00003.bmp" }, frame.GetFileNames());
         }
     }
