@@ -20,12 +20,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Image
     {
         public LiveAcquireAction()
         {
-            this.ActionVisibility = ActionVisibility.Self;
+            this.ActionVisibility = ActionVisibility.CameraEditor;
             this.DisplayName = Resources._LiveVideo;
-            this.Path = ActionPath.AcquireActionRootUid;
+            this.Path = MenuPath;
             // Position orders this entry among its sibling acquire items.
             this.Position = 10;
-            this.SolmetorActionPath = ActionPath.AcquireSolmetorActionPath;
+            this.SolmetorActionPath = nameof(Cognex.InSight.Controls.Display.SolmetorInSightDisplayEdit.LiveAcquire);
             this.PutSeparatorAfterItem = false;
         }
     }

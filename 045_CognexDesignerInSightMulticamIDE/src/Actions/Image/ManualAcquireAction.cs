@@ -15,7 +15,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Actions.Image {
     /// Visible only in display editor mode; position 4.0 orders it among display actions.
     /// </summary>
     public ManualAcquireAction() {
-      ActionVisibility = DisplayEditorModeVisibility;
+      ActionVisibility = ActionVisibility.CameraEditor;
       Position = 4.0;
       // Pack-style resource path for the action's theme resources.
       SolmetorActionPath = "/Resources;component/Themes/Resources.xaml";
