@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.Comm {
   /// <summary>
   /// CogCommCard - Communication card wrapper class
   /// </summary>
-  public unsafe class CogCommCard : CogObjectBase, IDisposable {
+  public unsafe partial class CogCommCard : CogObjectBase, IDisposable {
     private int _cardError;
     bool _isDisposed;
     unsafe ccCommCard *_pBoard_norbelor;
@@ -80,7 +80,7 @@ namespace Cognex.VisionPro.Comm {
         DisposeUnmanaged();
       }
     }
-    public override sealed void Dispose() {
+    public void Dispose() {
       this.Dispose(true);
       // The accessors are already released, so finalization is skipped.
       System.GC.SuppressFinalize(this);

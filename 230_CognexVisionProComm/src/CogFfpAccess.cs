@@ -5,7 +5,6 @@ using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;//RegEx
 using Cognex.VisionPro;
 using Cognex.VisionPro.Comm.Implementation;
-using Cognex.VisionPro.Comm.Misc;
 using Cognex.VisionPro.Comm.Implementation.Internal;
 using Cognex.VisionPro.Comm;
 

@@ -5,10 +5,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;//RegEx
 using Cognex.VisionPro;
 using Cognex.VisionPro.Comm.Implementation;
-using Cognex.VisionPro.Comm.Misc;
 using Cognex.VisionPro.Comm.Implementation.Internal;
 using Cognex.VisionPro.Comm;
-using Cognex.VisionPro.SerializationHelper;
 using System.Net;// IPAddress(s)
 namespace Cognex.VisionPro.Comm
 {

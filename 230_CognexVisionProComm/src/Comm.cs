@@ -138,7 +138,7 @@ namespace Cognex.VisionPro.Comm
         }
 
         /// <include file='CogComm.xml' path='doc/member[@name="CogEthernetPort.Dispose()"]/*' />
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             // The native resources have already been released by Dispose(true), so the finalizer
