@@ -14,7 +14,7 @@ namespace Cognex.VisionPro.Comm
 	/// <summary>
 	/// PROFINET data model. It adds a config change event on top of the base events.
 	/// </summary>
-	public class CogNdmProfinet : CogNdm, IDisposable
+	public partial class CogNdmProfinet : CogNdm, IDisposable
 	{
 		// Protected methods
 		#region Protected methods

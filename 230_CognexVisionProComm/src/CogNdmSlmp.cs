@@ -13,7 +13,7 @@ namespace Cognex.VisionPro.Comm
 	/// <summary>
 	/// SLMP data model. It adds no events of its own and delegates callbacks to the base dispatch.
 	/// </summary>
-	public class CogNdmSlmp : CogNdm, IDisposable
+	public partial class CogNdmSlmp : CogNdm, IDisposable
 	{
 		// Protected methods
 		#region Protected methods

@@ -18,6 +18,32 @@ namespace Cognex.VisionPro.Comm
         {
             throw new ArgumentOutOfRangeException("index", "No communication card is installed.");
         }
+
+        // The calls below take a card (or one of its interfaces), which the enumeration above never hands out; each
+        // reports that there is no card.
+        private static Exception NoCard()
+        {
+            return new InvalidOperationException("No communication card is installed.");
+        }
+
+        internal static ccIBoard_Ffp_v0* FfpInterface(ccCommCard* board) { throw NoCard(); }
+        internal static ccIBoard_PrecisionIO_v0* PrecisionIOInterface(ccCommCard* board) { throw NoCard(); }
+        internal static ccIBoard_NetConfig_v0* NetConfigInterface(ccCommCard* board) { throw NoCard(); }
+        internal static ccIBoard_NetConfig_v1* NetConfigInterfaceV1(ccCommCard* board) { throw NoCard(); }
+        internal static string CardName(ccCommCard* board) { throw NoCard(); }
+        internal static string CardSerialNumber(ccCommCard* board) { throw NoCard(); }
+        internal static Version CardFirmwareVersion(ccCommCard* board) { throw NoCard(); }
+        internal static Version CardProductIdentity(ccCommCard* board) { throw NoCard(); }
+        internal static ccINetConfig_Core_v0* OpenPort(ccIBoard_NetConfig_v0* access, int index) { throw NoCard(); }
+        internal static ccINetConfig_Core_v1* OpenPortV1(ccIBoard_NetConfig_v1* access, int index) { throw NoCard(); }
+        internal static string PortMacAddress(ccINetConfig_Core_v0* port) { throw NoCard(); }
+        internal static csNetConfigInfoV1_ PortReadSettings(ccINetConfig_Core_v1* port, bool active) { throw NoCard(); }
+        internal static void PortWriteSettings(ccINetConfig_Core_v1* port, csNetConfigInfoV1_* settings) { throw NoCard(); }
+        internal static void PortSetInterface(ccINetConfig_Core_v0* port, bool up) { throw NoCard(); }
+        internal static CogNdmProfinetConfig ReadProfinetConfig(ccIFfp_Core_v0* model) { throw NoCard(); }
+        internal static void WriteProfinetConfig(ccIFfp_Core_v0* model, CogNdmProfinetConfig config) { throw NoCard(); }
+        internal static CogNdmSlmpConfig ReadSlmpConfig(ccIFfp_Core_v0* model) { throw NoCard(); }
+        internal static void WriteSlmpConfig(ccIFfp_Core_v0* model, CogNdmSlmpConfig config) { throw NoCard(); }
     }
 }
 
