@@ -6,7 +6,6 @@ using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;//RegEx
 using Cognex.VisionPro;
 using Cognex.VisionPro.Comm.Implementation;
-using Cognex.VisionPro.Comm.Misc;
 using Cognex.VisionPro.Comm.Implementation.Internal;
 using Cognex.VisionPro.Comm;
 
@@ -15,7 +14,7 @@ namespace Cognex.VisionPro.Comm
 	/// <summary>
 	/// PROFINET data model. It adds a config change event on top of the base events.
 	/// </summary>
-	public class CogNdmProfinet : CogNdm, IDisposable
+	public partial class CogNdmProfinet : CogNdm, IDisposable
 	{
 		// Protected methods
 		#region Protected methods

@@ -5,7 +5,6 @@ using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;//RegEx
 using Cognex.VisionPro;
 using Cognex.VisionPro.Comm.Implementation;
-using Cognex.VisionPro.Comm.Misc;
 using Cognex.VisionPro.Comm.Implementation.Internal;
 using Cognex.VisionPro.Comm;
 
@@ -14,7 +13,7 @@ namespace Cognex.VisionPro.Comm
 	/// <summary>
 	/// SLMP data model. It adds no events of its own and delegates callbacks to the base dispatch.
 	/// </summary>
-	public class CogNdmSlmp : CogNdm, IDisposable
+	public partial class CogNdmSlmp : CogNdm, IDisposable
 	{
 		// Protected methods
 		#region Protected methods
