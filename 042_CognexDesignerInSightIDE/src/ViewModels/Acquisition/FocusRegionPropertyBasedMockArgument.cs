@@ -14,7 +14,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
     private SolmetorCogRegion focusRegion = null;
       
     public FocusRegionPropertyBasedMockArgument(int argIndex, UntypedDescribedProperty descriptor, IAcqSystemService acqService, IPropertySheetService propertySheetService)
-      : base(argIndex, descriptor, SolmetorFunctionArgTypes.Integer32, acqService, canBeMocked: true)
+      : base(argIndex, descriptor, SolmetorFunctionArgTypes.Integer32, acqService, true)
     {
       this.propertySheetService = propertySheetService;
       CurrentValue = (descriptor.Value as int?) ?? 0;

@@ -14,7 +14,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition {
         private IPropertySheetService _propertySheetService;
         private SolmetorCogRegion _imageRegion;
 
-        public WhiteBalanceRegionPropertyBasedMockArgument(int argIndex, UntypedDescribedProperty descriptor, IAcqSystemService acqService, IPropertySheetService propertySheetService) : base(argIndex, descriptor, SolmetorFunctionArgTypes.SOLMETOR_FUNCTION_ARG_INT | SolmetorFunctionArgTypes.SOLMETOR_FUNCTION_BASE_CONSTANT, acqService, true)
+        public WhiteBalanceRegionPropertyBasedMockArgument(int argIndex, UntypedDescribedProperty descriptor, IAcqSystemService acqService, IPropertySheetService propertySheetService) : base(argIndex, descriptor, SolmetorFunctionArgTypes.Int, acqService, true)
         {
             this._propertySheetService = propertySheetService;
             // A non-int or null descriptor value yields 0.

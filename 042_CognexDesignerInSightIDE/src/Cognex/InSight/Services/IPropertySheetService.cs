@@ -1,4 +1,5 @@
 using Cognex.InSight.Internal;
+using Cognex.InSight.Remoting.Serialization;
 using System.Threading.Tasks;
 
 namespace Cognex.InSight.Services
@@ -16,5 +17,8 @@ namespace Cognex.InSight.Services
 
         /// <summary>Writes the argument's edit into the cell at <paramref name="location"/>, undoably; returns the cells written.</summary>
         Task<SolmetorCellRange> EmbedArgumentAsync(SolmetorCellLocation location, IUndoPropertyAction embedAction);
+
+        /// <summary>The results of the sheet's last run: its expression, its arguments and the views it made.</summary>
+        Task<SolmetorPropertySheetResult> GetResultsAsync();
     }
 }

@@ -22,5 +22,8 @@ namespace Cognex.InSight.Remoting.Serialization
 
         /// <summary>The largest value the property takes; null when the sensor gives no limit.</summary>
         public double? Maximum { get; set; }
+
+        /// <summary>The image area a region property (focus or white-balance region) may be edited within; null for other properties.</summary>
+        public SolmetorCogRegion Bounds { get; set; }
     }
 }
