@@ -46,6 +46,17 @@ namespace Cognex.OmniView.DataPool
         }
 
         /// <summary>
+        /// Drops the pointer to the native entry; nothing is freed here.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            unsafe
+            {
+                mNamedDouble = null;
+            }
+        }
+
+        /// <summary>
         /// Runs the disposing overload, then stops the finalizer from running for this object.
         /// </summary>
         public void Dispose()
@@ -93,6 +104,17 @@ namespace Cognex.OmniView.DataPool
             }
         }
 
+        /// <summary>
+        /// Drops the pointer to the native entry; nothing is freed here.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            unsafe
+            {
+                mNamedInt32 = null;
+            }
+        }
+
         public void Dispose()
         {
             this.Dispose(true);
@@ -132,6 +154,17 @@ namespace Cognex.OmniView.DataPool
                 }
                 // Null both when there is no entry and when the store gives no text.
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Drops the pointer to the native entry; nothing is freed here.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            unsafe
+            {
+                mNamedString = null;
             }
         }
 
