@@ -199,7 +199,7 @@ public class Cog3DCylinderFitterUsing2DPoints : CogSerializableObjectBase, IDisp
 		}
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(true);
 		global::System.GC.SuppressFinalize(this);

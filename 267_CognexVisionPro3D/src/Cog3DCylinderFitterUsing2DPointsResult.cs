@@ -163,7 +163,7 @@ namespace Cognex.VisionPro3D
     #endregion
     #region Public methods exposed for user to manage the IDisposable interface
 
-    public override sealed void Dispose() // based on MSDNs
+    public void Dispose() // based on MSDNs
     {
       Dispose(true);
       System.GC.SuppressFinalize(this);

@@ -124,7 +124,7 @@ namespace Cognex.VisionPro3D {
             }
         }
     
-        public sealed override void Dispose() {
+        public void Dispose() {
             this.Dispose(true);
             System.GC.SuppressFinalize(this);
         }

@@ -71,7 +71,7 @@ public struct cptmx_shapeFinderParams
 }
 
 /// <summary>The engine's module functions.</summary>
-public static unsafe class Module1
+public static unsafe partial class Module1
 {
     /// <summary>The status the engine gives for a missing object.</summary>
     public const int BadArgument = unchecked((int)0x80000001);

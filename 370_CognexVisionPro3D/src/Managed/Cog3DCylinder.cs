@@ -181,6 +181,15 @@ namespace Cognex.VisionPro3D
 
 		public ICog3DShape Clone() { return new Cog3DCylinder(this); }
 
+		public static bool RealEqual(Cog3DCylinder a, Cog3DCylinder b, double epsilon)
+		{
+			if (a == null || b == null)
+				return a == b;
+			return a.spaceName3D == b.spaceName3D && a.mShapeState == b.mShapeState && Math.Abs(a.mRadius - b.mRadius) <= epsilon
+				&& Math.Abs(a.mHeight - b.mHeight) <= epsilon
+				&& Cog3DShapeMath.RealEqual(a.mShapeFromScaledUnitCylinder, b.mShapeFromScaledUnitCylinder, epsilon);
+		}
+
 		public override string ToString()
 		{
 			return "  Cog3DCylinder: " + Environment.NewLine + "  Radius: " + mRadius.ToString() + Environment.NewLine + "  Height: " + mHeight.ToString() + Environment.NewLine + "  AxisDirection: " + AxisDirection.ToString() + Environment.NewLine + "  ShapeState " + mShapeState.ToString() + Environment.NewLine;
