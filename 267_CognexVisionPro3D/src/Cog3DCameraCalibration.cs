@@ -102,7 +102,7 @@ public partial class Cog3DCameraCalibration : CogSerializableObjectBase, IDispos
     /// </summary>
     internal unsafe static ccPelRect* ToNORBELORPelRect(ccPelRect* norbelorRect, Rectangle cogRect)
     {
-        Module1.eoy(norbelorRect, cogRect.X, cogRect.Y, cogRect.Width, cogRect.Height);
+        global::Module1.eoy(norbelorRect, cogRect.X, cogRect.Y, cogRect.Width, cogRect.Height);
         return norbelorRect;
     }
 
@@ -112,9 +112,9 @@ public partial class Cog3DCameraCalibration : CogSerializableObjectBase, IDispos
     /// </summary>
     internal unsafe static Rectangle FromNORBELORPelRect(ccPelRect* norbelorRect)
     {
-        int* ptr = Module1.ezb(Module1.ezl((dg*)norbelorRect));
-        int* ptr2 = Module1.ezc(Module1.ezl((dg*)norbelorRect));
-        return new Rectangle(*ptr, *ptr2, Module1.ezm((dg*)norbelorRect), Module1.ezn((dg*)norbelorRect));
+        int* ptr = global::Module1.ezb(global::Module1.ezl((dg*)norbelorRect));
+        int* ptr2 = global::Module1.ezc(global::Module1.ezl((dg*)norbelorRect));
+        return new Rectangle(*ptr, *ptr2, global::Module1.ezm((dg*)norbelorRect), global::Module1.ezn((dg*)norbelorRect));
     }
 
     private void ReleaseManaged()
@@ -133,7 +133,7 @@ public partial class Cog3DCameraCalibration : CogSerializableObjectBase, IDispos
             cc3DCameraCalib* ptr = mNorbelorPtr;
             if (ptr != null)
             {
-                Module1.exi(ptr, 1u);
+                global::Module1.exi(ptr, 1u);
             }
             mNorbelorPtr = null;
             mIntrinsic = null;
@@ -191,7 +191,7 @@ public partial class Cog3DCameraCalibration : CogSerializableObjectBase, IDispos
         ReleaseUnmanaged();
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         Dispose(toDispose: true);
         GC.SuppressFinalize(this);

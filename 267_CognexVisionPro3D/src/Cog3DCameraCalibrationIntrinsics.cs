@@ -50,14 +50,14 @@ public partial class Cog3DCameraCalibrationIntrinsics : CogSerializableObjectBas
         mIsDisposed = false;
         mNorbelorPtr = null;
         // Allocates 8 bytes of native storage, which the native copy routine below fills.
-        ccCalib2ParamsIntrinsic* ptr = (ccCalib2ParamsIntrinsic*)Module1.@new(8ul);
+        ccCalib2ParamsIntrinsic* ptr = (ccCalib2ParamsIntrinsic*)global::Module1.@new(8ul);
         bool flag = false;
         ccCalib2ParamsIntrinsic* ptr2;
         try
         {
             if (ptr != null)
             {
-                ptr2 = Module1.frx(ptr, initialNORBELOR);
+                ptr2 = global::Module1.frx(ptr, initialNORBELOR);
                 flag = true;
             }
             else
@@ -72,7 +72,7 @@ public partial class Cog3DCameraCalibrationIntrinsics : CogSerializableObjectBas
             // here, so nothing leaks.
             if (!flag)
             {
-                Module1.delete(ptr);
+                global::Module1.delete(ptr);
             }
         }
         mNorbelorPtr = ptr2;
@@ -94,7 +94,7 @@ public partial class Cog3DCameraCalibrationIntrinsics : CogSerializableObjectBas
             ccCalib2ParamsIntrinsic* ptr = mNorbelorPtr;
             if (ptr != null)
             {
-                Module1.exf(ptr, 1u);
+                global::Module1.exf(ptr, 1u);
             }
             mNorbelorPtr = null;
         }
@@ -146,7 +146,7 @@ public partial class Cog3DCameraCalibrationIntrinsics : CogSerializableObjectBas
         ReleaseUnmanaged();
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         Dispose(toDispose: true);
         GC.SuppressFinalize(this);

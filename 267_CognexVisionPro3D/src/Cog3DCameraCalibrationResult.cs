@@ -72,14 +72,14 @@ public partial class Cog3DCameraCalibrationResult : CogSerializableObjectBase, I
         mRaw2DFromCamera2Ds = null;
         mRaw2DFromPhys3Ds = null;
         // Allocates 144 bytes of native storage, which the native copy routine below fills.
-        cc3DCameraCalibResult* ptr = (cc3DCameraCalibResult*)Module1.@new(144ul);
+        cc3DCameraCalibResult* ptr = (cc3DCameraCalibResult*)global::Module1.@new(144ul);
         bool flag = false;
         cc3DCameraCalibResult* ptr2;
         try
         {
             if (ptr != null)
             {
-                ptr2 = Module1.eqc(ptr, initialNORBELOR);
+                ptr2 = global::Module1.eqc(ptr, initialNORBELOR);
                 flag = true;
             }
             else
@@ -94,7 +94,7 @@ public partial class Cog3DCameraCalibrationResult : CogSerializableObjectBase, I
             // nothing leaks.
             if (!flag)
             {
-                Module1.delete(ptr);
+                global::Module1.delete(ptr);
             }
         }
         mNorbelorPtr = ptr2;
@@ -119,7 +119,7 @@ public partial class Cog3DCameraCalibrationResult : CogSerializableObjectBase, I
             cc3DCameraCalibResult* ptr = mNorbelorPtr;
             if (ptr != null)
             {
-                Module1.exl(ptr, 1u);
+                global::Module1.exl(ptr, 1u);
             }
             mNorbelorPtr = null;
             if (mCalPlate3DFromCamera3Ds != null)
@@ -273,7 +273,7 @@ public partial class Cog3DCameraCalibrationResult : CogSerializableObjectBase, I
         ReleaseUnmanaged();
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         Dispose(toDispose: true);
         GC.SuppressFinalize(this);

@@ -64,7 +64,7 @@ public partial class Cog3DCameraCalibrationValidationResult : CogSerializableObj
     /// </summary>
     internal unsafe void CreateCameraCalibResult()
     {
-        mCameraCalibResult = new Cog3DCameraCalibrationResult(Module1.eqp(GetNORBELOR()));
+        mCameraCalibResult = new Cog3DCameraCalibrationResult(global::Module1.eqp(GetNORBELOR()));
     }
 
     private void ReleaseManaged()
@@ -82,7 +82,7 @@ public partial class Cog3DCameraCalibrationValidationResult : CogSerializableObj
             cc3DValidateCameraCalibResult* ptr = mNorbelorPtr;
             if (ptr != null)
             {
-                Module1.exr(ptr, 1u);
+                global::Module1.exr(ptr, 1u);
             }
             mNorbelorPtr = null;
             mCameraCalibResult = null;
@@ -100,7 +100,7 @@ public partial class Cog3DCameraCalibrationValidationResult : CogSerializableObj
         ReleaseUnmanaged();
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         Dispose(toDispose: true);
         GC.SuppressFinalize(this);

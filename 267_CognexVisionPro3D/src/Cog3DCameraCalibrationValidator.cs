@@ -139,7 +139,7 @@ public class Cog3DCameraCalibrationValidator : CogSerializableObjectBase, System
     /// <summary>
     /// Destructor for the object.
     /// </summary>
-    public sealed override void Dispose() {
+    public void Dispose() {
       this.Dispose(true);
       System.GC.SuppressFinalize(this);
     }

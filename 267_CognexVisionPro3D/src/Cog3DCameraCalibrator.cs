@@ -87,7 +87,7 @@ namespace Cognex.VisionPro3D
 				throw new Cog3DInternalErrorException("Internal error");
 			}
 			NorbelorZBuffer* zBuffer = (NorbelorZBuffer*)this.mTelecentricPhys3DFromCamera3DZs.GetNORBELORByIntPtr().ToPointer();
-			Module1.gxv(this.mNorbelorPtr, zBuffer);
+			global::Module1.gxv(this.mNorbelorPtr, zBuffer);
 			// Keeps this object, and so the native block, alive until the native call returns.
 			GC.KeepAlive(this);
 		}
@@ -104,10 +104,10 @@ namespace Cognex.VisionPro3D
 				cc3DCameraCalibParams* ptr = this.mNorbelorPtr;
 				if (ptr != null)
 				{
-					Module1.esy(ptr);
+					global::Module1.esy(ptr);
 					// Frees the native block after Module1.esy has run on it. The pointer is
 					// cleared below so a second release does nothing.
-					Module1.delete(ptr, 72UL);
+					global::Module1.delete(ptr, 72UL);
 				}
 				this.mNorbelorPtr = null;
 				this.mTelecentricPhys3DFromCamera3DZs = null;
@@ -167,7 +167,7 @@ namespace Cognex.VisionPro3D
 			}
 			base.GetObjectData(info, ctxt);
 			// GetNORBELOR also syncs the Z values, so the serialized data matches the collection.
-			Module1.duy("cc3DCameraCalibParams", this.GetNORBELOR(), info, ctxt);
+			global::Module1.duy("cc3DCameraCalibParams", this.GetNORBELOR(), info, ctxt);
 			GC.KeepAlive(this);
 		}
 
@@ -220,7 +220,7 @@ namespace Cognex.VisionPro3D
 			}
 		}
 
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			this.Dispose(true);
 			GC.SuppressFinalize(this);

@@ -138,7 +138,7 @@ public partial class Cog3DHandEyeCalibrationResult : CogSerializableObjectBase, 
         }
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         Dispose(toDispose: true);
         GC.SuppressFinalize(this);

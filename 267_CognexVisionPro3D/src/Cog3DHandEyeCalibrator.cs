@@ -190,7 +190,7 @@ public partial class Cog3DHandEyeCalibrator : CogSerializableObjectBase , IDispo
     /// <summary>
     /// Destructor for the object.
     /// </summary>
-    public sealed override void Dispose() {
+    public void Dispose() {
       this.Dispose(true);
       System.GC.SuppressFinalize(this);
     }

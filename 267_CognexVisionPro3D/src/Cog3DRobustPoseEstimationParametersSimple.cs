@@ -177,7 +177,7 @@ public partial class Cog3DRobustPoseEstimationParametersSimple : CogSerializable
 		}
 	}
 
-	public sealed override void Dispose()
+	public void Dispose()
 	{
 		Dispose(true);
 		global::System.GC.SuppressFinalize(this);

@@ -101,6 +101,99 @@ public unsafe struct cc3DCylinderFit2DResult
     public static void DSZ_get(string name, cc3DCylinderFit2DResult* self, SerializationInfo info, StreamingContext ctxt) => Module1.WriteBytes(name, self, info);
 }
 
+/// <summary>The camera calibration (opaque).</summary>
+public struct cc3DCameraCalib { }
+
+/// <summary>The camera calibrator's parameters (opaque).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 72)]
+public struct cc3DCameraCalibParams { }
+
+/// <summary>A native z-value buffer (opaque).</summary>
+public struct NorbelorZBuffer { }
+
+/// <summary>The camera calibration's result (opaque).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 144)]
+public struct cc3DCameraCalibResult { }
+
+/// <summary>A camera's intrinsic calibration parameters (opaque).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct ccCalib2ParamsIntrinsic { }
+
+/// <summary>The calibration validation's result: the calibration result it holds.</summary>
+public struct cc3DValidateCameraCalibResult
+{
+    public cc3DCameraCalibResult CameraCalibResult;
+}
+
+/// <summary>The calibration validator's definitions.</summary>
+public static class cc3DValidateCameraCalibDefs
+{
+    /// <summary>How the feature positions are constrained.</summary>
+    public enum FeaturePositionsConstraints { eDefault = 0 }
+}
+
+/// <summary>The calibration validator's parameters: the feature positions' constraint.</summary>
+public struct cc3DValidateCameraCalibParams
+{
+    public cc3DValidateCameraCalibDefs.FeaturePositionsConstraints Constraints;
+}
+
+/// <summary>An integer pair (x, y).</summary>
+public struct ccIPair
+{
+    public int X;
+    public int Y;
+}
+
+/// <summary>An integer rectangle: origin and size.</summary>
+public struct dg
+{
+    public ccIPair Origin;
+    public int Width;
+    public int Height;
+}
+
+/// <summary>A pixel rectangle (the same layout as dg).</summary>
+public struct ccPelRect
+{
+    public dg Rect;
+}
+
+/// <summary>A real pair (x, y).</summary>
+public struct NativePair
+{
+    public double X;
+    public double Y;
+}
+
+/// <summary>A real rectangle: origin and size, with a flag for the null rectangle.</summary>
+public struct NativeRectangle
+{
+    public NativePair Origin;
+    public double Width;
+    public double Height;
+    public int IsNull;
+}
+
+/// <summary>The hand-eye calibration's result (opaque).</summary>
+public struct cc3DHandEyeCalibrationResult { }
+
+/// <summary>The hand-eye calibration's run parameters: the plate rectangle for computing residuals.</summary>
+public struct cc3DHandEyeCalibrationRunParams
+{
+    public NativeRectangle PlateRectangleForResidualComputing;
+}
+
+/// <summary>The simple robust pose estimation's parameters: the feature counts and residual thresholds.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+public struct cc3DRobustPoseEstimationParamsSimple
+{
+    public int MinNumOfFeaturesModel3DFromAtLeast2Cameras;
+    public int MinNumOfFeaturesModel3D;
+    public double ResidualsPhys3DRmsThreshold;
+    public double ResidualsPhys3DMaxThreshold;
+}
+
 public static unsafe partial class Module1
 {
     /// <summary>The message of every call that needs the 3D engine's computing.</summary>
@@ -227,6 +320,61 @@ public static unsafe partial class Module1
     public static void dwe(string name, cc3DPlaneFitParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
     public static void dwj(string name, cc3DCylinderFit2DParams* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
     public static void dwk(string name, cc3DCylinderFit2DParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+
+    // Scalar-deleting destructors: a set low bit frees the memory too.
+    public static void exi(cc3DCameraCalib* self, uint flags) { if ((flags & 1) != 0) delete(self); }
+    public static void exf(ccCalib2ParamsIntrinsic* self, uint flags) { if ((flags & 1) != 0) delete(self); }
+    public static void exl(cc3DCameraCalibResult* self, uint flags) { if ((flags & 1) != 0) delete(self); }
+    public static void exr(cc3DValidateCameraCalibResult* self, uint flags) { if ((flags & 1) != 0) delete(self); }
+    public static void esy(cc3DCameraCalibParams* self) { }
+
+    // Copy constructors.
+    public static ccCalib2ParamsIntrinsic* frx(ccCalib2ParamsIntrinsic* self, ccCalib2ParamsIntrinsic* other) => Copy(self, other);
+    public static cc3DCameraCalibResult* eqc(cc3DCameraCalibResult* self, cc3DCameraCalibResult* other) => Copy(self, other);
+    public static cc3DRobustPoseEstimationParamsSimple* evo(cc3DRobustPoseEstimationParamsSimple* self) => Construct(self);
+
+    /// <summary>The calibration result that a validation result holds.</summary>
+    public static cc3DCameraCalibResult* eqp(cc3DValidateCameraCalibResult* self) => self == null ? null : &self->CameraCalibResult;
+
+    /// <summary>Sets the camera calibrator's telecentric z-values: that needs the engine's calibration.</summary>
+    public static void gxv(cc3DCameraCalibParams* self, NorbelorZBuffer* zs) => throw new InvalidOperationException(No3DEngine);
+
+    // Pixel rectangles.
+    public static void eoy(ccPelRect* self, int x, int y, int width, int height)
+    {
+        self->Rect.Origin.X = x; self->Rect.Origin.Y = y; self->Rect.Width = width; self->Rect.Height = height;
+    }
+    public static ccIPair* ezl(dg* self) => &self->Origin;
+    public static int* ezb(ccIPair* self) => &self->X;
+    public static int* ezc(ccIPair* self) => &self->Y;
+    public static int ezm(dg* self) => self->Width;
+    public static int ezn(dg* self) => self->Height;
+
+    // Real rectangles.
+    public static void InitRectangle(NativeRectangle* self) { *self = default(NativeRectangle); self->IsNull = 1; }
+    public static void InitRectangle(NativeRectangle* self, double x, double y, double width, double height)
+    {
+        *self = default(NativeRectangle);
+        self->Origin.X = x; self->Origin.Y = y; self->Width = width; self->Height = height;
+    }
+    public static bool IsRectangleNull(NativeRectangle* self) => self->IsNull != 0;
+    public static NativePair* RectangleOrigin(NativeRectangle* self) => &self->Origin;
+    public static double* PairX(NativePair* self) => &self->X;
+    public static double* PairY(NativePair* self) => &self->Y;
+    public static double RectangleWidth(NativeRectangle* self) => self->Width;
+    public static double RectangleHeight(NativeRectangle* self) => self->Height;
+
+    // The calibration validator's parameters.
+    public static cc3DValidateCameraCalibParams* NewValidateCameraCalibParams(cc3DValidateCameraCalibParams* self, cc3DValidateCameraCalibDefs.FeaturePositionsConstraints constraints)
+    {
+        if (self != null) self->Constraints = constraints;
+        return self;
+    }
+    public static void RestoreValidateCameraCalibParams(string name, cc3DValidateCameraCalibParams* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void StoreValidateCameraCalibParams(string name, cc3DValidateCameraCalibParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void duy(string name, cc3DCameraCalibParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void dwl(string name, cc3DRobustPoseEstimationParamsSimple* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void dwm(string name, cc3DRobustPoseEstimationParamsSimple* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
 
     /// <summary>True when two results have the same inlier indices and the same outlier indices.</summary>
     public static bool dqz(List<int> inliersA, List<int> inliersB, List<int> outliersA, List<int> outliersB)
