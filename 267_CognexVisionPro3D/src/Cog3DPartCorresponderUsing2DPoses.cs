@@ -181,7 +181,7 @@ namespace Cognex.VisionPro3D
     #endregion
     #region Public methods exposed for user to manage the IDisposable interface
 
-    public override sealed void Dispose() // based on MSDNs
+    public void Dispose() // based on MSDNs
     {
       Dispose(true);
       System.GC.SuppressFinalize(this);
@@ -217,7 +217,7 @@ namespace Cognex.VisionPro3D
             List<Dictionary<int, int>> tmpPartCorrespondences = new List<Dictionary<int, int>>(partCorrespondences);
             List<Cog3DCrsp2D3D> tmpCollection = new List<Cog3DCrsp2D3D>();
 
-            Cog3DQuickCorresponder.FixFeatureCorrespondences(crsp2D3Ds, mNumOfCameras, out tmpPartCorrespondences, out tmpCollection);
+            Cog3DQuickCorresponder.FixFeatureCorrespondences(crsp2D3Ds, mNumOfCameras, ref tmpPartCorrespondences, out tmpCollection);
 
             return tmpCollection;
     }

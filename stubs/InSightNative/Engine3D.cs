@@ -194,6 +194,20 @@ public struct cc3DRobustPoseEstimationParamsSimple
     public double ResidualsPhys3DMaxThreshold;
 }
 
+/// <summary>The part corresponder that uses 2D poses (opaque), with the member functions the wrapper calls.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 72)]
+public unsafe struct cc3DPartCorresponderUsing2DPoses
+{
+    public static void* @new(uint size) => Module1.@new(size);
+    public static void delete(cc3DPartCorresponderUsing2DPoses* memory, uint size) => Module1.delete(memory, size);
+    public static cc3DPartCorresponderUsing2DPoses* CT(cc3DPartCorresponderUsing2DPoses* self) => Module1.Construct(self);
+    public static cc3DPartCorresponderUsing2DPoses* CT(cc3DPartCorresponderUsing2DPoses* self, cc3DPartCorresponderUsing2DPoses* other) => Module1.Copy(self, other);
+    /// <summary>Destroys the object; a set low bit frees its memory too.</summary>
+    public static void Dstr(cc3DPartCorresponderUsing2DPoses* self, int flags) { if ((flags & 1) != 0) Module1.delete(self); }
+    public static void DSZ_ctor(string name, cc3DPartCorresponderUsing2DPoses* self, SerializationInfo info, StreamingContext ctxt) => Module1.ReadBytes(name, self, info);
+    public static void DSZ_get(string name, cc3DPartCorresponderUsing2DPoses* self, SerializationInfo info, StreamingContext ctxt) => Module1.WriteBytes(name, self, info);
+}
+
 public static unsafe partial class Module1
 {
     /// <summary>The message of every call that needs the 3D engine's computing.</summary>
