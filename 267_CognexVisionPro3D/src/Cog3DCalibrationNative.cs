@@ -50,3 +50,63 @@ namespace Cognex.VisionPro3D {
         }
     }
 }
+
+namespace Cognex.VisionPro3D {
+    using System.Drawing;
+
+    // The camera calibration's and its intrinsics' members that read the native calibration: its region of the
+    // raw image is held in the native object; the intrinsic parameters and the mapping of points are the engine's.
+
+    public partial class Cog3DCameraCalibrationIntrinsics {
+        internal static string GetDistortionModelNameString(Cog3DCameraCalibrationDistortionModelConstants distortionModel) {
+            switch (distortionModel) {
+                case Cog3DCameraCalibrationDistortionModelConstants.eSineTanLawProjection:
+                    return "eSineTanLawProjection";
+                case Cog3DCameraCalibrationDistortionModelConstants.eNoDistortion:
+                    return "eNoDistortion";
+                case Cog3DCameraCalibrationDistortionModelConstants.e3ParamRadial:
+                    return "e3ParamRadial";
+                case Cog3DCameraCalibrationDistortionModelConstants.eTelecentric:
+                    return "eTelecentric";
+            }
+            return "Not valid distortion model";
+        }
+
+        /// <summary>The lens distortion model of the calibration.</summary>
+        public unsafe Cog3DCameraCalibrationDistortionModelConstants DistortionModel {
+            get { return global::Module1.Engine3DResult<Cog3DCameraCalibrationDistortionModelConstants>(GetNORBELOR()); }
+        }
+
+        /// <summary>The scale from camera 2D to raw 2D.</summary>
+        public unsafe Cog3DVect2 Scale {
+            get { return global::Module1.Engine3DResult<Cog3DVect2>(GetNORBELOR()); }
+        }
+
+        /// <summary>The translation from camera 2D to raw 2D.</summary>
+        public unsafe Cog3DVect2 Translation {
+            get { return global::Module1.Engine3DResult<Cog3DVect2>(GetNORBELOR()); }
+        }
+
+        /// <summary>The skew from camera 2D to raw 2D.</summary>
+        public unsafe double Skew {
+            get { return global::Module1.Engine3DResult<double>(GetNORBELOR()); }
+        }
+
+        /// <summary>The distortion coefficients.</summary>
+        public unsafe Cog3DScalarCollection GetKc() {
+            return global::Module1.Engine3DResult<Cog3DScalarCollection>(GetNORBELOR());
+        }
+    }
+
+    public partial class Cog3DCameraCalibration {
+        /// <summary>The region of the raw image that the camera was calibrated in.</summary>
+        public unsafe Rectangle CalibRoiRaw2D {
+            get { return FromNORBELORPelRect(&GetNORBELOR()->CalibRoiRaw2D); }
+        }
+
+        /// <summary>Maps a physical 3D point into the raw 2D image.</summary>
+        public unsafe Cog3DVect2 MapPointFromPhys3DToRaw2D(Cog3DVect3 pointPhys3D) {
+            return global::Module1.Engine3DResult<Cog3DVect2>(GetNORBELOR());
+        }
+    }
+}

@@ -130,5 +130,13 @@ namespace Cognex.VisionPro3D
 				return true;
 		}
 		#endregion
+
+		/// <summary>
+		/// True when each component of a and b differs by no more than epsilon.
+		/// </summary>
+		public static bool RealEqual(Cog3DVect2 a, Cog3DVect2 b, double epsilon)
+		{
+			return Math.Abs(a.mX - b.mX) <= epsilon && Math.Abs(a.mY - b.mY) <= epsilon;
+		}
 	}
 }

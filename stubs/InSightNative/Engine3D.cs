@@ -101,8 +101,11 @@ public unsafe struct cc3DCylinderFit2DResult
     public static void DSZ_get(string name, cc3DCylinderFit2DResult* self, SerializationInfo info, StreamingContext ctxt) => Module1.WriteBytes(name, self, info);
 }
 
-/// <summary>The camera calibration (opaque).</summary>
-public struct cc3DCameraCalib { }
+/// <summary>The camera calibration: the region of the raw image it was calibrated in (the rest only the engine gives).</summary>
+public struct cc3DCameraCalib
+{
+    public ccPelRect CalibRoiRaw2D;
+}
 
 /// <summary>The camera calibrator's parameters (opaque).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 72)]

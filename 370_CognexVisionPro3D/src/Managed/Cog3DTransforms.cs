@@ -335,6 +335,11 @@ namespace Cognex.VisionPro3D
 
 		public object Clone() { return new Cog3DTransformRigid(this); }
 
+		public static bool RealEqual(Cog3DTransformRigid a, Cog3DTransformRigid b, double epsilon)
+		{
+			return Cog3DShapeMath.RealEqual(a, b, epsilon);
+		}
+
 		public virtual ICog3DTransform ComposeBase(ICog3DTransform rhs) { return new Cog3DTransformComposed(this).ComposeBase(rhs); }
 
 		public static Cog3DTransformRigid operator *(Cog3DTransformRigid rigid, Cog3DTransformRigid rhs)
