@@ -110,3 +110,76 @@ namespace Cognex.VisionPro3D {
         }
     }
 }
+
+namespace Cognex.VisionPro3D {
+    using System;
+    using System.Collections.Generic;
+
+    // The hand-eye result's native flag and release, the pose estimator's and shape projector's engine work.
+
+    public partial class Cog3DHandEyeCalibrationResult {
+        /// <summary>Whether the calibrated camera moves with the hand (else it is stationary).</summary>
+        public unsafe bool IsCameraMoving {
+            get { return GetNORBELOR()->IsCameraMoving != 0; }
+        }
+
+        /// <summary>Frees the native result once.</summary>
+        private unsafe void ReleaseUnmanaged() {
+            if (!mIsDisposed) {
+                cc3DHandEyeCalibrationResult* ptr = mNorbelorPtr;
+                if (ptr != null) {
+                    global::Module1.delete(ptr);
+                }
+                mNorbelorPtr = null;
+            }
+            mIsDisposed = true;
+        }
+    }
+
+    public partial class Cog3DPoseEstimatorUsingCrsp2D3Ds {
+        /// <summary>Estimates the part's pose from the unified correspondences: the engine's work.</summary>
+        private string Execute(List<Cog3DCameraCalibration> raw2DFromPhys3Ds, List<Cog3DCrsp2D3D> crsp2D3DsUnified, int partInstanceIndex, Cog3DRobustPoseEstimationParametersSimple allParams, Cog3DRobustPoseEstimationParametersSimple robustParams, out List<Cog3DPoseEstimatorUsing2DPointsResult> poseResults, out List<int> indicesOfCrsp2D3DOutliers) {
+            if (raw2DFromPhys3Ds == null) {
+                throw new ArgumentNullException("raw2DFromPhys3Ds");
+            }
+            if (crsp2D3DsUnified == null) {
+                throw new ArgumentNullException("crsp2D3DsUnified");
+            }
+            poseResults = null;
+            indicesOfCrsp2D3DOutliers = null;
+            global::Module1.Engine3DCompute("Pose estimation");
+            return null;
+        }
+    }
+
+    public partial class Cog3DShapeProjector {
+        /// <summary>Projects one shape into the raw image as graphics: the engine's work.</summary>
+        public void Execute(ICog3DShape shapeShape3D, Cog3DTransformRigid phys3DFromShape3D, Cog3DCameraCalibration raw2DFromPhys3D, Cognex.VisionPro.CogGraphicCollection graphicCollection) {
+            if (shapeShape3D == null) {
+                throw new ArgumentNullException("shapeShape3D");
+            }
+            if (raw2DFromPhys3D == null) {
+                throw new ArgumentNullException("raw2DFromPhys3D");
+            }
+            if (graphicCollection == null) {
+                throw new ArgumentNullException("graphicCollection");
+            }
+            global::Module1.Engine3DCompute("Shape projection");
+        }
+
+        /// <summary>Frees both native blocks once.</summary>
+        private unsafe void ReleaseResources() {
+            if (!mIsDisposed) {
+                if (mNorbelorProjectParams != null) {
+                    global::Module1.delete(mNorbelorProjectParams);
+                }
+                if (mNorbelorGraphicProps != null) {
+                    global::Module1.delete(mNorbelorGraphicProps);
+                }
+                mNorbelorProjectParams = null;
+                mNorbelorGraphicProps = null;
+            }
+            mIsDisposed = true;
+        }
+    }
+}

@@ -314,7 +314,7 @@ public partial class Cog3DShapeProjector : CogSerializableObjectBase, System.IDi
     /// <summary>
     /// Destructor for the object.
     /// </summary>
-    public sealed override void Dispose() {
+    public void Dispose() {
       // SuppressFinalize runs after release, so the finalizer never frees the native memory a
       // second time.
       this.Dispose(true);

@@ -178,8 +178,11 @@ public struct NativeRectangle
     public int IsNull;
 }
 
-/// <summary>The hand-eye calibration's result (opaque).</summary>
-public struct cc3DHandEyeCalibrationResult { }
+/// <summary>The hand-eye calibration's result: whether the camera moved with the hand.</summary>
+public struct cc3DHandEyeCalibrationResult
+{
+    public int IsCameraMoving;
+}
 
 /// <summary>The hand-eye calibration's run parameters: the plate rectangle for computing residuals.</summary>
 public struct cc3DHandEyeCalibrationRunParams
@@ -210,6 +213,14 @@ public unsafe struct cc3DPartCorresponderUsing2DPoses
     public static void DSZ_ctor(string name, cc3DPartCorresponderUsing2DPoses* self, SerializationInfo info, StreamingContext ctxt) => Module1.ReadBytes(name, self, info);
     public static void DSZ_get(string name, cc3DPartCorresponderUsing2DPoses* self, SerializationInfo info, StreamingContext ctxt) => Module1.WriteBytes(name, self, info);
 }
+
+/// <summary>The shape projector's parameters (opaque).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+public struct cc3DShapeProjectParams { }
+
+/// <summary>The graphic properties of projected shapes (opaque).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+public struct ccGraphicProps { }
 
 public static unsafe partial class Module1
 {
@@ -261,6 +272,12 @@ public static unsafe partial class Module1
                 return;
             }
         }
+    }
+
+    /// <summary>Work of the engine (estimating a pose, projecting a shape): refused.</summary>
+    public static void Engine3DCompute(string what)
+    {
+        throw new InvalidOperationException(what + ": " + No3DEngine);
     }
 
     /// <summary>What only the engine's fit puts into a result (the fitted shape, the point indices): refused.</summary>
@@ -392,6 +409,14 @@ public static unsafe partial class Module1
     public static void duy(string name, cc3DCameraCalibParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
     public static void dwl(string name, cc3DRobustPoseEstimationParamsSimple* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
     public static void dwm(string name, cc3DRobustPoseEstimationParamsSimple* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+
+    // The shape projector's parameters and graphic properties.
+    public static cc3DShapeProjectParams* NewShapeProjectParams(cc3DShapeProjectParams* self) => Construct(self);
+    public static ccGraphicProps* NewGraphicPropsVector(ccGraphicProps* self, int count) => Construct(self);
+    public static void RestoreShapeProjectParams(string name, cc3DShapeProjectParams* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void StoreShapeProjectParams(string name, cc3DShapeProjectParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void RestoreGraphicProps(string name, ccGraphicProps* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void StoreGraphicProps(string name, ccGraphicProps* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
 
     /// <summary>True when two results have the same inlier indices and the same outlier indices.</summary>
     public static bool dqz(List<int> inliersA, List<int> inliersB, List<int> outliersA, List<int> outliersB)
