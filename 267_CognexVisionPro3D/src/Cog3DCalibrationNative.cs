@@ -183,3 +183,81 @@ namespace Cognex.VisionPro3D {
         }
     }
 }
+
+namespace Cognex.VisionPro3D {
+    using System.Collections.Generic;
+
+    // The camera calibration result's members that read the native result: the counts and overall residuals are
+    // held in it; the per-camera and per-pose results are the engine's.
+
+    public partial class Cog3DCameraCalibrationResult {
+        /// <summary>The number of calibrated cameras.</summary>
+        public unsafe int NumCameras {
+            get { return GetNORBELOR()->NumCameras; }
+        }
+
+        /// <summary>The number of calibration plate poses.</summary>
+        public unsafe int NumCalPlatePoses {
+            get { return GetNORBELOR()->NumCalPlatePoses; }
+        }
+
+        /// <summary>The residuals in the raw 2D images over all cameras and poses.</summary>
+        public unsafe Cog3DResiduals OverallResidualsRaw2D {
+            get { return new Cog3DResiduals(GetNORBELOR()->OverallResidualsRaw2DRms, GetNORBELOR()->OverallResidualsRaw2DMax); }
+        }
+
+        /// <summary>The residuals in physical 3D space over all cameras and poses.</summary>
+        public unsafe Cog3DResiduals OverallResidualsPhys3D {
+            get { return new Cog3DResiduals(GetNORBELOR()->OverallResidualsPhys3DRms, GetNORBELOR()->OverallResidualsPhys3DMax); }
+        }
+
+        /// <summary>The share of the camera's image covered by features.</summary>
+        public unsafe double get_FeatureCoverageOfCamera(int cameraIndex) {
+            return global::Module1.Engine3DResult<double>(GetNORBELOR());
+        }
+
+        /// <summary>The number of correspondences of a plate pose in a camera.</summary>
+        public unsafe int get_NumCorrespondences(int platePoseIndex, int cameraIndex) {
+            return global::Module1.Engine3DResult<int>(GetNORBELOR());
+        }
+
+        /// <summary>The feature coverage of a plate pose in a camera.</summary>
+        public unsafe double this[int platePoseIndex, int cameraIndex] {
+            get { return global::Module1.Engine3DResult<double>(GetNORBELOR()); }
+        }
+
+        /// <summary>The raw 2D residuals of a plate pose in a camera.</summary>
+        public unsafe Cog3DResiduals get_ResidualsRaw2D(int platePoseIndex, int cameraIndex) {
+            return global::Module1.Engine3DResult<Cog3DResiduals>(GetNORBELOR());
+        }
+
+        /// <summary>Builds the wrapper lists of the per-camera and per-pose results; a result with cameras or
+        /// poses holds them only in the engine.</summary>
+        private unsafe void CreateCog3DObjects() {
+            mCalPlate3DFromCamera3Ds = new List<List<Cog3DTransformRigid>>();
+            mCamera3DFromPhys3Ds = new List<Cog3DTransformRigid>();
+            mPhys3DFromCalPlate3Ds = new List<Cog3DTransformRigid>();
+            mRaw2DFromCamera2Ds = new List<Cog3DCameraCalibrationIntrinsics>();
+            mRaw2DFromPhys3Ds = new List<Cog3DCameraCalibration>();
+            if (NumCameras > 0 || NumCalPlatePoses > 0) {
+                global::Module1.Engine3DResult<object>(GetNORBELOR());
+            }
+        }
+    }
+}
+
+namespace Cognex.VisionPro3D {
+    using System;
+
+    public partial class Cog3DCameraCalibrationValidationResult {
+        /// <summary>A copy of another validation result, with its own native result.</summary>
+        internal unsafe Cog3DCameraCalibrationValidationResult(Cog3DCameraCalibrationValidationResult other) {
+            if ((object)other == null) {
+                throw new ArgumentNullException("other");
+            }
+            cc3DValidateCameraCalibResult* ptr = (cc3DValidateCameraCalibResult*)global::Module1.@new((ulong)sizeof(cc3DValidateCameraCalibResult));
+            mNorbelorPtr = global::Module1.NewValidateCameraCalibResult(ptr, other.GetNORBELOR());
+            CreateCameraCalibResult();
+        }
+    }
+}

@@ -114,9 +114,18 @@ public struct cc3DCameraCalibParams { }
 /// <summary>A native z-value buffer (opaque).</summary>
 public struct NorbelorZBuffer { }
 
-/// <summary>The camera calibration's result (opaque).</summary>
+/// <summary>The camera calibration's result: its counts and overall residuals (the per-camera and per-pose
+/// results only the engine gives).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 144)]
-public struct cc3DCameraCalibResult { }
+public struct cc3DCameraCalibResult
+{
+    public int NumCameras;
+    public int NumCalPlatePoses;
+    public double OverallResidualsRaw2DRms;
+    public double OverallResidualsRaw2DMax;
+    public double OverallResidualsPhys3DRms;
+    public double OverallResidualsPhys3DMax;
+}
 
 /// <summary>A camera's intrinsic calibration parameters (opaque).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -366,6 +375,9 @@ public static unsafe partial class Module1
     public static ccCalib2ParamsIntrinsic* frx(ccCalib2ParamsIntrinsic* self, ccCalib2ParamsIntrinsic* other) => Copy(self, other);
     public static cc3DCameraCalibResult* eqc(cc3DCameraCalibResult* self, cc3DCameraCalibResult* other) => Copy(self, other);
     public static cc3DRobustPoseEstimationParamsSimple* evo(cc3DRobustPoseEstimationParamsSimple* self) => Construct(self);
+
+    /// <summary>Copy-constructs a calibration validation result.</summary>
+    public static cc3DValidateCameraCalibResult* NewValidateCameraCalibResult(cc3DValidateCameraCalibResult* self, cc3DValidateCameraCalibResult* other) => Copy(self, other);
 
     /// <summary>The calibration result that a validation result holds.</summary>
     public static cc3DCameraCalibResult* eqp(cc3DValidateCameraCalibResult* self) => self == null ? null : &self->CameraCalibResult;
