@@ -108,3 +108,71 @@ namespace Cognex.VisionPro3D {
         }
     }
 }
+
+namespace Cognex.VisionPro3D {
+    // The 2D-point fitters' results and the lens distortion corrector: found flag and residuals are read from the
+    // native result, the fitted shape through the engine; the native result is freed once.
+
+    public partial class Cog3DLineFitterUsing2DPointsResult {
+        public unsafe bool IsFound {
+            get { return GetNORBELOR()->Found != 0; }
+        }
+
+        public unsafe Cog3DResiduals ResidualsRaw2D {
+            get { return new Cog3DResiduals(GetNORBELOR()->ResidualsRaw2DRms, GetNORBELOR()->ResidualsRaw2DMax); }
+        }
+
+        public unsafe Cog3DResiduals ResidualsPhys3D {
+            get { return new Cog3DResiduals(GetNORBELOR()->ResidualsPhys3DRms, GetNORBELOR()->ResidualsPhys3DMax); }
+        }
+
+        public unsafe Cog3DResiduals MinDeltaResidualsRaw2D {
+            get { return new Cog3DResiduals(GetNORBELOR()->MinDeltaResidualsRaw2DRms, GetNORBELOR()->MinDeltaResidualsRaw2DMax); }
+        }
+
+        public unsafe Cog3DResiduals MinDeltaResidualsPhys3D {
+            get { return new Cog3DResiduals(GetNORBELOR()->MinDeltaResidualsPhys3DRms, GetNORBELOR()->MinDeltaResidualsPhys3DMax); }
+        }
+
+        public unsafe Cog3DLineSeg GetLineSegmentPhys3D() { return global::Module1.Engine3DResult<Cog3DLineSeg>(GetNORBELOR()); }
+
+        private unsafe void DisposeStep3() {
+            if (!mIsDisposed) {
+                if (mNorbelorPtr != null) {
+                    global::Module1.delete(mNorbelorPtr);
+                }
+                mNorbelorPtr = null;
+            }
+            mIsDisposed = true;
+        }
+    }
+
+    public partial class Cog3DCircleFitterUsing2DPointsResult {
+        public unsafe Cog3DResiduals ResidualsRaw2D {
+            get { return new Cog3DResiduals(GetNORBELOR()->ResidualsRaw2DRms, GetNORBELOR()->ResidualsRaw2DMax); }
+        }
+
+        public unsafe Cog3DResiduals ResidualsPhys3D {
+            get { return new Cog3DResiduals(GetNORBELOR()->ResidualsPhys3DRms, GetNORBELOR()->ResidualsPhys3DMax); }
+        }
+
+        public unsafe Cog3DCircle GetCirclePhys3D() { return global::Module1.Engine3DResult<Cog3DCircle>(GetNORBELOR()); }
+
+        private unsafe void DisposeStep3() {
+            if (!mIsDisposed) {
+                if (mNorbelorPtr != null) {
+                    global::Module1.delete(mNorbelorPtr);
+                }
+                mNorbelorPtr = null;
+            }
+            mIsDisposed = true;
+        }
+    }
+
+    public partial class Cog3DLensDistortionCorrector {
+        /// <summary>Whether the corrector is trained: it then holds the calibration of the corrected image.</summary>
+        public bool IsTrained {
+            get { return mRaw2DFromPhys3DUsingCorrectedImage != null; }
+        }
+    }
+}

@@ -106,7 +106,7 @@ namespace Cognex.VisionPro3D
         /// <summary>
         /// Suppresses finalization because all cleanup has already been done by this call.
         /// </summary>
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
@@ -129,7 +129,7 @@ namespace Cognex.VisionPro3D
             cc3DLineFit2DResult* norbelor;
             // The same byte count is passed to Module1.delete on failure, so allocation and
             // release must be kept at matching sizes whenever one of them changes.
-            cc3DLineFit2DResult* memory = (cc3DLineFit2DResult*)Module1.@new(272uL);
+            cc3DLineFit2DResult* memory = (cc3DLineFit2DResult*)global::Module1.@new(272uL);
             bool success = false;
             // The success flag, not a catch block, decides cleanup: if the native constructor
             // throws, the raw block is freed in finally and the exception still propagates
@@ -140,7 +140,7 @@ namespace Cognex.VisionPro3D
                 {
                     // Memory that is null is not an error here; mNorbelorPtr then stays null and the
                     // first GetNORBELOR call throws Cog3DInternalErrorException instead.
-                    norbelor = Module1.dqo(memory);
+                    norbelor = global::Module1.dqo(memory);
                 }
                 else
                 {
@@ -152,14 +152,14 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 272uL);
+                    global::Module1.delete(memory, 272uL);
                 }
 
             }
             // The native object must exist before dvh fills it from the serialized data, so the
             // pointer is stored first and restored second.
             mNorbelorPtr = norbelor;
-            Module1.dvh("cc3DLineFit2DResult", mNorbelorPtr, info, ctxt);
+            global::Module1.dvh("cc3DLineFit2DResult", mNorbelorPtr, info, ctxt);
             // Keeps this object reachable until the native restore call has returned, so a
             // finalizer cannot run while mNorbelorPtr is still in use.
             System.GC.KeepAlive(this);
@@ -172,7 +172,7 @@ namespace Cognex.VisionPro3D
         internal unsafe Cog3DLineFitterUsing2DPointsResult(cc3DLineFit2DResult* InitialNORBELOR)
         {
             cc3DLineFit2DResult* norbelor;
-            cc3DLineFit2DResult* memory = (cc3DLineFit2DResult*)Module1.@new(272uL);
+            cc3DLineFit2DResult* memory = (cc3DLineFit2DResult*)global::Module1.@new(272uL);
             bool success = false;
             try
             {
@@ -180,7 +180,7 @@ namespace Cognex.VisionPro3D
                 {
                     // The two-argument form copies from InitialNORBELOR into the freshly allocated
                     // block.
-                    norbelor = Module1.dqo(memory, InitialNORBELOR);
+                    norbelor = global::Module1.dqo(memory, InitialNORBELOR);
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 272uL);
+                    global::Module1.delete(memory, 272uL);
                 }
 
             }
@@ -283,7 +283,7 @@ namespace Cognex.VisionPro3D
             base.GetObjectData(info, ctxt);
             // The type name string is the key that ties this entry to the dvh restore call, so
             // both must use the same text.
-            Module1.dvi("cc3DLineFit2DResult", mNorbelorPtr, info, ctxt);
+            global::Module1.dvi("cc3DLineFit2DResult", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
@@ -300,7 +300,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
@@ -341,7 +341,7 @@ namespace Cognex.VisionPro3D
         protected unsafe Cog3DLineFitterUsing2DPoints(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
         {
             cc3DLineFit2DParams* norbelor;
-            cc3DLineFit2DParams* memory = (cc3DLineFit2DParams*)Module1.@new(8uL);
+            cc3DLineFit2DParams* memory = (cc3DLineFit2DParams*)global::Module1.@new(8uL);
             bool success = false;
             try
             {
@@ -349,7 +349,7 @@ namespace Cognex.VisionPro3D
                 {
                     // The zero passed here is the starting value used by every new fitter, whether
                     // built directly or restored.
-                    norbelor = Module1.euu(memory, 0.0);
+                    norbelor = global::Module1.euu(memory, 0.0);
                 }
                 else
                 {
@@ -361,25 +361,25 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 8uL);
+                    global::Module1.delete(memory, 8uL);
                 }
 
             }
             mNorbelorPtr = norbelor;
-            Module1.dvj("cc3DLineFit2DParams", mNorbelorPtr, info, ctxt);
+            global::Module1.dvj("cc3DLineFit2DParams", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
         public unsafe Cog3DLineFitterUsing2DPoints()
         {
             cc3DLineFit2DParams* norbelor;
-            cc3DLineFit2DParams* memory = (cc3DLineFit2DParams*)Module1.@new(8uL);
+            cc3DLineFit2DParams* memory = (cc3DLineFit2DParams*)global::Module1.@new(8uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
-                    norbelor = Module1.euu(memory, 0.0);
+                    norbelor = global::Module1.euu(memory, 0.0);
                 }
                 else
                 {
@@ -391,7 +391,7 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 8uL);
+                    global::Module1.delete(memory, 8uL);
                 }
 
             }
@@ -415,7 +415,7 @@ namespace Cognex.VisionPro3D
                 if (copyOfNorbelorPtr != null)
                 {
                     // Released with the same byte count it was allocated with.
-                    Module1.delete(copyOfNorbelorPtr, 8uL);
+                    global::Module1.delete(copyOfNorbelorPtr, 8uL);
                 }
 
                 // Cleared so that GetNORBELOR reports an internal error instead of handing out freed
@@ -433,7 +433,7 @@ namespace Cognex.VisionPro3D
         {
             if (mIsDisposed) throw new ObjectDisposedException("GetObjectData");
             base.GetObjectData(info, ctxt);
-            Module1.dvk("cc3DLineFit2DParams", mNorbelorPtr, info, ctxt);
+            global::Module1.dvk("cc3DLineFit2DParams", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
@@ -450,7 +450,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
@@ -483,13 +483,13 @@ namespace Cognex.VisionPro3D
         protected unsafe Cog3DCircleFitterUsing2DPointsResult(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
         {
             cc3DCircleFit2DResult* norbelor;
-            cc3DCircleFit2DResult* memory = (cc3DCircleFit2DResult*)Module1.@new(784uL);
+            cc3DCircleFit2DResult* memory = (cc3DCircleFit2DResult*)global::Module1.@new(784uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
-                    norbelor = Module1.dqq(memory);
+                    norbelor = global::Module1.dqq(memory);
                 }
                 else
                 {
@@ -501,12 +501,12 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 784uL);
+                    global::Module1.delete(memory, 784uL);
                 }
 
             }
             mNorbelorPtr = norbelor;
-            Module1.dvl("cc3DCircleFit2DResult", mNorbelorPtr, info, ctxt);
+            global::Module1.dvl("cc3DCircleFit2DResult", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
@@ -551,7 +551,7 @@ namespace Cognex.VisionPro3D
         {
             if (mIsDisposed) throw new ObjectDisposedException("GetObjectData");
             base.GetObjectData(info, ctxt);
-            Module1.dvm("cc3DCircleFit2DResult", mNorbelorPtr, info, ctxt);
+            global::Module1.dvm("cc3DCircleFit2DResult", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
@@ -568,7 +568,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
@@ -605,14 +605,14 @@ namespace Cognex.VisionPro3D
         protected unsafe Cog3DCircleFitterUsing2DPoints(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
         {
             cc3DCircleFit2DParams* norbelor;
-            cc3DCircleFit2DParams* memory = (cc3DCircleFit2DParams*)Module1.@new(16uL);
+            cc3DCircleFit2DParams* memory = (cc3DCircleFit2DParams*)global::Module1.@new(16uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
                     // New fitters start in LeastSquaresUseSpecifiedRadius mode.
-                    norbelor = Module1.eum(memory, 0.0, cc3DCircleFit2DDefs.FitMode.LeastSquaresUseSpecifiedRadius);
+                    norbelor = global::Module1.eum(memory, 0.0, cc3DCircleFit2DDefs.FitMode.LeastSquaresUseSpecifiedRadius);
                 }
                 else
                 {
@@ -624,25 +624,25 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 16uL);
+                    global::Module1.delete(memory, 16uL);
                 }
 
             }
             mNorbelorPtr = norbelor;
-            Module1.dvn("cc3DCircleFit2DParams", mNorbelorPtr, info, ctxt);
+            global::Module1.dvn("cc3DCircleFit2DParams", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
         public unsafe Cog3DCircleFitterUsing2DPoints()
         {
             cc3DCircleFit2DParams* norbelor;
-            cc3DCircleFit2DParams* memory = (cc3DCircleFit2DParams*)Module1.@new(16uL);
+            cc3DCircleFit2DParams* memory = (cc3DCircleFit2DParams*)global::Module1.@new(16uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
-                    norbelor = Module1.eum(memory, 0.0, cc3DCircleFit2DDefs.FitMode.LeastSquaresUseSpecifiedRadius);
+                    norbelor = global::Module1.eum(memory, 0.0, cc3DCircleFit2DDefs.FitMode.LeastSquaresUseSpecifiedRadius);
                 }
                 else
                 {
@@ -654,7 +654,7 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 16uL);
+                    global::Module1.delete(memory, 16uL);
                 }
 
             }
@@ -677,7 +677,7 @@ namespace Cognex.VisionPro3D
                 var copyOfNorbelorPtr = this.mNorbelorPtr;
                 if (copyOfNorbelorPtr != null)
                 {
-                    Module1.delete(copyOfNorbelorPtr, 16uL);
+                    global::Module1.delete(copyOfNorbelorPtr, 16uL);
                 }
 
                 this.mNorbelorPtr = null;
@@ -714,7 +714,7 @@ namespace Cognex.VisionPro3D
                             throw new ArgumentException("Invalid fit mode.");
                         }
                 }
-                Module1.euo(GetNORBELOR(), value2);
+                global::Module1.euo(GetNORBELOR(), value2);
                 // Keeps this object alive until the native setter has finished with the pointer
                 // returned by GetNORBELOR.
                 System.GC.KeepAlive(this);
@@ -725,7 +725,7 @@ namespace Cognex.VisionPro3D
         {
             if (mIsDisposed) throw new ObjectDisposedException("GetObjectData");
             base.GetObjectData(info, ctxt);
-            Module1.dvo("cc3DCircleFit2DParams", mNorbelorPtr, info, ctxt);
+            global::Module1.dvo("cc3DCircleFit2DParams", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
@@ -742,7 +742,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
@@ -781,13 +781,13 @@ namespace Cognex.VisionPro3D
         protected unsafe Cog3DLensDistortionCorrector(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
         {
             ccImageWarp* norbelor;
-            ccImageWarp* memory = (ccImageWarp*)Module1.@new(400uL);
+            ccImageWarp* memory = (ccImageWarp*)global::Module1.@new(400uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
-                    norbelor = Module1.fkq(memory);
+                    norbelor = global::Module1.fkq(memory);
                 }
                 else
                 {
@@ -799,25 +799,25 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 400uL);
+                    global::Module1.delete(memory, 400uL);
                 }
 
             }
             mNorbelorPtr = norbelor;
-            Module1.dvp("ccImageWarp", mNorbelorPtr, info, ctxt);
+            global::Module1.dvp("ccImageWarp", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
         public unsafe Cog3DLensDistortionCorrector()
         {
             ccImageWarp* norbelor;
-            ccImageWarp* memory = (ccImageWarp*)Module1.@new(400uL);
+            ccImageWarp* memory = (ccImageWarp*)global::Module1.@new(400uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
-                    norbelor = Module1.fkq(memory);
+                    norbelor = global::Module1.fkq(memory);
                 }
                 else
                 {
@@ -829,7 +829,7 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 400uL);
+                    global::Module1.delete(memory, 400uL);
                 }
 
             }
@@ -842,13 +842,13 @@ namespace Cognex.VisionPro3D
         internal unsafe Cog3DLensDistortionCorrector(ccImageWarp* initialNORBELOR)
         {
             ccImageWarp* norbelor;
-            ccImageWarp* memory = (ccImageWarp*)Module1.@new(400uL);
+            ccImageWarp* memory = (ccImageWarp*)global::Module1.@new(400uL);
             bool success = false;
             try
             {
                 if (memory != null)
                 {
-                    norbelor = Module1.fkq(memory, initialNORBELOR);
+                    norbelor = global::Module1.fkq(memory, initialNORBELOR);
                 }
                 else
                 {
@@ -860,7 +860,7 @@ namespace Cognex.VisionPro3D
             {
                 if (!success)
                 {
-                    Module1.delete(memory, 400uL);
+                    global::Module1.delete(memory, 400uL);
                 }
 
             }
@@ -884,8 +884,8 @@ namespace Cognex.VisionPro3D
                 if (unsafeCopyOfNativePtr != null)
                 {
                     var originalValue = unsafeCopyOfNativePtr;
-                    Module1.fkr(originalValue);
-                    Module1.delete(originalValue, 400uL);
+                    global::Module1.fkr(originalValue);
+                    global::Module1.delete(originalValue, 400uL);
                 }
 
                 this.mNorbelorPtr = null;
@@ -932,7 +932,7 @@ namespace Cognex.VisionPro3D
                 {
                     return true;
                 }
-                else if (Cog3DCameraCalibration.RealEqual(a.Raw2DFromPhys3DUsingCorrectedImage, b.Raw2DFromPhys3DUsingCorrectedImage, epsilon) && Module1.fku(a.GetNORBELOR(), b.GetNORBELOR()))
+                else if (Cog3DCameraCalibration.RealEqual(a.Raw2DFromPhys3DUsingCorrectedImage, b.Raw2DFromPhys3DUsingCorrectedImage, epsilon) && global::Module1.fku(a.GetNORBELOR(), b.GetNORBELOR()))
                 {
                     return true;
                 }
@@ -948,7 +948,7 @@ namespace Cognex.VisionPro3D
         {
             if (mIsDisposed) throw new ObjectDisposedException("GetObjectData");
             base.GetObjectData(info, ctxt);
-            Module1.dvq("ccImageWarp", mNorbelorPtr, info, ctxt);
+            global::Module1.dvq("ccImageWarp", mNorbelorPtr, info, ctxt);
             System.GC.KeepAlive(this);
         }
 
@@ -965,7 +965,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
@@ -1027,7 +1027,7 @@ namespace Cognex.VisionPro3D
             }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);

@@ -231,6 +231,61 @@ public struct cc3DShapeProjectParams { }
 [StructLayout(LayoutKind.Sequential, Size = 64)]
 public struct ccGraphicProps { }
 
+/// <summary>The 2D line fitter's result: found flag and residuals (the fitted segment only the engine gives).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 272)]
+public struct cc3DLineFit2DResult
+{
+    public int Found;
+    public double ResidualsRaw2DRms;
+    public double ResidualsRaw2DMax;
+    public double ResidualsPhys3DRms;
+    public double ResidualsPhys3DMax;
+    public double MinDeltaResidualsRaw2DRms;
+    public double MinDeltaResidualsRaw2DMax;
+    public double MinDeltaResidualsPhys3DRms;
+    public double MinDeltaResidualsPhys3DMax;
+}
+
+/// <summary>The 2D line fitter's parameters.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct cc3DLineFit2DParams
+{
+    public double Value;
+}
+
+/// <summary>The 2D circle fitter's definitions.</summary>
+public static class cc3DCircleFit2DDefs
+{
+    /// <summary>How the circle is fitted.</summary>
+    public enum FitMode
+    {
+        LeastSquaresComputeRadius = 0,
+        LeastSquaresUseSpecifiedRadius = 1,
+    }
+}
+
+/// <summary>The 2D circle fitter's result: its residuals (the fitted circle only the engine gives).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 784)]
+public struct cc3DCircleFit2DResult
+{
+    public double ResidualsRaw2DRms;
+    public double ResidualsRaw2DMax;
+    public double ResidualsPhys3DRms;
+    public double ResidualsPhys3DMax;
+}
+
+/// <summary>The 2D circle fitter's parameters: the radius and the fit mode.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+public struct cc3DCircleFit2DParams
+{
+    public double Radius;
+    public cc3DCircleFit2DDefs.FitMode Mode;
+}
+
+/// <summary>An image warp (the lens distortion correction's map; opaque).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 400)]
+public struct ccImageWarp { }
+
 public static unsafe partial class Module1
 {
     /// <summary>The message of every call that needs the 3D engine's computing.</summary>
@@ -429,6 +484,43 @@ public static unsafe partial class Module1
     public static void StoreShapeProjectParams(string name, cc3DShapeProjectParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
     public static void RestoreGraphicProps(string name, ccGraphicProps* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
     public static void StoreGraphicProps(string name, ccGraphicProps* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+
+    // The 2D line and circle fitters and the image warp.
+    public static cc3DLineFit2DResult* dqo(cc3DLineFit2DResult* self) => Construct(self);
+    public static cc3DLineFit2DResult* dqo(cc3DLineFit2DResult* self, cc3DLineFit2DResult* other) => Copy(self, other);
+    public static cc3DCircleFit2DResult* dqq(cc3DCircleFit2DResult* self) => Construct(self);
+    public static cc3DLineFit2DParams* euu(cc3DLineFit2DParams* self, double value)
+    {
+        if (self != null) self->Value = value;
+        return self;
+    }
+    public static cc3DCircleFit2DParams* eum(cc3DCircleFit2DParams* self, double radius, cc3DCircleFit2DDefs.FitMode mode)
+    {
+        if (self != null) { *self = default(cc3DCircleFit2DParams); self->Radius = radius; self->Mode = mode; }
+        return self;
+    }
+    public static void euo(cc3DCircleFit2DParams* self, cc3DCircleFit2DDefs.FitMode mode) { if (self != null) self->Mode = mode; }
+    public static ccImageWarp* fkq(ccImageWarp* self) => Construct(self);
+    public static ccImageWarp* fkq(ccImageWarp* self, ccImageWarp* other) => Copy(self, other);
+    public static void fkr(ccImageWarp* self) { }
+    /// <summary>True when two image warps hold the same bytes.</summary>
+    public static bool fku(ccImageWarp* a, ccImageWarp* b)
+    {
+        if (a == null || b == null) return a == b;
+        byte* x = (byte*)a, y = (byte*)b;
+        for (int i = 0; i < sizeof(ccImageWarp); i++) if (x[i] != y[i]) return false;
+        return true;
+    }
+    public static void dvh(string name, cc3DLineFit2DResult* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void dvi(string name, cc3DLineFit2DResult* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void dvj(string name, cc3DLineFit2DParams* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void dvk(string name, cc3DLineFit2DParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void dvl(string name, cc3DCircleFit2DResult* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void dvm(string name, cc3DCircleFit2DResult* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void dvn(string name, cc3DCircleFit2DParams* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void dvo(string name, cc3DCircleFit2DParams* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
+    public static void dvp(string name, ccImageWarp* self, SerializationInfo info, StreamingContext ctxt) => ReadBytes(name, self, info);
+    public static void dvq(string name, ccImageWarp* self, SerializationInfo info, StreamingContext ctxt) => WriteBytes(name, self, info);
 
     /// <summary>True when two results have the same inlier indices and the same outlier indices.</summary>
     public static bool dqz(List<int> inliersA, List<int> inliersB, List<int> outliersA, List<int> outliersB)
