@@ -101,7 +101,7 @@ namespace Cognex.VisionPro3D {
     public partial class Cog3DCameraCalibration {
         /// <summary>The region of the raw image that the camera was calibrated in.</summary>
         public unsafe Rectangle CalibRoiRaw2D {
-            get { return FromNORBELORPelRect(&GetNORBELOR()->CalibRoiRaw2D); }
+            get { return FromNORBELORPelRect((ccPelRect*)&GetNORBELOR()->CalibRoiRaw2D); }
         }
 
         /// <summary>Maps a physical 3D point into the raw 2D image.</summary>

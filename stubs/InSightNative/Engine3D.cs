@@ -104,7 +104,7 @@ public unsafe struct cc3DCylinderFit2DResult
 /// <summary>The camera calibration: the region of the raw image it was calibrated in (the rest only the engine gives).</summary>
 public struct cc3DCameraCalib
 {
-    public ccPelRect CalibRoiRaw2D;
+    public dg CalibRoiRaw2D;
 }
 
 /// <summary>The camera calibrator's parameters (opaque).</summary>
@@ -163,12 +163,6 @@ public struct dg
     public ccIPair Origin;
     public int Width;
     public int Height;
-}
-
-/// <summary>A pixel rectangle (the same layout as dg).</summary>
-public struct ccPelRect
-{
-    public dg Rect;
 }
 
 /// <summary>A real pair (x, y).</summary>
@@ -441,9 +435,12 @@ public static unsafe partial class Module1
     public static void gxv(cc3DCameraCalibParams* self, NorbelorZBuffer* zs) => throw new InvalidOperationException(No3DEngine);
 
     // Pixel rectangles.
-    public static void eoy(ccPelRect* self, int x, int y, int width, int height)
+    // A pixel rectangle (the library's ccPelRect) has dg's layout; it is taken as void* since that type is internal to
+    // the library.
+    public static void eoy(void* self, int x, int y, int width, int height)
     {
-        self->Rect.Origin.X = x; self->Rect.Origin.Y = y; self->Rect.Width = width; self->Rect.Height = height;
+        dg* rect = (dg*)self;
+        rect->Origin.X = x; rect->Origin.Y = y; rect->Width = width; rect->Height = height;
     }
     public static ccIPair* ezl(dg* self) => &self->Origin;
     public static int* ezb(ccIPair* self) => &self->X;
