@@ -126,7 +126,7 @@ namespace Cognex.VisionPro3D
             TelvirenNative.CompleteCopy();
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);
