@@ -1,7 +1,9 @@
 // Stand-in of the 3D engine's native point-cloud layer that part 196's mesh root and its handle call (the engine is not
 // rebuilt here): the quad-mesh root as an opaque block of the size the wrappers allocate (only its grid size is held
 // here; the points themselves only the engine fills), a shared handle to it with a real reference count, and the
-// functions that allocate, construct, copy, free and serialize those blocks.
+// functions that allocate, construct, copy, free and serialize those blocks; the mesh's accessors read the root's point
+// arrays for real, and a clear "not available here" exception stands wherever the engine would compute (turning a range
+// image into points, meshing points into triangles).
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
@@ -10,10 +12,61 @@ namespace Telviren.PointCloud
 {
     /// <summary>The engine's quad-mesh root: a grid of points (the wrappers allocate 360 bytes for it).</summary>
     [StructLayout(LayoutKind.Sequential, Size = 360)]
-    public struct QuadMeshRoot
+    public unsafe struct QuadMeshRoot
     {
         public int Width;
         public int Height;
+        /// <summary>Width * Height positions, or null.</summary>
+        public Telviren.Math.fm* Positions;
+        /// <summary>Width * Height normals, or null.</summary>
+        public Telviren.Math.fm* Normals;
+        /// <summary>Width * Height validity bytes, or null (then every point is valid).</summary>
+        public byte* Mask;
+    }
+
+    /// <summary>The engine's mesh over a cloud's roots.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 64)]
+    public struct QuadMesh { }
+
+    /// <summary>The engine's walk over a mesh's triangles: the triangle it stands on.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TriangleIterator
+    {
+        public int TriangleIndex;
+        public int RootIndex;
+        public int PointIndex1, PointIndex2, PointIndex3;
+        public Telviren.Math.fm Position1, Position2, Position3;
+    }
+}
+
+namespace Telviren.Math
+{
+    /// <summary>The engine's 3-vector of floats.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct fm
+    {
+        public float X;
+        public float Y;
+        public float Z;
+    }
+}
+
+namespace std
+{
+    /// <summary>A native vector of per-root attribute arrays.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct fo
+    {
+        public Telviren.Math.fm** First;
+        public int Count;
+    }
+
+    /// <summary>A native vector of per-root validity arrays.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct fp
+    {
+        public byte** First;
+        public int Count;
     }
 }
 
@@ -43,9 +96,81 @@ public static unsafe class TelvirenNative
     public static Telviren.PointCloud.QuadMeshRoot* ConstructQuadMeshRoot(Telviren.PointCloud.QuadMeshRoot* memory,
         Telviren.PointCloud.QuadMeshRoot* source)
     {
-        Buffer.MemoryCopy(source, memory, sizeof(Telviren.PointCloud.QuadMeshRoot), sizeof(Telviren.PointCloud.QuadMeshRoot));
+        int n = source->Width * source->Height;
+        *memory = default(Telviren.PointCloud.QuadMeshRoot);
+        memory->Width = source->Width;
+        memory->Height = source->Height;
+        memory->Positions = (Telviren.Math.fm*)CopyBlock(source->Positions, (ulong)n * (ulong)sizeof(Telviren.Math.fm));
+        memory->Normals = (Telviren.Math.fm*)CopyBlock(source->Normals, (ulong)n * (ulong)sizeof(Telviren.Math.fm));
+        memory->Mask = (byte*)CopyBlock(source->Mask, (ulong)n);
         return memory;
     }
+
+    private static void* CopyBlock(void* source, ulong size)
+    {
+        if (source == null)
+            return null;
+        void* copy = Module1.@new(size);
+        Buffer.MemoryCopy(source, copy, size, size);
+        return copy;
+    }
+
+    /// <summary>Frees a root's point arrays and the root.</summary>
+    public static void DestroyQuadMeshRoot(Telviren.PointCloud.QuadMeshRoot* root)
+    {
+        if (root == null)
+            return;
+        Module1.delete(root->Positions);
+        Module1.delete(root->Normals);
+        Module1.delete(root->Mask);
+        Module1.delete(root);
+    }
+
+    /// <summary>A root's array of the named attribute ("position" or "normal").</summary>
+    public static Telviren.Math.fm* GetAttribute3F(Telviren.PointCloud.QuadMeshRoot* root, string name)
+    {
+        if (root == null)
+            return null;
+        if (name == "position")
+            return root->Positions;
+        if (name == "normal")
+            return root->Normals;
+        throw new ArgumentException(name);
+    }
+
+    public static std.fo* NewAttributeVector(int count)
+    {
+        std.fo* v = (std.fo*)Module1.@new((ulong)sizeof(std.fo));
+        v->First = (Telviren.Math.fm**)Module1.@new((ulong)(count * sizeof(IntPtr)));
+        v->Count = count;
+        return v;
+    }
+
+    public static std.fp* NewMaskVector(int count)
+    {
+        std.fp* v = (std.fp*)Module1.@new((ulong)sizeof(std.fp));
+        v->First = (byte**)Module1.@new((ulong)(count * sizeof(IntPtr)));
+        v->Count = count;
+        return v;
+    }
+
+    public static void DeleteVector(std.fo* v) { if (v != null) { Module1.delete(v->First); Module1.delete(v); } }
+
+    public static void DeleteVector(std.fp* v) { if (v != null) { Module1.delete(v->First); Module1.delete(v); } }
+
+    /// <summary>Turns a range image's pixels into a root's points: the engine's work.</summary>
+    public static Telviren.PointCloud.QuadMeshRoot* QuadMeshRootFromRangeImage() =>
+        throw new NotSupportedException(Module1.No3DEngine);
+
+    /// <summary>Reads a point cloud that the engine's COM side hands over: the engine's work.</summary>
+    public static void PointCloudFromCom(IntPtr comData) => throw new NotSupportedException(Module1.No3DEngine);
+
+    /// <summary>Meshes the roots' points into triangles and starts a walk over them: the engine's work.</summary>
+    public static Telviren.PointCloud.TriangleIterator* BeginTriangles() => throw new NotSupportedException(Module1.No3DEngine);
+
+    /// <summary>Steps a triangle walk: the engine's work.</summary>
+    public static bool NextTriangle(Telviren.PointCloud.TriangleIterator* iterator) =>
+        throw new NotSupportedException(Module1.No3DEngine);
 
     /// <summary>The root that a handle shares.</summary>
     public static Telviren.PointCloud.QuadMeshRoot* ToQuadMeshRoot(NativeObject* handle) => Module1.cii(handle);
@@ -113,7 +238,7 @@ public static unsafe partial class Module1
             return;
         if (--(*self->RefCount) == 0)
         {
-            delete(self->Root);
+            TelvirenNative.DestroyQuadMeshRoot(self->Root);
             delete(self->RefCount);
         }
         self->Root = null;

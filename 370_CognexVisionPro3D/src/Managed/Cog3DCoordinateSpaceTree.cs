@@ -60,6 +60,25 @@ namespace Cognex.VisionPro3D
 			return full;
 		}
 
+		/// <summary>
+		/// Full name of nameToResolve looked up from startingSpaceName (the root when empty): "." is the starting space,
+		/// a space under the starting space comes before one found from the root; the spaces below the root ("#", "#1":
+		/// a point cloud's roots, a range image's pixels) are not in the tree and come back as given.
+		/// </summary>
+		public string ResolvePartialName(string startingSpaceName, string nameToResolve)
+		{
+			if (nameToResolve == null) throw new ArgumentNullException("nameToResolve");
+			if (nameToResolve.StartsWith("#", StringComparison.Ordinal)) return nameToResolve;
+			string start = string.IsNullOrEmpty(startingSpaceName) ? Root : ResolvePartialName(startingSpaceName);
+			if (nameToResolve == ".") return start;
+			if (start != Root && !nameToResolve.StartsWith(Root, StringComparison.Ordinal))
+			{
+				string under = start + "\\" + nameToResolve.TrimStart('.').TrimStart('\\');
+				if (mSpaces.ContainsKey(under)) return under;
+			}
+			return ResolvePartialName(nameToResolve);
+		}
+
 		/// <summary>Adds newSpaceName under parentSpaceName; transform maps the new space's points into the parent.</summary>
 		public void AddSpace(string parentSpaceName, string newSpaceName, ICog3DTransform transform, CogAddSpaceConstants addConstant)
 		{

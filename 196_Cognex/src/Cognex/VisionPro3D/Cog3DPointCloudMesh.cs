@@ -637,7 +637,7 @@ namespace Cognex.VisionPro3D
       }
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
       Dispose(true);
       // The finalizer is suppressed once managed cleanup has run, so Dispose(false) does not run
