@@ -6,7 +6,6 @@ using System.Threading;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Functions;
 using Cognex.Designer.Imaging;
-using Cognex.Designer.Imaging.Internal;
 using Cognex.Designer.Scripting;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.VisionPro.Properties;
@@ -16,6 +15,7 @@ using Cognex.VisionPro3D;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.VisionPro;
+using Resources = Cognex.Designer.VisionPro.Properties.Resources;
 
 [TypeName("A5000Camera")]
 [Parameter(typeof(Resources), 3f, "AcquisitionMode", "AcquisitionMode", typeof(A5000AcquistionMode), A5000AcquistionMode.PointCloud)]
@@ -330,7 +330,7 @@ public partial class A5000Camera : VisionProCamera
 			UpdatePointCloud(data);
 			break;
 		case A5000AcquistionMode.RangeImage:
-			yOBv1YWNE(data);
+			UpdateRangeImage(data);
 			break;
 		case A5000AcquistionMode.GreyImageSecondary:
 			UpdateGreyImageSecondary(data);

@@ -30,6 +30,9 @@ namespace Cognex.Designer.Core.Internal
         /// <summary>Starts the background reset of the register (part 200's register does it; part 223's session timer calls it).</summary>
         void ResetComponent(int index);
 
+        /// <summary>Finds the handle of the component named <paramref name="name"/>; on a miss <paramref name="handle"/> keeps its value.</summary>
+        bool TryGetHandle(string name, ref Handle handle);
+
         void ChangeComponentName(Handle handle, string newShortName);
 
         void ChangeComponentName(IApplicationComponent component, string newName);

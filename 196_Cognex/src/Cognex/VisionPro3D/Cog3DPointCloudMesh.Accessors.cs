@@ -18,6 +18,16 @@ namespace Cognex.VisionPro3D
       TelvirenNative.PointCloudFromCom(arg);
     }
 
+    /// <summary>The mesh's root when it has exactly one, else null.</summary>
+    public Cog3DPointCloudMeshRoot Root
+    {
+      get
+      {
+        DisposedCk();
+        return (mRoots.Count == 1) ? mRoots[0] : null;
+      }
+    }
+
     public partial class Accessor3F
     {
       /// <summary>Walks the named attribute ("position" or "normal") of every point of every root of cloud.</summary>

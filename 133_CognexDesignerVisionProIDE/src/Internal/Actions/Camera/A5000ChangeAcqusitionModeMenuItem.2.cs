@@ -17,6 +17,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Camera
 {
 	using Resources = Cognex.Designer.VisionPro.IDE.Properties.Resources; // the namespace Cognex.Designer.Resources would hide it
+	using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry; // the ContextMenu one has no mode provider
 	[Shared]
 	[ExportContextMenuEntry(typeof (Resources), "AcquisitionMode", null, OrderSet = 1.0, CategorySet = "0Settings")]
 	internal class A5000ChangeAcqusitionModeMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
@@ -101,7 +102,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Camera
 					Handle source = null;
 					// References whose name has no handle, or whose component is not an A5000
 					// camera, are skipped silently.
-					if (register.TryGetHandle(item, out source) && source.GetComponent() is A5000Camera camera)
+					if (register.TryGetHandle(item, ref source) && source.GetComponent() is A5000Camera camera)
 					{
 						list.Add(camera);
 					}

@@ -67,6 +67,17 @@ namespace Cognex.Designer.Imaging
         }
 
         /// <summary>
+        /// Sets every output's value to null (a failed acquisition leaves no stale results).
+        /// </summary>
+        public void ResetAllValues()
+        {
+            foreach (var pair in _outputsDictionary)
+            {
+                pair.Value.UpdateManaged(null);
+            }
+        }
+
+        /// <summary>
         ///  Registers all AssemblyInfo with ImageDevice
         /// </summary>
         public void RegisterAll()

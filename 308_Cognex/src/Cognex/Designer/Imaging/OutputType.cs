@@ -17,6 +17,8 @@ public enum OutputType
     SupportsSink = 64,
     // What 278's example camera asks of its timestamp output; no file gives its value.
     Available = 128,
+    // What 214's 3D camera asks of its timestamp and ticket outputs; no file gives its value.
+    ReadOnly = 256,
     /// <summary>
     /// Sets all 16 low bits, so it includes Tag and Pin.
     /// </summary>
