@@ -248,3 +248,25 @@ public static unsafe partial class Module1
     /// <summary>The root a handle shares.</summary>
     public static Telviren.PointCloud.QuadMeshRoot* cii(NativeObject* self) => self == null ? null : self->Root;
 }
+
+/// <summary>
+/// The engine's bit-packed vector of booleans (one bit a value) that part 196's CogInternalBoolList wraps; it is here
+/// beside the point-cloud layer because it is the same engine's native layer.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct cstd_vectorb
+{
+    /// <summary>The bits, 32 a word, value i at bit (i % 32) of word i / 32.</summary>
+    public uint* Words;
+    public int Count;
+
+    public bool Get(int index) => (Words[index >> 5] & (1u << (index & 31))) != 0;
+
+    public void Set(int index, bool value)
+    {
+        if (value)
+            Words[index >> 5] |= 1u << (index & 31);
+        else
+            Words[index >> 5] &= ~(1u << (index & 31));
+    }
+}
