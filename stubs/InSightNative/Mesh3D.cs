@@ -178,21 +178,58 @@ public static unsafe class TelvirenNative
     /// <summary>Ends a copy (the engine's copy hook; nothing to finish here).</summary>
     public static void CompleteCopy() { }
 
-    /// <summary>Writes the root's block under the given name.</summary>
+    /// <summary>
+    /// Writes the root under the given name: its width and height, then each of its position, normal and validity arrays
+    /// (a flag byte, then the array's bytes when it is there).
+    /// </summary>
     public static void SerializeQuadMeshRoot(string name, Telviren.PointCloud.QuadMeshRoot* root, SerializationInfo info,
         StreamingContext context)
     {
-        byte[] bytes = new byte[sizeof(Telviren.PointCloud.QuadMeshRoot)];
-        Marshal.Copy((IntPtr)root, bytes, 0, bytes.Length);
-        info.AddValue(name, bytes);
+        int n = root->Width * root->Height;
+        int v = n * sizeof(Telviren.Math.fm);
+        var bytes = new System.IO.MemoryStream();
+        var w = new System.IO.BinaryWriter(bytes);
+        w.Write(root->Width);
+        w.Write(root->Height);
+        WriteArray(w, root->Positions, v);
+        WriteArray(w, root->Normals, v);
+        WriteArray(w, root->Mask, n);
+        w.Flush();
+        info.AddValue(name, bytes.ToArray());
     }
 
-    /// <summary>Reads the root's block written under the given name.</summary>
+    private static void WriteArray(System.IO.BinaryWriter w, void* data, int size)
+    {
+        w.Write(data != null);
+        if (data == null)
+            return;
+        byte[] b = new byte[size];
+        Marshal.Copy((IntPtr)data, b, 0, size);
+        w.Write(b);
+    }
+
+    /// <summary>Reads a root written by SerializeQuadMeshRoot under the given name into an empty root.</summary>
     public static void DeserializeQuadMeshRoot(string name, Telviren.PointCloud.QuadMeshRoot* root, SerializationInfo info,
         StreamingContext context)
     {
-        byte[] bytes = (byte[])info.GetValue(name, typeof(byte[]));
-        Marshal.Copy(bytes, 0, (IntPtr)root, Math.Min(bytes.Length, sizeof(Telviren.PointCloud.QuadMeshRoot)));
+        var r = new System.IO.BinaryReader(new System.IO.MemoryStream((byte[])info.GetValue(name, typeof(byte[]))));
+        root->Width = r.ReadInt32();
+        root->Height = r.ReadInt32();
+        int n = root->Width * root->Height;
+        int v = n * sizeof(Telviren.Math.fm);
+        root->Positions = (Telviren.Math.fm*)ReadArray(r, v);
+        root->Normals = (Telviren.Math.fm*)ReadArray(r, v);
+        root->Mask = (byte*)ReadArray(r, n);
+    }
+
+    private static void* ReadArray(System.IO.BinaryReader r, int size)
+    {
+        if (!r.ReadBoolean())
+            return null;
+        byte[] b = r.ReadBytes(size);
+        void* data = Module1.@new((ulong)size);
+        Marshal.Copy(b, 0, (IntPtr)data, b.Length);
+        return data;
     }
 }
 
