@@ -618,10 +618,67 @@ public partial class CogLinescanDistortionCorrection : CogSerializableChangedEve
    /// <summary>
    /// The finalizer is suppressed because everything is already released.
    /// </summary>
-   public sealed override void Dispose()
+   public void Dispose()
    {
       Dispose(true);
       GC.SuppressFinalize(this);
+   }
+
+   // The native correction's side: construct, trained state, untrain, train and run. The training engine does the
+   // work; where it is not present its calls say so.
+   [NonSerialized()]
+   private bool mTrained;
+
+   // CvtCorrectionConstruct
+   unsafe private void CvtCorrectionConstruct()
+   {
+      if (mCvtCorrection == null)
+         mCvtCorrection = (clnsd_lineScanDistortionCorrection*)global::Module1.@new(200ul);
+   }
+
+   // Trained
+   public bool Trained
+   {
+      get
+      {
+         if (mIsDisposed) throw new ObjectDisposedException("Trained");
+         return mTrained;
+      }
+   }
+
+   // Untrain: the flags of what changed, none when it was not trained.
+   private long Untrain()
+   {
+      if (!mTrained) return 0;
+      mTrained = false;
+      return SfTrained;
+   }
+
+   // TrainFromImage
+   unsafe private long TrainFromImage()
+   {
+      if (mTrainImage == null) throw new ArgumentNullException("TrainImage");
+      global::Module1.clnsd_lineScanDistortionCorrection_trainFromImage(mCvtCorrection, mTrainImage, mTrainRegion, mTrainXSpanOrigin, mTrainXSpanSize);
+      mTrained = true;
+      return SfTrained;
+   }
+
+   // TrainFromPositions
+   unsafe private long TrainFromPositions()
+   {
+      ValidateTrainPositions();
+      global::Module1.clnsd_lineScanDistortionCorrection_trainFromPositions(mCvtCorrection, mTrainPositions.ToArray(), mTrainXSpanOrigin, mTrainXSpanSize);
+      mTrained = true;
+      return SfTrained;
+   }
+
+   // Execute
+   [CogFilterThreshold(CogFilterThresholdConstants.ManagedGenerator )]
+   unsafe public ICogImage Execute(ICogImage InputImage, ICogRegion Region)
+   {
+      if (mIsDisposed) throw new ObjectDisposedException("Execute");
+      if (InputImage == null) throw new ArgumentNullException("InputImage");
+      return (ICogImage)global::Module1.clnsd_lineScanDistortionCorrection_execute(mCvtCorrection, InputImage, Region);
    }
 }
 }

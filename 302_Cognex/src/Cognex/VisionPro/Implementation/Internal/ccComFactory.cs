@@ -7,9 +7,15 @@ namespace Cognex.VisionPro.Implementation.Internal
 		/// <summary>
 		/// Native class factory pointer, released through cii on every Dispose path.
 		/// </summary>
-		private unsafe global::IClassFactory *_ClassFactory;
+		private unsafe void *_ClassFactory; // the native IClassFactory, a type that no built file declares
 
 		private unsafe global::_GUID *_ComIID;
+
+		private unsafe void cii()
+		{
+			if (_ClassFactory != null) { global::Module1.ReleaseClassFactory(_ClassFactory); _ClassFactory = null; }
+			if (_ComIID != null) { global::Module1.delete(_ComIID); _ComIID = null; }
+		}
 
 		private void cih()
 		{
