@@ -693,7 +693,7 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
                     bool OutputImageLastRunEnabled    =  (0 != (lastRunRecordEnable & (int)CogLinescanDistortionCorrectionLastRunRecordConstants.OutputImage));
                     // Either input diagnostic flag enables the input subrecord. The copy and
                     // by-reference modes differ only in how the image was cached.
-                    bool InputImageLastRunDiagEnabled_ = (0 != (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.InputImage))
+                    bool InputImageLastRunDiagEnabled_ = (0 != (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.InputImageDeepCopy))
                         || (0 != (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.InputImageByReference));
 					bool haveInputImage_LastRun = mInputImage_LastRun != null;
 					bool InputRegionLastRunDiagEnabled_ = (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.Region) != 0;
@@ -702,7 +702,7 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
 					bool haveTrainXSpan_LastRun = mTrainXSpan_LastRun != null;
 					bool TrainPositionsLastRunDiagEnabled_ = (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainPositions) != 0;
 					bool haveTrainPositions_LastRun = mTrainPositions_LastRun != null;
-					bool TrainImageLastRunDiagEnabled_ = (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainImage) != 0;
+					bool TrainImageLastRunDiagEnabled_ = (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainImageDeepCopy) != 0;
 					bool haveTrainImage_LastRun = mTrainImage_LastRun != null;
 					bool TrainRegionLastRunDiagEnabled_ = (lastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainRegion) != 0;
 					bool haveTrainRegion_LastRun = mTrainRegion_LastRun != null;
@@ -894,7 +894,7 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
 
                         CogPointMarker pointMarker = new CogPointMarker();
                         // One marker of size 25 per train position, all at half the image height.
-                        pointMarker.SetCenterRotationSize(xPos, yPos, 0, 25);
+                        pointMarker.X = xPos; pointMarker.Y = yPos; pointMarker.Rotation = 0; pointMarker.SizeInScreenPixels = 25;
 
                         CogCompositeShape cogCompositeShape = new CogCompositeShape();
                         // ID and tip text carry the position index. For example, three positions
@@ -940,10 +940,10 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
                     int localLastRunRecordDiagEnable = LastRunRecordDiagEnable_;
                     // Snapshot the flags once, so every decision below uses the same settings even
                     // if they change during the run.
-                    bool inputImageRecordDiagEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.InputImage);
+                    bool inputImageRecordDiagEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.InputImageDeepCopy);
                     bool inputImageByReferenceRecordDiagEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.InputImageByReference);
                     bool regionRecordDiagEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.Region);
-                    bool trainImageRecordEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainImage);
+                    bool trainImageRecordEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainImageDeepCopy);
                     bool trainRegionRecordEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainRegion);
                     bool trainXSpanRecordEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainXSpan);
                     bool trainPositionsRecordEnabled = 0 != (localLastRunRecordDiagEnable & (int)CogLinescanDistortionCorrectionLastRunRecordDiagConstants.TrainPositions);
@@ -955,7 +955,7 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
                     {
                         // The train image is cached only while the operator is set to
                         // PerformTraining and actually holds a train image.
-                        if ((localOperator_.TrainMode == CogLinescanDistortionCorrectionTrainModeConstants.PerformTraining) 
+                        if ((localOperator_.TrainMode == CogLinescanDistortionCorrectionTrainModeConstants.Image) 
                             && (mOperator.TrainImage != null))
                         {
                             mTrainImage_LastRun = mOperator.TrainImage.CopyBase(CogImageCopyModeConstants.CopyPixels);
