@@ -26,36 +26,9 @@ namespace Tests.ApplicationWizard
             return folder;
         }
 
-        // A template as the generator reads one: its description naming the plugin, a strings file, and a C# solution
-        // whose form holds the wizard's markers.
-        static string WriteTemplate(string folder)
-        {
-            string template = Path.Combine(folder, "template");
-            string project = Path.Combine(template, "C#", "VisionApplication");
-            Directory.CreateDirectory(project);
-            Directory.CreateDirectory(Path.Combine(template, "C#", "VisionControl"));
-            Directory.CreateDirectory(Path.Combine(template, "strings"));
-            File.WriteAllText(Path.Combine(template, "template-description.txt"),
-                "TemplateName = Test\nTemplateVersion = 1\nTemplateDescription = A form with the job tabs\n" +
-                "TemplateAssembly = " + typeof(ControlTemplatePlugin).FullName + ", Library\n");
-            File.WriteAllText(Path.Combine(template, "strings", "strings-Test.txt"), "# strings\nRunButton = Run\n");
-            File.WriteAllText(Path.Combine(template, "C#", "VisionApplication.sln"),
-                "Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"VisionApplication\", \"VisionApplication/VisionApplication.csproj\", \"{6A1C2B3D-0000-0000-0000-000000000001}\"\nEndProject\n");
-            File.WriteAllText(Path.Combine(project, "VisionApplication.csproj"),
-                "<Project>\n  <PropertyGroup>\n    <OutputType>WinExe</OutputType>\n    <ProjectGuid>{6A1C2B3D-0000-0000-0000-000000000001}</ProjectGuid>\n" +
-                "    <AssemblyName>VisionApplication</AssemblyName>\n    <RootNamespace>VisionApplication</RootNamespace>\n    <OutputPath>bin/Release/</OutputPath>\n  </PropertyGroup>\n" +
-                "  <ItemGroup>\n    <Reference Include=\"System\" />\n    <Reference Include=\"System.Drawing\" />\n    <Reference Include=\"System.Windows.Forms\" />\n    <Compile Include=\"Form1.cs\" />\n  </ItemGroup>\n</Project>\n");
-            File.WriteAllText(Path.Combine(project, "Form1.cs"),
-                "using System;\nusing System.Windows.Forms;\n\nnamespace VisionApplication\n{\n  public class Form1 : Form\n  {\n" +
-                "    // cognex.wizard.globals.begin\n    // cognex.wizard.globals.end\n" +
-                "    // cognex.wizard.controldeclarations.begin\n    // cognex.wizard.controldeclarations.end\n" +
-                "    private TabControl tabControl_JobTabs;\n\n    public Form1()\n    {\n      InitializeComponent();\n      this.Text = mApplicationName;\n" +
-                "      this.Tag = new object[] { mVppFilename, mUsePasswords, mQuickBuildAccess, mDefaultAdministratorPassword, mDefaultSupervisorPassword, mGenerationDateTime, mGeneratedByVersion };\n    }\n\n" +
-                "    // cognex.wizard.initializecomponent\n    private void InitializeComponent()\n    {\n" +
-                "      this.tabControl_JobTabs = new TabControl();\n      this.SuspendLayout();\n      this.Controls.Add(this.tabControl_JobTabs);\n      this.ResumeLayout(false);\n    }\n\n" +
-                "    [STAThread]\n    static void Main()\n    {\n      Application.Run(new Form1());\n    }\n  }\n}\n");
-            return template;
-        }
+        // The build copies the shipped template beside the exe and the tests, so their folder is the library root whose
+        // templates/ApplicationWizard/Current a configuration without its own template folder uses.
+        static readonly string Root = AppDomain.CurrentDomain.BaseDirectory;
 
         [Fact]
         public void UsageNamesTheExeAndItsOptions()
@@ -79,14 +52,17 @@ namespace Tests.ApplicationWizard
             Assert.True(output.IndexOf("Missing Generate.") < output.IndexOf("Usage:"));
         }
 
-        // A configuration saved as the wizard saves it: a tab of job 0 showing one result in a text box.
-        static string SaveConfiguration(string folder)
+        // A configuration saved as the wizard saves it: a tab of job 0 showing one result in a text box; without a template
+        // folder it uses the shipped one.
+        static string SaveConfiguration(string folder, string templateDirectory = null)
         {
             var info = new CogDesignerApplicationInfo();
             info.VppFilename = Path.Combine(folder, "Inspection.vpp");
             info.ApplicationName = "Bottle Check";
-            info.ApplicationTemplateDirectory = WriteTemplate(folder);
-            info.SelectedSourceLanguage = CogSourceLanguage.VB;
+            if (templateDirectory != null)
+            {
+                info.ApplicationTemplateDirectory = templateDirectory;
+            }
             var count = new CogDesignerGUIJobItem { Caption = "Part count", ControlType = CogDesignerGUIItemType.TextBox, JobIndex = 0, JobPath = "Count" };
             info.Tabs = new[] { new CogDesignerGUITab { Caption = "Results", JobIndex = 0, Items = new CogDesignerGUIItem[] { count } } };
             string config = Path.Combine(folder, "app.cfg");
@@ -102,7 +78,7 @@ namespace Tests.ApplicationWizard
             string output = Path.Combine(folder, "out");
 
             // The command line's language and folder replace those of the file.
-            var (code, printed) = Run("\"" + config + "\" /generate /source csharp /output \"" + output + "\"", ("VPRO_ROOT", folder));
+            var (code, printed) = Run("\"" + config + "\" /generate /source csharp /output \"" + output + "\"", ("VPRO_ROOT", Root));
 
             Assert.True(code == 0, printed);
             Assert.Contains("<AssemblyName>BottleCheck</AssemblyName>", File.ReadAllText(Path.Combine(output, "VisionApplication", "VisionApplication.csproj")));
@@ -118,7 +94,7 @@ namespace Tests.ApplicationWizard
         public void WithoutTheLibraryRootTheBuildFailsWithCode2()
         {
             string folder = NewFolder();
-            string config = SaveConfiguration(folder);
+            string config = SaveConfiguration(folder, Path.Combine(Root, "templates", "ApplicationWizard", "Current"));
             string output = Path.Combine(folder, "out");
 
             var (code, printed) = Run("\"" + config + "\" /generate /source csharp /output \"" + output + "\"");
