@@ -39,10 +39,17 @@ namespace Pylon.Setup.Redistributable.BA
 
         public override string Subtitle => Resources.LicensePageSubtitle;
 
+        /// <summary>
+        /// Raised with PropertyChanged: Mono's data bindings follow a property's Changed event only, and the page
+        /// window binds Next's Enabled to IsNextButtonEnabled.
+        /// </summary>
+        public event EventHandler IsNextButtonEnabledChanged;
+
         private void OnAcceptCheckedChanged(object sender, EventArgs e)
         {
             this.IsNextButtonEnabled = this.acceptCheckBox.Checked;
             this.OnPropertyChanged(nameof(this.IsNextButtonEnabled));
+            this.IsNextButtonEnabledChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }
