@@ -1,7 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Cognex.Platform;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests.PcRuntime
@@ -82,6 +85,47 @@ namespace Tests.PcRuntime
                 }
             });
             Assert.Equal("ERROR", answer);
+        }
+
+        // The web services' template config.json shipped beside the exe goes into the runtime's data folder first, as the
+        // README says. Enabling starts the software controller (the InSightOverlordService stand-in) from its own
+        // configuration, whose controller ports the port registry then answers; disabling stops it.
+        [Fact]
+        public async Task EnableRunsTheSoftwareControllerWithItsPortsAndDisableStopsIt()
+        {
+            string file = Path.Combine(PlatformConfiguration.DataFolderPath, "configs", "config.json");
+            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs", "config.json"), file, true);
+            InSightControllerState enabled = null, disabled = null;
+            string[] configured = null, registered = null;
+            try
+            {
+                await RunRuntime(async () =>
+                {
+                    using (var client = await ConnectControllerChannel())
+                    {
+                        string Data(string answer) => (string)JObject.Parse(answer)["Data"];
+                        configured = JObject.Parse(Data(await NamedPipe.SendToControllerService(client, "getOverlordConfig")))["portRegistry"]
+                            .Cast<JProperty>().Select(p => p.Name.Replace("controller.", "") + "=" + p.Value).ToArray();
+                        enabled = await NamedPipe.SetControllerState(client, true);
+                        registered = JArray.Parse(Data(await NamedPipe.SendToControllerService(client, "getPorts")))
+                            .Select(p => p["Id"] + "=" + p["Port"]).ToArray();
+                        disabled = await NamedPipe.SetControllerState(client, false);
+                    }
+                });
+            }
+            finally
+            {
+                if (saved == null) File.Delete(file); else File.WriteAllText(file, saved);
+            }
+            Assert.True(enabled.Enabled);
+            Assert.True(enabled.IsRunning);
+            Assert.All(enabled.ProcessStatuses, p => Assert.Equal("RUNNING", p.State));
+            Assert.NotEmpty(configured);
+            Assert.Equal(configured, registered);
+            Assert.False(disabled.Enabled);
+            Assert.False(disabled.IsRunning);
         }
     }
 }
