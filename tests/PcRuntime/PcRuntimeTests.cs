@@ -88,8 +88,9 @@ namespace Tests.PcRuntime
         }
 
         // The web services' template config.json shipped beside the exe goes into the runtime's data folder first, as the
-        // README says. Enabling starts the software controller (the InSightOverlordService stand-in) from its own
-        // configuration, whose controller ports the port registry then answers; disabling stops it.
+        // README says. As part 070's platform does, the client gets the controller's configuration and puts it back before
+        // enabling, which starts the software controller (the InSightOverlordService stand-in) with it; the port registry
+        // then answers its controller ports, and disabling stops it.
         [Fact]
         public async Task EnableRunsTheSoftwareControllerWithItsPortsAndDisableStopsIt()
         {
@@ -106,8 +107,10 @@ namespace Tests.PcRuntime
                     using (var client = await ConnectControllerChannel())
                     {
                         string Data(string answer) => (string)JObject.Parse(answer)["Data"];
-                        configured = JObject.Parse(Data(await NamedPipe.SendToControllerService(client, "getOverlordConfig")))["portRegistry"]
+                        string config = Data(await NamedPipe.SendToControllerService(client, "getOverlordConfig"));
+                        configured = JObject.Parse(config)["portRegistry"]
                             .Cast<JProperty>().Select(p => p.Name.Replace("controller.", "") + "=" + p.Value).ToArray();
+                        await NamedPipe.SendToControllerService(client, "putOverlordConfig", config);
                         enabled = await NamedPipe.SetControllerState(client, true);
                         registered = JArray.Parse(Data(await NamedPipe.SendToControllerService(client, "getPorts")))
                             .Select(p => p["Id"] + "=" + p["Port"]).ToArray();

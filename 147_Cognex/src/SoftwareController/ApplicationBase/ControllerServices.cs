@@ -121,9 +121,8 @@ namespace Cognex.SoftwareController.ApplicationBase
             {
                 if (control.EnableController && !_state.Enabled)
                 {
-                    // Without a configuration put first (putOverlordConfig), the controller starts from its own.
                     _state.Enabled = ServiceApi.Start(PlatformConfiguration.DataFolderPath, control.IpAddress, control.ApiVersion,
-                        control.EmulationSettings, _overlordConfig ?? ServiceApi.GetOverlordConfig(), control.Capablities);
+                        control.EmulationSettings, _overlordConfig, control.Capablities);
                     if (_state.Enabled)
                     {
                         _state.StartTime = DateTime.Now;
