@@ -11,7 +11,8 @@
 //    (JobInfo, the cells of its sheet, UpdateComplete), its state (Status) and the acknowledgement (ConnectAck); Online
 //    sets the state that GetProcStatus then reports; the display's view (SetCurrentView, SwitchCurrentView) is taken;
 //  - resource requests (Telvaren messages in MessageFrameGP frames, answered in MessageFramePG frames, read and written
-//    with the library's own serializer): a small tree of values, subscriptions to its events.
+//    with the library's own serializer): a small tree of values, subscriptions to its events;
+//  - the file list (File, answered with FileList): the files of its store (-d) of the type asked for.
 // The camera's state is small: the user "admin" (password -p), one job (-j NAME, none by default) whose sheet holds
 // the cells given with -c (A0=text: string cells), offline until a client sets it online or its job starts online
 // (--online); nothing runs either way.
@@ -20,6 +21,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -239,6 +241,13 @@ static partial class Program
             answer.Add(Message(252, w => { w.Write((short)(2 | 128)); w.Write(ResourceResponse(frames.ToArray())); }));
           break;
         }
+      case 10:     // File: flags, user and password (32 bytes each), the type of file ("*" all, else an extension), the host
+        {
+          body.ReadInt16(); body.ReadBytes(64);
+          string kind = Text(body.ReadBytes(16), 0, 16);
+          answer.Add(Message(112, w => FileListBody(w, kind)));
+          break;
+        }
       case 96:     // JobServerPathReq: the job server's URL; none is set
         answer.Add(Message(257, w => w.Write((byte)0)));
         break;
@@ -375,6 +384,25 @@ static partial class Program
   {
     w.Write((short)0);
     w.Write(0);
+  }
+
+  /// <summary>The store's files of the type asked for (FileList: format, drive of 8 bytes, path of 256, then each file: the
+  /// length of its name, the name, its size, attributes (1: a file) and 2 reserved bytes).</summary>
+  static void FileListBody(BinaryWriter w, string kind)
+  {
+    w.Write((short)0);
+    Fixed(w, "", 8);
+    Fixed(w, "", 256);
+    foreach (FileInfo file in new DirectoryInfo(sFolder).GetFiles().OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase))
+      if (kind == "*" || file.Name.EndsWith("." + kind, StringComparison.OrdinalIgnoreCase))
+      {
+        byte[] name = sIspText.GetBytes(file.Name + "\0");
+        w.Write(name.Length);
+        w.Write(name);
+        w.Write((int)file.Length);
+        w.Write((short)1);
+        w.Write((short)0);
+      }
   }
 
   /// <summary>Online or offline (as the last Online request set it; the job never runs), no I/O.</summary>

@@ -17,7 +17,8 @@ namespace Tests.WaferID
         public class Started
         {
             public string Title, Screen, UICulture;
-            public bool PromptToSave;
+            public bool PromptToSave, DisconnectEnabled;
+            public string[] StartupJobs;
         }
 
         public class Start : MarshalByRefObject
@@ -70,6 +71,9 @@ namespace Tests.WaferID
                         started.Screen = screen?.GetType().Name;
                         started.UICulture = Thread.CurrentThread.CurrentUICulture.Name;
                         started.PromptToSave = screen != null && (bool)screen.GetType().GetProperty("GUIOnlinePromptToSave").GetValue(screen);
+                        Control gui = Find(form, "TelvarenWaferGUI");
+                        started.DisconnectEnabled = ((Button)gui.GetType().GetProperty("DisconnectButton").GetValue(gui)).Enabled;
+                        started.StartupJobs = ((ComboBox)gui.GetType().GetProperty("StartupJobComboBox").GetValue(gui)).Items.Cast<object>().Select(o => o.ToString()).ToArray();
                     }));
                 }
                 finally
@@ -139,6 +143,7 @@ namespace Tests.WaferID
             // A wafer reader's model holds "17"; the camera stand-in asks for the password given.
             string store = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.Directory.CreateDirectory(store);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(store, "wafer43.job"), "");
             var host = ProgramRunner.Start("InSightHost", "-a 127.0.0.43 -n wafer43 -m 1721 -p secret -d " + store);
             try
             {
@@ -146,6 +151,10 @@ namespace Tests.WaferID
                 Started started = Run("127.0.0.43 admin secret");
                 Assert.Equal("TelvarenWaferIDScreen", started.Screen);
                 Assert.EndsWith(" - wafer43", started.Title);
+                // The camera answers the editor's file list, so the connected screen is filled: the start-up job list holds
+                // the job in the camera's store, and Disconnect is on.
+                Assert.Equal(new[] { "wafer43.job" }, started.StartupJobs);
+                Assert.True(started.DisconnectEnabled);
             }
             finally
             {
