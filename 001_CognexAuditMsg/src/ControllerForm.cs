@@ -287,7 +287,7 @@ namespace Cognex.AuditMsg
                 _servers.Add(server);
 
                 // Attach a dumper to the server to handlethe dumping of messages to file.
-                if (port.file.Length > 0)
+                if (port.enabled && port.file.Length > 0)
                 {
                     port.dumper = new DumpMsgToFile(new FileInfo(port.file));
                 }
