@@ -202,6 +202,11 @@ namespace Cognex.AuditMsg
             catch (Exception)
             {
                 _started = false;
+                if (_serverSocket != null)
+                {
+                    _serverSocket.Close();
+                    _serverSocket = null;
+                }
                 throw;
             }
 
@@ -222,6 +227,7 @@ namespace Cognex.AuditMsg
                     _serverSocket = null;
 
                     // Close all the client connections.
+                    lock (_connections)
                     if (_connections.Count > 0)
                     {
                         foreach (ConnectionInfo ci in _connections)
@@ -332,6 +338,17 @@ namespace Cognex.AuditMsg
             catch (Exception e)
             {
                 Utilities.LogCriticalException("AcceptCallback", e);
+                try
+                {
+                    if (_started && _serverSocket != null)
+                    {
+                        _serverSocket.BeginAccept(new AsyncCallback(AcceptCallback), _serverSocket);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utilities.LogCriticalException("AcceptCallback", ex);
+                }
                 CloseConnection(ci, true);
 
             }
@@ -367,13 +384,14 @@ namespace Cognex.AuditMsg
                         if (endIndex > 0)
                         {
                             endIndex = endIndex + 15;
+                            int endByteIndex = System.Text.Encoding.UTF8.GetByteCount(temp.Substring(0, endIndex));
 
                             //nuke the bytes up to and including the close tag.
-                            for (int i = endIndex; i < connection.Index; i++)
+                            for (int i = endByteIndex; i < connection.Index; i++)
                             {
-                                connection.Buffer[i - endIndex] = connection.Buffer[i];
+                                connection.Buffer[i - endByteIndex] = connection.Buffer[i];
                             }
-                            connection.Index = connection.Index - endIndex;
+                            connection.Index = connection.Index - endByteIndex;
 
                             xmlMessage = temp.Substring(beginIndex, endIndex - beginIndex);
                             int dateStart = xmlMessage.IndexOf("date=\"");
@@ -429,6 +447,7 @@ namespace Cognex.AuditMsg
                     //avoid buffer overflow.
                     if ((connection.Buffer.Length - connection.Index) <= 0)
                     {
+                        Array.Copy(connection.Buffer, 1000, connection.Buffer, 0, connection.Index - 1000);
                         connection.Index -= 1000;
                     }
 
@@ -458,16 +477,18 @@ namespace Cognex.AuditMsg
                 int verEndIndex = xmlMessage.IndexOf('\"', verBeginIndex);
                 string version = xmlMessage.Substring(verBeginIndex, verEndIndex - verBeginIndex);
 
-                int idBeginIndex = xmlMessage.IndexOf(" id=\"") + 5;
-                if (idBeginIndex > 0)
+                int idBeginIndex = xmlMessage.IndexOf(" id=\"");
+                int sysBeginIndex = xmlMessage.IndexOf(" system=\"");
+                if (idBeginIndex >= 0 && sysBeginIndex >= 0)
                 {
+                    idBeginIndex = idBeginIndex + 5;
                     int idEndIndex = xmlMessage.IndexOf('\"', idBeginIndex);
                     string id = xmlMessage.Substring(idBeginIndex, idEndIndex - idBeginIndex);
                     if (String.IsNullOrEmpty(id))
                     {
                         id = "0";
                     }
-                    int sysBeginIndex = xmlMessage.IndexOf(" system=\"") + 9;
+                    sysBeginIndex = sysBeginIndex + 9;
                     int sysEndIndex = xmlMessage.IndexOf('\"', sysBeginIndex);
                     string system = xmlMessage.Substring(sysBeginIndex, sysEndIndex - sysBeginIndex);
 
