@@ -27,7 +27,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             try
             {
                 // On the owning thread handlers run before this returns. From any other thread
-                // they run later through Post, so the caller does not wait for them.
+                // they run later through Post, so the caller does not wait for them; without a
+                // captured context they run directly on the calling thread.
                 if (_threadId != Thread.CurrentThread.ManagedThreadId)
                 {
                     SendOrPostCallback cb = delegate(object o)
@@ -37,6 +38,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                                                 };
                     if (_currentSyncContext != null)
                         _currentSyncContext.Post(cb, this);
+                    else
+                        cb(this);
                 }
                 else
                 {
