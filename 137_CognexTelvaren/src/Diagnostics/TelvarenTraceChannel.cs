@@ -200,7 +200,7 @@ namespace Cognex.Telvaren.Diagnostics
 			unsafe public cdiag_traceValue(object value)
 			{
 				// IPv4 address must be handled as a special case
-				if( value is IPEndPoint ep )
+				if( value is IPEndPoint ep && ep.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork )
 				{
 					// Get the IP address bytes in the correct byte order
 					byte[] data32 = ep.Address.GetAddressBytes();

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
@@ -107,7 +108,7 @@ namespace Cognex.Telvaren.Diagnostics
             public unsafe cdiag_traceValue(object value)
             {
                 IPEndPoint ep = value as IPEndPoint;
-                if (ep != null)
+                if (ep != null && ep.Address.AddressFamily == AddressFamily.InterNetwork)
                 {
                     // Only four address bytes are read, so a non-IPv4 endpoint will not fit this
                     // layout.
@@ -385,10 +386,11 @@ namespace Cognex.Telvaren.Diagnostics
             {
                 try
                 {
-                    // One array value covers a0 and a1; this works only while the parameters stay
-                    // adjacent in memory, as described on the array constructor.
-                    cdiag_traceValue values = new cdiag_traceValue(&a0, 2);
-                    cdiag_traceMessageArgs(_channel, format, 2, &values);
+                    // One value record per argument, each pointing at its own parameter.
+                    cdiag_traceValue* values = stackalloc cdiag_traceValue[2];
+                    values[0] = new cdiag_traceValue(&a0);
+                    values[1] = new cdiag_traceValue(&a1);
+                    cdiag_traceMessageArgs(_channel, format, 2, values);
                 }
                 catch (Exception ex)
                 {
@@ -403,8 +405,11 @@ namespace Cognex.Telvaren.Diagnostics
             {
                 try
                 {
-                    cdiag_traceValue values = new cdiag_traceValue(&a0, 3);
-                    cdiag_traceMessageArgs(_channel, format, 3, &values);
+                    cdiag_traceValue* values = stackalloc cdiag_traceValue[3];
+                    values[0] = new cdiag_traceValue(&a0);
+                    values[1] = new cdiag_traceValue(&a1);
+                    values[2] = new cdiag_traceValue(&a2);
+                    cdiag_traceMessageArgs(_channel, format, 3, values);
                 }
                 catch (Exception ex)
                 {
@@ -419,8 +424,12 @@ namespace Cognex.Telvaren.Diagnostics
             {
                 try
                 {
-                    cdiag_traceValue values = new cdiag_traceValue(&a0, 4);
-                    cdiag_traceMessageArgs(_channel, format, 4, &values);
+                    cdiag_traceValue* values = stackalloc cdiag_traceValue[4];
+                    values[0] = new cdiag_traceValue(&a0);
+                    values[1] = new cdiag_traceValue(&a1);
+                    values[2] = new cdiag_traceValue(&a2);
+                    values[3] = new cdiag_traceValue(&a3);
+                    cdiag_traceMessageArgs(_channel, format, 4, values);
                 }
                 catch (Exception ex)
                 {
