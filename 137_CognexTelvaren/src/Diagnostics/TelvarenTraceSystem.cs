@@ -112,6 +112,7 @@ namespace Cognex.Telvaren.Diagnostics
 
     private static bool __active;
     private static bool __disabled;
+    private static bool __wsaStarted;
    
     /// <summary>
     /// True only after a successful Initialize, and only while Disabled has not been set.
@@ -301,7 +302,11 @@ namespace Cognex.Telvaren.Diagnostics
         {
           // Throws ApplicationException on failure. This call sits outside the try below, so that
           // exception propagates to the caller instead of disabling tracing.
-          StartWSA();
+          if (!__wsaStarted)
+          {
+            StartWSA();
+            __wsaStarted = true;
+          }
           csys_thread_priority priority2;
           switch (priority)
           {
@@ -352,6 +357,8 @@ namespace Cognex.Telvaren.Diagnostics
           {
             // A failure here disables tracing permanently, since Disabled cannot be cleared.
             Disabled = true;
+            WSACleanup();
+            __wsaStarted = false;
             InternalException(e);
           }
         }
@@ -371,6 +378,14 @@ namespace Cognex.Telvaren.Diagnostics
           catch (Exception e)
           {
             InternalException(e);
+          }
+          finally
+          {
+            if (__wsaStarted)
+            {
+              WSACleanup();
+              __wsaStarted = false;
+            }
           }
         }
       }

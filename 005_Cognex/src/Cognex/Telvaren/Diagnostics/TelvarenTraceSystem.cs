@@ -94,6 +94,7 @@ namespace Cognex.Telvaren.Diagnostics
 
         private static bool __active = false;
         private static bool __disabled = false;
+        private static bool __wsaStarted = false;
 
         private static void StartWSA()
         {
@@ -192,7 +193,11 @@ namespace Cognex.Telvaren.Diagnostics
 
             lock (typeof(TelvarenTraceSystem))
             {               
-                StartWSA();
+                if (!__wsaStarted)
+                {
+                    StartWSA();
+                    __wsaStarted = true;
+                }
 
                 // Lowest maps to lowest, not idle; any unlisted value falls through to normal.
                 switch (priority)
@@ -230,6 +235,8 @@ namespace Cognex.Telvaren.Diagnostics
                 {
                     // A failed server start disables all tracing, not just the server.
                     TelvarenTraceSystem.Disabled = true;
+                    WSACleanup();
+                    __wsaStarted = false;
                     TelvarenTraceSystem.InternalException(ex);
                 }
             }
@@ -252,6 +259,14 @@ namespace Cognex.Telvaren.Diagnostics
                 catch (Exception ex)
                 {
                     TelvarenTraceSystem.InternalException(ex);
+                }
+                finally
+                {
+                    if (__wsaStarted)
+                    {
+                        WSACleanup();
+                        __wsaStarted = false;
+                    }
                 }
             }
         }
