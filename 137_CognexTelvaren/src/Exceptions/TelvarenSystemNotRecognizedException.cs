@@ -13,6 +13,7 @@ namespace Cognex.Telvaren.Exceptions
         /// Creates an instance of this exception.
         /// </summary>
         public TelvarenSystemNotRecognizedException()
+            : base(Cognex.Telvaren.Common.Strings.NotRecognizedException)
         {
         }
 

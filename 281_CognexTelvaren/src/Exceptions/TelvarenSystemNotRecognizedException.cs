@@ -10,7 +10,7 @@ namespace Cognex.Telvaren.Exceptions {
         /// <summary>
         /// Creates a new Telvaren SystemNotRecognizedException.
         /// </summary>
-        public TelvarenSystemNotRecognizedException() { }
+        public TelvarenSystemNotRecognizedException() : base(Strings.NotRecognizedException) { }
 
         /// <summary>
         /// Creates a new Telvaren SystemNotRecognizedException with the specified
@@ -38,8 +38,8 @@ namespace Cognex.Telvaren.Exceptions {
         /// </summary>
         /// <value>The error number.</value>
         public override int ErrorNumber {
-            // The parameterless constructor passes no message, so the message comes from the
-            // default text of System.Exception.
+            // The parameterless constructor passes the not-recognized text, like the
+            // inner-exception one.
             get { return (int)TelvarenErrorNumbers.SystemNotRecognizedException; }
         }
     }

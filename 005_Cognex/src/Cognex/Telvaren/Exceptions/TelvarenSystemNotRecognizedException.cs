@@ -16,6 +16,7 @@ namespace Cognex.Telvaren.Exceptions
         /// Initializes a new instance of the <see cref="TelvarenSystemNotRecognizedException"/> class.
         /// </summary>
         public TelvarenSystemNotRecognizedException()
+          : base(Strings.NotRecognizedException)
         {
         }
 
