@@ -30,7 +30,7 @@ namespace Cognex.Telvaren.Exceptions {
         /// Initializes a new instance of the <see cref="TelvarenUSBDriveNotFoundException"/> class.
         /// </summary>
         /// <param name="innerException">The exception that caused this exception.</param>
-        public TelvarenUSBDriveNotFoundException(Exception innerException) : base(Strings.FileNotFoundException, innerException) { }
+        public TelvarenUSBDriveNotFoundException(Exception innerException) : base(Strings.USBDriveNotFoundException, innerException) { }
 
         /// <summary>
         /// HRESULT value for the exception.

@@ -51,7 +51,7 @@ namespace Cognex.Telvaren.Exceptions
         /// The inner exception, or null if no inner exception is specified.
         /// </param>
         public TelvarenUSBDriveNotFoundException(Exception innerException)
-            : base(Strings.FileNotFoundException, innerException)
+            : base(Strings.USBDriveNotFoundException, innerException)
         {
         }
 
