@@ -13,12 +13,12 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
         {
             this._macAddress = macAddress;
 
-            // This stores the low six bytes of the value, least significant first. Any bits above
-            // 48 are dropped. For example, 0x001122334455 becomes 55 44 33 22 11 00.
+            // This stores the low six bytes of the value, most significant first. Any bits above
+            // 48 are dropped. For example, 0x001122334455 becomes 00 11 22 33 44 55.
             this._data = new byte[6];
             for (int i = 0; i < 6; ++i)
             {
-                this._data[i] = (byte)(macAddress & 0xff);
+                this._data[5 - i] = (byte)(macAddress & 0xff);
                 macAddress >>= 8;
             }//for each byte
         }//ctor
@@ -29,8 +29,8 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
             long address = 0;
             for (int i = 0; i < 6; ++i)
             {
-                // This reads the buffer most significant byte first, the opposite order from the
-                // long constructor. The buffer must hold at least six bytes.
+                // This reads the buffer most significant byte first, the same order as the long
+                // constructor. The buffer must hold at least six bytes.
                 address = (address << 8) | buffer[i];
             }//for each byte
             this._macAddress = address;

@@ -335,9 +335,9 @@ namespace Cognex.Telvaren.Net.Implementation.Attributes
 			_data = new byte[6];
 			for (int i = 0; i < 6; ++i)
 			{
-				// Stored low byte first. This is the reverse of the byte[] constructor, which
+				// Stored high byte first, matching the byte[] constructor, which
 				// reads buffer[0] as the most significant byte.
-				_data[i] = (byte)(macAddress & 0xff);
+				_data[5 - i] = (byte)(macAddress & 0xff);
 				macAddress >>= 8;
 			}
 		}
