@@ -483,6 +483,7 @@ namespace Cognex.InSight.Internal {
 				mWaitingMessages.Remove(resp);
 			}
 
+			resp.Dispose();
 			return resp;
 		}
 

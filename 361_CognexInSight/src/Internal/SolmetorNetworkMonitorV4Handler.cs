@@ -530,6 +530,7 @@ namespace Cognex.InSight.Internal
 			{
 				mWaitingMessages.Remove(resp);
 			}
+			resp.Dispose();
 			return resp;
 		}
 

@@ -1583,7 +1583,7 @@ namespace Cognex.Telvaren.Net.Implementation
 			{
 				if (_netMonitor.TestMode)
 				{
-					TestCallback((int)cmd, (byte)flags, resultCode, records, null);
+					TestCallback((int)cmd, (byte)flags, resultCode, records, endPoint);
 					return;
 				}
 
@@ -1647,6 +1647,7 @@ namespace Cognex.Telvaren.Net.Implementation
 				{
 					_waitingMessages.Remove(response);
 				}
+				response.Dispose();
 				return response;
 			}
 
@@ -1922,6 +1923,8 @@ namespace Cognex.Telvaren.Net.Implementation
 							Socket.Select(readCheck, null, null, prevWait * 1000);
 							foreach (Socket sock in readCheck)
 							{
+								if (result != null)
+									break;
 								int len = sock.Receive(buffer);
 								result = ProcessPacket(sockets[sock], buffer, len, mode);
 								if (result != null)
@@ -1978,7 +1981,19 @@ namespace Cognex.Telvaren.Net.Implementation
                             
 								// Do not bind to the Loopback port if there are other network interface ports available
 								if (!isLoopback || adapters.Length == 1) {
-									Socket sock = BindCogNamerSocket(adapter.IP, reuse ? NamerPort : 0, reuse);
+									Socket sock;
+									try
+									{
+										sock = BindCogNamerSocket(adapter.IP, reuse ? NamerPort : 0, reuse);
+									}
+									catch
+									{
+										foreach (Socket opened in result.Keys)
+										{
+											opened.Close();
+										}
+										throw;
+									}
 									result[sock] = adapter;
 								}
 							}
