@@ -207,8 +207,8 @@ namespace Cognex.Telvaren.Net.Implementation
         public override int GetHashCode()
         {
             // Hashing only the IP address stays consistent with Equals, because equal objects have
-            // equal IP addresses. A null IP address throws here.
-            return this._ipAddress.GetHashCode();
+            // equal IP addresses. A null IP address hashes to zero.
+            return this._ipAddress == null ? 0 : this._ipAddress.GetHashCode();
         }
     }   
 }

@@ -224,7 +224,7 @@ namespace Cognex.Telvaren.Net.Implementation
     {
       // Only the IP address is used for the hash. That is consistent with Equals, because equal
       // objects always have equal addresses.
-      return _ipAddress.GetHashCode();
+      return _ipAddress == null ? 0 : _ipAddress.GetHashCode();
     }
   }
 }
