@@ -414,8 +414,9 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 TelvarenTrace.WriteLineIf(mSwitch.TraceWarning, "SolmetorNetworkMonitor: Receive Socket Closed" + e.Message);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                TelvarenTrace.WriteLineIf(mSwitch.TraceError, "SolmetorNetworkMonitor: Receive thread ended - UNEXPECTED ERROR! " + e);
             }
             finally
             {
@@ -458,6 +459,11 @@ namespace Cognex.Telvaren.Net.Implementation
                 clear = true;
 
                 if (_broadcastSocket != null && _broadcastSocket.Available > 0)
+                {
+                    clear = false;
+                }
+
+                if (_defaultSocket != null && _defaultSocket.Available > 0)
                 {
                     clear = false;
                 }
