@@ -228,8 +228,8 @@ namespace Cognex.Telvaren.Net.Implementation
     /// <summary>
     /// Parses "major.minor[.sub[.x]] ... (build)". Example: "5.2.1 (123)" gives Version(5, 2, 123,
     /// 1). Build goes in the third slot and sub in the revision slot so builds order ahead of sub
-    /// releases. A fourth dotted part is accepted but ignored. Non-numeric parts make int.Parse
-    /// throw FormatException, which the Version getter catches.
+    /// releases. A fourth dotted part is accepted but ignored. Non-numeric or out-of-range parts
+    /// make it return false.
     /// </summary>
     private static bool TryParseInSightVersion(string text, out Version ver)
     {
@@ -248,9 +248,11 @@ namespace Cognex.Telvaren.Net.Implementation
       if (arrVersion.Length <= 1 || arrVersion.Length > 4)
         return false;
 
-      var iMajor = int.Parse(arrVersion[0], CultureInfo.InvariantCulture);
-      var iMinor = int.Parse(arrVersion[1], CultureInfo.InvariantCulture);
-      var iSub   = arrVersion.Length > 2 ? int.Parse(arrVersion[2], CultureInfo.InvariantCulture) : 0;
+      int iMajor, iMinor, iSub = 0;
+      if (!int.TryParse(arrVersion[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out iMajor) ||
+          !int.TryParse(arrVersion[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out iMinor) ||
+          (arrVersion.Length > 2 && !int.TryParse(arrVersion[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out iSub)))
+        return false;
 
       var iBuild = 0;
 
@@ -260,7 +262,8 @@ namespace Cognex.Telvaren.Net.Implementation
         var sBuild = arrTokens[arrTokens.Length - 1];
         if (sBuild.StartsWith("(") && sBuild.EndsWith(")"))
         {
-          iBuild = int.Parse(sBuild.Substring(1, sBuild.Length - 2), CultureInfo.InvariantCulture);
+          if (!int.TryParse(sBuild.Substring(1, sBuild.Length - 2), NumberStyles.Integer, CultureInfo.InvariantCulture, out iBuild))
+            return false;
         }
       }
 

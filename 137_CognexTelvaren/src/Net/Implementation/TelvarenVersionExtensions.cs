@@ -97,8 +97,8 @@ namespace Cognex.Telvaren.Net.Implementation
 			var sInput = text ?? "";
 
 			// Also used for the public API; behaves the same as the private copy in
-			// TelvarenCogNamerDevice, including throwing on non-numeric parts instead of returning
-			// false.
+			// TelvarenCogNamerDevice, including returning false on non-numeric or out-of-range
+			// parts.
 			var arrTokens = sInput.Trim().Split(new[] {' '});
 
 			if((arrTokens.Length == 0) || (arrTokens.Length > 3))
@@ -109,9 +109,11 @@ namespace Cognex.Telvaren.Net.Implementation
 			if((arrVersion.Length <= 1) || (arrVersion.Length > 4))
 				return false;
 
-			var iMajor = int.Parse(arrVersion[0], System.Globalization.CultureInfo.InvariantCulture);
-			var iMinor = int.Parse(arrVersion[1], System.Globalization.CultureInfo.InvariantCulture);
-			var iSub   = (arrVersion.Length > 2) ? int.Parse(arrVersion[2], System.Globalization.CultureInfo.InvariantCulture): 0;
+			int iMajor, iMinor, iSub = 0;
+			if(!int.TryParse(arrVersion[0], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out iMajor) ||
+			   !int.TryParse(arrVersion[1], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out iMinor) ||
+			   ((arrVersion.Length > 2) && !int.TryParse(arrVersion[2], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out iSub)))
+				return false;
 
 			var iBuild = 0;
 
@@ -120,7 +122,8 @@ namespace Cognex.Telvaren.Net.Implementation
 				var sBuild = arrTokens[arrTokens.Length-1];
 				if(sBuild.StartsWith("(") && sBuild.EndsWith(")"))
 				{
-				 iBuild = int.Parse(sBuild.Substring(1, sBuild.Length-2), System.Globalization.CultureInfo.InvariantCulture);
+				 if(!int.TryParse(sBuild.Substring(1, sBuild.Length-2), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out iBuild))
+				  return false;
 				}
 			}
 

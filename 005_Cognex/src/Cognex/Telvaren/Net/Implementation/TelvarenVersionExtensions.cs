@@ -115,18 +115,24 @@ namespace Cognex.Telvaren.Net.Implementation
 			{
 				return false;
 			}
-			// int.Parse throws on non-numeric parts, so this Try method can still throw, for
-			// example on "a.b".
-			int major = int.Parse(numericVersionParts[0], CultureInfo.InvariantCulture);
-			int minor = int.Parse(numericVersionParts[1], CultureInfo.InvariantCulture);
-			int patch = numericVersionParts.Length > 2 ? int.Parse(numericVersionParts[2], CultureInfo.InvariantCulture) : 0;
+			// Non-numeric or out-of-range parts, for example "a.b", make this method return false.
+			int major, minor, patch = 0;
+			if (!int.TryParse(numericVersionParts[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out major) ||
+				!int.TryParse(numericVersionParts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out minor) ||
+				(numericVersionParts.Length > 2 && !int.TryParse(numericVersionParts[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out patch)))
+			{
+				return false;
+			}
 			int buildnum = 0;
 			if (versionParts.Length > 1)
 			{
 				string buildnumpart = versionParts[versionParts.Length - 1];
 				if (buildnumpart.StartsWith("(") && buildnumpart.EndsWith(")"))
 				{
-					buildnum = int.Parse(buildnumpart.Substring(1, buildnumpart.Length - 2), CultureInfo.InvariantCulture);
+					if (!int.TryParse(buildnumpart.Substring(1, buildnumpart.Length - 2), NumberStyles.Integer, CultureInfo.InvariantCulture, out buildnum))
+					{
+						return false;
+					}
 				}
 			}
 
