@@ -192,7 +192,7 @@ namespace Cognex.InSight.NativeMode
         /// </summary>
         /// <remarks>Default value is 30 seconds.</remarks>
         /// <value>New timeout value (in milliseconds).</value>
-        /// <exception cref="ArgumentOutOfRangeException">The current timeout value is 0 or less.</exception>
+        /// <exception cref="ArgumentOutOfRangeException">The new timeout value is 0 or less.</exception>
         public int Timeout
         {
             get
@@ -201,7 +201,7 @@ namespace Cognex.InSight.NativeMode
             }
             set
             {
-                if (mTimeout <= 0)
+                if (value <= 0)
                 {
                     throw new ArgumentOutOfRangeException(InSight.TimeoutValue);
                 }
@@ -668,6 +668,7 @@ namespace Cognex.InSight.NativeMode
             }
             catch (Exception exception)
             {
+                disconnect();
                 throw new SolmetorNetworkException(exception);
             }
             return;
@@ -1034,7 +1035,7 @@ namespace Cognex.InSight.NativeMode
 
             // Look for the end of a buffer.
             int endOfElement = xmlData.LastIndexOf(endElement);
-            if (endOfElement < 0)
+            if (endOfElement < startOfElement)
             {
                 return false; // No end of buffer found.
             }
@@ -1177,6 +1178,7 @@ namespace Cognex.InSight.NativeMode
                         {
                         }
                     }
+                    mSocket.Close();
                 }
             }
             catch (Exception exception)

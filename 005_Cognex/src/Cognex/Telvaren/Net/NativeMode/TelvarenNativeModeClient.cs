@@ -153,9 +153,9 @@ namespace Cognex.Telvaren.Net.NativeMode
 			}
 			set
 			{
-				// The guard tests the current timeout, not the incoming value, so zero or negative
-				// values pass; the polling wait then makes a single check.
-				if ( _timeout <= 0 )
+				// The guard tests the incoming value, so zero or negative values are rejected
+				// before the polling wait can use them.
+				if ( value <= 0 )
 				{
 					throw new ArgumentOutOfRangeException( "Timeout" );
 				}
@@ -464,6 +464,7 @@ namespace Cognex.Telvaren.Net.NativeMode
 			}
 			catch ( Exception x )
 			{
+				disconnect();
 				throw new TelvarenCommunicationException( x );
 			}
 		}
@@ -820,7 +821,7 @@ namespace Cognex.Telvaren.Net.NativeMode
 			}
 
 			int index = xmlData.LastIndexOf( endElement );
-			if ( index < 0 )
+			if ( index < startElementIndex )
 			{
 				return false;
 			}
@@ -956,6 +957,10 @@ namespace Cognex.Telvaren.Net.NativeMode
 					catch
 					{
 					}
+				}
+				if ( _socket != null )
+				{
+					_socket.Close();
 				}
 			}
 			catch ( Exception x )
