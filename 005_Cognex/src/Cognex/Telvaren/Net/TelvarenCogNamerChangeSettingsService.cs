@@ -78,7 +78,7 @@ namespace Cognex.Telvaren.Net
                     if (stopEvt.WaitOne(3 * 1000, false))
                     {
                         // just exit the service
-                        throw new ApplicationException(Cognex.Telvaren.Common.Strings.CouldNotResolveHost);
+                        return;
                     }
                     device = _listener.Resolve(_address);
                 }
@@ -95,14 +95,14 @@ namespace Cognex.Telvaren.Net
                     if (null != StatusCallBack) StatusCallBack(Strings.ChangingNetworkSettings);
 
                     // Every address field must parse. Empty or malformed text throws
-                    // FormatException, including when DHCP is requested.
+                    // FormatException, except that empty fields are allowed when DHCP is requested.
                     _listener.SendSetNetwork(device, _username, _password,
                         _newSettings.HostName,
                         _newSettings.Dhcp,
-                        IPAddress.Parse(_newSettings.IpAddress),
-                        IPAddress.Parse(_newSettings.SubMask),
-                        IPAddress.Parse(_newSettings.Gateway),
-                        IPAddress.Parse(_newSettings.PrimaryDNS),
+                        ParseAddress(_newSettings.IpAddress),
+                        ParseAddress(_newSettings.SubMask),
+                        ParseAddress(_newSettings.Gateway),
+                        ParseAddress(_newSettings.PrimaryDNS),
                         _newSettings.DomainName,
                         false);
                     // Gives the device time to apply the settings before it is looked up again.
@@ -116,15 +116,25 @@ namespace Cognex.Telvaren.Net
                     if (null != StatusCallBack) StatusCallBack(Strings.AttemptingToContact);
 
                     _listener.Refresh();
-                    // The three retries run back to back with no wait between them, and Completed
-                    // is reported even when all three fail.
+                    // Each of the three retries waits 3 s for replies, and a failure is thrown
+                    // when all three fail.
                     for (int retry=0; retry < 3; retry++)
                     {
+                        if (stopEvt.WaitOne(3 * 1000, false))
+                        {
+                            return;
+                        }
                         device = _listener.Resolve(_newSettings.HostName);
                         if (device != null)
                         {
                             break;
                         }
+                        _listener.Refresh();
+                    }
+
+                    if (device == null)
+                    {
+                        throw new ApplicationException(string.Format(Cognex.Telvaren.Common.Strings.CouldNotResolveHost, _newSettings.HostName));
                     }
 
                     if (null != StatusCallBack) StatusCallBack(Strings.CompletedSuccessfully);
@@ -135,6 +145,11 @@ namespace Cognex.Telvaren.Net
                 // Runs only after the listener was created. An earlier throw would leave it null.
                 _listener.Dispose();
             }
+        }
+
+        private IPAddress ParseAddress(string text)
+        {
+            return _newSettings.Dhcp && string.IsNullOrEmpty(text) ? IPAddress.Any : IPAddress.Parse(text);
         }
     }
 }
