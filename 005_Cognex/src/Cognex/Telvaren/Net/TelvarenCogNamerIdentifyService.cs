@@ -45,7 +45,7 @@ namespace Cognex.Telvaren.Net
                 // if we can't find it, then we failed
                 if (device == null)
                 {
-                    throw new ApplicationException(string.Format("Strings.CouldNotResolveHost", _address));
+                    throw new ApplicationException(string.Format(Cognex.Telvaren.Common.Strings.CouldNotResolveHost, _address));
                 }
 
                 // perform the identification
