@@ -184,8 +184,8 @@ namespace Cognex.Telvaren.Controls
             // "ka".
             const string katakanaMappings = "ア:a,イ:i,ウ:u,エ:e,オ:o,ァ:xa,ィ:xi,ゥ:xu,ェ:xe,ォ:xo,ァ:la,ィ:li,ゥ:lu,ェ:le,ォ:lo,フ:hu,カ:ka,キ:ki,ク:ku,ケ:ke,コ:ko,キャ:kya,キュ:kyu,キョ:kyo,ッカ:kka,ッキ:kki,ック:kku,ッケ:kke,ッコ:kko,サ:sa,シ:shi,ス:su,セ:se,ソ:so,シャ:sha,シュ:shu,ショ:sho,ッサ:ssa,ッス:ssu,ッセ:sse,ッソ:sso,タ:ta,チ:chi,ツ:tsu,テ:te,ト:to,チャ:cha,チュ:chu,チョ:cho,ッタ:tta,ッテ:tte,ット:tto,ナ:na,ニ:ni,ヌ:nu,ネ:ne,"+
                 "ノ:no,ニャ:nya,ニュ:nyu,ニョ:nyo,ハ:ha,ヒ:hi,フ:fu,ヘ:he,ホ:ho,ヒャ:hya,ヒュ:hyu,ヒョ:hyo,ッハ:hha,ッヒ:hhi,ッフ:ffu,ッヘ:hhe,ッホ:hho,マ:ma,ミ:mi,ム:mu,メ:me,モ:mo,ミャ:mya,ミュ:myu,ミョ:myo,ッマ:mma,ッミ:mmi,ッム:mmu,ッメ:mme,ッモ:mmo,ヤ:ya,ユ:yu,ヨ:yo,ャ:xya,ュ:xyu,ョ:xyo,ッヤ:yya,ッユ:yyu,ッヨ:yyo,ラ:ra,リ:ri,ル:ru,レ:re,ロ:ro,リャ:rya,リュ:ryu,リョ:ryo,ッラ:rra,ッリ:rri,ッル:rru,ッレ:rre,ッロ:rro,ワ:wa,ヰ:wi,ヱ:we,ヲ:wo,ッワ:wwa,ッヰ:wwi,ッヱ:wwe,ッヲ:wwo,ン:n,ン:nn,"+
-                "ガ:ga,ギ:gi,グ:gu,ゲ:ge,ゴ:go,ギャ:gya,ギュ:gyu,ギョ:gyo,ッガ:gga,ッギ:ggi,ッグ:ggu,ゲ:gge,ッゴ:ggo,ザ:za,ジ:ji,ズ:zu,ゼ:ze,ゾ:zo,ジャ:ja,ジュ:ju,ジョ:jo,ッザ:zza,ッジ:jji,ッズ:zzu,ッゼ:zze,ッゾ:zzo,ッジャ:jja,ッジュ:jju,ッジョ:jjo,ダ:da,デ:de,ド:do,ッダ:dda,ッデ:dde,ッド:ddo,バ:ba,ビ:bi,ブ:bu,ベ:be,ボ:bo,ビャ:bya,ビュ:byu,ビョ:byo,ッバ:bba,ッビ:bbi,ッブ:bbu,ッベ:bbe,ッボ:bbo,パ:pa,ピ:pi,プ:pu,ペ:pe,ポ:po,ピャ:pya,ピュ:pyu,ピョ:pyo,ッパ:ppa,ッピ:ppi,ップ:ppu,ッペ:ppe,ッポ:ppo,"+
-                "イェ:ye,ッイェ:yye,ヴァ:va,ヴィ:vi,ヴ:vu,ヴェ:ve,ヴォ:vo,ヴャ:vya,ヴュ:vyu,ヴョ:vyo,ッヴァ:bva,ッヴィ:vvi,ッヴ:vvu,ッヴェ:vve,ッヴォ:vvo,シェ:she,ジェ:je,ッジェ:jje,チェ:che,シ:si,ッスィ:ssi,ズィ:zi,ッズィ:zzi,チ:ti,ツ:tu,テュ:tyu,ッティ:tti,ットゥ:ttu,ディ:di,ドゥ:du,デュ:dyu,ッディ:ddi,ッドゥ:ddu,ツァ:tsa,ツィ:tsi,ツェ:tse,ツォ:tso,ファ:fa,フィ:fi,フェ:fe,フォ:fo,フュ:fyu,ッファ:ffa,ッフィ:ffi,ッフェ:ffe,ッフォ:ffo";
+                "ガ:ga,ギ:gi,グ:gu,ゲ:ge,ゴ:go,ギャ:gya,ギュ:gyu,ギョ:gyo,ッガ:gga,ッギ:ggi,ッグ:ggu,ッゲ:gge,ッゴ:ggo,ザ:za,ジ:ji,ズ:zu,ゼ:ze,ゾ:zo,ジャ:ja,ジュ:ju,ジョ:jo,ッザ:zza,ッジ:jji,ッズ:zzu,ッゼ:zze,ッゾ:zzo,ッジャ:jja,ッジュ:jju,ッジョ:jjo,ダ:da,デ:de,ド:do,ッダ:dda,ッデ:dde,ッド:ddo,バ:ba,ビ:bi,ブ:bu,ベ:be,ボ:bo,ビャ:bya,ビュ:byu,ビョ:byo,ッバ:bba,ッビ:bbi,ッブ:bbu,ッベ:bbe,ッボ:bbo,パ:pa,ピ:pi,プ:pu,ペ:pe,ポ:po,ピャ:pya,ピュ:pyu,ピョ:pyo,ッパ:ppa,ッピ:ppi,ップ:ppu,ッペ:ppe,ッポ:ppo,"+
+                "イェ:ye,ッイェ:yye,ヴァ:va,ヴィ:vi,ヴ:vu,ヴェ:ve,ヴォ:vo,ヴャ:vya,ヴュ:vyu,ヴョ:vyo,ッヴァ:vva,ッヴィ:vvi,ッヴ:vvu,ッヴェ:vve,ッヴォ:vvo,シェ:she,ジェ:je,ッジェ:jje,チェ:che,シ:si,ッスィ:ssi,ズィ:zi,ッズィ:zzi,チ:ti,ツ:tu,テュ:tyu,ッティ:tti,ットゥ:ttu,ディ:di,ドゥ:du,デュ:dyu,ッディ:ddi,ッドゥ:ddu,ツァ:tsa,ツィ:tsi,ツェ:tse,ツォ:tso,ファ:fa,フィ:fi,フェ:fe,フォ:fo,フュ:fyu,ッファ:ffa,ッフィ:ffi,ッフェ:ffe,ッフォ:ffo";
 
             var katakanaMappingList = new List<KeyValuePair<string, string>>();
             foreach (var mapping in katakanaMappings.Split(','))
@@ -471,7 +471,7 @@ namespace Cognex.Telvaren.Controls
             get
             {
                 // Without a cached selection, take the selected range from the current text.
-                if (string.IsNullOrEmpty(_selectedText) && _currentText.Length >= _selectionStart + _cachedSelectLength)
+                if (string.IsNullOrEmpty(_selectedText) && _selectionStart >= 0 && _currentText.Length >= _selectionStart + _cachedSelectLength)
                 {
                     // _selectionStart must not be negative here, or Substring throws.
                     return _currentText.Substring(_selectionStart, _cachedSelectLength);
@@ -500,7 +500,7 @@ namespace Cognex.Telvaren.Controls
                     retVal[_suggestionAllowedLength + 2] = CharToString(Delete);
                     // The right arrow shows only while more suggestions lie beyond the current
                     // page.
-                    retVal[_suggestionAllowedLength + 1] = _suggestions.Count > 10 && _suggestionStartIndex + _suggestionAllowedLength < _suggestions.Count ? CharToString(RightArrow) : string.Empty;
+                    retVal[_suggestionAllowedLength + 1] = _suggestions.Count > _suggestionAllowedLength && _suggestionStartIndex + _suggestionAllowedLength < _suggestions.Count ? CharToString(RightArrow) : string.Empty;
                     // The left arrow reflects the start before the clamping below is applied.
                     retVal[0] = _suggestionStartIndex != 0 ? CharToString(LeftArrow) : string.Empty;
 
@@ -510,7 +510,7 @@ namespace Cognex.Telvaren.Controls
                         // to 0.
                         _suggestionStartIndex = 0;
                     }
-                    else if (_suggestionStartIndex > _suggestions.Count)
+                    else if (_suggestionStartIndex >= _suggestions.Count)
                     {
                         // Paging past the end moves the start back one page. With a page of 10, a
                         // start of 30 on 25 suggestions becomes (30 / 10 - 1) * 10 = 20.
