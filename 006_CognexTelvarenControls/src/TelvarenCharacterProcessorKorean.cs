@@ -208,7 +208,10 @@ namespace Cognex.Telvaren.Controls
                 if (hangulValue == null)
                 {
                     if (jamoValue == null)
+                    {
                         InsertOrAddCharacter(tempChars, _selectionStart, newChar);
+                        Next(++_selectionStart);
+                    }
                     else
                     {
                         // Index bit flags: 1 marks a vowel, 2 a consonant that can start a
@@ -263,9 +266,20 @@ namespace Cognex.Telvaren.Controls
 
                                     // Only a final pair listed in _P2PPArray for the current final
                                     // merges into a compound final. When newChar is not listed,
-                                    // jamo stays '\0' and the syllable is written back unchanged.
-                                    _selectedChar = (char)(hangulValue[0] + hangulValue[1] + jamo);
-                                    InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
+                                    // jamo stays '\0', the syllable is committed and newChar starts
+                                    // a new one.
+                                    if (jamo != '\0')
+                                    {
+                                        _selectedChar = (char)(hangulValue[0] + hangulValue[1] + jamo);
+                                        InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
+                                    }
+                                    else
+                                    {
+                                        InsertOrAddCharacter(tempChars, _selectionStart++, _selectedChar);
+
+                                        _selectedChar = newChar;
+                                        InsertOrAddCharacter(tempChars, _selectionStart, newChar);
+                                    }
                                 }
                                 else
                                 {
@@ -335,11 +349,21 @@ namespace Cognex.Telvaren.Controls
                                         }
                                     }
 
-                                    // If newChar is not in the row, jamo is 0 and the syllable
-                                    // falls back to its bare initial with no vowel. There is no
+                                    // If newChar is not in the row, jamo is 0, the syllable is
+                                    // committed and newChar is inserted after it. There is no
                                     // break here, so the last matching key in the row wins.
-                                    _selectedChar = (char)(hangulValue[0] + jamo);
-                                    InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
+                                    if (jamo != '\0')
+                                    {
+                                        _selectedChar = (char)(hangulValue[0] + jamo);
+                                        InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
+                                    }
+                                    else
+                                    {
+                                        InsertOrAddCharacter(tempChars, _selectionStart++, _selectedChar);
+                                        InsertOrAddCharacter(tempChars, _selectionStart, newChar);
+
+                                        Next(++_selectionStart);
+                                    }
                                 }
                                 else
                                 {
@@ -378,8 +402,16 @@ namespace Cognex.Telvaren.Controls
                             {
                                 InsertOrAddCharacter(tempChars, _selectionStart++, _selectedChar);
 
-                                _selectedChar = newChar;
-                                InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
+                                if ((jamoValue.Index & 2) != 0)
+                                {
+                                    _selectedChar = newChar;
+                                    InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
+                                }
+                                else
+                                {
+                                    InsertOrAddCharacter(tempChars, _selectionStart, newChar);
+                                    Next(++_selectionStart);
+                                }
                             }
                         }
                     }
@@ -412,23 +444,16 @@ namespace Cognex.Telvaren.Controls
                         {
                             int vowelIndex = hangulValue[1] / 28;
 
-                            // Medial index 0 (ㅏ) alone, with no initial, cannot be told apart from
-                            // 가's vowel offset, so composition simply ends here without
-                            // reinserting.
-                            if (vowelIndex == 0)
-                                _selectedChar = '\0';
-                            else if (vowelIndex < _VV2VArray.Length)
+                            if (vowelIndex < _VV2VArray.Length && _VV2VArray[vowelIndex] != 0)
                             {
                                 // A compound vowel drops back to its first vowel, using the offset
                                 // in _VV2VArray. Example: 과 (medial 9) goes to 224 (ㅗ), giving 고.
-                                // An index with 0 there leaves the bare initial offset, which
-                                // yields 가-row syllables.
                                 _selectedChar = (char)(hangulValue[0] + _VV2VArray[vowelIndex]);
                                 InsertOrAddCharacter(tempChars, _selectionStart, _selectedChar);
                             }
                             else
                             {
-                                // This branch is reached for medial indexes 21 and up. The initial
+                                // This branch is reached for simple vowels. The initial
                                 // is recomputed from the syllable's code point, (code - U+AC00) /
                                 // 588, and mapped back to the bare consonant letter.
                                 vowelIndex = (ushort)(hangulValue[0] - Hangul) / (21 * 28);

@@ -215,6 +215,7 @@ namespace Cognex.Telvaren.Controls
                     if (jamoValue == null)
                     {
                         InsertOrAddCharacter(charArray, _selectionStart, newChar);
+                        Next(++_selectionStart);
                     }
                     else if ((jamoValue.Index & 0x02) != 0)
                     {
@@ -379,8 +380,16 @@ namespace Cognex.Telvaren.Controls
                         else
                         {
                             InsertOrAddCharacter(charArray, _selectionStart++, _selectedChar);
-                            _selectedChar = newChar;
-                            InsertOrAddCharacter(charArray, _selectionStart, _selectedChar);
+                            if ((jamoValue.Index & 0x02) != 0)
+                            {
+                                _selectedChar = newChar;
+                                InsertOrAddCharacter(charArray, _selectionStart, _selectedChar);
+                            }
+                            else
+                            {
+                                InsertOrAddCharacter(charArray, _selectionStart, newChar);
+                                Next(++_selectionStart);
+                            }
                         }
                     }
                 }
@@ -410,13 +419,9 @@ namespace Cognex.Telvaren.Controls
                         else if (bufferCharArray[1] > -1)
                         {
                             int i = bufferCharArray[1] / 28;
-                            // Row 0 is ㅏ. Dropping that vowel here clears composition instead of
-                            // falling back to the initial consonant.
-                            if (i == 0)
-                            {
-                                _selectedChar = '\0';
-                            }
-                            else if (i < _VV2VArray.Length)
+                            // A compound vowel drops back to its first vowel; a simple vowel
+                            // falls back to the initial consonant.
+                            if (i < _VV2VArray.Length && _VV2VArray[i] != 0)
                             {
                                 _selectedChar = (char)(bufferCharArray[0] + _VV2VArray[i]);
                                 InsertOrAddCharacter(charArray, _selectionStart, _selectedChar);
