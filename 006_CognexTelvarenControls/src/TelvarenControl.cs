@@ -1084,6 +1084,7 @@ namespace Cognex.Telvaren.Controls
 			{
 				// See if we can dynamically load the telvaren provider assembly...
 				string provider_dll = "";
+				bool fromRemovable = false;
 				if (File.Exists("Cognex.Telvaren.Controls.UIA.CF.dll"))
 					provider_dll = Path.GetFullPath("Cognex.Telvaren.Controls.UIA.CF.dll");
 				else
@@ -1109,6 +1110,7 @@ namespace Cognex.Telvaren.Controls
 							// No provider assembly found, return empty handed...
 							return null;
 						}
+						fromRemovable = true;
 					}
 				}
 
@@ -1118,6 +1120,8 @@ namespace Cognex.Telvaren.Controls
 					AssemblyName provider_name = new AssemblyName();
 					provider_name.CodeBase = provider_dll;
 					Assembly assembly = Assembly.Load(provider_name);
+					if (fromRemovable && !HasSamePublisher(assembly))
+						return null;
 					providerType = assembly.GetType(telvarenProviderName, false);
 				}
 				catch (Exception)
@@ -1133,6 +1137,18 @@ namespace Cognex.Telvaren.Controls
 					provider = ci.Invoke(new object[] { this }) as IRawElementProviderFragment;
 			}
 			return provider;
+		}
+
+		private static bool HasSamePublisher(Assembly assembly)
+		{
+			byte[] expected = Assembly.GetExecutingAssembly().GetName().GetPublicKeyToken();
+			byte[] actual = assembly.GetName().GetPublicKeyToken();
+			if (expected == null || expected.Length == 0 || actual == null || actual.Length != expected.Length)
+				return false;
+			for (int i = 0; i < expected.Length; i++)
+				if (expected[i] != actual[i])
+					return false;
+			return true;
 		}
 
 		#endregion

@@ -1724,6 +1724,7 @@ namespace Cognex.Telvaren.Controls
 			if( telvarenProvider == null )
 			{
 				string assemblyName = "";
+				bool fromRemovable = false;
 
 				if( System.IO.File.Exists( "Cognex.Telvaren.Controls.UIA.dll" ) )
 					assemblyName = System.IO.Path.GetFullPath( "Cognex.Telvaren.Controls.UIA.dll" );
@@ -1744,6 +1745,7 @@ namespace Cognex.Telvaren.Controls
 							// returned without an exception.
 							return null;
 						}
+						fromRemovable = true;
 					}
 				}
 
@@ -1752,7 +1754,10 @@ namespace Cognex.Telvaren.Controls
 				{
 					// A failure to load the assembly leaves the provider type null, so the method
 					// returns null.
-					telvarenProvider = Assembly.Load( new AssemblyName() { CodeBase = assemblyName } ).GetType( telvarenProviderName, false );
+					Assembly assembly = Assembly.Load( new AssemblyName() { CodeBase = assemblyName } );
+					if( fromRemovable && !HasSamePublisher( assembly ) )
+						return null;
+					telvarenProvider = assembly.GetType( telvarenProviderName, false );
 				}
 				catch( Exception )
 				{
@@ -1770,6 +1775,18 @@ namespace Cognex.Telvaren.Controls
 			}
 
 			return provider;
+		}
+
+		private static bool HasSamePublisher( Assembly assembly )
+		{
+			byte[] expected = Assembly.GetExecutingAssembly().GetName().GetPublicKeyToken();
+			byte[] actual = assembly.GetName().GetPublicKeyToken();
+			if( expected == null || expected.Length == 0 || actual == null || actual.Length != expected.Length )
+				return false;
+			for( int i = 0; i < expected.Length; i++ )
+				if( expected[i] != actual[i] )
+					return false;
+			return true;
 		}
 
 		/// <summary>
