@@ -117,6 +117,16 @@ namespace Cognex.Telvaren.Controls
         /// </summary>
         public void Dispose()
         {
+            _control.Disposed -= Control_Disposed;
+            if (_control is TelvarenToggleButton)
+            {
+                ((TelvarenToggleButton)(object)_control).ValueChanging -= ToggleButton_ValueChanging;
+                ((TelvarenToggleButton)(object)_control).ValueChanged -= ToggleButton_ValueChanged;
+            }
+            else
+            {
+                _control.Click -= Control_Click;
+            }
             InternalUnbind();
         }
 
@@ -183,7 +193,7 @@ namespace Cognex.Telvaren.Controls
                             {
                                 // A click carries no value, so a bool property is pulsed true and
                                 // then false.
-                                if (newPropertyValue == null)
+                                if (newPropertyValue == null || newPropertyValue is TelvarenEvent)
                                 {
                                     member.SetValue(true);
                                     member.SetValue(false);
@@ -202,7 +212,7 @@ namespace Cognex.Telvaren.Controls
                             }
                             else if (member.PropertyType == typeof(TelvarenCondition))
                             {
-                                if (newPropertyValue == null)
+                                if (newPropertyValue == null || newPropertyValue is TelvarenEvent)
                                 {
                                     // With no value given, the condition property is flipped: True
                                     // becomes False, and any other value becomes True.
@@ -226,7 +236,7 @@ namespace Cognex.Telvaren.Controls
                             // remaining members from being written.
                             TelvarenTrace.TraceError(
                                 "Exception while toggling " + member.BrowseName
-                                + " property\\r\\n" + x);
+                                + " property\r\n" + x);
                         }
                         }
                 }

@@ -130,6 +130,16 @@ namespace Cognex.Telvaren.Controls
       /// </summary>
       public void Dispose()
       {
+         _control.Disposed -= Control_Disposed;
+         if ( _control is TelvarenToggleButton )
+         {
+            ( ( TelvarenToggleButton ) _control ).ValueChanging -= ToggleButton_ValueChanging;
+            ( ( TelvarenToggleButton ) _control ).ValueChanged -= ToggleButton_ValueChanged;
+         }
+         else
+         {
+            _control.Click -= Control_Click;
+         }
          InternalUnbind();
       }
 
@@ -166,8 +176,8 @@ namespace Cognex.Telvaren.Controls
             if ( !_updatingControl )
             {
 #pragma warning disable 618
-               // Clicks carry no value; bound TelvarenEvent sources receive this event object, and
-               // bool sources receive nothing because the event is neither null nor a condition.
+               // Clicks carry no value; bound TelvarenEvent sources receive this event object, bool
+               // sources are pulsed and condition sources are flipped.
                ExecuteAction( new TelvarenEvent( sender, e ) );
 #pragma warning restore 618
             }
@@ -217,7 +227,7 @@ namespace Cognex.Telvaren.Controls
                      {
                         // A null value pulses a bool source true then false, so listeners see a
                         // rising edge followed by a reset.
-                        if ( null == newPropertyValue )
+                        if ( null == newPropertyValue || newPropertyValue is TelvarenEvent )
                         {
                            value.SetValue( true );
                            value.SetValue( false );
@@ -235,7 +245,7 @@ namespace Cognex.Telvaren.Controls
                      {
                         // If a null value is specified for the toggle button, then toggle the condition manually.
                         // Otherwise just use the new value.
-                        if ( null == newPropertyValue )
+                        if ( null == newPropertyValue || newPropertyValue is TelvarenEvent )
                         {
                            // For a null value a condition source flips itself: True becomes False,
                            // and anything else becomes True.
@@ -252,7 +262,7 @@ namespace Cognex.Telvaren.Controls
                   }
                   catch ( Exception ex )
                   {
-                     TelvarenTrace.TraceError( "Exception while toggling " + value.BrowseName + " property\\r\\n" + ex.ToString() );
+                     TelvarenTrace.TraceError( "Exception while toggling " + value.BrowseName + " property\r\n" + ex.ToString() );
                   }
                }
             }
