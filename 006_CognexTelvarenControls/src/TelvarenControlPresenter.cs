@@ -22,7 +22,7 @@ namespace Cognex.Telvaren.Controls
                 {
                     // Turning the flag on sets visibility at once, but turning it off does not
                     // show the control again.
-                    _ctrl.Visible = _command.CanExecute(null);
+                    _ctrl.Visible = _command.CanExecute(Value);
                 }
             }
         }

@@ -62,9 +62,9 @@ namespace Cognex.Telvaren.Controls
             // Clearing the flag does not reshow a control that was already hidden.
             if ( _hiddenWhenDisabled )
             {
-               // Uses null rather than Value, so a derived presenter's current value is ignored
-               // when the flag is set.
-               _ctrl.Visible = _command.CanExecute( null );
+               // Uses Value, as CanExecuteChanged does, so a derived presenter's current value
+               // decides visibility.
+               _ctrl.Visible = _command.CanExecute( Value );
             }
          }
       }
