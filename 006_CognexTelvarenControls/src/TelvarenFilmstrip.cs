@@ -754,7 +754,7 @@ namespace Cognex.Telvaren.Controls
                 // This only runs when the results index is past the end of the new status.
                 // Otherwise the Previous/Next state is refreshed later through UpdateButtons, or
                 // by other events.
-                if (_rq.ResultsIndex > _rqStatus.Length)
+                if (_rq.ResultsIndex >= _rqStatus.Length)
                     EnableDisablePreviousNext();
 
                 // Force layout and relayout...
@@ -886,10 +886,8 @@ namespace Cognex.Telvaren.Controls
                 // Show the buttons...
                 _freezeButton.Visible = true;
                 _clearButton.Visible = true;
-                _saveButton.Visible = true;
-                // Showing the buttons forces the Save visibility flag back on, overriding an
-                // earlier SaveImagesVisible = false.
-                _saveButtonVisible = true;
+                _saveButton.Visible = _saveButtonVisible;
+                // The Save button follows the SaveImagesVisible flag.
 
                 // The header reserves room for the freeze button (two widths), Clear, optional
                 // Save, and padding. When the summary is needed, one more width goes to Previous,

@@ -693,7 +693,7 @@ namespace Cognex.Telvaren.Controls {
 				_filmstrip.ResultsStatus = _rqStatus;
 				// When the current index lies beyond the new status length, previous and next are
 				// re-evaluated.
-				if (_rq.ResultsIndex > _rqStatus.Length) {
+				if (_rq.ResultsIndex >= _rqStatus.Length) {
 					EnableDisablePreviousNext();
 				}
 				LayoutControl();
@@ -811,8 +811,7 @@ namespace Cognex.Telvaren.Controls {
 				// Size the buttons and filmstrip appropriately.
 				_freezeButton.Visible = true;
 				_clearButton.Visible = true;
-				_saveButton.Visible = true;
-				_saveButtonVisible = true;
+				_saveButton.Visible = _saveButtonVisible;
 
 				// The header holds freeze (two widths) plus clear and optionally save. Example at
 				// scale 1 with save shown: 4 * 50 + 14 = 214, so a 474-wide control leaves 260,
