@@ -250,13 +250,13 @@ namespace Cognex.Telvaren.Controls
                         selectionEnd -= borderThickness;
                     }
 
-                    // Filled mode draws a single band one thickness below the top; otherwise two
-                    // bars mark the top and bottom edges of the selected cell.
+                    // Filled mode fills the selected cell between the top and bottom borders;
+                    // otherwise two bars mark the top and bottom edges of the selected cell.
                     if (_highlightFilled)
                     {
                         surface.FillRectangle(highlightBrush,
                             new TelvarenRectangleF(selectionStart, borderThickness,
-                            selectionEnd - selectionStart, borderThickness));
+                            selectionEnd - selectionStart, Height - 2 * borderThickness));
                     }
                     else
                     {
@@ -412,8 +412,13 @@ namespace Cognex.Telvaren.Controls
         {
             if (disposing)
             {
-                // The filmstrip reference is released; its SelectedIndexChanged handler stays
-                // attached.
+                // The SelectedIndexChanged handler is detached and the filmstrip reference is
+                // released.
+                if (_filmstrip != null)
+                {
+                    _filmstrip.SelectedIndexChanged
+                        -= new EventHandler(_filmstrip_SelectedIndexChanged);
+                }
                 _filmstrip = null;
                 if (components != null)
                 {

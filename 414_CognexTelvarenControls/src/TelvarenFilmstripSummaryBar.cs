@@ -221,9 +221,9 @@ namespace Cognex.Telvaren.Controls
 
                     if (_highlightFilled)
                     {
-                        // With a filled highlight the rectangle starts at y = borderWidth and is
-                        // borderWidth tall, so it is a single band just under the top edge.
-                        surface.FillRectangle(amberBrush, new TelvarenRectangleF(left, borderWidth, right2 - left, borderWidth));
+                        // With a filled highlight the rectangle fills the selected cell between the
+                        // top and bottom borders.
+                        surface.FillRectangle(amberBrush, new TelvarenRectangleF(left, borderWidth, right2 - left, Height - 2 * borderWidth));
                     }
                     else
                     {
@@ -389,7 +389,11 @@ namespace Cognex.Telvaren.Controls
             if (disposing)
             {
                 // The filmstrip is only released, not disposed, because this bar does not own it.
-                // Its SelectedIndexChanged handler is not removed here.
+                // Its SelectedIndexChanged handler is removed first.
+                if (_filmstrip != null)
+                {
+                    _filmstrip.SelectedIndexChanged -= this._filmstrip_SelectedIndexChanged;
+                }
                 _filmstrip = null;
 
                 if (this.components != null)

@@ -171,13 +171,13 @@ namespace Cognex.Telvaren.View.Implementation
 					if ( _filmstrip.SelectedIndex == _filmstrip.FirstThumbnailIndex + (_filmstrip.ThumbnailsDisplayed - 1) ) {
 						nRight -= (int)lineRatio;
 					}
-                    // When filled, a single bar is drawn just below the top edge. Otherwise marks
-                    // are drawn along both the top and bottom edges.
+                    // When filled, the selected cell is filled between the top and bottom edges.
+                    // Otherwise marks are drawn along both the top and bottom edges.
                     if (_highlightFilled)
                     {
                         surface.FillRectangle(selectedBrush,
                                       new TelvarenRectangleF(nLeft + ClientBounds.X, (int)lineRatio + ClientBounds.Y,
-                                           nRight -nLeft, (int)lineRatio));
+                                           nRight -nLeft, ClientBounds.SizeY - 2 * (int)lineRatio));
                     }
                     else
                     {
