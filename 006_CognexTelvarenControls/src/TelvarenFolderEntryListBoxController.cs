@@ -176,8 +176,8 @@ namespace Cognex.Telvaren.Controls
             // Initialize data
             _listBox.BeginUpdate();
             _listBox.Items.Clear();
-            // i counts files only, starting at 0, while folders are listed first. With 3 folders
-            // and a highlighted second file the index is 1, though that file sits in row 4.
+            // i counts files only, starting at 0, while folders are listed first, so a file's row
+            // is its file index plus the number of folders.
             int i = 0;
             int indexOfHilightedEntry = -1;
             string[] folders;
@@ -211,7 +211,7 @@ namespace Cognex.Telvaren.Controls
                 if (fileName == HighlightedEntry)
                 {
                     prefix = HighlightPrefix;
-                    indexOfHilightedEntry = i;
+                    indexOfHilightedEntry = folders.Length + i;
                 }
                 _listBox.Items.Add(new TelvarenFolderEntryView(new TelvarenFolderEntry(fileName, false), prefix));
                 i++;

@@ -186,9 +186,9 @@ namespace Cognex.Telvaren.Controls
                 if (file == HighlightedEntry)
                 {
                     prefix = HighlightPrefix;
-                    // highlightedIndex counts only files, so this row number leaves out the folder
-                    // rows listed before the files.
-                    firstHighlightedRow = highlightedIndex;
+                    // highlightedIndex counts only files, so the folder rows listed before the
+                    // files are added to get the row number.
+                    firstHighlightedRow = folders.Length + highlightedIndex;
                 }
                 _listBox.Items.Add(new TelvarenFolderEntryView(new TelvarenFolderEntry(file, false), prefix));
                 ++highlightedIndex;
