@@ -134,6 +134,7 @@ namespace Cognex.Telvaren.Controls
                 // Normal panels are centred vertically around a 480-high design and are never
                 // moved above their designed Y.
                 p_NewBounds.Y = Math.Max(0, (_parentForm.ClientRectangle.Height - 480) / 2) + _maxGroupBounds.Y;
+                p_NewBounds.Height = _initialHeight;
             }
 
             if (_parentForm.ClientSize.Height < 480 && _limitHeight)

@@ -85,6 +85,7 @@ namespace Cognex.Telvaren.Controls
          {
              // Centres the 480-pixel design area vertically and never moves above the design Y.
              grpBounds.Y = Math.Max( 0, (_parentForm.ClientRectangle.Height - 480) / 2 ) + _maxGroupBounds.Y;
+             grpBounds.Height = _initialHeight;
          }
 
          // Indicates we'll drag off-screen if we don't watch the height.
