@@ -396,14 +396,16 @@ namespace Cognex.Telvaren.Controls
                 }
 
                 Invalidate();
-
-                EndUpdate();
             }
             catch (Exception ex)
             {
-                // Exceptions are logged rather than thrown to the caller of the change, so
-                // EndUpdate is skipped on failure and the update count stays raised.
+                // Exceptions are logged rather than thrown to the caller of the change;
+                // EndUpdate still runs so the update count is restored.
                 TelvarenApplication.LogCriticalException("List_Changed", ex);
+            }
+            finally
+            {
+                EndUpdate();
             }
         }
 
@@ -521,8 +523,8 @@ namespace Cognex.Telvaren.Controls
             {
                 if (views[i].AllowSelection)
                 {
-                    // Comparison here is by reference, while ViewForItem uses Equals.
-                    if (views[i].Content == item)
+                    // Comparison here uses Equals, as ViewForItem does.
+                    if (Equals(views[i].Content, item))
                     {
                         return selectableCount;
                     }
@@ -613,7 +615,7 @@ namespace Cognex.Telvaren.Controls
 
                 // At least one row is treated as visible, so a control shorter than a row still
                 // scrolls to show it.
-                int visibleCount = Math.Max(1, Height / (int)RowHeight);
+                int visibleCount = Math.Max(1, Height / Math.Max(1, (int)RowHeight));
                 int topRow = _view.FirstLocation.Row;
                 int bottomRow = topRow + visibleCount - 1;
 
@@ -642,7 +644,11 @@ namespace Cognex.Telvaren.Controls
         /// <param name="bToTop"></param>
         public void MakeItemVisible(object item, bool bToTop)
         {
-            MakeRowVisible(RowContaining(item), bToTop);
+            int row = RowContaining(item);
+            if (row >= 0)
+            {
+                MakeRowVisible(row, bToTop);
+            }
         }
 
         /// <summary>
@@ -743,7 +749,7 @@ namespace Cognex.Telvaren.Controls
                 int time = Environment.TickCount;
                 // Two presses within 500 ms count as a double click; the stored time is reset so a
                 // third press starts a new pair.
-                if (time - _lastMouseDownTickCount < 500)
+                if ((uint)(time - _lastMouseDownTickCount) < 500)
                 {
                     clickCount = 2;
                     _lastMouseDownTickCount = 0;

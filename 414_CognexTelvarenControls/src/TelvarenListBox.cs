@@ -310,14 +310,15 @@ namespace Cognex.Telvaren.Controls
                 // PAINT AND EXIT ////////////////////////////////////
 
                 Invalidate();
-
-                // Not reached if an exception is thrown, so the update count can stay raised after
-                // a failure.
-                EndUpdate();
             }
             catch (Exception e2)
             {
                 TelvarenApplication.LogCriticalException("List_Changed", e2);
+            }
+            finally
+            {
+                // Runs on failure too, so the update count is restored.
+                EndUpdate();
             }
         }
 
@@ -418,7 +419,7 @@ namespace Cognex.Telvaren.Controls
             {
                 if (views[r].AllowSelection)
                 {
-                    if (views[r].Content == item)
+                    if (Equals(views[r].Content, item))
                         return iRow;
                     ++iRow;
                 }
@@ -503,7 +504,7 @@ namespace Cognex.Telvaren.Controls
                 // Clamped to the item range; an empty list or -1 from RowContaining gives row 0.
                 int target = Math.Max(0, Math.Min(row, Items.Count - 1));
                 // using Height instead of MaxVisibleRows because we're calling it before layout.
-                int count = Math.Max(1, Height / (int)RowHeight);
+                int count = Math.Max(1, Height / Math.Max(1, (int)RowHeight));
                 int first = _view.FirstLocation.Row;
                 int last = first + count - 1;
                 if (target < first || bToTop)
@@ -530,7 +531,9 @@ namespace Cognex.Telvaren.Controls
         /// <param name="bToTop">True to make row appear at the top of the list.</param>
         public void MakeItemVisible(object item, bool bToTop)
         {
-            MakeRowVisible(RowContaining(item), bToTop);
+            int row = RowContaining(item);
+            if (row >= 0)
+                MakeRowVisible(row, bToTop);
         }
 
 
@@ -662,8 +665,7 @@ namespace Cognex.Telvaren.Controls
         {
             foreach (ITelvarenView v in _view.GetViews())
             {
-                // Uses Equals, while RowContaining compares references, so the two can find
-                // different views for equal but distinct items.
+                // Uses Equals, as RowContaining does.
                 if (v.Content != null && v.Content.Equals(item))
                     return v;
             }
