@@ -403,6 +403,9 @@ namespace Cognex.Telvaren.Controls {
         /// </summary>
         /// <param name="disposing">True to release managed resources.</param>
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                _autoClose.Dispose();
+            }
             if (disposing && components != null) {
                 Closed -= OnClosed;
                 components.Dispose();

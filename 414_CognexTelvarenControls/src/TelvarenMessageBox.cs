@@ -398,6 +398,10 @@ namespace Cognex.Telvaren.Controls
 		/// <param name="disposing"></param>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				_autoClose.Dispose();
+			}
 			if (disposing && components != null)
 			{
 				Closed -= OnClosed;
