@@ -26,6 +26,12 @@ namespace Cognex.Telvaren.Controls
                 // Clearing the system unsubscribes from the system and from its services, so they
                 // keep no reference to a disposed control.
                 ConnectedSystem = null;
+
+                if (_bg_image != null)
+                {
+                    _bg_image.Dispose();
+                    _bg_image = null;
+                }
             }
 
             base.Dispose(disposing);
@@ -200,9 +206,9 @@ namespace Cognex.Telvaren.Controls
 
                 if (_changeJobService.JobFileExtension != null)
                 {
-                    // Replace removes the extension wherever it appears in the name, not only at
-                    // the end.
-                    jobName = jobName.Replace(_changeJobService.JobFileExtension, string.Empty);
+                    // The extension is removed only when it appears at the end of the name.
+                    if (jobName.EndsWith(_changeJobService.JobFileExtension, StringComparison.Ordinal))
+                        jobName = jobName.Substring(0, jobName.Length - _changeJobService.JobFileExtension.Length);
                 }
             }
 

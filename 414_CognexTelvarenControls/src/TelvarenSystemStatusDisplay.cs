@@ -280,9 +280,10 @@ namespace Cognex.Telvaren.Controls
                 //clip extension
                 if (_changeJobService.JobFileExtension != null)
                 {
-                    // Every occurrence of the extension is removed, not only a trailing one;
-                    // example: "a.job" with ".job" gives "a".
-                    jobName = (jobName ?? String.Empty).Replace(_changeJobService.JobFileExtension, String.Empty);
+                    // Only a trailing extension is removed; example: "a.job" with ".job" gives "a".
+                    jobName = jobName ?? String.Empty;
+                    if (jobName.EndsWith(_changeJobService.JobFileExtension, StringComparison.Ordinal))
+                        jobName = jobName.Substring(0, jobName.Length - _changeJobService.JobFileExtension.Length);
                 }
             }
             return jobName;
