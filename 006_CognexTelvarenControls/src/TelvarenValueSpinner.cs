@@ -104,10 +104,10 @@ namespace Cognex.Telvaren.Controls
             this._btnDown.Enabled = this._btnUp.Enabled = this._ctrl.Enabled;
             if (this.HiddenWhenDisabled)
             {
-                this._btnDown.Visible = this._btnUp.Visible = !this._ctrl.Enabled;
+                this._btnDown.Visible = this._btnUp.Visible = this._ctrl.Enabled;
             }
-            // This runs last so the limits win over the blanket enable above. As a result, one
-            // arrow is always enabled, even when the control is disabled.
+            // This runs last so the limits win over the blanket enable above. When the control is
+            // disabled, both arrows stay disabled.
             this.DoLimits();
         }
 
@@ -117,6 +117,12 @@ namespace Cognex.Telvaren.Controls
         private void DoLimits()
         {
             int index = this.CurrentIndex;
+
+            if (!this._ctrl.Enabled)
+            {
+                this._btnDown.Enabled = this._btnUp.Enabled = false;
+                return;
+            }
 
             // With a single choice the index is 0 and also Count - 1; this branch is tested first,
             // so up stays enabled and pressing it just returns the same value.

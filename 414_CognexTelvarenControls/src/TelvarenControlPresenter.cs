@@ -315,7 +315,7 @@ namespace Cognex.Telvaren.Controls
             _btnDown.Visible = _btnUp.Visible = _ctrl.Enabled;
          }
 
-         // Runs even when disabled, so a disabled spinner can have one arrow button enabled again.
+         // When the spinner is disabled, DoLimits keeps both arrow buttons disabled.
          DoLimits();
       }
 
@@ -327,6 +327,11 @@ namespace Cognex.Telvaren.Controls
       private void DoLimits()
       {
          int idx = CurrentIndex;
+         if ( !_ctrl.Enabled )
+         {
+            _btnDown.Enabled = _btnUp.Enabled = false;
+            return;
+         }
          // With a single choice, index 0 wins: down is disabled and up stays enabled.
          if ( 0 == idx )
          {
