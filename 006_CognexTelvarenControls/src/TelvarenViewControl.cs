@@ -106,8 +106,8 @@ namespace Cognex.Telvaren.Controls
 
         bool ITelvarenComponent.IsDisposed
         {
-            // Always reports false, even after Dispose has run.
-            get { return false; }
+            // Reports whether Dispose has run on this control.
+            get { return IsDisposed; }
         }
 
         #endregion
@@ -544,7 +544,7 @@ namespace Cognex.Telvaren.Controls
                 // Every press is passed to the view as a single click.
                 const int clickCount = 1;
                 // Modifiers are captured at press time and reused for the following move and up
-                // events, which reset them to zero afterwards.
+                // events; the up event resets them to zero afterwards.
                 MouseModifiers = ModifierKeys;
                 _view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), e.Button, clickCount, MouseModifiers);
             }
@@ -577,8 +577,11 @@ namespace Cognex.Telvaren.Controls
                 _view.OnMouseMove(new TelvarenVector2F(e.X, e.Y), e.Button, MouseModifiers);
             }
             base.InternalMouseMove(e);
-            //Clear out modifiers.
-            MouseModifiers = 0;
+            //Clear out modifiers once no button is held.
+            if (e.Button == MouseButtons.None)
+            {
+                MouseModifiers = 0;
+            }
         }
 
         #region Keyboard input

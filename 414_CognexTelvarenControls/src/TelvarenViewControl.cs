@@ -498,7 +498,11 @@ namespace Cognex.Telvaren.Controls
 
 			base.InternalMouseMove(e);
 
-			this.MouseModifiers = TelvarenModifierKeys.None;
+			// Modifiers are cleared only once no button is held.
+			if (e.Button == MouseButtons.None)
+			{
+				this.MouseModifiers = TelvarenModifierKeys.None;
+			}
 		}
 
 		/// <summary>
