@@ -282,7 +282,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
             if (_connectedSystems.TryGetValue(connection, out system))
             {
                 if (system != null)
+                {
                     system.ServicesChanged -= ConnectedSystem_ServicesChanged;
+                    system.SystemStateChanged -= System_SystemStateChanged;
+                }
             }
             system = connection.ConnectedSystem;
             if (system != null)
@@ -362,6 +365,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
                 service.QualifiedImageTypesChanged -= ImageQualifyService_QualifiedImageTypesChanged;
             }
             _imageQualifyServices.Clear();
+            foreach (var service in _eventNotifierServices)
+            {
+                service.CurrentEventsChange -= EventNotifierService_CurrentEventsChange;
+            }
             _eventNotifierServices.Clear();
 
             foreach (var service in this._queueRejectActionServices)
@@ -406,8 +413,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
                 else
                 {
                     // This subscription is removed in ClearAllServices by walking the current
-                    // connections. A system that has been swapped out of a connection before that
-                    // walk keeps this handler attached.
+                    // connections. A system that has been swapped out of a connection has it
+                    // removed in Connection_ConnectedSystemChanged.
                     system.SystemStateChanged += System_SystemStateChanged;
                     // Once one system has failed the check, isConnected stays false. The remaining
                     // systems are still scanned so that their services get collected.
@@ -467,6 +474,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
                     var eventNotifier = system.GetService(typeof(ITelvarenSystemEventNotificationService)) as ITelvarenSystemEventNotificationService;
                     if (eventNotifier != null)
                     {
+                        eventNotifier.CurrentEventsChange += EventNotifierService_CurrentEventsChange;
                         _eventNotifierServices.Add(eventNotifier);
                     }
                     var resultQRejectActionService = system.GetService(typeof(ITelvarenResultsQueueRejectActionService)) as ITelvarenResultsQueueRejectActionService;
@@ -1356,22 +1364,24 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
         /// </summary>
         public event EventHandler CurrentEventsChange
         {
-            // Handlers are attached to the services present at subscription time. Services added
-            // by a later rebuild do not get them, and services that were dropped keep them.
+            // Handlers are kept by the group and raised from whichever services are present after
+            // each rebuild.
             add
             {
-                foreach (var service in _eventNotifierServices)
-                {
-                    service.CurrentEventsChange += value;
-                }
+                _currentEventsChange += value;
             }
             remove
             {
-                foreach (var service in _eventNotifierServices)
-                {
-                    service.CurrentEventsChange -= value;
-                }
+                _currentEventsChange -= value;
             }
+        }
+
+        private event EventHandler _currentEventsChange;
+
+        private void EventNotifierService_CurrentEventsChange(object sender, EventArgs e)
+        {
+            if (_currentEventsChange != null)
+                _currentEventsChange(sender, e);
         }
 
         /// <summary>
@@ -1393,6 +1403,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
             {
                 // The event is cleared only on the services that currently hold that ID. Each
                 // service is cleared at most once.
+                if (service.CurrentEvents == null)
+                    continue;
                 foreach (var notificationEvent in service.CurrentEvents)
                 {
                     if (notificationEvent.EventID == id)
