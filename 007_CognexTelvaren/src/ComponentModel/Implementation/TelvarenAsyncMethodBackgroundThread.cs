@@ -117,17 +117,17 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             {
                 try
                 {
-                    // The delegate passed in is handed to DoTask as its state argument; it is not
-                    // itself invoked here.
-                    DoTask(workItem);
+                    // The delegate passed in is invoked with the completion sender as its
+                    // state; it reports its own completion.
+                    workItem(sender);
                 }
                 catch (Exception ex)
                 {
                     _exception = ex;
+                    // Runs only if the work item threw, so Completed still fires once per run; the
+                    // thrown exception is delivered through the event args.
+                    FireCompleteEvent();
                 }
-                // Runs whether or not DoTask threw, so Completed always fires once per run; a
-                // thrown exception is delivered through the event args.
-                FireCompleteEvent();
             });
             _thread.Start();
         }
