@@ -47,6 +47,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation {
 
 		public string Caption {
 			get {
+				// The view may have been edited by the user, so its text is pulled back into the
+				// field before returning.
+				if (_view != null) {
+					_caption = _view.Text;
+				}
 				// Null only gets here through the three-argument constructor; readers always see
 				// an empty string instead.
 				return _caption == null ? string.Empty : _caption;
@@ -161,7 +166,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation {
 		}
 
 		public Cognex.Telvaren.View.ITelvarenView CreateView(string browseName){
-			// Only one view is ever made per item; later calls resync it from the fields and
+			// Only one view is ever made per item; later calls resync it from the current values and
 			// return the same instance, so handlers are attached once.
 			if (_view == null) {
 				_view = new Cognex.Telvaren.View.Implementation.TelvarenCheckListItemView(null);
@@ -173,9 +178,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation {
 				_view.CheckedChanged += this.CheckedProperty_ValueChanged;
 				_view.TextChanged += this.CaptionProperty_ValueChanged;
 			} else {
-				_view.Text = _caption;
+				_view.Text = Caption;
 				_view.Icon = _icon;
-				_view.Checked = _checked;
+				_view.Checked = Checked;
 				_view.AllowCaptionEdit = AllowCaptionEdit;
 			}
 			_view.Content = this;

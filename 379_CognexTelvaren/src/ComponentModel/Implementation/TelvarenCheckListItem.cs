@@ -125,6 +125,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             get
             {
+                // With a view the user may have edited the text, so the field is refreshed from it.
+                if (_view != null)
+                {
+                    _caption = _view.Text;
+                }
                 // _caption can be null only through the three-argument constructor; readers always
                 // see an empty string instead.
                 if (_caption != null)
@@ -307,11 +312,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             else
             {
                 // Reassign the view's information
-                _view.Text = _caption;
+                _view.Text = Caption;
                 _view.Icon = _icon;
-                // Pushes the cached field; a state changed in the view is first read back only
-                // through the Checked getter.
-                _view.Checked = _checked;
+                // Reads the current state back from the view first, so a user's change is kept.
+                _view.Checked = Checked;
                 _view.AllowCaptionEdit = this.AllowCaptionEdit;
             }
 
