@@ -97,6 +97,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 			}
 			set
 			{
+				ITelvarenReferenceCount held = value as ITelvarenReferenceCount;
+				if( held != null )
+				{
+					held.AddReference();
+				}
 				BeginUpdate();
 				try
 				{
@@ -106,6 +111,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 				finally
 				{
 					EndUpdate();
+					if( held != null )
+					{
+						held.Dispose();
+					}
 				}
 			}
 		}
@@ -368,6 +377,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 		/// <param name="toIndex">The new index of the component.</param>
 		public virtual void Move( int fromIndex, int toIndex )
 		{
+			if( _isReadOnly )
+			{
+				throw new InvalidOperationException( "The component list is read-only." );
+			}
+
 			if( fromIndex < 0 || fromIndex >= _list.Count || toIndex < 0 || toIndex >= _list.Count )
 			{
 				throw new IndexOutOfRangeException();
