@@ -168,7 +168,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 		{
 			get
 			{
-				byte[] bits = System.Text.Encoding.UTF8.GetBytes( _password );
+				byte[] bits = System.Text.Encoding.UTF8.GetBytes( _password ?? "" );
 				Encrypt( bits );
 				return bits;
 			}
