@@ -101,6 +101,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 		{
 			get
 			{
+				_port = -1;
 				if( _port == -1 )
 				{
 					string portJson = ValueOrNull( PORT_KEY );
@@ -151,8 +152,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 			}
 
 			// A minimum set of parameters is host and type
-			// if IndexOf returns -1 this string is not of the correct format
-			if( connectionString.IndexOf( '=' ) == -1 )
+			// if IndexOf returns -1 and it is not a URL, this string is not of the correct format
+			if( connectionString.IndexOf( '=' ) == -1 && !System.Uri.IsWellFormedUriString( connectionString, System.UriKind.Absolute ) )
 			{
 				throw new FormatException( "No name value pairs" );
 			}
@@ -189,7 +190,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 						string value = "true";
 						int index = pair.IndexOf( '=' );
 						// need at least two characters for a name value pair k=v
-						if( index > 1 )
+						if( index > 0 )
 						{
 							key = pair.Substring( 0, index );
 							value = pair.Substring( index + 1 );
@@ -249,18 +250,33 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 			if( elementIsEmpty )
 				return;
 
+			// Advance past the wrapper element written by WriteXml.
+			reader.MoveToContent();
+			bool wrapperIsEmpty = reader.IsEmptyElement;
+			reader.ReadStartElement( "TelvarenConnectionString" );
+
 			// Deserialize each parameter individually.
-			while( reader.NodeType != XmlNodeType.EndElement )
+			while( !wrapperIsEmpty && reader.MoveToContent() != XmlNodeType.EndElement )
 			{
-				reader.ReadStartElement( "parameter" ); // Advances us to the xml node containing our data.
 				string key = reader.GetAttribute( KEY_ATTRIBUTE );
 				if( key != null )
 				{
 					this[ key ] = reader.GetAttribute( VALUE_ATTRIBUTE );
 				}
 
-				reader.ReadEndElement(); // Advances us past the node we're ignoring.
+				bool parameterIsEmpty = reader.IsEmptyElement;
+				reader.ReadStartElement( "parameter" ); // Advances us past the start of the parameter node.
+				if( !parameterIsEmpty )
+				{
+					reader.ReadEndElement(); // Advances us past the node we're ignoring.
+				}
 			}
+
+			if( !wrapperIsEmpty )
+			{
+				reader.ReadEndElement(); // Advances us past the wrapper element.
+			}
+			reader.ReadEndElement(); // Advances us past the containing element.
 		}
 
 		/// <summary>
