@@ -294,6 +294,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                     _imageConfiguration.ValidBounds,
                     _imageConfiguration.Size);
 
+                ErrorWhileLoadingImage = false;
+
                 if (ResultChanged != null)
                     ResultChanged(this, EventArgs.Empty);
 
