@@ -259,11 +259,12 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         protected virtual void OnSystemStateChanged()
         {
-            // Reads the field twice; a handler removed on another thread between the check and the
-            // call can leave it null at invocation.
-            if (internalSystemStateChanged != null)
+            // Reads the field once into a local, so a handler removed on another thread between the
+            // check and the call cannot leave it null at invocation.
+            EventHandler handler = internalSystemStateChanged;
+            if (handler != null)
             {
-                internalSystemStateChanged(this, EventArgs.Empty);
+                handler(this, EventArgs.Empty);
             }
         }
 
@@ -424,9 +425,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         protected void OnAvailableViewsChanged()
         {
-            if (internalAvailableViewsChanged != null)
+            EventHandler handler = internalAvailableViewsChanged;
+            if (handler != null)
             {
-                internalAvailableViewsChanged(this, EventArgs.Empty);
+                handler(this, EventArgs.Empty);
             }
         }
 
@@ -462,9 +464,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 if (value != _connected)
                 {
                     _connected = value;
-                    if (internalConnectedChanged != null)
+                    EventHandler handler = internalConnectedChanged;
+                    if (handler != null)
                     {
-                        internalConnectedChanged(this, EventArgs.Empty);
+                        handler(this, EventArgs.Empty);
                     }
                 }
             }
