@@ -35,7 +35,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         string _detailViewName;
         bool _autoReconnect = true;
         long _connectingTicks;
-        long _disconnectedTicks;
+        long _disconnectedTicks = TelvarenPerformanceCounter.GetTicks();
 
         #region ITelvarenSystemConnection Members
         public TelvarenConnectionState ConnectionState
@@ -109,8 +109,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 else
                 {
                     long ticks = TelvarenPerformanceCounter.GetTicks();
-                    // Measured from _disconnectedTicks, which is set only on a failed attempt or a
-                    // lost system, so a connection that has never failed counts from zero ticks.
+                    // Measured from _disconnectedTicks, which is set at creation and on a failed attempt or a
+                    // lost system, so a connection that has never failed counts from its creation.
                     return (int)TelvarenPerformanceCounter.ElapsedMilliseconds(_disconnectedTicks, ticks);
                 }
             }
@@ -238,6 +238,17 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         #region TelvarenSystemConnection Private Methods
         private void ConnectingMethod_Completed(object sender, TelvarenCompletedEventArgs e)
         {
+            ITelvarenAsyncMethod method = sender as ITelvarenAsyncMethod;
+            if (method != null && !ReferenceEquals(method, _connectingMethod))
+            {
+                // A superseded attempt: release it and its result without touching the current one.
+                method.Completed -= new TelvarenCompletedEventHandler(ConnectingMethod_Completed);
+                if (method is IDisposable)
+                    ((IDisposable)method).Dispose();
+                if (e.Result != null)
+                    ((IDisposable)(ITelvarenSystem)e.Result).Dispose();
+                return;
+            }
             // Detaches, disposes and clears the method first, so a following BeginConnect starts
             // from a clean slate.
             _connectingMethod.Completed -= new TelvarenCompletedEventHandler(ConnectingMethod_Completed);
@@ -434,9 +445,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             get
             {
-                // Also requires a connected system; true only when the service exists and holds at
+                // False without a connected system; true only when the service exists and holds at
                 // least one event.
-                ITelvarenSystemEventNotificationService notifier = _connectedSystem.GetService(typeof(ITelvarenSystemEventNotificationService)) as ITelvarenSystemEventNotificationService;
+                ITelvarenSystemEventNotificationService notifier = _connectedSystem == null ? null : _connectedSystem.GetService(typeof(ITelvarenSystemEventNotificationService)) as ITelvarenSystemEventNotificationService;
                 return notifier != null && notifier.CurrentEvents != null && notifier.CurrentEvents.Length > 0 ? true : false;
             }
         }
@@ -750,7 +761,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             if (_events.Length > 0)
             {
                 // Make sure not to exceed 100 items in the list, so we don't blow our memory
-                for (int i = Math.Min(99, _events.Length - 1); i >= 0; i--)
+                for (int i = Math.Max(0, _events.Length - 99); i < _events.Length; i++)
                 {
                     ret.Add(_events[i]);
                 } // for()
