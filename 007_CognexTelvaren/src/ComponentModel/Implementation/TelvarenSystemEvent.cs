@@ -153,10 +153,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             get { return _acknowledged; }
             set
             {
-                // The acknowledgement time is restamped with the current UTC time on every
-                // assignment, whether the new value is true or false and whether it changed.
+                // The acknowledgement time is stamped with the current UTC time only when the
+                // value changes to true, and reset to MinValue when it changes to false.
+                if (value != _acknowledged)
+                    _acknowledgedOccurred = value ? DateTime.UtcNow : DateTime.MinValue;
                 _acknowledged = value;
-                _acknowledgedOccurred = DateTime.UtcNow;
             }
         }
 
