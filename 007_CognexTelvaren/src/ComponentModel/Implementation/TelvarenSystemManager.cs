@@ -299,8 +299,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 			int count = 0;
 			foreach (ITelvarenSystemManager manager in _managers)
 			{
-				if(manager is ITelvarenPlugIn)
-					count += (manager as ITelvarenPlugIn).PerformAction(name, usage, context);
+				ITelvarenPlugIn plugin = manager.GetService(typeof(ITelvarenPlugIn)) as ITelvarenPlugIn;
+				if (plugin != null)
+					count += plugin.PerformAction(name, usage, context);
 			}
 			return count;
 		}
@@ -340,27 +341,20 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 				add
 				{
 					_systemBootDetected += value;
-					// The first subscriber hooks the combined delegate into every inner service,
-					// so each boot notice reaches all subscribers.
-					if (_systemBootDetected.GetInvocationList().Length == 1)
+					// Each subscriber is hooked into every inner service, so each boot notice
+					// reaches all subscribers.
+					foreach (ITelvarenSystemBootDetectionService sysDetect in _sysDetects)
 					{
-						foreach (ITelvarenSystemBootDetectionService sysDetect in _sysDetects)
-						{
-							sysDetect.SystemBootDetected += _systemBootDetected;
-						}
+						sysDetect.SystemBootDetected += value;
 					}
 				}
 				remove
 				{
 					_systemBootDetected -= value;
-					// Removal unhooks only once the last subscriber is gone; at that point the
-					// field is null, so null is what gets removed from the inner services.
-					if ((_systemBootDetected == null) || (_systemBootDetected.GetInvocationList().Length == 0))
+					// Removal unhooks the given subscriber from every inner service.
+					foreach (ITelvarenSystemBootDetectionService sysDetect in _sysDetects)
 					{
-						foreach (ITelvarenSystemBootDetectionService sysDetect in _sysDetects)
-						{
-							sysDetect.SystemBootDetected -= _systemBootDetected;
-						}
+						sysDetect.SystemBootDetected -= value;
 					}
 				}
 			}

@@ -671,9 +671,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             int results = 0;
             foreach (ITelvarenSystemManager m in _managers)
             {
-                // Sums the results from every manager that is a plug-in, so each of them sees
-                // every action name.
-                if (m is ITelvarenPlugIn) results += (m as ITelvarenPlugIn).PerformAction(name, usage, context);
+                // Sums the results from every manager that provides a plug-in, found the same way
+                // as in Actions, so each of them sees every action name.
+                ITelvarenPlugIn plugin = m.GetService(typeof(ITelvarenPlugIn)) as ITelvarenPlugIn;
+                if (plugin != null) results += plugin.PerformAction(name, usage, context);
             }
             return results;
         }
