@@ -39,6 +39,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         private string _path = "";
         private readonly Dictionary<string, string> _parameters = new Dictionary<string, string>();
+        private bool _parametersParsed;
 
         /// <summary>
         /// Public constructor.
@@ -120,17 +121,17 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             {
                 // Parsed once, on first access; after that the dictionary is the only copy, and
                 // edits through Username or Password change only the dictionary, not the Uri.
-                if (_parameters.Count == 0 && Query.Length > 0)
+                if (!_parametersParsed && Query.Length > 0)
                 {
-                    string[] allKeyValues = Query.Split(new char[] { '&' });
+                    _parametersParsed = true;
+                    string[] allKeyValues = Query.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries);
 
                     foreach (string keyValue in allKeyValues)
                     {
                         // Values are stored still escaped; a repeated key keeps its last value.
                         string[] KeyValue = keyValue.Split(new char[] { '=' });
-                        // A pair with no '=' leaves KeyValue with one element and throws
-                        // IndexOutOfRangeException here.
-                        _parameters[KeyValue[0]] = KeyValue[1];
+                        // A pair with no '=' is stored with an empty value.
+                        _parameters[KeyValue[0]] = KeyValue.Length > 1 ? KeyValue[1] : string.Empty;
                     }
                 }
                 return _parameters;
@@ -144,7 +145,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             get
             {
-                return Parameters.ContainsKey(UsernameParameter) ? Parameters[UsernameParameter] : null;
+                return Parameters.ContainsKey(UsernameParameter) ? UnescapeDataString(Parameters[UsernameParameter]) : null;
             }
             set
             {
@@ -156,7 +157,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 }
                 else
                 {
-                    Parameters[UsernameParameter] = value;
+                    Parameters[UsernameParameter] = EscapeDataString(value);
                 }
             }
         }
@@ -168,7 +169,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             get
             {
-                return Parameters.ContainsKey(PasswordParameter) ? Parameters[PasswordParameter] : null;
+                return Parameters.ContainsKey(PasswordParameter) ? UnescapeDataString(Parameters[PasswordParameter]) : null;
             }
             set
             {
@@ -178,7 +179,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 }
                 else
                 {
-                    Parameters[PasswordParameter] = value;
+                    Parameters[PasswordParameter] = EscapeDataString(value);
                 }
             }
         }
@@ -311,7 +312,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// <returns>The url string.</returns>
         public static string CreateNamedSystemUrl(string prefix, string name)
         {
-            string escapeName = EscapeUriString(name);
+            string escapeName = EscapeDataString(name);
 
             // A prefix given with "://" still works, because the separator is removed before being
             // added back.
