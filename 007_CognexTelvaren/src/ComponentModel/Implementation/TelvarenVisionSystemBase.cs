@@ -217,7 +217,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         protected virtual void InternalLoadSystemSettings()
         {
-            InitializeVisionSystemsSettings();
+            if (!InitializeVisionSystemsSettings())
+                return;
             ApplyCommonSettings(__visionAllSystemsSettings.GetSettings(SaveKey));
         }
 
@@ -228,7 +229,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         protected virtual void InternalSaveSystemSettings()
         {
-            InitializeVisionSystemsSettings();
+            if (!InitializeVisionSystemsSettings())
+                return;
             TelvarenVisionSystemSettings settings = new TelvarenVisionSystemSettings();
             CollectCommonSettings(settings);
             __visionAllSystemsSettings.SetSettings(settings);
@@ -246,13 +248,14 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         private static TelvarenVisionAllSystemsSettings __visionAllSystemsSettings;
 
         /// <summary>
-        /// Loads the shared store on first use and does nothing after that. Any failure while
-        /// reading, including an exception from the storage service or a missing service, leaves a
-        /// new empty store, so later loads find no entry and keep the defaults.
+        /// Loads the shared store on first use and does nothing after that. A missing service
+        /// leaves a new empty store, so later loads find no entry and keep the defaults. An
+        /// exception from the storage service returns false and the store stays unloaded, so
+        /// nothing is loaded or saved and the next call reads from storage again.
         /// </summary>
-        private void InitializeVisionSystemsSettings()
+        private bool InitializeVisionSystemsSettings()
         {
-            if (__visionAllSystemsSettings != null) return;
+            if (__visionAllSystemsSettings != null) return true;
 
             ITelvarenSettingsStorageService service = (ITelvarenSettingsStorageService)((ITelvarenServiceProvider)TelvarenPlatformServices.GetPlatform()).GetService(typeof(ITelvarenSettingsStorageService));
             if (service != null)
@@ -263,13 +266,14 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 }
                 catch
                 {
-                    // Discards a partly read result so that the null check below replaces it with
-                    // an empty store.
+                    // Discards a partly read result so that the next call reads from storage again.
                     __visionAllSystemsSettings = null;
+                    return false;
                 }
             }
             if (__visionAllSystemsSettings == null)
                 __visionAllSystemsSettings = new TelvarenVisionAllSystemsSettings();
+            return true;
         }
 
         /// <summary>
@@ -614,19 +618,19 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// </summary>
         protected void OnCurrentFocusPositionChanged()
         {
-            if (this._currentFocusPositionChangedEvent != null)
+            EventHandler handler = this._currentFocusPositionChangedEvent;
+            if (handler != null)
             {
                 IMainUIThread mainUI = TelvarenPlatformServices.GetService<IMainUIThread>();
                 if (mainUI != null)
                 {
-                    // The field is read again inside the callback, not captured beforehand, so the
-                    // delegate that runs is whichever one is attached when the UI thread executes
-                    // it.
-                    mainUI.SyncContext.Send(o => this._currentFocusPositionChangedEvent(this, EventArgs.Empty), null);
+                    // The delegate is captured beforehand, so the handlers that run are the ones
+                    // attached when the event was raised.
+                    mainUI.SyncContext.Send(o => handler(this, EventArgs.Empty), null);
                 }
                 else
                 {
-                    this._currentFocusPositionChangedEvent(this, EventArgs.Empty);
+                    handler(this, EventArgs.Empty);
                 }
             }
         }

@@ -283,7 +283,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             // Loads the shared collection lazily before the lookup. When no entry matches SaveKey,
             // ApplyCommonSettings receives whatever GetSettings returns and ignores a null.
-            InitializeVisionSystemsSettings();
+            if (!InitializeVisionSystemsSettings())
+                return;
 
             ApplyCommonSettings(__visionAllSystemsSettings.GetSettings(SaveKey));
         }
@@ -294,8 +295,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         protected virtual void InternalSaveSystemSettings()
         {
             // The collection must exist before SetSettings. Otherwise a save made before any load
-            // would have nowhere to store this system's entry.
-            InitializeVisionSystemsSettings();
+            // would have nowhere to store this system's entry. If stored settings could not be
+            // read, nothing is saved, so the entries of other systems are not overwritten.
+            if (!InitializeVisionSystemsSettings())
+                return;
 
             var settings = new TelvarenVisionSystemSettings();
             // CollectCommonSettings stamps SaveKey onto the settings object, and SetSettings
@@ -313,29 +316,30 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             }
         }
 
-        private void InitializeVisionSystemsSettings()
+        private bool InitializeVisionSystemsSettings()
         {
             // Runs only once per process, because the collection is static. Later calls keep the
             // in-memory copy and do not reread storage.
             if (__visionAllSystemsSettings != null)
-                return;
+                return true;
 
             var service = (ITelvarenSettingsStorageService)((ITelvarenServiceProvider)TelvarenPlatformServices.GetPlatform()).GetService(typeof(ITelvarenSettingsStorageService));
             if (service != null)
             {
-                // Any failure while reading or casting the stored settings is treated as "no
-                // stored settings". The code then falls back to a fresh, empty collection.
+                // A failure while reading or casting the stored settings leaves the collection
+                // unloaded and returns false, so the next call reads storage again.
                 try
                 {
                     __visionAllSystemsSettings = (TelvarenVisionAllSystemsSettings)service.GetSettings(typeof(TelvarenVisionAllSystemsSettings));
                 }
-                catch { __visionAllSystemsSettings = null; }
+                catch { __visionAllSystemsSettings = null; return false; }
             }
 
             if (__visionAllSystemsSettings == null)
             {
                 __visionAllSystemsSettings = new TelvarenVisionAllSystemsSettings();
             }
+            return true;
         }
 
         /// <summary>
@@ -1024,16 +1028,17 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             // thread when that service exists. Send blocks until the handlers finish, so the
             // property setter does not return before the UI has seen the change. Without the
             // service, handlers run on the caller's thread.
-            if (CurrentFocusPositionChanged != null)
+            EventHandler handler = CurrentFocusPositionChanged;
+            if (handler != null)
             {
                 var mainUIThread = TelvarenPlatformServices.GetService<IMainUIThread>();
                 if (mainUIThread != null)
                 {
-                    mainUIThread.SyncContext.Send((o) => CurrentFocusPositionChanged(this, EventArgs.Empty), null);
+                    mainUIThread.SyncContext.Send((o) => handler(this, EventArgs.Empty), null);
                 }
                 else
                 {
-                    CurrentFocusPositionChanged(this, EventArgs.Empty);
+                    handler(this, EventArgs.Empty);
                 }
             }
         }
