@@ -42,6 +42,8 @@ namespace Cognex.Telvaren.Data.Implementation
 			}
 			
 			_isChanging = true;
+			try
+			{
 			
 			// Inside BeginUpdate/EndUpdate any number of changes collapse into one Changed event,
 			// raised when the outermost EndUpdate runs.
@@ -54,7 +56,11 @@ namespace Cognex.Telvaren.Data.Implementation
 				this.Changed(this, EventArgs.Empty);
 			}
 
-			_isChanging = false;
+			}
+			finally
+			{
+				_isChanging = false;
+			}
 		}
 
 		/// <summary>
