@@ -513,9 +513,10 @@ namespace Cognex.Telvaren.Data.Implementation
 					if (value != null)
 					{
 						Type newBoundType = _specificBindingType ?? value.GetType();
-						// Descriptors are looked up again only when the type changes. Rebinding to
-						// another instance of the same type reuses the cached lookup.
-						if (_boundType != newBoundType)
+						// Descriptors are looked up again only when the type changes or the last
+						// lookup found nothing. Rebinding to another instance of the same type
+						// reuses a successful cached lookup.
+						if (_boundType != newBoundType || _descriptor == null)
 						{
 							_boundType = newBoundType;
 							bool bound = BindType();
