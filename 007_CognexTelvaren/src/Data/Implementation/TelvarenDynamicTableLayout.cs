@@ -70,14 +70,14 @@ namespace Cognex.Telvaren.Data.Implementation
 				}
 				if (horizontalScrollNeeded && !verticalScrollNeeded)
 					verticalScrollNeeded = _rowSpacing.ScrollNeeded((int)(_clientBounds.Value.SizeY - _scrollBarWidth.Value));
-				// With scroll bars disallowed, both flags keep their earlier values and the inner
-				// bounds use the full client area.
-				if (_horizontalScrollNeeded != horizontalScrollNeeded || _verticalScrollNeeded != verticalScrollNeeded)
-				{
-					_horizontalScrollNeeded = horizontalScrollNeeded;
-					_verticalScrollNeeded = verticalScrollNeeded;
-					somethingChanged = true;
-				}
+			}
+			// With scroll bars disallowed, both flags become false and the inner
+			// bounds use the full client area.
+			if (_horizontalScrollNeeded != horizontalScrollNeeded || _verticalScrollNeeded != verticalScrollNeeded)
+			{
+				_horizontalScrollNeeded = horizontalScrollNeeded;
+				_verticalScrollNeeded = verticalScrollNeeded;
+				somethingChanged = true;
 			}
 
 			TelvarenRectangleF innerClientBounds = new TelvarenRectangleF(_clientBounds.Value.X, _clientBounds.Value.Y,
@@ -185,8 +185,15 @@ namespace Cognex.Telvaren.Data.Implementation
 
 			// Offsets are made relative to the first visible cell, so scrolling shifts every cell
 			// by the same amount.
-			int firstColOffset = ColumnSpacing.ItemOffsets[_firstLocation.Value.Column - ColumnSpacing.Items.FirstIndex];
-			int firstRowOffset = RowSpacing.ItemOffsets[_firstLocation.Value.Row - RowSpacing.Items.FirstIndex];
+			int firstColInd = _firstLocation.Value.Column - ColumnSpacing.Items.FirstIndex;
+			int firstRowInd = _firstLocation.Value.Row - RowSpacing.Items.FirstIndex;
+			if (firstColInd < 0 || firstColInd >= ColumnSpacing.ItemOffsets.Length ||
+				firstRowInd < 0 || firstRowInd >= RowSpacing.ItemOffsets.Length)
+			{
+				return TelvarenRectangleF.Empty;
+			}
+			int firstColOffset = ColumnSpacing.ItemOffsets[firstColInd];
+			int firstRowOffset = RowSpacing.ItemOffsets[firstRowInd];
 
 			int locColInd = location.Column - ColumnSpacing.Items.FirstIndex;
 			int locRowInd = location.Row - RowSpacing.Items.FirstIndex;

@@ -97,13 +97,14 @@ namespace Cognex.Telvaren.Data.Implementation
                 {
                     requestedVerticalScroll = _rowSpacing.ScrollNeeded((int)(_clientBounds.Value.SizeY - _scrollBarWidth.Value));
                 }
+            }
 
-                if (_horizontalScrollNeeded != requestedHorizontalScroll || _verticalScrollNeeded != requestedVerticalScroll)
-                {
-                    _horizontalScrollNeeded = requestedHorizontalScroll;
-                    _verticalScrollNeeded = requestedVerticalScroll;
-                    isChanged = true;
-                }
+            // With scroll bars disallowed, both flags become false.
+            if (_horizontalScrollNeeded != requestedHorizontalScroll || _verticalScrollNeeded != requestedVerticalScroll)
+            {
+                _horizontalScrollNeeded = requestedHorizontalScroll;
+                _verticalScrollNeeded = requestedVerticalScroll;
+                isChanged = true;
             }
 
             // Each side shrinks by the bar width only when its bar is shown. It is clamped at zero
@@ -235,8 +236,15 @@ namespace Cognex.Telvaren.Data.Implementation
 
             // Cell positions are relative to the scrolled-to first location. Its offset is
             // subtracted so that cell lands at the client origin.
-            int firstColumnOffset = ColumnSpacing.ItemOffsets[_firstLocation.Value.Column - ColumnSpacing.Items.FirstIndex];
-            int firstRowOffset = RowSpacing.ItemOffsets[_firstLocation.Value.Row - RowSpacing.Items.FirstIndex];
+            int firstColumnIndex = _firstLocation.Value.Column - ColumnSpacing.Items.FirstIndex;
+            int firstRowIndex = _firstLocation.Value.Row - RowSpacing.Items.FirstIndex;
+            if (firstColumnIndex < 0 || firstColumnIndex >= ColumnSpacing.ItemOffsets.Length ||
+                firstRowIndex < 0 || firstRowIndex >= RowSpacing.ItemOffsets.Length)
+            {
+                return TelvarenRectangleF.Empty;
+            }
+            int firstColumnOffset = ColumnSpacing.ItemOffsets[firstColumnIndex];
+            int firstRowOffset = RowSpacing.ItemOffsets[firstRowIndex];
             int columnOffset = location.Column - ColumnSpacing.Items.FirstIndex;
             int rowOffset = location.Row - RowSpacing.Items.FirstIndex;
             // A location outside the band arrays yields an empty rectangle rather than an index
