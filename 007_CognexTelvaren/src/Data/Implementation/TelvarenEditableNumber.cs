@@ -22,7 +22,7 @@ public class TelvarenEditableNumber : TelvarenEditableValue<double>, ITelvarenEd
     /// <param name="decimalPlaces">The number of Decimal Places</param>
     public TelvarenEditableNumber(ITelvarenDynamicValue name, double value, double defaultValue,
         string prompt, double minimum, double maximum, double stepSize, int decimalPlaces)
-        : base(name, Math.Round(Math.Max(minimum, Math.Min(maximum, value)), decimalPlaces),
+        : base(name, Math.Round(Math.Max(Math.Min(minimum, maximum), Math.Min(Math.Max(minimum, maximum), value)), decimalPlaces),
             null, null, defaultValue, prompt)
     {
         // The check runs only after the base constructor has already rounded using decimalPlaces.

@@ -135,7 +135,7 @@ namespace Cognex.Telvaren.Data.Implementation
                 double stepSize,
                 int decimalPlaces
         // Note: No validator function is passed in because it is derived from minimum and maximum.
-        ) : base(name, Math.Round(Math.Max(minimum, Math.Min(maximum, value)), decimalPlaces),
+        ) : base(name, Math.Round(Math.Max(Math.Min(minimum, maximum), Math.Min(Math.Max(minimum, maximum), value)), decimalPlaces),
                 null, null, defaultValue, prompt)
         {
             // Check decimal places for validity.
