@@ -27,9 +27,9 @@ public class TelvarenEditableOptionList :
     public TelvarenEditableOptionList(ITelvarenNamedItem name, int selectedIndex, string[] options) 
         : base(name)
     {
-        // A null options array throws here, unlike SetValue and ToString, which allow null
+        // A null options array counts as no options here, as SetValue and ToString also allow null
         // options.
-        int numOptions = options.Length;
+        int numOptions = options == null ? 0 : options.Length;
         // An out-of-range start index falls back to 0, even when options is empty.
         _selectedIndex = (selectedIndex >= 0 && selectedIndex < numOptions) ? 
             selectedIndex : 0;

@@ -326,7 +326,7 @@ namespace Cognex.Telvaren.Data.Implementation
         public TelvarenEditableOptionList(ITelvarenNamedItem name, int selectedIndex, string[] options)
             : base(name)
         {
-            int optionsLength = options.Length;
+            int optionsLength = options == null ? 0 : options.Length;
             _selectedIndex = (selectedIndex < 0 || selectedIndex >= optionsLength) ? 0 : selectedIndex;
             _options = options;
         }
