@@ -50,7 +50,7 @@ public class TelvarenEditableValue<T> : TelvarenDynamicValue<T>, ITelvarenEditab
     public TelvarenEditableValue(ITelvarenNamedItem name, T value, 
                             Converter<object, T> converter, Predicate<T> validator,
                             T defaultValue, string prompt)
-        : base((name==null) ? null : name.BrowseName, value)
+        : base((name==null) ? null : name.BrowseName, CorrectValue(value, converter, validator))
     {
         // The default is stored as given; the constructor converter and validator are not applied
         // to it.
@@ -177,5 +177,22 @@ public class TelvarenEditableValue<T> : TelvarenDynamicValue<T>, ITelvarenEditab
     private readonly T _defaultValue;
 
     private string _prompt;
+
+    private static T CorrectValue(T value, Converter<object, T> converter, Predicate<T> validator)
+    {
+        if (validator == null || validator(value))
+        {
+            return value;
+        }
+        if (converter != null)
+        {
+            value = converter(value);
+        }
+        if (!validator(value))
+        {
+            throw new ArgumentException("The value is not valid.", "value");
+        }
+        return value;
+    }
 } //TelvarenEditableValue class
 } //namespace

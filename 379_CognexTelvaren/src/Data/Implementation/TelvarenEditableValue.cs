@@ -512,7 +512,7 @@ namespace Cognex.Telvaren.Data.Implementation
         /// <param name="defaultValue"></param>
         /// <param name="prompt"></param>
         public TelvarenEditableValue(ITelvarenNamedItem name, T value, Converter<object, T> converter, Predicate<T> validator, T defaultValue, string prompt)
-            : base(name == null ? (string)null : name.BrowseName, value)
+            : base(name == null ? (string)null : name.BrowseName, CorrectValue(value, converter, validator))
         {
             _defaultValue = defaultValue;
             _prompt = prompt;
@@ -546,6 +546,27 @@ namespace Cognex.Telvaren.Data.Implementation
         {
             Value = (T)TelvarenConvert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
         }
+        /// <summary>
+        /// A value the validator rejects is passed through the converter; if it is still
+        /// rejected, an exception is thrown.
+        /// </summary>
+        private static T CorrectValue(T value, Converter<object, T> converter, Predicate<T> validator)
+        {
+            if (validator == null || validator(value))
+            {
+                return value;
+            }
+            if (converter != null)
+            {
+                value = converter(value);
+            }
+            if (!validator(value))
+            {
+                throw new ArgumentException("The value is not valid.", "value");
+            }
+            return value;
+        }
+
         #region ITelvarenEditableValue Members
 
         /// <summary>
