@@ -12,7 +12,7 @@ namespace Cognex.Telvaren.Data.Implementation
         /// </summary>
         private readonly TelvarenHashArray _nameLookup = new TelvarenHashArray();
 
-        public TelvarenPropertyDescriptorCollection(TelvarenPropertyDescriptor[] properties) : base(properties)
+        public TelvarenPropertyDescriptorCollection(TelvarenPropertyDescriptor[] properties) : base(properties, true)
         {
             foreach (var property in properties)
             {
@@ -76,7 +76,7 @@ namespace Cognex.Telvaren.Data.Implementation
         }
 
         /// <summary>
-        /// The private new members hide the mutators, because a change to the base list would leave
+        /// The base list is read-only and the private new members hide the mutators, because a change to the base list would leave
         /// the name index out of step.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
