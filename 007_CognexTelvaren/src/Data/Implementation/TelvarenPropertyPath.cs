@@ -17,8 +17,10 @@ public sealed class TelvarenPropertyPath
     /// can be specified in the property path.</param>
     public TelvarenPropertyPath(string path, params object[] pathParameters)
     {
-        // The path parameters are not applied or stored, so Path holds the path exactly as passed.
-        _path = path;
+        // The path parameters, when given, are formatted into the path.
+        _path = (pathParameters != null && pathParameters.Length > 0)
+            ? string.Format(path, pathParameters)
+            : path;
     }
 
     /// <summary>
