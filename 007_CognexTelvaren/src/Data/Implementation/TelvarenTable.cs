@@ -138,7 +138,7 @@ namespace Cognex.Telvaren.Data.Implementation
                 item => item.GetHashCode() > lastHash,
 
                 (destination, source) => destination.GetHashCode()
-                                       - source.GetHashCode(),
+                                       .CompareTo(source.GetHashCode()),
 
                 (destination, source, destinationIndex, sourceIndex) =>
                     {
@@ -181,6 +181,7 @@ namespace Cognex.Telvaren.Data.Implementation
             // E.g. a search result of -3 gives ~(-3) = 2, inserting before the item now at index
             // 2.
             _items.Insert(~index, new TelvarenTableItem(location, item));
+            OnChanged();
         }
 
         /// <summary>
