@@ -72,11 +72,11 @@ namespace Cognex.Telvaren.Data.Implementation
 				{
 					// Replacing a value disposes the old value when it is IDisposable, so the
 					// container owns what is stored in it. Storing the same instance again
-					// disposes it.
+					// leaves it undisposed.
 					if (key.Equals(_tags[i]))
 					{
 						IDisposable disposable = _tags[i + 1] as IDisposable;
-						if (disposable != null)
+						if (disposable != null && !ReferenceEquals(disposable, value))
 						{
 							disposable.Dispose();
 						}
