@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -452,10 +453,12 @@ namespace Cognex.Telvaren.Diagnostics
                         float probability = 1.0F;
                         try
                         {
-                             // A missing Probability attribute throws NullReferenceException,
-                             // which is not caught here. It escapes to the outer catch and
-                             // abandons the rest of the config.
-                             probability = float.Parse(node.Attributes["Probability"].InnerText);
+                             // A missing Probability attribute keeps the default of 1.0.
+                             XmlAttribute probabilityAttr = node.Attributes["Probability"];
+                             if (probabilityAttr != null)
+                             {
+                                 probability = float.Parse(probabilityAttr.InnerText, CultureInfo.InvariantCulture);
+                             }
                         }
                         catch (FormatException)
                         { }
@@ -470,7 +473,7 @@ namespace Cognex.Telvaren.Diagnostics
                 {
                     // If the KeyProbability node is missing, the resulting exception ends the
                     // whole read, so KeyCodes are never loaded.
-                    __keyProbability = double.Parse(node1.Attributes["value"].InnerText);
+                    __keyProbability = double.Parse(node1.Attributes["value"].InnerText, CultureInfo.InvariantCulture);
                 }
                 catch (FormatException)
                 { }
@@ -490,8 +493,10 @@ namespace Cognex.Telvaren.Diagnostics
                 }
                 __keyCodes = keyCodes.ToArray();
             }
-            catch(Exception)
-            { }
+            catch(Exception ex)
+            {
+                TelvarenTrace.Write("\r\n\r\nBICS config could not be read: " + ex.Message);
+            }
         }
 
         private static readonly Dictionary<string, float> __ignoredControls = new Dictionary<string, float>();
