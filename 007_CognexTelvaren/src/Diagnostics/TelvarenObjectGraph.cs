@@ -276,9 +276,9 @@ namespace Cognex.Telvaren.Diagnostics
                 }
                 catch (Exception ex)
                 {
-                    // The formatted message is built but not written anywhere, so a failed root is
-                    // silently skipped.
-                    string.Format("Failed to add {0} to graph - {1}", obj, ex.Message);
+                    // The formatted message is written as a warning, so a failed root is
+                    // reported.
+                    TelvarenTrace.TraceWarning(string.Format("Failed to add {0} to graph - {1}", obj, ex.Message));
                 }
 
             }
@@ -558,6 +558,8 @@ namespace Cognex.Telvaren.Diagnostics
         {
             TelvarenTrace.TraceVerbose("<TelvarenObjectGraph.Add>");
             TelvarenTrace.IndentLevel++;
+            try
+            {
 
             // List of all the objects directly added.
             List<ObjectEntry> newObjects = new List<ObjectEntry>();
@@ -592,7 +594,6 @@ namespace Cognex.Telvaren.Diagnostics
                 }
                 if (newObjects.Count == 0)
                 {
-                    TelvarenTrace.IndentLevel--;
                     return;
                 }
             }
@@ -658,7 +659,11 @@ namespace Cognex.Telvaren.Diagnostics
             }
             while (index < newObjects.Count);
 
-            TelvarenTrace.IndentLevel--;
+            }
+            finally
+            {
+                TelvarenTrace.IndentLevel--;
+            }
             TelvarenTrace.TraceVerbose("</TelvarenObjectGraph.Add>");
         }
 
@@ -727,12 +732,14 @@ namespace Cognex.Telvaren.Diagnostics
             // Arrays of value types are not expanded, since their elements cannot hold references.
             if (objArray != null && ShouldProcessType(type.GetElementType()))
             {
-                for (int i = 0; i < objArray.Length; i++)
+                int i = 0;
+                foreach (object item in objArray)
                 {
-                    AddNewObject(objArray.GetValue(i), newObjects,
+                    AddNewObject(item, newObjects,
                         _trackObjectPaths
                             ? path + "[" + i.ToString() + "]"
                             : "");
+                    i++;
                 }
             }
         }
