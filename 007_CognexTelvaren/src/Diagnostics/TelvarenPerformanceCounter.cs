@@ -85,12 +85,18 @@ namespace Cognex.Telvaren.Diagnostics
                     Microsoft.Win32.Registry.LocalMachine.OpenSubKey(subkey, true);
                 if (key != null)
                 {
-                    object val = key.GetValue(keyname);
-                    if (val != null && ((int)val) != 0)
+                    try
                     {
-                        key.DeleteValue(keyname);
-                        key.Flush();
-                        // The key is closed only on the path that deletes the value.
+                        object val = key.GetValue(keyname);
+                        if (val != null && ((int)val) != 0)
+                        {
+                            key.DeleteValue(keyname);
+                            key.Flush();
+                        }
+                    }
+                    finally
+                    {
+                        // The key is closed on every path once it has been opened.
                         key.Close();
                     }
                 }
