@@ -142,10 +142,9 @@ namespace Cognex.Telvaren.Diagnostics
         public int PhysicalMemoryFree;
 
         /// <summary>
-        /// Adds BitmapBytes, a byte count, to the object counts, so this total mixes bytes with
-        /// objects.
+        /// Sums the object counts; BitmapBytes, a byte count, is not included in this total.
         /// </summary>
-        public int GdiObjects { get { return Pens + Brushes + Fonts + Regions + Bitmaps + CachedBitmaps + EdgeCacheBitmaps + BitmapBytes + DeviceContexts; } }
+        public int GdiObjects { get { return Pens + Brushes + Fonts + Regions + Bitmaps + CachedBitmaps + EdgeCacheBitmaps + DeviceContexts; } }
 
         public string LastCriticalError { get { return TelvarenTrace.LastCriticalExceptionDetails; } set { } }
 
@@ -305,8 +304,7 @@ namespace Cognex.Telvaren.Diagnostics
                         else
                         {
                             // The starting entry has size zero, so it is never added to the list.
-                            // The run still pending when the loop ends is not added either, and it
-                            // is not included in freeCount or fixedCount.
+                            // The run still pending when the loop ends is added after the loop.
                             if (lastHeapEntry32.dwBlockSize > 0)
                             {
                                 if (lastHeapEntry32.dwFlags == TelvarenNativeMethods.HeapFlags.LF32_FREE)
@@ -322,6 +320,18 @@ namespace Cognex.Telvaren.Diagnostics
 
                             lastHeapEntry32 = heapEntry32;
                         }
+                    }
+                    if (lastHeapEntry32.dwBlockSize > 0)
+                    {
+                        if (lastHeapEntry32.dwFlags == TelvarenNativeMethods.HeapFlags.LF32_FREE)
+                        {
+                            freeCount += lastHeapEntry32.dwBlockSize;
+                        }
+                        if (lastHeapEntry32.dwFlags == TelvarenNativeMethods.HeapFlags.LF32_FIXED)
+                        {
+                            fixedCount += lastHeapEntry32.dwBlockSize;
+                        }
+                        list.Add(lastHeapEntry32);
                     }
 
                     TelvarenTrace.WriteLine("=============================================================");
@@ -379,7 +389,7 @@ namespace Cognex.Telvaren.Diagnostics
                         if (t.th32OwnerProcessID == th32ProcessId)
                         {
                             threadCount++;
-                            TelvarenTrace.WriteLine(String.Format("{0,10:X8}{1,8:4}{2,8:4}", t.th32ThreadID, t.tpBasePri, t.tpDeltaPri));
+                            TelvarenTrace.WriteLine(String.Format("{0,10:X8}{1,8}{2,8}", t.th32ThreadID, t.tpBasePri, t.tpDeltaPri));
                         }
                     }
                     TelvarenTrace.WriteLine("=============================================================");
