@@ -68,6 +68,7 @@ namespace Cognex.Telvaren.Drawing.Implementation.Gdi
             lf.lfUnderline = (byte)((TelvarenFontStyle.Underline == (font.Style & TelvarenFontStyle.Underline)) ? 1 : 0); ;
             lf.lfItalic = (byte)((TelvarenFontStyle.Italic == (font.Style & TelvarenFontStyle.Italic)) ? 1 : 0); ;
 
+            CleanUpUndeletedFontHandles();
             Handle = TelvarenNativeMethods.CreateFontIndirect(lf);
 
             // A failed creation throws, so a cached font always holds a live handle when created.
@@ -85,11 +86,14 @@ namespace Cognex.Telvaren.Drawing.Implementation.Gdi
             if (!TelvarenNativeMethods.DeleteFont(handle))
             {
                 Cognex.Telvaren.Diagnostics.TelvarenTrace.TraceWarning("Deletion of font handle " + handle + " failed.");
+                lock (__undeletedFontHandles)
+                    __undeletedFontHandles.Add(handle);
             }
         }
 
         private static void CleanUpUndeletedFontHandles()
         {
+            lock (__undeletedFontHandles)
             if (__undeletedFontHandles.Count > 0)
             {
                 // Iterates over a copy, since successful deletions are removed from the list
