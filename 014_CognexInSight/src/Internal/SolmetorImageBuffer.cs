@@ -428,11 +428,11 @@ namespace Cognex.InSight.Internal
             /// </summary>
             public virtual void DrawArrow(Color color, int x, int y, double angle, bool large)
             {
-                // Multiplying by 3 before normalizing and dividing after folds the angle into a
-                // 120 degree range, so index values run from 0 to 24.
-                angle = SolmetorMath.NormalizeDegrees(-angle * 3) / 3;
+                // The angle is normalized into [0,360) and taken in 15 degree steps, so index
+                // values run from 0 to 24.
+                angle = SolmetorMath.NormalizeDegrees(angle);
 
-                int arrowIndex = (int)Math.Round(angle / 5);
+                int arrowIndex = (int)Math.Round(angle / 15);
                 bool order = arrowIndex >= 13;
                 bool mirror = arrowIndex >= 7 && arrowIndex <= 18;
                 // After the mirror and order flags are taken from the full index, only the

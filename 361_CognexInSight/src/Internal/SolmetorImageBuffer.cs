@@ -872,8 +872,8 @@ namespace Cognex.InSight.Internal
             public virtual void DrawArrow(Color color, int x, int y, double angle, bool large)
             {
                 // Normalize the angle to multiples of 15 degrees
-                angle = SolmetorMath.NormalizeDegrees(-angle * 3.0) / 3.0;
-                int angStep = (int)Math.Round(angle / 5.0);
+                angle = SolmetorMath.NormalizeDegrees(angle);
+                int angStep = (int)Math.Round(angle / 15.0);
 
                 bool flip12 = (angStep >= 13);
                 bool flip56 = (angStep >= 7 && angStep <= 18);

@@ -162,12 +162,12 @@ namespace Cognex.Telvaren.Drawing.Implementation.Gdi
 
                         if (_penReleaser != null)
                         {
-                            _penReleaser.Dispose();
+                            _penReleaser = null;
                         }
 
                         if (_brushReleaser != null)
                         {
-                            _brushReleaser.Dispose();
+                            _brushReleaser = null;
                         }
 
                         if (_graphics != null)
@@ -943,14 +943,13 @@ namespace Cognex.Telvaren.Drawing.Implementation.Gdi
 
         public void DrawArrow(ITelvarenPen pen, int x, int y, double angle, bool large)
         {
-            // Negates the angle to convert its direction, then normalizes it into [0,360). The
-            // multiply and divide by 3 normalize over 1080 and map back. Example: -30 gives
-            // 90*3=270, and 270/3=90.
-            angle = NormalizeDegrees(-angle * 3) / 3;
+            // Normalizes the angle into [0,360); it already runs clockwise on the client, as
+            // the table does. Example: -30 gives 330.
+            angle = NormalizeDegrees(angle);
 
-            // Quantizes to 5-degree steps, giving 0..72. Steps from 13 up flip y, and steps from 7
+            // Quantizes to 15-degree steps, giving 0..24. Steps from 13 up flip y, and steps from 7
             // to 18 flip x.
-            int i = (int) Math.Round(angle / 5);
+            int i = (int) Math.Round(angle / 15);
 
             bool top = i >= 13;
             bool right = (i >= 7) && (i <= 18);
@@ -1445,7 +1444,7 @@ namespace Cognex.Telvaren.Drawing.Implementation.Gdi
             if (__enableFastBlit &&
                 ((_bitmapBuffer != null) &&
                  (!_bitmapBuffer.IsDeviceDependent) &&
-                 (_bitmapBuffer.PixelFormat == TelvarenPixelFormat.Argb32bppPremultiplied) &&
+                 (_bitmapBuffer.PixelFormat == TelvarenPixelFormat.Format16bppRgb565) &&
                  ((!image.Buffer.IsDeviceDependent) &&
                   (image.Buffer.PixelFormat == TelvarenPixelFormat.Alpha8bpp))) &&
                 (ClipBounds.Contains(destRectangle)) &&
@@ -1506,7 +1505,8 @@ namespace Cognex.Telvaren.Drawing.Implementation.Gdi
                     }
                     else
                     {
-                        if (_bitmapBuffer != null && _bitmapBuffer.IsDeviceDependent)
+                        if (_bitmapBuffer != null && _bitmapBuffer.IsDeviceDependent &&
+                            tmpImage == image)
                         {
                             // Use a device-dependent buffer.  This should avoid
                             // subsequent bit-blitting.
