@@ -178,7 +178,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 TelvarenVector2F upperLeftCurveAxis = surface.FrameToClientTransform.MapPoint(upperLeftCurve);
                 double angle = TransformClientDirection(
                     surface,
-                    -(dimensions.Region.Angle + 90f + (dimensions.Region.Curve / 2)) * Math.PI / 180.0);
+                    -(dimensions.Region.Angle + 90f + (dimensions.Region.Curve / 2)));
 
                 // For curved regions the Y arrow's start is nudged half a pixel along the curve's
                 // mid-direction and rounded to whole pixels.

@@ -198,7 +198,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 // On a curved region the Y arrow follows the middle of the arc: angle + 90 +
                 // curve/2 in degrees. It then moves half a pixel along that direction and is
                 // rounded.
-                double startYDirection = TransformClientDirection(surface, -(dims.Region.Angle + 90 + dims.Region.Curve / 2) * System.Math.PI / 180);
+                double startYDirection = TransformClientDirection(surface, -(dims.Region.Angle + 90 + dims.Region.Curve / 2));
                 axisY = TelvarenMath.OffsetPoint(startF, -0.5f, (float)startYDirection).Round();
             }            
 
