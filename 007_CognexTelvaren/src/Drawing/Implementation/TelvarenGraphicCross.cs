@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Diagnostics;
 
@@ -14,7 +15,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
         // Member data
         //*****************************
 
-        [NonSerialized]
+        [OptionalField]
         private TelvarenVector2F _center;
         
         /// <summary>

@@ -9,10 +9,9 @@ namespace Cognex.Telvaren.Drawing.Implementation
 	sealed public class TelvarenGraphicCross : TelvarenGraphicBase
     {
         /// <summary>
-        /// The centre is not serialized, so a deserialized cross keeps its size but not its
-        /// position.
+        /// The centre is serialized, so a deserialized cross keeps its size and its position.
         /// </summary>
-        [NonSerialized]
+        [System.Runtime.Serialization.OptionalField]
         private TelvarenVector2F _center;
         private int _halfWidth, _halfHeight;
         public TelvarenGraphicCross(ITelvarenBrush brush, ITelvarenPen pen, TelvarenVector2F center,
