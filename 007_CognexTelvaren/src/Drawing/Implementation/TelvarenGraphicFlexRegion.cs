@@ -652,8 +652,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 {
                     newWidth = limitedNewWidth;
                     // Recomputes the curve from the clamped width so that width and curve stay
-                    // consistent. The result carries a negative sign.
-                    newCurve = -newWidth / (radius - height / 2) * (180 / Math.PI);
+                    // consistent. The result keeps the original sign of the curve.
+                    newCurve = sign * newWidth / Math.Abs(radius - height / 2) * (180 / Math.PI);
                 }
 
                 region.Size.X = (float)newWidth;
@@ -849,8 +849,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
                     {
                         // A top-side change moves the location along the region's rotated short
                         // axis by dH.
-                        region.Location.X -= (float)Math.Round(dH * Math.Sin(alpha * (Math.PI / 180)));
-                        region.Location.Y -= (float)Math.Round(dH * Math.Cos(alpha * (Math.PI / 180)));
+                        region.Location.X -= (float)Math.Round(dH * Math.Sin(alpha * (Math.PI / 180)), 1);
+                        region.Location.Y -= (float)Math.Round(dH * Math.Cos(alpha * (Math.PI / 180)), 1);
                     }
                     region.Size.Y = (float) newHeight;
 
