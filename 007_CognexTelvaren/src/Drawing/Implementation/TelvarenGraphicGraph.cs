@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Drawing;
 
@@ -8,7 +9,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
     [Serializable]
     public sealed class TelvarenGraphicGraph : TelvarenGraphicBase
     {
-        [NonSerialized]
+        [OptionalField]
         private TelvarenRectangleF _box;
         private float[] _dataPoints;
 
@@ -32,10 +33,10 @@ namespace Cognex.Telvaren.Drawing.Implementation
         public override void Outline(ITelvarenSurface surface, ITelvarenPen pen)
         {
             List<TelvarenLineSegment> line_segments = new List<TelvarenLineSegment>();
-            // Each data point gets an equal slice of the box. With SizeX 100 and 4 points, the
+            // Each data point gets an equal slice of the box. With SizeY 100 and 4 points, the
             // step is 25. The Data setter rejects an empty array, but the constructor does not
             // check.
-            float dy = _box.SizeX / _dataPoints.Length;
+            float dy = _box.SizeY / _dataPoints.Length;
             float curr_y = _box.Y;
             TelvarenVector2F prev_pt = new TelvarenVector2F(_box.X+_box.SizeX,curr_y);
 
@@ -44,6 +45,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 float tx = x;
                 curr_y += dy;
                 TelvarenVector2F next_pt = new TelvarenVector2F(_box.X + tx * _box.SizeX, curr_y);
+                line_segments.Add(new TelvarenLineSegment(prev_pt, next_pt));
+                prev_pt = next_pt;
             }
             TelvarenLineSegment[] line_segment_array = line_segments.ToArray();
             surface.DrawLines(pen, line_segment_array);
