@@ -74,11 +74,15 @@ namespace Cognex.Telvaren.Drawing.Implementation
 			// Reorient the image depending upon the frame to client transform 
 			TelvarenOrthogonalOperation orientationOperation = TelvarenOrthogonalOperation.InferOperation(surface.FrameToClientTransform);
 			TelvarenCoordinateOrientation drawingOrientation = orientationOperation.Reorient(TelvarenCoordinateOrientation.Orthogonal_1);
+			IDisposable reorientedImage = null;
 			if (image.Orientation != drawingOrientation)
 			{
 				TelvarenOrthogonalOperation reorientationOperation = TelvarenOrthogonalOperation.ReorientationOperation(image.Orientation,
 					drawingOrientation);
-				image = reorientationOperation.ReorientImage(image);
+				ITelvarenImage reoriented = reorientationOperation.ReorientImage(image);
+				if (reoriented != image)
+					reorientedImage = reoriented as IDisposable;
+				image = reoriented;
 			}
 
 			TelvarenColor fillColor = (brush == null) ? TelvarenColors.Empty : brush.Color;
@@ -166,6 +170,10 @@ namespace Cognex.Telvaren.Drawing.Implementation
 			finally
 			{
 				surface.ClipBounds = savedClipBounds;
+				if (reorientedImage != null)
+				{
+					reorientedImage.Dispose();
+				}
 			}
 		}
 
