@@ -136,7 +136,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
                     if (subGraphicBase != null)
                     {
-                        subGraphicBase.Location = TelvarenMath.RotatePoint(centerOfRotation, _startingSubgraphicLocation[subIndex], angle);
+                        subGraphicBase.Location = TelvarenMath.RotatePoint(centerOfRotation, _startingSubgraphicLocation[subIndex], _angle);
                     }
                 }
             }
