@@ -266,6 +266,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 _transparentColor = transparentColor;
                 _transparentBrush = TelvarenBrush.Get(_transparentColor);
 
+                _hatchBrush?.Dispose();
+
                 ITelvarenImage hatchImage = TelvarenDrawing.GetHatchImage(TelvarenHatchStyle.Cross, ActiveHatchColor, _transparentColor);
 
                 _hatchBrush = TelvarenBrush.Get(hatchImage);
@@ -480,6 +482,11 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 try
                 {
                     BeginDrag(Location);
+
+                    if (_minimum == 0 && _maximum == 0)
+                    {
+                        return;
+                    }
 
                     MaskSubregionDef oldSize = _originalSubregion;
 

@@ -336,6 +336,10 @@ namespace Cognex.Telvaren.Drawing.Implementation
 				_transparentColor = newTransparentColor;
 				_transparentBrush = TelvarenBrush.Get(_transparentColor);
 
+				if (_hatchBrush != null)
+				{
+					_hatchBrush.Dispose();
+				}
 				ITelvarenImage sysHatchImage = TelvarenDrawing.GetHatchImage(TelvarenHatchStyle.Backward, ActiveHatchColor, _transparentColor);
 				_hatchBrush = TelvarenBrush.Get(sysHatchImage);
 			}
@@ -557,6 +561,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
 					// distance along the stripe, then end. This makes it obey the same limits as a
 					// mouse drag.
 					BeginDrag(Location);
+					if (_minimum == 0 && _maximum == 0)
+						return;
 					MaskSubregionDef subregion = _originalSubregion;
 					var centerlineDistance = !_movesEnd ?
 							subregion.Start : !_movesStart ? subregion.End : subregion.Center;
