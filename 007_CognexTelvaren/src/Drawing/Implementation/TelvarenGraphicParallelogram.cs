@@ -204,12 +204,16 @@ namespace Cognex.Telvaren.Drawing.Implementation
 		public override object Clone()
 		{
 			TelvarenVector2F[] points = this.GetCornerPoints();
-			return new TelvarenGraphicParallelogram(this.Brush,
+			TelvarenGraphicParallelogram clone = new TelvarenGraphicParallelogram(this.Brush,
                                                this.Pen,
                                                points[0],
                                                points[1],
                                                points[2],
                                                this.LabelText);
+			clone._maximumSize = this._maximumSize;
+			clone._minimumSize = this._minimumSize;
+			clone.LabelPosition = this.LabelPosition;
+			return clone;
 		}
 
         protected override TelvarenVector2F GetLabelPoint(ITelvarenSurface surface)
@@ -318,7 +322,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
 			// The origin is rotated from the location captured in StartRotation, so repeated drag
 			// calls do not accumulate error. StartRotation must be called first.
-			this._location = TelvarenMath.RotatePoint(centerOfRotation, this._startLocation, angle);
+			this._location = TelvarenMath.RotatePoint(centerOfRotation, this._startLocation, usedAngle);
 			this._rotation = this._startAngle + usedAngle;
 
 			this.Invalidate();
