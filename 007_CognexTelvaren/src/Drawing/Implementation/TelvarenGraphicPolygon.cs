@@ -46,9 +46,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
         
         public override object Clone()
         {
-            // Only brush, pen and vertices are copied, so a clone is always closed and connected
-            // and has a zero dot radius.
-            return new TelvarenGraphicPolygon(this.Brush, this.Pen, _shape);
+            // Brush, pen, vertices, closed, connected and dot radius are copied.
+            return new TelvarenGraphicPolygon(this.Brush, this.Pen, _shape, _closed, _connected, _dotRadius);
         }
 
         public TelvarenVector2F[] Shape

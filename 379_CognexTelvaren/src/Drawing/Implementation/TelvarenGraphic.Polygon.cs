@@ -62,7 +62,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
         /// </summary>
         public override object Clone()
         {
-            return new TelvarenGraphicPolygon(Brush, Pen, _shape);
+            return new TelvarenGraphicPolygon(Brush, Pen, _shape, _closed, _connected, _dotRadius);
         }
 
         // -----------------------------------------------------------
