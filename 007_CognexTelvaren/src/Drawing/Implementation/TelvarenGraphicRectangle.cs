@@ -136,11 +136,11 @@ namespace Cognex.Telvaren.Drawing.Implementation
                 {
                     handles.Add(new TelvarenEditableGraphicHandle(Strings.Resize, TelvarenGraphicChangeMode.ResizeRight, TelvarenCardinalDirections.East | TelvarenCardinalDirections.West, () => new TelvarenVector2F(_shape.LastX, _shape.Y + (_shape.SizeY / 2f)), (location) => Right = location.X));
                 }
-                if (CanEdit(TelvarenGraphicChangeMode.ResizeRight | TelvarenGraphicChangeMode.ResizeLeft))
+                if (CanEdit(TelvarenGraphicChangeMode.ResizeBottom | TelvarenGraphicChangeMode.ResizeRight))
                 {
-                    // This bottom-right corner handle is checked with the ResizeRight and
-                    // ResizeLeft modes but sets Right and Bottom.
-                    handles.Add(new TelvarenEditableGraphicHandle(Strings.Resize, TelvarenGraphicChangeMode.ResizeRight | TelvarenGraphicChangeMode.ResizeLeft, TelvarenCardinalDirections.Any, () => new TelvarenVector2F(_shape.LastX, _shape.LastY), (location) => { Right = location.X; Bottom = location.Y; }));
+                    // This bottom-right corner handle is checked with the ResizeBottom and
+                    // ResizeRight modes and sets Right and Bottom.
+                    handles.Add(new TelvarenEditableGraphicHandle(Strings.Resize, TelvarenGraphicChangeMode.ResizeBottom | TelvarenGraphicChangeMode.ResizeRight, TelvarenCardinalDirections.Any, () => new TelvarenVector2F(_shape.LastX, _shape.LastY), (location) => { Right = location.X; Bottom = location.Y; }));
                 }
                 if (CanEdit(TelvarenGraphicChangeMode.ResizeBottom))
                 {
