@@ -136,8 +136,8 @@ namespace Cognex.Telvaren.Drawing.Implementation
             this.destActual = TelvarenRectangleF.Intersect(clippedDestRect, clippedDestInverseRect);
 
             // compute the rectangle within the source that will actually be used
-            this.sourceActual = new TelvarenRectangleF((offset.X + destActual.Location.X) * xScale,
-                                     (offset.Y + destActual.Location.Y) * yScale,
+            this.sourceActual = new TelvarenRectangleF(destActual.Location.X * xScale + offset.X,
+                                     destActual.Location.Y * yScale + offset.Y,
                                      this.destActual.Size.X * xScale,
                                      this.destActual.Size.Y * yScale);
 
@@ -173,17 +173,17 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
         public Point destinationPointFromSource(Point source)
         {
-            // source/scale - offset.
+            // (source - offset)/scale.
             return new Point(
-                Convert.ToInt32(source.X / XScale - offset.X),
-                Convert.ToInt32(source.Y / YScale - offset.Y));
+                Convert.ToInt32((source.X - offset.X) / XScale),
+                Convert.ToInt32((source.Y - offset.Y) / YScale));
         }
 
         public TelvarenVector2F destinationPointFromSource(TelvarenVector2F source)
         {
             return new TelvarenVector2F(
-                source.X / XScale - offset.X,
-                source.Y / YScale - offset.Y);
+                (source.X - offset.X) / XScale,
+                (source.Y - offset.Y) / YScale);
         }
     }
 }
