@@ -183,8 +183,8 @@ public class TelvarenBorder
 	/// <returns>true if attribute values are equal, false otherwise.</returns>
 	public override bool Equals(object obj)
 	{
-		// Equality compares values, but GetHashCode below stays per instance, so two equal borders
-		// can hash differently in a dictionary or set.
+		// Equality compares values, and GetHashCode below hashes the same values, so two equal
+		// borders hash alike in a dictionary or set.
 		return obj is TelvarenBorder && (TelvarenBorder)obj == this;
 	}
 
@@ -194,7 +194,17 @@ public class TelvarenBorder
 	/// <returns>the hash code.</returns>
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		unchecked
+		{
+			int hash = 17;
+			hash = hash * 31 + _effect.GetHashCode();
+			hash = hash * 31 + _shape.GetHashCode();
+			hash = hash * 31 + _size;
+			hash = hash * 31 + _indentSize;
+			hash = hash * 31 + _margin;
+			hash = hash * 31 + (_inset ? 1 : 0);
+			return hash;
+		}
 	}
 
 	/// <summary>

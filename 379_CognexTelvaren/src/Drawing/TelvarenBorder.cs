@@ -201,9 +201,18 @@ namespace Cognex.Telvaren.Drawing
 		}
 		public override int GetHashCode()
 		{
-			// The hash comes from the reference, so instances equal under == usually hash
-			// differently; hashed collections will not match them by value.
-			return base.GetHashCode();
+			// The hash comes from the same values that == compares, so equal borders hash alike.
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _effect.GetHashCode();
+				hash = hash * 31 + _shape.GetHashCode();
+				hash = hash * 31 + _size;
+				hash = hash * 31 + _indentSize;
+				hash = hash * 31 + _margin;
+				hash = hash * 31 + (_inset ? 1 : 0);
+				return hash;
+			}
 		}
 		public override string ToString()
 		{
