@@ -73,15 +73,17 @@ namespace Cognex.Telvaren.Drawing
             if (b == null)
                 return false;
 
-            // Only the colour is compared, so two pattern brushes (both with the empty colour)
-            // compare equal even when their patterns differ.
-            return b.Color == Color;
+            // The colour and the pattern are both compared, so two pattern brushes (both with
+            // the empty colour) compare equal only when their patterns are equal.
+            TelvarenBrush tb = obj as TelvarenBrush;
+            ITelvarenImage otherPattern = (tb == null) ? null : tb._pattern;
+            return b.Color == Color && object.Equals(otherPattern, _pattern);
         }
 
         public override int GetHashCode()
         {
             if (_pattern != null)
-                return _pattern.GetHashCode();
+                return patternHash(_pattern);
             return _color.Argb;
         }
 

@@ -57,8 +57,7 @@ namespace Cognex.Telvaren.Drawing
 			// returned.
 			if (pattern == null || pattern.BufferBounds.IsZeroSize) return null;
 			ITelvarenPatternBrush res;
-			// The lookup key is patternHash, which differs from the pattern brush's own
-			// GetHashCode.
+			// The lookup key is patternHash, which is also the pattern brush's own GetHashCode.
 			lock (__cache) res = (ITelvarenPatternBrush)__cache.GetItem(patternHash(pattern));
 			if (res == null) res = new TelvarenBrush(TelvarenColors.Empty, pattern, __cache.Count < MaxCache);
 			return res;
@@ -68,13 +67,14 @@ namespace Cognex.Telvaren.Drawing
 		{
 			ITelvarenBrush other = obj as ITelvarenBrush;
 			if (other == null) return false;
-			// Only Color is compared, so every pattern brush, which holds TelvarenColors.Empty,
-			// compares equal to every other one whatever its pattern.
-			return other.Color == this.Color;
+			// Color and pattern are compared, so pattern brushes are equal only when their
+			// patterns are.
+			ITelvarenPatternBrush otherPattern = obj as ITelvarenPatternBrush;
+			return other.Color == this.Color && object.Equals((otherPattern == null) ? null : otherPattern.Pattern, _pattern);
 		}
 		public override int GetHashCode()
 		{
-			return (_pattern == null) ? _color.Argb : _pattern.GetHashCode();
+			return (_pattern == null) ? _color.Argb : patternHash(_pattern);
 		}
 
 		public override string ToString()
