@@ -154,7 +154,7 @@ public class TelvarenDecoration
 	/// <returns>true if attribute values are equal, false otherwise.</returns>
 	public override bool Equals(object obj)
 	{
-		// Equal decorations may still hash differently, since GetHashCode stays per instance.
+		// Equal decorations also hash alike, since GetHashCode uses the same attribute values.
 		return obj is TelvarenDecoration && (TelvarenDecoration)obj == this;
 	}
 
@@ -164,7 +164,7 @@ public class TelvarenDecoration
 	/// <returns>the hash code.</returns>
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		return _bDropShadow.GetHashCode() ^ _glowColor.GetHashCode() ^ _glowSize.GetHashCode();
 	}
 
 	/// <summary>

@@ -113,9 +113,9 @@ namespace Cognex.Telvaren.Drawing
 
 		public override int GetHashCode()
 		{
-			// The hash comes from the reference, so decorations equal under == usually hash
-			// differently.
-			return base.GetHashCode();
+			// The hash comes from the same values that == compares, so equal decorations hash
+			// alike.
+			return _bDropShadow.GetHashCode() ^ _glowColor.GetHashCode() ^ _glowSize.GetHashCode();
 		}
 
 		public override string ToString()
