@@ -218,8 +218,12 @@ namespace Cognex.Telvaren.Drawing
 		{
 			// Disposes every font in the set. Fonts already handed out to callers are disposed as
 			// well.
-			foreach (TelvarenFont font in __fonts)
-				font.InternalDispose();
+			lock (__fonts)
+			{
+				foreach (TelvarenFont font in __fonts)
+					font.InternalDispose();
+				__fonts.Clear();
+			}
 		}
 
 		/// <summary>

@@ -290,11 +290,15 @@ namespace Cognex.Telvaren.Drawing
 		public static void PurgeResources()
 		{
 
-            // Walks the shared cache without taking its lock.
-            foreach (TelvarenFont font in __fonts)
+            // Walks the shared cache under its lock and empties it, so Get builds new fonts.
+            lock (__fonts)
             {
-				font.InternalDispose();
-			}
+                foreach (TelvarenFont font in __fonts)
+                {
+				    font.InternalDispose();
+			    }
+                __fonts.Clear();
+            }
 
 		}
 
