@@ -84,7 +84,10 @@ namespace Cognex.Telvaren.Drawing
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return (_c1.GetHashCode() * 397 ^ _c2.GetHashCode()) * 397 ^ _fillFrom.GetHashCode();
+			}
 		}
 
 		public override string ToString()
