@@ -218,7 +218,7 @@ namespace Cognex.Telvaren.Geometry
          // Rejects intersections that lie behind the point, against the vector's bearing. The
          // tolerance absorbs the rounding in the slope components near the axes.
          if ((((vectorThruPoint.A < -VectorLineSlopeTolerance) ^ (dx > VectorLineSlopeTolerance)))
-            || ((vectorThruPoint.B > VectorLineSlopeTolerance) ^ (dy > -VectorLineSlopeTolerance)))
+            || ((vectorThruPoint.B > VectorLineSlopeTolerance) ^ (dy > VectorLineSlopeTolerance)))
          {
             return Double.MaxValue;
          }
