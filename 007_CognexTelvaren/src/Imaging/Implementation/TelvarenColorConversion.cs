@@ -84,7 +84,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
 				byte i1 = __c8to5[temp];
 				byte i2 = __c8to5[temp];
 				byte i3 = __c8to5[temp];
-				byte i4 = (byte)((i3 << 1) | ((i3 & 0x1000) >> 4));
+				byte i4 = (byte)((i3 << 1) | ((i3 & 0x10) >> 4));
 				__c8to565[temp] = (short)((i1 << 11) | (i4 << 5) | i2);
 			}
 			__c8to565[0] = 0x0000;
