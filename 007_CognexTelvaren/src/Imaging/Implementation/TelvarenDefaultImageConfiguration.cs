@@ -86,6 +86,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
 		/// <summary>
 		/// Indicates that a property of this configuration source has changed.
 		/// </summary>
+		[field: NonSerialized]
 		public event PropertyChangedEventHandler PropertyChanged;
 		/// <summary>
 		/// Notifies any listeners that the given property has changed.
