@@ -177,6 +177,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
                         System.IO.Directory.Delete(path, true);
                     System.IO.Directory.CreateDirectory(path);
                     // Files are numbered by enumeration order starting at 1.
+                    lock (__imageCache)
                     foreach (System.Drawing.Bitmap bm in __imageCache.Keys)
                     {
                         bm.Save(System.IO.Path.Combine(path, string.Format("cache_{0}.bmp", ++count)),
@@ -363,7 +364,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
         {
             // Null, empty target size or an unchanged buffer size returns the input image itself
             // rather than a copy.
-            if ((image == null) || (size == image.Buffer.Size) || size.IsEmpty)
+            if ((image == null) || (image.Buffer != null && size == image.Buffer.Size) || size.IsEmpty)
                 return image;
 
             // setup for a buffered image surface of the given size and pixel format.
@@ -603,6 +604,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     {
                         // A sideways reorientation swaps axes, so each buffer axis is scaled
                         // against the opposite real-world axis.
+                        if (Bounds.Size.X == 0.0f || Bounds.Size.Y == 0.0f)
+                            throw new DivideByZeroException();
                         if (reorientOp.IsSideways) // x' = y && y' = x
                         {
                             xscale = (float)(BufferBounds.Size.X) / Bounds.Size.Y;

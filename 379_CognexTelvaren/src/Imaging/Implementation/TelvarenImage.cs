@@ -231,6 +231,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     if (System.IO.Directory.Exists(dir))
                         System.IO.Directory.Delete(dir, true);
                     System.IO.Directory.CreateDirectory(dir);
+                    lock (__imageCache)
                     foreach (Bitmap b in __imageCache.Keys)
                     {
                         b.Save(System.IO.Path.Combine(dir, String.Format("cache_{0}.bmp", ++x)), System.Drawing.Imaging.ImageFormat.Bmp);
@@ -420,7 +421,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
         {
             // A null image, an empty target size, or a size equal to the current buffer size
             // returns the input unchanged rather than a copy.
-            if (image == null || size == image.Buffer.Size || size.IsEmpty)
+            if (image == null || (image.Buffer != null && size == image.Buffer.Size) || size.IsEmpty)
                 return image;
 
 
@@ -671,6 +672,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     {
                         // A sideways reorientation swaps the axes, so each buffer axis is scaled
                         // against the opposite logical axis.
+                        if (Bounds.Size.X == 0.0f || Bounds.Size.Y == 0.0f)
+                            throw new DivideByZeroException();
                         if (operation.IsSideways)
                         {
                             scaleX = BufferBounds.Size.X / Bounds.Size.Y;
