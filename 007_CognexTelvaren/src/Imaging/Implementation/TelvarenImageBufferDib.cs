@@ -661,6 +661,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             }
 
             writer.Flush();
+            pixels.Dispose();
         }
 
         public void WriteBitmap(Stream stm)
@@ -679,7 +680,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             public TelvarenHBitmapWriter(TelvarenPixelFormat pixelFormat, TelvarenRectangleF bounds, IntPtr hdc, int[] palette)
                 : base(pixelFormat, bounds, TelvarenImageLockMode.Write)
             {
-                _bitmapInfo = new TelvarenNativeMethods.BITMAPINFO(bounds.Size, pixelFormat, null);
+                _bitmapInfo = new TelvarenNativeMethods.BITMAPINFO(bounds.Size, pixelFormat, palette);
                 _hdc = hdc;
             }
 

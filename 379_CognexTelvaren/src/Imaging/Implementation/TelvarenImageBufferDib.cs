@@ -497,6 +497,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     }
                 }
                 bw.Flush();
+                s.Dispose();
             }
         }
 
@@ -514,7 +515,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             public TelvarenHBitmapWriter(TelvarenPixelFormat pixelFormat, TelvarenRectangleF bounds, IntPtr hdc, int[] palette)
                 : base(pixelFormat, bounds, TelvarenImageLockMode.Write)
             {
-                _bitmapInfo = new TelvarenNativeMethods.BITMAPINFO(bounds.Size, pixelFormat, null);
+                _bitmapInfo = new TelvarenNativeMethods.BITMAPINFO(bounds.Size, pixelFormat, palette);
                 _hdc = hdc;
             }
 
