@@ -94,7 +94,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             }
             else
             {
-                int bufLineBytes = ((TelvarenImage.BitsPerPixel(data.PixelFormat) / 8) * data.Width);
+                int bufLineBytes = (((TelvarenImage.BitsPerPixel(data.PixelFormat) * data.Width) + 7) / 8);
                 if ((stride < bufLineBytes))
                 {
                     throw new TelvarenSerializationTypeException(("Invalid image stride: " + stride.ToString()));

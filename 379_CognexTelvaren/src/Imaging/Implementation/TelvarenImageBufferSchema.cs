@@ -95,7 +95,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             }
             else
             {
-                var dstride = (TelvarenImage.BitsPerPixel (data.PixelFormat) / 8) * data.Width;
+                var dstride = ((TelvarenImage.BitsPerPixel (data.PixelFormat) * data.Width) + 7) / 8;
                 if (stride < dstride || dstride > data.Stride)
                     throw new TelvarenSerializationTypeException ("Invalid image stride: " + stride);
                 var p = (byte*) data.Scan0;
