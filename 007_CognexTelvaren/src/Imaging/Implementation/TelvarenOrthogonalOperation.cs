@@ -71,7 +71,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     break;
                 case 3:
                     // 270 deg.
-                    tf = (new TelvarenTransform2DLinear(0, 1, -1, 0, new TelvarenVector2F((pt.Y + pt.X), (pt.Y + pt.X))).Combine(tf));
+                    tf = (new TelvarenTransform2DLinear(0, 1, -1, 0, new TelvarenVector2F((pt.Y + pt.X), (pt.Y - pt.X))).Combine(tf));
                     break;
             }
             return (tf as ITelvarenTransform2DLinear);
@@ -168,7 +168,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             {
                 if (flipBeforeRotation)
                 {
-                    rotates = (rotates + 2);
+                    rotates = (rotates & 3);
                 }
             }
             this.Rotates = rotates;
@@ -404,6 +404,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
             }
             TelvarenPixelFormat pixFmt = srcImage.Buffer.PixelFormat;
             ITelvarenImage devImage = TelvarenImage.GetDeviceImage(srcImage, false, pixFmt);
+            bool ownsDevImage = (devImage != srcImage);
             if ((devImage != srcImage))
             {
                 ((IDisposable)(srcImage)).Dispose();
@@ -534,6 +535,10 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     }
                     rSrc.Y = (rSrc.Y + 1);
                 }
+            }
+            if (ownsDevImage)
+            {
+                ((IDisposable)(devImage)).Dispose();
             }
             return retImage;
         }

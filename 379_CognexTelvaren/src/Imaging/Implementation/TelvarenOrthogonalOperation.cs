@@ -99,7 +99,7 @@ public class TelvarenOrthogonalOperation : ITelvarenOrthogonalOperation
         break;
       case 3: 
         servant = new TelvarenTransform2DLinear 
-                  (0, 1, -1, 0,   new TelvarenVector2F (pt.Y + pt.X, pt.Y + pt.X))
+                  (0, 1, -1, 0,   new TelvarenVector2F (pt.Y + pt.X, pt.Y - pt.X))
                   .Combine (servant);
         break;
       default: break;
@@ -409,6 +409,7 @@ public class TelvarenOrthogonalOperation : ITelvarenOrthogonalOperation
     // Make sure our buffer is really a CPU accessible buffer
     TelvarenPixelFormat pixelFormat = srcImage.Buffer.PixelFormat;
     ITelvarenImage srcDevImg = TelvarenImage.GetDeviceImage (srcImage, false, pixelFormat);
+    bool ownsDevImg = (srcDevImg != srcImage);
     // The old image is disposed only when it was replaced, so a passed-in device image stays
     // alive.
     if (srcDevImg != srcImage)
@@ -578,6 +579,8 @@ public class TelvarenOrthogonalOperation : ITelvarenOrthogonalOperation
         }
       }
 
+    if (ownsDevImg)
+      srcDevImg.Dispose ();
     return destImage;
     }
 
