@@ -127,8 +127,14 @@ namespace Cognex.Telvaren.Imaging.Implementation
 
         public override int Read(byte[] buffer, int offset, int count)
         {
+            int remaining = _length - _position;
+            if (remaining <= 0)
+                return 0;
+            if (count > remaining)
+                count = remaining;
+
             TransferPixels(buffer, offset, count, false);
-            // Always reports count as read; the position is never checked against Length.
+            // Reports the count read, limited to the bytes left before Length.
             return count;
         }
 
@@ -145,9 +151,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     break;
 
                 case SeekOrigin.End:
-                    // Measures from the last byte rather than from the end, so an offset of 0
-                    // lands on Length - 1.
-                    Position = Length - 1 + offset;
+                    // Measures from the end, so an offset of 0 lands on Length.
+                    Position = Length + offset;
                     break;
 
                 default:

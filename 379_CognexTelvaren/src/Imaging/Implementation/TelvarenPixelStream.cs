@@ -171,11 +171,16 @@ internal abstract class TelvarenPixelStream: Stream, ITelvarenDirectMemoryStream
   /// </param>
   /// <returns>
   /// The total number of would-be bytes read into the buffer. 
-  /// This is always equal count unless count was invalid.
+  /// This is less than count only at the end of the stream.
   /// </returns>
   public override int Read (byte[] buffer, int offset, int count)
     {
-    // The return value is always count. No short read is reported at the end of the region.
+    // The count is limited to the bytes left before Length, so 0 is returned at the end.
+    int remaining = _length - _position;
+    if (remaining <= 0)
+      return 0;
+    if (count > remaining)
+      count = remaining;
     TransferPixels (buffer, offset, count, false);
     return count;
     }
@@ -203,9 +208,8 @@ internal abstract class TelvarenPixelStream: Stream, ITelvarenDirectMemoryStream
       {
       case SeekOrigin.Begin: Position = offset; break;
       case SeekOrigin.Current: Position = Position + offset; break;
-      // End is measured from the last byte, so Seek(0, End) lands on Length - 1 rather than on
-      // Length.
-      case SeekOrigin.End: Position = Length - 1 + offset; break;
+      // End is measured from the end, so Seek(0, End) lands on Length.
+      case SeekOrigin.End: Position = Length + offset; break;
       }
     return Position;
     }
