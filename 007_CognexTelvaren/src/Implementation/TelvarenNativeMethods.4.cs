@@ -410,10 +410,11 @@ namespace Cognex.Telvaren.Implementation
 			ref byte[] from) {
 			// The address array is pinned, and its current length is passed as the space available
 			// for the sender's address.
+			int len = from.Length;
+			int ret;
 			fixed (byte* b = from) {
-				int len = from.Length;
 				if (IsCE) {
-					return _CeRecvFrom(
+					ret = _CeRecvFrom(
 						socketHandle,
 						buffer,
 						buffer.Length,
@@ -422,7 +423,7 @@ namespace Cognex.Telvaren.Implementation
 						ref len);
 				}
 				else {
-					return _PcRecvFrom(
+					ret = _PcRecvFrom(
 						socketHandle,
 						buffer,
 						buffer.Length,
@@ -431,6 +432,12 @@ namespace Cognex.Telvaren.Implementation
 						ref len);
 				}
 			}
+			if (ret >= 0 && len < from.Length) {
+				byte[] actual = new byte[len];
+				Array.Copy(from, actual, len);
+				from = actual;
+			}
+			return ret;
 		}
 
 		/// <summary>
@@ -1169,6 +1176,8 @@ namespace Cognex.Telvaren.Implementation
 				delta.Fonts = a.Fonts - b.Fonts;
 				delta.Regions = a.Regions - b.Regions;
 				delta.Bitmaps = a.Bitmaps - b.Bitmaps;
+				delta.CachedBitmaps = a.CachedBitmaps - b.CachedBitmaps;
+				delta.EdgeCacheBitmaps = a.EdgeCacheBitmaps - b.EdgeCacheBitmaps;
 				delta.DeviceContexts = a.DeviceContexts - b.DeviceContexts;
 
 				return delta;
