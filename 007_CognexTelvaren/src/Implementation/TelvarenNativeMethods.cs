@@ -436,13 +436,23 @@ namespace Cognex.Telvaren.Implementation
     private static extern bool _CeHeapCompact(uint th32HeapID, uint dwFlags);
 
     [DllImport(KernelDllName, EntryPoint = "Heap32First", CharSet = CharSet.Auto, SetLastError = true)]
-    private static extern bool _PcHeap32First(IntPtr hSnapshot, ref HEAPENTRY32 lphe, uint th32ProcessID, uint th32HeapID);
+    private static extern bool _PcHeap32FirstNative(ref HEAPENTRY32 lphe, uint th32ProcessID, UIntPtr th32HeapID);
+
+    private static bool _PcHeap32First(IntPtr hSnapshot, ref HEAPENTRY32 lphe, uint th32ProcessID, uint th32HeapID)
+    {
+      return _PcHeap32FirstNative(ref lphe, th32ProcessID, new UIntPtr(th32HeapID));
+    }
 
     [DllImport(ToolHelpDllName, EntryPoint = "Heap32First", CharSet = CharSet.Auto, SetLastError = true)]
     private static extern bool _CeHeap32First(IntPtr hSnapshot, ref HEAPENTRY32 lphe, uint th32ProcessID, uint th32HeapID);
 
     [DllImport(KernelDllName, EntryPoint = "Heap32Next", CharSet = CharSet.Auto, SetLastError = true)]
-    private static extern bool _PcHeap32Next(IntPtr hSnapshot, ref HEAPENTRY32 lphe);
+    private static extern bool _PcHeap32NextNative(ref HEAPENTRY32 lphe);
+
+    private static bool _PcHeap32Next(IntPtr hSnapshot, ref HEAPENTRY32 lphe)
+    {
+      return _PcHeap32NextNative(ref lphe);
+    }
 
     [DllImport(ToolHelpDllName, EntryPoint = "Heap32Next", CharSet = CharSet.Auto, SetLastError = true)]
     private static extern bool _CeHeap32Next(IntPtr hSnapshot, ref HEAPENTRY32 lphe);
