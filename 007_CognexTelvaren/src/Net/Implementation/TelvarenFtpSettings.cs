@@ -77,10 +77,10 @@ namespace Cognex.Telvaren.Net.Implementation
         /// </summary>
         public byte[] Password
         {
-            // Setting the encrypted bytes directly does not clear a cached plain-text password, so
-            // PasswordInternal can still return the earlier value.
+            // Setting the encrypted bytes directly clears a cached plain-text password, so
+            // PasswordInternal decrypts the new value on its next read.
             get { return _encryptedPassword; }
-            set { _encryptedPassword = value; }
+            set { _encryptedPassword = value; _password = null; }
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace Cognex.Telvaren.Net.Implementation
         {
             get { return _encryptedPassword; }
             set
-            { _encryptedPassword = value; }
+            { _encryptedPassword = value; _password = null; }
         }
 
         [XmlIgnore]
@@ -74,8 +74,8 @@ namespace Cognex.Telvaren.Net.Implementation
         {
             get
             {
-                // The plain text is decoded once from the stored bytes and cached; later changes
-                // to Password do not clear the cache.
+                // The plain text is decoded once from the stored bytes and cached; setting
+                // Password clears the cache.
                 if (_password == null)
                 {
                     Byte[] plainBytes = Encrypt.av_decrypt(_encryptedPassword);
