@@ -741,6 +741,7 @@ namespace Cognex.Telvaren.Net.Implementation
           if (pathStart <= ftpURI.Length)
             return;
           netRes = _path.Substring(0, pathStart);
+          subPath = netRes;
 
           if (_credentials != null)
           {
@@ -824,7 +825,9 @@ namespace Cognex.Telvaren.Net.Implementation
             bool exists=false;
             string share;
             // The local name must not already exist under \Network; the static counter only grows,
-            // so each collision moves every later mapping to a new suffix.
+            // and it is advanced past each picked name under the cache lock.
+            lock (__mappedPathCache)
+            {
             do{
               share = netResource + "_on_" + norm_hostname + "_" + __folderNumber;
               subPath = "\\Network\\" + share;
@@ -832,6 +835,8 @@ namespace Cognex.Telvaren.Net.Implementation
               if (exists)
                 ++__folderNumber;
             }while(exists);
+            ++__folderNumber;
+            }
 
             string user = _credentials.UserName;
             string pass = _credentials.Password;
@@ -915,7 +920,7 @@ namespace Cognex.Telvaren.Net.Implementation
                 }
                 catch (Win32Exception w32)
                 {
-                  Cognex.Telvaren.Diagnostics.TelvarenTrace.TraceError(String.Format("TelvarenFolder.ClearMappedPath(unforced)", w32));                  
+                  Cognex.Telvaren.Diagnostics.TelvarenTrace.TraceError(String.Format("TelvarenFolder.ClearMappedPath(unforced) {0}", w32));                  
                   reTry = true;
                 }
 
@@ -932,7 +937,7 @@ namespace Cognex.Telvaren.Net.Implementation
                   catch (Win32Exception w32)
                   {
                     _lastException = w32;
-                    Cognex.Telvaren.Diagnostics.TelvarenTrace.TraceError(String.Format("TelvarenFolder.ClearMappedPath(forced)", w32));
+                    Cognex.Telvaren.Diagnostics.TelvarenTrace.TraceError(String.Format("TelvarenFolder.ClearMappedPath(forced) {0}", w32));
                   }
                 }
               }
@@ -1013,11 +1018,16 @@ namespace Cognex.Telvaren.Net.Implementation
 
         // The last index searched
         int end = 0; 
+        int segment = 0;
         foreach (var pattern in patterns)
         {
 
             // Search within the passed string for the pattern
-            int found = FindPat((str??string.Empty), pattern, end);
+            int start = end;
+            // A final segment after a '*' with no trailing '*' can only match at the end of the name.
+            if (++segment == patterns.Length && segment > 1 && !pat.EndsWith("*"))
+                start = Math.Max(end, (str ?? string.Empty).Length - pattern.Length);
+            int found = FindPat((str??string.Empty), pattern, start);
 
             // First we should test to make sure
             // that we got a match
@@ -1096,7 +1106,7 @@ namespace Cognex.Telvaren.Net.Implementation
 
         int strLength = str.Length;
         int patIndex = 0;
-        int returnVal = 0;
+        int returnVal = -1;
         for (int scan = starting; scan < strLength; scan++)
         {
             // Stops early once too few characters remain to finish the current segment from this
@@ -1125,8 +1135,10 @@ namespace Cognex.Telvaren.Net.Implementation
             }
             else
             {
-                // A mismatch restarts the segment from its first character and clears the found
-                // position.
+                // A mismatch restarts the segment from its first character, one past where the
+                // partial match began, and clears the found position.
+                if (patIndex > 0)
+                    scan = returnVal;
                 patIndex = 0;
                 returnVal = -1;
             }
@@ -1301,7 +1313,7 @@ namespace Cognex.Telvaren.Net.Implementation
         // unknown error, just blow up and pass the error
         // code to the Exception
         default:
-          if ((conn_result & (int)NERR.ERROR_NO_NET_OR_BAD_PATH) == 0)
+          if (conn_result == (int)NERR.ERROR_NO_NET_OR_BAD_PATH)
             throw new TelvarenInvalidAddressException(new Win32Exception(conn_result), "MapDrive", netRes);
           throw new Win32Exception(conn_result);
       }
