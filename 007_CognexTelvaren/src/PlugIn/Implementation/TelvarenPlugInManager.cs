@@ -65,7 +65,7 @@ namespace Cognex.Telvaren.PlugIn.Implementation {
     /// </summary>
     int ITelvarenPlugInManager.DiscoverPlugIns(string plugInFolder)
     {
-      _plugIns.Clear();
+      ((IDisposable)this).Dispose();
       _failedPlugIns.Clear();
       string folder = plugInFolder;
       if (folder == null)
@@ -76,6 +76,7 @@ namespace Cognex.Telvaren.PlugIn.Implementation {
           if (env == null)
           {
             _plugIns.Clear();
+            ExtractPlugInActions();
             return 0;
           }
           folder = System.IO.Path.Combine(env.GetInstallAddOnRootPath(), "PlugIns");
@@ -83,6 +84,7 @@ namespace Cognex.Telvaren.PlugIn.Implementation {
         catch
         {
           _plugIns.Clear();
+          ExtractPlugInActions();
           return 0;
         }
       }

@@ -77,7 +77,7 @@ namespace Cognex.Telvaren.PlugIn.Implementation
 		{
 			// Rediscovery replaces the list entirely, including plug-ins added through AddPlugIn,
 			// and drops the failure list.
-			_plugIns.Clear();
+			((IDisposable)this).Dispose();
 			_failedPlugIns.Clear();
 
 			String folder2 = plugInFolder;
@@ -90,6 +90,7 @@ namespace Cognex.Telvaren.PlugIn.Implementation
 					if (env == null)
 					{
 						_plugIns.Clear();
+						ExtractPlugInActions();
 						return 0;
 					}
 
@@ -100,6 +101,7 @@ namespace Cognex.Telvaren.PlugIn.Implementation
 				catch
 				{
 					_plugIns.Clear();
+					ExtractPlugInActions();
 					return 0;
 				}
 			}
