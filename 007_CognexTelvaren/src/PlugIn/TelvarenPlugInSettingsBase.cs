@@ -39,14 +39,14 @@ namespace Cognex.Telvaren.PlugIn
     }
 
     /// <summary>
-    /// Negative indexes give mask 0 and stay shown. C# masks the shift count to 5 bits, so index 33
-    /// maps to bit 1, and index 31 gives the sign bit.
+    /// Negative indexes and indexes above 31 give mask 0 and stay shown. Index 31 gives the sign
+    /// bit.
     /// </summary>
     private int GetMask(int index)
     {
       try
       {
-        return index < 0 ? 0 : 1 << index;
+        return index < 0 || index > 31 ? 0 : 1 << index;
       }
       catch { return 0; } //ignore illegal values and just make them always visible
     }

@@ -57,9 +57,9 @@ namespace Cognex.Telvaren.PlugIn
         {
             try
             {
-                // Indices 0 to 31 map to one bit each. C# masks the shift count, so index 32 gives
-                // bit 0 again and does not throw; index 33 shares bit 1.
-                return index < 0 ? 0 : (1 << index);
+                // Indices 0 to 31 map to one bit each; higher indices give no mask and stay
+                // shown instead of sharing a lower action's bit.
+                return index < 0 || index > 31 ? 0 : (1 << index);
             }
             catch
             {
