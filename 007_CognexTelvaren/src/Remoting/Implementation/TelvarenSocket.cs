@@ -206,7 +206,12 @@ namespace Cognex.Telvaren.Remoting.Implementation
         if (!WaitUntilReady(false))
           return 0;
 
-        return TelvarenNativeMethods.Send(_handle, buffer, count, socketFlags);
+        var result = TelvarenNativeMethods.Send(_handle, buffer, count, socketFlags);
+
+        if (result < 0)
+          ThrowWsaError();
+
+        return result;
       }
     }
 
@@ -608,11 +613,17 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
               var newTicks = TelvarenPerformanceCounter.GetTicks();
               var ms = TelvarenPerformanceCounter.ElapsedMilliseconds(testTicks, newTicks);
-              // After 5 s without both locks the handle stays open and is closed later by the
-              // finalizer, and any lock already taken stays held.
+              // After 5 s without both locks the handle is closed without waiting, as Close does,
+              // and any lock already taken is released.
               if (ms > 5 * 1000)
               {
-                TelvarenTrace.WriteLine("TelvarenSocket timed out waiting to close, will close on finalization instead.");
+                TelvarenTrace.WriteLine("TelvarenSocket timed out waiting to close, closing without the socket locks.");
+                TelvarenNativeMethods.CloseSocket(_handle);
+                _handle = IntPtr.Zero;
+                if (tookSend)
+                  Monitor.Exit(_fdSetSend);
+                if (tookRecv)
+                  Monitor.Exit(_fdSetReceive);
                 break;
               }
             } while (true);

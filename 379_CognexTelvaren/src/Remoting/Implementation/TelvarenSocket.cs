@@ -295,9 +295,11 @@ namespace Cognex.Telvaren.Remoting.Implementation
                 // treat 0 as "nothing was sent".
                 if( !WaitUntilReady(false) )
                     return 0;
-                // A negative result from the native send is returned to the caller as is and is
-                // not turned into an exception, unlike Receive.
-                return TelvarenNativeMethods.Send(_handle, buffer, count, socketFlags);
+                // A negative result from the native send raises a socket error, as in Receive.
+                int sent = TelvarenNativeMethods.Send(_handle, buffer, count, socketFlags);
+                if( sent<0 )
+                    ThrowWsaError();
+                return sent;
             }
         }
 
@@ -730,8 +732,8 @@ namespace Cognex.Telvaren.Remoting.Implementation
                             TelvarenNativeMethods.CloseSocket(_handle);
                             _handle = IntPtr.Zero;
                             // Finalization is suppressed only here, where the handle is really
-                            // closed. On a timeout the finalizer remains registered to close it
-                            // later.
+                            // closed. On a timeout the handle is closed below without the
+                            // locks.
                             GC.SuppressFinalize(this);
                             Monitor.Exit(_fdSetSend);
                             Monitor.Exit(_fdSetReceive);
@@ -741,7 +743,16 @@ namespace Cognex.Telvaren.Remoting.Implementation
                         long end = TelvarenPerformanceCounter.GetTicks();
                         if (TelvarenPerformanceCounter.ElapsedMilliseconds(start, end) > timeoutSeconds * 1000)
                         {
-                            TelvarenTrace.WriteLine("TelvarenSocket timed out waiting to close, will close on finalization instead.");
+                            // The finalizer is suppressed by Dispose and would find the disposed
+                            // flag set, so the handle is closed here without the locks, and any
+                            // lock already taken is released.
+                            TelvarenTrace.WriteLine("TelvarenSocket timed out waiting to close, closing without the socket locks.");
+                            TelvarenNativeMethods.CloseSocket(_handle);
+                            _handle = IntPtr.Zero;
+                            if (sendLockAcquired)
+                                Monitor.Exit(_fdSetSend);
+                            if (receiveLockAcquired)
+                                Monitor.Exit(_fdSetReceive);
                             break;
                         }
                     } while (true);
