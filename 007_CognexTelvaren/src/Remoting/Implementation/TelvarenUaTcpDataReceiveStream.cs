@@ -153,12 +153,13 @@ namespace Cognex.Telvaren.Remoting.Implementation
       // the next message starts at its own header.
       while (_bytesLeftInData > 0 || _receiveDataHeader.IsComplete == false)
       {
-        // PrepareToRead reads the next chunk header once the current chunk has no bytes left.
+        // The next chunk header is read once the current chunk has no bytes left.
         if (_bytesLeftInData == 0)
-          PrepareToRead();
+          BeginNewDataSegment();
 
         skippedBytes += _bytesLeftInData;
-        Seek(_bytesLeftInData, SeekOrigin.Current);
+        if (_bytesLeftInData > 0)
+          Seek(_bytesLeftInData, SeekOrigin.Current);
       }
 
       _receivingServiceMessage = false;
@@ -273,7 +274,6 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
     public override void Flush()
     {
-      throw new NotSupportedException();
     }
 
     public override void Write(byte[] buffer, int offset, int count)

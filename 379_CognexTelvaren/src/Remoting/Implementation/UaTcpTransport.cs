@@ -169,11 +169,12 @@ namespace Cognex.Telvaren.Remoting.Implementation
             while (_bytesLeftInData > 0 || !_receiveDataHeader.IsComplete)
             {
                 if (_bytesLeftInData == 0)
-                    PrepareToRead();
+                    BeginNewDataSegment();
                 bytesFlushed += _bytesLeftInData;
-                // Seek calls PrepareToRead. On the complete segment, once it is used up, that call
-                // clears _receivingServiceMessage and throws EndOfStreamException.
-                Seek(_bytesLeftInData, SeekOrigin.Current);
+                // A segment with no data is not sought, so an empty complete segment ends the
+                // loop instead of throwing EndOfStreamException from PrepareToRead.
+                if (_bytesLeftInData > 0)
+                    Seek(_bytesLeftInData, SeekOrigin.Current);
             }
             _receivingServiceMessage = false;
             return bytesFlushed;
@@ -271,7 +272,6 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
         public override void Flush()
         {
-            throw new NotSupportedException();
         }
 
         public override void Write(byte[] buffer, int offset, int count)
