@@ -88,11 +88,18 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			int port = (url.Port <= 0)?DefaultPortNumber:url.Port;
 
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), port));
+			try
+			{
+				socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), port));
 
-			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
-			transport.ConnectHandshake(address);
-			return transport;
+				TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
+				transport.ConnectHandshake(address);
+				return transport;
+			}
+			catch {
+				socket.Close();
+				throw;
+			}
 		}
 
 		private Guid _connectionId = Guid.Empty;
@@ -167,6 +174,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					_socket.Shutdown(SocketShutdown.Both);
 				}
 
+				_socket.Close();
 				_socket = null;
 			}
 		}
@@ -277,6 +285,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 				case TelvarenUaTcpMessageDisconnect.Signature:
 				{
+					new TelvarenUaTcpMessageDisconnect(_binaryReader.RawBinaryReader);
 					return null;
 				}
 
@@ -417,7 +426,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 			public TelvarenUaTcpMessageDisconnect(BinaryReader reader) : base(Signature, reader)
 			{
-				ConnectionId = new System.Guid(reader.ReadBytes(8));
+				ConnectionId = new System.Guid(reader.ReadBytes(16));
 			}
 
 			public override void Write(BinaryWriter writer)
