@@ -56,7 +56,15 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			Socket s = _socket.Accept();
 
 			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(s);
-			transport.AcceptHandshake();
+			try
+			{
+				transport.AcceptHandshake();
+			}
+			catch
+			{
+				s.Close();
+				throw;
+			}
 			return transport;
 		}
 
@@ -167,6 +175,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					_socket.Shutdown(SocketShutdown.Both);
 				}
 
+				_socket.Close();
 				_socket = null;
 			}
 		}
@@ -196,7 +205,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					{
 						_dataSendStream.EndSendServiceMessage();
 						_dataSendStream.Flush();
-						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, 0));
+						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, message.RequestId));
 					}
 					catch {
 					}
@@ -210,7 +219,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 		public void SendError(int requestId, int statusCode)
 		{
-			WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			lock (_dataSendStream)
+			{
+				WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			}
 		}
 
 		public ITelvarenTransportMessage GetMessage(bool wait)

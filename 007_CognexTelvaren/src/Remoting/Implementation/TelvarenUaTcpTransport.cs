@@ -196,7 +196,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					{
 						_dataSendStream.EndSendServiceMessage();
 						_dataSendStream.Flush();
-						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, 0));
+						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, message.RequestId));
 					}
 					catch {
 					}
@@ -210,7 +210,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 		public void SendError(int requestId, int statusCode)
 		{
-			WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			lock (_dataSendStream)
+			{
+				WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			}
 		}
 
 		public ITelvarenTransportMessage GetMessage(bool wait)

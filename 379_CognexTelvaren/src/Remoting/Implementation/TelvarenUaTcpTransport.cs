@@ -135,7 +135,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					{
 						_dataSendStream.EndSendServiceMessage();
 						_dataSendStream.Flush();
-						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, 0));
+						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, message.RequestId));
 					}
 					catch
 					{
@@ -151,7 +151,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			int	statusCode
 			)
 		{
-			WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			lock (_dataSendStream)
+			{
+				WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			}
 		}
 
 		public ITelvarenTransportMessage GetMessage(
