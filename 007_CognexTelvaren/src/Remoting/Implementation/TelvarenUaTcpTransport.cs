@@ -55,8 +55,17 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 			Socket s = _socket.Accept();
 
-			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(s);
-			transport.AcceptHandshake();
+			TelvarenUaTcpTransport transport;
+			try
+			{
+				transport = new TelvarenUaTcpTransport(s);
+				transport.AcceptHandshake();
+			}
+			catch
+			{
+				s.Close();
+				throw;
+			}
 			return transport;
 		}
 
@@ -88,10 +97,19 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			int port = (url.Port <= 0)?DefaultPortNumber:url.Port;
 
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), port));
+			TelvarenUaTcpTransport transport;
+			try
+			{
+				socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), port));
 
-			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
-			transport.ConnectHandshake(address);
+				transport = new TelvarenUaTcpTransport(socket);
+				transport.ConnectHandshake(address);
+			}
+			catch
+			{
+				socket.Close();
+				throw;
+			}
 			return transport;
 		}
 
@@ -167,6 +185,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					_socket.Shutdown(SocketShutdown.Both);
 				}
 
+				_socket.Close();
 				_socket = null;
 			}
 		}
@@ -280,6 +299,9 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 				case TelvarenUaTcpMessageDisconnect.Signature:
 				{
+					_binaryReader.RawBinaryReader.ReadInt32();
+					_binaryReader.RawBinaryReader.ReadBytes(16);
+					Close();
 					return null;
 				}
 

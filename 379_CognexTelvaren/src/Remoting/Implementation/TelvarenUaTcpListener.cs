@@ -59,8 +59,18 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			{
 				throw new InvalidOperationException();
 			}
-			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(_socket.Accept());
-			transport.AcceptHandshake();
+			Socket s = _socket.Accept();
+			TelvarenUaTcpTransport transport;
+			try
+			{
+				transport = new TelvarenUaTcpTransport(s);
+				transport.AcceptHandshake();
+			}
+			catch
+			{
+				s.Close();
+				throw;
+			}
 			return transport;
 		}
 	}

@@ -30,10 +30,18 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			int portNumber = url.Port <= 0 ? DefaultPortNumber : url.Port;
 
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), portNumber));
-			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
-			transport.ConnectHandshake(address);
-			return transport;
+			try
+			{
+				socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), portNumber));
+				TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
+				transport.ConnectHandshake(address);
+				return transport;
+			}
+			catch
+			{
+				socket.Close();
+				throw;
+			}
 		}
 
 		public const int DefaultPortNumber = 21897;
@@ -107,6 +115,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					_connectionId = Guid.Empty;
 					_socket.Shutdown(SocketShutdown.Both);
 				}
+				_socket.Close();
 				_socket = null;
 			}
 		}
@@ -206,6 +215,8 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			case TelvarenUaTcpMessageAcknowledge.Signature:
 				return new TelvarenUaTcpMessageAcknowledge(_binaryReader.RawBinaryReader);
 			case TelvarenUaTcpMessageDisconnect.Signature:
+				new TelvarenUaTcpMessageDisconnect(_binaryReader.RawBinaryReader);
+				Close();
 				return null;
 			case TelvarenUaTcpMessageAbort.Signature:
 				return new TelvarenUaTcpMessageAbort(_binaryReader.RawBinaryReader);
