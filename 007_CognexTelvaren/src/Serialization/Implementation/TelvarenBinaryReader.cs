@@ -223,12 +223,19 @@ namespace Cognex.Telvaren.Serialization.Implementation
                     // the raw pointer.
                     fixed (byte* ptr = buffer)
                     {
-                        _directStream.Read(new IntPtr(ptr + offset), count);
+                        ReadAllBytes(_stream, new IntPtr(ptr + offset), count);
                     }
                 }
                 else
                 {
-                    _stream.Read(buffer, offset, count);
+                    int done = 0;
+                    while (done < count)
+                    {
+                        int n = _stream.Read(buffer, offset + done, count - done);
+                        if (n == 0)
+                            throw new EndOfStreamException();
+                        done += n;
+                    }
                 }
             }
 
@@ -244,6 +251,9 @@ namespace Cognex.Telvaren.Serialization.Implementation
             {
                 // Seekable streams skip by seeking. Otherwise the bytes are read one at a time,
                 // and the stream's end throws.
+                if (_bytesDone + count > _length)
+                    throw new EndOfStreamException();
+                _bytesDone += count;
                 if (_stream.CanSeek)
                 {
                     _stream.Seek(count, SeekOrigin.Current);
@@ -377,6 +387,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
                 }
 
                 StringBuilder sb = new StringBuilder();
+                Decoder decoder = Encoding.UTF8.GetDecoder();
                 int remainingBytes = length;
                 while (remainingBytes > 0)
                 {
@@ -387,7 +398,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
                     bytesRead = reader.Read(__byteBuffer, 0, bytesToRead);
                     if (bytesRead == 0)
                         throw new EndOfStreamException();
-                    int charactersRead = Encoding.UTF8.GetChars(__byteBuffer, 0, bytesRead, __charBuffer, 0);
+                    int charactersRead = decoder.GetChars(__byteBuffer, 0, bytesRead, __charBuffer, 0, bytesRead == remainingBytes);
                     sb.Append(__charBuffer, 0, charactersRead);
                     remainingBytes -= bytesRead;
                 }
@@ -515,6 +526,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
                 case TelvarenBinaryDataTypes.Double: return typeof(double);
                 case TelvarenBinaryDataTypes.String: return typeof(string);
                 case TelvarenBinaryDataTypes.DateTime: return typeof(DateTime);
+                case TelvarenBinaryDataTypes.Guid: return typeof(Guid);
                 case TelvarenBinaryDataTypes.Variant: return typeof(object);
                 case TelvarenBinaryDataTypes.ExtensionObject: return typeof(object);
             }
