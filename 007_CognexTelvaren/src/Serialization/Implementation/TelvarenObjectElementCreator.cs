@@ -62,10 +62,10 @@ namespace Cognex.Telvaren.Serialization.Implementation
                 try
                 {
                     object o = Activator.CreateInstance(tp);
-                    // The object is returned only if it could be attached to the current element.
-                    // As a result, the first element, which has no parent, is never returned and
-                    // StartElement fails for it.
-                    if (AddChildElement(o))
+                    // The object is returned only if it could be attached to the current element,
+                    // or if there is no current element, in which case it is returned as a root
+                    // element without a parent.
+                    if (_elementStack.Count == 0 || AddChildElement(o))
                     {
                         return o;
                     }

@@ -71,7 +71,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
                 {
                     object element = Activator.CreateInstance(type);
 
-                    if (AddChildElement(element))
+                    if (_elementStack.Count == 0 || AddChildElement(element))
                         return element;
                 }
                 catch (Exception ex)
