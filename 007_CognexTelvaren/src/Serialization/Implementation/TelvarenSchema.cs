@@ -101,6 +101,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
         public static ITelvarenSchema GetSchema(ITelvarenNodeId nodeId)
         {
             ITelvarenSchema result;
+            lock (__schemaByType)
             lock (__schemaByNodeId)
             {
                 if (!__schemaByNodeId.TryGetValue(nodeId, out result))

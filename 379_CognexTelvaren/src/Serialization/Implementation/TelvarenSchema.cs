@@ -58,8 +58,8 @@ namespace Cognex.Telvaren.Serialization.Implementation
         {
             ITelvarenSchema schema;
 
-            // Locks are always taken in the order by-type then by-node-id; GetSchema(nodeId) holds
-            // only the node-id lock and may re-enter this method through InitializeAllLoadedTypes,
+            // Locks are always taken in the order by-type then by-node-id; GetSchema(nodeId) takes
+            // them in the same order and may re-enter this method through InitializeAllLoadedTypes,
             // so any new caller must keep this order to avoid deadlock.
             lock (__schemaByType)
             {
@@ -125,6 +125,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
         /// <returns>schema or null</returns>
         public static ITelvarenSchema GetSchema (ITelvarenNodeId nodeId)
         {
+            lock (__schemaByType)
             lock (__schemaByNodeId)
             {
 
