@@ -38,14 +38,17 @@ namespace Cognex.Telvaren.Serialization.Implementation
                 output.SetAttribute(input.Name, input.Value);
             }
 
-            bool endElement = false;
-            do
+            input.MoveToElement();
+            bool endElement = input.IsEmptyElement;
+            bool readNext = true;
+            while (!endElement)
             {
                 // Move to the next node
-                if (!input.Read())
+                if (readNext && !input.Read())
                 {
                     break;
                 }
+                readNext = true;
 
                 switch (input.NodeType)
                 {
@@ -55,9 +58,10 @@ namespace Cognex.Telvaren.Serialization.Implementation
                         break;
                     case XmlNodeType.Element: // Complex types
                         // The recursive call consumes the child's end tag and reads one node past
-                        // it. The loop then reads again, so a sibling element that follows a child
-                        // directly would be skipped over.
+                        // it. The loop then handles that node without reading again, so a sibling
+                        // element that follows a child directly is not skipped over.
                         Translate(input, output);
+                        readNext = false;
                         break;
                     case XmlNodeType.EndElement:
                         endElement = true; // What we're waiting for
@@ -71,7 +75,6 @@ namespace Cognex.Telvaren.Serialization.Implementation
                         break;
                 }
             }
-            while (!endElement);
 
             // Track at least an element on
             input.Read();

@@ -32,11 +32,14 @@ namespace Cognex.Telvaren.Serialization.Implementation
                 output.SetAttribute(input.Name, input.Value);
             }
 
-            bool sawEnd = false;
+            input.MoveToElement();
+            bool sawEnd = input.IsEmptyElement;
+            bool readNext = true;
 
-            do {
-                if (!input.Read())
+            while (!sawEnd) {
+                if (readNext && !input.Read())
                     break;
+                readNext = true;
 
                 switch (input.NodeType) {
                     case XmlNodeType.Text:
@@ -44,6 +47,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
                         break;
                     case XmlNodeType.Element:
                         Translate(input, output);
+                        readNext = false;
                         break;
                     case XmlNodeType.EndElement:
                         sawEnd = true;
@@ -51,7 +55,7 @@ namespace Cognex.Telvaren.Serialization.Implementation
                     default:
                         break;
                 }
-            } while (!sawEnd);
+            }
 
             input.Read();
 
