@@ -567,17 +567,19 @@ namespace Cognex.Telvaren.Serialization
         /// <returns>The string value read.</returns>
         public unsafe string ReadString(Encoding encoding)
         {
-            // The string length includes a terminator byte that is not read here: a zero length
-            // gives null, and a length of 1, the terminator alone, gives the empty string.
+            // The string length includes a terminator (one byte, or two for 16-bit text) that is
+            // not read here: a zero length gives null, and the terminator alone gives the empty
+            // string.
             if (DataRemaining == 0)
                 return null;
 
-            if (DataRemaining == 1)
+            uint terminatorLength = (uint)encoding.GetByteCount("\0");
+            if (DataRemaining <= terminatorLength)
                 return String.Empty;
 
-            // The terminator byte is not read here; SkipUnreadData or EndReadObject consumes it
+            // The terminator is not read here; SkipUnreadData or EndReadObject consumes it
             // later.
-            byte[] buf = ReadDataBytes(DataRemaining - 1);
+            byte[] buf = ReadDataBytes(DataRemaining - terminatorLength);
 
             if (ResourceManager != null)
             {

@@ -541,17 +541,18 @@ namespace Cognex.Telvaren.Serialization
 		/// </summary>
 		public unsafe string ReadString(Encoding encoding)
 		{
-			// Zero bytes of data mean null, and a single byte, taken as the terminator, means an
-			// empty string. The terminator is never read here, so the padding is skipped later by
-			// SkipUnreadData.
+			// Zero bytes of data mean null, and the terminator alone (one byte, or two for 16-bit
+			// text) means an empty string. The terminator is never read here, so the padding is
+			// skipped later by SkipUnreadData.
 			if (DataRemaining == 0)
 				return null;
-			if (DataRemaining == 1)
+			uint terminatorLength = (uint)encoding.GetByteCount("\0");
+			if (DataRemaining <= terminatorLength)
 				return "";
 
 			byte[] chars;
-			// The last byte is treated as the terminator and left unread.
-			uint length = DataRemaining - 1;
+			// The terminator at the end is left unread.
+			uint length = DataRemaining - terminatorLength;
 			var chunk = new byte[_buffer.Length];
 			using (var collected = new MemoryStream())
 			{
