@@ -193,8 +193,13 @@ namespace Cognex.Telvaren.Serialization
                 // Clears only bit 30. For example, 0x60000007 becomes 0x20000007, the Int32
                 // element serializer.
                 int elemTypeId = info.typeId & ~(int)TelvarenTypeId.ArrayFlag;
-                // This lookup is not taken under the lock, unlike the one above.
-                if (!__typeSerializers.TryGetValue(elemTypeId, out serializer))
+                // This lookup is taken under the lock, like the one above.
+                bool found;
+                lock (__typeSerializers)
+                {
+                    found = __typeSerializers.TryGetValue(elemTypeId, out serializer);
+                }
+                if (!found)
                 {
                     // No serializer for element type, can't decode
                     return false;

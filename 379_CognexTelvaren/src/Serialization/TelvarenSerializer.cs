@@ -120,7 +120,12 @@ namespace Cognex.Telvaren.Serialization
                 int elementTypeId = objectInfo.typeId & ~TelvarenTypeId.ArrayFlag;
 
                 // Is there a serializer for the element type?
-                if (!__typeSerializers.TryGetValue(elementTypeId, out serializer))
+                bool found;
+                lock (__typeSerializers)
+                {
+                    found = __typeSerializers.TryGetValue(elementTypeId, out serializer);
+                }
+                if (!found)
                 {
                     return false;
                 }
