@@ -26,11 +26,11 @@ namespace Cognex.Telvaren.Serialization
 
         public TelvarenTypeId(bool exception, int facility, int group, int number)
         {
-            // Every built ID has the custom bit set, except that an exception ID starts from the
-            // exception flag alone, which replaces the custom bit.
+            // Every built ID has the custom bit set, and an exception ID also has the
+            // exception flag set.
             Value = CustomFlag;
             if (exception)
-                Value = ExceptionFlag;
+                Value |= ExceptionFlag;
             // Fields are masked to their widths, so larger values wrap instead of spilling into
             // neighbouring fields. For example, facility 1, group 2, number 3 gives 0x20010043.
             Value |= (facility & 0x7FF) << (NumberBits + GroupBits) |

@@ -482,12 +482,12 @@ namespace Cognex.Telvaren.Serialization
 
         public TelvarenTypeId(bool exception, int facility, int group, int number)
         {
-            // Type IDs built here always carry CustomFlag unless the exception flag is set,
-            // because assigning ExceptionFlag overwrites it.
+            // Type IDs built here always carry CustomFlag, and exception IDs also carry the
+            // exception flag.
             Value = CustomFlag;
             if (exception)
             {
-                Value = ExceptionFlag;
+                Value |= ExceptionFlag;
             }
             // Bit layout: number in bits 0 to 4, group in bits 5 to 15, facility in bits 16 to 26.
             Value |= ((facility & 0x7ff) << 16) | ((group & 0x7ff) << 5) | (number & 0x1f);
