@@ -22,8 +22,8 @@ namespace Cognex.Telvaren.UserInterface
     public class TelvarenUIButton : TelvarenUIContentElement
     {
         /// <summary>
-        /// Every view created is remembered so the finalizer can dispose of them; the list only
-        /// grows.
+        /// Every view created is remembered so the finalizer can dispose of it; views already
+        /// disposed of by their owner are dropped when a new one is created.
         /// </summary>
         private readonly List<TelvarenView> _viewsToDispose = new List<TelvarenView>();
 
@@ -49,6 +49,7 @@ namespace Cognex.Telvaren.UserInterface
             // Default attributes are applied before the view is handed out so every button starts
             // from the same appearance.
             view.SetDefaultAttributes();
+            this._viewsToDispose.RemoveAll( oldView => oldView.IsDisposed );
             this._viewsToDispose.Add( view );
             return view;
         }

@@ -44,7 +44,9 @@ namespace Cognex.Telvaren.UserInterface
 
             view.SetDefaultAttributes();
 
-            // Keeps the view so that the finalizer below can dispose it.
+            // Keeps the view so that the finalizer below can dispose it; views already disposed
+            // of by their owner are dropped first so the list does not keep growing.
+            _viewsToDispose.RemoveAll(oldView => oldView.IsDisposed);
             _viewsToDispose.Add(view);
             return view;
         }
