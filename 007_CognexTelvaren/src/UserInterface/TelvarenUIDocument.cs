@@ -236,7 +236,7 @@ namespace Cognex.Telvaren.UserInterface
                                 // parent here is this element's own parent, not pushView. The menu
                                 // copies that element's row and column definitions so it can lay
                                 // out its items the same way.
-                                TelvarenUIGrid menuGrid = ((ITelvarenTagContainer)parent).GetTag(typeof(TelvarenUIElement)) as TelvarenUIGrid;
+                                TelvarenUIGrid menuGrid = null == parent ? null : ((ITelvarenTagContainer)parent).GetTag(typeof(TelvarenUIElement)) as TelvarenUIGrid;
                                 if (menuGrid != null)
                                 {
                                     foreach (TelvarenUIGrid.TelvarenUIRowDefinition rowDef in menuGrid.RowDefinitions.Components)
