@@ -637,7 +637,7 @@ namespace Cognex.Telvaren.UserInterface
                             // skipped whole.
                             if (leftSide != ElementName)
                             {
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                             }
                             else
                             {
@@ -645,7 +645,7 @@ namespace Cognex.Telvaren.UserInterface
                                 var uiProp = GetProperties()[prop];
                                 if (uiProp == null)
                                 {
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                 }
                                 else if (typeof(TelvarenUIContainer).IsAssignableFrom(uiProp.PropertyType))
                                 {

@@ -487,14 +487,14 @@ namespace Cognex.Telvaren.UserInterface
                             if (elementName.Substring(0, pos) != ElementName)
                             {
                                 // something's wrong (file is corrupt), so skip this element
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                             }
                             string propName = elementName.Substring(pos + 1);
                             PropertyDescriptor prop = GetProperties()[propName];
                             if (prop == null)
                             {
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                             }
                             else if (typeof(TelvarenUIContainer).IsAssignableFrom(prop.PropertyType))
                             {
