@@ -446,7 +446,7 @@ namespace Cognex.Telvaren.View.Implementation
 
                 // The button is drawn inside the indent using the style background when a
                 // background is set, when the container gave no opaque colour, or when there is no
-                // border. Otherwise it covers the whole image in the container colour.
+                // border. Otherwise it is drawn inside the indent in the container colour.
                 if (drawStyle.Background.IsEmpty == false || backgroundColor.A == 0 || Border.Size == 0)
                 {   // Cognex.Telvaren.View.Implementation.TelvarenButtonView.CreateButtonImage(bool).Using0.If3
                     DrawButton(surface, rect, TelvarenBrush.Get(drawStyle.Background), CornerRadius, Border, pushed);
@@ -454,7 +454,7 @@ namespace Cognex.Telvaren.View.Implementation
                 else
                 {   // Cognex.Telvaren.View.Implementation.TelvarenButtonView.CreateButtonImage(bool).Using0.If4
                     using (ITelvarenBrush brush = TelvarenBrush.Get(backgroundColor))
-                        DrawButton(surface, imageBounds, brush, CornerRadius, Border, pushed);
+                        DrawButton(surface, rect, brush, CornerRadius, Border, pushed);
                 }   // Cognex.Telvaren.View.Implementation.TelvarenButtonView.CreateButtonImage(bool).Using0.If4
 
                 // The content is baked into the image only when it is not drawn live. The view

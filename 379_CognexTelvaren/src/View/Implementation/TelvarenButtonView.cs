@@ -319,7 +319,7 @@ namespace Cognex.Telvaren.View.Implementation
                 {
                     using (ITelvarenBrush backBrush = TelvarenBrush.Get(bg))
                     {
-                        DrawButton(drawingSurface, imageBounds,
+                        DrawButton(drawingSurface, r,
                             backBrush, CornerRadius, Border, pushed);
                     }
                 }
