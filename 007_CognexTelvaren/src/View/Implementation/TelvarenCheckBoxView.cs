@@ -116,7 +116,9 @@ namespace Cognex.Telvaren.View.Implementation
 								// enlarged: a 32 pixel mark in a 16 pixel interior gets a scale of
 								// 0.5.
 								var r2 = image2.Bounds; var scale = TelvarenDrawing.GetImageScale(r, r2); if (scale < 1) { r2.SizeX *= scale; r2.SizeY *= scale; }
-								var loc = TelvarenDrawing.GetContentLocation(TelvarenAlignment.RightMiddle, r, r2.Size);
+								// Pulling the right edge in by half the spare width centres the mark.
+								var rc = r; rc.Shrink((int)((r.SizeX - r2.SizeX) / 2));
+								var loc = TelvarenDrawing.GetContentLocation(TelvarenAlignment.RightMiddle, rc, r2.Size);
 								var dr = new TelvarenRectangleF(loc, r2.Size);
 								drawSurface.DrawImageTransparent(image2, dr, image2.Bounds, TelvarenColors.Empty);
 							}
