@@ -381,20 +381,20 @@ namespace Cognex.Telvaren.View.Implementation {
 										selectionBoxSize, hLineSize));
 								} else {
 									surface.DrawLine(tempPen, new TelvarenLineSegment(highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + ClientBounds.Y,
-										highLightXPos, thumbnailYPos + highlightYOffset + verticalSize));
+										highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + verticalSize + ClientBounds.Y));
 									surface.DrawLine(tempPen, new TelvarenLineSegment(highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + ClientBounds.Y,
-										highLightXPos + selectionBoxSize, thumbnailYPos + highlightYOffset));
+										highLightXPos + selectionBoxSize + ClientBounds.X, thumbnailYPos + highlightYOffset + ClientBounds.Y));
 									surface.DrawLine(tempPen, new TelvarenLineSegment(highLightXPos + ClientBounds.X, thumbnailYPos + verticalSize + highlightYOffset + ClientBounds.Y,
-										highLightXPos + selectionBoxSize, thumbnailYPos + highlightYOffset + verticalSize));
+										highLightXPos + selectionBoxSize + ClientBounds.X, thumbnailYPos + highlightYOffset + verticalSize + ClientBounds.Y));
 
 									highLightXPos += _thumbnailImageWidth - hLineSize - 1;
 
 									surface.DrawLine(tempPen, new TelvarenLineSegment(highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + ClientBounds.Y,
-										highLightXPos, thumbnailYPos + highlightYOffset + verticalSize));
+										highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + verticalSize + ClientBounds.Y));
 									surface.DrawLine(tempPen, new TelvarenLineSegment(highLightXPos - selectionBoxSize + ClientBounds.X, thumbnailYPos + highlightYOffset + ClientBounds.Y,
-										highLightXPos, thumbnailYPos + highlightYOffset));
+										highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + ClientBounds.Y));
 									surface.DrawLine(tempPen, new TelvarenLineSegment(highLightXPos - selectionBoxSize + ClientBounds.X, thumbnailYPos + verticalSize + highlightYOffset + ClientBounds.Y,
-										highLightXPos, thumbnailYPos + highlightYOffset + verticalSize));
+										highLightXPos + ClientBounds.X, thumbnailYPos + highlightYOffset + verticalSize + ClientBounds.Y));
 								}
 							} else {
 								tempPen = TelvarenPen.Get(TelvarenColors.LightGray, 2f, TelvarenDashStyle.Solid);
@@ -962,7 +962,7 @@ namespace Cognex.Telvaren.View.Implementation {
 		/// <param name="surface">The surface to which this object is being rendered.</param>
 		protected override void InternalDraw(ITelvarenSurface surface) {
 			// The brushes are created again here if they are missing.
-			if (_telvarenPassBrushes == null)
+			if (_telvarenPassBrushes == null || _telvarenRejectBrushes == null || _telvarenWarnBrushes == null || _telvarenNoneBrushes == null)
 				CreateBrushes();
 
 			DrawThumbnails(surface);
@@ -981,10 +981,14 @@ namespace Cognex.Telvaren.View.Implementation {
 			const float dampingFactor = 0.017f;
 			const float lowerLimitShadeClipping = 3.0f;
 			// Brightness is first raised to at least 3 steps (0.051), so the darkest shade (+3)
-			// never drops below zero; a lighter shade (-3) adds 0.051 and is not capped here.
+			// never drops below zero; it is also held at most 3 steps below 1, so the lightest
+			// shade (-3), which adds 0.051, never exceeds one.
 			// Example: pure green has brightness 0.5, giving shades 0.449 to 0.551.
 			if ((lowerLimitShadeClipping * dampingFactor) > brightness) {
 				brightness = lowerLimitShadeClipping * dampingFactor;
+			}
+			if ((1.0f - lowerLimitShadeClipping * dampingFactor) < brightness) {
+				brightness = 1.0f - lowerLimitShadeClipping * dampingFactor;
 			}
 
 			brightness -= shade * dampingFactor;
