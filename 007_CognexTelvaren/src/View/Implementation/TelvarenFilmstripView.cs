@@ -1113,7 +1113,7 @@ namespace Cognex.Telvaren.View.Implementation
             _filmstrip.ResultsStatus = _rqStatus;
             // An index past the end of a shrunken queue makes the navigation buttons recheck their
             // limits.
-            if (_rq.ResultsIndex > _rqStatus.Length)
+            if (_rq.ResultsIndex >= _rqStatus.Length)
             {
                 this.EnableDisablePreviousNext();
             }
@@ -1331,7 +1331,7 @@ namespace Cognex.Telvaren.View.Implementation
             _freezeButton.Visible = visibleButtonCount > 0;
 
             _clearButton.Enabled = visibleButtonCount > 2
-                && _rq != null && _rq.IsSaving == false;
+                && IsClearEnabled();
             _clearButton.Visible = visibleButtonCount > 2;
 
             _saveButton.Enabled = visibleButtonCount == 4
