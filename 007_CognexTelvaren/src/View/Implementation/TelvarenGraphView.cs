@@ -145,8 +145,8 @@ namespace Cognex.Telvaren.View.Implementation {
 
       // draw the current value just above the bottom line
       TelvarenRectangleF currentValueBounds = new TelvarenRectangleF(axisStart + 4f, axisBottom - textHeight - 3f,
-                                                           ClientBounds.Size.X - (axisStart + 4f),
-                                                           ClientBounds.Size.Y - (axisBottom - textHeight - 3f));
+                                                           ClientBounds.LastLocation.X - (axisStart + 4f),
+                                                           ClientBounds.LastLocation.Y - (axisBottom - textHeight - 3f));
       surface.DrawString(currentValueString, font, foregroundBrush, currentValueBounds, stringFormat);
 
       // The same check as above guards the plotting, so an empty or null Values array draws only

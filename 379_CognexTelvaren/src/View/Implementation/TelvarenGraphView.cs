@@ -176,7 +176,7 @@ namespace Cognex.Telvaren.View.Implementation
 
             // The current value sits just above the bottom limit line, to the right of the
             // vertical axis.
-            TelvarenRectangleF currentValueRect = new TelvarenRectangleF(axisStart + 4, axisBottomY - textHeight - 3, ClientBounds.Size.X - (axisStart + 4), ClientBounds.Size.Y - (axisBottomY - textHeight - 3));
+            TelvarenRectangleF currentValueRect = new TelvarenRectangleF(axisStart + 4, axisBottomY - textHeight - 3, ClientBounds.LastLocation.X - (axisStart + 4), ClientBounds.LastLocation.Y - (axisBottomY - textHeight - 3));
             surface.DrawString(currentValue, font, textBrush, currentValueRect, strFormat);
 
             if (Data.Values != null && Data.Values.Length > 0)
