@@ -55,7 +55,7 @@ namespace Cognex.Telvaren.View.Implementation
         {
             // Handles belong to the previous content, so the selection is cleared and the buttons
             // are hidden.
-            _selectedHandle = null;
+            SelectedHandle = null;
             ShowButtons();
         }
 

@@ -67,7 +67,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// </summary>
         protected override void OnContentChanged()
         {
-            _selectedHandle = null;
+            this.SelectedHandle = null;
             this.ShowButtons();
         }
 
