@@ -52,8 +52,14 @@ namespace Cognex.Telvaren.View.Implementation
 			{
 				// The gray copy is built from the current icon, so it has to be discarded whenever
 				// the icon changes.
-				IconProperty.Value = value;
+				// The gray copy is the icon itself when no gray image could be made; that one
+				// is released by IconProperty, not here.
+				if (_grayIcon != null && _grayIcon != IconProperty.Value)
+				{
+					_grayIcon.Dispose();
+				}
 				_grayIcon = null;
+				IconProperty.Value = value;
 				OnInvalidated();
 			}
 		}

@@ -84,9 +84,14 @@ namespace Cognex.Telvaren.View.Implementation
             get { return IconProperty.Value; }
             set 
             { 
-                IconProperty.Value = value;
                 // The cached grey image was built from the previous icon and must not outlive it.
+                // It is the icon itself when no grey image could be made, which IconProperty releases.
+                if (_grayIcon != null && _grayIcon != IconProperty.Value)
+                {
+                    _grayIcon.Dispose();
+                }
                 _grayIcon = null;
+                IconProperty.Value = value;
                 OnInvalidated();
             }
         }
