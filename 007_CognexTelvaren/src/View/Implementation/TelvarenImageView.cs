@@ -579,10 +579,9 @@ namespace Cognex.Telvaren.View.Implementation
                                 _rescaledImage.Set(cachedImage);
                             }
 
-                            // _image now holds the rescaled copy, so later draws start from it
-                            // instead of the source.
-                            _image.Set(cachedImage);
-                            image = _image.Get();
+                            // Only this draw uses the rescaled copy; _image keeps the source so
+                            // later draws start from it.
+                            image = cachedImage;
                         }
                         else
                         {

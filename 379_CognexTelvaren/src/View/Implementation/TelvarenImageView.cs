@@ -465,10 +465,9 @@ namespace Cognex.Telvaren.View.Implementation
                   pixelRescaledSize);
                 _rescaledImage.Set(rescaledImage);
               }
-              // The rescaled image replaces the stored image, so the next frame starts from the
-              // rescaled copy unless new content arrives.
-              _image.Set(rescaledImage);
-              image = _image.Get();
+              // Only this frame uses the rescaled copy; the stored image keeps the source so the
+              // next frame starts from it.
+              image = rescaledImage;
             }
             else
             {
