@@ -396,7 +396,9 @@ namespace Cognex.Telvaren.View.Implementation
                             button.Border = noBorder;
                         }
                         button.TextDecoration = TextDecoration;
-                        button.DrawingFormat = DrawingFormat;
+                        // The strip's font is carried to each button in a copy of the format.
+                        button.DrawingFormat = DrawingFormat != null ?
+                            Drawing.Implementation.TelvarenDrawingFormat.ChangeFont(DrawingFormat, TelvarenTextFont) : null;
                         button.DisabledDrawingFormat = DisabledDrawingFormat;
 
                         // Left edges are rounded to the nearest pixel. Example: 300 px with 7 keys

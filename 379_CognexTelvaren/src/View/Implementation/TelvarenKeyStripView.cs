@@ -300,7 +300,8 @@ namespace Cognex.Telvaren.View.Implementation
                             button.Border = border;
                         }
                         button.TextDecoration = TextDecoration;
-                        button.DrawingFormat = DrawingFormat;
+                        button.DrawingFormat = ( DrawingFormat != null ) ?
+                            Drawing.Implementation.TelvarenDrawingFormat.ChangeFont( DrawingFormat, TelvarenTextFont ) : null;
                         button.DisabledDrawingFormat = DisabledDrawingFormat;
 
                         // left/right measurements of rounded values yield some difference
