@@ -154,7 +154,7 @@ namespace Cognex.Telvaren.View.Implementation
 			rect.SizeY -= 1;
 
 			// Draw progress
-			float p = (float)(this.Value - this._minimum) / (float)(this._maximum - this._minimum);
+			float p = Math.Min(1f, (float)(this.Value - this._minimum) / (float)(this._maximum - this._minimum));
 			// The bar fills only horizontally, from the left. For example, a value of 30 in the
 			// range 0 to 100 over 201 pixels gives 60 pixels, truncated to whole pixels.
 			if (p > 0)

@@ -169,8 +169,8 @@ namespace Cognex.Telvaren.View.Implementation
             innerBounds.SizeY--;
 
             // Value may lie outside the range if the bounds changed after it was set, so percent
-            // can fall outside 0 to 1.
-            float percent = ((float)(this.Value - this._minimum)) / ((float)(this._maximum - this._minimum));
+            // is capped at 1; one below 0 draws no fill.
+            float percent = System.Math.Min(1f, ((float)(this.Value - this._minimum)) / ((float)(this._maximum - this._minimum)));
 
             if (percent > 0)
             {
