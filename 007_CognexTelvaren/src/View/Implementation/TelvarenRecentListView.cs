@@ -232,7 +232,7 @@ namespace Cognex.Telvaren.View.Implementation
             // A loop rather than a single removal, so a lowered MaxItemCount trims several old
             // entries at once. If MaxItemCount is zero or less, this empties the list and the new
             // item is still added, so one item remains.
-            while (_items.Count >= _maxItemCount)
+            while (_items.Count > 0 && _items.Count >= _maxItemCount)
             {
                 _items.RemoveAt(0);
             }
@@ -263,11 +263,14 @@ namespace Cognex.Telvaren.View.Implementation
         protected override void InternalDraw(ITelvarenSurface surface)
         {
             ITelvarenDrawingFormat fmt = GetDrawingFormat();
-            // A transparent format background falls back to the view's background color, and only
-            // that fallback brush is disposed here.
+            // A transparent format background falls back to the view's background color, and
+            // either brush is disposed after drawing.
             if (fmt.Background.A > 0)
             {
-                DrawControlBody(surface, ClientBounds, TelvarenBrush.Get(fmt.Background));
+                using (ITelvarenBrush brush = TelvarenBrush.Get(fmt.Background))
+                {
+                    DrawControlBody(surface, ClientBounds, brush);
+                }
             }
             else
             {
@@ -565,9 +568,10 @@ namespace Cognex.Telvaren.View.Implementation
             // front to the back. After Count steps the original order is restored.
             lock (_items)
             {
-                // Does not force a remeasure because _measuredFontSize is unchanged; row height
-                // updates only when the font size itself changes.
+                // Clearing _measuredFontSize forces the row height to be remeasured on the next
+                // read.
                 _measuredFontHeight = 0;
+                _measuredFontSize = 0;
                 int count = _items.Count;
                 for (int i = 0; i < count; ++i)
                 {

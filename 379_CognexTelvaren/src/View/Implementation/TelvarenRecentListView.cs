@@ -180,7 +180,7 @@ namespace Cognex.Telvaren.View.Implementation
 			// A loop rather than a single removal, so that a reduced cap drops every surplus item,
 			// oldest first. With a cap of zero or less, the list ends up holding just the new
 			// item.
-			while (_items.Count >= _maxItemCount)
+			while (_items.Count > 0 && _items.Count >= _maxItemCount)
 			{
 				_items.RemoveAt(0);
 			}
@@ -208,7 +208,10 @@ namespace Cognex.Telvaren.View.Implementation
 
 			if (f.Background.A > 0)
 			{
-				DrawControlBody(surface, ClientBounds, TelvarenBrush.Get(f.Background));
+				using (var b = TelvarenBrush.Get(f.Background))
+				{
+					DrawControlBody(surface, ClientBounds, b);
+				}
 			}
 			else
 			{
