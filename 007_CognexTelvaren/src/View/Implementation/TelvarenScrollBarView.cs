@@ -379,9 +379,9 @@ namespace Cognex.Telvaren.View.Implementation
                     }
                     while (index > 0 && itemSize < size);
                 }
-                // Adds one to the start index, so this is one past the first item that fully fills
-                // the last screen; the clamp below keeps it within Minimum..Maximum.
-                _maxScrollableValue = Minimum + index + 1;
+                // Adds one to the start index only when the last screenful overflows the view, so
+                // an exact fit starts at that index; the clamp below keeps it within Minimum..Maximum.
+                _maxScrollableValue = Minimum + index + (itemSize > size ? 1 : 0);
             }
             _maxScrollableValue = Math.Max(Minimum, Math.Min(Maximum, _maxScrollableValue));
 

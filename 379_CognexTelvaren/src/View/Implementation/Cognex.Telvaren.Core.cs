@@ -349,7 +349,8 @@ namespace Cognex.Telvaren.View.Implementation
             {
                 // With variable sizes, this walks back from the last item until the accumulated
                 // size covers the length. For example, sizes {10,10,10,10} and length 25 stop at
-                // index 1 with 30 accumulated, giving Minimum + 2.
+                // index 1 with 30 accumulated, giving Minimum + 2; an exact fit (length 30) gives
+                // Minimum + 1.
                 int lastIndex = this._actualItemSizes.Length - 1;
                 int accumulatedSize = this._actualItemSizes[lastIndex];
                 if (accumulatedSize < length && lastIndex > 0)
@@ -364,7 +365,7 @@ namespace Cognex.Telvaren.View.Implementation
                     }
                     while (lastIndex > 0 && accumulatedSize < length);
                 }
-                this._maxScrollableValue = this.Minimum + lastIndex + 1;
+                this._maxScrollableValue = this.Minimum + lastIndex + (accumulatedSize > length ? 1 : 0);
             }
             // Whatever either branch computed, the largest scrollable value is kept within
             // [Minimum, Maximum].
