@@ -211,12 +211,12 @@ namespace Cognex.Telvaren.View.Implementation
                         = new TelvarenRectangleF(ClientBounds.Location,
                             new TelvarenVector2F(ClientBounds.SizeX, ClientBounds.SizeY - 54));
 
-                    // The filmstrip is shifted right by 6 but keeps the full width, so it
-                    // overhangs the right edge by 6 pixels.
+                    // The filmstrip is shifted right by 6 and narrowed by 6, so it
+                    // stays within the right edge.
                     _filmstrip.ClientBounds
                         = new TelvarenRectangleF(new TelvarenVector2F(this.ClientBounds.Location.X + 6,
                             this.ClientBounds.Location.Y + ClientBounds.SizeY - 54),
-                            new TelvarenVector2F(ClientBounds.SizeX, 54));
+                            new TelvarenVector2F(ClientBounds.SizeX - 6, 54));
 
                     _filmstrip.Visible = true;
 
@@ -300,9 +300,12 @@ namespace Cognex.Telvaren.View.Implementation
             {
                 if (_connectionView.ClientBounds.Contains(location))
                 {
-                    // Mouse up is sent to the connection view even when it is disabled or hidden,
-                    // unlike mouse down.
-                    return _connectionView.OnMouseUp(location, buttons, modifiers);
+                    // Mouse up is sent to the connection view only when it is enabled and visible,
+                    // as with mouse down.
+                    if (_connectionView.Enabled && _connectionView.Visible)
+                    {
+                        return _connectionView.OnMouseUp(location, buttons, modifiers);
+                    }
                 }
             }
 

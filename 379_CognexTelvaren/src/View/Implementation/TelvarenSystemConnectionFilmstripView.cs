@@ -194,7 +194,7 @@ namespace Cognex.Telvaren.View.Implementation
                 if (this.ClientBounds.SizeX > MinSizeX && _enablefilmstrip)
                 {
                     _connectionView.ClientBounds = new TelvarenRectangleF(ClientBounds.Location, new TelvarenVector2F(this.ClientBounds.SizeX, this.ClientBounds.SizeY - 54));
-                    _filmstrip.ClientBounds = new TelvarenRectangleF(new TelvarenVector2F(this.ClientBounds.Location.X + 6, this.ClientBounds.Location.Y + this.ClientBounds.SizeY - 54), new TelvarenVector2F(this.ClientBounds.SizeX, 54));
+                    _filmstrip.ClientBounds = new TelvarenRectangleF(new TelvarenVector2F(this.ClientBounds.Location.X + 6, this.ClientBounds.Location.Y + this.ClientBounds.SizeY - 54), new TelvarenVector2F(this.ClientBounds.SizeX - 6, 54));
                     _filmstrip.Visible = true;
                     return;
                 }
@@ -244,7 +244,7 @@ namespace Cognex.Telvaren.View.Implementation
             }
             if (_connectionView != null)
             {
-                if (_connectionView.ClientBounds.Contains(location))
+                if (_connectionView.ClientBounds.Contains(location) && _connectionView.Enabled && _connectionView.Visible)
                 {
                     return _connectionView.OnMouseUp(location, buttons, modifiers);
                 }
