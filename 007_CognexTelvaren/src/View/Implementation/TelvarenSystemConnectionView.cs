@@ -264,6 +264,8 @@ namespace Cognex.Telvaren.View.Implementation
             // connect or disconnect. Other state changes are only repainted.
             if (e.CurrentState == TelvarenSystemState.Unknown || e.NewState == TelvarenSystemState.Unknown)
                 UpdateView();
+            else
+                OnInvalidated();
         }
 
         private void Connection_ConnectedSystemStatusChanged(object sender, EventArgs e)

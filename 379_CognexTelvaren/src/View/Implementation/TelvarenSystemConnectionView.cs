@@ -232,6 +232,10 @@ namespace Cognex.Telvaren.View.Implementation
 			{
 				this.UpdateView();
 			}
+			else
+			{
+				this.OnInvalidated();
+			}
 		}
 
 		private void Connection_ConnectedSystemStatusChanged(object sender, EventArgs e)
