@@ -359,7 +359,7 @@ namespace Cognex.Telvaren.View.Implementation
             {
                 width.Y = boundingSize.Y;
             }
-            TelvarenVector2F size = ComputePreferredSize(Scale);
+            TelvarenVector2F size = ComputePreferredSize(scale);
             TelvarenVector2F height = width;
             // When the content overflows on one axis and has more than one item there, room is
             // added on the other axis for that scroll bar, capped at the bound. For example, with
@@ -367,12 +367,16 @@ namespace Cognex.Telvaren.View.Implementation
             if (width.X > 0 && size.X > width.X &&
                 _tableLayout.ColumnSpacing.Items.Count > 1)
             {
-                height.Y = Math.Min(height.Y + ScrollBarWidth, boundingSize.Y);
+                height.Y = boundingSize.Y > 0 ?
+                    Math.Min(height.Y + ScrollBarWidth, boundingSize.Y) :
+                    height.Y + ScrollBarWidth;
             }
             if (width.Y > 0 && size.Y > width.Y &&
                 _tableLayout.RowSpacing.Items.Count > 1)
             {
-                height.X = Math.Min(height.X + ScrollBarWidth, boundingSize.X);
+                height.X = boundingSize.X > 0 ?
+                    Math.Min(height.X + ScrollBarWidth, boundingSize.X) :
+                    height.X + ScrollBarWidth;
             }
             // If the padded size covers the whole content anyway, the exact content size is
             // returned so there is no unused margin.
@@ -939,15 +943,15 @@ namespace Cognex.Telvaren.View.Implementation
         {
             if (disposing)
             {
-                // The layout events are only unhooked and the layout only disposed when a table is
+                // The layout events are unhooked and the layout disposed whether or not a table is
                 // attached.
                 if (_table != null)
                 {
                     _table.Changed -= Table_Changed;
-                    _tableLayout.Invalidated -= OnInvalidated;
-                    _tableLayout.ValueChanged -= TableLayout_ValueChanged;
-                    _tableLayout.Dispose();
                 }
+                _tableLayout.Invalidated -= OnInvalidated;
+                _tableLayout.ValueChanged -= TableLayout_ValueChanged;
+                _tableLayout.Dispose();
                 if (_hScroll != null)
                 {
                     _hScroll.ValueChanged -= HScroll_ValueChanged;

@@ -369,7 +369,7 @@ namespace Cognex.Telvaren.View.Implementation
 				currentSize.Y = boundingSize.Y;
 			}
 
-			TelvarenVector2F totalSize = ComputePreferredSize(Scale);
+			TelvarenVector2F totalSize = ComputePreferredSize(scale);
 			TelvarenVector2F visibleSize = currentSize;
 
 			if ((visibleSize.X > 0) && (totalSize.X > visibleSize.X))
@@ -378,7 +378,9 @@ namespace Cognex.Telvaren.View.Implementation
 				// needed.
 				if (this._tableLayout.ColumnSpacing.Items.Count > 1)
 				{
-					visibleSize.Y = Math.Min(visibleSize.Y + this.ScrollBarWidth, boundingSize.Y);
+					visibleSize.Y = (boundingSize.Y > 0) ?
+						Math.Min(visibleSize.Y + this.ScrollBarWidth, boundingSize.Y) :
+						visibleSize.Y + this.ScrollBarWidth;
 				}
 			}
 
@@ -386,7 +388,9 @@ namespace Cognex.Telvaren.View.Implementation
 			{
 				if (this._tableLayout.RowSpacing.Items.Count > 1)
 				{
-					visibleSize.X = Math.Min(visibleSize.X + this.ScrollBarWidth, boundingSize.X);
+					visibleSize.X = (boundingSize.X > 0) ?
+						Math.Min(visibleSize.X + this.ScrollBarWidth, boundingSize.X) :
+						visibleSize.X + this.ScrollBarWidth;
 				}
 			}
 
@@ -856,10 +860,10 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_table != null)
 				{
 					_table.Changed -= Table_Changed;
-					_tableLayout.Invalidated -= OnInvalidated;
-					_tableLayout.ValueChanged -= TableLayout_ValueChanged;
-					_tableLayout.Dispose();
 				}
+				_tableLayout.Invalidated -= OnInvalidated;
+				_tableLayout.ValueChanged -= TableLayout_ValueChanged;
+				_tableLayout.Dispose();
 				if (_hScroll != null)
 				{
 					_hScroll.ValueChanged -= HScroll_ValueChanged;
