@@ -551,7 +551,8 @@ namespace Cognex.Telvaren.View.Implementation
                 }   // Cognex.Telvaren.View.Implementation.TelvarenTextView.DrawText(Cognex.Telvaren.Drawing.ITelvarenSurface, Cognex.Telvaren.Geometry.TelvarenRectangleF).Cognex.Telvaren.View.Implementation.TelvarenTextView.DrawText#4
 
                 // Actually draw the text.
-                DrawString(surface, manualWrappedText, drawStyle.Font, TelvarenBrush.Get(drawStyle.Foreground), boundingRect, drawStyle.StringFormat);
+                using (ITelvarenBrush foreground = TelvarenBrush.Get(drawStyle.Foreground))
+                    DrawString(surface, manualWrappedText, drawStyle.Font, foreground, boundingRect, drawStyle.StringFormat);
             }   // Cognex.Telvaren.View.Implementation.TelvarenTextView.DrawText(Cognex.Telvaren.Drawing.ITelvarenSurface, Cognex.Telvaren.Geometry.TelvarenRectangleF).Try0
             finally
             {   // Cognex.Telvaren.View.Implementation.TelvarenTextView.DrawText(Cognex.Telvaren.Drawing.ITelvarenSurface, Cognex.Telvaren.Geometry.TelvarenRectangleF).Finally0.0

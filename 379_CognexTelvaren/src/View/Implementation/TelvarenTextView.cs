@@ -517,13 +517,16 @@ namespace Cognex.Telvaren.View.Implementation
                 #endregion Drop shadow
 
                 // (finally!) draw the darn thing...
-                DrawString(
-                    surface,
-                    drawingString,
-                    drawFormat.Font,
-                    TelvarenBrush.Get(drawFormat.Foreground),
-                    drawingBounds,
-                    drawFormat.StringFormat);
+                using (ITelvarenBrush foreground = TelvarenBrush.Get(drawFormat.Foreground))
+                {
+                    DrawString(
+                        surface,
+                        drawingString,
+                        drawFormat.Font,
+                        foreground,
+                        drawingBounds,
+                        drawFormat.StringFormat);
+                }
             }
             finally
             {
