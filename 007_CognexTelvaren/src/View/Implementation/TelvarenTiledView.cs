@@ -39,6 +39,7 @@ namespace Cognex.Telvaren.View.Implementation
 				if (value != _tileArrangment)
 				{
 					_tileArrangment = value;
+					ArrangeViews();
 					OnInvalidated();
 				}
 			}
