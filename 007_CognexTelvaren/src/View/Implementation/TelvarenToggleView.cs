@@ -375,6 +375,7 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_bHorizontal != value)
 				{
 					_bHorizontal = value;
+					SetFormats();
 					OnClientBoundsChanged();
 				}
 			}

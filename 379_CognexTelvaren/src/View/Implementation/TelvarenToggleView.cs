@@ -403,8 +403,9 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_bHorizontal != value)
 				{
 					_bHorizontal = value;
-					// Only the layout is redone here. The text alignments chosen in SetFormats are
-					// based on the orientation at the time SetFormats last ran.
+					// The text alignments chosen in SetFormats depend on the orientation, so they
+					// are rebuilt before the layout is redone.
+					SetFormats();
 					OnClientBoundsChanged();
 				}
 			}
