@@ -257,10 +257,10 @@ namespace Cognex.Telvaren.View.Implementation {
                     if (dvEnabled != null) {
                         ITelvarenDynamicValue dvWritable = TelvarenDynamicValue.GetDynamicValue(dynamicValue, "IsWritable");
                         if (dvWritable != null) {
-                            // Enabled is pushed to the source's IsWritable through OneWayToSource,
+                            // Enabled follows the source's IsWritable through OneWay,
                             // and only for views created as editable.
                             TelvarenBindingOperations.SetBinding(view, dvEnabled, dvWritable,
-                                TelvarenBindingMode.OneWayToSource);
+                                TelvarenBindingMode.OneWay);
                         }
                     }
                 }
@@ -1101,10 +1101,9 @@ namespace Cognex.Telvaren.View.Implementation {
             switch (UIElement.HorizontalAlignment) 
             {
             case TelvarenHorizontalAlignment.Center:
-                // Centring ignores bounds.X and the margins, so the offset is relative to the
-                // origin. For example, bounds 200 wide and a client 50 wide give X = 75, whatever
-                // bounds.X is.
-                clientBounds.X = (bounds.SizeX-clientBounds.SizeX)/2;
+                // Centring ignores the margins, and the offset is measured from bounds.X. For
+                // example, bounds 200 wide and a client 50 wide give X = bounds.X + 75.
+                clientBounds.X = bounds.X + (bounds.SizeX-clientBounds.SizeX)/2;
                 break;
             case TelvarenHorizontalAlignment.Left:
                 clientBounds.X = bounds.X + margin.Left;
@@ -1124,7 +1123,7 @@ namespace Cognex.Telvaren.View.Implementation {
             switch (UIElement.VerticalAlignment) 
             {
             case TelvarenVerticalAlignment.Center:
-                clientBounds.Y = (bounds.SizeY-clientBounds.SizeY)/2;
+                clientBounds.Y = bounds.Y + (bounds.SizeY-clientBounds.SizeY)/2;
                 break;
             case TelvarenVerticalAlignment.Top:
                 clientBounds.Y = bounds.Y + margin.Top;
