@@ -111,6 +111,7 @@ namespace Cognex.Telvaren.DataMan
             lblDevice.Enabled = connected;
             lblSerialNumber.Enabled = connected;
             lblDeviceName.Enabled = connected;
+            lblIPAddress.Enabled = connected;
             lblMACAddress.Enabled = connected;
             lblVersion.Enabled = connected;
             lblStartupVersion.Enabled = connected;
