@@ -797,6 +797,7 @@ namespace Cognex.Telvaren.DataMan
             {
                _idTrainCodeOff = SendDmcc("||>TRAIN.CODE OFF");
             }
+            _idTriggerOff = SendDmcc("||>TRIGGER OFF");
             TrainCodeOff();
          }
          else
