@@ -297,7 +297,13 @@ namespace Cognex.Telvaren.DataMan
                 _screenData._addHandler = null;
 
                 if (!_screenData.CheckDmcc(this, args))
+                {
+                    if (grpExposuerUs.Visible)
+                        grpExposuerUs.Enabled = true;
+                    else if (grpExposure.Visible)
+                        grpExposure.Enabled = true;
                     return;
+                }
 
                 // The reply is read as space-separated fields in the order they are sent: auto,
                 // target, exposure, gain. res[3] must exist, so a reply with fewer than four
@@ -343,7 +349,8 @@ namespace Cognex.Telvaren.DataMan
             String prefixSet = _isLegacyExposure ? "||>SET CAMERA.EXPOSURE " : "||>SET CAMERA.EXPOSURE-US ";
 
             // Auto and target are sent back unchanged, exactly as last received.
-            string values = _auto + " " + _target + " " + _exposure.ToString() + " " + _gain.ToString();
+            int exposureCode = _isLegacyExposure ? (_exposure < 2 ? _exposure + 21 : _exposure - 2) : _exposure;
+            string values = _auto + " " + _target + " " + exposureCode.ToString() + " " + _gain.ToString();
 
             _screenData.SendDmcc(prefixSet + values);
 
@@ -399,11 +406,15 @@ namespace Cognex.Telvaren.DataMan
 		private void btnValueUp_Click(object sender, EventArgs e)
         {
             SetExposureLabel(_valueIndex - 1);
+            _exposure = _valueIndex;
+            SetAndCheckValues();
         }
 
         private void btnValueDown_Click(object sender, EventArgs e)
         {
             SetExposureLabel(_valueIndex + 1);
+            _exposure = _valueIndex;
+            SetAndCheckValues();
         }
 
         private void edIntensity_ValueChanged(object sender, EventArgs e)
