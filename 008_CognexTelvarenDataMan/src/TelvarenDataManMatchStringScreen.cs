@@ -120,6 +120,8 @@ namespace Cognex.Telvaren.DataMan
             else
             {
                 // For a connected reader, read the properties.
+                _screenData._theSystem.DmccResponseArrived -= new DataManSystem.DmccResponseArrivedEventHandler(DmccHandler);
+                _screenData._theSystem.DmccResponseArrived += new DataManSystem.DmccResponseArrivedEventHandler(DmccHandler);
                 this.ReadProperties();
             }
         }
@@ -786,9 +788,9 @@ namespace Cognex.Telvaren.DataMan
                     string newVal = telvarenStringValue.GetEditableString();
                     if (newVal != null)
                     {
-                        // Line breaks are removed so the value stays on the single command line
-                        // and inside the quotes.
-                        newVal = newVal.Replace("\r", string.Empty).Replace("\n", string.Empty);
+                        // Line breaks and double quotes are removed so the value stays on the single
+                        // command line and inside the quotes.
+                        newVal = newVal.Replace("\r", string.Empty).Replace("\n", string.Empty).Replace("\"", string.Empty);
                     }
 
                     // The target is reselected so the match string lands on this family. The label
