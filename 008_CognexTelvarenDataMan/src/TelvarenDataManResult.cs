@@ -302,6 +302,8 @@ namespace Cognex.Telvaren.DataMan
               catch (Exception)
               {
                   // On failure the method returns null, and the next call tries again.
+                  if (_thumbnail != null)
+                      _thumbnail.Dispose();
                   _thumbnail = null;
               }
               finally

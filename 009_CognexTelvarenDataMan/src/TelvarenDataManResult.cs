@@ -472,6 +472,10 @@ namespace Cognex.Telvaren.DataMan
                 {
                     // On failure the caller gets null, and the next call tries again to build the
                     // thumbnail.
+                    if (_thumbnail != null)
+                    {
+                        _thumbnail.Dispose();
+                    }
                     _thumbnail = null;
                 }
             }
