@@ -381,16 +381,15 @@ namespace Cognex.Telvaren.DataMan
 		}
 		
 		/// <summary>
-		/// Thumbnails are given only while frozen. The count is capped by the filmstrip size rather
-		/// than by the items left after startIndex, so startIndex must leave room for maxImages
-		/// items.
+		/// Thumbnails are given only while frozen. The count is capped by the items left after
+		/// startIndex.
 		/// </summary>
 		public ITelvarenImage[] GetThumbnailImages(int startIndex, int maxImages, TelvarenVector2F desiredSize) {
 			lock (_filmstrip) {
 				if (!IsFrozen)
                     return null;
 
-				int analyzedMaxImages = Math.Min(_filmstrip.Count, maxImages);
+				int analyzedMaxImages = Math.Max(0, Math.Min(_filmstrip.Count - startIndex, maxImages));
 
                 ITelvarenImage[] returningVal = new ITelvarenImage[analyzedMaxImages];
 
@@ -432,9 +431,9 @@ namespace Cognex.Telvaren.DataMan
                 if (!PauseOrFreeze) 
 					return TelvarenResultQueueActionConfigureState.None;
 
-                // A delay of zero or more counts as pause; only a negative delay reports freeze,
-                // although ApplyRejectAction freezes whenever the delay is not positive.
-                if (DelaySeconds >= 0) 
+                // A positive delay counts as pause; otherwise freeze is reported, matching
+                // ApplyRejectAction, which freezes whenever the delay is not positive.
+                if (DelaySeconds > 0) 
                     return TelvarenResultQueueActionConfigureState.Pause;
                 else
 				    return TelvarenResultQueueActionConfigureState.Freeze;
@@ -1389,10 +1388,12 @@ namespace Cognex.Telvaren.DataMan
 			}
 			// Trimming to one less than the maximum leaves room for the new item; the oldest items
 			// are disposed first.
-			TrimFilmstrip(__maxFilmstripItems - 1);
-			if (newResult != null)
-				((ITelvarenReferenceCount)newResult).AddReference();
-			_filmstrip.Add(newResult);
+			lock (_filmstrip) {
+				TrimFilmstrip(__maxFilmstripItems - 1);
+				if (newResult != null)
+					((ITelvarenReferenceCount)newResult).AddReference();
+				_filmstrip.Add(newResult);
+			}
 			if (StatusChanged != null)
 				StatusChanged(this, new EventArgs());
 		}

@@ -712,8 +712,8 @@ namespace Cognex.Telvaren.DataMan
         #region ITelvarenResultsQueueRejectActionService
 
         /// <summary>
-        /// A negative DelaySeconds is reported as freeze-on-reject, and any other value as
-        /// pause-on-reject.
+        /// A positive DelaySeconds is reported as pause-on-reject, and any other value as
+        /// freeze-on-reject, matching ApplyRejectAction.
         /// </summary>
         public TelvarenResultQueueActionConfigureState ConfiguredAction
         {
@@ -723,7 +723,7 @@ namespace Cognex.Telvaren.DataMan
                 {
                     return TelvarenResultQueueActionConfigureState.None;
                 }
-                else if ( DelaySeconds >= 0 )
+                else if ( DelaySeconds > 0 )
                 {
                     return TelvarenResultQueueActionConfigureState.PauseOnReject;
                 }
