@@ -141,8 +141,16 @@ namespace Cognex.Telvaren.DataMan
                         DataManConnectionParams param = new DataManConnectionParams(address);
                         param.PassWord = parameters.Password;
 						DataManSystem system = new DataManSystem();
-						system.Connect(param);
-						return TelvarenDataManSystem.CreateNew(address, parameters.Password, system, CreateSystemInformation(address));
+						try
+						{
+							system.Connect(param);
+							return TelvarenDataManSystem.CreateNew(address, parameters.Password, system, CreateSystemInformation(address));
+						}
+						catch (Exception)
+						{
+							system.Dispose();
+							throw;
+						}
 					}
 					catch (Exception)
 					{
@@ -326,14 +334,18 @@ namespace Cognex.Telvaren.DataMan
 
 				if (iPHostEntry != null)
 				{
-					// Unlike CreateSystemInformation, this loop does not break, so the last IPv4
-					// entry from DNS wins.
+					// Unlike CreateSystemInformation, this loop breaks only when CogNamer answers;
+					// otherwise the last IPv4 entry from DNS wins.
 					foreach (IPAddress iPAddress in iPHostEntry.AddressList)
 					{
 						if (iPAddress.AddressFamily == AddressFamily.InterNetwork)
 						{
 							device = TelvarenCogNamerResolver.Resolve(iPAddress);
 							ipAddress = iPAddress.ToString();
+							if (device != null)
+							{
+								break;
+							}
 						}
 					}
 				}
@@ -570,11 +582,25 @@ namespace Cognex.Telvaren.DataMan
 				if (_system != null && _connectException == null)
 				{
 					// construct a telvaren connection object
-					connectArgs = new TelvarenCompletedEventArgs(
-						new TelvarenDataManSystem(_address, _password, _system, TelvarenDataManSystemManager.CreateSystemInformation(_address)), null);
+					try
+					{
+						connectArgs = new TelvarenCompletedEventArgs(
+							new TelvarenDataManSystem(_address, _password, _system, TelvarenDataManSystemManager.CreateSystemInformation(_address)), null);
+					}
+					catch (Exception)
+					{
+						_system.Dispose();
+						_system = null;
+						throw;
+					}
 				}
 				else
 				{
+					if (_system != null)
+					{
+						_system.Dispose();
+						_system = null;
+					}
 					connectArgs = new TelvarenCompletedEventArgs(null, _connectException);
 				}
 
