@@ -327,7 +327,7 @@ namespace Cognex.Telvaren.DataMan
                     _exposure = exposure;     
                 }
 
-                _gain = Convert.ToInt16(res[3]);
+                _gain = Convert.ToInt32(res[3]);
                 _auto = res[0];
                 _target = res[1];  
           

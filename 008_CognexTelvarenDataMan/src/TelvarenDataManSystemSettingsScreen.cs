@@ -89,7 +89,7 @@ namespace Cognex.Telvaren.DataMan
             selStorageLocation.SelectedValue = _screenData._saveConfigurationToUSB ? 1 : 0;
             // Set after ConnectChanged so that presentation trigger mode keeps the exposure button
             // disabled even when connected.
-            btnSetExposure.Enabled = !(sd._mainSystem.TriggerMode == ReaderTriggerMode.Presentation);
+            btnSetExposure.Enabled = btnSetExposure.Enabled && !(sd._mainSystem.TriggerMode == ReaderTriggerMode.Presentation);
 			RequestExposure();
 		}
 
@@ -414,13 +414,11 @@ namespace Cognex.Telvaren.DataMan
 
         private void OnGetExposureDmccHandler(object sender, DmccResponseArrivedEventArgs args)
         {
-            // The flag is read and cleared on every response, even one with a different Id, so an
-            // unrelated reply can discard a pending request to open the exposure screen.
-            bool changeExposureRequested = _changeExposureRequested;
-            _changeExposureRequested = false;
-
+            // The flag is read and cleared only on a response to one of the exposure queries.
             if (args.Id == _idGetExposureUs || args.Id == _idGetExposure)
             {
+                bool changeExposureRequested = _changeExposureRequested;
+                _changeExposureRequested = false;
                 // Cleared before CheckDmcc so a failed reply still ends the wait.
                 _screenData._addHandler = null;
                 if (!_screenData.CheckDmcc(this, args))
@@ -463,9 +461,9 @@ namespace Cognex.Telvaren.DataMan
                     minExposure = Convert.ToInt32(bits[2]);   
                 }
 
-                // Convert.ToInt16 throws OverflowException above 32767, and a reply with fewer
+                // Convert.ToInt32 accepts values above 32767, and a reply with fewer
                 // than four fields throws IndexOutOfRangeException.
-                int maxExposure = Convert.ToInt16(bits[3]);
+                int maxExposure = Convert.ToInt32(bits[3]);
 
                 TelvarenDataManExposureScreen screen = new TelvarenDataManExposureScreen(_screenData, isMs, minExposure, maxExposure, bits[0], bits[1]);
                 _screenData._mainScreen.ShowScreen(screen, null);
@@ -478,7 +476,7 @@ namespace Cognex.Telvaren.DataMan
             {
                 if (result == TelvarenDialogResult.Yes)
                 {
-                    // Subscribed per save and removed in the first response, so each confirmed
+                    // Subscribed per save and removed in the matching response, so each confirmed
                     // save gets exactly one callback.
                     _screenData._theSystem.DmccResponseArrived += OnDmccResponseArrived;
                     _idConfigSave = _screenData.SendDmcc("||>CONFIG.SAVE");
@@ -496,8 +494,9 @@ namespace Cognex.Telvaren.DataMan
 
         private void OnDmccResponseArrived(object sender, DmccResponseArrivedEventArgs args)
         {
-            // Whatever response comes first is treated as the save result, since its Id is not
-            // compared with _idConfigSave.
+            // Only the response whose Id matches _idConfigSave is treated as the save result.
+            if (args.Id != _idConfigSave)
+                return;
             _screenData._theSystem.DmccResponseArrived -= OnDmccResponseArrived;
             if (_screenData.CheckDmcc(this, args))
             {
