@@ -51,8 +51,8 @@ namespace Cognex.Telvaren.DataMan
         }
 
         /// <summary>
-        /// All exceptions are swallowed, so a failing Refresh override never reaches the event
-        /// source.
+        /// All exceptions are caught and traced, so a failing Refresh override never reaches the
+        /// event source.
         /// </summary>
         private void ResultChanged(object sender, EventArgs e)
         {
@@ -76,8 +76,9 @@ namespace Cognex.Telvaren.DataMan
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError("DataManViewBase.ResultChanged: {0}", ex);
             }
         }
 

@@ -61,7 +61,9 @@ namespace Cognex.Telvaren.DataMan {
 					}
 				}
 			}
-			catch { }
+			catch (Exception ex) {
+				System.Diagnostics.Trace.TraceError("DataManViewBase.ResultChanged: {0}", ex);
+			}
 		}
 
 		/// <summary>
