@@ -1615,7 +1615,8 @@ namespace Cognex.Telvaren.DataMan
 			_imageArrived = true;
             if (_screenData._showImage) {
                 _lastBitmap = (args.Image == null) ? null : (args.Image is Bitmap) ? args.Image as Bitmap : new Bitmap(args.Image);
-				SetNativeImageSizeByImage(_lastBitmap);
+				if (_lastBitmap != null)
+					SetNativeImageSizeByImage(_lastBitmap);
                 TryToProcessReceivedTriggerData();
 			}
 		}

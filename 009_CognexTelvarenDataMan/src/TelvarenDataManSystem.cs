@@ -659,7 +659,7 @@ namespace Cognex.Telvaren.DataMan
                     return null;
                 }
 
-                int instances = Math.Min( _filmstrip.Count, maxImages );
+                int instances = Math.Min( _filmstrip.Count - startIndex, maxImages );
                 ITelvarenImage[] thumbnails = new ITelvarenImage[instances];
                 for ( int i = 0; i < instances; i++ )
                 {
@@ -1636,16 +1636,19 @@ namespace Cognex.Telvaren.DataMan
 
             // Trims to one below the limit before adding, so the count never goes above
             // MaxQueueSize. The oldest items are dropped first.
-            TrimFilmstrip( __maxFilmstripItems - 1 );
-
-            if ( newResult != null )
+            lock ( _filmstrip )
             {
-                // The filmstrip takes its own reference. The Dispose calls in TrimFilmstrip and
-                // DeleteItem pair with it, while the same result may also be held in _lastResult.
-                newResult.AddReference();
-            }
+                TrimFilmstrip( __maxFilmstripItems - 1 );
 
-            _filmstrip.Add( newResult );
+                if ( newResult != null )
+                {
+                    // The filmstrip takes its own reference. The Dispose calls in TrimFilmstrip and
+                    // DeleteItem pair with it, while the same result may also be held in _lastResult.
+                    newResult.AddReference();
+                }
+
+                _filmstrip.Add( newResult );
+            }
 
             if ( StatusChanged != null )
             {
@@ -2313,7 +2316,10 @@ namespace Cognex.Telvaren.DataMan
             if ( _screenData._showImage )
             {
                 _lastBitmap = args.Image == null ? null : args.Image is Bitmap ? args.Image as Bitmap : new Bitmap( args.Image );
-                SetNativeImageSizeByImage( _lastBitmap );
+                if ( _lastBitmap != null )
+                {
+                    SetNativeImageSizeByImage( _lastBitmap );
+                }
                 TryToProcessReceivedTriggerData();
             }
         }
