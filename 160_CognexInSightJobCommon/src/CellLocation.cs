@@ -196,7 +196,7 @@ namespace Cognex.InSight.Job.Common {
       int row = 0;
       while (i < str.Length) {
         char c = str[i];
-        if (!char.IsDigit(c)) {
+        if (c < '0' || c > '9') {
           break;
         }
         ++i;

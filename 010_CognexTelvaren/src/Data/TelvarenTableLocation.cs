@@ -243,7 +243,7 @@ namespace Cognex.Telvaren.Data
 			while (i < str.Length)
 			{
 				char ch = str[i];
-				if (!char.IsDigit(ch))
+				if (ch < '0' || ch > '9')
 				{
 					break;
 				}

@@ -244,7 +244,7 @@ namespace Cognex.Telvaren.Data
             int row = 0;
             while (i < str.Length) {
                 char c = str[i];
-                if (!char.IsDigit(c))
+                if (c < '0' || c > '9')
                     break;
                 ++i;
                 digits = true;
