@@ -185,7 +185,7 @@ namespace Cognex.Telvaren.Drawing
 			{
 				return TelvarenColors.Empty;
 			}
-			if (str[0] == '#')
+			if (str.Length > 0 && str[0] == '#')
 			{
 				try
 				{

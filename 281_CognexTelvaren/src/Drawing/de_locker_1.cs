@@ -315,7 +315,7 @@ namespace Cognex.Telvaren.Drawing
         {
             if (str == null)
                 return TelvarenColors.Empty;
-            if (str[0] == '#') {
+            if (str.Length > 0 && str[0] == '#') {
                 try {
                     // Base-16 conversion reads all 32 bits, so FFFF0000 comes back as a negative
                     // ARGB value instead of overflowing.
