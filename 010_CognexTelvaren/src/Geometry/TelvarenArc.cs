@@ -164,8 +164,8 @@ namespace Cognex.Telvaren.Geometry
 			maxDeflection = Math.Min( Math.Abs( maxDeflection ), ( 0.5f ) * Radius);
 			// Segment angle is 2 * acos(1 - d / R) radians. With R 10 and d 0.5 that is about 36.4
 			// degrees, so a 90 degree sweep needs 3 segments.
-			int		segments	= (int)Math.Ceiling(Math.Abs(SweepAngle) / (Math.Acos(1.0f - maxDeflection / Radius) * 360.0 / (Math.PI)) );
-			segments = Math.Min(segments, (int)Math.Ceiling(2.0 * Math.PI * Radius));
+			double	segmentCount	= Math.Ceiling(Math.Abs(SweepAngle) / (Math.Acos(1.0f - maxDeflection / Radius) * 360.0 / (Math.PI)) );
+			int		segments	= (int)Math.Min(segmentCount, Math.Ceiling(2.0 * Math.PI * Radius));
 			// A zero sweep gives no segments and a single start point.
 			double	segmentSweep = segments <= 0 ? 0 : SweepAngle/segments * ( Math.PI / 180.0 );
 			double	angle		= StartAngle * Math.PI / 180.0;

@@ -134,9 +134,9 @@ namespace Cognex.Telvaren.Geometry
 			// A chord spanning φ strays R(1 - cos(φ/2)) from the circle, so the widest allowed
 			// step is 2·acos(1 - d/R) radians, converted here to degrees. R=100, d=0.5 gives about
 			// 11.46°, so a 90° sweep needs 8 segments.
-			int segments = (int)Math.Ceiling(Math.Abs(SweepAngle) / (Math.Acos(1 - maxDeflection / Radius) * 360 / Math.PI));
+			double segmentCount = Math.Ceiling(Math.Abs(SweepAngle) / (Math.Acos(1 - maxDeflection / Radius) * 360 / Math.PI));
 			// limit number of segments to pixel circumference to at most 1 pixel or less between segments
-			segments = Math.Min(segments, (int)Math.Ceiling(2 * Math.PI * Radius));
+			int segments = (int)Math.Min(segmentCount, Math.Ceiling(2 * Math.PI * Radius));
 
 			// A zero sweep gives zero segments. The guard avoids dividing by zero, and the result
 			// is the single start point.
