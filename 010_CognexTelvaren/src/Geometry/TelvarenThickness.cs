@@ -40,19 +40,26 @@ namespace Cognex.Telvaren.Geometry
 
       /// <summary>
       /// Writes the shortest form Parse reads back. All equal gives "5"; left=right with top=bottom
-      /// gives "2,3"; anything else gives all four values as left, top, right, bottom.
+      /// gives "2,3"; anything else gives all four values as left, top, right, bottom. Values are
+      /// separated by ';' instead of ',' when the provider's decimal separator contains a comma.
       /// </summary>
       public string ToString(IFormatProvider formatProvider)
       {
+         string sep = ListSeparator(formatProvider).ToString();
          if (Left == Right && Top == Bottom)
          {
             if (Left == Top)
             {
                return Left.ToString(formatProvider);
             }
-            return Left.ToString(formatProvider) + "," + Top.ToString(formatProvider);
+            return Left.ToString(formatProvider) + sep + Top.ToString(formatProvider);
          }
-         return Left.ToString(formatProvider) + "," + Top.ToString(formatProvider) + "," + Right.ToString(formatProvider) + "," + Bottom.ToString(formatProvider);
+         return Left.ToString(formatProvider) + sep + Top.ToString(formatProvider) + sep + Right.ToString(formatProvider) + sep + Bottom.ToString(formatProvider);
+      }
+
+      private static char ListSeparator(IFormatProvider formatProvider)
+      {
+         return NumberFormatInfo.GetInstance(formatProvider).NumberDecimalSeparator.IndexOf(',') >= 0 ? ';' : ',';
       }
 
       /// <summary>
@@ -87,14 +94,15 @@ namespace Cognex.Telvaren.Geometry
       }
 
 		/// <summary>
-		/// Takes one, two or four comma-separated values. Two values mean left/right, then
+		/// Takes one, two or four comma-separated values (semicolon-separated when the provider's
+		/// decimal separator contains a comma). Two values mean left/right, then
 		/// top/bottom, so "2,3" gives (2,3,2,3). Three parts, or more than four, throw
 		/// ArgumentException. An empty string fails in Single.Parse, and a null string throws
 		/// before splitting.
 		/// </summary>
 		public static TelvarenThickness Parse( string str, IFormatProvider formatProvider )
       {
-         string[] parts = str.Split( new char[] { ',' } );
+         string[] parts = str.Split( new char[] { ListSeparator(formatProvider) } );
          if (parts.Length == 1)
          {
             float standalone = Single.Parse(parts[0], formatProvider);
