@@ -155,8 +155,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                 case SolmetorEditFlags.Rotate:
                     {
+                        SolmetorImageLocation center = Center;
                         for (int i = 0; i < 4; i++)
-                            SetPoint(i, (SolmetorImageLocation)GraphicMath.RotatePoint((PointF)Center, (PointF)GetPoint(i), (double)dx));
+                            SetPoint(i, (SolmetorImageLocation)GraphicMath.RotatePoint((PointF)center, (PointF)GetPoint(i), (double)dx));
                         break;
                     }
                 case SolmetorEditFlags.Corner0: selectedPoint = 0; break;
