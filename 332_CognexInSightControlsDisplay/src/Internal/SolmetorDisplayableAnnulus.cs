@@ -71,15 +71,15 @@ namespace Cognex.InSight.Controls.Display.Internal
         }
 
         /// <summary>
-        /// 外部半径によって決められた領域の面積を取得します。
+        /// 内部半径と外部半径の間のリングの面積を取得します。
         /// </summary>
         public override double Area
         {
             [System.Security.Permissions.EnvironmentPermission(System.Security.Permissions.SecurityAction.LinkDemand, Unrestricted = true)]
             get
             {
-                // The area of the full outer disc; the hole is not subtracted.
-                double r = Math.PI * Annulus.OuterRadius * Annulus.OuterRadius;
+                // The area of the ring; the hole is subtracted, as in Contains.
+                double r = Math.PI * (Annulus.OuterRadius * Annulus.OuterRadius - Annulus.InnerRadius * Annulus.InnerRadius);
                 return r;
             }
         }

@@ -73,7 +73,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		public override double Area
 		{
-			get { return Math.PI * mAnnulus.OuterRadius * mAnnulus.OuterRadius; }
+			get { return Math.PI * (mAnnulus.OuterRadius * mAnnulus.OuterRadius - mAnnulus.InnerRadius * mAnnulus.InnerRadius); }
 		}
 
 		/// <summary>
