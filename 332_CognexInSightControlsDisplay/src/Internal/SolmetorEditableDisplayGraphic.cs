@@ -815,10 +815,22 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <returns>The new font.</returns>
         protected SolmetorFont GetScaledFont(SolmetorFont font)
         {
-            // Each call creates a new font at 80% of the base size. For example, a 10pt default
-            // becomes 8pt.
-            return new SolmetorFont(new Font(font.TextFont.FontFamily,
-                font.TextFont.Size * (float) .8, font.TextFont.Style));
+            // A font at 80% of the base size is built once per base family, size and style and
+            // reused. For example, a 10pt default becomes 8pt.
+            if (mScaledFont == null || mScaledFontSourceName != font.TextFont.Name ||
+                mScaledFontSourceSize != font.TextFont.Size || mScaledFontSourceStyle != font.TextFont.Style)
+            {
+                if (mScaledFont != null)
+                {
+                    mScaledFont.Dispose();
+                }
+                mScaledFont = new SolmetorFont(new Font(font.TextFont.FontFamily,
+                    font.TextFont.Size * (float) .8, font.TextFont.Style));
+                mScaledFontSourceName = font.TextFont.Name;
+                mScaledFontSourceSize = font.TextFont.Size;
+                mScaledFontSourceStyle = font.TextFont.Style;
+            }
+            return mScaledFont;
         } 
         #endregion Protected Drawing Utilities
 
@@ -885,6 +897,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         private bool mAutoHighlight = false;
         private ISolmetorEditableDisplayGraphic mParentGraphic = null;
         private int mLineWidth = 0;
+        private SolmetorFont mScaledFont;
+        private string mScaledFontSourceName;
+        private float mScaledFontSourceSize;
+        private FontStyle mScaledFontSourceStyle;
 
         #endregion Private Member Variables
     }

@@ -338,8 +338,18 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		protected SolmetorFont GetScaledFont(SolmetorFont font)
 		{
-			// A new font 80 % of the buffer's size is built on every call.
-			return new SolmetorFont(new Font(FontFamily.GenericSansSerif, font.TextFont.Size * 0.8f, font.TextFont.Style));
+			// A font 80 % of the buffer's size is built once per source size and style and reused.
+			if (mScaledFont == null || mScaledFontSourceSize != font.TextFont.Size || mScaledFontSourceStyle != font.TextFont.Style)
+			{
+				if (mScaledFont != null)
+				{
+					mScaledFont.Dispose();
+				}
+				mScaledFont = new SolmetorFont(new Font(FontFamily.GenericSansSerif, font.TextFont.Size * 0.8f, font.TextFont.Style));
+				mScaledFontSourceSize = font.TextFont.Size;
+				mScaledFontSourceStyle = font.TextFont.Style;
+			}
+			return mScaledFont;
 		}
 
 		internal static string FormatPoint(SolmetorImageLocation point)
@@ -370,6 +380,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 		private RectangleF mEditBounds;
 		protected string mCurrentAdjustmentString;
 		private bool mSelectable = true;
+		private SolmetorFont mScaledFont;
+		private float mScaledFontSourceSize;
+		private FontStyle mScaledFontSourceStyle;
 		private readonly SolmetorEditFlags[] mPossibleEditModes = new SolmetorEditFlags[] { SolmetorEditFlags.Move, SolmetorEditFlags.Resize, SolmetorEditFlags.Rotate, SolmetorEditFlags.Bend };
 		private readonly SolmetorEditFlags mSupportedEditModes = SolmetorEditFlags.All;
 		private readonly SolmetorCellLocation mCellLocation = SolmetorCellLocation.Invalid;
