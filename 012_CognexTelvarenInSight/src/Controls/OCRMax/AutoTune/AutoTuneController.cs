@@ -127,6 +127,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
             this._mAutoTune.StartSession();
 
             this._mAutoTune.QueryAutoTuneSettings();
+            this._mAutoTune.LockReadOnlyParameters();
         }
 
         /// <summary>

@@ -411,6 +411,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
             ExitSession(false, false);
             _mAutoTune.StartSession();
             _mAutoTune.QueryAutoTuneSettings();
+            _mAutoTune.LockReadOnlyParameters();
         }
 
         /// <summary>
