@@ -107,6 +107,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
       }
       catch (SolmetorOcrMaxAutoTune.AutoTuneException ex)
       {
+        MethodFinished();
         // This code is swallowed without a message. The Reinspect in the finally block still runs.
         if (ex.Code == AutoSegmentNotMatchCode)
           return;
@@ -114,6 +115,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
       }
       catch (SolmetorCommunicationException)
       {
+        MethodFinished();
       }
       finally
       {
@@ -167,7 +169,16 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
     public void AddAutoSegmentRecord(SolmetorOcrMaxAutoTune.AutoSegmentResult result)
     {
       MethodStarted();
-      ITelvarenAsyncMethod autoTuneMethod = AutoTune.BeginAutoTune(result);
+      ITelvarenAsyncMethod autoTuneMethod;
+      try
+      {
+        autoTuneMethod = AutoTune.BeginAutoTune(result);
+      }
+      catch
+      {
+        MethodFinished();
+        throw;
+      }
       string progressText;
       // The progress text is read once before Start and is not refreshed afterwards.
       autoTuneMethod.GetProgress(out progressText);
@@ -310,7 +321,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
           var pts = polys[i].Shape;
 
           // Vector trim space
-          defaultSpace = pts[0] - lastBottomLeft;
+          if (i > 0)
+            defaultSpace = pts[0] - lastBottomLeft;
 
           lastBottomLeft = pts[0];
           lastTopRight = pts[3];
@@ -553,9 +565,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
     {
       try
       {
-        MethodStarted();
         if (result == TelvarenDialogResult.OK)
         {
+          MethodStarted();
           List<SolmetorGraphicPolygon> polyLines = new List<SolmetorGraphicPolygon>();
           for (int i = 0; i < graphics.Length; ++i)
           {
@@ -605,10 +617,12 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
       }
       catch (SolmetorOcrMaxAutoTune.AutoTuneException ex)
       {
+        MethodFinished();
         _mView.ShowMessageBox(Strings.Error, ex.Message, MessageBoxButtons.OK, null);
       }
       catch (SolmetorCommunicationException)
       {
+        MethodFinished();
       }
     }
     internal void ZoomToTheRegionOfInterest(bool save)
