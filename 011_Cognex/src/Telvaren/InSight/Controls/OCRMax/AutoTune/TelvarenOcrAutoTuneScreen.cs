@@ -40,6 +40,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
 		private ITelvarenGraphic[] _graphics;
 		private TelvarenGraphicsView _graphicsView;
 		private TelvarenImageView _imageView;
+		private TelvarenView _liveView;
 		private SolmetorImage _currentImage;
 		private IContainer components;
 		private TelvarenLabel telvarenLabel8;
@@ -453,12 +454,18 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
 					liveView.UpdateControl.UpdateInterval = 0;
 				}
 				telvarenViewControl.View = liveView;
+				_liveView = liveView;
 				_solmetorInSight.ResultsChanged -= SolmetorInSightOnResultsChanged;
 			}
 			else
 			{
 				_solmetorInSight.ResultsChanged += SolmetorInSightOnResultsChanged;
 				CreateImageView();
+				if (_liveView != null)
+				{
+					_liveView.Dispose();
+					_liveView = null;
+				}
 			}
 			btnLive.Latched = live;
 			// Editing, finishing, deleting and browsing stay disabled while live.
@@ -477,8 +484,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
 			string num = string.Format("{0}/{1}", TelvarenImageViewer.CurrentImageNumber, TelvarenImageViewer.ImageNumberInCurrentFolder);
 			lblStoredImages.Text = string.Format(Strings.StoredImages, num);
 			// Assumes the move actions exist whenever the init action does.
-			btnNext.Enabled = _moveToNextImageAction.Enabled;
-			btnPrev.Enabled = _moveToPreviousImageAction.Enabled;
+			btnNext.Enabled = _moveToNextImageAction.Enabled & !btnLive.Latched;
+			btnPrev.Enabled = _moveToPreviousImageAction.Enabled & !btnLive.Latched;
 		}
 		private void EnableImageViewerControls(bool enable)
 		{
