@@ -115,13 +115,13 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
             set
             {
                 // The old control is deselected before the range check, so an out-of-range value
-                // clears the highlight but leaves _selectedIndex at its old value.
+                // clears the highlight and resets _selectedIndex to -1.
                 if (_selectedIndex == value) return;
                 
                 // unselect current selection
                 if (_selectedIndex >= 0) _ocrCharacterTrainerControls[_selectedIndex].Selected = false;
                 
-                if (value >= _ocrCharacterTrainerControls.Count || value < 0) return;
+                if (value >= _ocrCharacterTrainerControls.Count || value < 0) { _selectedIndex = -1; return; }
                 
                 // select new selection
                 _selectedIndex = value;
@@ -197,7 +197,17 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
 
         private void BuildCharacterControls()
         {
+            _firstVisibleCharIdx = 0;
+            _selectedIndex = -1;
             _grpInner.Controls.Clear();             // remove the old controls
+            if (_ocrCharacterTrainerControls != null)
+            {
+                foreach (var oldControl in _ocrCharacterTrainerControls)
+                {
+                    oldControl.Click -= OnCharacterTrainerControlOnClick;
+                    oldControl.Dispose();
+                }
+            }
             _grpInner.BeginUpdate();
             _ocrCharacterTrainerControls = new List<OcrCharacterTrainerControl>(_results.Length);
             foreach (OcrMaxResults.CharacterResult charResult in _results)
@@ -404,6 +414,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (!disposing) return;
             // Child controls are unhooked and disposed after the base dispose, and the collection
             // handler is then detached so this panel is not kept alive.
             foreach (var occrControl in _ocrCharacterTrainerControls)
