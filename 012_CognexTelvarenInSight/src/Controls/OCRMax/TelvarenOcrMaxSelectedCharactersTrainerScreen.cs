@@ -355,9 +355,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this.characterTrainerControlPanel.Dispose();
+            }
             base.Dispose(disposing);
-            // The panel is disposed even when disposing is false.
-            this.characterTrainerControlPanel.Dispose();
         }
 
         #region Windows Form Designer generated code

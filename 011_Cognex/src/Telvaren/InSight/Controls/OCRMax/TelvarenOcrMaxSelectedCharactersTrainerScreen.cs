@@ -263,8 +263,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
             {
                 components.Dispose();                
             }
+            if (disposing)
+            {
+                characterTrainerControlPanel.Dispose();
+            }
             base.Dispose(disposing);
-            characterTrainerControlPanel.Dispose();
         }
         #endregion
 
@@ -382,6 +385,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
                     {
                         ch = butSender.Text[0];
                         key = (Keys)ch;
+                        SetShiftState(false);
                         bIsCharacter = true;
                     }
                 }
