@@ -171,7 +171,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
         private void RelabelCharacterModel(string newValue)
         {
-            if (_selectedCharacterModel == null)
+            if (_selectedCharacterModel == null || string.IsNullOrEmpty(newValue))
                 return;
 
             // Every character sharing the selected label is relabelled, so relabelling a label
@@ -179,8 +179,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             var charactersToRelabel = _ocrMaxFont.FindCharacter(_selectedCharacterModel.Label);
             foreach (var character in charactersToRelabel)
             {
-                // Only the first character of the entered text is used as the new label; an empty
-                // string would throw here and be logged by the caller.
+                // Only the first character of the entered text is used as the new label.
                 _ocrMaxFont.SetCharacterLabel(character, newValue[0]);
             }
 
@@ -189,7 +188,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
         private void RelabelCharacterInstance(string newValue)
         {
-            if (_selectedCharacterInstance == null)
+            if (_selectedCharacterInstance == null || string.IsNullOrEmpty(newValue))
                 return;
 
             _ocrMaxFont.SetCharacterLabel(_selectedCharacterInstance.Character, newValue[0]);

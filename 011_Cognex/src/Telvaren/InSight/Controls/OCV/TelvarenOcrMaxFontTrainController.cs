@@ -182,7 +182,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
         private void RelabelCharacterModel(string newValue)
         {
-            if (_selectedCharacterModel == null)
+            if (_selectedCharacterModel == null || string.IsNullOrEmpty(newValue))
                 return;
 
             // Relabels every model that shares the selected label, not just the tagged first
@@ -194,7 +194,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
         private void RelabelCharacterInstance(string newValue)
         {
-            if (_selectedCharacterInstance == null)
+            if (_selectedCharacterInstance == null || string.IsNullOrEmpty(newValue))
                 return;
 
             // Only the first character of the text is used. The entry dialog is opened with a
