@@ -48,7 +48,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             if (screenContainer == null)
                 throw new ArgumentNullException("No screen container defined for _InSight");
 
-            var cell = new SolmetorCellLocation(-1, -1);
+            var cell = fontTrainingCell.Location;
 
             if (!cell.IsValid)
                 throw new ArgumentException("Cell is invalid", "fontTrainingCell");
