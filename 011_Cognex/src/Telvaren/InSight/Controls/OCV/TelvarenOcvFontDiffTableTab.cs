@@ -181,6 +181,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                 telvarenLabel2.Visible = false;
                 lblWarningCount.Visible = false;
             }
+            else if (Height >= 375 && !telvarenLabel2.Visible)
+            {
+                telvarenLabel2.Visible = true;
+                lblWarningCount.Visible = true;
+            }
         }
         #endregion Overrides
         
