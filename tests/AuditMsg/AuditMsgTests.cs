@@ -62,6 +62,29 @@ namespace Tests.AuditMsg
         }
 
         [Fact]
+        public void MultibyteMessageDoesNotCorruptTheNextOnTheConnection()
+        {
+            string first = "<AuditMessage version=\"1.1\" system=\"検査カメラ\" date=\"2024-05-06\" time=\"10:11:12+02:00\" id=\"7\"><Login/><Comment>ロット番号を変更</Comment></AuditMessage>";
+            string second = "<AuditMessage version=\"1.1\" system=\"cam2\" date=\"2024-05-06\" time=\"10:11:13+02:00\" id=\"8\"><Logout/></AuditMessage>";
+            string answers = "";
+            var (log, _) = Serve(address =>
+            {
+                using (var client = new TcpClient())
+                {
+                    client.Connect(address, 5753);
+                    byte[] both = Encoding.UTF8.GetBytes(first + "\r\n" + second);
+                    client.GetStream().Write(both, 0, both.Length);
+                    var buffer = new byte[1000];
+                    while (Regex.Matches(answers, "<AuditResponse").Count < 2)
+                    {
+                        answers += Encoding.ASCII.GetString(buffer, 0, client.GetStream().Read(buffer, 0, buffer.Length));
+                    }
+                }
+            });
+            Assert.Equal(first + second, log);
+        }
+
+        [Fact]
         public void GeneratorMessagesAreWhatTheServerLogs()
         {
             var time = new DateTime(2024, 5, 6, 10, 11, 12);
