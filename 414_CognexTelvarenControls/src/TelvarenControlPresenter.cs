@@ -62,9 +62,9 @@ namespace Cognex.Telvaren.Controls
             // Clearing the flag does not reshow a control that was already hidden.
             if ( _hiddenWhenDisabled )
             {
-               // Uses null rather than Value, so a derived presenter's current value is ignored
-               // when the flag is set.
-               _ctrl.Visible = _command.CanExecute( null );
+               // Uses Value, as CanExecuteChanged does, so a derived presenter's current value
+               // decides visibility.
+               _ctrl.Visible = _command.CanExecute( Value );
             }
          }
       }
@@ -315,7 +315,7 @@ namespace Cognex.Telvaren.Controls
             _btnDown.Visible = _btnUp.Visible = _ctrl.Enabled;
          }
 
-         // Runs even when disabled, so a disabled spinner can have one arrow button enabled again.
+         // When the spinner is disabled, DoLimits keeps both arrow buttons disabled.
          DoLimits();
       }
 
@@ -327,6 +327,11 @@ namespace Cognex.Telvaren.Controls
       private void DoLimits()
       {
          int idx = CurrentIndex;
+         if ( !_ctrl.Enabled )
+         {
+            _btnDown.Enabled = _btnUp.Enabled = false;
+            return;
+         }
          // With a single choice, index 0 wins: down is disabled and up stays enabled.
          if ( 0 == idx )
          {
