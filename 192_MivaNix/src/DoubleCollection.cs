@@ -556,11 +556,12 @@ namespace MivaNix
     /// <returns><code>true</code> if the parameters are equal; otherwise <code>false</code>.</returns>
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      // Equality compares hash codes of the native addresses, so two distinct wrappers of one
-      // native list count as equal; an object of another type is equal only if its hash code
-      // matches.
-      return obj.GetHashCode() == GetHashCode();
+      var other = obj as DoubleCollection;
+      if (ReferenceEquals(other, null)) return false;
+      if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+      // Equality compares the native addresses, so two distinct wrappers of one native list
+      // count as equal; an object of another type is never equal.
+      return Handle.Address.Equals(other.Handle.Address);
     }
     #endregion Public instance methods
 
