@@ -74,12 +74,13 @@ namespace MivaNix {
         }
 
         /// <summary>
-        /// Equality compares only hash codes, so any object whose hash matches this address counts
-        /// as equal, whatever its type.
+        /// Equality holds only for another DoubleReadOnlyCollection over the same native address.
         /// </summary>
         public override bool Equals(Object obj) {
-            if (obj == null) { return false; }
-            return obj.GetHashCode() == GetHashCode();
+            DoubleReadOnlyCollection other = obj as DoubleReadOnlyCollection;
+            if ((object)other == null) { return false; }
+            if (Handle == null || other.Handle == null) { throw new ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(DoubleReadOnlyCollection a, DoubleReadOnlyCollection b) {
