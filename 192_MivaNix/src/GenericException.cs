@@ -82,10 +82,12 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Equality is decided by hash codes. Comparing with a disposed wrapper throws from
+            GenericException other = obj as GenericException;
+            if ((System.Object)other == null) { return false; }
+            // Equality is decided by native addresses. Comparing with a disposed wrapper throws from
             // GetHashCode.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (other.GetHashCode() != this.GetHashCode()) { return false; }
+            return other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(GenericException a, GenericException b)
