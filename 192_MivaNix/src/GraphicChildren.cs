@@ -650,10 +650,11 @@ public sealed class GraphicChildren : global::MivaNix.ChangedEventShareableBase,
         /// <summary cref="global::MivaNix.GraphicChildren.Equals"/>
         public override bool Equals(object obj)
         {
-            // A null argument is never equal; any other object is compared through GetHashCode.
-            if (obj == null)
+            // A null argument or an object of another type is never equal; another collection is
+            // equal when both wrap the same native address.
+            if (!(obj is GraphicChildren other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary cref="global::MivaNix.GraphicChildren.equal"/>
         public static bool operator ==(GraphicChildren a, GraphicChildren b)
