@@ -304,13 +304,16 @@ namespace MivaNix
             {
                 return false;
             }
-            // Two objects count as equal whenever their hash codes match, so a shape equals
-            // another shape sharing the same native handle address. The argument's own GetHashCode
-            // is used, so obj can be of any type; a shape of a different derived type on the same
-            // handle also compares equal. If either shape has no handle, GetHashCode throws
+            // Two objects count as equal when they are of the same type and share the same
+            // native handle address. If either shape has no handle, GetHashCode throws
             // ObjectDisposedException, which propagates out of Equals and out of the == and !=
             // operators.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (obj.GetType() != this.GetType())
+            {
+                return false;
+            }
+            GraphicInteractiveBase other = (GraphicInteractiveBase)obj;
+            return other.GetHashCode() == this.GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary>
