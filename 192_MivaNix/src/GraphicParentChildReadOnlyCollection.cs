@@ -132,10 +132,12 @@ namespace MivaNix
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
-            // Equality is decided by hash code alone, so two collections compare equal exactly
-            // when their native handle addresses hash the same. Any object whose hash matches also
-            // counts as equal, whatever its type.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by the native handle address, so two collections compare equal
+            // exactly when they wrap the same native collection. Objects of other types never
+            // count as equal.
+            var other = obj as GraphicParentChildReadOnlyCollection;
+            if ((object)other == null) return false;
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(GraphicParentChildReadOnlyCollection a, GraphicParentChildReadOnlyCollection b)
