@@ -494,10 +494,14 @@ namespace MivaNix
 				return false;
 			}
 
-			// Equality compares only hash codes, which come from the native handle address, so two
-			// wrappers around the same native instance compare equal. Unrelated objects whose hash
-			// happens to match the address hash also compare equal.
-			return (obj.GetHashCode() == this.GetHashCode());
+			// Equality compares the native handle addresses, so two wrappers around the same native
+			// instance compare equal. Objects of other types never compare equal.
+			Image16Grey other = obj as Image16Grey;
+			if ((object)other == null)
+			{
+				return false;
+			}
+			return (other.GetHashCode() == this.GetHashCode()) && other.Handle.Address.Equals(this.Handle.Address);
 		}
 
 		public static bool operator ==(Image16Grey a, Image16Grey b)
