@@ -178,10 +178,14 @@ namespace MivaNix
             if (obj == null) {
                 return false;
             }
-			// Equality is decided by comparing hash codes, which come from the native handle
-			// address, so two wrappers around the same native object compare equal. Calling this
+			Image16Root other = obj as Image16Root;
+			if (((object)other) == null) {
+				return false;
+			}
+			// Equality is decided by comparing native handle addresses, so two wrappers around
+			// the same native object compare equal. Calling this
 			// on a disposed instance throws rather than returning false.
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 
 		public static bool operator ==(Image16Root a, Image16Root b)
