@@ -572,8 +572,8 @@ namespace MivaNix {
       return Handle.Address.GetHashCode();
     }
     /// <summary>
-    /// Two wrappers count as equal when their hash codes match, and the hash comes from the native
-    /// handle address, so two wrappers over the same native image compare equal even if they are
+    /// Two wrappers count as equal when both are of this type and their native handle addresses
+    /// match, so two wrappers over the same native image compare equal even if they are
     /// distinct managed objects. A null argument returns false before any handle is touched.
     /// </summary>
     public override bool Equals(object obj) {
@@ -581,7 +581,12 @@ namespace MivaNix {
       {
         return false;
       }
-      return (obj.GetHashCode() == GetHashCode());
+      MivaNix.Image24PlanarColor other = obj as MivaNix.Image24PlanarColor;
+      if ((object)other == null)
+      {
+        return false;
+      }
+      return (other.GetHashCode() == GetHashCode()) && other.Handle.Address.Equals(Handle.Address);
     }
     /// <summary>
     /// The casts to object make the null tests reference comparisons; without them this operator
