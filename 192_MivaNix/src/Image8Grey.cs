@@ -400,15 +400,15 @@ namespace MivaNix
 
     public override bool Equals(object obj)
     {
-      // A null argument is answered directly. Calling GetHashCode on it would throw.
-      if (obj == null)
+      // A null argument, an object of another type or a disposed wrapper is answered directly.
+      Image8Grey other = obj as Image8Grey;
+      if ((object) other == null || Handle == null || other.Handle == null)
       {
-        return false;
+        return object.ReferenceEquals(this, obj);
       }
-      // Two images compare equal when their hash codes match, and the hash code comes from the
-      // native handle address. Two wrappers around the same native image are therefore equal even
-      // though they are different managed objects.
-      return obj.GetHashCode() == GetHashCode();
+      // Two images compare equal when their native handle addresses match. Two wrappers around the
+      // same native image are therefore equal even though they are different managed objects.
+      return Handle.Address.Equals(other.Handle.Address);
     }
 
     public static bool operator ==(Image8Grey a, Image8Grey b)
