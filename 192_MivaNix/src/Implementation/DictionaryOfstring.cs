@@ -65,13 +65,14 @@ namespace MivaNix.Implementation
         }
 
         /// <summary>
-        /// Equality compares hash codes only, so any object whose hash matches the handle address's
-        /// hash counts as equal, whatever its type.
+        /// Equality holds only for another DictionaryOfstring whose native handle has the same
+        /// address.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (null == obj) return false;
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as DictionaryOfstring;
+            if (ReferenceEquals(other, null)) return false;
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>
