@@ -392,7 +392,10 @@ namespace MivaNix.Implementation.Internal
     /// <include file='Doc/Shared/Core/Net/Equals.xml' path='//Members/Equals/*'/>
     public override bool Equals(Object obj) {
       if (obj == null) { return false; }
-      return obj.GetHashCode() == GetHashCode();
+      if (Handle == null) { throw new ObjectDisposedException("Handle"); }
+      ShareableBase other = obj as ShareableBase;
+      if ((object) other == null || other.Handle == null) { return false; }
+      return Handle.Address.Equals(other.Handle.Address);
     }
     #endregion Equals
     #region operator ==
