@@ -129,9 +129,11 @@ namespace MivaNix.Implementation.Internal
 		{
 			if(obj == null)
 				return false;
-			// Equality is decided by comparing hash codes, so any object whose hash equals this
-			// address counts as equal, not just another watcher.
-			return obj.GetHashCode() == GetHashCode();
+			// Equality holds only for another watcher that wraps the same native address.
+			var other = obj as MultiPropertyWatcher;
+			if((object)other == null)
+				return false;
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
     	#endregion		
 		#region Operators
