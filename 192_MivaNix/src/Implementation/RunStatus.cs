@@ -148,9 +148,11 @@ namespace MivaNix.Implementation
         {
             if (obj == null)
                 return false;
-            // Any object whose hash code matches is treated as equal, including objects of other
-            // types.
-            return obj.GetHashCode() == GetHashCode();
+            // Only another RunStatus wrapping the same native address is treated as equal.
+            RunStatus other = obj as RunStatus;
+            if ((object)other == null)
+                return false;
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(RunStatus a, RunStatus b)
