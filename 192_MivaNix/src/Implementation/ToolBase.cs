@@ -64,11 +64,12 @@ namespace MivaNix.Implementation
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            ToolBase other = obj as ToolBase;
+            if ((object)other == null)
                 return false;
-            // Two objects are treated as equal when their hash codes match, meaning tools wrapping
-            // the same native address compare equal even when they are separate managed wrappers.
-            return obj.GetHashCode() == GetHashCode();
+            // Two tools are treated as equal when they wrap the same native address, even when
+            // they are separate managed wrappers.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ToolBase a, ToolBase b)
