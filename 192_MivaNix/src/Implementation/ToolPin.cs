@@ -668,8 +668,9 @@ namespace MivaNix.Implementation {
 		}
 
 		public override bool Equals(object obj) {
-			if (obj == null) return false;
-			return obj.GetHashCode() == GetHashCode();
+			ToolPin other = obj as ToolPin;
+			if (ReferenceEquals(other, null)) return false;
+			return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
 		}
 
 		public static bool operator ==(ToolPin a, ToolPin b) {
