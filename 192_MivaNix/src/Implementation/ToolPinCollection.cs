@@ -672,11 +672,12 @@ namespace MivaNix.Implementation
 		/// <returns>True if the objects are the same. </returns>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			ToolPinCollection other = obj as ToolPinCollection;
+			if ((object)other == null)
 			{
 				return false;
 			}
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		#endregion
 		#region PublicMethodOperatorEquals
