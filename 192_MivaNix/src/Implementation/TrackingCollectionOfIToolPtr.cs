@@ -205,8 +205,12 @@ namespace MivaNix.Implementation {
       /// Materialises the values to a temporary array first. Array.CopyTo then does the bounds and
       /// null checks and throws if the space is too small.
       /// </summary>
-      public void CopyTo(ITool[] array, int arrayIndex) =>
-        this.ToArray().CopyTo(array, arrayIndex);
+      public void CopyTo(ITool[] array, int arrayIndex) {
+        var items = new List<ITool>();
+        foreach (ITool value in this)
+          items.Add(value);
+        items.ToArray().CopyTo(array, arrayIndex);
+      }
 
       public bool Remove(ITool item) =>
         throw new System.NotSupportedException("Values are read-only");
