@@ -245,7 +245,10 @@ namespace MivaNix.Implementation
                 // Materialises every value into a temporary array first. The range and size checks
                 // are then left to Array.CopyTo, which means a null array fails inside ToArray's
                 // copy rather than up front.
-                this.ToArray().CopyTo(array, arrayIndex);
+                var values = new List<ToolPin>(Count);
+                foreach (var value in this)
+                    values.Add(value);
+                values.ToArray().CopyTo(array, arrayIndex);
             }
 
             public bool Remove(ToolPin item)
