@@ -645,12 +645,17 @@ namespace MivaNix
             {
                 return false;
             }
-            // Two objects count as equal when their hash codes match, and the hash comes from the
+            // Two objects count as equal when both are Int32Collection wrappers with the same
             // native address. So two wrappers around the same native instance compare equal, while
             // two collections holding the same items at different addresses do not. A null
             // argument returns false before any hash is taken, so passing null never throws here,
             // even on a disposed instance.
-            return obj.GetHashCode() == GetHashCode();
+            MivaNix.Int32Collection other = obj as MivaNix.Int32Collection;
+            if ((object)other == null)
+            {
+                return false;
+            }
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         /// <summary>
         /// ==
