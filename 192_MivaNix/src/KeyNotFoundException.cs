@@ -82,10 +82,11 @@ namespace MivaNix {
         }
 
         public override bool Equals(object obj) {
-            if (obj==null) { return false; }
+            if (!(obj is KeyNotFoundException other)) { return false; }
+            if (Handle==null || other.Handle==null) { throw new ObjectDisposedException("Handle"); }
             
-            // Equality compares hash codes, so it follows the handle address.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares the handle addresses.
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(KeyNotFoundException a, KeyNotFoundException b) {
