@@ -598,12 +598,13 @@ namespace MivaNix{
     /// Returns true if the given object equals the current one, false otherwise
     /// </summary>
     public override bool Equals(object obj) {
-        // Equality is decided only by comparing hash codes. Any non-null object whose GetHashCode
-        // matches this wrapper's address hash counts as equal, whatever its type.
-        if (obj == null)
+        // Equality is decided by the native address. Only another RecordCollection wrapping the
+        // same native instance counts as equal.
+        RecordCollection other = obj as RecordCollection;
+        if ((object) other == null)
             return false;
         else
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode()) && other.Handle.Address.Equals(this.Handle.Address);
     }
     
     /// <summary>
