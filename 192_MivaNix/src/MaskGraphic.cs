@@ -317,12 +317,15 @@ namespace MivaNix
     public override bool Equals(object obj)
     {
 
-      // A null argument yields false before GetHashCode is called on it.
+      // A null argument yields false before any handle is read.
       if (obj == null)
         return false;
-      // Equality is decided only by comparing hash codes, which come from native addresses. Any
-      // object whose GetHashCode returns the same number compares equal, whatever its type.
-      return obj.GetHashCode() == GetHashCode();
+      // Equality requires the same type and the same native address. An argument of another type
+      // or one whose handle has been released compares unequal.
+      if (!(obj is MaskGraphic other) || other.Handle == null)
+        return false;
+      if (Handle == null) throw new System.ObjectDisposedException("Handle");
+      return Handle.Address.Equals(other.Handle.Address);
 
     }
     /// <summary>
