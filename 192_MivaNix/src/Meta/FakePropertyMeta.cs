@@ -238,12 +238,12 @@ namespace MivaNix.Meta
         /// </summary>
         public object GetValue(object subject)
         {
-            var __inInteropVariant_subject = subject.ToInteropVariant();
             if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
+            var __inInteropVariant_subject = subject.ToInteropVariant();
             InteropVariant _OutResult_;
             InstanceData _outUnhandledExceptionInfo = InteropSupport.MivaNix_Meta_FakePropertyMeta_GetValue_0_const_rttr_variant_ref_const_(this.ToHandle(), __inInteropVariant_subject, out _OutResult_);
-            _outUnhandledExceptionInfo.ThrowIfError();
             __inInteropVariant_subject.FreeInteropVariant();
+            _outUnhandledExceptionInfo.ThrowIfError();
             return _OutResult_.GetObject();
         }
         /// <summary>
@@ -252,13 +252,14 @@ namespace MivaNix.Meta
         /// </summary>
         public void SetValue(object subject, object value)
         {
+            if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
             var __inInteropVariant_subject = subject.ToInteropVariant();
             var __inInteropVariant_value = value.ToInteropVariant();
-            if (_interopHandle == null) { throw new ObjectDisposedException("Handle"); }
-            // This call has no out value, so its returned error info is checked inline.
-            InteropSupport.MivaNix_Meta_FakePropertyMeta_SetValue_0_const_rttr_variant_ref__1_const_rttr_variant_ref_(this.ToHandle(), __inInteropVariant_subject, __inInteropVariant_value).ThrowIfError();
+            // This call has no out value, so its returned error info is checked after the frees.
+            InstanceData _outUnhandledExceptionInfo = InteropSupport.MivaNix_Meta_FakePropertyMeta_SetValue_0_const_rttr_variant_ref__1_const_rttr_variant_ref_(this.ToHandle(), __inInteropVariant_subject, __inInteropVariant_value);
             __inInteropVariant_subject.FreeInteropVariant();
             __inInteropVariant_value.FreeInteropVariant();
+            _outUnhandledExceptionInfo.ThrowIfError();
         }
         /// <summary>
         /// Returns the name in the form the native side uses for paths. The format is decided by
@@ -292,10 +293,12 @@ namespace MivaNix.Meta
         public override bool Equals(object obj)
         {
             if (obj == null) { return false; }
-            // Equality is decided by comparing hash codes, so it follows the native address rather
-            // than the wrapper instance. A disposed operand throws ObjectDisposedException from
-            // GetHashCode.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing native addresses, so it follows the native object
+            // rather than the wrapper instance. A disposed operand throws ObjectDisposedException.
+            var other = obj as ShareableBase;
+            if (other == null) { return false; }
+            if (Handle == null || other.Handle == null) { throw new ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
         public static bool operator ==(FakePropertyMeta left, FakePropertyMeta right)
         {
