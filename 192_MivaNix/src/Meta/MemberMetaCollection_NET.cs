@@ -45,11 +45,12 @@ namespace MivaNix.Meta {
 		/// <returns><c>true</c> if the specified <see cref="System.Object" /> is equal to the current
 		/// <see cref="System.Object" />; otherwise, <c>false</c>.</returns>
 		public override System.Boolean Equals(object obj) {
-			// Equality compares hash codes, so it depends on GetHashCode above.
-			if (obj == null) return false;
+			// Equality compares the native addresses of two MemberMetaCollection wrappers.
+			MemberMetaCollection other = obj as MemberMetaCollection;
+			if (ReferenceEquals(other, null)) return false;
 			// Calling GetHashCode on this instance throws ObjectDisposedException when Handle is
 			// null.
-			return (obj.GetHashCode() == GetHashCode());
+			return (other.GetHashCode() == GetHashCode()) && Handle.Address.Equals(other.Handle.Address);
 		}
 
 		#endregion
