@@ -343,6 +343,8 @@ namespace MivaNix.Meta
         /// <inherit/>
         public object Invoke(object subject)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -352,20 +354,25 @@ namespace MivaNix.Meta
             // as an rttr variant reference; for a static method it is still passed.
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, out interopResult);
             // Native errors come back as InstanceData and are rethrown here as managed exceptions.
-            // Only after this check passes do the steps below run.
+            // Only after this check passes is the result converted.
             exception.ThrowIfError();
-            
-            // Releases the variant built for the subject. The result variant is not freed here;
-            // GetObject below turns it into the returned managed object.
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);
             
             // The returned value is untyped; the caller casts it to the method's ReturnType.
             return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
+            // Releases the variant built for the subject. The result variant is not freed here;
+            // GetObject above turns it into the returned managed object.
+            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);
+            }
         }
         
         /// <inherit/>
         public object Invoke(object subject, object arg0)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);            var arg0_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg0);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -374,16 +381,21 @@ namespace MivaNix.Meta
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref__1_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, arg0_variant, out interopResult);
             exception.ThrowIfError();
             
+            return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
             // Releases the variants in the order they were created, after the native call has
             // finished with them.
             Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);
-            
-            return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
         }
         
         /// <inherit/>
         public object Invoke(object subject, object arg0, object arg1)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);            var arg0_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg0);            var arg1_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg1);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -392,14 +404,19 @@ namespace MivaNix.Meta
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref__1_const_rttr_variant_ref__2_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, arg0_variant, arg1_variant, out interopResult);
             exception.ThrowIfError();
             
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);
-            
             return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
+            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);
+            }
         }
         
         /// <inherit/>
         public object Invoke(object subject, object arg0, object arg1, object arg2)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);            var arg0_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg0);            var arg1_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg1);            var arg2_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg2);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -408,14 +425,19 @@ namespace MivaNix.Meta
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref__1_const_rttr_variant_ref__2_const_rttr_variant_ref__3_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, arg0_variant, arg1_variant, arg2_variant, out interopResult);
             exception.ThrowIfError();
             
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);
-            
             return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
+            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);
+            }
         }
         
         /// <inherit/>
         public object Invoke(object subject, object arg0, object arg1, object arg2, object arg3)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);            var arg0_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg0);            var arg1_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg1);            var arg2_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg2);            var arg3_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg3);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -424,14 +446,19 @@ namespace MivaNix.Meta
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref__1_const_rttr_variant_ref__2_const_rttr_variant_ref__3_const_rttr_variant_ref__4_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, arg0_variant, arg1_variant, arg2_variant, arg3_variant, out interopResult);
             exception.ThrowIfError();
             
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg3_variant);
-            
             return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
+            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg3_variant);
+            }
         }
         
         /// <inherit/>
         public object Invoke(object subject, object arg0, object arg1, object arg2, object arg3, object arg4)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);            var arg0_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg0);            var arg1_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg1);            var arg2_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg2);            var arg3_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg3);            var arg4_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg4);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -440,14 +467,19 @@ namespace MivaNix.Meta
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref__1_const_rttr_variant_ref__2_const_rttr_variant_ref__3_const_rttr_variant_ref__4_const_rttr_variant_ref__5_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, arg0_variant, arg1_variant, arg2_variant, arg3_variant, arg4_variant, out interopResult);
             exception.ThrowIfError();
             
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg3_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg4_variant);
-            
             return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
+            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg3_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg4_variant);
+            }
         }
         
         /// <inherit/>
         public object Invoke(object subject, object arg0, object arg1, object arg2, object arg3, object arg4, object arg5)
         {            var subject_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(subject);            var arg0_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg0);            var arg1_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg1);            var arg2_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg2);            var arg3_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg3);            var arg4_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg4);            var arg5_variant = Cognex.Rbbt.Interop.Conversion.ToInteropVariant(arg5);
+            try
+            {
             
             if (_interopHandle == null) throw new ObjectDisposedException("Handle");
             
@@ -456,9 +488,12 @@ namespace MivaNix.Meta
             exception = InteropSupport.MivaNix_Meta_MethodMeta_Invoke_0_const_rttr_variant_ref__1_const_rttr_variant_ref__2_const_rttr_variant_ref__3_const_rttr_variant_ref__4_const_rttr_variant_ref__5_const_rttr_variant_ref__6_const_rttr_variant_ref_(Cognex.Rbbt.Interop.Conversion.ToHandle(this), subject_variant, arg0_variant, arg1_variant, arg2_variant, arg3_variant, arg4_variant, arg5_variant, out interopResult);
             exception.ThrowIfError();
             
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg3_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg4_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg5_variant);
-            
             return Cognex.Rbbt.Interop.Conversion.GetObject(interopResult);
+            }
+            finally
+            {
+            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(subject_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg0_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg1_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg2_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg3_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg4_variant);            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(arg5_variant);
+            }
         }
         
         /// <inherit/>
@@ -501,13 +536,18 @@ namespace MivaNix.Meta
         /// <returns> True - if it's equal, False otherwise </returns>
         public override bool Equals(object obj)
         {
-            // Equality compares hash codes, which here means comparing the native addresses behind
-            // the handles. Any object whose GetHashCode matches counts as equal, not only another
-            // MethodMeta. A null argument returns false before this wrapper's handle is checked.
+            // Equality compares the native addresses behind the handles. Only another MethodMeta
+            // can count as equal. A null argument returns false before this wrapper's handle is checked.
             if (obj == null) { return false; }
-            // Calls GetHashCode on both sides, so this throws ObjectDisposedException if this
-            // wrapper, or a passed MethodMeta, has been disposed.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // Throws ObjectDisposedException if this wrapper, or a passed MethodMeta, has been
+            // disposed.
+            if (Handle == null)
+                throw new ObjectDisposedException("Handle");
+            var other = obj as MethodMeta;
+            if (other is null) { return false; }
+            if (other.Handle == null)
+                throw new ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary> Compare two MethodMeta objects for equality. </summary>
