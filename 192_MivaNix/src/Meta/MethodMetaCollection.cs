@@ -743,10 +743,17 @@ namespace MivaNix.Meta
             if ((obj == null)) {
                 return false;
             }
-            // The two objects are compared only by their hash codes, so equality here follows the
-            // native address used in GetHashCode. A null obj returns false before any hash is
-            // computed.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // Only another MethodMetaCollection can be equal, and equality follows the native
+            // address of the handle. A null obj returns false before any handle is read.
+            MethodMetaCollection other = obj as MethodMetaCollection;
+            if ((((object)(other)) == null)) {
+                return false;
+            }
+            if (((this.Handle == null) 
+                        || (other.Handle == null))) {
+                return object.ReferenceEquals(this, other);
+            }
+            return this.Handle.Address.Equals(other.Handle.Address);
         }
         
         /// <summary>
