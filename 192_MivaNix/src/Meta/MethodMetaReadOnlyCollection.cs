@@ -203,10 +203,14 @@ namespace MivaNix.Meta
 			if(obj == null)
 				return false;
 
-			// This compares hash codes only, so any object whose GetHashCode matches this address
-			// hash counts as equal. It also throws ObjectDisposedException when this instance has
-			// no handle.
-			return (obj.GetHashCode() == GetHashCode());
+			// Only another collection wrapping the same native address counts as equal. It also
+			// throws ObjectDisposedException when either instance has no handle.
+			var other = obj as MethodMetaReadOnlyCollection;
+			if((object)other == null)
+				return false;
+			if(Handle == null || other.Handle == null)
+				throw new System.ObjectDisposedException("Handle");
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 
 		/**
