@@ -458,7 +458,10 @@ namespace MivaNix.Meta
             // A null argument is answered here, before GetHashCode would be called on it.
             if (obj == null)
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as PropertyMetaCollection;
+            if ((object)other == null)
+                return false;
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(PropertyMetaCollection a, PropertyMetaCollection b)
