@@ -372,9 +372,14 @@ namespace MivaNix.Meta
                 return false;
             }
             
-            // Equality is decided by hash alone and the argument's type is not checked, so any
-            // object whose hash matches this handle's address hash counts as equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality requires another ParameterMeta wrapping the same native handle address.
+            ParameterMeta other = obj as ParameterMeta;
+            if (object.ReferenceEquals(other, null))
+            {
+                return false;
+            }
+            if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(ParameterMeta a, ParameterMeta b)
@@ -387,7 +392,7 @@ namespace MivaNix.Meta
             }
             else
             {
-                // A disposed left operand throws here via GetHashCode rather than returning false.
+                // A disposed left operand throws here via Equals rather than returning false.
                 return a.Equals(b);
             }
         }
