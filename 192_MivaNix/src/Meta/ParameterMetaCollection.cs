@@ -428,8 +428,10 @@ namespace MivaNix.Meta
 
     public override bool Equals(object obj)
     {
-        if (obj == null) return false;
-        return obj.GetHashCode() == GetHashCode();
+        var other = obj as ParameterMetaCollection;
+        if ((object)other == null) return false;
+        if (Handle == null || other.Handle == null) throw new System.ObjectDisposedException("Handle");
+        return Handle.Address.Equals(other.Handle.Address);
     }
 
     public static bool operator == (ParameterMetaCollection a, ParameterMetaCollection b)
