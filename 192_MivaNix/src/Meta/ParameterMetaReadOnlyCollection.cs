@@ -109,12 +109,14 @@ namespace MivaNix.Meta
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            ParameterMetaReadOnlyCollection other = obj as ParameterMetaReadOnlyCollection;
+            if (object.ReferenceEquals(other, null))
             {
                 return false;
             }
-            // Equality compares hashes only, so it does not compare contents item by item.
-            return obj.GetHashCode() == GetHashCode();
+            if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+            // Equality compares native handle addresses only, so it does not compare contents item by item.
+            return Handle.Address.Equals(other.Handle.Address);
         }
         /// <summary>
         /// Determines whether the first instance has the same value as the second
