@@ -421,21 +421,26 @@ namespace MivaNix.Meta
 		 */
 		public object GetValue(object subject)
 		{
-			// The subject is converted before the disposed check. If the check throws, subject_i
-			// is never freed.
+			// The subject is converted before the disposed check. The finally block frees subject_i
+			// on every path.
 			var subject_i = Conversion.ToInteropVariant(subject);
-			if(_interopHandle == null)
-				throw new System.ObjectDisposedException("Handle");
+			try
+			{
+				if(_interopHandle == null)
+					throw new System.ObjectDisposedException("Handle");
 
-			InteropVariant _cs_out_result_;
-			var _cs_result_ = InteropSupport.MivaNix_Meta_PropertyMeta_GetValue_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), subject_i, out _cs_out_result_);
-			// The free comes after ThrowIfError, so a native error status skips FreeInteropVariant
-			// for the subject.
-			_cs_result_.ThrowIfError();
-			// The subject variant is released only after the native call has finished with it. The
-			// result variant is handed to GetObject, not freed here.
-			Conversion.FreeInteropVariant(subject_i);
-			return Conversion.GetObject(_cs_out_result_);
+				InteropVariant _cs_out_result_;
+				var _cs_result_ = InteropSupport.MivaNix_Meta_PropertyMeta_GetValue_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), subject_i, out _cs_out_result_);
+				// A native error status throws here; the finally block still frees the subject.
+				_cs_result_.ThrowIfError();
+				// The result variant is handed to GetObject, not freed here.
+				return Conversion.GetObject(_cs_out_result_);
+			}
+			finally
+			{
+				// The subject variant is released only after the native call has finished with it.
+				Conversion.FreeInteropVariant(subject_i);
+			}
 		}
 
 		/**
@@ -455,19 +460,25 @@ namespace MivaNix.Meta
 		 */
 		public void SetValue(object subject, object value)
 		{
-			// Both variants are built before the disposed check. Any exception from here until the
-			// frees leaves them unreleased.
+			// Both variants are built before the disposed check. The finally block frees them on
+			// every path.
 			var subject_i = Conversion.ToInteropVariant(subject);
 			var value_i = Conversion.ToInteropVariant(value);
-			if(_interopHandle == null)
-				throw new System.ObjectDisposedException("Handle");
+			try
+			{
+				if(_interopHandle == null)
+					throw new System.ObjectDisposedException("Handle");
 
-			var _cs_result_ = InteropSupport.MivaNix_Meta_PropertyMeta_SetValue_0_const_rttr_variant_ref__1_const_rttr_variant_ref_(Conversion.ToHandle(this), subject_i, value_i);
-			// A failed set throws here, before either variant is freed.
-			_cs_result_.ThrowIfError();
-			// Both input variants are released once the native setter has returned successfully.
-			Conversion.FreeInteropVariant(subject_i);
-			Conversion.FreeInteropVariant(value_i);
+				var _cs_result_ = InteropSupport.MivaNix_Meta_PropertyMeta_SetValue_0_const_rttr_variant_ref__1_const_rttr_variant_ref_(Conversion.ToHandle(this), subject_i, value_i);
+				// A failed set throws here; the finally block still frees both variants.
+				_cs_result_.ThrowIfError();
+			}
+			finally
+			{
+				// Both input variants are released once the native setter has returned.
+				Conversion.FreeInteropVariant(subject_i);
+				Conversion.FreeInteropVariant(value_i);
+			}
 		}
 
 		/**
@@ -524,9 +535,15 @@ namespace MivaNix.Meta
 			if(obj == null)
 				return false;
 
-			// This is hash-based equality, so an object of any type with a matching hash compares
-			// equal. It also throws ObjectDisposedException if this wrapper has no handle.
-			return (obj.GetHashCode() == GetHashCode());
+			// Two wrappers are equal when they refer to the same native address. It also throws
+			// ObjectDisposedException if this wrapper has no handle.
+			if(Handle == null)
+				throw new System.ObjectDisposedException("Handle");
+			var other = obj as ShareableBase;
+			if((object)other == null || other.Handle == null)
+				return false;
+
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 
 		/**
