@@ -235,15 +235,15 @@ namespace MivaNix.Meta
 
         public string GetEnumName(object enumValue)
         {
-            // The argument is converted to an interop variant before the handle check, and
+            // The argument is converted to an interop variant after the handle check, and
             // released after the native call returns.
-            var __interopParam0__ = Conversion.ToInteropVariant(enumValue);
             if (_interopHandle is null) { throw new System.ObjectDisposedException("Handle"); }
+            var __interopParam0__ = Conversion.ToInteropVariant(enumValue);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetEnumName_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), __interopParam0__, out IntPtr out_);
-            __returnValue__.ThrowIfError();
             // The variant holds memory made for this call, so it is freed after the native side
             // has used it. Freeing it before the call would pass released data.
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return (Conversion.GetString(out_));
         }
 
@@ -282,12 +282,12 @@ namespace MivaNix.Meta
         {
             // The instance is passed so the native side can work out fake properties for that
             // object, not just for the type.
-            var __interopParam0__ = Conversion.ToInteropVariant(instanceOfType);
             if (_interopHandle is null) { throw new System.ObjectDisposedException("Handle"); }
+            var __interopParam0__ = Conversion.ToInteropVariant(instanceOfType);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetFakeProperties_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), __interopParam0__, out InstanceData __outResult__);
-            __returnValue__.ThrowIfError();
             // The variant for the instance is released once the native call has returned.
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject<FakePropertyMetaCollection>(__outResult__);
         }
 
@@ -389,8 +389,8 @@ namespace MivaNix.Meta
             // live object while building the path.
             var __interopParam1__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_ConvertMemberMetaCollectionToPath_0_std_shared_ptr_MivaNix_Meta_MemberMetaCollection__1_const_rttr_variant_ref_(Conversion.ToHandle(memberMetaCollection), __interopParam1__, out IntPtr out_);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam1__);
+            __returnValue__.ThrowIfError();
             return (Conversion.GetString(out_));
         }
 
@@ -412,8 +412,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_ConvertPathToMemberMetaCollection_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_Meta_TypeMeta__2_const_std_string_ref__3_bool_4_MivaNix_Meta_InvalidCastConstants(__interopParam0__, Conversion.ToHandle(type), path, requireStateFlagsForMethods, invalidCastBehavior, out InstanceData __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject<MemberMetaCollection>(__outResult__);
         }
 
@@ -435,8 +435,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(value);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_ConvertPrimitive_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_Meta_TypeMeta__2_std_shared_ptr_MivaNix_Meta_TypeMeta_(__interopParam0__, Conversion.ToHandle(sourceType), Conversion.ToHandle(destinationType), out InteropVariant __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             // The converted value comes back as an InteropVariant and is turned into a managed
             // object.
             return Conversion.GetObject(__outResult__);
@@ -457,8 +457,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(value);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_ConvertValue_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_Meta_TypeMeta__2_std_shared_ptr_MivaNix_Meta_TypeMeta_(__interopParam0__, Conversion.ToHandle(sourceType), Conversion.ToHandle(destinationType), out InteropVariant __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject(__outResult__);
         }
 
@@ -469,8 +469,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetMemberMetas_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_Meta_TypeMeta_(__interopParam0__, Conversion.ToHandle(type), out InstanceData __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject<MemberMetaCollection>(__outResult__);
         }
 
@@ -478,8 +478,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetMemberMetas_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_Meta_TypeMeta__2_bool(__interopParam0__, Conversion.ToHandle(type), requireStateFlagsForMethods, out InstanceData __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject<MemberMetaCollection>(__outResult__);
         }
 
@@ -500,8 +500,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetTypeMetaFromObject_0_const_rttr_variant_ref_(__interopParam0__, out InstanceData __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject<TypeMeta>(__outResult__);
         }
 
@@ -513,8 +513,8 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetTypeMetaFromPath_0_const_rttr_variant_ref__1_std_shared_ptr_MivaNix_Meta_TypeMeta__2_const_std_string_ref__3_bool_4_MivaNix_Meta_InvalidCastConstants(__interopParam0__, Conversion.ToHandle(type), path, requireStateFlagsForMethods, invalidCastBehavior, out InstanceData __outResult__);
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject<TypeMeta>(__outResult__);
         }
 
@@ -536,10 +536,10 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_GetValue_0_const_rttr_variant_ref__1_const_std_string_ref__2_bool(__interopParam0__, path, throwOnError, out InteropVariant __outResult__);
-            // The status is checked before the subject variant is released and the result
+            // The subject variant is released before the status is checked and the result
             // converted.
-            __returnValue__.ThrowIfError();
             Conversion.FreeInteropVariant(__interopParam0__);
+            __returnValue__.ThrowIfError();
             return Conversion.GetObject(__outResult__);
         }
 
@@ -570,10 +570,11 @@ namespace MivaNix.Meta
         {
             var __interopParam0__ = Conversion.ToInteropVariant(subject);
             var __interopParam2__ = Conversion.ToInteropVariant(value);
-            // This native call has no out parameter, so its status is checked inline.
-            InteropSupport.MivaNix_Meta_TypeMeta_SetValue_0_const_rttr_variant_ref__1_const_std_string_ref__2_const_rttr_variant_ref_(__interopParam0__, path, __interopParam2__).ThrowIfError();
+            // This native call has no out parameter; its status is checked after both variants are released.
+            InstanceData __returnValue__ = InteropSupport.MivaNix_Meta_TypeMeta_SetValue_0_const_rttr_variant_ref__1_const_std_string_ref__2_const_rttr_variant_ref_(__interopParam0__, path, __interopParam2__);
             Conversion.FreeInteropVariant(__interopParam0__);
             Conversion.FreeInteropVariant(__interopParam2__);
+            __returnValue__.ThrowIfError();
         }
 
         #endregion
