@@ -494,10 +494,13 @@ return Conversion.GetString(_OP_Result_); } }
         public override bool Equals(object obj) 
         {
             if (obj == null) return false;
-            // Equality compares only the hash codes, and those come from the native handle
-            // address. Any object whose GetHashCode returns the same int counts as equal,
-            // including objects of other types.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (Handle == null)
+                 throw new ObjectDisposedException("Handle");
+            // Equality compares the native handle addresses, so only another TypeMetaCollection
+            // wrapping the same native collection counts as equal.
+            TypeMetaCollection other = obj as TypeMetaCollection;
+            if ((object)other == null || other.Handle == null) return false;
+            return object.Equals(Handle.Address, other.Handle.Address);
         }
         /// <summary>
         /// Determines whether the two given MivaNix.Meta.TypeMetaCollection objects are equal.
