@@ -112,9 +112,11 @@ namespace MivaNix {
     public override bool Equals(Object obj) {
       if (obj == null)
             return false;
-      // Equality compares only hash codes, so any object whose GetHashCode matches the native
-      // address compares equal, whatever its type.
-      return obj.GetHashCode() == this.GetHashCode();
+      // Equality holds only for another Image8Root that wraps the same native address.
+      Image8Root other = obj as Image8Root;
+      if ((object)other == null)
+            return false;
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
     public static bool operator ==(Image8Root a, Image8Root b) {
       // A null left side is equal only to a null right side; otherwise Equals decides.
