@@ -661,8 +661,8 @@ namespace MivaNix
     public override System.Int32 GetHashCode()
     {
       // Unlike the other members, this checks Handle instead of the field; both return the same
-      // value. Equals calls this on both sides, so comparing against a disposed collection throws
-      // instead of returning false.
+      // value. Equals does not call this, so comparing against a disposed collection returns false
+      // instead of throwing.
       if (this.Handle == null)
         throw new ObjectDisposedException("Handle");
       // The hash comes from the native address rather than from the contents, so it stays the same
@@ -673,14 +673,22 @@ namespace MivaNix
 
     public override bool Equals(object obj)
     {
-      if (obj == null)
+      StringCollection other = obj as StringCollection;
+      if (ReferenceEquals(other, null))
       {
         return false;
       }
-      // Equality means equal hash codes, and GetHashCode here is the hash of the native handle
-      // address. Two wrappers around the same native object are therefore equal, but unrelated
-      // objects whose hashes collide also compare equal.
-      return (obj.GetHashCode() == this.GetHashCode());
+      if (ReferenceEquals(other, this))
+      {
+        return true;
+      }
+      if (this._interopHandle == null || other._interopHandle == null)
+      {
+        return false;
+      }
+      // Equality means the same native handle address. Two wrappers around the same native object
+      // are therefore equal; other objects and disposed collections are not.
+      return this.Handle.Address.Equals(other.Handle.Address);
 
     }
 
