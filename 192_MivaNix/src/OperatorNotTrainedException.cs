@@ -79,9 +79,12 @@ namespace MivaNix
         public override bool Equals(object obj)
         {
             if (obj == null) { return false; }
-            // Two instances count as equal when their hash codes match. A disposed instance makes
-            // the comparison throw.
-            return obj.GetHashCode() == this.GetHashCode();
+            OperatorNotTrainedException other = obj as OperatorNotTrainedException;
+            if ((System.Object)other == null) { return false; }
+            // Two instances count as equal when they wrap the same native address. A disposed
+            // instance makes the comparison throw.
+            if (Handle == null || other.Handle == null) { throw new ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(OperatorNotTrainedException a, OperatorNotTrainedException b)
