@@ -77,9 +77,11 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Matching hash codes are treated as equal. A disposed wrapper makes this throw.
-            return obj.GetHashCode() == this.GetHashCode();
+            OutOfMemoryException other = obj as OutOfMemoryException;
+            if ((System.Object)other == null) { return false; }
+            // Wrappers around the same native address are equal. A disposed wrapper makes this throw.
+            if (Handle == null || other.Handle == null) { throw new ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(OutOfMemoryException a, OutOfMemoryException b)
