@@ -467,9 +467,9 @@ namespace MivaNix
         /// <inheritdoc/>
         public override bool Equals(object? obj)
         {
-            if (obj is null)
+            if (!(obj is PelRectCollection other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>
