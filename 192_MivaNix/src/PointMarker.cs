@@ -1325,11 +1325,15 @@ namespace MivaNix
                 return false;
             }
 
-            // Equality is decided by comparing hash codes, which come from the native address. Two
-            // PointMarker wrappers around one native instance compare equal. The argument's type
-            // is not checked, so any object whose GetHashCode returns the same value also counts
-            // as equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing native addresses. Two PointMarker wrappers around
+            // one native instance compare equal. Only PointMarker arguments that still hold a
+            // handle can be equal.
+            PointMarker other = obj as PointMarker;
+            if ((object)other == null || other.Handle == null)
+            {
+                return false;
+            }
+            return GetHashCode() == other.GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
         /// <summary>
         /// == operator for PointMarker objects.
@@ -1348,7 +1352,7 @@ namespace MivaNix
                 return (object)b == null;
             }
             // A non-null left operand delegates to Equals, so operator equality follows the same
-            // hash-based rule.
+            // address-based rule.
             return a.Equals(b);
         }
         /// <summary>
