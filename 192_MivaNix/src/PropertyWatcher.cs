@@ -404,9 +404,15 @@ namespace MivaNix
                 // The converted variant must outlive the native call, so it is freed only
                 // afterwards.
                 InteropVariant value_Interop = Conversion.ToInteropVariant(value);
-                InteropSupport.MivaNix_PropertyWatcher_Set_Subject(
-                    Conversion.ToHandle(this), value_Interop).ThrowIfError();
-                Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(value_Interop);
+                try
+                {
+                    InteropSupport.MivaNix_PropertyWatcher_Set_Subject(
+                        Conversion.ToHandle(this), value_Interop).ThrowIfError();
+                }
+                finally
+                {
+                    Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(value_Interop);
+                }
             }
         }
 
@@ -428,9 +434,15 @@ namespace MivaNix
                 { throw new System.ObjectDisposedException("Handle"); }
                 // Same ownership as the Subject setter: convert, pass to native code, then free.
                 InteropVariant value_Interop = Conversion.ToInteropVariant(value);
-                InteropSupport.MivaNix_PropertyWatcher_Set_Value(
-                    Conversion.ToHandle(this), value_Interop).ThrowIfError();
-                Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(value_Interop);
+                try
+                {
+                    InteropSupport.MivaNix_PropertyWatcher_Set_Value(
+                        Conversion.ToHandle(this), value_Interop).ThrowIfError();
+                }
+                finally
+                {
+                    Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(value_Interop);
+                }
             }
         }
 
@@ -463,13 +475,19 @@ namespace MivaNix
             // The conversion happens before the handle check, so the variant already exists when
             // the disposed check runs.
             InteropVariant _Arg0_ = Conversion.ToInteropVariant(subject);
-            if (_interopHandle == null)
-            { throw new System.ObjectDisposedException("Handle"); }
-            InteropSupport.MivaNix_PropertyWatcher_Attach_0_const_rttr_variant_ref__1_const_std_string_ref_(
-                Conversion.ToHandle(this), 
-                _Arg0_, 
-                path).ThrowIfError();
-            Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(_Arg0_);
+            try
+            {
+                if (_interopHandle == null)
+                { throw new System.ObjectDisposedException("Handle"); }
+                InteropSupport.MivaNix_PropertyWatcher_Attach_0_const_rttr_variant_ref__1_const_std_string_ref_(
+                    Conversion.ToHandle(this), 
+                    _Arg0_, 
+                    path).ThrowIfError();
+            }
+            finally
+            {
+                Cognex.Rbbt.Interop.Conversion.FreeInteropVariant(_Arg0_);
+            }
         }
 
         public override System.String ToString()
