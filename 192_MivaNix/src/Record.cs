@@ -64,10 +64,12 @@ namespace MivaNix
                 // The variant is built from the managed object and must be freed once the native
                 // setter has returned.
                 var interopvalue = Conversion.ToInteropVariant(value);
-                // If ThrowIfError throws here, the free below is skipped and the variant is not
-                // released.
-                InteropSupport.MivaNix_Record_Set_Content(this.ToHandle(), interopvalue).ThrowIfError();
-                Conversion.FreeInteropVariant(interopvalue);
+                // The free runs in finally, so the variant is released even if ThrowIfError throws.
+                try {
+                    InteropSupport.MivaNix_Record_Set_Content(this.ToHandle(), interopvalue).ThrowIfError();
+                } finally {
+                    Conversion.FreeInteropVariant(interopvalue);
+                }
             }
         }
 
@@ -239,14 +241,14 @@ namespace MivaNix
         }
 
         /// <summary>
-        /// Equality is decided by hash code alone, so any object whose hash matches this native
-        /// address compares equal, whatever its type.
+        /// Equality holds only for another Record wrapping the same native address.
         /// </summary>
         public override bool Equals (object obj) {
-            if (obj == null) {
+            var other = obj as Record;
+            if ((object)other == null) {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
         #endregion
 
