@@ -565,9 +565,9 @@ namespace MivaNix
     /// </summary>
     public override bool Equals(System.Object obj)
     {
-      // Equality compares only hash codes, which come from the native address, so two wrappers
-      // around the same native collection are equal even when they are distinct managed objects.
-      return ((null != obj) && obj.GetHashCode() == GetHashCode());
+      // Equality compares the type and the native address, so two wrappers around the same
+      // native collection are equal even when they are distinct managed objects.
+      return ((obj is RectangleAffineCollection other) && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
     }
 
     /// <summary>
