@@ -672,7 +672,13 @@ namespace MivaNix
                 return false;
             }
     
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as RectangleCollection;
+            if (ReferenceEquals(other, null))
+            {
+                return false;
+            }
+    
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
         /// <param name="a">The a value.</param>
         /// <param name="b">The b value.</param>
