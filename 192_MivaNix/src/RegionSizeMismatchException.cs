@@ -93,9 +93,13 @@ namespace MivaNix
       {
         return false;
       }
-      // Equality means equal hash codes. A null obj gives false, and an obj whose handle is null
-      // throws from its own GetHashCode.
-      return obj.GetHashCode() == this.GetHashCode() ;
+      // Equality means the same type and the same native address. A null obj gives false, and an
+      // obj whose handle is null throws from its own GetHashCode.
+      if (!(obj is RegionSizeMismatchException other))
+      {
+        return false;
+      }
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address) ;
     }
 
     public static bool operator == (RegionSizeMismatchException a, RegionSizeMismatchException b)
