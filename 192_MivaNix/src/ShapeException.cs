@@ -67,8 +67,12 @@ public sealed class ShapeException : VisionException, Cognex.Rbbt.IObject {
         if(obj == null) {
             return false;
         }
-        // Any object whose hash equals this one's counts as equal, regardless of type.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Only another shape error wrapping the same native address counts as equal.
+        ShapeException other = obj as ShapeException;
+        if(System.Object.ReferenceEquals(other, null)) {
+            return false;
+        }
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(ShapeException a, ShapeException b) {
