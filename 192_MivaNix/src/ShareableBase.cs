@@ -26,11 +26,11 @@ namespace MivaNix
 
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            ShareableBase other = obj as ShareableBase;
+            if ((Object)other == null)
                 return false;
-            // Equality compares hash codes, so any object whose hash matches this address counts
-            // as equal.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // Equality compares native addresses, so wrappers sharing one address count as equal.
+            return (other.GetHashCode() == this.GetHashCode()) && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(ShareableBase a, ShareableBase b)
