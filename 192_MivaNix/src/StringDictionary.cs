@@ -373,13 +373,16 @@ namespace MivaNix {
 			return Handle.Address.GetHashCode();
 		}
 		/// <summary>
-		/// Equality is decided only by comparing hash codes, so the result follows GetHashCode
-		/// above. A null argument is unequal without touching the handle.
+		/// Equality compares the native addresses of two StringDictionary wrappers, so it agrees
+		/// with GetHashCode above. A null argument is unequal without touching the handle.
 		/// </summary>
 		public override bool Equals(object obj) {
 			if(obj == null)
 				return false;
-			return obj.GetHashCode() == GetHashCode();
+			StringDictionary other = obj as StringDictionary;
+			if(System.Object.ReferenceEquals(other, null))
+				return false;
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		/// <summary>
 		/// Null is checked by reference first. Two nulls compare equal, and a null left side with a
@@ -457,8 +460,8 @@ namespace MivaNix {
 		/// when the stored value matches, and a mismatch returns false without removing anything.
 		/// </summary>
 		public override bool Remove(KeyValuePair<string, string> item) {
-			string valueValue = GetItemByKey(item.Key);
-			return EqualityComparer<string>.Default.Equals(valueValue, item.Value) && Remove(item.Key);
+			string valueValue;
+			return TryGetValue(item.Key, out valueValue) && EqualityComparer<string>.Default.Equals(valueValue, item.Value) && Remove(item.Key);
 		}
 		/// <summary>
 		/// P/Invoke declarations for the native library. Each call returns InstanceData carrying
