@@ -75,7 +75,7 @@ namespace MivaNix {
                 throw new ObjectDisposedException("Handle");
             }
             // Hashing the native address keeps the hash consistent with Equals, which compares
-            // hash codes only.
+            // native addresses.
             return Handle.Address.GetHashCode();
         }
 
@@ -83,11 +83,13 @@ namespace MivaNix {
             if (obj == null) {
                 return false;
             }
-            // Two objects count as equal when their hash codes match, and the hash is the native
-            // handle address, so two lists wrapping the same native object are equal. The
-            // argument's own GetHashCode is used, so any object whose hash happens to match also
-            // compares equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Two objects count as equal when both are lists of this type wrapping the same native
+            // handle address.
+            var other = obj as StringReadOnlyCollection;
+            if ((object)other == null) {
+                return false;
+            }
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator==(StringReadOnlyCollection a, StringReadOnlyCollection b) {
