@@ -130,14 +130,22 @@ namespace MivaNix
             /// <returns><c>true</c> if the specified <see cref="Object"/> is equal to the current <see cref="Object"/>; otherwise,  <c>false</c>.</returns>
             public override bool Equals(object obj)
             {
-                if (obj == null)
+                SubtreeDeleteEventArgs other = obj as SubtreeDeleteEventArgs;
+                if ((object)other == null)
                 {
                     return false;
                 }
-                // Equality compares hash codes only, so an object of any other type with a
-                // matching hash counts as equal, and a disposed operand throws instead of
-                // returning false.
-                return obj.GetHashCode() == this.GetHashCode(); 
+                if (object.ReferenceEquals(this, other))
+                {
+                    return true;
+                }
+                // Equality compares the native addresses of two objects of this type, and a
+                // disposed operand compares as unequal.
+                if (Handle == null || other.Handle == null)
+                {
+                    return false;
+                }
+                return Handle.Address.Equals(other.Handle.Address); 
             } 
             /// <summary>
             /// Equality operator
