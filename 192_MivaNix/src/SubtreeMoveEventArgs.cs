@@ -158,10 +158,18 @@ namespace MivaNix
                 {
                     return false;
                 }
-                // Equality compares hash codes only, so an object of any other type with a
-                // matching hash counts as equal, and a disposed operand throws instead of
-                // returning false.
-                return obj.GetHashCode() == this.GetHashCode(); 
+                if (object.ReferenceEquals(this, obj))
+                {
+                    return true;
+                }
+                // Equality compares native addresses, so only another wrapper around the same
+                // native object counts as equal, and a disposed operand yields false.
+                SubtreeMoveEventArgs other = obj as SubtreeMoveEventArgs;
+                if ((object)other == null || _interopHandle == null || other._interopHandle == null)
+                {
+                    return false;
+                }
+                return Handle.Address.Equals(other.Handle.Address); 
             } 
             /// <summary>
             /// Equality operator
