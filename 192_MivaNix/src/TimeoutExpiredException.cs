@@ -82,8 +82,11 @@ namespace MivaNix
         public override bool Equals(object obj)
         {
             if (obj == null) { return false; }
-            // Equality rests on the hash codes, so comparing against a disposed wrapper throws.
-            return obj.GetHashCode() == this.GetHashCode();
+            TimeoutExpiredException other = obj as TimeoutExpiredException;
+            if ((System.Object)other == null) { return false; }
+            // Equality rests on the native addresses, so comparing against a disposed wrapper throws.
+            if (Handle == null || other.Handle == null) { throw new ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(TimeoutExpiredException a, TimeoutExpiredException b)
