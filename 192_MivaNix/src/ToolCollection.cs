@@ -497,13 +497,15 @@ namespace MivaNix
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality is decided by comparing hash codes. Any object whose hash matches the native
-        /// address of this collection counts as equal.
+        /// Equality is decided by comparing native addresses. Another ToolCollection whose native
+        /// address matches that of this collection counts as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as ToolCollection;
+            if ((object)other == null) return false;
+            if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
         
         
