@@ -771,7 +771,8 @@ namespace MivaNix
       }
       else
       {
-        return (obj.GetHashCode() == GetHashCode());
+        ToolTrackingCollection other = obj as ToolTrackingCollection;
+        return ((System.Object)other != null) && (other.GetHashCode() == GetHashCode()) && other.Handle.Address.Equals(Handle.Address);
       }
     }
     public static bool operator ==(ToolTrackingCollection a, ToolTrackingCollection b)
