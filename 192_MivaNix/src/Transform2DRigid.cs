@@ -803,14 +803,15 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            Transform2DRigid other = obj as Transform2DRigid;
+            if (ReferenceEquals(other, null))
             {
                 return false;
             }
 
-            // Equality is decided by comparing hash codes, not by comparing rotation and
+            // Equality is decided by native object identity, not by comparing rotation and
             // translation values.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator == (Transform2DRigid a, Transform2DRigid b)
