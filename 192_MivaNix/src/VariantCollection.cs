@@ -327,12 +327,18 @@ namespace MivaNix
             // The value is converted into a native variant before the call. The native side reads
             // it during the call, so it is freed only after the call returns.
             var p0_ = Conversion.ToInteropVariant(value);
-            if (_interopHandle == null)
-                throw new ObjectDisposedException("Handle");
-            // The status is checked inline before the variant is freed. Keep the free after the
-            // call so the native code never reads released memory.
-            InteropSupport.MivaNix_VariantCollection_Add_0_const_rttr_variant_ref_(Conversion.ToHandle(this), p0_).ThrowIfError();
-            Conversion.FreeInteropVariant(p0_);
+            try
+            {
+                if (_interopHandle == null)
+                    throw new ObjectDisposedException("Handle");
+                // The status is checked inline before the variant is freed. Keep the free after the
+                // call so the native code never reads released memory.
+                InteropSupport.MivaNix_VariantCollection_Add_0_const_rttr_variant_ref_(Conversion.ToHandle(this), p0_).ThrowIfError();
+            }
+            finally
+            {
+                Conversion.FreeInteropVariant(p0_);
+            }
         }
 
         public override void Clear()
@@ -347,49 +353,73 @@ namespace MivaNix
         public override bool Contains(object item)
         {
             var p0_ = Conversion.ToInteropVariant(item);
-            if (_interopHandle == null)
-                throw new ObjectDisposedException("Handle");
-            // Membership is decided by the native engine's comparison of variants, not by managed
-            // Equals.
-            InstanceData _Result = InteropSupport.MivaNix_VariantCollection_Contains_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), p0_, out bool _OutResult_);
-            _Result.ThrowIfError();
-            Conversion.FreeInteropVariant(p0_);
-            return _OutResult_;
+            try
+            {
+                if (_interopHandle == null)
+                    throw new ObjectDisposedException("Handle");
+                // Membership is decided by the native engine's comparison of variants, not by managed
+                // Equals.
+                InstanceData _Result = InteropSupport.MivaNix_VariantCollection_Contains_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), p0_, out bool _OutResult_);
+                _Result.ThrowIfError();
+                return _OutResult_;
+            }
+            finally
+            {
+                Conversion.FreeInteropVariant(p0_);
+            }
         }
 
         public override int IndexOf(object item)
         {
             var p0_ = Conversion.ToInteropVariant(item);
-            if (_interopHandle == null)
-                throw new ObjectDisposedException("Handle");
-            // The returned index comes straight from the native engine, including the value used
-            // when the item is absent.
-            InstanceData _Result = InteropSupport.MivaNix_VariantCollection_IndexOf_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), p0_, out int _OutResult_);
-            _Result.ThrowIfError();
-            Conversion.FreeInteropVariant(p0_);
-            return _OutResult_;
+            try
+            {
+                if (_interopHandle == null)
+                    throw new ObjectDisposedException("Handle");
+                // The returned index comes straight from the native engine, including the value used
+                // when the item is absent.
+                InstanceData _Result = InteropSupport.MivaNix_VariantCollection_IndexOf_0_const_rttr_variant_ref_const_(Conversion.ToHandle(this), p0_, out int _OutResult_);
+                _Result.ThrowIfError();
+                return _OutResult_;
+            }
+            finally
+            {
+                Conversion.FreeInteropVariant(p0_);
+            }
         }
 
         public override void Insert(int index, object value)
         {
             var p1_ = Conversion.ToInteropVariant(value);
-            if (_interopHandle == null)
-                throw new ObjectDisposedException("Handle");
-            // The index is forwarded as is. Its valid range is enforced natively and reported
-            // through ThrowIfError.
-            InteropSupport.MivaNix_VariantCollection_Insert_0_int32_t_1_const_rttr_variant_ref_(Conversion.ToHandle(this), index, p1_).ThrowIfError();
-            Conversion.FreeInteropVariant(p1_);
+            try
+            {
+                if (_interopHandle == null)
+                    throw new ObjectDisposedException("Handle");
+                // The index is forwarded as is. Its valid range is enforced natively and reported
+                // through ThrowIfError.
+                InteropSupport.MivaNix_VariantCollection_Insert_0_int32_t_1_const_rttr_variant_ref_(Conversion.ToHandle(this), index, p1_).ThrowIfError();
+            }
+            finally
+            {
+                Conversion.FreeInteropVariant(p1_);
+            }
         }
 
         public override void setItem(int index, object value)
         {
             var p1_ = Conversion.ToInteropVariant(value);
-            if (_interopHandle == null)
-                throw new ObjectDisposedException("Handle");
-            // Backs the indexer setter. The native engine raises the Replacing and Replaced
-            // notifications with the old and new values.
-            InteropSupport.MivaNix_VariantCollection_setItem_0_int32_t_1_const_rttr_variant_ref_(Conversion.ToHandle(this), index, p1_).ThrowIfError();
-            Conversion.FreeInteropVariant(p1_);
+            try
+            {
+                if (_interopHandle == null)
+                    throw new ObjectDisposedException("Handle");
+                // Backs the indexer setter. The native engine raises the Replacing and Replaced
+                // notifications with the old and new values.
+                InteropSupport.MivaNix_VariantCollection_setItem_0_int32_t_1_const_rttr_variant_ref_(Conversion.ToHandle(this), index, p1_).ThrowIfError();
+            }
+            finally
+            {
+                Conversion.FreeInteropVariant(p1_);
+            }
         }
 
         public override void Move(int fromIndex, int toIndex)
@@ -404,13 +434,19 @@ namespace MivaNix
         public override bool Remove(object value)
         {
             var p0_ = Conversion.ToInteropVariant(value);
-            if (_interopHandle == null)
-                throw new ObjectDisposedException("Handle");
-            // Returns the native flag telling whether a matching item was found and removed.
-            InstanceData _Result = InteropSupport.MivaNix_VariantCollection_Remove_0_const_rttr_variant_ref_(Conversion.ToHandle(this), p0_, out bool _OutResult_);
-            _Result.ThrowIfError();
-            Conversion.FreeInteropVariant(p0_);
-            return _OutResult_;
+            try
+            {
+                if (_interopHandle == null)
+                    throw new ObjectDisposedException("Handle");
+                // Returns the native flag telling whether a matching item was found and removed.
+                InstanceData _Result = InteropSupport.MivaNix_VariantCollection_Remove_0_const_rttr_variant_ref_(Conversion.ToHandle(this), p0_, out bool _OutResult_);
+                _Result.ThrowIfError();
+                return _OutResult_;
+            }
+            finally
+            {
+                Conversion.FreeInteropVariant(p0_);
+            }
         }
 
         public override void RemoveAt(int index)
