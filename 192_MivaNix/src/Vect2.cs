@@ -382,8 +382,8 @@ namespace MivaNix
             if (Handle == null)
                 throw new ObjectDisposedException("Handle");
 
-            // The hash comes from the native handle's address, not from the X and Y values.
-            return Handle.Address.GetHashCode();
+            // The hash comes from the X and Y values, so vectors that compare equal hash alike.
+            return unchecked((X.GetHashCode() * 397) ^ Y.GetHashCode());
         }
 
         /// <summary>
