@@ -161,7 +161,7 @@ public override event System.EventHandler<Cognex.Rbbt.CollectionReplaceEventArgs
         /// </summary>
         public override int GetHashCode()
             { if (this.Handle == null) { throw new System.ObjectDisposedException("Handle"); } return Handle.Address.GetHashCode(); }
-        public override bool Equals(object obj) { if (obj == null) { return false; } return obj.GetHashCode() == GetHashCode(); }
+        public override bool Equals(object obj) { if (obj == null) { return false; } var other = obj as Image8GreyCollection; if (((object)other) == null) { return false; } return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address); }
         /// <summary>
         /// Both operands are cast to object so the null tests don't call this operator again. Two
         /// null operands compare equal. A null left operand with a non-null right one compares
