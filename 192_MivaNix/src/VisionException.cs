@@ -49,14 +49,15 @@ namespace MivaNix
         /// <returns>true if the object is equal, false otherwise</returns>
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is VisionException other))
             {
                 return false;
             }
 
-            // Two exceptions are equal when their hashes match, so the code and message are never
-            // compared.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Two exceptions are equal when they refer to the same native address, so the code and
+            // message are never compared.
+            return other.GetHashCode() == this.GetHashCode()
+                   && object.Equals(Handle.Address, other.Handle.Address);
         }
 
         /// <summary>
