@@ -43,6 +43,16 @@ namespace MivaNix
 			int nSize,
 			IntPtr Arguments
 		);
+		[DllImport("kernel32.dll")]
+		private static extern int FormatMessage(
+			FormatMessageFlags dwFlags,
+			IntPtr lpSource,
+			int dwMessageId,
+			uint dwLanguageId,
+			StringBuilder msgOut,
+			int nSize,
+			IntPtr Arguments
+		);
 		/// <summary>
 		/// These values match the Win32 FORMAT_MESSAGE_* flags, and they are combined bitwise.
 		/// </summary>
@@ -67,6 +77,8 @@ namespace MivaNix
 		);
 		[DllImport("libdl")]
 		private static extern string dlerror();
+		[DllImport("libdl", EntryPoint = "dlerror")]
+		private static extern IntPtr dlerrorPtr();
 		/// <summary>
 		/// This is the value of RTLD_NOW in the dlfcn.h header, which dlopen takes as its mode.
 		/// </summary>
@@ -121,9 +133,9 @@ namespace MivaNix
 			// The capacity, 256, is also passed as nSize below.
 			StringBuilder outputString = new StringBuilder(256);
 			FormatMessage(
-				FormatMessageFlags.ALLOCATE_BUFFER|FormatMessageFlags.FROM_SYSTEM|
+				FormatMessageFlags.FROM_SYSTEM|
 				FormatMessageFlags.IGNORE_INSERTS,
-				IntPtr.Zero, errorCode, 0, out outputString, outputString.Capacity, IntPtr.Zero
+				IntPtr.Zero, errorCode, 0, outputString, outputString.Capacity, IntPtr.Zero
 			);
 			// System messages end with a line break. Trim keeps it from landing inside the
 			// exception text.
@@ -138,7 +150,7 @@ namespace MivaNix
 			{
 				// dlerror reports the most recent dl failure on this thread, so it has to be read
 				// before any other dl call.
-				string errorMessage = dlerror();
+				string errorMessage = Marshal.PtrToStringAnsi(dlerrorPtr());
 				// The native loader's own text follows the file name, which helps tell a missing
 				// file from a missing dependency.
 				throw new Exception("Failed to load \"libCognex.Vision.Core.Rttr.so\". " + errorMessage);
@@ -146,7 +158,7 @@ namespace MivaNix
 			// This runs only if the Rttr library loaded; the order matches the Windows path.
 			if(dlopen("libCognex.Vision.Core.ffi.so", RTLD_NOW) == IntPtr.Zero)
 			{
-				string errorMessage = dlerror();
+				string errorMessage = Marshal.PtrToStringAnsi(dlerrorPtr());
 				throw new Exception("Failed to load \"libCognex.Vision.Core.ffi.so\". " + errorMessage);
 			}
 		}
