@@ -102,7 +102,14 @@ namespace Cognex.Designer.InSight.IO.IDE.DiscreteIOSettings.ViewModels
                     // Every direction change resets the signal type to the first available one,
                     // which also replaces the details with defaults. This throws if no signal type
                     // is available for the new direction.
-                    SignalType = AvailableSignalTypes[0];
+                    SignalType newSignalType = AvailableSignalTypes[0];
+                    if (_signalType == newSignalType)
+                    {
+                        OnPropertyChanged(nameof(HasDetails));
+                        SetDetailsViewModels();
+                    }
+
+                    SignalType = newSignalType;
                 }
             }
         }
