@@ -202,6 +202,8 @@ namespace Cognex.VisionPro.Inspection
             CogImageFileTool imageFileTool = new CogImageFileTool();
             // The file is opened read-only once and every frame is read from this one open tool.
             imageFileTool.Operator.Open(imageFilename, CogImageFileModeConstants.Read);
+            try
+            {
 
             // loop through all the images in the image file, adding each one
             for (int i = 0; i < imageFileTool.Operator.Count; ++i)
@@ -220,7 +222,11 @@ namespace Cognex.VisionPro.Inspection
                 keys.Add(key);
             }
 
-            imageFileTool.Operator.Close();
+            }
+            finally
+            {
+                imageFileTool.Operator.Close();
+            }
             
             // A file with no frames returns an empty array and adds nothing.
             return keys.ToArray();
