@@ -40,9 +40,9 @@ namespace Cognex.VisionPro.Inspection
         private void implRecord_Changed(object sender, CogChangedEventArgs e)
         {
 
-                // Only record changes carrying exactly this flag value are forwarded as SfValue;
+                // Only record changes carrying this flag bit are forwarded as SfValue;
                 // all other record changes are dropped here.
-                if (e.StateFlags == 16L)
+                if ((e.StateFlags & 16L) != 0)
                 {
                     OnChanged(SfValue);
                 }
