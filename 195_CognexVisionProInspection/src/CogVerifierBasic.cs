@@ -523,13 +523,24 @@ namespace Cognex.VisionPro.Inspection
             CheckInputs();
             // set up state
             mIsBusy = true;
-            mLastException = null;
-            // Raised on the caller's thread before the output database is cleared and the working
-            // set built.
-            OnRunStarted();
-            ClearOutputDatabase();
-            mVerificationStatistics.Reset();
-            SetupInputDatabaseWorkingSet();
+            try
+            {
+                mLastException = null;
+                // A pause left over from an earlier run must not block the new one.
+                mPauseEvent.Set();
+                mWasPaused = false;
+                // Raised on the caller's thread before the output database is cleared and the working
+                // set built.
+                OnRunStarted();
+                ClearOutputDatabase();
+                mVerificationStatistics.Reset();
+                SetupInputDatabaseWorkingSet();
+            }
+            catch
+            {
+                mIsBusy = false;
+                throw;
+            }
             mCancelRequested = false;
             // Cleared so CreateWorkerThread always builds a new thread; a Thread object cannot be
             // started twice.
