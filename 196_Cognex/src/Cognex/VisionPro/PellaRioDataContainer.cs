@@ -586,6 +586,13 @@ namespace Cognex.VisionPro
                 int n = mList.Count;
                 if (index >= 0 && index < n)
                 {
+                    if (value.Key == null)
+                        throw new ArgumentNullException(nameof(value) + ".Key");
+                    if (value.Key == "")
+                        throw new ArgumentException(nameof(value) + ".Key");
+                    int i = IndexOf(value.Key);
+                    if (i >= 0 && i != index) throw new ArgumentException(nameof(value) + ".Key");
+
                     KeyValuePair<string, IPellaRioData> oldPair = mList[index];
                     // This setter replaces the whole pair, so the key changes to the one supplied.
                     KeyValuePair<string, IPellaRioData> newPair = value;
@@ -923,6 +930,13 @@ namespace Cognex.VisionPro
         /// </exception>
         public virtual void Insert(int index, KeyValuePair<string, IPellaRioData> pair)
         {
+            if (pair.Key == null)
+                throw new ArgumentNullException(nameof(pair) + ".Key");
+            if (pair.Key == "")
+                throw new ArgumentException(nameof(pair) + ".Key");
+
+            if (ContainsKey(pair.Key)) throw new ArgumentException(nameof(pair) + ".Key");
+
             // index == Count is accepted and appends at the end.
             if (index >= 0 && index <= mList.Count)
             {
