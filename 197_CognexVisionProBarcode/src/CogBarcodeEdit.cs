@@ -202,9 +202,12 @@ namespace Cognex.VisionPro.Barcode
 		{
 			try
 			{
-				// Both steps share one try block: if the frame sink is already null, this call
-				// throws and the cookie is never disconnected.
-				mEditFrameSink.Dispose();
+				// Both steps share one try block; a null frame sink is skipped so the cookie is
+				// still disconnected.
+				if (mEditFrameSink != null)
+				{
+					mEditFrameSink.Dispose();
+				}
 				mEditFrameSink = null;
 				cookie.Disconnect();
 			}
