@@ -1304,9 +1304,9 @@ return mBarcodeParams;
 }
 public override string ToString() {
 // The key is "Rk" plus the text after the last '.' of the params object's ToString. Example:
-// "A.B.Code39" gives "RkCode39". The localized result is then used as a key for a second lookup.
-return LocalizeString(LocalizeString("Rk" + mBarcodeParams.ToString().Substring(
-mBarcodeParams.ToString().LastIndexOf(".") + 1)));
+// "A.B.Code39" gives "RkCode39". The localized text for that key is returned.
+return LocalizeString("Rk" + mBarcodeParams.ToString().Substring(
+mBarcodeParams.ToString().LastIndexOf(".") + 1));
 }
 }
 #region Symbology enabled/disabled events
@@ -1404,10 +1404,10 @@ foreach (ICogGate gate in mGates) {
 gate.Subject = Subject;
 }
 // With no remembered selection, the first checked row is chosen. If no row is checked, row 0 is
-// used, which is why the search can start at 1.
+// used.
 if (itemsCollection.Count > 0 && index == -1) {
 index = 0;
-for (int i = 1; i < itemsCollection.Count; ++i) {
+for (int i = 0; i < itemsCollection.Count; ++i) {
 if (mCheckedListBox.GetItemChecked(i)) {
 index = i;
 break;
