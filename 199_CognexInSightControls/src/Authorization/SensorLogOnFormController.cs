@@ -258,7 +258,7 @@ namespace Cognex.InSight.Controls.Authorization
                 {
                     // With the FENVAVEL the password will be validated by the network server.
                     this.mView.PasswordErrorInfo = string.Empty;
-                    this.AllControlDataValid = true;
+                    this.AllControlDataValid = !String.IsNullOrEmpty(this.mView.UserName);
                 }
             }
             else
@@ -266,7 +266,7 @@ namespace Cognex.InSight.Controls.Authorization
                 if (SolmetorUser.IsValidPassword(password))
                 {
                     this.mView.PasswordErrorInfo = string.Empty;
-                    this.AllControlDataValid = true;
+                    this.AllControlDataValid = !String.IsNullOrEmpty(this.mView.UserName);
                 }
                 else
                 {
