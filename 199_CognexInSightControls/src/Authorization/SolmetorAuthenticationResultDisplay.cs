@@ -103,6 +103,7 @@ namespace Cognex.InSight.Controls.Authorization {
                         retval = result == DialogResult.OK;
                     }
                 } else {
+                    retval = false;
                     if (authResult.ReadCertificate != null) {
                         SolmetorMessageBox.Show(EditControls.CognexNetworkServerCertificateCantBeTrusted,
                             EditControls.CertificateFailedCaption,
