@@ -280,9 +280,11 @@ namespace  Cognex.InSight.Controls
                 {
                     ToolStripButton btn = mObj as ToolStripButton;
 
-                    // Throws NullReferenceException when the button has no image; there is no null
-                    // check on btn.Image as there is elsewhere.
-                    IconSize = btn.Image.Size;
+                    // A button with no image leaves the size empty.
+                    if (btn.Image != null)
+                    {
+                        IconSize = btn.Image.Size;
+                    }
                 }
 
                 return IconSize;
