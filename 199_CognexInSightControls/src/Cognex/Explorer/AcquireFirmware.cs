@@ -600,9 +600,13 @@ namespace Cognex.Explorer
 		/// </summary>
 		private void WaitToReconnect()
 		{
-			for ( int i = 1; i <= mReconnectDelay; ++i )
+			for ( int i = 1; i <= mReconnectDelay && !this.Done; ++i )
 			{
 				Thread.Sleep( 1000 );
+				if ( this.Done )
+				{
+					break;
+				}
 				string message = Strings.FirmwareUpdateWaitingToReconnectCountdown( mReconnectDelay - i );
 				this.SetProgress( i * 100 / mReconnectDelay, message );
 			}
@@ -658,6 +662,10 @@ namespace Cognex.Explorer
 		{
 			lock(this)
 			{
+				if ( this.Done )
+				{
+					return;
+				}
 				this.SetProgress( state );
 				// Removes both literal "\n" sequences and real newlines so the status fits on a
 				// single line.
