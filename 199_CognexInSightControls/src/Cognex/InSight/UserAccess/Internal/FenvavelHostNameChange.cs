@@ -97,6 +97,7 @@ namespace Cognex.InSight.UserAccess.Internal
         public bool AuthorizeChange(string newName)
         {
             mNewName = newName;
+            mFenvavelChangeNameRequired = false;
             // The comparison is ordinal and case-sensitive, so a case-only rename still goes
             // through the directory checks, where the name match is case-insensitive.
             if (mNewName == mOriginalName)
@@ -191,8 +192,7 @@ namespace Cognex.InSight.UserAccess.Internal
                 }
                 else
                 {
-                    // Declining the confirmation leaves mFenvavelChangeNameRequired as it was from any
-                    // earlier call.
+                    // Declining the confirmation leaves mFenvavelChangeNameRequired false.
                     return false;
                 }
             }
