@@ -10,7 +10,7 @@ namespace Cognex.InSight.Controls
     {
         // EM_SETCUEBANNER and EM_GETCUEBANNER are defined in WinUser.h
         // EM_SETCUEBANNER param WParam==0 and LParam is pWszCue
-        // EM_GETCUEBANNER param WPara==0 LParam is pBuffer
+        // EM_GETCUEBANNER param WParam is pBuffer and LParam is the buffer size in characters
         private const Int32 EM_SETCUEBANNER = 0x1501;
         /// <summary>
         /// This message is sent with a StringBuilder that has its default capacity. Only what fits
@@ -66,6 +66,12 @@ namespace Cognex.InSight.Controls
         private static extern IntPtr SendMessage(IntPtr hwnd, int msg, int wParam, System.Text.StringBuilder buffer);
 
         /// <summary>
+        /// Receives the Cue text into the buffer passed as WParam, with its size in characters as LParam.
+        /// </summary>
+        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        private static extern IntPtr SendMessage(IntPtr hwnd, int msg, System.Text.StringBuilder buffer, IntPtr size);
+
+        /// <summary>
         /// Sets the cue for the TextBox.
         /// </summary>
         /// <param name="textBox">
@@ -106,7 +112,7 @@ namespace Cognex.InSight.Controls
         {
             // The builder's default capacity is small, so a long cue may come back truncated.
             System.Text.StringBuilder res = new System.Text.StringBuilder();
-            SendMessage(textBox.Handle, EM_GETCUEBANNER, 0, res);
+            SendMessage(textBox.Handle, EM_GETCUEBANNER, res, (IntPtr)res.Capacity);
             return res.ToString();
         }
     }
