@@ -60,9 +60,8 @@ namespace Cognex.InSight.Controls
             {
                 try
                 {
-                    // The marshalled call goes through the no-argument overload, so a refresh
-                    // requested from a worker thread is lost and existing children are kept.
-                    m_controller.m_Control.Invoke(mDynamicUpdateHandler);
+                    // The marshalled call carries the refresh argument to the UI thread.
+                    m_controller.m_Control.Invoke(new Action<bool>(BeginDynamicUpdate), refresh);
                 }
                 catch (ObjectDisposedException) { } // race on close
                 return;
