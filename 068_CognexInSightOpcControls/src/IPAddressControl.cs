@@ -338,10 +338,13 @@ namespace Cognex.InSight.Opc.Controls
 
             set
             {
+                IPAddress address;
                 // A null or empty string clears the address instead of being passed to the native
                 // control.
                 if (value == null || value.Length == 0)
                     ClearAddress();
+                else if (!IsHandleCreated && IPAddress.TryParse(value, out address))
+                    this.IPAddress = address;
                 else
                     base.Text = value;
             }
@@ -418,12 +421,14 @@ namespace Cognex.InSight.Opc.Controls
                 }
 
                 // create the IP ranges for the control
+                bool hostIPRanges = mHostIPRanges;
                 for (int i = 0; i < 4; i++) 
                 {
                     // Restores the cached ranges to the new native window, which starts with
                     // default ranges.
                     SetRange(i, mMinRanges[i], mMaxRanges[i]);
                 }
+                mHostIPRanges = hostIPRanges;
 
                 // Restore IP address from previous (now destroyed) control.
                 // Also set focus if initial focus thing was set

@@ -355,8 +355,11 @@ namespace Cognex.InSight.Controls.Edit
             }
             set
             {
+                IPAddress address;
                 if (value == null || value.Length == 0)
                     ClearAddress();
+                else if (!IsHandleCreated && IPAddress.TryParse(value, out address))
+                    this.IPAddress = address;
                 else
                     base.Text = value;
             }
@@ -438,8 +441,10 @@ namespace Cognex.InSight.Controls.Edit
                 }
                 // Replays the cached ranges, address and focus into the new handle in this order,
                 // so the address is checked against its final ranges.
+                bool hostIPRanges = mHostIPRanges;
                 for (int i = 0; i < 4; i++)
                     SetRange(i, mMinRanges[i], mMaxRanges[i]);
+                mHostIPRanges = hostIPRanges;
                 if (!mIsBlank)
                     SendMessage(Handle, IPM_SETADDRESS, 0, GetIPIntFromBytes(mFields));
                 if (mInitialFocus != -1)
