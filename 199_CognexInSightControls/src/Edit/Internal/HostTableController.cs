@@ -300,9 +300,9 @@ namespace Cognex.InSight.Controls.Edit.Internal
 			}
 
 			// Add is disabled once the count reaches the limit; for example, with 32 entries and
-			// the default limit of 32 it is off. This requires a table to have been assigned
-			// first.
-			mView.AddEnabled = (mViewHostTable.Count < mMaxEntries);
+			// the default limit of 32 it is off. It also stays off until a table has been
+			// assigned.
+			mView.AddEnabled = (mViewHostTable != null && mViewHostTable.Count < mMaxEntries);
 		}
 	}
 }
