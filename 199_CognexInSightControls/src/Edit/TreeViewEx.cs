@@ -127,6 +127,7 @@ namespace Cognex.InSight.Controls.Edit
                             SmallRectangleBrush = new SolidBrush(mRootBackColor);
                         }                            
                         g.FillRectangle(SmallRectangleBrush, nodeRec);
+                        SmallRectangleBrush.Dispose();
                         g.DrawLine(System.Drawing.Pens.Black, nodeRec.Left , nodeRec.Bottom - 1 ,
                                 nodeRec.Right , nodeRec.Bottom - 1);
                         bool expanded = node.IsExpanded;
