@@ -311,7 +311,16 @@ namespace Cognex.InSight.Controls
         {
             // the tree enumerator can be re-used, 
             // so we don't want to keep a ref the tree to it
+            if (mTree != null)
+            {
+                mTree.MouseCaptureChanged -= tree_MouseCaptureChanged;
+            }
             mTree = null;  // do not dispose!
+            if (mPendingUpdateTimer != null)
+            {
+                mPendingUpdateTimer.Tick -= mPendingUpdateTimer_Tick;
+                mPendingUpdateTimer.Dispose();
+            }
 
             // The group disposes the enumerator it was given, even though the comment above says
             // the enumerator can be reused.
