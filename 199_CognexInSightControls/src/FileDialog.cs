@@ -326,6 +326,10 @@ namespace Cognex.InSight.Controls
                 // Without this, the form would close before the list had processed its cancel.
                 e.Cancel = true;
             }
+            else
+            {
+                this.mCloseRequested = false;
+            }
 
             base.OnFormClosing(e);
         }
