@@ -29,6 +29,7 @@ namespace Cognex.InSight.Controls.Internal {
             ComboBoxExItem item;
             Rectangle bounds = ea.Bounds;
             int indent = 0;
+            SolidBrush brush = new SolidBrush(ea.ForeColor);
 
             try {
                 // Index -1, or an item that is not a ComboBoxExItem, throws here, and the catch
@@ -51,22 +52,24 @@ namespace Cognex.InSight.Controls.Internal {
                 // Otherwise the text starts after the image width.
                 if (m_ImageList != null && item.ImageIndex != -1) {
                     m_ImageList.Draw(ea.Graphics, bounds.Left + indent, bounds.Top, item.ImageIndex);
-                    ea.Graphics.DrawString(item.Text, ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(item.Text, ea.Font, brush,
                         bounds.Left + m_ImageList.ImageSize.Width + indent,
                         bounds.Top);
                 } else {
-                    ea.Graphics.DrawString(item.Text, ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(item.Text, ea.Font, brush,
                         bounds.Left + indent, bounds.Top);
                 }
             } catch {
                 // Probably indicates a rendering for no selection yet.
                 if (ea.Index != -1) {
-                    ea.Graphics.DrawString(Items[ea.Index].ToString(), ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(Items[ea.Index].ToString(), ea.Font, brush,
                         bounds.Left + indent, bounds.Top);
                 } else {
-                    ea.Graphics.DrawString(this.Text, ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(this.Text, ea.Font, brush,
                         bounds.Left + indent, bounds.Top);
                 }
+            } finally {
+                brush.Dispose();
             }
 
             // The base call raises DrawItem after the custom drawing, so subscribers can draw on
