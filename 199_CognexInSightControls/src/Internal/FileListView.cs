@@ -289,6 +289,10 @@ namespace Cognex.InSight.Controls.Internal
                 {
                     mFireOnLocationChanged.Dispose();  mFireOnLocationChanged = null;
                 }
+                if (mResetBindings != null)
+                {
+                    mResetBindings.Dispose();  mResetBindings = null;
+                }
 
                 if (mRepaintButton != null)
                 {
@@ -710,7 +714,7 @@ namespace Cognex.InSight.Controls.Internal
                     // reset is deferred, so several nested suspensions that end close together
                     // cause a single rebind.
                     mFileItems.RaiseListChangedEvents = true;
-                    mResetBindings.Invoke();
+                    mResetBindings?.Invoke();
                 }
             });
         }
@@ -1044,7 +1048,7 @@ namespace Cognex.InSight.Controls.Internal
                     handled = true;
                     break;
                 case Keys.Back:     // go up a level on Backspace
-                    if (Mode == FileListViewMode.FileBrowser && tbbBack.Enabled && ((modifiers & (Keys.Shift | Keys.Control | Keys.Alt)) == 0))
+                    if (Mode == FileListViewMode.FileBrowser && tbbUp.Enabled && ((modifiers & (Keys.Shift | Keys.Control | Keys.Alt)) == 0))
                     {
                         mController.OnUpClicked();
                         handled = true;
