@@ -288,6 +288,7 @@ namespace Cognex.InSight.Opc.Controls
 			            prefWidth = Math.Max(prefWidth, itemWidth);
 		            }
                 }
+                g.Dispose();
                 // mListWidth is never updated from prefWidth here, so any non-negative width is
                 // sent each time.
                 if (mListWidth != prefWidth)

@@ -155,6 +155,10 @@ namespace Cognex.InSight.Controls {
                 return;
             }
 
+            if (Columns.Count == 0) {
+                return;
+            }
+
             // Set before the work so later paints stop calling this. After the first run, only
             // explicit calls resize again.
             mAutoSizeCompleted = true;
@@ -173,8 +177,8 @@ namespace Cognex.InSight.Controls {
                 Columns[i].Width = 0;
             }
             // With every other column at zero, the last column stretches to the full usable width,
-            // so lastColWidth measures it. At least one column is required: with none, Columns[-1]
-            // throws.
+            // so lastColWidth measures it. At least one column is required, which the check above
+            // ensures.
             SetColumnWidth(nbrCols - 1, ColumnWidthAutoSizeUseHeader);
 
             int lastColWidth = Columns[nbrCols - 1].Width;
@@ -327,6 +331,8 @@ namespace Cognex.InSight.Controls {
                         iWidth = Math.Max(iWidth, iTextWidth);
                     }
                 }
+
+                g.Dispose();
 
                 if (mListWidth != iWidth) {
                     SetColumnWidth(0, iWidth);
