@@ -81,6 +81,9 @@ namespace Cognex.InSight.Controls
             {
                 foreach (NetworkTreeNode eachNode in Nodes)
                     eachNode.Dispose();
+
+                if (components != null)
+                    components.Dispose();
             }
 
             base.Dispose(disposing);
@@ -480,14 +483,33 @@ namespace Cognex.InSight.Controls
         {
             Events.RemoveHandler(key, value);
 
-            // When the removed handler belongs to a COM object, every runtime reference to it is
-            // dropped, looping until the count reaches zero, so the control does not keep that
-            // object alive.
-            if (value != null && value.Target != null && Marshal.IsComObject(value.Target))
+            // When the removed handler belongs to a COM object that no other event of the control
+            // still refers to, every runtime reference to it is dropped, looping until the count
+            // reaches zero, so the control does not keep that object alive.
+            if (value != null && value.Target != null && Marshal.IsComObject(value.Target)
+                && !HasHandlerFor(value.Target))
             {
                 while (Marshal.ReleaseComObject(value.Target) > 0)
                     ;
             }
+        }
+
+        private bool HasHandlerFor(object target)
+        {
+            string[] keys = new string[] { EventItemActivated, EventShowingContextMenu, EventAddingDynamicHost,
+                EventDynamicUpdateCompleted, EventBeforeCheck, EventAfterCheck, EventBeforeCollapse,
+                EventAfterCollapse, EventBeforeExpand, EventAfterExpand, EventBeforeLabelEdit,
+                EventAfterLabelEdit, EventBeforeSelect, EventAfterSelect };
+            foreach (string key in keys)
+            {
+                Delegate handlers = Events[key];
+                if (handlers == null)
+                    continue;
+                foreach (Delegate each in handlers.GetInvocationList())
+                    if (each.Target == target)
+                        return true;
+            }
+            return false;
         }
 
         private delegate void NetworkMonitorUpdateEventHandler();
