@@ -212,6 +212,7 @@ namespace Cognex.InSight.Controls
             // leaves the current nodes as they were.
             RemoveNonDeviceChildNodes();
             Nodes.AddRange(folderNodeList.ToArray());
+            m_defaultState = false;
         }
 
         internal void AddPlaceholderNode()
