@@ -259,11 +259,20 @@ namespace Cognex.InSight.Controls
 		/// </summary>
         public virtual void Dispose()
         {
-            // Disposal goes depth-first through the children only; the base class does no disposal
-            // work of its own here.
+            // Disposal goes depth-first through the children, then releases this node's owned
+            // image; the base class does no disposal work of its own here.
             foreach (NetworkTreeNode child in this.Nodes)
             {
                 child.Dispose();
+            }
+            if (this.ImageIndex == -1)
+            {
+                Image tempImage = this.Image;
+                this.Image = null;
+                if (tempImage != null)
+                {
+                    tempImage.Dispose();
+                }
             }
         }
 
