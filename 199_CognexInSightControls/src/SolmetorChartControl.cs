@@ -24,6 +24,10 @@ namespace Cognex.InSight.Controls
 				{
 					components.Dispose();
 				}
+				if (mInSight != null)
+				{
+					mInSight.ResultsChanged -= new System.EventHandler(mInSight_ResultsChanged);
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -117,13 +121,13 @@ namespace Cognex.InSight.Controls
 				{
 					strCurr = string.Format( System.Threading.Thread.CurrentThread.CurrentCulture, Strings.NL("{0:F3}"), data[ cell.NumPoints - 1 ] );
 				}
-				e.Graphics.DrawString( strMax, font, Brushes.Black, Bounds.Left + 4, Bounds.Top );
-				e.Graphics.DrawString( strMin, font, Brushes.Black, Bounds.Left + 4, Bounds.Bottom - font.Height - 4 );
+				e.Graphics.DrawString( strMax, font, Brushes.Black, ClientRectangle.Left + 4, ClientRectangle.Top );
+				e.Graphics.DrawString( strMin, font, Brushes.Black, ClientRectangle.Left + 4, ClientRectangle.Bottom - font.Height - 4 );
 				// The axis starts 6 pixels right of the wider of the two limit labels.
-				int axisX = Bounds.Left + (int) Math.Max( e.Graphics.MeasureString( strMin, font ).Width, e.Graphics.MeasureString( strMax, font ).Width ) + 6;
-				int axisY = Bounds.Top + 2;
-				int x2 = Bounds.Right - 2;
-				int y2 = Bounds.Bottom - 3;
+				int axisX = ClientRectangle.Left + (int) Math.Max( e.Graphics.MeasureString( strMin, font ).Width, e.Graphics.MeasureString( strMax, font ).Width ) + 6;
+				int axisY = ClientRectangle.Top + 2;
+				int x2 = ClientRectangle.Right - 2;
+				int y2 = ClientRectangle.Bottom - 3;
 				e.Graphics.DrawLine( Pens.Black, axisX, axisY, x2, axisY );		// Max
 				e.Graphics.DrawLine( Pens.Black, axisX, y2, x2, y2 );		// Min
 				axisX += 4;
