@@ -25,8 +25,8 @@ namespace Cognex.InSight.Controls
 		/// </summary>
 		string mLastValue = string.Empty;
 		/// <summary>
-		/// Set on key press or mouse click and cleared on the following key-up or mouse-up, so
-		/// refresh pauses only while input is in progress.
+		/// Set on key press or mouse click and cleared on the key-up of Enter or Escape, on
+		/// leaving the box, or on mouse-up, so refresh pauses only while input is in progress.
 		/// </summary>
 		private bool mSuppressUpdates = false;
 
@@ -291,10 +291,13 @@ namespace Cognex.InSight.Controls
 				}
 			}
 
-			// Every key release clears the flag, not only Enter or Escape, so refresh resumes
-			// between keystrokes.
+			// Only Enter or Escape clears the flag, so refresh stays paused between keystrokes
+			// until the edit is committed or abandoned.
 			e.Handled = true;
-			mSuppressUpdates = false;
+			if ((e.KeyCode == Keys.Enter && !Multiline) || e.KeyCode == Keys.Escape)
+			{
+				mSuppressUpdates = false;
+			}
 		}
 
 		private void txtValue_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
