@@ -179,9 +179,12 @@ namespace Cognex.InSight.Controls
 				lblValue.Enabled = false;
 			}
 
-			// The tooltip is set here after the branches above, so the cell comment is what the
-			// label finally shows as its tooltip.
-			toolTip1.SetToolTip(lblValue, comment);
+			// For cells other than text, the tooltip is set here after the branches above, so the
+			// cell comment is what the label finally shows as its tooltip.
+			if (cellString == null)
+			{
+				toolTip1.SetToolTip(lblValue, comment);
+			}
 		}
 	}
 }
