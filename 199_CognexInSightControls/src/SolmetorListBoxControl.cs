@@ -178,7 +178,7 @@ namespace Cognex.InSight.Controls
 			{
 				cboValue.Items.Clear();
 				cboValue.Items.AddRange(items);
-				cboValue.SelectedIndex = indexToSelect;
+				cboValue.SelectedIndex = cellListBox != null && cellListBox.Value >= 0 && cellListBox.Value < items.Length ? cellListBox.Value : -1;
 			}
 			else if (itemIndexChanged && cboValue.SelectedIndex != mLatchedSelectedIndex)
 			{
