@@ -374,8 +374,8 @@ namespace Cognex.InSight.Controls
                 icon = SystemIcons.Question;
                 break;
             case SolmetorMessageBoxIcons.Stop:
-                // Stop maps to the shield icon, not to Hand or Error.
-                icon = SystemIcons.Shield;
+                // Stop maps to the Hand icon, as in the standard message box.
+                icon = SystemIcons.Hand;
                 break;
             case SolmetorMessageBoxIcons.Warning:
                 icon = SystemIcons.Warning;
