@@ -202,10 +202,11 @@ namespace Cognex.InSight.Controls
                     lblValue.Text = string.Format(format, fCell.Value);
                 }
                 lblValue.Enabled = fCell.Enabled;
+                this.toolTip1.SetToolTip(this.lblValue, toolTip);
             }
             else
             {
-                // The only branch that assigns toolTip here. In this case it is always the empty
+                // This branch also assigns toolTip here. In this case it is always the empty
                 // initial value.
                 lblValue.Text = string.Empty;
                 lblValue.Enabled = false;
