@@ -23,7 +23,7 @@ namespace Cognex.InSight.Controls
         [Category("Appearance")]
         [Description("Operator prompt.")]
         [Localizable(true)]
-        [DefaultValue(typeof(string), "Cue")]
+        [DefaultValue(typeof(string), "")]
         public string CueText
         {
             // The getter never returns null, even though the field may be null.
