@@ -406,7 +406,7 @@ namespace Cognex.InSight.Controls.UI
         /// </summary>
         void DisposeRadControls(Control.ControlCollection controls)
         {
-            foreach (Control control in controls)
+            foreach (Control control in new ArrayList(controls))
             {
                 var radControl = control as Telerik.WinControls.RadControl;
                 DisposeRadControls(control.Controls);
