@@ -224,11 +224,11 @@ namespace Cognex.InSight.Controls
 		{
 			// The cleanup only runs for an explicit Dispose. The finalizer path leaves the
 			// handlers and the image alone, and the disposed flag stays false.
-			if (disposing && mActivate != null)
+			if (disposing)
 			{
 				// Each handler is removed one at a time, and then the field is cleared, so the
 				// provider keeps no reference to any subscriber.
-				IEnumerable<EventHandler> handlers = mActivate.GetInvocationList().OfType<EventHandler>();
+				IEnumerable<EventHandler> handlers = mActivate != null ? mActivate.GetInvocationList().OfType<EventHandler>() : Enumerable.Empty<EventHandler>();
 				foreach (EventHandler handler in handlers)
 				{
 					mActivate -= handler;
@@ -239,8 +239,8 @@ namespace Cognex.InSight.Controls
 				// This sets the abstract Image property, so each subclass decides how a null image
 				// is applied to its control.
 				Image = null;
-				// This is only reached when at least one Activate handler was attached. A provider
-				// with no subscribers is never marked disposed.
+				// This is reached on every explicit Dispose, whether or not any Activate handler
+				// was attached.
 				mIsDisposed = true;        
 			}
 		}
