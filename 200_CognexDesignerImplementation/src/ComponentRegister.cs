@@ -220,7 +220,14 @@ namespace Cognex.Designer.Implementation
                 Remove(handle.Name);
 
                 // insert handle in new parent
-                Move(handle, newHandle);
+                try {
+                    Move(handle, newHandle);
+                } catch (ArgumentException) {
+                    // the handle was not moved; restore the names of the branch
+                    InsertHandle(handle.Name, handle.ShortName, handle);
+                    AddChildNames(handle);
+                    throw;
+                }
 
                 // This runs after Move, so the inserted key and the re-added child names use the
                 // new parent's path.
