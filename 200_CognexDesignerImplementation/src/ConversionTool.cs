@@ -19,7 +19,7 @@ namespace Cognex.Designer.Implementation
         {
             // A line is a timestamp, one level token, then two spaces before the message. Lines
             // that do not match, including debug lines, are never reported.
-            LogLinePattern = new Regex(@"^(?<date>\d+-\d+-\d+ \d+:\d+:\d+\.\d+) (?<level>[^ ]+)  (?<message>.*)$", RegexOptions.Singleline);
+            LogLinePattern = new Regex(@"^(?<date>\d+-\d+-\d+ \d+:\d+:\d+\.\d+) (?<level>[^ ]+)  (?<message>.*?)\r?$", RegexOptions.Multiline);
             conversionLog = SystemLog.GetCurrentClassLogger();
             systemLog = SystemLog.GetLogger("SystemLog");
         }
