@@ -1,6 +1,7 @@
 using System;
 using System.Management;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Implementation
@@ -60,23 +61,25 @@ namespace Cognex.Designer.Implementation
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void InternalInitialize()
         {
-            // Resetting to zero is needed because the loop adds to this field, and a partial sum
-            // left by a failed query is replaced by the fallback.
-            _physicalCoreCount = 0;
+            // The loop adds to this local count, and a partial sum left by a failed query is
+            // replaced by the fallback.
+            var physicalCoreCount = 0;
 
             // Do the initialization
             try
             {
                 // Create our query searcher.
-                var managementObjectSearcher = new ManagementObjectSearcher("select * from Win32_Processor");
-
-                // Sum up the physical cores of every installed processor.
-                foreach (var managementObject in managementObjectSearcher.Get())
+                using (var managementObjectSearcher = new ManagementObjectSearcher("select * from Win32_Processor"))
+                using (var managementObjects = managementObjectSearcher.Get())
                 {
-                    var cores = managementObject["NumberOfCores"].ToString();
-                    // Counts from all sockets are added, so two processors with 4 cores each give
-                    // 8.
-                    _physicalCoreCount += int.Parse(cores);
+                    // Sum up the physical cores of every installed processor.
+                    foreach (var managementObject in managementObjects)
+                    {
+                        var cores = managementObject["NumberOfCores"].ToString();
+                        // Counts from all sockets are added, so two processors with 4 cores each give
+                        // 8.
+                        physicalCoreCount += int.Parse(cores);
+                    }
                 }
             }
             catch (Exception e)
@@ -84,11 +87,12 @@ namespace Cognex.Designer.Implementation
                 Logger.WarnException("Failure during startup, defaulting to Environment.ProcessorCount!", e);
 
                 // Something went wrong, just use the standard method.
-                _physicalCoreCount = Environment.ProcessorCount;
+                physicalCoreCount = Environment.ProcessorCount;
             }
 
             // Determines whether or not we have hyperthreading.
-            _isHyperThreadingEnabled = _physicalCoreCount != Environment.ProcessorCount;
+            _isHyperThreadingEnabled = physicalCoreCount != Environment.ProcessorCount;
+            Volatile.Write(ref _physicalCoreCount, physicalCoreCount);
         }
     }
 }
