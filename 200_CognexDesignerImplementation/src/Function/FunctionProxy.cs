@@ -40,10 +40,16 @@ namespace Cognex.Designer.Implementation.Function
             set
             {
                 // Only a null assignment raises Disconnected, and it does so even if Source was
-                // already null; assigning a function raises nothing here.
+                // already null; assigning a function raises Connected.
                 sourceComponent = value;
                 if (sourceComponent != null)
+                {
+                    if (Connected != null)
+                    {
+                        Connected.Invoke(this, new EventArgs());
+                    }
                     return;
+                }
 
                 // let the world know that we lost the Function Island
                 if (Disconnected != null)
