@@ -87,7 +87,10 @@ public class FunctionService: IFunctionManager
       {
         get
           {
-            return m_Functions.Values.ToArray();
+            lock (m_SyncRoot)
+              {
+                return m_Functions.Values.ToArray();
+              }
           }
       }
 
@@ -135,8 +138,8 @@ public class FunctionService: IFunctionManager
               {
                 if (m_Functions.ContainsKey(func.Handle.Ptr))
                   {
-                    m_Functions[func.Handle.Ptr] = descriptor;
                     OnFunctionsChanged(m_Functions[func.Handle.Ptr], ItemChangedMode.Removed);
+                    m_Functions[func.Handle.Ptr] = descriptor;
                   }
 
                 if (m_Implementore.ContainsKey(func.Handle.Ptr))
@@ -246,11 +249,15 @@ public class FunctionService: IFunctionManager
       {
         // ToArray takes a snapshot because RemoveFunction edits m_Implementore. Enumerating the
         // live dictionary while removing would throw InvalidOperationException.
-        KeyValuePair<int, IFunction>[] array = m_Implementore.Where(delegate(KeyValuePair<int, IFunction> funcEntry)
+        KeyValuePair<int, IFunction>[] array;
+        lock (m_SyncRoot)
           {
-            // Owners are compared by reference.
-            return funcEntry.Value.Owner == owner;
-          }).ToArray();
+            array = m_Implementore.Where(delegate(KeyValuePair<int, IFunction> funcEntry)
+              {
+                // Owners are compared by reference.
+                return funcEntry.Value.Owner == owner;
+              }).ToArray();
+          }
 
         for (int i = 0; i < array.Length; i++)
           {
