@@ -147,9 +147,11 @@ public class FunctionService: IFunctionManager
                     m_Implementore[func.Handle.Ptr] = func;
                   }
 
-                // Added is raised even when the Ptr is unknown, though neither map changes in that
-                // case.
-                OnFunctionsChanged(descriptor, ItemChangedMode.Added);
+                // Added is raised only when the Ptr is known, so listeners and Functions agree.
+                if (m_Functions.ContainsKey(func.Handle.Ptr))
+                  {
+                    OnFunctionsChanged(descriptor, ItemChangedMode.Added);
+                  }
             }
       }
     
@@ -161,9 +163,12 @@ public class FunctionService: IFunctionManager
 
             // A null or empty name, a disconnected handle or an unknown Ptr all give null instead
             // of a proxy.
-            if (handle.IsConnected && m_Implementore.ContainsKey(handle.Ptr))
+            lock (m_SyncRoot)
               {
-                return CreateFunctionProxy(handle);
+                if (handle.IsConnected && m_Implementore.ContainsKey(handle.Ptr))
+                  {
+                    return CreateFunctionProxy(handle);
+                  }
               }
 
             return null;
@@ -212,8 +217,13 @@ public class FunctionService: IFunctionManager
     public object ExecuteFunction(string functionName, object[] arguments)
       {
         int ptr = Host.Register.GetHandle(functionName).Ptr;
-        // An unregistered Ptr makes the indexer throw KeyNotFoundException.
-        return m_Implementore[ptr].Execute(arguments);
+        IFunction function;
+        lock (m_SyncRoot)
+          {
+            // An unregistered Ptr makes the indexer throw KeyNotFoundException.
+            function = m_Implementore[ptr];
+          }
+        return function.Execute(arguments);
       }
 
     public bool RemoveFunction(Handle handle)

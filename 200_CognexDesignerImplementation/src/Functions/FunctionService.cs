@@ -29,9 +29,18 @@ namespace Cognex.Designer.Implementation.Functions
         }
 
         /// <summary>
-        /// This returns a copy of the descriptors; it is read without taking the lock.
+        /// This returns a copy of the descriptors; it is read under the lock.
         /// </summary>
-        public FunctionDescriptor[] Functions => functionDescriptors.Values.ToArray<FunctionDescriptor>();
+        public FunctionDescriptor[] Functions
+        {
+            get
+            {
+                lock (_funcMutex)
+                {
+                    return functionDescriptors.Values.ToArray<FunctionDescriptor>();
+                }
+            }
+        }
 
         public void AddNewFunction(IFunction func)
         {
@@ -73,19 +82,19 @@ namespace Cognex.Designer.Implementation.Functions
 
                 if (functionDescriptors.ContainsKey(func.Handle.Ptr))
                 {
+                    FunctionDescriptor oldDes = this.functionDescriptors[func.Handle.Ptr];
                     this.functionDescriptors[func.Handle.Ptr] = funcDes;
-                    // The descriptor has already been replaced, so the Removed notification
-                    // carries the new descriptor, not the old one. An Added notification follows
-                    // whether or not the function was registered before.
-                    this.OnFunctionsChanged(this.functionDescriptors[func.Handle.Ptr], ItemChangedMode.Removed);
+                    // The Removed notification carries the old descriptor. An Added notification
+                    // follows only if the function was registered before.
+                    this.OnFunctionsChanged(oldDes, ItemChangedMode.Removed);
                 }
 
                 if (functions.ContainsKey(func.Handle.Ptr))
                     functions[func.Handle.Ptr] = func;
 
-                // This fires even when the handle was unknown. In that case neither dictionary
-                // gains an entry, so listeners learn of a function that Functions does not list.
-                this.OnFunctionsChanged(funcDes, ItemChangedMode.Added);
+                // This fires only when the handle is known, so listeners and Functions agree.
+                if (functionDescriptors.ContainsKey(func.Handle.Ptr))
+                    this.OnFunctionsChanged(funcDes, ItemChangedMode.Added);
             }
         }
 
@@ -105,9 +114,12 @@ namespace Cognex.Designer.Implementation.Functions
                 Handle functionHandle = (Handle)Host.Register.GetHandleProxy(functionName);
                 // Both the connection check and the membership check must pass; otherwise null is
                 // returned rather than an unbound proxy.
-                if (functionHandle.IsConnected && functions.ContainsKey(functionHandle.Ptr))
+                lock (_funcMutex)
                 {
-                    return this.CreateFunctionProxy(functionHandle);
+                    if (functionHandle.IsConnected && functions.ContainsKey(functionHandle.Ptr))
+                    {
+                        return this.CreateFunctionProxy(functionHandle);
+                    }
                 }
             }
             return null;
@@ -152,7 +164,15 @@ namespace Cognex.Designer.Implementation.Functions
         }
 
         public object ExecuteFunction(string functionName, object[] arguments)
-            => functions[Host.Register.GetHandle(functionName).Ptr].Execute(arguments);
+        {
+            int ptr = Host.Register.GetHandle(functionName).Ptr;
+            IFunction function;
+            lock (_funcMutex)
+            {
+                function = functions[ptr];
+            }
+            return function.Execute(arguments);
+        }
 
         public bool RemoveFunction(Handle handle)
         {
@@ -180,8 +200,12 @@ namespace Cognex.Designer.Implementation.Functions
         public void RemoveFunctionsByOwner(IApplicationComponent owner)
         {
             // ToArray takes a snapshot because RemoveFunction mutates the dictionary; removing
-            // while enumerating it directly would throw. This read is taken outside the lock.
-            var funcsToRemove = this.functions.Where(funcEntry => funcEntry.Value.Owner == owner).ToArray();
+            // while enumerating it directly would throw. This read is taken under the lock.
+            KeyValuePair<int, IFunction>[] funcsToRemove;
+            lock (_funcMutex)
+            {
+                funcsToRemove = this.functions.Where(funcEntry => funcEntry.Value.Owner == owner).ToArray();
+            }
             for (int i = 0; i < funcsToRemove.Length; i++)
             {
                 var f = funcsToRemove[i].Value;
