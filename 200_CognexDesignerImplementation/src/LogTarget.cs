@@ -57,11 +57,12 @@ namespace Cognex.Designer.Implementation
                 }
                 fItems.Add(logEvent);
             }
-            if (fItemAdded != null)
+            EventHandler handler = fItemAdded;
+            if (handler != null)
             {
                 // The log event itself is passed as the sender. Listeners run in every mode, even
                 // when nothing is stored.
-                fItemAdded(logEvent, new EventArgs());
+                handler(logEvent, new EventArgs());
             }
         }
         #endregion
