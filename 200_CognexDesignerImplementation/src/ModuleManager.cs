@@ -311,9 +311,10 @@ namespace Cognex.Designer.Implementation
             }
             catch (Exception ex)
             {
-                // Load failures are swallowed after logging, but the file name stays in the loaded
-                // set, so a failed expected assembly is not reported as "Could not find assembly".
+                // Load failures are swallowed after logging, and the file name is removed from the
+                // loaded set, so a failed expected assembly is reported as "Could not find assembly".
                 log.DebugException("Could not load plug-in module " + file, ex);
+                this.loadedPluginAssemblies.Remove(Path.GetFileName(file));
             }
         }
     }
