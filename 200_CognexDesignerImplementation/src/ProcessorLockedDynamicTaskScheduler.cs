@@ -65,9 +65,15 @@ namespace Cognex.Designer.Implementation
             // Force everything to shut down.
             if (_threadPool != null)
             {
+                ProcessorLockedThread[] threads;
+                lock (_threadPool)
+                {
+                    threads = _threadPool.ToArray();
+                }
+
                 // Each thread gets only one second here, shorter than during a core change, so
                 // disposal returns quickly.
-                foreach (var thread in _threadPool)
+                foreach (var thread in threads)
                 {
                     thread.AbortSafe(1000);
                 }
@@ -150,18 +156,21 @@ namespace Cognex.Designer.Implementation
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void QueueTask(Task task)
         {
-            // The token source is created only by InitializeThreads, so queuing before the first
-            // ChangeProcessorAffinity call dereferences null here rather than reporting disposal.
-            if (_threadTokenSource.Token.IsCancellationRequested)
+            // The token source is created only by InitializeThreads, so before the first
+            // ChangeProcessorAffinity call there is no token and the task is simply queued.
+            if (_threadTokenSource?.Token.IsCancellationRequested == true)
             {
                 throw new ObjectDisposedException("TaskScheduler was Disposed");
             }
 
             // A new thread is added only when every existing thread is busy running a task; the
-            // count is read without a lock, so two callers racing here can both add a thread.
-            if (_autoAddThreads && _scheduledTaskCount == _threadPool.Count)
+            // check and the add run under the pool lock.
+            lock (_threadPool)
             {
-                _threadPool.Add(CreateThread());
+                if (_autoAddThreads && _scheduledTaskCount == _threadPool.Count)
+                {
+                    _threadPool.Add(CreateThread());
+                }
             }
 
             // The task waits in the blocking queue until a worker's consuming enumerable takes it;
@@ -196,16 +205,22 @@ namespace Cognex.Designer.Implementation
                 return;
             }
 
-            foreach (var thread in _threadPool)
+            ProcessorLockedThread[] threads;
+            lock (_threadPool)
+            {
+                threads = _threadPool.ToArray();
+
+                // Clearing keeps thread names and the busy-count comparison in QueueTask starting
+                // again from zero after a restart.
+                _threadPool.Clear();
+            }
+
+            foreach (var thread in threads)
             {
                 // Each thread gets up to 30 seconds to stop, so a restart with 16 busy threads can
                 // block the caller for several minutes.
                 thread.AbortSafe(30000);
             }
-
-            // Clearing keeps thread names and the busy-count comparison in QueueTask starting
-            // again from zero after a restart.
-            _threadPool.Clear();
         }
 
         /// <summary>
@@ -226,7 +241,10 @@ namespace Cognex.Designer.Implementation
             {
                 // The pool always starts at the configured size regardless of how many cores are
                 // selected; the affinity mask, not the thread count, limits which cores run them.
-                _threadPool.Add(CreateThread());
+                lock (_threadPool)
+                {
+                    _threadPool.Add(CreateThread());
+                }
             }
         }
 
