@@ -170,7 +170,7 @@ namespace Cognex.Designer.Implementation
         { // Try to inline if the current thread is one of this scheduler's threads
             // Inlining happens only on threads that set IsSchedulerThread, so a task never runs on
             // a caller thread outside this scheduler's pinned cores.
-            return (IsSchedulerThread.Value) && TryExecuteTask(task);
+            return (IsSchedulerThread.Value) && TaskScheduler.Current == this && TryExecuteTask(task);
         }
 
         /// <summary>
@@ -217,7 +217,23 @@ namespace Cognex.Designer.Implementation
 
             var num3 = 0;
             var num = coresToUse.Count(a => a);
-            var array = new ProcessorLockedThread[num];
+            var array = new ProcessorLockedThread[Math.Max(num, 1)];
+            if (threadQueues != null)
+            {
+                foreach (var oldQueue in threadQueues)
+                {
+                    Task pending;
+                    while (oldQueue != null && oldQueue.TryTake(out pending))
+                    {
+                        tasks.Add(pending);
+                    }
+
+                    oldQueue?.Dispose();
+                }
+
+                threadQueues = null;
+            }
+
             // With zero or one core chosen, a single thread drains the shared queue directly and
             // no commander is created. When no core is set, num2 is -1 and that value goes to
             // GetProcessorAffinityMask.
@@ -259,7 +275,7 @@ namespace Cognex.Designer.Implementation
 
                         array[num3] = new ProcessorLockedThread(ScheduleWork)
                         {
-                            Name = $"{Name}:{num3}",
+                            Name = $"{Name}[{num3}]",
                             Priority = ThreadPriority,
                             ProcessorAffinityMask = ProcessorLockedThreadHelper.GetProcessorAffinityMask(j, CpuInfo.IsHyperThreadingEnabled)
                         };
