@@ -204,10 +204,12 @@ namespace Cognex.Designer.Implementation
                 {
                     try
                     {
-                        // Restores a broad mask before the OS thread returns to the runtime:
-                        // int.MaxValue is 0x7FFFFFFF, which allows processors 0 through 30, so a
-                        // later user of this OS thread is not left pinned to the chosen cores.
-                        processThread.ProcessorAffinity = new System.IntPtr(int.MaxValue);
+                        // Restores the process mask before the OS thread returns to the runtime,
+                        // so a later user of this OS thread is not left pinned to the chosen cores.
+                        using (System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess())
+                        {
+                            processThread.ProcessorAffinity = process.ProcessorAffinity;
+                        }
                     }
                     catch (Exception ex)
                     {

@@ -212,9 +212,12 @@ namespace Cognex.Designer.Implementation.Threading
         {
           try
           {
-            // Before the OS thread returns, widens its affinity to a mask with the low 31 bits
-            // set. Failures are logged and never rethrown.
-            currentProcessThread.ProcessorAffinity = new IntPtr(int.MaxValue);
+            // Before the OS thread returns, restores the process mask. Failures are logged and
+            // never rethrown.
+            using (Process process = Process.GetCurrentProcess())
+            {
+              currentProcessThread.ProcessorAffinity = process.ProcessorAffinity;
+            }
           }
           catch (Exception exception)
           {
