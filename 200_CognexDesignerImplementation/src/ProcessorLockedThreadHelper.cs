@@ -55,18 +55,30 @@ namespace Cognex.Designer.Implementation
 
 
             {
-                var thisProcess = Process.GetCurrentProcess();
-                // This is the native Win32 thread id, which is what ProcessThread.Id holds. The
-                // managed thread id is a different number.
-                var threadId = GetCurrentThreadId();
-
-                // The process thread list is a snapshot taken by Process, and the calling thread
-                // appears in it while it runs.
-                foreach (ProcessThread thread in thisProcess.Threads)
+                using (var thisProcess = Process.GetCurrentProcess())
                 {
-                    if (thread.Id == threadId)
+                    // This is the native Win32 thread id, which is what ProcessThread.Id holds. The
+                    // managed thread id is a different number.
+                    var threadId = GetCurrentThreadId();
+                    ProcessThread current = null;
+
+                    // The process thread list is a snapshot taken by Process, and the calling thread
+                    // appears in it while it runs.
+                    foreach (ProcessThread thread in thisProcess.Threads)
                     {
-                        return thread;
+                        if (current == null && thread.Id == threadId)
+                        {
+                            current = thread;
+                        }
+                        else
+                        {
+                            thread.Dispose();
+                        }
+                    }
+
+                    if (current != null)
+                    {
+                        return current;
                     }
                 }
             }
