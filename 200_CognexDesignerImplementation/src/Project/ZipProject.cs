@@ -144,9 +144,8 @@ namespace Cognex.Designer.Implementation.Project
 		}
 		private void StoreRaw(string key, byte[] value)
 		{
-			// Dictionary.Add throws ArgumentException when the same path is stored twice before
-			// saving.
-			_cachedObjects.Add(key, value);
+			// Storing the same path twice before saving replaces the earlier value.
+			_cachedObjects[key] = value;
 		}
 
 		#region IDisposable Members
