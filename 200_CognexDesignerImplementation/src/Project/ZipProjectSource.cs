@@ -107,7 +107,8 @@ namespace Cognex.Designer.Implementation.Project
       {
         m_projectArchive = new ZipFile(filename, ProjectArchiveEncoding);
         m_projectArchive.Password = password;
-        // An existing file counts as old when it has no "api" entry; it is then copied to filename
+        // An existing file counts as old when it has neither an "api" entry nor an "api|" comment;
+        // it is then copied to filename
         // + "_Converted" and rebuilt in place under the original name, so the path the caller
         // passed always ends up holding the converted archive.
         if (RequiresConversion(m_projectArchive))
@@ -176,9 +177,10 @@ namespace Cognex.Designer.Implementation.Project
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool RequiresConversion(ZipFile archive)
     {
-      // Only the presence of an entry named "api" is checked; Save writes the API version into the
-      // archive comment, not into such an entry.
-      return !archive.ContainsEntry("api");
+      // An entry named "api", or an archive comment starting with "api|" as written by Save, marks
+      // the archive as current.
+      return !archive.ContainsEntry("api")
+        && !(archive.Comment ?? string.Empty).StartsWith("api|", StringComparison.Ordinal);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
