@@ -5,6 +5,8 @@ using System.Composition;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Threading.Tasks;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
@@ -158,7 +160,7 @@ namespace Cognex.Designer.Implementation
                     // UI-thread services are skipped in the parallel pass and started after it.
                     if (!AttributeManager.HasAttribute<UIThreadServiceAttribute>(service.Metadata.ServiceType, inherit: true))
                     {
-                        this.RegisterStartupService(service, ++index, this.services.Count);
+                        this.RegisterStartupService(service, Interlocked.Increment(ref index), this.services.Count);
                     }
                 });
             }
@@ -171,7 +173,7 @@ namespace Cognex.Designer.Implementation
                             if (!AttributeManager.HasAttribute<UIThreadServiceAttribute>(service.Metadata.ServiceType,
                                     inherit: true))
                             {
-                                this.RegisterStartupService(service, ++index,
+                                this.RegisterStartupService(service, Interlocked.Increment(ref index),
                                     this.services.Count);
                             }
                         }
@@ -193,7 +195,7 @@ namespace Cognex.Designer.Implementation
                          AttributeManager.HasAttribute<UIThreadServiceAttribute>(service.Metadata.ServiceType,
                              inherit: true)))
             {
-                this.RegisterStartupService(service, ++index, this.services.Count);
+                this.RegisterStartupService(service, Interlocked.Increment(ref index), this.services.Count);
             }
 
             // Returns the next free start index as the start index plus the group size, whatever
@@ -396,6 +398,7 @@ namespace Cognex.Designer.Implementation
         public void StopServices()
         {
             var serviceTimer = Stopwatch.StartNew();
+            Exception stopError = null;
             try
             {
                 // Stops services in reverse start order, so services started later stop before the
@@ -411,7 +414,14 @@ namespace Cognex.Designer.Implementation
                             this.startedServices.Count
                         });
                     // Stop the service
-                    serviceReg.Item2.StopService();
+                    try
+                    {
+                        serviceReg.Item2.StopService();
+                    }
+                    catch (Exception ex)
+                    {
+                        stopError = stopError ?? ex;
+                    }
                     Log.Trace(
                         "LoadApplicationServices Service {0} stopped in {1}",
                         new object[] {serviceReg.Item1, serviceTimer.ElapsedMilliseconds});
@@ -423,9 +433,13 @@ namespace Cognex.Designer.Implementation
             finally
             {
                 serviceTimer.Stop();
-                // The list is cleared even if a StopService throws, and any services not yet
-                // stopped are then not stopped.
+                // The list is cleared even if a StopService throws; the remaining services are
+                // still stopped and the first exception is rethrown afterwards.
                 this.startedServices.Clear();
+            }
+            if (stopError != null)
+            {
+                ExceptionDispatchInfo.Capture(stopError).Throw();
             }
         }
 
