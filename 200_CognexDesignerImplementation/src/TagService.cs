@@ -165,7 +165,7 @@ namespace Cognex.Designer.Implementation
                 throw new ArgumentNullException(nameof(handle));
             }
 
-            if (handle.IsConnected)
+            if (!handle.IsConnected)
             {
                 Logger.Trace("Cannot bind proxy to {0} since the handle is not connected", new object[] { handle.Name });
             }
