@@ -594,7 +594,7 @@ namespace Cognex.Designer.Implementation.Tags
                     }
                     catch (Exception exception)
                     {
-                        Logger.WarnException(string.Format("The '{0}' after attempting to resolve the address '{0}'. The exception message was '{1}'.", Address, exception.Message), exception);
+                        Logger.WarnException(string.Format("The tag '{0}' failed validation after attempting to resolve the address '{1}'. The exception message was '{2}'.", Name, Path, exception.Message), exception);
                         Disconnect();
                     }
                 }
