@@ -216,9 +216,9 @@ namespace Cognex.Designer.Implementation.Tags
         /// <param name="e">Event arguments.</param>
         private void ChildTagChanged(object o, PropertyChangedEventArgs e)
         {
-            // Only these two property names are relayed; other tag property changes do not raise
+            // Every tag property change, including a change of IsConnected, is relayed as
             // TagsModified.
-            if (e.PropertyName == "IsConnected" || e.PropertyName == "<PropertyName>")
+            if (e != null)
             {
                 OnTagsModified(this, e);
             }
