@@ -151,7 +151,7 @@ namespace Cognex.Designer.Implementation.Tags
         {
             // Iterating the Tags snapshot lets RemoveTag change the map during the loop. A null
             // owner matches only tags whose Owner is null.
-            foreach (var tag in Tags.Where(tag => Equals(tag.Owner, owner) || owner != null && owner.Handle.GetDescendents().Contains(tag.Owner.Handle)).ToArray())
+            foreach (var tag in Tags.Where(tag => Equals(tag.Owner, owner) || owner != null && tag.Owner != null && owner.Handle.GetDescendents().Contains(tag.Owner.Handle)).ToArray())
             {
                 RemoveTag(tag.Handle);
             }
