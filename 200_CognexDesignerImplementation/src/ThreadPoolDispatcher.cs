@@ -23,7 +23,7 @@ namespace Cognex.Designer.Implementation
 			ThreadPool.QueueUserWorkItem(o =>
 			{
 				var delegateWithArgs = (DelegateArgumentWrapper)o;
-				Invoke(delegateWithArgs.DelegateMethod, delegateWithArgs.Arguments[0]);
+				Invoke(delegateWithArgs.DelegateMethod, delegateWithArgs.Arguments);
 			}, new DelegateArgumentWrapper(method, args));
 		}
 

@@ -73,9 +73,9 @@ namespace Cognex.Designer
         {
             WorkItem item = (WorkItem)state;
 
-            // Only the first stored argument is forwarded, and Invoke wraps it into a new
-            // single-element array.
-            this.Invoke(item.Method, item.Args[0]);
+            // The stored arguments are handed to Invoke, so a missing first argument fails inside
+            // its catch and is logged instead of being thrown on the pool thread.
+            this.Invoke(item.Method, item.Args);
         }
 
         /// <summary>
