@@ -69,7 +69,13 @@ namespace Cognex.Designer.Implementation.Threading
 
 			if (_threadPool != null)
 			{
-				foreach (var thread in _threadPool)
+				ProcessorLockedThread[] threads;
+				lock (_threadPool)
+				{
+					threads = _threadPool.ToArray();
+				}
+
+				foreach (var thread in threads)
 				{
 					// Cancels first so workers leave their wait, then allows each thread up to one
 					// second.
@@ -109,15 +115,18 @@ namespace Cognex.Designer.Implementation.Threading
 		/// <param name="task">The task to be queued.</param> 
 		protected override void QueueTask(Task task)
 		{
-			if (_threadKiller.IsCancellationRequested)
+			if (_threadKiller != null && _threadKiller.IsCancellationRequested)
 			{
 				throw new ObjectDisposedException("Threadpool is disposed, unable to queue task");
 			}
 
 			// Adds one thread only when the number of running tasks equals the pool size.
-			if (autoAddThreads && _threadPool.Count == _numberOffTasksRunning)
+			lock (_threadPool)
 			{
-				_threadPool.Add(CreateNewThread());
+				if (autoAddThreads && _threadPool.Count == _numberOffTasksRunning)
+				{
+					_threadPool.Add(CreateNewThread());
+				}
 			}
 
 			_tasks.Add(task);
@@ -167,12 +176,18 @@ namespace Cognex.Designer.Implementation.Threading
 				_threadKiller.Cancel();
 			}
 
-			foreach (var thread in _threadPool)
+			ProcessorLockedThread[] threads;
+			lock (_threadPool)
+			{
+				threads = _threadPool.ToArray();
+				_threadPool.Clear();
+			}
+
+			foreach (var thread in threads)
 			{
 				// Allows each thread up to 30 seconds to finish its current task.
 				thread.AbortSafe(30000);
 			}
-			_threadPool.Clear();
 		}
 
 		private void SetupNeededThreads(bool[] coresToUse)
@@ -183,7 +198,10 @@ namespace Cognex.Designer.Implementation.Threading
 			_coresToUse = coresToUse;
 			for (var i = 0; i < _startingPoolSize; i++)
 			{
-				_threadPool.Add(CreateNewThread());
+				lock (_threadPool)
+				{
+					_threadPool.Add(CreateNewThread());
+				}
 			}
 		}
 
