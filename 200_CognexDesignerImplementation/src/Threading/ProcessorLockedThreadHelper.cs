@@ -59,7 +59,8 @@ namespace Cognex.Designer.Implementation.Threading
     public static ProcessThread GetCurrentThread()
     {
       var nCurrentThreadId = GetCurrentThreadId();
-      foreach (ProcessThread current in Process.GetCurrentProcess().Threads)
+      using (var process = Process.GetCurrentProcess())
+      foreach (ProcessThread current in process.Threads)
       {
         if (current.Id == nCurrentThreadId)
         {
