@@ -1374,17 +1374,22 @@ namespace Cognex.VisionPro3D
             bool isI5 = false;
             try
             {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Processor");
-                ManagementObjectCollection info = searcher.Get();
-                foreach (ManagementObject obj in info)
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Processor"))
+                using (ManagementObjectCollection info = searcher.Get())
                 {
-                    string name = obj["Name"] as string;
-                    if (name != null)
+                    foreach (ManagementObject obj in info)
                     {
-                        if (name.Contains(" i5-"))
+                        using (obj)
                         {
-                            isI5 = true;
-                            break;
+                            string name = obj["Name"] as string;
+                            if (name != null)
+                            {
+                                if (name.Contains(" i5-"))
+                                {
+                                    isI5 = true;
+                                    break;
+                                }
+                            }
                         }
                     }
                 }
