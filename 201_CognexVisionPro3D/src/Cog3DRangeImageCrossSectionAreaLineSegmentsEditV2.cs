@@ -264,7 +264,7 @@ namespace Cognex.VisionPro3D
                 for (int i = 0; i < inputOperatorNames.Count; i++)
                 {
                     // Display any available logs that are not present in addedLogs (What you can add = Logs_available () - Logs_added()
-                    if (!addedLogs.Contains(inputOperatorNames[i]))
+                    if (addedLogs == null || !addedLogs.Contains(inputOperatorNames[i]))
                     {
                         this.lbAvailableLineSegments.Items.Add(inputOperatorNames[i]);
                     }
