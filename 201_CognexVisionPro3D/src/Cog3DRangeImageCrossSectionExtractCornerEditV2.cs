@@ -166,6 +166,7 @@ namespace Cognex.VisionPro3D
                  // at least one region. The delete button never removes the last one.
                  cogRegionCtrl.SetSubjectAndInitialize(Subject.Regions[0]);
                   SetImageUsedForProfileDisplay();
+                InitializeCornerIndices();
                 
             }
 
@@ -366,7 +367,7 @@ namespace Cognex.VisionPro3D
         private void cboCornerIndex_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // Only digit characters reach the text, so a negative index cannot be typed.
-            if (!System.Char.IsDigit(e.KeyChar))
+            if (!System.Char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true; //leave only valid numbers
             }
