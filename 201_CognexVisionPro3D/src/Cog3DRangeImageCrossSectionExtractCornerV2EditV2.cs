@@ -225,11 +225,12 @@ namespace Cognex.VisionPro3D
             if (this.Subject != null)
             {
                 this.UpdateRegionComboBox();
-                // This assumes the subject always holds at least one region, because index 0 is
-                // read with no count check. The delete handler keeps that rule.
-                this.cboRegion.SelectedIndex = 0;
-                this.cogRegionCtrl.SetSubjectAndInitialize(this.Subject.Regions[0]);
+                // This assumes the subject always holds at least one region, because the selected
+                // index is read with no count check. The delete handler keeps that rule.
+                this.cboRegion.SelectedIndex = this.Subject.SelectedRegionIndex;
+                this.cogRegionCtrl.SetSubjectAndInitialize(this.Subject.Regions[this.Subject.SelectedRegionIndex]);
                 this.SetImageUsedForProfileDisplay();
+                InitializeCornerIndices();
                 
             }
             UpdateEnablement();
@@ -396,8 +397,8 @@ namespace Cognex.VisionPro3D
         private void cboCornerIndex_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits get through, so the text can never hold a minus sign. Backspace is
-            // blocked too, because Char.IsDigit is false for it.
-            if (!Char.IsDigit(e.KeyChar))
+            // let through as well, so typed digits can be erased.
+            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
