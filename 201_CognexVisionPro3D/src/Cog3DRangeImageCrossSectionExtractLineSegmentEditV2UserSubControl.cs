@@ -105,10 +105,10 @@ namespace Cognex.VisionPro3D
             if (this.Subject != null)
             {
                 UpdateRegionComboBox();
-                // This assumes the subject always has at least one region. Index 0 is shown first,
-                // whatever SelectedRegionIndex holds.
-                cboRegion.SelectedIndex = 0;
-                cogRegionCtrl.SetSubjectAndInitialize(this.Subject.Regions[0]);
+                // This assumes the subject always has at least one region. The region at
+                // SelectedRegionIndex is shown first.
+                cboRegion.SelectedIndex = this.Subject.SelectedRegionIndex;
+                cogRegionCtrl.SetSubjectAndInitialize(this.Subject.Regions[this.Subject.SelectedRegionIndex]);
                 SetImageUsedForProfileDisplay();
             }
         }
