@@ -146,7 +146,7 @@ namespace Cognex.VisionPro3D
     {
       // The comparison prevents a redundant set, which would raise a change event and rebuild the
       // list again while it is being handled.
-      if (Subject.Circle != cboCircle.Text)
+      if (Subject != null && Subject.Circle != cboCircle.Text)
         Subject.Circle = cboCircle.Text;
     }
 
