@@ -147,7 +147,7 @@ namespace Cognex.VisionPro3D
     {
       // The comparison prevents a redundant set, which would raise a change event and rebuild the
       // list again while it is being handled.
-      if (Subject.LineSegment != cboLineSegment.Text)
+      if (Subject != null && Subject.LineSegment != cboLineSegment.Text)
         Subject.LineSegment = cboLineSegment.Text;
     }
 
