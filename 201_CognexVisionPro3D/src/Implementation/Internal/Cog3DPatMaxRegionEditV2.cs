@@ -382,7 +382,7 @@ namespace Cognex.VisionPro3D.Implementation.Internal
         mRegionGraphic = null;
         mOriginXGraphic = null;
         mOriginYGraphic = null;
-        mOriginYGraphic = null;
+        mOriginZGraphic = null;
 
         int graphicsCount = mDisplay.GeometryGraphicsCount;
         // Each removal shifts the remaining graphics down, so index 0 is removed count times. The
@@ -491,7 +491,7 @@ namespace Cognex.VisionPro3D.Implementation.Internal
         mRegionGraphic = null;
         mOriginXGraphic = null;
         mOriginYGraphic = null;
-        mOriginYGraphic = null;
+        mOriginZGraphic = null;
 
         MessageBox.Show(e.Message, mCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
