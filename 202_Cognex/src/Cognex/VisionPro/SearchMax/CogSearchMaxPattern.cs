@@ -1409,6 +1409,7 @@ namespace Cognex.VisionPro.SearchMax
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
+			if (isDisposed) return;
 			// In the finalizer path only the native handle is freed. Other managed objects may
 			// already be finalized and are not touched.
 			if (disposing)
@@ -1421,6 +1422,7 @@ namespace Cognex.VisionPro.SearchMax
 				// Release any unmanaged resources exclusive to this instance
 				ReleaseUnmanagedResources();
 			}
+			isDisposed = true;
 		}
 		/// <summary>Disposes of the current pattern.</summary>
 		public sealed override void Dispose()
