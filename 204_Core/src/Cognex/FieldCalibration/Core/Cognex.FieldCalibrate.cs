@@ -219,9 +219,8 @@ namespace Cognex.FieldCalibration.Core
 				throw new CogFieldCalibrateCvtException(num);
 			}
 			mGUID = guid;
-			// Formatting the time and parsing it back drops precision below whole seconds, so a
-			// result set from a time with fractional seconds stores a rounded-down value.
-			mTimeUTC = DateTime.Parse(timeUTC.ToString());
+			// The time is stored as given, keeping its full precision and kind.
+			mTimeUTC = timeUTC;
 		}
 
 		public unsafe void Reset()
