@@ -13,7 +13,7 @@ namespace Cognex.Designer.Scripting.Internal
     [DataContract(Name = "EmptyScriptDefinition")]
     public class EmptyScriptDefinition : IScriptDefinition
     {
-        private readonly ScriptablePoint scriptPoint;
+        private ScriptablePoint scriptPoint;
 
         public EmptyScriptDefinition()
         {
@@ -23,6 +23,12 @@ namespace Cognex.Designer.Scripting.Internal
         public EmptyScriptDefinition(ScriptablePoint scriptPoint)
         {
             this.scriptPoint = scriptPoint;
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            scriptPoint = new ScriptablePoint();
         }
 
         #region IScriptDefinition Members
