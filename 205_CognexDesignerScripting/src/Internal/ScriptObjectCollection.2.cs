@@ -127,7 +127,11 @@ namespace Cognex.Designer.Scripting.Internal
         {
             // Keys are copied first because DetachScript removes entries, and removing while
             // enumerating the live key collection would throw.
-            string[] scriptList = this.scriptDict.Keys.ToArray();
+            string[] scriptList;
+            lock (this.objectLock)
+            {
+                scriptList = this.scriptDict.Keys.ToArray();
+            }
             for (var scriptIdx = 0; scriptIdx < scriptList.Length; ++scriptIdx)
             {
                 var scriptName = scriptList[scriptIdx];
@@ -359,8 +363,8 @@ namespace Cognex.Designer.Scripting.Internal
             if (this.ScriptsEnabled)
             {
                 var script = this.GetScript(scriptName);
-                // RethrowException is not set here, so errors follow whatever flag an earlier Run
-                // call left on this script.
+                // RethrowException is cleared before the call, so errors from the script are not
+                // rethrown whatever flag an earlier Run call left on it.
                 if (script == null)
                 {
                     return null;
@@ -372,6 +376,7 @@ namespace Cognex.Designer.Scripting.Internal
                     LOG.Trace("[ScriptObjectCollection.{0}] Running script {1}", callerName, scriptName);
                 }
 
+                script.RethrowException = false;
                 return script.Invoke(args);
             }
 

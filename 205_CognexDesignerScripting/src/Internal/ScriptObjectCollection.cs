@@ -92,7 +92,13 @@ namespace Cognex.Designer.Scripting.Internal
         // Snapshot of the keys, because DetachScript removes entries and removing during
         // enumeration would throw. An empty collection raises no events. Otherwise one Detach
         // event is raised per name.
-        foreach (var name in this.scriptReferences.Keys.ToArray())
+        string[] names;
+        lock (this.thLock)
+        {
+          names = this.scriptReferences.Keys.ToArray();
+        }
+
+        foreach (var name in names)
         {
           this.DetachScript(name);
         }
@@ -287,8 +293,9 @@ namespace Cognex.Designer.Scripting.Internal
             Log.Trace("RunScriptWithLogging called from {0} calls {1}", callerName, scriptName);
           }
 
-        // RethrowException is not set here, so this run keeps whatever value the previous run left
-        // on the object.
+        // RethrowException is cleared here, so errors from the script are not rethrown whatever
+        // value the previous run left on the object.
+        actualScript.RethrowException = false;
         return actualScript.Invoke(args);
       }
 
