@@ -52,11 +52,14 @@ namespace Cognex.Designer.Scripting.Internal
             // scripts off and no owner prefix.
             this.objectLock = new object();
             this.scriptDict = new Dictionary<string, Tuple<IScriptDefinition, IScriptObject>>();
-            foreach (var script in scriptCollection.scriptDict)
+            lock (scriptCollection.objectLock)
             {
-                // Pairs are shared, not cloned, so both collections point at the same script
-                // objects.
-                this.scriptDict.Add(script.Key, script.Value);
+                foreach (var script in scriptCollection.scriptDict)
+                {
+                    // Pairs are shared, not cloned, so both collections point at the same script
+                    // objects.
+                    this.scriptDict.Add(script.Key, script.Value);
+                }
             }
         }
 
@@ -148,7 +151,10 @@ namespace Cognex.Designer.Scripting.Internal
         /// <returns>True if the script collection contains a script with the specified name; otherwise, false.</returns>
         public bool ContainsReference(string scriptName)
         {
-            return scriptDict.ContainsKey(scriptName);
+            lock (this.objectLock)
+            {
+                return scriptDict.ContainsKey(scriptName);
+            }
         }
 
         /// <summary>
@@ -161,9 +167,12 @@ namespace Cognex.Designer.Scripting.Internal
             // entries are copied.
             var clone = new ScriptObjectCollection();
 
-            foreach (var script in this.scriptDict)
+            lock (this.objectLock)
             {
-                clone.scriptDict.Add(script.Key, script.Value);
+                foreach (var script in this.scriptDict)
+                {
+                    clone.scriptDict.Add(script.Key, script.Value);
+                }
             }
 
             return clone;

@@ -37,9 +37,12 @@ namespace Cognex.Designer.Scripting.Internal
       {
         // Shares the same definition and script instances as the source. ScriptsEnabled stays
         // false and ScriptOwnerHandle null. A null source throws.
-        foreach (var de in scriptCollection.scriptReferences)
+        lock (scriptCollection.thLock)
         {
-          this.scriptReferences.Add(de.Key, de.Value);
+          foreach (var de in scriptCollection.scriptReferences)
+          {
+            this.scriptReferences.Add(de.Key, de.Value);
+          }
         }
       }
     #endregion
@@ -111,7 +114,10 @@ namespace Cognex.Designer.Scripting.Internal
       /// <returns>True if the script name was found in this collection and false otherwise.</returns>
       public bool ContainsReference(string scriptName)
       {
-        return this.scriptReferences.ContainsKey(scriptName);
+        lock (this.thLock)
+        {
+          return this.scriptReferences.ContainsKey(scriptName);
+        }
       }
 
       /// <summary>
@@ -124,9 +130,12 @@ namespace Cognex.Designer.Scripting.Internal
         // The clone starts with scripts disabled and no owner handle. The script objects are
         // shared, so state set on one through either collection shows in both.
         ScriptObjectCollection cloneCollection = new ScriptObjectCollection();
-        foreach (var de in this.scriptReferences)
+        lock (this.thLock)
         {
-          cloneCollection.scriptReferences.Add(de.Key, de.Value);
+          foreach (var de in this.scriptReferences)
+          {
+            cloneCollection.scriptReferences.Add(de.Key, de.Value);
+          }
         }
 
         return cloneCollection;
