@@ -52,9 +52,9 @@ namespace Cognex.Designer.Scripting
             scriptObjectReference.Usage = usage;
             scriptObjectReference.LineNumber = lineNumber;
             scriptObjectReference.StartIndex = startIndex;
-            // The end index is one past the name's length, so for startIndex 4 and name "abc" it
-            // comes to 8, not 7.
-            scriptObjectReference.EndIndex = startIndex + name.Length + 1;
+            // The end index lies just past the name, so for startIndex 4 and name "abc" it
+            // comes to 7.
+            scriptObjectReference.EndIndex = startIndex + name.Length;
             return scriptObjectReference;
         }
     }
