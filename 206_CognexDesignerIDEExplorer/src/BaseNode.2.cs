@@ -404,7 +404,7 @@ namespace Cognex.Designer.IDE.Explorer
 			}
 			while (!current.IsRoot);
 
-			return false;
+			return current.Equals(node);
 		}
 
 		public bool CheckIfNodeIsDescendent(IBaseNode node)
@@ -464,7 +464,7 @@ namespace Cognex.Designer.IDE.Explorer
 				current = current.Parent;
 			}
 
-			return null;
+			return matchCondition(current) ? current : null;
 		}
 
 		public string GetHelpTopic()
@@ -737,7 +737,7 @@ namespace Cognex.Designer.IDE.Explorer
 			// restore focus
 			if (Keyboard.FocusedElement != focusBackup)
 			{
-				focusBackup.Focus();
+				focusBackup?.Focus();
 			}
 		}
 		private int CompareSequence(IBaseNode c)

@@ -461,8 +461,7 @@ namespace Cognex.Designer.IDE.Explorer
         }
 
         /// <summary>
-        /// Tests this node first and then each parent. The loop stops at the root, so the root
-        /// itself is never tested.
+        /// Tests this node first and then each parent, up to and including the root.
         /// </summary>
         public IBaseNode FindAncestor(Func<IBaseNode, bool> matchCondition)
         {
@@ -476,7 +475,7 @@ namespace Cognex.Designer.IDE.Explorer
                 current = current.Parent;
             }
 
-            return null;
+            return matchCondition(current) ? current : null;
         }
 
         public string GetHelpTopic()
