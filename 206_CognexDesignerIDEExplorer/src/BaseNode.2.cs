@@ -753,12 +753,12 @@ namespace Cognex.Designer.IDE.Explorer
 				}
 
 				// The lower CustomIndex sorts first. For example, 1.0 sorts before 2.5.
-				return c.CustomIndex > this.CustomIndex ? -1 : 1;
+				return c.CustomIndex < 0 || c.CustomIndex > this.CustomIndex ? -1 : 1;
 			}
 
 			if (c.CustomIndex >= 0)
 			{
-				return -1;
+				return 1;
 			}
 
 			return 0;

@@ -411,7 +411,7 @@ namespace Cognex.Designer.IDE.Explorer
 
                 pt = pt.Parent;
             }
-            while (!pt.IsRoot);
+            while (pt != null);
 
             return false;
         }
@@ -646,7 +646,7 @@ namespace Cognex.Designer.IDE.Explorer
                 {
                     return 0;
                 }
-                else if (c.CustomIndex > this.CustomIndex)
+                else if (c.CustomIndex < 0 || c.CustomIndex > this.CustomIndex)
                 {
                     return -1;
                 }
@@ -654,7 +654,7 @@ namespace Cognex.Designer.IDE.Explorer
            }
             else if (c.CustomIndex >= 0)
             {
-                return -1;
+                return 1;
             }
             return 0;
         }
