@@ -221,6 +221,7 @@ namespace Cognex.VisionPro.Trevista
         this.rad8Bit.TabStop = true;
         this.rad8Bit.Text = "~8 Bit";
         this.rad8Bit.UseVisualStyleBackColor = true;
+        this.mPropertyProvider.SetValue(this.rad8Bit, ((int)(Cognex.VisionPro.Trevista.CogTrevistaImageTypeConstants.UInt8)));
         // 
         // grpFloatMapping
         // 
