@@ -559,6 +559,17 @@ namespace Cognex.VisionPro.Trevista
 
                 this.Subject = null;
 
+                if (mCachedRunParams != null)
+                {
+                    mCachedRunParams.Changed -= RunParamsValuesChanged;
+                    mCachedRunParams = null;
+                }
+                if (mCachedImageParams != null)
+                {
+                    mCachedImageParams.Changed -= ImageParamsValuesChanged;
+                    mCachedImageParams = null;
+                }
+
                 if (components != null)
                 {
                     components.Dispose();
