@@ -76,8 +76,8 @@ namespace Cognex.VisionPro.Trevista
       }
 
       // Scales the tallest bin to the drawable height. If every count is zero, maxCount is zero
-      // and the double division yields infinity.
-      mScaleY = (this.ClientRectangle.Height - 2 * mPadding) / (double)(maxCount);
+      // and the scale is set to zero.
+      mScaleY = (maxCount > 0) ? (this.ClientRectangle.Height - 2 * mPadding) / (double)(maxCount) : 0.0;
     }
   
     protected override void OnPaint(PaintEventArgs pe)
