@@ -65,7 +65,7 @@ namespace Cognex.Designer.Serialization.Json
                     return bytes;
 
                 case JsonToken.Bytes:
-                    return reader.ReadAsBytes();
+                    return (byte[])reader.Value;
 
                 case JsonToken.String:
                     return Convert.FromBase64String(reader.Value.ToString());
