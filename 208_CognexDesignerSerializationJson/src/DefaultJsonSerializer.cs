@@ -211,7 +211,7 @@ namespace Cognex.Designer.Serialization.Json
 
         public object Deserialize(Stream stream, System.Type expectedType)
         {
-            using (TextReader reader = new StreamReader(stream, JsonEncoding))
+            using (TextReader reader = new StreamReader(stream, JsonEncoding, false, 1024, true))
                 return this.serializer.Deserialize(reader, expectedType);
         }
 
