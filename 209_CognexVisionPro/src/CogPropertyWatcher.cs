@@ -230,7 +230,13 @@ namespace Cognex.VisionPro
 						// ParsePath must run before Connect, because Connect decides from the
 						// parsed property name and source path whether a chained watcher is
 						// needed.
-						ParsePath();
+						if (String.IsNullOrEmpty(_Path))
+						{
+							_PropertyName = null;
+							_SourcePath = null;
+						}
+						else
+							ParsePath();
 						Connect();
 					}
 					finally
