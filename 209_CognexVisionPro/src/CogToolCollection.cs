@@ -422,18 +422,18 @@ namespace Cognex.VisionPro
 		/// <exception cref="System.ArgumentException">If the element isn't already in the collection, or if the replacing tool name already is in the collection.</exception>
 		protected override void OnReplacingItem(int index, object oldValue, object newValue)
 		{
-			// The old name leaves the name list before the new tool's name is checked, so
+			// The new tool's name is checked against every name except the old tool's, so
 			// replacing a tool with another of the same name passes the uniqueness test; for
 			// example, swapping one "Blob1" for a different "Blob1" succeeds.
 			ICogTool oldTool = (ICogTool)oldValue;
 			if (!mKeyFromIndexList.Contains(oldTool.Name))
 				throw new ArgumentException("Tool not in collection", "oldValue");
+			ICogTool newTool = (ICogTool)newValue;
+			if (newTool.Name != oldTool.Name && mKeyFromIndexList.Contains(newTool.Name))
+				throw new ArgumentException("Tool's name must be unique within collection", "value");
 			base.OnReplacingItem(index, oldValue, newValue);
 			mKeyFromIndexList.Remove(oldTool.Name);
 			oldTool.Changed -= new CogChangedEventHandler(tool_Changed);
-			ICogTool newTool = (ICogTool)newValue;
-			if (mKeyFromIndexList.Contains(newTool.Name))
-				throw new ArgumentException("Tool's name must be unique within collection", "value");
 			newTool.Changed += new CogChangedEventHandler(tool_Changed);
 			// Inserting at the same index keeps the name list parallel to the inner list, which
 			// every name lookup relies on.
@@ -640,6 +640,8 @@ namespace Cognex.VisionPro
 			{
 				// The key becomes the tool's name, since names are the keys. The rename happens
 				// before Add so that the name list records the key.
+				if (mKeyFromIndexList.Contains(toolName))
+					throw new ArgumentException("Tool's name must be unique within collection", "key");
 				tool.Name = toolName; // set name to key
 			}
 			Add(tool);
