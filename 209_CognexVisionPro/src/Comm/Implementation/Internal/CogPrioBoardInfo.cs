@@ -150,7 +150,7 @@ public class CogPrioBoardInfo
 		for (int bankNameIdx = 0; bankNameIdx < bankNames.Length; bankNameIdx++)
 		{
 			CogPrioBankConstants bank = (CogPrioBankConstants)System.Enum.Parse(typeof(CogPrioBankConstants), bankNames[bankNameIdx]);
-			if (GetBankType(bank) == type && GetNumLines(bank) > 0)
+			if ((type == CogPrioBankTypeConstants.Any || GetBankType(bank) == type) && GetNumLines(bank) > 0)
 			{
 				banks.Add(bank);
 			}
