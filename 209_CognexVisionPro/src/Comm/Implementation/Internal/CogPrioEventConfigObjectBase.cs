@@ -62,7 +62,7 @@ public abstract class CogPrioEventConfigObjectBase : CogSerializableChangedEvent
 		bool validChanged = mValid != valid;
 		// Reference comparison, so passing a new array with the same text still counts as a
 		// change.
-		bool msgChanged = mValidationErrorMsg != validationErrorMsg;
+		bool msgChanged = mValidationErrorMsg != (valid ? null : validationErrorMsg);
 		mValid = valid;
 		// A valid state always drops the messages, whatever array was passed.
 		mValidationErrorMsg = valid ? null : validationErrorMsg;
