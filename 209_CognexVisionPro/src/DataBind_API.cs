@@ -591,8 +591,7 @@ public class CogDataBinding : Implementation.CogSerializableChangedEventBase, ID
 			properties = System.ComponentModel.TypeDescriptor.GetProperties(sourceType);
 		}
 
-		// Nothing pops this stack, so a type seen once in any branch is never searched again in
-		// later sibling branches.
+		// Popped after the loop, so only types on the current path are skipped.
 		typeStack.Push(sourceType);
 
 		foreach (System.ComponentModel.PropertyDescriptor property in properties)
@@ -652,6 +651,8 @@ public class CogDataBinding : Implementation.CogSerializableChangedEventBase, ID
 				}
 			}
 		}
+
+		typeStack.Pop();
 	}
 
 	#region IDeserializationCallback Members
