@@ -5,6 +5,7 @@ namespace Cognex.VisionPro.Exceptions;
 /// <summary>
 /// This exception is thrown for communication card device connection errors.
 /// </summary>
+[System.Serializable]
 public class CogCommCardDeviceConnectionException : CogException
 {
 	/// <summary>
