@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.Serialization;
 
 namespace Cognex.VisionPro.Implementation
 {
@@ -14,6 +15,13 @@ namespace Cognex.VisionPro.Implementation
 		/// </summary>
 		[NonSerialized]
     private CogChangedEventImpl _ChangedEvent = new CogChangedEventImpl();
+
+    [OnDeserialized]
+    private void CogChangedEventBaseOnDeserialized(StreamingContext context)
+    {
+      if (_ChangedEvent == null)
+        _ChangedEvent = new CogChangedEventImpl();
+    }
     
 		/// <summary>
     /// Implements <see cref="Cognex.VisionPro.ICogChangedEvent"/> Changed event.
