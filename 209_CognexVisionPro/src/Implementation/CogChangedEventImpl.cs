@@ -98,10 +98,13 @@ namespace Cognex.VisionPro.Implementation
 			get
 			{
 				// The collection is static, so every instance shares the one built on first
-				// access; the synchronized getter keeps that first build to a single thread.
-				if ((_stateFlags == null))
-					_stateFlags = new StateFlagsCollection(GetType());
-				return _stateFlags;
+				// access; the static lock keeps that first build to a single thread.
+				lock (_stateFlagsLock)
+				{
+					if ((_stateFlags == null))
+						_stateFlags = new StateFlagsCollection(GetType());
+					return _stateFlags;
+				}
 			}
 		}
 
@@ -113,5 +116,6 @@ namespace Cognex.VisionPro.Implementation
 		private int _changedEventSuspended = 0;	// to store SuspendChangedEvent counter
 		private long _changedStateFlags = 0;	// accumulates changed state flags while change suspended
 		private static StateFlagsCollection _stateFlags = null;				// object's additional state flags
+		private static readonly object _stateFlagsLock = new object();
 	}
 }
