@@ -579,7 +579,7 @@ namespace Cognex.VisionPro.Implementation
             // to show this object's indexer contents.
             for (int i = 0; i < this.mInnerList.Count; i++)
             {
-                list.Add(new CogIndexedPropertyDescriptor(itemProp, typeof(CogReadOnlyCollection<T>), new object[] { i }));
+                list.Add(new CogIndexedPropertyDescriptor(itemProp, typeof(CogReadOnlyCollectionNonSerializable<T>), new object[] { i }));
             }
 
             return new PropertyDescriptorCollection(list.ToArray());
