@@ -411,7 +411,7 @@ namespace Cognex.Designer.IDE.Explorer
 
                 pt = pt.Parent;
             }
-            while (!pt.IsRoot);
+            while (pt != null);
 
             return false;
         }
@@ -461,8 +461,7 @@ namespace Cognex.Designer.IDE.Explorer
         }
 
         /// <summary>
-        /// Tests this node first and then each parent. The loop stops at the root, so the root
-        /// itself is never tested.
+        /// Tests this node first and then each parent, up to and including the root.
         /// </summary>
         public IBaseNode FindAncestor(Func<IBaseNode, bool> matchCondition)
         {
@@ -476,7 +475,7 @@ namespace Cognex.Designer.IDE.Explorer
                 current = current.Parent;
             }
 
-            return null;
+            return matchCondition(current) ? current : null;
         }
 
         public string GetHelpTopic()
@@ -647,7 +646,7 @@ namespace Cognex.Designer.IDE.Explorer
                 {
                     return 0;
                 }
-                else if (c.CustomIndex > this.CustomIndex)
+                else if (c.CustomIndex < 0 || c.CustomIndex > this.CustomIndex)
                 {
                     return -1;
                 }
@@ -655,7 +654,7 @@ namespace Cognex.Designer.IDE.Explorer
            }
             else if (c.CustomIndex >= 0)
             {
-                return -1;
+                return 1;
             }
             return 0;
         }

@@ -87,7 +87,10 @@ public class FunctionService: IFunctionManager
       {
         get
           {
-            return m_Functions.Values.ToArray();
+            lock (m_SyncRoot)
+              {
+                return m_Functions.Values.ToArray();
+              }
           }
       }
 
@@ -135,8 +138,8 @@ public class FunctionService: IFunctionManager
               {
                 if (m_Functions.ContainsKey(func.Handle.Ptr))
                   {
-                    m_Functions[func.Handle.Ptr] = descriptor;
                     OnFunctionsChanged(m_Functions[func.Handle.Ptr], ItemChangedMode.Removed);
+                    m_Functions[func.Handle.Ptr] = descriptor;
                   }
 
                 if (m_Implementore.ContainsKey(func.Handle.Ptr))
@@ -144,9 +147,11 @@ public class FunctionService: IFunctionManager
                     m_Implementore[func.Handle.Ptr] = func;
                   }
 
-                // Added is raised even when the Ptr is unknown, though neither map changes in that
-                // case.
-                OnFunctionsChanged(descriptor, ItemChangedMode.Added);
+                // Added is raised only when the Ptr is known, so listeners and Functions agree.
+                if (m_Functions.ContainsKey(func.Handle.Ptr))
+                  {
+                    OnFunctionsChanged(descriptor, ItemChangedMode.Added);
+                  }
             }
       }
     
@@ -158,9 +163,12 @@ public class FunctionService: IFunctionManager
 
             // A null or empty name, a disconnected handle or an unknown Ptr all give null instead
             // of a proxy.
-            if (handle.IsConnected && m_Implementore.ContainsKey(handle.Ptr))
+            lock (m_SyncRoot)
               {
-                return CreateFunctionProxy(handle);
+                if (handle.IsConnected && m_Implementore.ContainsKey(handle.Ptr))
+                  {
+                    return CreateFunctionProxy(handle);
+                  }
               }
 
             return null;
@@ -209,8 +217,13 @@ public class FunctionService: IFunctionManager
     public object ExecuteFunction(string functionName, object[] arguments)
       {
         int ptr = Host.Register.GetHandle(functionName).Ptr;
-        // An unregistered Ptr makes the indexer throw KeyNotFoundException.
-        return m_Implementore[ptr].Execute(arguments);
+        IFunction function;
+        lock (m_SyncRoot)
+          {
+            // An unregistered Ptr makes the indexer throw KeyNotFoundException.
+            function = m_Implementore[ptr];
+          }
+        return function.Execute(arguments);
       }
 
     public bool RemoveFunction(Handle handle)
@@ -246,11 +259,15 @@ public class FunctionService: IFunctionManager
       {
         // ToArray takes a snapshot because RemoveFunction edits m_Implementore. Enumerating the
         // live dictionary while removing would throw InvalidOperationException.
-        KeyValuePair<int, IFunction>[] array = m_Implementore.Where(delegate(KeyValuePair<int, IFunction> funcEntry)
+        KeyValuePair<int, IFunction>[] array;
+        lock (m_SyncRoot)
           {
-            // Owners are compared by reference.
-            return funcEntry.Value.Owner == owner;
-          }).ToArray();
+            array = m_Implementore.Where(delegate(KeyValuePair<int, IFunction> funcEntry)
+              {
+                // Owners are compared by reference.
+                return funcEntry.Value.Owner == owner;
+              }).ToArray();
+          }
 
         for (int i = 0; i < array.Length; i++)
           {

@@ -52,11 +52,14 @@ namespace Cognex.Designer.Scripting.Internal
             // scripts off and no owner prefix.
             this.objectLock = new object();
             this.scriptDict = new Dictionary<string, Tuple<IScriptDefinition, IScriptObject>>();
-            foreach (var script in scriptCollection.scriptDict)
+            lock (scriptCollection.objectLock)
             {
-                // Pairs are shared, not cloned, so both collections point at the same script
-                // objects.
-                this.scriptDict.Add(script.Key, script.Value);
+                foreach (var script in scriptCollection.scriptDict)
+                {
+                    // Pairs are shared, not cloned, so both collections point at the same script
+                    // objects.
+                    this.scriptDict.Add(script.Key, script.Value);
+                }
             }
         }
 
@@ -127,7 +130,11 @@ namespace Cognex.Designer.Scripting.Internal
         {
             // Keys are copied first because DetachScript removes entries, and removing while
             // enumerating the live key collection would throw.
-            string[] scriptList = this.scriptDict.Keys.ToArray();
+            string[] scriptList;
+            lock (this.objectLock)
+            {
+                scriptList = this.scriptDict.Keys.ToArray();
+            }
             for (var scriptIdx = 0; scriptIdx < scriptList.Length; ++scriptIdx)
             {
                 var scriptName = scriptList[scriptIdx];
@@ -144,7 +151,10 @@ namespace Cognex.Designer.Scripting.Internal
         /// <returns>True if the script collection contains a script with the specified name; otherwise, false.</returns>
         public bool ContainsReference(string scriptName)
         {
-            return scriptDict.ContainsKey(scriptName);
+            lock (this.objectLock)
+            {
+                return scriptDict.ContainsKey(scriptName);
+            }
         }
 
         /// <summary>
@@ -157,9 +167,12 @@ namespace Cognex.Designer.Scripting.Internal
             // entries are copied.
             var clone = new ScriptObjectCollection();
 
-            foreach (var script in this.scriptDict)
+            lock (this.objectLock)
             {
-                clone.scriptDict.Add(script.Key, script.Value);
+                foreach (var script in this.scriptDict)
+                {
+                    clone.scriptDict.Add(script.Key, script.Value);
+                }
             }
 
             return clone;
@@ -359,8 +372,8 @@ namespace Cognex.Designer.Scripting.Internal
             if (this.ScriptsEnabled)
             {
                 var script = this.GetScript(scriptName);
-                // RethrowException is not set here, so errors follow whatever flag an earlier Run
-                // call left on this script.
+                // RethrowException is cleared before the call, so errors from the script are not
+                // rethrown whatever flag an earlier Run call left on it.
                 if (script == null)
                 {
                     return null;
@@ -372,6 +385,7 @@ namespace Cognex.Designer.Scripting.Internal
                     LOG.Trace("[ScriptObjectCollection.{0}] Running script {1}", callerName, scriptName);
                 }
 
+                script.RethrowException = false;
                 return script.Invoke(args);
             }
 

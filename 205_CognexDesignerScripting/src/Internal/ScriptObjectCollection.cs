@@ -37,9 +37,12 @@ namespace Cognex.Designer.Scripting.Internal
       {
         // Shares the same definition and script instances as the source. ScriptsEnabled stays
         // false and ScriptOwnerHandle null. A null source throws.
-        foreach (var de in scriptCollection.scriptReferences)
+        lock (scriptCollection.thLock)
         {
-          this.scriptReferences.Add(de.Key, de.Value);
+          foreach (var de in scriptCollection.scriptReferences)
+          {
+            this.scriptReferences.Add(de.Key, de.Value);
+          }
         }
       }
     #endregion
@@ -92,7 +95,13 @@ namespace Cognex.Designer.Scripting.Internal
         // Snapshot of the keys, because DetachScript removes entries and removing during
         // enumeration would throw. An empty collection raises no events. Otherwise one Detach
         // event is raised per name.
-        foreach (var name in this.scriptReferences.Keys.ToArray())
+        string[] names;
+        lock (this.thLock)
+        {
+          names = this.scriptReferences.Keys.ToArray();
+        }
+
+        foreach (var name in names)
         {
           this.DetachScript(name);
         }
@@ -105,7 +114,10 @@ namespace Cognex.Designer.Scripting.Internal
       /// <returns>True if the script name was found in this collection and false otherwise.</returns>
       public bool ContainsReference(string scriptName)
       {
-        return this.scriptReferences.ContainsKey(scriptName);
+        lock (this.thLock)
+        {
+          return this.scriptReferences.ContainsKey(scriptName);
+        }
       }
 
       /// <summary>
@@ -118,9 +130,12 @@ namespace Cognex.Designer.Scripting.Internal
         // The clone starts with scripts disabled and no owner handle. The script objects are
         // shared, so state set on one through either collection shows in both.
         ScriptObjectCollection cloneCollection = new ScriptObjectCollection();
-        foreach (var de in this.scriptReferences)
+        lock (this.thLock)
         {
-          cloneCollection.scriptReferences.Add(de.Key, de.Value);
+          foreach (var de in this.scriptReferences)
+          {
+            cloneCollection.scriptReferences.Add(de.Key, de.Value);
+          }
         }
 
         return cloneCollection;
@@ -287,8 +302,9 @@ namespace Cognex.Designer.Scripting.Internal
             Log.Trace("RunScriptWithLogging called from {0} calls {1}", callerName, scriptName);
           }
 
-        // RethrowException is not set here, so this run keeps whatever value the previous run left
-        // on the object.
+        // RethrowException is cleared here, so errors from the script are not rethrown whatever
+        // value the previous run left on the object.
+        actualScript.RethrowException = false;
         return actualScript.Invoke(args);
       }
 
