@@ -312,6 +312,10 @@ namespace Cognex.VisionPro.Implementation
 		public bool Remove(KeyValuePair<TKey, TValue> item)
 		{
 			TKey key = item.Key;
+			TValue value;
+			if (!InnerDictionary.TryGetValue(key, out value) ||
+				!EqualityComparer<TValue>.Default.Equals(value, item.Value))
+				return false;
 			return Remove(key);
 		}
 
