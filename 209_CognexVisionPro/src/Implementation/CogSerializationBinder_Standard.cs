@@ -272,11 +272,11 @@ namespace Cognex.VisionPro.Implementation
 							string newMethodDesc = "";
 							for (int i = 0; i < parts.Length; ++i)
 							{
-								if (i == 2)
+								if (i == 2 && opType != null)
 								{
 									newMethodDesc += opType.Assembly.FullName;
 								}
-								else if (i == 3)
+								else if (i == 3 && opType != null)
 								{
 									newMethodDesc += opType.FullName;
 								}
@@ -296,7 +296,7 @@ namespace Cognex.VisionPro.Implementation
 			
 			if (patchVisionTypeName)
 			{
-				CogSerializationSurrogate.SetObjectData(obj, info, context);
+				CogSerializationSurrogate.SetObjectData(obj, modifiedInfo, context);
 			}
 			else
 			{
