@@ -118,7 +118,7 @@ namespace Cognex.VisionPro.Implementation
       }
 
       // This fallback searches only IDictionary or IList components, and only by keys_[0]. Any
-      // other component type yields null. Keys are compared with object ==, which is reference
+      // other component type yields null. Keys are compared with object.Equals, which is value
       // equality.
       IEnumerator enumerator = null;
       if (component is IDictionary)
@@ -140,7 +140,7 @@ namespace Cognex.VisionPro.Implementation
         IDictionaryEnumerator dictionaryEnumerator = (IDictionaryEnumerator)enumerator;
         while (dictionaryEnumerator.MoveNext ())
         {
-          if (dictionaryEnumerator.Key == keys_[0])
+          if (object.Equals (dictionaryEnumerator.Key, keys_[0]))
             return dictionaryEnumerator.Value;
         }
       }
@@ -149,10 +149,9 @@ namespace Cognex.VisionPro.Implementation
         // list 
         while (enumerator.MoveNext ())
         {
-          // On a list hit, the key is returned, and it is the same reference as the element that
-          // matched.
-          if (enumerator.Current == keys_[0])
-            return keys_[0];
+          // On a list hit, the element that matched the key is returned.
+          if (object.Equals (enumerator.Current, keys_[0]))
+            return enumerator.Current;
         }
       }
       return null;
