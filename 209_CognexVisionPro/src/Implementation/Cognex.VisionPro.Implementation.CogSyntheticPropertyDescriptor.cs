@@ -60,7 +60,7 @@ namespace Cognex.VisionPro.Implementation
 
     public override bool CanResetValue(object component)
     {
-      return true;
+      return false;
     }
 
     public override Type ComponentType
