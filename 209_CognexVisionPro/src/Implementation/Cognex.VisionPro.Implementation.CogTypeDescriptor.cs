@@ -64,8 +64,8 @@ namespace Cognex.VisionPro.Implementation
           return;
         }
 
-        // The value is first tried against the cast type. If that throws, the inner descriptor's
-        // own property type is tried next.
+        // The value is first tried against the cast type. If it does not fit or that throws, the
+        // inner descriptor's own property type is tried next.
         bool badCast = false;
         try
         {
@@ -77,6 +77,10 @@ namespace Cognex.VisionPro.Implementation
           if (value.GetType().IsValueType && propertyType_.IsValueType)
           {
             _pd.SetValue(component, System.Convert.ChangeType(value, propertyType_));
+          }
+          else
+          {
+            badCast = (_pd != null);
           }
         }
         catch
