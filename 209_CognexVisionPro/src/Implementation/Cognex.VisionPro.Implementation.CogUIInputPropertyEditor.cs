@@ -77,6 +77,8 @@ namespace Cognex.VisionPro.Implementation
       }
 
 
+      if (tree != null)
+        tree.Dispose();
       tree = new TreeView();
       
 
@@ -282,7 +284,14 @@ namespace Cognex.VisionPro.Implementation
                                             BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, 
                                             null, cl, new object[0]);
 
-        e.Graphics.DrawImage(bitmap, rect);
+        try
+        {
+          e.Graphics.DrawImage(bitmap, rect);
+        }
+        finally
+        {
+          bitmap.Dispose();
+        }
 
       }
       catch 
