@@ -309,7 +309,7 @@ namespace Cognex.VisionPro.Implementation
             mNumParams = numParams;
             // GenericParams is filled only for complete generic names and stays null when
             // IsPartialGeneric is true.
-            if (!mIsPartialGeneric)
+            if (!mIsPartialGeneric && mNumParams >= 0)
             {
                 mGenericParams = new string[mNumParams];
                 for (int i = 0; i < mNumParams; i++)
