@@ -19,8 +19,8 @@ namespace Cognex.VisionPro.Implementation.Internal
 		private System.Collections.Hashtable _settings;
 
 		/// <summary>
-		/// The whole settings file is read once, here; later reads and writes only touch the
-		/// in-memory table.
+		/// The whole settings file is read once, here; later reads only touch the in-memory
+		/// table, and each write through the indexer is also saved to storage.
 		/// </summary>
 		public CogAppRuntimeSettings(string settingsId)
 			{
@@ -43,14 +43,20 @@ namespace Cognex.VisionPro.Implementation.Internal
 
 		~CogAppRuntimeSettings()
 			{
-			// This is the only place the table is written back, so values set through the indexer
-			// reach storage only when this object is finalized.
-			this.InternalHashtable = _settings;
+			// The table is also written back when this object is finalized.
+			try
+				{
+				this.InternalHashtable = _settings;
+				}
+			catch
+				{
+				// Nothing can be reported from a finalizer.
+				}
 			}
 
 		public object this[string key]
 			{
-			set { _settings[key] = value; }
+			set { _settings[key] = value; this.InternalHashtable = _settings; }
 			}
 
 		public object ReadSetting(string key, object defaultValue)
@@ -106,10 +112,16 @@ namespace Cognex.VisionPro.Implementation.Internal
 				// Truncate requires the file to exist; the constructor's read opened it with
 				// OpenOrCreate, so it does.
 				IsolatedStorageFileStream stream = new IsolatedStorageFileStream(this._file, FileMode.Truncate);
-				IFormatter formatter = new BinaryFormatter();
-				formatter.Serialize(stream, value);
-				stream.Close();
-				store.Close();
+				try
+					{
+					IFormatter formatter = new BinaryFormatter();
+					formatter.Serialize(stream, value);
+					}
+				finally
+					{
+					stream.Close();
+					store.Close();
+					}
 				}
 			}
 
