@@ -59,9 +59,10 @@ namespace Cognex.VisionPro.Implementation.Internal
             }
             else
             {
-                // Returns a new handle of the requested type for the same target. A zero return
-                // means the target was already collected, and the old handle has then been freed.
+                // Returns a new handle of the requested type for the same target; the old handle
+                // is freed in both cases. A zero return means the target was already collected.
                 GCHandle newHandle = GCHandle.Alloc(target, strong ? GCHandleType.Normal : GCHandleType.Weak);
+                oldHandle.Free();
                 return (IntPtr)newHandle;
             }
         }
