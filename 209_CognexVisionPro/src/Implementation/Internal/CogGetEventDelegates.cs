@@ -103,7 +103,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                     if (deleg != null)
                     {
                         logFile.WriteLine("Path: {0} <WeakDelegate>\nObject: {1}\nMethod: {2}\n", de.Value.ToString(),
-                            ((CogPropertyDescriptor)deleg.Target).Name,
+                            (deleg.Target is CogPropertyDescriptor) ? ((CogPropertyDescriptor)deleg.Target).Name : deleg.Target.ToString(),
                             deleg.Method.ToString());
                     }
                 }
@@ -333,7 +333,14 @@ namespace Cognex.VisionPro.Implementation.Internal
 
                 if (tempMethodInfo != null)
                 {// There is an Item with 1 indexer?
-                    numChildren = (int)tempMethodInfo.Invoke(tempParent, null);
+                    try
+                    {
+                        numChildren = (int)tempMethodInfo.Invoke(tempParent, null);
+                    }
+                    catch
+                    {
+                        numChildren = 0;
+                    }
 
                     if (numChildren != 0)
                     {
