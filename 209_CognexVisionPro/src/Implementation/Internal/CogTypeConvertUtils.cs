@@ -198,12 +198,12 @@ public class CogTypeConvertUtils
         return true;
       }
 
-    // String sources are decided by the string converter alone; none of the checks below run for
-    // them.
+    // String sources are decided by the destination and string converters, as in ConvertValue;
+    // none of the checks below run for them.
     if ((srcType == typeof(string)) && (destType != typeof(string)))
       {
-      TypeConverter converter2 = TypeDescriptor.GetConverter(typeof(string));
-      return (converter2.CanConvertFrom(destType) && converter2.CanConvertTo(destType));
+      TypeConverter converter2 = TypeDescriptor.GetConverter(destType);
+      return (converter2.CanConvertFrom(srcType) || TypeDescriptor.GetConverter(srcType).CanConvertTo(destType));
       }
 
     TypeConverter srcConverter = TypeDescriptor.GetConverter(srcType);
