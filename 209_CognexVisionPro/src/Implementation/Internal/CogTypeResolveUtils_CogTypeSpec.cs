@@ -220,7 +220,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                 //If both assemblyResolver and typeResolver are NULL, then we just preform straight .NET type loading. 
                 if ((assemblyResolver == null) && (typeResolver == null))
                 {
-                    return Type.GetType(this.name, throwOnError, ignoreCase);
+                    return Type.GetType(this.ToString(), throwOnError, ignoreCase);
                 }
 
                 // With no assembly part, assembly stays null and the type resolver searches the
@@ -253,6 +253,10 @@ namespace Cognex.VisionPro.Implementation.Internal
                 {
                     //We've been given a specific TypeResolver, so use this to try and find the name
                     type = typeResolver(assembly, this.name);
+                }
+                else
+                {
+                    type = (assembly != null) ? assembly.GetType(this.name, false, ignoreCase) : Type.GetType(this.name, false, ignoreCase);
                 }
                 if (type == null)
                 {
@@ -542,11 +546,11 @@ namespace Cognex.VisionPro.Implementation.Internal
                                     }
 
                                     pos++;
+                                    SkipSpace(name, ref pos);
                                     if (pos >= name.Length)
                                     {
                                         throw new ArgumentException("Invalid array/generic spec", "typeName");
                                     }
-                                    SkipSpace(name, ref pos);
                                     // ',', '*' or ']' after '[' starts an array suffix; anything
                                     // else starts a generic argument list.
                                     if (name[pos] != ',' && name[pos] != '*' && name[pos] != ']')
@@ -561,7 +565,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                                             SkipSpace(name, ref pos);
                                             // A '[' opens a bracketed argument that may carry its
                                             // own assembly part.
-                                            bool aqn = name[pos] == '[';
+                                            bool aqn = pos < name.Length && name[pos] == '[';
                                             if (aqn)
                                             {
                                                 pos++;
@@ -620,7 +624,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                                             pos++;
                                             SkipSpace(name, ref pos);
                                         }
-                                        if (name[pos] != ']')
+                                        if (pos >= name.Length || name[pos] != ']')
                                         {
                                             throw new ArgumentException("Error parsing array spec", "typeName");
                                         }
