@@ -71,6 +71,8 @@ namespace Cognex.VisionPro.Implementation.Internal
                     throw new SerializationException(CogLocalizer.GetString(this.GetType(), "RkNotVProDotNet"));
                 }
 
+                // The old contents are dropped only once the object is ready to be written.
+                stream.SetLength(0);
                 formatter.Serialize(stream, ObjRef.Target);
             }
         }
