@@ -1415,14 +1415,15 @@ namespace Cognex.VisionPro
         }
         /// <summary>
         /// Forwards every inner-collection event through the virtual On* methods so derived classes
-        /// and subscribers here see them with this collection as sender. RemovingItem is not
-        /// subscribed, so inner removing notifications never reach OnRemovingItem through this
+        /// and subscribers here see them with this collection as sender. RemovingItem is
+        /// subscribed as well, so inner removing notifications reach OnRemovingItem through this
         /// path.
         /// </summary>
         private void HookEvents(ICogCollectionEvents source)
         {
             source.InsertingItem += (sender, e) => OnInsertingItem(e.Index, e.Value);
             source.InsertedItem += (sender, e) => OnInsertedItem(e.Index, e.Value);
+            source.RemovingItem += (sender, e) => OnRemovingItem(e.Index, e.Value);
             source.RemovedItem += (sender, e) => OnRemovedItem(e.Index, e.Value);
             source.ReplacingItem += (sender, e) => OnReplacingItem(e.Index, e.OldValue, e.NewValue);
             source.ReplacedItem += (sender, e) => OnReplacedItem(e.Index, e.OldValue, e.NewValue);
