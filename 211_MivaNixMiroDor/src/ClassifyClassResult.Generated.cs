@@ -138,10 +138,13 @@ namespace MivaNix.MiroDor
         /// <inheritdoc cref="Cognex.Rbbt.IObject"/>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            ClassifyClassResult other = obj as ClassifyClassResult;
+            if ((object)other == null)
                 return false;
-            // Any object of any type with a matching hash code is treated as equal here.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Only another ClassifyClassResult over the same native address is treated as equal here.
+            if (this.Handle == null || other.Handle == null)
+                throw new System.ObjectDisposedException("Handle");
+            return this.Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <inheritdoc cref="Cognex.Rbbt.IObject"/>
