@@ -113,9 +113,11 @@ namespace MivaNix.MiroDor
         {
             if (obj == null)
                 return false;
-            // Equal hash codes are treated as equality, so an object of another type with the same
-            // value also matches.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Only another ClassifyImageItem wrapping the same native address matches.
+            var other = obj as ClassifyImageItem;
+            if ((object)other == null)
+                return false;
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <inheritdoc cref="Cognex.Rbbt.IObject"/>
