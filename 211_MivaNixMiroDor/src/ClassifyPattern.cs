@@ -471,8 +471,8 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is ClassifyPattern other)) return false;
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         
         public static bool operator ==(ClassifyPattern a, ClassifyPattern b)
