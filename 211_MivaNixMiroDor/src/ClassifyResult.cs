@@ -141,9 +141,14 @@ namespace MivaNix.MiroDor
                 return false;
             }
             
-            // Equal whenever hash codes match, so this also matches objects of other types that
-            // share the hash.
-            return (Boolean)(obj.GetHashCode() == GetHashCode());
+            ClassifyResult other = obj as ClassifyResult;
+            if (Object.ReferenceEquals(other, null))
+            {
+                return false;
+            }
+            
+            // Equal only for another ClassifyResult that wraps the same native address.
+            return (Boolean)(other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <inheritdoc/>
