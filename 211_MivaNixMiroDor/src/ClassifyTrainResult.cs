@@ -168,8 +168,19 @@ namespace MivaNix.MiroDor
                 return false;
             }
             
-            // Equality holds whenever hash codes match, whatever the other object's type.
-            return (Boolean)(obj.GetHashCode() == GetHashCode());
+            ClassifyTrainResult other = obj as ClassifyTrainResult;
+            if (Object.ReferenceEquals(other, null))
+            {
+                return false;
+            }
+            
+            if (Handle == null || other.Handle == null)
+            {
+                throw new ObjectDisposedException("Handle");
+            }
+            
+            // Equality holds when both wrappers refer to the same native address.
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <inheritdoc/>
