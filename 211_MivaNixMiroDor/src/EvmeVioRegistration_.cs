@@ -116,6 +116,9 @@ namespace MivaNix.MiroDor
         [DllImport("kernel32.dll")]
         static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, UInt32 dwLanguageId, out StringBuilder msgOut, int nSize, IntPtr Arguments);
 
+        [DllImport("kernel32.dll", EntryPoint = "FormatMessage")]
+        static extern int FormatMessageInto(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, UInt32 dwLanguageId, StringBuilder msgOut, int nSize, IntPtr Arguments);
+
         /// <summary>
         /// RTLD_NOW makes dlopen resolve every symbol at load time. A missing dependency then fails
         /// here with a dlerror message, not later at the first call.
@@ -127,6 +130,9 @@ namespace MivaNix.MiroDor
 
         [DllImport("libdl")]
         static extern string dlerror(); // lib, POSIX
+
+        [DllImport("libdl", EntryPoint = "dlerror")]
+        static extern IntPtr dlerrorPtr(); // lib, POSIX
 
         static bool Loaded { get { return true; } }
 
@@ -175,7 +181,7 @@ namespace MivaNix.MiroDor
                 return string.Empty;
 
             StringBuilder message = new StringBuilder(256);
-            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS | FormatMessageFlags.ALLOCATE_BUFFER, IntPtr.Zero, errorCode, 0, out message, message.Capacity, IntPtr.Zero);
+            FormatMessageInto(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, message, message.Capacity, IntPtr.Zero);
 
             return message.ToString().Trim();
         }
@@ -191,13 +197,13 @@ namespace MivaNix.MiroDor
             {
                 // dlerror must be read right after the failed dlopen. Any later dl call can
                 // replace or clear the message.
-                string errorStr = dlerror();
+                string errorStr = Marshal.PtrToStringAnsi(dlerrorPtr());
                 throw new Exception(string.Format("Failed to load \"libCognex.Vision.EvmeVio.Rttr.so\". {0}", errorStr));
             }
 
             if (dlopen("libCognex.Vision.EvmeVio.ffi.so", RTLD_NOW) == IntPtr.Zero)
             {
-                string errorStr = dlerror();
+                string errorStr = Marshal.PtrToStringAnsi(dlerrorPtr());
                 throw new Exception(string.Format("Failed to load \"libCognex.Vision.EvmeVio.ffi.so\". {0}", errorStr));
             }
         }
