@@ -27,11 +27,11 @@ public static class Registration_ {
         FROM_STRING = 0x00000400,
     }
     [DllImport("kernel32.dll", EntryPoint = "FormatMessage")]
-    private static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, out System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
+    private static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
     [DllImport("libdl",EntryPoint="dlopen")]
     private static extern IntPtr dlopen(string filename, int flags);
     [DllImport("libdl",EntryPoint="dlerror")]
-    private static extern string dlerror();
+    private static extern IntPtr dlerror();
 
     private static bool Loaded
     {
@@ -80,7 +80,7 @@ public static class Registration_ {
         // System message text longer than 256 characters cannot fit the buffer.
         const int TextLength = 256;
         System.Text.StringBuilder errorText = new System.Text.StringBuilder(TextLength);
-        FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, out errorText, errorText.Capacity, IntPtr.Zero);
+        FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, errorText, errorText.Capacity, IntPtr.Zero);
         // Trim removes the trailing line break that system messages usually carry.
         return errorText.ToString().Trim();
     }
@@ -92,13 +92,13 @@ public static class Registration_ {
         {
             // dlerror must be read right after the failed dlopen, because a later dl call would
             // replace or clear the message.
-            var message = dlerror();
+            var message = Marshal.PtrToStringAnsi(dlerror());
             throw new Exception("Failed to load \"libCognex.Vision.Framework.Rttr.so\". " + message);
         }
 
         if(dlopen("libCognex.Vision.Framework.ffi.so",RTLD_NOW) == IntPtr.Zero)
         {
-            var message = dlerror();
+            var message = Marshal.PtrToStringAnsi(dlerror());
             throw new Exception("Failed to load \"libCognex.Vision.Framework.ffi.so\". " + message);
         }
     }

@@ -31,7 +31,7 @@ namespace MivaNix.LineMax
             IntPtr lpSource,
             int dwMessageId,
             uint dwLanguageId,
-            out System.Text.StringBuilder msgOut,
+            System.Text.StringBuilder msgOut,
             int nSize,
             IntPtr Arguments);
 
@@ -80,7 +80,7 @@ namespace MivaNix.LineMax
             int errorId = Marshal.GetLastWin32Error();
             if (errorId == 0) return string.Empty;
             var stringOut = new System.Text.StringBuilder(256);
-            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorId, 0, out stringOut, stringOut.Capacity, IntPtr.Zero);
+            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorId, 0, stringOut, stringOut.Capacity, IntPtr.Zero);
             return stringOut.ToString().Trim();
         }
 

@@ -37,7 +37,7 @@ namespace MivaNix.ImageProcessing
                                                 IntPtr lpSource,
                                                 int dwMessageId,
                                                 uint dwLanguageId,
-                                                out StringBuilder msgOut,
+                                                StringBuilder msgOut,
                                                 int nSize,
                                                 IntPtr Arguments);
 
@@ -87,11 +87,11 @@ namespace MivaNix.ImageProcessing
             // The buffer starts with room for 0x100 characters and that capacity is passed as the
             // size limit, so a longer system message is cut off at that length.
             StringBuilder sb = new StringBuilder(0x100);
-            FormatMessage(FormatMessageFlags.ALLOCATE_BUFFER | FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS,
+            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS,
                           IntPtr.Zero,
                           error_number,
                           0,
-                          out sb,
+                          sb,
                           sb.Capacity,
                           IntPtr.Zero);
 
@@ -111,7 +111,7 @@ namespace MivaNix.ImageProcessing
         static extern IntPtr dlopen(string filename, int flags);
 
         [DllImport("libdl")]
-        static extern string dlerror();
+        static extern IntPtr dlerror();
 
         private static void LoadLibrariesLinux()
         {
@@ -122,14 +122,14 @@ namespace MivaNix.ImageProcessing
             {
                 // dlerror describes the most recent dlopen failure, so it must be read before any
                 // other dl call.
-                var error = dlerror();
+                var error = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.ImageProcessing.Rttr.so\". " + error);
             }
 
             // The ffi library is loaded after Rttr, matching the Windows order.
             if (dlopen("libCognex.Vision.ImageProcessing.ffi.so", RTLD_NOW) == IntPtr.Zero)
             {
-                var error = dlerror();
+                var error = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.ImageProcessing.ffi.so\". " + error);
             }
         }

@@ -48,7 +48,7 @@ namespace MivaNix.Color
         extern static private uint GetLastError();
 
         [DllImport("kernel32.dll")]
-        extern static private int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, out System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
+        extern static private int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
 
         [DllImport("libdl", EntryPoint="dlopen")]
         extern static private IntPtr dlopen(string filename, int flags);
@@ -59,7 +59,7 @@ namespace MivaNix.Color
         private const int RTLD_NOW = 2;
         
         [DllImport("libdl", EntryPoint="dlerror")]
-        extern static private string dlerror();
+        extern static private IntPtr dlerror();
 
         private static bool Loaded { get { return true; } }
 
@@ -101,7 +101,7 @@ namespace MivaNix.Color
 
             // The buffer size is passed as sb.Capacity, 256 characters; the result is trimmed
             // because system messages end with a line break.
-            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, out sb, sb.Capacity, (IntPtr)0);
+            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, sb, sb.Capacity, (IntPtr)0);
             return sb.ToString().Trim();
         }
 
@@ -114,12 +114,12 @@ namespace MivaNix.Color
             {
                 // dlerror is read right after the failing dlopen, since another dl call in between
                 // would replace the message.
-                string msg = dlerror();
+                string msg = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.Color.Rttr.so\". " + msg);
             }
             if((IntPtr)0 == dlopen("libCognex.Vision.Color.ffi.so", RTLD_NOW)) 
             {
-                string msg = dlerror();
+                string msg = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.Color.ffi.so\". " + msg);
             }
         }

@@ -78,7 +78,7 @@ namespace MivaNix.SmartLine
         private static extern uint GetLastError();
 
         [DllImport("kernel32.dll")]
-        private static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, out System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
+        private static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
 
         private static void LoadLibrariesWindows()
         {
@@ -115,7 +115,7 @@ namespace MivaNix.SmartLine
             if (lastErrorCode == 0) return string.Empty;
 
             var sb = new System.Text.StringBuilder(256);
-            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, lastErrorCode, 0, out sb, sb.Capacity, IntPtr.Zero);
+            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, lastErrorCode, 0, sb, sb.Capacity, IntPtr.Zero);
             // Trim drops the line break that system messages end with.
             return sb.ToString().Trim();
         }
@@ -138,7 +138,7 @@ namespace MivaNix.SmartLine
         private static extern IntPtr dlopen(string filename, int flags);
 
         [DllImport("libdl")]
-        private static extern string dlerror();
+        private static extern IntPtr dlerror();
 
         private static void LoadLibrariesLinux()
         {
@@ -146,13 +146,13 @@ namespace MivaNix.SmartLine
             // dlerror reports the reason for the most recent failure.
             if (dlopen("libCognex.Vision.SmartLine.Rttr.so", RTLD_NOW) == IntPtr.Zero)
             {
-                var error = dlerror();
+                var error = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.SmartLine.Rttr.so\". " + error);
             }
 
             if (dlopen("libCognex.Vision.SmartLine.ffi.so", RTLD_NOW) == IntPtr.Zero)
             {
-                var error = dlerror();
+                var error = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.SmartLine.ffi.so\". " + error);
             }
         }

@@ -156,11 +156,11 @@ public static class GalsaVoRegistration_ {
     }
     var sb = new System.Text.StringBuilder(256);
     var llength = FormatMessage(
-      FormatMessageFlags.ALLOCATE_BUFFER | FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS,
+      FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS,
       IntPtr.Zero, 
       dwErrorMessageId, 
       0, 
-      out sb,
+      sb,
       sb.Capacity, 
       IntPtr.Zero);
     return sb.ToString().Trim();
@@ -182,7 +182,7 @@ public static class GalsaVoRegistration_ {
     IntPtr lpSource,
     int dwMessageId,
     uint dwLanguageId,
-    out System.Text.StringBuilder msgOut, 
+    System.Text.StringBuilder msgOut, 
     int nSize, 
     IntPtr Arguments);
   /// <summary>
@@ -194,7 +194,7 @@ public static class GalsaVoRegistration_ {
   [System.Runtime.InteropServices.DllImport("libdl")]
   private static extern IntPtr dlopen(string filename, int flags);
   [System.Runtime.InteropServices.DllImport("libdl")]
-  private static extern string dlerror();
+  private static extern IntPtr dlerror();
   /// <summary>
   /// No directory is set here, so each bare name is searched by the dynamic linker's usual rules,
   /// such as LD_LIBRARY_PATH and the system paths.
@@ -204,13 +204,13 @@ public static class GalsaVoRegistration_ {
     {
       // dlerror describes the most recent dlopen failure, so it is read before anything else calls
       // into libdl.
-      var e = dlerror();
+      var e = Marshal.PtrToStringAnsi(dlerror());
       throw new Exception("Failed to load \"libCognex.Vision.GalsaVo.Rttr.so\". " + e);
     }
 
     if (dlopen(@"libCognex.Vision.GalsaVo.ffi.so", RTLD_NOW) == IntPtr.Zero)
     {
-      var e = dlerror();
+      var e = Marshal.PtrToStringAnsi(dlerror());
       throw new Exception("Failed to load \"libCognex.Vision.GalsaVo.ffi.so\". " + e);
     }
 

@@ -41,7 +41,7 @@ namespace MivaNix.Acquisition
         private static extern uint GetLastError();
         [DllImport("kernel32.dll", EntryPoint = "FormatMessage")]
         private static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId,
-                                                    uint dwLanguageId, out System.Text.StringBuilder msgOut,
+                                                    uint dwLanguageId, System.Text.StringBuilder msgOut,
                                                     int nSize, IntPtr Arguments);
 
         // POSIX DLOPEN
@@ -52,7 +52,7 @@ namespace MivaNix.Acquisition
         [DllImport("libdl", SetLastError = false, EntryPoint = "dlopen")]
         private static extern IntPtr dlopen(string filename, int flags);
         [DllImport("libdl", SetLastError = false, EntryPoint = "dlerror")]
-        private static extern string dlerror();
+        private static extern IntPtr dlerror();
 
         private static bool Loaded
         {
@@ -103,7 +103,7 @@ namespace MivaNix.Acquisition
 
             // The builder's capacity of 256 is passed as the size argument.
             var message = new System.Text.StringBuilder(256);
-            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS | FormatMessageFlags.ALLOCATE_BUFFER, IntPtr.Zero, errorCode, 0, out message, message.Capacity, IntPtr.Zero);
+            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, message, message.Capacity, IntPtr.Zero);
             // System messages end with a line break, which Trim removes so the text fits at the
             // end of the exception message.
             return message.ToString().Trim();
@@ -116,14 +116,14 @@ namespace MivaNix.Acquisition
             {
                 // dlerror returns the text of the most recent dl failure. It must be read straight
                 // after the failing dlopen, before any other dl call replaces it.
-                var lastError = dlerror();
+                var lastError = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception($"Failed to load \"libCognex.Vision.Acquisition.Rttr.so\". {lastError}");
             }
 
             // Load the FFI module library.
             if (dlopen("libCognex.Vision.Acquisition.ffi.so", RTLD_NOW) == IntPtr.Zero)
             {
-                var lastError = dlerror();
+                var lastError = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception($"Failed to load \"libCognex.Vision.Acquisition.ffi.so\". {lastError}");
             }
         }

@@ -22,13 +22,13 @@ namespace MivaNix.ImageFile
         static extern uint GetLastError();
 
         [System.Runtime.InteropServices.DllImport("kernel32.dll")]
-        static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, out System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
+        static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
 
         [System.Runtime.InteropServices.DllImport("libdl", ExactSpelling = false)]
         private static extern IntPtr dlopen(string filename, int flags);
 
         [System.Runtime.InteropServices.DllImport("libdl", ExactSpelling = false)]
-        private static extern string dlerror();
+        private static extern IntPtr dlerror();
 
         private static bool Loaded
         {
@@ -76,11 +76,11 @@ namespace MivaNix.ImageFile
             var msgOut = new System.Text.StringBuilder(256);
 
             int result = FormatMessage(
-                FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS | FormatMessageFlags.ALLOCATE_BUFFER,
+                FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS,
                 IntPtr.Zero,
                 error,
                 0,
-                out msgOut,
+                msgOut,
                 msgOut.Capacity,
                 IntPtr.Zero);
 
@@ -104,13 +104,13 @@ namespace MivaNix.ImageFile
             // exception message.
             if (dlopen("libCognex.Vision.ImageFile.Rttr.so", RTLD_NOW) == IntPtr.Zero)
             {
-                string message = dlerror();
+                string message = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.ImageFile.Rttr.so\". " + message);
             }
 
             if (dlopen("libCognex.Vision.ImageFile.ffi.so", RTLD_NOW) == IntPtr.Zero)
             {
-                string message = dlerror();
+                string message = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception("Failed to load \"libCognex.Vision.ImageFile.ffi.so\". " + message);
             }
         }

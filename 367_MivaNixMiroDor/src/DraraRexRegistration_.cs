@@ -136,7 +136,7 @@ namespace MivaNix.MiroDor
         IntPtr lpSource,
         int dwMessageId,
         uint dwLanguageId,
-        out StringBuilder msgOut,
+        StringBuilder msgOut,
         int nSize,
         IntPtr Arguments);
 
@@ -186,13 +186,12 @@ namespace MivaNix.MiroDor
 
       StringBuilder sb = new StringBuilder(256);
       FormatMessage(
-        DraraRexRegistration_.FormatMessageFlags.ALLOCATE_BUFFER |
         DraraRexRegistration_.FormatMessageFlags.FROM_SYSTEM |
         DraraRexRegistration_.FormatMessageFlags.IGNORE_INSERTS,
         IntPtr.Zero,
         error,
         0u,
-        out sb,
+        sb,
         sb.Capacity,
         IntPtr.Zero);
       // System messages end in a line break. Trim removes it so the text fits inside the exception
@@ -234,7 +233,7 @@ namespace MivaNix.MiroDor
     /// </summary>
     /// <returns>Error string</returns>
     [System.Runtime.InteropServices.DllImport("libdl", EntryPoint = "dlerror")]
-    private static extern string dlerror();
+    private static extern IntPtr dlerror();
 
     /// <summary>
     /// Load Required Libraries on Linux
@@ -248,13 +247,13 @@ namespace MivaNix.MiroDor
       {
         // dlerror returns the most recent dl error and clears it, so it must be read right after
         // the failed dlopen.
-        var loadError = dlerror();
+        var loadError = Marshal.PtrToStringAnsi(dlerror());
         throw new System.Exception(
             $"Failed to load \"libCognex.Vision.DraraRex.Rttr.so\". {loadError}");
       }
       if (dlopen("libCognex.Vision.DraraRex.ffi.so", RTLD_NOW) == IntPtr.Zero)
       {
-        var loadError = dlerror();
+        var loadError = Marshal.PtrToStringAnsi(dlerror());
         throw new System.Exception(
             $"Failed to load \"libCognex.Vision.DraraRex.ffi.so\". {loadError}");
       }

@@ -39,7 +39,7 @@ namespace MivaNix.Display.Core {
 		};
 
 		[DllImport("kernel32.dll", SetLastError = false)]
-		static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, out System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
+		static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource, int dwMessageId, uint dwLanguageId, System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
 
 		// POSIX functions
 		[DllImport("libdl", CharSet = CharSet.Ansi)]
@@ -50,7 +50,7 @@ namespace MivaNix.Display.Core {
 		const int RTLD_NOW = 2;
 
 		[DllImport("libdl", CharSet = CharSet.Ansi)]
-		static extern string dlerror();
+		static extern IntPtr dlerror();
 
 		static bool Loaded { get { return true; } }
 
@@ -90,7 +90,7 @@ namespace MivaNix.Display.Core {
 				return string.Empty;
 
 			System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
-			FormatMessage(FormatMessageFlags.ALLOCATE_BUFFER | FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, err, 0, out sb, sb.Capacity, IntPtr.Zero);
+			FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, err, 0, sb, sb.Capacity, IntPtr.Zero);
 			return sb.ToString().Trim();
 		}
 
@@ -104,12 +104,12 @@ namespace MivaNix.Display.Core {
 			if (dlopen("libCognex.Vision.Display.Core.Rttr.so", RTLD_NOW) == IntPtr.Zero) {
 				// dlerror must be read right after the failing dlopen, because a later dl call can
 				// replace or clear the message.
-				string error = dlerror();
+				string error = Marshal.PtrToStringAnsi(dlerror());
 				throw new Exception("Failed to load \"libCognex.Vision.Display.Core.Rttr.so\". " + error);
 			}
 
 			if (dlopen("libCognex.Vision.Display.Core.ffi.so", RTLD_NOW) == IntPtr.Zero) {
-				string error = dlerror();
+				string error = Marshal.PtrToStringAnsi(dlerror());
 				throw new Exception("Failed to load \"libCognex.Vision.Display.Core.ffi.so\". " + error);
 			}
 		}

@@ -43,6 +43,17 @@ namespace MivaNix.EvmeVio
 			IntPtr lpSource,
 			int dwMessageId,
 			uint dwLanguageId,
+			System.Text.StringBuilder msgOut,
+			int nSize,
+			IntPtr Arguments
+			);
+		
+		[DllImport("kernel32.dll")]
+		static extern int FormatMessage(
+			FormatMessageFlags dwFlags,
+			IntPtr lpSource,
+			int dwMessageId,
+			uint dwLanguageId,
 			out System.Text.StringBuilder msgOut,
 			int nSize,
 			IntPtr Arguments
@@ -55,6 +66,9 @@ namespace MivaNix.EvmeVio
 	  
 		[DllImport("libdl")]
 		public static extern string dlerror();
+		
+		[DllImport("libdl", EntryPoint="dlerror")]
+		private static extern IntPtr dlerrorPtr();
 		
 		private static bool Loaded
 		{
@@ -99,11 +113,11 @@ namespace MivaNix.EvmeVio
 			
 			var sbuffer = new System.Text.StringBuilder(256);
 			FormatMessage(
-				FormatMessageFlags.ALLOCATE_BUFFER | FormatMessageFlags.IGNORE_INSERTS | FormatMessageFlags.FROM_SYSTEM,
+				FormatMessageFlags.IGNORE_INSERTS | FormatMessageFlags.FROM_SYSTEM,
 				IntPtr.Zero,
 				err,
 				0,
-				out sbuffer,
+				sbuffer,
 				sbuffer.Capacity,
 				IntPtr.Zero);
 			
@@ -118,12 +132,12 @@ namespace MivaNix.EvmeVio
 			// dlerror text instead of on a later call. A bare file name is searched on the
 			// loader's library path, not in the assembly's folder.
 			if (dlopen("libCognex.Vision.EvmeVio.Rttr.so", RTLD_NOW) == IntPtr.Zero) {
-				string msg = dlerror();
+				string msg = Marshal.PtrToStringAnsi(dlerrorPtr());
 				throw new Exception("Failed to load \"libCognex.Vision.EvmeVio.Rttr.so\". " + msg);
 			}
 
 			if (dlopen("libCognex.Vision.EvmeVio.ffi.so", RTLD_NOW) == IntPtr.Zero) {
-				string msg = dlerror();
+				string msg = Marshal.PtrToStringAnsi(dlerrorPtr());
 				throw new Exception("Failed to load \"libCognex.Vision.EvmeVio.ffi.so\". " + msg);
 			}
 		}

@@ -49,12 +49,12 @@ namespace MivaNix.ELCore
         static extern UInt32 GetLastError();
 
         /// <summary>
-        /// The message buffer is passed as an out StringBuilder, and the result is trimmed before
+        /// The message buffer is passed as a StringBuilder, and the result is trimmed before
         /// it is returned.
         /// </summary>
         [DllImport("kernel32.dll")]
         static extern int FormatMessage(FormatMessageFlags dwFlags, IntPtr lpSource,
-           int dwMessageId, uint dwLanguageId, out System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
+           int dwMessageId, uint dwLanguageId, System.Text.StringBuilder msgOut, int nSize, IntPtr Arguments);
 
         [Flags]
         private enum FormatMessageFlags : uint
@@ -75,7 +75,7 @@ namespace MivaNix.ELCore
         static extern IntPtr dlopen(string filename, int flags);
 
         [DllImport("libdl")]
-        static extern string dlerror();
+        static extern IntPtr dlerror();
 
         private const int RTLD_NOW = 0x00002;
 
@@ -120,7 +120,7 @@ namespace MivaNix.ELCore
             }
 
             StringBuilder sb = new StringBuilder(256);
-            FormatMessage(FormatMessageFlags.ALLOCATE_BUFFER | FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, out sb, sb.Capacity, IntPtr.Zero);
+            FormatMessage(FormatMessageFlags.FROM_SYSTEM | FormatMessageFlags.IGNORE_INSERTS, IntPtr.Zero, errorCode, 0, sb, sb.Capacity, IntPtr.Zero);
             return sb.ToString().Trim();
         }
 
@@ -134,13 +134,13 @@ namespace MivaNix.ELCore
             {
                 // dlerror reports the latest dl failure and must be read immediately after the
                 // failed dlopen.
-                var lastError = dlerror();
+                var lastError = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception(String.Format("Failed to load \"libCognex.Vision.ELCore.Rttr.so\". {0}", lastError));
             }
 
             if (dlopen("libCognex.Vision.ELCore.ffi.so", RTLD_NOW) == IntPtr.Zero)
             {
-                var lastError = dlerror();
+                var lastError = Marshal.PtrToStringAnsi(dlerror());
                 throw new Exception(String.Format("Failed to load \"libCognex.Vision.ELCore.ffi.so\". {0}", lastError));
             }
 
