@@ -186,9 +186,8 @@ namespace Cognex.Designer.Deployer {
     private void CopyProjectFolders(String deploymentFolder, Boolean overwriteFolders) {
       var projectFolder = new DirectoryInfo(_projectSource.ProjectPath.LocalPath);
       foreach (var subFolder in projectFolder.GetDirectories()) {
-        // GetFileNameWithoutExtension drops everything after the last dot, so a folder named "a.b"
-        // is copied to "a".
-        var subFolderName = Path.GetFileNameWithoutExtension(subFolder.FullName);
+        // The full folder name is kept, so a folder named "a.b" is copied to "a.b".
+        var subFolderName = subFolder.Name;
         var overrideFolderPath = Path.Combine(deploymentFolder, subFolderName);
         if (Directory.Exists(overrideFolderPath) && !overwriteFolders) {
           continue;
@@ -228,7 +227,7 @@ namespace Cognex.Designer.Deployer {
           shortcutName = Path.GetFileNameWithoutExtension(targetFile.Name);
         }
         var path = Path.Combine(shortcutFolder, shortcutName + ".lnk");
-        dynamic dynObj = Activator.CreateInstance(Type.GetTypeFromProgID("Shell.Application"));
+        dynamic dynObj = Activator.CreateInstance(Type.GetTypeFromProgID("WScript.Shell"));
 
         dynamic shortcut = dynObj.CreateShortcut(path);
         // The target path is wrapped in quotes so that paths containing spaces still resolve as a
@@ -252,7 +251,7 @@ namespace Cognex.Designer.Deployer {
       var assemblyDir = new FileInfo(this.GetType().Assembly.Location).DirectoryName;
       var customOptions = string.Empty;
       if (iconFilePath != null && File.Exists(iconFilePath)) {
-        customOptions = " \"/win32res:.NETseriesSetup.ico\"" + iconFilePath + "\"";
+        customOptions = " /win32icon:\"" + iconFilePath + "\"";
       }
 
       var pams = new CompilerParameters {

@@ -266,9 +266,8 @@ namespace Cognex.Designer.Deployer
 
             foreach (var directory in projectFolder.GetDirectories())
             {
-                // The extension is stripped from the directory name, so a folder "data.v2" is
-                // copied to "data".
-                var destination = Path.Combine(targetFolder, Path.GetFileNameWithoutExtension(directory.FullName));
+                // The full directory name is kept, so a folder "data.v2" is copied to "data.v2".
+                var destination = Path.Combine(targetFolder, directory.Name);
 
                 // Existing targets are kept unless overwriting was requested.
                 if (Directory.Exists(destination) && !overwriteFolders)
