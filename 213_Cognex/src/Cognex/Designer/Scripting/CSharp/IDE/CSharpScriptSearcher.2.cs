@@ -42,7 +42,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
                             {
                                 // Obsolete tags are reported as warnings (isError false); every
                                 // other finding in this method is an error.
-                                string message = string.Format(Resources.CompiledScript0ReferencesAnObsoleteTag1, path, r.Handle.Name, t.ObsoleteInfo);
+                                string message = string.Format(Resources.CompiledScript0ReferencesAnObsoleteTag1, path, r.Handle?.Name ?? r.OriginalName, t.ObsoleteInfo);
                                 errors.Add(new CSharpErrorInformation(Resources.Scripts, message, path, false, r.LineNumber));
                             }
 
