@@ -49,7 +49,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 
             if (tag.IsObsolete)
             {
-              var sourceInformation = string.Format(Properties.Resources.CompiledScript0ReferencesAnObsoleteTag1, path, component.Handle.Name, tag.ObsoleteInfo);
+              var sourceInformation = string.Format(Properties.Resources.CompiledScript0ReferencesAnObsoleteTag1, path, component.Handle?.Name ?? component.OriginalName, tag.ObsoleteInfo);
               scriptInformation.Add(new CSharpErrorInformation(
                 Properties.Resources.Scripts,
                 sourceInformation,
