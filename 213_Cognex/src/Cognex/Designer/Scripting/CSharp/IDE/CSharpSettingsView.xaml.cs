@@ -143,17 +143,19 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
       value = value.Trim();
 
       var exp = "using";
-      if (value.StartsWith(exp, StringComparison.OrdinalIgnoreCase))
+      if (value.StartsWith(exp, StringComparison.OrdinalIgnoreCase)
+        && (value.Length == exp.Length || char.IsWhiteSpace(value[exp.Length])))
       {
-        // Example: "using System.Linq;" becomes "System.Linq;" here and "System.Linq" after
-        // TrimEnd.
-        value = value.Remove(0, 6);
+        // Example: "using System.Linq;" becomes " System.Linq;" here and "System.Linq" after
+        // TrimEnd and Trim.
+        value = value.Remove(0, exp.Length);
       }
 
       exp = "namespace";
-      if (value.StartsWith(exp, StringComparison.OrdinalIgnoreCase))
+      if (value.StartsWith(exp, StringComparison.OrdinalIgnoreCase)
+        && (value.Length == exp.Length || char.IsWhiteSpace(value[exp.Length])))
       {
-        value = value.Remove(0, 8);
+        value = value.Remove(0, exp.Length);
       }
 
       // Every trailing semicolon is removed, so "A;;" becomes "A".
