@@ -125,7 +125,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 			}
 			set
 			{
-				_overloadedData = new List<ICompletionData>();
+				_overloadedData = new List<ICompletionData>(value);
 			}
 		}
 
@@ -272,8 +272,10 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 					// depth counts open elements below the root. At 0 the reader is on a direct
 					// child of the root, and that child picks the buffer that text goes into.
 					int depth = 0;
+					bool skipped = false;
 					do
 					{
+						skipped = false;
 						XmlNodeType nodeType = reader.NodeType;
 						if (nodeType == XmlNodeType.Element)
 						{
@@ -283,6 +285,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 								{
 									reader.Skip();
 									current = other;
+									skipped = true;
 									continue;
 								}
 								current = sections[reader.Name];
@@ -328,7 +331,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 							depth--;
 						}
 					}
-					while (reader.Read());
+					while (skipped || reader.Read());
 				}
 				// The scratch buffer is cleared and reused for the result, so text collected
 				// outside known sections is dropped. The first section always leads. The third and
