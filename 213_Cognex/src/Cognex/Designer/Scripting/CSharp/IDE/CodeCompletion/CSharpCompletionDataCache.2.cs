@@ -33,7 +33,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
             const string referencesArgumentMissingMessage = "The references argument is required.";
 
             if (references == null)
-                throw new ArgumentNullException(referencesArgumentMissingMessage);
+                throw new ArgumentNullException("references", referencesArgumentMissingMessage);
 
             // Select is lazy, so ToList forces every reference to load here while PrefetchSync is
             // held. GetAssembly therefore waits until the whole prefetch has finished.
@@ -81,8 +81,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
             // The cache key is the bare name, so "System.Xml.dll" is stored as "System.Xml".
             var name = Path.GetFileNameWithoutExtension(fileName);
 
-            if (AssemblyDictionary.ContainsKey(name))
-                return AssemblyDictionary[name];
+            lock (CecilSync)
+            {
+                if (AssemblyDictionary.ContainsKey(name))
+                    return AssemblyDictionary[name];
+            }
 
             var locationPath = CSharpAssemblyLocator.LocateFile(fileName);
 
@@ -102,6 +105,9 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
             // thread's.
             lock (sync)
             {
+                if (AssemblyDictionary.ContainsKey(name))
+                    return AssemblyDictionary[name];
+
                 CecilLoader.DocumentationProvider = documentationProvider;
                 unresolvedAssembly = CecilLoader.LoadModule(module);
                 AssemblyDictionary.Add(name, unresolvedAssembly);
