@@ -48,7 +48,12 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
             // share one entry. Documentation is then looked up as "System.Core.xml".
             var cacheKey = Path.GetFileNameWithoutExtension(file);
 
-            if (!AssemblyCache.ContainsKey(cacheKey))
+            IUnresolvedAssembly cached;
+            bool found;
+            lock (loaderLock)
+                found = AssemblyCache.TryGetValue(cacheKey, out cached);
+
+            if (!found)
             {
                 var assemblyFile = CSharpAssemblyLocator.LocateFile(file);
 
@@ -56,19 +61,22 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
                 if (string.IsNullOrEmpty(assemblyFile))
                     return null;
 
-                cecilLoader.DocumentationProvider = LoadProvider(cacheKey);
                 var module = ModuleDefinition.ReadModule(assemblyFile);
 
                 // Parallel workers share one CecilLoader, so loading and the cache insert run one
                 // at a time.
                 lock (loaderLock)
                 {
+                    if (AssemblyCache.TryGetValue(cacheKey, out cached))
+                        return cached;
+
+                    cecilLoader.DocumentationProvider = LoadProvider(cacheKey);
                     var asm = cecilLoader.LoadModule(module);
                     AssemblyCache.Add(cacheKey, asm);
                     return asm;
                 }
             }
-            return AssemblyCache[cacheKey];
+            return cached;
         }
 
         public static IUnresolvedAssembly GetAssembly(string name)
