@@ -144,26 +144,26 @@ internal class CSharpCompletionDataFactory : ICompletionDataFactory
       {
         case "enum":
         case "field":
-          return AssemblyResourceLoader.GetImage(new Uri("Enumeration.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Enumeration.png", UriKind.Relative));
         case "namespace":
-          return AssemblyResourceLoader.GetImage(new Uri("Namespace.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Namespace.png", UriKind.Relative));
         case "class":
-          return AssemblyResourceLoader.GetImage(new Uri("Class.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Class.png", UriKind.Relative));
         case "struct":
-          return AssemblyResourceLoader.GetImage(new Uri("Struct.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Struct.png", UriKind.Relative));
         case "method":
-          return AssemblyResourceLoader.GetImage(new Uri("Method.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Method.png", UriKind.Relative));
         case "property":
-          return AssemblyResourceLoader.GetImage(new Uri("Property.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Property.png", UriKind.Relative));
         case "int":
         case "double":
-          return AssemblyResourceLoader.GetImage(new Uri("Number.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Number.png", UriKind.Relative));
         case "interface":
-          return AssemblyResourceLoader.GetImage(new Uri("Interface.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Interface.png", UriKind.Relative));
         case "function-group":
-          return AssemblyResourceLoader.GetImage(new Uri("Unknown.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Unknown.png", UriKind.Relative));
         case "event":
-          return AssemblyResourceLoader.GetImage(new Uri("Event.png"));
+          return AssemblyResourceLoader.GetImage(new Uri("Event.png", UriKind.Relative));
         // Unknown kinds get no icon. A failed resource load is swallowed the same way, so a
         // missing image never stops completion.
         default:
