@@ -132,12 +132,12 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 
         public ICompletionData CreateVariableCompletionData(IVariable variable)
         {
-            return new CSharpVariableCompletionData(variable) { Image = GetCompletionImage("Parameters") };
+            return new CSharpVariableCompletionData(variable) { Image = GetCompletionImage("param") };
         }
 
         public ICompletionData CreateVariableCompletionData(ITypeParameter parameter)
         {
-            return new CSharpCompletionData(parameter.Name) { Image = GetCompletionImage("Parameters") };
+            return new CSharpCompletionData(parameter.Name) { Image = GetCompletionImage("param") };
         }
 
         public ICompletionData CreateXmlDocCompletionData(string tag, string description = null, string tagInsertionText = null)
