@@ -86,8 +86,8 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 			CompletionContextProvider = new DefaultCompletionContextProvider(CurrentDocument, unresolvedFile);
 			CSharpCompletionEngine completionEngine = new CSharpCompletionEngine(CurrentDocument, CompletionContextProvider, new CSharpCompletionDataFactory(this.TypeResolveContextAtCaret), ProjectContent, this.TypeResolveContextAtCaret);
 			// The character just before the caret decides the path below; a caret offset of zero
-			// would read outside the document.
-			char charAt = document.GetCharAt(caretOffset - 1);
+			// has no such character and uses '\0'.
+			char charAt = caretOffset > 0 ? document.GetCharAt(caretOffset - 1) : '\0';
 			int calculatedCompletionOffset;
 			int num;
 			IEnumerable<ICompletionData> completionData;
@@ -161,9 +161,9 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 
 		public void UpdateDefinition(CSharpScriptDefinition definition)
 		{
-			// Passing null detaches the handler from the previous definition; a non-null
-			// replacement does not detach it from the old one.
-			if (definition == null && CurrentDefinition != null)
+			// The handler is detached from the previous definition before the new one is
+			// stored.
+			if (CurrentDefinition != null)
 			{
 				CurrentDefinition.ReferencesChanged -= this.OnScriptDefinitionOnReferencesChanged;
 			}
