@@ -89,7 +89,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
                                             new CSharpCompletionDataFactory(TypeResolveContextAtCaret), ProjectContent, TypeResolveContextAtCaret);
             IEnumerable<ICompletionData> completionData;
             // The character just before the caret, which is usually the one just typed.
-            char currentChar = document.GetCharAt(caretOffset - 1);
+            char currentChar = caretOffset > 0 ? document.GetCharAt(caretOffset - 1) : '\0';
             if (controlSpace)
             {
                 if (completionEngine.TryGetCompletionWord(caretOffset, out tokenIndex, out length))
@@ -244,8 +244,10 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
         //Updates the references
         void UpdateReferences()
         {
+            IEnumerable<string> definitionReferences = CurrentDefinition != null ? CurrentDefinition.References : Enumerable.Empty<string>();
+
             //adding CSharpScriptDefinition.References assemblies and ScriptReferenceResolver.ProjectReferences assemblies to PC
-            foreach (var reference in CurrentDefinition.References.Concat(ScriptReferenceResolver.ProjectReferences))
+            foreach (var reference in definitionReferences.Concat(ScriptReferenceResolver.ProjectReferences))
             {
                 var resolvedReference = ScriptReferenceResolver.ResolveReference(reference);
 
@@ -259,7 +261,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion
 
             //Add definition.references and project references to reference list for the clean up part
             currentDefinitionAssemblyNames.AddRange(
-                CurrentDefinition.References.Select(Path.GetFileNameWithoutExtension).ToList());
+                definitionReferences.Select(Path.GetFileNameWithoutExtension).ToList());
             currentDefinitionAssemblyNames.AddRange(ScriptReferenceResolver.ProjectReferences.Select(Path.GetFileNameWithoutExtension).ToList());
 
             // This is a snapshot, so entries can be removed from the dictionary during the loop.
