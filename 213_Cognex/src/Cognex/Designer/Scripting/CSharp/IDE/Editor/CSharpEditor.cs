@@ -352,8 +352,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor {
         /// </summary>
         internal void AutoFixErrors() {
             this.fixingErrors = true;
-            this.Save();
-            this.fixingErrors = false;
+            try {
+                this.Save();
+            } finally {
+                this.fixingErrors = false;
+            }
         }
 
         protected virtual void OnSelectionChanged() {
@@ -412,7 +415,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor {
                 var result = (CodeCompletionResult)this.projectContext.GetResults(doc, caretOffset, controlSpace, returnTypeName);
 
                 // When an overload window opens, this pass shows no completion list.
-                if (this.overloadInsightWindow == null && result.OverloadProvider != null) {
+                if (this.overloadInsightWindow == null && result != null && result.OverloadProvider != null) {
                     this.overloadInsightWindow = new OverloadInsightWindow(this.textEditor.TextArea) {
                         Provider = result.OverloadProvider
                     };

@@ -413,8 +413,14 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor
 		internal void AutoFixErrors()
 		{
 			this.isAutoFixing = true;
-			this.Save();
-			this.isAutoFixing = false;
+			try
+			{
+				this.Save();
+			}
+			finally
+			{
+				this.isAutoFixing = false;
+			}
 		}
 
 		protected virtual void OnSelectionChanged()
@@ -496,7 +502,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor
 				var completionResult = this.EditorPorjectContext.GetResults(currentDocument, offset, oneTimeComplet, activeFileName);
 				// An overload hint, when available, takes precedence and suppresses the completion
 				// list for this pass.
-				if (this.OverloadInsightWindow == null && completionResult.OverloadProvider != null)
+				if (this.OverloadInsightWindow == null && completionResult != null && completionResult.OverloadProvider != null)
 				{
 					this.OverloadInsightWindow = new OverloadInsightWindow(this.textEditor.TextArea)
 					{
