@@ -154,12 +154,12 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Editor
         }
 
         /// <summary>
-        /// The dialog stays open only in Run mode. It then closes when the runtime starts or the
+        /// The dialog stays open only in Program mode. It then closes when the runtime starts or the
         /// editor unloads; in any other mode it closes at once.
         /// </summary>
         private void Run_Loaded(object sender, RoutedEventArgs e)
         {
-            if (_modeProvider.Mode == DevEnvMode.Run)
+            if (_modeProvider.Mode == DevEnvMode.Program)
             {
                 _runtime.Started += Runtime_Started;
                 _editor.Unloaded += Editor_Unloaded;
