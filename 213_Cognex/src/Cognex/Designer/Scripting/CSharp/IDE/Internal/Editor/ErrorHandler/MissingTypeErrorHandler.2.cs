@@ -22,7 +22,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.Editor.ErrorHandler
 			_errorHandlerUtil = errorHandlerUtil;
 		}
 
-		internal override string ErrorPattern => @"using directive or fully-qualified name '([\w\.]+)' that is missing";
+		internal override string ErrorPattern => @"using directive or fully-qualified name '(?<missing_type>[\w\.]+)' that is missing";
 
 		internal override bool TryFixMatchedError(Match errorMatch, ref CSharpScriptDefinition scriptDefinition)
 		{
