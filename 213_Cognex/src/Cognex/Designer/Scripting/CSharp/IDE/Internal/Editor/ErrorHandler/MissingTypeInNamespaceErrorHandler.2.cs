@@ -19,7 +19,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.Editor.ErrorHandler
 			_errorHandlerUtil = errorHandlerUtil;
 		}
 
-		internal override string ErrorPattern => @"The type or namespace name '(?<prefix>[\w\.]+)\.?(?<unqualifiedType>[\w\<\>\,]+)' could not be found";
+		internal override string ErrorPattern => @"The type or namespace name '(?:(?<prefix>[\w\.]+)\.)?(?<unqualifiedType>[\w\<\>\,]+)' could not be found";
 
 		internal override bool TryFixMatchedError(Match errorMatch, ref CSharpScriptDefinition scriptDefinition)
 		{
