@@ -38,15 +38,18 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.Editor.ErrorHandler
             // The pattern takes everything after "using" and one whitespace character up to the
             // next semicolon, for example "Foo.Bar" from "using Foo.Bar;".
             var enteredNamespace = errorMatch.Groups["MissingNamespace"].Value;
-            var filteredNamespaces = _cSharpCompileErrorHandlerUtil.FilterNamespaces(errorMatch.Groups["Namespace"].Value + "." + enteredNamespace);
-            // The captured text is compared with type names, not namespace names. Only a type
-            // whose simple name equals the whole capture is found.
-            var selectedNamespace = filteredNamespaces.FirstOrDefault(n => n.Types.Any(t => t.Name == enteredNamespace));
+            var lastDotIndex = enteredNamespace.LastIndexOf('.');
+            var namespacePart = lastDotIndex < 0 ? string.Empty : enteredNamespace.Substring(0, lastDotIndex);
+            var typeName = enteredNamespace.Substring(lastDotIndex + 1);
+            var filteredNamespaces = _cSharpCompileErrorHandlerUtil.FilterNamespaces(namespacePart);
+            // The part before the last dot filters the namespaces; the part after it is
+            // compared with type names.
+            var selectedNamespace = filteredNamespaces.FirstOrDefault(n => n.Types.Any(t => t.Name == typeName));
 
             if(selectedNamespace == null)
                 return false;
 
-            var selectedType = selectedNamespace.Types.FirstOrDefault(t => t.Name == enteredNamespace);
+            var selectedType = selectedNamespace.Types.FirstOrDefault(t => t.Name == typeName);
             if(selectedType == null)
                 return false;
 
