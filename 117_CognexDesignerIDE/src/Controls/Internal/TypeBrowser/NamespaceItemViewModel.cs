@@ -76,7 +76,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
 
                 // dermine list of filtered types
                 this.filteredTypes = from type in this.Children
-                                     where !this.excludeCondition(type.TypeDescription)
+                                     where this.excludeCondition == null || !this.excludeCondition(type.TypeDescription)
                                      select type;
 
                 this.OnPropertyChanged(() => this.ExcludeCondition);

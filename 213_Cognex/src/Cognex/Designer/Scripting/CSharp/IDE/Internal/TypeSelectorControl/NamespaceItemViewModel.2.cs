@@ -34,8 +34,8 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
 				});
 
 				// Lazy query: it is evaluated anew each time Types is read, against the condition
-				// stored at that moment, which must not be null.
-				types = Children.Where(p => !excludeCondition(p.TypeDescription));
+				// stored at that moment; a null condition excludes nothing.
+				types = Children.Where(p => excludeCondition == null || !excludeCondition(p.TypeDescription));
 				OnPropertyChanged(() => ExcludeCondition);
 				OnPropertyChanged(() => IsExcluded);
 				OnPropertyChanged(() => Types);

@@ -69,7 +69,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
                     });
                     // This query is lazy. It runs again every time Types is enumerated and reads
                     // the excludeCondition field at that moment.
-                    unfilteredTypes = Children.Where((TypeSelectorItemViewModel p) => !excludeCondition(p.TypeDescription));
+                    unfilteredTypes = Children.Where((TypeSelectorItemViewModel p) => excludeCondition == null || !excludeCondition(p.TypeDescription));
                     OnPropertyChanged(() => ExcludeCondition);
                     OnPropertyChanged(() => IsExcluded);
                     OnPropertyChanged(() => Types);
