@@ -108,9 +108,9 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
 		internal int Distance(TypeSelectorItemViewModel description)
 		{
 			// Scaling keeps the fractional length tie-breaker once truncated to int, e.g. 2.005
-			// becomes 2005; int.MaxValue times 1000 does not fit in an int.
+			// becomes 2005; results too large for an int are clamped to int.MaxValue.
 			double distance = GetDistance(description) * 1000;
-			return (int)distance;
+			return distance >= int.MaxValue ? int.MaxValue : (int)distance;
 		}
 		/// <summary>
 		/// Returns the shortest distance between the description and the SearchDescriptor in characters in explorerType

@@ -38,11 +38,12 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
 
 		/// <summary>
 		/// Scales the fractional length penalty into integer ranks, e.g. 2.003 becomes 2003;
-		/// int.MaxValue results overflow the cast.
+		/// results too large for an int are clamped to int.MaxValue.
 		/// </summary>
 		public int Distance(TypeSelectorItemViewModel description)
 		{
-			return (int)(GetDistance(description) * 1000.0);
+			double num = GetDistance(description) * 1000.0;
+			return num >= int.MaxValue ? int.MaxValue : (int)num;
 		}
 
 		public double GetDistance(TypeSelectorItemViewModel description)

@@ -47,8 +47,9 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
         public int Distance(TypeSelectorItemViewModel description)
         {
             // Scaled by 1000 so the fractional length penalty survives the cast, e.g. 2.003
-            // becomes 2003.
-            return (int)(GetDistance(description) * 1000);
+            // becomes 2003; results too large for an int are clamped to int.MaxValue.
+            var distance = GetDistance(description) * 1000;
+            return distance >= int.MaxValue ? int.MaxValue : (int)distance;
         }
 
         public double GetDistance(TypeSelectorItemViewModel description)
