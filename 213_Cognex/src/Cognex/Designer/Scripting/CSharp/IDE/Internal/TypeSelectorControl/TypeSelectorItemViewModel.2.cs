@@ -51,10 +51,12 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl {
 				return TypeSelectorHelpers.GetDotNetType(this);
 			}
 			set {
-				// Only the resolved item's type description is kept; its array and generic
-				// selections are not copied.
+				// The resolved item's type description, array and generic selections are copied.
 				var resolvedType = (TypeSelectorItemViewModel)TypeSelectorHelpers.ResolveType(value, TypeService);
 				TypeDescription = resolvedType.TypeDescription;
+				ArrayDimension = resolvedType.ArrayDimension;
+				IsArrayType = resolvedType.IsArrayType;
+				LoadGenericParameters(resolvedType.GenericParameters);
 			}
 		}
 
@@ -64,7 +66,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl {
 				if (excludeCondition == value) return;
 				excludeCondition = value;
 				OnPropertyChanged(() => ExcludeCondition);
-		  IsExcluded = excludeCondition(TypeDescription);
+		  IsExcluded = excludeCondition != null && excludeCondition(TypeDescription);
 			}
 		}
 

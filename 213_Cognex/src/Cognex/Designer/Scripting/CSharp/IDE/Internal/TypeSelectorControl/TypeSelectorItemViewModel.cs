@@ -68,11 +68,13 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
             }
             set
             {
-                // Only the resolved TypeDescription is taken over; IsArrayType and ArrayDimension
-                // stay as they were, chosen type arguments are lost, and IsExcluded is not worked
-                // out again.
+                // The resolved TypeDescription, array dimensions and chosen type arguments are
+                // taken over; IsExcluded is not worked out again.
                 TypeSelectorItemViewModel typeSelectorItemViewModel = TypeSelectorHelpers.ResolveType(value, TypeService);
                 TypeDescription = typeSelectorItemViewModel.TypeDescription;
+                ArrayDimension = typeSelectorItemViewModel.ArrayDimension;
+                IsArrayType = typeSelectorItemViewModel.IsArrayType;
+                LoadGenericParameters(typeSelectorItemViewModel.GenericParameters);
             }
         }
 
