@@ -374,7 +374,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
 
                 this.exludeCondition = value;
                 this.OnPropertyChanged(() => this.ExcludeCondition);
-                this.IsExcluded = this.exludeCondition(this.TypeDescription);
+                this.IsExcluded = this.exludeCondition != null && this.exludeCondition(this.TypeDescription);
             }
         }
 
@@ -518,7 +518,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
                 return false;
             }
 
-            if (this.IsArrayType && this.ArrayDimension != other.ArrayDimension)
+            if (this.IsArrayType && !this.ArrayDimension.SequenceEqual(other.ArrayDimension))
             {
                 return false;
             }

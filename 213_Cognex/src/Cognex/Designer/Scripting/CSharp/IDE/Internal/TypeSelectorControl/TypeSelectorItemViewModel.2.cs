@@ -329,7 +329,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl {
 			if (IsArrayType != other.IsArrayType)
 				return false;
 
-			if (IsArrayType && ArrayDimension != other.ArrayDimension)
+			if (IsArrayType && !ArrayDimension.SequenceEqual(other.ArrayDimension))
 				return false;
 
 			if (GenericParameters == null || !GenericParameters.Any()) {

@@ -93,7 +93,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
                 }
                 excludeCondition = value;
                 OnPropertyChanged(() => ExcludeCondition);
-                IsExcluded = excludeCondition(TypeDescription);
+                IsExcluded = excludeCondition != null && excludeCondition(TypeDescription);
             }
         }
 
@@ -485,7 +485,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
             {
                 return false;
             }
-            if (IsArrayType && ArrayDimension != other.ArrayDimension)
+            if (IsArrayType && !ArrayDimension.SequenceEqual(other.ArrayDimension))
             {
                 return false;
             }
