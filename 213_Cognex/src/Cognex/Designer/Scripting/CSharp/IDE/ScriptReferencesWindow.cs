@@ -308,11 +308,12 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 
       var assemblyFileNames = openFileDialog.FileNames;
       var referencesToAdd = this.typeService.ValidateAssemblies(assemblyFileNames);
-      // A single message covers both files that are already listed and files that failed
-      // validation. At most 10 names are shown, followed by "..." when the list is longer.
+      // This message covers files that are already listed or already loaded; files that failed
+      // validation are reported separately. At most 10 names are shown, followed by "..." when the
+      // list is longer.
       var alreadyLoadedAssemblyFileNames = this.Assemblies.Where(d => assemblyFileNames.Contains(d.AssemblyPath))
             .Select(d => d.AssemblyPath)
-            .Union(referencesToAdd.NonValidAssemblies).ToList();
+            .Union(referencesToAdd.AlreadyLoadedAssemblies).ToList();
       if (alreadyLoadedAssemblyFileNames.Any())
       {
         MessageBoxHelper.ShowInformation(
