@@ -204,9 +204,9 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 			var references = fileDialog.FileNames;
 			var validationResult = _typeService.ValidateAssemblies(references);
 
-			// Paths already listed and invalid files are reported together in one notice. Only the
-			// first 10 are shown, and "..." marks any more.
-			var assembliesWithSameName = Assemblies.Where(a => references.Contains(a.AssemblyPath)).Select(a => a.AssemblyPath).Union(validationResult.NonValidAssemblies).ToList();
+			// Paths already listed or already loaded are reported together in one notice; invalid
+			// files have their own. Only the first 10 are shown, and "..." marks any more.
+			var assembliesWithSameName = Assemblies.Where(a => references.Contains(a.AssemblyPath)).Select(a => a.AssemblyPath).Union(validationResult.AlreadyLoadedAssemblies).ToList();
 
             if (assembliesWithSameName.Any())
             {
