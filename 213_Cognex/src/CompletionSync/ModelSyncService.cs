@@ -145,9 +145,12 @@ namespace CompletionSync
                 value.Name = array[array.Length - 1];
                 value.ValueType = current.ReturnType;
                 value.ArgumentDescriptors = current.Arguments;
-                // Dictionary.Add throws on a duplicate leaf name, for example two functions with
-                // the same full name. The catch in BuildModel then drops the whole rebuild.
-                parent.v9qxjiutX7().Add(value.Name, value);
+                // A duplicate leaf name, for example two functions with the same full name, is
+                // skipped, so the first one wins.
+                if (!parent.v9qxjiutX7().ContainsKey(value.Name))
+                {
+                    parent.v9qxjiutX7().Add(value.Name, value);
+                }
             }
         }
 
@@ -184,7 +187,7 @@ namespace CompletionSync
                     // WriteNode later leaves out tags for which that check is true.
                     value.c8QxMxJ9Qj(((Cognex.Designer.Core.IApplicationComponent)current).Handle.Name.Contains(StringTable.MFHgvsMYti(1636)));
                     value.Cy5xUxnKOV(current.IsReadOnly);
-                    // Unlike functions, a duplicate tag name is skipped, so the first tag wins.
+                    // As with functions, a duplicate tag name is skipped, so the first tag wins.
                     // Functions are added first, so a tag with the same name as a function is
                     // dropped.
                     if (!parent.v9qxjiutX7().ContainsKey(value.Name))
