@@ -95,9 +95,8 @@ namespace ScriptCompletion
                 GetProjectContent(),
                 TypeResolveContext);
             // The character just before the caret drives both the filtering below and the
-            // parameter-hint lookup; offset must be at least 1 or this read falls outside the
-            // document.
-            var prd = document.GetCharAt(offset - 1);
+            // parameter-hint lookup; at offset 0 there is no such character and '\0' is used.
+            var prd = offset > 0 ? document.GetCharAt(offset - 1) : '\0';
 
             int pos;
             int range;
@@ -166,9 +165,8 @@ namespace ScriptCompletion
         }
 
         public void RegisterScriptingDefinition(CSharpScriptDefinition scriptingDefinition) {
-            // Detaching happens only when null is passed; replacing one definition with another
-            // leaves the old handler attached.
-            if (scriptingDefinition == null && GetScriptDefinition() != null) {
+            // Any previously registered definition is detached before the new one is attached.
+            if (GetScriptDefinition() != null) {
                 GetScriptDefinition().ReferencesChanged -= ScriptingDefinitionReferencesChanged;
             }
             SetScriptDefinition(scriptingDefinition);
