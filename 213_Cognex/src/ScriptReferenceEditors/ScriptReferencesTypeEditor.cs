@@ -33,6 +33,8 @@ namespace ScriptReferenceEditors
     public override void Attach(object editTarget, Type type, object[] designTimeParameters)
     {
       base.Attach(editTarget, type, designTimeParameters);
+      base.Editor.ExpandClicked -= this.OnExpandClicked;
+      base.Editor.ExpandClicked += this.OnExpandClicked;
     }
     #endregion
 
