@@ -141,7 +141,8 @@ namespace ScriptSymbols
                 functionNode.SetReturnType(function.ReturnType);
                 functionNode.SetArgumentDescriptors(function.Arguments);
 
-                node.GetChildren().Add(functionNode.Name, functionNode);
+                if (!node.GetChildren().ContainsKey(functionNode.Name))
+                    node.GetChildren().Add(functionNode.Name, functionNode);
               
             }
         }

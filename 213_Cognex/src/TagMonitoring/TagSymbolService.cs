@@ -154,10 +154,10 @@ namespace TagMonitoring
                 var funcNode = new FunctionDefinition { Name = subNames[subNames.Length - 1] };
                 funcNode.SetValueType(tag.ReturnType);
                 funcNode.SetArgumentDescriptors(tag.Arguments);
-                // Unlike tags, functions are added without a duplicate check, so two functions
-                // with the same full name make Add throw. The whole rebuild then fails and the
-                // previous completion file stays in use.
-                node.GetChildren().Add(funcNode.Name, funcNode);
+                // As with tags, a second function with the same full name is skipped, so the
+                // first one wins.
+                if (!node.GetChildren().ContainsKey(funcNode.Name))
+                    node.GetChildren().Add(funcNode.Name, funcNode);
             }
         }
 

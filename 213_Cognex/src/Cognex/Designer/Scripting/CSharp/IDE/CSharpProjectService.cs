@@ -127,10 +127,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 					ReturnType = function.ReturnType,
 					Arguments  = function.Arguments
 				};
-				// Unlike tags, there is no duplicate check here. A repeated full name goes
-				// straight to Add, and any exception ends the whole rebuild in
-				// StartInitialization's catch.
-				currentNode.Children.Add(functionNode.Name, functionNode);
+				// As with tags, a repeated full name is skipped, so the first function wins.
+				if (!currentNode.Children.ContainsKey(functionNode.Name))
+				{
+					currentNode.Children.Add(functionNode.Name, functionNode);
+				}
 			}
 		}
 

@@ -138,9 +138,11 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 					ReturnType = item.ReturnType,
 					Arguments = item.Arguments
 				};
-				// This Add is unguarded: a second function with the same full name throws, which
-				// aborts the whole rebuild.
-				cSharpNode.Children.Add(sharpFunctionNode.Name, sharpFunctionNode);
+				// A second function with the same full name is skipped, so the first one wins.
+				if (!cSharpNode.Children.ContainsKey(sharpFunctionNode.Name))
+				{
+					cSharpNode.Children.Add(sharpFunctionNode.Name, sharpFunctionNode);
+				}
 			}
 		}
 
