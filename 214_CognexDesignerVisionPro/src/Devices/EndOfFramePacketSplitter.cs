@@ -115,7 +115,7 @@ namespace Cognex.Designer.VisionPro.Devices
                 {
                     if (bytePacket != EndOfFrameIdentifier[matchedBytes])
                     {
-                        matchedBytes = 0;
+                        matchedBytes = MatchLengthAfterMismatch(matchedBytes, bytePacket);
                     }
                     else if (matchedBytes + 1 != EndOfFrameIdentifier.Length)
                     {
@@ -171,6 +171,28 @@ namespace Cognex.Designer.VisionPro.Devices
                     // data is dropped.
                     leftOverData = leftOverData.Skip(leftOverData.Length - cMAX_INTERNAL_BUFFER_SIZE / 2).ToArray();
                 }
+            }
+
+            /// <summary>
+            /// Length of the longest marker prefix that still ends at a byte that broke a match of
+            /// matchCount bytes. Example: marker "]]>" and input "]]]>" keep two bytes at the third
+            /// "]", so the marker is still found.
+            /// </summary>
+            private int MatchLengthAfterMismatch(int matchCount, byte current)
+            {
+                for (int k = matchCount; k > 0; k--)
+                {
+                    bool matches = EndOfFrameIdentifier[k - 1] == current;
+                    for (int i = 0; matches && i < k - 1; i++)
+                    {
+                        matches = EndOfFrameIdentifier[i] == EndOfFrameIdentifier[matchCount - k + 1 + i];
+                    }
+                    if (matches)
+                    {
+                        return k;
+                    }
+                }
+                return 0;
             }
         }
 }
