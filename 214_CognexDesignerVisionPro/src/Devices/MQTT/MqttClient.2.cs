@@ -159,6 +159,9 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
             _logger.Trace($"Certificate Effective: {certificate?.GetEffectiveDateString()}");
             _logger.Trace($"Certificate Expiration: {certificate?.GetExpirationDateString()}");
 
+            if (IsUntrustedCertificateAllowed && b.SslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors)
+                return true;
+
             if (IsServerCertificateValidated)
                 return b.SslPolicyErrors == SslPolicyErrors.None;
 

@@ -318,6 +318,11 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
                 return true;
             }
 
+            if (IsUntrustedCertificateAllowed && args.SslPolicyErrors == System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors)
+            {
+                return true;
+            }
+
             return args.SslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
     }
