@@ -244,6 +244,14 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
                     MqttClientSettings converter;
 
                     // if we are using TLS, get the client certificates
+                    if (this._certs != null)
+                    {
+                        foreach (X509Certificate2 oldCert in this._certs)
+                        {
+                            oldCert.Reset();
+                        }
+                    }
+                    this._certs = null;
                     if (UseTls && (RootCertificatePath.Length > 0 || ClientCertificatePath.Length > 0))
                     {
                         this._certs = new List<X509Certificate2>();
@@ -273,6 +281,14 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
 
                     //  Create MQTT client
                     _client = new MqttClient(converter);
+                    if (this._isServerCertificateValidated.HasValue)
+                    {
+                        this._client.IsServerCertificateValidated = this._isServerCertificateValidated.Value;
+                    }
+                    if (this._isUntrustedServerCertificateAllowed.HasValue)
+                    {
+                        this._client.IsUntrustedCertificateAllowed = this._isUntrustedServerCertificateAllowed.Value;
+                    }
                     // The handlers are attached once, only for a newly created client, so
                     // reconnecting through the same client never adds duplicate handlers;
                     // InternalDisconnect removes them.
@@ -421,6 +437,8 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
         private SecureString _SecurePassword;
         private string _user;
         private bool _useTls;
+        private bool? _isServerCertificateValidated;
+        private bool? _isUntrustedServerCertificateAllowed;
 
         #endregion
 
@@ -588,15 +606,15 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
         {
             get
             {
-                // This value lives only on the client, so it reads false while no client exists,
-                // and a value set before the client is created is not kept.
-                return this._client?.IsServerCertificateValidated ?? false;
+                // The client's value is read when a client exists; otherwise the stored value,
+                // or false if none was set.
+                return this._client?.IsServerCertificateValidated ?? this._isServerCertificateValidated ?? false;
             }
 
             set
             {
-                // With no client yet, the value is dropped and only the change notification is
-                // raised.
+                // The value is stored and applied to the client when one is created.
+                this._isServerCertificateValidated = value;
                 if (this._client != null)
                 {
                     this._client.IsServerCertificateValidated = value;
@@ -616,13 +634,14 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
         {
             get
             {
-                // Reads false whenever there is no client, whatever value was set earlier.
-                return this._client?.IsUntrustedCertificateAllowed ?? false;
+                // Without a client, reads the stored value, or false if none was set.
+                return this._client?.IsUntrustedCertificateAllowed ?? this._isUntrustedServerCertificateAllowed ?? false;
             }
 
             set
             {
-                // Without a client, the setting has nowhere to go and is not stored.
+                // The setting is stored and applied to the client when one is created.
+                this._isUntrustedServerCertificateAllowed = value;
                 if (this._client != null)
                 {
                     this._client.IsUntrustedCertificateAllowed = value;

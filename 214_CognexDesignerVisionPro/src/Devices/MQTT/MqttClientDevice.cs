@@ -467,12 +467,18 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
                 // _mqttClient.
                 if (_mqttClient == null)
                 {
+                    // The certificates of the previous client are released, so a new client
+                    // never gets them.
+                    if (_certs != null)
+                        foreach (X509Certificate2 oldCert in _certs)
+                            oldCert.Reset();
+                    _certs = null;
+
                     // Set up TLC/SSL
                     if (_useTls)
                     {
                         // The list is created only when a certificate path is set, so with TLS on
-                        // and no paths the settings receive whatever _certs already holds, null on
-                        // a first connect.
+                        // and no paths the settings receive no certificates.
                         if (_rootCertificatePath?.Length > 0 || _clientCertificatePath?.Length > 0)
                             _certs = new List<X509Certificate2>();
 
