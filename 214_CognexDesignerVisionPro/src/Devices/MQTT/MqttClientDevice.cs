@@ -50,6 +50,8 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
         private bool _connecting;
         private string _id;
         private string _ipAddress;
+        private bool? _isServerCertificateValidated;
+        private bool? _isUntrustedServerCertificateAllowed;
 
         private MqttClient _mqttClient;
         private int _port;
@@ -124,7 +126,7 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
                 _clientCertificatePath = value;
                 if (File.Exists(_clientCertificatePath))
                     UseTls = true;
-                OnPropertyChanged("CertPassword");
+                OnPropertyChanged("ClientCertificatePath");
             }
         }
 
@@ -173,11 +175,11 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
         [Saved]
         public bool IsServerCertificateValidated
         {
-            // With no client yet, this reads false and a set value is dropped, so the setting
-            // applies only while a client exists.
-            get { return _mqttClient?.IsServerCertificateValidated ?? default(bool); }
+            // With no client yet, a set value is kept and applied when the client is built.
+            get { return _mqttClient?.IsServerCertificateValidated ?? _isServerCertificateValidated ?? default(bool); }
             set
             {
+                _isServerCertificateValidated = value;
                 if (_mqttClient != null)
                 {
                     _mqttClient.IsServerCertificateValidated = value;
@@ -190,11 +192,12 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
         [Saved]
         public bool IsUntrustedServerCertificateAllowed
         {
-            // Same as IsServerCertificateValidated: without a client, reads give false and writes
-            // are lost.
-            get { return _mqttClient?.IsUntrustedCertificateAllowed ?? default(bool); }
+            // Same as IsServerCertificateValidated: without a client, writes are kept and applied
+            // when the client is built.
+            get { return _mqttClient?.IsUntrustedCertificateAllowed ?? _isUntrustedServerCertificateAllowed ?? default(bool); }
             set
             {
+                _isUntrustedServerCertificateAllowed = value;
                 if (_mqttClient != null)
                 {
                     _mqttClient.IsUntrustedCertificateAllowed = value;
@@ -502,6 +505,10 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
                     };
 
                     _mqttClient = new MqttClient(settings);
+                    if (_isServerCertificateValidated.HasValue)
+                        _mqttClient.IsServerCertificateValidated = _isServerCertificateValidated.Value;
+                    if (_isUntrustedServerCertificateAllowed.HasValue)
+                        _mqttClient.IsUntrustedCertificateAllowed = _isUntrustedServerCertificateAllowed.Value;
                     _mqttClient.InternalClient.ConnectingFailedAsync += OnConnectingFailed;
                     _mqttClient.InternalClient.ConnectedAsync += OnConnected;
                     _mqttClient.InternalClient.DisconnectedAsync += OnDisconnected;
