@@ -22,6 +22,6 @@ namespace Cognex.Designer.VisionPro.Devices.MQTT
 
         public string User { get; set; }
 
-        public bool UseTls { get; set; }
+        public bool UseTls { get; set; } = true;
     }
 }
