@@ -23,12 +23,13 @@ namespace Cognex.Designer.VisionPro.Devices
         static readonly byte[] emptyData = new byte[0];
 
         byte[] endOfFrameIdentifierField = emptyData;
+        byte[] startOfFrameIdentifierField = emptyData;
         [DataMember]
         [Saved]
         public byte[] StartOfFrameIdentifier
         {
-            get { return endOfFrameIdentifierField; }
-            set { endOfFrameIdentifierField = value ?? emptyData; }
+            get { return startOfFrameIdentifierField; }
+            set { startOfFrameIdentifierField = value ?? emptyData; }
         }
 
         [Saved]
@@ -105,11 +106,11 @@ namespace Cognex.Designer.VisionPro.Devices
             // newData), because the scan skipped the first posEndOfData bytes.
             foreach (byte current in data.Skip(posEndOfData))
             {
-                // A mismatched byte resets the match counter, so only an unbroken run of marker
-                // bytes completes a frame.
+                // A mismatched byte falls back to the longest marker prefix still ending here, so
+                // only an unbroken run of marker bytes completes a frame.
                 if (current != EndOfFrameIdentifier[endOfFrameMatchCount])
                 {
-                    endOfFrameMatchCount = 0;
+                    endOfFrameMatchCount = MatchLengthAfterMismatch(endOfFrameMatchCount, current);
                 }
                 else if (endOfFrameMatchCount + 1 == EndOfFrameIdentifier.Length)
                 {
@@ -147,6 +148,23 @@ namespace Cognex.Designer.VisionPro.Devices
             PartialFrame = packetStart != posEndOfData ?
                 data.Skip(packetStart).ToArray() :
                 emptyData;
+        }
+
+        private int MatchLengthAfterMismatch(int matchCount, byte current)
+        {
+            for (int k = matchCount; k > 0; k--)
+            {
+                bool matches = EndOfFrameIdentifier[k - 1] == current;
+                for (int i = 0; matches && i < k - 1; i++)
+                {
+                    matches = EndOfFrameIdentifier[i] == EndOfFrameIdentifier[matchCount - k + 1 + i];
+                }
+                if (matches)
+                {
+                    return k;
+                }
+            }
+            return 0;
         }
     }
 
