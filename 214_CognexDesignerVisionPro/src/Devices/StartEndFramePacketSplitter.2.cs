@@ -542,8 +542,10 @@ namespace Cognex.Designer.VisionPro.Devices
             byte[] packet = new byte[end - start + 1];
             if (start < RestOfData.Length)
             {
-                System.Buffer.BlockCopy(RestOfData, start, packet, 0, RestOfData.Length - start);
-                System.Buffer.BlockCopy(newData, 0, packet, RestOfData.Length - start, packet.Length - (RestOfData.Length - start));
+                // A packet that also ends in the buffered bytes takes only its own length from them.
+                int fromRestOfData = Math.Min(RestOfData.Length - start, packet.Length);
+                System.Buffer.BlockCopy(RestOfData, start, packet, 0, fromRestOfData);
+                System.Buffer.BlockCopy(newData, 0, packet, fromRestOfData, packet.Length - fromRestOfData);
             }
             else
             {

@@ -343,12 +343,13 @@ namespace Cognex.Designer.VisionPro.Devices
 		{
 			var packet = new byte[endPos - startPos + 1];
 
-			// A packet that starts in the leftover takes the leftover's tail, then the head of
-			// newData.
+			// A packet that starts in the leftover takes its bytes from the leftover, then any
+			// remaining bytes from the head of newData.
 			if (startPos < leftOverData.Length)
 			{
-				Buffer.BlockCopy(leftOverData, startPos, packet, 0, leftOverData.Length - startPos);
-				Buffer.BlockCopy(newData, 0, packet, leftOverData.Length - startPos, packet.Length - (leftOverData.Length - startPos));
+				var fromLeftOver = Math.Min(leftOverData.Length - startPos, packet.Length);
+				Buffer.BlockCopy(leftOverData, startPos, packet, 0, fromLeftOver);
+				Buffer.BlockCopy(newData, 0, packet, fromLeftOver, packet.Length - fromLeftOver);
 			}
 			else
 			{
