@@ -321,7 +321,7 @@ namespace Cognex.Designer.VisionPro
             }
 
             // m_nextImageIndex was changed from the outside (e.g. NextIndex, or script)
-            if (this.m_nextImageIndex != (CurrentIndex + 1) % TotalImagesCount)
+            if (TotalImagesCount != 0 && this.m_nextImageIndex != (CurrentIndex + 1) % TotalImagesCount)
             {
                 this.m_cogCamera.FilesIndex = this.m_nextImageIndex;
             }
