@@ -281,7 +281,7 @@ namespace Cognex.Designer.VisionPro
             // FilesIndex is only overwritten when NextIndex was set to something other than the
             // natural successor, so plain sequential acquisition leaves the fifo's own advance
             // alone.
-            if (IsSingleFile() && _nextIndex != (CurrentIndex + 1) % TotalImagesCount)
+            if (IsSingleFile() && TotalImagesCount != 0 && _nextIndex != (CurrentIndex + 1) % TotalImagesCount)
             {
                 _acqFifo.FilesIndex = _nextIndex;
             }
