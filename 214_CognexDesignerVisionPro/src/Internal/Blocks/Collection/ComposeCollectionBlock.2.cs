@@ -244,7 +244,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
 		{
 			// ToList takes a snapshot first, because removing entries from Inputs while
 			// enumerating it would break the enumeration.
-			foreach (Pin pin in this.Inputs.Values.Where(p => !VisiblePins.VisibleIndexes.Contains(p.Index)).ToList())
+			foreach (Pin pin in this.Inputs.Values.Where(p => p.Index >= CollectionSize || !VisiblePins.VisibleIndexes.Contains(p.Index)).ToList())
 			{
 				this.Inputs.Remove(pin.Name);
 			}
@@ -253,7 +253,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
 			{
 				// A pin is added only for an index that no remaining pin already covers, so
 				// repeated updates never create duplicate keys.
-				if (this.Inputs.Values.All(p => p.Index != visibleIndex))
+				if (visibleIndex < CollectionSize && this.Inputs.Values.All(p => p.Index != visibleIndex))
 				{
 					this.Inputs.Add(string.Format(parameter, visibleIndex),
 							new Pin

@@ -194,13 +194,13 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
         {
             // The stale pins are collected into a list first because Inputs cannot be changed
             // while it is being enumerated.
-            List<Pin> list = this.Inputs.Values.Where<Pin>(p => !this.VisiblePins.VisibleIndexes.Contains<int>(p.Index)).ToList<Pin>();
+            List<Pin> list = this.Inputs.Values.Where<Pin>(p => p.Index >= this.CollectionSize || !this.VisiblePins.VisibleIndexes.Contains<int>(p.Index)).ToList<Pin>();
             foreach (Pin pin in list)
                 this.Inputs.Remove(pin.Name);
             foreach (int index in this.VisiblePins.VisibleIndexes)
             {
                 int i = index;
-                if (this.Inputs.Values.All<Pin>(p => p.Index != i))
+                if (i < this.CollectionSize && this.Inputs.Values.All<Pin>(p => p.Index != i))
                     this.Inputs.Add(string.Format(namePattern, (object) i), new Pin()
                     {
                         Name = string.Format(namePattern, (object) i),

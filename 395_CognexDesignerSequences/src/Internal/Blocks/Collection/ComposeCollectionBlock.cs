@@ -198,12 +198,11 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Collection
         {
             // The list is copied with ToList before removing so the dictionary is not changed
             // while it is being enumerated.
-            this.Inputs.Values.Where(p => !this.VisiblePins.VisibleIndexes.Contains(p.Index)).ToList().ForEach(p => this.Inputs.Remove(p.Name));
-            // Unlike RecreateInputs, this adds pins for every visible index without checking it
-            // against CollectionSize.
+            this.Inputs.Values.Where(p => p.Index >= this.CollectionSize || !this.VisiblePins.VisibleIndexes.Contains(p.Index)).ToList().ForEach(p => this.Inputs.Remove(p.Name));
+            // Like RecreateInputs, only visible indexes below CollectionSize get a pin.
             foreach (var visibleIndex in this.VisiblePins.VisibleIndexes)
             {
-                if (this.Inputs.Values.All(p => p.Index != visibleIndex))
+                if (visibleIndex < this.CollectionSize && this.Inputs.Values.All(p => p.Index != visibleIndex))
                 {
                     var pin = new Pin { Name = string.Format(nameFormat, visibleIndex), Index = visibleIndex, IsInput = true, Parent = this, Type = this.ElementType };
                     this.Inputs.Add(string.Format(nameFormat, visibleIndex), pin);
