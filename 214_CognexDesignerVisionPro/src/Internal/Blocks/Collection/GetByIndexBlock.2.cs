@@ -40,7 +40,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Collection
 			}
 			set
 			{
-				if (elementType == null)
+				if (value == null)
 				{
 					return;
 				}
