@@ -145,7 +145,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
                 DataReceivedEvent.Reset();
                 // On timeout the output is null rather than an exception, so callers must handle a
                 // missing value.
-                if (DataReceivedEvent.WaitOne(timeout))
+                if (device.HasBufferedData || DataReceivedEvent.WaitOne(timeout))
                 {
                     value = ReadReceivedData(device);
                 }

@@ -146,7 +146,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
                 DataReceivedEvent.Reset();
 
                 // On timeout the result stays null, and that null is written to the data output.
-                if (DataReceivedEvent.WaitOne(timeout))
+                if (device.HasBufferedData || DataReceivedEvent.WaitOne(timeout))
                 {
                     applyResult = GetReceivedData(device);
                 }

@@ -126,7 +126,7 @@ public class ReceiveDataBlock : ReceiveDataBlockBase
     // Reset before waiting so a signal left from an earlier arrival cannot end the wait early.
     this.DataReceivedEvent.Reset();
     // On timeout the output becomes null rather than an error.
-    if (!this.DataReceivedEvent.WaitOne(timeout))
+    if (!device.HasBufferedData && !this.DataReceivedEvent.WaitOne(timeout))
       return obj;
     obj = this.HandleAvailableData(device);
     return obj;

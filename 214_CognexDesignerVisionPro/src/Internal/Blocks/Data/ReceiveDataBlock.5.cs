@@ -117,7 +117,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
                 DataReceivedEvent.Reset();
                 // Waits only for data arriving after this point; on timeout the output is left
                 // null rather than raising an error.
-                var result = DataReceivedEvent.WaitOne(timeout);
+                var result = device.HasBufferedData || DataReceivedEvent.WaitOne(timeout);
                 if (result)
                 {
                     response = GetMessageFromDevice(device);

@@ -90,7 +90,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
       ((EventWaitHandle) this.DataReceivedEvent).Reset();
       // Waits up to the timeout for the data-received event; returns null when no data arrives in
       // time, so the output is null rather than an error.
-      if (!this.DataReceivedEvent.WaitOne(timeout))
+      if (!device.HasBufferedData && !this.DataReceivedEvent.WaitOne(timeout))
         return (object) null;
       return this.GetBufferedData(device);
     }

@@ -131,7 +131,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.Data
                 // Reset before waiting so a signal left from an earlier message does not end the
                 // wait at once.
                 this.DataReceivedEvent.Reset();
-                if (this.DataReceivedEvent.WaitOne(timeout))
+                if (device.HasBufferedData || this.DataReceivedEvent.WaitOne(timeout))
                 {
                     data = this.GetData(device);
                 }

@@ -183,7 +183,8 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Communication
                 _autoResetEvent.Reset();
                 // The result of the wait is not checked; after a timeout the read still runs and
                 // returns whatever the device holds, which may be nothing.
-                _autoResetEvent.WaitOne(timeout);
+                if (!device.HasBufferedData)
+                    _autoResetEvent.WaitOne(timeout);
             }
             return ReadData(device);
         }
