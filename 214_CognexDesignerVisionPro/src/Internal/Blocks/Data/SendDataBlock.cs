@@ -5,6 +5,9 @@ using Cognex.Designer.Communications.Internal.Blocks.Communication;
 using Cognex.Designer.Communications.Internal.Blocks.Helpers;
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Internal;
+using CategoryAttribute = Cognex.Designer.Core.CategoryAttribute;
+using DisplayNameAttribute = Cognex.Designer.Core.DisplayNameAttribute;
+using DescriptionAttribute = Cognex.Designer.Core.DescriptionAttribute;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal;
 
