@@ -161,9 +161,9 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
         /// <param name="remoteFilePath">File name or path in remote storage.</param>
         public void Enqueue(IImageRecorder recorder, RecorderBlockTarget recorderTarget, object value, string localFilePath, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            // The check uses "greater than", so up to 257 items can be held (256 + 1). Check and
+            // The check uses "greater than or equal", so up to 256 items can be held. Check and
             // Add are not atomic, so concurrent callers can go past it.
-            if (_requests.Count > RecorderQueueMaxSize)
+            if (_requests.Count >= RecorderQueueMaxSize)
             {
                 throw new System.Exception(string.Format("Recorder queue is full. Maximum queue size is {0}.", MaxQueueSize));
             }
