@@ -30,10 +30,10 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
 
         public void Enqueue(IImageRecorder recorder, RecorderBlockTarget recorderTarget, object value, string localFilePath, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            // The check happens before the add, so the queue can reach one more than
-            // RecorderQueueMaxSize; with a max of 100, a 101st item is accepted and the 102nd
+            // The check happens before the add, so the queue holds at most
+            // RecorderQueueMaxSize items; with a max of 100, the 101st item
             // throws.
-            if (this.RecordingWork.Count > RecorderQueueMaxSize)
+            if (this.RecordingWork.Count >= RecorderQueueMaxSize)
             {
                 //Enqueu fail
                 throw new Exception(VisionProInternalResources.QueueOverloadMsg);
