@@ -31,9 +31,8 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
             IImageRecorder recorder, RecorderBlockTarget recorderTarget, object value, string localFilePath, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
             // The BlockingCollection was created without a bound, so this check is the only limit
-            // on queue length. With MaxAllowedQueue at 20, adding still succeeds while 20 jobs are
-            // waiting.
-            if (jobQueue.Count > RecorderQueueMaxSize)
+            // on queue length. With MaxAllowedQueue at 20, adding fails once 20 jobs are waiting.
+            if (jobQueue.Count >= RecorderQueueMaxSize)
                 throw new Exception("Image recorder queue has reached its maximum size. Consider using a supplementary RecordAsync rule" +
                                     " or disabling one of recorders before resubmitting this recorder.");
 

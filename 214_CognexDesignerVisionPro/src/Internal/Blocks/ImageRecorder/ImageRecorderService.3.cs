@@ -41,10 +41,10 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
 
         public void Enqueue(IImageRecorder recorder, RecorderBlockTarget recorderTarget, object value, string localFilePath, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            // The check runs before the add, so the queue can reach one item past the maximum; the
-            // check and the add are separate steps, so concurrent callers can push it further. The
-            // message always reports 256, not RecorderQueueMaxSize.
-            if (this.mRecorderQueue.Count > this.RecorderQueueMaxSize)
+            // The check runs before the add and rejects a full queue; the check and the add are
+            // separate steps, so concurrent callers can push it past the maximum. The message
+            // always reports 256, not RecorderQueueMaxSize.
+            if (this.mRecorderQueue.Count >= this.RecorderQueueMaxSize)
                 throw new Exception(string.Format(Strings.RecorderQueueMaxSizeExceeded, 256));
             this.mRecorderQueue.Add(new RecorderQueueItem()
             {

@@ -62,9 +62,8 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
 
         public void Enqueue(IImageRecorder recorder, RecorderBlockTarget recorderTarget, Object value, string localFilePath, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            // Rejects only when more than 256 items are waiting, so a queue holding 256 still
-            // accepts one more, reaching 257.
-            if (m_imageRecorderQueue.Count > RecorderQueueMaxSize)
+            // Rejects once 256 items are waiting, so the queue never holds more than 256.
+            if (m_imageRecorderQueue.Count >= RecorderQueueMaxSize)
             {
                 throw new Exception(string.Format(Resources.ReachLimitRecorderQueue, RECORDER_QUEUE_MAX_SIZE));
             }
