@@ -230,7 +230,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
 
             _filepath.Value = filePath;
             _localFilepath.Value = combinedPath;
-            _remoteFilepath.Value = filePath;
+            _remoteFilepath.Value = remotePath;
         }
 
         private void SetImageRecorderType()

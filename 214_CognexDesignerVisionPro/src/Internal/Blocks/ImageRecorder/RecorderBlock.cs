@@ -276,11 +276,11 @@ public sealed class RecorderBlock : Block
 		{
 			_recorderService.Enqueue(_recorder, RecorderTarget, _imagePin.Value, localPath, _remoteRecorder.Source, remotePath);
 		}
-		// The output pins are set only after the record or enqueue call returns. ResultPathPin and
-		// OutputPathPin both receive the file name, not the full path.
+		// The output pins are set only after the record or enqueue call returns. ResultPathPin
+		// receives the file name, and OutputPathPin the combined remote path.
 		_fileNamePin.Value = fileName;
 		_localPathPin.Value = localPath;
-		_outputPin.Value = fileName;
+		_outputPin.Value = remotePath;
 	}
 
 	// The image pin is retyped only when the recorder reports a RecordType that differs from the
