@@ -47,8 +47,8 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
         /// </summary>
         private List<int> _softEventIdList = new List<int>();
         /// <summary>
-        /// Guards UpdateSoftEventSubscriber so it subscribes to the parent task once; reset only
-        /// when that task reports a Parent change.
+        /// Guards UpdateSoftEventSubscriber so it subscribes to the parent task once; reset
+        /// when that task reports a Parent change or when the block leaves that task.
         /// </summary>
         private Boolean receivedEvent = false;
 
@@ -164,8 +164,14 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
 
             set
             {
-                // The valid Id list is rebuilt from the new parent's start generator every time
-                // the parent is assigned.
+                // The valid Id list is rebuilt from the new parent's start generator when the
+                // parent changes.
+                Task oldTask = base.Parent as Task;
+                if (oldTask != null && !ReferenceEquals(oldTask, value))
+                {
+                    oldTask.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnGeneratorPropertyChanged);
+                    receivedEvent = false;
+                }
                 base.Parent = value;
                 UpdateSoftEventSubscriber();
             }
@@ -235,15 +241,16 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
         /// </summary>
         void UpdateSoftEventSubscriber()
         {
-            // The list is cleared before the receivedEvent check, so a repeat call on an already
-            // subscribed block leaves it empty.
-            _softEventIdList.Clear();
+            // The list is cleared after the receivedEvent check, so a repeat call on an already
+            // subscribed block keeps it.
 
             //Only update the event Ids until the parent of the task changes
             if (receivedEvent)
             {
                 return;
             }
+
+            _softEventIdList.Clear();
 
             if (Parent == null)
             {
