@@ -92,6 +92,11 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
 			}
 			set
 			{
+				if (this._additionEventHandlerOn && base.Parent is Task oldTask)
+				{
+					oldTask.PropertyChanged -= new PropertyChangedEventHandler(this.OnPropertyChange);
+				}
+				this._additionEventHandlerOn = false;
 				base.Parent = value;
 				this.TriggerDataFetcher();
 			}
@@ -138,7 +143,7 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks
 			set
 			{
 				this._IsToSupressError = value;
-				base.OnPropertyChanged("SupressErrors");
+				base.OnPropertyChanged("SupressError");
 			}
 		}
 
