@@ -68,8 +68,8 @@ namespace Cognex.Designer.VisionPro.Internal.Devices
 
         /// <summary>
         /// Returns at once under the stub startup option or after a scan has finished. The flag is
-        /// read outside the lock, so two callers can both pass it; the second then adds ports again
-        /// under the lock.
+        /// read outside the lock, so two callers can both pass it; it is read again under the lock,
+        /// so the second does not scan again.
         /// </summary>
         public void ScanPorts()
         {
@@ -79,7 +79,10 @@ namespace Cognex.Designer.VisionPro.Internal.Devices
                 return;
 
             lock (this._threadLock)
-                this.LockedScanPorts();
+            {
+                if (!this._isScanned)
+                    this.LockedScanPorts();
+            }
         }
 
         /// <summary>
