@@ -156,7 +156,7 @@ namespace Cognex.Designer.VisionPro.Internal.Helpers
 
             // Indexes at or above the new size are dropped; going from 10 to 6 keeps only 0
             // through 5 of those set visible.
-            List<int> newIndexes = VisibleIndexes.Where(b => b < CollectionSize).ToList();
+            List<int> newIndexes = (VisibleIndexes ?? Enumerable.Empty<int>()).Where(b => b < CollectionSize).ToList();
 
             // Growing the pool marks every new slot visible; going from 4 to 6 adds 4 and 5.
             // Shrinking runs no iterations.

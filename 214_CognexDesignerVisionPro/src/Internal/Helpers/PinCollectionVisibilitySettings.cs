@@ -131,7 +131,7 @@ namespace Cognex.Designer.VisionPro.Internal.Helpers
             if (previousSize == size)
                 return;
             // Keep the visible indexes that are still inside the collection and add the indexes of any added items.
-            List<int> itemsToShow = VisibleIndexes.Where(x => x < CollectionSize).ToList();
+            List<int> itemsToShow = (VisibleIndexes ?? Enumerable.Empty<int>()).Where(x => x < CollectionSize).ToList();
             // Growing makes every added index visible, and shrinking adds none. Size 5 to 3 with
             // {0,2,4} gives {0,2}. Size 3 to 5 with {1} gives {1,3,4}.
             for (int i = previousSize; i < size; i++)

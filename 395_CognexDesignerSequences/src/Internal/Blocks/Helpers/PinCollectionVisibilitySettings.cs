@@ -141,7 +141,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
 		/// </summary>
 		private void RemoveInvalidIndexes()
 		{
-			VisibleIndexes = VisibleIndexes.Where(e => e < CollectionSize).ToList();
+			VisibleIndexes = (VisibleIndexes ?? Enumerable.Empty<int>()).Where(e => e < CollectionSize).ToList();
 		}
 	}
 }
