@@ -55,7 +55,7 @@ namespace Cognex.Designer.VisionPro.Internal.Helpers
                     // SingleOrDefault is safe because group keys are unique; a missing type gives
                     // a count of zero.
                     var countMeasureTool = blockTypeGroups.SingleOrDefault(group => group.BlockType == "MeasureToolBlock")?.Count ?? 0;
-                    var countToolGroup = blockTypeGroups.SingleOrDefault(g => g.BlockType == "SoftEventDataBlock")?.Count ?? 0;
+                    var countToolGroup = blockTypeGroups.SingleOrDefault(g => g.BlockType == "ToolGroupBlock")?.Count ?? 0;
                     var softTriggerCount = blocks.Where(b => b.GetType().Name == "SoftEventDataBlock" && (b as SoftEventDataBlock)?.SupressError == true)?.Count() ?? 0;
 
                     TelemetryService.Track($"{serviceName}Package", new Dictionary<string, object>
