@@ -61,11 +61,16 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // only to create a new file.
             this.m_cogImageFileCDB.Open(filePath, File.Exists(filePath) ? CogImageFileModeConstants.Append : CogImageFileModeConstants.Write);
 
-            this.m_cogImageFileCDB.Append(actualImage);
-
-            // The file is closed after every image, so each call opens and releases the file on
-            // its own.
-            this.m_cogImageFileCDB.Close();
+            try
+            {
+                this.m_cogImageFileCDB.Append(actualImage);
+            }
+            finally
+            {
+                // The file is closed after every image, so each call opens and releases the file on
+                // its own.
+                this.m_cogImageFileCDB.Close();
+            }
         }
 
         /// <summary>
