@@ -54,8 +54,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
       // An existing file is opened for append, so each call adds one image to it; a missing file
       // is created. The same file object is opened and closed on every call.
       this.cdbFile.Open(filePath, System.IO.File.Exists(filePath) ? CogImageFileModeConstants.Append : CogImageFileModeConstants.Write);
-      this.cdbFile.Append(cogImage);
-      this.cdbFile.Close();
+      try
+      {
+        this.cdbFile.Append(cogImage);
+      }
+      finally
+      {
+        this.cdbFile.Close();
+      }
     }
 
     protected override void RecordValueToRemote(
