@@ -57,9 +57,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // image.
             this.m_cogImageFilePNG.Open(filePath, CogImageFileModeConstants.Write);
 
-            this.m_cogImageFilePNG.Append(actualImage);
-
-            this.m_cogImageFilePNG.Close();
+            try
+            {
+                this.m_cogImageFilePNG.Append(actualImage);
+            }
+            finally
+            {
+                this.m_cogImageFilePNG.Close();
+            }
         }
 
         protected override void RecordValueToRemote(
@@ -78,27 +83,37 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
                 actualImage = (ICogImage)ImageRecordingUtilities.DownscaleImage(actualImage, this.DownscalePercent);
             }
 
-            this.m_cogImageFilePNG.Open(tempFilePath, CogImageFileModeConstants.Write);
-
-            this.m_cogImageFilePNG.Append(actualImage);
-
-            this.m_cogImageFilePNG.Close();
-
-            // The upload streams the finished temp file into the remote write stream; the temp
-            // file must be closed first so its contents are complete.
-            using (Stream remoteStream = remoteRecorder.OpenWriteStream(remoteFilePath))
+            try
             {
-                using (FileStream fileStream = File.OpenRead(tempFilePath))
+                this.m_cogImageFilePNG.Open(tempFilePath, CogImageFileModeConstants.Write);
+
+                try
                 {
-                    fileStream.CopyTo(remoteStream);
+                    this.m_cogImageFilePNG.Append(actualImage);
                 }
+                finally
+                {
+                    this.m_cogImageFilePNG.Close();
+                }
+
+                // The upload streams the finished temp file into the remote write stream; the temp
+                // file must be closed first so its contents are complete.
+                using (Stream remoteStream = remoteRecorder.OpenWriteStream(remoteFilePath))
+                {
+                    using (FileStream fileStream = File.OpenRead(tempFilePath))
+                    {
+                        fileStream.CopyTo(remoteStream);
+                    }
+                }
+
+                // The server response is checked after the remote stream is disposed; the
+                // temporary file is deleted whether or not validation throws.
+                remoteRecorder.ValidateServerResponse();
             }
-
-            // The server response is checked after the remote stream is disposed; if validation
-            // throws, the temporary file is not deleted.
-            remoteRecorder.ValidateServerResponse();
-
-            File.Delete(tempFilePath);
+            finally
+            {
+                File.Delete(tempFilePath);
+            }
         }
     }
 }
