@@ -47,8 +47,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
         cogImage = ImageRecordingUtilities.DownscaleImage(cogImage, this.DownscalePercent);
       // Write mode replaces any file at that path, so each file holds exactly one image.
       this.pngFile.Open(filePath, CogImageFileModeConstants.Write);
-      this.pngFile.Append(cogImage);
-      this.pngFile.Close();
+      try
+      {
+        this.pngFile.Append(cogImage);
+      }
+      finally
+      {
+        this.pngFile.Close();
+      }
     }
 
     protected override void RecordValueToRemote(
@@ -62,21 +68,32 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
       ICogImage cogImage = (ICogImage) value;
       if (this.DownscalePercent > 0)
         cogImage = ImageRecordingUtilities.DownscaleImage(cogImage, this.DownscalePercent);
-      this.pngFile.Open(tempFilePath, CogImageFileModeConstants.Write);
-      this.pngFile.Append(cogImage);
-      this.pngFile.Close();
-      // The using block disposes the write stream before the server response is checked.
-      using (Stream stream = remoteRecorder.OpenWriteStream(remoteFilePath))
+      try
       {
-        using (FileStream fileStream = File.OpenRead(tempFilePath))
+        this.pngFile.Open(tempFilePath, CogImageFileModeConstants.Write);
+        try
         {
-          fileStream.CopyTo(stream);
+          this.pngFile.Append(cogImage);
         }
+        finally
+        {
+          this.pngFile.Close();
+        }
+        // The using block disposes the write stream before the server response is checked.
+        using (Stream stream = remoteRecorder.OpenWriteStream(remoteFilePath))
+        {
+          using (FileStream fileStream = File.OpenRead(tempFilePath))
+          {
+            fileStream.CopyTo(stream);
+          }
+        }
+        remoteRecorder.ValidateServerResponse();
       }
-      remoteRecorder.ValidateServerResponse();
-      // Deletion runs only after validation returns. An exception during upload or validation
-      // leaves the temp file behind.
-      File.Delete(tempFilePath);
+      finally
+      {
+        // Deletion runs whether the upload and validation succeed or throw.
+        File.Delete(tempFilePath);
+      }
     }
   }
 }
