@@ -39,8 +39,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // The shared imageFile is opened, written and closed within one call, so each call
             // produces a file holding exactly one image.
             imageFile.Open(filePath, CogImageFileModeConstants.Write);
-            imageFile.Append(theImage);
-            imageFile.Close();
+            try
+            {
+                imageFile.Append(theImage);
+            }
+            finally
+            {
+                imageFile.Close();
+            }
         }
 
         protected override void RecordValueToRemote(object value, IRemoteRecorder remoteRecorder, string remoteFilePath)

@@ -39,8 +39,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // The shared CogImageFile is opened and closed within each call, so it is never left
             // open between records.
             _cogImageFile.Open(filePath, CogImageFileModeConstants.Write);
-            _cogImageFile.Append(cogImage);
-            _cogImageFile.Close();
+            try
+            {
+                _cogImageFile.Append(cogImage);
+            }
+            finally
+            {
+                _cogImageFile.Close();
+            }
         }
 
         protected override void RecordValueToRemote(

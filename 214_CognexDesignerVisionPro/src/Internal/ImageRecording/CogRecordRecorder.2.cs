@@ -41,8 +41,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             // being drawn into the bitmap.
             var theImage = svgData.CurrentImage;
             imageFile.Open(filePath, CogImageFileModeConstants.Write);
-            imageFile.Append(theImage);
-            imageFile.Close();
+            try
+            {
+                imageFile.Append(theImage);
+            }
+            finally
+            {
+                imageFile.Close();
+            }
             // For example, "C:\out\img1.bmp" gives "C:\out\img1.svg".
             SvgDataFileName = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileNameWithoutExtension(filePath) + ".svg");
             // The SVG receives the bitmap's file name so it can refer to the image beside it; both

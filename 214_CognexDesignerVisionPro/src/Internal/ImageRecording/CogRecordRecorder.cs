@@ -41,8 +41,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             ICogImage image = svgData.CurrentImage;
 
             _cogImageFile.Open(filePath, CogImageFileModeConstants.Write);
-            _cogImageFile.Append(image);
-            _cogImageFile.Close();
+            try
+            {
+                _cogImageFile.Append(image);
+            }
+            finally
+            {
+                _cogImageFile.Close();
+            }
 
             // Example: "out\img01.bmp" gives "out\img01" followed by SvgExtension.
             _svgFullpathName =
