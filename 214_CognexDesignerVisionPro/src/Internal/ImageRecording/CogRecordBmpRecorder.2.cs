@@ -32,15 +32,25 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             {
                 // Downscaling goes through a CogImage24PlanarColor and back to a Bitmap, so the
                 // combined bitmap is always treated as color.
-                bitmap = ImageRecordingUtilities.DownscaleImage(new CogImage24PlanarColor(bitmap), DownscalePercent).ToBitmap();
+                using (var combined = bitmap)
+                {
+                    bitmap = ImageRecordingUtilities.DownscaleImage(new CogImage24PlanarColor(combined), DownscalePercent).ToBitmap();
+                }
             }
 
-            bitmap.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
+            using (bitmap)
+            {
+                bitmap.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
         }
 
         protected override void RecordValueToRemote(object record, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            ICogImage cogImage = new CogImage24PlanarColor(ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord)record));
+            ICogImage cogImage;
+            using (var combined = ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord)record))
+            {
+                cogImage = new CogImage24PlanarColor(combined);
+            }
 
             if (DownscalePercent > 0)
             {
@@ -49,7 +59,7 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
                 cogImage = (ICogImage)ImageRecordingUtilities.DownscaleImage(cogImage, DownscalePercent);
             }
 
-            var bmp = cogImage.ToBitmap();
+            using (var bmp = cogImage.ToBitmap())
             using (var ms = new System.IO.MemoryStream())
             {
                 using (System.IO.Stream bStream = remoteRecorder.OpenWriteStream(remoteFilePath))
