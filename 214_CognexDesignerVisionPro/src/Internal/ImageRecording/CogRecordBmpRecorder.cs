@@ -24,9 +24,14 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
         {
             var bitmap = ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord) record);
             if (DownscalePercent > 0)
-                bitmap = ImageRecordingUtilities.DownscaleImage(new CogImage24PlanarColor(bitmap), DownscalePercent).ToBitmap();
+            {
+                var combined = bitmap;
+                bitmap = ImageRecordingUtilities.DownscaleImage(new CogImage24PlanarColor(combined), DownscalePercent).ToBitmap();
+                combined.Dispose();
+            }
             
-            bitmap.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
+            using (bitmap)
+                bitmap.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
         }
 
         protected override void RecordValueToRemote(
@@ -40,9 +45,11 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
                 cogImage = ImageRecordingUtilities.DownscaleImage(cogImage, DownscalePercent);
                 // The bitmap is replaced only when downscaling. Otherwise the combined bitmap is
                 // saved unchanged.
+                bitmap.Dispose();
                 bitmap = cogImage.ToBitmap();
             }
 
+            using (bitmap)
             using (var ms = new System.IO.MemoryStream())
             using (var remoteStream = remoteRecorder.OpenWriteStream(remoteFilePath))
             {
