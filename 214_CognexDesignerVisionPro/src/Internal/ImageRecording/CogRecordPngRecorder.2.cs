@@ -33,7 +33,11 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
 
         protected override void RecordValue(object record, string filePath)
         {
-            ICogImage image = new CogImage24PlanarColor((System.Drawing.Bitmap)ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord)record));
+            ICogImage image;
+            using (var bitmap = (System.Drawing.Bitmap)ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord)record))
+            {
+                image = new CogImage24PlanarColor(bitmap);
+            }
 
             if (DownscalePercent > 0)
             {
@@ -41,13 +45,23 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             }
 
             imageFile.Open(filePath, CogImageFileModeConstants.Write);
-            imageFile.Append(image);
-            imageFile.Close();
+            try
+            {
+                imageFile.Append(image);
+            }
+            finally
+            {
+                imageFile.Close();
+            }
         }
 
         protected override void RecordValueToRemote(object record, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            ICogImage image = new CogImage24PlanarColor((System.Drawing.Bitmap)ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord)record));
+            ICogImage image;
+            using (var bitmap = (System.Drawing.Bitmap)ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord)record))
+            {
+                image = new CogImage24PlanarColor(bitmap);
+            }
             // The remote upload is staged through a local temp file named after the remote file,
             // so two recordings with the same file name share that temp path.
             string tempFile = Path.Combine(Path.GetTempPath(), Path.GetFileName(remoteFilePath));
@@ -55,22 +69,34 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             {
                 image = (ICogImage)ImageRecordingUtilities.DownscaleImage(image, DownscalePercent);
             }
-            // The PNG is written to disk by CogImageFilePNG, then read back and streamed to the
-            // server.
-            imageFile.Open(tempFile, CogImageFileModeConstants.Write);
-            imageFile.Append(image);
-            imageFile.Close();
-            using (Stream oStream = remoteRecorder.OpenWriteStream(remoteFilePath))
+            try
             {
-                using (var fileStream = File.OpenRead(tempFile))
+                // The PNG is written to disk by CogImageFilePNG, then read back and streamed to the
+                // server.
+                imageFile.Open(tempFile, CogImageFileModeConstants.Write);
+                try
                 {
-                    fileStream.CopyTo(oStream);
+                    imageFile.Append(image);
                 }
+                finally
+                {
+                    imageFile.Close();
+                }
+                using (Stream oStream = remoteRecorder.OpenWriteStream(remoteFilePath))
+                {
+                    using (var fileStream = File.OpenRead(tempFile))
+                    {
+                        fileStream.CopyTo(oStream);
+                    }
+                }
+                remoteRecorder.ValidateServerResponse();
             }
-            remoteRecorder.ValidateServerResponse();
-            // The temp file is deleted only after the server response is validated; if validation
-            // throws, the file stays behind.
-            File.Delete(tempFile);
+            finally
+            {
+                // The temp file is deleted whether the upload and the server response check
+                // succeed or throw.
+                File.Delete(tempFile);
+            }
         }
     }
 }
