@@ -32,23 +32,31 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
 
         protected override void RecordValue(object record, string filePath)
         {
-            ICogImage bitmap = new CogImage24PlanarColor(
-                ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord) record));
+            ICogImage bitmap;
+            using (var combinedBitmap = ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord) record))
+                bitmap = new CogImage24PlanarColor(combinedBitmap);
 
             // A percent of zero or less keeps full size.
             if (DownscalePercent > 0)
                 bitmap = ImageRecordingUtilities.DownscaleImage(bitmap, DownscalePercent);
 
             _cogImageFilePng.Open(filePath, CogImageFileModeConstants.Write);
-            _cogImageFilePng.Append(bitmap);
-            _cogImageFilePng.Close();
+            try
+            {
+                _cogImageFilePng.Append(bitmap);
+            }
+            finally
+            {
+                _cogImageFilePng.Close();
+            }
         }
 
         protected override void RecordValueToRemote(
             object record, IRemoteRecorder remoteRecorder, string remoteFilePath)
         {
-            ICogImage bitmap = new CogImage24PlanarColor(
-                ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord) record));
+            ICogImage bitmap;
+            using (var combinedBitmap = ImageRecordingUtilities.GetCombinedImageGraphicsBitmap((ICogRecord) record))
+                bitmap = new CogImage24PlanarColor(combinedBitmap);
 
             if (DownscalePercent > 0)
                 bitmap = ImageRecordingUtilities.DownscaleImage(bitmap, DownscalePercent);
@@ -58,18 +66,30 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             string tempImagePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(),
                 System.IO.Path.GetFileName(remoteFilePath));
 
-            _cogImageFilePng.Open(tempImagePath, CogImageFileModeConstants.Write);
-            _cogImageFilePng.Append(bitmap);
-            _cogImageFilePng.Close();
+            try
+            {
+                _cogImageFilePng.Open(tempImagePath, CogImageFileModeConstants.Write);
+                try
+                {
+                    _cogImageFilePng.Append(bitmap);
+                }
+                finally
+                {
+                    _cogImageFilePng.Close();
+                }
 
-            // Both streams are disposed before the response check, so the temp file is closed by
-            // the time it is deleted.
-            using (var remoteStream = remoteRecorder.OpenWriteStream(remoteFilePath))
-            using (var fs = System.IO.File.OpenRead(tempImagePath))
-                fs.CopyTo(remoteStream);
+                // Both streams are disposed before the response check, so the temp file is closed by
+                // the time it is deleted.
+                using (var remoteStream = remoteRecorder.OpenWriteStream(remoteFilePath))
+                using (var fs = System.IO.File.OpenRead(tempImagePath))
+                    fs.CopyTo(remoteStream);
 
-            remoteRecorder.ValidateServerResponse();
-            System.IO.File.Delete(tempImagePath);
+                remoteRecorder.ValidateServerResponse();
+            }
+            finally
+            {
+                System.IO.File.Delete(tempImagePath);
+            }
         }
     }
 }
