@@ -57,7 +57,11 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
                     }
                     // The content bitmap is copied into a new Bitmap so the returned image does
                     // not depend on the display's own buffer.
-                    Bitmap bitmap = new Bitmap(this.cogRecordDisplay.CreateContentBitmap(CogDisplayContentBitmapConstants.Image, null, 0));
+                    Bitmap bitmap;
+                    using (Image contentBitmap = this.cogRecordDisplay.CreateContentBitmap(CogDisplayContentBitmapConstants.Image, null, 0))
+                    {
+                        bitmap = new Bitmap(contentBitmap);
+                    }
                     if ((this.cogRecordDisplay != null) && (this.cogRecordDisplay.InteractiveGraphics != null))
                     {
                         // Graphics are cleared after the bitmap is taken so the next record drawn
