@@ -65,8 +65,12 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording
             HiddenCogDisplayForm availableDisplay;
             lock (syncLockObject)
             {
-                // Spins while holding the lock until some form becomes free; with an empty pool
-                // this loop never exits.
+                // Spins while holding the lock until some form becomes free; an empty pool is
+                // reported as an error instead.
+                if (this.cogDisplayPool.Count == 0)
+                {
+                    throw new InvalidOperationException("The cogDisplay pool is empty.");
+                }
                 do
                 {
                     availableDisplay = this.cogDisplayPool.FirstOrDefault<HiddenCogDisplayForm>(f => f.IsAvailable);

@@ -45,8 +45,11 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording {
 				// holding it, and all other callers queue behind it until some display in this
 				// pool becomes free.
 				lock (lock_) {
-					// This only ends once a pooled display reports IsAvailable. With an empty
-					// pool, nothing ever does.
+					// This only ends once a pooled display reports IsAvailable, so an empty pool
+					// is reported as an error instead.
+					if (hiddenDisplayPool_.Count == 0) {
+						throw new System.InvalidOperationException("The hidden display pool is empty.");
+					}
 					while (availableDisplay == null) {
 						var freeDisplay = hiddenDisplayPool_.FirstOrDefault(f => f.IsAvailable);
 						if (freeDisplay != null) {
