@@ -129,7 +129,10 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording {
 						}
 						// The content bitmap is copied into a new Bitmap, so the caller owns the
 						// result.
-						var bmp = new System.Drawing.Bitmap(cogRecordDisplay.CreateContentBitmap(Cognex.VisionPro.Display.CogDisplayContentBitmapConstants.Image, null, 0));
+						System.Drawing.Bitmap bmp;
+						using (var content = cogRecordDisplay.CreateContentBitmap(Cognex.VisionPro.Display.CogDisplayContentBitmapConstants.Image, null, 0)) {
+							bmp = new System.Drawing.Bitmap(content);
+						}
 						// Graphics are cleared after each render so the next record does not show
 						// them.
 						if ((object) cogRecordDisplay != null && cogRecordDisplay.InteractiveGraphics != null) {
