@@ -9,7 +9,7 @@ namespace Cognex.Designer.VisionPro.Internal.ToolBlock
     /// <summary>
     /// A tag for the VisionPro ToolBlock
     /// </summary>
-    internal class ToolBlockTag : Tag
+    internal partial class ToolBlockTag : Tag
     {
         private static readonly ILogger Logger = LogManager.GetLogger(typeof(ToolBlockTag));
 
