@@ -75,10 +75,12 @@ namespace Cognex.Designer.VisionPro.Internal.ToolBlock
 			foreach (CogToolBlockTerminal t in added)
 			{
 				AddTerminal(t);
+				_pinCollection[t.Description].Index = newTerminals.IndexOf(t);
 			}
 
 			// Attached only after pins exist, so later events find a pin for each terminal.
 			SetTerminals(newTerminals);
+			_pinCollection.NotifyPinOrderChanged();
 		}
 
 		private void AddTerminal(CogToolBlockTerminal t)
