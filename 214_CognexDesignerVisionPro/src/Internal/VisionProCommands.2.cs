@@ -195,7 +195,7 @@ namespace Cognex.Designer.VisionPro.Internal
             if (null == camera)
                 throw new ArgumentException(RR.WrongCameraName);
 
-            // Non-GigE cameras receive this value as text formatted with the current culture, not
+            // Non-GigE cameras receive this value as text formatted with the invariant culture, not
             // as a double.
             SetCameraFeatureDouble(camera, featureName, featureValue);
         }
@@ -233,20 +233,20 @@ namespace Cognex.Designer.VisionPro.Internal
         /// <param name="featureName"> String containing the feature to execute. </param>
         internal static void ExecuteCommand(VisionProCamera cam, string featureName)
         {
-            // Unlike the getters and setters, a command runs on both interfaces when both exist,
-            // so a camera exposing both executes it twice.
+            // Like the getters and setters, a command runs on one interface only, with GigE access
+            // taking precedence.
             lock (cam.SyncObject)
             {
-                // The command is executed through ICogGigEAccess and through ICogImagingDeviceAccess, where available.
+                // The command is executed through ICogGigEAccess, otherwise through ICogImagingDeviceAccess, where available.
                 ICogGigEAccess access = GetGigeAccess(cam);
                 if (null != access)
                 {
                     access.ExecuteCommand(featureName);
+                    return;
                 }
 
                 ICogImagingDeviceAccess pylonCam = GetImageFeatureAccess(cam);
-                // With no imaging device access the method ends here, so a GigE-only camera still
-                // runs the command once through the GigE path above.
+                // With no imaging device access the method ends here without running the command.
                 if (null == pylonCam)
                     return;
 
@@ -463,9 +463,9 @@ namespace Cognex.Designer.VisionPro.Internal
 
                 // Not a GigE camera
                 double tmp = featureValue;
-                // ToString uses the current culture, so the decimal separator may be a comma, for
-                // example 1.5 becomes "1,5".
-                pylonCam.SetFeature(featureName, tmp.ToString());
+                // ToString uses the invariant culture, so the decimal separator is always a point,
+                // for example 1.5 becomes "1.5".
+                pylonCam.SetFeature(featureName, tmp.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
 

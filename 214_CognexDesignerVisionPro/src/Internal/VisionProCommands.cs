@@ -279,9 +279,9 @@ namespace Cognex.Designer.VisionPro.Internal
                     // else use Image Feature object
                     ICogImagingDeviceAccess iaccess = GetImageFeatureAccess(cam);
 
-                    // The value is formatted with the current culture, so 1.5 becomes "1,5" under
-                    // a comma-decimal culture.
-                    iaccess?.SetFeature(featureName, featureValue.ToString());
+                    // The value is formatted with the invariant culture, so 1.5 is always sent as
+                    // "1.5".
+                    iaccess?.SetFeature(featureName, featureValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
         }
