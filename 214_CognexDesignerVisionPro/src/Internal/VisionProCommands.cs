@@ -123,6 +123,7 @@ namespace Cognex.Designer.VisionPro.Internal
                 if (access != null)
                 {
                     access.ExecuteCommand(featureName);
+                    return;
                 }
 
                 ICogImagingDeviceAccess iaccess = GetImageFeatureAccess(cam);
