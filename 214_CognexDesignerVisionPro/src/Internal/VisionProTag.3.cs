@@ -13,7 +13,7 @@ namespace Cognex.Designer.VisionPro.Internal
     /// Mirrors one named property of a VisionPro object and raises a value change whenever the
     /// watched property changes.
     /// </summary>
-    internal class VisionProTag : Tag
+    internal partial class VisionProTag : Tag
     {
         #region Private Fields
 
