@@ -10,7 +10,7 @@ namespace Cognex.Designer.VisionPro.Internal
 	/// <summary>
 	/// A tag that exposes a property of a VisionPro object.
 	/// </summary>
-	internal class VisionProTag : Tag
+	internal partial class VisionProTag : Tag
 	{
 		private static readonly ILogger Logger;
 
