@@ -652,6 +652,9 @@ namespace Cognex.Designer.VisionPro
 				// camera.
 				var image = (ICogImage)namedOutput.Value;
 
+				if (this.Acq?.OwnedROIParams == null)
+					return;
+
 				int roiX, roiY, roiWidth, roiHeight;
 				this.Acq.OwnedROIParams.GetROIXYWidthHeight(out roiX, out roiY, out roiWidth, out roiHeight);
 
@@ -706,9 +709,9 @@ namespace Cognex.Designer.VisionPro
 			Logger.Trace("Complete event");
 
 			this.UpdateFifoState();
-			// The argument order matches the FrameRate script point: NumberReady first, then
-			// NumberPending.
-			this.RunScript("FrameRate", new object[] { NumberReady, NumberPending });
+			// The argument order matches the FrameRate script point: NumberPending first, then
+			// NumberReady.
+			this.RunScript("FrameRate", new object[] { NumberPending, NumberReady });
 
 			// In Manual mode the acquired event is left to the ManualAcquire path. Any other mode
 			// raises it here, once for each completed image.
@@ -809,8 +812,8 @@ namespace Cognex.Designer.VisionPro
 			}
 
 			// The lock has been released before listeners are notified.
-			this.OnPropertyChanged("PendingImages");
-			this.OnPropertyChanged("ReadyImages");
+			this.OnPropertyChanged("NumberPending");
+			this.OnPropertyChanged("NumberReady");
 
 			Logger.Trace("Firing acquisition base events");
 		}
