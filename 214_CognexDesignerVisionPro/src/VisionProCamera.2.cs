@@ -321,9 +321,14 @@ namespace Cognex.Designer.VisionPro
 				// disable the trigger while flushing and enable it again afterwards
 				this.Acq.OwnedTriggerParams.TriggerEnabled = false;
 
-				this.Acq.Flush();
-
-				this.Acq.OwnedTriggerParams.TriggerEnabled = true;
+				try
+				{
+					this.Acq.Flush();
+				}
+				finally
+				{
+					this.Acq.OwnedTriggerParams.TriggerEnabled = true;
+				}
 			}
 		}
 

@@ -268,9 +268,14 @@ namespace Cognex.Designer.VisionPro
                 // enabled again afterwards.
                 Acq.OwnedTriggerParams.TriggerEnabled = false;
 
-                Acq.Flush();
-
-                Acq.OwnedTriggerParams.TriggerEnabled = true;
+                try
+                {
+                    Acq.Flush();
+                }
+                finally
+                {
+                    Acq.OwnedTriggerParams.TriggerEnabled = true;
+                }
             }
         }
 
@@ -483,9 +488,9 @@ namespace Cognex.Designer.VisionPro
 
             if (Acq?.FrameGrabber == null)
             {
-                // While connecting, or when a FIFO exists but has no frame grabber, the hash code
-                // is appended. This keeps the UID from matching an instance that does own that
-                // port.
+                // Once a connect has been tried (even if no FIFO could be made), or when a FIFO
+                // exists but has no frame grabber, the hash code is appended. This keeps the UID
+                // from matching an instance that does own that port.
                 if (_inOverload || Acq != null)
                 {
                     return $"{FrameGrabber}|{GetHashCode()}";
@@ -611,6 +616,10 @@ namespace Cognex.Designer.VisionPro
 
             var img = (ICogImage)namedOutput.Value;
             var acq = Acq;
+            if (acq?.OwnedROIParams == null)
+            {
+                return;
+            }
 
             // The live ROI offset is applied to simulated images so coordinates match a real
             // camera. For example, ROI x=100, y=50 gives translation (-100, -50), so root point
