@@ -530,8 +530,9 @@ namespace Cognex.Designer.VisionPro
     {
       if (this.toolBlock == null)
         return;
-      // Each RemoveTag rewrites TempTagData from TagList. Saved TempTagData therefore survives
-      // this call only when no tags are registered yet.
+      // Each RemoveTag rewrites TempTagData from TagList, so the saved TempTagData is taken
+      // before the tags are removed.
+      JobTag[] tempTagData = this.TempTagData;
       this.RemoveAllTags();
       // Tags stored in the block's UserData take precedence over TempTagData. The entry is removed
       // after reading, so it is applied only once.
@@ -544,7 +545,6 @@ namespace Cognex.Designer.VisionPro
       }
       else
       {
-        JobTag[] tempTagData = this.TempTagData;
         if (tempTagData == null)
           return;
         foreach (JobTag jobTag in tempTagData)

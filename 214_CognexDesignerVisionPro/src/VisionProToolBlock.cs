@@ -895,6 +895,7 @@ namespace Cognex.Designer.VisionPro
 
             // All nested tags are removed first, so a reload never keeps tags bound to the
             // previous tool block.
+            JobTag[] savedTags = this.TempTagData;
             this.ClearTags();
 
             JobTag[] jobTags;
@@ -915,9 +916,9 @@ namespace Cognex.Designer.VisionPro
 
                 this.currentToolBlock.UserData.Remove(VisionProTag.SavedTempTagKey);
             }
-            else if (this.TempTagData != null)
+            else if (savedTags != null)
             {
-                jobTags = this.TempTagData;
+                jobTags = savedTags;
 
                 for (int i = 0; i < jobTags.Length; i++)
                 {
@@ -988,7 +989,7 @@ namespace Cognex.Designer.VisionPro
             int i = 1;
 
             // number the name until it has no conflicts
-            while (Inputs.Any(p => p.Key == uniqueName))
+            while (Inputs.Any(p => p.Key == uniqueName.Replace(appendage, "")))
             {
                 uniqueName = string.Format("{0}{1}", name, i++);
             }
