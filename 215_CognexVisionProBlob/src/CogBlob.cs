@@ -203,18 +203,23 @@ namespace Cognex.VisionPro.Blob
 		protected CogBlob(SerializationInfo Info, StreamingContext Ctxt) : base(Info, Ctxt)
 		{
 			mIsDisposed = false;
-			mSegmentationParams = null;
-			mMorphologyOperations = null;
-			mRunTimeMeasures = null;
-			mInputImageMask = null;
-			// These three flags are never read from Info below, so a deserialized object always
-			// starts with inertia, topology and RLE computation switched on.
-			mComputeInertia = true;
-			mComputeTopology = true;
-			mComputeBlobRLE = true;
-			// Every other field is restored only when this check passes. When it fails, those
-			// fields keep their CLR defaults: zero numbers, false flags, the zero value of each
-			// enum, and null for the segmentation parameters, both collections and the mask.
+			// The base constructor has already restored each field from the entry named after it,
+			// so nothing it restored is reset here. The three flags start switched on only when
+			// the stream has no entry for them.
+			if (!global::Module1.apv(Info, "mComputeInertia"))
+			{
+				mComputeInertia = true;
+			}
+			if (!global::Module1.apv(Info, "mComputeTopology"))
+			{
+				mComputeTopology = true;
+			}
+			if (!global::Module1.apv(Info, "mComputeBlobRLE"))
+			{
+				mComputeBlobRLE = true;
+			}
+			// The other fields are read under these names only when this check passes. When it
+			// fails, they keep what the base constructor restored.
 			if (global::Module1.apv(Info, "ConnectivityMode"))
 			{
 				// Once inside, each Get call throws SerializationException if its name is absent.
