@@ -135,8 +135,8 @@ namespace Cognex.VisionPro.Blob
         mSubtractionImageOffsetX = Info.GetInt32( "SubtractionImageOffsetX" );
         mSubtractionImageOffsetY = Info.GetInt32( "SubtractionImageOffsetY" );
         mScalingValue = Info.GetInt32( "ScalingValue" );
-        // The subtraction image is read back as a CogImage8Grey.
-        mSubtractionImage = (ICogImage)Info.GetValue( "SubtractionImage", typeof( CogImage8Grey ) );
+        // The subtraction image is read back as whichever grey image type was stored.
+        mSubtractionImage = (ICogImage)Info.GetValue( "SubtractionImage", typeof( ICogImage ) );
         mPreMap = (byte[])Info.GetValue( "PreMap", typeof( byte[] ) );
         mPostMap = (byte[])Info.GetValue( "PostMap", typeof( byte[] ) );
         mMap = (byte[])Info.GetValue( "Map", typeof( byte[] ) );

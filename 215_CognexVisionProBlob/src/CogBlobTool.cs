@@ -125,7 +125,7 @@ namespace Cognex.VisionPro.Blob
                     }
                     try
                     {
-                        this.mLastRunSubtractionImage = (ICogImage)info.GetValue("LastRun_SubtractionImage", typeof(CogImage8Grey));
+                        this.mLastRunSubtractionImage = (ICogImage)info.GetValue("LastRun_SubtractionImage", typeof(ICogImage));
                     }
                     catch (Exception ex8)
                     {
