@@ -92,7 +92,7 @@ namespace Cognex.Filmstrip
             // property name.
             if (args.PropertyName == nameof(Path))
             {
-                OnPropertyChanged(nameof(Path));
+                Path = Model.Path;
                 OnPropertyChanged(nameof(ToolTip));
             }
         }

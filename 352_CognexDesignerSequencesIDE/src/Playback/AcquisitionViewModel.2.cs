@@ -20,8 +20,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             CustomDataViewModel = customDataFactory?.CreateViewModel(this);
 
-            // Path is copied once here; ModelOnPropertyChanged only raises notifications and never
-            // updates this copy.
+            // Path is copied here and again in ModelOnPropertyChanged whenever the model's path
+            // changes.
             Path = Model.Path;
         }
 
@@ -95,7 +95,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             if (e.PropertyName != nameof(Acquisition.Path))
                 return;
 
-            OnPropertyChanged(nameof(Path));
+            Path = Model.Path;
             // ToolTip has no setter, so its change has to be raised explicitly alongside Path.
             OnPropertyChanged(nameof(ToolTip));
         }

@@ -116,11 +116,11 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 		#region Event Handlers
 		private void ModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// The model's Path change is raised again for Path and for ToolTip, since the tool tip
-			// text includes the path.
+			// The model's new path is copied into Path, which raises its own change, and ToolTip
+			// is raised too, since the tool tip text includes the path.
 			if (e.PropertyName == nameof(Path))
 			{
-				OnPropertyChanged(nameof(Path));
+				Path = Model.Path;
 				OnPropertyChanged(nameof(ToolTip));
 			}
 		}
