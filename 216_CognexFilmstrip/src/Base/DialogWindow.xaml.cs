@@ -112,14 +112,19 @@ namespace Cognex.Filmstrip.Base
                 // raises the routed event instead of setting DialogResult to false.
                 this._isCancelButtonWired = true;
                 this.AddHandler(CancelButtonClickedEvent, value);
+                this._cancelButtonHandlerCount++;
             }
             remove
             {
-                // Removing any one handler clears the flag even if other handlers remain attached,
-                // so the click falls back to the default DialogResult behaviour unless
+                // The flag is cleared only when the last handler is removed, so the click then
+                // falls back to the default DialogResult behaviour unless
                 // CancelButtonCommand is set.
-                this._isCancelButtonWired = false;
                 this.RemoveHandler(CancelButtonClickedEvent, value);
+                if (--this._cancelButtonHandlerCount <= 0)
+                {
+                    this._cancelButtonHandlerCount = 0;
+                    this._isCancelButtonWired = false;
+                }
             }
         }
 
@@ -134,14 +139,18 @@ namespace Cognex.Filmstrip.Base
                 // handler is then responsible for closing the dialog.
                 this._isOkButtonWired = true;
                 this.AddHandler(OkButtonClickedEvent, value);
+                this._okButtonHandlerCount++;
             }
             remove
             {
-                // The flag is reset on any removal, not when the last handler goes, so a second
-                // subscriber still attached will stop receiving clicks unless OkButtonCommand is
-                // set.
-                this._isOkButtonWired = false;
+                // The flag is reset only when the last handler goes, so a second
+                // subscriber still attached keeps receiving clicks.
                 this.RemoveHandler(OkButtonClickedEvent, value);
+                if (--this._okButtonHandlerCount <= 0)
+                {
+                    this._okButtonHandlerCount = 0;
+                    this._isOkButtonWired = false;
+                }
             }
         }
 
@@ -156,13 +165,17 @@ namespace Cognex.Filmstrip.Base
                 // closing the window with a null DialogResult.
                 this._isThirdButtonWired = true;
                 this.AddHandler(ThirdButtonClickedEvent, value);
+                this._thirdButtonHandlerCount++;
             }
             remove
             {
-                // The flag is cleared on any removal regardless of how many handlers remain
-                // attached.
-                this._isThirdButtonWired = false;
+                // The flag is cleared only when the last handler is removed.
                 this.RemoveHandler(ThirdButtonClickedEvent, value);
+                if (--this._thirdButtonHandlerCount <= 0)
+                {
+                    this._thirdButtonHandlerCount = 0;
+                    this._isThirdButtonWired = false;
+                }
             }
         }
 
@@ -353,6 +366,9 @@ namespace Cognex.Filmstrip.Base
         private bool _isCancelButtonWired;
         private bool _isOkButtonWired;
         private bool _isThirdButtonWired;
+        private int _cancelButtonHandlerCount;
+        private int _okButtonHandlerCount;
+        private int _thirdButtonHandlerCount;
         private Button _cancelButton;
         private Button _okButton;
         private Button _thirdButton;

@@ -19,11 +19,11 @@ namespace Cognex.Designer.Themes.Controls
 	{
 		private Button ok;
 
-		private bool cancelOverride;
+		private int cancelOverride;
 
-		private bool okOverride;
+		private int okOverride;
 
-		private bool thirdOverride;
+		private int thirdOverride;
 
 		private Button cancel;
 
@@ -71,12 +71,14 @@ namespace Cognex.Designer.Themes.Controls
 			{
 				// Subscribing takes over this button: a click raises CancelButtonClicked instead
 				// of setting DialogResult.
-				cancelOverride = true;
+				cancelOverride++;
 				AddHandler(CancelButtonClickedEvent, value);
 			}
 			remove
 			{
-				cancelOverride = false;
+				// The button falls back to its default only when its last handler is removed.
+				if (cancelOverride > 0)
+					cancelOverride--;
 				RemoveHandler(CancelButtonClickedEvent, value);
 			}
 		}
@@ -87,12 +89,14 @@ namespace Cognex.Designer.Themes.Controls
 			{
 				// Subscribing takes over this button: a click raises OkButtonClicked instead of
 				// setting DialogResult.
-				okOverride = true;
+				okOverride++;
 				AddHandler(OkButtonClickedEvent, value);
 			}
 			remove
 			{
-				okOverride = false;
+				// The button falls back to its default only when its last handler is removed.
+				if (okOverride > 0)
+					okOverride--;
 				RemoveHandler(OkButtonClickedEvent, value);
 			}
 		}
@@ -103,12 +107,14 @@ namespace Cognex.Designer.Themes.Controls
 			{
 				// Subscribing takes over this button: a click raises ThirdButtonClicked instead of
 				// closing the window.
-				thirdOverride = true;
+				thirdOverride++;
 				AddHandler(ThirdButtonClickedEvent, value);
 			}
 			remove
 			{
-				thirdOverride = false;
+				// The button falls back to its default only when its last handler is removed.
+				if (thirdOverride > 0)
+					thirdOverride--;
 				RemoveHandler(ThirdButtonClickedEvent, value);
 			}
 		}
@@ -396,7 +402,7 @@ namespace Cognex.Designer.Themes.Controls
 		{
 			// Either a subscriber or a bound command means the caller handles the click, so only
 			// the routed event is raised and the window stays open.
-			if (thirdOverride || ThirdButtonCommand != null)
+			if (thirdOverride > 0 || ThirdButtonCommand != null)
 			{
 				this.RaiseEvent(new RoutedEventArgs(ThirdButtonClickedEvent));
 				return;
@@ -410,7 +416,7 @@ namespace Cognex.Designer.Themes.Controls
 		{
 			// A subscriber or a bound command replaces the default behaviour; the routed event is
 			// raised and the dialog stays open.
-			if (cancelOverride || CancelButtonCommand != null)
+			if (cancelOverride > 0 || CancelButtonCommand != null)
 			{
 				this.RaiseEvent(new RoutedEventArgs(CancelButtonClickedEvent));
 				return;
@@ -424,7 +430,7 @@ namespace Cognex.Designer.Themes.Controls
 		{
 			// A subscriber or a bound command replaces the default behaviour; the routed event is
 			// raised and the dialog stays open.
-			if (okOverride || OkButtonCommand != null)
+			if (okOverride > 0 || OkButtonCommand != null)
 			{
 				this.RaiseEvent(new RoutedEventArgs(OkButtonClickedEvent));
 				return;
