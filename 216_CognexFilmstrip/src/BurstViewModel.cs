@@ -171,9 +171,10 @@ namespace Cognex.Filmstrip
                     // The entire collection changed, don't even try to figure out what happened.
                     foreach (var item in _images.OfType<IDisposable>())
                         item.Dispose();
-                    // Burst.Clear and loading raise Reset. This leaves the list empty, with no
+                    // Burst.Clear and loading raise Reset. This leaves the list with only the
                     // placeholder.
                     _images.Clear();
+                    AddEmptyAcquisitionViewModelIfNecessary();
                     break;
 
                 default:

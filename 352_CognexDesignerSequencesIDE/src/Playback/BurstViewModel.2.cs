@@ -138,9 +138,10 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                     foreach (var viewModel in Images.OfType<IDisposable>())
                         viewModel.Dispose();
 
-                    // No placeholder is added after a reset, so the list stays empty until the
-                    // next change.
+                    // Only the placeholder is left after a reset, so the empty burst still shows a
+                    // slot to drop onto.
                     Images.Clear();
+                    AddEmptyViewModelIfNeeded();
                     break;
                 case NotifyCollectionChangedAction.Replace:
                 // Replace and Move are not handled and throw.

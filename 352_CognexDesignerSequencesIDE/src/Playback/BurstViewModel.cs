@@ -149,12 +149,13 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             else if (args.Action == NotifyCollectionChangedAction.Reset)
             {
                 // Reset comes from Burst.Clear and from the SerializedImages setter. Every view
-                // model is disposed before the list is emptied.
+                // model is disposed before the list is emptied, and the placeholder is put back.
                 foreach (var image in Images.OfType<IDisposable>())
                 {
                     image.Dispose();
                 }
                 Images.Clear();
+                AddSentinelToImagesCollection();
             }
             else
             {
