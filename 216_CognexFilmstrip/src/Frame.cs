@@ -52,7 +52,7 @@ namespace Cognex.Filmstrip
             get => Path.GetFileNameWithoutExtension(FilePath!);
             set
             {
-                if (String.Equals(FilePath, value, StringComparison.OrdinalIgnoreCase))
+                if (String.Equals(FileName, value, StringComparison.OrdinalIgnoreCase))
                 {
                     return;
                 }

@@ -44,7 +44,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
       set
       {
         var newFilePath = GetNewFilePath(value);
-        if (string.Equals(FileName, value, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(FileName, newFilePath, StringComparison.OrdinalIgnoreCase))
         {
           return;
         }
