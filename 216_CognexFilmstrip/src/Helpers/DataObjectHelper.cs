@@ -76,7 +76,27 @@ namespace Cognex.Filmstrip.Helpers
                     var size = (int) stat.cbSize;
 
                     var data = new byte[size];
-                    retrieval.Read(data, size, IntPtr.Zero);
+                    var chunk = new byte[size];
+                    var pcbRead = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(sizeof(int));
+                    try
+                    {
+                        var total = 0;
+                        while (total < size)
+                        {
+                            retrieval.Read(chunk, size - total, pcbRead);
+                            var read = System.Runtime.InteropServices.Marshal.ReadInt32(pcbRead);
+                            if (read <= 0)
+                            {
+                                break;
+                            }
+                            Array.Copy(chunk, 0, data, total, read);
+                            total += read;
+                        }
+                    }
+                    finally
+                    {
+                        System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pcbRead);
+                    }
 
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(retrieval);
                     return data;

@@ -85,7 +85,27 @@ namespace Cognex.Designer.IDE.Controls.Common
 
                     var fileData = new byte[iStreamSize];
 
-                    istream.Read(fileData, iStreamSize, IntPtr.Zero);
+                    // A stream may return fewer bytes than asked for, so reading goes on until the
+                    // whole size is read or the stream gives no more.
+                    var chunk = new byte[iStreamSize];
+                    var pcbRead = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(sizeof(int));
+                    try
+                    {
+                        var total = 0;
+                        while (total < iStreamSize)
+                        {
+                            istream.Read(chunk, iStreamSize - total, pcbRead);
+                            var read = System.Runtime.InteropServices.Marshal.ReadInt32(pcbRead);
+                            if (read <= 0)
+                                break;
+                            Array.Copy(chunk, 0, fileData, total, read);
+                            total += read;
+                        }
+                    }
+                    finally
+                    {
+                        System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pcbRead);
+                    }
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(istream);
 
                     return fileData;
