@@ -120,12 +120,15 @@ namespace Cognex.Filmstrip.Helpers
 
         private static void WriteFileContents(this WpfDataObject data, string[] filePaths)
         {
+            var names = DataObjectHelper.GetFileNames(data).ToArray();
             var i = 0;
             foreach (var path in filePaths)
             {
-                // The index passed to GetFileData is the position in filePaths, so the contents
-                // are matched to names by order.
+                // The index passed to GetFileData is the position in the descriptor list, skipping
+                // names that are not images, so the contents are matched to names by order.
+                while (!HasValidImageExtension(names[i])) i++;
                 var buffer = data.GetFileData(i++);
+                if (buffer == null) continue;
                 using (var fs = new FileStream(path, FileMode.Create))
                 {
                     fs.Write(buffer, 0, buffer.Length);

@@ -26,7 +26,9 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 		/// </summary>
 		/// <param name="obj"><see cref="IDataObject"/></param>
 		/// <returns>String array of Acqusitions not in use by runtime.</returns>
-		public static string[] GetValidFileNames(this IDataObject obj) => obj.GetFileNames().Where(s =>
+		public static string[] GetValidFileNames(this IDataObject obj) => obj.GetFileNames().Where(IsValidFileName).ToArray();
+
+		private static bool IsValidFileName(string s)
 		{
 			// The check is case-insensitive. Names with no extension pass, and .tvs and .cal files
 			// are dropped.
@@ -37,7 +39,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 			}
 			var extension = ext.ToUpperInvariant();
 			return extension != ".TVS" && extension != ".CAL";
-		}).ToArray();
+		}
 
 		public static AcquisitionViewModel GetPlaybackImage(this IDataObject obj) =>
 			obj.GetData(DataFormats.PlaybackImage) as AcquisitionViewModel;
@@ -87,12 +89,16 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 		/// <param name="files">The file paths to write to, in the order of the file contents.</param>
 		private static void WriteFileData(this IDataObject obj, string[] files)
 		{
+			var names = obj.GetFileNames().ToArray();
 			var index = 0;
 			foreach (var file in files)
 			{
-				// Contents are fetched by position, so the paths must follow the data object's
-				// content order. FileMode.Create overwrites any existing file with the same name.
+				// Contents are fetched by position in the data object's own name list, skipping the
+				// names that GetValidFileNames left out. FileMode.Create overwrites any existing
+				// file with the same name; a file whose contents cannot be had is not written.
+				while (!IsValidFileName(names[index])) index++;
 				var data = (byte[])DataObjectHelper.GetFileData(obj, index++);
+				if (data == null) continue;
 				using (var stream = new FileStream(file, FileMode.Create))
 				{
 					stream.Write(data, 0, data.Length);
