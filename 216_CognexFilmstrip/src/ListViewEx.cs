@@ -28,7 +28,7 @@ namespace Cognex.Filmstrip
                 this.UnselectAll();
             }
 
-            base.OnMouseLeftButtonDown(e);
+            base.OnMouseLeftButtonUp(e);
         }
 
         private object? GetContainerAtPoint(Point p)
@@ -132,7 +132,10 @@ namespace Cognex.Filmstrip
                     break;
             }
             
-            base.OnPreviewKeyDown(e);
+            // The list's own handling runs only for keys not handled above, since it would
+            // otherwise act on Home and End a second time.
+            if (!e.Handled)
+                base.OnKeyDown(e);
         }
 
         private void FocusOn(int index)
