@@ -83,9 +83,13 @@ namespace Cognex.Filmstrip
                     _target.AcquisitionSources.Changed -= TargetOnAcquisitionSourcesChanged;
                 }
 
+                StopPlaying();
+                StopRecording();
+
                 _target = value;
                 // The replayer setter stops playback and recording on the old replayer before
-                // swapping it. By then _target already holds the new value.
+                // swapping it. By then _target already holds the new value, so both are stopped
+                // above while the old target is still set.
                 Replayer = _target?.Replayer;
                 if (_target != null)
                 {
@@ -174,7 +178,7 @@ namespace Cognex.Filmstrip
                     disposable.PlaybackStopped -= ReplayerPlaybackStopped;
                 }
 
-                State.TargetState = FilmstripTargetState.Idle;
+                SetTargetState(FilmstripTargetState.Idle);
                 FilmstripIterator.Current = State.LastPlayedFrame;
             });
         }
