@@ -87,7 +87,7 @@ namespace Cognex.Filmstrip.Preview
         /// </summary>
         private void PlaybackPreviewToolWindow_OnPreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (!(DataContext is PlaybackPreviewViewModel vm))
+            if (!(_viewModel is PlaybackPreviewViewModel vm))
                 return;
             // Ctrl must be the only modifier; Ctrl+Shift is ignored.
             if (Keyboard.Modifiers != ModifierKeys.Control)
@@ -96,20 +96,24 @@ namespace Cognex.Filmstrip.Preview
             {
                 case Key.Left:
                 case Key.Right:
+                    if (vm.Acquisitions == null || vm.Acquisitions.Length == 0)
+                        break;
                     var ai = Array.IndexOf(vm.Acquisitions, vm.SelectedAcquisition);
                     var ad = e.Key == Key.Left ? -1 : 1;
                     // Wraps around. With 4 items at index 0, Left gives (0-1+4)%4 = 3. With no
-                    // selection, IndexOf gives -1 and Right gives 0. An empty array throws
-                    // DivideByZeroException.
+                    // selection, IndexOf gives -1 and Right gives 0. A null or empty array is
+                    // ignored.
                     ai = (ai + ad + vm.Acquisitions.Length) % vm.Acquisitions.Length;
                     vm.SelectedAcquisition = vm.Acquisitions[ai];
                     e.Handled = true;
                     break;
                 case Key.Up:
                 case Key.Down:
+                    if (vm.Bursts == null || vm.Bursts.Length == 0)
+                        break;
                     var bi = Array.IndexOf(vm.Bursts, vm.SelectedBurst);
-                    // Up selects the previous burst and Down the next, with the same wrap and
-                    // empty-array rule as above.
+                    // Up selects the previous burst and Down the next, with the same wrap as
+                    // above. A null or empty array is ignored.
                     var bd = e.Key == Key.Up ? -1 : 1;
                     bi = (bi + bd + vm.Bursts.Length) % vm.Bursts.Length;
                     vm.SelectedBurst = vm.Bursts[bi];
