@@ -896,10 +896,14 @@ namespace MivaNix.Geometry
     {
       if(obj == null)
         return false;
-      // Equality is decided only by comparing GetHashCode results, so any object whose hash
-      // matches this tool's address hash counts as equal. If obj's hash throws, such as another
-      // wrapper whose handle is null, the exception comes out of Equals.
-      return obj.GetHashCode() == this.GetHashCode();
+      // Equality holds only for another AnglePointPointTool wrapping the same native address. If
+      // obj's hash throws, such as another wrapper whose handle is null, the exception comes out
+      // of Equals.
+      AnglePointPointTool other = obj as AnglePointPointTool;
+      if((object)other == null)
+        return false;
+      return other.GetHashCode() == this.GetHashCode() &&
+        other.Handle.Address.Equals(Handle.Address);
     }
 
     [EditorBrowsable(EditorBrowsableState.Always)]
