@@ -639,8 +639,8 @@ public sealed class CreateCircleTool
 	}
 
 	/// <summary>
-	/// Equality is decided by comparing hash codes, which here derive from the native address. A
-	/// null argument is never equal.
+	/// Equality is decided by comparing native addresses of two CreateCircleTool wrappers. A
+	/// null argument or an object of another type is never equal.
 	/// </summary>
 	public override bool Equals(object obj)
 	{
@@ -648,9 +648,11 @@ public sealed class CreateCircleTool
 		{
 			return false;
 		}
-		// Compares obj's hash with this wrapper's hash. For two CreateCircleTool wrappers this
-		// means both point at the same native address.
-		return obj.GetHashCode() == GetHashCode();
+		// Two CreateCircleTool wrappers are equal when both point at the same native address.
+		CreateCircleTool other = obj as CreateCircleTool;
+		if (object.ReferenceEquals(other, null)) return false;
+		if (Handle == null || other.Handle == null) throw new System.ObjectDisposedException("Handle");
+		return Handle.Address.Equals(other.Handle.Address);
 	}
 
 	/// <summary>
