@@ -543,11 +543,10 @@ namespace MivaNix.Geometry
 
     public override bool Equals(object obj)
     {
-      if (obj is null)
+      if (!(obj is CreateEllipseTool other))
         return false;
-      // Equality rests only on matching hash codes, that is, on the native address. It applies to
-      // any object, not just this type.
-      return obj.GetHashCode() == GetHashCode();
+      // Equality rests on the native address. It applies only to wrappers of this type.
+      return other.GetHashCode() == GetHashCode() && Equals(other.Handle.Address, Handle.Address);
     }
 
     public static bool operator ==(CreateEllipseTool a, CreateEllipseTool b)
