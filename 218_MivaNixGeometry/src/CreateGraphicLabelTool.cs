@@ -281,8 +281,8 @@ public override int GetHashCode()
     return Handle.Address.GetHashCode();
 }
 /// <summary>
-/// Equality is decided by comparing hash codes, that is by native address for wrappers of this
-/// kind. It is not decided by reference identity. Null is never equal.
+/// Equality is decided by type and native address for wrappers of this kind. It is not decided
+/// by reference identity. Null is never equal.
 /// </summary>
 public override bool Equals(object obj)
 {
@@ -290,7 +290,9 @@ public override bool Equals(object obj)
 
     // obj.GetHashCode is called on the other object. A disposed CreateGraphicLabelTool argument
     // therefore throws ObjectDisposedException here.
-    return obj.GetHashCode() == GetHashCode();
+    if(!(obj is CreateGraphicLabelTool other)) { return false; }
+
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 }
 public static bool operator ==(CreateGraphicLabelTool left, CreateGraphicLabelTool right)
 {
