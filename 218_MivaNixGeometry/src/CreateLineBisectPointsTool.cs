@@ -1028,10 +1028,14 @@ namespace MivaNix.Geometry
         /// </list></returns>
         public override bool Equals(object obj)
         {
-            // Two objects count as equal here when their GetHashCode values match. For this type
-            // that value comes from the native address.
+            // Two objects count as equal here when both are tools of this type that wrap the same
+            // native address.
             if (obj == null) return false;
-            return obj.GetHashCode() == GetHashCode();
+            if (Handle == null) throw new ObjectDisposedException("Handle");
+            var other = obj as CreateLineBisectPointsTool;
+            if ((object)other == null) return false;
+            if (other.Handle == null) throw new ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <internalonly/>
