@@ -1166,7 +1166,7 @@ namespace MivaNix.Geometry
     } 
     
 /// <summary>
-/// Returns true if obj has the same hash code as this instance, otherwise false. </summary>
+/// Returns true if obj is a tool wrapping the same underlying CVM object as this instance, otherwise false. </summary>
     public override bool Equals(object obj)
     {
         if (obj == null)
@@ -1175,9 +1175,13 @@ namespace MivaNix.Geometry
             // null.
             return false;
         }
-        // Equality is decided only by comparing hash codes. Any object whose GetHashCode matches
-        // this one counts as equal.
-        return obj.GetHashCode() == GetHashCode();
+        // Equality requires the same wrapper type and the same native address.
+        CreateLinePerpendicularTool other = obj as CreateLinePerpendicularTool;
+        if ((object) other == null)
+        {
+            return false;
+        }
+        return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     
 /// <summary>
