@@ -928,7 +928,7 @@ namespace MivaNix.Geometry
         }
 
         /// <inheritdoc/>
-        public override bool Equals(object obj) { return obj is null ? false : obj.GetHashCode() == this.GetHashCode(); }
+        public override bool Equals(object obj) { return obj is DistanceCircleCircleTool other && other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address); }
 
         /// <inheritdoc/>
         public static bool operator ==(DistanceCircleCircleTool a, DistanceCircleCircleTool b)
