@@ -601,11 +601,11 @@ namespace MivaNix.Geometry
         /// <seealso cref="MivaNix.Geometry.DistanceLineCircleTool.Equals(object)">MivaNix.Geometry.DistanceLineCircleTool.Equals(object)</seealso>
         public override bool Equals(object obj)
         {
-            // Equality compares hash codes, so any object whose hash matches this tool's native
-            // address counts as equal, whatever its type.
-            if (obj == null)
+            // Equality holds only for another DistanceLineCircleTool wrapping the same native
+            // address.
+            if (!(obj is DistanceLineCircleTool other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
 #pragma warning disable CA2225
