@@ -912,17 +912,18 @@ namespace MivaNix.Geometry
 		}
 
 		/// <summary>
-		/// Equality here is decided by comparing hash codes. Any object whose GetHashCode matches
-		/// this wrapper's native address hash compares equal.
+		/// Equality here is decided by comparing native addresses. Another DistanceLineEllipseTool
+		/// wrapper over the same native object compares equal.
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			if (obj == null)
+			DistanceLineEllipseTool other = obj as DistanceLineEllipseTool;
+			if (object.ReferenceEquals(other, null))
 			{
 				return false;
 			}
 			
-			return (obj.GetHashCode() == GetHashCode());
+			return (GetHashCode() == other.GetHashCode()) && Handle.Address.Equals(other.Handle.Address);
 		}
 
 		public static bool operator == (DistanceLineEllipseTool a, DistanceLineEllipseTool b)
