@@ -1264,15 +1264,15 @@ namespace MivaNix.Geometry
 		/// <param name="obj">The object to compare with the current object. </param>
 		public override bool Equals(object obj)
 		{
-			// A null argument returns false before any hash is computed; a non-null argument of
-			// another type is still compared by its own hash code.
-			if (obj == null)
+			// A null argument or an argument of another type returns false.
+			DistancePointCircleTool other = obj as DistancePointCircleTool;
+			if ((object)other == null)
 				return false;
+			if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
 			
-			// Equality compares hash codes, which come from the native handle address, so two
-			// wrappers around the same native object compare equal even though they are different
-			// managed instances.
-			return obj.GetHashCode() == this.GetHashCode();
+			// Equality compares the native handle addresses, so two wrappers around the same
+			// native object compare equal even though they are different managed instances.
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 
 		/// <summary>
