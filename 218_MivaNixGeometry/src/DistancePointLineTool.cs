@@ -656,7 +656,12 @@ namespace MivaNix.Geometry
             {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as DistancePointLineTool;
+            if ((object)other == null)
+            {
+                return false;
+            }
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
         public static bool operator ==(DistancePointLineTool a, DistancePointLineTool b)
         {
