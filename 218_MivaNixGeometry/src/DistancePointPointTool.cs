@@ -539,14 +539,15 @@ namespace MivaNix.Geometry {
 
         /// <summary>Determines whether two object handles are equal.</summary>
         public override bool Equals(object obj) {
-            // Two wrappers are equal when their handle addresses give the same hash. Two managed
-            // objects around the same native instance therefore compare equal, while the same
-            // wrapper compared with an object of another type falls back to that object's
-            // GetHashCode.
+            // Two wrappers are equal when their handles hold the same native address. Two managed
+            // objects around the same native instance therefore compare equal, while an object
+            // of another type is never equal.
             if (obj == null) { return false; }
-            // The argument's GetHashCode is virtual, so for another DistancePointPointTool it also
-            // throws ObjectDisposedException if that tool's handle is null.
-            return obj.GetHashCode() == GetHashCode();
+            DistancePointPointTool other = obj as DistancePointPointTool;
+            if ((object)other == null) { return false; }
+            // Either tool throws ObjectDisposedException if its handle is null.
+            if (other.Handle == null || Handle == null) { throw new System.ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary>Determines if two object handles are equal.</summary>
