@@ -716,10 +716,15 @@ namespace MivaNix.Geometry
             {
                 return false;
             }
-            // Two wrappers count as equal when their hash codes match, and GetHashCode hashes the
-            // native handle address, so two managed wrappers around the same native tool compare
+            // Two wrappers count as equal when both are tools of this type and their native handle
+            // addresses match, so two managed wrappers around the same native tool compare
             // equal; a null argument is never equal.
-            return obj.GetHashCode() == GetHashCode();
+            DistancePointSegmentTool other = obj as DistancePointSegmentTool;
+            if ((object)other == null)
+            {
+                return false;
+            }
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(DistancePointSegmentTool a, DistancePointSegmentTool b)
