@@ -1073,10 +1073,15 @@ namespace MivaNix.Geometry
 			{
 				return false;
 			}
-			// Equality is decided by comparing hash codes, so wrappers around the same native
-			// instance compare equal. Because this calls GetHashCode on both objects, either one
-			// lacking a handle makes Equals throw.
-			return (obj.GetHashCode() == GetHashCode());
+			// Equality is decided by comparing native handle addresses, so wrappers around the same
+			// native instance compare equal. An object of another type, or either one lacking a
+			// handle, is not equal.
+			var other = obj as DistanceSegmentCircleTool;
+			if ((object)other == null || Handle == null || other.Handle == null)
+			{
+				return false;
+			}
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 
 		///<summary>Indicates whether two specified objects are equal.</summary>
