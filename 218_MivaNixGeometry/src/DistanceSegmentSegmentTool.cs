@@ -580,10 +580,13 @@ namespace MivaNix.Geometry {
 			if (obj == null) {
 				return false;
 			}
-			// Two tools compare equal whenever their hash codes match, so equality depends on
-			// GetHashCode of the other object, not on its type. A non-null object of any type
-			// whose hash code equals this handle's address hash counts as equal.
-			return obj.GetHashCode() == GetHashCode();
+			// Two tools compare equal only when the other object is also a
+			// DistanceSegmentSegmentTool wrapping the same native address.
+			var other = obj as DistanceSegmentSegmentTool;
+			if (((object)other) == null || other.GetHashCode() != GetHashCode()) {
+				return false;
+			}
+			return other.Handle.Address.Equals(this.Handle.Address);
 		}
 
 		/// <summary>
