@@ -304,14 +304,16 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Equality compares hash codes only, so any object whose hash matches this one counts as
-        /// equal, even one of another type.
+        /// Equality compares native addresses, so only another FitCircle wrapping the same native
+        /// instance counts as equal.
         /// </summary>
         public sealed override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is FitCircle other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            if (Handle == null || other.Handle == null)
+                throw new System.ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary>
