@@ -272,11 +272,12 @@ namespace MivaNix.Geometry
         /// <returns>True when the specified object is equal to the current object.</returns>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            // Equality compares hash codes, which here come from native addresses. It therefore
-            // means "same native object" and not equal fitted values. A disposed argument or this
-            // instance throws via GetHashCode.
-            return (obj.GetHashCode() == GetHashCode());
+            FitCircleResult other = obj as FitCircleResult;
+            if ((object)other == null) return false;
+            // Equality compares native addresses. It therefore means "same native object" and not
+            // equal fitted values. A disposed argument or this instance throws via GetHashCode.
+            if (other.GetHashCode() != GetHashCode()) return false;
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary>
