@@ -799,13 +799,16 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Equality compares hash codes, which are derived from the native address. Any object
-        /// whose hash equals this one counts as equal.
+        /// Equality compares native addresses. Only another FitCircleTool wrapping the same native
+        /// instance counts as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj == null) { return false; }
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as FitCircleTool;
+            if ((object)other == null) { return false; }
+            if (Handle == null || other.Handle == null) { throw new ObjectDisposedException("Handle"); }
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary>
