@@ -336,9 +336,9 @@ namespace MivaNix.Geometry
 		}
 
 		/// <summary>
-		/// Equality here means equal hash codes, so it follows the native address and not the field
-		/// values. A null argument returns false before any hash is computed. The other object's
-		/// GetHashCode is called whatever its type.
+		/// Equality here means equal native addresses, so it follows the native object and not the
+		/// field values. A null argument returns false before any address is read. An object of
+		/// another type is never equal.
 		/// </summary>
 		override
 		public
@@ -350,9 +350,25 @@ namespace MivaNix.Geometry
 				return (false);
 			}
 
-			// Calling GetHashCode on this instance throws ObjectDisposedException once the handle
+			// Reading the handle of this instance throws ObjectDisposedException once the handle
 			// is null, so Equals on a disposed result throws unless obj is null.
-			return (obj.GetHashCode() == GetHashCode());
+			if (Handle == null)
+			{
+				throw new ObjectDisposedException("Handle");
+			}
+
+			FitEllipseResult other = obj as FitEllipseResult;
+			if ((other as object) == null)
+			{
+				return (false);
+			}
+
+			if (other.Handle == null)
+			{
+				throw new ObjectDisposedException("Handle");
+			}
+
+			return (Handle.Address.Equals(other.Handle.Address));
 		}
 
 		public
