@@ -32,7 +32,8 @@ namespace MivaNix.Geometry
             // The native call returns its status and the new instance separately. The status is
             // checked before the instance is wrapped, so a failed construction throws and never
             // leaves a wrapper holding a bad handle.
-            InstanceData _OutResult_ = InteropSupport.MivaNix_Geometry_FitEllipseTool_Construct_(out errorData);
+            InstanceData _OutResult_;
+            errorData = InteropSupport.MivaNix_Geometry_FitEllipseTool_Construct_(out _OutResult_);
             errorData.ThrowIfError();
             _interopHandle = new InteropHandle(_OutResult_);
         }
@@ -569,14 +570,19 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Equality is decided only by comparing hash codes. A null argument returns false before
-        /// any call on it.
+        /// Equality holds only for another FitEllipseTool around the same native address. A null
+        /// argument returns false before any call on it.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj == null)
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            FitEllipseTool other = obj as FitEllipseTool;
+            if ((object)other == null)
+                return false;
+            if (other.GetHashCode() != this.GetHashCode())
+                return false;
+            return other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>
