@@ -406,11 +406,17 @@ namespace MivaNix.Geometry
     {
       if (obj == null)
         return false;
-      // Equality is decided only by comparing GetHashCode values. Any object whose hash code
-      // matches this wrapper's handle-address hash counts as equal, and that includes an object of
-      // another type. This method never throws for a null obj, but it throws
-      // ObjectDisposedException through GetHashCode when this instance has no handle.
-      return (obj.GetHashCode() == this.GetHashCode());
+      // Equality is decided by comparing the native addresses of two FitLine wrappers. An object
+      // of another type is never equal. This method never throws for a null obj, but it throws
+      // ObjectDisposedException when this instance or the other FitLine has no handle.
+      if (Handle == null)
+        throw new System.ObjectDisposedException ("Handle");
+      FitLine other = obj as FitLine;
+      if (((object)other) == null)
+        return false;
+      if (other.Handle == null)
+        throw new System.ObjectDisposedException ("Handle");
+      return Handle.Address.Equals (other.Handle.Address);
     }
     
     /// <summary>Determines whether the specified instances are equal.
