@@ -395,10 +395,12 @@ namespace MivaNix.Geometry
         /// <inheritdoc cref="object.Equals"/>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is FitLineResult other))
                 return false;
 
-            return obj.GetHashCode() == GetHashCode();
+            if (Handle == null || other.Handle == null)
+                throw new ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         ///
