@@ -26,12 +26,15 @@ namespace MivaNix.Geometry.Implementation
       }
 
       /// <summary>
-      /// Equality is decided by handle-address hashes.
+      /// Equality is decided by handle addresses.
       /// </summary>
       public override bool Equals(object obj)
       {
          if (null == obj) return false;
-         return (obj.GetHashCode() == this.GetHashCode());
+         GeometryToolBase other = obj as GeometryToolBase;
+         if (null == (object)other) return false;
+         if (null == Handle || null == other.Handle) throw new ObjectDisposedException("Handle");
+         return Handle.Address.Equals(other.Handle.Address);
       }
      
 
