@@ -39,12 +39,13 @@ namespace MivaNix.Geometry.Implementation
         }
 
         /// <summary>
-        /// Equality is decided by handle-address hashes. Null is never equal.
+        /// Equality is decided by handle addresses. Null is never equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (null == obj) return false;
-            return (obj.GetHashCode() == this.GetHashCode());
+            var other = obj as GeometryToolBaseOutputStyle;
+            if (null == (object)other) return false;
+            return (other.GetHashCode() == this.GetHashCode()) && Handle.Address.Equals(other.Handle.Address);
         }
         
 
