@@ -1216,18 +1216,19 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// A null argument returns false before any hashing. Otherwise the argument's own
-        /// GetHashCode runs, so another wrapper with no handle throws ObjectDisposedException here
-        /// instead of returning false.
+        /// A null argument or one of another type returns false before any hashing. Otherwise the
+        /// argument's own GetHashCode runs, so another wrapper with no handle throws
+        /// ObjectDisposedException here instead of returning false.
         /// </summary>
         public override Boolean Equals(Object obj)
         {
-            if (obj == null)
+            IntersectLineCircleTool other = obj as IntersectLineCircleTool;
+            if ((Object)other == null || other.GetHashCode() != GetHashCode())
                 return false;
-            // Equality is decided by comparing hash codes, and for this type the hash comes from
-            // the native address. Two wrappers built around the same native instance therefore
-            // compare equal, even though they are separate managed objects.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing native addresses. Two wrappers built around the
+            // same native instance therefore compare equal, even though they are separate managed
+            // objects.
+            return other.Handle.Address.Equals(Handle.Address);
         }
 
         public static Boolean operator ==(IntersectLineCircleTool a, IntersectLineCircleTool b)
