@@ -723,9 +723,10 @@ namespace MivaNix.Geometry
 		
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is IntersectLineEllipseTool other))
 				return false;
-			return obj.GetHashCode() == this.GetHashCode();
+			if (this.Handle == null || other.Handle == null) throw new System.ObjectDisposedException(nameof(Handle));
+			return this.Handle.Address.Equals(other.Handle.Address);
 		}
 		
 		/// <summary>
