@@ -958,10 +958,13 @@ namespace MivaNix.Geometry {
       if (obj==null) {
         return false;
       }
-      // Equality rests on the hash code, which is the hash of the native handle address. Two
-      // separate wrappers built around the same native object therefore compare equal. The
-      // argument's own GetHashCode is called, so it is that type's override that decides.
-      return ((obj)).GetHashCode() == GetHashCode();
+      // Equality rests on the native handle address. Two separate wrappers built around the same
+      // native object therefore compare equal. Only another tool of this type can be equal.
+      IntersectSegmentEllipseTool other = obj as IntersectSegmentEllipseTool;
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      return other.GetHashCode() == GetHashCode() && object.Equals(other.Handle.Address, Handle.Address);
     }
 
     /// <summary>
