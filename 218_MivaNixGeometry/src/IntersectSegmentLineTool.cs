@@ -361,12 +361,15 @@ namespace MivaNix.Geometry {
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Two objects count as equal when their hash codes match. For this type, that means the
-        /// same native handle address.
+        /// Two objects count as equal when both are tools of this type over the same native
+        /// handle address.
         /// </summary>
         public override bool Equals(object obj) {
             if(obj == null) return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            if(this._interopHandle == null) throw new System.ObjectDisposedException("Handle");
+            var other = obj as IntersectSegmentLineTool;
+            if((object)other == null || other._interopHandle == null) return false;
+            return this.Handle.Address.Equals(other.Handle.Address);
         }
         /// <summary>
         /// Both operands are cast to object so that the null test does not call this operator again
