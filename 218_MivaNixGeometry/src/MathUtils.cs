@@ -981,15 +981,15 @@ namespace MivaNix.Geometry {
         }
         
         /// <summary>
-        /// Equality here rests on GetHashCode, so an argument of any type is compared only by its
-        /// hash value.
+        /// Equality here holds only for another MathUtils wrapping the same native address.
         /// </summary>
         public override bool Equals(object obj) {
-            if ((obj == null)) {
+            MivaNix.Geometry.MathUtils other = obj as MivaNix.Geometry.MathUtils;
+            if (((object)other == null)) {
                 return false;
             }
             // If this instance has no handle, its GetHashCode throws, and so this call throws too.
-            return (obj.GetHashCode() == GetHashCode());
+            return ((other.GetHashCode() == GetHashCode()) && Handle.Address.Equals(other.Handle.Address));
         }
         
         public static bool operator ==(MivaNix.Geometry.MathUtils a, MivaNix.Geometry.MathUtils b) {
