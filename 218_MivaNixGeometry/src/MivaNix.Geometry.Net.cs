@@ -683,9 +683,12 @@ namespace MivaNix.Geometry
         override public Boolean Equals(Object obj)
         {
             if (obj == null) return false;
-            // Equality is decided only by comparing hash codes. Any object whose GetHashCode
-            // equals this handle's address hash compares equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing native instance addresses. Only another
+            // DistanceSegmentEllipseTool wrapping the same native instance compares equal.
+            var other = obj as DistanceSegmentEllipseTool;
+            if (Object.ReferenceEquals(other, null)) return false;
+            if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <inheritdoc/>
