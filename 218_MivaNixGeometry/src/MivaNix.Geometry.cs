@@ -759,9 +759,9 @@ namespace MivaNix.Geometry
 
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is AngleLineLineTool other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator == (AngleLineLineTool a, AngleLineLineTool b)
