@@ -46,7 +46,7 @@ namespace Cognex.VisionPro3D
 			this._StitchMode = Cog3DRobotFixtureStitchModeConstants.MultiCamera;
 		}
 
-		public Cog3DRobotFixtureTool(Cog3DRobotFixtureTool other)
+		public Cog3DRobotFixtureTool(Cog3DRobotFixtureTool other) : base(other)
 		{
 			if (other._InputImage != null)
 				this._InputImage = (CogImage16Range)other._InputImage.Clone();

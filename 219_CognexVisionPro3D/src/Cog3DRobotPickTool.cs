@@ -68,9 +68,10 @@ namespace Cognex.VisionPro3D
 
 		/// <summary>
 		/// Copies Training and RunParams by cloning, so the copy can be changed without touching
-		/// the original. Results are not copied, and the record enables keep the field defaults.
+		/// the original. Results are not copied; the name, run status, user data, data bindings
+		/// and record enables are copied by the base.
 		/// </summary>
-		public Cog3DRobotPickTool(Cog3DRobotPickTool other)
+		public Cog3DRobotPickTool(Cog3DRobotPickTool other) : base(other)
 		{
 			if (other._InputPose != null)
 				this._InputPose = (Cog3DTransformRigid)other._InputPose.Clone();
