@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
@@ -212,9 +213,9 @@ namespace Cognex.VisionPro3D
                 throw new System.Xml.XmlException("An element with the name \'" + elementName + "\' was expected but not found within the loaded xml document.");
             }
 
-            // double.TryParse uses the current culture. A file written with '.' decimals can fail
-            // to parse where ',' is the decimal separator.
-            if(!double.TryParse(element.Value, out outputDouble))
+            // Values are parsed with the invariant culture, so '.' decimals are read the same
+            // whatever the machine's decimal separator is.
+            if(!double.TryParse(element.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out outputDouble))
             {
                 throw new System.Xml.XmlException("The " + elementName + " element was expected" +
                                                   " to contain a value that could be parsed to a double value" +
