@@ -42,17 +42,21 @@ namespace Cognex.VisionPro
                 // re-prepare after each property write; the saved value is restored afterwards.
                 bool autoPrep = Subject.AutoPrepareEnabled;
                 Subject.AutoPrepareEnabled = false;
+                try
+                {
+                    Subject.OwnedExposureParams.Exposure = cogAcq.ExposureTimeMsec;
+                    Subject.OwnedContrastParams.Contrast = cogAcq.Contrast;
+                    Subject.OwnedROIParams.SetROIXYWidthHeight(cogAcq.OffsetX, cogAcq.OffsetY, cogAcq.Width, cogAcq.Height);
+                    Subject.Timeout = cogAcq.TimeoutMsec;
+                    Subject.TimeoutEnabled = cogAcq.TimeoutEnabled;
+                    Subject.OwnedTriggerParams.TriggerModel = cogAcq.TriggerMode;
 
-                Subject.OwnedExposureParams.Exposure = cogAcq.ExposureTimeMsec;
-                Subject.OwnedContrastParams.Contrast = cogAcq.Contrast;
-                Subject.OwnedROIParams.SetROIXYWidthHeight(cogAcq.OffsetX, cogAcq.OffsetY, cogAcq.Width, cogAcq.Height);
-                Subject.Timeout = cogAcq.TimeoutMsec;
-                Subject.TimeoutEnabled = cogAcq.TimeoutEnabled;
-                Subject.OwnedTriggerParams.TriggerModel = cogAcq.TriggerMode;
-
-                UpdateAcqFifoCustomPropertiesFromTrevistaWizard();
-
-                Subject.AutoPrepareEnabled = autoPrep;
+                    UpdateAcqFifoCustomPropertiesFromTrevistaWizard();
+                }
+                finally
+                {
+                    Subject.AutoPrepareEnabled = autoPrep;
+                }
                 // Prepare runs once, after every setting is in place, so the FIFO is rebuilt from
                 // the complete new set rather than a partial one.
                 Subject.Prepare();
