@@ -872,7 +872,7 @@ namespace Cognex.VisionProUI.Controls
             lblRegionOriginX.Size = new System.Drawing.Size(47, 13);
             lblRegionOriginX.TabIndex = 11;
             lblRegionOriginX.Text = "Origin X:";
-            lblRegionOriginX.Visible = false;
+            lblRegionOriginX.Visible = true;
             // numRegionHeight
             numRegionHeight.Location = new System.Drawing.Point(96, 126);
             numRegionHeight.Minimum = 0d;

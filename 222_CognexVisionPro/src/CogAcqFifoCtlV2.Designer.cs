@@ -1006,7 +1006,7 @@ namespace Cognex.VisionPro {
             this.lblRegionOriginX.Size = new System.Drawing.Size(47, 13);
             this.lblRegionOriginX.TabIndex = 11;
             this.lblRegionOriginX.Text = "Origin X:";
-            this.lblRegionOriginX.Visible = false;
+            this.lblRegionOriginX.Visible = true;
             // 
             // numRegionHeight
             // 
