@@ -64,6 +64,7 @@ namespace Cognex.VisionPro
 
 			Cog3DDisplayV2WF display = m3DDisplayV2Form.Display;
 			display.Clear();
+			m3DDisplayV2Form.Show();
 
 			if (Subject != null && Subject.OutputVisionData != null)
 			{
@@ -82,8 +83,6 @@ namespace Cognex.VisionPro
                     display.FitView();
                 }
 			}
-
-			m3DDisplayV2Form.Show();
 		}
 
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -202,7 +201,7 @@ namespace Cognex.VisionPro
                 lblControlState.Text = (Subject.Operator == null) ?
                     CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkResetAcqFIFORkStatusBar1") : "";
             }
-			tbbLiveDisplay.Enabled = cogAcqFifoCtlV21.Subject != null && cogAcqFifoCtlV21.Subject.FrameGrabber != null && !SubjectInUse;
+			tbbLiveDisplay.Enabled = cogAcqFifoCtlV21.Subject != null && cogAcqFifoCtlV21.Subject.FrameGrabber != null && !cogAcqFifoCtlV21.IsTrevistaDevice && !SubjectInUse;
 		}
 		#region Windows Form Designer generated code
 
