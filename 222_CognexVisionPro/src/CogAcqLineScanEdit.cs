@@ -344,7 +344,7 @@ public class CogAcqLineScanEdit : CogAcqLineScanEditBase
        }
        bool singleChannel = chkUseSingleChannel.Checked;
        cboResolution.Enabled = !singleChannel;
-       numStartAcqOnEncoderCount.Enabled = !singleChannel;
+       numStartAcqOnEncoderCount.Enabled = !singleChannel && Subject != null && this.EnableStartAcqOnEncoderCount;
    }
 
 
@@ -416,11 +416,11 @@ public class CogAcqLineScanEdit : CogAcqLineScanEditBase
        return;
      }
 
+     // The timer is paused so that no tick shows a count between the reset and the blanking of
+     // the label. Its earlier state is restored afterwards.
+     bool timeEnabled = timer1.Enabled;
      try
      {
-       // The timer is paused so that no tick shows a count between the reset and the blanking of
-       // the label. Its earlier state is restored afterwards.
-       bool timeEnabled = timer1.Enabled;
        timer1.Enabled = false;
        Subject.OwnedLineScanParams.ResetCounter();
        lblEncoderCount.Text = "";
@@ -428,6 +428,7 @@ public class CogAcqLineScanEdit : CogAcqLineScanEditBase
      }
      catch (Exception exc)
      {
+       timer1.Enabled = timeEnabled;
        displayMessage(String.Format(CogLocalizer.GetString(typeof(CogControlsResourceKeys), CogControlsResourceKeys.CmdEncoderCounterReset_Click), exc.Message));
      }
    }
@@ -502,6 +503,10 @@ public class CogAcqLineScanEdit : CogAcqLineScanEditBase
 
    public void SetToolTips()
    {
+      if (m_parent == null)
+      {
+         return;
+      }
       m_parent.SetToolTip(lblSteps, "RkNumStepsSetupToolTip");
       m_parent.SetToolTip(lblUpdateInterval, "RkLblUpdateInterval");
       m_parent.SetToolTip(lblEncoderCount, "RkLblEncoderCount");
