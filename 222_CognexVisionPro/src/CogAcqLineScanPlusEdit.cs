@@ -448,7 +448,8 @@ namespace Cognex.VisionPro
 		    this.SubjectInUse = subjectInUse;
 		    this.m_parent = parent;
             localize();
-			SetToolTips();
+			if (m_parent != null)
+				SetToolTips();
 		}
 
         /// <summary>
@@ -701,7 +702,7 @@ namespace Cognex.VisionPro
         }
 
 	/// <summary>
-	/// Needs a non-null m_parent; the parameterless constructor passes null and so throws here.
+	/// Needs a non-null m_parent; the constructor calls it only when a parent was given.
 	/// </summary>
 	public void SetToolTips()
 	{
