@@ -370,12 +370,10 @@ namespace Cognex.VisionProUI.Controls
 
 					uint curValue = (uint)pi.GetValue(widget.ParentSource, null);
 
-					// Unchecking uses XOR, which clears the flag bits only when all of them are
-					// already set.
 					if (this.Checked)
 						curValue |= flag;
 					else
-						curValue ^= flag;
+						curValue &= ~flag;
 
 					// GuiChanged is set before the write so the widget can tell the change came
 					// from this box.
@@ -414,6 +412,7 @@ namespace Cognex.VisionProUI.Controls
 			// gotLock is reset on each change; mSync_Unlocked uses false to replay a write that
 			// was skipped.
 			gotLock = false;
+			bool unlockNeeded = false;
 
 			try
 			{
@@ -428,9 +427,11 @@ namespace Cognex.VisionProUI.Controls
 						// unlocks.
 						if (!gotLock)
 							return;
+						unlockNeeded = true;
 					}
 				}
 
+				gotLock = true;
 				UpdateTool();
 			}
 			catch (Exception exc)
@@ -443,8 +444,8 @@ namespace Cognex.VisionProUI.Controls
 			}
 			finally
 			{
-				// The finally unlocks only what this call locked or may own.
-				if (gotLock)
+				// The finally unlocks only what this call locked.
+				if (unlockNeeded)
 				{
 					m_Sync.Unlock();
 				}

@@ -35,7 +35,7 @@ namespace Cognex.VisionPro
 		private CogSyncObject mSync = null ;
 		/// <summary>
 		/// Starts true so that no Unlocked event replays a write before any checkbox change.
-		/// CogCheckBox_CheckedChanged sets it false and sets it true only when TryLock succeeds. It
+		/// CogCheckBox_CheckedChanged sets it false and sets it true once the write goes ahead. It
 		/// stays false if the lock was refused, and mSync_Unlocked uses that to replay the write.
 		/// </summary>
 		private bool gotLock = true;
@@ -366,7 +366,7 @@ namespace Cognex.VisionPro
 					} 
 					else
 					{
-						iSubjectInt ^= iFlagInt ;
+						iSubjectInt &= ~iFlagInt ;
 					}	
 					// Set before SetValue, so it is already true while the write and any change it
 					// raises run.
@@ -408,6 +408,7 @@ namespace Cognex.VisionPro
 		private void CogCheckBox_CheckedChanged(object sender, System.EventArgs e)
 		{
 			gotLock = false ;
+			bool unlockNeeded = false ;
 			try
 			{
 				if ((mSync != null) && (mSync.ThreadID != System.Threading.Thread.CurrentThread.ManagedThreadId)) 
@@ -418,7 +419,9 @@ namespace Cognex.VisionPro
 					{			
 						return ;
 					}
+					unlockNeeded = true ;
 				}
+				gotLock = true ;
 				updateTool() ;
 			} 
 			catch (Exception exp)
@@ -431,7 +434,7 @@ namespace Cognex.VisionPro
 			} 
 			finally
 			{
-				if (gotLock) 
+				if (unlockNeeded) 
 				{
 					mSync.Unlock();
 				}   
