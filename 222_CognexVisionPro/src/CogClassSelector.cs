@@ -46,8 +46,8 @@ namespace Cognex.VisionPro {
 				types = assembly.GetExportedTypes();
 				foreach (Type type in types) {
 					//If the given class can be cast to baseType, add it to the list.  Since AbstractClasses
-					//cannot be added to the list, don't bother checking if Type is abstract.
-					if (type.IsClass && baseType.IsAssignableFrom(type)) {
+					//cannot be instantiated, they are skipped.
+					if (type.IsClass && !type.IsAbstract && baseType.IsAssignableFrom(type)) {
 						AddClass(type, type.Name);
 					}
 				}
