@@ -139,7 +139,14 @@ namespace Cognex.VisionProUI.Controls
 		private void ReflectGui()
 		{
 			gotLock = true;
-			UpdateTool();
+			try
+			{
+				UpdateTool();
+			}
+			catch (Exception exc)
+			{
+				System.Windows.Forms.MessageBox.Show("Unexpected error (" + exc.Message + ") has occurred.");
+			}
 		}
 
 		#region Public Properties - Cognex

@@ -509,12 +509,19 @@ namespace Cognex.VisionPro
 			// Setting this first marks the pending write as done, so later Unlocked events do not
 			// replay it.
 			gotLock = true ;
-			updateTool();
+			try
+			{
+				updateTool();
+			}
+			catch (Exception exp)
+			{
+				MessageBox.Show("Unexpected error (" + exp.Message + ") has occurred.") ;
+			}
 		}
 		
 		/// <summary>
-		/// Acts only when raised off the UI thread. Any failure of the replayed write marks the
-		/// control exited, which detaches the handler and drops mSync.
+		/// Acts only when raised off the UI thread. A failure to marshal the replayed write marks
+		/// the control exited, which detaches the handler and drops mSync.
 		/// </summary>
 		private void mSync_Unlocked(object sender, EventArgs e)
 		{ 

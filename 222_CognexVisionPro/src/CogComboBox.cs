@@ -499,7 +499,14 @@ namespace Cognex.VisionPro
         {
             // Set first so later Unlocked events do not replay the same change.
             gotLock = true;
-            updateTool();
+            try
+            {
+                updateTool();
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show("Unexpected error (" + exc.Message + ") has occurred.");
+            }
         }
 
         private void mSync_Unlocked(object sender, EventArgs e)
@@ -713,7 +720,7 @@ namespace Cognex.VisionPro
 			{
 				return null;
 			}
-			target.Trim();
+			target = target.Trim();
 			i = target.LastIndexOf("."); 
 			if (i > 0)
 			{	
@@ -741,6 +748,11 @@ namespace Cognex.VisionPro
             }
 
             // Confirm the dialog.
+            if (mCombo == null)
+            {
+                canExit = true;
+                return;
+            }
             mCombo.Values.Clear();
             mCombo.Items.Clear();
             // Both lists were cleared and are refilled in one loop so their indices stay paired.
