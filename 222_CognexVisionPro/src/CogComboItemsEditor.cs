@@ -37,16 +37,18 @@ namespace Cognex.VisionPro
                 {
                     // context.Instance must be a CogComboBox, otherwise the cast throws.
                     CogComboBox source = (CogComboBox)context.Instance;
-                    CogComboItemsDialog dlg = new CogComboItemsDialog(source);
-                    DialogResult dlgResult = srv.ShowDialog(dlg);
-                    if (dlgResult == DialogResult.OK)
+                    using (CogComboItemsDialog dlg = new CogComboItemsDialog(source))
                     {
-                        // The dialog edits the combo's lists in place, so the same value is
-                        // returned. This call makes the designer re-serialise them. Cancel skips
-                        // it.
-                        context.OnComponentChanged();  // Cause the serializer to be called
+                        DialogResult dlgResult = srv.ShowDialog(dlg);
+                        if (dlgResult == DialogResult.OK)
+                        {
+                            // The dialog edits the combo's lists in place, so the same value is
+                            // returned. This call makes the designer re-serialise them. Cancel skips
+                            // it.
+                            context.OnComponentChanged();  // Cause the serializer to be called
 
-                        return value;
+                            return value;
+                        }
                     }
                 }
             }
