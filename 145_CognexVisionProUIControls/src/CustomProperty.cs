@@ -132,6 +132,7 @@ namespace Cognex.VisionProUI.Controls
             {
                 if (RawValue != value)
                 {
+                    string oldValue = RawValue;
                     // The "True"/"False" mapping applies only while the raw text is "0" or "1".
                     // Any other text leaves RawValue as it is.
                     if ((mType == CustomPropertyTypeConstants.TypeBoolean) && ((RawValue == "0") || (RawValue == "1")))
@@ -143,7 +144,8 @@ namespace Cognex.VisionProUI.Controls
                     }
                     else
                         RawValue = value;
-                    OnChanged(new ChangedEventArgs(SfValue));
+                    if (RawValue != oldValue)
+                        OnChanged(new ChangedEventArgs(SfValue));
                 }
             }
         }

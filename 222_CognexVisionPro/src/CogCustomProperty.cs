@@ -108,6 +108,7 @@ namespace Cognex.VisionPro
 
 				if (mValue != value)
 				{
+					string oldValue = mValue;
 					if (mType == CogCustomPropertyTypeConstants.Boolean)
 					{
 						// A stored "1" set to "False" becomes "0", and Value then reads "False";
@@ -129,7 +130,8 @@ namespace Cognex.VisionPro
 					else
 						mValue = value;
 
-					OnChanged(new CogChangedEventArgs(SfValue));
+					if (mValue != oldValue)
+						OnChanged(new CogChangedEventArgs(SfValue));
 				}
 			}
 		}
