@@ -272,7 +272,10 @@ namespace Cognex.VisionProUI.Controls
             }
             set
             {
+                CustomProperty oldValue = _internalList[index];
+                OnReplacingItem(index, oldValue, value);
                 _internalList[index] = value;
+                OnReplacedItem(index, oldValue, value);
             }
         }
 
@@ -320,6 +323,8 @@ namespace Cognex.VisionProUI.Controls
         public bool Remove(CustomProperty item)
         {
             int index = _internalList.IndexOf(item);
+            if (index < 0)
+                return false;
             OnRemovingItem(index, item);
             bool result = _internalList.Remove(item);
             OnRemovedItem(index, item);

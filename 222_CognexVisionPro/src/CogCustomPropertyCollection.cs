@@ -294,7 +294,10 @@ namespace Cognex.VisionPro
 			}
 			set
 			{
+				CogCustomProperty oldValue = this.internalList[index];
+				this.OnReplacingItem(index, oldValue, value);
 				this.internalList[index] = value;
+				this.OnReplacedItem(index, oldValue, value);
 			}
 		}
 
@@ -348,6 +351,8 @@ namespace Cognex.VisionPro
 		{
 			bool result = false;
 			int index = this.internalList.IndexOf(item);
+			if (index < 0)
+				return result;
 			this.OnRemovingItem(index, item);
 			result = internalList.Remove(item);
 			this.OnRemovedItem(index, item);
