@@ -97,25 +97,26 @@ namespace Cognex.VisionProUI.Controls
               RefreshTitlebar();
             };
 
-        mParent.SubjectChanged +=
-          delegate
-          {
-            // Rebinding the gate to a new subject follows the same rule as opening: queued while
-            // the tool runs, direct otherwise.
-            if (mParent.SubjectInUse)
-            {
-              mParent.mPropertyProvider.LoopSafeDelegateQueue.Enqueue(new DelegateQueueItem(() =>
-                                                                                            {
-                                                                                              mParent.AssertSafe();
-                                                                                              mToolNameWatcher.Subject =
-                                                                                                mParent.Subject;
-                                                                                            }, null));
-            }
-            else
-            {
-              mToolNameWatcher.Subject = mParent.Subject;
-            }
-          };
+        mParent.SubjectChanged += mParent_SubjectChanged;
+      }
+
+      private void mParent_SubjectChanged(object sender, EventArgs e)
+      {
+        // Rebinding the gate to a new subject follows the same rule as opening: queued while
+        // the tool runs, direct otherwise.
+        if (mParent.SubjectInUse)
+        {
+          mParent.mPropertyProvider.LoopSafeDelegateQueue.Enqueue(new DelegateQueueItem(() =>
+                                                                                        {
+                                                                                          mParent.AssertSafe();
+                                                                                          mToolNameWatcher.Subject =
+                                                                                            mParent.Subject;
+                                                                                        }, null));
+        }
+        else
+        {
+          mToolNameWatcher.Subject = mParent.Subject;
+        }
       }
 
       private void RefreshTitlebar()
@@ -171,6 +172,7 @@ namespace Cognex.VisionProUI.Controls
           // driving a disposed channels control.
           mParent.UnregisterComponent(mChannelsCtrl);
           mParent.UnregisterSubcontrolPath(mChannelsCtrl);
+          mParent.SubjectChanged -= mParent_SubjectChanged;
           // Assumes the gate exists. When the form opened while the subject was in use, the gate
           // is only created by the queued item, so it is null until that item has run.
           mToolNameWatcher.Dispose();

@@ -725,18 +725,20 @@ namespace Cognex.VisionPro
 
         // The watcher follows the parent's subject. While the tool is in use, the switch to the
         // new subject is queued rather than done here.
-        mParent.SubjectChanged += delegate
-          {
-            if(mParent.SubjectInUse)
-              mParent.mPropertyProvider.LoopSafeDelegateQueue.Enqueue(new DelegateQueueItem(new MethodInvoker(
-                delegate
-                {
-                  mParent.AssertSafe();
-                  mToolNameWatcher.Subject = mParent.Subject;
-                }), null));
-            else
+        mParent.SubjectChanged += mParent_SubjectChanged;
+      }
+
+      private void mParent_SubjectChanged(object sender, EventArgs e)
+      {
+        if(mParent.SubjectInUse)
+          mParent.mPropertyProvider.LoopSafeDelegateQueue.Enqueue(new DelegateQueueItem(new MethodInvoker(
+            delegate
+            {
+              mParent.AssertSafe();
               mToolNameWatcher.Subject = mParent.Subject;
-          };
+            }), null));
+        else
+          mToolNameWatcher.Subject = mParent.Subject;
       }
 
       private void RefreshTitlebar()
@@ -780,6 +782,7 @@ namespace Cognex.VisionPro
         {
           mParent.UnregisterComponent(mChannelsCtrl);
           mParent.UnregisterSubcontrolPath(mChannelsCtrl);
+          mParent.SubjectChanged -= mParent_SubjectChanged;
           mToolNameWatcher.Dispose();
         }
 
