@@ -208,7 +208,7 @@ namespace Cognex.VisionProUI.Controls
 						// padding -IconNarrowing, which reads back as 0.
 						errorProvider1.SetIconAlignment(control,ErrorIconAlignment.MiddleLeft);
 						errorProvider1.SetIconPadding(control,-IconNarrowing);
-						errorProvider1.SetError(control,ElectricMessage);
+						ShowHideElectricIcon(control,ElectricMessage);
 						RegisterEventHandlers(control);
 						this.OnAddedElectric(control);
 					}
@@ -313,7 +313,7 @@ namespace Cognex.VisionProUI.Controls
 				}
 				else
 				{
-					errorProvider1.SetError(control,ElectricMessage);
+					ShowHideElectricIcon(control,ElectricMessage);
 				}
 			}
 		}

@@ -224,7 +224,7 @@ namespace Cognex.VisionPro
                         errorProvider1.SetIconPadding(control, -ICON_NARROWING);
                         // The message is empty, so no icon shows, unless Active is set or the
                         // control is in design mode.
-                        errorProvider1.SetError(control, ElectricMessage);
+                        ShowHideElectricIcon(control, ElectricMessage);
                         RegisterEventHandlers(control);
                         OnAddedElectric(control);
                     }
@@ -295,7 +295,7 @@ namespace Cognex.VisionPro
                 if (value) {
                     errorProvider1.SetError(control,"");
                 } else {
-                    errorProvider1.SetError(control,ElectricMessage);
+                    ShowHideElectricIcon(control,ElectricMessage);
                 }
             }
         }
