@@ -27,5 +27,17 @@ namespace Tests.VisionPro3D
             Assert.Equal("Sensor3D", input.SelectedSpaceName3D);
             Assert.Throws<Cog3DException>(() => input.GetTransform3D("Robot3D", "."));
         }
+
+        // A copy, as the tool's Clone makes it, keeps the tool's name and its record settings.
+        [Fact]
+        public void ACopyKeepsTheNameAndTheRecordSettings()
+        {
+            var tool = new Cog3DRobotFixtureTool { Name = "Fixture" };
+
+            var copy = new Cog3DRobotFixtureTool(tool);
+
+            Assert.Equal("Fixture", copy.Name);
+            Assert.Equal(Cog3DRobotFixtureLastRunRecordConstants.OutputImage, copy.LastRunRecordEnable);
+        }
     }
 }
