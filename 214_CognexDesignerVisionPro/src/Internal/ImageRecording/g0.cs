@@ -45,8 +45,11 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording {
 				// holding it, and all other callers queue behind it until some display in this
 				// pool becomes free.
 				lock (lock_) {
-					// This only ends once a pooled display reports IsAvailable. With an empty
-					// pool, nothing ever does.
+					// This only ends once a pooled display reports IsAvailable, so an empty pool
+					// is reported as an error instead.
+					if (hiddenDisplayPool_.Count == 0) {
+						throw new System.InvalidOperationException("The hidden display pool is empty.");
+					}
 					while (availableDisplay == null) {
 						var freeDisplay = hiddenDisplayPool_.FirstOrDefault(f => f.IsAvailable);
 						if (freeDisplay != null) {
@@ -126,7 +129,10 @@ namespace Cognex.Designer.VisionPro.Internal.ImageRecording {
 						}
 						// The content bitmap is copied into a new Bitmap, so the caller owns the
 						// result.
-						var bmp = new System.Drawing.Bitmap(cogRecordDisplay.CreateContentBitmap(Cognex.VisionPro.Display.CogDisplayContentBitmapConstants.Image, null, 0));
+						System.Drawing.Bitmap bmp;
+						using (var content = cogRecordDisplay.CreateContentBitmap(Cognex.VisionPro.Display.CogDisplayContentBitmapConstants.Image, null, 0)) {
+							bmp = new System.Drawing.Bitmap(content);
+						}
 						// Graphics are cleared after each render so the next record does not show
 						// them.
 						if ((object) cogRecordDisplay != null && cogRecordDisplay.InteractiveGraphics != null) {
