@@ -672,7 +672,7 @@ namespace Cognex.VisionProUI.Controls
 
 			int ICollection.Count => Count;
 
-			bool ICollection.IsSynchronized => true;
+			bool ICollection.IsSynchronized => false;
 
 			object ICollection.SyncRoot => _mInnerList;
 

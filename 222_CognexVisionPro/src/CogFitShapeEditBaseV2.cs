@@ -1490,7 +1490,7 @@ namespace Cognex.VisionPro
 
             bool ICollection.IsSynchronized
             {
-                get { return true; }
+                get { return false; }
             }
 
             object ICollection.SyncRoot
