@@ -447,6 +447,7 @@ namespace Cognex.VisionProUI.Controls
 						seg.EndY = fromContour.EndY;
 						seg.StartFlags = fromContour.StartFlags;
 						seg.EndFlags = fromContour.EndFlags;
+						seg.SegmentType = fromContour.SegmentType;
 
 						if (seg.SegmentType == GeneralContourSegmentTypeConstants.EllipticalArcSegment)
 						{
@@ -1162,7 +1163,7 @@ namespace Cognex.VisionProUI.Controls
 			const double x = 20.5;
 			const double y = 40.5;
 
-			if (insert)
+			if (insert && i != -1)
 			{
 				next = Subject.CreateSegmentIterator( i );
 			}
@@ -1597,7 +1598,7 @@ namespace Cognex.VisionProUI.Controls
 			// Up and Down are recomputed here because the DOF and in-use state both affect whether
 			// they are offered.
 			SetupMoveUpDownEnablement();
-			BtnFitInImage.Enabled = !SubjectInUse && Image != null && enabled;
+			BtnFitInImage.Enabled = Subject != null && !SubjectInUse && Image != null && enabled;
 		}
 
 		private void SetupLayout()

@@ -663,7 +663,7 @@ namespace Cognex.VisionPro
             // the new segment is not joined to its neighbours.
             double x1 = 20.5;
             double x2 = 40.5;
-            if ( insert )
+            if ( insert && ot != -1 )
             {
                 nsi = Subject.CreateSegmentIterator( ot );
             }
@@ -772,7 +772,7 @@ namespace Cognex.VisionPro
             SetupMoveUpDownEnablement();
 
             // Fitting needs an image, a subject that is not in use, and an editable UI.
-            btnFitInImage.Enabled = ( !SubjectInUse && Image != null ) && interactiveEnabled;
+            btnFitInImage.Enabled = ( Subject != null && !SubjectInUse && Image != null ) && interactiveEnabled;
         }
 
         private void SetupMoveUpDownEnablement()
@@ -1465,10 +1465,8 @@ namespace Cognex.VisionPro
                 }
             }
 
-            // Refresh segment data.  This is assumed to be in a case
-            // where the segments are already the correct type, or where
-            // we know we don't need to refresh that yet because we're
-            // refreshing only value-level things in response to an event.
+            // Refresh segment data, the segment type included, since a
+            // type change or a move leaves a wrapper's type stale.
             private void RefreshSegments()
             {
                 // Only rows that already have an entry are refreshed; a contour segment beyond
@@ -1489,6 +1487,7 @@ namespace Cognex.VisionPro
                         tgt.EndY = csi.EndY;
                         tgt.StartFlags = csi.StartFlags;
                         tgt.EndFlags = csi.EndFlags;
+                        tgt.SegmentType = csi.SegmentType;
 
                         tgt.Changed += new CogChangedEventHandler(mySegment_Changed);
                     }
