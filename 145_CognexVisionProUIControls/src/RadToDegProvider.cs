@@ -176,7 +176,7 @@ namespace Cognex.VisionProUI.Controls
             // is empty.
             _clearedPropertyLiaisons.Clear();
 
-            foreach (PropertyToControlLiaison liaison in _propertyLiaisons)
+            foreach (PropertyToControlLiaison liaison in _propertyLiaisons.Values)
                 _clearedPropertyLiaisons.Add(liaison.Control, liaison);
         }
 
@@ -184,7 +184,7 @@ namespace Cognex.VisionProUI.Controls
         {
             // Each cleared liaison is reset to No so no angle converter remains after it leaves
             // the provider.
-            foreach (PropertyToControlLiaison liaison in _clearedPropertyLiaisons)
+            foreach (PropertyToControlLiaison liaison in _clearedPropertyLiaisons.Values)
             {
                 RefreshPropertyValueConverter(liaison, RadToDegConstants.No);
                 liaison.Changed -= new EventHandler<MivaNix.ChangedEventArgs>(liaison_Changed);

@@ -265,7 +265,7 @@ namespace Cognex.VisionPro
 		private void _propertyLiaisons_Clearing(object sender, CogClearingEventArgs e)
 		{
 			_clearedPropertyLiaisons.Clear();
-			foreach (CogPropertyToControlLiaison liaison in _propertyLiaisons)
+			foreach (CogPropertyToControlLiaison liaison in _propertyLiaisons.Values)
 			{
 				_clearedPropertyLiaisons.Add(liaison.Control, liaison);
 			}
