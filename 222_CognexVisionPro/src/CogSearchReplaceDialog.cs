@@ -150,7 +150,7 @@ namespace Cognex.VisionPro
 			{
 				System.Media.SystemSounds.Beep.Play();
 			}
-			return false;
+			return replaceOccurred;
 		}
 
 		/// <summary>
@@ -265,18 +265,39 @@ namespace Cognex.VisionPro
 		{
 			if (sender == btnFindNext)
 			{
-				if (!this.FindNext())
+				try
+				{
+					if (!this.FindNext())
+					{
+						System.Media.SystemSounds.Beep.Play();
+					}
+				}
+				catch (ArgumentException)
 				{
 					System.Media.SystemSounds.Beep.Play();
 				}
 			}
 			else if (sender == btnReplace)
 			{
-				this.Replace();
+				try
+				{
+					this.Replace();
+				}
+				catch (ArgumentException)
+				{
+					System.Media.SystemSounds.Beep.Play();
+				}
 			}
 			else if (sender == btnReplaceAll)
 			{
-				this.ReplaceAll();
+				try
+				{
+					this.ReplaceAll();
+				}
+				catch (ArgumentException)
+				{
+					System.Media.SystemSounds.Beep.Play();
+				}
 			}
 			else if (sender == chkMatchCase)
 			{
