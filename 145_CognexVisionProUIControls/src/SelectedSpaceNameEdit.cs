@@ -324,7 +324,7 @@ namespace Cognex.VisionProUI.Controls
             if (ProcessComboBoxInput())
             {
                 // Execute the electric trigger int the UpdateWindow if Electric setting is true.
-                if (mPropertyProvider.ElectricProvider.Active)
+                if (mPropertyProvider.ElectricProvider.Active && mPropertyProvider.ExecuteElectricDelegate != null)
                 {
                     mPropertyProvider.ExecuteElectricDelegate();
                 }
@@ -347,7 +347,7 @@ namespace Cognex.VisionProUI.Controls
                 if(ProcessComboBoxInput())
                 {
                     // Execute the electric trigger int the UpdateWindow if Electric setting is true.
-                    if (mPropertyProvider.ElectricProvider.Active)
+                    if (mPropertyProvider.ElectricProvider.Active && mPropertyProvider.ExecuteElectricDelegate != null)
                     {
                         mPropertyProvider.ExecuteElectricDelegate();
                     }
@@ -575,11 +575,15 @@ namespace Cognex.VisionProUI.Controls
         {
             // This runs either at once or later from the loop-safe queue. It reads _mImage, which
             // SetImageStart has already set, rather than the argument.
+            UnsubscribeFromTreeEvents();
             _mTree = (_mImage == null) ? null : _mImage.CoordinateSpaceTree;
             SubscribeToTreeEvents();
 
             if (_mImage != null)
+            {
+                _mImage.Changed -= new System.EventHandler<MivaNix.ChangedEventArgs>(mImage_Changed);
                 _mImage.Changed += new System.EventHandler<MivaNix.ChangedEventArgs>(mImage_Changed);
+            }
 
             SetupControl();
         }

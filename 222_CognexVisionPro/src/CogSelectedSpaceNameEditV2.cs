@@ -285,7 +285,7 @@ namespace Cognex.VisionPro
 				return;
 			}
 			bool bOK = ProcessComboBoxInput();
-			if (bOK && mPropertyProvider.ElectricProvider.Active)
+			if (bOK && mPropertyProvider.ElectricProvider.Active && (mPropertyProvider.ExecuteElectricDelegate != null))
 			{
 				mPropertyProvider.ExecuteElectricDelegate();
 			}
@@ -300,7 +300,7 @@ namespace Cognex.VisionPro
 			if (bModified)
 			{
 				bool bOK = ProcessComboBoxInput();
-				if (bOK && mPropertyProvider.ElectricProvider.Active)
+				if (bOK && mPropertyProvider.ElectricProvider.Active && (mPropertyProvider.ExecuteElectricDelegate != null))
 				{
 					mPropertyProvider.ExecuteElectricDelegate();
 				}
@@ -369,10 +369,12 @@ namespace Cognex.VisionPro
 		private void SetImageFinish(ICogImage aImg)
 		{
 			// The tree is read from mImage when this runs, not from the aImg argument.
+			UnsubscribeFromTreeEvents();
 			mTree = (mImage == null) ? null : mImage.CoordinateSpaceTree;
 			SubscribeToTreeEvents();
 			if (mImage != null)
 			{
+				mImage.Changed -= new CogChangedEventHandler(mImage_Changed);
 				mImage.Changed += new CogChangedEventHandler(mImage_Changed);
 			}
 			SetupControl();
