@@ -170,6 +170,7 @@ namespace Cognex.VisionProUI.Controls
 			{
 				mPnlColor = Subject.ColorValue;
 				mSelectedSpace = Subject.ColorSpace;
+				mOldColorSpace = Subject.ColorSpace;
 			}
 			SetupEnablement();
         }

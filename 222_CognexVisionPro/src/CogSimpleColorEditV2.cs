@@ -183,6 +183,7 @@ namespace Cognex.VisionPro{
             if (this.Subject != null) {
                 mPnlColor = Subject.SystemColorValue;
                 mSelectedSpace = Subject.ColorSpace;
+                mOldColorSpace = Subject.ColorSpace;
             }
             SetupEnablement();
         }
