@@ -51,6 +51,10 @@ public class ToolDisplay : RecordCollectionDisplay
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _mTool != null)
+            {
+                _mTool.Changed -= mTool_Changed;
+            }
             if (disposing && null != _components)
             {
                 _components.Dispose();
@@ -130,6 +134,10 @@ public class ToolDisplay : RecordCollectionDisplay
                 }
 
                 GetToolRecords(changedCurrent, changedLastRun);
+                if (_mUser != null)
+                {
+                    RecordExtension.SetRecord(_mTop.SubRecords, _mUser.RecordKey, _mUser);
+                }
                 this.Subject = _mTop;
             }
         }
@@ -163,6 +171,8 @@ public class ToolDisplay : RecordCollectionDisplay
                 _mTop.SubRecords.Clear();
 
                 _mTool = value;
+                _mCurrent = null;
+                _mLastRun = null;
 
                 /*
                  * Note that we attempt to lock down the tool's record next so that we can get both the 

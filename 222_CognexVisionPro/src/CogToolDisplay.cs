@@ -24,6 +24,10 @@ namespace Cognex.VisionPro
 
         protected override void Dispose( bool disposing )
         {
+            if (disposing && mTool != null)
+            {
+                mTool.Changed -= this.mTool_Changed;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -59,6 +63,8 @@ namespace Cognex.VisionPro
                 mTop.SubRecords.Clear();
 
                 mTool = value;
+                mCurrent = null;
+                mLastRun = null;
 
                 bool doTool = true;
                 bool toolLocked = false;
@@ -173,6 +179,10 @@ namespace Cognex.VisionPro
                 }
    
                 GetToolRecords(doCurrent, doLastRun);
+                if (mUser != null)
+                {
+                    mTop.SubRecords[mUser.RecordKey] = mUser;
+                }
                 Subject = mTop;
             }
         }
