@@ -143,6 +143,7 @@ namespace Cognex.VisionPro {
     /// </summary>
     protected ToolTip _toolTips;
     private Type formatterType = typeof(BinaryFormatter);
+    private ContextMenu _saveOptionsMenu = null;
 
     /// <summary>
     /// This type supports the infrastructure of VisionPro and is not designed to be called from user code.  It is a generic control for use by tool edit controls.
@@ -206,6 +207,11 @@ namespace Cognex.VisionPro {
         }
 
         this.cogToolDisplay1.Dispose();
+
+        if (_saveOptionsMenu != null) {
+          _saveOptionsMenu.Dispose();
+          _saveOptionsMenu = null;
+        }
 
         SetSubject(null);
       }
@@ -603,17 +609,20 @@ namespace Cognex.VisionPro {
       // There is alot of UI intermingled in this function.  Please do not copy/paste.  It would be better to refactor this code.
 
       object newSubject = null;
+      Type newFormatterType = null;
 
       OpenFileDialog ofd = new OpenFileDialog();
       if (BrowseToFile(ofd)) {
-        if (ofd.OpenFile() != null) {
+        Stream openedStream = ofd.OpenFile();
+        if (openedStream != null) {
+          openedStream.Close();
           try {
             newSubject = CogSerializer.LoadObjectFromFile(ofd.FileName);
-            formatterType = CogSerializer.GetFileFormat(ofd.FileName);
+            newFormatterType = CogSerializer.GetFileFormat(ofd.FileName);
 
             // Set the File Format to binary on a absolute failure.  With no file format, how will you creat a valid vpp file than writing it with the .BinaryFormatter
-            if (formatterType == null) {
-              formatterType = typeof(BinaryFormatter);
+            if (newFormatterType == null) {
+              newFormatterType = typeof(BinaryFormatter);
             }
           }
           catch (Exception e) {
@@ -628,6 +637,12 @@ namespace Cognex.VisionPro {
         if (pi != null && newSubject != null && pi.PropertyType != newSubject.GetType() && !newSubject.GetType().IsSubclassOf(pi.PropertyType)) {
           MessageBox.Show(string.Format(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkNotContain"), pi.PropertyType.Name), string.Format(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkWrongToolType"), newSubject.GetType().Name), MessageBoxButtons.OK, MessageBoxIcon.Error);
           return;
+        }
+
+        if (newSubject != null) {
+          activeFile_ = ofd.FileName;
+          formatterType = newFormatterType;
+          OnFilenameChanged(EventArgs.Empty);
         }
 
       }
@@ -759,17 +774,19 @@ namespace Cognex.VisionPro {
 
       bool useTemplate = (dr == DialogResult.Yes);
       object newSubject = null;
+      Exception createError = null;
       try {            
         if (useTemplate)
           newSubject = CogSerializer.LoadObjectFromFile(vttFile.FullName);
         else
           newSubject = Activator.CreateInstance(subjectType);
       }
-      catch (Exception) {
+      catch (Exception ex) {
+        createError = ex;
       }
       finally {
         if (newSubject == null)
-          throw (new ApplicationException(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkFailedCreateSubject")));
+          throw (new ApplicationException(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkFailedCreateSubject"), createError));
       }
 
       activeFile_ = "";
@@ -816,7 +833,11 @@ namespace Cognex.VisionPro {
       MenuItem mSaveTool = new MenuItem(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkSaveWholeTool"));
       MenuItem mSaveMinimum = new MenuItem(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkSaveMinimumTool"));
 
+      if (_saveOptionsMenu != null)
+        _saveOptionsMenu.Dispose();
+
       ContextMenu cm = new ContextMenu(new MenuItem[] { mSaveTool, mSaveMinimum });
+      _saveOptionsMenu = cm;
 
       mSaveTool.Click += new EventHandler(saveTool);
       mSaveMinimum.Click += new EventHandler(saveMinimumTool);
@@ -972,11 +993,11 @@ namespace Cognex.VisionPro {
       fileDialog.RestoreDirectory = false;
 
       if (fileDialog.ShowDialog() == DialogResult.OK) {
-        activeFile_ = fileDialog.FileName;
         if (fileDialog is SaveFileDialog) {
+          activeFile_ = fileDialog.FileName;
           formatterType = typeof(BinaryFormatter);
+          OnFilenameChanged(EventArgs.Empty);
         }
-        OnFilenameChanged(EventArgs.Empty);
         return (true);
       }
 

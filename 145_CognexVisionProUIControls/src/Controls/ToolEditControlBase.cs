@@ -89,6 +89,7 @@ namespace Cognex.VisionProUI.Controls.Controls
                 // The local display is disposed last because SetLocalDisplayVisible above still
                 // uses it.
                 MRecordCollectionDisplay?.Dispose();
+                _mSaveOptionsMenu?.Dispose();
             }
             base.Dispose(disposing);
         }

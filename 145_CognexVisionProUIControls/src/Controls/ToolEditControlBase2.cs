@@ -56,6 +56,8 @@ namespace Cognex.VisionProUI.Controls.Controls
 
         private FloatingResultsForm _mFloatingResults;
 
+        private ContextMenuStrip _mSaveOptionsMenu;
+
         #endregion
 
         #region Public and protected properties, methods, and events
@@ -959,13 +961,15 @@ namespace Cognex.VisionProUI.Controls.Controls
 
         /// <summary>
         /// Builds a two-item menu below the clicked button: whole tool or minimum tool. A new menu
-        /// is created on every click.
+        /// is created on every click, and the previous one is disposed.
         /// </summary>
         private void ShowSaveOptionMenus(Function saveTool, Function saveMinimumTool, ToolStripItemClickedEventArgs e)
         {
             var toolStripMenuItem = new ToolStripMenuItem(Properties.Resources.RkSaveWholeTool);
             var toolStripMenuItem2 = new ToolStripMenuItem(Properties.Resources.RkSaveMinimumTool);
+            _mSaveOptionsMenu?.Dispose();
             var contextMenuStrip = new ContextMenuStrip();
+            _mSaveOptionsMenu = contextMenuStrip;
             contextMenuStrip.Items.AddRange(new ToolStripItem[]
             {
             toolStripMenuItem,
@@ -1223,7 +1227,7 @@ namespace Cognex.VisionProUI.Controls.Controls
             var openFileDialog = new OpenFileDialog();
             openFileDialog.RestoreDirectory = true;
             // A cancelled dialog or a missing file leaves obj null, so the subject stays as it is.
-            // The dialog has already updated Filename on OK.
+            // Filename changes only once the file has loaded as the right type.
             if (BrowseToFile(openFileDialog) && File.Exists(openFileDialog.FileName))
             {
                 obj = OnLoadSubject(openFileDialog.FileName);
@@ -1231,6 +1235,8 @@ namespace Cognex.VisionProUI.Controls.Controls
                 {
                     return;
                 }
+                Filename = openFileDialog.FileName;
+                OnFilenameChanged(EventArgs.Empty);
             }
             if (obj != null)
             {
@@ -1276,6 +1282,7 @@ namespace Cognex.VisionProUI.Controls.Controls
             }
             bool flag = dialogResult == DialogResult.Yes;
             object obj = null;
+            Exception createError = null;
             try
             {
                 if (flag)
@@ -1292,16 +1299,17 @@ namespace Cognex.VisionProUI.Controls.Controls
                     obj = Activator.CreateInstance(subjectType);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                createError = ex;
             }
             finally
             {
-                // Any failure to load or create the subject, including a swallowed exception, ends
-                // up as this single exception.
+                // Any failure to load or create the subject ends up as this single exception,
+                // with the cause as its inner exception.
                 if (obj == null)
                 {
-                    throw new ApplicationException(Properties.Resources.RkFailedCreateSubject);
+                    throw new ApplicationException(Properties.Resources.RkFailedCreateSubject, createError);
                 }
             }
             return obj;

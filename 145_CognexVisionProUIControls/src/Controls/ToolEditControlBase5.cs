@@ -506,10 +506,12 @@ namespace Cognex.VisionProUI.Controls.Controls
             fileDialog.RestoreDirectory = false;
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
-                // Filename changes as soon as the user confirms, before the load or save is
-                // attempted, so a failed load still changes the remembered path.
-                Filename = fileDialog.FileName;
-                OnFilenameChanged(EventArgs.Empty);
+                // A save target is taken at once; an opened file only once it has loaded.
+                if (fileDialog is SaveFileDialog)
+                {
+                    Filename = fileDialog.FileName;
+                    OnFilenameChanged(EventArgs.Empty);
+                }
                 return true;
             }
             return false;
