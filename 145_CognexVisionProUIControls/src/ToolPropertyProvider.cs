@@ -124,7 +124,7 @@ namespace Cognex.VisionProUI.Controls
         {
             if (disposing)
             {
-                _electricProvider = null;
+                ElectricProvider = null;
                 _errorProvider = null;
                 _electricManager.Clear();
                 if (_radToDegProvider != null)
@@ -282,13 +282,21 @@ namespace Cognex.VisionProUI.Controls
             set
             {
                 // Assigning the same instance is a no-op. Otherwise the previous provider is
-                // disposed and the new one is filled with every current liaison keyed by its
+                // released and the new one is filled with every current liaison keyed by its
                 // control, so later Added, Removed, Replaced and Cleared events keep the two
                 // tables in step.
                 if (value != _radToDegProvider)
                 {
-                    // This disposes the previous provider even when it came from outside.
-                    if (_radToDegProvider != null) _radToDegProvider.Dispose();
+                    // Only the provider built here is disposed; one that came from outside only
+                    // lets go of this component's liaisons.
+                    if (_radToDegProvider != null && _disposeRadToDegProvider) _radToDegProvider.Dispose();
+                    else if (_radToDegProvider != null)
+                    {
+                        foreach (PropertyToControlLiaison liaison in _propertyLiaisons.Values)
+                        {
+                            _radToDegProvider.PropertyLiaisons.Remove(liaison.Control);
+                        }
+                    }
 
                     if (value != null)
                     {
@@ -1241,7 +1249,7 @@ namespace Cognex.VisionProUI.Controls
                 }
             }
 
-            return true;
+            return !(liaison.PropertyValueConverter is CheckBoxMaskValueConverter);
         }
 
         /// <summary>

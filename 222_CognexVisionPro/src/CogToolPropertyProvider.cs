@@ -51,7 +51,7 @@ namespace Cognex.VisionPro
 		{
 			if(disposing)
 			{
-                _electricProvider = null;
+                ElectricProvider = null;
                 _errorProvider = null;
 
 				_electricManager.Clear();
@@ -193,14 +193,22 @@ namespace Cognex.VisionPro
 			get { return _radToDegProvider;}
 			set 
 			{ 
-				// Any previous provider is disposed before the swap, including the default one
-				// this component builds. A provider assigned here is never disposed by Dispose,
+				// A previous provider is disposed before the swap only if this component built
+				// it; a caller's provider only lets go of this component's liaisons. A provider
+				// assigned here is never disposed by Dispose,
 				// because the ownership flag is cleared.
 				if (value != _radToDegProvider)
 				{
-					if (_radToDegProvider != null)
+					if (_radToDegProvider != null && _disposeRadToDegProvider)
 					{
 						_radToDegProvider.Dispose();
+					}
+					else if (_radToDegProvider != null)
+					{
+						foreach (CogPropertyToControlLiaison liaison in _propertyLiaisons.Values)
+						{
+							_radToDegProvider.PropertyLiaisons.Remove(liaison.Control);
+						}
 					}
 					if (value != null)
 					{
@@ -1479,7 +1487,8 @@ namespace Cognex.VisionPro
 			}
 			else
 			{
-				return true;
+				return !(liaison.PropertyValueConverter is
+					CogPropertyToControlLiaison.CogCheckBoxMaskValueConverter);
 			}
 		}
 
