@@ -25,7 +25,8 @@ namespace Cognex.VisionPro
       this.mReadOnly = false;
       this.mColorSpaceIsReadOnly = false;
       this.mRecomputePlaneValuesWhenChangingColorSpace = false;
-      this.mToolTip = new System.Windows.Forms.ToolTip();
+      this.components = new System.ComponentModel.Container();
+      this.mToolTip = new System.Windows.Forms.ToolTip(this.components);
       // initialize internal controls
       cbSpace.Items.Add(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys), Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys.RkSimpleColorSpaceRGB));
       cbSpace.Items.Add(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys), Cognex.VisionPro.Implementation.Resources.CogControlsResourceKeys.RkSimpleColorSpaceHSI));
@@ -155,7 +156,7 @@ namespace Cognex.VisionPro
     protected override void OnCreateControl()
     {
       base.OnCreateControl();
-      cbSpace.SelectedIndex = 0;
+      ControlFill();
     }
     
     protected override void OnSubjectChanged(global::System.EventArgs e)
