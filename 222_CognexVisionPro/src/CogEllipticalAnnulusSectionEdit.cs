@@ -236,7 +236,7 @@ namespace Cognex.VisionPro
             {
                 if (this.ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException("ElectricIndicators", AxHost.ActiveXInvokeKind.MethodInvoke);
+                    throw new AxHost.InvalidActiveXStateException("ElectricIndicators", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.ElectricIndicators;
             }

@@ -184,7 +184,7 @@ namespace Cognex.VisionPro
 			{
 				// This is a read-only property, but the exception reports the failure as a method
 				// invocation.
-				if (ocx == null) throw new InvalidActiveXStateException("ElectricIndicators", ActiveXInvokeKind.MethodInvoke);
+				if (ocx == null) throw new InvalidActiveXStateException("ElectricIndicators", ActiveXInvokeKind.PropertyGet);
 				return ocx.ElectricIndicators;
 			}
 		}

@@ -203,7 +203,7 @@ namespace Cognex.VisionPro
 			get
 			{
 				if (this.ocx == null)
-					throw new InvalidActiveXStateException("ElectricIndicators", ActiveXInvokeKind.MethodInvoke);
+					throw new InvalidActiveXStateException("ElectricIndicators", ActiveXInvokeKind.PropertyGet);
 				return ((_CogLineEdit)(this.ocx)).ElectricIndicators;
 			}
 		}

@@ -576,7 +576,7 @@ namespace Cognex.VisionPro
 			{
 				if ((object) this.ocx== null)
 				{
-					throw(new System.Windows.Forms.AxHost.InvalidActiveXStateException("ElectricIndicators", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke));
+					throw(new System.Windows.Forms.AxHost.InvalidActiveXStateException("ElectricIndicators", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet));
 				}
 				return this.ocx.ElectricIndicators;
 			}
@@ -836,7 +836,7 @@ namespace Cognex.VisionPro
 			{
 				if ((object) this.ocx== null)
 				{
-					throw(new System.Windows.Forms.AxHost.InvalidActiveXStateException("ElectricIndicators", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke));
+					throw(new System.Windows.Forms.AxHost.InvalidActiveXStateException("ElectricIndicators", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet));
 				}
 				return this.ocx.ElectricIndicators;
 			}

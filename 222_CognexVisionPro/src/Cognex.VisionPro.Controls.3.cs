@@ -223,7 +223,7 @@ namespace Cognex.VisionPro
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException("ElectricIndicators", AxHost.ActiveXInvokeKind.MethodInvoke);
+                    throw new AxHost.InvalidActiveXStateException("ElectricIndicators", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return ocx.ElectricIndicators;
             }
