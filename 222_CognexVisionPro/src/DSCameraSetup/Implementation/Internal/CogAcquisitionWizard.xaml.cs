@@ -105,7 +105,7 @@ namespace Cognex.VisionPro.DSCameraSetup.Implementation.Internal
             {
                 ViewModel.AcqSetup.ShutDown();
                 // Remove from the mWizards list:
-                CogAcquisitionWizard discard;
+                object discard;
                 mWizards.TryRemove(this, out discard);
             }
         }
