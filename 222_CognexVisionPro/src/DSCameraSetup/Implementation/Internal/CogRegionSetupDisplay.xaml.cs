@@ -552,8 +552,15 @@ namespace Cognex.VisionPro.DSCameraSetup.Implementation.Internal
       mLeftBoundIndicator.LineCollection = mLines;
       mCenterIndicator.LineCollection = mLines;
 
+      // A LinesEnabled set before the lines existed is applied now; unset, the lines keep their
+      // own default.
+      bool linesEnabledSet = Dispatcher.Invoke(() => ReadLocalValue(LinesEnabledProperty) != DependencyProperty.UnsetValue);
       foreach (var line in mLines)
       {
+        if (linesEnabledSet)
+        {
+          line.MoveEnabled = LinesEnabled;
+        }
         line.Attach(CogDisplay);
       }
 

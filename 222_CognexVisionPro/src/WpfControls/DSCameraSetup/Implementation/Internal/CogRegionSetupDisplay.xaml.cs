@@ -619,8 +619,15 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
       mLeftBoundIndicator.LineCollection = mLines;
       mCenterIndicator.LineCollection = mLines;
 
+      // A LinesEnabled set before the lines existed is applied now; unset, the lines keep their
+      // own default.
+      bool linesEnabledSet = this.Dispatcher.Invoke(() => this.ReadLocalValue(LinesEnabledProperty) != DependencyProperty.UnsetValue);
       foreach (var l in this.mLines)
       {
+        if (linesEnabledSet)
+        {
+          l.MoveEnabled = this.LinesEnabled;
+        }
         l.Attach(this.CogDisplay);
       }
 
