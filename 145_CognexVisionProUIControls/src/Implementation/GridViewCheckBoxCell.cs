@@ -588,6 +588,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 						graphics.FillRectangle(cellBackground, paintBounds);
 					}
 				}
+				cellBackground.Dispose();
 				return;
 			}
 
@@ -622,6 +623,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 					graphics.FillRectangle(cellBkgd, paintBounds);
 				}
 			}
+			cellBkgd.Dispose();
 
 			// Padding shrinks the glyph area further. Example: Padding(2,3,2,3) on a 98x18 area
 			// offsets it by (2,3) and leaves 94x12.
@@ -637,7 +639,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 			paintBounds.Inflate(-2, -2);
 
 			CheckBoxState cbState = CheckBoxState.UncheckedNormal;
-			if (Value !=  null)
+			if (Value is bool)
 			{
 				cbState = (bool)Value ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal;
 			}

@@ -652,6 +652,7 @@ namespace Cognex.VisionPro.Implementation
                         graphics.FillRectangle(layeredBrush, valBounds);
                     }
                 }
+                layeredBrush.Dispose();
                 return;
             }
 
@@ -663,6 +664,7 @@ namespace Cognex.VisionPro.Implementation
 					graphics.FillRectangle(backBrush, valBounds);
 				}
 			}
+			backBrush.Dispose();
 			// Padding.Horizontal and Padding.Vertical are left+right and top+bottom. A padding of
 			// 2 on every side shrinks a 98x18 area to 94x14.
 			if (cellStyle.Padding != Padding.Empty)
@@ -676,7 +678,7 @@ namespace Cognex.VisionPro.Implementation
 			valBounds.Inflate(-2, -2);
 			CheckBoxState checkBoxState = CheckBoxState.UncheckedNormal;
 
-			if (this.Value != null)
+			if (this.Value is bool)
 				checkBoxState = (bool)this.Value ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal;
 			Size cbSize;
 			// A Flat glyph is 3 pixels smaller in each dimension than the themed glyph, and a
