@@ -142,11 +142,6 @@ namespace Cognex.VisionProUI.Controls.Implementation
                 BackColor = dataGridViewCellStyle.BackColor;
             }
             ForeColor = dataGridViewCellStyle.ForeColor;
-            // Applying the style while focused marks the cell dirty.
-            if (Focused)
-            {
-                NotifyDataGridViewOfValueChange();
-            }
             TextAlign = GridViewNumericUpDownCell.TranslateAlignment(dataGridViewCellStyle.Alignment);
             Padding = dataGridViewCellStyle.Padding;
             BorderStyle = BorderStyle.None;

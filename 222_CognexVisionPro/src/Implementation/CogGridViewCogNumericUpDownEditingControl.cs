@@ -121,9 +121,6 @@ namespace Cognex.VisionPro.Implementation
 				BackColor = dataGridViewCellStyle.BackColor;
 			}
 			ForeColor = dataGridViewCellStyle.ForeColor;
-			// Restyling during an active edit marks the cell dirty.
-			if (Focused)
-				NotifyDataGridViewOfValueChange();
 			TextAlign = CogGridViewCogNumericUpDownCell.TranslateAlignment(dataGridViewCellStyle.Alignment);
 			Padding = dataGridViewCellStyle.Padding;
 			BorderStyle = BorderStyle.None;
