@@ -222,6 +222,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
             _mResultsGrid.ColumnAdded -= mResultsGrid_ColumnAdded;
             _mResultsGrid.ColumnRemoved -= mResultsGrid_ColumnRemoved;
             _mResultsGrid.ColumnWidthChanged -= mResultsGrid_ColumnWidthChanged;
+            _mResultsGrid.Rows.CollectionChanged -= mResultsGridRows_CollectionChanged;
             _mResultsGrid.SortCompare -= mResultsGrid_SortCompare;
             _mResultsGrid.Sorted -= mResultsGrid_Sorted;
         }

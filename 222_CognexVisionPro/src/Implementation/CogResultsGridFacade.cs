@@ -726,6 +726,7 @@ namespace Cognex.VisionPro.Implementation
       mResultsGrid.ColumnAdded -= mResultsGrid_ColumnAdded;
       mResultsGrid.ColumnRemoved -= mResultsGrid_ColumnRemoved;
       mResultsGrid.ColumnWidthChanged -= mResultsGrid_ColumnWidthChanged;
+      mResultsGrid.Rows.CollectionChanged -= mResultsGridRows_CollectionChanged;
       mResultsGrid.SortCompare -= mResultsGrid_SortCompare;
       mResultsGrid.Sorted -= mResultsGrid_Sorted;
     }
