@@ -134,8 +134,8 @@ namespace Cognex.VisionProUI.Controls.Implementation
                     }
                     else
                     {
-                        // Check if within range of indices.
-                        if (id >= _mGrid.Rows.Count)
+                        // Check that a row carries the ID.
+                        if (GetRowWithID(id) == null)
                         {
                             _mGrid.ClearSelection();
                             return;

@@ -468,9 +468,9 @@ namespace Cognex.VisionPro.Implementation {
             mGrid.ClearSelection();
           }
           else {
-            // If the selection is off the end of the array, likewise clear
+            // If no row carries the requested ID, likewise clear
             // the selection.
-            if ((id >= mGrid.Rows.Count)) {
+            if ((GetRowWithID(id) == null)) {
               mGrid.ClearSelection();
               return;
             }
