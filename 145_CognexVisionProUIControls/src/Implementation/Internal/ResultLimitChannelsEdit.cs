@@ -468,7 +468,10 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if(guaranteedSafe)
                 {
                     ResultLimitChannel channel = (ResultLimitChannel)this.Subject;
-                    mCurrentValueIsInvalid = channel.CurrentValueIsInvalid;
+                    if(channel != null)
+                    {
+                        mCurrentValueIsInvalid = channel.CurrentValueIsInvalid;
+                    }
                 }
 
                 base.OnSubjectChanged(guaranteedSafe);

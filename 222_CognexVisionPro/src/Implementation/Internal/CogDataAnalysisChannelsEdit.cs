@@ -460,7 +460,10 @@ namespace Cognex.VisionPro.Implementation.Internal
         {
           CogStatistics elec = (CogStatistics)Subject;
 
-          mCurrentValueIsInvalid = elec.CurrentValueIsInvalid;
+          if (elec != null)
+          {
+            mCurrentValueIsInvalid = elec.CurrentValueIsInvalid;
+          }
         }
 
         base.OnSubjectChanged(guaranteedSafe);
