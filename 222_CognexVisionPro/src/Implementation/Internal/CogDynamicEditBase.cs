@@ -104,6 +104,11 @@ namespace Cognex.VisionPro.Implementation.Internal
             else
             {
                 // the value references a type that doesn't have a corresponding edit control
+                if (value != null && _editControl != null)
+                {
+                    Controls.Remove(_editControl);
+                    _editControl.Dispose();
+                }
                 _editControl = null;
                 if (value != null)
                 {
@@ -145,7 +150,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                         if (baseType == typeof(System.Windows.Forms.Control))
                         {
                             Type type = Type.GetType((string)typePropertyInfo.GetValue(a, null));
-                            if (type.IsSubclassOf(typeof(ACTUAL_BASE_TYPE)))
+                            if (type != null && type.IsSubclassOf(typeof(ACTUAL_BASE_TYPE)))
                                 return type;
                         }
                     }
