@@ -271,7 +271,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 		private void Funnel_ItemChanged(object sender, ChangedEventArgs e)
 		{
 			// Only triggers still mapped to a control start the delegate.
-			if(_controlToTriggerMap.Contains(sender))
+			if(_controlToTriggerMap.ContainsValue(sender))
 			{
 				ExecuteElectricMethod();
 			}

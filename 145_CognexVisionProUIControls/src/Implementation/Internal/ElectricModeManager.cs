@@ -165,7 +165,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
     // -----------------------
     void _funnel_ItemChanged(object sender, ChangedEventArgs e)
     {
-      if (_controlToTriggerMap.Contains(sender))
+      if (_controlToTriggerMap.ContainsValue(sender))
         ExecuteElectricMethod();
     }
 

@@ -120,7 +120,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 
         private void _funnel_ItemChanged(object sender, CogChangedEventArgs e)
         {
-            if (_controlToTriggerMap.Contains(sender))
+            if (_controlToTriggerMap.ContainsValue(sender))
             {
                 ExecuteElectricMethod();
             }
