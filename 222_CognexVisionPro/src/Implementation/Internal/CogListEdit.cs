@@ -34,6 +34,11 @@ namespace Cognex.VisionPro.Implementation.Internal
 		{
 			if (disposing && (components!=null))
 				components.Dispose();
+			if (disposing && _subjectCurrencyManager != null)
+			{
+				_subjectCurrencyManager.CurrentChanged -= new EventHandler(_subjectCurrencyManager_CurrentChanged);
+				_subjectCurrencyManager = null;
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
@@ -65,6 +70,11 @@ namespace Cognex.VisionPro.Implementation.Internal
 		/// Amount of space between each item
 		/// </summary>
 		private int _rowPadding;
+
+		/// <summary>
+		/// True while <see cref="UpdateSelector"/> is syncing the buttons to the currency manager
+		/// </summary>
+		private bool _updatingSelector;
 
 		#endregion
 
@@ -220,8 +230,11 @@ namespace Cognex.VisionPro.Implementation.Internal
 				{
 					((CogToggleButton)selectorControl).CheckedChanging -= new CancelEventHandler(button_CheckedChanging);
 					((CogToggleButton)selectorControl).CheckedChanged -= new EventHandler(button_CheckedChanged);
+					if (((CogToggleButton)selectorControl).Content is Control)
+						((Control)((CogToggleButton)selectorControl).Content).Dispose();
 				}
 				this.Controls.Remove(selectorControl);
+				selectorControl.Dispose();
 			}
 			_selectorControls.Clear();
 			// Must run before buttons are built, because the initial Checked state below reads the
@@ -243,7 +256,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 					// Set before the handlers are attached, so the initial state raises no
 					// CheckedChanging or CheckedChanged; the colors below are therefore set by
 					// hand.
-					button.Checked = _subjectCurrencyManager.Current == o;
+					button.Checked = Object.Equals(_subjectCurrencyManager.Current, o);
 					button.CheckedChanging += new CancelEventHandler(button_CheckedChanging);
 					button.CheckedChanged += new EventHandler(button_CheckedChanged);
 					_selectorControls[o] = button;
@@ -385,12 +398,21 @@ namespace Cognex.VisionPro.Implementation.Internal
 		{
 			if (_subjectCurrencyManager != null)
 			{
-				CogToggleButton current = (CogToggleButton) _selectorControls[_subjectCurrencyManager.Current];
-				foreach (CogToggleButton button in _selectorControls.Values)
+				object currentItem = _subjectCurrencyManager.Position >= 0 ? _subjectCurrencyManager.Current : null;
+				CogToggleButton current = currentItem != null ? (CogToggleButton) _selectorControls[currentItem] : null;
+				_updatingSelector = true;
+				try
 				{
-					// Exactly the button for Current ends up checked; if Current has no button,
-					// all are unchecked.
-					button.Checked = Object.ReferenceEquals(button, current);
+					foreach (CogToggleButton button in _selectorControls.Values)
+					{
+						// Exactly the button for Current ends up checked; if Current has no button,
+						// all are unchecked.
+						button.Checked = Object.ReferenceEquals(button, current);
+					}
+				}
+				finally
+				{
+					_updatingSelector = false;
 				}
 			}
 		}
@@ -470,7 +492,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 
 		private void button_CheckedChanging(object sender, CancelEventArgs e)
 		{
-			if (((CogToggleButton) sender).Checked)
+			if (!_updatingSelector && ((CogToggleButton) sender).Checked)
 			{
 				// selected button can only be toggled off if another one is toggled on
 				foreach (CogToggleButton button in _selectorControls.Values)
