@@ -23,6 +23,14 @@ namespace Cognex.VisionPro.Implementation.Internal
 				{
 					components.Dispose();
 				}
+				if (contextMenuVideoFormats != null)
+				{
+					contextMenuVideoFormats.Dispose();
+				}
+				if (contextMenuCopy != null)
+				{
+					contextMenuCopy.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}
@@ -283,7 +291,8 @@ namespace Cognex.VisionPro.Implementation.Internal
 				// The clicked MenuItem is passed as sender so handlers can read its text. Any
 				// exception from a handler is shown in a message box instead of leaving this
 				// method.
-				Selected(sender as MenuItem, new EventArgs());
+				if (Selected != null)
+					Selected(sender as MenuItem, new EventArgs());
 				DroppedDown = false;
 			} 
 			catch(Exception exception)
@@ -312,6 +321,8 @@ namespace Cognex.VisionPro.Implementation.Internal
 		/// will show a context menu to display menu. </summary>
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
+			base.OnMouseUp (e);
+
 			// The menu opens only for a left click that did not move between press and release.
 			if (e.Button == MouseButtons.Left && e.X == mouseDownX && e.Y == mouseDownY)
 			{

@@ -48,6 +48,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 				{
 					components.Dispose();
 				}
+				contextMenuVideoFormats.Dispose();
+				contextMenuCopy.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -35,6 +35,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 				{
 					components.Dispose();
 				}
+				contextMenuVideoFormats.Dispose();
+				contextMenuCopy.Dispose();
 			}
 			base.Dispose(disposing);
 		}
