@@ -57,7 +57,7 @@ namespace Cognex.VisionProUI.Controls.ValueConverters
       // angle, property angle to double.
       global::Cognex.VisionProUI.Implementation.Internal.AngleTypeBase valueAngleType = (global::Cognex.VisionProUI.Implementation.Internal.AngleTypeBase)global::System.ComponentModel.TypeDescriptor.GetConverter(this._strongTargetType).ConvertFrom(value);
       global::Cognex.VisionProUI.Implementation.Internal.AngleTypeBase newValue = (global::Cognex.VisionProUI.Implementation.Internal.AngleTypeBase)global::System.ComponentModel.TypeDescriptor.GetConverter(this._strongPropertyType).ConvertFrom(valueAngleType);
-      return global::System.ComponentModel.TypeDescriptor.GetConverter(this._strongPropertyType).ConvertTo(newValue, this.InternalPropertyType);
+      return this.BaseProcessSetPropertyValue(global::System.ComponentModel.TypeDescriptor.GetConverter(this._strongPropertyType).ConvertTo(newValue, this.InternalPropertyType));
     }
   }
 }

@@ -278,6 +278,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     if (_errorProvider != null)
                     {
                         oldErrorText = _errorProvider.GetError(Control);
+                        _errorProvider.SetError(Control, "");
                     }
                     if (value != null && oldErrorText != "")
                     {

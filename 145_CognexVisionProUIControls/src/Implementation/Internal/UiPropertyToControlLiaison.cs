@@ -251,7 +251,10 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     // is not lost when providers are swapped.
                     string errMsg = "";
                     if (_errorProvider != null)
+                    {
                         errMsg = _errorProvider.GetError(Control);
+                        _errorProvider.SetError(Control, "");
+                    }
                     
                     if (value != null && errMsg != "")
                         value.SetError(Control, errMsg);

@@ -89,9 +89,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             }
         }
 
-        /// <summary>
-        /// This increment is not synchronized, unlike OnChanged and the resume method.
-        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void SuspendChangedEvent()
         {
             ++ChangedEventSuspended;

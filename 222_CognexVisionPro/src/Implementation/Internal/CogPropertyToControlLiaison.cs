@@ -368,10 +368,11 @@ namespace Cognex.VisionPro.Implementation.Internal
 				{
 					string existingText = "";
 					// Any error text shown through the old provider is copied to the new one. The
-					// old provider keeps its own text.
+					// old provider's text for this control is cleared.
 					if (_errorProvider != null)
 					{
 						existingText = _errorProvider.GetError(Control);
+						_errorProvider.SetError(Control, "");
 					}
 					if (value != null && existingText != "")
 					{
@@ -1097,7 +1098,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 				}
 				CogAngleTypeBase valueAngle = (CogAngleTypeBase)TypeDescriptor.GetConverter(_strongTargetType).ConvertFrom(value);
 				CogAngleTypeBase converted = (CogAngleTypeBase)TypeDescriptor.GetConverter(_strongPropertyType).ConvertFrom(valueAngle);
-				return TypeDescriptor.GetConverter(_strongPropertyType).ConvertTo(converted, InternalPropertyType);
+				return BaseProcessSetPropertyValue(TypeDescriptor.GetConverter(_strongPropertyType).ConvertTo(converted, InternalPropertyType));
 			}
 			public override Type TargetType
 			{
@@ -2491,6 +2492,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 			/// <summary>
 			/// Suspend all Changed() events
 			/// </summary>
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			public void SuspendChangedEvent()
 			{
 				++_changedEventSuspended;
