@@ -14,9 +14,10 @@ namespace Cognex.VisionPro.Implementation.Internal
         /// <exclude/>
         public static DialogResult Show(bool hasVTT)
         {
-            CogResetToolForm form = new CogResetToolForm(hasVTT);
-
-            return form.ShowDialog();
+            using (CogResetToolForm form = new CogResetToolForm(hasVTT))
+            {
+                return form.ShowDialog();
+            }
         }
 
         private class CogResetToolForm : Form
