@@ -193,15 +193,20 @@ public class CogToggleButton : Control {
 
         if (_content != null) {
             _content.Click -= new EventHandler(_content_Click);
-            // The old content is detached but not disposed here, so its lifetime stays with
-            // whoever supplied it.
+            // Supplied content is detached but not disposed here, so its lifetime stays with
+            // whoever supplied it. The internally created default label has no other owner.
             Controls.Remove(_content);
+            if (_ownsContent) {
+                _content.Dispose();
+            }
         }
         _content = value;
+        _ownsContent = false;
         if (_content == null) {
             Label l = new Label();
             l.TextAlign = ContentAlignment.MiddleCenter;
             _content = l;
+            _ownsContent = true;
         }
         _content.Click += new EventHandler(_content_Click);
         Rectangle r = ClientRectangle;
@@ -229,6 +234,7 @@ public class CogToggleButton : Control {
 
     private bool _checked = false;
     private Control _content = null;
+    private bool _ownsContent = false;
 
     /// <summary>
     /// Clicks on the hosted content go to that control, not to this one, so the toggle is repeated
