@@ -734,7 +734,10 @@ namespace Cognex.InSight.Controls.Display.Internal {
       }
       SolmetorTreeViewToolTip tag = (SolmetorTreeViewToolTip) ((ToolTip)sender).Tag;
 
-      System.Drawing.Size overallToolTipSize = Graphics.FromHwnd(e.AssociatedWindow.Handle).MeasureString(tag.Text, SystemFonts.DefaultFont).ToSize();
+      System.Drawing.Size overallToolTipSize;
+      using (Graphics graphics = Graphics.FromHwnd(e.AssociatedWindow.Handle)) {
+        overallToolTipSize = graphics.MeasureString(tag.Text, SystemFonts.DefaultFont).ToSize();
+      }
       System.Drawing.Size imageSizeWithPadding = new Size(0, 0);
       System.Drawing.Size textSizeWithPadding = new Size(0, 0);
 

@@ -594,8 +594,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             TreeViewToolTip tvTip = (TreeViewToolTip)((ToolTip) sender).Tag;
            
             // 取得文字字串的Bitmap尺寸
-            Size sizeTextBox = System.Drawing.Graphics.FromHwnd(e.AssociatedWindow.Handle).
-                                                        MeasureString(tvTip.Text,SystemFonts.DefaultFont).ToSize();
+            Size sizeTextBox;
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(e.AssociatedWindow.Handle))
+            {
+                sizeTextBox = graphics.MeasureString(tvTip.Text,SystemFonts.DefaultFont).ToSize();
+            }
             Size sizeImage = new Size(0, 0);
             Size sizeToolTip = new Size(0, 0);
 

@@ -624,7 +624,11 @@ namespace Cognex.VisionPro.Implementation.Internal
                 return;
             }
             var cogTreeViewToolTip = (CogTreeViewToolTip)((ToolTip)sender).Tag;
-            Size size = Graphics.FromHwnd(e.AssociatedWindow.Handle).MeasureString(cogTreeViewToolTip.Text, SystemFonts.DefaultFont).ToSize();
+            Size size;
+            using (Graphics measureGraphics = Graphics.FromHwnd(e.AssociatedWindow.Handle))
+            {
+                size = measureGraphics.MeasureString(cogTreeViewToolTip.Text, SystemFonts.DefaultFont).ToSize();
+            }
             var size2 = new Size(0, 0);
             var size3 = new Size(0, 0);
             size = new Size(size.Width + 8, size.Height + 8);
