@@ -352,11 +352,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         }
 
         /// <summary>
-        /// This looks in this node's own child collection, not in its parent's collection.
+        /// Removes this node from its parent node or tree view.
         /// </summary>
         public void Remove()
         {
-            _nodes.Remove(this as SolmetorTreeNode);
+            _node.Remove();
         }
 
         #endregion

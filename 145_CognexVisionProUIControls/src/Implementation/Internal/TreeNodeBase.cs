@@ -535,8 +535,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// </summary>
         public void Remove()
         {
-            // Calls Remove on this node's own child collection, passing itself.
-            Nodes.Remove((TreeNode)this);
+            _node.Remove();
         }
 
         /// <summary>

@@ -440,11 +440,11 @@ namespace Cognex.VisionPro.Implementation.Internal
         }
 
         /// <summary>
-        /// Removes this node from its own child node collection.
+        /// Removes this node from its parent node or tree view.
         /// </summary>
         public void Remove()
         {
-            _nodes.Remove((CogTreeNode)this);
+            _node.Remove();
         }
 
         #endregion
