@@ -1542,6 +1542,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			if (hoverNode == null)
 			{
 				HideToolTip();
+				HoveredNode_ = null;
 			}
 			else if (hoverNode != HoveredNode_)
 			{
@@ -1805,6 +1806,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 					continue;
 				if (node.Selected)
 				{
+					count = nodes.Count;
 					onNodeMethod(node, e);
 					// A delete can take more than this node away; the index follows.
 					KeyEventArgs keyArgs = e as KeyEventArgs;
@@ -1812,7 +1814,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 					{
 						int removedCount = count - nodes.Count;
 						if (1 < removedCount)
-							i -= removedCount;
+							i -= removedCount - 1;
 					}
 				}
 				else

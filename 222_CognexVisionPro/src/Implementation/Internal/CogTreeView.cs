@@ -65,6 +65,8 @@ namespace Cognex.VisionPro.Implementation.Internal
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                toolTipTimer.Dispose();
             if (disposing && components != null)
                 components.Dispose();
 
@@ -497,7 +499,10 @@ namespace Cognex.VisionPro.Implementation.Internal
                 }
             }
             else
+            {
                 hideOrDisable();
+                HoveredNode_ = null;
+            }
 
             base.OnMouseMove(e);    
         }
@@ -1031,6 +1036,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                 {
                     if(node.Selected)
                     {
+                        count = nodes.Count;
                         onNodeMethod(node, e);
                         KeyEventArgs uiEventArgs = e as KeyEventArgs;
                         if ((uiEventArgs != null) && (uiEventArgs.KeyCode == Keys.Delete))
@@ -1041,13 +1047,12 @@ namespace Cognex.VisionPro.Implementation.Internal
                             // routine won't stop it from running on all of the selected
                             // nodes, but it helps speed it up.
                             int removedCount = count - nodes.Count;
-                            // count was taken on entry, so removedCount includes every removal
-                            // from this collection so far. Removing a single node needs no skip,
-                            // because the loop's own decrement already moves past it. With count
-                            // 5, i at 4 and three nodes gone, i becomes 1 and the loop continues
-                            // at 0.
+                            // count is taken just before the handler, so removedCount covers only
+                            // this call. The node itself needs no skip, because the loop's own
+                            // decrement already moves past it. With i at 4 and three nodes gone,
+                            // i becomes 2 and the loop continues at 1.
                             if (1 < removedCount)
-                                i -= removedCount;
+                                i -= removedCount - 1;
                         }
                     }
                     else
