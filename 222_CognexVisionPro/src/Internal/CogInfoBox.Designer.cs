@@ -26,7 +26,7 @@ namespace Cognex.VisionPro.Internal
             this.pnlInfoBox.ColumnCount = 2;
             this.pnlInfoBox.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.pnlInfoBox.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.pnlInfoBox.Controls.Add(this.btnExpand, 0, 0);
+            this.pnlInfoBox.Controls.Add(this.btnExpand, 1, 0);
             this.pnlInfoBox.Controls.Add(this.txtInfo, 0, 0);
             this.pnlInfoBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlInfoBox.Location = new System.Drawing.Point(0, 0);
