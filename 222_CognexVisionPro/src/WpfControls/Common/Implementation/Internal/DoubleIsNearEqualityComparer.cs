@@ -38,9 +38,9 @@ namespace Cognex.VisionPro.WpfControls.Common.Implementation.Internal
         /// <returns>해쉬코드.</returns>
         public int GetHashCode(double d)
         {
-            // Near but unequal values usually hash differently, so hash-based lookups match only
-            // on exact values.
-            return d.GetHashCode();
+            // All values share one hash code so that near values are always compared by Equals;
+            // hash-based lookups therefore scan linearly.
+            return 0;
         }
 
         #endregion Public Methods
