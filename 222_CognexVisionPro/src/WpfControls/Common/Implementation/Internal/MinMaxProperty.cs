@@ -101,18 +101,25 @@ namespace Cognex.VisionPro.WpfControls.Common.Implementation.Internal
         /// <param name="valueUpdatePropertyChangedProxy">값을 가지고 있는 Delegate 프로퍼티.</param>
         public MinMaxProperty(T value, T min, T max, bool affectsOtherProperties, bool isAffectedByOtherProperties, Delegate valueUpdatePropertyChangedProxy)
         {
-            // The flags and the proxy are assigned first. The initial value is stored raw, so it
-            // is clamped only when the Min and Max setters run afterward.
+            // The flags and the proxy are assigned first. The initial value is stored raw and is
+            // clamped against both bounds once they are stored.
             this.mAffectsOtherProperties = affectsOtherProperties;
             this.mIsAffectedByOtherProperties = isAffectedByOtherProperties;
             this.mValueUpdatePropertyChangedProxy = valueUpdatePropertyChangedProxy;
             this.mValue = value;
-            // Min is assigned before Max, so clamping to min happens first, and a later max clamp
-            // can still pull the value down. With value 5, min 10 and max 3, Value ends at 3.
-            this.Min = min;
-            // Against a default mMax of 0, a max of 0 looks unchanged and returns early, so no max
-            // clamp runs on a value above 0.
-            this.Max = max;
+            this.mMin = min;
+            this.mMax = max;
+            // Clamping to min happens first, and a later max clamp can still pull the value down.
+            // With value 5, min 10 and max 3, Value ends at 3.
+            if (this.compareValues(this.mValue, this.mMin) < 0)
+            {
+                this.mValue = this.mMin;
+            }
+
+            if (this.compareValues(this.mValue, this.mMax) > 0)
+            {
+                this.mValue = this.mMax;
+            }
         }
 
         #endregion Constructors
