@@ -3709,6 +3709,7 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
       {
         int encoderStep = Math.Abs(mLastMeasuredEncoderCount - encoderCount);
         ResetMeasurementLocked();
+        mLastMeasuredEncoderCount = encoderCount;
         return (encoderStep / elapsed.TotalMilliseconds) * 1000;
       }
       return null;
@@ -4200,7 +4201,7 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
         if (value == mWidthX)
           return;
         mWidthX = value;
-        if (Status == CogAcqFifoStatusContants.Ready)
+        if (Status == CogAcqFifoStatusContants.Ready && GhostMode == false)
         {
           lock (mSyncObject)
           {
