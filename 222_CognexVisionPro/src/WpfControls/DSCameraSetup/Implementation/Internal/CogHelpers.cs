@@ -50,8 +50,12 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
             var rangeImage8Pad = new CogImage8Grey(width, totalHeight);
             // A one pixel read only lock is used just to learn the row stride of the new buffers,
             // which can be wider than the image width because of row padding.
-            var image16Stride = pixelImage16Pad.Get16GreyPixelMemory(CogImageDataModeConstants.Read, 0, 0, 1, 1).Stride;
-            var image8Stride = rangeImage8Pad.Get8GreyPixelMemory(CogImageDataModeConstants.Read, 0, 0, 1, 1).Stride;
+            var image16StrideMemory = pixelImage16Pad.Get16GreyPixelMemory(CogImageDataModeConstants.Read, 0, 0, 1, 1);
+            var image16Stride = image16StrideMemory.Stride;
+            image16StrideMemory.Dispose();
+            var image8StrideMemory = rangeImage8Pad.Get8GreyPixelMemory(CogImageDataModeConstants.Read, 0, 0, 1, 1);
+            var image8Stride = image8StrideMemory.Stride;
+            image8StrideMemory.Dispose();
 
             var image16Memory = pixelImage16Pad.Get16GreyPixelMemory(CogImageDataModeConstants.ReadWrite, 0, 0, pixelImage16Pad.Width, pixelImage16Pad.Height);
             var image8Memory = rangeImage8Pad.Get8GreyPixelMemory(CogImageDataModeConstants.ReadWrite, 0, 0, rangeImage8Pad.Width, rangeImage8Pad.Height);
@@ -66,6 +70,8 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
                 AddNextRangeImage(ci, image16Scan0, image16Stride, image8Scan0, image8Stride, count);
                 count++;
             }
+            image16Memory.Dispose();
+            image8Memory.Dispose();
 
             // The 3D transform comes from the first list element even if that element was skipped
             // by the size filter; an empty list throws here.
@@ -168,6 +174,8 @@ namespace Cognex.VisionPro.WpfControls.DSCameraSetup.Implementation.Internal
                 System.Runtime.InteropServices.Marshal.Copy(image16Scan0 + ((i * image16Stride) * 2), data, (i * dataStride), width);
                 System.Runtime.InteropServices.Marshal.Copy(image8Scan0 + (i * image8Stride), mask, (i * maskStride), width);
             }
+            image16Memory.Dispose();
+            image8Memory.Dispose();
 
             System.Runtime.InteropServices.Marshal.Copy(data, 0, dataScan0 + (count * dataPadded * 2), data.Length);
             System.Runtime.InteropServices.Marshal.Copy(mask, 0, maskScan0 + (count * maskPadded), mask.Length);
