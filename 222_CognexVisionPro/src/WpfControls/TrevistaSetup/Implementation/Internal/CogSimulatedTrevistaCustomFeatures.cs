@@ -154,10 +154,10 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
         }
 
         /// <summary>
-        /// The selected entry differs in casing from the matching option ("detection"), so a
-        /// case-sensitive match against the list fails.
+        /// The selected entry matches the first option exactly, so a case-sensitive match
+        /// against the list succeeds.
         /// </summary>
-        private string _dialogSelector = "Brightness Detection";
+        private string _dialogSelector = "Brightness detection";
         public string DialogSelector
         {
             get => _dialogSelector;
