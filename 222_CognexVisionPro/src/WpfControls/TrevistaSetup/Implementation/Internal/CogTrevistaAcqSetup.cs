@@ -1052,14 +1052,14 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
           }
           Thread.Sleep(CogTrevistaAcqSetup.ACQUISITION_INTERVAL);
         }
+        // Set only after the loop has left, so StopAcquireContinuous cannot return while a grab is
+        // still in progress.
+        this.mContinuousAcquisitionComplete.Set();
         this.RaisePropertyChanged("IsAcquiringContinuously");
         this.RaisePropertyChanged("IsAcquiring");
         this.RaisePropertyChanged("CanAcquireOnce");
         this.RaisePropertyChanged("CanAdjustContinuousAcquisition");
         this.RaisePropertyChanged("CanChangeTriggerMode");
-        // Set only after the loop has left, so StopAcquireContinuous cannot return while a grab is
-        // still in progress.
-        this.mContinuousAcquisitionComplete.Set();
         this.IsStoppingAcquisition = false;
       }, this.mContinuousAcquireCancel.Token);
     }
@@ -1097,7 +1097,7 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
     {
       get
       {
-        return this.mContinuousAcquisitionTask?.Status == TaskStatus.Running;
+        return this.mContinuousAcquisitionTask?.Status == TaskStatus.Running && !this.mContinuousAcquisitionComplete.WaitOne(0);
       }
     }
 
@@ -1113,8 +1113,8 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
     {
       get
       {
-        // Returns true while acquiring and when no source is selected.
-        return this.IsAcquiring || IsDeviceImageSourceNone;
+        // Returns true only when not acquiring and a source is selected.
+        return !this.IsAcquiring && !IsDeviceImageSourceNone;
       }
     }
 
@@ -1571,7 +1571,7 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
               case "SetupMode":
                 {
                   this.mInSetupMode = customProp.Value == "On";
-                  this.RaisePropertyChanged("mInSetupMode");
+                  this.RaisePropertyChanged("InSetupMode");
                   break;
                 }
               case "ReverseXY":
@@ -1653,10 +1653,9 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.Implementation.Internal
                 }
               case "AcquisitionLineRate":
                 {
-                  // Parsed with the current culture, while UpdateCustomPropertyList writes with
-                  // the invariant culture. A locale that uses a decimal comma can misread or
-                  // reject a saved "1234.568".
-                  if (Double.TryParse(customProp.Value, out this.mAcquisitionLineRate))
+                  // Parsed with the invariant culture, matching how UpdateCustomPropertyList
+                  // writes it, so a saved "1234.568" reads the same under any locale.
+                  if (Double.TryParse(customProp.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out this.mAcquisitionLineRate))
                   {
                     this.RaisePropertyChanged("AcquisitionLineRate");
                     this.SetScanType("Linescan");
