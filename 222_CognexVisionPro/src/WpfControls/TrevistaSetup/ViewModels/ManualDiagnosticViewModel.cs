@@ -160,8 +160,8 @@ namespace Cognex.VisionPro.WpfControls.TrevistaSetup.ViewModels
 			try
 			{
 				DiagnosticOptions = mFeatures.DialogSelectorOptions;
-				// Goes through the setter, which writes the selector back to the device.
-				SelectedDiagnostic = mFeatures.DialogSelector;
+				// Reads the selector only, without writing it back to the device.
+				SetBackingField(ref mSelectedDiagnosticName, mFeatures.DialogSelector, "SelectedDiagnostic");
 				IsDiagnosticActive = mFeatures.DialogStatus;
 				Instruction = mFeatures.DialogInstruction;
 				// The enum name is shown as is, for example "Success".
