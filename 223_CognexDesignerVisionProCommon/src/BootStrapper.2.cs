@@ -477,6 +477,7 @@ namespace Cognex.Designer.VisionPro.Common
             SystemTypeResolver.Reset();
             Locator.Reset();
             AppDomain.CurrentDomain.AssemblyResolve -= AssemblyResolveHandler;
+            IsAssemblyResolveInitialized = false;
 
             IsInitialized = false;
         }
@@ -532,7 +533,7 @@ namespace Cognex.Designer.VisionPro.Common
                 }
 
                 GetPhysicalMemoryAndCoreInfo(out var physicalCoreCount, out var logicalCoreCount, out var totalPhysicalMemorySize);
-                var searcher = new ManagementObjectSearcher("select Capacity from win32_logicalDisk where description='Local Fixed Disk'");
+                var searcher = new ManagementObjectSearcher("select Size from win32_logicalDisk where description='Local Fixed Disk'");
                 var capacity = 0d;
                 using (var disks = searcher.Get().GetEnumerator())
                 {
@@ -540,7 +541,7 @@ namespace Cognex.Designer.VisionPro.Common
                     {
                         // Each disk's capacity is scaled by 0.001, and the largest value is kept.
                         // For example, disks of 500000 and 250000 give 500.
-                        var diskCapacity = (uint)disks.Current["Capacity"] * .001f;
+                        var diskCapacity = (ulong)disks.Current["Size"] * .001f;
                         capacity = diskCapacity > capacity ? diskCapacity : capacity;
                     }
                 }
@@ -682,9 +683,9 @@ namespace Cognex.Designer.VisionPro.Common
                     assemblySimpleName = name.Substring(0, separatorIndex);
                 }
 
-                // Fallback match on the name prefix only, so a loaded assembly with a different
+                // Fallback match on the simple name only, so a loaded assembly with a different
                 // version is accepted. This is logged at Debug level.
-                result = assemblies.FirstOrDefault(a => a.FullName.StartsWith(assemblySimpleName));
+                result = assemblies.FirstOrDefault(a => a.FullName.StartsWith(assemblySimpleName + ","));
                 if (result != null)
                 {
                     var message = "Resolve loaded assembly " + name + " to " + result.FullName + ".";
@@ -732,6 +733,8 @@ namespace Cognex.Designer.VisionPro.Common
                 {
                     logger.Trace($"Requested assembly {name} resolved to {result.FullName}");
                 }
+
+                break;
             }
 
             return result != null;

@@ -719,8 +719,7 @@ namespace Cognex.Designer.VisionPro.Common
 			{
 				return false;
 			}
-			// The loop does not stop at the first hit. Each path holding the file is loaded, and
-			// the assembly from the last such path is returned.
+			// The loop stops at the first path that holds the file.
 			for (int i = 0; i < dependencyPaths.Length; i++)
 			{
 				string text2 = Path.Combine(dependencyPaths[i], text + ".dll");
@@ -741,6 +740,7 @@ namespace Cognex.Designer.VisionPro.Common
 					{
 						BootStrapper.logger.Trace(string.Concat(Resources.VisionProReferenceVersionMismatch, assemblyName, Resources.VisionProReferenceLoadedInstead, visionProAssembly.FullName));
 					}
+					break;
 				}
 			}
 			return visionProAssembly != null;
