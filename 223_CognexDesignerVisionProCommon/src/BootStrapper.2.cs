@@ -533,9 +533,10 @@ namespace Cognex.Designer.VisionPro.Common
                 }
 
                 GetPhysicalMemoryAndCoreInfo(out var physicalCoreCount, out var logicalCoreCount, out var totalPhysicalMemorySize);
-                var searcher = new ManagementObjectSearcher("select Size from win32_logicalDisk where description='Local Fixed Disk'");
                 var capacity = 0d;
-                using (var disks = searcher.Get().GetEnumerator())
+                using (var searcher = new ManagementObjectSearcher("select Size from win32_logicalDisk where description='Local Fixed Disk'"))
+                using (var diskCollection = searcher.Get())
+                using (var disks = diskCollection.GetEnumerator())
                 {
                     while (disks.MoveNext())
                     {

@@ -271,7 +271,7 @@ namespace Cognex.Designer.VisionPro.Common
 					}
 					else
 					{
-						consoleRule.EnableLoggingForLevels(NLog.LogLevel.Fatal, NLog.LogLevel.Info);
+						consoleRule.EnableLoggingForLevels(NLog.LogLevel.Info, NLog.LogLevel.Fatal);
 					}
 				}
 				LoggingRule loggingRule = (from r in configuration.LoggingRules
@@ -401,6 +401,7 @@ namespace Cognex.Designer.VisionPro.Common
 			SystemTypeResolver.Reset();
 			Cognex.ServiceLocator.Locator.Reset();
 			AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(BootStrapper.AssemblyResolveHandler);
+			BootStrapper.IsAssemblyResolveInitialized = false;
 			BootStrapper.IsInitialized = false;
 		}
 
@@ -462,9 +463,10 @@ namespace Cognex.Designer.VisionPro.Common
 				int num2;
 				int num3;
 				BootStrapper.GetHardwareInformation(out num, out num2, out num3);
-				ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT MaxClockSpeed FROM Win32_Processor");
 				double num4 = 0.0;
-				using (ManagementObjectCollection.ManagementObjectEnumerator enumerator = managementObjectSearcher.Get().GetEnumerator())
+				using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT MaxClockSpeed FROM Win32_Processor"))
+				using (ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get())
+				using (ManagementObjectCollection.ManagementObjectEnumerator enumerator = managementObjectCollection.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -638,7 +640,7 @@ namespace Cognex.Designer.VisionPro.Common
 				shortName = assemblyName.Substring(0, num);
 			}
 			scriptAssembly = (from a in assemblies
-			where a.FullName.StartsWith(shortName)
+			where a.FullName.StartsWith(shortName + ",")
 			select a).FirstOrDefault<System.Reflection.Assembly>();
 			if (scriptAssembly != null)
 			{
