@@ -64,7 +64,14 @@ namespace Cognex.Designer.VisionPro.Common.Internal
 
             // All stops at the first tree that fails to lock. The trees after it are not
             // attempted.
-            var lockAcquired = spaceTrees.All(o => this.tryLockBlockTimeout(o, timeout));
+            var lockedTrees = new List<CogCoordinateSpaceTree>();
+            var lockAcquired = spaceTrees.All(o =>
+                                              {
+                                                  if(!this.tryLockBlockTimeout(o, timeout))
+                                                      return false;
+                                                  lockedTrees.Add(o);
+                                                  return true;
+                                              });
 
             sw.Stop();
 
@@ -80,6 +87,20 @@ namespace Cognex.Designer.VisionPro.Common.Internal
                                   : $"tryLockBlockTimeout  for  OBJ = {objectToLock}  time:  {time} milisec.  Try to lock the object but don't have success for get lock, object probably locked somewhere, sum of time for all locks could cause a problem";
 
                 s_logger.Trace(message);
+            }
+
+            if(!lockAcquired)
+            {
+                lockedTrees.Reverse();
+                foreach(var o in lockedTrees)
+                {
+                    this.releaseLock(o);
+                }
+
+                if(objectToLock is ICogRecord)
+                {
+                    this.releaseLock(objectToLock);
+                }
             }
 
             return lockAcquired;
