@@ -262,7 +262,19 @@ namespace Cognex.Designer.VisionPro.Common.Internal
 
             // Monitor is reentrant. A thread that already owns this sync object gets true
             // immediately; any other thread waits up to the timeout in milliseconds.
-            return Monitor.TryEnter(sync!, timeout);
+            if(Monitor.TryEnter(sync!, timeout))
+                return true;
+
+            // A failed wait takes its count back, so the entry is removed once no one holds it.
+            lock(SyncInfos)
+            {
+                var tmpInfo = SyncInfos[a];
+                tmpInfo.ReferenceCount = tmpInfo.ReferenceCount - 1;
+                if(tmpInfo.ReferenceCount == 0)
+                    SyncInfos.Remove(a);
+            }
+
+            return false;
         }
     }
 }

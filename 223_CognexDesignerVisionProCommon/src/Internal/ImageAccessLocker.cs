@@ -57,7 +57,14 @@ namespace Cognex.Designer.VisionPro.Common.Internal
             sw = new Stopwatch();
             sw.Start();
             // All stops at the first tree that times out, so later trees are not attempted.
-            success = trees.All(o => TryAcquireLock(o, timeout));
+            int acquiredTrees = 0;
+            success = trees.All(o =>
+            {
+                var acquired = TryAcquireLock(o, timeout);
+                if (acquired)
+                    acquiredTrees++;
+                return acquired;
+            });
             sw.Stop();
 
             var elapsed = sw.ElapsedMilliseconds;
@@ -71,6 +78,15 @@ namespace Cognex.Designer.VisionPro.Common.Internal
                     timeoutMessage = $"Lock failed to acquire object {objectToLock} after {elapsed} ms";
 
                 logger.Trace(timeoutMessage);
+            }
+
+            if (!success)
+            {
+                for (int i = acquiredTrees - 1; i >= 0; i--)
+                    ReleaseSingleLock(trees[i]);
+
+                if (objectToLock is ICogRecord)
+                    ReleaseSingleLock(objectToLock);
             }
 
             return success;
@@ -188,7 +204,19 @@ namespace Cognex.Designer.VisionPro.Common.Internal
             }
 
             //Now lock the object
-            return Monitor.TryEnter(lockObject, timeout);
+            if (Monitor.TryEnter(lockObject, timeout))
+                return true;
+
+            lock (SyncInfos)
+            {
+                var syncInfo = SyncInfos[objectToLock];
+                syncInfo.ReferenceCount -= 1;
+                if (syncInfo.ReferenceCount == 0)
+                {
+                    SyncInfos.Remove(objectToLock);
+                }
+            }
+            return false;
         }
     }
 }
