@@ -140,6 +140,8 @@ namespace Cognex.Designer.VisionPro.Common.Internal
                 }
                 sb.Append(GetSvgBackground(linkImageFilename: linkImageFilename));
                 sb.Append(_graphicsSvg);
+                if (!string.IsNullOrEmpty(linkImageFilename))
+                    sb.Append(EndSvg());
                 sb.Append(EndSvg());
             }
 
