@@ -292,21 +292,21 @@ namespace Cognex.Designer.VisionPro.Common.Internal
         #region Svg conversion
 
         /// <summary>
-        /// The arc is drawn with the sweep flag always set to 1, and the span is passed in the
-        /// x-axis-rotation slot. Start and end points come from the shape itself, so the path
+        /// The sweep flag follows the sign of the span and the large-arc flag follows its size,
+        /// with no x-axis rotation. Start and end points come from the shape itself, so the path
         /// begins and ends exactly where the graphic does.
         /// </summary>
         private static string CreateSvgArc(string style, double radiusX, double radiusY, double startX, double startY, double endX, double endY, double angleStart, double angleSpan)
         {
             double startDegree = RadiansToDegrees(angleStart);
             double spanDegree = RadiansToDegrees(angleSpan);
-            int largeArcFlag = startDegree >= 180 ? 1 : 0;
-            int sweepFlag = 1;
+            int largeArcFlag = Math.Abs(spanDegree) > 180 ? 1 : 0;
+            int sweepFlag = spanDegree >= 0 ? 1 : 0;
 
             // The invariant culture keeps a dot as the decimal separator. A comma would collide
             // with the comma that separates path coordinates.
             return string.Format(CultureInvariant, "<path d=\"M{0},{1} A{2},{3} {4} {5} {6} {7},{8}\" style=\"{9}\"/>",
-                new object[] { startX, startY, radiusX, radiusY, spanDegree, largeArcFlag, sweepFlag, endX, endY, style });
+                new object[] { startX, startY, radiusX, radiusY, 0, largeArcFlag, sweepFlag, endX, endY, style });
         }
 
         /// <summary>
@@ -339,8 +339,8 @@ namespace Cognex.Designer.VisionPro.Common.Internal
             // The end point is placed far along the local x axis and the rotation is applied
             // around (x, y). This draws the unbounded line as a long segment. Placeholder {3}
             // fills transform and {4} fills style, the reverse of the argument order.
-            return string.Format(CultureInvariant, "<line x = \"{0}\" y = \"{1}\" x2 = \"{2}\" y2 = \"0\" style=\"{4}\" transform=\"{3}\"/>",
-                new object[] { x, y, 2147483, transform, style });
+            return string.Format(CultureInvariant, "<line x1 = \"{0}\" y1 = \"{1}\" x2 = \"{2}\" y2 = \"{1}\" style=\"{4}\" transform=\"{3}\"/>",
+                new object[] { x, y, x + 2147483, transform, style });
         }
 
         private static string CreateSvgPolygon(string style, params System.Windows.Point[] points)
@@ -366,10 +366,10 @@ namespace Cognex.Designer.VisionPro.Common.Internal
 
         private static string CreateSvgText(string style, string transform, double x, double y, string text, Font font, double offset)
         {
-            // The text is inserted as given, and the font size uses the invariant culture so that
+            // The text is escaped for markup, and the font size uses the invariant culture so that
             // "12.5" keeps its dot.
             return string.Format(CultureInvariant, "<text x=\"{0}\" y=\"{1}\" transform=\"{2}\" style=\"{3}font-family:{4};font-size:{5};{6};\">{7}</text>",
-                new object[] { x, y, transform, style, font.FontFamily.Name, font.Size.ToString(CultureInvariant), font.Style, text });
+                new object[] { x, y, transform, style, font.FontFamily.Name, font.Size.ToString(CultureInvariant), font.Style, System.Security.SecurityElement.Escape(text) });
         }
 
         private static string CreateSvgUse(string style, string transform, double x, double y, double rotationAngle, int size)

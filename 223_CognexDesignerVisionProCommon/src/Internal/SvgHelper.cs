@@ -413,7 +413,7 @@ namespace Cognex.Designer.VisionPro.Common.Internal
         font.FontFamily.Name,
         font.Size,
         font.Style,
-        text
+        System.Security.SecurityElement.Escape(text)
       );
     }
 
