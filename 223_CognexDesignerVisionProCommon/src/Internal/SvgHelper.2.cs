@@ -387,7 +387,7 @@ namespace Cognex.Designer.VisionPro.Common.Internal
 
         private static string CreateSvgColor(Cognex.VisionPro.CogColorConstants color)
         {
-            if (color == CogColorConstants.Green) return string.Empty;
+            if (color == CogColorConstants.Green) return "lime";
             return color.ToString().ToLower(CultureInfo.InvariantCulture);
         }
 
@@ -397,7 +397,7 @@ namespace Cognex.Designer.VisionPro.Common.Internal
         /// </summary>
         private static string CreateSvgStyle(int size, Cognex.VisionPro.CogColorConstants color, Cognex.VisionPro.CogColorConstants fillColor = CogColorConstants.None)
         {
-            // Green maps to an empty value, which gives "stroke:;". The default fill of None
+            // Green maps to "lime", the SVG name of full green. The default fill of None
             // becomes "none" through the lower-cased enum name.
             string lineStroke = CreateSvgColor(color), lineFill = CreateSvgColor(fillColor);
             return string.Format(CultureInvariant, "fill:{0};stroke:{1};stroke-width:{2};", lineFill, lineStroke, size);

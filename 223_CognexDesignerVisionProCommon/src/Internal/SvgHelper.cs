@@ -463,10 +463,10 @@ namespace Cognex.Designer.VisionPro.Common.Internal
       // angleStart and angleRange are radians.
       sa = Rad2Deg(sa);
       spa = Rad2Deg(spa);
-      // The sweep flag is fixed at 1, so every arc is drawn in the positive-angle direction. In
-      // SVG's y-down coordinates, that direction is clockwise on screen.
-      var largeArc = sa >= 180 ? 1 : 0;
-      var sweep = 1;
+      // The sweep flag follows the sign of the span: 1 draws in the positive-angle direction,
+      // which in SVG's y-down coordinates is clockwise on screen. There is no x-axis rotation.
+      var largeArc = Math.Abs(spa) > 180 ? 1 : 0;
+      var sweep = spa >= 0 ? 1 : 0;
 
       var format =
         @"<path d=""M{0} {1} A{2} {3} {4} {5} {6} {7} {8}"" {9} fill=""none"" />";
@@ -478,7 +478,7 @@ namespace Cognex.Designer.VisionPro.Common.Internal
         sy,
         rx,
         ry,
-        spa,
+        0,
         largeArc,
         sweep,
         ex,
@@ -496,7 +496,7 @@ namespace Cognex.Designer.VisionPro.Common.Internal
       switch (a)
       {
         case CogColorConstants.Green:
-          return @"Orange";
+          return @"lime";
         case CogColorConstants.None:
           return @"none";
         default:
