@@ -53,7 +53,7 @@ namespace Cognex.Designer.VisionPro.Common
                 result.Password = startupInfo.Get(StartupInfoSettings.Password);
             }
 
-            if(startupInfo.Exists(StartupInfoSettings.NewProjectPlugins))
+            if(startupInfo.Exists(StartupInfoSettings.NewProjectPlugins) && startupInfo.Get(StartupInfoSettings.NewProjectPlugins) != null)
             {
                 // The list is split on ';' with no trimming. For "A;B;" this gives three entries:
                 // "A", "B" and "".
@@ -72,7 +72,7 @@ namespace Cognex.Designer.VisionPro.Common
         {
             if(this.IsBlankProject)
             {
-                startupInfo.Add(StartupInfoSettings.NewProjectPlugins, null);
+                startupInfo.Add(StartupInfoSettings.IsBlankProject, null);
             }
 
             if(this.IsNewProjectType)

@@ -42,7 +42,7 @@ namespace Cognex.Designer.VisionPro.Common.Internal
             if (startupInfo.Exists(Vocabulary.Words.add_plugins))
                 startup.AddPluginFolder = startupInfo.Get(Vocabulary.Words.add_plugins);
 
-            if (startupInfo.Exists(Vocabulary.Words.blank_project))
+            if (startupInfo.Exists(Vocabulary.Words.blank_project) && startupInfo.Get(Vocabulary.Words.blank_project) != null)
             {
                 // The blank_project value doubles as the plugin list. "A;B" gives
                 // NewProjectPlugins ["A", "B"].
