@@ -122,7 +122,7 @@ namespace Cognex.Designer.VisionPro.Common
                 "DRAVEVIO_COGNEX_Wrapper"
             };
 
-            foreach (var file in files.Where(file => VProPrefixes.Any(asm => file.EndsWith(asm, StringComparison.InvariantCultureIgnoreCase))))
+            foreach (var file in files.Where(file => VProPrefixes.Any(asm => Path.GetFileName(file).StartsWith(asm, StringComparison.InvariantCultureIgnoreCase))))
             {
                 LoadAssembly(file, string.Empty, false);
             }
