@@ -14,6 +14,7 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
     {
         private readonly ICogRecord _iCogRecord;
         private ICogImage _iCogImage;
+        private ICogImage _transformImage;
 
         private readonly CjsShapeBase[] _cjsShapeBase;
         /// <summary>
@@ -52,11 +53,14 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
                 return null;
 
             // The image is taken before this record's graphics and subrecords are handled, so
-            // their transforms are looked up in it. An image on a later subrecord replaces it for
-            // the rest of the walk.
+            // their transforms are looked up in it. An image on a subrecord is used for that
+            // subrecord's tree; CurrentImage keeps the last image met.
             var image = record.Content as ICogImage;
             if (image != null)
                 CurrentImage = image;
+            var outerImage = _transformImage;
+            if (image != null)
+                _transformImage = image;
 
             var result = new List<CjsShapeBase>();
 
@@ -78,6 +82,7 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
             {
                 result.AddRange(CreateGraphicsFromCogRecord(subRecord));
             }
+            _transformImage = outerImage ?? _transformImage;
             return result.ToArray();
         }
 
@@ -153,14 +158,14 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
         private ICogTransform2D GetTransform(string name, ICogGraphic graphic)
         {
             var selectedSpace = "";
-            // Only the space name is used from this call; the composed transform it returns is
-            // not.
-            GetLocalParentTransform(graphic, out selectedSpace);
-            var transform = CurrentImage.GetTransform(name, selectedSpace);
+            // The composed parent transform is applied before mapping from the space name into
+            // the image.
+            var localTransform = GetLocalParentTransform(graphic, out selectedSpace);
+            var transform = _transformImage.GetTransform(name, selectedSpace);
 
             if (transform != null)
             {
-                return transform;
+                return transform.ComposeBase(localTransform);
             }
             return null;
         }
@@ -168,13 +173,13 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
         /// <summary>
         /// Climbs the parent chain until it reaches a root or a graphic in "Image#1". For child C
         /// under P1 under P2, the result is P2∘P1 and name is P2's space. A graphic with no
-        /// parent-child link yields an empty name and an identity transform.
+        /// parent-child link yields its own selected space name and an identity transform.
         /// </summary>
         private ICogTransform2D GetLocalParentTransform(ICogGraphic graphic, out string name)
         {
             var current = graphic as ICogGraphicParentChild;
             ICogTransform2D transform = new CogTransform2DLinear();
-            var spaceName = "";
+            var spaceName = graphic.SelectedSpaceName;
             while (current != null)
             {
                 var parent = current.Parent;
