@@ -13,6 +13,7 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
     public class JsonData : IGraphicsData<CjsShapeBase[]>
     {
         private readonly ICogRecord m_record;
+        private ICogImage m_transformImage;
         /// <summary>
         /// provides the image of the record
         /// </summary>
@@ -50,11 +51,14 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
                 return null;
 
             // Each image record met in the walk replaces CurrentImage, so the last image visited
-            // is the one exposed after construction.
+            // is the one exposed after construction. The graphics are mapped with the image of
+            // their own record or its nearest ancestor.
             ICogImage img = record.Content as ICogImage;
+            ICogImage outerImage = m_transformImage;
             if (img != null)
             {
                 CurrentImage = img;
+                m_transformImage = img;
             }
 
             List<CjsShapeBase> grahics = new List<CjsShapeBase>();
@@ -95,6 +99,7 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
                 if (enumerator != null)
                     enumerator.Dispose();
             }
+            m_transformImage = outerImage ?? m_transformImage;
             return grahics.ToArray();
         }
 
@@ -110,9 +115,9 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
             ICogShape shape = graphic as ICogShape;
             if (shape != null)
             {
-                // GetTransformFromGraphic reads CurrentImage, so an image must be reached earlier
-                // in the walk than any shape or label. The shape is mapped into the root "#"
-                // space, and the mapped result replaces it for all later steps.
+                // GetTransformFromGraphic reads the record's image, so an image must be reached
+                // earlier in the walk than any shape or label. The shape is mapped into the root
+                // "#" space, and the mapped result replaces it for all later steps.
                 graphic = (ICogGraphic)shape.Map(GetTransformFromGraphic("#", graphic), CogCopyShapeConstants.All);
             }
 
@@ -188,11 +193,11 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
         private ICogTransform2D GetTransformFromGraphic(string sSpaceName, ICogGraphic icgPoint)
         {
             string str = "";
-            GetParentTransform(icgPoint, out str);
-            ICogTransform2D transformFromGraphic = CurrentImage.GetTransform(sSpaceName, str);
+            ICogTransform2D parentTransform = GetParentTransform(icgPoint, out str);
+            ICogTransform2D transformFromGraphic = m_transformImage.GetTransform(sSpaceName, str);
             if (transformFromGraphic != null)
             {
-                return transformFromGraphic;
+                return transformFromGraphic.ComposeBase(parentTransform);
             }
             return null;
         }
@@ -201,13 +206,13 @@ namespace Cognex.Designer.VisionPro.Common.Web.Internal
         /// <summary>
         /// Walks up through parents while each level's selected space is "#". It stops at the first
         /// level with another space name, or one without a parent. That name becomes the source
-        /// space, and it is empty if the graphic has no parent-child link.
+        /// space, and it is the graphic's own selected space if it has no parent-child link.
         /// </summary>
         private ICogTransform2D GetParentTransform(ICogGraphic icgPoint, out string strSpaceName)
         {
             ICogGraphicParentChild cogGraphicParentChild = icgPoint as ICogGraphicParentChild;
             ICogTransform2D transform2D = new CogTransform2DLinear();
-            string SelectedSpaceName = "";
+            string SelectedSpaceName = icgPoint.SelectedSpaceName;
             while (cogGraphicParentChild != null)
             {
                 ICogGraphicParentChild cogGraphicParentChild1 = cogGraphicParentChild.Parent;
