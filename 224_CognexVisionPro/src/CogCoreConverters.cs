@@ -2136,11 +2136,11 @@ namespace Cognex.VisionPro
 				generalContour.GraphicDOFEnable =
 					MakeGeneralContourDOFConstants(cogGeneralContour.GraphicDOFEnable);
 
-				// Contour color is given Transparent transparency, which makes its alpha 0 (100 →
-				// 0.5 → 0), unless the color is Transparent itself, which becomes None.
+				// Contour color is given Opaque transparency, which makes its alpha 255, unless
+				// the color is Transparent itself, which becomes None.
 				MivaNix.Color32 tmpColor =
 					MakeColor32(cogGeneralContour.Color,
-					CogMaskGraphicTransparencyConstants.Transparent);
+					CogMaskGraphicTransparencyConstants.Opaque);
 				generalContour.Color = tmpColor;
 
 				CogGeneralContourSegmentIterator visionProIterator =
