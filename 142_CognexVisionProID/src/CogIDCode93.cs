@@ -144,7 +144,7 @@ namespace Cognex.VisionPro.ID
 					}
 					return;
 				}
-				throw new ArgumentException("LengthMin", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMin"));
+				throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMin"), "LengthMin");
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace Cognex.VisionPro.ID
 					}
 					return;
 				}
-				throw new ArgumentException("LengthMax", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMax"));
+				throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMax"), "LengthMax");
 			}
 		}
 

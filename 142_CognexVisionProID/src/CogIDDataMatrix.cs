@@ -248,7 +248,7 @@ namespace Cognex.VisionPro.ID
 					}
 					break;
 				default:
-					throw new ArgumentException("ProcessControlMetrics", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), (Enum)CogCoreResourceKeys.RkInvalidArgEnum_1), "ProcessControlMetrics"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), (Enum)CogCoreResourceKeys.RkInvalidArgEnum_1), "ProcessControlMetrics"), "ProcessControlMetrics");
 				}
 			}
 		}

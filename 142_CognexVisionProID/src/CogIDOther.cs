@@ -199,7 +199,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("LengthMin", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMin"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMin"), "LengthMin");
 				}
 			}
 		} // LengthMin
@@ -247,7 +247,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("LengthMax", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMax"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMax"), "LengthMax");
 				}
             }
 		} // LengthMax
@@ -537,7 +537,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("LengthMin", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMin"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMin"), "LengthMin");
 				}
 			}
 		} // LengthMin
@@ -581,7 +581,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("LengthMax", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMax"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "LengthMax"), "LengthMax");
 				}
             }
 		} // LengthMax
@@ -829,7 +829,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("LengthMin", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMin"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMin"), "LengthMin");
 				}
 			}
 		} // LengthMin
@@ -873,7 +873,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("LengthMax", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMax"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMax"), "LengthMax");
 				}
             }
 		} // LengthMax

@@ -349,7 +349,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("Orientation", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Orientation"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Orientation"), "Orientation");
 				}
 			}
 		}
@@ -379,7 +379,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("HorizontalDirection", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "HorizontalDirection"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "HorizontalDirection"), "HorizontalDirection");
 				}
 			}
 		}
@@ -409,7 +409,7 @@ namespace Cognex.VisionPro.ID
 				}
 				else
 				{
-					throw new ArgumentException("VerticalDirection", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "VerticalDirection"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "VerticalDirection"), "VerticalDirection");
 				}
 			}
 		}

@@ -139,7 +139,7 @@ public class CogIDPostnet : CogSerializableChangedEventBase, IDisposable
 			// can never exceed 12.
 			if (value < 5 || value > 12)
 			{
-				throw new ArgumentException("LengthMin", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMin"));
+				throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMin"), "LengthMin");
 			}
 			if (value != mLengthMin)
 			{
@@ -179,7 +179,7 @@ public class CogIDPostnet : CogSerializableChangedEventBase, IDisposable
 			}
 			if (value < 5 || value > 14)
 			{
-				throw new ArgumentException("LengthMax", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMax"));
+				throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength1), "LengthMax"), "LengthMax");
 			}
 			if (value != mLengthMax)
 			{
@@ -246,7 +246,7 @@ public class CogIDPostnet : CogSerializableChangedEventBase, IDisposable
 			// An enum variable can hold any integer, so only the two named variants get through.
 			if (value != CogIDPostnetTypeConstants.Postnet && value != CogIDPostnetTypeConstants.Planet)
 			{
-				throw new ArgumentException("Type", string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "Type"));
+				throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "Type"), "Type");
 			}
 			if (value != mType)
 			{

@@ -327,7 +327,7 @@ namespace Cognex.VisionPro.ID
 				// alongside it.
 				if ((value & ~(CogIDQRCodeModelConstants.Model1 | CogIDQRCodeModelConstants.Model2 | CogIDQRCodeModelConstants.Micro)) != 0 || value == 0)
 				{
-					throw new ArgumentException("Model", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Model"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Model"), "Model");
 				}
 				// An unchanged combination raises no SfModel notification, matching the other
 				// setters.
@@ -436,7 +436,7 @@ namespace Cognex.VisionPro.ID
 				// the localized length message is used for this case only.
 				if (value < 49 || value > 177)
 				{
-					throw new ArgumentException("MaxGridSize", string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "MaxGridSize"));
+					throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkLength), "MaxGridSize"), "MaxGridSize");
 				}
 				// Setting the current value returns here before the step loop runs, so no event is
 				// raised. The stored value always passed the step check already, so skipping the

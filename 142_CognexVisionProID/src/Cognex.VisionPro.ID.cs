@@ -632,7 +632,7 @@ namespace Cognex.VisionPro.ID
 						}
 						return;
 					default:
-						throw new ArgumentException("DataTransmissionType", string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DataTransmissionType"));
+						throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DataTransmissionType"), "DataTransmissionType");
 				}
 			}
 		}

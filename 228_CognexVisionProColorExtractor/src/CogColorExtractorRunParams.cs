@@ -196,7 +196,7 @@ namespace Cognex.VisionPro.ColorExtractor
                 // mode throws even though the enum type allows it.
                 if ( value != CogRegionModeConstants.PixelAlignedBoundingBox && value != CogRegionModeConstants.PixelAlignedBoundingBoxAdjustMask )
                 {
-                    throw new System.ArgumentException( "RegionMode", string.Format( CogLocalizer.GetString( typeof( CogCoreResourceKeys ), CogCoreResourceKeys.RkInvalidArgEnum_1 ), "RegionMode" ) );
+                    throw new System.ArgumentException( string.Format( CogLocalizer.GetString( typeof( CogCoreResourceKeys ), CogCoreResourceKeys.RkInvalidArgEnum_1 ), "RegionMode" ), "RegionMode" );
                 }
 
                 if ( value != mRegionMode )

@@ -389,7 +389,7 @@ public abstract class Cog3DRangeImageCrossSectionAreaOperatorBase : Cog3DRangeIm
 						}
 						break;
 					default:
-						throw new ArgumentException("Area", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Area"));
+						throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Area"), "Area");
 				}
 				return;
 			}

@@ -105,7 +105,7 @@ namespace Cognex.VisionPro3D
 					switch (value)
 					{
 					default:
-						throw new ArgumentException("Polarity", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Polarity"));
+						throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "Polarity"), "Polarity");
 					case Cog3DRangeImageCrossSectionCornerPolarityConstants.Both:
 					case Cog3DRangeImageCrossSectionCornerPolarityConstants.Peak:
 					case Cog3DRangeImageCrossSectionCornerPolarityConstants.Valley:
@@ -138,7 +138,7 @@ namespace Cognex.VisionPro3D
 					switch (value)
 					{
 					default:
-						throw new ArgumentException("SortType", string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "SortType"));
+						throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "SortType"), "SortType");
 					case Cog3DRangeImageCrossSectionCornerSortConstants.LeftToRight:
 					case Cog3DRangeImageCrossSectionCornerSortConstants.RightToLeft:
 					case Cog3DRangeImageCrossSectionCornerSortConstants.Sharpness:

@@ -113,7 +113,7 @@ namespace Cognex.VisionPro3D
 					}
 					else
 					{
-						throw new ArgumentException("PointType", string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "PointType"));
+						throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "PointType"), "PointType");
 					}
 				}
 			}
@@ -158,7 +158,7 @@ namespace Cognex.VisionPro3D
 							break;
 
 						default:
-							throw new ArgumentException("DirectionSelectionMode", string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DirectionSelectionMode"));
+							throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DirectionSelectionMode"), "DirectionSelectionMode");
 					}
 				}
 			}
@@ -225,7 +225,7 @@ namespace Cognex.VisionPro3D
 							break;
 
 						default:
-							throw new ArgumentException("AngleSelectedSpace", string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "AngleSelectedSpace"));
+							throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "AngleSelectedSpace"), "AngleSelectedSpace");
 					}
 				}
 			}
@@ -324,7 +324,7 @@ namespace Cognex.VisionPro3D
 							break;
 
 						default:
-							throw new ArgumentException("DirectionRelativeToLineSegment", string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DirectionRelativeToLineSegment"));
+							throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DirectionRelativeToLineSegment"), "DirectionRelativeToLineSegment");
 					}
 				}
 			}

@@ -225,7 +225,7 @@ namespace Cognex.VisionPro3D
          // into an index.
          int iID = this.mOperatorBase.Parent.InternalID(name);
          if (iID == -1)
-            throw new System.ArgumentException("Operator", string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorDoesNotExist), name));
+            throw new System.ArgumentException(string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorDoesNotExist), name), "Operator");
          
          // The name is mapped to an ID, then to an index, then to the operator. This sends
          // name-based adds through the same duplicate and existence checks as AddInputByOperator.
@@ -247,13 +247,13 @@ namespace Cognex.VisionPro3D
          int opID = op.InternalID;
          for (int ix=0; ix < this.mInputOperatorIDs.Count; ++ix)
             if (this.mInputOperatorIDs[ix] == opID)
-               throw new System.ArgumentException("Operator", string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorAlreadyInTheList), op.Name));
+               throw new System.ArgumentException(string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorAlreadyInTheList), op.Name), "Operator");
 
 
          // The operator must belong to this operator's parent collection. An operator from another
          // collection is rejected even if its ID looks valid.
          if (this.mOperatorBase.Parent.OperatorIndex(opID) == -1)
-            throw new System.ArgumentException("Operator", string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorDoesNotExist), op.Name));
+            throw new System.ArgumentException(string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorDoesNotExist), op.Name), "Operator");
          
          // Change is signalled only after every check has passed, so a failed add leaves both the
          // list and listeners untouched.
@@ -286,7 +286,7 @@ namespace Cognex.VisionPro3D
 
          int iID = this.mOperatorBase.Parent.InternalID(name);
          if (iID == -1)
-            throw new System.ArgumentException("Operator", string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorDoesNotExist), name));
+            throw new System.ArgumentException(string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cog3DResourceKeys), Cog3DResourceKeys.RkInputOperatorDoesNotExist), name), "Operator");
 
          // A name that exists in the parent but is not among the inputs is ignored silently, with
          // no exception.

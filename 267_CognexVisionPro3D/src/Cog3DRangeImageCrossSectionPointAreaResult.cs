@@ -258,7 +258,7 @@ namespace Cognex.VisionPro3D
                   OnChanged(SfPointType);
                }
                else
-                  throw new System.ArgumentException("PointType", string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "PointType"));
+                  throw new System.ArgumentException(string.Format(Cognex.VisionPro.CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1), "PointType"), "PointType");
             }
          }
       }
