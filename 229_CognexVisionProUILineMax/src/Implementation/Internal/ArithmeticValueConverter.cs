@@ -44,7 +44,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             // A result already of the target type, or any value when the target is object, is
             // returned as is. Otherwise Convert.ChangeType is used, so a long 5 bound to a double
             // becomes 5.0.
-            return targetType.IsAssignableFrom(value.GetType()) ?
+            return value == null || targetType.IsAssignableFrom(value.GetType()) ?
                 value :
                 System.Convert.ChangeType(value, targetType);
         }
