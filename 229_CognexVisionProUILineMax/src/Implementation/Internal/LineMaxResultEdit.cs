@@ -421,7 +421,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._numInliersControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._numInliersControl.HideSpinnersWhenReadOnly = true;
             this._numInliersControl.Location = new System.Drawing.Point(138, 3);
-            this._numInliersControl.Minimum = 1D;
+            this._numInliersControl.Minimum = 0D;
             this._numInliersControl.Name = "_numInliersControl";
             this._numInliersControl.ReadOnly = true;
             this._numInliersControl.Size = new System.Drawing.Size(76, 20);
@@ -433,7 +433,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._coverageControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._coverageControl.HideSpinnersWhenReadOnly = true;
             this._coverageControl.Location = new System.Drawing.Point(138, 29);
-            this._coverageControl.Minimum = 1D;
+            this._coverageControl.Minimum = 0D;
             this._coverageControl.Name = "_coverageControl";
             this._coverageControl.ReadOnly = true;
             this._coverageControl.Size = new System.Drawing.Size(76, 20);
@@ -445,7 +445,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._intensityControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._intensityControl.HideSpinnersWhenReadOnly = true;
             this._intensityControl.Location = new System.Drawing.Point(138, 81);
-            this._intensityControl.Minimum = 1D;
+            this._intensityControl.Minimum = 0D;
             this._intensityControl.Name = "_intensityControl";
             this._intensityControl.ReadOnly = true;
             this._intensityControl.Size = new System.Drawing.Size(76, 20);
@@ -457,7 +457,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._contrastControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._contrastControl.HideSpinnersWhenReadOnly = true;
             this._contrastControl.Location = new System.Drawing.Point(138, 107);
-            this._contrastControl.Minimum = 1D;
+            this._contrastControl.Minimum = 0D;
             this._contrastControl.Name = "_contrastControl";
             this._contrastControl.ReadOnly = true;
             this._contrastControl.Size = new System.Drawing.Size(76, 20);
@@ -469,7 +469,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._normalizedContrastControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._normalizedContrastControl.HideSpinnersWhenReadOnly = true;
             this._normalizedContrastControl.Location = new System.Drawing.Point(138, 133);
-            this._normalizedContrastControl.Minimum = 1D;
+            this._normalizedContrastControl.Minimum = 0D;
             this._normalizedContrastControl.Name = "_normalizedContrastControl";
             this._normalizedContrastControl.ReadOnly = true;
             this._normalizedContrastControl.Size = new System.Drawing.Size(76, 20);
@@ -481,7 +481,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._rmsErrorControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._rmsErrorControl.HideSpinnersWhenReadOnly = true;
             this._rmsErrorControl.Location = new System.Drawing.Point(138, 159);
-            this._rmsErrorControl.Minimum = 1D;
+            this._rmsErrorControl.Minimum = 0D;
             this._rmsErrorControl.Name = "_rmsErrorControl";
             this._rmsErrorControl.ReadOnly = true;
             this._rmsErrorControl.Size = new System.Drawing.Size(76, 20);
@@ -493,7 +493,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             this._maxErrorControl.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this._maxErrorControl.HideSpinnersWhenReadOnly = true;
             this._maxErrorControl.Location = new System.Drawing.Point(138, 185);
-            this._maxErrorControl.Minimum = 1D;
+            this._maxErrorControl.Minimum = 0D;
             this._maxErrorControl.Name = "_maxErrorControl";
             this._maxErrorControl.ReadOnly = true;
             this._maxErrorControl.Size = new System.Drawing.Size(76, 20);
@@ -577,7 +577,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             // 
             this._normalAngleControl.HideSpinnersWhenReadOnly = true;
             this._normalAngleControl.Location = new System.Drawing.Point(101, 184);
-            this._normalAngleControl.Minimum = 1D;
+            this._normalAngleControl.Minimum = -180D;
             this._normalAngleControl.Name = "_normalAngleControl";
             this._normalAngleControl.ReadOnly = true;
             this._normalAngleControl.Size = new System.Drawing.Size(76, 20);
