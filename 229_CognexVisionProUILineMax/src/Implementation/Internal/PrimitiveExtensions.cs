@@ -112,7 +112,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
         {
             // The current culture is tried first and wins whenever it parses. A null string fails
             // both attempts and leaves dest at 0.
-            if (double.TryParse(src, out dest))
+            if (double.TryParse(src, System.Globalization.NumberStyles.Float, NumberFormatInfo.CurrentInfo, out dest))
             {
                 return true;
             }
