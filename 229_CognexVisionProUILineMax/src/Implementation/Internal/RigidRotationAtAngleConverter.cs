@@ -27,8 +27,8 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
             var transform = ((Transform)values[1]);
             // Math.Cos and Math.Sin take radians, so values[0] gives a unit direction at that
             // angle in radians.
-            var rotated = new System.Windows.Point(System.Math.Cos(degRotation), System.Math.Sin(degRotation));
-            var transformed = transform.Transform(rotated);
+            var rotated = new System.Windows.Vector(System.Math.Cos(degRotation), System.Math.Sin(degRotation));
+            var transformed = transform.Value.Transform(rotated);
             // Only the mapped direction's angle is kept, so scale is dropped. An angle of 0
             // through ScaleTransform(-1, 1) maps to (-1, 0), and Atan2 gives π, which becomes
             // 180°.
