@@ -47,6 +47,7 @@ namespace Cognex.VisionProUI.LineMax
     private readonly List<IGate> _gates = new List<IGate>();
     private ToolStripButton _imageMaskEditorTBB;
     private LineMaxIMEForm _imageMaskEditor;
+    private LineMaxEdit.ShapeAdapter _expectedLineNormalAdapter;
     private SelectorBinding _localResultSelectorBinding;
     private SelectorBinding _floatingResultSelectorBinding;
     private LineMaxEdit.FitInImageFacade _fitInImageFacade;
@@ -331,6 +332,8 @@ namespace Cognex.VisionProUI.LineMax
 
     protected override Control CreateFloatingResultsControl()
     {
+      if (!LineMaxEdit.SupportsMultiLine())
+        return (Control) new LineMaxResultEdit(this.SubjectInUse, this.EnableDelegateQueuing);
       return (Control) new LineMaxResultsEdit(this.SubjectInUse, this.EnableDelegateQueuing);
     }
 
@@ -458,6 +461,9 @@ namespace Cognex.VisionProUI.LineMax
       Cognex.VisionProUI.Controls.EditControlBase expectedLineNormalSsnControl = (Cognex.VisionProUI.Controls.EditControlBase) this._expectedLineNormalSSNControl;
       IShape obj = coordinateSpaceAngle != null ? (IShape) new LineMaxEdit.ShapeAdapter(coordinateSpaceAngle) : (IShape) null;
       expectedLineNormalSsnControl.SetSubjectAndInitialize((object) obj);
+      if (this._expectedLineNormalAdapter != null)
+        this._expectedLineNormalAdapter.Detach();
+      this._expectedLineNormalAdapter = (LineMaxEdit.ShapeAdapter) obj;
     }
 
     private void OnRefreshExpectedLineNormalSSNControlImage(object sender, ChangedEventArgs e)
@@ -737,9 +743,15 @@ namespace Cognex.VisionProUI.LineMax
     {
       if (disposing)
       {
+        this.CloseImageMaskEditor();
         // The expected-line-normal editor is unregistered explicitly here, while the region and
         // results controls are not.
         this.UnregisterComponent((IMultiThreadedComponent) this._expectedLineNormalSSNControl);
+        if (this._expectedLineNormalAdapter != null)
+        {
+          this._expectedLineNormalAdapter.Detach();
+          this._expectedLineNormalAdapter = (LineMaxEdit.ShapeAdapter) null;
+        }
         foreach (IGate gate in this._gates)
           gate.Dispose();
         if (this._localResultSelectorBinding != null)
@@ -1625,9 +1637,14 @@ namespace Cognex.VisionProUI.LineMax
       public ShapeAdapter(CoordinateSpaceAngle csAngle)
       {
         this._csAngle = csAngle;
-        // The subscription keeps this adapter reachable from the angle for as long as the angle
-        // lives. A new adapter is created each time the ExpectedLineNormal gate fires.
+        // The subscription is removed by Detach when the adapter is replaced. A new adapter is
+        // created each time the ExpectedLineNormal gate fires.
         this._csAngle.Changed += new EventHandler<ChangedEventArgs>(this._csAngle_Changed);
+      }
+
+      public void Detach()
+      {
+        this._csAngle.Changed -= new EventHandler<ChangedEventArgs>(this._csAngle_Changed);
       }
 
       double IShape.DistanceToPoint(double x, double y)

@@ -130,6 +130,7 @@ namespace Cognex.VisionPro.LineMax
         }
 
         private CogLineMaxIMEForm _imageMaskEditor;
+        private CogShapeAdapter _expectedLineNormalAdapter;
         private ToolBarButton _imageMaskEditorTBB;
 
         private void OpenImageMaskEditor()
@@ -239,6 +240,8 @@ namespace Cognex.VisionPro.LineMax
 
         protected override Control CreateFloatingResultsControl()
         {
+            if (!SupportsMultiLine())
+                return new CogLineMaxResultEditV2(SubjectInUse, EnableDelegateQueuing);
             return new CogLineMaxResultsEditV2(SubjectInUse, EnableDelegateQueuing);
         }
 
@@ -455,6 +458,9 @@ CogLocalizer.GetString(typeof(Cognex.VisionPro.LineMax.Controls.Resources.CogRes
             // space name of the angle object.
             ICogShape shape = csa != null ? new CogShapeAdapter(csa) : null;
             _expectedLineNormalSSNControl.SetSubjectAndInitialize(shape);
+            if (_expectedLineNormalAdapter != null)
+                _expectedLineNormalAdapter.Detach();
+            _expectedLineNormalAdapter = (CogShapeAdapter)shape;
         }
 
         private void OnRefreshExpectedLineNormalSSNControlImage(object sender, CogChangedEventArgs e)
@@ -486,9 +492,13 @@ CogLocalizer.GetString(typeof(Cognex.VisionPro.LineMax.Controls.Resources.CogRes
             {
                 _csAngle = csAngle;
 
-                // The adapter subscribes to the angle object and never unsubscribes. Its lifetime
-                // is tied to that object.
+                // The subscription is removed by Detach when the adapter is replaced.
                 _csAngle.Changed += _csAngle_Changed;
+            }
+
+            public void Detach()
+            {
+                _csAngle.Changed -= _csAngle_Changed;
             }
 
             double ICogShape.DistanceToPoint(double x, double y)
@@ -1059,9 +1069,15 @@ CogLocalizer.GetString(typeof(Cognex.VisionPro.LineMax.Controls.Resources.CogRes
         {
             if (disposing)
             {
+                CloseImageMaskEditor();
                 // The space name selector registered in InitializeExpectedLineNormalSSNControl is
                 // unregistered here.
                 UnregisterComponent(_expectedLineNormalSSNControl);
+                if (_expectedLineNormalAdapter != null)
+                {
+                    _expectedLineNormalAdapter.Detach();
+                    _expectedLineNormalAdapter = null;
+                }
                 // Each gate is disposed so it stops watching the subject after the control is
                 // gone.
                 foreach (var gate in _gates)
