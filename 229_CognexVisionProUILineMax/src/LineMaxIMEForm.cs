@@ -102,6 +102,7 @@ internal class LineMaxIMEForm : ImageMaskEditorForm
   /// </summary>
   protected override void Dispose(bool disposing)
   {
+    if (disposing) DetachHandlers();
     if (disposing && components != null) components.Dispose();
     base.Dispose(disposing);
   }

@@ -103,6 +103,7 @@ namespace Cognex.VisionPro.LineMax
         {
             if (disposing)
             {
+                DetachHandlers();
                 if (components != null)
                     components.Dispose();
             }
