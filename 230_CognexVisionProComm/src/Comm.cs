@@ -547,9 +547,9 @@ namespace Cognex.VisionPro.Comm
             get { return resultDataOffset_; }
             set
             {
-                // This setter only rejects negative values. Any int up to int.MaxValue is accepted
-                // here, while the constructor limits the offset to 0–65535.
+                // The setter uses the same 0–65535 range as the constructor.
                 if (value < 0) throw new ArgumentException("Value cannot be negative.");
+                if (value > UInt16.MaxValue) throw new ArgumentException("Value must be between 0 and UInt16.MaxValue");
                 resultDataOffset_ = value;
             }
         }
