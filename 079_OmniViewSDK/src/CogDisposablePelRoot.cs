@@ -33,6 +33,7 @@ internal class CogDisposablePelRoot : IDisposable
 		{
 			Module1.epe(pelRoot);
 		}
+		ReleaseRoot();
 		mPelRoot = pelRoot;
 	}
 

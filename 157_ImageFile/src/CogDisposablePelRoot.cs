@@ -45,7 +45,7 @@ internal class CogDisposablePelRoot : IDisposable
 
 
     /// <summary>
-    /// Any root already held is overwritten without being released.
+    /// Any root already held is released before the new one is stored.
     /// </summary>
     public unsafe void Init(cc_PelRoot* pelRoot)
     {
@@ -53,6 +53,7 @@ internal class CogDisposablePelRoot : IDisposable
         {
             Module1.bzt(pelRoot);
         }
+        InjectedFinalizer();
         mPelRoot = pelRoot;
     }
 

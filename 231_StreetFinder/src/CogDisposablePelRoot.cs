@@ -55,8 +55,8 @@ internal class CogDisposablePelRoot : IDisposable
     #region Public Methods
 
     /// <summary>
-    /// Init does not release a root already held, so calling it on a holder that already has a root
-    /// leaves the old reference held.
+    /// Init releases a root already held before it holds the new one, so calling it on a holder that
+    /// already has a root gives the old reference back.
     /// </summary>
     public unsafe void Init(cc_PelRoot* pelRoot)
     {
@@ -64,6 +64,7 @@ internal class CogDisposablePelRoot : IDisposable
         {
             Module1.azr(pelRoot);
         }
+        ReleaseRoot();
         mPelRoot = pelRoot;
     }
 

@@ -37,8 +37,7 @@ internal unsafe class CogDisposablePelRoot : IDisposable
     }
 
     /// <summary>
-    /// Overwrites the field without releasing any reference already held, so call it only while the
-    /// field is null.
+    /// Releases any reference already held before it stores the new root.
     /// </summary>
     public void Init(cc_PelRoot* pelRoot)
     {
@@ -46,6 +45,7 @@ internal unsafe class CogDisposablePelRoot : IDisposable
         {
             ClxBufferManager.ccPelRoot_AddRef(pelRoot);
         }
+        RemoveBuffer();
         mPelRoot = pelRoot;
     }
 

@@ -42,7 +42,7 @@ namespace Cognex.VisionPro.PointMatcher
         }
 
         /// <summary>
-        /// Init takes a new reference, but any root already held is not released first.
+        /// Init takes a new reference and releases any root already held.
         /// </summary>
         unsafe public void Init(cc_PelRoot* pelRoot)
         {
@@ -50,6 +50,7 @@ namespace Cognex.VisionPro.PointMatcher
             {
                 Module1.cc_PelRoot_NewChild(pelRoot);
             }
+            DoDispose();
             mPelRoot = pelRoot;
         }
 

@@ -44,12 +44,12 @@ internal unsafe class CogDisposablePelRoot : IDisposable
 
     unsafe public void Init(cc_PelRoot* pelRoot)
     {
-        // The previous root is not released here; calling Init on an instance that already holds
-        // one leaves that reference taken.
+        // The previous root is released after the new one is referenced.
         if (pelRoot != null)
         {
             cc_PelRoot.AddRef(pelRoot);
         }
+        _DisposePelRootLow();
         mPelRoot = pelRoot;
     }
     unsafe public cc_PelRoot* Root()

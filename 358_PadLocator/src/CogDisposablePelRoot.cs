@@ -42,6 +42,7 @@ internal class CogDisposablePelRoot : IDisposable
 		{
 			Module1.azj(pelRoot);
 		}
+		ReleaseRoot();
 		mPelRoot = pelRoot;
 	}
 

@@ -54,12 +54,13 @@ internal class CogDisposablePelRoot : IDisposable
   }
 
   /// <summary>
-  /// Takes a reference on the new root before storing it.
+  /// Takes a reference on the new root and releases the one held before storing it.
   /// </summary>
   public unsafe void Init(cc_PelRoot* pelRoot)
   {
     if (pelRoot != null)
       Module1.cc_PelRoot_addRef(pelRoot);
+    this.ReleasePelRoot();
     this.mPelRoot = pelRoot;
   }
 
