@@ -86,10 +86,9 @@ namespace Cognex.VisionPro.StreetFinder
 			m_CornerLowerRightX		= other.m_CornerLowerRightX;	
 			m_CornerLowerRightY		= other.m_CornerLowerRightY;	
 			
-			// A null or zero-length source array leaves m_StreetEdges null, so an empty edge array
-			// is not kept as empty on copy; the indexer then throws NullReferenceException instead
-			// of IndexOutOfRangeException.
-			if (other.m_StreetEdges != null && other.m_StreetEdges.Length != 0)
+			// A null source array leaves m_StreetEdges null; the indexer then throws
+			// NullReferenceException instead of IndexOutOfRangeException.
+			if (other.m_StreetEdges != null)
 			{
 				m_StreetEdges = new CogLineSegment[other.m_StreetEdges.Length];
 				for (int i = 0; i < other.m_StreetEdges.Length; i++)
