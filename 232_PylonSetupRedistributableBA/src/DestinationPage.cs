@@ -72,7 +72,7 @@ namespace Pylon.Setup.Redistributable.BA
                 return false;
             }
 
-            this.settingsService.SetSetting("InstallationFolder", this.pathTextBox.Text);
+            this.settingsService.SetSetting("InstallationFolder", localPath);
             return true;
         }
 
