@@ -132,8 +132,8 @@ namespace Pylon.Setup.Redistributable.BA
             base.OnShown(e);
             // Until DetectComplete arrives, the empty tab selected in OnPageHostLoad stays visible
             // with a blank header.
-            installService.DetectAsync();
             installService.DetectComplete += OnDetectComplete;
+            installService.DetectAsync();
 
             titleLabel.Text = "";
             subtitleLabel.Text = "";
@@ -166,7 +166,7 @@ namespace Pylon.Setup.Redistributable.BA
         {
             installService.SetupEngine.CancelInstall();
 
-            if (installService.SetupEngine.Restart != ApplyRestart.None && MessageBox.Show(Resources.RestartQuestion, Resources.Warning) == DialogResult.Yes)
+            if (installService.SetupEngine.Restart != ApplyRestart.None && MessageBox.Show(Resources.RestartQuestion, Resources.Warning, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 installService.SetupEngine.IsForceReboot = true;
 
             if (installService.SetupEngine.IsInstallRunning)
