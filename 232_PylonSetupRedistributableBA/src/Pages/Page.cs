@@ -161,7 +161,7 @@ namespace Pylon.Setup.Redistributable.BA.Pages
         public virtual bool NextRequiresElevation => false;
 
         /// <summary>
-        /// The setter raises no PropertyChanged, so bound controls do not refresh on their own.
+        /// The setter raises PropertyChanged, so bound controls refresh on their own.
         /// </summary>
         public virtual bool IsNextButtonEnabled
         {
@@ -172,6 +172,7 @@ namespace Pylon.Setup.Redistributable.BA.Pages
             set
             {
                 isNextButtonEnabled = value;
+                OnPropertyChanged();
             }
         }
 
