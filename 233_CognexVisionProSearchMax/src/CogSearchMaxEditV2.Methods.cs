@@ -356,7 +356,7 @@ namespace Cognex.VisionPro.SearchMax
                 numScaleXHighTrain, numScaleYHighTrain, numScaleXLowTrain, numScaleYLowTrain,
                 numScaleXNominalTrain, numScaleYNominalTrain, btnScaleXTrain, btnScaleYTrain,
                 btnAngleOverlapTrain,
-                numSkewNominalTrain,numSkewOverlapTrain,numSkewLowTrain,numSkewHighTrain,btnSkew,
+                numSkewNominalTrain,numSkewOverlapTrain,numSkewLowTrain,numSkewHighTrain,btnSkewTrain,
                 btnSkewHighTrain,btnSkewLowTrain,btnSkewNominalTrain,btnSkewOverlapTrain,
                 lblDOFOverlapTrain,lblCompression,lblCompressionQuality,cboCompression,
                 numQuality});
@@ -593,6 +593,7 @@ namespace Cognex.VisionPro.SearchMax
             rawValuesToScreenText[CogSearchMaxCompressionModeConstants.None] = LocalizeString("Rk1214");
             rawValuesToScreenText[CogSearchMaxCompressionModeConstants.Image] = LocalizeString("Rk1215");
             rawValuesToScreenText[CogSearchMaxCompressionModeConstants.Image1] = LocalizeString("Rk1215");
+            this.cboCompression.Tag = rawValuesToScreenText;
 
             ICogGate gate = CreateGate(
                 "Pattern.CompressionMode");
@@ -630,6 +631,7 @@ namespace Cognex.VisionPro.SearchMax
             Hashtable rawValuesToScreenText = new Hashtable();
             rawValuesToScreenText[CogSearchMaxGranularityModeConstants.Default] = LocalizeString("Rk1214");
             rawValuesToScreenText[CogSearchMaxGranularityModeConstants.UserSpecified] = LocalizeString("Rk1215");
+            this.cboGenerationMode.Tag = rawValuesToScreenText;
         }
 
         #endregion // ComboBox OnChanged and OnClick Event handlers
