@@ -99,7 +99,11 @@ namespace Cognex.Designer.WebServices.Remote
           // Only an address-in-use failure moves on to the next port; any other error propagates
           // to the caller.
           if (IsPortInUseException(ex))
+          {
+            _CogSocketServer?.Dispose();
+            _CogSocketServer = null;
             continue;
+          }
 
           throw;
         }

@@ -75,6 +75,8 @@ namespace Cognex.Designer.WebServices.Remote
                     // port, and any other socket error propagates.
                     if (ex.ErrorCode == 10048)
                     {
+                        this.server.Dispose();
+                        this.server = null;
                         ++this.Port;
                     }
                     else

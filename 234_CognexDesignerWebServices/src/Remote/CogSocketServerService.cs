@@ -53,7 +53,11 @@ namespace Cognex.Designer.WebServices.Remote
                     // 10048 is the Winsock "address already in use" code; only that error moves on
                     // to the next port, anything else propagates.
                     if (ex.ErrorCode == 10048)
+                    {
+                        _server.Dispose();
+                        _server = null;
                         Port++;
+                    }
                     else
                         throw;
                 }
