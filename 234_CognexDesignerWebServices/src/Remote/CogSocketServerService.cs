@@ -66,7 +66,8 @@ namespace Cognex.Designer.WebServices.Remote
 
         protected override void OnStop()
         {
-            _server.Dispose();
+            if (_server != null)
+                _server.Dispose();
             _server = null;
         }
 
