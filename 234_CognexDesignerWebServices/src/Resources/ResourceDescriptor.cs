@@ -22,9 +22,9 @@ namespace Cognex.Designer.WebServices.Resources
         {
             this.Name = component.Name;
 
-            // In standalone mode the location is an absolute URL on the local HTTP server;
+            // In design mode the location is an absolute URL on the local HTTP server;
             // otherwise it is relative to the parent service name.
-            if (Locator.Current.GetInstance<IRuntime>().Mode == RuntimeMode.Standalone)
+            if (Locator.Current.GetInstance<IRuntime>().Mode == RuntimeMode.Design)
             {
                 string address = Locator.Current.GetInstance<IIdeResourceHttpServer>().Address;
                 // Address ends with a slash, so name and type are appended directly after it.
