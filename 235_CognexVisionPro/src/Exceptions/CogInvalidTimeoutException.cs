@@ -62,7 +62,8 @@ namespace Cognex.VisionPro.Exceptions
         protected CogInvalidTimeoutException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            _jobName = "Unspecified";
+            if (_jobName == null)
+                _jobName = "Unspecified";
         }
         
         ///<summary>

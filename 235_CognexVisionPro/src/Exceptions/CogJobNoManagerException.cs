@@ -63,7 +63,8 @@ namespace Cognex.VisionPro.Exceptions
         protected CogJobNoManagerException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            _jobName = "Unspecified";
+            if (_jobName == null)
+                _jobName = "Unspecified";
         }
         
         ///<summary>

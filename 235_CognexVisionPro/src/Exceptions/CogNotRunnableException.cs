@@ -61,7 +61,8 @@ namespace Cognex.VisionPro.Exceptions
         protected CogNotRunnableException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            _jobName = "Unspecified";
+            if (_jobName == null)
+                _jobName = "Unspecified";
         }
         
         ///<summary>

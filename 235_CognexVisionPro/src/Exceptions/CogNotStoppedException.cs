@@ -11,7 +11,7 @@ namespace Cognex.VisionPro.Exceptions
     public class CogNotStoppedException : CogException
     {
         /// <summary>
-        /// Read-only after construction. Only the two-string constructor sets a real job name;
+        /// Read-only after construction. Only the two-string constructor and deserialization set a real job name;
         /// every other path leaves "Unspecified".
         /// </summary>
         private readonly string _jobName;
@@ -63,7 +63,8 @@ namespace Cognex.VisionPro.Exceptions
         protected CogNotStoppedException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            _jobName = "Unspecified";
+            if (_jobName == null)
+                _jobName = "Unspecified";
         }
 
         ///<summary>
