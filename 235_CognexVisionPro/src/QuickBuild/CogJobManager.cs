@@ -501,6 +501,7 @@ namespace Cognex.VisionPro.QuickBuild
 			{
 				int pulsewidth = 0;
 				int hbCount = 0;
+				ArrayList pulsedList = null;
 				do 
 				{
 					lock(_heartbeatList.SyncRoot)
@@ -524,6 +525,7 @@ namespace Cognex.VisionPro.QuickBuild
 								else
 									pulsewidth = 1;
 							}
+							pulsedList = (ArrayList)_heartbeatList.Clone();
 							foreach(CogIOHeartbeatData data in _heartbeatList)
 							{
 								data.Device.Write(data.UpData);
@@ -531,13 +533,13 @@ namespace Cognex.VisionPro.QuickBuild
 						}
 					}
 					// Sleeps outside the lock so that items can be added or removed during a
-					// pulse. The low write therefore goes to whatever list exists at that moment.
+					// pulse. The low write goes to every item that was driven high in this pulse.
 					if (hbCount > 0)
 					{
 						System.Threading.Thread.Sleep(pulsewidth);
 						lock (_heartbeatList.SyncRoot)
 						{
-							foreach(CogIOHeartbeatData data in _heartbeatList)
+							foreach(CogIOHeartbeatData data in pulsedList)
 							{
 								data.Device.Write(data.DownData);
 							}
