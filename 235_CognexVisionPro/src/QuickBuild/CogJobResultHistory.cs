@@ -187,8 +187,12 @@ namespace Cognex.VisionPro.QuickBuild
 					if (_currentItem != null)
 					{
 						// If the record is not in the current queue, IndexOf gives -1. Setting the
-						// item to null leaves the old index in place.
+						// item to null sets the index to -1.
 						_currentItemIndex = _currentQueueCache.IndexOf(_currentItem);
+					}
+					else
+					{
+						_currentItemIndex = -1;
 					}
 					OnCurrentItemChanged();
 					if (oldIndex != _currentItemIndex)
