@@ -94,6 +94,12 @@ namespace Cognex.VisionPro.QuickBuild
                     // The position is mapped onto the live viewer, because the live item may be a
                     // different object from the one in the snapshot. This only holds while the
                     // live queue order still matches the snapshot.
+                    if (i == _snap_CurrentQueueViewer.Length)
+                    {
+                        _hist.CurrentItem = value;
+                        return;
+                    }
+
                     ICollection c = _hist.GetQueueViewer(_hist.CurrentQueue);
                     Cognex.VisionPro.ICogRecord v = (Cognex.VisionPro.ICogRecord)(c as IList)[i];
                     _hist.CurrentItem = v;
