@@ -43,6 +43,8 @@ namespace Cognex.VisionPro.QuickBuild
 
             lock (mInitLock)
             {
+                if (Initialized) return;
+
                 try
                 {
                     var resAttrs = new Dictionary<string, object>
@@ -202,20 +204,25 @@ namespace Cognex.VisionPro.QuickBuild
                     counter.Add(1, new KeyValuePair<string, object>("cameraName", camera.Name));
                 }
 
-                var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController");
-
-                foreach (var item in searcher.Get())
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController"))
+                using (var results = searcher.Get())
                 {
-                    counter.Add(0, new KeyValuePair<string, object>("gpuName", item["Name"]));
+                    foreach (var item in results)
+                    {
+                        counter.Add(0, new KeyValuePair<string, object>("gpuName", item["Name"]));
+                    }
                 }
 
-                var searcher2 = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
-                foreach (var item in searcher2.Get())
+                using (var searcher2 = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory"))
+                using (var results2 = searcher2.Get())
                 {
-                    // Bytes to whole gigabytes, truncated: 17179869184 gives 16. Each memory
-                    // module reports separately.
-                    int capacityGigs = (int)(Convert.ToUInt64(item["Capacity"]) / 1024ul / 1024ul / 1024ul);
-                    counter.Add(0, new KeyValuePair<string, object>("installedMemory", capacityGigs));
+                    foreach (var item in results2)
+                    {
+                        // Bytes to whole gigabytes, truncated: 17179869184 gives 16. Each memory
+                        // module reports separately.
+                        int capacityGigs = (int)(Convert.ToUInt64(item["Capacity"]) / 1024ul / 1024ul / 1024ul);
+                        counter.Add(0, new KeyValuePair<string, object>("installedMemory", capacityGigs));
+                    }
                 }
 
                 var deepLearning = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Cognex", "VisionPro Deep Learning"));
@@ -237,12 +244,15 @@ namespace Cognex.VisionPro.QuickBuild
 
                 counter.Add(0, new KeyValuePair<string, object>("hasVPro", CogMisc.VisionProReleaseNumber()));
 
-                var searcher3 = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-                foreach (var item in searcher3.Get())
+                using (var searcher3 = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+                using (var results3 = searcher3.Get())
                 {
-                    counter.Add(0, new KeyValuePair<string, object>("osVersion", item["Caption"].ToString()));
-                    // Only the first operating system entry is sent.
-                    break;
+                    foreach (var item in results3)
+                    {
+                        counter.Add(0, new KeyValuePair<string, object>("osVersion", item["Caption"].ToString()));
+                        // Only the first operating system entry is sent.
+                        break;
+                    }
                 }
             }
             catch
