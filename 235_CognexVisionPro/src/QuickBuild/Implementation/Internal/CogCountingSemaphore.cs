@@ -97,6 +97,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             lock (_syncLock)
             {
                 _count = _initialCount;
+                Monitor.PulseAll(_syncLock);
             }
         }
 
