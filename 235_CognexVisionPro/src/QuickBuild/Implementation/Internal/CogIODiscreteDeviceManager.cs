@@ -294,7 +294,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             try
             {
               // Try to turn on line, then make sure IO lines isn't shared by PropertiyWriter... etc.
-              if (!SetDiscreteLine(device, de.Line, false) || !IsThisOutputLineShared(info.DeviceName, info.DeviceIndex, de.Line))
+              if (!SetDiscreteLine(device, de.Line, false) || IsThisOutputLineShared(info.DeviceName, info.DeviceIndex, de.Line))
                 lineList.Add(new CogIOOutputLineInfo(info.DeviceName, info.DeviceIndex, de.Line));
             }
             catch
@@ -865,14 +865,16 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         _discreteIOProcessingThread.Join();
       }
 
-      if (_acqCompleteProcessingThread != null)
+      Thread acqCompleteThread = _acqCompleteProcessingThread;
+      if (acqCompleteThread != null)
       {
-        _acqCompleteProcessingThread.Join();
+        acqCompleteThread.Join();
       }
 
-      if (_movePartProcessingThread != null)
+      Thread movePartThread = _movePartProcessingThread;
+      if (movePartThread != null)
       {
-        _movePartProcessingThread.Join();
+        movePartThread.Join();
       }
 
       DisableAllLines();
