@@ -270,9 +270,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 }
                 catch (Exception ex)
                 {
-                    // After a fetch error, the loop carries on and writes the record that is still
-                    // held. That can be the record from the previous pass or null.
+                    // After a fetch error, the write and the post-processed event are skipped for
+                    // this pass.
                     FireIOError(CogLocalizer.GetString(typeof(Core.Resources.CogResourceKeys), Core.Resources.CogResourceKeys.RkIOHandlerRecordProcessingError) + " " + ex.Message, CogIOErrorConstants.IOResultProcessingError);
+                    continue;
                 }
 
                 try
