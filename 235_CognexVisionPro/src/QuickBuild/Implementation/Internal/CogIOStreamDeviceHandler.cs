@@ -214,7 +214,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             {
                 foreach (CogIOTCPIP device in deviceList)
                 {
-                    device.Clear();
+                    device.Clear(JobID);
                     device.Stopped(JobID); 
                 }
                 IsRunning = false;
