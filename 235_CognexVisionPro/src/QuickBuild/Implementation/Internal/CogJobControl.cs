@@ -1422,6 +1422,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal {
                     //if the FIFO is there then start the software trigger thread, otherwise
                     //don't acquire or start the thread (this can happen for AcqVPD attached to this job.)
                     if (_parentJob.AcqFifo != null && _parentJob.AcqFifo.OwnedTriggerParams != null && _parentJob.AcqFifo.OwnedTriggerParams.TriggerModel != CogAcqTriggerModelConstants.Auto) {
+                        _swTriggerWaitingSemaphore.Reset();
                         _swTriggerWorkSemaphore.Reset();
                         _swTriggerThreadCommand.Command = CogThreadCommand.Commands.Run;
                         _swTriggerStopSemaphore.Release();
