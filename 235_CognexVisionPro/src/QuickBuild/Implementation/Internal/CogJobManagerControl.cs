@@ -102,6 +102,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             {
                 // Check if a command was sent to us.
                 if (_managerThreadCommand.Command == CogThreadCommand.Commands.None ||
+                    _managerThreadCommand.Command == CogThreadCommand.Commands.Stop ||
                     _managerThreadCommand.Command == CogThreadCommand.Commands.Terminate ||
                     stopAfterThisIteration)
                 {
@@ -354,10 +355,6 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         _parentManager.VisionToolSyncRootInternal.Unlock();
                     }
 
-                    // enqueue the data
-                    _parentManager.RealTimeQueueEnqueue(realTimeData);
-
-
                     // write to the external storage (user queue)
                     if (vtRec != null)
                     {
@@ -375,6 +372,9 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
                         _parentManager.UserQueueEnqueue(vtRec);
                     }
+
+                    // enqueue the data
+                    _parentManager.RealTimeQueueEnqueue(realTimeData);
 
 
                     // The needToStop flags are re-armed for the next iteration.
