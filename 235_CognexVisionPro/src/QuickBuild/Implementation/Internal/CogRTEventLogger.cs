@@ -290,7 +290,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 			string filenameBase = _logBasename + "_" + timestamp;
 
 			// Write the legend file
-			StreamWriter s = new StreamWriter(filenameBase + "_legend.txt");
+			using (StreamWriter s = new StreamWriter(filenameBase + "_legend.txt"))
+			{
 
 			s.WriteLine("Performance counter frequency: " + _counterFrequency);
 			s.WriteLine();
@@ -306,8 +307,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 							cTEvent.LongEventName);
 			}
 			s.Close();
+			}
 
-			StreamWriter ws = new StreamWriter(filenameBase + "_log.txt");
+			using (StreamWriter ws = new StreamWriter(filenameBase + "_log.txt"))
+			{
 			// Walks the records written so far. Each record's length depends on its event's type,
 			// so this decoding must match the layout written in LogEventInternal.
 			for (int i = 0; i != _logPtr; )
@@ -342,6 +345,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 				ws.WriteLine();
 			}
 			ws.Close();
+			}
 		}
 		#endregion
 		private static object				_loggerLock = new object();
