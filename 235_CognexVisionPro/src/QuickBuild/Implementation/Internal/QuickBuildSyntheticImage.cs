@@ -318,7 +318,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
           _startFrameRate = value;
 
           // for backwards compat set _autoTriggerInterval
-          _autoTriggerInterval = (int)Math.Round(1/value * 1000);
+          _autoTriggerInterval = Math.Max(1, (int)Math.Round(1/value * 1000));
 
           // Both flags are raised because both stored values change.
           OnChanged(SfStartFrameRate | SfAutoTriggerInterval);
@@ -449,6 +449,14 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
     {
       lock (this)
       {
+        if (disposing)
+        {
+          _autoThreadDone = true;
+          if (_autoTriggerThread != null)
+            _autoTriggerThread.Join();
+          if (_imageFileTool.Operator.OpenMode == CogImageFileModeConstants.Read)
+            _imageFileTool.Operator.Close();
+        }
       }
     }
 
@@ -556,6 +564,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
       {
         string xpath = System.Environment.ExpandEnvironmentVariables(_filename);
         SetupDirectory(xpath);
+        if (_files.Length == 0)
+        {
+          throw new Exception(CogLocalizer.GetString(typeof(Resources.CogResourceKeys), "RkSyntheticAcqDirectoryEmpty"));
+        }
       }
       
       succeeded = false;
@@ -904,9 +916,9 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
       set
       {
         _triggerEnable = value;
-        // The thread is started or stopped only when the trigger model is FreeRun at the moment of
-        // the set.
-        if (_triggerModel == CogAcqTriggerModelConstants.FreeRun)
+        // The thread is started only when the trigger model is FreeRun at the moment of the set.
+        // Disabling always stops it.
+        if (_triggerModel == CogAcqTriggerModelConstants.FreeRun || !_triggerEnable)
         {
           if (_triggerEnable)
           {
