@@ -370,6 +370,7 @@ namespace Internal
 				if (node != null)
 				{
 					FindSelectedNodeScope().Remove(node);
+					node.Dispose();
 
 					// The settings are rewritten before the newly selected node's preview is
 					// refreshed, so the preview no longer shows the removed item.
