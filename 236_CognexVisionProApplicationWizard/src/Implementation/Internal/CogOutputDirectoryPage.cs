@@ -183,14 +183,15 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal {
     }
 
     private void _browseForOutputDirectory_Click(object sender, EventArgs e) {
-      FolderBrowserDialog dialog = new FolderBrowserDialog();
-      dialog.Description = CogLocalizer.GetString(typeof(CogResourceKeys), "RkSeleteOutDir");
-      // Starts the dialog at the current entry; if the user cancels, the text box keeps its old
-      // value.
-      dialog.SelectedPath = _outputDirectory.Text;
+      using (FolderBrowserDialog dialog = new FolderBrowserDialog()) {
+        dialog.Description = CogLocalizer.GetString(typeof(CogResourceKeys), "RkSeleteOutDir");
+        // Starts the dialog at the current entry; if the user cancels, the text box keeps its old
+        // value.
+        dialog.SelectedPath = _outputDirectory.Text;
 
-      if (dialog.ShowDialog() == DialogResult.OK) {
-        _outputDirectory.Text = dialog.SelectedPath;
+        if (dialog.ShowDialog() == DialogResult.OK) {
+          _outputDirectory.Text = dialog.SelectedPath;
+        }
       }
     }
 
