@@ -31,6 +31,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		private System.Windows.Forms.Label _valueCaption;
 		private System.Windows.Forms.ComboBox _value;
 		private readonly CogJobTabsPage.CogItemTypeNode _node;
+		private string _appliedPath;
 
 		public CogToolPropertyProperties(
 			CogDesignerGUIJobItem jobItem, 
@@ -50,6 +51,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			// needs _jobItem and _node.
 			_jobItem	= jobItem;
 			_node		= node;
+			_appliedPath = jobItem.JobPath;
 			_captionField.Text = _jobItem.Caption;
 		}
 
@@ -266,9 +268,9 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 					_value.Items.Insert(0, CogLocalizer.GetString(typeof(CogResourceKeys), "RkUnrestricted"));
 				}
 
-				// If no stored value matched, the first entry is selected. For a non-flags enum
-				// that is the "unrestricted" entry.
-				if (_value.SelectedIndex == -1 && _value.Items.Count > 0)
+				// If no stored value matched, a non-flags enum selects its first entry, the
+				// "unrestricted" entry. A flags enum keeps its stored value.
+				if (_value.SelectedIndex == -1 && _value.Items.Count > 0 && !IsFlagsEnum(type))
 				{
 					_value.SelectedIndex = 0;
 				}
@@ -281,26 +283,27 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 
 		private void _browseForPath_Click(object sender, System.EventArgs e)
 		{
-			CogToolPropertyBrowser browser = new CogToolPropertyBrowser();
-
-			browser.Subject = _jobManager.Job(_jobItem.JobIndex).VisionTool;
-			browser.Path = _jobItem.JobPath;
-
-			if (browser.ShowDialog() == DialogResult.OK)
+			using (CogToolPropertyBrowser browser = new CogToolPropertyBrowser())
 			{
-				string path = browser.Path;
-				try
+				browser.Subject = _jobManager.Job(_jobItem.JobIndex).VisionTool;
+				browser.Path = _jobItem.JobPath;
+
+				if (browser.ShowDialog() == DialogResult.OK)
 				{
-					// Object-typed properties get a type suffix appended. If the user cancels the
-					// type dialog, the path edit is dropped and the stored path is restored.
-					path = StronglyTypedPath(path);
+					string path = browser.Path;
+					try
+					{
+						// Object-typed properties get a type suffix appended. If the user cancels the
+						// type dialog, the path edit is dropped and the stored path is restored.
+						path = StronglyTypedPath(path);
+					}
+					catch (Exception)
+					{
+						_path.Text = _jobItem.JobPath;
+						return;
+					}
+					SetPath(path);
 				}
-				catch (Exception)
-				{
-					_path.Text = _jobItem.JobPath;
-					return;
-				}
-				SetPath(path);
 			}
 		}
 
@@ -505,21 +508,23 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 				}
 				catch
 				{
-					SpecifyTypeForm form = new SpecifyTypeForm();
-					if (form.ShowDialog() == DialogResult.Cancel)
+					using (SpecifyTypeForm form = new SpecifyTypeForm())
 					{
-						throw new ApplicationException(CogLocalizer.GetString(typeof(CogResourceKeys), "RkPropMustTyped"));
-					}
-					defaultType = form.Type;
-					try
-					{
-						// The default instance is written so that the property holds a value of
-						// the picked type. A failure here is ignored, and the suffix is still
-						// appended.
-						CogToolTerminals.SetValue(_jobManager.Job(_jobItem.JobIndex).VisionTool, path, form.DefaultTypeInstance);
-					}
-					catch
-					{
+						if (form.ShowDialog() == DialogResult.Cancel)
+						{
+							throw new ApplicationException(CogLocalizer.GetString(typeof(CogResourceKeys), "RkPropMustTyped"));
+						}
+						defaultType = form.Type;
+						try
+						{
+							// The default instance is written so that the property holds a value of
+							// the picked type. A failure here is ignored, and the suffix is still
+							// appended.
+							CogToolTerminals.SetValue(_jobManager.Job(_jobItem.JobIndex).VisionTool, path, form.DefaultTypeInstance);
+						}
+						catch
+						{
+						}
 					}
 				}
 			}
@@ -534,6 +539,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		private void SetPath(string path)
 		{
 			_path.Text = path;
+			_appliedPath = path;
 			Type type = GetPathType(path);
 			bool clearValue = true;
 			if (type != null)
@@ -588,7 +594,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		}
 
 		/// <summary>
-		/// A path that fails to type keeps focus (Cancel) and reverts the text to the stored path.
+		/// A path that fails to type keeps focus (Cancel) and reverts the text to the last applied path.
 		/// </summary>
 		private void _path_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
@@ -598,7 +604,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			}
 			catch (Exception)
 			{
-				_path.Text = _jobItem.JobPath;
+				_path.Text = _appliedPath;
 				e.Cancel = true;
 			}		
 		}
@@ -623,7 +629,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 				}
 				catch (Exception)
 				{
-					_path.Text = _jobItem.JobPath;
+					_path.Text = _appliedPath;
 					return;
 				}
 				SetPath(_path.Text);
