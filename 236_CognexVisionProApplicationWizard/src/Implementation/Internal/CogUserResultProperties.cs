@@ -25,6 +25,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 		private System.Windows.Forms.ComboBox _pathField;
 		private System.Windows.Forms.Label _pathFieldCaption;
 		private readonly CogJobTabsPage.CogItemTypeNode _node;
+		private bool _clearingPathField;
 
 		public CogUserResultProperties(CogDesignerGUIJobItem jobItem, 
 			CogDesignerApplicationInfo app,
@@ -168,8 +169,17 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 			_captionField.Text = _jobItem.Caption;
 
 			// The list is rebuilt from the job's current user results on every refresh. Clearing
-			// it can raise SelectedIndexChanged with no selection before the list is refilled.
-			_pathField.Items.Clear();
+			// it can raise SelectedIndexChanged with no selection before the list is refilled, so
+			// the handler ignores changes made while clearing.
+			_clearingPathField = true;
+			try
+			{
+				_pathField.Items.Clear();
+			}
+			finally
+			{
+				_clearingPathField = false;
+			}
 
 			CogJobManagerAnalyzer jobManagerAnalyzer = new CogJobManagerAnalyzer(_jobManager);
 			CogJob job = jobManagerAnalyzer.Jobs[_jobItem.JobIndex];
@@ -195,6 +205,8 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 
 		private void _pathField_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (_clearingPathField)
+				return;
 			// An empty selection stores null as the path and falls through to the Other control
 			// type below.
 			_jobItem.JobPath = (string) _pathField.SelectedItem;
