@@ -734,7 +734,7 @@ namespace Cognex.VisionPro.OCVMax
 
             if (text == null)
             {
-                throw new ArgumentNullException("text");
+                throw new InvalidOperationException(CogLocalizer.GetString(typeof(CogOCVMaxResourceKeys), CogOCVMaxResourceKeys.RkTextRefMayNotBeNULL));
             }
 
             // As in FinalPosePrepare, the bounds are computed with the translation removed; the
