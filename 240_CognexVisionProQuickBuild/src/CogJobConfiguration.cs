@@ -13,6 +13,7 @@ namespace Cognex.VisionPro.QuickBuild
 	public partial class CogJobConfiguration : System.Windows.Forms.Form
 	{
 		private CogJob mJob;
+		private ContextMenu mScriptMenu;
 
 		public CogJobConfiguration(bool ToolTips, CogJob job)
 		{
@@ -188,6 +189,8 @@ namespace Cognex.VisionPro.QuickBuild
 			{
 				if (components != null) 
 					components.Dispose();
+				if (mScriptMenu != null)
+					mScriptMenu.Dispose();
 			}
 
 			base.Dispose (disposing);
@@ -360,7 +363,10 @@ namespace Cognex.VisionPro.QuickBuild
 					typeof(Cognex.VisionPro.QuickBuild.Controls.Resources.CogResourceKeys), "RkVBScript"));
 				MenuItem[] mi = new MenuItem[] {miCSharp, miVB};
 
+				if (mScriptMenu != null)
+					mScriptMenu.Dispose();
 				ContextMenu cm = new ContextMenu(mi);
+				mScriptMenu = cm;
 				miCSharp.Click += new EventHandler(miCSharp_Click);
 				miVB.Click += new EventHandler(miVB_Click);
 				cm.Show(btnScript, new Point(0, btnScript.Height));
