@@ -795,12 +795,12 @@ namespace Cognex.VisionPro.QuickBuild
                 }
             }
             cogJobEdit1.FloatingDisplay();
-            // Cleared only after success. If an exception occurs, the state stays ShowState and
-            // later calls return early.
+            // Cleared after success, and also after an exception so later calls are not blocked.
             mShowFloatingDisplay = FormShowState.ShowNone;
         }
         catch (Exception exception)
         {
+            mShowFloatingDisplay = FormShowState.ShowNone;
             displayMessage(string.Format(CogLocalizer.GetString(typeof(CogResourceKeys), CogResourceKeys.RkShowFloatingDisplay), exception.Message));
         }
         finally
@@ -1839,7 +1839,8 @@ namespace Cognex.VisionPro.QuickBuild
       {
         displayMessage(string.Format(CogLocalizer.GetString(typeof(CogResourceKeys), CogResourceKeys.RkShowConfiguration), exception.Message));
       }
-      mConfig.Dispose();
+      if (mConfig != null)
+        mConfig.Dispose();
       mConfig = null;
       checkToolbarStates();
     }
@@ -1983,7 +1984,7 @@ namespace Cognex.VisionPro.QuickBuild
 
         if (mCogJob == value)
         {
-          CogDictionary dictionary = mCogJob.UserData;
+          CogDictionary dictionary = mCogJob != null ? mCogJob.UserData : null;
           if (dictionary != null)
             UpdateUserData(dictionary);
           return;
@@ -3002,7 +3003,8 @@ namespace Cognex.VisionPro.QuickBuild
     private void FinalClose()
     {
       cogJobEdit1.InternalAssertSafe();
-      RemoveAllJobEvents();
+      if (mCogJob != null)
+        RemoveAllJobEvents();
       shutdownFloatingWindows();
       if (mCogJob != null)
       {
@@ -3210,7 +3212,7 @@ namespace Cognex.VisionPro.QuickBuild
       menuLocalDisplay.Checked = cogJobEdit1.LocalDisplayButton.Pushed;
       menuLiveDisplay.Checked = cogJobEdit1.LiveDisplayButton.Pushed;
      
-      if (mCogJob.AcqFifo == null)
+      if (mCogJob == null || mCogJob.AcqFifo == null)
         menuLiveDisplay.Enabled = false;
       else
         menuLiveDisplay.Enabled = menuLiveDisplay.Checked || !(mCogJob.State == CogJobStateConstants.AcceptingImages);
@@ -3221,7 +3223,7 @@ namespace Cognex.VisionPro.QuickBuild
       menuShowFloatingResults.Checked = cogJobEdit1.FloatingResultsButton.Pushed;
 
       menuShowObjectEditor.Checked = cogJobEdit1.ObjectEditorButton.Pushed;
-      menuShowObjectEditor.Enabled = mCogJob.State == CogJobStateConstants.Stopped;
+      menuShowObjectEditor.Enabled = mCogJob != null && mCogJob.State == CogJobStateConstants.Stopped;
       menuShowToolbox.Checked = cogJobEdit1.ToolboxButton.Pushed;
       menuShowToolbox.Enabled = menuShowObjectEditor.Enabled;
 
