@@ -1650,9 +1650,9 @@ namespace Cognex.VisionPro.QuickBuild
 				{
 					tmpRealtimeRecord = null;
 				}
-				// A null tab page means the real-time page was never added. Updates are then not
-				// suppressed by visibility.
-				if (tabPageRealtimeQueue != null && !tabPageRealtimeQueue.Visible)
+				// A null tab page means the real-time page was never added, so there is no grid
+				// to update.
+				if (tabPageRealtimeQueue == null || !tabPageRealtimeQueue.Visible)
 				{
 					return;
 				}
@@ -1695,8 +1695,8 @@ namespace Cognex.VisionPro.QuickBuild
 			try
 			{
 				mRealTimeStates.mCurrentPos = 0;
-				// As for results, a missing real-time page does not stop the flush refresh.
-				if (tabPageRealtimeQueue != null && !tabPageRealtimeQueue.Visible)
+				// As for results, a missing or hidden real-time page skips the flush refresh.
+				if (tabPageRealtimeQueue == null || !tabPageRealtimeQueue.Visible)
 				{
 					return;
 				}
