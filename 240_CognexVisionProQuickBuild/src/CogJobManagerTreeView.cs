@@ -26,16 +26,21 @@ namespace Cognex.VisionPro.QuickBuild
     public CogJobManagerTreeView()
     {
       InitializeComponent();
-      imageList1 = new ImageList();
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.StatusAccept.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.StatusError.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.StatusReject.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.StatusWarn.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.LiveVideo.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.Loop.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.Run.ico"));
-      imageList1.Images.Add(new Icon(typeof(CogJobManagerTreeView), "Icons.AcqTimeout.ico"));
+      imageList1 = new ImageList(components);
+      AddIcon("Icons.StatusAccept.ico");
+      AddIcon("Icons.StatusError.ico");
+      AddIcon("Icons.StatusReject.ico");
+      AddIcon("Icons.StatusWarn.ico");
+      AddIcon("Icons.LiveVideo.ico");
+      AddIcon("Icons.Loop.ico");
+      AddIcon("Icons.Run.ico");
+      AddIcon("Icons.AcqTimeout.ico");
       this.ImageList = imageList1;
+    }
+    private void AddIcon(string resourceName)
+    {
+      using (Icon icon = new Icon(typeof(CogJobManagerTreeView), resourceName))
+        imageList1.Images.Add(icon);
     }
     public CogJobManager Subject
     {
@@ -63,6 +68,8 @@ namespace Cognex.VisionPro.QuickBuild
     {
       if (disposing)
       {
+        RemoveAllJobManagerEvents();
+        mJobManager = null;
         if (components != null)
           components.Dispose();
       }
