@@ -384,6 +384,7 @@ public class CogJobQueues : Form
                 {
                     RemoveJobEvents(mJobManager.Job(cboJobName.Items[mPreSelected] as string));
                 }
+                mPreSelected = -1;
             }
 
             mJobManager = value;
@@ -393,8 +394,8 @@ public class CogJobQueues : Form
             }
 
             // Items.Clear resets SelectedIndex to -1, and the selection handler returns early at
-            // -1. For that reason the first job's events are wired explicitly below rather than
-            // through the handler.
+            // -1. For that reason mPreSelected is reset when the old manager is detached, so that
+            // setting SelectedIndex below runs the handler for the first job.
             cboJobName.Items.Clear();
             numResults.Enabled = false;
 
@@ -418,8 +419,8 @@ public class CogJobQueues : Form
             }
 
             // The index is recorded before AddJobEvents. Assigning SelectedIndex = 0 above already
-            // ran the selection handler and attached the job, so this path may attach it a second
-            // time.
+            // ran the selection handler and attached the job, so this path detaches it first to
+            // keep a single attachment.
             mPreSelected = cboJobName.SelectedIndex;
 
             if (cboJobName.Items.Count >= 1)
@@ -429,6 +430,7 @@ public class CogJobQueues : Form
                 numResults.Value = tempCogJob.OwnedIndependent.RealTimeQueueCapacity;
                 // The queue size can only be edited while the job is stopped.
                 numResults.Enabled = tempCogJob.State == CogJobStateConstants.Stopped;
+                RemoveJobEvents(tempCogJob);
                 AddJobEvents(tempCogJob);
             }
         }
@@ -542,7 +544,7 @@ public class CogJobQueues : Form
                 numResults.Tag = "1";
                 numResults.Value = job.OwnedIndependent.RealTimeQueueCapacity;
                 numResults.Tag = null;
-                numResults.Enabled = true;
+                numResults.Enabled = job.State == CogJobStateConstants.Stopped;
                 break;
             }
         }
@@ -594,6 +596,7 @@ public class CogJobQueues : Form
         // value rather than by index.
         object saveSelection = cboJobName.SelectedItem;
         cboJobName.Items.Add(name);
+        mPreSelected = saveSelection == null ? -1 : cboJobName.Items.IndexOf(saveSelection);
         cboJobName.SelectedItem = saveSelection;
     }
     #endregion
@@ -642,12 +645,14 @@ public class CogJobQueues : Form
             {
                 dgvItems.Rows.Clear();
                 cboJobName.SelectedIndex = -1;
+                mPreSelected = -1;
                 numResults.Enabled = false;
                 numResults.Value = 1;
                 dgvItems.Enabled = false;
             }
             else
             {
+                mPreSelected = oldSelection == null ? -1 : cboJobName.Items.IndexOf(oldSelection);
                 cboJobName.SelectedItem = oldSelection;
             }
         }
