@@ -472,6 +472,7 @@ namespace Cognex.VisionPro.QuickBuild
                         led.CheckedChanging -= new CancelEventHandler(led_CheckedChanging);
                         led.CheckedChanged -= new EventHandler(led_CheckedChanged);
                         Controls.Remove(led);
+                        led.Dispose();
                     }
                 }
             }
@@ -735,9 +736,9 @@ namespace Cognex.VisionPro.QuickBuild
                     {
                         if (value != _subject)
                         {
-                            // GetRunStatus throws on a null record, so a null value reaches this
-                            // line only if it differs from the current subject.
-                            CogRunStatus status = GetRunStatus(value);
+                            // GetRunStatus throws on a null record, so a null value is given no
+                            // status and the previous colour is kept.
+                            CogRunStatus status = (value != null) ? GetRunStatus(value) : null;
                             if (status != null)
                             {
                                 switch (status.Result)
@@ -1334,10 +1335,10 @@ namespace Cognex.VisionPro.QuickBuild
                         }
 
                         unpressedButtonFace.Inflate(1, 1);
-                        DrawButtonEdges(e.Graphics, unpressedButtonFace, true);
+                        DrawButtonEdges(e.Graphics, unpressedButtonFace, false);
 
                         pressedButtonFace.Inflate(1, 1);
-                        DrawButtonEdges(e.Graphics, pressedButtonFace, false);
+                        DrawButtonEdges(e.Graphics, pressedButtonFace, true);
                     }
                 }
             }
