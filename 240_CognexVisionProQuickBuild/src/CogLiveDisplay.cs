@@ -37,6 +37,7 @@ namespace Cognex.VisionPro.QuickBuild
 				{
 					components.Dispose();
 				}
+				Subject = null;
 				cogDisplay1.Dispose();
 			}
 			base.Dispose( disposing );
@@ -207,7 +208,7 @@ namespace Cognex.VisionPro.QuickBuild
 
 			try{               
 				// we allow name changes, which need to be propagated to the form
-				if (e.StateFlags == 4L)
+				if ((e.StateFlags & 4L) != 0)
 				{
 					updateTitle ();
 				}
