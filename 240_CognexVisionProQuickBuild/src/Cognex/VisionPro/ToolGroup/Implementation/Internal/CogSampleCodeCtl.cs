@@ -146,8 +146,8 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
 
     private void CogSampleCodeCtl_Resize(object sender, EventArgs e)
     {
-      // The base handler is wired to the tree's Resize only, so the control's own resize is
-      // forwarded to keep the layout in step.
+      // The base handler also runs on the control's own resize; running it again gives the
+      // same layout.
       CogGenericBrowserCtl_Resize(sender, e);
     }
 	}  // public class CogSampleCodeCtl : CogGenericBrowserCtl

@@ -186,7 +186,14 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
               myXmlReader.XmlResolver = null;
 
               XmlDocument myXmlDocument = new XmlDocument();
-              myXmlDocument.Load(myXmlReader);
+              try
+              {
+                myXmlDocument.Load(myXmlReader);
+              }
+              finally
+              {
+                myXmlReader.Close();
+              }
 
               XmlNodeList GroupDescList = myXmlDocument.GetElementsByTagName("GROUPDESC");
               foreach (XmlElement groupDescElem in GroupDescList)
@@ -196,7 +203,6 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
                   toolTip = groupDescElem.InnerText;
                 }
               }
-              myXmlReader.Close();
             }
             catch
             {
@@ -241,7 +247,10 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
           // topicPage is the LINKNAME text, relative to MainDirectory.
           CogGenericBrowserEventArgs args = new CogGenericBrowserEventArgs(toolTip, sBrowserCaption, 
             currentNode.Text, sMainDirectory, topicPage);
-          OnSelect.Invoke(this, args);  // Raise Event
+          if (OnSelect != null)
+          {
+            OnSelect.Invoke(this, args);  // Raise Event
+          }
         }
       }
     }  //  private void GenericTreeCtl_DoubleClick(...)
@@ -437,7 +446,7 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
 
       // Load XMl File
       String XMLFileNamePath = sMainDirectory + "\\" + sXMLInitFile;
-      XmlTextReader myXmlReader;
+      XmlTextReader myXmlReader = null;
       XmlDocument myXmlDocument = new XmlDocument();
       try 
       {
@@ -450,6 +459,13 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
       catch 
       {
         throw new CogGenericBrowserException(XMLFileNamePath + ": (" + sBadFileMsg + ")");
+      }
+      finally
+      {
+        if (myXmlReader != null)
+        {
+          myXmlReader.Close();
+        }
       }
 
       // Matches INDEXENTRY elements at any depth below the root.
@@ -551,7 +567,7 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
       this.GenericTreeCtl.Size = new System.Drawing.Size(200, 240);
       this.GenericTreeCtl.Sorted = true;
       this.GenericTreeCtl.TabIndex = 1;
-      this.GenericTreeCtl.Resize += new System.EventHandler(this.CogGenericBrowserCtl_Resize);
+      this.Resize += new System.EventHandler(this.CogGenericBrowserCtl_Resize);
       this.GenericTreeCtl.DoubleClick += new System.EventHandler(this.GenericTreeCtl_DoubleClick);
       this.GenericTreeCtl.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.GenericTreeCtl_AfterSelect);
       this.DescriptionText.Location = new System.Drawing.Point(0, 240);
