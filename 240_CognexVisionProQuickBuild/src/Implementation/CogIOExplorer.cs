@@ -741,6 +741,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation
 		{
 			// Root 1 is the TCP/IP root.
 			int listIndex = 1;
+			foreach (CogIOTCPIPTreeNode oldNode in CogIOTreeView1.Nodes[listIndex].Nodes)
+			{
+				oldNode.ResetEvent();
+			}
 			CogIOTreeView1.Nodes[listIndex].Nodes.Clear();
 
 			foreach(CogIOTCPIP device in list.TCPIPDevices)
@@ -1018,7 +1022,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation
 					{
 						return;
 					}
-					if (deletedItem.Parent!=null)
+					if (deletedItem.Parent!=null && !OnlineOrRunning)
 					{
 						// Root nodes cannot be deleted by key; device nodes go through the same
 						// confirmation as the menu.
@@ -1473,7 +1477,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation
 		private void HandleOnlineMode()
 		{
 			this.toolBarButtonProperty.Enabled = !OnlineOrRunning;
-			this.toolBarButtonUpdatePolarity.Enabled = !OnlineOrRunning;
+			this.toolBarButtonUpdatePolarity.Enabled = !OnlineOrRunning && _preUpatePolarityState;
 			this.toolBarButtonValidate.Enabled = !OnlineOrRunning;
 		}
 
@@ -1559,7 +1563,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation
 					if (CogQBMessages.CogQBShowYesNoMessage(
 						string.Format(
 						CogLocalizer.GetString(typeof(CogResourceKeys), "RkCogIOShowTCPIPRemoveDevice"), 
-						((CogIOExplorer.CogIOTCPIPTreeNode)this._removeTargetNode).Name))
+						((CogIOExplorer.CogIOTCPIPTreeNode)this._removeTargetNode).Text))
 						== System.Windows.Forms.DialogResult.Yes)
 					{
 						RemoveTCPIPDevice(((CogIOExplorer.CogIOTCPIPTreeNode)this._removeTargetNode).Device);
