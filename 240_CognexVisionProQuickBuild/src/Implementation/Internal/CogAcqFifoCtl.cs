@@ -925,6 +925,16 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         private void SetSyntheticAcqFifo(ICogAcqFifo fifo)
         {
             AssertSafe();
+            ICogAcqFifo oldFifo = (ICogAcqFifo)mSynthFifoPropertyProvider.Subject;
+            if (oldFifo != null && oldFifo != fifo)
+            {
+                if (mSubscribedFileChange)
+                    ((CogAcqFifoSynthetic)oldFifo).FilesIndexChanged -= new EventHandler(CogAcqFifoCtl_FilesIndexChanged);
+                if (mSubscribedReadDir)
+                    ((CogAcqFifoSynthetic)oldFifo).ReadFileOrDirectory -= new EventHandler(CogAcqFifoCtl_ReadFileOrDirectory);
+                mSubscribedFileChange = false;
+                mSubscribedReadDir = false;
+            }
             mSynthFifoPropertyProvider.Subject = fifo;
             if (fifo != null)
             {
@@ -1518,7 +1528,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             // modify slider to show next grabbed image or follow the current image
             if (chkFollow.Checked)
             {
-                int nextPos = 0;
+                int nextPos = mFirstImageIndex;
                 // When following, the slider keeps the last acquired image in the fourth slot
                 // (slot index 3). For example, with current image 10 the slider moves to 7, the
                 // slots show images 7 to 12, and image 10 sits in slot 3.
@@ -1849,11 +1859,17 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                     try
                     {
                         ImageFile.CogImageFile idb = new Cognex.VisionPro.ImageFile.CogImageFile();
-                        idb.Open(ExpandFilename(mThumbnailList[mFirstImageIndex + i].Key.FullName), ImageFile.CogImageFileModeConstants.Read);
-                        mDimensions[i].Text = string.Format("{0}x{1}", idb[mThumbnailList[mFirstImageIndex + i].Value].Width, idb[mThumbnailList[mFirstImageIndex + i].Value].Height);
-                        // The thumbnail is scaled to the box size of 64x48.
-                        mBoxes[i].Image = idb[mThumbnailList[mFirstImageIndex + i].Value].ScaleImage(mBoxes[i].Width, mBoxes[i].Height).ToBitmap();
-                        idb.Close();
+                        try
+                        {
+                            idb.Open(ExpandFilename(mThumbnailList[mFirstImageIndex + i].Key.FullName), ImageFile.CogImageFileModeConstants.Read);
+                            mDimensions[i].Text = string.Format("{0}x{1}", idb[mThumbnailList[mFirstImageIndex + i].Value].Width, idb[mThumbnailList[mFirstImageIndex + i].Value].Height);
+                            // The thumbnail is scaled to the box size of 64x48.
+                            mBoxes[i].Image = idb[mThumbnailList[mFirstImageIndex + i].Value].ScaleImage(mBoxes[i].Width, mBoxes[i].Height).ToBitmap();
+                        }
+                        finally
+                        {
+                            idb.Close();
+                        }
                     }
                     catch (Exception)
                     {
