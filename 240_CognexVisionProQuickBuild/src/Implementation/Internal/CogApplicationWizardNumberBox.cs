@@ -182,7 +182,9 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
             // The trim is done on '0' and '.' only, so under a culture whose decimal separator is
             // not '.' the separator is left in place (for example "4,").
-            string s = value.ToString(string.Format("f{0}", _decimalPlaces)).TrimEnd(new char[] { '0' });
+            string s = value.ToString(string.Format("f{0}", _decimalPlaces));
+            if (_decimalPlaces > 0)
+                s = s.TrimEnd(new char[] { '0' });
             return s.TrimEnd(new char[] { '.' });
         }
 
