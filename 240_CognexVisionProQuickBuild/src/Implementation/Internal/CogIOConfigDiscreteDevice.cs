@@ -624,7 +624,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
               }
               else
               {
-                ListView.Items[index].ImageIndex = (currentDevice.GetCurrentActivityCount(index) > 0) ? GetVisualIndicatorImageIndex(currentDevice.GetCurrentActivityCount(index)) : 2;
+                int line = (currentDevice is CogIO8500Le) ? index + ((CogIO8500Le)currentDevice).GetStartingIOLine : index;
+                ListView.Items[index].ImageIndex = (currentDevice.GetCurrentActivityCount(line) > 0) ? GetVisualIndicatorImageIndex(currentDevice.GetCurrentActivityCount(line)) : 2;
               }
             }
           }
@@ -1367,10 +1368,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
               new CogIOOutputLineInfo(device.DeviceName, device.DeviceIndex, item.Line);
             break;
           case CogIODiscreteOutputLink.OutputLinkID.ToolProperty:
-            // An empty tool-property name returns before RefreshAllItems. By this point the old
+            // An empty tool-property name leaves the line unbound. By this point the old
             // binding is already gone.
             if (name == string.Empty)
-              return;
+              break;
 
             EnableOutputLine(device, item.Line, true);
             CogIODiscreteInfoList infoList = job.IOInfoList.DiscreteInfoList;
