@@ -241,6 +241,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 				}
 				else
 				{
+					funcReturnString = "";
 					_fieldNames[(int)CogIOConfigDiscreteDevice.Column.OwnerElement] = "";
 					_fieldNames[(int)CogIOConfigDiscreteDevice.Column.OwnerSubElement] = "";
 				}
