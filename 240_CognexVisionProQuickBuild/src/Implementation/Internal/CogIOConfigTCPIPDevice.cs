@@ -59,11 +59,12 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
       btnReset.Text = CogLocalizer.GetString(typeof(CogResourceKeys), "RkCogIOFormatBtnReset");
       chkFailedInspectionOnly.Text = CogLocalizer.GetString(typeof(CogResourceKeys), "RkCogIOFormatFailedInspectionOnly");
 
-      // The wider of the terminator and delimiter label widths is used. If it exceeds the
+      // The wider of the terminator and delimiter label text widths is used. If it exceeds the
       // delimiter label's maximum width, the inputs and the right hand labels are moved right by
       // the overflow plus 4 pixels, so long localized labels do not overlap them.
-      int colonLeft = lblTerminator.Width;
-      colonLeft = colonLeft > lblDelimiter.Width ? colonLeft : lblDelimiter.Width;
+      int colonLeft = TextRenderer.MeasureText(lblTerminator.Text, lblTerminator.Font).Width;
+      int delimiterWidth = TextRenderer.MeasureText(lblDelimiter.Text, lblDelimiter.Font).Width;
+      colonLeft = colonLeft > delimiterWidth ? colonLeft : delimiterWidth;
       if (lblDelimiter.MaximumSize.Width < colonLeft)
       {
         int diff = colonLeft - lblDelimiter.MaximumSize.Width + 4;
