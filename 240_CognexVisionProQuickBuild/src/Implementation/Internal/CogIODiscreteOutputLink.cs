@@ -175,6 +175,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                                 // group, the exception is ignored and the dialog still opens.
                                 MemberInfo[] m = CogToolTerminals.ConvertPathToMemberInfos(cogIODiscretePropertyGrid1.Subject, prop);
                                 cogIODiscretePropertyGrid1.SelectedProperty = new CogPropertyGrid.CogPropertyPath(cogIODiscretePropertyGrid1.Subject, m);
+                                btnOK.Enabled = IsValidType(GetSelectedPropertyType());
+                                chkWarning.Visible = IsResultType(GetSelectedPropertyType());
                             }
                             catch
                             {
@@ -206,9 +208,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 // now that the form is initialized, we want to handle this event
                 this.cogIODiscretePropertyGrid1.SelectedPropertyChanged += new Cognex.VisionPro.Implementation.Internal.CogPropertyGrid.SelectedPropertyChangedEventHandler(this.cogIODiscretePropertyGrid1_SelectedPropertyChanged);
 
-                // Assigned after the checkbox handler is hooked. Nothing in the constructor
-                // changes chkWarning.Checked after that point.
+                // Assigned after the checkbox handler is hooked. The checkbox starts from the
+                // same value.
                 _treatWarningAsReject = treatWarningAsReject;
+                chkWarning.Checked = treatWarningAsReject;
                 // Hooked only after the initial selection is made. Until then, list changes made
                 // during construction cannot overwrite the saved pulsed or level index.
                 this.OutputCommandListBox.SelectedIndexChanged += new System.EventHandler(this.OutputCommandListBox_SelectedIndexChanged);
