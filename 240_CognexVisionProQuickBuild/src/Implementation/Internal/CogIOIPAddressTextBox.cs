@@ -63,10 +63,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             get
             {
                 int result = Mask.Length;
-                if (this.SelectionStart < 3) result = 4;
-                if (3 < this.SelectionStart && this.SelectionStart < 7) result = 8;
+                if (this.SelectionStart <= 3) result = 4;
+                if (3 < this.SelectionStart && this.SelectionStart <= 7) result = 8;
                 else
-                    if (7 < this.SelectionStart && this.SelectionStart < 11) result = 12;
+                    if (7 < this.SelectionStart && this.SelectionStart <= 11) result = 12;
 
                 return result;
             }
