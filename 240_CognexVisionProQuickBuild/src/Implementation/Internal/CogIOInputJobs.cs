@@ -61,11 +61,12 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
 				for (int i = 0; i < owners.Length; i++)
 				{
-					this.checkedListBox1.SetItemChecked(this.checkedListBox1.Items.IndexOf(owners[i]), true);
+					int index = this.checkedListBox1.Items.IndexOf(owners[i]);
+					if (index >= 0)
+						this.checkedListBox1.SetItemChecked(index, true);
 				}
 
-				// _jobSelected is true only when the dialog opened with jobs already checked. It
-				// lets the ItemCheck handler disable OK when the last check is removed.
+				// _jobSelected is true only when the dialog opened with jobs already checked.
 				_jobSelected = (checkedListBox1.CheckedIndices.Count > 0);
 			}
 			// The handler is attached after the initial checks so that restoring the current
@@ -321,7 +322,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 			// Check if adding the first item to check
 			if (checkedListBox1.CheckedIndices.Count == 0 && e.NewValue == CheckState.Checked)
 				btnOK.Enabled = true;
-			else if (checkedListBox1.CheckedIndices.Count == 1 && e.NewValue == CheckState.Unchecked && _jobSelected)
+			else if (checkedListBox1.CheckedIndices.Count == 1 && e.NewValue == CheckState.Unchecked)
 				btnOK.Enabled = false;
 			else
 				btnOK.Enabled = true;
