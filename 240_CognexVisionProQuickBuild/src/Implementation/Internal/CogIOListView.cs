@@ -187,10 +187,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         // Get the rect for each column
                         for (int i = 1; i < this.Columns.Count; i++)
                         {
-                            rect1[ptrOrder1[i]].top = i;
-                            rect1[ptrOrder1[i]].left = 0;
+                            int pos = Array.IndexOf(ptrOrder1, i);
+                            rect1[pos].top = i;
+                            rect1[pos].left = 0;
                             // Get RECT for subItem i
-                            SendMessage(this.Handle, 4152, item.Index, ref rect1[ptrOrder1[i]]);
+                            SendMessage(this.Handle, 4152, item.Index, ref rect1[pos]);
                         }
 
                         // Get the bounds for the first column
