@@ -213,8 +213,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                             }
                         }
                     }
-                    // These handlers are added on every BeginEdit. EndEdit removes KeyUp and
-                    // LostFocus; the combo handler removes itself when the selection changes.
+                    // These handlers are added on every BeginEdit. EndEdit removes them; the
+                    // combo handler also removes itself when the selection changes.
                     if (control != null)
                     {
                         control.KeyUp += new KeyEventHandler(Control_KeyUp);
@@ -328,6 +328,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                     control.Visible = false;
                     control.KeyUp -= new KeyEventHandler(Control_KeyUp);
                     control.LostFocus -= new EventHandler(Control_LostFocus);
+                    if (control is ComboBox)
+                        ((ComboBox)control).SelectedIndexChanged -= new EventHandler(CogIOListViewCustomEditHandler_SelectedIndexChanged);
                     activeCell.control = null;
                 }
                 catch (Exception)
