@@ -52,19 +52,20 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             {
                 IPHostEntry localHost = System.Net.Dns.GetHostEntry(CogIOTCPIPWraper.LocalMachineName);
                 string searchRoot = string.Format("LDAP://{0}", localHost.HostName.Substring(CogIOTCPIPWraper.LocalMachineName.Length + 1));
-                System.DirectoryServices.DirectoryEntry dirEntry = new System.DirectoryServices.DirectoryEntry(searchRoot);
-
-                System.DirectoryServices.DirectorySearcher searcher = new System.DirectoryServices.DirectorySearcher(dirEntry);
-                searcher.Filter = "(objectClass=computer)";
-                // Setting a page size lets FindAll page through more results than the server's
-                // single-query limit.
-                searcher.PageSize = 1000;
-
-                using (System.DirectoryServices.SearchResultCollection queryResults = searcher.FindAll())
+                using (System.DirectoryServices.DirectoryEntry dirEntry = new System.DirectoryServices.DirectoryEntry(searchRoot))
+                using (System.DirectoryServices.DirectorySearcher searcher = new System.DirectoryServices.DirectorySearcher(dirEntry))
                 {
-                    foreach (System.DirectoryServices.SearchResult currentResult in queryResults)
+                    searcher.Filter = "(objectClass=computer)";
+                    // Setting a page size lets FindAll page through more results than the server's
+                    // single-query limit.
+                    searcher.PageSize = 1000;
+
+                    using (System.DirectoryServices.SearchResultCollection queryResults = searcher.FindAll())
                     {
-                        availableHostNames.Add(currentResult.GetDirectoryEntry().Name.Replace("CN=", "").ToUpper());
+                        foreach (System.DirectoryServices.SearchResult currentResult in queryResults)
+                        {
+                            availableHostNames.Add(currentResult.GetDirectoryEntry().Name.Replace("CN=", "").ToUpper());
+                        }
                     }
                 }
                 availableHostNames.Sort();
