@@ -253,15 +253,21 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
     void LocalizeGUI()
     {
       comboBoxPortName.Items.Clear();
-      // Clears the designer's placeholder items first; the other combo boxes are only appended to,
-      // so their placeholder items stay ahead of the real values.
+      // Clears the designer's placeholder items first; the other combo boxes are cleared too,
+      // so only the real values remain.
       for (int i = 0; i < MaxPorts; i++)
         comboBoxPortName.Items.Add(string.Format("COM{0}", i + 1));
+      comboBoxParity.Items.Clear();
       comboBoxParity.Items.AddRange(new object[] { "None", "Even", "Odd", "Mark", "Space" });
+      comboBoxBaudRate.Items.Clear();
       comboBoxBaudRate.Items.AddRange(new object[] { "300", "600", "1200", "1800", "2400", "3600", "4800", "7200", "9600", "14400", "19200", "28800", "38400", "57600" });
+      comboBoxDataBits.Items.Clear();
       comboBoxDataBits.Items.AddRange(new object[] { "5", "6", "7", "8" });
+      comboBoxEncoding.Items.Clear();
       comboBoxEncoding.Items.AddRange(new object[] { "UTF16", "UTF16BE", "UTF8", "ASCII", "RAW8BIT" });
+      comboBoxFlowControl.Items.Clear();
       comboBoxFlowControl.Items.AddRange(new object[] { "None", "RequestToSend", "RequestToSendXOnXOff", "XOnXOff" });
+      comboBoxStopBits.Items.Clear();
       comboBoxStopBits.Items.AddRange(new object[] { "1", "1.5", "2" });
       // The columns must follow this order because the table shows port, baud rate, data bits,
       // stop bits, parity, enabled and status in that order.
@@ -346,7 +352,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
     void cogListView1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
     {
-      // MouseDown clears this flag only for a left click on an item or a right click below all
+      // MouseDown clears this flag only for a click on an item or a right click below all
       // rows, so a second MouseUp from the same press returns here without reopening the menu.
       if (cogListView1.ActiveListViewItem.MouseUp == true)
         return;
@@ -373,13 +379,13 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         }
         if (cogListView1.SelectedItems.Count > 0)
         {
-          addToolStripMenuItem.Enabled = true;
+          removeToolStripMenuItem.Enabled = true;
           addToolStripMenuItem.Enabled = false;
         }
         else
         {
+          addToolStripMenuItem.Enabled = true;
           removeToolStripMenuItem.Enabled = false;
-          removeToolStripMenuItem.Enabled = true;
         }
         contextMenuStrip.Show(cogListView1, coordinates);
         if (cogListView1.ActiveListViewItem.ViewItem != null)
@@ -421,6 +427,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
           if (e.Button == MouseButtons.Right)
           {
             cogListView1.ActiveListViewItem.ViewItem = hitListViewItem;
+            cogListView1.ActiveListViewItem.MouseUp = false;
             return;
           }
           cogListView1.ActiveListViewItem.MouseUp = false;
