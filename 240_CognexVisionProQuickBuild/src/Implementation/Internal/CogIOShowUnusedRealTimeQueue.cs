@@ -382,7 +382,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                             return;
                         }
                         else
+                        {
                             link.DestinationQueue |= CogDestinationQueueConstants.RealTime;
+                            if (IsLinkUsedForIO(link, job))
+                                return;
+                        }
                     }
                 }
                 catch
@@ -395,8 +399,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         CogDestinationQueueConstants.RealTime));
                 }
 
-                // Reached after a new link or an added flag, and also when the lookup returns a
-                // link under a different name.
+                // Reached after a new link or a flag added to a link that no IO uses, and also
+                // when the lookup returns a link under a different name.
                 AddRow(job.Name, path);
             }
             catch (Cognex.VisionPro.Exceptions.CogNotStoppedException)
