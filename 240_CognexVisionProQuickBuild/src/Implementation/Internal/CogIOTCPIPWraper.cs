@@ -170,7 +170,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 {
                     foreach (CogIOTCPIPInfo tcpInfo in job.IOInfoList.TCPIPInfoList)
                     {
-                        if (tcpInfo.Host.ToUpper().Equals(device.Host.ToUpper()) &&
+                        if (device.Host != null && tcpInfo.Host.ToUpper().Equals(device.Host.ToUpper()) &&
                             tcpInfo.Mode == device.Mode &&
                             tcpInfo.PortNumber == device.PortNumber)
                         {
@@ -357,23 +357,24 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                     if (IPAddress == value)
                         return;
 
-                    // The host is changed only when reverse lookup lists the same address; a
-                    // lookup that succeeds but does not list it changes nothing, yet OnChanged
-                    // still fires.
+                    // When reverse lookup lists the same address, its normalized form is stored;
+                    // otherwise the entered text is kept.
                     if (IsIPFormat(value))
                     {
                         System.Net.IPAddress remoteIP = System.Net.IPAddress.Parse(value);
                         try
                         {
                             System.Net.IPHostEntry remoteHost = System.Net.Dns.GetHostEntry(remoteIP);
+                            bool listed = false;
                             foreach (System.Net.IPAddress address in remoteHost.AddressList)
                             {
                                 if (address.Equals(remoteIP))
                                 {
-                                    ChangeHostName(remoteIP.ToString());
+                                    listed = true;
                                     break;
                                 }
                             }
+                            ChangeHostName(listed ? remoteIP.ToString() : value);
                         }
                         catch
                         {
@@ -419,7 +420,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 {
                     foreach (CogIOTCPIPInfo tcpInfo in job.IOInfoList.TCPIPInfoList)
                     {
-                        if (tcpInfo.Host.ToUpper().Equals(device.Host.ToUpper()) &&
+                        if (device.Host != null && tcpInfo.Host.ToUpper().Equals(device.Host.ToUpper()) &&
                             tcpInfo.Mode == device.Mode &&
                             tcpInfo.PortNumber == device.PortNumber)
                         {
