@@ -122,6 +122,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             {
                 if (components != null)
                     components.Dispose();
+                if (_jobManager != null)
+                    _jobManager.Changed -= new CogChangedEventHandler(CogJobManager_Changed);
             }
             base.Dispose(disposing);
         }
@@ -176,7 +178,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             this.cboJobName.Location = new System.Drawing.Point(0, 50);
             this.cboJobName.Name = "cboJobName";
             this.cboJobName.Size = new System.Drawing.Size(471, 21);
-            this.cboJobName.Sorted = true;
+            this.cboJobName.Sorted = false;
             this.cboJobName.TabIndex = 5;
             this.cboJobName.SelectedIndexChanged += new System.EventHandler(this.cboJobName_SelectedIndexChanged);
             // 
@@ -343,7 +345,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
         /// <summary>
         /// Enables the Add button only while the jobs are stopped.  Because the job manager events can be received
-        /// from secondary threads, this is called through BeginInvoke.
+        /// from secondary threads, this is called through BeginInvoke when invoke is required.
         /// </summary>
         private void CogJobManagerRunStateChanged()
         {
@@ -377,7 +379,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                     {
                         if (this._jobManager.JobsRunningState == CogJobsRunningStateConstants.Stopped)
                         {
-                            if (InvokeRequired)
+                            if (!InvokeRequired)
+                            {
+                                CogJobManagerRunStateChanged();
+                            }
+                            else
                             {
                                 BeginInvoke(new MethodInvoker(CogJobManagerRunStateChanged));
                             }                                
@@ -387,6 +393,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                             if (InvokeRequired)
                             {
                                 BeginInvoke(new MethodInvoker(CogJobManagerRunStateChanged));
+                            }
+                            else
+                            {
+                                CogJobManagerRunStateChanged();
                             }
                         }
                         break;
