@@ -508,18 +508,21 @@ private bool FoundTheSameError(string owner, string devName, string Index, strin
 }
 
 /// <summary>
-/// Returns true only when it adds a new row. An error already listed returns false.
+/// Returns true whenever the board config is invalid. The row is added only once.
 /// </summary>
 private bool CheckIOConfigError(string devName, int bIndex)
 {
 	string msg;
 	CogIOFrameGrabberConfigType configType;
-	if (topLvlCtl.IsInvalidIOConfig(devName, bIndex.ToString(), out configType, out msg) &&
-	    !FoundTheSameError("", devName, bIndex.ToString(), msg))
+	if (topLvlCtl.IsInvalidIOConfig(devName, bIndex.ToString(), out configType, out msg))
+	{
+	    if (!FoundTheSameError("", devName, bIndex.ToString(), msg))
 	{        
 		ListViewItem lvItem = AddRow("", devName, bIndex, msg);
 		// when user hit "delete", we need device info to restore io config interlock status
 		lvItem.Tag = new FailedDeviceInfo(devName, bIndex, configType);
+	    }
+	    _foundError = true;
 	    return true;
 	}
 	else
@@ -541,6 +544,7 @@ private bool CheckMissingBoardError(string devName, int bIndex)
 			    CogLocalizer.GetString(typeof(CogResourceKeys), CogResourceKeys.RkCogIOValidateMissingBoard));
 			lvItem.Tag = new FailedDeviceInfo(devName, bIndex);
 	    }
+	    _foundError = true;
 	    return true;
 	}
 	else
