@@ -57,17 +57,24 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 			InitializeComponent();
             System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
 
-            imageList1 = new ImageList();
+            imageList1 = new ImageList(components);
             
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.StatusAccept.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.StatusError.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.StatusReject.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.StatusWarn.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.LiveVideo.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.Loop.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.Run.ico")));
-            imageList1.Images.Add(new Icon(executingAssembly.GetManifestResourceStream("Cognex.VisionPro.QuickBuild.Icons.AcqTimeout.ico")));
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.StatusAccept.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.StatusError.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.StatusReject.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.StatusWarn.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.LiveVideo.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.Loop.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.Run.ico");
+            AddIcon(executingAssembly, "Cognex.VisionPro.QuickBuild.Icons.AcqTimeout.ico");
             ImageList = imageList1;
+        }
+
+        private void AddIcon(System.Reflection.Assembly assembly, string resourceName)
+        {
+            using (System.IO.Stream stream = assembly.GetManifestResourceStream(resourceName))
+            using (Icon icon = new Icon(stream))
+                imageList1.Images.Add(icon);
         }
 
 		// Subject property - public so host can set this directly.
@@ -102,6 +109,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 		{
 			if( disposing )
 			{
+				RemoveAllJobManagerEvents();
 				if(components != null)
 				{
 					components.Dispose();
@@ -360,6 +368,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         private void mJobManager_JobAdded(object sender, CogJobManagerActionEventArgs e)
         {
             if (mJobManager == null) return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new CogJobManager.CogJobAddedEventHandler(mJobManager_JobAdded), new object[] { sender, e });
+                return;
+            }
             AddJobEvents(e.Job);
             initializeJobStates();
             InvalidateClient();
@@ -368,6 +381,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         private void mJobManager_JobRemoved(object sender, CogJobManagerActionEventArgs e)
         {
             if (mJobManager == null) return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new CogJobManager.CogJobRemovedEventHandler(mJobManager_JobRemoved), new object[] { sender, e });
+                return;
+            }
             RemoveJobEvents(e.Job);
             initializeJobStates();
             InvalidateClient();
