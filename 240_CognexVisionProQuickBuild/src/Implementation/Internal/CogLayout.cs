@@ -132,23 +132,30 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             }
             base.Dispose(disposing);
 
-            // These are disposed even when disposing is false, and each one is checked first
-            // because it may already have been disposed as a child control.
-            if (!treeView1.IsDisposed)
+            if (disposing)
             {
-                treeView1.Dispose();
-            }
-            if (!cogJobView1.IsDisposed)
-            {
-                cogJobView1.Dispose();
-            }
-            if (!splitter1.IsDisposed)
-            {
-                splitter1.Dispose();
-            }
-            if (!splitter2.IsDisposed)
-            {
-                splitter2.Dispose();
+                // These are disposed only when disposing is true, and each one is checked first
+                // because it may already have been disposed as a child control.
+                if (!treeView1.IsDisposed)
+                {
+                    treeView1.Dispose();
+                }
+                if (!cogJobView1.IsDisposed)
+                {
+                    cogJobView1.Dispose();
+                }
+                if (!splitter1.IsDisposed)
+                {
+                    splitter1.Dispose();
+                }
+                if (!splitter2.IsDisposed)
+                {
+                    splitter2.Dispose();
+                }
+                if (!navControl.IsDisposed)
+                {
+                    navControl.Dispose();
+                }
             }
         }
 
@@ -198,6 +205,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             // take the bottom, then splitter2, then the display fills the space between, next to
             // the tree view on the left with splitter1.
             treeView1.Dock = DockStyle.Left;
+            splitter1.Dock = DockStyle.Left;
+            splitter1.Visible = true;
             if (Controls.Contains(cogJobView1))
             {
                 // The collection is rebuilt instead of inserted into, because docking depends on
