@@ -133,8 +133,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         }
 
         /// <summary>
-        /// The Ctrl state is tracked by hand from KeyDown and KeyUp, so it is only correct while
-        /// the list box has focus for both events.
+        /// The Ctrl state tracked by hand from KeyDown and KeyUp is only correct while the list box
+        /// has focus for both events, so the copy shortcut reads the key event's own modifier.
         /// </summary>
         private bool ctrl;
         void ListBoxKeyUp(object sender, KeyEventArgs e)
@@ -150,7 +150,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                     ctrl = true;
                     break;
                 case Keys.C:
-                    if (ctrl) CopyToClipboard();
+                    if (e.Control) CopyToClipboard();
                     break;
             }
         }
@@ -233,11 +233,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         {
                             indx.Add(i);
                         }
+                        indx.Reverse();
                         foreach (int i in indx)
                         {
-                            // Indices also run in ascending order here, so for adjacent selected
-                            // items the lower one is moved into the slot of the next selected one
-                            // and the two swap instead of moving down together.
+                            // Indices run in descending order here, so adjacent selected items
+                            // move down together without passing each other.
                             MoveDown(i);
                         }
                     }
@@ -495,17 +495,19 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
         private void Delete()
         {
-            // Items are removed by value, so when a string appears more than once, Remove deletes
-            // its first occurrence, which need not be the selected one.
+            // Items are removed by index, from the last selected to the first, so the selected
+            // entries are removed even when a string appears more than once.
             if (listBox1.Items.Count == 0 || listBox1.SelectedIndex < 0) return;
-            List<string> items = new List<string>(); // selected items
-            foreach (string str in listBox1.SelectedItems)
+            List<int> items = new List<int>(); // selected indices
+            foreach (int i in listBox1.SelectedIndices)
             {
-                items.Add(str);
+                items.Add(i);
             }
-            foreach (string str in items)
+            items.Sort();
+            items.Reverse();
+            foreach (int i in items)
             {
-                listBox1.Items.Remove(str);
+                listBox1.Items.RemoveAt(i);
             }
             // After deleting, the last item is selected so that there is still a selection while
             // the list has items.
