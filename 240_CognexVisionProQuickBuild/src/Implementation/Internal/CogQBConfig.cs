@@ -305,6 +305,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         node.Attributes.Append(file);
 
                         XmlNode xn = _dom.SelectSingleNode("/configuration/RecentFiles");
+                        if (xn == null)
+                            xn = _dom.SelectSingleNode("/configuration").AppendChild(_dom.CreateElement("RecentFiles"));
                         xn.AppendChild(node);
                     }
                 }
