@@ -64,6 +64,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 {
                     components.Dispose();
                 }
+                JobManager = null;
             }
             base.Dispose( disposing );
         }
