@@ -203,12 +203,14 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         try
                         {
                             Cursor.Current = Cursors.WaitCursor;
-                            StreamWriter writer = new StreamWriter(saveFileDialog1.FileName, false);
+                            using (StreamWriter writer = new StreamWriter(saveFileDialog1.FileName, false))
+                            {
                             // The text already ends with a newline, so WriteLine adds one more
                             // blank line at the end of the file. The file is overwritten, not
                             // appended.
                             writer.WriteLine(CopyErrorMessages());
                             writer.Close();
+                            }
                         }
                         catch (Exception ex)
                         {
