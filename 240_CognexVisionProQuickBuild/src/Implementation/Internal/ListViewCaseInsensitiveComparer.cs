@@ -27,10 +27,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         {
             // When both strings are all digits, they are compared as integers, so "9" < "10".
             // Otherwise the case-insensitive text compare puts "10" before "9". Digit strings
-            // above Int32.MaxValue make Convert.ToInt32 throw OverflowException. Because this
+            // of any length are compared by value. Because this
             // method hides the base one, it runs only when called through this class's type.
             if (x is string && IsWholeNumber((string)x) && y is string && IsWholeNumber((string)y))
-                return base.Compare(Convert.ToInt32(x), Convert.ToInt32(y));
+                return CompareWholeNumbers((string)x, (string)y);
             else
                 return base.Compare(x, y);
         }
@@ -50,6 +50,18 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
             // points count, so "-5" and "3.5" compare as text.
             Regex objNotWholePattern = new Regex("[^0-9]");
             return !objNotWholePattern.IsMatch(strNumber);
+        }
+
+        /// <summary>
+        /// Compares two digit-only strings by numeric value.
+        /// </summary>
+        private int CompareWholeNumbers(string strX, string strY)
+        {
+            string a = strX.TrimStart('0');
+            string b = strY.TrimStart('0');
+            if (a.Length != b.Length)
+                return a.Length.CompareTo(b.Length);
+            return Math.Sign(string.CompareOrdinal(a, b));
         }
     }
 }
