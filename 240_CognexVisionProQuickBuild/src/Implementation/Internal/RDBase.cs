@@ -275,12 +275,13 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                         _pValue = cur.InnerText;
                         break;
                     case "EnumEntry":
-                        // The value is the text of the first child node, whatever its element
-                        // name. An EnumEntry with no child nodes, or without a Name attribute,
-                        // throws NullReferenceException.
+                        // The value is the text of the Value child, or of the first child node
+                        // when there is no Value child. An EnumEntry with no child nodes, or
+                        // without a Name attribute, throws NullReferenceException.
+                        XmlNode valueNode = cur["Value"];
                         _enumEntries.Add(new EnumEntry(
                                     cur.Attributes["Name"].Value,
-                                    cur.ChildNodes[0].InnerText));
+                                    (valueNode != null ? valueNode : cur.ChildNodes[0]).InnerText));
                         break;
                 }
             }
@@ -484,8 +485,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                                         StringConverter.InsertSpaces(_name));
 
                 // Minimum and Maximum adjust each other when they cross. A negative Inc makes the
-                // Increment setter throw ArgumentOutOfRangeException, and with Inc 0 the arrow
-                // buttons leave the value unchanged.
+                // Increment setter throw ArgumentOutOfRangeException, and with Inc 0 the control
+                // keeps its default increment.
                 _controls[1] = new System.Windows.Forms.NumericUpDown();
                 _controls[1].Location = new System.Drawing.Point(11, 24);
                 _controls[1].Name = String.Format("numericUpDown{0}", _name);
@@ -495,7 +496,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                                                 = _accessMode == AccessMode.RO;
                 ((NumericUpDown)_controls[1]).Minimum = _min;
                 ((NumericUpDown)_controls[1]).Maximum = _max;
-                ((NumericUpDown)_controls[1]).Increment = (decimal)_inc;
+                if (_inc != 0)
+                    ((NumericUpDown)_controls[1]).Increment = (decimal)_inc;
 
                 toolTipProvider.SetToolTip(_controls[1], _toolTip);
             }
@@ -650,6 +652,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 // numericUpDownIntReg
                 //
                 _controls[1] = new System.Windows.Forms.NumericUpDown();
+                ((NumericUpDown)_controls[1]).Minimum = decimal.MinValue;
+                ((NumericUpDown)_controls[1]).Maximum = decimal.MaxValue;
 
                 _controls[1].Location = new System.Drawing.Point(11, 24);
                 _controls[1].Name = String.Format("numericUpDown{0}", _name);
