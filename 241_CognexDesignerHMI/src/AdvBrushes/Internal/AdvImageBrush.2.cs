@@ -150,9 +150,9 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
 
     /// <summary>
     /// The clone copies the display brush, which may still be waiting on queued updates, and then
-    /// sets the image path, which reloads the image from the cache.
+    /// sets the fields and the image path, which reloads the image from the cache.
     /// </summary>
-    protected override BrushBase CreateClone() => new AdvImageBrush( this.brush ) { Image = this.image };
+    protected override BrushBase CreateClone() => new AdvImageBrush( this.brush ) { AlignmentX = this.alignmentX, AlignmentY = this.alignmentY, Image = this.image, Opacity = this.opacity, Stretch = this.stretch, TileMode = this.tileMode };
     protected override string GetName() => PResources.ImageBrush;
     protected override Brush GetInternalBrush() => this.brush;
   }

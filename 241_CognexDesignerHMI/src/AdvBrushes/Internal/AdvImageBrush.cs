@@ -149,12 +149,17 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
 
         protected override BrushBase CreateClone()
         {
-            // The constructor copies the brush and its settings but not Image. Setting Image
-            // afterwards copies the name and, when it is not null, reloads the image into the
-            // copy.
+            // The constructor copies the brush and its settings but not Image. Setting the fields
+            // afterwards keeps changes still queued on the dispatcher; Image copies the name and,
+            // when it is not null, reloads the image into the copy.
             var clone = new AdvImageBrush(m_brush)
                 {
-                    Image = m_image
+                    AlignmentX = m_alignmentX,
+                    AlignmentY = m_alignmentY,
+                    Image = m_image,
+                    Opacity = m_opacity,
+                    Stretch = m_stretch,
+                    TileMode = m_tileMode
                 };
             return clone;
         }

@@ -240,9 +240,19 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
 
 		protected override BrushBase CreateClone()
 		{
-			// The copy is built from the live brush, not from the backing fields. A change whose
-			// dispatcher update is still queued is therefore not carried into the clone.
-			return new AdvLinearGradientBrush(this.m_brush);
+			// The copy is built from the live brush and then given the backing fields, so a change
+			// whose dispatcher update is still queued is carried into the clone.
+			return new AdvLinearGradientBrush(this.m_brush)
+			{
+				EndColor = this.m_endColor,
+				EndOffset = this.m_endOffset,
+				EndPoint = this.m_endPoint,
+				Opacity = this.m_opacity,
+				SpreadMethod = this.m_spreadMethod,
+				StartColor = this.m_startColor,
+				StartOffset = this.m_startOffset,
+				StartPoint = this.m_startPoint
+			};
 		}
 
 		protected override Brush GetInternalBrush()

@@ -204,7 +204,17 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
 
         protected override BrushBase CreateClone()
         {
-            return new AdvLinearGradientBrush(_linearGradient);
+            return new AdvLinearGradientBrush(_linearGradient)
+            {
+                EndColor = _endColor,
+                EndOffset = _endOffset,
+                EndPoint = _endPoint,
+                Opacity = _opacity,
+                SpreadMethod = _spreadMethod,
+                StartColor = _startColor,
+                StartOffset = _startOffset,
+                StartPoint = _startPoint
+            };
         }
 
         protected override System.Windows.Media.Brush GetInternalBrush()

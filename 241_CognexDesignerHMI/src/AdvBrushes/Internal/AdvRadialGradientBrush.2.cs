@@ -263,7 +263,18 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
         /// Creates a copy of this brush.
         /// </summary>
         /// <returns></returns>
-        protected override BrushBase CreateClone() => new AdvRadialGradientBrush(_brush);
+        protected override BrushBase CreateClone() => new AdvRadialGradientBrush(_brush)
+        {
+            Center = _center,
+            EndColor = _endColor,
+            EndOffset = _endOffset,
+            Origin = _origin,
+            RadiusX = _radiusX,
+            RadiusY = _radiusY,
+            SpreadMethod = _spreadMethod,
+            StartColor = _startColor,
+            StartOffset = _startOffset
+        };
 
         /// <summary>
         /// Gets the internal brush.

@@ -182,12 +182,23 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
         }
 
         /// <summary>
-        /// The copy is built from the brush, not from the fields, so changes still queued on the
-        /// dispatcher are missing from it.
+        /// The copy is built from the brush and then given the fields, so changes still queued on
+        /// the dispatcher are kept in it.
         /// </summary>
         protected override BrushBase CreateClone()
         {
-            return new AdvRadialGradientBrush(m_radialGradientBrush);
+            return new AdvRadialGradientBrush(m_radialGradientBrush)
+            {
+                Center = m_center,
+                EndColor = m_endColor,
+                EndOffset = m_endOffset,
+                Origin = m_origin,
+                RadiusX = m_radiusX,
+                RadiusY = m_radiusY,
+                SpreadMethod = m_spreadMethod,
+                StartColor = m_startColor,
+                StartOffset = m_startOffset
+            };
         }
 
         /// <summary>

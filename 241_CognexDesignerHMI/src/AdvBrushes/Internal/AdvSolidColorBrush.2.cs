@@ -61,7 +61,7 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
         /// Creates a copy of this brush.
         /// </summary>
         /// <returns></returns>
-        protected override BrushBase CreateClone() => new AdvSolidColorBrush(_brush);
+        protected override BrushBase CreateClone() => new AdvSolidColorBrush(_brush) { Color = _color };
 
         /// <summary>
         /// Gets the internal brush.

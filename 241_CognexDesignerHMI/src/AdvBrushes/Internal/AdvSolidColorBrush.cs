@@ -40,7 +40,7 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
 
         protected override BrushBase CreateClone()
         {
-            return new AdvSolidColorBrush(m_brush);
+            return new AdvSolidColorBrush(m_brush) { Color = m_color };
         }
 
         protected override Brush GetInternalBrush()
