@@ -25,13 +25,13 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
         /// Gets the names of all available brushes
         /// </summary>
         /// <value>All available brushes.</value>
-        public static string[] AvailableBrushes => _brushes.Keys.ToArray();
+        public static string[] AvailableBrushes { get { lock (Lock) { return _brushes.Keys.ToArray(); } } }
 
         /// <summary>
         /// Gets all available brushes.
         /// </summary>
         /// <value>All available brushes.</value>
-        public static BrushBase[] Brushes => _brushes.Values.ToArray();
+        public static BrushBase[] Brushes { get { lock (Lock) { return _brushes.Values.ToArray(); } } }
 
         /// <summary>
         /// Retrieve a brush from the library identified by its name.

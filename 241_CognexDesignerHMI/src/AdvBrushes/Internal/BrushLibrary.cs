@@ -50,12 +50,12 @@ namespace Cognex.Designer.HMI.AdvBrushes.Internal
         /// </summary>
         public static string[] AvailableBrushes
         {
-            get { return _brushDict.Keys.ToArray(); }
+            get { lock (_syncLock) { return _brushDict.Keys.ToArray(); } }
         }
 
         public static BrushBase[] Brushes
         {
-            get { return _brushDict.Values.ToArray(); }
+            get { lock (_syncLock) { return _brushDict.Values.ToArray(); } }
         }
 
         /// <summary>
