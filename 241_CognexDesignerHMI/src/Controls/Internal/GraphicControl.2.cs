@@ -83,9 +83,10 @@ namespace Cognex.Designer.HMI.Controls.Internal
 				return;
 			}
 
-			// Only the scripts are cleared. The runtime Started handler and the content Loaded
-			// handler stay attached.
+			// The scripts are cleared and the runtime Started handler is detached. The content
+			// Loaded handler stays attached.
 			ScriptHandler.Clear();
+			runtime.Started -= RuntimeOnStarted;
 
 			disposed = true;
 		}
@@ -539,11 +540,14 @@ namespace Cognex.Designer.HMI.Controls.Internal
 			//remove the handler
 			PropertyChanged -= NotifyImplementationInterface;
 
-			// If the content is already loaded when this runs, CheckLockState is never hooked. In
-			// that case lockEvents stays false and IsLocked never blocks edits.
+			// If the content is already loaded when this runs, CheckLockState is called at once.
 			if (!Content.IsLoaded)
 			{
 				Content.Loaded += CheckLockState;
+			}
+			else
+			{
+				CheckLockState(Content, new RoutedEventArgs());
 			}
 		}
 

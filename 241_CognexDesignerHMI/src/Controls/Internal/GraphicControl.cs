@@ -368,9 +368,12 @@ public abstract class GraphicControl : ApplicationComponent, IElement, IRectangl
     if (this.Content == null)
       return;
     this.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnFirstPropertyChanged);
-    // The Loaded handler is attached only while the content is not yet loaded.
+    // The Loaded handler is attached only while the content is not yet loaded; loaded content is
+    // handled at once.
     if (!this.Content.IsLoaded)
       this.Content.Loaded += new RoutedEventHandler(this.OnContentLoaded);
+    else
+      this.OnContentLoaded((object) this.Content, new RoutedEventArgs());
   }
 
   /// <summary>
