@@ -70,6 +70,7 @@ public abstract class GraphicControl : ApplicationComponent, IElement, IRectangl
     if (this.m_Disposed)
       return;
     ScriptHandler.Clear();
+    this.m_Runtime.Started -= new EventHandler<EventArgs>(this.OnRuntimeStarted);
     this.m_Disposed = true;
   }
 
