@@ -33,6 +33,7 @@ namespace Cognex.Designer.HMI.Controls.Internal.Remote
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
@@ -119,7 +120,7 @@ namespace Cognex.Designer.HMI.Controls.Internal.Remote
 
 			public System.Runtime.Remoting.Channels.IClientChannelSink CreateSink(System.Runtime.Remoting.Channels.IChannelSender channel, string url, object remoteChannelData)
 			{
-				if (url != this.CompleteChannelName)
+				if (url == null || (url != this.CompleteChannelName && !url.StartsWith(this.CompleteChannelName + "/", StringComparison.Ordinal)))
 					return null;
 				else
 					return next.CreateSink(channel, url, remoteChannelData);

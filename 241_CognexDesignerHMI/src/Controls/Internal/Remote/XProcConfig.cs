@@ -106,7 +106,7 @@ namespace Cognex.Designer.HMI.Controls.Internal.Remote
 
             public IClientChannelSink CreateSink(IChannelSender channel, string url, object remoteChannelData)
             {
-                if (!string.Equals(url, channelUrl))
+                if (url == null || (!string.Equals(url, channelUrl) && !url.StartsWith(channelUrl + "/", StringComparison.Ordinal)))
                     return null;
                 return sinkProvider.CreateSink(channel, url, remoteChannelData);
             }
