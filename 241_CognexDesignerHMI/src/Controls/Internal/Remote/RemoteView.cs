@@ -92,6 +92,7 @@ namespace Cognex.Designer.HMI.Controls.Internal.Remote
             }
             catch (Exception)
             {
+                p_clients.Remove(path);
                 Content = new RemoteViewError();
             }
       
