@@ -33,6 +33,7 @@ namespace Cognex.Designer.HMI.Controls.Internal.Remote
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
