@@ -24,6 +24,8 @@ namespace Cognex.Designer.HMI.Controls.Internal
         private readonly IHostApplication Application;
         private readonly PageHandler _pageHandler;
         private readonly IStartupInfo _startupInfo;
+        // True once the configured screen offsets have been added to the current position
+        private bool _screenAdjustApplied;
 
         public RuntimePageHost(IStartupInfo startupInfo, IHostApplication application, IGeneralProjectSettings projectSettings)
         {
@@ -120,8 +122,12 @@ namespace Cognex.Designer.HMI.Controls.Internal
                 case RuntimeScreenScale.none:
                     {
                         //Shift the window by the configured offsets and size the view to the largest embedded page
-                        this.Left = this.Left + _startupInfo.RuntimeScreenLeftAdjust();
-                        this.Top += _startupInfo.RuntimeScreenTopAdjust();
+                        if (!_screenAdjustApplied)
+                        {
+                            this.Left = this.Left + _startupInfo.RuntimeScreenLeftAdjust();
+                            this.Top += _startupInfo.RuntimeScreenTopAdjust();
+                            _screenAdjustApplied = true;
+                        }
                         viewBox.Width = widthSetting;
                         viewBox.Height = heightSetting;
                         // Only this case reaches SizeToContent below. Fill and full return early,
@@ -235,6 +241,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
                     screenOriginInDeviceCoords.Y = topLeftWorkArea.Y;
                     Left = screenOriginInDeviceCoords.X;
                     Top = screenOriginInDeviceCoords.Y;
+                    _screenAdjustApplied = false;
                 }
             }
 
