@@ -23,6 +23,8 @@ namespace Cognex.Designer.HMI.Controls.Internal
         private readonly PageHandler _pageHandler;
         private double _maxContentHeight;
         private double _maxContentWidth;
+        // True once the configured screen offsets have been added to the current position
+        private bool _screenAdjustApplied;
         private readonly IStartupInfo _startupInfo;
 
         public RuntimePageHost(IStartupInfo startupInfo, IHostApplication application, IGeneralProjectSettings projectSettings)
@@ -153,6 +155,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
                 // Set left / top to match.
                 Left = position.X;
                 Top = position.Y;
+                _screenAdjustApplied = false;
             }
 
             SetupScreen();
@@ -203,10 +206,14 @@ namespace Cognex.Designer.HMI.Controls.Internal
                     viewBox.Stretch = Stretch.Fill;
                     break;
                 case RuntimeScreenScale.None:
-                    // Offsets are added to the current position, so each call moves the window
-                    // again by the same amount.
-                    Left += _startupInfo.RuntimeScreenLeftAdjust();
-                    Top += _startupInfo.RuntimeScreenTopAdjust();
+                    // Offsets are added once to the position last set, so repeated calls keep the
+                    // window in place.
+                    if (!_screenAdjustApplied)
+                    {
+                        Left += _startupInfo.RuntimeScreenLeftAdjust();
+                        Top += _startupInfo.RuntimeScreenTopAdjust();
+                        _screenAdjustApplied = true;
+                    }
                     // The Viewbox is pinned to the largest page or default bounds, so content
                     // shows at that resolution and the window sizes itself around it.
                     viewBox.Width = _maxContentWidth;
@@ -234,6 +241,7 @@ namespace Cognex.Designer.HMI.Controls.Internal
             UIService.SetDefaultBounds();
             Left = UIService.CoordinateMapper.DefaultHmiBounds.Left;
             Top = UIService.CoordinateMapper.DefaultHmiBounds.Top;
+            _screenAdjustApplied = false;
 
             // store max dimensions of content
             if (UIService.CoordinateMapper.DefaultHmiBounds.Width > _maxContentWidth)
