@@ -278,24 +278,26 @@ namespace Cognex.Designer.HMI.Internal.Bindings
 
         private void OnSourceConnected(object sender, EventArgs e)
         {
-            // This reads the field twice, so the null check and the invocation may see different
-            // delegates when handlers change concurrently.
-            if (this.ConnectedEventBacking == null)
+            // The field is read once into a local, so the null check and the invocation see the
+            // same delegate when handlers change concurrently.
+            System.EventHandler eventHandler = this.ConnectedEventBacking;
+            if (eventHandler == null)
             {
                 return;
             }
 
-            this.ConnectedEventBacking(sender, e);
+            eventHandler(sender, e);
         }
 
         private void OnSourceDisconnected(object sender, EventArgs e)
         {
-            if (this.DisconnectedEventBacking == null)
+            System.EventHandler eventHandler = this.DisconnectedEventBacking;
+            if (eventHandler == null)
             {
                 return;
             }
 
-            this.DisconnectedEventBacking(sender, e);
+            eventHandler(sender, e);
         }
 
         private void OnHighPriorityValueChanged(object sender, Cognex.Designer.Core.Tags.ValueChangedEventArgs e)
