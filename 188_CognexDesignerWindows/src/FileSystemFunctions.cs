@@ -90,16 +90,18 @@ namespace Cognex.Designer.Windows
 		[CategoryAttribute("FileSystem")]
 		public static string ShowFolderDialog(string description, string initialDirectory)
 		{
-			var dialog = new FolderBrowserDialog();
-			dialog.Description = description;
-			dialog.SelectedPath = HostEnvironment.ConvertToAbsoluteFilePath(initialDirectory);
-			dialog.ShowNewFolderButton = true;
-
-			// Any result other than OK, such as Cancel, returns an empty string rather than the
-			// preset path.
-			if(dialog.ShowDialog() == DialogResult.OK)
+			using (var dialog = new FolderBrowserDialog())
 			{
-				return dialog.SelectedPath;
+				dialog.Description = description;
+				dialog.SelectedPath = HostEnvironment.ConvertToAbsoluteFilePath(initialDirectory);
+				dialog.ShowNewFolderButton = true;
+
+				// Any result other than OK, such as Cancel, returns an empty string rather than the
+				// preset path.
+				if(dialog.ShowDialog() == DialogResult.OK)
+				{
+					return dialog.SelectedPath;
+				}
 			}
 
 			return string.Empty;

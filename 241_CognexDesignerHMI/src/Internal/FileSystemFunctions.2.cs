@@ -42,17 +42,19 @@ namespace Cognex.Designer.HMI.Internal
             // absolute before the dialog sees it.
             initialDirectory = Locator.Current.GetInstance<IEnvironmentPathConverter>().ConvertToAbsoluteFilePath(initialDirectory);
 
-            var folderBrowserDialog = new CommonOpenFileDialog();
-            folderBrowserDialog.Title = title;
-            folderBrowserDialog.InitialDirectory = initialDirectory;
-            folderBrowserDialog.IsFolderPicker = true;
+            using (var folderBrowserDialog = new CommonOpenFileDialog())
+            {
+                folderBrowserDialog.Title = title;
+                folderBrowserDialog.InitialDirectory = initialDirectory;
+                folderBrowserDialog.IsFolderPicker = true;
 
-            // Any result other than Ok, such as Cancel, yields an empty string, so callers test
-            // for empty rather than null.
-            if (folderBrowserDialog.ShowDialog() != CommonFileDialogResult.Ok)
-                return string.Empty;
+                // Any result other than Ok, such as Cancel, yields an empty string, so callers test
+                // for empty rather than null.
+                if (folderBrowserDialog.ShowDialog() != CommonFileDialogResult.Ok)
+                    return string.Empty;
 
-            return folderBrowserDialog.FileName;
+                return folderBrowserDialog.FileName;
+            }
         }
 
         /// <summary>
