@@ -55,13 +55,15 @@ namespace Cognex.Designer.HMI.Internal
             {
             }
 
-            var dlg = new CommonOpenFileDialog();
-            dlg.Title = title;
-            dlg.IsFolderPicker = true;
-            dlg.InitialDirectory = initialDirectory;
+            using (var dlg = new CommonOpenFileDialog())
+            {
+                dlg.Title = title;
+                dlg.IsFolderPicker = true;
+                dlg.InitialDirectory = initialDirectory;
 
-            if (dlg.ShowDialog() == CommonFileDialogResult.Ok)
-                return dlg.FileName;
+                if (dlg.ShowDialog() == CommonFileDialogResult.Ok)
+                    return dlg.FileName;
+            }
 
             // Cancel yields an empty string, never null, so callers test for empty.
             return string.Empty;
