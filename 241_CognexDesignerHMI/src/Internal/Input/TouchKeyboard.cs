@@ -235,6 +235,10 @@ namespace Cognex.Designer.HMI.Internal.Input
             {
                 m_sTextBuilder.Append(character);
             }
+            if (m_iMaximumLength > 0 && m_sTextBuilder.Length > m_iMaximumLength)
+            {
+                return;
+            }
             ApplyText();
             UpdateKeyboard();
         }

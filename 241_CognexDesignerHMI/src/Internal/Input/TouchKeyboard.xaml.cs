@@ -195,6 +195,11 @@ namespace Cognex.Designer.HMI.Internal.Input
                 this._prevCaretIndex = num + 1;
             }
 
+            if (this._maximumLength > 0 && this.buffer.Length > this._maximumLength)
+            {
+                return;
+            }
+
             this.SetEntryText();
 
             if (this.IsPasswordEntry)
