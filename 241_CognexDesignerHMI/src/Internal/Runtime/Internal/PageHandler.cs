@@ -93,9 +93,10 @@ namespace Cognex.Designer.HMI.Internal.RunTime.Internal
 				}
 
 				// Reaching this point with the page already open means only the covered pages were
-				// hidden; its visibility and Z order are left as they were.
+				// hidden; its visibility is left as it was and it is raised above the other open pages.
 				if(this.openPages.Contains(page))
 				{
+					Panel.SetZIndex(page, this.openPages.Max(p => Panel.GetZIndex(p)) + 1);
 					return;
 				}
 
