@@ -316,8 +316,11 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
             // BeginThreadAffinity tells the host that this managed thread depends on its OS
             // thread. The call is paired with EndThreadAffinity further down, and isRunning
             // records that the pair is still open.
-            Thread.BeginThreadAffinity();
-            isRunning = true;
+            if (!isRunning)
+            {
+                Thread.BeginThreadAffinity();
+                isRunning = true;
+            }
             var mask = ProcessorLockedThreadHelper.GetProcessorAffinityMask(cores);
             try
             {
