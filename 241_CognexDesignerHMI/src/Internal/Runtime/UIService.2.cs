@@ -390,9 +390,12 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
             // This is called before the OS-level affinity change, so the runtime keeps this
             // managed thread on its current OS thread. Otherwise the ProcessThread being changed
-            // could stop matching the managed thread. Pinning again while already pinned calls it
-            // again without a matching end call.
-            Thread.BeginThreadAffinity();
+            // could stop matching the managed thread. Pinning again while already pinned skips the
+            // call, so it stays paired with a single end call.
+            if (!isThreadAffinityLocked)
+            {
+                Thread.BeginThreadAffinity();
+            }
 
             isThreadAffinityLocked = true;
 
