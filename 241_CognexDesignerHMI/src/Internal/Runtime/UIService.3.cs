@@ -224,6 +224,7 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                     // so a failure leaves the thread counted as locked.
                     Thread.EndThreadAffinity();
                     threadsLocked = false;
+                    appliedCores = cores;
                 }
                 catch ( Exception ex )
                 {
@@ -234,8 +235,11 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
             // Tells the runtime this managed thread depends on its physical OS thread before the
             // affinity of that OS thread is changed.
-            Thread.BeginThreadAffinity();
-            threadsLocked = true;
+            if ( !threadsLocked )
+            {
+                Thread.BeginThreadAffinity();
+                threadsLocked = true;
+            }
 
             int selectedMask = ProcessorLockedThreadHelper.ToProcessorAffinityMask( cores, CpuInfo.IsHyperThreadingEnabled );
             try
@@ -244,6 +248,7 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                 // The ideal processor is derived from the same mask, so it falls inside the set
                 // the thread may run on.
                 thread.IdealProcessor = ProcessorLockedThreadHelper.GetIdealProcessorIndex( selectedMask );
+                appliedCores = cores;
             }
             catch ( Exception ex )
             {
