@@ -60,7 +60,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
       {
         // Tells the runtime this managed thread must stay on its OS thread, since the affinity is
         // set on the OS thread.
-        Thread.BeginThreadAffinity();
+        if (!m_processThreadsProcessorAffinity)
+          Thread.BeginThreadAffinity();
         m_processThreadsProcessorAffinity = true;
 
         var affinityMask =
