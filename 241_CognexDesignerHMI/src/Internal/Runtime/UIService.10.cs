@@ -346,9 +346,8 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
 
         try
         {
-            // This mask allows every processor that the low 31 bits can address. It is not a full
-            // 64-bit mask.
-            thread.ProcessorAffinity = new IntPtr(int.MaxValue);
+            // The process affinity mask allows again every processor the process may use.
+            thread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
             thread.ResetIdealProcessor();
             Thread.EndThreadAffinity();
             // isRunning is cleared only after every reset step succeeds. If one of them throws,

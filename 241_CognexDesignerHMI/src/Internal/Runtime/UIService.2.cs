@@ -369,10 +369,9 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
                 try
                 {
-                    // int.MaxValue sets every mask bit except the top bit of a 32-bit value, so it
-                    // allows all processors the process may use and clears the earlier
-                    // restriction.
-                    thread.ProcessorAffinity = new IntPtr(int.MaxValue);
+                    // The process affinity mask allows again every processor the process may use
+                    // and clears the earlier restriction.
+                    thread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
                     thread.ResetIdealProcessor();
                     // This balances the BeginThreadAffinity call made when the thread was pinned.
                     // isThreadAffinityLocked keeps the two calls paired.

@@ -215,9 +215,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                 // All cores are selected, so the thread may run on any processor again.
                 try
                 {
-                    // int.MaxValue sets every bit except the sign bit, so the mask covers
-                    // processors 0 through 30.
-                    thread.ProcessorAffinity = new IntPtr( int.MaxValue );
+                    // The process affinity mask allows again every processor the process may use.
+                    thread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
                     thread.ResetIdealProcessor();
                     // Pairs with the Thread.BeginThreadAffinity call made when the cores were
                     // restricted; threadsLocked is cleared only after every call above succeeds,

@@ -88,8 +88,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
       try
       {
-        // A mask with every low bit set allows all processors covered by the mask.
-        currentThread.ProcessorAffinity = new IntPtr(Int32.MaxValue);
+        // The process affinity mask allows again every processor the process may use.
+        currentThread.ProcessorAffinity = System.Diagnostics.Process.GetCurrentProcess().ProcessorAffinity;
         currentThread.ResetIdealProcessor();
         // Ends the thread affinity begun when the thread was pinned.
         Thread.EndThreadAffinity();

@@ -243,9 +243,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 				}
 				try
 				{
-					// int.MaxValue sets the low 31 bits, so every processor numbered 0 to 30 is
-					// allowed again.
-					processThread.ProcessorAffinity = new IntPtr(int.MaxValue);
+					// The process affinity mask allows again every processor the process may use.
+					processThread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
 					processThread.ResetIdealProcessor();
 					Thread.EndThreadAffinity();
 					this.adjustingProcessorAffinity = false;
@@ -259,7 +258,10 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 			// The managed thread must stay bound to this OS thread while a per-thread affinity
 			// mask is in force. The matching EndThreadAffinity runs only when every core is
 			// selected again.
-			Thread.BeginThreadAffinity();
+			if (!this.adjustingProcessorAffinity)
+			{
+				Thread.BeginThreadAffinity();
+			}
 			this.adjustingProcessorAffinity = true;
 			IntPtr processorAffinityMask = ProcessorLockedThreadHelper.ToProcessorAffinityMask(array, CpuInfo.IsHyperThreadingEnabled);
 			try

@@ -257,7 +257,7 @@ namespace Cognex.Designer.HMI.Internal.Runtime
          {
             // Widens the affinity mask back out before the OS-thread pairing is released, so the
             // thread is no longer held to the cores chosen earlier.
-            currentThread.ProcessorAffinity = new IntPtr(int.MaxValue);
+            currentThread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
             currentThread.ResetIdealProcessor();
             Thread.EndThreadAffinity();
             _disposeEndThreadAffinity = false;

@@ -227,9 +227,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 			}
 			try
 			{
-				// The full mask value 2147483647 (low 31 bits set) covers every processor index
-				// below 31.
-				currentThread.ProcessorAffinity = new IntPtr(2147483647);
+				// The process affinity mask allows again every processor the process may use.
+				currentThread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
 				currentThread.ResetIdealProcessor();
 				// This pairs with BeginThreadAffinity above; threadInfoCollected guards it so End
 				// is never called without a matching Begin.
