@@ -293,14 +293,14 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
 
     /// <summary>
     /// Runs through RefreshThreads on the dispatcher of the thread that called it. It returns early
-    /// when the sanitized core set matches the last one applied, so the priority is only reapplied
-    /// when the core selection changes.
+    /// when the sanitized core set matches the last one applied, after reapplying the priority.
     /// </summary>
     private void ApplyAffinity()
     {
         var cores = ProcessorLockedThreadHelper.SanitizeCoresToUse(CoresToUse);
         if (ProcessorLockedThreadHelper.CompareArray(cores, appliedCores))
         {
+            ProcessorLockedThreadHelper.GetCurrentThread().PriorityLevel = ConvertPriority(ThreadPriority);
             return;
         }
 

@@ -212,9 +212,10 @@ namespace Cognex.Designer.HMI.Internal.Runtime
          bool[] sanitizedArray = ProcessorLockedThreadHelper.SanitizeCoresToUse(CoresToUse);
 
          // Returns early when the sanitized selection matches the last one applied, so repeated
-         // refreshes do no work.
+         // refreshes only reapply the priority.
          if (ProcessorLockedThreadHelper.CompareArray(sanitizedArray, _coreFoundOnLastUpdate))
          {
+            ProcessorLockedThreadHelper.GetCurrentThread().PriorityLevel = GetThreadPriorityLevel(ThreadPriority);
             return;
          }
 
@@ -229,7 +230,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
          {
             // Affinity belongs to the OS thread, so the host is told this managed thread must stay
             // on it. _disposeEndThreadAffinity records that EndThreadAffinity is now owed.
-            Thread.BeginThreadAffinity();
+            if (!_disposeEndThreadAffinity)
+               Thread.BeginThreadAffinity();
             _disposeEndThreadAffinity = true;
             var intPtr = ProcessorLockedThreadHelper.GetProcessorAffinityMask(sanitizedArray);
             try
