@@ -205,7 +205,10 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 			{
 				// BeginThreadAffinity tells the host this managed thread must stay on its current
 				// OS thread, so the ProcessThread affinity set below keeps applying to it.
-				Thread.BeginThreadAffinity();
+				if (!threadInfoCollected)
+				{
+					Thread.BeginThreadAffinity();
+				}
 				// Set before the try block, so a failed pin still counts as collected and a later
 				// all-cores refresh will run the release path.
 				threadInfoCollected = true;
