@@ -84,13 +84,12 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
 		public void ExecuteOperation()
 		{
-			UIUpdate original = _operation;
+			// Cleared before executing, so an update queued while this one runs stays pending for
+			// the next call.
+			UIUpdate original = Interlocked.Exchange(ref _operation, null);
 			if (original == null)
 				return;
 
-			// Cleared before executing, so an update queued while this one runs stays pending for
-			// the next call.
-			_operation = null;
 			original.Execute();
 		}
 

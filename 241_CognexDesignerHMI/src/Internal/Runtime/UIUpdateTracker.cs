@@ -15,12 +15,11 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
         public void ExecuteOperation()
         {
-            if (_uiUpdate == null)
-                return;
             // The field is cleared before running, so an update queued during Execute is kept for
             // the next call instead of being lost.
-            var uiUpdate = _uiUpdate;
-            _uiUpdate = null;
+            var uiUpdate = Interlocked.Exchange(ref _uiUpdate, null);
+            if (uiUpdate == null)
+                return;
             uiUpdate.Execute();
         }
 
