@@ -28,7 +28,10 @@ namespace Cognex.Designer.HMI.Internal
             // instance methods share their target's hash code.
             if (method.Target == null)
             {
-                update.UpdateID = random.Next();
+                lock (random)
+                {
+                    update.UpdateID = random.Next();
+                }
             }
             else
             {

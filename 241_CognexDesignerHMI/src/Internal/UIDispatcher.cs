@@ -41,7 +41,10 @@ namespace Cognex.Designer.HMI.Internal
       {
         // A static method has a null Target and gets a fresh random ID on each call. Such updates
         // are never grouped with each other, except by chance collision.
-        update.UpdateID = this.random.Next();   // Make an ID that is unique for the update, but the same for retries of that update
+        lock (this.random)
+        {
+          update.UpdateID = this.random.Next();   // Make an ID that is unique for the update, but the same for retries of that update
+        }
       }
       // This returns at once. The update runs later at Normal priority.
       this.dispatcher.BeginInvoke(new Action(update.Execute), DispatcherPriority.Normal);
