@@ -28,7 +28,7 @@ namespace Cognex.Designer.ProjectLocalization.IDE.Explorer
 
         public override string HelpTopic
         {
-            get { return Resources.Localization; }
+            get { return "Localization"; }
         }
 
         public override System.Windows.Media.ImageSource Icon
