@@ -60,8 +60,9 @@ namespace Cognex.Designer.ProjectLocalization.IDE.View
                     return;
                 }
 
-                // A new view model replaces the old one here without unsubscribing it; only
-                // OnClosed unsubscribes, and only the latest instance.
+                // A new view model replaces the old one, which is unsubscribed first; OnClosed
+                // unsubscribes the latest one.
+                _viewModel?.UnsubscribeEvents();
                 _viewModel = new LocalizationEditorViewModel(viewable, NameLL, DescriptionLL, TaglineLL, WrongValueLL, ObjectExceptionLL);
                 DataContext = _viewModel;
             }

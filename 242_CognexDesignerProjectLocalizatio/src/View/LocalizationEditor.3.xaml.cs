@@ -57,6 +57,7 @@ namespace Cognex.Designer.ProjectLocalization.IDE.View
                 if(service == null)
                     return;
 
+                ViewModel?.UnsubscribeEvents();
                 ViewModel = new LocalizationEditorViewModel(service, EditorLocalization, NotificationWindow, DialogService, Configuration, ExceptionHandling);
 
                 DataContext = ViewModel;

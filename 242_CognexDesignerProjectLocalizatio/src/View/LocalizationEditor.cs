@@ -81,13 +81,14 @@ namespace Cognex.Designer.ProjectLocalization.IDE.View
         protected override void OnSubjectChanged()
         {
             base.OnSubjectChanged();
-            // A new subject replaces the view model, but the previous one is not unsubscribed
-            // here, only the latest one in OnClosed.
+            // A new subject replaces the view model; the previous one is unsubscribed here,
+            // and the latest one in OnClosed.
             lock (_lockObject)
             {
                 // Any other subject type leaves the previous view model and DataContext unchanged.
                 if (Subject is IProjectLocalizationService projectLocalizationService)
                 {
+                    _viewModel?.UnsubscribeEvents();
                     _viewModel = new LocalizationEditorViewModel(projectLocalizationService, _translationsProvider,  _languageProvider, _projectLocalStorage, _backgroundWaiter, _languageImportExportHelper);
 
                     DataContext = _viewModel;

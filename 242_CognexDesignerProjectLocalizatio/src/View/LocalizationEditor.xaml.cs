@@ -100,6 +100,7 @@ namespace Cognex.Designer.ProjectLocalization.IDE.View
                 // DataContext; any other subject leaves the previous view model bound.
                 if (Subject is IProjectLocalizationService tree)
                 {
+                    _viewModel?.UnsubscribeEvents();
                     _viewModel = new LocalizationEditorViewModel(_backgroundWaiter, _projectLocalStorage, _languageImportExportHelper,
                         tree, _languageProvider, _translationsProvider);
                     DataContext = _viewModel;
