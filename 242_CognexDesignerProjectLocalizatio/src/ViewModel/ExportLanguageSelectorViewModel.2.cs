@@ -282,19 +282,20 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 
         private void OnOpenFilePathButtonExecuted(object e)
         {
-            var dlg = new CommonOpenFileDialog
+            using (var dlg = new CommonOpenFileDialog
             {
                 IsFolderPicker = true,
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal)
-            };
-
-            // If the folder picker is cancelled, the previously chosen folder is kept.
-            if (dlg.ShowDialog() != CommonFileDialogResult.Ok)
+            })
             {
-                return;
-            }
+                // If the folder picker is cancelled, the previously chosen folder is kept.
+                if (dlg.ShowDialog() != CommonFileDialogResult.Ok)
+                {
+                    return;
+                }
 
-            ExportDirectoryPath = dlg.FileName;
+                ExportDirectoryPath = dlg.FileName;
+            }
         }
     }
 }

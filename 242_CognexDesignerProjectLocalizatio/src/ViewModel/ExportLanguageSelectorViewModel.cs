@@ -278,15 +278,16 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 
         private void OpenExportDirectory(object parameter)
         {
-            var dlg = new CommonOpenFileDialog
+            using (var dlg = new CommonOpenFileDialog
             {
                 IsFolderPicker = true,
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
-            };
-
-            if (dlg.ShowDialog() == CommonFileDialogResult.Ok)
+            })
             {
-                this.ExportDirectoryPath = dlg.FileName;
+                if (dlg.ShowDialog() == CommonFileDialogResult.Ok)
+                {
+                    this.ExportDirectoryPath = dlg.FileName;
+                }
             }
         }
     }
