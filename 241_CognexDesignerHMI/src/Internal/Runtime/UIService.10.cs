@@ -293,14 +293,14 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
 
     /// <summary>
     /// Runs through RefreshThreads on the dispatcher of the thread that called it. It returns early
-    /// when the sanitized core set matches the last one applied, so the priority is only reapplied
-    /// when the core selection changes.
+    /// when the sanitized core set matches the last one applied, after reapplying the priority.
     /// </summary>
     private void ApplyAffinity()
     {
         var cores = ProcessorLockedThreadHelper.SanitizeCoresToUse(CoresToUse);
         if (ProcessorLockedThreadHelper.CompareArray(cores, appliedCores))
         {
+            ProcessorLockedThreadHelper.GetCurrentThread().PriorityLevel = ConvertPriority(ThreadPriority);
             return;
         }
 
@@ -316,8 +316,11 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
             // BeginThreadAffinity tells the host that this managed thread depends on its OS
             // thread. The call is paired with EndThreadAffinity further down, and isRunning
             // records that the pair is still open.
-            Thread.BeginThreadAffinity();
-            isRunning = true;
+            if (!isRunning)
+            {
+                Thread.BeginThreadAffinity();
+                isRunning = true;
+            }
             var mask = ProcessorLockedThreadHelper.GetProcessorAffinityMask(cores);
             try
             {
@@ -343,9 +346,8 @@ public class UIService : ProjectComponentContainerService, ICpuScheduler
 
         try
         {
-            // This mask allows every processor that the low 31 bits can address. It is not a full
-            // 64-bit mask.
-            thread.ProcessorAffinity = new IntPtr(int.MaxValue);
+            // The process affinity mask allows again every processor the process may use.
+            thread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
             thread.ResetIdealProcessor();
             Thread.EndThreadAffinity();
             // isRunning is cleared only after every reset step succeeds. If one of them throws,

@@ -369,10 +369,9 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
                 try
                 {
-                    // int.MaxValue sets every mask bit except the top bit of a 32-bit value, so it
-                    // allows all processors the process may use and clears the earlier
-                    // restriction.
-                    thread.ProcessorAffinity = new IntPtr(int.MaxValue);
+                    // The process affinity mask allows again every processor the process may use
+                    // and clears the earlier restriction.
+                    thread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
                     thread.ResetIdealProcessor();
                     // This balances the BeginThreadAffinity call made when the thread was pinned.
                     // isThreadAffinityLocked keeps the two calls paired.
@@ -390,9 +389,12 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
             // This is called before the OS-level affinity change, so the runtime keeps this
             // managed thread on its current OS thread. Otherwise the ProcessThread being changed
-            // could stop matching the managed thread. Pinning again while already pinned calls it
-            // again without a matching end call.
-            Thread.BeginThreadAffinity();
+            // could stop matching the managed thread. Pinning again while already pinned skips the
+            // call, so it stays paired with a single end call.
+            if (!isThreadAffinityLocked)
+            {
+                Thread.BeginThreadAffinity();
+            }
 
             isThreadAffinityLocked = true;
 

@@ -215,15 +215,15 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                 // All cores are selected, so the thread may run on any processor again.
                 try
                 {
-                    // int.MaxValue sets every bit except the sign bit, so the mask covers
-                    // processors 0 through 30.
-                    thread.ProcessorAffinity = new IntPtr( int.MaxValue );
+                    // The process affinity mask allows again every processor the process may use.
+                    thread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
                     thread.ResetIdealProcessor();
                     // Pairs with the Thread.BeginThreadAffinity call made when the cores were
                     // restricted; threadsLocked is cleared only after every call above succeeds,
                     // so a failure leaves the thread counted as locked.
                     Thread.EndThreadAffinity();
                     threadsLocked = false;
+                    appliedCores = cores;
                 }
                 catch ( Exception ex )
                 {
@@ -234,8 +234,11 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 
             // Tells the runtime this managed thread depends on its physical OS thread before the
             // affinity of that OS thread is changed.
-            Thread.BeginThreadAffinity();
-            threadsLocked = true;
+            if ( !threadsLocked )
+            {
+                Thread.BeginThreadAffinity();
+                threadsLocked = true;
+            }
 
             int selectedMask = ProcessorLockedThreadHelper.ToProcessorAffinityMask( cores, CpuInfo.IsHyperThreadingEnabled );
             try
@@ -244,6 +247,7 @@ namespace Cognex.Designer.HMI.Internal.Runtime
                 // The ideal processor is derived from the same mask, so it falls inside the set
                 // the thread may run on.
                 thread.IdealProcessor = ProcessorLockedThreadHelper.GetIdealProcessorIndex( selectedMask );
+                appliedCores = cores;
             }
             catch ( Exception ex )
             {

@@ -205,7 +205,10 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 			{
 				// BeginThreadAffinity tells the host this managed thread must stay on its current
 				// OS thread, so the ProcessThread affinity set below keeps applying to it.
-				Thread.BeginThreadAffinity();
+				if (!threadInfoCollected)
+				{
+					Thread.BeginThreadAffinity();
+				}
 				// Set before the try block, so a failed pin still counts as collected and a later
 				// all-cores refresh will run the release path.
 				threadInfoCollected = true;
@@ -227,9 +230,8 @@ namespace Cognex.Designer.HMI.Internal.Runtime
 			}
 			try
 			{
-				// The full mask value 2147483647 (low 31 bits set) covers every processor index
-				// below 31.
-				currentThread.ProcessorAffinity = new IntPtr(2147483647);
+				// The process affinity mask allows again every processor the process may use.
+				currentThread.ProcessorAffinity = Process.GetCurrentProcess().ProcessorAffinity;
 				currentThread.ResetIdealProcessor();
 				// This pairs with BeginThreadAffinity above; threadInfoCollected guards it so End
 				// is never called without a matching Begin.
