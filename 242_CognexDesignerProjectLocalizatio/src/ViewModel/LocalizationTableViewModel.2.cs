@@ -278,10 +278,11 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 			if (localizationItemViewModel.HasKeyChanged())
 			{
 				// For a renamed row whose old key is known to the service, the rename replaces the
-				// add or update. The default string is not written in that call.
+				// add, and the default string is written under the new key.
 				if (_localizationService.DefaultLocalizationItems.ContainsKey(localizationItemViewModel.LastValidKey))
 				{
 					_localizationService.RenameLocalizationKey(localizationItemViewModel.LastValidKey, localizationItemViewModel.Key);
+					_localizationService.UpdateLocalizationValue(localizationItemViewModel.Key, localizationItemViewModel.DefaultString);
 					return;
 				}
 			}
@@ -313,11 +314,14 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 				}
 				Add(localizationItemViewModel);
 				// A renamed row is also written under its new key, and its old key is queued for
-				// removal from the provider. If the value also changed, only the first branch runs
-				// and the old key is not queued.
+				// removal from the provider, whether or not the value also changed.
 				if (localizationItemViewModel.HasValueChanged() && localizationItemViewModel.Value != null && !IsNoLanguageSelected)
 				{
 					dictionary.Add(localizationItemViewModel.Key, localizationItemViewModel.Value);
+					if (localizationItemViewModel.HasKeyChanged() && !string.IsNullOrEmpty(localizationItemViewModel.LastValidKey))
+					{
+						list.Add(localizationItemViewModel.LastValidKey);
+					}
 				}
 				else if (localizationItemViewModel.HasKeyChanged() && localizationItemViewModel.Value != null && !IsNoLanguageSelected)
 				{

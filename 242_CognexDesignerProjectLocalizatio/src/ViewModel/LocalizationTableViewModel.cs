@@ -501,6 +501,7 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
             if (row.HasKeyChanged() && this.service.DefaultLocalizationItems.ContainsKey(row.LastValidKey))
             {
                 this.service.RenameLocalizationKey(row.LastValidKey, row.Key);
+                this.service.UpdateLocalizationValue(row.Key, row.DefaultString);
                 return;
             }
 
@@ -558,6 +559,10 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
                 if (row.HasValueChanged() && row.Value != null && !this.IsNoLanguageSelected)
                 {
                     translations.Add(row.Key, row.Value);
+                    if (row.HasKeyChanged() && !string.IsNullOrEmpty(row.LastValidKey))
+                    {
+                        deleteKeys.Add(row.LastValidKey);
+                    }
                     continue;
                 }
 
