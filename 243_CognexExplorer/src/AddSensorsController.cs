@@ -749,7 +749,7 @@ namespace Cognex.Explorer
             if (_flashDevice != _View.SelectedDevice || _flashService == null)
             {
                 _flashDevice = _View.SelectedDevice;
-                _flashService = null;
+                OnStopFlashing();
                 if (_flashDevice != null)
                 {
                     TelvarenConnectionParameters parameters = new TelvarenConnectionParameters(
@@ -1212,17 +1212,20 @@ namespace Cognex.Explorer
 
         public override void OnHostNameChanged(string hostName)
         {
-            foreach (AddSensorsDeviceChecker dev in _DetectedDevices.Values)
+            lock (_DetectedDevices)
             {
-                // Compares case-insensitively against every known device, including checked
-                // devices that are not listed. Throws if nothing is selected.
-                if (dev.Device.BrowseName.Equals(hostName, StringComparison.InvariantCultureIgnoreCase)
-                    && _View.SelectedDevice.DeviceID != dev.Device.DeviceID)
+                foreach (AddSensorsDeviceChecker dev in _DetectedDevices.Values)
                 {
-                    _View.HostNameErrorInfo = Explorer.Resources.Explorer.SensorNameAlreadyExistsError;
-                    this.m_ValidHostName = false;
-                    this.UpdateAllControlDataValid();
-                    return;
+                    // Compares case-insensitively against every known device, including checked
+                    // devices that are not listed. Throws if nothing is selected.
+                    if (dev.Device.BrowseName.Equals(hostName, StringComparison.InvariantCultureIgnoreCase)
+                        && _View.SelectedDevice.DeviceID != dev.Device.DeviceID)
+                    {
+                        _View.HostNameErrorInfo = Explorer.Resources.Explorer.SensorNameAlreadyExistsError;
+                        this.m_ValidHostName = false;
+                        this.UpdateAllControlDataValid();
+                        return;
+                    }
                 }
             }
             base.OnHostNameChanged(hostName);
@@ -1232,16 +1235,19 @@ namespace Cognex.Explorer
         {
             if (_View.IPAddressEnabled && ipAddr != null)
             {
-                foreach (AddSensorsDeviceChecker dev in _DetectedDevices.Values)
+                lock (_DetectedDevices)
                 {
-                    // Compares the stored address string with the typed address's ToString, so the
-                    // two must be formatted the same way to match.
-                    if (dev.DeviceSettings.IpAddress.Equals(ipAddr.ToString()) && _View.SelectedDevice.DeviceID != dev.Device.DeviceID)
+                    foreach (AddSensorsDeviceChecker dev in _DetectedDevices.Values)
                     {
-                        _View.IPAddressErrorInfo = Explorer.Resources.Explorer.IPAddressAlreadyExistsError;
-                        this.m_ValidIPAddress = false;
-                        this.UpdateAllControlDataValid();
-                        return;
+                        // Compares the stored address string with the typed address's ToString, so the
+                        // two must be formatted the same way to match.
+                        if (dev.DeviceSettings.IpAddress.Equals(ipAddr.ToString()) && _View.SelectedDevice.DeviceID != dev.Device.DeviceID)
+                        {
+                            _View.IPAddressErrorInfo = Explorer.Resources.Explorer.IPAddressAlreadyExistsError;
+                            this.m_ValidIPAddress = false;
+                            this.UpdateAllControlDataValid();
+                            return;
+                        }
                     }
                 }
             }
