@@ -271,7 +271,7 @@ namespace Cognex.Explorer
             // the device's own reported mask.
             IPAddress subnetMask = _controller.GetSubnetMaskForAdapter(device.LocalInterface);
             // Convert the IP address settings to IPAddress objects
-            IPAddress subnet = IPAddress.Parse(device.SubMask);
+            IPAddress subnet = string.IsNullOrEmpty(device.SubMask) ? null : IPAddress.Parse(device.SubMask);
 
             // Remember that this is all treated as bytes, so the
             // orientation is the reverese of normal.
@@ -314,7 +314,11 @@ namespace Cognex.Explorer
                         // Holding the controller lock serialises pings across all checkers. Each
                         // attempt takes about 2 s (1 s timeout plus 1 s sleep), so a silent device
                         // costs about 6 s of lock time.
-                        PingReply reply = pingsender.Send(IPAddress.Parse(device.IpAddress), 1000);
+                        PingReply reply;
+                        using (pingsender)
+                        {
+                            reply = pingsender.Send(IPAddress.Parse(device.IpAddress), 1000);
+                        }
 
                         Thread.Sleep(1000);
                         if (reply.Status == IPStatus.Success)
