@@ -777,6 +777,7 @@ namespace Cognex.Explorer
             this.chkResetPassword.RootElement.Margin = ((System.Windows.Forms.Padding)(resources.GetObject("chkResetPassword.RootElement.Margin")));
             this.chkResetPassword.RootElement.Text = resources.GetString("chkResetPassword.RootElement.Text");
             this.chkResetPassword.RootElement.TextOrientation = ((System.Windows.Forms.Orientation)(resources.GetObject("chkResetPassword.RootElement.TextOrientation")));
+            this.chkResetPassword.CheckedChanged += new System.EventHandler(this.chkResetPassword_CheckedChanged);
             // 
             // rbStatic
             // 
