@@ -273,7 +273,7 @@ namespace Cognex.Explorer
 					return false;
 				}
 
-				return true;
+				return sensor.IsAllowed(SolmetorDeviceExplorerAction.ToggleEdit);
 			}
 
 			// Without exactly one source, targets fall back to the same ToggleEdit rule as
