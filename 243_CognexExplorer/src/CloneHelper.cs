@@ -175,8 +175,21 @@ namespace Cognex.Explorer
                     }
                 }
 
-                // Only the IPsec rules are copied to the destination; the enabled flag read from
-                // the source is not written.
+                // After the rules are copied, the enabled flag read from the source is written
+                // to the destination.
+                if (ipsecEnableVal)
+                {
+                    try
+                    {
+                        destClient.SendCommand("ev SetSystemConfig(\"ipsecenable\", 1, 1)");
+                    }
+                    catch (Exception exc)
+                    {
+                        Trace.TraceError("Failed to write IPsec settings to {0}: {1}", destSensor.Name, exc.Message);
+                        destClient.Disconnect();
+                        throw;
+                    }
+                }
                 destClient.Disconnect();
             }
         }
@@ -382,11 +395,14 @@ namespace Cognex.Explorer
                         XmlDocument doc = new XmlDocument();
                         doc.InnerXml = destClient.LastResponseString;
                         string response = doc.SelectSingleNode("Response/String").InnerText;
-                        // The loop ends only when the reply is empty; an "UNKNOWN" reply keeps the
-                        // previous rule text, so the same rule would be added again.
+                        // The loop ends when the reply is empty or "UNKNOWN".
                         if (!response.Equals("UNKNOWN"))
                         {
                             ipsecRule = response;
+                        }
+                        else
+                        {
+                            ipsecRule = string.Empty;
                         }
 
                         string sendCmd = string.Empty;
@@ -468,7 +484,7 @@ namespace Cognex.Explorer
 
             for (var i = 0; i < str.Length; i++)
             {
-                if ((ctr + i) % 2 == 0)
+                if ((ctr + i) % 2 == 0 && ctr + i > 0)
                 {
                     macStr += "-";
                 }
