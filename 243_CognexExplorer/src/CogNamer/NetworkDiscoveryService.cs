@@ -34,6 +34,7 @@ namespace Cognex.Explorer.CogNamer
 
         private List<ManualTarget> mPendingManualTargets;
         private Dictionary<string, IManualTarget> mManualTargets;
+        private readonly object mTargetsLock = new object();
 
         /// <summary>
         /// Event raised when newly discovered hosts are available.
@@ -68,7 +69,10 @@ namespace Cognex.Explorer.CogNamer
         {
             get
             {
-                return mDiscoveredTargets.Concat<IDiscoveredTarget>(mBadTargets).Distinct(new IpAddressComparer());
+                lock (this.mTargetsLock)
+                {
+                    return mDiscoveredTargets.Concat<IDiscoveredTarget>(mBadTargets).Distinct(new IpAddressComparer()).ToList();
+                }
             }
         }
 
@@ -188,7 +192,10 @@ namespace Cognex.Explorer.CogNamer
         private void LoadManualTargets()
         {
             this.mManualTargets.Clear();
-            this.mBadTargets.Clear();
+            lock (this.mTargetsLock)
+            {
+                this.mBadTargets.Clear();
+            }
 
             var targets = this.mSettingsStore.GetUserDefinedTargets().ToArray();
 
@@ -199,7 +206,10 @@ namespace Cognex.Explorer.CogNamer
                 if (!this.mManualTargets.ContainsKey(target.Address))
                 {
                     this.mManualTargets.Add(target.Address, target);
-                    this.mPendingManualTargets.Add(target);
+                    lock (this.mTargetsLock)
+                    {
+                        this.mPendingManualTargets.Add(target);
+                    }
                 }
             }
         }
@@ -250,25 +260,32 @@ namespace Cognex.Explorer.CogNamer
                 return discoveredTarget;
             };
 
-            if (!this.mPendingManualTargets.Any())
+            ManualTarget[] targets;
+            lock (this.mTargetsLock)
             {
-                return;
-            }
+                if (!this.mPendingManualTargets.Any())
+                {
+                    return;
+                }
 
-            // Take a snapshot and clear it first. Targets queued while the resolves are awaited
-            // are left for the next run instead of being lost by a later Clear.
-            var targets = this.mPendingManualTargets.ToArray();
-            this.mPendingManualTargets.Clear();
+                // Take a snapshot and clear it first. Targets queued while the resolves are awaited
+                // are left for the next run instead of being lost by a later Clear.
+                targets = this.mPendingManualTargets.ToArray();
+                this.mPendingManualTargets.Clear();
+            }
 
             // All addresses resolve concurrently. WhenAll returns the results in the same order as
             // the targets.
             var discoveredTargets = await Task.WhenAll(targets.Select(createdDiscoveredTarget));
 
-            foreach (var discoveredTarget in discoveredTargets)
+            lock (this.mTargetsLock)
             {
-                // Resolved and unresolved manual targets both go into mBadTargets, the list that
-                // LoadManualTargets clears.
-                this.mBadTargets.Add(discoveredTarget);
+                foreach (var discoveredTarget in discoveredTargets)
+                {
+                    // Resolved and unresolved manual targets both go into mBadTargets, the list that
+                    // LoadManualTargets clears.
+                    this.mBadTargets.Add(discoveredTarget);
+                }
             }
 
             this.OnTargetsChanged();
@@ -322,7 +339,7 @@ namespace Cognex.Explorer.CogNamer
 
             public int GetHashCode(IDiscoveredTarget obj)
             {
-                return obj.GetHashCode();
+                return GetIpAddress(obj).GetHashCode();
             }
 
             private IPAddress GetIpAddress(IDiscoveredTarget target)
