@@ -61,12 +61,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                 _duplicateDetected = false;
                 for (int i = 0; i < 3 && !AbortRequested; i++)
                 {
-                    Ping ping = new Ping();
-                    PingOptions options = new PingOptions(1, false);
-                    PingReply reply = ping.Send(_ip, 100, new byte[0], options);
-                    if (reply.Status == IPStatus.Success) //Ping succeeded
+                    using (Ping ping = new Ping())
                     {
-                        _duplicateDetected = true;
+                        PingOptions options = new PingOptions(1, false);
+                        PingReply reply = ping.Send(_ip, 100, new byte[0], options);
+                        if (reply.Status == IPStatus.Success) //Ping succeeded
+                        {
+                            _duplicateDetected = true;
+                        }
                     }
                 }
                 // Result is set only when not aborted. The completion handlers take a null result
@@ -114,7 +116,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                         {
                             if (dnsResolverResult.AsyncWaitHandle.WaitOne(100, false))
                             {
-                                dnsResult = Dns.EndGetHostEntry(dnsResolverResult);
+                                try
+                                {
+                                    dnsResult = Dns.EndGetHostEntry(dnsResolverResult);
+                                }
+                                catch (SocketException)
+                                {
+                                    // Not known to DNS, the device lookup is still awaited
+                                }
                                 dnsResolverResult = null;
                                 if (dnsResult != null) break;
                             }
@@ -235,6 +244,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 if (_localInterfaceIP == null || !_localInterfaceIP.Address.Equals(interfaceIP))
                 {
+                    _localInterface = null;
+                    _localInterfaceIP = null;
                     foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
                     {
                         foreach (UnicastIPAddressInformation unicastAddress in networkInterface.GetIPProperties().UnicastAddresses)
