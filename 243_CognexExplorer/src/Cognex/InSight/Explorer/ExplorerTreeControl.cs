@@ -92,7 +92,7 @@ namespace Cognex.InSight.Explorer
         private void FullRefresh()
         {
             this.ShowLines = !this.ShowLines;
-            this.ShowRootLines = !this.ShowLines;
+            this.ShowRootLines = !this.ShowRootLines;
             this.CheckBoxes = !this.CheckBoxes;
             Refresh();
             this.ShowLines = !this.ShowLines;
