@@ -9,14 +9,14 @@ namespace Cognex.Themes.Metro.Style
     {
         private void OnTitleBarClick(object sender, MouseButtonEventArgs e)
         {
-            // A single click returns here; only a double click or more goes on to close the
-            // window.
+            // A single click returns here; only a double click or more goes on to maximize or
+            // restore the window.
             if (e.ClickCount <= 1)
             {
                 return;
             }
 
-            ((FrameworkElement) sender).ForWindowFromTemplate(SystemCommands.CloseWindow);
+            Maximize_OnClick(sender, e);
         }
 
         private void OnTitleBarRightButtonUp(object sender, MouseButtonEventArgs e)
