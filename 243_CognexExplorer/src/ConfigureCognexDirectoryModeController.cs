@@ -980,11 +980,12 @@ namespace Cognex.Explorer
 					}
 					doWorkEventArgs.Result = ValidateServerInformation(serverVerify);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
-					// A null result makes the completion handler skip the feedback step, so any
-					// exception here leaves the previous server state in place.
-					doWorkEventArgs.Result = null;
+					ExceptionHelper.Log(ex);
+					// A result without an authentication result makes the completion handler
+					// report a connection failure.
+					doWorkEventArgs.Result = new ServerVerification();
 				}
 			}
 		}
@@ -1036,6 +1037,7 @@ namespace Cognex.Explorer
 					if (mVerifiedServer == null)
 					{
 						mView.SetServerFeedback(Cognex.InSight.Explorer.Resources.Resource.NetworkServer_ConnectionFailed, StatusImage.ServerError);
+						UpdateControls();
 						return;
 					}
 					mFenvavelApplyOk = mVerifiedServer.EnableApply;
@@ -1049,7 +1051,7 @@ namespace Cognex.Explorer
 					mPendingVerify = false;
 					// A request that came in while busy triggers a new verification and clears the
 					// apply flag until it completes.
-					if (mVerifiedServer == null || mVerifiedServer.ServerInfo != null || string.Compare(mView.ServerNameOrIp, mVerifiedServer.ServerInfo.ServerName, true) == 0 || !mFenvavelApplyOk)
+					if (mVerifiedServer == null || mVerifiedServer.ServerInfo == null || string.Compare(mView.ServerNameOrIp, mVerifiedServer.ServerInfo.ServerName, true) == 0 || !mFenvavelApplyOk)
 					{
 						mFenvavelApplyOk = false;
 						RunVerifyServer();
@@ -1095,7 +1097,15 @@ namespace Cognex.Explorer
 					else
 					{
 						ISolmetorUserAccessController controller = SolmetorUserAccessFactory.GetController(FenvavelUriConverter.StringToUri(anyLdapServerInfo.ServerName));
-						serverVerification.AuthResult = controller.ConnectToCognexNetworkServer(serverToVerify.UserCredentials.UserName, serverToVerify.UserCredentials.Password);
+						try
+						{
+							serverVerification.AuthResult = controller.ConnectToCognexNetworkServer(serverToVerify.UserCredentials.UserName, serverToVerify.UserCredentials.Password);
+						}
+						catch
+						{
+							controller.Dispose();
+							throw;
+						}
 						if (serverVerification.AuthResult.Success)
 						{
 							if (serverVerification.AuthResult == null || !SolmetorPermissionDefinitions.NETWORKSERVER.HasFullServerControl(serverVerification.AuthResult.User))
@@ -1335,8 +1345,8 @@ namespace Cognex.Explorer
 						statusUpdateResults.Devices.Add(deviceClassicDisplayItem);
 						statusUpdateResults.Emulator = sensor;
 						statusUpdateResults.EmulatorMode = ((!sensor.GetFenvavelStatus(false).ConfiguredForFenvavel) ? Mode.Classic : Mode.Fenvavel);
-						// The server host is read only in FENVAVEL mode, where the status has a server.
-						statusUpdateResults.EmulatorServer = ((statusUpdateResults.EmulatorMode != Mode.Fenvavel) ? null : sensor.GetFenvavelStatus(false).FenvavelServer.Host);
+						// The server host is read only in FENVAVEL mode, and stays null when the status has no server.
+						statusUpdateResults.EmulatorServer = ((statusUpdateResults.EmulatorMode != Mode.Fenvavel) ? null : sensor.GetFenvavelStatus(false).FenvavelServer?.Host);
 					}
 				}
 			}
@@ -1462,6 +1472,7 @@ namespace Cognex.Explorer
 
 		private bool UpdateFenvavelDeviceStatus(DeviceFenvavelDisplayItem sensor, bool fromSwitchProcess)
 		{
+			mView.StartFenvavelDeviceListUpdate();
 			bool result = false;
 			// FENVAVEL rows are matched by FenvavelPhysicalId and classic rows by Id; SingleOrDefault throws
 			// if two rows share the key.
@@ -1538,8 +1549,8 @@ namespace Cognex.Explorer
 					mFenvavelDeviceList.ResetItem(mFenvavelDeviceList.IndexOf(deviceFenvavelDisplayItem));
 				}
 			}
-			// This ends a list update that callers also end after calling this method; both pairs
-			// must stay balanced with the view's Start calls.
+			// This ends the list update started at the top of this method; callers make their own
+			// Start and End pair around it.
 			mView.EndFenvavelDeviceListUpdate(false, new List<string>
 			{
 				"Status"
@@ -1744,17 +1755,17 @@ namespace Cognex.Explorer
 					{
 						mView.EndServerDeviceListUpdate(true, null);
 					}
-					if (mPendingReadServerListUpdate)
+				}
+				if (mPendingReadServerListUpdate)
+				{
+					// A read requested while busy is started again here, with the current id
+					// and a new device snapshot.
+					mReadServerSensorsWorker.RunWorkerAsync(new ReadServerInSight
 					{
-						// A read requested while busy is started again here, with the current id
-						// and a new device snapshot.
-						mReadServerSensorsWorker.RunWorkerAsync(new ReadServerInSight
-						{
-							Name = mView.FenvavelCleanUpServerId,
-							InSightsOnNetwork = mInSightList.InSights.ToList()
-						});
-						mPendingReadServerListUpdate = false;
-					}
+						Name = mView.FenvavelCleanUpServerId,
+						InSightsOnNetwork = mInSightList.InSights.ToList()
+					});
+					mPendingReadServerListUpdate = false;
 				}
 				UpdateControls();
 			}
@@ -1863,7 +1874,7 @@ namespace Cognex.Explorer
 			// Unsupported: 5.7 below revision 3, all of 5.8, and 5.9 below revision 2. Example:
 			// 5.9.x.1 is refused and 5.9.x.2 is accepted; all other major and minor versions pass.
 			// Revision, the fourth part, is the one tested.
-			if (version.Major != 5 || version.Minor != 7 || version.Revision < 3)
+			if (version.Major != 5 || version.Minor != 7 || version.Revision >= 3)
 			{
 				if (version.Major != 5 || version.Minor != 8)
 				{
@@ -2442,8 +2453,9 @@ namespace Cognex.Explorer
 						displayItem.ModeSwitchStatus = Resources.Explorer.FenvavelErrorAddingTheDeviceToCognexDirectoryServer;
 						displayItem.ModeSwitchStatusIcon = StatusImage.SwitchError;
 						displayItem.ModeSwitchUnderway = false;
-						// A device that could not be added to the directory gets no switch command
-						// and is left out of the results.
+						// A device that could not be added to the directory gets no switch command;
+						// its error is still reported in the results.
+						switchActionResults.DeviceResults.Add(displayItem);
 						continue;
 					}
 					ManualResetEvent manualResetEvent = new ManualResetEvent(false);
@@ -2480,9 +2492,9 @@ namespace Cognex.Explorer
 				}
 				else
 				{
-					// If no device was queued, for example only the emulator was selected, this
-					// flag is set and the emulator step below is skipped.
-					cancelled = true;
+					// If no device was queued, for example every camera failed to be added, the
+					// emulator step below still runs unless a cancel is pending.
+					cancelled = mWorkerModeSwitch.CancellationPending;
 				}
 			}
 			if (!cancelled && action.SwitchEmulator != null)
@@ -2571,12 +2583,19 @@ namespace Cognex.Explorer
 					}
 					if (device.GetFenvavelStatus(false).ConfiguredForFenvavel)
 					{
-						// Each FENVAVEL server is queried only once and the result is shared, so a
-						// failed login can later tell whether that server is down.
+						// Each FENVAVEL server that answers is queried only once and the result is
+						// shared, so a failed login can later tell whether that server is down.
 						NetworkServerInformation networkServerInformation = knownServers.Find((NetworkServerInformation info) => FenvavelUriConverter.StringToUri(info.ServerName) == device.GetFenvavelStatus(false).FenvavelServer);
 						if (networkServerInformation == null)
 						{
-							knownServers.Add(SolmetorUserAccessFactory.GetAnyLdapServerInfo(device.GetFenvavelStatus(false).FenvavelServer, false));
+							NetworkServerInformation anyLdapServerInfo = SolmetorUserAccessFactory.GetAnyLdapServerInfo(device.GetFenvavelStatus(false).FenvavelServer, false);
+							if (anyLdapServerInfo != null)
+							{
+								lock (knownServers)
+								{
+									knownServers.Add(anyLdapServerInfo);
+								}
+							}
 						}
 					}
 					DeviceClassicDisplayItem results = new DeviceClassicDisplayItem
@@ -2623,7 +2642,11 @@ namespace Cognex.Explorer
 			r.Results.ModeSwitchUnderway = SendNativeModeCommand<DeviceClassicDisplayItem>(r.Device, r.Action, r.Results, r.Progress);
 			if (r.Results.InvalidCredentials)
 			{
-				NetworkServerInformation networkServerInformation = knownServers.Find((NetworkServerInformation srv) => FenvavelUriConverter.StringToUri(srv.ServerName) == r.Device.GetFenvavelStatus(false).FenvavelServer);
+				NetworkServerInformation networkServerInformation;
+				lock (knownServers)
+				{
+					networkServerInformation = knownServers.Find((NetworkServerInformation srv) => FenvavelUriConverter.StringToUri(srv.ServerName) == r.Device.GetFenvavelStatus(false).FenvavelServer);
+				}
 				// A login failure on a device whose server is down or unknown shows a hint to use
 				// emergency credentials.
 				if (networkServerInformation == null || !networkServerInformation.IsLdapServerUp)
