@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Common;
 using Cognex.Explorer.Resources;
@@ -33,6 +34,10 @@ namespace Cognex.Explorer
         Bitmap mServerGoodImg;
         Bitmap mWarningImg;
         Icon mWarningIcon;
+
+        [DllImport("user32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
         Bitmap mErrorImg;
         Bitmap mServerErrorImg;
         Icon mErrorIcon;
@@ -138,7 +143,15 @@ namespace Cognex.Explorer
             mErrorImg = new Bitmap(IconResources.ModeSwitchFail);
             mServerErrorImg = new Bitmap(IconResources.ServerError);
             mWarningImg = new Bitmap(IconResources.Caution);
-            mWarningIcon = Icon.FromHandle(IconResources.ServerWarning.GetHicon());
+            using (Bitmap warningBitmap = IconResources.ServerWarning)
+            {
+                IntPtr warningHandle = warningBitmap.GetHicon();
+                using (Icon tempIcon = Icon.FromHandle(warningHandle))
+                {
+                    mWarningIcon = (Icon)tempIcon.Clone();
+                }
+                DestroyIcon(warningHandle);
+            }
             mVerifyWorkingBitmap = new Bitmap(IconResources.Evaluating);
             mModeSwitchWorkingBitmap = new Bitmap(IconResources.Working);
             mRestartingBitmap = new Bitmap(IconResources.Restarting);
@@ -1192,7 +1205,7 @@ namespace Cognex.Explorer
             this.label6.BackColor = System.Drawing.Color.Transparent;
             this.label6.Name = "label6";
 
-            this.mTxtFenvavelServerUserName.AccessibleRole = System.Windows.Forms.AccessibleRole.MenuBar;
+            this.mTxtFenvavelServerUserName.AccessibleRole = System.Windows.Forms.AccessibleRole.Text;
             resources.ApplyResources(this.mTxtFenvavelServerUserName, "mTxtFenvavelServerUserName");
             this.mTxtFenvavelServerUserName.MaxLength = 64;
             this.mTxtFenvavelServerUserName.Name = "mTxtFenvavelServerUserName";
