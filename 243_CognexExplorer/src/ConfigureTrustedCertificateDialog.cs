@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Net;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Common;
 using Cognex.Explorer.Resources;
@@ -340,6 +341,9 @@ namespace Cognex.Explorer
             this.mBtnDisconnect.Enabled = isAllowed;
         }
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr handle);
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -351,8 +355,11 @@ namespace Cognex.Explorer
                 this.mServerGoodImg.Dispose();
                 this.mServerErrorImg.Dispose();
                 this.mWarningImg.Dispose();
+                DestroyIcon(this.mWarningIcon.Handle);
                 this.mWarningIcon.Dispose();
+                DestroyIcon(this.mOkIcon.Handle);
                 this.mOkIcon.Dispose();
+                DestroyIcon(this.mWorkingIcon.Handle);
                 this.mWorkingIcon.Dispose();
 
                 this.mVerifyWorkingImg.Dispose();
