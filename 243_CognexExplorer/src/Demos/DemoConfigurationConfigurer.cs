@@ -139,6 +139,7 @@ namespace Cognex.Explorer.Demos
         private void SetCustomViewValue()
         {
             mDisplay.ShowCustomView = mShouldOpenCustomView;
+            ConfigureStep();
         }
 
         private void LoadCompleted(object sender, EventArgs e)
