@@ -161,9 +161,9 @@ namespace Cognex.Explorer.Demos
 
             var result = SolmetorMessageBox.Show(message, Resources.Explorer.ErrorsLoadingDemoConfiguration, solmetorMessageBoxButtons, solmetorMessageBoxIcons);
 
-            // For errors that cannot be recovered only OK is shown, so this returns true and
-            // loading still continues.
-            return result != SolmetorDialogResult.Cancel;
+            // For errors that cannot be recovered only OK is shown, so this returns false and
+            // loading stops.
+            return allowContinue && result != SolmetorDialogResult.Cancel;
         }
 
         private static string GetErrorMessage(Result<DemoConfiguration, DemoConfiguration.Error> configResult, out bool allowContinue)
