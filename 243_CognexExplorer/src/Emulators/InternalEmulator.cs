@@ -40,6 +40,11 @@ namespace Cognex.Explorer.Emulators
         /// Whether the emulator process is being started
         /// </summary>
         private bool isStarting;
+
+        /// <summary>
+        /// Task of the emulator process start in progress
+        /// </summary>
+        private Task startTask;
         #endregion
 
         #region Public Members
@@ -149,9 +154,13 @@ namespace Cognex.Explorer.Emulators
 
         private Task StartEmulatorProcess()
         {
-            // A second call while the helper is starting gets an already completed task, so its
-            // continuation can run before the emulator is initialized; callers only guard against
-            // a null service.
+            // A second call while the helper is starting gets the pending start task, so its
+            // continuation runs only after the emulator is initialized.
+            if (startTask != null && !startTask.IsCompleted)
+            {
+                return startTask;
+            }
+
             if (processService.IsRunning || isStarting)
             {
                 return Task.CompletedTask;
@@ -161,15 +170,16 @@ namespace Cognex.Explorer.Emulators
             OnEmulatorStatusChanged("kM7sZp4j6hHVrtB2");
 
             // Starting the helper runs off the calling thread; the continuation runs whether or
-            // not Start threw, because ContinueWith has no continuation options here.
-            return Task.Run(delegate
+            // not Start threw, and rethrows that error so the returned task faults.
+            startTask = Task.Run(delegate
                 {
                     processService.Start();
-                }).ContinueWith(delegate
+                }).ContinueWith(delegate(Task started)
                 {
                     // Cleared before initialization, so if Initialize or a subscription throws, a
                     // later call does not try to start the helper again.
                     isStarting = false;
+                    started.GetAwaiter().GetResult();
                     IEmulator emulator = GetEmulator();
                     emulator.Initialize(Info);
                     // Subscriptions go through the XProcEventHandler objects created once in the
@@ -180,6 +190,7 @@ namespace Cognex.Explorer.Emulators
                     emulator.ConfigurationWindowClosed += configurationWindowClosedHandler.Callback;
                     emulator.ProcessExited += processExitedHandler.Callback;
                 });
+            return startTask;
         }
         #endregion
 
@@ -313,13 +324,13 @@ namespace Cognex.Explorer.Emulators
         {
             // The second continuation runs even if opening the configuration failed, so the helper
             // is still shut down when the emulator is idle.
-            StartEmulatorProcess().ContinueWith(delegate { GetEmulator().OpenConfiguration(configName); }).ContinueWith(
+            StartEmulatorProcess().ContinueWith(delegate { GetEmulator()?.OpenConfiguration(configName); }).ContinueWith(
                 delegate
                 {
                     IEmulator emulator = GetEmulator();
                     // If the emulator was started meanwhile, the helper is left alive; otherwise
                     // it is stopped with the same 5000 ms limit as Stop.
-                    bool emulatorRunning = emulator.IsRunning;
+                    bool emulatorRunning = emulator != null && emulator.IsRunning;
                     if (!emulatorRunning)
                     {
                         IXProcService xProcService = processService;
