@@ -391,8 +391,8 @@ namespace Cognex.Explorer
 		/// </summary>
 		private void ApplyDefaultLayout()
 		{
-			// An exception stops the reset at the step where it happened, and the caller never
-			// sees it.
+			// An exception stops the reset at the step where it happened, and it is reported to
+			// the user.
 			try
 			{
 				DisposeInvalidExtraRows();
@@ -445,9 +445,9 @@ namespace Cognex.Explorer
 				ctrlDockPanels.SetLayout(mDefaultDockLayout);
 				ctrlDockPanels.ResetProperties();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
