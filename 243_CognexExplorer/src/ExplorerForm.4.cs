@@ -64,7 +64,7 @@ namespace Cognex.Explorer
                         SolmetorMessageBox.Show(Cognex.Explorer.Resources.Explorer.NoPermissionToExit, Cognex.Explorer.Resources.Explorer.NoPermissionToExit_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    if (mOptions.RequirePasswordToExit)
+                    if (!e.Cancel && mOptions.RequirePasswordToExit)
                     {
                         using (PasswordToExitDialog dialog = new PasswordToExitDialog())
                         {
@@ -827,7 +827,8 @@ namespace Cognex.Explorer
                     {
                         // Only the first view with a sensor is checked. A network error is treated
                         // as not configured for FENVAVEL.
-                        return view.Sensor.GetFenvavelStatus(false).ConfiguredForFenvavel;
+                        ISolmetorFenvavelDeviceStatus status = view.Sensor.GetFenvavelStatus(false);
+                        return status != null && status.ConfiguredForFenvavel;
                     }
                     catch (SolmetorNetworkException)
                     {
