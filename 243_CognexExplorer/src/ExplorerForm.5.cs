@@ -186,6 +186,7 @@ namespace Cognex.Explorer
         if (!form.Connected)
         {
           form.BeginConnect(mController.UserManager.Username, mController.UserManager.Password, true);
+          mConnectingCount++;
         }
 
         return form;
@@ -547,9 +548,12 @@ namespace Cognex.Explorer
                       viewForm.Dispose();
                     }
                   }
-                  CloseAllConnections(viewForm);
-                  connectToSensor = true;
-                  reconnect = false; // Closed connection is effectively a disconnect
+                  if (showSensorLogOnDialog)
+                  {
+                    CloseAllConnections(viewForm);
+                    connectToSensor = true;
+                    reconnect = false; // Closed connection is effectively a disconnect
+                  }
                 }
               }
               else
@@ -699,6 +703,7 @@ namespace Cognex.Explorer
       // Clearing the local only skips the tree update for a view that was closed above.
       if (viewForm.IsDisposed)
       {
+        mConnectingForms.Remove(viewForm);
         viewForm = null;
       }
       else if (viewForm.Sensor != null)
