@@ -132,10 +132,11 @@ namespace Cognex.Explorer
   /// <param name="connected"></param>
   public void UpdateNetworkTree(string oldSensorID, string newSensorID, bool connected)
   {
-    // Equal IDs, both null included, change nothing, even if the connected state differs.
+    // Equal IDs, both null included, only have their connected state set.
     // Otherwise the old ID is marked disconnected before the new one is set.
     if (string.Equals(oldSensorID, newSensorID))
     {
+      ctrlNetworkTree.SetIsConnected(newSensorID, connected);
       return;
     }
     ctrlNetworkTree.SetIsConnected(oldSensorID, false);
