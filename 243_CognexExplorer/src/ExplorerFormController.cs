@@ -110,7 +110,7 @@ namespace Cognex.Explorer
             }
             catch (Exception ex)
             {
-                Trace.WriteLine(m_Switch.TraceError, "ExplorerFormController ex:" + ex.ToString());
+                Trace.WriteLineIf(m_Switch.TraceError, "ExplorerFormController ex:" + ex.ToString());
             }
             bool tempBool = false;
             tempBool = UserManager.SetUser(username, password, isLdap, fenvavelUri);
@@ -578,6 +578,8 @@ namespace Cognex.Explorer
                                     SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
                                 return;
                             }
+                            try
+                            {
                             // A sensor is kept only when both its physical id and its current name
                             // match the directory entry; a renamed sensor is registered again.
                             List<ISolmetorDevice> sensorsToKeep =
@@ -649,6 +651,11 @@ namespace Cognex.Explorer
                             // Sensors that were already registered are added back so they are
                             // still cloned.
                             dests.AddRange(sensorsToKeep); // add the already configured sensors back
+                            }
+                            finally
+                            {
+                                userAccess?.Dispose();
+                            }
                         }
                         else
                         {
@@ -918,6 +925,7 @@ namespace Cognex.Explorer
             {
                 return;
             }
+            mFirmwareUpdateAttempted = true;
             var factory = mFirmwareUpdateFactory.Value;
             // Verification checks are switched on only for this push and always switched back in
             // the finally block, even when the update throws.
