@@ -241,11 +241,11 @@ namespace Cognex.Explorer
             }
 
             bool hasPasswordChangeRights = true;
-            if (owner != null && ISEConnectedUser.FenvavelUser)
+            if (owner != null && authResult.User != null && authResult.User.FenvavelUser)
             {
                 // Password-change rights are checked only for a FENVAVEL user with an owner window; in
                 // every other case they stay granted.
-                hasPasswordChangeRights = ISEConnectedUser.HasModifyPermission("ISE.CFG");
+                hasPasswordChangeRights = authResult.User.HasModifyPermission("ISE.CFG");
             }
 
             ValidUser = authResult.Success;
@@ -264,6 +264,9 @@ namespace Cognex.Explorer
         {
             // Initialized is cleared first, so every early return below reports that no one is
             // logged on.
+            bool wasInitialized = Initialized;
+            string previousUsername = Username;
+            string previousPassword = Password;
             Initialized = false;
 
             // Any FENVAVEL login needs both a name and a password; empty values fail quietly, without a
@@ -279,8 +282,11 @@ namespace Cognex.Explorer
                 return false;
             }
 
+            ISolmetorConnectedUser previousUser = ISEConnectedUser;
+            Action previousTimeout = null;
             if (ISEConnectedUser != null)
             {
+                previousTimeout = ISEConnectedUser.LoginTimeout;
                 // The old user's timeout handler is removed before the user can change, so a
                 // timeout on the old user cannot lock the new one.
                 ISEConnectedUser.LoginTimeout = (Action)Delegate.Remove(ISEConnectedUser.LoginTimeout, (Action)DoLoginTimeout);
@@ -311,7 +317,8 @@ namespace Cognex.Explorer
                 {
                     // The FENVAVEL path may still prompt the user to confirm, so Initialized can be
                     // false here although authentication succeeded.
-                    Initialized = InitializeFenvavelMode(username, password, fenvavelUri, authResult);
+                    Initialized = wasInitialized && mFenvavelUri != null && !IsNullUser;
+                    Initialized = InitializeFenvavelMode(username, password, fenvavelUri, authResult, previousUsername, previousPassword);
                     AuthenticationModel = UserAuthenticationModel.ExplorerFenvavel;
                 }
                 else
@@ -324,6 +331,11 @@ namespace Cognex.Explorer
                         Password = string.Empty;
                     }
                 }
+            }
+
+            if (!Initialized && previousUser != null)
+            {
+                previousUser.LoginTimeout = previousTimeout;
             }
 
             return Initialized;
@@ -425,7 +437,7 @@ namespace Cognex.Explorer
         /// Completes an explorer FENVAVEL login and may ask the user to confirm it. Returns true only
         /// when a user was connected.
         /// </summary>
-        private bool InitializeFenvavelMode(string username, string password, Uri fenvavelUri, SolmetorAuthenticationResult result)
+        private bool InitializeFenvavelMode(string username, string password, Uri fenvavelUri, SolmetorAuthenticationResult result, string previousUsername, string previousPassword)
         {
             bool initialized = false;
             ISolmetorConnectedUser connectedUser = null;
@@ -438,7 +450,7 @@ namespace Cognex.Explorer
                 {
                     // The user is asked before the current session is replaced by one with other
                     // credentials.
-                    if (Username != username || Password != password)
+                    if (previousUsername != username || previousPassword != password)
                     {
                         SolmetorDialogResult dr = SolmetorMessageBox.Show(string.Format(Resources.Explorer.LogOnChangeUserMessage, username), Resources.Explorer.LogOnChangeUserCaption, SolmetorMessageBoxButtons.YesNo, SolmetorMessageBoxIcons.Question);
                         switchUser = dr == SolmetorDialogResult.Yes;
