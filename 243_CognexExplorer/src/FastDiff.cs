@@ -129,7 +129,7 @@ namespace Cognex.Explorer
             // before and after it. For "xabcy" against "abc", that gives Removed "x", Equal "abc",
             // Removed "y".
             int startPos = longString.IndexOf(shortString, comparison);
-            if (startPos == -1) { return CompareMyersDiff(s1, s2, comparison); } // not found, we have to do it the hard way
+            if (startPos == -1 || startPos + shortLength > longLength || !string.Equals(longString.Substring(startPos, shortLength), shortString, comparison)) { return CompareMyersDiff(s1, s2, comparison); } // not found as a same-length stretch, we have to do it the hard way
             if (startPos != 0)
             {
                 // found with text before
