@@ -78,7 +78,11 @@ namespace Cognex.Explorer
         {
             try
             {
-                mExplorerForm.Invoke(new Action(Resize));
+                ExplorerForm form = mExplorerForm;
+                if (form != null)
+                {
+                    form.Invoke(new Action(Resize));
+                }
             }
             catch (ObjectDisposedException)
             {
