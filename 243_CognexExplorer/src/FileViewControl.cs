@@ -273,7 +273,7 @@ namespace Cognex.Explorer
         private void mnuCreateReport_Activate(object sender, EventArgs e)
         {
             DeviceNode node = lstFiles.CurrentNode as DeviceNode;
-            if (node != null)
+            if (node != null && node.Sensor != null)
             {
                 ISolmetorDevice sensor = node.Sensor;
                 using (Cognex.InSight.Controls.FileDialog dialog = new Cognex.InSight.Controls.FileDialog((ISolmetorDeviceEnumerator)null, (object)null, 256))
