@@ -324,6 +324,8 @@ namespace Cognex.Explorer
                 {
                     return; // dialog says not to do the update, so bail
                 }
+
+                this.mWarnOnNoRestore = true;
             }
 
             this.mUserInterface.SetText(Explorer.FirmwareUpdateController_ConfirmationToUpdateComplete_Updating_sensors__press_cancel_to_abort_at_the_next_safe_opportunity, Explorer.FirmwareUpdateController_ConfirmationToUpdateComplete_Updating___, Explorer.FirmwareUpdateController_FindAvialableFirmware_Cancel);
@@ -692,7 +694,7 @@ namespace Cognex.Explorer
             if (!dontAdd)
             {
                 // add new devices to the list if any exist
-                var newDevicesFound = this.mDeviceModel.InSights.Where(sensor => !sensor.IsHostTableEntry && !sensor.IsEmulator && this.mDisplayList.All(displaySensor => sensor.NetworkSettings.MacId.MacIdStringToLong() != displaySensor.InnerModel.Device.MacAddressLong)).ToList();
+                var newDevicesFound = this.mDeviceModel.InSights.Where(sensor => !sensor.IsHostTableEntry && !sensor.IsEmulator && sensor.NetworkSettings != null && this.mDisplayList.All(displaySensor => sensor.NetworkSettings.MacId.MacIdStringToLong() != displaySensor.InnerModel.Device.MacAddressLong)).ToList();
                 if (newDevicesFound.Any())
                 {
                     // CreateModel returns null for a sensor it cannot build, for example when the
