@@ -75,6 +75,7 @@ namespace Cognex.Explorer.Internal
 				this.mView.NewPasswordErrorInfo = string.Empty;
 				this.mView.ConfirmNewPasswordEnabled = true;
 				this.mValidNewPassword = true;
+				this.mPasswordConfirmed = false;
 				this.UpdateAllControlDataValid();
 				return;
 			}
