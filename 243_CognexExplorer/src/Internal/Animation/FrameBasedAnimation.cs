@@ -38,7 +38,7 @@ namespace Cognex.Explorer.Internal.Animation
 
             System.Collections.Generic.IEnumerator<AnimationFrame> frameEnum = Frames.GetEnumerator();
 
-            this.Frames.OrderBy(f => f.KeyTime);
+            frameEnum = this.Frames.OrderBy(f => f.KeyTime.TimeSpan).GetEnumerator();
 
             while (frameEnum.MoveNext())
             {
