@@ -102,7 +102,7 @@ namespace Cognex.Explorer.Internal
             Dictionary<string, string> args = this.ParseArguments(this.commandLineArguments);
 
             // we need to have both the targets and the action to invoke
-            if (!args.ContainsKey("targets") || !args.ContainsKey("action"))
+            if (!args.ContainsKey("targets") || !args.ContainsKey("action") || args["targets"] == null)
             {
                 return null;
             }
