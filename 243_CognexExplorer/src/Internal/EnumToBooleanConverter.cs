@@ -44,8 +44,8 @@ namespace Cognex.Explorer.Internal
 		/// <returns>The object converted to an enum value.</returns>
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			// A null value or parameter returns null, and so does false. Callers must treat null
-			// as "no change" and not as an enum value.
+			// A null value or parameter returns null. Callers must treat null
+			// as "no change" and not as an enum value. False returns Binding.DoNothing.
 			if (value == null || parameter == null)
 			{
 				return null;
@@ -56,7 +56,7 @@ namespace Cognex.Explorer.Internal
 			var parameterString = parameter.ToString();
 
 			// Enum.Parse throws if the parameter does not name a member of targetType.
-			return boolValue ? Enum.Parse(targetType, parameterString) : (object)null;
+			return boolValue ? Enum.Parse(targetType, parameterString) : Binding.DoNothing;
 		}
 	}
 }
