@@ -153,7 +153,7 @@ namespace Cognex.Explorer.Internal
             }
 
             // Takes the user guide with the highest Version for this adapter. Version is compared
-            // as a string, so "10.0" sorts before "9.0". Last throws when there is no UserGuide
+            // numerically, so "10.0" sorts after "9.0". Last throws when there is no UserGuide
             // entry for the adapter; the caller's catch logs it, but the guides added above stay
             // in the list.
             UserHelpGuides.Add(helpGuides.Where(h => h.HelpGuide.Category == UserGuideType && h.HelpGuide.Adapter == firstGuide.Adapter).OrderBy(h => h.Version).Last().HelpGuide.Id);
@@ -372,9 +372,8 @@ namespace Cognex.Explorer.Internal
         {
             var helpItem = new HelpItem();
 
-            // This is a relative path, so it is resolved against the process working directory,
-            // not the assembly folder.
-            var file = "Help/QuickStart/AdvOpt.html";
+            // The path is resolved against the assembly folder, not the process working directory.
+            var file = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Help/QuickStart/AdvOpt.html");
             var errorMessage = Cognex.Explorer.Strings.ErrorNavigatingTo + file;
 
             var helpGuide = new HelpGuide()
