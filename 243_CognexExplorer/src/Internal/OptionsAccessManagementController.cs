@@ -40,6 +40,8 @@ namespace Cognex.Explorer.Internal
 
         private NetworkServerInformation _verifiedServer;
 
+        private bool mLoadingOptions;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="OptionsAccessManagementController"/> class.
         /// </summary>
@@ -123,7 +125,9 @@ namespace Cognex.Explorer.Internal
                 // This runs after the flag is set because the handler does nothing while
                 // initialization is incomplete. It applies mode-dependent limits and enabled
                 // states to the freshly loaded view.
+                mLoadingOptions = true;
                 OnConnectToFenvavelAtStartupChanged();
+                mLoadingOptions = false;
             }
         }
 
@@ -399,6 +403,7 @@ namespace Cognex.Explorer.Internal
 
                         // Validate the server we found.  Cache the validated server so we don't have to call this method to test LDAP again.
                         _verifiedServer = info;
+                    }
                         // The controller is built from the resolved server name, not from the text
                         // the user typed.
                         ISolmetorUserAccessController ctrl = SolmetorUserAccessFactory.GetController( FenvavelUriConverter.StringToUri( _verifiedServer.ServerName ) );
@@ -423,7 +428,6 @@ namespace Cognex.Explorer.Internal
                                 mView.RestartISE();
                             }
                         }
-                    }
                 }
                 else  // from FENVAVEL back to classic
                 {
@@ -475,8 +479,11 @@ namespace Cognex.Explorer.Internal
                 }
 
                 // put up empty credentials as placeholders when changing modes
-                mView.UserName = string.Empty;
-                mView.Password = string.Empty;
+                if ( !mLoadingOptions )
+                {
+                    mView.UserName = string.Empty;
+                    mView.Password = string.Empty;
+                }
 
                 if ( !mView.FenvavelModeEnabled )
                 {
