@@ -140,16 +140,17 @@ public class ObservableCollectionEx<T> : ObservableCollection<T>
             if (mSuppressNotification)
                 return;
 
-            // An empty queue returns here, so a reset flagged while MaxNotificationQueue is 0
-            // raises no Reset notification.
-            if (mNotificationQueue.Any() == false)
+            // An empty queue with no reset flagged has nothing to raise.
+            if (mNotificationQueue.Any() == false && mReset == false)
                 return;
 
             // if a reset had occurred just raise
             // a reset notification
             if (mReset == true)
             {
-                // The flag and the queue are not cleared here, so later calls replay stale state.
+                // The flag and the queue are cleared before the reset is raised.
+                mReset = false;
+                mNotificationQueue.Clear();
                 OnCollectionChanged(
                     new NotifyCollectionChangedEventArgs(
                         NotifyCollectionChangedAction.Reset));
