@@ -363,9 +363,9 @@ namespace Cognex.Explorer {
 		private void ParseIP(string value) {
 			IPAddress ip;
 			if(IPAddress.TryParse(value, out ip)) {
-				// The bytes keep network order and are read in machine byte order. An IPv6 address
+				// The bytes are in network order and are converted to machine byte order. An IPv6 address
 				// contributes only its first four bytes.
-				IPValue = BitConverter.ToInt32(ip.GetAddressBytes(), 0);
+				IPValue = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(ip.GetAddressBytes(), 0));
 			} else {
 				IPValue = -1;
 			}

@@ -1834,11 +1834,12 @@ namespace Cognex.Explorer
     			{
     				if (IsIPAddress(sort))
     				{
-    					// IP addresses compare as numbers, so an address ending in .10 sorts after
-    					// one ending in .9. A missing node or value counts as 0.
+    					// IP addresses compare as unsigned numbers, so an address ending in .10 sorts
+    					// after one ending in .9 and 192.x after 10.x. A missing node or value counts
+    					// as 0; an address that could not be parsed (-1) sorts last.
     					var ip1 = node1?.IPValue ?? 0;
     					var ip2 = node2?.IPValue ?? 0;
-    					result = ip1.CompareTo(ip2);
+    					result = ((uint)ip1).CompareTo((uint)ip2);
     				}
     				else
     				{
