@@ -1355,7 +1355,7 @@ namespace Cognex.Explorer
 						// A custom group whose sensors were all removed is dropped from the
 						// enumerator set, but its node stays until the next rebuild.
 						if (!groupEnumerator.LayoutOptions.Sensors.Any())
-							mEnumerators.Remove(groupEnumerator);
+							Remove(groupEnumerator);
 					}
 
 					mLastHostTableIds.Clear();
@@ -1425,6 +1425,8 @@ namespace Cognex.Explorer
 		public void Clear()
 		{
 			mCurrentRefreshSlots.Clear();
+			foreach (var enumerator in mEnumerators)
+				enumerator.SensorListChanged -= enumerator_SensorListChanged;
 			mEnumerators.Clear();
 		}
 
