@@ -63,7 +63,7 @@ namespace Cognex.Explorer {
 			// Rounds a partial notch up to one tick, so high-resolution wheels still scroll. For
 			// example, a delta of 240 gives 2 ticks, and a delta of 30 gives 1. The sign of the
 			// delta is dropped here and applied again on the next line.
-			var ticks = Math.Max(1, e.Delta / SystemInformation.MouseWheelScrollDelta);
+			var ticks = Math.Max(1, Math.Abs(e.Delta) / SystemInformation.MouseWheelScrollDelta);
 			// A positive delta means the wheel moved up. For example, 2 ticks at 3 lines per tick
 			// gives +6, and the line below subtracts it, so the view moves up.
 			var lineDelta = Math.Sign(e.Delta) * ticks * SystemInformation.MouseWheelScrollLines;
