@@ -57,20 +57,27 @@ namespace Cognex.Explorer
                 // they are.
                 foreach (var dll in dlls)
                 {
-                    if (Path.IsPathRooted(dll))
+                    try
                     {
-                        if (File.Exists(dll))
+                        if (Path.IsPathRooted(dll))
                         {
-                            cleanList.Add(dll);
+                            if (File.Exists(dll))
+                            {
+                                cleanList.Add(dll);
+                            }
+                        }
+                        else
+                        {
+                            var path = Path.Combine(addInDirectory, dll);
+                            if (File.Exists(path))
+                            {
+                                cleanList.Add(path);
+                            }
                         }
                     }
-                    else
+                    catch (ArgumentException)
                     {
-                        var path = Path.Combine(addInDirectory, dll);
-                        if (File.Exists(path))
-                        {
-                            cleanList.Add(path);
-                        }
+                        // A line that is not a valid path is skipped.
                     }
                 }
 
