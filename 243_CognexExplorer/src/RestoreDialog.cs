@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Explorer.Resources;
 using Cognex.InSight.Controls;
@@ -20,6 +21,7 @@ namespace Cognex.Explorer
         private readonly ISolmetorDeviceEnumerator[] mEnumerators;
         private readonly DeferredAction mValidateDialog;
         private readonly BackupRestoreMruFolders mMRUdirectories;
+        private readonly Icon mErrorProviderIcon;
         private System.ComponentModel.IContainer components;
         private Cognex.InSight.Controls.UI.Button btnCancel;
         private Cognex.InSight.Controls.UI.Label lblDirections;
@@ -49,7 +51,8 @@ namespace Cognex.Explorer
             mValidateDialog = new DeferredAction(ValidateDialog);
             InitializeComponent();
 
-            this.errorProvider1.Icon = CreateErrorProviderIcon();
+            mErrorProviderIcon = CreateErrorProviderIcon();
+            this.errorProvider1.Icon = mErrorProviderIcon;
             // The grid must be populated before the MRU combo is filled. Setting the combo text
             // fires TextChanged, which reads gridView.Items.
             gridView.Populate(mEnumerators, SolmetorDeviceExplorerAction.Restore);
@@ -89,6 +92,11 @@ namespace Cognex.Explorer
                 if (components != null)
                 {
                     components.Dispose();
+                }
+
+                if (mErrorProviderIcon != null)
+                {
+                    mErrorProviderIcon.Dispose();
                 }
 
                 // The deferred action is disposed only once, even when Dispose runs again.
@@ -133,12 +141,28 @@ namespace Cognex.Explorer
         private static Icon CreateErrorProviderIcon()
         {
             // The warning icon is scaled to 16x16 for the error provider. The HICON from GetHicon
-            // is not released here.
-            Bitmap tempBitmap = new System.Drawing.Bitmap(SystemIcons.Warning.ToBitmap(), new Size(16, 16));
-            IntPtr tempIntPtr = tempBitmap.GetHicon();
-            Icon outIcon = Icon.FromHandle(tempIntPtr);
-            return outIcon;
+            // is copied into an owned icon and then released.
+            using (Bitmap warningBitmap = SystemIcons.Warning.ToBitmap())
+            using (Bitmap tempBitmap = new System.Drawing.Bitmap(warningBitmap, new Size(16, 16)))
+            {
+                IntPtr tempIntPtr = tempBitmap.GetHicon();
+                try
+                {
+                    using (Icon handleIcon = Icon.FromHandle(tempIntPtr))
+                    {
+                        return (Icon)handleIcon.Clone();
+                    }
+                }
+                finally
+                {
+                    DestroyIcon(tempIntPtr);
+                }
+            }
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private bool HasBackupDir(BackupRestoreViewModel item)
         {
