@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
@@ -280,11 +281,27 @@ namespace Cognex.Explorer
         {
             // This bit of silliness was required with VS2010 because the icon was using
             // color depths not supported by the error provider.
-            Bitmap bitmap = new Bitmap(SystemIcons.Warning.ToBitmap(), new Size(16, 16)); // Icon width,height
-            IntPtr hIcon = bitmap.GetHicon();
-            Icon icon = Icon.FromHandle(hIcon);
-            return icon;
+            using (Bitmap warningBitmap = SystemIcons.Warning.ToBitmap())
+            using (Bitmap bitmap = new Bitmap(warningBitmap, new Size(16, 16))) // Icon width,height
+            {
+                IntPtr hIcon = bitmap.GetHicon();
+                try
+                {
+                    using (Icon tempIcon = Icon.FromHandle(hIcon))
+                    {
+                        Icon icon = (Icon)tempIcon.Clone();
+                        return icon;
+                    }
+                }
+                finally
+                {
+                    DestroyIcon(hIcon);
+                }
+            }
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private static bool IsSensorVisible(ISolmetorDevice sensor)
         {
