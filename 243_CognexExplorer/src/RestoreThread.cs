@@ -167,7 +167,7 @@ namespace Cognex.Explorer
                     {
                         // An ID match whose name already equals the backup name needs no change,
                         // so OK passes straight through to the restore with no server write.
-                        if (sensor.Name != fenvavelSensorNameOfBackup)
+                        if (sensorByGuid.Name != fenvavelSensorNameOfBackup)
                         {
                             dlgResult = SolmetorMessageBox.Show(owner, Resources.Explorer.FenvavelRestoreUpdateQuestion, Resources.Explorer.FenvavelRestoreUpdate, SolmetorMessageBoxButtons.Update | SolmetorMessageBoxButtons.Cancel, SolmetorMessageBoxIcons.Question);
                         }
