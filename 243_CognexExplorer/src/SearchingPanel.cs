@@ -31,8 +31,11 @@ namespace Cognex.Explorer
 
 			// The image is read from the embedded manifest resource, not from the image list set
 			// up in InitializeComponent.
-			System.IO.Stream s = Assembly.GetExecutingAssembly().GetManifestResourceStream( "Cognex.Explorer.Resources.magnifyingglass32.png" );
-			mImage = global::System.Drawing.Image.FromStream( s, true );
+			using( System.IO.Stream s = Assembly.GetExecutingAssembly().GetManifestResourceStream( "Cognex.Explorer.Resources.magnifyingglass32.png" ) )
+			using( System.Drawing.Image loaded = global::System.Drawing.Image.FromStream( s, true ) )
+			{
+				mImage = new System.Drawing.Bitmap( loaded );
+			}
 
 		}      
 
@@ -41,6 +44,10 @@ namespace Cognex.Explorer
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if( disposing && mImage != null )
+			{
+				mImage.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -110,6 +110,10 @@ namespace Cognex.InSight.Controls.Edit
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                mImage?.Dispose();
+            }
 
             base.Dispose(disposing);
         }
