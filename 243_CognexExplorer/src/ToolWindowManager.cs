@@ -322,7 +322,7 @@ namespace Cognex.Explorer
                         mTargetMenus.ForEach(
                             t =>
                             {
-                                Int32 idx = t.Menu.Items.IndexOf(t.Start) + 1;
+                                Int32 idx = t.Menu.Items.IndexOf(t.End);
 
                                 RadMenuItem item = new RadMenuItem { Text = title };
                                 if (icon != 0)
@@ -338,10 +338,9 @@ namespace Cognex.Explorer
                                     mShortcutItems.Add(item);
                                 }
 
-                                // Items go at Start + 1 + i, which keeps provider order between
-                                // the Start and End markers only while every earlier window also
-                                // allowed toggling.
-                                t.Menu.Items.Insert(idx + i, item); // insert before separator
+                                // Items go just before the End marker, which keeps provider order
+                                // between the Start and End markers.
+                                t.Menu.Items.Insert(idx, item); // insert before separator
 
                                 toggle.Bind(new UIAction(item));
                             });
@@ -353,13 +352,12 @@ namespace Cognex.Explorer
                             foreach (var t in mTargetToolbars)
                             {
                                 // Overflowed items are brought back to the strip first so that the
-                                // indexes of Start and the inserted buttons refer to the full item
-                                // list.
+                                // index of End refers to the full item list.
                                 t.Toolbar.Underflow();
 
                                 using (t.Toolbar.BeginAddRemoveItems())
                                 {
-                                    Int32 idx = t.Toolbar.Items.IndexOf(t.Start) + 1;
+                                    Int32 idx = t.Toolbar.Items.IndexOf(t.End);
 
                                     CommandBarToggleButton button = new CommandBarToggleButton
                                     {
@@ -367,7 +365,7 @@ namespace Cognex.Explorer
                                         Alignment = ContentAlignment.TopLeft
                                     };
 
-                                    t.Toolbar.Items.Insert(idx + i, button); // insert before separator
+                                    t.Toolbar.Items.Insert(idx, button); // insert before separator
 
                                     button.ImageIndex = icon;
                                     button.ImageLayout = ImageLayout.None;
@@ -383,12 +381,15 @@ namespace Cognex.Explorer
                     mToolWindows.Add(tool);
                 }
 
-                // ResumeDrawing runs only on success; an exception is swallowed and leaves drawing
-                // suspended and later windows unadded.
-                mDock.ResumeDrawing();
+                // Drawing is resumed in every case; an exception is not passed on, because the
+                // caller (the active child switch) must still resume its own layout.
             }
             catch (System.Exception)
             {
+            }
+            finally
+            {
+                mDock.ResumeDrawing();
             }
         }
 
