@@ -19,7 +19,7 @@ namespace Cognex.Explorer.ViewModels
         /// called by document on close
         /// </summary>
         /// <param name="page"></param>
-        void Remove(ContentPageViewModel page);
+        void Remove(IContentPageViewModel page);
     }
 #endif
 
