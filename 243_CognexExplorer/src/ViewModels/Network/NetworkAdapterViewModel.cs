@@ -322,13 +322,13 @@ namespace Cognex.Explorer.ViewModels.Network
         private void networkAdapterSettingsDialog_Closed(object sender, EventArgs e)
         {
             var w = sender as NetworkAdapterSettingsWindow;
-            if (w == null)
+            if (w == null || !w.ResultViewModel.IsSaved)
                 return;
 
             w.Closed -= networkAdapterSettingsDialog_Closed;
 
-            // The edited entry is replaced by the dialog's result, which is appended at the end
-            // rather than put back at its old index.
+            // Once saved, the edited entry is replaced by the dialog's result, which is appended
+            // at the end rather than put back at its old index.
             var idx = availableProfiles.IndexOf((AdapterConfigurationViewModel)w.OriginalViewModel);
 
             availableProfiles.RemoveAt(idx);
@@ -337,7 +337,7 @@ namespace Cognex.Explorer.ViewModels.Network
         private void EditProfile(AdapterConfigurationViewModel viewModel)
         {
             var dialog = ShowCustomNetworkSettingsDialog(viewModel);
-            dialog.Closed += networkAdapterSettingsDialog_Closed;
+            networkAdapterSettingsDialog_Closed(dialog, EventArgs.Empty);
         }
     }
 }
