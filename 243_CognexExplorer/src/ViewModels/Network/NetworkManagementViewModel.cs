@@ -55,6 +55,7 @@ namespace Cognex.Explorer.ViewModels.Network
             catch (Exception exception)
             {
                 Console.WriteLine(exception.ToString());
+                MessageBox.Show(exception.Message, "Network Management", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             // Runs whether the dialog closed normally or threw, so targets are reset after any
             // change to adapter settings.
