@@ -53,9 +53,8 @@ namespace Cognex.Explorer.ViewModels.Settings
         {
             get => _isModified;
 
-            // The change notification is raised with the header resource key as the property name,
-            // not IsModified.
-            set => RaiseAndSetIfChanged(ref _isModified, value, nameof(Strings.LanguageSettingsView_Header));
+            // The change notification is raised with IsModified as the property name.
+            set => RaiseAndSetIfChanged(ref _isModified, value, nameof(IsModified));
         }
 
         /// <summary>
