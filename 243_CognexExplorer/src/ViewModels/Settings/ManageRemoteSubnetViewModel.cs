@@ -34,8 +34,7 @@ namespace Cognex.Explorer.ViewModels.Settings
 			set
 			{
 				this.RaiseAndSetIfChanged(ref this._address, value, "Address");
-				// Validation runs after the value is stored, because GetAddressErrorForIpAddress
-				// reads the Address property as well as its argument.
+				// Validation runs after the value is stored.
 				this.ValidateAddress();
 			}
 		}
@@ -154,18 +153,17 @@ namespace Cognex.Explorer.ViewModels.Settings
 		/// <param name="value">The IP address to validate.</param>
 		private string GetAddressErrorForIpAddress(string value)
 		{
-			// The Any and None checks below test Address even when this is called for Mask, so a
-			// mask equal to those values is not rejected by them, while an invalid Address affects
-			// the mask check.
+			// The Any and None checks below test the given value, so they apply to Mask as well
+			// as Address.
 			if (!IsValidIpAddress(value))
 			{
 				return Strings.IPAddressIsNotAValidNetworkAddress;
 			}
-			else if (Address == System.Net.IPAddress.Any.ToString())
+			else if (value == System.Net.IPAddress.Any.ToString())
 			{
 				return string.Format(Strings.IpAddressInvalidMessage, System.Net.IPAddress.Any, System.Net.IPAddress.None);
 			}
-			else if (Address == System.Net.IPAddress.None.ToString())
+			else if (value == System.Net.IPAddress.None.ToString())
 			{
 				return string.Format(Strings.IpAddressInvalidMessage, System.Net.IPAddress.Any, System.Net.IPAddress.None);
 			}
