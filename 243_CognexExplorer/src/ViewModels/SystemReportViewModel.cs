@@ -102,7 +102,10 @@ namespace Cognex.Explorer.ViewModels
 		{
 			get
 			{
-				return this._reportText.ToString();
+				lock (this._reportText)
+				{
+					return this._reportText.ToString();
+				}
 			}
 		}
 
@@ -142,7 +145,10 @@ namespace Cognex.Explorer.ViewModels
                 var report = this._targetManagement.CreateReport(new[] { targetId }).FirstOrDefault();
                 if (report != null)
                 {
-                    this.AppendReport(report);
+                    lock (this._reportText)
+                    {
+                        this.AppendReport(report);
+                    }
                     // Raised from the worker thread after each device, so ReportText is rebuilt
                     // from the whole builder every time.
                     this.OnPropertyChanged(nameof(ReportText));
