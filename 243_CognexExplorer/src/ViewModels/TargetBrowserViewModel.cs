@@ -180,9 +180,10 @@ namespace Cognex.Explorer.ViewModels
         /// </summary>
         private void ApplyAutoSelect()
         {
+            string identifier = m_autoSelectIdentifier;
             foreach (TargetViewModel target in m_targets)
             {
-                if (target.Identifier != m_autoSelectIdentifier)
+                if (target.Identifier != identifier)
                 {
                     continue;
                 }
