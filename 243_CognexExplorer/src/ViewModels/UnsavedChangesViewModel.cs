@@ -97,6 +97,7 @@ namespace Cognex.Explorer.ViewModels
                 // returned by Save, stopping the remaining pages.
                 _contentPage.SaveChanges();
                 Saving = false;
+                Close();
             }
 
             public void Close()
