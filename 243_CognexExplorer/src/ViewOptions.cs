@@ -194,7 +194,14 @@ namespace Cognex.Explorer
 
                         // XmlSerializer seems to add unnecessary xmlns:* attributes...
                         // remove them since they don't add any useful info.
-                        e.RemoveAllAttributes();
+                        for (int j = e.Attributes.Count - 1; j >= 0; j--)
+                        {
+                            XmlAttribute a = e.Attributes[j];
+                            if (a.Name == "xmlns" || a.Prefix == "xmlns")
+                            {
+                                e.Attributes.RemoveAt(j);
+                            }
+                        }
                     }
                     else 
                     {
