@@ -132,7 +132,7 @@ namespace Cognex.Explorer.Views
 				// Dim the opposite line and the next line, show the visible one.
 				frame.Add( new Setter( Line.OpacityProperty,
 					OpacityPart, this._lines[moveToDistalEndIndex].Name ) );
-				frame.Add( new Setter( Line.OpacityProperty, "0.65",
+				frame.Add( new Setter( Line.OpacityProperty, 0.65.ToString(),
 					this._lines[visibleIndex].Name ) );
 				frame.Add( new Setter( Line.OpacityProperty,
 					OpacityPart, this._lines[nextVisibleIndex].Name ) );
