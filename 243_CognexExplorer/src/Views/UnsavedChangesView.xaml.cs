@@ -37,13 +37,14 @@ namespace Cognex.Explorer.Views
             if (viewModel != null)
             {
                 // ConfigureAwait(true) resumes on the UI thread, which DialogResult requires.
-                viewModel.Save().ConfigureAwait(true).GetAwaiter().OnCompleted(() =>
+                var saveTask = viewModel.Save();
+                saveTask.ConfigureAwait(true).GetAwaiter().OnCompleted(() =>
                 {
                     // Setting DialogResult throws if the window has already closed during the
                     // save, so the exception is swallowed.
                     try
                     {
-                        DialogResult = true;
+                        DialogResult = saveTask.Exception == null && !saveTask.IsCanceled;
                     }
                     catch (Exception)
                     {
