@@ -145,6 +145,7 @@ namespace Cognex.Explorer.XProcess
                 throw new InvalidOperationException("Can't use external process");
 
             this.strGUID = Guid.NewGuid().ToString();
+            builtSignal.Reset();
 
             // The named event is created before the helper is launched so its startup signal
             // cannot be missed. The fresh GUID plus a fixed suffix gives each start its own event
