@@ -12,6 +12,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 
@@ -132,7 +133,7 @@ namespace Cognex.Explorer.XProcess
                     var defaultName = targets[0].DisplayName;
                     var document = new XProcDocumentAdapter(xproc, defaultName, _mainWindow);
                     document.Closing += OnDocumentClosing;
-                    Documents.Add(document);
+                    _dispatcher.BeginInvoke(() => Documents.Add(document));
                 }
 
                 var xProcDialog = action as IXProcDialogAction;
@@ -197,8 +198,16 @@ namespace Cognex.Explorer.XProcess
                     {
                         // Process raises Exited only when EnableRaisingEvents is true. Without it
                         // the targets would stay reserved.
+                        int released = 0;
+                        process.Exited += (o, e) =>
+                            {
+                                if (Interlocked.Exchange(ref released, 1) == 0)
+                                    ReleaseTargets(reservationId);
+                            };
                         process.EnableRaisingEvents = true;
-                        process.Exited += (o, e) => ReleaseTargets(reservationId);
+                        // The process may have exited before the handler was attached.
+                        if (process.HasExited && Interlocked.Exchange(ref released, 1) == 0)
+                            ReleaseTargets(reservationId);
                     }
                 }
 
@@ -251,7 +260,7 @@ namespace Cognex.Explorer.XProcess
                 // Unsubscribes so the closed document no longer holds a reference to this host
                 // through the handler.
                 document.Closing -= OnDocumentClosing;
-                Documents.Remove(document);
+                _dispatcher.BeginInvoke(() => Documents.Remove(document));
             }
         }
 
