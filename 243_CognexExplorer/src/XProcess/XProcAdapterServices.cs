@@ -112,8 +112,11 @@ namespace Cognex.Explorer.XProcess
         /// </summary>
         public void Stop()
         {
-            currentManagers.Clear();
-            currentServices.Clear();
+            lock (myLock)
+            {
+                currentManagers.Clear();
+                currentServices.Clear();
+            }
 
             xProcHost.StopAll(5 * 1000);
         }
@@ -150,6 +153,11 @@ namespace Cognex.Explorer.XProcess
                     {
                         // The map and both lists change together under the lock, so readers
                         // holding the lock always see them agree.
+                        if (adapterServiceMap.ContainsKey(adapter))
+                        {
+                            xProcHost.Stop(adapterService.EndPoint);
+                            return;
+                        }
                         adapterServiceMap.Add(adapter, adapterService);
                         currentServices.Add(adapterService);
                         if (adapter.SupportsDiscovery)
@@ -161,8 +169,7 @@ namespace Cognex.Explorer.XProcess
                 }
                 catch (Exception e)
                 {
-                    // Any start failure, including a duplicate key from the map, is logged at Info
-                    // level and then dropped.
+                    // Any start failure is logged at Info level and then dropped.
                     logger.Info(e, "AddAdapter");
                 }
             });
@@ -227,7 +234,11 @@ namespace Cognex.Explorer.XProcess
             if (args.Action == NotifyCollectionChangedAction.Reset)
             {
                 // This copies the map first because RemoveAdapter changes it during the loop.
-                var aa = adapterServiceMap.ToArray();
+                KeyValuePair<IAdapter, IXProcAdapterService>[] aa;
+                lock (myLock)
+                {
+                    aa = adapterServiceMap.ToArray();
+                }
                 foreach (var r in aa)
                 {
                     RemoveAdapter(r.Key);
