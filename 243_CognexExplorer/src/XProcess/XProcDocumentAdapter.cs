@@ -29,6 +29,7 @@ namespace Cognex.Explorer.XProcess
 		private EventHandler _Closing;
 		private PropertyChangedDelegate _PropertyChanged;
 		private bool isComponentActive;
+		private readonly object closeLock = new object();
 
 		public string Title
 		{
@@ -318,21 +319,24 @@ namespace Cognex.Explorer.XProcess
 		{
 			// Close only sets this flag before loading finishes, because the document service
 			// cannot be reached until Start has returned.
-			if (isClosingRequested)
+			lock (closeLock)
 			{
-				infoChangedHandler.Dispose();
-				xProcessService?.Stop(15000);
-				isLoaded = false;
-				CloseRaised();
-				isClosingRequested = false;
-			}
-			else if (loadException == null)
-			{
-				isLoaded = true;
-				GetXProcDocument().InfoChanged += infoChangedHandler.Callback;
-				// Applies any activity set while loading. The IsActive setter stores the value in
-				// isComponentActive until isLoaded is true.
-				GetXProcDocument().IsActive = isComponentActive;
+				if (isClosingRequested)
+				{
+					infoChangedHandler.Dispose();
+					xProcessService?.Stop(15000);
+					isLoaded = false;
+					CloseRaised();
+					isClosingRequested = false;
+				}
+				else if (loadException == null)
+				{
+					isLoaded = true;
+					GetXProcDocument().InfoChanged += infoChangedHandler.Callback;
+					// Applies any activity set while loading. The IsActive setter stores the value in
+					// isComponentActive until isLoaded is true.
+					GetXProcDocument().IsActive = isComponentActive;
+				}
 			}
 			// Always raises these names so the host re-reads its views after every load outcome,
 			// including failure and close.
@@ -350,28 +354,38 @@ namespace Cognex.Explorer.XProcess
 		{
 			return Task.Run(delegate
 			{
-				if (!isLoaded)
+				lock (closeLock)
 				{
-					isClosingRequested = true;
-				}
-				else
-				{
-					try
+					if (!isLoaded && loadException != null)
 					{
-						log.Info(string.Format("Document {0} is Shutting Down. IsServiceRunning: {1}", GetXProcDocument().Title, xProcessService.IsRunning));
-						// Detaches from the document before stopping the process, so no callbacks
-						// arrive from a service that is shutting down.
-						GetXProcDocument().InfoChanged -= infoChangedHandler.Callback;
-						infoChangedHandler.Dispose();
-						// Waits up to 15000 ms for the process to stop, and the same limit applies
-						// on the deferred path in OnLoaded.
-						xProcessService.Stop(15000);
-						isLoaded = false;
 						CloseRaised();
 					}
-					catch (Exception exception)
+					else if (!isLoaded)
 					{
-						log.Error(exception, "Close Task encountered an unexpected error!", Array.Empty<object>());
+						isClosingRequested = true;
+					}
+					else
+					{
+						try
+						{
+							log.Info(string.Format("Document {0} is Shutting Down. IsServiceRunning: {1}", xProcessService.IsRunning ? GetXProcDocument().Title : defaultTitle, xProcessService.IsRunning));
+							// Detaches from the document before stopping the process, so no callbacks
+							// arrive from a service that is shutting down.
+							if (xProcessService.IsRunning)
+							{
+								GetXProcDocument().InfoChanged -= infoChangedHandler.Callback;
+							}
+							infoChangedHandler.Dispose();
+							// Waits up to 15000 ms for the process to stop, and the same limit applies
+							// on the deferred path in OnLoaded.
+							xProcessService.Stop(15000);
+							isLoaded = false;
+							CloseRaised();
+						}
+						catch (Exception exception)
+						{
+							log.Error(exception, "Close Task encountered an unexpected error!", Array.Empty<object>());
+						}
 					}
 				}
 			});
