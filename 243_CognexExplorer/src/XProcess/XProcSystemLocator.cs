@@ -366,7 +366,9 @@ namespace Cognex.Explorer.XProcess {
 		/// </summary>
 		/// <param name="endpoint">XProcess adapter to treat as a locator.</param>
 		private void AddLocator(IXProcAdapterService endpoint) {
-			xprocLocators.Add(endpoint);
+			lock (requeryTimer) {
+				xprocLocators.Add(endpoint);
+			}
 			// The stored handler instance is reused so RemoveLocator can detach exactly the same
 			// delegate.
 			endpoint.EndPoint.GetService<ITargetLocatorService>().TargetsChanged += configurationChangedHandler.Callback;
@@ -382,7 +384,9 @@ namespace Cognex.Explorer.XProcess {
 			// Unhooks before removal so a late TargetsChanged from this adapter does not queue a
 			// requery after it is gone.
 			endpoint.EndPoint.GetService<ITargetLocatorService>().TargetsChanged -= configurationChangedHandler.Callback;
-			xprocLocators.Remove(endpoint);
+			lock (requeryTimer) {
+				xprocLocators.Remove(endpoint);
+			}
 			OnConfigurationDirty();
 		}
 
