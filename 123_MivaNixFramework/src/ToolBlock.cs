@@ -1281,10 +1281,10 @@ namespace MivaNix.Framework
 
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
+            if (!(obj is ToolBlock other)) return false;
             // Equality rests on matching hash codes, which come from native addresses for wrappers
             // of this type.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(ToolBlock a, ToolBlock b)

@@ -160,10 +160,10 @@ namespace MivaNix.LineMax
         // Comparisons
         public override int GetHashCode() { if (Handle is null) { throw new ObjectDisposedException("Handle"); } return Handle.Address.GetHashCode(); }
         /// <summary>
-        /// Equality is decided by hash code alone, and the hash code comes from the native address,
-        /// so two wrappers around the same native object compare equal.
+        /// Equality is decided by the native address, so two wrappers around the same native object
+        /// compare equal.
         /// </summary>
-        public override bool Equals(object obj) { if (obj == null) { return false; } return obj.GetHashCode() == GetHashCode(); }
+        public override bool Equals(object obj) { if (!(obj is LineMaxEdgeDetectionParams other)) { return false; } return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address); }
         /// <summary>
         /// Two null references are equal. A null on the left is never equal to a non-null value.
         /// </summary>

@@ -61,8 +61,8 @@ namespace MivaNix.LineMax
 
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is LineMaxEdgePointCollection other)) return false;
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(LineMaxEdgePointCollection a, LineMaxEdgePointCollection b)

@@ -660,9 +660,9 @@ namespace MivaNix.LineMax
 
 		public override bool Equals(object obj)
 		{
-			if (obj == null) return false;
+			if (!(obj is LineMaxOperator other)) return false;
 
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

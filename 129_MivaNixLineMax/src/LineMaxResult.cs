@@ -268,14 +268,14 @@ public override string ToString()
 		}
 		
 		/// <summary>
-		/// Equality is decided only by GetHashCode, which hashes the native handle address, so two
+		/// Equality is decided by the native handle address, so two
 		/// wrappers over the same native result compare equal. Calling this on a disposed instance
 		/// throws instead of returning false.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (object.ReferenceEquals(null, obj)) return false;
-			return ((obj.GetHashCode() == this.GetHashCode()));
+			if (!(obj is LineMaxResult other)) return false;
+			return ((other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address)));
 		}
 		
 		/// <summary>

@@ -96,7 +96,7 @@ namespace MivaNix.LineMax
         /// Equality follows the native address through the hash code, the same as in the parameters
         /// wrapper.
         /// </summary>
-        public override bool Equals(object obj) { if (obj == null) { return false; } return obj.GetHashCode() == GetHashCode(); }
+        public override bool Equals(object obj) { if (!(obj is LineMaxResults other)) { return false; } return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address); }
         public static bool operator ==(LineMaxResults a, LineMaxResults b) { if (a is null) { return b is null; } return a.Equals(b); }
         public static bool operator !=(LineMaxResults a, LineMaxResults b) => !(a == b);
 

@@ -732,14 +732,13 @@ namespace MivaNix.LineMax
 
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is LineMaxTool other)) {
                 return false;
             }
 
-            // Two objects count as equal when their hash codes match. GetHashCode comes from the
-            // native handle address, so separate managed wrappers over the same native tool
-            // compare equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Two tools count as equal when their native handle addresses match, so separate
+            // managed wrappers over the same native tool compare equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(LineMaxTool a, LineMaxTool b)

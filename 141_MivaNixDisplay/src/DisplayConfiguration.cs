@@ -355,10 +355,10 @@ namespace MivaNix.Display
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            // A non-null obj is compared through its own GetHashCode against this wrapper's
-            // address-based hash.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is DisplayConfiguration other)) return false;
+            // Another DisplayConfiguration is compared through its own GetHashCode and
+            // native address against this wrapper's.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(DisplayConfiguration a, DisplayConfiguration b)

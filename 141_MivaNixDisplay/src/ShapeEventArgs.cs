@@ -83,9 +83,9 @@ namespace MivaNix.Display
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is ShapeEventArgs other))
 				return false;
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

@@ -586,12 +586,12 @@ namespace MivaNix.ImageProcessing
         public override bool Equals(object obj)
         {
             // A null argument returns false before any handle is touched.
-            if (obj == null)
+            if (!(obj is AffineTransform other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

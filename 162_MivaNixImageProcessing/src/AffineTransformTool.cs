@@ -935,10 +935,10 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj) 
 		{
-            if(obj == null) {
+            if(!(obj is AffineTransformTool other)) {
 				return false;
 			}
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator == (AffineTransformTool a, AffineTransformTool b) 

@@ -652,15 +652,13 @@ namespace MivaNix.ImageProcessing {
 		public override bool Equals (object obj) {
 			// A null argument returns false before any handle is read. A null obj therefore never
 			// throws, even on a disposed instance.
-			if (obj == null)
+			if (!(obj is CopyRegion other))
 				return false;
 
-			// Equality compares hash codes only, and the hash is the hash of the native address,
-			// so two handles with different addresses whose hashes collide also compare equal. Any
-			// object whose GetHashCode returns the same value counts as equal, whatever its type.
-			// Because GetHashCode is called on this instance, a disposed instance throws
-			// ObjectDisposedException here instead of returning false.
-			return obj.GetHashCode() == GetHashCode();
+			// Equality compares native addresses, so only another CopyRegion around the same
+			// native object compares equal. Because GetHashCode is called on this instance, a
+			// disposed instance throws ObjectDisposedException here instead of returning false.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>
@@ -676,7 +674,7 @@ namespace MivaNix.ImageProcessing {
 			if (ReferenceEquals(a, null))
 				return ReferenceEquals(b, null);
 
-			// This defers to the hash-based Equals. It throws if a is disposed, and it calls
+			// This defers to the address-based Equals. It throws if a is disposed, and it calls
 			// GetHashCode on b, so a disposed b throws as well.
 			return a.Equals(b);
 		}

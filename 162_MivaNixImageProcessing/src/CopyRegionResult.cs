@@ -190,12 +190,11 @@ namespace MivaNix.ImageProcessing
         /// 
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
+            if (!(obj is CopyRegionResult other)) return false;
 
-            // Equality compares only hash codes, which come from the native handle address, so two
-            // wrappers around the same native object are equal. A non-null argument of any other
-            // type is compared by its own GetHashCode.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native handle addresses, so two wrappers around the same native
+            // object are equal. A non-null argument of any other type is unequal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -531,10 +531,10 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is CopyRegionTool other))
                 return false;
 
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

@@ -398,12 +398,12 @@ namespace MivaNix.ImageProcessing {
             return Handle.Address.GetHashCode();
         }
         public override bool Equals(object obj) {
-            if (obj == null) {
+            if (!(obj is Histogram other)) {
                 return false;
             }
-            // Two wrappers are equal when their hash codes match. GetHashCode comes from the
-            // native address, so separate managed objects over one native instance compare equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Two wrappers are equal when their native addresses match, so separate managed
+            // objects over one native instance compare equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator==(Histogram a, Histogram b) {
             // A null left side is equal only to a null right side. For a non-null left side,

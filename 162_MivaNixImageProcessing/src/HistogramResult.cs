@@ -500,14 +500,13 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         public override bool Equals( object obj )
         {
-            if( obj == null )
+            if( !(obj is HistogramResult other) )
             {
                 return false;
             }
-            // Equality here compares hash codes, which come from the native address. An object of
-            // another type therefore counts as equal only if its own GetHashCode yields the same
-            // value.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality here compares hash codes, which come from the native address, and the
+            // addresses. An object of another type never counts as equal.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// Returns if the first object equals the second.

@@ -1029,16 +1029,16 @@ namespace MivaNix.ImageProcessing
 		    } 
 
 		    /// <summary>
-		    /// Equality is decided by comparing the GetHashCode values of both sides. Because of
-		    /// this, a wrapper without a handle on either side throws ObjectDisposedException
-		    /// rather than returning false.
+		    /// Equality is decided by comparing the GetHashCode values and addresses of both sides.
+		    /// Because of this, a wrapper without a handle on either side throws
+		    /// ObjectDisposedException rather than returning false.
 		    /// </summary>
 		    public override bool Equals(object obj) 
 		    { 
-		        if(obj == null) { 
+		        if(!(obj is HistogramTool other)) { 
 		            return false; 
 		        } 
-		        return (obj.GetHashCode() == GetHashCode()); 
+		        return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address)); 
 		    } 
 	}
 }

@@ -323,17 +323,16 @@ namespace MivaNix.ImageProcessing
         }
         
         /// <summary>
-        /// Equality is decided only by comparing hash codes, which means comparing handle
+        /// Equality is decided by comparing hash codes and handle
         /// addresses. A null obj is never equal.
         /// </summary>
         public override Boolean Equals(Object obj)
         {
-            if (obj == null) {
+            if (!(obj is IPOneImageAddSubtractConstant other)) {
                 return false;
             }
-            // obj.GetHashCode is called on whatever type obj is, so a non-wrapper object is
-            // compared by its own hash.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // An obj of another type is unequal.
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
         
         public static Boolean operator == (IPOneImageAddSubtractConstant a, IPOneImageAddSubtractConstant b)

@@ -398,13 +398,13 @@ namespace MivaNix.ImageProcessing {
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Two objects count as equal whenever their GetHashCode values match. The argument may be
-        /// any type, and its own GetHashCode is called on it.
+        /// Two objects count as equal when both are wrappers of this type at the same native
+        /// address.
         /// </summary>
         public override bool Equals(object obj) {
-            if (obj == null)
+            if (!(obj is IPOneImageConvolve3x3 other))
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// A null left side is equal only to a null right side. A non-null left side defers to

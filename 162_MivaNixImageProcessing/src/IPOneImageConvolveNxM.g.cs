@@ -282,7 +282,7 @@ namespace MivaNix.ImageProcessing
 
 		public override bool Equals(object obj)
 		{
-			return !(obj == null) && obj.GetHashCode() == GetHashCode();
+			return obj is IPOneImageConvolveNxM other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator ==(IPOneImageConvolveNxM a, IPOneImageConvolveNxM b)

@@ -300,13 +300,13 @@ namespace MivaNix.ImageProcessing {
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality compares hash codes, so objects whose hashes match the native address hash are
+        /// Equality compares native addresses, so only wrappers of the same native object are
         /// treated as equal. A null argument is never equal.
         /// </summary>
         public override bool Equals(object obj) {
-            if (obj == null)
+            if (!(obj is IPOneImageEqualize other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator ==(MivaNix.ImageProcessing.IPOneImageEqualize a, MivaNix.ImageProcessing.IPOneImageEqualize b) {
             // Two null operands are equal. Otherwise equality goes through Equals on the left

@@ -229,12 +229,12 @@ public sealed class IPOneImageExpand : ChangedEventShareableBase, IIPOneImageOpe
         return Handle.Address.GetHashCode();
     }
     public override bool Equals(object obj) {
-        if (null == obj) {
+        if (!(obj is IPOneImageExpand other)) {
             return false;
         }
-        // Equality is decided by hash code alone, that is, by the native address. As a result, obj
-        // may be any type that has a matching hash.
-        return obj.GetHashCode() == GetHashCode();
+        // Equality is decided by type and native address, so obj must be an IPOneImageExpand at
+        // the same address.
+        return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator==(IPOneImageExpand a, IPOneImageExpand b) {
         // The cast to object prevents this operator from calling itself again. Two null references

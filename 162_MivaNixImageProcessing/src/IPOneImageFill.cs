@@ -158,9 +158,9 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
+            if (!(obj is IPOneImageFill other)) return false;
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(IPOneImageFill a, IPOneImageFill b)

@@ -420,15 +420,14 @@ namespace MivaNix.ImageProcessing
         /// </returns>
         public override Boolean Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is IPOneImageFlipRotate other))
             {
                 return false;
             }
 
-            // Equality compares hash codes only. That makes it identity of the native address when
-            // obj is a wrapper of the same kind. It also calls GetHashCode on this object, which
-            // throws once this object is disposed.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so obj must be a wrapper of the same kind. It
+            // also calls GetHashCode on this object, which throws once this object is disposed.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -830,14 +830,14 @@ namespace MivaNix.ImageProcessing
         {
             // Null is never equal to this wrapper, and this check avoids calling GetHashCode on
             // null.
-            if (obj == null)
+            if (!(obj is IPOneImageGaussSampler other))
             {
                 return false;
             }
-            // Equality is decided by comparing the GetHashCode results of both objects. The other
-            // object's own GetHashCode override is used, so it must not be a wrapper without a
-            // handle.
-            return ((obj.GetHashCode() == this.GetHashCode()));
+            // Equality is decided by comparing the GetHashCode results and addresses of both
+            // objects. The other object's own GetHashCode override is used, so it must not be a
+            // wrapper without a handle.
+            return ((other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address)));
         }
 
         /// <summary>

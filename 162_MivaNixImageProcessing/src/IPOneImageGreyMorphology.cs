@@ -366,12 +366,11 @@ namespace MivaNix.ImageProcessing {
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Equality is decided by hash code alone, and the hash is the native handle address.
-            // So two wrappers are equal only when they wrap the same native object. Two operators
-            // with identical settings but separate native instances compare unequal. Any object
-            // whose GetHashCode happens to match the address also counts as equal.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is IPOneImageGreyMorphology other)) { return false; }
+            // Equality is decided by the native handle address. So two wrappers are equal only
+            // when they wrap the same native object. Two operators with identical settings but
+            // separate native instances compare unequal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         #endregion Override and Virtual Functions
         

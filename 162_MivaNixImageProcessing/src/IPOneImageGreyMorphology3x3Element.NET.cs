@@ -204,10 +204,10 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false;  }
-            // Equality compares hash codes, so objects are equal when their hash codes match,
-            // including objects of other types.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is IPOneImageGreyMorphology3x3Element other)) { return false;  }
+            // Equality compares native addresses, so only wrappers of the same native object
+            // are equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(IPOneImageGreyMorphology3x3Element a, IPOneImageGreyMorphology3x3Element b)

@@ -698,10 +698,9 @@ namespace MivaNix.ImageProcessing
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj == null) return false;
-			// Equality is decided only by comparing hash codes. For this type, that means
-			// comparing the native addresses of the two handles.
-			return obj.GetHashCode() == GetHashCode();
+			if (!(obj is IPOneImageGreyMorphology3x3ElementCollection other)) return false;
+			// Equality is decided by comparing the native addresses of the two handles.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		public static bool operator==(IPOneImageGreyMorphology3x3ElementCollection a, IPOneImageGreyMorphology3x3ElementCollection b)
 		{ 

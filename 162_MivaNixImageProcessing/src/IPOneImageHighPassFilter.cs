@@ -340,13 +340,12 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IPOneImageHighPassFilter other))
                 return false;
 
-            // Equality compares hash codes, which come from the native handle address, so two
-            // wrappers around the same native object compare equal. Any object whose GetHashCode
-            // returns the same number also compares equal here.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native handle addresses, so two wrappers around the same native
+            // object compare equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(IPOneImageHighPassFilter a, IPOneImageHighPassFilter b)

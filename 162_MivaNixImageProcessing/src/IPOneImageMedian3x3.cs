@@ -370,7 +370,7 @@ namespace MivaNix.ImageProcessing
         {
             // Equality compares hash codes, which amounts to comparing native addresses. A null
             // argument is never equal.
-            return (obj != null) && (obj.GetHashCode() == GetHashCode());
+            return (obj is IPOneImageMedian3x3 other) && (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         public static bool operator ==(IPOneImageMedian3x3 a, IPOneImageMedian3x3 b)

@@ -574,11 +574,11 @@ namespace MivaNix.ImageProcessing
         
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IPOneImageMedianNxM other))
                 return false;
-            // Equality is decided only by comparing hash codes, so it depends on GetHashCode of
-            // the other object. Two wrappers of the same native address compare equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing hash codes and native addresses. Two wrappers of
+            // the same native address compare equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

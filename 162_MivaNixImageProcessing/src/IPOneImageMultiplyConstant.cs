@@ -498,14 +498,13 @@ namespace MivaNix.ImageProcessing
 		{
 			// A null argument is never equal to an instance, and it is handled before GetHashCode
 			// would be called on it.
-			if (obj == null)
+			if (!(obj is IPOneImageMultiplyConstant other))
 			{
 				return false;
 			}
-			// Two instances count as equal when their hash codes match, so any object whose hash
-			// equals this native address compares equal, including one of another type. Disposal
-			// state is not checked here before the hash is read.
-			return obj.GetHashCode() == this.GetHashCode();
+			// Two instances count as equal when their native addresses match. Disposal state is
+			// not checked here before the hash is read.
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
         
         /// <exclude />

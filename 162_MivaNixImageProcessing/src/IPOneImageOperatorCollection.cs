@@ -660,13 +660,13 @@ namespace MivaNix.ImageProcessing
         {
             // Null is never equal. Returning here also keeps GetHashCode from being called on a
             // null argument.
-            if (obj == null)
+            if (!(obj is IPOneImageOperatorCollection other))
             {
                 return false;
             }
-            // Equality is decided from hash codes alone. An argument of another type is compared
-            // through its own GetHashCode.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality is decided from hash codes and addresses. An argument of another type is
+            // unequal.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(IPOneImageOperatorCollection a, IPOneImageOperatorCollection b)

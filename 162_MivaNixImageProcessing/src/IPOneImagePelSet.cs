@@ -496,15 +496,14 @@ namespace MivaNix.ImageProcessing
 		}
 
 		public override bool Equals(object obj) {
-			if (obj == null) {
+			if (!(obj is IPOneImagePelSet other)) {
 				return false;
 			}
-			// Two instances count as equal when their hash codes match, and the hash code comes
-			// from the native handle address. Two wrappers around the same native object therefore
-			// compare equal even if they are different managed objects. If either side has a null
-			// Handle, its GetHashCode throws ObjectDisposedException, so Equals throws too and
-			// does not return false.
-			return obj.GetHashCode() == GetHashCode();
+			// Two instances count as equal when their native handle addresses match. Two wrappers
+			// around the same native object therefore compare equal even if they are different
+			// managed objects. If either side has a null Handle, its GetHashCode throws
+			// ObjectDisposedException, so Equals throws too and does not return false.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator==(IPOneImagePelSet a, IPOneImagePelSet b) {

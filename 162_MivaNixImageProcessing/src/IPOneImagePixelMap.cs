@@ -590,10 +590,10 @@ namespace MivaNix.ImageProcessing
 
     public override bool Equals(object obj)
     {
-      if (obj == null) { return false; }
-      // Equality compares only hash codes, so any object whose GetHashCode matches this native
-      // address counts as equal, including a wrapper of another type.
-      return obj.GetHashCode() == GetHashCode();
+      if (!(obj is IPOneImagePixelMap other)) { return false; }
+      // Equality compares native addresses, so only an IPOneImagePixelMap around the same
+      // native object counts as equal.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
 
     public static bool operator ==(IPOneImagePixelMap a, IPOneImagePixelMap b)

@@ -424,14 +424,14 @@ namespace MivaNix.ImageProcessing
         /// <returns>True if these objects represent the same unmanaged object reference, false otherwise.</returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IPOneImageQuantize other))
             {
                 return false;
             }
             // Equality compares hash codes, which are derived from the native address, so two
             // wrappers are equal when they share one unmanaged object. Calling GetHashCode on a
             // disposed instance throws ObjectDisposedException instead of returning false.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <summary>

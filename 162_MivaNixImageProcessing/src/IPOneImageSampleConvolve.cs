@@ -525,12 +525,11 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            // Equality compares hash codes. For another instance of this type, that hash is the
-            // hash of the native handle address, so two wrappers over the same handle count as
-            // equal. Any other object is equal whenever its own GetHashCode happens to return the
-            // same value.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is IPOneImageSampleConvolve other)) return false;
+            // Equality compares hash codes and native addresses. For another instance of this
+            // type, that hash is the hash of the native handle address, so two wrappers over the
+            // same handle count as equal. Any other object is unequal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
     }
 }

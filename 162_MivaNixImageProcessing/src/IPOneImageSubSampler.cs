@@ -294,14 +294,14 @@ namespace MivaNix.ImageProcessing {
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IPOneImageSubSampler other))
             {
                 return false;
             }
-            // Any non-null object whose GetHashCode equals this one's counts as equal, so equality
-            // follows the native address rather than the managed reference. If obj has no handle,
-            // its GetHashCode throws here.
-            return obj.GetHashCode() == GetHashCode();
+            // Another IPOneImageSubSampler over the same native address counts as equal, so
+            // equality follows the native address rather than the managed reference. If obj has no
+            // handle, its GetHashCode throws here.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(IPOneImageSubSampler a, IPOneImageSubSampler b)

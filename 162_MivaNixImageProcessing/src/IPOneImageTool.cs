@@ -542,11 +542,11 @@ namespace MivaNix.ImageProcessing
 		/// <inheritdoc/>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is IPOneImageTool other))
 			{
 				return false;
 			}
-			return (obj.GetHashCode() == GetHashCode());
+			return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
 		}
 
 		/// <summary>

@@ -663,11 +663,11 @@ namespace MivaNix.ImageProcessing
 		{
 			// A null argument is never equal to this instance, and it is checked first so that
 			// GetHashCode is not called on it.
-			if (null == obj) return false;
+			if (!(obj is IPTwoImageAdd other)) return false;
 
 			// Equality here is decided by comparing hash codes, which means comparing native
 			// addresses. Two distinct managed wrappers over one native object count as equal.
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

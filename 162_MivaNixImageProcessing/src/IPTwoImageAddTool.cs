@@ -848,15 +848,15 @@ namespace MivaNix.ImageProcessing
 		}
 
 		/// <summary>
-		/// Null is never equal. Any other object is compared by hash code alone.
+		/// Null is never equal. Any other object is compared by type and native address.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is IPTwoImageAddTool other))
 			{
 				return false;
 			}
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

@@ -279,8 +279,8 @@ namespace MivaNix.ImageProcessing
 
 		public override bool Equals(object obj)
 		{
-			if (obj == null) return false;
-			return obj.GetHashCode() == GetHashCode();
+			if (!(obj is IPTwoImageMinMax other)) return false;
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator==( IPTwoImageMinMax a, IPTwoImageMinMax b )

@@ -990,10 +990,10 @@ namespace MivaNix.ImageProcessing {
         /// <param name="obj">The <see cref="global::System.Object"/> to compare with this instance.</param>
         /// <returns><see cref="global::System.Boolean"/> value to control program logic</returns>
         public override bool Equals(object obj) {
-            if (obj is null) {
+            if (!(obj is IPTwoImageMinMaxTool other)) {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

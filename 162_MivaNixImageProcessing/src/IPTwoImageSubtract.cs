@@ -425,10 +425,10 @@ public sealed class IPTwoImageSubtract: IPTwoImageOperatorBase, IObject {
   }
 
   public override bool Equals(object obj) {
-    if (obj == null) {
+    if (!(obj is IPTwoImageSubtract other)) {
       return false;
     }
-    return obj.GetHashCode() == this.GetHashCode();
+    return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
   } /*.end Equals*/
 
   public static bool operator ==(_Self a, _Self b) {

@@ -799,7 +799,7 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         public override bool Equals(object obj)
         {
-            if ((obj == null))
+            if (!(obj is IPTwoImageSubtractTool other))
             {
                 return false;
             }
@@ -807,7 +807,7 @@ namespace MivaNix.ImageProcessing
             // wrappers that adopt the same native instance therefore compare equal even when they
             // are different managed objects. If either side's handle is null, GetHashCode throws
             // here instead of returning false.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
         
         /// <summary>

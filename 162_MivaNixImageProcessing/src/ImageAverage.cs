@@ -426,15 +426,15 @@ namespace MivaNix.ImageProcessing
         /// <returns>Value true if <paramref name="obj"/> and this instance are the same type and represent the same value; otherwise, value false.</returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ImageAverage other))
             {
                 return false;
             }
-            // Equality rests only on GetHashCode, which is the hash of the native handle address.
-            // Two wrappers around the same native object therefore compare equal even when they
-            // are different managed instances. Because GetHashCode throws once the handle is gone,
-            // Equals on a disposed instance throws rather than returning false.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality rests on the native handle address. Two wrappers around the same native
+            // object therefore compare equal even when they are different managed instances.
+            // Because GetHashCode throws once the handle is gone, Equals on a disposed instance
+            // throws rather than returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -875,13 +875,12 @@ namespace MivaNix.ImageProcessing {
   }
 
   public override bool Equals(object obj) {
-    if (obj == null) {
+    if (!(obj is ImageAverageTool other)) {
       return false;
     }
-    // Equality compares only hash codes, which come from the native address. Two wrappers over the
-    // same native instance are therefore equal even when they are different managed objects.
-    // Distinct addresses whose hashes collide would also compare equal.
-    return obj.GetHashCode() == this.GetHashCode();
+    // Equality compares native addresses. Two wrappers over the same native instance are therefore
+    // equal even when they are different managed objects.
+    return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
   }
   /// <summary>
   /// Two null references compare equal and a null never equals a non-null. The casts to object keep

@@ -490,10 +490,10 @@ namespace MivaNix.ImageProcessing {
         }
         
         public override bool Equals(object obj) {
-            if (obj == null) { return false; }
-            // Equality follows the hash of the native address, not the parameter values. Two
+            if (!(obj is ImageConvertRunParams other)) { return false; }
+            // Equality follows the native address, not the parameter values. Two
             // separate instances holding identical settings are not considered equal by this test.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         
         public static bool operator ==(ImageConvertRunParams a, ImageConvertRunParams b) {

@@ -941,16 +941,16 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ImageConvertTool other))
             {
                 return false;
             }
 
-            // Two wrappers count as equal when their hash codes match, and the hash comes from the
-            // native handle address. So two separate wrapper objects around one native instance
-            // compare equal. Because GetHashCode throws once Handle is null, Equals also throws on
-            // a disposed instance instead of returning false.
-            return obj.GetHashCode() == GetHashCode();
+            // Two wrappers count as equal when their native handle addresses match. So two
+            // separate wrapper objects around one native instance compare equal. Because
+            // GetHashCode throws once Handle is null, Equals also throws on a disposed instance
+            // instead of returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ImageConvertTool a, ImageConvertTool b)

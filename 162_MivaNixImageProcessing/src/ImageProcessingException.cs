@@ -98,12 +98,12 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if(obj == null) {
+            if(!(obj is ImageProcessingException other)) {
                 return false;
             }
-            // Equality compares hash codes only, so two objects count as equal whenever their hash
-            // codes match, even if they are of different types.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so only wrappers of the same native object count
+            // as equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ImageProcessingException a, ImageProcessingException b)

@@ -507,10 +507,10 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if(obj == null) {
+            if(!(obj is ImageSharpness other)) {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ImageSharpness a, ImageSharpness b)

@@ -728,11 +728,11 @@ namespace MivaNix.ImageProcessing
     
     public override bool Equals(object obj)
     {
-      if ((obj == null))
+      if (!(obj is ImageSharpnessTool other))
       {
         return false;
       }
-      return (obj.GetHashCode() == this.GetHashCode());
+      return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
     }
     
     public static bool operator ==(ImageSharpnessTool a, ImageSharpnessTool b)

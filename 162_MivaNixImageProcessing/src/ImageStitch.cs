@@ -401,15 +401,15 @@ namespace MivaNix.ImageProcessing
 
     public override bool Equals(object obj)
     {
-      if (obj == null)
+      if (!(obj is ImageStitch other))
       {
         return false;
       }
       else
       {
-        // Equality is decided only by comparing hash codes. Any object whose GetHashCode returns
-        // the same value as this native address counts as equal.
-        return obj.GetHashCode() == GetHashCode();
+        // Equality is decided by comparing native addresses. Only an ImageStitch at this native
+        // address counts as equal.
+        return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
       }
     }
 

@@ -383,13 +383,13 @@ namespace MivaNix.ImageProcessing
         /// </returns>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is ImageUtils other))
             {
                 return false;
             }
-            // Equality compares only hash codes, so any object whose hash happens to match counts
-            // as equal. If the handle is null, the call throws instead of returning false.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so only a wrapper at this address counts as
+            // equal. If the handle is null, the call throws instead of returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

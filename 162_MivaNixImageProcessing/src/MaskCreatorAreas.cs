@@ -579,7 +579,7 @@ namespace MivaNix.ImageProcessing {
     /// <summary>
     /// GetHashCode implements a hash function based on the underlying RBBT Object
     /// The following statement will hold true for all objects a,b: 
-    /// !(a.GetHashCode() == b.GetHashCode()) || a.Equals(b)
+    /// !a.Equals(b) || (a.GetHashCode() == b.GetHashCode())
     /// </summary>
     /// <adapter></adapter><ProgrammingGuide></ProgrammingGuide>
     public override int GetHashCode() {
@@ -596,11 +596,11 @@ namespace MivaNix.ImageProcessing {
     /// </Return><ProgrammingGuide></ProgrammingGuide>
     /// <adapter></adapter><ProgrammingGuide></ProgrammingGuide>
     public override bool Equals(object obj) {
-      if ( obj == null ) return false;
-      // Equality is decided by hash codes alone. This class hashes the native address, so two
-      // wrappers around the same native list compare equal even though they are separate managed
-      // objects. Any object passed in is judged by its own GetHashCode.
-      return obj.GetHashCode() == GetHashCode();
+      if ( !(obj is MaskCreatorAreas other) ) return false;
+      // Equality is decided by native addresses, so two wrappers around the same native list
+      // compare equal even though they are separate managed objects. Any object of another type
+      // is unequal.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     
     /// <summary>

@@ -523,12 +523,11 @@ namespace MivaNix.ImageProcessing
     /// <returns>True if the specified object is the same as the current object, false if they are not equal.</returns>
     public override bool Equals(object obj)
     {
-      if ( obj == null )
+      if ( !(obj is MaskCreatorRegion other) )
         return false;
-      // Two objects count as equal when their hash codes match, and for this type the hash is
-      // taken from the native address. Any object whose GetHashCode returns the same int compares
-      // equal, even one of another type.
-      return obj.GetHashCode() == GetHashCode();
+      // Two objects count as equal when both are MaskCreatorRegion wrappers at the same native
+      // address.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
 
     /// <summary>                                      

@@ -68,12 +68,11 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Equality compares only hash codes, which come from the native handle address. Two
-            // wrappers around the same native object are equal. Comparing to an object whose
-            // GetHashCode throws, such as a wrapper with no handle, throws instead of returning
-            // false.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is MaskCreatorResult other)) { return false; }
+            // Equality compares native handle addresses. Two wrappers around the same native
+            // object are equal. Comparing to a wrapper with no handle throws instead of
+            // returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator == (MaskCreatorResult a, MaskCreatorResult b)
@@ -298,11 +297,10 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Equality compares only hash codes, which come from the native handle address. Two
-            // wrappers around the same native object are equal, even when they are different
-            // managed instances.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is MaskCreator other)) { return false; }
+            // Equality compares native handle addresses. Two wrappers around the same native
+            // object are equal, even when they are different managed instances.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator == (MaskCreator a, MaskCreator b)

@@ -678,13 +678,13 @@ namespace MivaNix.ImageProcessing
 		
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is MaskCreatorTool other))
 			{
 				return false;
 			}
 			
 			// Equality compares hash codes, which come from native handle addresses.
-			return obj.GetHashCode() == this.GetHashCode();
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 		
 		public static bool operator==(ImageProcessing.MaskCreatorTool a, ImageProcessing.MaskCreatorTool b)

@@ -386,14 +386,13 @@ namespace MivaNix.ImageProcessing
         }
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IPOneImageGreyMorphologyNxM other))
             {
                return false;
             }
-            // Equality rests only on hash codes, which come from the native handle address, so two
-            // wrappers around the same native instance compare equal. Any object whose GetHashCode
-            // happens to return the same number also compares equal, whatever its type.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality rests on native handle addresses, so two wrappers around the same native
+            // instance compare equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(IPOneImageGreyMorphologyNxM a, IPOneImageGreyMorphologyNxM b)

@@ -341,8 +341,8 @@ namespace MivaNix.ImageProcessing {
     }
 
     public override bool Equals(object obj) {
-      if (obj == null) { return false; }
-      return (obj.GetHashCode() == this.GetHashCode());
+      if (!(obj is PixelMapHistogramStatResult other)) { return false; }
+      return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
     }
 
     /// <summary>

@@ -982,12 +982,11 @@ namespace MivaNix.ImageProcessing
         {
             // A null argument returns false before GetHashCode is called on it, so comparing with
             // null never throws from this check.
-            if (obj == null)
+            if (!(obj is PixelMapOperator other))
                 return false;
-            // Equality compares hash codes only, and the hash is the native handle address, so two
-            // wrappers are equal when they point at the same native object. Any object whose
-            // GetHashCode matches also compares equal, even one of another type.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native handle addresses, so two wrappers are equal when they point
+            // at the same native object.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -634,16 +634,17 @@ namespace MivaNix.ImageProcessing
         }
 
         /// <summary>
-        /// Equality is decided by comparing hash codes, so any object whose hash code matches this
-        /// handle's hash counts as equal. A null argument returns false before any handle is read.
+        /// Equality is decided by comparing native addresses, so only a wrapper of this type at
+        /// this handle's address counts as equal. A null argument returns false before any handle
+        /// is read.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is PixelMapTool other))
             {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

@@ -267,10 +267,10 @@ namespace MivaNix.ImageProcessing {
       return Handle.Address.GetHashCode();
     }
     public override bool Equals(object obj) {
-      if (obj == null) return false;
-      // Equality is decided only by hash code, which for this type comes from the native address.
-      // Two wrappers built around the same native object therefore compare equal.
-      return obj.GetHashCode() == GetHashCode();
+      if (!(obj is PolarUnwrap other)) return false;
+      // Equality is decided by the native address. Two wrappers built around the same native
+      // object therefore compare equal.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator ==(PolarUnwrap a, PolarUnwrap b) {
       // The operands are cast to object so that the null test uses reference comparison and does

@@ -258,8 +258,8 @@ namespace MivaNix.ImageProcessing {
 		}
 
 		public override bool Equals(object obj) {
-			if(obj == null) return false;
-			return obj.GetHashCode() == GetHashCode();
+			if(!(obj is PolarUnwrapTool other)) return false;
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator ==(PolarUnwrapTool a, PolarUnwrapTool b) {

@@ -441,9 +441,9 @@ namespace MivaNix.ImageProcessing
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is SobelEdge other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -1098,12 +1098,12 @@ namespace MivaNix.ImageProcessing
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if(obj == null)
+			if(!(obj is SobelEdgeTool other))
 			{
 				return false;
 			}
 
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator ==(SobelEdgeTool a, SobelEdgeTool b)

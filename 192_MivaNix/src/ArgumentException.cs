@@ -77,9 +77,10 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Two instances are equal when their hash codes match. A disposed instance throws.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is ArgumentException other)) { return false; }
+            // Two instances are equal when their native addresses match. A disposed instance
+            // throws.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(ArgumentException a, ArgumentException b)

@@ -78,9 +78,9 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Matching hash codes count as equality. A disposed wrapper throws here.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is ArgumentNullException other)) { return false; }
+            // Matching native addresses count as equality. A disposed wrapper throws here.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(ArgumentNullException a, ArgumentNullException b)

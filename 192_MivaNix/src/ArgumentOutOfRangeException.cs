@@ -83,10 +83,10 @@ namespace MivaNix {
         }
 
         public override bool Equals(object obj) {
-            if (obj==null) { return false; }
+            if (!(obj is ArgumentOutOfRangeException other)) { return false; }
             
             // Equality rests on the hash codes, and so on the handle address.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ArgumentOutOfRangeException a, ArgumentOutOfRangeException b) {

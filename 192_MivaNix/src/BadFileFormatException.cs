@@ -67,12 +67,11 @@ public sealed class BadFileFormatException : VisionException, Cognex.Rbbt.IObjec
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is BadFileFormatException other)) {
             return false;
         }
-        // Equality is by hash code only, so objects of other types with the same hash also compare
-        // equal.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Equality is by native address, so objects of other types never compare equal.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(BadFileFormatException a, BadFileFormatException b) {

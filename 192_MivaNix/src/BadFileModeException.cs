@@ -65,11 +65,12 @@ public sealed class BadFileModeException : VisionException, Cognex.Rbbt.IObject 
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is BadFileModeException other)) {
             return false;
         }
-        // Compares hash codes only, so any object with the same hash, of any type, is equal.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Compares native addresses, so only a wrapper of this type at the same address is
+        // equal.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(BadFileModeException a, BadFileModeException b) {

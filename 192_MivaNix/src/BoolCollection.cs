@@ -804,10 +804,10 @@ namespace MivaNix
 		{
 			// A null argument returns false before any hash is taken. Without this check, calling
 			// GetHashCode on null would raise NullReferenceException.
-			if (obj == null)
+			if (!(obj is BoolCollection other))
 				return false;
 
-			return (obj.GetHashCode() == GetHashCode());
+			return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
 		}
 
 		/// <since version="1.0.0" />

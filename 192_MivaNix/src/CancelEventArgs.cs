@@ -164,14 +164,14 @@ namespace MivaNix
         /// <returns>true if the object is equal, false otherwise</returns>
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is CancelEventArgs other))
             {
                 return false;
             }
 
-            // A matching hash is taken as equality, so wrappers of a subclass and this class over
-            // the same address compare equal.
-            return obj.GetHashCode() == this.GetHashCode();
+            // A matching native address is taken as equality, so wrappers of a subclass and this
+            // class over the same address compare equal.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>
@@ -394,14 +394,14 @@ namespace MivaNix
         /// <returns>true if the object is equal, false otherwise</returns>
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is CancelEventArgs other))
             {
                 return false;
             }
 
-            // Matching hashes are taken as equality; a disposed operand throws instead of
+            // Matching native addresses are taken as equality; a disposed operand throws instead of
             // returning false.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

@@ -102,11 +102,11 @@ namespace MivaNix {
 
         /// <inheritdoc/>
         public override Boolean Equals(Object obj) {
-            if (obj == null)
+            if (!(obj is CancelToken other))
                 return false;
-            // Equality compares hash codes only, so two objects whose hashes collide also count as
-            // equal, including objects of other types.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so only wrappers of the same native object count
+            // as equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(CancelToken a, CancelToken b) {

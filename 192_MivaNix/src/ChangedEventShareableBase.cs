@@ -47,14 +47,14 @@ namespace MivaNix
         }
 
         /// <summary>
-        /// Equality rests on hash codes alone, so a wrapper of either base type sharing the address
+        /// Equality rests on native addresses, so a wrapper of either base type sharing the address
         /// compares equal.
         /// </summary>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is ShareableBase other))
                 return false;
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <summary>

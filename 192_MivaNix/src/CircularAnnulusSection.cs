@@ -486,8 +486,8 @@ namespace MivaNix
     }
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      else return obj.GetHashCode() == GetHashCode();
+      if (!(obj is CircularAnnulusSection other)) return false;
+      else return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator ==(CircularAnnulusSection a, CircularAnnulusSection b)
     {

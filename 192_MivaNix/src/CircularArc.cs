@@ -1222,17 +1222,17 @@ public sealed class CircularArc : GraphicInteractiveBase, IShape
 	}
 
 	/// <summary>
-	/// Two wrappers are equal when their handle addresses give the same hash code, so separate
-	/// wrapper objects over one native arc compare equal. Any other object is judged by its own
-	/// GetHashCode, and a wrapper without a handle throws here rather than returning false.
+	/// Two wrappers are equal when their handle addresses match, so separate wrapper objects
+	/// over one native arc compare equal. Any other object is unequal, and a wrapper without a
+	/// handle throws here rather than returning false.
 	/// </summary>
 	public override bool Equals(object obj)
 	{
-		if (obj == null)
+		if (!(obj is CircularArc other))
 		{
 			return false;
 		}
-		return obj.GetHashCode() == this.GetHashCode();
+		return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 	}
 
 	/// <summary>

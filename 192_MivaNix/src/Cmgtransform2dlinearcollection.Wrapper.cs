@@ -563,10 +563,10 @@ result.ThrowIfError();
 
   /// <inheritdoc />
   public override bool Equals(object obj) {
-    if (obj == null) return false;
-    // Equality compares hash codes only. Two wrappers over the same native collection therefore
-    // compare equal, and any other object whose GetHashCode returns the same value does too.
-    return obj.GetHashCode() == GetHashCode();
+    if (!(obj is Transform2DLinearCollection other)) return false;
+    // Equality compares native addresses. Two wrappers over the same native collection
+    // therefore compare equal.
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
   }
   public static bool operator == (Transform2DLinearCollection a, Transform2DLinearCollection b) {
     // The cast to object calls reference equality, not this operator, so a null operand cannot

@@ -521,16 +521,16 @@ namespace MivaNix {
     }
 
     /// <summary>
-    /// Equality compares hash codes only. It is therefore true for any object whose GetHashCode
-    /// matches, including objects of other types, and it throws ObjectDisposedException if this
-    /// tree's handle is null.
+    /// Equality compares native addresses. It is therefore true only for a wrapper of this type
+    /// at the same address, and it throws ObjectDisposedException if this tree's handle is
+    /// null.
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (obj == null) {
+      if (!(obj is CoordinateSpaceTree other)) {
         return false;
       }
-      return obj.GetHashCode() == this.GetHashCode();
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     /// <summary>

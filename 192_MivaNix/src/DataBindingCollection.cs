@@ -473,8 +473,8 @@ namespace MivaNix
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj == null) { return false; }
-			return (obj.GetHashCode() == GetHashCode());
+			if (!(obj is DataBindingCollection other)) { return false; }
+			return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
 		}
 		public static bool operator ==(DataBindingCollection a, DataBindingCollection b)
 		{

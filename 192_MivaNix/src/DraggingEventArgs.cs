@@ -102,9 +102,9 @@ namespace MivaNix
         /// </summary>
         public override System.Boolean Equals(System.Object obj)
         {
-            if (obj == null)
+            if (!(obj is DraggingEventArgs other))
                 return false;
-            return (obj.GetHashCode() == GetHashCode());
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <summary>

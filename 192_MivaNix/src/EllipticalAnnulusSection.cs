@@ -996,11 +996,11 @@ namespace MivaNix
         /// <inheritdoc/>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is EllipticalAnnulusSection other))
                 return false;
             // Equality is decided by the hash, that is, by the native address. It is not decided
             // by geometry or by managed reference.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <inheritdoc/>

@@ -42,15 +42,15 @@ namespace MivaNix
         /// <returns>true if the object is equal, false otherwise</returns>
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is EventArgs other))
             {
                 return false;
             }
 
-            // Equality is decided by hash codes alone, so any object whose hash matches the native
-            // address's hash counts as equal, whatever its type. A disposed operand throws
-            // ObjectDisposedException rather than returning false.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality is decided by native addresses, so only a wrapper at the same native
+            // address counts as equal. A disposed operand throws ObjectDisposedException rather
+            // than returning false.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>
@@ -214,14 +214,14 @@ namespace MivaNix
         /// <returns>true if the object is equal, false otherwise</returns>
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is ChangedEventArgs other))
             {
                 return false;
             }
 
-            // As in the base class, a matching hash is taken as equality, and a disposed operand
-            // throws.
-            return obj.GetHashCode() == this.GetHashCode();
+            // As in the base class, a matching native address is taken as equality, and a disposed
+            // operand throws.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

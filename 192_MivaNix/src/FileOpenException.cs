@@ -80,10 +80,10 @@ namespace MivaNix {
         }
 
         public override bool Equals(object obj) {
-            if (obj==null) { return false; }
+            if (!(obj is FileOpenException other)) { return false; }
             
             // Equality compares hash codes, so it tracks the handle address.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(FileOpenException a, FileOpenException b) {

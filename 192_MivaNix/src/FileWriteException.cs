@@ -68,12 +68,11 @@ public sealed class FileWriteException : VisionException, Cognex.Rbbt.IObject {
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is FileWriteException other)) {
             return false;
         }
-        // Equality compares only hash codes, so any object whose hash matches this address counts
-        // as equal, whatever its type.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Equality compares native addresses, so only a wrapper at this address counts as equal.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(FileWriteException a, FileWriteException b) {

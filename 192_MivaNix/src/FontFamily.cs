@@ -78,12 +78,12 @@ namespace MivaNix {
         }
 
         /// <summary>
-        /// Only hash codes are compared, so this holds exactly when the other object hashes to the
-        /// same value.
+        /// Native addresses are compared, so this holds exactly when the other object is a
+        /// FontFamily at the same address.
         /// </summary>
         public override bool Equals(Object obj) {
-            if (obj == null) { return false; }
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is FontFamily other)) { return false; }
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(FontFamily a, FontFamily b) {

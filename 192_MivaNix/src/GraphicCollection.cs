@@ -527,12 +527,11 @@ namespace MivaNix {
       return Handle.Address.GetHashCode();
     }
     public override bool Equals(object obj) {
-      if (obj == null) {
+      if (!(obj is GraphicCollection other)) {
         return false;
       }
-      // Equality is decided only by comparing hash codes. For two GraphicCollections this compares
-      // their native addresses.
-      return obj.GetHashCode() == GetHashCode();
+      // Only two GraphicCollections can be equal, and this compares their native addresses.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     /// <summary>Determines if two objects are equal.</summary>
     /// <param name="a">The first item to compare.</param>

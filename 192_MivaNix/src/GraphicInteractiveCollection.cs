@@ -635,17 +635,16 @@ namespace MivaNix
         }
         
         /// <summary>
-        /// Two objects count as equal when their hash codes match, which ties equality to the
-        /// native address used in GetHashCode. A null argument returns false without touching the
-        /// handle.
+        /// Two objects count as equal when both are wrappers of this type at the same native
+        /// address. A null argument returns false without touching the handle.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is GraphicInteractiveCollection other))
             {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         
         /// <summary>

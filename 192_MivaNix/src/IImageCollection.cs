@@ -665,16 +665,16 @@ namespace MivaNix
         }
         
         /// <summary>
-        /// Equality is decided by comparing hash codes. Any object whose GetHashCode matches this
-        /// collection's native-address hash compares equal.
+        /// Equality is decided by comparing native addresses. Only an IImageCollection at this
+        /// collection's native address compares equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if ((obj == null))
+            if (!(obj is IImageCollection other))
             {
                 return false;
             }
-            return (obj.GetHashCode() == GetHashCode());
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
         
         /// <summary>

@@ -434,10 +434,10 @@ public sealed class IRegionCollection
     /// <summary>Determines whether this instance and the specified object are equal.</summary>
     override public bool Equals(object obj)
     {
-        // Equality is decided only by comparing hash codes. obj is not checked for its type, so
-        // any object with a matching hash code compares equal.
-        if (obj == null) { return false; }
-        return obj.GetHashCode() == this.GetHashCode();
+        // Equality is decided by comparing native addresses, and obj must be an
+        // IRegionCollection.
+        if (!(obj is IRegionCollection other)) { return false; }
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     /// <summary>Tests if two objects are not equal.</summary>

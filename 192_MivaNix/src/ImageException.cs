@@ -80,10 +80,10 @@ namespace MivaNix {
         }
 
         public override bool Equals(object obj) {
-            if (obj==null) { return false; }
+            if (!(obj is ImageException other)) { return false; }
             
             // Equality rests on hash codes, so it tracks the handle address.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ImageException a, ImageException b) {

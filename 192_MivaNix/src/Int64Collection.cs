@@ -642,16 +642,15 @@ namespace MivaNix
         /// <param name="obj">The Int64Collection  to compare with the current Int64Collection.</param>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is Int64Collection other))
             {
                 return false;
             }
-            // Two objects count as equal when their hash codes match, and the hash comes from the
-            // native address. So two wrappers around the same native instance compare equal, while
-            // two collections holding the same items at different addresses do not. A null
-            // argument returns false before any hash is taken, so passing null never throws here,
-            // even on a disposed instance.
-            return obj.GetHashCode() == GetHashCode();
+            // Two objects count as equal when they wrap the same native address. So two wrappers
+            // around the same native instance compare equal, while two collections holding the
+            // same items at different addresses do not. A null argument returns false before any
+            // hash is taken, so passing null never throws here, even on a disposed instance.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         /// <summary>
         /// ==

@@ -81,10 +81,10 @@ namespace MivaNix {
         }
 
         public override bool Equals(object obj) {
-            if (obj==null) { return false; }
+            if (!(obj is InternalErrorException other)) { return false; }
             
             // Equality compares hash codes and so follows the handle address.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(InternalErrorException a, InternalErrorException b) {

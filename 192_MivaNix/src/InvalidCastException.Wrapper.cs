@@ -71,13 +71,13 @@ namespace MivaNix {
             return Handle.Address.GetHashCode();
         }
         public override bool Equals(Object obj) {
-            if (obj == null) {
+            if (!(obj is InvalidCastException other)) {
                 // an object is never equal to null
                 return false;
             }
             // if equals is called, assume this class will be wrapped for the hashcode check
             // as long as any implementation of hashcode does return 'x.GetType() == this.GetType() && x.Handle == this.Handle' somehow
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator ==(InvalidCastException a, InvalidCastException b) {
             // Cast to object so the null test does not call this operator again and recurse.

@@ -78,9 +78,10 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Equality is the equality of hash codes. A disposed side throws from GetHashCode.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is InvalidOperationException other)) { return false; }
+            // Equality is the equality of native addresses. A disposed side throws from
+            // GetHashCode.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(InvalidOperationException a, InvalidOperationException b)

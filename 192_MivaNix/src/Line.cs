@@ -995,8 +995,8 @@ namespace MivaNix
     /// </returns>
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      return obj.GetHashCode() == this.GetHashCode();
+      if (!(obj is Line other)) return false;
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     /// <summary>Determines if two references are equal.</summary>

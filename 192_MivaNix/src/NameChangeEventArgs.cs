@@ -154,14 +154,13 @@ namespace MivaNix
             /// <returns><c>true</c> if the specified <see cref="Object"/> is equal to the current <see cref="Object"/>; otherwise,  <c>false</c>.</returns>
             public override bool Equals(object obj)
             {
-                if (obj == null)
+                if (!(obj is NameChangeEventArgs other))
                 {
                     return false;
                 }
-                // Equality compares hash codes only, so an object of any other type with a
-                // matching hash counts as equal, and a disposed operand throws instead of
-                // returning false.
-                return obj.GetHashCode() == this.GetHashCode(); 
+                // Equality compares native addresses, so an object of any other type is
+                // unequal, and a disposed operand throws instead of returning false.
+                return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address); 
             } 
             /// <summary>
             /// Equality operator

@@ -69,12 +69,11 @@ public sealed class NoFileOpenException : VisionException, Cognex.Rbbt.IObject {
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is NoFileOpenException other)) {
             return false;
         }
-        // Equal whenever hash codes match, so a different type with a colliding hash also compares
-        // equal.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Equal whenever native addresses match; a different type never compares equal.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(NoFileOpenException a, NoFileOpenException b) {

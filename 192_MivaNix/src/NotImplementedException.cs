@@ -81,10 +81,10 @@ namespace MivaNix {
         }
 
         public override bool Equals(object obj) {
-            if (obj==null) { return false; }
+            if (!(obj is NotImplementedException other)) { return false; }
             
             // Equality rests on the hash codes, and so on the handle address.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(NotImplementedException a, NotImplementedException b) {

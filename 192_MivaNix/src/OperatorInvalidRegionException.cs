@@ -65,11 +65,11 @@ public sealed class OperatorInvalidRegionException : VisionException, Cognex.Rbb
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is OperatorInvalidRegionException other)) {
             return false;
         }
-        // Compares hash codes only, so type is ignored and a matching hash means equal.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Compares type and native address.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(OperatorInvalidRegionException a, OperatorInvalidRegionException b) {

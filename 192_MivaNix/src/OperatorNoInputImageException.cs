@@ -67,12 +67,11 @@ public sealed class OperatorNoInputImageException : VisionException, Cognex.Rbbt
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is OperatorNoInputImageException other)) {
             return false;
         }
-        // Equality is by hash code only, so objects of other types with a matching hash also
-        // compare equal.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Equality is by native address, so objects of other types never compare equal.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(OperatorNoInputImageException a, OperatorNoInputImageException b) {

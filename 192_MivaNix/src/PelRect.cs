@@ -368,12 +368,11 @@ namespace MivaNix
       /// </summary>
       public override bool Equals( object obj )
       {
-        // Any non-null object whose hash code matches this wrapper's compares equal, so two
-        // wrappers around the same native address are equal even though they are distinct managed
-        // instances.
-        if( obj == null )
+        // Two wrappers around the same native address are equal even though they are distinct
+        // managed instances.
+        if( !(obj is PelRect other) )
           return false;
-        return obj.GetHashCode() == GetHashCode();
+        return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
       }
       
       /// <summary>

@@ -608,8 +608,8 @@ namespace MivaNix
     }
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      else return obj.GetHashCode() == GetHashCode();
+      if (!(obj is Polygon other)) return false;
+      else return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator ==(Polygon a, Polygon b)
     {

@@ -549,14 +549,14 @@ namespace MivaNix
         }
 
         /// <summary>
-        /// Equality is decided by comparing hash codes. Because GetHashCode throws without a
-        /// handle, Equals also throws on a wrapper with a null handle.
+        /// Equality is decided by comparing hash codes and addresses. Because GetHashCode throws
+        /// without a handle, Equals also throws on a wrapper with a null handle.
         /// </summary>
         public override System.Boolean Equals(System.Object obj)
         {
-            if (obj == null)
+            if (!(obj is PropertyWatcher other))
                 return false;
-            return (obj.GetHashCode() == GetHashCode());
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <summary>

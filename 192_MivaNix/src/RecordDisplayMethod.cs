@@ -216,16 +216,15 @@ namespace MivaNix
 		/// </returns>
 		public override System.Boolean Equals(System.Object obj)
 		{
-			if (obj == null)
+			if (!(obj is RecordDisplayMethod other))
 			{
 				return false;
 			}
 
-			// Equality compares hash codes, which are the handle address hashed, so two wrappers
-			// over the same native object compare equal; an unrelated object with a colliding hash
-			// code also compares equal. If the current instance has a null handle, GetHashCode
-			// throws rather than this returning false.
-			return obj.GetHashCode() == GetHashCode();
+			// Equality compares hash codes, which are the handle address hashed, and the
+			// addresses, so two wrappers over the same native object compare equal. If the current
+			// instance has a null handle, GetHashCode throws rather than this returning false.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

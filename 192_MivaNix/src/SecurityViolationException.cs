@@ -82,10 +82,10 @@ namespace MivaNix
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            // Equal hash codes are taken as equality. A disposed wrapper on either side makes this
-            // throw.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is SecurityViolationException other)) { return false; }
+            // Equal native addresses are taken as equality. A disposed wrapper on either side makes
+            // this throw.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(SecurityViolationException a, SecurityViolationException b)

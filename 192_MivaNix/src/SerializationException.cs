@@ -89,13 +89,13 @@ namespace MivaNix
 
     public override bool Equals(object obj)
     {
-      if (obj is null)
+      if (!(obj is SerializationException other))
       {
         return false;
       }
-      // Equality means equal hash codes. A null obj gives false, and an obj whose handle is null
-      // throws from its own GetHashCode.
-      return obj.GetHashCode() == this.GetHashCode() ;
+      // Equality means equal native addresses. A null obj gives false, and an obj whose handle is
+      // null throws from its own GetHashCode.
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address) ;
     }
 
     public static bool operator == (SerializationException a, SerializationException b)

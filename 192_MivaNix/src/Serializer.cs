@@ -214,14 +214,13 @@ namespace MivaNix
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Null is never equal. For any other object, the result depends only on comparing the two
-        /// GetHashCode values.
+        /// Null is never equal. Any other object is compared by type and native address.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is Serializer other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -467,14 +467,14 @@ namespace MivaNix
     }
 
     /// <summary>
-    /// Equality is decided only by comparing hash codes, so two distinct native colors with
+    /// Equality is decided by comparing native addresses, so two distinct native colors with
     /// identical planes and name are unequal, while two wrappers sharing one native address are
     /// equal.
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      return (obj.GetHashCode() == GetHashCode());
+      if (!(obj is SimpleColor other)) return false;
+      return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
     }
 
     /// <summary>

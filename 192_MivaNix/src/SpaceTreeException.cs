@@ -64,11 +64,11 @@ public sealed class SpaceTreeException : VisionException, Cognex.Rbbt.IObject {
     }
 
     public override bool Equals(object obj) {
-        if(obj == null) {
+        if(!(obj is SpaceTreeException other)) {
             return false;
         }
-        // Equality rests on hash codes alone and ignores the other object's type.
-        return obj.GetHashCode() == this.GetHashCode();
+        // Equality rests on type and native address.
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==(SpaceTreeException a, SpaceTreeException b) {

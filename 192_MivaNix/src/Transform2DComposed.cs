@@ -372,14 +372,14 @@ namespace MivaNix
 			return Handle.Address.GetHashCode();
 		}
 		/// <summary>
-		/// Equality compares hash codes only, so it means equal native addresses. Calling it with a
+		/// Equality means equal native addresses. Calling it with a
 		/// non-null object whose handle is gone throws from GetHashCode.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is Transform2DComposed other))
 				return false;
-			return ((obj.GetHashCode() == this.GetHashCode()));
+			return ((other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address)));
 		}
 		/// <summary>
 		/// Both sides are cast to object first so that the null test does not call this operator

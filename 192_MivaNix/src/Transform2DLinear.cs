@@ -998,15 +998,14 @@ namespace MivaNix
         {
             // Without this check, calling GetHashCode on null would throw; a null argument returns
             // false instead.
-            if (obj == null)
+            if (!(obj is Transform2DLinear other))
             {
                 return false;
             }
-            // Equality is decided only by hash codes, so two wrappers are equal when their handle
-            // addresses hash alike. A distinct object whose GetHashCode happens to match also
-            // compares equal, and two transforms with identical matrices but separate native
-            // instances compare unequal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by handle addresses, so two wrappers are equal when they share
+            // one. Two transforms with identical matrices but separate native instances compare
+            // unequal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(Transform2DLinear a, Transform2DLinear b)

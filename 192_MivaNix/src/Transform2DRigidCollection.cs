@@ -630,15 +630,14 @@ namespace MivaNix {
         }
 
         /// <summary>
-        /// Equality compares hash codes, which come from native addresses, so any object whose
-        /// GetHashCode matches counts as equal. A null argument returns false before GetHashCode is
-        /// called on it.
+        /// Equality compares native addresses, so only a wrapper of the same native collection
+        /// counts as equal. A null argument returns false before GetHashCode is called on it.
         /// </summary>
         public override bool Equals(object obj) {
-            if (obj == null) {
+            if (!(obj is Transform2DRigidCollection other)) {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

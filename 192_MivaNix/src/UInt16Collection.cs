@@ -382,13 +382,13 @@ namespace MivaNix
         }
 
         /// <summary>
-        /// Equality compares only hash codes. Any object whose hash matches this native address
-        /// counts as equal, even if it is of a different type.
+        /// Equality compares native addresses. Only a wrapper of this type at this native
+        /// address counts as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj is null) return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is UInt16Collection other)) return false;
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// Two nulls are equal. A null on the left is never equal to an object on the right, and a

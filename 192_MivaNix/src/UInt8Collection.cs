@@ -475,9 +475,9 @@ namespace MivaNix
 		/// </summary>
 		public override Boolean Equals(Object obj)
 		{
-			// Equality here is decided only by comparing hash codes. For two UInt8Collection
-			// wrappers, that means comparing their native addresses.
-			return obj == null ? false : obj.GetHashCode() == this.GetHashCode();
+			// Equality here is decided by comparing the native addresses of two
+			// UInt8Collection wrappers.
+			return obj is UInt8Collection other && other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 
 		/// <summary>

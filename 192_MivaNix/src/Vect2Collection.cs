@@ -455,10 +455,10 @@ namespace MivaNix
 		/// <returns>true if they are equal</returns>
 		public override bool Equals(object obj)
 		{
-			// Equality is decided only by comparing hash codes, so wrappers sharing a native
+			// Equality is decided by comparing native addresses, so wrappers sharing a native
 			// address compare equal. Null is never equal.
-			if (obj == null) return false;
-			return obj.GetHashCode() == GetHashCode();
+			if (!(obj is Vect2Collection other)) return false;
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		/// <summary>Equality support</summary>
 		/// <param name="a">the first object to check</param>

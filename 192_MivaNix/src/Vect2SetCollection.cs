@@ -515,12 +515,11 @@ namespace MivaNix
 		{
 			// A null argument is rejected here, before GetHashCode runs on it. Otherwise the
 			// comparison would throw a NullReferenceException.
-			if (null == obj) return false;
-			// Two instances compare equal when their hash codes match, and the hash code comes
-			// from the native address. Two wrappers around the same native object therefore count
-			// as equal even when they are different managed objects. Any change to GetHashCode
-			// changes equality as well.
-			return (obj.GetHashCode() == this.GetHashCode());
+			if (!(obj is Vect2SetCollection other)) return false;
+			// Two instances compare equal when their native addresses match. Two wrappers around
+			// the same native object therefore count as equal even when they are different
+			// managed objects.
+			return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
 		}
 
 		/// <summary>Check equality between handles</summary>

@@ -113,11 +113,11 @@ namespace MivaNix.MiroDor
         /// <inheritdoc cref="Cognex.Rbbt.IObject"/>
         public override bool Equals(object obj)
         {
-            // Equality compares hash codes only. Any object whose GetHashCode equals this native
-            // address counts as equal, whatever its type.
-            if (obj == null)
+            // Equality compares native addresses. Only a wrapper of this type at this native
+            // address counts as equal.
+            if (!(obj is ClassifyClassItem other))
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <inheritdoc cref="Cognex.Rbbt.IObject"/>

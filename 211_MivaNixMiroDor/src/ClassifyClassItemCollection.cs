@@ -118,13 +118,13 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyClassItemCollection other))
             {
                 return false;
             }
 
-            // Equality is hash equality; throws if either side is disposed.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is address equality; throws if either side is disposed.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ClassifyClassItemCollection a, ClassifyClassItemCollection b)

@@ -120,14 +120,14 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyClassResultCollection other))
             {
                 return false;
             }
 
-            // Equality is hash equality, so a disposed collection on either side throws rather
+            // Equality is address equality, so a disposed collection on either side throws rather
             // than returning false.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ClassifyClassResultCollection a, ClassifyClassResultCollection b)

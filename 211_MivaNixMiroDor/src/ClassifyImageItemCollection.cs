@@ -116,13 +116,13 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyImageItemCollection other))
             {
                 return false;
             }
 
-            // Equality is hash equality; throws if either side is disposed.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is address equality; throws if either side is disposed.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ClassifyImageItemCollection a, ClassifyImageItemCollection b)

@@ -156,14 +156,14 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyImageResult other))
             {
                 return false;
             }
 
-            // Equality compares hash codes, so it holds exactly when both addresses hash to the
-            // same value; a disposed object on either side throws from GetHashCode.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so it holds exactly when both addresses are
+            // equal; a disposed object on either side throws from GetHashCode.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ClassifyImageResult a, ClassifyImageResult b)

@@ -121,14 +121,14 @@ namespace MivaNix.MiroDor
         /// <inheritdoc/>
         public override Boolean Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyImageResultCollection other))
             {
                 return false;
             }
             
-            // Equality compares only hash codes, so any object whose hash matches this native
-            // address counts as equal, whatever its type.
-            return (Boolean)(obj.GetHashCode() == GetHashCode());
+            // Equality compares native addresses, so only a ClassifyImageResultCollection at
+            // this address counts as equal.
+            return (Boolean)(other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <inheritdoc/>

@@ -976,14 +976,14 @@ namespace MivaNix.MiroDor
         public override bool Equals(object obj)
         {
             // A null argument is never equal and never throws.
-            if (obj == null)
+            if (!(obj is ClassifyTool other))
             {
                 return false;
             }
-            // Equality is decided only by comparing hash codes, so both objects must still have
-            // live handles. For another ClassifyTool, this means the same native address gives
+            // Equality is decided by comparing hash codes and addresses, so both objects must
+            // still have live handles. Only another ClassifyTool at the same native address is
             // equal.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -151,14 +151,14 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyTrainItem other))
             {
                 return false;
             }
 
-            // Equality is hash equality; a disposed item on either side throws instead of
+            // Equality is address equality; a disposed item on either side throws instead of
             // returning false.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ClassifyTrainItem a, ClassifyTrainItem b)

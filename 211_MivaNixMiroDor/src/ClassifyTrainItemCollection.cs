@@ -120,13 +120,13 @@ namespace MivaNix.MiroDor
         /// <inheritdoc/>
         public override Boolean Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassifyTrainItemCollection other))
             {
                 return false;
             }
             
-            // Equality rests only on matching hash codes, not on type or contents.
-            return (Boolean)(obj.GetHashCode() == GetHashCode());
+            // Equality rests on type and native address, not on contents.
+            return (Boolean)(other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <inheritdoc/>

@@ -906,11 +906,11 @@ namespace MivaNix.Geometry {
         }
 
         public override bool Equals(object obj) {
-            if (obj == null)
+            if (!(obj is CreateLineParallelTool other))
                 return false;
-            // Two objects count as equal when their hash codes match, which for two tools means
-            // their handle addresses hash to the same value.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // Two objects count as equal when both are tools of this type with the same handle
+            // address.
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         public static bool operator ==(MivaNix.Geometry.CreateLineParallelTool a, MivaNix.Geometry.CreateLineParallelTool b) {
@@ -922,8 +922,8 @@ namespace MivaNix.Geometry {
         }
 
         public static bool operator !=(MivaNix.Geometry.CreateLineParallelTool a, MivaNix.Geometry.CreateLineParallelTool b) {
-            // Defined through == so the null handling and the hash-based comparison stay the same
-            // for both operators.
+            // Defined through == so the null handling and the address-based comparison stay the
+            // same for both operators.
             return (!(a == b));
         }
         public override event System.EventHandler<MivaNix.ChangedEventArgs> Changed {

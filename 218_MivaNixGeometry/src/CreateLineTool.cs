@@ -906,17 +906,17 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Equality is decided by hash code alone, so any object, even one of another type, whose
-        /// GetHashCode matches this wrapper's native address hash compares equal. Two wrappers
-        /// around the same native address are equal even when they are separate managed instances.
+        /// Equality is decided by native address, so an object of another type never compares
+        /// equal. Two wrappers around the same native address are equal even when they are
+        /// separate managed instances.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is CreateLineTool other))
                 return false;
 
             // Compare as though it is ValueObject.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         #region Member Constants

@@ -722,14 +722,13 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Equality is decided only by comparing hash codes, which come from the native address. A
-        /// null argument gives false.
+        /// Equality is decided by comparing native addresses. A null argument gives false.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is CreateSegmentAvgSegsTool other))
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// The casts to object avoid calling this operator again. Two nulls are equal, and a null

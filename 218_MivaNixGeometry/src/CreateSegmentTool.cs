@@ -870,11 +870,11 @@ namespace MivaNix.Geometry
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is CreateSegmentTool other))
 			{
 				return false;
 			}
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

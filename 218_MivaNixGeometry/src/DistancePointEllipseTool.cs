@@ -807,12 +807,12 @@ namespace MivaNix.Geometry {
         }
         
         public override bool Equals(object obj) {
-            if ((obj == null)) {
+            if (!(obj is DistancePointEllipseTool other)) {
                 return false;
             }
             // Equality compares hash codes, so the result follows the native addresses. Calling
             // this on a wrapper whose handle is null throws rather than returning false.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
         
         // <summary>

@@ -684,8 +684,8 @@ namespace MivaNix.Geometry
         /// </summary>
         public override bool Equals(object? obj)
         {
-            if (obj == null) return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is DistanceSegmentLineTool other)) return false;
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

@@ -252,13 +252,13 @@ namespace MivaNix.Geometry
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality compares hash codes only, so any object whose hash matches this native address
-        /// counts as equal, including objects of other types.
+        /// Equality compares native addresses, so only a wrapper of the same native object counts
+        /// as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is FitEllipse other)) return false;
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator ==(FitEllipse a, FitEllipse b)
         {

@@ -814,16 +814,15 @@ namespace MivaNix.Geometry
 		}
 
 		/// <summary>
-		/// Equality is decided only by comparing hash codes, which for this type come from the
-		/// native address. Comparing with a wrapper whose handle is null throws
-		/// ObjectDisposedException rather than returning false.
+		/// Equality is decided by comparing native addresses. Comparing with a wrapper whose
+		/// handle is null throws ObjectDisposedException rather than returning false.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if(obj == null)
+			if(!(obj is FitLineTool other))
 				return false;
 
-			return obj.GetHashCode() == this.GetHashCode();
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 
 		public static bool operator==(FitLineTool a, FitLineTool b)

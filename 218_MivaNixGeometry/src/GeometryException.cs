@@ -83,11 +83,11 @@ namespace MivaNix.Geometry
 
     public override bool Equals(object obj)
     {
-      if (obj == null)
+      if (!(obj is GeometryException other))
         return false;
-      // Equality compares only hash codes, so any object whose hash equals this handle's address
-      // hash counts as equal, including one of another type.
-      return (obj.GetHashCode() == GetHashCode());
+      // Equality compares native addresses, so only a GeometryException at this handle's address
+      // counts as equal.
+      return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
     }
     public static bool operator ==(GeometryException a, GeometryException b)
     {

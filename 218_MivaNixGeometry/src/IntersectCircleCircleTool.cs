@@ -840,15 +840,16 @@ using MivaNix.Implementation;
         }
 
         /// <summary>
-        /// Equality is decided by comparing GetHashCode results, with null never equal.
+        /// Equality is decided by comparing GetHashCode results and addresses, with null never
+        /// equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IntersectCircleCircleTool other))
             {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// Null checks cast to object so that this operator is not re-entered recursively. Two null

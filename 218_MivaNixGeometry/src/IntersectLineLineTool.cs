@@ -1010,21 +1010,21 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Compares two objects by their hash code values
+        /// Compares two objects by their native addresses
         /// </summary>
         /// <param name="obj">object to compare with</param>
         /// <returns>true if equal, false otherwise</returns>
         public override bool Equals(object obj)
         {
-            // Equality is decided only by comparing hash codes, so it follows GetHashCode. It
-            // throws on a disposed instance, but a null argument returns false first.
-            if (obj == null)
+            // Equality is decided by comparing hash codes and addresses. It throws on a
+            // disposed instance, but a null argument returns false first.
+            if (!(obj is IntersectLineLineTool other))
                 return false;
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>
-        /// Compares two objects by their hash code values
+        /// Compares two objects by their native addresses
         /// </summary>
         /// <param name="a">first object to compare</param>
         /// <param name="b">second object to compare</param>
@@ -1039,7 +1039,7 @@ namespace MivaNix.Geometry
         }
 
         /// <summary>
-        /// Compares two objects by their hash code values
+        /// Compares two objects by their native addresses
         /// </summary>
         /// <param name="a">first object to compare</param>
         /// <param name="b">second object to compare</param>

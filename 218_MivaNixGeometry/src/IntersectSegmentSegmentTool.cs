@@ -733,17 +733,16 @@ namespace MivaNix.Geometry
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality is decided only by comparing GetHashCode results, which for this type are
-        /// native addresses. Null gives false; a disposed argument or receiver throws from
-        /// GetHashCode.
+        /// Equality is decided by comparing native addresses. Null gives false; a disposed
+        /// argument or receiver throws from GetHashCode.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is IntersectSegmentSegmentTool other))
             {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// The cast to object avoids calling this operator recursively. Two nulls are equal, and

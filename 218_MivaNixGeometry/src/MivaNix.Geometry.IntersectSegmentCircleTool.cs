@@ -971,15 +971,15 @@ namespace MivaNix.Geometry
 			return Handle.Address.GetHashCode();
 		}
 		/// <summary>
-		/// Equality compares hash codes, which come from the native handle address. Two wrappers
-		/// around the same native object are equal even if they are distinct managed instances. Any
-		/// object whose GetHashCode happens to match also compares equal, whatever its type.
+		/// Equality compares hash codes, which come from the native handle address, and the
+		/// addresses. Two wrappers around the same native object are equal even if they are
+		/// distinct managed instances.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is IntersectSegmentCircleTool other))
 				return false;
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		/// <summary>
 		/// The cast to object is needed so that the null test does not call this operator again and

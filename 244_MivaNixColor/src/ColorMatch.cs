@@ -245,13 +245,13 @@ namespace MivaNix.Color
         }
 
         /// <summary>
-        /// Equality compares hash codes only, so any object whose GetHashCode matches this native
-        /// address counts as equal, whatever its type.
+        /// Equality compares native addresses, so only another ColorMatch around the same native
+        /// object counts as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is ColorMatch other)) { return false; }
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ColorMatch a, ColorMatch b)

@@ -113,10 +113,12 @@ using MivaNix.Meta;
         /// Determines whether the specified <see cref="System.Object"/> is equal to this instance.
         /// </summary>
         public override bool Equals(object obj) {
-            if( obj == null ) return false;
-            // Equality compares hash codes only: any object whose GetHashCode matches the native
-            // address hash counts as equal, even if it is of another type.
-            return obj.GetHashCode() == GetHashCode();
+            var other = obj as ColorMatchResult;
+            if( (object)other == null ) return false;
+            // Equality compares native addresses: two wrappers are equal only when both are
+            // ColorMatchResult instances around the same native object.
+            if( Handle == null || other.Handle == null ) throw new System.ObjectDisposedException( "Handle" );
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         /// <summary>

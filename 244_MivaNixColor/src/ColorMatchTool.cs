@@ -871,12 +871,12 @@ InstanceData _err_ = InteropSupport.MivaNix_Color_ColorMatchTool_ToString_(Conve
         }
 
         /// <summary>
-        /// Two objects count as equal when their hash codes match, so equality follows the wrapped
-        /// native address rather than the managed reference. A null argument gives false without
-        /// any hashing.
+        /// Two objects count as equal when both are tools around the same native address, so
+        /// equality follows the wrapped native address rather than the managed reference. A null
+        /// argument gives false without any hashing.
         /// </summary>
         public override bool Equals(object obj) {
-            return obj == null ? false : obj.GetHashCode() == GetHashCode();
+            return obj is ColorMatchTool other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -303,8 +303,8 @@ public sealed class SegmentResult : ShareableBase, MivaNix.ELCore.ISegmentResult
   }
 
   public override bool Equals(object obj) {
-    if (obj == null) return false;
-    return obj.GetHashCode() == GetHashCode();
+    if (!(obj is SegmentResult other)) return false;
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
   }
 
   /// <summary>
@@ -419,8 +419,8 @@ public sealed class SegmentException : MivaNix.VisionException, IObject {
   }
 
   public override bool Equals(object obj) {
-    if (obj == null) return false;
-    return obj.GetHashCode() == GetHashCode();
+    if (!(obj is SegmentException other)) return false;
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
   }
 
   public static bool operator ==(SegmentException a, SegmentException b) { 

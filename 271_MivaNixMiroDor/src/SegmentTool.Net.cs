@@ -791,19 +791,19 @@ namespace MivaNix.MiroDor
         }
 
         /// <summary>
-        /// Equality compares hash codes only, and obj may be of any type. For two SegmentTool
-        /// wrappers over the same native object the codes match. GetHashCode runs on both sides, so
-        /// comparing against a wrapper without a handle throws.
+        /// Equality compares native addresses, so only two SegmentTool wrappers over the same
+        /// native object are equal. GetHashCode runs on both sides, so comparing against a wrapper
+        /// without a handle throws.
         /// </summary>
         public override bool Equals(object obj)
         {
             // Null is unequal without touching this wrapper's handle, so this path never throws.
-            if (obj == null)
+            if (!(obj is SegmentTool other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(SegmentTool? a, SegmentTool? b)

@@ -295,8 +295,8 @@ namespace MivaNix.ResultLimit
     }
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      else return obj.GetHashCode() == GetHashCode();
+      if (!(obj is ResultLimitChannel other)) return false;
+      else return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator ==(ResultLimitChannel a, ResultLimitChannel b)
     {

@@ -823,14 +823,14 @@ namespace MivaNix.ResultLimit
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality compares hash codes only, so any object whose hash matches this wrapper's
-        /// address hash compares equal.
+        /// Equality compares native addresses, so only a wrapper of this type at this
+        /// wrapper's address compares equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
+            if (!(obj is ResultLimitOperator other)) return false;
 
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// Handles null on the left side here; a null on the right reaches Equals, which returns

@@ -228,8 +228,8 @@ namespace MivaNix.ResultLimit
         }
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is ResultLimitResultReadOnlyCollection other)) return false;
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator==(MivaNix.ResultLimit.ResultLimitResultReadOnlyCollection a, MivaNix.ResultLimit.ResultLimitResultReadOnlyCollection b)

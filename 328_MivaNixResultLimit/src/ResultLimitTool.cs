@@ -910,11 +910,11 @@ namespace MivaNix.ResultLimit
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ResultLimitTool other))
             {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// provide == operator, based on reference identify

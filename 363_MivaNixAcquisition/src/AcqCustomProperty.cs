@@ -162,15 +162,15 @@ namespace MivaNix.Acquisition
         }
         public override bool Equals(object obj)
         {
-            if(obj == null)
+            if(!(obj is AcqCustomProperty other))
             {
                 return false;
             }
-            // Equality is decided only by comparing hash codes, that is, the native addresses, so
+            // Equality is decided by comparing the native addresses, so
             // two wrappers over the same native object are equal. Because GetHashCode throws on a
             // null handle, calling Equals on a wrapper whose handle is null throws rather than
             // returning false.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator == (AcqCustomProperty a, AcqCustomProperty b)
         {

@@ -472,9 +472,9 @@ namespace MivaNix.Acquisition
 		{
 			// A null argument is never equal, which also spares GetHashCode from being called on
 			// null.
-			if ( obj == null )
+			if ( !(obj is AcqCustomPropertyCollection other) )
 				return false;
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

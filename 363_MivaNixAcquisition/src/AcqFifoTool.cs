@@ -423,8 +423,8 @@ namespace MivaNix.Acquisition
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null) { return false; }
-			return obj.GetHashCode() == GetHashCode();
+			if (!(obj is AcqFifoTool other)) { return false; }
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		/// <summary>
 		/// Handles null on either side before calling Equals, so comparing a null wrapper needs no

@@ -251,12 +251,12 @@ namespace MivaNix.Acquisition
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality compares hash codes only, so it treats any objects whose hash codes match as
-        /// equal, including objects of other types.
+        /// Equality compares native addresses, so only an AcqSettingInfo at this address counts
+        /// as equal.
         /// </summary>
         public override bool Equals(System.Object obj)
         {
-            return null != obj && obj.GetHashCode() == GetHashCode();
+            return obj is AcqSettingInfo other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator==(AcqSettingInfo a, AcqSettingInfo b)
         {

@@ -111,7 +111,7 @@ namespace MivaNix.Acquisition
         }
         public override bool Equals(System.Object obj)
         {
-            return null != obj && obj.GetHashCode() == GetHashCode();
+            return obj is AcquisitionException other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator==(AcquisitionException a, AcquisitionException b)
         {

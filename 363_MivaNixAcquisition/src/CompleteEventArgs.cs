@@ -117,11 +117,10 @@ namespace MivaNix.Acquisition
 		/// <returns>True if obj is equal to this CompleteEventArgs or false if it is not.</returns>
 		public override bool Equals(object obj)
 		{
-			if (null == obj) return false;
-			// Decided by hash code alone, so the comparison follows the native address and not the
-			// Ticket or TriggerNumber values. It throws ObjectDisposedException when this instance
-			// has no handle.
-			return obj.GetHashCode() == this.GetHashCode();
+			if (!(obj is CompleteEventArgs other)) return false;
+			// Decided by native address, not by the Ticket or TriggerNumber values. It throws
+			// ObjectDisposedException when this instance has no handle.
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 		/// <summary> Check if two CompleteEventArgss are equal by comparing their handles. </summary>
 		/// <returns>True if a is equal to b or false if it is not.</returns>

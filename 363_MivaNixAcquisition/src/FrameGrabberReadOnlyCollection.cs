@@ -141,7 +141,7 @@ namespace MivaNix.Acquisition
         }
         public override bool Equals(System.Object obj)
         {
-            return null != obj && obj.GetHashCode() == GetHashCode();
+            return obj is FrameGrabberReadOnlyCollection other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator==(FrameGrabberReadOnlyCollection a, FrameGrabberReadOnlyCollection b)
         {

@@ -112,10 +112,10 @@ namespace MivaNix.Acquisition
 		/// <returns>True if obj is equal to this MovePartEventArgs or false if it is not.</returns>
 		public override bool Equals(object obj)
 		{
-			if (null == obj) return false;
+			if (!(obj is MovePartEventArgs other)) return false;
 			// Equality follows the hash code, meaning the native address. It throws
 			// ObjectDisposedException if this instance has no handle.
-			return obj.GetHashCode() == this.GetHashCode();
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 		/// <summary> Check if two MovePartEventArgss are equal by comparing their handles. </summary>
 		/// <returns>True if a is equal to b or false if it is not.</returns>

@@ -111,10 +111,10 @@ namespace MivaNix.Acquisition
 		/// <returns>True if obj is equal to this OverrunEventArgs or false if it is not.</returns>
 		public override bool Equals(object obj)
 		{
-			if (null == obj) return false;
+			if (!(obj is OverrunEventArgs other)) return false;
 			// Compares hash codes, which means native addresses. It throws ObjectDisposedException
 			// if this instance has no handle.
-			return obj.GetHashCode() == this.GetHashCode();
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 		/// <summary> Check if two OverrunEventArgss are equal by comparing their handles. </summary>
 		/// <returns>True if a is equal to b or false if it is not.</returns>

@@ -358,11 +358,11 @@ namespace MivaNix.ImageFile
       /// </summary>
       public override bool Equals(object obj)
       {
-         if (obj == null)
+         if (!(obj is ImageFileBMP other))
          {
             return false;
          }
-         return obj.GetHashCode() == GetHashCode();
+         return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
       }
 
       /// <summary>

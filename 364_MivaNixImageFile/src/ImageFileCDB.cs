@@ -432,14 +432,14 @@ namespace MivaNix.ImageFile
 
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is ImageFileCDB other))
 			{
 				return false;
 			}
-			// Equality compares hash codes only, and those come from the native handle address, so
+			// Equality compares native handle addresses, so
 			// two wrappers around the same native instance are equal; a disposed object throws
 			// here rather than returning false.
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator ==(ImageFileCDB a, ImageFileCDB b)

@@ -70,8 +70,8 @@ public sealed class ImageFileException : MivaNix.VisionException, IObject {
   }
 
   public override bool Equals(object obj) {
-    if (obj == null) return false;
-    return obj.GetHashCode() == GetHashCode();
+    if (!(obj is ImageFileException other)) return false;
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
   }
 
   public static bool operator ==(ImageFileException a, ImageFileException b) { 

@@ -245,13 +245,13 @@ namespace MivaNix.ImageFile
 
 		///<include file='docs/ImageFileJPEG.xml' path='doc/Member[@Name="Equals"]'/>
 		public override bool Equals(object obj) {
-			// Two wrappers count as equal when their hash codes match. Since GetHashCode is the
-			// native handle address, two managed objects wrapping the same native instance compare
-			// equal. Any object type is accepted, so only its GetHashCode result is compared.
-			if (obj == null)
+			// Two wrappers count as equal when their native handle addresses match, so two managed
+			// objects wrapping the same native instance compare equal. An object of any other type
+			// is unequal.
+			if (!(obj is ImageFileJPEG other))
 				return false;
 			else
-				return obj.GetHashCode() == GetHashCode();
+				return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		///<include file='docs/ImageFileJPEG.xml' path='doc/Member[@Name="op_Eq"]'/>

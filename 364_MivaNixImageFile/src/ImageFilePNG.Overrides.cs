@@ -27,13 +27,12 @@ namespace MivaNix.ImageFile
 
     public override bool Equals(object obj)
     {
-      if (obj == null)
+      if (!(obj is ImageFilePNG other))
       {
         return false;
       }
-      // Equality is decided by hash code alone, meaning the native address; objects of other types
-      // whose hash happens to match also compare equal.
-      return obj.GetHashCode() == GetHashCode();
+      // Equality is decided by the native address; objects of other types never compare equal.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
 
     public static bool operator ==(ImageFilePNG a, ImageFilePNG b)

@@ -558,15 +558,15 @@ namespace MivaNix.ImageFile
 		/// <runtime_platform/>
 		public override Boolean Equals(Object obj)
 		{
-			if( obj == null )
+			if( !(obj is ImageFileTIFF other) )
 			{
 				return false;
 			}
 
-			// Equality compares only hash codes, which come from the native handle address, so two
+			// Equality compares native handle addresses, so two
 			// wrappers over the same native object are equal. This calls GetHashCode on obj, so a
 			// disposed argument throws ObjectDisposedException rather than returning false.
-			return obj.GetHashCode() == this.GetHashCode();
+			return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 
 		/// <inheritdoc />

@@ -692,13 +692,12 @@ namespace MivaNix.ImageFile
 			return this.Handle.Address.GetHashCode();
 		}
 		/// <summary>
-		/// Equality compares hash codes only, and the hash is the native handle address, so two
-		/// wrappers are equal when they wrap the same native address; any object whose GetHashCode
-		/// happens to match also compares equal, and the argument need not be an ImageFileTool.
+		/// Equality compares native handle addresses, so two wrappers are equal when they wrap the
+		/// same native address; the argument must be an ImageFileTool.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return obj != null && obj.GetHashCode() == this.GetHashCode();
+			return obj is ImageFileTool other && other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
 		}
 		/// <summary>
 		/// The null checks cast to object so they do not call this operator again; two nulls are

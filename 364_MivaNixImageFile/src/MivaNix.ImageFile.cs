@@ -576,12 +576,12 @@ namespace MivaNix.ImageFile
         /// <returns> true if the specified System.Object is equal to this instance; otherwise, false. </returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ImageFileOperator other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary> Returns a value that indicates whether two references to the ImageFileOperator class are equal </summary>

@@ -203,15 +203,15 @@ namespace MivaNix.MiroDor
         {
             // A null argument returns false before any hash is taken, so it never throws for null
             // input.
-            if (obj == null)
+            if (!(obj is OCRAdvancedFielding other))
             {
                 return false;
             }
 
-            // Equality rests entirely on GetHashCode, which is the hash of the native address. Two
+            // Equality rests on the native address. Two
             // wrappers around the same native object therefore compare equal. If this instance has
             // a null handle, the GetHashCode call here throws.
-            return (obj.GetHashCode() == GetHashCode());
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <summary>

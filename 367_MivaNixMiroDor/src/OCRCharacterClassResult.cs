@@ -105,13 +105,12 @@ namespace MivaNix.MiroDor
       return Handle.Address.GetHashCode();
     }
     /// <summary>
-    /// Two objects count as equal when their hashes match, whatever their types. A line and a class
-    /// result with equal handle hashes compare equal.
+    /// Two objects count as equal when both are class results at the same native address.
     /// </summary>
     public override bool Equals(object obj) {
-      if (obj == null)
+      if (!(obj is OCRCharacterClassResult other))
         return false;
-      return obj.GetHashCode() == this.GetHashCode();
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
     /// <summary>
     /// The cast to object avoids recursing into this operator for the null test. Two nulls are

@@ -72,11 +72,11 @@ namespace MivaNix.MiroDor
       return Handle.Address.GetHashCode();
     }
     public override bool Equals(object obj) {
-      if (obj == null)
+      if (!(obj is OCRCharacterResultCollection other))
         return false;
-      // Equality compares hashes only. Any object whose hash equals this handle address counts as
-      // equal.
-      return obj.GetHashCode() == this.GetHashCode();
+      // Equality compares native addresses. Only a wrapper of this type at this handle address
+      // counts as equal.
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
     public static bool operator ==(OCRCharacterResultCollection a, OCRCharacterResultCollection b) {
       if (((object)a) == null)

@@ -140,15 +140,13 @@ namespace MivaNix.MiroDor
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassItemToShapeAssignment other))
             {
                 return false;
             }
 
-            // Two objects count as equal when their hash codes match, and this type's hash code
-            // comes from the native address, so two wrappers around the same native object are
-            // equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Two objects count as equal when both wrap the same native object.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(OCRClassItemToShapeAssignment a, OCRClassItemToShapeAssignment b)

@@ -24,13 +24,13 @@ namespace MivaNix.MiroDor
 		/// <returns>True if instance pointers are equal, else false.</returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is OCRFielding other))
                 return false;
 
-            // Equality reduces to the hash of the native address, so separate proxies over one
+            // Equality reduces to the native address, so separate proxies over one
             // native instance compare equal. A null Handle on either side makes the hash call
             // throw ObjectDisposedException.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
 		/// <summary>

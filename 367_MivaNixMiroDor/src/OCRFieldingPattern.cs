@@ -179,14 +179,13 @@ namespace MivaNix.MiroDor
         /// <remarks/>
         public override bool /*Equals*/Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is OCRFieldingPattern other))
                 return false;
 
             // Equality compares hash codes of native addresses, so two separate proxies over one
-            // native instance are equal. obj may be of any type and its own GetHashCode is used. A
-            // disposed proxy on either side throws ObjectDisposedException instead of returning
-            // false.
-            return obj.GetHashCode() == GetHashCode();
+            // native instance are equal. obj of another type is unequal. A disposed proxy on
+            // either side throws ObjectDisposedException instead of returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <remarks/>

@@ -428,14 +428,14 @@ namespace MivaNix.MiroDor
         }
         public override bool Equals(object? obj)
         {
-            if (obj == null)
+            if (!(obj is OCRFieldingPatternDictionary other))
                 return false;
-            // Equality is decided only by comparing hash codes, and here the hash comes from the
-            // native address. Two separate wrapper objects over the same native dictionary
-            // therefore compare equal. obj.GetHashCode() is a virtual call on the other object,
-            // and this.GetHashCode() throws ObjectDisposedException once this wrapper has no
-            // handle, so Equals can throw too.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality is decided by comparing hash codes and native addresses. Two separate
+            // wrapper objects over the same native dictionary therefore compare equal.
+            // obj.GetHashCode() is a virtual call on the other object, and this.GetHashCode()
+            // throws ObjectDisposedException once this wrapper has no handle, so Equals can
+            // throw too.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// Two nulls are equal. A null on the left only equals a null on the right, and a non-null

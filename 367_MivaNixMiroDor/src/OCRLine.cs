@@ -103,13 +103,13 @@ namespace MivaNix.MiroDor
       return Handle.Address.GetHashCode();
     }
     /// <summary>
-    /// Two objects count as equal when their hashes match. This holds for any wrapper whose handle
-    /// address hashes the same, even one of a different type. It throws if either side is disposed.
+    /// Two objects count as equal when both are OCRLine wrappers at the same handle address. It
+    /// throws if either side is disposed.
     /// </summary>
     public override bool Equals(object obj) {
-      if (obj == null)
+      if (!(obj is OCRLine other))
         return false;
-      return obj.GetHashCode() == this.GetHashCode();
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
     /// <summary>
     /// The cast to object avoids recursing into this operator for the null test. Two nulls are

@@ -601,10 +601,10 @@ namespace MivaNix.MiroDor
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is OCROperator other))
                 return false;
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator==(OCROperator a, OCROperator b)

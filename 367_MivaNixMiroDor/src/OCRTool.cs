@@ -1092,16 +1092,15 @@ namespace MivaNix.MiroDor
         }
 
         /// <summary>
-        /// Equality is decided by hash code alone. obj is not type-checked, and the result is true
-        /// whenever obj.GetHashCode() equals this tool's hash. For a non-null obj this calls
+        /// Equality is decided by type and native address. For an OCRTool obj this calls
         /// GetHashCode on this tool, which throws ObjectDisposedException when the handle is null.
         /// </summary>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is OCRTool other))
                 return false;
             else
-                return obj.GetHashCode() == GetHashCode();
+                return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

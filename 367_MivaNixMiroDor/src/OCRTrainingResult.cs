@@ -55,8 +55,8 @@ namespace MivaNix.MiroDor
     }
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      else return obj.GetHashCode() == GetHashCode();
+      if (!(obj is OCRTrainingResult other)) return false;
+      else return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator ==(OCRTrainingResult a, OCRTrainingResult b)
     {

@@ -1279,11 +1279,11 @@ namespace MivaNix.Display
                 }
                 public override bool Equals(object obj)
                 {
-                    if (obj == null)
+                    if (!(obj is RbbtDisplayControl other))
                     {
                          return false;
                     }
-                    return obj.GetHashCode() == GetHashCode();
+                    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
                 }
 
                 #pragma warning restore 1591

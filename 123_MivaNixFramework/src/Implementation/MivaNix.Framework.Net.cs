@@ -543,12 +543,12 @@ namespace MivaNix.Framework.Implementation
         /// </returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ScriptCompileMessageCollection other))
                 return false;
 
-            // Equality is decided by comparing hash codes, and this class's hash code comes from
-            // the native address. Any non-null object whose hash equals that value compares equal.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality is decided by comparing hash codes and native addresses. Only a wrapper of
+            // this type at the same native address compares equal.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         /// <summary>
         /// Overrides the == operator so is behaves the same as the consume equals method

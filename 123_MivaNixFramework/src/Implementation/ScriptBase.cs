@@ -116,12 +116,12 @@ namespace MivaNix.Framework.Implementation
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is ScriptBase other)) {
                 return false;
             }
-            // Two script wrappers are equal when their native addresses hash alike, so distinct
+            // Two script wrappers are equal when they wrap the same native address, so distinct
             // wrappers over one native script compare equal.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

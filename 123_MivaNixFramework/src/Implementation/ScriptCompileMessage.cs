@@ -213,12 +213,12 @@ namespace MivaNix.Framework.Implementation
         /// </returns>
         public override bool Equals(object obj)
         {
-            // Equality rests only on matching hash codes: any object whose GetHashCode equals this
-            // native address compares equal, whatever its type.
-            if (obj == null) { return false; }
+            // Equality rests on matching native addresses: only a ScriptCompileMessage at this
+            // native address compares equal.
+            if (!(obj is ScriptCompileMessage other)) { return false; }
             // Calls GetHashCode on both sides, so comparing against a wrapper whose handle is null
             // throws ObjectDisposedException instead of returning false.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

@@ -135,13 +135,13 @@ namespace MivaNix.Framework.Implementation
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is ScriptCompileResult other)) {
                 return false;
             }
-            // Equality compares hash codes only, so any object whose hash code matches this
-            // address counts as equal, whatever its type; a disposed argument throws here instead
-            // of returning false.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so only another ScriptCompileResult at this
+            // address counts as equal; a disposed argument throws here instead of returning
+            // false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
     
         /// <summary>

@@ -107,12 +107,12 @@ namespace MivaNix.Framework.Implementation
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is ToolBlockClipboardData other)) {
                 return false;
             }
-            // Only hash codes are compared, so equal means the same native address as far as the
-            // hash can tell, not equal copied contents.
-            return obj.GetHashCode() == GetHashCode();
+            // Native addresses are compared, so equal means the same native address, not equal
+            // copied contents.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
     
         /// <summary>

@@ -399,15 +399,15 @@ namespace MivaNix.Framework.Implementation
     }
 
     /// <summary>
-    /// Equality compares hash codes only, so any object whose hash matches the native address hash
-    /// counts as equal, whatever its type.
+    /// Equality compares native addresses, so only a wrapper of this type at the native address
+    /// counts as equal.
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (obj == null)
+      if (!(obj is ToolBlockScript other))
         return false;
 
-      return (obj.GetHashCode() == this.GetHashCode());
+      return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
     }
     /// <summary>
     /// Casting to object avoids recursing into this operator; two nulls are equal, and a null on

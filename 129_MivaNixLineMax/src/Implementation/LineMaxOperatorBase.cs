@@ -291,12 +291,12 @@ namespace MivaNix.LineMax.Implementation
         /// <inheritdoc />
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is LineMaxOperatorBase other)) {
                 return false;
             }
             // Equality compares hashes taken from the native handle address, so any disposed
             // operand makes this throw.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <inheritdoc />

@@ -104,12 +104,12 @@ namespace MivaNix.LineMax.Implementation
         {
             // Null is never equal. For a non-null argument both sides are hashed, so a disposed
             // operand throws ObjectDisposedException.
-            if (obj == null) {
+            if (!(obj is LineMaxResultBase other)) {
                 return false;
             }
             // Equality rests on the hash codes of both objects, which for these wrappers come from
             // the native handle address.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <inheritdoc />

@@ -93,12 +93,12 @@ namespace MivaNix.LineMax.Implementation
         /// <inheritdoc />
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is LineMaxToolBase other)) {
                 return false;
             }
             // Equality compares hashes of the native handle address, so any disposed operand makes
             // this throw.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <inheritdoc />

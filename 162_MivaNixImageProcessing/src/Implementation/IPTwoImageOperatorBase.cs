@@ -176,17 +176,17 @@ namespace MivaNix.ImageProcessing.Implementation
 		}
 
 		/// <summary>
-		/// Equality is decided only by comparing hash codes, that is, native addresses. Null is
+		/// Equality is decided by comparing native addresses. Null is
 		/// never equal. The other object's GetHashCode runs first, so its own handle check applies
 		/// to it.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is IPTwoImageOperatorBase other))
 			{
 				return false;
 			}
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

@@ -119,11 +119,11 @@ namespace MivaNix.ImageProcessing.Implementation
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is IPTwoImageToolBase other))
 			{
 				return false;
 			}
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

@@ -87,12 +87,12 @@ namespace MivaNix.Implementation
         }
 
         /// <summary>
-        /// Equality is decided by hash codes alone, as in the other wrapper types.
+        /// Equality is decided by native addresses, as in the other wrapper types.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (null == obj) return false;
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is ChangedEventSuspender other)) return false;
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(ChangedEventSuspender a, ChangedEventSuspender b)

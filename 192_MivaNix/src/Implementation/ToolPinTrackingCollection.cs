@@ -530,14 +530,13 @@ namespace MivaNix.Implementation {
     }
 
     /// <summary>
-    /// Equality rests on the hash code, which is the hash of the native address. Two wrappers
-    /// created separately around the same native instance therefore compare equal. Any object whose
-    /// GetHashCode returns the same number also compares equal.
+    /// Equality rests on the native address. Two wrappers created separately around the same native
+    /// instance therefore compare equal.
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      return obj.GetHashCode() == GetHashCode();
+      if (!(obj is ToolPinTrackingCollection other)) return false;
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
 
     public static bool operator ==(ToolPinTrackingCollection a, ToolPinTrackingCollection b)

@@ -745,12 +745,11 @@ namespace MivaNix.Meta
         /// <param name="obj">An object derived from this class.</param>
         public override Boolean Equals(Object obj)
         {
-            if (Object.ReferenceEquals(obj, null))
+            if (!(obj is FakePropertyMetaCollection other))
                 return false;
-            // Equality rests only on hash codes, which come from the native address, so two
-            // wrappers around the same native object compare equal. Any other object whose hash
-            // code happens to match also compares equal, and obj is never type-checked.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // Equality rests on native addresses, so two wrappers around the same native object
+            // compare equal.
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
     
         /// <summary>

@@ -169,12 +169,11 @@ namespace MivaNix.Meta
         /// </returns>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
-            // Equality compares only hash codes, which derive from the handle address, so two
-            // collections are equal whenever their handles share an address. A non-collection
-            // object whose hash code happens to match also compares equal, and a disposed instance
-            // throws ObjectDisposedException here instead of returning false.
-            return obj.GetHashCode() == GetHashCode();
+            if (!(obj is PropertyMetaReadOnlyCollection other)) return false;
+            // Equality compares handle addresses, so two collections are equal whenever their
+            // handles share an address. A disposed instance throws ObjectDisposedException here
+            // instead of returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

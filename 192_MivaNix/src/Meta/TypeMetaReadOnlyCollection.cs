@@ -139,15 +139,14 @@ namespace MivaNix.Meta
         // Determines whether the given MivaNix.Meta.TypeMetaReadOnlyCollection instance is equal to this MivaNix.Meta.TypeMetaReadOnlyCollection instance.
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is TypeMetaReadOnlyCollection other))
             {
                 return false;
             }
 
-            // Equality compares hash codes only, so two wrappers are equal when they share a
-            // native address. A non-collection object whose hash code happens to match also
-            // compares equal, and a disposed instance throws here instead of returning false.
-            return obj.GetHashCode() == GetHashCode();
+            // Two wrappers are equal when they share a native address, and a disposed
+            // instance throws here instead of returning false.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         // Implements the == operator.

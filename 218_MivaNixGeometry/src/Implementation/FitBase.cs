@@ -45,13 +45,13 @@ namespace MivaNix.Geometry.Implementation
       }
 
       /// <summary>
-      /// Two instances are equal when their handle-address hashes match. A null argument is never
+      /// Two instances are equal when their handle addresses match. A null argument is never
       /// equal.
       /// </summary>
       public override bool Equals(object obj)
       {
-         if (null == obj) return false;
-         return (obj.GetHashCode() == this.GetHashCode());
+         if (!(obj is FitBase other)) return false;
+         return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
       }
      
 

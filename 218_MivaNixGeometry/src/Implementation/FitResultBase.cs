@@ -46,12 +46,12 @@ namespace MivaNix.Geometry.Implementation
       }
 
       /// <summary>
-      /// Equality depends only on matching handle-address hashes. Null is never equal.
+      /// Equality depends on matching handle addresses. Null is never equal.
       /// </summary>
       public override bool Equals(object obj)
       {
-         if (null == obj) return false;
-         return (obj.GetHashCode() == this.GetHashCode());
+         if (!(obj is FitResultBase other)) return false;
+         return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
       }
      
 

@@ -42,12 +42,12 @@ namespace MivaNix.Geometry.Implementation
       }
 
       /// <summary>
-      /// Tools compare equal when their handle-address hashes match. A null argument gives false.
+      /// Tools compare equal when their handle addresses match. A null argument gives false.
       /// </summary>
       public override bool Equals(object obj)
       {
-         if (null == obj) return false;
-         return (obj.GetHashCode() == this.GetHashCode());
+         if (!(obj is FitToolBase other)) return false;
+         return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
       }
      
 

@@ -195,12 +195,11 @@ namespace MivaNix.Acquisition.GenTL
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Only hash codes are compared, so an object of any type whose hash code matches counts as
-        /// equal.
+        /// Native addresses are compared, so only a collection at this address counts as equal.
         /// </summary>
         public override bool Equals(System.Object obj)
         {
-            return null != obj && obj.GetHashCode() == GetHashCode();
+            return obj is FrameGrabberGenTLReadOnlyCollection other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator==(FrameGrabberGenTLReadOnlyCollection a, FrameGrabberGenTLReadOnlyCollection b)
         {

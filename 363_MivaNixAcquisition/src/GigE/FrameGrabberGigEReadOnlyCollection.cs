@@ -168,12 +168,12 @@ namespace MivaNix.Acquisition.GigE
 
 		public override bool Equals(object obj) 
 		{ 
-            if (obj == null)
+            if (!(obj is FrameGrabberGigEReadOnlyCollection other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode(); }
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address); }
 
 		public static bool operator ==(FrameGrabberGigEReadOnlyCollection a, FrameGrabberGigEReadOnlyCollection b)
 		{

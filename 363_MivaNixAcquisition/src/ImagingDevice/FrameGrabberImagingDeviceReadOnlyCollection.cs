@@ -174,13 +174,13 @@ namespace MivaNix.Acquisition.ImagingDevice {
     /// <param name="obj"><para>Object to compare to this object.</para></param>
     /// <returns>Returns true if the FrameGrabberImagingDeviceReadOnlyCollection instance is equivalent to this instance.</returns>
     public override bool Equals(object obj) {
-      if (object.ReferenceEquals(obj, null)) {
+      if (!(obj is FrameGrabberImagingDeviceReadOnlyCollection other)) {
         return false;
       }
       // Equality compares hash codes, which are the native handle addresses, so two wrappers
       // around the same native object are equal. Calling it on a disposed instance or passing one
       // throws ObjectDisposedException rather than returning false.
-      return (obj.GetHashCode() == this.GetHashCode());
+      return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
     }
     
     /// <summary><para>Implements operator == for FrameGrabberImagingDeviceReadOnlyCollection, to test for equivalence.</para></summary>

@@ -218,14 +218,14 @@ namespace MivaNix.MiroDor.Implementation
         {
             // A null argument is never equal. This early return also keeps the null from reaching
             // obj.GetHashCode().
-            if (obj == null)
+            if (!(obj is DictionaryOfOCRFieldingPatternPtr other))
             {
                 return false;
             }
-            // Equality is decided by comparing the two hash codes. GetHashCode() on this instance
-            // runs after obj.GetHashCode(), and either call throws ObjectDisposedException when
-            // that object's Handle is null.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing the two hash codes and addresses. GetHashCode() on
+            // this instance runs after obj.GetHashCode(), and either call throws
+            // ObjectDisposedException when that object's Handle is null.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         /// <summary>
         /// Compares two managed objects and returns a value indicating if the objects

@@ -127,12 +127,12 @@ namespace MivaNix.MiroDor.Implementation
 		// no [MethodAccessDefinition] because this uses GetHashCode(), which internally uses InteropHandle.Address property which needs no locking.
 		public override bool Equals(object? obj)
 		{
-			if (obj is null)
+			if (!(obj is DictionaryOfStringCollectionPtr other))
 				return false;
-			// Equality is decided by hash code alone. Any object whose GetHashCode matches this
-			// handle's address hash compares equal, including a different wrapper over the same
-			// native instance.
-			return obj.GetHashCode() == GetHashCode();
+			// Equality is decided by native address. Any wrapper of this type at this handle's
+			// address compares equal, including a different wrapper over the same native
+			// instance.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>Checks if two instances of <see cref="DictionaryOfStringCollectionPtr"/> are equal.</summary>

@@ -609,12 +609,12 @@ namespace MivaNix.Display.Private
 
 		#region Override Equals
 		/// <summary>
-		/// Equality compares hash codes only. Any object whose hash matches the native address
-		/// counts as equal, whatever its type.
+		/// Equality compares native addresses. Only a wrapper of this type at the native
+		/// address counts as equal.
 		/// </summary>
 		public override bool Equals(object obj) {
-			if (obj == null) {return false;}
-			return obj.GetHashCode() == GetHashCode();
+			if (!(obj is RbbtDisplayBase other)) {return false;}
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		#endregion
 		#endregion

@@ -3028,18 +3028,18 @@ namespace MivaNix.Display.Private
 		}
 
 		/// <summary>
-		/// Two wrappers are equal when the hash codes of their native addresses match. Two managed
+		/// Two wrappers are equal when their native addresses match. Two managed
 		/// wrappers around the same native instance therefore compare equal even though they are
 		/// different objects. Calling this on a disposed wrapper throws from GetHashCode rather
 		/// than returning false.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is RbbtRecordCollectionDisplay other))
 			{
 				return false;
 			}
-			return obj.GetHashCode() == GetHashCode();
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		public static bool operator ==(RbbtRecordCollectionDisplay a, RbbtRecordCollectionDisplay b)

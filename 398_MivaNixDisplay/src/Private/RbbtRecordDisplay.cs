@@ -1437,11 +1437,11 @@ public sealed class RbbtRecordDisplay : RbbtDisplayBase, Cognex.Rbbt.IObject
     /// </summary>
     public override bool Equals(object obj)
     {
-        if (obj == null)
+        if (!(obj is RbbtRecordDisplay other))
             return false;
-        // Equality depends entirely on the hash of the native address. Both objects must still
+        // Equality depends on the native address. Both objects must still
         // have live handles, or GetHashCode throws.
-        return obj.GetHashCode() == this.GetHashCode();
+        return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     /// <summary>

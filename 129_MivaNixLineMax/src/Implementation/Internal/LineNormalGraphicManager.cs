@@ -326,12 +326,12 @@ namespace MivaNix.LineMax.Implementation.Internal
         /// <inheritdoc />
         public override bool Equals(object obj)
         {
-            if (obj == null) {
+            if (!(obj is LineNormalGraphicManager other)) {
                 return false;
             }
             // Equality compares hashes of the native handle address, so a disposed operand makes
             // this throw.
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <inheritdoc />

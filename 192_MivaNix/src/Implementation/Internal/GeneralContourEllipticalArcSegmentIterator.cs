@@ -878,16 +878,15 @@ namespace MivaNix.Implementation.Internal
         {
             // A null obj returns false before any GetHashCode call. Comparing a disposed wrapper
             // with null therefore does not throw.
-            if (obj == null)
+            if (!(obj is GeneralContourEllipticalArcSegmentIterator other))
             {
                 return false;
             }
-            // Equality is decided only by comparing hash codes, and this object's hash code is its
-            // handle's Address. Two wrappers over the same native address are therefore equal even
-            // when they are separate managed objects. obj.GetHashCode() runs first, so if obj is a
-            // disposed iterator it throws ObjectDisposedException before this object's own check
-            // is reached.
-            return (obj.GetHashCode() == GetHashCode());
+            // Equality is decided by comparing hash codes, then handle addresses. Two wrappers
+            // over the same native address are therefore equal even when they are separate managed
+            // objects. obj.GetHashCode() runs first, so if obj is a disposed iterator it throws
+            // ObjectDisposedException before this object's own check is reached.
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <summary>

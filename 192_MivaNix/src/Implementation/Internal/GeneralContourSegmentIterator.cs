@@ -839,16 +839,14 @@ namespace MivaNix.Implementation.Internal
         {
             // A null argument returns false before any hash is computed. Without this check,
             // calling GetHashCode on null would throw a NullReferenceException.
-            if (obj == null)
+            if (!(obj is GeneralContourSegmentIterator other))
             {
                 return false;
             }
 
-            // Equality is decided by hash codes alone, so two wrappers compare equal exactly when
-            // GetHashCode on the other object returns the same value as the hash of this wrapper's
-            // native address. The argument is not checked for type, so an object of any other
-            // class whose hash happens to match is also reported equal.
-            return (obj.GetHashCode() == GetHashCode());
+            // Equality is decided by native addresses, so two wrappers compare equal exactly when
+            // they wrap the same native address. An object of any other class is reported unequal.
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         /// <summary>

@@ -447,11 +447,11 @@ public sealed class GraphicMultiPen : ChangedEventShareableBase, IGraphicMultiPe
   }
 
   public override bool Equals(object obj) {
-    if (obj == null)
+    if (!(obj is GraphicMultiPen other))
       return false;
     // Equality is decided by comparing hash codes, so it follows the native address, not the
     // wrapper reference.
-    return obj.GetHashCode() == GetHashCode();
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
   }
 
   public static bool operator ==(GraphicMultiPen a, GraphicMultiPen b) {
@@ -629,9 +629,9 @@ public sealed class Image16PixelMemory : ShareableBase, MivaNix.IImage16PixelMem
   }
 
   public override bool Equals(object obj) {
-    if (obj == null)
+    if (!(obj is Image16PixelMemory other))
       return false;
-    return obj.GetHashCode() == GetHashCode();
+    return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
   }
 
   public static bool operator ==(Image16PixelMemory a, Image16PixelMemory b) {

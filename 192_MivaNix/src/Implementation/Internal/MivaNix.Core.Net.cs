@@ -132,13 +132,12 @@ namespace MivaNix.Implementation.Internal
 
         public override bool Equals(object obj)
         {
-            if ((obj == null)) {
+            if (!(obj is Image8PixelMemory other)) {
                 return false;
             }
-            // Equality compares hash codes, which are the hash of the native handle address, so
-            // two wrappers over the same native object compare equal. Any object whose GetHashCode
-            // matches also counts as equal, whatever its type.
-            return (obj.GetHashCode() == this.GetHashCode());
+            // Equality compares hash codes, which are the hash of the native handle address, and
+            // the addresses, so two wrappers over the same native object compare equal.
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         public static bool operator ==(Image8PixelMemory a, Image8PixelMemory b)

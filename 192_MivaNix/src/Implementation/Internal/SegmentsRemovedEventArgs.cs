@@ -58,8 +58,8 @@ namespace MivaNix.Implementation.Internal
     }
     public override bool Equals(object obj)
     {
-      if (obj == null) return false;
-      else return obj.GetHashCode() == GetHashCode();
+      if (!(obj is SegmentsRemovedEventArgs other)) return false;
+      else return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     public static bool operator ==(SegmentsRemovedEventArgs a, SegmentsRemovedEventArgs b)
     {

@@ -227,16 +227,16 @@ namespace MivaNix.ELCore
         }
 
         /// <summary>
-        /// Equality compares hash codes only, so it holds for any object whose hash matches the
-        /// wrapped address's hash, even one of another type.
+        /// Equality compares native addresses, so it holds only for a wrapper of this type at
+        /// the wrapped address.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassItem other))
             {
                 return false;
             }
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>

@@ -688,13 +688,13 @@ namespace MivaNix.ELCore
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassItemCollection other))
             {
                 return false;
             }
-            // Compares hash codes, so any object whose GetHashCode matches this collection's
-            // native-address hash counts as equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Compares native addresses, so only a ClassItemCollection at this collection's
+            // native address counts as equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -310,15 +310,15 @@ namespace MivaNix.ELCore
         
         public override bool Equals(object obj)
         {
-            if ((obj == null))
+            if (!(obj is ClassItemToShapeAssignment other))
             {
                 return false;
             }
 
-            // Equality is decided by the value GetHashCode returns, which comes from the native
-            // handle address. Two wrappers around the same native object therefore compare equal.
-            // Calling this on a wrapper whose handle is null throws instead of returning false.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality is decided by the native handle address. Two wrappers around the same
+            // native object therefore compare equal. Calling this on a wrapper whose handle is
+            // null throws instead of returning false.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
         
         public static bool operator ==(ClassItemToShapeAssignment a, ClassItemToShapeAssignment b)

@@ -640,11 +640,11 @@ namespace MivaNix.ELCore
         /// <returns><see langword="true"/> if <paramref name="obj"/> equals this instance, false otherwise.</returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is ClassItemToShapeAssignmentCollection other))
             {
                 return false;
             }
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <summary>

@@ -95,11 +95,10 @@ namespace MivaNix.ELCore
 		/// <returns>a boolean indicating whether or not this object equals the parameter passed in.</returns>
 		public override bool Equals(object obj)
 		{
-			if (obj == null) { return false; }
-			// Equality is decided by hash code alone, which is derived from the native object's
-			// address; any object, including one of another type, counts as equal when its hash
-			// code matches.
-			return obj.GetHashCode() == GetHashCode();
+			if (!(obj is DatabaseItemsChangedEventArgs other)) { return false; }
+			// Equality is decided by the native object's address; an object of another type is
+			// never equal.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		/// <summary>
 		/// Implements the equality operator.

@@ -263,10 +263,10 @@ namespace MivaNix.ELCore
         }
         public override bool Equals(object obj)
         {
-            // Equality goes only by hash code, so any object whose GetHashCode matches this
-            // wrapper's native address hash compares equal, whatever its type; calling Equals on a
-            // disposed wrapper throws through GetHashCode.
-            if (obj == null) return false; return obj.GetHashCode() == GetHashCode();
+            // Equality goes by native address, so only a TrainData at this wrapper's native
+            // address compares equal; calling Equals on a disposed wrapper throws through
+            // GetHashCode.
+            if (!(obj is TrainData other)) return false; return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         public static bool operator ==(TrainData a, TrainData b)
         {

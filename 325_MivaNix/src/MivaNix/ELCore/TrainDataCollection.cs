@@ -87,11 +87,10 @@ using System.Linq;
       
       public override bool Equals(object obj)
       {
-         if (obj == null)
+         if (!(obj is TrainDataCollection other))
             return false;
-         // Equality compares hash codes only, so any object whose hash matches this address counts
-         // as equal.
-         return obj.GetHashCode() == GetHashCode();
+         // Equality compares native addresses, so only a wrapper at this address counts as equal.
+         return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
       }
       
       public static bool operator ==(MivaNix.ELCore.TrainDataCollection a, MivaNix.ELCore.TrainDataCollection b)

@@ -587,13 +587,11 @@ namespace MivaNix.ELCore
         /// </returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is TrainDataDatabase other))
                 return false;
-            // Equality is decided by comparing hash codes, so any object whose GetHashCode matches
-            // the hash of this native address compares equal, including objects of other types.
-            // Two instances wrapping the same native address are equal even if they are distinct
-            // managed wrappers.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing native addresses. Two instances wrapping the same
+            // native address are equal even if they are distinct managed wrappers.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         /// <summary>
         /// Equality operator for the 'TrainDataDatabase' type.

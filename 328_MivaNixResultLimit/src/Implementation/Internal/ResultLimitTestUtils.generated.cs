@@ -151,12 +151,12 @@ namespace MivaNix.ResultLimit.Implementation.Internal
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is ResultLimitTestUtils other))
 			{
 				return false;
 			}
-			// Equality compares the hash codes of both objects and nothing else.
-			return obj.GetHashCode() == GetHashCode();
+			// Equality compares the hash codes and native addresses of both objects.
+			return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 		public static bool operator ==(ResultLimitTestUtils a, ResultLimitTestUtils b)
 		{

@@ -32,7 +32,7 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// <summary>
         /// This method determines if the given object is condireded equal
         /// to the current runtime object. Two instances are equal if
-        /// if they have the same hash code.
+        /// if they have the same native address.
         /// </summary>
         /// <param name="obj">
         /// The object to test for equality with the current instance.
@@ -43,13 +43,13 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// </returns>
         public override bool Equals(object obj)
         {
-            // Null is never equal; otherwise equality rests only on matching hash codes.
-            if (obj == null)
+            // Null is never equal; otherwise equality rests on matching native addresses.
+            if (!(obj is AcqBrightnessBase other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

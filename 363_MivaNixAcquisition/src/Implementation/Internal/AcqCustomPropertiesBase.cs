@@ -46,7 +46,7 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// <summary>
         /// This method determines if the given object is condireded equal
         /// to the current runtime object. Two instances are equal if
-        /// if they have the same hash code.
+        /// if they have the same native address.
         /// </summary>
         /// <param name="obj">
         /// The object to test for equality with the current instance.
@@ -57,13 +57,14 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// </returns>
         public override bool Equals(object obj)
         {
-            // Null is never equal; any other object matches when its hash code equals this one.
-            if (obj == null)
+            // Null is never equal; another wrapper of this type matches when its native address
+            // equals this one.
+            if (!(obj is AcqCustomPropertiesBase other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// <summary>
         /// This method determines if the given object is condireded equal
         /// to the current runtime object. Two instances are equal if
-        /// if they have the same hash code.
+        /// if they have the same native address.
         /// </summary>
         /// <param name="obj">
         /// The object to test for equality with the current instance.
@@ -154,13 +154,14 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// </returns>
         public override bool Equals(object obj)
         {
-            // A null argument is never equal; any other object is compared by hash code alone.
-            if (obj == null)
+            // A null argument is never equal; any other object is compared by type and native
+            // address.
+            if (!(obj is AcqFifoBase other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

@@ -116,7 +116,7 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// <summary>
         /// This method determines if the given object is condireded equal
         /// to the current runtime object. Two instances are equal if
-        /// if they have the same hash code.
+        /// if they have the same native address.
         /// </summary>
         /// <param name="obj">
         /// The object to test for equality with the current instance.
@@ -127,14 +127,14 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// </returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is AcqGenTLBuffers other))
             {
                 return false;
             }
 
-            // Equality compares only hash codes, so any object whose hash matches this one counts
-            // as equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so only a wrapper at this address counts as
+            // equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

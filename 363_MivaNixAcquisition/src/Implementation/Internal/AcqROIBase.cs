@@ -33,7 +33,7 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// <summary>
         /// This method determines if the given object is condireded equal
         /// to the current runtime object. Two instances are equal if
-        /// if they have the same hash code.
+        /// if they have the same native address.
         /// </summary>
         /// <param name="obj">
         /// The object to test for equality with the current instance.
@@ -44,13 +44,13 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// </returns>
         public override bool Equals(object obj)
         {
-            // Null is never equal; any other object is compared by hash code only.
-            if (obj == null)
+            // Null is never equal; any other object is compared by type and native address.
+            if (!(obj is AcqROIBase other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

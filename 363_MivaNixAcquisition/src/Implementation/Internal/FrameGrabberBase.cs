@@ -91,7 +91,7 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// <summary>
         /// This method determines if the given object is condireded equal
         /// to the current runtime object. Two instances are equal if
-        /// if they have the same hash code.
+        /// if they have the same native address.
         /// </summary>
         /// <param name="obj">
         /// The object to test for equality with the current instance.
@@ -102,16 +102,16 @@ namespace MivaNix.Acquisition.Implementation.Internal
         /// </returns>
         public override bool Equals(object obj)
         {
-            // A null argument is never equal; any other object is compared by hash code alone, and
-            // that object's own GetHashCode may throw.
-            if (obj == null)
+            // A null argument is never equal; any other object is compared by type and native
+            // address, and that object's own GetHashCode may throw.
+            if (!(obj is FrameGrabberBase other))
             {
                 return false;
             }
 
-            // Only hash codes are compared, so the other object need not be a FrameGrabberBase for
-            // this to return true.
-            return obj.GetHashCode() == GetHashCode();
+            // The other object must be a FrameGrabberBase at the same native address for this to
+            // return true.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

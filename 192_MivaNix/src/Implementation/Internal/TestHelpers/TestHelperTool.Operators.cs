@@ -6,10 +6,10 @@ namespace MivaNix.Implementation.Internal.TestHelpers
     {
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
+            if (!(obj is TestHelperTool other)) return false;
             // Equality compares hash codes, which are native addresses, so two wrappers over the
             // same native instance are equal.
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

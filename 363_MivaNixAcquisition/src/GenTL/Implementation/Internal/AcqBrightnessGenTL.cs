@@ -136,11 +136,11 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal {
         }
 
         public override bool Equals(object obj) {
-            if (null == obj) return false;
-            // Equality compares hash codes only, so any object whose hash matches is counted
-            // equal, including one of another type. An argument whose handle is null throws
+            if (!(obj is AcqBrightnessGenTL other)) return false;
+            // Equality compares native addresses, so only a wrapper of this type at the same
+            // address is counted equal. An argument whose handle is null throws
             // ObjectDisposedException here rather than returning false.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(AcqBrightnessGenTL a, AcqBrightnessGenTL b) {

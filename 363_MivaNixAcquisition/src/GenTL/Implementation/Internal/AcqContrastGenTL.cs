@@ -132,10 +132,10 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal {
         }
 
         public override bool Equals(object obj) {
-            if (null == obj) return false;
-            // Equality is decided by hash codes alone, so an object of any type with a matching
-            // hash is counted equal. An argument whose handle is null throws here.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is AcqContrastGenTL other)) return false;
+            // Equality is decided by native addresses, so an object of another type is never
+            // counted equal. An argument whose handle is null throws here.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(AcqContrastGenTL a, AcqContrastGenTL b) {

@@ -143,10 +143,10 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal {
         }
 
         public override bool Equals(object obj) {
-            if (null == obj) return false;
-            // Equality compares hash codes only, so an object of another type with a matching hash
-            // is counted equal. An argument whose handle is null throws here.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is AcqCustomPropertiesGenTL other)) return false;
+            // Equality compares native addresses, so an object of another type is never counted
+            // equal. An argument whose handle is null throws here.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(AcqCustomPropertiesGenTL a, AcqCustomPropertiesGenTL b) {

@@ -150,10 +150,10 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal {
         }
 
         public override bool Equals(object obj) {
-            if (null == obj) return false;
-            // Equality rests on hash codes alone, so an object of any type with a matching hash is
-            // counted equal. An argument whose handle is null throws here.
-            return obj.GetHashCode() == this.GetHashCode();
+            if (!(obj is AcqExposureGenTL other)) return false;
+            // Equality rests on native addresses, so an object of another type is never counted
+            // equal. An argument whose handle is null throws here.
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(AcqExposureGenTL a, AcqExposureGenTL b) {

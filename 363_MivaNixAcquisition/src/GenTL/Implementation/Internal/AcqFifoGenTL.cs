@@ -1030,9 +1030,9 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal
     public sealed override bool Equals(object obj)
     {
       // A null argument is never equal; this check runs before obj is dereferenced.
-      if( ReferenceEquals(obj, null) ) return false;
+      if( !(obj is AcqFifoGenTL other) ) return false;
 
-      return obj.GetHashCode() == this.GetHashCode();
+      return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
     }
 
     public static bool operator ==( AcqFifoGenTL a, AcqFifoGenTL b)

@@ -288,15 +288,15 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal
       }
 
       /// <summary>
-      /// Equality is decided by hash codes alone, meaning the same native address; it throws
+      /// Equality means the same native address; it throws
       /// ObjectDisposedException when either side has a null handle.
       /// </summary>
       public override bool Equals(object obj)
       {
-         if (obj == null)
+         if (!(obj is AcqROIGenTL other))
             return false;
 
-         return obj.GetHashCode() == this.GetHashCode();
+         return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
       }
 
       /// <summary>

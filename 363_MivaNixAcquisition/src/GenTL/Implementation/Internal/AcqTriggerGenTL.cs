@@ -229,15 +229,15 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal
       }
 
       /// <summary>
-      /// Compares hash codes only, meaning the same native address; it throws when either object's
+      /// Compares native addresses; it throws when either object's
       /// handle is null.
       /// </summary>
       public override bool Equals(object obj)
       {
-         if (obj == null)
+         if (!(obj is AcqTriggerGenTL other))
             return false;
 
-         return obj.GetHashCode() == this.GetHashCode();
+         return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
       }
 
       /// <summary>

@@ -448,15 +448,15 @@ public sealed class FrameGrabberGenTL : MivaNix.Acquisition.Implementation.Inter
 
     public override bool Equals(object obj)
     {
-        if (obj == null)
+        if (!(obj is FrameGrabberGenTL other))
         {
             return false;
         }
 
-        // Equality compares hash codes only, so two wrappers are equal when their handle addresses
-        // hash alike; obj of another type is compared the same way, and a disposed wrapper on
-        // either side throws ObjectDisposedException from GetHashCode rather than returning false.
-        return obj.GetHashCode() == GetHashCode();
+        // Equality compares handle addresses, so two wrappers are equal when they share one; obj
+        // of another type is unequal, and a disposed wrapper on either side throws
+        // ObjectDisposedException from GetHashCode rather than returning false.
+        return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
 
     public static bool operator ==(FrameGrabberGenTL a, FrameGrabberGenTL b)

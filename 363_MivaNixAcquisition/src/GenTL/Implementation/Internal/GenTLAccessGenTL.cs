@@ -331,10 +331,10 @@ namespace MivaNix.Acquisition.GenTL.Implementation.Internal
 
         public override bool Equals(object obj)
         {
-            // Equality is decided by comparing hash codes, so any object whose hash code matches
-            // this address compares equal, whatever its type.
-            if (obj is null) return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality is decided by comparing native addresses, so only a wrapper of this type
+            // at this address compares equal.
+            if (!(obj is GenTLAccessGenTL other)) return false;
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(GenTLAccessGenTL a, GenTLAccessGenTL b)

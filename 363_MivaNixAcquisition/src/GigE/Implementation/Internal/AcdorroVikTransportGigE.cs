@@ -218,17 +218,17 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         }
 
         /// <summary>
-        /// Matching address hashes are taken to mean equality, whatever the type of the argument.
+        /// Matching native addresses of the same type are taken to mean equality.
         /// </summary>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is AcdorroVikTransportGigE other))
             {
                 return false;
             }
 
-            // equality is based on hash code
-            return (obj.GetHashCode() == GetHashCode());
+            // equality is based on hash code and address
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         public static bool operator ==(

@@ -88,13 +88,13 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality compares hash codes only. Any object whose hash matches counts as equal, and a
-        /// disposed operand throws from GetHashCode rather than returning false.
+        /// Equality compares native addresses. Only a wrapper at this address counts as equal, and
+        /// a disposed operand throws from GetHashCode rather than returning false.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            return (obj.GetHashCode() == GetHashCode());
+            if (!(obj is AcqBrightnessGigE other)) { return false; }
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
         /// <summary>
         /// A null left side is equal only to null. Otherwise this defers to Equals, which returns

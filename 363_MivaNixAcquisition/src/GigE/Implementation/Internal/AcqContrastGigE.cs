@@ -83,13 +83,13 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality rests only on equal hash codes. Comparing with a disposed instance throws
+        /// Equality rests on equal native addresses. Comparing with a disposed instance throws
         /// instead of returning false.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            return (obj.GetHashCode() == GetHashCode());
+            if (!(obj is AcqContrastGigE other)) { return false; }
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
         public static bool operator ==(AcqContrastGigE a, AcqContrastGigE b)
         {

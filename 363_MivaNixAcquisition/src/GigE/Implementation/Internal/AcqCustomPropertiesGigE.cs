@@ -95,12 +95,12 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality is decided by hash codes alone. A disposed operand throws from GetHashCode.
+        /// Equality is decided by native addresses. A disposed operand throws from GetHashCode.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            return (obj.GetHashCode() == GetHashCode());
+            if (!(obj is AcqCustomPropertiesGigE other)) { return false; }
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
         /// <summary>
         /// A null left side equals only null. Otherwise this defers to Equals.

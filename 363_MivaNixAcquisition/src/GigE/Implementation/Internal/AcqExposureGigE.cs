@@ -101,13 +101,13 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
             return Handle.Address.GetHashCode();
         }
         /// <summary>
-        /// Equality compares hash codes only. A disposed operand throws rather than comparing
+        /// Equality compares native addresses. A disposed operand throws rather than comparing
         /// unequal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null) { return false; }
-            return (obj.GetHashCode() == GetHashCode());
+            if (!(obj is AcqExposureGigE other)) { return false; }
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
         /// <summary>
         /// A null left side equals only a null right side.

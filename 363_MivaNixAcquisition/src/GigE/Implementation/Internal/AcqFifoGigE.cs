@@ -906,17 +906,17 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
     }
 
     /// <summary>
-    /// Equality is defined here as matching hash codes with any non-null object, so it inherits the
-    /// address-based hash above.
+    /// Equality is defined here as matching hash codes and addresses with another wrapper of this
+    /// type, so it follows the address-based hash above.
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (obj == null)
+      if (!(obj is AcqFifoGigE other))
         return false;
 
       // Calls GetHashCode on both sides, so a handle-less wrapper throws here rather than
       // returning false.
-      return obj.GetHashCode() == GetHashCode();
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
 
     /// <summary>

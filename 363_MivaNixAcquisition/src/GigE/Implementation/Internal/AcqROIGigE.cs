@@ -201,18 +201,17 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         }
 
         /// <summary>
-        /// Any object whose hash matches counts as equal, so the result rests entirely on the
-        /// native address hash.
+        /// Only a wrapper at the same native address counts as equal.
         /// </summary>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is AcqROIGigE other))
             {
                 return false;
             }
 
-            // equality is based on hash code
-            return (obj.GetHashCode() == GetHashCode());
+            // equality is based on hash code and address
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         public static bool operator ==(

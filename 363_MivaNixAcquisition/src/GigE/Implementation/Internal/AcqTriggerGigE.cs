@@ -165,17 +165,17 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         }
 
         /// <summary>
-        /// Equality is decided by the address hash alone, for objects of any type.
+        /// Equality is decided by the native address, for objects of this type.
         /// </summary>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            if (!(obj is AcqTriggerGigE other))
             {
                 return false;
             }
 
-            // equality is based on hash code
-            return (obj.GetHashCode() == GetHashCode());
+            // equality is based on hash code and address
+            return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
         }
 
         public static bool operator ==(

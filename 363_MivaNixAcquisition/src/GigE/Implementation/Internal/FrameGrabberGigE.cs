@@ -576,16 +576,15 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
         {
             // A null argument is never equal. This test must come first, because the hash
             // comparison below would dereference obj.
-            if (obj == null)
+            if (!(obj is FrameGrabberGigE other))
             {
                 return false;
             }
 
-            // Two objects compare equal when their hash codes match, and the hash is the native
-            // address's hash, so unrelated objects whose hashes collide also compare equal.
-            // Calling obj.GetHashCode() on a wrapper whose handle is null throws
+            // Two objects compare equal when both are wrappers of this type at the same native
+            // address. Calling obj.GetHashCode() on a wrapper whose handle is null throws
             // ObjectDisposedException rather than returning false.
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(FrameGrabberGigE a, FrameGrabberGigE b)

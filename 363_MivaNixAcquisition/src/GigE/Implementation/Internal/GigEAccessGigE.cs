@@ -554,11 +554,11 @@ namespace MivaNix.Acquisition.GigE.Implementation.Internal
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is GigEAccessGigE other))
             {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(GigEAccessGigE left, GigEAccessGigE right)

@@ -124,11 +124,10 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
 		/// <returns><b>true</b> if obj is non-<b>null</b> and refers to the same unmanaged object as this instance.</returns>
 		public override bool Equals(object obj)
 		{
-			if (obj == null) return false;
-			// Equality is decided by comparing hash codes only, which for this type are derived
-			// from the native address; an obj of another type with the same hash also compares
-			// equal.
-			return (obj.GetHashCode() == this.GetHashCode());
+			if (!(obj is AcqBrightnessImagingDevice other)) return false;
+			// Equality is decided by comparing native addresses; an obj of another type never
+			// compares equal.
+			return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
 		}
 
 		/// <summary>

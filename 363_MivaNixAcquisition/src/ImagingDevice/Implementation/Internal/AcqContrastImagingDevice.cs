@@ -122,10 +122,10 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
 		/// <returns><b>true</b> if obj is non-<b>null</b> and refers to the same unmanaged object as this instance.</returns>
 		public override bool Equals(object obj)
 		{
-			if (obj == null) return false;
-			// Equality compares hash codes only; any object with a matching hash is treated as
-			// equal.
-			return (obj.GetHashCode() == this.GetHashCode());
+			if (!(obj is AcqContrastImagingDevice other)) return false;
+			// Equality compares native addresses; only a wrapper of this type at the same
+			// address is treated as equal.
+			return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
 		}
 
 		/// <summary>

@@ -136,9 +136,9 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
 		/// <returns><b>true</b> if obj is non-<b>null</b> and refers to the same unmanaged object as this instance.</returns>
 		public override bool Equals(object obj)
 		{
-			if (obj == null) return false;
-			// Equality compares hash codes only.
-			return (obj.GetHashCode() == this.GetHashCode());
+			if (!(obj is AcqExposureImagingDevice other)) return false;
+			// Equality compares native addresses.
+			return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
 		}
 
 		/// <summary>

@@ -793,13 +793,13 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
         {
             // A null argument is never equal, and this check also keeps obj.GetHashCode from being
             // called on null.
-            if (obj == null)
+            if (!(obj is AcqFifoImagingDevice other))
             {
                 return false;
             }
-            // Two objects are treated as equal when their hash codes match. For two wrappers, that
-            // means the same native address.
-            return obj.GetHashCode() == GetHashCode();
+            // Two objects are treated as equal when both are wrappers of this type at the same
+            // native address.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         /// <inheritdoc />
         public static bool operator ==(MivaNix.Acquisition.ImagingDevice.Implementation.Internal.AcqFifoImagingDevice a, MivaNix.Acquisition.ImagingDevice.Implementation.Internal.AcqFifoImagingDevice b)

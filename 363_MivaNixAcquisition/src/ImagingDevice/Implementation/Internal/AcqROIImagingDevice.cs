@@ -235,18 +235,18 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
     /// Comparison function
     /// </summary>
     /// <param name="obj">The object to compare against</param>
-    /// <returns>true if the hash codes are equal, false otherwise.</returns>
+    /// <returns>true if the native addresses are equal, false otherwise.</returns>
     public override bool Equals(object obj)
     {
       // A null argument is unequal before any hashing, so comparing against null never throws even
       // though GetHashCode can.
-      if (obj == null)
+      if (!(obj is AcqROIImagingDevice other))
       {
         return false;
       }
-      // Equality here means equal hash codes, so any object whose hash matches this native address
-      // counts as equal, whatever its type. This throws if either side has no handle.
-      return (obj.GetHashCode() == GetHashCode());
+      // Equality here means equal native addresses of two wrappers of this type. This throws if
+      // either side has no handle.
+      return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
     }
 
     /// <summary>

@@ -245,17 +245,17 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
     /// Comparison function
     /// </summary>
     /// <param name="obj">The object to compare against</param>
-    /// <returns>true if the hash codes are equal, false otherwise.</returns>
+    /// <returns>true if the native addresses are equal, false otherwise.</returns>
     public override bool Equals(object obj)
     {
       // A null argument returns false before any hashing, so no exception is raised for it.
-      if (obj == null)
+      if (!(obj is AcqTriggerImagingDevice other))
       {
         return false;
       }
-      // Two objects count as equal when their hashes match, which includes objects of other types.
+      // Two objects count as equal when both are wrappers of this type at the same native address.
       // This throws if either side lacks a handle.
-      return (obj.GetHashCode() == GetHashCode());
+      return (other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address));
     }
 
     /// <summary>

@@ -348,9 +348,9 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
         }
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is FrameGrabberImagingDevice other))
                 return false;
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
         /// <summary>
         /// When both sides are null the result is true, and when only the left side is null it is

@@ -264,18 +264,17 @@ namespace MivaNix.Acquisition.ImagingDevice.Implementation.Internal
 		}
 
 		/// <summary>
-		/// Equality compares hash codes only. Any object whose GetHashCode equals this native
-		/// address counts as equal, even one of another type, and two different addresses can also
-		/// collide.
+		/// Equality compares native addresses, so only a wrapper of this type at this address
+		/// counts as equal.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-            if (obj == null)
+            if (!(obj is ImagingDeviceAccessImagingDevice other))
             {
                 return false;
             }
 
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 		}
 
 		/// <summary>

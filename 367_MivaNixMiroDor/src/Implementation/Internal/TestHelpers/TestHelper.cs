@@ -147,11 +147,11 @@ namespace MivaNix.MiroDor.Implementation.Internal.TestHelpers
         /// </summary>
         public sealed override bool Equals(object? obj)
         {
-            if (obj is null)
+            if (!(obj is TestHelper other))
                 return false;
-            // Equality compares hash codes only, so any object whose hash matches this handle's
-            // address hash is equal.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares native addresses, so only a TestHelper at this handle's address
+            // is equal.
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(TestHelper? a, TestHelper? b)
