@@ -145,9 +145,11 @@ namespace MivaNix.Color
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			var other = obj as ColorMatchResultSet;
+			if ((object)other == null)
 				return false;
-			return obj.GetHashCode() == GetHashCode();
+			if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 		/// <summary>Compares two ColorMatchResultSet objects for equality.</summary>
 		/// <param name='a'>The first input object.</param>
