@@ -314,11 +314,11 @@ namespace MivaNix.Color
         /// </summary>
         public override int GetHashCode() { if (Handle == null) throw new ObjectDisposedException("Handle"); return  Handle.Address.GetHashCode();}
         /// <summary>
-        /// Equality compares hash codes, and the hash code comes from the native handle address.
-        /// Two wrappers around the same native address therefore compare equal. A disposed instance
-        /// throws here instead of returning false.
+        /// Equality compares the type and the native handle address. Two wrappers around the same
+        /// native address therefore compare equal. A disposed instance throws here instead of
+        /// returning false.
         /// </summary>
-        public override bool Equals(object obj) { if (obj == null) return false; return obj.GetHashCode() ==GetHashCode();}
+        public override bool Equals(object obj) { ColorRange other = obj as ColorRange; if ((object)other == null) return false; return other.GetHashCode() ==GetHashCode() && other.Handle.Address.Equals(Handle.Address);}
         /// <summary>
         /// Both operands are cast to object so the null tests do not call this operator again and
         /// recurse. Two nulls compare equal, and null never equals a live instance.

@@ -1237,14 +1237,13 @@ namespace MivaNix.Color
         /// </returns>
         public override bool Equals(Object obj)
         {
-            if (obj == null)
+            var other = obj as ColorRangeCollection;
+            if ((object)other == null)
                 return false;
-            // Equality compares hash codes only, and the hash comes from the native handle
-            // address. Two wrappers around the same native object compare equal. Any object whose
-            // own hash happens to match also compares equal, so this is identity of address, not
-            // of contents. Calling GetHashCode on a disposed instance throws instead of returning
-            // false.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality compares the native handle addresses. Two wrappers around the same native
+            // object compare equal, so this is identity of address, not of contents. Calling
+            // GetHashCode on a disposed instance throws instead of returning false.
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(ColorRangeCollection a, ColorRangeCollection b)
