@@ -229,23 +229,24 @@ namespace MivaNix.Color
             throw new ObjectDisposedException("Handle");
          }
 
-         // Two wrappers around the same native address hash alike, and Equals is built on that.
+         // Two wrappers around the same native address hash alike, consistent with Equals.
          return Handle.Address.GetHashCode();
       }
       /// <summary>
-      /// .NET equality comparison by hash code of the wrapped handles.
+      /// .NET equality comparison by address of the wrapped handles.
       /// </summary>
       /// <param name="obj">Other object to compare</param>
       /// <returns>True if same</returns>
       public override bool Equals(object obj)
       {
-         if (obj == null)
+         ColorSegmenter other = obj as ColorSegmenter;
+         if (((object)other) == null)
          {
             return false;
          }
-         // Equality compares hash codes only, so any object whose hash matches counts as equal,
-         // and a disposed operand throws from GetHashCode.
-         return obj.GetHashCode() == this.GetHashCode();
+         // Equality compares the wrapped handle addresses, and a disposed operand throws.
+         if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+         return Handle.Address.Equals(other.Handle.Address);
       }
       /// <summary>
       /// Operator equals implementation.

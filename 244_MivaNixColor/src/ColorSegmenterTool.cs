@@ -971,16 +971,17 @@ namespace MivaNix.Color
         }
 
         /// <summary>
-        /// Equality is decided by comparing GetHashCode results, which come from the native handle
-        /// address. Null is never equal to this object.
+        /// Equality is decided by the type and the native handle address. Null is never equal to
+        /// this object.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if ((obj == null))
+            MivaNix.Color.ColorSegmenterTool other = obj as MivaNix.Color.ColorSegmenterTool;
+            if (((object)other == null))
             {
                 return false;
             }
-            return (obj.GetHashCode() == this.GetHashCode());
+            return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
         }
 
         /// <summary>
