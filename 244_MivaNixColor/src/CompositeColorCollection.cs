@@ -613,10 +613,11 @@ namespace MivaNix.Color {
     ///</summary>
     ///<param name="obj">The object to compare.</param>
     public override bool Equals(object obj) {
-      if (obj == null) return false;
-      // Equality is decided by hash codes, so it compares native addresses rather than managed
-      // references or contents. A disposed argument throws from its own GetHashCode.
-      return obj.GetHashCode() == GetHashCode();
+      var other = obj as global::MivaNix.Color.CompositeColorCollection;
+      if ((object)other == null) return false;
+      // Equality compares native addresses rather than managed references or contents. A
+      // disposed argument throws from its own GetHashCode.
+      return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
     }
     ///<summary>
     ///Determines if two object references are the same.

@@ -226,11 +226,13 @@ namespace MivaNix.Color
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			var other = obj as CompositeColorItem;
+			if ((object)other == null)
 				return false;
-			// Equality compares only hash codes, so any object whose hash matches this item's
-			// address hash counts as equal, whatever its type.
-			return obj.GetHashCode() == GetHashCode();
+			// Equality compares the native addresses, so two wrappers are equal only when they
+			// refer to the same native item.
+			if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 		/// <summary>Compares two CompositeColorItem objects for equality.</summary>
 		/// <param name='a'>The first input object.</param>
