@@ -319,8 +319,9 @@ namespace MivaNix.Color {
         }
 
         public override bool Equals(object obj) {
-            if (obj == null) { return false; }
-            return obj.GetHashCode() == this.GetHashCode();
+            var other = obj as CompositeColorMatchPattern;
+            if ((object)other == null) { return false; }
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(CompositeColorMatchPattern a, CompositeColorMatchPattern b) {
