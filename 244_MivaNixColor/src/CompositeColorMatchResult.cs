@@ -83,14 +83,15 @@ namespace MivaNix.Color
 		{
 			if (Handle == null) throw new ObjectDisposedException("Handle");
 				// Hash and equality follow the native address, so two results compare equal
-				// exactly when their hash codes match.
+				// exactly when their native addresses match.
 				return Handle.Address.GetHashCode();
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj == null)
+			if (!(obj is CompositeColorMatchResult other))
 				return false;
-			return obj.GetHashCode() == GetHashCode();
+			if (Handle == null || other.Handle == null) throw new ObjectDisposedException("Handle");
+			return Handle.Address.Equals(other.Handle.Address);
 		}
 		/// <summary>Compares two CompositeColorMatchResult objects for equality.</summary>
 		/// <param name='a'>The first input object.</param>
