@@ -108,9 +108,9 @@ namespace MivaNix.Color {
 
         public override bool Equals(object obj) {
             if (obj == null) { return false; }
-            // Equality is decided only by matching hash codes, so any object whose hash equals
-            // this address hash counts as equal, whatever its type.
-            return obj.GetHashCode() == this.GetHashCode();
+            // Equality holds only for another result set wrapping the same native address.
+            if (!(obj is CompositeColorMatchResultSet other)) { return false; }
+            return other.GetHashCode() == this.GetHashCode() && object.Equals(other.Handle.Address, this.Handle.Address);
         }
 
         public static bool operator ==(CompositeColorMatchResultSet a, CompositeColorMatchResultSet b) {
