@@ -498,17 +498,18 @@ namespace MivaNix.Color
         }
 
         /// <summary>
-        /// Equality compares hash codes, that is, the native addresses, not the property values;
+        /// Equality compares the type and the native addresses, not the property values;
         /// two separately constructed objects with identical settings compare unequal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            CompositeColorMatchRunParams other = obj as CompositeColorMatchRunParams;
+            if ((object)other == null)
             {
                 return false;
             }
 
-            return obj.GetHashCode() == this.GetHashCode();
+            return obj.GetHashCode() == this.GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
 
         public static bool operator ==(CompositeColorMatchRunParams a, CompositeColorMatchRunParams b)
