@@ -413,7 +413,9 @@ namespace MivaNix.Color {
 
         public override bool Equals(object obj) {
             if (obj == null) { return false; }
-            return obj.GetHashCode() == this.GetHashCode();
+            CompositeColorMatchTool other = obj as CompositeColorMatchTool;
+            if ((object)other == null) { return false; }
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>
