@@ -527,9 +527,9 @@ namespace MivaNix.Color
             {
                 return false;
             }
-            // Equality here is decided only by comparing GetHashCode results, for an argument of
-            // any type.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality here holds only for another SimpleColorCollection wrapping the same native
+            // address.
+            return obj is SimpleColorCollection other && other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(SimpleColorCollection? a, SimpleColorCollection? b)
