@@ -360,7 +360,10 @@ public override bool Equals(object obj)
 {
 if(obj == null)
 return false;
-return obj.GetHashCode() == GetHashCode();
+PlaneRange other = obj as PlaneRange;
+if((object)other == null)
+return false;
+return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
 }
 
         /// <summary>
