@@ -59,9 +59,9 @@ namespace MivaNix.Color
 
       public override bool Equals(object obj)
       {
-        // Equality rests only on matching hash codes. Any object whose hash equals this handle's
-        // address hash compares equal, even one of another type.
-        return obj != null && obj.GetHashCode() == GetHashCode();
+        // Equality holds only for another wrapper of this type whose native handle has the same
+        // address.
+        return obj is SimpleColorUtils other && other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
       }
 
       public static bool operator ==(SimpleColorUtils a, SimpleColorUtils b)
