@@ -89,6 +89,7 @@ namespace Cognex.VisionProUI.LineMax.Implementation.Internal
                     // An AutoSize row takes the height of its contents instead of a fixed or
                     // percent share. The panel must also auto-size so that it can shrink with that
                     // row.
+                    button.Visible = false;
                     tlp.RowStyles[row].SizeType = SizeType.AutoSize;
                     tlp.AutoSizeMode = AutoSizeMode.GrowAndShrink;
                     tlp.AutoSize = true;

@@ -36,6 +36,7 @@ namespace Cognex.VisionPro.LineMax.Implementation.Internal
         {
             // The row holding the fit button is switched to AutoSize so that, with the button
             // hidden, the table can shrink around the remaining rows.
+            fit.Visible = false;
             labels.RowStyles[nr].SizeType = System.Windows.Forms.SizeType.AutoSize;
             labels.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             labels.AutoSize = true;
