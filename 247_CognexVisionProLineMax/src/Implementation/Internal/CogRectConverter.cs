@@ -73,8 +73,9 @@ namespace Cognex.VisionPro.LineMax.Implementation.Internal
 
     public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
     {
-      // Returns only X and Y of a Point, not four edges.
-      return new object[] { ((Point)value).X, ((Point)value).Y };
+      // Returns the four edges in left, top, right, bottom order.
+      Rect rect = (Rect)value;
+      return new object[] { rect.Left, rect.Top, rect.Right, rect.Bottom };
     }
   }
 }
