@@ -92,14 +92,14 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE {
         
         /// <summary>
         /// Results match when positions, flags and items in order all match; a shared Completions
-        /// list, including both null, counts as equal before the other fields are checked.
+        /// list, including both null, counts as equal when the other fields match.
         /// </summary>
         public bool Equals(CodeCompletionResult other) {
             if ((other == null)) {
                 return false;
             }
             if (ReferenceEquals(other.Completions, Completions)) {
-                return true;
+                return (other.Start == Start) && (other.End == End) && (other.IsProperty == IsProperty) && (other.IsObjectKey == IsObjectKey);
             }
             if ((other.Completions == null)) {
                 return false;
