@@ -114,7 +114,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion
                 {
                     // The replaced word starts one character after the nearest separator left of
                     // the caret and runs to the caret.
-                    startPosition = new Point(GetCharacterBeforeCaret(text, TokenSeparators, position.X) + 1, position.Y);
+                    startPosition = new Point(GetCharacterBeforeCaret(this.Lines[position.Y], TokenSeparators, position.X) + 1, position.Y);
                 }
 
                 e.StartPosition = startPosition;

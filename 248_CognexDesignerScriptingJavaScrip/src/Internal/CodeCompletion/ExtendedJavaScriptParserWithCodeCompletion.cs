@@ -77,7 +77,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion
                     // The nearest separator left of the cursor, plus one, is where the partial
                     // identifier starts; with none, the start is column 0. For "foo.ba" with X =
                     // 6, '.' is at 3, so columns 4..6 replace "ba".
-                    endPos = new Point(GetLastIndexOfAny(text, TokenSeparators, position.X) + 1, position.Y);
+                    endPos = new Point(GetLastIndexOfAny(Lines[position.Y], TokenSeparators, position.X) + 1, position.Y);
                 }
                 else
                 {
