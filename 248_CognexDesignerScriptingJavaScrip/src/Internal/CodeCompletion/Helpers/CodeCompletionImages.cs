@@ -26,7 +26,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
             // Images are added in ImageIconIndex order, so each enum value is its image's index in
             // Icons. Reordering either side breaks that mapping.
             Icons.Images.Add(CreateLetterIcon(varcolor, "f"));
-            Icons.Images.Add(CreateLetterIcon(varcolor, "a"));
+            Icons.Images.Add(CreateLetterIcon(varcolor, "v"));
             Icons.Images.Add(CreateLetterIcon(functioncolor, "f"));
             Icons.Images.Add(CreateLetterIcon(varcolor, "a"));
         }
