@@ -79,7 +79,10 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
 			JObject definitions = new JObject();
 			foreach (TypeDescriptor value in typeDescriptors.Values)
 			{
-				definitions.Add(value.Name, value.JObject);
+				if (!definitions.TryGetValue(value.Name, out var _))
+				{
+					definitions.Add(value.Name, value.JObject);
+				}
 			}
 
 			specFormat.Add("!define", definitions);
@@ -175,7 +178,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
 		{
 			// A type already registered as an enum keeps its enum object; adding a constructor
 			// under the same top-level key would collide in the output.
-			if (this.enumsToTypeSpecs.ContainsKey(type.Name))
+			if (this.enumsToTypeSpecs.ContainsKey(type.Name) || this.constructorTypeSpecs.ContainsKey(type.Name))
 			{
 				return;
 			}
@@ -188,8 +191,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
 				return;
 			}
 
-			// One constructor entry per type name; a second type sharing a simple name throws
-			// here, since Dictionary.Add rejects duplicate keys.
+			// One constructor entry per type name; the first type of a simple name keeps it.
 			this.constructorTypeSpecs.Add(type.Name, new JValue(funcSpec.ToDescriptorFormat()));
 			extraTypes.AddRange(funcParams.Select(p => p.ParameterType).Where(t => !DotNetToTypeSpecification.IsJsPrimitiveType(t)));
 		}

@@ -64,7 +64,8 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
             JObject defsProperty = new JObject();
             // Definitions are written in registration order.
             foreach (TypeDescriptor descriptor in this._customTypes.Values)
-                defsProperty.Add(descriptor.Name, descriptor.JObject);
+                if (!defsProperty.TryGetValue(descriptor.Name, out _))
+                    defsProperty.Add(descriptor.Name, descriptor.JObject);
             spec.Add("!define", defsProperty);
 
             foreach (KeyValuePair<string, JObject> kv in this._enums)
@@ -138,7 +139,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
             // Enums and constructor functions both become top-level keys of the specification, and
             // JObject.Add throws on a duplicate name, so a type whose name is already taken by an
             // enum gets no constructor entry.
-            if (this._enums.ContainsKey(c.Name))
+            if (this._enums.ContainsKey(c.Name) || this._functions.ContainsKey(c.Name))
                 return;
 
             ParameterInfo[] parameters = ci.GetParameters();
@@ -177,6 +178,8 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
         private void AddProperty(PropertyInfo def, JObject target, List<Type> subTypes)
         {
             string scriptName = this.ScriptNameFor(def);
+            if (target.TryGetValue(scriptName, out _))
+                return;
             target.Add(scriptName, this._typeDefinitions.GetTypeSpecificationFor(def.PropertyType).ToDescriptorFormat());
 
             if (!def.PropertyType.IsJsPrimitiveType())
