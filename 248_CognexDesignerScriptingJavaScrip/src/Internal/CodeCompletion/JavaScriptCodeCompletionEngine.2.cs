@@ -136,7 +136,12 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion
             {
                 // Lines are counted by Environment.NewLine. For "ab\r\ncd" with line 1 and char 1,
                 // the offset is 2 + 2 + 1 = 5.
-                lineStart = GetPositionInString(text, Environment.NewLine, lineNumber) + Environment.NewLine.Length;
+                int position = GetPositionInString(text, Environment.NewLine, lineNumber);
+                if (position == -1)
+                {
+                    return 0;
+                }
+                lineStart = position + Environment.NewLine.Length;
             }
             return lineStart + charNumber;
         }

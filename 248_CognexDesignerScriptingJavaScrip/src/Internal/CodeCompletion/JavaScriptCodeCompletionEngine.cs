@@ -84,7 +84,12 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion
 		{
 			var offset = 0;
 			if (caretLineIndex > 0)
-				offset = IndexOf(text, Environment.NewLine, caretLineIndex) + Environment.NewLine.Length;
+			{
+				var lineBreak = IndexOf(text, Environment.NewLine, caretLineIndex);
+				if (lineBreak == -1)
+					return 0;
+				offset = lineBreak + Environment.NewLine.Length;
+			}
 
 			return offset + caretColumnIndex;
 		}
