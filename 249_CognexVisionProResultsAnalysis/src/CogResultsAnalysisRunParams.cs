@@ -183,6 +183,9 @@ namespace Cognex.VisionPro.ResultsAnalysis {
         /// <param name="key">The name of the expression result</param>
         /// <param name="value">The expression to add.</param>
         public void Add(string key, CogResultsAnalysisExpression value) {
+            if (forwardHash_.Contains(key))
+                throw new ArgumentException(CogLocalizer.GetString(GetType(), "RkDuplicateExpressionName"), "key");
+
             // Non-inputs go just before the last row, so "Output" stays at the end; with 3 entries
             // insPt is 2.
             int insPt = Count - 1;
@@ -196,8 +199,7 @@ namespace Cognex.VisionPro.ResultsAnalysis {
             // InsertingItem.
             FireInsertingItem(insPt, value);
             keys_.Insert(insPt, key);
-            // A duplicate key throws here after keys_ has already been changed, leaving keys_ with
-            // one more entry than the maps.
+            // A duplicate key was rejected above, before keys_ or the insertion point changed.
             forwardHash_.Add(key, value);
             reverseHash_.Add(value, key);
 
@@ -385,7 +387,8 @@ namespace Cognex.VisionPro.ResultsAnalysis {
 
             forwardHash_.Clear();
             reverseHash_.Clear();
-            // inputInsertionPoint_ is not reset here.
+            // inputInsertionPoint_ goes back to the top of the emptied list.
+            inputInsertionPoint_ = 0;
             keys_.Clear();
 
             // After a clear the collection is never empty; the default "Output" row is always put
