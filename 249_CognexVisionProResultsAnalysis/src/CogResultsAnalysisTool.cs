@@ -249,9 +249,8 @@ namespace Cognex.VisionPro.ResultsAnalysis {
 
             int i = 0, offset = 0;
             for (i = 0; i < e.Index; ++i) {
-                // This fails with null inTerms when e.Index is greater than 0; only existing
-                // terminals before the index are copied.
-                if (i < inTerms.Length) {
+                // Only existing terminals before the index are copied.
+                if (inTerms != null && i < inTerms.Length) {
                     newTerms[i] = inTerms[i];
                     ++offset;
                 }
