@@ -165,11 +165,12 @@ namespace VPPVersion
             if (line != null)
             {
                 int startIndex = line.LastIndexOf("Cognex.VisionPro");
-                // Sixteen is the length of "Cognex.VisionPro". endIndex ends on the last character
-                // of the dotted name, which is why the Substring below adds one.
-                int endIndex = startIndex + 16;
+                // Sixteen is the length of "Cognex.VisionPro", so endIndex starts on its last
+                // character and ends on the last character of the dotted name, which is why the
+                // Substring below adds one.
+                int endIndex = startIndex + 15;
 
-                for (int index = endIndex; index < line.Length; index++)
+                for (int index = endIndex + 1; index < line.Length; index++)
                 {
                     if(!System.Char.IsLetterOrDigit(line[index]) && line[index] != '.')
 	                {
@@ -247,6 +248,8 @@ namespace VPPVersion
                     }
                 }
             }
+
+            sr.Close();
 
             if (bContainsScript)
             {
