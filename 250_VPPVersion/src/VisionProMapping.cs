@@ -256,7 +256,7 @@ namespace VPPVersion
             new ArrayList(new string[] { "33.0.1.0", "VisionPro 5.1 PR1" }),
 
             new ArrayList(new string[] { "19.0.3.0", "VisionPro 4.0.2 PR3" }),
-            new ArrayList(new string[] { "34.0.0.0", "VisionPro 4.2 Preview 1" }),
+            new ArrayList(new string[] { "34.0.0.0", "VisionPro 5.2 Preview 1" }),
             new ArrayList(new string[] { "33.0.0.0", "VisionPro 5.1" }),
 
             new ArrayList(new string[] { "29.2.1.0", "VisionPro 4.4 CR1 PR1" }),
