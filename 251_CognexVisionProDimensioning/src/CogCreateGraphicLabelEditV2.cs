@@ -203,6 +203,7 @@ namespace Cognex.VisionPro.Dimensioning
                 Font newFont = dlg.Font;
                 Subject.InputGraphicLabel.Font = newFont;
             }
+            dlg.Dispose();
         }
         #endregion
 
