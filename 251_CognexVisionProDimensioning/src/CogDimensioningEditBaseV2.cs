@@ -117,8 +117,8 @@ namespace Cognex.VisionPro.Dimensioning
             this.tpgGraphics.Text = "~Graphics";
             this.pnlGraphicsContent.ColumnCount = 1;
             this.pnlGraphicsContent.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-            this.pnlGraphicsContent.Controls.Add(this.grpDiagnostics, 0, 2);
-            this.pnlGraphicsContent.Controls.Add(this.grpResults, 0, 2);
+            this.pnlGraphicsContent.Controls.Add(this.grpDiagnostics, 0, 1);
+            this.pnlGraphicsContent.Controls.Add(this.grpResults, 0, 0);
             this.pnlGraphicsContent.Dock = DockStyle.Fill;
             this.pnlGraphicsContent.Location = new Point(3, 3);
             this.pnlGraphicsContent.Name = "pnlGraphicsContent";
