@@ -117,6 +117,7 @@ namespace Cognex.Designer.Components.IDE.Dialogs {
         private void OnLoaded(object sender, RoutedEventArgs e) {
             // Clearing first keeps repeated Loaded events from duplicating nodes in the tree.
             this.treeComponents.Items.Clear();
+            this.categoryItems.Clear();
             this.LoadComponents();
         }
 
@@ -169,10 +170,10 @@ namespace Cognex.Designer.Components.IDE.Dialogs {
 
         private void OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e) {
             TreeViewItem selectedItem = (TreeViewItem)this.treeComponents.SelectedItem;
-            // SelectedItem can be null here, for example after the Items.Clear in OnLoaded, and
-            // this line dereferences it without a check. A null Tag marks a category node, which
+            // SelectedItem can be null here, for example after the Items.Clear in OnLoaded, so it
+            // is checked first. A null Tag marks a category node, which
             // leaves the name and description boxes as they are.
-            if (selectedItem.Tag == null) {
+            if (selectedItem == null || selectedItem.Tag == null) {
                 return;
             }
 
