@@ -30,7 +30,7 @@ namespace DatabaseServiceCategory
         /// </summary>
         public override string Description => Resources.ConfigureApplicationDatabases;
         public override string HelpTopic => "Databases.htm";
-        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri("Resources/Database_16.png"));
+        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri("Resources/Database_16.png", UriKind.Relative));
         /// <summary>
         /// Sort position of this category among the explorer's service categories.
         /// </summary>

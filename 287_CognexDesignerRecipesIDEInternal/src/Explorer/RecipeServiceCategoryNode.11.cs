@@ -27,7 +27,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 
         public override string HelpTopic => @"Recipes.chm::/rcp_recipes.htm";
 
-        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Recipes.IDE;component/images/ico_recipe16.png"));
+        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Recipes.IDE;component/images/ico_recipe16.png", UriKind.Relative));
 
         public override void AddNewItemToParent(string pathToFolder = null)
         {

@@ -50,7 +50,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
         /// <inheritdoc />
         public override ImageSource Icon
         {
-            get { return AssemblyResourceLoader.GetImage(new Uri("Cognex.Designer.Recipes.IDE;component/Resources/RecipeControllerServiceIcon.png")); }
+            get { return AssemblyResourceLoader.GetImage(new Uri("Cognex.Designer.Recipes.IDE;component/Resources/RecipeControllerServiceIcon.png", UriKind.Relative)); }
         }
 
         /// <inheritdoc />

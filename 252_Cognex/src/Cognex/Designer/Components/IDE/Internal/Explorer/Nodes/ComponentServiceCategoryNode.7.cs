@@ -59,7 +59,7 @@ namespace Cognex.Designer.Components.IDE.Internal.Explorer.Nodes
         /// </summary>
         public override ImageSource Icon
         {
-            get { return AssemblyResourceLoader.GetImage(new Uri("Cognex.Designer.Components.IDE.Resources/customComponents.ico")); }
+            get { return AssemblyResourceLoader.GetImage(new Uri("Cognex.Designer.Components.IDE.Resources/customComponents.ico", UriKind.Relative)); }
         }
 
         /// <summary>
