@@ -42,7 +42,7 @@ namespace Cognex.Designer.Components.IDE.Internal.Explorer.Nodes
 		{
 			get
 			{
-				return AssemblyResourceLoader.GetImage(new Uri("pack://application:,,,/Components.IDE;v1.0.0.0;v1.0.0.0;component/Resources/Component-bug2-Icon24.png"));
+				return AssemblyResourceLoader.GetImage(new Uri("pack://application:,,,/Components.IDE;v1.0.0.0;component/Resources/Component-bug2-Icon24.png"));
 			}
 		}
 
