@@ -133,6 +133,7 @@ namespace ComponentLibraryDialog
          // Clears the tree before loading so the component list is built afresh each time the
          // window loads.
          treeComponents.Items.Clear();
+         categoryItems.Clear();
          LoadComponents();
       }
 
@@ -194,7 +195,7 @@ namespace ComponentLibraryDialog
          // SelectedItem can be null once the selection is cleared, for example when the tree is
          // emptied on reload.
          TreeViewItem treeViewItem = (TreeViewItem)treeComponents.SelectedItem;
-         if (treeViewItem.Tag == null)
+         if (treeViewItem == null || treeViewItem.Tag == null)
          {
             return;
          }
