@@ -52,7 +52,7 @@ namespace ComponentNodes
             // dialog is applied.
             if (function is INotifyPropertyChanged)
             {
-                ((INotifyPropertyChanged)function).PropertyChanged += this.OnPropertyChanged;
+                PropertyChangedEventManager.AddHandler((INotifyPropertyChanged)function, this.OnPropertyChanged, string.Empty);
             }
 
             // This fills the description before the node is first shown. The stored text starts as

@@ -36,7 +36,7 @@ namespace UserComponentExplorer
             // after ConfigureParameters.
             if (o is INotifyPropertyChanged inotify)
 			{
-				inotify.PropertyChanged += this.OnSubjectPropertyChanged;
+				PropertyChangedEventManager.AddHandler(inotify, this.OnSubjectPropertyChanged, string.Empty);
 			}
 
             this.UpdateDescription();
@@ -62,7 +62,7 @@ namespace UserComponentExplorer
 		{
 			get
 			{
-				return AssemblyResourceLoader.GetImage("pack://application:,,,/Components.IDE;v1.0.0.0;v1.0.0.0;component/Resources/Component-bug2-Icon24.png", 22);
+				return AssemblyResourceLoader.GetImage("pack://application:,,,/Components.IDE;v1.0.0.0;component/Resources/Component-bug2-Icon24.png", 22);
 			}
 		}
 

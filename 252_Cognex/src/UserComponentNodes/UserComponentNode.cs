@@ -51,7 +51,7 @@ namespace UserComponentNodes
             // summary on their own; only the parameter dialog rebuilds the description for them.
             if (this.component is INotifyPropertyChanged notifyPropertyChanged)
             {
-                notifyPropertyChanged.PropertyChanged += this.OnComponentPropertyChanged;
+                PropertyChangedEventManager.AddHandler(notifyPropertyChanged, this.OnComponentPropertyChanged, string.Empty);
             }
 
             // Builds the summary once up front so Description is populated before the node is
