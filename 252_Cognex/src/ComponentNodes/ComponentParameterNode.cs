@@ -240,9 +240,9 @@ namespace ComponentNodes
 
             // Set name.
             string updatedDescription = info.ToString().Trim();
-            // The comparison ignores case, so a change that only alters letter case neither
-            // replaces the stored text nor raises change notifications.
-            if (string.Equals(this.description, updatedDescription, StringComparison.OrdinalIgnoreCase))
+            // The comparison is case-sensitive, so a change that only alters letter case also
+            // replaces the stored text and raises change notifications.
+            if (string.Equals(this.description, updatedDescription, StringComparison.Ordinal))
             {
                 return;
             }

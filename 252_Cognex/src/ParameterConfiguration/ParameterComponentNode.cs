@@ -110,8 +110,8 @@ namespace ParameterConfiguration
 			}
 			string text = stringBuilder.ToString();
 			text = text.Trim();
-			// Skips change notifications when the text is unchanged, ignoring case.
-			if (string.Equals(description, text, StringComparison.OrdinalIgnoreCase))
+			// Skips change notifications when the text is unchanged.
+			if (string.Equals(description, text, StringComparison.Ordinal))
 			{
 				return;
 			}

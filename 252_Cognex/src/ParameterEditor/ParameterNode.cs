@@ -143,9 +143,9 @@ namespace ParameterEditor
             // component, the description is the empty string.
             description = builder.ToString().Trim();
 
-            // The comparison ignores case, so a change that differs only in letter case is neither
-            // stored nor announced.
-            if (!string.Equals(this.currentDescription, description, System.StringComparison.OrdinalIgnoreCase))
+            // The comparison is case-sensitive, so a change that differs only in letter case is
+            // stored and announced too.
+            if (!string.Equals(this.currentDescription, description, System.StringComparison.Ordinal))
             {
                 this.currentDescription = description;
                 this.OnPropertyChanged((string)ResourceLookup.Strings.MXeVTwvRL(496));

@@ -129,9 +129,9 @@ namespace ParameterExplorer
                 }
             }
             string text = stringBuilder.ToString().Trim();
-            // The comparison ignores case, so a change only in letter case raises no change
-            // notifications.
-            if (string.Equals(this.description, text, StringComparison.OrdinalIgnoreCase))
+            // The comparison is case-sensitive, so a change only in letter case also raises
+            // change notifications.
+            if (string.Equals(this.description, text, StringComparison.Ordinal))
             {
                 return;
             }

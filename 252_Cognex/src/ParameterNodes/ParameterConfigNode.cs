@@ -148,9 +148,9 @@ namespace ParameterNodes
             
             string newDescription = builder.ToString().Trim();
 
-            // Raises change events only when the text really differs, ignoring case, to avoid
-            // needless redraws of the node and tooltip.
-            if (!string.Equals(description, newDescription, StringComparison.OrdinalIgnoreCase))
+            // Raises change events only when the text really differs, to avoid needless redraws
+            // of the node and tooltip.
+            if (!string.Equals(description, newDescription, StringComparison.Ordinal))
             {
                 description = newDescription;
                 OnPropertyChanged(nameof(Description));

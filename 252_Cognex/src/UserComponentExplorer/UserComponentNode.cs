@@ -157,9 +157,9 @@ namespace UserComponentExplorer
 				}
 			}
 			string text = stringBuilder.ToString().Trim();
-			// The comparison ignores case, so a change in letter case alone raises no
+			// The comparison is case-sensitive, so a change in letter case alone also raises a
 			// notification.
-			if (!string.Equals(this.description, text, StringComparison.OrdinalIgnoreCase))
+			if (!string.Equals(this.description, text, StringComparison.Ordinal))
 			{
 				this.description = text;
 				base.OnPropertyChanged("Description");

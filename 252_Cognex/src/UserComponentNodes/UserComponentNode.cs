@@ -199,9 +199,9 @@ namespace UserComponentNodes
 
             var newDescription = stringBuilder.ToString().Trim();
 
-            // The comparison ignores case, so a change that only alters letter case neither
-            // updates the cached text nor raises a notification.
-            if (string.Equals(this.cachedDescription, newDescription, StringComparison.OrdinalIgnoreCase))
+            // The comparison is case-sensitive, so a change that only alters letter case also
+            // updates the cached text and raises a notification.
+            if (string.Equals(this.cachedDescription, newDescription, StringComparison.Ordinal))
             {
                 return;
             }
