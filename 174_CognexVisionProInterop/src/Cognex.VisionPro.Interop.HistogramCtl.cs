@@ -95,9 +95,8 @@ namespace Cognex.VisionPro.Interop {
 
 
         public void Dispose() {
-            // Runs this object's finalization logic now, then stops the collector from running it
-            // a second time.
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+            // Unadvises the sinks and releases the connection point, then suppresses finalization.
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogHistogramEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
     }

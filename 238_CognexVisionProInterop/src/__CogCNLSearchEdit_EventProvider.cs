@@ -100,7 +100,7 @@ namespace Cognex.VisionPro.Interop
         }
         
         public void Dispose() {
-            typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogCNLSearchEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
     }

@@ -188,12 +188,11 @@ namespace Cognex.VisionPro.Interop
 		}
 
 		/// <summary>
-		/// Runs Finalize and then suppresses it, so the same cleanup does not run again from the
-		/// finalizer thread.
+		/// Unadvises the sinks and releases the connection point, then suppresses finalization.
 		/// </summary>
 		public void Dispose()
 		{
-			GetType().GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogSemaphore_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			GC.SuppressFinalize(this);
 		}
 

@@ -258,11 +258,11 @@ namespace Cognex.VisionPro.Interop
 		}
 
 		/// <summary>
-		/// Invokes Finalize, then suppresses it so the cleanup does not run twice.
+		/// Unadvises the sinks and releases the connection point, then suppresses finalization.
 		/// </summary>
 		public void Dispose()
 		{
-			GetType().GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogSynthModelEditor_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			GC.SuppressFinalize(this);
 		}
 

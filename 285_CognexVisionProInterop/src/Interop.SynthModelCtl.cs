@@ -593,12 +593,10 @@ namespace Cognex.VisionPro.Interop {
         }
 
         /// <summary>
-        /// Invoking Object.Finalize through reflection dispatches virtually, so the type's own
-        /// finalizer runs now. SuppressFinalize then keeps the collector from running it a second
-        /// time.
+        /// Unadvises the sinks and releases the connection point, then suppresses finalization.
         /// </summary>
         public void Dispose() {
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogSMCHelper_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
 

@@ -681,11 +681,8 @@ namespace Cognex.VisionPro.Interop
 
         public void Dispose()
         {
-            // Object.Finalize is protected, so C# code cannot call it directly and reaches it
-            // through reflection. A reflected call to a virtual method dispatches on the instance,
-            // so the most derived Finalize of this provider runs. SuppressFinalize then stops the
-            // garbage collector from running it a second time.
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+            // Unadvises the sinks and releases the connection point, then suppresses finalization.
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogCoordinateSpaceTreeEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }

@@ -419,12 +419,11 @@ namespace Cognex.VisionPro.Interop
         #region IDisposable Members 
 
         /// <summary>
-        /// Dispose neither unadvises the helpers nor releases the connection point. Only removing
-        /// the last handler through a remove accessor does that.
+        /// Dispose unadvises the helpers and releases the connection point.
         /// </summary>
         public void Dispose()
         {
-            typeof(Object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogPolygonEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
         #endregion 
@@ -570,12 +569,11 @@ namespace Cognex.VisionPro.Interop
         #region IDisposable Members 
 
         /// <summary>
-        /// Dispose neither unadvises the helpers nor releases the connection point. Only the remove
-        /// accessor does that.
+        /// Dispose unadvises the helpers and releases the connection point.
         /// </summary>
         public void Dispose()
         {
-            typeof(Object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogMaximizerEvent_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
         #endregion 
@@ -880,12 +878,11 @@ namespace Cognex.VisionPro.Interop
         #region IDisposable Members 
 
         /// <summary>
-        /// Dispose neither unadvises the helpers nor releases the connection point. Only removing
-        /// the last handler does that.
+        /// Dispose unadvises the helpers and releases the connection point.
         /// </summary>
         public void Dispose()
         {
-            typeof(Object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+            lock (this) { if (m_ConnectionPoint != null) { foreach (ICogGeneralContourEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
         #endregion 

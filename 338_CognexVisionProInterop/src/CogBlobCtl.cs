@@ -147,6 +147,7 @@ namespace Cognex.VisionPro.Interop {
         }
         #region IDisposable Members
         public void Dispose() {
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogBlobEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
         #endregion

@@ -157,7 +157,7 @@ namespace Cognex.VisionPro.Interop
 
 		public void Dispose()
 		{
-			typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogAcqFifoEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -123,9 +123,8 @@ namespace Cognex.VisionPro.Interop {
         
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly", Justification="Interop file")]
         public void Dispose() {
-            // Reflection Invoke dispatches virtually, so this runs the most derived Finalize of
-            // this instance. SuppressFinalize then stops the GC from running it a second time.
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+            // Unadvises the sinks and releases the connection point, then suppresses finalization.
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogCoordinateAxesEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
     }
@@ -222,8 +221,8 @@ namespace Cognex.VisionPro.Interop {
         
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly", Justification="Interop file")]
         public void Dispose() {
-            // Runs this instance's Finalize now and suppresses the later GC call.
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+            // Unadvises the sinks and releases the connection point, then suppresses finalization.
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogCircularArcEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             System.GC.SuppressFinalize(this);
         }
     }

@@ -76,9 +76,10 @@ namespace Cognex.VisionPro.Interop {
         }
 
         /// <summary>
-        /// Only suppresses finalization; sinks still advised stay connected until removed.
+        /// Unadvises the sinks and releases the connection point, then suppresses finalization.
         /// </summary>
         public void Dispose() {
+            lock (this) { if (m_ConnectionPoint != null) { foreach (__CogLineSegmentEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
             GC.SuppressFinalize(this);
         }
     }

@@ -138,6 +138,7 @@ namespace Cognex.VisionPro.Interop
 
 		public void Dispose()
 		{
+			lock (this) { if (m_ConnectionPoint != null) { foreach (__CogEllipseEdit_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie); System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; } }
 			GC.SuppressFinalize(this);
 		}
 	}
