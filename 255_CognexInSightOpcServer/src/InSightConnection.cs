@@ -54,7 +54,7 @@ namespace Cognex.InSight.Opc.Server
         readonly object _CommLock = new object();
 
         //Regex to extract tag from start of packet
-        static readonly Regex _StartTagRegex = new Regex (@"<\s*(\w*)[^>]*>", RegexOptions.Singleline | RegexOptions.Compiled);
+        static readonly Regex _StartTagRegex = new Regex (@"<\s*(\w+)[^>]*>", RegexOptions.Singleline | RegexOptions.Compiled);
         #endregion
 
 	    public InSightConnection (IInSightConnectionConfig config)
@@ -215,7 +215,7 @@ namespace Cognex.InSight.Opc.Server
         public override string ToString()
         {
             string name = IPAddress != null ? IPAddress.ToString() : "IP is null";
-            if (_UseDNS)
+            if (!_UseDNS)
                 return name + " port=" + Port + " Connected=" + Connected;
             else
                 return name + " port=" + Port + " Connected=" + Connected + " DnsName="+DnsName;
@@ -258,7 +258,7 @@ namespace Cognex.InSight.Opc.Server
 
             lock (_CommLock)
             {
-                if (_IPEndPoint == null)
+                if (_IPEndPoint == null || !_IPEndPoint.Address.Equals(_IPAddress) || _IPEndPoint.Port != _Port)
                 {
                     _IPEndPoint = new IPEndPoint(_IPAddress, _Port);
                 }
@@ -430,6 +430,8 @@ namespace Cognex.InSight.Opc.Server
                 {
                     _Socket.Send(buffer, buffer.Length, SocketFlags.None);
                 }
+                else
+                    throw new OpcConnectException("SendCommand: Connection was closed");
             }
             catch (SocketException e)
             {
@@ -506,6 +508,8 @@ namespace Cognex.InSight.Opc.Server
 		/// </summary>
 		public void Dispose()
 		{
+			if (_Disposed)
+				return;
 			Close();
 			_Disposed = true;
             GC.SuppressFinalize(this);
