@@ -80,10 +80,10 @@ namespace Cognex.InSight.Opc.Server
 
             lock (_ChannelThreadLock)
             {
-                // A thread object that is no longer alive is treated as a previous channel that
+                // A thread object that is still alive is treated as a previous channel that
                 // still needs shutting down. The new thread is started from a continuation only
                 // after the wait confirms the old one has exited.
-                if (null != _ChannelThread && !_ChannelThread.IsAlive)
+                if (null != _ChannelThread && _ChannelThread.IsAlive)
                 {
                     // Wait for the old thread to exit.
                     // Once we have confimation that the thread is shutdown, we can start a new channel thread.
@@ -106,14 +106,13 @@ namespace Cognex.InSight.Opc.Server
                             TraceWithTimestampIf(_ClientSwitch.TraceError, "Did not create channel thread.  Previous thread did not exit. {0}", task.Status);
                         }
                     };
-                    // The second continuation only returns the dispose action and never invokes
-                    // it, so the old token source is not disposed on this path.
-                    threadShutdownResult.ContinueWith(continueWithShutdownCompleted).ContinueWith(result => disposeTokenSource);
+                    // The second continuation invokes the dispose action, so the old token source
+                    // is disposed on this path.
+                    threadShutdownResult.ContinueWith(continueWithShutdownCompleted).ContinueWith(result => disposeTokenSource());
                 } 
                 else
                 {
-                    // Covers a null _ChannelThread; the alive case also lands here and replaces
-                    // the reference without stopping the running thread.
+                    // Covers a null _ChannelThread or one that has already exited.
                     _ChannelThread = null; // Just in case _ChannelThread is not null and _ChannelThread.IsAlive is false.
                     StartNewChannelThread();
                 }
@@ -466,15 +465,14 @@ namespace Cognex.InSight.Opc.Server
         /// </summary>
         protected void ClientThread()
         {
-            // Called outside the try block, so an exception from Initialize skips the finally: no
-            // Reset happens and _ChannelThreadDone is never set, leaving Disconnect to wait the
-            // full timeout.
-            Initialize();
-
-            TraceWithTimestampIf(_ClientSwitch.TraceInfo, "Initialize(done)");
-
             try
             {
+                // Called inside the try block, so an exception from Initialize still runs the
+                // finally: Reset happens and _ChannelThreadDone is set.
+                Initialize();
+
+                TraceWithTimestampIf(_ClientSwitch.TraceInfo, "Initialize(done)");
+
                 while (_ClientRunning)
                 {
                     try
@@ -701,7 +699,12 @@ namespace Cognex.InSight.Opc.Server
             TraceWithTimestampIf(OpcTracing.LifespanSwitch.TraceInfo, "Dispose", TraceCategory);
 
             // Disconnect throws ObjectDisposedException once _Disposed is set, so a second Dispose
-            // call throws.
+            // call returns here instead.
+            if (_Disposed)
+            {
+                return;
+            }
+
             Disconnect();
 
             StateChanged = null;
