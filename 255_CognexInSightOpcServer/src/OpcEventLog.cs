@@ -284,8 +284,10 @@ namespace Cognex.InSight.Opc.Server
 				// When stopping, the last free slot is taken by a "log full" marker, not by the
 				// item. For example, with a length of 10, nine real entries are followed by the
 				// marker, and logging stops.
-				if (_Items.Count == MaximumLogLength - 1)
+				if (_Items.Count >= MaximumLogLength - 1)
 				{
+					if (_Items.Count >= MaximumLogLength)
+						_Items.Dequeue();
 					OpcEventLogItem writeItem = new OpcEventLogItem
 					(
                         Cognex.InSight.Opc.Server.Resources.OpcServer.OpcEventLog,
