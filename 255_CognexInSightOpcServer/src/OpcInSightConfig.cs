@@ -604,19 +604,9 @@ namespace Cognex.InSight.Opc.Server
 		// overridden to allow for comparing DNS names and IP addresses
 		public override int GetHashCode()
 		{
-			if(_UseDNS)
-			{
-				// Throws when _DnsName or _Name is null.
-				return _DnsName.GetHashCode() ^ _Name.GetHashCode();
-			}
-			else if(_IPAddress != null)
-			{
-				return _IPAddress.GetHashCode() ^ _Name.GetHashCode();
-			}
-			else
-			{
-				return _Name.GetHashCode();
-			}
+			// Equals can match on the name alone, the DNS name alone, or the IP address and
+			// port alone, so only a constant hash is consistent with it.
+			return 0;
 		}
 
 		#endregion // Overrides
