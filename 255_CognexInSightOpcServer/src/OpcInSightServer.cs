@@ -241,8 +241,17 @@ namespace Cognex.InSight.Opc.Server
           if (handle != -1)
           {
             // Set the type using tag config indirection.
-            IItem newItem = _Items.Create(handle, opcTagConfig.Name, opcTagConfig.DataType, initialValue, opcTagConfig.Access,
-              OpcQuality.BadOutOfService, _OpcClient);
+            IItem newItem;
+            try
+            {
+              newItem = _Items.Create(handle, opcTagConfig.Name, opcTagConfig.DataType, initialValue, opcTagConfig.Access,
+                OpcQuality.BadOutOfService, _OpcClient);
+            }
+            catch
+            {
+              _WinTech.RemoveTag(handle);
+              throw;
+            }
             // ItemAdded runs before the null check below, so handlers can receive a null item.
             if (ItemAdded != null) ItemAdded(this, new ServerItemEventArgs(newItem));
 
