@@ -71,7 +71,7 @@ namespace Cognex.InSight.Opc.Server
         Handle == comparisonItem.Handle &&
         Name == comparisonItem.Name &&
         Quality == comparisonItem.Quality &&
-        Value.ToString() == comparisonItem.Value.ToString();
+        (Value == null ? null : Value.ToString()) == (comparisonItem.Value == null ? null : comparisonItem.Value.ToString());
     }
 
     /// <summary>
