@@ -148,11 +148,14 @@ namespace Cognex.InSight.Opc.Server
             if (_AllItems != null)
             {
 
-                foreach (int key in _AllItems.Keys)
+                lock (_AllItems)
                 {
-                    _IWinTech.RemoveTag(key);
+                    foreach (int key in _AllItems.Keys)
+                    {
+                        _IWinTech.RemoveTag(key);
+                    }
+                    _AllItems.Clear();
                 }
-                _AllItems.Clear();
             }
             if (_TagNameItems != null)
             {
@@ -254,6 +257,7 @@ namespace Cognex.InSight.Opc.Server
                 if (asyncHandle == 0)
                 {
                     WriteDevice(request);
+                    hr = request.Result;
                 }
                 else
                 {
@@ -300,7 +304,11 @@ namespace Cognex.InSight.Opc.Server
                 }
                 if (result != WriteSucceeded)
                 {
-                    IItem item = (IItem)_AllItems[request.ItemHandle];
+                    IItem item;
+                    lock (_AllItems)
+                    {
+                        item = (IItem)_AllItems[request.ItemHandle];
+                    }
                     // The sensor result is folded into the client code by magnitude; for example a
                     // result of -3 becomes 0xC0040003.
                     request.Result = HResultToClient + (uint)Math.Abs(result);
@@ -308,8 +316,19 @@ namespace Cognex.InSight.Opc.Server
                     {
                         Trace.WriteLine("[" + System.DateTime.Now.ToLongTimeString() + "] " + "Write Error " + request.Result, _TraceCategory);
                     }
-                    this._EventLog.AddItem(item.Owner.Name + OpcTag.TagDelimiter + item.Name, Cognex.InSight.Opc.Server.OpcClientState.FailedToSendData);
+                    if (item != null)
+                    {
+                        this._EventLog.AddItem(item.Owner.Name + OpcTag.TagDelimiter + item.Name, Cognex.InSight.Opc.Server.OpcClientState.FailedToSendData);
+                    }
                 }
+            }
+            catch (Exception)
+            {
+                if (request.AsyncHandle == 0)
+                {
+                    throw;
+                }
+                request.Result = HResultToClient + 5;
             }
             finally
             {
@@ -754,7 +773,7 @@ namespace Cognex.InSight.Opc.Server
 
             // Connecting needs a loaded config. Any other state, including OpcSuspended, goes on
             // to connect every sensor.
-            if (this.State == OpcServerState.OpcNoConfig)
+            if (this.State == OpcServerState.OpcNoConfig || _Config == null)
             {
                 _EventLog.AddItem(StatusSource.Server, StatusDetail.StartRunningFailed);
                 return this.State;
@@ -777,6 +796,7 @@ namespace Cognex.InSight.Opc.Server
             // Clients are asked to leave and then waited for, up to
             // MaxWaitForOpcClientsToDisconnect ms (6000). Teardown goes ahead after that wait even
             // if some clients remain.
+            _ClientsDisconnected.Reset();
             int numConnected = this.NumberOfConnectedOpcClients;
             if (numConnected != 0)
             {
@@ -784,7 +804,10 @@ namespace Cognex.InSight.Opc.Server
                 _ClientsDisconnected.WaitOne(MaxWaitForOpcClientsToDisconnect, false);
             }
             DisconnectAllClients(true);
-            _AllItems.Clear();
+            lock (_AllItems)
+            {
+                _AllItems.Clear();
+            }
             _TagNameItems.Clear();
             State = OpcServerState.OpcNoConfig;
             return true;
@@ -886,6 +909,7 @@ namespace Cognex.InSight.Opc.Server
             // Unlike Shutdown, Dispose disconnects the sensors before asking the clients to
             // disconnect.
             DisconnectAllClients(true);
+            _ClientsDisconnected.Reset();
             int numConnected = this.NumberOfConnectedOpcClients;
             if(numConnected != 0)
             {
@@ -903,6 +927,10 @@ namespace Cognex.InSight.Opc.Server
 				if( _ServerSwitch.TraceError )
 					Trace.WriteLine("[" + System.DateTime.Now.ToLongTimeString() + "] " + "Uninit error." , _TraceCategory);
 			}
+
+            _UpdateTimer.Stop();
+            _UpdateTimer.Dispose();
+            _ClientsDisconnected.Close();
 
             // The tables are set to null, so calling any method that uses them after Dispose
             // throws.
@@ -924,7 +952,10 @@ namespace Cognex.InSight.Opc.Server
 		{
 			OpcInSightServer server = (OpcInSightServer)sender;
             // Add throws on a duplicate handle or on a duplicate sensor-and-tag name.
-            _AllItems.Add(e.Item.Handle, e.Item);
+            lock (_AllItems)
+            {
+                _AllItems.Add(e.Item.Handle, e.Item);
+            }
 			_TagNameItems.Add(server.Name + OpcTag.TagDelimiter + e.Item.Name, e.Item);
 			// A tag can either be read-only or read-write so we allow writable
 			// items to also operate asynchronously (on their own thread) because
@@ -939,7 +970,10 @@ namespace Cognex.InSight.Opc.Server
         private void isServer_ItemRemoved(object sender, ServerItemEventArgs e)
 		{
 			OpcInSightServer server = (OpcInSightServer)sender;
-            _AllItems.Remove(e.Item.Handle);
+            lock (_AllItems)
+            {
+                _AllItems.Remove(e.Item.Handle);
+            }
 			_TagNameItems.Remove(server.Name + OpcTag.TagDelimiter + e.Item.Name);
 			if (e.Item.Writable)
 			{
