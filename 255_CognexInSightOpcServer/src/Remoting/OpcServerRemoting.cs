@@ -36,7 +36,7 @@ namespace Cognex.InSight.Opc.Server.Remoting
 
 		internal static string ServiceURL {
 			get {
-				RegistryKey key = Registry.LocalMachine.OpenSubKey(RegKeyName, false);
+				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RegKeyName, false))
 				if (key == null)
 					return null;
 				else 
@@ -44,7 +44,7 @@ namespace Cognex.InSight.Opc.Server.Remoting
 			} 
 			set {
 				try {
-					RegistryKey key = Registry.LocalMachine.CreateSubKey(RegKeyName);
+					using (RegistryKey key = Registry.LocalMachine.CreateSubKey(RegKeyName))
 					if (key != null)
 						key.SetValue(RegValue, value);
 				}
@@ -123,7 +123,7 @@ namespace Cognex.InSight.Opc.Server.Remoting
 		/// Dispose of the gui server connection
 		/// </summary>
 		public void Dispose () {
-			DoDispose ();
+			lock (this) DoDispose ();
 			FireServerDisconnected (false);
 			GC.SuppressFinalize ((object)this);
 		} // end:Dispose()
@@ -177,11 +177,18 @@ namespace Cognex.InSight.Opc.Server.Remoting
 			}
 			catch (SocketException) {
 				// Can't connect to the server.
+				ReleaseChannel ();
 				return null;
 			}
 			catch (RemotingException) {
+				ReleaseChannel ();
 				return null;
 			}
+		}
+
+		private void ReleaseChannel () {
+			if (!_ConnectedToServer && Array.IndexOf (ChannelServices.RegisteredChannels, _Channel) >= 0)
+				ChannelServices.UnregisterChannel (_Channel);
 		}
 
 		private void HeartBeat( Object sender, ElapsedEventArgs e )
@@ -214,13 +221,13 @@ namespace Cognex.InSight.Opc.Server.Remoting
                         FireServerDisconnected(true);
                     }
 				}
-			}
-			if (_HeartBeat != null) {
+				if (_HeartBeat != null) {
 				//We restart the timer up here because we don't want multiple threads to be
 				//testing the connection, which could queue up other threads waiting on the locker
 				//From here on, the only events triggering connection destruction will come from
 				//the user.
-				_HeartBeat.Start();
+					_HeartBeat.Start();
+				}
 			}
 		}//End HeartBeat
 
