@@ -515,7 +515,7 @@ namespace Cognex.InSight.Opc.Server
 		/// Function requests all connected clients refresh all items,
 		/// including active and inactive items.
 		/// </summary>
-		[DllImport("WtOPCSvr.dll", EntryPoint = "WtImportRefreshAllClients")]
+		[DllImport("WtOPCSvr.dll", EntryPoint = "RefreshAllClients")]
 		[SuppressUnmanagedCodeSecurity]
 		private static extern bool  WtImportRefreshAllClients();
 
