@@ -67,14 +67,19 @@ namespace Cognex.Designer.ExampleCamera.Controls.Editor
                     var image = Model.OutputPins["Image"].Value as ICogImage;
                     if (image != null)
                     {
-                        var bitmap = image.ToBitmap();
-                        return BitmapToImageSource(bitmap);
+                        using (var bitmap = image.ToBitmap())
+                        {
+                            return BitmapToImageSource(bitmap);
+                        }
                     }
                 }
 
                 // With no model or no image on the "Image" pin, a blank 300 by 200 bitmap is shown
                 // so the view always has a picture to bind to.
-                return BitmapToImageSource(new Bitmap(300, 200));
+                using (var blank = new Bitmap(300, 200))
+                {
+                    return BitmapToImageSource(blank);
+                }
             }
         }
 
