@@ -90,15 +90,20 @@ namespace Cognex.Designer.ExampleCamera.Controls.Editor
                     ICogImage image = ((ImageDeviceCore)Model).OutputPins["Image"].Value as ICogImage;
                     if (image != null)
                     {
-                        Bitmap bitmap = image.ToBitmap();
-                        return BitmapToImageSource(bitmap);
+                        using (Bitmap bitmap = image.ToBitmap())
+                        {
+                            return BitmapToImageSource(bitmap);
+                        }
                     }
                    
                 } 
                 
                 // A 300 x 200 blank bitmap when there is no model or no image, so the image
                 // control always has a source.
-                return BitmapToImageSource(new Bitmap(300, 200));
+                using (Bitmap blank = new Bitmap(300, 200))
+                {
+                    return BitmapToImageSource(blank);
+                }
 
             }
         }
