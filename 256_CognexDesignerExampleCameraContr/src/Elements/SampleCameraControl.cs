@@ -96,6 +96,7 @@ namespace Cognex.Designer.ExampleCamera.Controls.Elements
             //Attempt to get a component from the register and check if it is an instance of Sample Camera
             if (Register.GetComponent(cameraData) is SampleCamera sampleCamera)
             {
+                m_viewModel?.UnsubscribeFromEvents();
                 m_viewModel = new CameraEditorViewModel(sampleCamera);
                 m_viewModel.SubscribeToEvents();
                 DataContext = m_viewModel;

@@ -99,6 +99,10 @@ namespace Cognex.Designer.ExampleCamera.Controls.Elements
                 SampleCamera castCam = cam as SampleCamera;
                 if(castCam != null)
                 {
+                    if (_viewModel != null)
+                    {
+                        _viewModel.UnsubscribeFromEvents();
+                    }
                     _viewModel = new CameraEditorViewModel(castCam);
                     // Subscribing lets changes raised by the camera reach the bound properties.
                     _viewModel.SubscribeToEvents();
