@@ -375,7 +375,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
         private void OnDownload(object parameter)
         {
             // Logs only on success; a failed transfer is left to the model and is not logged here.
-            if (this._model.UpdateDeviceFromTag())
+            if (this._model?.UpdateDeviceFromTag() == true)
             {
                 Logger.Info($"Data succesfully downloaded from Tag '{this.TagName}' to the Modbus Server's storage.");
             }
@@ -431,7 +431,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
 
         private void OnUpload(object parameter)
         {
-            if (this._model.UpdateTagFromDevice())
+            if (this._model?.UpdateTagFromDevice() == true)
             {
                 Logger.Info($"Data succesfully uploaded to Tag '{this.TagName}' from the Modbus Server's storage.");
             }
