@@ -134,7 +134,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
             // A true return is logged as the tag not being found, and a false return exits without
             // logging. m_model is set only by the model constructor or by ApplyTo, so a row built
             // with the resolver-only constructor has none until ApplyTo runs.
-            if (!m_model.UpdateDeviceFromTag())
+            if (m_model == null || !m_model.UpdateDeviceFromTag())
               return;
             s_log.Info(String.Format("Can't find tag {0}", TagName));
           }));
@@ -231,7 +231,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
           {
             // The true/false handling and the m_model requirement are the same as for
             // DownloadCommand.
-            if (!m_model.UpdateTagFromDevice())
+            if (m_model == null || !m_model.UpdateTagFromDevice())
               return;
             s_log.Info(String.Format("Can't find tag {0}", TagName));
           }));
