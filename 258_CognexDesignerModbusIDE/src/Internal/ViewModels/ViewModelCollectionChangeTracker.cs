@@ -20,6 +20,8 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
 
         #region Properties
         internal IEnumerable<string> NonTriggeringProperties { get; set; }
+
+        private readonly List<INotifyPropertyChanged> hookedItems = new List<INotifyPropertyChanged>();
         #endregion
 
         #region Methods
@@ -35,6 +37,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
                 foreach (var item in oldCollection)
                 {
                     item.PropertyChanged -= this.HandlePropertyChanged;
+                    this.hookedItems.Remove(item);
                 }
             }
             if (newCollection != null)
@@ -43,6 +46,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
                 foreach (var item in newCollection)
                 {
                     item.PropertyChanged += this.HandlePropertyChanged;
+                    this.hookedItems.Add(item);
                 }
             }
             this.OnChanged();
@@ -65,14 +69,31 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
 
         private void HanldeCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                foreach (var item in this.hookedItems)
+                {
+                    item.PropertyChanged -= this.HandlePropertyChanged;
+                }
+                this.hookedItems.Clear();
+                if (sender is IEnumerable<TItem> current)
+                {
+                    foreach (var item in current)
+                    {
+                        item.PropertyChanged += this.HandlePropertyChanged;
+                        this.hookedItems.Add(item);
+                    }
+                }
+            }
             if (e.OldItems != null)
             {
                 // The casts assume TItem is TagAssociationViewModel; any other item type throws
-                // here. A Reset action carries no OldItems, so items cleared that way stay
-                // subscribed.
+                // here. A Reset action carries no OldItems, so items cleared that way are
+                // unhooked from the list of hooked items above.
                 foreach (TagAssociationViewModel item in e.OldItems)
                 {
                     item.PropertyChanged -= this.HandlePropertyChanged;
+                    this.hookedItems.Remove(item);
                 }
             }
             if (e.NewItems != null)
@@ -80,6 +101,7 @@ namespace Cognex.Designer.Modbus.IDE.Internal.ViewModels
                 foreach (TagAssociationViewModel item in e.NewItems)
                 {
                     item.PropertyChanged += this.HandlePropertyChanged;
+                    this.hookedItems.Add(item);
                 }
             }
             this.OnChanged();
