@@ -15,6 +15,8 @@ namespace ObservableItems
     {
         internal event EventHandler Changed;
 
+        private readonly List<T> attachedItems = new List<T>();
+
         /// <summary>
         /// Names of item properties whose changes are not reported.
         /// </summary>
@@ -34,6 +36,7 @@ namespace ObservableItems
                 foreach (T item in oldCollection)
                 {
                     item.PropertyChanged -= OnItemPropertyChanged;
+                    attachedItems.Remove(item);
                 }
             }
 
@@ -44,6 +47,7 @@ namespace ObservableItems
                 foreach (T item in newCollection)
                 {
                     item.PropertyChanged += OnItemPropertyChanged;
+                    attachedItems.Add(item);
                 }
             }
             
@@ -86,11 +90,32 @@ namespace ObservableItems
         {
             // Removed items are detached so they stop raising Changed once they leave the
             // collection. A replace carries both old and new items.
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                foreach (T item in attachedItems)
+                {
+                    item.PropertyChanged -= OnItemPropertyChanged;
+                }
+
+                attachedItems.Clear();
+
+                IEnumerable<T> currentItems = sender as IEnumerable<T>;
+                if (currentItems != null)
+                {
+                    foreach (T item in currentItems)
+                    {
+                        item.PropertyChanged += OnItemPropertyChanged;
+                        attachedItems.Add(item);
+                    }
+                }
+            }
+
             if (e.OldItems != null)
             {
                 foreach (TagAssociationViewModel oldItem in e.OldItems)
                 {
                     oldItem.PropertyChanged -= OnItemPropertyChanged;
+                    attachedItems.Remove((T)(object)oldItem);
                 }
             }
 
@@ -99,6 +124,7 @@ namespace ObservableItems
                 foreach (TagAssociationViewModel newItem in e.NewItems)
                 {
                     newItem.PropertyChanged += OnItemPropertyChanged;
+                    attachedItems.Add((T)(object)newItem);
                 }
             }
             
