@@ -83,6 +83,10 @@ namespace Cognex.Designer.Recipes
 		{
 			// The value file is written before the dictionary and list change; if writing throws,
 			// the list stays unchanged.
+			if (string.Equals(configurationName, "Recipes", StringComparison.OrdinalIgnoreCase))
+			{
+				throw new ArgumentException("configurationName");
+			}
 			SaveToFile(ComposeFilePath(configurationName));
 			if (configurationDictionary.ContainsKey(configurationName))
 			{

@@ -634,8 +634,9 @@ namespace Cognex.Designer.Recipes.Internal
                 return new ValidationResult(Resources.NameIsTooLongMustBeLessThanOrEqualTo40Characters);
             }
 
-            // "All" is refused in any casing.
-            if (string.Equals(name, "All", StringComparison.OrdinalIgnoreCase))
+            // "All" and the group index's file name are refused in any casing.
+            if (string.Equals(name, "All", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(name, RecipeSerializerSettings.PIndexFileName, StringComparison.OrdinalIgnoreCase))
             {
                 return new ValidationResult(string.Format(Resources._0CannotBeUsedForARecipeConfigurationName, name));
             }

@@ -804,15 +804,16 @@ namespace Cognex.Designer.Recipes.Internal
                 return new ValidationResult(Resources.EnterAName);
             }
 
-            // Rules, in order: not empty, at most 40 characters, not NoRecipe in any case, and a
-            // valid file name.
+            // Rules, in order: not empty, at most 40 characters, not NoRecipe or the group index's
+            // file name in any case, and a valid file name.
             const int maxRecipeNameLength = 40;
             if (name.Length > maxRecipeNameLength)
             {
                 return new ValidationResult(Resources.NameIsTooLongMustBeLessThanOrEqualTo40Characters);
             }
 
-            if (string.Equals(name, "NoRecipe", StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(name, "NoRecipe", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(name, RecipeSerializerSettings.PIndexFileName, StringComparison.OrdinalIgnoreCase))
             {
                 return new ValidationResult(string.Format(Resources._0CannotBeUsedForARecipeConfigurationName, name));
             }
