@@ -499,7 +499,7 @@ namespace Cognex.Designer.Recipes.Internal.Data
 					}
 
 					var w = new FileWriter(fullFilePath);
-					using (var s = w.Begin())
+					using (var s = (FileStream)w.Begin())
 					{
 						largeObjectConverter.ToStream(rv.Value, s);
 						s.Flush(true);
