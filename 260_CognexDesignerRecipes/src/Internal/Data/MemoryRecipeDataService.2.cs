@@ -127,10 +127,10 @@ namespace Cognex.Designer.Recipes.Internal.Data
         throw new ArgumentException(nameValidationResult.ErrorMessage, nameof(newName));
 
       var metaData = _recipeGroupsData[oldName];
-      _recipeGroupsData.Remove(oldName);
       // Add throws if a group with newName already exists in the index, and that happens before
       // the configuration map is touched.
       _recipeGroupsData.Add(newName, metaData);
+      _recipeGroupsData.Remove(oldName);
 
       if (!_recipeConfigurationValuesData.ContainsKey(oldName))
         return;
@@ -338,10 +338,10 @@ namespace Cognex.Designer.Recipes.Internal.Data
           continue;
         }
 
-        // Large objects of a kind the converter cannot handle are only logged. The value is not
-        // changed here, although the log message says it is replaced with null.
+        // Large objects of a kind the converter cannot handle are logged and replaced with null.
         if (!converter.CanConvert(valueFromFile.DataType))
         {
+          value.Value = null;
           _logger.Warn("Recipe " + recipeGroupName + ": Unknown large object is replaced with null; Recipe parameter '" +
                        value.Address + "'");
           continue;
