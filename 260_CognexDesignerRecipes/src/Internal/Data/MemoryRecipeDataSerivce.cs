@@ -186,8 +186,8 @@ namespace Cognex.Designer.Recipes.Internal.Data
             // with the configuration move below, which overwrites any configurations already
             // stored under newName.
             var recipeGroup = this.recipeGroups[oldName];
-            this.recipeGroups.Remove(oldName);
             this.recipeGroups.Add(newName, recipeGroup);
+            this.recipeGroups.Remove(oldName);
 
             if (this.recipeConfigurations.ContainsKey(oldName))
             {

@@ -167,8 +167,8 @@ namespace Cognex.Designer.Recipes.Internal.Data
 			}
 
 			var recipeConfigurationEntries = groupIndexes[oldName];
-			groupIndexes.Remove(oldName);
 			groupIndexes.Add(newName, recipeConfigurationEntries);
+			groupIndexes.Remove(oldName);
 
 			// The index entry has already moved at this point. A group with an index but no
 			// configurations still counts as renamed.
