@@ -60,16 +60,15 @@ namespace Cognex.Designer.Recipes.Internal
             {
                 return;
             }
-            // Select is deferred, so the converter is called when the stored sequence is
-            // enumerated, not here, and again on each enumeration.
+            // The converter is called once per ingredient here, when the array is built.
             var convertedIngredients = ingredients.Select(r => new RecipeIngredient
             {
                 TypeId = _recipeConverterProvider.GetConverter().ConvertTypeIdToDeviceTypeId(r.TypeId),
                 Address = r.Address,
                 Id = r.Id
-            });
-            // The stored value becomes a lazy sequence rather than an array, so a later cast to
-            // RecipeIngredient[] on this key yields null.
+            }).ToArray();
+            // The stored value stays a RecipeIngredient array, so a later cast on this key
+            // succeeds.
             content.Content[IngredientsProperty] = convertedIngredients;
         }
     }
