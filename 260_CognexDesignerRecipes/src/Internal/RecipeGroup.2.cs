@@ -959,14 +959,15 @@ namespace Cognex.Designer.Recipes.Internal
             {
                 Host.Register.ChangeComponentName(tag, $"{RecipeTagPrefix}.{ingredient.Address}");
             }
-            else if (e.PropertyName == nameof(RecipeIngredient.CurrentValue))
+            else if (e.PropertyName == nameof(RecipeIngredient.TypeId))
             {
                 // Recreate the tag, keeping its current value.
                 var value = tag.GetValue();
                 // Destroying the tag also unsubscribes this handler from the ingredient, and
-                // CreateTagFromIngredient does not subscribe again.
+                // CreateTagFromIngredient does not subscribe again, so it is subscribed here.
                 this.DestroyTagBackingIngredient(ingredient);
                 this.CreateTagFromIngredient(ingredient);
+                ingredient.PropertyChanged += this.Ingredient_PropertyChanged;
                 // The new tag may not exist when the resolved type is neither a value type nor
                 // string.
                 if (this.recipeTags.ContainsKey(ingredient.Id))
