@@ -476,8 +476,6 @@ namespace Cognex.Designer.Recipes.Internal
 
             RecipeConfigurationModel configToSave = this.FindConfiguration(configurationName);
             RecipeConfigurationModel newConfig = null;
-            // A null original description also means nothing is restored on failure, so a null
-            // description set earlier stays overwritten.
             string originalDescription = null;
 
             if (configToSave != null)
@@ -501,7 +499,7 @@ namespace Cognex.Designer.Recipes.Internal
             {
                 // On failure the in-memory change is undone, but values OnSavingRecipe already
                 // wrote to the store stay.
-                if (originalDescription != null)
+                if (configToSave != null)
                 {
                     configToSave.Description = originalDescription;
                 }

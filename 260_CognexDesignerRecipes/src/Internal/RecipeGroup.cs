@@ -662,10 +662,7 @@ namespace Cognex.Designer.Recipes.Internal
                 }
                 catch (Exception)
                 {
-                    if (oldDescription != null)
-                    {
-                        recipeToUpdate.Description = oldDescription;
-                    }
+                    recipeToUpdate.Description = oldDescription;
 
                     throw;
                 }
@@ -1240,6 +1237,7 @@ namespace Cognex.Designer.Recipes.Internal
                 // new tag when one was created.
                 var value = tag.GetValue();
                 RemoveTag(ingredient);
+                ingredient.PropertyChanged += OnIngredientPropertyChanged;
                 CreateTagFromIngredient(ingredient);
                 if (recipeTags.ContainsKey(ingredient.Id))
                 {
