@@ -331,11 +331,12 @@ namespace MivaNix.SmartLine
         /// </permission>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineLineSelectorOperator other = obj as SmartLineLineSelectorOperator;
+            if ((object)other == null)
             {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         
         /// <summary>

@@ -258,16 +258,17 @@ namespace MivaNix.SmartLine
         }
 
         /// <summary>
-        /// Equality is decided only by hash codes. Any object whose GetHashCode matches this one's
-        /// counts as equal, whatever its type.
+        /// Equality is decided by the native address. Only another SmartLineSegmentOperator that
+        /// wraps the same native instance counts as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineSegmentOperator other = obj as SmartLineSegmentOperator;
+            if (other is null)
             {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>

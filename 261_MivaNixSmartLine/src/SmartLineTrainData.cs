@@ -262,12 +262,13 @@ namespace MivaNix.SmartLine
         /// </permission>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineTrainData other = obj as SmartLineTrainData;
+            if ((object)other == null)
             {
                 return false;
             }
             
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
         
         /// <summary>
