@@ -1780,10 +1780,20 @@ namespace MivaNix.SmartLine
                 return false;
             }
 
-            // Equality is decided by hash codes alone, so obj may be of any type. For another
-            // SmartLineTool this compares the hashes of the two native addresses. A disposed
-            // instance on either side throws from its GetHashCode.
-            return obj.GetHashCode() == GetHashCode();
+            // Only another SmartLineTool can be equal, and only when both wrap the same native
+            // address. A disposed instance on either side throws ObjectDisposedException.
+            SmartLineTool other = obj as SmartLineTool;
+            if (((object) other) == null)
+            {
+                return false;
+            }
+
+            if (Handle == null || other.Handle == null)
+            {
+                throw new ObjectDisposedException("Handle");
+            }
+
+            return Handle.Address.Equals(other.Handle.Address);
         }
 
         public static Boolean operator ==(SmartLineTool a, SmartLineTool b)
