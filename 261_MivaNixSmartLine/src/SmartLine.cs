@@ -104,14 +104,15 @@ namespace MivaNix.SmartLine
         }
 
         /// <summary>
-        /// Equality compares hash codes, that is native addresses, rather than reference identity.
+        /// Equality compares the type and the native addresses rather than reference identity.
         /// Calling obj's own GetHashCode means a disposed obj throws here as well.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineResult other = obj as SmartLineResult;
+            if ((object)other == null)
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         /// <summary>
@@ -218,9 +219,10 @@ namespace MivaNix.SmartLine
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineVerificationResult other = obj as SmartLineVerificationResult;
+            if ((object)other == null)
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(SmartLineVerificationResult a, SmartLineVerificationResult b)
@@ -328,9 +330,10 @@ namespace MivaNix.SmartLine
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineResults other = obj as SmartLineResults;
+            if ((object)other == null)
                 return false;
-            return obj.GetHashCode() == this.GetHashCode();
+            return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
         public static bool operator ==(SmartLineResults a, SmartLineResults b)

@@ -152,11 +152,12 @@ namespace MivaNix.SmartLine
         /// </permission>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            SmartLineVerificationResults other = obj as SmartLineVerificationResults;
+            if ((object)other == null)
             {
                 return false;
             }
-            return obj.GetHashCode() == GetHashCode();
+            return other.GetHashCode() == GetHashCode() && Handle.Address.Equals(other.Handle.Address);
         }
         
         /// <summary>
