@@ -249,8 +249,8 @@ namespace Cognex.VisionPro.PixelMap
                 {
                     return ;
                 }
-                // The last row is bounded above by 1.0 (relative) and pmp.MaxInGrey (absolute)
-                // instead of a next point.
+                // The last row is bounded above by 1.0 (relative) and pmp.MaxInGrey - 1 (absolute,
+                // zero-based) instead of a next point.
                 if (idx < pmp.Count-1)
                 {
                     highBnd = pmp.PixelMap.GetReferencePointInput(idx+1) ;
@@ -259,7 +259,7 @@ namespace Cognex.VisionPro.PixelMap
                 else if (idx == pmp.Count-1)
                 {
                     highBnd = 1.0 ;
-                    absHighBnd = pmp.MaxInGrey ;
+                    absHighBnd = pmp.MaxInGrey - 1 ;
                 }
                 else
                 {
@@ -289,7 +289,7 @@ namespace Cognex.VisionPro.PixelMap
                     // the minimum stays 0.
                     case 4 :
                         // mColOutputAbs.
-                        mColOutputAbs.Maximum = pmp.MaxOutGrey ;
+                        mColOutputAbs.Maximum = pmp.MaxOutGrey - 1 ;
                         break ;
                 }
             }
