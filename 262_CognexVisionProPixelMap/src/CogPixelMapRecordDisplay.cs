@@ -250,7 +250,7 @@ namespace Cognex.VisionPro.PixelMap
       // If the selected point belongs to the set
       // of points that this item is associated with, 
       // then remove it.
-      if (mSelectedPointMarker != null)
+      if (mSelectedPointMarker != null && mPointMarkers != null)
       {
         int index = mPointMarkers.IndexOf(mSelectedPointMarker);
 
@@ -349,6 +349,10 @@ namespace Cognex.VisionPro.PixelMap
       // points menu items.
       if (!this.mPixelMapPrivate.AutoComputeEnabled)
       {
+        // The items are already present when an earlier subject also had computation turned off.
+        if (this.ContextMenuStrip.Items.ContainsKey("AddPoint"))
+          return;
+
         //get localized strings for the context menu
         string addMenuString = CogLocalizer.GetString(
           typeof(CogPixelMapControlsResourceKeys),
