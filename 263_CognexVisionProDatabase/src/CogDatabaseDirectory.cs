@@ -703,7 +703,7 @@ public class CogDatabaseDirectory : CogSerializableChangedEventBase, ICogDatabas
 		// which would return either the PreAdd or the PostAdd events.
 		// So I curate the changed event myself.
 		if (didSomething == true)
-			OnChanged(SfGetCount);
+			OnChanged(SfGetKeys+SfGetCount);
 	}
 	
 	#endregion ( Database API ( Called from THIS ) )
