@@ -283,6 +283,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
       if (cvtThread != null)
       {
         int num = Module1.csys_thread_destruct(cvtThread);
+        this.cvt_thread = null;
         if ((num & int.MinValue) != 0)
           Module1.cfThrowExceptionOnFailure(num);
       }
@@ -292,6 +293,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
         // Detach and destruct happen in one native call, so the tag is released even if
         // DetachCancel was never called.
         int num = Module1.csys_attentionTag_detachAndDestruct(cvtAttentTag);
+        this.cvt_attentTag = null;
         if ((num & int.MinValue) != 0)
           Module1.cfThrowExceptionOnFailure(num);
       }
