@@ -210,7 +210,7 @@ namespace Cognex.VisionPro3D
 		/// <summary>
 		/// Next state flag available to derived classes
 		/// </summary>
-		protected const long SfNextSf = Sf0 << 5;
+		protected const long SfNextSf = Sf0 << 8;
 
 		#endregion
 

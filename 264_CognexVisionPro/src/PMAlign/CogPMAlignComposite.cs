@@ -74,7 +74,7 @@ namespace         Cognex.VisionPro.PMAlign
 		[CogDocSummaryAttribute("This bit will be set in the EventArgs of a Changed event every time the value returned by IgnorePolarity may have changed.")]
 		public const long SfIgnorePolarity = 256L;
 		[CogDocSummaryAttribute("NextSf state flag.")]
-		protected const long SfNextSf = 256L;
+		protected const long SfNextSf = 512L;
 		[CogDocNone()]
 		public delegate void InvalidatePMAlignCurrentRecord_Delegate();
 		private InvalidatePMAlignCurrentRecord_Delegate InvalidatePMAlignCurrentRecordEvent;
@@ -711,37 +711,36 @@ namespace         Cognex.VisionPro.PMAlign
 		[CogDocSummaryAttribute("Internal Cognex use only.")]
 		private void OnRemovingItem(object sender, CogCollectionRemoveEventArgs e)
 		{
-			// Without a parent the item is not unhooked here; its Changed handler stays attached
-			// after removal.
+			// The item is unhooked on removal whether or not a parent is set.
+			CogPMAlignCompositeDataItem dataItem = e.Value as CogPMAlignCompositeDataItem;
 			if (this.m_pParent != null)
 			{
-				CogPMAlignCompositeDataItem dataItem = e.Value as CogPMAlignCompositeDataItem;
 				// Only an enabled item takes part in training, so removing a disabled one leaves
 				// the pattern trained.
 				if (dataItem.Enabled)
 				{
 					m_pParent.Untrain();
 				}
-				dataItem.Changed -= OnChangedItem;
 			}
+			dataItem.Changed -= OnChangedItem;
 		}
 
 		[CogDocSummaryAttribute("Internal Cognex use only.")]
 		private void OnInsertedItem(object sender, CogCollectionInsertEventArgs e)
 		{
+			CogPMAlignCompositeDataItem dataItem = e.Value as CogPMAlignCompositeDataItem;
 			if (this.m_pParent != null)
 			{
-				CogPMAlignCompositeDataItem dataItem = e.Value as CogPMAlignCompositeDataItem;
 				// Inserting a disabled item leaves training intact; its handler is still attached
 				// so a later enable can untrain.
 				if (dataItem.Enabled)
 				{
 					m_pParent.Untrain();
 				}
-				// Hooked only when a parent is set; items inserted before SetParent are not
-				// watched until HookEvents runs again.
-				dataItem.Changed += OnChangedItem;
 			}
+			// Hooked whether or not a parent is set, so items inserted before SetParent are
+			// watched.
+			dataItem.Changed += OnChangedItem;
 		}
 
 		[CogDocSummaryAttribute("Internal Cognex use only.")]
