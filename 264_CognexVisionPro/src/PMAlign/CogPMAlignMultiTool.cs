@@ -839,9 +839,9 @@ namespace Cognex.VisionPro.PMAlign
 
                     // The mask is read from the run params when the record is built. It is
                     // attached under the input image record even when no image is assigned.
-                    CogPMAlignRunParams oPMRP_Curr = this.mRunParams.PMAlignRunParams;
+                    CogPMAlignRunParams oPMRP_Curr = this.mRunParams != null ? this.mRunParams.PMAlignRunParams : null;
 
-                    CogImage8Grey oSrchImgMask = oPMRP_Curr.SearchImageMask;
+                    CogImage8Grey oSrchImgMask = oPMRP_Curr != null ? oPMRP_Curr.SearchImageMask : null;
 
                     if (oSrchImgMask != null)
                     {
@@ -998,7 +998,7 @@ namespace Cognex.VisionPro.PMAlign
 
                     // Shape models are added under the pattern image record. They are skipped when
                     // the pattern trains in Image mode or has no shape models.
-                    if (((currentRecordEnable & (int)CogPMAlignMultiCurrentRecordConstants.PatternShapeModels) != 0))
+                    if (((currentRecordEnable & (int)CogPMAlignMultiCurrentRecordConstants.PatternShapeModels) != 0) && subImageRecord != null)
                     {
                         ICogShapeModelCollection oShpModel = oPattern.TrainShapeModels;
 
@@ -1083,9 +1083,9 @@ namespace Cognex.VisionPro.PMAlign
                     // not from a copy taken at run time.
                     if ((lastRunRecordDiagEnable & 16) != 0)
                     {
-                        CogPMAlignRunParams oPMRP_LRR = this.mRunParams.PMAlignRunParams;
+                        CogPMAlignRunParams oPMRP_LRR = this.mRunParams != null ? this.mRunParams.PMAlignRunParams : null;
 
-                        CogImage8Grey oMaskImg = oPMRP_LRR.SearchImageMask;
+                        CogImage8Grey oMaskImg = oPMRP_LRR != null ? oPMRP_LRR.SearchImageMask : null;
 
                         if (oMaskImg != null)
                         {
