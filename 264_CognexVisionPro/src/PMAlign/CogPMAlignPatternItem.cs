@@ -344,7 +344,7 @@ namespace Cognex.VisionPro.PMAlign
         {
             m_pPattern.Changed -= new CogChangedEventHandler(OnChangedItem);
             m_pOrigin = m_pPattern.Origin;
-            m_pOrigin.Changed += new CogChangedEventHandler(OnChangedItem);
+            m_pOrigin.Changed -= new CogChangedEventHandler(OnChangedItem);
         }
 
         [CogDocSummary("Internal Cognex use only.")]
