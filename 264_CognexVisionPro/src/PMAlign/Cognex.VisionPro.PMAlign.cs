@@ -325,10 +325,10 @@ namespace Cognex.VisionPro.PMAlign {
                             && (this.comPointer != null))) {
                     this.m_pComposite = this.internalGetCompositeFromCOM();
                 }
-                // Removes the OnOriginChanged handler from this object's own Changed event, and
+                // Removes the OnOriginChanged handler from the origin's Changed event, and
                 // only when an origin was set.
                 if ((this.m_Origin != null)) {
-                    this.Changed -= new global::Cognex.VisionPro.CogChangedEventHandler(this.OnOriginChanged);
+                    this.m_Origin.Changed -= new global::Cognex.VisionPro.CogChangedEventHandler(this.OnOriginChanged);
                 }
                 this.m_pComposite = null;
                 this.internalDispose();
