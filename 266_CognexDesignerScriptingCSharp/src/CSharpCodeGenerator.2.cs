@@ -32,7 +32,7 @@ namespace Cognex.Designer.Scripting.CSharp
                     throw new ArgumentException(message);
                 sb.AppendFormat(string.Format(@"if ({2} == ""{3}"")
         return {0}({1}){4}_{3};
-", typeName, name, typeName, i));
+", typeName, name, typeName, i, name));
             }
             return sb.ToString();
         }
@@ -53,7 +53,7 @@ namespace Cognex.Designer.Scripting.CSharp
             sb.AppendFormat(@"{{
     {0}
 ", "VC");
-            sb.AppendFormat(@"     {0} {1}_{2}({3})", GenerateEnumeratorCasing(returnType), name, GenerateArgumentNames(arguments));
+            sb.AppendFormat(@"     {0} {1}({2})", GenerateEnumeratorCasing(returnType), name, GenerateArgumentNames(arguments));
             // </Function Statements>
             //<ArgumentMapping Code>
             sb.Append(GenerateArgumentMapping(arguments));
@@ -64,8 +64,8 @@ namespace Cognex.Designer.Scripting.CSharp
             adjustedCaretOffset = caretOffset + sb.Length;
             for (int i = 0; i < caretOffset; i++)
             {
-                if (body[i] == '$')
-                    adjustedCaretOffset += 2;
+                if (body[i] == '\n')
+                    adjustedCaretOffset += 1;
             }
 
             // Bare "\n" line breaks become "\r\n" so the body matches the generated lines.
