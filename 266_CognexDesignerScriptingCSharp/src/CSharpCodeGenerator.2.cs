@@ -55,10 +55,10 @@ namespace Cognex.Designer.Scripting.CSharp
 ", "VC");
             sb.AppendFormat(@"     {0} {1}({2})", GenerateEnumeratorCasing(returnType), name, GenerateArgumentNames(arguments));
             // </Function Statements>
-            //<ArgumentMapping Code>
-            sb.Append(GenerateArgumentMapping(arguments));
             sb.AppendLine(@"
 {");
+            //<ArgumentMapping Code>
+            sb.Append(GenerateArgumentMapping(arguments));
             //</ArgumentMapping Code>
 
             adjustedCaretOffset = caretOffset + sb.Length;

@@ -85,20 +85,20 @@ namespace Cognex.Designer.Scripting.CSharp
             sb.AppendFormat("namespace {0}.Scripting.Csharp\n", "CognexNamespace");
             sb.AppendFormat("public static {0} {1}({2})\n", GetReturnString(returnType), name, GetArgList(arguments));
 
-            sb.Append(GenerateArgumentMapping(arguments));
             sb.AppendLine("{");
+            sb.Append(GenerateArgumentMapping(arguments));
 
-            // The body starts right after the "{" line, so the caret moves by the length of
+            // The body starts right after the "{" line and the mapping lines, so the caret moves by the length of
             // everything generated so far. That includes the Environment.NewLine written by
             // AppendLine.
             adjustedCaretOffset = caretOffset + sb.Length;
             // caretOffset must not exceed body.Length, or body[i] throws. Each '$' before the
-            // caret adds 2. For example, a 120-character header, a caret at 5 and one earlier '$'
-            // give 127.
+            // caret adds 1. For example, a 120-character header, a caret at 5 and one earlier '$'
+            // give 126.
             for (int i = 0; i < caretOffset; i++)
             {
                 if (body[i] == '$')
-                    adjustedCaretOffset += 2;
+                    adjustedCaretOffset += 1;
             }
 
             // Incorporate the user's body
