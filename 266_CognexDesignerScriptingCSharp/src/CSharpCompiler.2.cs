@@ -137,9 +137,9 @@ namespace Cognex.Designer.Scripting.CSharp
                 CompileOptions.GenerateExecutable = false;
                 CompileOptions.GenerateInMemory = false;
 
-                // The second argument keeps temp files; line 150 sets it again only when debug
-                // info is on, so the setting is not reset per call here.
-                CompileOptions.TempFiles = new TempFileCollection(Path.Combine(outputDir, "Temp"), true);
+                // The second argument lets temp files be deleted; line 150 keeps them only when
+                // debug info is on, so the setting is reset per call here.
+                CompileOptions.TempFiles = new TempFileCollection(Path.Combine(outputDir, "Temp"), false);
 
                 CompileOptions.OutputAssembly = Path.Combine(outputDir, "Output", outputName + ".dll");
 
@@ -176,6 +176,11 @@ namespace Cognex.Designer.Scripting.CSharp
                 for (int i = 0; i < references.Length; i++)
                 {
                     AddReference(references[i]);
+                }
+
+                foreach (var assembly in CompileAssemblies)
+                {
+                    AddReference(assembly.Location);
                 }
 
                 var assemblyFilePath = Path.Combine(outputDir, "Source", "AssemblyInfo.cs");
@@ -345,8 +350,8 @@ namespace Cognex.Designer.Scripting.CSharp
         private static Regex EntireAssemblyName(string name)
         {
             // Escaping followed by replacing the escaped * and ? turns wildcards into ".*" and
-            // "."; for example "a*" becomes "^a.*script".
-            var match = new Regex("^" + Regex.Escape(name).Replace("\\*", ".*").Replace("\\?", ".") + "script");
+            // "."; for example "a*" becomes "^a.*$".
+            var match = new Regex("^" + Regex.Escape(name).Replace("\\*", ".*").Replace("\\?", ".") + "$");
             return match;
         }
     }
