@@ -149,7 +149,7 @@ namespace Cognex.Designer.Scripting.CSharp
                 CompilerParameters parameters = DefaultParameters;
                 parameters.GenerateExecutable = false;
                 parameters.GenerateInMemory = false;
-                parameters.TempFiles = new TempFileCollection(Path.Combine(directoryName, "ToClean"), true);
+                parameters.TempFiles = new TempFileCollection(Path.Combine(directoryName, "ToClean"), false);
 
                 string targetName = Path.Combine(directoryName, "Bin", string.Concat(assemblyName, ".dll"));
                 parameters.OutputAssembly = targetName;
@@ -168,6 +168,11 @@ namespace Cognex.Designer.Scripting.CSharp
                 // from only what this call collects.
                 parameters.ReferencedAssemblies.Clear();
                 AddedReferences.Clear();
+                foreach (Assembly staticAssembly in StaticReferencedAssemblies)
+                {
+                    AddAssemblyFile(staticAssembly.Location);
+                }
+
                 // A process-wide change: relative paths used afterwards, such as bare module
                 // names, are taken from the application base folder.
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -372,9 +377,10 @@ namespace Cognex.Designer.Scripting.CSharp
         /// <returns>Regex.</returns>
         private static Regex BuildDesignFrameworkRegex(string line)
         {
-            // Every "\." in the input matches a dot or a backslash; everything else matches
-            // literally. Example: "Cognex\.Designer" yields ^Cognex(\.|\\)Designer$.
-            return new Regex("^" + Regex.Escape(line).Replace(@"\\\.", @"(\.|\\)") + "$");
+            // Every "\." in the input matches a dot or a backslash, ".*" matches any text and a
+            // leading caret is dropped; everything else matches literally. Example:
+            // "Cognex\.Designer" yields ^Cognex(\.|\\)Designer$.
+            return new Regex("^" + Regex.Escape(line.TrimStart('^')).Replace(@"\\\.", @"(\.|\\)").Replace(@"\.\*", ".*") + "$");
         }
     }
 }
