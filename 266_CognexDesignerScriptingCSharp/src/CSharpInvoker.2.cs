@@ -22,8 +22,11 @@ namespace Cognex.Designer.Scripting.CSharp
 			// Global tags shouldn't need resubscribing and instead only need to be cleared once the application has finished running.
 			Locator.Current.GetInstance<IRuntime>().Stopped += (c, e) =>
 			{
-				_tagProxies.Clear();
-				_functionProxies.Clear();
+				lock(_locker)
+				{
+					_tagProxies.Clear();
+					_functionProxies.Clear();
+				}
 			};
 		}
 		#endregion
@@ -64,8 +67,8 @@ namespace Cognex.Designer.Scripting.CSharp
 		private static IFunctionProxy GetFunctionProxy(String fullFunctionName)
 		{
 			IFunctionProxy proxy;
-			// One lock guards both caches and the Stopped handler does not take it, so clearing
-			// during a lookup is not excluded.
+			// One lock guards both caches and the Stopped handler takes it as well, so clearing
+			// cannot overlap a lookup.
 			lock(_locker)
 			{
 				if(!_functionProxies.ContainsKey(fullFunctionName))
