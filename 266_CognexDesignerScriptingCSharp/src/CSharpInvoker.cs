@@ -134,8 +134,11 @@ namespace Cognex.Designer.Scripting.CSharp
 
         private static void OnRuntimeStopped(object sender, EventArgs e)
         {
-            _cachedTags.Clear();
-            _cachedFunctions.Clear();
+            lock (_syncObject)
+            {
+                _cachedTags.Clear();
+                _cachedFunctions.Clear();
+            }
         }
     }
 }
