@@ -607,6 +607,8 @@ namespace Cognex.Designer.Scripting.CSharp
         this.MakeCopyFrom(ScriptUtilities.TextToLines(scriptAstCached.GetScriptBody()));
       }
 
+      scriptAstCached.Dispose();
+
       // return the number of retargeted variables
       return nameAssociations.Count;
     }
@@ -761,6 +763,7 @@ namespace Cognex.Designer.Scripting.CSharp
     {
       this.Arguments = other.Arguments;
       this.ReturnType = other.ReturnType;
+      this.returnTypeId = other.returnTypeId;
       this.UsingStatements.AddRange(other.UsingStatements);
       this.References.AddRange(other.References);
       this.referencedComponents.AddRange(other.referencedComponents);

@@ -315,8 +315,10 @@ namespace Cognex.Designer.Scripting.CSharp
                 // lines up with its new name at the same index.
                 ast.ReplaceText(oldNames.Keys.ToArray(), oldNames.Values.ToArray());
                 ScriptText = ScriptUtilities.TextToLines(ast.GetScriptBody());
+                ast.Dispose();
                 return oldNames.Count;
             }
+            ast.Dispose();
             return 0;
         }
 
@@ -444,6 +446,7 @@ namespace Cognex.Designer.Scripting.CSharp
             this.referencedComponents.AddRange(other.referencedComponents);
             this.UsingStatements.AddRange(other.UsingStatements);
             this.ReturnType = other.ReturnType;
+            this.returnTypeId = other.returnTypeId;
             this.References.AddRange(other.References);
             this.SecurityKey = other.SecurityKey;
             // Assigning Arguments through the property also replaces null argument types.
