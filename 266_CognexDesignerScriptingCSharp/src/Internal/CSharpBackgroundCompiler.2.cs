@@ -34,6 +34,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
             _backgroundCompiler = backgroundCompiler;
             _cSharpScriptService = cSharpScriptService;
             _experimentalSettings = experimentalSettings;
+            _backgroundCompiler.CompilationCompleted += this.CompileCompleted;
         }
 
         protected override string GetServiceName()
