@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Concurrency;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -164,6 +165,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
 
 					Compile();
 				});
+			_unsubscribe = new CompositeDisposable(_unsubscribe, scheduler);
 
 			// Signal whether the existing scripts need compiling...
 			if (needsCompile)
