@@ -10,6 +10,7 @@ using System.Composition;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Concurrency;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Threading;
 
@@ -266,6 +267,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
           return;
         this.Compile();
       }));
+      this.m_subscription = new CompositeDisposable(this.m_subscription, (IDisposable) scheduler);
       // Raised only after the subscription exists, so this first notice reaches the buffer.
       if (compileNeeded)
         this.OnCompileNeeded();
