@@ -19,7 +19,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 {
 	[TypeName("CSharpExternalAssemblyReferencesService")]
 	[Layer(ApplicationLayer.CSharpScriptEditing, -1e6)]
-	public class ExternalAssemblyReferencesService : ProjectComponentContainerService, IProjectSettingHost
+	public partial class ExternalAssemblyReferencesService : ProjectComponentContainerService, IProjectSettingHost
 	{
 		[Saved]
 		public ExternalAssemblyReferenceSettings Settings
