@@ -149,7 +149,7 @@ public partial class ExternalAssemblyReferencesService : ProjectComponentContain
                 var dialog = new OpenFileDialog
                 {
                     Multiselect = false,
-                    Filter = Path.GetFileName(fileName) + CSharp.Properties.Resources.SelectMissingAssembly + Path.GetFileName(fileName),
+                    Filter = Path.GetFileName(fileName) + "|" + Path.GetFileName(fileName),
                     Title = Cognex.Designer.Scripting.CSharp.Properties.Resources.SelectMissingAssembly + Path.GetFileName(fileName)
                 };
 
@@ -197,7 +197,7 @@ public partial class ExternalAssemblyReferencesService : ProjectComponentContain
             logger.Info("Aborting startup.");
 
             // Don't startup
-            throw new AbortStartupException(string.Format(CSharp.Properties.Resources.TheBrowsedAssemblyCouldNotBeLoaded0,
+            throw new AbortStartupException(string.Format(CSharp.Properties.Resources.TheFollowing0AssembliesWereNotFoundInTheProper,
                 compilationReferenceLoadFailures.Count), true);
         }
     }

@@ -140,7 +140,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			if (messageBoxResult == MessageBoxResult.Cancel)
 			{
 				ExternalAssemblyReferencesService.logger.Info("Loading of the project has been cancelled.");
-				string message = string.Format(Properties.Resources.TheFollowingAssemblyCannotBeFoundAtTheGiven, missingReferences.Count);
+				string message = string.Format(Properties.Resources.TheFollowing0AssembliesWereNotFoundInTheProper, missingReferences.Count);
 				throw new AbortStartupException(message, true);
 			}
 			if (messageBoxResult == MessageBoxResult.Yes)
