@@ -153,7 +153,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 					string missingFileName = Path.GetFileName(text4);
 					OpenFileDialog openFileDialog = new OpenFileDialog();
 					openFileDialog.Multiselect = false;
-					openFileDialog.Filter = missingFileName + "*" + missingFileName;
+					openFileDialog.Filter = missingFileName + "|" + missingFileName;
 					openFileDialog.Title = Properties.Resources.SelectMissingAssembly + missingFileName;
 					OpenFileDialog openFileDialog2 = openFileDialog;
 					bool? flag2 = openFileDialog2.ShowDialog();
