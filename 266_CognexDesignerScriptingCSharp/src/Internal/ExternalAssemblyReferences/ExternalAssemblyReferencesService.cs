@@ -117,7 +117,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 
    [LayerAttribute(ApplicationLayer.Presentation, -1e6)]
    [Cognex.Designer.Core.TypeName("CSharpExternalAssemblyReferencesService")]
-   public class ExternalAssemblyReferencesService : ProjectComponentContainerService, IProjectSettingHost
+   public partial class ExternalAssemblyReferencesService : ProjectComponentContainerService, IProjectSettingHost
    {
       public const string RegisteredName = "ExternalProjectReferencesService";
 
