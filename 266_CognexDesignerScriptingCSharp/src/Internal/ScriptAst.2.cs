@@ -97,10 +97,11 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
         {
             if (!HasErrors)
             {
-                // Both arrays are deduplicated separately and then paired by index, so a duplicate
-                // in only one of them shifts the pairing for later entries.
-                oldText = oldText.Distinct().ToArray();
-                newText = newText.Distinct().ToArray();
+                // Repeated old names are dropped together with their paired new names, and old
+                // and new names are then paired by index.
+                var keep = Enumerable.Range(0, oldText.Length).Where(k => Array.IndexOf(oldText, oldText[k]) == k).ToArray();
+                newText = keep.Select(k => newText[k]).ToArray();
+                oldText = keep.Select(k => oldText[k]).ToArray();
                 foreach (var node in GetDesignerNodes())
                 {
                     for (var index = 0; index < oldText.Length; index++)

@@ -36,9 +36,9 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
 		{
 			this.UnknownReferences = new List<ScriptCompileError>();
 			this.m_scriptText = scriptText;
-			// CRLF pairs become single CR before parsing, so offsets in CurrentDocument are one
+			// CRLF pairs become single LF before parsing, so offsets in CurrentDocument are one
 			// lower per line break than in the original text.
-			string text = scriptText.Replace("\r\n", "\r");
+			string text = scriptText.Replace("\r\n", "\n");
 			this.CurrentDocument = generateClassWrapper
 				? new StringBuilderDocument(CSharpCodeGenerator.WrapScriptText(text))
 				: new StringBuilderDocument(text);
@@ -148,10 +148,12 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
 			{
 				throw new FormatException("Fragment not compilable");
 			}
-			// Each array is de-duplicated on its own, and old and new names are then paired by
-			// index.
-			oldText = oldText.Distinct<string>().ToArray<string>();
-			newText = newText.Distinct<string>().ToArray<string>();
+			// Repeated old names are dropped together with their paired new names, and old and
+			// new names are then paired by index.
+			int[] keep = Enumerable.Range(0, oldText.Length)
+				.Where(delegate(int k) { return Array.IndexOf(oldText, oldText[k]) == k; }).ToArray<int>();
+			newText = keep.Select(delegate(int k) { return newText[k]; }).ToArray<string>();
+			oldText = keep.Select(delegate(int k) { return oldText[k]; }).ToArray<string>();
 			using (IEnumerator<AstNode> enumerator = this.GetDesignerNodes().GetEnumerator())
 			{
 				while (enumerator.MoveNext())
