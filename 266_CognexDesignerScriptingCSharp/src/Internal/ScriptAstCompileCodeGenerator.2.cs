@@ -66,7 +66,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
             // Each attribute goes on its own line, so the result can be compiled as a separate
             // source file next to the script.
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(string.Format(@"[assembly: System.Reflection.AssemblyFileVersionAttribute(""{0}"")]", assemblyName));
+            sb.AppendLine(string.Format(@"[assembly: System.Reflection.AssemblyTitleAttribute(""{0}"")]", assemblyName));
             sb.AppendLine(@"[assembly: System.CLSCompliantAttribute(true)]");
             sb.AppendLine(@"[assembly: System.Runtime.CompilerServices.SkipLocalsInitAttribute]");
             sb.AppendLine(@"[assembly: System.Runtime.InteropServices.ComVisibleAttribute(false)]");
@@ -213,7 +213,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
                 // mapped to its current position in the edited document.
                 var startOffset = DocumentScript.GetCurrentOffset(DocumentScript.OriginalDocument.GetOffset(invocationExpression.LParToken.EndLocation));
             
-                DocumentScript.InsertText(startOffset, "global::");
+                DocumentScript.InsertText(startOffset, ", ");
             }
         }
         
