@@ -91,7 +91,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
             resultCode.AppendLine("internal class Initializer : System.MarshalByRefObject, System.ICloneable");
             resultCode.AppendLine();
             resultCode.AppendLine("{");
-            resultCode.AppendLine();
+            resultCode.AppendLine("    public object Clone() { return MemberwiseClone(); }");
             resultCode.AppendLine("}");
             return resultCode.ToString();
         }
@@ -124,7 +124,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
             // The '(' position comes from the original document. It is mapped to the current
             // offset because earlier edits have moved the text.
             var index = DocumentScript.GetCurrentOffset((DocumentScript.OriginalDocument).GetOffset(invocationExpression.LParToken.EndLocation));
-            DocumentScript.InsertText(index, Environment.NewLine);
+            DocumentScript.InsertText(index, ", ");
         }
 
         private void AddGlobalVariableCast(AstNode node, ScriptObjectReference reference)
