@@ -51,9 +51,9 @@ namespace Cognex.Designer.ProjectLocalization.IDE.ViewModel
 			}
 			set
 			{
-				// Leaving edit mode is blocked while the table is invalid but the selected row
-				// itself is valid. That keeps the editor open until the table-level error, such as
-				// a duplicate key, is resolved.
+				// While the table is invalid but the selected row itself is valid, every request
+				// is treated as leaving edit mode, as the table view cancels each edit while the
+				// table has an error, such as a duplicate key.
 				if (!IsValid && SelectedLocalizationItem != null && SelectedLocalizationItem.IsValid)
 				{
 					value = false;
