@@ -15,7 +15,9 @@
    the focused window (GetFocus), sends it messages (SendMessage) and walks a window's children (EnumChildWindows):
    this host keeps no clipboard viewers and no windows of its own (Mono's windows are not this library's), so the
    chain has no next viewer (NULL), no window has the focus (NULL), a message to none is answered 0 and no child is
-   enumerated. */
+   enumerated.
+   Part 243's dialogs and part 140's record panel free the icon handles that they made from bitmaps (DestroyIcon):
+   under Mono such a handle is not a Windows icon of this library, so nothing is freed here (TRUE). */
 #include <stddef.h>
 #include <stdlib.h>
 #include <pthread.h>
@@ -187,4 +189,9 @@ void *SendMessageW(void *hWnd, unsigned msg, void *wParam, void *lParam)
 int EnumChildWindows(void *hWndParent, void *lpEnumFunc, void *lParam)
 {
     return 0;
+}
+
+int DestroyIcon(void *hIcon)
+{
+    return 1;
 }
