@@ -4,6 +4,8 @@ using System.IO;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Cognex.InSight.Opc.Server;
 using Xunit;
@@ -120,6 +122,35 @@ namespace Tests.OpcService
             {
                 client?.Disconnect();
                 host.Kill();
+            }
+        }
+
+        // A camera's packet starts with an XML declaration: the connection reads the packet from its first element to that
+        // element's closing tag.
+        [Fact]
+        public void APacketAfterAnXmlDeclarationIsRead()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var connection = new InSightConnection("", IPAddress.Loopback, "admin", "", ((IPEndPoint)listener.LocalEndpoint).Port, false);
+            try
+            {
+                connection.Open();
+                using (var camera = listener.AcceptTcpClient())
+                {
+                    byte[] packet = Encoding.ASCII.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><Cognex><Response Cmd=\"get_status\"/></Cognex>");
+                    camera.GetStream().Write(packet, 0, packet.Length);
+                    camera.Client.Shutdown(SocketShutdown.Send);
+                    var reader = connection.GetNextPacket();
+                    Assert.NotNull(reader);
+                    reader.MoveToContent();
+                    Assert.Equal("Cognex", reader.Name);
+                }
+            }
+            finally
+            {
+                connection.Dispose();
+                listener.Stop();
             }
         }
 

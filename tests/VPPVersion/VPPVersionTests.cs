@@ -41,6 +41,16 @@ namespace Tests.VPPVersion
             Assert.DoesNotContain("Referenced Assemblies:", output);
         }
 
+        // The saved object is the library's own class, whose name ends the first line: it is read whole, and build 34 is
+        // a preview of 5.2, between 5.1 (33) and 5.2 (35).
+        [Fact]
+        public void AnObjectTypeThatEndsTheLineIsReadWhole()
+        {
+            var (_, output) = ProgramRunner.Run(Exe, "-f \"" + WriteVpp("\u0005Cognex.VisionPro, Version=34.0.0.0, Culture=neutral, PublicKeyToken=ef0f902af9dee505\u0001Cognex.VisionPro") + "\"");
+            Assert.Contains("Object Type: \n\tCognex.VisionPro\n", output.Replace("\r", ""));
+            Assert.Contains("Release Name:\n\tVisionPro 5.2 Preview 1", output.Replace("\r", ""));
+        }
+
         [Fact]
         public void VerboseListsEveryReferencedAssembly()
         {
