@@ -52,7 +52,7 @@ namespace ComponentNodes
             // dialog is applied.
             if (function is INotifyPropertyChanged)
             {
-                ((INotifyPropertyChanged)function).PropertyChanged += this.OnPropertyChanged;
+                PropertyChangedEventManager.AddHandler((INotifyPropertyChanged)function, this.OnPropertyChanged, string.Empty);
             }
 
             // This fills the description before the node is first shown. The stored text starts as
@@ -240,9 +240,9 @@ namespace ComponentNodes
 
             // Set name.
             string updatedDescription = info.ToString().Trim();
-            // The comparison ignores case, so a change that only alters letter case neither
-            // replaces the stored text nor raises change notifications.
-            if (string.Equals(this.description, updatedDescription, StringComparison.OrdinalIgnoreCase))
+            // The comparison is case-sensitive, so a change that only alters letter case also
+            // replaces the stored text and raises change notifications.
+            if (string.Equals(this.description, updatedDescription, StringComparison.Ordinal))
             {
                 return;
             }

@@ -51,7 +51,7 @@ namespace UserComponentNodes
             // summary on their own; only the parameter dialog rebuilds the description for them.
             if (this.component is INotifyPropertyChanged notifyPropertyChanged)
             {
-                notifyPropertyChanged.PropertyChanged += this.OnComponentPropertyChanged;
+                PropertyChangedEventManager.AddHandler(notifyPropertyChanged, this.OnComponentPropertyChanged, string.Empty);
             }
 
             // Builds the summary once up front so Description is populated before the node is
@@ -199,9 +199,9 @@ namespace UserComponentNodes
 
             var newDescription = stringBuilder.ToString().Trim();
 
-            // The comparison ignores case, so a change that only alters letter case neither
-            // updates the cached text nor raises a notification.
-            if (string.Equals(this.cachedDescription, newDescription, StringComparison.OrdinalIgnoreCase))
+            // The comparison is case-sensitive, so a change that only alters letter case also
+            // updates the cached text and raises a notification.
+            if (string.Equals(this.cachedDescription, newDescription, StringComparison.Ordinal))
             {
                 return;
             }

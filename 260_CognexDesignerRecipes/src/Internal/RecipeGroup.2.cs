@@ -476,8 +476,6 @@ namespace Cognex.Designer.Recipes.Internal
 
             RecipeConfigurationModel configToSave = this.FindConfiguration(configurationName);
             RecipeConfigurationModel newConfig = null;
-            // A null original description also means nothing is restored on failure, so a null
-            // description set earlier stays overwritten.
             string originalDescription = null;
 
             if (configToSave != null)
@@ -501,7 +499,7 @@ namespace Cognex.Designer.Recipes.Internal
             {
                 // On failure the in-memory change is undone, but values OnSavingRecipe already
                 // wrote to the store stay.
-                if (originalDescription != null)
+                if (configToSave != null)
                 {
                     configToSave.Description = originalDescription;
                 }
@@ -634,8 +632,9 @@ namespace Cognex.Designer.Recipes.Internal
                 return new ValidationResult(Resources.NameIsTooLongMustBeLessThanOrEqualTo40Characters);
             }
 
-            // "All" is refused in any casing.
-            if (string.Equals(name, "All", StringComparison.OrdinalIgnoreCase))
+            // "All" and the group index's file name are refused in any casing.
+            if (string.Equals(name, "All", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(name, RecipeSerializerSettings.PIndexFileName, StringComparison.OrdinalIgnoreCase))
             {
                 return new ValidationResult(string.Format(Resources._0CannotBeUsedForARecipeConfigurationName, name));
             }
@@ -958,14 +957,15 @@ namespace Cognex.Designer.Recipes.Internal
             {
                 Host.Register.ChangeComponentName(tag, $"{RecipeTagPrefix}.{ingredient.Address}");
             }
-            else if (e.PropertyName == nameof(RecipeIngredient.CurrentValue))
+            else if (e.PropertyName == nameof(RecipeIngredient.TypeId))
             {
                 // Recreate the tag, keeping its current value.
                 var value = tag.GetValue();
                 // Destroying the tag also unsubscribes this handler from the ingredient, and
-                // CreateTagFromIngredient does not subscribe again.
+                // CreateTagFromIngredient does not subscribe again, so it is subscribed here.
                 this.DestroyTagBackingIngredient(ingredient);
                 this.CreateTagFromIngredient(ingredient);
+                ingredient.PropertyChanged += this.Ingredient_PropertyChanged;
                 // The new tag may not exist when the resolved type is neither a value type nor
                 // string.
                 if (this.recipeTags.ContainsKey(ingredient.Id))

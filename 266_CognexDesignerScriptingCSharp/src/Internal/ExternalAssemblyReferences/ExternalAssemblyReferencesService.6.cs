@@ -140,7 +140,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			if (messageBoxResult == MessageBoxResult.Cancel)
 			{
 				ExternalAssemblyReferencesService.logger.Info("Loading of the project has been cancelled.");
-				string message = string.Format(Properties.Resources.TheFollowingAssemblyCannotBeFoundAtTheGiven, missingReferences.Count);
+				string message = string.Format(Properties.Resources.TheFollowing0AssembliesWereNotFoundInTheProper, missingReferences.Count);
 				throw new AbortStartupException(message, true);
 			}
 			if (messageBoxResult == MessageBoxResult.Yes)
@@ -153,7 +153,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 					string missingFileName = Path.GetFileName(text4);
 					OpenFileDialog openFileDialog = new OpenFileDialog();
 					openFileDialog.Multiselect = false;
-					openFileDialog.Filter = missingFileName + "*" + missingFileName;
+					openFileDialog.Filter = missingFileName + "|" + missingFileName;
 					openFileDialog.Title = Properties.Resources.SelectMissingAssembly + missingFileName;
 					OpenFileDialog openFileDialog2 = openFileDialog;
 					bool? flag2 = openFileDialog2.ShowDialog();
