@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Common;
 using Cognex.Explorer.Resources;
@@ -34,10 +33,6 @@ namespace Cognex.Explorer
         Bitmap mServerGoodImg;
         Bitmap mWarningImg;
         Icon mWarningIcon;
-
-        [DllImport("user32.dll", SetLastError = true)]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        private static extern bool DestroyIcon(IntPtr hIcon);
         Bitmap mErrorImg;
         Bitmap mServerErrorImg;
         Icon mErrorIcon;
@@ -150,7 +145,7 @@ namespace Cognex.Explorer
                 {
                     mWarningIcon = (Icon)tempIcon.Clone();
                 }
-                DestroyIcon(warningHandle);
+                Win32.SafeNativeMethods.DestroyIcon(warningHandle);
             }
             mVerifyWorkingBitmap = new Bitmap(IconResources.Evaluating);
             mModeSwitchWorkingBitmap = new Bitmap(IconResources.Working);

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Common;
 using Cognex.Explorer.Resources;
@@ -341,9 +340,6 @@ namespace Cognex.Explorer
             this.mBtnDisconnect.Enabled = isAllowed;
         }
 
-        [DllImport("user32.dll")]
-        private static extern bool DestroyIcon(IntPtr handle);
-
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -355,11 +351,11 @@ namespace Cognex.Explorer
                 this.mServerGoodImg.Dispose();
                 this.mServerErrorImg.Dispose();
                 this.mWarningImg.Dispose();
-                DestroyIcon(this.mWarningIcon.Handle);
+                Win32.SafeNativeMethods.DestroyIcon(this.mWarningIcon.Handle);
                 this.mWarningIcon.Dispose();
-                DestroyIcon(this.mOkIcon.Handle);
+                Win32.SafeNativeMethods.DestroyIcon(this.mOkIcon.Handle);
                 this.mOkIcon.Dispose();
-                DestroyIcon(this.mWorkingIcon.Handle);
+                Win32.SafeNativeMethods.DestroyIcon(this.mWorkingIcon.Handle);
                 this.mWorkingIcon.Dispose();
 
                 this.mVerifyWorkingImg.Dispose();

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.Explorer.Resources;
 using Cognex.InSight.Controls;
@@ -155,14 +154,10 @@ namespace Cognex.Explorer
                 }
                 finally
                 {
-                    DestroyIcon(tempIntPtr);
+                    Win32.SafeNativeMethods.DestroyIcon(tempIntPtr);
                 }
             }
         }
-
-        [DllImport("user32.dll", SetLastError = true)]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private bool HasBackupDir(BackupRestoreViewModel item)
         {

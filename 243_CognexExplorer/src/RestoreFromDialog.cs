@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
@@ -295,13 +294,10 @@ namespace Cognex.Explorer
                 }
                 finally
                 {
-                    DestroyIcon(hIcon);
+                    Win32.SafeNativeMethods.DestroyIcon(hIcon);
                 }
             }
         }
-
-        [DllImport("user32.dll", SetLastError = true)]
-        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private static bool IsSensorVisible(ISolmetorDevice sensor)
         {
