@@ -39,7 +39,14 @@ namespace Tests.WaferID
             public Started Run(string exe, string[] args)
             {
                 MethodInfo main = Assembly.LoadFrom(exe).GetType("Cognex.Telvaren.WaferIDExe.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-                var program = new Thread(() => main.Invoke(null, new object[] { args }));
+                // The culture is read on the program's own thread once Main has returned: a call invoked on the window may
+                // run inside another thread's context, culture included.
+                string culture = null;
+                var program = new Thread(() =>
+                {
+                    main.Invoke(null, new object[] { args });
+                    culture = Thread.CurrentThread.CurrentUICulture.Name;
+                });
                 program.SetApartmentState(ApartmentState.STA);
                 program.Start();
                 Form form = null;
@@ -63,15 +70,11 @@ namespace Tests.WaferID
                 var started = new Started();
                 try
                 {
-                    // Mono runs an invoked call in the caller's context, culture included: without the caller's flow the
-                    // call sees the window thread's own culture.
-                    using (ExecutionContext.SuppressFlow())
                     form.Invoke(new Action(() =>
                     {
                         Control screen = Find(form, "TelvarenWaferIDScreen");
                         started.Title = form.Text;
                         started.Screen = screen?.GetType().Name;
-                        started.UICulture = Thread.CurrentThread.CurrentUICulture.Name;
                         started.PromptToSave = screen != null && (bool)screen.GetType().GetProperty("GUIOnlinePromptToSave").GetValue(screen);
                         Control gui = Find(form, "TelvarenWaferGUI");
                         started.DisconnectEnabled = ((Button)gui.GetType().GetProperty("DisconnectButton").GetValue(gui)).Enabled;
@@ -86,6 +89,7 @@ namespace Tests.WaferID
                 {
                     throw new TimeoutException("Main did not end");
                 }
+                started.UICulture = culture;
                 return started;
             }
         }
