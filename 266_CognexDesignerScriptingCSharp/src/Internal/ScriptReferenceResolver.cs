@@ -252,14 +252,15 @@ namespace Cognex.Designer.Scripting.CSharp.Internal
         }
 
         /// <summary>
-        /// Matching uses the whole file name, ignoring case; an entry starting with '*' matches by
+        /// Matching uses the whole file name, with or without '.dll', ignoring case; an entry starting with '*' matches by
         /// suffix, so '*.Host.dll' would match 'Foo.Host.dll'.
         /// </summary>
         private static bool IsNonRemoveableReference(string fileName)
         {
             return NonRemoveableReferencesList.Any(reference => reference.StartsWith("*")
                 ? fileName.EndsWith(reference.Substring(1), StringComparison.OrdinalIgnoreCase)
-                : string.Equals(fileName, reference, StringComparison.OrdinalIgnoreCase));
+                : string.Equals(fileName, reference, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(fileName, reference + ".dll", StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>

@@ -386,7 +386,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
       {
         // References that cannot be removed are never shown, so they cannot be removed from the
         // list. UpdateReferences also skips them, so they stay in References.
-        if (ScriptReferenceResolver.NonRemoveableReferences.Contains(x.AssemblyDllFileName))
+        if (ScriptReferenceResolver.NonRemoveableReferences.Contains(Path.GetFileNameWithoutExtension(x.AssemblyDllFileName)))
         {
           continue;
         }
@@ -470,7 +470,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
       // and move any new reference to the reference list.
       foreach (var definition in this.References.ToList())
       {
-        if (ScriptReferenceResolver.NonRemoveableReferences.Contains(definition.AssemblyDllFileName))
+        if (ScriptReferenceResolver.NonRemoveableReferences.Contains(Path.GetFileNameWithoutExtension(definition.AssemblyDllFileName)))
         {
           continue;
         }

@@ -361,7 +361,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 
 			foreach (var reference in References)
 			{
-				if (ScriptReferenceResolver.NonRemoveableReferences.Contains(reference.AssemblyDllFileName))
+				if (ScriptReferenceResolver.NonRemoveableReferences.Contains(Path.GetFileNameWithoutExtension(reference.AssemblyDllFileName)))
 				{
 					continue;
 				}
@@ -396,7 +396,7 @@ namespace Cognex.Designer.Scripting.CSharp.IDE
 
 			foreach (var reference in References.ToList())
 			{
-				if (ScriptReferenceResolver.NonRemoveableReferences.Contains(reference.AssemblyDllFileName))
+				if (ScriptReferenceResolver.NonRemoveableReferences.Contains(Path.GetFileNameWithoutExtension(reference.AssemblyDllFileName)))
 				{
 					continue;
 				}
