@@ -112,15 +112,27 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             {
                 lock (this.typeLock)
                 {
-                    // The names are materialized inside the lock. AvailableTypes below enumerates
-                    // the set without locking and loads each type through reflection.
+                    // The names are materialized inside the lock. AvailableTypes below copies
+                    // the set under the lock and loads each type through reflection.
                     return this.supportedTypes.Select(p => p.AssemblyQualifiedTypeName).ToList();
                 }
             }
         }
 
         /// <inheritdoc />
-        public IEnumerable<System.Type> AvailableTypes => this.supportedTypes.Select(this.GetType);
+        public IEnumerable<System.Type> AvailableTypes
+        {
+            get
+            {
+                List<CustomTypeDefinition> types;
+                lock (this.typeLock)
+                {
+                    types = this.supportedTypes.ToList();
+                }
+
+                return types.Select(this.GetType);
+            }
+        }
 
         /// <summary>
         /// The runtime directory is read from an environment variable named for the process bitness
@@ -136,10 +148,10 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                 // IntPtr.Size is 8 only in a 64-bit process, which picks the x64 variable.
                 if (IntPtr.Size == 8)
                 {
-                    return "RUNTIME_DIRECTORY_X64" + version;
+                    return "%RUNTIME_DIRECTORY_X64" + version + "%";
                 }
 
-                return "RUNTIME_DIRECTORY_X86" + version;
+                return "%RUNTIME_DIRECTORY_X86" + version + "%";
             }
         }
 
@@ -240,7 +252,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
         {
             lock (this.AssemblyLock)
             {
-                return this.assemblies.Where(p => p.IsExternal);
+                return this.assemblies.Where(p => p.IsExternal).ToList();
             }
         }
 
@@ -422,7 +434,8 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             lock (this.AssemblyLock)
             {
                 // The path lookup ignores case and only serves to drop the external reference. The
-                // list removal below matches on the DLL name, compared exactly.
+                // list removal below matches on the DLL name, compared exactly, or on the path,
+                // compared without regard to case.
                 var foundAssembly = this.assemblies.FirstOrDefault(p => p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
 
                 if (foundAssembly != null)
@@ -433,7 +446,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                     }
                 }
 
-                this.assemblies.RemoveAll(p => p.AssemblyDllName == assembly);
+                this.assemblies.RemoveAll(p => p.AssemblyDllName == assembly || p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
 
                 // Types marked as explicitly referenced survive removal of their module, so
                 // aliases and explicit registrations stay valid.
@@ -487,7 +500,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                 type = type.GetElementType();
             }
 
-            if (type.IsGenericType)
+            if (type.IsGenericType && type.Name.IndexOf("`", System.StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
                 // The generic arity suffix is cut off the name. For example, "Dictionary`2"
                 // becomes "Dictionary".
@@ -603,9 +616,9 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                                           "Cognex.Mvision.ImageBufferManager.Drawing.Framework.Graphics", "Cognex.Mvision.ImageBufferManager.Drawing.Rendering.CoreTypes.4.0.Abstractions",
                                           "Cognex.Mvision.Framework.Graphics", "Cognex.Mvision.CoreTypes.4.0", "Cognex.Mvision.Logging.IPCAppender.4.0"
                                       };
-            // Files are skipped only on an exact, case-sensitive match against names in the ignore
-            // list.
-            var assemblyPathes = new DirectoryInfo(this.BasePath).GetFiles("*.dll").Where(fi => !ignoreList.Any(e => string.Equals(e, fi.Name)));
+            // Files are skipped when their name without extension matches an ignore list entry, or
+            // when their name contains an entry that starts with an underscore.
+            var assemblyPathes = new DirectoryInfo(this.BasePath).GetFiles("*.dll").Where(fi => !ignoreList.Any(e => string.Equals(e, Path.GetFileNameWithoutExtension(fi.Name), StringComparison.OrdinalIgnoreCase) || (e.StartsWith("_") && fi.Name.IndexOf(e, StringComparison.OrdinalIgnoreCase) >= 0)));
             foreach (FileInfo file in assemblyPathes)
             {
                 this.LoadAssembly(file.FullName, "Mvision");

@@ -96,7 +96,15 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 			get { lock (_lockingObjectType) { return _definedTypes.Select(p => p.AssemblyQualifiedTypeName).ToList(); } }
 		}
 
-		public IEnumerable<Type> AvailableTypes => _definedTypes.Select(c => GetType(c));
+		public IEnumerable<Type> AvailableTypes
+		{
+			get
+			{
+				List<CustomTypeDefinition> types;
+				lock (_lockingObjectType) { types = _definedTypes.ToList(); }
+				return types.Select(c => GetType(c));
+			}
+		}
 
 		public bool AddToGeneralShortList(Type t)
 		{
@@ -388,7 +396,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 				dimensionLength = type.GetArrayRank();
                 type = type.GetElementType();
             }
-            var sb = type.IsGenericType
+            var sb = type.IsGenericType && type.Name.IndexOf("`", StringComparison.InvariantCultureIgnoreCase) >= 0
                 ? type.Name.Substring(0, type.Name.IndexOf("`", StringComparison.InvariantCultureIgnoreCase))
                 : type.Name;
             return sb + GetGenericTypeArgumentArray(type, resolveAlias) + GetDimension(dimensionLength);
