@@ -176,7 +176,10 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                     // Added references load with the "_External" caption and as external, which
                     // also records them with the external reference provider in AddAssembly.
                     var assDef = this.LoadAssembly(addRef.Path, "_External", true);
-                    loadedExternalAssemblies.Add(assDef);
+                    if (assDef != null)
+                    {
+                        loadedExternalAssemblies.Add(assDef);
+                    }
                 }
                 catch (FileNotFoundException ex)
                 {
@@ -450,7 +453,10 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 
                 // Types marked as explicitly referenced survive removal of their module, so
                 // aliases and explicit registrations stay valid.
-                this.supportedTypes.RemoveWhere(p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+                lock (this.typeLock)
+                {
+                    this.supportedTypes.RemoveWhere(p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+                }
             }
         }
 

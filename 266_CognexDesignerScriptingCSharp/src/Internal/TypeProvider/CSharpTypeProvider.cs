@@ -133,7 +133,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 			    try
 			    {
 			        var assembly = LoadAssembly(nonCommitedAssembly.Path, "AssembliesReferencedByScript", true);
-			        committedAssemblies.Add(assembly);
+			        if (assembly != null) committedAssemblies.Add(assembly);
 			    }
 			    catch (FileNotFoundException ex)
 			    {
@@ -197,7 +197,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
         {
             lock (AssemblyLock)
             {
-                return _definedAssemblies.Where(p => p.IsExternal);
+                return _definedAssemblies.Where(p => p.IsExternal).ToList();
             }
         }
 
@@ -348,8 +348,11 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             lock (AssemblyLock)
 		    {
 		        // Types flagged as explicitly referenced survive removal of their assembly.
-		        _definedTypes.RemoveWhere(
-		            p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+		        lock (_lockingObjectType)
+		        {
+		            _definedTypes.RemoveWhere(
+		                p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+		        }
 
                 var assemblyDef = _definedAssemblies.FirstOrDefault(p => p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
 		        if (assemblyDef != null && assemblyDef.IsExternal)
@@ -357,7 +360,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                     ExternalReferenceProvider.Remove(assemblyDef.AssemblyPath);
 		        }
 
-		        _definedAssemblies.RemoveAll(p => p.AssemblyDllName == assembly);
+		        _definedAssemblies.RemoveAll(p => p.AssemblyDllName == assembly || p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
             }
 		}
 

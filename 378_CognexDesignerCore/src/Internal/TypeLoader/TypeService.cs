@@ -136,10 +136,11 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
             {
                 try
                 {
-                    // LoadAssembly catches its own errors and returns null, so a failed load can
-                    // add null to the returned list.
+                    // LoadAssembly catches its own errors and returns null, so a failed load is
+                    // left out of the returned list.
                     var registeredAssembly = LoadAssembly(addedAssembly.Path, Resource.NewExternalReferences, true);
-                    commitedAssmeblys.Add(registeredAssembly);
+                    if (registeredAssembly != null)
+                        commitedAssmeblys.Add(registeredAssembly);
                 }
                 catch (FileNotFoundException ex)
                 {
@@ -494,8 +495,8 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
 
         public static void RemoveAssembly(string assembly)
         {
-            // Lookup is by path case-insensitively, but the assembly list is then pruned by exact
-            // DLL name.
+            // Lookup is by path case-insensitively, and the assembly list is then pruned by exact
+            // DLL name or by path case-insensitively.
             var tobeRemoved = m_registeredAssemblies.FirstOrDefault(a => a.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
             if (tobeRemoved != null && tobeRemoved.IsExternal)
             {
@@ -506,9 +507,12 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
                     service.GetSetting() as ExternalAssemblyReferenceSettings;
                 settings.ExternalReferences.Remove(tobeRemoved.AssemblyPath);
             }
-            m_registeredAssemblies.RemoveAll(p => p.AssemblyDllName == assembly);
+            m_registeredAssemblies.RemoveAll(p => p.AssemblyDllName == assembly || p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
             // Types marked as explicitly referenced survive the removal of their assembly.
-            m_registeredTypes.RemoveWhere(p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+            lock (m_collectionLock)
+            {
+                m_registeredTypes.RemoveWhere(p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+            }
         }
 
         public static IEnumerable<CustomAssemblyDefinition> GetExternalAssemblies()
