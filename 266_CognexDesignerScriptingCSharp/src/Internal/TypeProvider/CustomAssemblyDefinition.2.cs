@@ -73,6 +73,11 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             return cad.AssemblyPath.Equals(this.AssemblyPath, System.StringComparison.InvariantCultureIgnoreCase);
         }
 
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as CustomAssemblyDefinition);
+        }
+
         /// <summary>
         /// Every instance returns the same hash, so hashed lookups compare each entry with Equals.
         /// </summary>

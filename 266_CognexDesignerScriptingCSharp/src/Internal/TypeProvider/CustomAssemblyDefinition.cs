@@ -58,6 +58,11 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             return cad.FullName == FullName || cad.AssemblyPath.Equals(AssemblyPath, StringComparison.InvariantCultureIgnoreCase);
         }
 
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as CustomAssemblyDefinition);
+        }
+
         public override int GetHashCode()
         {
             // Constant because equality can hold on name or path alone, and no single-field hash

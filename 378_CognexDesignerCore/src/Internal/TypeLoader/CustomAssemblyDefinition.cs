@@ -113,6 +113,11 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
 			return cad.FullName == this.FullName || cad.AssemblyPath.Equals(this.AssemblyPath, StringComparison.InvariantCultureIgnoreCase);
 		}
 
+		public override bool Equals(object obj)
+		{
+			return this.Equals(obj as CustomAssemblyDefinition);
+		}
+
 		/// <summary>
 		/// Returns a hash code for this instance.
 		/// </summary>
