@@ -113,11 +113,11 @@ namespace Cognex.Designer.Scripting.CSharp
 
             string itemPath;
 
-            // The match is a case-insensitive substring test. If the file name appears in any
-            // compiler reference, only the bare name is kept, so "C:\lib\Foo.dll" becomes
-            // "Foo.dll" and "Foo.dll" also matches "MyFoo.dll".
+            // The match compares whole file names ignoring case. If the file name equals that of
+            // any compiler reference, only the bare name is kept, so "C:\lib\Foo.dll" becomes
+            // "Foo.dll".
             if (CSharpCompiler.References.Exists(
-                    s => s.IndexOf(itemFileName, StringComparison.OrdinalIgnoreCase) >= 0))
+                    s => string.Equals(Path.GetFileName(s), itemFileName, StringComparison.OrdinalIgnoreCase)))
             {
                 itemPath = itemFileName;
             }
