@@ -123,7 +123,7 @@ namespace Cognex.Designer.Scripting.CSharp
 
 			string reference;
 			// if the compiler already knows this assembly, use the file name
-			if (CSharpCompiler.References.Exists(s => s.IndexOf(fileName, StringComparison.OrdinalIgnoreCase) >= 0))
+			if (CSharpCompiler.References.Exists(s => String.Equals(Path.GetFileName(s), fileName, StringComparison.OrdinalIgnoreCase)))
 				reference = fileName;
 			else
 			{
