@@ -234,6 +234,8 @@ namespace Cognex.VisionPro3D
 					this.mFeatures = null;
 					this.mExtractor = null;
 					this.mErrorMessage = null;
+					this.StartEvent_.Close();
+					this.DoneEvent_.Close();
 				}
 				this.mIsDisposed = true;
 			}
@@ -399,6 +401,7 @@ namespace Cognex.VisionPro3D
 				{
 					throw new ObjectDisposedException("Start");
 				}
+				this.ThreadEnable = true;
 			}
 
 			public void Stop()
@@ -409,16 +412,18 @@ namespace Cognex.VisionPro3D
 				}
 				// Clearing the flag before waking the worker makes it leave its loop without
 				// running a job.
-				this.ThreadEnable = false;
-				this.StartEvent_.Set();
+				lock (this)
+				{
+					this.ThreadEnable = false;
+					this.StartEvent_.Set();
+				}
 			}
 
 			public void ThreadProc(object param)
 			{
 				Cog3DCalibrationFeatureExtractorBase.FeatureExtractThread worker = (Cog3DCalibrationFeatureExtractorBase.FeatureExtractThread)param;
-				// Set on the pool thread itself. A Stop that lands before this line would be
-				// overwritten and the worker would keep waiting.
-				worker.ThreadEnable = true;
+				// ThreadEnable is set by Start before the worker is queued, so a Stop that lands
+				// before this line ends the worker at once.
 				while (worker.ThreadEnable)
 				{
 					worker.StartEvent_.WaitOne();
@@ -457,6 +462,10 @@ namespace Cognex.VisionPro3D
 						// always returns.
 						worker.DoneEvent_.Set();
 					}
+				}
+				lock (worker)
+				{
+					worker.Dispose();
 				}
 			}
 

@@ -176,6 +176,8 @@ namespace Cognex.VisionPro.CalibFix {
                     this.mFeatures = null;
                     this.mExtractor = null;
                     this.mErrorMessage = null;
+                    this.StartEvent_.Close();
+                    this.DoneEvent_.Close();
                 }
                 this.mIsDisposed = true;
             }
@@ -318,8 +320,10 @@ namespace Cognex.VisionPro.CalibFix {
                 if ((this.mIsDisposed == true)) {
                     throw new System.ObjectDisposedException("Stop");
                 }
-                this.ThreadEnable = false;
-                this.StartEvent_.Set();
+                lock (this) {
+                    this.ThreadEnable = false;
+                    this.StartEvent_.Set();
+                }
             }
             
             /// <summary>
@@ -406,6 +410,9 @@ namespace Cognex.VisionPro.CalibFix {
                         lThis.ExceptionReceived = new CogInternalErrorException(lThis.ErrorMessage, except);
                     }
                     lThis.DoneEvent_.Set();
+                }
+                lock (lThis) {
+                    lThis.Dispose();
                 }
             }
 
@@ -561,8 +568,8 @@ namespace Cognex.VisionPro.CalibFix {
                 }
             }
             finally {
-                // Workers are stopped but never disposed; each stopped worker leaves its loop, and
-                // its pool thread is returned.
+                // Each stopped worker leaves its loop, disposes itself, and its pool thread is
+                // returned.
                 for (workerCount = 0; (workerCount < ThreadNum); workerCount = (workerCount + 1)) {
                     workerArr[workerCount].Stop();
                 }
