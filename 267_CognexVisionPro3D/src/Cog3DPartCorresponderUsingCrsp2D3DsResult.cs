@@ -22,8 +22,8 @@ namespace Cognex.VisionPro3D
     #region Private constructor / destructor
 
     /// <summary>
-    /// After deserialization the map is null, so GetIndicesOfCameraAndPartInstance would pass null
-    /// to the Dictionary copy constructor.
+    /// After deserialization the map is null, so GetIndicesOfCameraAndPartInstance returns an empty
+    /// map.
     /// </summary>
     protected Cog3DPartCorresponderUsingCrsp2D3DsResult(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : 
       base(info, ctxt)
@@ -101,6 +101,9 @@ namespace Cognex.VisionPro3D
     {
       if (mIsDisposed)
         throw new System.ObjectDisposedException("GetCameraFeatureCollectionsIndices");
+
+      if (mCameraPartInstanceIndices == null)
+        return new Dictionary<int, int>();
 
       return new Dictionary<int, int>(mCameraPartInstanceIndices);
     }
