@@ -141,6 +141,8 @@ namespace Cognex.VisionPro3D
 				if (tme != null)
 					this.mCachedEllipse = new CogEllipse(tme);
 
+				this.mRMSError = other.mRMSError;
+
 				// Handlers go on after the regions are added, so the copy loop is not checked by
 				// the last-region guard.
 				Regions.RemovingItem += new CogCollectionRemoveEventHandler(this.OnRemovingItem);
