@@ -174,6 +174,7 @@ namespace Cognex.VisionPro3D
 				mSortType = other.mSortType;
 				mCornerIndex = other.mCornerIndex;
 				mCornerType = other.mCornerType;
+				mCornerSelection = other.mCornerSelection;
 				mLineFitLength = other.mLineFitLength;
 				mLineFitSpacing = other.mLineFitSpacing;
 				mMaxGapToFill = other.mMaxGapToFill;
@@ -360,9 +361,9 @@ namespace Cognex.VisionPro3D
 				double num = mSortDirectionAngle;
 				if (value != num)
 				{
-					// The check tests the current stored angle (num), not the incoming value, so a
-					// new value outside 0..2PI is accepted when the stored angle is in range.
-					if (num < 0.0 || num > 6.2831853071795862)
+					// The check tests the incoming value, so a new value outside 0..2PI is
+					// rejected.
+					if (value < 0.0 || value > 6.2831853071795862)
 					{
 						string text = "SortDirectionAngle";
 						throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgRange_3), text, "0", "2PI"), text);
@@ -592,7 +593,7 @@ namespace Cognex.VisionPro3D
 				else
 				{
 					mMinCornerAngle = value;
-					mMaxCornerAngle = value + 0.01;
+					mMaxCornerAngle = Math.Min(value + 0.01, Math.PI);
 				}
 				// 6291456 is SfMinCornerAngle | SfMaxCornerAngle, since both angles changed.
 				OnChanged(6291456L);
