@@ -110,6 +110,7 @@ namespace Cognex.VisionPro3D {
                     }
                     while ((index < other.Regions.Count));
                 }
+                this.mRMSError = other.mRMSError;
                 CogLineSegment cashedLineSegment;
                 cashedLineSegment = other.mCashedLineSegment;
                 if ((cashedLineSegment != null)) {
