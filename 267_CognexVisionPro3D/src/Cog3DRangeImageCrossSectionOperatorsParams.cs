@@ -69,7 +69,7 @@ namespace Cognex.VisionPro3D
         }
 
         /// <summary>
-        /// Copy constructor. The operators are shared with the supplied source.
+        /// Copy constructor. The operators are deep copied from the supplied source.
         /// </summary>
         /// <param name="other">Source to copy from.</param>
         /// <exception cref="ArgumentNullException"><paramref name="other"/> is <c>null</c>.</exception>
@@ -92,14 +92,15 @@ namespace Cognex.VisionPro3D
             tmpreference2 = other.mDefautFromNewTransform;
             if (tmpreference2 != null)
                 this.mDefautFromNewTransform = new CogTransform2DLinear(tmpreference2);
-            // Operators are shared, not cloned. Each one is re-parented to this collection, so the
-            // source's operators end up reporting this instance as their Parent.
+            // Operators are deep copied, and each copy is parented to this collection. The
+            // source's operators keep their own Parent.
             this.InnerList.Clear();
             // Items go into InnerList before the insert handlers are attached. This keeps the
             // copied InternalIDs as they are and does not advance the sequence number.
             for (Int32 i = 0; i < other.InnerList.Count; i++)
             {
-                this.InnerList.Add(other.InnerList[i]);
+                this.InnerList.Add(object.ReferenceEquals(other.InnerList[i], null) ? null :
+                    (Cog3DRangeImageCrossSectionOperatorBase)CogSerializer.DeepCopyObject(other.InnerList[i]));
                 if (object.ReferenceEquals(this.InnerList[i], null) == false)
                 {
                     ((Cog3DRangeImageCrossSectionOperatorBase)this.InnerList[i]).InternalID = ((Cog3DRangeImageCrossSectionOperatorBase)other.InnerList[i]).InternalID;
