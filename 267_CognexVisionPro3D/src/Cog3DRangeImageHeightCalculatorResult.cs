@@ -279,9 +279,9 @@ namespace Cognex.VisionPro3D
                 throw new InvalidOperationException("The histogram height transform is invalid.");
 
             // Adding 0.5 and then casting rounds to the nearest bin. With scale 0.5 and offset 10,
-            // height 11.2 gives 2.4 + 0.5 = 2.9, so bin 2. The cast truncates toward zero, so a
-            // value from -1 up to 0 before the cast still becomes bin 0.
-            int bin = (int)((height - mHistogramHeightFromBinOffset) / scale + 0.5);
+            // height 11.2 gives 2.4 + 0.5 = 2.9, so bin 2. Math.Floor rounds down, so a negative
+            // value before the cast becomes a negative bin.
+            int bin = (int)Math.Floor((height - mHistogramHeightFromBinOffset) / scale + 0.5);
             if (bin < 0 || bin > histogram.Length - 1)
                 throw new InvalidOperationException("The bin index is outside the range of histogram data.");
 
