@@ -53,7 +53,7 @@ namespace Cognex.VisionPro3D
             mResidualsRMS = other.mResidualsRMS;
             // Tilt and rotation are taken from the copied plane rather than copied from the
             // source's fields.
-            Cog3DPlane localPlane = new Cog3DPlane(other.m3DPlane);
+            Cog3DPlane localPlane = other.m3DPlane != null ? new Cog3DPlane(other.m3DPlane) : null;
             m3DPlane = localPlane;
             if (localPlane != null)
             {
