@@ -177,6 +177,8 @@ namespace Cognex.VisionPro3D
 			System.Runtime.Serialization.StreamingContext ctx)
 			: base(info, ctx)
 		{
+			mPointMarkerSelectedIndex = -1;
+
 			// disposeGuard stays false if hooking throws. The finally block then disposes the
 			// base, so a half-built instance never runs derived methods.
 			bool disposeGuard = false;
