@@ -156,7 +156,7 @@ namespace Cognex.VisionPro3D
         /// use (3) add the following check during development: if (Sf0 &lt;= SfNextSf)
 		/// throw Exception("Subject/Flag value is conflicting with those of another class.");
 		/// </summary>
-		protected const long SfNextSf = 1L << 10;
+		protected const long SfNextSf = 1L << 13;
 
 		#endregion
 
@@ -362,7 +362,7 @@ namespace Cognex.VisionPro3D
 
             // Save mask for the current run for a subsequent call to  InputImageMask_GetData
             if (((LastRunRecordDiagEnable_ & (int)Cog3DRangeImageVolumeCalculatorLastRunRecordDiagConstants.InputImageMask) != 0) &&
-                (mRunParams.InputImageMask != null))
+                (mRunParams != null) && (mRunParams.InputImageMask != null))
             {
                 // The mask pixels are copied. Later edits to RunParams.InputImageMask do not
                 // change the last-run display.
