@@ -452,7 +452,7 @@ namespace Cognex.VisionPro3D
                 {
                     LastRunRecordDiagEnable_ = (int)value;
 
-                    OnChanged(Cog3DVisionDataRerenderTool.SfLastRunRecordDiagEnable);
+                    OnChanged(Cog3DVisionDataRerenderTool.SfLastRunRecordDiagEnable | 2L);
                 }
             }
         }
@@ -696,8 +696,8 @@ namespace Cognex.VisionPro3D
 
         /// <summary>
         /// True for a container of exactly two entries that holds at most one range and at most one
-        /// grey image. Null entries and items of other types are skipped, so a container with one
-        /// range image and one null entry also passes.
+        /// grey image. Null entries are skipped and an item of any other type fails the check, so a
+        /// container with one range image and one null entry also passes.
         /// </summary>
         private bool VisionDataCouldBeRangeGreyPair(IPellaRioData pVD)
         {
@@ -732,6 +732,10 @@ namespace Cognex.VisionPro3D
                         {
                             greyCount = greyCount + 1;
                         }
+                        else
+                        {
+                            otherCount = otherCount + 1;
+                        }
                     }
                 }
             }
@@ -743,7 +747,7 @@ namespace Cognex.VisionPro3D
         }
 
         /// <summary>
-        /// This is stricter than VisionDataCouldBeRangeGreyPair: an item of any other type throws.
+        /// Unlike VisionDataCouldBeRangeGreyPair, which returns false, an item of any other type throws.
         /// A container with a null entry can still leave one output null.
         /// </summary>
         private void GetRangeGreyPair(IPellaRioData pVD, out CogImage16Range aInputRangeImage, out CogImage16Grey aInputGreyImage)
