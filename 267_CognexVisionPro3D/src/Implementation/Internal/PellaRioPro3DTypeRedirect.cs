@@ -59,6 +59,7 @@ namespace Cognex.VisionPro3D.Implementation.Internal
                 !typeName.Equals("Cognex.VisionPro3D.Cog3DEulerZYZMovingAxes") &&
                 !typeName.Equals("Cognex.VisionPro3D.Cog3DEulerPELVILIA") &&
                 !typeName.Equals("Cognex.VisionPro3D.Cog3DEulerZYX") &&
+                !typeName.Equals("Cognex.VisionPro3D.Cog3DEulerZYZ") &&
                 !typeName.Equals("Cognex.VisionPro3D.Cog3DTransformRigid") &&
                 !typeName.Equals("Cognex.VisionPro3D.Cog3DScalarCollection") &&
                 !typeName.Equals("Cognex.VisionPro3D.Cog3DVect2Collection") &&
