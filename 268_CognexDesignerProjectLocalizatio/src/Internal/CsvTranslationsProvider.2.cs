@@ -187,23 +187,22 @@ namespace Cognex.Designer.ProjectLocalization.Internal
 
         /// <summary>
         /// A missing original key still rewrites the file unchanged. If newKey already exists, Add
-        /// throws after originalKey was removed from the cached table, and the file is not written.
+        /// throws before the cached table is changed, and the file is not written.
         /// </summary>
         public void RenameTranslationKey(string originalKey, string newKey, string language)
         {
             var translations = GetTranslations(language);
-            if (translations.ContainsKey(originalKey))
+            if (translations.ContainsKey(originalKey) && originalKey != newKey)
             {
                 var translation = translations[originalKey];
-                translations.Remove(originalKey);
                 translations.Add(newKey, translation);
+                translations.Remove(originalKey);
             }
 
             // Clear cache and save out file
             var filepath = Path.Combine(_projectLocalizationPath, language + Strings.CsvExtension);
-            // This drops the cache entry and also deletes the file, which the next line writes
-            // again. If that write fails, the language file is lost.
-            RemoveLanguage(language);
+            // This drops the cache entry only; the file is overwritten by the next line.
+            _cachedTranslations.Remove(language);
             CsvHelper.Export(filepath, _exportHeaders, GetExportValues, translations);
         }
 

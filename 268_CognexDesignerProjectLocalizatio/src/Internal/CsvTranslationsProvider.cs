@@ -186,21 +186,19 @@ namespace Cognex.Designer.ProjectLocalization.Internal
         public void RenameTranslationKey(string originalKey, string newKey, string language)
         {
             // A missing or empty language gives an empty dictionary, so nothing happens. newKey
-            // must not already exist: Add throws after originalKey has already been removed from
-            // the cached dictionary.
+            // must not already exist: Add throws before the cached dictionary is changed.
             var translations = LoadTranslations(language);
-            if (translations.ContainsKey(originalKey))
+            if (translations.ContainsKey(originalKey) && originalKey != newKey)
             {
                 var temporaryValueStorage = translations[originalKey];
-                translations.Remove(originalKey);
                 translations.Add(newKey, temporaryValueStorage);
+                translations.Remove(originalKey);
 
                 // Force GetTranslations reload by removing the language from the cached dictionary.
                 var pathToLanguageFile = Path.Combine(_localizationsDirectory, language + PathNames.TranslationsFileExtension);
-                // This deletes the file and the cache entry. The still-referenced dictionary is
-                // then written back, so the next load rereads the file. The export must come after
-                // the delete, or its output would be removed.
-                RemoveLanguage(language);
+                // This drops the cache entry only; the still-referenced dictionary then overwrites
+                // the file, so the next load rereads it.
+                _localizations.Remove(language);
 
                 CsvHelper.Export(pathToLanguageFile, _csvHeaderCells, ConvertPairToCells, translations);
             }
