@@ -319,7 +319,7 @@ namespace Cognex.Designer.ProjectLocalization
             base.OnNewProjectStarted();
             string projectLocalizationPath = null;
             // Storage that is not local yields no path, and then no directory is created.
-            if (((IProjectLocalStorage)this.ProjectStorage) != null)
+            if ((this.ProjectStorage as IProjectLocalStorage) != null)
             {
                 projectLocalizationPath = ((IProjectLocalStorage)this.ProjectStorage).GetAbsoluteProjectPath(LocalizationDirectoryName);
             }
