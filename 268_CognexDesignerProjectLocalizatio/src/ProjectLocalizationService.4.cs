@@ -206,6 +206,7 @@ namespace Cognex.Designer.ProjectLocalization
 
             if (!LocalizationItems.ContainsKey(itemKey))
                 return;
+            itemKey = LocalizationItems.Keys.First(k => LocalizationItems.Comparer.Equals(k, itemKey));
 
             // If the tag cannot be found or unregistered, the item is kept so that items and tags
             // stay paired.
