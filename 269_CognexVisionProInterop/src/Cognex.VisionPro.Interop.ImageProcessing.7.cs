@@ -446,6 +446,16 @@ namespace Cognex.VisionPro.Interop
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
 		ICogImage Execute([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ICogImage InputImage, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Optional] [System.Runtime.InteropServices.DefaultParameterValue((CogRegionModeConstants)1)] CogRegionModeConstants RegionMode, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Optional] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ICogRegion Region);
 
+		[System.Runtime.InteropServices.DispId(16863601)]
+		CogIPOneImageQuantizeLevelConstants Levels
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: global::System.Runtime.InteropServices.In]
+			set;
+		}
+
 		/// <summary>
 		/// Execute2 adds the thresholds the quantization chose. The out array is allocated by the
 		/// native side as a SAFEARRAY and copied into a new managed int array, so callers pass no

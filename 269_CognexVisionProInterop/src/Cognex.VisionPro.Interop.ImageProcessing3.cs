@@ -36,6 +36,14 @@ namespace Cognex.VisionPro.Interop
             [In] [Optional] [MarshalAs(UnmanagedType.Interface)] ICogRegion Region,
             [Out] [Optional] out int[] Thresholds);
 
+        [DispId(0x1015171)]
+        public virtual extern CogIPOneImageQuantizeLevelConstants Levels
+        {
+            get;
+            [param: In]
+            set;
+        }
+
         /// <summary>
         /// Explicit implementation for the operator interface; it shares DispId 0x101511E with the
         /// public Execute.
