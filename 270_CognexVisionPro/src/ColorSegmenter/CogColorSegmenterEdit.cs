@@ -217,7 +217,7 @@ namespace Cognex.VisionPro.ColorSegmenter
         this.colorListCtrl1.Subject = colorRanges;
       }
       this.FillColorsTab();
-      this.FillRegionTab();
+      this.FillRangeTab();
     }
 
     protected override void Tool_Changed(object sender, CogChangedEventArgs e)
