@@ -315,6 +315,10 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 				if (value != mHistogram)
 				{
 					mHistogram = value;
+					if (mLogarithmic)
+					{
+						SetupLogarithmic();
+					}
 					SetupHistogram();
 				}
 			}
@@ -713,6 +717,8 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 				string s = (i * 20).ToString();
 				g.DrawString(s, font, solidBrush, new PointF((float)(((double)i - 0.2) * num), (float)((double)pt2.Y - 1.5)));
 			}
+			font.Dispose();
+			solidBrush.Dispose();
 		}
 
 		private void DrawSclae(Graphics g, Pen p)
@@ -810,6 +816,7 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 			if (Subject == null)
 			{
 				DrawSclae(g, p);
+				p.Dispose();
 				return;
 			}
 			// Only red, green and blue get a black-to-colour bar. Hue gets the rainbow, and the
@@ -833,6 +840,7 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 			{
 				LinearGradientBrush brush = new LinearGradientBrush(rect, color, color2, LinearGradientMode.Horizontal);
 				g.FillRectangle(brush, rect);
+				brush.Dispose();
 			}
 			else if (mPlane == CogImagePlaneConstants.Hue)
 			{
@@ -854,6 +862,7 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 					Rectangle rect2 = new Rectangle(num2 + i * num, rect.Top, num, rect.Height);
 					LinearGradientBrush brush2 = new LinearGradientBrush(rect2, array[i], array[i + 1], LinearGradientMode.Horizontal);
 					g.FillRectangle(brush2, rect2);
+					brush2.Dispose();
 				}
 			}
 			DrawSclae(g, p);
@@ -957,7 +966,8 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 						DrawChart(g, array2, 0.0, num3, pen3);
 						DrawChart(g, array2, num3, num5, pen2);
 						DrawChart(g, array2, num5, num6, pen3);
-						DrawChart(g, array2, num3, 256.0, pen2);
+						DrawChart(g, array2, num6, num4, pen);
+						DrawChart(g, array2, num4, 256.0, pen3);
 					}
 					else if (num6 < num5)
 					{
@@ -978,6 +988,13 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 			DrawReference(g, (int)((double)mNominal + 0.5), p3);
 			DrawLimits(g, num4, num3, num5, num6, p4);
 			DrawHandles(g, num4, num3, num5, num6, p2);
+			p.Dispose();
+			pen.Dispose();
+			pen2.Dispose();
+			pen3.Dispose();
+			p2.Dispose();
+			p3.Dispose();
+			p4.Dispose();
 		}
 
 		private void UpdateSubjectValues(double nom, double lowTol, double highTol, double soft)
