@@ -153,6 +153,8 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 
       pnlColor.BackColor = mPnlColor;
       cboColorName.Enabled = true;
+      txtColorSpace.Enabled = true;
+      chkEnabled.Enabled = true;
       // The combo shows the entry whose text exactly matches the subject's color name; if none
       // matches, the current selection is left unchanged.
       int selSpot = cboColorName.FindStringExact(Subject.GetColor().Name);
