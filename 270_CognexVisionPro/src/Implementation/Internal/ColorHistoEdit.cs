@@ -70,6 +70,8 @@ namespace Cognex.VisionPro.Implementation.Internal
 
             if (disposing)
             {
+                if (range_ != null)
+                    range_.Changed -= new Cognex.VisionPro.CogChangedEventHandler(this.Range_Changed);
                 if (components != null)
                 {
                     components.Dispose();
@@ -115,6 +117,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                 if (value == histogram_)
                     return;
                 histogram_ = value;
+                setupLogarithmic();
                 refresh();
             }
         }
@@ -141,8 +144,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                     return;
                 }
                 range_.Changed += new Cognex.VisionPro.CogChangedEventHandler(this.Range_Changed);
-                // setupLogarithmic reads Histogram, so the histogram should be set before the
-                // range if the log view is to be correct.
+                // setupLogarithmic reads Histogram and rebuilds the table used by the log view.
                 setupLogarithmic();
                 switch (range_.Plane)
                 {
@@ -673,6 +675,8 @@ namespace Cognex.VisionPro.Implementation.Internal
                 string s = (i * 20).ToString();
                 g.DrawString(s, font, sb, new PointF((float)((i - 0.2) * slope), end.Y - 1.5f));
             }
+            sb.Dispose();
+            font.Dispose();
         }
 
         void drawScale(Graphics g, Pen p)
@@ -700,9 +704,8 @@ namespace Cognex.VisionPro.Implementation.Internal
             while (minRange > 255)
                 minRange -= 255;
             double maxRange = range_.Nominal + range_.HighTolerance;
-            // This loop adds 256, while every other wrap in this method and in paint adds 255.
             while (maxRange < 0)
-                maxRange += 256;
+                maxRange += 255;
             while (maxRange > 255)
                 maxRange -= 255;
             double maxSlope = range_.Nominal + range_.HighTolerance + range_.Softness;
@@ -743,6 +746,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             if (range_ == null)
             {
                 drawScale(g, p1);
+                p1.Dispose();
                 return;
             }
             Color c1, c2;
@@ -766,6 +770,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             {
                 System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(r, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                 g.FillRectangle(brush, r);
+                brush.Dispose();
             } 
             else if (range_.Plane == Cognex.VisionPro.CogImagePlaneConstants.Hue)
             {
@@ -786,6 +791,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                     Rectangle r1 = new Rectangle(x0 + i*w, r.Top, w, r.Height);
                     System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(r1, color[i], color[i+1], System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                     g.FillRectangle(brush, r1);
+                    brush.Dispose();
                 }
             }
 
@@ -827,8 +833,8 @@ namespace Cognex.VisionPro.Implementation.Internal
                 maxSlope -= 255;
             if ((hist = Histogram) != null)
             {
-                // The log table is only filled by setupLogarithmic, which runs when Range is
-                // assigned. If Histogram is set later, the log view shows stale data or zeros.
+                // The log table is filled by setupLogarithmic, which runs when Range or
+                // Histogram is assigned.
                 if (logarithmic_)
                     hist = logHist_;
                 int maxValue = 0;
@@ -888,6 +894,13 @@ namespace Cognex.VisionPro.Implementation.Internal
             drawReference(g, (int)(range_.Nominal + 0.5), pRef);
             drawLimits(g, minSlope, minRange, maxRange, maxSlope, pLimits);
             drawHandles(g, minSlope, minRange, maxRange, maxSlope, pHandle);
+            p1.Dispose();
+            pMinRange.Dispose();
+            pRange.Dispose();
+            pSlope.Dispose();
+            pHandle.Dispose();
+            pRef.Dispose();
+            pLimits.Dispose();
         }
 
         protected delegate void Range_ChangedDelegate(object sender, Cognex.VisionPro.CogChangedEventArgs e);
