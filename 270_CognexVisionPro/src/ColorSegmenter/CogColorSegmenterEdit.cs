@@ -69,6 +69,11 @@ namespace Cognex.VisionPro.ColorSegmenter
       base.OnCreateControl();
       // Child events are hooked here rather than in the constructor. Dispose removes these same
       // handlers.
+      this.colorListCtrl1.SubjectChanged -= new ColorListCtrl.SubjectChangedDelegate(colorListCtrl1_SubjectChanged);
+      this.colorListCtrl1.SubjectModified -= new ColorListCtrl.SubjectModifiedDelegate(colorListCtrl1_SubjectModified);
+      this.colorListCtrl1.SubjectEdited -= new ColorListCtrl.SubjectEditedDelegate(colorListCtrl1_SubjectEdited);
+      this.colorListCtrl1.SelectedChanged -= new ColorListCtrl.SelectedChangedDelegate(colorListCtrl1_SelectedChanged);
+      this.colorHistoEdit1.HistoSettingsChanged -= new ColorHistoEdit.HistoSettingsChangedEventHandler(colorHistoEdit1_HistoSettingsChanged);
       this.colorListCtrl1.SubjectChanged += new ColorListCtrl.SubjectChangedDelegate(colorListCtrl1_SubjectChanged);
       this.colorListCtrl1.SubjectModified += new ColorListCtrl.SubjectModifiedDelegate(colorListCtrl1_SubjectModified);
       this.colorListCtrl1.SubjectEdited += new ColorListCtrl.SubjectEditedDelegate(colorListCtrl1_SubjectEdited);

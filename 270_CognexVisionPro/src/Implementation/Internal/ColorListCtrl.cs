@@ -77,6 +77,8 @@ namespace Cognex.VisionPro.Implementation.Internal
             base.OnCreateControl ();
             // These grid handlers are attached here instead of in the designer code and are
             // detached by hand in Dispose.
+            grdColors.CellFormatting -= new System.Windows.Forms.DataGridViewCellFormattingEventHandler(grdColors_CellFormatting);
+            grdColors.CellContentClick -= new System.Windows.Forms.DataGridViewCellEventHandler(grdColors_CellContentClick);
             grdColors.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(grdColors_CellFormatting);
             grdColors.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(grdColors_CellContentClick);
         }
@@ -1117,6 +1119,32 @@ namespace Cognex.VisionPro.Implementation.Internal
                 // These are the handlers attached in OnCreateControl.
                 grdColors.CellFormatting -= new System.Windows.Forms.DataGridViewCellFormattingEventHandler(grdColors_CellFormatting);
                 grdColors.CellContentClick -= new System.Windows.Forms.DataGridViewCellEventHandler(grdColors_CellContentClick);
+
+                // The subject may outlive this control, so its handlers are detached here.
+                if (colors_ != null)
+                {
+                    colors_.Clearing -= new System.EventHandler(colors_Clearing);
+                    colors_.Cleared -= new System.EventHandler(colors_Cleared);
+                    colors_.InsertedItem -= new CogCollectionInsertEventHandler(colors_InsertedItem);
+                    colors_.MovedItem -= new CogCollectionMoveEventHandler(colors_MovedItem);
+                    colors_.RemovedItem -= new CogCollectionRemoveEventHandler(colors_RemovedItem);
+                    colors_.ReplacedItem -= new CogCollectionReplaceEventHandler(colors_ReplacedItem);
+
+                    for (int i = 0; i < colors_.Count; i++)
+                        colors_[i].Changed -= new CogChangedEventHandler(colorRangeItem_Changed);
+
+                    foreach (CogPlaneRange[] planeRanges in planeRanges_.Values)
+                    {
+                        for (int j = 0; j < planeRanges.Length; j++)
+                        {
+                            if (planeRanges[j] != null)
+                                planeRanges[j].Changed -= new CogChangedEventHandler(planeRange_Changed);
+                        }
+                    }
+
+                    planeRanges_.Clear();
+                    colors_ = null;
+                }
 
                 btnDeselectAll.Dispose();
                 btnSelectAll.Dispose();
