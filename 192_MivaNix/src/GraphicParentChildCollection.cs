@@ -563,10 +563,11 @@ namespace MivaNix
 
         override public bool Equals (object obj)
         {
-            if (obj == null)
+            GraphicParentChildCollection other = obj as GraphicParentChildCollection;
+            if (other as object == null)
                 return false;
-            // Equality here is defined only by comparing the two hash codes.
-            return obj.GetHashCode () == GetHashCode ();
+            // Equal only for another wrapper over the same native address.
+            return other.GetHashCode () == GetHashCode () && other.Handle.Address.Equals (Handle.Address);
         }
 
         public static bool operator == (GraphicParentChildCollection a, GraphicParentChildCollection b)

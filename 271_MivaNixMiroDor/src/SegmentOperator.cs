@@ -427,11 +427,16 @@ public sealed class SegmentOperator : ChangedEventShareableBase, ISegment, IChan
 
     public override bool Equals(object obj)
     {
-        if (obj == null)
+        SegmentOperator other = obj as SegmentOperator;
+        if (System.Object.ReferenceEquals(other, null))
         {
             return false;
         }
-        return obj.GetHashCode () == this.GetHashCode ();
+        if (this.Handle == null || other.Handle == null)
+        {
+            throw new ObjectDisposedException ("Handle");
+        }
+        return this.Handle.Address.Equals (other.Handle.Address);
     }
 
     public static bool operator ==(SegmentOperator a, SegmentOperator b)
