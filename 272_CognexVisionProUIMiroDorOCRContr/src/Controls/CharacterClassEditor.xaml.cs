@@ -104,10 +104,10 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
             try
             {
                 control._handlingSelectedCharacterChanged = true;
-                // An existing list selection is kept. Only when nothing is selected is an entry
-                // searched for, matched by rectangle centre within 0.00001 in both X and Y. A
-                // character whose shape is not a RectangleAffine never matches.
-                if (control.listBox.SelectedItems.Count == 0)
+                // An existing list selection is kept when it already contains the character.
+                // Otherwise an entry is searched for, matched by rectangle centre within 0.00001
+                // in both X and Y. A character whose shape is not a RectangleAffine never matches.
+                if (!control.listBox.SelectedItems.OfType<OCRClassItemToShapeAssignmentViewModel>().Any(vm => vm.Model == character))
                 {
                     control.listBox.SelectedItem = control._viewModel.SortedAssignments.FirstOrDefault(p =>
                     {
