@@ -64,6 +64,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
             _dispatcher.Invoke( () =>
             {
                 Items.Remove( toRemove );
+                toRemove.Dispose();
             } );
         }
 
