@@ -190,8 +190,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
 			// source and stops updating an unused grid.
 			vis.ViewModel?.Dispose();
 
-			// A subject that is neither type, including null, leaves the previous, already
-			// disposed view model in place.
+			// A subject that is neither type, including null, clears the view model.
 			if (e.NewValue is TrainDataDatabase vdb)
 			{
 				vis.ViewModel = new TrainingResultByCharacterVisualizerViewModel(vdb, vis._dispatcher);
@@ -199,6 +198,10 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
 			else if (e.NewValue is UnlabeledResults results)
 			{
 				vis.ViewModel = new UnlabeledResultByCharacterVisualizerViewModel(results, vis._dispatcher);
+			}
+			else
+			{
+				vis.ViewModel = null;
 			}
 
 			// Reapplies the ascending sort on the first column, since a new view model brings a
@@ -264,7 +267,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
 
 		public void SortCharacterItems()
 		{
-			ViewModel.SortCharacterItems();
+			ViewModel?.SortCharacterItems();
 		}
 
 		/// <summary>
