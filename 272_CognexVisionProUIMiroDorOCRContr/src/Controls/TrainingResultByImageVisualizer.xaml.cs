@@ -85,7 +85,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                     {
                         // Picks the first training data whose assignments contain the underlying
                         // ClassItemToShapeAssignment. The result is null if none does.
-                        control.datagrid.SelectedItem = resData.TrainingData.FirstOrDefault(p => ((CollectionOfClassItemToShapeAssignmentPtr)p.Assignments).Contains(assignment.GetOriginalAssignment<ClassItemToShapeAssignment>()));
+                        control.datagrid.SelectedItem = FindItem(control, resData.TrainingData.FirstOrDefault(p => ((CollectionOfClassItemToShapeAssignmentPtr)p.Assignments).Contains(assignment.GetOriginalAssignment<ClassItemToShapeAssignment>())));
                         if (!control._suspendChangedEvent)
                         {
                             RaiseChangedEvent(control);
@@ -107,7 +107,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                                         // TrainingData is the one left selected.
                                         if (classResult.ClassItem.Identifier == assignment.Character.Identifier)
                                         {
-                                            control.datagrid.SelectedItem = result.TrainData;
+                                            control.datagrid.SelectedItem = FindItem(control, result.TrainData);
                                         }
                                     }
                                 }
@@ -147,6 +147,11 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
             remove { RemoveHandler(SelectionChangedEvent, value); }
         }
 
+        private static object FindItem(TrainingResultByImageVisualizer control, object trainData)
+        {
+            return control.ViewModel?.Items.FirstOrDefault(p => Equals(p.TrainData, trainData));
+        }
+
         private static void RaiseChangedEvent(TrainingResultByImageVisualizer control)
         {
             var newEventArgs = new RoutedEventArgs(SelectionChangedEvent, control);
@@ -172,7 +177,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
         {
             if (d is TrainingResultByImageVisualizer control)
             {
-                control.datagrid.SelectedItem = e.NewValue;
+                control.datagrid.SelectedItem = FindItem(control, e.NewValue);
 
                 if (!control._suspendChangedEvent)
                 {
@@ -214,6 +219,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                 // this control.
                 behavior.ViewModel.RefreshRequested -= behavior.OnRefreshRequested;
                 behavior.ViewModel.Dispose();
+                behavior.ViewModel = null;
             }
 
             var existingResults = e.NewValue as TrainDataDatabase;
