@@ -135,6 +135,11 @@ internal class NextImageProvider
         {
             // Only the top-scoring class of each character is counted.
             var c = characterResult?.ClassScores?[0]?.ClassItem?.Class;
+            if (c == null)
+            {
+                continue;
+            }
+
             if (!result.ContainsKey(c))
             {
                 result[c] = 0;

@@ -121,7 +121,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                 // Only the first entry of ClassScores decides the group. Characters without scores
                 // are skipped.
                 var topMatch = charResult?.ClassScores?.FirstOrDefault();
-                if (topMatch != null)
+                if (topMatch?.ClassItem?.Class != null)
                 {
                     var charClass = topMatch.ClassItem?.Class;
                     if (!characterGrouping.ContainsKey(charClass))
@@ -191,6 +191,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
             // Remove then re-add, so a changed item moves to the group matching its new class
             // scores.
             RemoveTrainData(changedResultItem.TrainData);
+            changedResultItem.PropertyChanged -= UnlabeledResultItemOnPropertyChanged;
             UnlabeledResults_ItemAdded(this, changedResultItem);
         }
 
@@ -202,8 +203,8 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                 {
                     // Every association referencing this TrainData is removed, in all groups.
                     var itemsToRemove1 = training.Associations.Where(p => p.TrainData == trainDataToRemove).ToList();
-                    training.Dispose();
                     training.Remove(itemsToRemove1);
+                    itemsToRemove1.ForEach(p => p.Dispose());
                 }
                 
                 // Empty groups are collected first and removed afterwards, because removing from
@@ -211,6 +212,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls
                 var emptyTrainData = _characters.Where(p => !p.Associations.Any()).ToList();
                 foreach (var emptyTrainingItem in emptyTrainData)
                 {
+                    emptyTrainingItem.Dispose();
                     _characters.Remove(emptyTrainingItem);
                 }
             });
