@@ -20,8 +20,8 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
     public class AdvancedFieldingViewModel : EditBaseViewModel<OCRTool>
     {
         /// <summary>
-        /// Raised unconditionally in PatternChanged, InsertPattern and RemovePattern, so those
-        /// paths throw if nobody has subscribed.
+        /// Raised in PatternChanged, InsertPattern and RemovePattern whenever a handler has
+        /// subscribed.
         /// </summary>
         public event EventHandler FieldingChanged;
         private const string DefaultName = "Pattern";
@@ -209,7 +209,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
 
         private void PatternChanged(object sender,EventArgs e)
         {
-           FieldingChanged(this,EventArgs.Empty);
+           FieldingChanged?.Invoke(this,EventArgs.Empty);
         }
 
 		
@@ -229,7 +229,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
             pattern.Lines.AddRange(viewmodel.LinePatterns.Select(p => p.Pattern));
             Subject.Operator.AdvancedFielding.Patterns.Add(viewmodel.Name, pattern);
           
-            FieldingChanged(this,EventArgs.Empty);
+            FieldingChanged?.Invoke(this,EventArgs.Empty);
 
         }
 
@@ -254,7 +254,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
                 }
             }
             // Raised even when the user declines or nothing is selected.
-            FieldingChanged(this,EventArgs.Empty);
+            FieldingChanged?.Invoke(this,EventArgs.Empty);
 
         }
     }
