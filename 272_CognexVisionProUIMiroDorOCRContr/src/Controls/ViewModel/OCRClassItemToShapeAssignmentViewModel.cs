@@ -133,7 +133,11 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
         public double Confidence
         {
             get => _confidence;
-            set => SetBackingField(ref _confidence, value, nameof(Confidence));
+            set
+            {
+                SetBackingField(ref _confidence, value, nameof(Confidence));
+                OnPropertyChanged(nameof(IsScoreSet));
+            }
         }
 
         public bool IsSelected
