@@ -101,8 +101,8 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
                 FindPattern()?.Value.Lines.Insert(index + 1, "");
             }
             _suspendPatternChangedEvent = false;
-            // Raised even when nothing was inserted, and throws if there are no subscribers.
-            PatternChanged.Invoke(this, EventArgs.Empty);
+            // Raised even when nothing was inserted.
+            PatternChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -163,9 +163,11 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
                     {
                         // Rows and model lines share indices, so that order must be kept on every
                         // insert and remove.
+                        _suspendPatternChangedEvent = true;
                         pattern.Value.Value.Lines.setItem(index, linePattern.Pattern);
+                        _suspendPatternChangedEvent = false;
                     }
-                    PatternChanged.Invoke(this, EventArgs.Empty);
+                    PatternChanged?.Invoke(this, EventArgs.Empty);
                 }
             }
         }
@@ -189,7 +191,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
                 }
             }
             _suspendPatternChangedEvent = false;
-            PatternChanged.Invoke(this, EventArgs.Empty);
+            PatternChanged?.Invoke(this, EventArgs.Empty);
         }
         private bool CanRemove(object a)
         {
