@@ -188,7 +188,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls.Controls.ViewModel
 			// Deselection is ignored here; only a newly selected rectangle changes SelectedResult.
 			if(e.StateFlags.HasFlag(GraphicInteractiveBase.SfSelected))
 			{
-				ResultViewModel foundItem = Results.FirstOrDefault(
+				ResultViewModel foundItem = Results?.FirstOrDefault(
 					item => CenterPointEqualityComparerImp.Comparer.Equals(item.BoundingRectangle, rectangle));
 
 				if(foundItem == null)
