@@ -109,9 +109,13 @@ internal class NextImageProvider
 
         foreach (var assignment in data.Assignments)
         {
-            // A null class is counted under a null key; a Dictionary rejects null keys, so such an
-            // assignment throws here.
+            // An assignment without a class is not counted.
             var asm = assignment?.ClassItem?.Class;
+            if (asm == null)
+            {
+                continue;
+            }
+
             if (!result.ContainsKey(asm))
             {
                 result[asm] = 0;
