@@ -131,7 +131,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls
 
         /// <summary>
         /// async void so the base notification runs after any operator swap or training run holding
-        /// the semaphore has finished. Clearing the selected item first keeps a training item from
+        /// the semaphore has finished. Refreshing the selected item first keeps a training item from
         /// the old subject from being written to the new one.
         /// </summary>
         protected override async void OnSubjectChanged()
@@ -139,7 +139,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls
             await _subjectChangingSemaphore.WaitAsync();
             try
             {
-                SelectedTrainingDataItem = null;
+                OnPropertyChanged(nameof(SelectedTrainingDataItem));
                 base.OnSubjectChanged();
                 OnOperatorChanged();
                 CommandManager.InvalidateRequerySuggested();
@@ -570,9 +570,9 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls
         /// </summary>
         public override void Dispose()
         {
-            if (Region != null)
+            if (_region != null)
             {
-                Region.Changed -= OnRegionChanged;
+                _region.Changed -= OnRegionChanged;
             }
             Subject = null;
             base.Dispose();
