@@ -179,7 +179,7 @@ namespace Cognex.VisionProUI.MiroDor.OCR.Controls {
             TrainData data = GetSmartTrainData(collection);
             // A null match is skipped. Otherwise the first label inserted on an image takes it out
             // of the unlabeled list.
-            if (data?.IsTraining ?? true) return;
+            if (data == null) return;
             Remove(data);
         }
         private void OnAssignmentRemoved(object sender, CollectionRemoveEventArgs<ClassItemToShapeAssignment> e) {
