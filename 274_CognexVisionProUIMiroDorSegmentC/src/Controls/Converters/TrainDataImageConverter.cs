@@ -48,6 +48,7 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.Converters {
       Image bitmap = MivaNix.Display.DisplayControlBase.CreateRecordBitmap(recordImage, affinedTrainDataImage.Width, affinedTrainDataImage.Height);
       // Loading with OnLoad reads the whole PNG before the stream is disposed, and freezing lets
       // the image be used across threads.
+      using (bitmap)
       using (var ms = new MemoryStream()) {
         bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
         ms.Position = 0;
