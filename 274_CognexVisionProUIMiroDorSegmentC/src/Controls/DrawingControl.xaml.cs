@@ -153,8 +153,9 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls
             CheckNewRegionSelected(shape);
 
             shape.GraphicDOFEnableBase = GraphicDOFConstants.All;
-            // Subscribes on every mouse-down while the shape stays selected. The handler is only
-            // removed when the shape falls into the unselected branch.
+            // Resubscribed on every mouse-down while the shape stays selected, so the handler is
+            // attached once. It is removed when the shape falls into the unselected branch.
+            shape.Dragging -= Shape_Dragging;
             shape.Dragging += Shape_Dragging;
             Color32 selectedColor = shape.SelectedColor;
             // Alpha 55 of 255 keeps the image visible under the selected region.
@@ -285,8 +286,9 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls
               if (selectedShape.Interactive && selectedShape.Selected)
               {
                 var polygon = (Polygon)shapeAssignment.Shape;
-                // The cast throws if the attention graphic is a shape other than a polygon.
-                if ((Polygon)Canvas.AttentionGraphic == polygon && Canvas.IsAttentionGraphicHandle)
+                // The attention graphic may be any kind of shape; Equals matches only a wrapper
+                // over the same native polygon.
+                if (Equals(Canvas.AttentionGraphic, polygon) && Canvas.IsAttentionGraphicHandle)
                 {
                   Canvas.UserDefinedMouseCursor = Canvas.GetStandardMouseCursor(
                     StandardCursorConstants.ScaleNWSE);
