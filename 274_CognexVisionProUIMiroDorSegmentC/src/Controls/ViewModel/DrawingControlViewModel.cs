@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using System.Windows.Threading;
 using MivaNix;
 using MivaNix.ELCore;
 using MivaNix.ELCore.Implementation;
@@ -628,10 +629,9 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.ViewModel
       {
         if (value)
         {
-          if (this.DrawingTool.GetType() == typeof (SelectionTool))
-            this.MoveToolSelected = false;
-          else
+          if (this.DrawingTool.GetType() != typeof (SelectionTool))
             this.ChangeDrawingTool<SelectionTool>();
+          this.MoveToolSelected = false;
         }
         this.SetBackingField(ref this._addDeleteVertexToolSelected, value, nameof (AddDeleteVertexToolSelected));
       }
@@ -649,10 +649,9 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.ViewModel
       {
         if (value)
         {
-          if (this.DrawingTool.GetType() == typeof (SelectionTool))
-            this.AddDeleteVertexToolSelected = false;
-          else
+          if (this.DrawingTool.GetType() != typeof (SelectionTool))
             this.ChangeDrawingTool<SelectionTool>();
+          this.AddDeleteVertexToolSelected = false;
         }
         this.SetBackingField(ref this._moveToolSelected, value, nameof (MoveToolSelected));
       }
@@ -780,6 +779,7 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.ViewModel
     }
 
     private Task _generateHeatmapTask;
+    private readonly Dispatcher _dispatcher = Dispatcher.CurrentDispatcher;
     private readonly ConcurrentStack<TrainData> _trainDataForHeatmaps = new ConcurrentStack<TrainData>();
     private object _generateHeatmapLock = new object();
 
@@ -866,14 +866,17 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.ViewModel
     }
 
     /// <summary>
-    /// This runs on the worker thread. It only redraws when the finished item is the image
+    /// This is called on the worker thread and redraws on the UI thread. It only redraws when the finished item is the image
     /// currently displayed; heatmaps for other images simply stay in the cache.
     /// </summary>
     private void OnHeatmapGenerated(TrainData trainData, MaskGraphic heatmap)
     {
-      if (trainData != this.AffinedTrainData.TrainDataItem)
-        return;
-      this.ShowHeatmapGraphic();
+      this._dispatcher.BeginInvoke((Action) (() =>
+      {
+        if (trainData != this.AffinedTrainData?.TrainDataItem)
+          return;
+        this.ShowHeatmapGraphic();
+      }));
     }
   }
 }
