@@ -24,9 +24,10 @@ namespace Cognex.VisionProUI.MiroDor.Segment.Controls.Controls.ViewModel.Drawing
 
         public PencilDrawingTool(RenderSettings defaultRenderSettings)
             : base(defaultRenderSettings) {
-            // The timer runs for the tool's whole lifetime and is restarted after each added
+            // The timer fires once per interval and is restarted after each added
             // vertex.
             timer.Interval = 100;
+            timer.AutoReset = false;
             timer.Elapsed += Timer_Elapsed;
             timer.Start();
         }
