@@ -342,6 +342,8 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
 
         private void InternalDispose()
         {
+            if (!mIsDisposed && mOperator != null)
+                mOperator.Changed -= new CogChangedEventHandler(OnOperatorChanged);
             InternalDisposeFinalizable();
         }
 
