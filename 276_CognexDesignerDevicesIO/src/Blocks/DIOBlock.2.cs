@@ -114,10 +114,12 @@ namespace Cognex.Designer.Devices.IO.Blocks
                 logger.Warn(string.Format(Cognex.Designer.Devices.IO.Helpers.Constants.INCONSISTENT_PIN_WARNING, GetType().Name, Handle != null ? Handle.Name : null));
                 // With no device, a saved selection cannot be backed by lines, so it is cleared.
                 PinCollectionVisibility.VisiblePins = new List<string>();
+                // AvailablePins still holds the saved names here, so this removes their pins.
+                UpdatePinList();
             }
 
-            // This runs on every path. Without a device it clears AvailablePins, and the next call
-            // removes pins that are no longer visible.
+            // This runs on every path. Without a device it clears AvailablePins, so the next call
+            // has no pins to add or remove.
             UpdateAvailablePins();
             UpdatePinList();
 
