@@ -144,6 +144,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
                     m_deviceLines = newDevice.DeviceFamilyIOLines.Where(line => 
                         line.Characteristic == BlockCharacteristicType || line.Characteristic == LineCharacteristicType.InOut).ToList();
 
+                    var previousAvailablePins = PinCollectionVisibility.AvailablePins.ToList();
                     UpdateAvailablePins();
                     // This only fills the selection when it is empty, so an existing choice
                     // survives a device change.
@@ -154,6 +155,17 @@ namespace Cognex.Designer.Devices.IO.Blocks
                     {
                         // Some pins are visible that are no longer in available pins, probably changed version of device, so remove them.
                         PinCollectionVisibility.VisiblePins = PinCollectionVisibility.VisiblePins.Where(x => PinCollectionVisibility.AvailablePins.Contains(x)).ToList();
+                    }
+
+                    // UpdatePinList only walks the new available pins, so pins of lines the new
+                    // device no longer offers are removed here.
+                    var collection = InputPinsUsed ? Inputs : Outputs;
+                    foreach (var pinName in previousAvailablePins.Except(PinCollectionVisibility.AvailablePins))
+                    {
+                        if (collection.ContainsKey(pinName))
+                        {
+                            collection.Remove(pinName);
+                        }
                     }
                 }
             }

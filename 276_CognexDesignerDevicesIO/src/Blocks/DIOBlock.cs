@@ -150,6 +150,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
             // from it.
             this._lines = newDevice.DeviceFamilyIOLines.Where(x => x.Characteristic == BlockCharacteristicType || x.Characteristic == LineCharacteristicType.InOut).ToList();
 
+            var previousAvailablePins = this.PinCollectionVisibility.AvailablePins.ToList();
             this.UpdateAvailablePins(); // Update to match new available pins.
             // This only fills an empty selection. It uses DeviceIOLines, while available pins come
             // from DeviceFamilyIOLines, so names outside the available list are dropped below.
@@ -160,6 +161,16 @@ namespace Cognex.Designer.Devices.IO.Blocks
             {
                 // Eliminate the visible pins the new device cannot expose.
                 this.PinCollectionVisibility.VisiblePins = this.PinCollectionVisibility.VisiblePins.Where(x => this.PinCollectionVisibility.AvailablePins.Contains(x)).ToList();
+            }
+
+            // Remove the pins of lines the new device no longer offers.
+            var pins = this.InputPinsUsed ? this.Inputs : this.Outputs;
+            foreach (var line in previousAvailablePins.Except(this.PinCollectionVisibility.AvailablePins))
+            {
+                if (pins.ContainsKey(line))
+                {
+                    pins.Remove(line);
+                }
             }
 
             this.PinCollectionVisibility.IsEditable = newDevice != null;
