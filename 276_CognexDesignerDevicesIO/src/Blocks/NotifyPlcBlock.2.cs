@@ -105,7 +105,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
       // Only value-type input pins can be left unset and still be missed at run time, so the
       // required set is the value-type pins that the chosen method and camera count actually use.
       var unusedInputPinNames = Helpers.NotificationMethodTypeConstantsExtensions.GetUnusedInputNames( this.NotificationMethodType, this.NotificationSettings.NbrOfCameras );
-      var requiredInputPins   = from p in this.Inputs.Values
+      var requiredInputPins   = from p in this.plcNotificationMode.Pins
                                 where p.Type.IsValueType
                                 where !unusedInputPinNames.Contains( p.Name )
                                 select p;
