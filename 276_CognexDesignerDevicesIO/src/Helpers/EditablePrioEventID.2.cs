@@ -105,6 +105,7 @@ namespace Cognex.Designer.Devices.IO.Helpers
 			{
 				EventID = null;
 			}
+			UpdateEventName();
 			PrioEventCollectionChanged();
 		}
 

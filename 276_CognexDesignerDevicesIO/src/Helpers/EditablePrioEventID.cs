@@ -67,6 +67,7 @@ namespace Cognex.Designer.Devices.IO.Helpers
             // is cleared.
             if (newDevice == null || newDevice.EventCollection.All(a => a.ID != EventID))
                 EventID = null;
+            UpdateEventName();
             OnPrioEventsChanged(EventArgs.Empty);
         }
 
