@@ -115,7 +115,7 @@ namespace Cognex.Designer.Devices.IO.Helpers
             }
 
             if (a.enumType == b.enumType)
-                return a.Value == b.Value;
+                return a.Value.Equals(b.Value);
 
             return false;
         }
