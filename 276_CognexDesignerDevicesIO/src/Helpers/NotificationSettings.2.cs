@@ -63,8 +63,9 @@ namespace Cognex.Designer.Devices.IO.Helpers
 
                 this._arguments = value;
 
-                // Before loading completes, argument change handlers are never attached; setting
-                // Arguments again after LoadCompleted hooks the new ones and unhooks the old.
+                // Before loading completes, argument change handlers are not attached here (setting
+                // LoadCompleted hooks them); setting Arguments after LoadCompleted hooks the new ones
+                // and unhooks the old.
                 if (LoadCompleted)
                 {
                     HookChangeEvents(oldValue, this._arguments);
@@ -133,6 +134,15 @@ namespace Cognex.Designer.Devices.IO.Helpers
 
             set
             {
+                if (value && !this._loadCompleted)
+                {
+                    HookChangeEvents(null, this._arguments);
+                }
+                else if (!value && this._loadCompleted)
+                {
+                    HookChangeEvents(this._arguments, null);
+                }
+
                 this._loadCompleted = value;
             }
         }
