@@ -22,7 +22,7 @@ namespace Cognex.Designer.Devices.IO.Helpers
 		/// <summary>
 		/// Until this is set to true, the three setters only store values. They do not rebuild,
 		/// subscribe or raise events. The arguments built by the typed constructor are therefore
-		/// not watched until Arguments is assigned again.
+		/// not watched until LoadCompleted is set to true.
 		/// </summary>
 		private bool loadCompleted;
 
@@ -119,7 +119,15 @@ namespace Cognex.Designer.Devices.IO.Helpers
 		public bool LoadCompleted
 		{
 			get { return loadCompleted; }
-			set { loadCompleted = value; }
+			set
+			{
+				if (value && !loadCompleted)
+				{
+					this.OnArgumentsChanged(this.arguments, this.arguments);
+				}
+
+				loadCompleted = value;
+			}
 		}
 
 		public IEnumerable<NotificationArgumentSetup> GetUsedArguments(ArgumentMode mode = ArgumentMode.All)
