@@ -153,11 +153,11 @@ namespace EmbeddedResourceDialogs
             bool isImageResource = false;
 
             // only files which are allowed are taken
-            if (ImageFileExtensions.Contains(imageType))
+            if (ImageFileExtensions.Contains("*" + imageType))
             {
                 isImageResource = true;
             }
-            else if (!showVideoResource || !VideoFileExtensions.Contains(imageType))
+            else if (!showVideoResource || !VideoFileExtensions.Contains("*" + imageType))
             {
                 MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
                 return;
