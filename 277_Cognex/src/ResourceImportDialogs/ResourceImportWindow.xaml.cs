@@ -126,9 +126,9 @@ namespace ResourceImportDialogs {
             bool isImage = false;
             bool isVideo = false;
 
-            if (ImageExtensions.Contains(extension)) {
+            if (ImageExtensions.Contains("*" + extension)) {
                 isImage = true;
-            } else if (videoSupported && VideoExtensions.Contains(extension)) {
+            } else if (videoSupported && VideoExtensions.Contains("*" + extension)) {
                 isVideo = true;
             } else {
                 MessageBoxHelper.ShowError(Cognex.Designer.Resources.IDE.Properties.Resources.SelectedFileDoesNotHaveACompatibleFileType, Cognex.Designer.Resources.IDE.Properties.Resources.IncompatibleFileType);
