@@ -109,7 +109,14 @@ namespace Cognex.Designer.ExampleCamera
             var sampleCamera = camera as SampleCamera;
             if (sampleCamera != null && sampleCamera.TriggerModel == TriggerOption.FreeRun)
             {
-                sampleCamera.StartAcquire();
+                try
+                {
+                    sampleCamera.StartAcquire();
+                }
+                catch (Exception ex)
+                {
+                    Logger.ErrorException("Error Starting Acquisition: " + sampleCamera.Name, ex);
+                }
             }
         }
 
@@ -315,13 +322,16 @@ namespace Cognex.Designer.ExampleCamera
                     ticket = _triggerNumber;
                 }
                 // Only the file name is kept, so the path is rebuilt from the current _imagePath.
-                var image = new Bitmap(Path.Combine(_imagePath, _files[_lastFileIndex].Name));
-
-                var payload = new Payload
+                Payload payload;
+                using (var image = new Bitmap(Path.Combine(_imagePath, _files[_lastFileIndex].Name)))
                 {
-                    Image = new CogImage8Grey(image),
-                    Trigger = ticket
-                };
+                    payload = new Payload
+                    {
+                        Image = new CogImage8Grey(image),
+                        TimeStamp = DateTime.Now,
+                        Trigger = ticket
+                    };
+                }
 
                 _imageQueue.Enqueue(payload);
 
@@ -361,12 +371,20 @@ namespace Cognex.Designer.ExampleCamera
             if (!Directory.Exists(FilePath))
                 Directory.CreateDirectory(FilePath);
 
+            if (_triggerOption == TriggerOption.FreeRun)
+                SetTriggerModeSafe(TriggerOption.FreeRun);
+
             OnPropertyChanged("IsConnected");
             base.InternalConnect();
         }
 
         protected override void InternalDisconnect()
         {
+            lock (Lock)
+            {
+                _freeRunUpdateTimer?.Dispose();
+                _freeRunUpdateTimer = null;
+            }
             Flush();
             OnPropertyChanged("IsConnected");
             base.InternalDisconnect();

@@ -411,12 +411,25 @@ namespace Cognex.Designer.ExampleCamera
             {
                 Directory.CreateDirectory(FilePath);
             }
+            // Disconnect stops the free-run timer, so it is started again here.
+            if (_triggerOption == TriggerOption.FreeRun)
+            {
+                SetTriggerModeSafe(TriggerOption.FreeRun);
+            }
             OnPropertyChanged("IsConnected");
             base.InternalConnect();
         }
 
         protected override void InternalDisconnect()
         {
+            lock (Lock)
+            {
+                if (_freeRunUpdateTimer != null)
+                {
+                    _freeRunUpdateTimer.Dispose();
+                    _freeRunUpdateTimer = null;
+                }
+            }
             Flush();
             OnPropertyChanged("IsConnected");
             base.InternalDisconnect();
