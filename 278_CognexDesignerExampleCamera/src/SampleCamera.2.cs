@@ -140,8 +140,8 @@ namespace Cognex.Designer.ExampleCamera
         }
 
         /// <summary>
-        /// Dequeues one queued image and publishes it with its timestamp; requestedTicket is not
-        /// compared with the payload.
+        /// Dequeues one queued image, or with a ticket passed the image of that ticket, dropping
+        /// older ones, and publishes it with its timestamp.
         /// </summary>
         protected void CompleteAcquire(int requestedTicket = -1)
         {
@@ -161,7 +161,9 @@ namespace Cognex.Designer.ExampleCamera
                 Payload payload;
                 // If the queue is empty, payload stays default: Image is null and TimeStamp is
                 // DateTime.MinValue, whose ToBinary is 0, so the timestamp published is 0.
-                _imageQueue.TryDequeue(out payload);
+                while (_imageQueue.TryDequeue(out payload) && requestedTicket >= 0 && payload.Trigger != requestedTicket)
+                {
+                }
 
                 // Max against -1 keeps the value at -1 or above; a default DateTime gives 0.
                 timeStamp = Math.Max(payload.TimeStamp.ToBinary(), timeStamp);

@@ -85,7 +85,14 @@ namespace Cognex.Designer.ExampleCamera
 
             if (cameraObject != null && cameraObject.TriggerModel == TriggerOption.FreeRun)
             {
-                cameraObject.StartAcquire();
+                try
+                {
+                    cameraObject.StartAcquire();
+                }
+                catch (Exception ex)
+                {
+                    Logger.ErrorException("Error Starting Acquisition", ex);
+                }
             }
         }
         #endregion
@@ -175,8 +182,8 @@ namespace Cognex.Designer.ExampleCamera
         #endregion
         #region Protected Methods
         /// <summary>
-        /// Takes the oldest queued frame whatever ticket is passed. Outputs are set even when this
-        /// throws.
+        /// Takes the oldest queued frame, or with a ticket passed the frame of that ticket, dropping
+        /// older ones. Outputs are set even when this throws.
         /// </summary>
         protected void CompleteAcquire(int requestedTicket = -1)
         {
@@ -189,7 +196,9 @@ namespace Cognex.Designer.ExampleCamera
             {
                 Monitor.Enter(Lock);
                 Payload result;
-                _imageQueue.TryDequeue(out result);
+                while (_imageQueue.TryDequeue(out result) && requestedTicket >= 0 && result.Trigger != requestedTicket)
+                {
+                }
 
                 // On an empty queue the default Payload gives a null image and a timestamp of 0,
                 // since default(DateTime).ToBinary() is 0 and Math.Max(0, -1) is 0.
@@ -363,12 +372,16 @@ namespace Cognex.Designer.ExampleCamera
                 }
 
                 // The file is read outside Lock. ConcurrentQueue needs no lock to enqueue.
-                var bmp = new Bitmap(Path.Combine(_imagePath, _files[_lastFileIndex].Name));
-                Payload payload = new Payload()
+                Payload payload;
+                using (var bmp = new Bitmap(Path.Combine(_imagePath, _files[_lastFileIndex].Name)))
                 {
-                    Image = new CogImage8Grey(bmp),
-                    Trigger = requestedTicket
-                };
+                    payload = new Payload()
+                    {
+                        Image = new CogImage8Grey(bmp),
+                        TimeStamp = DateTime.UtcNow,
+                        Trigger = requestedTicket
+                    };
+                }
 
                 _imageQueue.Enqueue(payload);
 
