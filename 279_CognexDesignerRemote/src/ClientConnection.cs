@@ -29,6 +29,7 @@ namespace Cognex.Designer.Remote
         private string _localAddress;
         private Timer _reconnectTimer;
         private Timer _keepAliveTimer;
+        private readonly object _establishLock = new object();
 
         public ClientConnection(string url, string apiVersion) : base(url, true, apiVersion)
         {
@@ -100,7 +101,10 @@ namespace Cognex.Designer.Remote
             try
             {
                 Uri uri = new Uri(url);
-                IPAddress.TryParse(uri.Host, out IPAddress address);
+                if (!IPAddress.TryParse(uri.Host, out IPAddress address))
+                {
+                    address = Dns.GetHostAddresses(uri.Host).First(a => a.AddressFamily == AddressFamily.InterNetwork);
+                }
                 // Connecting a UDP socket sends nothing; it only makes the OS choose the local
                 // interface that routes to the device. Any failure returns the fallback value.
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
@@ -250,11 +254,14 @@ namespace Cognex.Designer.Remote
         {
             if (!this._isEstablishing)
             {
-                if (!base.IsConnected)
+                lock (this._establishLock)
                 {
-                    return;
+                    if (this._isEstablishing || !base.IsConnected)
+                    {
+                        return;
+                    }
+                    this._isEstablishing = true;
                 }
-                this._isEstablishing = true;
                 try
                 {
                     // True when a session ID from an earlier registration exists; resume is tried
