@@ -11,5 +11,9 @@ namespace Cognex.Designer.Remote
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class ExportIRemoteImageRefConverterAttribute : ExportAttribute
 	{
+		public ExportIRemoteImageRefConverterAttribute()
+			: base(typeof(IRemoteImageRefConverter))
+		{
+		}
 	}
 }
