@@ -58,6 +58,8 @@ namespace Cognex.Designer.Remote.FileSystem
                                 // A short last read writes only the bytes actually read, never the
                                 // whole 8192-byte buffer.
                                 int num = await openFile.ReadAsync(buffer, 0, buffer.Length).ConfigureAwait(false);
+                                if (num == 0)
+                                    throw new EndOfStreamException("Source file ended before the expected length.");
                                 await requestStream.WriteAsync(buffer, 0, num).ConfigureAwait(false);
                                 lengthRemaining -= num;
                             }
