@@ -284,7 +284,7 @@ namespace Cognex.Designer.Remote.FileSystem
                 // 443.
                 return string
                     .Format(
-                        "ws://{0}:{1}",
+                        "wss://{0}:{1}",
                         Address,
                         GetPort(HttpsServiceName, DefaultHttpsPort));
             }
