@@ -32,7 +32,10 @@ namespace Cognex.Designer.Remote.FileSystem
                 if (Equals(ProjectPath, FullPath))
                     return null;
                 // The parent keeps the same project path.
-                return new ProjectContentDirectory(Directory.GetParent(FullPath).FullName, ProjectPath);
+                string parentPath = Directory.GetParent(FullPath).FullName;
+                if (string.Equals(parentPath.TrimEnd('\\', '/'), ProjectPath.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
+                    parentPath = ProjectPath;
+                return new ProjectContentDirectory(parentPath, ProjectPath);
             }
         }
 
