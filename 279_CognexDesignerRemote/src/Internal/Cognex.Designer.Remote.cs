@@ -161,7 +161,7 @@ namespace Cognex.Designer.Remote.Internal
       FileInfo fileInfo = new FileInfo(projectPath.LocalPath);
       // A .idz file of any case gives its name without extension, e.g. C:\jobs\Line1.IDZ gives
       // "Line1". Anything else is taken as a folder, so C:\jobs\Line1\ also gives "Line1".
-      if (!(fileInfo.Extension.ToLower() == ".idz"))
+      if (!(fileInfo.Extension.ToLowerInvariant() == ".idz"))
         return Path.GetFileName(projectPath.LocalPath.TrimEnd('\\'));
       return Path.GetFileNameWithoutExtension(fileInfo.Name);
     }
