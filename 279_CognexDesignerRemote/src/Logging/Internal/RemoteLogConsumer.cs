@@ -106,6 +106,7 @@ namespace Cognex.Designer.Remote.Logging.Internal
         /// </summary>
         public async void StartService()
         {
+            this.DetachHandlers();
             this.remoteConnection = this.remoteConnectionService.GetDefaultConnection();
 
             if( null == this.remoteConnection )
@@ -121,7 +122,7 @@ namespace Cognex.Designer.Remote.Logging.Internal
             this.deploymentService.Deployed += this.OnDeploymentComplete_LogConsumerService;
 
             // With remote logging off, the handlers stay registered but polling never starts.
-            // started stays false, so StopService does nothing.
+            // started stays false, so StopService only detaches the handlers.
             if( RemoteLogConsumer.IsLogLevelActive() )
             {
                 if( RemoteLogConsumer.SetLogLevelOnStartup )
@@ -139,10 +140,25 @@ namespace Cognex.Designer.Remote.Logging.Internal
         /// </summary>
         public async void StopService()
         {
+            this.DetachHandlers();
             if( this.started )
             {
                 await this.StopPolling();
             }
+        }
+
+        /// <summary>
+        /// Detaches the connection and deployment handlers.
+        /// </summary>
+        private void DetachHandlers()
+        {
+            if( null != this.remoteConnection )
+            {
+                this.remoteConnection.StateChanged -= this.OnConnected_LogConsumerService;
+            }
+
+            this.deploymentService.Deploying -= this.Deploying;
+            this.deploymentService.Deployed -= this.OnDeploymentComplete_LogConsumerService;
         }
 
         /// <summary>
@@ -151,7 +167,7 @@ namespace Cognex.Designer.Remote.Logging.Internal
         /// <returns>Task.</returns>
         private Task ListenLog()
         {
-            return Task.Factory.StartNew( this.DoLogPost );
+            return Task.Factory.StartNew( this.DoLogPost ).Unwrap();
         }
 
         /// <summary>
@@ -240,7 +256,7 @@ namespace Cognex.Designer.Remote.Logging.Internal
 
             // A fresh token source is made each start, since a cancelled one cannot be reused.
             this.cancelSource = new CancellationTokenSource();
-            this.consumeTask = Task.Factory.StartNew<Task>( this.DoRemoteLogTask, this.cancelSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default );
+            this.consumeTask = Task.Factory.StartNew<Task>( this.DoRemoteLogTask, this.cancelSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default ).Unwrap();
         }
 
         /// <summary>
@@ -379,7 +395,8 @@ namespace Cognex.Designer.Remote.Logging.Internal
             bool firstRun = true;
             bool supressException = false;
             Exception lastException = null;
-            while( !this.cancelSource.IsCancellationRequested )
+            var token = this.cancelSource.Token;
+            while( !token.IsCancellationRequested )
             {
                 try
                 {
