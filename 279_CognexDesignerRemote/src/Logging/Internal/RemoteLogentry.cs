@@ -159,12 +159,14 @@ namespace Cognex.Designer.Remote.Logging.Internal
             foreach (Match match in matchCollection)
             {
                 // Rebuilds each match into the space-separated form the constructor expects.
-                // Because the constructor splits into at most four parts, group 2 becomes the
-                // source and groups 3 and 4, joined by a space, become the message.
-                entries.Add(
-                    new RemoteLogentry(
+                // Group 2 is then set as the source and groups 3 and 4, joined by a space,
+                // become the message.
+                var entry = new RemoteLogentry(
                         $"{match.Groups[1].Value} {(int)RemoteLoglevels.Debug} {match.Groups[2].Value} {match.Groups[3].Value} {match.Groups[4].Value}",
-                        controllerStartupTime));
+                        controllerStartupTime);
+                entry.Source = match.Groups[2].Value;
+                entry.Message = $"{match.Groups[3].Value} {match.Groups[4].Value}";
+                entries.Add(entry);
             }
 
             return true;
