@@ -182,6 +182,7 @@ namespace Cognex.Designer.Remote.Project
         public override void Load(Uri path, string password)
         {
             var fileName = path.GetProjectName();
+            var previousLocalPath = LocalProjectPath;
             // Controller projects are worked on in a freshly recreated temporary folder, which is
             // refilled from the controller before validation.
             if(path.IsFtp())
@@ -197,14 +198,36 @@ namespace Cognex.Designer.Remote.Project
             }
 
             var fileStorage = Path.Combine(LocalProjectPath, fileName) + ProjectExtension;
-            // Type, version and password are checked before the running services are unloaded, so
-            // a rejected file leaves the current project running.
-            ValidateProjectFile(fileStorage, password);
+            // Type, version and password are checked and the archive is opened before the running
+            // services are unloaded, so a rejected file leaves the current project running.
+            IProject project;
+            try
+            {
+                ValidateProjectFile(fileStorage, password);
+                project = _projectFileFactory.Open(fileStorage, password);
+            }
+            catch(Exception)
+            {
+                LocalProjectPath = previousLocalPath;
+                if(path.IsFtp() && ProjectPath != null && ProjectPath.IsFtp())
+                {
+                    try
+                    {
+                        UploadTemporary();
+                        LoadNative(ProjectPath);
+                    }
+                    catch(Exception e)
+                    {
+                        _logger.DebugException("Restoring the temporary project folder failed.", e);
+                    }
+                }
+
+                throw;
+            }
 
             _applicationServiceController.Unload();
             _remoteConnectionService.GetDefaultConnection().Post(Cognex.Designer.Remote.Internal.Resources.BrowserClearPluginErrorMessages).Wait();
 
-            var project = _projectFileFactory.Open(fileStorage, password);
             Current = project;
 
             // If services fail to start with the opened project, the source falls back to an empty
