@@ -435,7 +435,7 @@ namespace Cognex.Designer.Remote.Project
         var backupFilenameWithoutExtension = Path.GetFileNameWithoutExtension(backup);
         // The text after the project name is parsed as the timestamp; names that do not parse are
         // left with their current times.
-        var timestampPart = backupFilenameWithoutExtension?.Substring(projectName.Length);
+        var timestampPart = backupFilenameWithoutExtension?.Substring(projectName.Length).TrimStart('_');
         if (!DateTime.TryParseExact(timestampPart, "yyyyMMdd_HHmmss", null, DateTimeStyles.None, out parsedTimestamp))
         {
           continue;

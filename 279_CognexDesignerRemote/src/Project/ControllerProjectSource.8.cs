@@ -448,10 +448,10 @@ namespace Cognex.Designer.Remote.Project
 				{
 					string text = enumerator.Current;
 					string text2 = Path.GetFileNameWithoutExtension(text);
-					// The backup name is the project name followed directly by the timestamp, so
-					// the text after the name is parsed with the format used when saving; names
+					// The backup name is the project name, an underscore and the timestamp, so
+					// the text after them is parsed with the format used when saving; names
 					// that do not parse are left untouched.
-					string value = (text2 != null) ? text2.Substring(projectName.Length) : null;
+					string value = (text2 != null) ? text2.Substring(projectName.Length).TrimStart('_') : null;
 					DateTime dateTime;
 					// The format uses a 12-hour "hh" with no AM/PM marker, so the restored time
 					// can differ from the real one by twelve hours.
