@@ -306,7 +306,7 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                remoteConnectionService.GetDefaultConnection().Post("UpdateProperties", remoteProperties ?? "");
+                remoteConnectionService.GetDefaultConnection().Post("UpdateProperties", remoteProperties ?? "").Wait();
                 // The marker is recorded only after the post call returns; if it throws, the old
                 // marker stays and a later comparison in IsStillConnectedToPreviousController will
                 // see a mismatch.

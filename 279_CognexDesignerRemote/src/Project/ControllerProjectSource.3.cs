@@ -619,7 +619,7 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                connectionService.GetDefaultConnection().Post("update_camera_selection", new object[] { relativePath ?? "" });
+                connectionService.GetDefaultConnection().Post("update_camera_selection", new object[] { relativePath ?? "" }).Wait();
                 localUploadedProjectPath = relativePath;
             }
             catch (Exception)

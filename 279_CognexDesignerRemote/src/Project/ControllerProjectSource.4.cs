@@ -431,10 +431,9 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                // Post is not awaited, so only a synchronous failure is caught. A null token is
-                // sent as an empty string.
-                _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiDialogFilenameSelected, jobToken ?? "");
-                // The local token is updated even if the controller has not yet applied it.
+                // A null token is sent as an empty string.
+                _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiDialogFilenameSelected, jobToken ?? "").Wait();
+                // The local token is updated only after the controller has applied it.
                 _remoteAppToken = jobToken;
             }
             catch (Exception)

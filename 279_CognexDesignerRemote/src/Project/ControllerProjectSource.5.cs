@@ -378,9 +378,9 @@ internal class ControllerProjectSource : ProjectSourceBase, IProjectLocalStorage
 	{
 		try
 		{
-			// The request is not awaited, and the local id is set whether or not the controller
-			// later accepts it; only a synchronous throw skips it.
-			remoteConnectionService.GetDefaultConnection().Post(GetString(4034), projectId ?? "");
+			// The local id is set only after the controller accepted the request; a failure
+			// skips it.
+			remoteConnectionService.GetDefaultConnection().Post(GetString(4034), projectId ?? "").Wait();
 			currentProjectId = projectId;
 		}
 		catch (Exception)

@@ -341,9 +341,8 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "");
-				// The cached token only moves forward after Post returns without throwing; Post is
-				// not awaited, so a failure inside the returned task still updates the cache.
+				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
+				// The cached token only moves forward after the controller accepted it.
 				T52CCUCGN2 = token;
 			}
 			catch (Exception)
