@@ -448,7 +448,7 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                string[] fileEntries = Directory.GetFiles(localProjectPath, ".xml");
+                string[] fileEntries = Directory.GetFiles(localProjectPath, "*.xml");
                 int size;
 
                 for (size = 0; size < fileEntries.Length; size++)
