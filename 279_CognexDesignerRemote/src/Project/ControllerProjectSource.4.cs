@@ -96,6 +96,8 @@ namespace Cognex.Designer.Remote.Project
             Current = new EmptyProject();
             _applicationServiceController.Load();
 
+            if (_settings == null)
+                _settings = new GeneralSettings();
             Settings.ProjectPassword = string.Empty;
             // A new project is temporary until it is saved to a chosen path. Save clears this
             // flag.
