@@ -234,13 +234,13 @@ namespace Cognex.Designer.Remote.Project
       // Services are unloaded and the controller told to start a new project before the loaded
       // project becomes current, so no service runs against the previous project.
       serviceController.Unload();
-      connectionProvider.GetDefaultConnection().Post(HttpApi.Paths.ProjectNew).Wait();
       Current = project;
 
       // If services fail to load, the source falls back to an empty project with default settings
       // and a null path, raises the change event so listeners see the reset, and then rethrows.
       try
       {
+        connectionProvider.GetDefaultConnection().Post(HttpApi.Paths.ProjectNew).Wait();
         serviceController.Load();
       }
       catch (Exception)

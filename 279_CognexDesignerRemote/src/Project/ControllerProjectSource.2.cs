@@ -155,10 +155,10 @@ namespace Cognex.Designer.Remote.Project
                 catch (Exception)
                 {
                 }
-                remoteConnectionService.GetDefaultConnection().Post("DeclareStartOfTempProject").Wait();
                 Current = project;
                 try
                 {
+                    remoteConnectionService.GetDefaultConnection().Post("DeclareStartOfTempProject").Wait();
                     applicationServiceController.Load();
                 }
                 catch (Exception)

@@ -219,8 +219,8 @@ namespace Cognex.Designer.Remote.Project
                 serviceController.Unload();
 
                 // Stopping the live data subscription is best effort, so a failure there is
-                // ignored. The delete_user_files request below is not wrapped, and its failure
-                // aborts the load after core services have already been unloaded.
+                // ignored. A failed delete_user_files request below falls back to the empty
+                // project like a failed load.
                 try
                 {
                     Task task = connectionService.GetDefaultConnection().Post("stop_livedata_subscription", Array.Empty<object>());
@@ -230,9 +230,6 @@ namespace Cognex.Designer.Remote.Project
                 {
                 }
 
-                Task task2 = connectionService.GetDefaultConnection().Post("delete_user_files", Array.Empty<object>());
-                task2.Wait();
-
                 Current = project;
                 // If the subsystems fail to load the new project, the empty project is reloaded
                 // and the settings are reset to version 1.0.0, so the tool is left on a usable
@@ -240,6 +237,8 @@ namespace Cognex.Designer.Remote.Project
                 // still raised so listeners see that state before the exception propagates.
                 try 
                 {
+                    Task task2 = connectionService.GetDefaultConnection().Post("delete_user_files", Array.Empty<object>());
+                    task2.Wait();
                     serviceController.Load();
                 }
                 catch (Exception)

@@ -242,11 +242,11 @@ namespace Cognex.Designer.Remote.Project
                 catch (Exception)
                 {
                 }
-                _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiOfJobLoaded).Wait();
 
                 base.Current = project;
                 try
                 {
+                    _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiOfJobLoaded).Wait();
                     _applicationServiceController.Load();
                 }
                 catch (Exception)

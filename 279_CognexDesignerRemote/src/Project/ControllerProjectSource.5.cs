@@ -219,12 +219,13 @@ internal class ControllerProjectSource : ProjectSourceBase, IProjectLocalStorage
 			catch (Exception)
 			{
 			}
-			((Task<object>)remoteConnectionService.GetDefaultConnection().Post(GetString(3670))).Wait();
-			// Current is replaced only after verification passes and the controller requests have
-			// succeeded.
+			// Current is replaced only after verification passes. A failed controller request is
+			// handled like a failed service load: the working folder was already reset, so the
+			// source falls back to an empty project.
 			Current = project;
 			try
 			{
+				((Task<object>)remoteConnectionService.GetDefaultConnection().Post(GetString(3670))).Wait();
 				applicationServiceController.Load();
 			}
 			catch (Exception)

@@ -166,13 +166,13 @@ namespace Cognex.Designer.Remote.Project
 				catch (Exception)
 				{
 				}
-				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
 
 				// The engine stop and the second Post happen only after the file is opened and
 				// verified, so a bad file leaves the running project untouched.
 				base.Current = odcx;
 				try
 				{
+					VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
 					z7l5YuAh09.Load();
 				}
 				catch (Exception)

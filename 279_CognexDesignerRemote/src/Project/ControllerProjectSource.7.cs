@@ -194,15 +194,14 @@ namespace Cognex.Designer.Remote.Project
                 {
                 }
 
-                Task<object> connectTask = remoteConnectionService.GetDefaultConnection().Post("RemoteRpcService.Connect");
-                connectTask.Wait();
-
                 base.Current = project;
                 // If services fail to start on the loaded project, this falls back to an empty
                 // project with default settings (version 1.0.0) and no path, raises the Load
                 // change so listeners see the reset state, and then rethrows.
                 try
                 {
+                    Task<object> connectTask = remoteConnectionService.GetDefaultConnection().Post("RemoteRpcService.Connect");
+                    connectTask.Wait();
                     applicationServiceController.Load();
                 }
                 catch (Exception)
