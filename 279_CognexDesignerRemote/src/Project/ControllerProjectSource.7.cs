@@ -475,7 +475,7 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                remoteConnectionService.GetDefaultConnection().Post("RemoteRpcService.SetProjectPath", projectPath ?? "");
+                remoteConnectionService.GetDefaultConnection().Post("RemoteRpcService.SetProjectPath", projectPath ?? "").Wait();
                 controllerProjectPath = projectPath;
             }
             catch (Exception)
