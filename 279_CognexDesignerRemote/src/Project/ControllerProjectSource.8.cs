@@ -134,7 +134,7 @@ namespace Cognex.Designer.Remote.Project
 			// The new archive is first written under a timestamped name, e.g.
 			// "Line1_2024-03-05_02-07-09-123", and only replaces the real project file after it
 			// passes verification, so a failed save never overwrites the existing project.
-			string text2 = Path.Combine(this.LocalProjectPath, string.Format("{0}_{1:yyyy-MM-dd_hh-mm-ss-fff}", projectName, DateTime.Now));
+			string text2 = Path.Combine(this.LocalProjectPath, string.Format("{0}_{1:yyyy-MM-dd_HH-mm-ss-fff}", projectName, DateTime.Now));
 			string text = Path.Combine(this.LocalProjectPath, projectName) + this.ProjectExtension;
 			string projectPassword = this.Settings.ProjectPassword;
 			if (this.ContainsProtectedComponent)
@@ -232,11 +232,11 @@ namespace Cognex.Designer.Remote.Project
 			// a load failure an empty project is restored and ProjectPath cleared so the source is
 			// never left pointing at a half-loaded project.
 			this.m_serviceController.Unload();
-			Task<object> task = this.m_rpcConnectionProvider.GetDefaultConnection().Post("IBSU.LoadIBPScanner", Array.Empty<object>());
-			task.Wait();
 			this.Current = project;
 			try
 			{
+				Task<object> task = this.m_rpcConnectionProvider.GetDefaultConnection().Post("IBSU.LoadIBPScanner", Array.Empty<object>());
+				task.Wait();
 				this.m_serviceController.Load();
 			}
 			catch (Exception)
@@ -307,7 +307,7 @@ namespace Cognex.Designer.Remote.Project
 			{
 				// Removes only files named with the project extension followed by a suffix; other
 				// project content in the folder is kept.
-				string[] files = Directory.GetFiles(folder, this.ProjectExtension + ".*");
+				string[] files = Directory.GetFiles(folder, "*" + this.ProjectExtension + ".*");
 				int i = 0;
 				while (i < files.Length)
 				{
@@ -453,9 +453,8 @@ namespace Cognex.Designer.Remote.Project
 					// that do not parse are left untouched.
 					string value = (text2 != null) ? text2.Substring(projectName.Length).TrimStart('_') : null;
 					DateTime dateTime;
-					// The format uses a 12-hour "hh" with no AM/PM marker, so the restored time
-					// can differ from the real one by twelve hours.
-					if (DateTime.TryParseExact(value, "yyyy-MM-dd_hh-mm-ss-fff", null, DateTimeStyles.None, out dateTime))
+					// The format uses a 24-hour "HH" so the restored time matches the real one.
+					if (DateTime.TryParseExact(value, "yyyy-MM-dd_HH-mm-ss-fff", null, DateTimeStyles.None, out dateTime))
 					{
 						File.SetCreationTime(text, dateTime);
 						File.SetLastWriteTime(text, dateTime);
