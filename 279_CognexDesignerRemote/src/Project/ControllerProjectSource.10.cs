@@ -226,14 +226,15 @@ namespace Cognex.Designer.Remote.Project
             }
 
             _applicationServiceController.Unload();
-            _remoteConnectionService.GetDefaultConnection().Post(Cognex.Designer.Remote.Internal.Resources.BrowserClearPluginErrorMessages).Wait();
 
             Current = project;
 
-            // If services fail to start with the opened project, the source falls back to an empty
-            // project with default settings and no path before the exception is passed on.
+            // If the controller request fails or services fail to start with the opened project,
+            // the source falls back to an empty project with default settings and no path before
+            // the exception is passed on.
             try
             {
+                _remoteConnectionService.GetDefaultConnection().Post(Cognex.Designer.Remote.Internal.Resources.BrowserClearPluginErrorMessages).Wait();
                 _applicationServiceController.Load();
             }
             catch (Exception)

@@ -184,6 +184,7 @@ namespace Cognex.Designer.Remote.Project
         public override void Load(Uri path, string password)
         {
             string projectName = path.GetProjectName();
+            string previousLocalPath = LocalProjectPath;
 
             if (path.IsFtp())
             {
@@ -199,13 +200,34 @@ namespace Cognex.Designer.Remote.Project
             }
 
             string projectFile = Path.Combine(LocalProjectPath, projectName) + ProjectExtension;
-            // Type, version and password are checked before the running project is unloaded, so a
-            // rejected file leaves the current project loaded.
-            ValidateProjectFile(projectFile, password);
+            // Type, version and password are checked and the archive is opened before the running
+            // project is unloaded, so a rejected file leaves the current project loaded.
+            IProject current;
+            try
+            {
+                ValidateProjectFile(projectFile, password);
+                current = _projectFileFactory.Open(projectFile, password);
+            }
+            catch (Exception)
+            {
+                LocalProjectPath = previousLocalPath;
+                if (path.IsFtp() && ProjectPath != null && ProjectPath.IsFtp())
+                {
+                    try
+                    {
+                        ClearTemporaryProjectFolder();
+                        DownloadControllerProject(ProjectPath);
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.DebugException("Restoring the temporary project folder failed.", e);
+                    }
+                }
+                throw;
+            }
 
             _applicationServiceController.Unload();
             _remoteConnectionService.GetDefaultConnection().Post("ClearActiveProject", Array.Empty<object>()).Wait();
-            IProject current = _projectFileFactory.Open(projectFile, password);
             Current = current;
             _applicationServiceController.Load();
 

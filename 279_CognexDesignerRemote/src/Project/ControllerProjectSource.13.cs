@@ -205,6 +205,7 @@ namespace Cognex.Designer.Remote.Project
         public override void Load(Uri path, string password)
         {
             var fileName = path.GetProjectName();
+            var previousLocalPath = LocalProjectPath;
 
             if (path.Scheme == Resources.GetText(Resources.ControllerScheme))
             {
@@ -217,7 +218,27 @@ namespace Cognex.Designer.Remote.Project
                 LocalProjectPath = path.LocalPath;
 
             var archiveFile = Path.Combine(LocalProjectPath, fileName) + ProjectExtension;
-            ValidateProjectFile(archiveFile, password);
+            try
+            {
+                ValidateProjectFile(archiveFile, password);
+            }
+            catch (Exception)
+            {
+                LocalProjectPath = previousLocalPath;
+                if (path.Scheme == Resources.GetText(Resources.ControllerScheme) && ProjectPath != null && ProjectPath.Scheme == Resources.GetText(Resources.ControllerScheme))
+                {
+                    try
+                    {
+                        RecreateTemporaryProjectFolder();
+                        DownloadProject(ProjectPath);
+                    }
+                    catch (Exception restoreException)
+                    {
+                        Logger.DebugException("Restoring the temporary project folder failed.", restoreException);
+                    }
+                }
+                throw;
+            }
 
             // Validation runs before the running application is unloaded, so a bad archive or
             // wrong password leaves the current project loaded.

@@ -199,6 +199,7 @@ namespace Cognex.Designer.Remote.Project
 				return;
 			}
 			string projectName = UriExtensions.GetProjectName(path);
+			string previousLocalPath = this.LocalProjectPath;
 			if (UriExtensions.IsFtp(path))
 			{
 				// Device projects always load into a freshly emptied temporary folder so stale
@@ -225,6 +226,21 @@ namespace Cognex.Designer.Remote.Project
 				if (project is IDisposable)
 				{
 					disposable.Dispose();
+				}
+				// The working folder goes back to the open project; a device project is
+				// downloaded again, since its temporary folder was emptied above.
+				this.LocalProjectPath = previousLocalPath;
+				if (UriExtensions.IsFtp(path) && this.ProjectPath != null && UriExtensions.IsFtp(this.ProjectPath))
+				{
+					try
+					{
+						this.DeleteTemporaryProjectFolderIfExists();
+						this.DownloadProject(this.ProjectPath);
+					}
+					catch (Exception e)
+					{
+						m_logger.DebugException("Restoring the temporary project folder failed.", e);
+					}
 				}
 				throw;
 			}

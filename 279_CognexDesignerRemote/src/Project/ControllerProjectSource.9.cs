@@ -185,6 +185,7 @@ namespace Cognex.Designer.Remote.Project
         public override void Load(Uri path, string password)
         {
             string projectName = UriExtensions.GetProjectName(path);
+            string previousLocalPath = LocalProjectPath;
             if (UriExtensions.IsFtp(path))
             {
                 // A controller project is always loaded from a freshly emptied temporary folder,
@@ -198,18 +199,39 @@ namespace Cognex.Designer.Remote.Project
                 LocalProjectPath = path.LocalPath;
             }
             var filename = Path.Combine(LocalProjectPath, projectName) + ProjectExtension;
-            // Type, version and password are checked before the current project is unloaded, so a
-            // rejected file leaves the open project in place.
-            CheckProjectFile(filename, password);
+            // Type, version and password are checked and the archive is opened before the current
+            // project is unloaded, so a rejected file leaves the open project in place.
+            Cognex.Designer.Core.Project.IProject project;
+            try
+            {
+                CheckProjectFile(filename, password);
+                project = XYYcWXLZa6.Open(filename, password);
+            }
+            catch (Exception)
+            {
+                LocalProjectPath = previousLocalPath;
+                if (UriExtensions.IsFtp(path) && ProjectPath != null && UriExtensions.IsFtp(ProjectPath))
+                {
+                    try
+                    {
+                        ResetTemporaryProjectFolder();
+                        DownloadProject(ProjectPath);
+                    }
+                    catch (Exception restoreException)
+                    {
+                        DxmcjON1cB.DebugException("Restoring the temporary project folder failed.", restoreException);
+                    }
+                }
+                throw;
+            }
             dQmcYJtKMe.Unload();
-            ((Task<object>)IFbcIJrXIk.GetDefaultConnection().Post(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3080), Array.Empty<object>())).Wait();
-            Cognex.Designer.Core.Project.IProject project = XYYcWXLZa6.Open(filename, password);
             Current = project;
             try
             {
-                // If loading fails, an empty project is put back, settings are reset to version
-                // 1.0.0 and the path is cleared, so the designer never keeps a half-loaded
-                // project; the original exception is then rethrown.
+                // If the controller request or loading fails, an empty project is put back,
+                // settings are reset to version 1.0.0 and the path is cleared, so the designer
+                // never keeps a half-loaded project; the original exception is then rethrown.
+                ((Task<object>)IFbcIJrXIk.GetDefaultConnection().Post(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3080), Array.Empty<object>())).Wait();
                 dQmcYJtKMe.Load();
             }
             catch (Exception)

@@ -287,6 +287,7 @@ namespace Cognex.Designer.Remote.Project
             // File paths open the archive straight from their own folder. Controller paths are
             // first downloaded into a freshly emptied temporary folder.
             var name = path.GetProjectName();
+            var previousLocalPath = this.LocalProjectPath;
 
             if (path.IsFtp())
             {
@@ -313,6 +314,21 @@ namespace Cognex.Designer.Remote.Project
                 var disposable = archivedProject as IDisposable;
                 if (disposable != null)
                     disposable.Dispose();
+                // The working folder goes back to the open project; a controller project is
+                // downloaded again, since its temporary folder was emptied above.
+                this.LocalProjectPath = previousLocalPath;
+                if (path.IsFtp() && this.ProjectPath != null && this.ProjectPath.IsFtp())
+                {
+                    try
+                    {
+                        this.RemoveTemporaryProjectFolder();
+                        this.DownloadProject(this.ProjectPath);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.DebugException(IgnoredExceptionMessage, ex);
+                    }
+                }
                 throw;
             }
 
