@@ -87,10 +87,10 @@ namespace Cognex.Designer.Remote.Project
 
                 this.settings = generalSettings;
                 this.ProjectPath = GetFilePath(generalSettings.HintPath);
-                // For http paths only files whose names contain the project extension are
+                // For controller (FTP) paths only files whose names contain the project extension are
                 // downloaded into the temporary folder. Any other scheme uses the hint path itself
                 // as the working folder.
-                if (this.ProjectPath.Scheme == "http")
+                if (this.ProjectPath.IsFtp())
                 {
                     this.DownloadProjectBackups(this.ProjectPath, this.LocalProjectPath);
                 }
@@ -112,7 +112,13 @@ namespace Cognex.Designer.Remote.Project
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                Logger.InfoException("Failed to read the project stored on the controller.", ex);
+                if (this.settings == null)
+                    this.settings = new GeneralSettings() { Version = new Version(1, 0, 0) };
+                this.ProjectPath = null;
+            }
             this.Current = remoteProject;
         }
 
@@ -425,10 +431,10 @@ namespace Cognex.Designer.Remote.Project
 
         private Uri GetFilePath(string path)
         {
-            // The whole hint path, including the controller: prefix, is appended to the
+            // The hint path after the controller: prefix is appended to the
             // controller's FTP root.
             if (path.StartsWith("controller:"))
-                return new Uri(this.controller.Info.FtpRootUrl + path);
+                return new Uri(this.controller.Info.FtpRootUrl + path.Substring("controller:".Length));
 
             return new Uri(path);
         }
