@@ -34,6 +34,8 @@ namespace Cognex.Designer.Remote.Reflection
         {
             _info = methodInfo;
 
+            _canExecute = true;
+
             _args = methodInfo.GetParameters().Select(item => new ArgumentDescriptor(item)).ToArray();
 
             // A non-IApplicationComponent owner becomes null, so Execute then works only for
