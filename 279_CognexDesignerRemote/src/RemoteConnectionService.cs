@@ -154,6 +154,12 @@ namespace Cognex.Designer.Remote
 
           lock (_connectionsLock)
           {
+            if (_connections.TryGetValue(address, out RemoteConnection existing))
+            {
+              connection.Disconnect();
+              return existing;
+            }
+
             _connections.Add(address, connection);
           }
 
