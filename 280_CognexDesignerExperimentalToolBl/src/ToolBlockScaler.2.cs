@@ -352,7 +352,7 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
             // Detaches the events while pins are rebuilt so the handlers do not react to this
             // method's own changes.
             SetTerminals(null);
-            foreach (var name in remove.Select(x => x.Name))
+            foreach (var name in remove.Select(x => x.Description))
             {
                 _pinCollection.Remove(name);
             }
@@ -365,6 +365,17 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
             // Attaching after the pins exist means later edits to the collection keep the pins in
             // step through the events.
             SetTerminals(newTerminals);
+            // Pins added while detached got index 0, so every pin takes its terminal's position.
+            // A kept terminal whose new description keys no pin (an imported block with empty
+            // descriptions) is skipped here rather than thrown on as UpdateAll does.
+            foreach (var terminal in newTerminals)
+            {
+                if (_pinCollection.ContainsKey(terminal.Description))
+                {
+                    _pinCollection[terminal.Description].Index = newTerminals.IndexOf(terminal);
+                }
+            }
+            _pinCollection.NotifyPinOrderChanged();
         }
 
         private void AddPin(CogToolBlockTerminal terminal)
@@ -380,7 +391,7 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
             var name = terminal.Description;
 
             // Looks up the index in the currently attached collection; while detached (null) or
-            // when not found, the index defaults to 0 and UpdateAll corrects it later.
+            // when not found, the index defaults to 0 and UpdateTerminals or UpdateAll corrects it.
             var terminalIndex = (Terminals == null || Terminals.IndexOf(terminal) == -1) ? 0 : Terminals.IndexOf(terminal);
 
             var pin = new ToolBlockScalerPin(name, type, terminal.Name)
@@ -468,16 +479,22 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
 
         private void Terminals_ReplacedItem(object sender, CogCollectionReplaceEventArgs e)
         {
+            var oldTerminal = (CogToolBlockTerminal)e.OldValue;
+            if (_pinCollection.ContainsKey(oldTerminal.Description))
+            {
+                _pinCollection.Remove(oldTerminal.Description);
+            }
+            AddPin((CogToolBlockTerminal)e.NewValue);
             UpdateAll();
         }
 
         private void Terminals_TrackedItemNameChanging(object sender, CogCancelChangingEventArgs<string> e)
         {
-            // Pins are renamed by the terminal's old and new names, then the description is reset
+            // Pins are renamed from the terminal's description to its new name, then the description is reset
             // to the new name so later lookups by description find the renamed pin.
-            _pinCollection.Rename(e.OldValue, e.NewValue);
-            ((ToolBlockScalerPin)_pinCollection[e.NewValue]).TerminalName = e.NewValue;
             var terminal = Terminals[e.OldValue];
+            _pinCollection.Rename(terminal.Description, e.NewValue);
+            ((ToolBlockScalerPin)_pinCollection[e.NewValue]).TerminalName = e.NewValue;
             terminal.Description = e.NewValue;
             UpdateAll();
         }

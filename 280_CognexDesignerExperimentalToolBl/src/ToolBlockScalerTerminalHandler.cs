@@ -61,6 +61,11 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
                 AddPin(terminal);
 
             SetTerminals(newTerminals);
+            // Pins added while detached got index 0, so every pin takes its terminal's position.
+            foreach (var terminal in newTerminals)
+                if (_pinCollection.ContainsKey(terminal.Description))
+                    _pinCollection[terminal.Description].Index = newTerminals.IndexOf(terminal);
+            _pinCollection.NotifyPinOrderChanged();
         }
 
         private void AddPin(CogToolBlockTerminal terminal)
@@ -160,17 +165,22 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
 
         private void Terminals_ReplacedItem(object sender, Cognex.VisionPro.CogCollectionReplaceEventArgs e)
         {
+            var oldTerminal = (CogToolBlockTerminal)e.OldValue;
+            if (_pinCollection.ContainsKey(oldTerminal.Description))
+                _pinCollection.Remove(oldTerminal.Description);
+            AddPin((CogToolBlockTerminal)e.NewValue);
             UpdateAll();
         }
 
         private void Terminals_TrackedItemNameChanging(object sender, Cognex.VisionPro.CogCancelChangingEventArgs<string> e)
         {
             // Changing fires before the rename takes effect, so the terminal is still found under
-            // its old name. Its description is set to the new name so later lookups by description
-            // find the renamed pin.
-            _pinCollection.Rename(e.OldValue, e.NewValue);
+            // its old name. The pin is renamed from its description, which is then set to the new
+            // name so later lookups by description find the renamed pin.
+            var terminal = Terminals[e.OldValue];
+            _pinCollection.Rename(terminal.Description, e.NewValue);
             ((ToolBlockScalerPin)_pinCollection[e.NewValue]).TerminalName = e.NewValue;
-            Terminals[e.OldValue].Description = e.NewValue;
+            terminal.Description = e.NewValue;
             UpdateAll();
         }
 
