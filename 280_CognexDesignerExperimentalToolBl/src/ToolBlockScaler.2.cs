@@ -148,11 +148,18 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
             }
 
             // Fire and forget: results reach scripts only through OnCompleted, and an exception in
-            // the task is not observed here.
+            // the task is logged.
             Task.Run(() =>
             {
-                var results = ExecuteWithPool(inputs);
-                RunScript("OnCompleted", results);
+                try
+                {
+                    var results = ExecuteWithPool(inputs);
+                    RunScript("OnCompleted", results);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Queued execution failed: {0}", ex);
+                }
             });
         }
 

@@ -199,8 +199,15 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
             // through the OnCompleted script.
             Task.Run(() =>
             {
-                var results = ExecuteWithPool(inputs);
-                RunScript("OnCompleted", results);
+                try
+                {
+                    var results = ExecuteWithPool(inputs);
+                    RunScript("OnCompleted", results);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Queued execution failed: {0}", ex);
+                }
             });
         }
 
