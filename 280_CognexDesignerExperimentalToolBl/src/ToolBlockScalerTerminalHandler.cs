@@ -54,7 +54,7 @@ namespace Cognex.Designer.Experimental.ToolBlockScaler
             SetTerminals(null);
             // Remove bad terminals first so in the case of a param where the
             // name is the same but type changed, no exception is raised.
-            foreach (string pinKey in removedTerminals.Select(x => x.Name))
+            foreach (string pinKey in removedTerminals.Select(x => x.Description))
                 _pinCollection.Remove(pinKey);
 
             foreach (var terminal in addedTerminals)
