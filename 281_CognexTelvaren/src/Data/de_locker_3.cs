@@ -123,7 +123,7 @@ namespace Cognex.Telvaren.Data
 
         /// <summary>
         /// Without '!' nothing is consumed and the active sheet is returned, never below 0. With
-        /// '!' and no sheet list, any prefix is skipped and also gives the active sheet. Otherwise
+        /// '!' and no sheet list, a prefix of letters, digits or '_' is skipped and also gives the active sheet. Otherwise
         /// a numeric prefix is taken as the index ("7!B10" gives 7), and failing that, names are
         /// matched case-insensitively in list order.
         /// </summary>
@@ -136,6 +136,9 @@ namespace Cognex.Telvaren.Data
             int i = str.IndexOf('!', index);
             if (i >= 0) {
                 if (sheets == null || sheets.Length == 0) {
+                    for (int j = index; j < i; ++j)
+                        if (!char.IsLetterOrDigit(str[j]) && str[j] != '_')
+                            return Math.Max(0, activeSheetIndex);
                     numChars = i - index + 1;
                     return Math.Max(0, activeSheetIndex);
                 }
