@@ -39,6 +39,8 @@ namespace Cognex.Telvaren.Diagnostics {
         /// </summary>
         static bool __logToFile = false;
 
+        private static readonly object __logFileLock = new object();
+
         /// <summary>
         /// This is one slot in the ring buffer. Slots are reused in place rather than replaced.
         /// </summary>
@@ -114,6 +116,7 @@ namespace Cognex.Telvaren.Diagnostics {
                     if (Directory.Exists(LogFileDirectory)) {
                         // The file is reopened and closed for every message. This is slow, but no
                         // handle stays open between calls.
+                        lock (__logFileLock)
                         using (StreamWriter output = File.AppendText(LogFilePath)) {
                             output.Write(message);
                         }

@@ -62,14 +62,15 @@ namespace Cognex.Telvaren.Diagnostics {
         }
 
         /// <summary>
-        /// The file is opened and closed for each message, so concurrent writers may collide. Any
-        /// failure drops the file copy of the message, and the debugger output is unaffected.
+        /// The file is opened and closed for each message, one writer at a time. Any failure drops
+        /// the file copy of the message, and the debugger output is unaffected.
         /// </summary>
         private static void LogToFileIfEnabled(string message) {
             if (__logToFile) {
                 try {
                     // If the file's folder doesn't exist, don't create it, just skip writing.
                     if (Directory.Exists(LogFileDirectory)) {
+                        lock (__logFileLock)
                         using (StreamWriter sw = File.AppendText(LogFilePath)) {
                             sw.Write(message);
                         }
@@ -482,6 +483,8 @@ namespace Cognex.Telvaren.Diagnostics {
         private static bool __logToFile = false;
 
         private static string __logFile;
+
+        private static readonly object __logFileLock = new object();
 
         public static readonly TraceSwitch Switch;
 
