@@ -11,7 +11,7 @@ namespace Cognex.Telvaren.Exceptions {
         /// <summary>
         /// Initializes a new instance of the <see cref="TelvarenServiceNotSupportedException"/> class.
         /// </summary>
-        public TelvarenServiceNotSupportedException() : this(Strings.NotConnectedException) { }
+        public TelvarenServiceNotSupportedException() : this("The requested service is not supported by the camera.") { }
         
         /// <summary>
         /// Initializes a new instance of the <see cref="TelvarenServiceNotSupportedException"/> class.
@@ -30,15 +30,15 @@ namespace Cognex.Telvaren.Exceptions {
         /// Initializes a new instance of the <see cref="TelvarenServiceNotSupportedException"/> class.
         /// </summary>
         /// <param name="innerException">The exception that caused this exception.</param>
-        public TelvarenServiceNotSupportedException(Exception innerException) : base(Strings.NotConnectedException, innerException) { }
+        public TelvarenServiceNotSupportedException(Exception innerException) : base("The requested service is not supported by the camera.", innerException) { }
 
         /// <summary>
         /// HRESULT value for the exception.
         /// </summary>
         /// <value>The error number.</value>
         public override int ErrorNumber {
-            // The default and inner-exception-only constructors use the not-connected message
-            // text, but the code reported here is still the service-not-supported one.
+            // The default and inner-exception-only constructors use the service-not-supported message
+            // text, and the code reported here is the service-not-supported one.
             get { return (int)TelvarenErrorNumbers.ServiceNotSupportedException; }
         }
     }

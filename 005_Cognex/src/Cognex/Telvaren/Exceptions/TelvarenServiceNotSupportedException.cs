@@ -15,7 +15,7 @@ namespace Cognex.Telvaren.Exceptions
         /// <summary>
         /// Initializes a new instance of the <see cref="TelvarenServiceNotSupportedException"/> class.
         /// </summary>
-        public TelvarenServiceNotSupportedException() : this(Strings.NotConnectedException)
+        public TelvarenServiceNotSupportedException() : this("The requested service is not supported by the camera.")
         {
         }
 
@@ -51,7 +51,7 @@ namespace Cognex.Telvaren.Exceptions
         /// The inner exception, or null if no inner exception is specified.
         /// </param>
         public TelvarenServiceNotSupportedException(Exception innerException)
-            : base(Strings.NotConnectedException, innerException)
+            : base("The requested service is not supported by the camera.", innerException)
         {
         }
 
@@ -61,7 +61,7 @@ namespace Cognex.Telvaren.Exceptions
         public override int ErrorNumber
         {
             // This error number is fixed and separates this type from
-            // TelvarenNotConnectedException, even where the message text is the same.
+            // TelvarenNotConnectedException.
             get { return -2147217404; }
         }
     }
