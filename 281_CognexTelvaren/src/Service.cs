@@ -145,7 +145,7 @@ namespace Cognex.Telvaren
       /// <summary>
       /// Not a valid restore backup file.
       /// </summary>
-      NotValid = 0x01,
+      NotValid = 0x40,
     }
 
     /// <summary>
