@@ -115,7 +115,7 @@ namespace Cognex.Designer.Authentication.Internal
                             additionalUserSettings.Add(UserTable.PhoneNumberField, userPrincipal.VoiceTelephoneNumber);
 
                             // Get group membership and add to additionalUserSettings list
-                            PrincipalSearchResult<Principal> groups = userPrincipal.GetGroups(context);
+                            using (PrincipalSearchResult<Principal> groups = userPrincipal.GetGroups(context))
 
                             foreach (Principal group in groups)
                             {
@@ -132,6 +132,10 @@ namespace Cognex.Designer.Authentication.Internal
                                 {
                                     // ignoring invalid group names
                                     Logger.ErrorException(ex.Message, ex);
+                                }
+                                finally
+                                {
+                                    group.Dispose();
                                 }
                             }
 
