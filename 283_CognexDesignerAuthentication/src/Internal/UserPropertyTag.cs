@@ -7,7 +7,7 @@ namespace Cognex.Designer.Authentication.Internal
     /// <summary>
     /// A <see cref="UserPropertyTag"/> is a <see cref="Tag"/> connected to one <see cref="UserField"/>.
     /// </summary>
-    internal class UserPropertyTag : Tag
+    internal partial class UserPropertyTag : Tag
     {
         /// <summary>
         /// Stays null until ResetValue or UpdateValue runs.
