@@ -252,7 +252,8 @@ namespace Cognex.Designer.Authentication.Internal
 
                             // Each group that the user belongs to is stored as a flag entry.
                             // Groups whose names cannot be converted are logged and skipped.
-                            foreach (Principal p in user.GetGroups(context))
+                            using (PrincipalSearchResult<Principal> groups = user.GetGroups(context))
+                            foreach (Principal p in groups)
                             {
                                 try
                                 {
@@ -265,6 +266,10 @@ namespace Cognex.Designer.Authentication.Internal
                                 catch (Exception e)
                                 {
                                     m_Logger.ErrorException(e.Message, e);
+                                }
+                                finally
+                                {
+                                    p.Dispose();
                                 }
                             }
 
