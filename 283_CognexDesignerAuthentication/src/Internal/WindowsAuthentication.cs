@@ -192,7 +192,9 @@ namespace Cognex.Designer.Authentication.Internal
                             additionalUserSettings.Add("LoginWithDomain", userPrincipal.UserPrincipalName);
                             additionalUserSettings.Add("Phone", userPrincipal.VoiceTelephoneNumber);
 
-                            foreach (Principal group in userPrincipal.GetGroups(principalContext))
+                            using (PrincipalSearchResult<Principal> groups = userPrincipal.GetGroups(principalContext))
+                            {
+                            foreach (Principal group in groups)
                             {
                                 try
                                 {
@@ -206,6 +208,11 @@ namespace Cognex.Designer.Authentication.Internal
                                 {
                                     Logger.ErrorException(exception.Message, exception);
                                 }
+                                finally
+                                {
+                                    @group.Dispose();
+                                }
+                            }
                             }
 
                             // Runs after all profile and group entries are added, so an override
