@@ -124,6 +124,7 @@ namespace Cognex.Designer.Authentication
 			catch (Exception ee)
 			{
 				Logger.ErrorException("Unable to add users", ee);
+				throw;
 			}
 		}
 
