@@ -197,6 +197,7 @@ namespace Cognex.Designer.Authentication
 			catch (Exception value)
 			{
 				log.ErrorException("Error configuring users: ", value);
+				throw;
 			}
 		}
 
