@@ -137,6 +137,7 @@ namespace Cognex.Designer.Authentication
             catch (Exception ex)
             {
                 Logger.ErrorException("Failed to configure users from values.", ex);
+                throw;
             }
         }
 

@@ -181,6 +181,7 @@ namespace Cognex.Designer.Authentication
             catch (Exception exc)
             {
                 UserManagementService.logger.ErrorException("Unable to configure users", exc);
+                throw;
             }
             return;
         }
