@@ -94,6 +94,7 @@ namespace Cognex.Designer.Authentication
             catch (Exception ex)
             {
                 UserManagementService.Log.ErrorException("Error while updating users", ex);
+                throw;
             }
         }
 
