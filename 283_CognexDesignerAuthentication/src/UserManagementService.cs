@@ -119,6 +119,7 @@ namespace Cognex.Designer.Authentication
             catch (Exception ex)
             {
                 logger.ErrorException("Exception occured while trying to configure user. ", ex);
+                throw;
             }
         }
 
