@@ -146,7 +146,7 @@ namespace Cognex.Designer.Authentication
             m_deleteAllUsersQuery = new Query(null)
             {
                 Name = "Delete All Users",
-                QueryText = "--Derop Table\nDROP TABLE \"Local/Users\"\nGO",
+                QueryText = "--Delete All Users\nDELETE FROM \"Local/Users\"\nGO",
                 SelectedTable = "Local/Users",
             };
             m_deleteAllUsersQuery.Database = m_database;
