@@ -25,7 +25,7 @@ namespace Cognex.VisionProUI.SmartLine.Controls.Controls
       }
 
       // Now try to bring into view and retreive the cell
-      grid.ScrollIntoView(row, grid.Columns[columnIndex]);
+      grid.ScrollIntoView(row.Item, grid.Columns[columnIndex]);
       // ScrollIntoView may not generate the container synchronously, so this can still return null
       // after the scroll.
       cell = presenter.ItemContainerGenerator.ContainerFromIndex(columnIndex) as DataGridCell;
