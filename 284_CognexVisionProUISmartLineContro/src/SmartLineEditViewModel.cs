@@ -898,6 +898,7 @@ namespace Cognex.VisionProUI.SmartLine.Controls
             }
             finally
             {
+                SubjectInUse = false;
                 _subjectChangingSemaphore.Release();
             }
         }
@@ -1933,6 +1934,9 @@ namespace Cognex.VisionProUI.SmartLine.Controls
             UnsubscribeFromExpectedLineNormalEvents();
             UnsubscribeFromEdgeDetectionParamsEvents();
             UnsubscribeFromImageMaskEditorEvents();
+            UnsubscribeFromInputImageEvents();
+            UnsubscribeFromSegmenterOperatorEvents();
+            UnsubscribeFromLineSelectorOperatorEvents();
             
             Mouse.OverrideCursor = null;
             base.Dispose();
