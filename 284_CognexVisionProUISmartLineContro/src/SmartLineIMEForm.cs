@@ -128,6 +128,10 @@ namespace Cognex.VisionProUI.SmartLine.Controls
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+      {
+        DetachHandlers();
+      }
       if (disposing && (components != null))
       {
         components.Dispose();
