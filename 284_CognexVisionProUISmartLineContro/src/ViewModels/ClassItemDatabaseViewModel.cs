@@ -312,8 +312,9 @@ namespace Cognex.VisionProUI.SmartLine.Controls.ViewModels
     private void SetToolresultGraphics()
     {
       var record = LastRunRecord;
+      _toolResultGraphics = null;
       // Any missing segment, null record or exception returns early. That leaves
-      // _toolResultGraphics at its previous value.
+      // _toolResultGraphics null.
       foreach (var tokenString in RecordPathSegments)
       {
         try
