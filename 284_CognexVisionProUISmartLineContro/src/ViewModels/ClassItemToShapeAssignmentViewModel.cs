@@ -248,10 +248,11 @@ namespace Cognex.VisionProUI.SmartLine.Controls.ViewModels
             SubscribeToEvents();
             _classItem.Changed += _classItem_Changed;
             
-            // Changes made while suspended were not reported, so Name and IsAssigned are raised
-            // once on resume.
+            // Changes made while suspended were not reported, so Name, IsAssigned and IsEnabled
+            // are raised once on resume.
             OnPropertyChanged(nameof(Name));
             OnPropertyChanged(nameof(IsAssigned));
+            OnPropertyChanged(nameof(IsEnabled));
         }
         #endregion
     }
