@@ -27,6 +27,7 @@ namespace Cognex.Designer.Recipes.IDE
         private bool _handlersAttached;
         private Recipe _CurrentRecipe;
         private ObservableCollection<RecipeTagItem> _rows;
+        private IDisposable _rowsSubscription;
         private RecipeService _recipeService;
         private string _AddressFilter;
         private Recipe _OpenRecipe;
@@ -296,14 +297,18 @@ namespace Cognex.Designer.Recipes.IDE
 
         private void UpdateDataGrid()
         {
-            // Each call builds a new collection and a new throttled subscription that is never
-            // disposed. The CollectionChanged handler stays attached to the old collection, so
-            // that collection is still held while the subscription lives.
+            // Each call builds a new collection and a new throttled subscription. The previous
+            // subscription is disposed first, which detaches its handler from the old collection.
+            if (_rowsSubscription != null)
+            {
+                _rowsSubscription.Dispose();
+            }
             _rows = new ObservableCollection<RecipeTagItem>(CurrentRecipe.TagsInRecipe.Values);
-            Observable.FromEventPattern<NotifyCollectionChangedEventHandler, EventArgs>(
-                    x => _rows.CollectionChanged += x, x => _rows.CollectionChanged -= x)
+            var rows = _rows;
+            _rowsSubscription = Observable.FromEventPattern<NotifyCollectionChangedEventHandler, EventArgs>(
+                    x => rows.CollectionChanged += x, x => rows.CollectionChanged -= x)
                       .Throttle(TimeSpan.FromSeconds(1.5))
-                      .Subscribe(_ => SaveChanges());
+                      .Subscribe(_ => Dispatcher.BeginInvoke(new Action(() => SaveChanges())));
 
             grid.ItemsSource = _rows;
         }
@@ -321,9 +326,9 @@ namespace Cognex.Designer.Recipes.IDE
 
         private void TagsDataGrid_OnRowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
         {
-            if (_isValid)
+            if (_isValid && e.EditAction == DataGridEditAction.Commit)
             {
-                SaveChanges();
+                Dispatcher.BeginInvoke(new Action(() => SaveChanges()), DispatcherPriority.Background);
             }
         }
 
