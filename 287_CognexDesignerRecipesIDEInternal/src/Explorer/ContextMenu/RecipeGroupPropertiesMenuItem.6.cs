@@ -18,7 +18,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer.ContextMenu
     /// </summary>
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources._Properties), null, OrderSet = 1d, CategorySet = "4Prop")]
     [Shared]
-    public class RecipeGroupPropertiesMenuItem : SingleSubjectMenuItem
+    public partial class RecipeGroupPropertiesMenuItem : SingleSubjectMenuItem
     {
         protected override void InternalExecuteDefault(object subject)
         {
