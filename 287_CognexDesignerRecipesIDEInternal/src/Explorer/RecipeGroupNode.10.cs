@@ -28,7 +28,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 
         public override ImageSource Icon
         {
-            get { return AssemblyResourceLoader.GetImage(new Uri("RecipeGroup_16x.png")); }
+            get { return AssemblyResourceLoader.GetImage(new Uri("RecipeGroup_16x.png", UriKind.Relative)); }
         }
 
         public override string DefaultActionName
