@@ -12,7 +12,7 @@ using Cognex.Diagnostics.Logging;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 {
-    internal class RecipeGroupNode : ProjectComponentNode
+    internal partial class RecipeGroupNode : ProjectComponentNode
     {
         #region Static
 
