@@ -38,7 +38,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
         /// <inheritdoc />
         public override ImageSource Icon
         {
-            get { return (ImageSource)AssemblyResourceLoader.GetImage(new Uri("Images/RecipeGroupIcon.png")); }
+            get { return (ImageSource)AssemblyResourceLoader.GetImage(new Uri("Images/RecipeGroupIcon.png", UriKind.Relative)); }
         }
 
         /// <inheritdoc />
