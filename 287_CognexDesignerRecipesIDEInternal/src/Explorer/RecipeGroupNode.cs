@@ -30,7 +30,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
     /// Explorer node for one recipe group. Renaming and opening the editor both depend on the group
     /// being registered.
     /// </summary>
-    internal class RecipeGroupNode : ProjectComponentNode
+    internal partial class RecipeGroupNode : ProjectComponentNode
     {
         private readonly RecipeGroup m_recipeGroup;
         private readonly IDocumentManager m_documentManager;
