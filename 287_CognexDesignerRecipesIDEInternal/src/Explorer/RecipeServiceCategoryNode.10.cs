@@ -28,7 +28,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
     /// </summary>
     [Export(typeof(IDevService))]
     [Shared]
-    internal class RecipeServiceCategoryNode : ServiceCategoryNode
+    internal partial class RecipeServiceCategoryNode : ServiceCategoryNode
     {
         #region Instance Fields
 
