@@ -37,15 +37,14 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 
         /// <summary>
         /// The pack URI embeds assembly name, version and module id so the icon resolves to this
-        /// exact loaded assembly; any of ? ; : / * # &amp; ^ in the built string becomes an
+        /// exact loaded assembly; any of ? ; : / * # &amp; ^ in the assembly name becomes an
         /// underscore.
         /// </summary>
-        public override ImageSource Icon => Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new Uri("pack://application:,,," + Regex.Replace(
-                                                                                  $"/{Assembly.GetExecutingAssembly().GetName().Name};" +
+        public override ImageSource Icon => Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new Uri("pack://application:,,," +
+                                                                                  "/" + Regex.Replace(Assembly.GetExecutingAssembly().GetName().Name, @"[?;:/*#&^]", "_") + ";" +
                                                                                   $"V{Assembly.GetExecutingAssembly().GetName().Version};" +
                                                                                   $"P{this.GetType().Assembly.ManifestModule.ModuleVersionId.ToString().Replace("-", string.Empty).ToLower()}" +
-                                                                                  "/Resources/IconNodeRecipe.ico",
-                                                                                  @"[?;:/*#&^]", "_")));
+                                                                                  "/Resources/IconNodeRecipe.ico"));
 
         public override void AddNewItemToParent(string pathToFolder = null)
         {
