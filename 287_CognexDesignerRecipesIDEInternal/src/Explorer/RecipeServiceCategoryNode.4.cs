@@ -41,7 +41,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Explorer
 		{
 			get
 			{
-				return AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Recipes.IDE;component/Resources/Images/recipe.ico"));
+				return AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Recipes.IDE;component/Resources/Images/recipe.ico", UriKind.Relative));
 			}
 		}
 
