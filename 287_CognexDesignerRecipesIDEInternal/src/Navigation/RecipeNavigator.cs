@@ -12,6 +12,12 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Navigation {
     {
         private readonly IDocumentManager _documentManager;
 
+        [ImportingConstructor]
+        public RecipeNavigator(IDocumentManager documentManager)
+        {
+            this._documentManager = documentManager;
+        }
+
         public bool CanList(IApplicationComponent component) => component is RecipeGroup;
 
         public bool CanNavigate(IApplicationComponent component, string path) => component is RecipeGroup;
