@@ -29,7 +29,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.Utils
     /// </summary>
     static RecipeContentInfoProvider()
     {
-      _icon = Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new System.Uri("Designer.IDE.Controlware;component/Views/Images/ingredient.png"));
+      _icon = Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new System.Uri("Designer.IDE.Controlware;component/Views/Images/ingredient.png", System.UriKind.Relative));
     }
   }
 }
