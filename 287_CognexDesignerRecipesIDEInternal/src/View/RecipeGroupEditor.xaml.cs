@@ -13,7 +13,6 @@ using Cognex.Designer.Recipes.IDE.Internal.ViewModel;
 
 namespace Cognex.Designer.Recipes.IDE.Internal.View {
     public partial class RecipeGroupEditor : DocumentEditor {
-        static readonly ILog Log = LogManager.GetLogger(typeof(RecipeGroupEditor));
 
         /// <summary>
         /// Errors and a busy configuration count as changes too, so invalid or in-progress edits
