@@ -379,9 +379,9 @@ namespace Cognex.Designer.Recipes.IDE.Internal.View
         {
             if (dataGrid.CurrentCell.Column != null)
             {
-                // DisplayIndex is stored, yet Columns is indexed by declaration order, so the two
-                // agree only while columns are not reordered.
-                _clickedColumnNumber = dataGrid.CurrentCell.Column.DisplayIndex;
+                // The position in Columns is stored, so it matches how Columns is indexed even
+                // after columns are reordered.
+                _clickedColumnNumber = dataGrid.Columns.IndexOf(dataGrid.CurrentCell.Column);
             }
         }
 
