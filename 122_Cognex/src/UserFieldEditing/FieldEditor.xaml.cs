@@ -171,7 +171,7 @@ namespace UserFieldEditing
 
             // Reopens the edit in the column the user last had current, tracked by
             // _DataGrid1_CurrentCellChanged. It defaults to column 0.
-            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.Columns[_selectedColumnDisplayIndex]);
+            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.ColumnFromDisplayIndex(_selectedColumnDisplayIndex));
             dataGrid.BeginEdit();
             _isFiringSelectionChanged = false;
         }

@@ -283,7 +283,7 @@ namespace UserFieldEditors
             this.dataGrid.Focus();
             this.dataGrid.ScrollIntoView(this.dataGrid.SelectedItem);
             this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem,
-                this.dataGrid.Columns[this._selectededColumnIndex]);
+                this.dataGrid.ColumnFromDisplayIndex(this._selectededColumnIndex));
             this.dataGrid.BeginEdit();
             this._startEdit = false;
         }

@@ -141,7 +141,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.View
             // Editing resumes in the column that was last current, as recorded by
             // OnCurrentCellChanged.
             this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem,
-                this.dataGrid.Columns[this._initialColumnBeforeEditing]);
+                this.dataGrid.ColumnFromDisplayIndex(this._initialColumnBeforeEditing));
             this.dataGrid.BeginEdit();
         }
 
@@ -278,8 +278,8 @@ namespace Cognex.Designer.Recipes.IDE.Internal.View
                 // When both formats are present, plain string data wins over the behavior list.
                 // Any exception while reading or adding is logged as a warning, and the remaining
                 // items of that drop are skipped.
-                var strList = hasStrings ? (IEnumerable<string>)e.Data.GetData(DataFormats.StringFormat) :
-                    (IEnumerable<string>)e.Data.GetData("$NetBehaviorList");
+                var droppedData = hasStrings ? e.Data.GetData(DataFormats.StringFormat) : e.Data.GetData("$NetBehaviorList");
+                var strList = droppedData is string singleStr ? new[] { singleStr } : (IEnumerable<string>)droppedData;
                 foreach (string str in strList)
                 {
                     // TrimStart removes every leading '$', so "$$Cam.Exposure" becomes

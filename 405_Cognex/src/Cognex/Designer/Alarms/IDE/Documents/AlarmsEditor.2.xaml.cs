@@ -268,7 +268,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 			this.dataGrid.ScrollIntoView(this.dataGrid.SelectedItem);
 
 			// Reselect previous edit column
-			this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.Columns[this.dataGridColumnCurrentCell]);
+			this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.ColumnFromDisplayIndex(this.dataGridColumnCurrentCell));
 
 			this.dataGrid.BeginEdit();
 			this.skipEditValue = false;

@@ -506,9 +506,9 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             dataGrid.Focus();
             // Ensures the grid will scroll to show the selected item in edit mode
             dataGrid.ScrollIntoView(dataGrid.SelectedItem);
-            // The remembered display index is used as a position in Columns, which matches only
-            // while columns have not been reordered.
-            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.Columns[_columnDisplayIndex]);
+            // The remembered display index picks the column, so it matches after columns are
+            // reordered too.
+            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.ColumnFromDisplayIndex(_columnDisplayIndex));
             dataGrid.BeginEdit();
             _isRefreshing = false;
         }

@@ -386,7 +386,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             this.dataGrid.ScrollIntoView(this.dataGrid.SelectedItem);
             // Edit reopens the column the user last focused, as tracked by
             // CellContentEventHandler.
-            this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.Columns[this._tempDisplayIndex]);
+            this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.ColumnFromDisplayIndex(this._tempDisplayIndex));
             this.dataGrid.BeginEdit();
             this._isSettingCurrentCell = false;
         }

@@ -437,7 +437,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
          this.selectingForEdit = true;
          this.dataGrid.Focus();
          this.dataGrid.ScrollIntoView(this.dataGrid.SelectedItem);
-         this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.Columns[this.currentColumn]);
+         this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.ColumnFromDisplayIndex(this.currentColumn));
          this.dataGrid.BeginEdit();
          this.selectingForEdit = false;
       }

@@ -360,7 +360,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             this.isEditingFromButton = true;
             this.dataGrid.Focus();
             this.dataGrid.ScrollIntoView(this.dataGrid.SelectedItem);
-            this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.Columns[this.currentColumnIndex]);
+            this.dataGrid.CurrentCell = new DataGridCellInfo(this.dataGrid.SelectedItem, this.dataGrid.ColumnFromDisplayIndex(this.currentColumnIndex));
             this.dataGrid.BeginEdit();
             this.isEditingFromButton = false;
         }

@@ -891,8 +891,8 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             this.startingEdit = true;
             this.dataGrid.Focus();
             this.dataGrid.ScrollIntoView( this.dataGrid.SelectedItem );
-            // editColumn holds a DisplayIndex but is used to index Columns.
-            this.dataGrid.CurrentCell = new DataGridCellInfo( this.dataGrid.SelectedItem, this.dataGrid.Columns[ this.editColumn ] );
+            // editColumn holds a DisplayIndex, so the column is looked up by display index.
+            this.dataGrid.CurrentCell = new DataGridCellInfo( this.dataGrid.SelectedItem, this.dataGrid.ColumnFromDisplayIndex( this.editColumn ) );
             this.dataGrid.BeginEdit();
             this.startingEdit = false;
         }
