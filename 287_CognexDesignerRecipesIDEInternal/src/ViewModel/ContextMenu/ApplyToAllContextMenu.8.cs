@@ -13,7 +13,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel.ContextMenu
     [ExportContextMenuEntry(typeof(Resources), "_ApplyValueToAll",
         "CopiesTheValueToAllConfigurationsInTheRecipe",
         OrderSet = 1)]
-    public class ApplyToAllContextMenu : SingleSubjectMenuItem
+    public partial class ApplyToAllContextMenu : SingleSubjectMenuItem
     {
         protected override void InternalExecuteDefault(object subject)
         {
