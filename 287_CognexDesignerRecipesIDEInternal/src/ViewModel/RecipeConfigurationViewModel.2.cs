@@ -57,7 +57,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 			this.recipeValueTableViewModel = new RecipeValueTableViewModel(this);
 			// The weak handler keeps the table from holding this view model alive; only the strong
 			// PropertyChanged and PreDeployment subscriptions are removed in DetachEventHandlers.
-			WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(this.recipeValueTableViewModel, "Driver", this.OnViewModelPropertyChanged);
+			WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(this.recipeValueTableViewModel, "PropertyChanged", this.OnViewModelPropertyChanged);
 			this.PropertyChanged += this.OnViewModelPropertyChanged;
 
 			if (this.deploymentService != null)
@@ -451,7 +451,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 
 		private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// Reacts only to IsDirty notifications, from this object or from the table's "Driver"
+			// Reacts only to IsDirty notifications, from this object or from the table's PropertyChanged
 			// event, and setIsDirty keeps a second notification from stacking another waiting
 			// dialog while one is pending.
 			if (e.PropertyName != "IsDirty" || this.setIsDirty)
