@@ -74,8 +74,11 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 
             // The handler is registered weakly, so the group model does not keep this view model
             // alive through its PropertyChanged event. It is attached before the design-mode
-            // branch, so it is attached on every construction path.
-            WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(Model, "PropertyChanged", Model_PropertyChanged);
+            // branch, so it is attached on every construction path that supplies a group.
+            if (recipeGroup != null)
+            {
+                WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(Model, "PropertyChanged", Model_PropertyChanged);
+            }
 
             m_NavigationService = navigationService;
             m_DialogService = dialogService;
@@ -477,10 +480,10 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
                 if (m_DialogService.ShowQuestion(Resources.ConfirmRemoval,
                     String.Format(Resources.AreYouSureYouWishToRemove, viewModel.Name)))
                 {
-                    // The entry leaves the list before the model removes it. A model change to
-                    // ConfigurationCollection raised afterwards rebuilds the list through Refresh.
-                    AvailableRecipes.Remove(viewModel);
+                    // The model removes the entry before it leaves the list. A model change to
+                    // ConfigurationCollection raised by the removal rebuilds the list through Refresh.
                     Model.Remove(viewModel.Name);
+                    AvailableRecipes.Remove(viewModel);
                 }
             }
             catch (Exception ex)
