@@ -50,8 +50,9 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
         {
             mRecipeGroup = recipeGroup;
             // The subscription is weak, so the recipe group does not keep this view model alive.
-            WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(Model,
-                nameof(INotifyPropertyChanged.PropertyChanged), MRecipeGroup_PropertyChanged);
+            if (recipeGroup != null)
+                WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(Model,
+                    nameof(INotifyPropertyChanged.PropertyChanged), MRecipeGroup_PropertyChanged);
 
             mNavigationService = navigationService;
             mDialogService = dialogService;
@@ -456,10 +457,10 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
                     string.Format(Properties.Resources.AreYouSureYouWishToRemove, item.Name)))
                     return;
 
-                // The entry leaves the list before the model is changed. If Model.Remove throws,
-                // it stays out of the list until the next rebuild.
-                AvailableRecipes.Remove(item);
+                // The model is changed before the entry leaves the list. If Model.Remove throws,
+                // the entry stays in the list.
                 Model.Remove(item.Name);
+                AvailableRecipes.Remove(item);
             }
             catch (Exception ex)
             {
