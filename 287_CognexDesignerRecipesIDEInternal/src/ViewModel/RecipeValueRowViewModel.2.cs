@@ -408,14 +408,14 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 				yield break;
 			}
 
-			// When DataTypeId names an unknown type, TypeFromName can return null and the
-			// IsValueType check below would then throw.
+			// When DataTypeId names an unknown type, TypeFromName can return null; the
+			// IsValueType check below then treats it as not a value type.
 			Type selectedType = SystemTypeResolver.TypeFromName(DataTypeId);
 			if (Value == null)
 			{
 				// A null value is only an error for value types; reference-typed ingredients may
 				// stay unset.
-				if (selectedType.IsValueType)
+				if (selectedType != null && selectedType.IsValueType)
 				{
 					yield return new TableError(Resources.AValueMustBeSet, nameof(Value));
 				}
