@@ -318,6 +318,8 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 				_dirtyFlag = false;
 			}
 			_applyingOriginalValue = false;
+			_editCopy = null;
+			IsEditing = false;
 		}
 
 		public void Cleanup()

@@ -670,6 +670,8 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 				_hasChanges = false;
 			}
 			_isCancelingEdit = false;
+			_sourceClone = null;
+			IsEditing = false;
 		}
 
 		public void Cleanup()
@@ -784,7 +786,7 @@ namespace Cognex.Designer.Recipes.IDE.Internal.ViewModel
 			if (this._systemValue == null)
 			{
 				// A missing value is an error only for value types.
-				if (type.IsValueType)
+				if (type != null && type.IsValueType)
 				{
 					yield return new TableError(Resources.AValueMustBeSet, new string[] { "Value" });
 				}
