@@ -74,8 +74,8 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
         {
             // Matches the name when it is wrapped in square brackets and/or single quotes, as in
             // obj['name']. The trimmed range drops one bracket or quote character on each side.
-            // Its X values come from the match index within the extracted text, so they line up
-            // with the document only for a single-line range starting at column 0.
+            // Its X values are the match index offset by the node's start column, so they line up
+            // with the document for a single-line range.
             var match = Regex.Match(this.GetSourceByRange(node.Range), @"[\[']+" + Regex.Escape(node.Name) + "['\\]]+");
             ISyntaxNode result = node;
             if (match.Success)
@@ -83,9 +83,9 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
                 result = new TrimmedJsSyntaxNode(
                     node,
                     new Range(
-                        match.Index + 1,
+                        node.Range.StartPoint.X + match.Index + 1,
                         node.Range.StartPoint.Y,
-                        match.Index + match.Length - 1,
+                        node.Range.StartPoint.X + match.Index + match.Length - 1,
                         node.Range.StartPoint.Y));
             }
 
