@@ -112,7 +112,7 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
 		{
 
 			// Looks for the name in single quotes. A quoted name found at index 0 with length 5
-			// yields columns 1 to 4 on the start line, leaving out both quotes. With no match the
+			// yields columns 1 to 4 past the node's start column, leaving out both quotes. With no match the
 			// node is returned as is.
 			Match match = Regex.Match(GetNodeContent(node.Range), @"'" + Regex.Escape(node.Name ?? string.Empty) + @"'");
 
@@ -124,7 +124,7 @@ namespace Cognex.Designer.Scripting.JavaScript.Internal
 
 				return new TrimmedJsSyntaxNode(node,
 
-						new Range(match.Index + 1, node.Range.StartPoint.Y, match.Index + match.Length - 1, node.Range.StartPoint.Y));
+						new Range(node.Range.StartPoint.X + match.Index + 1, node.Range.StartPoint.Y, node.Range.StartPoint.X + match.Index + match.Length - 1, node.Range.StartPoint.Y));
 
 			}
 
