@@ -138,7 +138,7 @@ namespace Cognex.Designer.Scripting.JavaScript {
 						// The snippet becomes the body of a function whose parameters are the
 						// argument names, so wrapper lines shift reported line numbers; the engine
 						// is disposed after compiling, so only syntax is checked here.
-						var scriptText = string.Format(compileFunctionWrapper, ScriptUtilities.LinesToText(this.ScriptText), MakeFunctionArgumentList(Arguments), Environment.NewLine);
+						var scriptText = string.Format(compileFunctionWrapper, "anonymous_function", MakeFunctionArgumentList(Arguments), ScriptUtilities.LinesToText(this.ScriptText));
 						engine.Evaluate("<anonymous_library>", scriptText);
 					} catch(ScriptEngineException e) {
 						var error = GetErrorFromScriptEngineException(e, this.ScriptText.Length);
