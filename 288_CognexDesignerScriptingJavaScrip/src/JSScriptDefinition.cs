@@ -174,8 +174,8 @@ namespace Cognex.Designer.Scripting.JavaScript {
 					engine.AddHostType("JsUtils", typeof(JsUtils));
 
 					var fullScript = string.Format(@"(function script({0}) {{ {1}{2} }})",
-						ScriptUtilities.LinesToText(this.ScriptText), JSScriptDefinition.GetArguments(this.Arguments),
-						Environment.NewLine);
+						JSScriptDefinition.GetArguments(this.Arguments), Environment.NewLine,
+						ScriptUtilities.LinesToText(this.ScriptText));
 
 					engine.Evaluate("script", fullScript);
 				}
