@@ -19,7 +19,7 @@ namespace Cognex.Designer.Scripting.JavaScript
       // A missing path and a component that is not a tag both raise the same exception, so callers
       // cannot tell the two cases apart.
       if (!Host.Register.Exists(path))
-        throw new ArgumentException(Properties.Resources.Line0CouldNotFindComponent1);
+        throw new ArgumentException(string.Format(Properties.Resources.Line0CouldNotFindComponent1, string.Empty, path));
 
       // The cast yields null for a registered component that does not implement ITag, which falls
       // through to the throw below.
@@ -42,7 +42,7 @@ namespace Cognex.Designer.Scripting.JavaScript
       // The existence check runs before lookup so an unknown path fails with an ArgumentException
       // rather than whatever GetComponent does on a miss.
       if (!Host.Register.Exists(path))
-        throw new ArgumentException(Properties.Resources.Line0CouldNotFindComponent1);
+        throw new ArgumentException(string.Format(Properties.Resources.Line0CouldNotFindComponent1, string.Empty, path));
 
       var tag = Host.Register.GetComponent(path) as ITag;
 

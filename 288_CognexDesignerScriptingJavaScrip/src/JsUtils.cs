@@ -21,7 +21,7 @@ namespace Cognex.Designer.Scripting.JavaScript
         {
             // Check that the register contains a component
             if ( !Host.Register.Exists( path ) )
-              throw new ArgumentException( Properties.Resources.Line0CouldNotFindComponent1 );
+              throw new ArgumentException( string.Format( Properties.Resources.Line0CouldNotFindComponent1, string.Empty, path ) );
 
             // Find the component
             var component = Host.Register.GetComponent( path ) as ITag;
@@ -61,7 +61,7 @@ namespace Cognex.Designer.Scripting.JavaScript
                   throw new ArgumentException( Properties.Resources.Line0CouldNotFindComponent1 );
             }
             else
-              throw new ArgumentException( Properties.Resources.Line0CouldNotFindComponent1 );
+              throw new ArgumentException( string.Format( Properties.Resources.Line0CouldNotFindComponent1, string.Empty, path ) );
         }
 
         /// <summary>
