@@ -145,7 +145,8 @@ namespace Cognex.Designer.Plugin.Checks
 				{
 					startInfo.Arguments = ExecutableParameters;
 				}
-				Process process = Process.Start(startInfo);
+				using (Process process = Process.Start(startInfo))
+				{
 				// Blocks with no timeout; a child that never exits hangs the check.
 				process.WaitForExit();
 				if (process.ExitCode == 0)
@@ -162,6 +163,7 @@ namespace Cognex.Designer.Plugin.Checks
 				// Success means exit code zero only; any other code, including negative ones,
 				// fails the check.
 				result = process.ExitCode == 0;
+				}
 			}
 			catch (Exception ex)
 			{
