@@ -148,23 +148,25 @@ namespace Cognex.Designer.Plugin.Checks
                     processStartInfo.Arguments = this.ExecutableParameters;
                 }
 
-                Process process = Process.Start(processStartInfo);
-                // Waits with no timeout, so this call blocks until the program exits.
-                process.WaitForExit();
+                using (Process process = Process.Start(processStartInfo))
+                {
+                    // Waits with no timeout, so this call blocks until the program exits.
+                    process.WaitForExit();
 
-                if (process.ExitCode == 0)
-                {
-                    // On a pass the message is empty rather than null, which it only is while the
-                    // check is running.
-                    this.LastMessage = "";
-                    s_log.Debug("Compatiblity check '{0}' passed with condition '{1}'", Name, Condition);
-                    return true;
-                }
-                else
-                {
-                    this.LastMessage = String.Format(Resources.FailedToPassCheckWithCondition01, Condition, process.ExitCode);
-                    s_log.Debug(this.LastMessage);
-                    return false;
+                    if (process.ExitCode == 0)
+                    {
+                        // On a pass the message is empty rather than null, which it only is while the
+                        // check is running.
+                        this.LastMessage = "";
+                        s_log.Debug("Compatiblity check '{0}' passed with condition '{1}'", Name, Condition);
+                        return true;
+                    }
+                    else
+                    {
+                        this.LastMessage = String.Format(Resources.FailedToPassCheckWithCondition01, Condition, process.ExitCode);
+                        s_log.Debug(this.LastMessage);
+                        return false;
+                    }
                 }
             }
             catch (Exception ex)
