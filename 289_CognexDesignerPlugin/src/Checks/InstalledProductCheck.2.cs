@@ -248,7 +248,7 @@ namespace Cognex.Designer.Plugin.Checks
 			string text3 = a.Build.ToString();
 			string text4 = text[0].ToString();
 			string text5 = text.Substring(1);
-			return new Version(text4 + "." + text5 + "." + text2 + "." + text3);
+			return new Version(a.Build < 0 ? text4 + "." + text5 + "." + text2 : text4 + "." + text5 + "." + text2 + "." + text3);
 		}
 
 		private bool MatchesProductCode(InstalledApplication a)

@@ -124,6 +124,7 @@ namespace Cognex.Designer.Plugin.Checks
                 return;
             }
 
+            this.m_UnknownCheckTypeAsString = null;
             this.Type = checkType;
 
             switch ( checkType )
@@ -299,7 +300,9 @@ namespace Cognex.Designer.Plugin.Checks
                 var hackVersion = microVersion[0];
                 var hackMicroVersion = microVersion.Substring( 1 );
 
-                return new Version( $"{hackVersion}.{hackMicroVersion}.{majorVersion}.{minorVersion}" );
+                return new Version( a.Build < 0
+                                        ? $"{hackVersion}.{hackMicroVersion}.{majorVersion}"
+                                        : $"{hackVersion}.{hackMicroVersion}.{majorVersion}.{minorVersion}" );
             }
 
             return a;
