@@ -169,10 +169,9 @@ namespace Cognex.Designer.Plugin
                     if (classesKey == null)
                     {
                         Logger.Error("Failed to get installed application manager reg key in read mode.");
-                        // Returning null here leaves the cache as an empty list, so GetList will
-                        // keep returning that empty list rather than null until RefreshList is
-                        // called again.
-                        return null;
+                        // The caller gets the empty list here, and the cache keeps it, so GetList
+                        // keeps returning that empty list until RefreshList is called again.
+                        return installedApplications;
                     }
 
                     string[] pCodeList = classesKey.GetSubKeyNames();

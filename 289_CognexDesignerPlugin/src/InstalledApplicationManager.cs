@@ -58,9 +58,9 @@ namespace Cognex.Designer.Plugin
                     if (productsKey == null)
                     {
                         logger.Error($"Failed to open registry key: '{UpgradeCodesClassesRegistryKey}'");
-                        // The caller gets null here, but the field keeps the empty list, so later
+                        // The caller gets the empty list here, and the field keeps it, so later
                         // GetList calls return it without retrying.
-                        return null;
+                        return list;
                     }
 
                     foreach (string registryUpgradeCode in productsKey.GetSubKeyNames())
