@@ -352,7 +352,7 @@ namespace Cognex.Designer.Plugin
             // Only the top level of the plugin directory is searched.
             FileInfo[] allDlls = FileHelper.GetFilesByExtension(dir, "*.dll", SearchOption.TopDirectoryOnly);
 
-            string[] deps = FileHelper.GetFilesByExtension(dir, "*.deps.json", SearchOption.TopDirectoryOnly).Select(f => Path.GetFileNameWithoutExtension(f.Name)).ToArray();
+            string[] deps = FileHelper.GetFilesByExtension(dir, "*.deps.json", SearchOption.TopDirectoryOnly).Select(f => Path.GetFileNameWithoutExtension(Path.GetFileNameWithoutExtension(f.Name)) + ".dll").ToArray();
 
             // DLL names that match a name taken from a .deps.json file are excluded, ignoring
             // case. The filter runs lazily, each time the result is enumerated.
