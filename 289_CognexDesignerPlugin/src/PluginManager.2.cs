@@ -204,6 +204,8 @@ namespace Cognex.Designer.Plugin
 
             using (ZipFile zipFile = new ZipFile(projectSettingsLocation))
             {
+                zipFile.Password = startupInfo.Get("EncryptionKey");
+
                 if (zipFile.ContainsEntry("Plugins/") && zipFile["Plugins/"].IsDirectory)
                 {
                     IEnumerable<ZipEntry> dllEntries = zipFile.Entries.Where(e => e.FileName.StartsWith("Plugins/") && e.FileName.EndsWith(".dll") && !e.IsDirectory);
