@@ -308,7 +308,7 @@ namespace Cognex.Designer.Plugin
 						continue;
 					}
 
-					if (!entry.Name.StartsWith("Assemblies/") && !entry.Name.EndsWith(assemblyExtension))
+					if (!entry.Name.StartsWith("Assemblies/") || !entry.Name.EndsWith(assemblyExtension))
 					{
 						continue;
 					}
