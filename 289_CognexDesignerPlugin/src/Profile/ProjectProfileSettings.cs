@@ -18,9 +18,9 @@ namespace Cognex.Designer.Plugin.Profile
 
         /// <summary>
         /// Only Name is a DataMember, so _version is never serialized and deserialized instances
-        /// skip the constructor, leaving _version null and making Parse throw.
+        /// skip the constructor, leaving _version null, so Version falls back to 0.0.
         /// </summary>
-        public Version Version => Version.Parse(_version);
+        public Version Version => Version.Parse(_version ?? new Version().ToString());
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProjectProfileSettings()
