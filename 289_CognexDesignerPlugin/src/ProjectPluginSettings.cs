@@ -195,7 +195,7 @@ namespace Cognex.Designer.Plugin
                     if (erroneousPlugin.OtherVersions.Any(op => this.PluginsToLoad.Any(ptl => ptl.IsSamePlugin(op))))
                     {
                         erroneousPlugin.IsRequired = false;
-                        break;
+                        continue;
                     }
 
                     // 2. Select other version that matches erroneous and in correct
@@ -212,7 +212,7 @@ namespace Cognex.Designer.Plugin
 
                             // Don't repeat errors for required plugin
                             erroneousPlugin.IsRequired = false;
-                            break;
+                            continue;
                         }
                     }
 
