@@ -104,7 +104,7 @@ namespace Cognex.VisionPro3D
                      
             // Unlike the region, the mask is cached whether or not an image was cached; pixels are
             // copied so later mask edits on the run params do not alter the last-run record.
-            if ( ((LastRunRecordDiagEnable_ & 0x08) != 0) && mRunParams.InputImageMask != null )
+            if ( ((LastRunRecordDiagEnable_ & 0x08) != 0) && mRunParams != null && mRunParams.InputImageMask != null )
 			{
 				mInputImageMask_lastRun = new CogMaskGraphic();
 				mInputImageMask_lastRun.Image = mRunParams.InputImageMask.Copy(CogImageCopyModeConstants.CopyPixels);
