@@ -1020,11 +1020,11 @@ public abstract class Cog3DRangeImageCrossSectionAreaOperatorBase : Cog3DRangeIm
 												break;
 										}
 									}
-									// A column whose absolute difference is 1.0 or less, or that
-									// is excluded, ends the current run. That splits the area into
-									// separate polygons at each gap. For example, differences 3,
-									// 0.5, 4 give two polygons.
-									if (Math.Abs(difference) > 1.0 && includePoint)
+									// A column whose absolute difference is HeightThreshold or
+									// less, or that is excluded, ends the current run. That splits
+									// the area into separate polygons at each gap. For example,
+									// with a threshold of 1.0, differences 3, 0.5, 4 give two polygons.
+									if (Math.Abs(difference) > mHeightThreshold && includePoint)
 									{
 										// Each column spans x from pointIndex to pointIndex + 1 at
 										// a constant height, so the outline is a staircase. Column
