@@ -37,8 +37,8 @@ namespace Cognex.Telvaren.Exceptions {
         /// </summary>
         /// <value>The error number.</value>
         public override int ErrorNumber {
-            // The inner-exception constructor uses the FileNotFoundException message text but
-            // still reports the USB drive error code.
+            // The inner-exception constructor uses the USBDriveNotFoundException message text and
+            // reports the USB drive error code.
             get { return (int)TelvarenErrorNumbers.USBDriveNotFoundException; }
         }
     }
