@@ -18,7 +18,7 @@ namespace Cognex.Designer.InSight.IDE.Init
         /// </summary>
         /// <returns>The icon.</returns>
         public System.Windows.Media.ImageSource GetIcon() =>
-                 (System.Windows.Media.ImageSource)(AssemblyResourceLoader.GetImage(new System.Uri(CategoryImagePath)));
+                 (System.Windows.Media.ImageSource)(AssemblyResourceLoader.GetImage(new System.Uri(CategoryImagePath, System.UriKind.Relative)));
 
         /// <inheritdoc/>
         public object Subject

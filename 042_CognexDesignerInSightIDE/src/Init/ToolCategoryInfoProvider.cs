@@ -19,7 +19,7 @@ namespace Cognex.Designer.InSight.IDE.Init
         /// </summary>
         /// <returns>The icon.</returns>
         public ImageSource GetIcon() =>
-            AssemblyResourceLoader.GetImage(new System.Uri(CategoryImagePath));
+            AssemblyResourceLoader.GetImage(new System.Uri(CategoryImagePath, System.UriKind.Relative));
 
         /// <inheritdoc/>
         public object Subject

@@ -38,9 +38,9 @@ namespace DIdik1Ao6WJxn66Ckq
 				// disconnect image while connected.
 				if (!hn1kGYAMDQ.IsConnected)
 				{
-					return AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Database.IDE;component/Database/img/connect.x16.png"));
+					return AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Database.IDE;component/Database/img/connect.x16.png", UriKind.Relative));
 				}
-				return AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Database.IDE;component/Database/img/disconnect.x16.png"));
+				return AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Database.IDE;component/Database/img/disconnect.x16.png", UriKind.Relative));
 			}
 		}
 

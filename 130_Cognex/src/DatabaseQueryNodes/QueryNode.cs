@@ -26,7 +26,7 @@ namespace DatabaseQueryNodes
         {
             get
             {
-                Uri uri = new Uri("/Database.IDE;component/Project/Images/Query16.png");
+                Uri uri = new Uri("/Database.IDE;component/Project/Images/Query16.png", UriKind.Relative);
                 return AssemblyResourceLoader.GetImage(uri);
             }
         }

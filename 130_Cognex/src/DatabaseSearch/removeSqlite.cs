@@ -44,7 +44,7 @@ namespace DatabaseSearch
         /// Each query yields exactly one navigation path, named after the query, with an empty
         /// sub-path.
         /// </summary>
-        public NavigationPath[] List(IApplicationComponent target) => new[] { new NavigationPath(target.Handle.Name, "", AssemblyResourceLoader.GetImage(new Uri("Resources/Database_16.png"))) };
+        public NavigationPath[] List(IApplicationComponent target) => new[] { new NavigationPath(target.Handle.Name, "", AssemblyResourceLoader.GetImage(new Uri("Resources/Database_16.png", UriKind.Relative))) };
 
         /// <summary>
         /// The path and parameters are ignored; the query is opened by its own instance command.

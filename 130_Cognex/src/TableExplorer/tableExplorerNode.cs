@@ -20,7 +20,7 @@ namespace TableExplorer
 {
     internal class TableExplorerNode : ExplorerBaseNode
     {
-        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new System.Uri("TableExplorerNode.png"));
+        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new System.Uri("TableExplorerNode.png", System.UriKind.Relative));
 
         public override string Description
         {

@@ -151,7 +151,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
       this.ZoomControlViewModel.OnZoomIn += this.ViewModelOnZoomIn;
       this.ZoomControlViewModel.OnZoomOut += this.ViewModelOnZoomOut;
       this.InitializeComponent();
-      this.IconSource = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI.IDE;component/Images/HMIDesigner_16x.png"));
+      this.IconSource = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI.IDE;component/Images/HMIDesigner_16x.png", UriKind.Relative));
       // handledEventsToo is true, so keys are processed even when a child control has already
       // handled them.
       this.contentHost.AddHandler(PreviewKeyDownEvent, new KeyEventHandler(this.OnKeyDown), true);

@@ -44,7 +44,7 @@ namespace NewProjectMenu
             // Position orders the entry within its menu path; a small value places it near the top
             // of the File menu.
             this.Position = 0.1;
-            Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer;component/Resources/Main_NewProject.png"));
+            Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer;component/Resources/Main_NewProject.png", UriKind.Relative));
             // Ctrl+N triggers the same CanExecute check as clicking the entry.
             this.KeyGesture = new KeyGesture(Key.N, ModifierKeys.Control);
             ToolTip = Resources.NewProject;

@@ -65,10 +65,10 @@ namespace Cognex.Designer.WebHMI.IDE.Internal {
     }
 
     static WebPageNodeInfoProvider() {
-      DefaultPageIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/images/WebPage_16.bmp"));
-      PageIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/Resources/Images/WebPage_16.png"));
-      LockedPageIcon = AssemblyResourceLoader.GetImage(new Uri(@"/Cognex.Designer.WebHMI.IDE;component/ToolWindows/WebPageEditor/Resources/open.png"));
-      DynamicPageIcon = AssemblyResourceLoader.GetImage(new Uri(@"/Cognex.Designer.WebHMI.IDE;component/ToolWindows/WebPageEditor/Resources/edit.png"));
+      DefaultPageIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/images/WebPage_16.bmp", UriKind.Relative));
+      PageIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/Resources/Images/WebPage_16.png", UriKind.Relative));
+      LockedPageIcon = AssemblyResourceLoader.GetImage(new Uri(@"/Cognex.Designer.WebHMI.IDE;component/ToolWindows/WebPageEditor/Resources/open.png", UriKind.Relative));
+      DynamicPageIcon = AssemblyResourceLoader.GetImage(new Uri(@"/Cognex.Designer.WebHMI.IDE;component/ToolWindows/WebPageEditor/Resources/edit.png", UriKind.Relative));
     }
 
     private void WebPage_PropertyChanged(object sender, PropertyChangedEventArgs e) {

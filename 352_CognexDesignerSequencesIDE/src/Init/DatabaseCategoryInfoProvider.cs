@@ -18,7 +18,7 @@ namespace Cognex.Designer.Sequences.IDE.Init
         {
             // Builds the Uri from CategoryImagePath, so the path and the icon shown always match;
             // a path that is not a valid Uri makes this constructor throw.
-            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath));
+            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath, UriKind.Relative));
         }
 
         public Object Subject { get; set; }

@@ -11,7 +11,7 @@ namespace Cognex.Designer.Sequences.IDE.Init
     {
         public ImageSource GetIcon()
         {
-            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath));
+            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath, UriKind.Relative));
         }
 
         public Object Subject { get; set; }

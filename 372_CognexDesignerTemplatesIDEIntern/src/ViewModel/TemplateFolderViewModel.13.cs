@@ -105,11 +105,11 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 				}
 				if (Model.LibraryFolder == Model)
 				{
-					return AssemblyResourceLoader.GetImage(new Uri("/DVGUBSN2P2rhiq4h9tW.wDMrtpk2Y5yyzsdxed6w.png"));
+					return AssemblyResourceLoader.GetImage(new Uri("/DVGUBSN2P2rhiq4h9tW.wDMrtpk2Y5yyzsdxed6w.png", UriKind.Relative));
 				}
 				if (!base.IsExpanded)
-					return AssemblyResourceLoader.GetImage(new Uri("/DVGUBSN2P2rhiq4h9tW.zAP0jStvlkuSsCu5PSNw.png"));
-				return AssemblyResourceLoader.GetImage(new Uri("/DVGUBSN2P2rhiq4h9tW.JJ3vKri7rOQ6wWgf1b3w.png"));
+					return AssemblyResourceLoader.GetImage(new Uri("/DVGUBSN2P2rhiq4h9tW.zAP0jStvlkuSsCu5PSNw.png", UriKind.Relative));
+				return AssemblyResourceLoader.GetImage(new Uri("/DVGUBSN2P2rhiq4h9tW.JJ3vKri7rOQ6wWgf1b3w.png", UriKind.Relative));
 			}
 		}
 

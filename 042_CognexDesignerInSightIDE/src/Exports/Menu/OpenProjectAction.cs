@@ -41,7 +41,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
         {
             _projectDialog = projectDialog;
             _modeProvider = modeProvider;
-            Image = AssemblyResourceLoader.GetImage(new Uri("/Images/OpenProject.bmp"));
+            Image = AssemblyResourceLoader.GetImage(new Uri("/Images/OpenProject.bmp", UriKind.Relative));
             _modeController = modeController;
             _backgroundWaiter = backgroundWaiter;
 

@@ -88,7 +88,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 
 		static FunctionNodeInfoProvider()
 		{
-			Image = AssemblyResourceLoader.GetImage(new System.Uri(@"Cognex.Designer.IDE\Framework\Views\Editor\Icons\FunctionsView\Function.png"));
+			Image = AssemblyResourceLoader.GetImage(new System.Uri(@"Cognex.Designer.IDE\Framework\Views\Editor\Icons\FunctionsView\Function.png", System.UriKind.Relative));
 		}
 
 		public override bool Filter(IRegisterBrowserFilter filter)

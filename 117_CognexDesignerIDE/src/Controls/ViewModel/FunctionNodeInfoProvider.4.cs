@@ -21,7 +21,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
     /// </summary>
     public class FunctionNodeInfoProvider : ComponentNodeInfoProvider<IFunction>
     {
-        static readonly ImageSource imageSource = AssemblyResourceLoader.GetImage(new Uri("/images/common/editor function icon_16px.ico"));
+        static readonly ImageSource imageSource = AssemblyResourceLoader.GetImage(new Uri("/images/common/editor function icon_16px.ico", UriKind.Relative));
         private readonly IDevEnvViewManager devEnvViewManager;
         private IFunction function;
 

@@ -43,7 +43,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.Project
             ToolTip = Properties.Resources.EditProjectOptions;
             // The image is loaded from a pack URI inside the GenericDesigner_IDE assembly;
             // renaming that assembly or the icon file breaks this lookup.
-            Image = AssemblyResourceLoader.GetImage(new System.Uri("/GenericDesigner_IDE;component/Images/Gear_h.ico"));
+            Image = AssemblyResourceLoader.GetImage(new System.Uri("/GenericDesigner_IDE;component/Images/Gear_h.ico", System.UriKind.Relative));
             ActionType = ActionType.MenuItem;
             Path = Properties.Resources._Project;
             // Position 3 orders this item within the Project menu relative to the other Project

@@ -25,7 +25,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Providers.CategoryInfoProviders
             // Loads through the Uri overload, whereas the data manipulation provider passes the
             // path together with its own assembly name.
             return AssemblyResourceLoader.GetImage(
-                new Uri(CategoryImagePath));
+                new Uri(CategoryImagePath, UriKind.Relative));
         }
 
     }

@@ -26,7 +26,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Providers.CategoryInfoProviders
         public ImageSource GetIcon()
         {
             // Loads through the Uri overload with a root-relative path.
-            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath));
+            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath, UriKind.Relative));
         }
 
     }

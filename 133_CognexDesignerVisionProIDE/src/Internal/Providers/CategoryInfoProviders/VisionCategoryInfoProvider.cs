@@ -27,7 +27,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Providers.CategoryInfoProviders
 
         public ImageSource GetIcon()
         {
-            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath));
+            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath, UriKind.Relative));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
     {
       base.Path = "Edit";
       this.ActionType = ActionType.MenuItem;
-      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMICopy.png"));
+      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMICopy.png", UriKind.Relative));
       this.DisplayName = Resources._Copy;
       this.ToolTip = Resources.Copy;
       this.KeyGesture = new KeyGesture(Key.C, ModifierKeys.Control);

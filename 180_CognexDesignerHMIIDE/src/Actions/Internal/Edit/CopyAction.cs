@@ -25,7 +25,7 @@ internal class CopyAction : HmiAction
 		base.Path = "Edit";
 		// Set after the base constructor, this replaces the Large type that HmiAction assigns.
 		base.ActionType = ActionType.MenuItem;
-		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/copy_16.png"));
+		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/copy_16.png", UriKind.Relative));
 	}
 
 	protected override void OnExecute(object obj)

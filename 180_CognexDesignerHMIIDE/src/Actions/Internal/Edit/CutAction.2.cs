@@ -19,7 +19,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
     {
       this.Path = "Edit";
       this.ActionType = ActionType.MenuItem;
-      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMICut.png"));
+      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMICut.png", UriKind.Relative));
       this.DisplayName = Resources.Cu_t;
       this.ToolTip = Resources.Cut;
       this.KeyGesture = new KeyGesture(Key.X, ModifierKeys.Control);

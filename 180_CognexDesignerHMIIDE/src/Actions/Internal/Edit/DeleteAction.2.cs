@@ -19,7 +19,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
     {
       base.Path = "Edit";
       // This image uses a pack-style component path, unlike the other actions' relative paths.
-      this.Image = AssemblyResourceLoader.GetImage(new Uri("/HMIIDE;component/Resources/Media/16x16/HMIDelete.png"));
+      this.Image = AssemblyResourceLoader.GetImage(new Uri("/HMIIDE;component/Resources/Media/16x16/HMIDelete.png", UriKind.Relative));
       this.DisplayName = Resources._Delete;
       this.ToolTip = Resources.Delete;
       // No KeyGesture and no ActionType are set here, so Delete has no shortcut from this action.

@@ -22,7 +22,7 @@ internal class DeleteAction : HmiAction
 		base.ToolTip = Resources.Delete;
 		base.Position = 1.0;
 		base.Path = "Edit";
-		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/delete_16.png"));
+		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/delete_16.png", UriKind.Relative));
 	}
 
 	/// <summary>

@@ -16,7 +16,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
       base.ToolTip = Cognex.Designer.HMI.IDE.Properties.Resources.Paste;
       base.Position = 2.3;
       base.Path = "Edit";
-      base.Image = Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new System.Uri("/Cognex.Designer.HMI;component/Resources/Images/paste_16.png"));
+      base.Image = Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new System.Uri("/Cognex.Designer.HMI;component/Resources/Images/paste_16.png", System.UriKind.Relative));
       base.KeyGesture = new System.Windows.Input.KeyGesture(System.Windows.Input.Key.V, System.Windows.Input.ModifierKeys.Control);
     }
     /// <summary>

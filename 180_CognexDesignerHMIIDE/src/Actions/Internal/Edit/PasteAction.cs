@@ -22,7 +22,7 @@ internal class PasteAction : HmiAction
 		// Position 2.3 sits just after Copy's 2.2 in the Edit path.
 		base.Position = 2.3;
 		base.Path = "Edit";
-		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/paste_16.png"));
+		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/paste_16.png", UriKind.Relative));
 		base.KeyGesture = new KeyGesture(Key.V, ModifierKeys.Control);
 		base.ActionType = ActionType.MenuItem;
 	}

@@ -21,7 +21,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
       this.DisplayName = Resources._Redo;
       this.Path = "Edit";
       this.ActionType = ActionType.MenuItem;
-      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMIRedo.png"));
+      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMIRedo.png", UriKind.Relative));
       this.Position = 0.2;
       this.ToolTip = Resources.Redo;
       // Ctrl+Y; enablement comes from HmiAction, a UIEditor page in Runtime mode.

@@ -21,7 +21,7 @@ internal class RedoAction : HmiAction
 		base.Path = "Edit";
 		// Position 0.2 is the lowest among these Edit actions, below Delete's 1.0.
 		base.Position = 0.2;
-		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/redo_16.png"));
+		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/redo_16.png", UriKind.Relative));
 		// Ctrl+Y; Copy, Paste and ReplaceTags use Ctrl+C, Ctrl+V and Ctrl+R, so these gestures
 		// must stay distinct.
 		base.KeyGesture = new KeyGesture(Key.Y, ModifierKeys.Control);

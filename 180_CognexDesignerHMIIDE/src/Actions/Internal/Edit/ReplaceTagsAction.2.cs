@@ -21,7 +21,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
       base.ToolTip = Cognex.Designer.HMI.IDE.Properties.Resources.ReplaceTags;
       base.Path = "Edit";
       base.Position = 4.1;
-      base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/Tag/Tag_16.png"));
+      base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/Tag/Tag_16.png", UriKind.Relative));
       base.KeyGesture = new System.Windows.Input.KeyGesture(System.Windows.Input.Key.R, System.Windows.Input.ModifierKeys.Control);
     }
     protected override bool CanExecute(object obj)

@@ -22,7 +22,7 @@ internal class ReplaceTagsAction : HmiAction
 		base.ToolTip = Resources.ReplaceTags;
 		base.Path = "Edit";
 		base.Position = 4.1;
-		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/Tag/Tag_16.png"));
+		base.Image = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.HMI;component/Resources/Images/Tag/Tag_16.png", UriKind.Relative));
 		base.KeyGesture = new KeyGesture(Key.R, ModifierKeys.Control);
 		base.ActionType = ActionType.MenuItem;
 	}

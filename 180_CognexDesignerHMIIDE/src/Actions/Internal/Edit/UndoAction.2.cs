@@ -20,7 +20,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit
       this.DisplayName = Resources._Undo;
       this.Path = "Edit";
       this.ActionType = ActionType.MenuItem;
-      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMIUndo.png"));
+      this.Image = AssemblyResourceLoader.GetImage(new Uri("/Resources/Media/16x16/HMIUndo.png", UriKind.Relative));
       this.Position = 0.1;
       this.ToolTip = Resources.Undo;
       // Ctrl+Z; enablement comes from HmiAction, a UIEditor page in Runtime mode.

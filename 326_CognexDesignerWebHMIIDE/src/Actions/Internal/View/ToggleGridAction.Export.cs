@@ -18,7 +18,7 @@ namespace Cognex.Designer.WebHMI.IDE.Actions.Internal.View
             base.ToolTip = Cognex.Designer.WebHMI.IDE.Properties.Resources.ToggleGrid;
             // Pack URI into the Cognex.Designer.WebHMI.IDE assembly. The path must match the
             // embedded resource name.
-            base.Image = (System.Windows.Media.ImageSource)Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new System.Uri("/Cognex.Designer.WebHMI.IDE;component/Res/ToggleGrid.png"));
+            base.Image = (System.Windows.Media.ImageSource)Cognex.Designer.IDE.Internal.AssemblyResourceLoader.GetImage(new System.Uri("/Cognex.Designer.WebHMI.IDE;component/Res/ToggleGrid.png", System.UriKind.Relative));
             base.ActionType = Cognex.Designer.IDE.MainMenu.ActionType.ToggleButton;
         }
 

@@ -70,7 +70,7 @@ namespace Cognex.Designer.WebHMI.IDE.Search.Internal.Search
         /// <inheritdoc />
         public NavigationPath[] List(IApplicationComponent component)
         {
-            return new[] { new NavigationPath(component.Handle.Name, string.Empty, AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/Resources/Search/Search.png"), 16)) };
+            return new[] { new NavigationPath(component.Handle.Name, string.Empty, AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.WebHMI.IDE;component/Resources/Search/Search.png", UriKind.Relative), 16)) };
         }
 
         #endregion INavigator Members

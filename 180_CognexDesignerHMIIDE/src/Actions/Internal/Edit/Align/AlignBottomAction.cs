@@ -28,7 +28,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             // 0.4 places Bottom after Top (0.3) and before Center (0.5) among the Edit.Align
             // entries.
             this.Position = 0.4;
-            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignBottom.png"));
+            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignBottom.png", UriKind.Relative));
             this.ToolTip = Resources.AlignBottom;
         }
 

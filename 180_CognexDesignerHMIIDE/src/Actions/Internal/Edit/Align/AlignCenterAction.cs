@@ -28,7 +28,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             // 0.5 places Center after Bottom (0.4) and before Middle (0.6) among the Edit.Align
             // entries.
             this.Position = 0.5;
-            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignCenter.png"));
+            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignCenter.png", UriKind.Relative));
             this.ToolTip = Resources.AlignCenter;
         }
 

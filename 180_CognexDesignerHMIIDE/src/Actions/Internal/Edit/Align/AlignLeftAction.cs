@@ -27,7 +27,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             // 0.1 is the lowest of the six Edit.Align entries, ahead of Right at 0.2.
             this.Position = 0.1;
             this.ToolTip = Resources.AlignLeft;
-            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignLeft.png"));
+            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignLeft.png", UriKind.Relative));
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             this.Path = "Edit.Align";
             // 0.6 is the highest of the six Edit.Align entries, after Center at 0.5.
             this.Position = 0.6;
-            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignMiddle.png"));
+            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignMiddle.png", UriKind.Relative));
             this.ToolTip = Resources.AlignMiddle;
         }
 

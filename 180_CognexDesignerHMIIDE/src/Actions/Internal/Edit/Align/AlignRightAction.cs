@@ -28,7 +28,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             // 0.2 places Right after Left (0.1) and before Top (0.3) among the Edit.Align entries.
             this.Position = 0.2;
             this.ToolTip = Resources.AlignRight;
-            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignRight.png"));
+            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignRight.png", UriKind.Relative));
         }
 
         #endregion

@@ -28,7 +28,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Edit.Align
             // 0.3 places Top after Right (0.2) and before Bottom (0.4) among the Edit.Align
             // entries.
             this.Position = 0.3;
-            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignTop.png"));
+            this.Image = AssemblyResourceLoader.GetImage(new Uri("/Images/AlignTop.png", UriKind.Relative));
             this.ToolTip = Resources.AlignTop;
         }
 

@@ -509,8 +509,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         static ScriptNodeInfoProvider()
         {
             ScriptConfigurators = Locator.Current.GetInstances<IScriptConfigurator>();
-            ScriptIcon = AssemblyResourceLoader.GetImage(new Uri(@"/20;component/Images/Icons/ScriptIcon.png"));
-            MissingScriptIcon = (ImageSource)AssemblyResourceLoader.GetImage(new Uri(@"/Images/UsersScriptIcon.png"));
+            ScriptIcon = AssemblyResourceLoader.GetImage(new Uri(@"/20;component/Images/Icons/ScriptIcon.png", UriKind.Relative));
+            MissingScriptIcon = (ImageSource)AssemblyResourceLoader.GetImage(new Uri(@"/Images/UsersScriptIcon.png", UriKind.Relative));
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 	{
 		private static IEnumerable<IScriptConfigurator> _scriptConfigurators = Locator.Current.GetInstances<IScriptConfigurator>();
 		private static readonly ImageSource EmptyScriptIcon = AssemblyResourceLoader.GetImage(new Uri(Cognex.Designer.Themes.Images.EmptyScript));
-		private static readonly ImageSource ScriptIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Scripting.IDE;component/Resources/ScriptConfigResources.xaml"));
+		private static readonly ImageSource ScriptIcon = AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Scripting.IDE;component/Resources/ScriptConfigResources.xaml", UriKind.Relative));
 		private IScriptableObject _scriptableObject;
 		private ScriptablePoint _scriptPoint;
 		private IRegisterBrowserFilter _markAsVisible;

@@ -42,8 +42,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         /// </summary>
         static ScriptNodeInfoProvider()
         {
-            ScriptIcon = AssemblyResourceLoader.GetImage(new Uri("Themes/Resources/Images/ScriptPlugin.png;component"));
-            MissingScriptIcon = AssemblyResourceLoader.GetImage(new Uri("Themes/Resources/Images/Plugin2Error.png;component"));
+            ScriptIcon = AssemblyResourceLoader.GetImage(new Uri("Themes/Resources/Images/ScriptPlugin.png;component", UriKind.Relative));
+            MissingScriptIcon = AssemblyResourceLoader.GetImage(new Uri("Themes/Resources/Images/Plugin2Error.png;component", UriKind.Relative));
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace Cognex.Designer.Devices.IO.IDE.Init
 
         public ImageSource GetIcon()
         {
-            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath));
+            return AssemblyResourceLoader.GetImage(new Uri(CategoryImagePath, UriKind.Relative));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Cognex.Designer.Devices.IO.IDE.Init
         {
             // The icon comes from the CategoryImagePath string, so renaming the embedded icon
             // means updating that string too.
-            return AssemblyResourceLoader.GetImage(new Uri(this.CategoryImagePath));
+            return AssemblyResourceLoader.GetImage(new Uri(this.CategoryImagePath, System.UriKind.Relative));
         }
 
         private Object _Subject;

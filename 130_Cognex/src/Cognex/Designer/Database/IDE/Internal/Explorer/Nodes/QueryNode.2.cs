@@ -94,7 +94,7 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
     /// Gets the icon.
     /// </summary>
     /// <value>The icon.</value>
-    public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Database.IDE;component/Resources/database.png"));
+    public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Database.IDE;component/Resources/database.png", UriKind.Relative));
 
     /// <summary>
     /// Gets the text.

@@ -98,7 +98,7 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
     /// Gets the icon.
     /// </summary>
     /// <value>The icon.</value>
-    public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Database.IDE;component/Resources/tableWizard.png"));
+    public override ImageSource Icon => AssemblyResourceLoader.GetImage(new Uri(@"Cognex.Designer.Database.IDE;component/Resources/tableWizard.png", UriKind.Relative));
 
     /// <summary>
     /// Gets the text.
