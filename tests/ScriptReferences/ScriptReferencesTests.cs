@@ -30,5 +30,15 @@ namespace Tests.ScriptReferences
             Assert.Contains(ScriptReferenceResolver.AvailableReferences, r => r.GroupName == "Helpers" && r.ReferenceName == Path.GetFileName(assembly));
             Assert.Equal(assembly, ScriptReferenceResolver.ResolveReference(Path.GetFileName(assembly)));
         }
+
+        [Fact]
+        public void ASystemAssemblyInAGroupsFolderIsNotOffered()
+        {
+            File.WriteAllBytes(Path.Combine(folder, "System.Core.dll"), new byte[] { 0x4d, 0x5a });
+
+            ScriptReferenceResolver.RegisterReferenceGroup("WithSystem", folder, true);
+
+            Assert.DoesNotContain(ScriptReferenceResolver.AvailableReferences, r => r.GroupName == "WithSystem" && r.ReferenceName == "System.Core.dll");
+        }
     }
 }

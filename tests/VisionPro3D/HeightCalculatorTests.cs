@@ -25,6 +25,8 @@ namespace Tests.VisionPro3D
             Assert.Equal(new[] { 15.0, 15.0, 5.0, 25.0 }, new[] { result.Mean, result.Median, result.Minimum, result.Maximum });
             Assert.Equal(new[] { 4, 3, 3 }, new[] { result.PixelCounts.NumCarePixels, result.PixelCounts.NumVisibleCarePixels, result.PixelCounts.NumUsedPixels });
             Assert.Equal(3, result.Histogram[0] + result.Histogram[result.GetHistogramBinFromHeight(15.0)] + result.Histogram[result.Histogram.Length - 1]);
+            double binWidth = result.GetHeightFromHistogramBin(1) - result.GetHeightFromHistogramBin(0);
+            Assert.Throws<InvalidOperationException>(() => result.GetHistogramBinFromHeight(result.GetHeightFromHistogramBin(0) - 0.75 * binWidth));
 
             calc.HeightRangeFilterEnabled = true;
             calc.HeightRangeFilterLow = 10.0;
