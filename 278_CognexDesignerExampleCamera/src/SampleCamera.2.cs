@@ -109,7 +109,14 @@ namespace Cognex.Designer.ExampleCamera
             var sampleCamera = camera as SampleCamera;
             if (sampleCamera != null && sampleCamera.TriggerModel == TriggerOption.FreeRun)
             {
-                sampleCamera.StartAcquire();
+                try
+                {
+                    sampleCamera.StartAcquire();
+                }
+                catch (Exception ex)
+                {
+                    Logger.ErrorException("Error Starting Acquisition: " + sampleCamera.Name, ex);
+                }
             }
         }
 
@@ -133,8 +140,8 @@ namespace Cognex.Designer.ExampleCamera
         }
 
         /// <summary>
-        /// Dequeues one queued image and publishes it with its timestamp; requestedTicket is not
-        /// compared with the payload.
+        /// Dequeues one queued image, or with a ticket passed the image of that ticket, dropping
+        /// older ones, and publishes it with its timestamp.
         /// </summary>
         protected void CompleteAcquire(int requestedTicket = -1)
         {
@@ -154,7 +161,9 @@ namespace Cognex.Designer.ExampleCamera
                 Payload payload;
                 // If the queue is empty, payload stays default: Image is null and TimeStamp is
                 // DateTime.MinValue, whose ToBinary is 0, so the timestamp published is 0.
-                _imageQueue.TryDequeue(out payload);
+                while (_imageQueue.TryDequeue(out payload) && requestedTicket >= 0 && payload.Trigger != requestedTicket)
+                {
+                }
 
                 // Max against -1 keeps the value at -1 or above; a default DateTime gives 0.
                 timeStamp = Math.Max(payload.TimeStamp.ToBinary(), timeStamp);
@@ -315,13 +324,16 @@ namespace Cognex.Designer.ExampleCamera
                     ticket = _triggerNumber;
                 }
                 // Only the file name is kept, so the path is rebuilt from the current _imagePath.
-                var image = new Bitmap(Path.Combine(_imagePath, _files[_lastFileIndex].Name));
-
-                var payload = new Payload
+                Payload payload;
+                using (var image = new Bitmap(Path.Combine(_imagePath, _files[_lastFileIndex].Name)))
                 {
-                    Image = new CogImage8Grey(image),
-                    Trigger = ticket
-                };
+                    payload = new Payload
+                    {
+                        Image = new CogImage8Grey(image),
+                        TimeStamp = DateTime.Now,
+                        Trigger = ticket
+                    };
+                }
 
                 _imageQueue.Enqueue(payload);
 
@@ -361,12 +373,20 @@ namespace Cognex.Designer.ExampleCamera
             if (!Directory.Exists(FilePath))
                 Directory.CreateDirectory(FilePath);
 
+            if (_triggerOption == TriggerOption.FreeRun)
+                SetTriggerModeSafe(TriggerOption.FreeRun);
+
             OnPropertyChanged("IsConnected");
             base.InternalConnect();
         }
 
         protected override void InternalDisconnect()
         {
+            lock (Lock)
+            {
+                _freeRunUpdateTimer?.Dispose();
+                _freeRunUpdateTimer = null;
+            }
             Flush();
             OnPropertyChanged("IsConnected");
             base.InternalDisconnect();

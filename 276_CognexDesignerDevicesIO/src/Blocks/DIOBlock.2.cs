@@ -114,10 +114,12 @@ namespace Cognex.Designer.Devices.IO.Blocks
                 logger.Warn(string.Format(Cognex.Designer.Devices.IO.Helpers.Constants.INCONSISTENT_PIN_WARNING, GetType().Name, Handle != null ? Handle.Name : null));
                 // With no device, a saved selection cannot be backed by lines, so it is cleared.
                 PinCollectionVisibility.VisiblePins = new List<string>();
+                // AvailablePins still holds the saved names here, so this removes their pins.
+                UpdatePinList();
             }
 
-            // This runs on every path. Without a device it clears AvailablePins, and the next call
-            // removes pins that are no longer visible.
+            // This runs on every path. Without a device it clears AvailablePins, so the next call
+            // has no pins to add or remove.
             UpdateAvailablePins();
             UpdatePinList();
 
@@ -142,6 +144,7 @@ namespace Cognex.Designer.Devices.IO.Blocks
                     m_deviceLines = newDevice.DeviceFamilyIOLines.Where(line => 
                         line.Characteristic == BlockCharacteristicType || line.Characteristic == LineCharacteristicType.InOut).ToList();
 
+                    var previousAvailablePins = PinCollectionVisibility.AvailablePins.ToList();
                     UpdateAvailablePins();
                     // This only fills the selection when it is empty, so an existing choice
                     // survives a device change.
@@ -152,6 +155,17 @@ namespace Cognex.Designer.Devices.IO.Blocks
                     {
                         // Some pins are visible that are no longer in available pins, probably changed version of device, so remove them.
                         PinCollectionVisibility.VisiblePins = PinCollectionVisibility.VisiblePins.Where(x => PinCollectionVisibility.AvailablePins.Contains(x)).ToList();
+                    }
+
+                    // UpdatePinList only walks the new available pins, so pins of lines the new
+                    // device no longer offers are removed here.
+                    var collection = InputPinsUsed ? Inputs : Outputs;
+                    foreach (var pinName in previousAvailablePins.Except(PinCollectionVisibility.AvailablePins))
+                    {
+                        if (collection.ContainsKey(pinName))
+                        {
+                            collection.Remove(pinName);
+                        }
                     }
                 }
             }

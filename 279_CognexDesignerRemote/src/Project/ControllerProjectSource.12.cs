@@ -234,13 +234,13 @@ namespace Cognex.Designer.Remote.Project
       // Services are unloaded and the controller told to start a new project before the loaded
       // project becomes current, so no service runs against the previous project.
       serviceController.Unload();
-      connectionProvider.GetDefaultConnection().Post(HttpApi.Paths.ProjectNew).Wait();
       Current = project;
 
       // If services fail to load, the source falls back to an empty project with default settings
       // and a null path, raises the change event so listeners see the reset, and then rethrows.
       try
       {
+        connectionProvider.GetDefaultConnection().Post(HttpApi.Paths.ProjectNew).Wait();
         serviceController.Load();
       }
       catch (Exception)
@@ -435,7 +435,7 @@ namespace Cognex.Designer.Remote.Project
         var backupFilenameWithoutExtension = Path.GetFileNameWithoutExtension(backup);
         // The text after the project name is parsed as the timestamp; names that do not parse are
         // left with their current times.
-        var timestampPart = backupFilenameWithoutExtension?.Substring(projectName.Length);
+        var timestampPart = backupFilenameWithoutExtension?.Substring(projectName.Length).TrimStart('_');
         if (!DateTime.TryParseExact(timestampPart, "yyyyMMdd_HHmmss", null, DateTimeStyles.None, out parsedTimestamp))
         {
           continue;

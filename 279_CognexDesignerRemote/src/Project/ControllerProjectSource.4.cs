@@ -96,6 +96,8 @@ namespace Cognex.Designer.Remote.Project
             Current = new EmptyProject();
             _applicationServiceController.Load();
 
+            if (_settings == null)
+                _settings = new GeneralSettings();
             Settings.ProjectPassword = string.Empty;
             // A new project is temporary until it is saved to a chosen path. Save clears this
             // flag.
@@ -240,11 +242,11 @@ namespace Cognex.Designer.Remote.Project
                 catch (Exception)
                 {
                 }
-                _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiOfJobLoaded).Wait();
 
                 base.Current = project;
                 try
                 {
+                    _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiOfJobLoaded).Wait();
                     _applicationServiceController.Load();
                 }
                 catch (Exception)
@@ -431,10 +433,9 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                // Post is not awaited, so only a synchronous failure is caught. A null token is
-                // sent as an empty string.
-                _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiDialogFilenameSelected, jobToken ?? "");
-                // The local token is updated even if the controller has not yet applied it.
+                // A null token is sent as an empty string.
+                _remoteService.GetDefaultConnection().Post(Resources.NotifySoftwareUiDialogFilenameSelected, jobToken ?? "").Wait();
+                // The local token is updated only after the controller has applied it.
                 _remoteAppToken = jobToken;
             }
             catch (Exception)

@@ -219,12 +219,13 @@ internal class ControllerProjectSource : ProjectSourceBase, IProjectLocalStorage
 			catch (Exception)
 			{
 			}
-			((Task<object>)remoteConnectionService.GetDefaultConnection().Post(GetString(3670))).Wait();
-			// Current is replaced only after verification passes and the controller requests have
-			// succeeded.
+			// Current is replaced only after verification passes. A failed controller request is
+			// handled like a failed service load: the working folder was already reset, so the
+			// source falls back to an empty project.
 			Current = project;
 			try
 			{
+				((Task<object>)remoteConnectionService.GetDefaultConnection().Post(GetString(3670))).Wait();
 				applicationServiceController.Load();
 			}
 			catch (Exception)
@@ -378,9 +379,9 @@ internal class ControllerProjectSource : ProjectSourceBase, IProjectLocalStorage
 	{
 		try
 		{
-			// The request is not awaited, and the local id is set whether or not the controller
-			// later accepts it; only a synchronous throw skips it.
-			remoteConnectionService.GetDefaultConnection().Post(GetString(4034), projectId ?? "");
+			// The local id is set only after the controller accepted the request; a failure
+			// skips it.
+			remoteConnectionService.GetDefaultConnection().Post(GetString(4034), projectId ?? "").Wait();
 			currentProjectId = projectId;
 		}
 		catch (Exception)

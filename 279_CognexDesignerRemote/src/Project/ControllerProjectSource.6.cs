@@ -166,13 +166,13 @@ namespace Cognex.Designer.Remote.Project
 				catch (Exception)
 				{
 				}
-				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
 
 				// The engine stop and the second Post happen only after the file is opened and
 				// verified, so a bad file leaves the running project untouched.
 				base.Current = odcx;
 				try
 				{
+					VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
 					z7l5YuAh09.Load();
 				}
 				catch (Exception)
@@ -341,9 +341,8 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "");
-				// The cached token only moves forward after Post returns without throwing; Post is
-				// not awaited, so a failure inside the returned task still updates the cache.
+				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
+				// The cached token only moves forward after the controller accepted it.
 				T52CCUCGN2 = token;
 			}
 			catch (Exception)

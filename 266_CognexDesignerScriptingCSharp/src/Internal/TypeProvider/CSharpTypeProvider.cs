@@ -96,7 +96,15 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 			get { lock (_lockingObjectType) { return _definedTypes.Select(p => p.AssemblyQualifiedTypeName).ToList(); } }
 		}
 
-		public IEnumerable<Type> AvailableTypes => _definedTypes.Select(c => GetType(c));
+		public IEnumerable<Type> AvailableTypes
+		{
+			get
+			{
+				List<CustomTypeDefinition> types;
+				lock (_lockingObjectType) { types = _definedTypes.ToList(); }
+				return types.Select(c => GetType(c));
+			}
+		}
 
 		public bool AddToGeneralShortList(Type t)
 		{
@@ -125,7 +133,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 			    try
 			    {
 			        var assembly = LoadAssembly(nonCommitedAssembly.Path, "AssembliesReferencedByScript", true);
-			        committedAssemblies.Add(assembly);
+			        if (assembly != null) committedAssemblies.Add(assembly);
 			    }
 			    catch (FileNotFoundException ex)
 			    {
@@ -189,7 +197,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
         {
             lock (AssemblyLock)
             {
-                return _definedAssemblies.Where(p => p.IsExternal);
+                return _definedAssemblies.Where(p => p.IsExternal).ToList();
             }
         }
 
@@ -340,8 +348,11 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             lock (AssemblyLock)
 		    {
 		        // Types flagged as explicitly referenced survive removal of their assembly.
-		        _definedTypes.RemoveWhere(
-		            p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+		        lock (_lockingObjectType)
+		        {
+		            _definedTypes.RemoveWhere(
+		                p => p.ModuleFullyQualifiedName.Equals(assembly, StringComparison.InvariantCultureIgnoreCase) && !p.IsExplicitlyReferenced);
+		        }
 
                 var assemblyDef = _definedAssemblies.FirstOrDefault(p => p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
 		        if (assemblyDef != null && assemblyDef.IsExternal)
@@ -349,7 +360,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                     ExternalReferenceProvider.Remove(assemblyDef.AssemblyPath);
 		        }
 
-		        _definedAssemblies.RemoveAll(p => p.AssemblyDllName == assembly);
+		        _definedAssemblies.RemoveAll(p => p.AssemblyDllName == assembly || p.AssemblyPath.Equals(assembly, StringComparison.InvariantCultureIgnoreCase));
             }
 		}
 
@@ -388,7 +399,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 				dimensionLength = type.GetArrayRank();
                 type = type.GetElementType();
             }
-            var sb = type.IsGenericType
+            var sb = type.IsGenericType && type.Name.IndexOf("`", StringComparison.InvariantCultureIgnoreCase) >= 0
                 ? type.Name.Substring(0, type.Name.IndexOf("`", StringComparison.InvariantCultureIgnoreCase))
                 : type.Name;
             return sb + GetGenericTypeArgumentArray(type, resolveAlias) + GetDimension(dimensionLength);
