@@ -92,7 +92,8 @@ internal static class RegistryHelper
         {
             string productCodeRegFormat = RegistryHelper.ConvertToRegistryFormat(productCode);
 
-            var upgradeKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Installer\UpgradeCodes");
+            using (var upgradeKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Installer\UpgradeCodes"))
+            {
             if (upgradeKey == null)
             {
                 // Upgrade codes key was not found: Return null.
@@ -102,7 +103,7 @@ internal static class RegistryHelper
             // Go through each subfolder of the Upgrade Codes
             foreach (var subFolderName in upgradeKey.GetSubKeyNames())
             {
-                var subFolder = upgradeKey.OpenSubKey(subFolderName);
+                using (var subFolder = upgradeKey.OpenSubKey(subFolderName))
                 if (subFolder != null)
                 {
                     // Check if the subFolder contains an entry with our product code included.
@@ -120,6 +121,7 @@ internal static class RegistryHelper
             } // foreach folders
 
             return null;
+            }
         }
 
 
