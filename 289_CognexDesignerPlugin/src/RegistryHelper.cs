@@ -54,12 +54,13 @@ namespace Cognex.Designer.Plugin
     {
       var registryProductCode = ConvertToRegistryFormat(productCode);
 
-      var uninstallerKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Installer\Dependencies");
+      using (var uninstallerKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Installer\UpgradeCodes"))
+      {
       if (uninstallerKey == null) return null;
 
       foreach (var subKeyName in uninstallerKey.GetSubKeyNames())
       {
-        var registryKey = uninstallerKey.OpenSubKey(subKeyName);
+        using (var registryKey = uninstallerKey.OpenSubKey(subKeyName))
         if (registryKey != null)
         {
           if (registryKey.GetValueNames().Any(s => s.IndexOf(registryProductCode, StringComparison.OrdinalIgnoreCase) >= 0))
@@ -68,17 +69,18 @@ namespace Cognex.Designer.Plugin
           }
         }
       }
+      }
 
       return null;
     }
 
 
     /// <summary>
-    /// Removes opening braces, then reverses each slice of chars given by the pattern.
+    /// Removes opening braces and dashes, then reverses each slice of chars given by the pattern.
     /// </summary>
     private static string ReverseSlices(object value, params int[] pattern)
     {
-      var input = value.ToString().Replace("{", "");
+      var input = value.ToString().Replace("{", "").Replace("-", "");
       var sb = new StringBuilder();
       var index = 0;
       foreach (var p in pattern)
