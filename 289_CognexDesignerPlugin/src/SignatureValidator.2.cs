@@ -30,7 +30,7 @@ namespace Cognex.Designer.Plugin
                 rsaCryptoServiceProvider.FromXmlString(PublicKeyInfo);
                 var stringBuilder = stringWriter.GetStringBuilder();
                 var numArray1 = new SHA1Managed().ComputeHash(Encoding.Unicode.GetBytes(stringBuilder.ToString()));
-                var inArray = Convert.FromBase64CharArray(signatureValueElement.Value.ToCharArray(), 0, signatureElement.Value.Length);
+                var inArray = Convert.FromBase64CharArray(signatureValueElement.Value.ToCharArray(), 0, signatureValueElement.Value.Length);
                 var numArray2 = inArray;
                 var oid = CryptoConfig.MapNameToOID("SHA1");
                 return rsaCryptoServiceProvider.VerifyHash(numArray1, oid, numArray2);
