@@ -26,10 +26,11 @@ namespace Cognex.Designer.Plugin
             try
             {
                 signedInfoElement.Save(stringWriter);
-                RSACryptoServiceProvider rsaCryptoServiceProvider = new RSACryptoServiceProvider();
+                using RSACryptoServiceProvider rsaCryptoServiceProvider = new RSACryptoServiceProvider();
                 rsaCryptoServiceProvider.FromXmlString(PublicKeyInfo);
                 var stringBuilder = stringWriter.GetStringBuilder();
-                var numArray1 = new SHA1Managed().ComputeHash(Encoding.Unicode.GetBytes(stringBuilder.ToString()));
+                using var sha1 = new SHA1Managed();
+                var numArray1 = sha1.ComputeHash(Encoding.Unicode.GetBytes(stringBuilder.ToString()));
                 var inArray = Convert.FromBase64CharArray(signatureValueElement.Value.ToCharArray(), 0, signatureValueElement.Value.Length);
                 var numArray2 = inArray;
                 var oid = CryptoConfig.MapNameToOID("SHA1");

@@ -29,14 +29,16 @@ namespace Cognex.Designer.Plugin
         signedInfoElement.Save(s);
         StringBuilder sb = s.GetStringBuilder();
 
-        var cryptoProvider = new RSACryptoServiceProvider();
+        using (var cryptoProvider = new RSACryptoServiceProvider())
+        using (var sha1 = new SHA1Managed())
+        {
+          // Import the public key information.
+          cryptoProvider.FromXmlString(PublicKeyInfo);
 
-        // Import the public key information.
-        cryptoProvider.FromXmlString(PublicKeyInfo);
-
-        byte[] rgbHash = new SHA1Managed().ComputeHash(Encoding.Unicode.GetBytes(sb.ToString()));
-        byte[] rgbSignature = System.Convert.FromBase64CharArray(signatureCDataNode.Value.ToCharArray(), 0, signatureElement.Value.Length);
-        return cryptoProvider.VerifyHash(rgbHash, CryptoConfig.MapNameToOID("SHA1"), rgbSignature);
+          byte[] rgbHash = sha1.ComputeHash(Encoding.Unicode.GetBytes(sb.ToString()));
+          byte[] rgbSignature = System.Convert.FromBase64CharArray(signatureCDataNode.Value.ToCharArray(), 0, signatureCDataNode.Value.Length);
+          return cryptoProvider.VerifyHash(rgbHash, CryptoConfig.MapNameToOID("SHA1"), rgbSignature);
+        }
       }
       finally
       {
