@@ -82,7 +82,7 @@ namespace Cognex.Designer.Plugin.ViewModel
         private void OpenExplorer ( string path )
         {
             // The /select, switch opens the folder that holds the file and highlights the file.
-            Process.Start ( new ProcessStartInfo ( "explorer", "/select," + path ) );
+            Process.Start ( new ProcessStartInfo ( "explorer", "/select,\"" + path + "\"" ) );
         }
 
         /// <summary>

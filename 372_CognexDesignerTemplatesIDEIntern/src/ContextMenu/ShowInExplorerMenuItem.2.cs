@@ -59,7 +59,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 
                 // The /select switch highlights the template file inside its containing folder
                 // instead of opening the file.
-                Process.Start("explorer", string.Format("/select,{0}", startArguments));
+                Process.Start("explorer", string.Format("/select,\"{0}\"", startArguments));
                 return;
             }
 

@@ -124,7 +124,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 		{
 			// The /select, switch makes Explorer open the containing folder with this file
 			// selected.
-			Process.Start(Resources.Explorer, "/select, " + Filename);
+			Process.Start(Resources.Explorer, "/select, \"" + Filename + "\"");
 		}
 	}
 }
