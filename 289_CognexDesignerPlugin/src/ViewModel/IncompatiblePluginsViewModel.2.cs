@@ -78,10 +78,12 @@ namespace Cognex.Designer.Plugin.ViewModel
             // Stays null if the selector window closes without raising RequestClose, so this
             // dialog then closes with a null result.
             bool? nullable = new bool?();
-            // The handler is added on every Edit and never removed, so repeated edits stack
+            // The handler is removed once the selector closes, so repeated edits do not stack
             // handlers on the same selector model.
-            this.SelectorVm.RequestClose += (RequestCloseEventHandler)((s, e) => nullable = e.DialogResult);
+            RequestCloseEventHandler onRequestClose = (s, e) => nullable = e.DialogResult;
+            this.SelectorVm.RequestClose += onRequestClose;
             pluginSelectorWindow.ShowDialog();
+            this.SelectorVm.RequestClose -= onRequestClose;
             // Closes this dialog with whatever the selector reported, even when the user cancelled
             // there.
             this.OnRequestClose(nullable);

@@ -119,6 +119,7 @@ namespace Cognex.Designer.Plugin.ViewModel
 			// that null is passed on.
 			this.SelectorVm.RequestClose += OnRequestClose;
 			pluginSelectorWindow.ShowDialog();
+			this.SelectorVm.RequestClose -= OnRequestClose;
 			void OnRequestClose(object s, RequestCloseEventArgs e)
             {
 				dialogResult = e.DialogResult;
