@@ -69,8 +69,9 @@ namespace Cognex.Designer.Plugin.ViewModel
             // grouping set here apply to all of them.
             this.PluginsView = CollectionViewSource.GetDefaultView((object)this.PluginCollection);
             this.PluginsView.Filter = new Predicate<object>(this.ApplyFilters);
-            // Group descriptions are added on every refresh; refreshing twice on the same default
-            // view adds the company and name levels again.
+            // Group descriptions are replaced on every refresh, so the company and name levels
+            // appear once.
+            this.PluginsView.GroupDescriptions.Clear();
             this.PluginsView.GroupDescriptions.Add((GroupDescription)new PropertyGroupDescription("Company"));
             this.PluginsView.GroupDescriptions.Add((GroupDescription)new PropertyGroupDescription("Name"));
             this.OnPropertyChanged("PluginsView");
