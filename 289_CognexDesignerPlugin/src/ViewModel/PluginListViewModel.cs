@@ -75,6 +75,7 @@ namespace Cognex.Designer.Plugin.ViewModel
             // filter and grouping set here apply wherever PluginCollection is shown.
             this.PluginsView = CollectionViewSource.GetDefaultView(this.PluginCollection);
             this.PluginsView.Filter = this.ShouldShowItem;
+            this.PluginsView.GroupDescriptions.Clear();
             this.PluginsView.GroupDescriptions.Add(new PropertyGroupDescription(nameof(PluginViewModel.Company)));
             this.PluginsView.GroupDescriptions.Add(new PropertyGroupDescription(nameof(PluginViewModel.Architecture)));
 

@@ -64,10 +64,11 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
                 _pluginCollection.Add(viewModelPlugin);
             }
 
-            // GetDefaultView returns the same view for the same collection, so calling this again
-            // adds the two group descriptions again.
+            // GetDefaultView returns the same view for the same collection, so the group
+            // descriptions are cleared before the two are added.
             _pluginsView = CollectionViewSource.GetDefaultView(_pluginCollection);
             _pluginsView.Filter = Filter;
+            _pluginsView.GroupDescriptions.Clear();
             _pluginsView.GroupDescriptions.Add(new PropertyGroupDescription("PrimaryGroupProperty"));
             _pluginsView.GroupDescriptions.Add(new PropertyGroupDescription("SecondaryGroupProperty"));
             // Raised as "ViewProperty", not nameof(PluginsView).
