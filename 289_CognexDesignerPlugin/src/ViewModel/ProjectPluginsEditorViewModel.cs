@@ -139,11 +139,12 @@ namespace Cognex.Designer.Plugin.ViewModel
             // settings reload below.
             _startupInfo.Add(MessageConstants.PluginFileKey, CdpFileName);
 
-            // After a cancelled password prompt, the close is requested but execution still falls
-            // through to the reload and SetModel.
+            // After a cancelled password prompt, the close is requested and the reload and SetModel
+            // are skipped.
             if (!HandlePluginSelectorPassword())
             {
                 OnRequestClose(false);
+                return;
             }
 
             projectPluginSettings =

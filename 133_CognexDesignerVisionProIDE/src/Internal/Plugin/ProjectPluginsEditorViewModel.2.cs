@@ -146,11 +146,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Plugin
             // Stores the chosen path as the last project before the password is checked.
             _startupInfo.Add(Prop.LastProject, CdpFileName);
 
-            // Runs even when password entry is cancelled and the dialog has been asked to close;
-            // the settings below are reloaded and set as the model in both cases.
+            // When password entry is cancelled, the dialog is asked to close and the settings
+            // below are not reloaded.
             if (!ProcessCdpFile())
             {
                 OnRequestClose(false);
+                return;
             }
 
             projectPluginSettings = (ProjectPluginSettings)PluginManager.GetAndUpdatePluginSettings(_systemInformation, _startupInfo);

@@ -156,6 +156,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Plugin
             if (!OpenPassword())
             {
                 OnRequestClose(false);
+                return;
             }
 
             SetModel(PluginManager.GetAndUpdatePluginSettings(_systemInfo, _startupInfo));
