@@ -15,7 +15,7 @@ namespace Cognex.Designer.Plugin.Window
             foreach (var value in values)
             {
                 Version version;
-                if (!Version.TryParse(value.ToString(), out version))
+                if (value == null || !Version.TryParse(value.ToString(), out version))
                     continue;
 
                 versions.Add(version);
