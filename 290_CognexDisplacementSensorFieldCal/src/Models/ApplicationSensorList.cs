@@ -30,10 +30,11 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
                     {
                         if (instance == null)
                         {
-                            instance = new ApplicationSensorList();
+                            ApplicationSensorList newInstance = new ApplicationSensorList();
                             // The return value is ignored, so Instance is published even when the
                             // load failed and SensorList is null.
-                            instance.LoadApplicationSensors();
+                            newInstance.LoadApplicationSensors();
+                            instance = newInstance;
                         }
                     }
                 }

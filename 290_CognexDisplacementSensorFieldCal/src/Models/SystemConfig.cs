@@ -45,6 +45,10 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
         /// Lock object used only by Instance to guard first creation and the startup tasks.
         /// </summary>
         private static object syncRoot = new Object();
+        /// <summary>
+        /// Set once the startup tasks in Instance have finished.
+        /// </summary>
+        private static volatile bool initialized;
 
         //Flags ///////////////////////////////////////////////////////////////////////
         public int ValidVerticalScanIndex { get; set; }
@@ -514,8 +518,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
             get
             {
                 // Double-checked locking: the unlocked test avoids taking the lock once the
-                // instance exists.
-                if (instance == null)
+                // instance exists and its startup tasks have finished.
+                if (instance == null || !initialized)
                 {
                     // The startup tasks run inside the lock so that concurrent first callers do
                     // not run them side by side.
@@ -529,16 +533,17 @@ namespace Cognex.DisplacementSensorFieldCalibrator.Models
                             // The constructor runs the motion type setter, so creating this object
                             // also touches FieldCalibrationApi.Instance.
                             instance = new SystemConfig();
-                        }
 
-                        // Run startup tasks.
-                        Utility.GetSystemDirectoriesAndFilepaths();
-                        Utility.Set_VC5_Status();
-                        ApplicationPreferences.Instance.DummyCallToInstantiate(instance.ApplicationPreferencesFile_FilePath);
-                        ApplicationSensorList.Instance.LoadApplicationSensors();
-                        // The name of the first screen's view model is stored as a string, set
-                        // here during startup and not in the constructor.
-                        instance.FirstScreenControlContent = "FirstScreenSingleScreenControlViewModel";
+                            // Run startup tasks.
+                            Utility.GetSystemDirectoriesAndFilepaths();
+                            Utility.Set_VC5_Status();
+                            ApplicationPreferences.Instance.DummyCallToInstantiate(instance.ApplicationPreferencesFile_FilePath);
+                            ApplicationSensorList.Instance.LoadApplicationSensors();
+                            // The name of the first screen's view model is stored as a string, set
+                            // here during startup and not in the constructor.
+                            instance.FirstScreenControlContent = "FirstScreenSingleScreenControlViewModel";
+                            initialized = true;
+                        }
                     }
                 }
                 return instance;
