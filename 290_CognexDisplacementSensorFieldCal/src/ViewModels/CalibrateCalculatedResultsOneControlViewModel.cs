@@ -343,7 +343,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 				return false;
 			}
 
-			ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = dialog.InitialDirectory;
+			ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = System.IO.Path.GetDirectoryName(dialog.FileName);
 			ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath = dialog.FileName;
 			// Preferences are written to disk only after the archive itself was saved, so a failed
 			// save never changes the remembered location.
