@@ -390,7 +390,24 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 // The machine's logical processor count is passed as the worker count for the
                 // calibration.
                 var l_processorCount = Environment.ProcessorCount;
-                FieldCalibrationApi.Instance.Calibrate(l_frustrumDescriptors, c_bCompensateSkew, l_processorCount, l_bCalibrationPrecision);
+                // The calibration runs on a worker thread while this thread keeps dispatching, so the
+                // wait dialog and its spinner stay responsive.
+                var l_calibrationTask = System.Threading.Tasks.Task.Run(() => FieldCalibrationApi.Instance.Calibrate(l_frustrumDescriptors, c_bCompensateSkew, l_processorCount, l_bCalibrationPrecision));
+                var l_frame = new System.Windows.Threading.DispatcherFrame();
+                l_calibrationTask.ContinueWith(t => l_frame.Continue = false, System.Threading.Tasks.TaskScheduler.Default);
+                // The other windows are disabled meanwhile, as a modal dialog would do, so no menu or
+                // viewer command reaches the scans that the calibration reads.
+                var l_otherWindows = Application.Current.Windows.Cast<Window>().Where(l_window => l_window != w && l_window.IsEnabled).ToList();
+                l_otherWindows.ForEach(l_window => l_window.IsEnabled = false);
+                try
+                {
+                    System.Windows.Threading.Dispatcher.PushFrame(l_frame);
+                }
+                finally
+                {
+                    l_otherWindows.ForEach(l_window => l_window.IsEnabled = true);
+                }
+                l_calibrationTask.Wait();
             }
             catch (Exception)
             {
