@@ -48,7 +48,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 
                 // A timer is a class in System.Threading that calls a method
                 // on a determined time interval
-                timer = new Timer(TimerProc, null, 0, 1000);
+                timer = new Timer(TimerProc, null, Timeout.Infinite, Timeout.Infinite);
+                timer.Change(0, 1000);
 
             });
         }
