@@ -448,7 +448,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 // autoload points at this archive.
                 if (wasCalibrateFileLoaded)
                 {
-                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = openFileDialog.InitialDirectory;
+                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = Path.GetDirectoryName(openFileDialog.FileName);
                     ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_FilePath = openFileDialog.FileName;
                     ApplicationPreferences.Instance.SaveApplicationPreferences(SystemConfig.Instance.ApplicationPreferencesFile_FilePath);
                 }
