@@ -475,7 +475,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 
 
                 _validateOneControlViewModel.SetSystemState(SystemStateMachine.eState.State_73);
-                _validateOneControlViewModel.TextBoxCalFileFoundFilePath_Text = "Calibration File: \r\n"
+                if (_validateOneControlViewModel.ShowTextBoxCalFileFoundFilePathVisibility == Visibility.Visible)
+                    _validateOneControlViewModel.TextBoxCalFileFoundFilePath_Text = "Calibration File: \r\n"
                                                                                 + ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath;
                 SystemConfig.Instance.EnableMenuButton = eEnableMenuButton.All;
                 MyContent = _validateOneControlViewModel;
