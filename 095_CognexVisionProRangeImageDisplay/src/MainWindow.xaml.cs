@@ -40,6 +40,7 @@ namespace Cognex.VisionPro.RangeImageDisplay
             
         }
         private CogImageFile _currentFile = null;
+        private System.Windows.Forms.Form _helpOwnerForm;
         private const string HELP_FILE_NAME = "3DViewer.html";
         private readonly string HELP_FILE;
 
@@ -245,7 +246,9 @@ namespace Cognex.VisionPro.RangeImageDisplay
             }
             else
             {
-                CogBrowsigator.ShowHelpHelper(new System.Windows.Forms.Form(), "VisionPro.Documentation.chm", "/html/5daca71c-9048-4fc0-882f-7b5a1aaa4671.htm");
+                if (_helpOwnerForm == null || _helpOwnerForm.IsDisposed)
+                    _helpOwnerForm = new System.Windows.Forms.Form();
+                CogBrowsigator.ShowHelpHelper(_helpOwnerForm, "VisionPro.Documentation.chm", "/html/5daca71c-9048-4fc0-882f-7b5a1aaa4671.htm");
             }            
         }
         private void imageScroll_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)

@@ -18,6 +18,7 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
         private DelegateCommand _runLaunchImageViewerCommand;
         private DelegateCommand _runLaunchHelpCommand;
         private DelegateCommand _runLaunchAboutCommand;
+        private System.Windows.Forms.Form _helpOwnerForm;
 
         public MainWindowViewModel()
         {
@@ -161,9 +162,11 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 
         private void RunLaunchHelpCommandExecuted()
         {
-            // A new Windows Forms form is passed as the owner for the help window, and the help
+            // A single cached Windows Forms form is passed as the owner for the help window, and the help
             // file is named relative to the application.
-            CogBrowsigator.ShowHelpHelper(new System.Windows.Forms.Form(), "Cognex.DisplacementSensorFieldCalibrator.chm", null);
+            if (_helpOwnerForm == null || _helpOwnerForm.IsDisposed)
+                _helpOwnerForm = new System.Windows.Forms.Form();
+            CogBrowsigator.ShowHelpHelper(_helpOwnerForm, "Cognex.DisplacementSensorFieldCalibrator.chm", null);
         }
 
         public ICommand RunLaunchAboutCommand
