@@ -870,8 +870,9 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                     AcquisitionDetectionMessage = SystemConfig.Instance.LastErrorMessage;
                     // The frustum hint is added only for the two auto-configuration exception
                     // types. Other errors show LastErrorMessage alone.
-                    if (SystemConfig.Instance.LastException.GetType() == typeof(AutoConfigurationToolUnresolvedSensorException)
-                        || SystemConfig.Instance.LastException.GetType() == typeof(AutoConfigurationToolNotReevmeVioception))
+                    if (SystemConfig.Instance.LastException != null
+                        && (SystemConfig.Instance.LastException.GetType() == typeof(AutoConfigurationToolUnresolvedSensorException)
+                        || SystemConfig.Instance.LastException.GetType() == typeof(AutoConfigurationToolNotReevmeVioception)))
                     {
                         AcquisitionDetectionMessage += Environment.NewLine + "One frustum from each set listed below must be seen during the vertical scan:" +
                             Environment.NewLine + SystemConfig.Instance.SetupVerticalScanFrustumIndices;
@@ -984,9 +985,9 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                     // then written to the preferences file.
                     ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = string.Empty;
                     ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath = string.Empty;
-                    // InitialDirectory is stored, not the folder of the chosen file, so the two
-                    // can differ if the user browsed elsewhere.
-                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = dlg.InitialDirectory;
+                    // The folder of the chosen file is stored, so it matches the saved file path
+                    // even if the user browsed elsewhere.
+                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = Path.GetDirectoryName(dlg.FileName);
                     ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_FilePath = dlg.FileName;
                     ApplicationPreferences.Instance.SaveApplicationPreferences(SystemConfig.Instance.ApplicationPreferencesFile_FilePath);
 
