@@ -111,9 +111,10 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 			{
 				_textBoxEnter_H_ValueText = value;
 
-				// The text is converted with the current culture and stored as H on every edit,
-				// before any range check runs.
-				SystemConfig.Instance.DistanceCalTarget_Param_H_mm = Convert.ToDouble(_textBoxEnter_H_ValueText);
+				// The text is converted with the current culture and stored as H on every edit
+				// that parses, before any range check runs.
+				if (double.TryParse(_textBoxEnter_H_ValueText, out double enteredH))
+					SystemConfig.Instance.DistanceCalTarget_Param_H_mm = enteredH;
 
 				RaisePropertyChangedEvent("TextBoxEnter_H_ValueText");
 			}
@@ -128,7 +129,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 			{
 				_textBoxEnter_Z_ValueText = value;
 
-				SystemConfig.Instance.DistanceCalTarget_Param_Z_mm = Convert.ToDouble(_textBoxEnter_Z_ValueText);
+				if (double.TryParse(_textBoxEnter_Z_ValueText, out double enteredZ))
+					SystemConfig.Instance.DistanceCalTarget_Param_Z_mm = enteredZ;
 
 				RaisePropertyChangedEvent("TextBoxEnter_Z_ValueText");
 			}
@@ -541,7 +543,11 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 
 		private bool Valid_H_Entered(string sEntered_H)
 		{
-			double dEntered_H = Convert.ToDouble(sEntered_H);
+			if (!double.TryParse(sEntered_H, out double dEntered_H))
+			{
+				MessageBox.Show("Value entered for H is not a valid number.", "Notification");
+				return false;
+			}
 
 			if (dEntered_H > SystemConfig.Instance.DistanceCalTarget_Max_H_mm)
 			{
@@ -577,7 +583,11 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
 		}
 		private bool Valid_Z_Entered(string sEntered_Z)
 		{
-			double dEntered_Z = Convert.ToDouble(sEntered_Z);
+			if (!double.TryParse(sEntered_Z, out double dEntered_Z))
+			{
+				MessageBox.Show("Value entered for Z is not a valid number.", "Notification");
+				return false;
+			}
 
 			if (dEntered_Z > SystemConfig.Instance.DistanceCalTarget_Max_Z_mm)
 			{
