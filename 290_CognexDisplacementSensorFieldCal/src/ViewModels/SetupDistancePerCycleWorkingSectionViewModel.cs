@@ -202,7 +202,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 else
                   _HValueText = value;
 
-                SystemConfig.Instance.DistanceCalTarget_Param_H_mm = Convert.ToDouble(_HValueText);
+                if (double.TryParse(_HValueText, out double enteredH))
+                    SystemConfig.Instance.DistanceCalTarget_Param_H_mm = enteredH;
                 RaisePropertyChangedEvent("HValueText");
             }
         }
@@ -218,7 +219,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 else
                     _ZValueText = value;
 
-                SystemConfig.Instance.DistanceCalTarget_Param_Z_mm = Convert.ToDouble(_ZValueText);
+                if (double.TryParse(_ZValueText, out double enteredZ))
+                    SystemConfig.Instance.DistanceCalTarget_Param_Z_mm = enteredZ;
                 RaisePropertyChangedEvent("ZValueText");
             }
         }
@@ -266,8 +268,16 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
             double H_latest_mm;
             bool fReturn = true;        // Assume all Valid
 
-            // Non-numeric H text throws here, before any range check runs.
-            H_latest_mm = Convert.ToDouble(sEntered_H);
+            // Non-numeric H text is reported here, before any range check runs.
+            try
+            {
+                H_latest_mm = Convert.ToDouble(sEntered_H);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Value entered for H is not a valid number.", "Notification");
+                return false;
+            }
 
             if (H_latest_mm > SystemConfig.Instance.DistanceCalTarget_Max_H_mm)
             {
@@ -306,7 +316,15 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
             double Z_latest_mm, min_Z_mm, max_Z_mm;
             bool fReturn = true;        // Assume all Valid
 
-            Z_latest_mm = Convert.ToDouble(sEntered_Z);
+            try
+            {
+                Z_latest_mm = Convert.ToDouble(sEntered_Z);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Value entered for Z is not a valid number.", "Notification");
+                return false;
+            }
 
             if (SensorHandler.GetSensorFamily(SystemConfig.Instance.CognexSensor) == SensorFamily.DS900)
             {
