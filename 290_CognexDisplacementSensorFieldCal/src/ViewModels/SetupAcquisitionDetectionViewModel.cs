@@ -972,26 +972,36 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                     dlgPleaseWait.Topmost = false;
                     dlgPleaseWait.Show();
 
-                    bool overwriteCfgs = false;
-                    string messageErrors = string.Empty;
+                    try
+                    {
+                        bool overwriteCfgs = false;
+                        string messageErrors = string.Empty;
 
-                    FieldCalibrationApi.Instance.SaveConfiguration(dlg.FileName,
-                        SystemConfig.Instance.List_ICogAcqFifos,
-                        SystemConfig.Instance.MotionControlSystemType.ToString(),
-                        overwriteCfgs,
-                        messageErrors);
+                        FieldCalibrationApi.Instance.SaveConfiguration(dlg.FileName,
+                            SystemConfig.Instance.List_ICogAcqFifos,
+                            SystemConfig.Instance.MotionControlSystemType.ToString(),
+                            overwriteCfgs,
+                            messageErrors);
 
-                    // The calibration file entries are cleared and the new setup file is recorded,
-                    // then written to the preferences file.
-                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = string.Empty;
-                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath = string.Empty;
-                    // The folder of the chosen file is stored, so it matches the saved file path
-                    // even if the user browsed elsewhere.
-                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = Path.GetDirectoryName(dlg.FileName);
-                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_FilePath = dlg.FileName;
-                    ApplicationPreferences.Instance.SaveApplicationPreferences(SystemConfig.Instance.ApplicationPreferencesFile_FilePath);
-
-                    dlgPleaseWait.Close();
+                        // The calibration file entries are cleared and the new setup file is recorded,
+                        // then written to the preferences file.
+                        ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = string.Empty;
+                        ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath = string.Empty;
+                        // The folder of the chosen file is stored, so it matches the saved file path
+                        // even if the user browsed elsewhere.
+                        ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = Path.GetDirectoryName(dlg.FileName);
+                        ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_FilePath = dlg.FileName;
+                        ApplicationPreferences.Instance.SaveApplicationPreferences(SystemConfig.Instance.ApplicationPreferencesFile_FilePath);
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show("Unable to save setup file", "Saving Setup File Error");
+                        return false;
+                    }
+                    finally
+                    {
+                        dlgPleaseWait.Close();
+                    }
 
                     return true;
                 }

@@ -295,8 +295,8 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
         }
 
         /// <summary>
-        /// Returns false only when the operator dismisses the dialog. Otherwise the file is written
-        /// and the preferences are updated before returning true.
+        /// Returns false when the operator dismisses the dialog or the save fails. Otherwise the file
+        /// is written and the preferences are updated before returning true.
         /// </summary>
         private bool SaveSetup()
         {
@@ -320,25 +320,35 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
                 lPleaseWaitDialog.Topmost = false;
                 lPleaseWaitDialog.Show();
 
-                //The calibration is not included.
-                bool lIncludeCalibration = false;
-                //No assembly is defined
-                string lAssemblyFolderName = string.Empty;
-                // The file is written without calibration data, so any earlier calibration no
-                // longer matches this setup.
-                FieldCalibrationApi.Instance.SaveConfiguration(lSaveFileDialog.FileName, SystemConfig.Instance.List_ICogAcqFifos, SystemConfig.Instance.ContinuousMotion, lIncludeCalibration, lAssemblyFolderName);
+                try
+                {
+                    //The calibration is not included.
+                    bool lIncludeCalibration = false;
+                    //No assembly is defined
+                    string lAssemblyFolderName = string.Empty;
+                    // The file is written without calibration data, so any earlier calibration no
+                    // longer matches this setup.
+                    FieldCalibrationApi.Instance.SaveConfiguration(lSaveFileDialog.FileName, SystemConfig.Instance.List_ICogAcqFifos, SystemConfig.Instance.ContinuousMotion, lIncludeCalibration, lAssemblyFolderName);
 
-                //make sure we are empty before we save the application preferences
-                ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = string.Empty;
-                ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath = string.Empty;
-                //update the current values
-                ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = lSaveFileDialog.InitialDirectory;
-                ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_FilePath = lSaveFileDialog.FileName;
-                // Written after both the calibration and setup entries are set, so the persisted
-                // file points to the new setup and to no calibration.
-                ApplicationPreferences.Instance.SaveApplicationPreferences(SystemConfig.Instance.ApplicationPreferencesFile_FilePath);
-
-                lPleaseWaitDialog.Close();
+                    //make sure we are empty before we save the application preferences
+                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_Directory = string.Empty;
+                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_CalibrationFile_FilePath = string.Empty;
+                    //update the current values
+                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_Directory = System.IO.Path.GetDirectoryName(lSaveFileDialog.FileName);
+                    ApplicationPreferences.Instance.Persisted_Application_Preferences.Current_SetupFile_FilePath = lSaveFileDialog.FileName;
+                    // Written after both the calibration and setup entries are set, so the persisted
+                    // file points to the new setup and to no calibration.
+                    ApplicationPreferences.Instance.SaveApplicationPreferences(SystemConfig.Instance.ApplicationPreferencesFile_FilePath);
+                }
+                catch (System.Exception)
+                {
+                    MessageBox.Show("Unable to save setup file", "Saving Setup File Error");
+                    return false;
+                }
+                finally
+                {
+                    lPleaseWaitDialog.Close();
+                }
 
                 return true;
             }
