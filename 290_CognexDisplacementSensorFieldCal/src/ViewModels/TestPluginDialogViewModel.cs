@@ -38,13 +38,17 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
             // keep their enabled state until WPF next re-evaluates CanExecute.
             _bEnableButtons = false;
             CommandManager.InvalidateRequerySuggested();
-            // This call runs synchronously on the UI thread, so the command does not return until
-            // it completes.
-            Utility.MoveToStartPosition();
-            // Reached only if the call returns normally; an exception here leaves every button
-            // disabled.
-            _bEnableButtons = true;
-            CommandManager.InvalidateRequerySuggested();
+            try
+            {
+                // This call runs synchronously on the UI thread, so the command does not return until
+                // it completes.
+                Utility.MoveToStartPosition();
+            }
+            finally
+            {
+                _bEnableButtons = true;
+                CommandManager.InvalidateRequerySuggested();
+            }
         }
 
         public ICommand RunMoveToStopPositionCommand
@@ -73,12 +77,18 @@ namespace Cognex.DisplacementSensorFieldCalibrator.ViewModels
             // move.
             waitForm.Topmost = false;
             waitForm.Show();
-            // Blocks the UI thread until the move finishes; the wait dialog is closed only after
-            // this returns.
-            FieldCalibrationApi.Instance.MotionController.MoveToStopPosition(true);
-            waitForm.Close();
-            _bEnableButtons = true;
-            CommandManager.InvalidateRequerySuggested();
+            try
+            {
+                // Blocks the UI thread until the move finishes; the wait dialog is closed only after
+                // this returns or throws.
+                FieldCalibrationApi.Instance.MotionController.MoveToStopPosition(true);
+            }
+            finally
+            {
+                waitForm.Close();
+                _bEnableButtons = true;
+                CommandManager.InvalidateRequerySuggested();
+            }
         }
 
         public ICommand RunExitCommand
