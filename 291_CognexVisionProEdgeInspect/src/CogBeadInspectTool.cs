@@ -654,7 +654,10 @@ namespace Cognex.VisionPro.EdgeInspect
 							cs.Visible = true;
 							cs.Color = CogColorConstants.Red;
 							cogImg = mInputImage_LastRun as CogImage8Grey;
-							cs.SelectedSpaceName = cogImg.SelectedSpaceName;
+							if (cogImg != null)
+							{
+								cs.SelectedSpaceName = cogImg.SelectedSpaceName;
+							}
 							cs.TipText = "ID=" + i.ToString() + ", defectType= " + Enum.ToObject(typeof(CogBeadInspectDefectTypeConstants), defect.DefectClass).ToString();
 							cs.Children.Add(rect);
 							cgColl.Add(cs);
@@ -1021,7 +1024,7 @@ namespace Cognex.VisionPro.EdgeInspect
 
 			if (doDiag)
 			{
-				mInputImage_LastRun = cgi_IP.CopyBase(CogImageCopyModeConstants.CopyPixels) as IPellaRioData;
+				mInputImage_LastRun = (cgi_IP != null) ? cgi_IP.CopyBase(CogImageCopyModeConstants.CopyPixels) as IPellaRioData : null;
 			}
 			else if (lRIIBits != 0)
 			{
