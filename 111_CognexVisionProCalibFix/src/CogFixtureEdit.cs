@@ -246,7 +246,8 @@ namespace Cognex.VisionPro.CalibFix
 		{
 			try
 			{
-				mEditFrameSink.Dispose();
+				if (mEditFrameSink != null)
+					mEditFrameSink.Dispose();
 				mEditFrameSink = null;
 				cookie.Disconnect();
 			}

@@ -241,7 +241,8 @@ namespace Cognex.VisionPro.CalibFix
 		{
 			try
 			{
-				mEditFrameSink.Dispose();
+				if (mEditFrameSink != null)
+					mEditFrameSink.Dispose();
 				mEditFrameSink = null;
 				cookie.Disconnect();
 			}

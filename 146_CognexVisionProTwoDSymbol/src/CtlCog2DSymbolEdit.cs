@@ -133,9 +133,10 @@ namespace Cognex.VisionPro.TwoDSymbol
         {
             try
             {
-                // A null sink throws into the empty catch, and the cookie is then never
-                // disconnected.
-                this.mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (this.mEditFrameSink != null)
+                    this.mEditFrameSink.Dispose();
                 this.mEditFrameSink = null;
                 this.cookie.Disconnect();
             }

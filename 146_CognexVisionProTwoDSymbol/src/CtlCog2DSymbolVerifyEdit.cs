@@ -114,9 +114,10 @@ namespace Cognex.VisionPro.TwoDSymbol
         {
             try
             {
-                // The frame sink is disposed before the event connection is dropped; if the sink
-                // is null the exception is swallowed and Disconnect is skipped.
-                this.mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (this.mEditFrameSink != null)
+                    this.mEditFrameSink.Dispose();
                 this.mEditFrameSink = null;
                 this.cookie.Disconnect();
             }

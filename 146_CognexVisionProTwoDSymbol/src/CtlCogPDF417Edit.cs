@@ -112,9 +112,10 @@ namespace Cognex.VisionPro.TwoDSymbol
         {
             try
             {
-                // Disposing a null sink throws into the empty catch, which also skips the cookie
-                // disconnect.
-                this.mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (this.mEditFrameSink != null)
+                    this.mEditFrameSink.Dispose();
                 this.mEditFrameSink = null;
                 this.cookie.Disconnect();
             }

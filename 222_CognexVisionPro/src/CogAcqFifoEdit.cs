@@ -199,13 +199,12 @@ namespace Cognex.VisionPro
 
 		protected override void DetachSink() 
 		{
-			// Without an edit frame sink, AttachInterfaces did not complete, so there is nothing
-			// to detach and the cookie stays connected.
-			if (mEditFrameSink == null) return;
-			
 			try 
 			{
-				mEditFrameSink.Dispose();
+				// A sink that was never created is skipped, so the cookie is still
+				// disconnected below.
+				if (mEditFrameSink != null)
+					mEditFrameSink.Dispose();
 				mEditFrameSink = null;
 				cookie.Disconnect();
 			}
@@ -219,9 +218,10 @@ namespace Cognex.VisionPro
 		{
 			try
 			{
-				// This throws when AttachInterfaces never created the sink; the catch then also
-				// skips disconnecting the cookie, while base.Dispose still runs.
-				mEditFrameSink.Dispose();
+				// A sink that was never created is skipped, so the cookie is still
+				// disconnected below.
+				if (mEditFrameSink != null)
+					mEditFrameSink.Dispose();
 				mEditFrameSink = null;
 				cookie.Disconnect();
 			}

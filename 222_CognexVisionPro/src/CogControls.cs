@@ -171,7 +171,8 @@ namespace Cognex.VisionPro
       {
       // The edit-frame sink is released before the event connection is dropped. Any exception here
       // is swallowed, so teardown never throws out of the host.
-      mEditFrameSink.Dispose();
+      if (mEditFrameSink != null)
+        mEditFrameSink.Dispose();
      	mEditFrameSink = null;
         cookie.Disconnect();
       }
@@ -645,7 +646,8 @@ namespace Cognex.VisionPro
       {
       // The edit-frame sink is disposed before the connection point is disconnected, in the same
       // order as the line editor.
-      mEditFrameSink.Dispose();
+      if (mEditFrameSink != null)
+        mEditFrameSink.Dispose();
      	mEditFrameSink = null;
         cookie.Disconnect();
       }

@@ -245,10 +245,10 @@ public class CogCustomEdit : AxHost
         {
             try
             {
-                // The edit frame sink is disposed before the connection point is disconnected; if
-                // mEditFrameSink is null (AttachInterfaces failed), the exception skips
-                // cookie.Disconnect and the catch swallows it.
-                mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (mEditFrameSink != null)
+                    mEditFrameSink.Dispose();
                 mEditFrameSink = null;
                 cookie.Disconnect();
             }

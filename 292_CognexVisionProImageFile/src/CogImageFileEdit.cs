@@ -273,9 +273,10 @@ public class CogImageFileEdit : AxHost {
 
     protected override void DetachSink() {
         try {
-            // If the sink was never created, Dispose throws and the catch also skips the cookie
-            // disconnect below.
-            mEditFrameSink.Dispose();
+            // If the sink was never created, there is nothing to dispose and the cookie is still
+            // disconnected below.
+            if (mEditFrameSink != null)
+                mEditFrameSink.Dispose();
             mEditFrameSink = null;
             
             cookie.Disconnect();

@@ -165,7 +165,8 @@ public class CogBlobEdit : AxHost
         {
             // The frame sink is released before the connection point is disconnected. An exception
             // at any step skips the remaining steps silently.
-            mEditFrameSink.Dispose();
+            if (mEditFrameSink != null)
+                mEditFrameSink.Dispose();
             mEditFrameSink = null;
             cookie.Disconnect();
         }

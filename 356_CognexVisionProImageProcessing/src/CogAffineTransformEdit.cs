@@ -245,9 +245,10 @@ namespace Cognex.VisionPro.ImageProcessing
       {
         try 
         {
-          // A null sink throws here and skips the cookie disconnect below, because both steps
-          // share one try block.
-          mEditFrameSink.Dispose();
+          // A sink that was never created is skipped, so the cookie is still
+          // disconnected below.
+          if (mEditFrameSink != null)
+            mEditFrameSink.Dispose();
           mEditFrameSink = null;
           cookie.Disconnect();
         }

@@ -244,9 +244,10 @@ namespace Cognex.VisionPro.ImageProcessing
       {
         try 
         {
-          // If AttachInterfaces never created the sink, this throws first and the catch skips
-          // cookie.Disconnect as well. Keep the disconnect in mind if this order changes.
-          mEditFrameSink.Dispose();
+          // A sink that was never created is skipped, so the cookie is still
+          // disconnected below.
+          if (mEditFrameSink != null)
+            mEditFrameSink.Dispose();
           mEditFrameSink = null;
           cookie.Disconnect();
         }

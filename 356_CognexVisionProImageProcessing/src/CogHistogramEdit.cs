@@ -279,9 +279,10 @@ namespace Cognex.VisionPro.ImageProcessing
         {
             try
             {
-                // Order matters: the frame sink is disposed first. If it is null, the exception
-                // skips cookie.Disconnect and is then swallowed.
-                mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (mEditFrameSink != null)
+                    mEditFrameSink.Dispose();
                 mEditFrameSink = null;
                 cookie.Disconnect();
             }

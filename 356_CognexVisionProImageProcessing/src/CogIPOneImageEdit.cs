@@ -280,9 +280,10 @@ namespace Cognex.VisionPro.ImageProcessing
         {
             try
             {
-                // The sink is disposed before the connection point is cut. If mEditFrameSink is
-                // null, the exception is swallowed and cookie.Disconnect is skipped.
-                mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (mEditFrameSink != null)
+                    mEditFrameSink.Dispose();
                 mEditFrameSink = null;
                 cookie.Disconnect();
             }

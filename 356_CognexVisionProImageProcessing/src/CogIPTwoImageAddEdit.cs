@@ -278,9 +278,10 @@ namespace Cognex.VisionPro.ImageProcessing
         {
             try
             {
-                // Disposing a null sink throws, which skips cookie.Disconnect before the catch
-                // swallows it.
-                mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (mEditFrameSink != null)
+                    mEditFrameSink.Dispose();
                 mEditFrameSink = null;
                 cookie.Disconnect();
             }

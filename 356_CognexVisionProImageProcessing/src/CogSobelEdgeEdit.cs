@@ -240,8 +240,10 @@ namespace Cognex.VisionPro.ImageProcessing
       {
         try 
         {
-          // A null sink makes this throw, and the catch then also skips cookie.Disconnect.
-          mEditFrameSink.Dispose();
+          // A sink that was never created is skipped, so the cookie is still
+          // disconnected below.
+          if (mEditFrameSink != null)
+            mEditFrameSink.Dispose();
           mEditFrameSink = null;
           cookie.Disconnect();
         }

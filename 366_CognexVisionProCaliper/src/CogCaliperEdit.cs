@@ -240,9 +240,10 @@ namespace Cognex.VisionPro.Caliper
         {
             try
             {
-                // The sink is disposed first. A null sink throws and skips cookie.Disconnect,
-                // because both calls share one try block.
-                mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (mEditFrameSink != null)
+                    mEditFrameSink.Dispose();
                 mEditFrameSink = null;
 
                 cookie.Disconnect();

@@ -197,10 +197,10 @@ namespace Cognex.VisionPro.Caliper
         {
             try
             {
-                // The sink is disposed before the cookie is disconnected. If mEditFrameSink is
-                // null, the exception skips cookie.Disconnect as well, because both are in one try
-                // block.
-                mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (mEditFrameSink != null)
+                    mEditFrameSink.Dispose();
                 mEditFrameSink = null;
 
                 cookie.Disconnect();

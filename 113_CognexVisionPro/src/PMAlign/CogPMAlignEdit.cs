@@ -319,10 +319,10 @@ namespace Cognex.VisionPro.PMAlign
             // Disconnect the event sink.
             try
             {
-                // mEditFrameSink is created only when AttachInterfaces gets a control. If it is
-                // null, this throws, the cookie is never disconnected, and the catch only reports
-                // it in debug builds.
-                this.mEditFrameSink.Dispose();
+                // A sink that was never created is skipped, so the cookie is still
+                // disconnected below.
+                if (this.mEditFrameSink != null)
+                    this.mEditFrameSink.Dispose();
                 this.mEditFrameSink = null;
                 this.cookie.Disconnect();
             }
