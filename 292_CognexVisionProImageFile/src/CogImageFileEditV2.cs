@@ -354,8 +354,26 @@ namespace Cognex.VisionPro.ImageFile
       if (Operator.FileName != filename)
       {
         string oldFilename = Operator.FileName;
+        CogImageFileModeConstants oldMode = Operator.OpenMode;
         Operator.Close();
-        System.IO.File.Copy(ExpandFilename(oldFilename), ExpandFilename(filename), true);
+        try
+        {
+          System.IO.File.Copy(ExpandFilename(oldFilename), ExpandFilename(filename), true);
+        }
+        catch (Exception ex)
+        {
+          MessageBox.Show(ex.Message, LocalizeString("RkSaveImageFileError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+          try
+          {
+            Operator.Open(oldFilename, (oldMode == CogImageFileModeConstants.ReadOnly) ? CogImageFileModeConstants.ReadOnly : CogImageFileModeConstants.Record);
+          }
+          catch (Exception reopenEx)
+          {
+            MessageBox.Show(reopenEx.Message, LocalizeString("RkOpenImageFileError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+          }
+          e.Cancel = true;
+          return;
+        }
       }
 
       try
@@ -744,6 +762,7 @@ namespace Cognex.VisionPro.ImageFile
       CreateGate("NextImageIndex").Changed += new CogChangedEventHandler(SliderSubject_NextImageIndexChanged);
 
       sldHighlightedImage.ValueChanged += new EventHandler(sldHighlightedImage_ValueChanged);
+      custThumbnailViewer.NumThumbnailViewersChanged += new EventHandler(custThumbnailViewer_NumThumbnailViewersChanged);
     }
 
     private void custThumbnailViewer_NumThumbnailViewersChanged(object sender, EventArgs e)
@@ -779,8 +798,8 @@ namespace Cognex.VisionPro.ImageFile
         // The in-use flag stops ValueChanged from writing the value back into Subject. An index
         // past the end is clamped. For example, Count 5 with index 7 shows 4, and Count 0 shows 0.
         using (mSldHighlightedImageInUse.StartUsing())
-          sldHighlightedImage.Value = (Subject.NextImageIndex < ValidOperator.Count) ? Subject.NextImageIndex :
-                                      (((ValidOperator.Count - 1) >= 0) ? (ValidOperator.Count - 1) : 0);
+          sldHighlightedImage.Value = Math.Max(0, (Subject.NextImageIndex < ValidOperator.Count) ? Subject.NextImageIndex :
+                                      (((ValidOperator.Count - 1) >= 0) ? (ValidOperator.Count - 1) : 0));
       }
     }
 
