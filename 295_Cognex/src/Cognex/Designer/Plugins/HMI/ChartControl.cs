@@ -321,9 +321,14 @@ namespace Cognex.Designer.Plugins.HMI
         [DisplayName("Refresh")]
         public void Refresh()
         {
-            // A model set to null is replaced with an empty one, so the invalidate below does not
-            // throw.
-            if (this._model == null) _model = new PlotModel();
+            // A model set to null is replaced with one holding a single axis and attached to the
+            // view, so the invalidate below does not throw.
+            if (this._model == null)
+            {
+                _model = new PlotModel();
+                _model.Axes.Add(new OxyPlot.Axes.LinearAxis());
+                oxyPlotView.Model = _model;
+            }
             oxyPlotView.UpdateLayout();
             // Passing true makes OxyPlot re-read series data as well as re-render, so data changed
             // outside this control also shows.
