@@ -163,10 +163,10 @@ namespace Cognex.Designer.Plugins.HMI
         [DisplayName("PlotAreaBackground")]
         public System.Windows.Media.Color PlotAreaBackground
         {
-            get { return this._model.Background.ToColor(); }
+            get { return this._model.PlotAreaBackground.ToColor(); }
             // FromArgb keeps the alpha channel, so a transparent WPF colour stays transparent in
             // OxyPlot.
-            set { this._model.Background = OxyColor.FromArgb(value.A, value.R, value.G, value.B); this.Refresh(); }
+            set { this._model.PlotAreaBackground = OxyColor.FromArgb(value.A, value.R, value.G, value.B); this.Refresh(); }
         }
 
         [Published]

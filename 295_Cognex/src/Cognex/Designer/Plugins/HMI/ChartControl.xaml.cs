@@ -170,10 +170,10 @@ namespace Cognex.Designer.Plugins.HMI
         [Editable]
         public Color PlotAreaBackground
         {
-            get { return _model.Background.ToColor(); }
+            get { return _model.PlotAreaBackground.ToColor(); }
             // Copies all four channels, so alpha is kept. For example, #80FF0000 gives A=128,
             // R=255, G=0, B=0.
-            set { _model.Background = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
+            set { _model.PlotAreaBackground = OxyColor.FromArgb(value.A, value.R, value.G, value.B); Refresh(); }
         }
         #endregion
 
@@ -393,9 +393,14 @@ namespace Cognex.Designer.Plugins.HMI
         [Published]
         public void Refresh()
         {
-            // Gives InvalidatePlot a model to act on when PlotModel was set to null.
+            // Gives InvalidatePlot a model to act on when PlotModel was set to null, with the one
+            // axis that AxesLineColor reads.
             if (_model == null)
+            {
                 _model = new PlotModel();
+                _model.Axes.Add(new OxyPlot.Axes.LinearAxis());
+                oxyPlotView.Model = _model;
+            }
             // Forces layout now so the view has its current size before the redraw is requested.
             oxyPlotView.UpdateLayout();
             // true makes OxyPlot re-read series data as well as redraw, so changed points appear
