@@ -234,18 +234,49 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS.Internal
                     break;
 
                 case AdsDatatypeId.ADST_REAL80:
-                    value = reader.ReadDecimal();
+                    value = ReadExtended(reader);
                     break;
 
                 case AdsDatatypeId.ADST_STRING:
+                    // One element of the symbol holds the characters and a terminating zero, so
+                    // the length read is its byte size less the zero.
+                    value = reader.ReadPlcAnsiString(ElementSize() - 1);
+                    break;
+
                 case AdsDatatypeId.ADST_WSTRING:
-                    // Both string kinds are read with a fixed length of 80 characters, regardless
-                    // of the symbol's Size.
-                    value = reader.ReadPlcAnsiString(80);
+                    value = System.Text.Encoding.Unicode.GetString(reader.ReadBytes(ElementSize())).Split('\0')[0];
                     break;
             }
 
             return value;
+        }
+
+        private int ElementSize()
+        {
+            var size = _symbolInfo.Size;
+            if (_symbolInfo.Category.HasFlag(global::TwinCAT.TypeSystem.DataTypeCategory.Array))
+            {
+                foreach (var info in _symbolInfo.ArrayInfos)
+                {
+                    size /= info.Elements;
+                }
+            }
+
+            return size;
+        }
+
+        private static double ReadExtended(AdsBinaryReader reader)
+        {
+            var mantissa = reader.ReadUInt64();
+            var signExponent = reader.ReadUInt16();
+            var sign = (signExponent & 0x8000) != 0 ? -1.0 : 1.0;
+            var exponent = signExponent & 0x7FFF;
+            if (exponent == 0x7FFF)
+            {
+                return (mantissa << 1) == 0 ? sign * double.PositiveInfinity : double.NaN;
+            }
+
+            return sign * (mantissa / 9223372036854775808.0) * Math.Pow(2, exponent - 16383);
         }
 
         #endregion Private Methods

@@ -200,6 +200,10 @@ namespace TwinCatSymbols
                     // Too many digits make int.Parse throw, and a length beyond the buffer makes
                     // Slice throw; both end in the catch.
                     var length = int.Parse(stringMatch.Groups[1].Value);
+                    // A WSTRING holds two bytes a character, decoded as UTF-16 up to the first zero
+                    // character.
+                    if (twinCatType.StartsWith("W"))
+                        return Encoding.Unicode.GetString(data.Slice(0, 2 * length).ToArray()).Split('\0')[0];
                     var stringData = data.Slice(0, length);
                     var terminatorIndex = stringData.IndexOf((byte)0);
                     return Encoding.ASCII.GetString((terminatorIndex >= 0 ? stringData.Slice(0, terminatorIndex) : stringData).ToArray());
