@@ -42,8 +42,9 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
         private readonly object _lockForConnection = new object();
         private readonly object _lockForWrite = new object();
         /// <summary>
-        /// Paths and update rates requested while disconnected. They are replayed by
-        /// ResubscribeToTags on connect and on refresh. A repeated path keeps its first rate.
+        /// Paths and update rates requested while disconnected, plus those still subscribed when
+        /// DisconnectTags runs. They are replayed by ResubscribeToTags on connect and on refresh.
+        /// A path repeated while disconnected keeps its first rate.
         /// </summary>
         private readonly Dictionary<string, int> _loadedTags;
         /// <summary>
@@ -290,14 +291,14 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
 
         /// <summary>
         /// Order matters: drop the notifications and reset the stream first, then recreate the
-        /// loaders, then replay the deferred subscriptions. TagStructure is not rebuilt here, so
-        /// replayed paths are resolved one by one through FindSymbol.
+        /// loaders and rebuild TagStructure, then replay the deferred subscriptions.
         /// </summary>
         [Published]
         public void RefreshVariableTable()
         {
             DisconnectTags();
             RefreshTwinCatSymbolLoader();
+            CreateDeviceTagStructure();
             ResubscribeToTags();
             OnBrowsableDataChanged();
         }
@@ -317,8 +318,8 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
         }
 
         /// <summary>
-        /// Only subscriptions made while disconnected are recorded for replay. When connected, the
-        /// notification is registered straight away.
+        /// Subscriptions made while disconnected are recorded for replay. When connected, the
+        /// notification is registered straight away and recorded by DisconnectTags.
         /// </summary>
         public override void Subscribe(string path, int updateRate)
         {
@@ -379,7 +380,10 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
 
             tag.TcHandle = handle;
             _subscribedTagsNameDict.Add(tag.TagAddress.FullPath, tag);
-            _subscribedTags.Add(tag.TcHandle, tag);
+            lock (_subscribedTags)
+            {
+                _subscribedTags.Add(tag.TcHandle, tag);
+            }
             _binaryReader = new AdsBinaryReader(_notificationDataStream);
         }
 
@@ -405,7 +409,10 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
             {
                 try
                 {
-                    _subscribedTags.Remove(handle);
+                    lock (_subscribedTags)
+                    {
+                        _subscribedTags.Remove(handle);
+                    }
                     _subscribedTagsNameDict.Remove(path);
                     TcClient.DeleteDeviceNotification(handle);
                 }
@@ -591,6 +598,7 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
         {
             try
             {
+                TcClient?.Dispose();
                 TcClient = new TcAdsClient();
                 lock (_lockForWrite)
                 {
@@ -663,6 +671,11 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
 
         private void DisconnectTags()
         {
+            foreach (var subscribedTag in _subscribedTags.Values)
+            {
+                _loadedTags[subscribedTag.TagAddress.FullPath.ToUpper()] = subscribedTag.UpdateRate;
+            }
+
             // A snapshot is taken because Unsubscribe removes entries from _subscribedTags during
             // the loop.
             var subscribedTags = _subscribedTags.Select(kvp => kvp.Value.TagAddress.FullPath).ToList();
@@ -711,9 +724,13 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
                 return;
             }
 
-            if (!_subscribedTags.TryGetValue(e.NotificationHandle, out var tag))
+            TwinCatTag tag;
+            lock (_subscribedTags)
             {
-                return;
+                if (!_subscribedTags.TryGetValue(e.NotificationHandle, out tag))
+                {
+                    return;
+                }
             }
 
             e.DataStream.Position = e.Offset;

@@ -454,11 +454,13 @@ namespace Cognex.Designer.TwinCAT.ADS
             isRefreshTriggered = true;
 
             // The order matters here. Subscriptions are saved and removed while isRefreshTriggered
-            // is true, then the symbol loader is rebuilt, and only then are the saved
-            // subscriptions replayed against the new symbols.
+            // is true, then the symbol loader and the variable table are rebuilt, and only then
+            // are the saved subscriptions replayed against the new symbols.
             UnsubscribeFromAll();
 
             ReloadSymbols();
+
+            UpdatePlcVariableTable();
 
             StartNotifications();
 
@@ -556,7 +558,8 @@ namespace Cognex.Designer.TwinCAT.ADS
             // present.
             nii.SetFlags(handle);
             plcvarname2symbol.Add(nii.GetTagAddress().FullPath, nii);
-            notificationInformationList.Add(nii.GetFlags(), nii);
+            lock (notificationInformationList)
+                notificationInformationList.Add(nii.GetFlags(), nii);
         }
 
         /// <summary>Unsubscribes from a PLC variable.</summary>
@@ -571,7 +574,8 @@ namespace Cognex.Designer.TwinCAT.ADS
                     // deleted on the PLC. A notification that still arrives for it is then dropped
                     // by the TryGetValue check in OnAdsNotification. A failure is logged at trace
                     // level and not rethrown.
-                    notificationInformationList.Remove(handle);
+                    lock (notificationInformationList)
+                        notificationInformationList.Remove(handle);
                     plcvarname2symbol.Remove(path);
                     Client.DeleteDeviceNotification(handle);
                 }
@@ -762,8 +766,10 @@ namespace Cognex.Designer.TwinCAT.ADS
 
             // search the notification information list to see if
             // we have the requested PLC variable subscribed with the received handle
-            if (!notificationInformationList.TryGetValue(e.Handle, out TwinCatVariable info))
-                return;
+            TwinCatVariable info;
+            lock (notificationInformationList)
+                if (!notificationInformationList.TryGetValue(e.Handle, out info))
+                    return;
 
             object value;
             try
@@ -813,7 +819,8 @@ namespace Cognex.Designer.TwinCAT.ADS
         {
             try
             {
-                // create ADS client
+                // create ADS client, after disposing one left by a failed attempt
+                Client?.Dispose();
                 Client = new AdsClient();
 
                 // twcLock is also taken by Unsubscribe, so client setup and notification removal
