@@ -124,8 +124,10 @@ namespace Cognex.VisionPro.PointMatcher
             else
             {
 
-                // Options bit 1 is tested here; when set, the saved results reference is put back
-                // into m_Results before the surrogate writes the fields.
+                // Options bit 1 (Results) is tested here; m_Results is cleared, and the saved
+                // results reference is put back only when the bit is set, so results are written
+                // only when asked for.
+                m_Results = null;
                 if (((int)options.OptionBits & 1) != 0)
                 {
                     m_Results = resultsPtrCopy;
