@@ -472,14 +472,7 @@ namespace Cognex.VisionPro
                 this.ReleaseManaged();
                 return;
             }
-            try
-            {
-                this.cnn();
-            }
-            finally
-            {
-                base.Finalize();
-            }
+            this.cnn();
         }
         /// <summary>
         /// Forwards to the protected virtual Clone so that a derived class can return its own type.

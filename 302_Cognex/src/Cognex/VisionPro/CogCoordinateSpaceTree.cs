@@ -146,16 +146,8 @@ namespace Cognex.VisionPro
             }
             else
             {
-                // The finalizer path runs here. base.Finalize sits in the finally block so base
-                // cleanup still runs if releasing the native object throws.
-                try
-                {
-                    DisposeInternal();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                // The finalizer path runs here.
+                DisposeInternal();
             }
         }
         #endregion Dispose

@@ -306,8 +306,7 @@ namespace Cognex.VisionPro
 				__iDispose();
 			else
 			{
-				try { __iFinalize(); }
-				finally { base.Finalize(); }
+				__iFinalize();
 			}
 		}
 		#region Dispose / Finalizer

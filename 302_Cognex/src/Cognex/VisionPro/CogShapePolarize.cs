@@ -207,15 +207,7 @@ namespace Cognex.VisionPro
                 }
             else
                 {
-                // Base finalization runs even if the native release throws.
-                try
-                    {
-                    Cognex_VisionPro_Implementation_ICogDisposable_Dispose_WithoutLockingAgainstFinalization();
-                    }
-                finally
-                    {
-                    base.Finalize();
-                    }
+                Cognex_VisionPro_Implementation_ICogDisposable_Dispose_WithoutLockingAgainstFinalization();
                 }
         }
 

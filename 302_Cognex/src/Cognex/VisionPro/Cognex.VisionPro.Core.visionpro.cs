@@ -387,16 +387,7 @@ namespace Cognex.VisionPro
 			}
 			else
 			{
-				// The finally makes sure base finalization still runs even if releasing the native
-				// object throws.
-				try
-				{
-					this.ReleaseNative();
-				}
-				finally
-				{
-					base.Finalize();
-				}
+				this.ReleaseNative();
 			}
 		}
 
@@ -644,14 +635,7 @@ namespace Cognex.VisionPro
 			}
 			else
 			{
-				try
-				{
-					this.ReleaseNative();
-				}
-				finally
-				{
-					base.Finalize();
-				}
+				this.ReleaseNative();
 			}
 		}
 

@@ -63,10 +63,7 @@ namespace Cognex.VisionPro
         __Dispose();
       }
       /// <summary>
-      /// On the finalizer path, __Dispose is called directly and base.Finalize runs in finally, so
-      /// base finalization still happens if __Dispose throws. The attribute lets this method's
-      /// try/finally take part when native code raises a corrupted-state exception such as an
-      /// access violation.
+      /// On the finalizer path, __Dispose is called directly.
       /// </summary>
       [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
       protected virtual void Dispose(bool disposing) {
@@ -74,11 +71,7 @@ namespace Cognex.VisionPro
           __Dispose1();
         }
         else {
-          try {
-            __Dispose();
-          } finally {
-            base.Finalize();
-          }
+          __Dispose();
         }
       }
 
@@ -300,7 +293,7 @@ namespace Cognex.VisionPro
         __Dispose();
       }
       /// <summary>
-      /// The finalizer path runs base.Finalize in finally, so it still runs if __Dispose throws.
+      /// The finalizer path calls __Dispose directly.
       /// </summary>
       [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
       protected virtual void Dispose(bool disposing) {
@@ -308,11 +301,7 @@ namespace Cognex.VisionPro
           __Dispose1();
         }
         else {
-          try {
-            __Dispose();
-          } finally {
-            base.Finalize();
-          }
+          __Dispose();
         }
       }
 

@@ -256,16 +256,8 @@ namespace Cognex.VisionPro
             }
             else
             {
-                // Finalizer path. base.Finalize sits in a finally block so it still runs when the
-                // native release throws.
-                try
-                {
-                    cmo();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                // Finalizer path.
+                cmo();
             }
         }
         /// <exclude/>
@@ -726,16 +718,7 @@ namespace Cognex.VisionPro
             }
             else
             {
-                // base.Finalize is in a finally block, so it runs even if the native release
-                // throws.
-                try
-                {
-                    cmt();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                cmt();
             }
         }
         /// <exclude/>

@@ -62,17 +62,11 @@ namespace Cognex.VisionPro.Implementation.Internal
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
     {
-      // Explicit disposal also drops the owner reference. The finalizer path runs only cng and
-      // still reaches base.Finalize if cng throws.
+      // Explicit disposal also drops the owner reference. The finalizer path runs only cng.
       if (disposing)
         DisposeManaged();
       else
-      try{
         cng();
-      }
-      finally{
-        base.Finalize();
-      }
     }
 
     public sealed override void Dispose() {

@@ -62,17 +62,11 @@ namespace Cognex.VisionPro.Implementation.Internal
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
     {
-      // Explicit disposal also drops the owner reference. The finalizer path runs only cni and
-      // still reaches base.Finalize if cni throws.
+      // Explicit disposal also drops the owner reference. The finalizer path runs only cni.
       if (disposing)
         DisposeManaged();
       else
-      try{
         cni();
-      }
-      finally{
-        base.Finalize();
-      }
     }
 
     public sealed override void Dispose() {

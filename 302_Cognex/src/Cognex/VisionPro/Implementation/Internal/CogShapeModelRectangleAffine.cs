@@ -370,17 +370,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             }
             else
             {
-                // The finally makes base finalization run even when native release throws. The
-                // method's corrupted-state attribute extends that to access violations raised by
-                // native code.
-                try
-                {
-                    Cognex_VisionPro_Implementation_ICogDisposable_Dispose_WithoutLockingAgainstFinalization();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                Cognex_VisionPro_Implementation_ICogDisposable_Dispose_WithoutLockingAgainstFinalization();
             }
         }
 
