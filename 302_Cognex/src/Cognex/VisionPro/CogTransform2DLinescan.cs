@@ -200,11 +200,7 @@ namespace Cognex.VisionPro
 			if (disposing) {
 				__Dispose();
 			} else {
-				try {
-					ReleaseCom();
-				} finally {
-					base.Finalize();
-				}
+				ReleaseCom();
 			}
 		}
 
