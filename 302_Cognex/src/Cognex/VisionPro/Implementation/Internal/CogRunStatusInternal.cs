@@ -164,11 +164,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 			if (disposing) {
 				__Dispose();
 			} else {
-				try {
-					ReleaseCom();
-				} finally {
-					base.Finalize();
-				}
+				ReleaseCom();
 			}
 		}
 
