@@ -380,6 +380,11 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		Editor = null;
 		CurrentDefinition = null;
 		UnsubscribeHandles();
+		if (Subject is IProtectable protectable)
+		{
+			protectable.ProtectionChanged -= Protectable_ProtectionChanged;
+		}
+		ObservedObject = null;
 	}
 
 	protected virtual void RemoveScript()
