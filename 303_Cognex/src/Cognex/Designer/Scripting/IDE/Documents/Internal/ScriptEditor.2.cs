@@ -424,7 +424,7 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		{
 			foreach (Action<object, KeyEventArgs> keyPressHandler in keyboardShortcutProvider.KeyPressHandlers)
 			{
-				AddHandler(PreviewKeyDownEvent, new KeyEventHandler(keyPressHandler.Invoke), true);
+				AddHandler(PreviewKeyDownEvent, Delegate.CreateDelegate(typeof(KeyEventHandler), keyPressHandler.Target, keyPressHandler.Method), true);
 			}
 		}
 	}
@@ -440,6 +440,13 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 		for (int i = 0; i < array2.Length; i++)
 		{
 			ScriptEditorTopHeader.ToolBars.Remove(array2[i]);
+			if (array2[i] is IKeyboardShortcutProvider keyboardShortcutProvider)
+			{
+				foreach (Action<object, KeyEventArgs> keyPressHandler in keyboardShortcutProvider.KeyPressHandlers)
+				{
+					RemoveHandler(PreviewKeyDownEvent, Delegate.CreateDelegate(typeof(KeyEventHandler), keyPressHandler.Target, keyPressHandler.Method));
+				}
+			}
 		}
 	}
 

@@ -302,6 +302,9 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       this.Editor = (ScriptEditorBase) null;
       this.CurrentDefinition = (IScriptDefinition) null;
       this.UnsubscribeFromReferences();
+      if (this.Subject is IProtectable subject)
+        subject.ProtectionChanged -= new ProtectionChangedEventHandler(this.HandleProtectableSubjectProtectionChanged);
+      this.CurrentScriptableObject = (IScriptableObject) null;
     }
 
     protected virtual void RemoveScript()
@@ -335,7 +338,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       if (!(toolBar is IKeyboardShortcutProvider shortcutProvider))
         return;
       foreach (Action<object, KeyEventArgs> handler in shortcutProvider.KeyPressHandlers)
-        this.AddHandler(UIElement.PreviewKeyDownEvent, (Delegate) new KeyEventHandler(handler.Invoke), true);
+        this.AddHandler(UIElement.PreviewKeyDownEvent, Delegate.CreateDelegate(typeof (KeyEventHandler), handler.Target, handler.Method), true);
     }
 
     private void RemoveToolbars()
@@ -345,6 +348,11 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       {
         ToolBar toolBar = array[index];
         this.ScriptEditorTopHeader.ToolBars.Remove(toolBar);
+        if (toolBar is IKeyboardShortcutProvider shortcutProvider)
+        {
+          foreach (Action<object, KeyEventArgs> handler in shortcutProvider.KeyPressHandlers)
+            this.RemoveHandler(UIElement.PreviewKeyDownEvent, Delegate.CreateDelegate(typeof (KeyEventHandler), handler.Target, handler.Method));
+        }
       }
     }
 
