@@ -37,7 +37,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
             // unspecified path.
             if (subject is ScriptBlock &&
                 (String.IsNullOrEmpty(path) || path == Constants.PROGRAM_SCRIPTID) &&
-                ModeProvider.Mode == DevEnvMode.DesignTime)
+                ModeProvider.Mode == DevEnvMode.Design)
                 return true;
 
             return false;

@@ -72,7 +72,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems
 		protected override bool InternalGetIsEnabled(object subject)
 		{
 			// When the Setup is active, we allow This Menu Item to be enabled. During Runtime and Solution Mode we show it, but disable the ability to configure.
-			return this.ModeProvider.Mode == DevEnvMode.Setup;
+			return this.ModeProvider.Mode == DevEnvMode.Design;
 		}
 	}
 }

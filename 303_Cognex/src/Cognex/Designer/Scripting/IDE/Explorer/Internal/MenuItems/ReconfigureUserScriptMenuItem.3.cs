@@ -58,7 +58,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems
 		{
 			// Reconfiguring is only allowed in build mode, though the entry stays visible in other
 			// modes.
-			return this.ModeProvider.Mode == DevEnvMode.Build;
+			return this.ModeProvider.Mode == DevEnvMode.Design;
 		}
 	}
 }

@@ -52,7 +52,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Internal.MenuItems {
         /// </summary>
         protected override Boolean InternalGetIsEnabled( Object subject )
         {
-            return this.ModeProvider.Mode == DevEnvMode.DesignTime;
+            return this.ModeProvider.Mode == DevEnvMode.Design;
         }
     }
 }
