@@ -63,7 +63,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
       };
       // ShowTags returns a nullable result, so both cancel (false) and null stop here; only an
       // explicit true goes on.
-      if (selector.ShowTags(null) == false)
+      if (selector.ShowTags(null) != true)
       {
         return;
       }
