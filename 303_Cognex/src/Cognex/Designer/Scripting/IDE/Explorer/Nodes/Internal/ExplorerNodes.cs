@@ -137,8 +137,8 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 					return "Script";
 				}
 				// Builds a signature from the first script point, e.g. return int, name Run, args
-				// (int a, string b) gives "intRun (int a, string b)"; the return name is not
-				// followed by a space.
+				// (int a, string b) gives "int Run (int a, string b)"; the return name carries
+				// its own trailing space.
 				return String.Format("{0}{1} ({2})", DataType_GetName(), this.Text, ArgList);
 			}
 		}
@@ -181,7 +181,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 					}
 					else
 					{
-						return SystemTypeResolver.TypeToName(Script.ScriptPoints[0].ReturnType);
+						return SystemTypeResolver.TypeToName(Script.ScriptPoints[0].ReturnType) + " ";
 					}
 				}
 				else
