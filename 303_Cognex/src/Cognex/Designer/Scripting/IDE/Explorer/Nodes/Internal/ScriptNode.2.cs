@@ -27,8 +27,8 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 		/// </summary>
 		public override string Description
 		{
-			// For a node named Run with one int argument count, this gives "System.Int32Runint
-			// count".
+			// For a node named Run with one int argument count, this gives "System.Int32
+			// Run(int count)".
 			get
 			{
 				var model = Model as ScriptItem;
@@ -54,7 +54,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 					parameters = ParamsToString(model.ScriptPoints[0].Arguments);
 				}
 
-				return $"{ GetReturnTypeName() }{ this.Text }{ parameters }";
+				return $"{ GetReturnTypeName() } { this.Text }({ parameters })";
 			}
 		}
 
