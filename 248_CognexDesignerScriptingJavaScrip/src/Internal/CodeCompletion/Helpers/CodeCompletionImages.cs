@@ -58,6 +58,7 @@ namespace Cognex.Designer.Scripting.JavaScript.IDE.Internal.CodeCompletion.Helpe
                             // The layout rectangle starts at y=1, so the centred letter sits one
                             // pixel lower.
                             graphics.DrawString(label, font, brush2, new RectangleF(0f, 1f, (float)num, (float)num), format);
+                            format.Dispose();
                         }
                     }
                 }

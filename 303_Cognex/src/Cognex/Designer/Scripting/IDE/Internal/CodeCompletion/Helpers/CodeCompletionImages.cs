@@ -66,6 +66,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal.CodeCompletion.Helpers
                             graphics.DrawString(text, font, textBrush,
                                 new System.Drawing.RectangleF(0, 1, size, size),
                                 stringFormat);
+
+                            stringFormat.Dispose();
                         }
                     }
                 }
