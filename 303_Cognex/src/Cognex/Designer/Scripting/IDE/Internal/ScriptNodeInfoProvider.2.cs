@@ -216,7 +216,10 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 return;
             // The search uses the component handle name, so it finds references to the owning
             // component rather than to the single script id.
-            Searcher.OpenSearch(((IApplicationComponent) scprovider.FTyaJaBqg).Handle.Name, true);
+            var handle = scprovider.FTyaJaBqg != null ? ((IApplicationComponent) scprovider.FTyaJaBqg).Handle : null;
+            if (handle == null)
+                return;
+            Searcher.OpenSearch(handle.Name, true);
         }
 
         private static void ReconfigureNodes(object parameter)
