@@ -276,7 +276,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 return;
 
             var scprovider = item.InfoProvider as ScriptNodeInfoProvider;
-            if (scprovider != null)
+            if (scprovider != null && scprovider.scriptableObject != null && scprovider.scriptableObject.Handle != null)
                 Searcher.OpenSearch(scprovider.scriptableObject.Handle.Name, true);
         }
 
