@@ -314,8 +314,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 
 		/// <summary>
 		/// The filter is stored so that script changes and deletes can re-evaluate visibility.
-		/// Empty and disabled-script checks come first so that GetDefinition is reached only with a
-		/// model present.
+		/// Empty and disabled-script checks come first; with empty scripts enabled a node without a
+		/// model has no definition.
 		/// </summary>
 		public override bool Filter(IRegisterBrowserFilter filter)
 		{
@@ -328,7 +328,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 			{
 				return false;
 			}
-			IScriptDefinition definition = scriptableObject.GetDefinition(scriptablePoint.Id);
+			IScriptDefinition definition = scriptableObject?.GetDefinition(scriptablePoint.Id);
 			// A blank value or "All" turns off language filtering. Otherwise an empty script never
 			// matches.
 			if (!string.IsNullOrWhiteSpace(filter.ScriptLanguageFilter) && filter.ScriptLanguageFilter != "All")

@@ -318,7 +318,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
       if (!filter.EnableScripts)
         return false;
 
-      IScriptDefinition definition = scriptableObject.GetDefinition(scriptPoint.Id);
+      IScriptDefinition definition = scriptableObject?.GetDefinition(scriptPoint.Id);
       // The language filter applies only when it is non-blank and differs from LookupString(260).
       // While it applies, entries without a definition are excluded.
       if (!string.IsNullOrWhiteSpace(filter.ScriptLanguageFilter) && filter.ScriptLanguageFilter != LookupString(260))
