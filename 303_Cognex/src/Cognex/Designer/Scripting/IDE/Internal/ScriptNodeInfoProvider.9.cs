@@ -438,7 +438,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         /// </summary>
         protected void RefreshIcon()
         {
-            this.Icon = this.IsDefinitionMissing ? ScriptIcon : MissingScriptIcon;
+            this.Icon = this.IsDefinitionMissing ? MissingScriptIcon : ScriptIcon;
         }
 
         /// <summary>
