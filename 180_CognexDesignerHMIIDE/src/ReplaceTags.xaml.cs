@@ -126,7 +126,7 @@ namespace Cognex.Designer.HMI.IDE
 				// if the reference already exists, create a new entry or add to existing list
 				if (_nodeReferenceDictionary.ContainsKey(reference.Reference))
 				{
-					_nodeReferenceDictionary[reference.Reference.ToUpper()].Add(reference);
+					_nodeReferenceDictionary[reference.Reference.ToUpperInvariant()].Add(reference);
 				}
 				else
 				{

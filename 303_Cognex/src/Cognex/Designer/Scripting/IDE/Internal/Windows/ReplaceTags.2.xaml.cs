@@ -150,7 +150,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Windows
 				{
 					// The upper-cased key still finds the entry because the dictionary ignores
 					// case. The key stays the spelling of the first reference seen.
-					this.tagArray[locatedReference.Reference.ToUpper()].Add(locatedReference);
+					this.tagArray[locatedReference.Reference.ToUpperInvariant()].Add(locatedReference);
 				}
 			}
 			// Old rows are discarded, and one replacer is created for each distinct tag.
