@@ -286,6 +286,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Windows
             // is removed.
             ListView.Items.Insert(itemIndex - 1, ListView.SelectedItem);
             ListView.Items.RemoveAt(itemIndex + 1);
+            ListView.SelectedIndex = itemIndex - 1;
             UpdateButtons();
         }
 

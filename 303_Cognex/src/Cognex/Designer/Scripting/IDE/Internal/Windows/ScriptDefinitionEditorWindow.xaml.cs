@@ -273,6 +273,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Windows
       // With [A,B,C] and C at 2: insert gives [A,C,B,C], RemoveAt(3) gives [A,C,B].
       ListView.Items.Insert(selectedIdx - 1, ListView.SelectedItem);
       ListView.Items.RemoveAt(selectedIdx + 1);
+      ListView.SelectedIndex = selectedIdx - 1;
       UpdateUI();
     }
 
