@@ -63,7 +63,7 @@ namespace DataChangeScripts
             if (dataChangeScriptItem == null)
             {
                 // Any child that is not a DataChangeScriptItem is rejected as a missing model.
-                throw new ArgumentNullException(Base.Dotnet.Resources.ExcMsg_Loc_ModelCantBeNull, Base.Resources.Loc_InnerModel);
+                throw new ArgumentNullException(Base.Resources.Loc_InnerModel, Base.Dotnet.Resources.ExcMsg_Loc_ModelCantBeNull);
             }
 
             return new DataChangeScriptNode(dataChangeScriptItem);

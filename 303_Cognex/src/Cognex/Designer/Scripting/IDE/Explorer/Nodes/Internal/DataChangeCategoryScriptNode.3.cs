@@ -22,7 +22,7 @@ namespace Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal
 	        var dataChangeScript = script as Scripting.Internal.Model.DataChangeScriptItem;
 	        if (dataChangeScript == null)
 	        {
-	            throw new ArgumentNullException(Resources.ApplicationScriptCategoryNode_CreateNode_ArgumentNullException, nameof(script));
+	            throw new ArgumentNullException(nameof(script), Resources.ApplicationScriptCategoryNode_CreateNode_ArgumentNullException);
 	        }
 
 	        return new DataChangeScriptNode(dataChangeScript, this.ModeProvider, this.Register);
