@@ -40,7 +40,7 @@ namespace ScriptDocuments
             // Subjects that are not scriptable, or definitions that are not encryptable, skip the
             // restore.
             if (subject is IScriptableObject scriptableObject)
-                if (scriptableObject.GetDefinition(Path) is IEncryptableScriptDefinition definition)
+                if (scriptableObject.GetDefinition(path) is IEncryptableScriptDefinition definition)
                     definition.RestoreContent(password);
 
             ScriptEditing.ScriptDocumentEditor doc = this.CreateDocument(subject, path) as ScriptEditing.ScriptDocumentEditor;
