@@ -75,7 +75,7 @@ namespace ScriptDocuments
       {
         this.IsActive = true;
 
-        this.Editor.GoToLine(lineOffset, startIndex, -1);
+        this.Editor.GoToLine(lineOffset, startIndex, endIndex);
 
         // Lets pending dispatcher work from activation and GoToLine run before focus is set.
         WpfApplication.DoEvents();

@@ -63,13 +63,12 @@ namespace ScriptEditing {
         }
         
         /// <summary>
-        /// Deferred through the dispatcher so activation and navigation run after pending UI work;
-        /// the length argument is not passed on, -1 is sent instead.
+        /// Deferred through the dispatcher so activation and navigation run after pending UI work.
         /// </summary>
         public void ActivateAt(int lineNumber, int startIndex, int length) {
             this.Dispatcher.BeginInvoke(new System.Action(() => {
                 this.IsActive = true;
-                this.Editor.GoToLine(lineNumber, startIndex, -(1));
+                this.Editor.GoToLine(lineNumber, startIndex, length);
                 // Lets queued layout and rendering finish before focus is requested.
                 global::Cognex.Designer.UI.Utils.WpfApplication.DoEvents();
                 this.Editor.Focus();
