@@ -171,11 +171,12 @@ namespace ScriptDocuments
             base.Remove();
 
             // Clearing Editor and Definition removes this pane's handlers from both, and
-            // UnwireDependentScripts releases the name-change handlers. ScriptsModified on the
-            // watched object stays subscribed.
+            // UnwireDependentScripts releases the name-change handlers. Clearing ScriptObject
+            // removes the ScriptsModified handler from the watched object.
             Editor = null;
             Definition = null;
             UnwireDependentScripts();
+            ScriptObject = null;
         }
 
         /// <summary>
@@ -226,8 +227,10 @@ namespace ScriptDocuments
             // The reload is offered only while the pane is visible. A hidden pane keeps the flag
             // until it is shown or activated again.
             if (this.IsVisible
-                && this.contentDirty)
+                && this.contentDirty
+                && !this.reloadQueued)
             {
+                this.reloadQueued = true;
                 this.UpdateLazy();
             }
         }
@@ -258,10 +261,12 @@ namespace ScriptDocuments
                     // throws. So an outside change prompts only once until the next change is
                     // reported.
                     contentDirty = false;
+                    reloadQueued = false;
                 }
             }));
         }
         private bool contentDirty;
+        private bool reloadQueued;
 
         /// <summary>
         /// Adds an event handler for the <see cref="IScriptableObject.ScriptsModified"/> event of the subject
@@ -387,14 +392,14 @@ namespace ScriptDocuments
                 // in finally, so a throwing Save cannot leave later outside changes ignored.
                 this.isSaving = true;
 
+                this.CompileResult = false;
                 this.CompileResult = this.Editor.Save();
             }
             finally
             {
                 this.isSaving = false;
 
-                // After an exception, CompileResult still holds the previous result, so the
-                // message shown comes from that earlier value.
+                // After an exception, CompileResult is false, so the failure message is shown.
                 if (CompileResult)
                 {
                     // Only a successful save clears the outside-change flag. After a failure,

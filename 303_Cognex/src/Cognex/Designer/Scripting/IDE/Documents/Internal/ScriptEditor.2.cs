@@ -47,6 +47,8 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 
 	private bool subjectModifiedOutsideEditor;
 
+	private bool reloadQueued;
+
 	private bool processing;
 
 	private SecureString password;
@@ -306,6 +308,7 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 			// it is true, ScriptsModified events raised by our own save are not taken for an
 			// outside change.
 			processing = true;
+			CompileResult = false;
 			CompileResult = Editor.Save();
 			// A protected subject is saved in plain text and then encrypted with the password set
 			// through Password or ProtectionChanged. RestoreContent then runs with the same
@@ -365,10 +368,11 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 	/// </summary>
 	public void CheckForOutsideModification()
 	{
-		if (!IsVisible || !subjectModifiedOutsideEditor)
+		if (!IsVisible || !subjectModifiedOutsideEditor || reloadQueued)
 		{
 			return;
 		}
+		reloadQueued = true;
 		BeginPromptForReload();
 	}
 
@@ -473,6 +477,7 @@ public partial class ScriptEditor : UserControl, INotifyPropertyChanged, IDispos
 			// The flag is cleared whether the user accepts, declines or the reload throws, so each
 			// outside change prompts only once.
 			subjectModifiedOutsideEditor = false;
+			reloadQueued = false;
 		}
 	}
 

@@ -40,6 +40,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
     private bool _compileResult = true;
     private string _currentMessage;
     private bool _hasOutsideModification;
+    private bool _reloadQueued;
     private bool _isSaving;
     private SecureString _password;
     private IScriptDefinition _currentDefinition;
@@ -243,6 +244,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
         this.CurrentMessage = this.Editor.ProcessingStateText;
         WpfApplication.DoEvents();
         this._isSaving = true;
+        this.CompileResult = false;
         this.CompileResult = this.Editor.Save();
         if (this.SupportsEncryption)
         {
@@ -292,8 +294,9 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
 
     public void CheckForOutsideModification()
     {
-      if (!this.IsVisible || !this._hasOutsideModification)
+      if (!this.IsVisible || !this._hasOutsideModification || this._reloadQueued)
         return;
+      this._reloadQueued = true;
       this.HandleOutsideModification();
     }
 
@@ -423,6 +426,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       finally
       {
         this._hasOutsideModification = false;
+        this._reloadQueued = false;
       }
     }
 
