@@ -33,7 +33,11 @@ namespace ScriptEditing
 
 		private bool isModifiedOutside;
 
+		private bool reloadQueued;
+
 		private IScriptableObject observedScriptableObject;
+
+		private IProtectable observedProtectable;
 
 		private SecureString password;
 
@@ -204,6 +208,12 @@ namespace ScriptEditing
 			base.Remove();
 			Editor = null;
 			ScriptDefinition = null;
+			ObservedScriptableObject = null;
+			if (observedProtectable != null)
+			{
+				observedProtectable.ProtectionChanged -= OnProtectionChanged;
+				observedProtectable = null;
+			}
 			UnsubscribeReferencedHandles();
 		}
 
@@ -233,8 +243,9 @@ namespace ScriptEditing
 		{
 			// The prompt is only raised for a visible tab; hidden tabs wait until they are
 			// activated or shown again.
-			if (base.IsVisible && isModifiedOutside)
+			if (base.IsVisible && isModifiedOutside && !reloadQueued)
 			{
+				reloadQueued = true;
 				BeginPromptReload();
 			}
 		}
@@ -249,11 +260,15 @@ namespace ScriptEditing
 		protected override void OnSubjectChanged()
 		{
 			base.OnSubjectChanged();
-			// Subscribed on every subject change without removing the handler from an earlier
-			// subject.
-			if (base.Subject is IProtectable protectable)
+			// The handler on an earlier subject is removed before the new subject is subscribed.
+			if (observedProtectable != null)
 			{
-				protectable.ProtectionChanged += OnProtectionChanged;
+				observedProtectable.ProtectionChanged -= OnProtectionChanged;
+			}
+			observedProtectable = base.Subject as IProtectable;
+			if (observedProtectable != null)
+			{
+				observedProtectable.ProtectionChanged += OnProtectionChanged;
 			}
 			ObservedScriptableObject = base.Subject as IScriptableObject;
 			// References of the previous subject are dropped before loading; a null subject leaves
@@ -322,6 +337,7 @@ namespace ScriptEditing
 				// ScriptsModified; while this flag is set OnScriptsModified ignores that echo so
 				// the editor's own save is not reported as an outside edit.
 				isSaving = true;
+				CompileResult = false;
 				CompileResult = Editor.Save();
 				// For protected subjects the saved content is encrypted with the stored password
 				// and then restored to readable form, so the open editor keeps working on plain
@@ -522,6 +538,7 @@ namespace ScriptEditing
 				// Cleared whether the user answers Yes or No, so declining a reload is not asked
 				// again until another outside change arrives.
 				isModifiedOutside = false;
+				reloadQueued = false;
 			}
 		}
 	}
