@@ -183,11 +183,11 @@ namespace ScriptEditing
 		public void NavigateToLine(int lineNumber, int startIndex, int endIndex)
 		{
 			// Queued so navigation runs after pending layout; DoEvents lets the caret move settle
-			// before focus is taken. The end index is not forwarded.
+			// before focus is taken.
 			base.Dispatcher.BeginInvoke(new Action(() =>
 			{
 				base.IsActive = true;
-				Editor.GoToLine(lineNumber, startIndex, -1);
+				Editor.GoToLine(lineNumber, startIndex, endIndex);
 				WpfApplication.DoEvents();
 				Editor.Focus();
 			}));

@@ -81,10 +81,12 @@ namespace ScriptEditing
         string currentMessage;
         List<Handle> trackedHandles = new List<Handle>();
         bool contentChanged;
+        bool reloadQueued;
         bool isSaving;
         bool areEventsWired;
         SecureString password;
         bool isComponentInitialized;
+        IProtectable subjectProtectable;
 
         internal Button SaveButton;
         internal Button DeleteButton;
@@ -194,7 +196,7 @@ namespace ScriptEditing
             base.Dispatcher.BeginInvoke(new Action(() =>
             {
                 this.IsActive = true;
-                this.Editor.GoToLine(lineNumber, startIndex, -1);
+                this.Editor.GoToLine(lineNumber, startIndex, length);
                 WpfApplication.DoEvents();
                 this.Editor.Focus();
             }));
@@ -212,6 +214,12 @@ namespace ScriptEditing
             base.Remove();
             this.Editor = null;
             this.ScriptDefinition = null;
+            this.ScriptHost = null;
+            if (this.subjectProtectable != null)
+            {
+                this.subjectProtectable.ProtectionChanged -= new ProtectionChangedEventHandler(this.ScriptDocumentEditor_ProtectionChanged);
+                this.subjectProtectable = null;
+            }
             this.DetachAllModifierHandles();
         }
 
@@ -245,8 +253,9 @@ namespace ScriptEditing
         {
             if (base.IsVisible)
             {
-                if (this.contentChanged)
+                if (this.contentChanged && !this.reloadQueued)
                 {
+                    this.reloadQueued = true;
                     this.UpdateFromScriptable();
                 }
             }
@@ -266,7 +275,12 @@ namespace ScriptEditing
         protected override void OnSubjectChanged()
         {
             base.OnSubjectChanged();
+            if (this.subjectProtectable != null)
+            {
+                this.subjectProtectable.ProtectionChanged -= new ProtectionChangedEventHandler(this.ScriptDocumentEditor_ProtectionChanged);
+            }
             IProtectable protectable = base.Subject as IProtectable;
+            this.subjectProtectable = protectable;
             if (protectable != null)
             {
                 protectable.ProtectionChanged += new ProtectionChangedEventHandler(this.ScriptDocumentEditor_ProtectionChanged);
@@ -331,6 +345,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool SaveChanges()
         {
+            this.CompileResult = false;
             try
             {
                 this.CurrentMessage = this.Editor.ProcessingStateText;
@@ -557,6 +572,7 @@ namespace ScriptEditing
             finally
             {
                 this.contentChanged = false;
+                this.reloadQueued = false;
             }
         }
         
