@@ -49,6 +49,7 @@ namespace ScriptEditing
         private string currentMessage;
         private bool compileInProgress;
         private bool isDirty;
+        private bool reloadQueued;
         private bool handlersWired;
         private readonly List<Handle> referencedHandles = new List<Handle>();
         #endregion Members
@@ -216,11 +217,12 @@ namespace ScriptEditing
         {
             if (this.IsVisible)
             {
-                if (!this.isDirty)
+                if (!this.isDirty || this.reloadQueued)
                 {
                     return;
                 }
 
+                this.reloadQueued = true;
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     try
@@ -234,6 +236,7 @@ namespace ScriptEditing
                     finally
                     {
                         this.isDirty = false;
+                        this.reloadQueued = false;
                     }
                 }));
             }
@@ -299,6 +302,10 @@ namespace ScriptEditing
                 {
                     base.OnClose();
                 }
+                else
+                {
+                    return;
+                }
             }
             else
             {
@@ -308,6 +315,7 @@ namespace ScriptEditing
             this.Editor = null;
             this.ScriptDefinition = null;
             this.UnSetup();
+            this.ObservedScriptableObject = null;
         }
 
 
@@ -327,6 +335,7 @@ namespace ScriptEditing
 
                 this.compileInProgress = true;
 
+                this.CompileResult = false;
                 this.CompileResult = this.Editor.Save();
             }
             finally
