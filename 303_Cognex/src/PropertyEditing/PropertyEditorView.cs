@@ -26,7 +26,7 @@ namespace PropertyEditing
             {
                 return;
             }
-            properties.SelectedObject = ((EditorHost)ActiveEditor).nIqXwxlkHo();
+            properties.SelectedObject = (ActiveEditor as EditorHost)?.nIqXwxlkHo();
         }
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace PropertyEditorView
       base.OnSubjectChanged();
       if (this.ActiveEditor == null)
         return;
-      // The cast assumes the active editor is a script editor and throws otherwise.
-      this.properties.SelectedObject = ((ScriptDocumentEditor) this.ActiveEditor).GetScriptDefinition();
+      // An active editor that is not a script editor clears the grid.
+      this.properties.SelectedObject = (this.ActiveEditor as ScriptDocumentEditor)?.GetScriptDefinition();
     }
 
     protected override void OnEditorChanged()

@@ -17,10 +17,10 @@ namespace PropertyEditors
         {
             base.OnSubjectChanged();
 
-            // The cast throws if the active editor is something other than a ScriptDocumentEditor.
+            // An active editor other than a ScriptDocumentEditor clears the grid.
             if (base.ActiveEditor != null)
             {
-                this.properties.SelectedObject = ((ScriptDocumentEditor)base.ActiveEditor).ScriptDefinition;
+                this.properties.SelectedObject = (base.ActiveEditor as ScriptDocumentEditor)?.ScriptDefinition;
             }
         }
 

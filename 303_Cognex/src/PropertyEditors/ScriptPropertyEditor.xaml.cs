@@ -16,9 +16,8 @@ namespace PropertyEditors
 
             if (ActiveEditor != null)
             {
-                // A direct cast: a non-null active editor that is not a script document editor
-                // throws here.
-                properties.SelectedObject = ((IScriptDocumentEditor)ActiveEditor).CurrentDefinition;
+                // An active editor that is not a script document editor clears the grid.
+                properties.SelectedObject = (ActiveEditor as IScriptDocumentEditor)?.CurrentDefinition;
             }
         }
 

@@ -21,7 +21,7 @@ namespace ScriptEditor2
 			base.OnSubjectChanged();
 			if (base.ActiveEditor != null)
 			{
-				this.properties.SelectedObject = ((IScriptDocumentEditor)base.ActiveEditor).CurrentDefinition;
+				this.properties.SelectedObject = (base.ActiveEditor is IScriptDocumentEditor) ? ((IScriptDocumentEditor)base.ActiveEditor).CurrentDefinition : null;
 				return;
 			}
 		}
