@@ -58,11 +58,8 @@ namespace ScriptEditorPanel
             this.Browser.Zone = this.activeComponent?.Handle.Zone;
             this.Browser.CustomFilter = this.scriptTextEditorFactory?.CreateToolboxFilter(this.activeComponent, (string)this.ActivePath);
 
-            if (this.activeComponent == null)
-            {
-                this.ResetToolboxes();
-            }
-            else
+            this.ResetToolboxes();
+            if (this.activeComponent != null)
             {
                 this.AddToolbox(this.activeComponent);
             }
