@@ -26,7 +26,7 @@ namespace ScriptEditorViews
         {
             base.OnSubjectChanged();
 
-            if (this.ActiveEditor != null)
+            if (this.ActiveEditor is IScriptDocumentEditor)
             {
                 this.properties.SelectedObject = ((IScriptDocumentEditor)this.ActiveEditor).CurrentDefinition;
             }
