@@ -55,7 +55,7 @@ namespace ScriptNavigation {
 			}
 
 			// A value of -1 means the caller gave no position, line or column for the editor.
-			Actions.Scripts.Edit(value, path, position, line, column);
+			Actions.Scripts.Edit(scriptableObject, path, position, line, column);
 		}
 
 		public bool CanList(IApplicationComponent value)

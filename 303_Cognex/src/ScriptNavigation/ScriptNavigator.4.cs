@@ -51,7 +51,7 @@ namespace ScriptNavigation
                 length = Convert.ToInt32(parameters[((string)StringResources.Current.BS3rToU8pU(2708))]);
             }
 
-            Cognex.Designer.IDE.Internal.Actions.Scripts.Edit(component, path, line, column, length);
+            Cognex.Designer.IDE.Internal.Actions.Scripts.Edit(scriptableObject, path, line, column, length);
         }
 
         public bool CanList(IApplicationComponent component)
