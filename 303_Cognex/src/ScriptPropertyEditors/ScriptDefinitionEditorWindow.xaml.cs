@@ -50,8 +50,9 @@ namespace ScriptPropertyEditors
             if (this.ActiveEditor == null)
                 return;
 
-            // Direct cast: the active editor must be an IScriptDocumentEditor here.
-            this.properties.SelectedObject = ((IScriptDocumentEditor)this.ActiveEditor).CurrentDefinition;
+            // Editors that are not script editors clear the grid.
+            IScriptDocumentEditor scriptEditor = this.ActiveEditor as IScriptDocumentEditor;
+            this.properties.SelectedObject = scriptEditor != null ? scriptEditor.CurrentDefinition : null;
         }
 
         protected override void OnEditorChanged()
