@@ -54,7 +54,7 @@ namespace FindReplaceScripts
                         {
                             // A tag target must share the source tag's data type. Any mismatch, or
                             // a target that is not a tag, falls through to false without a reason.
-                            if (tagDestination.DataType == tagSource.DataType)
+                            if (tagSource != null && tagDestination.DataType == tagSource.DataType)
                             {
                                 return true;
                             }

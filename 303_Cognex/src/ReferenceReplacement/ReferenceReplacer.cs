@@ -63,15 +63,15 @@ namespace ReferenceReplacement
             {
                 if (Host.Register.Exists(myLocatedReference.Reference))
                 {
-                    // If the old name is registered but not as a tag, oldTag is null. Reading
-                    // oldTag.DataType then throws once newTag is found.
+                    // If the old name is registered but not as a tag, oldTag is null and the
+                    // reference does not resolve.
                     ITag oldTag = Host.Register.GetComponent(myLocatedReference.Reference) as ITag;
                     if (Host.Register.Exists(myReferenceString))
                     {
                         ITag newTag = Host.Register.GetComponent(myReferenceString) as ITag;
                         // Both tags must share a data type so that scripts reading the value keep
                         // receiving the same type after the rename.
-                        if (newTag != null && newTag.DataType == oldTag.DataType)
+                        if (newTag != null && oldTag != null && newTag.DataType == oldTag.DataType)
                         {
                             return true;
                         }

@@ -63,7 +63,7 @@ namespace ReferenceReplacement
             ITag component = Host.Register.GetComponent(this._stringExp) as ITag;
             // A tag target must also share the source tag's data type; a match of a different type
             // falls through to false.
-            if (component != null && component.DataType == tag1.DataType)
+            if (component != null && tag1 != null && component.DataType == tag1.DataType)
               return true;
           }
         }

@@ -38,7 +38,7 @@ namespace ScriptReferenceReplace
           ITag component = Host.Register.GetComponent(this.m_locatedReference.Reference) as ITag;
           // A tag rename resolves only when the new name exists, is a tag, and has the same data
           // type as the source tag.
-          if (Host.Register.Exists(this.m_newReference) && Host.Register.GetComponent(this.m_newReference) is ITag tag && tag.DataType == component.DataType)
+          if (component != null && Host.Register.Exists(this.m_newReference) && Host.Register.GetComponent(this.m_newReference) is ITag tag && tag.DataType == component.DataType)
             return true;
         }
         else

@@ -67,7 +67,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.FindReplace
                 if (Host.Register.Exists(this.LocatedReference.Reference))
                 {
                     // The as-cast yields null if the old name resolves to a non-tag, and the
-                    // DataType read would then throw.
+                    // substitution then does not pass.
                     ITag originalTag = Host.Register.GetComponent(this.LocatedReference.Reference) as ITag;
                     if (Host.Register.Exists(this.newReference))
                     {
@@ -75,7 +75,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.FindReplace
                         if (newReferenceObj is ITag)
                         {
                             ITag newTag = (ITag)newReferenceObj;
-                            if (originalTag.DataType == newTag.DataType)
+                            if (originalTag != null && originalTag.DataType == newTag.DataType)
                             {
                                 return true;
                             }
