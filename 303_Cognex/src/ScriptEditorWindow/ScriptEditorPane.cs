@@ -76,12 +76,11 @@ namespace ScriptEditorWindow
       // set the register filter for register browser
       Browser.CustomFilter = (m_editorFactory != null) ? m_editorFactory.CreateToolboxFilter(m_component, this.ActivePath) : null;
 
-      // Without a component, only the extension tabs are removed; with a component, tabs are
-      // added, and if no provider supports it nothing is shown.
+      // The previous subject's extension tabs are removed; with a component, its tabs are added,
+      // and if no provider supports it nothing is shown.
+      CleanupTabControl();
       if (m_component != null)
         UpdateToolbox(m_component);
-      else
-        CleanupTabControl();
 
       // The base handler runs after the browser and tabs have been updated for the new subject.
       base.OnSubjectChanged();

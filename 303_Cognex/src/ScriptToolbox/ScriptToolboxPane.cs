@@ -38,13 +38,10 @@ namespace ScriptToolbox
 			// keeping the previous application's zone.
 			this.Browser.Zone = (this.application == null) ? null : this.application.Handle.Zone;
 			this.Browser.CustomFilter = this.textEditorFactory?.CreateToolboxFilter(this.application, base.ActivePath);
+			this.ClearExtensionTabs();
 			if (this.application != null)
 			{
 				this.LoadExtensionTabs(this.application);
-			}
-			else
-			{
-				this.ClearExtensionTabs();
 			}
 			// The base call runs last, after the browser and extension tabs reflect the new
 			// subject.
