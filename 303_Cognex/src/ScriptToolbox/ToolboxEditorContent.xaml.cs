@@ -61,9 +61,9 @@ namespace ScriptToolbox
 
             Browser.CustomFilter = _scriptTextEditorFactory?.CreateToolboxFilter(_appComponent, ActivePath);
 
-            if (_appComponent == null)
-                RemoveAllTabs();
-            else
+            RemoveAllTabs();
+
+            if (_appComponent != null)
                 AddToolboxTabs(_appComponent);
 
             base.OnSubjectChanged();
