@@ -67,7 +67,7 @@ namespace Cognex.Designer.HMI.IDE.Explorer
             KeyPressScriptItem keyPressScript = script as KeyPressScriptItem;
             if (keyPressScript == null)
             {
-                throw new ArgumentNullException(Resources.Script_SourceArgumentNull_ExceptionMessage, "Script");
+                throw new ArgumentNullException("Script", Resources.Script_SourceArgumentNull_ExceptionMessage);
             }
 	        return new KeyPressScriptNode(keyPressScript);
 	    }

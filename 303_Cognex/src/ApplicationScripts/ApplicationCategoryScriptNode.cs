@@ -46,7 +46,7 @@ namespace ApplicationScripts
 
             if (script == null)
             {
-                throw new ArgumentNullException(Resources.ApplicationScriptCategoryNode_CreateNode_ArgumentNullException, "script");
+                throw new ArgumentNullException("script", Resources.ApplicationScriptCategoryNode_CreateNode_ArgumentNullException);
             }
 
             // Passes this category's own type to the child node along with the shared mode

@@ -62,7 +62,7 @@ namespace ScriptCategories
 
             // Any child object that is not a UserScriptItem, including null, throws here instead
             // of producing a node.
-            throw new ArgumentNullException( "inner object is not ScriptInternalRepresentation", "data" );
+            throw new ArgumentNullException( "data", "inner object is not ScriptInternalRepresentation" );
         }
     }
 }

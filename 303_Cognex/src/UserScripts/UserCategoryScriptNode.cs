@@ -19,7 +19,7 @@ namespace UserScripts
             var script = a as UserScriptItem;
             if (script == null)
             {
-                throw new ArgumentNullException(Resources.ApplicationScriptCategoryNode_CreateNode_ArgumentNullException, nameof(script));
+                throw new ArgumentNullException(nameof(script), Resources.ApplicationScriptCategoryNode_CreateNode_ArgumentNullException);
             }
 
             return new UserScriptNode(script, this.ModeProvider, this.Register);
