@@ -157,13 +157,12 @@ namespace Cognex.VisionPro.Barcode.Implementation.Internal
 				{
 					if (SelectedItem is CogBarcodeRSSTypeConstantsComboBoxEnumItem)
 					{
-						// The selection is returned as an int, while ValueType reports the enum
-						// type.
-						return (int)(SelectedItem as CogBarcodeRSSTypeConstantsComboBoxEnumItem).Value;
+						// The selection is returned as the enum type that ValueType reports.
+						return (SelectedItem as CogBarcodeRSSTypeConstantsComboBoxEnumItem).Value;
 					}
 
-					// With no item selected, the value is 0 rather than null.
-					return 0;
+					// With no item selected, the value is the enum's zero value rather than null.
+					return default(CogBarcodeRSSTypeConstants);
 				}
 				set
 				{
