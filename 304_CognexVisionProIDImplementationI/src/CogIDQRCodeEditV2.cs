@@ -236,8 +236,8 @@ namespace Cognex.VisionPro.ID.Implementation.Internal
             {
                 get
                 {
-                    // Returns the enum as an int, and 0 when nothing is selected.
-                    return this.SelectedItem != null ? (int)((CogIDQRCodeModelConstantsComboBoxEnumItem)this.SelectedItem).Value : 0;
+                    // Returns the enum value, and the enum's zero value when nothing is selected.
+                    return this.SelectedItem != null ? ((CogIDQRCodeModelConstantsComboBoxEnumItem)this.SelectedItem).Value : (CogIDQRCodeModelConstants)0;
                 }
                 set
                 {
