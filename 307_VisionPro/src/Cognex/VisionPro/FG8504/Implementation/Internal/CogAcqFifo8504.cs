@@ -450,9 +450,9 @@ namespace Cognex.VisionPro.FG8504.Implementation.Internal
             CogDictionary xOther = Other._UserData;
             if (xOther != null)
             {
-               // The dictionary reference is shared with the source object rather than copied, so
-               // later changes through either instance's UserData are seen by both.
-               _UserData = xOther;
+               // The dictionary is deep copied from the source object, so later changes through
+               // either instance's UserData are not seen by the other.
+               _UserData = (CogDictionary)CogSerializer.DeepCopyObject(xOther);
             }
          }
       }
@@ -485,8 +485,8 @@ namespace Cognex.VisionPro.FG8504.Implementation.Internal
       [CogDocSummary("Returns a deep copy of this class instance.  Derived classes that implement Clone should override this method; other clients who wish to clone this instance should call ICloneable.Clone. See also CogSerializer.DeepCopyObject")]
       protected virtual object Clone()
       {
-         // Uses a copy constructor that takes the source instance; UserData is shared with the
-         // source rather than duplicated.
+         // Uses a copy constructor that takes the source instance; UserData is duplicated rather
+         // than shared with the source.
          return new CogAcqFifo8504(this);
       }
 
@@ -532,13 +532,14 @@ namespace Cognex.VisionPro.FG8504.Implementation.Internal
       }
 
       /// <summary>
-      /// The handler field is read twice here, so a concurrent remove between the null check and
-      /// the call can leave a null delegate.
+      /// The handler field is read once into a local, so a concurrent remove cannot leave a null
+      /// delegate between the null check and the call.
       /// </summary>
       protected virtual void raise_Changed(object value0, CogChangedEventArgs value1)
-      {if (_changedHandlers != null)
+      {CogChangedEventHandler handlers = _changedHandlers;
+      if (handlers != null)
          {
-            _changedHandlers((object)(value0), (CogChangedEventArgs)(value1));
+            handlers((object)(value0), (CogChangedEventArgs)(value1));
          }
 }
 
@@ -560,12 +561,13 @@ namespace Cognex.VisionPro.FG8504.Implementation.Internal
       }
 
       /// <summary>
-      /// The Flushed handler field is read twice in the same way as in raise_Changed.
+      /// The Flushed handler field is read once into a local in the same way as in raise_Changed.
       /// </summary>
       protected virtual void raise_Flushed(object value0, System.EventArgs value1)
-      {if (_flushedHandlers != null)
+      {System.EventHandler handlers = _flushedHandlers;
+      if (handlers != null)
          {
-            _flushedHandlers((object)(value0), (System.EventArgs)(value1));
+            handlers((object)(value0), (System.EventArgs)(value1));
          }
 }
 
