@@ -55,10 +55,15 @@ namespace Cognex.Explorer.InSight
 
 				string firstLine = textReader.ReadLine();
 
-				// IndexOf returns -1 when "(v" is missing, giving a start of 1; a missing ')'
-				// makes the length negative and Substring throws.
+				// IndexOf returns -1 when "(v" is missing, giving a start of 1; that case or a
+				// missing ')' yields no version.
 				int versionStartPos = firstLine.IndexOf(Strings.NL("(v")) + 2;
 				int versionEndPos = firstLine.LastIndexOf(')');
+
+				if (versionStartPos < 2 || versionEndPos < versionStartPos)
+				{
+					return null;
+				}
 
 				string versionString = firstLine.Substring(versionStartPos, versionEndPos - versionStartPos).
 					                                ToLower(CultureInfo.InvariantCulture);
@@ -204,6 +209,7 @@ namespace Cognex.Explorer.InSight
 			{
 				if (++attempt >= maxAttempts)
 				{
+					this.Dispose();
 					throw new SolmetorSensorUpdateException(Strings.CouldntConnectToFirmwareServer());
 				}
 				System.Threading.Thread.Sleep(sleepMs);
@@ -289,9 +295,11 @@ namespace Cognex.Explorer.InSight
 					Monitor.Pulse(this.mProgressMutex);
 				}
 			}
-			else if (this.mProgressHandler != null)
-			{	
-				this.mProgressHandler(this, e);
+			else
+			{
+				FirmwareUpdateEventHandler handler = this.mProgressHandler;
+				if (handler != null)
+					handler(this, e);
 			}
 		}
 	}
