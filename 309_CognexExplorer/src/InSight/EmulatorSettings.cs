@@ -216,7 +216,12 @@ namespace Cognex.Explorer.InSight
 
         public override int GetHashCode()
         {
-            return this.GetEmulatorArguments().GetHashCode();
+            if (CameraSelections == null)
+            {
+                return 0;
+            }
+
+            return CameraSelections.Aggregate(0, (hash, camera) => unchecked(hash + camera.GetHashCode()));
         }
 
         public override bool Equals(object obj)
@@ -235,7 +240,8 @@ namespace Cognex.Explorer.InSight
             }
 
             // Compares selections by Sequence and Camera. Order is not compared.
-            return !CameraSelections.Except(other.CameraSelections).Any();
+            return CameraSelections.OrderBy(c => c.Sequence).ThenBy(c => c.Camera)
+                .SequenceEqual(other.CameraSelections.OrderBy(c => c.Sequence).ThenBy(c => c.Camera));
         }
 
         public static bool operator ==(VisionControllerEmulatorSettings s1, VisionControllerEmulatorSettings s2)
