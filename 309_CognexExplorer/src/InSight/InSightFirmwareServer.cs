@@ -50,7 +50,10 @@ namespace Cognex.Explorer.InSight
 					break;
 				
 				if (i >= 2)
+				{
+					Dispose();
 					throw new SolmetorSensorUpdateException(Strings.CouldntConnectToFirmwareServer());
+				}
 				
 				Thread.Sleep(2000);
 			}
@@ -308,6 +311,11 @@ namespace Cognex.Explorer.InSight
 	                    mFirmwareVersion = string.Empty;
 	                    throw new SolmetorSensorUpdateException(string.Format(CultureInfo.CurrentCulture, Cognex.InSight.Explorer.Resources.GlobalResources.GetString("err.7008"), ex.Message), ex);
 	                }
+	                catch (ArgumentOutOfRangeException ex)
+	                {
+	                    mFirmwareVersion = string.Empty;
+	                    throw new SolmetorSensorUpdateException(string.Format(CultureInfo.CurrentCulture, Cognex.InSight.Explorer.Resources.GlobalResources.GetString("err.7008"), ex.Message), ex);
+	                }
 	                finally
 	                {
 	                    client.Disconnect();
@@ -365,8 +373,12 @@ namespace Cognex.Explorer.InSight
 					Monitor.Pulse(mProgressMutex);
 				}
 			}
-			else if(Progress != null)
-				Progress(this, e);
+			else
+			{
+				FirmwareUpdateEventHandler handler = Progress;
+				if (handler != null)
+					handler(this, e);
+			}
 		}
         
         #region IFirmwareServer Members
