@@ -189,8 +189,9 @@ namespace Cognex.Explorer.InSight
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                ExceptionHelper.Log(e);
             }
 
             if (options == null)
@@ -228,7 +229,7 @@ namespace Cognex.Explorer.InSight
                         select new
                         {
                             culture,
-                            filter = $"{baseName}-{culture}-[0-9][0-9][0-9].job",
+                            filter = $"^{Regex.Escape(baseName)}-{Regex.Escape(culture)}-[0-9][0-9][0-9]\\.job$",
                         }
                         into d
                         from file in all
