@@ -157,9 +157,11 @@ namespace Cognex.Explorer.InSight {
                     OnOptionsChanged();
                     break;
                 case "ProgrammingKey":
-                    // The key text box keeps its TextChanged handler here, so setting it from the
-                    // controller also writes the same text back to ProgrammingKey.
+                    // The key text box's TextChanged handler is detached here, so setting it from
+                    // the controller does not write the same text back to ProgrammingKey.
+                    txtProgrammingKey.TextChanged -= new EventHandler(txtProgrammingKey_TextChanged);
                     txtProgrammingKey.Text = mController.ProgrammingKey;
+                    txtProgrammingKey.TextChanged += new EventHandler(txtProgrammingKey_TextChanged);
                     break;
                 case "ProgrammingKeyErrorInfo":
                     // An empty or null error string clears the error icon on the key box.
