@@ -807,9 +807,9 @@ namespace Cognex.Explorer.InSight
                     case "5100":
                         txtRamSize.Text = string.Format("{0:F1} MB", (float)(64));
                         break;
-                    // The value being compared has already been lower-cased, so this upper-case
-                    // entry is never matched.
-                    case "5100C":
+                    // The value being compared has already been lower-cased, so this entry is
+                    // written in lower case.
+                    case "5100c":
                         txtRamSize.Text = string.Format("{0:F1} MB", (float)(64));
                         break;
                     case "5110":
