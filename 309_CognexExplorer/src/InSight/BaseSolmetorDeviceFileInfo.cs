@@ -99,7 +99,7 @@ namespace Cognex.Explorer.InSight
                 {
                     // The name is lower-cased before comparing, so "Proc.SET" matches. The listed
                     // system files get no Read or Write flag.
-                    string lower = mFilename.ToLower(CultureInfo.CurrentCulture);
+                    string lower = mFilename.ToLower(CultureInfo.InvariantCulture);
                     if (!(lower == "image.bmp"
                         || lower == "image2.bmp"
                         || lower == "image4.bmp"

@@ -58,7 +58,7 @@ namespace Cognex.Explorer.InSight
                 // names, so a folder named "a.job" is labeled "Folder".
                 if (mType == null)
                 {
-                    string lowerFilename = mFilename.ToLower(CultureInfo.CurrentCulture);
+                    string lowerFilename = mFilename.ToLower(CultureInfo.InvariantCulture);
 
                     if (mDirectory)
                     {

@@ -46,7 +46,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
                 // flag never change.
                 if (mType == null)
                 {
-                    string loweredName = mFilename.ToLower(CultureInfo.CurrentCulture);
+                    string loweredName = mFilename.ToLower(CultureInfo.InvariantCulture);
                     if (mDirectory)
                     {
                         if (loweredName.Equals("ramdisk"))
@@ -84,7 +84,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
                 {
                     // These system files get neither Deletable nor Read, so the explorer cannot
                     // delete or read them.
-                    switch (mFilename.ToLower(CultureInfo.CurrentCulture))
+                    switch (mFilename.ToLower(CultureInfo.InvariantCulture))
                     {
                         case "image.bmp":
                         case "image2.bmp":
