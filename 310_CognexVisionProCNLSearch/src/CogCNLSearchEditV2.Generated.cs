@@ -1083,6 +1083,7 @@ namespace Cognex.VisionPro.CNLSearch
             // radShowInputImage
             // 
             this.radShowInputImage.AutoSize = true;
+            this.mPropertyProvider.SetBitsToClearMask(this.radShowInputImage, 1);
             this.mPropertyProvider.SetBitsToSetMask(this.radShowInputImage, 4);
             this.mElectricProvider.SetElectric(this.radShowInputImage, true);
             this.mElectricProvider.SetElectricIconHidden(this.radShowInputImage, true);
