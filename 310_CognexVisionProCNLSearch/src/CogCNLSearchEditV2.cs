@@ -354,7 +354,7 @@ namespace Cognex.VisionPro.CNLSearch
         {
             base.SubjectInUseChanged();
 
-            tbbImageMaskEditor.Enabled = DesignMode || !SubjectInUse;
+            tbbImageMaskEditor.Enabled = DesignMode || (TrainImage != null && !SubjectInUse);
 
             SetupTrainTab();
             SetupTrainRegionTabEnablement();
