@@ -472,11 +472,9 @@ namespace Cognex.VisionPro.CNLSearch.Implementation.Internal
                 // Exactly one result uses Rk1180, and any larger count uses Rk1006.
                 lblResultCount.Text = Subject.Count.ToString() + " " + (Subject.Count > 1 ? LocalizeString(CogResourceKeys.Rk1006) : LocalizeString(CogResourceKeys.Rk1180));
                 RefreshColumnHeaders();
-                // Column 7 holds the edge-hit text when the first result computed contrast or edge
-                // score, and column 6 holds it otherwise. With contrast only, the columns run
-                // ID..AreaScore as 0-5, Contrast as 6 and EdgeHit as 7. This must agree with the
-                // layout RefreshColumnHeaders just built.
-                var columnSelector = !(!Subject[0].ContrastComputed && !Subject[0].EdgeScoreComputed) ? 7 : 6;
+                // The edge-hit text goes into whichever column the edge-hit column currently
+                // occupies in the layout RefreshColumnHeaders just built.
+                var columnSelector = mEdgeHitCol.Index;
                 // The array is sized from the grid's current column count, so it must be built
                 // after RefreshColumnHeaders has added or removed the optional columns.
                 var values = new object[Subject.Count, dgvResultsView.Columns.Count];
@@ -489,12 +487,11 @@ namespace Cognex.VisionPro.CNLSearch.Implementation.Internal
                     values[i, 3] = result.LocationY;
                     values[i, 4] = result.AreaCoverageScore;
                     values[i, 5] = result.AreaScore;
-                    // Contrast takes column 6 when computed, and edge score is written there only
-                    // when contrast is not.
-                    if (result.ContrastComputed)
-                        values[i, 6] = result.Contrast;
-                    else if (result.EdgeScoreComputed)
-                        values[i, 6] = result.EdgeScore;
+                    // Contrast and edge score are each written into their own column when computed.
+                    if (result.ContrastComputed && mContrastCol.Index >= 0)
+                        values[i, mContrastCol.Index] = result.Contrast;
+                    if (result.EdgeScoreComputed && mEdgeScoreCol.Index >= 0)
+                        values[i, mEdgeScoreCol.Index] = result.EdgeScore;
                     // None and Unknown are matched by equality before the flag tests. Any other
                     // value is spelled out as a comma list in the fixed order Left, Right, Top,
                     // Bottom. Left|Top gives leftStr + "," + topStr.
