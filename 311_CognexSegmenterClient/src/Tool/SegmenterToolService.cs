@@ -312,9 +312,8 @@ public class SegmenterToolService : IToolService
                         break;
 
                     default:
-                        // Written by hand, so this reply is not strict JSON: the key is unquoted
-                        // and the value uses single quotes.
-                        jsonResponse = "{ errorMessage: 'unknown action' }";
+                        // Serialized the same way as the other error replies.
+                        jsonResponse = JsonConvert.SerializeObject(new { errorMessage = "unknown action" });
                         break;
                 }
 
