@@ -867,9 +867,9 @@ namespace Cognex.VisionPro.DLRuntime
       // radShowInputImageWithoutCopy
       //
       this.radShowInputImageWithoutCopy.AutoSize = true;
-      // "Without Copy" sets bit 1 and clears bit 2. Example: starting from 4, the value becomes 5,
-      // because this clear does not touch bit 4.
-      this.mPropertyProvider.SetBitsToClearMask (this.radShowInputImageWithoutCopy, 2);
+      // "Without Copy" sets bit 1 and clears bit 4. Example: starting from 4, the value becomes 1,
+      // and 4|8 becomes 9.
+      this.mPropertyProvider.SetBitsToClearMask (this.radShowInputImageWithoutCopy, 4);
       this.mPropertyProvider.SetBitsToSetMask (this.radShowInputImageWithoutCopy, 1);
       this.mElectricProvider.SetElectric (this.radShowInputImageWithoutCopy, true);
       this.radShowInputImageWithoutCopy.Location = new Point (153, 21);
