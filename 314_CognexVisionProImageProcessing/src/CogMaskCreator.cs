@@ -216,6 +216,7 @@ namespace Cognex.VisionPro.ImageProcessing
         StreamingContext Ctxt
       ) : 
         base(Info, Ctxt) {
+      mSelectedIndex = -1;
     }
     /// <summary>
     ///		Constructs a new instance of this class as a 
