@@ -311,7 +311,7 @@ namespace Cognex.VisionPro.ImageProcessing
 			{
 				// The output image is reported from the live pOutputImage field rather than a
 				// last-run copy. Bit 0 of the last-run mask controls it.
-				pNewRecord.SubRecords.Add(new CogRecord(strOutputImageKey, typeof(ICogImage), CogRecordUsageConstants.Diagnostic, false, pOutputImage, strOutputImage));
+				pNewRecord.SubRecords.Add(new CogRecord(strOutputImageKey, typeof(ICogImage), CogRecordUsageConstants.Result, false, pOutputImage, strOutputImage));
 			}
 		}
 
