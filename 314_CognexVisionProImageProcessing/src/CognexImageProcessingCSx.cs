@@ -144,7 +144,7 @@ namespace Cognex.VisionPro.ImageProcessing
 			if (A_0)
 				__Dispose();
 			else 
-				try { __DisposeUnmanaged(); } finally { base.Finalize(); }
+				__DisposeUnmanaged();
 		}
 		/// <summary>
 		/// Sealed, so every explicit dispose follows the true path. SuppressFinalize stops the
@@ -479,7 +479,7 @@ namespace Cognex.VisionPro.ImageProcessing
 			if (A_0)
 				__Dispose();
 			else 
-				try { __DisposeUnmanaged(); } finally { base.Finalize(); }
+				__DisposeUnmanaged();
 		}
 		/// <summary>
 		/// Sealed dispose entry point. It suppresses finalization so the native collection is not
