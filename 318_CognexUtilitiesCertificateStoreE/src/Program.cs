@@ -29,6 +29,10 @@ namespace Cognex.Utilities.CertificateStoreEditor
 					store.Add(certificateToInject);
 					store.Close();
 				}
+				else
+				{
+					throw new ArgumentException("Exactly one argument is required: the hex-encoded certificate.");
+				}
 			}
 			catch (Exception exception)
 			{
