@@ -17,7 +17,7 @@ namespace CertificateSetup
 			}
 			// Switches: "-r port [-pw secret]" binds again, "-u port" unbinds and removes from the
 			// store, "-i" only creates the files.
-			if (args.Length >= 3 && args[0] == "-r" && args[2] == "-pw")
+			if (args.Length >= 4 && args[0] == "-r" && args[2] == "-pw")
 			{
 				defaultCertificateHandler.AddNewCertToSystem(int.Parse(args[1]), args[3]);
 				return;
