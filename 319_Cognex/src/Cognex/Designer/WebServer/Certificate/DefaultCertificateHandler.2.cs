@@ -66,8 +66,8 @@ namespace Cognex.Designer.WebServer.Certificate
 			start.Verb = "runas";
 			Process process = new Process();
 			process.StartInfo = start;
-			start.FileName = "netsh.exe";
-			start.Arguments = string.Format("http add sslcert ipport=0.0.0.0:{0} certhash={1} appid={{{2}}}", httpsPort, cert.Thumbprint, Guid.NewGuid());
+			start.FileName = "cmd.exe";
+			start.Arguments = string.Format("/c netsh http delete sslcert ipport=0.0.0.0:{0} & netsh http add sslcert ipport=0.0.0.0:{0} certhash={1} appid={{{2}}}", httpsPort, cert.Thumbprint, Guid.NewGuid());
 			start.WindowStyle = ProcessWindowStyle.Hidden;
 			start.CreateNoWindow = true;
 			// UseShellExecute must stay true for the runas verb to ask for elevation. With it,
@@ -78,14 +78,18 @@ namespace Cognex.Designer.WebServer.Certificate
 				Console.WriteLine(string.Format("Re-binding certificate to https port: {0}", httpsPort));
 				process.Start();
 				Console.WriteLine("Command Output:");
-				// Blocks until netsh exits. Its exit code is not checked, so a failed binding
-				// prints nothing here.
+				// Blocks until netsh exits. A nonzero exit code is reported as a failed binding.
 				process.WaitForExit();
+				if (process.ExitCode != 0)
+				{
+					throw new InvalidOperationException(string.Format("Binding the certificate failed with exit code {0}", process.ExitCode));
+				}
 			}
 			catch (Exception ex)
 			{
 				Console.WriteLine("Error while binding certificate to web server port");
 				Console.WriteLine(ex.ToString());
+				throw;
 			}
 		}
 
@@ -107,7 +111,6 @@ namespace Cognex.Designer.WebServer.Certificate
 			req.CertificateExtensions.Add(subjectAlternativeNameBuilder.Build());
 			OidCollection oidCollection = new OidCollection();
 			oidCollection.Add(new Oid("1.3.6.1.5.5.7.3.1"));
-			oidCollection.Add(new Oid("2.5.29.37"));
 			req.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(oidCollection, false));
 			// Backdated two days so small clock differences don't make it not yet valid; it stays
 			// valid for 250 years.
@@ -153,11 +156,12 @@ namespace Cognex.Designer.WebServer.Certificate
 		public X509Certificate2 ReadPfxCert(System.Security.SecureString pw = null)
 		{
 			byte[] rawData = File.ReadAllBytes(Path.Combine(this.CERT_PATH, DEFAULT_PFX));
+			X509KeyStorageFlags flags = X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.PersistKeySet;
 			if (pw != null)
 			{
-				return new X509Certificate2(rawData, pw);
+				return new X509Certificate2(rawData, pw, flags);
 			}
-			return new X509Certificate2(rawData);
+			return new X509Certificate2(rawData, (string)null, flags);
 		}
 
 		public void RemoveCertFromStore(string certificateThumbprint)
