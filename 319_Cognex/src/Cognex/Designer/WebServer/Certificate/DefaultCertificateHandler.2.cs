@@ -64,7 +64,7 @@ namespace Cognex.Designer.WebServer.Certificate
 			AddCertToStore(cert);
 			ProcessStartInfo start = new ProcessStartInfo();
 			start.Verb = "runas";
-			Process process = new Process();
+			using Process process = new Process();
 			process.StartInfo = start;
 			start.FileName = "cmd.exe";
 			start.Arguments = string.Format("/c netsh http delete sslcert ipport=0.0.0.0:{0} & netsh http add sslcert ipport=0.0.0.0:{0} certhash={1} appid={{{2}}}", httpsPort, cert.Thumbprint, Guid.NewGuid());
@@ -184,7 +184,7 @@ namespace Cognex.Designer.WebServer.Certificate
 			this.RemoveCertFromStore(x509Certificate.Thumbprint);
 			ProcessStartInfo start = new ProcessStartInfo();
 			start.Verb = "runas";
-			Process process = new Process();
+			using Process process = new Process();
 			process.StartInfo = start;
 			start.FileName = "netsh.exe";
 			// Deletes by port alone, whatever certificate is bound there.

@@ -69,20 +69,26 @@ namespace Cognex.Designer.WebServer.Certificate
             startInfo.FileName =  "netsh";
             startInfo.Arguments = $@"http add sslcert ipport=0.0.0.0:{httpsPort} certhash={cert.Thumbprint} appid={{{Guid.NewGuid()}}}";
 
-            var process = new Process();
+            using var process = new Process();
             process.StartInfo = startInfo;
 
             try
             {
                 Console.WriteLine($"Add cert binding for port {httpsPort}");
+                // netsh refuses an add on a port that is already bound, so that binding is deleted first.
+                using (var delete = Process.Start(new ProcessStartInfo("netsh", $@"http delete sslcert ipport=0.0.0.0:{httpsPort}") { Verb = "runas", CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, UseShellExecute = true }))
+                    delete?.WaitForExit();
                 process.Start();
                 Console.WriteLine("Port binded successfully");
                 process.WaitForExit();
+                if (process.ExitCode != 0)
+                    throw new InvalidOperationException($"netsh exited with code {process.ExitCode}");
             }
             catch(Exception e)
             {
                 Console.WriteLine("Port binded not successfully");
                 Console.WriteLine(e.ToString());
+                throw;
             }
         }
 
@@ -167,6 +173,8 @@ namespace Cognex.Designer.WebServer.Certificate
             // export carry the key.
             srvCert = srvCert.CopyWithPrivateKey(rsa);
             WriteCertToPfx(srvCert, DefaultCertPfxFileName);
+            rsa.PersistKeyInCsp = false;
+            rsa.Dispose();
         }
 
         public RSACryptoServiceProvider GetConfiguredRsa() {
@@ -199,10 +207,10 @@ namespace Cognex.Designer.WebServer.Certificate
 
             if (pw == null)
             {
-                return new X509Certificate2(storedCert);
+                return new X509Certificate2(storedCert, (string?)null, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.PersistKeySet);
             }
 
-            return new X509Certificate2(storedCert, pw);
+            return new X509Certificate2(storedCert, pw, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.PersistKeySet);
         }
 
         public void RemoveCertFromStore(string certificateThumbprint)
@@ -234,7 +242,7 @@ namespace Cognex.Designer.WebServer.Certificate
             // This deletes whatever binding exists on that port, whichever certificate it uses.
             startInfo.Arguments = $@"http delete sslcert ipport=0.0.0.0:{httpsPort}";
 
-            var process = new Process();
+            using var process = new Process();
             process.StartInfo = startInfo;
 
             try
