@@ -15,9 +15,8 @@ namespace Cognex.Designer.WebServer.Certificate
       Cognex.Designer.WebServer.Certificate.DefaultCertificateHandler certificateHandler = new Cognex.Designer.WebServer.Certificate.DefaultCertificateHandler();
       if (args.Length != 0)
       {
-        // Needs at least three arguments here, yet args[3] is then read, so exactly three
-        // arguments throws IndexOutOfRangeException.
-        if (args.Length >= 3 && args[0] == Kp26Y9pRhjTkaDMbQf.lgvYpDQDLI7JGr2kAt.UFI7dcPad(1310) && args[2] == Kp26Y9pRhjTkaDMbQf.lgvYpDQDLI7JGr2kAt.UFI7dcPad(1326))
+        // Needs at least four arguments here, as args[3] is then read.
+        if (args.Length >= 4 && args[0] == Kp26Y9pRhjTkaDMbQf.lgvYpDQDLI7JGr2kAt.UFI7dcPad(1310) && args[2] == Kp26Y9pRhjTkaDMbQf.lgvYpDQDLI7JGr2kAt.UFI7dcPad(1326))
         {
           certificateHandler.AddNewCertToSystem(int.Parse(args[1]), args[3]);
           return;
