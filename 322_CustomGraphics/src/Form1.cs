@@ -410,6 +410,7 @@ namespace CustomGraphics
 
                 // Using the 'pts' value from the previous call to e.Graphics.TransformPoints, draw our string in orange
                 e.Graphics.DrawString("CENTER", this.Font, Brushes.Orange, pts[0], sf);
+                sf.Dispose();
             }
         }
     }
