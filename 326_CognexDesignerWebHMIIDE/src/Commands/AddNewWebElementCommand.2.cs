@@ -110,7 +110,7 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
             {
                 // Spaces and hyphens are removed and dots become underscores, so "My-Label 1.0"
                 // becomes "MyLabel1_0".
-                return attribute.ComponentName.Replace(" ", "").Replace("-", "").Replace(".", "_").Replace("'", " ");
+                return attribute.ComponentName.Replace(" ", "").Replace("-", "").Replace(".", "_").Replace("'", "");
             }
 
             // For example, "CjsButtonProxy" becomes "Button". If the trimmed name is not a valid
