@@ -124,12 +124,12 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
 
             if (typeName.ToLower().StartsWith("text"))
             {
-                typeName = typeName.Substring(3);
+                typeName = typeName.Substring(4);
             }
 
             if (typeName.ToLower().EndsWith("type"))
             {
-                typeName = typeName.Substring(0, typeName.Length - 5);
+                typeName = typeName.Substring(0, typeName.Length - 4);
             }
 
             // Falls back to the unmodified type name when the trimmed one is not a valid short
