@@ -6,6 +6,7 @@ using Cognex.Designer.WebHMI.IDE.Properties;
 using Cognex.Designer.WebHMI.IDE.WebEditors;
 using Cognex.Diagnostics.Logging;
 using System;
+using System.Collections.Generic;
 
 namespace Cognex.Designer.WebHMI.IDE.Commands
 {
@@ -16,6 +17,8 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
     class DeleteCommand : UndoableCommand<IWebEditor, SavedElement>
     {
         static readonly ILogger m_logger = LogManager.GetLogger(typeof(DeleteCommand));
+
+        private readonly List<KeyValuePair<IWebElement, int>> m_restored = new List<KeyValuePair<IWebElement, int>>();
 
         protected override string GetCommandType()
         {
@@ -41,7 +44,7 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
 
         /// <summary>
         /// Rebuilds the element from its snapshot, attaches it to the parent before loading it into
-        /// the editor, and then reapplies its z-index.
+        /// the editor, and then reapplies the z-index of every element restored so far, lowest first.
         /// </summary>
         protected override void RestoreState(string name, SavedElement recordedState)
         {
@@ -62,7 +65,13 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
             projectComponentContainer.AddChild((IProjectComponent)webElement);
             webElement.SetZIndex(recordedState.ZIndex);
             this.Args.LoadControl(webElement as WebElement);
-            this.Args.SetZIndex(((IWebComponent)webElement).GUID, recordedState.ZIndex);
+            m_restored.Add(new KeyValuePair<IWebElement, int>(webElement, recordedState.ZIndex));
+            m_restored.Sort((a, b) => a.Value.CompareTo(b.Value));
+            foreach (KeyValuePair<IWebElement, int> entry in m_restored)
+            {
+                entry.Key.SetZIndex(entry.Value);
+                this.Args.SetZIndex(((IWebComponent)entry.Key).GUID, entry.Value);
+            }
         }
 
         /// <summary>
@@ -72,6 +81,7 @@ namespace Cognex.Designer.WebHMI.IDE.Commands
         protected override void SetState(string name, IWebEditor arg)
         {
             IWebElement webElement = Host.Register.GetComponent(name) as IWebElement;
+            m_restored.Clear();
             this.Args.DeleteControl(webElement);
             ((IProjectComponent)webElement).Parent.RemoveChild((IProjectComponent)webElement);
         }
