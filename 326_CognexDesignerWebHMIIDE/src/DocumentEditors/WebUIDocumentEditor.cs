@@ -123,6 +123,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 
             if (Subject != null)
             {
+                webEditor.StartupCompleted -= WebEditorOnStartupCompleted;
+                webEditor.ZoomChanged -= WebEditorOnZoomChanged;
+                webEditor.WebElementAdded -= WebEditorOnWebElementAdded;
+                webEditor.WebElementRemoved -= WebEditorOnWebElementRemoved;
                 webEditor.StartupCompleted += WebEditorOnStartupCompleted;
                 webEditor.ZoomChanged += WebEditorOnZoomChanged;
                 webEditor.WebElementAdded += WebEditorOnWebElementAdded;
@@ -193,7 +197,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             // and it has finished loading.
             if (IsDocumentLoaded && ContentId == _documentManager.CurrentDocument.ContentId)
             {
-                WebEditor.RefreshEmbeddedPages();
+                WebEditor?.RefreshEmbeddedPages();
             }
         }
 
