@@ -54,8 +54,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             base.OnSubjectChanged();
             if (Subject != null)
             {
-                // Handlers are added on every non-null subject, so setting a subject twice
-                // attaches them twice.
+                // Handlers are detached first, so setting a subject twice does not attach them
+                // twice.
+                webEditor.StartupCompleted -= OnEditorStartupCompleted;
+                webEditor.ZoomChanged -= ZoomChanged;
                 webEditor.StartupCompleted += OnEditorStartupCompleted;
                 webEditor.ZoomChanged += ZoomChanged;
                 var page = (WebPage)Subject;

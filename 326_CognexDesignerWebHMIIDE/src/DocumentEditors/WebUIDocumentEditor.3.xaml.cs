@@ -56,8 +56,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 				return;
 			}
 
-			// Handlers are attached each time a non-null subject is set; Remove detaches them
-			// once, so the subject should be set only once per editor.
+			// Handlers are detached first, so setting the subject again does not attach them
+			// twice; Remove detaches them.
+			webEditor.StartupCompleted -= WebEditorStartupCompleted;
+			webEditor.ZoomChanged -= WebEditorZoomChanged;
 			webEditor.StartupCompleted += WebEditorStartupCompleted;
 			webEditor.ZoomChanged += WebEditorZoomChanged;
 

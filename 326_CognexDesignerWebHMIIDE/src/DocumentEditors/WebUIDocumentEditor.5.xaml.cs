@@ -55,8 +55,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             base.OnSubjectChanged();
             if (this.Subject != null)
             {
-                // Handlers are attached each time a non-null subject is set and detached only in
-                // Remove.
+                // Handlers are detached first, so setting the subject again does not attach them
+                // twice; Remove detaches them.
+                this.webEditor.StartupCompleted -= this.OnStartupCompleted;
+                this.webEditor.ZoomChanged -= this.OnZoomChanged;
                 this.webEditor.StartupCompleted += this.OnStartupCompleted;
                 this.webEditor.ZoomChanged += this.OnZoomChanged;
                 var webPage = (WebPage)this.Subject;

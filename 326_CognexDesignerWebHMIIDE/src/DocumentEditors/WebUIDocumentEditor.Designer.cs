@@ -55,6 +55,8 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 
             if (this.Subject != null)
             {
+                this.webEditor.StartupCompleted -= this.WebEditor_StartupCompleted;
+                this.webEditor.ZoomChanged -= this.WebEditor_ZoomChanged;
                 this.webEditor.StartupCompleted += this.WebEditor_StartupCompleted;
 
                 // Listen for zoom topics on the web editor

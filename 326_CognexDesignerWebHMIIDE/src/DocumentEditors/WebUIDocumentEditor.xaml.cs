@@ -79,6 +79,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 			_documentManager.CurrentDocumentChanged -= OnPageSelected;
 			if (base.Subject != null)
 			{
+				webEditor.StartupCompleted -= DesignerStartup;
+				webEditor.ZoomChanged -= ZoomChanged;
+				webEditor.WebElementAdded -= OnWebElementAdded;
+				webEditor.WebElementRemoved -= OnWebEleInstanceRemoved;
 				webEditor.StartupCompleted += DesignerStartup;
 				webEditor.ZoomChanged += ZoomChanged;
 				webEditor.WebElementAdded += OnWebElementAdded;
@@ -227,7 +231,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 		private Uri GetPreviewUrl(WebPage pageContainer)
 		{
 			string directoryName = Path.GetDirectoryName(AssemblyReference.Get.Location);
-			return new Uri("http://localhost:" + directoryName + "/" + ((ProjectComponentContainer)pageContainer).Name + "/WebPreview/Preview.html#/" + _cogSocketServer.Port);
+			return new Uri("http://localhost:" + _cogSocketServer.Port + "/" + ((ProjectComponentContainer)pageContainer).Name + "/WebPreview/Preview.html#/" + directoryName);
 		}
 	}
 }
