@@ -88,6 +88,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
                     CurrentSelection = webUIEditor.WebElementSelector.Multiple;
                 }
             }
+            else
+            {
+                CurrentSelection = null;
+            }
 
             updateInProcess = false;
         }

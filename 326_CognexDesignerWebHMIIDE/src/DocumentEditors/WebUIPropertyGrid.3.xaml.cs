@@ -76,6 +76,8 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
                     this.SetSelectedObject(documentEditor.WebElementSelector.Single);
                 else
                     this.SetSelectedObject(documentEditor.WebElementSelector.Multiple);
+            } else {
+                this.SetSelectedObject(null);
             }
 
             this.isUpdatingSelection = false;

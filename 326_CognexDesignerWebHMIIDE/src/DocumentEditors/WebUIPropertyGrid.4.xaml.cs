@@ -65,6 +65,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
                     this.Selected = this.webUIDocumentEditor.WebElementSelector.Single;
                 }
             }
+            else
+            {
+                this.Selected = null;
+            }
 
             this.handlingSelection = false;
         }

@@ -77,7 +77,7 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
             }
 
             // Refreshes the grid right away for the new editor instead of waiting for its first
-            // selection event; with no editor the previous object stays shown.
+            // selection event; with no web editor the grid is cleared.
             OnSelectionChanged(null, EventArgs.Empty);
         }
 
@@ -110,6 +110,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
                 {
                     SelectedObject = _editor.WebElementSelector.Single;
                 }
+            }
+            else
+            {
+                SelectedObject = null;
             }
 
             _isUpdatingSelection = false;

@@ -81,6 +81,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
 					SetProperties(_selector.Single);
 				}
 			}
+			else
+			{
+				SetProperties(null);
+			}
 
 			_updating = false;
 		}

@@ -84,6 +84,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
                 InspectedObject = _webEditor.WebElementSelector.Single;
             }
         }
+        else
+        {
+            InspectedObject = null;
+        }
         _updating = false;
     }
 

@@ -80,6 +80,10 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
           Selection = _webUIDocumentEditor.WebElementSelector.Single;
         }
       }
+      else
+      {
+        Selection = null;
+      }
 
       controlSelectionChanging = false;
     }

@@ -87,6 +87,8 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors {
                 } else {
                     this.SelectedObject = this.editor.WebElementSelector.Single;
                 }
+            } else {
+                this.SelectedObject = null;
             }
             this.isHandlingSelection = false;
         }

@@ -62,6 +62,8 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors {
         } else {
           Subject = _webEditor.WebElementSelector.Single;
         }
+      } else {
+        Subject = null;
       }
       _updatingSelection = false;
     }
