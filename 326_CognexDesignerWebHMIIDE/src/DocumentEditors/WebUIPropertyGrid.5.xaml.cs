@@ -104,11 +104,11 @@ namespace Cognex.Designer.WebHMI.IDE.DocumentEditors
                 command = new SetPropertyCommand(target, propertyName, value);
             }
 
-            if (command != null)
+            if (command != null && _editor != null)
             {
                 // Edits go through the editor's queue so they can be undone instead of being set
                 // directly.
-                ActiveEditor.Queue.AppendNewCommand(command);
+                _editor.Queue.AppendNewCommand(command);
             }
         }
 
