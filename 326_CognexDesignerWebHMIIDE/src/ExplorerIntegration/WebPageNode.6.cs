@@ -127,6 +127,7 @@ namespace Cognex.Designer.WebHMI.IDE.ExplorerIntegration
             // EditPage can change the page's properties, so DisplayName is raised again to refresh
             // the explorer label.
             this.OnPropertyChanged(@"DisplayName");
+            this.OnPropertyChanged(@"Description");
         }
     }
 }
