@@ -50,12 +50,15 @@ namespace Cognex.Designer.WebHMI.IDE.Search
             else
             {
                 // The element can only be located once the document is loaded, so the jump is
-                // deferred until then. The handler is never removed, so every later DocumentLoaded
-                // event jumps to this element again.
-                editor.DocumentLoaded += (sender, args) =>
+                // deferred until then. The handler removes itself on its first call, so later
+                // DocumentLoaded events do not jump to this element again.
+                void OnDocumentLoaded(object sender, EventArgs args)
                 {
+                    editor.DocumentLoaded -= OnDocumentLoaded;
                     editor.WebEditor.GoToElement(element.GUID);
-                };
+                }
+
+                editor.DocumentLoaded += OnDocumentLoaded;
             }
         }
 
