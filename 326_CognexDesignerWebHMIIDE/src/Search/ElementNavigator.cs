@@ -50,7 +50,13 @@ namespace Cognex.Designer.WebHMI.IDE.Search
                 }
                 else
                 {
-                    webUIDocumentEditor.DocumentLoaded += (sender, args) => { webUIDocumentEditor.WebEditor.GoToElement(webElement.GUID); };
+                    void OnDocumentLoaded(object sender, System.EventArgs args)
+                    {
+                        webUIDocumentEditor.DocumentLoaded -= OnDocumentLoaded;
+                        webUIDocumentEditor.WebEditor.GoToElement(webElement.GUID);
+                    }
+
+                    webUIDocumentEditor.DocumentLoaded += OnDocumentLoaded;
                 }
             }
         }
