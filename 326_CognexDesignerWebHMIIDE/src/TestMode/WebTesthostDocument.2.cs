@@ -144,7 +144,7 @@ namespace Cognex.Designer.WebHMI.IDE.TestMode
             // Evaluate only once the page has defined its editor JS interface. Before that, every
             // lookup returns default(T), which is null for string and false for bool.
             dynamic evaluateCheck = this.TestHost.ExecuteWithResult("typeof Cognex.WebVis.CompactWebEditorJSInterface");
-            if (evaluateCheck == null || evaluateCheck == false)
+            if (evaluateCheck == null || "undefined".Equals(evaluateCheck))
             {
                 return default(T);
             }
