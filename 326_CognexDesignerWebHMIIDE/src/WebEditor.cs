@@ -216,7 +216,7 @@ namespace Cognex.Designer.WebHMI.IDE
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                m_WebEditorAdapter.Execute(string.Format("vision.controls.editor.showContextMenu({0});", value));
+                m_WebEditorAdapter.Execute(string.Format("vision.controls.editor.showContextMenu({0});", value.ToString().ToLower()));
             }
         }
 
@@ -348,10 +348,10 @@ namespace Cognex.Designer.WebHMI.IDE
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateControl(IWebElement element, System.Windows.Point location, string parentGuid)
         {
-            // The guid and coordinates are inserted without quotes, while the name, type and
+            // The coordinates are inserted without quotes, while the guid, name, type and
             // parent guid are quoted; coordinates are truncated to whole pixels, so 12.9 becomes
             // 12.
-            m_WebEditorAdapter.Execute(string.Format("vision.controls.editor.createControl({0}, '{1}', '{2}', {3}, {4}, '{5}');",
+            m_WebEditorAdapter.Execute(string.Format("vision.controls.editor.createControl('{0}', '{1}', '{2}', {3}, {4}, '{5}');",
                 element.GUID, element.Handle.ShortName, GetTypeName(element.GetType()), (int)location.X, (int)location.Y, parentGuid));
             AddEventHandlers(element);
         }
@@ -587,11 +587,13 @@ namespace Cognex.Designer.WebHMI.IDE
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
-            // Dispose assumes the native view has initialized; before that m_EditorToJSInterface
-            // is still null.
-            m_EditorToJSInterface.Started -= EditorStartedEvent;
-            m_EditorToJSInterface.Failed -= EditorFailedEvent;
-            m_EditorToJSInterface = null;
+            // Before the native view has initialized m_EditorToJSInterface is still null.
+            if (m_EditorToJSInterface != null)
+            {
+                m_EditorToJSInterface.Started -= EditorStartedEvent;
+                m_EditorToJSInterface.Failed -= EditorFailedEvent;
+                m_EditorToJSInterface = null;
+            }
 
             // Clearing Page detaches handlers from all page elements, and must run before the
             // adapter is released.
