@@ -696,6 +696,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
                 var image = new Bitmap(imageStream);
                 var width = image.Width;
                 var height = image.Height;
+                image.Dispose();
                 // Constructing the Bitmap advanced the stream, so it is rewound so that LoadData
                 // stores the full image from byte 0.
                 imageStream.Seek(0, SeekOrigin.Begin);
