@@ -824,9 +824,13 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
             {
                 // The pixel size is read here only to size the placed element. For example, a 640
                 // x 480 image gives an image element 640 wide and 480 high.
-                var bitmap = new System.Drawing.Bitmap(stream);
-                var width = bitmap.Width;
-                var height = bitmap.Height;
+                int width;
+                int height;
+                using (var bitmap = new System.Drawing.Bitmap(stream))
+                {
+                    width = bitmap.Width;
+                    height = bitmap.Height;
+                }
                 // Rewind the stream, because reading the Bitmap moved its position; without this
                 // LoadData would start partway through (or at the end of) the image bytes.
                 stream.Seek(0, SeekOrigin.Begin);
