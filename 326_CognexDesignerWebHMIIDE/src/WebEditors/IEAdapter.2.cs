@@ -148,6 +148,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 		private void OnWebBrowserLoadCompleted(object sender, NavigationEventArgs e)
 		{
 			SetupNavigation();
+			isCiComplete = null;
 			VerifyNamespacesInitialized();
 		}
 
@@ -370,15 +371,15 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 		{
 			get
 			{
-				// Cached statically after the first page finishes loading, so every later adapter
-				// and page reuses that first answer.
+				// Cached until the next page finishes loading, when the cache is cleared and the
+				// page is checked again.
 				if (!isCiComplete.HasValue)
 				{
 					string ciCompleteTestResult = (string)(dynamic)ExecuteWithResult("typeof window.NamespacesInitialized");
 					Log.Debug("The global namespace variable is not of type boolean: " + ciCompleteTestResult);
-					// The cast to bool throws if the page variable is missing or not a boolean,
-					// because the script then returns something other than a boolean.
-					isCiComplete = (bool)(dynamic)ExecuteWithResult("window.NamespacesInitialized");
+					// A missing or non-boolean page variable counts as not initialized, because
+					// the script then returns something other than a boolean.
+					isCiComplete = ExecuteWithResult("window.NamespacesInitialized") is bool namespacesInitialized && namespacesInitialized;
 				}
 				return isCiComplete.Value;
 			}
