@@ -281,7 +281,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 				// hook events in time for the new page.
 				OnNativeViewInitialized(this, EventArgs.Empty);
 				uri = value;
-                webBrowser.Navigate(value);
+                webBrowser?.Navigate(value);
 			}
 		}
 
@@ -328,6 +328,8 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 
 		public void Dispose()
 		{
+			if (webBrowser == null)
+				return;
 			// PreviewKeyUp and the host key handlers are not detached here; the host and browser
 			// are disposed right afterwards.
 			webBrowser.PreviewKeyDown -= OnWebBrowser_PreviewKeyDown;

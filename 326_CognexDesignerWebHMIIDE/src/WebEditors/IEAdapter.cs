@@ -77,6 +77,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 
 		private void TryHideScriptingError()
 		{
+			scriptErrorsHidden = null;
 			if (!ScriptErrorsHidden)
 			{
 				Logger.Error("Cannot hide script error because the document is null.");
@@ -162,7 +163,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 				_source = value;
 
 				// Enables navigation using navigate method as a way for some javaScript related issue fixing
-				browser.Navigate(value);
+				browser?.Navigate(value);
 			}
 		}
 
@@ -208,10 +209,12 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 		}
 
 		/// <summary>
-		/// Call this at most once, because it nulls the fields without checking them.
+		/// Does nothing when the browser was never created or is already disposed.
 		/// </summary>
 		public void Dispose()
 		{
+			if (browser == null)
+				return;
 			browser.PreviewKeyDown -= Browser_PreviewKeyDown;
 			browser.LoadCompleted -= Browser_LoadCompleted;
 			browser.ObjectForScripting = null;
@@ -381,9 +384,9 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 				Logger.Debug("Browser: " + browserInfo);
 
 				// Installs a window.onerror handler that returns true, which suppresses script
-				// error reporting. The flag is cached per process, so this script runs only on the
-				// first call.
-				scriptErrorsHidden = (bool)(dynamic)ExecuteWithResult("window.onerror = function () { return true; }; return true;");
+				// error reporting. The flag is reset on each page load, so this script runs for
+				// every loaded page.
+				scriptErrorsHidden = ExecuteWithResult("window.onerror = function () { return true; }; return true;") is bool hidden && hidden;
 				return scriptErrorsHidden.Value;
 			}
 		}
@@ -403,7 +406,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 				string keypath = "HKEY_LOCAL_MACHINE\\" + GetBrowserEmulationKeyPath();
 				// If the name is absent under the key, the default 0 is returned, which counts as
 				// not set.
-				int keyValue = (int)Microsoft.Win32.Registry.GetValue(keypath, processName, 0);
+				int keyValue = (int)(Microsoft.Win32.Registry.GetValue(keypath, processName, 0) ?? 0);
 
 				Logger.Debug("Browser Emulation Base: {1}/{0}/{2}", keypath, processName, keyValue);
 
