@@ -102,8 +102,13 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
             }
             if (jToken.Type == JTokenType.Integer)
             {
-                // ToObject<int> throws for JSON integers outside the Int32 range.
-                return jToken.ToObject<int>();
+                // Integers within the Int32 range become int; larger ones keep their stored type.
+                var value = ((JValue)jToken).Value;
+                if (value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue)
+                {
+                    return (int)(long)value;
+                }
+                return value;
             }
             if (jToken.Type == JTokenType.Float)
             {
@@ -130,8 +135,8 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         public bool IsArray { get; private set; }
 
         /// <summary>
-        /// Treats the object as an array when it is empty or has a "0" key, and reading length on
-        /// it does not throw.
+        /// Treats the object as an array when it is empty or has a "0" key, and has no "length"
+        /// property.
         /// </summary>
         private void CheckIfArray(dynamic dyn)
         {
@@ -142,7 +147,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
                 if (_items.Values.Count == 0 || _items.ContainsKey("0")) //empty arrays need to be checked this way too
                 {
                     //If it has a 0 index, it may be an array
-                    len = dyn.length;
+                    len = _items.Count;
                 }
             }
             catch (System.Reflection.TargetInvocationException)
