@@ -59,10 +59,12 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
                     else
                         _items[name] = obj;
 
-                    // Releases the returned pointer only when the result is a non-null VT_PTR; for
-                    // other kinds GetObject has already produced the managed value.
-                    if (pVarResult.vt == (ushort)VarEnum.VT_PTR && pVarResult.ptr != IntPtr.Zero)
+                    // Releases the returned interface pointer or frees the returned string, since
+                    // GetObject has already produced the managed value.
+                    if ((pVarResult.vt == (ushort)VarEnum.VT_PTR || pVarResult.vt == (ushort)VarEnum.VT_DISPATCH || pVarResult.vt == (ushort)VarEnum.VT_UNKNOWN) && pVarResult.ptr != IntPtr.Zero)
                         Marshal.Release(pVarResult.ptr);
+                    else if (pVarResult.vt == (ushort)VarEnum.VT_BSTR && pVarResult.ptr != IntPtr.Zero)
+                        Marshal.FreeBSTR(pVarResult.ptr);
                 }
             }
 
