@@ -24,11 +24,11 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
         }
 
         /// <summary>
-        /// Returns this peer for every pattern interface, whether or not the peer implements it.
+        /// This peer implements no pattern interfaces, so no pattern provider is returned.
         /// </summary>
         public override object GetPattern(PatternInterface patternInterface)
         {
-            return this;
+            return null;
         }
 
         protected override string GetAcceleratorKeyCore()

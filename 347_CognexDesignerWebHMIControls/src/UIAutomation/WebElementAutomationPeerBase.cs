@@ -22,12 +22,22 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
         }
 
         /// <summary>
-        /// Returns this peer for every pattern requested, so callers get the same object whatever
-        /// interface they ask for.
+        /// Returns this peer only for a pattern whose provider interface it implements, so a
+        /// subclass such as a checkbox serves Toggle; any other pattern gets null.
         /// </summary>
         public override object GetPattern(PatternInterface patternInterface)
         {
-            return this;
+            switch (patternInterface)
+            {
+                case PatternInterface.Toggle:
+                    return this as System.Windows.Automation.Provider.IToggleProvider;
+                case PatternInterface.Value:
+                    return this as System.Windows.Automation.Provider.IValueProvider;
+                case PatternInterface.RangeValue:
+                    return this as System.Windows.Automation.Provider.IRangeValueProvider;
+                default:
+                    return null;
+            }
         }
 
         protected override string GetAcceleratorKeyCore()

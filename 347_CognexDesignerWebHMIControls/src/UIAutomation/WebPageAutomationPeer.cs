@@ -26,7 +26,8 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
 
         public override object GetPattern(PatternInterface patternInterface)
         {
-            return this;
+            // This peer implements no pattern interfaces.
+            return null;
         }
 
         protected override string GetAcceleratorKeyCore()

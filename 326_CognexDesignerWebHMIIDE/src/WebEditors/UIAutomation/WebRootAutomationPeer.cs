@@ -84,12 +84,11 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors.UIAutomation
         #region AutomationPeer implementation
 
         /// <summary>
-        /// Returns this peer for every pattern interface, whether or not the interface is
-        /// implemented.
+        /// This peer implements no pattern interfaces, so no pattern provider is returned.
         /// </summary>
         public override object GetPattern(PatternInterface patternInterface)
         {
-            return this;
+            return null;
         }
 
         protected override string GetAcceleratorKeyCore()
@@ -300,7 +299,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors.UIAutomation
         {
             try
             {
-                string code = "(parseFloat($(document.getElementById('page')).css('transform').split(',')[3]))";
+                string code = "var t = $(document.getElementById('page')).css('transform'); (t === 'none') ? 1 : parseFloat(t.split(',')[3]);";
                 string result = Convert.ToString(_server.Post("ExecuteCodeForUIAutomation", new object[] { code }, _pageID).Result[0]);
                 return Convert.ToDouble(_serializer.DeserializeObject(result));
             }
