@@ -463,11 +463,11 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 
     public object GetControlProperty( string guid, PropertyInfo prop )
     {
-      // GetControlPropertyInternal returns an empty string, not null, on failure, so the null
-      // check below does not catch a failed call.
+      // GetControlPropertyInternal returns an empty string, not null, on failure, so the check
+      // below treats an empty string as a failed call.
       var serializedJSON = GetControlPropertyInternal( guid, prop.Name );
 
-      if ( serializedJSON == null )
+      if ( string.IsNullOrEmpty( serializedJSON ) )
       {
         return null;
       }
