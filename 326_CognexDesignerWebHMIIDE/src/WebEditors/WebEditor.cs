@@ -178,7 +178,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
             }
             set
             {
-                Adapter.Execute(string.Format("Cognex.DesignerHMI.WebHMI.App.current.gridSnapEnabled={0};", value));
+                Adapter.Execute(string.Format("Cognex.DesignerHMI.WebHMI.App.current.gridSnapEnabled={0};", value.ToString().ToLower()));
             }
         }
 
@@ -236,7 +236,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
 
             Adapter.Execute(string.Format("Cognex.DesignerHMI.WebHMI.App.current.addControl({0}, {1});",
                 controlData,
-                (element.Parent as IWebElement)?.GUID));
+                (element.Parent is IWebElement) ? "\"" + ((IWebElement)element.Parent).GUID + "\"" : null));
             AddEventHandlers(element);
         }
 
@@ -297,7 +297,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         {
             // The page property is written only when the script reports filteredSelection.length
             // as true. Otherwise the call does nothing.
-            if (!(Adapter.ExecuteWithResult("Cognex.DesignerHMI.WebHMI.App.current.filteredSelection.length"))) return;
+            if (!Convert.ToBoolean((object)Adapter.ExecuteWithResult("Cognex.DesignerHMI.WebHMI.App.current.filteredSelection.length"))) return;
 
             Adapter.Execute(string.Format("Cognex.DesignerHMI.WebHMI.App.current.page.{0} = {1}",
                 propertyName, ValueAsString(value)));
@@ -308,7 +308,7 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         {
             // When the filtered selection length is reported as false, the page is not read and
             // default(T) is returned.
-            if (!Adapter.ExecuteWithResult("Cognex.DesignerHMI.WebHMI.App.current.filteredSelection.length")) return default(T);
+            if (!Convert.ToBoolean((object)Adapter.ExecuteWithResult("Cognex.DesignerHMI.WebHMI.App.current.filteredSelection.length"))) return default(T);
 
             dynamic value = Adapter.ExecuteWithResult(
                 string.Format("Cognex.DesignerHMI.WebHMI.App.current.page.{0}",
@@ -460,9 +460,12 @@ namespace Cognex.Designer.WebHMI.IDE.WebEditors
         public void Dispose()
         {
 
-            connector.Started -= new EventHandler(OnConnectorStarted);
-            connector.Failed -= new EventHandler(OnConnectorFailed);
-            connector = null;
+            if (connector != null)
+            {
+                connector.Started -= new EventHandler(OnConnectorStarted);
+                connector.Failed -= new EventHandler(OnConnectorFailed);
+                connector = null;
+            }
 
             // Clearing Page detaches all element handlers while the adapter still exists. Clearing
             // Content removes the browser control from the visual tree before it is disposed.
