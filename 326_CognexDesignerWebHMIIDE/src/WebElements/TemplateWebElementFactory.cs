@@ -107,9 +107,11 @@ namespace Cognex.Designer.WebHMI.IDE.WebElements
                 ObjectExplorer.SetPropertyValue(copy, property, sourceProperty.Value);
             }
 
-            // CustomProperties is copied as a whole after the per-property loop.
-            var customPropertiesInfo = copy.GetType().GetProperty("CustomProperties");
-            ObjectExplorer.SetPropertyValue(copy, customPropertiesInfo, ObjectExplorer.GetPropertyValue(original, customPropertiesInfo.Name));
+            // ScriptPoints is not a custom property, so it is copied as a whole after the
+            // per-property loop.
+            var customPropertiesInfo = copy.GetType().GetProperty("ScriptPoints");
+            if (customPropertiesInfo != null)
+                ObjectExplorer.SetPropertyValue(copy, customPropertiesInfo, ObjectExplorer.GetPropertyValue(original, customPropertiesInfo.Name));
         }
 
         /// <summary>
