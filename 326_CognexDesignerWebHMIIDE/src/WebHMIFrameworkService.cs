@@ -175,7 +175,7 @@ namespace Cognex.Designer.WebHMI.IDE
             // Copy all files from the install dir into the archive, preserving relative path
             string frameworkSourcePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // Look one level up
-            if (!Directory.Exists(frameworkSourcePath))
+            if (!Directory.Exists(Path.Combine(frameworkSourcePath, "HMI")))
             {
                 frameworkSourcePath = Directory.GetParent(frameworkSourcePath).ToString();
             }
@@ -185,9 +185,8 @@ namespace Cognex.Designer.WebHMI.IDE
             MemoryStream archiveStream = new MemoryStream();
                 
             string testFolder = Path.Combine(frameworkSourcePath, "scripts\\tests");
-            // Matching is on the path suffix, so "d.ts" also drops any file name ending that way,
-            // not only ".d.ts" type declarations.
-            string[] exludedEndings = new string[] { ".dll", ".pdb", ".config", ".cache", "d.ts" };
+            // Matching is on the path suffix, so ".d.ts" drops only type declarations.
+            string[] exludedEndings = new string[] { ".dll", ".pdb", ".config", ".cache", ".d.ts" };
             // leaveOpen is true, so disposing the zip finishes the central directory while the
             // memory stream stays usable for ToArray.
             using (ZipArchive archive = new ZipArchive(archiveStream, ZipArchiveMode.Create, true))
