@@ -12,6 +12,7 @@ using System.Security;
 [SuppressUnmanagedCodeSecurity]
 [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 [Guid("DC10A51B-ADC8-41BD-BD00-5833F12FF3C3")]
+[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 [ComImport]
 public interface ICogImage24PlanarColorData_Disp
 {
