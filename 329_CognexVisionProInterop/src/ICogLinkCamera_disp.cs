@@ -40,8 +40,9 @@ namespace Cognex.VisionPro.Interop
 			get;
 		}
 		/// <summary>
-		/// No dispatch id is given here; the inherited one from the base interface applies.
+		/// Uses the same dispatch id as the base interface member.
 		/// </summary>
+		[DispId(0x10010D4)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		new ICogAcqFifo CreateAcqFifo([In, MarshalAs(UnmanagedType.BStr)] string VideoFormat, [In] CogAcqFifoPixelFormatConstants FifoType = CogAcqFifoPixelFormatConstants.cogAcqFifoPixelFormat8Grey, [In] bool AutoPrepare = true);
