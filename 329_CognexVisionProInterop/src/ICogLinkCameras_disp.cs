@@ -18,6 +18,7 @@ namespace Cognex.VisionPro.Interop
 		/// Redeclared with new so the dispatch-only interface carries the same enumerator
 		/// marshaling as its base.
 		/// </summary>
+		[DispIdAttribute(-4)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler , MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[TypeLibFunc(TypeLibFuncFlags.FRestricted)]
@@ -42,9 +43,10 @@ namespace Cognex.VisionPro.Interop
 			get;
 		}
 		/// <summary>
-		/// Hides the base FindItem without a fresh dispatch id, so both names bind to the same COM
+		/// Hides the base FindItem and carries its dispatch id, so both names bind to the same COM
 		/// method.
 		/// </summary>
+		[DispIdAttribute(0x1022008)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall)]
 		new int FindItem([In, MarshalAs(UnmanagedType.Interface)] CogLinkCamera Item);
 	}
