@@ -24,6 +24,7 @@ namespace Cognex.InSight.Controls.Display.Async.Internal
         private class WaitableTelvarenAsyncMethodWrapper
         {
             private readonly TaskCompletionSource<object> mSource;
+            private CancellationTokenRegistration mRegistration;
 
             public WaitableTelvarenAsyncMethodWrapper(IWaitableTelvarenAsyncMethod method, CancellationToken token)
             {
@@ -34,7 +35,7 @@ namespace Cognex.InSight.Controls.Display.Async.Internal
                 // Cancellation and completion race, and the TrySet calls make whichever comes
                 // first win while the other is ignored. A token that is already cancelled cancels
                 // the task before Start runs.
-                token.Register(HandleCancelled);
+                mRegistration = token.Register(HandleCancelled);
                 // The completion handler is attached before Start so a completion raised during
                 // Start is not missed.
                 method.UnsafeCompleted += MethodOnUnsafeCompleted;
@@ -57,6 +58,7 @@ namespace Cognex.InSight.Controls.Display.Async.Internal
                     mSource.TrySetException(telvarenCompletedEventArgs.Exception);
                 else
                     mSource.TrySetResult(telvarenCompletedEventArgs.Result);
+                mRegistration.Dispose();
             }
         }
     }
