@@ -31,6 +31,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         };
         Rectangle mControlArea;
         bool mBtnOkClickOccurred = false;
+        bool mBtnOkMouseDown = false;
         const int HideDataHeight = 384;
         const int ShowDataHeight = 653;
         const int ValidIcon = 0;
@@ -345,6 +346,11 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         private void btnOk_Click(object sender, EventArgs e)
         {
             this.mBtnOkClickOccurred = true;
+            if (!mBtnOkMouseDown)
+            {
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -527,6 +533,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
 
         private void btnOk_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            mBtnOkMouseDown = false;
             if (mBtnOkClickOccurred)
             {
                 this.DialogResult = DialogResult.OK;
@@ -537,6 +544,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
         private void btnOk_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             mBtnOkClickOccurred = false;
+            mBtnOkMouseDown = true;
         }
 
         #endregion

@@ -39,6 +39,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		private Rectangle mControlArea;
 		private Rectangle mDataArea;
 		private bool mBtnOkClickOccurred = false;
+		private bool mBtnOkMouseDown = false;
 
 		private CalibrateGridController mController = null;
 		private System.Windows.Forms.ImageList imageList1;
@@ -310,12 +311,17 @@ namespace Cognex.InSight.Controls.Display.Internal
 		}
 
 		/// <summary>
-		/// This only records the click. The dialog is closed with OK in btnOk_MouseUp, which
-		/// WinForms raises after Click.
+		/// A mouse click is recorded and the dialog is closed with OK in btnOk_MouseUp, which
+		/// WinForms raises after Click; a keyboard click closes it here.
 		/// </summary>
 		private void btnOk_Click(object sender, EventArgs e)
 		{
 			mBtnOkClickOccurred = true;
+			if (!mBtnOkMouseDown)
+			{
+				DialogResult = DialogResult.OK;
+				Close();
+			}
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -707,6 +713,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		/// </summary>
 		private void btnOk_MouseUp(object sender, MouseEventArgs e)
 		{
+			mBtnOkMouseDown = false;
 			if (mBtnOkClickOccurred)
 			{
 				DialogResult = DialogResult.OK;
@@ -717,6 +724,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 		private void btnOk_MouseDown(object sender, MouseEventArgs e)
 		{
 			mBtnOkClickOccurred = false;
+			mBtnOkMouseDown = true;
 		}
 	}
 
