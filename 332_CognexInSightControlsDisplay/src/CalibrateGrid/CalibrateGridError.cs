@@ -58,9 +58,8 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
 		public double AverageError
 		{
 			get { return mAverageError; }
-			// Only the marker receives the value; the getter keeps returning the value set in the
-			// constructor.
-			set { mMarker.AvgError = value; }
+			// The value is kept here and passed on to the marker.
+			set { mAverageError = value; mMarker.AvgError = value; }
 		}
 		private System.Drawing.Color mBackColor;
 		public System.Drawing.Color BackColor
@@ -138,7 +137,7 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
 			mBar.X		= mBarFrame.X + Convert.ToInt32(mBarFrame.Width  * 0.10);
 			mBar.Y		= mBarFrame.Y + Convert.ToInt32(mBarFrame.Height * 0.25);
 
-			mBar.MarginalX		= mBar.ConvertValue(mBar.MarginalValue);
+			mBar.MarginalX		= mBar.X + mBar.ConvertValue(mBar.MarginalValue);
 			mBar.MarginalWidth	= mBar.MarginalX - mBar.X;
 
 			// The extra 1 leaves room for the one-pixel offset the marginal fill starts at.
@@ -320,6 +319,8 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
 		/// </summary>
 		public void Dispose()
 		{
+			if (mBarCtrl != null) mBarCtrl.Paint -= new PaintEventHandler(mBarCtrl_Paint);
+			if (mBarFont != null) mBarFont.Dispose();
 			if (mBorderPen != null) mBorderPen.Dispose();
 			if (mFontBrush != null) mFontBrush.Dispose();
 			if (mGoodBrush != null) mGoodBrush.Dispose();
