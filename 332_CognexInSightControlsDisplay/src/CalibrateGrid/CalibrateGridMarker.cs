@@ -94,7 +94,9 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid {
             Brush b = new SolidBrush(mFontColor);
             Pen backPen = new Pen(mBackColor);
             //erease previous
-            gBar.DrawRectangle(backPen, mBar.X - 4, 0, mBar.Width + 8, CheckMark.Y - 1);
+            using (Brush backBrush = new SolidBrush(mBackColor)) {
+                gBar.FillRectangle(backBrush, mBar.X - 4, 0, mBar.Width + 9, CheckMark.Y);
+            }
             //only draw the new information if it's ok.
             if (mAvgError >= 0) {
                 gBar.DrawString(mLabel, mBarFont, b, Label.X, Label.Y);
