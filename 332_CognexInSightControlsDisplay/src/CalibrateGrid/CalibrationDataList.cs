@@ -316,10 +316,10 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid
                 feature.DrawArrows = false;
                 graphicList.Add(feature);
             }
-            // Axis marks are drawn only while mYAxisIndex is negative; any index of 0 or more
-            // suppresses both the origin circle and the x-axis cross, and each of those is then
-            // drawn only if its own index is 0 or more.
-            if (mOriginIndex < count && mXAxisIndex < count && mYAxisIndex < 0)
+            // Axis marks are drawn only while all three indices are below the feature count;
+            // the origin circle and the x-axis cross are each then drawn only if its own index
+            // is 0 or more.
+            if (mOriginIndex < count && mXAxisIndex < count && mYAxisIndex < count)
             {
                 Color xAxisColor = Color.Red;
                 if (mOriginIndex >= 0)

@@ -298,7 +298,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 			}
 
 			// Double-check the indices, since we aren't required to.
-			if (mOriginIndex < count && mXAxisIndex < count && mYAxisIndex < 0)
+			if (mOriginIndex < count && mXAxisIndex < count && mYAxisIndex < count)
 			{
 				Color color = Color.Red;
 
