@@ -59,7 +59,9 @@ namespace Cognex.InSight.Controls.Display.CalibrateGrid {
         public void ShowPrintPreviewDialog(Control owner) {
             try {
                 mPrintPreviewDialog.ShowDialog(owner);
-            } catch { }
+            } catch (Exception ex) {
+                SolmetorMessageBox.Show(ex.Message, InSightDisplay.ErrorWhilePrinting, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
+            }
         }
 
         /// <summary>
