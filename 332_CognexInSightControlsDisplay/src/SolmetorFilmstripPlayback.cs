@@ -248,8 +248,8 @@ namespace Cognex.InSight.Controls.Display
             if (SelectedIndex < (QueueSize - 1))
             {
                 int pageSize = Math.Max(1, mFilmstrip.ThumbnailsDisplayed);
-                mFilmstrip.FirstThumbnailIndex = Math.Min(QueueSize - mFilmstrip.ThumbnailsDisplayed,
-                                                          mFilmstrip.FirstThumbnailIndex + pageSize);
+                mFilmstrip.FirstThumbnailIndex = Math.Max(0, Math.Min(QueueSize - mFilmstrip.ThumbnailsDisplayed,
+                                                          mFilmstrip.FirstThumbnailIndex + pageSize));
                 this.SafeSetResultsIndex(Math.Min(QueueSize - 1, SelectedIndex + pageSize));
             }
         }

@@ -427,9 +427,9 @@ namespace Cognex.InSight.Controls.Filmstrip
 
                 // The first visible thumbnail is clamped so a full page stays in view at the end.
                 // For example, with QueueSize 20, 8 thumbnails shown and FirstThumbnailIndex 10,
-                // this gives min(12, 18), which is 12. If fewer thumbnails are shown than the
-                // queue holds, the result can be negative.
-                this.mFilmstrip.FirstThumbnailIndex = Math.Min(QueueSize - this.mFilmstrip.ThumbnailsDisplayed, this.mFilmstrip.FirstThumbnailIndex + increment);
+                // this gives min(12, 18), which is 12. The result is never below 0, even when
+                // the queue holds fewer entries than are shown.
+                this.mFilmstrip.FirstThumbnailIndex = Math.Max(0, Math.Min(QueueSize - this.mFilmstrip.ThumbnailsDisplayed, this.mFilmstrip.FirstThumbnailIndex + increment));
                 // The selection moves by the same page size but never past the last entry. For
                 // example, with index 15, increment 8 and size 20, it lands on 19.
                 this.SafeSetResultsIndex(Math.Min(QueueSize - 1, this.SelectedIndex + increment));
