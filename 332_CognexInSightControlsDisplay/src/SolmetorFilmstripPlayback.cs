@@ -209,7 +209,6 @@ namespace Cognex.InSight.Controls.Display
         }
 
         /// <summary><see cref="ISolmetorFilmQueue.SelectNext">See Base Class</see></summary>
-        [SolmetorShortcut(Keys.Next)]
         [SolmetorShortcut(Keys.Control | Keys.N)]
         public SolmetorAction SelectNext
         {

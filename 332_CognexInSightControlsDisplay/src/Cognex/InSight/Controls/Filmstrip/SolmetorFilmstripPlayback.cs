@@ -390,8 +390,7 @@ namespace Cognex.InSight.Controls.Filmstrip
             mRecorder.PlayLast();
         }
 
-        private readonly SolmetorAction _SelectNext;                // PageDown & ^N  
-        [SolmetorShortcut(Keys.PageDown)]
+        private readonly SolmetorAction _SelectNext;                // ^N  
         [SolmetorShortcut(Keys.N | Keys.Control)]
         public SolmetorAction SelectNext { get { return _SelectNext; } }
         private void DoSelectNext()
@@ -409,10 +408,6 @@ namespace Cognex.InSight.Controls.Filmstrip
         }
 
         private readonly SolmetorAction _SelectNextPage;              // PageDown
-        /// <summary>
-        /// PageDown is also declared on SelectNext. Which of the two actions receives the key
-        /// depends on SolmetorAction.ProcessShortcutKey.
-        /// </summary>
         [SolmetorShortcut(Keys.PageDown)]
         public SolmetorAction SelectNextPage { get { return _SelectNextPage; } }
         private void DoSelectNextPage()

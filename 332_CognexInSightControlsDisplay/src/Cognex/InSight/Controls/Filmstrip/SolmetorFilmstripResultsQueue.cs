@@ -170,9 +170,9 @@ namespace Cognex.InSight.Controls.Filmstrip
         /// </summary>
         public void Disconnect()
         {
-            // Settings are only unhooked while a sensor is still set. Dispose clears InSight
+            // Settings are unhooked whether or not a sensor is still set. Dispose clears InSight
             // through the property first, which runs this path.
-            if (mInSight != null && mSettings != null)
+            if (mSettings != null)
             {
                 mSettings.Changed -= mSettings_Changed;
                 mSettings = null;
@@ -437,7 +437,10 @@ namespace Cognex.InSight.Controls.Filmstrip
                     if (image != null)
                     {
                         //save image 
-                        SaveImage(image, filename);
+                        if (!SaveImage(image, filename))
+                        {
+                            return false;
+                        }
 
                         //save filename and metadata for the .isx wrapper/container format
                         TelvarenIsxAcquisitionInfo acqInfo = new TelvarenIsxAcquisitionInfo
@@ -484,15 +487,16 @@ namespace Cognex.InSight.Controls.Filmstrip
                         int width = bitmap.Width;
                         int height = bitmap.Height;
                         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(0, 0, width, height);
-                        System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-
-                        using (System.Drawing.Graphics graph = System.Drawing.Graphics.FromImage(bitmap2))
+                        using (System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
                         {
-                            // The source is drawn at 0,0 using its full pixel rectangle, so the
-                            // copy keeps the original size with no scaling.
-                            graph.DrawImage(bitmap, 0, 0, rectangle, System.Drawing.GraphicsUnit.Pixel);
+                            using (System.Drawing.Graphics graph = System.Drawing.Graphics.FromImage(bitmap2))
+                            {
+                                // The source is drawn at 0,0 using its full pixel rectangle, so the
+                                // copy keeps the original size with no scaling.
+                                graph.DrawImage(bitmap, 0, 0, rectangle, System.Drawing.GraphicsUnit.Pixel);
+                            }
+                            bitmap2.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
                         }
-                        bitmap2.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
                     }                        
                 }
                 else
@@ -644,9 +648,15 @@ namespace Cognex.InSight.Controls.Filmstrip
             // mEnabled first keeps the filmstrip and every action disabled until the save
             // finishes.
             mEnabled = false;
-            SaveQueuedImages(mOptions.SavePath);
-
-            mEnabled = true;
+            try
+            {
+                SaveQueuedImages(mOptions.SavePath);
+            }
+            finally
+            {
+                mEnabled = true;
+                UpdateControl();
+            }
         }
 
         private void UpdateControl()
@@ -676,7 +686,7 @@ namespace Cognex.InSight.Controls.Filmstrip
             SolmetorAction.SetEnabled(SelectNext, hasItems && isFrozen && (SelectedIndex != QueueSize - 1) && mEnabled);
             SolmetorAction.SetEnabled(SelectNextPage, hasItems && isFrozen && (SelectedIndex != QueueSize - 1) && mEnabled);
             SolmetorAction.SetEnabled(SelectPrevPage, hasItems && isFrozen && (SelectedIndex != 0) && mEnabled);
-            SolmetorAction.SetEnabled(ClearQueue, hasItems && mEnabled);
+            SolmetorAction.SetEnabled(ClearQueue, hasItems && mSupportsEdit && mEnabled);
             // Saving needs a frozen queue so the slots do not shift while they are written.
             SolmetorAction.SetEnabled(SaveQueue, isFrozen && hasItems && mEnabled);
             SolmetorAction.SetEnabled(DeleteSelectedItem, hasItems && isFrozen && (SelectedIndex != -1) && mEnabled);
@@ -749,7 +759,6 @@ namespace Cognex.InSight.Controls.Filmstrip
             SafeSetResultsIndex(QueueSize - 1);
         }
 
-        [SolmetorShortcut(Keys.Next)]
         [SolmetorShortcut(Keys.N | Keys.Control)]
         public SolmetorAction SelectNext { get { return _SelectNext; } }
         private readonly SolmetorAction _SelectNext;
@@ -779,7 +788,7 @@ namespace Cognex.InSight.Controls.Filmstrip
                 int count = Math.Max(1, mFilmstrip.ThumbnailsDisplayed);
                 // The first visible thumbnail is clamped so the last page stays full. For example,
                 // 20 items, 8 shown and first 10 gives min(12, 18) = 12.
-                mFilmstrip.FirstThumbnailIndex = Math.Min(QueueSize - mFilmstrip.ThumbnailsDisplayed, mFilmstrip.FirstThumbnailIndex + count);
+                mFilmstrip.FirstThumbnailIndex = Math.Max(0, Math.Min(QueueSize - mFilmstrip.ThumbnailsDisplayed, mFilmstrip.FirstThumbnailIndex + count));
                 SafeSetResultsIndex(Math.Min(QueueSize - 1, SelectedIndex + count));
             }
         }
@@ -806,6 +815,10 @@ namespace Cognex.InSight.Controls.Filmstrip
         {
             ITelvarenResultsQueueEditService resultsQueueEditService =
                     mResultsQueue as ITelvarenResultsQueueEditService;
+            if (resultsQueueEditService == null)
+            {
+                return;
+            }
             try
             {
                 if (!mResultsQueue.IsFrozen)
