@@ -35,6 +35,7 @@ namespace Cognex.InSight.Controls.Display.Debugging
         {
             try
             {
+                DisposeCamera();
                 _camera = new SolmetorInSight();
                 var hostName = sHostAndPortMatcher.Match(camAddress).Groups[1].ToString();
                 // A non-matching address leaves the groups empty, so int.Parse throws and the
