@@ -87,8 +87,8 @@ namespace Cognex.InSight.Controls.Display.Debugging.Internal
         }
 
         /// <summary>
-        /// The async void handler runs from the command; exceptions other than
-        /// FileNotFoundException go unobserved by the caller.
+        /// The async void handler runs from the command; exceptions from loading are
+        /// reported through the dialog provider.
         /// </summary>
         private async void Load(object obj)
         {
@@ -111,7 +111,7 @@ namespace Cognex.InSight.Controls.Display.Debugging.Internal
                     result = await Task.Run(() =>
                                         RecordedCogSocketSession.LoadSavedSessionToNew(directoryPath, progressReporter));
                 }
-                catch (FileNotFoundException e)
+                catch (Exception e)
                 {
                     _dialogProvider.DisplayError(e.Message);
                 }
@@ -121,7 +121,7 @@ namespace Cognex.InSight.Controls.Display.Debugging.Internal
                     _session = result;
                 }
 
-                // Re-enabled on both success and FileNotFoundException so the command stays
+                // Re-enabled on both success and failure so the command stays
                 // usable.
                 LoadCommand.Enabled = true;
             }
