@@ -126,7 +126,13 @@ namespace Cognex.InSight.Controls.Display
     protected void display_SelectedRangeChanged(object sender, EventArgs e)
     {
       // The sender must be a SolmetorInSightDisplay; any other sender makes this cast throw.
-      mCurrentDisplay = (SolmetorInSightDisplay)sender;
+      SolmetorInSightDisplay display = (SolmetorInSightDisplay)sender;
+      if(!ReferenceEquals(display, mCurrentDisplay))
+      {
+        mCurrentDisplay.DependencyDrawingChanged -= display_DependencyDrawingChanged;
+        mCurrentDisplay = display;
+        mCurrentDisplay.DependencyDrawingChanged += display_DependencyDrawingChanged;
+      }
       Host.Redraw();
     }
 
