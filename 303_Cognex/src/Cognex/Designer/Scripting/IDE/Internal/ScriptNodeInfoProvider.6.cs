@@ -390,7 +390,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
 
             // The "All" value and a blank value both mean no language restriction; any other value
             // drops nodes whose definition is missing or uses a different language.
-            var scriptDefinition = this.scriptable.GetDefinition(this.scriptablePoint.Id);
+            var scriptDefinition = this.scriptable?.GetDefinition(this.scriptablePoint.Id);
 
             if (!string.IsNullOrWhiteSpace(filter.ScriptLanguageFilter) && filter.ScriptLanguageFilter != "All")
             {
