@@ -55,8 +55,14 @@ namespace Cognex.Designer.WebHMI.IDE.Search.Internal.Search
                 else
                 {
                     // When the document is still loading, the jump waits for DocumentLoaded; the
-                    // handler is never removed, so each later load repeats it.
-                    editor.DocumentLoaded += (sender, args) => editor.WebEditor.GoToElement(element.GUID);
+                    // handler removes itself, so it runs only once.
+                    void OnDocumentLoaded(object sender, EventArgs args)
+                    {
+                        editor.DocumentLoaded -= OnDocumentLoaded;
+                        editor.WebEditor.GoToElement(element.GUID);
+                    }
+
+                    editor.DocumentLoaded += OnDocumentLoaded;
                 }
             }
         }
