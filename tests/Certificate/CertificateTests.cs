@@ -71,6 +71,11 @@ namespace Tests.Certificate
                 // A password that does not decrypt counts as none, and the file opens without one.
                 (code, output) = run("CertificateSetup", "-r 9443 -pw not-encrypted");
                 Assert.Contains("netsh: http add sslcert ipport=0.0.0.0:9443 certhash=" + thumbprint, output);
+
+                // -pw with no password after it binds without one.
+                (code, output) = run("CertificateSetup", "-r 9443 -pw");
+                Assert.Equal(0, code);
+                Assert.Contains("netsh: http add sslcert ipport=0.0.0.0:9443 certhash=" + thumbprint, output);
             });
         }
 

@@ -38,6 +38,7 @@ namespace Tests.CertificateStoreEditor
             // -1 is seen as 255 here, an exit code being one byte.
             Assert.Equal(255, ProgramRunner.Run(Exe, "3082A").ExitCode);
             Assert.Equal(255, ProgramRunner.Run(Exe, "30ZZ").ExitCode);
+            Assert.Equal(255, ProgramRunner.Run(Exe, "").ExitCode);
         }
     }
 }
