@@ -209,7 +209,6 @@ namespace Cognex.InSight.Controls.Display
         }
 
         /// <summary><see cref="ISolmetorFilmQueue.SelectNext">See Base Class</see></summary>
-        [SolmetorShortcut(Keys.Next)]
         [SolmetorShortcut(Keys.Control | Keys.N)]
         public SolmetorAction SelectNext
         {
@@ -248,8 +247,8 @@ namespace Cognex.InSight.Controls.Display
             if (SelectedIndex < (QueueSize - 1))
             {
                 int pageSize = Math.Max(1, mFilmstrip.ThumbnailsDisplayed);
-                mFilmstrip.FirstThumbnailIndex = Math.Min(QueueSize - mFilmstrip.ThumbnailsDisplayed,
-                                                          mFilmstrip.FirstThumbnailIndex + pageSize);
+                mFilmstrip.FirstThumbnailIndex = Math.Max(0, Math.Min(QueueSize - mFilmstrip.ThumbnailsDisplayed,
+                                                          mFilmstrip.FirstThumbnailIndex + pageSize));
                 this.SafeSetResultsIndex(Math.Min(QueueSize - 1, SelectedIndex + pageSize));
             }
         }

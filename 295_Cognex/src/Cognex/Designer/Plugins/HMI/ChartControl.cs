@@ -163,10 +163,10 @@ namespace Cognex.Designer.Plugins.HMI
         [DisplayName("PlotAreaBackground")]
         public System.Windows.Media.Color PlotAreaBackground
         {
-            get { return this._model.Background.ToColor(); }
+            get { return this._model.PlotAreaBackground.ToColor(); }
             // FromArgb keeps the alpha channel, so a transparent WPF colour stays transparent in
             // OxyPlot.
-            set { this._model.Background = OxyColor.FromArgb(value.A, value.R, value.G, value.B); this.Refresh(); }
+            set { this._model.PlotAreaBackground = OxyColor.FromArgb(value.A, value.R, value.G, value.B); this.Refresh(); }
         }
 
         [Published]
@@ -321,9 +321,14 @@ namespace Cognex.Designer.Plugins.HMI
         [DisplayName("Refresh")]
         public void Refresh()
         {
-            // A model set to null is replaced with an empty one, so the invalidate below does not
-            // throw.
-            if (this._model == null) _model = new PlotModel();
+            // A model set to null is replaced with one holding a single axis and attached to the
+            // view, so the invalidate below does not throw.
+            if (this._model == null)
+            {
+                _model = new PlotModel();
+                _model.Axes.Add(new OxyPlot.Axes.LinearAxis());
+                oxyPlotView.Model = _model;
+            }
             oxyPlotView.UpdateLayout();
             // Passing true makes OxyPlot re-read series data as well as re-render, so data changed
             // outside this control also shows.

@@ -40,6 +40,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
     private bool _compileResult = true;
     private string _currentMessage;
     private bool _hasOutsideModification;
+    private bool _reloadQueued;
     private bool _isSaving;
     private SecureString _password;
     private IScriptDefinition _currentDefinition;
@@ -243,6 +244,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
         this.CurrentMessage = this.Editor.ProcessingStateText;
         WpfApplication.DoEvents();
         this._isSaving = true;
+        this.CompileResult = false;
         this.CompileResult = this.Editor.Save();
         if (this.SupportsEncryption)
         {
@@ -292,8 +294,9 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
 
     public void CheckForOutsideModification()
     {
-      if (!this.IsVisible || !this._hasOutsideModification)
+      if (!this.IsVisible || !this._hasOutsideModification || this._reloadQueued)
         return;
+      this._reloadQueued = true;
       this.HandleOutsideModification();
     }
 
@@ -302,6 +305,9 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       this.Editor = (ScriptEditorBase) null;
       this.CurrentDefinition = (IScriptDefinition) null;
       this.UnsubscribeFromReferences();
+      if (this.Subject is IProtectable subject)
+        subject.ProtectionChanged -= new ProtectionChangedEventHandler(this.HandleProtectableSubjectProtectionChanged);
+      this.CurrentScriptableObject = (IScriptableObject) null;
     }
 
     protected virtual void RemoveScript()
@@ -335,7 +341,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       if (!(toolBar is IKeyboardShortcutProvider shortcutProvider))
         return;
       foreach (Action<object, KeyEventArgs> handler in shortcutProvider.KeyPressHandlers)
-        this.AddHandler(UIElement.PreviewKeyDownEvent, (Delegate) new KeyEventHandler(handler.Invoke), true);
+        this.AddHandler(UIElement.PreviewKeyDownEvent, Delegate.CreateDelegate(typeof (KeyEventHandler), handler.Target, handler.Method), true);
     }
 
     private void RemoveToolbars()
@@ -345,6 +351,11 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       {
         ToolBar toolBar = array[index];
         this.ScriptEditorTopHeader.ToolBars.Remove(toolBar);
+        if (toolBar is IKeyboardShortcutProvider shortcutProvider)
+        {
+          foreach (Action<object, KeyEventArgs> handler in shortcutProvider.KeyPressHandlers)
+            this.RemoveHandler(UIElement.PreviewKeyDownEvent, Delegate.CreateDelegate(typeof (KeyEventHandler), handler.Target, handler.Method));
+        }
       }
     }
 
@@ -415,6 +426,7 @@ namespace Cognex.Designer.Scripting.IDE.Documents.Internal
       finally
       {
         this._hasOutsideModification = false;
+        this._reloadQueued = false;
       }
     }
 
