@@ -359,8 +359,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 		{
 			String calibrateGridExpression = mEasyBuilderSystem.GetCellExpression(mCalibrateGridLocation);
 			// A leading apostrophe marks the cell as plain text rather than a formula, so it is
-			// replaced with a CalibrateGrid formula. An empty expression makes Substring throw.
-			if (calibrateGridExpression.Substring(0, 1) == "'")
+			// replaced with a CalibrateGrid formula, as is an empty cell.
+			if (mCalibrateGridLocation.IsValid && (String.IsNullOrEmpty(calibrateGridExpression) || calibrateGridExpression.Substring(0, 1) == "'"))
 			{
 				mEasyBuilderSystem.SetExpression(mCalibrateGridLocation, "CalibrateGrid($A$0)", true);
 			}
@@ -653,10 +653,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 				float angInRad = (float)(angle * Math.PI / 180);
 				float length = this.PointToPointDist((PointF)startPoint, (PointF)endPoint);
 
-				// The region center is offset 10 pixels perpendicular to the start-to-end
-				// direction (angle + 90), so the 20-pixel-wide region sits on one side of the
-				// found line. Example: a line drawn left to right gives angle 0, so angle is 90
-				// and the center moves 10 rows up from the start point.
+				// The region's origin corner is offset 10 pixels back along its width axis
+				// (angle + 90), so the 20-pixel-wide region straddles the found line. Example: a
+				// line drawn left to right gives angle 0, so angle is 90: the origin moves 10 rows
+				// down from the start point and the region reaches 20 rows up from there.
 				SolmetorImageLocation center = new SolmetorImageLocation(startPoint.Row + 10 * Math.Sin(angInRad), startPoint.Column - 10 * Math.Cos(angInRad));
 				SolmetorGraphicRegion rgn = new SolmetorGraphicRegion(loc, center, length, 20, (float)angle, 0.0F, string.Empty);
 				mEasyBuilderSystem.InSight.SetEditGraphic(rgn);
