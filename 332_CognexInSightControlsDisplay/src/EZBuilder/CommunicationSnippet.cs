@@ -116,9 +116,6 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             mRobotLocation = FindTaggedLocation("Robot");
             mPLCLocation = FindTaggedLocation("PLC");
             mProtocolLocation = FindTaggedLocation("Protocol");
-
-            // Update the easyBuilderInputs function string
-            UpdateInputBufferFunctionString(Protocol);
             
             // Update the FormatInputBuffer index.
             mFormatInputBufferLocation = FindTaggedLocation("FormatInputBuffer");
@@ -163,6 +160,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
             mHighByteFirstLocation = FindTaggedLocation("HighByteFirst");
             mHighWordFirstLocation = FindTaggedLocation("HighWordFirst");
+
+            // Update the easyBuilderInputs function string
+            UpdateInputBufferFunctionString(Protocol);
             
             // Make sure we update the symbolic tags.
             UpdateSymbolicTags(false);
@@ -543,7 +543,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             string origLiteralFirst = string.Empty;
             string origLiteralLast = string.Empty;
             string origFirstArg = string.Empty;
-            if (mEasyBuilderSystem.InSight != null && mEasyBuilderSystem.InSight.Results != null)
+            if (formatStringCellLocation.IsValid && mEasyBuilderSystem.InSight != null && mEasyBuilderSystem.InSight.Results != null)
             {
                 SolmetorCellCollection cells = mEasyBuilderSystem.InSight.Results.Cells;
                 string originalBufferFormatExpression = string.Empty;
