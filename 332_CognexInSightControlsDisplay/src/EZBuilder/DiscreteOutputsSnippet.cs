@@ -44,7 +44,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
             // Pass and fail are linked to outputs 4 and 5 only when neither output already has a
             // signal, so a user's own mapping is never overwritten.
-            if (mEasyBuilderSystem.InSight.Sensor.Is2000Series)
+            if (mEasyBuilderSystem.InSight != null && mEasyBuilderSystem.InSight.Sensor != null && mEasyBuilderSystem.InSight.Sensor.Is2000Series)
             {
                 if (!GetSignalCellLocation(mIS2000PassLED).IsValid)
                 {
