@@ -54,8 +54,11 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
             try
             {
-                StreamReader reader = File.OpenText(addInFileName);
-                string sbuf = reader.ReadToEnd();
+                string sbuf;
+                using (StreamReader reader = File.OpenText(addInFileName))
+                {
+                    sbuf = reader.ReadToEnd();
+                }
 
                 // Splitting on both CR and LF with empty entries removed accepts either
                 // line-ending style and ignores blank lines.
