@@ -397,6 +397,11 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 this.components.Dispose();
             }
 
+            if (disposing && this.mInSight != null)
+            {
+                this.mInSight.StateChanged -= this.mInSight_StateChanged;
+            }
+
             base.Dispose(disposing);
         }
 
