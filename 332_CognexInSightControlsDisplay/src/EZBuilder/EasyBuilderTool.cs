@@ -1752,10 +1752,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     {
                         try
                         {
-                            // This resets the Enable location, not EventInputLocation; index 0 is
-                            // the "None" entry in the event list box order but is Off in the
-                            // Enable list box.
-                            mEasyBuilderSystem.InSight.SetListBoxIndex(EnableLocation, 0);
+                            // This resets the event input list box; index 0 is the "None" entry
+                            // in the event list box order.
+                            mEasyBuilderSystem.InSight.SetListBoxIndex(EventInputLocation, 0);
                         }
                         catch (ArgumentException)
                         {
@@ -3803,10 +3802,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             {
                 SolmetorCellLocation loc = MaxLimitLocation;
 
-                // Results is dereferenced here before the null check on the next line.
-                SolmetorCellCollection cells = mEasyBuilderSystem.InSight.Results.Cells;
                 if (mEasyBuilderSystem.InSight.Results != null && loc.IsValid)
                 {
+                    SolmetorCellCollection cells = mEasyBuilderSystem.InSight.Results.Cells;
                     SolmetorCell cell = cells[loc];
                     if (cell != null && cell.Enabled)
                     {
