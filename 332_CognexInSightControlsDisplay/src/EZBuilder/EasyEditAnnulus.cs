@@ -123,6 +123,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
       if ((annulus.EditFlags & SolmetorEditFlags.Location) != 0)
       {
         // adjust outer ellipse bounds
+        rect = annulus.BoundingBox;
 
         if (rect.Left < annulus.EditBounds.Left)
         {

@@ -183,6 +183,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 			// look for movable circles
 			if ((circle.EditFlags & SolmetorEditFlags.Location) != 0)
 			{
+				circleRect = circle.BoundingBox;
 				// check for out of bounds
 				if (circleRect.Left < circle.EditBounds.Left)
 				{
