@@ -461,7 +461,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 {
                     if (mTimeStampFormatLocation.IsValid && mEasyBuilderSystem.InSight.Results != null)
                     {
-                        if (mEasyBuilderSystem.InSight.Results.Cells[mFileNameLocation] is SolmetorCellEditString)
+                        if (mEasyBuilderSystem.InSight.Results.Cells[mTimeStampFormatLocation] is SolmetorCellEditString)
                         {
                             return true;
                         }
