@@ -451,8 +451,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                             bool exprTooLong = false;
                             // When adding a tool would push the expression past the sensor's
                             // limit, the loop moves to the next slot and tries the same tool
-                            // again. If more than four slots are needed, the index runs past the
-                            // end of the array.
+                            // again. If more than four slots are needed, tools that do not fit
+                            // in the last slot are left out.
                             do
                             {
                                 exprTooLong = false;
@@ -469,7 +469,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                                 {
                                     pasFailExpr[expressionIndex] += "," + resultLoc;
                                 }
-                                else
+                                else if (expressionIndex < pasFailExpr.Length - 1)
                                 {
                                     expressionIndex++;
                                     exprTooLong = true;
