@@ -50,9 +50,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             // output.
             if(toolDelete != null && toolDelete.ImageOutputs.Count > 0)
             {
-                // Every TrainFont image argument in the block is redirected to cell A0, the
-                // default image cell, so that none of them refers to the image being removed.
+                // Every TrainFont image argument in the block that refers to a cell of the deleted
+                // tool is redirected to cell A0, the default image cell.
                 SolmetorCellLocation imageToDelete = new SolmetorCellLocation(0, 0);
+                SolmetorCellRange toolRange = toolDelete.CellRange;
                 SolmetorCellLocation cellLoc = this.CellRange.Location;
                 for (int row = this.CellRange.Row; row <= this.CellRange.LastRow; row++)
                 {
@@ -74,7 +75,9 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                                     SolmetorCellLocation currentLoc = SolmetorCellLocation.TryParse(imageLoc);
                                     // An argument that does not parse as a cell location is left
                                     // untouched.
-                                    if (currentLoc.IsValid)
+                                    if (currentLoc.IsValid
+                                        && currentLoc.Row >= toolRange.Row && currentLoc.Row <= toolRange.LastRow
+                                        && currentLoc.Column >= toolRange.Column && currentLoc.Column <= toolRange.LastColumn)
                                     {
                                         expression = SolmetorParse.ReplaceArg(expression, 0, imageToDelete.ToString(true, true));
                                         this.mEasyBuilderSystem.InSight.SetExpression(cellLoc, expression, false);
