@@ -42,10 +42,16 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         internal SnippetTool(Stream stream, bool closeStream, System.Resources.ResourceManager resourceManager)
         {
             mResourceManager = resourceManager;
-            ReadSnippet(stream);
-            // The stream is closed only when the caller asks. The file-name constructor passes
-            // true so its own file handle is released.
-            if (closeStream) stream.Close();
+            try
+            {
+                ReadSnippet(stream);
+            }
+            finally
+            {
+                // The stream is closed only when the caller asks. The file-name constructor passes
+                // true so its own file handle is released.
+                if (closeStream) stream.Close();
+            }
         }
 
         /// <summary>
@@ -343,7 +349,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                             break;
                     }
                 }
-            } while (parseState != ParseState.End);
+            } while (parseState != ParseState.End && stream.Position < stream.Length);
 
             // Whatever follows the cell tag end marker is kept as raw bytes and written back
             // unchanged by Write.
@@ -723,6 +729,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             var tmp = sb.ToString();
             // This drops the two-character CRLF terminator. The returned text never includes the
             // line ending.
+            if (!tmp.EndsWith("\r\n")) return tmp;
             return tmp.Substring(0, tmp.Length - 2);
         }
 
