@@ -78,13 +78,12 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             foreach (SolmetorCell c in cells)
             {
                 string expression = c.GetExpression().Trim();
-                // Throws on an empty or whitespace-only expression, since Trim leaves nothing to
-                // index.
-                if(expression[0] == '\'')
+                // An empty or whitespace-only expression is not treated as quoted text.
+                if(expression.StartsWith("'", StringComparison.Ordinal))
                 {
-                    // Removes the first character of the untrimmed expression, so text after
-                    // leading whitespace keeps its quote; the key must match what Localize strips.
-                    expression = c.GetExpression().Remove(0, 1);
+                    // Removes leading whitespace and the quote; the key must match what Localize
+                    // strips.
+                    expression = c.GetExpression().TrimStart().Remove(0, 1);
                     if (!String.IsNullOrEmpty(expression))
                         AddResource(rw, expression, resourceMap);
                     continue;
@@ -278,7 +277,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     if (comment == null || uneditableLocations.Overlaps(tag.CellRange))
                         continue;
                     String sourceComment = comment.Text;
-                    comment.Text = GetString(comment.Text, mgr);
+                    comment.Text = GetString(comment.Text, mgr, resourceCulture);
                     if (sourceComment != comment.Text)
                     {
                         // Translated, need to update tag
@@ -302,11 +301,11 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     if (uneditableLocations.Contains(c.Location))
                         continue;
 
-                    // Same leading-quote rule as extraction; an empty expression throws here too.
-                    if (c.GetExpression().Trim()[0] == '\'')
+                    // Same leading-quote rule as extraction; an empty expression is not quoted text.
+                    if (c.GetExpression().Trim().StartsWith("'", StringComparison.Ordinal))
                     {
                         string expression = String.Concat("'",
-                            GetString(c.GetExpression().Remove(0, 1), mgr));
+                            GetString(c.GetExpression().TrimStart().Remove(0, 1), mgr, resourceCulture));
                         insight.SetExpression(c.Location, expression, false);
                         continue;
                     }
@@ -315,7 +314,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         string translated;
                         // The expression is written back only when at least one literal actually
                         // changed.
-                        bool translatedOK = UnwindAndLocalize(c.GetExpression(), mgr, out translated);
+                        bool translatedOK = UnwindAndLocalize(c.GetExpression(), mgr, resourceCulture, out translated);
                         if (translatedOK)
                         {
                             Trace.WriteLineIf(mSwitch.TraceInfo, "Expression Translated '"
@@ -335,9 +334,10 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
         /// </summary>
         /// <param name="expression"></param>
         /// <param name="mgr"></param>
+        /// <param name="resourceCulture">Resource culture</param>
         /// <param name="translated"></param>
         /// <returns></returns>
-        private static bool UnwindAndLocalize(string expression, ResourceManager mgr, out string translated)
+        private static bool UnwindAndLocalize(string expression, ResourceManager mgr, CultureInfo resourceCulture, out string translated)
         {
             int i = 0;
             translated = expression;
@@ -357,7 +357,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     {
                         // Each literal is rewrapped in quotes after translation; a literal that
                         // GetString returns unchanged leaves the expression as it was.
-                        string str = String.Format("\"{0}\"", GetString(arg.TrimStart('"').TrimEnd('"'), mgr));
+                        string str = String.Format("\"{0}\"", GetString(arg.TrimStart('"').TrimEnd('"'), mgr, resourceCulture));
                         if (str != arg)
                             translate = true;
                         // Arguments are re-read from the updated expression, so the index stays
@@ -367,7 +367,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     else
                     {
                         string replacement;
-                        if (UnwindAndLocalize(arg, mgr, out replacement))
+                        if (UnwindAndLocalize(arg, mgr, resourceCulture, out replacement))
                         {
                             if (replacement != arg)
                                 translate = true;
@@ -535,11 +535,11 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         expression = SolmetorParse.ReplaceArg(expression, i, arg);
                     }
                 }
-                // The final empty or null argument is also added, and the loop stops at the first
-                // empty argument, so later arguments are not translated.
+                // The final null argument is also added, and the loop stops only when FindArg
+                // returns null; empty arguments are added and the walk continues.
                 arguments?.Add(arg);
                 ++i;
-            } while (!String.IsNullOrEmpty(arg));
+            } while (arg != null);
             return expression;
         }
     }
