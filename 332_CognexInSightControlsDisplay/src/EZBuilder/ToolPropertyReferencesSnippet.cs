@@ -287,7 +287,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 var newCell = cells[newLocation];
                 // These default values leave the cell state untouched when there is no cell at the
                 // new location.
-                bool isNewCellEnabled = false;
+                bool isNewCellEnabled = true;
                 bool isSubCellState = false;
                 var stateCellLocation = SolmetorCellLocation.Invalid;
                 if (newCell != null)
