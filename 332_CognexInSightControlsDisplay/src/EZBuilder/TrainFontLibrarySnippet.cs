@@ -130,7 +130,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         string strLocation = SolmetorParse.FindArg(exp, 0) ?? String.Empty;
 
                         SolmetorCellLocation imageInLocation = SolmetorCellLocation.TryParse(strLocation);
-                        if (imageInLocation.IsValid && imageInLocation != zeroLoc)
+                        if (imageInLocation.IsValid && imageInLocation != zeroLoc && tool.CellRange.Contains(imageInLocation))
                         {
                             // Argument 0, the image input, is repointed to $A$0 so that TrainFont
                             // cells no longer refer to the tool being deleted. Cells that already
