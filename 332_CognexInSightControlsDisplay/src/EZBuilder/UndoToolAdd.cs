@@ -207,14 +207,15 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
             {
               try
               {
-                // A failed restart is reported but not rethrown, so the insert below still runs
-                // against the job as it stands.
+                // A failed restart is reported and rethrown, so nothing is inserted into a job
+                // without room.
                 EasyBuilderSystem.Display.Edit.PromptForInSightRestart();
               }
               catch (SolmetorException exception)
               {
                 SolmetorMessageBox.Show(exception.Message, InSightDisplay.InSightDisplayUnableToCompleteActionCaption, SolmetorMessageBoxButtons.OK,
                              SolmetorMessageBoxIcons.Error);
+                throw;
               }
             }
             else
@@ -347,8 +348,8 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
     /// <summary>
     /// True when any graphic, or the single subregion of a one-part composite, is an unrotated,
-    /// uncurved region whose origin and height match the source image's clipping region or, lacking
-    /// one, its acquired area. Width is not compared.
+    /// uncurved region whose origin, width and height match the source image's clipping region or, lacking
+    /// one, its acquired area.
     /// </summary>
     private bool IsNewToolGraphicMaximized()
     {
@@ -379,6 +380,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
               { Location = new SolmetorImageLocation(resultImage.StartRow, resultImage.StartColumn), Width = resultImage.AcquiredWidth, Height = resultImage.AcquiredHeight };
           }
           resultIsFullGraphic = region.Location.Row == resultRegion.Location.Row && region.Location.Column == resultRegion.Location.Column &&
+                          region.Width == resultRegion.Width &&
                           region.Height == resultRegion.Height && region.Curve == 0 && region.Angle == 0;
         }
         if (resultIsFullGraphic)
