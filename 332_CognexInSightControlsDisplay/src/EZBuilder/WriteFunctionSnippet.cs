@@ -607,7 +607,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                     // and gives false.
                     if (mTimeStampFormatLocation.IsValid
                         && (mEasyBuilderSystem.InSight.Results != null)
-                        && (mEasyBuilderSystem.InSight.Results.Cells[mFileNameLocation] as SolmetorCellEditString) != null)
+                        && (mEasyBuilderSystem.InSight.Results.Cells[mTimeStampFormatLocation] as SolmetorCellEditString) != null)
                     {
                         return true;
                     }
