@@ -327,8 +327,8 @@ namespace Cognex.InSight.Controls.Display
 
         protected override void InternalDraw(ISolmetorImageBuffer buffer)
         {
-            // One paired chart turns this cell into a scatter plot: this chart gives X and the
-            // first sub-chart gives Y. Any further sub-charts are ignored.
+            // One paired chart turns this cell into a scatter plot: this chart gives Y and the
+            // first sub-chart gives X. Any further sub-charts are ignored.
             if ((mSubCharts != null) && mSubCharts.Count > 0)
             {
                 DrawScatter(buffer);
@@ -413,7 +413,7 @@ namespace Cognex.InSight.Controls.Display
 
         void DrawScatter(ISolmetorImageBuffer buffer)
         {
-            // Element 0 supplies the X axis and element 1 the Y axis; their ranges and values are
+            // Element 0 supplies the Y axis and element 1 the X axis; their ranges and values are
             // read straight from each chart's fields.
             GridChart[] charts = new GridChart[] { this, (GridChart)mSubCharts[0] };
 
@@ -472,15 +472,15 @@ namespace Cognex.InSight.Controls.Display
                     // defaults.
                     Color unfinishedColor = mContext.GetDrawColor(Location, Color.Orange);
                     Color finishedColor = mContext.GetDrawColor(Location, Color.Red);
-                    double xscale = (double)data.Width / (charts[0].mMaxValue - charts[0].mMinValue);
-                    double yscale = (double)data.Height / (charts[1].mMaxValue - charts[1].mMinValue);
+                    double xscale = (double)data.Width / (charts[1].mMaxValue - charts[1].mMinValue);
+                    double yscale = (double)data.Height / (charts[0].mMaxValue - charts[0].mMinValue);
                     for (int i = 0; i < count; i++)
                     {
                         // Adding 0.5 before truncating rounds non-negative offsets to the nearest
                         // pixel. Points outside the data rectangle are skipped below rather than
                         // clamped.
-                        int x = data.X + (int)((charts[0].mValues[i] - charts[0].mMinValue) * xscale + 0.5);
-                        int y = data.Y + (int)((charts[1].mValues[i] - charts[1].mMinValue) * yscale + 0.5);
+                        int x = data.X + (int)((charts[1].mValues[i] - charts[1].mMinValue) * xscale + 0.5);
+                        int y = data.Y + (int)((charts[0].mValues[i] - charts[0].mMinValue) * yscale + 0.5);
                         if (data.Contains(x, y))
                         {
                             // Earlier samples are drawn as orange plus marks and the last paired
