@@ -273,11 +273,11 @@ namespace Cognex.InSight.Controls.Display
 
                     // Accepting sends the index to the device first; the shown text is updated
                     // only if the send does not throw.
-                    if (!mCancel)
+                    if (!mCancel && mComboBox.SelectedIndex >= 0)
                     {
                         try
                         {
-                            // SelectedIndex may be -1 when nothing was chosen; it is sent as is.
+                            // SelectedIndex is -1 when nothing was chosen; then nothing is sent.
                             mContext.InSight.SetListBoxIndex(Location, mComboBox.SelectedIndex);
                             mText = mComboBox.Text;
                             Invalidate(true);
