@@ -284,7 +284,7 @@ namespace Cognex.InSight.Controls.Display
         SolmetorHostSensor sensor = mHost as SolmetorHostSensor;
         // Sensors at version 2.90 or later rename directly. Older ones, and hosts that are not
         // sensors, emulate a move by copying and then removing the source.
-        if (sensor != null && sensor.Version.CompareTo(new SolmetorHostVersion(2, 90, 0, 0, 0)) >= 0)
+        if (sensor != null && sensor.Version != null && sensor.Version.CompareTo(new SolmetorHostVersion(2, 90, 0, 0, 0)) >= 0)
           client.RenameFile(path, newPath);
         else
         {

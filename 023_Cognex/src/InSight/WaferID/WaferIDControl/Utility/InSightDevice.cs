@@ -316,7 +316,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
             {
                 // Hosts at version 2.90.0.0.0 or later rename in place; older ones copy the file
                 // under the new name and then delete the original.
-                if (null != HostSensor &&
+                if (null != HostSensor && null != HostSensor.Version &&
                     0 <= HostSensor.Version.CompareTo(new SolmetorHostVersion(2, 90, 0, 0, 0)))
                 {
                     client.RenameFile(path, newPath);
