@@ -72,22 +72,22 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             int range = mMax - mMin;
 
-            // With a single allowed value the slider is disabled and parked at 1 of 0..1, so the
-            // label reads 1 rather than the real limit.
+            // With a single allowed value the slider is disabled and parked at that value, so the
+            // label reads the real limit.
             if (range == 0)
             {
                 sliderActiveCells.Enabled = false;
-                sliderActiveCells.Minimum = 0;
-                sliderActiveCells.Maximum = 1;
+                sliderActiveCells.Minimum = mMin;
+                sliderActiveCells.Maximum = mMax;
                 mActiveCellIncr = 0;
-                sliderActiveCells.Value = 1;
+                sliderActiveCells.Value = mMin;
             }
             else
             {
                 // Picks the first divisor that splits the range evenly, giving a tick every
                 // range/divisor cells. Example: range 120 gives ticks every 12; range 14 fails 10,
                 // 8 and 6 and gives ticks every 3 with divisor 4.
-                int[] divisorList = { 10, 8, 6, 4 };
+                int[] divisorList = { 10, 8, 6, 4, 1 };
                 for (int i = 0; i < divisorList.Length; ++i)
                 {
                     int currentDivisor = divisorList[i];
@@ -95,8 +95,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // Checks if a valid increment is present first. If not, goes to the next divisor.
                     if (range % currentDivisor == 0)
                     {
-                        // If no divisor fits (e.g. range 7), the slider keeps its previous bounds
-                        // and value, and the label then shows that stale value.
+                        // Divisor 1 always fits (e.g. range 7), so the slider always gets the new
+                        // bounds and value.
                         mActiveCellIncr = range / currentDivisor;
                         sliderActiveCells.Minimum = mMin;
                         sliderActiveCells.Maximum = mMax;
