@@ -88,9 +88,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 this.lblNotes.Left = mDataArea.Left + 10;
                 int noteLeft = this.lblNotes.Left;
                 int noteTop = this.lblNotes.Top + this.lblNotes.Height + 10;
-                // Width is measured from the box's left edge, so an area 400 wide with the box at
-                // left 110 gives a width of 280.
-                int noteWidth = mDataArea.Width - this.txtNotes.Left - 10;
+                // Width runs from the box's left edge to 10 pixels short of the area's right edge, so
+                // an area at left 100 and 400 wide puts the box at left 110 and gives a width of 380.
+                int noteWidth = mDataArea.Left + mDataArea.Width - noteLeft - 10;
                 // For an area with top 100 and height 300 and the box at top 140, the height is
                 // 100 + 300 - 140 - 10 = 250.
                 int noteHeight = mDataArea.Top + mDataArea.Height - noteTop - 10;
