@@ -98,6 +98,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       catch (SolmetorCommunicationException)
       {
         // ignore error; the user will see the result when s/he hits Apply or tries to exit the dialog
+        SetupEvents(true);
       }
     }
 
@@ -115,7 +116,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       _editor.Detach();
 
       // Callers that pass false skip the init run; the editor is still re-attached below.
-      if(SendRunSingleInit==true)
+      if(SendRunSingleInit==true && InSight != null)
       {
       try
         {
