@@ -376,6 +376,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // DisplayKeyValue as their value, so SelectedValue is cast back to that type. The
                 // int is the scoring method id from the available-methods dictionary.
                 AddScoringMethod(((DisplayKeyValue<string, int>)_cboAddMethod.SelectedValue).Value.Value);
+                _gridScoringMethods.SelectionChanged -= new System.EventHandler(this.OnSelectedScoringMethodChanged);
                 _gridScoringMethods.SelectionChanged += new System.EventHandler(this.OnSelectedScoringMethodChanged);              
             }
         }
@@ -391,6 +392,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // reselection of the editing row does not re-enter this method.
                 _gridScoringMethods.SelectionChanged -= new System.EventHandler(this.OnSelectedScoringMethodChanged);
                 EditScoringMethod(Convert.ToInt32(_gridScoringMethods.SelectedRows[0].Cells["Id"].Value));
+                _gridScoringMethods.SelectionChanged -= new System.EventHandler(this.OnSelectedScoringMethodChanged);
                 _gridScoringMethods.SelectionChanged += new System.EventHandler(this.OnSelectedScoringMethodChanged);
             }
         }
