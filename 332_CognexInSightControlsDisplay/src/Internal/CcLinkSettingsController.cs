@@ -81,6 +81,9 @@ namespace Cognex.InSight.Controls.Display.Internal {
       int stationNumber,
       int numberOfStations,
       int extensionCycles) {
+      if (mInSight == null) {
+        return;
+      }
       // The sensor is written before the cached fields, so if SendEvCommand throws, the cache
       // still holds the last values the sensor accepted.
       SetSettings(
