@@ -107,9 +107,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return CognexNetworkServerConnectionStatus.InvalidUserCredentialsForServer;
             }
 
+            ISolmetorUserAccessController connection = null;
             try
             {
-                ISolmetorUserAccessController connection = SolmetorUserAccessFactory.GetController(FenvavelUriConverter.StringToUri(serverInfo.ServerName));
+                connection = SolmetorUserAccessFactory.GetController(FenvavelUriConverter.StringToUri(serverInfo.ServerName));
                 _serverConnection.AuthResult = connection.ConnectToCognexNetworkServer(CognexNetworkServerLogin.UserName, CognexNetworkServerLogin.Password);
 
                 // A result with no user, including a null result, is mapped through the LDAP error
@@ -117,14 +118,16 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // ConnectionFailed.
                 if (_serverConnection.AuthResult?.User == null)
                 {
+                    connection.Dispose();
                     return GetErrorStatusFromResult(_serverConnection.AuthResult);
                 }
 
                 // The permission check runs before Success is tested, so a known user without full
                 // server control gets the permission status even if the login also failed. On this
-                // path the controller is not disposed and not stored.
+                // path the controller is disposed and not stored.
                 if (!SolmetorPermissionDefinitions.NETWORKSERVER.HasFullServerControl(_serverConnection.AuthResult.User))
                 {
+                    connection.Dispose();
                     return CognexNetworkServerConnectionStatus.InsufficientPermissionToUpdateServer;
                 }
 
@@ -141,6 +144,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 TelvarenTrace.Comm.Http.Server.TraceException(e);
                 ExceptionHelper.Log(e);
+                connection?.Dispose();
                 _serverConnection.AuthResult = null;
                 // A login exception carries its own authentication result, which decides between
                 // credentials and connection failure. Any other exception gives a null result and
@@ -416,7 +420,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 ISolmetorFenvavelDeviceDirectoryController deviceDirectoryController = _serverConnection.Connection.GetDeviceDirectoryController();
                 List<InSightProxy> sightProxy = deviceDirectoryController?.GetInSights();
                 InSightProxy deviceToRemove = sightProxy?.Find(s => 
-                    string.Compare(_inSightModel.FenvavelPhysicalId, s.PhysicalID, true) == 0);
+                    IsMatch(_inSightModel, s));
                 if (deviceToRemove != null)
                 {
                     TelvarenTrace.Comm.Http.Server.TraceMessage($"Removing insight {deviceToRemove.Name} from Cognex Network Server");
