@@ -165,6 +165,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         // an icon spanning x 0 to 16 gets x 16 to 17 repainted.
         Rectangle rBar = Rectangle.FromLTRB(r.Right, r.Top, r.Right + 1, r.Bottom);
         g.FillRectangle(b, rBar);
+        if (!BackColor.IsSystemColor)
+          b.Dispose();
       }
     }
 
