@@ -14,8 +14,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         public ColorModelImageListMgr(ImageList imageList)
         {
             mImageList = imageList;
-            // One 16x16 bitmap and its Graphics are reused for every swatch; Images.Add stores a
-            // copy, so each redraw does not change earlier entries.
+            // One 16x16 bitmap and its Graphics are reused for every swatch; a copy of it is
+            // passed to Images.Add, so each redraw does not change earlier entries.
             mColorBitmapGraphics = Graphics.FromImage(mColorBitmap);
         }
 
@@ -104,7 +104,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     mColorBitmapGraphics.DrawLine(symbolPen, rect.Left + rect.Width / 2, rect.Top, rect.Left + rect.Width / 2, rect.Bottom);
                 }
             }
-            int ii = this.mImageList.Images.Add(this.mColorBitmap, highlight);
+            int ii = this.mImageList.Images.Add(new Bitmap(this.mColorBitmap), highlight);
             this.mImageList.Images.SetKeyName(ii, key);
             // Keys are remembered so RemoveColorModelsFromImageList removes only these entries and
             // leaves other images in the list.

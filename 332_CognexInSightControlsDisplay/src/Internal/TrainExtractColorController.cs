@@ -744,7 +744,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             mColorBitmapGraphics.FillRectangle(backgroundBrush, imageRectangle);
             DrawColor(mColorBitmapGraphics, imageRectangle, model);
 
-            int imageIndex = list.Images.Add(mColorBitmap, backgroundColor);
+            int imageIndex = list.Images.Add(new Bitmap(mColorBitmap), backgroundColor);
             list.Images.SetKeyName(imageIndex, resultKey);
             mColorModelImageKeys.Add(resultKey);
 
