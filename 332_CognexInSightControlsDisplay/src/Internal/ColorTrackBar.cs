@@ -744,13 +744,13 @@ namespace Cognex.InSight.Controls.Display.Internal
             get
             {
                 TrackBarThumbState state;
-                // Pressed takes precedence over Hot, and Hot over Normal. A disabled control that
-                // still has focus or hover shows as Hot.
-                if (_thumbClicked)
+                // Pressed takes precedence over Hot, and Hot over Normal. A disabled control
+                // always shows as Disabled.
+                if (Enabled && _thumbClicked)
                 {
                     state = TrackBarThumbState.Pressed;
                 }
-                else if (Focused || _thumbHovering)
+                else if (Enabled && (Focused || _thumbHovering))
                 {
                     state = TrackBarThumbState.Hot;
                 }
