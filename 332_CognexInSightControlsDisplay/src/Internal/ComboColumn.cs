@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 
 namespace Cognex.InSight.Controls.Display.Internal
 {
@@ -160,7 +161,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 // Do a select on the datasource.
                 rows = ((DataTable) mSource).Select
-                    (this.mValue + " = " + val.ToString());
+                    (this.mValue + " = " + FormatFilterValue(val));
             }
             else
             {
@@ -180,6 +181,23 @@ namespace Cognex.InSight.Controls.Display.Internal
             // The text is nudged down 2 pixels to line up with the grid's text box cells.
             rect.Y += 2;
             g.DrawString(text, this.TextBox.Font, foreBrush, rect);
+        }
+
+        // Writes a cell value as a literal for a DataTable filter expression.
+        private static string FormatFilterValue(object val)
+        {
+            if (val is string || val is char)
+            {
+                return "'" + val.ToString().Replace("'", "''") + "'";
+            }
+            if (val is DateTime)
+            {
+                return "#" + ((DateTime) val).ToString(CultureInfo.InvariantCulture) + "#";
+            }
+            IFormattable formattable = val as IFormattable;
+            return formattable != null
+                ? formattable.ToString(null, CultureInfo.InvariantCulture)
+                : val.ToString();
         }
     }
 }
