@@ -250,7 +250,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
         /// Sizes columns to fit the data cells.
         /// </summary>
         void ICompositeEditView.AutoSizeSubRegionListColumns() {
-            this.mListRegions.BestFitColumns( BestFitColumnMode.FilterCells );
+            this.mListRegions.BestFitColumns( BestFitColumnMode.DisplayedDataCells );
         }
 
         bool ICompositeEditView.EnableAddCtrl { set { this.mButtonAdd.Enabled = value; } }
