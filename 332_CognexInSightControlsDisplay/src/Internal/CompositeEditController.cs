@@ -316,6 +316,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             mPropertySheet = propertySheet;
             mEditor.Init(savedValue, currentCell, propertySheet);
 
+            mListSelectedItems.Clear();
+            mListFocusedItem = -1;
+
             if (mEditor.SubRegions.Length != 0)
             {
                 // The focus goes to the index one past the last subregion, which is the empty list
