@@ -317,16 +317,17 @@ namespace Cognex.InSight.Controls.Display.Internal
         void IPolygonEditView.AutoSizeListColumns()
         {
             this.listView1.BestFitColumns();
-            var graph = listView1.CreateGraphics();
+            using (var graph = listView1.CreateGraphics())
+            {
+                SizeF size = graph.MeasureString("88888.888", listView1.Font);
+                // Adding 0.5 before the int cast rounds to the nearest pixel, so 63.5 becomes 64 and
+                // 63.4 becomes 63.
+                this.listView1.Columns["X"].Width = (int)(size.Width + 0.5);
+                this.listView1.Columns["Y"].Width = (int)(size.Width + 0.5);
 
-            SizeF size = graph.MeasureString("88888.888", listView1.Font);
-            // Adding 0.5 before the int cast rounds to the nearest pixel, so 63.5 becomes 64 and
-            // 63.4 becomes 63.
-            this.listView1.Columns["X"].Width = (int)(size.Width + 0.5);
-            this.listView1.Columns["Y"].Width = (int)(size.Width + 0.5);
-
-            size = graph.MeasureString("888", listView1.Font);
-            this.listView1.Columns["index"].Width = (int)(size.Width + 0.5);
+                size = graph.MeasureString("888", listView1.Font);
+                this.listView1.Columns["index"].Width = (int)(size.Width + 0.5);
+            }
         }
 
         void IPolygonEditView.HandleArgUpdates()
