@@ -62,13 +62,16 @@ namespace Cognex.InSight.Controls.Display.Internal {
         public void OnOK() {
             // This guard drops a second OK or Cancel that arrives while the controller is still
             // handling the first. One way that can happen is the message pumping in
-            // SwitchCurrentInSightView running click handlers again. The flag is cleared on the
-            // next line whether or not the call ran.
+            // SwitchCurrentInSightView running click handlers again. The flag is cleared only by
+            // the call that set it, once the controller returns.
             if (!closingDialogInProgress) {
                 closingDialogInProgress = true;
-                mController.OnOK();
+                try {
+                    mController.OnOK();
+                } finally {
+                    closingDialogInProgress = false;
+                }
             }
-            closingDialogInProgress = false;
         }
 
         /// <summary>
@@ -79,9 +82,12 @@ namespace Cognex.InSight.Controls.Display.Internal {
             // therefore also block each other while either is being handled.
             if (!closingDialogInProgress) {
                 closingDialogInProgress = true;
-                mController.OnCancel();
+                try {
+                    mController.OnCancel();
+                } finally {
+                    closingDialogInProgress = false;
+                }
             }
-            closingDialogInProgress = false;
         }
 
         /// <summary>
