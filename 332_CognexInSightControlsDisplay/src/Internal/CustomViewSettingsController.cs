@@ -470,6 +470,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (e.Accept == false)
                 {
                     OnCellRangeChanged(mPreviousCellRange);
+                    success = false;
                 }
                 else
                 {
