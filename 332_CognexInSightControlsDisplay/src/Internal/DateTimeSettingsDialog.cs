@@ -24,6 +24,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     private OkayCancelPanel pnlOkCancel;
     private TableLayoutPanel tableLayoutPanel1;
     private SolmetorInSight mInSight;
+    private bool mHasModifyPermission = true;
 
     /// <summary>
     /// Clean up any resources being used.
@@ -207,7 +208,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     }
     private void DataValidChangedEventSink(object sender, ControlDataValidEventArgs e)
     {
-      pnlOkCancel.OkayEnabled = e.ControlDataIsValid;
+      pnlOkCancel.OkayEnabled = e.ControlDataIsValid && mHasModifyPermission;
     }
 
     private void DateTimeSettingsDialog_HelpRequested(object sender, HelpEventArgs hlpevent)
@@ -217,9 +218,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 
     public void UpdatePermissions(ISolmetorConnectedUser inSightUser, ISolmetorConnectedUser explorerUser)
     {
-      // OK requires modify permission on "IS.CFG"; this and the validity handler both write the OK
-      // state, so the later call wins.
-      pnlOkCancel.OkEnabled = inSightUser.HasModifyPermission("IS.CFG");
+      // OK requires modify permission on "IS.CFG"; the validity handler also honours this
+      // permission when it writes the OK state.
+      mHasModifyPermission = inSightUser.HasModifyPermission("IS.CFG");
+      pnlOkCancel.OkEnabled = mHasModifyPermission;
     }
   }
 }
