@@ -101,7 +101,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             mSelected.Clear();
             if (selected == null)
             {
-                return;
+                selected = new List<FlawDetectDefect>();
             }
             foreach (FlawDetectDefect defect in selected)
             {
