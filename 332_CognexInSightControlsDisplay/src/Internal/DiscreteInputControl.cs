@@ -341,7 +341,13 @@ namespace Cognex.InSight.Controls.Display.Internal {
 		[Browsable( false )]
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public void SetInputLineName( int inputLineIndex, string name ) {
-			LineNameTextboxArray[inputLineIndex].Text = name;
+			mIgnoreLineNameChange = true;
+			try {
+				LineNameTextboxArray[inputLineIndex].Text = name;
+			}
+			finally {
+				mIgnoreLineNameChange = false;
+			}
 		}
 
 		[Browsable( false )]
@@ -356,14 +362,16 @@ namespace Cognex.InSight.Controls.Display.Internal {
 		[Browsable( false )]
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public void SetInputLineType( int inputLineIndex, DiscreteInputType type, bool ignoreChangeAtInit ) {
-			// Any exception while selecting is swallowed; the guard flag is then not reset to
+			// Any exception while selecting is swallowed; the guard flag is still reset to
 			// false.
 			try {
 				mIgnoreTypeChangeAtInit = ignoreChangeAtInit;
 				LineTypeComboBoxArray[inputLineIndex].SelectedValue = type;
-				mIgnoreTypeChangeAtInit = false;
 			}
 			catch( Exception ) {
+			}
+			finally {
+				mIgnoreTypeChangeAtInit = false;
 			}
 		}
 

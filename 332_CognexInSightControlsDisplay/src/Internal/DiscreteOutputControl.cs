@@ -32,8 +32,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private readonly DiscreteOutputController mController;
         /// <summary>
-        /// Set while the name box is cleared from code, so LineNameText_Changed does not send that
-        /// clearing back to the controller as a user edit.
+        /// Set while the name box is set or cleared from code, so LineNameText_Changed does not send
+        /// that text back to the controller as a user edit.
         /// </summary>
         private bool mIgnoreLineNameChange;
         private readonly Cognex.InSight.Controls.UI.Button[] DetailsButtonArray;
@@ -319,12 +319,20 @@ namespace Cognex.InSight.Controls.Display.Internal
         [EditorBrowsable(EditorBrowsableState.Never)]
         public void SetOutputLineName(int outputLineIndex, string name)
         {
-            LineNameTextBoxArray[outputLineIndex].Text = name;
+            mIgnoreLineNameChange = true;
+            try
+            {
+                LineNameTextBoxArray[outputLineIndex].Text = name;
+            }
+            finally
+            {
+                mIgnoreLineNameChange = false;
+            }
         }
 
         /// <summary>
-        /// Clearing goes through mIgnoreLineNameChange so the controller sees no name change.
-        /// SetOutputLineName does not do this, so its text does reach the controller.
+        /// Clearing goes through mIgnoreLineNameChange so the controller sees no name change, as
+        /// setting a name does.
         /// </summary>
         [Browsable(false)]
         [EditorBrowsable(EditorBrowsableState.Never)]
