@@ -16,6 +16,7 @@ namespace Cognex.InSight.Controls.Display {
   /// </summary>
   public class SymbolicTagEditorDialog : Dialog {
     private SolmetorInSight mInSight;
+    private string mBaseTitle;
     private System.ComponentModel.Container components = null;
     private SymbolicTagEditorControl ctlSymbolicTagEditor;
     private OkayCancelPanel pnlOkCancel;
@@ -59,7 +60,10 @@ namespace Cognex.InSight.Controls.Display {
           try {
             var name = this.mInSight.Sensor.HostName;
 
-            this.Text = string.Format(Resource.OpcTagEditorDialogTitle, name, this.Text);
+            if (this.mBaseTitle == null) {
+              this.mBaseTitle = this.Text;
+            }
+            this.Text = string.Format(Resource.OpcTagEditorDialogTitle, name, this.mBaseTitle);
           } catch (Exception) {
           }
         }

@@ -145,6 +145,8 @@ namespace Cognex.InSight.Controls.Display.Internal
       set { ctlDateTimeSettings.TimeZones = value; }
     }
 
+    private string mBaseTitle;
+
     /// <summary>
     /// Setting this unhooks the old sensor's StateChanged before hooking the new one, so a replaced
     /// or cleared sensor can no longer close this dialog. Null only unhooks.
@@ -167,7 +169,9 @@ namespace Cognex.InSight.Controls.Display.Internal
           try
           {
             string sensorName = mInSight.Sensor.HostName;
-            this.Text = string.Format(InSightDisplay.DateTimeSettingsDialogTitle, sensorName, this.Text);
+            if (mBaseTitle == null)
+              mBaseTitle = this.Text;
+            this.Text = string.Format(InSightDisplay.DateTimeSettingsDialogTitle, sensorName, mBaseTitle);
           }
           catch (Exception ex)
           {

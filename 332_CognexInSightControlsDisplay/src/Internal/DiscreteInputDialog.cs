@@ -94,6 +94,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 #endregion
 
+        private string mBaseTitle;
+
         public DiscreteInputDialog()
         {
             InitializeComponent();
@@ -158,7 +160,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                     try
                     {
                         string deviceHostName = mInSight.Sensor.HostName;
-                        this.Text = string.Format(Cognex.InSight.Controls.Display.Resources.InSightDisplay.DiscreteInputDialogTitle, deviceHostName, this.Text);
+                        if (mBaseTitle == null)
+                            mBaseTitle = this.Text;
+                        this.Text = string.Format(Cognex.InSight.Controls.Display.Resources.InSightDisplay.DiscreteInputDialogTitle, deviceHostName, mBaseTitle);
                     }
                     catch (Exception)
                     { }

@@ -190,6 +190,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 
     private SolmetorInSight mInSight;
+    private string mBaseTitle;
     /// <summary>
     /// Real-time InSight manager to interact with.
     /// </summary>
@@ -218,13 +219,15 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Reading the host name can throw while the sensor is busy; the title then keeps its
             // current text.
             string hostName = mInSight.Sensor.HostName;
-            // The current Text is fed back into the format, so each non-null set wraps the
-            // existing title again.
+            // The first title is kept and fed into the format, so a later set does not wrap the
+            // title again.
+            if ( mBaseTitle == null )
+              mBaseTitle = Text;
             Text = string.Format
             (
               Resources.InSightDisplay.DiscreteOutputDialogTitle
                , hostName
-               , Text
+               , mBaseTitle
             );
           }
           catch (System.Exception) // ignore sensor busy issues

@@ -19,6 +19,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private bool mHasPermission;
         private SolmetorInSight mInSight;
+        private string mBaseTitle;
 
         private System.ComponentModel.Container components = null;
         private StartupControl ctlStartup;
@@ -100,7 +101,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                     try
                     {
                         string hostname = mInSight.Sensor.HostName;
-                        Text = string.Format(InSightDisplay.StartupSettingsDialogTitle, hostname, Text);
+                        if (mBaseTitle == null)
+                            mBaseTitle = Text;
+                        Text = string.Format(InSightDisplay.StartupSettingsDialogTitle, hostname, mBaseTitle);
                     }
 
                     catch
