@@ -179,7 +179,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         bool IDiscreteOutputDetailsView.UseEncoderDelay
         {
-            get => chkEncoderDelay.Enabled;
+            get => chkEncoderDelay.Checked;
+            // The controller sets whether the encoder delay may be chosen; the tick itself comes
+            // from DelayIsTimeAfterTrigger or the user.
             set
             {
                 chkEncoderDelay.Enabled = value;
