@@ -461,7 +461,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             mView.PulseLengthEnabled = usePulseLength;
             mView.AcquisitionDelayEnabled = usePulseLength;
-            mView.UseEncoderDelay = usePulseLength;
+            mView.UseEncoderDelay = usePulseLength && mSettings != null && mOutputSettings != null &&
+                mSettings.EncoderOutputSupport && mSettings.EncoderOutputConfigured &&
+                SolmetorDiscreteOutputLineHelper.SupportEncoderAfterTrigger(mSettings.ActiveIOModule, mOutputSettings.Line,
+                    mOutputSettings.Type, mSettings.LedCount);
             mView.UpdateAcquisitionDelayTimeAfterTriggerAndEncoder();
             OnPulseLengthChanged(mView.PulseLength);
         }
