@@ -472,6 +472,8 @@ namespace Cognex.InSight.Controls.Display.Internal {
                         // current cell must be cleared here or they show on other rows.
                         cell.ResetValue(LightVisualElement.DrawBorderProperty, ValueResetFlags.Local);
                         cell.ResetValue(LightVisualElement.DrawFillProperty, ValueResetFlags.Local);
+                        cell.ResetValue(LightVisualElement.BorderTopColorProperty, ValueResetFlags.Local);
+                        cell.ResetValue(LightVisualElement.BorderBottomColorProperty, ValueResetFlags.Local);
                     }
                 }
                 else {
