@@ -154,6 +154,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 				// Writes the field directly rather than the property, so the linked item neither
 				// notifies the service again nor recurses back into this UpdateLink.
 				line.mDirection = mDirection;
+				line.FirePropertyChanged(nameof(Direction));
 				line.UpdateEnabled();
 			}
 			UpdateEnabled();
