@@ -177,7 +177,12 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                                 if (!reused)
                                 {
+                                    int countBefore = mControls.Count;
                                     AddGridControl(solmetorCell, i);
+                                    if (mControls.Count == countBefore)
+                                    {
+                                        num--;
+                                    }
                                     flag = true;
                                 }
                             }
