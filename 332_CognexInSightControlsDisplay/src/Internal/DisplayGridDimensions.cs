@@ -154,7 +154,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 						if( maxBounds.Height < 660 )
 							chartBounds = Rectangle.FromLTRB( maxBounds.Left, maxBounds.Height * 2 / 3, maxBounds.Right, maxBounds.Bottom );
 						else
-							chartBounds = Rectangle.FromLTRB( maxBounds.Left, maxBounds.Height - 220, maxBounds.Right, maxBounds.Bottom );
+							chartBounds = Rectangle.FromLTRB( maxBounds.Left, maxBounds.Bottom - 220, maxBounds.Right, maxBounds.Bottom );
 					}
 
 					return;
