@@ -54,7 +54,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         // Orientation is pushed to the camera only while connected; the local
                         // value and Changed event happen regardless.
-                        if (mConnected.Value)
+                        if (mConnected.Value && mActiveResultSet.Value != null)
                         {
                             SolmetorTag immediateDictionary = mActiveResultSet.Value.GetTag(mSheetIndex.Value);
                             if (immediateDictionary!=null)
