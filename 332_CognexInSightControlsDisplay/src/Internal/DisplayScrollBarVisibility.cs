@@ -184,7 +184,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                 // and property sheet are laid out is compared against the grid.
                                 DisplayGridDimensions.ComputeDrawingAreas(new Rectangle(Point.Empty, mControlSize.Value), mShowCustomViewNow.Value, mView.Value,
                                     mChartGraphicsVisible.Value, mPropertySheetOpen.Value, out sheet, out csViewArea,out chartingArea);
-                                showGridScrollBars = DetermineScrollBars(sheetArea, csViewArea.Size);
+                                showGridScrollBars = DetermineScrollBars(sheetArea, sheet.Size);
                             }
                         }
                         if (mImageZoomScrollRequirements.ImageOrGraphicsVisible)
