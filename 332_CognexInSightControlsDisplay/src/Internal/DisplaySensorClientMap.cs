@@ -381,7 +381,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // so dependents are not invalidated by a recomputation that gives the same result.
             if (mAcquiredClientBounds != acquiredClientBounds ||
                 mAcquiredCroppedClientBounds != acquiredCroppedClientBounds ||
-                !clientSensorTransform.Equals(mSensorToClientTransform))
+                !clientSensorTransform.Equals(mClientToSensorTransform))
             {
                 mAcquiredCroppedClientBounds = acquiredCroppedClientBounds;
                 mAcquiredClientBounds = acquiredClientBounds;
@@ -396,6 +396,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                 // The client-to-sensor matrix is kept as built. The sensor-to-client matrix is its
                 // inverse, taken on a clone so that inverting leaves the stored matrix untouched.
+                mClientToSensorTransform.Dispose();
                 mClientToSensorTransform = clientSensorTransform;
 
                 Matrix sensorClientTransform = (Matrix)clientSensorTransform.Clone();
@@ -411,8 +412,13 @@ namespace Cognex.InSight.Controls.Display.Internal
                        sensorClientTransform.Elements[4],
                        sensorClientTransform.Elements[5]);
 
+                mSensorToClientTransform.Dispose();
                 mSensorToClientTransform = sensorClientTransform;
                 OnChanged();
+            }
+            else
+            {
+                clientSensorTransform.Dispose();
             }
         }
 
