@@ -168,7 +168,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             Size sensorSize = new Size(0, 0);
             Size positioningSize = new Size(0, 0);
             Rectangle acquiredSensorBounds = new Rectangle(0, 0, 0, 0);
-            Matrix sensorToPositioningTransform = new Matrix();
+            Rectangle acquiredCroppedBounds = new Rectangle(0, 0, 0, 0);
+            Matrix sensorToPositioningTransform = null;
             int resolution = 1;
  
             if (mActiveResultSet.Value != null)
@@ -187,10 +188,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                         image.StartRow,
                         image.AcquiredWidth,
                         image.AcquiredHeight);
-                    // The cropped bounds are written straight to the field and are not part of the
-                    // change comparison below, so a change to the crop alone does not raise
-                    // OnChanged.
-                    mAcquiredCroppedBounds = image.CroppedRegion;
+                    // The cropped bounds are part of the change comparison below, so a change to
+                    // the crop alone raises OnChanged.
+                    acquiredCroppedBounds = image.CroppedRegion;
 
                     // Compute clamping
                     if (mShiftPartialImage)
@@ -274,19 +274,30 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
             }
            
+            if (sensorToPositioningTransform == null)
+                sensorToPositioningTransform = new Matrix();
+
             // Commit changes
             if (mSensorSize != sensorSize ||
                 mPositioningSize != positioningSize ||
                 mAcquiredSensorBounds != acquiredSensorBounds ||
+                mAcquiredCroppedBounds != acquiredCroppedBounds ||
                 !sensorToPositioningTransform.Equals(mSensorToPositioningTransform) ||
                 mResolution != resolution)
             {
                 mSensorSize = sensorSize;
                 mPositioningSize = positioningSize;
                 mAcquiredSensorBounds = acquiredSensorBounds;
+                mAcquiredCroppedBounds = acquiredCroppedBounds;
+                if (mSensorToPositioningTransform != null)
+                    mSensorToPositioningTransform.Dispose();
                 mSensorToPositioningTransform = sensorToPositioningTransform;
                 mResolution = resolution;
                 OnChanged();
+            }
+            else
+            {
+                sensorToPositioningTransform.Dispose();
             }
         }
 
