@@ -61,9 +61,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     mList.Clear();
                     mList.AddRange(value);
-                    // The caller's array is kept as the cache, so later changes made through that
-                    // array reference show up in Value.
-                    mValue = value;
+                    // The cache is rebuilt from mList on the next read, so later changes made through
+                    // the caller's array do not show up in Value.
+                    mValue = null;
                     OnChanged();
                 }
             }
