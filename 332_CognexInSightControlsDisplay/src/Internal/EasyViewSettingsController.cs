@@ -536,7 +536,8 @@ namespace Cognex.InSight.Controls.Display.Internal
     public void OnMoveDown()
     {
       // Each selected item moves one place down; the last item stays where it is.
-      foreach ( int index in mView.SelectedIndices )
+      // Lowest items go first so an item never passes a selected item below it.
+      foreach ( int index in mView.SelectedIndices.OrderByDescending( i => i ).ToList() )
       {
         int next = index + 1;
         if ( next < mView.ItemCount )
