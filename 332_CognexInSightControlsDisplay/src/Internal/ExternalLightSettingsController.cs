@@ -46,9 +46,11 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (mView != null)
             {
                 // The cast gives null when nothing is selected or the value is not an
-                // ExternalLightMode, and in that case nothing is sent.
+                // ExternalLightMode, and in that case nothing is sent. When the sensor's current
+                // mode could not be read, the default shown is not sent unless the user picked
+                // another mode.
                 var mode = mView.SelectedValue as ExternalLightMode?;
-                if (mode.HasValue)
+                if (mode.HasValue && !(mReadFailed && mode.Value == DefaultMode))
                     SetExternalLightMode(mode.Value);
             }
         }
@@ -106,7 +108,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         private ExternalLightMode GetExternalLightMode()
         {
             // We don't expose indeterminate state on this dialog.
-            ExternalLightMode mode = ExternalLightMode.Sourcing;
+            ExternalLightMode mode = DefaultMode;
+            mReadFailed = GoodInSight();
             if (GoodInSight())
             {
                 try
@@ -125,6 +128,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                                 // integer value of the mode. An integer that is not a defined
                                 // member is still cast without any check.
                                 mode = (ExternalLightMode)int.Parse(xml_reader.ReadString());
+                                mReadFailed = false;
                             }
                         }
                     }
@@ -164,6 +168,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private readonly IExternalLightSettingsView mView;
         private SolmetorInSight mInSight = null;
+        private bool mReadFailed = false;
+        private const ExternalLightMode DefaultMode = ExternalLightMode.Sourcing;
 
         #endregion Private Fields
     }
