@@ -1117,6 +1117,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 				this.DisposeButtons();
 
+				this.freezeContinueFont.Dispose();
+				this.smallFont.Dispose();
+				this.largeFont.Dispose();
+
 				if (components != null)
 				{
 					components.Dispose();
