@@ -59,6 +59,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         mFilmstripView.Mode = SolmetorFilmstripMode.ResultsQueue;
                     }
+                    else
+                    {
+                        OnModeChanged();
+                    }
                 }
                 else
                 {
