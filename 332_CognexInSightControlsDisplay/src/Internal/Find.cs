@@ -283,8 +283,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 else
                 {
                     // Visits every other sheet once, starting with the one after the current
-                    // sheet. The current sheet is not wrapped in this branch.
-                    for (int i = 1; i < Display.SheetContext.Sheets.Length; i++)
+                    // sheet, then wraps to the start of the current sheet.
+                    for (int i = 1; i <= Display.SheetContext.Sheets.Length; i++)
                     {
                         int nextSheet = (Display.SheetContext.CurrentSheetIndex + i) % Display.SheetContext.Sheets.Length;
                         newFindData.StartLocation = new SolmetorCellLocation(Display.SheetContext.Sheets[nextSheet], row, col);
