@@ -19,6 +19,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     internal class FindDialog : Dialog, IFindView, ITabOrderProvider, IHaveLayoutConstraints
     {
         private readonly FindController mController;
+        private string mBaseTitle;
 
         protected override void Dispose(bool disposing)
         {
@@ -326,12 +327,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             cboLookIn.Items.Add(InSightDisplay.Values);
             cboLookIn.Items.Add(InSightDisplay.Comments);
             cboLookIn.Items.Add(InSightDisplay.OPC);
-            cboLookIn.SelectedIndexChanged += new PositionChangedEventHandler(this.cboLookIn_SelectedIndexChanged);
 
             // Populate the search by box.
             cboSearch.Items.Add(InSightDisplay.By_Rows);
             cboSearch.Items.Add(InSightDisplay.By_Columns);
-            cboSearch.SelectedIndexChanged += new PositionChangedEventHandler(this.cboSearch_SelectedIndexChanged);
 
             // Populate the scope box.
             cboWithin.Items.Add(InSightDisplay.CurrentSheet);
@@ -353,8 +352,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                         // stays as it was, while the InSight value is already stored.
                         string hostName = value.Sensor.HostName;
 
-                        // The new title is built from the host name and the current Text.
-                        Text = string.Format(InSightDisplay.FindDialogTitle, hostName, Text);
+                        // The new title is built from the host name and the original Text.
+                        if (mBaseTitle == null) mBaseTitle = Text;
+                        Text = string.Format(InSightDisplay.FindDialogTitle, hostName, mBaseTitle);
                     }
                     catch (Exception e)
                     {
