@@ -28,6 +28,8 @@ namespace Cognex.InSight.Controls.Display.Internal.Focus
                 if (!mChangingPosition)
                 {
                     mChangingPosition = true;
+                    try
+                    {
 
                     // Ensure the value is within the range and that
                     // the range is an ascending numerical sequence.
@@ -39,7 +41,11 @@ namespace Cognex.InSight.Controls.Display.Internal.Focus
                         FirePropertyChanged("Position");
                         CalculatePercent();
                     }
-                    mChangingPosition = false;
+                    }
+                    finally
+                    {
+                        mChangingPosition = false;
+                    }
                 }
             }
         }
