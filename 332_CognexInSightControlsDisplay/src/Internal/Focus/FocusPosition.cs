@@ -274,21 +274,15 @@ namespace Cognex.InSight.Controls.Display.Internal.Focus
         private XElement SendEvCommandAndGetXmlResponse(string cmd)
         {
             mSending = true;
+            // Send failures, including not connected, are passed on to the callers' catch blocks.
             try
             {
                 return mIsp.EvMessageHandler.SendEvCommandAndGetXmlResponse(cmd);
-            }
-            catch
-            {
-                /* Not sensor error */
             }
             finally
             {
                 mSending = false;
             }
-            // Any send failure, including not connected, is swallowed here and returns null, so
-            // the callers' catch blocks only matter for exceptions raised elsewhere.
-            return null;
         }
 
         public bool Sending
