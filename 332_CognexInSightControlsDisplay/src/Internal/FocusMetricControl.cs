@@ -507,10 +507,10 @@ namespace Cognex.InSight.Controls.Display.Internal
           await Task.Yield();
           await Task.Delay(sSendFocusPositionDelay);
         }
-        while (mFocusModel.Sending);
+        while (mFocusModel != null && mFocusModel.Sending);
 
         // do the send if no other focus position have been queued
-        if (id == mSendFocusId)
+        if (id == mSendFocusId && mFocusModel != null)
         {
           try
           {
