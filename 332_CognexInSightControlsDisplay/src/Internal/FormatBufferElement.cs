@@ -84,9 +84,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 				// TotalSize of 5 bytes takes 3 words.
 				byteSize = (this.TotalSize + 1) / 2;
 				break;
-			// Bit format reports the byte total, the same as the Byte case, not a count of bits.
+			// Bit format reports the count of bits, not the byte total. A Bit line's size already
+			// counts bits, one a cell.
 			case ProtocolDataFormat.Bit:
-				byteSize = this.TotalSize;
+				byteSize = this.DataType == FormatInputOutputBufferDataType.Bit ? this.TotalSize : this.TotalBitSize;
 				break;
 			default:
 				byteSize = this.TotalSize;
