@@ -241,9 +241,9 @@ namespace Cognex.InSight.Controls.Display.Internal
       this.mGridScale = gridScale;
       this.mCellSize = cellSize;
       this.mCellFormats = SolmetorCellFormat.FromTags(initialCellTags);
-      // When FromTags returns fewer formats than there are tags, one format covering the whole
-      // selection is added, so mCellFormats[0] always exists below.
-      if (this.mCellFormats.Count < initialCellTags.Count)
+      // When FromTags returns no formats, or fewer formats than there are tags, one format covering
+      // the whole selection is added, so mCellFormats[0] always exists below.
+      if (this.mCellFormats.Count == 0 || this.mCellFormats.Count < initialCellTags.Count)
         this.mCellFormats.Add((object) new SolmetorCellFormat(selectedRange));
       SolmetorCellFormat mCellFormat = (SolmetorCellFormat) this.mCellFormats[0];
       bool flag = mCellFormat.IsDefaultFont;
