@@ -366,9 +366,12 @@ using System.Collections.Generic;
 
                 FormatIODataItem item = new FormatIODataItem();
                 item.DataType = SolmetorMapSpecElement.GetDataTypeString(dataType);
-                // This default is not halved in word format, unlike the EasyBuilder branch and
-                // OnDataTypeChanged.
-                item.Size = SolmetorMapSpecElement.GetDefaultSize(dataType);
+                // If format is word based, divide size by two (rounding up), as in the EasyBuilder
+                // branch and OnDataTypeChanged.
+                int size = SolmetorMapSpecElement.GetDefaultSize(dataType);
+                if (DataFormat == ProtocolDataFormat.Word)
+                    size = (size + 1) / 2;
+                item.Size = size;
                 mItems.Add(item);
                 SelectedItemIndex = mItems.Count - 1;
                 mView.EnsureVisible(item);
