@@ -1326,6 +1326,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                         for (int iCol = range.Column; iCol <= range.LastColumn; iCol++)
                         {
                             loc.Column = iCol;
+                            totalSizeInString = element.Size;
 
 
 
@@ -1626,7 +1627,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         case ProtocolDataFormat.Bit:
                             {
-                                column = Math.Max(row * bytes_per_row, selectedElement.BitOffset) % 8;
+                                column = Math.Max(row * 8, selectedElement.BitOffset) % 8;
                                 columnLength = Math.Min(selectedElement.BitOffset + selectedElement.TotalBitSize - (row * 8), Math.Min(selectedElement.TotalBitSize, 8 - column));
                                 break;
                             }
