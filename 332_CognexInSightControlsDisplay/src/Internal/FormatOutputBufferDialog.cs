@@ -161,6 +161,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private SolmetorCellLocation mCurrentCell = SolmetorCellLocation.Invalid;
         private int mTotalBytes;
+        private readonly Font mBoldFont = new Font("Courier New", 9, FontStyle.Bold);
 
         #endregion Private member variables
         #region Private methods
@@ -377,8 +378,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         public void HighlightText(int start, int length)
         {
             txtBufferDisplay.Select(start, length);
-            // Only the selected span is made bold. A new font object is created on every call.
-            txtBufferDisplay.SelectionFont = new Font("Courier New", 9, FontStyle.Bold);
+            // Only the selected span is made bold. One bold font serves every call; it is released
+            // when the dialog is disposed, as the text box may keep using it.
+            txtBufferDisplay.SelectionFont = mBoldFont;
         }
 
         public int TotalSize

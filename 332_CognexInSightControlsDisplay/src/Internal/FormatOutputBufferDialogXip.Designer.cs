@@ -10,6 +10,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                mBoldFont.Dispose();
+            }
             
             base.Dispose(disposing);
         }
