@@ -48,6 +48,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         private GridViewTextBoxColumn mCellsColumn;
         private GridViewTextBoxColumn mTypeColumn;
 
+        private readonly Font mRegularFont = new Font("Courier New", 9, FontStyle.Regular);
+        private readonly Font mBoldFont = new Font("Courier New", 9, FontStyle.Bold);
+
         /// <summary>
         /// Initializes a new instance of the <see cref="FormatStringDialog"/> class.
         /// </summary>
@@ -113,6 +116,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // left attached, it would keep calling into a disposed form.
                     this.mItems.ListChanged -= mItems_ListChanged;
                 }
+
+                this.mRegularFont.Dispose();
+                this.mBoldFont.Dispose();
 
                 if (components != null)
                 {
@@ -316,6 +322,13 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private void lstItems_SelectionChanged(object sender, EventArgs e)
         {
+            // While BindTo restores the rows, the items' flags are the source and are left as
+            // they are.
+            if (this.mIgnoreUpdateSelection)
+            {
+                return;
+            }
+
             // Item flags are written first so the items agree with the grid before the controller
             // is told which indices are selected.
             FlushSelectedRows();
@@ -332,6 +345,11 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 e.RowElement.ForeColor = Color.Red;
                 e.RowElement.ToolTipText = item.Error;
+            }
+            else
+            {
+                e.RowElement.ResetValue(VisualElement.ForeColorProperty, ValueResetFlags.Local);
+                e.RowElement.ToolTipText = null;
             }
         }
 
@@ -471,10 +489,6 @@ namespace Cognex.InSight.Controls.Display.Internal
             this.lstItems.DataSource = this.mItems;
             this.lstItems.SelectionChanged += this.lstItems_SelectionChanged;
 
-            // Pushes the initial (possibly empty) selection to the controller right after binding;
-            // rows not yet selected give an empty index array.
-            this.UpdateSelection();
-
             // Column widths
             var width = this.lstItems.ClientSize.Width / this.lstItems.Columns.Count;
             foreach (var col in this.lstItems.Columns)
@@ -498,6 +512,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             // Cleared only after every row is restored, so the next user selection change reports
             // the full set of selected indices.
             this.mIgnoreUpdateSelection = false;
+
+            // Pushes the restored (possibly empty) selection to the controller once every row is
+            // restored; no selected rows give an empty index array.
+            this.UpdateSelection();
         }
 
         /// <summary>
@@ -1100,7 +1118,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // The whole buffer is reset to regular weight, which clears any bold left by
                 // HighlightText; a null value throws on Length.
                 this.txtBufferDisplay.Select(0, value.Length);
-                this.txtBufferDisplay.SelectionFont = new Font("Courier New", 9, FontStyle.Regular);
+                this.txtBufferDisplay.SelectionFont = this.mRegularFont;
             }
         }
 
@@ -1150,7 +1168,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // The range is in characters of the displayed output string; HighlightText only adds
             // bold, and setting OutputString clears it.
             this.txtBufferDisplay.Select(start, length);
-            this.txtBufferDisplay.SelectionFont = new Font("Courier New", 9, FontStyle.Bold);
+            this.txtBufferDisplay.SelectionFont = this.mBoldFont;
         }
 
         /// <summary>
