@@ -498,8 +498,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         public void OnFunctionActivated(int index)
         {
             Trace.WriteLineIf(m_Switch.TraceInfo, "OnFunctionActivated");
+            Trace.Indent();
             InsertFunction(index);
-            // Unindent has no matching Indent in this method.
+            // Unindent matches the Indent at the start of this method.
             Trace.Unindent();
         }
 
