@@ -819,7 +819,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     break;
                 // Ctrl+Shift+R inserts a relative reference.
                 case Keys.R | Keys.Control | Keys.Shift:
-                    if (this.tbbInsertAbsoluteReference.Enabled)
+                    if (this.tbbInsertRelativeReference.Enabled)
                     {
                         m_Display.Edit.InsertRelativeReference.Execute();
                         e.Handled = true;
