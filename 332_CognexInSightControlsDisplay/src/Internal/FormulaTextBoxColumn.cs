@@ -129,12 +129,12 @@ namespace Cognex.InSight.Controls.Display.Internal{
             string text = string.Empty;
             DataRow[] rows;
             Object val = GetColumnValueAtRow(source, rowNum);
-            // Paint reads the text straight from the source table by row index, so mSource must be
-            // a DataTable whose row order matches the grid's rows.
+            // Paint reads the text from the row view the grid shows at this index; mSource must
+            // still be a DataTable.
             rows = ((System.Data.DataTable)mSource).Select();
             if (rows.Length != 0)
             {
-                text = rows[rowNum][mMember].ToString();
+                text = ((DataRowView)source.List[rowNum])[mMember].ToString();
             }
 
             // draws an entry in a row. It receives a Rectangle that locates its bounds.
@@ -159,10 +159,11 @@ namespace Cognex.InSight.Controls.Display.Internal{
             set
             {
                 mShowCellReferences = value;
-                // The handler is added on each true assignment and removed on each false one, so
-                // calls must alternate to avoid double subscriptions.
+                // The handler is attached once on a true assignment and removed on a false one;
+                // repeated true assignments do not add further subscriptions.
                 if (mShowCellReferences)
                 {
+                    txtFormula.ResultsChanged -= new System.EventHandler(this.txtFormula_ResultsChanged);
                     txtFormula.ResultsChanged += new System.EventHandler(this.txtFormula_ResultsChanged);
                     UpdateCellReferences();
                 }
