@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -36,6 +37,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         private readonly Icon mWorkingIcon;
         private readonly Icon mWarningIcon;
         private readonly Icon mErrorIcon;
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private readonly SolmetorIspClient mIspClient;
 
@@ -147,8 +151,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             VerifyHttpsCommand = new DelegateCommand(VerifyHttpsOnButtonPress, CanVerifyHttpsOnButtonPress);
 
-            // Icon.FromHandle does not take ownership of the HICON made by GetHicon. Disposing
-            // these icons in OnDispose does not free that handle.
+            // Icon.FromHandle does not take ownership of the HICON made by GetHicon. OnDispose
+            // frees that handle with DestroyIcon before disposing the icons.
             mOkIcon = Icon.FromHandle((IconResources.fenvavel_apply_32).GetHicon());
             mWorkingIcon = Icon.FromHandle((IconResources.Working).GetHicon());
             mWarningIcon = Icon.FromHandle((IconResources.ServerWarning).GetHicon());
@@ -208,6 +212,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                     mTestConnectionCts.Cancel();
 
                 mTestConnectionCts?.Dispose();
+                DestroyIcon(mOkIcon.Handle);
+                DestroyIcon(mWorkingIcon.Handle);
+                DestroyIcon(mWarningIcon.Handle);
+                DestroyIcon(mErrorIcon.Handle);
                 mOkIcon.Dispose();
                 mWorkingIcon.Dispose();
                 mWarningIcon.Dispose();
@@ -675,8 +683,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                     error = isSecure ? InSightDisplay.InvalidSecurePortNumber : InSightDisplay.InvalidPortNumber;
             }
 
-            // Only one error field is shared by both ports, so the last edited port decides
-            // whether the ports are valid.
+            if (error == null && (unchangedPortRange.Minimum > unchangedPortRange.Value || unchangedPortRange.Maximum < unchangedPortRange.Value))
+            {
+                error = string.Format(isSecure ? InSightDisplay.InvalidPort_ValidRange : InSightDisplay.InvalidSecurePort_ValidRange,
+                    unchangedPortRange.Minimum, unchangedPortRange.Maximum);
+            }
+
+            // Only one error field is shared by both ports, so an out-of-range value in the other
+            // port is also reported here.
             SetField(error, true, nameof(PortNumberError));
         }
 
@@ -860,6 +874,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         private void VerifyHttps(bool ignoreErrors)
         {
+            // The previous check is cancelled so its late results are dropped.
+            if (mTestConnectionCts?.IsCancellationRequested == false)
+                mTestConnectionCts.Cancel();
+            mTestConnectionCts?.Dispose();
+
             ClearStatus();
 
             if (HmiServerOption != HmiServerOption.HTTPS || IsConfiguredForFenvavel)
@@ -870,20 +889,27 @@ namespace Cognex.InSight.Controls.Display.Internal
             // being saved.
             UpdateCognexNetworkServerLogin(mCognexNetworkServerService.CognexNetworkServerLogin, overrideSavePassword: true);
 
-            AddStatusToList(CognexNetworkServerConnectionStatus.Evaluating);
-            var progress = new Progress<CognexNetworkServerConnectionStatus>(AddStatusToList);
+            // OnDispose cancels the latest token source.
+            var cts = new CancellationTokenSource();
+            mTestConnectionCts = cts;
 
-            // This replaces the previous token source without cancelling it. OnDispose cancels
-            // only the latest one.
-            mTestConnectionCts = new CancellationTokenSource();
+            AddStatusToList(CognexNetworkServerConnectionStatus.Evaluating);
+            var progress = new Progress<CognexNetworkServerConnectionStatus>(status =>
+            {
+                if (cts.IsCancellationRequested)
+                    return;
+                // Evaluating is removed as soon as any real result is reported. While it remains in
+                // the list, HasInvalidStatusForHttpsOk keeps OK disabled.
+                mStatusList.Remove(CognexNetworkServerConnectionStatus.Evaluating);
+                AddStatusToList(status);
+            });
 
             VerifyHttpsInBackground(progress, ignoreErrors);
         }
 
         /// <summary>
         /// The check runs on a thread-pool task so the dialog stays responsive. Every status goes
-        /// back through the progress object, and none of them touch the list directly, except
-        /// ReportNewStatus removing Evaluating.
+        /// back through the progress object, and none of them touch the list directly.
         /// </summary>
         private void VerifyHttpsInBackground(IProgress<CognexNetworkServerConnectionStatus> progress, bool ignoreErrorsOnOpen)
         {
@@ -923,9 +949,6 @@ namespace Cognex.InSight.Controls.Display.Internal
         private void ReportNewStatus(
             IProgress<CognexNetworkServerConnectionStatus> progress, CognexNetworkServerConnectionStatus status)
         {
-            // Evaluating is removed as soon as any real result is reported. While it remains in
-            // the list, HasInvalidStatusForHttpsOk keeps OK disabled.
-            mStatusList.Remove(CognexNetworkServerConnectionStatus.Evaluating);
             // Progress was created on the thread that called VerifyHttps, so AddStatusToList runs
             // through that thread's synchronization context rather than on the worker thread.
             progress.Report(status);
