@@ -76,7 +76,9 @@ namespace Cognex.VisionProUI.Implementation.Internal
 
         public override void Remove(object key)
         {
-            object item = ContainsKey(key) ? base[key] : null;
+            if (!ContainsKey(key))
+                return;
+            object item = base[key];
             base.Remove(key);
             if (Removed != null)
                 Removed(this, new RemovedEventArgs(key, item));

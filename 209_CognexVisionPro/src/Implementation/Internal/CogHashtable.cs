@@ -129,13 +129,16 @@ namespace Cognex.VisionPro.Implementation.Internal
 
         public override void Remove(object key)
         {
-            // For a missing key, Item is null and removal still proceeds and raises Removed and
-            // Changed, even though nothing was removed.
+            // For a missing key, Item is null; Removed and Changed fire only when base.Remove
+            // took an entry out.
             CogRemovingEventArgs e = new CogRemovingEventArgs(key, this.ContainsKey(key) ? this[key] : null);
             this.OnRemoving(e);
             if (!e.Cancel)
             {
+                int count = Count;
                 base.Remove(key);
+                if (Count == count)
+                    return;
                 this.OnRemoved(e);
                 this.OnChanged(CogHashtable.SfCount | CogHashtable.SfItem);
             }

@@ -274,8 +274,11 @@ namespace Cognex.InSight.Controls.Display.Internal.Implementation.Internal
             if (e.Cancel)
                 return;
 
-            // Removed and Changed fire even when the key was absent and base.Remove did nothing.
+            // Removed and Changed fire only when base.Remove took an entry out.
+            int count = Count;
             base.Remove (key);
+            if (Count == count)
+                return;
 
             OnRemoved (e);
             OnChanged (SfItem | SfCount);
