@@ -313,9 +313,10 @@ namespace Cognex.InSight.Controls.Display.Internal
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
-            // A double-click on the form itself accepts even with nothing selected. OnClosed then
-            // inserts nothing, because SelectedValue is not a SolmetorFunction.
-            AcceptInsert();
+            // A double-click on the form itself accepts only when OK is enabled and a function is
+            // selected.
+            if (pnlOkCancel.OkEnabled && this.lstFunctions.SelectedIndex > -1)
+                AcceptInsert();
         }
 
         private void CloseForm(object sender, EventArgs e)
