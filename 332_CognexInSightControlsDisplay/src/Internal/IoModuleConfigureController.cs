@@ -68,6 +68,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       // Discovery is disposed before the manager that supplied it.
       _sysDetect.Dispose();
       _sysMgr.Dispose();
+      _warningIcon.Dispose();
     }
     #endregion // IDisposable implementation
 
@@ -512,7 +513,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     private bool IsOnSameSubnet( IPAddress remoteIP )
     {
       IPAddress netMask = ( Subject.NetworkSettings.DhcpEnabled ) ? Subject.NetworkSettings.DhcpSubnetMask : Subject.NetworkSettings.StaticSubnetMask;
-      return IsOnSameSubnet( remoteIP, InSight.RemoteIPAddress, netMask );
+      return netMask != null && IsOnSameSubnet( remoteIP, InSight.RemoteIPAddress, netMask );
     }
 
     /// <summary>
@@ -877,7 +878,7 @@ namespace Cognex.InSight.Controls.Display.Internal
           TelvarenEthernetSettings networkSettings = sysInfo.ConnectionSettings as TelvarenEthernetSettings;
           // A result is applied only if it still matches what is typed or selected now. Results
           // from earlier, superseded resolves are ignored.
-          if( networkSettings != null && networkSettings.IpAddress.Equals( _view.ConnectToIpAddress.ToString() ) )
+          if( networkSettings != null && _view.ConnectToIpAddress != null && networkSettings.IpAddress.Equals( _view.ConnectToIpAddress.ToString() ) )
           {
             _resolvedSystem = sysInfo;
             OnConnectToSelectionChanged( 0 );
