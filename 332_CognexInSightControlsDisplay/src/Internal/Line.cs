@@ -119,10 +119,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             mMidPoint = new PointF((mStartPoint.X + mEndPoint.X) / 2.0f, (mStartPoint.Y + mEndPoint.Y) / 2.0f);
             // Holds the squared length, not the length: (0,0) to (3,4) gives 25.
             mLength = (int)LineMath.PointToPointLength(mStartPoint, mEndPoint);
-            // The box is anchored at start, so it only covers the segment when start is the
-            // upper-left endpoint; it is padded by one pixel on every side, e.g. (5,5)-(8,6) gives
+            // The box is anchored at the smaller x and y of the two endpoints, so it covers the
+            // segment in any direction; it is padded by one pixel on every side, e.g. (5,5)-(8,6) gives
             // X=4, Y=4, W=5, H=3.
-            mBounds = new Rectangle(start.X - margin, start.Y - margin, width + margin * 2, height + margin * 2);
+            mBounds = new Rectangle(Math.Min(start.X, end.X) - margin, Math.Min(start.Y, end.Y) - margin, width + margin * 2, height + margin * 2);
         }
 
         public SolmetorDisplayableLine ToSolmetorDisplayableLine()
