@@ -415,9 +415,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         public static bool IsMostlyHorizontal(List<Point> pts)
         {
             float vertSum = 0, horizSum = 0;
-            // Stops one pair short, so the last segment is ignored; fewer than three points sum
-            // nothing and compare 0 >= 0, reporting horizontal.
-            for (int i = 0; i < pts.Count - 2; ++i)
+            // Sums each segment's horizontal and vertical extent, the last segment included.
+            for (int i = 0; i < pts.Count - 1; ++i)
             {
                 Point a = pts[i];
                 Point b = pts[i + 1];
