@@ -41,7 +41,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (sortedHeights.Any())
                 {
                     if (IsOffline) { 
-                        var models = _config.ModelsInGroup;
+                        var models = _config.ModelsInGroup.Where(m => m?.Model != null);
                         var modelString = _config.RequestedModelString;
                         // ToDictionary throws on duplicate model names; the exception is caught
                         // below, traced, and shown to the user.
