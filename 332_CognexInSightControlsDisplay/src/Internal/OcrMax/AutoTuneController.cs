@@ -223,13 +223,13 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
             mAutoTune.StartSession();
 
-            if (!resetting)
-            {
-                this.AcquireExclusiveConnection();
-            }
-
             try
             {
+                if (!resetting)
+                {
+                    this.AcquireExclusiveConnection();
+                }
+
                 mAutoTune.QueryAutoTuneSettings();
 
                 if (loadAutoSave)
@@ -421,7 +421,8 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             try
             {
                 string lastSessionPath = this.GetLastSessionPath(true);
-                this.Export(lastSessionPath);
+                byte[] data = mAutoTune.Export();
+                new RemoteFileWriter(this.InSight, this.Display).WriteFile(lastSessionPath, data);
                 // Stores the bare file name, so a default name becomes the remembered name.
                 mAutoTune.LastSessionFileName = GetLastSessionFileName(lastSessionPath);
             }

@@ -394,7 +394,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
             {
                 // Save to a file on the sensor.
                 string path = this.GetLastSessionPath(true);
-                this.Export(path);
+                byte[] data = this._mAutoTune.Export();
+                new RemoteFileWriter(this.InSight).WriteFile(path, data);
                 // Only the file name part is stored, so the next path is built again from the
                 // current sensor address.
                 this._mAutoTune.LastSessionFileName = GetLastSessionFileName(path);

@@ -305,7 +305,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
                 // The name stored afterwards is taken from the path actually written, so a default
                 // name becomes the remembered one.
                 string autoSavePath = GetLastSessionPath(true);
-                Export(autoSavePath);
+                byte[] data = _mAutoTune.Export();
+                new RemoteFileWriter(InSight).WriteFile(autoSavePath, data);
                 _mAutoTune.LastSessionFileName = GetLastSessionFileName(autoSavePath);
             }
             catch (SolmetorCommunicationException)
