@@ -1138,6 +1138,9 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
         {
             if (disposing)
             {
+                // Detaches the handlers from the connection so it no longer raises events here.
+                InSight = null;
+
                 if (components != null)
                 {
                     components.Dispose();

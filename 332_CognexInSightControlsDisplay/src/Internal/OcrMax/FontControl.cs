@@ -271,6 +271,11 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
 		protected override void Dispose(bool disposing)
 		{
+			// Detaches the controller's handlers from the connection so it no longer raises events here.
+			if (disposing)
+			{
+				InSight = null;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();

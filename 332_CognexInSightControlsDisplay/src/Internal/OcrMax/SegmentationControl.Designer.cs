@@ -13,6 +13,11 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // Detaches the controller's handlers from the connection so it no longer raises events here.
+            if (disposing)
+            {
+                this.InSight = null;
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
