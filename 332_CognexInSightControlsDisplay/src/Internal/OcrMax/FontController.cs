@@ -167,7 +167,10 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 this.mGroupCharacters = value;
 
                 if (this.mFontNode != null)
+                {
+                    UpdateGroupNodes();
                     RefreshNodes();
+                }
             }
         }
 
@@ -197,7 +200,10 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 // A -1 result means the font list tag or its cell is unavailable. The displayed
                 // font is then left unchanged.
                 if (selectedFont == -1)
+                {
+                    EnableEditControls();
                     return;
+                }
 
                 // If different EasyBuilder font is selected, then refresh the display to be for the selected font
                 if (this.EasyBuilderSelectedFont != selectedFont)
