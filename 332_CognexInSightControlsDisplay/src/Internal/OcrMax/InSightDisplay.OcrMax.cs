@@ -872,10 +872,10 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             if (!mFieldingDefinitions.IsPredefined(definition))
             {
                mFieldingDefinitions.Remove(definition);
-               // An entry with no character still maps to a list row, because UpdateControls only
-               // refreshes rows after the FieldingDefinition setter changes the string, and this
-               // string omits '\0' entries. The row is removed here directly.
-               if (definition.Char == '\0')
+               // An entry with no character, or a disabled one, still maps to a list row, because
+               // UpdateControls only refreshes rows after the FieldingDefinition setter changes the
+               // string, and this string omits '\0' and disabled entries. The row is removed here directly.
+               if (definition.Char == '\0' || !definition.Enabled)
                {
                   mView.RemoveFieldingItem(definition);
                   mListItems.Remove(definition);
