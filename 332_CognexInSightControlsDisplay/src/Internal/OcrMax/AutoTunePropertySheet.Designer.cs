@@ -261,6 +261,11 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 return false;
             }
 
+            if (this.InSight.Results == null)
+            {
+                return false;
+            }
+
             var graphic = this.InSight.Results.Graphics.GetDefaultGraphic(new SolmetorCellLocation(-1, -1));
             if (graphic == null)
             {

@@ -320,8 +320,14 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
       // Get our edit region ready
       try
       {
-        // Built anew on each click; on any failure during setup, the partly wired dialog is
-        // unhooked and dropped so no handlers stay attached.
+        // Built anew on each click unless one is still open, which is brought to the front; on
+        // any failure during setup, the partly wired dialog is unhooked and dropped so no
+        // handlers stay attached.
+        if (this.mAutoTuneDlg != null)
+        {
+          this.mAutoTuneDlg.Activate();
+          return;
+        }
         this.mAutoTuneDlg = new AutoTuneDialog(false); // 12768
         this.mAutoTuneDlg.InSight = this.InSight;
         this.mAutoTuneDlg.Display = this.Display;
@@ -457,12 +463,15 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
     /// </summary>
     private bool CanEditAutoTuneRegion()
     {
-      // Returns false on a null sensor, during live acquisition, when there is no default graphic,
-      // or when the region arguments are not constant numbers.
+      // Returns false on a null sensor, during live acquisition, when there are no results or no
+      // default graphic, or when the region arguments are not constant numbers.
       if (this.InSight == null)
         return false;
 
       if (this.InSight.LiveAcquisition)
+        return false;
+
+      if (this.InSight.Results == null)
         return false;
 
       SolmetorGraphic graphic = this.InSight.Results.Graphics.GetDefaultGraphic(SolmetorCellLocation.PropertySheet);
