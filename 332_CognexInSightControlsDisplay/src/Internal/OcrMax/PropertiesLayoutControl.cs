@@ -228,7 +228,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
 							// After a collapsed header, the rows that follow stay hidden until the
 							// group end row is reached.
-							isVisible = row.ExpanderControl.Expanded;
+							isVisible = row.ExpanderControl.Expanded || row.IsGroupEnd;
 							expander = row;
 						}
 
@@ -302,6 +302,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
 		public void Clear()
 		{
+			CurrentRow = null;
 			mRows.Clear();
 			panelArguments.Controls.Clear();
 
