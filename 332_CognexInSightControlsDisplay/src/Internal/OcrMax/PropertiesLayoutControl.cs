@@ -153,7 +153,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 			{
 				if (mRows[i].ExpanderControl != null)
 					++indent;
-				else if (mRows[i].IsGroupEnd)
+				if (mRows[i].IsGroupEnd)
 					--indent;
 			}
 
@@ -303,6 +303,18 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 		public void Clear()
 		{
 			CurrentRow = null;
+
+			// Labels and expanders are created here; edit controls of setting rows belong to the caller.
+			foreach (var row in mRows)
+			{
+				row.NameControl.Dispose();
+				if (row.ExpanderControl != null)
+				{
+					row.ExpanderControl.Dispose();
+					row.EditControl.Dispose();
+				}
+			}
+
 			mRows.Clear();
 			panelArguments.Controls.Clear();
 
@@ -341,6 +353,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 			row.EditControl.Tag = row;
 			row.EditControl.Text = string.Empty;
 			row.EditControl.Parent = panelArguments;
+			row.EditControl.Enter += new EventHandler(Control_Enter);
 
 			panelArguments.Controls.Add(row.EditControl);
 

@@ -172,7 +172,8 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
                 {
                     ++indentLevel;
                 }
-                else if (this.mRows[i].IsGroupEnd)
+
+                if (this.mRows[i].IsGroupEnd)
                 {
                     --indentLevel;
                 }
@@ -265,8 +266,8 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
                             // Rows after a collapsed group header stay hidden until a row marked
                             // IsGroupEnd is reached; the header itself is always laid out while
-                            // show is true.
-                            show = row.ExpanderControl.Expanded;
+                            // show is true, and the header of an empty group is its own end.
+                            show = row.ExpanderControl.Expanded || row.IsGroupEnd;
                             lastExpander = row;
                         }
 
@@ -358,9 +359,27 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 
         public void Clear()
         {
+            this.mCurrentRow = null;
+            this.UpdateHelp();
+
+            foreach (SegmentationControl.RowElements row in this.mRows)
+            {
+                row.NameControl.Dispose();
+                if (row.ExpanderControl != null)
+                {
+                    row.ExpanderControl.Dispose();
+                }
+
+                if (row.ArgumentControl == null)
+                {
+                    row.EditControl.Dispose();
+                }
+            }
+
             this.mRows.Clear();
-            // Removing controls from the panel does not dispose them; the rows list and the panel
-            // are cleared together so that layout never refers to controls that are gone.
+            // Controls created by this view are disposed above, while argument editors belong to
+            // their argument controls; the rows list and the panel are cleared together so that
+            // layout never refers to controls that are gone.
             this.panelArguments.PanelContainer.Controls.Clear();
 
             this.UpdateLayout();
@@ -394,6 +413,7 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
             row.EditControl.Tag = row;
             row.EditControl.Text = string.Empty;
             row.EditControl.Parent = this.panelArguments.PanelContainer;
+            row.EditControl.Enter += this.Control_Enter;
             this.panelArguments.PanelContainer.Controls.Add(row.EditControl);
             
             row.ArgumentControl = null;
