@@ -109,9 +109,9 @@ namespace Cognex.InSight.Controls.Display.Internal.OcrMax
 			// pixels of chrome give 20 + 10 = 30.
 			lw += innerwidth;
 
-			// The scale includes the chrome width, so it is control width per image pixel rather
-			// than the pure image zoom; in the example above it is 30 / 20 = 1.5.
-			scale = lw / CharacterImage.Width;
+			// The scale excludes the chrome width, so it is the pure image zoom; in the example
+			// above it is 20 / 20 = 1.
+			scale = (lw - innerwidth) / CharacterImage.Width;
 
 			//expected width to fill style height
 			return (int)Math.Ceiling(lw);
