@@ -202,8 +202,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                         UpdateRegion(false,true);
                         RemoveSegmentsAndUnwarpedImageFromDisplay();
 
-                        // The cursor is reset only on the success path. If an exception is thrown
-                        // before this line, the wait cursor stays up.
+                        // The cursor is reset here and again in the finally block, so an exception
+                        // thrown before this line does not leave the wait cursor up.
                         mView.CurrentCursor = Cursors.Default;
 
                         if ( mMainController != null )
@@ -216,6 +216,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                     }
                     catch (Exception)
                     {
+                    }
+                    finally
+                    {
+                        mView.CurrentCursor = Cursors.Default;
                     }
                 }
             }
@@ -616,8 +620,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // With zero segments the unwarped image is not wanted, so a results event arriving
                 // later will not show an empty image.
                 mWantToShowUnwarpedImage = false;
-                SolmetorDialogResult result = mView.ShowMessageBox(GlobalResources.GetString("err.5000"),
-                    GlobalResources.GetString("OcvNoSegmentsFoundMessage"),
+                SolmetorDialogResult result = mView.ShowMessageBox(GlobalResources.GetString("OcvNoSegmentsFoundMessage"),
+                    GlobalResources.GetString("err.5000"),
                     SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Warning);
             }
         }
