@@ -120,6 +120,10 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       if( disposing )
       {
+        if(mInSight != null)
+        {
+          mInSight.StateChanged -= new SolmetorStateChangedEventHandler(mInSight_StateChanged);
+        }
         if(components != null)
         {
           components.Dispose();
