@@ -189,7 +189,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 			try
 			{
-				this.InSight.GetInternalIsp().SendRunSingleInit( currentCell, expr );
+				if( mInSight != null )
+				{
+					this.InSight.GetInternalIsp().SendRunSingleInit( currentCell, expr );
+				}
 			}
 			catch( SolmetorCommunicationException )
 			{
@@ -424,8 +427,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 				return;
 			}
 			
-			// In the root view each list index z is also the character index, so the enable-state
-			// calls use z directly; this holds only while every character gets an item.
+			// The enable-state calls use the index of the item just added to mItemList, which
+			// matches the view index even when a character gets no item.
 			if( mSelectedNode == mRootNode )
 			{
 				// build a list of the models for each character
@@ -440,11 +443,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 							mView.AddListItem( modelListItem );
 							if(character.GetEnabledState() == OcvCharacterEnableState.AllEnabled || character.GetEnabledState() == OcvCharacterEnableState.SomeEnabled )
 							{
-								mView.SetListItemFontEnableState(z,true);
+								mView.SetListItemFontEnableState(mItemList.Count - 1,true);
 							}
 							else
 							{
-								mView.SetListItemFontEnableState(z,false);
+								mView.SetListItemFontEnableState(mItemList.Count - 1,false);
 							}
 						}
 					}
@@ -487,13 +490,17 @@ namespace Cognex.InSight.Controls.Display.Internal
 							if (instListItem != null)
 							{
 								mView.AddListItem(instListItem);
+								if (z == mSelectedInstance)
+								{
+									currentItem = mItemList.Count - 1;
+								}
 								if (instance.GetEnabled())
 								{
-									mView.SetListItemFontEnableState(z + 1, true);
+									mView.SetListItemFontEnableState(mItemList.Count - 1, true);
 								}
 								else
 								{
-									mView.SetListItemFontEnableState(z + 1, false);
+									mView.SetListItemFontEnableState(mItemList.Count - 1, false);
 								}
 							}
 						}
@@ -580,6 +587,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 				g.DrawImage(image,rect);
 			}
 			
+			g.Dispose();
+			image.Dispose();
+
 			mLargeImages.Images.Add(img);
 			// The item's image index is the position just appended, which stays valid because
 			// thumbnails are only cleared together with the list.
