@@ -65,7 +65,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                         if (!refCellParam.Equals(arg1))
                         {
                             this.mExpression = SolmetorParse.ReplaceArg(this.mExpression, 0, refCellParam);
-                            this.mInSight.GetInternalIsp().SendRunSingleRun(this.mExpression, false, true);
+                            if (this.mInSight != null)
+                            {
+                                this.mInSight.GetInternalIsp().SendRunSingleRun(this.mExpression, false, true);
+                            }
                         }
                     }
 
