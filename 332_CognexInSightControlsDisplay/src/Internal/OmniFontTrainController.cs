@@ -181,6 +181,8 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                     mDisplay = null;
 
+                    ClearListItems();
+
                     if (mImageEditor != null)
                     {
                         mImageEditor.SaveImageEditClick -= SaveImageEventSink;
@@ -991,14 +993,14 @@ namespace Cognex.InSight.Controls.Display.Internal
                                 if ((chr.GetEnabledState() == OcvCharacterEnableState.CharacterTrainingEnabled)
                                     || (chr.GetEnabledState() == OcvCharacterEnableState.GlobalEnableOverride))
                                 {
-                                    // For the root node, list item i corresponds to character i.
-                                    // This holds only while every character yields an image,
-                                    // because AddListItem skips null images.
-                                    mView.SetListItemFontEnableState(i, true);
+                                    // The item just added is the last in mItemList, which
+                                    // matches the view index even when AddListItem skipped a
+                                    // character with no image.
+                                    mView.SetListItemFontEnableState(mItemList.Count - 1, true);
                                 }
                                 else
                                 {
-                                    mView.SetListItemFontEnableState(i, false);
+                                    mView.SetListItemFontEnableState(mItemList.Count - 1, false);
                                 }
                             }
                         }
@@ -1052,15 +1054,20 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                                 if (lvItem != null)
                                 {
+                                    if (i == mSelectedInstance)
+                                    {
+                                        selecteditem = mItemList.Count - 1;
+                                    }
+
                                     if (instance.GetEnabled())
                                     {
-                                        // The same +1 offset applies, because item 0 is the
-                                        // character model.
-                                        mView.SetListItemFontEnableState(i + 1, true);
+                                        // The item just added is the last in mItemList, after
+                                        // the character model at index 0.
+                                        mView.SetListItemFontEnableState(mItemList.Count - 1, true);
                                     }
                                     else
                                     {
-                                        mView.SetListItemFontEnableState(i + 1, false);
+                                        mView.SetListItemFontEnableState(mItemList.Count - 1, false);
                                     }
                                 }
                             }
@@ -2318,7 +2325,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mWantToShowUnwarpedImage = false;
 
                 // Show an error message to user that no segments were found.
-                SolmetorDialogResult result = mView.ShowMessageBox(Resource.err_5000, Resource.OcvNoSegmentsFoundMessage, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
+                SolmetorDialogResult result = mView.ShowMessageBox(Resource.OcvNoSegmentsFoundMessage, Resource.err_5000, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
             }
         }
 
@@ -2709,7 +2716,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 SolmetorOcvFontTrainer.Character curChar;
 
-                if (mSelectedCharacterObjInTree == null)
+                if (mSelectedCharacterObjInTree == null || mSelectedCharacterObjInTree.GetLabel() != mSelectedCharacter)
                 {
                     curChar = (SolmetorOcvFontTrainer.Character)mOcvFontTrainer.GetCharacter(mSelectedCharacter);
                 }
@@ -2734,7 +2741,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
                         SetEditedModelIndicatorOnCurrentTreeNode();
 
-                        RebuildCharDisplays(mSelectedCharacterObjInTree);
+                        RebuildCharDisplays(curChar);
                         mNeedToRebuildConfusionMatrix = true;
 
                         // Update the image.
