@@ -895,11 +895,11 @@ namespace Cognex.InSight.Controls.Display.Internal {
             set {
                 this.treeCharacterLabels.Enabled=!value;
                 // Pages 0, 1 and 3 are locked while an image is being edited. Page 2, the font
-                // characters page with the editor, stays usable. Index 3 is only valid while the
-                // confusion matrix tab exists.
+                // characters page with the editor, stays usable. Page 3 is the confusion matrix
+                // tab, which is set directly whether or not it is currently shown.
                 this.tabCategories.Pages[0].Enabled=!value;
                 this.tabCategories.Pages[1].Enabled=!value;
-                this.tabCategories.Pages[3].Enabled=!value;
+                this.tabConfusionMatrix.Enabled=!value;
             }
         }
 
@@ -1349,7 +1349,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
                     if(null!=val) {
                         rowIdx=val.ToString();
                     }
-                    StringFormat centerFormat=new StringFormat();
+                    using(StringFormat centerFormat=new StringFormat()) {
                     // The same Center value is assigned to both the horizontal and vertical
                     // alignment.
                     centerFormat.Alignment=
@@ -1358,6 +1358,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
                     // text is drawn centred here.
                     e.PaintHeader(DataGridViewPaintParts.Background | DataGridViewPaintParts.Border);
                     e.Graphics.DrawString(rowIdx, this.Font, Brushes.Black, headerBounds, centerFormat);
+                    }
                 }catch(Exception) {
                     //Catching a random "can't access the array" exception... It doesn't seem to mean much...
                 }
