@@ -186,9 +186,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         private void CheckText()
         {
             // The tag is lowercased once so every later comparison is case-insensitive. The
-            // predefined names and existing tags are lowercased with the invariant culture,
-            // though, so under a culture with special casing rules the two sides may not match.
-            string tag = txtOpcTag.Text.ToLower(CultureInfo.CurrentCulture);
+            // predefined names and existing tags are lowercased with the invariant culture
+            // as well, so the two sides match under any culture.
+            string tag = txtOpcTag.Text.ToLower(CultureInfo.InvariantCulture);
 
             // If empty string, don't give error.
             if (tag.Length == 0)
