@@ -275,8 +275,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         InSight.GetInternalIsp().SendSetPassFail(mPassFailSettings);
                     }
-                    catch (SolmetorCommunicationException )
+                    catch (SolmetorCommunicationException e)
                     {
+                        SolmetorMessageBox.Show(e.Message, InSightDisplay.InSightDisplayUnableToCompleteActionCaption, SolmetorMessageBoxButtons.Close, SolmetorMessageBoxIcons.Error);
                     }
                 }
             }
