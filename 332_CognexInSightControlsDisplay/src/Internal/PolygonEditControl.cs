@@ -428,6 +428,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // above.
                 const string Text = "8888.8888";
                 var size = g.MeasureString(Text, this.listView1.Font);
+                g.Dispose();
                 int DesiredWidth = (int)(size.Width + .5);
                 this.listView1.Columns["X"].Width = DesiredWidth;
                 this.listView1.Columns["Y"].Width = DesiredWidth;
