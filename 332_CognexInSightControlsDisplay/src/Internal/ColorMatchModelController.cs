@@ -25,7 +25,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       var insight = mEditor.InSight;
       mEditor.Detach();
 
-      if (sendRunSingleInit)
+      if (sendRunSingleInit && insight != null)
       {
         try
         {

@@ -39,7 +39,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // Communication failures during the initial run are ignored, and the point list is
             // still filled from the editor.
-            if (SendRunSingleInit)
+            if (SendRunSingleInit && inSight != null)
             {
                 try
                 {
@@ -223,7 +223,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (gph.Id >= 0)
                 {
                     SolmetorDisplayablePolygon dp = null;
-                    if (gph is SolmetorGraphicPolygon)
+                    if (gph is SolmetorGraphicPolygon && this.Display != null)
                     {
                         var cell = InSight.Results.Cells.GetCell(gph.CellLocation.Row, gph.CellLocation.Column);
                         dp = Display.InteractiveGraphics.GetDisplayableGraphic(gph, cell, null) as SolmetorDisplayablePolygon;
