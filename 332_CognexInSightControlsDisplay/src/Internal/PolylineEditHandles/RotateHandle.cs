@@ -81,7 +81,7 @@ namespace Cognex.InSight.Controls.Display.Internal.PolylineEditHandles
 				var rotImplementation = (IRotatablePolylineShape)Polyline;
 				rotImplementation.Rotate( snapAngle );
 
-				mDimensions.Location = (SolmetorImageLocation)GraphicMath.RotatePoint( mRotateCenter, mDimensions.Location, deltaAngle );
+				mDimensions.Location = (SolmetorImageLocation)GraphicMath.RotatePoint( mRotateCenter, mDimensions.Location, snapAngle );
 				mDimensions.Rotation = (float)GraphicMath.NormalizeAngle( deltaAngle );
 			}
 		}
