@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Cognex.InSight.Controls.Display.Resources ;
 using Cognex.InSight.Internal ;
+using Cognex.InSight.Controls.Internal ;
 
 
 namespace Cognex.InSight.Controls.Display.Internal
@@ -109,8 +110,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                     mView.AvailableCells = mJobAvailableCells.AvailableCells.ToString( System.Globalization.CultureInfo.CurrentCulture);
                 }
 			}
-			catch (SolmetorNetworkException)
+			catch (SolmetorNetworkException ex)
 			{
+				mView.EnableControls = false;
+				SolmetorMessageBox.Show(ex.Message, InSightDisplay.GeneralStringError, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
 			}
             catch (SolmetorNotConnectedException )
             {
@@ -126,8 +129,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		private void UpdateTotalTime()
 		{
-			// Reads mProfile without a null check, so it relies on GetNewProfileData having stored
-			// a profile.
+			// Nothing to show when GetNewProfileData did not store a profile.
+			if (null == mProfile)
+			{
+				return;
+			}
 			mView.TotalTime = mProfile.Time.ToString("N2",System.Globalization.CultureInfo.CurrentCulture)
                 + InSightDisplay.ProfilerMilliseconds;
 		}
