@@ -462,6 +462,12 @@ namespace Cognex.InSight.Controls.Display.Internal
 				{
 					components.Dispose();
 				}
+
+				if (mInSight != null)
+				{
+					mInSight.ResultsChanged -= new EventHandler(InSight_ResultsChanged);
+					mInSight = null;
+				}
 			}
 			base.Dispose(disposing);
 		}
