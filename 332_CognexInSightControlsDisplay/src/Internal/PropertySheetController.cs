@@ -50,23 +50,26 @@ namespace Cognex.InSight.Controls.Display.Internal
             else
             {
                 SolmetorCellLocation target = range.Location ;
-                // Only the rows of the range's first column are checked; any extra columns are not
-                // tested.
-                for (int row = range.Row; row <= range.LastRow; row++)
+                // The rows of every column of the range are checked.
+                for (int column = 0; result && (column < this.Size.Width); column++)
                 {
-                    target.Row = row ;
-                    if ((target.Row < 0) || (target.Column < 0) || !target.IsValid)
+                    target.Column = location.Column + column ;
+                    for (int row = range.Row; row <= range.LastRow; row++)
                     {
-                        result = false;
-                        break;
-                    }
-                    SolmetorCell uiCell = this.mController.InSight.Results.Cells[target];
-                    // Any existing cell in the footprint blocks the drop, so arguments never
-                    // overwrite sheet content.
-                    if (uiCell != null)
-                    {
-                        result = false;
-                        break;
+                        target.Row = row ;
+                        if ((target.Row < 0) || (target.Column < 0) || !target.IsValid)
+                        {
+                            result = false;
+                            break;
+                        }
+                        SolmetorCell uiCell = this.mController.InSight.Results.Cells[target];
+                        // Any existing cell in the footprint blocks the drop, so arguments never
+                        // overwrite sheet content.
+                        if (uiCell != null)
+                        {
+                            result = false;
+                            break;
+                        }
                     }
                 }
             }
