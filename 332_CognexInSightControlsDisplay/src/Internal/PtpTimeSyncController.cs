@@ -136,7 +136,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if (ctrl != null)
                 {
                     // ShowDialog blocks until closed, so the timer runs only while the dialog is
-                    // open; with Show the update stops at once.
+                    // open; with Show the update stops when the dialog closes.
                     dialog.ShowDialog(ctrl);
                     dialog.Dispose(); // get rid of the dialog instantly
                 }
@@ -144,7 +144,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             }
             else 
             {
+                dialog.FormClosed += delegate { mStatusView.StopUpdate(); };
                 dialog.Show();
+                return;
             }
             mStatusView.StopUpdate();
         }
