@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.Edit;
 using Cognex.InSight.Controls.UI;
@@ -138,7 +139,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 			{
 				IntPtr iconHandle = warningBitmap.GetHicon();
 				Icon warningIcon = Icon.FromHandle( iconHandle );
-				errorProvider.Icon = warningIcon;
+				errorProvider.Icon = (Icon) warningIcon.Clone();
+				warningIcon.Dispose();
+				DestroyIcon( iconHandle );
 			}
 
 			var playbackComboBoxElement = cboPlaybackFolder.ListElement;
@@ -146,6 +149,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 			cboPlaybackFolder.VisualListItemFormatting += cboPlaybackFolder_VisualListItemFormatting;
 			playbackComboBoxElement.PropertyChanged += ListElement_PropertyChanged;
 		}
+
+		[DllImport( "user32.dll" )]
+		[return: MarshalAs( UnmanagedType.Bool )]
+		private static extern bool DestroyIcon( IntPtr hIcon );
 
 		/// <summary>
 		/// When the list bounds change, the visible items are re-synchronised so the path
