@@ -34,6 +34,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         private bool mHasRequiredFENVAVELPermissions = true;
 
+        /// <summary>
+        /// Last validity reported by the options control; starts true until it reports otherwise.
+        /// </summary>
+        private bool mIsControlDataValid = true;
+
         public RecordPlaybackOptionsDialog(string sensorName, SolmetorInSight insight, SolmetorInSightDisplay display, Type selectFormatBufferViewType, RecordPlaybackTabIndex viewTab)
         {
             InitializeComponent();
@@ -83,7 +88,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             // OK needs both valid data and the required permissions; either alone keeps it
             // disabled.
-            pnlOkayCancel.OkEnabled = e.ControlDataIsValid && mHasRequiredFENVAVELPermissions;
+            mIsControlDataValid = e.ControlDataIsValid;
+            pnlOkayCancel.OkEnabled = mIsControlDataValid && mHasRequiredFENVAVELPermissions;
         }
 
         /// <summary>Gets/sets the InSight camera object for the dialog.</summary>
@@ -141,7 +147,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             mHasRequiredFENVAVELPermissions = explorerUser.HasModifyPermission("ISE.PROTECTEDCFG")
                                          && inSightUser.HasModifyPermission("IS.PROTECTEDCFG");
 
-            pnlOkayCancel.OkEnabled = mHasRequiredFENVAVELPermissions;
+            pnlOkayCancel.OkEnabled = mIsControlDataValid && mHasRequiredFENVAVELPermissions;
 
             ctlRecordPlaybackOptions.UpdatePermissions(inSightUser, explorerUser);
         }
