@@ -62,12 +62,12 @@ namespace Cognex.InSight.Controls.Display.Internal
 
 		  // The DIB has to be selected into the memory DC before drawing, otherwise the text would
 		  // land on the DC's default one-pixel bitmap.
-		  TelvarenNativeMethods.SelectObject(destDC, hdib);
+		  IntPtr oldBitmap = TelvarenNativeMethods.SelectObject(destDC, hdib);
 
 		  //// select our Font object into the bitmap
 		  IntPtr hFont = font.ToHfont();
 
-          TelvarenNativeMethods.SelectObject(destDC, hFont);
+          IntPtr oldFont = TelvarenNativeMethods.SelectObject(destDC, hFont);
 
           //// Set the bounding rect to the size of source bitmap
           TelvarenNativeMethods.RECT rc = new TelvarenNativeMethods.RECT(0, 0, rect.Width, rect.Height);
@@ -95,9 +95,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 		  TelvarenNativeMethods.BitBlt(useHdc, rect.Left, rect.Top, rect.Width, rect.Height, destDC, 0, 0, TelvarenNativeMethods.RasterOp.SourceCopy);
 
           //// Clean up the GDI objects the above code created:
+          TelvarenNativeMethods.SelectObject(destDC, oldFont);
+          TelvarenNativeMethods.SelectObject(destDC, oldBitmap);
           TelvarenNativeMethods.DeleteFont(hFont);
 
-          // Deleted while still selected into destDC; the DC itself is released in the finally
+          // Deleted after being deselected from destDC; the DC itself is released in the finally
           // block.
           TelvarenNativeMethods.DeleteBitmap(hdib);
         }
@@ -185,9 +187,9 @@ namespace Cognex.InSight.Controls.Display.Internal
       /// <summary>
       /// Pointer to the callback function for drawing (if any).
       /// </summary>
-      public int pfnDrawTextCallback;
+      public IntPtr pfnDrawTextCallback;
 
-      public int lParam;
+      public IntPtr lParam;
     };
 
     #region enum DTT_VALIDBITS
