@@ -152,7 +152,9 @@ namespace Cognex.InSight.Controls.Display.Internal {
          SetEnabled();
          // Whether pass results are supported can change with connection state, so the mode list
          // is rebuilt here.
+         SolmetorResultsQueueMode currentMode = QueueModeIndexToMode(mView.Mode);
          LoadQueueModeItems();
+         mView.Mode = QueueModeToIndex(currentMode);
       }
 
       void mInSight_LiveAcquisitionChanged(object sender, EventArgs args) {
@@ -333,7 +335,9 @@ namespace Cognex.InSight.Controls.Display.Internal {
          // path is enabled.
          bool localSavePathEnabled = mView.SavePathEnabled;
          if (!localSavePathEnabled) {
-            currentSavePathError = mView.SavePathErrorInfo;
+            if (!string.IsNullOrEmpty(mView.SavePathErrorInfo)) {
+               currentSavePathError = mView.SavePathErrorInfo;
+            }
             mView.SavePathErrorInfo = string.Empty;
          }
          else {
