@@ -859,6 +859,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       if (disposing)
       {
+        this.RestoreZoomAndClearSelectedDefectEdges();
         this.DoDispose();
         if (this.components != null)
           this.components.Dispose();
