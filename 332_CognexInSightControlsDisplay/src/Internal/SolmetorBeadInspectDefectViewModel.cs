@@ -204,10 +204,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (viewModel.DefectIndex == defect.DefectIndex &&
                 viewModel.DefectClassification.ClassificationId == classification.ClassificationId)
             {
-                // A null parameter name only equals a null Parameter string; since Parameter turns
-                // null into empty, a view model made without a parameter does not match a null
-                // parameter name again.
-                return (viewModel.Parameter == parameter?.ParameterName);
+                // Parameter turns null into empty, so a null parameter name is compared as empty
+                // and a view model made without a parameter matches a null parameter again.
+                return (viewModel.Parameter == (parameter?.ParameterName ?? string.Empty));
             }
             return false;
         }
