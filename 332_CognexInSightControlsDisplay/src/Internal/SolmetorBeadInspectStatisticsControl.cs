@@ -48,6 +48,7 @@ using System.Text;
             {
                 mStatsProvider.PropertyChanged -= StatsProvider_PropertyChanged;
                 mStatsProvider.Dispose();
+                mStatsProvider = null;
             }
 
             if (inSight != null)
