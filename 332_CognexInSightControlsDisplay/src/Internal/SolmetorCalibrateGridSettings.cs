@@ -91,6 +91,7 @@ namespace Cognex.InSight.Controls.Display.Internal
               && this.GridSpacing == other.GridSpacing
               && this.GridUnit == other.GridUnit
               && this.GridType == other.GridType
+              && this.DistortionModel == other.DistortionModel
               && this.Notes == other.Notes
               && this.PoseLocationAutomatic == other.PoseLocationAutomatic
               && this.PoseLocationMovementFlags == other.PoseLocationMovementFlags
@@ -575,7 +576,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             this.CreateFeatureRegion(InSight);
             this.CreateFeatureLocations();
 
-            if (InSight.Results != null)
+            if (InSight != null && InSight.Results != null)
             {
                 this.Image = InSight.Results.Image;
             }
