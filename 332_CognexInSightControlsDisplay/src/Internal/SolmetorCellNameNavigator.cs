@@ -36,9 +36,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// <param name="disposing">false if called by the Finalize method; if true, dispose of all components.</param>
         protected override void Dispose(bool disposing)
         {
-            // The controller is disposed on both the dispose and finalizer paths, not only when
-            // disposing is true.
-            _controller.Dispose();
+            // The controller is disposed only when disposing is true, not on the finalizer path.
+            if (disposing && _controller != null)
+            {
+                _controller.Dispose();
+            }
 
             if (disposing && components != null)
             {
@@ -99,8 +101,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         protected override void OnResize(EventArgs e)
         {
-            // Height always follows the combo box; base.OnResize is not called.
+            // Height always follows the combo box.
             Height = comboBox1.Height;
+            base.OnResize(e);
         }
 
         protected override void OnSizeChanged(EventArgs e)
