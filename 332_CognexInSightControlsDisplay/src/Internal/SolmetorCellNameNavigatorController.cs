@@ -68,8 +68,9 @@ namespace Cognex.InSight.Controls.Display.Internal
 						_display.CurrentCellChanged += new EventHandler(_display_CurrentCellChanged);
 						_display.ResultsChanged += new EventHandler(_display_ResultsChanged);
 
-						// Loads the current cell's name before the message handler is refreshed;
+						// Loads the current cell's name after the message handler is refreshed;
 						// UpdateMessageHandler below still runs when the display is set to null.
+						UpdateMessageHandler();
 						UpdateCurrentName();
 					}
 					UpdateMessageHandler();
