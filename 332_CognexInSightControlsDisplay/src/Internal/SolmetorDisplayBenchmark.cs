@@ -86,9 +86,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 typeof(SolmetorGraphicCollection));
 
             // Synthetic 640x480 job whose column/row sizes are set below for 26 columns and 399
-            // rows.
+            // rows. CreateNew takes the total rows, which include the 600 dialog rows.
             SolmetorProcessorConstants constants = SolmetorProcessorConstants.CreateNew(
-                640, 480, 599, 26, false, false, false);
+                640, 480, 999, 26, false, false, false);
 
             SolmetorView normalView = new SolmetorView(true, null, new SolmetorCellRange(0, 0, 399, 26));
             SolmetorView customView = new SolmetorView(false, null, new SolmetorCellRange(0, 0, 399, 26));
