@@ -145,6 +145,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             Region ri = new Region(pi), ro = new Region(po);
             // Subtracting the inner disc from the outer disc leaves the ring.
             ro.Exclude(ri);
+            ri.Dispose();
+            pi.Dispose();
+            po.Dispose();
             return ro;
         }
 
