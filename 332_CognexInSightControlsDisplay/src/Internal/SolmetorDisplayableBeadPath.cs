@@ -802,9 +802,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             buffer.DrawLine(color, point.X, point.Y, point2.X, point2.Y, lineWidth);
             if (!drawSidesOnly)
             {
-                // Take counts both ends. Example: StartIndex 2 and EndIndex 5 give vertices 2 to
+                // The indices include both ends. Example: StartIndex 2 and EndIndex 5 give vertices 2 to
                 // 5, four points.
-                IEnumerable<SolmetorGraphicBeadPath.Vertex> vertices = side.Skip(range.StartIndex).Take(range.EndIndex - range.StartIndex + 1);
+                IEnumerable<SolmetorGraphicBeadPath.Vertex> vertices = range.EnumerateIndices(true).Select(idx => side[idx]);
                 PaintPolyline(
                                buffer,
                                context,
