@@ -84,10 +84,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             // screen.
             float r = (float)(mCircle.Radius * context.ImageScale);
 
-            GraphicsPath path = new GraphicsPath();
-            path.AddEllipse(center.X - r, center.Y - r, 2 * r, 2 * r);
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddEllipse(center.X - r, center.Y - r, 2 * r, 2 * r);
 
-            return new Region(path);
+                return new Region(path);
+            }
         }
 
         public override RectangleF BoundingBox
