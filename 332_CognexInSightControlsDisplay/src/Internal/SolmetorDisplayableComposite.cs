@@ -260,7 +260,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             composite.MakeEmpty();
             foreach (ISolmetorDisplayableCompositeSubregionGraphic region in Graphics.OfType<ISolmetorDisplayableCompositeSubregionGraphic>())
             {
-                Region regionGraphic = region.CreateRegion(context);
+                using (Region regionGraphic = region.CreateRegion(context))
                 if (regionGraphic != null)
                 {
                     var op = GetOperation(region);
@@ -428,6 +428,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     // it shows the excluded holes and the gaps between shapes.
                     invalidRegion = new Region(boundingBox);
                     invalidRegion.Exclude(compositeRegion);
+                    compositeRegion.Dispose();
                     DrawBoundingBox(buffer, context, boundingBox);
                 }
 
@@ -438,6 +439,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     {
                         g.FillRegion(brush, invalidRegion);
                     }
+                    invalidRegion.Dispose();
                 }
                 // The graphics are handed back to the buffer inside the using block, before the
                 // object is disposed.
@@ -804,7 +806,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     region.Rotate(mRotateCenter, deltaDeltaAngle);
                 }
                 //Sweep the handles around the center
-                mDimensions.Location = (SolmetorImageLocation)GraphicMath.RotatePoint(mRotateCenter, (PointF)mDimensions.Location, deltaAngle);
+                mDimensions.Location = (SolmetorImageLocation)GraphicMath.RotatePoint(mRotateCenter, (PointF)mDimensions.Location, deltaDeltaAngle);
                 mDimensions.Rotation = (float)GraphicMath.NormalizeAngle(deltaAngle);
             }
 
