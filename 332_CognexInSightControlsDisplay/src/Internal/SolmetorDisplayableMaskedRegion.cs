@@ -181,7 +181,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         }
 
         /// <summary>
-        /// The next mask is the one with the smallest start among masks whose end is at or beyond
+        /// The next mask is the one with the smallest start among masks whose end is beyond
         /// the current mask's end, so overlapping masks can still be walked in order.
         /// </summary>
         private SolmetorGraphicRegion GetNextMaskRegion(SolmetorGraphicRegion current, out float offset0, out float offset1)
@@ -204,9 +204,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 if ((mask != null) && (current != mask))
                 {
                     GetMaskRegionOffsets(mask, out o0, out o1);
-                    // Ties on the end offset are accepted, so two masks ending at the same point
-                    // are both reachable from each other.
-                    if (o1 >= currentOffset1)
+                    // Only masks ending strictly beyond the current one are accepted, so the
+                    // walk always advances and two masks ending together cannot loop.
+                    if (o1 > currentOffset1)
                     {
                         if (o0 < min)
                         {
@@ -769,6 +769,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                     var rgn = dim.CreateRegion(context);
                     g.FillRegion(fillBrush, rgn);
                     buffer.ReleaseGraphics();
+                    rgn.Dispose();
                 }
             }
 
@@ -838,7 +839,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             else
             {
                 Point[] outer, inner;
-                enclosingDim.ApproximateArcs(context, out outer, out inner);
+                regionDim.ApproximateArcs(context, out outer, out inner);
 
                 if (centerline != Color.Transparent)
                 {
