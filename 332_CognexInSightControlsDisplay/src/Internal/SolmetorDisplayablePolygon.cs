@@ -885,9 +885,11 @@ namespace Cognex.InSight.Controls.Display.Internal
             polyPoints[i] = context.SensorToClient(this.mPolygon.GetPoint(i));
          }
 
-         var path = new System.Drawing.Drawing2D.GraphicsPath();
-         path.AddPolygon(polyPoints);
-         return new Region(path);
+         using (var path = new System.Drawing.Drawing2D.GraphicsPath())
+         {
+            path.AddPolygon(polyPoints);
+            return new Region(path);
+         }
       }
 
       /// <summary>Perform rigid transform by translation vector [dx,dy].</summary>
