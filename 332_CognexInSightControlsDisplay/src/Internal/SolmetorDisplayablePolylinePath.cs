@@ -289,7 +289,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         private bool CloseToVertical(float angle)
         {
-            return (angle > 87 && angle < 93) || (angle > 272 && angle < 278);
+            return (angle > 87 && angle < 93) || (angle > 267 && angle < 273);
         }
         private void PaintRectangle(SolmetorDisplayableRegion.RegionDimensions dim, ISolmetorImageBuffer buffer,
             ISolmetorDisplayContext context, int lineWidth, Color color)
@@ -381,7 +381,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 {
                     SolmetorImageLocation vertex = GetVertex(mLastVertexIndex);
                     Point vcenter = GraphicMath.RoundPoint(context.SensorToClient(vertex));
-                    DrawMoveOrigin(buffer, vcenter, vcenter.X, vcenter.Y);
+                    DrawMoveOrigin(buffer, vcenter, (int)Math.Floor(vertex.Row), (int)Math.Floor(vertex.Column));
                 }
             }
         }
