@@ -625,9 +625,9 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // Side n runs from corner n to corner n+1 wrapping modulo 4. For example, side 3
                 // runs from corner 3 to corner 0.
                 PointF p1 = GetCornerPoint(mSide), p2 = GetCornerPoint((mSide + 1) % 4);
-                // Unlike the corner handle, the mouse is passed in image units here while the end
-                // points come from client coordinates.
-                return HitTestLine(mouse, (SolmetorImageLocation)p1, (SolmetorImageLocation)p2, HandleTolerance, context);
+                // As with the corner handle, the mouse and the end points are both compared in
+                // client coordinates.
+                return HitTestLine((SolmetorImageLocation)context.SensorToClient(mouse), (SolmetorImageLocation)p1, (SolmetorImageLocation)p2, HandleTolerance, context);
             }
 
             /// <summary>
