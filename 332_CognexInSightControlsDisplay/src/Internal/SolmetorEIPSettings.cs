@@ -74,7 +74,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return mEIPPnG5604Mode.GetHashCode();
         }
 
         private bool mEIPPnG5604Mode;

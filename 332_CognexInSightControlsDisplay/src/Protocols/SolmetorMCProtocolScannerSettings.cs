@@ -273,12 +273,11 @@ namespace Cognex.InSight.Controls.Display.Protocols
 		}
 
 		/// <summary>
-		/// Returns the reference-based hash, so two instances that are Equal can hash differently;
-		/// such instances do not match as dictionary or set keys.
+		/// Hashes the address and port, which Equals also compares, so equal settings hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (mIpAddress == null ? 0 : mIpAddress.GetHashCode()) ^ mHostPort;
 		}
 	}
 }

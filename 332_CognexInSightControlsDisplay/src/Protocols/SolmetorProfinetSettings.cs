@@ -70,9 +70,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
         /// </summary>
         public override int GetHashCode()
         {
-            // Equals is value-based but the hash is reference-based, so equal instances can hash
-            // differently in a dictionary or set.
-            return base.GetHashCode();
+            return mStationNameEnabled.GetHashCode() ^ (mStationName == null ? 0 : mStationName.GetHashCode());
         }
 
     }
