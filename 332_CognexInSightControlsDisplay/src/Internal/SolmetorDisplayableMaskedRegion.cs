@@ -1244,8 +1244,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             private static Cursor LoadCursor(string resourceName)
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
-                Stream iconStream = assembly.GetManifestResourceStream(resourceName);
-                return new Cursor(iconStream);
+                using (Stream iconStream = assembly.GetManifestResourceStream(resourceName))
+                {
+                    return new Cursor(iconStream);
+                }
             }
 
             static private Cursor mCursorAddMask = null;

@@ -413,18 +413,20 @@ namespace Cognex.InSight.Controls.Display.Internal
             try
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
-                Stream cursorStream = assembly.GetManifestResourceStream(resourceName);
-                if (cursorStream == null)
+                using (Stream cursorStream = assembly.GetManifestResourceStream(resourceName))
                 {
-                    return Cursors.Default;
-                }
+                    if (cursorStream == null)
+                    {
+                        return Cursors.Default;
+                    }
 
-                // The stream is rewound, when possible, before the Cursor constructor reads it.
-                if (cursorStream.CanSeek)
-                {
-                    cursorStream.Position = 0;
+                    // The stream is rewound, when possible, before the Cursor constructor reads it.
+                    if (cursorStream.CanSeek)
+                    {
+                        cursorStream.Position = 0;
+                    }
+                    return new Cursor(cursorStream);
                 }
-                return new Cursor(cursorStream);
             }
             catch (Exception ex)
             {
