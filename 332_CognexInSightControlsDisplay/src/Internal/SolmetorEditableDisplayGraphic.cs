@@ -634,7 +634,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             buffer.DrawArrow(Color.Yellow,
                              pt.X + GraphicMath.Round(len * st),
                              pt.Y + GraphicMath.Round(len * ct),
-                             -theta - 90, true);
+                             -theta + 90, true);
             buffer.DrawLine(Color.Black, pt.X, pt.Y, 
                 pt.X + GraphicMath.Round(dim * ct),
                 pt.Y - GraphicMath.Round(dim * st));
@@ -645,7 +645,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                              pt.X + GraphicMath.Round(len * ct),
                              pt.Y - GraphicMath.Round(len * st),
                              -theta, false);
-            // This black arrow uses -theta + 90 while its yellow partner above uses -theta - 90.
+            // This black arrow uses -theta + 90, as does its yellow partner above.
             // Keep the pair in mind when changing either one.
             buffer.DrawArrow(Color.Black,
                              pt.X + GraphicMath.Round(len * st),
