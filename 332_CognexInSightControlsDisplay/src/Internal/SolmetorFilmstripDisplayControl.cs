@@ -2102,7 +2102,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // mFilmstrip
             // 
             this.mFilmstrip.BackColor = System.Drawing.Color.Transparent;
-            this.mFilmstrip.Dock = DockStyle.Fill;
+            this.mFilmstrip.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.mFilmstrip.FilmQueue = null;
             this.mFilmstrip.FirstThumbnailIndex = 0;
             this.mFilmstrip.HeightScale = SolmetorFilmstripScale.One;
