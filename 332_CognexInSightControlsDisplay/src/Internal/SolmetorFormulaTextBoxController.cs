@@ -807,7 +807,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             // With no prefix match in the filtered list, the full function table of the connected
             // system is asked for the typed text. This needs InSight to be set.
-            if (result == null)
+            if (result == null && InSight != null)
             {
                 result = InSight.GetInternalIsp().FunctionTable.FindFunction(compare);
             }
