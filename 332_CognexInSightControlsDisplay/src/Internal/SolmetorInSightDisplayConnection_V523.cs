@@ -407,6 +407,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         // From here on a link failure shows a message and restores the previous connection, while
         // a plain connect only reports the error.
         mConnectTimer.Enabled = false;
+        mConnecting = false;
         if (connectionInfo.IsLink)
         {
           LinkFailed(ex);
@@ -431,8 +432,9 @@ namespace Cognex.InSight.Controls.Display.Internal
         mNewInSight = null;
       }
       foreach (var createdInSight in mCreatedInSights)
-        createdInSight.Dispose();
-      mCreatedInSights.Clear();
+        if (createdInSight != mReattachInSight && createdInSight != mConnectedInSight)
+          createdInSight.Dispose();
+      mCreatedInSights.RemoveAll(i => i != mReattachInSight && i != mConnectedInSight);
       mNewInSight = new SolmetorInSight(this);
       mCreatedInSights.Add(mNewInSight);
     }
@@ -875,7 +877,7 @@ namespace Cognex.InSight.Controls.Display.Internal
               try
               {
                 if (InSightConnecting != null)
-                  InSightConnecting(mNewConnectionInfo);
+                  InSightConnecting(mReconnectConnectionInfo);
 
                 // InitNewConnection runs before the target is set because it can fail; in that
                 // case the tick stops without a half-set target.
@@ -885,6 +887,7 @@ namespace Cognex.InSight.Controls.Display.Internal
               }
               catch (SolmetorException ex)
               {
+                mConnecting = false;
                 mNewInSight = null;
                 mNewConnectionInfo = null;
                 SetStatusInformation(ex.Message, SolmetorStatusInformationState.Error);
