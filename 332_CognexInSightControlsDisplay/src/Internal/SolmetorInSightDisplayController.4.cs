@@ -226,8 +226,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (specifiedRow.Height >= CellsRectangle.Height)
             {
                 // A row at least as tall as the viewport can never fit whole, so it is aligned to
-                // the top. This branch assigns the raw row number, not the non-hidden index r1.
-                newScrollLocation.Row = r;
+                // the top. This branch assigns the non-hidden index r1.
+                newScrollLocation.Row = r1;
                 ScrollPosition = newScrollLocation;
                 return;
             }
@@ -290,8 +290,8 @@ namespace Cognex.InSight.Controls.Display.Internal
             if (specifiedCol.Width >= CellsRectangle.Width)
             {
                 // A column at least as wide as the viewport is aligned to the left. This branch
-                // assigns the raw column number, not the non-hidden index c1.
-                newScrollLocation.Column = c;
+                // assigns the non-hidden index c1.
+                newScrollLocation.Column = c1;
                 ScrollPosition = newScrollLocation;
                 return;
             }
