@@ -919,6 +919,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 						EndCurrentDisplayState(false);
 						throw;
 					}
+					catch (UnauthorizedAccessException)
+					{
+						EndCurrentDisplayState(false);
+						throw;
+					}
 				}
 				else
 				{
