@@ -100,7 +100,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         public void EditGraphicsStart(List<ISolmetorEditableDisplayGraphic> graphics, bool usingKeyboard, InteractiveGraphicsDisplayParameters displayParameters)
         {
-            var firstVisibleGraphic = graphics.FirstOrDefault();
+            var firstVisibleGraphic = graphics.FirstOrDefault(g => g.Visible);
             StartIgmMode(graphics, firstVisibleGraphic, usingKeyboard, displayParameters);
         }
 
@@ -1250,8 +1250,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 mOperationText = operation;
                 mGraphic = graphic;
 
-                // Save the current state.
-                mUndoValue = mGraphic.InSightGraphic.Clone();
+                // Save the current state of the graphic the undo entry is stored against.
+                mUndoValue = GetParentGraphic(mGraphic).InSightGraphic.Clone();
 
                 Cancel = false;
             }
@@ -1260,7 +1260,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 if (!Cancel)
                 {
-                    var redoValue = mGraphic.InSightGraphic.Clone();
+                    var redoValue = GetParentGraphic(mGraphic).InSightGraphic.Clone();
                     mInteractiveGraphics.AddToUndoStack(mGraphic, mUndoValue, redoValue, mOperationText);
                 }
             }
@@ -1586,6 +1586,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // list indexes used above stay valid during the search.
                 if (removeFocusGraphic && mFocusGraphic != null)
                 {
+                    if (newFocusGraphic == mFocusGraphic)
+                        newFocusGraphic = null;
                     mFocusGraphic.Selected = false;
                     RemoveGraphic(mFocusGraphic);
                 }
