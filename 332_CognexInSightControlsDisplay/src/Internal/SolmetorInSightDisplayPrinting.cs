@@ -173,6 +173,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 			// Reserves 25 units at the bottom of the printable area for the "n / total" footer.
 			rectangle.Height -= 25;
 			mFooterBounds = new Rectangle(rectangle.Left, rectangle.Bottom, rectangle.Width, 25);
+			if (mFooterFormat != null)
+			{
+				mFooterFormat.Dispose();
+			}
 			mFooterFormat = new StringFormat();
 			mFooterFormat.Alignment = StringAlignment.Center;
 			mFooterFormat.LineAlignment = StringAlignment.Center;
@@ -277,7 +281,10 @@ namespace Cognex.InSight.Controls.Display.Internal
 			{
 				// Drawn before the scale and translate transforms, so the footer stays in page
 				// units.
-				e.Graphics.DrawString(mPrintPage.ToString(CultureInfo.CurrentCulture) + " / " + mTotalPrintPages.ToString(CultureInfo.CurrentCulture), new Font("Arial", 9f), Brushes.Black, mFooterBounds, mFooterFormat);
+				using (Font footerFont = new Font("Arial", 9f))
+				{
+					e.Graphics.DrawString(mPrintPage.ToString(CultureInfo.CurrentCulture) + " / " + mTotalPrintPages.ToString(CultureInfo.CurrentCulture), footerFont, Brushes.Black, mFooterBounds, mFooterFormat);
+				}
 				e.Graphics.ScaleTransform(mPrintScale, mPrintScale);
 				e.Graphics.TranslateTransform(e.MarginBounds.X - mPagePrintRegions[mPrintPage - 1].X, e.MarginBounds.Y - mPagePrintRegions[mPrintPage - 1].Y);
 				e.Graphics.SetClip(mPagePrintRegions[mPrintPage - 1]);
