@@ -23,6 +23,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         private TelvarenImage[] _middleThumbnails;
         private TelvarenImage[] _lastThumbnails;
         private int _middleStartIndex;
+        private int _thumbnailImageIndex;
 
         /// <summary>
         /// Playback always starts frozen; the filmstrip may set ResultsIndex only while frozen.
@@ -198,8 +199,8 @@ namespace Cognex.InSight.Controls.Display.Internal
         #region ITelvarenStateResultsQueueService Members
         public ITelvarenTaskResult[] GetStatus()
         {
-            // One entry per playback image; each gets the same name "1", the default status and
-            // the current UTC time.
+            // One entry per playback image; each is named by its slot number starting at "1", with
+            // the default status and the current UTC time.
             TelvarenTaskResult[] result = new TelvarenTaskResult[this._recorder.PlaybackImageCount];
             int startingIndex = 0x1;
             TelvarenStatusLevel status = default(TelvarenStatusLevel);
@@ -208,6 +209,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 string name = startingIndex.ToString();
                 result[i] = new TelvarenTaskResult(name, name, "Slot Status", startingIndex, DateTime.UtcNow, status, "", null);
+                startingIndex++;
             }
 
             return result;
@@ -315,6 +317,15 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             Trace.WriteLineIf(mSwitch.TraceInfo,
             "Thumbnail request: Start = " + startIndex.ToString() + " Number = " + maxImages.ToString());
+
+            if (imageIndex != this._thumbnailImageIndex)
+            {
+                // The caches hold thumbnails of one image index only.
+                this._firstThumbnails = null;
+                this._middleThumbnails = null;
+                this._lastThumbnails = null;
+                this._thumbnailImageIndex = imageIndex;
+            }
 
             int firstThumbnailCount;
             if (this._firstThumbnails == null)
