@@ -115,11 +115,11 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             get
             {
-                return PreferredCropScaleMode;
+                return InSightDisplay.PreferredCropScaleMode;
             }
             set
             {
-                PreferredCropScaleMode = value;
+                InSightDisplay.PreferredCropScaleMode = value;
             }
         }
 
@@ -130,7 +130,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             get
             {
-                return ActualCropScaleMode;
+                return InSightDisplay.ActualCropScaleMode;
             }
         }
 
@@ -227,7 +227,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         /// </summary>
         public void SafeSetFocus()
         {
-            SafeSetFocus();
+            InSightDisplay.SafeSetFocus();
         }
 
         #endregion
