@@ -289,7 +289,7 @@ namespace Cognex.Explorer.InSight.JobView {
     }
 
     private void FontSize_SelectedIndexChanged(object sender, EventArgs e) {
-      if ( float.TryParse(this.cboFontSize.SelectedText, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out var result) && !result.Equals(this.mDisplay.Edit.SelectedFontSize) )
+      if ( float.TryParse(this.cboFontSize.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out var result) && !result.Equals(this.mDisplay.Edit.SelectedFontSize) )
       {
         this.mDisplay.Edit.SelectedFontSize = result;
       }

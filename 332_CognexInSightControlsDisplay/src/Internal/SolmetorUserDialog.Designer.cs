@@ -2069,7 +2069,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
 
 		private void FontSize_SelectedIndexChanged(object sender, System.EventArgs e) {
 			float fontSize;
-			if (float.TryParse(cboFontSize.SelectedText,
+			if (float.TryParse(cboFontSize.Text,
 				System.Globalization.NumberStyles.Number,
 				System.Globalization.CultureInfo.CurrentCulture, out fontSize)) {
 
