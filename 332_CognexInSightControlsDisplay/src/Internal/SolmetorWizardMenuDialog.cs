@@ -93,10 +93,8 @@ namespace Cognex.InSight.Controls.Display.Internal {
     }
 
     private void lstDialogs_MeasureItem(object sender, MeasureItemEventArgs e) {
-      SolmetorWizardData wizardData = mWizardData[e.Index];
-      // Items are measured from the raw title, while drawing uses the list text, so a blank title
-      // gets a size that may not fit its numbered default.
-      SizeF size = e.Graphics.MeasureString(wizardData.Title, Font);
+      // Items are measured from the list text, the same text that drawing uses.
+      SizeF size = e.Graphics.MeasureString(lstDialogs.Items[e.Index].ToString(), Font);
       e.ItemWidth = Convert.ToInt32(size.Width);
       e.ItemHeight = Convert.ToInt32(size.Height);
     }
