@@ -250,7 +250,6 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             treeJobs.Enabled = enabled;
             chkLoadJob.Enabled = enabled;
-            chkOnline.Enabled = enabled;
         }
 
         #endregion
