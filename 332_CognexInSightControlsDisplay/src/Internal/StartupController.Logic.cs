@@ -181,7 +181,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
             }
 
-            mView.CurrentJob = job;
+            mView.CurrentJob = (nodesChanged || (nodes == null)) ? job : current;
             mView.IsLoading = false;
         }
 
