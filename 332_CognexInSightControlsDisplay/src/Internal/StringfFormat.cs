@@ -577,8 +577,8 @@ namespace Cognex.InSight.Controls.Display.Internal {
 					format.Append('c');
 					break;
 				case StringfDataType.String:
-					// The string length limit is written only when the width is fixed.
-					if (mFixedWidth && mMaxStringLength >= 0) {
+					// The string length limit is written whenever one has been set.
+					if (mMaxStringLength >= 0) {
 						format.Append('.');
 						format.Append(mMaxStringLength);
 					}
