@@ -188,7 +188,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
         }
         // Selects the last remaining row; with the list empty this passes -1.
         this.mView.SelectItem(this.mView.Count - 1);
-        this.SetControlsEnabled(1);
+        this.SetControlsEnabled(this.mView.Count > 0 ? 1 : 0);
         // By now selectedIndices is empty, so SetUpErrorString does not pick a single item's
         // message.
         this.ValidateAllTags(selectedIndices);
