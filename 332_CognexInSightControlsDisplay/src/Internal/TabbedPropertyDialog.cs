@@ -470,7 +470,7 @@ namespace Cognex.InSight.Controls.Display.Internal
     /// </summary>
     private void TableLayoutPanel1MouseMove(object sender, MouseEventArgs e)
     {
-      Control ctrl = tableLayoutPanel1.GetChildAtPoint(e.Location);
+      Control ctrl = ((Control) sender).GetChildAtPoint(e.Location);
       // The pointer left the control whose tip was shown, so that tip is hidden and cleared.
       if (ctrl != toolTipTrain.Tag)
       {
@@ -750,6 +750,7 @@ namespace Cognex.InSight.Controls.Display.Internal
       pnlBottomLayout.Controls.Add(pnlOkayCancel, 1, 0);
       pnlBottomLayout.Controls.Add(buttonTrain, 0, 0);
       pnlBottomLayout.Name = "pnlBottomLayout";
+      pnlBottomLayout.MouseMove += TableLayoutPanel1MouseMove;
       //
       // pnlOkayCancel
       //
