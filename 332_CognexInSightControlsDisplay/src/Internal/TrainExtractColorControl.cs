@@ -569,9 +569,11 @@ namespace Cognex.InSight.Controls.Display.Internal
 
             int width = sampleColors.GetLength( 0 );
             int height = sampleColors.GetLength( 1 );
+            var oldImage = this.colorTrackBarSigma.Image as IDisposable;
             if ( width == 0 )
             {
                 this.colorTrackBarSigma.Image = null;
+                if ( oldImage != null ) oldImage.Dispose();
                 return;
             }
 
@@ -584,6 +586,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
             }
             this.colorTrackBarSigma.Image = gradient;
+            if ( oldImage != null ) oldImage.Dispose();
         }
 
         /// <summary>
@@ -593,10 +596,12 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             _highlight.Init( min, max, value );
             RefreshSpinSliderValues( _highlight, this.numericHighlight, this.colorTrackBarHighlight, this.Highlight_ValueChanged, false );
+            var oldImage = this.colorTrackBarHighlight.Image as IDisposable;
 
             if ( sampleColors.Length == 0 )
             {
                 this.colorTrackBarHighlight.Image = null;
+                if ( oldImage != null ) oldImage.Dispose();
                 return;
             }
 
@@ -606,6 +611,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 image.SetPixel( i, 0, sampleColors[ i ] );
             }
             this.colorTrackBarHighlight.Image = image;
+            if ( oldImage != null ) oldImage.Dispose();
         }
 
         /// <summary>
@@ -615,10 +621,12 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             _lowerMatte.Init( min, max, value );
             RefreshSpinSliderValues( _lowerMatte, this.numericDark, this.colorTrackBarDark, this.LowerMatte_ValueChanged, true );
+            var oldImage = this.colorTrackBarDark.Image as IDisposable;
 
             if ( sampleColors.Length == 0 )
             {
                 this.colorTrackBarDark.Image = null;
+                if ( oldImage != null ) oldImage.Dispose();
                 return;
             }
 
@@ -628,16 +636,19 @@ namespace Cognex.InSight.Controls.Display.Internal
                 image.SetPixel( i, 0, sampleColors[ i ] );
             }
             this.colorTrackBarDark.Image = image;
+            if ( oldImage != null ) oldImage.Dispose();
         }
 
         public void InitUpperMatteLimitControls(float value, float min, float max, Color[] sampleColors )
         {
             _upperMatte.Init( min, max, value );
             RefreshSpinSliderValues( _upperMatte, this.numericLight, this.colorTrackBarLight, this.UpperMatte_ValueChanged, false );
+            var oldImage = this.colorTrackBarLight.Image as IDisposable;
 
             if ( sampleColors.Length == 0 )
             {
                 this.colorTrackBarLight.Image = null;
+                if ( oldImage != null ) oldImage.Dispose();
                 return;
             }
 
@@ -647,6 +658,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 image.SetPixel( i, 0, sampleColors[ i ] );
             }
             this.colorTrackBarLight.Image = image;
+            if ( oldImage != null ) oldImage.Dispose();
         }
 
         public bool EnableTrainingModeControl
