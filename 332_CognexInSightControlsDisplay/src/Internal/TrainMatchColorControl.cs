@@ -717,6 +717,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // values without raising ValueChanged.
             _lowerMatte.Init(min, max, value);
             RefreshSpinSliderValues(_lowerMatte, numericDark, colorTrackBarDark, LowerMatte_ValueChanged, true);
+            var oldImage = colorTrackBarDark.Image;
             // With no sample colors, the slider background image is removed.
             if (sampleColors.Length == 0)
             {
@@ -733,6 +734,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
                 colorTrackBarDark.Image = bm;
             }
+            oldImage?.Dispose();
         }
         /// <summary>
         /// Initializes the values and limits for the upper (light) matte slider and spinner.
@@ -746,6 +748,7 @@ namespace Cognex.InSight.Controls.Display.Internal
             // The light slider is not inverted, unlike the dark one.
             _upperMatte.Init(min, max, value);
             RefreshSpinSliderValues(_upperMatte, numericLight, colorTrackBarLight,UpperMatte_ValueChanged, false);
+            var oldImage = colorTrackBarLight.Image;
             if (sampleColors.Length == 0)
             {
                 colorTrackBarLight.Image = null;
@@ -759,6 +762,7 @@ namespace Cognex.InSight.Controls.Display.Internal
                 }
                 colorTrackBarLight.Image = bm;
             }
+            oldImage?.Dispose();
         }
         #endregion
 
