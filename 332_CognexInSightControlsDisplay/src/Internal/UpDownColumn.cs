@@ -35,6 +35,8 @@ namespace Cognex.InSight.Controls.Display.Internal
       // edited and is moved onto that cell each time.
       updColumn = new NumericUpDown();
       updColumn.DecimalPlaces = 0;
+      updColumn.Minimum = int.MinValue;
+      updColumn.Maximum = int.MaxValue;
       // The box is data-bound to the given source and member, so its value follows whatever row
       // the binding context is positioned on.
       updColumn.DataBindings.Add(mValue, this.mSource, mMember);
@@ -133,12 +135,12 @@ namespace Cognex.InSight.Controls.Display.Internal
     {
       string value = "Huh?";
       this.GetColumnValueAtRow(source, rowNum);
-      // The painted text is read straight from the table by row index, so this assumes the source
-      // is a DataTable whose row order matches the grid's rows.
-      DataRow[] rows = ((DataTable)mSource).Select();
-      if (rows.Length > 0)
+      // The painted text is read from the currency manager's list by row index, so it follows the
+      // grid's row order.
+      DataRowView rowView = source.List[rowNum] as DataRowView;
+      if (rowView != null)
       {
-        value = rows[rowNum][mMember].ToString();
+        value = rowView[mMember].ToString();
       }   
       Rectangle bounds2 = bounds;
       g.FillRectangle(backBrush, bounds2);
