@@ -421,7 +421,7 @@ namespace Cognex.InSight.Controls.Display.Internal
         {
             // Only a double-click on a data cell opens the editor; clicks on headers or empty
             // space are ignored.
-            if (!(lstUser.ElementTree.GetElementAtPoint(PointToClient(Cursor.Position)) is GridDataCellElement))
+            if (!(lstUser.ElementTree.GetElementAtPoint(lstUser.PointToClient(Cursor.Position)) is GridDataCellElement))
                 return;
 
             // The controller's state is brought up to date before the edit, in case the click
