@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -37,9 +36,6 @@ namespace Cognex.InSight.Controls.Display.Internal
         private readonly Icon mWorkingIcon;
         private readonly Icon mWarningIcon;
         private readonly Icon mErrorIcon;
-
-        [DllImport("user32.dll")]
-        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private readonly SolmetorIspClient mIspClient;
 
@@ -212,10 +208,10 @@ namespace Cognex.InSight.Controls.Display.Internal
                     mTestConnectionCts.Cancel();
 
                 mTestConnectionCts?.Dispose();
-                DestroyIcon(mOkIcon.Handle);
-                DestroyIcon(mWorkingIcon.Handle);
-                DestroyIcon(mWarningIcon.Handle);
-                DestroyIcon(mErrorIcon.Handle);
+                Cognex.Explorer.Win32.SafeNativeMethods.DestroyIcon(mOkIcon.Handle);
+                Cognex.Explorer.Win32.SafeNativeMethods.DestroyIcon(mWorkingIcon.Handle);
+                Cognex.Explorer.Win32.SafeNativeMethods.DestroyIcon(mWarningIcon.Handle);
+                Cognex.Explorer.Win32.SafeNativeMethods.DestroyIcon(mErrorIcon.Handle);
                 mOkIcon.Dispose();
                 mWorkingIcon.Dispose();
                 mWarningIcon.Dispose();

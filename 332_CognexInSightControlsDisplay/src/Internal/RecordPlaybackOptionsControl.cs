@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cognex.InSight.Controls.Edit;
 using Cognex.InSight.Controls.UI;
@@ -141,7 +140,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 				Icon warningIcon = Icon.FromHandle( iconHandle );
 				errorProvider.Icon = (Icon) warningIcon.Clone();
 				warningIcon.Dispose();
-				DestroyIcon( iconHandle );
+				Cognex.Explorer.Win32.SafeNativeMethods.DestroyIcon( iconHandle );
 			}
 
 			var playbackComboBoxElement = cboPlaybackFolder.ListElement;
@@ -149,10 +148,6 @@ namespace Cognex.InSight.Controls.Display.Internal
 			cboPlaybackFolder.VisualListItemFormatting += cboPlaybackFolder_VisualListItemFormatting;
 			playbackComboBoxElement.PropertyChanged += ListElement_PropertyChanged;
 		}
-
-		[DllImport( "user32.dll" )]
-		[return: MarshalAs( UnmanagedType.Bool )]
-		private static extern bool DestroyIcon( IntPtr hIcon );
 
 		/// <summary>
 		/// When the list bounds change, the visible items are re-synchronised so the path
