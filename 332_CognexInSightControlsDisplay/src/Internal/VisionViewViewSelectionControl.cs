@@ -277,6 +277,11 @@ namespace Cognex.InSight.Controls.Display.Internal
                 // records may not be sorted,
                 // no need to track mapping from index to DataGridView row selection.
                 gridItems.DoDragDrop(gridItems.Rows[sourceIndex], DragDropEffects.Move);
+                placeAtEndOfList = false;
+                sourceIndex = -1;
+                currentIndex = -1;
+                dragBoxFromMouseDown = Rectangle.Empty;
+                gridItems.Invalidate();
             }
         }
 
