@@ -864,6 +864,7 @@ namespace Cognex.InSight.Controls.Display.Network
 			{
 				mDestIpAddress = mPcIpAddress;
 				mDestIpAddressLast = IPAddress.None;
+				mHostName = String.Empty;
 			}
 			else if (cboSource.SelectedIndex == 2)
 			{
