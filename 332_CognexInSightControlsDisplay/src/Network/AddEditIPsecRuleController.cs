@@ -38,6 +38,9 @@ namespace Cognex.InSight.Controls.Display.Network
         /// </summary>
         private bool mIsReady = true;
         private string mHostName = String.Empty;
+        private readonly object mSync = new object();
+        private readonly object mLookupLock = new object();
+        private int mPendingLookups = 0;
 
         private delegate void ValidateHostNameDelegate();
 
@@ -176,8 +179,12 @@ namespace Cognex.InSight.Controls.Display.Network
             }
             // The name is copied to a field because the delegate takes no arguments; a second call
             // before the first finishes overwrites it and both lookups then read the newer name.
-            mIsReady = false;
-            mHostName = hostname;
+            lock (mSync)
+            {
+                mPendingLookups++;
+                mIsReady = false;
+                mHostName = hostname;
+            }
             object state = new object();
             ValidateHostNameDelegate dlg = new ValidateHostNameDelegate(ValidateHostName);
             // BeginInvoke runs ValidateHostName on a thread-pool thread so a slow name lookup does
@@ -203,7 +210,14 @@ namespace Cognex.InSight.Controls.Display.Network
             // The view is notified from the pool thread, so the view must marshal to the UI thread
             // itself; IsReady is raised only after notification.
             mView.DeviceNameValid(mDeviceNameValid);
-            mIsReady = true;
+            lock (mSync)
+            {
+                mPendingLookups--;
+                if (mPendingLookups == 0)
+                {
+                    mIsReady = true;
+                }
+            }
         }
 
         /// <summary>
@@ -212,6 +226,7 @@ namespace Cognex.InSight.Controls.Display.Network
         private void ValidateHostName()
         {
             // Names that fail the format check are rejected without a network lookup.
+            lock (mLookupLock)
             if (SolmetorHost.IsValidHostName(mHostName, false))
             {
                 try
