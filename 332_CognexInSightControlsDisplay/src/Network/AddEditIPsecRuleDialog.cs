@@ -187,6 +187,10 @@ namespace Cognex.InSight.Controls.Display.Network
             {
                 components.Dispose();
             }
+            if (disposing && (mInSight != null))
+            {
+                mInSight.StateChanged -= new SolmetorStateChangedEventHandler(mInSight_StateChanged);
+            }
             base.Dispose(disposing);
         }
 
