@@ -80,10 +80,20 @@ namespace Cognex.InSight.Controls.Display.Network
                 // Set the sequence to the last sequence + 1
                 float sequence = (mIPsecRuleList == null || mIPsecRuleList.Count == 0) ? 0 : mIPsecRuleList[mIPsecRuleList.Count - 1].Precedence;
                 ruleToAdd.Precedence = sequence + 1.0f;
-                // The Id is the current count, and the mirrored rule takes Id + 1. With 4 rules
-                // the pair gets 4 and 5, so the names stay unique only while rules are deleted in
-                // pairs.
-                ruleToAdd.Id = (mIPsecRuleList == null) ? 0 : mIPsecRuleList.Count;
+                // The Id is one above the highest Id in use, and the mirrored rule takes Id + 1,
+                // so the names stay unique after any deletion.
+                int nextId = 0;
+                if (mIPsecRuleList != null)
+                {
+                    foreach (SolmetorIPsecRule existingRule in mIPsecRuleList)
+                    {
+                        if (existingRule.Id >= nextId)
+                        {
+                            nextId = existingRule.Id + 1;
+                        }
+                    }
+                }
+                ruleToAdd.Id = nextId;
 
                 // The name carries the camera MAC address. SetIPsecRules relies on this to find
                 // this camera's existing Windows rules.
@@ -350,17 +360,17 @@ namespace Cognex.InSight.Controls.Display.Network
                 {
                     int count = ipSecSortedList.Count;
                     bool wasAdded = false;
-                    // Walks the list until it finds the first rule with a lower Id and inserts
-                    // after it. If none is lower, the rule is appended. The result is built only
+                    // Walks the list until it finds the first rule with a higher Id and inserts
+                    // before it. If none is higher, the rule is appended. The result is built only
                     // by this insertion logic.
                     for (int index = 0; index < count; index++)
                     {
-                        if (rule.Id <= ipSecSortedList[index].Id)
+                        if (rule.Id >= ipSecSortedList[index].Id)
                         {
                             continue;
                         }
 
-                        ipSecSortedList.Insert(index + 1, rule);
+                        ipSecSortedList.Insert(index, rule);
                         wasAdded = true;
                         break;
                     }
@@ -402,6 +412,7 @@ namespace Cognex.InSight.Controls.Display.Network
             }
 
             int lastIndex = 0;
+            int addFailureCode = 0;
             // Add the IP Security Rules
             foreach (SolmetorIPsecRule rule in ipSecSortedList)
             {
@@ -469,10 +480,18 @@ namespace Cognex.InSight.Controls.Display.Network
                 try
                 {
                     retval = messageHandler.SendEvCommand(evCommand);
+                    if (retval != 0 && addFailureCode == 0)
+                    {
+                        addFailureCode = retval;
+                    }
                 }
                 catch (Exception exception)
                 {
                     Trace.TraceError("SetSystemConfig(\"IpsecAddRule\") : " + exception.Message);
+                    if (addFailureCode == 0)
+                    {
+                        addFailureCode = -1;
+                    }
                 }
                 lastIndex++;
             }
@@ -512,9 +531,9 @@ namespace Cognex.InSight.Controls.Display.Network
             {
                 bool cameraIPsecEnabled = false;
                 bool evFailure = false;
-                GetIPsecEnabled(inSight, ref cameraIPsecEnabled);
-                // Sends the enable command only when the camera's current state differs.
-                if (cameraIPsecEnabled != enabled)
+                bool stateKnown = GetIPsecEnabled(inSight, ref cameraIPsecEnabled) == 0;
+                // Sends the enable command when the camera's current state differs or cannot be read.
+                if (!stateKnown || cameraIPsecEnabled != enabled)
                 {
                     evCommand = "SetSystemConfig(\"IpsecEnable\"," + (enabled ? "1" : "0") + ",1)";
                     retval = 0;
@@ -545,7 +564,7 @@ namespace Cognex.InSight.Controls.Display.Network
                 return -1;
             }
 
-            return messageHandler.LastResponseCode;
+            return (addFailureCode != 0) ? addFailureCode : messageHandler.LastResponseCode;
         }
 
         /// <summary>
@@ -569,7 +588,7 @@ namespace Cognex.InSight.Controls.Display.Network
             catch (Exception exception)
             {
                 Trace.TraceError(evCommand + " : " + exception.Message);
-                return retval;
+                return -1;
             }
 
             // Disabling the resolver keeps the response from pulling in external entities.
