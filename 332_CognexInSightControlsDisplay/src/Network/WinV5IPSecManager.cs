@@ -55,7 +55,16 @@ namespace Cognex.InSight.Controls.Display.Network
                 {
 
                 }
+                finally
+                {
+                    if (policyKey != null && policyKey != found)
+                    {
+                        policyKey.Close();
+                    }
+                    policyKey = null;
+                }
             }
+            localPolicyKey.Close();
             return found;
         }
 
@@ -73,6 +82,7 @@ namespace Cognex.InSight.Controls.Display.Network
             }
             // Missing ActivePolicy means no policy is assigned, so the lookup below is skipped.
             object value = localPolicyKey.GetValue("ActivePolicy");
+            localPolicyKey.Close();
             if (value == null)
             {
                 //the local policy doesn't have Active Policy
@@ -86,7 +96,9 @@ namespace Cognex.InSight.Controls.Display.Network
             }
             // GetValue returns null when ipsecID is missing, so ToString throws here instead of
             // returning false.
-            string policyId = policyKey.GetValue("ipsecID").ToString();
+            object idValue = policyKey.GetValue("ipsecID");
+            policyKey.Close();
+            string policyId = idValue.ToString();
             string activePolicyId = value.ToString();
             // The active policy value is compared by suffix, so it matches when it ends with the
             // policy's ipsecID; an empty ipsecID would match any active policy.
@@ -107,7 +119,12 @@ namespace Cognex.InSight.Controls.Display.Network
         {
             // Existence depends only on a named subkey, not on whether it is active.
             RegistryKey policyKey = GetPolicyKey();
-            return policyKey != null;
+            bool exists = policyKey != null;
+            if (exists)
+            {
+                policyKey.Close();
+            }
+            return exists;
         }
         
     }
