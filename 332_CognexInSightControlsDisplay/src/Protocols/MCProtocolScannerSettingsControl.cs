@@ -395,8 +395,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
             // - device is enabled
             btnTestConnect.Enabled = offline && validIp && mController.ProtocolEnabled;
 
-            // Errors are shown again after re-enabling, because errStatus.Clear elsewhere may have
-            // removed them.
+            // Errors are shown again after re-enabling, so each field shows its current message.
             if (ipIPAddress.Enabled && mController.IPAddressErrorMessage != string.Empty)
             {
                 // Display error message again.
@@ -427,9 +426,8 @@ namespace Cognex.InSight.Controls.Display.Protocols
             }
             else
             {
-                // Clear removes the error from every control, including the port field, not only
-                // the IP field.
-                errStatus.Clear();
+                // Only the IP field's error is removed; the port field keeps its own.
+                errStatus.SetError(ipIPAddress, string.Empty);
             }
         }
 
@@ -454,7 +452,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
             }
             else
             {
-                errStatus.Clear();
+                errStatus.SetError(numPort, string.Empty);
             }
         }
 
