@@ -286,6 +286,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     mName = String.Empty;
                     mUnits = MelsecAddressUnits.Unknown;
                     mFormat = MelsecDataFormat.Unknown;
+                    mCode = String.Empty;
                     break;
             }
             

@@ -339,6 +339,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
                     mName = string.Empty;
                     mUnits = MelsecAddressUnits.Unknown;
                     mFormat = MelsecDataFormat.Unknown;
+                    mCode = string.Empty;
                     break;
             }
             if (mUnits == MelsecAddressUnits.Hex)
