@@ -184,6 +184,13 @@ namespace Cognex.InSight.Controls.Display.Internal
                         result = true; // it is fine because it starts with "port-" but it does not follow the right format, format is "port-pelvilia-pqr-rst" where x, y, z, p, q, r, s and t are decimal digits 
                     }
                 }
+
+                string chars = label.Replace("-", "");
+                if (result && !(SolmetorString.IsAlphaNumeric(chars) && SolmetorString.IsLowerCase(chars)))
+                {
+                    result = false;
+                    error = Resources.InSightDisplay.CanOnlyContain;
+                }
             }
             else if (!SolmetorString.IsAlphaNumeric(label))
             {

@@ -280,6 +280,18 @@ namespace Cognex.InSight.Controls.Display.Protocols
             {
                 valid = true;
             }
+            if (valid && !SolmetorString.IsAlphaNumeric(label))
+            {
+                foreach (string part in label.Split('-'))
+                {
+                    if (!SolmetorString.IsAlphaNumeric(part) && !part.Equals(""))
+                    {
+                        valid = false;
+                        error = Strings.CanOnlyContain();
+                        break;
+                    }
+                }
+            }
             return valid;
         }
 
