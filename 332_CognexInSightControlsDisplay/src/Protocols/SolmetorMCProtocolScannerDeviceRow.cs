@@ -149,9 +149,9 @@ namespace Cognex.InSight.Controls.Display.Protocols
                         // for the SLMP counter devices we only allows up to 200 (0-199)
                         const int addressLimit = 199;
 
-                        // For example, an offset of 190 with a length of 10 gives 200, which
-                        // exceeds 199 and is flagged.
-                        var endOffset = db.Offset + db.Length;
+                        // For example, an offset of 190 with a length of 10 ends at 199, which
+                        // is within the limit.
+                        var endOffset = db.Offset + db.Length - 1;
                         if (endOffset > addressLimit)
                         {
                             var error = string.Format("{0}: {1}", db.Name, InSightDisplay.SLMPStartingAddressExceedsMaximum199);
