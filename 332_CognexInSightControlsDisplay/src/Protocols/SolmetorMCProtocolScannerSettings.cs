@@ -237,8 +237,8 @@ namespace Cognex.InSight.Controls.Display.Protocols
 		}
 
 		/// <summary>
-		/// String fields are compared with instance Equals, so a null address on this side throws;
-		/// the copy constructor given null leaves them null.
+		/// String fields are compared with the static string.Equals, so null addresses compare
+		/// without throwing; the copy constructor given null leaves them null.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -248,21 +248,21 @@ namespace Cognex.InSight.Controls.Display.Protocols
 			{
 				areSettingsEqual = false;
 			}
-			else if (this.mIpAddress.Equals(settings.mIpAddress) &&
+			else if (string.Equals(this.mIpAddress, settings.mIpAddress) &&
 				this.mHostPort.Equals(settings.mHostPort) &&
 				this.mTimeout.Equals(settings.mTimeout) &&
 				this.mPollInterval.Equals(settings.mPollInterval) &&
 				this.mPCNumber.Equals(settings.mPCNumber) &&
 				this.mNetworkNumber.Equals(settings.mNetworkNumber) &&
-				this.mStatusAddress.Equals(settings.mStatusAddress) &&
-				this.mControlAddress.Equals(settings.mControlAddress) &&
-				this.mInputAddress.Equals(settings.mInputAddress) &&
+				string.Equals(this.mStatusAddress, settings.mStatusAddress) &&
+				string.Equals(this.mControlAddress, settings.mControlAddress) &&
+				string.Equals(this.mInputAddress, settings.mInputAddress) &&
 				this.mInputLength.Equals(settings.mInputLength) &&
-				this.mOutputAddress.Equals(settings.mOutputAddress) &&
+				string.Equals(this.mOutputAddress, settings.mOutputAddress) &&
 				this.mOutputLength.Equals(settings.mOutputLength) &&
-				this.mCommandAddress.Equals(settings.mCommandAddress) &&
+				string.Equals(this.mCommandAddress, settings.mCommandAddress) &&
 				this.mCommandLength.Equals(settings.mCommandLength) &&
-				this.mCommandResultAddress.Equals(settings.mCommandResultAddress) &&
+				string.Equals(this.mCommandResultAddress, settings.mCommandResultAddress) &&
 				this.mCommandResultLength.Equals(settings.mCommandResultLength) &&
 				this.mDestinationModule.Equals(settings.mDestinationModule) &&
 				this.mControllerType.Equals(settings.mControllerType))
