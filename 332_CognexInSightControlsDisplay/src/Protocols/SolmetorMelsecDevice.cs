@@ -786,6 +786,11 @@ namespace Cognex.InSight.Controls.Display.Protocols
                      this.mAddressError = InSightDisplay.InvalidAddress;
                   }
                }
+               else
+               {
+                  this.mValidAddress = false;
+                  this.mAddressError = InSightDisplay.InvalidAddress;
+               }
             }
          }
          else
