@@ -206,7 +206,17 @@ namespace Cognex.InSight.Controls.Display.Protocols
             string newName = this.txtStationName.Text;
             string errorText;
             bool validString = mController.ValidateStationName(newName, out errorText);
-            if (!validString)
+            if (!validString && !mStationNameEnabled)
+            {
+                // A disabled name is not used, so the error is cleared and OK is allowed.
+                errStationName.Clear();
+                try
+                {
+                    ((ProfinetSettingsDialog)this.Parent).UpdateOKEnabled(true);
+                }
+                catch {/*Ignore Exceptions*/ }
+            }
+            else if (!validString)
             {
                 errStationName.SetError(this.txtStationName, errorText);
                 //Disable Ok button

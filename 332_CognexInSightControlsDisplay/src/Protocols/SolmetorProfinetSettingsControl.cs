@@ -131,7 +131,13 @@ namespace Cognex.InSight.Controls.Display.Protocols
             string stationName = txtStationName.Text;
             string error;
             bool valid = mController.ValidateStationName(stationName, out error);
-            if (!valid)
+            if (!valid && !mStationNameEnabled)
+            {
+                // A disabled name is not used, so the error is cleared and accept is allowed.
+                errStationName.Clear();
+                SetCanAccept(true);
+            }
+            else if (!valid)
             {
                 // Inform the error provider that the input for station name is not valid
                 errStationName.SetError(txtStationName, error);
