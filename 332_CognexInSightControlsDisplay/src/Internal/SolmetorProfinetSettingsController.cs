@@ -248,8 +248,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return null;
             }
 
-            // On a failed or empty reply the caller still gets a settings object holding its
-            // defaults rather than null.
+            // On a failed reply the caller gets null; on an empty reply a settings object holding
+            // its defaults.
             SolmetorProfinetSettings settings = new SolmetorProfinetSettings();
 
             // Get all information needed
@@ -265,10 +265,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 // likely occurs when we get a response, but device failed to return a value.
                 Trace.TraceError(e.Message);
+                return null;
             }
             catch (Exception e)
             {
                 Trace.TraceError(e.Message);
+                return null;
             }
 
             // Set the profinet parameters

@@ -315,8 +315,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
         /// <returns>The populated Profinet settings.</returns>
         public static ProfinetSettings GetSettings(SolmetorInSight inSight)
         {
-            // With no sensor there is nothing to read and null is returned, unlike a failed read,
-            // which still returns a settings object.
+            // With no sensor there is nothing to read and null is returned, as for a failed read.
             if (inSight == null)
                 return null;
 
@@ -332,13 +331,14 @@ namespace Cognex.InSight.Controls.Display.Protocols
             }
             catch (SolmetorException ex)
             {
-                // A failed command or parse is only traced, and an empty settings object is
-                // returned with null station name and false for the flag.
+                // A failed command or parse is traced and gives null.
                 Trace.TraceError(ex.Message);
+                return null;
             }
             catch (Exception ex)
             {
                 Trace.TraceError(ex.Message);
+                return null;
             }
             if (map != null && map.Count > 0)
             {

@@ -170,7 +170,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
             {
                 // After "port-", a three-digit remainder like "port-123" is rejected, and so is
                 // three digits, a hyphen and five digits, like "port-123-45678"; other remainders
-                // pass without the character check.
+                // then go through the character check.
                 string test = label.Remove(0, 5);
                 if (test.Length < 3)
                 {
@@ -215,6 +215,13 @@ namespace Cognex.InSight.Controls.Display.Protocols
                     {
                         isvalid = true;
                     }
+                }
+
+                string chars = label.Replace("-", "");
+                if (isvalid && !(SolmetorString.IsAlphaNumeric(chars) && SolmetorString.IsLowerCase(chars)))
+                {
+                    isvalid = false;
+                    error = Strings.CanOnlyContain();
                 }
             }
 
@@ -280,8 +287,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
         /// </summary>
         public static SolmetorProfinetSettings GetSettings(SolmetorInSight inSight)
         {
-            // A null connection gives null, but a failed device query still returns default
-            // settings.
+            // A null connection or a failed device query gives null.
             if (inSight == null) return null;
 
             SolmetorProfinetSettings pnSettings = new SolmetorProfinetSettings();
@@ -292,18 +298,19 @@ namespace Cognex.InSight.Controls.Display.Protocols
             Dictionary<string, string> paramNames = null;
             try
             {
-                // Device errors are traced and swallowed, so callers cannot tell a failed read
-                // from a device with empty values.
+                // Device errors are traced and give null.
                 inSight.GetInternalIsp().EvMessageHandler.SendEvCommand(getcmd);
                 inSight.GetInternalIsp().EvMessageHandler.ParseXMLResponse( Strings.NL("Profinet"), out paramNames);
             }
             catch (SolmetorException ex)
             {
                 System.Diagnostics.Trace.TraceError(ex.Message);
+                return null;
             }
             catch (Exception ex)
             {
                 Trace.TraceError(ex.Message);
+                return null;
             }
 
             // Parse the name-value pairs
