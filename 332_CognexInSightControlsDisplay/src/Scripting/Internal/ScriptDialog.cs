@@ -196,7 +196,7 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
             // current DialogResult is passed so it can tell OK from Cancel before deciding whether
             // to prompt.
             e.Cancel = !mController.HandleClose(DialogResult);
-            base.OnClosing(e);
+            base.OnFormClosing(e);
         }
 
         /// <summary>
@@ -600,7 +600,7 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
             // 
             resources.ApplyResources(this.mnuPaste, "mnuPaste");
             this.mnuPaste.Name = "mnuPaste";
-            this.menuShortcutManager1.SetShortcut(this.mnuPaste, System.Windows.Forms.Shortcut.CtrlP);
+            this.menuShortcutManager1.SetShortcut(this.mnuPaste, System.Windows.Forms.Shortcut.CtrlV);
             this.mnuPaste.Visibility = Telerik.WinControls.ElementVisibility.Visible;
             // 
             // radMenuSeparatorItem5
