@@ -260,7 +260,10 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
         delegate(string substr, Color foreColor, Color backColor, Font font)
         {
           if (foreBrush.Color != foreColor)
+          {
+            DisposeBrush(foreBrush);
             foreBrush = new SolidBrush(foreColor);
+          }
 
           SizeF sz = gr.MeasureString(substr, font, pt, format);
           // The run rectangle takes the full line height, so the background fill covers the whole
@@ -273,7 +276,10 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
           if (!backColor.IsEmpty)
           {
             if (backBrush.Color != backColor)
+            {
+              DisposeBrush(backBrush);
               backBrush = new SolidBrush(backColor);
+            }
 
             gr.FillRectangle(backBrush, textRect);
           }
@@ -286,10 +292,22 @@ namespace Cognex.InSight.Controls.Display.Scripting.Internal
       if (pt.X < rect.Right && !lastBackColor.IsEmpty)
       {
         if (backBrush.Color != lastBackColor)
+        {
+          DisposeBrush(backBrush);
           backBrush = new SolidBrush(lastBackColor);
+        }
 
         gr.FillRectangle(backBrush, pt.X, rect.Top, rect.Right - pt.X + 1, rect.Height);
       }
+
+      DisposeBrush(foreBrush);
+      DisposeBrush(backBrush);
+    }
+
+    private static void DisposeBrush(SolidBrush brush)
+    {
+      if (brush != Brushes.Black && brush != Brushes.White)
+        brush.Dispose();
     }
 
     public static void AppendRichTextBox(RichTextBox rtf, string text)
