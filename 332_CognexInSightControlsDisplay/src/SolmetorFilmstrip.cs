@@ -367,6 +367,7 @@ namespace Cognex.InSight.Controls.Display
             set
             {
                 mShowSummary = value;
+                this.LayoutControl();
             }
         }
 
@@ -418,7 +419,7 @@ namespace Cognex.InSight.Controls.Display
         {
             // The queue is written only when the values differ, so it is never re-set to its own
             // selection.
-            if (mFilmQueue.SelectedIndex != mFilmstrip.SelectedIndex)
+            if ((mFilmQueue != null) && (mFilmQueue.SelectedIndex != mFilmstrip.SelectedIndex))
             {
                 // change the camera current job
                 mFilmQueue.SelectedIndex = mFilmstrip.SelectedIndex;

@@ -191,9 +191,8 @@ namespace Cognex.InSight.Controls.Filmstrip
 
 			set
 			{
-				// No relayout here; the change shows at the next LayoutControl, for example on a
-				// resize, a scale change or a change in results count.
 				mShowSummary = value;
+				LayoutControl();
 			}
 		}
 
@@ -433,7 +432,7 @@ namespace Cognex.InSight.Controls.Filmstrip
 					return;
 				}
 			}
-			else if (mFilmQueue.SelectedIndex != mFilmstrip.SelectedIndex)  {
+			else if (mFilmQueue != null && mFilmQueue.SelectedIndex != mFilmstrip.SelectedIndex)  {
             	mFilmQueue.SelectedIndex = mFilmstrip.SelectedIndex;
 			}
 		}
