@@ -269,6 +269,7 @@ namespace Cognex.InSight.Controls.Display
                         components.Dispose();
                 }
 
+                base.Dispose(disposing);
                 this.disposed = true;
                 GC.SuppressFinalize(this);
             }
@@ -488,7 +489,7 @@ namespace Cognex.InSight.Controls.Display
                 if (mImageIsReadOnly == true)
                 {
                     UpdateSaveCancelToolbarButtons(false);
-                    UpdateUndoRedoToolbarButtons(false);
+                    UpdateUndoRedoToolbarButtons(true);
                     mCurrentMode = SolmetorImageEditorMode.NormalCursor;
                     ctlSolmetorInSightDisplay.Cursor = null;
                     UpdateModeToolbarButtons(mCurrentMode, false);
@@ -727,8 +728,8 @@ namespace Cognex.InSight.Controls.Display
 
             // Converts the client point to sensor coordinates and compares it with the image's
             // start and size.
-            if (sensor.Row < mImage.StartRow || sensor.Row > mImage.Height ||
-                    sensor.Column < mImage.StartColumn || sensor.Column > mImage.Width)
+            if (sensor.Row < mImage.StartRow || sensor.Row >= mImage.Height ||
+                    sensor.Column < mImage.StartColumn || sensor.Column >= mImage.Width)
             {
                 outside = true;
             }
