@@ -171,10 +171,10 @@ namespace Cognex.InSight.Controls.Display
         public IRawElementProviderSimple GetItem(
             int row, int column)
         {
-            // Throws NullReferenceException for a row outside the visible range, because
+            // Returns null for a row outside the visible range, because
             // CreateRowFragment then returns null.
             return ((SolmetorInSightDisplayRowProvider)CreateRowFragment(row))
-                .CreateCellFragment(new SolmetorCellLocation(row, column));
+                ?.CreateCellFragment(new SolmetorCellLocation(row, column));
         }
 
         /// <summary>
@@ -196,15 +196,14 @@ namespace Cognex.InSight.Controls.Display
         /// </summary>
         public IRawElementProviderSimple[] GetSelection()
         {
-            // Every selected cell must be in a visible row, or the cast result is null and the
-            // call throws.
+            // Selected cells outside the visible rows have no row fragment and are left out.
             return mContainer.Display.SelectedRange.Cast<SolmetorCellLocation>().Select(
                 loc =>
                     {
                         var row = loc.Row;
-                        var result = ((SolmetorInSightDisplayRowProvider)CreateRowFragment(row)).CreateCellFragment(loc);
+                        var result = ((SolmetorInSightDisplayRowProvider)CreateRowFragment(row))?.CreateCellFragment(loc);
                         return result;
-                    }).ToArray();
+                    }).Where(cell => cell != null).ToArray();
         }
     }
 }
