@@ -59,12 +59,15 @@ namespace Cognex.InSight.Controls.Display
                                 using (SolmetorFtpClient ftpClient = new SolmetorFtpClient())
                                 {
                                     ftpClient.UsePasswordEncryption = this.InSight.AdvancedCapabilities.ImprovedEncryptionSupported;
-                                    // IPAddress.Parse accepts only a literal address. A host name,
-                                    // or a host with ":port", throws FormatException, and the
-                                    // catch below handles only SolmetorException, so that exception
-                                    // leaves this handler. The port always comes from
-                                    // mDisplay.FtpPort.
-                                    ftpClient.Connect(System.Net.IPAddress.Parse(hostAndPort), this.InSight.Username, this.InSight.Password, mDisplay.FtpPort);
+                                    // The host may be a literal address or a host name; one that
+                                    // does not resolve throws SolmetorNetworkException, which the
+                                    // catch below handles. A single ":port" after it selects the
+                                    // port; otherwise the port comes from mDisplay.FtpPort.
+                                    int portSeparator = hostAndPort.IndexOf(':');
+                                    bool hasPort = portSeparator != -1 && portSeparator == hostAndPort.LastIndexOf(':');
+                                    string host = hasPort ? hostAndPort.Substring(0, portSeparator) : hostAndPort;
+                                    int port = hasPort ? int.Parse(hostAndPort.Substring(portSeparator + 1), CultureInfo.InvariantCulture) : mDisplay.FtpPort;
+                                    ftpClient.Connect(host, this.InSight.Username, this.InSight.Password, port);
                                     ftpClient.SendFileToInSight(tempfile, filePath);
                                     ftpClient.Disconnect();
                                 }
@@ -77,13 +80,13 @@ namespace Cognex.InSight.Controls.Display
                     }
                     else
                     {
-                        // The lowercased name is used only for the extension test and for the
-                        // read-only local save. The sensor fetch below keeps the name exactly as
+                        // The lowercased name is used only for the extension test. The read-only
+                        // local save and the sensor fetch below keep the name exactly as
                         // the user typed it.
                         string fileName = dlg.FileName.ToLower(CultureInfo.CurrentCulture);
                         if (mDisplay.ReadOnly)
                         {
-                            mDisplay.ResultsInternal.Image.Save(fileName);
+                            mDisplay.ResultsInternal.Image.Save(dlg.FileName);
                         }
                         else if (fileName.EndsWith(".jpg", StringComparison.Ordinal))
                         {
@@ -192,13 +195,12 @@ namespace Cognex.InSight.Controls.Display
             {
                 try
                 {
-                    // BeginSave() with its default of remote subscribes to SaveCompleted, so
-                    // EndSave runs when the sensor reports completion. The catch ends the save
-                    // itself so the wait cursor and the in-progress flag do not stay set.
-                    BeginSave();
-                    // Both the local path and the remote path start a remote-style save, so the
-                    // end depends on the sensor raising SaveCompleted.
+                    // A local save does not subscribe to SaveCompleted, so EndSave is called here
+                    // once the save returns. The catch ends the save itself so the wait cursor and
+                    // the in-progress flag do not stay set.
+                    BeginSave(false);
                     InSight.File.SaveJobFileLocally(fileName);
+                    EndSave(new SolmetorSaveCompletedEventArgs(true));
                 }
                 catch (Exception ex)
                 {
