@@ -306,7 +306,7 @@ namespace Cognex.InSight.Controls.Display
                         // Only an AcquireImage call in cell A0 is inspected; any other expression
                         // there, or an empty A0, leaves the trigger disallowed. The match ignores
                         // case, so "AcquireImage(" and "acquireimage(" both pass.
-                        if (expression != null && expression.ToLower().StartsWith("acquireimage("))
+                        if (expression != null && expression.ToLowerInvariant().StartsWith("acquireimage(", StringComparison.Ordinal))
                         {
                             var arg = SolmetorParse.FindArg(expression, 0);
 
