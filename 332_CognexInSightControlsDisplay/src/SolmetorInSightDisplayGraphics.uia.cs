@@ -99,9 +99,9 @@ namespace Cognex.InSight.Controls.Display
 
         protected override IRawElementProviderFragment GetLastChild()
         { 
-            // A graphic with no handles gives -1, and so null. Note that GetEditHandles is not
-            // null-guarded here, unlike CreateEditHandleFragment.
-            var index = (Graphic?.GetEditHandles().Length ?? 0) - 1;
+            // A graphic with no handles gives -1, and so null. A null handle array is treated the
+            // same way, as in CreateEditHandleFragment.
+            var index = (Graphic?.GetEditHandles()?.Length ?? 0) - 1;
             return CreateEditHandleFragment(index)
                 ;                
         }
@@ -120,8 +120,8 @@ namespace Cognex.InSight.Controls.Display
 
         public override int[] GetRuntimeId()
         {
-            // Throws when Graphic is null. The id follows the graphic's hash, not its index.
-            return new[] { AutomationInteropProvider.AppendRuntimeId, Graphic.GetHashCode() };            
+            // A null graphic uses its name's hash. Otherwise the id follows the graphic's hash, not its index.
+            return new[] { AutomationInteropProvider.AppendRuntimeId, Graphic?.GetHashCode() ?? mName.GetHashCode() };            
         }
 
         public override Rect BoundingRectangle
