@@ -404,12 +404,13 @@ namespace Cognex.InSight.Controls.Display
                 points[i] = GraphicMath.RotatePoint(rotationOrigin, points[i], angleInRadians);
             }
 
-            var gp = new GraphicsPath();
+            using (var gp = new GraphicsPath())
+            {
+                gp.AddPolygon(points);
 
-            gp.AddPolygon(points);
-
-            // The caller owns the returned Region and must dispose it.
-            return new Region(gp);
+                // The caller owns the returned Region and must dispose it.
+                return new Region(gp);
+            }
         }
     }
 }
