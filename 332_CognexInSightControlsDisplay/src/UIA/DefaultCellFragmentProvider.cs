@@ -176,7 +176,7 @@ namespace Cognex.InSight.Controls.Display.UIA
 
         #region ISelectionItemProvider
         /// <summary>
-        /// Merges this cell into the current selection, sorts by hash and passes the result to
+        /// Merges this cell into the current selection and passes the bounding corners to
         /// SetSelection, which keeps only the first and last entries as corners of one rectangular
         /// range.
         /// </summary>
@@ -185,10 +185,13 @@ namespace Cognex.InSight.Controls.Display.UIA
             HashSet<SolmetorCellLocation> selection = new HashSet<SolmetorCellLocation>(this.Display.SelectedRange);
             selection.Add(mLocation);
 
-            // Sort order by hash decides which cells become the range corners; cells between them
+            // The smallest and largest row and column become the range corners; cells between them
             // are selected whether or not they were in the set.
             SolmetorCellLocation[] locations =
-                selection.OrderBy(l => l.GetHashCode()).ToArray();
+            {
+                new SolmetorCellLocation(mLocation.Sheet, selection.Min(l => l.Row), selection.Min(l => l.Column)),
+                new SolmetorCellLocation(mLocation.Sheet, selection.Max(l => l.Row), selection.Max(l => l.Column))
+            };
 
             this.SetSelection(locations);
         }
@@ -198,13 +201,17 @@ namespace Cognex.InSight.Controls.Display.UIA
         }
         public void RemoveFromSelection()
         {
-            // Removing may leave an empty array; SetSelection then reads locations[0] on a
-            // zero-length array and throws.
+            // Removing may leave an empty array; the selection is then left as it is.
             HashSet<SolmetorCellLocation> selection = new HashSet<SolmetorCellLocation>(this.Display.SelectedRange);
             selection.Remove(mLocation);
 
             SolmetorCellLocation[] locations =
                 selection.OrderBy(l => l.GetHashCode()).ToArray();
+
+            if (locations.Length == 0)
+            {
+                return;
+            }
 
             this.SetSelection(locations);
         }
