@@ -321,6 +321,10 @@ namespace Cognex.VisionPro.Blob {
         /// Every cell edit sends the whole table, rebuilt from all rows, never a single entry.
         /// </summary>
         private void ByteWrap_Changed(object sender, EventArgs e) {
+            ByteWrap written = sender as ByteWrap;
+            if (written == null || mMapWrap == null || Array.IndexOf(mMapWrap, written) < 0) {
+                return;
+            }
             CogBlobSegmentationParams subject = (CogBlobSegmentationParams)(base.GetSubject());
             byte[] map = Array.ConvertAll<ByteWrap, byte>(mMapWrap, UnWrapByte);
             // With no subject, or while it is in use, the write is queued with the map captured
