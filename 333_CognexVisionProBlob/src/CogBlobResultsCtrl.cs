@@ -498,8 +498,8 @@ namespace Cognex.VisionPro.Blob
 
         /// <summary>
         /// Only Specified mode is checked. Both range ends are inclusive, e.g. with low 10 and high
-        /// 20 a value of 20 is in range. In Include mode the result is true inside the range; in
-        /// any other mode it is true outside it.
+        /// 20 a value of 20 is in range. In Include mode the result is true outside the range; in
+        /// any other mode it is true inside it.
         /// </summary>
         private bool WillBeFiltered(double value, CogBlobMeasure measure)
         {
@@ -510,7 +510,7 @@ namespace Cognex.VisionPro.Blob
 
             bool ok = (value >= measure.FilterRangeLow) && (value <= measure.FilterRangeHigh);
 
-            if (measure.FilterMode != CogBlobFilterModeConstants.Include)
+            if (measure.FilterMode == CogBlobFilterModeConstants.Include)
             {
                 return !ok;
             }
