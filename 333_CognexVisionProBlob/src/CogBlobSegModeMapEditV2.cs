@@ -178,6 +178,11 @@ namespace Cognex.VisionPro.Blob
         /// <param name="e"></param>
         private void btnDefault8_Click(object sender, EventArgs e)
         {
+            if (Subject == null)
+            {
+                return;
+            }
+
             byte[] map = new byte[256];
 
             int index;
@@ -210,6 +215,11 @@ namespace Cognex.VisionPro.Blob
         /// <param name="e"></param>
         private void btnDefault16_Click(object sender, EventArgs e)
         {
+            if (Subject == null)
+            {
+                return;
+            }
+
             byte[] map = new byte[65536];
 
             int index;
