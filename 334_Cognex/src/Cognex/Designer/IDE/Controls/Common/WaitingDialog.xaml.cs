@@ -1,6 +1,7 @@
 using Cognex.Designer.UI.Utils;
 using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -21,6 +22,7 @@ namespace Cognex.Designer.IDE.Controls.Common
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         private string message;
         private bool faulted;
+        private Exception fault;
         private Action taskToExecute;
 
         private void OnPropertyChanged(String name)
@@ -102,6 +104,10 @@ namespace Cognex.Designer.IDE.Controls.Common
             };
             wd.TaskToExecute = waitingAction;
             Cognex.Designer.UI.Utils.WindowManager.ShowCenteredDialog(wd);
+            if (wd.Faulted && wd.fault != null)
+            {
+                ExceptionDispatchInfo.Capture(wd.fault).Throw();
+            }
         }
 
         private void CommandDialog_Loaded(object sender, RoutedEventArgs e)
@@ -117,6 +123,7 @@ namespace Cognex.Designer.IDE.Controls.Common
                     // Set before closing, so a caller that reads Faulted after the dialog closes
                     // sees the result.
                     Faulted = true;
+                    fault = d.Exception;
                 }
                 // The continuation runs off the UI thread, and Close must run on the window's own
                 // dispatcher.
