@@ -45,7 +45,7 @@ namespace Cognex.Designer.IDE.Controls.FindAndReplace
         /// </summary>
         public IEnumerable<SearchResult<T>> SearchResults
         {
-            get { return matches.Select(p => p.GetSearchResult()); }
+            get { return matches?.Select(p => p.GetSearchResult()) ?? Enumerable.Empty<SearchResult<T>>(); }
         }
 
         /// <summary>
