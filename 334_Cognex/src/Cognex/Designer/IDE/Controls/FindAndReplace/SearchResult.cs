@@ -40,5 +40,13 @@ namespace Cognex.Designer.IDE.Controls.FindAndReplace
         {
             return EqualityComparer<T>.Default.GetHashCode(MatchingObject)*397;
         }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as SearchResult<T>;
+            if (other == null)
+                return false;
+            return EqualityComparer<T>.Default.Equals(MatchingObject, other.MatchingObject);
+        }
     }
 }
