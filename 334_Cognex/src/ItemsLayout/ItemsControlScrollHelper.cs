@@ -96,7 +96,7 @@ namespace ItemsLayout
             foreach (var child in itemsHost.Children)
             {
                 var fe = child as FrameworkElement;
-                if (fe?.Style == null)
+                if (fe != null && fe.Style == null)
                     fe.Style = style;
             }
         }
