@@ -200,6 +200,10 @@ namespace ItemsControlScrolling
                 {
                     return;
                 }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
 
                 // Bounds are in the viewer's coordinates, so a negative top or left means the item
                 // starts above or before the visible area.

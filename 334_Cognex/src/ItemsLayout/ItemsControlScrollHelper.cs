@@ -122,13 +122,17 @@ namespace ItemsLayout
 
             GeneralTransform generalTransform = null;
 
-            // TransformToVisual throws ArgumentException when the element and the viewer share no
-            // common ancestor. In that case nothing scrolls.
+            // TransformToVisual throws ArgumentException or InvalidOperationException when the
+            // element and the viewer share no common ancestor. In that case nothing scrolls.
             try
             {
                 generalTransform = selectedFe.TransformToVisual(scrollViewer);
             }
             catch (System.ArgumentException)
+            {
+                return;
+            }
+            catch (System.InvalidOperationException)
             {
                 return;
             }

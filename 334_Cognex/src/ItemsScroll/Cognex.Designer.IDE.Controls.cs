@@ -137,11 +137,15 @@ namespace ItemsScroll
                 GeneralTransform transform;
                 try
                 {
-                    // If WPF rejects the transform with ArgumentException, the method returns
-                    // without scrolling.
+                    // If WPF rejects the transform with ArgumentException or
+                    // InvalidOperationException, the method returns without scrolling.
                     transform = d.TransformToVisual(viewer);
                 }
                 catch (ArgumentException)
+                {
+                    return;
+                }
+                catch (InvalidOperationException)
                 {
                     return;
                 }

@@ -114,13 +114,17 @@ namespace ItemsScrolling
                 return;
             }
             GeneralTransform generalTransform = null;
-            // TransformToVisual throws ArgumentException when the element and the viewer share no
-            // visual ancestor; the call then does nothing.
+            // TransformToVisual throws ArgumentException or InvalidOperationException when the
+            // element and the viewer share no visual ancestor; the call then does nothing.
             try
             {
                 generalTransform = element.TransformToVisual(scrollViewer);
             }
             catch (ArgumentException)
+            {
+                return;
+            }
+            catch (InvalidOperationException)
             {
                 return;
             }

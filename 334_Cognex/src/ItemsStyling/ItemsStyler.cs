@@ -131,6 +131,10 @@ namespace ItemsStyling
       {
         return;
       }
+      catch (InvalidOperationException)
+      {
+        return;
+      }
 
       var thisBounds = new Rect(transform.Transform(new Point()),
                      transform.Transform(new Point(selectedItem.ActualWidth, selectedItem.ActualHeight)));

@@ -110,6 +110,10 @@ namespace App.Scrolling
                 {
                     return;
                 }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
                 // Item corners in scroll viewer coordinates, so 0 is the viewport's top-left edge
                 // and values past the viewport size lie outside it.
                 var item = new Rect(generalTransform.Transform(new Point(0.0, 0.0)), generalTransform.Transform(new Point(d.ActualWidth, d.ActualHeight)));
