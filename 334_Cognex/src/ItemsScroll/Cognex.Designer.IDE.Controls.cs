@@ -107,7 +107,7 @@ namespace ItemsScroll
                     while (enumerator.MoveNext())
                     {
                         var element = (UIElement)GetEnumeratorCurrent(enumerator) as FrameworkElement;
-                        if (element.Style == null)
+                        if (element != null && element.Style == null)
                         {
                             SetElementStyle(element, d);
                         }

@@ -99,7 +99,7 @@ namespace ItemsScrolling
                 foreach (UIElement child in panel.Children)
                 {
                     FrameworkElement frameworkElement = child as FrameworkElement;
-                    if (frameworkElement.Style == null)
+                    if (frameworkElement != null && frameworkElement.Style == null)
                     {
                         frameworkElement.Style = style;
                     }

@@ -121,8 +121,8 @@ namespace tkI303XS0rC1EGSvid
                 while (enumerator.MoveNext())
                 {
                     FrameworkElement element = (UIElement)GetEnumeratorCurrent(enumerator) as FrameworkElement;
-                    // Items that already have a style keep it.
-                    if (element.Style != null)
+                    // Items that already have a style keep it; children that are not FrameworkElements are skipped.
+                    if (element == null || element.Style != null)
                     {
                         continue;
                     }
@@ -152,11 +152,15 @@ namespace tkI303XS0rC1EGSvid
             GeneralTransform transform = null;
             try
             {
-                // If d and the viewer cannot be related by a transform and an ArgumentException is
-                // thrown, nothing is scrolled.
+                // If d and the viewer cannot be related by a transform and an ArgumentException or
+                // InvalidOperationException is thrown, nothing is scrolled.
                 transform = (GeneralTransform)TransformToVisual2(d, viewer);
             }
             catch (ArgumentException)
+            {
+                return;
+            }
+            catch (InvalidOperationException)
             {
                 return;
             }
