@@ -293,11 +293,11 @@ namespace Cognex.Designer.Devices
 
         protected virtual void NotifyUniqueIdentifierChanged()
         {
-            // This reads the field twice, so unlike the other notifiers it does not guard against
-            // an unsubscribe between the null test and the call.
-            if (this.uniqueIdentifierChanged == null)
+            // Like the other notifiers, the handler is copied to a local before the null test.
+            EventHandler uniqueIdentifierChanged = this.uniqueIdentifierChanged;
+            if (uniqueIdentifierChanged == null)
                 return;
-            this.uniqueIdentifierChanged((object)this, EventArgs.Empty);
+            uniqueIdentifierChanged((object)this, EventArgs.Empty);
         }
 
         protected void ValidateParameters(
