@@ -324,9 +324,10 @@ public abstract class SubscriptionDevice : ScriptableDevice, ISubscribableObject
     {
         // Raised on the caller's thread; handlers run synchronously before this method returns,
         // and with no subscribers the event arguments are never built.
-        if (_valueChanged != null)
+        EventHandler<SubscriptionValueChangeEventArgs> valueChanged = _valueChanged;
+        if (valueChanged != null)
         {
-            this._valueChanged(this, new SubscriptionValueChangeEventArgs(path, value));
+            valueChanged(this, new SubscriptionValueChangeEventArgs(path, value));
         }
     }
     protected SubscriptionDevice()

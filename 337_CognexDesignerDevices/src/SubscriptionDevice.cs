@@ -62,9 +62,10 @@ namespace Cognex.Designer.Devices
         /// </summary>
         protected void RaiseValueChange(string path, object value)
         {
-            if (ValueChanged != null)
+            var valueChanged = ValueChanged;
+            if (valueChanged != null)
             {
-                ValueChanged(this, new SubscriptionValueChangeEventArgs(path, value));
+                valueChanged(this, new SubscriptionValueChangeEventArgs(path, value));
             }
         }
     }
