@@ -169,7 +169,7 @@ namespace Cognex.Designer.Devices.Internal.Control
         catch (Exception ex)
         {
           DeviceTagController.logger.InfoException(
-            "An unexpected error occurred removing tag subscriptions to '{0}'." + tagsWithExtension.Path, ex);
+            "An unexpected error occurred removing tag subscriptions to '" + tagsWithExtension.Path + "'.", ex);
         }
       }
       // Sources are stopped only after all their paths are unsubscribed.
@@ -182,7 +182,7 @@ namespace Cognex.Designer.Devices.Internal.Control
         catch (Exception ex)
         {
           DeviceTagController.logger.WarnException(
-            "An unexpected error occurred stopping '{0}' during removal of tag subscriptions." + subscribableObject.Handle.Name, ex);
+            "An unexpected error occurred stopping '" + subscribableObject.Handle.Name + "' during removal of tag subscriptions.", ex);
         }
       }
     }
