@@ -56,10 +56,13 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
         /// <returns>An array of device address accessors.</returns>
         public DeviceAddressAccessor[] GetAccessors()
         {
-            // This reads WorkGroupMap without taking the gate, while Stop clears it under the
+            // This reads WorkGroupMap under the gate, since Stop clears it under the
             // gate.
-            return this.WorkGroupMap
-                .SelectMany(p => p.Value.Accessors, (p, accessor) => accessor.Value).ToArray();
+            lock (this.gate)
+            {
+                return this.WorkGroupMap
+                    .SelectMany(p => p.Value.Accessors, (p, accessor) => accessor.Value).ToArray();
+            }
         }
 
         /// <summary>

@@ -33,9 +33,12 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
 
         public DeviceAddressAccessor[] GetAccessors()
         {
-            return workGroupsForAddressableObjects
-                .SelectMany((KeyValuePair<IAddressableObject, DeviceWorkGroup> p) => p.Value.Accessors, (KeyValuePair<IAddressableObject, DeviceWorkGroup> p, KeyValuePair<string, DeviceAddressAccessor> accessor) => accessor.Value)
-                .ToArray();
+            lock (workGroupLock)
+            {
+                return workGroupsForAddressableObjects
+                    .SelectMany((KeyValuePair<IAddressableObject, DeviceWorkGroup> p) => p.Value.Accessors, (KeyValuePair<IAddressableObject, DeviceWorkGroup> p, KeyValuePair<string, DeviceAddressAccessor> accessor) => accessor.Value)
+                    .ToArray();
+            }
         }
         public void Start()
         {
