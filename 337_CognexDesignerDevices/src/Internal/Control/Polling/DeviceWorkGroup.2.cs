@@ -215,6 +215,7 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
         private EventHandler m_DeviceWriteError;
         private readonly IAddressableObject m_Device;
         private bool m_IsBusy = false;
+        private int m_SyncWriteCount;
 
         public DeviceWorkGroup(IAddressableObject device)
         {
@@ -377,9 +378,9 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
                 }
                 finally
                 {
-                    // IsBusy is cleared before the lock is released, and both happen on every path
-                    // once the lock has been taken.
-                    IsBusy = false;
+                    // IsBusy is cleared before the lock is released, unless a synchronous write is
+                    // still under way, and both happen on every path once the lock has been taken.
+                    IsBusy = Volatile.Read(ref m_SyncWriteCount) > 0;
                     Monitor.Exit(SyncObject);
                 }
             }
@@ -394,7 +395,9 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
             try
             {
                 // IsBusy is set before the lock is requested, so DoWork backs off even while this
-                // call waits. The outer finally clears it even when the wait times out and throws.
+                // call waits. The outer finally clears it even when the wait times out and throws,
+                // unless another synchronous write is still under way.
+                Interlocked.Increment(ref m_SyncWriteCount);
                 IsBusy = true;
 
                 if (!Monitor.TryEnter(SyncObject, TimeSpan.FromSeconds(5)))
@@ -442,7 +445,7 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
             }
             finally
             {
-                IsBusy = false;
+                IsBusy = Interlocked.Decrement(ref m_SyncWriteCount) > 0;
             }
         }
 
@@ -461,8 +464,8 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
                 }
                 else
                 {
-                    accessors[i].UpdateWriteError(results[i].ErrorMessage);
-                    m_Logger.WarnException("Failed to write to device '" + Device.Handle.Name + "' at address " + writecoll[i].Path, results[i].Exception);
+                    accessors[i].UpdateWriteError(results[i]?.ErrorMessage);
+                    m_Logger.WarnException("Failed to write to device '" + Device.Handle.Name + "' at address " + writecoll[i].Path, results[i]?.Exception);
                 }
             }
         }
