@@ -32,6 +32,7 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
         private EventHandler deviceWrite;
         private EventHandler deviceWriteError;
         private bool busy;
+        private int syncWriters;
         #endregion
 
         #region CTOR & Facade Level
@@ -340,7 +341,7 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
             {
                 // Reached only after TryEnter succeeded, because the timeout path returns before
                 // the try block.
-                this.IsBusy = false;
+                this.IsBusy = Volatile.Read(ref this.syncWriters) > 0;
                 Monitor.Exit(this.SyncObject);
             }
         }
@@ -354,6 +355,7 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
         {
             // Set before waiting for the lock, so DoWork calls made meanwhile return instead of
             // competing for the device.
+            Interlocked.Increment(ref this.syncWriters);
             this.IsBusy = true;
 
             try
@@ -401,7 +403,7 @@ namespace Cognex.Designer.Devices.Internal.Control.Polling
             }
             finally
             {
-                this.IsBusy = false;
+                this.IsBusy = Interlocked.Decrement(ref this.syncWriters) > 0;
             }
         }
 
