@@ -8,7 +8,7 @@ namespace Cognex.Designer.Devices.Internal.Control
     /// Tag extension that gives in-memory tags an update rate setting when the tag sits under a
     /// registered object that supports subscription.
     /// </summary>
-    internal class SubscribeExtension : TagExtension
+    internal partial class SubscribeExtension : TagExtension
     {
         public override bool AppliesTo(IMemoryTag tagState)
         {
