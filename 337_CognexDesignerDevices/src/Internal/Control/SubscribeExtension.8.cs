@@ -5,7 +5,7 @@ using Cognex.Designer.Core;
 
 namespace Cognex.Designer.Devices.Internal.Control
 {
-    class SubscribeExtension : TagExtension
+    partial class SubscribeExtension : TagExtension
     {
         /// <summary>
         /// Checks wether the extension applies to an object.
