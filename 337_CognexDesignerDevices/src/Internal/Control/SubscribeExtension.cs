@@ -9,7 +9,7 @@ namespace Cognex.Designer.Devices.Internal.Control
   /// This extension applies only to tags whose path names a registered component that is an
   /// ISubscribableObject.
   /// </summary>
-  internal class SubscribeExtension : TagExtension
+  internal partial class SubscribeExtension : TagExtension
   {
     /// <summary>
     /// This default is also used when a tag's stored rate is zero or negative.
