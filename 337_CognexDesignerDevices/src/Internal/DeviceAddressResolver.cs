@@ -8,7 +8,7 @@ namespace Cognex.Designer.Devices.Internal
     /// <summary>
     /// This class provides the <see cref="AddressedSource"/> out of a <see cref="string"/>.
     /// </summary>
-    public sealed class DeviceAddressResolver
+    public sealed partial class DeviceAddressResolver
     {
         private DeviceAddressResolver() { }
 
