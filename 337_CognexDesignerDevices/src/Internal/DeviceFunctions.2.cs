@@ -37,7 +37,8 @@ namespace Cognex.Designer.Devices.Internal
 
             // The simulator's runtime type is checked against the device's SimulationType, so only
             // an equivalent type and version can be assigned.
-            if (!TypeHelper.IsTypeCompatible(((Host.Register.GetComponent(simulatorDeviceName) as IDevice).GetType()), device.SimulationType))
+            IDevice simulator = Host.Register.GetComponent(simulatorDeviceName) as IDevice;
+            if (simulator == null || !TypeHelper.IsTypeCompatible(simulator.GetType(), device.SimulationType))
             {
                 throw new InvalidCastException("The simulation device must be of an equivalent type and version");
             }
