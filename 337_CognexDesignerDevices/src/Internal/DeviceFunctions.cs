@@ -39,7 +39,8 @@ namespace Cognex.Designer.Devices.Internal
 
                 // The simulator's runtime type must be compatible with the device's
                 // SimulationType.
-                if (!TypeHelper.IsTypeCompatible((Host.Register.GetComponent(simulatorDeviceName) as IDevice).GetType(), device.SimulationType, false))
+                var simulator = Host.Register.GetComponent(simulatorDeviceName) as IDevice;
+                if (simulator is null || !TypeHelper.IsTypeCompatible(simulator.GetType(), device.SimulationType, false))
                     throw new InvalidCastException(Resources.THeDeviceSpecifiedCanNotSimulateTheGateDevice);
 
                 // Only the simulator's name is stored, not the component.
