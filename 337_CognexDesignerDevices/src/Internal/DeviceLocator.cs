@@ -45,6 +45,11 @@ namespace Cognex.Designer.Devices.Internal
 
         void IDisposable.Dispose()
         {
+            ScanEnabled = false;
+            _timer.Stop();
+            _timer.Elapsed -= OnTimeElapsed;
+            _timer.Dispose();
+
             foreach (var disposable in _scanners.OfType<IDisposable>())
             {
                 disposable.Dispose();
