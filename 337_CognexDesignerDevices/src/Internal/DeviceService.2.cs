@@ -216,7 +216,7 @@ namespace Cognex.Designer.Devices.Internal
       _connections.CheckConnectionsEnabled = false;
 
       _monitor.Stop();
-      _monitor.Dispose();
+      ((IDisposable)_monitor).Dispose();
 
       // The children are copied to an array first because RemoveChild changes ChildComponents
       // during the loop.

@@ -161,7 +161,7 @@ namespace Cognex.Designer.Devices.Internal
 		{
 			this.deviceTable.CheckConnectionsEnabled = false;
 			this.deviceLocator.Stop();
-			this.deviceLocator.Dispose();
+			((IDisposable)this.deviceLocator).Dispose();
 			foreach (IProjectComponent projectComponent in base.ChildComponents.ToArray<IProjectComponent>())
 			{
 				base.RemoveChild(projectComponent);

@@ -199,7 +199,7 @@ namespace Cognex.Designer.Devices.Internal
 			this.deviceTable.CheckConnectionsEnabled = false;
 			this.deviceLocator.Stop();
 			// The locator is disposed here; the service is not expected to restart it afterwards.
-			this.deviceLocator.Dispose();
+			((IDisposable)this.deviceLocator).Dispose();
 			// Copied to an array because RemoveChild changes ChildComponents during the loop.
 			IProjectComponent[] array = Enumerable.ToArray<IProjectComponent>(base.ChildComponents);
 			for (int i = 0; i < array.Length; i++)

@@ -244,7 +244,7 @@ namespace Cognex.Designer.Devices.Internal
             // disconnected.
             m_Devices.CheckConnectionsEnabled = false;
             m_DeviceLocator.Stop();
-            m_DeviceLocator.Dispose();
+            ((IDisposable)m_DeviceLocator).Dispose();
 
             // A copy is iterated so changes to ChildComponents during Disconnect cannot break the
             // loop. Children that are not devices are skipped.
