@@ -100,9 +100,12 @@ namespace Cognex.Designer.Devices.Internal
         /// </summary>
         public bool IsDevicePresent(string uid)
         {
-            // Reads the map without deviceLock; a uid that is only registered by address, with no
+            // Reads the map under deviceLock; a uid that is only registered by address, with no
             // device yet, counts as not present.
-            return this.deviceMap.ContainsKey(uid) && this.deviceMap[uid].Device != null;
+            lock (this.deviceLock)
+            {
+                return this.deviceMap.ContainsKey(uid) && this.deviceMap[uid].Device != null;
+            }
         }
 
         /// <summary>
@@ -110,21 +113,24 @@ namespace Cognex.Designer.Devices.Internal
         /// </summary>
         public DeviceConnectionState GetDeviceConnectionState(string uid)
         {
-            DeviceStatusMonitor status;
-            // Returns null both for an unknown uid and for an entry that has an address but no
-            // device.
-            if (this.deviceMap.ContainsKey(uid) == true)
-                status = this.deviceMap[uid];
-            else
-                return null;
+            lock (this.deviceLock)
+            {
+                DeviceStatusMonitor status;
+                // Returns null both for an unknown uid and for an entry that has an address but no
+                // device.
+                if (this.deviceMap.ContainsKey(uid) == true)
+                    status = this.deviceMap[uid];
+                else
+                    return null;
 
-            if (status.Device == null)
-                return null;
+                if (status.Device == null)
+                    return null;
 
-            return new DeviceConnectionState(
-                uid,
-                status.Device.IsConnected,
-                status.LastConnectionException);
+                return new DeviceConnectionState(
+                    uid,
+                    status.Device.IsConnected,
+                    status.LastConnectionException);
+            }
         }
 
         /// <summary>

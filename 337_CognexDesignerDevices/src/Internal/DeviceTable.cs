@@ -64,24 +64,30 @@ public partial class DeviceTable
 	/// </summary>
 	public bool IsDevicePresent(string uid)
 	{
-		if (_devices.ContainsKey(uid))
+		lock (_syncRoot)
 		{
-			return _devices[uid].Device != null;
+			if (_devices.ContainsKey(uid))
+			{
+				return _devices[uid].Device != null;
+			}
+			return false;
 		}
-		return false;
 	}
 
 	public DeviceConnectionState GetDeviceConnectionState(string uid)
 	{
-		if (_devices.ContainsKey(uid))
+		lock (_syncRoot)
 		{
-			DeviceStatusMonitor deviceStatusMonitor = _devices[uid];
-			if (deviceStatusMonitor.Device != null)
+			if (_devices.ContainsKey(uid))
 			{
-				return new DeviceConnectionState(uid, deviceStatusMonitor.Device.IsConnected, deviceStatusMonitor.LastConnectionException);
+				DeviceStatusMonitor deviceStatusMonitor = _devices[uid];
+				if (deviceStatusMonitor.Device != null)
+				{
+					return new DeviceConnectionState(uid, deviceStatusMonitor.Device.IsConnected, deviceStatusMonitor.LastConnectionException);
+				}
 			}
+			return null;
 		}
-		return null;
 	}
 
 	public void RegisterAvailableDevice(DeviceAddress deviceAddress)
