@@ -195,20 +195,22 @@ namespace Cognex.Designer.Devices.Internal
         /// </summary>
         private void OnSourceDisconnected(object sender, EventArgs e)
         {
-            if (disconnected == null)
+            var handler = disconnected;
+            if (handler == null)
             {
                 return;
             }
-            disconnected(this, new EventArgs());
+            handler(this, new EventArgs());
         }
 
         private void OnSourceHighPriorityValueChanged(object sender, ValueChangedEventArgs e)
         {
-            if (highPriorityValueChanged == null)
+            var handler = highPriorityValueChanged;
+            if (handler == null)
             {
                 return;
             }
-            highPriorityValueChanged(this, e);
+            handler(this, e);
         }
 
         private void OnSourceLowPriorityValueChanged(object sender, ValueChangedEventArgs e)

@@ -64,8 +64,9 @@ namespace Cognex.Designer.Devices.Internal
         private void OnDeviceTagDisconnected(object sender, EventArgs e)
         {
             // Subscribers see this tag as sender, not the device proxy.
-            if(this.Disconnected != null)
-                this.Disconnected(this, new EventArgs());
+            var handler = this.Disconnected;
+            if(handler != null)
+                handler(this, new EventArgs());
         }
 
         #region ITag
@@ -129,8 +130,9 @@ namespace Cognex.Designer.Devices.Internal
         {
             // Re-raised with this tag as sender; the device's event arguments are passed on
             // unchanged.
-            if(this.HighPriorityValueChanged != null)
-                this.HighPriorityValueChanged(this, e);
+            var handler = this.HighPriorityValueChanged;
+            if(handler != null)
+                handler(this, e);
         }
 
         /// <summary>
@@ -140,8 +142,9 @@ namespace Cognex.Designer.Devices.Internal
 
         private void OnLowPriorityDeviceTagValueChanged(object sender, ValueChangedEventArgs e)
         {
-            if(LowPriorityValueChanged != null)
-                LowPriorityValueChanged(this, e);
+            var handler = LowPriorityValueChanged;
+            if(handler != null)
+                handler(this, e);
         }
 
         /// <summary>
