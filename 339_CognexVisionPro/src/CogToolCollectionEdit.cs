@@ -136,6 +136,13 @@ namespace Cognex.VisionPro
         {
             if( disposing )
             {
+                if (subject_ != null)
+                {
+                    subject_.Cleared                            -= Subject_Cleared;
+                    subject_.InsertedItem                       -= Subject_InsertedItem;
+                    subject_.RemovedItem                        -= Subject_RemovedItem;
+                    subject_.ReplacedItem                       -= Subject_ReplacedItem;
+                }
                 if(components != null)
                 {
                     components.Dispose();
@@ -424,8 +431,11 @@ namespace Cognex.VisionPro
             // are being cleared anyway.
             using(var ignoreToolCollectionEvents = new CogTemporarilyIgnoreToolCollectionEvents(this))
             {
-                foreach (CogTreeNode node in toolTree_.Nodes)
-                    Subject.RemoveAt(toolTree_.MapNodeIndexToToolIndex(toolTree_.Nodes.IndexOf(node)));
+                ArrayList nodesToRemove = new ArrayList(toolTree_.Nodes);
+                nodesToRemove.Reverse();
+                foreach (object node in nodesToRemove)
+                    if (node is CogToolNode)
+                        Subject.RemoveAt(toolTree_.MapNodeIndexToToolIndex(toolTree_.Nodes.IndexOf((CogToolNode) node)));
             }
         }
 
