@@ -193,7 +193,7 @@ namespace Cognex.VisionPro
                 System.Collections.ArrayList allNodesCopy = new System.Collections.ArrayList(toolTree_.Nodes);
                 foreach (CogTreeNode node in allNodesCopy)
 				{
-					if (node is CogToolTerminalManagerNode)
+					if (!(node is CogToolTerminalManagerNode))
 					{
 						toolTree_.Nodes.Remove(node);
 					}
@@ -344,10 +344,12 @@ namespace Cognex.VisionPro
 			// Muted so the removals do not call back into the tree being cleared.
 			using (new CogTemporarilyIgnoreToolCollectionEvents(this))
 			{
-				foreach (CogTreeNode node in toolTree_.Nodes)
+				for (int i = toolTree_.Nodes.Count - 1; i >= 0; i--)
 				{
-					Subject.RemoveAt(toolTree_.MapNodeIndexToToolIndex(
-						toolTree_.Nodes.IndexOf(node)));
+					if (toolTree_.Nodes[i] is CogToolNode)
+					{
+						Subject.RemoveAt(toolTree_.MapNodeIndexToToolIndex(i));
+					}
 				}
 			}
 		}
