@@ -69,6 +69,7 @@ namespace Cognex.VisionPro
             // Covers content writes and name changes of both files and subfolders, which matches
             // what the tree shows.
             toolTemplatesDirectoryWatcher_.NotifyFilter = NotifyFilters.LastWrite | NotifyFilters.FileName | NotifyFilters.DirectoryName;
+            toolTemplatesDirectoryWatcher_.IncludeSubdirectories = true;
             toolTemplatesDirectoryWatcher_.Changed += new FileSystemEventHandler(toolTemplatesDirectoryWatcher_Changed);
             toolTemplatesDirectoryWatcher_.Created += new FileSystemEventHandler(toolTemplatesDirectoryWatcher_Changed);
             toolTemplatesDirectoryWatcher_.Deleted += new FileSystemEventHandler(toolTemplatesDirectoryWatcher_Changed);
