@@ -901,7 +901,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             // tbbToolbox
             // 
             this.tbbToolbox.Enabled = false;
-            this.tbbToolbox.ImageIndex = 11;
+            this.tbbToolbox.ImageIndex = 12;
             this.tbbToolbox.Name = "tbbToolbox";
             this.tbbToolbox.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
             this.tbbToolbox.Tag = "Toolbox";
