@@ -36,6 +36,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                     // Nodes are inserted before node sync is started, so building the initial
                     // children never writes them back into the tool collection.
                     CogToolNode node = CogToolTreeView.CreateToolNode(this.TreeView_, tool);
+                    node.ShowContextMenu += new CogTreeNode.ShowContextMenuEventHandler(node_ShowContextMenu);
                     // Each node is placed by tool position, so a terminal node already in the
                     // collection keeps its place ahead of the tool nodes.
                     Nodes.Insert(MapToolIndexToNodeIndex(SubTools.IndexOf(tool)), node);
@@ -216,7 +217,7 @@ namespace Cognex.VisionPro.Implementation.Internal
         {
             // We don't want to clear out the tool if the node is getting unloaded
             // (because of serialization).
-            if (((CogTreeNodeCollection)sender).Unloading)
+            if (((CogTreeNodeCollection)sender).Unloading || null == SubTools)
             {
                 return;
             }
