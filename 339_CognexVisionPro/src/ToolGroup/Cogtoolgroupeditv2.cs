@@ -294,6 +294,7 @@ namespace Cognex.VisionPro.ToolGroup
             if (Subject == null)
             {
                 tbbLoop.Pushed = false;
+                loopingMode.Enabled = false;
                 return;
             }
 
