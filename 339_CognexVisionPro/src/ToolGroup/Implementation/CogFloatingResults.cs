@@ -126,6 +126,7 @@ namespace Cognex.VisionPro.ToolGroup.Implementation
                     if (!bTryLockSuccess)
                     {
                         // the sync object is locked, register unlock event and cancel the closing event
+                        ToolSyncObject.Unlocked -= new Cognex.VisionPro.Implementation.CogSyncObject.CogUnlockedEventHandler(ToolSyncObject_Unlocked);
                         ToolSyncObject.Unlocked += new Cognex.VisionPro.Implementation.CogSyncObject.CogUnlockedEventHandler(ToolSyncObject_Unlocked);
                         e.Cancel = true;
                     }
