@@ -181,15 +181,15 @@ namespace Cognex.VisionPro.ToolGroup.Implementation.Internal
         }
 
         /// <summary>
-        /// This sets every sub-tool node to disabled, whatever the cleared list held.
+        /// This sets every sub-tool node to enabled, whatever the cleared list held.
         /// </summary>
         private void disabledTools_Cleared(object sender,
             EventArgs e)
         {
-            // Iterate over all subtools and disable them.
+            // Iterate over all subtools and enable them.
             foreach (CogTreeNode subNode in Nodes)
                 if (subNode is CogToolNode)
-                    ((CogToolNode)subNode).ToolEnabled = false;
+                    ((CogToolNode)subNode).ToolEnabled = true;
         }
 
         private void disabledTools_InsertedItem(object sender,
