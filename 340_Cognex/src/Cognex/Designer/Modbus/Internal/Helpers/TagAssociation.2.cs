@@ -123,8 +123,8 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
         {
             try
             {
-                // A null Parent throws here and is caught, but the log line would then throw again
-                // on Parent.Name.
+                // A null Parent throws here and is caught, and the log line tolerates the missing
+                // parent.
                 if (!Parent.IsConnected)
                 {
                     Logger.Warn($"Cannot read data from a disconnected Device.");
@@ -148,7 +148,7 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
             }
             catch (Exception e)
             {
-                Logger.Error($"Could not update Tag '{TagName}' from device '{Parent.Name}': {e.Message}");
+                Logger.Error($"Could not update Tag '{TagName}' from device '{Parent?.Name}': {e.Message}");
                 return false;
             }
 
