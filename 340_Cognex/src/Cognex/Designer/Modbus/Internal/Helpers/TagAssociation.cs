@@ -166,7 +166,7 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
 			}
 			catch (Exception ex)
 			{
-				TagAssociation.Log.Error(string.Format(Resources.Resources.ModbusErrorUpdatingTag, this.TagName, this.Server.Name, ex.Message));
+				TagAssociation.Log.Error(string.Format(Resources.Resources.ModbusErrorUpdatingTag, this.TagName, this.Server?.Name, ex.Message));
 				return false;
 			}
 			return true;
