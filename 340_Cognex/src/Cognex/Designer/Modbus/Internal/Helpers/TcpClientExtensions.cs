@@ -11,10 +11,12 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
         /// </summary>
         public static void Connect(this TcpClient tcpClient, string serverAddress, int port, int timeout)
         {
-            if (!tcpClient.BeginConnect(serverAddress, port, null, null).AsyncWaitHandle.WaitOne(timeout))
+            IAsyncResult result = tcpClient.BeginConnect(serverAddress, port, null, null);
+            if (!result.AsyncWaitHandle.WaitOne(timeout))
             {
                 throw new TimeoutException();
             }
+            tcpClient.EndConnect(result);
         }
     }
 }
