@@ -13,10 +13,12 @@ namespace Modbus.Networking
     {
       // Waits at most timeout milliseconds for the connect to complete before throwing
       // TimeoutException.
-      if (!client.BeginConnect(host, port, (AsyncCallback) null, (object) null).AsyncWaitHandle.WaitOne(timeout))
+      IAsyncResult result = client.BeginConnect(host, port, (AsyncCallback) null, (object) null);
+      if (!result.AsyncWaitHandle.WaitOne(timeout))
       {
         throw new TimeoutException();
       }
+      client.EndConnect(result);
     }
   }
 }
