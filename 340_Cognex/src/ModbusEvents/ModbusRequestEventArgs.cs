@@ -13,7 +13,7 @@ namespace ModbusEvents
             Address = e.StartAddress;
             Count = e.NumberOfPoints;
             // The flag picks coils when true and discrete inputs when false.
-            IOType = o ? ModbusIOType.Coils : ModbusIOType.Inputs;
+            IOType = o ? ModbusIOType.Coils : ModbusIOType.DiscreteInputs;
             // Read requests carry no values.
             Values = null;
         }

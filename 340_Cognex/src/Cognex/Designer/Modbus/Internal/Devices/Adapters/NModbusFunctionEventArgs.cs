@@ -12,7 +12,7 @@ namespace Cognex.Designer.Modbus.Internal.Devices.Adapters
             this.Count = message.NumberOfPoints;
             // One message type serves both function codes; the readOnly flag picks discrete inputs
             // over coils.
-            this.IOType = readOnly ? ModbusIOType.Inputs : ModbusIOType.Coils;
+            this.IOType = readOnly ? ModbusIOType.DiscreteInputs : ModbusIOType.Coils;
             // Read requests carry no data, so Values stays null and only the address range is
             // reported.
             this.Values = null;
