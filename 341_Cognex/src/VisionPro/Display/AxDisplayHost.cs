@@ -1009,7 +1009,7 @@ namespace Cognex.VisionPro.Display
 				{
 					colors = this.GetImage8GreyColorMap();
 				}
-				else if (this.Image.GetType() == typeof(CogImage16Range))
+				else if (this.Image != null && this.Image.GetType() == typeof(CogImage16Range))
 				{
 					colors = this.GetImage16RangeColorMap();
 				}
@@ -3732,73 +3732,86 @@ namespace Cognex.VisionPro.Display
         /// </summary>
         protected virtual void OnContextMenuItemSaveImageClicked(object sender, System.EventArgs e)
         {
-            SaveFileDialog dlg = new SaveFileDialog();
-            dlg.CheckPathExists = true;
-            dlg.OverwritePrompt = true;
-            string[] extensions = CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys), "RkSaveDialogFilter").Split(new char[]{'|'});
-            ICogImage image = this.Image;
-            bool bitmap8 = false;
-            if (image is CogImage8Grey)
+            using (SaveFileDialog dlg = new SaveFileDialog())
             {
-                // The filter resource splits on '|' into description/pattern pairs: entries 0–1
-                // are one pair and 2–3 another. 8-bit grey images list pair 0–1 first, and other
-                // images list it second.
-                dlg.Filter = extensions[0] + "|" + extensions[1] + "|" + extensions[2] + "|" + extensions[3];
-                bitmap8 = true;
-            }
-            else if (image is CogImage24PlanarColor)
-            {
-                dlg.Filter = extensions[2] + "|" + extensions[3] + "|" + extensions[0] + "|" + extensions[1];
-                bitmap8 = false;
-            }
-            else if (image is CogImage16Grey)
-            {
-                dlg.Filter = extensions[2] + "|" + extensions[3] + "|" + extensions[0] + "|" + extensions[1];
-                bitmap8 = false;
-            }
-            else if (image is CogImage16Range)
-            {
-                dlg.Filter = extensions[2] + "|" + extensions[3] + "|" + extensions[0] + "|" + extensions[1];
-                bitmap8 = false;
-            }
-            else
-            {
-                MessageBox.Show("Unknown image type");
-                return;
-            }
-
-            if (DialogResult.OK == dlg.ShowDialog())
-            {
-                if (image == null)
+                dlg.CheckPathExists = true;
+                dlg.OverwritePrompt = true;
+                string[] extensions = CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys), "RkSaveDialogFilter").Split(new char[]{'|'});
+                ICogImage image = this.Image;
+                bool bitmap8 = false;
+                if (image is CogImage8Grey)
                 {
-                    MessageBox.Show(CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys), "RkNullImage"));
+                    // The filter resource splits on '|' into description/pattern pairs: entries 0–1
+                    // are one pair and 2–3 another. 8-bit grey images list pair 0–1 first, and other
+                    // images list it second.
+                    dlg.Filter = extensions[0] + "|" + extensions[1] + "|" + extensions[2] + "|" + extensions[3];
+                    bitmap8 = true;
+                }
+                else if (image is CogImage24PlanarColor)
+                {
+                    dlg.Filter = extensions[2] + "|" + extensions[3] + "|" + extensions[0] + "|" + extensions[1];
+                    bitmap8 = false;
+                }
+                else if (image is CogImage16Grey)
+                {
+                    dlg.Filter = extensions[2] + "|" + extensions[3] + "|" + extensions[0] + "|" + extensions[1];
+                    bitmap8 = false;
+                }
+                else if (image is CogImage16Range)
+                {
+                    dlg.Filter = extensions[2] + "|" + extensions[3] + "|" + extensions[0] + "|" + extensions[1];
+                    bitmap8 = false;
+                }
+                else
+                {
+                    MessageBox.Show("Unknown image type");
                     return;
                 }
 
-                try
+                if (DialogResult.OK == dlg.ShowDialog())
                 {
+                    if (image == null)
+                    {
+                        MessageBox.Show(CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys), "RkNullImage"));
+                        return;
+                    }
+
                     Bitmap diskImage = null;
                     Bitmap diskImage8 = null;
-                    // FilterIndex is 1-based, so both conditions mean pair 0–1 was chosen: it is
-                    // index 1 for 8-bit images and index 2 otherwise. That choice saves an 8-bit
-                    // greyscale BMP, and the other saves the rendered bitmap as is.
-                    if (dlg.FilterIndex == 1 && bitmap8 || dlg.FilterIndex == 2 && bitmap8 == false)
+                    try
                     {
-                        // 8 bit, Grey, Bmp
-                        diskImage = (System.Drawing.Bitmap)this.CreateContentBitmap(CogDisplayContentBitmapConstants.Image, null, 0);
-                        diskImage8 = Create8BitBitmap(diskImage);
-                        diskImage8.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                        // FilterIndex is 1-based, so both conditions mean pair 0–1 was chosen: it is
+                        // index 1 for 8-bit images and index 2 otherwise. That choice saves an 8-bit
+                        // greyscale BMP, and the other saves the rendered bitmap as is.
+                        if (dlg.FilterIndex == 1 && bitmap8 || dlg.FilterIndex == 2 && bitmap8 == false)
+                        {
+                            // 8 bit, Grey, Bmp
+                            diskImage = (System.Drawing.Bitmap)this.CreateContentBitmap(CogDisplayContentBitmapConstants.Image, null, 0);
+                            diskImage8 = Create8BitBitmap(diskImage);
+                            diskImage8.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                        }
+                        else
+                        {
+                            // 24 bit, Color, Bmp
+                            diskImage = (System.Drawing.Bitmap)this.CreateContentBitmap(CogDisplayContentBitmapConstants.Image, null, 0);
+                            diskImage.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                        }
                     }
-                    else
+                    catch (System.Exception ex)
                     {
-                        // 24 bit, Color, Bmp
-                        diskImage = (System.Drawing.Bitmap)this.CreateContentBitmap(CogDisplayContentBitmapConstants.Image, null, 0);
-                        diskImage.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                        MessageBox.Show(CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys), "RkErrorSaving") + ex.Message);
                     }
-                }
-                catch (System.Exception ex)
-                {
-                    MessageBox.Show(CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys), "RkErrorSaving") + ex.Message);
+                    finally
+                    {
+                        if (diskImage8 != null)
+                        {
+                            diskImage8.Dispose();
+                        }
+                        if (diskImage != null)
+                        {
+                            diskImage.Dispose();
+                        }
+                    }
                 }
             }
         }
@@ -4046,7 +4059,7 @@ namespace Cognex.VisionPro.Display
 						// by the catch and leave the count as it was.
 						mDblTapZoomCycle++;
 					}
-					else if (mDblTapZoomCycle == mDblTapZoomCycleLength)
+					else
 					{
 						// The cycle ends by restoring pan and zoom cached before its first zoom,
 						// then counting from 0 again.
