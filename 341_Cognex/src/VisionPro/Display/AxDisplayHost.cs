@@ -93,9 +93,11 @@ namespace Cognex.VisionPro.Display
 		private System.Drawing.Color mVisiblePixelMaskColor;
 		private bool mVisiblePixelMaskEnable;
 		/// <summary>
-		/// Type of the last non-null image. The colormap is regenerated only when this changes.
+		/// Type and encoding of the last non-null image. The colormap is regenerated only when either
+		/// changes.
 		/// </summary>
 		private Type mLastImageType;
+		private Cognex.VisionPro.Display.Implementation.Internal.CogImageTypeEncoding mLastImageTypeEncoding;
 
 		public event System.EventHandler ContextMenuItemColormapClicked;
 
@@ -1678,10 +1680,10 @@ namespace Cognex.VisionPro.Display
 
                 if (this.mImage != null)
                 {
-                    // The colormap is regenerated only when the image's type changes, so a new
-                    // image of the same type keeps the control's current map. COMExceptions from
-                    // regeneration are ignored and the new type is still recorded.
-                    if (this.mLastImageType != this.mImage.GetType()) 
+                    // The colormap is regenerated only when the image's type or encoding changes, so
+                    // a new image of the same type and encoding keeps the control's current map.
+                    // COMExceptions from regeneration are ignored and the new type is still recorded.
+                    if (this.mLastImageType != this.mImage.GetType() || this.mLastImageTypeEncoding != CalculateImageTypeEncoding(this.mImage)) 
 				    {
 					    try
 					    {
@@ -1691,6 +1693,7 @@ namespace Cognex.VisionPro.Display
 					    {}
 
 					    this.mLastImageType = this.mImage.GetType();
+					    this.mLastImageTypeEncoding = CalculateImageTypeEncoding(this.mImage);
 				    }
                 }
 

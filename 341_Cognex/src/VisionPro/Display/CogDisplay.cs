@@ -330,6 +330,7 @@ namespace Cognex.VisionPro.Display
         private bool mVisiblePixelMaskEnable;
 
         private Type mLastImageType;
+        private CogImageTypeEncoding mLastImageTypeEncoding;
 
         private CogDisplayColormapForm mColormapForm;
 
@@ -1190,7 +1191,7 @@ namespace Cognex.VisionPro.Display
                 // uses when it applies it.
                 if (imgType == CogImageTypeEncoding.Grey8)
                     colorMap = GetImage8GreyColorMap();
-                else if (Image.GetType() == typeof(CogImage16Range))
+                else if (Image != null && Image.GetType() == typeof(CogImage16Range))
                     colorMap = GetImage16RangeColorMap();
                 else
                     colorMap = GetImage16GreyColorMap();
@@ -2126,10 +2127,10 @@ namespace Cognex.VisionPro.Display
                     throw CogInteropMarshal.GetExceptionForInteropException(e);
                 }
 
-                // Colour maps are recomputed only when the image type changes, because the table
-                // size and target map depend on the type. COM errors from this recomputation are
-                // swallowed so that setting the image still succeeds.
-                if (mImage != null && mLastImageType != mImage.GetType())
+                // Colour maps are recomputed only when the image type or encoding changes, because
+                // the table size and target map depend on them. COM errors from this recomputation
+                // are swallowed so that setting the image still succeeds.
+                if (mImage != null && (mLastImageType != mImage.GetType() || mLastImageTypeEncoding != CalculateImageTypeEncoding(mImage)))
                 {
                     try
                     {
@@ -2139,6 +2140,7 @@ namespace Cognex.VisionPro.Display
                     {
                     }
                     mLastImageType = mImage.GetType();
+                    mLastImageTypeEncoding = CalculateImageTypeEncoding(mImage);
                 }
 
                 // Clearing the type makes the next non-null image of any type recompute the map.
@@ -4281,6 +4283,7 @@ namespace Cognex.VisionPro.Display
             else
             {
                 MessageBox.Show("Unknown image type");
+                saves.Dispose();
                 return;
             }
 
@@ -4290,13 +4293,14 @@ namespace Cognex.VisionPro.Display
                 {
                     MessageBox.Show(CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys),
                         CogDisplayControlsResourceKeys.RkNullImage));
+                    saves.Dispose();
                     return;
                 }
 
+                Bitmap image = null;
+                Bitmap image8 = null;
                 try
                 {
-                    Bitmap image = null;
-                    Bitmap image8 = null;
                     // FilterIndex is 1-based, so this picks whichever position holds the 8-bit
                     // choice for the current type.
                     if (((saves.FilterIndex == 1) && firstIs8Bit) || ((saves.FilterIndex == 2) && (!firstIs8Bit)))
@@ -4317,7 +4321,15 @@ namespace Cognex.VisionPro.Display
                     MessageBox.Show(CogLocalizer.GetString(typeof(Cognex.VisionPro.Display.Implementation.Resources.CogDisplayControlsResourceKeys),
                         CogDisplayControlsResourceKeys.RkErrorSaving) + ex.Message);
                 }
+                finally
+                {
+                    if (image8 != null)
+                        image8.Dispose();
+                    if (image != null)
+                        image.Dispose();
+                }
             }
+            saves.Dispose();
         }
 
         /// <summary>
@@ -4580,7 +4592,7 @@ namespace Cognex.VisionPro.Display
                         //increment cycle
                         mDblTapZoomCycle++;
                     }
-                    else if (mDblTapZoomCycle == mDblTapZoomCycleLength)
+                    else if (mDblTapZoomCycle >= mDblTapZoomCycleLength)
                     {
                         //restore pan XY and zoom from the cache
                         this.PanX = mDblTapCachedPanX;
