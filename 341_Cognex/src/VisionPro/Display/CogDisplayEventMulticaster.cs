@@ -61,21 +61,14 @@ namespace Cognex.VisionPro.Display
 		public virtual void KeyDown(int keyCode, int shift)
 		{
 			Keys keys = Keys.None;
-			// The shift argument is matched as a whole value, not tested bit by bit, so only 1, 2
-			// and 3 add a modifier; any other value, including 0, adds none.
-			switch(shift) {
-				case 1: 
-					keys = keys | Keys.Shift; 
-					break;
-				case 2: 
-					keys = keys | Keys.Control;
-					break;
-				case 3:
-					keys = keys | Keys.Menu;
-					break;
-				default:
-					break;
-			}
+			// The shift argument is tested bit by bit: 1 adds Shift, 2 adds Control and 4 adds Alt,
+			// so combined modifiers are all reported.
+			if ((shift & 1) != 0)
+				keys = keys | Keys.Shift;
+			if ((shift & 2) != 0)
+				keys = keys | Keys.Control;
+			if ((shift & 4) != 0)
+				keys = keys | Keys.Alt;
 
 			// The key code is ORed in after the modifier, so the result holds both. For example,
 			// keyCode 65 with shift 2 gives Keys.Control | (Keys)65.
@@ -100,19 +93,12 @@ namespace Cognex.VisionPro.Display
 			Keys keys = Keys.None;
 			// Same mapping as KeyDown; keep the two in step so that down and up events for one key
 			// carry the same modifier bits.
-			switch(shift) {
-				case 1: 
-					keys = keys | Keys.Shift; 
-					break;
-				case 2: 
-					keys = keys | Keys.Control;
-					break;
-				case 3:
-					keys = keys | Keys.Menu;
-					break;
-				default:
-					break;
-			}
+			if ((shift & 1) != 0)
+				keys = keys | Keys.Shift;
+			if ((shift & 2) != 0)
+				keys = keys | Keys.Control;
+			if ((shift & 4) != 0)
+				keys = keys | Keys.Alt;
 
 			// The modifier and key code are combined the same way as in KeyDown.
 			keys = keys | (Keys)keyCode;
