@@ -112,13 +112,21 @@ namespace Cognex.VisionPro.Display
         throw new System.ObjectDisposedException("");
       try
       {
-        // Returns the component's enumerator without wrapping, so items it yields are not
-        // converted to managed adapters the way the indexer's items are.
-        return rcw_.GetEnumerator();
+        // Wraps the component's enumerator, so items it yields are converted to managed adapters
+        // the way the indexer's items are.
+        return WrapEnumerator(rcw_.GetEnumerator());
       }
       catch (System.Exception e)
       {
         throw CogInteropMarshal.GetExceptionForInteropException(e);
+      }
+    }
+    
+    private System.Collections.IEnumerator WrapEnumerator(System.Collections.IEnumerator inner)
+    {
+      while (inner.MoveNext())
+      {
+        yield return CogInteropMarshal.GetObjectForInteropInterface(inner.Current);
       }
     }
     
