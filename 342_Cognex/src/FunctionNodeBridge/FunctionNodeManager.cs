@@ -176,6 +176,10 @@ namespace FunctionNodeBridge
                 // Any change other than removal builds a new node from a fresh proxy.
                 if (eventArgs.Mode != ItemChangedMode.Removed)
                 {
+                    if (this._handle2Node.TryGetValue(eventArgs.Descriptor.Name, out var existing))
+                    {
+                        this.DeleteFunctionNode(existing);
+                    }
                     var proxy = _functionManager.CreateFunctionProxy(eventArgs.Descriptor.Name);
                     if (!this.TryCreateMethodFromFunctionProxy(proxy, out var node))
                     {
@@ -205,7 +209,7 @@ namespace FunctionNodeBridge
             }
             // Every argument type and the return type must map to an OPC UA data type.
             var validTypes = function.Arguments.All(argumentDescriptor => VariableNodeFactory.TryGetDataTypeNodeId(argumentDescriptor.Type, out var _)) && VariableNodeFactory.TryGetDataTypeNodeId(function.ReturnType, out _);
-            return validTypes & _core.IsExcludedComponent(function);
+            return validTypes && !_core.IsExcludedComponent(function);
         }
 
         private void DeleteFunctionNode(FunctionNodeBinding wrapper)
