@@ -53,15 +53,23 @@ namespace Cognex.Dependency
             { return false; }
 
             // Only lowercase letters pass, and the input must end in digits, e.g. "abc.def.1".
-            return Regex.Match(progID, @"([a-z]{1,10}?.[a-z]{1,10}?).[0-9]+$").Success;
+            return Regex.Match(progID, @"^([a-z]{1,10}?\.[a-z]{1,10}?)\.[0-9]+$").Success;
         }
 
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        private static string ReadClassID(string key) => Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(string.Format("{0}\\CLSID", key))?.GetValue(null) as string;
+        private static string ReadClassID(string key)
+        {
+            using (var subKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(string.Format("{0}\\CLSID", key)))
+            { return subKey?.GetValue(null) as string; }
+        }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        private static bool FindProgID(string key) => Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(string.Format("{0}\\CLSID", key)) != null;
+        private static bool FindProgID(string key)
+        {
+            using (var subKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(string.Format("{0}\\CLSID", key)))
+            { return subKey != null; }
+        }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static string NextKey(string progID)
@@ -102,9 +110,11 @@ namespace Cognex.Dependency
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static string StyleFilterVersion(string progID)
         {
-            var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(string.Format(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\{0}", progID.ToLower()));
-            // Null when the FileExts key or its ProgID value is missing.
-            return (key?.GetValue("ProgID")) as string;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(string.Format(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\{0}", progID.ToLower())))
+            {
+                // Null when the FileExts key or its ProgID value is missing.
+                return (key?.GetValue("ProgID")) as string;
+            }
         }
 
 
