@@ -41,7 +41,7 @@ namespace DefaultBrowser
             // The scheme is taken only after validation, so GetScheme cannot return null here.
             // Replace substitutes the url at every occurrence of the placeholder.
             return ((string)ReadCommandTemplate(FindBrowserKey(ExtractScheme(url))))
-                .Replace((string)GetStringResource(24), url);
+                ?.Replace((string)GetStringResource(24), url);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,11 +55,13 @@ namespace DefaultBrowser
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string ReadShellCommand(string browserKey)
         {
-            var key = OpenRegistrySubKey(Registry.ClassesRoot,
-                FormatString(GetStringResource(56), browserKey));
-            // GetValue with a null name reads the key's default value. A missing key or a
-            // non-string value yields null.
-            return key == null ? null : GetRegistryValue(key, null) as string;
+            using (var key = (RegistryKey)OpenRegistrySubKey(Registry.ClassesRoot,
+                FormatString(GetStringResource(56), browserKey)))
+            {
+                // GetValue with a null name reads the key's default value. A missing key or a
+                // non-string value yields null.
+                return key == null ? null : GetRegistryValue(key, null) as string;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,8 +69,11 @@ namespace DefaultBrowser
         {
             // This only checks that the key exists, not that it has a command value. Its format
             // must stay the same as the one in ReadShellCommand.
-            return OpenRegistrySubKey(Registry.ClassesRoot,
-                string.Format((string)GetStringResource(56), browserKey)) != null;
+            using (var key = (RegistryKey)OpenRegistrySubKey(Registry.ClassesRoot,
+                string.Format((string)GetStringResource(56), browserKey)))
+            {
+                return key != null;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -112,9 +117,11 @@ namespace DefaultBrowser
         {
             // The key opens read-only. A missing key or value yields null. Scheme must not be
             // null.
-            return Registry.CurrentUser.OpenSubKey(
-                (string)FormatString(GetStringResource(126), scheme.ToLower()))
-                ?.GetValue((string)GetStringResource(282)) as string;
+            using (var key = Registry.CurrentUser.OpenSubKey(
+                (string)FormatString(GetStringResource(126), scheme.ToLower())))
+            {
+                return key?.GetValue((string)GetStringResource(282)) as string;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
