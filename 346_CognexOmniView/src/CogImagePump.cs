@@ -316,11 +316,12 @@ namespace Cognex.OmniView
 			if	(otherTool.outputUnwrapImage != null)
 				outputUnwrapImage = (ICogImage)((ICloneable)otherTool.outputUnwrapImage).Clone();
 			// This registers a second native handle under the same name, using the imageQSize
-			// copied above. typeMask is assigned after this, so the copied value replaces whatever
-			// the setter read back from the pump.
+			// copied above. TypeMask is set after this, so the copied mask is sent to the new pump
+			// and replaces whatever the setter read back from it.
 			PumpName = otherTool.pumpName;
 			timeOut = otherTool.TimeOut;
-			typeMask = otherTool.typeMask;
+			TypeMask = otherTool.typeMask;
+			tag = otherTool.tag;
 			angleInDegrees = otherTool.angleInDegrees;
 			outputPose3DTransX = otherTool.outputPose3DTransX;
 			outputPose3DTransY = otherTool.outputPose3DTransY;
@@ -353,8 +354,9 @@ namespace Cognex.OmniView
 		
 		
 		/// <summary>
-		/// Each pass waits up to timeOut, so Flush always takes at least one full timeout. A set
-		/// with zero images yields an empty, non-null array and keeps the loop going.
+		/// Each pass waits up to timeOut, so with a registered pump Flush always takes at least one
+		/// full timeout (without one it returns at once). A set with zero images yields an empty,
+		/// non-null array and keeps the loop going.
 		/// </summary>
 		public void Flush()
 		{
@@ -386,15 +388,16 @@ namespace Cognex.OmniView
 		
 		
 		/// <summary>
-		/// The mask is read before acquiring, and it may fire SfTypeMask. If no set arrives,
-		/// imageSetHandle stays 0 and the returned data has a null ImageVec.
+		/// The mask is read before acquiring, and it may fire SfTypeMask. If no pump is registered
+		/// or no set arrives, imageSetHandle stays 0 and the returned data has a null ImageVec.
 		/// </summary>
 		private CogImagePumpData Acquire(double timeout)
 		{
 			UInt32	imageSetHandle = 0;
 			UInt32	mask = TypeMask;
 
-			ImagePumpAcquireImageSet(pumpHandle, timeout, out imageSetHandle);
+			if	(pumpHandle != 0)
+				ImagePumpAcquireImageSet(pumpHandle, timeout, out imageSetHandle);
 				
 			return new CogImagePumpData(imageSetHandle, mask);
 		}
