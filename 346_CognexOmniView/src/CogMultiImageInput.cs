@@ -349,15 +349,17 @@ namespace Cognex.OmniView
                         {
                             double pose3DTransX, pose3DTransY, pose3DTransZ;
                             double pose3DEulerX, pose3DEulerY, pose3DEulerZ;
-                            // The parse result is ignored, so the out values are copied even when
-                            // parsing fails.
-                            UtilParsePose3D(imageRollingComments[imageSetOffset+imageRollingBufferSetSize-1], out pose3DTransX, out pose3DTransY, out pose3DTransZ, out pose3DEulerX, out pose3DEulerY, out pose3DEulerZ);
-                            outputPose3DTransX = pose3DTransX;
-                            outputPose3DTransY = pose3DTransY;
-                            outputPose3DTransZ = pose3DTransZ;
-                            outputPose3DEulerX = pose3DEulerX;
-                            outputPose3DEulerY = pose3DEulerY;
-                            outputPose3DEulerZ = pose3DEulerZ;
+                            // The out values are copied only when parsing succeeds; otherwise the
+                            // previous pose outputs are kept.
+                            if (UtilParsePose3D(imageRollingComments[imageSetOffset+imageRollingBufferSetSize-1], out pose3DTransX, out pose3DTransY, out pose3DTransZ, out pose3DEulerX, out pose3DEulerY, out pose3DEulerZ))
+                            {
+                                outputPose3DTransX = pose3DTransX;
+                                outputPose3DTransY = pose3DTransY;
+                                outputPose3DTransZ = pose3DTransZ;
+                                outputPose3DEulerX = pose3DEulerX;
+                                outputPose3DEulerY = pose3DEulerY;
+                                outputPose3DEulerZ = pose3DEulerZ;
+                            }
                         }
                     }
                 }
