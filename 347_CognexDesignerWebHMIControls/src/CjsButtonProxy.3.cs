@@ -42,7 +42,7 @@ public class CjsButtonProxy : CjsControlWithFontProxy
 
    [Category(typeof(ControlResources), nameof(ControlResources.CjsButtonProxy_Props_Text_Category))]
    [DisplayName("Text")]
-   [Editable(false)]
+   [Editable(true)]
    [Bindable]
    [Saved]
    public string Text
