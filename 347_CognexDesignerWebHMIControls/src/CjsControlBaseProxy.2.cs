@@ -14,7 +14,7 @@ namespace Cognex.Designer.WebHMI.Controls
     [Description(typeof(ControlResources),
         "CjsControlBaseProxy_Description")]
     [DisplayName("parse_error")]
-    public abstract class CjsControlBaseProxy : WebElement
+    public abstract partial class CjsControlBaseProxy : WebElement
     {
         private double rotation;
         private double opacity;
