@@ -14,7 +14,7 @@ namespace Cognex.Designer.WebHMI.Controls
 	[DisplayName("parse_error")]
 	[Category("parse_error")]
 	[Description(typeof(ControlResources), "CjsControlBaseProxy_Description")]
-	public abstract class CjsControlBaseProxy : WebElement
+	public abstract partial class CjsControlBaseProxy : WebElement
 	{
 		private double rotation;
 
