@@ -41,7 +41,7 @@ namespace Cognex.Designer.WebHMI.Controls
 				if (!Object.Equals(value, m_text))
 				{
 					m_text = value;
-					NotifyChange("CjsLabel_PropertyName_Text");
+					NotifyChange("Text");
 				}
 			}
 		}
@@ -64,7 +64,7 @@ namespace Cognex.Designer.WebHMI.Controls
 				if (!Object.Equals(value, m_fontsize))
 				{
 					m_fontsize = value;
-					NotifyChange("CjsLabel_PropertyName_FontSize");
+					NotifyChange("FontSize");
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace Cognex.Designer.WebHMI.Controls
 				if (!Object.Equals(value, m_borderSize))
 				{
 					m_borderSize = value;
-					NotifyChange("CjsLabel_PropertyName_BorderSize");
+					NotifyChange("BorderSize");
 				}
 			}
 		}
@@ -108,7 +108,7 @@ namespace Cognex.Designer.WebHMI.Controls
 				if (!Object.Equals(value, m_borderColor))
 				{
 					m_borderColor = value;
-					NotifyChange("CjsLabel_PropertyName_BorderColor");
+					NotifyChange("BorderColor");
 				}
 			}
 		}
@@ -129,7 +129,7 @@ namespace Cognex.Designer.WebHMI.Controls
 				if (!Object.Equals(value, m_textAlignment))
 				{
 					m_textAlignment = value;
-					NotifyChange("CjsLabel_PropertyName_TextAlignment");
+					NotifyChange("TextAlignment");
 				}
 			}
 		}
