@@ -15,7 +15,7 @@ namespace Cognex.Designer.WebHMI.Controls
     [TypeName("CjsLinearBaseChart")]
 	[Category("parse_error")]
 	[DisplayName("parse_error")]
-	public abstract class CjsLinearBaseChartProxy : CjsChartProxy
+	public abstract partial class CjsLinearBaseChartProxy : CjsChartProxy
 	{
 		private string m_xAxis;
 		private bool m_yRangeMaxEnabled;
