@@ -18,7 +18,7 @@ namespace Cognex.Designer.WebHMI.Controls
   [TypeName("CjsListBox")]
   [DisplayName("ListBox")]
   [Description(typeof(ControlResources), "CjsListBoxProxy_Description")]
-  public class CjsListBoxProxy : CjsSelectionBoxProxy
+  public partial class CjsListBoxProxy : CjsSelectionBoxProxy
   {
     private int _fontSize;
     private string _fontFamily;
