@@ -24,7 +24,7 @@ namespace Cognex.Designer.WebHMI.Controls
         private string offText;
         private int count;
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Reverse Order")]
@@ -44,7 +44,7 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Start Bit")]
@@ -63,7 +63,7 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Color: On")]
@@ -83,7 +83,7 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Color: Off")]
@@ -101,7 +101,7 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Text: On")]
@@ -121,7 +121,7 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Text: Off")]
@@ -139,7 +139,7 @@ namespace Cognex.Designer.WebHMI.Controls
             }
         }
 
-        [Editable(false)]
+        [Editable(true)]
         [Saved]
         [Bindable]
         [DisplayName("Count")]
