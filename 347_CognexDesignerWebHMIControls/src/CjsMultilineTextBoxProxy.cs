@@ -15,7 +15,7 @@ namespace Cognex.Designer.WebHMI.Controls
     [DisplayName("Multiline Text Box")]
     [Description(typeof(ControlResources), "CjsMultilineTextBoxProxy_Description")]
     [DefaultComponentName("MultilineTextBox")]
-    public class CjsMultilineTextBoxProxy : CjsControlWithFontProxy
+    public partial class CjsMultilineTextBoxProxy : CjsControlWithFontProxy
     {
         // Fields hold their type defaults until set or loaded: null text, and zero font size,
         // border size and max length.
