@@ -168,7 +168,7 @@ namespace Cognex.Designer.WebHMI.Controls
 			 if (!object.Equals(value, this.val))
 			 {
 				this.val = value;
-				NotifyChange("Val");
+				NotifyChange("Value");
 			 }
 		  }
 	   }
