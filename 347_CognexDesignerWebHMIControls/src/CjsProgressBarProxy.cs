@@ -29,7 +29,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Bindable]
         [Category(typeof(ControlResources), "CjsProgressBarProxy_Props_BarColor_Category")]
         [Saved]
-        [Editable(false)]
+        [Editable(true)]
         public CjsColor BarColor
         {
             get
@@ -55,7 +55,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Bindable]
         [Category(typeof(ControlResources), "CjsProgressBarProxy_Props_BarCornerRadius_Category")]
         [Saved]
-        [Editable(false)]
+        [Editable(true)]
         public string BarCornerRadius
         {
             get
@@ -80,7 +80,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [DisplayName("Bar Corner Radius Unit")]
         [Category(typeof(ControlResources), "CjsProgressBarProxy_Props_BarCornerRadiusUnit_Category")]
         [Saved]
-        [Editable(false)]
+        [Editable(true)]
         public CjsCornerRadiusUnit BarCornerRadiusUnit
         {
             get
@@ -105,7 +105,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Bindable]
         [Category(typeof(ControlResources), "CjsProgressBarProxy_Props_Min_Category")]
         [Saved]
-        [Editable(false)]
+        [Editable(true)]
         public int Min
         {
             get
@@ -131,7 +131,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Bindable]
         [Category(typeof(ControlResources), "CjsProgressBarProxy_Props_Max_Category")]
         [Saved]
-        [Editable(false)]
+        [Editable(true)]
         public int Max
         {
             get
@@ -156,7 +156,7 @@ namespace Cognex.Designer.WebHMI.Controls
         [Bindable]
         [Category(typeof(ControlResources), "CjsProgressBarProxy_Props_Value_Category")]
         [Saved]
-        [Editable(false)]
+        [Editable(true)]
         [Published(TagCreationOption.Create)]
         public int Value
         {
