@@ -13,7 +13,7 @@ namespace Cognex.Designer.WebHMI.Controls
     [TypeName("CjsRadioButton")]
     [DisplayName("RadioButton")]
     [DefaultComponentName("RadioButton")]
-    public class CjsRadioButtonProxy : CjsControlWithFontProxy
+    public partial class CjsRadioButtonProxy : CjsControlWithFontProxy
     {
         private bool _checked;
         private CjsColor _colorCheckmark;
