@@ -300,7 +300,7 @@ namespace Cognex.Designer.WebHMI.Controls {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 // Both ends shift by the same offset, so Width is kept.
-                double offset = (value - base.X);
+                double offset = (value - this.X);
                 this.X1 = (this.X1 + offset);
                 this.X2 = (this.X2 + offset);
             }
