@@ -76,7 +76,7 @@ namespace Cognex.Designer.WebHMI.Controls
 
                 _lineWidth = value;
 
-                NotifyChange("Line Width");
+                NotifyChange("LineWidth");
             }
         }
 
