@@ -45,7 +45,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _content))
                 {
                     _content = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(Content));
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace Cognex.Designer.WebHMI.Controls
             set {
                 if (!Equals(value, _displayColumn)) {
                     _displayColumn = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(DisplayColumn));
                 }
             }
         }
@@ -75,7 +75,7 @@ namespace Cognex.Designer.WebHMI.Controls
             set {
                 if (!Equals(value, _valueColumn)) {
                     _valueColumn = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(ValueColumn));
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace Cognex.Designer.WebHMI.Controls
             set {
                 if (!Equals(value, _selectedIndex)) {
                     _selectedIndex = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(SelectedIndex));
                 }
             }
         }
@@ -112,7 +112,7 @@ namespace Cognex.Designer.WebHMI.Controls
             set {
                 if (!Equals(value, _selectedValue)) {
                     _selectedValue = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(SelectedValue));
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace Cognex.Designer.WebHMI.Controls
             set {
                 if (!Equals(value, _toolTip)) {
                     _toolTip = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(ToolTip));
                 }
             }
         }

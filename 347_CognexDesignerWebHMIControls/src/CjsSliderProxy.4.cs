@@ -43,7 +43,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _thumbColor))
                 {
                     _thumbColor = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(ThumbColor));
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _thumbSize))
                 {
                     _thumbSize = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(ThumbSize));
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _thumbCornerRadius))
                 {
                     _thumbCornerRadius = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(ThumbCornerRadius));
                 }
             }
 
@@ -116,7 +116,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _thumbCornerRadiusUnit))
                 {
                     _thumbCornerRadiusUnit = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(ThumbCornerRadiusUnit));
                 }
             }
         }
@@ -140,7 +140,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _step))
                 {
                     _step = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(Step));
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _min))
                 {
                     _min = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(Min));
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _max))
                 {
                     _max = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(Max));
                 }
             }
         }
@@ -208,7 +208,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 if (!Equals(value, _value))
                 {
                     _value = value;
-                    NotifyChange(ElId);
+                    NotifyChange(nameof(Value));
                 }
             }
         }
