@@ -21,7 +21,7 @@ namespace Cognex.Designer.WebHMI.Controls
     private ITabularData _content;
     private string _displayColumn;
     private string _valueColumn;
-    private int _selectedIndex;
+    private int _selectedIndex = -1;
     private string _selectedValue;
     private string _toolTip;
 
