@@ -14,8 +14,8 @@ namespace Cognex.Designer.WebHMI.Controls
   public class CjsSliderProxy : CjsControlBaseProxy
   {
     /// <summary>
-    /// Fields start at the .NET defaults of null or zero; the defaults named in the property docs
-    /// are not assigned in this class.
+    /// The defaults named in the property docs are assigned in the constructor; the corner radius
+    /// unit keeps the enum's zero value.
     /// </summary>
     private CjsColor _thumbColor;
     private int _thumbSize;
@@ -255,6 +255,13 @@ namespace Cognex.Designer.WebHMI.Controls
     /// </summary>
     public CjsSliderProxy()
     {
+      _thumbColor = new CjsColor(255, 255, 255, 255);
+      _thumbSize = 15;
+      _thumbCornerRadius = "1";
+      _step = 1;
+      _min = 0;
+      _max = 100;
+      _value = 0;
     }
   }
 }
