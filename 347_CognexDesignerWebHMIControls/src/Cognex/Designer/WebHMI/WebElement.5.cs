@@ -522,7 +522,7 @@ namespace Cognex.Designer.WebHMI
          // expected to have checked with IsCompatible first.
          var rules = this.GetTagBindingRules();
          var expression = new ExpressionData();
-         expression.Expression = "TagValue(\"" + tag;
+         expression.Expression = "TagValue(\"" + tag + "\")";
          AddBinding(rules.PropertyName, expression);
       }
 
