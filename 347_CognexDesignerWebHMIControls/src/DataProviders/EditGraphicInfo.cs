@@ -131,12 +131,12 @@ namespace Cognex.Designer.WebHMI.Controls.DataProviders
         }
 
         /// <summary>
-        /// Hashes only DisplayName, yet two instances with different names but equal Urls compare
-        /// equal and may hash differently.
+        /// Returns a constant, since instances compare equal by DisplayName or by Url, so no
+        /// field-based hash can agree with Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return DisplayName == null ? 0 : DisplayName.GetHashCode();
+            return 0;
         }
 
         protected bool Equals(EditGraphicInfo other)
