@@ -9,8 +9,8 @@ namespace Cognex.Designer.WebHMI.Controls.Internal
     {
         public bool Initialize()
         {
-            // Maps the type name "FontData" to the WPF Color type for type resolution.
-            SystemTypeResolver.Add("FontData", typeof(System.Windows.Media.Color));
+            // Maps the type name "Color" to the WPF Color type for type resolution.
+            SystemTypeResolver.Add("Color", typeof(System.Windows.Media.Color));
             // Returning true reports initialisation success after the factory is registered.
             ProjectContentFactories.RegisterFactory(new WebElementFactory());
             return true;
