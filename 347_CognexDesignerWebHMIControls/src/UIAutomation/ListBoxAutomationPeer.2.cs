@@ -35,7 +35,7 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
         /// </summary>
         protected override string GetItemStatusCore()
         {
-            return _root.ExecuteWithResult("WebHMI.ListBox.get_Value(" + _webElement.GUID + ")");
+            return _root.ExecuteWithResult("WebHMI.ListBox.get_Value('" + _webElement.GUID + "')");
         }
     }
 }
