@@ -28,7 +28,7 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
 
         protected override string GetItemStatusCore()
         {
-            return _root.ExecuteWithResult("GetControlProperty(\"" + _webElement.GUID + "SelectedValue");
+            return _root.ExecuteWithResult("GetControlProperty(\"" + _webElement.GUID + "\", \"SelectedValue\")");
         }
     }
 }
