@@ -33,7 +33,7 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
         /// </summary>
         protected override string GetItemStatusCore()
         {
-            return _root.ExecuteWithResult("WebHMI.SelectionBox.get_Value(" + _webElement.GUID + ")");
+            return _root.ExecuteWithResult("WebHMI.SelectionBox.get_Value('" + _webElement.GUID + "')");
         }
     }
 }
