@@ -17,6 +17,11 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         private WebElement findChild(WebElement parent, string guid)
         {
+            if (parent == null)
+            {
+                return null;
+            }
+
             foreach (IWebElement webEle in parent.ChildComponents.OfType<IWebElement>())
             {
                 if (webEle.GUID == guid)

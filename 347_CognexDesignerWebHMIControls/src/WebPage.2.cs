@@ -299,8 +299,7 @@ namespace Cognex.Designer.WebHMI.Controls
 					return child as WebElement;
 				}
 
-				// The recursive overload reads c.ChildComponents, so every IWebElement child
-				// reached here is expected to be a WebElement.
+				// The recursive overload returns null for a child that is not a WebElement.
 				var containerResult = GetElement(child as WebElement, guid);
 				if (containerResult != null)
 				{
@@ -344,6 +343,11 @@ namespace Cognex.Designer.WebHMI.Controls
 
 		WebElement GetElement(WebElement c, string guid)
 		{
+			if (c == null)
+			{
+				return null;
+			}
+
 			foreach (var child in c.ChildComponents.OfType<IWebElement>())
 			{
 				if (child.GUID == guid)

@@ -270,7 +270,7 @@ namespace Cognex.Designer.WebHMI.Controls
 					return item as WebElement;
 				}
 				// If a child implements IWebElement but is not a WebElement, the cast gives null
-				// and the recursive call will fail when it reads ChildComponents.
+				// and the recursive call returns null for it, so the search goes on.
 				WebElement webElement = getElement(item as WebElement, guid);
 				if (webElement != null)
 				{
@@ -305,6 +305,10 @@ namespace Cognex.Designer.WebHMI.Controls
 		/// <returns>The element found, or null if no matching element is found.</returns>
 		private WebElement getElement(WebElement element, string guid)
 		{
+			if (element == null)
+			{
+				return null;
+			}
 			foreach (IWebElement item in element.ChildComponents.OfType<IWebElement>())
 			{
 				if (((IWebComponent)item).GUID == guid)

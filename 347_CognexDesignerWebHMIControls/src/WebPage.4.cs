@@ -255,7 +255,7 @@ namespace Cognex.Designer.WebHMI.Controls
 						return result;
 					}
 					// A child that is not a WebElement is passed as null, and RecursiveSearch
-					// would then throw on ChildComponents.
+					// then returns null for it.
 					WebElement recursive = this.RecursiveSearch(element as WebElement, guid);
 					if (recursive != null)
 					{
@@ -270,6 +270,10 @@ namespace Cognex.Designer.WebHMI.Controls
 
 		private WebElement RecursiveSearch(WebElement element, string guid)
 		{
+			if (element == null)
+			{
+				return null;
+			}
 			using (IEnumerator<IWebElement> enumerator = element.ChildComponents.OfType<IWebElement>().GetEnumerator())
 			{
 				while (enumerator.MoveNext())

@@ -299,6 +299,11 @@ namespace Cognex.Designer.WebHMI.Controls
         {
             WebElement returnValue = null;
 
+            if (element == null)
+            {
+                return returnValue;
+            }
+
             foreach (var child in element.ChildComponents.OfType<IWebElement>())
             {
                 if (child.GUID == guid)

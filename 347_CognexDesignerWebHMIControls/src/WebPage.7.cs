@@ -264,6 +264,11 @@ namespace Cognex.Designer.WebHMI.Controls
 
         private WebElement GetElement(WebElement e, string guid)
         {
+            if (e == null)
+            {
+                return null;
+            }
+
             foreach (IWebElement w in e.ChildComponents.OfType<IWebElement>())
             {
                 if (w.GUID == guid)

@@ -289,6 +289,11 @@ namespace Cognex.Designer.WebHMI.Controls
         /// </summary>
         private WebElement FindElement(WebElement parent, string guid)
         {
+            if (parent == null)
+            {
+                return null;
+            }
+
             foreach (IWebElement child in parent.ChildComponents.OfType<IWebElement>())
             {
                 if (child.GUID == guid)
