@@ -278,11 +278,16 @@ namespace Cognex.Designer.WebHMI.Controls
         }
 
         /// <summary>
-        /// Recursive helper for GetElement. The webElement parameter must not be null, because its
-        /// ChildComponents is read directly.
+        /// Recursive helper for GetElement. A null webElement has no children to search, so null
+        /// is returned for it.
         /// </summary>
         private WebElement FindWebElementByGuid(WebElement webElement, string guid)
         {
+            if (webElement == null)
+            {
+                return null;
+            }
+
             foreach (IWebElement component in webElement.ChildComponents.OfType<IWebElement>())
             {
                 if (component.GUID == guid)
