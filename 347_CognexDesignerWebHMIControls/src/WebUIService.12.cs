@@ -132,9 +132,11 @@ namespace Cognex.Designer.WebHMI.Controls
             {
                 // Takes the path after the first "WWW\" and uses it as the resource name. For
                 // example, "...\Resources\WWW\js\app.js" becomes "js\app.js", then "js/app.js". A
-                // file path without "WWW\" gives IndexOf -1, and the name then starts at the
-                // fourth character.
-                var name = resourceFile.Substring(resourceFile.IndexOf(@"WWW\") + 4);
+                // file path without "WWW\" is skipped.
+                var wwwIndex = resourceFile.IndexOf(@"WWW\");
+                if (wwwIndex < 0)
+                    continue;
+                var name = resourceFile.Substring(wwwIndex + 4);
                 var rc = new WebHMIResourceComponent();
                 name = name.Replace(@"\", "/");
                 rc.Name = name;
