@@ -201,10 +201,10 @@ namespace Cognex.Designer.WebHMI.Controls
             foreach (var fileName in css)
             {
                 var r = new WebHMIResourceComponent();
-                // The resource name keeps the path from four characters into "Resources\": for
-                // "...\Resources\css\site.css" it is "urces\css\site.css", then slashes are turned
+                // The resource name keeps the path after "Resources\": for
+                // "...\Resources\css\site.css" it is "css\site.css", then slashes are turned
                 // forward.
-                var data = fileName.Substring(fileName.IndexOf("Resources\\") + (4));
+                var data = fileName.Substring(fileName.IndexOf("Resources\\") + ("Resources\\".Length));
                
                 data = data.Replace("\\", "/");
 
