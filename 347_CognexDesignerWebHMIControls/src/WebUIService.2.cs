@@ -278,7 +278,7 @@ namespace Cognex.Designer.WebHMI.Controls
                 // The name is taken from the text after the "images\" segment, with path
                 // separators turned into dots, so files in different subfolders get distinct child
                 // names.
-                var name = file.Substring(file.IndexOf(@"images\") + 4).Replace(@"\", ".");
+                var name = file.Substring(file.IndexOf(@"images\") + @"images\".Length).Replace(@"\", ".");
                 drawing.Name = name;
                 drawing.ResourceType = "";
                 drawing.LoadData(file);
