@@ -169,7 +169,8 @@ namespace Cognex.Designer.WebHMI.Controls
 
             // Only files other than .js, .css and .html under the Resources folder beside this
             // assembly are loaded, searched recursively.
-            var resourceFiles = Directory.EnumerateFiles(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Resources", "*.*", SearchOption.AllDirectories).Where(file => !file.ToLower().EndsWith(".js") && !file.ToLower().EndsWith(".css") && !file.ToLower().EndsWith(".html")).ToList();
+            var resourcesPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Resources";
+            var resourceFiles = Directory.EnumerateFiles(resourcesPath, "*.*", SearchOption.AllDirectories).Where(file => !file.ToLower().EndsWith(".js") && !file.ToLower().EndsWith(".css") && !file.ToLower().EndsWith(".html")).ToList();
 
             // Existing web resource components are removed before re-adding, so files deleted from
             // disk do not linger; Reverse() iterates a copy, so removal during the loop does not
@@ -182,10 +183,10 @@ namespace Cognex.Designer.WebHMI.Controls
             foreach (var file in resourceFiles)
             {
                 ResourceComponent component = new WebHMIResourceComponent();
-                // Name starts four characters after the first "Cognex.Designer.WebHMI.Controls" in
-                // the path; if that text is absent, IndexOf returns -1 and the name starts at
-                // index 3 of the full path.
-                var cleanName = file.Substring(file.IndexOf(@"Cognex.Designer.WebHMI.Controls") + 4);
+                // Name is the part of the path after the first "Cognex.Designer.WebHMI.Controls";
+                // if that text is absent, the path below the Resources folder is used.
+                var markerIndex = file.IndexOf(@"Cognex.Designer.WebHMI.Controls");
+                var cleanName = markerIndex >= 0 ? file.Substring(markerIndex + @"Cognex.Designer.WebHMI.Controls".Length).TrimStart('\\') : file.Substring(resourcesPath.Length + 1);
 
                 // Path separators become dots, so a nested file yields a dotted component name.
                 component.Name = cleanName.Replace(@"\", ".");
