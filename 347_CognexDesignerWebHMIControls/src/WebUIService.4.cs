@@ -158,7 +158,7 @@ namespace Cognex.Designer.WebHMI.Controls {
 
             foreach ( var file in allInstalledHmiPages ) {
                 var res = new WebHMIResourceComponent();
-                var relFilePath = file.Substring( file.IndexOf(@"\Framework\") + 4 );
+                var relFilePath = file.Substring( file.IndexOf(@"\Framework\") + @"\Framework\".Length );
                 // Resource names use forward slashes whatever the file system separator is.
                 relFilePath = relFilePath.Replace( @"\", "/" );
                 res.Name = relFilePath;
