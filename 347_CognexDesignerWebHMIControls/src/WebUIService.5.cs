@@ -180,10 +180,9 @@ namespace Cognex.Designer.WebHMI.Controls
       {
         ResourceComponent resourceComponent = new WebHMIResourceComponent();
 
-        // The +4 keeps the "html" part in the resource name, so "...\WebHMI\html\a\b.html" becomes
-        // "html/a/b.html". If the path holds no ".\html\", IndexOf gives -1 and the name starts at
-        // the fourth character of the full path.
-        var name = file.Substring(file.IndexOf(@".\html\") + 4).Replace(@"\", "/");
+        // The +8 skips "\WebHMI\" and keeps the "html" part in the resource name, so
+        // "...\WebHMI\html\a\b.html" becomes "html/a/b.html".
+        var name = file.Substring(file.IndexOf(@"\WebHMI\html\") + 8).Replace(@"\", "/");
 
         resourceComponent.Name = name;
         resourceComponent.ResourceType = "";
