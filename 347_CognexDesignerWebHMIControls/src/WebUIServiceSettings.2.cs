@@ -32,7 +32,7 @@ namespace Cognex.Designer.WebHMI.Controls
         }
 
         /// <inheritdoc />
-        public string Name => _settingName;
+        public string Name => _settingName ?? Properties.Resources.WebHMISettings;
 
         /// <inheritdoc />
         public string RequiredFeature => "HMI";

@@ -168,7 +168,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
 
         public string Name
         {
-            get { return _Name; }
+            get { return _Name ?? "Web HMI"; }
         }
 
         public string RequiredFeature
