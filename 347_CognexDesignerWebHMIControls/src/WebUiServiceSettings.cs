@@ -30,7 +30,7 @@ namespace Cognex.Designer.WebHMI.Controls
         /// Gets the setting name bounded with the setting.
         /// </summary>
         /// <value>The name of the project setting.</value>
-        public string Name => name;
+        public string Name => name ?? Cognex.Designer.WebHMI.Controls.Properties.Resources.WebHMISettings;
 
         /// <summary>
         /// Gets the name of feature that must be licensed in order to configure this setting.
