@@ -193,7 +193,7 @@ namespace Cognex.Designer.Controls
 
             // Validation calls this delegate for every row and skips the rows it reports as
             // excluded.
-            _isExcludedFromValidation = (Criterion)Delegate.CreateDelegate(typeof(Criterion), this, _getNewItemPlaceholder);
+            _isExcludedFromValidation = item => Equals(item, _getNewItemPlaceholder.Invoke(this, null));
         }
 
 
@@ -421,7 +421,7 @@ namespace Cognex.Designer.Controls
         private void SourceCollectionChangedHandler(object sender, NotifyCollectionChangedEventArgs e)
         {
             ClearOldValidationRows(e.OldItems);
-            ClearOldPropertyChangedRows(e.NewItems);
+            ClearOldPropertyChangedRows(e.OldItems);
             AddNewValidationRows(e.NewItems);
             AddNewPropertyChangedRows(e.NewItems);
 
@@ -591,7 +591,7 @@ namespace Cognex.Designer.Controls
         /// </summary>
         private void ErrorsChangedEventHandler(object sender, DataErrorsChangedEventArgs e)
         {
-            if (DataGridLevelValidation != DataGridLevelValidation.INotifyDataChange)
+            if (!DataGridLevelValidation.HasFlag(DataGridLevelValidation.INotifyDataChange))
             {
                 return;
             }
@@ -760,7 +760,7 @@ namespace Cognex.Designer.Controls
             // Loaded can fire many times, for example when the grid is moved in and out of the
             // visual tree; the marker is added to the adorner layer and validated only the first
             // time.
-            if (_dataGridValidationAdorner.Parent != null)
+            if (System.Windows.Media.VisualTreeHelper.GetParent(_dataGridValidationAdorner) != null)
             {
                 return;
             }
