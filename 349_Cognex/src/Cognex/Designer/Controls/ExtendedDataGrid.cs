@@ -434,7 +434,7 @@ namespace Cognex.Designer.Controls
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.RemoveErrorInfoEventHandlers(e.OldItems);
-            this.RemovePropertyChangedEventHandlers(e.NewItems);
+            this.RemovePropertyChangedEventHandlers(e.OldItems);
             this.AddErrorInfoEventHandlers(e.NewItems);
             this.AddPropertyChangedEventHandlers(e.NewItems);
 
@@ -590,9 +590,8 @@ namespace Cognex.Designer.Controls
 
         private void OnRowErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            // Handled only when DataGridLevelValidation equals INotifyDataChange with no other
-            // flag set.
-            if (this.DataGridLevelValidation != DataGridLevelValidation.INotifyDataChange)
+            // Handled only when DataGridLevelValidation includes the INotifyDataChange flag.
+            if (!this.DataGridLevelValidation.HasFlag(DataGridLevelValidation.INotifyDataChange))
             {
                 return;
             }
@@ -672,7 +671,7 @@ namespace Cognex.Designer.Controls
 
             // Loaded can fire more than once; an adorner that already has a parent is not added
             // again.
-            if (_validationAdorner.Parent != null)
+            if (System.Windows.Media.VisualTreeHelper.GetParent(_validationAdorner) != null)
             {
                 return;
             }
