@@ -38,8 +38,11 @@ namespace Cognex.Designer.Controls
       foreach (var item in treeView.Items)
       {
         // expand subtree
-        treeView.GetContainerFromItem<TreeViewItem>(item)
-          .ExpandSubtree();
+        var container = treeView.GetContainerFromItem<TreeViewItem>(item);
+        if (container != null)
+        {
+          container.ExpandSubtree();
+        }
       }
     }
 
