@@ -332,7 +332,7 @@ namespace Cognex.Designer.HMI.Controls
 		{
 			// Bounds come from the geometry alone and ignore stroke thickness and caps, so a thick
 			// line can draw slightly past X, Y, Width and Height.
-			var bounds = InternalGetBounds();
+			var bounds = m_PolyLine.Dispatcher.Invoke(() => InternalGetBounds());
 
 			// Setting X, Y, Width and Height keeps the control's frame on the curve's actual
 			// extent after each point change.

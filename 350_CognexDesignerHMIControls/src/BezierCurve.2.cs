@@ -330,7 +330,7 @@ namespace Cognex.Designer.HMI.Controls
 			// The bounds come from the path geometry, including the control points, so X and Y may
 			// be the top-left corner of the control polygon rather than StartX and StartY. A start
 			// point of (10,20) with Point1 at (0,50) gives X = 0.
-			var rectBounds = InternalGetBounds();
+			var rectBounds = path.Dispatcher.Invoke(() => InternalGetBounds());
 			X = rectBounds.X;
 			Y = rectBounds.Y;
 			Height = rectBounds.Height;

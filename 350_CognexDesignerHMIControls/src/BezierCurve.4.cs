@@ -237,7 +237,7 @@ namespace Cognex.Designer.HMI.Controls
 
         private void UpdateBoundary()
         {
-            var bounds = this.InternalGetBounds();
+            var bounds = this.aPath.Dispatcher.Invoke(() => this.InternalGetBounds());
             this.X = bounds.X;
             this.Y = bounds.Y;
             this.Height = bounds.Height;

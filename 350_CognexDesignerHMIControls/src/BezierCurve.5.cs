@@ -411,7 +411,7 @@ namespace Cognex.Designer.HMI.Controls
 		/// </summary>
 		private void UpdateSizing()
 		{
-			var bounds = this.InternalGetBounds();
+			var bounds = this.path.Dispatcher.Invoke(() => this.InternalGetBounds());
 			this.X = bounds.X;
 			this.Y = bounds.Y;
 			this.Width = bounds.Width;

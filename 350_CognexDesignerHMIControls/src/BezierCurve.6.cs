@@ -331,7 +331,7 @@ namespace Cognex.Designer.HMI.Controls
 		/// </summary>
 		private void SetBounds()
 		{
-			Rect rect = this.InternalGetBounds();
+			Rect rect = this._path.Dispatcher.Invoke(() => this.InternalGetBounds());
 			this.X = rect.X;
 			this.Y = rect.Y;
 			base.Height = rect.Height;

@@ -353,7 +353,7 @@ namespace Cognex.Designer.HMI.Controls
         {
             // The bounds come from the path geometry alone, without the stroke. A thick line or a
             // wide cap can paint slightly outside this box.
-            var bounds = InternalGetBounds();
+            var bounds = _path.Dispatcher.Invoke(() => InternalGetBounds());
             // For example, start (10,20), Point1 (40,0), Point2 (60,50) and Point3 (90,30) give
             // X=10 and Width=80. Y and Height come from the curve itself, so they can be tighter
             // than the control points' range of 0 to 50.

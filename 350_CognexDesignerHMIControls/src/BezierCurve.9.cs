@@ -352,7 +352,7 @@ namespace Cognex.Designer.HMI.Controls
             // This writes X, Y, Width and Height from the geometry, so it must run after the
             // geometry change has been applied on the dispatcher thread, which the synchronous
             // Invoke in each setter ensures.
-            var bounds = InternalGetBounds();
+            var bounds = _path.Dispatcher.Invoke(() => InternalGetBounds());
             X = bounds.X;
             Y = bounds.Y;
             Height = bounds.Height;
