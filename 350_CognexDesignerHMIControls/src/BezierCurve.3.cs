@@ -371,9 +371,12 @@ namespace Cognex.Designer.HMI.Controls
         {
             // Geometry bounds cover only the path shape and ignore the stroke. Half of
             // LineThickness and the line caps can extend past the rectangle that this returns.
-            var data = (Geometry)this.path.Data;
+            return this.path.Dispatcher.Invoke(() =>
+            {
+                var data = (Geometry)this.path.Data;
 
-            return data.Bounds;
+                return data.Bounds;
+            });
         }
 
         /// <summary>
