@@ -299,7 +299,7 @@ namespace Cognex.Designer.HMI.Controls
             // Geometry.Bounds covers only the geometry, not the stroke. Thick lines and end caps
             // draw outside X, Y, Width and Height. The values come from the visual geometry, so
             // the WPF objects must already hold the new point before this runs.
-            System.Windows.Rect rect = InternalGetBounds();
+            System.Windows.Rect rect = _path.Dispatcher.Invoke(() => InternalGetBounds());
             X = rect.X;
             Y = rect.Y;
             Height = rect.Height;
