@@ -304,7 +304,7 @@ namespace Cognex.Designer.HMI.Controls
         /// </summary>
         protected override Rect InternalGetBounds()
         {
-            return _control.Data.Bounds;
+            return _control.Dispatcher.Invoke(() => _control.Data.Bounds);
         }
 
         /// <summary>
