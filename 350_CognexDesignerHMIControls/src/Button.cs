@@ -37,9 +37,24 @@ namespace Cognex.Designer.HMI.Controls
       this.SetupControlEvents();
       this.IsEnabledChanged += new DependencyPropertyChangedEventHandler(this.Button_IsEnabledChanged);
       // The grey-text rule depends on Runtime.Mode, so the text colour is recomputed whenever the
-      // runtime starts or stops.
+      // runtime starts or stops while the button is loaded.
+      this.Loaded += new RoutedEventHandler(this.Button_Loaded);
+      this.Unloaded += new RoutedEventHandler(this.Button_Unloaded);
+    }
+
+    private void Button_Loaded(object sender, RoutedEventArgs e)
+    {
+      Runtime.Started -= new EventHandler<EventArgs>(this.Runtime_ModeChanged);
+      Runtime.Stopped -= new EventHandler<EventArgs>(this.Runtime_ModeChanged);
       Runtime.Started += new EventHandler<EventArgs>(this.Runtime_ModeChanged);
       Runtime.Stopped += new EventHandler<EventArgs>(this.Runtime_ModeChanged);
+      this.Foreground_ = this._onColor;
+    }
+
+    private void Button_Unloaded(object sender, RoutedEventArgs e)
+    {
+      Runtime.Started -= new EventHandler<EventArgs>(this.Runtime_ModeChanged);
+      Runtime.Stopped -= new EventHandler<EventArgs>(this.Runtime_ModeChanged);
     }
 
     public Brush BackgroundBrush => (Brush) this._brushes.BackgroundBrush;
