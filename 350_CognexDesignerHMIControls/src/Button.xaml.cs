@@ -89,9 +89,24 @@ namespace Cognex.Designer.HMI.Controls
 
             // Both start and stop go to the same handler, because each only needs to reapply the
             // foreground with the new Runtime.Mode; the disabled grey text is used only in Design
-            // mode.
+            // mode. The handlers are held only while the button is loaded.
+            this.Loaded += this.OnLoaded;
+            this.Unloaded += this.OnUnloaded;
+        }
+
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            Runtime.Started -= this.Runtime_Started;
+            Runtime.Stopped -= this.Runtime_Started;
             Runtime.Started += this.Runtime_Started;
             Runtime.Stopped += this.Runtime_Started;
+            this.Foreground_ = this.foreground;
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            Runtime.Started -= this.Runtime_Started;
+            Runtime.Stopped -= this.Runtime_Started;
         }
 
         #endregion
@@ -116,9 +131,9 @@ namespace Cognex.Designer.HMI.Controls
             set
             {
                 this.backgroundColor1 = value;
-                // The notified name "Background1" differs from the property name, so bindings on
-                // BackgroundColor1 itself are not told; the visible change reaches the template
-                // through UpdateBrush instead.
+                // Bindings on BackgroundColor1 are told through its own name; "Background1" is
+                // also raised, and the visible change reaches the template through UpdateBrush.
+                this.OnPropertyChanged("BackgroundColor1");
                 this.OnPropertyChanged("Background1");
                 this.UpdateBrush();
             }
