@@ -38,7 +38,7 @@ public partial class Checkbox : Element
 		set
 		{
 			checkbox.FontSize = value;
-			OnPropertyChanged("ScaleProperty");
+			OnPropertyChanged("ScaleFactor");
 			OnPropertyChanged("BulletDecoratorSize");
 		}
 	}
