@@ -123,7 +123,7 @@ namespace Cognex.Designer.HMI.Controls
 			{
 				foreground = value;
 				datePicker.Foreground = foreground.InternalBrush;
-				OnPropertyChanged("InternalTextBoxForeground");
+				OnPropertyChanged("Foreground_");
 			}
 		}
 
