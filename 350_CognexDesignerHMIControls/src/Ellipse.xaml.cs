@@ -74,7 +74,7 @@ namespace Cognex.Designer.HMI.Controls
                     _fill = value;
                     editEllipse.Fill = _fill.InternalBrush;
                 }
-                OnPropertyChanged("Fill");
+                OnPropertyChanged("Fill_");
             }
         }
 
