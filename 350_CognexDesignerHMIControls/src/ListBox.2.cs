@@ -853,6 +853,7 @@ namespace Cognex.Designer.HMI.Controls
                 }
             }
 
+            bool failed = false;
             try
             {
                 bool reloaded = false;
@@ -897,16 +898,19 @@ namespace Cognex.Designer.HMI.Controls
             }
             catch (Exception exc)
             {
+                failed = true;
+                log.Warn("UpdateListData failed: {0}", exc.Message);
                 log.TraceException("UpdateListData", exc);
             }
             finally
             {
                 // Runs even on failure. lastUpdate always advances, so the throttle measures from
-                // this attempt. The guard and the connection flag are also always cleared, so one
-                // failed reload does not block later ones.
+                // this attempt. The guard is always cleared, so one failed reload does not block
+                // later ones, and the connection flag stays set after a failure so the next
+                // update forces the reload again.
                 lastUpdate = DateTime.Now;
                 updatingList = false;
-                connectedToServer = false;
+                connectedToServer = failed;
             }
         }
 
