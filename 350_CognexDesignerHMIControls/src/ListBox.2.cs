@@ -564,6 +564,10 @@ namespace Cognex.Designer.HMI.Controls
             {
                 log.DebugException("InternalEnable", e);
             }
+            finally
+            {
+                updateServerData = false;
+            }
         }
 
         protected override void SetFocus()

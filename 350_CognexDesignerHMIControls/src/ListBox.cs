@@ -614,6 +614,10 @@ namespace Cognex.Designer.HMI.Controls
 			{
 				this.logger.DebugException("Could not set the selected index or value", exception);
 			}
+			finally
+			{
+				this.isEnabling = false;
+			}
 		}
 
 		protected override void SetFocus()
@@ -939,6 +943,7 @@ namespace Cognex.Designer.HMI.Controls
 				}
 			}
 
+			bool failed = false;
 			try
 			{
 				bool refreshed = false;
@@ -980,15 +985,18 @@ namespace Cognex.Designer.HMI.Controls
 			}
 			catch (Exception exception)
 			{
+				failed = true;
+				this.logger.Warn("Could not update item source: {0}", exception.Message);
 				this.logger.TraceException("Could not update item source.", exception);
 			}
 			finally
 			{
 				// Runs only once the try block is entered. The early returns above leave
-				// lastUpdate, updating and sourceReconnected untouched.
+				// lastUpdate, updating and sourceReconnected untouched. After a failure
+				// sourceReconnected stays set, so the next update requeries again.
 				this.lastUpdate = DateTime.Now;
 				this.updating = false;
-				this.sourceReconnected = false;
+				this.sourceReconnected = failed;
 			}
 		}
 
