@@ -762,7 +762,7 @@ namespace Cognex.Designer.HMI.Controls.Properties {
         
         public static string SelectedIndex__2 {
             get {
-                return ResourceManager.GetString("SelectedIndex_2", resourceCulture);
+                return ResourceManager.GetString("SelectedIndex__2", resourceCulture);
             }
         }
         
