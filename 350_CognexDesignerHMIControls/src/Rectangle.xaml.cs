@@ -132,9 +132,9 @@ namespace Cognex.Designer.HMI.Controls
             }
             else
             {
-                // In run mode there is no upper bound, so any point with positive X and Y reports
-                // the inner rect.
-                if (hitTestParameters.HitPoint.X > 0 && hitTestParameters.HitPoint.Y > 0)
+                // In run mode, any point strictly inside the rendered size reports the inner rect.
+                if (hitTestParameters.HitPoint.X > 0 && hitTestParameters.HitPoint.Y > 0 &&
+                    hitTestParameters.HitPoint.X < this.ActualWidth && hitTestParameters.HitPoint.Y < this.ActualHeight)
                     return new PointHitTestResult(this.rect, hitTestParameters.HitPoint);
             }
 
