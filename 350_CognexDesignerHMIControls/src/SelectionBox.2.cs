@@ -79,7 +79,7 @@ namespace Cognex.Designer.HMI.Controls
 
         protected override void InternalDisableComplete()
         {
-            base.InternalEnableComplete();
+            base.InternalDisableComplete();
             if (_selectionItems != null)
             {
                 foreach (var selectionItem in _selectionItems)
@@ -113,7 +113,7 @@ namespace Cognex.Designer.HMI.Controls
             {
                 _foreground = value;
                 cboSelection.Foreground = _foreground.InternalBrush;
-                OnPropertyChanged("Foreground");
+                OnPropertyChanged("Foreground_");
             }
         }
         #endregion
