@@ -93,7 +93,7 @@ namespace Cognex.Designer.HMI.Controls
                 // The value must not be null, since its InternalBrush is read on the next line.
                 _foreground = value;
                 cboSelection.Foreground = _foreground.InternalBrush;
-                OnPropertyChanged("Foreground");
+                OnPropertyChanged("Foreground_");
             }
         }
 
@@ -285,7 +285,7 @@ namespace Cognex.Designer.HMI.Controls
         /// </summary>
         protected override void InternalDisableComplete()
         {
-            base.InternalEnableComplete();
+            base.InternalDisableComplete();
 
             if (_itemList != null)
             {
