@@ -142,6 +142,14 @@ namespace Cognex.Designer.HMI.Controls
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            // The data contract serializer skips the field initializers above.
+            bindings = new BindingCollection();
+            factory = new ControlBindingFactory();
+        }
     }
 
     [Category(typeof(Properties.Resources), "UserInputs", "User Inputs")]

@@ -157,5 +157,12 @@ namespace Cognex.Designer.HMI.Controls
             _bindings = new BindingCollection();
             _bindingFactory = new ControlBindingFactory();
         }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _bindings = new BindingCollection();
+            _bindingFactory = new ControlBindingFactory();
+        }
     }
 }
