@@ -77,9 +77,12 @@ namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
                 _stringFormat = value;
                 if (_dataColumn != null)
                 {
-                    // This changes the binding already on the column. It relies on GetDataColumn
-                    // having assigned that binding, which happens whenever _dataColumn is set.
-                    _dataColumn.Binding.StringFormat = _stringFormat;
+                    // This replaces the binding on the column with one using the new format, because
+                    // a binding already in use cannot be changed.
+                    System.Windows.Data.Binding expBinding = new System.Windows.Data.Binding(string.Format("[{0}]", this.Binding));
+                    expBinding.Mode = BindingMode.OneWay;
+                    expBinding.StringFormat = _stringFormat;
+                    _dataColumn.Binding = expBinding;
                 }
             }
         }
@@ -271,6 +274,13 @@ namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
         /// constructors, so this should be kept in mind if instances are created that way.
         /// </summary>
         protected TableColumnView()
+        {
+            _bindings = new BindingCollection();
+            _bindingFactory = new ControlBindingFactory();
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
         {
             _bindings = new BindingCollection();
             _bindingFactory = new ControlBindingFactory();
