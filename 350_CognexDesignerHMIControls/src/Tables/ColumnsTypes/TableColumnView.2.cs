@@ -270,8 +270,8 @@ namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
         #region ctor
         /// <summary>
         /// The collection and factory are created here, before any property setter runs, because
-        /// the Bindings setter calls AddBinding, which needs both. The serializer may skip
-        /// constructors, so this should be kept in mind if instances are created that way.
+        /// the Bindings setter calls AddBinding, which needs both. The data contract serializer
+        /// skips constructors, so OnDeserializing creates them for instances it builds.
         /// </summary>
         protected TableColumnView()
         {

@@ -42,6 +42,15 @@ namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
                 new ControlBindingFactory();
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            this.bindingCollection =
+                new BindingCollection();
+            this.bindingProvider =
+                new ControlBindingFactory();
+        }
+
         /// <summary>
         /// Must return a new, unconfigured column, because GetDataColumn applies all shared
         /// settings to it.
@@ -140,8 +149,10 @@ namespace Cognex.Designer.HMI.Controls.Tables.ColumnsTypes
                 this.stringFormat = value;
                 if (this.dataColumn != null)
                 {
-                    this.dataColumn.Binding.StringFormat =
-                        this.stringFormat;
+                    // A binding in use cannot be changed, so a copy with the new format replaces it.
+                    Binding current = (Binding)this.dataColumn.Binding;
+                    this.dataColumn.Binding =
+                        new Binding { Path = current.Path, Mode = current.Mode, StringFormat = this.stringFormat };
                 }
             }
         }
