@@ -108,7 +108,10 @@ namespace Cognex.Designer.HMI.Controls.Tables
                 // storing the column here.
                 if (this.dataColumn != null)
                 {
-                    this.dataColumn.Binding.StringFormat = this.stringFormat;
+                    var binding = new Binding(Binding);
+                    binding.Mode = BindingMode.OneWay;
+                    binding.StringFormat = this.stringFormat;
+                    this.dataColumn.Binding = binding;
                 }
             }
         }
@@ -255,6 +258,13 @@ namespace Cognex.Designer.HMI.Controls.Tables
         {
             // Created here rather than on demand because the Bindings setter and Enabled use these
             // fields during deserialization.
+            this.bindingFactory = new ControlBindingFactory();
+            this.bindingCollection = new BindingCollection();
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
             this.bindingFactory = new ControlBindingFactory();
             this.bindingCollection = new BindingCollection();
         }
