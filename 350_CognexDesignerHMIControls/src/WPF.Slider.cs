@@ -154,8 +154,8 @@ namespace Cognex.Designer.HMI.Controls
 			// change handler.
 			var args = new[]
 			{
-				new ArgumentDescriptor("e", typeof(object)),
-				new ArgumentDescriptor("obj", typeof(EventArgs))
+				new ArgumentDescriptor("obj", typeof(object)),
+				new ArgumentDescriptor("e", typeof(EventArgs))
 			};
 
 			var sp = new ScriptablePoint("ValueChanged", nameof(Cognex.Designer.HMI.Controls.Properties.Resources.RunsTheScriptWhenTheSliderValueHasChanged), Cognex.Designer.HMI.Controls.Properties.Resources.RunsTheScriptWhenTheSliderValueHasChanged, args, typeof(void), false);
