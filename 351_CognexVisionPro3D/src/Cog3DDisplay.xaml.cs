@@ -294,7 +294,14 @@ namespace Cognex.VisionPro3D
         }
 
         public static readonly DependencyProperty SamplingRateProperty =
-            DependencyProperty.Register("SamplingRate", typeof(int), typeof(Cog3DDisplay), new UIPropertyMetadata(0, new PropertyChangedCallback(OnSamplingRateChanged)));
+            DependencyProperty.Register("SamplingRate", typeof(int), typeof(Cog3DDisplay), new UIPropertyMetadata(0, new PropertyChangedCallback(OnSamplingRateChanged)), new ValidateValueCallback(IsValidSamplingRate));
+
+        private static bool IsValidSamplingRate(object value)
+        {
+            if ((int)value < 0)
+                throw new ArgumentOutOfRangeException("SamplingRate", value, "Sampling rate can't be smaller than 0");
+            return true;
+        }
         public int SamplingRate
         {
             get { return (int)GetValue(SamplingRateProperty); }
@@ -589,7 +596,8 @@ namespace Cognex.VisionPro3D
             if(result.HasValue && result.Value == true)
             {
                 // The file is created before rendering. Any index outside 1 to 3 leaves it empty.
-                FileStream fs = new FileStream(sfd.FileName, FileMode.Create);
+                using (FileStream fs = new FileStream(sfd.FileName, FileMode.Create))
+                {
                 BitmapSource bmpSource = this.RenderScene();
                 // SaveFileDialog filter indexes start at 1 and follow the order in the Filter
                 // string: 1 is BMP, 2 is PNG, 3 is JPEG.
@@ -617,6 +625,7 @@ namespace Cognex.VisionPro3D
                         break;
                 }
                 fs.Close();
+                }
             }
         }
 
