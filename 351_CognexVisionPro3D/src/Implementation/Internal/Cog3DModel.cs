@@ -165,6 +165,8 @@ namespace Cognex.VisionPro3D.Implementation.Internal
                 triangleCount = this.GetTriangleNum(area, autoRate);
             }
             autoRate--;
+            if (autoRate > 0)
+                triangleCount = this.GetTriangleNum(area, autoRate);
             if (triangleCount > MostTriangleNum)
             {
                 autoRate++;
@@ -204,7 +206,7 @@ namespace Cognex.VisionPro3D.Implementation.Internal
                     y = i / stride;
                     x = i - y * stride;
                     // Divided by 256, e.g. 512 becomes height 2.
-                    _pixelTable[x, y] = (ushort)(cogImagePixels[i] / 256);
+                    _pixelTable[x, y] = (ushort)((ushort)cogImagePixels[i] / 256);
                     if ((ushort)cogImagePixels[i] == 0)
                         _maskTable[x, y] = 0;
                     else
