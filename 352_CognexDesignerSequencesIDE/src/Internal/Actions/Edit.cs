@@ -131,7 +131,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Actions
             if (!IsSequenceEditorFocused())
                 return;
 
-            var selectedBlocks = BlockSelectionManager.Multiple.Where(p => !(p is SubTaskInOutBlock));
+            var selectedBlocks = BlockSelectionManager.Multiple.Where(p => !(p is SubTaskInOutBlock)).ToArray();
             Delete(selectedBlocks);
         }
 
