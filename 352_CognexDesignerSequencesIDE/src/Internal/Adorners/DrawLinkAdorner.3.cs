@@ -16,6 +16,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Adorners
         public DrawLinkAdorner(UIElement adornedElement)
             : base(adornedElement)
         {
+            this.AddVisualChild(this.LinkLine);
         }
         #endregion
 
