@@ -29,6 +29,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Adorners
             // line rather than the overlay.
             this.path = new SequenceLinkLine() { IsHitTestVisible = false };
             this.path.StrokeThickness = 2;
+            this.AddVisualChild(this.path);
         }
 
         protected override int VisualChildrenCount => 1;
