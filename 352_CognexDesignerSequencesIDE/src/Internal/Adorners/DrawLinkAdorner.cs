@@ -41,6 +41,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Adorners
             // The line ignores hit testing, so mouse events during the drag reach the steps
             // underneath rather than the line itself.
             m_Line = new SequenceLinkLine { IsHitTestVisible = false, StrokeThickness = 2 };
+            AddVisualChild(m_Line);
         }
 
         /// <summary>
