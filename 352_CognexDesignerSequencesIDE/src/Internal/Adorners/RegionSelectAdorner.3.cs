@@ -18,7 +18,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Adorners
 
         public RegionSelectAdorner(UIElement adornedElement) : base(adornedElement)
         {
-            _rectangle = new Rectangle();
+            _rectangle = new Rectangle { Stroke = SystemColors.HighlightBrush };
             AddVisualChild(_rectangle);
         }
 
