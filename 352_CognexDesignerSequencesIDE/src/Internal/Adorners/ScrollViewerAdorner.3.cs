@@ -28,7 +28,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Adorners
             // not in view is filled.
             _path = new Path
             {
-                Data = new CombinedGeometry(GeometryCombineMode.Exclude, new RectangleGeometry(), new RectangleGeometry())
+                Data = new CombinedGeometry(GeometryCombineMode.Exclude, new RectangleGeometry(), new RectangleGeometry()),
+                Fill = Brushes.Gray,
+                Stretch = Stretch.Fill
             };
             _visuals = new Visual[] { _rectangle, _path };
             foreach (var visual in _visuals)
