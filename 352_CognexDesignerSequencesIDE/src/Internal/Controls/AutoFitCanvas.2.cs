@@ -50,8 +50,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
         {
             var extent = CalculateExtent();
             // Converts a point relative to the control into canvas coordinates by adding the
-            // extent's top-left. With the extent's Left at -2000, a mouse X of 150 becomes -1850.
-            return new Point(point.X + extent.Left, point.Y + extent.Top);
+            // extent's top-left and the scroll offset. With the extent's Left at -2000 and no
+            // scrolling, a mouse X of 150 becomes -1850.
+            return new Point(point.X + extent.Left + HorizontalOffset, point.Y + extent.Top + VerticalOffset);
         }
 
         #endregion
@@ -205,6 +206,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 element.Measure(infinity);
             }
 
+            _cachedExtent = null;
             var extent = CalculateExtent();
 
             // Inside a ScrollViewer the panel takes exactly the available size and scrolls its
@@ -225,7 +227,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 
         protected override Size ArrangeOverride(Size arrangeSize)
         {
+            _cachedExtent = null;
             var extent = CalculateExtent();
+            if (_implementation.HasScrollOwner && extent != _implementation.Extent)
+            {
+                InvalidateMeasure();
+            }
 
             foreach (UIElement element in InternalChildren)
             {
@@ -235,7 +242,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     // Moves an element from canvas coordinates into view coordinates. It subtracts
                     // the extent origin, then the scroll offset. Canvas.Left 0 with extent Left
                     // -2000 and horizontal offset 500 places it at X 1500.
-                    element.Arrange(new Rect(new Point(bounds.Left - extent.Left - HorizontalOffset, bounds.Top - extent.Top - VerticalOffset), bounds.Size));
+                    element.Arrange(new Rect(new Point(location.X - extent.Left - HorizontalOffset, location.Y - extent.Top - VerticalOffset), bounds.Size));
                 }
                 else
                 {
@@ -413,7 +420,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // has a finite range.
                 if (double.IsInfinity(viewport.Width))
                 {
-                    viewport.Width = Extent.Width;
+                    viewport.Width = extent.Width;
                 }
                 if (double.IsInfinity(viewport.Height))
                 {

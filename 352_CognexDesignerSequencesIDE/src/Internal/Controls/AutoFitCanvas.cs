@@ -49,9 +49,10 @@ using System.Windows.Shapes;
         public Point GetLogicalPosition(Point point)
         {
             var extent = this.CalculateExtent();
-            // Logical coordinates are offset by the extent origin. For example, with the extent's
-            // Left at -2000, a pointer at X 100 maps to logical X -1900.
-            return new Point(point.X + extent.Left, point.Y + extent.Top);
+            // Logical coordinates are offset by the extent origin and the scroll offset. For
+            // example, with the extent's Left at -2000 and no scrolling, a pointer at X 100 maps to
+            // logical X -1900.
+            return new Point(point.X + extent.Left + this.HorizontalOffset, point.Y + extent.Top + this.VerticalOffset);
         }
 
         public ScrollViewer ScrollOwner
@@ -279,6 +280,11 @@ using System.Windows.Shapes;
         protected override Size ArrangeOverride(Size arrangeSize)
         {
             var rect = this.CalculateExtent();
+            if (this.scrollInfo.HasScrollOwner && rect != this.scrollInfo.Extent)
+            {
+                this.InvalidateMeasure();
+            }
+
             foreach (UIElement child in this.InternalChildren)
             {
                 if (this.TryGetPosition(child, out var childPosition))
@@ -287,8 +293,8 @@ using System.Windows.Shapes;
                     // Children are placed relative to the extent's top-left, then shifted by the
                     // scroll offset. For example, Left 100, extent Left -2000 and offset 300 give
                     // an arranged X of 100 + 2000 - 300 = 1800.
-                    child.Arrange(new Rect(new Point(childRect.Left - rect.Left - this.HorizontalOffset,
-                        childRect.Top - rect.Top - this.VerticalOffset), childRect.Size));
+                    child.Arrange(new Rect(new Point(childPosition.X - rect.Left - this.HorizontalOffset,
+                        childPosition.Y - rect.Top - this.VerticalOffset), childRect.Size));
                 }
                 else
                 {
@@ -458,7 +464,7 @@ using System.Windows.Shapes;
             {
                 if (double.IsInfinity(size.Width))
                 {
-                    size.Width = this.Extent.Width;
+                    size.Width = extent.Width;
                 }
 
                 if (double.IsInfinity(size.Height))
