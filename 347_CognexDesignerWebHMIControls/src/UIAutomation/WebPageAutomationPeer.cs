@@ -60,9 +60,13 @@ namespace Cognex.Designer.WebHMI.Controls.UIAutomation
             double scale;
 
             webpage = _root.GetWebPage();
+            // With no page loaded there is nothing to measure, so an empty rectangle is returned.
+            if (webpage == null)
+            {
+                return new Rect(0, 0, 0, 0);
+            }
             // Bounds queries double as a change check: when the number of control proxies differs
-            // from the last child count, the peer is invalidated so clients refetch children. This
-            // assumes GetWebPage is non-null here.
+            // from the last child count, the peer is invalidated so clients refetch children.
             if (_childrenCount != webpage.ChildComponents.OfType<CjsControlBaseProxy>().Count())
             {
                 WebPageAutomationPeer peer;
