@@ -16,6 +16,17 @@ namespace Tests.DisplayProtocols
             Assert.True(controller.ValidateStationName("192.168.0.x1"));
             Assert.False(controller.ValidateStationName("port-123"));
             Assert.True(controller.ValidateStationName("port-12a"));
+            Assert.False(controller.ValidateStationName("port-1_2"));
+        }
+
+        /// <summary>The dialog's own controller: a "port-" label takes only lower-case letters, digits
+        /// and hyphens.</summary>
+        [Fact]
+        public void PortLabelTakesOnlyLowerCaseLettersAndDigits()
+        {
+            var controller = new SolmetorProfinetSettingsController(null);
+            Assert.True(controller.ValidateStationName("port-12a"));
+            Assert.False(controller.ValidateStationName("port-AB"));
         }
     }
 }

@@ -86,5 +86,12 @@ namespace Tests.Modbus
                 server.Disconnect();
             }
         }
+
+        // A tag association that no server holds reports a failed update instead of throwing.
+        [Fact]
+        public void UpdateWithoutAServerFails()
+        {
+            Assert.False(new Cognex.Designer.Modbus.Internal.Helpers.TagAssociation().UpdateTagFromDevice());
+        }
     }
 }
