@@ -184,6 +184,13 @@ namespace Cognex.InSight.Controls.Display.Internal
                         result = true; // it is fine because it starts with "port-" but it does not follow the right format, format is "port-pelvilia-pqr-rst" where x, y, z, p, q, r, s and t are decimal digits 
                     }
                 }
+
+                string chars = label.Replace("-", "");
+                if (result && !(SolmetorString.IsAlphaNumeric(chars) && SolmetorString.IsLowerCase(chars)))
+                {
+                    result = false;
+                    error = Resources.InSightDisplay.CanOnlyContain;
+                }
             }
             else if (!SolmetorString.IsAlphaNumeric(label))
             {
@@ -241,8 +248,8 @@ namespace Cognex.InSight.Controls.Display.Internal
                 return null;
             }
 
-            // On a failed or empty reply the caller still gets a settings object holding its
-            // defaults rather than null.
+            // On a failed reply the caller gets null; on an empty reply a settings object holding
+            // its defaults.
             SolmetorProfinetSettings settings = new SolmetorProfinetSettings();
 
             // Get all information needed
@@ -258,10 +265,12 @@ namespace Cognex.InSight.Controls.Display.Internal
             {
                 // likely occurs when we get a response, but device failed to return a value.
                 Trace.TraceError(e.Message);
+                return null;
             }
             catch (Exception e)
             {
                 Trace.TraceError(e.Message);
+                return null;
             }
 
             // Set the profinet parameters

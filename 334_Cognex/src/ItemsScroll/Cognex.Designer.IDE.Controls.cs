@@ -107,7 +107,7 @@ namespace ItemsScroll
                     while (enumerator.MoveNext())
                     {
                         var element = (UIElement)GetEnumeratorCurrent(enumerator) as FrameworkElement;
-                        if (element.Style == null)
+                        if (element != null && element.Style == null)
                         {
                             SetElementStyle(element, d);
                         }
@@ -137,11 +137,15 @@ namespace ItemsScroll
                 GeneralTransform transform;
                 try
                 {
-                    // If WPF rejects the transform with ArgumentException, the method returns
-                    // without scrolling.
+                    // If WPF rejects the transform with ArgumentException or
+                    // InvalidOperationException, the method returns without scrolling.
                     transform = d.TransformToVisual(viewer);
                 }
                 catch (ArgumentException)
+                {
+                    return;
+                }
+                catch (InvalidOperationException)
                 {
                     return;
                 }
