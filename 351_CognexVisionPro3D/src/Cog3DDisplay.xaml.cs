@@ -322,10 +322,8 @@ namespace Cognex.VisionPro3D
             Cog3DDisplay uce = d as Cog3DDisplay;
             if (uce != null)
             {
-                // Negative rates are rejected. Zero is the default and is passed to the model as
-                // is.
-                if ((int)e.NewValue < 0)
-                    throw new ArgumentOutOfRangeException("SamplingRate", e.NewValue, "Sampling rate can't be smaller than 0");
+                // Negative rates are refused by IsValidSamplingRate before they are stored. Zero is
+                // the default and is passed to the model as is.
 
                 // Same sequence as for RenderNonVisiblePixels: set the resolution, rebuild, then
                 // re-render.
