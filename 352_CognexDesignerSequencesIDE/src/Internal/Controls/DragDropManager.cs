@@ -212,6 +212,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 {
                     _dragDropEffects = DragDropEffects.Copy;
                 }
+                else
+                {
+                    _dragDropEffects = DragDropEffects.None;
+                }
             }
             else
             {
