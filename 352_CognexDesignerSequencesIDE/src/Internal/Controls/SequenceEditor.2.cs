@@ -85,7 +85,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 {
                     return false;
                 }
-                return Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode == DevEnvMode.MvtPro;
+                return Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode == DevEnvMode.Edit;
             }
 
             public override void Start(MouseEventArgs e)
