@@ -181,9 +181,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     var index = this.OriginalPin.Index;
                     int newIndex;
 
-                    // Dropping below the bottom pin places it after the last index; otherwise it
+                    // Dropping at or below the bottom pin places it after the last index; otherwise it
                     // goes before the first pin lying below the drop point.
-                    if (yPosition > pinsAndPositions.Values.Last())
+                    if (yPosition >= pinsAndPositions.Values.Last())
                     {
                         newIndex = pinsAndPositions.Keys.Last().Index + 1;
                     }
