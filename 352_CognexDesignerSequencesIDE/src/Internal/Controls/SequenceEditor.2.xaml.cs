@@ -109,6 +109,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // Leaving the panel neither moves the guide nor reorders anything.
                 if (a.RoutedEvent == UIElement.MouseLeaveEvent)
                 {
+                    this.TargetPinShape.IsDragging = false;
+                    var leftAdorner = Interlocked.Exchange(ref this.DragTarget, null);
+                    if (leftAdorner != null)
+                    {
+                        this.Panel.ReleaseMouseCapture();
+                        AdornerLayer.GetAdornerLayer(this.Panel).Remove(leftAdorner);
+                    }
                     return false;
                 }
 

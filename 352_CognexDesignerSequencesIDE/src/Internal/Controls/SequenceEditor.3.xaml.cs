@@ -76,6 +76,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // Leaving the panel ends handling without dropping or reordering.
                 if (e.RoutedEvent == UIElement.MouseLeaveEvent)
                 {
+                    _pinShape.IsDragging = false;
+                    var leftAdorner = Interlocked.Exchange(ref _adorner, null);
+                    if (leftAdorner != null)
+                    {
+                        Panel.ReleaseMouseCapture();
+                        AdornerLayer.GetAdornerLayer(Panel).Remove(leftAdorner);
+                    }
                     return false;
                 }
 
@@ -164,7 +171,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 var topIndex = _sourcePin.Index;
 
                 // the "+1" exists because we can always move below the last pin
-                var preferredIndex = yPos > pinIndexViewModels.Values.Last()
+                var preferredIndex = yPos >= pinIndexViewModels.Values.Last()
                     ? pinIndexViewModels.Keys.Last().Index + 1
                     : pinIndexViewModels.Keys.FirstOrDefault(p => pinIndexViewModels[p] > yPos).Index;
 
