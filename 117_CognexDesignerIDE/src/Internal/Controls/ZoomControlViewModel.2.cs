@@ -143,7 +143,7 @@ public class ZoomControlViewModel : INotifyPropertyChanged
 
     /// <summary>
     /// The result scales with SmallChange, so SmallChange must be set before MinScale, MaxScale or
-    /// SetScaleValue are used. For example, 0.5 maps to 5 × SmallChange and 1.5 maps to (2 + 9) ×
+    /// SetScaleValue are used. For example, 0.5 maps to 5 × SmallChange and 1.5 maps to (2 + 10) ×
     /// SmallChange.
     /// </summary>
     public double TransformToSliderValue(double currentZoomValue)
@@ -162,7 +162,7 @@ public class ZoomControlViewModel : INotifyPropertyChanged
         if (currentZoomValue + 0.001 > 1)
         {
             var nextValue = (currentZoomValue - 1);
-            return (Math.Round(nextValue / 0.25, 0) + 9) * SmallChange;
+            return (Math.Round(nextValue / 0.25, 0) + 10) * SmallChange;
         }
 
         return 1F;

@@ -147,8 +147,8 @@ namespace Cognex.Designer.IDE.Internal.Controls
     
     /// <summary>
     /// Maps zoom onto evenly spaced slider positions. Below 1.0, each 0.1 of zoom is one
-    /// SmallChange. Above 1.0, each 0.25 is one, counted on from 9. With SmallChange 0.1, zoom 2.0
-    /// gives (4 + 9) * 0.1 = 1.3.
+    /// SmallChange. Above 1.0, each 0.25 is one, counted on from 10. With SmallChange 0.1, zoom 2.0
+    /// gives (4 + 10) * 0.1 = 1.4.
     /// </summary>
     public double TransformToSliderValue(double currentZoomValue)
     {
@@ -158,7 +158,7 @@ namespace Cognex.Designer.IDE.Internal.Controls
       if (currentZoomValue - 0.001 < 1.0)
         return Math.Round(currentZoomValue / 0.1, 0) * this.SmallChange;
       // NaN fails every comparison and returns 1.0.
-      return currentZoomValue + 0.001 > 1.0 ? (Math.Round((currentZoomValue - 1.0) / 0.25, 0) + 9.0) * this.SmallChange : 1.0;
+      return currentZoomValue + 0.001 > 1.0 ? (Math.Round((currentZoomValue - 1.0) / 0.25, 0) + 10.0) * this.SmallChange : 1.0;
     }
     
     private void DecreaseZoom(object obj)

@@ -173,11 +173,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 return Math.Round(scale / 0.1, 0) * ZoomSlider.SmallChange;
             }
 
-            // Above 100% one slider step is 0.25 of scale, counted on top of a fixed base of 9
+            // Above 100% one slider step is 0.25 of scale, counted on top of a fixed base of 10
             // steps.
             if (scale + 0.001 > 1.0)
             {
-                return (Math.Round((scale - 1.0) / 0.25, 0) + 9) * ZoomSlider.SmallChange;
+                return (Math.Round((scale - 1.0) / 0.25, 0) + 10) * ZoomSlider.SmallChange;
             }
 
             return 1.0;
