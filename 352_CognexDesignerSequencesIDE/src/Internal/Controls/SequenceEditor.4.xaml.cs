@@ -179,6 +179,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 
             _canvas = GetTemplateChild(PartSmartCanvas) as SmartCanvas;
 
+            if (_zoomControlViewModel != null)
+            {
+                _zoomControlViewModel.ValueChanged -= OnZoomChanged;
+                _zoomControlViewModel.OnFitZoom -= OnZoomFit;
+                _zoomControlViewModel.OnReset -= OnZoomReset;
+                _zoomControlViewModel.OnZoomIn -= OnZoomIn;
+                _zoomControlViewModel.OnZoomOut -= OnZoomOut;
+            }
+
             _zoomControlViewModel = ViewModel.ZoomControlViewModel;
             _zoomControlViewModel.ValueChanged += OnZoomChanged;
             _zoomControlViewModel.OnFitZoom += OnZoomFit;
@@ -200,6 +209,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             // selection stay one list.
             ViewModel.SelectedElements = (ObservableCollection<object>)_canvas.SelectedItems;
 
+            ViewModel.Model.CollectionChanged -= ViewModel_ModelCollectionChanged;
             ViewModel.Model.CollectionChanged += ViewModel_ModelCollectionChanged;
 
             // Blocks already in the sequence are added once here; later additions arrive through
