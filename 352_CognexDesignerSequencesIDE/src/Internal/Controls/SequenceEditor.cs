@@ -174,9 +174,17 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 				previousDragDropManager.Dispose();
 			}
 			this.canvas = base.GetTemplateChild("PART_Canvas") as SmartCanvas;
+			if (this.zoomControlViewModel != null)
+			{
+				this.zoomControlViewModel.ValueChanged -= this.OnZoomValueChanged;
+				this.zoomControlViewModel.OnFitZoom -= this.OnFitZoom;
+				this.zoomControlViewModel.OnReset -= this.OnResetZoom;
+				this.zoomControlViewModel.OnZoomIn -= this.OnZoomIn;
+				this.zoomControlViewModel.OnZoomOut -= this.OnZoomOut;
+			}
 			this.zoomControlViewModel = (Cognex.Designer.IDE.Internal.Controls.ZoomControlViewModel)this.ViewModel.ZoomControlViewModel;
-			// The zoom handlers are added on every template application and are never removed
-			// here.
+			// The zoom handlers from an earlier template application are removed above before
+			// being added again here.
 			this.zoomControlViewModel.ValueChanged += this.OnZoomValueChanged;
 			this.zoomControlViewModel.OnFitZoom += this.OnFitZoom;
 			this.zoomControlViewModel.OnReset += this.OnResetZoom;
@@ -190,6 +198,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 			// The view model's selection is the canvas's own SelectedItems collection, so both
 			// always see the same selection.
 			this.ViewModel.SelectedElements = (ObservableCollection<object>)this.canvas.SelectedItems;
+			this.ViewModel.Model.BlocksCollectionChanged -= this.OnBlocksCollectionChanged;
 			this.ViewModel.Model.BlocksCollectionChanged += this.OnBlocksCollectionChanged;
 			// Blocks already in the sequence are attached here. Blocks added later arrive through
 			// OnBlocksCollectionChanged, which is subscribed just above so none are missed.
@@ -338,16 +347,16 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 		}
 
 		/// <summary>
-		/// Does nothing for a null block or before the editor is loaded. If there is no canvas yet,
+		/// Does nothing for a null block. If the editor is not loaded or there is no canvas yet,
 		/// the block is stored in pendingBlock.
 		/// </summary>
 		public void GoToBlock(IBlock block)
 		{
-			if (block == null || !base.IsLoaded)
+			if (block == null)
 			{
 				return;
 			}
-			if (this.canvas != null)
+			if (this.canvas != null && base.IsLoaded)
 			{
 				this.canvas.ZoomToItem(block);
 			}
