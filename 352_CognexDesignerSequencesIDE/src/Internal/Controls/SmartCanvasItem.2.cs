@@ -81,8 +81,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
     protected override void OnContentChanged(object oldContent, object newContent)
     {
       base.OnContentChanged(oldContent, newContent);
-      // The item stops on Tab only for content types the checker supports.
-      this.IsTabStop = this.m_ContentControlTabStopChecker.IsSupported(newContent.GetType());
+      // The item stops on Tab when it has no content or content of a type the checker supports.
+      this.IsTabStop = newContent == null || this.m_ContentControlTabStopChecker.IsSupported(newContent.GetType());
     }
 
     [Category("Appearance")]
@@ -163,9 +163,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
       // Runs on every change of the value: true raises the selected event and false the unselected
       // one.
       if ((bool) e.NewValue)
-        smartCanvasItem.OnSelected(new RoutedEventArgs(Selector.SelectedEvent, (object) smartCanvasItem));
+        smartCanvasItem.OnSelected(new RoutedEventArgs(SmartCanvasItem.SelectedEvent, (object) smartCanvasItem));
       else
-        smartCanvasItem.OnUnselected(new RoutedEventArgs(Selector.UnselectedEvent, (object) smartCanvasItem));
+        smartCanvasItem.OnUnselected(new RoutedEventArgs(SmartCanvasItem.UnselectedEvent, (object) smartCanvasItem));
     }
 
     private void ConfigureContent(DependencyObject content)
