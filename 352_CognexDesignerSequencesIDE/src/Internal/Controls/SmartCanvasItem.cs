@@ -71,7 +71,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 		protected override void OnContentChanged(object oldContent, object newContent)
 		{
 			base.OnContentChanged(oldContent, newContent);
-			this.IsTabStop = _tabStopChecker.IsSupported(newContent.GetType());
+			this.IsTabStop = newContent == null || _tabStopChecker.IsSupported(newContent.GetType());
 		}
 
 		private readonly TabStopContentTypeChecker _tabStopChecker;
