@@ -91,11 +91,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel
                         ((IDisposable)sequenceResultsProvider).Dispose();
                         sequenceResultsProvider = null;
 
-                        ((IDisposable)sequenceRunner).Dispose();
-                        sequenceRunner = null;
-
                         BlockTimeVisualizerViewModel.SequenceResultsProvider = null;
                         BlockTimeVisualizerViewModel.Sequence = null;
+                    }
+
+                    if (sequenceRunner != null)
+                    {
+                        ((IDisposable)sequenceRunner).Dispose();
+                        sequenceRunner = null;
                     }
 
                     // The handler is moved from the old sequence to the new one before the
