@@ -326,7 +326,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel
                     }
                 }
 
-                sequenceElements.SelectedElements = null;
+                SelectedElements = null;
                 Model = null;
             }
 

@@ -583,7 +583,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel
 					}
 				}
 
-				m_sequenceElements.SelectedElements = null;
+				SelectedElements = null;
 
 				Model = null;
 
