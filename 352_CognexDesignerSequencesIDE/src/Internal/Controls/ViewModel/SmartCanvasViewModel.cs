@@ -37,6 +37,11 @@ public class SmartCanvasViewModel : ViewModelBase
         // Relays the setting's property name unchanged. ShowPinInfo and VisualizeBlockTime refresh
         // only because their names match the settings properties.
         this.OnPropertyChanged(e.PropertyName);
+
+        if (e.PropertyName == nameof(SequenceEditorSettings.PinMinimap))
+        {
+            this.OnPropertyChanged(nameof(this.ShowMinimap));
+        }
     }
 
     protected override void Dispose(bool disposing)
