@@ -51,6 +51,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls.ViewModel
 				OnPropertyChanged(nameof(IsTimerTaskTrigger));
 				OnPropertyChanged(nameof(SourceData));
 				OnPropertyChanged(nameof(Events));
+				OnPropertyChanged(nameof(TimerInterval));
+				OnPropertyChanged(nameof(DebounceDelay));
+				OnPropertyChanged(nameof(MultiEventMode));
 				OnPropertyChanged(nameof(SelectedTaskTrigger));
 			}
 		}
