@@ -35,12 +35,13 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Converters
     private String EnumHelper(Enum e)
     {
       // Reads the attribute from the enum field whose name matches ToString. The first attribute
-      // is used, and without one the member name itself is returned.
+      // is used, and without one (or without such a field, as for a combined flags value) the
+      // ToString text itself is returned.
       Cognex.Designer.Core.DisplayNameAttribute[] attributes = 
         (Cognex.Designer.Core.DisplayNameAttribute[])e.GetType()
                                         .GetField(e.ToString())
-                                        .GetCustomAttributes(typeof(Cognex.Designer.Core.DisplayNameAttribute), /* inherited */ false);
-      if (attributes.Length > 0)
+                                        ?.GetCustomAttributes(typeof(Cognex.Designer.Core.DisplayNameAttribute), /* inherited */ false);
+      if (attributes != null && attributes.Length > 0)
         return attributes[0].DisplayName;
 
       return e.ToString();

@@ -28,10 +28,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Converters
 
         private string GetDisplayName(Enum value)
         {
-            DisplayNameAttribute[] attributes = (DisplayNameAttribute[])value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DisplayNameAttribute), false);
+            DisplayNameAttribute[] attributes = (DisplayNameAttribute[])value.GetType().GetField(value.ToString())?.GetCustomAttributes(typeof(DisplayNameAttribute), false);
 
-            // Only the first attribute is used.
-            if (attributes.Length > 0)
+            // Only the first attribute is used. A value that matches no single member, such as a
+            // combined flags value, has no field and falls back to its ToString text.
+            if (attributes != null && attributes.Length > 0)
                 return attributes[0].DisplayName;
 
             return value.ToString();

@@ -60,6 +60,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Converters
             // Looks up the field by member name; a value that matches no single member, such as a
             // combined flags value, yields a null field.
             fi = value.GetType().GetField(value.ToString());
+            if (fi == null)
+                return value.ToString();
             attributes = (DisplayNameAttribute[])fi.GetCustomAttributes(typeof(DisplayNameAttribute), false);
 
             if (attributes.Length > 0)
