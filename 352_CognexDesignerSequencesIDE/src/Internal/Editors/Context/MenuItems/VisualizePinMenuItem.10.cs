@@ -67,6 +67,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
             // pin.
             Visualizer = Host.Resolve<IVisualizationService>().CreateVisualizer(visualizePinSubject.Type);
 
+            if (Visualizer == null)
+                return false;
+
             if (Visualizer.IsActionVisualizer)
                 return true;
 

@@ -111,7 +111,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
             // visualizer built for the pin checked most recently.
             this.activeVisualizer = this.visualizerFactory.CreateVisualizer(pin.Type);
 
-            return this.activeVisualizer.IsActionVisualizer || this.activeVisualizer.IsComplex;
+            return this.activeVisualizer != null && (this.activeVisualizer.IsActionVisualizer || this.activeVisualizer.IsComplex);
         }
     }
 }

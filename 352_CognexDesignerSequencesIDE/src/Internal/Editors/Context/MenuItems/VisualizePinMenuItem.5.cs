@@ -69,6 +69,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
             // execute.
             Visualizer = VisualizerFactory.CreateVisualizer(pin.Type);
 
+            if (Visualizer == null)
+                return false;
+
             if (Visualizer.IsActionVisualizer)
             {
                 return true;

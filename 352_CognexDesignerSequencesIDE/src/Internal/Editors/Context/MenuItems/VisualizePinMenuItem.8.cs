@@ -63,7 +63,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context.MenuItems
             // reads later, so Execute depends on a visibility check having run for this pin first.
             this.visualizer = this.visualizerService.CreateVisualizer(pin.Type);
 
-            return this.visualizer.IsComplex || this.visualizer.IsActionVisualizer;
+            return this.visualizer != null && (this.visualizer.IsComplex || this.visualizer.IsActionVisualizer);
         }
     }
 }
