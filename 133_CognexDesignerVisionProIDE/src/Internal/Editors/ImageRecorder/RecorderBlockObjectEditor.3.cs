@@ -17,9 +17,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
     {
       var dialog = new RecorderProperties();
       var block = (RecorderBlock)subject;
-      // The dialog is shown the absolute form of the root directory, and the value it returns is
-      // stored as is, without converting back.
-      dialog.RootDirectory = this.environmentPathConverter.ConvertToAbsoluteFilePath(block.RootDirectory);
+      // The dialog is shown the absolute form of the root directory; the value it returns is
+      // stored only when it was changed, so a directory left alone keeps its stored form.
+      var absoluteRootDirectory = this.environmentPathConverter.ConvertToAbsoluteFilePath(block.RootDirectory);
+      dialog.RootDirectory = absoluteRootDirectory;
       dialog.FileFormat = block.FileFormat;
       dialog.RecorderType = block.RecorderName;
       dialog.RecordMode = block.RecordMode;
@@ -30,7 +31,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
         return;
       }
 
-      block.RootDirectory = dialog.RootDirectory;
+      if (dialog.RootDirectory != absoluteRootDirectory)
+      {
+        block.RootDirectory = dialog.RootDirectory;
+      }
       block.FileFormat = dialog.FileFormat;
       block.RecorderName = dialog.RecorderType;
       block.RecordMode = dialog.RecordMode;

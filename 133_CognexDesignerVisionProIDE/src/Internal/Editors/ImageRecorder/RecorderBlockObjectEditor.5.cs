@@ -13,9 +13,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
         {
             var model = new RecorderProperties();
             var block = (RecorderBlock)subject;
-            // The dialog is given an absolute path, while whatever it returns is stored back on
-            // the block unchanged.
-            model.RootDirectory = block.RootDirectory.ConvertToAbsoluteFilePath();
+            // The dialog is given an absolute path; what it returns is stored back on the block
+            // only when it was changed, so a directory left alone keeps its stored form.
+            var absoluteRootDirectory = block.RootDirectory.ConvertToAbsoluteFilePath();
+            model.RootDirectory = absoluteRootDirectory;
             model.FileFormat = block.FileFormat;
             model.RecorderType = block.RecorderName;
             model.RecordMode = block.RecordMode;
@@ -26,7 +27,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
             {
                 // All four settings are copied back together, so a cancelled dialog never leaves
                 // the block partly updated.
-                block.RootDirectory = model.RootDirectory;
+                if (model.RootDirectory != absoluteRootDirectory)
+                {
+                    block.RootDirectory = model.RootDirectory;
+                }
                 block.FileFormat = model.FileFormat;
                 block.RecorderName = model.RecorderType;
                 block.RecordMode = model.RecordMode;

@@ -38,7 +38,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
                 System.Windows.WindowStartupLocation.CenterOwner;
 
             // The block may store a relative directory; the dialog is shown the absolute path.
-            recorderProperties.RootDirectory = Cognex.Designer.Core.Internal.HostEnvironment.ConvertToAbsoluteFilePath(recorderBlock.RootDirectory);
+            var absoluteRootDirectory = Cognex.Designer.Core.Internal.HostEnvironment.ConvertToAbsoluteFilePath(recorderBlock.RootDirectory);
+            recorderProperties.RootDirectory = absoluteRootDirectory;
 
             recorderProperties.FileFormat = recorderBlock.FileFormat;
             recorderProperties.RecorderType = recorderBlock.RecorderName;
@@ -48,9 +49,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
 
             if (result.HasValue && result.Value)
             {
-                // On OK the directory from the dialog is stored as returned, so a directory shown
-                // as absolute is written back absolute.
-                recorderBlock.RootDirectory = recorderProperties.RootDirectory;
+                // On OK the directory from the dialog is stored as returned only when it was changed,
+                // so a stored directory the user left alone keeps its original form.
+                if (recorderProperties.RootDirectory != absoluteRootDirectory)
+                {
+                    recorderBlock.RootDirectory = recorderProperties.RootDirectory;
+                }
                 recorderBlock.FileFormat = recorderProperties.FileFormat;
                 recorderBlock.RecorderName = recorderProperties.RecorderType;
                 // All four values are copied together, so the block never takes only part of the
