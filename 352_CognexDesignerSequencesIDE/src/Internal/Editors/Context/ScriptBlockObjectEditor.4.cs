@@ -25,11 +25,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
     {
         public bool CanOpen(IApplicationComponent subject, string path = "")
         {
-            // Opening is offered only in live mode, and only for the default path or the script
+            // Opening is offered only in design mode, and only for the default path or the script
             // definition path.
             return (subject is ScriptBlock &&
                     (string.IsNullOrEmpty(path) || path == SequencesPackage.Names.Scripts.DefinitionPath) &&
-                    this.ModeProvider.Mode == Editor.Modes.DevEnvMode.LiveMode);
+                    this.ModeProvider.Mode == Editor.Modes.DevEnvMode.Design);
         }
 
         public void Open(IApplicationComponent subject, string path = "")
