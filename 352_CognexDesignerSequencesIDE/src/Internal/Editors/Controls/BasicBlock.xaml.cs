@@ -108,7 +108,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 			}
 			else
 			{
-				ellipseStatus.Visibility = Visibility.Visible;
+				ellipseStatus.Visibility = Visibility.Hidden;
 			}
 		}
 
@@ -146,11 +146,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 			if (IsSelected)
 			{
 				blockRectangle.StrokeThickness = 2;
+				Focus();
 			}
 			else
 			{
 				blockRectangle.StrokeThickness = 1;
-				Focus();
 			}
 		}
 

@@ -67,12 +67,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
         #region Methods - Block
 
         /// <summary>
-        /// A null status still shows the light but leaves its colour, elapsed time and tooltip as
-        /// they were.
+        /// A null status hides the light and leaves its colour, elapsed time and tooltip as they
+        /// were.
         /// </summary>
         public override void ShowStatus(BlockStatus status)
         {
-            ellipseStatus.Visibility = Visibility.Visible;
+            ellipseStatus.Visibility = status != null ? Visibility.Visible : Visibility.Hidden;
 
             if (status != null)
             {

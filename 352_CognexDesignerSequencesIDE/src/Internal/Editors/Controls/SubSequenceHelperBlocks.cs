@@ -316,11 +316,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls {
         protected override void OnSelectedChanged() {
             if (IsSelected) {
                 // When selected, the border thickens on every side except the right, which stays
-                // at zero. Deselecting also returns keyboard focus to the block.
+                // at zero. Selecting also gives keyboard focus to the block.
                 blockRectangle.BorderThickness = new Thickness(2, 2, 0, 2);
+                Focus();
             } else {
                 blockRectangle.BorderThickness = new Thickness(1, 1, 0, 1);
-                Focus();
             }
         }
 
