@@ -81,13 +81,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
                 if (status.Result != BlockResultStatus.Success)
                 {
                     ellipseStatus.Fill = new SolidColorBrush(Colors.Red);
-                    // The tooltip is only set on failure and is not cleared on a later success, so
-                    // an old error message can remain.
+                    // The tooltip is set on failure and cleared on a later success.
                     ToolTip = status.ErrorMessage;
                 }
                 else
                 {
                     ellipseStatus.Fill = new SolidColorBrush(Colors.Green);
+                    ToolTip = null;
                 }
             }
         }
