@@ -113,9 +113,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
 
         private void OnTextBlockMouseButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // The editor opens only on a third or later click in quick succession; single and
-            // double clicks do nothing here.
-            if (e.ClickCount > 2)
+            // The editor opens on a second or later click in quick succession; single
+            // clicks do nothing here.
+            if (e.ClickCount >= 2)
                 DocumentManager.OpenEditor(Note, "");
         }
 
