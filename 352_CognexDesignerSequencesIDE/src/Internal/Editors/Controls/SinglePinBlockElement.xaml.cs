@@ -20,6 +20,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
         public SinglePinBlockElement()
         {
             InitializeComponent();
+            HookupPinViewEvents();
         }
 
         /// <summary>
