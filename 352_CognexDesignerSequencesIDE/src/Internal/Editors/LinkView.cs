@@ -220,11 +220,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors
          {
             return;
          }
-         // Surface must still be set here, because the shapes are removed from its children before
+         // When a surface was assigned, the shapes are removed from its children before
          // the references are cleared.
-         this.Surface.Children.Remove(this.positionLine);
-         this.Surface.Children.Remove(this.uglyDottedLine);
-         this.Surface.Children.Remove(this.arrowCodeIsSoUgly);
+         if (this.Surface != null)
+         {
+            this.Surface.Children.Remove(this.positionLine);
+            this.Surface.Children.Remove(this.uglyDottedLine);
+            this.Surface.Children.Remove(this.arrowCodeIsSoUgly);
+         }
 
          this.positionLine = null;
          this.uglyDottedLine = null;
