@@ -135,6 +135,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors
 			this.BlockManager = null;
 
 			this.sequence = null;
+
+			this.BlockSurface.DragEnter -= this.Canvas_DragEnter;
+			this.BlockSurface.DragOver -= this.Canvas_DragOver;
+			this.BlockSurface.Drop -= this.Canvas_Drop;
+			this.BlockSurface.PreviewMouseLeftButtonDown -= this.Canvas_MouseDown;
+			this.BlockSurface.PreviewMouseRightButtonDown -= this.Canvas_PreviewMouseRightButtonDown;
+			this.BlockSurface.PreviewMouseLeftButtonUp -= this.Canvas_MouseUp;
+			this.BlockSurface.PreviewMouseRightButtonUp -= this.Canvas_MouseRightButtonUp;
+			this.BlockSurface.PreviewMouseMove -= this.Canvas_MouseMove;
 			this.BlockSurface = null;
 
 			this.isDisposed = true;
@@ -751,7 +760,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors
 			}
 			catch (Exception ex)
 			{
-				var msg = string.Format("Drag drop operation failed: {0}{2}{1}", addin.Name, Environment.NewLine, ex.Message);
+				var msg = string.Format("Drag drop operation failed: {0}{1}{2}", addin.Name, Environment.NewLine, ex.Message);
 
 				logger.TraceException(msg, ex);
 
