@@ -324,6 +324,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors {
         private void SetupSequence() {
             // A new BlockManager and SelectionManager are built for every subject. The sequence is
             // assigned before Update so the canvas is drawn from it.
+            if (this.selectionManager != null) {
+                this.selectionManager.Dispose();
+            }
+            this.disposed = false;
             this.blockManager = new BlockManager(this.blockSurface);
             this.selectionManager = new SelectionManager(this, this.blockManager);
             this.updateTimeTakenAction = new Action<SequenceCompleteEventArgs>(this.OnSequenceCompleteRun);
