@@ -114,6 +114,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
                 }
             }
 
+            incomingContainers = incomingContainers.Zip(incomingLinks, (c, l) => new { c, l }).OrderBy(p => p.l.Source.OffsetY).Select(p => p.c).ToList();
+            outgoingContainers = outgoingContainers.Zip(outgoingLinks, (c, l) => new { c, l }).OrderBy(p => p.l.Destination.OffsetY).Select(p => p.c).ToList();
             incomingLinks = incomingLinks.OrderBy(l => l.Source.OffsetY).ToList();
             outgoingLinks = outgoingLinks.OrderBy(l => l.Destination.OffsetY).ToList();
 
@@ -175,8 +177,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 
                 // The pin takes the type of the outside input it now feeds.
                 var outputPin = new SubTaskInOutBlockPin(pinName, link.Destination.Inputs[outgoingLink.DestinationPath].Type, subTask);
-                // Pin indices follow the order of the containers, which is the order of
-                // sequence.Links.
+                // Pin indices follow the order of the containers, sorted like the links by the
+                // outside blocks' vertical positions.
                 outputPin.Index = outputIndex++;
                 subTask.Outputs.Add(pinName, outputPin);
                 outputsBlockLinks.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(LinkContext) { Source = sourceBlock, SourcePath = outgoingLink.SourcePath, Destination = outputsBlock, DestinationPath = pinName });

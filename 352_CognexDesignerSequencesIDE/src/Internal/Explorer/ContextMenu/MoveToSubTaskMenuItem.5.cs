@@ -95,6 +95,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 
 			// Pin indices follow this order, so pins appear top to bottom in the order of the
 			// outer blocks' vertical positions.
+			incomingInfos = incomingInfos.Zip(incomingLinks, (i, l) => new { i, l }).OrderBy(p => p.l.Source.OffsetY).Select(p => p.i).ToList();
+			outgoingInfos = outgoingInfos.Zip(outgoingLinks, (i, l) => new { i, l }).OrderBy(p => p.l.Destination.OffsetY).Select(p => p.i).ToList();
 			incomingLinks = incomingLinks.OrderBy(p => p.Source.OffsetY).ToList();
 			outgoingLinks = outgoingLinks.OrderBy(p => p.Destination.OffsetY).ToList();
 
@@ -194,7 +196,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 				IBlock innerBlock = subTask.ChildComponents.FirstOrDefault(p => p.Name == info.DestinationName) as IBlock;
 				// Incoming pins get no duplicate-name check, so two inputs with the same
 				// destination and path would make Inputs.Add throw.
-				string pinName = info.DestinationName + "." + info.DestinationPath.Replace(Cognex.Designer.Sequences.Internal.Blocks.OutputsBlock.DefaultName + ".", "");
+				string pinName = info.DestinationName + "." + info.DestinationPath.Replace(Cognex.Designer.Sequences.Internal.Blocks.InputsBlock.DefaultName + ".", "");
 
 				var inputPin = new Cognex.Designer.Sequences.Internal.SubTaskInOutBlockPin(pinName, incomingLink.Source.Outputs[info.SourcePath].Type, subTask);
 				inputPin.IsInput = true;

@@ -104,8 +104,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 					});
 				}
 			}
-			// This sorting only changes the order of the tandem check; pin indices follow the
-			// order of the history lists.
+			// The history lists are sorted the same way, so pin indices follow the outside blocks'
+			// vertical positions.
+			incomingHistory = incomingHistory.Zip(incomingLinks, (h, l) => new { h, l }).OrderBy(p => p.l.Source.OffsetY).Select(p => p.h).ToList();
+			outgoingHistory = outgoingHistory.Zip(outgoingLinks, (h, l) => new { h, l }).OrderBy(p => p.l.Destination.OffsetY).Select(p => p.h).ToList();
 			incomingLinks = incomingLinks.OrderBy((InternalSequenceLink p) => p.Source.OffsetY).ToList();
 			outgoingLinks = outgoingLinks.OrderBy((InternalSequenceLink p) => p.Destination.OffsetY).ToList();
 			// A tandem is an outside block that takes an output of the selection and also feeds
