@@ -181,7 +181,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer
 		private void Subject_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Only changes to these names refresh the tooltip text.
-			TryRaiseDescriptionPropertyChanged(e, nameof(Subject), "TriggerName", "TriggerEnabled");
+			TryRaiseDescriptionPropertyChanged(e, nameof(Subject), "TriggerName", "TriggerEnabled", "QueueTriggers");
 		}
 	}
 }
