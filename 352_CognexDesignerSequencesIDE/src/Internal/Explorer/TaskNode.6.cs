@@ -246,9 +246,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer
 
         private void OnSubjectPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only these three property names raise a change of Description, so the tooltip
+            // Only these four property names raise a change of Description, so the tooltip
             // refreshes when trigger settings change.
-            TryRaiseDescriptionPropertyChanged(e, "TriggerType", "TriggerEnabled", "QueueTriggers");
+            TryRaiseDescriptionPropertyChanged(e, "TriggerType", "TriggerEnabled", "QueueTriggers", "TriggerName");
         }
     }
 }

@@ -292,7 +292,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer
         {
             // The subject's property changes can raise a Description change for the listed
             // property names, which updates the tooltip.
-            TryRaiseDescriptionPropertyChanged(e, "Description", "TooltipProvider", "TriggerType");
+            TryRaiseDescriptionPropertyChanged(e, "Description", "TooltipProvider", "TriggerType",
+                "TriggerEnabled", "QueueTriggers", "TriggerName");
         }
     }
 }
