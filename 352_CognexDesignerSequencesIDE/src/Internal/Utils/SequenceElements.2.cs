@@ -186,8 +186,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Utils
         private void UIElementsChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             // Every handler is removed before any is added again, so a block already in the
-            // collection never ends up subscribed twice. Removed blocks are not unsubscribed,
-            // because they are gone from the collection before this runs.
+            // collection never ends up subscribed twice. Removed blocks are gone from the
+            // collection before this runs, so they are unsubscribed from the event's old items.
+            if (e.OldItems != null)
+            {
+                foreach (var block in e.OldItems.OfType<IBlockViewModel<IBlock>>())
+                {
+                    block.PropertyChanged -= OnBlockPropertyChanged;
+                }
+            }
             UnregisterFromBlockCollections();
             // Setting TabIndex happens while no handlers are attached, so renumbering cannot
             // re-enter OrderBlocks through PropertyChanged.
