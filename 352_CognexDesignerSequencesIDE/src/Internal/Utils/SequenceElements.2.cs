@@ -201,6 +201,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Utils
             OrderBlocks();
             RegisterToBlockCollections();
         }
+
+        protected override void ClearItems()
+        {
+            // A clear reports no old items, so the blocks are unsubscribed while still present.
+            UnregisterFromBlockCollections();
+            base.ClearItems();
+        }
         #endregion
     }
 }

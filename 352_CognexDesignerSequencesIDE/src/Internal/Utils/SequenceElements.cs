@@ -107,8 +107,17 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Utils
             // Detach from every block before reattaching, so blocks still in the collection never
             // get the handler twice.
             StopListeningForUpdates();
+            if (e.OldItems != null)
+                foreach (var viewModel in e.OldItems.OfType<IBlockViewModel<IBlock>>())
+                    viewModel.PropertyChanged -= BlockViewModelOnPropertyChanged;
             UpdateBlockTabIndices();
             ListenForUpdates();
+        }
+
+        protected override void ClearItems()
+        {
+            StopListeningForUpdates();
+            base.ClearItems();
         }
 
         private readonly BlocksLeftToRightOrderingStrategy _orderingStrategy = new BlocksLeftToRightOrderingStrategy();
