@@ -65,9 +65,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.ViewModels
             get { return _operationText; }
             private set
             {
-                // Compared ignoring case, so a rename that only changes letter case raises no
-                // OperationText change notification.
-                if (String.Equals(_operationText, value, StringComparison.OrdinalIgnoreCase)) return;
+                // Compared case-sensitively, so a rename that only changes letter case still
+                // raises an OperationText change notification.
+                if (String.Equals(_operationText, value, StringComparison.Ordinal)) return;
                 _operationText = value;
                 OnPropertyChanged("OperationText");
             }
