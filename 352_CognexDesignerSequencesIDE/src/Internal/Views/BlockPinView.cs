@@ -138,6 +138,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
                 if (_visualizerHost.TypeToVisualize == this.ViewModel.PinType)
                 {
                     _visualizerHost.Value = this.ViewModel.Result;
+                    _visualizerHost.Item = this.ViewModel.Name;
                     return;
                 }
                 _visualizerHost.Dispose();

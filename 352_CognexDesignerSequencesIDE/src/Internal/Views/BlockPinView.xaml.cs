@@ -177,6 +177,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
             else
             {
                 visualizerHost.Value = ViewModel.Result;
+                visualizerHost.Item = ViewModel.Name;
             }
         }
 
