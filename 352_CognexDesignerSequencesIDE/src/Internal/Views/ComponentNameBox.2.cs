@@ -78,6 +78,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
         LostFocus += OnLostFocus;
         GotFocus += ComponentNameBox_GotFocus;
         TextChanged += ComponentNameBox_TextChanged;
+        Loaded += ComponentNameBox_Loaded;
+        Unloaded += ComponentNameBox_Unloaded;
     }
 
     public bool InternalMouseHandlerEnabled
@@ -119,6 +121,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
                 // Handle is dereferenced without a null check here, so a non-null component needs
                 // a non-null Handle.
                 Text = m_Component.Handle.ShortName;
+                if (IsLoaded)
                 {
                     m_Component.Handle.PropertyChanged += Handle_PropertyChanged;
                 }
@@ -239,6 +242,24 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
         if (IsFocused)
         {
             EditingState = IsNameValid() ? EditingStates.Editing : EditingStates.EditingWithError;
+        }
+    }
+
+    private void ComponentNameBox_Loaded(object sender, RoutedEventArgs e)
+    {
+        if (m_Component?.Handle != null)
+        {
+            m_Component.Handle.PropertyChanged -= Handle_PropertyChanged;
+            m_Component.Handle.PropertyChanged += Handle_PropertyChanged;
+            Text = m_Component.Handle.ShortName;
+        }
+    }
+
+    private void ComponentNameBox_Unloaded(object sender, RoutedEventArgs e)
+    {
+        if (m_Component?.Handle != null)
+        {
+            m_Component.Handle.PropertyChanged -= Handle_PropertyChanged;
         }
     }
 

@@ -59,7 +59,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 				{
 					UpdateComponentName(_component);
 					// A non-null component is expected to have a non-null Handle here.
-					_component.Handle.PropertyChanged += _component__HandlePropertyChanged;
+					if (base.IsLoaded)
+					{
+						_component.Handle.PropertyChanged += _component__HandlePropertyChanged;
+					}
 				}
 			}
 		}
@@ -101,6 +104,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 			LostFocus += ComponentNameBoxTextBox_LostFocus;
 			MouseLeftButtonUp += ComponentNameBoxTextBox_MouseLeftButtonUp;
 			GotKeyboardFocus += ComponentNameBoxTextBox_GotKeyboardFocus;
+			Loaded += ComponentNameBoxTextBox_Loaded;
+			Unloaded += ComponentNameBoxTextBox_Unloaded;
 			// Resolves the register when each rename runs, not once at construction.
 			_renameComponent = delegate(IApplicationComponent component, string name)
 			{
@@ -112,6 +117,24 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 		{
 			ComponentNameBox componentNameBox = (ComponentNameBox)(object)d;
 			componentNameBox.Component = (IApplicationComponent)e.NewValue;
+		}
+
+		private void ComponentNameBoxTextBox_Loaded(object sender, RoutedEventArgs e)
+		{
+			if (_component?.Handle != null)
+			{
+				_component.Handle.PropertyChanged -= _component__HandlePropertyChanged;
+				_component.Handle.PropertyChanged += _component__HandlePropertyChanged;
+				UpdateComponentName(_component);
+			}
+		}
+
+		private void ComponentNameBoxTextBox_Unloaded(object sender, RoutedEventArgs e)
+		{
+			if (_component?.Handle != null)
+			{
+				_component.Handle.PropertyChanged -= _component__HandlePropertyChanged;
+			}
 		}
 
 		private void _component__HandlePropertyChanged(object sender, PropertyChangedEventArgs e)
