@@ -220,7 +220,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 		private void ComponentNameBoxTextBox_LostFocus(object sender, RoutedEventArgs e)
 		{
 			// Leaving the box commits a valid changed name, so clicking away confirms like Enter.
-			if (IsRenameValid(_component) && _component.Handle.ShortName != base.Text)
+			if (IsRenameValid(_component) && ((_component is IMemoryTag) ? _component.Handle.Name : _component.Handle.ShortName) != base.Text)
 			{
 				_renameComponent(_component, base.Text);
 			}
