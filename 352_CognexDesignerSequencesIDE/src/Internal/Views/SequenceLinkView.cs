@@ -260,10 +260,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
             if (this.ViewModel != null) 
                 this.ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
 
-            // Detaches the handlers but keeps the fields, so a later ViewModel or
-            // NotifyLayoutEvents change still runs their setters against the old values.
+            // Detaches the handlers and clears the layout source, so the next arrange attaches
+            // the Arranged handler again; the ViewModel field is kept.
             if (NotifyLayoutEvents != null)
                 NotifyLayoutEvents.Arranged -= OnArranged;
+            _notifyLayoutEvents = null;
         }
 
         /// <summary>

@@ -215,6 +215,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
             if (this.hostLayout != null)
             {
                 this.hostLayout.Arranged -= new EventHandler(this.OnHostLayoutArranged);
+                this.hostLayout = null;
             }
             if (this.ViewModel != null)
             {
