@@ -13,7 +13,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
     {
         public double GetTopBorderLimit(Visual ancestor) => this.TransformToAncestor(ancestor).Transform(new Point(0, 0)).Y;
 
-        public double GetBottomBorderLimit(Visual ancestor) => this.GetTopBorderLimit(ancestor) + this.ActualHeight;
+        public double GetBottomBorderLimit(Visual ancestor) => this.TransformToAncestor(ancestor).Transform(new Point(0, this.ActualHeight)).Y;
 
         public Point GetProjectedBorderPoint(Visual ancestor, Point point, bool onInputSide)
         {

@@ -46,10 +46,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
         public double GetTopBorderLimit(System.Windows.Media.Visual ancestor) => this.Path.TransformToAncestor(ancestor).Transform(new Point(0, 0)).Y;
 
         /// <summary>
-        /// Adds the untransformed ActualHeight, so a scale between the body and the ancestor is not
-        /// applied to the bottom limit.
+        /// Takes the bottom-left corner of the body in ancestor coordinates, so a scale between the
+        /// body and the ancestor is applied to the bottom limit.
         /// </summary>
-        public double GetBottomBorderLimit(System.Windows.Media.Visual ancestor) => this.Path.TransformToAncestor(ancestor).Transform(new Point(0, 0)).Y + this.Path.ActualHeight;
+        public double GetBottomBorderLimit(System.Windows.Media.Visual ancestor) => this.Path.TransformToAncestor(ancestor).Transform(new Point(0, this.Path.ActualHeight)).Y;
 
         /// <summary>
         /// Finds the X on a slanted edge at the given Y by linear interpolation; onInputSide is not

@@ -37,7 +37,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views
 
         public double GetBottomBorderLimit(Visual ancestor)
         {
-            return this.Path.TransformToAncestor(ancestor).Transform(new Point(0, 0)).Y + this.Path.ActualHeight;
+            return this.Path.TransformToAncestor(ancestor).Transform(new Point(0, this.Path.ActualHeight)).Y;
         }
 
         // X is interpolated on the first non-horizontal edge whose Y span contains point.Y, with
