@@ -24,6 +24,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
     /// </summary>
     private Pin m_pin;
 
+    /// <summary>
+    /// The operation whose property changes are currently subscribed.
+    /// </summary>
+    private INotifyPropertyChanged m_subscribedOperation;
+
     #region Disposing
 
     /// <summary>
@@ -81,11 +86,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
           m_pin.OperationChanged -= this.PropertyChangedEventHandler;
 
-          operationObject = m_pin.Operation;
+          operationObject = m_subscribedOperation;
           if (operationObject != null)
           {
             operationObject.PropertyChanged -= this.PropertyChangedEventHandler;
           }
+          m_subscribedOperation = null;
         }
 
         m_pin = value;
@@ -96,13 +102,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
           m_pin.OperationChanged += this.PropertyChangedEventHandler;
 
-          // Only the operation present at assignment time is subscribed here. The handler runs
-          // Update on OperationChanged but does not move this subscription.
+          // The operation present at assignment time is subscribed here. The handler moves this
+          // subscription when the pin's operation changes.
           operationObject = m_pin.Operation;
           if (operationObject != null)
           {
             operationObject.PropertyChanged += this.PropertyChangedEventHandler;
           }
+          m_subscribedOperation = operationObject;
         }
 
         // Always re-announces every bound property, including when the new pin is null.
@@ -648,6 +655,16 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
     /// <param name="e">The event arguments.</param>
     private void PropertyChangedEventHandler(object sender, EventArgs e)
     {
+      INotifyPropertyChanged operationObject = this.m_pin?.Operation;
+      if (operationObject != m_subscribedOperation)
+      {
+        if (m_subscribedOperation != null)
+          m_subscribedOperation.PropertyChanged -= this.PropertyChangedEventHandler;
+        m_subscribedOperation = operationObject;
+        if (operationObject != null)
+          operationObject.PropertyChanged += this.PropertyChangedEventHandler;
+      }
+
       this.Update();
     }
 
