@@ -23,6 +23,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 		private bool _showAsCompatible;
 		private bool _showAsNonCompatible;
 		private EventHandler disposing;
+		private INotifyPropertyChanged hookedOperation;
 		private Thickness _inputOperationLabelMargin = new Thickness(0);
 		private Thickness _outputOperationLabelMargin = new Thickness(0);
 
@@ -78,11 +79,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 				if (pin != null)
 				{
 					pin.IndexChanged -= OnPinChanged;
-					pin.OperationChanged -= OnPinChanged;
-					op = pin.Operation;
+					pin.OperationChanged -= OnPinOperationChanged;
+					op = hookedOperation;
 
 					if (op != null)
 						op.PropertyChanged -= OnPinChanged;
+
+					hookedOperation = null;
 				}
 
 				pin = value;
@@ -90,9 +93,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 				if (pin != null)
 				{
 					pin.IndexChanged += OnPinChanged;
-					pin.OperationChanged += OnPinChanged;
+					pin.OperationChanged += OnPinOperationChanged;
 
 					op = pin.Operation;
+					hookedOperation = op;
 
 					if (op != null)
 						op.PropertyChanged += OnPinChanged;
@@ -218,7 +222,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 			get => pinPreviewOpacity;
 			set
 			{
-				if (Math.Abs(pinPreviewOpacity - value) < 0.0)
+				if (pinPreviewOpacity == value)
 					return;
 
 				pinPreviewOpacity = value;
@@ -351,6 +355,20 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
 		private void OnPinChanged(object sender, EventArgs e)
 		{
+			Update();
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		private void OnPinOperationChanged(object sender, EventArgs e)
+		{
+			if (hookedOperation != null)
+				hookedOperation.PropertyChanged -= OnPinChanged;
+
+			hookedOperation = pin?.Operation;
+
+			if (hookedOperation != null)
+				hookedOperation.PropertyChanged += OnPinChanged;
+
 			Update();
 		}
 
