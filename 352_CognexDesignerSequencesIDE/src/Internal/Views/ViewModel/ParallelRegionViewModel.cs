@@ -26,7 +26,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
     {
       get
       {
-        return (Color)ColorConverter.ConvertFromString("#fff0000");
+        return (Color)ColorConverter.ConvertFromString("#ff0000");
       }
     }
   }
