@@ -96,8 +96,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
             set
             {
                 _isScriptTextExpanded = value;
-                // Toggling only re-announces ScriptText; the stored flag itself raises no
-                // notification for IsScriptTextExpanded.
+                // Toggling announces both IsScriptTextExpanded and ScriptText.
+                OnPropertyChanged(nameof(IsScriptTextExpanded));
                 OnPropertyChanged(nameof(ScriptText));
             }
         }
