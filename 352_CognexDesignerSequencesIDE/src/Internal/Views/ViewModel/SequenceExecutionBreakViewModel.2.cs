@@ -22,10 +22,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
             get { return _executionBreak; }
             set
             {
-                // The setter raises "IsExecutionBreakVisible" rather than ExecutionBreak, so
+                // The setter raises ExecutionBreak, so
                 // bindings to that name are refreshed whenever the break position is set.
                 _executionBreak = value;
-                OnPropertyChanged("IsExecutionBreakVisible");
+                OnPropertyChanged(nameof(ExecutionBreak));
             }
         }
 
