@@ -310,6 +310,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
     private void Model_Changed(object sender, EventArgs e)
     {
+      RefreshBendPoints();
       Update();
     }
 

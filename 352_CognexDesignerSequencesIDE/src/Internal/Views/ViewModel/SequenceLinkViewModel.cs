@@ -232,6 +232,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
 		private void HandleModelChange(object sender, EventArgs e)
 		{
+			ModelChanged();
 			Update();
 		}
 
