@@ -85,6 +85,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 		{
 			// Every change rebuilds the whole list rather than applying the collection delta, so
 			// element view models are recreated each time.
+			foreach (var element in _blocks.OfType<IDisposable>().ToList())
+			{
+				element.Dispose();
+			}
+
 			_blocks.Clear();
 
 			if (_model != null)
