@@ -22,6 +22,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 		private readonly ObservableCollection<object> _content;
 		private readonly ICollectionView _sequenceElements;
 		private readonly ICollectionView _blocks;
+		private readonly ObservableCollection<object> _blockModels = new ObservableCollection<object>();
 
 		private SubTask _modelSubscribed;
 		private bool _isBlockExpanded;
@@ -36,11 +37,21 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 		{
 			_content = new ObservableCollection<object>();
 			_sequenceElements = CollectionViewSource.GetDefaultView(_content);
-			_blocks = new ListCollectionView(_content.Select(obj => new {obj, viewModel = obj as IBlockViewModel})
-				.Where(a => a.viewModel != null)
-				.Select(a => a.viewModel.Model)
-				.ToList());
+			_blocks = new ListCollectionView(_blockModels);
 			_blocks.Filter = o => o is IBlock;
+			_content.CollectionChanged += (s, e) => SyncBlockModels();
+		}
+
+		/// <summary>
+		/// Keeps the models of the block view models in the content in step with it.
+		/// </summary>
+		private void SyncBlockModels()
+		{
+			_blockModels.Clear();
+			foreach (var viewModel in _content.OfType<IBlockViewModel>())
+			{
+				_blockModels.Add(viewModel.Model);
+			}
 		}
 
 		public ICollectionView SequenceElements
@@ -205,7 +216,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
 
 		public override ImageSource Icon
 		{
-			get { return new BitmapImage(new Uri("pack:application:,,,/Resources/sub_task.png")); }
+			get { return new BitmapImage(new Uri("pack://application:,,,/Resources/sub_task.png")); }
 		}
 
 		Sequence ITaskViewModel.Model
