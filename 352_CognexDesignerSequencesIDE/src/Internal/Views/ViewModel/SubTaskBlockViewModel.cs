@@ -35,6 +35,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
         private readonly ICollectionView blocks;
 
         /// <summary>
+        /// Holds the models of the block view-models in the content, kept in step with it
+        /// </summary>
+        private readonly ObservableCollection<object> blockModels = new ObservableCollection<object>();
+
+        /// <summary>
         /// To guard against the delegate added for reacting to model changes is registered multiple times.
         /// </summary>
         private Blocks.SubTask modelWithRegisteredDelegate;
@@ -63,13 +68,26 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Views.ViewModel
             // sort or filter set on it affects every binding to the content collection.
             this.sequenceElements = CollectionViewSource.GetDefaultView(this.contentViewModels);
 
-            // Only block view-models are kept, and their models are copied into a list when the
-            // constructor runs; the filter further limits the view to IBlock instances.
-            var blockViewModels = from w in this.contentViewModels let vm = w as IBlockViewModel where vm != null select vm.Model;
-            this.blocks = new ListCollectionView(blockViewModels.ToList())
+            // Only block view-models are kept, and their models are refreshed whenever the content
+            // changes; the filter further limits the view to IBlock instances.
+            this.blocks = new ListCollectionView(this.blockModels)
             {
                 Filter = o => o is IBlock
             };
+            this.contentViewModels.CollectionChanged += (s, e) => this.SyncBlockModels();
+            this.SyncBlockModels();
+        }
+
+        /// <summary>
+        /// Copies the models of the current block view-models into the blocks source collection
+        /// </summary>
+        private void SyncBlockModels()
+        {
+            this.blockModels.Clear();
+            foreach (var vm in this.contentViewModels.OfType<IBlockViewModel>())
+            {
+                this.blockModels.Add(vm.Model);
+            }
         }
 
         /// <summary>
