@@ -17,6 +17,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 			DependencyProperty.RegisterAttached("BindableColumns", typeof(ObservableCollection<DataGridColumn>), typeof(DataGridColumnsBehavior),
 			   new UIPropertyMetadata(null, BindableColumnsPropertyChanged));
 
+		private static readonly DependencyProperty ColumnsChangedHandlerProperty =
+			DependencyProperty.RegisterAttached("ColumnsChangedHandler", typeof(NotifyCollectionChangedEventHandler), typeof(DataGridColumnsBehavior));
+
 		public static void SetBindableColumns(DependencyObject element, ObservableCollection<DataGridColumn> value)
 		{
 			element.SetValue(BindableColumnsProperty, value);
@@ -34,6 +37,11 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 			var dataGrid = d as DataGrid;
 			var bindingList = e.NewValue as ObservableCollection<DataGridColumn>;
 
+			var oldList = e.OldValue as ObservableCollection<DataGridColumn>;
+			var oldHandler = (NotifyCollectionChangedEventHandler)d.GetValue(ColumnsChangedHandlerProperty);
+			if (oldList != null && oldHandler != null)
+				oldList.CollectionChanged -= oldHandler;
+
 			// The grid is cleared before the null check, so assigning null removes all columns.
 			dataGrid.Columns.Clear();
 			if (bindingList == null)
@@ -46,7 +54,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 				dataGrid.Columns.Add(column);
 			}
 
-			bindingList.CollectionChanged += (sender, e2) =>
+			NotifyCollectionChangedEventHandler handler = (sender, e2) =>
 			{
 				switch (e2.Action)
 				{
@@ -87,6 +95,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 				}
 
 			};
+			bindingList.CollectionChanged += handler;
+			d.SetValue(ColumnsChangedHandlerProperty, handler);
 		}
 	}
 }
