@@ -208,13 +208,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows
 
 		void btnRootDirectoryBrowse_Click( object sender, RoutedEventArgs e )
 		{
-			System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog();
-
-			dlg.ShowNewFolderButton = true;
-
-			if ( dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK )
+			using ( System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog() )
 			{
-				txtRootDirectory.Text = dlg.SelectedPath;
+				dlg.ShowNewFolderButton = true;
+
+				if ( dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK )
+				{
+					txtRootDirectory.Text = dlg.SelectedPath;
+				}
 			}
 		}
 	}
