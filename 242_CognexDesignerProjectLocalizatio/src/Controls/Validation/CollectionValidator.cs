@@ -14,6 +14,7 @@ namespace Cognex.Designer.Controls.Validation
     {
         private readonly ITableValidator tableValidator;
         private IEnumerable collection;
+        private readonly HashSet<ValidatedRow> attachedRows = new HashSet<ValidatedRow>();
         private int suspended;
         private bool revalidating;
 
@@ -60,11 +61,13 @@ namespace Cognex.Designer.Controls.Validation
             row.ParentCollection = this.collection;
             row.PropertyChanged -= this.OnRowPropertyChanged;
             row.PropertyChanged += this.OnRowPropertyChanged;
+            this.attachedRows.Add(row);
         }
 
         private void Detach(ValidatedRow row)
         {
             row.PropertyChanged -= this.OnRowPropertyChanged;
+            this.attachedRows.Remove(row);
             row.TableValidator = null;
             row.ParentCollection = null;
         }
@@ -73,6 +76,9 @@ namespace Cognex.Designer.Controls.Validation
         {
             if (e.Action == NotifyCollectionChangedAction.Reset)
             {
+                // A reset carries no old items, so the rows attached so far are detached here.
+                foreach (ValidatedRow row in this.attachedRows.ToList())
+                    this.Detach(row);
                 this.CollectionReplaced(null, this.collection);
                 return;
             }

@@ -18,6 +18,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
 
         private readonly HashSet<IEnumerable> registeredValidatorCollections;
         private IEnumerable<string> nonTriggeringProperties;
+        private readonly List<INotifyPropertyChanged> hookedRows = new List<INotifyPropertyChanged>();
 
         public CollectionValidator(ITableValidator parent)
         {
@@ -51,7 +52,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
                 oldCollection.CollectionChanged -= this.OnCollectionChanged;
                 foreach (var item in oldCollection)
                 {
-                    item.PropertyChanged -= this.RowPropertyChanged;
+                    this.UnhookRow(item);
                 }
             }
 
@@ -62,7 +63,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
                 newCollection.CollectionChanged += this.OnCollectionChanged;
                 foreach (var item in newCollection)
                 {
-                    item.PropertyChanged += this.RowPropertyChanged;
+                    this.HookRow(item);
                 }
             }
 
@@ -91,6 +92,18 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
             this.parent.IsValid = allRowsValid;
         }
 
+        private void HookRow(INotifyPropertyChanged row)
+        {
+            row.PropertyChanged += this.RowPropertyChanged;
+            this.hookedRows.Add(row);
+        }
+
+        private void UnhookRow(INotifyPropertyChanged row)
+        {
+            row.PropertyChanged -= this.RowPropertyChanged;
+            this.hookedRows.Remove(row);
+        }
+
         private void RowPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Property names listed here are ignored, for example purely visual row state that
@@ -114,14 +127,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
             IEnumerator enumerator;
 
             // Removed rows are unhooked and added rows hooked; a Reset carries no OldItems, so
-            // rows cleared that way keep their handlers.
+            // on a Reset every tracked row is unhooked and the remaining rows are hooked again.
             if (args.OldItems != null)
             {
                 enumerator = ((IEnumerable)args.OldItems).GetEnumerator();
                 using (enumerator as System.IDisposable)
                 {
                     while (enumerator.MoveNext())
-                        (enumerator.Current as INotifyPropertyChanged).PropertyChanged -= this.RowPropertyChanged;
+                        this.UnhookRow(enumerator.Current as INotifyPropertyChanged);
                 }
             }
 
@@ -131,7 +144,24 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.Validation
                 using (enumerator as System.IDisposable)
                 {
                     while (enumerator.MoveNext())
-                        (enumerator.Current as INotifyPropertyChanged).PropertyChanged += this.RowPropertyChanged;
+                        this.HookRow(enumerator.Current as INotifyPropertyChanged);
+                }
+            }
+
+            if (args.Action == NotifyCollectionChangedAction.Reset)
+            {
+                foreach (var row in this.hookedRows)
+                {
+                    row.PropertyChanged -= this.RowPropertyChanged;
+                }
+
+                this.hookedRows.Clear();
+                foreach (var registeredCollection in this.registeredValidatorCollections)
+                {
+                    foreach (INotifyPropertyChanged row in registeredCollection)
+                    {
+                        this.HookRow(row);
+                    }
                 }
             }
 
