@@ -313,10 +313,10 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
         {
             UpdateAutoArrayLength();
 
-            // Errors is skipped because VerifyErrors assigns it. If that assignment raises
-            // PropertyChanged, handling it here would loop.
-            if (e.PropertyName != nameof(DataDescriptionViewModel.Length)
-                && e.PropertyName != nameof(DataDescriptionViewModel.Errors))
+            // Errors and ValidationErrors are skipped because VerifyErrors assigns Errors, which
+            // raises both; handling them here would loop.
+            if (e.PropertyName != nameof(DataDescriptionViewModel.Errors)
+                && e.PropertyName != nameof(DataDescriptionViewModel.ValidationErrors))
             {
                 VerifyErrors();
             }
