@@ -74,20 +74,30 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
 
             if (e.NewValue != null && newValue is IEnumerable items)
             {
-                // The lambda captures this grid and this list, so a later binding needs a new
-                // handler, which replaces the old one in the map.
-                NotifyCollectionChangedEventHandler changedHandler = (sender, args) => OnSelectedItemsListCollectionChanged(datagrid, newValue, args);
+                // The lambda captures this list and a weak reference to this grid, so a later binding
+                // needs a new handler, which replaces the old one in the map.
+                var weakGrid = new WeakReference<DataGrid>(datagrid);
+                NotifyCollectionChangedEventHandler changedHandler = (sender, args) =>
+                {
+                    if (weakGrid.TryGetTarget(out var grid))
+                        OnSelectedItemsListCollectionChanged(grid, newValue, args);
+                };
                 var weakHandle = _handlers.Keys.SingleOrDefault(p => { return p.TryGetTarget(out var t) && t == datagrid; });
 
                 if (weakHandle == null)
                     _handlers.Add(new WeakReference<DataGrid>(datagrid), changedHandler);
                 else
+                {
+                    if (e.OldValue is INotifyCollectionChanged oldList)
+                        oldList.CollectionChanged -= _handlers[weakHandle];
                     _handlers[weakHandle] = changedHandler;
+                }
 
                 newValue.CollectionChanged += changedHandler;
                 // Existing rows are deselected before the items of the new list are selected, so
                 // the grid shows only that list's items.
                 SyncData(datagrid);
+                datagrid.UnselectAll();
 
                 foreach (var item in items)
                     datagrid.SelectedItems.Add(item);

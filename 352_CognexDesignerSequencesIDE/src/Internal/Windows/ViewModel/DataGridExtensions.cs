@@ -89,15 +89,20 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
             if (newDataProvider is IEnumerable newItems) // Only supported type of DataProvider
             {
                 // Set the list for current DataGrid and register handler for WeakRefernce of the current DataGrid
+                // The handler holds the grid only weakly, so the static map does not keep it alive.
+                var weakGrid = new WeakReference<DataGrid>(dataGrid);
                 NotifyCollectionChangedEventHandler handlerNew = (s, ea) =>
                 {
+                    if (!weakGrid.TryGetTarget(out var grid))
+                        return;
+
                     // Each list change replaces the whole grid selection with the list's current
                     // items.
-                    dataGrid.SelectionChanged -= datagrid_SelectionChanged; // To avoid a collision with the current update of the DataProvider we temporary diable the SelectionChanged-Event
-                    dataGrid.SelectedItems.Clear();
+                    grid.SelectionChanged -= datagrid_SelectionChanged; // To avoid a collision with the current update of the DataProvider we temporary diable the SelectionChanged-Event
+                    grid.SelectedItems.Clear();
                     foreach (var item in newItems)
-                        dataGrid.SelectedItems.Add(item); // Copy the new DataProvider to the DataGrid.SelectedItem
-                    dataGrid.SelectionChanged += datagrid_SelectionChanged; // Reenabl the SelectionChanged-Event
+                        grid.SelectedItems.Add(item); // Copy the new DataProvider to the DataGrid.SelectedItem
+                    grid.SelectionChanged += datagrid_SelectionChanged; // Reenabl the SelectionChanged-Event
                 };
 
                 // One handler per grid. A new list overwrites the stored handler for that grid.
