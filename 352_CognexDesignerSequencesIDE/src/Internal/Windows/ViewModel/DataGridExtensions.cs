@@ -57,6 +57,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
             }
 
             // The list is rebuilt in full from the grid's selection on every change, not patched.
+            if (selectedItemsList is null)
+                return;
+
             selectedItemsList.Clear();
 
             foreach (var item in dataGrid.SelectedItems)
@@ -81,6 +84,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
 
             // We don't want notification while we update
             dataGrid.SelectionChanged -= datagrid_SelectionChanged;
+
+            if (e.OldValue is INotifyCollectionChanged oldDataProvider)
+            {
+                var entryOld = eventsDictionary.Keys.SingleOrDefault(p => p.TryGetTarget(out var target) && target == dataGrid);
+                if (entryOld is not null)
+                    oldDataProvider.CollectionChanged -= eventsDictionary[entryOld];
+            }
 
             var newDataProvider = e.NewValue as INotifyCollectionChanged;
 
@@ -116,7 +126,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
                 // Enable update mechanism between new DataProvider and DataGrid.SelectedItems
                 newDataProvider.CollectionChanged += handlerNew;
 
-                // Only rows with a generated container are deselected here.
+                // Generated rows are deselected, then any remaining selection is cleared.
                 UnselectAllRows(dataGrid);
 
                 foreach (var item in newItems)
@@ -134,6 +144,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
                 if (dataGrid.ItemContainerGenerator.ContainerFromItem(item) is DataGridRow row)
                     row.IsSelected = false;
             }
+
+            dataGrid.UnselectAll();
         }
 
         public static IList GetSelectedItemsList(DataGrid dg)
