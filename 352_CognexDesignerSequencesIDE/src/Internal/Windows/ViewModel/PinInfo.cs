@@ -92,6 +92,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
             // IsShortNameValid fills message with the reason when it rejects the name.
             if (!ObjectRegister.IsShortNameValid(Name, ref message))
                 yield return new TableError(message, new[] { nameof(Name) });
+            if (_isDuplicateName)
+                yield return new TableError(Resources.DuplicateNames, new[] { nameof(Name) });
             // A null type can only come from the constructor.
             if (_type is null)
                 yield return new TableError(Resources.TypeNotSpecified, new[] { nameof(Type) });
