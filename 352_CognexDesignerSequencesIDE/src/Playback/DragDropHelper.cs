@@ -112,6 +112,11 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
         private static string[] GetDescriptorFileNames(IDataObject obj)
         {
+            return GetDescriptorFileNames(obj, true);
+        }
+
+        private static string[] GetDescriptorFileNames(IDataObject obj, bool validOnly)
+        {
             string[] result = new string[0];
             var fgds = obj.GetData(DataFormats.FileGroupDescriptor) as Stream;
             if (fgds == null)
@@ -141,7 +146,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                 // are trimmed.
                 list.Add(Encoding.Unicode.GetString(buf, 72, 520).TrimEnd('\0'));
             }
-            result = list.Where(e_ => IsValidFileSource(e_)).ToArray();
+            result = list.Where(e_ => !validOnly || IsValidFileSource(e_)).ToArray();
             return result;
         }
 
@@ -155,12 +160,17 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
         private static void SetDataToFiles(this IDataObject obj, string[] fileNames)
         {
+            string[] allNames = GetDescriptorFileNames(obj, false);
             int i = 0;
             foreach (var c in fileNames)
             {
-                // The stream index follows the position in the filtered name list, which matches
-                // the descriptor order only when no entry was filtered out.
+                // The stream index follows the descriptor order, skipping entries that were
+                // filtered out of the name list.
+                while (i < allNames.Length && !IsValidFileSource(allNames[i]))
+                    i++;
                 byte[] buf = obj.GetData(i++);
+                if (buf == null)
+                    continue;
                 using (var stream = new System.IO.FileStream(c, System.IO.FileMode.Create))
                 {
                     stream.Write(buf, 0, buf.Length);
