@@ -53,7 +53,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 				InitialDirectory = applicationFolders.GetPublicUserDataFolder(),
 				CheckPathExists = true,
 				DefaultExt = ".zip",
-				FileName = $"{title};{DateTime.Now:yyyyMMdd_hhmmss}"
+				FileName = $"{title};{DateTime.Now:yyyyMMdd_HHmmss}"
 			};
 
 			// A null or false result means the user cancelled, so nothing is exported and no
