@@ -46,7 +46,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                 InitialDirectory = _applicationFolders.GetPublicUserDataFolder(),
                 CheckPathExists = true,
                 DefaultExt = ".zip",
-                FileName = $"{projectFolderName} Images {DateTime.Now}",
+                FileName = $"{projectFolderName} Images {DateTime.Now:yyyy-MM-dd HH-mm-ss}",
             };
             var result = saveDialog.ShowDialog();
             // ShowDialog returns false or null when the user cancels, and then nothing is
