@@ -79,6 +79,8 @@ namespace Cognex.Filmstrip
             if (_currentIndex == -1)
             {
                 _currentIndex = 0;
+                _current = _filmstripFrames[0];
+                return true;
             }
 
             // Without looping, stepping stops at the last frame and keeps the current frame.

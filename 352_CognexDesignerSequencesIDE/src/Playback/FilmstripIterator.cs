@@ -78,6 +78,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             if (_currentIndex == -1)
             {
                 _currentIndex = 0;
+                _current = _filmstripFrames[0];
+                return true;
             }
 
             // Without looping, stepping stops at the last frame and keeps the current frame.
@@ -149,6 +151,11 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                         }
                     }
 
+                    break;
+                case NotifyCollectionChangedAction.Add:
+                case NotifyCollectionChangedAction.Replace:
+                    // Locate the current frame again; it is cleared if it is no longer in the list.
+                    Current = _current;
                     break;
                 case NotifyCollectionChangedAction.Reset:
                     _currentIndex = -1;
