@@ -208,7 +208,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
     {
       try
       {
-        using (var input = new FileStream(fileName, FileMode.Open))
+        using (var input = new FileStream(fileName, FileMode.Open, FileAccess.Read))
         {
           return DefaultSettings(fileName, numDevices).Deserialize<Frame>(input);
         }

@@ -307,7 +307,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         {
             try
             {
-                using (var fs = new FileStream(fileName, FileMode.Open))
+                using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     // Passing the file name lets OnDeserializing set FileName on the loaded frame.
                     var serializer = CreateSerializer(fileName, numDevices, customDataFactory);
@@ -339,14 +339,18 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             var index = -1;
             if (matchingFiles.Count > 0)
             {
-                // The newest number is taken from the last match that GetFiles returns.
-                var lastName = Path.GetFileNameWithoutExtension(matchingFiles.Last());
-                var number = null == lastName
-                    ? null
-                    : lastName.Substring(GetString(9640).Length + 1);
-                // If the number part does not parse, index becomes 0 and the next file is numbered
-                // 1.
-                int.TryParse(number, out index);
+                // The newest number is the highest number among all matches that GetFiles returns.
+                index = matchingFiles.Max(f =>
+                {
+                    var lastName = Path.GetFileNameWithoutExtension(f);
+                    var number = null == lastName
+                        ? null
+                        : lastName.Substring(GetString(9640).Length + 1);
+                    // A number part that does not parse counts as 0, so if none parse the next
+                    // file is numbered 1.
+                    int.TryParse(number, out var parsed);
+                    return parsed;
+                });
             }
 
             // Stops at 99999, so no file number ever exceeds 99999. A last number of 41 gives the
