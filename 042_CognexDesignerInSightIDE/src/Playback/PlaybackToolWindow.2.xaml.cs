@@ -123,6 +123,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 			// distance. The move handler is attached only while the left button is down and
 			// detached on button-up, so moving the mouse alone never starts a drag.
 			m_mouseDownPoint = e.GetPosition(null);
+			(sender as Image).PreviewMouseMove -= PlaybackImageControl_OnPreviewMouseMove;
 			(sender as Image).PreviewMouseMove += PlaybackImageControl_OnPreviewMouseMove;
 		}
 

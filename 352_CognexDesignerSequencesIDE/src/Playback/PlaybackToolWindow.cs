@@ -112,6 +112,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
       {
         // MouseMove is hooked only while the button is held over a real image, so placeholders
         // never start a drag.
+        image.PreviewMouseMove -= OnImagePreviewMouseMove;
         image.PreviewMouseMove += OnImagePreviewMouseMove;
       }
     }
@@ -213,11 +214,11 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
       // The files are inserted before the moved image is removed, so the index from GetInsertIndex
       // still refers to the list as it was at drop time.
-      InsertFiles(burst, index, DragDropHelper.GetFiles(e.Data));
+      var inserted = InsertFiles(burst, index, DragDropHelper.GetFiles(e.Data));
 
       // Removing the source image turns the drop into a move; with Ctrl held the original stays
       // and the result is a copy.
-      if (e.KeyStates != DragDropKeyStates.ControlKey && DragDropHelper.HasPlaybackImage(e.Data))
+      if ((e.KeyStates & DragDropKeyStates.ControlKey) == 0 && DragDropHelper.HasPlaybackImage(e.Data) && inserted)
       {
         var movedImage = (AcquiredImage) DragDropHelper.GetPlaybackImage(e.Data);
         if (movedImage != null && movedImage.CanRemove())
@@ -244,7 +245,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
       e.Handled = true;
 
-      if (border.DataContext is IAcquisitionDevice && !DragDropHelper.GetFileNames(e.Data).All(IsSupportedFile))
+      if (!(border.DataContext is IAcquisitionDevice) || !DragDropHelper.GetFileNames(e.Data).All(IsSupportedFile))
       {
         e.Effects = DragDropEffects.None;
         return;
@@ -419,14 +420,16 @@ namespace Cognex.Designer.Sequences.IDE.Playback
     /// <summary>
     /// Keeps the dropped order by advancing the index after each successful insert. A file that
     /// throws is skipped without advancing, and insertion stops once the burst has no room.
+    /// Returns false when a file was not inserted.
     /// </summary>
-    private void InsertFiles(Burst burst, int index, string[] files)
+    private bool InsertFiles(Burst burst, int index, string[] files)
     {
+      var inserted = true;
       foreach (var file in files)
       {
         if (!burst.HasRoom)
         {
-          return;
+          return false;
         }
 
         try
@@ -436,8 +439,10 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         }
         catch (Exception)
         {
+          inserted = false;
         }
       }
+      return inserted;
     }
 
     /// <summary>

@@ -214,6 +214,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             // The move handler is attached per press and detached on button up. Only real image
             // tiles can start a drag.
+            border.PreviewMouseMove -= this.frameBorder_PreviewMouseMove;
             border.PreviewMouseMove += this.frameBorder_PreviewMouseMove;
         }
 
@@ -279,7 +280,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             e.Handled = true;
 
             // A camera accepts only drags that carry at least one valid image file name.
-            if (border.DataContext is IAcquisitionDevice && !PlaybackDragDropHelper.GetValidFileNames(e.Data).Any())
+            if (!(border.DataContext is IAcquisitionDevice) || !PlaybackDragDropHelper.GetValidFileNames(e.Data).Any())
             {
                 e.Effects = DragDropEffects.None;
                 return;
