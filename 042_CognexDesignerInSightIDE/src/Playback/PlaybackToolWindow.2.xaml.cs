@@ -462,7 +462,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 							// Without the control key this is a move, so remove the
 							// dragged playback image from its source.
 							//
-							if (e.KeyStates != DragDropKeyStates.ControlKey &&
+							if ((e.KeyStates & DragDropKeyStates.ControlKey) == 0 &&
 								e.Data.GetDataPresent(PlaybackImage.PlaybackImageControlName))
 							{
 								sourceImage = e.Data.GetData(PlaybackImage.PlaybackImageControlName) as PlaybackImage;
@@ -490,7 +490,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 		/// Returns the first image in layout order whose right edge is past the pointer, with
 		/// mplArea set to the third the pointer is in. For a 64-wide image at x=0, thirds end at
 		/// about 21.3, 42.7 and 64. If the pointer is past every image, the last item comes back
-		/// with Center.
+		/// with Right.
 		/// </summary>
 		private PlaybackImage FindPointOnPlaybackImage(System.Windows.Controls.ItemsControl itemsControl, DragEventArgs e, out MPL mplArea)
 		{
@@ -517,6 +517,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 						System.Windows.Point curMousePos = e.GetPosition(itemsControl);
 
 						retVal = item as PlaybackImage;
+						mplArea = MPL.Right;
 						
 						//
 						// Tells whether we are inserting *on* the

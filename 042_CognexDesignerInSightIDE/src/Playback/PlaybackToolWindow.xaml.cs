@@ -246,10 +246,9 @@ namespace Cognex.Designer.InSight.IDE.Playback
 				if (destImage == null) return;
 				QueueImageOp(cameraImages, destImage, where, files);
 				e.Handled = true;
-				// Exact equality with ControlKey means a copy, so the dragged source image is
-				// kept. Any other key state, including Ctrl with another modifier, falls through
-				// to removing the source.
-				if (e.KeyStates == DragDropKeyStates.ControlKey) return;
+				// Ctrl held, alone or with another modifier, means a copy, so the dragged source
+				// image is kept, as DragEnter showed. Without Ctrl the source is removed.
+				if ((e.KeyStates & DragDropKeyStates.ControlKey) != 0) return;
 				// Only drags that started in this window carry the Playback entry, so files
 				// dropped from Explorer are never removed.
 				if (!e.Data.GetDataPresent(Playback)) return;
@@ -432,6 +431,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 					var rect = new Rect(point.X, point.Y, image.ActualWidth, image.ActualHeight);
 					var mousePos = e.GetPosition(sender);
 					playbackImage = propertyValue as PlaybackImage;
+					where = DropPosition.Right;
 					// The image is split into thirds. With a width of 90 starting at 0, x<30 is
 					// Left, x<60 is Center, and x<90 is Right. A pointer past the right edge moves
 					// on to the next item.
@@ -460,7 +460,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 					disposable.Dispose();
 			}
 			// If no item contains the pointer, this is the last item that was checked, with where
-			// left at Center, or null when the list is empty.
+			// set to Right, or null when the list is empty.
 			return playbackImage;
 		}
 

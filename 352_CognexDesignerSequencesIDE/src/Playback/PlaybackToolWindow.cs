@@ -367,7 +367,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
     /// Hit-tests the pointer against each image's width split into thirds. For an image 64 wide
     /// starting at X=10, X below 31.3 is Left, below 52.7 is Center and below 74 is Right. If the
     /// pointer lies past every image, the loop ends without a break and returns the last visited
-    /// item with Center.
+    /// item with Right.
     /// </summary>
     private static AcquiredImage GetDropTarget(ItemsControl itemsControl, DragEventArgs e, out DropBorder dropBorder)
     {
@@ -395,6 +395,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
         var position = e.GetPosition(itemsControl);
 
         targetImage = item as AcquiredImage;
+        dropBorder = DropBorder.Right;
         if (position.X < bounds.Left + bounds.Width / 3)
         {
           dropBorder = DropBorder.Left;

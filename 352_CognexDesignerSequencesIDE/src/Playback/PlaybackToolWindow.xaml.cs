@@ -37,6 +37,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
         private Point dragPoint;
 
+        private bool insertFailed;
+
         [System.Composition.ImportingConstructor]
         public PlaybackToolWindow(
             IRegister register,
@@ -422,7 +424,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             this.MoveToPosition(burstControl.Model, index, PlaybackDragDropHelper.GetFiles(e.Data));
             ((IFrameViewModel)burstControl.Parent).Model.Write();
 
-            if (e.KeyStates != DragDropKeyStates.ControlKey && PlaybackDragDropHelper.HasPlaybackImage(e.Data))
+            if (!this.insertFailed && (e.KeyStates & DragDropKeyStates.ControlKey) == 0 && PlaybackDragDropHelper.HasPlaybackImage(e.Data))
             {
                 var source = PlaybackDragDropHelper.GetPlaybackImage(e.Data);
                 var sourceAcquisition = source.Model;
@@ -491,7 +493,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             // Walks the tiles in order and compares only X, so it assumes one horizontal row. The
             // first tile whose right edge lies past the pointer wins, split into thirds. With a
             // 64-wide tile at 0, X < 21.3 is Left, X < 42.7 is Center, and X < 64 is Right. Past
-            // the last tile it returns the last item with Center. With no tiles it returns null.
+            // the last tile it returns the last item with Right. With no tiles it returns null.
             dragPosition = DragPosition.Center;
             IAcquisitionViewModel current = null;
             foreach (var item in itemsControl.Items)
@@ -534,11 +536,17 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                 }
             }
 
+            if (current != null)
+            {
+                dragPosition = DragPosition.Right;
+            }
+
             return current;
         }
 
         private void MoveToPosition(Burst target, int index, string[] stringToMove)
         {
+            this.insertFailed = false;
             // Files go into consecutive slots from the start index, so their order is kept: at
             // index 2, files a and b land at 2 and 3. Insertion stops at the first file that finds
             // the burst full. A file that throws is skipped without advancing the index.
@@ -554,7 +562,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback
                     }
                     catch (Exception)
                     {
-                        // ignored
+                        // The file is skipped, and the source of a move is kept in place.
+                        this.insertFailed = true;
                     }
 
                     continue;
