@@ -108,7 +108,9 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             EnumerableHelpers.ForEach(DevicesCollection, UnregisterCameraEvents);
             SetPlaybackTarget(null);
             _recordService.RecordCompleted -= OnRecordCompleted;
+            _modeProvider.ModeChanged -= OnModeChanged;
             _filmstripIterator?.Dispose();
+            FilmstripViewModel?.Dispose();
         }
 
         public event PropertyChangedEventHandler PropertyChanged
