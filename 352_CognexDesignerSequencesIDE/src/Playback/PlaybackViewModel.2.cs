@@ -109,6 +109,16 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             SetPlaybackTarget(null);
             _recordService.RecordCompleted -= OnRecordCompleted;
             _modeProvider.ModeChanged -= OnModeChanged;
+            if (_task != null)
+            {
+                _task.PropertyChanged -= OnTaskPropertyChanged;
+                ((ProjectComponentContainer) _task).CollectionChanged -= OnTaskCollectionChanged;
+            }
+            if (_sequenceReplayer != null)
+            {
+                _sequenceReplayer.PlaybackStopped -= OnPlaybackStopped;
+            }
+            SetSequenceReplayer(null);
             _filmstripIterator?.Dispose();
             FilmstripViewModel?.Dispose();
         }

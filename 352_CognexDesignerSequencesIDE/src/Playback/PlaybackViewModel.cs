@@ -93,6 +93,19 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             // when a non-null target is assigned.
             this.PlaybackTarget = null;
 
+            if (this.playbackSequenceTask != null)
+            {
+                this.playbackSequenceTask.PropertyChanged -= this.Task_PropertyChanged;
+                this.playbackSequenceTask.CollectionChanged -= this.Task_CollectionChanged;
+            }
+
+            if (this.replayer != null)
+            {
+                this.replayer.PlaybackStopped -= this.Replayer_PlaybackStopped;
+            }
+
+            this.SequenceReplayer = null;
+
             // Free memory:
             this.filmstripIter?.Dispose();
             this.filmstripViewModel?.Dispose();
@@ -723,9 +736,9 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             // Walks backward from the last frame while this device's burst has no images. It stops
             // at the first frame that does. index ends at the lowest index of the trailing run of
-            // empty frames, or stays 0 when the last frame has images. Single throws unless every
+            // empty frames, or stays at the frame count when the last frame has images. Single throws unless every
             // frame has exactly one burst for the port.
-            for (index = 0, last = this.filmstrip.Frames.Count - 1; last >= 0; last--)
+            for (index = this.filmstrip.Frames.Count, last = this.filmstrip.Frames.Count - 1; last >= 0; last--)
             {
                 Burst burst = this.filmstrip.Frames[last].Bursts.Single(b => b.CameraIndex == currentDevice);
                 if (burst.HasImages)
@@ -738,8 +751,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 
             // Returns one less than the start of the trailing empty run. With 5 frames where
             // frames 3 and 4 are empty, index is 3, this returns 2, and OverwriteFromLastEmpty
-            // starts at 3. When the last frame has images, or there are no frames, this returns
-            // -1, so overwriting starts at 0.
+            // starts at 3. When the last frame has images, this returns the last index, so new
+            // frames are appended. When there are no frames, this returns -1, so overwriting starts at 0.
             return index - 1;
         }
 
