@@ -64,6 +64,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
             switch (e.PropertyName)
             {
                 case nameof(IsLayoutVisible):
+                    UpdateViewModel();
                     FocusIfActive();
                     break;
 
@@ -95,7 +96,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
 
         private void CreateViewModel()
         {
-            // Each call replaces the model without disposing any previous one.
+            // Each call disposes any previous model before replacing it.
+            m_viewModel?.Dispose();
             DataContext = m_viewModel = new PlaybackPreviewViewModel(DevEnvModeProvider, m_previewSourceProvider, m_templateProviders);
         }
 
