@@ -69,6 +69,10 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                     case Key.Down:
                         // IndexOf returns -1 when the selected burst is not in the array, so Down
                         // then lands on index 0.
+                        if (PlaybackControl.Bursts == null || PlaybackControl.Bursts.Length == 0)
+                        {
+                            return;
+                        }
                         int oldBurstIndex = System.Array.IndexOf(PlaybackControl.Bursts, PlaybackControl.SelectedBurst);
                         burstDir = (eventargs.Key == Key.Up) ? -1 : 1;
                         // Adding Length before the modulo keeps the sum non-negative, since % on a
@@ -84,9 +88,13 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                         return;
                 }
 
+                if (PlaybackControl.Acquisitions == null || PlaybackControl.Acquisitions.Length == 0)
+                {
+                    return;
+                }
                 int oldIndex = System.Array.IndexOf(PlaybackControl.Acquisitions, PlaybackControl.SelectedAcquisition);
                 // Same wrap as for bursts: with 5 acquisitions at index 4, Right gives (4 + 1 + 5)
-                // % 5 = 0. An empty array makes Length zero and the modulo throws.
+                // % 5 = 0. A missing or empty array is skipped above.
                 int newIndex = (oldIndex + layerDir + PlaybackControl.Acquisitions.Length) % PlaybackControl.Acquisitions.Length;
                 PlaybackControl.SelectedAcquisition = PlaybackControl.Acquisitions[newIndex];
 
