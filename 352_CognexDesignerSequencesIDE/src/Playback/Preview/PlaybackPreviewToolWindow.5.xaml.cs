@@ -97,6 +97,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
       {
         case Key.Left:
         case Key.Right:
+          if (_viewModel.Acquisitions == null || _viewModel.Acquisitions.Length == 0)
+            return;
           var aIndex = Array.IndexOf(_viewModel.Acquisitions, _viewModel.SelectedAcquisition);
           var d = e.Key == Key.Left ? -1 : 1;
           // Adding Length before the modulo keeps the index non-negative, so Left from the first
@@ -109,6 +111,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
           break;
         case Key.Up:
         case Key.Down:
+          if (_viewModel.Bursts == null || _viewModel.Bursts.Length == 0)
+            return;
           var bIndex = Array.IndexOf(_viewModel.Bursts, _viewModel.SelectedBurst);
           var s = e.Key == Key.Up ? -1 : 1;
           bIndex = (bIndex + s + _viewModel.Bursts.Length) % _viewModel.Bursts.Length;
