@@ -99,6 +99,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                 case Key.Right:
                     // This needs a view model and a non-empty array, because a length of zero
                     // makes the modulo divide by zero.
+                    if (playbackPreviewViewModel.Acquisitions == null || playbackPreviewViewModel.Acquisitions.Length == 0)
+                        break;
                     num2 = Array.IndexOf(playbackPreviewViewModel.Acquisitions, playbackPreviewViewModel.SelectedAcquisition);
                     num = e.Key == Key.Left ? -1 : 1;
                     // Adding Length keeps the sum non-negative, so selection wraps. With 5 items,
@@ -110,6 +112,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                     break;
                 case Key.Up:
                 case Key.Down:
+                    if (playbackPreviewViewModel.Bursts == null || playbackPreviewViewModel.Bursts.Length == 0)
+                        break;
                     num2 = Array.IndexOf(playbackPreviewViewModel.Bursts, playbackPreviewViewModel.SelectedBurst);
                     num = e.Key == Key.Up ? -1 : 1;
                     // Bursts wrap the same way, with Up stepping backward.

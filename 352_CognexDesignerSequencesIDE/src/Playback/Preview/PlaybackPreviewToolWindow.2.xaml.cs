@@ -65,17 +65,21 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                         // IndexOf returns -1 when the selection is not in the array; with the
                         // offset below, Right then selects index 0 and Left the index before the
                         // last.
+                        if (viewModel.Acquisitions == null || viewModel.Acquisitions.Length == 0)
+                            break;
                         int currentAcqIndex = System.Array.IndexOf(viewModel.Acquisitions, viewModel.SelectedAcquisition);
                         int directionX = (e.Key == Key.Left) ? -1 : 1;
                         // Adding the length keeps the sum non-negative before the modulo, so
                         // stepping wraps around: with 5 acquisitions, Left from index 0 gives (0 -
-                        // 1 + 5) % 5 = 4. An empty array divides by zero.
+                        // 1 + 5) % 5 = 4. A missing or empty array is skipped above.
                         int newAcqIndex = (currentAcqIndex + directionX + viewModel.Acquisitions.Length) % viewModel.Acquisitions.Length;
                         viewModel.SelectedAcquisition = viewModel.Acquisitions[newAcqIndex];
                         e.Handled = true;
                         break;
                     case Key.Down: // Down => Next Burst
                     case Key.Up: // Up => Previous Burst
+                        if (viewModel.Bursts == null || viewModel.Bursts.Length == 0)
+                            break;
                         int currentBurstIndex = System.Array.IndexOf(viewModel.Bursts, viewModel.SelectedBurst);
                         int directionY = (e.Key == Key.Down) ? 1 : -1;
                         int newBurstIndex = (currentBurstIndex + directionY + viewModel.Bursts.Length) % viewModel.Bursts.Length;

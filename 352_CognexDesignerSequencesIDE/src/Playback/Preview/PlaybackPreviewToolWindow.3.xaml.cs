@@ -35,8 +35,10 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                 {
                     case Key.Left:
                     case Key.Right:
-                        // Ctrl+Left/Right cycles acquisitions; an empty Acquisitions array would
-                        // divide by zero in the modulo below.
+                        // Ctrl+Left/Right cycles acquisitions; a missing or empty Acquisitions
+                        // array is skipped, since the modulo below would divide by zero.
+                        if (m_viewModel.Acquisitions == null || m_viewModel.Acquisitions.Length == 0)
+                            break;
                         int acquisitionIndex = Array.IndexOf(m_viewModel.Acquisitions, m_viewModel.SelectedAcquisition);
                         // Adding Length before the modulo keeps the index non-negative, so Left
                         // from the first item wraps to the last; an item not found (-1) moves to
@@ -50,6 +52,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                     case Key.Down:
                         // Ctrl+Up/Down cycles bursts the same way, with the same wrap and
                         // empty-array rule.
+                        if (m_viewModel.Bursts == null || m_viewModel.Bursts.Length == 0)
+                            break;
                         int index = Array.IndexOf(m_viewModel.Bursts, m_viewModel.SelectedBurst);
                         index = (index + (e.Key == Key.Up ? -1 : 1) + m_viewModel.Bursts.Length) % m_viewModel.Bursts.Length;
                         m_viewModel.SelectedBurst = m_viewModel.Bursts[index];

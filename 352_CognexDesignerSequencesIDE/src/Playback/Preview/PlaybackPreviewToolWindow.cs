@@ -101,8 +101,8 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                 {
                     case Key.Up:
                     case Key.Down:
-                        // An empty array would make the modulo below divide by zero.
-                        if (_window.Bursts.Length == 0)
+                        // A missing or empty array would make the lookup or the modulo below throw.
+                        if (_window.Bursts == null || _window.Bursts.Length == 0)
                         {
                             return;
                         }
@@ -117,7 +117,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                         break;
                     case Key.Left:
                     case Key.Right:
-                        if (_window.Acquisitions.Length == 0)
+                        if (_window.Acquisitions == null || _window.Acquisitions.Length == 0)
                         {
                             return;
                         }

@@ -48,13 +48,16 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                 case Key.Left:
                 case Key.Right:
                 {
+                    if (viewModel.Acquisitions == null || viewModel.Acquisitions.Length == 0)
+                    {
+                        break;
+                    }
                     int acquisitionIndex = Array.IndexOf((Array)viewModel.Acquisitions, viewModel.SelectedAcquisition);
                     int step = e.Key == Key.Left ? -1 : 1;
                     // Adding Length before the modulo keeps the index non-negative, so stepping
                     // left from the first acquisition wraps to the last. When the selection is not
                     // in the array, IndexOf returns -1; Left then lands on the second-to-last
-                    // entry and Right on the first. An empty array makes the modulo throw
-                    // DivideByZeroException.
+                    // entry and Right on the first. A missing or empty array is skipped above.
                     acquisitionIndex = (acquisitionIndex + step + viewModel.Acquisitions.Length) % viewModel.Acquisitions.Length;
                     viewModel.SelectedAcquisition = viewModel.Acquisitions[acquisitionIndex];
                     // Marking the key handled stops the preview event from also moving focus or
@@ -65,6 +68,10 @@ namespace Cognex.Designer.Sequences.IDE.Playback.Preview
                 case Key.Up:
                 case Key.Down:
                 {
+                    if (viewModel.Bursts == null || viewModel.Bursts.Length == 0)
+                    {
+                        break;
+                    }
                     int burstIndex = Array.IndexOf((Array)viewModel.Bursts, viewModel.SelectedBurst);
                     int step = e.Key == Key.Up ? -1 : 1;
                     // The same wrap as for acquisitions. With 4 bursts, Up from index 0 gives (0 -
