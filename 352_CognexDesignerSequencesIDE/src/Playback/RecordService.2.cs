@@ -72,11 +72,22 @@ namespace Cognex.Designer.Sequences.IDE.Playback
     /// <summary>Called when the service starts running.</summary>
     protected override void OnStart()
     {
+      if (this.frameCreator != null && this.resultProviderFactory != null)
+      {
+        RecordService.SequenceService.CollectionChanged -= this.ChildComponents_CollectionChanged;
+        RecordService.SequenceService.CollectionChanged += this.ChildComponents_CollectionChanged;
+        this.SubscribeForEvents();
+      }
     }
 
     /// <summary>Called when the service stop running.</summary>
     protected override void OnStop()
     {
+      if (this.frameCreator != null && this.resultProviderFactory != null)
+      {
+        RecordService.SequenceService.CollectionChanged -= this.ChildComponents_CollectionChanged;
+      }
+
       this.ClearResultsProviders();
     }
 
