@@ -1789,10 +1789,11 @@ namespace Cognex.Telvaren.JobValidation
 			{
 				// Unlike the service overload, reading from a file always falls back to a new
 				// definition, even when the file is missing or invalid.
-				StreamReader reader = new StreamReader(fileName);
-				Serializer.UnknownElement += Load_UnknownElement;
-				validationInfo = (TelvarenValidationInfo)Serializer.Deserialize(reader);
-				reader.Close();
+				using (StreamReader reader = new StreamReader(fileName))
+				{
+					Serializer.UnknownElement += Load_UnknownElement;
+					validationInfo = (TelvarenValidationInfo)Serializer.Deserialize(reader);
+				}
 			}
 			catch (Exception exc)
 			{

@@ -1435,12 +1435,13 @@ namespace Cognex.Telvaren.JobValidation
 
             try
             {
-                StreamReader readerII = new StreamReader(fileName);
-                Serializer.UnknownElement += new XmlElementEventHandler(Load_UnknownElement);
-                // Same flow as reading from the service, except that a missing or bad file always
-                // produces a new empty plan.
-                validationInfo = (TelvarenValidationInfo)Serializer.Deserialize(CreateSafeReader(readerII));
-                readerII.Close();
+                using (StreamReader readerII = new StreamReader(fileName))
+                {
+                    Serializer.UnknownElement += new XmlElementEventHandler(Load_UnknownElement);
+                    // Same flow as reading from the service, except that a missing or bad file always
+                    // produces a new empty plan.
+                    validationInfo = (TelvarenValidationInfo)Serializer.Deserialize(CreateSafeReader(readerII));
+                }
             }
             catch (System.Exception e)
             {

@@ -439,10 +439,11 @@ namespace Cognex.InSight.Validation
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(ValidationInfo));
-                StreamReader sr = new StreamReader(fileName);
-                serializer.UnknownElement += new XmlElementEventHandler(Load_UnknownElement);
-                ret = (ValidationInfo)serializer.Deserialize(sr);
-                sr.Close();
+                using (StreamReader sr = new StreamReader(fileName))
+                {
+                    serializer.UnknownElement += new XmlElementEventHandler(Load_UnknownElement);
+                    ret = (ValidationInfo)serializer.Deserialize(sr);
+                }
             }
             catch (Exception)
             {
