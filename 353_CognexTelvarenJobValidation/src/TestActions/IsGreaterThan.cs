@@ -84,7 +84,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         /// Gets or sets the limit to test the tag value against 
         /// this limit should be less than the value.
         /// </summary>
-		[XmlIgnore]
+		[XmlElement("Limit")]
 		public float Limit
 		{
 			get

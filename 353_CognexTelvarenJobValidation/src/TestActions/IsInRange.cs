@@ -107,7 +107,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         /// <summary>
         /// Gets or sets the lower limit of the range.
         /// </summary>
-		[XmlIgnore]
+		[XmlElement("MinLimit")]
 		public float MinLimit
 		{
 			get
@@ -121,7 +121,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 			}
 		}
 
-        [XmlIgnore]
+        [XmlElement("MaxLimit")]
         public float MaxLimit
         {
             get

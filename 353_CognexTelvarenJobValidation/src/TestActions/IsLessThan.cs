@@ -81,7 +81,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         /// Gets or sets the limit to test the tag value against 
         /// this limit should be greater than the value.
         /// </summary>
-		[XmlIgnore]
+		[XmlElement("Limit")]
 		public float Limit
 		{
 			get

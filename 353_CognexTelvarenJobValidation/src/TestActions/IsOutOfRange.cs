@@ -103,7 +103,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         /// <summary>
         /// Gets or sets the lower limit of the range.
         /// </summary>
-		[XmlIgnore]
+		[XmlElement("MinLimit")]
 		public float MinLimit
 		{
 			get
@@ -117,7 +117,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 			}
 		}
 
-        [XmlIgnore]
+        [XmlElement("MaxLimit")]
         public float MaxLimit
         {
             get
