@@ -30,12 +30,12 @@ namespace Cognex.Telvaren.JobValidation.Utilities
                 // Pass only moves an Unknown result forward; any status already recorded stays, so
                 // Pass then Fail ends as Fail.
                 case TelvarenValidationStatus.Pass           : return (currentStatus==TelvarenValidationStatus.Unknown) ? TelvarenValidationStatus.Pass : currentStatus;
-                // CannotEvaluate does not replace Unknown or Repaired, so folding it into an
-                // Unknown start keeps Unknown rather than recording CannotEvaluate.
-                case TelvarenValidationStatus.CannotEvaluate : return (currentStatus==TelvarenValidationStatus.Unknown || currentStatus==TelvarenValidationStatus.Repaired) ? currentStatus : TelvarenValidationStatus.CannotEvaluate;
-                // Repaired leaves Unknown as it is but replaces every other status, including
-                // Fail.
-                case TelvarenValidationStatus.Repaired       : return (currentStatus == TelvarenValidationStatus.Unknown) ? currentStatus : TelvarenValidationStatus.Repaired;
+                // CannotEvaluate does not replace Repaired or Fail, so folding it into an
+                // Unknown start records CannotEvaluate.
+                case TelvarenValidationStatus.CannotEvaluate : return (currentStatus==TelvarenValidationStatus.Fail || currentStatus==TelvarenValidationStatus.Repaired) ? currentStatus : TelvarenValidationStatus.CannotEvaluate;
+                // Repaired leaves Fail as it is but replaces every other status, including
+                // Unknown.
+                case TelvarenValidationStatus.Repaired       : return (currentStatus == TelvarenValidationStatus.Fail) ? currentStatus : TelvarenValidationStatus.Repaired;
                 case TelvarenValidationStatus.Fail           : return TelvarenValidationStatus.Fail;
             }
             // Reached only for values outside the declared enum members; the current status is
