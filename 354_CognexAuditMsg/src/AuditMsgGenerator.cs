@@ -132,21 +132,26 @@ namespace Cognex.AuditMsg
 						_msgID.ToString(), xmlPayload);
 
 				char[] blist = fromSocket.ToCharArray();
-				System.Text.Encoding coding = System.Text.Encoding.ASCII;
+				System.Text.Encoding coding = System.Text.Encoding.UTF8;
 				byte[] sendBuffer = coding.GetBytes(blist);
 
-				_serverSocket.Send(sendBuffer);
+				try
+				{
+					_serverSocket.Send(sendBuffer);
 
-				// Receive back "received message"
-				byte[] recBuffer = new byte[5000];
-				// Receive blocks until the server answers; the acknowledgement is read once, up to
-				// 5000 bytes, only to wait for it.
-				int nbytes = _serverSocket.Receive(recBuffer);
-				string nl = System.Text.Encoding.ASCII.GetString(recBuffer, 0, nbytes);
-
-				// Every message opens and closes its own connection, so _connected is false
-				// between calls.
-				Disconnect();
+					// Receive back "received message"
+					byte[] recBuffer = new byte[5000];
+					// Receive blocks until the server answers; the acknowledgement is read once, up to
+					// 5000 bytes, only to wait for it.
+					int nbytes = _serverSocket.Receive(recBuffer);
+					string nl = System.Text.Encoding.ASCII.GetString(recBuffer, 0, nbytes);
+				}
+				finally
+				{
+					// Every message opens and closes its own connection, so _connected is false
+					// between calls.
+					Disconnect();
+				}
 			}
 		}
 
@@ -164,8 +169,17 @@ namespace Cognex.AuditMsg
 
 				// Parse takes only a numeric address; a host name throws FormatException before
 				// any connection is tried.
-				IPAddress ipAddress = IPAddress.Parse(_serverIPAddress);
-				_serverSocket.Connect(new IPEndPoint(ipAddress, _serverPortNumber));
+				try
+				{
+					IPAddress ipAddress = IPAddress.Parse(_serverIPAddress);
+					_serverSocket.Connect(new IPEndPoint(ipAddress, _serverPortNumber));
+				}
+				catch
+				{
+					_serverSocket.Close();
+					_serverSocket = null;
+					throw;
+				}
 
 				_connected = true;
 			}
@@ -190,7 +204,7 @@ namespace Cognex.AuditMsg
 			}
 		}
 
-		/* ----- Escape XML characters (&, <, >) belonging to strings ----- */
+		/* ----- Escape XML characters (&, <, >, ") belonging to strings ----- */
 		private static string Escape(string s)
 		{
 			if (s.Length == 0)
@@ -199,11 +213,12 @@ namespace Cognex.AuditMsg
 			}
 
 			string newS = s;
-			// The ampersand is replaced first so the entities added by the next two lines are not
+			// The ampersand is replaced first so the entities added by the next lines are not
 			// escaped a second time.
 			newS = newS.Replace("&", "&#38;");
 			newS = newS.Replace("<", "&#60;");
 			newS = newS.Replace(">", "&#62;");
+			newS = newS.Replace("\"", "&#34;");
 			return newS;
 		}
 
