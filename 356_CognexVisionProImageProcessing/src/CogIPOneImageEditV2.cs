@@ -263,16 +263,16 @@ namespace Cognex.VisionPro.ImageProcessing
 			// If we don't wait till the next event queue iteration, the other functions would undo our
 			// changes when we returned (because the the grid DataGridViewSelectionMode would change back)
 			object subjToMonitor = (selRow != null) ? selRow.Item : null;
-			// While the tool is in use, the operator editor is hidden before its subject is
-			// swapped. It is shown again only from the queued delegate, so it never appears
-			// between the swap and the grid's own edit handling.
+			// While the tool is in use, the operator editor is hidden, and its subject is
+			// swapped and the editor shown again only from the queued delegate, after the
+			// grid's own edit handling.
 			if (SubjectInUse)
 			{
 				ctrlDynamicEdit.Visible = false;
-				ctrlDynamicEdit.Subject = subjToMonitor;
 				mPropertyProvider.LoopSafeDelegateQueue.Enqueue(
 					new DelegateQueueItem(new System.Windows.Forms.MethodInvoker(() =>
 					{
+						ctrlDynamicEdit.SetSubjectAndInitialize(subjToMonitor);
 						ctrlDynamicEdit.Visible = true; 
 					}),
 					null));
