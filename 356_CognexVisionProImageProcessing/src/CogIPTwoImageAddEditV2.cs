@@ -67,6 +67,10 @@ namespace Cognex.VisionPro.ImageProcessing
 			get
 			{
 				AssertSafe();
+				if (Subject == null)
+				{
+					return null;
+				}
 				return Subject.InputImageA;
 			}
 		}
@@ -76,6 +80,10 @@ namespace Cognex.VisionPro.ImageProcessing
 			get
 			{
 				AssertSafe();
+				if (Subject == null)
+				{
+					return null;
+				}
 				return Subject.InputImageB;
 			}
 		}

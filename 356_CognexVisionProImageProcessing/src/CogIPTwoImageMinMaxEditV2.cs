@@ -87,9 +87,7 @@ namespace Cognex.VisionPro.ImageProcessing
             get
             {
                 AssertSafe();
-                // Unlike RegionA and RegionB, this does not check Subject for null and throws when
-                // no tool is attached.
-                return Subject.InputImageA;
+                return (Subject == null) ? null : Subject.InputImageA;
             }
         }
 
@@ -98,7 +96,7 @@ namespace Cognex.VisionPro.ImageProcessing
             get
             {
                 AssertSafe();
-                return Subject.InputImageB;
+                return (Subject == null) ? null : Subject.InputImageB;
             }
         }
 

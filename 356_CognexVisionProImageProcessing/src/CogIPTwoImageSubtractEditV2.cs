@@ -100,9 +100,7 @@ namespace Cognex.VisionPro.ImageProcessing
             get
             {
                 AssertSafe();
-                // Unlike RegionA and RegionB, this does not check Subject for null and throws when
-                // no tool is attached.
-                return Subject.InputImageA;
+                return (Subject == null) ? null : Subject.InputImageA;
             }
         }
 
@@ -111,8 +109,7 @@ namespace Cognex.VisionPro.ImageProcessing
             get
             {
                 AssertSafe();
-                // Same as InputImageA: Subject is read without a null check.
-                return Subject.InputImageB;
+                return (Subject == null) ? null : Subject.InputImageB;
             }
         }
 
