@@ -24,6 +24,11 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal
         bool mColumnsSizedByUser = false;
 
         private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// The last element menu shown from the Type column; replaced on each right-click.
+        /// </summary>
+        private ContextMenuStrip mEditElementMenu = null;
         private System.Windows.Forms.ComboBox cboMorphOperation;
         private System.Windows.Forms.Label lblTopMorphOperation;
         private System.Windows.Forms.GroupBox grpStructuringElement;
@@ -292,7 +297,12 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal
                         // The row is selected first so that SelectionChanged loads this element
                         // into the editor before the menu opens.
                         row.Selected = true;
-                        ContextMenuStrip menu = CreateEditElementContextMenu(element);
+                        if (mEditElementMenu != null)
+                        {
+                            mEditElementMenu.Dispose();
+                        }
+                        mEditElementMenu = CreateEditElementContextMenu(element);
+                        ContextMenuStrip menu = mEditElementMenu;
                         // The cell's top-left corner plus the mouse offset within the cell gives
                         // the click point in grid coordinates, which is then converted to screen
                         // coordinates.
@@ -468,6 +478,11 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (mEditElementMenu != null))
+            {
+                mEditElementMenu.Dispose();
+                mEditElementMenu = null;
             }
             base.Dispose(disposing);
         }
