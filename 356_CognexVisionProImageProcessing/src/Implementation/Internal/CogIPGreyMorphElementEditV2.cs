@@ -39,7 +39,7 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal {
             get {
                 // The base subject is always a CogMorphElementWrapper or null. The element is
                 // reached through the wrapper.
-                return ((CogMorphElementWrapper)base.GetSubject()).Subject;
+                return ((CogMorphElementWrapper)base.GetSubject())?.Subject;
             }
             set {
                 ((CogMorphElementWrapper)base.GetSubject())?.Dispose();
