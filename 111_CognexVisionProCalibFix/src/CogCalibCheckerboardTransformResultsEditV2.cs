@@ -183,9 +183,9 @@ namespace Cognex.VisionPro.CalibFix
             /// <returns>The string that will be put in the control</returns>
             public object Convert(object rawValue)
             {
-                // double.Parse uses the current culture, so the text must follow that culture's
-                // number format. A non-numeric string throws.
-                return double.Parse((string)rawValue).ToString("g6");
+                // Text is read in the current culture's number format. A non-numeric value
+                // throws.
+                return System.Convert.ToDouble(rawValue).ToString("g6");
             }
 
             /// <summary>

@@ -1911,9 +1911,8 @@ namespace Cognex.VisionPro.CalibFix
 
         public object Convert(object rawValue)
         {
-          // The raw value is assumed to be a string that parses as a double. A null or non-numeric
-          // value throws here.
-          double d = double.Parse((string)rawValue);
+          // The raw value is converted to a double. A non-numeric value throws here.
+          double d = System.Convert.ToDouble(rawValue);
           // The value is shown with six significant digits, so 0.123456789 becomes 0.123457.
           return d.ToString("g6");
         }

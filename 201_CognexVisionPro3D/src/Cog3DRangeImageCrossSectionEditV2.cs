@@ -2714,9 +2714,9 @@ namespace Cognex.VisionPro3D
 
             public object Convert(object rawValue)
             {
-                // The value is reformatted to 6 significant digits. For example, "3.14159265"
-                // becomes "3.14159". Input that does not parse throws.
-                return double.Parse((string)rawValue).ToString("g6");
+                // The value is reformatted to 6 significant digits. For example, 3.14159265
+                // becomes "3.14159". A value that is not numeric throws.
+                return System.Convert.ToDouble(rawValue).ToString("g6");
             }
 
             public object ConvertBack(object cookedValue)

@@ -1276,14 +1276,14 @@ namespace Cognex.VisionPro3D
 		#region Helper Classes
 
 		/// <summary>
-		/// Turns a raw numeric string into six significant digits: "3.14159265" shows as "3.14159".
+		/// Turns a raw numeric value into six significant digits: 3.14159265 shows as "3.14159".
 		/// ConvertBack passes the text through unchanged.
 		/// </summary>
 		private class DoubleToStringFormatter : VisionProImplementation.Internal.ICogControlValueConverter
 		{
 			public object Convert(object rawValue)
 			{
-				return double.Parse((string)rawValue).ToString("g6");
+				return System.Convert.ToDouble(rawValue).ToString("g6");
 			}
 
 			public object ConvertBack(object cookedValue)

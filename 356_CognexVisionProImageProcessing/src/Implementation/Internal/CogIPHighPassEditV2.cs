@@ -151,9 +151,9 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal
 		{
 			public object Convert(object rawValue)
 			{
-				// The value is parsed with the current culture and shown to 6 significant digits,
-				// so 1.23456789 becomes "1.23457". Text that is null or not numeric throws here.
-				return double.Parse((string)rawValue).ToString("g6");
+				// The value is converted to a double and shown to 6 significant digits,
+				// so 1.23456789 becomes "1.23457". A value that is not numeric throws here.
+				return System.Convert.ToDouble(rawValue).ToString("g6");
 			}
 
 			public object ConvertBack(object cookedValue)

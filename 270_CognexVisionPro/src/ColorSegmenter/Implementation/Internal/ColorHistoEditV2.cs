@@ -177,9 +177,9 @@ namespace Cognex.VisionPro.ColorSegmenter.Implementation.Internal
 		{
 			public object Convert(object rawValue)
 			{
-				// Shows the nominal rounded to a whole number. The text must parse as a double.
+				// Shows the nominal rounded to a whole number. The value must be numeric.
 				// ConvertBack is not used because the box is read-only.
-				double num = double.Parse((string)rawValue);
+				double num = System.Convert.ToDouble(rawValue);
 				num = Math.Round(num);
 				int num2 = (int)num;
 				return num2.ToString();
