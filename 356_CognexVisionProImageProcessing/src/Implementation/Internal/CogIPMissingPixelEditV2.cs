@@ -72,14 +72,14 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal
         {
             CogIPOneImageMissingPixel subject = GetSubject() as CogIPOneImageMissingPixel;
             bool haveSubject = subject != null;
-            // With no subject this stays false, so the direction box stays enabled even though the
-            // other three inputs are disabled.
+            // With no subject this stays false, and the direction box is disabled along with the
+            // other three inputs.
             bool valComputationConstant = false;
             if (haveSubject && subject.ValueComputation == CogIPOneImageMissingPixelValueComputationConstants.Constant)
                 valComputationConstant = true;
-            // Direction does not apply to the Constant computation, so it is disabled only in that
+            // Direction does not apply to the Constant computation, so it is also disabled in that
             // mode.
-            cboDirection.Enabled = !valComputationConstant;
+            cboDirection.Enabled = haveSubject && !valComputationConstant;
             cboValueComputation.Enabled = haveSubject;
             cboGlobalValueMode.Enabled = haveSubject;
             numFixedGlobalValue.Enabled = haveSubject;
