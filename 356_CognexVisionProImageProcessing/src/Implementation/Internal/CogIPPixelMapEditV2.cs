@@ -189,8 +189,8 @@ namespace Cognex.VisionPro.ImageProcessing.Implementation.Internal
 
             get
             {
-                // Reading this with no subject set fails, because InternalSubject is then null.
-                return InternalSubject.Subject;
+                // Reading this with no subject set returns null, because InternalSubject is then null.
+                return InternalSubject == null ? null : InternalSubject.Subject;
             }
         }
         #region Overriden Framework Members
