@@ -63,6 +63,13 @@ namespace Cognex.InSight.Controls.Wpf
 			Resubscribe();
 		}
 
+		protected override void OnDetaching()
+		{
+			RemoveHandlers();
+			_state = CurrentState.WaitingForMouseDown;
+			base.OnDetaching();
+		}
+
 		/// <summary>
 		/// Removes all six handlers before adding three, so toggling UsePreviewEvents or
 		/// AllowRightMouseToEnableDragDrop never leaves duplicate or mixed tunneling and bubbling
@@ -75,13 +82,7 @@ namespace Cognex.InSight.Controls.Wpf
 				return;
 			}
 
-			AssociatedObject.RemoveHandler(UIElement.MouseDownEvent, new MouseButtonEventHandler(HandleMouseDown));
-			AssociatedObject.RemoveHandler(UIElement.MouseUpEvent, new MouseButtonEventHandler(HandleMouseUp));
-			AssociatedObject.RemoveHandler(UIElement.MouseMoveEvent, new MouseEventHandler(HandleMouseMove));
-
-			AssociatedObject.RemoveHandler(UIElement.PreviewMouseDownEvent, new MouseButtonEventHandler(HandleMouseDown));
-			AssociatedObject.RemoveHandler(UIElement.PreviewMouseUpEvent, new MouseButtonEventHandler(HandleMouseUp));
-			AssociatedObject.RemoveHandler(UIElement.PreviewMouseMoveEvent, new MouseEventHandler(HandleMouseMove));
+			RemoveHandlers();
 
 			if (UsePreviewEvents)
 			{
@@ -97,6 +98,17 @@ namespace Cognex.InSight.Controls.Wpf
 				AssociatedObject.AddHandler(UIElement.MouseUpEvent, new MouseButtonEventHandler(HandleMouseUp), true);
 				AssociatedObject.AddHandler(UIElement.MouseMoveEvent, new MouseEventHandler(HandleMouseMove), true);
 			}
+		}
+
+		private void RemoveHandlers()
+		{
+			AssociatedObject.RemoveHandler(UIElement.MouseDownEvent, new MouseButtonEventHandler(HandleMouseDown));
+			AssociatedObject.RemoveHandler(UIElement.MouseUpEvent, new MouseButtonEventHandler(HandleMouseUp));
+			AssociatedObject.RemoveHandler(UIElement.MouseMoveEvent, new MouseEventHandler(HandleMouseMove));
+
+			AssociatedObject.RemoveHandler(UIElement.PreviewMouseDownEvent, new MouseButtonEventHandler(HandleMouseDown));
+			AssociatedObject.RemoveHandler(UIElement.PreviewMouseUpEvent, new MouseButtonEventHandler(HandleMouseUp));
+			AssociatedObject.RemoveHandler(UIElement.PreviewMouseMoveEvent, new MouseEventHandler(HandleMouseMove));
 		}
 
 		public event EventHandler DragDropStarted;
