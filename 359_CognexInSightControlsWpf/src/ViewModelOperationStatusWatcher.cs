@@ -51,5 +51,11 @@ namespace Cognex.InSight.Controls.Wpf
 		{
 			HandleTargetChanged(null, Target);
 		}
+
+		protected override void OnDetaching()
+		{
+			HandleTargetChanged(Target, null);
+			base.OnDetaching();
+		}
 	}
 }
