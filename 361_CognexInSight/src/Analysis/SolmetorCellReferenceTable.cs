@@ -88,13 +88,14 @@ namespace Cognex.InSight.Analysis
                 if (!visited.Contains(reference.CellLocation))
                 {
                     var newDestination              = reference.CellLocation;
-                    if (newDestination.Equals(destination))
+                    if (newDestination.Equals(destination) && !newDestination.Equals(lastLocation))
                     {
                         // The destination is copied into a new list, then popped, so the shared
                         // path is unchanged for the remaining siblings.
                         visited.Add(reference.CellLocation);
                         pathList.Add(new List<SolmetorCellLocation>(visited));
                         visited.RemoveAt(visited.Count - 1);
+                        lastLocation = reference.CellLocation;
                     }
                     else if (!reference.CellLocation.Equals(lastLocation))
                     {
@@ -356,7 +357,7 @@ namespace Cognex.InSight.Analysis
             if (!eLocation.IsValid)
               break;
             referenceLocation = eLocation;
-            if (cell.SymbolicTag != null)
+            if (resultCells[eLocation] != null && resultCells[eLocation].SymbolicTag != null)
               break;
             searchCell = resultCells[eLocation];
             // A reference to a location with no cell ends the chain with the last valid location

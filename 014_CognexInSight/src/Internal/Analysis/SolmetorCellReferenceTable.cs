@@ -96,12 +96,13 @@ namespace Cognex.InSight.Internal.Analysis
           SolmetorCellLocation referencedLocation = d.CellLocation;
           // A path is recorded when the destination is reached, and the search does not continue
           // past it.
-          if (referencedLocation.Equals(destination))
+          if (referencedLocation.Equals(destination) && !referencedLocation.Equals(previous))
           {
             visited.Add(d.CellLocation);
             // The path is copied because visited keeps changing as the search backtracks.
             pathList.Add(new List<SolmetorCellLocation>(visited));
             visited.RemoveAt(visited.Count - 1);
+            previous = d.CellLocation;
           }
           else if (!d.CellLocation.Equals(previous))
           {
@@ -361,9 +362,8 @@ namespace Cognex.InSight.Internal.Analysis
             }
             target = t;
 
-            // This checks the starting cell, which has no tag here, so the loop ends only at a
-            // non-location expression, a missing cell, or the hop limit.
-            if (cell.SymbolicTag != null)
+            // The chain ends at the first referenced cell that has a tag.
+            if ((cells[t] != null) && (cells[t].SymbolicTag != null))
             {
               break;
             }
