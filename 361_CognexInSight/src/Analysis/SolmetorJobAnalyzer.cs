@@ -135,8 +135,6 @@ namespace Cognex.InSight.Analysis
       {
         _results = InSight.Results;
         _hasChanged = _referenceTable.Update(_results, InSight);
-        // Overwriting the Update result means HasChanged is always true after a real validation.
-        _hasChanged = true;
         // The watcher exposes a new collection instance when tags change, so an identity
         // comparison detects the change.
         _hasNameListChanged = !ReferenceEquals(_nameList, _nameListWatcher.TagMapCollection);
