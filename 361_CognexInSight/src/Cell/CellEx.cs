@@ -432,9 +432,9 @@ namespace Cognex.InSight.Cell
             if (HasChecksum) n = ChecksumIndex + 1;
             mData = new object[n];
             int maxLen = br.ReadInt32();
-            // A length of 0 or 1 reads no text bytes and stores a one-byte zero buffer, which
+            // A length of 0 reads no text bytes and stores a one-byte zero buffer, which
             // decodes as empty.
-            if (maxLen <= 1)
+            if (maxLen <= 0)
                 mData[TextIndex] = new byte[1];
             else
                 mData[TextIndex] = br.ReadBytes(maxLen);
