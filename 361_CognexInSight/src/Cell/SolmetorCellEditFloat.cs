@@ -104,7 +104,7 @@ namespace Cognex.InSight.Cell
         }
 
         /// <summary>
-        /// The value is optional at the end of the message. If fewer than 8 bytes remain, the
+        /// The value is optional at the end of the message. If fewer than 4 bytes remain, the
         /// cell's current value is authorized instead.
         /// </summary>
         internal override SolmetorAuthorizedValue ReadAuthorizedValue(IspReader br)
@@ -114,8 +114,8 @@ namespace Cognex.InSight.Cell
 
             // Old data formats may not have the value populated.
             int available = (int)(br.BaseStream.Length - br.BaseStream.Position);
-            // The check requires 8 bytes although the value itself takes only 4.
-            if (available >= 8)
+            // The check requires the 4 bytes that the value itself takes.
+            if (available >= sizeof(float))
             {
                 value = br.ReadSingle();
             }
