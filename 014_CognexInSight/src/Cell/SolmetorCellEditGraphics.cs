@@ -439,10 +439,10 @@ namespace Cognex.InSight.Cell
 		{
 			int value = mValue;
 
-			// The authorized value is read only when at least 8 bytes remain. Otherwise the cell's
+			// The authorized value is read only when its 4 bytes remain. Otherwise the cell's
 			// current value is used.
 			int length = (int)(br.BaseStream.Length - br.BaseStream.Position);
-			if (length >= 8)
+			if (length >= 4)
 			{
 				value = br.ReadInt32();
 			}

@@ -109,8 +109,8 @@ namespace Cognex.InSight.Cell
 
             // Old data formats may not have the value populated.
             int available = (int)(br.BaseStream.Length - br.BaseStream.Position);
-            // Eight bytes must remain before the 4-byte value is read.
-            if (available >= 8)
+            // Four bytes must remain before the 4-byte value is read.
+            if (available >= 4)
             {
                 value = br.ReadInt32();
             }
