@@ -141,7 +141,7 @@ namespace Cognex.InSight.Cell
             int array_pos = 0;
             // Items are zero-terminated and packed back to back. For example, "A\0BC\0" with 2
             // items gives "A" and "BC".
-            for (int i = 0; i < labelBytes.Length; ++i)
+            for (int i = 0; i < labelBytes.Length && array_pos < items; ++i)
             {
                 if (labelBytes[i] == 0)
                 {
