@@ -407,6 +407,11 @@ namespace Cognex.InSight
 
         private SolmetorEasyViewItem CreateItem(SolmetorSymbolicTag symbolicTag, string caption)
         {
+            // Load fills cellData only when the camera was connected with results, so on an
+            // unconnected camera no tag can be added.
+            if (cellData == null)
+                throw new InvalidOperationException("EasyView cell data isn't available because the camera isn't connected.");
+
             // Runs the same check that callers can make themselves, so a duplicate, status or
             // unsupported tag can never reach the list through Add or Insert.
             if (!IsTagAllowedInEasyView(symbolicTag))

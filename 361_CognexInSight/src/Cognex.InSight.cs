@@ -89,12 +89,16 @@ namespace Cognex.InSight
         {
             // Throws for a tag that is not allowed, including one already in the list, so Add and
             // Insert of a duplicate raise InvalidOperationException rather than returning false.
+            // Load fills cellData only when the camera was connected with results, so on an
+            // unconnected camera no tag can be added.
+            if (this.cellData == null)
+            {
+                throw new InvalidOperationException("EasyView cell data isn't available because the camera isn't connected.");
+            }
             if (!this.IsTagAllowedInEasyView(symbolicTag))
             {
                 throw new InvalidOperationException(string.Format("The symbolic tag '{0}' isn't allowed in EasyView.", symbolicTag.Name));
             }
-            // Load fills cellData only when the camera was connected with results, so on an
-            // unconnected camera this lookup fails because cellData was never built.
             SolmetorCellData data = this.cellData[symbolicTag.Location];
             SolmetorCell cell = data.Cell;
             SolmetorEasyViewItem item = new SolmetorEasyViewItem
@@ -164,16 +168,15 @@ namespace Cognex.InSight
 
         public int IndexOf(SolmetorSymbolicTag tag, int index)
         {
-            return this.IndexOf(tag, index, this.items.Count);
+            return this.IndexOf(tag, index, this.items.Count - index);
         }
 
         public int IndexOf(SolmetorSymbolicTag tag, int index, int count)
         {
             int num = -1;
-            // The loop treats count as an exclusive end index, not a length, so the overloads pass
-            // items.Count; a call with index 2 and count 3 scans only position 2. It stops at the
-            // first match.
-            for (int i = index; (num == -1) && (i < count); i++)
+            // The loop treats count as the number of items to scan from index, like the item
+            // overload. It stops at the first match.
+            for (int i = index; (num == -1) && (i < index + count); i++)
             {
                 SolmetorEasyViewItem item = this.items[i];
                 // An item matches when either its name or its cell location equals the tag's, so a
@@ -450,12 +453,13 @@ namespace Cognex.InSight
         }
 
         /// <summary>
-        /// Strips every occurrence of these prefixes, not just a leading one. For example
+        /// Strips these prefixes only where they lead the path. For example
         /// "System.Tools.Blob" becomes "Blob".
         /// </summary>
         private static string RemoveNamespace(string path)
         {
-            return path.Replace("System.", string.Empty).Replace("Tools.", string.Empty);
+            string name = path.StartsWith("System.", StringComparison.Ordinal) ? path.Substring("System.".Length) : path;
+            return name.StartsWith("Tools.", StringComparison.Ordinal) ? name.Substring("Tools.".Length) : name;
         }
 
         /// <summary>

@@ -685,7 +685,7 @@ namespace Cognex.InSight.Cell
 			: base(cell)
 		{
 			mText           = cell.mText;
-			mGraphicLocations = cell.mGraphicLocations;
+			mGraphicLocations = new List<SolmetorCellLocation>(cell.mGraphicLocations);
 			mShowLabels     = cell.mShowLabels;
 		}
 
