@@ -31,18 +31,18 @@ namespace Cognex.InSight.Controls {
 		}
 		
 		/// <summary>
-		/// String fields are compared with instance Equals, so a null string on the other attribute
-		/// throws rather than comparing false.
+		/// String fields are compared with static string.Equals, so a null string on either
+		/// attribute compares without throwing.
 		/// </summary>
 		public override bool Equals(object obj) {
 			var other = obj as SolmetorIconAttribute;
 			return other != null
 				&& other.EnabledImageIndex == EnabledImageIndex
 				&& other.DisabledImageIndex == DisabledImageIndex
-				&& other.Alpha16.Equals(Alpha16)
-				&& other.Alpha32.Equals(Alpha32)
-				&& other.NonAlpha16.Equals(NonAlpha16)
-				&& other.NonAlpha32.Equals(NonAlpha32);
+				&& string.Equals(other.Alpha16, Alpha16)
+				&& string.Equals(other.Alpha32, Alpha32)
+				&& string.Equals(other.NonAlpha16, NonAlpha16)
+				&& string.Equals(other.NonAlpha32, NonAlpha32);
 		}
 		
 		public override bool Match(object obj) {
@@ -437,9 +437,9 @@ namespace Cognex.InSight.Cell {
 		
 		internal SolmetorCellEditMultiGraphics(SolmetorCellEditMultiGraphics cell) : base(cell) {
 			mText = cell.mText;
-			// The location list is shared with the source cell, not copied, so changes to one
-			// cell's Locations show in the other.
-			mGraphicLocations = cell.mGraphicLocations;
+			// The location list is copied from the source cell, so changes to one cell's
+			// Locations do not show in the other.
+			mGraphicLocations = new global::System.Collections.Generic.List<SolmetorCellLocation>(cell.mGraphicLocations);
 			mShowLabels = cell.mShowLabels;
 		}
 		#endregion
