@@ -292,11 +292,15 @@ namespace Cognex.InSight.Controls
 					{
 						mToolBarButtons = new List<ToolBarButton>();
 					}
+					bool attached = mToolBarButtons.Exists( b => b.Parent == btn.Parent );
 					mToolBarButtons.Add( btn );
 					// ToolBarButtons raise no click of their own; the handler goes on the parent
-					// ToolBar, and OnButtonClick filters by the button list. Binding several
-					// buttons on one toolbar adds the handler once per button.
-					btn.Parent.ButtonClick +=new ToolBarButtonClickEventHandler( OnButtonClick );
+					// ToolBar, and OnButtonClick filters by the button list. The handler is added
+					// once per toolbar.
+					if( !attached )
+					{
+						btn.Parent.ButtonClick +=new ToolBarButtonClickEventHandler( OnButtonClick );
+					}
 				}
 				else
 				{
@@ -433,7 +437,10 @@ namespace Cognex.InSight.Controls
 					{
 						mToolBarButtons.Remove( btn );
 					}
-					btn.Parent.ButtonClick -= new ToolBarButtonClickEventHandler( OnButtonClick );
+					if( mToolBarButtons == null || !mToolBarButtons.Exists( b => b.Parent == btn.Parent ) )
+					{
+						btn.Parent.ButtonClick -= new ToolBarButtonClickEventHandler( OnButtonClick );
+					}
 				}
 				else
 				{
@@ -448,9 +455,19 @@ namespace Cognex.InSight.Controls
 		{
 			foreach( object obj in objects )
 			{
-				// Always unbinds using Click, so objects bound through Activate or CheckedChanged
-				// need the three-argument overload.
-				this.Unbind( obj, "Enabled", "Click" );
+				// Unbinds through the same event that the params Bind overload chose.
+				if( obj.GetType().Namespace != null && obj.GetType().Namespace.StartsWith( "TD." ) )
+				{
+					this.Unbind( obj, "Enabled", "Activate" );
+				}
+				else if( obj is CheckBox )
+				{
+					this.Unbind( obj, "Enabled", "CheckedChanged" );
+				}
+				else
+				{
+					this.Unbind( obj, "Enabled", "Click" );
+				}
 			}
 		}
 
@@ -609,10 +626,16 @@ namespace Cognex.InSight.Controls
 						}
 						else
 						{
-							// The new action is linked directly after the head, so a third action
-							// with the same key replaces the second as the head's successor and
-							// the second drops out of the list.
-							item.mNextShortcutAction = action;
+							// The new action is linked at the tail of the list for this key, unless
+							// it is already in that list.
+							while( item != action && item.mNextShortcutAction != null )
+							{
+								item = item.mNextShortcutAction;
+							}
+							if( item != action )
+							{
+								item.mNextShortcutAction = action;
+							}
 						}
 					}
 				}
@@ -1066,6 +1089,10 @@ namespace Cognex.InSight.Controls
 				// Clears bit 0 of the current index and sets it from mEnabled, so images come in
 				// pairs: even index is the disabled image, the next odd one the enabled image.
 				// Example: index 6 or 7 becomes 7 when enabled and 6 when disabled.
+				if( ( (ToolBarButton)obj ).ImageIndex < 0 )
+				{
+					return;
+				}
 				mask = ( (ToolBarButton)obj ).ImageIndex & -2;
 				( (ToolBarButton)obj ).ImageIndex = mask | (mEnabled ? 1 : 0);
 				return;
