@@ -18,9 +18,8 @@ namespace Cognex.InSight.Extensions {
             // Only attributes declared on the property itself are read, because inherit is false.
             var jsonProperty = propertyInfo.GetCustomAttributes(false).OfType<JsonPropertyAttribute>().FirstOrDefault();
             if (jsonProperty != null) {
-                // If the attribute's PropertyName is null, the result is null and does not fall
-                // back to the property name.
-                name = jsonProperty.PropertyName;
+                // If the attribute's PropertyName is null, the result falls back to the property name.
+                name = jsonProperty.PropertyName ?? name;
             }
             return name;
         }
