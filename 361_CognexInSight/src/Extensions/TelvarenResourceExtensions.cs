@@ -68,7 +68,7 @@ namespace Cognex.InSight.Extensions {
                 if (depth == 0) {
                     // Only one retry is made: at depth 1 a second reader error is rethrown rather
                     // than quoting again. For example, abc becomes "abc".
-                    return Parse<T>("\"" + value + "\"", depth + 1);
+                    return Parse<T>(JsonConvert.ToString(value), depth + 1);
                 }
                 // Reader and serialization errors are both wrapped in SolmetorNetworkException, so
                 // callers only need to catch that one type.
