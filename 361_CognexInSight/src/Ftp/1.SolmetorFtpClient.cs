@@ -498,7 +498,7 @@ namespace Cognex.InSight.Ftp
         /// <param name="localFilenames">The array of local files to create.</param>
         /// <param name="remoteFilenames">The array of files on the In-Sight vision sensor to copy.</param>
         /// <remarks>The array of file names on the local machine must have
-        /// a size equal or larger than the array of file names on the sensor.
+        /// a size equal or smaller than the array of file names on the sensor.
         /// One connection is established per file.</remarks>
         [ComVisible(false)]
         public void GetFileArrayFromInSight(List<string> localFilenames, List<string> remoteFilenames)
@@ -799,9 +799,9 @@ namespace Cognex.InSight.Ftp
             }
             catch (TelvarenFileOperationFailedException ex)
             {
-                // This handler rethrows a Telvaren exception type, not a Solmetor one, so callers of this
-                // method see a different exception type from the other methods.
-                throw new TelvarenFileOperationFailedException(ex.Message, ex);
+                // This handler rethrows as the Solmetor exception type, so callers of this
+                // method see the same exception type as the other methods.
+                throw new SolmetorFileOperationFailedException(ex.Message, ex);
             }
             catch (Exception ex)
             {
