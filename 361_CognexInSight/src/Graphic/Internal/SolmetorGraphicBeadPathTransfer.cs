@@ -25,14 +25,26 @@ namespace Cognex.InSight.Graphic.Internal
             {
                 mTraceBlock = Cognex.Telvaren.Diagnostics.TelvarenTrace.Comm.Isp.Received.TraceBlock("SolmetorGraphicBeadPathTransfer");
             }
-            mHeader = new SolmetorGraphicBeadPathHeader(reader, msgType);
-            // A negative point count is rejected before the array of that size is allocated.
-            if (mHeader.TotalPointCount < 0)
+            try
             {
-                throw new ArgumentOutOfRangeException();
+                mHeader = new SolmetorGraphicBeadPathHeader(reader, msgType);
+                // A negative point count is rejected before the array of that size is allocated.
+                if (mHeader.TotalPointCount < 0)
+                {
+                    throw new ArgumentOutOfRangeException();
+                }
+                mVertices = new SolmetorGraphicBeadPath.Vertex[mHeader.TotalPointCount];
+                ReadVertices(reader);
             }
-            mVertices = new SolmetorGraphicBeadPath.Vertex[mHeader.TotalPointCount];
-            ReadVertices(reader);
+            catch
+            {
+                if (mTraceBlock != null)
+                {
+                    mTraceBlock.Dispose();
+                    mTraceBlock = null;
+                }
+                throw;
+            }
         }
 
         public void Read(IspReader reader, IspMsgType msgType)
@@ -78,9 +90,9 @@ namespace Cognex.InSight.Graphic.Internal
                 var flags = SolmetorGraphicBeadPath.CaliperInspectionFlags.None;
                 var x = reader.ReadSingle();
                 var y = reader.ReadSingle();
-                // Flags are read only when the point size is exactly 12; for size 8 they stay
+                // Flags are read only when the point size is at least 12; for size 8 they stay
                 // None.
-                if (mHeader.PointSize == 12)
+                if (mHeader.PointSize >= 12)
                 {
                     var flagValue = reader.ReadSingle();
                     flags = RemoveIncompatibleFlags((SolmetorGraphicBeadPath.CaliperInspectionFlags)flagValue);
