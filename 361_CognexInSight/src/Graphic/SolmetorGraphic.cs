@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using Cognex.InSight.Graphic.Internal;
 using Cognex.InSight.Internal;
 
@@ -44,10 +45,16 @@ namespace Cognex.InSight.Graphic
 
         /// <summary>
         /// This list holds weak references to handlers, so it does not keep their targets alive.
-        /// Being readonly and NonSerialized, it is null after deserialization.
+        /// Being NonSerialized, it is recreated empty after deserialization.
         /// </summary>
         [NonSerialized]
-        readonly List<WeakReference> mPropertyChangedHandlerReferences = new List<WeakReference>();
+        List<WeakReference> mPropertyChangedHandlerReferences = new List<WeakReference>();
+
+        [OnDeserialized]
+        void OnDeserialized(StreamingContext context)
+        {
+            mPropertyChangedHandlerReferences = new List<WeakReference>();
+        }
 
 		internal SolmetorGraphic()
 		{
@@ -205,9 +212,8 @@ namespace Cognex.InSight.Graphic
         /// </summary>
         public int HighlightColorAsRgb
         {
-            // Reads the field directly, without the fallback, so an empty highlight colour
-            // converts as Color.Empty.
-            get { return ColorTranslator.ToOle(mHighlightColor); }
+            // Uses HighlightColor, so an empty highlight colour falls back to the normal colour.
+            get { return ColorTranslator.ToOle(HighlightColor); }
         }
 
         /// <summary>
