@@ -43,6 +43,8 @@ namespace Cognex.InSight.Graphic
             mCenter = graphic.mCenter;
             mInnerRadius = graphic.mInnerRadius;
             mOuterRadius = graphic.mOuterRadius;
+            mEditBounds = graphic.mEditBounds;
+            mEditFlags = graphic.mEditFlags;
         }
 
         /// <exclude />

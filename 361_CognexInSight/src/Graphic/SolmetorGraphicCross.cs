@@ -44,8 +44,8 @@ namespace Cognex.InSight.Graphic
       this.mAngle = graphic.Angle;
       this.mHeight = graphic.Height;
       this.mWidth = graphic.Width;
-      // The copy constructor leaves edit bounds and edit flags at their defaults instead of
-      // copying them.
+      this.mEditBounds = graphic.mEditBounds;
+      this.mEditFlags = graphic.mEditFlags;
       this.mDrawArrows = graphic.DrawArrows;
     }
 

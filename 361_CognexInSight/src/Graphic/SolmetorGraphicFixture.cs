@@ -24,10 +24,12 @@ namespace Cognex.InSight.Graphic
         public SolmetorGraphicFixture(SolmetorGraphicFixture graphic)
             : base(graphic)
         {
-            // SolmetorImageLocation is copied by assignment here; mEditFlags and mEditBounds are not
-            // copied, so the new graphic starts with the default flags and an empty rectangle.
+            // SolmetorImageLocation is copied by assignment here, and so are mEditFlags and
+            // mEditBounds.
             mCenter = graphic.mCenter;
             mTheta = graphic.mTheta;
+            mEditFlags = graphic.mEditFlags;
+            mEditBounds = graphic.mEditBounds;
         }
 
         /// <summary>

@@ -30,12 +30,12 @@ namespace Cognex.InSight.Graphic
         public SolmetorGraphicLine(SolmetorGraphicLine graphic)
             : base(graphic)
         {
-            // Edit flags and bounds are not copied, so a copy starts with Location and Size and an
-            // empty rectangle.
             mStartPoint = graphic.mStartPoint;
             mEndPoint = graphic.mEndPoint;
             mStartPointAdornment = graphic.mStartPointAdornment;
             mEndPointAdornment = graphic.mEndPointAdornment;
+            mEditFlags = graphic.mEditFlags;
+            mEditBounds = graphic.mEditBounds;
         }
 
         /// <summary>

@@ -20,10 +20,11 @@ namespace Cognex.InSight.Graphic
         public SolmetorGraphicOffset(SolmetorGraphicOffset graphic)
             : base(graphic)
         {
-            // Edit flags and bounds are not copied; the copy keeps the Location-only default.
             mOffset = graphic.mOffset;
             mOrigin = graphic.mOrigin;
             mAngle = graphic.mAngle;
+            mEditBounds = graphic.mEditBounds;
+            mEditFlags = graphic.mEditFlags;
         }
 
         /// <summary>
