@@ -213,6 +213,7 @@ namespace Cognex.InSight.Graphic {
             return !IsLocked && index >= 0 && index <= VertexCount;
         }
         public void InsertVertex(int index, SolmetorImageLocation location) {
+            CheckLock();
             CaliperInspectionFlags flags = CaliperInspectionFlags.None;
             // A new vertex takes the flags of the one before it, or None when it is inserted at
             // the start.
@@ -319,6 +320,7 @@ namespace Cognex.InSight.Graphic {
             this.mClosed = copy.mClosed;
             this.mShowFillEdgeAreas = copy.mShowFillEdgeAreas;
             this.mShowIgnoreAreas = copy.mShowIgnoreAreas;
+            this.mShowSearchBoundary = copy.mShowSearchBoundary;
             this.mEditBounds = copy.mEditBounds;
             this.EditData = SafeClone(copy.EditData);
             // Passing null signals that every property may have changed.
