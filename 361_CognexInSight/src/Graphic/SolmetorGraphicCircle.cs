@@ -31,6 +31,8 @@ namespace Cognex.InSight.Graphic
     {
       this.mCenter = graphic.Center;
       this.mRadius = graphic.Radius;
+      this.mEditBounds = graphic.mEditBounds;
+      this.mEditFlags = graphic.mEditFlags;
     }
 
     public SolmetorGraphicCircle(SolmetorCellLocation cellLocation,
