@@ -335,8 +335,8 @@ namespace Cognex.InSight.Graphic
 		void ISolmetorEditableGraphic.CopyFrom(ISolmetorEditableGraphic source)
 		{
 			SolmetorGraphicParallelogram graphic = CheckCopy<SolmetorGraphicParallelogram>(source);
-			// Copies the base fields first, then the shape fields. Unlike the other shapes, no
-			// change notification is raised here.
+			// Copies the base fields first, then the shape fields, then raises a change
+			// notification for every property.
 			CopyFrom(source);
 			mLocation = graphic.mLocation;
 			mWidth = graphic.mWidth;
@@ -347,6 +347,7 @@ namespace Cognex.InSight.Graphic
 			mLabelBackground = graphic.mLabelBackground;
 			mEditBounds = graphic.mEditBounds;
 			mEditFlags = graphic.mEditFlags;
+			OnPropertyChanged(null);
 		}
 	}
 }
