@@ -22,8 +22,10 @@ namespace Cognex.InSight.Graphic
         public SolmetorGraphicPoint(SolmetorGraphicPoint graphic)
             : base(graphic)
         {
-            // Edit flags and bounds are not copied, so the copy keeps the Location-only default.
+            // Edit flags and bounds are copied along with the location.
             mLocation = graphic.mLocation;
+            mEditBounds = graphic.mEditBounds;
+            mEditFlags = graphic.mEditFlags;
         }
 
         /// <summary>
