@@ -28,9 +28,8 @@ namespace Cognex.InSight.Graphic
         public SolmetorGraphicText(SolmetorGraphicText graphic)
             : base(graphic)
         {
-            // Only the location is copied here. mBackground is not copied, so a clone's BackColor
-            // starts empty unless the base constructor copies it.
             mLocation = graphic.mLocation;
+            mBackground = graphic.mBackground;
         }
 
         /// <summary>

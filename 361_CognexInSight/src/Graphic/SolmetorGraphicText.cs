@@ -35,6 +35,7 @@ namespace Cognex.InSight.Graphic
             : base(graphic)
         {
             mLocation = graphic.mLocation;
+            mBackground = graphic.mBackground;
         }
 
         /// <exclude />
