@@ -168,7 +168,7 @@ namespace Cognex.InSight {
                 // For JPEG the segment size comes from the whole image split evenly over the
                 // segments. Example: 640 by 480 at 1 byte per pixel in 4 segments gives 76800
                 // pixels per segment.
-                SegmentPixelCount = (ReceivedImageWidth * ReceivedImageHeight) * BytesPerPixel / JpegSegmentCount;
+                SegmentPixelCount = (ReceivedImageWidth * ReceivedImageHeight) / JpegSegmentCount;
             }
             else {
                 SegmentPixelCount = this.SegmentPixelBytes / this.BytesPerPixel;
