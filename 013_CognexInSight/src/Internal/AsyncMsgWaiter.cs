@@ -42,8 +42,8 @@ namespace Cognex.InSight.Internal
             mMsgType = msgType;
             mMsgType2 = msgType2;
             mGotFirstMessage = false;
-            // This is captured on the constructing thread; if it is null and completion runs on
-            // another thread, Post throws, is swallowed, and Completed never runs.
+            // This is captured on the constructing thread; if it is null, Completed runs on the
+            // completing thread.
             mContext = SynchronizationContext.Current;
             mCompleteEvent = new ManualResetEvent(false);
         }
@@ -56,12 +56,12 @@ namespace Cognex.InSight.Internal
 
         public void Start()
         {
-            mIsp.CheckConnected();
-
             try
             {
-                // A failure to send resolves the waiter with that exception instead of throwing to
-                // the caller.
+                mIsp.CheckConnected();
+
+                // A failure to check or send resolves the waiter with that exception instead of
+                // throwing to the caller.
                 mIsp.MessageReceived += MessageReceived; // Let's do it BEFORE we send the request that we might get the answer to
 
                 if (mWriter != null)
@@ -129,7 +129,7 @@ namespace Cognex.InSight.Internal
                 {
                     if (complete != null)
                     {
-                        if (SynchronizationContext.Current == mContext)
+                        if (mContext == null || SynchronizationContext.Current == mContext)
                         {
                             complete(this, e);
                         }

@@ -94,12 +94,12 @@ namespace Cognex.InSight.Internal
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
         public void Start()
         {
-            // Delay the check, which may throw, so the caller has a
-            // chance to hook the Completed event.
-            mIsp.CheckConnected();
-
             try
             {
+                // Delay the check, which may throw, so the caller has a
+                // chance to hook the Completed event.
+                mIsp.CheckConnected();
+
                 // The handler is subscribed before the send so a fast reply cannot arrive
                 // unobserved.
                 mIsp.MessageReceived += MessageReceived;
@@ -219,7 +219,7 @@ namespace Cognex.InSight.Internal
                     {
                         // Invoked directly when already on the captured context. Otherwise it is
                         // posted, which needs a non-null context.
-                        if (SynchronizationContext.Current == mContext)
+                        if (mContext == null || SynchronizationContext.Current == mContext)
                         {
                             del(this, e);
                         }
