@@ -307,6 +307,7 @@ namespace Cognex.InSight.Internal
 
 		private void SendGetCompositeSubRegionListToInSight()
 		{
+			if (mInSight == null) return;
 			IspMsgType[] msgs = new IspMsgType[3];
 			msgs[0] = IspMsgType.CompositeRegionData;
 			msgs[1] = IspMsgType.PolylinePathData;

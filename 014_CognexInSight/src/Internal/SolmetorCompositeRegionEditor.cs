@@ -238,6 +238,11 @@ namespace Cognex.InSight.Internal
         /// </summary>
         private void SendGetCompositeSubRegionListToInSight()
         {
+            if (mInSight == null)
+            {
+                return;
+            }
+
             // Register for responses that we are interested in.
             IspMsgType[] MsgTypes = new IspMsgType[]
             {

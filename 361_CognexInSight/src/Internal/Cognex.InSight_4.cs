@@ -163,6 +163,10 @@ namespace Cognex.InSight.Internal
 
 		private void SendGetCompositeSubRegionListToInSight()
 		{
+			if (this.mInSight == null)
+			{
+				return;
+			}
 			IspMsgType[] compositeRegionData = new IspMsgType[] { IspMsgType.CompositeRegionData, IspMsgType.PolylinePathData, IspMsgType.MaskedRegionData };
 			using (new SolmetorIspMessageStore(this.InSight, compositeRegionData, new IspMessageEventHandler(this.HandleIspMessage)))
 			{
