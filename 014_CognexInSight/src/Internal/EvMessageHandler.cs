@@ -204,11 +204,14 @@ namespace Cognex.InSight.Internal
 
 			int result = 0;
 			// Hosts before 4.1.0.0.110 get the argumentless command, and a NonOpcNames request
-			// returns 0 with nothing sent.
+			// clears the last response and returns 0 with nothing sent.
 			if (mIsp.Settings.Version.CompareTo(new SolmetorHostVersion(4, 1, 0, 0, 110)) < 0)
 			{
 				if (mode == OutputNameListMode.NonOpcNames)
+				{
+					mLastResponse = null;
 					return 0;
+				}
 				result = SendEvCommand(Strings.NL("OutputNameList"));
 			}
 			else

@@ -894,9 +894,12 @@ namespace Cognex.InSight.Internal
             if (!mIsp.Settings.OutputNameListModeSupported)
             {
                 // Firmware without the mode argument has no separate non-OPC query, so this mode
-                // returns 0 without sending anything.
+                // clears the last response and returns 0 without sending anything.
                 if (mode == OutputNameListMode.NonOpcNames)
+                {
+                    mLastResponse = null;
                     return 0;
+                }
 
                 // Every other mode sends the same plain command, so the reply does not depend on
                 // which of those modes was asked for.
