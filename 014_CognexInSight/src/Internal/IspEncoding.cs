@@ -455,7 +455,8 @@ namespace Cognex.InSight.Internal {
                     mTemp[0] = (byte)(mLastByte & 0xff);
                     mTemp[1] = bytes[byteIndex];
                     count += mEncoding.GetChars(mTemp, 0, 2, chars, charIndex);
-                    mLastByte = -1;
+                    if (chars != null)
+                        mLastByte = -1;
                     ++byteIndex;
                     --byteCount;
                     charIndex += count;

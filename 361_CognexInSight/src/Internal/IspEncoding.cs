@@ -651,7 +651,10 @@ namespace Cognex.InSight.Internal
                     mTemp[0] = (byte)(mLastByte & 0xFF);
                     mTemp[1] = bytes[byteIndex];
                     charsDecoded += mEncoding.GetChars(mTemp, 0, 2, chars, charIndex);
-                    mLastByte = -1;
+                    if (chars != null)
+                    {
+                        mLastByte = -1;
+                    }
                     byteIndex++;
                     byteCount--;
                     charIndex = charIndex + charsDecoded;
