@@ -26,15 +26,20 @@ namespace Cognex.InSight.Internal
       range = SolmetorCellRange.Empty;
       help = string.Empty;
 
-      // Reads the whole stream and then rewinds it, so the caller can read the same stream again.
-      byte[] buffer = new byte[stream.Length];
-      stream.Read (buffer, 0, buffer.Length);
+      // Reads the rest of the stream and then rewinds it, so the caller can read the same stream again.
+      byte[] buffer = new byte[stream.Length - stream.Position];
+      int total = 0;
+      int count;
+      while (total < buffer.Length && (count = stream.Read (buffer, total, buffer.Length - total)) > 0)
+        total += count;
+      if (total < buffer.Length)
+        Array.Resize (ref buffer, total);
       stream.Seek (0, SeekOrigin.Begin); // rewind
 
       // The header is "JALMEBEX" plus a little-endian 4-byte checksum; it is stripped and the
       // remaining bytes are checked against it, so a mismatch still returns data but marks it
       // non-Cognex.
-      if (buffer[0] == 'C' && buffer[1] == 'G' && buffer[2] == 'N' && buffer[3] == 'X')
+      if (buffer.Length >= 8 && buffer[0] == 'C' && buffer[1] == 'G' && buffer[2] == 'N' && buffer[3] == 'X')
       {
         int crcValue = (buffer[7] * 65536 * 256) + (buffer [6] * 65536) + (buffer [5] * 256) + buffer [4];
         byte[] temp = new byte[buffer.Length - 8];

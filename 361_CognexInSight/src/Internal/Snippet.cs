@@ -31,8 +31,21 @@ namespace Cognex.InSight.Internal
 
 			// Reads the whole stream from its current position, then rewinds it so callers can
 			// read it again.
-			byte[] data = new byte[stream.Length];
-			stream.Read(data, 0, data.Length);
+			byte[] data = new byte[stream.Length - stream.Position];
+			int total = 0;
+			while (total < data.Length)
+			{
+				int count = stream.Read(data, total, data.Length - total);
+				if (count <= 0)
+				{
+					break;
+				}
+				total += count;
+			}
+			if (total < data.Length)
+			{
+				Array.Resize(ref data, total);
+			}
 			stream.Seek(0, SeekOrigin.Begin);
 
 			return GetPasteData(data, allowCut, readEntireStream, out cognexSnippet, out range, out help);
@@ -173,7 +186,7 @@ namespace Cognex.InSight.Internal
 		{
 			// Layout: "JALMEBEX", a 4-byte little-endian CRC, then the payload; e.g. bytes 04 03 02 01
 			// give 0x01020304.
-			if (data[0] == 'C' && data[1] == 'G' && data[2] == 'N' && data[3] == 'X')
+			if (data.Length >= 8 && data[0] == 'C' && data[1] == 'G' && data[2] == 'N' && data[3] == 'X')
 			{
 				int crc = ((data[7] << 24) | (data[6] << 16) | (data[5] << 8) | data[4]);
 				byte[] clipData = new byte[data.Length - 8];
