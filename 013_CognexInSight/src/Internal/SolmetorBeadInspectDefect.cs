@@ -274,10 +274,10 @@ namespace Cognex.InSight.Internal
         {
             unchecked
             {
-                // These hashes come from the list reference and the exact float values, so objects
-                // that are equal by Equals may not share a hash code. Dictionary or set lookups by
-                // value are not reliable.
-                int hashCode = (mClassifications != null ? mClassifications.GetHashCode() : 0);
+                // The list adds only its count, which equal objects share. The floats hash their
+                // exact values, so objects equal only within Equals' tolerance may still hash
+                // differently.
+                int hashCode = (mClassifications != null ? mClassifications.Count : 0);
                 hashCode = (hashCode * 397) ^ FirstCaliperIndex;
                 hashCode = (hashCode * 397) ^ LastCaliperIndex;
                 hashCode = (hashCode * 397) ^ Edge0Contrast.GetHashCode();

@@ -150,9 +150,8 @@ namespace Cognex.InSight.Internal
         {
             unchecked
             {
-                // The list's own hash is based on its reference, not its contents, so two
-                // classifications that are equal by Equals can hash differently.
-                int hashCode = (mParameters != null ? mParameters.GetHashCode() : 0);
+                // The list adds only its count, which classifications equal by Equals share.
+                int hashCode = (mParameters != null ? mParameters.Count : 0);
                 hashCode = (hashCode * 397) ^ (int)ClassificationId;
                 hashCode = (hashCode * 397) ^ (DefectType != null ? DefectType.GetHashCode() : 0);
                 return hashCode;

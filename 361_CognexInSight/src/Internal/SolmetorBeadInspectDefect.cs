@@ -319,10 +319,9 @@ namespace Cognex.InSight.Internal
         {
             unchecked
             {
-                // List.GetHashCode is reference-based, so two equal defects whose lists are
-                // different objects hash differently. The mClassifications field is never null, so
-                // the null test always takes the first branch.
-                var hashCode = mClassifications != null ? mClassifications.GetHashCode() : 0;
+                // The list contributes only its count, which equal defects always share. The
+                // mClassifications field is never null, so the null test always takes the first branch.
+                var hashCode = mClassifications != null ? mClassifications.Count : 0;
                 hashCode = (hashCode*397) ^ FirstCaliperIndex;
                 hashCode = (hashCode*397) ^ LastCaliperIndex;
                 hashCode = (hashCode*397) ^ Edge0Contrast.GetHashCode();
@@ -439,9 +438,9 @@ namespace Cognex.InSight.Internal
         {
             unchecked
             {
-                // As in the defect hash, the list's hash is per-instance, so equal classifications
-                // may hash differently.
-                var hashCode = mParameters != null ? mParameters.GetHashCode() : 0;
+                // As in the defect hash, the list contributes only its count, which equal
+                // classifications always share.
+                var hashCode = mParameters != null ? mParameters.Count : 0;
                 hashCode = (hashCode*397) ^ (int)ClassificationId;
                 hashCode = (hashCode*397) ^ (DefectType != null ? DefectType.GetHashCode() : 0);
                 return hashCode;
