@@ -161,9 +161,9 @@ namespace Cognex.InSight.Internal
                         _regionSize = _regionSizeOriginal;
                         // Asymmetric spans negative sizes as well. Example: region 100 and pair 30
                         // give a range of -30 to 70.
-                        _maxRegion = _regionSize - _edgePairSize;
-                        _minRegion = -_edgePairSize;
-                        _midPoint = 0;
+                        _maxRegion = _maxRegionValid = _regionSize - _edgePairSize;
+                        _minRegion = _minRegionValid = -_edgePairSize;
+                        _midPoint = _midPointValid = 0;
 
                         // The current curve becomes the High (positive) side. The Low side is
                         // rebuilt on the negative range, keeping the same direction.
@@ -207,9 +207,9 @@ namespace Cognex.InSight.Internal
                         _regionSize = _regionSizeOriginal;
                         // Symmetric difference uses only the size of the gap. Example: region 100
                         // and pair 30 give a range of 0 to 70.
-                        _maxRegion = Math.Abs(_edgePairSize - _regionSize);
-                        _minRegion = 0;
-                        _midPoint = 0;
+                        _maxRegion = _maxRegionValid = Math.Abs(_edgePairSize - _regionSize);
+                        _minRegion = _minRegionValid = 0;
+                        _midPoint = _midPointValid = 0;
 
                         // The positive High side is kept as the only curve, and the negative Low
                         // side is dropped.
@@ -302,8 +302,10 @@ namespace Cognex.InSight.Internal
         /// </summary>
         public SolmetorCaliperScoringMethod(SolmetorCaliperScoringMethod mtd)
         {
+            _id = mtd.Id;
             _type = mtd.Type;
             _regionSize = mtd.RegionSize;
+            _regionSizeOriginal = mtd._regionSizeOriginal;
             _edgePairSize = mtd.EdgePairSize;
             _edgeMode = mtd.EdgeMode;
 
