@@ -20,7 +20,7 @@ namespace Cognex.InSight.Internal {
             cells.StoreItem(new SolmetorCellStatus(new SolmetorCellLocation("D0"), (int)value));
             cells.StoreItem(new SolmetorCellMultiStatus(new SolmetorCellLocation("E0"), (int)value));
             cells.StoreItem(new SolmetorCellEditInt(new SolmetorCellLocation("F0"), (int)value));
-            cells.StoreItem(new SolmetorCellEditFloat(new SolmetorCellLocation("F0"), value));
+            cells.StoreItem(new SolmetorCellEditFloat(new SolmetorCellLocation("G0"), value));
             return cells;
         }
     }
