@@ -108,9 +108,8 @@ namespace Cognex.InSight.Internal
         public string Format(decimal value, int decimalPlaces)
         {
             var formatter = (ISolmetorCellNumberFormatter)this;
-            // With zero places the decimal is truncated toward zero by the int cast, so 2.7 gives
-            // "2", not "3". Values outside the int range throw OverflowException.
-            return decimalPlaces == 0 ? formatter.Format((int)value) : formatter.Format((double)value, decimalPlaces);
+            // With zero places the decimal is rounded directly, so 2.7 gives "3".
+            return decimalPlaces == 0 ? value.ToString(GetFloatingPointFormatString(0), CultureInfo) : formatter.Format((double)value, decimalPlaces);
         }
 
         public string Format(decimal value)

@@ -107,9 +107,8 @@ namespace Cognex.InSight.Internal
 
             if (decimalPlaces == 0)
             {
-                // With 0 decimal places the int cast truncates instead of rounding, so 2.7m gives
-                // "2". A value outside the int range throws OverflowException.
-                return thisObj.Format((int) value);
+                // With 0 decimal places the decimal is rounded directly, so 2.7m gives "3".
+                return value.ToString(GetFloatingPointFormatString(0), CultureInfo);
             }
 
             // Converting to double can lose digits that decimal would keep.
