@@ -158,7 +158,7 @@ namespace Cognex.InSight.Internal
 
                         // Winding fill makes self-intersecting or overlapping parts of the polygon
                         // count as inside.
-                        mHRegion = TelvarenNativeMethods.CreatePolygonRgn(points, points.Length, 1/* WINDING*/);
+                        mHRegion = TelvarenNativeMethods.CreatePolygonRgn(points, points.Length, 2/* WINDING*/);
                     }
                 }
 
