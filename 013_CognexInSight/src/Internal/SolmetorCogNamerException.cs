@@ -12,9 +12,9 @@ namespace Cognex.InSight.Internal
 	public class SolmetorCogNamerException : SolmetorException
 	{
         /// <summary>
-        /// Only the error-code constructor sets this from its argument. The message and
-        /// serialization constructors leave it at the enum's default value, and the parameterless
-        /// one sets Success.
+        /// The error-code constructor sets this from its argument and the serialization
+        /// constructor from the stream. The message constructor leaves it at the enum's default
+        /// value, and the parameterless one sets Success.
         /// </summary>
         private readonly CogNamerErrorCode mErrorCode;
 
@@ -75,7 +75,14 @@ namespace Cognex.InSight.Internal
         /// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected SolmetorCogNamerException(SerializationInfo info, StreamingContext context) :
-			base(info, context) { }
+			base(info, context) {
+            mErrorCode = (CogNamerErrorCode)info.GetValue("CogNamerErrorCode", typeof(CogNamerErrorCode));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context) {
+            base.GetObjectData(info, context);
+            info.AddValue("CogNamerErrorCode", mErrorCode, typeof(CogNamerErrorCode));
+        }
 
         /// <summary>
         /// Gets the error code for this exception.

@@ -57,6 +57,13 @@ namespace Cognex.InSight.Internal
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected SolmetorCogNamerException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
+			mErrorCode = (CogNamerErrorCode)info.GetValue("CogNamerErrorCode", typeof(CogNamerErrorCode));
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("CogNamerErrorCode", mErrorCode, typeof(CogNamerErrorCode));
 		}
 
 		public CogNamerErrorCode CogNamerErrorCode
