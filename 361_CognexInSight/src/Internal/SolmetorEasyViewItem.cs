@@ -102,9 +102,18 @@ namespace Cognex.InSight.Internal
         /// <returns></returns>
         private static string RemoveNamespace(string path)
         {
-            // Every occurrence is removed, not only a leading one, so "System.Tools.Blob.Score"
+            // Only leading namespaces are removed, so "System.Tools.Blob.Score"
             // becomes "Blob.Score". This reverses AddNamespace.
-            return path.Replace("System.", string.Empty).Replace("Tools.", string.Empty);
+            string result = path;
+            if( result.StartsWith("System.", StringComparison.Ordinal) )
+            {
+                result = result.Substring("System.".Length);
+            }
+            if( result.StartsWith("Tools.", StringComparison.Ordinal) )
+            {
+                result = result.Substring("Tools.".Length);
+            }
+            return result;
         }
 
         /// <summary>
