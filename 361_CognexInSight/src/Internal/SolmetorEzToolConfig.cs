@@ -34,7 +34,7 @@ namespace Cognex.InSight.Internal
 			{
 				return JsonConvert.DeserializeObject<SolmetorEzToolSettings[]>(json.ToString()) ?? sEmptySettings;
 			}
-			catch (JsonSerializationException ex)
+			catch (JsonException ex)
 			{
 				throw new SolmetorNetworkException(ex);
 			}
