@@ -287,7 +287,7 @@ namespace Cognex.InSight.Internal
 		public bool AcquireImage
 		{
 			get {
-				return Name.ToLower().Equals( Strings.NL( "acquireimage" ) );	// Don't localize
+				return Name.ToLower(CultureInfo.InvariantCulture).Equals( Strings.NL( "acquireimage" ) );	// Don't localize
 			}
 		}
 
@@ -1834,7 +1834,7 @@ namespace Cognex.InSight.Internal
 				if (fd.Structure && !fd.StringFunction)
 					return false;
 
-				string fname = fd.Name.ToLower();
+				string fname = fd.Name.ToLower(CultureInfo.InvariantCulture);
 				if (fname.Equals("bgetfloat") || fname.Equals("pointtopointdistance") ||
 					fname.Equals("pointtopointangle") || fname.Equals("blen") || fname.Equals("bgetint") )
 				{

@@ -650,7 +650,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                         var func = func_node.Tag as SolmetorFunction;
                         if (func != null)
                         {
-                            string name = func.Name.ToLower();
+                            string name = func.Name.ToLower(System.Globalization.CultureInfo.InvariantCulture);
                             // valid_cat is set before the keep tests, so a whitelisted function
                             // that is itself removed below still qualifies its category.
                             if (IsValidFunction(name))

@@ -474,7 +474,7 @@ public sealed class SolmetorFunctionTable
                 return false;
 
             // Note that we are doing string compares here... this will be important to make sure it's not slow
-            string name = fd.Name.ToLower();
+            string name = fd.Name.ToLower(System.Globalization.CultureInfo.InvariantCulture);
             if (name.Equals("bgetfloat") || name.Equals("pointtopointdistance") ||
                 name.Equals("pointtopointangle") || name.Equals("blen") || name.Equals("bgetint"))
             {

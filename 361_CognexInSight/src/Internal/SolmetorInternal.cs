@@ -1390,7 +1390,7 @@ namespace Cognex.InSight.Internal
         /// </summary>
         public bool AcquireImage
         {
-            get { return (this.Name.ToLower().Equals("acquireimage")); }
+            get { return (this.Name.ToLower(System.Globalization.CultureInfo.InvariantCulture).Equals("acquireimage")); }
         }
 
         /// <summary>
