@@ -270,9 +270,9 @@ namespace Cognex.InSight.Internal
 
             public void DrawImage(Bitmap bmp, Point dest)
             {
-                SolmetorImageBufferTelvaren cfi = new SolmetorImageBufferTelvaren(bmp, PixelFormat);
-                DrawImage(cfi, new Rectangle(dest.X, dest.Y, cfi.Size.Width, cfi.Size.Height),
-                    new Rectangle(0, 0, cfi.Size.Width, cfi.Size.Height));
+                using (SolmetorImageBufferTelvaren cfi = new SolmetorImageBufferTelvaren(bmp, PixelFormat))
+                    DrawImage(cfi, new Rectangle(dest.X, dest.Y, cfi.Size.Width, cfi.Size.Height),
+                        new Rectangle(0, 0, cfi.Size.Width, cfi.Size.Height));
             }
 
             public SizeF MeasureString(String s)
@@ -1509,7 +1509,8 @@ namespace Cognex.InSight.Internal
                 if (stm == null) throw new ArgumentException(Strings.NL("Unable to load resource ") + (resourceId));
                 try
                 {
-                    return new SolmetorImageBufferTelvaren(new Bitmap(stm), SolmetorPixelFormat.Format32bppRgb);
+                    using (Bitmap bmp = new Bitmap(stm))
+                        return new SolmetorImageBufferTelvaren(bmp, SolmetorPixelFormat.Format32bppRgb);
                 }
                 finally
                 {

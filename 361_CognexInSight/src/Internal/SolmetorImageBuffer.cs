@@ -429,11 +429,11 @@ namespace Cognex.InSight.Internal
             {
                 // The bitmap is converted to this buffer's format and drawn with black as the
                 // transparent key, so black pixels do not overwrite.
-                ISolmetorImageBuffer imageBuffer = new SolmetorImageBufferTelvaren(bmp, PixelFormat);
-                this.DrawImageTransparent(imageBuffer, new Rectangle(dest.X, dest.Y, 
-                    imageBuffer.Size.Width, imageBuffer.Size.Height), 
-                    new Rectangle(0, 0, imageBuffer.Size.Width, imageBuffer.Size.Height), 
-                    Color.Black);
+                using (SolmetorImageBufferTelvaren imageBuffer = new SolmetorImageBufferTelvaren(bmp, PixelFormat))
+                    this.DrawImageTransparent(imageBuffer, new Rectangle(dest.X, dest.Y, 
+                        imageBuffer.Size.Width, imageBuffer.Size.Height), 
+                        new Rectangle(0, 0, imageBuffer.Size.Width, imageBuffer.Size.Height), 
+                        Color.Black);
             }
 
             /// <summary>
@@ -1237,11 +1237,13 @@ namespace Cognex.InSight.Internal
                                     if (directStream != null)
                                     {
                                         // The direct stream may return fewer bytes than requested,
-                                        // so reading repeats until totalLength reaches zero. This
-                                        // loop has no end-of-stream check.
+                                        // so reading repeats until totalLength reaches zero. A
+                                        // return of 0 means the stream ended before the region did.
                                         while (true)
                                         {
                                             int read = directStream.Read(new IntPtr(pPixel), totalLength);
+                                            if (read < 1 && totalLength > 0)
+                                                throw new EndOfStreamException("End of stream while reading image pixels");
                                             totalLength -= read;
                                             if (totalLength == 0)
                                                 break;
@@ -3221,12 +3223,13 @@ namespace Cognex.InSight.Internal
 				try
 				{
 					// Resources always load as 32bpp RGB, whatever the file's own format.
-					return new SolmetorImageBufferTelvaren(new Bitmap(stm), SolmetorPixelFormat.Format32bppRgb);
+					using (Bitmap bmp = new Bitmap(stm))
+						return new SolmetorImageBufferTelvaren(bmp, SolmetorPixelFormat.Format32bppRgb);
 				}
 				finally
 				{
 					// The stream is closed even if decoding throws. The Bitmap built from it is
-					// not disposed here.
+					// disposed once copied.
 					stm.Close();
 				}
 			}	
@@ -3412,9 +3415,9 @@ namespace Cognex.InSight.Internal
                 {
                     // Alert the image to write directly into the serialized data
                     byte[] pixels = new byte[nByteLength];
-                    // This path reads in the buffer's own format into a byte array, then writes
+                    // This path reads in the requested format into a byte array, then writes
                     // the array through the writer.
-                    this.ReadPixels(pixels, 0, this.PixelFormat, Point.Empty, nPixels);
+                    this.ReadPixels(pixels, 0, format, Point.Empty, nPixels);
                     writer.Write(pixels);
                 }
             }
@@ -3905,7 +3908,11 @@ namespace Cognex.InSight.Internal
 
                 // Only one character range is measured, so the first region gives the whole
                 // string's size.
-                return regions[0].GetBounds(mGraphics).Size;
+                SizeF size = regions[0].GetBounds(mGraphics).Size;
+                foreach (Region region in regions)
+                    region.Dispose();
+                format.Dispose();
+                return size;
             }
 
             /// <summary>
@@ -3945,6 +3952,7 @@ namespace Cognex.InSight.Internal
                     format.FormatFlags |= StringFormatFlags.NoWrap;
 
                 mGraphics.DrawString(s, f, GetBrush(foreColor), rect, format);
+                format.Dispose();
             }
 
             void ISolmetorImageBuffer.DrawRtf(string rtf, Rectangle rect)
@@ -4117,7 +4125,8 @@ namespace Cognex.InSight.Internal
 					throw new ArgumentException("Unable to load resource " + resourceId);
 				try
 				{
-					return new SolmetorImageBufferBitmap(new Bitmap(stm), SolmetorPixelFormat.Format32bppRgb);
+					using (Bitmap bmp = new Bitmap(stm))
+						return new SolmetorImageBufferBitmap(bmp, SolmetorPixelFormat.Format32bppRgb);
 				}
 				finally
 				{
