@@ -74,11 +74,10 @@ namespace Cognex.InSight.Internal
       if (mImageConfig.ReadBinary(br,
                                   ImageConfig.Format.Image1))
       {
-        // Segment 0 begins a new image; the previous partial image is dropped without being
-        // disposed.
+        // Segment 0 begins a new image; the previous partial image is disposed.
         if (mImageConfig.segmentID == 0)
         {
-          Image = null;
+          Dispose();
         }
 
         // A stray later segment with no image still gets a fresh image to append into.

@@ -55,7 +55,7 @@ namespace Cognex.InSight.Internal
                 if (mImageConfig.segmentID == 0)
                 {
                     // If we get a new the first segment, start a new image
-                    this.Image = null;
+                    this.Dispose();
                 }
 
                 // Segments that arrive without a first segment still get a new image, but
