@@ -85,12 +85,12 @@ namespace Cognex.InSight.Internal
 				}
 			}
 			// Keeps the displayed index inside the shrunken queue. Example: 5 slots with index 4,
-			// then 3 slots, so the index becomes 2.
+			// then 3 slots, so the index becomes 2; an empty queue gets -1.
 			if (this._resultsIndex > this._rqStatus.NumUsedSlots - 1)
 			{
 				try
 				{
-					this.ResultsIndex = Math.Max(0, this._rqStatus.NumUsedSlots - 1);
+					this.ResultsIndex = Math.Max(-1, this._rqStatus.NumUsedSlots - 1);
 				}
 				catch (Exception ex2)
 				{
@@ -106,6 +106,12 @@ namespace Cognex.InSight.Internal
 				{
 					num = this._rqStatus.SlotId[i];
 				}
+			}
+			// A delete can take away the newest reject; the last one seen then follows the newest
+			// one left, so an older reject does not fire again.
+			if (e.EventType == SolmetorResultsQueueEventType.DeleteResultComplete)
+			{
+				this._lastQueuedReject = num;
 			}
 			// A reject action runs only online, on a results change, when some reject action is
 			// configured, not already frozen, and only once per newest reject slot id, so repeated
@@ -994,6 +1000,7 @@ namespace Cognex.InSight.Internal
 	public void SaveComplete()
 	{
 		this._autoSavePending = false;
+		bool wasSaving = this._saving;
 		this._saving = false;
 		if (this._autoSaveUpdateTimer != null)
 		{
@@ -1017,6 +1024,10 @@ namespace Cognex.InSight.Internal
 			break;
 		}
 		this._requestWhileSaving = -3;
+		if (wasSaving && this.SavingChangedEvent != null)
+		{
+			this.SavingChangedEvent(this, EventArgs.Empty);
+		}
 	}
 	public event CancelEventHandler AutoSaveAvailable
 	{

@@ -97,11 +97,11 @@ namespace Cognex.InSight.Internal
 				}
 
 				// Deletes or a clear can shrink the queue below the current index; it is clamped
-				// to the last slot, or 0 when empty.
+				// to the last slot, or -1 when empty.
 				if (_resultsIndex > _rqStatus.NumUsedSlots - 1)
 				{
 					try {
-						ResultsIndex = Math.Max(0, _rqStatus.NumUsedSlots - 1);
+						ResultsIndex = Math.Max(-1, _rqStatus.NumUsedSlots - 1);
 					} catch (Exception ex) {
 						Cognex.Telvaren.TelvarenApplication.LogCriticalException("ResultsQueueChanged", ex);
 					}
@@ -113,6 +113,12 @@ namespace Cognex.InSight.Internal
 					if ((SolmetorResultsQueueSlotStatus)_rqStatus.SlotStatus[index] == SolmetorResultsQueueSlotStatus.Fail && _rqStatus.SlotId[index] > lastReject)
 						lastReject = _rqStatus.SlotId[index];
 				}
+
+				// A delete can take away the newest failing slot; the last reject seen then
+				// follows the newest one left, so an older reject does not fire again. Slot ids
+				// are 16-bit counters that wrap, so they are compared for equality only.
+				if (e.EventType == SolmetorResultsQueueEventType.DeleteResultComplete)
+					_lastQueuedReject = lastReject;
 
 				if (_inSight.State == SolmetorInSightState.Online && e.EventType == SolmetorResultsQueueEventType.Enqueued && (_pauseOrFreeze || _autoSaveEnabled))
 				{
@@ -1026,6 +1032,7 @@ namespace Cognex.InSight.Internal
 		public void SaveComplete()
 		{
 			_autoSavePending = false;
+			bool wasSaving = _saving;
 			_saving = false;
 
 			if (_autoSaveUpdateTimer != null) {
@@ -1049,6 +1056,9 @@ namespace Cognex.InSight.Internal
 			}
 
 			_requestWhileSaving = _noRequestWhileSaving;
+
+			if (wasSaving && SavingChanged != null)
+				SavingChanged(this, EventArgs.Empty);
 		}
 
 		public event System.ComponentModel.CancelEventHandler AutoSaveAvailable;
