@@ -289,9 +289,8 @@ namespace Cognex.InSight.Internal
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			// This enumerator yields the inner KeyValuePair objects, not the DictionaryEntry
-			// values that GetEnumerator yields.
-			return ((IEnumerable)mKeyValuePairs).GetEnumerator();
+			// This enumerator yields DictionaryEntry values, the same as GetEnumerator.
+			return GetEnumerator();
 		}
 
 		#endregion

@@ -293,9 +293,8 @@ namespace Cognex.InSight.Internal
 
     IEnumerator IEnumerable.GetEnumerator()
     {
-      // This yields the private pair objects, not DictionaryEntry values as the public
-      // GetEnumerator does; the copy constructor relies on the public one.
-      return mKeyValuePairs.GetEnumerator();
+      // This yields DictionaryEntry values, the same as the public GetEnumerator.
+      return GetEnumerator();
     }
 
     /// <summary>

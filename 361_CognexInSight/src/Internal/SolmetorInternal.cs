@@ -798,10 +798,9 @@ namespace Cognex.InSight.Internal
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // This non-generic enumerator yields the private pair objects, not DictionaryEntry;
-            // the copy constructor and GetObjectData use the public GetEnumerator and so receive
-            // entries.
-            return mKeyValuePairs.GetEnumerator();
+            // This non-generic enumerator yields DictionaryEntry values, the same as the public
+            // GetEnumerator.
+            return GetEnumerator();
         }
 
         #endregion
