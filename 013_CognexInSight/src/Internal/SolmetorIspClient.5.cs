@@ -1095,7 +1095,7 @@ namespace Cognex.InSight.Internal {
         }
 
         private void SocketTimeout() {
-            lock (this) if (this.timeoutInProgress) return;
+            lock (this) { if (this.timeoutInProgress) return; this.timeoutInProgress = true; }
             try {
                 lock (this) this.timeoutInProgress = true;
 

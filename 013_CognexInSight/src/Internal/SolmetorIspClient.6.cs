@@ -509,7 +509,7 @@ namespace Cognex.InSight.Internal
 		private void CreateResultsQueueResource()
 		{
 			// The info starts as unsupported with zero sizes. The config object is created only
-			// once, so only the first call queries support.
+			// once; every call refills the info from it.
 			mResultsQueueInfo = new SolmetorSeparateResultsQueueInfo();
 			mResultsQueueInfo.Supported = false;
 			mResultsQueueInfo.FailSize = 0;
@@ -517,8 +517,8 @@ namespace Cognex.InSight.Internal
 			if (mResultsQueueConfig == null)
 			{
 				mResultsQueueConfig = new SolmetorResultsQueueConfig(SystemResource);
-				CreateResultsQueueInfo();
 			}
+			CreateResultsQueueInfo();
 		}
 
 		private void CreateResultsQueueInfo()
@@ -656,7 +656,7 @@ namespace Cognex.InSight.Internal
 				// Returns one below the first size that failed in the upward scan, or lastFailure
 				// - 1 when every size up to there succeeded. The queue is left set to whatever
 				// size was tried last.
-				return left - 1;
+				return success ? left - 1 : left - 2;
 			}
 		}
 

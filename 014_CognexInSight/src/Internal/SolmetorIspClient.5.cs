@@ -1267,6 +1267,7 @@ namespace Cognex.InSight.Internal
             {
                 if (timeoutInProgress == true)
                     return;
+                this.timeoutInProgress = true;
             }
 
             try

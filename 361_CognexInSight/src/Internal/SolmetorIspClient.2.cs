@@ -498,7 +498,7 @@ namespace Cognex.InSight.Internal
         }
 
         /// <summary>
-        /// Only one timeout is handled at a time. The flag is checked and set under separate locks,
+        /// Only one timeout is handled at a time. The flag is checked and set under one lock,
         /// and it is cleared in the finally block so a later timeout can still be handled.
         /// </summary>
         private void SocketTimeout()
@@ -510,6 +510,7 @@ namespace Cognex.InSight.Internal
                     // don't try to handle a timeout if one is already in progress
                     return;
                 }
+                timeoutInProgress = true;
             }
 
             try
@@ -999,13 +1000,12 @@ namespace Cognex.InSight.Internal
             mResultsQueueInfo.FailSize = 0;
             mResultsQueueInfo.PassSize = 0;
 
-            // The config is created only once. Later calls just reset the info to unsupported with
-            // zero sizes.
+            // The config is created only once. Every call refills the info from that config.
             if (mResultsQueueConfig == null)
             {
                 mResultsQueueConfig = new SolmetorResultsQueueConfig(SystemResource);
-                CreateResultsQueueInfo();
             }
+            CreateResultsQueueInfo();
         }
 
         private void CreateResultsQueueInfo()
@@ -1111,7 +1111,7 @@ namespace Cognex.InSight.Internal
             }
             // i is at least value + 1 here, so the result is never below the accepted halved
             // value.
-            return i - 1; // we want the previous value
+            return set ? i - 1 : i - 2; // we want the last accepted value
         }
 
         /// <summary>
