@@ -987,8 +987,14 @@ namespace Cognex.InSight.Internal
             // The caller's heartbeat setting is saved here and put back after the paste with flag
             // 4096.
             mSocket.UseExtendedReceiveHeartBeat = true; // set to use the extended heartbeat timeout
-            SendPaste(selected, clipboard, (short)4096);
-            mSocket.UseExtendedReceiveHeartBeat = useExtendedHeartbeat; // Restore the flag to its original state
+            try
+            {
+                SendPaste(selected, clipboard, (short)4096);
+            }
+            finally
+            {
+                mSocket.UseExtendedReceiveHeartBeat = useExtendedHeartbeat; // Restore the flag to its original state
+            }
         }
 
         internal static bool EnableReceiveHeartBeatFailure

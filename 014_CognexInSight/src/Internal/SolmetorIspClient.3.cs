@@ -1352,13 +1352,18 @@ namespace Cognex.InSight.Internal
 		public void SendRestorePaste(SolmetorCellRange selected, byte[] clipboard)
 		{
             const int kPasteClipboard = 4096;
-			// The extended receive heartbeat is turned on only for this paste and then restored.
-			// If SendPaste throws, the restore line is skipped and the extended heartbeat stays
-			// on.
+			// The extended receive heartbeat is turned on only for this paste and then restored,
+			// also when SendPaste throws.
 			bool useExtendedHB = mSocket.UseExtendedReceiveHeartBeat;
 			mSocket.UseExtendedReceiveHeartBeat = true;
-			SendPaste(selected, clipboard, kPasteClipboard);
-			mSocket.UseExtendedReceiveHeartBeat = useExtendedHB;
+			try
+			{
+				SendPaste(selected, clipboard, kPasteClipboard);
+			}
+			finally
+			{
+				mSocket.UseExtendedReceiveHeartBeat = useExtendedHB;
+			}
 		}
 
 		/// <summary>

@@ -962,11 +962,17 @@ namespace Cognex.InSight.Internal
         public void SendRestorePaste(SolmetorCellRange selected, byte[] clipboard)
         {
             // A restore paste can take long, so the extended heartbeat is used for it. The
-            // previous setting is put back only if SendPaste returns normally.
+            // previous setting is put back whether or not SendPaste succeeds.
             bool wasExtended = mSocket.UseExtendedReceiveHeartBeat;
             mSocket.UseExtendedReceiveHeartBeat = true;
-            SendPaste(selected, clipboard, 0x1000);
-            mSocket.UseExtendedReceiveHeartBeat = wasExtended;
+            try
+            {
+                SendPaste(selected, clipboard, 0x1000);
+            }
+            finally
+            {
+                mSocket.UseExtendedReceiveHeartBeat = wasExtended;
+            }
         }
 
         internal static bool EnableReceiveHeartBeatFailure
