@@ -63,7 +63,7 @@ namespace Cognex.InSight.Internal
                 {
                     throw new SolmetorNetworkException("Exception response to " + request, waiter.CompletedArguments.Exception);
                 }
-                return this.mReceivedResponse;
+                return waiter.ReceivedMessage;
             }
         }
 
@@ -479,10 +479,27 @@ namespace Cognex.InSight.Internal
             if (needsSend)
             {
                 // Sending a subscription message for an already subscribed message has no effect on
-                // the sensor side.  So avoid resending.
-                this.SendResourceRequest((TelvarenMessage)new TelvarenMessage(
-                    (TelvarenCoreTypeId)EVS_MsgTypeCore.EVS_MTC_SubscribeEventRequest,
-                    identifier));
+                // the sensor side.  So avoid resending. If it fails, the handler is unregistered again.
+                try
+                {
+                    this.SendResourceRequest((TelvarenMessage)new TelvarenMessage(
+                        (TelvarenCoreTypeId)EVS_MsgTypeCore.EVS_MTC_SubscribeEventRequest,
+                        identifier));
+                }
+                catch
+                {
+                    lock (this)
+                    {
+                        List<TelvarenResourceEventHandler> list;
+                        if (this.mEventHandlers.TryGetValue(identifier, out list))
+                        {
+                            list.Remove(handler);
+                            if (list.Count == 0)
+                                this.mEventHandlers.Remove(identifier);
+                        }
+                    }
+                    throw;
+                }
             }
         }
 

@@ -170,12 +170,29 @@ namespace Cognex.InSight.Internal
             if (first)
             {
                 // This is the first registration for this event, we need to tell the 
-                // remote client to start forwarding.
-                SendResourceRequest(new TelvarenMessage(
-                    TelvarenCoreTypeId.RequestRegisterEvent,
-                    fullName,
-                    null,
-                    null));
+                // remote client to start forwarding. If that fails, the handler is unregistered again.
+                try
+                {
+                    SendResourceRequest(new TelvarenMessage(
+                        TelvarenCoreTypeId.RequestRegisterEvent,
+                        fullName,
+                        null,
+                        null));
+                }
+                catch
+                {
+                    lock (this)
+                    {
+                        List<TelvarenResourceEventHandler> handlers;
+                        if (mEventHandlers.TryGetValue(fullName, out handlers))
+                        {
+                            handlers.Remove(handler);
+                            if (handlers.Count == 0)
+                                mEventHandlers.Remove(fullName);
+                        }
+                    }
+                    throw;
+                }
             }
         }
 

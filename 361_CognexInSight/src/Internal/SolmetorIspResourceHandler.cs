@@ -71,9 +71,8 @@ namespace Cognex.InSight.Internal
 				}
 				else
 				{
-					// Read from the shared field, which the receive path fills in before the
-					// waiter completes.
-					return mReceivedResponse;
+					// Read the matched message that the waiter saved when it resolved.
+					return waiter.ReceivedMessage;
 				}
 			}
 		}
@@ -396,8 +395,27 @@ namespace Cognex.InSight.Internal
 
 			if (needToSendMessage)
 			{
-				// If the subscribe fails, the handler stays registered.
-				SendResourceRequest(new TelvarenMessage(TelvarenCoreTypeId.ResourceEventSubscribe, fullEventPath));
+				// If the subscribe fails, the handler is unregistered again.
+				try
+				{
+					SendResourceRequest(new TelvarenMessage(TelvarenCoreTypeId.ResourceEventSubscribe, fullEventPath));
+				}
+				catch
+				{
+					lock (this)
+					{
+						if (mEventHandlers.TryGetValue(fullEventPath, out var registered))
+						{
+							registered.Remove(handler);
+							if (registered.Count == 0)
+							{
+								mEventHandlers.Remove(fullEventPath);
+							}
+						}
+					}
+
+					throw;
+				}
 			}
 		}
 
