@@ -137,14 +137,14 @@ namespace Cognex.InSight.Internal
 
       // first option is the RequestedModel text
       var requested = RequestedModel;
-      // The requested model text wins only when it is a valid response; the resolution is then
-      // never consulted, even if no item matches the model.
+      // The requested model text wins only when it is a valid response and an item matches it;
+      // otherwise the resolution is tried next.
       if (!string.IsNullOrEmpty(requested) &&
         CVX.SolmetorSensor.IsValidEvResponse(requested))
       {
         current = items.FirstOrDefault(i => string.Equals(i.Value, requested));
       }
-      else
+      if (current == null)
       {
         // check the RequestedResolution text next
         var resolution = CurrentResolution;

@@ -109,13 +109,13 @@ namespace Cognex.InSight.Internal
 			// check if the requested model is present, as that will allow the 
 			// change to occur normally.
 			var requested = RequestedModel;
-			// When a requested model is present and valid but not in items, the resolution is not
-			// tried, and the choice falls through to the first item.
+			// When a requested model is present and valid but not in items, the resolution is
+			// tried next.
 			if (!string.IsNullOrEmpty(requested) && SolmetorSensor.IsValidEvResponse(requested))
 			{
 				result = items.FirstOrDefault(i => string.Equals(i.Value, requested));
 			}
-			else
+			if (result == null)
 			{
 				// if not, check for the required resolution that will achieve the change
 				// the user requested. Helps to force a reset when the server's state is
