@@ -96,14 +96,14 @@ namespace Cognex.InSight.Internal
 		}
 
 		/// <summary>
-		/// The timestamp is parsed with the current culture each time it is read, and an unparsable
-		/// value throws here rather than at load.
+		/// The timestamp is parsed with the invariant culture each time it is read, and an
+		/// unparsable value throws here rather than at load.
 		/// </summary>
 		public DateTime TimeStamp
 		{
 			get
 			{
-				return DateTime.Parse(mEntry.TimeStamp);
+				return DateTime.Parse(mEntry.TimeStamp, CultureInfo.InvariantCulture);
 			}
 		}
 

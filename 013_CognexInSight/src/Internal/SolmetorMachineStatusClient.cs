@@ -56,9 +56,9 @@ namespace Cognex.InSight.Internal
 		/// <param name="hostname">The IP address of the In-Sight to connect to.</param>
 		public void Connect(String hostname)
 		{
-			// This overload does not set mIPAddress, so RemoteIPAddress stays null and
-			// RemoteIPAddressString throws after a connect by hostname.
-			mNativeModeClient.Connect(SolmetorInSight.DnsResolve(hostname), 1070);
+			// The resolved address is kept, so RemoteIPAddress is set after a connect by hostname.
+			mIPAddress = SolmetorInSight.DnsResolve(hostname);
+			mNativeModeClient.Connect(mIPAddress, 1070);
 		}
 
 		/// <summary>

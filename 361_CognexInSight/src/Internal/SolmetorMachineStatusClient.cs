@@ -50,11 +50,12 @@ namespace Cognex.InSight.Internal
     }
 
     /// <summary>
-    /// This overload leaves RemoteIPAddress unset.
+    /// This overload resolves the host name and sets RemoteIPAddress to the resolved address.
     /// </summary>
     public void Connect(string hostname)
     {
-        mNativeModeClient.Connect(SolmetorInSight.DnsResolve(hostname), 1070);
+        mIPAddress = SolmetorInSight.DnsResolve(hostname);
+        mNativeModeClient.Connect(mIPAddress, 1070);
     }
 
     /// <summary>
@@ -424,7 +425,9 @@ namespace Cognex.InSight.Internal
     /// </summary>
     internal SolmetorDiagnosticLog(DiagnosticLog dl)
     {
-      // Throws if the log has no LogEntry elements, since the array is then null.
+      // A log with no LogEntry elements leaves the array null, so it is treated as empty.
+      if (dl.LogEntries == null)
+        dl.LogEntries = new LogEntry[0];
       mEntries = new SolmetorDiagnosticLogEntry[dl.LogEntries.Length];
       for (int j = 0; j < dl.LogEntries.Length; ++j)
         mEntries[j] = new SolmetorDiagnosticLogEntry(dl.LogEntries[j]);
@@ -490,8 +493,8 @@ namespace Cognex.InSight.Internal
     /// </summary>
     public DateTime TimeStamp
     {
-      // Parsed on each access with the current culture, unlike the machine status times.
-      get { return DateTime.Parse(mEntry.TimeStamp); }
+      // Parsed on each access with the invariant culture, like the machine status times.
+      get { return DateTime.Parse(mEntry.TimeStamp, CultureInfo.InvariantCulture); }
     }
 
     /// <summary>
