@@ -216,8 +216,16 @@ namespace Cognex.InSight.Internal
 			// mBroadcastSocket null. The two Bind calls below do throw SolmetorNetworkException.
 			CreateBroadcastReceiveSocket();
 
-			BindSendSockets();
-			BindDefaultSendSocket();
+			try
+			{
+				BindSendSockets();
+				BindDefaultSendSocket();
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 
 		void BindSendSockets()
@@ -450,6 +458,8 @@ namespace Cognex.InSight.Internal
 		public void Stop()
 		{
 			mRunning = false;
+			lock ( this )
+			{
 			foreach( AdapterSocket adapter in mSockets )
 			{
 				try
@@ -459,6 +469,7 @@ namespace Cognex.InSight.Internal
 					adapter.Socket.Shutdown( SocketShutdown.Both );
 				}
 				catch { }
+			}
 			}
 
 			if ( mBroadcastSocket != null )
@@ -507,10 +518,10 @@ namespace Cognex.InSight.Internal
 					{
 						// This runs on the receive thread. Sockets are swapped between polls, so
 						// Select is never given a socket that is being replaced. The flag is
-						// cleared after the rebind, so a change that is signalled while the rebind
-						// runs is not lost if the rebind throws.
-						BindSendSockets();
+						// cleared before the rebind, so a change that is signalled while the rebind
+						// runs is not lost.
 						mNetworkChangedNotify = false;
+						BindSendSockets();
 						foreach ( INetworkMonitorProtocolHandler handler in mProtocolHandlers )
 						{
 							handler.NetworkChangedNotify();

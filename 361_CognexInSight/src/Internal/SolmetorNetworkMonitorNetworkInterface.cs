@@ -222,8 +222,16 @@ namespace Cognex.InSight.Internal
 			// If binding the shared listener fails, it is left null and everything else still runs
 			// without it. Failing to bind a send socket throws out of the constructor instead.
 			CreateBroadcastReceiveSocket();
-			BindSendSockets();
-			BindDefaultSendSocket();
+			try
+			{
+				BindSendSockets();
+				BindDefaultSendSocket();
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 
 		void BindSendSockets() {
@@ -447,12 +455,14 @@ namespace Cognex.InSight.Internal
 			mRunning = false;
 			// Shutdown wakes the thread blocked in Select or receive. The resulting socket
 			// exception is swallowed in Run because mRunning is already false.
+			lock(this){
 			foreach(AdapterSocket socket in mSockets){
 				try{
 					socket.Socket.Shutdown(SocketShutdown.Both);
 				}catch{
 				}
             }
+			}
             if (mBroadcastSocket != null) {
                 try {
                     mBroadcastSocket.Shutdown(SocketShutdown.Both);
@@ -494,8 +504,8 @@ namespace Cognex.InSight.Internal
 					// Rebinding happens on this thread, before the socket list is built. Handlers
 					// are told about the change only after the new sockets exist.
 					if(mNetworkChangedNotify){
-						BindSendSockets();
 						mNetworkChangedNotify = false;
+						BindSendSockets();
 						foreach(INetworkMonitorProtocolHandler handle in mProtocolHandlers){
 							handle.NetworkChangedNotify();
 						}
@@ -567,10 +577,10 @@ namespace Cognex.InSight.Internal
                                         // receivemessagefrom is called on pre-xp systems. Further calls
                                         // to this function are pointless.
                                         mReceiveMessageFromSupported = false;
-                                        // Marking it received skips the fallback for this datagram
-                                        // only. Later datagrams use ReceiveFrom because the flag
+                                        // Leaving it unreceived lets ReceiveFrom read this datagram.
+                                        // Later datagrams use ReceiveFrom too because the flag
                                         // is now cleared.
-                                        received = true;
+                                        received = false;
                                     }
                                     catch (NullReferenceException)
                                     {
