@@ -1192,15 +1192,14 @@ namespace Cognex.InSight.Internal
                 this.LockReadOnlyParameters();
                 break;
             case OcrMaxAutoTuneSubCommands.GetRecordCurrentGraphics:
-                // RecordSegments is dereferenced before its null check, so this case needs
-                // segments in the reply.
-                AutoTuneRecord record = GetRecord(response.RecordSegments.RecordIndex);
+                // RecordSegments is checked for null before its index is read.
+                AutoTuneRecord record = (response.RecordSegments != null) ? GetRecord(response.RecordSegments.RecordIndex) : null;
                 if (record != null)
                     record.CurrentCharacterRegions = (response.RecordSegments != null)
                         ? response.RecordSegments.Segments : null;
                 break;
             case OcrMaxAutoTuneSubCommands.GetRecordModelGraphics:
-                AutoTuneRecord record2 = GetRecord(response.RecordSegments.RecordIndex);
+                AutoTuneRecord record2 = (response.RecordSegments != null) ? GetRecord(response.RecordSegments.RecordIndex) : null;
                 if (record2 != null)
                     record2.TrainedCharacterRegions = (response.RecordSegments != null)
                         ? response.RecordSegments.Segments : null;
@@ -1825,9 +1824,11 @@ namespace Cognex.InSight.Internal
                         // this MsgWaiter may not actually wait as long as the MaxWaitTime because the proper
                         // autotune response message may be received by the adjacent OcrMaxAutoTuneResponse 
                         // message handler
-                        new MsgWaiter(IspClient, IspClient.Writer,
+                        MsgWaiter msg = new MsgWaiter(IspClient, IspClient.Writer,
                             IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete,
                             MsgWaiter.MaxWaitTime * 3);
+                        if (!msg.MsgReceived && !msg.MessageBoxOpened)
+                            throw new SolmetorNetworkException(Strings.NoResponse());
                     }
                     ProcessResponse(this.LastResponse);
                 }
@@ -1846,9 +1847,11 @@ namespace Cognex.InSight.Internal
                         // this MsgWaiter may not actually wait as long as the MaxWaitTime because the proper
                         // autotune response message may be received by the adjacent OcrMaxAutoTuneResponse 
                         // message handler
-                        new MsgWaiter(IspClient, IspClient.Writer,
+                        MsgWaiter msg = new MsgWaiter(IspClient, IspClient.Writer,
                             IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete,
                             MsgWaiter.MaxWaitTime * 3);
+                        if (!msg.MsgReceived && !msg.MessageBoxOpened)
+                            throw new SolmetorNetworkException(Strings.NoResponse());
                     }
                     // only checks for errors
                     if (this.LastResponse != null)
@@ -2273,7 +2276,17 @@ namespace Cognex.InSight.Internal
                 {
                     // The command is posted to the captured context, so Start returns before
                     // anything is sent.
-                    mContext.Post((state) => SendCommand(), this);
+                    mContext.Post((state) =>
+                    {
+                        try
+                        {
+                            SendCommand();
+                        }
+                        catch (Exception e)
+                        {
+                            MethodCompleted(null, e);
+                        }
+                    }, this);
                 }
                 catch (Exception ex)
                 {

@@ -439,7 +439,14 @@ namespace Cognex.InSight.Internal
 				{
 					mContext.Post(state =>
 					{
-						SendCommand();
+						try
+						{
+							SendCommand();
+						}
+						catch (Exception e)
+						{
+							MethodCompleted(null, e);
+						}
 					}, this);
 				}
 				catch (Exception ex)
@@ -1256,9 +1263,8 @@ namespace Cognex.InSight.Internal
 
 				case OcrMaxAutoTuneSubCommands.GetRecordCurrentGraphics:
 					{
-						// RecordSegments is dereferenced for the index before its null check
-						// below.
-						var record = GetRecord(response.RecordSegments.RecordIndex);
+						// RecordSegments is checked for null before its index is read.
+						var record = (response.RecordSegments != null ? GetRecord(response.RecordSegments.RecordIndex) : null);
 						if (record != null)
 							record.CurrentCharacterRegions = (response.RecordSegments != null ? response.RecordSegments.Segments : null);
 					}
@@ -1266,7 +1272,7 @@ namespace Cognex.InSight.Internal
 
 				case OcrMaxAutoTuneSubCommands.GetRecordModelGraphics:
 					{
-						var record = GetRecord(response.RecordSegments.RecordIndex);
+						var record = (response.RecordSegments != null ? GetRecord(response.RecordSegments.RecordIndex) : null);
 						if (record != null)
 							record.TrainedCharacterRegions = (response.RecordSegments != null ? response.RecordSegments.Segments : null);
 					}
@@ -1879,6 +1885,10 @@ namespace Cognex.InSight.Internal
 					{
 						Trace.WriteLineIf(mSwitch.TraceInfo, string.Format("AutoTune: Sending {0} (final)", OcrMaxAutoTuneSubCommands.ImportData));
 						var msg = new MsgWaiter(this.IspClient, this.IspClient.Writer, IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete, MsgWaiter.MaxWaitTime * 3);
+						if (!msg.MsgReceived && !msg.MessageBoxOpened)
+						{
+							throw new SolmetorNetworkException(Resources.InSight.NoResponse);
+						}
 					}
 					ProcessResponse(LastResponse);
 				}
@@ -1891,6 +1901,10 @@ namespace Cognex.InSight.Internal
 					{
 						Trace.WriteLineIf(mSwitch.TraceInfo, string.Format("AutoTune: Sending {0} (final)", OcrMaxAutoTuneSubCommands.ImportData));
 						var msg = new MsgWaiter(this.IspClient, this.IspClient.Writer, IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete, MsgWaiter.MaxWaitTime * 3);
+						if (!msg.MsgReceived && !msg.MessageBoxOpened)
+						{
+							throw new SolmetorNetworkException(Resources.InSight.NoResponse);
+						}
 					}
 					if (LastResponse != null)
 						LastResponse.ThrowError();
