@@ -154,7 +154,7 @@ namespace Cognex.InSight.Internal
             // OCRMax spacing args are in the OCRMax function, not the settings function
             new HelpIdTableEntry(
                 SolmetorOcrMaxAutoTune.LockableParameter.EnableSpaceInsertMode, 
-                new int[] { SpaceScoreModeID,   SpaceInsertID}, true),
+                new int[] { SpaceInsertID,   SpaceScoreModeID}, true),
             new HelpIdTableEntry(
                 SolmetorOcrMaxAutoTune.LockableParameter.EnableSpaceMinWidth, 
                 new int[] { SpaceMinWidthID }, true),

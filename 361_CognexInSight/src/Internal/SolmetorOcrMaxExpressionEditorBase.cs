@@ -75,7 +75,7 @@ namespace Cognex.InSight.Internal
             new HelpIdTableEntry(SolmetorOcrMaxAutoTune.LockableParameter.EnableAnalysisMode, new int[]{4889}),
 
             // Space Character Handling
-            new HelpIdTableEntry(SolmetorOcrMaxAutoTune.LockableParameter.EnableSpaceInsertMode, new int[]{4858, SpaceInsertID}, true),
+            new HelpIdTableEntry(SolmetorOcrMaxAutoTune.LockableParameter.EnableSpaceInsertMode, new int[]{SpaceInsertID, 4858}, true),
             new HelpIdTableEntry(SolmetorOcrMaxAutoTune.LockableParameter.EnableSpaceMinWidth, new int[]{4859}, true),
             new HelpIdTableEntry(SolmetorOcrMaxAutoTune.LockableParameter.EnableSpaceMaxWidth, new int[]{4860}, true),
         };
