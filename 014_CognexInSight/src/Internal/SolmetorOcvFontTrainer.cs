@@ -366,7 +366,7 @@ namespace Cognex.InSight.Internal {
         }
         else {
           this.mInSight.GetInternalIsp().SendRunSingleRun(
-            Strings.NL("ImageRestore(0,\"") + (char)((int)'A' + mImageCol) + mImageRow + Strings.NL(")"),
+            Strings.NL("ImageRestore(0,\"") + (char)((int)'A' + mImageCol) + mImageRow + Strings.NL("\")"),
             false,
             false);
         }
@@ -620,9 +620,10 @@ namespace Cognex.InSight.Internal {
       SendGetOcvFontCharactersToInSight();
     }
     private void SendGetOcvFontSegmentsToInSight() {
-      // The segments request never sets the edited-fonts bit, only the bent-region and
-      // multi-packet bits.
+      // The segments request sets the edited-fonts bit like the other requests, so the reply
+      // reports editing support consistently.
       short supportsEditedFonts = this.mBentRegionsSupported ? SupportsBentRegionsFlagBit : (short)0;
+      supportsEditedFonts += this.mModelEditingSupported ? SupportsEditedFontsFlagBit : (short)0;
 
       if (this.SupportsMultiPacketFlag) {
         supportsEditedFonts |= SupportsMultiPacket;
@@ -833,6 +834,7 @@ namespace Cognex.InSight.Internal {
 
         // Remove any excess character objects
         for (int i = mCharacters.Count-1; i >= numberOfCharacters; i--) {
+          ((Character)mCharacters[i]).Dispose();
           mCharacters.RemoveAt(i);
         }
 
@@ -1072,6 +1074,7 @@ namespace Cognex.InSight.Internal {
             allDisabled &= ! enabled;
           }
           for (int i = mInstances.Count - 1; i >= instanceCount; i--) {
+            ((Instance)mInstances[i]).Dispose();
             mInstances.RemoveAt(i);
           }
           mEnabledState = allEnabled
@@ -1085,11 +1088,15 @@ namespace Cognex.InSight.Internal {
       }// end HandleBuffer
 
       internal void UpdateImageData(Byte[] data, int offset, int width, int height) {
-        // The buffer is recreated only when the size changes. An allocation failure keeps the
-        // previous buffer.
+        // The buffer is recreated only when the size changes; the old one is disposed first. An
+        // allocation failure leaves no buffer.
         if (height != mImageHigh || width != mImageWide) {
           mImageHigh = height;
           mImageWide = width;
+          if (mImage != null) {
+            mImage.Dispose();
+            mImage = null;
+          }
           try {
             mImage = SolmetorImageBuffer.CreateNew(
               new Size(
@@ -1318,6 +1325,10 @@ namespace Cognex.InSight.Internal {
         if (h != mHeight || w != mWidth) {
           mHeight = h;
           mWidth = w;
+          if (mImage != null) {
+            mImage.Dispose();
+            mImage = null;
+          }
           try {
             mImage = SolmetorImageBuffer.CreateNew(new Size(w, h), SolmetorPixelFormat.Format8bppGrayscale);
           }

@@ -597,7 +597,7 @@ namespace Cognex.InSight.Internal
                 }
                 else
                 {
-                    mInSight.GetInternalIsp().SendRunSingleRun("ImageRestore(0,\"" + ((mImageLocation.Sheet.Name != null) ? mImageLocation.Sheet.Name + "!" : string.Empty) + ((char)(mImageLocation.Column + 'A')).ToString() + mImageLocation.Row + ")", false, false);
+                    mInSight.GetInternalIsp().SendRunSingleRun("ImageRestore(0,\"" + ((mImageLocation.Sheet.Name != null) ? mImageLocation.Sheet.Name + "!" : string.Empty) + ((char)(mImageLocation.Column + 'A')).ToString() + mImageLocation.Row + "\")", false, false);
                 }
             }
         }
@@ -810,9 +810,10 @@ namespace Cognex.InSight.Internal
 
         private void SendGetOcvFontSegmentsToInSight()
         {
-            // Segment requests leave out the edited-fonts bit, so the camera returns no
-            // edited-model fields for this reply.
+            // Segment requests carry the edited-fonts bit too, so the reply reports editing
+            // support consistently with the other requests.
             short flags = mBentRegionsSupported ? SupportsBentRegionsFlagBit : (short)0; 
+            flags = (short)(flags | (mModelEditingSupported ? SupportsEditedFontsFlagBit : 0));
             if (SupportsMultiPacketFlag)
             {
                 flags = (short)(flags | MaxCharactersSinglePacket);
@@ -1054,10 +1055,11 @@ namespace Cognex.InSight.Internal
                     allEnabled = allEnabled && (c.GetEnabledState() == OcvCharacterEnableState.AllEnabled);
                     allDisabled = allDisabled && (c.GetEnabledState() == OcvCharacterEnableState.AllDisabled);
                 }
-                // Drops trailing characters the camera no longer reports; this uses numberOfChars,
-                // while the loop above is bounded by instances or by a single multi-packet index.
-                for (int i = mCharacters.Count - 1; i >= numberOfChars; i--)
+                // Drops trailing characters the camera no longer reports; this uses numberOfInstances,
+                // the same count that bounds the loop above when not in multi-packet mode.
+                for (int i = mCharacters.Count - 1; i >= numberOfInstances; i--)
                 {
+                    ((Character)mCharacters[i]).Dispose();
                     mCharacters.RemoveAt(i);
                 }
 
@@ -1379,6 +1381,7 @@ namespace Cognex.InSight.Internal
                     // indices stay valid.
                     for (int i = mInstances.Count - 1; i >= currentInstCount; i--)
                     {
+                        ((Instance)mInstances[i]).Dispose();
                         mInstances.RemoveAt(i);
                     }
                     
@@ -1398,6 +1401,11 @@ namespace Cognex.InSight.Internal
                 {
                     mImageHigh = height;
                     mImageWide = width;
+                    if (mImage != null)
+                    {
+                        mImage.Dispose();
+                        mImage = null;
+                    }
                     try
                     {
                         mImage = SolmetorImageBuffer.CreateNew(new Size(width, height), SolmetorPixelFormat.Format8bppGrayscale);
@@ -1754,6 +1762,11 @@ namespace Cognex.InSight.Internal
                 {
                     mHeight = height;
                     mWidth = width;
+                    if (mImage != null)
+                    {
+                        mImage.Dispose();
+                        mImage = null;
+                    }
                     try
                     {
                         mImage = SolmetorImageBuffer.CreateNew(new Size(width, height), SolmetorPixelFormat.Format8bppGrayscale);
