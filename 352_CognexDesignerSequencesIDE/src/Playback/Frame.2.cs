@@ -233,8 +233,11 @@ namespace Cognex.Designer.Sequences.IDE.Playback
       }
 
       var files = Directory.GetFiles(path, string.Format("*.{0}", "cfg"), SearchOption.TopDirectoryOnly);
-      var filter = new Regex("recording[1-9][0-9]*");
-      var foundFiles = files.Where(f => filter.IsMatch(f)).ToList();
+      var filter = new Regex("recording[0-9]+");
+      var foundFiles = files.Where(f => filter.IsMatch(f))
+        .OrderBy(f => Path.GetFileNameWithoutExtension(f).Length)
+        .ThenBy(f => Path.GetFileNameWithoutExtension(f), StringComparer.OrdinalIgnoreCase)
+        .ToList();
 
       int num = -1;
 
@@ -242,7 +245,7 @@ namespace Cognex.Designer.Sequences.IDE.Playback
       {
         var fileNum = Path.GetFileNameWithoutExtension(foundFiles.Last());
         // If TryParse fails, num is set to 0, so the next name uses 1.
-        int.TryParse(fileNum != null ? fileNum.Substring("recording".Length + 1) : null, out num);
+        int.TryParse(fileNum != null ? fileNum.Substring("recording".Length) : null, out num);
       }
 
       if (num >= 99999)
