@@ -54,9 +54,9 @@ namespace Cognex.Designer.Sequences.IDE.Playback
 		public static string[] GetFiles(this IDataObject obj)
 		{
 			var files = obj.GetValidFileNames();
-			// Without file drop data, the filtered names are returned as they are and nothing is
+			// Without file contents data, the filtered names are returned as they are and nothing is
 			// written.
-			if (!obj.GetDataPresent(System.Windows.DataFormats.FileDrop))
+			if (!obj.GetDataPresent("FileContents"))
 			{
 				return files;
 			}
