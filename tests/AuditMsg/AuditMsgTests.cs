@@ -92,11 +92,12 @@ namespace Tests.AuditMsg
             {
                 var generator = new AuditMsgGenerator { ServerIPAddress = address.ToString(), SystemAttribute = "cam<1>", SystemTypeAttribute = "In-Sight", ConnectionAttribute = "R&D" };
                 generator.SendAuditMessage("<Login/>", time);
+                generator.UserAttribute = "Jürgen \"QA\"";
                 generator.SendAuditMessage("<Logout/>", time);
             });
-            string Expected(int id, string payload) => "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<AuditMessage version=\"1.1\" system=\"cam&#60;1&#62;\" systemType=\"In-Sight\" date=\"2024-05-06\" time=\""
-                + time.ToString("HH:mm:sszzz") + "\" user=\"admin\" connection=\"R&#38;D\" id=\"" + id + "\">\r\n " + payload + "\r\n</AuditMessage>";
-            Assert.Equal(Expected(2, "<Login/>") + Expected(3, "<Logout/>"), log);
+            string Expected(int id, string user, string payload) => "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<AuditMessage version=\"1.1\" system=\"cam&#60;1&#62;\" systemType=\"In-Sight\" date=\"2024-05-06\" time=\""
+                + time.ToString("HH:mm:sszzz") + "\" user=\"" + user + "\" connection=\"R&#38;D\" id=\"" + id + "\">\r\n " + payload + "\r\n</AuditMessage>";
+            Assert.Equal(Expected(2, "admin", "<Login/>") + Expected(3, "Jürgen &#34;QA&#34;", "<Logout/>"), log);
         }
 
         [Fact]

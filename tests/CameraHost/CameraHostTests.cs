@@ -153,6 +153,17 @@ namespace Tests.CameraHost
                 var status = client.GetStatusBuffer(0);
                 Assert.Equal("camera25", status.HostName);
                 Assert.False(status.Online);
+                // The camera's log stamps are read the same whatever the view's culture.
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    Assert.InRange(client.GetDiagnosticLog()[0].TimeStamp, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(1));
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
                 client.Disconnect();
             }
             finally
