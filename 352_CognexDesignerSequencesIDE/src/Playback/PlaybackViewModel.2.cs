@@ -108,7 +108,19 @@ namespace Cognex.Designer.Sequences.IDE.Playback
             EnumerableHelpers.ForEach(DevicesCollection, UnregisterCameraEvents);
             SetPlaybackTarget(null);
             _recordService.RecordCompleted -= OnRecordCompleted;
+            _modeProvider.ModeChanged -= OnModeChanged;
+            if (_task != null)
+            {
+                _task.PropertyChanged -= OnTaskPropertyChanged;
+                ((ProjectComponentContainer) _task).CollectionChanged -= OnTaskCollectionChanged;
+            }
+            if (_sequenceReplayer != null)
+            {
+                _sequenceReplayer.PlaybackStopped -= OnPlaybackStopped;
+            }
+            SetSequenceReplayer(null);
             _filmstripIterator?.Dispose();
+            FilmstripViewModel?.Dispose();
         }
 
         public event PropertyChangedEventHandler PropertyChanged

@@ -798,10 +798,9 @@ namespace Cognex.InSight.Internal
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // This non-generic enumerator yields the private pair objects, not DictionaryEntry;
-            // the copy constructor and GetObjectData use the public GetEnumerator and so receive
-            // entries.
-            return mKeyValuePairs.GetEnumerator();
+            // This non-generic enumerator yields DictionaryEntry values, the same as the public
+            // GetEnumerator.
+            return GetEnumerator();
         }
 
         #endregion
@@ -1390,7 +1389,7 @@ namespace Cognex.InSight.Internal
         /// </summary>
         public bool AcquireImage
         {
-            get { return (this.Name.ToLower().Equals("acquireimage")); }
+            get { return (this.Name.ToLower(System.Globalization.CultureInfo.InvariantCulture).Equals("acquireimage")); }
         }
 
         /// <summary>

@@ -109,6 +109,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // Leaving the panel neither moves the guide nor reorders anything.
                 if (a.RoutedEvent == UIElement.MouseLeaveEvent)
                 {
+                    this.TargetPinShape.IsDragging = false;
+                    var leftAdorner = Interlocked.Exchange(ref this.DragTarget, null);
+                    if (leftAdorner != null)
+                    {
+                        this.Panel.ReleaseMouseCapture();
+                        AdornerLayer.GetAdornerLayer(this.Panel).Remove(leftAdorner);
+                    }
                     return false;
                 }
 
@@ -181,9 +188,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     var index = this.OriginalPin.Index;
                     int newIndex;
 
-                    // Dropping below the bottom pin places it after the last index; otherwise it
+                    // Dropping at or below the bottom pin places it after the last index; otherwise it
                     // goes before the first pin lying below the drop point.
-                    if (yPosition > pinsAndPositions.Values.Last())
+                    if (yPosition >= pinsAndPositions.Values.Last())
                     {
                         newIndex = pinsAndPositions.Keys.Last().Index + 1;
                     }

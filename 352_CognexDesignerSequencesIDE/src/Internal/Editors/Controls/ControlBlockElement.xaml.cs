@@ -67,12 +67,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
         #region Methods - Block
 
         /// <summary>
-        /// A null status still shows the light but leaves its colour, elapsed time and tooltip as
-        /// they were.
+        /// A null status hides the light and leaves its colour, elapsed time and tooltip as they
+        /// were.
         /// </summary>
         public override void ShowStatus(BlockStatus status)
         {
-            ellipseStatus.Visibility = Visibility.Visible;
+            ellipseStatus.Visibility = status != null ? Visibility.Visible : Visibility.Hidden;
 
             if (status != null)
             {
@@ -81,13 +81,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Controls
                 if (status.Result != BlockResultStatus.Success)
                 {
                     ellipseStatus.Fill = new SolidColorBrush(Colors.Red);
-                    // The tooltip is only set on failure and is not cleared on a later success, so
-                    // an old error message can remain.
+                    // The tooltip is set on failure and cleared on a later success.
                     ToolTip = status.ErrorMessage;
                 }
                 else
                 {
                     ellipseStatus.Fill = new SolidColorBrush(Colors.Green);
+                    ToolTip = null;
                 }
             }
         }

@@ -57,6 +57,9 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
             }
 
             // The list is rebuilt in full from the grid's selection on every change, not patched.
+            if (selectedItemsList is null)
+                return;
+
             selectedItemsList.Clear();
 
             foreach (var item in dataGrid.SelectedItems)
@@ -82,6 +85,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
             // We don't want notification while we update
             dataGrid.SelectionChanged -= datagrid_SelectionChanged;
 
+            if (e.OldValue is INotifyCollectionChanged oldDataProvider)
+            {
+                var entryOld = eventsDictionary.Keys.SingleOrDefault(p => p.TryGetTarget(out var target) && target == dataGrid);
+                if (entryOld is not null)
+                    oldDataProvider.CollectionChanged -= eventsDictionary[entryOld];
+            }
+
             var newDataProvider = e.NewValue as INotifyCollectionChanged;
 
             // The list must be both observable and enumerable for grid selection to follow it. Any
@@ -89,15 +99,20 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
             if (newDataProvider is IEnumerable newItems) // Only supported type of DataProvider
             {
                 // Set the list for current DataGrid and register handler for WeakRefernce of the current DataGrid
+                // The handler holds the grid only weakly, so the static map does not keep it alive.
+                var weakGrid = new WeakReference<DataGrid>(dataGrid);
                 NotifyCollectionChangedEventHandler handlerNew = (s, ea) =>
                 {
+                    if (!weakGrid.TryGetTarget(out var grid))
+                        return;
+
                     // Each list change replaces the whole grid selection with the list's current
                     // items.
-                    dataGrid.SelectionChanged -= datagrid_SelectionChanged; // To avoid a collision with the current update of the DataProvider we temporary diable the SelectionChanged-Event
-                    dataGrid.SelectedItems.Clear();
+                    grid.SelectionChanged -= datagrid_SelectionChanged; // To avoid a collision with the current update of the DataProvider we temporary diable the SelectionChanged-Event
+                    grid.SelectedItems.Clear();
                     foreach (var item in newItems)
-                        dataGrid.SelectedItems.Add(item); // Copy the new DataProvider to the DataGrid.SelectedItem
-                    dataGrid.SelectionChanged += datagrid_SelectionChanged; // Reenabl the SelectionChanged-Event
+                        grid.SelectedItems.Add(item); // Copy the new DataProvider to the DataGrid.SelectedItem
+                    grid.SelectionChanged += datagrid_SelectionChanged; // Reenabl the SelectionChanged-Event
                 };
 
                 // One handler per grid. A new list overwrites the stored handler for that grid.
@@ -111,7 +126,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
                 // Enable update mechanism between new DataProvider and DataGrid.SelectedItems
                 newDataProvider.CollectionChanged += handlerNew;
 
-                // Only rows with a generated container are deselected here.
+                // Generated rows are deselected, then any remaining selection is cleared.
                 UnselectAllRows(dataGrid);
 
                 foreach (var item in newItems)
@@ -129,6 +144,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Windows.ViewModel
                 if (dataGrid.ItemContainerGenerator.ContainerFromItem(item) is DataGridRow row)
                     row.IsSelected = false;
             }
+
+            dataGrid.UnselectAll();
         }
 
         public static IList GetSelectedItemsList(DataGrid dg)
