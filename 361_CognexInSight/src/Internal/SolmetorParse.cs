@@ -1419,7 +1419,7 @@ namespace Cognex.InSight.Internal
                             // Assumes DefaultValue packs a column and a row into one int. The
                             // column index selects a letter from s_UpperCase, so it must be below
                             // 26 or Substring throws.
-                            int col = (val << 16) & 0xFFFF;
+                            int col = val & 0xFFFF;
                             int row = ((val >> 16) << 4) & 0xFFF;
                             string colName = s_UpperCase.Substring(col, (col + 1) - col);
                             arg = "$" + colName + "$" + Convert.ToString(row, CultureInfo.InvariantCulture);
@@ -2066,7 +2066,7 @@ namespace Cognex.InSight.Internal
                             // columns are like A .. Z, AA .. ZZ, AAA .. ZZZ
                             // so just divide the number of rows by 26 and we have the max len of a column reference.
                             len = (j * 2 - 1) / 26;
-                            string firstCol = expr.Substring(0, len);
+                            string firstCol = expr.Substring(0, Math.Min(len, expr.Length));
                             bool colHasAbs;
                             int colLen;
                             int col = TelvarenTableLocation.ColumnFromString(firstCol, 0, out colHasAbs, out colLen);
@@ -2122,6 +2122,7 @@ namespace Cognex.InSight.Internal
                                 if (row >= result.TotalRows)
                                 {
                                     firstRowLen--;
+                                    row /= 10;
                                     flags &= ~ParseFlags.ALLOW_DIGIT;
                                 }
                                 // No further digit may follow once a tenfold value would reach the
@@ -2316,6 +2317,7 @@ namespace Cognex.InSight.Internal
                                     {
                                         return;
                                     }
+                                    break;
                                 }
                             }
                         }
