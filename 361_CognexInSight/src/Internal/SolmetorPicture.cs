@@ -400,7 +400,7 @@ namespace Cognex.InSight.Internal
 				{
 					// Set up graphics to handle scaling nicely.
 					gr.InterpolationMode = InterpolationMode.Bilinear;
-					gr.Clip = new Region(bounds);
+					gr.SetClip(bounds);
 					object picture = Picture;
 					if (picture is Image)
 					{
@@ -504,6 +504,8 @@ namespace Cognex.InSight.Internal
 				return false;
 			} else if (data1.Length != data2.Length) {
 				return false;
+			} else if (data1.Length == 0) {
+				return true;
 			} else {
 				fixed (byte* pData1 = &data1[0], pData2 = &data2[0]) {
 					byte* p1 = pData1, p2 = pData2;
