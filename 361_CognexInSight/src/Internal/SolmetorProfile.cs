@@ -343,7 +343,7 @@ namespace Cognex.InSight.Internal
 				m_USec = usec;
 				m_Enabled = enabledBool;
 				m_Type = (ProfileItemType)(type & ~PROFILE_COMPLEX);
-				if (type == PROFILE_NUMERIC)
+				if ((type & ~PROFILE_COMPLEX) == PROFILE_NUMERIC)
 				{
 					m_Value = val;
 				}
