@@ -172,10 +172,10 @@ namespace Cognex.InSight.Internal
             mAvailMemory = original.mAvailMemory;
             mNumUsedSlots = original.mNumUsedSlots;
 
-            // The arrays are shared, not copied, so later slot updates on either object show up on
-            // both.
-            mSlotId = original.mSlotId;
-            mSlotStatus = original.mSlotStatus;
+            // The arrays are copied, not shared, so later slot updates on either object do not
+            // affect the other.
+            mSlotId = (int[])original.mSlotId.Clone();
+            mSlotStatus = (byte[])original.mSlotStatus.Clone();
         }
 
         private static void ShiftLeft<T>(ref T[] array, int index)
