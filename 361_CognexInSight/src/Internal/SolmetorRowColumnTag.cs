@@ -86,7 +86,8 @@ namespace Cognex.InSight.Internal
             return mIsRow == other.mIsRow &&
                 mFirst == other.mFirst &&
                 mTotal == other.mTotal &&
-                AreEqual(this, other);
+                AreEqual(this, other) &&
+                AreEqual(other, this);
         }
 
         private static bool AreEqual(SolmetorDictionary d1, SolmetorDictionary d2)
