@@ -965,6 +965,8 @@ namespace Cognex.InSight.Internal
 
         private void WriteSheetTags(Matrix transform)
         {
+            if (mIsp == null || mIsp.Results == null) // SolmetorCamera files don't have results
+            {return;}
             SolmetorSheetTagCollection sheetTags = new SolmetorSheetTagCollection();
             SolmetorSheetTag st = mIsp.Results.SheetTags.GetTag(SheetIndex);
 			if (st == null)
