@@ -130,7 +130,9 @@ namespace Cognex.InSight.Internal
                 {
                     fixed (byte* p = data)
                     {
-                        pfc.AddMemoryFont((IntPtr)p, data.Length);
+                        IntPtr fontMem = Marshal.AllocCoTaskMem(data.Length);
+                        Marshal.Copy(data, 0, fontMem, data.Length);
+                        pfc.AddMemoryFont(fontMem, data.Length);
                         
                         int nFonts = 0;
 
