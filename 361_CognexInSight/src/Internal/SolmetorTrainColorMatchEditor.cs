@@ -1082,6 +1082,8 @@ namespace Cognex.InSight.Internal
                     int bytes = 1;
                     //first point
                     bytes += 4;
+                    //point count
+                    bytes += 4;
                     //points
                     bytes += (cnt * 2 * 4);
                     return bytes;
