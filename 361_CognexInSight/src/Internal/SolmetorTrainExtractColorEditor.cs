@@ -1423,9 +1423,9 @@ namespace Cognex.InSight.Internal
                     // chunk at 500 gives Min(100, 250) = 100 points.
                     int pointCount = Math.Min(this._polygon.PointCount - this._firstPoint, this._count);
                     // Adds one byte to the base of 5 for the extra chunk-marker byte written after
-                    // the region type.
-                    int length = 5 + 1;
-                    return (length + (pointCount * 4));
+                    // the region type, then 8 for the first-point and count fields.
+                    int length = 5 + 1 + 8;
+                    return (length + (pointCount * 8));
                 }
             }
 
