@@ -154,9 +154,11 @@ namespace Cognex.InSight.Internal
                 outputStream.Position = 0;
                 using( GZipStream decompressStream = new GZipStream( outputStream, CompressionMode.Decompress ) )
                 {
-                    // A single Read call is made, and it may return fewer bytes than requested;
-                    // the rest of the buffer then stays zero.
-                    decompressStream.Read( buffer, 0, buffer.Length );
+                    // Read is repeated until the buffer is full or the stream ends; any part of
+                    // the buffer not filled stays zero.
+                    int read = 0, n;
+                    while( read < buffer.Length && ( n = decompressStream.Read( buffer, read, buffer.Length - read ) ) > 0 )
+                        read += n;
                 }
                 return Encoding.UTF8.GetString( buffer, 0, buffer.Length );
             }
@@ -225,6 +227,10 @@ namespace Cognex.InSight.Internal
                 if( mLastSendFailedStack.Count > stackCount )
                 {
                     mLastSendFailed = mLastSendFailedStack.Pop();
+                }
+                if( wait && !mGotImageAndResults )
+                {
+                    mLastSendFailed = true;
                 }
                 return ( !mLastSendFailed );
             }
