@@ -11,7 +11,7 @@ namespace Cognex.InSight.Internal
 	[Guid("A6CD7CF5-470C-4B30-ACF6-9039AD05DFD9")]
 	public class Syslog
 	{
-		static Socket OutSocket;
+		static volatile Socket OutSocket;
 
 		private static EndPoint BroadcastEndPoint;
 
@@ -33,10 +33,11 @@ namespace Cognex.InSight.Internal
 				{
 					if (OutSocket == null)
 					{
-						OutSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+						Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 						// Broadcast must be enabled or sending to the broadcast address fails.
-						OutSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
+						socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
 						BroadcastEndPoint = new IPEndPoint(IPAddress.Broadcast, SyslogPort);
+						OutSocket = socket;
 					}
 				}
 			}
