@@ -111,8 +111,9 @@ namespace Cognex.InSight.Internal
       if ((!mIsp.ProcessorConstants.IsJobTagSupported || mIsp.State == SolmetorInSightState.NotConnected))
       {
         // When tags are unsupported or the sensor is disconnected, the getters return null as
-        // documented; mSheetTags is left unchanged here.
+        // documented.
         mCellTags   = null;
+        mSheetTags  = null;
         mJobTag     = null;
         mRowTags    = null;
         mColumnTags = null;
@@ -332,7 +333,7 @@ namespace Cognex.InSight.Internal
 
       if (mIsp.JobInfo != null && mIsp.JobInfo.SupportsSheets)
       {
-        tag = (SolmetorTag) mSheetTags.GetTag (sheetIndex);
+        tag = (mSheetTags != null) ? (SolmetorTag) mSheetTags.GetTag (sheetIndex) : null;
 
         // A sheet without a stored tag but within SheetInfo gets a new empty sheet tag; an index
         // beyond SheetInfo yields null.
