@@ -48,7 +48,7 @@ namespace Cognex.InSight.Internal
 		{
 			foreach (SolmetorCogCellResult cell in m_OldState)
 			{
-				m_InSight.CogSocket.Sheet.SetCellInfo(new SolmetorCellInfo(new SolmetorCellLocation(cell.Location), cell.Name, cell.Input, cell.Output));
+				m_InSight.CogSocket.Sheet.ClearCellInfo(new SolmetorCellLocation(cell.Location));
 			}
 		}
 
