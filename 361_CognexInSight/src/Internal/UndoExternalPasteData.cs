@@ -96,10 +96,9 @@ namespace Cognex.InSight.Internal
             this.Value,
             0);
 
-          // For a floating point number only the prefix the parser accepts is kept; for example,
-          // if the parser stops after 4 characters of "1.5e9x", "1.5e" is kept.
+          // A floating point number that the cell parser does not fully accept is stored as text.
           if (parsedValue.LastValidPosition != sourceValue.Length)
-            sourceValue = sourceValue.Substring(0, parsedValue.LastValidPosition);
+            numberParsed = false;
         }
         else
         {
