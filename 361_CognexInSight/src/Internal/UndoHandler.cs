@@ -263,7 +263,7 @@ namespace Cognex.InSight.Internal
 					action.SaveState();
 					action.Do();
 					// The action is added only after Do succeeds; if Do throws a SolmetorException, the
-					// action is not recorded and no changed event is raised.
+					// action is not recorded and the changed event is still raised.
 					ActiveUndoList.Insert(0, action);
 					// When the list grows past its size, the oldest entries at the end are
 					// removed. For example, with a size of 20 and 21 entries, index 20 is removed.
@@ -282,7 +282,7 @@ namespace Cognex.InSight.Internal
 				}
 				catch (SolmetorException)
 				{
-
+					mIsp.HandleUndoChanged(UndoEventType.Add);
 				}
 				catch (Exception)
 				{
