@@ -102,6 +102,11 @@ namespace Cognex.InSight.Internal
                 SolmetorCellRange range = new SolmetorCellRange(pair.Key);
                 this.mCells[range] = this.m_Isp.UndoHandler.SendBackupCopy(range);
             }
+            foreach (KeyValuePair<SolmetorCellLocation, string> pair in newReferences)
+            {
+                SolmetorCellRange range = new SolmetorCellRange(pair.Key);
+                this.mCells[range] = this.m_Isp.UndoHandler.SendBackupCopy(range);
+            }
 
             // edit expressions, re-trigger
             try
