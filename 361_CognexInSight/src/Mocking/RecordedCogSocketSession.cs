@@ -65,10 +65,10 @@ namespace Cognex.InSight.Mocking
 
             foreach (IRecord record in _expectedOrder)
             {
-                // Base64 keeps the name free of path separators, although its alphabet can still
-                // contain '/'.
+                // Base64 keeps the name free of path separators, and the '/' of its alphabet is
+                // swapped for '_'.
                 var filename = HttpMatcher.Replace(record.Path, String.Empty);
-                filename = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(filename));
+                filename = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(filename)).Replace('/', '_');
                 var nameCount = uniqueFiles.GetValueOrDefault(filename);
 
                 var newKey = filename;
@@ -143,12 +143,12 @@ namespace Cognex.InSight.Mocking
 
         /// <summary>
         /// A payload starting with the bitmap signature "BM" is saved as .bmp, and anything else as
-        /// .data. The data must hold at least two bytes.
+        /// .data.
         /// </summary>
         private string DetermineContentType(byte[] data)
         {
             string extension = ".data";
-            if (data[0] == 'B' && data[1] == 'M')
+            if (data.Length >= 2 && data[0] == 'B' && data[1] == 'M')
                 extension = ".bmp";
             return extension;
         }
@@ -177,7 +177,7 @@ namespace Cognex.InSight.Mocking
             var json = new List<string>()
             {
                 "Request",
-                JObject.Parse(record.JsonRequest).ToString(),
+                string.IsNullOrEmpty(record.JsonRequest) ? "{}" : JObject.Parse(record.JsonRequest).ToString(),
                 "Response",
                 JObject.Parse(record.JsonResponse).ToString()
             };
@@ -312,8 +312,9 @@ namespace Cognex.InSight.Mocking
 
             var type = recordAttributes[0];
             var subtype = recordAttributes[1];
-            // Turns '_' back into '/', which reverses the separator swap done by the exporters.
-            var urlPath = recordAttributes[2].Replace('_', '/');
+            // Turns '_' back into '/', which reverses the separator swap done in BuildFilenames,
+            // then decodes the Base64 text back into the path.
+            var urlPath = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(recordAttributes[2].Replace('_', '/')));
             var startTime = TimeSpan.Parse(recordAttributes[3]);
             var endTime = TimeSpan.Parse(recordAttributes[4]);
             var fileName = Path.Combine(directory, recordAttributes[5]);
@@ -469,9 +470,7 @@ namespace Cognex.InSight.Mocking
             if (messageType == MessageTypes.Event)
             {
                 newRecord = new CogSocketEventRecord(path, requestJson);
-                // The record is added to its typed list here and added again by
-                // AppendRecordToSession below, so it appears twice in that list.
-                EventRecords.Add(newRecord as CogSocketEventRecord);
+                // The record is added to its typed list by AppendRecordToSession below.
             }
             else
             {
@@ -480,7 +479,6 @@ namespace Cognex.InSight.Mocking
                 var cogRecord = newRecord as CogSocketRecord;
                 cogRecord.JsonRequest = requestJson;
                 cogRecord.JsonResponse = responseJson;
-                CogSocketRecords.Add(newRecord as CogSocketRecord);
             }
             this.AppendRecordToSession(newRecord);
         }
