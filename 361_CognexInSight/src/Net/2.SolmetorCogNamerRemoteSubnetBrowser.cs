@@ -80,8 +80,8 @@ namespace Cognex.InSight.Net
         {
             lock (this)
             {
-                // The timer is only disposed on the next tick, when it sees the flag is cleared;
-                // Start after that uses a timer that has already been disposed.
+                // The timer is only halted on the next tick, when it sees the flag is cleared;
+                // Start after that schedules the same timer again.
                 mRunning = false;
             }
         }
@@ -123,7 +123,7 @@ namespace Cognex.InSight.Net
             {
                 if (!mRunning)
                 {
-                    mTimer.Dispose();
+                    mTimer.Change(Timeout.Infinite, Timeout.Infinite);
                     return;
                 }
 
