@@ -354,6 +354,9 @@ namespace Cognex.InSight.Sensor
 				catch (ArgumentException)
 				{
 				}
+				catch (FormatException)
+				{
+				}
 			}
 		}
 
