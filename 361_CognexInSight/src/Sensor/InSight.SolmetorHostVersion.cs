@@ -174,10 +174,9 @@ namespace Cognex.InSight.Sensor
 			}
 			if (comp == 0)
 			{
-				// Only the argument's type is range-checked, and the bound allows releaseType
-				// equal to the table length; this instance's type is used as an index without any
-				// check.
-				if (releaseType >= 0 && releaseType <= ReleaseTypeOrder.Length)
+				// Only the argument's type is range-checked; this instance's type is used as an
+				// index without any check.
+				if (releaseType >= 0 && releaseType < ReleaseTypeOrder.Length)
 				{
 					comp = ReleaseTypeOrder[mReleaseType].CompareTo(ReleaseTypeOrder[releaseType]);
 				}
