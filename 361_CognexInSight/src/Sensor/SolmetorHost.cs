@@ -60,15 +60,15 @@ namespace Cognex.InSight.Sensor
 		{
 			mType = type;
 			mSubtype = subtype;
-			InternalSetName(name);
 			mIPAddress = address;
+			InternalSetName(name);
 		}
 
 		internal SolmetorHost(string name, IPAddress address, SolmetorHostType type)
 		{
 			mType = type;
-			InternalSetName(name);
 			mIPAddress = address;
+			InternalSetName(name);
 		}
 
 		internal SolmetorHost(string name, IPAddress address) : this(name, address, 
@@ -81,13 +81,14 @@ namespace Cognex.InSight.Sensor
 		}
 		
 		/// <summary>
-		/// Subtype is not copied, so a copy reports Unknown.
+		/// Subtype is copied along with the other fields.
 		/// </summary>
 		internal SolmetorHost(SolmetorHost original)
 		{
 			mName = original.mName;
 			mIPAddress = original.mIPAddress;
 			mType = original.mType;
+			mSubtype = original.mSubtype;
 		}
 
 		/// <summary>
