@@ -78,16 +78,19 @@ namespace Cognex.InSight.Sensor
 
         /// <summary>
         /// Creates and stores an empty list for unknown subtypes, so the dictionary grows with each
-        /// new subtype queried; it is not locked, so concurrent first calls can race.
+        /// new subtype queried; access is locked so concurrent first calls do not race.
         /// </summary>
         private static List<SolmetorSensorIconInfo> GetPatterns(SolmetorHostSubtype subtype)
         {
             List<SolmetorSensorIconInfo> list;
 
-            if (!sSubTypePatternMapping.TryGetValue(subtype, out list))
+            lock (sSubTypePatternMapping)
             {
-                list = new List<SolmetorSensorIconInfo>();
-                sSubTypePatternMapping[subtype] = list;
+                if (!sSubTypePatternMapping.TryGetValue(subtype, out list))
+                {
+                    list = new List<SolmetorSensorIconInfo>();
+                    sSubTypePatternMapping[subtype] = list;
+                }
             }
 
             return list;
@@ -105,10 +108,13 @@ namespace Cognex.InSight.Sensor
         private static SolmetorSensorIconType GetDefaultIcon(SolmetorHostSubtype subtype)
         {
             SolmetorSensorIconType icon;
-            if (!sSubTypeSimpleMapping.TryGetValue(subtype, out icon))
+            lock (sSubTypeSimpleMapping)
             {
-                icon = GenericIcon;
-                sSubTypeSimpleMapping[subtype] = icon;
+                if (!sSubTypeSimpleMapping.TryGetValue(subtype, out icon))
+                {
+                    icon = GenericIcon;
+                    sSubTypeSimpleMapping[subtype] = icon;
+                }
             }
 
             return icon;
