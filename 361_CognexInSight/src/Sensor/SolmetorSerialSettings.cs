@@ -532,7 +532,7 @@ namespace Cognex.InSight.Sensor
     public bool SupportsSlowBaudRates()
     {
       //model starts with 5 or 34 indicates bga platform, there are two possible models .i.e 55x and 344x
-      if (!mExpansionIOAttached && mModelNumber.StartsWith("5") || mModelNumber.StartsWith("34"))
+      if (!mExpansionIOAttached && (mModelNumber.StartsWith("5") || mModelNumber.StartsWith("34")))
         return false;
       // Models starting with "ism" or "ez" are excluded, along with models the two SolmetorSettings
       // checks accept. The prefixes are compared case-sensitively.
