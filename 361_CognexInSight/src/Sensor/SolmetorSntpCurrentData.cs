@@ -21,9 +21,9 @@ namespace Cognex.InSight.Sensor
 
     private SolmetorSntpCurrentData(SolmetorSntpCurrentData obj)
     {
-      // The clone shares the same SolmetorTimeDateData instance, so a later ReadBinary on either object
-      // changes the time/date seen by both.
-      this.mTimeDateData = obj.mTimeDateData;
+      // The clone gets its own copy of the time/date object, so a later ReadBinary on either object
+      // leaves the other's time/date unchanged.
+      this.mTimeDateData = (SolmetorTimeDateData) obj.mTimeDateData.Clone();
       this.mFlags = obj.mFlags;
       this.mSntpServer = obj.mSntpServer;
       this.mDayOfWeek = obj.mDayOfWeek;
