@@ -211,7 +211,13 @@ namespace Cognex.InSight.Sensor
       set
       {
         if (value >= MIN_YEAR && value <= MAX_YEAR)
+        {
           mYear = value - YEAR_OFFSET;
+
+          // ensure that the day is valid for February in a non leap year
+          if ((FEBRUARY == mMonth) && (0 != mYear % 4) && (mDayOfMonth > DAYS_IN_MONTH[FEBRUARY]))
+            mDayOfMonth = DAYS_IN_MONTH[FEBRUARY];
+        }
         else
           throw new ArgumentOutOfRangeException("year");
       }
