@@ -71,7 +71,14 @@ namespace Cognex.InSight.Sensor
  	 */
     public SolmetorUser()
     {
-        Initialize("", "", SolmetorInSightSecurityAccess.Full, true, true, true);
+        mName = "";
+        mPassword = "";
+        mAccess = SolmetorInSightSecurityAccess.Full;
+        mFtpReadEnabled = true;
+        mFtpWriteEnabled = true;
+        mCustomViewDefaultEnabled = true;
+        mOnlineOfflineEnabled = true;
+        mOnlineJobSaveEnabled = false;
     }
 	
 	/**
