@@ -201,10 +201,7 @@ namespace Cognex.InSight.Sensor
 
     internal void ReadBinary(IspReader br, bool largeUserListSupported)
     {
-      if (largeUserListSupported)
-      {
-        Clear();
-      }
+      Clear();
 
       string[] names = new string[MaxUserListLength_16];
       string[] passwd = new string[MaxUserListLength_16];
