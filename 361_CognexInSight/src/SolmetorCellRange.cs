@@ -299,9 +299,9 @@ namespace Cognex.InSight
     /// <returns>The parsed cell range, or Invalid if the string failed to parse.</returns>
     public static SolmetorCellRange TryParse(string range, SolmetorSheetContext context)
     {
-      // Starts from Empty, so any parse failure, including a string with three or more ':' parts,
-      // returns a zero-sized range at the first cell and not Invalid.
-      SolmetorCellRange result = Empty;
+      // Starts from Invalid, so any parse failure, including a string with three or more ':' parts,
+      // returns Invalid.
+      SolmetorCellRange result = Invalid;
 
       string[] locations = range.Split(new char[] { ':' });
       if (locations.Length == 1)
@@ -329,7 +329,7 @@ namespace Cognex.InSight
           if (location.Sheet != lastLocation.Sheet &&
             locations[1].Contains("!"))
           {
-            throw new ArgumentException("A cell range may not span multiple sheets.");
+            return Invalid;
           }
           result.location = location;
           // Same inclusive count as the constructors; an inverted pair gives a negative size that
@@ -860,7 +860,7 @@ namespace Cognex.InSight
       SolmetorCellRange result;
       if (range.IsEmpty)
       {
-        result = new SolmetorCellRange(location);
+        return new SolmetorCellRange(location);
       }
       else
       {
