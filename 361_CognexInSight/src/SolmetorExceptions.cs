@@ -402,6 +402,7 @@ namespace Cognex.InSight
             // the AddValue calls in GetObjectData. The constructors fill mUsername and mMachine
             // from their arguments. Either one can therefore be null if a caller passed null.
             mIsRemoteConnection = info.GetBoolean("mIsRemoteConnection");
+            mIsMaxGuiConnection = info.GetBoolean("mIsMaxGuiConnection");
             mUsername = info.GetString("mUsername");
             mMachine = info.GetString("mMachine");
         }
