@@ -224,6 +224,7 @@ namespace Cognex.InSight
             int format = br.ReadInt16();
             string drive = br.ReadString(8);
             string path = br.ReadString(256);
+            br.BaseStream.Position += 6; // remainder of the 272-byte header
 
             // 0x110 is 272 bytes, which covers the 2-byte format, the 8-byte drive, the 256-byte
             // path and a 6-byte remainder.

@@ -386,13 +386,15 @@ static partial class Program
     w.Write(0);
   }
 
-  /// <summary>The store's files of the type asked for (FileList: format, drive of 8 bytes, path of 256, then each file: the
-  /// length of its name, the name, its size, attributes (1: a file) and 2 reserved bytes).</summary>
+  /// <summary>The store's files of the type asked for (FileList: format, drive of 8 bytes, path of 256, the 6-byte rest of
+  /// the 272-byte header (left zero: the client skips it), then each file: the length of its name, the name, its
+  /// size, attributes (1: a file) and 2 reserved bytes).</summary>
   static void FileListBody(BinaryWriter w, string kind)
   {
     w.Write((short)0);
     Fixed(w, "", 8);
     Fixed(w, "", 256);
+    w.Write(new byte[6]);
     foreach (FileInfo file in new DirectoryInfo(sFolder).GetFiles().OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase))
       if (kind == "*" || file.Name.EndsWith("." + kind, StringComparison.OrdinalIgnoreCase))
       {
