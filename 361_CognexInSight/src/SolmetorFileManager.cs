@@ -394,8 +394,10 @@ namespace Cognex.InSight
                 }
             }
 
-            // The local name becomes the active job file even when no response was received.
-            mIsp.JobInfo.SetActiveJobFile(localFilename);
+            // The local name becomes the active job file only when a response was received.
+            if (waiter.MsgReceived) {
+                mIsp.JobInfo.SetActiveJobFile(localFilename);
+            }
 
             if (!waiter.MsgReceived) {
                 // A timeout is reported as failure only when the connection is not busy; a busy
@@ -495,7 +497,7 @@ namespace Cognex.InSight
             int iCRC, c;
 
             if (SolmetorFileManager.sCRCTable == null) {
-                SolmetorFileManager.sCRCTable = new int[256];
+                int[] table = new int[256];
                 for (int i = 0; i < 256; i++) {
                     c = i;
                     for (int j = 8; j > 0; j--) {
@@ -506,8 +508,9 @@ namespace Cognex.InSight
                             c = c >> 1;
                         }
                     }
-                    SolmetorFileManager.sCRCTable[i] = c;
+                    table[i] = c;
                 }
+                SolmetorFileManager.sCRCTable = table;
             }
 
             iCRC = unchecked((int) 0x01901748);
