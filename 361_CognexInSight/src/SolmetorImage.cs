@@ -388,6 +388,7 @@ public sealed class SolmetorImage : ISerializable, IDisposable, IServiceProvider
                     BitmapData bitmapData = jpegBitmap.LockBits(new Rectangle(0, 0, jpegBitmap.Width, jpegBitmap.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
                     imageBuffer.WritePixels(bitmapData.Scan0, SolmetorPixelFormat.Format8bppGrayscale, new Point(0, 0), bitmapData.Width * bitmapData.Height);
                     jpegBitmap.UnlockBits(bitmapData);
+                    jpegBitmap.Dispose();
                     ImageComplete();
                     return true;
                 }
