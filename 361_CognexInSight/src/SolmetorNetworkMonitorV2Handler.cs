@@ -497,9 +497,11 @@ namespace Cognex.InSight {
               string procSetPath = Path.Combine(pcHostBinDir, "proc.set");
               if (File.Exists(procSetPath)) {
                 // Read from proc.set
-                StreamReader sr = new StreamReader(procSetPath, System.Text.Encoding.ASCII);
-                // The version number is enclosed in brackets, e.g. [2.7.0.102 R]
-                string firstLine = sr.ReadLine();
+                string firstLine;
+                using (StreamReader sr = new StreamReader(procSetPath, System.Text.Encoding.ASCII)) {
+                  // The version number is enclosed in brackets, e.g. [2.7.0.102 R]
+                  firstLine = sr.ReadLine();
+                }
                 // Only a first line starting with 'SYSVERSION: is parsed, and the version is the
                 // text between the first '[' and the following ']'.
                 if (firstLine.StartsWith("'SYSVERSION:")) {
