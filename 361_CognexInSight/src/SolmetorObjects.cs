@@ -142,7 +142,7 @@ private void SetCurrentLocation(SolmetorCellLocation loc)
         if (mIsp.ProcessorConstants == null
             || (loc.Row >= 0
             && loc.Row < mIsp.ProcessorConstants.SpreadsheetTotalRows)
-            || (loc.Column >= 0
+            && (loc.Column >= 0
             && loc.Column < mIsp.ProcessorConstants.SpreadsheetColumns))
         {
             mCurrentLocation = loc;
@@ -353,7 +353,6 @@ private bool ShiftDelete(SolmetorCellRange inRange)
                 int rows = range.Rows - (range.LastRow - ActiveRange.Row + 1);
                 // Shift active range up.
                 mActiveRange.Row -= rows;
-                mCurrentLocation.Row -= rows;
                 // If the current location was inside the range,
                 // snap current location range edge.
                 if (range.Contains(savedView.CurrentLocation))
@@ -391,7 +390,6 @@ private bool ShiftDelete(SolmetorCellRange inRange)
                 int columns = range.Columns - (range.LastColumn - ActiveRange.Column + 1);
                 // Shift active range left.
                 mActiveRange.Column -= columns;
-                mCurrentLocation.Column -= columns;
                 // If the current location was inside the range,
                 // snap current location range edge.
                 if (range.Contains(savedView.CurrentLocation))
