@@ -158,9 +158,9 @@ namespace Cognex.InSight
     /// </returns>
     public override int GetHashCode()
     {
-      // Lower-casing the name keeps names differing only in case on the same hash, matching the
-      // case-insensitive Equals.
-      return (Name ?? string.Empty).ToLower().GetHashCode() + Index;
+      // Hashing the name with the same invariant ignore-case comparer keeps names differing only
+      // in case on the same hash, matching the case-insensitive Equals.
+      return StringComparer.InvariantCultureIgnoreCase.GetHashCode(Name ?? string.Empty) + Index;
     }
 
     /// <summary>
