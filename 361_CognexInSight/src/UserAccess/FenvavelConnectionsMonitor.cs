@@ -57,18 +57,21 @@ namespace Cognex.InSight.UserAccess
     public static void RegisterHandler(Uri fenvavelServer, FenvavelConnectionChange handler, bool notifyNow)
     {
       FenvavelConnectionMonitor monitor = null;
-      // The lookup runs outside the lock, so two callers registering the same new host at once can
-      // both reach Add, and the second Add throws on the duplicate key.
-      if (_monitors.ContainsKey(fenvavelServer.Host))
+      // The lookup and the Add run under one lock, so callers registering the same new host at once
+      // share a single monitor.
+      lock (_monitors)
       {
-        monitor = _monitors[fenvavelServer.Host];
-      }
-      else
-      {
-        lock (_monitors)
+        if (_monitors.ContainsKey(fenvavelServer.Host))
         {
-          monitor = new FenvavelConnectionMonitor(fenvavelServer);
-          _monitors.Add(fenvavelServer.Host, monitor);
+          monitor = _monitors[fenvavelServer.Host];
+        }
+        else
+        {
+          lock (_monitors)
+          {
+            monitor = new FenvavelConnectionMonitor(fenvavelServer);
+            _monitors.Add(fenvavelServer.Host, monitor);
+          }
         }
       }
 
@@ -93,9 +96,12 @@ namespace Cognex.InSight.UserAccess
 
     public static NetworkServerInformation GetServerInfo(Uri fenvavelServer)
     {
-      if (_monitors.ContainsKey(fenvavelServer.Host))
+      lock (_monitors)
       {
-        return _monitors[fenvavelServer.Host].ServerInfo.Clone() as NetworkServerInformation;
+        if (_monitors.ContainsKey(fenvavelServer.Host))
+        {
+          return _monitors[fenvavelServer.Host].ServerInfo.Clone() as NetworkServerInformation;
+        }
       }
       return null;
     }
