@@ -256,7 +256,7 @@ namespace Cognex.InSight.UserAccess.Internal
 				_dontReadPrivileges = true;
 
 				result = ConnectInternalUser();
-				if (result == null || !result.Connected || !result.Connected)
+				if (result == null || !result.Connected || !result.Success)
 				{
 					if (_connection != null)
 					{
@@ -288,14 +288,14 @@ namespace Cognex.InSight.UserAccess.Internal
 			List<InSightProxy> insightList = null;
 			ISolmetorDeviceGroup groupTree = null;
 
+			_deviceDirectory = GetDeviceDirectory();
+
 			if (readDevices)
 			{
 				insightList = new List<InSightProxy>();
 				_deviceDirectory.GetInSightDevices(insightList);
 				groupTree = _deviceDirectory.Clone() as ISolmetorDeviceGroup;
 			}
-
-			_deviceDirectory = GetDeviceDirectory();
 
 			return new NetworkServerInformation
 			{
@@ -841,14 +841,16 @@ namespace Cognex.InSight.UserAccess.Internal
 					{
 						foreach (string name in list)
 						{
+							FenvavelPrivilege next = null;
 							foreach (FenvavelPrivilege child in current.SubPrivileges)
 							{
 								if (child != null && child.Name != null && string.Compare(name, child.Name, true, CultureInfo.InvariantCulture) == 0)
 								{
-									current = child;
+									next = child;
 									break;
 								}
 							}
+							current = next;
 							if (current == null)
 								return null; // Could not find the privilege
 						}
@@ -1013,7 +1015,7 @@ namespace Cognex.InSight.UserAccess.Internal
 		{
 			string ou = string.Format("{0},{1}", FenvavelUserLevel.UserLevelsOU, TopLevel);
 			string[] properties = new string[] { "*" };
-			ISearchRequest search = new DirectoryServicesLdapSearchRequest(ou, filter, SearchScope.OneLevel, properties);
+			ISearchRequest search = new DirectoryServicesLdapSearchRequest(ou, filter, scope, properties);
 			SearchResults result = SendSearchRequest(search);
 			List<FenvavelUserLevel> levels = new List<FenvavelUserLevel>();
 			foreach (SearchResultEntry entry in result.Entries)
