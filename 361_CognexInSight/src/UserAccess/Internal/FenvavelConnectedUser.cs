@@ -138,8 +138,7 @@ namespace Cognex.InSight.UserAccess.Internal
 
 		public bool HasModifyPermission(string permission)
 		{
-			// The ID is cleaned first here, but HasVisiblePermission passes its ID through
-			// unchanged.
+			// The ID is cleaned first here, as it is in HasVisiblePermission.
 			var p = SolmetorPermissionDefinitions.CleanVirtualPermission(permission);
 			return (_userLevel != null && _userLevel.HasModifyPermission(p));
 		}
@@ -176,7 +175,8 @@ namespace Cognex.InSight.UserAccess.Internal
 
 		public bool HasVisiblePermission(string permission)
 		{
-			return (_userLevel != null && _userLevel.HasVisiblePermission(permission));
+			var p = SolmetorPermissionDefinitions.CleanVirtualPermission(permission);
+			return (_userLevel != null && _userLevel.HasVisiblePermission(p));
 		}
 		/// <summary>
 		/// Lists every modify permission at Info trace level; any failure is swallowed so tracing
