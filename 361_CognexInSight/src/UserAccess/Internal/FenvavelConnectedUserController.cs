@@ -13,7 +13,7 @@ namespace Cognex.InSight.UserAccess.Internal
         internal FenvavelUserLevel GetProductLevel(FenvavelAccess controller, string product, string username)
         {
             FenvavelPermission perm = GetPermissionByClosestEntityID(controller, username, new List<string>() { product, FenvavelAccess.ProductDirectoryID });
-            return GetUserLevelByID(controller, perm.UserLevelRef);
+            return perm == null ? null : GetUserLevelByID(controller, perm.UserLevelRef);
         }
 
         internal FenvavelUserLevel GetDeviceLevel(FenvavelAccess controller, FenvavelDevice dev, List<FenvavelPermission> permissions)
@@ -50,12 +50,22 @@ namespace Cognex.InSight.UserAccess.Internal
         #region protected methods
         protected FenvavelPermission GetPermissionByClosestEntityID(FenvavelAccess controller, string userLogin, List<string> mostToLeastEntity)
         {
-            StringBuilder filter = new StringBuilder("(&");
+            StringBuilder filter = new StringBuilder("(|");
 
             mostToLeastEntity.ForEach(s => filter.AppendFormat("({0}={1})", "cognexPermissionEntityRef", EscapeFilterValue(s)));
             filter.Append(")");
 
-            return SearchSinglePermission(controller, filter.ToString(), userLogin);
+            // Several entities can match; the first one in the list is the closest.
+            List<FenvavelPermission> permissions = SearchPermissions(controller, filter.ToString(), userLogin, GetUserDN(userLogin));
+            foreach (string entity in mostToLeastEntity)
+            {
+                FenvavelPermission perm = permissions.Find(p => string.Equals(p.EntityRef, entity, StringComparison.OrdinalIgnoreCase));
+                if (perm != null)
+                {
+                    return perm;
+                }
+            }
+            return null;
         }
 
         protected FenvavelPermission GetPermissionByCognexUID(FenvavelAccess controller, string userLogin, string uid)
