@@ -59,8 +59,14 @@ namespace Cognex.InSight.UserAccess.Internal
 
         public int Compare(FenvavelDevice x, FenvavelDevice y)
         {
-            // This orders by hash value only, so devices that are not equal can compare as 0.
-            return GetHashCode(x).CompareTo(GetHashCode(y));
+            // This orders field by field, so only devices that are equal compare as 0.
+            int c = String.CompareOrdinal(x.Name, y.Name);
+            if (c == 0) c = String.CompareOrdinal(x.ParentGroup.Name, y.ParentGroup.Name);
+            if (c == 0) c = String.CompareOrdinal(x.PhysicalID, y.PhysicalID);
+            if (c == 0) c = String.CompareOrdinal(x.IpAddress, y.IpAddress);
+            if (c == 0) c = String.CompareOrdinal(x.ProductType, y.ProductType);
+            if (c == 0) c = String.CompareOrdinal(x.UID, y.UID);
+            return c;
         }
     }
 }
