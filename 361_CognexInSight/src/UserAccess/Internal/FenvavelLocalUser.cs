@@ -192,6 +192,11 @@ namespace Cognex.InSight.UserAccess.Internal
 
             FenvavelAccess.SearchResults results = controller.SendSearchRequest(request);
 
+            if (results == null)
+            {
+                return retVal;
+            }
+
             foreach (SearchResultEntry entry in results.Entries)
             {
                 FenvavelLocalUser localUser = new FenvavelLocalUser(controller, entry);
