@@ -105,14 +105,12 @@ namespace Cognex.InSight.UserAccess.Internal
             isePrivilige.AddSubPrivilege(
                 CreatePrivilege(null, "ISE.TESTRUN"));
 
-            // Each CreatePrivilege call returns a new object, so the Contains check in
-            // AddSubPrivilege does not merge this node with the ISE.CFG node added below; the
-            // branch ends up with two children named ISE.CFG, and only the second has ISE.EXIT
-            // under it.
-            isePrivilige.AddSubPrivilege(
-                CreatePrivilege(null, "ISE.CFG"));
+            // The same ISE.CFG object is passed twice, so the Contains check in AddSubPrivilege
+            // skips the second add; the branch has one ISE.CFG child, with ISE.EXIT under it.
             FenvavelPrivilege ise_cfg =
                 CreatePrivilege(null, "ISE.CFG");
+            isePrivilige.AddSubPrivilege(
+                ise_cfg);
             isePrivilige.AddSubPrivilege(ise_cfg);
             ise_cfg.AddSubPrivilege(
                 CreatePrivilege(null, "ISE.EXIT"));
@@ -245,9 +243,8 @@ namespace Cognex.InSight.UserAccess.Internal
         }
 
         /// <summary>
-        /// No parent or sub-privilege list is set. GetUserDefinedPrivileges, GetPrivilege and
-        /// SubPrivileges use that list without a null check, so they fail on such a node until a
-        /// child is added.
+        /// No parent or sub-privilege list is set. GetUserDefinedPrivileges uses that list without
+        /// a null check, so it fails on such a node until a child is added.
         /// </summary>
         public FenvavelPrivilege(FenvavelAccess controller, SolmetorPrivilege custom)
         {
@@ -516,6 +513,10 @@ namespace Cognex.InSight.UserAccess.Internal
             // interfaces are not inherited for generics, so we have to convert
             get
             {
+                if (_subPrivilege == null)
+                {
+                    return new List<ISolmetorPrivilege>();
+                }
                 return _subPrivilege.ConvertAll(p => (ISolmetorPrivilege)p);
             }
         }
