@@ -38,8 +38,8 @@ namespace Cognex.InSight.UserAccess.Internal
             string firmwareVersion = ConfigurationManager.AppSettings["InSightFirmwareVersion"] ?? assembly.GetName().Version.ToString();
             DateTime explorerBuildDate;
             string explorerDateString = ConfigurationManager.AppSettings["InSightExplorerBuildDate"];
-            // A missing or unparsable build date becomes the current time. The value is read here
-            // but not used later in this method.
+            // A missing or unparsable build date becomes the current time. The value is used as
+            // the release date below.
             if (!DateTime.TryParse(explorerDateString, out explorerBuildDate))
                 explorerBuildDate = DateTime.Now;
 
@@ -69,7 +69,7 @@ namespace Cognex.InSight.UserAccess.Internal
                                        {
                                            CognexUID = FenvavelAccess.ISE573ReleaseID,
                                            Name = "5.7.3",
-                                           ProductDate = DateTime.Now, 
+                                           ProductDate = explorerBuildDate, 
                                            ProductVersion = explorerVersion,
                                        },
                                };
@@ -106,7 +106,7 @@ namespace Cognex.InSight.UserAccess.Internal
                                                 {
                                                     CognexUID = FenvavelAccess.IS573ReleaseID,
                                                     Name = "5.7.3",
-                                                    ProductDate = DateTime.Now,
+                                                    ProductDate = explorerBuildDate,
                                                     ProductVersion = firmwareVersion,
                                                 },
                                    };
