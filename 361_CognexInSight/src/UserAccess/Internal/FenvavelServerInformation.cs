@@ -168,9 +168,9 @@ namespace Cognex.InSight.UserAccess.Internal
         /// <returns>True if equal, false otherwise.</returns>
         public override bool Equals(System.Object obj)
         {
-            // The cast throws InvalidCastException when obj is some other type; a null obj falls
-            // through to the null checks in the operator.
-            return this == (FenvavelServerInformation)obj;
+            // An obj of some other type, or a null obj, becomes null and falls through to the
+            // null checks in the operator.
+            return this == (obj as FenvavelServerInformation);
         }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace Cognex.InSight.UserAccess.Internal
         public override int GetHashCode()
         {
             // Only ServerName feeds the hash, which keeps it consistent with equality because
-            // equal snapshots share a name; a null ServerName throws NullReferenceException.
-            return this.ServerName.GetHashCode();
+            // equal snapshots share a name; a null ServerName hashes to zero.
+            return this.ServerName == null ? 0 : this.ServerName.GetHashCode();
         }
 
         /// <summary>
