@@ -97,7 +97,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 					label.Name = CogLayoutUtilities.MakeControlName(_designerData.JobIndex, _designerData.Caption, label.GetType());
 
 					//label lineup adjustment
-					int additionalSpacingX = p.X + container.DefaultItemMaxWidth()-150;
+					int additionalSpacingX = container.DefaultItemMaxWidth()-150;
 					int additionalSpacingY = -2;
 
 					Control control = null;
