@@ -54,6 +54,8 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             // Stops the XML reader from resolving external resources while it reads the project
             // file.
             reader.XmlResolver = null;
+            try
+            {
             while (reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
@@ -156,8 +158,12 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
                     }
                 }
             }
-            reader.Close();
-            s.Close();
+            }
+            finally
+            {
+                reader.Close();
+                s.Close();
+            }
             // If no release OutputPath was found, this is the project directory plus a trailing
             // separator.
             _outputBinaryPath = _projectRootdir + Path.DirectorySeparatorChar + _releaseOutputPath;
@@ -371,7 +377,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
             }
 
             // Output compilation status
-            if (results.Errors.Count > 0)
+            if (results.Errors.HasErrors)
             {
                 string errStr = "";
                 foreach (System.CodeDom.Compiler.CompilerError err in results.Errors)
@@ -399,7 +405,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
 
         /// <summary>
         /// A text search for a Main method. The last matching file wins, and the class taken is the
-        /// first "class" text found before Main.
+        /// nearest "class" text found before Main.
         /// </summary>
         private string FindMainClass()
         {
@@ -427,7 +433,7 @@ namespace Cognex.VisionPro.ApplicationWizard.Implementation.Internal
                     if(mainIndex != -1)
                     {
                         // look for "class " before the main function
-                        int classIndex = txt.IndexOf(fStr, 0, mainIndex, StringComparison.OrdinalIgnoreCase);
+                        int classIndex = txt.LastIndexOf(fStr, mainIndex, StringComparison.OrdinalIgnoreCase);
                         if(classIndex != -1)
                         {
                             // Skips "class" and the single character after it. Because the search
