@@ -223,9 +223,15 @@ namespace Cognex.Explorer
 							m_Parent = parent;
 					}
 					else if (VirtualFileNode.MyComputer.Text.Equals(parentName))
+					{
 						m_Parent = VirtualFileNode.MyComputer;
+						Marshal.FreeCoTaskMem(parentPIDL);
+					}
 					else if (VirtualFileNode.MyNetwork.Text.Equals(parentName))
+					{
 						m_Parent = VirtualFileNode.MyNetwork;
+						Marshal.FreeCoTaskMem(parentPIDL);
+					}
 					else
 						m_Parent = new VirtualFileNode(parentPIDL);
 				}
@@ -291,9 +297,9 @@ namespace Cognex.Explorer
 			if (isFile)
 			{
 				// The extension starts at the last dot, e.g. "b.tar.gz" gives ".gz". Files with no
-				// dot bypass the cache.
+				// dot bypass the cache, as do hosts.net and proc.set files.
 				int extStart = path.LastIndexOf('.');
-				if (extStart != -1)
+				if (extStart != -1 && !path.EndsWith("\\hosts.net") && !path.EndsWith("\\proc.set"))
 				{
 					ext = path.Substring(extStart);
 					if (large)
@@ -341,9 +347,9 @@ namespace Cognex.Explorer
                 if (ext != null && icon != null)
                 {
                     if (large)
-                        sLargeIconTable.Add(ext, icon);
+                        lock (sLargeIconTable) sLargeIconTable[ext] = icon;
                     else
-                        sSmallIconTable.Add(ext, icon);
+                        lock (sSmallIconTable) sSmallIconTable[ext] = icon;
                 }
             }
 
@@ -650,6 +656,7 @@ namespace Cognex.Explorer
 
 					// Flush cached data that might be changed by the rename operation
 					m_Path = newPath;
+					Marshal.FreeCoTaskMem(m_AbsolutePIDL);
 					m_AbsolutePIDL = IntPtr.Zero;
 					m_Text = null;
 					m_Type = null;
@@ -669,6 +676,7 @@ namespace Cognex.Explorer
 
 					// Flush cached data that might be changed by the rename operation
 					m_Path = newPath;
+					Marshal.FreeCoTaskMem(m_AbsolutePIDL);
 					m_AbsolutePIDL = IntPtr.Zero;
 					m_Text = null;
 					m_Type = null;
