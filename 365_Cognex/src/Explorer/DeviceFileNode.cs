@@ -147,13 +147,15 @@ namespace Cognex.Explorer
         public string GetClipboardPath()
 		{
             // attempt to extract the file to the temp folder
-            Stream s = mSensor.ReadFile(mExplorer, this.RelativePath);
+            using (Stream s = mSensor.ReadFile(mExplorer, this.RelativePath))
+            {
             s.Position = 0;
             // The file lands in the TEMP folder under its display name, and File.Create overwrites
             // any existing file with that name. The copy runs in 8192-byte chunks.
             string path = FileNode.GetAbsoluteFileName(System.Environment.ExpandEnvironmentVariables(System.Environment.GetEnvironmentVariable("TEMP")),
                 this.Text);
-            FileStream newFile = File.Create(path);
+            using (FileStream newFile = File.Create(path))
+            {
             byte[] buffer = new byte[8192];
             int numBytes = -1;
             while ((numBytes = s.Read(buffer, 0, buffer.Length)) > 0)
@@ -161,8 +163,10 @@ namespace Cognex.Explorer
                 newFile.Write(buffer, 0, numBytes);
             }
             newFile.Close();
+            }
             s.Close();
             return path;
+            }
 		}
 
         public object GetIcon(bool large)
@@ -211,11 +215,17 @@ namespace Cognex.Explorer
                 {
                     if (large)
                     {
-                        sLargeIconTable.Add(ext, o);
+                        lock (sLargeIconTable.SyncRoot)
+                        {
+                            sLargeIconTable[ext] = o;
+                        }
                     }
                     else
                     {
-                        sSmallIconTable.Add(ext, o);
+                        lock (sSmallIconTable.SyncRoot)
+                        {
+                            sSmallIconTable[ext] = o;
+                        }
                     }
                 }
             }
@@ -254,10 +264,20 @@ namespace Cognex.Explorer
 				{
 					try
 					{
-                        Stream stream = mSensor.ReadFile(mExplorer, this.RelativePath);
-                        Image image = Image.FromStream(stream);
+                        using (Stream stream = mSensor.ReadFile(mExplorer, this.RelativePath))
+                        {
+                        MemoryStream copy = new MemoryStream();
+                        byte[] buffer = new byte[8192];
+                        int numBytes;
+                        while ((numBytes = stream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            copy.Write(buffer, 0, numBytes);
+                        }
+                        copy.Position = 0;
+                        Image image = Image.FromStream(copy);
                         thumbnail = image;
                         stream.Close();
+                        }
 					}
 					catch(Exception)
 					{
@@ -358,7 +378,7 @@ namespace Cognex.Explorer
             // Only the last segment of the source path is kept. With "C:\in\a.bmp" pasted into
             // "/data", the device path is "/data/a.bmp".
             string simpleName = FileNode.GetSimpleName(path);
-			string newRelativePath = this.RelativePath + "/" + simpleName;
+			string newRelativePath = this.RelativePath + (this.IsRootDirectory() ? "" : "/") + simpleName;
 
             mSensor.WriteFile(mExplorer, newRelativePath, stream);
 
