@@ -463,20 +463,24 @@ namespace Cognex.Explorer
 			}
 			path = fullPath;
 
-			System.IO.Stream stream = mSensor.ReadFile (mExplorer, RelativePath);
-			// Rewound because the stream returned may already be positioned at its end.
-			stream.Position = 0;
-
-			// Write stream to clipboard directory
-			System.IO.FileStream fileStream = System.IO.File.Create (path);
-			byte[] buffer = new byte[8192];
-			int length = -1;
-			while ((length = stream.Read (buffer, 0, buffer.Length)) > 0)
+			using (System.IO.Stream stream = mSensor.ReadFile (mExplorer, RelativePath))
 			{
-				fileStream.Write (buffer, 0, length);
+				// Rewound because the stream returned may already be positioned at its end.
+				stream.Position = 0;
+
+				// Write stream to clipboard directory
+				using (System.IO.FileStream fileStream = System.IO.File.Create (path))
+				{
+					byte[] buffer = new byte[8192];
+					int length = -1;
+					while ((length = stream.Read (buffer, 0, buffer.Length)) > 0)
+					{
+						fileStream.Write (buffer, 0, length);
+					}
+					fileStream.Close ();
+				}
+				stream.Close ();
 			}
-			fileStream.Close ();
-			stream.Close ();
 			return path;
 		}
 
@@ -523,13 +527,19 @@ namespace Cognex.Explorer
 				{
 					if (large)
 					{
-						// Hashtable.Add throws on a duplicate key, so two threads filling the same
-						// extension concurrently could collide.
-						sLargeIconTable.Add (fileExtension, retVal);
+						// Writes are locked and use the indexer, so two threads filling the same
+						// extension concurrently do not collide.
+						lock (sLargeIconTable)
+						{
+							sLargeIconTable[fileExtension] = retVal;
+						}
 					}
 					else
 					{
-						sSmallIconTable.Add (fileExtension, retVal);
+						lock (sSmallIconTable)
+						{
+							sSmallIconTable[fileExtension] = retVal;
+						}
 					}
 				}
 			}
@@ -545,7 +555,7 @@ namespace Cognex.Explorer
 				// Set relative directory
 				string fullPath = RelativePath;
 
-				ISolmetorDeviceFileInfo[] fileInfo = mSensor.ListFiles (mExplorer, fullPath, string.Empty);
+				ISolmetorDeviceFileInfo[] fileInfo = mSensor.ListFiles (mExplorer, fullPath, filter);
 				retVal = new IFileNode[fileInfo.Length];
 				for (int i = 0; i < fileInfo.Length; i++)
 				{
@@ -575,9 +585,10 @@ namespace Cognex.Explorer
 					{
 						System.IO.Stream stream = mSensor.ReadFile (mExplorer, RelativePath);
 						// Image.FromStream needs its stream open for the image's lifetime, so
-						// closing it afterwards may break later use of the returned image.
+						// the image is copied before the stream is closed.
 						System.Drawing.Image t = System.Drawing.Image.FromStream (stream);
-						retVal = t;
+						retVal = new System.Drawing.Bitmap (t);
+						t.Dispose ();
 						stream.Close ();
 					}
 					catch (Exception)
