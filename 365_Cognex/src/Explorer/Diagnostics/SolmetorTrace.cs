@@ -35,7 +35,10 @@ namespace Cognex.Explorer.Diagnostics
 		{
 			// A later call for the same type replaces the channel. Lookup is by exact type, so
 			// subclasses of T are not covered.
-			sExceptionChannelLookup[typeof(T)] = channel;
+			lock (sExceptionChannelLookup)
+			{
+				sExceptionChannelLookup[typeof(T)] = channel;
+			}
 		}
 
 		/// <summary>
@@ -49,12 +52,15 @@ namespace Cognex.Explorer.Diagnostics
 			// back to Error.
 			var exceptionType = ex.GetType();
 			TelvarenTraceChannel channel;
-			if (!sExceptionChannelLookup.TryGetValue(exceptionType, out channel))
+			lock (sExceptionChannelLookup)
 			{
-				channel = Ise.Error;
-				// Caches Error for this type. A later SetExceptionChannel call still overrides the
-				// cached entry.
-				sExceptionChannelLookup[exceptionType] = channel;
+				if (!sExceptionChannelLookup.TryGetValue(exceptionType, out channel))
+				{
+					channel = Ise.Error;
+					// Caches Error for this type. A later SetExceptionChannel call still overrides the
+					// cached entry.
+					sExceptionChannelLookup[exceptionType] = channel;
+				}
 			}
 			channel.TraceException(ex);
 			// Only exceptions routed to Ise.Critical also reach the critical log.
