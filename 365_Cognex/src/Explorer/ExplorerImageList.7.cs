@@ -215,15 +215,14 @@ namespace Cognex.Explorer
 			ImageAttributes attr = new ImageAttributes();
 			// Two fully transparent colours are remapped: transparent black and transparent white.
 			// On an alpha-capable target they become Transparent. On any other target they become
-			// Magenta, the colour that low-color image lists treat as transparent, so the
-			// surrounding background stays see-through in the list.
+			// the background colour, so they match the area filled above.
 			ColorMap[] map = new ColorMap[2];
 			map[0] = new ColorMap();
 			map[0].OldColor = Color.FromArgb(0, 0, 0, 0);
-			map[0].NewColor = alphaCapableGraphics ? Color.Transparent : Color.Magenta;
+			map[0].NewColor = alphaCapableGraphics ? Color.Transparent : background;
 			map[1] = new ColorMap();
 			map[1].OldColor = Color.FromArgb(0, 255, 255, 255);
-			map[1].NewColor = alphaCapableGraphics ? Color.Transparent : Color.Magenta;
+			map[1].NewColor = alphaCapableGraphics ? Color.Transparent : background;
 			attr.SetRemapTable(map);
 			// The icon is drawn at its own pixel size with no scaling. If the icon is larger than
 			// the target bitmap, the excess is clipped.
@@ -1182,7 +1181,7 @@ namespace Cognex.Explorer
                         Icon icon = img as Icon;
 						// The flattened image is a 24-bit bitmap sized to the list's images, so
 						// DrawIcon fills it with backgroundColor and maps transparent pixels to
-						// magenta.
+						// backgroundColor.
 						bitmap = new Bitmap(size.Width,imageList.ImageSize.Height,PixelFormat.Format24bppRgb);
 						ExplorerImageList.DrawIcon(bitmap,icon,0,0,backgroundColor);
 						imageList.Images.Add(bitmap);
