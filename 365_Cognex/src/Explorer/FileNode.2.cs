@@ -309,7 +309,7 @@ namespace Cognex.Explorer
 				pEnum.Next(1, out child, ref lpcelt);
 				// when using Vista asking for all subfolder and file children of Desktop causes Next to return success
 				// with 0 children.  So we explicitly test for this case and break out.
-				normalTermination = (child.ToInt32() == 0) || (IsVistaOrGreater && (lpcelt == 0));
+				normalTermination = (child == IntPtr.Zero) || (IsVistaOrGreater && (lpcelt == 0));
 				// The termination test is computed both before the body and at the bottom of the
 				// loop; the first use keeps a zero or stale child from being passed to
 				// GetAttributesOf.
@@ -344,6 +344,7 @@ namespace Cognex.Explorer
 							// strPath of ::{GUID} string will cause CreateFile to fail
 							list.Add(new ActualFileNode(this, strPath));
 						}
+						Marshal.FreeCoTaskMem(child);
 					}
 					else if ((attribute & Win32.SFGAO.SFGAO_FILESYSANCESTOR) != 0)
 					{
@@ -375,17 +376,22 @@ namespace Cognex.Explorer
 							// node, which frees it in its finalizer.
 							list.Add(new VirtualFileNode(this, child));
 						}
+						else
+						{
+							Marshal.FreeCoTaskMem(child);
+						}
 					}
 				}
 				// when using Vista asking for all subfolder and file children of Desktop causes Next to return success
 				// with 0 children.  So we explicitly test for this case and break out.
-				normalTermination = (child.ToInt32() == 0) || (IsVistaOrGreater && (lpcelt == 0));
+				normalTermination = (child == IntPtr.Zero) || (IsVistaOrGreater && (lpcelt == 0));
 			} while (!normalTermination);
 
 			// Release the IEnumIDList interface
 			IntPtr iUnknown = Marshal.GetIUnknownForObject(pEnum);
 			// Releases one COM reference on the enumerator once it is no longer needed.
 			Marshal.Release(iUnknown);
+			Marshal.ReleaseComObject(pEnum);
 
 			// An empty folder yields null rather than an empty array, so callers must check for
 			// null.
@@ -639,9 +645,10 @@ namespace Cognex.Explorer
 			{
 				if (s_Recent == null)
 				{
-					// Recent is created with no parent, yet it is not absolute, so
-					// ParentShellFolder would resolve its parent from the PIDL.
+					// Recent is created with no parent and its PIDL is absolute, so it is
+					// marked absolute and resolved against the Desktop.
 					s_Recent = new VirtualFileNode(null, Win32.CSIDL.CSIDL_RECENT);
+					s_Recent.m_Absolute = true;
 				}
 				return s_Recent;
 			}
@@ -871,7 +878,7 @@ namespace Cognex.Explorer
 						ActualFileNode parent = new ActualFileNode(PIDLParent);
 						// Reuses the shared Personal node when the parent is the documents folder,
 						// so that comparisons by reference against Personal still hold.
-						if (Personal.Path.Equals(parent.Path))
+						if (Personal != null && Personal.Path.Equals(parent.Path))
 						{
 							m_Parent = Personal;
 						}
@@ -955,7 +962,7 @@ namespace Cognex.Explorer
 				// Icons are cached per lowercase extension, including the dot; for example "A.JOB"
 				// is cached under ".job". Files without a dot are never cached.
 				int extensionIndex = lowerCaseFileName.LastIndexOf('.');
-				if (extensionIndex != -1)
+				if (extensionIndex != -1 && !lowerCaseFileName.Equals("hosts.net") && !lowerCaseFileName.Equals("proc.set"))
 				{
 					// Lookup by extension
 					extension = lowerCaseFileName.Substring(extensionIndex);
@@ -1286,8 +1293,12 @@ namespace Cognex.Explorer
 				{
 					Directory.Move(Path, fileNameAbsolute);
 					// After a move, cached shell data is reset so it is rebuilt from the new path.
-					// The old absolute PIDL is dropped here without being freed.
+					// The old absolute PIDL is freed here.
 					m_Path = fileNameAbsolute;
+					if (m_AbsolutePIDL != IntPtr.Zero)
+					{
+						Marshal.FreeCoTaskMem(m_AbsolutePIDL);
+					}
 					m_AbsolutePIDL=IntPtr.Zero;
 					m_Text=null;
 					m_Type=null;
@@ -1305,6 +1316,10 @@ namespace Cognex.Explorer
 				{
 					File.Move(Path, fileNameAbsolute);
 					m_Path = fileNameAbsolute;
+					if (m_AbsolutePIDL != IntPtr.Zero)
+					{
+						Marshal.FreeCoTaskMem(m_AbsolutePIDL);
+					}
 					m_AbsolutePIDL=IntPtr.Zero;
 					m_Text=null;
 					m_Type=null;
