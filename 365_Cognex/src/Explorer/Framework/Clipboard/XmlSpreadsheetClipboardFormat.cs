@@ -130,9 +130,9 @@ namespace Cognex.Explorer.Framework.Clipboard
                 // This reads from the current position to the end of the stream.
                 var xmlBytes = new byte[contentStream.Length - contentStream.Position];
                 contentStream.Read(xmlBytes, 0, (int)(contentStream.Length - contentStream.Position));
-                // Encoding.Default is the system ANSI code page. Trailing NUL characters are
+                // The bytes are decoded as UTF-8. Trailing NUL characters are
                 // trimmed because XML cannot contain them after the root element.
-                var xml = Encoding.Default.GetString(xmlBytes).TrimEnd('\0');
+                var xml = Encoding.UTF8.GetString(xmlBytes).TrimEnd('\0');
                 return xml;
             }
             catch (Exception)
