@@ -259,7 +259,32 @@ namespace Cognex.Explorer.Framework
 					stream.Stat(out stat, /*STATFLAG.STATFLAG_NOOPEN | STATFLAG.STATFLAG_NONAME*/0);
 					int dataSize = (int)stat.cbSize;
 					byte[] result = new byte[dataSize];
-					stream.Read(result, dataSize, IntPtr.Zero);
+					byte[] chunk = new byte[dataSize];
+					int total = 0;
+					IntPtr bytesReadPtr = Marshal.AllocHGlobal(sizeof(int));
+					try
+					{
+						while (total < dataSize)
+						{
+							Marshal.WriteInt32(bytesReadPtr, 0);
+							stream.Read(chunk, dataSize - total, bytesReadPtr);
+							int read = Marshal.ReadInt32(bytesReadPtr);
+							if (read <= 0)
+							{
+								break;
+							}
+							Array.Copy(chunk, 0, result, total, read);
+							total += read;
+						}
+					}
+					finally
+					{
+						Marshal.FreeHGlobal(bytesReadPtr);
+					}
+					if (total < dataSize)
+					{
+						Array.Resize(ref result, total);
+					}
 					Marshal.ReleaseComObject(stream);
 					return result;
 				}
