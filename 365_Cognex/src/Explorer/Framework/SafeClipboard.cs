@@ -197,7 +197,7 @@ namespace Cognex.Explorer.Framework
 		public static bool SetText(string text, TextDataFormat format = TextDataFormat.UnicodeText)
 		{
 			// Only ExternalException, which the clipboard raises when it cannot be opened, takes
-			// the retry path. Any other exception from Clipboard.SetText reaches the caller.
+			// the retry path. Any other exception from Clipboard.SetText is logged and returns false.
 			try
 			{
 				System.Windows.Forms.Clipboard.SetText(text, format);
@@ -221,6 +221,12 @@ namespace Cognex.Explorer.Framework
 					SolmetorTrace.LogError(ex, "SetText");
 					return false;
 				}
+			}
+			catch (Exception ex)
+			{
+				IseExceptions.LogUnhandledException(ex);
+				SolmetorTrace.LogError(ex, "SetText");
+				return false;
 			}
 		}
 
