@@ -119,11 +119,11 @@ namespace Cognex.Explorer.Framework
 				{
 					return "";
 				}
-				// Reads from the current position to the end. The bytes are decoded with the
-				// system ANSI code page, and trailing NUL characters are removed before parsing.
+				// Reads from the current position to the end. The bytes are decoded as
+				// UTF-8, and trailing NUL characters are removed before parsing.
 				byte[] Buffer = new byte[dataStream.Length - dataStream.Position];
 				dataStream.Read(Buffer, 0, (int)(dataStream.Length - dataStream.Position));
-				return Encoding.Default.GetString(Buffer).TrimEnd('\0');
+				return Encoding.UTF8.GetString(Buffer).TrimEnd('\0');
 			}
 			catch (Exception) { return ""; }
 		}
