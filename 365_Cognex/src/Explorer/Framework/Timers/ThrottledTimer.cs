@@ -108,6 +108,10 @@ namespace Cognex.Explorer.Framework.Timers
 
                 if (!mIsEnabled)
                 {
+                    if (mTimer.Enabled)
+                    {
+                        mIsRequestWaiting = true;
+                    }
                     StopTimer();
                     return;
                 }
