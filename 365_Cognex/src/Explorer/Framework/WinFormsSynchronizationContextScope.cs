@@ -13,6 +13,8 @@ namespace Cognex.Explorer.Framework
 
 		private System.Threading.SynchronizationContext mOriginalSyncContext;
 
+		private bool mSyncContextInstalled;
+
 		/// <summary>
 		/// Constructor for the synchronization context scope.  It will create and
 		/// apply a WindowsFormsSynchronizationContext if the original scope was not already
@@ -29,6 +31,7 @@ namespace Cognex.Explorer.Framework
 			if (!(originalSyncContext is System.Windows.Forms.WindowsFormsSynchronizationContext))
 			{
 				this.mOriginalSyncContext = originalSyncContext;
+				this.mSyncContextInstalled = true;
 				System.Threading.SynchronizationContext.SetSynchronizationContext(
 						new System.Windows.Forms.WindowsFormsSynchronizationContext()
 					);
@@ -53,10 +56,11 @@ namespace Cognex.Explorer.Framework
 				this.mOriginalAutoInstall = null;
 			}
 
-			if (this.mOriginalSyncContext != null)
+			if (this.mSyncContextInstalled)
 			{
 				System.Threading.SynchronizationContext.SetSynchronizationContext(this.mOriginalSyncContext);
 				this.mOriginalSyncContext = null;
+				this.mSyncContextInstalled = false;
 			}
 
 			System.GC.SuppressFinalize(this);
