@@ -175,8 +175,8 @@ namespace Cognex.Explorer {
 
 		/// <summary>
 		/// Connects with the explorer's credentials and returns the service as T, or default(T)
-		/// when the connection fails, is aborted or gives another type. The connect request always
-		/// names the firmware update service, whatever T is.
+		/// when the connection fails, is aborted or gives another type. The connect request names
+		/// the service type T.
 		/// </summary>
 		private T ConnectService<T>(ISolmetorExplorer explorer,
 				ProgressEventHandler progressHandler, int beginPercent, 
@@ -184,7 +184,7 @@ namespace Cognex.Explorer {
 			TelvarenConnectionParameters conn = new TelvarenConnectionParameters(
 					_sysInfo.Address, explorer.Username, explorer.Password);
 			ITelvarenAsyncMethod mtd = _sysMgr.BeginConnect(conn,
-					typeof(ITelvarenSystemFirmwareUpdateService));
+					typeof(T));
 			TelvarenCompletedEventArgs completedArgs 
 				= RunAsyncMethod(mtd, progressHandler, beginPercent, endPercent);
 			if (completedArgs != null && completedArgs.Result != null
@@ -253,7 +253,12 @@ namespace Cognex.Explorer {
 			if (backupService != null){
 				ITelvarenAsyncMethod mtd 
 					= backupService.BeginBackup(backupDirectory);
-				RunAsyncMethod(mtd, progressHandler, 10, 90);
+				TelvarenCompletedEventArgs completedArgs
+					= RunAsyncMethod(mtd, progressHandler, 10, 90);
+				if (completedArgs != null && completedArgs.Exception != null) {
+					throw new SolmetorSensorBackupException(
+							completedArgs.ErrorMessage, completedArgs.Exception);
+				}
 			}
 		}
 
@@ -267,7 +272,12 @@ namespace Cognex.Explorer {
 				// Restores every content type from the given directory.
 				ITelvarenAsyncMethod mtd = backupService.BeginRestore(
 						TelvarenBackupAndRestoreContentType.All, backupDirectory);
-				RunAsyncMethod(mtd, progressHandler, 10, 90);
+				TelvarenCompletedEventArgs completedArgs
+					= RunAsyncMethod(mtd, progressHandler, 10, 90);
+				if (completedArgs != null && completedArgs.Exception != null) {
+					throw new SolmetorSensorRestoreException(
+							completedArgs.ErrorMessage, completedArgs.Exception);
+				}
 			}
 		}
 		void ISolmetorDevice.CreateReport(ISolmetorExplorer explorer, XmlWriter report, 
