@@ -210,9 +210,10 @@ namespace Cognex.Explorer
 				byte[] buf = memStream.ToArray ();
 				// FileMode.Create truncates an existing file; the whole document is built in
 				// memory first so a serialization failure never leaves a half-written file.
-				FileStream fileStream = new FileStream (path, FileMode.Create);
-				fileStream.Write (buf, 0, buf.Length);
-				fileStream.Close ();
+				using (FileStream fileStream = new FileStream (path, FileMode.Create))
+				{
+					fileStream.Write (buf, 0, buf.Length);
+				}
 			}
 			catch
 			{
