@@ -160,6 +160,7 @@ namespace Cognex.Explorer
         {
             // The key must equal the root element name the serializer writes for obj. Otherwise
             // the old element with that name in the file is written as well.
+            EnsureXmlDocument();
             sObjects[name] = obj;
         }
 
@@ -168,6 +169,7 @@ namespace Cognex.Explorer
         /// </summary>
         public static void Write()
         {
+            EnsureXmlDocument();
             CultureInfo curculture = Thread.CurrentThread.CurrentCulture;
             // The culture is switched to invariant so that culture-sensitive formatting during
             // serialization gives the same text on every machine. It is restored in finally.
@@ -225,9 +227,10 @@ namespace Cognex.Explorer
                 }
                 byte[] buffer = buf.ToArray();
                 // FileMode.Create truncates an existing file.
-                FileStream fs = new FileStream(file, FileMode.Create);
-                fs.Write(buffer, 0, buffer.Length);
-                fs.Close();
+                using(FileStream fs = new FileStream(file, FileMode.Create))
+                {
+                    fs.Write(buffer, 0, buffer.Length);
+                }
             }
             catch
             {
