@@ -207,10 +207,12 @@ namespace Cognex.Explorer
                     if (MyComputer.Text.Equals(text))
                     {
                         m_Parent = MyComputer;
+                        PIDL.Free(ptr);
                     }
                     else if (MyNetwork.Text.Equals(text))
                     {
                         m_Parent = MyNetwork;
+                        PIDL.Free(ptr);
                     }
                     else
                     {
@@ -304,6 +306,10 @@ namespace Cognex.Explorer
             IEnumIDList enumIDList;
             IntPtr null_ = new System.IntPtr();
             uint hresult = this.ShellFolder.EnumObjects(null_, SHCONTF.SHCONTF_FOLDERS | SHCONTF.SHCONTF_NONFOLDERS | SHCONTF.SHCONTF_INCLUDEHIDDEN, out enumIDList);
+            if (enumIDList == null)
+            {
+                return fileNodes;
+            }
 
             IntPtr pidl;
             uint fetched = 0;
@@ -319,6 +325,7 @@ namespace Cognex.Explorer
                 if (!done)
                 {
                     // The attribute mask is in and out. Only the requested flags come back.
+                    bool owned = false;
                     SFGAO attrs = SFGAO.SFGAO_FILESYSTEM | SFGAO.SFGAO_FILESYSANCESTOR;
                     hresult = this.ShellFolder.GetAttributesOf(1, ref pidl, ref attrs);
                     if ((attrs & SFGAO.SFGAO_FILESYSTEM) != 0)
@@ -375,7 +382,13 @@ namespace Cognex.Explorer
                         if (!ignore)
                         {
                             items.Add( new VirtualFileNode( this, pidl ) );
+                            owned = true;
                         }
+                    }
+
+                    if (!owned)
+                    {
+                        PIDL.Free(pidl);
                     }
                 }
 
