@@ -104,6 +104,10 @@ namespace Cognex.Explorer.Win32
 						}
 					}
 				}
+				if (ret == IntPtr.Zero)
+				{
+					Free (copyPidl);
+				}
 			}
 			return ret;
 		}
