@@ -259,13 +259,19 @@ namespace Cognex.Explorer.Win32
 
             // The clone is taken before either handle is destroyed. Both handles are destroyed
             // whichever one was used.
-            icon = (Icon)Icon.FromHandle(hIcon).Clone();
-            DestroyIcon(phIconSmall);
-            DestroyIcon(phIconLarge);
+            try
+            {
+                icon = (Icon)Icon.FromHandle(hIcon).Clone();
+            }
+            finally
+            {
+                DestroyIcon(phIconSmall);
+                DestroyIcon(phIconLarge);
 
-            // Drops the reference returned by GetUIObjectOf. The wrapper from GetObjectForIUnknown
-            // keeps its own reference.
-            Marshal.Release(extractIcon);
+                // Drops the reference returned by GetUIObjectOf. The wrapper from GetObjectForIUnknown
+                // keeps its own reference.
+                Marshal.Release(extractIcon);
+            }
             
             return icon;
 
@@ -327,7 +333,10 @@ namespace Cognex.Explorer.Win32
                 {
                     return PixelFormat.Format32bppArgb;
                 }
-                return System.Drawing.Image.FromHbitmap(foo.hbmColor).PixelFormat;
+                using (Bitmap colorBitmap = System.Drawing.Image.FromHbitmap(foo.hbmColor))
+                {
+                    return colorBitmap.PixelFormat;
+                }
             }
             catch (Win32Exception)
             {
@@ -403,7 +412,10 @@ namespace Cognex.Explorer.Win32
                         }
                         else
                         {
-                            return new Bitmap(ico.ToBitmap());
+                            using (Bitmap icoBitmap = ico.ToBitmap())
+                            {
+                                return new Bitmap(icoBitmap);
+                            }
                         }
                     }
                 }
@@ -618,6 +630,10 @@ namespace Cognex.Explorer.Win32
                             break;
                         }
                     }
+                }
+                if (target == IntPtr.Zero)
+                {
+                    Free(copy);
                 }
             }
             return target;
