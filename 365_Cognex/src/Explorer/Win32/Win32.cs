@@ -144,7 +144,7 @@ namespace Cognex.Explorer.Win32 {
 					IntPtr hwnd,
 					IntPtr pidl,
 					IntPtr pszName,
-					Int64 uFlags,
+					uint uFlags,
 					out IntPtr ppidlOut);
     }
 }
