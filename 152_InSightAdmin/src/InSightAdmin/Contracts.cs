@@ -231,9 +231,7 @@ namespace InSightAdmin
     public bool Remove { get; set; }
   }
 
-  /// <summary>
-  /// Unlike its siblings this class has no DataContract attribute.
-  /// </summary>
+  [DataContract]
   public class EmulatorSettingsFileInfo : InSightAdminData<EmulatorSettingsFileInfo>
   {
     [DataMember]

@@ -128,6 +128,7 @@ namespace InSightAdmin
         public bool Remove { get; set; }
     }
 
+    [DataContract]
     public class EmulatorSettingsFileInfo : InSightAdminData<EmulatorSettingsFileInfo>
     {
         [DataMember]
