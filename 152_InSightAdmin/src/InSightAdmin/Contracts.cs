@@ -114,9 +114,8 @@ namespace InSightAdmin
     }
 
     /// <summary>
-    /// Buffers the whole reply before deserializing. A read shorter than the 1024-byte buffer is
-    /// taken as the end of the message, so one message per call is assumed. Returns null when
-    /// nothing was read.
+    /// Buffers the reply until the bytes read so far deserialize as a complete message or the
+    /// stream ends, so one message per call is assumed. Returns null when nothing was read.
     /// </summary>
     public static InSightAdminMessage ReadFrom(Stream stream)
     {
@@ -131,19 +130,39 @@ namespace InSightAdmin
           if (bytesRead > 0)
           {
             ms.Write(buffer, 0, bytesRead);
-            // A message of exactly 1024 bytes gives a full read, so the loop reads again and waits
-            // for the next chunk or for end of stream.
-            if (bytesRead < buffer.Length)
+            result = InSightAdminMessage.TryDeserialize(ms);
+            if (result != null)
               break;
           }
         }
         while (bytesRead > 0);
 
         ms.Position = 0;
-        if (ms.Length > 0)
+        if (result == null && ms.Length > 0)
           result = InSightAdminMessage.Serializer.ReadObject(ms) as InSightAdminMessage;
       }
       return result;
+    }
+
+    static InSightAdminMessage TryDeserialize(MemoryStream ms)
+    {
+      ms.Position = 0;
+      try
+      {
+        return InSightAdminMessage.Serializer.ReadObject(ms) as InSightAdminMessage;
+      }
+      catch (SerializationException)
+      {
+        return null;
+      }
+      catch (System.Xml.XmlException)
+      {
+        return null;
+      }
+      finally
+      {
+        ms.Position = ms.Length;
+      }
     }
 
     public static void WriteTo(Stream stream, InSightAdminMessageType type, string data)

@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.Collections;
+using System.Xml;
 
 namespace InSightAdmin
 {
@@ -101,9 +102,8 @@ namespace InSightAdmin
         }
 
         /// <summary>
-        /// Reads one message. A read shorter than 1024 bytes is taken as its end: a 2500-byte
-        /// message arrives as 1024, 1024 and 452 and stops there, while a 2048-byte one needs a
-        /// further read returning 0. An empty stream yields null.
+        /// Reads one message, continuing until the bytes read so far deserialize as a complete
+        /// message or the stream ends. An empty stream yields null.
         /// </summary>
         public static InSightAdminMessage ReadFrom(Stream stream)
         {
@@ -118,7 +118,8 @@ namespace InSightAdmin
                     if (chunkBytes > 0)
                     {
                         ms.Write(buf, 0, chunkBytes);
-                        if (chunkBytes < 1024)
+                        message = TryDeserialize(ms);
+                        if (message != null)
                         {
                             break;
                         }
@@ -126,12 +127,33 @@ namespace InSightAdmin
                 } while (chunkBytes > 0);
 
                 ms.Position = 0;
-                if (ms.Length > 0)
+                if (message == null && ms.Length > 0)
                 {
                     message = Serializer.ReadObject(ms) as InSightAdminMessage;
                 }
             }
             return message;
+        }
+
+        private static InSightAdminMessage TryDeserialize(MemoryStream ms)
+        {
+            ms.Position = 0;
+            try
+            {
+                return Serializer.ReadObject(ms) as InSightAdminMessage;
+            }
+            catch (SerializationException)
+            {
+                return null;
+            }
+            catch (XmlException)
+            {
+                return null;
+            }
+            finally
+            {
+                ms.Position = ms.Length;
+            }
         }
 
         /// <summary>
