@@ -132,12 +132,12 @@ public static class Util {
 
 		List<string> problems = new List<string>();
 
-		// Overflow is measured from 0,0 to the bounds' width and height. For 100x100 bounds and a
+		// Overflow is measured from the bounds' edges. For 100x100 bounds at 0,0 and a
 		// rect at X=-3 with width 110, leftBy is 3 and rightBy is -3 + 110 - 100 = 7.
-		int leftBy = -rect.X;
-		int rightBy = (rect.X + rect.Width) - bounds.Width;
-		int topBy = -rect.Y;
-		int bottomBy = (rect.Y + rect.Height) - bounds.Height;
+		int leftBy = bounds.X - rect.X;
+		int rightBy = (rect.X + rect.Width) - (bounds.X + bounds.Width);
+		int topBy = bounds.Y - rect.Y;
+		int bottomBy = (rect.Y + rect.Height) - (bounds.Y + bounds.Height);
 
 		if(leftBy > 0)
 			problems.Add(string.Format("{0} by {1} pixel(s)", "left", leftBy));
