@@ -157,9 +157,6 @@ namespace Cognex.VisionPro.Caliper.Implementation.Internal
 				// columns need rebuilding. Swapping the two calls would make every change look
 				// like a match and keep stale columns.
 				FillControl();
-				// Selection is cleared after every new Subject, which overrides the ID that
-				// FillControl just restored.
-				SelectedID = -1;
 				CharacterizeResults(value, out mPreviousResultsWereSingleEdge, out mPreviousResultsWereTwoEdge, out mPreviousResultsScorerCount);
 			}
 		}
