@@ -156,6 +156,9 @@ namespace Cognex.VisionPro3D
 			// mSelectedSpaceName3D: string
 			if (!string.Equals(a.SelectedSpaceName3D, b.SelectedSpaceName3D))return false;
 
+			// mInteractive: bool
+			if (a.mInteractive != b.mInteractive) return false;
+
 			// Space names were compared exactly above; the base then compares its own members
 			// within epsilon.
 			return Cog3DGraphicBase.RealEqual(a, b, epsilon);
