@@ -21,7 +21,7 @@ namespace Cognex.VisionProUI.MiroDor.Classify.Controls
     public partial class ClassifyEdit
     {
         private readonly ClassifyEditViewModel _viewModel;
-        private bool _wasLocalDisplayVisible = true;
+        private bool _wasLocalDisplayVisible = false;
         public ClassifyEdit()
         {
             this.InitializeComponent();
