@@ -184,14 +184,14 @@ namespace Cognex.VisionProUI.MiroDor.Classify.Controls.Controls.ViewModel
 
         /// <summary>
         /// Builds the displayed record: the selected image, with the pattern region attached as a
-        /// sub-record when one is set. Assumes Pattern is non-null whenever an image is selected.
+        /// sub-record when a pattern exists and its region is set.
         /// </summary>
         private void UpdateRecord()
         {
             if (SelectedImage != null)
             {
                 MivaNix.Record record = new MivaNix.Record("Selected Imported Image", typeof(IImage), RecordUsageConstants.File, false, SelectedImage.Image, "Selected Imported Image");
-                if (Pattern.Region != null)
+                if (Pattern?.Region != null)
                 {
                     MivaNix.Record subRecord = new MivaNix.Record("Region", typeof(IGraphicInteractive), RecordUsageConstants.File, false, Pattern.Region, "Region");
                     ((MivaNix.Implementation.KeyedCollectionOfRecordPtr)record.SubRecords)?.Add(subRecord);
@@ -220,6 +220,7 @@ namespace Cognex.VisionProUI.MiroDor.Classify.Controls.Controls.ViewModel
 
             ImportedImages?.Clear();
             OnPropertyChanged("ImagesCount");
+            SelectedImage = null;
         }
 
 protected override void OnSubjectValuesChanged(object sender, MivaNix.ChangedEventArgs args)
