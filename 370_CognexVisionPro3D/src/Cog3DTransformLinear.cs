@@ -141,7 +141,10 @@ namespace Cognex.VisionPro3D
     throw new ArgumentNullException("rigid");
    Cog3DVect3 xt = rigid.Translation;
    // Example: with rotation R and translation t, point p maps to R·(linear(p)) + t.
-   return new Cog3DTransformLinear(rigid.Rotation.GetMatrix(), xt) * linear;
+   using (Cog3DTransformLinear xlin = new Cog3DTransformLinear(rigid.Rotation.GetMatrix(), xt))
+   {
+    return xlin * linear;
+   }
   }
   /// <summary>
   /// This is the mirror case: the rigid transform is widened and applied to the point before
@@ -154,8 +157,10 @@ namespace Cognex.VisionPro3D
    if (rigid == null)
     throw new ArgumentNullException("rigid");
    Cog3DVect3 xt = rigid.Translation;
-   Cog3DTransformLinear xlin = new Cog3DTransformLinear(rigid.Rotation.GetMatrix(), xt);
-   return linear * xlin;
+   using (Cog3DTransformLinear xlin = new Cog3DTransformLinear(rigid.Rotation.GetMatrix(), xt))
+   {
+    return linear * xlin;
+   }
   }
   /// <summary>
   /// The result maps points through rhs first, then through linear.
