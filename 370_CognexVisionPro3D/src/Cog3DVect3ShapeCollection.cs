@@ -150,6 +150,8 @@ namespace Cognex.VisionPro3D
 		internal unsafe Cog3DVect3ShapeCollection(std.NorbelorVector* InitialNORBELOR) : 
 			base(InitialNORBELOR)
 		{
+			mIsDisposed = false;
+			mSSN3D = ".";
 		}
 #endif
 
