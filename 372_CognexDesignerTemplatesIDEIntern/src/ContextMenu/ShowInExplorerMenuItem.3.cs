@@ -36,14 +36,14 @@ namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
 				{
 					fullName = folder.DirInfo.FullName;
 				}
-				Process.Start("Open Explorer", fullName);
+				Process.Start("explorer.exe", fullName);
 			}
 			else
 			{
 				// Any node that is not a folder is cast to a template. IsVisible lets only these
 				// two types through.
 				fullName = ((TemplateViewModel)selectedNodes.First()).GetFullName();
-				Process.Start("Open Explorer", string.Format("HOrderly -select,\"{0}\"", fullName));
+				Process.Start("explorer.exe", string.Format("/select,\"{0}\"", fullName));
 			}
 		}
 	}
