@@ -43,7 +43,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
                 // cast holds.
                 var itemVm = (TemplateViewModel) selectedNodes.First();
                 fileName = itemVm.GetFullName();
-                Process.Start(Cognex.Designer.UI.Resources.Localization.Strings.Explorer, string.Format(Strings.FileOrDirNotFound, fileName));
+                Process.Start(Cognex.Designer.UI.Resources.Localization.Strings.Explorer, string.Format("/select,\"{0}\"", fileName));
             }
         }
     }
