@@ -46,7 +46,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ContextMenu
                 // Any node that is not a folder is cast to a template here; IsVisible limits
                 // selections to those two kinds.
                 path = ((TemplateViewModel) selectedNodes.First()).GetFullName();
-                System.Diagnostics.Process.Start(@"explorer.exe", string.Format("{0}", path));
+                System.Diagnostics.Process.Start(@"explorer.exe", string.Format("/select,\"{0}\"", path));
             }
         }
     }
