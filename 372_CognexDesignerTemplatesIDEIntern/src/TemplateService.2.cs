@@ -230,10 +230,9 @@ namespace Cognex.Designer.Templates.IDE.Internal
                     // rebuilt, so its monitoring keeps running.
                     if (previousLibraryLocations.Contains(location, StringComparer.OrdinalIgnoreCase))
                     {
-                        // Remove uses the list's default comparer, which is case-sensitive, so a
-                        // path that differs only in case stays in the list; the removal lookup
-                        // below is case-insensitive and would then drop that library.
-                        previousLibraryLocations.Remove(location);
+                        // The entry is removed ignoring case, matching the lookup above, so the
+                        // removal loop below keeps that library.
+                        previousLibraryLocations.RemoveAt(previousLibraryLocations.FindIndex(p => string.Equals(p, location, StringComparison.OrdinalIgnoreCase)));
                         continue;
                     }
 
