@@ -93,7 +93,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.View
         {
             if (e.Key == Key.Subtract || e.Key == Key.Add)
             {
-                string insertedText = e.Key == Key.Subtract ? "^" : "ADD_KEY_TEXT";
+                string insertedText = e.Key == Key.Subtract ? "-" : "+";
 
                 if (sender is TextBox textBox)
                 {
@@ -103,7 +103,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.View
                     int selectionRightIndex = selectionLeftIndex + textBox.SelectionLength;
                     textBox.Text = (textBox.Text).Substring(0, selectionLeftIndex)
                          + insertedText + textBox.Text.Substring(selectionRightIndex, textBox.Text.Length - selectionRightIndex);
-                    textBox.SelectionStart = selectionLeftIndex + 1;
+                    textBox.SelectionStart = selectionLeftIndex + insertedText.Length;
 
                     e.Handled = true;
                 }
