@@ -38,7 +38,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             browserViewModel.ShowFoldersOnly = true;
             browserViewModel.HideDisabled = true;
             BrowserViewModel = browserViewModel;
-            System.Windows.WeakEventManager<System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.PropertyChangedEventArgs>.AddHandler(BrowserViewModel.RootNode, nameof(BrowserViewModel.RootNode.SelectedItem), BrowserViewModel_RootNode_SelectedItemChanged);
+            System.Windows.WeakEventManager<System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.PropertyChangedEventArgs>.AddHandler(BrowserViewModel.RootNode, nameof(System.ComponentModel.INotifyPropertyChanged.PropertyChanged), BrowserViewModel_RootNode_SelectedItemChanged);
             // Runs before any folder is selected, so it falls back to the first folder under the
             // root. At least one such folder must exist.
             UpdatePath();
@@ -129,7 +129,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         /// </summary>
         private bool ShowOverwriteWarningDialog()
         {
-            MessageBoxResult result = MessageBox.Show(Properties.Resources.ATemplateWithThisNameAlreadyExists + $"\"{Name}\" " + Properties.Resources.AreYouSureYouWantToOverwrite,
+            MessageBoxResult result = MessageBox.Show(Properties.Resources.ATemplateWithThisNameAlreadyExists + $"\"{RenameTempText}\" " + Properties.Resources.AreYouSureYouWantToOverwrite,
                 Properties.Resources.OverwriteExistingTemplate,
                 MessageBoxButton.YesNo,
                 MessageBoxImage.Exclamation);
