@@ -121,7 +121,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       {
         string text = this.Model == null ? this.Text : this.Model.FullFolderPath;
         // A disabled folder prefixes its path with the status notification text.
-        return this.IsEnabled ? (object) text : (object) string.Format(Resources.TemplatesStatus_NotificationTopRow + text);
+        return this.IsEnabled ? (object) text : (object) (Resources.TemplatesStatus_NotificationTopRow + text);
       }
     }
 
@@ -377,11 +377,12 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         case NotifyCollectionChangedAction.Move:
           this.RebuildTemplateFolders();
           break;
-        // A Reset of the folder collection removes every child, templates included, and does not
-        // rebuild them.
+        // A Reset of the folder collection removes every child, templates included, and then
+        // rebuilds them from the model.
         case NotifyCollectionChangedAction.Reset:
           foreach (IBaseNode child in this.Children.ToArray<IBaseNode>())
             child.Remove();
+          this.RebuildTemplateFolders();
           break;
       }
     }
