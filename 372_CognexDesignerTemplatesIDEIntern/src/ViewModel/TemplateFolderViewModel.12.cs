@@ -180,10 +180,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 }
 
                 // The disabled-state text stays the same as the path string, because an empty
-                // prefix is concatenated and there are no format arguments.
+                // prefix is concatenated as plain text.
                 if (!this.IsEnabled)
                 {
-                    return string.Format(string.Concat("", s), Array.Empty<object>());
+                    return string.Concat("", s);
                 }
                 return s;
             }
@@ -342,7 +342,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         private void SetChildrenIsEnabled(bool c)
         {
             foreach (TemplateFolderViewModel folderViewModel in this.Children.OfType<TemplateFolderViewModel>())
+            {
+                folderViewModel.IsEnabled = c;
                 folderViewModel.SetChildrenIsEnabled(c);
+            }
             foreach (TemplateViewModel templateViewModel in this.Children.OfType<TemplateViewModel>())
                 templateViewModel.IsEnabled = c;
         }
