@@ -310,9 +310,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
       try
       {
         var dir = Path.Combine(destination.Model.FullFolderPath, this.FolderName);
-        // Separators are trimmed from both ends so a trailing slash does not make the same folder
+        // Trailing separators are trimmed so a trailing slash does not make the same folder
         // compare as different from the destination.
-        var source = this.DirInfo.FullName.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+        var source = this.DirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
         // Moving a folder onto its own location is a no-op; the comparison ignores case to match
         // the Windows file system.
@@ -553,6 +553,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
             {
               child.Remove();
             }
+            this.RefreshFolders();
             break;
 
         case NotifyCollectionChangedAction.Add:
