@@ -407,7 +407,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         // Trailing separators are trimmed so that a path like "C:\T\A\" matches the combined
         // destination "C:\T\A". The comparison ignores case to match Windows paths, so a move onto
         // itself becomes a no-op.
-        string src = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        string src = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!dest.Equals(src, StringComparison.OrdinalIgnoreCase))
         {
           this.fileOperations.MoveDirectory(src, dest);
