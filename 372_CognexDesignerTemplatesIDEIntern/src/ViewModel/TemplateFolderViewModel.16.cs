@@ -271,7 +271,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 var newPath = Path.Combine(node.Model.FullFolderPath, FolderName);
                 // Trailing separators are removed so that a path ending in a separator still
                 // compares equal to the combined target path.
-                string sourcePath = DirInfo.FullName.Trim(new[] { Path.AltDirectorySeparatorChar,
+                string sourcePath = DirInfo.FullName.TrimEnd(new[] { Path.AltDirectorySeparatorChar,
                         Path.DirectorySeparatorChar});
                 // Dropping a folder onto its current parent is a no-op, not an error.
                 if (newPath.Equals(sourcePath, StringComparison.OrdinalIgnoreCase))
@@ -293,9 +293,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             string sourcePath;
             try
             {
-                // The untrimmed RenameTempText is used here, while IsRenameValid checks the
-                // trimmed text.
-                var newPath = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+                // The trimmed RenameTempText is used here, matching what IsRenameValid checks.
+                var newPath = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
                 sourcePath = DirInfo.FullName.Trim(new[] { Path.AltDirectorySeparatorChar,
                         Path.DirectorySeparatorChar});
                 if (!newPath.Equals(sourcePath, StringComparison.OrdinalIgnoreCase))
@@ -515,12 +514,13 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Move:
                     RebuildChildren();
                     break;
-                // Reset only clears the nodes, including template nodes, and does not rebuild them
-                // from the model.
+                // Reset clears the nodes, including template nodes, and then rebuilds them from
+                // the model.
                 case NotifyCollectionChangedAction.Reset:
                     var children = this.Children.ToArray();
                     foreach (var node in children)
                         node.Remove();
+                    RebuildChildren();
 
                     break;
                 default:
