@@ -263,8 +263,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
     private void SetChildrenEnabled(bool enabled)
     {
-      foreach (TemplateFolderViewModel folderViewModel in this.Children.OfType<TemplateFolderViewModel>())
+      foreach (TemplateFolderViewModel folderViewModel in this.Children.OfType<TemplateFolderViewModel>()) {
+        folderViewModel.IsEnabled = enabled;
         folderViewModel.SetChildrenEnabled(enabled);
+      }
       foreach (TemplateViewModel templateViewModel in this.Children.OfType<TemplateViewModel>())
         ((BaseNode) templateViewModel).IsEnabled = enabled;
     }
