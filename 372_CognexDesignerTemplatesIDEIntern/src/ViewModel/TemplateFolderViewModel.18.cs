@@ -170,9 +170,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 string str = (Model == null ? Text : Model.FullFolderPath);
                 if (!IsEnabled)
                 {
-                    // The format call has no arguments, so the resource text is combined with the
-                    // path as plain text.
-                    return string.Format(Properties.Resources.DisabledFolderName + str, new object[0]);
+                    // The resource text is combined with the path as plain text.
+                    return Properties.Resources.DisabledFolderName + str;
                 }
                 return str;
             }
@@ -361,6 +360,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (TemplateFolderViewModel item in Children.OfType<TemplateFolderViewModel>())
             {
+                item.IsEnabled = isEnabled;
                 item._refreshChildrenEnabled(isEnabled);
             }
             foreach (TemplateViewModel item1 in Children.OfType<TemplateViewModel>())
@@ -527,6 +527,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                     {
                         child.Remove();
                     }
+                    RebuildChildren();
                     return;
                 }
                 default:
@@ -596,11 +597,30 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             }
         }
 
+        private void _unsubscribeModel()
+        {
+            foreach (TemplateFolderViewModel item in Children.OfType<TemplateFolderViewModel>())
+            {
+                item._unsubscribeModel();
+            }
+            if (_subscribedFolder != null)
+            {
+                _subscribedFolder.Folders.CollectionChanged -= ModelFolders_CollectionChanged;
+                _subscribedFolder.Templates.CollectionChanged -= Templates_CollectionChanged;
+                _subscribedFolder.PropertyChanged -= ExplorerBaseNode_PropertyChanged;
+                _subscribedFolder = null;
+            }
+        }
+
         private void RebuildChildren()
         {
             // DirInfo is set to null between the clear and the reload, so the setter runs again
             // with the new path even if the instance would otherwise be unchanged. This disables
             // the node if there is no model.
+            foreach (TemplateFolderViewModel item in Children.OfType<TemplateFolderViewModel>())
+            {
+                item._unsubscribeModel();
+            }
             base.Children.Clear();
             DirInfo = null;
             if (Model == null)
