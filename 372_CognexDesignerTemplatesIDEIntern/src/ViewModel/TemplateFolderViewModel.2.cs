@@ -172,10 +172,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             get
             {
                 string sFolderPath = Model == null ? Text : Model.FullFolderPath;
-                // The message resource is concatenated with the path rather than filled in as a
-                // format argument.
+                // The path is filled into the message resource as a format argument.
                 if (!IsEnabled)
-                    return String.Format(Resources.SubitemsArePresentInTheDisabledFolderF1 + sFolderPath);
+                    return String.Format(Resources.SubitemsArePresentInTheDisabledFolderF1, sFolderPath);
 
                 return sFolderPath;
             }
@@ -549,6 +548,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                     {
                         node.Remove();
                     }
+                    RefreshChildren();
                     break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Move:
