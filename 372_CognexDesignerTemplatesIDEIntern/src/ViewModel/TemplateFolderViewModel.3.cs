@@ -232,7 +232,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 				string text = (Model == null) ? base.Text : Model.FullFolderPath;
 				if (!base.IsEnabled)
 				{
-					return string.Format(Resources.DescriptionReadOnly + text, Array.Empty<object>());
+					return Resources.DescriptionReadOnly + text;
 				}
 				return text;
 			}
@@ -695,11 +695,18 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 				OnModelChanged();
 				break;
 			case NotifyCollectionChangedAction.Reset:
-				// The children are copied with ToArray because Remove changes base.Children while
+				// The folder nodes are copied with ToArray because Remove changes base.Children while
 				// the loop is running.
-				foreach (IBaseNode node in base.Children.ToArray())
+				foreach (IBaseNode node in base.Children.OfType<TemplateFolderViewModel>().ToArray())
 				{
 					node.Remove();
+				}
+				if (Model != null)
+				{
+					foreach (TemplateFolder item3 in Model.Folders.ToArray())
+					{
+						AddSubFolder(item3);
+					}
 				}
 				break;
 			}
