@@ -528,12 +528,12 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                     this.RefreshData();
                     break;
 
-                // A reset only clears children and does not rebuild them, unlike the templates
-                // handler.
+                // A reset only clears folder children and does not rebuild them, unlike the
+                // templates handler.
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
 
                     // The list is copied first because Remove changes Children during the loop.
-                    foreach (var child in this.Children.ToArray())
+                    foreach (var child in this.Children.OfType<TemplateFolderViewModel>().ToArray())
                     {
                         child.Remove();
                     }
