@@ -521,13 +521,20 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 }
                 case NotifyCollectionChangedAction.Reset:
                 {
-                    // The children are copied first because Remove changes the collection being
-                    // looped over. Unlike Templates_Changed, a Reset here clears the children
-                    // without rebuilding them.
-                    IBaseNode[] nodes = base.Children.ToArray();
+                    // The folder children are copied first because Remove changes the collection
+                    // being looped over. Template nodes are kept, and the folder nodes are rebuilt
+                    // from the model.
+                    IBaseNode[] nodes = base.Children.OfType<TemplateFolderViewModel>().ToArray<IBaseNode>();
                     for (int i = 0; i < nodes.Length; i++)
                     {
                         nodes[i].Remove();
+                    }
+                    if (this.Model != null)
+                    {
+                        foreach (TemplateFolder item3 in this.Model.Folders.ToArray())
+                        {
+                            AppendFolder(item3);
+                        }
                     }
                     break;
                 }
