@@ -409,6 +409,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (TemplateFolderViewModel item in base.Children.OfType<TemplateFolderViewModel>())
             {
+                item.IsEnabled = enabled;
                 item.SetEnabledOnAllNodesRecursive(enabled);
             }
 
@@ -572,6 +573,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                     {
                         node.Remove();
                     }
+                    RefreshChildrenCollection();
                     break;
             }
         }
