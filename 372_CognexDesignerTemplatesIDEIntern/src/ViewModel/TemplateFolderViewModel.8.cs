@@ -89,7 +89,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         string tip = Model == null ? Text : Model.FullFolderPath;
         if (!IsEnabled)
         {
-          return string.Format(Resources.DisabledByTheCurrentSetup__ + tip);
+          return string.Concat(Resources.DisabledByTheCurrentSetup__, tip);
         }
 
         return tip;
@@ -524,14 +524,14 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
           ResetChildren();
           break;
         // On a Reset of the folder collection every child node is removed, templates included, and
-        // nothing is rebuilt here. In the template collection, Reset rebuilds all children
-        // instead.
+        // all children are then rebuilt from the model, as in the template collection.
         case NotifyCollectionChangedAction.Reset:
           // Copied to an array because Remove changes Children while it is being iterated.
           foreach (IBaseNode child in Children.ToArray())
           {
             child.Remove();
           }
+          ResetChildren();
           break;
       }
     }
