@@ -563,9 +563,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
                     {
                         // Iterates over a copy because Remove changes Children during the loop.
-                        // Only folder nodes come from this collection, yet every child, including
-                        // templates, is removed.
-                        foreach (var item in Children.ToArray())
+                        // Only folder nodes come from this collection, so only folder children
+                        // are removed.
+                        foreach (var item in Children.OfType<TemplateFolderViewModel>().ToArray())
                         {
                             item.Remove();
                         }
