@@ -630,8 +630,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Reset:
                 {
                     // Children is copied first because Remove takes each node out of the
-                    // collection being walked. Templates go too, not only folders.
-                    var toRemove = Children.ToArray();
+                    // collection being walked. Only folders go; templates stay.
+                    var toRemove = Children.OfType<TemplateFolderViewModel>().ToArray();
                     for (int i = 0; i < toRemove.Length; i++)
                     {
                         toRemove[i].Remove();
