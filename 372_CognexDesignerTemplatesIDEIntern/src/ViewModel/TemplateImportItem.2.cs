@@ -45,7 +45,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             }
         }
 
-        public bool HasError => string.IsNullOrEmpty(this.Error);
+        public bool HasError => !string.IsNullOrEmpty(this.Error);
 
         public bool Ignore
         {
@@ -211,14 +211,14 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
             var existingComponents = this.Target.ChildComponents.ToArray();
 
-            // A rename happens only when a child matches the name exactly. Names from the other
+            // A rename happens only when a child matches the name, ignoring case. Names from the other
             // items in the same import are added to the taken list, so two imported items cannot
             // be given the same new name.
-            if (existingComponents.FirstOrDefault(f => f.Name == this.ImportName) != null)
+            if (existingComponents.FirstOrDefault(this.SameName) != null)
             {
                 var existingNames = existingComponents.Select(c => c.Name).ToList();
                 existingNames.AddRange(otherNames);
-                var newName = ObjectRegister.GenerateUniqueName(this.ImportName, existingNames, true);
+                var newName = ObjectRegister.GenerateUniqueName(this.ImportName, existingNames, false);
 
                 this.ImportName = newName;
             }
