@@ -115,7 +115,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         /// <summary>
         /// Gets a value indicating whether HasError
         /// </summary>
-        public bool HasError { get { return string.IsNullOrEmpty(this.Error); } }
+        public bool HasError { get { return !string.IsNullOrEmpty(this.Error); } }
 
         /// <summary>
         /// Gets or sets a value indicating whether Ignore
@@ -226,6 +226,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             set
             {
                 this.target = value;
+                this.OnPropertyChanged(nameof(this.Target));
+                this.OnPropertyChanged(nameof(this.ImportName));
             }
         }
 
@@ -243,13 +245,13 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             }
 
             IProjectComponent[] components = this.Target.ChildComponents.ToArray();
-            if (components.FirstOrDefault(c => c.Name == this.ImportName) != null)
+            if (components.FirstOrDefault(c => string.Equals(c.Name, this.ImportName, StringComparison.OrdinalIgnoreCase)) != null)
             {
                 // Names chosen by the other items in the same import are added as well, so two
                 // imported items are not given the same generated name.
                 List<string> names = components.Select(c => c.Name).ToList();
                 names.AddRange(otherNames);
-                string generateUniqueName = ObjectRegister.GenerateUniqueName(this.ImportName, names, true);
+                string generateUniqueName = ObjectRegister.GenerateUniqueName(this.ImportName, names, false);
                 this.ImportName = generateUniqueName;
             }
         }
