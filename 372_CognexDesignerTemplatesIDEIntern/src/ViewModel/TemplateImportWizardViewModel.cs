@@ -78,9 +78,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 		{
 			get
 			{
-				return m_ApplyCommand ?? (m_ApplyCommand = new RelayCommand(DoImportAll));
+				return m_ImportCommand ?? (m_ImportCommand = new RelayCommand(DoImportAll));
 			}
 		}
+		private RelayCommand m_ImportCommand;
 
 		/// <summary>	
 		/// This command overwrites all the items to be imported to the target container
