@@ -142,15 +142,24 @@ internal class TemplateSettingsViewModel : ViewModelBase<TemplateSettings>, IApp
          return;
       }
 
-      // Only a direct child of a listed library is rejected; a folder nested two levels down
-      // passes this check.
-      if (directoryInfo.Parent != null && Libraries.Any(l => directoryInfo.Parent.FullName.Equals(l.FullName)))
+      // A folder at any depth below a listed library is rejected.
+      if (directoryInfo.Parent != null && Libraries.Any(l => IsBelow(directoryInfo, l)))
       {
          MessageBoxHelper.ShowError(Resources.YouCantSelectADirectoryThatIsASubDirectoryOfAn, Resources.NotAValidDirectory);
          return;
       }
 
       Libraries.Add(directoryInfo);
+   }
+
+   private static bool IsBelow(DirectoryInfo directory, DirectoryInfo library)
+   {
+      for (var parent = directory.Parent; parent != null; parent = parent.Parent)
+      {
+         if (parent.FullName.Equals(library.FullName))
+            return true;
+      }
+      return false;
    }
 
    private void RemoveLibrary(DirectoryInfo param)
