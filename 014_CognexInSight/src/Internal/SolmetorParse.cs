@@ -634,7 +634,7 @@ namespace Cognex.InSight.Internal
                         // The number of characters allowed for a column name grows with the sheet
                         // width. For example, 26 columns gives (52 - 1) / 26 = 1.
                         int maxChars = (((totalCols * 2) - 1) / 26);
-                        string eatexpr = expr.Substring(0, maxChars);
+                        string eatexpr = expr.Substring(0, Math.Min(maxChars, expr.Length));
                         cellCol = TelvarenTableLocation.ColumnFromString(eatexpr, 0, out colAbs, out spaces);
                         expr = result.consume(spaces, ALLOW_CELL_ABS | ALLOW_DIGIT | match);
                         if (null == expr || cellCol >= totalCols || cellCol < 0)
@@ -673,6 +673,7 @@ namespace Cognex.InSight.Internal
                             if (cellRow >= result.TotalRows)
                             {
                                 numDigits--;
+                                cellRow /= 10;
                                 allow &= ~ALLOW_DIGIT;
                             }
                             // If one more digit would put the row out of bounds, no further digit
@@ -853,6 +854,7 @@ namespace Cognex.InSight.Internal
                                     {
                                         return;
                                     }
+                                    break;
                                 }
                             }
                         }
@@ -2430,7 +2432,7 @@ namespace Cognex.InSight.Internal
                     case SolmetorFunctionArgTypes.Image:
                     case SolmetorFunctionArgTypes.Model:
                         {
-                            int x = (argDesc.DefaultValue << 16) & 0xFFFF;
+                            int x = argDesc.DefaultValue & 0xFFFF;
                             int y = ((argDesc.DefaultValue >> 16) << 4) & 0xFFF;
                             string col = s_UpperCase.Substring(x, x + 1 - x);
                             ret = "$" + col + "$" + y.ToString(CultureInfo.InvariantCulture);
