@@ -355,7 +355,7 @@ namespace  Cognex.InSight.Internal
             {
                 try
                 {
-                    gr.Clip = new Region(bounds);
+                    gr.SetClip(bounds);
 
                     object picture = Picture;
 
