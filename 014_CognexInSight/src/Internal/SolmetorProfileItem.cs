@@ -105,7 +105,7 @@ namespace Cognex.InSight.Internal
             m_USec = usec;
             m_Enabled = enabled;
             m_Type = (ProfileItemType)(type & ~PROFILE_COMPLEX);
-            if (type == PROFILE_NUMERIC) m_Value = val;
+            if ((type & ~PROFILE_COMPLEX) == PROFILE_NUMERIC) m_Value = val;
         }
     }
 
