@@ -219,10 +219,10 @@ namespace Cognex.InSight.Internal
 			mAvailMemory = original.mAvailMemory;
 			mNumUsedSlots = original.mNumUsedSlots;
 
-			// The arrays are shared with the original, not copied; later changes through either
-			// object show in both.
-			mSlotId    = original.mSlotId;
-			mSlotStatus = original.mSlotStatus;
+			// The arrays are copied, not shared, so later changes through either object do not
+			// show in the other.
+			mSlotId    = (int[])original.mSlotId.Clone();
+			mSlotStatus = (byte[])original.mSlotStatus.Clone();
 		}
 	}
 
