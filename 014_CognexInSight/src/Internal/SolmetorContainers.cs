@@ -86,7 +86,7 @@ namespace Cognex.InSight.Internal
 				return false;
 
 			// Row flag, first and total must match before the dictionary contents are compared.
-			return AreEqual(this, other);
+			return AreEqual(this, other) && AreEqual(other, this);
 		}
 
 		/// <summary>
