@@ -163,9 +163,11 @@ namespace Cognex.InSight.Internal
 				ms.Position = 0;
 				using (var gzip = new GZipStream(ms, CompressionMode.Decompress))
 				{
-					// A single Read fills the buffer only if the stream returns everything in one
-					// call. Any bytes not filled stay zero and are decoded as NUL characters.
-					gzip.Read(buffer, 0, buffer.Length);
+					// Read is repeated until the buffer is full or the stream ends. Any bytes not
+					// filled stay zero and are decoded as NUL characters.
+					int read = 0, n;
+					while (read < buffer.Length && (n = gzip.Read(buffer, read, buffer.Length - read)) > 0)
+						read += n;
 				}
 				return Encoding.UTF8.GetString(buffer, 0, buffer.Length);
 			}
@@ -255,6 +257,10 @@ namespace Cognex.InSight.Internal
 				if (mLastSendFailedStack.Count > pushedErrors)
 				{
 					mLastSendFailed = mLastSendFailedStack.Pop();
+				}
+				if (wait && !mGotImageAndResults)
+				{
+					mLastSendFailed = true;
 				}
 				return !mLastSendFailed;
 			}
