@@ -184,6 +184,7 @@ namespace Cognex.InSight.Internal
 				}
 				catch (SolmetorException)
 				{
+					mIsp.HandleUndoChanged(UndoEventType.Add);
 				}
 				catch (Exception e)
 				{
