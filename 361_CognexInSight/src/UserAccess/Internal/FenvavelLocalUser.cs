@@ -148,7 +148,7 @@ namespace Cognex.InSight.UserAccess.Internal
 
         public bool HasVisiblePermission(string permission)
         {
-            return _userLevel != null && _userLevel.HasVisiblePermission(permission);
+            return _userLevel != null && _userLevel.HasVisiblePermission(SolmetorPermissionDefinitions.CleanVirtualPermission(permission));
         }
         #endregion
 
