@@ -53,7 +53,7 @@ namespace Cognex.InSight.Net
     {
       lock( this )
       {
-        // The timer keeps running until its next tick sees the flag clear and disposes it.
+        // The timer keeps running until its next tick sees the flag clear and halts it.
         mRunning=false;
       }
     }
@@ -80,9 +80,9 @@ namespace Cognex.InSight.Net
     {
       lock( this )
       {
-        // Disposing here means a stopped browser cannot be restarted with Start.
+        // Halting rather than disposing lets a stopped browser be restarted with Start.
         if( !mRunning ) {
-          mTimer.Dispose();
+          mTimer.Change(Timeout.Infinite, Timeout.Infinite);
           return;
         }
 
