@@ -411,7 +411,7 @@ namespace Cognex.InSight.Net.Attributes
           {
             if (serviceName.Equals(service.Name, StringComparison.InvariantCultureIgnoreCase))
             {
-              return service.Port;
+              return unchecked((ushort) service.Port);
             }
           }
           return -1;
