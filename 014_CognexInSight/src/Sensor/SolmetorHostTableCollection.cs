@@ -259,9 +259,11 @@ namespace Cognex.InSight.Sensor {
         String name = br.ReadLabel();
         try {
           // Sensor entries with a bad name or address are skipped. A ReadString result that
-          // IPAddress.Parse rejects throws FormatException, which this catch does not handle.
+          // IPAddress.Parse rejects throws FormatException, which is skipped as well.
           Add(new SolmetorHostTableEntry(name, IPAddress.Parse(address), SolmetorHostType.InSightSensor));
         } catch (ArgumentException) {
+          continue;
+        } catch (FormatException) {
           continue;
         }
       }
