@@ -32,8 +32,8 @@ namespace Cognex.InSight.Sensor {
 
 
     /// <summary>
-    /// Only the four-argument constructor sets this; every other constructor, including the copy
-    /// constructor, leaves it at the enum default.
+    /// Only the four-argument constructor and the copy constructor set this; every other
+    /// constructor leaves it at the enum default.
     /// </summary>
     readonly SolmetorHostSubtype mSubtype;
     string mName = "";
@@ -47,8 +47,8 @@ namespace Cognex.InSight.Sensor {
     internal SolmetorHost(string name, IPAddress address, SolmetorHostType type, SolmetorHostSubtype subtype) {
       mType = type;
       mSubtype = subtype;
-      InternalSetName(name);
       mIPAddress = address;
+      InternalSetName(name);
     }
 
     /// <summary>
@@ -56,8 +56,8 @@ namespace Cognex.InSight.Sensor {
     /// </summary>
     internal SolmetorHost(string name, IPAddress address, SolmetorHostType type) {
       mType = type;
-      InternalSetName(name);
       mIPAddress = address;
+      InternalSetName(name);
     }
 
     internal SolmetorHost(string name, IPAddress address)
@@ -68,12 +68,13 @@ namespace Cognex.InSight.Sensor {
     }
 
     /// <summary>
-    /// The subtype is not carried over, so a copy has the default subtype.
+    /// The subtype is copied along with the other fields.
     /// </summary>
     internal SolmetorHost(SolmetorHost original) {
       mName = original.mName;
       mIPAddress = original.mIPAddress;
       mType = original.mType;
+      mSubtype = original.mSubtype;
     }
 
     /// <summary>
