@@ -33,9 +33,9 @@ namespace Cognex.InSight.Sensor
 
         private SolmetorSntpCurrentData(SolmetorSntpCurrentData obj)
         {
-            // The copy shares the same SolmetorTimeDateData instance rather than a new one, so changes
-            // made through TimeDateData on either object are visible in both.
-            mTimeDateData = obj.mTimeDateData;
+            // The copy gets its own SolmetorTimeDateData instance, so changes made through
+            // TimeDateData on either object are not visible in the other.
+            mTimeDateData = (SolmetorTimeDateData)obj.mTimeDateData.Clone();
             mFlags = obj.mFlags;
             mSntpServer = obj.mSntpServer;
             mDayOfWeek = obj.mDayOfWeek;
