@@ -236,6 +236,10 @@ namespace Cognex.InSight.Sensor
                 // to 136.
                 if((value >= MIN_YEAR) && (value <= MAX_YEAR)) {
                     mYear = value - YEAR_OFFSET;
+                    // ensure that the day is valid for February in a non leap year
+                    if((FEBRUARY == mMonth) && ((mYear % 4) != 0) && (mDayOfMonth > DAYS_IN_MONTH[FEBRUARY])) {
+                        mDayOfMonth = DAYS_IN_MONTH[FEBRUARY];
+                    }
                 } else {
                     throw new ArgumentOutOfRangeException(
                       Strings.NL("year"));
