@@ -87,10 +87,15 @@ namespace Cognex.InSight.Sensor
         /// </remarks>
         public SolmetorUser()
         {
-            // The empty name passes only because the default constructor calls Name's setter with
-            // "". IsValidUserName requires at least one character, so this call throws
-            // ArgumentException.
-            Initialize("", "", SolmetorInSightSecurityAccess.Full, true, true, true);
+            // The fields are set directly, because Name's setter rejects the empty name.
+            mName = "";
+            mPassword = "";
+            mAccess = SolmetorInSightSecurityAccess.Full;
+            mFtpReadEnabled = true;
+            mFtpWriteEnabled = true;
+            mCustomViewDefaultEnabled = true;
+            mOnlineOfflineEnabled = true;
+            mOnlineJobSaveEnabled = false;
         }
 
 
