@@ -250,11 +250,8 @@ namespace Cognex.InSight.Sensor
         internal void ReadBinary(IspReader br, bool largeUserListSupported)
         {
             // With large lists this block is read only to advance the stream. The users come from
-            // ReadUserListBinary instead, and the collection is cleared here.
-            if(largeUserListSupported)
-            {
-                Clear();
-            }
+            // ReadUserListBinary instead. The collection is cleared here in both cases.
+            Clear();
 
             // The block holds 16 fixed slots for each field, stored column by column: all names
             // first, then all passwords, and so on. WriteBinary must use the same layout.

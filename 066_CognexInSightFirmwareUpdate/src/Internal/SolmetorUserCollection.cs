@@ -197,10 +197,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
         internal void ReadBinary(IspReader br, bool largeUserListSupported)
         {
-            if (largeUserListSupported)
-            {
-                Clear();
-            }
+            Clear();
 
             string[] names = new string[SolmetorUser.MAX_NAME_LENGTH_W_NULL];
             string[] passwords = new string[SolmetorUser.MAX_NAME_LENGTH_W_NULL];
