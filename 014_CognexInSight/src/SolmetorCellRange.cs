@@ -602,6 +602,10 @@ namespace Cognex.InSight
         //----------------------------------------------------------------------
         public static SolmetorCellRange Union(SolmetorCellRange range, SolmetorCellLocation location)
         {
+            if (range.IsEmpty)
+            {
+                return new SolmetorCellRange(location);
+            }
             SolmetorCellRange ret = new SolmetorCellRange();
             // For example, B2:C3 extended by E1 gives row 1, column B, 3 rows and 4 columns.
             ret.Row = Math.Min(range.Row, location.Row);
