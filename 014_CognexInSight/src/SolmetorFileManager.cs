@@ -657,9 +657,11 @@ namespace Cognex.InSight
 				}
 			}
 
-			// This runs whether or not a response arrived, so the active job name changes even on
-			// the timeout path that throws next.
-			mIsp.JobInfo.SetActiveJobFile( localFilename );
+			// The active job name changes only when a response arrived and the file was copied.
+			if ( msgWaiter.MsgReceived == true )
+			{
+				mIsp.JobInfo.SetActiveJobFile( localFilename );
+			}
 
 			// Check if there was a timeout without an exception or if we aren't busy.
 			if ( msgWaiter.MsgReceived == false && mIsp.Busy == false )
@@ -815,7 +817,7 @@ namespace Cognex.InSight
 			// Built once on first use and reused by later calls.
 			if ( sCRCTable == null )
 			{
-				sCRCTable = new int[ 256 ];
+				int[] table = new int[ 256 ];
 
 				for ( int i = 0; i < 256; i++ )
 				{
@@ -833,8 +835,9 @@ namespace Cognex.InSight
 							j >>= 1;
 						}
 					}
-					sCRCTable[ i ] = j;
+					table[ i ] = j;
 				}
+				sCRCTable = table;
 			}
 
 			// The running value starts from this fixed seed. Callers that compare checksums must
