@@ -1404,8 +1404,8 @@ namespace Cognex.InSight
                 throw new SolmetorNotConnectedException();
             }
             mIsp.CheckBusy();
-            if (referenceLocation.Row < 0 && referenceLocation.Row >= mIsp.ProcessorConstants.SpreadsheetTotalRows ||
-                referenceLocation.Column < 0 && referenceLocation.Column >= mIsp.ProcessorConstants.SpreadsheetColumns)
+            if (referenceLocation.Row < 0 || referenceLocation.Row >= mIsp.ProcessorConstants.SpreadsheetTotalRows ||
+                referenceLocation.Column < 0 || referenceLocation.Column >= mIsp.ProcessorConstants.SpreadsheetColumns)
             {
                 throw new ArgumentException(Strings.InvalidCell());
             }
