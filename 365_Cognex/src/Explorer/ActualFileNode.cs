@@ -217,7 +217,7 @@ namespace Cognex.Explorer
 					if (isFolder)
 					{
 						ActualFileNode parent = new ActualFileNode(parentPIDL);
-						if (ActualFileNode.Personal.Path.Equals(parent.Path))
+						if (ActualFileNode.Personal != null && ActualFileNode.Personal.Path.Equals(parent.Path))
 							m_Parent = ActualFileNode.Personal;
 						else
 							m_Parent = parent;

@@ -397,6 +397,7 @@ namespace Cognex.Explorer
 
             IntPtr pUnk = Marshal.GetIUnknownForObject(enumIDList);
             Marshal.Release(pUnk);
+            Marshal.ReleaseComObject(enumIDList);
 
             if (items.Count > 0)
             {
@@ -708,9 +709,11 @@ namespace Cognex.Explorer
             {
                 if (s_Recent == null)
                 {
-                    // This node has no parent and is not absolute, so its parent is derived
-                    // through FileParent on first use.
-                    s_Recent = new VirtualFileNode(null, CSIDL.CSIDL_RECENT);
+                    // Its PIDL is absolute, so the node is made absolute and resolves against
+                    // the Desktop.
+                    IntPtr pidl;
+                    SafeNativeMethods.SHGetSpecialFolderLocation(IntPtr.Zero, CSIDL.CSIDL_RECENT, out pidl);
+                    s_Recent = new VirtualFileNode(pidl);
                 }
 
                 return s_Recent;
