@@ -223,10 +223,12 @@ namespace Cognex.Explorer
 					if (MyComputer.Text.Equals(szDisplayName))
 					{
 						m_Parent = MyComputer;
+						Win32.PIDL.Free(PIDLParent);
 					}
 					else if (MyNetwork.Text.Equals(szDisplayName))
 					{
 						m_Parent = MyNetwork;
+						Win32.PIDL.Free(PIDLParent);
 					}
 					else
 					{
@@ -295,6 +297,10 @@ namespace Cognex.Explorer
 			Win32.IEnumIDList pEnum;
 			IntPtr szStrChild = (IntPtr) 0;
 			ShellFolder.EnumObjects(szStrChild, Win32.SHCONTF.SHCONTF_FOLDERS | Win32.SHCONTF.SHCONTF_NONFOLDERS | Win32.SHCONTF.SHCONTF_INCLUDEHIDDEN, out pEnum);
+			if (pEnum == null)
+			{
+				return nodes;
+			}
 
 			IntPtr child;
 			uint lpcelt=0;
@@ -380,6 +386,10 @@ namespace Cognex.Explorer
 						{
 							Marshal.FreeCoTaskMem(child);
 						}
+					}
+					else
+					{
+						Marshal.FreeCoTaskMem(child);
 					}
 				}
 				// when using Vista asking for all subfolder and file children of Desktop causes Next to return success
@@ -890,10 +900,12 @@ namespace Cognex.Explorer
 					else if (VirtualFileNode.MyComputer.Text.Equals(szDisplayName))
 					{
 						m_Parent = VirtualFileNode.MyComputer;
+						Marshal.FreeCoTaskMem(PIDLParent);
 					}
 					else if (VirtualFileNode.MyNetwork.Text.Equals(szDisplayName))
 					{
 						m_Parent = VirtualFileNode.MyNetwork;
+						Marshal.FreeCoTaskMem(PIDLParent);
 					}
 					else
 					{
@@ -1002,18 +1014,18 @@ namespace Cognex.Explorer
 					// Lookup by absolute PIDL
 					icon = Win32.SafeNativeMethods.GetIcon(AbsolutePIDL, large);
 				}
-				// Hashtable.Add throws if the key already exists, so this relies on the cache
-				// lookup above having missed for this extension.
+				// Writes are locked and use the indexer, so two threads filling the same
+				// extension at once do not collide.
 				if (extension != null && icon != null)
 				{
 					// Add to cache for next use
 					if (large)
 					{
-						sLargeIconTable.Add(extension, icon);
+						lock (sLargeIconTable) sLargeIconTable[extension] = icon;
 					}
 					else
 					{
-						sSmallIconTable.Add(extension, icon);
+						lock (sSmallIconTable) sSmallIconTable[extension] = icon;
 					}
 				}
 			}
