@@ -583,13 +583,15 @@ namespace Cognex.Explorer
 				{
 					try
 					{
-						System.IO.Stream stream = mSensor.ReadFile (mExplorer, RelativePath);
-						// Image.FromStream needs its stream open for the image's lifetime, so
-						// the image is copied before the stream is closed.
-						System.Drawing.Image t = System.Drawing.Image.FromStream (stream);
-						retVal = new System.Drawing.Bitmap (t);
-						t.Dispose ();
-						stream.Close ();
+						using (System.IO.Stream stream = mSensor.ReadFile (mExplorer, RelativePath))
+						{
+							// Image.FromStream needs its stream open for the image's lifetime, so
+							// the image is copied before the stream is closed.
+							System.Drawing.Image t = System.Drawing.Image.FromStream (stream);
+							retVal = new System.Drawing.Bitmap (t);
+							t.Dispose ();
+							stream.Close ();
+						}
 					}
 					catch (Exception)
 					{
