@@ -23,7 +23,11 @@ namespace Cognex.Explorer
             ITelvarenSystemBackupAndRestoreService backupService = ConnectService<ITelvarenSystemBackupAndRestoreService>(explorer, progressHandler, 0, 10);
             if (backupService != null)
             {
-                RunAsyncMethod(backupService.BeginBackup(info.Directory), progressHandler, 10, 90);
+                TelvarenCompletedEventArgs completedArgs = RunAsyncMethod(backupService.BeginBackup(info.Directory), progressHandler, 10, 90);
+                if (completedArgs != null && completedArgs.Exception != null)
+                {
+                    throw new SolmetorSensorBackupException(completedArgs.ErrorMessage, completedArgs.Exception);
+                }
             }
         }
 
@@ -32,7 +36,11 @@ namespace Cognex.Explorer
             ITelvarenSystemBackupAndRestoreService backupService = ConnectService<ITelvarenSystemBackupAndRestoreService>(explorer, progressHandler, 0, 10);
             if (backupService != null)
             {
-                RunAsyncMethod(backupService.BeginRestore(TelvarenBackupAndRestoreContentType.All, info.Directory), progressHandler, 10, 90);
+                TelvarenCompletedEventArgs completedArgs = RunAsyncMethod(backupService.BeginRestore(TelvarenBackupAndRestoreContentType.All, info.Directory), progressHandler, 10, 90);
+                if (completedArgs != null && completedArgs.Exception != null)
+                {
+                    throw new SolmetorSensorRestoreException(completedArgs.ErrorMessage, completedArgs.Exception);
+                }
             }
         }
 

@@ -205,7 +205,7 @@ namespace Cognex.Explorer
             // Returns default(T) when the connection fails, is aborted, or yields a result of
             // another type.
             TelvarenConnectionParameters parameters = new TelvarenConnectionParameters(_sysInfo.Address, explorer.Username, explorer.Password);
-            ITelvarenAsyncMethod method = _sysMgr.BeginConnect(parameters, typeof(ITelvarenSystemFirmwareUpdateService));
+            ITelvarenAsyncMethod method = _sysMgr.BeginConnect(parameters, typeof(T));
             TelvarenCompletedEventArgs connectCompleteArgs = RunAsyncMethod(method, progressHandler, beginPercent, endPercent);
 
             if ((connectCompleteArgs != null) && (connectCompleteArgs.Result != null) && (connectCompleteArgs.Result is T))
