@@ -52,7 +52,7 @@ namespace Cognex.Explorer
 
 			// The file is read only once per process, so changing OptionsFileName afterwards
 			// affects where Write saves but not what GetOptions returns. sObjects is also created
-			// here, so Add and Write fail until GetOptions has run.
+			// here, so Add and Write call it first when nothing was read yet.
 			if (sDoc == null)
 			{
 				sObjects = new Hashtable ();
@@ -131,12 +131,20 @@ namespace Cognex.Explorer
 		public static void Add (string name, object obj)
 		{
 			// Keyed by name, so a second Add with the same name replaces the first.
+			if (sDoc == null)
+			{
+				GetOptions (name);
+			}
 			sObjects[name] = obj;
 		}
 
 		/// <summary>Writes the options file.</summary>
 		public static void Write ()
 		{
+			if (sDoc == null)
+			{
+				GetOptions (string.Empty);
+			}
 			// Numbers need to be written out in invariant culture
 			CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
 			// XmlSerializer formats numbers with the current culture, so it is switched to
