@@ -1236,13 +1236,19 @@ namespace Cognex.Explorer.Win32
 			IntPtr largeIcon=IntPtr.Zero;
 			extractIcon.Extract(szIconFile.ToString(), piIndex, 
 				ref largeIcon, ref smallIcon, 32 + 1048576);
-			if (large)
-				ic=(Icon)Icon.FromHandle(largeIcon).Clone();
-			else
-				ic=(Icon)Icon.FromHandle(smallIcon).Clone();
-			DestroyIcon(smallIcon);
-			DestroyIcon(largeIcon);
-			Marshal.Release (ptrIExtractIcon);
+			try
+			{
+				if (large)
+					ic=(Icon)Icon.FromHandle(largeIcon).Clone();
+				else
+					ic=(Icon)Icon.FromHandle(smallIcon).Clone();
+			}
+			finally
+			{
+				DestroyIcon(smallIcon);
+				DestroyIcon(largeIcon);
+				Marshal.Release (ptrIExtractIcon);
+			}
 			return ic;
 		}
 
@@ -1284,8 +1290,8 @@ namespace Cognex.Explorer.Win32
 				}
 				if (bitmapInfo.biBitCount == 32)
 					return PixelFormat.Format32bppArgb;
-				var bmp = Image.FromHbitmap(info.hbmColor);
-				return bmp.PixelFormat;
+				using (var bmp = Image.FromHbitmap(info.hbmColor))
+					return bmp.PixelFormat;
 			}
 			catch (Win32Exception)
 			{
@@ -1350,7 +1356,8 @@ namespace Cognex.Explorer.Win32
 				if (useImageColour)
 					return new Bitmap(bWithAlpha);
 				else
-					return new Bitmap(ico.ToBitmap());
+					using (Bitmap icoBitmap = ico.ToBitmap())
+						return new Bitmap(icoBitmap);
 			}
 			finally
 			{
