@@ -594,10 +594,10 @@ namespace MivaNix.MiroDor
         }
 
         /// <summary>
-        /// Equality is decided by comparing hash codes. For an OCROperator the hash code is the
-        /// native handle address, so two wrappers around the same native instance compare equal. A
-        /// disposed wrapper on either side makes this throw ObjectDisposedException, because
-        /// GetHashCode throws.
+        /// Equality holds only when obj is an OCROperator over the same native handle address, so
+        /// two wrappers around the same native instance compare equal and objects of other types
+        /// never do. A disposed OCROperator on either side makes this throw
+        /// ObjectDisposedException, because GetHashCode throws.
         /// </summary>
         public override bool Equals(object obj)
         {
