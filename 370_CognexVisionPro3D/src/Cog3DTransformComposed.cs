@@ -142,14 +142,15 @@ namespace Cognex.VisionPro3D
    if (first.GetType().Equals(typeof(Cog3DTransformRigid)) && second.GetType().Equals(typeof(Cog3DTransformLinear)))
    {
     Cog3DVect3 t = ((Cog3DTransformRigid)first).Translation;
-    transform = new Cog3DTransformLinear(((Cog3DTransformRigid)first).Rotation.GetMatrix(),t).Compose((Cog3DTransformLinear)second);
+    using (Cog3DTransformLinear xlin = new Cog3DTransformLinear(((Cog3DTransformRigid)first).Rotation.GetMatrix(),t))
+     transform = xlin.Compose((Cog3DTransformLinear)second);
     return transform;
    }
    if (second.GetType().Equals(typeof(Cog3DTransformRigid)) && first.GetType().Equals(typeof(Cog3DTransformLinear)))
    {
     Cog3DVect3 t = ((Cog3DTransformRigid)second).Translation;
-    Cog3DTransformLinear xlin = new Cog3DTransformLinear(((Cog3DTransformRigid)second).Rotation.GetMatrix(),t);
-    transform = ((Cog3DTransformLinear)first).Compose(xlin); 
+    using (Cog3DTransformLinear xlin = new Cog3DTransformLinear(((Cog3DTransformRigid)second).Rotation.GetMatrix(),t))
+     transform = ((Cog3DTransformLinear)first).Compose(xlin); 
     return transform;
    }
    return transform;
