@@ -347,9 +347,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             try
             {
                 string targetPath = Path.Combine(targetFolder.Model.FullFolderPath, FolderName);
-                // Separators are trimmed so a path ending in a separator still matches the
+                // Trailing separators are trimmed so a path ending in a separator still matches the
                 // Path.Combine result.
-                string sourcePath = DirInfo.FullName.Trim(new char[]
+                string sourcePath = DirInfo.FullName.TrimEnd(new char[]
                 {
                     Path.AltDirectorySeparatorChar,
                     Path.DirectorySeparatorChar
@@ -377,7 +377,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                var newPath = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+                var newPath = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
                 var trimmed = DirInfo.FullName.Trim(new char[]
                 {
                     Path.AltDirectorySeparatorChar,
