@@ -289,7 +289,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
                 // Trailing separators are trimmed so that a path with and without a closing slash
                 // compares equal.
-                var dest = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                var dest = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!source.Equals(dest, StringComparison.OrdinalIgnoreCase) )
                 {
                     this.DirInfo.MoveTo(source);
@@ -309,7 +309,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // As in MoveTo, source is the new path and dest is the current one. A case-only
                 // rename compares equal and is skipped.
-                var source = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText);
+                var source = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 dest = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!source.Equals(dest, StringComparison.OrdinalIgnoreCase))
                 {

@@ -193,9 +193,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         // current parent gives the same path, compared without regard to case, so nothing is
         // moved.
         string str1 = Path.Combine(viewModel.Model.FullFolderPath, this.FolderName);
-        // Trimming separators lets a path with a trailing slash compare equal to the combined
-        // path.
-        string str2 = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        // Trimming trailing separators lets a path with a trailing slash compare equal to the
+        // combined path.
+        string str2 = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!str1.Equals(str2, StringComparison.OrdinalIgnoreCase))
           this.fileOperations.MoveDirectory(str2, str1);
       }
@@ -212,7 +212,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       {
         // Renaming to the same name is skipped, ignoring case, so a name that differs only in case
         // is never applied. The base class is called even if the move fails.
-        string path = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        string path = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         string str = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!path.Equals(str, StringComparison.OrdinalIgnoreCase))
           this.DirInfo.MoveTo(path);

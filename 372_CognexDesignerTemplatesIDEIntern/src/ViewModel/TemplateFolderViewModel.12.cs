@@ -252,10 +252,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // The folder keeps its name and is placed inside the target folder's directory.
                 string dest = Path.Combine(folder.Model.FullFolderPath, this.FolderName);
-                // Separators are trimmed so that a trailing slash does not make the same path
-                // compare as different. The comparison ignores case, to match Windows file system
+                // Trailing separators are trimmed so that a trailing slash does not make the same
+                // path compare as different. The comparison ignores case, to match Windows file system
                 // semantics.
-                string src = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string src = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!dest.Equals(src, StringComparison.OrdinalIgnoreCase))
                 {
                     this.FileOpSvc.MoveDirectory(src, dest);
@@ -274,7 +274,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // The new name is placed inside the current parent directory. If nothing changed,
                 // no move is made.
-                string destPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+                string destPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 string src = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!destPath.Equals(src, StringComparison.OrdinalIgnoreCase))
                 {

@@ -256,7 +256,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 				string newPath = Path.Combine(templateFolderViewModel.Model.FullFolderPath, FolderName);
 				// Trailing separators are trimmed so a path ending in a slash still compares equal
 				// to the combined path; when the paths are equal no move is done.
-				string originalPath = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+				string originalPath = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 				if (!newPath.Equals(originalPath, StringComparison.OrdinalIgnoreCase))
 				{
 					fileSystem.MoveDirectory(originalPath, newPath);
@@ -274,9 +274,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 		{
 			try
 			{
-				// The raw rename text is used here, while the validity check compared the trimmed
-				// text.
-				string path = Path.Combine(DirInfo.Parent.FullName, base.RenameTempText);
+				// The trimmed rename text is used here, matching what the validity check compared.
+				string path = Path.Combine(DirInfo.Parent.FullName, base.RenameTempText.Trim());
 				string originalPath = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 				if (!path.Equals(originalPath, StringComparison.OrdinalIgnoreCase))
 				{

@@ -337,7 +337,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
       try
       {
 
-        var destination = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        var destination = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         var currentPath = this.DirInfo.FullName.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
         // A rename to the same name is skipped so moving a folder onto itself does not throw.

@@ -427,7 +427,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       try
       {
-        string newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        string newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         // The rename goes through the DirectoryInfo itself. base.OnEndRename is called even when
         // the move fails, so rename mode always ends.
         string oldPath = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);

@@ -197,10 +197,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         return;
       try {
         string fullFolderPath = Path.Combine(folderViewModel.Model.FullFolderPath, this.FolderName);
-        // Separators are trimmed from both ends of the current path before an ordinal
+        // Trailing separators are trimmed from the current path before an ordinal
         // case-insensitive comparison, so moving a folder onto its own location does nothing
         // instead of failing.
-        string str = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        string str = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (fullFolderPath.Equals(str, StringComparison.OrdinalIgnoreCase))
           return;
         this.DirInfo.MoveTo(fullFolderPath);
@@ -215,7 +215,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       // Combines the parent path with the entered name; an unchanged name skips the move. The base
       // rename completion runs even when the move fails.
       try {
-        string fullName = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        string fullName = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         string str = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!fullName.Equals(str, StringComparison.OrdinalIgnoreCase))
           this.DirInfo.MoveTo(fullName);

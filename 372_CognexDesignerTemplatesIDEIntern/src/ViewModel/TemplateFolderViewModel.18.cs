@@ -274,7 +274,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 string fullName = Path.Combine(templateFolderViewModel.Model.FullFolderPath, FolderName);
                 // Trailing separators are trimmed so that a path ending in a slash still counts as
                 // equal to the target, and a move onto itself is skipped.
-                string str = DirInfo.FullName.Trim(new char[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
+                string str = DirInfo.FullName.TrimEnd(new char[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
                 if (!fullName.Equals(str, StringComparison.OrdinalIgnoreCase))
                 {
                     // Only the directory on disk is moved. The tree updates from the model's
@@ -295,7 +295,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // The rename is carried out as a move within the same parent. A change in case
                 // alone compares as equal and is skipped.
-                string fullName = Path.Combine(DirInfo.Parent.FullName, base.RenameTempText);
+                string fullName = Path.Combine(DirInfo.Parent.FullName, base.RenameTempText.Trim());
                 string folderName = DirInfo.FullName.Trim(new char[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
                 if (!fullName.Equals(folderName, StringComparison.OrdinalIgnoreCase))
                 {

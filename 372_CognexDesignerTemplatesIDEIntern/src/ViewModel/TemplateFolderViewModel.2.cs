@@ -295,9 +295,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             try
             {
                 string fn = Path.Combine(folder.Model.FullFolderPath, FolderName);
-                // Separators are trimmed from both ends so that a trailing separator does not make
+                // Trailing separators are trimmed so that a trailing separator does not make
                 // equal paths look different; an unchanged path skips the move.
-                string dirname = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string dirname = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!fn.Equals(dirname, StringComparison.OrdinalIgnoreCase))
                     DirInfo.MoveTo(fn);
             }
@@ -315,9 +315,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                // RenameTempText is used untrimmed here, although IsRenameValid compared its
-                // trimmed form. base.OnEndRename runs even when the move fails.
-                string fn = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+                // RenameTempText is trimmed here, matching what IsRenameValid compared.
+                // base.OnEndRename runs even when the move fails.
+                string fn = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
                 string dirname = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if(!fn.Equals(dirname, StringComparison.OrdinalIgnoreCase))
                     DirInfo.MoveTo(fn);

@@ -380,9 +380,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 			try
 			{
 				string folder = Path.Combine(templateFolderViewModel.Model.FullFolderPath, FolderName);
-				// Separators are trimmed at the ends so that a path with a trailing slash still
+				// Trailing separators are trimmed so that a path with a trailing slash still
 				// compares equal. Moving into the folder it is already in does nothing.
-				string currentFolder = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+				string currentFolder = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 				if (!folder.Equals(currentFolder, StringComparison.OrdinalIgnoreCase))
 				{
 					DirInfo.MoveTo(folder);
@@ -403,8 +403,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 		{
 			try
 			{
-				// RenameTempText is used as typed, without the trimming applied in IsRenameValid.
-				string path = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+				// RenameTempText is trimmed, as in IsRenameValid.
+				string path = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
 				string currentPath = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 				// Renaming to the same name, ignoring case, skips the disk move. The base method
 				// is called even after a failure so that rename mode always ends.

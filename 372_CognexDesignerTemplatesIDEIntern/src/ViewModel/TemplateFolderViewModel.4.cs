@@ -262,9 +262,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             try
             {
                 string dest = Path.Combine(toFolder.Model.FullFolderPath, this.FolderName);
-                // Separators are trimmed from both ends so a trailing separator does not make the
+                // Trailing separators are trimmed so a trailing separator does not make the
                 // same path compare unequal and start a pointless move.
-                string sourcePath = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string sourcePath = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
                 // The compare is case-insensitive, as Windows paths are, so moving into the folder
                 // it already sits in does nothing.
@@ -286,7 +286,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             string oldPath;
             try
             {
-                string newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+                string newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 oldPath = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
                 // A rename that only changes letter case compares equal here and is skipped.

@@ -273,7 +273,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 // Trailing separators are trimmed so that a path ending in a slash still compares
                 // equal. Moving to the same place, ignoring case, is skipped because
                 // DirectoryInfo.MoveTo would fail on it.
-                var path = this.DirInfo.FullName.Trim(new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
+                var path = this.DirInfo.FullName.TrimEnd(new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
                 if (!newPath.Equals(path, StringComparison.OrdinalIgnoreCase))
                 {
                     this.DirInfo.MoveTo(newPath);
@@ -290,9 +290,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                // RenameTempText is used untrimmed here, while IsRenameValid compares the trimmed
-                // text.
-                var newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+                // RenameTempText is trimmed here, matching what IsRenameValid compares.
+                var newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 var path = this.DirInfo.FullName.Trim(new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
                 if (!newPath.Equals(path, StringComparison.OrdinalIgnoreCase))
                 {

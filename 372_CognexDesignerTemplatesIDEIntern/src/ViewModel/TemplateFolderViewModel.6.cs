@@ -260,11 +260,11 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 // this folder's current name. The folder keeps its name and changes only its
                 // parent.
                 string oldName = Path.Combine(targetFolder.Model.FullFolderPath, this.FolderName);
-                // Both sides have any leading or trailing separators trimmed, so a trailing slash
+                // Trailing separators are trimmed from the current path, so a trailing slash
                 // on the current path does not make an unchanged location look different and
                 // trigger a move onto itself. The comparison ignores case because Windows paths
                 // do.
-                string newName = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string newName = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!oldName.Equals(newName, StringComparison.OrdinalIgnoreCase))
                 {
                     // Only the directory on disk is moved. The tree follows through the model's
@@ -285,9 +285,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             try
             {
                 // The new path keeps the current parent and takes the text typed by the user. The
-                // text is used untrimmed here, while IsRenameValid trims it before checking for
-                // duplicates.
-                string text = Path.Combine(this.DirInfo.Parent.FullName, base.RenameTempText);
+                // text is trimmed here, as IsRenameValid trims it before checking for duplicates.
+                string text = Path.Combine(this.DirInfo.Parent.FullName, base.RenameTempText.Trim());
                 string newName = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!text.Equals(newName, StringComparison.OrdinalIgnoreCase))
                 {

@@ -304,7 +304,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 string text2 = Path.Combine(targetViewModel.Model.FullFolderPath, FolderName);
                 // Trailing separators are removed before comparing, so moving a folder onto its
                 // current location is a no-op and not an IO error.
-                string text = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string text = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!text2.Equals(text, StringComparison.OrdinalIgnoreCase))
                 {
                     // Only the disk changes here; the tree is expected to follow through the
@@ -326,8 +326,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                // The typed name is used without trimming, unlike the check in IsRenameValid.
-                string text2 = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+                // The typed name is trimmed, as in the check in IsRenameValid.
+                string text2 = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
                 string text = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!text2.Equals(text, StringComparison.OrdinalIgnoreCase))
                 {

@@ -286,9 +286,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       {
         // The destination is the target folder's path plus this folder's current name.
         String sourceDirName = Path.Combine(folder.Model.FullFolderPath, FolderName);
-        // Separators are trimmed from both ends so a trailing slash does not make an unchanged
+        // Trailing separators are trimmed so a trailing slash does not make an unchanged
         // path look different. No move happens when the target equals the current path.
-        String currentDirName = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        String currentDirName = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
         if (sourceDirName.Equals(currentDirName, StringComparison.OrdinalIgnoreCase) == false)
         {
@@ -306,7 +306,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       try
       {
-        string target = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+        string target = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
 
         String currentDirName = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 

@@ -307,7 +307,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 // Moving onto the folder's own current path is skipped, so dropping a folder back
                 // into its parent does nothing instead of failing in DirectoryInfo.MoveTo.
                 // Trailing separators are trimmed so "C:\Lib\A\" still matches "C:\Lib\A".
-                if (!newPath.Equals(this.DirInfo.FullName.Trim(sep), StringComparison.OrdinalIgnoreCase))
+                if (!newPath.Equals(this.DirInfo.FullName.TrimEnd(sep), StringComparison.OrdinalIgnoreCase))
                 {
                     this.DirInfo.MoveTo(newPath);
                 }
@@ -324,7 +324,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                var dest = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText);
+                var dest = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText.Trim());
 
                 var sep = new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar };
 
