@@ -526,7 +526,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 case NotifyCollectionChangedAction.Reset:
                     // Iterates over a copy, because Remove changes Children during the loop.
-                    foreach (var item in this.Children.ToArray())
+                    foreach (var item in this.Children.OfType<TemplateFolderViewModel>().ToArray())
                     {
                         item.Remove();
                     }
@@ -587,7 +587,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Move:
                 // For templates, Reset also triggers a full rebuild, unlike folders, where Reset
-                // only removes the nodes.
+                // only removes the folder nodes.
                 case NotifyCollectionChangedAction.Reset:
                     this.DoModelTypeDependentStuff();
                     break;

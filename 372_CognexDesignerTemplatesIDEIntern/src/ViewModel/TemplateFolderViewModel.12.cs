@@ -496,7 +496,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 case NotifyCollectionChangedAction.Reset:
                     // Copied to an array first because Remove changes Children during the loop.
-                    foreach (IBaseNode item in base.Children.ToArray())
+                    foreach (IBaseNode item in base.Children.OfType<TemplateFolderViewModel>().ToArray())
                     {
                         item.Remove();
                     }

@@ -505,9 +505,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 				RebuildChildren();
 				break;
 			case NotifyCollectionChangedAction.Reset:
-				// A reset removes every child, templates included, and does not re-add anything
-				// from the model.
-				foreach (IBaseNode removableNode in base.Children.ToArray())
+				// A reset removes the folder children only; template nodes stay.
+				foreach (IBaseNode removableNode in base.Children.OfType<TemplateFolderViewModel>().ToArray())
 				{
 					removableNode.Remove();
 				}

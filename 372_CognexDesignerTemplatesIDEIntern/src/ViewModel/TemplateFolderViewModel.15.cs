@@ -694,7 +694,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       switch (e.Action)
       {
-        // Replace and Move rebuild every child. Reset removes them without rebuilding.
+        // Replace and Move rebuild every child. Reset removes the folder children without rebuilding.
         case NotifyCollectionChangedAction.Replace:
         case NotifyCollectionChangedAction.Move:
           {
@@ -730,7 +730,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         case NotifyCollectionChangedAction.Reset:
           {
             // The list is copied first because Remove changes Children while the loop runs.
-            foreach (IBaseNode child in this.Children.ToArray())
+            foreach (IBaseNode child in this.Children.OfType<TemplateFolderViewModel>().ToArray())
             {
               child.Remove();
             }

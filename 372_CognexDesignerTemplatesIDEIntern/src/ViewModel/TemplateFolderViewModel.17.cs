@@ -358,7 +358,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
     /// <summary>
     /// A removed folder is matched by exact full path; replace and move rebuild all children, while
-    /// reset removes every child, iterating over a copy because removal changes the collection.
+    /// reset removes every folder child, iterating over a copy because removal changes the collection.
     /// </summary>
     private void OnFoldersChanged(object sender, NotifyCollectionChangedEventArgs e)
     {
@@ -381,7 +381,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
           this.Rebuild();
           break;
         case NotifyCollectionChangedAction.Reset:
-          IBaseNode[] array = this.Children.ToArray<IBaseNode>();
+          IBaseNode[] array = this.Children.OfType<TemplateFolderViewModel>().ToArray<IBaseNode>();
           for (int index = 0; index < array.Length; ++index)
           {
             IBaseNode t = array[index];

@@ -374,7 +374,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
                     break;
                 // Replace and Move rebuild all children, templates included, from the model. Reset
-                // here only removes the nodes and does not rebuild them.
+                // here only removes the folder nodes and does not rebuild them.
                 case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Move:
                     this.AddChildren();
@@ -382,7 +382,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Reset:
                     // The children are copied to an array first, because Remove changes Children
                     // while the loop runs.
-                    var nodeList = this.Children.ToArray();
+                    var nodeList = this.Children.OfType<TemplateFolderViewModel>().ToArray();
                     for (var index = 0; index < nodeList.Length; index++)
                     {
                         ((IBaseNode)nodeList[index]).Remove();
