@@ -373,8 +373,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             }
             else
             {
-                // A disabled folder disables every template below it without checking the disk.
-                // Nested folder nodes keep their own state from their own DirInfo.
+                // A disabled folder disables every folder and template below it without checking
+                // the disk.
                 this.RefreshChildrenIsEnabledRecursive(false);
             }
         }
@@ -383,6 +383,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (var folderChild in this.Children.OfType<TemplateFolderViewModel>())
             {
+                folderChild.IsEnabled = newValue;
                 folderChild.RefreshChildrenIsEnabledRecursive(newValue);
             }
             foreach (var templateChild in this.Children.OfType<TemplateViewModel>())

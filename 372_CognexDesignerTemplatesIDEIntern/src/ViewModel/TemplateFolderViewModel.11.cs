@@ -258,7 +258,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     private void SetChildrenEnabled(bool enabled)
     {
       foreach (TemplateFolderViewModel folder in this.Children.OfType<TemplateFolderViewModel>())
+      {
+        folder.IsEnabled = enabled;
         folder.SetChildrenEnabled(enabled);
+      }
       foreach (TemplateViewModel template in this.Children.OfType<TemplateViewModel>())
         template.IsEnabled = enabled;
     }

@@ -395,8 +395,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
       // would restart the walk from the root.
       this.RefreshIsEnabled(false);
 
-      // Once a folder is gone, nothing beneath it is checked on disk; every descendant template is
-      // just marked disabled.
+      // Once a folder is gone, nothing beneath it is checked on disk; every descendant folder and
+      // template is just marked disabled.
       if (!this.IsEnabled)
       {
         this.RefreshChildrenIsEnabledAfter(false);
@@ -420,6 +420,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
     {
       foreach (var child in this.Children.OfType<TemplateFolderViewModel>())
       {
+        child.IsEnabled = enabled;
         child.RefreshChildrenIsEnabledAfter(enabled);
       }
 

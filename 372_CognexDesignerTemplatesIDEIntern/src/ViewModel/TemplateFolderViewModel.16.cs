@@ -379,7 +379,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         private void SetIsEnabledInternal(bool value)
         {
             foreach (var folder in Children.OfType<TemplateFolderViewModel>())
+            {
+                folder.IsEnabled = value;
                 folder.SetIsEnabledInternal(value);
+            }
 
             foreach (var template in Children.OfType<TemplateViewModel>())
                 template.IsEnabled = value;

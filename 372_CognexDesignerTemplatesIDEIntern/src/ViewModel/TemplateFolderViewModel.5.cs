@@ -667,6 +667,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (TemplateFolderViewModel folder in this.Children.OfType<TemplateFolderViewModel>())
             {
+                folder.IsEnabled = isEnabled;
                 folder.SetTreeIsEnabled(isEnabled);
             }
 

@@ -354,8 +354,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       // while it is still running.
       RefreshIsEnabled(recheck: false);
 
-      // A missing folder disables its whole subtree. Only template nodes get IsEnabled set
-      // directly; subfolders pass the call on to their own templates.
+      // A missing folder disables its whole subtree. Subfolders get IsEnabled set and pass the
+      // call on to their own children.
       if (!IsEnabled)
       {
         EnableChildren(false);
@@ -377,6 +377,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       foreach (TemplateFolderViewModel folderViewModel in Children.OfType<TemplateFolderViewModel>())
       {
+        folderViewModel.IsEnabled = enabled;
         folderViewModel.EnableChildren(enabled);
       }
 

@@ -420,6 +420,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (var child in Children.OfType<TemplateFolderViewModel>())
             {
+                child.IsEnabled = isEnabled;
                 child.SetChildrenIsEnabled(isEnabled);
             }
 
