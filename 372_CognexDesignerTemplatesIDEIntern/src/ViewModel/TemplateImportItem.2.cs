@@ -109,8 +109,12 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         public IProjectComponentContainer Target
         {
             get => this.target;
-            // Setting Target raises no change notification.
-            set => this.target = value;
+            set
+            {
+                this.target = value;
+                this.OnPropertyChanged(nameof(this.Target));
+                this.OnPropertyChanged(nameof(this.ImportName));
+            }
         }
 
         public string this[string columnName]
