@@ -65,7 +65,7 @@ internal class NewTemplateViewModel : TemplateViewModel, IApplyCancelCommands, I
     };
     // Weak subscription so the long-lived browser root does not keep this dialog alive; a
     // selection change re-targets the library and folder paths.
-    WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler((INotifyPropertyChanged)BrowserViewModel.RootNode, "SelectedItem", OnRootNodePropertyChanged);
+    WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler((INotifyPropertyChanged)BrowserViewModel.RootNode, "PropertyChanged", OnRootNodePropertyChanged);
     Init();
     // The apply command's can-execute depends on Name, so a Name change must re-raise it for the
     // button to re-evaluate.

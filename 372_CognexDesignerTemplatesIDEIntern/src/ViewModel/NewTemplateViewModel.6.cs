@@ -38,7 +38,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
 			// The handler is held weakly, so the browser's root node does not keep this dialog
 			// alive after it closes.
-			WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(this.BrowserViewModel.RootNode, nameof(IRootNode.SelectedItem),
+			WeakEventManager<INotifyPropertyChanged, PropertyChangedEventArgs>.AddHandler(this.BrowserViewModel.RootNode, nameof(INotifyPropertyChanged.PropertyChanged),
 				this.OnBrowserViewModelSelectedItemChanged);
 			this.SetCurrentModelFolderPath();
 			PropertyChanged += this.OnPropertyChanged;
