@@ -119,10 +119,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 					return;
 				}
 
-				// Only a direct child of a listed folder is refused; deeper descendants and
-				// parents of listed folders are accepted. A drive root has no Parent and skips
-				// this check.
-				if(newDirectory.Parent != null && Libraries.Any(l => newDirectory.Parent.FullName.Equals(l.FullName)))
+				// A folder at any depth below a listed folder is refused; parents of listed
+				// folders are accepted. A drive root has no Parent and skips this check.
+				if(newDirectory.Parent != null && Libraries.Any(l => IsBelow(newDirectory, l)))
 				{
 					MessageBoxHelper.ShowError(Resources.YouCantSelectADirectoryThatIsASubDirectoryOfAn, Resources.NotAValidDirectory);
 					return;
@@ -130,6 +129,16 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
 				Libraries.Add(newDirectory);
 			}
+		}
+
+		private static bool IsBelow(DirectoryInfo directory, DirectoryInfo library)
+		{
+			for (var parent = directory.Parent; parent != null; parent = parent.Parent)
+			{
+				if (parent.FullName.Equals(library.FullName))
+					return true;
+			}
+			return false;
 		}
 
 		private void RemoveLibrary(DirectoryInfo selected)
