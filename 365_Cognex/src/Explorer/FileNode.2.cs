@@ -223,10 +223,12 @@ namespace Cognex.Explorer
 					if (MyComputer.Text.Equals(szDisplayName))
 					{
 						m_Parent = MyComputer;
+						Win32.PIDL.Free(PIDLParent);
 					}
 					else if (MyNetwork.Text.Equals(szDisplayName))
 					{
 						m_Parent = MyNetwork;
+						Win32.PIDL.Free(PIDLParent);
 					}
 					else
 					{
@@ -295,6 +297,10 @@ namespace Cognex.Explorer
 			Win32.IEnumIDList pEnum;
 			IntPtr szStrChild = (IntPtr) 0;
 			ShellFolder.EnumObjects(szStrChild, Win32.SHCONTF.SHCONTF_FOLDERS | Win32.SHCONTF.SHCONTF_NONFOLDERS | Win32.SHCONTF.SHCONTF_INCLUDEHIDDEN, out pEnum);
+			if (pEnum == null)
+			{
+				return nodes;
+			}
 
 			IntPtr child;
 			uint lpcelt=0;
@@ -309,7 +315,7 @@ namespace Cognex.Explorer
 				pEnum.Next(1, out child, ref lpcelt);
 				// when using Vista asking for all subfolder and file children of Desktop causes Next to return success
 				// with 0 children.  So we explicitly test for this case and break out.
-				normalTermination = (child.ToInt32() == 0) || (IsVistaOrGreater && (lpcelt == 0));
+				normalTermination = (child == IntPtr.Zero) || (IsVistaOrGreater && (lpcelt == 0));
 				// The termination test is computed both before the body and at the bottom of the
 				// loop; the first use keeps a zero or stale child from being passed to
 				// GetAttributesOf.
@@ -344,6 +350,7 @@ namespace Cognex.Explorer
 							// strPath of ::{GUID} string will cause CreateFile to fail
 							list.Add(new ActualFileNode(this, strPath));
 						}
+						Marshal.FreeCoTaskMem(child);
 					}
 					else if ((attribute & Win32.SFGAO.SFGAO_FILESYSANCESTOR) != 0)
 					{
@@ -375,17 +382,26 @@ namespace Cognex.Explorer
 							// node, which frees it in its finalizer.
 							list.Add(new VirtualFileNode(this, child));
 						}
+						else
+						{
+							Marshal.FreeCoTaskMem(child);
+						}
+					}
+					else
+					{
+						Marshal.FreeCoTaskMem(child);
 					}
 				}
 				// when using Vista asking for all subfolder and file children of Desktop causes Next to return success
 				// with 0 children.  So we explicitly test for this case and break out.
-				normalTermination = (child.ToInt32() == 0) || (IsVistaOrGreater && (lpcelt == 0));
+				normalTermination = (child == IntPtr.Zero) || (IsVistaOrGreater && (lpcelt == 0));
 			} while (!normalTermination);
 
 			// Release the IEnumIDList interface
 			IntPtr iUnknown = Marshal.GetIUnknownForObject(pEnum);
 			// Releases one COM reference on the enumerator once it is no longer needed.
 			Marshal.Release(iUnknown);
+			Marshal.ReleaseComObject(pEnum);
 
 			// An empty folder yields null rather than an empty array, so callers must check for
 			// null.
@@ -639,9 +655,10 @@ namespace Cognex.Explorer
 			{
 				if (s_Recent == null)
 				{
-					// Recent is created with no parent, yet it is not absolute, so
-					// ParentShellFolder would resolve its parent from the PIDL.
+					// Recent is created with no parent and its PIDL is absolute, so it is
+					// marked absolute and resolved against the Desktop.
 					s_Recent = new VirtualFileNode(null, Win32.CSIDL.CSIDL_RECENT);
+					s_Recent.m_Absolute = true;
 				}
 				return s_Recent;
 			}
@@ -871,7 +888,7 @@ namespace Cognex.Explorer
 						ActualFileNode parent = new ActualFileNode(PIDLParent);
 						// Reuses the shared Personal node when the parent is the documents folder,
 						// so that comparisons by reference against Personal still hold.
-						if (Personal.Path.Equals(parent.Path))
+						if (Personal != null && Personal.Path.Equals(parent.Path))
 						{
 							m_Parent = Personal;
 						}
@@ -883,10 +900,12 @@ namespace Cognex.Explorer
 					else if (VirtualFileNode.MyComputer.Text.Equals(szDisplayName))
 					{
 						m_Parent = VirtualFileNode.MyComputer;
+						Marshal.FreeCoTaskMem(PIDLParent);
 					}
 					else if (VirtualFileNode.MyNetwork.Text.Equals(szDisplayName))
 					{
 						m_Parent = VirtualFileNode.MyNetwork;
+						Marshal.FreeCoTaskMem(PIDLParent);
 					}
 					else
 					{
@@ -955,7 +974,7 @@ namespace Cognex.Explorer
 				// Icons are cached per lowercase extension, including the dot; for example "A.JOB"
 				// is cached under ".job". Files without a dot are never cached.
 				int extensionIndex = lowerCaseFileName.LastIndexOf('.');
-				if (extensionIndex != -1)
+				if (extensionIndex != -1 && !lowerCaseFileName.Equals("hosts.net") && !lowerCaseFileName.Equals("proc.set"))
 				{
 					// Lookup by extension
 					extension = lowerCaseFileName.Substring(extensionIndex);
@@ -995,18 +1014,18 @@ namespace Cognex.Explorer
 					// Lookup by absolute PIDL
 					icon = Win32.SafeNativeMethods.GetIcon(AbsolutePIDL, large);
 				}
-				// Hashtable.Add throws if the key already exists, so this relies on the cache
-				// lookup above having missed for this extension.
+				// Writes are locked and use the indexer, so two threads filling the same
+				// extension at once do not collide.
 				if (extension != null && icon != null)
 				{
 					// Add to cache for next use
 					if (large)
 					{
-						sLargeIconTable.Add(extension, icon);
+						lock (sLargeIconTable) sLargeIconTable[extension] = icon;
 					}
 					else
 					{
-						sSmallIconTable.Add(extension, icon);
+						lock (sSmallIconTable) sSmallIconTable[extension] = icon;
 					}
 				}
 			}
@@ -1286,8 +1305,12 @@ namespace Cognex.Explorer
 				{
 					Directory.Move(Path, fileNameAbsolute);
 					// After a move, cached shell data is reset so it is rebuilt from the new path.
-					// The old absolute PIDL is dropped here without being freed.
+					// The old absolute PIDL is freed here.
 					m_Path = fileNameAbsolute;
+					if (m_AbsolutePIDL != IntPtr.Zero)
+					{
+						Marshal.FreeCoTaskMem(m_AbsolutePIDL);
+					}
 					m_AbsolutePIDL=IntPtr.Zero;
 					m_Text=null;
 					m_Type=null;
@@ -1305,6 +1328,10 @@ namespace Cognex.Explorer
 				{
 					File.Move(Path, fileNameAbsolute);
 					m_Path = fileNameAbsolute;
+					if (m_AbsolutePIDL != IntPtr.Zero)
+					{
+						Marshal.FreeCoTaskMem(m_AbsolutePIDL);
+					}
 					m_AbsolutePIDL=IntPtr.Zero;
 					m_Text=null;
 					m_Type=null;

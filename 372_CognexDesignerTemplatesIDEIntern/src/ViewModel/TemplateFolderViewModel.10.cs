@@ -289,7 +289,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
                 // Trailing separators are trimmed so that a path with and without a closing slash
                 // compares equal.
-                var dest = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                var dest = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!source.Equals(dest, StringComparison.OrdinalIgnoreCase) )
                 {
                     this.DirInfo.MoveTo(source);
@@ -309,7 +309,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // As in MoveTo, source is the new path and dest is the current one. A case-only
                 // rename compares equal and is skipped.
-                var source = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText);
+                var source = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 dest = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!source.Equals(dest, StringComparison.OrdinalIgnoreCase))
                 {
@@ -373,8 +373,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             }
             else
             {
-                // A disabled folder disables every template below it without checking the disk.
-                // Nested folder nodes keep their own state from their own DirInfo.
+                // A disabled folder disables every folder and template below it without checking
+                // the disk.
                 this.RefreshChildrenIsEnabledRecursive(false);
             }
         }
@@ -383,6 +383,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (var folderChild in this.Children.OfType<TemplateFolderViewModel>())
             {
+                folderChild.IsEnabled = newValue;
                 folderChild.RefreshChildrenIsEnabledRecursive(newValue);
             }
             foreach (var templateChild in this.Children.OfType<TemplateViewModel>())
@@ -526,7 +527,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 case NotifyCollectionChangedAction.Reset:
                     // Iterates over a copy, because Remove changes Children during the loop.
-                    foreach (var item in this.Children.ToArray())
+                    foreach (var item in this.Children.OfType<TemplateFolderViewModel>().ToArray())
                     {
                         item.Remove();
                     }
@@ -587,7 +588,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Move:
                 // For templates, Reset also triggers a full rebuild, unlike folders, where Reset
-                // only removes the nodes.
+                // only removes the folder nodes.
                 case NotifyCollectionChangedAction.Reset:
                     this.DoModelTypeDependentStuff();
                     break;

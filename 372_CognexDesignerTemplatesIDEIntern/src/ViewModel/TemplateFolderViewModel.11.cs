@@ -121,7 +121,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       {
         string text = this.Model == null ? this.Text : this.Model.FullFolderPath;
         // A disabled folder prefixes its path with the status notification text.
-        return this.IsEnabled ? (object) text : (object) string.Format(Resources.TemplatesStatus_NotificationTopRow + text);
+        return this.IsEnabled ? (object) text : (object) (Resources.TemplatesStatus_NotificationTopRow + text);
       }
     }
 
@@ -193,9 +193,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         // current parent gives the same path, compared without regard to case, so nothing is
         // moved.
         string str1 = Path.Combine(viewModel.Model.FullFolderPath, this.FolderName);
-        // Trimming separators lets a path with a trailing slash compare equal to the combined
-        // path.
-        string str2 = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        // Trimming trailing separators lets a path with a trailing slash compare equal to the
+        // combined path.
+        string str2 = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!str1.Equals(str2, StringComparison.OrdinalIgnoreCase))
           this.fileOperations.MoveDirectory(str2, str1);
       }
@@ -212,7 +212,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       {
         // Renaming to the same name is skipped, ignoring case, so a name that differs only in case
         // is never applied. The base class is called even if the move fails.
-        string path = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        string path = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         string str = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!path.Equals(str, StringComparison.OrdinalIgnoreCase))
           this.DirInfo.MoveTo(path);
@@ -258,7 +258,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     private void SetChildrenEnabled(bool enabled)
     {
       foreach (TemplateFolderViewModel folder in this.Children.OfType<TemplateFolderViewModel>())
+      {
+        folder.IsEnabled = enabled;
         folder.SetChildrenEnabled(enabled);
+      }
       foreach (TemplateViewModel template in this.Children.OfType<TemplateViewModel>())
         template.IsEnabled = enabled;
     }
@@ -377,11 +380,12 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         case NotifyCollectionChangedAction.Move:
           this.RebuildTemplateFolders();
           break;
-        // A Reset of the folder collection removes every child, templates included, and does not
-        // rebuild them.
+        // A Reset of the folder collection removes every child, templates included, and then
+        // rebuilds them from the model.
         case NotifyCollectionChangedAction.Reset:
           foreach (IBaseNode child in this.Children.ToArray<IBaseNode>())
             child.Remove();
+          this.RebuildTemplateFolders();
           break;
       }
     }

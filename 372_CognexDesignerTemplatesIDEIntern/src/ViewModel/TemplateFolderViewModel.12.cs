@@ -180,10 +180,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 }
 
                 // The disabled-state text stays the same as the path string, because an empty
-                // prefix is concatenated and there are no format arguments.
+                // prefix is concatenated as plain text.
                 if (!this.IsEnabled)
                 {
-                    return string.Format(string.Concat("", s), Array.Empty<object>());
+                    return string.Concat("", s);
                 }
                 return s;
             }
@@ -252,10 +252,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // The folder keeps its name and is placed inside the target folder's directory.
                 string dest = Path.Combine(folder.Model.FullFolderPath, this.FolderName);
-                // Separators are trimmed so that a trailing slash does not make the same path
-                // compare as different. The comparison ignores case, to match Windows file system
+                // Trailing separators are trimmed so that a trailing slash does not make the same
+                // path compare as different. The comparison ignores case, to match Windows file system
                 // semantics.
-                string src = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string src = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!dest.Equals(src, StringComparison.OrdinalIgnoreCase))
                 {
                     this.FileOpSvc.MoveDirectory(src, dest);
@@ -274,7 +274,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 // The new name is placed inside the current parent directory. If nothing changed,
                 // no move is made.
-                string destPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+                string destPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 string src = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!destPath.Equals(src, StringComparison.OrdinalIgnoreCase))
                 {
@@ -342,7 +342,10 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         private void SetChildrenIsEnabled(bool c)
         {
             foreach (TemplateFolderViewModel folderViewModel in this.Children.OfType<TemplateFolderViewModel>())
+            {
+                folderViewModel.IsEnabled = c;
                 folderViewModel.SetChildrenIsEnabled(c);
+            }
             foreach (TemplateViewModel templateViewModel in this.Children.OfType<TemplateViewModel>())
                 templateViewModel.IsEnabled = c;
         }
@@ -493,7 +496,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             {
                 case NotifyCollectionChangedAction.Reset:
                     // Copied to an array first because Remove changes Children during the loop.
-                    foreach (IBaseNode item in base.Children.ToArray())
+                    foreach (IBaseNode item in base.Children.OfType<TemplateFolderViewModel>().ToArray())
                     {
                         item.Remove();
                     }

@@ -310,9 +310,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
       try
       {
         var dir = Path.Combine(destination.Model.FullFolderPath, this.FolderName);
-        // Separators are trimmed from both ends so a trailing slash does not make the same folder
+        // Trailing separators are trimmed so a trailing slash does not make the same folder
         // compare as different from the destination.
-        var source = this.DirInfo.FullName.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+        var source = this.DirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
         // Moving a folder onto its own location is a no-op; the comparison ignores case to match
         // the Windows file system.
@@ -337,7 +337,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
       try
       {
 
-        var destination = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        var destination = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         var currentPath = this.DirInfo.FullName.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
         // A rename to the same name is skipped so moving a folder onto itself does not throw.
@@ -395,8 +395,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
       // would restart the walk from the root.
       this.RefreshIsEnabled(false);
 
-      // Once a folder is gone, nothing beneath it is checked on disk; every descendant template is
-      // just marked disabled.
+      // Once a folder is gone, nothing beneath it is checked on disk; every descendant folder and
+      // template is just marked disabled.
       if (!this.IsEnabled)
       {
         this.RefreshChildrenIsEnabledAfter(false);
@@ -420,6 +420,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
     {
       foreach (var child in this.Children.OfType<TemplateFolderViewModel>())
       {
+        child.IsEnabled = enabled;
         child.RefreshChildrenIsEnabledAfter(enabled);
       }
 
@@ -553,6 +554,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel {
             {
               child.Remove();
             }
+            this.RefreshFolders();
             break;
 
         case NotifyCollectionChangedAction.Add:

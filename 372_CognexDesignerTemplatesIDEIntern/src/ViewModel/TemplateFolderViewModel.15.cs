@@ -407,7 +407,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         // Trailing separators are trimmed so that a path like "C:\T\A\" matches the combined
         // destination "C:\T\A". The comparison ignores case to match Windows paths, so a move onto
         // itself becomes a no-op.
-        string src = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        string src = this.DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
         if (!dest.Equals(src, StringComparison.OrdinalIgnoreCase))
         {
           this.fileOperations.MoveDirectory(src, dest);
@@ -427,7 +427,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       try
       {
-        string newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+        string newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
         // The rename goes through the DirectoryInfo itself. base.OnEndRename is called even when
         // the move fails, so rename mode always ends.
         string oldPath = this.DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
@@ -694,7 +694,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       switch (e.Action)
       {
-        // Replace and Move rebuild every child. Reset removes them without rebuilding.
+        // Replace and Move rebuild every child. Reset removes the folder children without rebuilding.
         case NotifyCollectionChangedAction.Replace:
         case NotifyCollectionChangedAction.Move:
           {
@@ -730,7 +730,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         case NotifyCollectionChangedAction.Reset:
           {
             // The list is copied first because Remove changes Children while the loop runs.
-            foreach (IBaseNode child in this.Children.ToArray())
+            foreach (IBaseNode child in this.Children.OfType<TemplateFolderViewModel>().ToArray())
             {
               child.Remove();
             }

@@ -172,10 +172,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             get
             {
                 string sFolderPath = Model == null ? Text : Model.FullFolderPath;
-                // The message resource is concatenated with the path rather than filled in as a
-                // format argument.
+                // The path is filled into the message resource as a format argument.
                 if (!IsEnabled)
-                    return String.Format(Resources.SubitemsArePresentInTheDisabledFolderF1 + sFolderPath);
+                    return String.Format(Resources.SubitemsArePresentInTheDisabledFolderF1, sFolderPath);
 
                 return sFolderPath;
             }
@@ -296,9 +295,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             try
             {
                 string fn = Path.Combine(folder.Model.FullFolderPath, FolderName);
-                // Separators are trimmed from both ends so that a trailing separator does not make
+                // Trailing separators are trimmed so that a trailing separator does not make
                 // equal paths look different; an unchanged path skips the move.
-                string dirname = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                string dirname = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if (!fn.Equals(dirname, StringComparison.OrdinalIgnoreCase))
                     DirInfo.MoveTo(fn);
             }
@@ -316,9 +315,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                // RenameTempText is used untrimmed here, although IsRenameValid compared its
-                // trimmed form. base.OnEndRename runs even when the move fails.
-                string fn = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+                // RenameTempText is trimmed here, matching what IsRenameValid compared.
+                // base.OnEndRename runs even when the move fails.
+                string fn = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
                 string dirname = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                 if(!fn.Equals(dirname, StringComparison.OrdinalIgnoreCase))
                     DirInfo.MoveTo(fn);
@@ -549,6 +548,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                     {
                         node.Remove();
                     }
+                    RefreshChildren();
                     break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Move:

@@ -273,7 +273,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 // Trailing separators are trimmed so that a path ending in a slash still compares
                 // equal. Moving to the same place, ignoring case, is skipped because
                 // DirectoryInfo.MoveTo would fail on it.
-                var path = this.DirInfo.FullName.Trim(new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
+                var path = this.DirInfo.FullName.TrimEnd(new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
                 if (!newPath.Equals(path, StringComparison.OrdinalIgnoreCase))
                 {
                     this.DirInfo.MoveTo(newPath);
@@ -290,9 +290,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                // RenameTempText is used untrimmed here, while IsRenameValid compares the trimmed
-                // text.
-                var newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText);
+                // RenameTempText is trimmed here, matching what IsRenameValid compares.
+                var newPath = Path.Combine(this.DirInfo.Parent.FullName, this.RenameTempText.Trim());
                 var path = this.DirInfo.FullName.Trim(new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar });
                 if (!newPath.Equals(path, StringComparison.OrdinalIgnoreCase))
                 {
@@ -375,7 +374,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 
                     break;
                 // Replace and Move rebuild all children, templates included, from the model. Reset
-                // here only removes the nodes and does not rebuild them.
+                // here only removes the folder nodes and does not rebuild them.
                 case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Move:
                     this.AddChildren();
@@ -383,7 +382,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Reset:
                     // The children are copied to an array first, because Remove changes Children
                     // while the loop runs.
-                    var nodeList = this.Children.ToArray();
+                    var nodeList = this.Children.OfType<TemplateFolderViewModel>().ToArray();
                     for (var index = 0; index < nodeList.Length; index++)
                     {
                         ((IBaseNode)nodeList[index]).Remove();
@@ -668,6 +667,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (TemplateFolderViewModel folder in this.Children.OfType<TemplateFolderViewModel>())
             {
+                folder.IsEnabled = isEnabled;
                 folder.SetTreeIsEnabled(isEnabled);
             }
 

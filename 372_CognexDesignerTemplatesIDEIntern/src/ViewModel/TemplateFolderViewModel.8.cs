@@ -89,7 +89,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         string tip = Model == null ? Text : Model.FullFolderPath;
         if (!IsEnabled)
         {
-          return string.Format(Resources.DisabledByTheCurrentSetup__ + tip);
+          return string.Concat(Resources.DisabledByTheCurrentSetup__, tip);
         }
 
         return tip;
@@ -286,9 +286,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       {
         // The destination is the target folder's path plus this folder's current name.
         String sourceDirName = Path.Combine(folder.Model.FullFolderPath, FolderName);
-        // Separators are trimmed from both ends so a trailing slash does not make an unchanged
+        // Trailing separators are trimmed so a trailing slash does not make an unchanged
         // path look different. No move happens when the target equals the current path.
-        String currentDirName = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        String currentDirName = DirInfo.FullName.TrimEnd(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
         if (sourceDirName.Equals(currentDirName, StringComparison.OrdinalIgnoreCase) == false)
         {
@@ -306,7 +306,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       try
       {
-        string target = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+        string target = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
 
         String currentDirName = DirInfo.FullName.Trim(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
@@ -354,8 +354,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
       // while it is still running.
       RefreshIsEnabled(recheck: false);
 
-      // A missing folder disables its whole subtree. Only template nodes get IsEnabled set
-      // directly; subfolders pass the call on to their own templates.
+      // A missing folder disables its whole subtree. Subfolders get IsEnabled set and pass the
+      // call on to their own children.
       if (!IsEnabled)
       {
         EnableChildren(false);
@@ -377,6 +377,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
     {
       foreach (TemplateFolderViewModel folderViewModel in Children.OfType<TemplateFolderViewModel>())
       {
+        folderViewModel.IsEnabled = enabled;
         folderViewModel.EnableChildren(enabled);
       }
 
@@ -524,14 +525,14 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
           ResetChildren();
           break;
         // On a Reset of the folder collection every child node is removed, templates included, and
-        // nothing is rebuilt here. In the template collection, Reset rebuilds all children
-        // instead.
+        // all children are then rebuilt from the model, as in the template collection.
         case NotifyCollectionChangedAction.Reset:
           // Copied to an array because Remove changes Children while it is being iterated.
           foreach (IBaseNode child in Children.ToArray())
           {
             child.Remove();
           }
+          ResetChildren();
           break;
       }
     }

@@ -307,7 +307,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 // Moving onto the folder's own current path is skipped, so dropping a folder back
                 // into its parent does nothing instead of failing in DirectoryInfo.MoveTo.
                 // Trailing separators are trimmed so "C:\Lib\A\" still matches "C:\Lib\A".
-                if (!newPath.Equals(this.DirInfo.FullName.Trim(sep), StringComparison.OrdinalIgnoreCase))
+                if (!newPath.Equals(this.DirInfo.FullName.TrimEnd(sep), StringComparison.OrdinalIgnoreCase))
                 {
                     this.DirInfo.MoveTo(newPath);
                 }
@@ -324,7 +324,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                var dest = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText);
+                var dest = Path.Combine(DirInfo.Parent.FullName, this.RenameTempText.Trim());
 
                 var sep = new[] { Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar };
 
@@ -420,6 +420,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             foreach (var child in Children.OfType<TemplateFolderViewModel>())
             {
+                child.IsEnabled = isEnabled;
                 child.SetChildrenIsEnabled(isEnabled);
             }
 
@@ -563,9 +564,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
                     {
                         // Iterates over a copy because Remove changes Children during the loop.
-                        // Only folder nodes come from this collection, yet every child, including
-                        // templates, is removed.
-                        foreach (var item in Children.ToArray())
+                        // Only folder nodes come from this collection, so only folder children
+                        // are removed.
+                        foreach (var item in Children.OfType<TemplateFolderViewModel>().ToArray())
                         {
                             item.Remove();
                         }

@@ -347,9 +347,9 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
             try
             {
                 string targetPath = Path.Combine(targetFolder.Model.FullFolderPath, FolderName);
-                // Separators are trimmed so a path ending in a separator still matches the
+                // Trailing separators are trimmed so a path ending in a separator still matches the
                 // Path.Combine result.
-                string sourcePath = DirInfo.FullName.Trim(new char[]
+                string sourcePath = DirInfo.FullName.TrimEnd(new char[]
                 {
                     Path.AltDirectorySeparatorChar,
                     Path.DirectorySeparatorChar
@@ -377,7 +377,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
         {
             try
             {
-                var newPath = Path.Combine(DirInfo.Parent.FullName, RenameTempText);
+                var newPath = Path.Combine(DirInfo.Parent.FullName, RenameTempText.Trim());
                 var trimmed = DirInfo.FullName.Trim(new char[]
                 {
                     Path.AltDirectorySeparatorChar,
@@ -630,8 +630,8 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
                 case NotifyCollectionChangedAction.Reset:
                 {
                     // Children is copied first because Remove takes each node out of the
-                    // collection being walked. Templates go too, not only folders.
-                    var toRemove = Children.ToArray();
+                    // collection being walked. Only folders go; templates stay.
+                    var toRemove = Children.OfType<TemplateFolderViewModel>().ToArray();
                     for (int i = 0; i < toRemove.Length; i++)
                     {
                         toRemove[i].Remove();

@@ -148,7 +148,7 @@ namespace Cognex.InSight.UserAccess.Internal
 
         public bool HasVisiblePermission(string permission)
         {
-            return _userLevel != null && _userLevel.HasVisiblePermission(permission);
+            return _userLevel != null && _userLevel.HasVisiblePermission(SolmetorPermissionDefinitions.CleanVirtualPermission(permission));
         }
         #endregion
 
@@ -191,6 +191,11 @@ namespace Cognex.InSight.UserAccess.Internal
                 attributes);
 
             FenvavelAccess.SearchResults results = controller.SendSearchRequest(request);
+
+            if (results == null)
+            {
+                return retVal;
+            }
 
             foreach (SearchResultEntry entry in results.Entries)
             {
