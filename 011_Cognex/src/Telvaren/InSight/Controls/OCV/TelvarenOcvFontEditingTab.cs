@@ -94,7 +94,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             // from the right edge of the tab.
             if (Height < 375)
             {
-                if (btnRelabel.Height != 50)
+                if (btnRelabel.Height != 40)
                 {
                     btnRelabel.Height = 40;
                     btnRelabel.Left = Bounds.Width - 187;
@@ -126,7 +126,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         {
             // These handlers keep this row's caption and selection in step with later changes to
             // the node.
+            node.OnSelectedChanged -= node_OnSelectedChanged;
             node.OnSelectedChanged += node_OnSelectedChanged;
+            node.OnTextChanged -= node_OnTextChanged;
             node.OnTextChanged += node_OnTextChanged;
 
             TelvarenListItemView complexView = new TelvarenListItemView(null);
