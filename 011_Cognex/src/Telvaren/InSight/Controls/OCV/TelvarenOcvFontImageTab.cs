@@ -73,10 +73,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                 // controller in that case.
                 if (optLiveMode.SelectedIndex > -1)
                 {
-                    // Index 1 means Running and any other index means StandBy. The designer gives
+                    // Index 0 means Running and any other index means StandBy. The designer gives
                     // option 1 the LiveOn image and option 2 the LiveOff image, so reordering
                     // Choices changes which mode the controller receives.
-                    TelvarenCondition running = optLiveMode.SelectedIndex == 1 ? TelvarenCondition.Running : TelvarenCondition.StandBy;
+                    TelvarenCondition running = optLiveMode.SelectedIndex == 0 ? TelvarenCondition.Running : TelvarenCondition.StandBy;
                     _trainer.Controller.OnLiveModeChanged(running);
 
                 }
