@@ -1507,6 +1507,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                 graphics.Add(telvarenGraphic);
             }
 
+            var toolGraphicCount = graphics.Count;
             var count = _ocvFontTrainer.GetSegmentCount();
             var segments = new ITelvarenGraphic[count];
             for (var i = 0; i < count; i++)
@@ -1538,9 +1539,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                                        {
                                            if (result == TelvarenDialogResult.OK)
                                            {
-                                               for (var i = 0; i < segments.Length; i++)
+                                               for (var i = 0; i < count; i++)
                                                {
-                                                   var telvarenRegion = segments[i] as TelvarenGraphicFlexRegion;
+                                                   var telvarenRegion = segments[toolGraphicCount + i] as TelvarenGraphicFlexRegion;
                                                    var regionLabel = _ocvFontTrainer.GetSegment(i).GetLabel().ToString();
 
                                                    var solmetorRegion = new SolmetorGraphicRegion(SolmetorCellLocation.Invalid,
@@ -1580,7 +1581,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                                            {
                                                if (selectedIndices.Length > 0)
                                                {
-                                                   var index = selectedIndices[0];
+                                                   var index = selectedIndices[0] - toolGraphicCount;
                                                    if (-1 < index && index < _ocvFontTrainer.GetSegmentCount())
                                                    {
                                                        if (updateMode == TelvarenOcvUpdateSegmentMode.Delete)
