@@ -358,10 +358,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 			resources.ApplyResources(this.optPolarity, "optPolarity");
 			this.optPolarity.BackColor = Color.FromArgb(64, 64, 64);
 			this.optPolarity.ButtonBackColor = Color.FromArgb(90, 98, 119);
-			telvarenSelectionOption3.Image = Resources.WhiteOnBlack;
+			telvarenSelectionOption3.Image = Resources.BlackOnWhite;
 			resources.ApplyResources(telvarenSelectionOption3, "telvarenSelectionOption3");
 			telvarenSelectionOption3.Value = 0;
-			telvarenSelectionOption4.Image = Resources.BlackOnWhite;
+			telvarenSelectionOption4.Image = Resources.WhiteOnBlack;
 			resources.ApplyResources(telvarenSelectionOption4, "telvarenSelectionOption4");
 			telvarenSelectionOption4.Value = 1;
 			this.optPolarity.Choices = new TelvarenSelectionOption[] { telvarenSelectionOption3, telvarenSelectionOption4 };
