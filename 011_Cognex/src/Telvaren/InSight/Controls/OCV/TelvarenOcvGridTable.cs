@@ -70,8 +70,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         }
 
         /// <summary>
-        /// Columns is the widest row's count. With no rows, columns stays int.MinValue and the end
-        /// location comes out as (int.MinValue - 1, -1).
+        /// Columns is the widest row's count. With no rows, columns stays 0 and the end
+        /// location comes out as (-1, -1).
         /// </summary>
         public TelvarenTableRange TableRange
         {
@@ -80,7 +80,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                 var rows = _rows.Count;
 
                 // Return the maximum number of elements in a row
-                var columns = int.MinValue;
+                var columns = 0;
                 foreach (var column in _rows)
                 {
                     columns = System.Math.Max(columns, column.Count);
@@ -116,17 +116,17 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
         public object GetItem(TelvarenTableLocation location)
         {
-            // Only the bounding range is checked. In a row shorter than the widest one, a column
-            // inside the range can still be past that row's end.
-            return TableRange.Contains(location) ? _rows[location.Row][location.Column] : null;
+            // In a row shorter than the widest one, a column inside the range can still be past
+            // that row's end, which gives null.
+            return TableRange.Contains(location) && location.Column < _rows[location.Row].Count ? _rows[location.Row][location.Column] : null;
         }
 
         public TelvarenTableLocation LocationOf(int index)
         {
             var location = TelvarenTableLocation.Invalid;
-            // The index is checked against the element count, not rows times columns. With rows of
-            // 3 and 1 elements, index 3 maps to row 1, column 0, and index 4 returns Invalid.
-            if (-1 < index && index < Count)
+            // The index is checked against rows times columns, not the element count. With rows of
+            // 1 and 3 elements, index 4 maps to row 1, column 1.
+            if (-1 < index && index < _rows.Count * TableRange.Columns)
             {
                 var range = TableRange;
 
@@ -266,8 +266,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
         public void Clear()
         {
-            // This does not reset the cached formatting or call OnChanged.
+            // Drops the cached formatting so the next Formatting read rebuilds it for the empty table.
+            _formatting = null;
             _rows.Clear();
+            OnChanged();
         }
     }
 }
