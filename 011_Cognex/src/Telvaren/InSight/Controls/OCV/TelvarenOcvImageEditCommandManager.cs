@@ -5,7 +5,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 {
   /// <summary>
   /// _lastExecuted indexes the newest applied command, -1 when none; _lastSaved holds that index as
-  /// of the last Save.
+  /// of the last Save, or -2 once that state can no longer be reached.
   /// </summary>
   public class TelvarenOcvImageEditCommandManager
   {
@@ -95,7 +95,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         {
           _commands.RemoveAt(_lastExecuted + 1);
         }
-        _lastSaved = -1;
+        if (_lastSaved > _lastExecuted) _lastSaved = -2;
       }
 
       if (execute)
@@ -138,7 +138,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         _commands.RemoveAt(0);
         _exceedCommandLimit = true;
         if (_lastExecuted >= 0) _lastExecuted--;
-        if (_lastSaved >= 0) _lastSaved--;
+        if (_lastSaved >= -1) _lastSaved--;
       }
     }
   }
