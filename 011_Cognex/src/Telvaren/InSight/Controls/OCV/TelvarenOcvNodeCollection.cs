@@ -43,9 +43,12 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         public TelvarenOcvNode this[int index]
         {
             get { return _nodes[index]; }
-            // The setter stores the node as given, without setting its Parent to the owner the way
-            // Add does.
-            set { _nodes[index] = value; }
+            // The setter sets the node's Parent to the owner the way Add does before storing it.
+            set
+            {
+                value.Parent = _owner;
+                _nodes[index] = value;
+            }
         }
 
         /// <summary>
@@ -104,8 +107,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         /// <param name="item">The object to add to the collection.</param>
         public void Insert(int index, TelvarenOcvNode item)
         {
-            // Insert does not set Parent, unlike Add, so nodes placed this way keep whatever
-            // Parent they already had.
+            // Insert sets Parent to the owner, like Add, before the node is stored.
+            item.Parent = _owner;
             _nodes.Insert(index, item);
         }
 
