@@ -79,11 +79,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             }
             else if (view is TelvarenAggregateView)
             {
-                // Only aggregate children are searched, recursively, depth first; an image view
-                // sitting directly inside an aggregate is not returned.
+                // Image view children and aggregate children are searched, recursively, depth first.
                 foreach (var child in ((TelvarenAggregateView)view).GetViews())
                 {
-                    if (child is TelvarenAggregateView)
+                    if (child is TelvarenAggregateView || child is TelvarenImageView)
                     {
                         TelvarenImageView imageView = TelvarenOcvUtilities.FindImageView((ITelvarenView)child);
 
@@ -178,6 +177,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
                 Rectangle src = new Rectangle(0, 0, image.Size.Width, image.Size.Height);
                 gr.DrawImage(image.ToBitmap(), dst, src, GraphicsUnit.Pixel);
+                gr.Dispose();
 
                 scaledImage = retEmbedded;
             }
@@ -198,18 +198,19 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         /// <returns>A string containing the Id.</returns>
         public static string CreateUniqueID()
         {
-            // The lock makes the increment atomic, but the salt is read again outside the lock
-            // when the id is formatted.
+            // The lock makes the increment atomic, and the incremented salt is captured inside it
+            // for formatting the id.
+            int salt;
             lock (typeof(TelvarenOcvUtilities))
             {
-                __CurrentIDSalt++;
+                salt = ++__CurrentIDSalt;
             }
 
             DateTime dt = DateTime.UtcNow;
 
             // Date fields are joined with no separators or padding, so only the salt after "::"
             // keeps ids made in the same millisecond apart.
-            string id = string.Format("{0}{1}{2}{3}{4}{5}{6}::{7}", dt.Day, dt.Month, dt.Year, dt.Hour, dt.Minute, dt.Second, dt.Millisecond, __CurrentIDSalt);
+            string id = string.Format("{0}{1}{2}{3}{4}{5}{6}::{7}", dt.Day, dt.Month, dt.Year, dt.Hour, dt.Minute, dt.Second, dt.Millisecond, salt);
 
             return id;
         }
