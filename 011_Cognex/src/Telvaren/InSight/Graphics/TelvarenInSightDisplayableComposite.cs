@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Drawing.Implementation;
 using Cognex.Telvaren.Geometry;
@@ -11,6 +12,7 @@ namespace Cognex.Telvaren.InSight.Graphics {
   /// </summary>
   internal class TelvarenInSightDisplayableComposite : TelvarenGraphicMask {
     private readonly SolmetorGraphicCompositeBase _composite;
+    private readonly List<int> _sourceIndices = new List<int>();
     public TelvarenInSightDisplayableComposite(SolmetorGraphicCompositeBase composite, DrawAxis drawAxis)
       : base(TelvarenBrushes.Amber, TelvarenPen.Get(new TelvarenColor(composite.Color.ToArgb())), TelvarenColors.Empty, drawAxis)
     {
@@ -21,15 +23,15 @@ namespace Cognex.Telvaren.InSight.Graphics {
     public SolmetorGraphicComposite GetComposite() {
       var graphics = Graphics;
       var additive = Additive;
-      // Each slot matches a mask graphic by index, and that index is also used to look up the
-      // source subregion.
+      // Each slot matches a mask graphic by index; the source subregion is found through the
+      // source index recorded when that graphic was loaded.
       var subregions = new SolmetorCompositeSubregion[graphics.Length];
       for (var i = 0; i < graphics.Length; i++) {
         SolmetorCellLocation cellLocation;
-        // If the mask now holds more graphics than the source, the lookup throws and the
-        // composite's own cell location is used instead.
+        // If the mask now holds more graphics than were loaded from the source, the lookup throws
+        // and the composite's own cell location is used instead.
         try {
-          cellLocation = _composite.Subregions[i].InSightGraphic.CellLocation;
+          cellLocation = _composite.Subregions[SourceIndex(i)].InSightGraphic.CellLocation;
         } catch {
           cellLocation = _composite.CellLocation;
         }
@@ -50,17 +52,22 @@ namespace Cognex.Telvaren.InSight.Graphics {
         } else if(graphic is SolmetorGraphicRegion) {
           subregions[i] = new SolmetorCompositeSubregion(graphic as SolmetorGraphicRegion, operation);
         } else {
-          // A graphic that cannot be converted keeps the source subregion at the same index. If
+          // A graphic that cannot be converted keeps the source subregion it was loaded from. If
           // there is none, the slot stays null.
           try {
-            subregions[i] = _composite.Subregions[i];
+            subregions[i] = _composite.Subregions[SourceIndex(i)];
           } catch { }
         }
       }
       return new SolmetorGraphicComposite(_composite.CellLocation, subregions, string.Empty);
     }
 
+    private int SourceIndex(int maskIndex) {
+      return maskIndex < _sourceIndices.Count ? _sourceIndices[maskIndex] : -1;
+    }
+
     private void LoadFromComposite() {
+      var sourceIndex = 0;
       foreach (var sr in _composite.Subregions) {
         // Every operation other than Add loads as cutting from the area.
         var additive = sr.Operation == SolmetorCompositeOperation.Add;
@@ -90,7 +97,11 @@ namespace Cognex.Telvaren.InSight.Graphics {
             regionGraphic.Pen = Pen;
             Add(regionGraphic, additive);
             break;
+          default:
+            sourceIndex++;
+            continue;
         }
+        _sourceIndices.Add(sourceIndex++);
       }
     }
   }
