@@ -126,9 +126,9 @@ namespace Cognex.Telvaren.InSight.Graphics
 
 		    public double TransformClientSweep(double angle)
 		    {
-			    // Sweeps get the same quarter-turn offset as directions. Note that the offset is
-			    // added to the sweep value itself.
-			    return TransformClientDirection(angle);
+			    // A sweep is a length, not a direction, so the quarter-turn offset does not apply
+			    // to it.
+			    return angle;
 		    }
 
 		    public double ImageScale
@@ -728,8 +728,8 @@ namespace Cognex.Telvaren.InSight.Graphics
             {
                 using (ITelvarenPen pen = GetPen(color, 1, (SolmetorDashStyles)TelvarenDashStyle.Solid))
                 {
-                    // The corner coordinates are passed through as given.
-                    _surface.DrawEllipse(pen, new TelvarenEllipse(x, y, width, height));
+                    // The surface ellipse is built from the centre of the given bounds.
+                    _surface.DrawEllipse(pen, new TelvarenEllipse(x + (width / 2.0f), y + (height / 2.0f), width, height));
                 }
             }
 
@@ -747,7 +747,7 @@ namespace Cognex.Telvaren.InSight.Graphics
             {
                 using (ITelvarenBrush brush = TelvarenBrush.Get(new TelvarenColor(color.ToArgb())))
                 {
-                    _surface.FillEllipse(brush, new TelvarenEllipse(x, y, width, height));
+                    _surface.FillEllipse(brush, new TelvarenEllipse(x + (width / 2.0f), y + (height / 2.0f), width, height));
                 }
             }
 
