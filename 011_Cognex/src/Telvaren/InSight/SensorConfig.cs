@@ -141,7 +141,7 @@ namespace Cognex.Telvaren.InSight
 			{
 				this.Subnet = subnet.ToString();
 			}
-			else if(this.Subnet.Length == 0 || this.Subnet.Equals("..."))
+			else if(string.IsNullOrEmpty(this.Subnet) || this.Subnet.Equals("..."))
 			{
 				this.Subnet = "0.0.0.0";
 			}
@@ -149,7 +149,7 @@ namespace Cognex.Telvaren.InSight
 			{
 				this.Gateway = gateway.ToString();
 			}
-			else if(this.Gateway.Length == 0 || this.Gateway.Equals("..."))
+			else if(string.IsNullOrEmpty(this.Gateway) || this.Gateway.Equals("..."))
 			{
 				this.Gateway = "0.0.0.0";
 			}
@@ -157,7 +157,7 @@ namespace Cognex.Telvaren.InSight
 			{
 				this.DNS = dns.ToString();
 			}
-			else if(this.DNS.Length == 0 || this.DNS.Equals("..."))
+			else if(string.IsNullOrEmpty(this.DNS) || this.DNS.Equals("..."))
 			{
 				this.DNS = "0.0.0.0";
 			}
