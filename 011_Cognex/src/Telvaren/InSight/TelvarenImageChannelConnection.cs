@@ -55,11 +55,18 @@ namespace Cognex.Telvaren.InSight
             }
             catch (SocketException se)
             {
+                _ImageChannel.Close();
                 throw new TelvarenCommunicationException(se);
+            }
+            catch
+            {
+                _ImageChannel.Close();
+                throw;
             }
 
             if (!_ImageChannel.Connected)
             {
+                _ImageChannel.Close();
                 throw new TelvarenInvalidAddressException(entry.AddressList[0].ToString());
             }
 
@@ -79,10 +86,14 @@ namespace Cognex.Telvaren.InSight
             string result = "";
 
             // Reads until the end-of-prompt marker arrives; if the peer closes first, Receive
-            // returns 0 and this loop never ends.
+            // returns 0 and the logon fails.
             while (result.IndexOf("</Prompt>\r\n") == -1)
             {
                 int length = Receive(buffer,buffer.Length);
+                if (length <= 0)
+                {
+                    throw new TelvarenCommunicationException("Connection closed during logon -" + result + "-");
+                }
                 result += Encoding.ASCII.GetString(buffer, 0, length);
             }
 
@@ -139,9 +150,14 @@ namespace Cognex.Telvaren.InSight
                     // so a frame larger than 640x480 never writes past the buffer.
                     while (index < _header.Length && imageIndex < imageBufferLength && _running)
                     {
-                        int bytesToReceive = imageBufferLength - imageIndex;
+                        int bytesToReceive = (int)Math.Min(imageBufferLength - imageIndex, _header.Length - index);
                         int length = bytesToReceive < receiveBuffer.Length ? bytesToReceive : receiveBuffer.Length;
                         int bytesReceived = Receive(receiveBuffer, length);
+                        if (bytesReceived <= 0)
+                        {
+                            _running = false;
+                            break;
+                        }
                         writeBytes(imageIndex, receiveBuffer, bytesReceived);
                         imageIndex += bytesReceived;
                         index += bytesReceived;
@@ -262,9 +278,20 @@ namespace Cognex.Telvaren.InSight
             // Receive Header (written in network-transmission order)
             byte[] buff = new byte[44];
             IMGHEADER header = new IMGHEADER(); // Image Header
-            // A single Receive call is assumed to return all 44 bytes; a shorter read would leave
-            // the fields misaligned.
-            Receive(buff, buff.Length); // Receive header. 44 bytes.
+            // Receive is repeated until all 44 bytes have arrived so the fields stay aligned.
+            byte[] part = new byte[buff.Length];
+            int headerRead = 0;
+            while (headerRead < buff.Length && _running) // Receive header. 44 bytes.
+            {
+                int got = Receive(part, buff.Length - headerRead);
+                if (got <= 0)
+                {
+                    _running = false;
+                    break;
+                }
+                Buffer.BlockCopy(part, 0, buff, headerRead, got);
+                headerRead += got;
+            }
 
             int offSet = 0;
 
@@ -376,6 +403,7 @@ namespace Cognex.Telvaren.InSight
                     _ImageChannel.Shutdown(SocketShutdown.Both);
                 }
                 catch { /*ignore*/ }
+                _ImageChannel.Close();
             }
             _ImageChannel = null;
         }
