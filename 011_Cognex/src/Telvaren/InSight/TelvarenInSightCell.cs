@@ -39,10 +39,10 @@ namespace Cognex.Telvaren.InSight
         internal TelvarenInSightCell(TelvarenInSightSystem inSightSystem, SolmetorCell result, SolmetorCellTag tag, TelvarenInSightCellTable cellTable):base(result.Location.ToString(), null, null)
         {
             _inSightSystem = inSightSystem;
-            // The result is stored in both SolmetorCellProperty and the tool result; the tool result
-            // keeps this first SolmetorCell even when SolmetorCell is set to a new one later.
+            // The result is stored in SolmetorCellProperty; the tool result reads the current
+            // SolmetorCell from this cell, so it follows later replacements.
             SolmetorCellProperty.Value = result;
-            _toolResult = new TelvarenInSightCellResult(result);
+            _toolResult = new TelvarenInSightCellResult(this);
             CellTag = tag;
             _cellTable = cellTable;
         }
@@ -254,11 +254,13 @@ namespace Cognex.Telvaren.InSight
 
         private class TelvarenInSightCellResult : ITelvarenToolResult
         {
-            readonly SolmetorCell _cell;
+            readonly TelvarenInSightCell _owner;
 
-            public TelvarenInSightCellResult(SolmetorCell cell)
+            private SolmetorCell _cell { get { return _owner.SolmetorCell; } }
+
+            public TelvarenInSightCellResult(TelvarenInSightCell owner)
             {
-                _cell = cell;
+                _owner = owner;
             }
 
             TelvarenStatusLevel ITelvarenToolResult.StatusLevel
