@@ -539,9 +539,9 @@ namespace Cognex.Telvaren.InSight
 								int zOrder = (telvarenGraphic is ITelvarenOrderedGraphic) ? (telvarenGraphic as ITelvarenOrderedGraphic).ZOrder : lowestOrder;
 								if (zOrder < lowestOrder)
 								{
-									// Find the correct insertion point. We can bypass all the evaluations for 0 because we know they don't apply.
+									// Find the correct insertion point: just after the last component whose Z order does not exceed ours.
 									int insertionPoint = imageWithGraphics.Components.Count;
-									while (--insertionPoint > 0)
+									while (--insertionPoint >= 0)
 									{
 										if ((imageWithGraphics.Components[insertionPoint] is ITelvarenOrderedGraphic)
 											&& (zOrder >= (imageWithGraphics.Components[insertionPoint] as ITelvarenOrderedGraphic).ZOrder))
@@ -549,7 +549,7 @@ namespace Cognex.Telvaren.InSight
 											break;
 										}
 									}
-									imageWithGraphics.Components.Insert(insertionPoint, telvarenGraphic as ITelvarenComponent);
+									imageWithGraphics.Components.Insert(insertionPoint + 1, telvarenGraphic as ITelvarenComponent);
 								}
 								else
 								{
