@@ -24,6 +24,8 @@ namespace Cognex.Telvaren.InSight
         private readonly TelvarenInSightSystem _system;
         private readonly TelvarenTableConfiguration _tableConfig = new TelvarenTableConfiguration();
 
+        private Font _sampleFont;
+
         private TelvarenOKCancelPresenter _closePresenter;
         private TelvarenGroupAlignmentPresenter _alignmentPresenter;
 
@@ -127,7 +129,13 @@ namespace Cognex.Telvaren.InSight
             lblSampleCell.Height = (__sampleCellHeight * _tableConfig.TableScale * _tableConfig.CellHeightScale + 5000) / 10000;
             // The font follows only the table scale. For example, a table scale of 200 gives 9 *
             // 200 / 100 = 18 pt.
-            lblSampleCell.Font = new Font(FontFamily.GenericSansSerif, __sampleFontSize * _tableConfig.TableScale / 100.0f, FontStyle.Bold);
+            var oldSampleFont = _sampleFont;
+            _sampleFont = new Font(FontFamily.GenericSansSerif, __sampleFontSize * _tableConfig.TableScale / 100.0f, FontStyle.Bold);
+            lblSampleCell.Font = _sampleFont;
+            if (oldSampleFont != null)
+            {
+                oldSampleFont.Dispose();
+            }
 
             lblSampleCell.Location = new Point(grpCustomView.Left, grpCustomView.Bottom);
 
