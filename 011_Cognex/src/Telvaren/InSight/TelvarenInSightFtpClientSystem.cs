@@ -138,7 +138,16 @@ namespace Cognex.Telvaren.InSight
 
             _ftpClient = new TelvarenFtpClient();
 
-            _ftpClient.Connect(host, username, password, port);
+            try
+            {
+                _ftpClient.Connect(host, username, password, port);
+            }
+            catch
+            {
+                _nativeMode.Disconnect();
+                _nativeMode = null;
+                throw;
+            }
 
             //Now start up the update timer
             _updateTimer = new Timer { Interval = _pollInterval, Enabled = true };
