@@ -85,8 +85,8 @@ namespace Cognex.Telvaren.InSight
 
         public ITelvarenImage Result
         {
-            // Reads the field, not the property, so it throws if no view exists yet.
-            get { return _view.Image; }
+            // Reads the field, not the property, so it returns null if no view exists yet.
+            get { return _view == null ? null : _view.Image; }
         }
 
         public event EventHandler ResultChanged;
