@@ -178,10 +178,12 @@ namespace Cognex.Telvaren.InSight {
 		#region ITelvarenAsyncMethod Interface
 
 		/// <summary>
-		/// The notifier is created after the worker thread starts, and the worker's finally block
+		/// The notifier is created before the worker thread starts, and the worker's finally block
 		/// reports through it.
 		/// </summary>
 		public void Start() {
+			_completedNotifier = new TelvarenEventNotifier();
+			_completedNotifier.Notify += new EventHandler(_completedNotifier_Notify);
 
 			_disco = new TelvarenInSightSystemDiscovery();
 
@@ -192,9 +194,6 @@ namespace Cognex.Telvaren.InSight {
 			mThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
 			mThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 			mThread.Start();
-
-			_completedNotifier = new TelvarenEventNotifier();
-			_completedNotifier.Notify += new EventHandler(_completedNotifier_Notify);
 		}
 
 		/// <summary>
@@ -734,9 +733,9 @@ namespace Cognex.Telvaren.InSight {
 
 			State = States.ConnectingToNativeMode;
 			ClearArpEntries();
-			// These are fixed default credentials. Native mode is opened only after the configure
-			// packet has been sent.
-			mNativeMode = OpenNativeMode(mNewHost.IPAddress, "admin", "", true);
+			// These are the supplied credentials, or the default account after a reset. Native mode
+			// is opened only after the configure packet has been sent.
+			mNativeMode = OpenNativeMode(mNewHost.IPAddress, mReset ? "admin" : mUserName, mReset ? string.Empty : mPassword, true);
 			if (mNativeMode == null) {
 				SetError(Results.ConnectionError, true);
 				return;
@@ -1108,13 +1107,17 @@ namespace Cognex.Telvaren.InSight {
 			info.CreateNoWindow = true;
 			try {
 				info.Arguments = "-d " + mConfig.IPAddress;
-				Process.Start(info).WaitForExit(1000);
+				using (Process p = Process.Start(info)) {
+					p.WaitForExit(1000);
+				}
 			}
 			catch (System.ComponentModel.Win32Exception) {
 			}
 			try {
 				info.Arguments = "-d " + mConfig.NewIPAddress;
-				Process.Start(info).WaitForExit(1000);
+				using (Process p = Process.Start(info)) {
+					p.WaitForExit(1000);
+				}
 			}
 			catch (System.ComponentModel.Win32Exception) {
 			}
