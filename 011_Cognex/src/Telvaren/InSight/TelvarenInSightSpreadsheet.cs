@@ -295,11 +295,9 @@ namespace Cognex.Telvaren.InSight
             }
             
                 TelvarenTableLocation location = (TelvarenTableLocation)arguments[0];
-            // Reading Components here is done only for its side effect; the value is discarded.
-            _ = Components;
+            // Reading Cells here is done only for its side effect of creating _allCells; the value is discarded.
+            _ = Cells;
 
-            // _allCells is only created by the Cells getter, so this needs Cells to have been read
-            // earlier on this instance.
             if (!_allCells.TableRange.Contains(location))
             {
                 throw new ArgumentException("Invalid table location", "location");
@@ -314,12 +312,18 @@ namespace Cognex.Telvaren.InSight
 
             int maxAttempts = 1000;
             // The loop waits up to about 10 s, pumping messages so the Expression event can arrive
-            // on the UI thread. If it never arrives, _expressionArgs is still null and the next
-            // line throws.
+            // on the UI thread. If it never arrives, the handler is detached, the single-run mode
+            // is cancelled and a timeout is reported.
             while (_expressionArgs == null && --maxAttempts > 0)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
+            }
+            if (_expressionArgs == null)
+            {
+                _inSightSystem.SolmetorInSight.GetInternalIsp().Expression -= Insert_Expression;
+                _inSightSystem.SolmetorInSight.GetInternalIsp().SendRunSingleCancel();
+                throw new TimeoutException("No expression was received from the In-Sight system.");
             }
             string expression = _expressionArgs.Expression.Expression;
 
