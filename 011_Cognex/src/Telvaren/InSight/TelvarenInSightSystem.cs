@@ -3165,7 +3165,7 @@ namespace Cognex.Telvaren.InSight
           if (cell.Content is ITelvarenEditableOptionList)
           {
             var i = (ITelvarenEditableOptionList)cell.Content;
-            return new TelvarenEditableBounds(0, i.Options.Length);
+            return new TelvarenEditableBounds(0, i.Options.Length - 1);
           }
           return null;
         }
