@@ -353,12 +353,20 @@ namespace Cognex.Telvaren.InSight
                 else
                 {
                     SolmetorInSight insight = CreateSolmetorInSight(inSightParameters);
-                    // This connect is synchronous, so any connection failure propagates from here.
-                    insight.Connect(inSightParameters.URL.Host, inSightParameters.Username, inSightParameters.Password, inSightParameters.Force, false);
+                    try
+                    {
+                        // This connect is synchronous, so any connection failure propagates from here.
+                        insight.Connect(inSightParameters.URL.Host, inSightParameters.Username, inSightParameters.Password, inSightParameters.Force, false);
 
-                    ITelvarenSystemInformation systemInformation = GetSystemInfo(insight);
+                        ITelvarenSystemInformation systemInformation = GetSystemInfo(insight);
 
-                    system = new TelvarenInSightSystem(insight, systemInformation);
+                        system = new TelvarenInSightSystem(insight, systemInformation);
+                    }
+                    catch
+                    {
+                        insight.Dispose();
+                        throw;
+                    }
                 }                
 
                 return system;
@@ -371,7 +379,12 @@ namespace Cognex.Telvaren.InSight
             else if (service == typeof(ITelvarenSystemIdentifyService))
             {
                 // Return a blink service
-                return new TelvarenInSightIdentifyService(StaticGetSystemType(parameters.Address).AddressToDisplayString(parameters.Address));
+                ITelvarenSystemTypeInformation identifyType = StaticGetSystemType(parameters.Address);
+                if (identifyType == null)
+                {
+                    throw new TelvarenInvalidAddressException(parameters.Address);
+                }
+                return new TelvarenInSightIdentifyService(identifyType.AddressToDisplayString(parameters.Address));
             }
             else if (service == typeof(ITelvarenSystemResetToDefaultService))
             {
