@@ -30,15 +30,18 @@ namespace Cognex.Telvaren.InSight
         other.CustomViewTableConfiguration.TableScale,
         other.CustomViewTableConfiguration.CellWidthScale,
         other.CustomViewTableConfiguration.CellHeightScale);
-      // Each field is copied into a new object, so editing the copy never changes the source. The
-      // source's JobLoadLocationConfiguration must be non-null, or this throws.
-      JobLoadLocationConfiguration = new TelvarenFileLocation();
-      JobLoadLocationConfiguration.Domain = other.JobLoadLocationConfiguration.Domain;
-      JobLoadLocationConfiguration.UserName = other.JobLoadLocationConfiguration.UserName;
-      JobLoadLocationConfiguration.Password = other.JobLoadLocationConfiguration.Password;
-      JobLoadLocationConfiguration.NetworkPath = other.JobLoadLocationConfiguration.NetworkPath;
-      JobLoadLocationConfiguration.UsbPath = other.JobLoadLocationConfiguration.UsbPath;
-      JobLoadLocationConfiguration.Location = other.JobLoadLocationConfiguration.Location;
+      // Each field is copied into a new object, so editing the copy never changes the source. If the
+      // source's JobLoadLocationConfiguration is null, the copy's stays null.
+      if (other.JobLoadLocationConfiguration != null)
+      {
+        JobLoadLocationConfiguration = new TelvarenFileLocation();
+        JobLoadLocationConfiguration.Domain = other.JobLoadLocationConfiguration.Domain;
+        JobLoadLocationConfiguration.UserName = other.JobLoadLocationConfiguration.UserName;
+        JobLoadLocationConfiguration.Password = other.JobLoadLocationConfiguration.Password;
+        JobLoadLocationConfiguration.NetworkPath = other.JobLoadLocationConfiguration.NetworkPath;
+        JobLoadLocationConfiguration.UsbPath = other.JobLoadLocationConfiguration.UsbPath;
+        JobLoadLocationConfiguration.Location = other.JobLoadLocationConfiguration.Location;
+      }
     }
   }
 
