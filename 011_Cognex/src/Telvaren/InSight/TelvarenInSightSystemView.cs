@@ -379,9 +379,11 @@ namespace Cognex.Telvaren.InSight
                                         {
                                             // A failed check shows a message and then opens the
                                             // same prompt again with the same saved values. The
-                                            // cells are not re-enabled, the old view is not
+                                            // cells are not re-enabled, the old view is
                                             // disposed, and onClosed is not called until a later
                                             // attempt finishes.
+                                            editView.Dispose();
+                                            Standby = oldStandby;
                                             ShowAuthorizationDialog(
                                                 authInfo, buttons, dialogTitle, sc, currentValues, onClosed);
                                         }
@@ -541,6 +543,8 @@ namespace Cognex.Telvaren.InSight
                                         false,
                                         delegate(TelvarenDialogResult errResult)
                                         {
+                                            editView.Dispose();
+                                            Standby = oldStandby;
                                             ShowAuthorizationEasyView(
                                                 authInfo, buttons, sc, currentValues, onClosed);
                                         }
@@ -1258,6 +1262,7 @@ namespace Cognex.Telvaren.InSight
                     if ( gridSize.IsEmpty )
                     {
                        view.ClientBounds = TelvarenRectangleF.Empty;
+                       EndUpdate();
                        return;
                     }
 
@@ -1478,7 +1483,7 @@ namespace Cognex.Telvaren.InSight
                 imageView.ZoomPanSettings = _inSight.GetService(typeof(ITelvarenZoomPanSettingsService)) as ITelvarenZoomPanSettingsService;
                 imageView.CacheRescaledImage = false;
                 imageView.ShowGraphicsProperty.Value = true;
-                TelvarenBindingOperations.SetBinding(imageView, "Content", _inSight, "ImageWithProcessedImage", TelvarenBindingMode.OneTime);
+                TelvarenBindingOperations.SetBinding(imageView, "Content", _inSight, contentPath, TelvarenBindingMode.OneTime);
                 editView.AddView(imageView);
 
                 TelvarenGraphicsView graphicsView = new TelvarenGraphicsView(null);
