@@ -16,6 +16,8 @@ namespace Cognex.Telvaren.InSight
     /// </summary>
     class TelvarenInsightSensorJobProvider : TelvarenInsightJobProviderBase
     {
+        private bool _originalHeartBeatRecorded;
+
          #region Constructors ...
         internal TelvarenInsightSensorJobProvider(TelvarenFileLocation config, TelvarenInSightSystem inSightSystem)
             : base(config, inSightSystem)
@@ -53,7 +55,11 @@ namespace Cognex.Telvaren.InSight
 
                 // Save the original setting for the use extended receive heartbeat so
                 // the state can be restored when this class is disposed.
-                _originalUseExtendedReceiveHeartBeat = _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat;
+                if (!_originalHeartBeatRecorded)
+                {
+                    _originalUseExtendedReceiveHeartBeat = _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat;
+                    _originalHeartBeatRecorded = true;
+                }
                 // Enable extended standby during this instance's lifetime.
                 _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat = true;
             }
