@@ -203,9 +203,18 @@ namespace Cognex.Telvaren.InSight
 		private int getResponse()
 		{
 			Byte[] bytesReceived = new Byte[8];
-			int iCountReceived = _NativeMode.Receive(bytesReceived);
-			string sResponse = ASCII.GetString(bytesReceived, 0, iCountReceived);
-			int iFound = sResponse.IndexOf('\r');
+			string sResponse = "";
+			int iFound = -1;
+			while (iFound == -1)
+			{
+				int iCountReceived = _NativeMode.Receive(bytesReceived);
+				if (iCountReceived == 0)
+				{
+					throw new SocketException((int)SocketError.ConnectionReset);
+				}
+				sResponse += ASCII.GetString(bytesReceived, 0, iCountReceived);
+				iFound = sResponse.IndexOf('\r');
+			}
 			return Int32.Parse(sResponse.Substring(0, iFound));
 		}
 
@@ -218,7 +227,16 @@ namespace Cognex.Telvaren.InSight
 
 		public void Connect()
 		{
-			System.Net.IPEndPoint IpEndPoint = new System.Net.IPEndPoint(_entry.AddressList[0], _port);
+			IPAddress address = _entry.AddressList[0];
+			foreach (IPAddress candidate in _entry.AddressList)
+			{
+				if (candidate.AddressFamily == AddressFamily.InterNetwork)
+				{
+					address = candidate;
+					break;
+				}
+			}
+			System.Net.IPEndPoint IpEndPoint = new System.Net.IPEndPoint(address, _port);
 			try
 			{
 				// Connect the socket
@@ -285,7 +303,14 @@ namespace Cognex.Telvaren.InSight
 		{
 			if (_NativeMode != null)
 			{
-				Live = false;
+				try
+				{
+					Live = false;
+				}
+				catch
+				{
+					// nothing to do if it fails.
+				}
 				if (_NativeMode.Connected)
 				{
 					try
@@ -298,6 +323,7 @@ namespace Cognex.Telvaren.InSight
 					}
 				}
 
+				_NativeMode.Close();
 				_NativeMode = null;
 			}
 
