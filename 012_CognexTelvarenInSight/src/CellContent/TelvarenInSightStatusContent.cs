@@ -143,7 +143,7 @@ namespace Cognex.Telvaren.InSight.CellContent
 			// For example, firstBit 4 and lastBit 2 give a length of 3.
 			int length = Math.Abs( firstBit - lastBit ) + 1;
 			int[] bits = new int[length];
-			int start = 0x01 << firstBit;
+			uint start = 0x01u << firstBit;
 
 			for ( int i = 0; i < length; i++ )
 			{
