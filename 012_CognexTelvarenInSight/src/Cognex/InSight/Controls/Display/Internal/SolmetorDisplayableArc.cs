@@ -54,10 +54,10 @@ namespace Cognex.InSight.Controls.Display.Internal
             //if less than or equal to radius, then see if it's in arc circle
             double angle = GraphicMath.PointToPointAngle(mArc.Center, p);
             
-            // Angles pass through the context's client transform, while the point angle is
-            // measured in image space; the two must share a convention for the test to hold.
-            float start = (float)context.TransformClientDirection(mArc.StartAngle);
-            float sweep = (float)context.TransformClientSweep(mArc.EndAngle - mArc.StartAngle);
+            // Angles stay in image space, like the point angle, so the two share a convention
+            // for the test to hold.
+            float start = (float)mArc.StartAngle;
+            float sweep = (float)(mArc.EndAngle - mArc.StartAngle);
             bool isTrue = angle >= start && angle <= start+sweep;
 
             //sometimes greater than instead of less than
