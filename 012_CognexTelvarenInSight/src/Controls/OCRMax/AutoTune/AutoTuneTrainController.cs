@@ -126,6 +126,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
             }
             catch ( SolmetorOcrMaxAutoTune.AutoTuneException ex )
             {
+                // restore result auto save and the exclusive connection
+                MethodFinished();
                 // Auto-tune errors with this code are not shown to the user; all others are.
                 if ( ex.Code != 18000013 )
                 {
@@ -367,7 +369,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
                     // Delta is the step from the previous character box to this one, so characters
                     // past the last segmented region continue at the same spacing. Before the
                     // first region it starts at 20 pixels to the right.
-                    delta = points[0] - first;
+                    if ( i > 0 )
+                    {
+                        delta = points[0] - first;
+                    }
                     // The parallelogram is built from corners 0, 3 and 2 of the polygon, in that
                     // order.
                     first = points[0];
@@ -597,8 +602,8 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
             editView.AddView(graphicsView);
             graphicsView.EnsureLocalDrawingFormats();
 
-            // The count includes the images as well as the boxes.
-            string editText = (allGraphics.Count > 1) ? Strings.OcvEditRegionsText : Strings.OcvEditRegionText;
+            // The count includes only the boxes, not the images.
+            string editText = (mManualRegions.Length > 1) ? Strings.OcvEditRegionsText : Strings.OcvEditRegionText;
 
             ITelvarenServiceProvider serviceProvider = ((ITelvarenServiceProvider)_mView.ScreenContainer);
             ITelvarenEditService editService = ((ITelvarenEditService)serviceProvider.GetService(typeof(ITelvarenEditService)));
@@ -641,11 +646,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
         {
             try
             {
-                MethodStarted();
-
-                // On any result other than OK nothing is tuned, but MethodStarted has still run.
+                // On any result other than OK nothing is tuned.
                 if ( result == TelvarenDialogResult.OK )
                 {
+                    MethodStarted();
+
                     List<SolmetorGraphicPolygon> regions = new List<SolmetorGraphicPolygon>();
                     for ( int i = 0; i < graphics.Length; ++i )
                     {
