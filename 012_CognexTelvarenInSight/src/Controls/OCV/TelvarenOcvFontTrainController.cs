@@ -840,6 +840,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             ExtractSegmentedCharacters();
             RebuildModelTree();
             _needToRebuildConfusionMatrix = true;
+            UpdateCharDisplay();
             _view.SegmentGraphics = null;
         }
 
@@ -1398,6 +1399,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                 graphicsList.Add(buildGraphic);
             }
 
+            int contextCount = graphicsList.Count;
             int segmentCount = _ocvFontTrainer.GetSegmentCount();
             ITelvarenGraphic[] cgrs = new ITelvarenGraphic[segmentCount];
             for (int i = 0; i < segmentCount; i++)
@@ -1429,12 +1431,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                                                  {
                                                      if (result == TelvarenDialogResult.OK)
                                                      {
-                                                         // The loop uses the edited array, so the segment
-                                                         // indices i and cgrs[i] line up only when no context
-                                                         // graphics come first.
-                                                         for (int i = 0; i < cgrs.Length; i++)
+                                                         // The loop uses the edited array, so segment i is
+                                                         // found after the context graphics that come first.
+                                                         for (int i = 0; i < segmentCount; i++)
                                                          {
-                                                             TelvarenGraphicFlexRegion cgfr = cgrs[i] as TelvarenGraphicFlexRegion;
+                                                             TelvarenGraphicFlexRegion cgfr = cgrs[i + contextCount] as TelvarenGraphicFlexRegion;
                                                              string curLabel =
                                                                  _ocvFontTrainer.GetSegment(i).GetLabel().ToString();
 
@@ -1472,7 +1473,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                                                      {
                                                          if (selectedIndices.Length > 0)
                                                          {
-                                                             int firstIndex = selectedIndices[0];
+                                                             int firstIndex = selectedIndices[0] - contextCount;
                                                              if (firstIndex > -1 &&
                                                                  firstIndex < _ocvFontTrainer.GetSegmentCount())
                                                              {
