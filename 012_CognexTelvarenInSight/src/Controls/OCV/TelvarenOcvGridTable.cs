@@ -112,9 +112,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
 
     public object GetItem(TelvarenTableLocation location)
     {
-      // Contains checks against the widest row, so a short row can still be indexed past its end
-      // here.
-      if (TableRange.Contains(location))
+      // Contains checks against the widest row, so the column is also checked against this row's
+      // own length.
+      if (TableRange.Contains(location) && location.Column < _rows[location.Row].Count)
         return _rows[location.Row][location.Column];
       return null;
     }
