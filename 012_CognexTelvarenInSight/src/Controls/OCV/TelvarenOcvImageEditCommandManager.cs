@@ -86,7 +86,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                 }
 
                 // Just in case - if we had saved a command in the undone state, that command is now destroyed.
-                _lastSaved = -1;
+                if (_lastSaved > _lastExecuted)
+                {
+                    _lastSaved = -2;
+                }
             }
 
             if (execute)
@@ -193,7 +196,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
                         --_lastExecuted;
                     }
 
-                    if (_lastSaved >= 0)
+                    if (_lastSaved >= -1)
                     {
                         --_lastSaved;
                     }
