@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cognex.Telvaren.InSight.Controls.OCV
 {
@@ -48,9 +49,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         {
             if (_executed)
             {
-                // Restores previous colors in the same order the new colors were applied, which
+                // Restores previous colors in the reverse order the new colors were applied, which
                 // matters if one point appears more than once.
-                foreach (TelvarenOcvImageEditPixel edit in _edits)
+                foreach (TelvarenOcvImageEditPixel edit in _edits.Reverse())
                 {
                     _setPixel(edit.ImagePt, edit.PreviousColor);
                 }
