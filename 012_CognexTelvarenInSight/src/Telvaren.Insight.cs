@@ -352,25 +352,33 @@ namespace Cognex.Telvaren.InSight
          // OnInSightOnSaveCompleted puts it back.
          _originalUseExtendedReceiveHeartBeat = _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat;
          _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat = true;
-         if (FolderEntryListProvider.MappedFolder.Ftp)
+         try
          {
-            // save with FTP
-            Uri uri = new Uri(new Uri(new Uri(FolderEntryListProvider.MappedFolder.MappedPath), CurrentFolder), jobName);
-            string filePath = string.Format("{0}://{1}{2}", uri.Scheme, uri.Host, uri.AbsolutePath);
-            _inSight.GetInternalIsp().SendFileSave(filePath, _config.UserName, _config.Password);
+            if (FolderEntryListProvider.MappedFolder.Ftp)
+            {
+               // save with FTP
+               Uri uri = new Uri(new Uri(new Uri(FolderEntryListProvider.MappedFolder.MappedPath), CurrentFolder), jobName);
+               string filePath = string.Format("{0}://{1}{2}", uri.Scheme, uri.Host, uri.AbsolutePath);
+               _inSight.GetInternalIsp().SendFileSave(filePath, _config.UserName, _config.Password);
+            }
+            else
+            {
+               // save with local file system
+               _inSight.File.SaveJobFileLocally(FullPath(jobName));
+            }
          }
-         else
+         catch
          {
-            // save with local file system
-            _inSight.File.SaveJobFileLocally(FullPath(jobName));
+            _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat = _originalUseExtendedReceiveHeartBeat;
+            throw;
          }
       }
 
       string FullPath(string jobName)
       {
-          // Leading separators are trimmed so that Path.Combine does not treat either part as
-          // rooted and discard what comes before it.
-          var root = FolderEntryListProvider.MappedFolder.MappedPath.TrimStart(new char[] { FolderEntryListProvider.MappedFolder.Separator });
+          // Leading separators are trimmed from the current folder so that Path.Combine does not
+          // treat it as rooted and discard the mapped root before it.
+          var root = FolderEntryListProvider.MappedFolder.MappedPath;
           return Path.Combine(root, Path.Combine(CurrentFolder.TrimStart(new char[] { FolderEntryListProvider.MappedFolder.Separator }), jobName));
       }
 
