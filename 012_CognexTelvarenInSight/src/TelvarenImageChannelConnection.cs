@@ -45,8 +45,9 @@ namespace Cognex.Telvaren.InSight
 
 				// Fires on the receive thread, and handlers must marshal to the UI thread
 				// themselves.
-				if ( ImageChange != null )
-					ImageChange( this, EventArgs.Empty );
+				ImageChangeEvent handler = ImageChange;
+				if ( handler != null )
+					handler( this, EventArgs.Empty );
 			}
 		}
 
@@ -112,7 +113,13 @@ namespace Cognex.Telvaren.InSight
 			}
 			catch( SocketException sEx )
 			{
+				this._ImageChannel.Close();
 				throw new TelvarenCommunicationException( sEx );
+			}
+			catch
+			{
+				this._ImageChannel.Close();
+				throw;
 			}
 
 			if ( !this._ImageChannel.Connected )
@@ -180,11 +187,15 @@ namespace Cognex.Telvaren.InSight
 			int length;
 			string response = "";
 
-			// Reads until the closing prompt arrives. If Receive returns 0 without the marker ever
-			// appearing, this loop never ends.
+			// Reads until the closing prompt arrives, and fails if the connection closes before
+			// the marker appears.
 			while ( ( response.IndexOf( "</Prompt>\r\n" ) ) == -1 )
 			{
 				length = Receive( buffer, buffer.Length );
+				if ( length <= 0 )
+				{
+					throw new TelvarenCommunicationException( "Incomplete Response -" + response + "-" );
+				}
 				response += Encoding.ASCII.GetString( buffer, 0, length );
 			}
 
@@ -237,6 +248,11 @@ namespace Cognex.Telvaren.InSight
 						int tmpSize = ( bytesRemainingInImage < buffer.Length ) ? bytesRemainingInImage : buffer.Length;
 
 						int length = Receive( buffer, tmpSize );
+						if ( length <= 0 )
+						{
+							this._running = false;
+							break;
+						}
 						writeBytes( bufferIndex, buffer, length );
 						bufferIndex += length;
 						index += length;
@@ -275,7 +291,17 @@ namespace Cognex.Telvaren.InSight
 		{
 			try
 			{
-				return this._ImageChannel.Receive( buffer, length, SocketFlags.None );
+				Socket channel = this._ImageChannel;
+				if ( channel == null )
+				{
+					return 0;
+				}
+				return channel.Receive( buffer, length, SocketFlags.None );
+			}
+			catch ( ObjectDisposedException )
+			{
+				// Dispose closed the socket while a Receive was starting.
+				return 0;
 			}
 			catch ( SocketException se )
 			{
@@ -290,6 +316,23 @@ namespace Cognex.Telvaren.InSight
 				}
 
 				throw new TelvarenCommunicationException( se );
+			}
+		}
+
+		private void ReceiveExact( byte[] buffer, int length )
+		{
+			byte[] chunk = new byte[ length ];
+			int total = 0;
+			while ( total < length && this._running )
+			{
+				int received = Receive( chunk, length - total );
+				if ( received <= 0 )
+				{
+					this._running = false;
+					break;
+				}
+				Buffer.BlockCopy( chunk, 0, buffer, total, received );
+				total += received;
 			}
 		}
 
@@ -335,8 +378,8 @@ namespace Cognex.Telvaren.InSight
 			byte[] headerBytes = new byte[ 44 ];
 			IMGHEADER header = new IMGHEADER();
 
-			// A single Receive is assumed to fill all 44 bytes, and a short read is not retried.
-			this.Receive( headerBytes, headerBytes.Length );
+			// Receives until all 44 bytes have arrived.
+			this.ReceiveExact( headerBytes, headerBytes.Length );
 
 			int index = 0;
 
@@ -403,7 +446,7 @@ namespace Cognex.Telvaren.InSight
 			// a NUL or after 16 characters.
 			for ( int i = 0; i < header.Tag.Length; i++ )
 			{
-				this.Receive( headerBytes, 2 );
+				this.ReceiveExact( headerBytes, 2 );
 				header.Tag[i] = Convert.ToChar( ( headerBytes[0] << 8 ) + headerBytes[1] );
 				index += 2;
 
@@ -440,6 +483,7 @@ namespace Cognex.Telvaren.InSight
 				{
 					// Already disposed
 				}
+				this._ImageChannel.Close();
 			}
 			this._ImageChannel = null;
 		}
