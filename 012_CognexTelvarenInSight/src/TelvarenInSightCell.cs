@@ -236,9 +236,9 @@ namespace Cognex.Telvaren.InSight
         {
             _inSightSystem = inSightSystem;
             SolmetorCellProperty.Value = result;
-            // The tool result keeps the cell passed here; a later SolmetorCell assignment does not
-            // update it.
-            _toolResult = new TelvarenInSightCellResult(result);
+            // The tool result reads the current cell, so a later SolmetorCell assignment is
+            // reflected in it.
+            _toolResult = new TelvarenInSightCellResult(this);
             CellTag = tag;
             _cellTable = cellTable;
         }
@@ -444,11 +444,16 @@ namespace Cognex.Telvaren.InSight
 
         private class TelvarenInSightCellResult : ITelvarenToolResult
         {
-            private readonly SolmetorCell _cell;
+            private readonly TelvarenInSightCell _owner;
 
-            public TelvarenInSightCellResult(SolmetorCell cell)
+            private SolmetorCell _cell
             {
-                _cell = cell;
+                get { return _owner.SolmetorCell; }
+            }
+
+            public TelvarenInSightCellResult(TelvarenInSightCell owner)
+            {
+                _owner = owner;
             }
 
             /// <summary>
