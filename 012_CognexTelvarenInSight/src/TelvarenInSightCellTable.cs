@@ -392,10 +392,7 @@ namespace Cognex.Telvaren.InSight
             // rebuilt below.
             if (cellTagsChanged && _pictureOnlyCells != null)   //remove any cells generated just for the picture info
             {
-                foreach (TelvarenInSightCell cell in _pictureOnlyCells)
-                {
-                    cell.Dispose();
-                }
+                // Once the list is cleared, the sync below removes these cells from the table and disposes them.
                 _pictureOnlyCells = null;
             }
 
@@ -477,6 +474,7 @@ namespace Cognex.Telvaren.InSight
                 if (debug) { TelvarenTrace.TraceWithTimestamp(">TelvarenInSightCellTable.UpdateCells.AddEmptyPictureCells"); }
 
                 _pictureOnlyCells = new List<TelvarenInSightCell>();
+                if (results.CellTags != null)
                 foreach (SolmetorCellTag tag in results.CellTags)
                 {
                     SolmetorCellLocation loc = tag.CellRange.Location;
