@@ -196,7 +196,14 @@ namespace Cognex.Telvaren.InSight {
             _nativeMode.Connect(host, username, password);
 
             _ftpClient = new TelvarenFtpClient();
-            _ftpClient.Connect(host, username, password, port);
+            try {
+                _ftpClient.Connect(host, username, password, port);
+            }
+            catch {
+                _nativeMode.Disconnect();
+                _nativeMode = null;
+                throw;
+            }
 
             // The timer is started only after both connections are up, so the first tick finds a
             // connected client.
@@ -348,8 +355,8 @@ namespace Cognex.Telvaren.InSight {
         }
 
         /// <summary>
-        /// Inside an aggregate, only nested aggregates are searched, so an image view placed
-        /// directly in an aggregate is not found.
+        /// Inside an aggregate, image views placed directly in it and nested aggregates are
+        /// searched.
         /// </summary>
         public static TelvarenImageView FindImageView(ITelvarenView view) {
             if (view is TelvarenImageView) {
@@ -357,7 +364,7 @@ namespace Cognex.Telvaren.InSight {
             }
             if (view is TelvarenAggregateView) {
                 foreach (ITelvarenView subview in (view as TelvarenAggregateView).GetViews()) {
-                    if (subview is TelvarenAggregateView) {
+                    if (subview is TelvarenAggregateView || subview is TelvarenImageView) {
                         TelvarenImageView imageView = FindImageView(subview);
                         if (imageView != null) {
                             return imageView;
