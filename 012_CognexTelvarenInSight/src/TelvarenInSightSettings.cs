@@ -53,16 +53,19 @@ namespace Cognex.Telvaren.InSight
                                                                             other.CustomViewTableConfiguration.CellHeightScale);
 
             // A new location object, filled field by field, so later edits to this copy don't
-            // change the source; throws if the source location is null.
-            JobLoadLocationConfiguration = new TelvarenFileLocation();
+            // change the source; a null source location stays null in the copy.
+            if (other.JobLoadLocationConfiguration != null)
+            {
+                JobLoadLocationConfiguration = new TelvarenFileLocation();
 
-            // copy the last job load location configuration
-            JobLoadLocationConfiguration.Domain = other.JobLoadLocationConfiguration.Domain;
-            JobLoadLocationConfiguration.UserName = other.JobLoadLocationConfiguration.UserName;
-            JobLoadLocationConfiguration.Password = other.JobLoadLocationConfiguration.Password;
-            JobLoadLocationConfiguration.NetworkPath = other.JobLoadLocationConfiguration.NetworkPath;
-            JobLoadLocationConfiguration.UsbPath = other.JobLoadLocationConfiguration.UsbPath;
-            JobLoadLocationConfiguration.Location = other.JobLoadLocationConfiguration.Location;
+                // copy the last job load location configuration
+                JobLoadLocationConfiguration.Domain = other.JobLoadLocationConfiguration.Domain;
+                JobLoadLocationConfiguration.UserName = other.JobLoadLocationConfiguration.UserName;
+                JobLoadLocationConfiguration.Password = other.JobLoadLocationConfiguration.Password;
+                JobLoadLocationConfiguration.NetworkPath = other.JobLoadLocationConfiguration.NetworkPath;
+                JobLoadLocationConfiguration.UsbPath = other.JobLoadLocationConfiguration.UsbPath;
+                JobLoadLocationConfiguration.Location = other.JobLoadLocationConfiguration.Location;
+            }
         }
 
     }
