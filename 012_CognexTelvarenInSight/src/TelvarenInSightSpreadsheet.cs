@@ -159,7 +159,7 @@ namespace Cognex.Telvaren.InSight
 			TelvarenTableLocation telvarenTableLocation = (TelvarenTableLocation) arguments[0];
 			ITelvarenComponentList components = this.Components;
 			// The location must lie inside the full spreadsheet range.
-			if (!this._allCells.TableRange.Contains(telvarenTableLocation))
+			if (!((TelvarenInSightCellTable)this.Cells).TableRange.Contains(telvarenTableLocation))
 			{
 				throw new ArgumentException("Invalid table location", "location");
 			}
@@ -167,7 +167,8 @@ namespace Cognex.Telvaren.InSight
 			this._expressionArgs = null;
 			// The handler is attached before the request is sent so the reply cannot arrive
 			// unobserved. Insert_Expression detaches it again.
-			this._inSightSystem.SolmetorInSight.GetInternalIsp().Expression += new ExpressionEventHandler(this.Insert_Expression);
+			var isp = this._inSightSystem.SolmetorInSight.GetInternalIsp();
+			isp.Expression += new ExpressionEventHandler(this.Insert_Expression);
 			this._inSightSystem.SolmetorInSight.GetInternalIsp().SendRunSingleInit(TelvarenInSightConvert.ToSolmetorCellLocation(telvarenTableLocation), function.Name);
 			// This waits up to about 10 s (1000 tries of 10 ms). It pumps messages because the
 			// Expression event is delivered through the UI message loop.
@@ -176,6 +177,11 @@ namespace Cognex.Telvaren.InSight
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(10);
+			}
+			isp.Expression -= new ExpressionEventHandler(this.Insert_Expression);
+			if (this._expressionArgs == null)
+			{
+				throw new TimeoutException("The In-Sight system did not return the function expression.");
 			}
 			string expressionText = this._expressionArgs.Expression.Expression;
 			this._inSightSystem.SolmetorInSight.SetExpression(TelvarenInSightConvert.ToSolmetorCellLocation(telvarenTableLocation), expressionText, true);
