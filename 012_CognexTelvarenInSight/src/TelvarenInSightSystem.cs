@@ -959,7 +959,7 @@ namespace Cognex.Telvaren.InSight
         {
             ThrowIfDisposed();
             if (_updateInterval > 0)
-                AcceptUpdate();
+                InternalAcceptUpdate();
         }
         #endregion ITelvarenUpdateControl Methods
         #endregion ITelvarenUpdateControl Region
@@ -2556,7 +2556,7 @@ namespace Cognex.Telvaren.InSight
                     {
                         var editableList = (ITelvarenEditableOptionList)cell.Content;
                         // Option lists are bounded by their option count.
-                        return new TelvarenEditableBounds(0, editableList.Options.Length);
+                        return new TelvarenEditableBounds(0, editableList.Options.Length - 1);
                     }
                     else
                     {
