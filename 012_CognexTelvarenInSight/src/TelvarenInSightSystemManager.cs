@@ -538,8 +538,9 @@ namespace Cognex.Telvaren.InSight
 
             // try with an IP-based cogNamer query in case the user manually typed
             // an IP address
-            if (discovery == null)
-                discovery = SolmetorCogNamerResolver.Resolve(System.Net.IPAddress.Parse(parameters.URL.Host));
+            System.Net.IPAddress hostAddress;
+            if (discovery == null && System.Net.IPAddress.TryParse(parameters.URL.Host, out hostAddress))
+                discovery = SolmetorCogNamerResolver.Resolve(hostAddress);
 
             if (discovery != null)
             {
