@@ -387,7 +387,7 @@ namespace Cognex.InSight.Internal
                     var location = SolmetorCellLocation.FromPackedInt32(reader);
 
                     // Other cells' messages arrive on the same event and are skipped.
-                    if (location == mCellLocation && location.IsValid)
+                    if (location == mCellLocation)
                     {
                         SolmetorBeadInspectMessageContentFlags flags =
                             (SolmetorBeadInspectMessageContentFlags)reader.ReadUInt32();
