@@ -121,8 +121,9 @@ namespace Cognex.InSight.Internal
                         break;
 
                     default:
-                        // An unknown type is skipped, but its value is not consumed. Any entries
-                        // after it would then be read misaligned.
+                        // An unknown type is skipped; its value is consumed so that any entries
+                        // after it stay aligned.
+                        reader.ReadInt32();
                         break;
                 }
             }
