@@ -1120,6 +1120,8 @@ namespace Cognex.InSight.Internal
 
                                 if (thisRead > 0)
                                     charsRead = charsRead + thisRead;
+                                else
+                                    throw new EndOfStreamException("Stream ended before its reported length.");
                             }
 
                             remainingLength -= currentLength;
