@@ -58,7 +58,7 @@ namespace Cognex.InSight.Internal
                     cols = mJobInfo.SheetInfo[sheet].NumColumns;
                 }
             }
-            if ((location.Row < 0 && location.Row >= rows) || (location.Column < 0 && location.Column >= cols))
+            if ((location.Row < 0 || location.Row >= rows) || (location.Column < 0 || location.Column >= cols))
             {
                 throw new ArgumentException(InSight.Resources.InSight.InvalidCell);
             }
