@@ -93,6 +93,8 @@ namespace Cognex.InSight.Internal
 
         bool IEquatable<SolmetorModelConfigResolution>.Equals(SolmetorModelConfigResolution other)
         {
+            if (other == null)
+                return false;
             return IsEqual(other);
         }
     }
