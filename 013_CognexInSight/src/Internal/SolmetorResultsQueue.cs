@@ -763,19 +763,20 @@ namespace Cognex.InSight.Internal
 
         // A start index past the cached entries returns null. A start equal to the count returns
         // an empty array.
-        if (_thumbnailImages == null || _thumbnailImages.Count - startIndex < 0)
+        List<List<SolmetorImage>> thumbnailImages = _thumbnailImages;
+        if (thumbnailImages == null || thumbnailImages.Count - startIndex < 0)
         {
           return null;
         }
 
-        maxImages = Math.Min(maxImages, _thumbnailImages.Count - startIndex);
+        maxImages = Math.Min(maxImages, thumbnailImages.Count - startIndex);
         var images = new List<SolmetorImage>(maxImages);
         
         // Entries that lack the requested sheet are skipped, so the result can be shorter than
         // maxImages.
         for (int i = 0; i < maxImages; i++)
         {
-            List<SolmetorImage> thumbnails = _thumbnailImages[startIndex + i];
+            List<SolmetorImage> thumbnails = thumbnailImages[startIndex + i];
             if (sheetIndex < thumbnails.Count)
             {
                 images.Add(thumbnails[sheetIndex]);
