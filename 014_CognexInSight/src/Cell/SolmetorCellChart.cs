@@ -34,7 +34,7 @@ namespace Cognex.InSight.Cell
 			mMaxPoints = cell.mMaxPoints;
 			mMinValue  = cell.mMinValue;
 			mMaxValue  = cell.mMaxValue;
-			mData      = cell.mData;
+			mData      = cell.mData == null ? null : (double[])cell.mData.Clone();
 			mText      = cell.mText;
 		}
 
