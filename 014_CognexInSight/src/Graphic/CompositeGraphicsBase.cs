@@ -127,9 +127,9 @@ namespace Cognex.InSight.Graphic
       set
       {
         CheckLock();
-        // Stores the caller's array without copying it and without a null check, so the caller
-        // shares it with this graphic.
-        mSubRegions = value;
+        // Stores the caller's array without copying it, so the caller shares it with this
+        // graphic. A null array becomes empty.
+        mSubRegions = value ?? new SolmetorCompositeSubregion[0];
         OnPropertyChanged(Internal.Resources.Strings.NL("SubRegions"));
       }
     }
