@@ -31,6 +31,8 @@ namespace Cognex.InSight.Graphic
             mCenter = graphic.mCenter;
             mInnerRadius = graphic.mInnerRadius;
             mOuterRadius = graphic.mOuterRadius;
+            mEditFlags = graphic.mEditFlags;
+            mEditBounds = graphic.mEditBounds;
         }
 
         /// <summary>
