@@ -32,11 +32,13 @@ namespace Cognex.InSight.Graphic
         public SolmetorGraphicOffset(SolmetorGraphicOffset graphic)
             : base(graphic)
         {
-            // The three fields are assigned directly, so the copy shares nothing mutable with the
+            // The fields are assigned directly, so the copy shares nothing mutable with the
             // source only if SolmetorImageLocation is a value type.
             mOffset = graphic.mOffset;
             mOrigin = graphic.mOrigin;
             mAngle = graphic.mAngle;
+            mEditFlags = graphic.mEditFlags;
+            mEditBounds = graphic.mEditBounds;
         }
 
         /// <summary>
