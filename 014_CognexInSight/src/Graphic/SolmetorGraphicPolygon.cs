@@ -368,6 +368,7 @@ namespace Cognex.InSight.Graphic
             mVertices.Clear();
             // Any previous vertices are discarded before the new list is read.
             mVertices.AddRange(SolmetorCellEditPolygon.ReadPointList(br));
+            InvalidateSavedValues();
             // The label is present on the wire only when bit 256 of the header flags is set. If it
             // is not read, the previous mLabel stays.
             if ((Flags & 256) > 0)
