@@ -450,7 +450,7 @@ namespace Cognex.InSight.Internal {
 
                 // The held byte is joined with the first byte of this call and decoded as one pair
                 // before the rest.
-                if (mLastByte >= 0)
+                if (mLastByte >= 0 && byteCount > 0)
                 {
                     mTemp[0] = (byte)(mLastByte & 0xff);
                     mTemp[1] = bytes[byteIndex];
