@@ -709,8 +709,8 @@ namespace Cognex.InSight.Internal
 			}
 
 			/// <summary>
-			/// Fills in a file header for the bitmap described by info. bfOffBits is always 14 + 40
-			/// = 54 bytes, whatever size the colour table has. bfSize counts this 14-byte header,
+			/// Fills in a file header for the bitmap described by info. bfOffBits is 14 + 40 = 54
+			/// bytes plus 4 bytes per colour-table entry in biClrUsed. bfSize counts this 14-byte header,
 			/// info.StreamedSize and the pixel bytes. nBytesPerPixel uses integer division, so a
 			/// biBitCount below 8 gives 0 bytes per pixel.
 			/// </summary>
@@ -719,10 +719,11 @@ namespace Cognex.InSight.Internal
 				bfType = fBitmapFileDesignator;
 				bfReserved1 = 0;
 				bfReserved2 = 0;
-				bfOffBits = StreamedSize + BITMAPINFOHEADER.StreamedSize;
+				bfOffBits = StreamedSize + BITMAPINFOHEADER.StreamedSize +
+					(info.bmiHeader.biClrUsed > 0 ? info.bmiHeader.biClrUsed * 4 : 0);
 				int nBytesPerPixel = (((int)info.bmiHeader.biBitCount) / 8);
-				int nDIBPadding = (info.bmiHeader.biWidth * nBytesPerPixel) % 4;
-				int nWidthBytes = nBytesPerPixel * (info.bmiHeader.biWidth + nDIBPadding);
+				int nDIBPadding = (4 - (info.bmiHeader.biWidth * nBytesPerPixel) % 4) % 4;
+				int nWidthBytes = (nBytesPerPixel * info.bmiHeader.biWidth) + nDIBPadding;
 				//Need to use abs of biHeight because top-down bitmaps have a negative height 
 				int nDIBSize = Math.Abs(info.bmiHeader.biHeight) * nWidthBytes;
 				bfSize = StreamedSize + info.StreamedSize + nDIBSize;
