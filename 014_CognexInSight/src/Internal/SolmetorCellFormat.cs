@@ -51,6 +51,7 @@ namespace Cognex.InSight.Internal
             this.mUnscaledFont = other.mUnscaledFont;
             this.mPictureScale = other.mPictureScale;
             this.mPicture = other.mPicture;
+            this.mPictureData = other.mPictureData;
             this.mPictureLinked = other.mPictureLinked;
             this.mPictureUri = other.mPictureUri;
             this.mTextScaleMode = other.mTextScaleMode;
@@ -211,8 +212,8 @@ namespace Cognex.InSight.Internal
             }
 
             // The picture is resolved only after all tags are read, so the URI, data and linked
-            // flags are all known. A load failure is swallowed and leaves mPicture null, so
-            // DrawPicture draws the red X for a linked URI.
+            // flags are all known. A load failure leaves mPicture null, so DrawPicture draws the
+            // red X for the URI, and any embedded bytes are kept so they are written again.
             if (mPictureUri != null)
             {
                 try
@@ -221,6 +222,7 @@ namespace Cognex.InSight.Internal
                 }
                 catch
                 {
+                    mPictureData = data;
                 }
             }
         }
@@ -289,6 +291,8 @@ namespace Cognex.InSight.Internal
             // is not linked.
             if (mPicture != null && !mPictureLinked)
                 writer.Write(PictureDataTag, mPicture.Data);
+            else if (mPictureData != null && !mPictureLinked)
+                writer.Write(PictureDataTag, mPictureData);
 
             if (mPictureScale != 1.0f)
                 writer.Write(PictureScaleTag, mPictureScale);
@@ -664,7 +668,7 @@ namespace Cognex.InSight.Internal
             if (mPicture != null)
                 return mPicture.Draw(gr, bounds, mPictureScale * scale);
 
-            if (mPictureUri != null && mPictureLinked)
+            if (mPictureUri != null)
             {
                 // If there is no picture, but there is a Uri, mark a blank cell with an X.
                 gr.DrawLine(Pens.Red, bounds.Left, bounds.Top, bounds.Right, bounds.Bottom);
@@ -710,6 +714,7 @@ namespace Cognex.InSight.Internal
                 mPictureUri = mPicture.Uri;
             }
 
+            mPictureData = null;
             mPictureLinked = false;
         }
 
@@ -811,9 +816,8 @@ namespace Cognex.InSight.Internal
             }
             else
             {
-                // Starts from the default font's style and adds Bold and Italic; those two flags
-                // can be added here but never removed.
-                FontStyle fs = mDefaultUnscaledFont.TextFont.Style;
+                // Starts from the format's own style, so every flag it holds is applied.
+                FontStyle fs = FontStyle;
                 if (Bold)
                     fs |= FontStyle.Bold;
                 if (Italic)
@@ -841,6 +845,8 @@ namespace Cognex.InSight.Internal
         }
 
         private string mPictureUri;
+        [NonSerialized]
+        private byte[] mPictureData;
         private string mNumericFormatString;
         /// <summary>
         /// The runtime fonts are not serialized, so SetDefaultFonts must be called again after
