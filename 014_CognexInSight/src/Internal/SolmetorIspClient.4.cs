@@ -154,8 +154,8 @@ namespace Cognex.InSight.Internal
       CheckBusy();
 
       // Validate the location
-      if ((selectedCells.Location.Row < 0 && ProcessorConstants.SpreadsheetTotalRows <= selectedCells.Location.Row) ||
-          (selectedCells.Location.Column < 0 && ProcessorConstants.SpreadsheetColumns <= selectedCells.Location.Column))
+      if ((selectedCells.Location.Row < 0 || ProcessorConstants.SpreadsheetTotalRows <= selectedCells.Location.Row) ||
+          (selectedCells.Location.Column < 0 || ProcessorConstants.SpreadsheetColumns <= selectedCells.Location.Column))
       {
         throw new ArgumentException(Strings.InvalidCell());
       }
@@ -209,8 +209,8 @@ namespace Cognex.InSight.Internal
         throw new SolmetorCellProtectionException(Strings.ProtectedCell(), location);
       this.CheckBusy();
       // Make sure that the location is valid.
-      if ((location.Row < 0 && ProcessorConstants.SpreadsheetTotalRows <= location.Row) ||
-          (location.Column < 0 && ProcessorConstants.SpreadsheetColumns <= location.Column))
+      if ((location.Row < 0 || ProcessorConstants.SpreadsheetTotalRows <= location.Row) ||
+          (location.Column < 0 || ProcessorConstants.SpreadsheetColumns <= location.Column))
       {
         throw new ArgumentException(Strings.InvalidCell());
       }
