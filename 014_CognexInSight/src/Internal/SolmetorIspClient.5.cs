@@ -571,16 +571,16 @@ namespace Cognex.InSight.Internal
                     case SolmetorIPProtectAction.Set:
                         {
                             byte[] pwData = Encoding.UTF8.GetBytes(password);
-                            MD5 md5 = new MD5CryptoServiceProvider();
-                            md5sum = md5.ComputeHash(pwData);
+                            using (MD5 md5 = new MD5CryptoServiceProvider())
+                                md5sum = md5.ComputeHash(pwData);
                         }
                         break;
 
                     case SolmetorIPProtectAction.TempEditStart:
                         {
                             byte[] pwData = Encoding.UTF8.GetBytes(password);
-                            MD5 md5 = new MD5CryptoServiceProvider();
-                            md5sum = md5.ComputeHash(pwData);
+                            using (MD5 md5 = new MD5CryptoServiceProvider())
+                                md5sum = md5.ComputeHash(pwData);
 
                             // we can do whatever we want in the location because it gets reset to -1,-1 by Sensor well before reaching vision
                             location = new SolmetorCellLocation(-1, -1);
@@ -590,8 +590,8 @@ namespace Cognex.InSight.Internal
                     case SolmetorIPProtectAction.TempEditEnd:
                         {
                             byte[] pwData = Encoding.UTF8.GetBytes(password);
-                            MD5 md5 = new MD5CryptoServiceProvider();
-                            md5sum = md5.ComputeHash(pwData);
+                            using (MD5 md5 = new MD5CryptoServiceProvider())
+                                md5sum = md5.ComputeHash(pwData);
 
                             // we can do whatever we want in the location because it gets reset to -1,-1 by Sensor well before reaching vision
                             location = new SolmetorCellLocation(-1, -1);
