@@ -109,7 +109,7 @@ namespace Cognex.InSight.Internal
                     // we'll still only grab the info once.
                     mNeedExpressionsAfterMsgBox++;
                 }
-                else if (mNeedExpressionsAfterMsgBox > 0)
+                else if (!needExpressions && mNeedExpressionsAfterMsgBox > 0)
                 {
                     mNeedExpressionsAfterMsgBox--;
                 }
@@ -1137,8 +1137,9 @@ namespace Cognex.InSight.Internal
             long end = offset + content.Length;
             // A missing buffer means frame 0 never arrived or an earlier frame was rejected. Later
             // frames are dropped until a new frame 0 starts over. A negative index or a frame that
-            // runs past the announced total also ends the transfer.
-            if (null == this.mCopyDataInProgress || index < 0 || end > totalBytes)
+            // runs past the announced total or starts beyond the data received so far also ends
+            // the transfer.
+            if (null == this.mCopyDataInProgress || index < 0 || end > totalBytes || offset > this.mCopyDataInProgress.Length)
             {
                 // frame does not fit the announced data - drop the partial buffer
                 this.mCopyDataInProgress = null;
@@ -1148,11 +1149,9 @@ namespace Cognex.InSight.Internal
             // grow the buffer as frames arrive, up to the announced total size
             if (end > this.mCopyDataInProgress.Length)
             {
-                // The buffer at least doubles so that many frames do not copy it over and over,
-                // but it never grows past totalBytes. For example, a 5000-byte buffer with
-                // totalBytes 12000 and end 10000 grows to 10000, and the next growth is capped at
-                // 12000.
-                long newLength = Math.Min((long)totalBytes, Math.Max(end, 2L * this.mCopyDataInProgress.Length));
+                // The buffer grows exactly to the end of this frame, so its length always equals
+                // the contiguous data received so far and never exceeds totalBytes.
+                long newLength = end;
                 byte[] grown = new byte[(int)newLength];
                 Array.Copy(this.mCopyDataInProgress, 0, grown, 0, this.mCopyDataInProgress.Length);
                 this.mCopyDataInProgress = grown;
