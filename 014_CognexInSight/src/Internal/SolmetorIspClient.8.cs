@@ -82,7 +82,7 @@ namespace Cognex.InSight.Internal
             SolmetorCellLocation loc;
             // Walks from the end toward the front, so removing entry i never shifts an index the
             // loop has yet to visit.
-            while (--i > Convert.ToInt32(0))
+            while (--i >= Convert.ToInt32(0))
             {
                 cell = mDataBuild[i];
                 if (!NeededForUI(cell))
@@ -100,7 +100,7 @@ namespace Cognex.InSight.Internal
             SolmetorCellTagCollection cellTags = TagHandler.CellTags;
             i = cellTags.Count;
             SolmetorCellTag cellTag;
-            while(--i > Convert.ToInt32(0))
+            while(--i >= Convert.ToInt32(0))
             {
                 cellTag = cellTags[i];
                 if (cellTag.Contains("CMT"))
