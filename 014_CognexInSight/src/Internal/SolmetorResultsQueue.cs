@@ -1375,7 +1375,7 @@ namespace Cognex.InSight.Internal
                             reader.ReadInt32();
                             newStatus[i] = reader.ReadByte();
                             reader.ReadByte();
-                            newSlotId[i] = reader.ReadInt16();
+                            newSlotId[i] = reader.ReadUInt16();
                             reader.ReadInt32();
                             reader.ReadInt32();
                             reader.ReadInt32();
