@@ -311,9 +311,9 @@ namespace Cognex.InSight.Internal
         internal string ReadString()
         {
             BinaryReader reader = BinaryReader;
-            if (reader.BaseStream is MemoryStream)
+            byte[] bytes = GetPublicBuffer(reader.BaseStream);
+            if (bytes != null)
             {
-                byte[] bytes = ((MemoryStream)reader.BaseStream).GetBuffer();
                 int start = (int)reader.BaseStream.Position;
                 int end = start;
                 int length = (int)reader.BaseStream.Length;
@@ -340,6 +340,24 @@ namespace Cognex.InSight.Internal
                 output.WriteByte(value);
             }
             return mEncoding.GetString(output.GetBuffer(), 0, (int)output.Length);
+        }
+
+        /// <summary>
+        /// Returns the buffer of a MemoryStream whose buffer is publicly visible, otherwise null
+        /// </summary>
+        private static byte[] GetPublicBuffer(Stream stream)
+        {
+            MemoryStream ms = stream as MemoryStream;
+            if (ms == null)
+                return null;
+            try
+            {
+                return ms.GetBuffer();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return null;
+            }
         }
 
         /// <summary>
