@@ -301,7 +301,7 @@ namespace Cognex.InSight.Internal
                 {
                     // The old tag comes from the last grab, so a send must be followed by a fresh
                     // grab before the same diff runs again.
-                    SolmetorRowColumnTag oldTag = mRowTags.GetTag(tag.First);
+                    SolmetorRowColumnTag oldTag = (mRowTags != null) ? mRowTags.GetTag(tag.First) : null;
                     bool diff = !tag.Equals(oldTag);
 
                     // skip tags with the same hashcode, but ok to send a tag with 0 bytes 
@@ -314,7 +314,7 @@ namespace Cognex.InSight.Internal
             {
                 foreach (SolmetorRowColumnTag tag in columnTags)
                 {
-                    SolmetorRowColumnTag oldTag = mColumnTags.GetTag(tag.First);
+                    SolmetorRowColumnTag oldTag = (mColumnTags != null) ? mColumnTags.GetTag(tag.First) : null;
                     bool diff = !tag.Equals(oldTag);
 
                     // skip tags with the same hashcode, but ok to send a tag with 0 bytes 
