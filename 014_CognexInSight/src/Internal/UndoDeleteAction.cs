@@ -191,7 +191,7 @@ namespace Cognex.InSight.Internal
 					else
 					{
 						// remove is below file boundaries (no content selected)
-						m_NewCurrentLocation.Row -= adjust;
+						m_NewCurrentLocation.Row = savedView.CurrentLocation.Row - adjust;
 					}
 
 					m_UpdateCustomView = true;
@@ -246,7 +246,7 @@ namespace Cognex.InSight.Internal
 					else
 					{
 						// remove is below file boundaries (no content selected)
-						m_NewCurrentLocation.Column -= adjust;
+						m_NewCurrentLocation.Column = savedView.CurrentLocation.Column - adjust;
 					}
 
 					m_UpdateCustomView = true;
