@@ -97,6 +97,18 @@ namespace Cognex.InSight.NativeMode
  			mStatus = status;
  		}
 
+		private SolmetorNativeModeResponseException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			mStatus = info.GetInt32("mStatus");
+		}
+
+		/// <exclude/>
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("mStatus", mStatus);
+		}
+
 		/// <exclude/>
 		public int Status
 		{
