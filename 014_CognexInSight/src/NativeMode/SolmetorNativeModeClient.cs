@@ -307,9 +307,8 @@ namespace Cognex.InSight.NativeMode
  			}
  			set
  			{
- 				// The check looks at the stored value, not the incoming one. With the default of
- 				// 30000 it never throws.
- 				if (mTimeout <= 0)
+ 				// The check looks at the incoming value. Zero or negative timeouts are rejected.
+ 				if (value <= 0)
  				{
  					throw new ArgumentOutOfRangeException(Strings.TimeoutValue());
  				}
@@ -1239,7 +1238,7 @@ namespace Cognex.InSight.NativeMode
 			}
 
 			int endIndex = xmlData.LastIndexOf(endElement);
-			if (endIndex < 0)
+			if (endIndex < startIndex)
 			{
 				// No response yet...
 				return false;
@@ -1356,7 +1355,7 @@ namespace Cognex.InSight.NativeMode
 		}
 
 		/// <summary>
-		/// Shuts the socket down without closing it. Errors are swallowed so that this can run from
+		/// Shuts the socket down and closes it. Errors are swallowed so that this can run from
 		/// catch blocks and Dispose. The fields are always reset at the end.
 		/// </summary>
 		private void disconnect()
@@ -1376,6 +1375,7 @@ namespace Cognex.InSight.NativeMode
 						{
 						}
 					}
+					mSocket.Close();
 				}
 			}
 			catch (Exception)
