@@ -101,22 +101,23 @@ namespace Cognex.InSight.Net.Attributes
 				sb.AppendFormat(Strings.NL("Master Device: Model = {0}, Slaves = [{1}]"),
 					this.ModelNumber, this.SlaveCount);
 				sb.Append(Strings.NL(" {"));
+				bool firstEntry = true;
 				for (int ix = 0; ix < this.SlaveCount; ++ix)
 				{
 					string hostName = this.GetSlaveHostName(ix);
 					if (string.IsNullOrEmpty(hostName))
 					{
-						// The loop stops at the first empty host name, so slots after a gap are
-						// left out. For example, with names "a", "" and "c", only Slave[0] is
-						// written.
-						break;
+						// A slot with an empty host name is not configured and is skipped;
+						// configured slots after it are still written.
+						continue;
 					}
 					// The comma goes before every entry except the first, so no trailing separator
 					// is produced.
-					if (ix > 0)
+					if (!firstEntry)
 					{
 						sb.Append(Strings.NL(","));
 					}
+					firstEntry = false;
 					sb.Append("{");
 					sb.AppendFormat(Strings.NL("Slave[{0}] = {1}, Port={2}, Status={3}"),
 						ix, hostName, this.GetSlavePortNumber(ix), this.GetSlaveStatus(ix));
