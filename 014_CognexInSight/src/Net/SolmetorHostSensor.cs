@@ -119,7 +119,7 @@ namespace Cognex.InSight.Net
 
             // now see if the base class thinks that they're equal, if so see
             // if they're the same version...
-            return base.IsEqual(host) && this.Version.Equals(host.Version);            
+            return base.IsEqual(host) && object.Equals(this.Version, host.Version);            
         }
 
         /// <summary>
