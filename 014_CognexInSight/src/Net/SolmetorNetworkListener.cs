@@ -276,7 +276,7 @@ namespace Cognex.InSight.Net
 		{
 			// A parse is attempted only when the name starts with a digit or contains a dot. Any
 			// other name goes to the name lookup.
-			if ((name[0] >= '0' && name[0] <= '9') || name.IndexOf('.') >= 0) {
+			if ((name.Length > 0 && name[0] >= '0' && name[0] <= '9') || name.IndexOf('.') >= 0) {
 				try {
 					ip = IPAddress.Parse(name);
 					return true;
