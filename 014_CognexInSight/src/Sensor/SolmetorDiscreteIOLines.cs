@@ -288,6 +288,7 @@ namespace Cognex.InSight.Sensor
                 throw new ArgumentNullException(Strings.NL("ioLines"));
             }
             mInitialized = ioLines.mInitialized;
+            mDelayType = ioLines.mDelayType;
             mModelNumber = ioLines.mModelNumber;
             mMaxInputs = ioLines.mMaxInputs;
             mMaxOutputs = ioLines.mMaxOutputs;
