@@ -51,8 +51,9 @@ namespace Cognex.InSight.Sensor
         /// <param name="original">The SolmetorFenvavelSettings object to copy.</param>
         internal SolmetorFenvavelSettings(SolmetorFenvavelSettings original)
         {
-            // All three fields are strings or an enum, so the copy shares no mutable state with
-            // the original; FenvavelSupported is not copied and stays false.
+            // All four values are strings, an enum or a Boolean, so the copy shares no mutable
+            // state with the original.
+            this.FenvavelSupported = original.FenvavelSupported;
             this.Mode = original.Mode;
             this.PrimaryLdapServer = original.PrimaryLdapServer;
             this.SecondaryLdapServer = original.SecondaryLdapServer;
