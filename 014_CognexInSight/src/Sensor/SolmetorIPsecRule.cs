@@ -334,13 +334,13 @@ namespace Cognex.InSight.Sensor
         {
             if ( obj == null )
             {
-                throw new NullReferenceException("The obj parameter is null.");
+                return false;
             }
 
             SolmetorIPsecRule ipsecRule = obj as SolmetorIPsecRule;
             if (ipsecRule == null)
             {
-                throw new NullReferenceException("The obj paramter is not a SolmetorIPsecRule object.");
+                return false;
             }
 
             return ( this.mId == ipsecRule.mId
@@ -348,9 +348,9 @@ namespace Cognex.InSight.Sensor
                 && this.mDescription == ipsecRule.mDescription
                 && this.mPrecedence == ipsecRule.mPrecedence
                 && this.mHostName == ipsecRule.mHostName
-                && this.mSrcIp == ipsecRule.mSrcIp
-                && this.mDestIp == ipsecRule.mDestIp
-                && this.mDestIpLast == ipsecRule.mDestIpLast
+                && object.Equals(this.mSrcIp, ipsecRule.mSrcIp)
+                && object.Equals(this.mDestIp, ipsecRule.mDestIp)
+                && object.Equals(this.mDestIpLast, ipsecRule.mDestIpLast)
                 && this.mSrcPort == ipsecRule.mSrcPort
                 && this.mSrcPortLast == ipsecRule.mSrcPortLast
                 && this.mDestPort == ipsecRule.mDestPort
@@ -368,7 +368,7 @@ namespace Cognex.InSight.Sensor
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.mId.GetHashCode();
         }
 
         internal bool IsEqual(SolmetorIPsecRule ipsecRule)
