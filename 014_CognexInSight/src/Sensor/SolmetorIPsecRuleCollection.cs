@@ -218,6 +218,7 @@ namespace Cognex.InSight.Sensor
             }
             catch (Exception)
             {
+                mIPsecRuleList.Clear();
             }
         }
 
