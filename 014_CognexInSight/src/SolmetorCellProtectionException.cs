@@ -2,6 +2,7 @@
 
 using System;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using Cognex.InSight.Internal.Resources;
 
 namespace Cognex.InSight
@@ -59,6 +60,28 @@ namespace Cognex.InSight
             // The inner exception does not alter the code or the stored location.
             HResult = unchecked((int)0x8004000C);
             mCellLocation = cellLocation;
+        }
+
+        /// <summary>
+        /// Construct a <see cref="SolmetorCellProtectionException"/> instance from serialized data.
+        /// </summary>
+        /// <param name="info">The serialized object data.</param>
+        /// <param name="context">The source of the serialized data.</param>
+        private SolmetorCellProtectionException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            mCellLocation = (SolmetorCellLocation)info.GetValue("mCellLocation", typeof(SolmetorCellLocation));
+        }
+
+        /// <summary>
+        /// Stores the exception data, including the cell location, for serialization.
+        /// </summary>
+        /// <param name="info">The serialized object data.</param>
+        /// <param name="context">The destination of the serialized data.</param>
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("mCellLocation", mCellLocation, typeof(SolmetorCellLocation));
         }
 
         /// <summary>
