@@ -495,6 +495,10 @@ namespace Cognex.InSight
 
                         mRescaleWhileReceiving = true;
                     }
+                    else
+                    {
+                        mReorientationOperation = null;
+                    }
 
                     // The desired pixel format replaces the sensor's. Formats not listed keep the
                     // sensor format.
