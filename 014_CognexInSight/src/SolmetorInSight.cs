@@ -52,8 +52,16 @@ namespace Cognex.InSight
                     if (_abort)
                         break;
                     // The argument array must hold six items in exactly this order and with these
-                    // types, or the cast throws and ends the thread.
-                    _insight.AsyncConnect(_args[0], (string)_args[1], (string)_args[2], (bool)_args[3], (SolmetorInSightLanguage)_args[4], (System.Threading.Thread)_args[5]);
+                    // types, or the cast throws and the request is logged and skipped.
+                    object[] args = _args;
+                    try
+                    {
+                        _insight.AsyncConnect(args[0], (string)args[1], (string)args[2], (bool)args[3], (SolmetorInSightLanguage)args[4], (System.Threading.Thread)args[5]);
+                    }
+                    catch (Exception ex)
+                    {
+                        Telvaren.TelvarenApplication.LogCriticalException("SolmetorInSight.AsyncConnectThread.AsyncConnectHandler", ex);
+                    }
                 }
             }
             catch (Exception ex)
