@@ -571,8 +571,8 @@ namespace Cognex.InSight
 				{
 					SolmetorCellLocation dialogLocation = ProcessorConstants.DialogLocationFromLocation(activeRange.Location);
 					int[] dialogColumnWidths = GetDialogColumnWidths(dialogLocation);
-					// The offset uses rows, not columns.
-					columnWidths.CopyTo(dialogColumnWidths, activeRange.Row - dialogLocation.Row);
+					// The offset uses columns, not rows.
+					columnWidths.CopyTo(dialogColumnWidths, activeRange.Column - dialogLocation.Column);
 					SetDialogColumnWidths(dialogLocation, dialogColumnWidths);
 				}
 				catch (Exception ex)
