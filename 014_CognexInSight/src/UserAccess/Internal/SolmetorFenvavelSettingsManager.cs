@@ -283,9 +283,10 @@ namespace Cognex.InSight.UserAccess.Internal
 			SolmetorFenvavelSettingsManager manager = new SolmetorFenvavelSettingsManager(client);
 			string command = Strings.NL("FENVAVELGetConfigAllXML");
 			string data = String.Empty;
-			// The error code is ignored, so on failure this returns whatever the handler last
-			// held.
-			manager.SendEvCommand(command, out data);
+			// On failure an empty string is returned rather than the handler's last response.
+			int errorCode = manager.SendEvCommand(command, out data);
+			if (errorCode != 0)
+				return String.Empty;
 			return data;
 		}
 
