@@ -146,11 +146,13 @@ namespace Cognex.Telvaren.Intellect.Internal
 			}
 			catch (SocketException exception)
 			{
+				CloseSocket();
 				string text = TelvarenIntellectResources.Text(TelvarenIntellectException.Comm_Connect);
 				throw new TelvarenCommunicationException(text, exception);
 			}
 			catch (ObjectDisposedException exception)
 			{
+				CloseSocket();
 				string text = TelvarenIntellectResources.Text(TelvarenIntellectException.Comm_Timeout);
 				throw new TelvarenCommunicationException(text, exception);
 			}
@@ -204,6 +206,15 @@ namespace Cognex.Telvaren.Intellect.Internal
 			}
 		}
 
+		private void CloseSocket()
+		{
+			if (_systemSocket != null)
+			{
+				_systemSocket.Close();
+				_systemSocket = null;
+			}
+		}
+
 		public virtual void Dispose()
 		{
 			// Recursive Dispose can happen, because this method can be called
@@ -222,9 +233,8 @@ namespace Cognex.Telvaren.Intellect.Internal
 				// it won't cause trouble for the sync methods
 				if (_systemSocket != null)
 				{
-					// The socket is only shut down here, not closed.
+					// The socket is shut down here and closed in the finally block below.
 					_systemSocket.Shutdown(SocketShutdown.Both);
-					_systemSocket = null;
 				}
 			}
 			catch (SocketException)
@@ -236,6 +246,10 @@ namespace Cognex.Telvaren.Intellect.Internal
 			catch (ObjectDisposedException)
 			{
 				// If the socket is already disposed, ignore it.
+			}
+			finally
+			{
+				CloseSocket();
 			}
 		}
 	}
