@@ -151,8 +151,10 @@ namespace Cognex.Telvaren.Intellect.Internal {
         EndPoint ep = new IPEndPoint(IPAddress.Any, _netBrowsePort);
         _netBrowseSocket.Bind(ep);
       } catch (SocketException e) {
+        CloseUnboundSocket();
         throw new TelvarenCommunicationException(e);
       } catch (ObjectDisposedException e) {
+        CloseUnboundSocket();
         throw new TelvarenCommunicationException(e);
       }
 
@@ -253,6 +255,15 @@ namespace Cognex.Telvaren.Intellect.Internal {
         }
       }
       return null;
+    }
+
+    private void CloseUnboundSocket() {
+      lock (_syncStart) {
+        if (_netBrowseSocket != null) {
+          _netBrowseSocket.Close();
+          _netBrowseSocket = null;
+        }
+      }
     }
 
     protected void ThrowIfDisposed() {
@@ -398,13 +409,25 @@ namespace Cognex.Telvaren.Intellect.Internal {
 
     private void AsyncDispose()
     {
+      if (_isDisposed)
+        return;
       // stop the timers so we don't receive any
       // further requests for new data
-      _updateTimer.Stop();
-      _listenerTimer.Stop();
-      // Dispose is posted through a Control to the thread that created it, not run on the timer
-      // thread. It needs that thread's message loop.
-      _asyncInvoker.BeginInvoke(new ThreadStart(Dispose));
+      TelvarenIntellectTimer updateTimer = _updateTimer;
+      TelvarenIntellectTimer listenerTimer = _listenerTimer;
+      Control invoker = _asyncInvoker;
+      if (updateTimer != null)
+        updateTimer.Stop();
+      if (listenerTimer != null)
+        listenerTimer.Stop();
+      if (invoker == null)
+        return;
+      // When the Control has a handle, Dispose is posted through it to the thread that created it,
+      // not run on the timer thread. It needs that thread's message loop.
+      if (invoker.IsHandleCreated)
+        invoker.BeginInvoke(new ThreadStart(Dispose));
+      else
+        Dispose();
     }
 
     private void NetBrowseClientListener(object sender) {
@@ -502,16 +525,17 @@ namespace Cognex.Telvaren.Intellect.Internal {
       }
 
       if (_netBrowseSocket != null) {
-        // Note: this only places the socket in shut-down mode.
+        // Note: the socket is shut down and then closed.
         try {
-          // Shutdown alone does not close the socket; it is only placed in shut-down mode before
-          // the reference is dropped.
+          // Shutdown alone does not close the socket; it is closed below before the reference is
+          // dropped.
           _netBrowseSocket.Shutdown(SocketShutdown.Both);
         } catch (SocketException) {
           // If the socket is already disconnected there is
           // nothing left to shut down.
         } catch (ObjectDisposedException) {
         }
+        _netBrowseSocket.Close();
         _netBrowseSocket = null;
       }
       
