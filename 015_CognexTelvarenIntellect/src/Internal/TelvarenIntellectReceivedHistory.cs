@@ -77,7 +77,7 @@ namespace Cognex.Telvaren.Intellect.Internal
                     }
                     // A new image id starts a fresh table. Packets for the same id add to it, one
                     // entry per packet, and a repeated index overwrites the earlier value.
-                    if (_smartLinkOutput.ImageId != id)
+                    if (!_smartLinkOutput.Initialized || _smartLinkOutput.ImageId != id)
                     {
                         _smartLinkOutput.ImageId = id;
                         _smartLinkOutput.Values = new Dictionary<ushort, string>();
