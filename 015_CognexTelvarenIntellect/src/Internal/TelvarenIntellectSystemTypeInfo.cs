@@ -103,7 +103,7 @@ namespace Cognex.Telvaren.Intellect.Internal
                             case TelvarenIntellectImagerType.Legend5X4C:
                                 return TelvarenIntellectModelType.Legend554C;
                             case TelvarenIntellectImagerType.Legend5X2C:
-                                return TelvarenIntellectModelType.Legend545C;
+                                return TelvarenIntellectModelType.Legend552C;
                             case TelvarenIntellectImagerType.Legend5X5:
                                 return TelvarenIntellectModelType.LegendLS;
                         }
