@@ -45,9 +45,9 @@ namespace Cognex.Telvaren.Intellect.Internal
             _delay = delay;
             _interval = interval;
             _state = TimerState.Starting;
-            // The thread is created only once. Later starts reuse it by signalling the event it is
-            // parked on.
-            if (_timerThread == null)
+            // The thread is created once, and again only if it has ended. Later starts reuse it by
+            // signalling the event it is parked on.
+            if (_timerThread == null || !_timerThread.IsAlive)
             {
                 _timerThread = new Thread(new ThreadStart(TimerThread));
                 _timerThread.IsBackground = true; // so that the thread won't hold the app up
@@ -181,6 +181,7 @@ namespace Cognex.Telvaren.Intellect.Internal
                 TelvarenTrace.TraceError(typeof(TelvarenIntellectTimer).FullName + " caught an exception during disposal: " + ex.Message);
                 // Eat all these exceptions.
             }
+            _waitEvent.Close();
         }
 
         #endregion
