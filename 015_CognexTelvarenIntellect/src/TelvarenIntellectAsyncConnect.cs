@@ -50,7 +50,7 @@ namespace Cognex.Telvaren.Intellect {
 			_system = new TelvarenIntellectSystem(netBrowseClient);
 			// Forces the control's window handle to be created now; BeginInvoke throws if no
 			// handle exists when the connect finishes.
-			_asyncInvoker.CreateGraphics();
+			_asyncInvoker.CreateGraphics().Dispose();
 		}
 		/// <summary>
 		///  Timer callback that performs the connect.
