@@ -35,6 +35,15 @@ namespace Cognex.Telvaren.Intellect {
             }
         }
 
+        private static string GetLoopbackMacAddress() {
+            foreach (var ni in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()) {
+                if (ni.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Loopback) {
+                    return ni.GetPhysicalAddress().ToString();
+                }
+            }
+            return System.Net.NetworkInformation.PhysicalAddress.None.ToString();
+        }
+
         #region ITelvarenSystemDiscoveryService Members
 
         /// <inheritdoc />
@@ -163,7 +172,7 @@ namespace Cognex.Telvaren.Intellect {
                         _emulators.Add(new TelvarenIntellectSystemInformation(name,
                                                                          uri,
                                                                          node.Port,
-                                                                         System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()[System.Net.NetworkInformation.NetworkInterface.LoopbackInterfaceIndex].GetPhysicalAddress().ToString()));
+                                                                         GetLoopbackMacAddress()));
                     }
                     Array.Resize(ref _systemInfos, _systemInfos.Length + _emulators.Count);
                     // The emulators are copied into the new tail; for example 3 network entries
