@@ -727,7 +727,7 @@ namespace Cognex.Telvaren.Intellect.Internal
                     }
                     return false;
                 default:
-                    _lastBufferPosition = 0;
+                    _lastBufferPosition--;
                         break;
             }
           }
