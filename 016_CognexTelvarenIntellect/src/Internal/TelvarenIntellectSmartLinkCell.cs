@@ -78,7 +78,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 		}
 		public override bool Equals(object obj)
 		{
-			TelvarenIntellectSmartLinkCell cell = (TelvarenIntellectSmartLinkCell)obj;
+			TelvarenIntellectSmartLinkCell cell = obj as TelvarenIntellectSmartLinkCell;
 			return Equals(cell);
 		}
 		public override int GetHashCode()
