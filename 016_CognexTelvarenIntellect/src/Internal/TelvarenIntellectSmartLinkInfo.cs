@@ -73,7 +73,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 		}
 		public override bool Equals(object obj)
 		{
-			TelvarenIntellectSmartLinkInfo info = (TelvarenIntellectSmartLinkInfo)obj;
+			TelvarenIntellectSmartLinkInfo info = obj as TelvarenIntellectSmartLinkInfo;
 			return Equals(info);
 		}
 		public override int GetHashCode()
