@@ -131,7 +131,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 			{
 				for (int j = 0; j < _rows; j++)
 				{
-					if (!_cells[j, i].Equals(table._cells[j, i]))
+					if (!object.Equals(_cells[j, i], table._cells[j, i]))
 						return false;
 				}
 			}
@@ -139,7 +139,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 		}
 		public override bool Equals(object obj)
 		{
-			TelvarenIntellectSmartLinkTable table = (TelvarenIntellectSmartLinkTable)obj;
+			TelvarenIntellectSmartLinkTable table = obj as TelvarenIntellectSmartLinkTable;
 			return Equals(table);
 		}
 		public override int GetHashCode()
