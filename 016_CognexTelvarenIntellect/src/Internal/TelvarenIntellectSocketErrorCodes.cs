@@ -13,8 +13,8 @@ namespace Cognex.Telvaren.Intellect.Internal
         HostUnreachable = 0x2751,
         Interrupted = 0x2714,
         OperationAborted = 0x3e3,
-        Shutdown = 0x273a,
-        TimedOut = 0x273c
+        Shutdown = 0x274a,
+        TimedOut = 0x274c
     }
 
 }
