@@ -72,10 +72,10 @@ namespace Cognex.Telvaren.Intellect.Internal
 			_state = TimerState.Starting;
 
 			// Start the thread.
-			if (null == _timerThread)
+			if ((null == _timerThread) || !_timerThread.IsAlive)
 			{
-				// The thread is created only on the first Start; later Starts wake the existing
-				// thread through the event.
+				// The thread is created on the first Start, or again if it has exited; later
+				// Starts wake the existing thread through the event.
 				_timerThread            = new Thread(TimerThread);
 				_timerThread.IsBackground  = true;
 				_timerThread.Priority      = _priority;
@@ -215,8 +215,12 @@ namespace Cognex.Telvaren.Intellect.Internal
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				TelvarenTrace.TraceError(
+					"Cognex.Telvaren.Intellect.Internal.TelvarenIntellectTimer caught an exception in the timer thread: " +
+					exception.Message
+					);
 			}
 		}
 
@@ -243,8 +247,8 @@ namespace Cognex.Telvaren.Intellect.Internal
 			try
 			{
 				// Join is skipped when Start was never called, because no thread exists.
-				if (ThreadStarted)
-					_timerThread.Join(1000);
+				if (!ThreadStarted || _timerThread.Join(1000))
+					_waitEvent.Close();
 			}
 			catch (SystemException sysException)
 			{
