@@ -54,7 +54,7 @@ namespace Cognex.Telvaren.Intellect
             m_system = new TelvarenIntellectSystem(netBrowseClient);
             // Forces the control's handle to be created on the constructing thread, which
             // BeginInvoke needs; construct this object on the user interface thread.
-            m_asyncInvoker.CreateGraphics();
+            m_asyncInvoker.CreateGraphics().Dispose();
         }
         #endregion
 
