@@ -51,6 +51,7 @@ namespace Cognex.Telvaren.Intellect
     private TelvarenTableConfiguration _tableConfig = new TelvarenTableConfiguration();
     private TelvarenOKCancelPresenter _closePresenter;
     private TelvarenGroupAlignmentPresenter _alignmentPresenter;
+    private Font _sampleFont;
 
     #endregion
 
@@ -199,7 +200,13 @@ namespace Cognex.Telvaren.Intellect
       this.lblSampleCell.Height = (__sampleCellHeight*this._tableConfig.TableScale*this._tableConfig.CellHeightScale+5000)/10000;
       // Font size scales with the table only, not with the cell sizes. T=100 gives 10 pt, T=20
       // gives 2 pt.
-      this.lblSampleCell.Font = new Font(FontFamily.GenericSansSerif,((__sampleFontSize*this._tableConfig.TableScale)/(float)100),FontStyle.Bold);
+      Font oldSampleFont = this._sampleFont;
+      this._sampleFont = new Font(FontFamily.GenericSansSerif,((__sampleFontSize*this._tableConfig.TableScale)/(float)100),FontStyle.Bold);
+      this.lblSampleCell.Font = this._sampleFont;
+      if (oldSampleFont != null)
+      {
+        oldSampleFont.Dispose();
+      }
       // Keeps the sample cell just below the group box.
       this.lblSampleCell.Location = new Point(this.grpSmartLink.Left,this.grpSmartLink.Bottom);
 
@@ -431,6 +438,11 @@ namespace Cognex.Telvaren.Intellect
         components.Dispose();
       }
       base.Dispose( disposing );
+      if(disposing && (_sampleFont != null))
+      {
+        _sampleFont.Dispose();
+        _sampleFont = null;
+      }
     }
 
     /// <summary>
