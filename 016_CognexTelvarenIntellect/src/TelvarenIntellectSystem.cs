@@ -1634,7 +1634,7 @@ namespace Cognex.Telvaren.Intellect
 				{
 					telvarenTable = smartLinkInfo.Tables[index];
 				}
-				_smartLinkTable = CreateTelvarenTable(telvarenTable);
+				_smartLinkTable = (telvarenTable != null) ? CreateTelvarenTable(telvarenTable) : null;
 			}
 			else
 			{
@@ -2172,6 +2172,7 @@ namespace Cognex.Telvaren.Intellect
 					if (_commandChannel.GetSystemStatus().Inspecting)
 					{
 						string msg = TelvarenIntellectResources.Text(TelvarenIntellectException.Operation_Focus);
+						_acquireLiveImages = false;
 						throw new InvalidOperationException(msg);
 					}
 
