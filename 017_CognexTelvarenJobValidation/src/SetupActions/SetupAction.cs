@@ -262,11 +262,12 @@ namespace Cognex.Telvaren.JobValidation.SetupActions
       /// </summary>
       protected void FireChangedEvent()
       {
-         // The field is read twice, so a concurrent remove between the check and the call could
-         // leave it null.
-         if (_changed != null)
+         // The field is read once into a local, so a concurrent remove between the check and the
+         // call cannot leave it null.
+         EventHandler handler = _changed;
+         if (handler != null)
          {
-            _changed(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
          }
       }
 
