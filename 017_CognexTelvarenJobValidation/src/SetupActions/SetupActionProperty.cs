@@ -101,10 +101,12 @@ namespace Cognex.Telvaren.JobValidation.SetupActions
 
                 // Read the value back to confirm that it was set.
                 object verify = valService.GetValue(Tag, out error);
-                // The read error is not checked. A null read-back makes Equals throw, which is
-                // reported as Fail. A value of a different type that does not match gives
-                // CannotEvaluate.
-                result = verify.Equals(_targetTagValue) ? TelvarenValidationStatus.Pass : TelvarenValidationStatus.CannotEvaluate;
+                // A read error gives CannotEvaluate. A read-back that does not match the
+                // target value gives Fail.
+                if (error)
+                    result = TelvarenValidationStatus.CannotEvaluate;
+                else
+                    result = object.Equals(verify, _targetTagValue) ? TelvarenValidationStatus.Pass : TelvarenValidationStatus.Fail;
             }
             catch (TelvarenNotConnectedException)
             {
