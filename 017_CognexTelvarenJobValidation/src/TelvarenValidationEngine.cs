@@ -58,10 +58,9 @@ namespace Cognex.Telvaren.JobValidation
 
                 if (child is TelvarenValidationActionFolder)
                 {
-                    // Calling Run through the interface replaces _eventArgs, so each subfolder
-                    // gets a new step count, and after it returns this loop checks Abort on the
-                    // subfolder's args, not the ones it started with.
-                    overallStatus = TelvarenValidationStatusUtilities.Downgrade(overallStatus, ((ITelvarenValidationEngine)this).Run(child as TelvarenValidationActionFolder));
+                    // Subfolders share _eventArgs with this folder, so the step count and Abort
+                    // carry across them.
+                    overallStatus = TelvarenValidationStatusUtilities.Downgrade(overallStatus, InternalRun(child as TelvarenValidationActionFolder));
                 }
                 else if (child is TelvarenValidationAction)
                 {
