@@ -97,7 +97,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
             {
                 object tagValue = this.ReadTagValue(valService);
                 // TagError is set by the ReadTagValue call just above, so it reflects this read.
-                if (base.TagError || tagValue == null)
+                if (base.TagError || tagValue == null || _expectedTagValue == null)
                 {
                     return TelvarenValidationStatus.Fail;
                 }
