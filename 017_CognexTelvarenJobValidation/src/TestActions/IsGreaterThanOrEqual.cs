@@ -139,10 +139,10 @@ namespace Cognex.Telvaren.JobValidation.TestActions
                 if (status == TelvarenValidationStatus.Pass)
                 {
                     float val = Convert.ToSingle(currentValue);
-                    // Lowers the limit to at most the current value, then reports the negated
+                    // Lowers the limit to at most the current value, then reports the action
                     // text. Example: value 3 and limit 5 give limit 3.
                     Limit = Math.Min(val, originalLimit);
-                    newActionText = GetActionNotText(valService);
+                    newActionText = GetActionText(valService);
 
                     // A hypothetical call puts the original limit back after building the text.
                     if (hypothetical)
