@@ -212,7 +212,17 @@ namespace Cognex.Telvaren.InSight
         {
             try
             {
-                return _ImageChannel.Receive(buffer, length,SocketFlags.None);
+                Socket channel = _ImageChannel;
+                if (channel == null)
+                {
+                    return 0;
+                }
+                return channel.Receive(buffer, length,SocketFlags.None);
+            }
+            catch (ObjectDisposedException)
+            {
+                // Dispose closed the socket while a Receive was starting.
+                return 0;
             }
             catch(SocketException e)
             {
@@ -224,6 +234,23 @@ namespace Cognex.Telvaren.InSight
                 }
 
                 throw new TelvarenCommunicationException(e);
+            }
+        }
+
+        private void ReceiveExact(byte[] buffer, int length)
+        {
+            byte[] part = new byte[length];
+            int total = 0;
+            while (total < length && _running)
+            {
+                int got = Receive(part, length - total);
+                if (got <= 0)
+                {
+                    _running = false;
+                    break;
+                }
+                Buffer.BlockCopy(part, 0, buffer, total, got);
+                total += got;
             }
         }
 
@@ -279,19 +306,7 @@ namespace Cognex.Telvaren.InSight
             byte[] buff = new byte[44];
             IMGHEADER header = new IMGHEADER(); // Image Header
             // Receive is repeated until all 44 bytes have arrived so the fields stay aligned.
-            byte[] part = new byte[buff.Length];
-            int headerRead = 0;
-            while (headerRead < buff.Length && _running) // Receive header. 44 bytes.
-            {
-                int got = Receive(part, buff.Length - headerRead);
-                if (got <= 0)
-                {
-                    _running = false;
-                    break;
-                }
-                Buffer.BlockCopy(part, 0, buff, headerRead, got);
-                headerRead += got;
-            }
+            ReceiveExact(buff, buff.Length); // Receive header. 44 bytes.
 
             int offSet = 0;
 
@@ -374,7 +389,7 @@ namespace Cognex.Telvaren.InSight
             // offSet grows by 2 for each so the total header length comes out right.
             do
             {
-                Receive(buff, 2);
+                ReceiveExact(buff, 2);
                 header.Tag[i] = System.Convert.ToChar((buff[0] << 8) + buff[1]);
                 offSet += 2;
                 ++i;
@@ -423,9 +438,10 @@ namespace Cognex.Telvaren.InSight
                 {
                     _currentImage = value;
                 }
-                if (ImageChange != null)
+                ImageChangeEvent handler = ImageChange;
+                if (handler != null)
                 {
-                    ImageChange(this, EventArgs.Empty);
+                    handler(this, EventArgs.Empty);
                 }
             }
         }
