@@ -244,7 +244,7 @@ namespace Cognex.Telvaren.InSight
 					// discarded below so the next header stays aligned.
 					while ( index < this._header.Length && bufferIndex < IMAGE_SIZE && this._running )
 					{
-						int bytesRemainingInImage = IMAGE_SIZE - bufferIndex;
+						int bytesRemainingInImage = (int) Math.Min( IMAGE_SIZE - bufferIndex, this._header.Length - index );
 						int tmpSize = ( bytesRemainingInImage < buffer.Length ) ? bytesRemainingInImage : buffer.Length;
 
 						int length = Receive( buffer, tmpSize );
