@@ -69,26 +69,34 @@ namespace Cognex.Telvaren.InSight
             // The current heartbeat setting is kept before it is forced on for the save.
             _originalUseExtendedReceiveHeartBeat = _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat;
             _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat = true;
-            if (FolderEntryListProvider.MappedFolder.Ftp)
-           {
-                // Combined in order: mapped path, then current folder, then job name; relative Uri
-                // resolution depends on trailing separators.
-                var mappdedFilePath = new Uri(new Uri(new Uri(FolderEntryListProvider.MappedFolder.MappedPath), CurrentFolder), jobName);
-                var uri = string.Format("{0}://{1}{2}", mappdedFilePath.Scheme, mappdedFilePath.Host, mappdedFilePath.AbsolutePath);
-                _inSight.GetInternalIsp().SendFileSave(uri, _config.UserName, _config.Password);
-            }
-            else
+            try
             {
-                _inSight.File.SaveJobFileLocally(FullPath(jobName));
+                if (FolderEntryListProvider.MappedFolder.Ftp)
+                {
+                    // Combined in order: mapped path, then current folder, then job name; relative Uri
+                    // resolution depends on trailing separators.
+                    var mappdedFilePath = new Uri(new Uri(new Uri(FolderEntryListProvider.MappedFolder.MappedPath), CurrentFolder), jobName);
+                    var uri = string.Format("{0}://{1}{2}", mappdedFilePath.Scheme, mappdedFilePath.Host, mappdedFilePath.AbsolutePath);
+                    _inSight.GetInternalIsp().SendFileSave(uri, _config.UserName, _config.Password);
+                }
+                else
+                {
+                    _inSight.File.SaveJobFileLocally(FullPath(jobName));
+                }
+            }
+            catch
+            {
+                _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat = _originalUseExtendedReceiveHeartBeat;
+                throw;
             }
         }
 
         private string FullPath(string jobName)
         {
-            // Leading separators are trimmed from the mapped path and the current folder before
-            // Path.Combine.
+            // Leading separators are trimmed from the current folder before Path.Combine, so the
+            // mapped root before it is kept.
             return Path.Combine(
-                FolderEntryListProvider.MappedFolder.MappedPath.TrimStart(FolderEntryListProvider.MappedFolder.Separator),
+                FolderEntryListProvider.MappedFolder.MappedPath,
                 Path.Combine(CurrentFolder.TrimStart(FolderEntryListProvider.MappedFolder.Separator), jobName));
         }
 
