@@ -549,6 +549,8 @@ namespace Cognex.Telvaren.InSight
    #endregion
    class TelvarenInsightSensorJobProvider : TelvarenInsightJobProviderBase
    {
+      private bool _originalHeartBeatRecorded;
+
       internal TelvarenInsightSensorJobProvider(TelvarenFileLocation config, TelvarenInSightSystem inSightSystem) : base(config, inSightSystem)
       {
       }
@@ -577,7 +579,11 @@ namespace Cognex.Telvaren.InSight
             _inSight.File.SaveJobFile(jobName);
             // The save request is sent before the heartbeat flag is captured and forced on, unlike
             // the external provider, which does this before sending.
-            _originalUseExtendedReceiveHeartBeat = _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat;
+            if (!_originalHeartBeatRecorded)
+            {
+               _originalUseExtendedReceiveHeartBeat = _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat;
+               _originalHeartBeatRecorded = true;
+            }
             _inSight.GetInternalIsp().UseExtendedReceiveHeartBeat = true;
          }
       }
