@@ -341,14 +341,10 @@ namespace Cognex.Telvaren.InSight
 			// We'll need to exclude "cells" that are picture-only.
 			bool trace = TelvarenTrace.Switch.TraceVerbose;
 			if (trace) TelvarenTrace.TraceWithTimestamp(">TelvarenInSightCellTable.UpdateCells");
-			// New tags can change which cells are picture-only, so the cached set is disposed and
-			// rebuilt below.
+			// New tags can change which cells are picture-only, so the cached set is dropped and
+			// rebuilt below; the synchronizer then removes and disposes the old ones.
 			if (cellTagsChanged && (_pictureOnlyCells != null))
 			{
-				foreach (TelvarenInSightCell cell in _pictureOnlyCells)
-				{
-					cell.Dispose();
-				}
 				_pictureOnlyCells = null;
 			}
 
