@@ -181,6 +181,7 @@ namespace Cognex.Telvaren.InSight
 			isp.Expression -= new ExpressionEventHandler(this.Insert_Expression);
 			if (this._expressionArgs == null)
 			{
+				isp.SendRunSingleCancel();
 				throw new TimeoutException("The In-Sight system did not return the function expression.");
 			}
 			string expressionText = this._expressionArgs.Expression.Expression;
