@@ -837,7 +837,7 @@ namespace Cognex.Telvaren.InSight
       if (_updateInterval > 0)
       {
         // Forces a result update right now
-        AcceptUpdate();
+        InternalAcceptUpdate();
       }
     }
 
