@@ -427,14 +427,23 @@ namespace Cognex.Telvaren.InSight
                 else
                 {
                     SolmetorInSight inSight = CreateSolmetorInSight(inSightParameters);
-                    // The last argument is false, unlike the asynchronous path, which passes true.
-                    inSight.Connect(inSightParameters.URL.Host,
-                                    inSightParameters.Username,
-                                    inSightParameters.Password,
-                                    inSightParameters.Force,
-                                    false);
+                    TelvarenInSightSystem system;
+                    try
+                    {
+                        // The last argument is false, unlike the asynchronous path, which passes true.
+                        inSight.Connect(inSightParameters.URL.Host,
+                                        inSightParameters.Username,
+                                        inSightParameters.Password,
+                                        inSightParameters.Force,
+                                        false);
 
-                    TelvarenInSightSystem system = new TelvarenInSightSystem(inSight, GetSystemInfo(inSight));
+                        system = new TelvarenInSightSystem(inSight, GetSystemInfo(inSight));
+                    }
+                    catch
+                    {
+                        inSight.Dispose();
+                        throw;
+                    }
 
                     // Synchronize local and camera clock
                     system.SetLocalClockFromCamera();
@@ -445,8 +454,11 @@ namespace Cognex.Telvaren.InSight
             else if (service == typeof(ITelvarenSystemIdentifyService))
             {
                 // The address already passed InternalCanConnect, but an image or FTP address with
-                // no registered prefix gives a null type and throws here.
-                String displayName = TelvarenInSightSystemManager.StaticGetSystemType(parameters.Address).AddressToDisplayString(parameters.Address);
+                // no registered prefix gives a null type and is rejected as an invalid address.
+                ITelvarenSystemTypeInformation identifyType = TelvarenInSightSystemManager.StaticGetSystemType(parameters.Address);
+                if (identifyType == null)
+                    throw new TelvarenInvalidAddressException(parameters.Address);
+                String displayName = identifyType.AddressToDisplayString(parameters.Address);
                 return new TelvarenInSightIdentifyService(displayName);
             }
 
