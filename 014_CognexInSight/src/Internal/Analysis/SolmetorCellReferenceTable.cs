@@ -442,7 +442,7 @@ namespace Cognex.InSight.Internal.Analysis
           SolmetorCellReference[] cellReferences = precedents ? cellInfo.Precedents : cellInfo.Dependents;
           foreach (SolmetorCellReference reference in cellReferences)
           {
-            GetTextInternal(tw, precedents, reference.ReferencedRange, indent + 1, references);
+            GetTextInternal(tw, precedents, precedents ? reference.ReferencedRange : new SolmetorCellRange(reference.CellLocation), indent + 1, references);
           }
         }
       }
