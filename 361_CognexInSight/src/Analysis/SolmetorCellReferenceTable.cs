@@ -429,7 +429,7 @@ namespace Cognex.InSight.Analysis
                     SolmetorCellReference[] array = precedents ? refInfo.Precedents : refInfo.Dependents;
                     foreach (SolmetorCellReference reference in array)
                     {
-                        GetTextInternal(tw, precedents, reference.ReferencedRange, indent + 1, references);
+                        GetTextInternal(tw, precedents, precedents ? reference.ReferencedRange : new SolmetorCellRange(reference.CellLocation), indent + 1, references);
                     }
                 }
             }
