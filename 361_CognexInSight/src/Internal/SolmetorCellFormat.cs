@@ -73,6 +73,8 @@ namespace Cognex.InSight.Internal
         private SolmetorPicture mPicture = null;
         private bool mPictureLinked = false;
         private string mPictureUri = null;
+        [NonSerialized]
+        private byte[] mPictureData = null;
         private float mPictureScale = 1f;
         private string mNumericFormatString = null;
         [NonSerialized]
@@ -177,6 +179,7 @@ namespace Cognex.InSight.Internal
             mUnscaledFont = other.mUnscaledFont;
             mPictureScale = other.mPictureScale;
             mPicture = other.mPicture;
+            mPictureData = other.mPictureData;
             mPictureLinked = other.mPictureLinked;
             mPictureUri = other.mPictureUri;
             mTextScaleMode = other.mTextScaleMode;
@@ -340,7 +343,8 @@ namespace Cognex.InSight.Internal
             }
 
             // A picture is only loaded when a URI was read. If loading throws, mPicture stays null
-            // while the URI is kept, so a linked picture is drawn as a red cross.
+            // while the URI is kept, so the picture is drawn as a red cross, and any embedded bytes
+            // are kept so they are written again.
             if (mPictureUri != null)
             {
                 try
@@ -350,6 +354,7 @@ namespace Cognex.InSight.Internal
                 catch
                 {
                     // Ignore unavailable referenced file
+                    mPictureData = pictureData;
                 }
             }
         }
@@ -419,6 +424,10 @@ namespace Cognex.InSight.Internal
             if (this.mPicture != null && !this.mPictureLinked)
             {
                 writer.Write(PictureDataTag, this.mPicture.Data);
+            }
+            else if (this.mPictureData != null && !this.mPictureLinked)
+            {
+                writer.Write(PictureDataTag, this.mPictureData);
             }
             if (this.mPictureScale != 1f)
             {
@@ -672,7 +681,7 @@ namespace Cognex.InSight.Internal
                 // 2 draws at 1.
                 return mPicture.Draw(gr, bounds, mPictureScale * scale);
             }
-            if (mPictureUri != null && mPictureLinked)
+            if (mPictureUri != null)
             { // Draw something indicating a link to an unavailable file
                 gr.DrawLine(Pens.Red, bounds.Left, bounds.Top, bounds.Right, bounds.Bottom);
                 gr.DrawLine(Pens.Red, bounds.Right, bounds.Top, bounds.Left, bounds.Bottom);
@@ -721,6 +730,7 @@ namespace Cognex.InSight.Internal
                 this.mPicture = SolmetorPicture.Get(picture);
                 this.mPictureUri = mPicture.Uri; // Set the URI for the new in-memory image.
             }
+            this.mPictureData = null;
             this.mPictureLinked = false;
         }
 
