@@ -304,7 +304,7 @@ namespace Cognex.InSight.Internal
                     int packageVersion = ispReader.ReadInt16();
                     var cellLocation = SolmetorCellLocation.FromPackedInt32(ispReader);
 
-                    if (cellLocation == mCellLocation && cellLocation.IsValid)
+                    if (cellLocation == mCellLocation)
                     {
                         var contentFlags = (SolmetorBeadInspectMessageContentFlags)ispReader.ReadUInt32();
 
