@@ -321,7 +321,7 @@ namespace Cognex.InSight.Internal
 
                         // Messages for other cells are ignored. Only bit 0 means the message
                         // carries a defect, and bits 28, 29 and 30 mark clear, begin and end.
-                        if (cellLocation == mCellLocation && cellLocation.IsValid)
+                        if (cellLocation == mCellLocation)
                         {
                             var contentFlags =
                                 (SolmetorBeadInspectMessageContentFlags) ispReader.ReadUInt32();
