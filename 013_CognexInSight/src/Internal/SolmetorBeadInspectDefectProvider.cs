@@ -359,7 +359,7 @@ namespace Cognex.InSight.Internal
                         var location = SolmetorCellLocation.FromPackedInt32(reader);
 
                         // Messages for other cells share the event and are ignored here.
-                        if (location == mCellLocation && location.IsValid)
+                        if (location == mCellLocation)
                         {
                             SolmetorBeadInspectMessageContentFlags flags =
                                 (SolmetorBeadInspectMessageContentFlags)reader.ReadUInt32();
