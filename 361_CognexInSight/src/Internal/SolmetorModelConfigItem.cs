@@ -320,10 +320,12 @@ namespace Cognex.InSight.Internal
         }
 
         /// <summary>
-        /// Throws NullReferenceException when other is null, unlike Equals(object).
+        /// Returns false when other is null, like Equals(object).
         /// </summary>
         bool IEquatable<SolmetorModelConfigResolution>.Equals(SolmetorModelConfigResolution other)
         {
+            if (other == null)
+                return false;
             return IsEqual(other);
         }
 
