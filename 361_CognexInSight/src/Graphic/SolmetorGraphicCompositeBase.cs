@@ -98,9 +98,9 @@ namespace Cognex.InSight.Graphic
       set
       {
         CheckLock();
-        // Unlike the constructors, this setter keeps the caller's array as is, without copying it
-        // or replacing null.
-        mSubRegions = value;
+        // Unlike the constructors, this setter keeps the caller's array as is, without copying it.
+        // A null array becomes empty.
+        mSubRegions = value ?? new SolmetorCompositeSubregion[0];
         OnPropertyChanged("SubRegions");
       }
     }
