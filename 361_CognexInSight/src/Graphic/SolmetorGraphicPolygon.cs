@@ -382,6 +382,7 @@ namespace Cognex.InSight.Graphic
 
 			mVertices.Clear();
 			mVertices.AddRange(SolmetorCellEditPolygon.ReadPointList(br));
+			InvalidateSavedValues();
 
 			// Bit 0x100 of the header flags shows a label follows the points; without it the label
 			// is left unchanged.
