@@ -94,14 +94,17 @@ namespace Cognex.InSight.Internal
 		{
 			// The string cache is used to optimize performance when
 			// a large number of SolmetorDictionaries are being deserialized.
-			string cachedKey = _stringCache.Find(delegate (string s) { return s == key; } );
-			if (cachedKey == null)
+			lock (_stringCache)
 			{
-				_stringCache.Add(key);
-				cachedKey = key;
-			}
+				string cachedKey = _stringCache.Find(delegate (string s) { return s == key; } );
+				if (cachedKey == null)
+				{
+					_stringCache.Add(key);
+					cachedKey = key;
+				}
 
-			return cachedKey;
+				return cachedKey;
+			}
 		}
 
 		/// <summary>
