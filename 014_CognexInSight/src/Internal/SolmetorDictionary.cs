@@ -21,8 +21,7 @@ namespace Cognex.InSight.Internal
     /// </summary>
     private readonly List<KeyValuePair> mKeyValuePairs = new List<KeyValuePair>(1);
     /// <summary>
-    /// Shared by all instances and grows without bound; it is not synchronized, so concurrent reads
-    /// from several threads can race.
+    /// Shared by all instances and grows without bound; access is guarded by locking the list itself.
     /// </summary>
     private static readonly List<string> _stringCache = new List<string>(10);
 
@@ -126,13 +125,16 @@ namespace Cognex.InSight.Internal
     private static string GetFromCache(string key)
     {
       // Interns key strings so that many tags with the same keys share one string instance.
-      string s = _stringCache.Find(s1 => s1 == key);
-      if (s == null)
+      lock (_stringCache)
       {
-        _stringCache.Add(key);
-        s = key;
+        string s = _stringCache.Find(s1 => s1 == key);
+        if (s == null)
+        {
+          _stringCache.Add(key);
+          s = key;
+        }
+        return s;
       }
-      return s;
     }
 
     /// <summary>
