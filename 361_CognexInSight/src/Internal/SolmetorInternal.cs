@@ -554,7 +554,7 @@ namespace Cognex.InSight.Internal
 
         /// <summary>
         /// Shared across all dictionaries so that repeated keys read from tags reuse one string
-        /// instance. It is static, unsynchronized and only grows.
+        /// instance. It is static, locked on itself and only grows.
         /// </summary>
         private static readonly List<string> _stringCache = new List<string>(10);
 
@@ -598,14 +598,17 @@ namespace Cognex.InSight.Internal
 
         private static string GetFromCache(string key)
         {
-            string cacheKey = _stringCache.Find(s => s == key);
-            if (cacheKey == null)
+            lock (_stringCache)
             {
-                _stringCache.Add(key);
-                cacheKey = key;
-            }
+                string cacheKey = _stringCache.Find(s => s == key);
+                if (cacheKey == null)
+                {
+                    _stringCache.Add(key);
+                    cacheKey = key;
+                }
 
-            return cacheKey;
+                return cacheKey;
+            }
         }
 
         /// <summary>
