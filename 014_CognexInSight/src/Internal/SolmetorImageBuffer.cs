@@ -973,6 +973,8 @@ namespace Cognex.InSight.Internal
                     {
                         mHdc = GetDcCore();
                         TelvarenNativeMethods.SetROP2(mHdc, mDrawMode);
+                        if (mFractionalMode)
+                            SetWorldTransform();
                         UpdateClipRegion();
                     }
                 }
@@ -1528,6 +1530,11 @@ namespace Cognex.InSight.Internal
                 if (disposing)
                 {
                     _telvarenImageBuffer.Set(null);
+                    if (mBitmap != null)
+                    {
+                        mBitmap.Dispose();
+                        mBitmap = null;
+                    }
                 }
             }
 
@@ -1659,6 +1666,9 @@ namespace Cognex.InSight.Internal
                 int outBytes = size * bi.bmiHeader.biBitCount / 8;
                 if (stmData != null)
                 {
+                    if (stm.Length < stm.Position + outBytes)
+                        stm.SetLength(stm.Position + outBytes);
+                    stmData = ((MemoryStream)stm).GetBuffer();
                     ReadPixels(stmData, (int)stm.Position, format, Point.Empty, size);
                     stm.Position += outBytes;
                 }
