@@ -3407,7 +3407,10 @@ namespace Cognex.InSight.Internal
                 if (header != null)
                 {
                     // Pixels are written straight into the stream's buffer after the header, then
-                    // Position is moved past them.
+                    // Position is moved past them; a shorter stream is grown to hold them first.
+                    if (stm.Length < stm.Position + nByteLength)
+                        stm.SetLength(stm.Position + nByteLength);
+                    header = ((MemoryStream)stm).GetBuffer();
                     this.ReadPixels(header, (int)(stm.Position), format, Point.Empty, nPixels);
                     stm.Position += nByteLength;
                 }
