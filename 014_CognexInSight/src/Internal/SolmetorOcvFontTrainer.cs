@@ -828,8 +828,6 @@ namespace Cognex.InSight.Internal {
             c.HandleBuffer(reader);
             mCharacters.Insert(Math.Min(ii, mCharacters.Count), c);
           }
-          allEnabled &= (c.GetEnabledState() == OcvCharacterEnableState.AllEnabled);
-          allDisabled &= (c.GetEnabledState() == OcvCharacterEnableState.AllDisabled);
         }
 
         // Remove any excess character objects
@@ -838,7 +836,11 @@ namespace Cognex.InSight.Internal {
           mCharacters.RemoveAt(i);
         }
 
-        // In multi-packet mode only this packet's character feeds the overall state.
+        // Every character feeds the overall state; in multi-packet mode a packet holds only one.
+        foreach (Character c in mCharacters) {
+          allEnabled &= (c.GetEnabledState() == OcvCharacterEnableState.AllEnabled);
+          allDisabled &= (c.GetEnabledState() == OcvCharacterEnableState.AllDisabled);
+        }
         mEntireFontEnabledState = allEnabled 
           ? OcvCharacterEnableState.AllEnabled
           : allDisabled 
