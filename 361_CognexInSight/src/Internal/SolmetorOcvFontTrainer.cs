@@ -1051,9 +1051,6 @@ namespace Cognex.InSight.Internal
                         c.HandleBuffer(b);
                         mCharacters.Insert(instanceIndex, c);
                     }
-
-                    allEnabled = allEnabled && (c.GetEnabledState() == OcvCharacterEnableState.AllEnabled);
-                    allDisabled = allDisabled && (c.GetEnabledState() == OcvCharacterEnableState.AllDisabled);
                 }
                 // Drops trailing characters the camera no longer reports; this uses numberOfInstances,
                 // the same count that bounds the loop above when not in multi-packet mode.
@@ -1064,7 +1061,12 @@ namespace Cognex.InSight.Internal
                 }
 
                 // The font-wide state is AllEnabled or AllDisabled only when every character
-                // parsed in this message agrees; anything else is Mixed.
+                // agrees; anything else is Mixed. In multi-packet mode a message holds only one.
+                foreach (Character c in mCharacters)
+                {
+                    allEnabled = allEnabled && (c.GetEnabledState() == OcvCharacterEnableState.AllEnabled);
+                    allDisabled = allDisabled && (c.GetEnabledState() == OcvCharacterEnableState.AllDisabled);
+                }
                 mEntireFontEnabledState = allEnabled ? OcvCharacterEnableState.AllEnabled :
                     allDisabled ? OcvCharacterEnableState.AllDisabled :
                     OcvCharacterEnableState.Mixed;
