@@ -2433,7 +2433,7 @@ namespace Cognex.InSight.Internal
                     case SolmetorFunctionArgTypes.Model:
                         {
                             int x = argDesc.DefaultValue & 0xFFFF;
-                            int y = ((argDesc.DefaultValue >> 16) << 4) & 0xFFF;
+                            int y = (argDesc.DefaultValue >> 16) & 0xFFF;
                             string col = s_UpperCase.Substring(x, x + 1 - x);
                             ret = "$" + col + "$" + y.ToString(CultureInfo.InvariantCulture);
                         }
