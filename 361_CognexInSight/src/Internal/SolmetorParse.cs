@@ -1420,7 +1420,7 @@ namespace Cognex.InSight.Internal
                             // column index selects a letter from s_UpperCase, so it must be below
                             // 26 or Substring throws.
                             int col = val & 0xFFFF;
-                            int row = ((val >> 16) << 4) & 0xFFF;
+                            int row = (val >> 16) & 0xFFF;
                             string colName = s_UpperCase.Substring(col, (col + 1) - col);
                             arg = "$" + colName + "$" + Convert.ToString(row, CultureInfo.InvariantCulture);
                             break;
