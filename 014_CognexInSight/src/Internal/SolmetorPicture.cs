@@ -3,6 +3,7 @@ using System.Net;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -242,7 +243,10 @@ namespace  Cognex.InSight.Internal
                                             break;
 
                                         default:
-                                            mPicture = new Bitmap(stream);
+                                            using (Image image = new Bitmap(stream))
+                                            {
+                                                mPicture = new Bitmap(image);
+                                            }
                                             StorePictureSize();
                                             break;
                                     }
@@ -341,6 +345,10 @@ namespace  Cognex.InSight.Internal
             {
                 mSize = ((Image)(Bitmap)mPicture).Size;
             }
+            else if (mPicture is Icon)
+            {
+                mSize = ((Icon)mPicture).Size;
+            }
             else
             {
                 mSize = Size.Empty;
@@ -353,6 +361,7 @@ namespace  Cognex.InSight.Internal
 
             if (!ret.IsEmpty)
             {
+                GraphicsState state = gr.Save();
                 try
                 {
                     gr.SetClip(bounds);
@@ -373,6 +382,10 @@ namespace  Cognex.InSight.Internal
                 catch ( Exception )
                 {
                     Debug.WriteLineIf(mSwitch.TraceInfo, "failed to draw picture: " + mPictureUri);
+                }
+                finally
+                {
+                    gr.Restore(state);
                 }
             }
 
