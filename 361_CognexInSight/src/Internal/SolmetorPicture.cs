@@ -277,7 +277,9 @@ namespace Cognex.InSight.Internal
 										mPicture = new Icon(stream);
 										StorePictureSize();
 									} else {
-										mPicture = new Bitmap(stream);
+										using (Image image = new Bitmap(stream)) {
+											mPicture = new Bitmap(image);
+										}
 										StorePictureSize();
 									}
 								}
