@@ -407,7 +407,7 @@ namespace Cognex.InSight.Internal
         {
           // The incoming row tag is compared with the currently held tag at the same first row to
           // decide whether sending is needed.
-          SolmetorRowColumnTag tag = mRowTags.GetTag (t.First);
+          SolmetorRowColumnTag tag = (mRowTags != null) ? mRowTags.GetTag (t.First) : null;
 
           bool needsUpdate = !t.Equals (tag);
 
@@ -424,7 +424,7 @@ namespace Cognex.InSight.Internal
       {
         foreach (SolmetorRowColumnTag t in columnTags)
         {
-          SolmetorRowColumnTag tag = mColumnTags.GetTag (t.First);
+          SolmetorRowColumnTag tag = (mColumnTags != null) ? mColumnTags.GetTag (t.First) : null;
 
           bool needsUpdate = !t.Equals (tag);
 
