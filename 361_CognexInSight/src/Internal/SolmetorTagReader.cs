@@ -200,9 +200,9 @@ namespace Cognex.InSight.Internal
         internal string ReadString()
         {
             System.IO.BinaryReader reader = BinaryReader;
-            if (reader.BaseStream is MemoryStream)
+            byte[] bytes = GetPublicBuffer(reader.BaseStream);
+            if (bytes != null)
             {
-                byte[] bytes = ((MemoryStream)reader.BaseStream).GetBuffer();
                 int start = (int)reader.BaseStream.Position;
                 int zeroindex = start;
                 for (int end = (int)reader.BaseStream.Length - 2;
@@ -228,6 +228,24 @@ namespace Cognex.InSight.Internal
                 }
 
                 return mEncoding.GetString(stream.GetBuffer(), 0, (int)stream.Length);
+            }
+        }
+
+        /// <summary>
+        /// Returns the buffer of a MemoryStream whose buffer is publicly visible, otherwise null
+        /// </summary>
+        private static byte[] GetPublicBuffer(Stream stream)
+        {
+            MemoryStream ms = stream as MemoryStream;
+            if (ms == null)
+                return null;
+            try
+            {
+                return ms.GetBuffer();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return null;
             }
         }
 
