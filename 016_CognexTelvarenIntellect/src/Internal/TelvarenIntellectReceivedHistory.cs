@@ -63,7 +63,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 
 		            // A new image id starts an empty table; packets with the same id add to it,
 		            // and a repeated tag overwrites the earlier value.
-		            if ( _smartLinkOutput.ImageId != imageId )
+		            if ( !_smartLinkOutput.Initialized || ( _smartLinkOutput.ImageId != imageId ) )
 		            {
 		                _smartLinkOutput.ImageId = imageId;
 		                _smartLinkOutput.Values = new System.Collections.Generic.Dictionary<ushort, string>( );
