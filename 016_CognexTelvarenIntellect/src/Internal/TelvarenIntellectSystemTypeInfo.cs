@@ -71,9 +71,7 @@ namespace Cognex.Telvaren.Intellect.Internal
 							case TelvarenIntellectImagerType.Legend5X2:
 								return TelvarenIntellectModelType.Legend552;
 							case TelvarenIntellectImagerType.Legend5X2C:
-								// Here the Legend5X2C imager maps to Legend545C and not to a 55X
-								// model name; keep that mapping when adding cases.
-								return TelvarenIntellectModelType.Legend545C;
+								return TelvarenIntellectModelType.Legend552C;
 							case TelvarenIntellectImagerType.Legend5X4:
 								return TelvarenIntellectModelType.Legend554;
 							case TelvarenIntellectImagerType.Legend5X4C:
