@@ -114,10 +114,10 @@ namespace Cognex.Telvaren.JobValidation.TestActions
                 if (status == TelvarenValidationStatus.Pass)
                 {
                     float val = Convert.ToSingle(currentValue);
-                    // Raises the limit to at least the current value, then reports the negated
+                    // Raises the limit to at least the current value, then reports the action
                     // text. Example: value 7 and limit 5 give 7.
                     this.Limit = Math.Max(val, originalLimit);
-                    newActionText = GetActionNotText(valService);
+                    newActionText = GetActionText(valService);
 
                     // A hypothetical call restores the original limit.
                     if (hypothetical)
