@@ -124,7 +124,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 
         /// <summary>
         /// Lowers the limit so the current value satisfies it. For example, value 4 with limit 5
-        /// gives limit 4; value 6 with limit 5 keeps 5. Returns the negated action text built with
+        /// gives limit 4; value 6 with limit 5 keeps 5. Returns the action text built with
         /// the new limit.
         /// </summary>
         protected override string InternalRepairTestAction(object currentValue, TelvarenValidationStatus status, bool hypothetical, ITelvarenVisionValidationService valService)
@@ -139,7 +139,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
                     // Assigning through the property raises the changed event. A hypothetical run
                     // raises it again when the limit is restored.
                     Limit = Math.Min(valueAsFloat, saveLimit);
-                    repairedActionText = GetActionNotText(valService);
+                    repairedActionText = GetActionText(valService);
                     if (hypothetical)
                     {
                         // restore the original limit
