@@ -100,7 +100,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 
         /// <summary>
         /// Raises the limit to cover the current value. For example, value 6 with limit 5 gives
-        /// limit 6; value 4 keeps 5. Returns the negated action text built with that limit.
+        /// limit 6; value 4 keeps 5. Returns the action text built with that limit.
         /// </summary>
         protected override string InternalRepairTestAction(object currentValue, TelvarenValidationStatus status, bool hypothetical, ITelvarenVisionValidationService valService)
         {
@@ -114,7 +114,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
                     // Raises the changed event. A hypothetical run raises it a second time when
                     // the limit is restored.
                     Limit = Math.Max(valueAsFloat, saveLimit);
-                    repairedActionText = GetActionNotText(valService);
+                    repairedActionText = GetActionText(valService);
                     if (hypothetical)
                     {
                         // restore the original limit
