@@ -118,7 +118,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 				// ReadTagValue also sets TagError, so it must run before TagError is checked.
 				object val = this.ReadTagValue(valService);
 				//Check that we were able to read the value and tag was not in an error state
-				if(!this.TagError && val != null)
+				if(!this.TagError && val != null && _expectedTagValue != null)
 				{
 					//Check for float data types
 					if(val is float)
