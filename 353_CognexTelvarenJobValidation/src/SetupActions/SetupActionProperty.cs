@@ -103,10 +103,13 @@ namespace Cognex.Telvaren.JobValidation.SetupActions
             {
                 valService.SetValue(this.Tag, _targetTagValue);
                 bool hasError;
-                // A write that throws nothing but reads back a different value yields Unknown, not
-                // Fail; Equals is called on the read value, so a null read throws and is caught
-                // below as Fail.
-                nRet = valService.GetValue(this.Tag, out hasError).Equals(_targetTagValue) ? TelvarenValidationStatus.Pass : TelvarenValidationStatus.Unknown;
+                // A read error gives CannotEvaluate; a read-back that differs from the target
+                // value gives Fail.
+                object verify = valService.GetValue(this.Tag, out hasError);
+                if (hasError)
+                    nRet = TelvarenValidationStatus.CannotEvaluate;
+                else
+                    nRet = object.Equals(verify, _targetTagValue) ? TelvarenValidationStatus.Pass : TelvarenValidationStatus.Fail;
 
             }
             catch (TelvarenNotConnectedException)
