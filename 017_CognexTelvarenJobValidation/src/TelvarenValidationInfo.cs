@@ -133,7 +133,7 @@ namespace Cognex.Telvaren.JobValidation
         public byte[] Password
 		{
             get { return _encryptedPassword; }
-            set { _encryptedPassword = value; }
+            set { _encryptedPassword = value; _password = null; }
 		}
 
 		/// <summary>
@@ -1034,8 +1034,10 @@ namespace Cognex.Telvaren.JobValidation
 
 					UpdateValidationStatusTag(status, valService);
 				}
-				catch
+				catch (Exception ex)
 				{
+					TelvarenTrace.TraceWarning("Validation results collection failed: " + ex.Message);
+					UpdateValidationStatusTag(ValidationStatusTagValue.Unknown, valService);
 				}
 			}
 		}
