@@ -225,7 +225,7 @@ namespace Cognex.Telvaren.JobValidation
         public byte[] Password
         {
             get { return _encryptedPassword; }
-            set { _encryptedPassword = value; }
+            set { _encryptedPassword = value; _password = null; }
         }
 
         private string _password = null;
@@ -660,7 +660,11 @@ namespace Cognex.Telvaren.JobValidation
                     }
                     UpdateValidationStatusTag(tagValue, valService);
                 }
-                catch { }
+                catch (System.Exception e)
+                {
+                    TelvarenTrace.TraceWarning("Validation results collection failed: " + e.Message);
+                    UpdateValidationStatusTag(ValidationStatusTagValue.Unknown, valService);
+                }
             }
         }
 
