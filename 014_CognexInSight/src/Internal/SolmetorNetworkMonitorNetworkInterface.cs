@@ -1,6 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
@@ -226,6 +227,8 @@ namespace Cognex.InSight.Internal
 				Dispose();
 				throw;
 			}
+
+			NetworkChange.NetworkAddressChanged += NetworkChange_NetworkAddressChanged;
 		}
 
 		void BindSendSockets()
@@ -427,6 +430,7 @@ namespace Cognex.InSight.Internal
 		public void Dispose()
 		{
 			mDisposed = true;
+			NetworkChange.NetworkAddressChanged -= NetworkChange_NetworkAddressChanged;
 			if ( mRunning )
 			{
 				Stop();
