@@ -151,6 +151,7 @@ namespace Cognex.InSight.Net.Attributes
         #endregion
     }
 
+    [Serializable]
     internal class SolmetorMacAddressAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly long mMacAddress;
@@ -192,6 +193,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorStringAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly string mValue;
@@ -239,6 +241,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorHardwareTypeAttribute : SolmetorNetworkDeviceAttribute
     {
         internal SolmetorHardwareTypeAttribute(Int32 hardwareType)
@@ -255,6 +258,7 @@ namespace Cognex.InSight.Net.Attributes
         public Int32 HardwareType { get; private set; }
     }
 
+    [Serializable]
     internal class SolmetorNetworkSettingsAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly bool mDhcpEnabled;
@@ -307,6 +311,7 @@ namespace Cognex.InSight.Net.Attributes
 
     }
 
+    [Serializable]
     internal class SolmetorIPAddressAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly IPAddress mIPAddress;
@@ -328,6 +333,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorDeviceTypeAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly SolmetorNetworkDeviceType mDeviceType;
@@ -355,6 +361,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
     
+    [Serializable]
     internal class SolmetorInSightSecurityBitsAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly byte[] mSecurityBits;
@@ -386,6 +393,7 @@ namespace Cognex.InSight.Net.Attributes
 
     }
 
+    [Serializable]
     internal class SolmetorServicesAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly Service[] mServices;
@@ -424,7 +432,7 @@ namespace Cognex.InSight.Net.Attributes
                 StringBuilder builder = new StringBuilder();
                 foreach (Service service in mServices)
                 {
-                    builder.Append(service.Name).Append(':').Append(service.Port).Append(';');
+                    builder.Append(service.Name).Append(':').Append(unchecked((ushort) service.Port)).Append(';');
                 }
                 if (builder.Length > 0)
                 {
@@ -435,6 +443,7 @@ namespace Cognex.InSight.Net.Attributes
             }
         }
 
+        [Serializable]
         public struct Service
         {
             private readonly string mName;
@@ -448,6 +457,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorSupportedFeaturesAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly SolmetorSupportedFeatures mFeatures;
@@ -472,6 +482,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorFenvavelSettingsAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly FenvavelSettings _settings;
@@ -494,6 +505,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorFenvavelAddressAttribute : SolmetorNetworkDeviceAttribute
     {
         /// <summary>
@@ -527,6 +539,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorUnknownNetworkDeviceAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly Net.Internal.CogNamerRecordType mRecordType;
