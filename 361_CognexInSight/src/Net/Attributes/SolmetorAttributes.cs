@@ -119,6 +119,7 @@ namespace Cognex.InSight.Net.Attributes
     #region SolmetorNetworkDeviceAttribute subclasses
 
     #region MAC Address
+    [Serializable]
     internal class SolmetorMacAddressAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly long mMacAddress;
@@ -161,6 +162,7 @@ namespace Cognex.InSight.Net.Attributes
     /// <summary>
     /// A <see cref="SolmetorStringAttribute"/> contains a string value for the attribute.
     /// </summary>
+    [Serializable]
     internal class SolmetorStringAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly string mValue;
@@ -211,6 +213,7 @@ namespace Cognex.InSight.Net.Attributes
     /// <summary>
     /// A <see cref="SolmetorHardwareTypeAttribute"/> contains the attribute describing an InSight vision system's hardware type
     /// </summary>
+    [Serializable]
     internal class SolmetorHardwareTypeAttribute : SolmetorNetworkDeviceAttribute
     {
         internal SolmetorHardwareTypeAttribute(uint hardwareType)
@@ -230,6 +233,7 @@ namespace Cognex.InSight.Net.Attributes
     /// A <see cref="SolmetorApplicationIdAttribute"/> contains the attribute describing the application that 
     /// is running in an InSight vision system.
     /// </summary>
+    [Serializable]
     internal class SolmetorApplicationIdAttribute : SolmetorNetworkDeviceAttribute
     {
         internal SolmetorApplicationIdAttribute(int applicatoinId)
@@ -255,6 +259,7 @@ namespace Cognex.InSight.Net.Attributes
     /// <summary>
     /// An <see cref="SolmetorNetworkSettingsAttribute"/> describes a InSight vision system's IP settings.<br/>
     /// </summary>
+    [Serializable]
     internal class SolmetorNetworkSettingsAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly bool mDhcpEnabled;
@@ -319,6 +324,7 @@ namespace Cognex.InSight.Net.Attributes
 #endregion
 
     #region IP
+    [Serializable]
     internal class SolmetorIPAddressAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly IPAddress mIPAddress;
@@ -336,6 +342,7 @@ namespace Cognex.InSight.Net.Attributes
 #endregion
 
     #region Device type
+    [Serializable]
     internal class SolmetorDeviceTypeAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly SolmetorNetworkDeviceType mDeviceType;
@@ -360,6 +367,7 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region InSight Security Bits
+    [Serializable]
     internal class SolmetorInSightSecurityBitsAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly byte[] mSecurityBits;
@@ -390,6 +398,7 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region Services
+    [Serializable]
     internal class SolmetorServicesAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly Service[] mServices;
@@ -421,7 +430,7 @@ namespace Cognex.InSight.Net.Attributes
                 StringBuilder sb = new StringBuilder();
                 foreach (Service service in this.mServices)
                 {
-                    sb.Append(service.Name).Append(':').Append(service.Port).Append(';');
+                    sb.Append(service.Name).Append(':').Append(unchecked((ushort) service.Port)).Append(';');
                 }
                 // Removes the trailing ';', so "a:1;b:2;" becomes "a:1;b:2". An empty service list
                 // gives an empty string.
@@ -433,6 +442,7 @@ namespace Cognex.InSight.Net.Attributes
             }
         }
 
+        [Serializable]
         public struct Service
         {
             private readonly string mName;
@@ -454,6 +464,7 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region Features
+    [Serializable]
     internal class SolmetorSupportedFeaturesAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly SolmetorSupportedFeatures mFeatures;
@@ -471,6 +482,7 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region FENVAVEL Settings Flags
+    [Serializable]
     internal class SolmetorFenvavelSettingsAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly FenvavelSettings _settings;
@@ -493,6 +505,7 @@ namespace Cognex.InSight.Net.Attributes
     /// An <see cref="SolmetorFenvavelAddressAttribute"/> specifies an alternate address of
     /// a FENVAVEL (Connection Discovery Server), either the primary or the secondary one.
     /// </summary>
+    [Serializable]
     internal class SolmetorFenvavelAddressAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly string mUri = string.Empty;
@@ -515,6 +528,7 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region Number of supported cameras
+    [Serializable]
     internal class SolmetorInSightInSightNumberOfSupportedCamerasAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly int _numberOfCamerasSupported;
@@ -532,8 +546,10 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region Multi-camera information
+    [Serializable]
     internal class InSightMultiCameraInfo
     {
+        [Serializable]
         internal struct InSightSingleCameraInfo
         {
             public int Index;
@@ -580,6 +596,7 @@ namespace Cognex.InSight.Net.Attributes
         }
     }
 
+    [Serializable]
     internal class SolmetorInSightMultiCameraInfoAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly InSightMultiCameraInfo _info;
@@ -597,6 +614,7 @@ namespace Cognex.InSight.Net.Attributes
     #endregion
 
     #region InSight Light Control
+    [Serializable]
     internal class SolmetorInSightLightControlAttribute : SolmetorNetworkDeviceAttribute
     {
         internal SolmetorInSightLightControlAttribute(SolmetorLightControlType lightControl)
@@ -616,6 +634,7 @@ namespace Cognex.InSight.Net.Attributes
     /// A <see cref="SolmetorUnknownNetworkDeviceAttribute"/> is returned whenever a discovery response
     /// contains a namer record that is unsupported by this version of the .NET API.
     /// </summary>
+    [Serializable]
     internal class SolmetorUnknownNetworkDeviceAttribute : SolmetorNetworkDeviceAttribute
     {
         private readonly CogNamerRecordType mRecordType;
