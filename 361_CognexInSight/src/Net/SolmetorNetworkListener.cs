@@ -291,9 +291,8 @@ namespace Cognex.InSight.Net {
 		private bool TryIpParse(string name, out IPAddress ip)
 		{
 			// Only names starting with a digit or containing a dot are tried as addresses, so
-			// plain hostnames skip the parse exception. An empty name throws
-			// IndexOutOfRangeException here.
-			if (name[0] >= '0' && name[0] <= '9' || name.IndexOf('.') >= 0)
+			// plain hostnames skip the parse exception.
+			if (name.Length > 0 && name[0] >= '0' && name[0] <= '9' || name.IndexOf('.') >= 0)
 			{
 				try
 				{
