@@ -24,8 +24,7 @@ namespace Cognex.InSight.Sensor
 		private int mInputMask;
 		private int mOutputMask;
 		/// <summary>
-		/// Carried only through ReadBinary/WriteBinary. Equality and the copy constructor ignore
-		/// it.
+		/// Carried through ReadBinary/WriteBinary and the copy constructor. Equality ignores it.
 		/// </summary>
 		private int mDelayType;       // expansion wiring scheme
 		private readonly int mMaxInputs;
@@ -77,6 +76,7 @@ namespace Cognex.InSight.Sensor
                 throw new ArgumentNullException("ioLines");
 
 			mInitialized = ioLines.mInitialized;
+            mDelayType = ioLines.mDelayType;
             mModelNumber = ioLines.mModelNumber;
             mMaxInputs = ioLines.mMaxInputs;
             mMaxOutputs = ioLines.mMaxOutputs;
