@@ -39,11 +39,12 @@ namespace Cognex.InSight.Sensor
         }
 
         /// <summary>
-        /// Copies only Mode and the two server strings. IsFenvavelSupported and IsSecureSupported are
-        /// not copied, so a copy reports false for both until they are set again.
+        /// Copies Mode, the two server strings and the two support flags.
         /// </summary>
         internal SolmetorFenvavelSettings(SolmetorFenvavelSettings original)
         {
+            IsFenvavelSupported = original.IsFenvavelSupported;
+            IsSecureSupported = original.IsSecureSupported;
 			Mode = original.Mode;
             PrimaryLdapServer = original.PrimaryLdapServer;
 			SecondaryLdapServer = original.SecondaryLdapServer; 
