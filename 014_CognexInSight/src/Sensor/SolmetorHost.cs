@@ -435,7 +435,7 @@ namespace Cognex.InSight.Sensor {
       uint ipInt = BitConverter.ToUInt32(ipBytes, 0);
       // Each leading one bit adds another one bit to the mask. The zero check stops the loop at
       // 0.0.0.0.
-      while ((ipInt & 0x80000000) == 0 && ipInt != 0) {
+      while ((ipInt & 0x80000000) != 0 && ipInt != 0) {
         //Shift the Address and OR's the shifted address with the locator mask
         ipMask >>= 1;
         ipMask |= 0x80000000;
