@@ -508,7 +508,7 @@ namespace Cognex.InSight.Sensor
 			// Reversing the bytes lets the little-endian ToUInt32 read the address as a big-endian
 			// value.
 			Array.Reverse(addrBytes);
-			for (uint tempAddr = BitConverter.ToUInt32(addrBytes, 0); (tempAddr & 0x80000000) == 0 && tempAddr != 0; tempAddr <<= 1)
+			for (uint tempAddr = BitConverter.ToUInt32(addrBytes, 0); (tempAddr & 0x80000000) != 0 && tempAddr != 0; tempAddr <<= 1)
 				netMask = (netMask >> 1) | 0x80000000;
 
 			return netMask;
