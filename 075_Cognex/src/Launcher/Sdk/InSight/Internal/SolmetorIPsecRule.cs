@@ -425,20 +425,20 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             SolmetorIPsecRule rule = obj as SolmetorIPsecRule;
             if (obj == null)
             {
-                throw new NullReferenceException("The obj parameter is null.");
+                return false;
             }
             if (rule == null)
             {
-                throw new NullReferenceException("The obj paramter is not a SolmetorIPsecRule object.");
+                return false;
             }
             return mId == rule.mId &&
                    mName == rule.mName &&
                    mDescription == rule.mDescription &&
                    mPrecedence == rule.mPrecedence &&
                    mHostName == rule.mHostName &&
-                   mSrcIp == rule.mSrcIp &&
-                   mDestIp == rule.mDestIp &&
-                   mDestIpLast == rule.mDestIpLast &&
+                   object.Equals(mSrcIp, rule.mSrcIp) &&
+                   object.Equals(mDestIp, rule.mDestIp) &&
+                   object.Equals(mDestIpLast, rule.mDestIpLast) &&
                    mSrcPort == rule.mSrcPort &&
                    mSrcPortLast == rule.mSrcPortLast &&
                    mDestPort == rule.mDestPort &&
@@ -454,7 +454,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return mId.GetHashCode();
         }
 
         internal bool IsEqual(SolmetorIPsecRule ipsecRule)
