@@ -230,9 +230,9 @@ namespace Cognex.InSight.UserAccess.Internal
             var settingsManager = new SolmetorFenvavelSettingsManager(client);
             var command = "FENVAVELGetConfigAllXML";
             var result = string.Empty;
-            // The reply code is ignored, so a failed command returns whatever response text was
-            // last received.
-            settingsManager.SendEvCommand(command, out result);
+            // On failure an empty string is returned rather than the handler's last response.
+            if (settingsManager.SendEvCommand(command, out result) != 0)
+                return string.Empty;
             return result;
         }
 
