@@ -1350,7 +1350,7 @@ namespace Cognex.InSight.Internal
         {
             CheckConnected();
             CheckBusy();
-            if (selectedCells.Location.Row < 0 && selectedCells.Location.Row >= this.ProcessorConstants.SpreadsheetTotalRows || selectedCells.Location.Column < 0 && selectedCells.Location.Column >= this.ProcessorConstants.SpreadsheetColumns)
+            if (selectedCells.Location.Row < 0 || selectedCells.Location.Row >= this.ProcessorConstants.SpreadsheetTotalRows || selectedCells.Location.Column < 0 || selectedCells.Location.Column >= this.ProcessorConstants.SpreadsheetColumns)
             {
                 throw new ArgumentException(InSight.InvalidCell);
             }
