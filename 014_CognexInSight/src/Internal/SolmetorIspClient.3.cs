@@ -517,7 +517,7 @@ namespace Cognex.InSight.Internal
 				else
 				{
 					mWriter.Write(first);
-					mWriter.Write((first-1));
+					mWriter.Write((short)(first-1));
 
 					for (int i=0; i < 8; i++)
 					{
@@ -631,7 +631,7 @@ namespace Cognex.InSight.Internal
 				else
 				{
 					mWriter.Write(first);
-					mWriter.Write((first-1));
+					mWriter.Write((short)(first-1));
 
 					for (int i=0; i < 8; i++)
 					{
