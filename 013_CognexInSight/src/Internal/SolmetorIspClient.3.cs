@@ -167,7 +167,7 @@ namespace Cognex.InSight.Internal
                     // A range wider than eight sends last as first - 1, so last falls below first
                     // and all eight slots are zero.
                     mWriter.Write(first);
-                    mWriter.Write((int)(first - 1));
+                    mWriter.Write((short)(first - 1));
                     for (int num3 = 0; num3 < 8; num3++)
                     {
                         mWriter.Write(0f);
@@ -255,7 +255,7 @@ namespace Cognex.InSight.Internal
                 else
                 {
                     mWriter.Write(first);
-                    mWriter.Write((int)(first - 1));
+                    mWriter.Write((short)(first - 1));
                     for (int num3 = 0; num3 < 8; num3++)
                     {
                         mWriter.Write(0f);
