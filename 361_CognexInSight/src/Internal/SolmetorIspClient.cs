@@ -267,7 +267,7 @@ namespace Cognex.InSight.Internal
                 else
                 {
                     mWriter.Write(first);
-                    mWriter.Write(first - 1);
+                    mWriter.Write((short)(first - 1));
                     for (int i = 0; i < 8; i++) mWriter.Write((float)0);
                 }
                 mWriter.Write(exprsize);
@@ -350,7 +350,7 @@ namespace Cognex.InSight.Internal
                 else
                 {
                     mWriter.Write(first);
-                    mWriter.Write(first - 1);
+                    mWriter.Write((short)(first - 1));
                     for (int i = 0; i < 8; i++) mWriter.Write((float)0);
                 }
                 mWriter.Write(exprsize);
