@@ -78,7 +78,7 @@ namespace Cognex.InSight.Internal
 				{
 					mNeedExpressionsAfterMsgBox += 1;
 				}
-				else if (mNeedExpressionsAfterMsgBox > 0)
+				else if (!needExpressions && mNeedExpressionsAfterMsgBox > 0)
 				{
 					mNeedExpressionsAfterMsgBox -= 1;
 				}
