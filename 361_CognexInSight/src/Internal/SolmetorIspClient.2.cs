@@ -600,8 +600,7 @@ namespace Cognex.InSight.Internal
 
         /// <summary>
         /// This is a counter limited to 0 or 1 rather than a plain flag. A true request only raises
-        /// it from zero, and any other call lowers it if it is above zero, so a true request made
-        /// while it is already 1 also clears it.
+        /// it from zero, and a false request lowers it if it is above zero.
         /// </summary>
         private void SetNeedExpressionsAfterMsgBox(bool needExpressions)
         {
@@ -611,7 +610,7 @@ namespace Cognex.InSight.Internal
                 {
                     mNeedExpressionsAfterMsgBox++;
                 }
-                else if (mNeedExpressionsAfterMsgBox > 0)
+                else if (!needExpressions && mNeedExpressionsAfterMsgBox > 0)
                 {
                     mNeedExpressionsAfterMsgBox--;
                 }
