@@ -1004,20 +1004,28 @@ namespace Cognex.InSight.Internal
       // Store data using specified offset.
       if (segment == 0)
       {
-        mCopyDataInProgress = new byte[total];
+        mCopyDataInProgress = new byte[0];
       }
       long offset = (long) position * segment;
-      if (mCopyDataInProgress == null || offset < 0 ||
-          offset + data.Length > mCopyDataInProgress.Length)
+      // A segment that starts beyond the data received so far follows a lost one.
+      if (mCopyDataInProgress == null || offset < 0 || offset > mCopyDataInProgress.Length ||
+          offset + data.Length > total)
       {
         TelvarenTrace.Comm.Isp.Received.TraceMessage("CopyData segment {0} out of range", segment);
         mCopyDataInProgress = null;
         return;
       }
+      if (offset + data.Length > mCopyDataInProgress.Length)
+      {
+        Array.Resize(ref mCopyDataInProgress, (int)(offset + data.Length));
+      }
       Array.Copy(data, 0, mCopyDataInProgress, offset, data.Length);
       if (last != 0)
       {
-        mCopyData = mCopyDataInProgress;
+        if (mCopyDataInProgress.Length == total)
+        {
+          mCopyData = mCopyDataInProgress;
+        }
         mCopyDataInProgress = null;
       }
     }
