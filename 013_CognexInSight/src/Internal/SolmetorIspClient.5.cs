@@ -403,21 +403,21 @@ namespace Cognex.InSight.Internal {
                     // Compute the hash of the password for future verification.
                     case SolmetorIPProtectAction.Set: {
                         byte[] encodedPassword = Encoding.UTF8.GetBytes(password);
-                        var encryption = new MD5CryptoServiceProvider();
-                        passwordBytes = encryption.ComputeHash(encodedPassword);
+                        using (var encryption = new MD5CryptoServiceProvider())
+                            passwordBytes = encryption.ComputeHash(encodedPassword);
                         break;
                     }
                     case SolmetorIPProtectAction.TempEditStart: {
                         byte[] encodedPassword = Encoding.UTF8.GetBytes(password);
-                        var encryption = new MD5CryptoServiceProvider();
-                        passwordBytes = encryption.ComputeHash(encodedPassword);
+                        using (var encryption = new MD5CryptoServiceProvider())
+                            passwordBytes = encryption.ComputeHash(encodedPassword);
                         location = SolmetorCellLocation.PropertySheet;
                         break;
                     }
                     case SolmetorIPProtectAction.TempEditEnd: {
                         byte[] encodedPassword = Encoding.UTF8.GetBytes(password);
-                        var encryption = new MD5CryptoServiceProvider();
-                        passwordBytes = encryption.ComputeHash(encodedPassword);
+                        using (var encryption = new MD5CryptoServiceProvider())
+                            passwordBytes = encryption.ComputeHash(encodedPassword);
                         location = SolmetorCellLocation.PropertySheet;
                         break;
                     }
