@@ -1059,9 +1059,8 @@ namespace Cognex.InSight.Internal
 			List<string> controlFunctionsToRetain = new List<string> { "OCRMax", "TrainFont" };
 			// Loop through mDataBuild and remove cells
 			int i = mDataBuild.Count;
-			// The loop walks backwards so that removals do not shift entries not yet visited. It
-			// stops before index 0, so the first entry is always kept.
-			while (--i > 0)
+			// The loop walks backwards so that removals do not shift entries not yet visited.
+			while (--i >= 0)
 			{
 				SolmetorCell cd = mDataBuild[i];
 				if (!NeededForUI(cd, controlFunctionsToRetain))
@@ -1076,7 +1075,7 @@ namespace Cognex.InSight.Internal
 			// Remove comments for Scripting tools
 			SolmetorCellTagCollection tags = TagHandler.CellTags;
 			i = tags.Count;
-			while (--i > 0)
+			while (--i >= 0)
 			{
 				SolmetorCellTag tag = tags[i];
 				// Only the "CMT" entry is stripped. A tag is removed only once it holds nothing
