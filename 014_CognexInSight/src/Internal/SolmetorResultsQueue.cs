@@ -682,16 +682,17 @@ namespace Cognex.InSight.Internal
             }
 
             // Make sure we received some thumbnails in the first place, and then that they are not already cleared.
-            if (_thumbnailImages == null || _thumbnailImages.Count - startIndex < 0)
+            ArrayList thumbnailImages = _thumbnailImages;
+            if (thumbnailImages == null || thumbnailImages.Count - startIndex < 0)
             {
                 return null;
             }
             // For 10 cached images, startIndex 7 and maxImages 5, this returns 3 images. A
             // negative maxImages throws here.
-            SolmetorImage[] returnValue = new SolmetorImage[System.Math.Min(maxImages, _thumbnailImages.Count - startIndex)];
+            SolmetorImage[] returnValue = new SolmetorImage[System.Math.Min(maxImages, thumbnailImages.Count - startIndex)];
             for (int i = 0; i < returnValue.Length; ++i)
             {
-                returnValue[i] = (SolmetorImage)_thumbnailImages[startIndex + i];
+                returnValue[i] = (SolmetorImage)thumbnailImages[startIndex + i];
             }
             return returnValue;
         }
