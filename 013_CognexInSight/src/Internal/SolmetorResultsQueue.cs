@@ -1350,7 +1350,7 @@ namespace Cognex.InSight.Internal
             reader.ReadInt32();
             stati[i] = reader.ReadByte();
             reader.ReadByte();
-            slotIds[i] = (int)reader.ReadInt16();
+            slotIds[i] = (int)reader.ReadUInt16();
             reader.ReadInt32();
             reader.ReadInt32();
             reader.ReadInt32();
