@@ -414,6 +414,8 @@ namespace Cognex.InSight.Internal
                     catch (Exception)
                     {
                         // At the very least, we need to stop our spinning on ResourceRequest responses.
+                        this.mReceivedResponse = null;
+                        isResponse = true;
 #if DEBUG
                         TelvarenTrace.Comm.Isp.Warning.Trace("Caught an exception while defragging larger resource messages.");
 #endif
@@ -444,6 +446,9 @@ namespace Cognex.InSight.Internal
             }
             catch (Exception ex)
             {
+                this.mReceivedMessageStream.SetLength(0);
+                this.mReceivedResponse = null;
+                isResponse = true;
             }
 #if DEBUG
             TelvarenTrace.Comm.Isp.Info.Trace("resp: {0}", isResponse);
