@@ -576,7 +576,9 @@ namespace Cognex.InSight.Internal
 					}
 					catch (Exception)
 					{
-						// Ignore and wait for MessageComplete cleanup
+						// End the pending request instead of letting it wait for its timeout.
+						mReceivedResponse = null;
+						handled = true;
 					}
 
 					if (msg != null)
@@ -606,7 +608,10 @@ namespace Cognex.InSight.Internal
 			}
 			catch (Exception)
 			{
-				// Ignore; we don't want to allow exceptions out of here.
+				// We don't want to allow exceptions out of here; the pending request ends.
+				mReceivedMessageStream.SetLength(0);
+				mReceivedResponse = null;
+				handled = true;
 			}
 
 			return handled;
