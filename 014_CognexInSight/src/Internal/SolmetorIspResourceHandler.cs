@@ -406,8 +406,8 @@ namespace Cognex.InSight.Internal
         TelvarenMessage mReceivedResponse;
 
         /// <summary>
-        /// Returns true only when a complete response was decoded. Events are queued through
-        /// AddEvent and give false, as do parse errors, which are swallowed.
+        /// Returns true when a complete response was decoded, or on a parse error, which ends the
+        /// pending request. Events are queued through AddEvent and give false.
         /// </summary>
         public bool HandleMessageFramePG(IspReader reader, int msgLen)
         {
@@ -439,13 +439,14 @@ namespace Cognex.InSight.Internal
                     TelvarenMessage msg = null;
                     try
                     {
-                        // A message that is malformed or is not an TelvarenMessage is dropped
-                        // without any error.
+                        // A message that is not an TelvarenMessage is dropped without any error.
                         msg = mDecoder.ReadObject() as TelvarenMessage;
                     }
                     catch (Exception)
                     {
                         msg = null;
+                        mReceivedResponse = null;
+                        result = true;
                     }
                     if (msg != null)
                     {
@@ -474,6 +475,9 @@ namespace Cognex.InSight.Internal
             }
             catch (Exception)
             {
+                mReceivedMessageStream.SetLength(0);
+                mReceivedResponse = null;
+                result = true;
             }
             return result;
         }
