@@ -361,16 +361,16 @@ namespace Cognex.InSight.Internal
 			if (sensor == null)
 				throw new ArgumentException(Strings.NL("sensor is null"));
 			sensor.ValidateCellName(name);
-			// Counts tags already at this cell; one existing entry passes, two or more fail.
+			// Counts tags at other cells that already use this name; any such entry fails.
 			if (tagMapCollection != null)
 			{
 				int nameCount = 0;
 				foreach (SolmetorSymbolicTag tag in tagMapCollection)
 				{
-					if (tag.Location == cell)
+					if (tag.Name == name && !(tag.Location == cell))
 						++nameCount;
 				}
-				if (nameCount > 1)
+				if (nameCount > 0)
 					throw new ArgumentException(Strings.NL("Cell name already exists."));
 			}
 
