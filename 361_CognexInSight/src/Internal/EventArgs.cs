@@ -1154,16 +1154,16 @@ namespace Cognex.InSight.Internal
             // Make sure it's not a built-in
             sensor.ValidateCellName(name);
 
-            // Make sure there's no location conflict
+            // Make sure no other cell already uses this name
             if (tagMapCollection != null)
             {
                 int matchCount = 0;
                 foreach (SolmetorSymbolicTag tag in tagMapCollection)
                 {
-                    if (tag.Location == cell)
+                    if (tag.Name == name && !(tag.Location == cell))
                         matchCount += 1;
                 }
-                if (matchCount > 1)
+                if (matchCount > 0)
                     throw new ArgumentException("Cell name already exists.");
             }
 
