@@ -644,7 +644,7 @@ namespace Cognex.InSight.Internal
                 int charsDecoded = 0;
 
                 // Process previous partial DBCS pair.
-                if (mLastByte >= 0)
+                if (mLastByte >= 0 && byteCount > 0)
                 {
                     // The held byte is joined with the first byte of this call and decoded as a
                     // unit.
