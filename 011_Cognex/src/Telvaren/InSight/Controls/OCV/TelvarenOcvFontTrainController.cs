@@ -888,6 +888,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
             ExtractSegmentedCharacters();
             RebuildModelTree();
             _needToRebuildConfusionMatrix = true;
+            UpdateCharDisplay();
             _view.SegmentGraphics = null;
         }
 
