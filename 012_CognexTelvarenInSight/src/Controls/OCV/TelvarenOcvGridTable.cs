@@ -78,10 +78,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
     {
       get 
       {
-        // With no rows, maxCols stays int.MinValue and maxCols-1 wraps round to int.MaxValue, so
-        // the range is only sensible once a row exists.
+        // With no rows, maxCols stays 0 and the end location comes out as (-1, -1).
         int totRows = _rows.Count;
-        int maxCols = int.MinValue;
+        int maxCols = 0;
         foreach (TelvarenOcvGridRow row in _rows)
         {
           maxCols = Math.Max(maxCols, row.Count);
@@ -122,9 +121,9 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
     public TelvarenTableLocation LocationOf(int index)
     {
       TelvarenTableLocation location = TelvarenTableLocation.Invalid;
-      // Count sums the actual cells, while the mapping below uses the widest row, so both must
-      // agree only when every row has the same length.
-      if (-1 < index && index < Count)
+      // The index is checked against rows times the widest row, the same layout as the mapping
+      // below.
+      if (-1 < index && index < _rows.Count * TableRange.Columns)
       {
         TelvarenTableRange range = TableRange;
         // Indexes are laid out row-major over the widest row, so with 3 columns index 7 maps to
@@ -266,11 +265,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
     /// </summary>
     public void Clear()
     {
-      // Unlike AddRow, this raises no change event.
       _rows.Clear();
 
       // clear formatting
       _formatting = null;
+      OnChanged();
     }
     #endregion
 
