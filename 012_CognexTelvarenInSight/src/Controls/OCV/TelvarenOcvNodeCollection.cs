@@ -38,11 +38,11 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         }
 
         /// <summary>
-        /// Unlike Add, Insert does not set the node's Parent, so an inserted node keeps whatever
-        /// Parent it had before.
+        /// Like Add, Insert sets the node's Parent to the owner before the node is stored.
         /// </summary>
         public void Insert(int index, TelvarenOcvNode item)
         {
+            item.Parent = _owner;
             _nodes.Insert(index, item);
         }
 
@@ -126,9 +126,13 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
         public TelvarenOcvNode this[int index]
         {
             get { return _nodes[index]; }
-            // The indexer setter replaces the slot directly and neither sets Parent on the new
-            // node nor clears events on the old one.
-            set { _nodes[index] = value; }
+            // The indexer setter sets Parent on the new node like Add, but does not clear events
+            // on the old one.
+            set
+            {
+                value.Parent = _owner;
+                _nodes[index] = value;
+            }
         }
 
         #region IEnumerable Members
