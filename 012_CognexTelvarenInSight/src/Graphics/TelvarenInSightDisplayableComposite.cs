@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Cognex.Telvaren.Drawing;
 using Cognex.Telvaren.Geometry;
 using Cognex.Telvaren.Drawing.Implementation;
@@ -11,6 +12,7 @@ namespace Cognex.Telvaren.InSight.Graphics
     internal class TelvarenInSightDisplayableComposite : TelvarenGraphicMask
     {
         private readonly SolmetorGraphicCompositeBase _composite;
+        private readonly List<int> _sourceIndices = new List<int>();
 
         public TelvarenInSightDisplayableComposite(SolmetorGraphicCompositeBase composite, DrawAxis drawAxis) :
             this(composite, TelvarenBrushes.Amber, TelvarenPen.Get(new TelvarenColor(composite.Color.ToArgb())),
@@ -45,12 +47,11 @@ namespace Cognex.Telvaren.InSight.Graphics
                 //we will default to the cell location of the parent
                 //composite.
                 SolmetorCellLocation cellLocation;
-                // Each mask uses the cell location of the matching original subregion, or the
-                // parent composite's location if there is no subregion at that index or reading it
-                // throws.
+                // Each mask uses the cell location of the original subregion it was loaded from, or
+                // the parent composite's location if there is none or reading it throws.
                 try
                 {
-                    cellLocation = _composite.Subregions[i].InSightGraphic.CellLocation;
+                    cellLocation = _composite.Subregions[SourceIndex(i)].InSightGraphic.CellLocation;
                 }
                 catch
                 {
@@ -90,11 +91,11 @@ namespace Cognex.Telvaren.InSight.Graphics
                 }
                 else
                 {
-                    // For a shape with no known subregion type, the original subregion at the same
-                    // index is reused, and the slot stays null if there is none.
+                    // For a shape with no known subregion type, the original subregion it was loaded
+                    // from is reused, and the slot stays null if there is none.
                     try
                     {
-                        subregions[i] = _composite.Subregions[i];
+                        subregions[i] = _composite.Subregions[SourceIndex(i)];
                     }
                     catch { }
                 }
@@ -103,14 +104,20 @@ namespace Cognex.Telvaren.InSight.Graphics
             return new SolmetorGraphicComposite(_composite.CellLocation, subregions, string.Empty);
         }
 
+        private int SourceIndex(int maskIndex)
+        {
+            return maskIndex < _sourceIndices.Count ? _sourceIndices[maskIndex] : -1;
+        }
+
         /// <summary>
         /// Populate the overlay composite with the graphics subregions
         /// from the  SolmetorGraphicComposite object.
         /// </summary>
         private void LoadFromComposite()
         {
-            // The subregion order is kept so that index i in Graphics and Additive still matches
-            // Subregions[i] when GetComposite rebuilds it.
+            // The source index of each loaded mask is recorded so that GetComposite finds its
+            // subregion again.
+            int sourceIndex = 0;
             foreach (SolmetorCompositeSubregion subregion in _composite.Subregions)
             {
                 // Any operation other than Add, including Subtract, is loaded as a subtractive
@@ -169,11 +176,12 @@ namespace Cognex.Telvaren.InSight.Graphics
                             Add(solmetorElement, add);
                             break;
                         }
-                    // Unknown shape types are skipped, which moves the indexes of later masks out
-                    // of line with Subregions.
+                    // Unknown shape types are skipped.
                     default:
-                        break;
+                        sourceIndex++;
+                        continue;
                 }
+                _sourceIndices.Add(sourceIndex++);
             }
         }
     }
