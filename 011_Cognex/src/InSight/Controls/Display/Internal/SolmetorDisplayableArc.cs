@@ -43,7 +43,7 @@ namespace Cognex.InSight.Controls.Display.Internal
 
         /// <summary>
         /// A hit lies within 10 image units of the radius, a fixed distance that does not change
-        /// with zoom, and inside the transformed sweep. A negative point angle is tried again after
+        /// with zoom, and inside the sweep. A negative point angle is tried again after
         /// adding 360, e.g. -30 becomes 330.
         /// </summary>
         public override bool Contains(SolmetorImageLocation p, ISolmetorDisplayContext context)
@@ -51,8 +51,9 @@ namespace Cognex.InSight.Controls.Display.Internal
             float pointRadius = GraphicMath.PointToPointDist((PointF)mArc.Center, (PointF)p);
             double pointAngle = GraphicMath.PointToPointAngle((PointF)mArc.Center, (PointF)p);
 
-            float t0 = (float)(context.TransformClientDirection(mArc.StartAngle));
-            float t1 = (float)(context.TransformClientSweep(mArc.EndAngle - mArc.StartAngle));
+            // Angles stay in image space, like the point angle.
+            float t0 = (float)mArc.StartAngle;
+            float t1 = (float)(mArc.EndAngle - mArc.StartAngle);
             bool angleWithin = false;
             if (pointAngle >= t0 && pointAngle <= t0 + t1)
                 angleWithin = true;
