@@ -524,7 +524,7 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax.AutoTune
       editView.AddView(imageView);
       editView.AddView(graphicsView);
       graphicsView.EnsureLocalDrawingFormats();
-      string editTitle = displayed.Count > 1 ? Strings.OcvEditRegionsText : Strings.OcvEditRegionText;
+      string editTitle = mManualRegions.Length > 1 ? Strings.OcvEditRegionsText : Strings.OcvEditRegionText;
       ITelvarenEditService edit = _mView.ScreenContainer.GetService(typeof(ITelvarenEditService)) as ITelvarenEditService;
       // The main image view stays in standby for the whole edit, so ZoomToTheRegionOfInterest does
       // nothing until the finally block clears it.
