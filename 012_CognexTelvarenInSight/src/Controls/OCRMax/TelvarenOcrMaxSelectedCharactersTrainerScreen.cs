@@ -342,6 +342,14 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
                 }
                 else
                 {
+                    // put the key rows and the control panel back to their original layout
+                    foreach (Control control in new Control[] { telvarenKeyStrip1, telvarenKeyStrip2, telvarenKeyStrip3, btnCapsLock, telvarenKeyStrip4, btnShift, btnAlt, btnSpacebar, btnLeft, btnRight, btnBackspace })
+                    {
+                        control.Height = ((Size)rm.GetObject(control.Name + ".Size")).Height;
+                        control.Top = ((Point)rm.GetObject(control.Name + ".Location")).Y;
+                    }
+                    characterTrainerControlPanel.Height = sizeControlPanel.Height;
+
                     // move group box back to its original spot
                     this.grpKeyboard.Top = this.Height - sizeKeyBoard.Height;
                     this.grpKeyboard.Height = sizeKeyBoard.Height;
