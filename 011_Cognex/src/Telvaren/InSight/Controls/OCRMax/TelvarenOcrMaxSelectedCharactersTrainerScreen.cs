@@ -247,6 +247,14 @@ namespace Cognex.Telvaren.InSight.Controls.OCRMax
                 }
                 else
                 {
+                    // put the key rows and the control panel back to their original layout
+                    foreach (Control control in new Control[] { telvarenKeyStrip1, telvarenKeyStrip2, telvarenKeyStrip3, btnCapsLock, telvarenKeyStrip4, btnShift, btnAlt, btnSpacebar, btnLeft, btnRight, btnBackspace })
+                    {
+                        control.Height = ((Size)resources.GetObject(control.Name + ".Size")).Height;
+                        control.Top = ((Point)resources.GetObject(control.Name + ".Location")).Y;
+                    }
+                    characterTrainerControlPanel.Height = originalControlPanelSize.Height;
+
                     grpKeyboard.Top = Height - originalKeyboardSize.Height;
                     grpKeyboard.Height = originalKeyboardSize.Height;
                 }
