@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cognex.Telvaren.InSight.Controls.OCV
 {
@@ -49,9 +50,10 @@ namespace Cognex.Telvaren.InSight.Controls.OCV
     {
       if (_executed)
       {
-        // Each pixel is reset to its own PreviousColor, so the edits are expected to be
-        // re-enumerable and yield the same items on every pass.
-        foreach (var edit in _edits)
+        // Each pixel is reset to its own PreviousColor in reverse order, so a point edited twice
+        // ends with its original color; the edits are expected to be re-enumerable and yield the
+        // same items on every pass.
+        foreach (var edit in _edits.Reverse())
         {
           _setPixel(edit.ImagePt, edit.PreviousColor);
         }
