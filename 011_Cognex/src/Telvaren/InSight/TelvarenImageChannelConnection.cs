@@ -55,11 +55,18 @@ namespace Cognex.Telvaren.InSight
             }
             catch (SocketException se)
             {
+                _ImageChannel.Close();
                 throw new TelvarenCommunicationException(se);
+            }
+            catch
+            {
+                _ImageChannel.Close();
+                throw;
             }
 
             if (!_ImageChannel.Connected)
             {
+                _ImageChannel.Close();
                 throw new TelvarenInvalidAddressException(entry.AddressList[0].ToString());
             }
 
@@ -79,10 +86,14 @@ namespace Cognex.Telvaren.InSight
             string result = "";
 
             // Reads until the end-of-prompt marker arrives; if the peer closes first, Receive
-            // returns 0 and this loop never ends.
+            // returns 0 and the logon fails.
             while (result.IndexOf("</Prompt>\r\n") == -1)
             {
                 int length = Receive(buffer,buffer.Length);
+                if (length <= 0)
+                {
+                    throw new TelvarenCommunicationException("Connection closed during logon -" + result + "-");
+                }
                 result += Encoding.ASCII.GetString(buffer, 0, length);
             }
 
@@ -139,9 +150,14 @@ namespace Cognex.Telvaren.InSight
                     // so a frame larger than 640x480 never writes past the buffer.
                     while (index < _header.Length && imageIndex < imageBufferLength && _running)
                     {
-                        int bytesToReceive = imageBufferLength - imageIndex;
+                        int bytesToReceive = (int)Math.Min(imageBufferLength - imageIndex, _header.Length - index);
                         int length = bytesToReceive < receiveBuffer.Length ? bytesToReceive : receiveBuffer.Length;
                         int bytesReceived = Receive(receiveBuffer, length);
+                        if (bytesReceived <= 0)
+                        {
+                            _running = false;
+                            break;
+                        }
                         writeBytes(imageIndex, receiveBuffer, bytesReceived);
                         imageIndex += bytesReceived;
                         index += bytesReceived;
@@ -196,7 +212,17 @@ namespace Cognex.Telvaren.InSight
         {
             try
             {
-                return _ImageChannel.Receive(buffer, length,SocketFlags.None);
+                Socket channel = _ImageChannel;
+                if (channel == null)
+                {
+                    return 0;
+                }
+                return channel.Receive(buffer, length,SocketFlags.None);
+            }
+            catch (ObjectDisposedException)
+            {
+                // Dispose closed the socket while a Receive was starting.
+                return 0;
             }
             catch(SocketException e)
             {
@@ -208,6 +234,23 @@ namespace Cognex.Telvaren.InSight
                 }
 
                 throw new TelvarenCommunicationException(e);
+            }
+        }
+
+        private void ReceiveExact(byte[] buffer, int length)
+        {
+            byte[] part = new byte[length];
+            int total = 0;
+            while (total < length && _running)
+            {
+                int got = Receive(part, length - total);
+                if (got <= 0)
+                {
+                    _running = false;
+                    break;
+                }
+                Buffer.BlockCopy(part, 0, buffer, total, got);
+                total += got;
             }
         }
 
@@ -262,9 +305,8 @@ namespace Cognex.Telvaren.InSight
             // Receive Header (written in network-transmission order)
             byte[] buff = new byte[44];
             IMGHEADER header = new IMGHEADER(); // Image Header
-            // A single Receive call is assumed to return all 44 bytes; a shorter read would leave
-            // the fields misaligned.
-            Receive(buff, buff.Length); // Receive header. 44 bytes.
+            // Receive is repeated until all 44 bytes have arrived so the fields stay aligned.
+            ReceiveExact(buff, buff.Length); // Receive header. 44 bytes.
 
             int offSet = 0;
 
@@ -347,7 +389,7 @@ namespace Cognex.Telvaren.InSight
             // offSet grows by 2 for each so the total header length comes out right.
             do
             {
-                Receive(buff, 2);
+                ReceiveExact(buff, 2);
                 header.Tag[i] = System.Convert.ToChar((buff[0] << 8) + buff[1]);
                 offSet += 2;
                 ++i;
@@ -376,6 +418,7 @@ namespace Cognex.Telvaren.InSight
                     _ImageChannel.Shutdown(SocketShutdown.Both);
                 }
                 catch { /*ignore*/ }
+                _ImageChannel.Close();
             }
             _ImageChannel = null;
         }
@@ -395,9 +438,10 @@ namespace Cognex.Telvaren.InSight
                 {
                     _currentImage = value;
                 }
-                if (ImageChange != null)
+                ImageChangeEvent handler = ImageChange;
+                if (handler != null)
                 {
-                    ImageChange(this, EventArgs.Empty);
+                    handler(this, EventArgs.Empty);
                 }
             }
         }

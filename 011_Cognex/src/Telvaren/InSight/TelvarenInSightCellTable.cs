@@ -341,14 +341,10 @@ namespace Cognex.Telvaren.InSight
 			// We'll need to exclude "cells" that are picture-only.
 			bool trace = TelvarenTrace.Switch.TraceVerbose;
 			if (trace) TelvarenTrace.TraceWithTimestamp(">TelvarenInSightCellTable.UpdateCells");
-			// New tags can change which cells are picture-only, so the cached set is disposed and
-			// rebuilt below.
+			// New tags can change which cells are picture-only, so the cached set is dropped and
+			// rebuilt below; the synchronizer then removes and disposes the old ones.
 			if (cellTagsChanged && (_pictureOnlyCells != null))
 			{
-				foreach (TelvarenInSightCell cell in _pictureOnlyCells)
-				{
-					cell.Dispose();
-				}
 				_pictureOnlyCells = null;
 			}
 
@@ -539,9 +535,9 @@ namespace Cognex.Telvaren.InSight
 								int zOrder = (telvarenGraphic is ITelvarenOrderedGraphic) ? (telvarenGraphic as ITelvarenOrderedGraphic).ZOrder : lowestOrder;
 								if (zOrder < lowestOrder)
 								{
-									// Find the correct insertion point. We can bypass all the evaluations for 0 because we know they don't apply.
+									// Find the correct insertion point: just after the last component whose Z order does not exceed ours.
 									int insertionPoint = imageWithGraphics.Components.Count;
-									while (--insertionPoint > 0)
+									while (--insertionPoint >= 0)
 									{
 										if ((imageWithGraphics.Components[insertionPoint] is ITelvarenOrderedGraphic)
 											&& (zOrder >= (imageWithGraphics.Components[insertionPoint] as ITelvarenOrderedGraphic).ZOrder))
@@ -549,7 +545,7 @@ namespace Cognex.Telvaren.InSight
 											break;
 										}
 									}
-									imageWithGraphics.Components.Insert(insertionPoint, telvarenGraphic as ITelvarenComponent);
+									imageWithGraphics.Components.Insert(insertionPoint + 1, telvarenGraphic as ITelvarenComponent);
 								}
 								else
 								{
