@@ -76,7 +76,7 @@ namespace Cognex.Designer.Templates.IDE.Internal.ViewModel
 			set
 			{
 				_selectedItem = value;
-				OnPropertyChanged("RemoveLibraryEnabled");
+				OnPropertyChanged("SelectedItem");
 			}
 		}
 
