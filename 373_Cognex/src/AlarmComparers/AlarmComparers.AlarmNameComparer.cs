@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Cognex.Designer.Alarms;
@@ -21,8 +22,8 @@ namespace AlarmComparers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetIdentityHash(Alarm e)
         {
-            // The hash comes from the alarm object itself, not from its name.
-            return e.GetHashCode();
+            // The hash comes from the alarm's name, with case ignored under the current culture's rules.
+            return e.Name == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(e.Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
