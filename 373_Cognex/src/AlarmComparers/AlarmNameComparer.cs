@@ -9,7 +9,7 @@ namespace AlarmComparers
 		/// <summary>
 		/// Compares by name only, ignoring case in the current culture.
 		/// </summary>
-		public bool NamesEqual(Alarm a, Alarm e) => string.Compare(a.Name, e.Name, true) == 0;
+		public bool NamesEqual(Alarm a, Alarm e) => ReferenceEquals(a, e) || (a != null && e != null && string.Compare(a.Name, e.Name, true) == 0);
 
 		public int GetIdentityHash(Alarm a)
 		{
