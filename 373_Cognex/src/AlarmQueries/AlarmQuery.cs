@@ -98,10 +98,7 @@ namespace AlarmQueries
         {
             get
             {
-                return (TableAccessMode
-                    .Append |
-                    TableAccessMode.Delete |
-                    TableAccessMode.Update);
+                return default(TableAccessMode);
             }
         }
 
