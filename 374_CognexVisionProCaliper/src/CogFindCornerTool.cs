@@ -63,9 +63,9 @@ namespace Cognex.VisionPro.Caliper
 			mFindLineToolA.LastRunRecordEnable = (CogFindLineLastRunRecordConstants)(LastRunRecordEnable_ & ~(int)CogFindCornerLastRunRecordConstants.FoundCorners);
 			mFindLineToolA.LastRunRecordDiagEnable = (CogFindLineLastRunRecordDiagConstants)LastRunRecordDiagEnable_;
 
-			// Line tool A gets the full current-record mask, but tool B has ExpectedShape and
-			// Region cleared. This is the only place the two child masks differ.
-			mFindLineToolB.CurrentRecordEnable = (CogFindLineCurrentRecordConstants)(CurrentRecordEnable_ & ~(int)CogFindCornerCurrentRecordConstants.ExpectedShape & ~(int)CogFindCornerCurrentRecordConstants.Region);
+			// Both line tools get the full current-record mask, since the merge needs the same
+			// sub-records from each.
+			mFindLineToolB.CurrentRecordEnable = (CogFindLineCurrentRecordConstants)(CurrentRecordEnable_);
 			mFindLineToolB.LastRunRecordEnable = (CogFindLineLastRunRecordConstants)(LastRunRecordEnable_ & ~(int)CogFindCornerLastRunRecordConstants.FoundCorners);
 			mFindLineToolB.LastRunRecordDiagEnable = (CogFindLineLastRunRecordDiagConstants)LastRunRecordDiagEnable_;
 		}
