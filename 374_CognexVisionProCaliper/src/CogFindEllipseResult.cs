@@ -119,10 +119,8 @@ public partial class CogFindEllipseResult : CogObjectBase, IDaltaVanInternal, ID
 		}
 		else
 		{
-			try {
-				// The finally runs base.Finalize even if the native release throws.
-				COMFinalize();
-			} finally { base.Finalize(); }
+			// The base class has no cleanup of its own, so only the native object is released.
+			COMFinalize();
 		}
 	}
 	/// <inheritdoc />
