@@ -170,9 +170,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Any property change re-raises IsValid, and IsValid's own change event passes through
-			// here too; that one is still re-raised, and only a change named "Error" is filtered
-			// out.
-			if(e.PropertyName != "Error") // Avoid infinite loop!
+			// here too; changes named "Error" or "IsValid" are not re-raised.
+			if(e.PropertyName != "Error" && e.PropertyName != "IsValid") // Avoid infinite loop!
 			OnPropertyChanged(() => IsValid);
 		}
 		#endregion
