@@ -32,9 +32,9 @@ namespace Cognex.Designer.Devices.IO.IDE
             
             ((IApplicationComponent)subject).Handle.NameChanged += (s, e2) => 
             {
-                // The initial title uses Name, but renames set ShortName. The handler keeps the
+                // The title uses Name, both initially and on renames. The handler keeps the
                 // editor alive for as long as the component exists.
-                editor.Title = (d as IApplicationComponent).Handle.ShortName;
+                editor.Title = (d as IApplicationComponent).Handle.Name;
             };
             
             return editor;
