@@ -14,7 +14,7 @@ namespace Cognex.Designer.Devices.IO.IDE.Helpers
             // prefix matches.
             var names = new List<string> { typeName };
             names.AddRange(
-                new[] { "PrecisionIO.", "Cognex.", "System." }
+                new[] { "PrecisionIO", "Cognex", "System" }
                 .Where(nameSpace => typeName.StartsWith(nameSpace + "."))
                 .Select(nameSpace => typeName.Substring(nameSpace.Length + 1)));
 
