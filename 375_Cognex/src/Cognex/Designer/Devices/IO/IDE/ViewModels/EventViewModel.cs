@@ -120,8 +120,8 @@ public abstract class EventViewModel<T> : ThreadAwareNotificationObject, IDataEr
   }
 
   void OnPropertyChanged(object? sender, PropertyChangedEventArgs e) {
-    // Error notifications are excluded. All others also refresh IsValid.
-    if(e.PropertyName != nameof(Error)) {
+    // Error and IsValid notifications are excluded. All others also refresh IsValid.
+    if(e.PropertyName != nameof(Error) && e.PropertyName != nameof(IsValid)) {
       OnPropertyChanged(() => IsValid);
     }
   }
