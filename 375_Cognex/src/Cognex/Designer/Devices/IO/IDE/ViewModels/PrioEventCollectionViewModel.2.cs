@@ -294,6 +294,11 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 				this.DeregisterEvent(eventModel);
 			}
 
+			if (selectIndex < 0)
+			{
+				return;
+			}
+
 			if (this.RegisteredEvents.Count > 0)
 			{
 				if (this.RegisteredEvents.Count() <= selectIndex)
@@ -397,7 +402,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 			scriptInputDialog.Title = Cognex.Designer.Devices.IO.IDE.Properties.Resources.NewScriptName;
 			scriptInputDialog.InputValidator = this.ValidateScriptNameInput;
-			scriptInputDialog.UserInput = (string)this.SelectedItem.DisplayName;
+			scriptInputDialog.UserInput = (string)this.SelectedItem?.DisplayName;
 			var result = WindowManager.ShowCenteredDialog(scriptInputDialog);
 			if (result != true)
 			{
@@ -420,7 +425,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			var newScript =new UserScriptItem{ Name = scriptName, Arguments= arguments};
 			scriptService.UserScripts.AddChild(newScript);
 			this.OnPropertyChanged(() => this.AppliableScripts);
-			this.SelectedItem.SelectScript(this.FindScriptPointByScriptName(newScript.Name));
+			this.SelectedItem?.SelectScript(this.FindScriptPointByScriptName(newScript.Name));
 		}
 
 		private void AssignScriptPointToHostNotification(PrioEventViewModel focusedItem, ScriptablePoint point)
@@ -524,7 +529,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 				// View models are cleared only when the model's collection is really empty.
 				if (!this.commCard.EventCollection.Any())
 				{
-					this.RegisteredEvents.Clear();
+					this.DeregisterAndDisposeAllEventItems();
 				}
 			}
 
