@@ -249,6 +249,10 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 		private void RemoveEventAction(PrioEventViewModel target)
 		{
+			if (target == null)
+			{
+				return;
+			}
 			var index = -1;
 			if (this.m_RegisteredEvents.Contains(target))
 			{
@@ -398,9 +402,9 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			for (var i = 0; i < this.m_CommCard.HostNotificationArguments.Length; i++)
 			{
 				// This is checked per position. The script's argument type must be the device's
-				// declared type or derived from it. For example, a device argument of type object
-				// accepts a script argument of type string.
-				if (!this.m_CommCard.HostNotificationArguments[i].Type.IsAssignableFrom(item.Arguments[i].Type))
+				// declared type or a base of it. For example, a script argument of type object
+				// accepts a device argument of type string.
+				if (!item.Arguments[i].Type.IsAssignableFrom(this.m_CommCard.HostNotificationArguments[i].Type))
 				{
 					return false;
 				}
@@ -548,7 +552,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			// Clear only empties the list when the device collection really has no events left.
 			if (e.EventCause == PrioEventChangeCause.Clear && !this.m_CommCard.EventCollection.Any())
 			{
-				this.m_RegisteredEvents.Clear();
+				this.ClearEventCollection();
 			}
 			ValidateEventNames();
 			return;
