@@ -79,7 +79,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
                 _selectedIndex = value;
                 OnPropertyChanged(() => SelectedIndex);
                 // Each index change also writes the chosen Id to the edited setting, including
-                // changes made while the list is rebuilt.
+                // changes made while the list is rebuilt, except the fallback to "None".
                 UpdateSelection();
             }
         }
@@ -186,8 +186,9 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
                 SelectableEvents = new ObservableCollection<PrioEventIDViewModel>(
                     new[] { _defaultValue }.Union(
                         _prioEvent.GetSelectableEvents().Select(e => new PrioEventIDViewModel(e))));
-                // The stored ID is not offered, so the list falls back to "None".
-                SelectedIndex = 0;
+                // The stored ID is not offered, so the list shows "None" and the stored ID is kept.
+                _selectedIndex = 0;
+                OnPropertyChanged(() => SelectedIndex);
             }
             else
             {
