@@ -101,8 +101,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
             if (UserScript != null)
                 return UserScript.GetHashCode();
             // Only script-less wrappers reach here; a null _name, as from the public constructor
-            // given null, would throw.
-            return Name.GetHashCode();
+            // given null, hashes to zero.
+            return Name == null ? 0 : Name.GetHashCode();
         }
 
         /// <summary>
@@ -137,14 +137,10 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
         /// </summary>
         protected bool Equals(ScriptablePointWrapper other)
         {
-            // Two script-less wrappers with different names fall through to the last line and
-            // compare equal there, because both scripts are null.
+            // Two script-less wrappers are compared by name only.
             if (UserScript == null && other.UserScript == null)
             {
-                if (Name == other.Name)
-                {
-                    return true;                    
-                }
+                return Name == other.Name;
             }
             // Compares script references, so two wrappers of the same script are equal even when
             // built separately.
