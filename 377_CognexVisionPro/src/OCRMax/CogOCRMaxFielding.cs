@@ -147,9 +147,9 @@ namespace Cognex.VisionPro.OCRMax
             }
             mFieldingDefinitions = new CogOCRMaxFieldingDefinitionCollection();
 
-            // The field count is not recomputed here, so FieldCount stays 0 until a setter that
-            // calls UpdateFieldCount runs.
+            // The field count is recomputed here so FieldCount matches the given field string.
             mFieldString = fieldString;
+            UpdateFieldCount();
         } // End of constructor(string fieldString)
 
         /// <summary>
