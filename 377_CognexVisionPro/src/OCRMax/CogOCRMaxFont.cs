@@ -211,8 +211,12 @@ public partial class CogOCRMaxFont : CogSerializableCollectionBase<CogOCRMaxChar
    throw new ArgumentNullException();
   }
   base.OnReplacingItem(index, oldValue, newValue);
-  // The old character is detached before the new one is checked, so a rejected replacement leaves
-  // the old one untracked.
+  // The new character is checked before the old one is detached, so a rejected replacement leaves
+  // the old one tracked.
+  if (newValue != oldValue && ((CogOCRMaxChar)newValue).Font != null)
+  {
+   throw new CogOCRMaxFontIllegalCharacterException(CogLocalizer.GetString(typeof(CogOCRMaxResourceKeys), CogOCRMaxResourceKeys.RkSingleCharSingleFont));
+  }
   StopTracking((CogOCRMaxChar)oldValue);
   StartTracking((CogOCRMaxChar)newValue);
   raise_PropsChanged(this, new CogChangedEventArgs(-1L));
