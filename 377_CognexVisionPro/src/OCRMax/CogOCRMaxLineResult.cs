@@ -520,7 +520,7 @@ namespace Cognex.VisionPro.OCRMax
                 charKeys.Add(new CogOCRMaxCharKey(this[index].CharacterCode, -1, -1, -1));
             }
             // Each flag is set from whether the matching sub-result has any entries.
-            byte fieldingEnabled = (byte) (this.classifierLineResult_.Count > 0 ? 1 : 0);
+            byte fieldingEnabled = (byte) (this.fieldingLineResult_ != null && this.fieldingLineResult_.Count > 0 ? 1 : 0);
             byte segmenterEnabled = (byte) (this.segmenterLineResult_.Count > 0 ? 1 : 0);
             return new CogOCRMaxTuneRecord(inputImage, region, cellrects, markrects, charKeys, segmenterEnabled != (byte) 0, fieldingEnabled != (byte) 0, false, false, CogOCRMaxTuneRecordOrigin.Tool);
         }
