@@ -68,7 +68,7 @@ namespace Cognex.VisionPro.OCRMax
 
 		/// <summary>
 		/// Defaults mirror the DefaultValue attributes on the properties; MaxNumCharInstancesInFont
-		/// starts at int.MaxValue even though its setter rejects that value.
+		/// starts at int.MaxValue.
 		/// </summary>
 		public CogOCRMaxTuneParams()
 		{
@@ -226,11 +226,11 @@ namespace Cognex.VisionPro.OCRMax
 				return this._MaxNumCharInstancesInFont;
 				/*END EDIT*/
 			}
-			// Accepts 1 through int.MaxValue - 1, so the default of int.MaxValue can only be
-			// restored by the constructors, not through this setter.
+			// Accepts 1 through int.MaxValue, so the default of int.MaxValue can also be
+			// restored through this setter.
 			set
 			{
-				if (value < 1 || value > int.MaxValue - 1)
+				if (value < 1)
 				{
 					/*BEGIN EDIT*/
 					throw new ArgumentOutOfRangeException("MaxNumCharInstancesInFont");
@@ -614,8 +614,8 @@ namespace Cognex.VisionPro.OCRMax
 			// if tuning later fails.
 			record.CharacterCodesVerified = true;
 			record.RectanglesVerified = true;
-			// Records of Origin User fall through every branch and are neither added nor tuned.
-			if (record.Origin == CogOCRMaxTuneRecordOrigin.Tool || record.Origin == CogOCRMaxTuneRecordOrigin.TuneData)
+			// Records of Origin User, Tool or TuneData are added and tuned.
+			if (record.Origin == CogOCRMaxTuneRecordOrigin.User || record.Origin == CogOCRMaxTuneRecordOrigin.Tool || record.Origin == CogOCRMaxTuneRecordOrigin.TuneData)
 			{
 				AddRecordAndTune(record, tuneParams, segmenter, classifierTrainParams, classifierRunParams);
 			}
