@@ -93,9 +93,9 @@ namespace Cognex.Designer.Core
       double d = degrees * (Math.PI / 180.0);
       double num1 = Math.Cos(d);
       double num2 = Math.Sin(d);
-      // Each rotated coordinate is truncated toward zero to a whole number, for example 3.9 to 3
-      // and -0.5 to 0, so the fold yields integer extents.
-      return new Tuple<double, double>((double) (int) (num1 * (point.Item1 - center.Item1) - num2 * (point.Item2 - center.Item2) + center.Item1), (double) (int) (num2 * (point.Item1 - center.Item1) + num1 * (point.Item2 - center.Item2) + center.Item2));
+      // Each rotated coordinate keeps its full fractional value, so the fold never shrinks the
+      // enclosing box.
+      return new Tuple<double, double>(num1 * (point.Item1 - center.Item1) - num2 * (point.Item2 - center.Item2) + center.Item1, num2 * (point.Item1 - center.Item1) + num1 * (point.Item2 - center.Item2) + center.Item2);
     }
   }
 }
