@@ -162,6 +162,7 @@ namespace Cognex.Designer.Core.Expressions
 			expressionData.Data = _association;
 			expressionData.Expression = Expression;
 			expressionData.ExpressionType = ExpressionType;
+			expressionData.ExpectedReturnType = ExpectedReturnType;
 			return expressionData;
 		}
 
