@@ -20,7 +20,7 @@ public class InputToken : Token
         // Counts the newlines before Position. For "a\r\nb" at Position 3 one newline precedes it,
         // so Line is 2.
         Line = StringExtensions.Count(text, Environment.NewLine, 0, Position, false) + 1;
-        int lineStartPos = text.LastIndexOf(Environment.NewLine, Position, Position);
+        int lineStartPos = text.LastIndexOf(Environment.NewLine, Position, Position + 1);
         if (lineStartPos >= 0)
         {
             // Step past the newline so the column counts from the first character of the line. In
