@@ -53,7 +53,7 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
           new Func<object, string, string>(
             delegate (object o, string s)
             {
-              return string.Format(InvariantCulture, "{0}" + s + "{1}", o);
+              return string.Format(InvariantCulture, "{0}", o) + s;
             })),
 
         new DelegateFunctionInfo("+", null, 
