@@ -35,7 +35,7 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
 
     public override Type DataType => ChildNodes[0].DataType;
 
-    public override bool IsReadOnly => ChildNodes[0].IsConnected;
+    public override bool IsReadOnly => ChildNodes[0].IsReadOnly;
 
     public override bool IsConnected => ChildNodes[0].IsConnected;
 
