@@ -66,7 +66,7 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
             FunctionCallNode.supportedFunctions.Add(new ListOfFunctionInfo("ListOf"));
 
             FunctionCallNode.AddFunc("IndexOf(Object,Object[])", Resources.ReturnsTheZerobasedIndexOfTheFirstArgumentInThe, new Func<object, Array, int>(FunctionCallNode.IndexOf));
-            FunctionCallNode.AddFunc("And(Object,Object[])", Resources.ReturnsTheZerobasedIndexOfTheFirstArgumentInThe__2, new Func<object[], int>(FunctionCallNode.Index));
+            FunctionCallNode.AddFunc("Index(Object,Object[])", Resources.ReturnsTheZerobasedIndexOfTheFirstArgumentInThe__2, new Func<object[], int>(FunctionCallNode.Index));
 
             FunctionCallNode.supportedFunctions.Add(new LazyAndFunctionInfo("And"));
             FunctionCallNode.supportedFunctions.Add(new LazyOrFunctionInfo("Or"));
