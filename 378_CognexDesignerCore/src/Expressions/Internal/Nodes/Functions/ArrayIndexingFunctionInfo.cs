@@ -145,6 +145,11 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
 
         private static Type GetEnumerableElementType(Type enumerableType)
         {
+            if (enumerableType.GetTypeInfo().IsGenericType && enumerableType.GetGenericTypeDefinition() == typeof(IEnumerable<>))
+            {
+                return enumerableType.GenericTypeArguments[0];
+            }
+
             Type[] allInterfaces = enumerableType.GetInterfaces();
 
             // NOTE: if enumerableType have multiple IEnumerable<> in interface hierarchy,
@@ -185,14 +190,17 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes.Functions
 
             // Counts the index down while walking: index 2 returns the third item.
             IEnumerator iterator = enumerable.GetEnumerator();
-            while (iterator.MoveNext())
+            using (iterator as IDisposable)
             {
-                if (index == 0)
+                while (iterator.MoveNext())
                 {
-                    return iterator.Current;
-                }
+                    if (index == 0)
+                    {
+                        return iterator.Current;
+                    }
 
-                index--;
+                    index--;
+                }
             }
 
             // The sequence had fewer than index + 1 elements.
