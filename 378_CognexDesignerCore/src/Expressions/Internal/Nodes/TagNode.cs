@@ -46,6 +46,17 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
         /// </summary>
         public void Dispose()
         {
+            lock (this._valuesLock)
+            {
+                if (this._proxy != null)
+                {
+                    this._proxy.Connected -= this.OnTagConnected;
+                    this._proxy.HighPriorityValueChanged -= this.HighPriorityValueChanged;
+                    this._proxy.LowPriorityValueChanged -= this.LowPriorityValueChangedInternal;
+                    this._proxy.SourceHandle.NameChanged -= this.OnSourceHandleNameChanged;
+                }
+            }
+
             (this.TagProxy as IDisposable)?.Dispose();
         }
 
@@ -145,13 +156,13 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
 
                     if (this._proxy != null)
                     {
-                        // Seeded before subscribing, so any later change event overwrites this
-                        // snapshot.
-                        this._value = this._proxy.Value;
+                        // Seeded after subscribing, so no change between the read and the
+                        // subscriptions goes unseen.
                         this._proxy.SourceHandle.NameChanged += this.OnSourceHandleNameChanged;
                         this._proxy.HighPriorityValueChanged += new EventHandler<ValueChangedEventArgs>(this.HighPriorityValueChanged);
                         this._proxy.LowPriorityValueChanged += this.LowPriorityValueChangedInternal;
                         this._proxy.Connected += this.OnTagConnected;
+                        this._value = this._proxy.Value;
                     }
                     else
                     {
