@@ -95,9 +95,15 @@ namespace Cognex.Designer.Core.Expressions.Internal.Nodes
         /// <returns>The formatted string.</returns>
         public override string ToString()
         {
-            // Token text and operand are joined with no space or parentheses: "-" and "x" give
-            // "-x".
-            return this.InputTkn.Text + this.ChildNodes[0].ToString();
+            // Token text and operand are joined with no parentheses: "-" and "x" give "-x"; a word
+            // operator is followed by a space.
+            var text = this.InputTkn.Text;
+            if (!string.IsNullOrEmpty(text) && char.IsLetterOrDigit(text[text.Length - 1]))
+            {
+                return text + " " + this.ChildNodes[0].ToString();
+            }
+
+            return text + this.ChildNodes[0].ToString();
         }
     }
 }
