@@ -19,6 +19,7 @@ namespace Cognex.Designer.Core.Expressions.Internal
 		internal TokenResolverException(Token token, string message)
 			: base(message)
 		{
+			Token = token;
 		}
 
 		internal TokenResolverException(Token token, string message, Exception innerException)
