@@ -214,7 +214,7 @@ namespace Cognex.Designer.Core.FluentOperations
 
         private void CheckOnResult(TResult result)
         {
-            if (this.onResultDictionary.ContainsKey(result))
+            if (result != null && this.onResultDictionary.ContainsKey(result))
             {
                 this.onResultDictionary[result]();
             }
