@@ -455,7 +455,7 @@ namespace Cognex.Designer.Core
 
             // Inherited attributes count, so a zone declared on a base component type applies to
             // derived types too.
-            ComponentZoneAttribute attribute = AttributeManager
+            ComponentZoneAttribute attribute = component == null ? null : AttributeManager
                 .GetAttribute<ComponentZoneAttribute>(component.GetType(), true);
             if (attribute != null)
             {
