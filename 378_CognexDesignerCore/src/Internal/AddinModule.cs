@@ -171,7 +171,7 @@ namespace Cognex.Designer.Core.Internal
             as RequiresFeatureAttribute[];
 
         // If one of the required features is not available then do not add method.
-        if (featureAttributes.Select(a => a.FeatureName).Except(featuresAvailable).Any())
+        if (featureAttributes.Select(a => a.FeatureName).Except(featuresAvailable ?? Enumerable.Empty<string>()).Any())
         {
           continue;
         }
@@ -227,7 +227,7 @@ namespace Cognex.Designer.Core.Internal
             as RequiresFeatureAttribute[];
 
       // If one of the required features is not available then do not add class.
-      if (featureAttributes.Select(a => a.FeatureName).Except(featuresAvailable).Any())
+      if (featureAttributes.Select(a => a.FeatureName).Except(featuresAvailable ?? Enumerable.Empty<string>()).Any())
       {
         return;
       }
