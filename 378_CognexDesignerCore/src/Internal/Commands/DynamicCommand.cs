@@ -68,6 +68,9 @@ namespace Cognex.Designer.Core.Functions
 				if (targetFunction.Address != value)
 				{
 					targetFunction.Address = value;
+					isParameterListPopulated = false;
+					customProperties.Clear();
+					propertyOrder.Clear();
 
 					// Properties are loaded before the connection check, so they are only built
 					// when the target resolves.
@@ -82,7 +85,7 @@ namespace Cognex.Designer.Core.Functions
 					var parameters = from arg in targetFunction.Source.Arguments
 					                 where !arg.IsOptional
 					                 select arg;
-					ParameterValues = new SortedDictionary<string, object>();
+					ParameterValues = new SortedDictionary<string, object>(sorter);
 
 					foreach (var parameter in parameters)
 					{
