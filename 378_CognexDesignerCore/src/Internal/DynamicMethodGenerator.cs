@@ -73,6 +73,10 @@ namespace Cognex.Designer.Core.Internal
             if (methodInfo.IsStatic == false)
             {
                 generator.Emit(OpCodes.Ldarg_0);
+                if (methodInfo.DeclaringType.IsValueType)
+                {
+                    generator.Emit(OpCodes.Unbox, methodInfo.DeclaringType);
+                }
             }
 
             // convert object to givemn by the target type
@@ -104,7 +108,7 @@ namespace Cognex.Designer.Core.Internal
             }
 
             // call the method on the target
-            if (methodInfo.IsStatic)
+            if (methodInfo.IsStatic || methodInfo.DeclaringType.IsValueType)
             {
                 generator.EmitCall(OpCodes.Call, methodInfo, null);
             }
