@@ -49,6 +49,7 @@ namespace Cognex.Designer.Core.Internal.ExternalAssemblyReferences
             ISplashScreenProvider provider = Application.Current as ISplashScreenProvider;
 
             Window currentSplashScreen;
+            bool ownerCreated = false;
             if (provider != null && provider.SplashScreen != null)
             {
                 currentSplashScreen = provider.SplashScreen;
@@ -56,13 +57,24 @@ namespace Cognex.Designer.Core.Internal.ExternalAssemblyReferences
             else
             {
                 currentSplashScreen = new Window() { Topmost = true };
+                ownerCreated = true;
             }
 
             // MessageBox needs the owner's dispatcher thread; from another thread the call is
             // marshalled and blocks until the user answers.
             if (currentSplashScreen.Dispatcher.CheckAccess())
             {
-                return MessageBox.Show(currentSplashScreen, message, Strings.ApplicationName, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
+                try
+                {
+                    return MessageBox.Show(currentSplashScreen, message, Strings.ApplicationName, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
+                }
+                finally
+                {
+                    if (ownerCreated)
+                    {
+                        currentSplashScreen.Close();
+                    }
+                }
             }
             else
             {
