@@ -25,7 +25,7 @@ namespace Cognex.Designer.Core.Internal
 
         public override int GetHashCode()
         {
-            return EventName != null ? EventName.GetHashCode() * 397 : 0;
+            return EventName != null ? StringComparer.OrdinalIgnoreCase.GetHashCode(EventName) * 397 : 0;
         }
 
         /// <summary>
