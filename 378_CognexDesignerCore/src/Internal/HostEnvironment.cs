@@ -305,10 +305,10 @@ using NLog;
 				foreach (var specialFolder in specialFolders)
 				{
 				    var specialValue = specialFolder.Value;
-				    // The comparison is case-insensitive, matching Windows paths. A match can also
-				    // fall inside a longer folder name, for example C:\Data inside C:\Data2.
+				    // The comparison is case-insensitive, matching Windows paths. A match must end at
+				    // a folder boundary, so C:\Data is not matched inside C:\Data2.
 				    index = output.IndexOf(specialValue, StringComparison.CurrentCultureIgnoreCase);
-				    if (index < 0)
+				    if (index < 0 || !EndsAtFolderBoundary(output, index, specialValue))
 				    {
 				        continue;
 				    }
@@ -349,11 +349,10 @@ using NLog;
 				int index;
 				foreach (var specialFolder in specialFolders)
 				{
-				    // A key that is missing from the table is left in the text as written, for
-				    // example %PROJECT_PATH% while no project path is set. After a null
-				    // ProjectPath, Insert throws, and the catch returns the input unchanged.
+				    // A key that has no value is left in the text as written, for example
+				    // %PROJECT_PATH% while no project path is set.
 				    index = output.IndexOf(specialFolder.Key, StringComparison.CurrentCultureIgnoreCase);
-				    if (index < 0)
+				    if (index < 0 || string.IsNullOrEmpty(specialFolder.Value))
 				    {
 				        continue;
 				    }
@@ -370,6 +369,17 @@ using NLog;
 			}
 
 			return filePath;
+		}
+
+		/// <summary>
+		/// Checks that a match of value at index in text ends at a folder boundary.
+		/// </summary>
+		private static bool EndsAtFolderBoundary(string text, int index, string value)
+		{
+			int end = index + value.Length;
+			return end >= text.Length
+				|| value.EndsWith(Path.DirectorySeparatorChar.ToString()) || value.EndsWith(Path.AltDirectorySeparatorChar.ToString())
+				|| text[end] == Path.DirectorySeparatorChar || text[end] == Path.AltDirectorySeparatorChar;
 		}
 		#endregion
 	}
