@@ -38,7 +38,7 @@ namespace Cognex.Designer.Core.Internal.Process
         {
             // Interval is in milliseconds and the clock counts 10 ticks per millisecond: 250 ms
             // becomes now + 2500.
-            var time = SystemClock.GetSystemTicks() + interval * 10;
+            var time = SystemClock.GetSystemTicks() + interval * 10L;
             return CreateEventInternal(time, callback, interval, oneShot);
         }
 
@@ -231,8 +231,8 @@ namespace Cognex.Designer.Core.Internal.Process
                                 // Skip every missed period so a late timer does not fire
                                 // repeatedly to catch up. For example, with interval 10 (100
                                 // ticks), due at 1000 and now 1350, the next run is 1400.
-                                while (eventItem.Value.NextExecution < currentTime)
-                                    eventItem.Value.NextExecution += eventItem.Value.Interval * 10;
+                                while (eventItem.Value.Interval > 0 && eventItem.Value.NextExecution < currentTime)
+                                    eventItem.Value.NextExecution += eventItem.Value.Interval * 10L;
 
                                 // The event is re-added under its new key before the old key is
                                 // removed below, so the queue always holds it.
