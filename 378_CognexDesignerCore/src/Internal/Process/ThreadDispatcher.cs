@@ -72,7 +72,10 @@ namespace Cognex.Designer.Core.Internal.Process
         {
             // After this, every id must be registered again before BeginInvoke or Invoke can use
             // it.
-            dispatchers.Clear();
+            lock (syncLock)
+            {
+                dispatchers.Clear();
+            }
         }
 
         /// <summary>
