@@ -65,8 +65,8 @@ namespace Cognex.Designer.Core.Internal.Project
 			foreach (var element in this.SettingsDictionary)
 			{
 				// Only an exact runtime type matches, so a subclass of T is not returned, and a
-				// null value throws here.
-				if (element.Value.GetType() == typeof(T))
+				// null value is skipped.
+				if (element.Value != null && element.Value.GetType() == typeof(T))
 				{
 					return (T) element.Value;
 				}
