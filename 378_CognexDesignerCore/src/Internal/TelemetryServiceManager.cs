@@ -20,8 +20,9 @@ namespace Cognex.Designer.Core.Internal
         /// thread can enqueue, and they are replayed in arrival order.
         /// </summary>
         private static readonly ConcurrentQueue<TrackItem> _queuedTracking = new ConcurrentQueue<TrackItem>();
+        private static readonly object _syncRoot = new object();
         private static ITelemetryService _service;
-        private static bool _isInitialized;
+        private static volatile bool _isInitialized;
 
         private static bool IsInitialized
         {
@@ -55,29 +56,32 @@ namespace Cognex.Designer.Core.Internal
         /// </summary>
         public static void Initialize()
         {
-            if (IsInitialized)
+            lock (_syncRoot)
             {
-                Logger.Warn("Vision Suite has already initialized");
-                return;
-            }
+                if (IsInitialized)
+                {
+                    Logger.Warn("Vision Suite has already initialized");
+                    return;
+                }
 
-            // From here on, QueueTrack sends directly instead of queuing, and a second call only
-            // logs a warning.
-            _isInitialized = true;
+                // From here on, QueueTrack sends directly instead of queuing, and a second call only
+                // logs a warning.
+                _isInitialized = true;
 
-            // Reuses a service already resolved by GetInstance.
-            if (_service == null)
-            {
-                _service = Locator.Current.GetInstance<ITelemetryService>();
-            }
+                // Reuses a service already resolved by GetInstance.
+                if (_service == null)
+                {
+                    _service = Locator.Current.GetInstanceOrDefault<ITelemetryService>() ?? new NoOpTelemetryService();
+                }
 
-            // The service is initialized before queued events are replayed to it.
-            _service.Initialize();
+                // The service is initialized before queued events are replayed to it.
+                _service.Initialize();
 
-            while (_queuedTracking.Count > 0)
-            {
-                _queuedTracking.TryDequeue(out var result);
-                _service.Track(result.EventName, result.Properties, result.Metrics);
+                while (_queuedTracking.Count > 0)
+                {
+                    _queuedTracking.TryDequeue(out var result);
+                    _service.Track(result.EventName, result.Properties, result.Metrics);
+                }
             }
         }
 
@@ -94,14 +98,17 @@ namespace Cognex.Designer.Core.Internal
         {
             // Dictionaries are stored by reference, so caller changes made before Initialize
             // appear in the replayed event.
-            if (!IsInitialized)
+            lock (_syncRoot)
             {
-                var item = new TrackItem(eventName, properties, metrics);
-                _queuedTracking.Enqueue(item);
-            }
-            else
-            {
-                _service.Track(eventName, properties, metrics);
+                if (!IsInitialized)
+                {
+                    var item = new TrackItem(eventName, properties, metrics);
+                    _queuedTracking.Enqueue(item);
+                }
+                else
+                {
+                    _service.Track(eventName, properties, metrics);
+                }
             }
         }
 
