@@ -110,7 +110,7 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
 
 			// Two definitions match if their full names are equal or if their paths are equal
 			// ignoring case, so the same file under another name still counts as equal.
-			return cad.FullName == this.FullName || cad.AssemblyPath.Equals(this.AssemblyPath, StringComparison.InvariantCultureIgnoreCase);
+			return cad.FullName == this.FullName || (!string.IsNullOrEmpty(this.AssemblyPath) && cad.AssemblyPath.Equals(this.AssemblyPath, StringComparison.InvariantCultureIgnoreCase));
 		}
 
 		public override bool Equals(object obj)
