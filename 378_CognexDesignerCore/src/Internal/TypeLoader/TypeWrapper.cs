@@ -107,11 +107,18 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
         /// <returns>true if the two types are the same.</returns>
         private bool CompareObject(TypeWrapper other)
         {
-            // Needs TypeDef and ArrayDimension set on both sides; SequenceEqual throws on a null
-            // array, and a null TypeDef throws on member access. Two non-array types compare equal
-            // only when both carry empty dimension arrays.
+            // A missing dimension array counts as empty, and a wrapper without a TypeDef only
+            // equals another wrapper without one. Two non-array types compare equal when both
+            // carry empty or missing dimension arrays.
+            int[] thisDimension = this.ArrayDimension ?? new int[0];
+            int[] otherDimension = other.ArrayDimension ?? new int[0];
+            if (this.TypeDef == null || other.TypeDef == null)
+            {
+                return this.TypeDef == null && other.TypeDef == null && thisDimension.SequenceEqual(otherDimension);
+            }
+
             return object.Equals(this.TypeDef.FullName, other.TypeDef.FullName) &&
-                   this.ArrayDimension.SequenceEqual(other.ArrayDimension) &&
+                   thisDimension.SequenceEqual(otherDimension) &&
                    object.Equals(this.TypeDef.ModuleFullyQualifiedName, other.TypeDef.ModuleFullyQualifiedName);
         }
 
