@@ -296,8 +296,8 @@ namespace Cognex.Designer.Core.ObjectModel
         /// <param name="value">Array to convert.</param>
         /// <param name="destinationType">Destination type.</param>
         /// <param name="result">Converted value.</param>
-        /// <returns>True if the input value is an array and the destination type is also an array; the result will
-        /// then be an array containing its converted elements. False otherwise.</returns>
+        /// <returns>True if the input value is an array and the destination type is also an array of a matching
+        /// rank; the result will then be an array containing its converted elements. False otherwise.</returns>
         private static bool MakeArray(object value, Type destinationType, out object result)
         {
             if (destinationType == null)
@@ -327,6 +327,12 @@ namespace Cognex.Designer.Core.ObjectModel
             // of its rows goes through ChangeType.
             bool isJaggedArray = currentArray.Rank == 1 && destinationArrayRank > 1;
             int[] rankLengths = CalculateRankLengths(currentArray, destinationArrayRank, isJaggedArray);
+
+            if (rankLengths.Length != destinationArrayRank)
+            {
+                result = null;
+                return false;
+            }
 
             result = RecursiveArrayConversion(currentArray, destinationElementType, rankLengths, isJaggedArray);
 
