@@ -35,7 +35,7 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
             pathElements = new List<string>();
             // Keeps the parts between the first and last; for "Cam/Tool/Gain" this leaves
             // ["Tool"].
-            foreach (string s in pathToPropertyKeyElements.Where(element => !element.Equals(TopLevelComponent) && !element.Equals(PropertyKey)))
+            foreach (string s in pathToPropertyKeyElements.Skip(1).Take(pathToPropertyKeyElements.Length - 2))
             {
                 PathElements.Add(s);
             }
