@@ -37,10 +37,9 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
                 {
                     eRef = null;
                     weRef = _EventHandlers[i];
-                    // An entry is removed only when its handler is still alive and reports
-                    // Cleanup() true. An entry whose target was already collected is never
-                    // removed, so it stays in the list and keeps the timer running.
-                    if (weRef != null && weRef.TryGetTarget(out eRef) && eRef.Cleanup())
+                    // An entry is removed when its handler was already collected, or when its
+                    // handler is still alive and reports Cleanup() true.
+                    if (weRef != null && (!weRef.TryGetTarget(out eRef) || eRef.Cleanup()))
                     {
                         _EventHandlers.RemoveAt(i);
                     }
