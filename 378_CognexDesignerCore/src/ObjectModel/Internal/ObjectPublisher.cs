@@ -109,9 +109,9 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
 
             }
 
-            // The elapsed milliseconds are passed as a format argument, but the message has no
-            // placeholder, so the figure may not show in the log text.
-            Log.Debug("Publish functions: ", SystemClock.GetSystemMilliseconds() - start);
+            // The elapsed milliseconds are passed as a format argument and fill the message's
+            // placeholder, so the figure shows in the log text.
+            Log.Debug("Publish functions: {0}", SystemClock.GetSystemMilliseconds() - start);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -146,7 +146,7 @@ namespace Cognex.Designer.Core.ObjectModel.Internal
                 Host.Tags.AddTag(tag);
             }
 
-            Log.Debug("Published tags: ", SystemClock.GetSystemMilliseconds() - start);
+            Log.Debug("Published tags: {0}", SystemClock.GetSystemMilliseconds() - start);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
