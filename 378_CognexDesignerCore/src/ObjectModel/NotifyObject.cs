@@ -60,7 +60,7 @@ namespace Cognex.Designer.Core.ObjectModel
             }
             if (string.IsNullOrEmpty(propertyName))
             {
-                return null;
+                propertyName = string.Empty;
             }
             string result;
             if (propertyErrorMap.TryGetValue(propertyName, out result))
@@ -72,7 +72,7 @@ namespace Cognex.Designer.Core.ObjectModel
 
         protected void SetError(string error)
         {
-            SetPropertyError(null, error);
+            SetPropertyError(error, null);
         }
 
         protected void SetPropertyError(string error, [CallerMemberName] string propertyName = null)
@@ -82,7 +82,7 @@ namespace Cognex.Designer.Core.ObjectModel
             {
                 if (string.IsNullOrEmpty(propertyName))
                 {
-                    propertyName = null;
+                    propertyName = string.Empty;
                 }
                 // The map is created lazily and checked twice around the lock. Objects that never
                 // report an error carry no dictionary, and two threads setting a first error
@@ -117,7 +117,7 @@ namespace Cognex.Designer.Core.ObjectModel
             }
             if (string.IsNullOrEmpty(propertyName))
             {
-                propertyName = null;
+                propertyName = string.Empty;
             }
             if (propertyName == null)
             {
