@@ -68,7 +68,11 @@ namespace Cognex.Designer.Core.Project
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            return ((ByteArray)value).Data;
+            if (destinationType == typeof(byte[]))
+            {
+                return ((ByteArray)value).Data;
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
         }
     }
 }
