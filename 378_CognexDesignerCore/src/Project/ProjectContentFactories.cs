@@ -81,6 +81,13 @@ namespace Cognex.Designer.Core.Project
         externalObjects = LargeObjectConverters.DefaultLargeObjectTable;
       }
 
+      // Without children only the factory the composite would pick is asked, as the composite
+      // is what crawls child components.
+      if (!includeChildren)
+      {
+        return (_factories.FirstOrDefault(f => f.CanCreate(projectItem.GetType())) ?? _defaultFactory).ToContent(projectItem, externalObjects);
+      }
+
       // The composite is rebuilt here too and picks up the current set of registered factories.
       return ApplicationFactory.ToContent(projectItem, externalObjects);
     }
