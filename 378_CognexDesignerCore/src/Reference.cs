@@ -162,6 +162,7 @@ namespace Cognex.Designer.Core {
           Source = default(T);
         }
       } catch (Exception exception) {
+        Source = default(T);
         log.TraceException(string.Format(null, ErrorMessages.ResolvedFailed, address), exception);
       }
 #endif
