@@ -58,13 +58,16 @@ namespace Cognex.Designer.Core.Tags.Internal.Extensions
                     // AppliesTo runs before this check, so it is evaluated even for extensions
                     // skipped here.
                     if (unique && extension.AppliesToAll()) continue;
+                    var extensionFields = new List<TagExtensionProperty>();
                     foreach (var field in extension.Fields)
                     {
-                        fieldList.Add(new TagExtensionProperty(tag, field));
+                        extensionFields.Add(new TagExtensionProperty(tag, field));
                     }
+                    fieldList.AddRange(extensionFields);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    _log.ErrorException("Tag extension " + extension + " failed for a tag", ex);
                 }
             }
 
