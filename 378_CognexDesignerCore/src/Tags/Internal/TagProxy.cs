@@ -218,10 +218,12 @@ namespace Cognex.Designer.Core.Tags.Internal
                     if (_sourceHandle != null)
                     {
                         // The old handle is unsubscribed before Disconnect, so its Disconnected
-                        // never reaches _OnHandleDisconnected and Source is left unchanged here.
+                        // never reaches _OnHandleDisconnected and Source is cleared here instead.
                         _sourceHandle.Connected -= _OnHandleConnected;
                         _sourceHandle.Disconnected -= _OnHandleDisconnected;
                         _sourceHandle.Disconnect();
+                        if (_source != null)
+                            Source = null;
                     }
 
                     _sourceHandle = value;
