@@ -228,6 +228,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
             if (_connectedSystems.TryGetValue(connection, out connectedSystem) && connectedSystem != null)
             {
                 connectedSystem.ServicesChanged -= ConnectedSystem_ServicesChanged;
+                connectedSystem.SystemStateChanged -= System_SystemStateChanged;
             }
             connectedSystem = connection.ConnectedSystem;
             if (connectedSystem != null)
@@ -696,10 +697,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
             }
             else
             {
-                // A separator at index 0 means an empty system name. An index at Length - 2 or
-                // later leaves a view name of one character or none, so "cam1/a" is rejected while
-                // "cam1/ab" passes.
-                if (index <= 0 || index >= browseName.Length - 2)
+                // A separator at index 0 means an empty system name. An index at Length - 1
+                // leaves an empty view name, so "cam1/" is rejected while "cam1/a" passes.
+                if (index <= 0 || index >= browseName.Length - 1)
                 {
                     throw new ArgumentException("Unable to create view " + browseName);
                 }
