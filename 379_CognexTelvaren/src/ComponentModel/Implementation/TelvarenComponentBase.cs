@@ -199,7 +199,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             if (!_isDisposed)
             {
                 // Set first so repeated or re-entrant Dispose calls do nothing. _isDisposing is
-                // never reset here and stays true afterward.
+                // reset once disposal has finished.
                 _isDisposed = true;
                 _isDisposing = true;
 
@@ -213,6 +213,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
                     if (Disposed != null) Disposed(this, EventArgs.Empty);
                 }
+
+                _isDisposing = false;
             }
         }
 
