@@ -266,6 +266,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
 		public virtual void Move( int fromIndex, int toIndex )
 		{
+			if ( _isReadOnly )
+				throw new InvalidOperationException( "The component list is read-only." );
+
 			if ( fromIndex < 0 || fromIndex >= _list.Count || toIndex < 0 || toIndex >= _list.Count )
 				throw new IndexOutOfRangeException();
 
