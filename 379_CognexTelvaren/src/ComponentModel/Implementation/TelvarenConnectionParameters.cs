@@ -136,6 +136,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 		{
 			get
 			{
+				if ( _password == null )
+					return null;
+
 				var binaryPassword = Encoding.UTF8.GetBytes( _password );
 
 				Encrypt( binaryPassword );
