@@ -130,8 +130,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                     foreach (string key in parsed.Keys)
                         this[key] = parsed[key];
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    throw new FormatException(e.Message, e);
                 }
             }
             else
@@ -151,7 +152,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
                     int position = keyValuePair.IndexOf('=');
 
-                    if (position > 1)
+                    if (position > 0)
                     {
                         key = keyValuePair.Substring(0, position);
 
@@ -196,18 +197,30 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             if (isEmpty)
                 return;
 
-            while (reader.NodeType != XmlNodeType.EndElement)
+            reader.MoveToContent();
+            bool isEmptyWrapper = reader.IsEmptyElement;
+            reader.ReadStartElement("TelvarenConnectionString");
+
+            while (!isEmptyWrapper && reader.MoveToContent() != XmlNodeType.EndElement)
             {
-                reader.ReadStartElement("parameter");
+                bool isEmptyParameter = reader.IsEmptyElement;
 
                 if (reader.GetAttribute(KEY_ATTRIBUTE) != null)
                 {
-                    string key = reader.Value;
+                    string key = reader.GetAttribute(KEY_ATTRIBUTE);
                     this[key] = reader.GetAttribute(VALUE_ATTRIBUTE);
                 }
 
-                reader.ReadEndElement();
+                reader.ReadStartElement("parameter");
+
+                if (!isEmptyParameter)
+                    reader.ReadEndElement();
             }
+
+            if (!isEmptyWrapper)
+                reader.ReadEndElement();
+
+            reader.ReadEndElement();
         }
 
         /// <summary>
