@@ -68,6 +68,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
         public void OnNotifyAsync(EventArgs args,bool wait)
         {
+            Control control;
             lock(this)
             {
                 if (this.IsDisposed)
@@ -78,6 +79,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 // Enqueuing under the lock before marshaling keeps reports in the order they were
                 // made.
                 _eventQueue.Enqueue(args);
+                control = _control;
             }
 
             try
@@ -86,11 +88,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                 // main thread
                 if (wait)
                 {
-                    _control.Invoke(new MethodDelegate(HandleNotification));
+                    control.Invoke(new MethodDelegate(HandleNotification));
                 }
                 else
                 {
-                    _control.BeginInvoke(new MethodDelegate(HandleNotification));
+                    control.BeginInvoke(new MethodDelegate(HandleNotification));
                 }
             }
             catch (ObjectDisposedException)
