@@ -441,12 +441,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 				return __lastImage[camera];
 			}
 
-			// Otherwise, dispose the cached image and generate a new one
-			if (__lastImage[camera] != null)
-			{
-				((IDisposable)__lastImage[camera]).Dispose();
-			}
-			__lastImageHashCode[camera] = checksum;
+			// Otherwise, generate a new one; the cached image is disposed once it has been replaced
+			ITelvarenImage previousImage = __lastImage[camera];
 
 			using (Stream f = File.Open(localFilePath, FileMode.Open, FileAccess.Read))
 			{
@@ -523,6 +519,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 				byte[] scanBuffer = null;
 				// Holds the default handle until allocation; the finally block frees it.
 				var scanBufferPin = new GCHandle();
+				bool loaded = false;
 
 				// Must evenly divide
 				uint deltaY = (uint)(65536.0 / nativeScale);
@@ -676,6 +673,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
 					// Success!
 					ErrorWhileLoadingImage = false;
+					loaded = true;
 				}
 				catch (Exception)
 				{
@@ -688,10 +686,21 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 					scanBufferPin.Free();
 					if (sourceBuffer != null)
 						sourceBuffer.UnlockBits(data);
+					if (!loaded)
+					{
+						((IDisposable)croppedImage).Dispose();
+						if (sourceBuffer is IDisposable)
+							((IDisposable)sourceBuffer).Dispose();
+					}
 				}
 
 				// Cache the object for next time
 				__lastImage[camera] = croppedImage;
+				__lastImageHashCode[camera] = checksum;
+				if (previousImage != null && previousImage != croppedImage)
+				{
+					((IDisposable)previousImage).Dispose();
+				}
 				return croppedImage;
 			} // using
 		} // GetTransformedImage
@@ -856,6 +865,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 		{
 			try
 			{
+				bool anyFailed = false;
 				foreach (TelvarenImageViewerInfo imageInfo in _imageInfo)
 				{
 					try
@@ -867,7 +877,12 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 					{
 						this.ErrorWhileLoadingImage = true;
 						imageInfo.ErrorWhileLoadingImage = true;
+						anyFailed = true;
 					}
+				}
+				if (anyFailed)
+				{
+					this.ErrorWhileLoadingImage = true;
 				}
 				if (ResultChanged != null)
 				{
