@@ -149,6 +149,12 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         _connectingMethod.Abort();
       }
       ConnectedSystem = null;
+      if (!IsDisposed && ConnectionState == TelvarenConnectionState.Connected)
+      {
+        _disconnectedTicks = TelvarenPerformanceCounter.GetTicks();
+        StatusMessage = Strings.NotConnected;
+        ConnectionState = TelvarenConnectionState.Disconnected;
+      }
     }
 
     public void ShowConnectingTo()
@@ -343,6 +349,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
     {
       get
       {
+        if (_connectedSystem == null)
+          return false;
         ITelvarenSystemEventNotificationService nfy = _connectedSystem.GetService(typeof(ITelvarenSystemEventNotificationService)) as ITelvarenSystemEventNotificationService;
         // True only when the system offers the notification service and it holds at least one
         // event.
