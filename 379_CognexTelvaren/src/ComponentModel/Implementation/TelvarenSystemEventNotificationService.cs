@@ -40,10 +40,10 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
       if (_events.Length > 0)
       {
-        // Copies at most the first 100 existing entries in reverse order, then appends the new
-        // event. With 150 events, entries 99 down to 0 are kept, giving 101 items, and entries 100
-        // to 149 are dropped.
-        for (int i = System.Math.Min(99,_events.Length-1); i >= 0; i--)
+        // Copies at most the last 100 existing entries in their current order, then appends the new
+        // event. With 150 events, entries 50 to 149 are kept, giving 101 items, and entries 0
+        // to 49 are dropped.
+        for (int i = System.Math.Max(0, _events.Length - 100); i < _events.Length; i++)
           list.Add(_events[i]);
       }
       list.Add(newEvent);
