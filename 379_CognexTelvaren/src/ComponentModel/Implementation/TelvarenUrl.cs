@@ -46,7 +46,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// <returns>a properly formatted URL name</returns>
         public static string CreateNamedSystemUrl(string prefix, string name)
         {
-            string nameEscaped = Uri.EscapeUriString(name);
+            string nameEscaped = Uri.EscapeDataString(name);
 
             return string.Format("{0}://{1}?name={2}",
                 prefix.Replace("://",string.Empty),
@@ -144,7 +144,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             get
             {
                 // Parsed only while the dictionary is empty. A repeated name keeps its last value,
-                // and a part with no '=' throws IndexOutOfRangeException.
+                // and a part with no '=' gets an empty value.
                 if (_parameters.Count == 0 && Query.Length > 0)
                 {
                     // Name/value pairs are separated by '&' characters
@@ -153,7 +153,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                     {
                         // Name and value are separated by '=' character
                         string[] parameterParts = parameter.Split('=');
-                        _parameters[parameterParts[0]] = parameterParts[1];
+                        _parameters[parameterParts[0]] = parameterParts.Length > 1 ? parameterParts[1] : string.Empty;
                     }
                 }
                 return _parameters;
@@ -167,9 +167,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             get
             {
-                // Reads _parameters directly, so the value is missed unless Parameters has already
-                // been read to fill the dictionary.
-                if (_parameters.ContainsKey(UsernameParameter))
+                // Reads through Parameters, so the dictionary is filled from the query first.
+                if (Parameters.ContainsKey(UsernameParameter))
                 {
                     return _parameters[UsernameParameter];
                 }
@@ -181,13 +180,13 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             {
                 if (value == null)
                 {
-                    _parameters.Remove(UsernameParameter);
+                    Parameters.Remove(UsernameParameter);
                 }
                 else
                 {
                     // Stored among the query parameters, so ToString and ToConnectionString
                     // include it.
-                    _parameters[UsernameParameter] = value;
+                    Parameters[UsernameParameter] = value;
                 }
             }
         }
@@ -199,7 +198,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         {
             get
             {
-                if (_parameters.ContainsKey(PasswordParameter))
+                if (Parameters.ContainsKey(PasswordParameter))
                 {
                     return _parameters[PasswordParameter];
                 }
@@ -211,11 +210,11 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             {
                 if (value == null)
                 {
-                    _parameters.Remove(PasswordParameter);
+                    Parameters.Remove(PasswordParameter);
                 }
                 else
                 {
-                    _parameters[PasswordParameter] = value;
+                    Parameters[PasswordParameter] = value;
                 }
             }
         }
