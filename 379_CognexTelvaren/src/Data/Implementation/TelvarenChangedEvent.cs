@@ -30,14 +30,20 @@ namespace Cognex.Telvaren.Data.Implementation
                 return;
 
             changing = true;
-            if (_updateCount > 0)
-                _changedDuringUpdate = true;
-            else
+            try
             {
-                if (Changed != null)
-                    Changed(this, EventArgs.Empty);
+                if (_updateCount > 0)
+                    _changedDuringUpdate = true;
+                else
+                {
+                    if (Changed != null)
+                        Changed(this, EventArgs.Empty);
+                }
             }
-            changing = false;
+            finally
+            {
+                changing = false;
+            }
         }
 
         /// <summary>
