@@ -217,7 +217,10 @@ namespace Cognex.Telvaren.Data.Implementation
                 {
                     // Checking stops at the first missing, null or type-mismatched input.
                     if (nInputIndex >= inputs.Length || inputs[nInputIndex] == null || !p.ParameterType.IsAssignableFrom(inputs[nInputIndex].GetType()))
+                    {
+                        Debug.Fail("Inputs do not match the constructor parameters of " + type.FullName + " at parameter '" + p.Name + "'.");
                         break;
+                    }
 
                     nInputIndex++;
                 }
