@@ -87,9 +87,7 @@ namespace Cognex.Telvaren.Data.Implementation
                 _descriptor = descriptor;
                 _instance = instance;
 
-                // Subscribes for the whole lifetime of this object; there is no matching removal
-                // in this class, so the component keeps this instance reachable.
-                _descriptor.AddValueChanged(instance, OnValueChanged);
+                // The component's event is subscribed only while ValueChanged has listeners.
             }
 
             public override string ToString()
@@ -124,7 +122,23 @@ namespace Cognex.Telvaren.Data.Implementation
                 throw new InvalidOperationException("The " + _descriptor.Name + " property is read-only.");
             }
 
-            public event EventHandler ValueChanged { add { _changed += value; } remove { _changed -= value; } }
+            public event EventHandler ValueChanged
+            {
+                add
+                {
+                    bool wasEmpty = _changed == null;
+                    _changed += value;
+                    if (wasEmpty && _changed != null)
+                        _descriptor.AddValueChanged(_instance, OnValueChanged);
+                }
+                remove
+                {
+                    bool hadListeners = _changed != null;
+                    _changed -= value;
+                    if (hadListeners && _changed == null)
+                        _descriptor.RemoveValueChanged(_instance, OnValueChanged);
+                }
+            }
 
             public TelvarenEvent Value { get { return _value; } set { throw new InvalidOperationException("The " + _descriptor.Name + " property is read-only."); } }
 
