@@ -110,9 +110,9 @@ namespace Cognex.Telvaren.Data.Implementation {
                 delegate (TelvarenTableItem item) { return item.GetHashCode() > lastHash; }, // predicate
                  delegate (TelvarenTableItem destination, TelvarenTableItem source)  // compare
                     {
-                        // A subtraction, not a comparison, so hashes of opposite sign and large
-                        // size can overflow and flip the sign.
-                        return destination.GetHashCode() - source.GetHashCode();
+                        // A comparison, not a subtraction, so it agrees with LocationComparer for
+                        // every pair of hashes.
+                        return destination.GetHashCode().CompareTo(source.GetHashCode());
                     },
                 delegate (TelvarenTableItem destination, TelvarenTableItem source, int dummy1, int dummy2) // match
                     {
