@@ -58,7 +58,7 @@ namespace Cognex.Telvaren.Data.Implementation
                     {
                         // replace old value
                         IDisposable disposable = _tags[i+1]  as IDisposable;
-                        if (disposable!=null)
+                        if (disposable!=null && !ReferenceEquals(disposable, value))
                         {
                             disposable.Dispose();
                         }
