@@ -176,8 +176,9 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
 		void ITelvarenGraphicCollection.Clear()
 		{
-			// Clear does not raise Invalidated, unlike Add.
+			// Clear raises Invalidated, like Add.
 			_graphics.Clear();
+			Invalidate();
 		}
 
 		#endregion
