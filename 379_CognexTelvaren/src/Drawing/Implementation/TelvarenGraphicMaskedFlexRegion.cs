@@ -62,7 +62,9 @@ namespace Cognex.Telvaren.Drawing.Implementation
 		/// <returns>An exact copy of this TelvarenGraphicMaskedFlexRegion.</returns>
 		public override object Clone()
 		{
-			return new TelvarenGraphicMaskedFlexRegion(Brush, Pen, Shape, HatchColor, this.DrawAxis);
+			var clone = new TelvarenGraphicMaskedFlexRegion(Brush, Pen, Shape, HatchColor, this.DrawAxis);
+			clone._maskSubregionDefs = new List<MaskSubregionDef>(_maskSubregionDefs);
+			return clone;
 		}
 
 		/// <summary>
