@@ -449,9 +449,14 @@ namespace Cognex.Telvaren.Drawing
 				int imageSize = 16;
 				image = new TelvarenImage(new TelvarenVector2(imageSize, imageSize),
 					TelvarenPixelFormat.Device);
+				try
+				{
 				using (ITelvarenSurface graphics = CreateSurface(image))
 				{
-					graphics.FillRectangle(TelvarenBrush.Get(backColor), image.Bounds);
+					using (ITelvarenBrush backBrush = TelvarenBrush.Get(backColor))
+					{
+						graphics.FillRectangle(backBrush, image.Bounds);
+					}
 					using (ITelvarenPen pen = TelvarenPen.Get(foreColor))
 					{
 						switch (hatchStyle)
@@ -468,6 +473,12 @@ namespace Cognex.Telvaren.Drawing
 							throw new ArgumentException("Invalid hatch style for creating a brush.");
 						}
 					}
+				}
+				}
+				catch
+				{
+					image.Dispose();
+					throw;
 				}
 
 				image.AddReference();
@@ -855,7 +866,7 @@ namespace Cognex.Telvaren.Drawing
 				fixed (byte* bmptemp = new byte[size])
 				{
 					ITelvarenImageData data = image.Buffer.LockBits(
-						image.BufferBounds, TelvarenImageLockMode.ReadOnly);
+						image.BufferBounds, TelvarenImageLockMode.ReadWrite);
 					try
 					{
 						TelvarenPixelFormat pixelFormat = image.Buffer.PixelFormat;
@@ -901,8 +912,8 @@ namespace Cognex.Telvaren.Drawing
 								{
 									for (int j=0; j<x*3; j+=3)
 									{
-										int p = (pixel[sx+j]<<16)+(pixel[sx+j+1]<<8)+
-										        pixel[sx+j+2];
+										int p = (pixel[sx+j+2]<<16)+(pixel[sx+j+1]<<8)+
+										        pixel[sx+j];
 										if (p == refbbgr)
 											bmpsub[tx] = 0;
 										else
@@ -1044,7 +1055,7 @@ namespace Cognex.Telvaren.Drawing
 								for (int i=xmax; i<xmin; i++)
 								{
 									temp = 0;
-									int index2 = idx+l;
+									int index2 = idx;
 									for (int k=l; k<m; k++)
 									{
 										temp += kern[k] * bmptemp[i + (index2)];
@@ -1734,8 +1745,10 @@ namespace Cognex.Telvaren.Drawing
 
 					using (ITelvarenSurface surface = CreateSurface(es2.RenderedImage))
 					{
-						surface.FillRectangle(
-							TelvarenBrush.Get(es2.TransparentColor), generic);
+						using (ITelvarenBrush transparentBrush = TelvarenBrush.Get(es2.TransparentColor))
+						{
+							surface.FillRectangle(transparentBrush, generic);
+						}
 
 						TelvarenRectangleF truncated = new TelvarenRectangleF(
 							0, 0, sizeMax, sizeMax);
