@@ -429,6 +429,11 @@ namespace Cognex.Telvaren.Imaging.Implementation
         {
             ThrowIfDisposed();
             var ret = _hBitmap;
+            lock (typeof(TelvarenImageBufferDib))
+            {
+                __allocatedBytes -= _bytes;
+                GC.RemoveMemoryPressure(_bytes);
+            }
             _hBitmap = IntPtr.Zero;
             Dispose();
             return ret;
@@ -464,7 +469,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
             {
                 var bi = new TelvarenNativeMethods.BITMAPINFO(Size, PixelFormat, null);
                 var bw = new BinaryWriter(stm);
-                var s = StreamBits(new TelvarenRectangle(TelvarenVector2.Empty, Size), TelvarenImageLockMode.Read);
+                using (var s = StreamBits(new TelvarenRectangle(TelvarenVector2.Empty, Size), TelvarenImageLockMode.Read))
+                {
                 var bytesPerPixel = bi.bmiHeader.biBitCount / 8;
                 var srcStride = Size.X * bytesPerPixel;
                 var dstStride = (srcStride + 3) & unchecked((int)(-4));
@@ -496,8 +502,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
                         bw.Write(temp, 0, dstStride);
                     }
                 }
+                }
                 bw.Flush();
-                s.Dispose();
             }
         }
 
