@@ -159,8 +159,10 @@ namespace Cognex.Telvaren.Net.Implementation
 			// to a second folder with its own client and releases the first.
 			if (client.TransferInProgress) {
 				TelvarenMappedFolder secondFolder = new TelvarenMappedFolder (_folder, false);
-				if (secondFolder.FtpClient == null)
+				if (secondFolder.FtpClient == null) {
+					secondFolder.Dispose ();
 					throw new Cognex.Telvaren.Exceptions.TelvarenCommunicationException ("Unable to create second FTP Client for simultaneous streams.");
+				}
 				_folder.Dispose ();
 				_folder = secondFolder;
 				client = _folder.FtpClient;
@@ -230,19 +232,26 @@ namespace Cognex.Telvaren.Net.Implementation
 			}
 			try {
 				using (System.IO.Stream source = other.CreateStream (TelvarenMappedFileMode.Open, TelvarenMappedFileAccess.Read)) {
-					using (System.IO.Stream target = CreateStream (TelvarenMappedFileMode.Create, TelvarenMappedFileAccess.Write)) {
-						byte[] buffer = new byte[1024];
-						int read;
-						do {
-							read = source.Read (buffer, 0, buffer.Length);
-							if (read > 0)
-								target.Write (buffer, 0, read);
-						} while (read > 0);
-						// Ends the target transfer inside the using block, before the source is
-						// ended, so both FTP clients finish their transfers in turn.
-						CloseStream ();
+					try {
+						using (System.IO.Stream target = CreateStream (TelvarenMappedFileMode.Create, TelvarenMappedFileAccess.Write)) {
+							try {
+								byte[] buffer = new byte[1024];
+								int read;
+								do {
+									read = source.Read (buffer, 0, buffer.Length);
+									if (read > 0)
+										target.Write (buffer, 0, read);
+								} while (read > 0);
+								target.Flush ();
+							} finally {
+								// Ends the target transfer inside the using block, before the source is
+								// ended, so both FTP clients finish their transfers in turn.
+								CloseStream ();
+							}
+						}
+					} finally {
+						other.CloseStream ();
 					}
-					other.CloseStream ();
 				}
 				return true;
 			} catch (System.Exception ex) {
