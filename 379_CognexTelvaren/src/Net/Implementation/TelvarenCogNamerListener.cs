@@ -30,7 +30,7 @@ namespace Cognex.Telvaren.Net.Implementation
                 // Captured here so that event handlers later run on the constructing thread's
                 // context. Build this object on the thread that should receive HostsChanged and
                 // SystemBootDetected, such as the UI thread.
-                _syncContext = SynchronizationContext.Current;
+                _syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
                 _netInterface = new TelvarenNetworkMonitorNetworkInterface();
                 _V4Handler = new TelvarenCogNamerProtocolHandler(this, _netInterface);
                 // The handler is attached before Start so that packets arriving as soon as the
@@ -109,7 +109,9 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 SendOrPostCallback handler = delegate
                 {
-                    HostsChangedEvent(this, new PropertyChangedEventArgs("Hosts"));
+                    PropertyChangedEventHandler hostsChanged = HostsChangedEvent;
+                    if (hostsChanged != null)
+                        hostsChanged(this, new PropertyChangedEventArgs("Hosts"));
                 };
                 // Post is asynchronous, so handlers run later on the captured context, after the
                 // caller's lock has been released.
@@ -173,8 +175,11 @@ namespace Cognex.Telvaren.Net.Implementation
             // Known hosts and pending boot tracking are dropped. A device reappears only once it
             // answers the new round of refresh packets.
             ClearHosts();
-            _bootList.Clear();
-            _bootTimes.Clear();
+            lock (this)
+            {
+                _bootList.Clear();
+                _bootTimes.Clear();
+            }
             _netInterface.ClearCachedInterfaceInfo();
             ThreadPool.QueueUserWorkItem(SendIdentify, this);
         }
@@ -499,7 +504,6 @@ namespace Cognex.Telvaren.Net.Implementation
                 _internalHosts.Add(host.MacAddress, host);
                 _newHostEvent.Set();
                 InvalidateHostsCollection();
-                NotifyHostsChanged();
             }
             TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: AddHost " + host.HostName + "  " + host.IPAddress.ToString());
         }
@@ -510,7 +514,6 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 _internalHosts.Remove(host.MacAddress);
                 InvalidateHostsCollection();
-                NotifyHostsChanged();
             }
             TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: RemoveHost " + host.HostName + "  " + host.ToString());
         }
@@ -521,7 +524,6 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 _internalHosts.Clear();
                 InvalidateHostsCollection();
-                NotifyHostsChanged();
             }
             TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: ClearHosts");
         }
@@ -667,23 +669,26 @@ namespace Cognex.Telvaren.Net.Implementation
             // Boot detection has two stages per MAC. An IPRequest starts tracking and fires
             // SystemBootDetected, and the next Hello from that MAC fires it again and ends
             // tracking.
-            if (e.Command == TelvarenCogNamerCommand.IPRequest)
+            lock (this)
             {
-                // Repeated IPRequests from one MAC within 10000 ms are ignored. The subtraction
-                // stays correct when Environment.TickCount wraps from int.MaxValue to negative,
-                // because the default unchecked int arithmetic still yields the elapsed ticks.
-                if (!_bootTimes.ContainsKey(e.Device.MacAddressLong) || (Environment.TickCount - _bootTimes[e.Device.MacAddressLong]) > 10000)
+                if (e.Command == TelvarenCogNamerCommand.IPRequest)
                 {
-                    _bootList[e.Device.MacAddressLong] = e.Device;
-                    _bootTimes[e.Device.MacAddressLong] = Environment.TickCount;
-                    NotifySystemBootDetected(e);
+                    // Repeated IPRequests from one MAC within 10000 ms are ignored. The subtraction
+                    // stays correct when Environment.TickCount wraps from int.MaxValue to negative,
+                    // because the default unchecked int arithmetic still yields the elapsed ticks.
+                    if (!_bootTimes.ContainsKey(e.Device.MacAddressLong) || (Environment.TickCount - _bootTimes[e.Device.MacAddressLong]) > 10000)
+                    {
+                        _bootList[e.Device.MacAddressLong] = e.Device;
+                        _bootTimes[e.Device.MacAddressLong] = Environment.TickCount;
+                        NotifySystemBootDetected(e);
+                    }
                 }
-            }
-            else if (e.Command == TelvarenCogNamerCommand.Hello && _bootList.ContainsKey(e.Device.MacAddressLong))
-            {
-                NotifySystemBootDetected(e);
-                _bootList.Remove(e.Device.MacAddressLong);
-                _bootTimes.Remove(e.Device.MacAddressLong);
+                else if (e.Command == TelvarenCogNamerCommand.Hello && _bootList.ContainsKey(e.Device.MacAddressLong))
+                {
+                    NotifySystemBootDetected(e);
+                    _bootList.Remove(e.Device.MacAddressLong);
+                    _bootTimes.Remove(e.Device.MacAddressLong);
+                }
             }
         }
         #endregion Events
