@@ -187,6 +187,7 @@ namespace Cognex.Telvaren.Net.Implementation
             records.Add(TelvarenCogNamerAttributeType.HostName, hostname);
 
             if (ip == null) ip = IPAddress.Any;
+            if (subnet == null) subnet = IPAddress.Any;
             if (dns == null) dns = IPAddress.Any;
             if (gateway == null) gateway = IPAddress.Any;
             if (domainName == null) domainName = string.Empty;
@@ -676,9 +677,9 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 endPoint = new IPEndPoint(IPAddress.Broadcast, NamerPort);
                 flags |= NamerFlags.Broadcast;
-
-                SendCommandEx(cmd, flags, TelvarenCogNamerErrorCode.Success, records, endPoint);
             }
+
+            SendCommandEx(cmd, flags, TelvarenCogNamerErrorCode.Success, records, endPoint);
         }
 
         private IPEndPoint GetUnicastEndpoint(TelvarenCogNamerDevice device)
@@ -801,6 +802,7 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 this._waitingMessages.Remove(response);
             }
+            response.Dispose();
             
             return response;
         }
