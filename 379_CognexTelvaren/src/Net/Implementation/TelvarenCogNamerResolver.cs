@@ -100,9 +100,8 @@ namespace Cognex.Telvaren.Net.Implementation
                         List<Socket> sockList = new List<Socket>(sockets.Keys);
                         Socket.Select(sockList, null, null, nUsec * 1000);
 
-                        // After Select, sockList holds only readable sockets. Each reply
-                        // overwrites host, so a match found earlier in this pass is lost if a
-                        // later socket's reply fails the filter.
+                        // After Select, sockList holds only readable sockets. The pass stops at
+                        // the first reply that matches the filter.
                         foreach (Socket sock in sockList)
                         {
                             int recvLen = sock.Receive(recvBuffer);
@@ -113,6 +112,8 @@ namespace Cognex.Telvaren.Net.Implementation
                             {
                                 host = null;
                             }
+                            if (host != null)
+                                break;
                         }
 
                         nUsec = tTries - Environment.TickCount;
@@ -156,17 +157,26 @@ namespace Cognex.Telvaren.Net.Implementation
                 TelvarenNetworkAdapter[] adapters = TelvarenNetworkAdapter.GetAllNetworkAdapters();
 
                 // BROADCAST / SUBNET-BROADCAST: bind to all external network adapters
-                foreach (TelvarenNetworkAdapter adapter in adapters)
+                try
                 {
-                    bool isLoopback = adapter.IP.Equals(IPAddress.Loopback);
-
-                    // If the only network adapter is the loopback address, we still want to use it.
-                    if (!isLoopback || adapters.Length == 1)
+                    foreach (TelvarenNetworkAdapter adapter in adapters)
                     {
-                        //  enable NamerPort connection reuse for LOCAL broadcasts
-                        Socket sock = BindCogNamerSocket(adapter.IP, isBroadcast ? NamerPort : 0, isBroadcast);
-                        sockets[sock] = adapter;
+                        bool isLoopback = adapter.IP.Equals(IPAddress.Loopback);
+
+                        // If the only network adapter is the loopback address, we still want to use it.
+                        if (!isLoopback || adapters.Length == 1)
+                        {
+                            //  enable NamerPort connection reuse for LOCAL broadcasts
+                            Socket sock = BindCogNamerSocket(adapter.IP, isBroadcast ? NamerPort : 0, isBroadcast);
+                            sockets[sock] = adapter;
+                        }
                     }
+                }
+                catch
+                {
+                    foreach (Socket s in sockets.Keys)
+                        s.Close();
+                    throw;
                 }
             }
 
@@ -180,12 +190,20 @@ namespace Cognex.Telvaren.Net.Implementation
         private static Socket BindCogNamerSocket(IPAddress localIP, int port, bool reuse)
         {
             Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, RecvBufferSize);
-            sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
-            if (reuse)
-                sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
-            sock.Bind(new IPEndPoint(localIP, port));
-            TelvarenNetworkMonitorNetworkInterface.DisableUdpConnReset(sock);
+            try
+            {
+                sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, RecvBufferSize);
+                sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
+                if (reuse)
+                    sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+                sock.Bind(new IPEndPoint(localIP, port));
+                TelvarenNetworkMonitorNetworkInterface.DisableUdpConnReset(sock);
+            }
+            catch
+            {
+                sock.Close();
+                throw;
+            }
             return sock;
         }
 
