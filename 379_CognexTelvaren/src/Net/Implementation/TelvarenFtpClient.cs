@@ -460,6 +460,10 @@ namespace Cognex.Telvaren.Net.Implementation
 								server.Close();
 							}
 						}
+						if (res == null)
+						{
+							res = _streamReader.ReadLine();
+						}
 					}
 				}
 				finally
@@ -699,10 +703,12 @@ namespace Cognex.Telvaren.Net.Implementation
 		/// <param name="remoteFilename"></param>
 		public void SendFileToSystem(Stream sourceStream, string remoteFilename)
 		{
+			bool begun = false;
 			try
 			{
 				using (Stream destination = this.BeginSendFileToSystem(remoteFilename))
 				{
+					begun = true;
 					byte[] buffer = new byte[1024];
 
 					while (true)
@@ -725,7 +731,8 @@ namespace Cognex.Telvaren.Net.Implementation
 			}
 			finally
 			{
-				this.EndSendFileToSystem();
+				if (begun)
+					this.EndSendFileToSystem();
 			}
 		}
 
