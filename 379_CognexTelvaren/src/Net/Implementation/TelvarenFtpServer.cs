@@ -20,6 +20,7 @@ namespace Cognex.Telvaren.Net.Implementation
         private const int _diskFullError = -2147024784;
 
         private TcpListener _socketListen;
+        private TcpListener _pasvListener;
         private Thread _thread;
         private int _port = 21;
         private string _userName;
@@ -193,9 +194,12 @@ namespace Cognex.Telvaren.Net.Implementation
         private void InitializeSocketHandler(TcpClient socket)
         {
             FtpSocket tmp = new FtpSocket(this);
-            tmp.Start(socket);
-            _handlers.Add(tmp);
             tmp.Closed += new FtpSocket.CloseHandler(OnCloseHandler);
+            lock (this)
+            {
+                _handlers.Add(tmp);
+            }
+            tmp.Start(socket);
         }
 
 
@@ -635,10 +639,17 @@ namespace Cognex.Telvaren.Net.Implementation
 
             public string GetPath(string path)
             {
-                return System.IO.Path.GetFullPath(
+                string root = System.IO.Path.GetFullPath(_parent.Server.RootDirectory).TrimEnd(new char[] { System.IO.Path.DirectorySeparatorChar });
+                string fullPath = System.IO.Path.GetFullPath(
                         System.IO.Path.Combine(
                             System.IO.Path.Combine(_parent.Server.RootDirectory, _currentDirectory == @"\" ? string.Empty : _currentDirectory.TrimStart(new char[] { '\\' })),
                             path.TrimStart(new char[] { '\\' })));
+                if (!fullPath.Equals(root, StringComparison.OrdinalIgnoreCase) &&
+                    !fullPath.StartsWith(root + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                {
+                    throw new UnauthorizedAccessException("Path is outside the FTP root directory.");
+                }
+                return fullPath;
             }
 
             public System.IO.Stream GetReadFile(string file)
@@ -821,8 +832,8 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 string msg = ASCIIEncoding.ASCII.GetString(data, 0, data.Length);
 
-                // The line terminated with a \r\n so we end it before then.
-                msg = msg.Substring(0, msg.IndexOf('\r'));
+                // The line is terminated with a \n, usually preceded by \r, so we end it before then.
+                msg = msg.TrimEnd(new char[] { '\r', '\n' });
 
                 string command;
                 string message;
@@ -861,7 +872,14 @@ namespace Cognex.Telvaren.Net.Implementation
 
                 // No outstanding return message for this connection.
                 _abortReply.Reset();
-                _commandProcessor[command].Process(message);
+                try
+                {
+                    _commandProcessor[command].Process(message);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    TelvarenFtpServer.Send(_parent.Socket, TelvarenFtpServer.GetMessage(550, "Access denied"));
+                }
             }
         }
 
@@ -1100,10 +1118,22 @@ namespace Cognex.Telvaren.Net.Implementation
                 string sNewCurrentDirectory = msg;
 
                 // Start at our root directory level and make sure we can reach the new Current directory.
+                string sOldCurrentDirectory = Connection.CurrentDirectory;
                 Connection.CurrentDirectory = string.Empty;
 
-                if (!Connection.DirectoryExists(sNewCurrentDirectory))
+                bool bExists;
+                try
                 {
+                    bExists = Connection.DirectoryExists(sNewCurrentDirectory);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    Connection.CurrentDirectory = sOldCurrentDirectory;
+                    throw;
+                }
+                if (!bExists)
+                {
+                    Connection.CurrentDirectory = sOldCurrentDirectory;
                     return TelvarenFtpServer.GetMessage(550, "Not a valid directory.");
                 }
                 Connection.CurrentDirectory = System.IO.Path.Combine(Connection.CurrentDirectory, msg);
@@ -1158,7 +1188,13 @@ namespace Cognex.Telvaren.Net.Implementation
                     return TelvarenFtpServer.GetMessage(550, "Error in setting up data connection");
                 }
 
-                int port = int.Parse(tokens[4]) * 256 + int.Parse(tokens[5]);
+                int nPortHigh;
+                int nPortLow;
+                if (!int.TryParse(tokens[4], out nPortHigh) || !int.TryParse(tokens[5], out nPortLow))
+                {
+                    return TelvarenFtpServer.GetMessage(550, "Error in setting up data connection");
+                }
+                int port = nPortHigh * 256 + nPortLow;
                 Connection.CommandPort = port;
                 Connection.CommandAddress = string.Join(".", tokens, 0, 4);
 
@@ -1229,7 +1265,13 @@ namespace Cognex.Telvaren.Net.Implementation
             {
                 if (Connection.PasvSocket == null)
                 {
+                    TcpListener previousListener = Connection.Server._pasvListener;
+                    if (previousListener != null)
+                    {
+                        previousListener.Stop();
+                    }
                     TcpListener _listener = CreateTcpListener(pasvPort(Connection.UseStandardPorts, Connection.ListenPort));
+                    Connection.Server._pasvListener = _listener;
                     if (_listener == null)
                     {
                         return TelvarenFtpServer.GetMessage(550, string.Format("Couldn't start listener on port {0}", FtpPASVReplySocket.PASVPort));
@@ -1266,6 +1308,7 @@ namespace Cognex.Telvaren.Net.Implementation
                             }
                             catch
                             {
+                                _listener.Stop();
                             }
                         }
                     }));
@@ -1311,7 +1354,7 @@ namespace Cognex.Telvaren.Net.Implementation
                     return TelvarenFtpServer.GetMessage(550, "Error in getting file information");
                 }
 
-                return TelvarenFtpServer.GetMessage(220, info.Length.ToString());
+                return TelvarenFtpServer.GetMessage(213, info.Length.ToString());
             }
         }
 
@@ -1385,6 +1428,7 @@ namespace Cognex.Telvaren.Net.Implementation
                     if (!socketReply.Loaded)
                     {
                         SendMessage(TelvarenFtpServer.GetMessage(550, "Unable to establish data connection"));
+                        return;
                     }
 
                     TelvarenFtpServer.Send(Connection.Socket, "150 Starting data transfer, please wait...\r\n");
@@ -1418,6 +1462,7 @@ namespace Cognex.Telvaren.Net.Implementation
                     {
                         TelvarenApplication.LogCriticalException("AppendCommand.Process", e);
                         SendMessage(TelvarenFtpServer.GetMessage(425, "Unknown error"));
+                        return;
                     }
                     finally
                     {
@@ -1554,7 +1599,15 @@ namespace Cognex.Telvaren.Net.Implementation
                     dir = msg;
                 }
 
-                string fileNameList = BuildReply(msg, Connection.GetAllInfo(dir));
+                string fileNameList;
+                try
+                {
+                    fileNameList = BuildReply(msg, Connection.GetAllInfo(dir));
+                }
+                catch (System.IO.DirectoryNotFoundException)
+                {
+                    return TelvarenFtpServer.GetMessage(550, "Directory not found.");
+                }
 
                 FtpReplySocket socketReply = new FtpReplySocket(Connection);
                 socketReply.Process(new ReplyHandler(delegate
@@ -1636,7 +1689,7 @@ namespace Cognex.Telvaren.Net.Implementation
                     builder.Append(day);
                     builder.Append(" ");
 
-                    builder.Append(String.Format("{0:hh}", d));
+                    builder.Append(String.Format("{0:HH}", d));
                     builder.Append(":");
                     builder.Append(String.Format("{0:mm}", d));
                     builder.Append(" ");
@@ -1957,7 +2010,7 @@ namespace Cognex.Telvaren.Net.Implementation
                 {
                     return TelvarenFtpServer.GetMessage(550, string.Format("File does not exist ({0}).", msg));
                 }
-                Connection.OldName = GetPath(msg);
+                Connection.OldName = msg.Replace('/', '\\');
                 return TelvarenFtpServer.GetMessage(350, string.Format("Rename file started ({0}).", msg));
             }
         }
@@ -1984,7 +2037,7 @@ namespace Cognex.Telvaren.Net.Implementation
                     return TelvarenFtpServer.GetMessage(503, "RNTO must be preceded by a RNFR.");
                 }
 
-                string newFileName = GetPath(msg);
+                string newFileName = msg.Replace('/', '\\');
                 string oldFileName = Connection.OldName;
                 Connection.OldName = string.Empty;
 
@@ -2091,10 +2144,19 @@ namespace Cognex.Telvaren.Net.Implementation
                 try
                 {
                     byte[] data = new byte[65536];
+                    List<byte> line = new List<byte>();
                     int nRead = _socket.GetStream().Read(data, 0, 65536);
                     while (nRead > 0 && !AbortRequested)
                     {
-                        _commandProcessor.Process(data);
+                        for (int i = 0; i < nRead; i++)
+                        {
+                            line.Add(data[i]);
+                            if (data[i] == (byte)'\n')
+                            {
+                                _commandProcessor.Process(line.ToArray());
+                                line.Clear();
+                            }
+                        }
                         nRead = _socket.GetStream().Read(data, 0, 65536);
                     }
                 }
