@@ -81,7 +81,15 @@ namespace Cognex.Telvaren.Net.Implementation
 
             // Unlike the broadcast socket, a bind failure here is thrown out of the constructor as
             // an TelvarenCommunicationException.
-            BindSendSockets();
+            try
+            {
+                BindSendSockets();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         private void BindSendSockets()
@@ -156,21 +164,28 @@ namespace Cognex.Telvaren.Net.Implementation
                     }
                 }
 
+                // Replaces the list rather than editing it, so GetNetworkInterface and SendPacket
+                // always walk either the old list or the new one whole.
+                _netInterfaces = netIntfs;
+
                 foreach (TelvarenNetworkAdapter newAdapter in newSubnets)
                 {
                     BindSendSocket(newAdapter);
                     _networkChangedNotify = true;
                 }
-
-                // Replaces the list rather than editing it, so GetNetworkInterface and SendPacket
-                // always walk either the old list or the new one whole.
-                _netInterfaces = netIntfs;
             }
         }
 
         private void NetworkChange_NetworkAddressChanged(object sender, EventArgs e)
         {
-            BindSendSockets();
+            try
+            {
+                BindSendSockets();
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLineIf(mSwitch.TraceError, "SolmetorNetworkMonitor: NetworkAddressChanged - " + ex.Message);
+            }
         }
         
         private void BindSendSocket(TelvarenNetworkAdapter localIp)
@@ -343,20 +358,24 @@ namespace Cognex.Telvaren.Net.Implementation
         public void Stop()
         {
             _running = false;
-            // Shutdown rather than Close, so a Select or receive in progress returns and the
-            // thread can see that _running is false.
-            foreach (AdapterSocket adapterSocket in _sockets)
+            // On disposal, shutdown rather than Close, so a Select or receive in progress returns
+            // and the thread can see that _running is false; otherwise the Select timeout does it.
+            lock (this)
             {
-                try
+                foreach (AdapterSocket adapterSocket in _sockets)
                 {
-                    adapterSocket.Socket.Shutdown(SocketShutdown.Both);
-                }
-                catch(Exception)
-                {
+                    try
+                    {
+                        if (_disposed)
+                            adapterSocket.Socket.Shutdown(SocketShutdown.Both);
+                    }
+                    catch(Exception)
+                    {
+                    }
                 }
             }
 			
-            if (_broadcastSocket != null)
+            if (_broadcastSocket != null && _disposed)
             {
                 try
                 {
@@ -482,15 +501,26 @@ namespace Cognex.Telvaren.Net.Implementation
                                     // ReceiveFrom.
                                     _receiveMessageFromSupported = false;
                                 }
+                                catch (SocketException ex)
+                                {
+                                    Trace.WriteLineIf(mSwitch.TraceWarning, "SolmetorNetworkMonitor: ReceivePacket - WARNING - " + ex.Message);
+                                }
                             }
                             else  // conservative support
                             {
                                 // The receiving interface is unknown here, so we default to 0.0.0.0
-                                bytes = selectSockets[i].ReceiveFrom(buffer, ref remoteEp);
-
-                                if (PacketReceived != null)
+                                try
                                 {
-                                    PacketReceived(this, new TelvarenPacketReceivedEventArgs(buffer, bytes, remoteEp as IPEndPoint, IPAddress.Any));
+                                    bytes = selectSockets[i].ReceiveFrom(buffer, ref remoteEp);
+
+                                    if (PacketReceived != null)
+                                    {
+                                        PacketReceived(this, new TelvarenPacketReceivedEventArgs(buffer, bytes, remoteEp as IPEndPoint, IPAddress.Any));
+                                    }
+                                }
+                                catch (SocketException ex)
+                                {
+                                    Trace.WriteLineIf(mSwitch.TraceWarning, "SolmetorNetworkMonitor: ReceivePacket - WARNING - " + ex.Message);
                                 }
                             }
                         }
