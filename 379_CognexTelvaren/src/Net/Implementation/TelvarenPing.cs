@@ -12,10 +12,12 @@ namespace Cognex.Telvaren.Net.Implementation
     internal abstract class TelvarenPing
     {
         /// <summary>
-        /// Built once on first use and shared by every later call; calls on several threads may
-        /// build it at the same time.
+        /// Built once on first use and shared by every later call; calls on several threads
+        /// build it under sPingPacketLock.
         /// </summary>
         private static byte[] sPingPacket;
+
+        private static readonly object sPingPacketLock = new object();
 
         /// <summary>
         /// timeToWait is in milliseconds and bounds both the send timeout and the receive loop.
@@ -42,6 +44,7 @@ namespace Cognex.Telvaren.Net.Implementation
                 {
                     IPEndPoint ipEP = new IPEndPoint(address, 0);
 
+                    lock (sPingPacketLock)
                     if (sPingPacket == null)
                     {
                         if (!ConstructPingPacket())
