@@ -77,6 +77,7 @@ namespace Cognex.Telvaren.Net.Implementation
       {
          _serverName = server;
          _port = port;
+         _cancelEvent = new AutoResetEvent(false);
       }
 
       public TelvarenTftpServer(string server)
@@ -91,6 +92,8 @@ namespace Cognex.Telvaren.Net.Implementation
       
       public void Run()
       {
+         if (_socket == null)
+            _socket = new UdpClient(_port);
          while (!_cancelEvent.WaitOne(0, false))
          {
             try
@@ -138,12 +141,18 @@ namespace Cognex.Telvaren.Net.Implementation
       /// <param name="endpoint">Incoming connection information</param>
       void Ack(byte[] data, IPEndPoint endpoint)
       {
-         short block = (short)((data[2] * 256) + data[3]);
-         if (_fileStream != null && _lastReceiveSize != 4)
+         int block = (data[2] * 256) + data[3];
+         if (_fileStream != null && _lastReceiveSize == MAXSENDLENGTH)
          {
             int nextBlock = block + 1;
             _currentBlock = nextBlock;
             SendStream(endpoint, _currentBlock);
+         }
+         else if (_streamReader != null)
+         {
+            _streamReader.Close();
+            _streamReader = null;
+            _fileStream = null;
          }
       }
 
@@ -198,7 +207,7 @@ namespace Cognex.Telvaren.Net.Implementation
       /// <remarks>If the data is currently streaming, this will increment the streampointer</remarks>
       void SendStream(IPEndPoint endpoint, int block)
       {
-         int startpos = (block - 1) * TelvarenTftpDefines.BLOCK;
+         int startpos = (block - 1) * (MAXSENDLENGTH - 4);
          _fileStream.Seek(startpos, SeekOrigin.Begin);         
             
          _sendBuffer[0] = 0;
@@ -208,7 +217,7 @@ namespace Cognex.Telvaren.Net.Implementation
          _sendBuffer[3] = (byte)((block)&0xff);
          
          // Read the next block of data
-         _lastReceiveSize = _streamReader.Read(_sendBuffer, 4, TelvarenTftpDefines.BLOCK);
+         _lastReceiveSize = _streamReader.Read(_sendBuffer, 4, MAXSENDLENGTH - 4);
          _lastReceiveSize += 4;                  // Add in the opcode
 
          // Send the data to the remote host
@@ -271,7 +280,7 @@ namespace Cognex.Telvaren.Net.Implementation
       /// <remarks>Does not update the current block</remarks>
       void WriteStream(IPEndPoint endpoint, int block)
       {
-         int startpos = (block - 1) * TelvarenTftpDefines.BLOCK;
+         int startpos = (block - 1) * (MAXSENDLENGTH - 4);
          _fileStream.Seek(startpos, SeekOrigin.Begin);
       }
       #endregion Internal functions
