@@ -413,6 +413,13 @@ namespace Cognex.Telvaren.Platform
 
         #region Constructors
         /// <summary>
+        /// Parameterless constructor used by the XML serializer.
+        /// </summary>
+        public TelvarenNetworkInterface()
+        {
+        }
+
+        /// <summary>
         /// AutoDNS and EnableAutoIP are not set here and start as false. A null address given here
         /// makes its String and Int getters throw later.
         /// </summary>
