@@ -521,11 +521,18 @@ namespace Cognex.Telvaren.Serialization
 
                 if (_directStream != null) {
                     fixed (byte* bufferPtr = buffer) {
-                        _directStream.Read(new IntPtr(bufferPtr + offset), count);
+                        ReadAllBytes(_stream, new IntPtr(bufferPtr + offset), count);
                     }
                 }
                 else {
-                    _stream.Read(buffer, offset, count);
+                    int totalRead = 0;
+                    while (totalRead < count) {
+                        int bytesRead = _stream.Read(buffer, offset + totalRead, count - totalRead);
+                        if (bytesRead == 0) {
+                            throw new EndOfStreamException();
+                        }
+                        totalRead += bytesRead;
+                    }
                 }
             }
 
@@ -539,6 +546,11 @@ namespace Cognex.Telvaren.Serialization
             }
 
             public void Skip(int count) {
+                if (_bytesDone + count > _length) {
+                    throw new EndOfStreamException();
+                }
+                _bytesDone += count;
+
                 if (_stream.CanSeek) {
                     _stream.Seek(count, SeekOrigin.Current);
                 }
