@@ -158,8 +158,8 @@ namespace Cognex.Telvaren.UserInterface
 			// An XML declaration, if present, is skipped so the reader lands on the root element.
 			if (_xmlReader.NodeType == XmlNodeType.XmlDeclaration)
 				_xmlReader.Read();
-			// Leading whitespace or a comment also ends up here, because only one declaration node
-			// is skipped.
+			// Leading whitespace, comments and processing instructions are skipped as well.
+			_xmlReader.MoveToContent();
 			if (_xmlReader.NodeType != XmlNodeType.Element)
 				throw new XmlException("Missing start element in document definition.");
 			ReadAttributes(_xmlReader);
