@@ -75,10 +75,10 @@ namespace Cognex.Telvaren.View.Implementation
                         switch (TileArrangment)
                         {
                             case TelvarenTileArrangePreference.Square:
-                                viewAspect = (float) 1/(float) 3;
+                                viewAspect = (float) 1/(float) 1;
                                 break;
                             case TelvarenTileArrangePreference.Film:
-                                viewAspect = (float) 16/(float) 3;
+                                viewAspect = (float) 16/(float) 9;
                                 break;
                             default:
                                 viewAspect = (float) 4/(float) 3;
