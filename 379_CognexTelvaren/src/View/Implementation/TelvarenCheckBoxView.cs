@@ -372,7 +372,7 @@ namespace Cognex.Telvaren.View.Implementation
 									imgDimensions.SizeY *= scale;
 								}
 								TelvarenVector2F position = TelvarenDrawing.GetContentLocation(
-									TelvarenAlignment.MiddleLeft, bounds, imgDimensions.Size);
+									TelvarenAlignment.MiddleCenter, bounds, imgDimensions.Size);
 								TelvarenRectangleF dest = new TelvarenRectangleF(position, imgDimensions.Size);
 								surface.DrawImageTransparent(image, dest, image.Bounds,
 															 Cognex.Telvaren.Drawing.TelvarenColors.Empty);
