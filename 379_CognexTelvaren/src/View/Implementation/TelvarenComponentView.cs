@@ -47,7 +47,8 @@ namespace Cognex.Telvaren.View.Implementation
             _resultProperty = resultProperty;
             _componentPaths = componentPaths;
             // Any change to the result rebuilds all child views.
-            _resultProperty.ValueChanged += ResultProperty_ValueChanged;
+            if (_resultProperty != null)
+                _resultProperty.ValueChanged += ResultProperty_ValueChanged;
 
             UpdateDisplayedComponents();
         } // TelvarenComponentView(name)
