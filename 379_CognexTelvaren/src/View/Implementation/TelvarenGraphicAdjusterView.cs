@@ -22,7 +22,7 @@ namespace Cognex.Telvaren.View.Implementation
         /// positioning and the press handling rely on that order.
         /// </summary>
         private static readonly TelvarenCardinalDirections[] __nudgeDirections =
-            new[] { TelvarenCardinalDirections.Center, TelvarenCardinalDirections.East, TelvarenCardinalDirections.Northeast, TelvarenCardinalDirections.North, TelvarenCardinalDirections.Northwest, TelvarenCardinalDirections.West, TelvarenCardinalDirections.Southwest, TelvarenCardinalDirections.South };
+            new[] { TelvarenCardinalDirections.Center, TelvarenCardinalDirections.East, TelvarenCardinalDirections.Northeast, TelvarenCardinalDirections.North, TelvarenCardinalDirections.Northwest, TelvarenCardinalDirections.West, TelvarenCardinalDirections.Southwest, TelvarenCardinalDirections.South, TelvarenCardinalDirections.Southeast };
 
         public TelvarenGraphicAdjusterView()
             : base(new TelvarenNamedItem("Graphic", "Graphic", null))
