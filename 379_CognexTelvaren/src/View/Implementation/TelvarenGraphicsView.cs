@@ -80,6 +80,14 @@ namespace Cognex.Telvaren.View.Implementation
           this._allowEditing = value;
           // The handle set depends on editing state, so the cache is rebuilt on the next use.
           this._visibleHandles = null;
+          if (value)
+          {
+            this.DimUnselectedGraphics();
+          }
+          else
+          {
+            this.RestoreInitialPens();
+          }
           this.OnInvalidated();
         }
       }
@@ -454,6 +462,8 @@ namespace Cognex.Telvaren.View.Implementation
       // from the new content.
       ClearGraphics();
       _visibleHandles = null;
+      _selectedIndices.Clear();
+      SelectedHandle = null;
     }
 
     protected override void Dispose(Boolean disposing)
@@ -943,7 +953,10 @@ namespace Cognex.Telvaren.View.Implementation
 
         // The drag ends on mouse-up whatever the button or location, and the mouse capture is
         // released.
-        _selectedHandle.EndDrag();
+        if (_selectedHandle != null)
+        {
+          _selectedHandle.EndDrag();
+        }
         OnInvalidated();
 
         return true;
@@ -1132,6 +1145,8 @@ namespace Cognex.Telvaren.View.Implementation
           }
         }
 
+        baseGlyph.Dispose();
+
         // The icon cache is static and keyed by handle type and colour. It is shared by all views
         // and never cleared; only a few entries arise, since handles use two colours.
         __handleIcons.Add(hd, icon);
@@ -1193,6 +1208,23 @@ namespace Cognex.Telvaren.View.Implementation
       finally
       {
         EndUpdate();
+      }
+    }
+
+    private void RestoreInitialPens()
+    {
+      if (_graphics == null || _initialPens == null)
+      {
+        return;
+      }
+      for (int i = 0; i < _graphics.Length; i++)
+      {
+        TelvarenGraphicBase myGraphic = _graphics[i] as TelvarenGraphicBase;
+        if (myGraphic != null)
+        {
+          myGraphic.Pen = _initialPens[i];
+          myGraphic.LabelForeColor = _initialLabelFgs[i];
+        }
       }
     }
 
