@@ -118,10 +118,14 @@ namespace Cognex.Telvaren.View.Implementation
 
         private void OnClick(object sender, EventArgs eventArgs)
         {
-            // Clicks are ignored while a view is already picked, so a click cannot switch directly
-            // from one picked view to another; the pick must first be cleared through Pick(int).
-            if (AllowPick && (_pickedView == null) && (Enabled) && (!_clickLocation.IsInvalid))
+            // A click while a view is already picked clears the pick and restores the grid.
+            if (AllowPick && (Enabled) && (!_clickLocation.IsInvalid))
             {
+                if (_pickedView != null)
+                {
+                    Pick(null);
+                    return;
+                }
                 ITelvarenView[] views = GetViews();
                 // The first child in GetViews order whose client bounds contain the point wins,
                 // which matters when child bounds overlap.
