@@ -430,7 +430,10 @@ namespace Cognex.Telvaren.View.Implementation
 
             viewBound.SizeY = width;
 
-            ((TelvarenView)view).PositionView(viewBound);
+            if (view is TelvarenView)
+                ((TelvarenView)view).PositionView(viewBound);
+            else
+                view.ClientBounds = viewBound;
         }
 
         /// <summary>
