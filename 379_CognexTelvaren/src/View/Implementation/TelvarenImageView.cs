@@ -201,7 +201,7 @@ namespace Cognex.Telvaren.View.Implementation
             UpdateImageConfigureService();
           }
           else
-            _nativeImageConfiguration = default(TelvarenImageConfiguration);
+            RefreshNativeImageConfiguration();
         }
       }
     }
