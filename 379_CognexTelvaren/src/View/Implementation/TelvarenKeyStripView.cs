@@ -306,7 +306,7 @@ namespace Cognex.Telvaren.View.Implementation
 
                         // left/right measurements of rounded values yield some difference
                         // from the client bounds edges. handles that.
-                        int x = ( (int)ClientBounds.SizeX * i + ( n / 2 ) ) / n + margin;
+                        int x = (int)ClientBounds.X + ( (int)ClientBounds.SizeX * i + ( n / 2 ) ) / n + margin;
 
                         button.ClientBounds = new TelvarenRectangle( x, x0, sx, sy );
                     }
