@@ -421,6 +421,8 @@ namespace Cognex.Telvaren.View.Implementation
 
 				if (_connection.ConnectedSystem != null)
 				{
+					this.DisposeCachedServices();
+					this.GetMessageService();
 					this.UpdateControl	= _connection.ConnectedSystem.GetService(typeof(ITelvarenUpdateControl)) as ITelvarenUpdateControl;
 
 					if (this.GetViewService() != null)
@@ -595,7 +597,7 @@ namespace Cognex.Telvaren.View.Implementation
 					// In view-only mode the name label sits at the bottom-left instead of the
 					// top-left.
 					var bgnd		= access
-										? new TelvarenRectangleF(rect.Location + new TelvarenVector2F(1, rect.LastY - sizeName.Y - 1), sizeName)
+										? new TelvarenRectangleF(rect.Location + new TelvarenVector2F(1, rect.LastY - rect.Y - sizeName.Y - 1), sizeName)
 										: new TelvarenRectangleF(rect.Location + new TelvarenVector2F(1, 1), sizeName);
 
 					ITelvarenBrush fgnd;
