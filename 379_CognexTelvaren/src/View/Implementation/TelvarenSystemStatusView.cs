@@ -86,14 +86,17 @@ namespace Cognex.Telvaren.View.Implementation
         {
           _systemNameColor = value;
           var format = GetDrawingFormat();
-          // The view's own format is used again with only the foreground replaced. A later
-          // SetupIndicators call also reapplies this colour.
+          // The no-wrap format and empty background set by the layout are rebuilt with this
+          // foreground. A later SetupIndicators call also reapplies this colour.
           var fgColor = (value == TelvarenColors.Empty) ? format.Foreground : value;
           _systemNameView.DrawingFormat = new TelvarenDrawingFormat(
-            format.StringFormat,
+            new TelvarenStringFormat(
+              format.StringFormat.HorizontalAlignment,
+              format.StringFormat.VerticalAlignment,
+              TelvarenStringFormatFlags.NoWrap),
             format.Font,
             fgColor,
-            format.Background);
+            TelvarenColors.Empty);
         }
       }
     }
