@@ -1182,6 +1182,7 @@ namespace Cognex.Telvaren.View.Implementation
 
                 try
                 {
+                    ITelvarenBrush oldBrush = _backBrush;
                     if (value.A == 0)
                     {
                         this.BackBrush = null;
@@ -1189,6 +1190,11 @@ namespace Cognex.Telvaren.View.Implementation
                     else
                     {
                         this.BackBrush = TelvarenBrush.Get(value);
+                    }
+
+                    if (oldBrush != null && oldBrush != _backBrush)
+                    {
+                        oldBrush.Dispose();
                     }
 
                     EnsureLocalDrawingFormats();
@@ -1684,6 +1690,11 @@ namespace Cognex.Telvaren.View.Implementation
                 surface.DrawPolygon(colorBrush, colorPen, null, c2);
                 surface.DrawPolygon(colorBrush, colorPen, null, c3);
                 surface.DrawPolygon(colorBrush, colorPen, null, c4);
+                if (colorBrush != null)
+                {
+                    colorBrush.Dispose();
+                }
+                colorPen.Dispose();
 
                 xcut = new TelvarenVector2F(cornerSize - innerWidth, 0);
                 ycut = new TelvarenVector2F(0, cornerSize - innerWidth);
@@ -1705,6 +1716,7 @@ namespace Cognex.Telvaren.View.Implementation
                 surface.DrawPolygon(brush, pen2, null, g2);
                 surface.DrawPolygon(brush, pen2, null, g3);
                 surface.DrawPolygon(brush, pen2, null, g4);
+                pen2.Dispose();
             }
         }
         #endregion
@@ -2681,7 +2693,7 @@ namespace Cognex.Telvaren.View.Implementation
                 else
                 {
                     // Look for the file in the framework root directory
-                    assemblyFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                    assemblyFile = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                     assemblyFile = Path.Combine(assemblyFile, "Cognex.Telvaren.Controls.UIA.dll");
                     if (!File.Exists(assemblyFile))
                     {
