@@ -538,7 +538,7 @@ namespace Cognex.Telvaren.View.Implementation
                     {
                         // The Modifier1 bit inverts the ClickToZoomIn preference: without it the
                         // preference applies, with it the opposite zoom runs.
-                        if (_viewController.ClickToZoomIn != (((int)buttons & ((int)TelvarenMouseButtons.Modifier1)) == 0))
+                        if (_viewController.ClickToZoomIn == (((int)buttons & ((int)TelvarenMouseButtons.Modifier1)) == 0))
                             ZoomIn();
                         else
                             ZoomOut();
