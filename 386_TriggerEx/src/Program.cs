@@ -50,6 +50,7 @@ namespace TriggerEx
                                 // loop counter.
                                 var filename = string.Format("{0}-{1}.bmp", source.Index, nFrameIndex - 1);
                                 bmp.Save(filename);
+                                bmp.Dispose();
                             }
                             source.Disconnect(false);
 
