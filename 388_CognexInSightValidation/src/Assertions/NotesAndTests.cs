@@ -205,10 +205,22 @@ namespace Cognex.InSight.Validation.Assertions
             }
         }
 
+        private void cboExpectedEnum_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.IsEqualAssertion != null && this.cboExpectedEnum.SelectedIndex >= 0)
+            {
+                this.IsEqualAssertion.ExpectedInteger = this.cboExpectedEnum.SelectedIndex;
+            }
+        }
+
 
 		/// <summary> Clean up any resources being used.</summary>
 		protected override void Dispose( bool disposing )
 		{
+            if (disposing)
+            {
+                this.InSight = null;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -313,6 +325,7 @@ namespace Cognex.InSight.Validation.Assertions
 			this.cboExpectedEnum.Name = "cboExpectedEnum";
 			this.cboExpectedEnum.Size = new System.Drawing.Size(150, 24);
 			this.cboExpectedEnum.TabIndex = 19;
+			this.cboExpectedEnum.SelectedIndexChanged += new System.EventHandler(this.cboExpectedEnum_SelectedIndexChanged);
 			// 
 			// IsEqualControl
 			// 
@@ -436,6 +449,7 @@ namespace Cognex.InSight.Validation.Assertions
 		{
 			if( disposing )
 			{
+				this.InSight = null;
                 if (components != null)
                 {
                     components.Dispose();
