@@ -562,7 +562,7 @@ namespace Cognex.InSight.Validation
             if (symTag != null)
             {
                 SolmetorCell cell = this.InSight.Results.Cells[symTag.Location];
-                if (cell.IsEditCell) 
+                if (cell != null && cell.IsEditCell) 
                 {
                     assertion = new IsEqual(tag, tag, this.InSight);
                 }
