@@ -161,6 +161,7 @@ namespace Cognex.InSight.Validation.BatchRun
                     this.UpdateJobState(mCurrentJobIndex, BatchJobState.STOPPED);
                     this.UpdateBatchRunStatus(Resources.Validation.BatchRunStopped);
                     this.UpdateControls();
+                    this.CompleteReport();
                     return;
 
                 case BatchRunState.CLOSED:
@@ -973,6 +974,11 @@ namespace Cognex.InSight.Validation.BatchRun
                     // Resource: Unable to Create Report File, Error
                     SolmetorMessageBox.Show(Resources.Validation.UnableToCreateReportFile, Resources.Validation.Error,
                         SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
+                    if (mReport != null)
+                    {
+                        mReport.Dispose();
+                        mReport = null;
+                    }
                     result = null;
                 }
 
