@@ -71,11 +71,11 @@ namespace Cognex.Explorer
         bool IEnvironmentService.SetSystemSettings(string path)
         {
                 _systemPath = path;
-                // Only the system path is stored here; the directory checked and created is the
-                // application settings path, and the method always returns true.
-                if (!System.IO.Directory.Exists(_applicationPath))
+                // Only the system path is stored here; its directory is created if missing, and
+                // the method always returns true.
+                if (!System.IO.Directory.Exists(_systemPath))
                 {
-                    Directory.CreateDirectory(_applicationPath);
+                    Directory.CreateDirectory(_systemPath);
                 }
             return true;
         }
