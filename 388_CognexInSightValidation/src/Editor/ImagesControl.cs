@@ -56,7 +56,7 @@ namespace Cognex.InSight.Validation.Editor
 
         private void cboImageDirectory_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mController.OnFolderSelected(cboImageDirectory.SelectedText);
+            mController.OnFolderSelected(cboImageDirectory.Text);
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
