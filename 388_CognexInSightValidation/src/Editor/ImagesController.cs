@@ -57,7 +57,7 @@ namespace Cognex.InSight.Validation.Editor
             {
                 mInSight = value;
                 // The service is looked up again whenever the camera changes. A null camera leaves
-                // the service null, and selecting an image node would then fail.
+                // the service null, and selecting an image node then sends nothing.
                 VisionValidationService = GetValidationService(mInSight);
             }
         }
@@ -367,7 +367,7 @@ namespace Cognex.InSight.Validation.Editor
                 mImageFile = value;
                 // An empty file name, as for a folder node or no selection, is never sent to the
                 // camera.
-                if (!string.IsNullOrEmpty(mImageFile))
+                if (!string.IsNullOrEmpty(mImageFile) && VisionValidationService != null)
                 {
                     VisionValidationService.SendImageToValidate(mImageFile, ValidationInfo, true);
                 }
