@@ -136,6 +136,11 @@ namespace Cognex.InSight.Validation.Editor
                             parentNode = CreateSymbolNode(symbolName, subName == null ? tag : null);
                             list.Add(parentNode);
                         }
+                        else if (subName == null)
+                        {
+                            parentNode.ImageIndex = GetSymbolImageIndex(tag.Location);
+                            parentNode.Tag = tag.Name;
+                        }
 
                         if (subName != null)
                         {
@@ -311,7 +316,7 @@ namespace Cognex.InSight.Validation.Editor
             // AddSetup places it beside or under that node.
             mView.AddFolderEnabled = CurrentSetupNode != null;
             string symbol = GetSymbol(CurrentSymbolNode);
-            mView.AddSetupEnabled = symbol != null;
+            mView.AddSetupEnabled = symbol != null && CurrentSetupNode != null;
             // Root nodes have no Parent and can never be renamed or deleted; rename also needs the
             // node to be a folder.
             mView.RenameEnabled = GetSetupFolder(CurrentSetupNode) != null && CurrentSetupNode.Parent != null;
@@ -372,7 +377,12 @@ namespace Cognex.InSight.Validation.Editor
             else
             {
                 // we're a property - add underneath our parent property
-                folder = GetSetup(CurrentSetupNode).Parent;
+                if (CurrentSetupNode == null)
+                {
+                    return;
+                }
+                SetupAction current = GetSetup(CurrentSetupNode);
+                folder = current != null ? current.Parent : null;
                 if (folder != null)
                 {
                     folder.Add(setup);
