@@ -356,9 +356,10 @@ namespace Cognex.InSight.Validation.Editor
       }
 
       // if folder is collapsed, expand it to show bunch of new validation test actions
-      if ( ! CurrentAssertionNode.Expanded )
+      RadTreeNode folderNode = (GetAssertionFolder(CurrentAssertionNode) != null) ? CurrentAssertionNode : CurrentAssertionNode.Parent;
+      if ((folderNode != null) && ( ! folderNode.Expanded ))
       {
-        CurrentAssertionNode.Expand();
+        folderNode.Expand();
       }
     }
 
@@ -480,7 +481,7 @@ namespace Cognex.InSight.Validation.Editor
       {
         SolmetorCell cell = InSight.Results.Cells[symbol.Location];
         // Edit cells are checked before the value type, so an editable float still gets IsEqual.
-        if (cell.IsEditCell)
+        if ((cell != null) && cell.IsEditCell)
         {
           assertion = new IsEqual(tag, 
             tag,
