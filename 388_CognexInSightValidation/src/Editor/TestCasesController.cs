@@ -599,9 +599,10 @@ namespace Cognex.InSight.Validation.Editor
         {
             if (ValidationAction != null)
             {
-                // The status chosen in the view is written back to the model. Only the node's icon
-                // is updated here; its text is left unchanged.
+                // The status chosen in the view is written back to the model. The node's text and
+                // icon are updated here.
                 ValidationAction.ExpectedResult = mView.ExpectedResult;
+                ValidationNode.Text = ValidationAction.GetExpectedText(VisionValidationService);
                 ValidationNode.ImageIndex = TreeNodeFactory.GetImageIndex(ValidationAction.ExpectedResult);
             }
         }
