@@ -107,10 +107,17 @@ namespace Cognex.InSight.Validation
 			mImages.RemoveAt(index);
 		}
 		/// <summary>
-		/// Unlike Remove, Clear leaves each image's Parent pointing at the owner.
+		/// Like Remove, Clear sets each image's Parent to null.
 		/// </summary>
 		public void Clear()
 		{
+			foreach(ImageResults image in mImages)
+			{
+				if(image != null)
+				{
+					image.Parent = null;
+				}
+			}
 			mImages.Clear();
 		}
 		#endregion
