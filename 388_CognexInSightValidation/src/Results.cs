@@ -414,6 +414,7 @@ namespace Cognex.InSight.Validation
         /// </summary>
         public void RemoveAt(int index)
         {
+            mResults[index].Parent = null;
             mResults.RemoveAt(index);
             FireCollectionChanged();
         }
@@ -423,6 +424,11 @@ namespace Cognex.InSight.Validation
         /// </summary>
         public void Clear()
         {
+            foreach (AssertionResultBase result in mResults)
+            {
+                result.Parent = null;
+            }
+
             mResults.Clear();
             // Listeners such as the owning folder recompute their icon after every change.
             FireCollectionChanged();
