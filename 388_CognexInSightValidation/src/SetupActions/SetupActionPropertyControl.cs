@@ -200,6 +200,7 @@ namespace Cognex.InSight.Validation.SetupActions
                         {
                             var cellListBox = cell as SolmetorCellListBox;
 
+                            this.cboExpectedEnum.SelectedIndexChanged -= new PositionChangedEventHandler(this.cboExpectedEnum_SelectedIndexChanged);
                             cboExpectedEnum.Items.SafeClear();
                             cboExpectedEnum.Items.AddRange(cellListBox.Items);
 
@@ -220,6 +221,7 @@ namespace Cognex.InSight.Validation.SetupActions
                             catch (InvalidCastException)
                             {
                             }
+                            this.cboExpectedEnum.SelectedIndexChanged += new PositionChangedEventHandler(this.cboExpectedEnum_SelectedIndexChanged);
                         }
                     }
                 }
