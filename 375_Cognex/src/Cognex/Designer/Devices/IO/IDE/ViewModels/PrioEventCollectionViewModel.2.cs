@@ -363,8 +363,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 		}
 		/// <summary>
 		/// A script qualifies as a host notification only if it returns nothing and either takes no
-		/// arguments or takes exactly as many as the device passes, each of a type the device's
-		/// argument type can accept, in the same order.
+		/// arguments or takes exactly as many as the device passes, each of a type that can accept the
+		/// device's argument type, in the same order.
 		/// </summary>
 		private  bool DoesHostSignatureMatch(UserScriptItem script)
 		{
@@ -385,7 +385,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 			for (var i = 0; i < this.commCard.HostNotificationArguments.Length; ++i)
 			{
-				if (!this.commCard.HostNotificationArguments[i].Type.IsAssignableFrom(script.Arguments[i].Type))
+				if (!script.Arguments[i].Type.IsAssignableFrom(this.commCard.HostNotificationArguments[i].Type))
 				{
 					return false;
 				}
