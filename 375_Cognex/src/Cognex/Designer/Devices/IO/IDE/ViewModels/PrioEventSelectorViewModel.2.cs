@@ -49,8 +49,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels {
         }
 
         /// <summary>
-        /// Every change of the index, including one made by a refresh, is written back to the
-        /// model.
+        /// Every change of the index through this setter, including one made by a refresh, is
+        /// written back to the model; the refresh's fallback to "none" bypasses it.
         /// </summary>
         public int SelectedIndex {
             get {
@@ -140,9 +140,10 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels {
             this.SelectableEvents = new ObservableCollection<PrioEventIDViewModel>((IEnumerable<PrioEventIDViewModel>) new List<PrioEventIDViewModel>() {
           this.noPrioEventIDViewModel
         }.Union<PrioEventIDViewModel>(this.defaultPrioEvent.GetSelectableEvents().Select<PrioEventID, PrioEventIDViewModel>((System.Func<PrioEventID, PrioEventIDViewModel>) (e => new PrioEventIDViewModel(e)))));
-            // A stored id that matches no selectable event falls back to "none".
+            // A stored id that matches no selectable event shows "none" and the stored id is kept.
             if (selectedEvent == null) {
-                this.SelectedIndex = 0;
+                this.selectedIndex = 0;
+                this.OnPropertyChanged((Expression<System.Func<object>>) (() => this.SelectedIndex));
             } else {
                 PrioEventIDViewModel id = ((IEnumerable<PrioEventIDViewModel>) this.SelectableEvents).FirstOrDefault<PrioEventIDViewModel>((Func<PrioEventIDViewModel, bool>) (e => e.Id == selectedEvent.EventID));
                 this.SelectedIndex = this.SelectableEvents.IndexOf(id);
