@@ -65,7 +65,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
         {
             // Hash follows the same split as Equals: by script when one is attached, otherwise by
             // name.
-            return UserScript != null ? UserScript.GetHashCode() : Name.GetHashCode();
+            return UserScript != null ? UserScript.GetHashCode() : (Name == null ? 0 : Name.GetHashCode());
         }
 
         public override bool Equals(object obj)
