@@ -417,8 +417,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			SimpleTextInputDialog inputDialog = new SimpleTextInputDialog { Title = Resources.NewScriptName };
 			inputDialog.SubHeading = Resources.PleaseEnterANameForTheNewScript;
 			inputDialog.InputValidator = this.ValidateUserName;
-			// SelectedItem must be set, because the dialog is prefilled with its name.
-			inputDialog.UserInput = (SelectedItem.DisplayName);
+			// The dialog is prefilled with the selected event's name, and starts empty with none.
+			inputDialog.UserInput = (SelectedItem?.DisplayName);
 
 			var dialogResult = WindowManager.ShowCenteredDialog(inputDialog);
 
@@ -446,7 +446,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			// yields null if the new script fails the signature filter.
 			this.OnPropertyChanged(() => this.AppliableScripts);
 
-			this.SelectedItem.SelectScript(this.FetchHostNotificationScriptPoint(userScriptItem.Name));
+			this.SelectedItem?.SelectScript(this.FetchHostNotificationScriptPoint(userScriptItem.Name));
 			return;
 		}
 
