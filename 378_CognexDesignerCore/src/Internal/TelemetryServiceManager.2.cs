@@ -22,9 +22,11 @@ namespace Cognex.Designer.Core.Internal
     /// </summary>
     private static readonly ConcurrentQueue<TrackQueueObj> QueueTrackQueue = new ConcurrentQueue<TrackQueueObj>();
 
+    private static readonly object syncRoot = new object();
+
     private static ITelemetryService telemetryService = null;
 
-    private static bool isInitialized = false;
+    private static volatile bool isInitialized = false;
 
     /// <summary>
     /// Gets an instance of the telemetry service.
@@ -51,33 +53,36 @@ namespace Cognex.Designer.Core.Internal
     /// </summary>
     public static void Initialize()
     {
-      // A second call returns at once, so the queue is only drained by the first call.
-      if (isInitialized)
+      lock (syncRoot)
       {
-        Logger.Warn($"Attempt to call Initialize() before an ITelemetryService ha been registered on the locator");
-        return;
-      }
-
-      // Set before the queue is drained, so QueueTrack calls made from here on go straight to the
-      // service instead of the queue.
-      isInitialized = true;
-      if (telemetryService == null)
-      {
-        // Unlike GetInstance, Locator.Current is not checked for null here, so Initialize needs a
-        // locator to be in place.
-        telemetryService = Locator.Current.GetInstance<ITelemetryService>();
-      }
-
-      telemetryService.Initialize();
-
-      // Move queued operations to the telemetry service.
-      while (QueueTrackQueue.Count > 0)
-      {
-        // TryDequeue may fail if another thread took the item first; the loop then checks Count
-        // again.
-        if (QueueTrackQueue.TryDequeue(out TrackQueueObj queueObj))
+        // A second call returns at once, so the queue is only drained by the first call.
+        if (isInitialized)
         {
-          telemetryService.Track(queueObj.EventName, queueObj.Properties, queueObj.Metrics);
+          Logger.Warn($"Attempt to call Initialize() before an ITelemetryService ha been registered on the locator");
+          return;
+        }
+
+        // Set before the queue is drained, so QueueTrack calls made from here on go straight to the
+        // service instead of the queue.
+        isInitialized = true;
+        if (telemetryService == null)
+        {
+          // Unlike GetInstance, Locator.Current is not checked for null here, so Initialize needs a
+          // locator to be in place. Without a registered service, tracking goes to a no-op.
+          telemetryService = Locator.Current.GetInstanceOrDefault<ITelemetryService>() ?? new NoOpTelemetryService();
+        }
+
+        telemetryService.Initialize();
+
+        // Move queued operations to the telemetry service.
+        while (QueueTrackQueue.Count > 0)
+        {
+          // TryDequeue may fail if another thread took the item first; the loop then checks Count
+          // again.
+          if (QueueTrackQueue.TryDequeue(out TrackQueueObj queueObj))
+          {
+            telemetryService.Track(queueObj.EventName, queueObj.Properties, queueObj.Metrics);
+          }
         }
       }
     }
@@ -90,16 +95,19 @@ namespace Cognex.Designer.Core.Internal
     /// <param name="metrics">an optional set of metrics (numerical data points) attached to the event..</param>
     public static void QueueTrack(string eventName, Dictionary<string, object> properties = null, Dictionary<string, double> metrics = null)
     {
-      if (!isInitialized)
+      lock (syncRoot)
       {
-        // The dictionaries are stored by reference, so changes the caller makes to them before
-        // Initialize show in the queued event.
-        var obj = new TrackQueueObj(eventName, properties, metrics);
-        QueueTrackQueue.Enqueue(obj);
-      }
-      else
-      {
-        telemetryService.Track(eventName, properties, metrics);
+        if (!isInitialized)
+        {
+          // The dictionaries are stored by reference, so changes the caller makes to them before
+          // Initialize show in the queued event.
+          var obj = new TrackQueueObj(eventName, properties, metrics);
+          QueueTrackQueue.Enqueue(obj);
+        }
+        else
+        {
+          telemetryService.Track(eventName, properties, metrics);
+        }
       }
     }
 
