@@ -70,7 +70,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             if (cad.FullName == this.FullName)
                 return true;
 
-            return cad.AssemblyPath.Equals(this.AssemblyPath, System.StringComparison.InvariantCultureIgnoreCase);
+            return !string.IsNullOrEmpty(this.AssemblyPath) && cad.AssemblyPath.Equals(this.AssemblyPath, System.StringComparison.InvariantCultureIgnoreCase);
         }
 
         public override bool Equals(object obj)
