@@ -55,7 +55,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
                 return false;
 
             // Equal when either the full name matches or the path matches ignoring case.
-            return cad.FullName == FullName || cad.AssemblyPath.Equals(AssemblyPath, StringComparison.InvariantCultureIgnoreCase);
+            return cad.FullName == FullName || (!string.IsNullOrEmpty(AssemblyPath) && cad.AssemblyPath.Equals(AssemblyPath, StringComparison.InvariantCultureIgnoreCase));
         }
 
         public override bool Equals(object obj)
