@@ -62,9 +62,9 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
             {
                 lock (m_collectionLock)
                 {
-                    // The lock only covers reading the field, so the live set escapes the lock and
-                    // callers enumerating it can race with RegisterType.
-                    return m_registeredTypes;
+                    // A copy is taken while the lock is held, so callers can enumerate it while
+                    // other threads register types.
+                    return m_registeredTypes.ToList();
                 }
             }
         }
