@@ -100,7 +100,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
             {
                 lock (this.typeLock)
                 {
-                    return this.supportedTypes;
+                    return this.supportedTypes.ToList();
                 }
             }
         }
