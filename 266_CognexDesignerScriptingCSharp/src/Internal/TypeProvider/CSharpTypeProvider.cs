@@ -88,7 +88,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 
 		public IEnumerable<CustomTypeDefinition> RegisteredTypes
 		{
-			get { lock (_lockingObjectType) { return _definedTypes; } }
+			get { lock (_lockingObjectType) { return _definedTypes.ToList(); } }
 		}
 
 		public IEnumerable<string> SupportedTypes
