@@ -70,13 +70,21 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 
 
         /// <summary>
-        /// A match needs the same type full name, the same array dimensions in the same order, and
-        /// the same module file path.
+        /// A match needs the same type full name, the same array dimensions in the same order (a
+        /// missing array counts as empty), and the same module file path; a wrapper without a
+        /// TypeDef only matches another one without.
         /// </summary>
         private bool Equals(TypeWrapper c)
         {
+            int[] thisDimension = ArrayDimension ?? new int[0];
+            int[] otherDimension = c.ArrayDimension ?? new int[0];
+            if (TypeDef == null || c.TypeDef == null)
+            {
+                return TypeDef == null && c.TypeDef == null && thisDimension.SequenceEqual(otherDimension);
+            }
+
             return Equals(TypeDef.FullName, ((CustomTypeDefinition)c.TypeDef).FullName) &&
-                   ArrayDimension.SequenceEqual(c.ArrayDimension) &&
+                   thisDimension.SequenceEqual(otherDimension) &&
                    Equals(TypeDef.ModuleFullyQualifiedName, ((CustomTypeDefinition)c.TypeDef).ModuleFullyQualifiedName);
         }
     }
