@@ -32,7 +32,14 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.TypeProvider
 
 		private bool Equals(TypeWrapper c)
 		{
-			return object.Equals(TypeDef.FullName, c.TypeDef.FullName) && Enumerable.SequenceEqual(ArrayDimension, c.ArrayDimension) && object.Equals(TypeDef.ModuleFullyQualifiedName, c.TypeDef.ModuleFullyQualifiedName);
+			int[] thisDimension = ArrayDimension ?? new int[0];
+			int[] otherDimension = c.ArrayDimension ?? new int[0];
+			if (TypeDef == null || c.TypeDef == null)
+			{
+				return TypeDef == null && c.TypeDef == null && thisDimension.SequenceEqual(otherDimension);
+			}
+
+			return object.Equals(TypeDef.FullName, c.TypeDef.FullName) && Enumerable.SequenceEqual(thisDimension, otherDimension) && object.Equals(TypeDef.ModuleFullyQualifiedName, c.TypeDef.ModuleFullyQualifiedName);
 		}
 
 		public override int GetHashCode()
