@@ -137,10 +137,12 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
                 try
                 {
                     // LoadAssembly catches its own errors and returns null, so a failed load is
-                    // left out of the returned list.
+                    // logged here and left out of the returned list.
                     var registeredAssembly = LoadAssembly(addedAssembly.Path, Resource.NewExternalReferences, true);
                     if (registeredAssembly != null)
                         commitedAssmeblys.Add(registeredAssembly);
+                    else
+                        m_log.Error(Resource.NewReferenceTypeLoadingError);
                 }
                 catch (FileNotFoundException ex)
                 {
