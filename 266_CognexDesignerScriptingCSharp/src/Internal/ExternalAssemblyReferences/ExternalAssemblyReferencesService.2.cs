@@ -208,13 +208,25 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
     /// </summary>
     private static MessageBoxResult ShowMissingExternalReferencesDialog(string message)
     {
-      var currentSplashScreen = HwndSource.FromHwnd(Process.GetCurrentProcess().MainWindowHandle)?.RootVisual as Window ?? new Window { Topmost = true };
+      var mainWindow = HwndSource.FromHwnd(Process.GetCurrentProcess().MainWindowHandle)?.RootVisual as Window;
+      var currentSplashScreen = mainWindow ?? new Window { Topmost = true };
       // MessageBox must run on the owner's dispatcher thread; calls from other threads are
       // marshalled through Invoke.
       if (currentSplashScreen.CheckAccess())
       {
-        return MessageBox.Show(currentSplashScreen,
-          message, Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+        try
+        {
+          return MessageBox.Show(currentSplashScreen,
+            message, Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+        }
+        finally
+        {
+          // The window made only to own the box is closed again.
+          if (mainWindow == null)
+          {
+            currentSplashScreen.Close();
+          }
+        }
       }
 
       return currentSplashScreen.Dispatcher.Invoke(() => MessageBox.Show(currentSplashScreen,
