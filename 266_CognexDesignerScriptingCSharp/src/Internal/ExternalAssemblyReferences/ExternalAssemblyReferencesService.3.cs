@@ -163,10 +163,12 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			var hwndSource = HwndSource.FromHwnd(currentProcess.MainWindowHandle);
 
 			var currentSplashScreen = hwndSource?.RootVisual as Window;
+			bool ownerCreated = false;
 			if (currentSplashScreen == null)
 			{
 				currentSplashScreen = new Window();
 				currentSplashScreen.Topmost = true;
+				ownerCreated = true;
 			}
 			// The owner window may belong to another thread; showing the box through its
 			// Dispatcher avoids a cross-thread access exception.
@@ -174,7 +176,18 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			{
 				return currentSplashScreen.Dispatcher.Invoke(() => MessageBox.Show(currentSplashScreen, message, Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation));
 			}
-			return MessageBox.Show(currentSplashScreen, message, Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+			try
+			{
+				return MessageBox.Show(currentSplashScreen, message, Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+			}
+			finally
+			{
+				// The window made only to own the box is closed again.
+				if (ownerCreated)
+				{
+					currentSplashScreen.Close();
+				}
+			}
 		}
 
 		private static readonly ILogger logger = LogManager.GetLogger(typeof(ExternalAssemblyReferencesService));
