@@ -191,9 +191,11 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
             // If the main window handle has no WPF root Window, for example while a splash screen
             // is up, a new topmost Window is used as the owner so the box is not hidden behind
             // other windows.
+            bool ownerCreated = false;
             if ((currentSplashScreen = (sourceInfo?.RootVisual) as Window) == null)
             {
                 currentSplashScreen = new Window() { Topmost = true };
+                ownerCreated = true;
             }
 
             splashScreenCallback = () => MessageBox.Show(
@@ -208,7 +210,18 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
             // answers.
             if (currentSplashScreen.CheckAccess())
             {
-                return splashScreenCallback();
+                try
+                {
+                    return splashScreenCallback();
+                }
+                finally
+                {
+                    // The window made only to own the box is closed again.
+                    if (ownerCreated)
+                    {
+                        currentSplashScreen.Close();
+                    }
+                }
             }
 
             return currentSplashScreen.Dispatcher.Invoke(splashScreenCallback);
