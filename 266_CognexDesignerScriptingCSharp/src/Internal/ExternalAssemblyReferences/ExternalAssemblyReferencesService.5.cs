@@ -211,7 +211,8 @@ public partial class ExternalAssemblyReferencesService : ProjectComponentContain
 
         var presentationSource = HwndSource.FromHwnd(process.MainWindowHandle);
 
-        var parent = (presentationSource?.RootVisual as Window) ?? new Window {Topmost = true};
+        var mainWindow = presentationSource?.RootVisual as Window;
+        var parent = mainWindow ?? new Window {Topmost = true};
         // MessageBox.Show with an owner must run on that window's dispatcher thread, so the call
         // is marshalled there when startup runs on another thread.
         if (!parent.CheckAccess())
@@ -220,6 +221,17 @@ public partial class ExternalAssemblyReferencesService : ProjectComponentContain
                 MessageBox.Show(parent, message, Cognex.Designer.Scripting.CSharp.Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation));
         }
 
-        return MessageBox.Show(parent, message, Cognex.Designer.Scripting.CSharp.Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+        try
+        {
+            return MessageBox.Show(parent, message, Cognex.Designer.Scripting.CSharp.Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+        }
+        finally
+        {
+            // The window made only to own the box is closed again.
+            if (mainWindow == null)
+            {
+                parent.Close();
+            }
+        }
     }
 }
