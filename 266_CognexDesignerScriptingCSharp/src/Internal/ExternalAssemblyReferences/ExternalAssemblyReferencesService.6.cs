@@ -196,16 +196,29 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			// topmost Window keeps the box in front.
 			HwndSource hwndSource = HwndSource.FromHwnd(Process.GetCurrentProcess().MainWindowHandle);
 			Window owner = (hwndSource != null ? hwndSource.RootVisual : null) as Window;
+			bool ownerCreated = false;
 			if (owner == null)
 			{
 				owner = new Window();
 				owner.Topmost = true;
+				ownerCreated = true;
 			}
 			// MessageBox must be shown on the owner's dispatcher thread, so calls from other
 			// threads are marshalled with Invoke.
 			if (owner.CheckAccess())
 			{
-				return MessageBox.Show(owner, message, Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+				try
+				{
+					return MessageBox.Show(owner, message, Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+				}
+				finally
+				{
+					// The window made only to own the box is closed again.
+					if (ownerCreated)
+					{
+						owner.Close();
+					}
+				}
 			}
 			return owner.Dispatcher.Invoke<MessageBoxResult>(() => MessageBox.Show(owner, message, Properties.Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation));
 		}
