@@ -59,6 +59,7 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 			// source is found.
 			HwndSource source = HwndSource.FromHwnd(Process.GetCurrentProcess().MainWindowHandle);
 			Window window = (source != null ? source.RootVisual : null) as Window;
+			bool ownerCreated = false;
 			if (window == null)
 			{
 				// Fallback owner that stays on top so the warning is not hidden behind other
@@ -67,12 +68,24 @@ namespace Cognex.Designer.Scripting.CSharp.Internal.ExternalAssemblyReferences
 				{
 					Topmost = true
 				};
+				ownerCreated = true;
 			}
 			// The message box must be shown on the thread that owns the window; other threads
 			// block on Invoke until the user answers.
 			if (window.CheckAccess())
 			{
-				return MessageBox.Show(window, message, Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+				try
+				{
+					return MessageBox.Show(window, message, Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+				}
+				finally
+				{
+					// The window made only to own the box is closed again.
+					if (ownerCreated)
+					{
+						window.Close();
+					}
+				}
 			}
 			return window.Dispatcher.Invoke<MessageBoxResult>(() => MessageBox.Show(window, message, Resources.MissingExternalReferences, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation));
 		}
