@@ -740,9 +740,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
                 }
                 return tiledView;
             }
-            // The system part must not be empty, and at least two characters must follow the '/'.
-            // For example, "Cam1/ab" is accepted but "Cam1/a" and "/ab" are rejected.
-            if (index <= 0 || index >= browseName.Length - 2)
+            // The system part must not be empty, and at least one character must follow the '/'.
+            // For example, "Cam1/a" is accepted but "Cam1/" and "/ab" are rejected.
+            if (index <= 0 || index >= browseName.Length - 1)
                 throw new ArgumentException("Unable to create view " + browseName);
             // Only the first '/' separates the two parts, so the view part may itself contain '/'.
             var systemName = browseName.Substring(0, index);
