@@ -79,7 +79,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation {
 		private bool _isDisposing = false;
 
 		protected virtual void Dispose(bool disposing) {
-			// Repeat calls do nothing; IsDisposing stays true after disposal finishes.
+			// Repeat calls do nothing; IsDisposing is reset once disposal finishes.
 			if (!_isDisposed) {
 				_isDisposed = true;
 				_isDisposing = true;
@@ -92,6 +92,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation {
 						Disposed(this, EventArgs.Empty);
 					}
 				}
+				_isDisposing = false;
 			}
 		}
 		#endregion
