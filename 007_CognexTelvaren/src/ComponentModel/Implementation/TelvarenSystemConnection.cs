@@ -190,6 +190,12 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             // Setting null unhooks and disposes any current system through the ConnectedSystem
             // setter.
             ConnectedSystem = null;
+            if (!IsDisposed && ConnectionState == TelvarenConnectionState.Connected)
+            {
+                _disconnectedTicks = TelvarenPerformanceCounter.GetTicks();
+                StatusMessage = Core.Strings.NotConnected;
+                ConnectionState = TelvarenConnectionState.Disconnected;
+            }
         }
 
         public void ShowConnectingTo()
