@@ -135,7 +135,7 @@ namespace Cognex.Telvaren.Data.Implementation
 				_settingValue = true;
 				try
 				{
-					if (!_typeCoersionNeeded)
+					if (!_typeCoersionNeeded && _source.PropertyType.IsAssignableFrom(_target.PropertyType))
 					{
 						if (_source.IsWritable)
 						{
