@@ -99,8 +99,7 @@ namespace Cognex.Telvaren.Data.Implementation
             {
                 _descriptor = descriptor;
                 _instance = instance;
-                // Subscribed in the constructor and never removed in the shown code.
-                _descriptor.AddValueChanged(instance, OnValueChanged);
+                // The component's event is subscribed only while ValueChanged has listeners.
             }
 
             public override string ToString()
@@ -148,8 +147,20 @@ namespace Cognex.Telvaren.Data.Implementation
 
             public event EventHandler ValueChanged
             {
-                add { _changed += value; }
-                remove { _changed -= value; }
+                add
+                {
+                    bool wasEmpty = _changed == null;
+                    _changed += value;
+                    if (wasEmpty && _changed != null)
+                        _descriptor.AddValueChanged(_instance, OnValueChanged);
+                }
+                remove
+                {
+                    bool hadListeners = _changed != null;
+                    _changed -= value;
+                    if (hadListeners && _changed == null)
+                        _descriptor.RemoveValueChanged(_instance, OnValueChanged);
+                }
             }
 
             public TelvarenEvent Value
