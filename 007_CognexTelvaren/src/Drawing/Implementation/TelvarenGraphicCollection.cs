@@ -194,9 +194,9 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
         void ITelvarenGraphicCollection.Clear()
         {
-            // Unlike Add, clearing does not invalidate, so the display may keep showing the old
-            // graphics until something else redraws.
+            // Like Add, clearing invalidates, so the display does not keep showing the old graphics.
             _graphics.Clear();
+            Invalidate();
         }
 
         protected List<ITelvarenGraphic> GraphicsList
