@@ -38,10 +38,14 @@ namespace Cognex.Telvaren.Drawing.Implementation
         }
 
         /// <summary>
-        /// The clone takes only the constructor arguments, so it starts with no subregion
-        /// definitions.
+        /// The clone takes the constructor arguments and a copy of the subregion definitions.
         /// </summary>
-        public override object Clone() => new TelvarenGraphicMaskedFlexRegion(Brush, Pen, Shape, HatchColor, DrawAxis);
+        public override object Clone()
+        {
+            var clone = new TelvarenGraphicMaskedFlexRegion(Brush, Pen, Shape, HatchColor, DrawAxis);
+            clone._maskSubregionDefs = new List<MaskSubregionDef>(_maskSubregionDefs);
+            return clone;
+        }
 
         private ITelvarenPatternBrush _hatchBrush;
         private TelvarenColor _hatchColor;
