@@ -123,7 +123,7 @@ namespace Cognex.Telvaren.Drawing
 			// The glow shows as NoGlow whenever alpha is 0, so any fully transparent colour gives
 			// the same text.
 			return (_bDropShadow ? "Drop, " : "NoDrop, ") +
-				   (_glowColor.A == 0 ? "NoGlow, " : GlowColor.ToString() + ", ") +
+				   (_glowColor.A == 0 ? "NoGlow, " : (_glowColor.IsNamedColor ? _glowColor.Name : _glowColor.ToArgb().ToString("X8")) + ", ") +
 				   _glowSize.ToString();
 		}
 
@@ -160,7 +160,7 @@ namespace Cognex.Telvaren.Drawing
 				catch { d.DropShadow = false; }
 				// Color.FromName does not throw on an unknown name, so text it cannot match yields
 				// a colour that is not transparent in place of Transparent.
-				try { d.GlowColor = (words[1].ToUpper() == "NOGLOW") ? Color.Transparent : Color.FromName(words[1]); }
+				try { d.GlowColor = (words[1].ToUpper() == "NOGLOW") ? Color.Transparent : ParseGlowColor(words[1]); }
 				catch { d.GlowColor = Color.Transparent; }
 				// A word that is missing or not an integer resets the size to 4, the constructor
 				// default.
@@ -170,6 +170,16 @@ namespace Cognex.Telvaren.Drawing
 				return d;
 			}
 			return base.ConvertFrom(context, culture, value);
+		}
+
+		private static Color ParseGlowColor(string word)
+		{
+			Color c = Color.FromName(word);
+			if (c.IsKnownColor) return c;
+			int argb;
+			if (int.TryParse(word, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out argb))
+				return Color.FromArgb(argb);
+			return c;
 		}
 
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type sourceType)
