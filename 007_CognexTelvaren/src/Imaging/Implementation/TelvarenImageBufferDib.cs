@@ -521,8 +521,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
 
             ReleaseDc();
 
-            // The byte total only drops when a bitmap is actually deleted. A bitmap detached
-            // earlier is not deleted here and its bytes are not subtracted.
+            // The byte total drops when a bitmap is deleted here. A bitmap detached earlier is not
+            // deleted here; its bytes were subtracted when it was detached.
             if (_hBitmap != IntPtr.Zero)
             {
                 TelvarenNativeMethods.DeleteBitmap(_hBitmap);
@@ -569,6 +569,10 @@ namespace Cognex.Telvaren.Imaging.Implementation
             ThrowIfDisposed();
             
             IntPtr hBitmap = _hBitmap;
+            lock (typeof(TelvarenImageBufferDib))
+            {
+                __allocatedBytes -= _bytes;
+            }
             _hBitmap = IntPtr.Zero;
             this.Dispose();
 
@@ -615,7 +619,8 @@ namespace Cognex.Telvaren.Imaging.Implementation
 
             BinaryWriter writer = new BinaryWriter(stm);
 
-            Stream pixels = StreamBits(new TelvarenRectangle(TelvarenVector2.Empty, this.Size), TelvarenImageLockMode.Read);
+            using (Stream pixels = StreamBits(new TelvarenRectangle(TelvarenVector2.Empty, this.Size), TelvarenImageLockMode.Read))
+            {
 
             int srcBytesPerRow = bitmapInfo.bmiHeader.biBitCount / 8;
             int originalBytesPerRow = Size.X * srcBytesPerRow;
@@ -659,9 +664,9 @@ namespace Cognex.Telvaren.Imaging.Implementation
                     writer.Write(scanLine, 0, destBytesPerRow);
                 }
             }
+            }
 
             writer.Flush();
-            pixels.Dispose();
         }
 
         public void WriteBitmap(Stream stm)
