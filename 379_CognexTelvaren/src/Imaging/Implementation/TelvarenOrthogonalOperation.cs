@@ -245,10 +245,8 @@ public class TelvarenOrthogonalOperation : ITelvarenOrthogonalOperation
         break;
       }
 
-    // Swap direction of rotations if there are flips involved. Use the fact
-    // that mirror is true iff it's different in the two coordinates.
-    if (mirrored & startingMirrored)
-      endingRotation += 2;
+    // The flip acts first and changes only the y direction, so the rotation
+    // count follows from the x directions alone.
 
     Rotates = (int) endingRotation;
     Flip = mirrored;
