@@ -290,9 +290,9 @@ internal abstract class TelvarenPixelStream: Stream, ITelvarenDirectMemoryStream
       throw new ArgumentException ("Invalid offset and count " + 
                                    "for streaming pixels.");
     
-    // Indexing buffer[offset] throws when offset equals buffer.Length, even if count is 0.
-    fixed (byte* pBuf = &buffer[offset])
-      TransferPixels (new IntPtr ((void*) pBuf), count, write);
+    // The whole array is pinned, so offset may equal buffer.Length when count is 0.
+    fixed (byte* pBuf = buffer)
+      TransferPixels (new IntPtr ((void*) (pBuf + offset)), count, write);
     }
 
   private unsafe void TransferPixels (IntPtr buffer, int count, bool write)
