@@ -193,9 +193,9 @@ namespace Cognex.Telvaren.Imaging.Implementation
             if (offset + count > buffer.Length)
                 throw new ArgumentException("Invalid offset and count for streaming pixels.");
 
-            fixed (byte* ptr = &buffer[offset])
+            fixed (byte* ptr = buffer)
             {
-                TransferPixels(new IntPtr(ptr), count, write);
+                TransferPixels(new IntPtr(ptr + offset), count, write);
             }
         }
 
