@@ -222,6 +222,10 @@ namespace Cognex.Telvaren.Net.Implementation
 
                     if (secondMappedFolder == null || secondMappedFolder.FtpClient == null)
                     {
+                        if (secondMappedFolder != null)
+                        {
+                            secondMappedFolder.Dispose();
+                        }
                         throw new TelvarenCommunicationException("Unable to create second FTP Client for simultaneous streams.");
                     }
 
@@ -334,29 +338,41 @@ namespace Cognex.Telvaren.Net.Implementation
                 // that follows then fails; that failure is caught below and reported as false.
                 using (Stream reader = other.CreateStream(TelvarenMappedFileMode.Open, TelvarenMappedFileAccess.Read))
                 {
-                    using (Stream writer = CreateStream(TelvarenMappedFileMode.Create,
-                                                        TelvarenMappedFileAccess.Write))
+                    try
                     {
-                        // The file is copied in 1024-byte chunks, and only the bytes actually read
-                        // in each pass are written.
-                        const int bufferSize = 1024; // 1 kb
-                        byte[] buffer = new byte[bufferSize];
-                        int bytesRead;
-                        do
+                        using (Stream writer = CreateStream(TelvarenMappedFileMode.Create,
+                                                            TelvarenMappedFileAccess.Write))
                         {
-                            bytesRead = reader.Read(buffer, 0, buffer.Length);
-                            if (bytesRead > 0)
+                            try
                             {
-                                writer.Write(buffer, 0, bytesRead);
+                                // The file is copied in 1024-byte chunks, and only the bytes actually read
+                                // in each pass are written.
+                                const int bufferSize = 1024; // 1 kb
+                                byte[] buffer = new byte[bufferSize];
+                                int bytesRead;
+                                do
+                                {
+                                    bytesRead = reader.Read(buffer, 0, buffer.Length);
+                                    if (bytesRead > 0)
+                                    {
+                                        writer.Write(buffer, 0, bytesRead);
+                                    }
+                                } while (bytesRead > 0);
+                                writer.Flush();
                             }
-                        } while (bytesRead > 0);
-
-                        // Ends the FTP transfer on both files while they are still inside the
-                        // using blocks; the later Close by using then happens again on a stream
-                        // that is already closed.
-                        CloseStream();
+                            finally
+                            {
+                                // Ends the FTP transfer on both files while they are still inside the
+                                // using blocks, also after an error; the later Close by using then
+                                // happens again on a stream that is already closed.
+                                CloseStream();
+                            }
+                        }
                     }
-                    other.CloseStream();
+                    finally
+                    {
+                        other.CloseStream();
+                    }
                 }
             }
             catch (Exception exc)
