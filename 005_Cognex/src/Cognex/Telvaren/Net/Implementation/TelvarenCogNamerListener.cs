@@ -213,7 +213,11 @@ namespace Cognex.Telvaren.Net.Implementation
 				}
 				else
 				{
-					SendOrPostCallback mySend = (o => HostsChanged(this, new PropertyChangedEventArgs("Hosts")));
+					SendOrPostCallback mySend = (o =>
+					{
+						PropertyChangedEventHandler hostsChanged = HostsChanged;
+						if (hostsChanged != null) hostsChanged(this, new PropertyChangedEventArgs("Hosts"));
+					});
 					_syncContext.Post(mySend, this);
 				}
 			}
@@ -260,8 +264,11 @@ namespace Cognex.Telvaren.Net.Implementation
 			_refreshQueued = true;
 
 			ClearHosts();
-			_bootList.Clear();
-			_bootTimes.Clear();
+			lock (_bootList)
+			{
+				_bootList.Clear();
+				_bootTimes.Clear();
+			}
 			_netInterface.ClearCachedInterfaceInfo();
 			UpdateRemoteSubnetBrowsers();
 
@@ -363,21 +370,27 @@ namespace Cognex.Telvaren.Net.Implementation
 				return;
 
 			long mac = e.Device.MacAddressLong;
-			if (e.Command == TelvarenCogNamerCommand.IPRequest)
+			bool boot = false;
+			lock (_bootList)
 			{
-				if (!_bootTimes.ContainsKey(mac) || Environment.TickCount - _bootTimes[mac] > 10000)
+				if (e.Command == TelvarenCogNamerCommand.IPRequest)
 				{
-					_bootList[mac] = e.Device;
-					_bootTimes[mac] = Environment.TickCount;
-					NotifySystemBootDetected(e);
+					if (!_bootTimes.ContainsKey(mac) || Environment.TickCount - _bootTimes[mac] > 10000)
+					{
+						_bootList[mac] = e.Device;
+						_bootTimes[mac] = Environment.TickCount;
+						boot = true;
+					}
+				}
+				else if (e.Command == TelvarenCogNamerCommand.Hello && _bootList.ContainsKey(mac))
+				{
+					_bootList.Remove(mac);
+					_bootTimes.Remove(mac);
+					boot = true;
 				}
 			}
-			else if (e.Command == TelvarenCogNamerCommand.Hello && _bootList.ContainsKey(mac))
-			{
+			if (boot)
 				NotifySystemBootDetected(e);
-				_bootList.Remove(mac);
-				_bootTimes.Remove(mac);
-			}
 		}
 
 		#endregion EventHandlerSupport
@@ -698,7 +711,6 @@ namespace Cognex.Telvaren.Net.Implementation
 				_internalHosts.Add(host.MacAddress, host);
 				_newHostEvent.Set();
 				InvalidateHostsCollection();
-				NotifyHostsChanged();
 			}
 			TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: AddHost " + host.HostName + "  " + host.IPAddress);
 		}
@@ -709,7 +721,6 @@ namespace Cognex.Telvaren.Net.Implementation
 			{
 				_internalHosts.Remove(host.MacAddress);
 				InvalidateHostsCollection();
-				NotifyHostsChanged();
 			}
 			TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: RemoveHost " + host.HostName + "  " + host);
 		}
@@ -720,7 +731,6 @@ namespace Cognex.Telvaren.Net.Implementation
 			{
 				_internalHosts.Clear();
 				InvalidateHostsCollection();
-				NotifyHostsChanged();
 			}
 			TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: ClearHosts");
 		}
