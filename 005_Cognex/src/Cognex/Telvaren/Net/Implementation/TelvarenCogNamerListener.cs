@@ -1125,6 +1125,10 @@ namespace Cognex.Telvaren.Net.Implementation
 				{
 					ip = IPAddress.Any;
 				}
+				if (subnet == null)
+				{
+					subnet = IPAddress.Any;
+				}
 				if (dns == null)
 				{
 					dns = IPAddress.Any;
@@ -1556,6 +1560,10 @@ namespace Cognex.Telvaren.Net.Implementation
 					unicastEndpoint = new IPEndPoint(IPAddress.Broadcast, NamerPort);
 					flags |= NamerFlags.Broadcast;
 					SendCommandEx(cmd, flags, TelvarenCogNamerErrorCode.Success, records, unicastEndpoint);
+				}
+				else
+				{
+					SendCommandEx(cmd, flags, TelvarenCogNamerErrorCode.Success, records, null);
 				}
 			}
 
