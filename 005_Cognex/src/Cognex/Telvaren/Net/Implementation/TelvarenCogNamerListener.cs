@@ -2024,13 +2024,21 @@ namespace Cognex.Telvaren.Net.Implementation
 			private static Socket BindCogNamerSocket(IPAddress localIP, int port, bool reuse)
 			{
 				Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-				sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, RecvBufferSize);
-				sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
-				if (reuse)
-					sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+				try
+				{
+					sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, RecvBufferSize);
+					sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
+					if (reuse)
+						sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
 
-				sock.Bind(new IPEndPoint(localIP, port));
-				TelvarenNetworkMonitorNetworkInterface.DisableUdpConnReset(sock);
+					sock.Bind(new IPEndPoint(localIP, port));
+					TelvarenNetworkMonitorNetworkInterface.DisableUdpConnReset(sock);
+				}
+				catch
+				{
+					sock.Close();
+					throw;
+				}
 				return sock;
 			}
 
