@@ -466,6 +466,10 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                                 data.Close();
                             }
                         }
+                        if (_lastResponse == null)
+                        {
+                            _lastResponse = _streamReader.ReadLine();
+                        }
                     }
                 }
                 finally
