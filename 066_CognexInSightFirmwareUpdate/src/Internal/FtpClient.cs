@@ -469,6 +469,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                                 s.Close();
                             }
                         }
+                        if (_lastResponse == null)
+                            _lastResponse = _streamReader.ReadLine();
                     }
                 }
                 finally
