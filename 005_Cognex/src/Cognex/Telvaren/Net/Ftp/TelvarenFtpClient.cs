@@ -850,14 +850,16 @@ namespace Cognex.Telvaren.Net.Ftp
         /// <param name="remoteFilename">The remote file complete path</param>
         public void SendFileToSystem(Stream sourceStream, string remoteFilename)
         {
-            // The End call in the finally block runs even if Begin threw. It then still stops any
-            // listener and validates the last reply.
+            // The End call in the finally block runs only once Begin has returned; a failed Begin
+            // leaves no reply to read, and its listener is stopped by the next Begin.
+            bool begun = false;
             try
             {
                 // Disposing the upload stream closes the data connection. That close is what marks
                 // end-of-file for the server before the completion reply is read.
                 using (NetworkStream uploadStream = BeginSendFileToSystem(remoteFilename))
                 {
+                    begun = true;
                     // Now lets put the file up there. Setup our buffer
                     byte[] buffer = new byte[1024];
 
@@ -887,8 +889,9 @@ namespace Cognex.Telvaren.Net.Ftp
             }
             finally
             {
-                // ALWAYS do this, even if an communication/file error occurs before calling BeginSendFileToSystem.
-                EndSendFileToSystem();
+                // Done once Begin has returned, even if a communication/file error occurs after it.
+                if (begun)
+                    EndSendFileToSystem();
             }
         }
 
