@@ -615,10 +615,12 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         /// </summary>
         public void SendFileToSystem(Stream sourceStream, string remoteFilename)
         {
+            bool begun = false;
             try
             {
                 using (NetworkStream networkStream = BeginSendFileToSystem(remoteFilename))
                 {
+                    begun = true;
                     byte[] buffer = new byte[1024];
 
                     while (true)
@@ -640,7 +642,8 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             finally
             {
-                this.EndSendFileToSystem();
+                if (begun)
+                    this.EndSendFileToSystem();
             }
         }
 
