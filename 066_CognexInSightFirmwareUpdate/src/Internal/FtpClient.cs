@@ -595,10 +595,12 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
         public void SendFileToSystem(Stream sourceStream, string remoteFilename)
         {
+            bool begun = false;
             try
             {
                 using (var outputStream = BeginSendFileToSystem(remoteFilename))
                 {
+                    begun = true;
                     var msg = new byte[1024];
 
                     while (true)
@@ -622,7 +624,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             }
             finally
             {
-                EndSendFileToSystem();
+                if (begun)
+                    EndSendFileToSystem();
             }
         }
 
