@@ -1515,6 +1515,7 @@ namespace Cognex.Telvaren.Net.Implementation
                         if (!socketReply.Loaded)
                         {
                             SendMessage(TelvarenFtpServer.GetMessage(425, "Error in establishing data connection."));
+                            return;
                         }
 
                         byte[] data = new byte[FtpSocket.BUFFER_SIZE];
@@ -1617,6 +1618,7 @@ namespace Cognex.Telvaren.Net.Implementation
                         if (!socketReply.Loaded)
                         {
                             SendMessage(TelvarenFtpServer.GetMessage(550, "LIST unable to establish return connection."));
+                            return;
                         }
 
                         socketReply.Send(fileNameList);
