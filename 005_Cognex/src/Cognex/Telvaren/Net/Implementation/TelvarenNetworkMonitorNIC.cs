@@ -66,8 +66,16 @@ namespace Cognex.Telvaren.Net.Implementation
             // The broadcast listener may fail to bind and end up null. The two send-socket binds
             // throw TelvarenCommunicationException on failure, so the constructor fails with them.
             CreateBroadcastReceiveSocket();
-            BindDefaultSendSocket();
-            BindSendSockets();
+            try
+            {
+                BindDefaultSendSocket();
+                BindSendSockets();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         /// <summary>
