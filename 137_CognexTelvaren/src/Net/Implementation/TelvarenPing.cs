@@ -20,6 +20,8 @@ namespace Cognex.Telvaren.Net.Implementation
         /// </summary>
         private static byte[] sPingPacket;
 
+        private static readonly object sPingPacketLock = new object();
+
         /// <summary>
         /// Pings a given IP address
         /// </summary>
@@ -62,6 +64,7 @@ namespace Cognex.Telvaren.Net.Implementation
                     IPEndPoint remoteEp = new IPEndPoint(address, 0);
                     // The packet is built once and then reused by every call; if building fails,
                     // the next call tries again because the field is still set.
+                    lock (sPingPacketLock)
                     if (sPingPacket == null && !ConstructPingPacket()) 
                     {
                         // trace statement is in ConstructPingPacket()
