@@ -660,9 +660,9 @@ namespace Cognex.Telvaren.Remoting.Implementation
         /// </summary>
         public void Close()
         {
-            // Close takes the finalizer path. It does not wait for other threads that hold the
-            // send or receive locks, and it leaves finalization registered.
-            Dispose(false);
+            // Close takes the disposing path, which waits for other threads that hold the
+            // send or receive locks before closing the handle.
+            Dispose(true);
         }
         void IDisposable.Dispose()
         {
