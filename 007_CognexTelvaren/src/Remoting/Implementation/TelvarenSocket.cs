@@ -547,9 +547,9 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
     public void Close()
     {
-      // Close takes the finalizer path, closing the handle at once without waiting for a running
-      // send or receive to release its lock.
-      Dispose(false);
+      // Close takes the disposing path, which waits for a running send or receive to release its
+      // lock before closing the handle.
+      Dispose(true);
     }
 
     void IDisposable.Dispose()
