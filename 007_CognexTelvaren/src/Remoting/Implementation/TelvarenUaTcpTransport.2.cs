@@ -56,7 +56,15 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			Socket s = _socket.Accept();
 
 			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(s);
-			transport.AcceptHandshake();
+			try
+			{
+				transport.AcceptHandshake();
+			}
+			catch
+			{
+				s.Close();
+				throw;
+			}
 			return transport;
 		}
 
