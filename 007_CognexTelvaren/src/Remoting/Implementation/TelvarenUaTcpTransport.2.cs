@@ -226,7 +226,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 		public void SendError(int requestId, int statusCode)
 		{
-			WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			lock (_dataSendStream)
+			{
+				WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			}
 		}
 
 		public ITelvarenTransportMessage GetMessage(bool wait)
@@ -294,6 +297,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 				case TelvarenUaTcpMessageDisconnect.Signature:
 				{
 					new TelvarenUaTcpMessageDisconnect(_binaryReader.RawBinaryReader);
+					Close();
 					return null;
 				}
 
