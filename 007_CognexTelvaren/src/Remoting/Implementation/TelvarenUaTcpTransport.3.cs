@@ -96,11 +96,19 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			int port = (url.Port <= 0)?DefaultPortNumber:url.Port;
 
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), port));
+			try
+			{
+				socket.Connect(new IPEndPoint(IPAddress.Parse(url.Host), port));
 
-			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
-			transport.ConnectHandshake(address);
-			return transport;
+				TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(socket);
+				transport.ConnectHandshake(address);
+				return transport;
+			}
+			catch
+			{
+				socket.Close();
+				throw;
+			}
 		}
 
 		private Guid _connectionId = Guid.Empty;
@@ -289,6 +297,9 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 				case TelvarenUaTcpMessageDisconnect.Signature:
 				{
+					_binaryReader.RawBinaryReader.ReadInt32();
+					_binaryReader.RawBinaryReader.ReadBytes(16);
+					Close();
 					return null;
 				}
 
