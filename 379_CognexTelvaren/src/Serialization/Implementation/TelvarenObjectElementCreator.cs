@@ -73,6 +73,10 @@ namespace Cognex.Telvaren.Serialization.Implementation
 
                     if (_elementStack.Count == 0 || AddChildElement(element))
                         return element;
+
+                    IDisposable disposable = element as IDisposable;
+                    if (disposable != null)
+                        disposable.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -144,7 +148,10 @@ namespace Cognex.Telvaren.Serialization.Implementation
 
             try
             {
-                value = Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture);
+                if (property.PropertyType.IsEnum && value is string)
+                    value = Enum.Parse(property.PropertyType, (string)value);
+                else
+                    value = Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture);
 
                 property.SetValue(currentElement, value, null);
 
