@@ -69,6 +69,12 @@ namespace Cognex.Telvaren.Serialization.Implementation
                     {
                         return o;
                     }
+
+                    IDisposable disposable = o as IDisposable;
+                    if (disposable != null)
+                    {
+                        disposable.Dispose();
+                    }
                 }
                 catch (Exception e)
                 {
@@ -179,8 +185,11 @@ namespace Cognex.Telvaren.Serialization.Implementation
             {
                 // Converts with the invariant culture, so "1.5" parses the same way whatever the
                 // device locale is. Conversion errors and setter errors both return false.
-                value = Convert.ChangeType(value, propInfo.PropertyType
-                                                    , System.Globalization.CultureInfo.InvariantCulture);
+                if (propInfo.PropertyType.IsEnum && value is string)
+                    value = Enum.Parse(propInfo.PropertyType, (string)value);
+                else
+                    value = Convert.ChangeType(value, propInfo.PropertyType
+                                                        , System.Globalization.CultureInfo.InvariantCulture);
 
                 propInfo.SetValue(currElem, value, null);
 
