@@ -83,7 +83,10 @@ namespace Cognex.Telvaren.Serialization.Implementation
                             else if (attr.SchemaNodeId != 0)
                             {
                                 // Every type given the same SchemaNodeId gets its own schema, but
-                                // only the first one registered is reachable by node id.
+                                // only the first one registered is reachable by node id. Base types
+                                // are registered first so an inherited id stays with its base.
+                                if (type.BaseType != null)
+                                    GetSchema (type.BaseType);
                                 schema = new TelvarenSchema (TelvarenNodeId.CreateNew (attr.SchemaNodeId), 1, type);
                             }
                             else
