@@ -68,6 +68,9 @@ namespace Cognex.Telvaren.Serialization.Implementation
                             {
                                 if ((telvarenSerAttr.SchemaNodeId != 0))
                                 {
+                                    // Base types are registered first so an inherited id stays with its base.
+                                    if (type.BaseType != null)
+                                        GetSchema(type.BaseType);
                                     result = new TelvarenSchema(TelvarenNodeId.CreateNew(telvarenSerAttr.SchemaNodeId), 1, type);
                                 }
                                 else
