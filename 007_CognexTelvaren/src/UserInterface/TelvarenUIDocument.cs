@@ -130,11 +130,12 @@ namespace Cognex.Telvaren.UserInterface
 
         private void ReadTopElementFromXml()
         {
-            // Skips an optional XML declaration; after that the first node must be an element, or
-            // the definition is rejected.
+            // Skips an optional XML declaration and any leading whitespace, comments and processing
+            // instructions; after that the first node must be an element, or the definition is rejected.
             _xmlReader.Read();
             if (_xmlReader.NodeType == XmlNodeType.XmlDeclaration)
                 _xmlReader.Read();
+            _xmlReader.MoveToContent();
 
             if (_xmlReader.NodeType != XmlNodeType.Element)
                 throw new XmlException("Missing start element in document definition.");
