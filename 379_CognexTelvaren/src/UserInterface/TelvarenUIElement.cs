@@ -369,10 +369,11 @@ namespace Cognex.Telvaren.UserInterface
         public static TelvarenUIElement ReadObject(XmlReader reader, TelvarenUIContainer parent)
         {
             // Unknown element names are skipped together with their whole subtree, and null is
-            // returned. Callers must allow for a null child.
+            // returned. Callers must allow for a null child. The reader is left on the skipped
+            // element's end, as after a known element, since every caller reads on from there.
             if (!__typeDictionary.ContainsKey(reader.Name))
             {
-                reader.Skip();
+                reader.ReadSubtree().Close();
                 return null;
             }
 
