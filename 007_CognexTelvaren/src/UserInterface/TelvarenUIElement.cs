@@ -519,10 +519,11 @@ namespace Cognex.Telvaren.UserInterface
         {
             Type type;
             // Unknown element names are skipped together with their whole subtree and yield null.
-            // Callers must accept null children.
+            // Callers must accept null children. The reader is left on the skipped element's end,
+            // as after a known element, since every caller reads on from there.
             if (!__typeDictionary.TryGetValue(reader.Name, out type))
             {
-                reader.Skip();
+                reader.ReadSubtree().Close();
                 return null;
             }
             var element = (TelvarenUIElement)Activator.CreateInstance(type);
