@@ -399,10 +399,10 @@ namespace Cognex.Telvaren.View.Implementation
                     sliderSize = trackSpace;
                 }
                 int freeSpace = trackSpace - sliderSize;
-                // At the largest scrollable value the slider sits flush against the increment
+                // At or past the largest scrollable value the slider sits flush against the increment
                 // button. This also covers the case where the range is zero, which would otherwise
                 // divide by zero below.
-                if (this.Value == this._maxScrollableValue)
+                if (this.Value >= this._maxScrollableValue)
                 {
                     beforeSliderSize = freeSpace;
                     afterSliderSize = 0;
@@ -491,7 +491,7 @@ namespace Cognex.Telvaren.View.Implementation
                 shadowOffset = new TelvarenLineSegment(-1f, 1f, -1f, 1f);
                 nextOffset = new TelvarenLineSegment(-1f, -1f, -1f, -1f);
             }
-            else if (this._sliderBounds.SizeY > 15f)
+            else if (!this._horizontal && this._sliderBounds.SizeY > 15f)
             {
                 float y = (float)Math.Floor((double)this._sliderBounds.Center.Y) - 3f;
                 float inset = (float)Math.Floor((double)(this._sliderBounds.SizeX / 4f));
