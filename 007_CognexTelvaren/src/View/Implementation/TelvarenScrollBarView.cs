@@ -534,7 +534,7 @@ namespace Cognex.Telvaren.View.Implementation
                 deltaSeg = new TelvarenLineSegment(-1, 1, -1, 1);
                 deltaSeg2 = new TelvarenLineSegment(-1, -1, -1, -1);
             }
-            else if (_sliderBounds.SizeY > 3 * 5)
+            else if (!_horizontal && _sliderBounds.SizeY > 3 * 5)
             {
                 float startY = (float)Math.Floor(_sliderBounds.Center.Y) - 3;
                 float insideMargin = (float)Math.Floor(_sliderBounds.SizeX / 4);
