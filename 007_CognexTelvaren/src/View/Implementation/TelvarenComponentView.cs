@@ -39,9 +39,9 @@ namespace Cognex.Telvaren.View.Implementation
 			_resultProperty = resultProperty;
 			_componentPaths = componentPaths;
 
-			// The constructor needs a non-null result property, unlike OnContentChanged, which
-			// accepts null.
-			_resultProperty.ValueChanged += new EventHandler(ResultProperty_ValueChanged);
+			// A null result property is accepted, as in OnContentChanged; Content can set it later.
+			if (_resultProperty != null)
+				_resultProperty.ValueChanged += new EventHandler(ResultProperty_ValueChanged);
 			this.UpdateDisplayedComponents();
 		}
 
