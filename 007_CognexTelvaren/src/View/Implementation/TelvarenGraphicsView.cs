@@ -89,6 +89,14 @@ namespace Cognex.Telvaren.View.Implementation
 				{
 					this._allowEditing = value;
 					this._visibleHandles = null;
+					if (value)
+					{
+						this.DimUnselectedGraphics();
+					}
+					else
+					{
+						this.RestoreInitialPens();
+					}
 					this.OnInvalidated();
 				}
 			}
@@ -519,6 +527,8 @@ namespace Cognex.Telvaren.View.Implementation
 		{
 			this.ClearGraphics();
 			this._visibleHandles = null;
+			this._selectedIndices.Clear();
+			this.SelectedHandle = null;
 		}
 		/// <summary>
 		/// OnContentChanged is reused to unhook graphic events before the measurement surface and
@@ -1067,14 +1077,17 @@ namespace Cognex.Telvaren.View.Implementation
 		}
 		public override bool OnMouseUp(TelvarenVector2F location, TelvarenMouseButtons buttons, TelvarenModifierKeys modifiers)
 		{
-			// _selectedHandle is assumed non-null while dragging; a drag only starts from
-			// BeginDrag, which needs a selected handle.
+			// A drag only starts from BeginDrag, which needs a selected handle, but new content
+			// clears the handle, possibly during a drag.
 			if (this._editState == EditState.DraggingHandle)
 			{
 				// Terminate dragging state:
 				this._editState = EditState.None;
 				this.MouseCaptured = false;
-				this._selectedHandle.EndDrag();
+				if (this._selectedHandle != null)
+				{
+					this._selectedHandle.EndDrag();
+				}
 
 				this.OnInvalidated();
 
@@ -1314,6 +1327,8 @@ namespace Cognex.Telvaren.View.Implementation
 					__handleIcons.Add(hd, maskedColorImage);
 					handleIcon = maskedColorImage;
 				}
+
+				bwImage.Dispose();
 			}
 			return handleIcon;
 		}
@@ -1378,6 +1393,23 @@ namespace Cognex.Telvaren.View.Implementation
 			finally
 			{
 				this.EndUpdate();
+			}
+		}
+
+		private void RestoreInitialPens()
+		{
+			if (this._graphics == null || this._initialPens == null)
+			{
+				return;
+			}
+			for (int i = 0; i < this._graphics.Length; i++)
+			{
+				TelvarenGraphicBase graphic = this._graphics[i] as TelvarenGraphicBase;
+				if (graphic != null)
+				{
+					graphic.Pen = this._initialPens[i];
+					graphic.LabelForeColor = this._initialLabelFgs[i];
+				}
 			}
 		}
 
