@@ -288,7 +288,10 @@ namespace Cognex.Telvaren.View.Implementation
 			}
 			bounds.SizeY = sizeY;
 
-			((TelvarenView)view).PositionView(bounds);
+			if (view is TelvarenView)
+				((TelvarenView)view).PositionView(bounds);
+			else
+				view.ClientBounds = bounds;
 		}
 
 		/// <summary>
