@@ -289,8 +289,9 @@ namespace Cognex.Telvaren.View.Implementation
                     else
                     {
                         // With no service the stored configuration falls back to a default value,
-                        // so ValidBounds falls back to the image bounds.
-                        _nativeImageConfiguration = new TelvarenImageConfiguration();
+                        // so ValidBounds falls back to the image bounds, and the intrinsic
+                        // reorientation is reset.
+                        RefreshNativeImageConfiguration();
                     }
                 }
             }
