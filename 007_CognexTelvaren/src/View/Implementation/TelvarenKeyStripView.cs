@@ -402,8 +402,8 @@ namespace Cognex.Telvaren.View.Implementation
                         button.DisabledDrawingFormat = DisabledDrawingFormat;
 
                         // Left edges are rounded to the nearest pixel. Example: 300 px with 7 keys
-                        // puts key 1 at (300+3)/7 = 43, plus the margin.
-                        int valueX = ((int)(ClientBounds.SizeX) * i + keyCount / 2) / keyCount + margin;
+                        // puts key 1 at (300+3)/7 = 43, plus the client left edge and the margin.
+                        int valueX = (int)ClientBounds.X + ((int)(ClientBounds.SizeX) * i + keyCount / 2) / keyCount + margin;
                         
                         button.ClientBounds = new TelvarenRectangle(valueX, valueY, valueWidth,valueHeight);
                     }
