@@ -467,6 +467,10 @@ namespace Cognex.Telvaren.View.Implementation
                 string viewErrorReason = null;
                 if (this._connection.ConnectedSystem != null)
                 {
+                    // The cached services may belong to a system that was replaced directly by
+                    // this one, so they are fetched again.
+                    DisposeCachedServices();
+                    GetMessageService();
                     UpdateControl = this._connection.ConnectedSystem.GetService(typeof(ITelvarenUpdateControl))
                                         as ITelvarenUpdateControl;
 
