@@ -646,7 +646,8 @@ namespace Cognex.Telvaren.View.Implementation
 
 		public void ScrollBy(int dx, int dy)
 		{
-			ScrollTo(_hScroll.Value + dx, _vScroll.Value + dy);
+			ScrollTo((_hScroll != null ? _hScroll.Value : _firstLocation.Value.Column) + dx,
+				(_vScroll != null ? _vScroll.Value : _firstLocation.Value.Row) + dy);
 		}
 
 		#region ITelvarenView Members
