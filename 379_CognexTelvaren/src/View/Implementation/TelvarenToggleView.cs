@@ -192,12 +192,15 @@ namespace Cognex.Telvaren.View.Implementation
                 if(_noneImage != value)
                 {
                     _noneImage = value;
+                    // The widest image sets the text gap, so the layout is redone.
+                    OnClientBoundsChanged();
 
-                    // A repaint is needed only when the replaced image belongs to the current
+                    // The icon is picked again only when the replaced image belongs to the current
                     // value. An image set for another state shows up once the value reaches that
                     // state.
                     if(_value == TelvarenCondition.None)
                     {
+                        OnValueChanged();
                         OnInvalidated();
                     }
                 }
@@ -215,9 +218,11 @@ namespace Cognex.Telvaren.View.Implementation
                 if(_trueImage != value)
                 {
                     _trueImage = value;
+                    OnClientBoundsChanged();
 
                     if(_value == TelvarenCondition.True)
                     {
+                        OnValueChanged();
                         OnInvalidated();
                     }
                 }
@@ -235,9 +240,11 @@ namespace Cognex.Telvaren.View.Implementation
                 if(_falseImage != value)
                 {
                     _falseImage = value;
+                    OnClientBoundsChanged();
 
                     if(_value == TelvarenCondition.False)
                     {
+                        OnValueChanged();
                         OnInvalidated();
                     }
                 }
@@ -255,9 +262,11 @@ namespace Cognex.Telvaren.View.Implementation
                 if(_bothImage != value)
                 {
                     _bothImage = value;
+                    OnClientBoundsChanged();
 
                     if(_value == TelvarenCondition.Both)
                     {
+                        OnValueChanged();
                         OnInvalidated();
                     }
                 }
