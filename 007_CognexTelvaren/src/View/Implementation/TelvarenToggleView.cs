@@ -168,9 +168,14 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_noneImage != value)
 				{
 					_noneImage = value;
-					// Redraws only when the replaced image is the one currently shown.
+					// The widest image sets the text gap, so the layout is redone.
+					OnClientBoundsChanged();
+					// The icon is picked again only when the replaced image is the one currently shown.
 					if (_value == ComponentModel.TelvarenCondition.None)
+					{
+						OnValueChanged();
 						OnInvalidated();
+					}
 				}
 			}
 		}
@@ -191,8 +196,12 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_trueImage != value)
 				{
 					_trueImage = value;
+					OnClientBoundsChanged();
 					if (_value == ComponentModel.TelvarenCondition.True)
+					{
+						OnValueChanged();
 						OnInvalidated();
+					}
 				}
 			}
 		}
@@ -213,8 +222,12 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_falseImage != value)
 				{
 					_falseImage = value;
+					OnClientBoundsChanged();
 					if (_value == ComponentModel.TelvarenCondition.False)
+					{
+						OnValueChanged();
 						OnInvalidated();
+					}
 				}
 			}
 		}
@@ -235,8 +248,12 @@ namespace Cognex.Telvaren.View.Implementation
 				if (_bothImage != value)
 				{
 					_bothImage = value;
+					OnClientBoundsChanged();
 					if (_value == ComponentModel.TelvarenCondition.Both)
+					{
+						OnValueChanged();
 						OnInvalidated();
+					}
 				}
 			}
 		}
