@@ -912,10 +912,13 @@ namespace Cognex.Telvaren.View.Implementation {
                     // A fully transparent colour removes the back brush entirely, so
                     // FillBackground draws nothing, instead of keeping a brush that paints
                     // nothing.
+                    ITelvarenBrush oldBrush = _backBrush;
                     if (value.A == 0)
                         BackBrush = null;
                     else
                         BackBrush = TelvarenBrush.Get(value);
+                    if (oldBrush != null && oldBrush != _backBrush)
+                        oldBrush.Dispose();
 
                     EnsureLocalDrawingFormats();
 
@@ -1596,6 +1599,9 @@ namespace Cognex.Telvaren.View.Implementation {
                 surface.DrawPolygon(bgBrush, bgPen, null, _pts2);
                 surface.DrawPolygon(bgBrush, bgPen, null, _pts3);
                 surface.DrawPolygon(bgBrush, bgPen, null, _pts4);
+                if (bgBrush != null)
+                    bgBrush.Dispose();
+                bgPen.Dispose();
 
                 // Draw inside corner cuts of the
                 // top and bottom border rectangles.
@@ -1617,6 +1623,7 @@ namespace Cognex.Telvaren.View.Implementation {
                 surface.DrawPolygon(brush, pen, null, _pts2);
                 surface.DrawPolygon(brush, pen, null, _pts3);
                 surface.DrawPolygon(brush, pen, null, _pts4);
+                pen.Dispose();
             }
         }
 
