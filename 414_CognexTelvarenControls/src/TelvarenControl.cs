@@ -1730,7 +1730,7 @@ namespace Cognex.Telvaren.Controls
 					assemblyName = System.IO.Path.GetFullPath( "Cognex.Telvaren.Controls.UIA.dll" );
 				else
 				{
-					assemblyName = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+					assemblyName = System.IO.Path.GetDirectoryName( new Uri( Assembly.GetExecutingAssembly().GetName().CodeBase ).LocalPath );
 					assemblyName = System.IO.Path.Combine( assemblyName, "Cognex.Telvaren.Controls.UIA.dll" );
 					if( !System.IO.File.Exists( assemblyName ) )
 					{
