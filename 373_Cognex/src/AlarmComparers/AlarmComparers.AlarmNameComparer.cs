@@ -15,8 +15,8 @@ namespace AlarmComparers
         public bool AreNamesEqual(Alarm e, Alarm o)
         {
             // Case is ignored under the current culture's rules. Two null names count as equal, a
-            // null name never equals a non-null one, and a null alarm throws.
-            return string.Compare(e.Name, o.Name, true) == 0;
+            // null name never equals a non-null one, and a null alarm equals only another null alarm.
+            return ReferenceEquals(e, o) || (e != null && o != null && string.Compare(e.Name, o.Name, true) == 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
