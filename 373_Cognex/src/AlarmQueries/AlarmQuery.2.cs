@@ -88,10 +88,10 @@ namespace AlarmQueries
         {
             get
             {
-                // The access mode reports Write as well as Read, but the members that change data
+                // The access mode reports Select only, since the members that change data
                 // (Append, QueueAppend, Delete, Update, ClearData) do nothing, and CreateNewRow
                 // returns null.
-                return TableAccessMode.Select | TableAccessMode.Update | TableAccessMode.Delete;
+                return TableAccessMode.Select;
             }
         }
 
