@@ -67,7 +67,7 @@ namespace AlarmTable
 
         private EventHandler dataChanged;
 
-        public TableAccessMode AccessMode => TableAccessMode.BrowseRead | TableAccessMode.ReadWrite | TableAccessMode.Update;
+        public TableAccessMode AccessMode => TableAccessMode.BrowseRead;
 
         /// <summary>
         /// Always reports 0; assigned values are discarded.
