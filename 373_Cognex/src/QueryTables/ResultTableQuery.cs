@@ -66,7 +66,7 @@ namespace QueryTables
 
         public string QueryText => string.Empty;
 
-        public TableAccessMode AccessMode => Cognex.Designer.Database.TableAccessMode.Read | TableAccessMode.Modifiable;
+        public TableAccessMode AccessMode => Cognex.Designer.Database.TableAccessMode.Read;
         public int BufferSize { get => 0; set { } }
         public bool ReverseIndex { get => false; set { } }
         public IDatabase Parent => null;
