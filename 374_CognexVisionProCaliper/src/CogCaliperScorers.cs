@@ -591,19 +591,14 @@ return this[index];
         	[MarshalAs(UnmanagedType.U1)]bool disposing  //@cdesc:true to release both managed and unmanaged resources; false to release only unmanaged resources.
 	)
 	{
-		// On explicit disposal only the native object is released; base.Finalize runs only on the
-		// finalizer path.
+		// Either way only the native object is released; the base class has no cleanup of its own.
 		if (disposing)
 		{
 			COMDispose();
 		}
 		else
 		{
-			// Finalizer path: the finally runs base.Finalize even if releasing the native object
-			// throws.
-			try {
-				COMFinalize();
-			} finally { base.Finalize(); }
+			COMFinalize();
 		}
 	}
 	/// <inheritdoc />
