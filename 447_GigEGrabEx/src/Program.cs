@@ -85,6 +85,7 @@ namespace GigEGrabEx
                                 // so the names for one camera depend on what the acquire call
                                 // returns in status.
                                 colorimg.Save(grabber.Index + "-" + (status - 1) + ".bmp");
+                                colorimg.Dispose();
                             }
                             grabber.Disconnect(false);
                             break;
@@ -99,6 +100,7 @@ namespace GigEGrabEx
                                 cogimg = acqFifo.CompleteAcquire(-1, out timestamp, out status);
                                 colorimg = cogimg.ToBitmap();
                                 colorimg.Save(grabber.Index + "-" + (status - 1) + ".bmp");
+                                colorimg.Dispose();
                             }
                             grabber.Disconnect(false);
                             break;
