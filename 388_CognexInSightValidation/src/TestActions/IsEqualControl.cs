@@ -201,6 +201,7 @@ namespace Cognex.InSight.Validation.TestActions
                 if (cell != null && (cell is SolmetorCellListBox))
                 {
                     SolmetorCellListBox cellLb = (cell as SolmetorCellListBox);
+                    cboExpectedEnum.SelectedIndexChanged -= cboExpectedEnum_SelectedIndexChanged;
                     cboExpectedEnum.Items.SafeClear();
                     cboExpectedEnum.Items.AddRange(cellLb.Items);
                     hasCommonTagDesignations = true;
@@ -216,6 +217,7 @@ namespace Cognex.InSight.Validation.TestActions
                     catch (InvalidCastException)
                     {
                     }
+                    cboExpectedEnum.SelectedIndexChanged += cboExpectedEnum_SelectedIndexChanged;
                 }
             }
 
