@@ -222,6 +222,7 @@ namespace Cognex.InSight.Validation.TestActions
                         && (foundCell is SolmetorCellListBox))
                     {
                         SolmetorCellListBox foundBox = foundCell as SolmetorCellListBox;
+                        cboExpectedEnum.SelectedIndexChanged -= cboExpectedEnum_SelectedIndexChanged;
                         cboExpectedEnum.Items.SafeClear();
                         cboExpectedEnum.Items.AddRange(foundBox.Items);
                         isCellDataEnum = true;
@@ -237,8 +238,8 @@ namespace Cognex.InSight.Validation.TestActions
                             // choices are ignored.
                             if (index >= -1 && index < foundBox.NumSelections)
                             {
-                                // This fires cboExpectedEnum_SelectedIndexChanged, which writes
-                                // the same index back to the check.
+                                // The change handler is detached here, so nothing is written
+                                // back to the check.
                                 cboExpectedEnum.SelectedIndex = index;
                             }    
                         }
@@ -247,6 +248,7 @@ namespace Cognex.InSight.Validation.TestActions
                             // this is an object, not an int,
                             // so don't worry about it
                         }
+                        cboExpectedEnum.SelectedIndexChanged += cboExpectedEnum_SelectedIndexChanged;
                     }
                 }
 
