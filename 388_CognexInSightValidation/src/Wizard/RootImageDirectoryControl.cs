@@ -157,7 +157,7 @@ namespace Cognex.InSight.Validation.Wizard
 
         private void cboImageDirectory_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
-            mController.OnFolderSelected(cboImageDirectory.SelectedText);
+            mController.OnFolderSelected(cboImageDirectory.Text);
         }
 
         private void cboImageDirectory_TextChanged(object sender, EventArgs e)
