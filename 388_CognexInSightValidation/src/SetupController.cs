@@ -127,6 +127,11 @@ namespace Cognex.InSight.Validation
                             CategoryNode = CreateSymbolNode( Category, Symbol == null ? Tag : null );
                             tree.Add( CategoryNode );
                         }
+                        else if (Symbol == null)
+                        {
+                            CategoryNode.ImageIndex = CategoryNode.SelectedImageIndex = GetSymbolImageIndex( Tag.Location );
+                            CategoryNode.Tag = Tag.Name;
+                        }
 
                         if (Symbol != null)
                         {
