@@ -144,6 +144,11 @@ namespace Cognex.InSight.Validation
                         node = CreateSymbolNode(text, subText == null ? tag : null);
                         master.Add(node);
                     }
+                    else if (subText == null)
+                    {
+                        node.ImageIndex = node.SelectedImageIndex = GetSymbolImageIndex(tag.Location);
+                        node.Tag = tag.Name;
+                    }
                     if (subText != null)
                     {
                         TreeNode childNode = CreateSymbolNode(subText, tag);
