@@ -576,6 +576,11 @@ namespace Cognex.InSight.Validation.Editor
               (nodeName == null) ? symbol : null);
             nodes.Add(topLevelNode);
           }
+          else if (nodeName == null)
+          {
+            topLevelNode.ImageIndex = GetSymbolImageIndex(symbol.Location);
+            topLevelNode.Tag = symbol.Name;
+          }
 
           if (nodeName != null)
           {
