@@ -347,10 +347,19 @@ namespace Cognex.InSight.Validation.Wizard
                         if (node == null)
                         {
                             // A group node created from a dotted name carries no tag and gets no
-                            // test. If a plain tag with the same text comes later, it reuses that
-                            // tagless node and gets no test either.
+                            // test. If a plain tag with the same text comes later, it gives that
+                            // node its test.
                             node = CreateSymbolNode(symbolPrefix, symbolPostfix == null ? tag : null);
                             nodes.Add(node);
+                        }
+                        else if (symbolPostfix == null)
+                        {
+                            node.ImageIndex = GetSymbolImageIndex(tag.Location);
+                            node.Tag = CreateDefaultTestAction(tag.Name);
+                            if (mStartingTag != null && tag.Name.Equals(mStartingTag))
+                            {
+                                mStartingNode = node;
+                            }
                         }
 
                         if (symbolPostfix != null)
