@@ -220,8 +220,8 @@ namespace Cognex.InSight.Validation
         }
 
         /// <summary>
-        /// Add and Remove keep the task's parent link and node in step; Insert, RemoveAt and Clear
-        /// change only the list.
+        /// Add, Remove, RemoveAt and Clear keep the task's parent link and node in step; Insert
+        /// changes only the list.
         /// </summary>
         public void Add( SetupTaskBase task )
         {
@@ -247,11 +247,16 @@ namespace Cognex.InSight.Validation
 
         public void RemoveAt( int index )
         {
+            mTasks[index].Parent = null;
             mTasks.RemoveAt( index );
         }
 
         public void Clear()
         {
+            foreach (SetupTaskBase task in mTasks)
+            {
+                task.Parent = null;
+            }
             mTasks.Clear();
         }
 
