@@ -144,6 +144,11 @@ namespace Cognex.InSight.Validation
                         node = CreateSymbolNode(text, subText == null ? tag : null);
                         master.Add(node);
                     }
+                    else if (subText == null)
+                    {
+                        node.ImageIndex = node.SelectedImageIndex = GetSymbolImageIndex(tag.Location);
+                        node.Tag = tag.Name;
+                    }
                     if (subText != null)
                     {
                         TreeNode childNode = CreateSymbolNode(subText, tag);
@@ -562,7 +567,7 @@ namespace Cognex.InSight.Validation
             if (symTag != null)
             {
                 SolmetorCell cell = this.InSight.Results.Cells[symTag.Location];
-                if (cell.IsEditCell) 
+                if (cell != null && cell.IsEditCell) 
                 {
                     assertion = new IsEqual(tag, tag, this.InSight);
                 }

@@ -469,6 +469,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                                 s.Close();
                             }
                         }
+                        if (_lastResponse == null)
+                            _lastResponse = _streamReader.ReadLine();
                     }
                 }
                 finally
@@ -593,10 +595,12 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
         public void SendFileToSystem(Stream sourceStream, string remoteFilename)
         {
+            bool begun = false;
             try
             {
                 using (var outputStream = BeginSendFileToSystem(remoteFilename))
                 {
+                    begun = true;
                     var msg = new byte[1024];
 
                     while (true)
@@ -620,7 +624,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             }
             finally
             {
-                EndSendFileToSystem();
+                if (begun)
+                    EndSendFileToSystem();
             }
         }
 

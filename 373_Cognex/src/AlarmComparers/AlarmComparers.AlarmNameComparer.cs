@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Cognex.Designer.Alarms;
@@ -14,15 +15,15 @@ namespace AlarmComparers
         public bool AreNamesEqual(Alarm e, Alarm o)
         {
             // Case is ignored under the current culture's rules. Two null names count as equal, a
-            // null name never equals a non-null one, and a null alarm throws.
-            return string.Compare(e.Name, o.Name, true) == 0;
+            // null name never equals a non-null one, and a null alarm equals only another null alarm.
+            return ReferenceEquals(e, o) || (e != null && o != null && string.Compare(e.Name, o.Name, true) == 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetIdentityHash(Alarm e)
         {
-            // The hash comes from the alarm object itself, not from its name.
-            return e.GetHashCode();
+            // The hash comes from the alarm's name, with case ignored under the current culture's rules.
+            return e.Name == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(e.Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

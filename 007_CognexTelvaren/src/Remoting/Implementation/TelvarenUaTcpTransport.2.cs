@@ -56,7 +56,15 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			Socket s = _socket.Accept();
 
 			TelvarenUaTcpTransport transport = new TelvarenUaTcpTransport(s);
-			transport.AcceptHandshake();
+			try
+			{
+				transport.AcceptHandshake();
+			}
+			catch
+			{
+				s.Close();
+				throw;
+			}
 			return transport;
 		}
 
@@ -218,7 +226,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
 
 		public void SendError(int requestId, int statusCode)
 		{
-			WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			lock (_dataSendStream)
+			{
+				WriteMessage(new TelvarenUaTcpMessageError(_connectionId, requestId, statusCode));
+			}
 		}
 
 		public ITelvarenTransportMessage GetMessage(bool wait)
@@ -286,6 +297,7 @@ namespace Cognex.Telvaren.Remoting.Implementation
 				case TelvarenUaTcpMessageDisconnect.Signature:
 				{
 					new TelvarenUaTcpMessageDisconnect(_binaryReader.RawBinaryReader);
+					Close();
 					return null;
 				}
 

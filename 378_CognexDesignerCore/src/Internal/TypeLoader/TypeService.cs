@@ -62,9 +62,9 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
             {
                 lock (m_collectionLock)
                 {
-                    // The lock only covers reading the field, so the live set escapes the lock and
-                    // callers enumerating it can race with RegisterType.
-                    return m_registeredTypes;
+                    // A copy is taken while the lock is held, so callers can enumerate it while
+                    // other threads register types.
+                    return m_registeredTypes.ToList();
                 }
             }
         }
@@ -137,10 +137,12 @@ namespace Cognex.Designer.Core.Internal.TypeLoader
                 try
                 {
                     // LoadAssembly catches its own errors and returns null, so a failed load is
-                    // left out of the returned list.
+                    // logged here and left out of the returned list.
                     var registeredAssembly = LoadAssembly(addedAssembly.Path, Resource.NewExternalReferences, true);
                     if (registeredAssembly != null)
                         commitedAssmeblys.Add(registeredAssembly);
+                    else
+                        m_log.Error(Resource.NewReferenceTypeLoadingError);
                 }
                 catch (FileNotFoundException ex)
                 {

@@ -213,7 +213,11 @@ namespace Cognex.Telvaren.Net.Implementation
 				}
 				else
 				{
-					SendOrPostCallback mySend = (o => HostsChanged(this, new PropertyChangedEventArgs("Hosts")));
+					SendOrPostCallback mySend = (o =>
+					{
+						PropertyChangedEventHandler hostsChanged = HostsChanged;
+						if (hostsChanged != null) hostsChanged(this, new PropertyChangedEventArgs("Hosts"));
+					});
 					_syncContext.Post(mySend, this);
 				}
 			}
@@ -260,8 +264,11 @@ namespace Cognex.Telvaren.Net.Implementation
 			_refreshQueued = true;
 
 			ClearHosts();
-			_bootList.Clear();
-			_bootTimes.Clear();
+			lock (_bootList)
+			{
+				_bootList.Clear();
+				_bootTimes.Clear();
+			}
 			_netInterface.ClearCachedInterfaceInfo();
 			UpdateRemoteSubnetBrowsers();
 
@@ -363,21 +370,27 @@ namespace Cognex.Telvaren.Net.Implementation
 				return;
 
 			long mac = e.Device.MacAddressLong;
-			if (e.Command == TelvarenCogNamerCommand.IPRequest)
+			bool boot = false;
+			lock (_bootList)
 			{
-				if (!_bootTimes.ContainsKey(mac) || Environment.TickCount - _bootTimes[mac] > 10000)
+				if (e.Command == TelvarenCogNamerCommand.IPRequest)
 				{
-					_bootList[mac] = e.Device;
-					_bootTimes[mac] = Environment.TickCount;
-					NotifySystemBootDetected(e);
+					if (!_bootTimes.ContainsKey(mac) || Environment.TickCount - _bootTimes[mac] > 10000)
+					{
+						_bootList[mac] = e.Device;
+						_bootTimes[mac] = Environment.TickCount;
+						boot = true;
+					}
+				}
+				else if (e.Command == TelvarenCogNamerCommand.Hello && _bootList.ContainsKey(mac))
+				{
+					_bootList.Remove(mac);
+					_bootTimes.Remove(mac);
+					boot = true;
 				}
 			}
-			else if (e.Command == TelvarenCogNamerCommand.Hello && _bootList.ContainsKey(mac))
-			{
+			if (boot)
 				NotifySystemBootDetected(e);
-				_bootList.Remove(mac);
-				_bootTimes.Remove(mac);
-			}
 		}
 
 		#endregion EventHandlerSupport
@@ -698,7 +711,6 @@ namespace Cognex.Telvaren.Net.Implementation
 				_internalHosts.Add(host.MacAddress, host);
 				_newHostEvent.Set();
 				InvalidateHostsCollection();
-				NotifyHostsChanged();
 			}
 			TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: AddHost " + host.HostName + "  " + host.IPAddress);
 		}
@@ -709,7 +721,6 @@ namespace Cognex.Telvaren.Net.Implementation
 			{
 				_internalHosts.Remove(host.MacAddress);
 				InvalidateHostsCollection();
-				NotifyHostsChanged();
 			}
 			TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: RemoveHost " + host.HostName + "  " + host);
 		}
@@ -720,7 +731,6 @@ namespace Cognex.Telvaren.Net.Implementation
 			{
 				_internalHosts.Clear();
 				InvalidateHostsCollection();
-				NotifyHostsChanged();
 			}
 			TelvarenTrace.WriteLineIf(__switch.TraceVerbose, "SolmetorNetworkListener: ClearHosts");
 		}
@@ -1114,6 +1124,10 @@ namespace Cognex.Telvaren.Net.Implementation
 				if (ip == null)
 				{
 					ip = IPAddress.Any;
+				}
+				if (subnet == null)
+				{
+					subnet = IPAddress.Any;
 				}
 				if (dns == null)
 				{
@@ -1546,6 +1560,10 @@ namespace Cognex.Telvaren.Net.Implementation
 					unicastEndpoint = new IPEndPoint(IPAddress.Broadcast, NamerPort);
 					flags |= NamerFlags.Broadcast;
 					SendCommandEx(cmd, flags, TelvarenCogNamerErrorCode.Success, records, unicastEndpoint);
+				}
+				else
+				{
+					SendCommandEx(cmd, flags, TelvarenCogNamerErrorCode.Success, records, null);
 				}
 			}
 
@@ -2006,13 +2024,21 @@ namespace Cognex.Telvaren.Net.Implementation
 			private static Socket BindCogNamerSocket(IPAddress localIP, int port, bool reuse)
 			{
 				Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-				sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, RecvBufferSize);
-				sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
-				if (reuse)
-					sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+				try
+				{
+					sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, RecvBufferSize);
+					sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
+					if (reuse)
+						sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
 
-				sock.Bind(new IPEndPoint(localIP, port));
-				TelvarenNetworkMonitorNetworkInterface.DisableUdpConnReset(sock);
+					sock.Bind(new IPEndPoint(localIP, port));
+					TelvarenNetworkMonitorNetworkInterface.DisableUdpConnReset(sock);
+				}
+				catch
+				{
+					sock.Close();
+					throw;
+				}
 				return sock;
 			}
 

@@ -466,6 +466,10 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                                 data.Close();
                             }
                         }
+                        if (_lastResponse == null)
+                        {
+                            _lastResponse = _streamReader.ReadLine();
+                        }
                     }
                 }
                 finally
@@ -611,10 +615,12 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         /// </summary>
         public void SendFileToSystem(Stream sourceStream, string remoteFilename)
         {
+            bool begun = false;
             try
             {
                 using (NetworkStream networkStream = BeginSendFileToSystem(remoteFilename))
                 {
+                    begun = true;
                     byte[] buffer = new byte[1024];
 
                     while (true)
@@ -636,7 +642,8 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             finally
             {
-                this.EndSendFileToSystem();
+                if (begun)
+                    this.EndSendFileToSystem();
             }
         }
 

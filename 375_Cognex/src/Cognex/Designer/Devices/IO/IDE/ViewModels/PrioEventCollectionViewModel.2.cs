@@ -294,6 +294,11 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 				this.DeregisterEvent(eventModel);
 			}
 
+			if (selectIndex < 0)
+			{
+				return;
+			}
+
 			if (this.RegisteredEvents.Count > 0)
 			{
 				if (this.RegisteredEvents.Count() <= selectIndex)
@@ -358,8 +363,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 		}
 		/// <summary>
 		/// A script qualifies as a host notification only if it returns nothing and either takes no
-		/// arguments or takes exactly as many as the device passes, each of a type the device's
-		/// argument type can accept, in the same order.
+		/// arguments or takes exactly as many as the device passes, each of a type that can accept the
+		/// device's argument type, in the same order.
 		/// </summary>
 		private  bool DoesHostSignatureMatch(UserScriptItem script)
 		{
@@ -380,7 +385,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 			for (var i = 0; i < this.commCard.HostNotificationArguments.Length; ++i)
 			{
-				if (!this.commCard.HostNotificationArguments[i].Type.IsAssignableFrom(script.Arguments[i].Type))
+				if (!script.Arguments[i].Type.IsAssignableFrom(this.commCard.HostNotificationArguments[i].Type))
 				{
 					return false;
 				}
@@ -397,7 +402,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 			scriptInputDialog.Title = Cognex.Designer.Devices.IO.IDE.Properties.Resources.NewScriptName;
 			scriptInputDialog.InputValidator = this.ValidateScriptNameInput;
-			scriptInputDialog.UserInput = (string)this.SelectedItem.DisplayName;
+			scriptInputDialog.UserInput = (string)this.SelectedItem?.DisplayName;
 			var result = WindowManager.ShowCenteredDialog(scriptInputDialog);
 			if (result != true)
 			{
@@ -420,7 +425,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			var newScript =new UserScriptItem{ Name = scriptName, Arguments= arguments};
 			scriptService.UserScripts.AddChild(newScript);
 			this.OnPropertyChanged(() => this.AppliableScripts);
-			this.SelectedItem.SelectScript(this.FindScriptPointByScriptName(newScript.Name));
+			this.SelectedItem?.SelectScript(this.FindScriptPointByScriptName(newScript.Name));
 		}
 
 		private void AssignScriptPointToHostNotification(PrioEventViewModel focusedItem, ScriptablePoint point)
@@ -524,7 +529,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 				// View models are cleared only when the model's collection is really empty.
 				if (!this.commCard.EventCollection.Any())
 				{
-					this.RegisteredEvents.Clear();
+					this.DeregisterAndDisposeAllEventItems();
 				}
 			}
 

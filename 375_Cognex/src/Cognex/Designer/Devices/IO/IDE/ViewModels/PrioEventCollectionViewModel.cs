@@ -249,6 +249,10 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 
 		private void RemoveEventAction(PrioEventViewModel target)
 		{
+			if (target == null)
+			{
+				return;
+			}
 			var index = -1;
 			if (this.m_RegisteredEvents.Contains(target))
 			{
@@ -398,9 +402,9 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			for (var i = 0; i < this.m_CommCard.HostNotificationArguments.Length; i++)
 			{
 				// This is checked per position. The script's argument type must be the device's
-				// declared type or derived from it. For example, a device argument of type object
-				// accepts a script argument of type string.
-				if (!this.m_CommCard.HostNotificationArguments[i].Type.IsAssignableFrom(item.Arguments[i].Type))
+				// declared type or a base of it. For example, a script argument of type object
+				// accepts a device argument of type string.
+				if (!item.Arguments[i].Type.IsAssignableFrom(this.m_CommCard.HostNotificationArguments[i].Type))
 				{
 					return false;
 				}
@@ -413,8 +417,8 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			SimpleTextInputDialog inputDialog = new SimpleTextInputDialog { Title = Resources.NewScriptName };
 			inputDialog.SubHeading = Resources.PleaseEnterANameForTheNewScript;
 			inputDialog.InputValidator = this.ValidateUserName;
-			// SelectedItem must be set, because the dialog is prefilled with its name.
-			inputDialog.UserInput = (SelectedItem.DisplayName);
+			// The dialog is prefilled with the selected event's name, and starts empty with none.
+			inputDialog.UserInput = (SelectedItem?.DisplayName);
 
 			var dialogResult = WindowManager.ShowCenteredDialog(inputDialog);
 
@@ -442,7 +446,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			// yields null if the new script fails the signature filter.
 			this.OnPropertyChanged(() => this.AppliableScripts);
 
-			this.SelectedItem.SelectScript(this.FetchHostNotificationScriptPoint(userScriptItem.Name));
+			this.SelectedItem?.SelectScript(this.FetchHostNotificationScriptPoint(userScriptItem.Name));
 			return;
 		}
 
@@ -548,7 +552,7 @@ namespace Cognex.Designer.Devices.IO.IDE.ViewModels
 			// Clear only empties the list when the device collection really has no events left.
 			if (e.EventCause == PrioEventChangeCause.Clear && !this.m_CommCard.EventCollection.Any())
 			{
-				this.m_RegisteredEvents.Clear();
+				this.ClearEventCollection();
 			}
 			ValidateEventNames();
 			return;
