@@ -122,8 +122,8 @@ namespace Cognex.InSight.Validation
                         if (CategoryNode == null)
                         {
                             // A category node carries the tag only when the tag itself has no dot;
-                            // a category made from a dotted name stays untagged and cannot be
-                            // added as a setup.
+                            // a category made from a dotted name stays untagged until a tag with
+                            // no dot and the same name is met.
                             CategoryNode = CreateSymbolNode( Category, Symbol == null ? Tag : null );
                             tree.Add( CategoryNode );
                         }
