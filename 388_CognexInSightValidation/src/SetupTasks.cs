@@ -416,6 +416,8 @@ namespace Cognex.InSight.Validation
                     rtn.Tasks.Add( task );
                 }
             }
+            rtn.Node.ImageIndex = rtn.Success ? PassIconIndex : FailIconIndex;
+            rtn.Node.SelectedImageIndex = rtn.Node.ImageIndex;
 
             return rtn;
         }
