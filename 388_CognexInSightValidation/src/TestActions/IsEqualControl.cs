@@ -210,9 +210,12 @@ namespace Cognex.InSight.Validation.TestActions
                         // Unboxing needs an int exactly; a float or string goes to the catch and
                         // leaves the selection unchanged. An index of -1 clears the selection, and
                         // larger indexes are checked against NumSelections.
-                        int iIndex = (int)IsEqualAssertion.ExpectedTagValue;
-                        if (iIndex >= -1 && iIndex < cellLb.NumSelections)
-                            cboExpectedEnum.SelectedIndex = iIndex;
+                        if (IsEqualAssertion.ExpectedTagValue != null)
+                        {
+                            int iIndex = (int)IsEqualAssertion.ExpectedTagValue;
+                            if (iIndex >= -1 && iIndex < cellLb.NumSelections)
+                                cboExpectedEnum.SelectedIndex = iIndex;
+                        }
                     }
                     catch (InvalidCastException)
                     {
