@@ -52,7 +52,9 @@ namespace Cognex.InSight.Validation.TestActions
                     {
                         // The conversion to decimal throws for NaN, infinity or a magnitude beyond
                         // the decimal range, so 0 is shown in those cases.
+                        updMax.ValueChanged -= updMax_ValueChanged;
                         updMax.Value = 0;
+                        updMax.ValueChanged += updMax_ValueChanged;
                     }
                 }
             }
