@@ -190,7 +190,7 @@ namespace Cognex.InSight.Validation.TestActions
             else if ((IsNotEqualAssertion.TagType & TelvarenValidationTagType.Boolean) == TelvarenValidationTagType.Boolean)
             {
                 if (IsNotEqualAssertion.ExpectedTagValue == null
-                    || IsNotEqualAssertion.ExpectedTagValue is string)
+                    || !(IsNotEqualAssertion.ExpectedTagValue is bool))
                 {
                     IsNotEqualAssertion.Changed -= IsNotEqualAssertion_Changed;
                     IsNotEqualAssertion.ExpectedTagValue = true;
@@ -247,6 +247,11 @@ namespace Cognex.InSight.Validation.TestActions
                         {
                             // this is an object, not an int,
                             // so don't worry about it
+                        }
+                        catch (NullReferenceException)
+                        {
+                            // no expected value is stored yet,
+                            // so there is nothing to select
                         }
                         cboExpectedEnum.SelectedIndexChanged += cboExpectedEnum_SelectedIndexChanged;
                     }
