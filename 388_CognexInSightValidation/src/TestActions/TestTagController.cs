@@ -313,17 +313,20 @@ namespace Cognex.InSight.Validation.TestActions
                     string oldName = TelvarenValidationTags.GetActualTag(TestAction.Tag);
                     SolmetorSymbolicTag current = Tags[oldName];
 
-                    // This is expected to throw ArgumentException for a name that is not allowed.
-                    // The catch below then skips the send and the local update.
-                    EvMessageHandler.ValidateCellName(current.Location, newName, Tags, InSight.Sensor);
+                    if (current != null)
+                    {
+                       // This is expected to throw ArgumentException for a name that is not allowed.
+                       // The catch below then skips the send and the local update.
+                       EvMessageHandler.ValidateCellName(current.Location, newName, Tags, InSight.Sensor);
 
-                    // The new name is sent to the sensor before the local collection is changed,
-                    // so a failed send leaves the local names unchanged.
-                    InSight.GetInternalIsp().EvMessageHandler.SendSetCellName(current.Location, newName, current.ExposeToOpc);
-                    // only if it is valid.
-                    Tags.Remove(current.Location);
-                    Tags.Add(new SolmetorSymbolicTag(current.Location, newName));
-                    TestAction.Tag = newName;
+                       // The new name is sent to the sensor before the local collection is changed,
+                       // so a failed send leaves the local names unchanged.
+                       InSight.GetInternalIsp().EvMessageHandler.SendSetCellName(current.Location, newName, current.ExposeToOpc);
+                       // only if it is valid.
+                       Tags.Remove(current.Location);
+                       Tags.Add(new SolmetorSymbolicTag(current.Location, newName));
+                       TestAction.Tag = newName;
+                    }
                  }
                  catch (ArgumentException)
                  {
@@ -430,6 +433,10 @@ namespace Cognex.InSight.Validation.TestActions
                UpdateToolTip();
                UpdateSelectedCell();
             }
+         }
+         else
+         {
+            UpdateTags();
          }
       }
    }
