@@ -863,7 +863,15 @@ namespace Cognex.InSight.Validation
             // callers dispose it with a using block.
             var ftp = new SolmetorFtpClient { UsePasswordEncryption = InSight.AdvancedCapabilities.ImprovedEncryptionSupported };
 
-            ftp.Connect(new IPEndPoint(InSight.RemoteIPAddress, InSight.GetInternalIsp().Settings.NetworkSettings.FtpSettings.LocalPort), InSight.Username, InSight.Password);
+            try
+            {
+                ftp.Connect(new IPEndPoint(InSight.RemoteIPAddress, InSight.GetInternalIsp().Settings.NetworkSettings.FtpSettings.LocalPort), InSight.Username, InSight.Password);
+            }
+            catch
+            {
+                ((IDisposable)ftp).Dispose();
+                throw;
+            }
             return ftp;
         }
 
@@ -935,7 +943,14 @@ namespace Cognex.InSight.Validation
             }
             else
             {
-                mValidationInfo.Execute(VisionValidationService, TelvarenValidationActionType.Test, ValidationFolder_ProgressChanged);
+                try
+                {
+                    mValidationInfo.Execute(VisionValidationService, TelvarenValidationActionType.Test, ValidationFolder_ProgressChanged);
+                }
+                catch (TelvarenNotConnectedException)
+                {
+                    // ignore
+                }
             }
 
             StopTestRun();
