@@ -278,7 +278,7 @@ namespace Cognex.InSight.Validation
                 Cell.SolmetorCell cell = InSight.Results.Cells[symbol.Location];
                 if (cell is Cell.SolmetorCellString || cell is Cell.SolmetorCellEditString)
                 {
-                    type = CreateStringAssertion;
+                    type = CreateIsEqualAssertion;
                 }
                 else if (cell is Cell.SolmetorCellCheckBox)
                 {
