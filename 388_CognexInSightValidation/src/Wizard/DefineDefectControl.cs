@@ -77,9 +77,9 @@ namespace Cognex.InSight.Validation.Wizard {
 
             // Do not use designer otherwise it gets overwritten by image from designer file.
             this.btnFirstImage.Image = ExplorerImageList.GetIcon(ExplorerIcons.Bookmark, false, true);
-            this.btnPreviousImage.Image = ExplorerImageList.GetIcon(ExplorerIcons.CameraCaptureNext, false, true);
+            this.btnPreviousImage.Image = ExplorerImageList.GetIcon(ExplorerIcons.CameraCapturePrevious, false, true);
             this.btnNextImage.Image = ExplorerImageList.GetIcon(ExplorerIcons.CameraCapture, false, true);
-            this.btnLastImage.Image = ExplorerImageList.GetIcon(ExplorerIcons.CameraCapturePrevious, false, true);
+            this.btnLastImage.Image = ExplorerImageList.GetIcon(ExplorerIcons.CameraCaptureNext, false, true);
             // Stored once so each BeginInvoke reuses the same delegate instead of creating a new
             // one.
             this.actBeginEditDeferred = BeginEditDeferred;
