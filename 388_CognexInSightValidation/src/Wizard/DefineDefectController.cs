@@ -145,7 +145,7 @@ namespace Cognex.InSight.Validation.Wizard
                 mDefectTestActionFolder = value;
                 if (mDefectTestActionFolder != null)
                 {
-                    if (mDefectTestActionFolder.Actions.Length == 0)
+                    if (InSight != null)
                     {
                         // The job pass/fail test can only be created when the sensor reports a
                         // valid pass/fail cell.
@@ -198,7 +198,7 @@ namespace Cognex.InSight.Validation.Wizard
                                             // overwritten.
                                             if (images != null && !images.Contains(jobPassFailTest.Name))
                                             {
-                                                images.Add(jobPassFailTest.Name, imageAction.GetVariantStatus(ValidationInfo.CurrentVariantName));
+                                                images.Add(jobPassFailTest.Name, imageAction.GetVariantStatus(ValidationInfo.CurrentVariantName) == ImagePassFailStatus.Fail);
                                             }
                                         }
                                     }
