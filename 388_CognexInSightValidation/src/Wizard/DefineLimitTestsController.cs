@@ -253,6 +253,7 @@ namespace Cognex.InSight.Validation.Wizard
                         break;
                     case TelvarenValidationStatus.Pass:
                         actionNode.ImageIndex = PassIconIndex;
+                        actionNode.ToolTipText = null;
                         break;
                     default:
                         actionNode.ImageIndex = FailIconIndex;
@@ -379,8 +380,9 @@ namespace Cognex.InSight.Validation.Wizard
                 }
             }
 
-            Symbols = nodes;
+            mSymbols = nodes;
             UpdateActionList();
+            Symbols = nodes;
         }
 
         private void UpdateNodeChecked(RadTreeNode node)
