@@ -226,6 +226,7 @@ namespace Cognex.InSight.Validation.Wizard
 
 		public void OnDeleteTest(RadTreeNode test)
 		{
+			if (test == null) { return; }
 
 			RadTreeNode nextTest = null;
 			// With only one test left there is nothing to select after deleting it, so the
@@ -502,14 +503,14 @@ namespace Cognex.InSight.Validation.Wizard
 
 								ftpClient.Connect(uri.Host, sUsername, sPassword, nPort);
 
-								if (System.IO.File.Exists("jalmebexTempImage.bmp"))
-								{
-									System.IO.File.Delete("jalmebexTempImage.bmp");
-								}
-
 								// The download always goes to the same file in the user's temp
 								// folder, so each FTP load overwrites the last image.
 								string sTempFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "jalmebexTempImage.bmp");
+
+								if (System.IO.File.Exists(sTempFileName))
+								{
+									System.IO.File.Delete(sTempFileName);
+								}
 
 								string strCurrentSystemFileName = uri.LocalPath;
 								ftpClient.GetFileFromSystem(sTempFileName, strCurrentSystemFileName);
@@ -519,6 +520,7 @@ namespace Cognex.InSight.Validation.Wizard
 							}
 							catch
 							{
+								throw;
 							}
 							finally
 							{
