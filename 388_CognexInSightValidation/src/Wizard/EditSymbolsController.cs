@@ -161,12 +161,14 @@ namespace Cognex.InSight.Validation.Wizard
 				mNewTags.Add(new SolmetorSymbolicTag(loc, newText));
 				SendUpdatedTags();
 				// The item text changes only after the send succeeds; if it throws, the exception
-				// is logged and the label edit is still accepted.
+				// is logged, the tags are restored and the label edit is cancelled.
 				item.Text = newText;
 			}
 			catch(Exception ex)
 			{
 				Common.ExceptionHelper.Log(ex);
+				mNewTags = new SolmetorSymbolicTagCollection(mOriginalTags);
+				return true;
 			}
 			return false;
 		}
