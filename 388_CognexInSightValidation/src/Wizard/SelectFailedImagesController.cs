@@ -300,8 +300,8 @@ namespace Cognex.InSight.Validation.Wizard
             {
                 var defectTableHashTable = ValidationInfo.GetDefectsHashTable(ValidationInfo.CurrentVariantName);
 
-                // if the root ActionFolder doesn't have any actions belonging to the current variant then add have to add the PassFail action to the insight
-                if (rootActionfolder.Actions.Length == 0)
+                // make sure the root ActionFolder has the PassFail action, adding it to the insight if it is missing, and update the expected values
+                if (this.InSight != null)
                 {
                     var passFailLocation = JobPassFailCellLocation;
 
