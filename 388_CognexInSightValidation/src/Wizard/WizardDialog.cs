@@ -236,15 +236,18 @@ namespace Cognex.InSight.Validation.Wizard
         }
 
         /// <summary>
-        /// Renaming changes only the text of the existing node, so its expanded state and selection
-        /// stay as they are.
+        /// Renaming changes only the text and the name in Tag of the existing node, so its expanded
+        /// state and selection stay as they are.
         /// </summary>
         void ValidationInfo_VariantRenamed(object sender, VariantRenamedArgs e)
         {
             RadTreeNode n = FindVariantNode(e.OldName);
 
             if (n != null)
+            {
                 n.Text = e.NewName;
+                n.Tag = e.NewName;
+            }
         }
 
         RadTreeNode FindVariantNode(string name)
@@ -856,6 +859,7 @@ namespace Cognex.InSight.Validation.Wizard
             // permission, and the edit panel is disabled.
             mHasEditPermission = (this.InSight != null) && this.InSight.ConnectedUser.HasModifyPermission("IS.JOB") && this.InSight.ConnectedUser.HasModifyPermission("IS.OPS");
             pnlEditControls.Enabled = mHasEditPermission;
+            UpdateButtons();
         }
 
         LayoutConstraints IHaveLayoutConstraints.GetLayoutConstraints()
