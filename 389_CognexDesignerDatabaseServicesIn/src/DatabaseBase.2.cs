@@ -269,9 +269,9 @@ namespace Cognex.Designer.Database.Services.Internal
     /// <remarks>Do not use</remarks>
     public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
     {
-      // tableNames is null until tables have been loaded, so calling this before a successful
-      // connect throws instead of returning.
-      if (!this.tableNames.Contains(tableName))
+      // AvailableTables is empty until tables have been loaded, so calling this before a successful
+      // connect returns without changes.
+      if (!this.AvailableTables.Contains(tableName))
       {
         return;
       }
@@ -350,7 +350,7 @@ namespace Cognex.Designer.Database.Services.Internal
       Justification = "No specific user data required.")]
     public virtual void DeleteTable(string tableName)
     {
-      if (!this.tableNames.Contains(tableName))
+      if (!this.AvailableTables.Contains(tableName))
       {
         return;
       }
@@ -366,13 +366,15 @@ namespace Cognex.Designer.Database.Services.Internal
       }
 
       // drop the table on the database.
-      var command = this.CreateCommand();
+      using (var command = this.CreateCommand())
+      {
       command.CommandType = CommandType.Text;
       // Closing brackets are doubled so the name stays one bracket-quoted identifier. Queries that
       // select this table are removed before the drop, so none is left bound to a missing table.
       command.CommandText = string.Format("DROP TABLE [{0}]", tableName.Replace("]", "]]"));
 
       command.ExecuteNonQuery();
+      }
 
       // update the internals of this instance
       this.ManageTables();
@@ -401,7 +403,7 @@ namespace Cognex.Designer.Database.Services.Internal
     /// <remarks>Do not use</remarks>
     public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
     {
-      if (!this.tableNames.Contains(tableName))
+      if (!this.AvailableTables.Contains(tableName))
       {
         // this should not occur, since buttons (like Add/Remove column from queries) are disabled.
         // however, we check here to be safe.
