@@ -182,7 +182,7 @@ namespace Cognex.Designer.Database.Services.Internal
         public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
             // If db already does not have table, ignore request to add columns to table, per FR-DB-9.1.7.
-            if (!availableTables.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -251,7 +251,7 @@ namespace Cognex.Designer.Database.Services.Internal
         /// <param name="tableName">Name of the table to be deleted</param>
         public virtual void DeleteTable(string tableName)
         {
-            if (!availableTables.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -271,10 +271,12 @@ namespace Cognex.Designer.Database.Services.Internal
 
             // The table name is inserted into the SQL text without quoting. The Contains check
             // above limits it to names read from the database.
-            var command = CreateCommand();
-            command.CommandType = CommandType.Text;
-            command.CommandText = string.Format("Drop Table {0}", tableName);
-            command.ExecuteNonQuery();
+            using (var command = CreateCommand())
+            {
+                command.CommandType = CommandType.Text;
+                command.CommandText = string.Format("Drop Table {0}", tableName);
+                command.ExecuteNonQuery();
+            }
             
             RefreshTable();
         }
@@ -312,7 +314,7 @@ namespace Cognex.Designer.Database.Services.Internal
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
             // If database does not have the table, ignore update request per FR-DB-9.1.13.
-            if (!this.availableTables.Contains(tableName)) return;
+            if (!this.AvailableTables.Contains(tableName)) return;
 
             // Delegate BeginInvoke runs the callback asynchronously on the thread pool, so
             // progress messages are not guaranteed to arrive in the order they are sent.
