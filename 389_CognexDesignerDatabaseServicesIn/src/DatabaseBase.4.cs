@@ -106,7 +106,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
 		{
 			// Names not among the tables read at the last refresh are ignored without notice.
-			if (!this.availableTables.Contains(tableName))
+			if (!this.AvailableTables.Contains(tableName))
 			{
 				return;
 			}
@@ -140,7 +140,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		}
 		public virtual void DeleteTable(string tableName)
 		{
-			if (!this.availableTables.Contains(tableName))
+			if (!this.AvailableTables.Contains(tableName))
 			{
 				return;
 			}
@@ -154,10 +154,12 @@ namespace Cognex.Designer.Database.Services.Internal
 					base.RemoveChild(query);
 				}
 			}
-			DbCommand dbCommand = this.CreateCommand();
-			dbCommand.CommandType = System.Data.CommandType.Text;
-			dbCommand.CommandText = string.Format(Resources.DeleteFromDatabaseQueryFormat, tableName);
-			dbCommand.ExecuteNonQuery();
+			using (DbCommand dbCommand = this.CreateCommand())
+			{
+				dbCommand.CommandType = System.Data.CommandType.Text;
+				dbCommand.CommandText = string.Format(Resources.DeleteFromDatabaseQueryFormat, tableName);
+				dbCommand.ExecuteNonQuery();
+			}
 			this.CreateTables();
 		}
 		public virtual void Disconnect()
@@ -175,7 +177,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		/// </summary>
 		public void Reset()
 		{
-			string[] array = this.availableTables.ToArray<string>();
+			string[] array = this.AvailableTables.ToArray<string>();
 			int num = 0;
 			while (num < array.Length)
 			{
@@ -186,7 +188,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		}
 		public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
 		{
-			if (!this.availableTables.Contains(tableName))
+			if (!this.AvailableTables.Contains(tableName))
 			{
 				return;
 			}
