@@ -149,12 +149,15 @@ namespace Cognex.Designer.Database.Services.Internal
                 this.RemoveChild(query);
             }
 
-            var command = (DbCommand)this.CreateCommand();
-            command.CommandType = CommandType.Text;
-            // The name is bracket-quoted with any closing bracket doubled, so names containing ']'
-            // stay a single identifier.
-            command.CommandText = string.Format(@"drop table [{0}]", tableName.Replace("]", "]]"));
-            command.ExecuteNonQuery();
+            using (var command = (DbCommand)this.CreateCommand())
+            {
+                command.CommandType = CommandType.Text;
+                // The name is bracket-quoted with any closing bracket doubled, so names containing ']'
+                // stay a single identifier.
+                command.CommandText = string.Format(@"drop table [{0}]", tableName.Replace("]", "]]"));
+                command.ExecuteNonQuery();
+            }
+
             this.RefreshTables();
         }
 
