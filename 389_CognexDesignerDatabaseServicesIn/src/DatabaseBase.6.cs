@@ -134,10 +134,12 @@ namespace Cognex.Designer.Database.Services.Internal
                     }
                 }
 
-                DbCommand command = CreateCommand();
-                command.CommandType = CommandType.Text;
-                command.CommandText = $"DROP TABLE \"{tableName.Replace("\"", "\"\"")}\" IF EXISTS";
-                command.ExecuteNonQuery();
+                using (DbCommand command = CreateCommand())
+                {
+                    command.CommandType = CommandType.Text;
+                    command.CommandText = $"DROP TABLE \"{tableName.Replace("\"", "\"\"")}\" IF EXISTS";
+                    command.ExecuteNonQuery();
+                }
 
                 RefreshTableList();
             }
@@ -485,7 +487,7 @@ namespace Cognex.Designer.Database.Services.Internal
                     continue;
                 }
 
-                var tableProxy = new ITableEntry(this, table);
+                var tableProxy = new TableProxy(this, table);
                 CurrentTables.Add(tableProxy);
 
                 if (this.Handle != null)
