@@ -202,6 +202,7 @@ namespace Cognex.Designer.Database.Services.Internal
 			{
 				// When opening fails, the table list falls back to placeholder proxies built from
 				// the saved definitions, so the project still shows its expected tables.
+				this.Connection?.Dispose();
 				this.Connection = this.CreateConnection();
 				this.Connection.Open();
 				this.IsConnected = true;
@@ -250,11 +251,13 @@ namespace Cognex.Designer.Database.Services.Internal
 					}
 				}
 
-				var command = this.CreateCommand();
-				command.CommandType = CommandType.Text;
+				using (var command = this.CreateCommand())
+				{
+					command.CommandType = CommandType.Text;
 
-				command.CommandText = string.Format(Constants.DeleteTableSql, tableName);
-				command.ExecuteNonQuery();
+					command.CommandText = string.Format(Constants.DeleteTableSql, tableName);
+					command.ExecuteNonQuery();
+				}
 
 				this.SynchronizeTables();
 			}
