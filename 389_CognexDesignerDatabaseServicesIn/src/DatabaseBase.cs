@@ -108,7 +108,7 @@ namespace Cognex.Designer.Database.Services.Internal
       {
         // Only names in the cached list from the last database listing are acted on. Other names
         // are ignored silently.
-        if (!this.tableList.Contains(tableName))
+        if (!this.AvailableTables.Contains(tableName))
           return;
         Queries.AddColumns(this.Connection, tableName, columnsToAdd, null);
       }
@@ -146,7 +146,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
       public virtual void DeleteTable(string tableName)
       {
-        if (!this.tableList.Contains(tableName))
+        if (!this.AvailableTables.Contains(tableName))
           return;
 
         // Queries that select this table are removed before it is dropped. The array copy allows
@@ -158,10 +158,12 @@ namespace Cognex.Designer.Database.Services.Internal
             this.RemoveChild(value);
           }
         }
-        var command = this.CreateCommand();
-        command.CommandType = CommandType.Text;
-        command.CommandText = string.Format("DROP TABLE {0};", (object) tableName);
-        command.ExecuteNonQuery();
+        using (var command = this.CreateCommand())
+        {
+          command.CommandType = CommandType.Text;
+          command.CommandText = string.Format("DROP TABLE {0};", (object) tableName);
+          command.ExecuteNonQuery();
+        }
         this.UpdateCurrentTables();
       }
 
@@ -349,7 +351,7 @@ namespace Cognex.Designer.Database.Services.Internal
         IEnumerable<DataColumn> newColumns,
         Action<string, int> progress = null)
       {
-        if (!this.tableList.Contains(tableName))
+        if (!this.AvailableTables.Contains(tableName))
           return;
 
         if (progress != null)
