@@ -33,6 +33,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		public void Dispose()
 		{
 			Stop();
+			ParallelRegionScheduler = null;
 		}
 
 		#region Bulk Storage Configuration
@@ -143,27 +144,27 @@ namespace Cognex.Designer.Database.Services.Internal
 			if (dbCommand.Parameters.Count != values.Length)
 				throw new ArgumentOutOfRangeException("values", "Expecting to have the same number of values in the command parameter list as in the command value array, however there was a difference of " + dbCommand.Parameters.Count);
 
-			// This check and add run outside _bulkLock, so two callers adding the first item for
-			// the same database at once can race on the dictionary.
-			if (!_bulkCollections.ContainsKey(database))
-			{
-				_bulkCollections.Add(database, new BlockingCollection<bulkActions>());
-			}
-
+			// The collection is looked up or created under _bulkLock together with the writer task.
+			BlockingCollection<bulkActions> target;
 			lock (_bulkLock)
 			{
+				if (!_bulkCollections.ContainsKey(database))
+				{
+					_bulkCollections.Add(database, new BlockingCollection<bulkActions>());
+				}
+				target = _bulkCollections[database];
 				// One writer task per database; the task is started before the first item is added
 				// and blocks in TryTake until it arrives.
 				if (!bulkTasks.ContainsKey(database))
 				{
 					var collection = _bulkCollections[database];
 					bulkTasks.Add(database,
-						Task.Factory.StartNew(() => BulkThread(database, collection, bulkCancellationTokenSource.Token), bulkCancellationTokenSource.Token, TaskCreationOptions.None, ParallelRegionScheduler));
+						Task.Factory.StartNew(() => BulkThread(database, collection, bulkCancellationTokenSource.Token), CancellationToken.None, TaskCreationOptions.None, ParallelRegionScheduler));
 				}
 			}
 			// The add happens after the lock is released, so an item queued during Stop may stay
 			// in the collection until a later writer task is started for it.
-			_bulkCollections[database].Add(new bulkActions(dbCommand, values));
+			target.Add(new bulkActions(dbCommand, values));
 		}
 
 		Dictionary<IDatabase, Action<int>> _postBulkCommitAction = new Dictionary<IDatabase, Action<int>>();
@@ -182,12 +183,15 @@ namespace Cognex.Designer.Database.Services.Internal
 			if(action == null)
 				throw new ArgumentNullException("action");
 			// Only one callback per database is kept; a second registration replaces the first.
-			if (!_postBulkCommitAction.ContainsKey(database))
-				_postBulkCommitAction.Add(database, action);
-			else
+			lock (_postBulkCommitAction)
 			{
-				XLogger.Debug("The same database has already registered a bulk commit action, replacing the old callback in the database.");
-				_postBulkCommitAction[database] = action;
+				if (!_postBulkCommitAction.ContainsKey(database))
+					_postBulkCommitAction.Add(database, action);
+				else
+				{
+					XLogger.Debug("The same database has already registered a bulk commit action, replacing the old callback in the database.");
+					_postBulkCommitAction[database] = action;
+				}
 			}
 		}
 
@@ -335,8 +339,13 @@ namespace Cognex.Designer.Database.Services.Internal
 
 				// Runs only after a successful commit and on the writer thread; an exception from
 				// the callback is logged like a write failure.
-				if (_postBulkCommitAction.ContainsKey(database))
-					_postBulkCommitAction[database](recordsWritten);
+				Action<int> postAction;
+				lock (_postBulkCommitAction)
+				{
+					_postBulkCommitAction.TryGetValue(database, out postAction);
+				}
+				if (postAction != null)
+					postAction(recordsWritten);
 			}
 			catch (Exception ex)
 			{
