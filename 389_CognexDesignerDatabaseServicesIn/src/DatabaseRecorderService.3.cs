@@ -128,16 +128,20 @@ namespace Cognex.Designer.Database.Services.Internal
             if (dbCommand.Parameters.Count != values.Length)
                 throw new ArgumentOutOfRangeException("values", string.Format("The number of database command parameters ({0}) is different from the number of arguments sent to the method to update the database", dbCommand.Parameters.Count));
 
-            // Each database keeps its buffer for the life of the service. Queued records remain in
-            // it across restarts and are picked up by the next loop.
-            if (!m_buffers.ContainsKey(database))
-            {
-                var buffer = new BlockingCollection<BulkRecord>();
-                m_buffers.Add(database, buffer);
-            }
+            BlockingCollection<BulkRecord> records;
 
             lock (m_syncRoot)
             {
+                // Each database keeps its buffer for the life of the service. Queued records remain in
+                // it across restarts and are picked up by the next loop.
+                if (!m_buffers.ContainsKey(database))
+                {
+                    var newBuffer = new BlockingCollection<BulkRecord>();
+                    m_buffers.Add(database, newBuffer);
+                }
+
+                records = m_buffers[database];
+
                 // Starts at most one record loop per database. The lock keeps this check
                 // consistent with RefreshThreads and CancelAndClear clearing m_tasks.
                 if (!m_tasks.ContainsKey(database))
@@ -151,7 +155,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 }
             }
 
-            m_buffers[database].Add(new BulkRecord(dbCommand, values));
+            records.Add(new BulkRecord(dbCommand, values));
         }
 
         /// <summary>
@@ -169,12 +173,15 @@ namespace Cognex.Designer.Database.Services.Internal
 
             // Only one callback is held per database. A later registration replaces the earlier
             // one.
-            if (!m_postBulkCommitActions.ContainsKey(database))
-            { m_postBulkCommitActions.Add(database, action); }
-            else
+            lock (m_postBulkCommitActions)
             {
-                s_logger.Debug("Post bulk commit action already defined for this database; overriden with new action");
-                m_postBulkCommitActions[database] = action;
+                if (!m_postBulkCommitActions.ContainsKey(database))
+                { m_postBulkCommitActions.Add(database, action); }
+                else
+                {
+                    s_logger.Debug("Post bulk commit action already defined for this database; overriden with new action");
+                    m_postBulkCommitActions[database] = action;
+                }
             }
         }
 
@@ -314,8 +321,11 @@ namespace Cognex.Designer.Database.Services.Internal
 
                 // Runs only after a successful commit. The count is the sum of ExecuteNonQuery
                 // results, not the number of records.
-                if (m_postBulkCommitActions.ContainsKey(database))
-                    m_postBulkCommitActions[database].Invoke(count);
+                Action<int> postAction;
+                lock (m_postBulkCommitActions)
+                    m_postBulkCommitActions.TryGetValue(database, out postAction);
+                if (postAction != null)
+                    postAction.Invoke(count);
             }
             catch (Exception ex)
             {
@@ -395,7 +405,14 @@ namespace Cognex.Designer.Database.Services.Internal
 
                 // Blocks until every record loop has exited. A loop can still be finishing a
                 // TryTake wait or a batch write at this point.
-                Task.WaitAll(m_tasks.Values.Select(t => t).ToArray());
+                try
+                {
+                    Task.WaitAll(m_tasks.Values.Select(t => t).ToArray());
+                }
+                catch (AggregateException ex)
+                {
+                    ex.Handle(e => e is OperationCanceledException);
+                }
                 m_tasks.Clear();
             }
         }
