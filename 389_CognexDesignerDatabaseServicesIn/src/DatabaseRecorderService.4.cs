@@ -41,6 +41,7 @@ namespace Cognex.Designer.Database.Services.Internal
         public void Dispose()
         {
             ShutdownBulkBuffers();
+            ParallelRegionScheduler = null;
         }
         
         [Saved]
@@ -116,12 +117,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 throw new ArgumentOutOfRangeException("values", "Anzahl der Spalten im INSERT Befehl stimmt nicht mit übergebenen Werten überein "
                                                                                  + string.Format("| ({0})", dbCommand.Parameters.Count));
             }
-            // Prüfen ob ein Buffer für diese Datenbank existiert. Falls nicht, wird
-            // ein neuer Buffer angelegt
-            if (!_databaseToBulkBufferDictionary.ContainsKey(database))
-            {
-                _databaseToBulkBufferDictionary.Add(database, new BlockingCollection<BulkEntry>());
-            }
+            BlockingCollection<BulkEntry> bulkBuffer;
 
             #region BEGIN LOCK
 
@@ -129,6 +125,14 @@ namespace Cognex.Designer.Database.Services.Internal
             // apart from RefreshThreads and ShutdownBulkBuffers.
             lock (_bulkBufferSyncRoot)
             {
+                // Prüfen ob ein Buffer für diese Datenbank existiert. Falls nicht, wird
+                // ein neuer Buffer angelegt
+                if (!_databaseToBulkBufferDictionary.ContainsKey(database))
+                {
+                    _databaseToBulkBufferDictionary.Add(database, new BlockingCollection<BulkEntry>());
+                }
+                bulkBuffer = _databaseToBulkBufferDictionary[database];
+
                 // Sicheres Starten des Bulk - Tasks für diese Datenbank
                 if (!_dbRecordingBufferTasks.ContainsKey(database))
                 {
@@ -146,7 +150,7 @@ namespace Cognex.Designer.Database.Services.Internal
             #endregion
 
             // Nun existiert der Buffer und wird mit neuen Daten gefüllt
-            _databaseToBulkBufferDictionary[database].Add(new BulkEntry(dbCommand, values));
+            bulkBuffer.Add(new BulkEntry(dbCommand, values));
         }
 
         public void PostBulkCommitAction(IDatabase database, Action<int> action)
@@ -157,14 +161,17 @@ namespace Cognex.Designer.Database.Services.Internal
             if (action == null)
                 throw new ArgumentNullException("action");
 
-            if (!_postBulkCommitActionByDatabaseDictionary.ContainsKey(database))
+            lock (_postBulkCommitActionByDatabaseDictionary)
             {
-                _postBulkCommitActionByDatabaseDictionary.Add(database, action);
-            }
-            else // schon vorhanden, es wird das Delegate getauscht
-            {
-                Logger.Debug("Mehrere Aufrufe von der gleichen Datenbank für !Bulk!-Aktion. Ersetze letzen Aufruf mit aktuellem Aufruf");
-                _postBulkCommitActionByDatabaseDictionary[database] = action;
+                if (!_postBulkCommitActionByDatabaseDictionary.ContainsKey(database))
+                {
+                    _postBulkCommitActionByDatabaseDictionary.Add(database, action);
+                }
+                else // schon vorhanden, es wird das Delegate getauscht
+                {
+                    Logger.Debug("Mehrere Aufrufe von der gleichen Datenbank für !Bulk!-Aktion. Ersetze letzen Aufruf mit aktuellem Aufruf");
+                    _postBulkCommitActionByDatabaseDictionary[database] = action;
+                }
             }
         }
 
@@ -280,9 +287,12 @@ namespace Cognex.Designer.Database.Services.Internal
                 // The callback receives the row total of one committed batch, not a running total;
                 // it runs on the buffering thread, and an exception from it is logged like a
                 // database failure.
-                if (_postBulkCommitActionByDatabaseDictionary.ContainsKey(database))
+                lock (_postBulkCommitActionByDatabaseDictionary)
                 {
-                    _postBulkCommitActionByDatabaseDictionary[database](rowsAffected);
+                    if (_postBulkCommitActionByDatabaseDictionary.ContainsKey(database))
+                    {
+                        _postBulkCommitActionByDatabaseDictionary[database](rowsAffected);
+                    }
                 }
             }
             catch (Exception ex)
@@ -336,7 +346,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
                 // Blocks the caller until every buffering task has left its loop, including a
                 // batch commit that is in progress.
-                Task.WaitAll(_dbRecordingBufferTasks.Values.Select(t => t).ToArray()); // Warte Aktionen der Einzelnen Buffer - Tasks ab
+                Task.WaitAll(_dbRecordingBufferTasks.Values.Select(t => t.ContinueWith(_ => { }, TaskScheduler.Default)).ToArray()); // Warte Aktionen der Einzelnen Buffer - Tasks ab
                 _dbRecordingBufferTasks.Clear();
             }
         }
