@@ -121,19 +121,21 @@ namespace Cognex.Designer.Database.Services.Internal
         throw new ArgumentOutOfRangeException("values", "Values array must have the same size as the number of elements in the command. Parameter count: " + string.Format("{0}", dbCommand.Parameters.Count));
       }
 
-      // This check and Add run outside syncRoot, so two first calls for the same database on
-      // different threads can race here.
-      if (!this.bulkCommandQueues.ContainsKey(database))
-      {
-        this.bulkCommandQueues.Add(database, new BlockingCollection<DbCommandQueue>());
-      }
+      // The queue is looked up and created under syncRoot, so two first calls for the same
+      // database on different threads share one queue.
+      BlockingCollection<DbCommandQueue> commandQueue;
 
       // Create the thread a-priori. Shutdown will still work, even if some or all worker threads had not been created.
       lock (this.syncRoot)
       {
+        if (!this.bulkCommandQueues.ContainsKey(database))
+        {
+          this.bulkCommandQueues.Add(database, new BlockingCollection<DbCommandQueue>());
+        }
+
+        commandQueue = this.bulkCommandQueues[database];
         if (!this.bulkWorkerTasks.ContainsKey(database))
         {
-          var commandQueue = this.bulkCommandQueues[database];
           // The worker gets the token of the current poolShutdownHandle, so only a Cleanup cancels
           // it. RefreshThreads must have run first, since the handle and the scheduler are only
           // created there.
@@ -144,7 +146,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
       // The item is added after the worker exists, so the worker reads from the same
       // BlockingCollection that was captured for it under the lock.
-      this.bulkCommandQueues[database].Add(new DbCommandQueue(dbCommand, values));
+      commandQueue.Add(new DbCommandQueue(dbCommand, values));
     }
     
     /// <summary>
@@ -165,14 +167,17 @@ namespace Cognex.Designer.Database.Services.Internal
       }
 
       // Only one action is kept per database. A second registration replaces the first.
-      if (!this.commitActions.ContainsKey(database))
+      lock (this.commitActions)
       {
-        this.commitActions.Add(database, action);
-      }
-      else
-      {
-        Logger.Debug("The action for the database is being overridden!");
-        this.commitActions[database] = action;
+        if (!this.commitActions.ContainsKey(database))
+        {
+          this.commitActions.Add(database, action);
+        }
+        else
+        {
+          Logger.Debug("The action for the database is being overridden!");
+          this.commitActions[database] = action;
+        }
       }
     }
 
@@ -241,7 +246,7 @@ namespace Cognex.Designer.Database.Services.Internal
             // Additionally, check if we have already hit the bulk buffer size limit. This prevents overeager bursts of bulk transactions.
             if (timeSinceLastBulk.ElapsedMilliseconds >= this.BulkBufferPeriod || bulkList.Count >= this.BulkBufferSize)
             {
-              this.DoBulkInsert(d, bulkList.ToArray(), abortSignal);
+              this.DoBulkInsert(d, bulkList.ToArray(), CancellationToken.None);
               bulkList.Clear(); // Reset the list
               timeSinceLastBulk.Restart();
             }
@@ -250,7 +255,7 @@ namespace Cognex.Designer.Database.Services.Internal
           {
             // No new entry delivered - but the time is up and there's still work left. Do a bulk insert!
             // (Code duplication is on purpose)
-            this.DoBulkInsert(d, bulkList.ToArray(), abortSignal);
+            this.DoBulkInsert(d, bulkList.ToArray(), CancellationToken.None);
             bulkList.Clear(); // Reset the list
             timeSinceLastBulk.Restart();
           }
@@ -264,6 +269,11 @@ namespace Cognex.Designer.Database.Services.Internal
         {
           Logger.ErrorException("Exception in bulk worker thread for database driver " + d.Name + " occurred!", e);
         }
+      }
+
+      if (bulkList.Any())
+      {
+        this.DoBulkInsert(d, bulkList.ToArray(), CancellationToken.None);
       }
     }
 
@@ -319,9 +329,15 @@ namespace Cognex.Designer.Database.Services.Internal
         }
 
         // Execute the post commit action
-        if (this.commitActions.ContainsKey(d))
+        Action<int> commitAction;
+        lock (this.commitActions)
         {
-          this.commitActions[d].Invoke(totalRows);
+          this.commitActions.TryGetValue(d, out commitAction);
+        }
+
+        if (commitAction != null)
+        {
+          commitAction.Invoke(totalRows);
         }
       }
       catch (Exception exception)
@@ -394,7 +410,14 @@ namespace Cognex.Designer.Database.Services.Internal
         }
         
         // Wait until all workers have finished work
-        Task.WaitAll(this.bulkWorkerTasks.Values.Select(t => t).ToArray());  // ToArray necessary because WaitAll wants an array!
+        try
+        {
+          Task.WaitAll(this.bulkWorkerTasks.Values.Select(t => t).ToArray());  // ToArray necessary because WaitAll wants an array!
+        }
+        catch (AggregateException)
+        {
+          // Tasks cancelled before they ran end here; the workers themselves log their errors.
+        }
 
         // The queues are kept, so a later EnqueueBulk starts a fresh worker on the same collection
         // and any items left in it are written.
