@@ -178,17 +178,21 @@ namespace Cognex.Designer.Database.Services.Internal
                                     Resources.ValuesCntExceptionMessage + string.Format(Resources.ValuesCntExceptionMessage2, dbCommand.Parameters.Count));
             }
 
-            // Check if we have existing queue
-            if (!bulkCommandDictionary.ContainsKey(database))
-            {
-                // The queue is unbounded, so Add never blocks the caller.
-                var queue = new BlockingCollection<BulkValues>();
-                bulkCommandDictionary.Add(database, queue);
-            }
+            BlockingCollection<BulkValues> bulkQueue;
 
             // Lock down thread creation pipe
             lock (lockObj)
             {
+                // Check if we have existing queue
+                if (!bulkCommandDictionary.ContainsKey(database))
+                {
+                    // The queue is unbounded, so Add never blocks the caller.
+                    var newQueue = new BlockingCollection<BulkValues>();
+                    bulkCommandDictionary.Add(database, newQueue);
+                }
+
+                bulkQueue = bulkCommandDictionary[database];
+
                 // Solely thread for this database
                 if (!threadDictionary.ContainsKey(database))
                 {
@@ -202,7 +206,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
             // The queue takes items in FIFO order, so each database receives commands in the order
             // the caller enqueued them.
-            bulkCommandDictionary[database].Add(new BulkValues(dbCommand, values));
+            bulkQueue.Add(new BulkValues(dbCommand, values));
         }
         #endregion
 
@@ -226,15 +230,18 @@ namespace Cognex.Designer.Database.Services.Internal
                 throw new ArgumentNullException(Resources.ParamAction);
             }
 
-            if (!bulkActionDictionary.ContainsKey(database))
+            lock (bulkActionDictionary)
             {
-                bulkActionDictionary.Add(database, action);
-            }
-            else
-            {
-                // A second registration for the same database replaces the first.
-                Log.Debug(Resources.DbActionReplace);
-                bulkActionDictionary[database] = action; // Replace
+                if (!bulkActionDictionary.ContainsKey(database))
+                {
+                    bulkActionDictionary.Add(database, action);
+                }
+                else
+                {
+                    // A second registration for the same database replaces the first.
+                    Log.Debug(Resources.DbActionReplace);
+                    bulkActionDictionary[database] = action; // Replace
+                }
             }
         }
         #endregion
@@ -396,11 +403,17 @@ namespace Cognex.Designer.Database.Services.Internal
                 }
 
                 // Commit
-                if (bulkActionDictionary.ContainsKey(database))
+                Action<int> postAction;
+                lock (bulkActionDictionary)
+                {
+                    bulkActionDictionary.TryGetValue(database, out postAction);
+                }
+
+                if (postAction != null)
                 {
                     // Runs on the worker thread only after a successful commit, and receives the
                     // total affected rows.
-                    bulkActionDictionary[database].Invoke(count);
+                    postAction.Invoke(count);
                 }
             }
             catch (Exception ex)
@@ -458,7 +471,17 @@ namespace Cognex.Designer.Database.Services.Internal
                 }
 
                 // Wait for tasks
-                Task.WaitAll(threadDictionary.Values.Select(t => t).ToArray());
+                try
+                {
+                    Task.WaitAll(threadDictionary.Values.Select(t => t).ToArray());
+                }
+                catch (AggregateException ex)
+                {
+                    if (!ex.InnerExceptions.All(e => e is OperationCanceledException))
+                    {
+                        throw;
+                    }
+                }
 
                 // Clear thread dictionary
                 threadDictionary.Clear();
