@@ -259,9 +259,10 @@ namespace DbConnectionExtensions
                 , m
                 , "]");
             be.CommandType = CommandType.Text;
+            DbDataReader bf = null;
             try
             {
-                DbDataReader bf = be.ExecuteReader();
+                bf = be.ExecuteReader();
                 // For non-T-SQL databases a reader with no rows returns the empty list at once;
                 // T-SQL falls through to the read loop, which yields the same empty result.
                 if (!d.IsTSql && !bf.HasRows)
@@ -335,14 +336,22 @@ namespace DbConnectionExtensions
                     p.Add(bi);
                 }
 
-                // The reader is closed only on the success path; an exception before this line
-                // leaves it unclosed.
+                // The reader is closed here on the success path; the finally block below also
+                // closes it on early return or error.
                 bf.Close();
             }
 
             catch (Exception bq)
             {
                 Log.InfoException("M5m9b6gJsok21RdCycHrgkpZloZo3c$QQx9ghyKjr@9Lrg@Qm" + m, bq);
+            }
+
+            finally
+            {
+                if (bf != null)
+                {
+                    bf.Close();
+                }
             }
 
             return p;
