@@ -16,7 +16,7 @@ namespace Cognex.Designer.Database.Services.Internal
         static readonly ILogger _logger = LogManager.GetLogger(typeof(Queries));
 
         /// <summary>
-        /// Adds every given column to the table in one ALTER TABLE statement. An empty list sends
+        /// Adds every given column to the table, one ALTER TABLE statement per column, all sent as one command. An empty list sends
         /// nothing. A failing statement is logged as a warning and not rethrown.
         /// </summary>
         public static void AddColumns(this DbConnection sqlConnection, string tableName, IEnumerable<DataColumn> columnsToRemove, Action<string, int> progress = null)
@@ -26,7 +26,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
             foreach (var col in columnsToRemove)
             {
-                builder.Append($"ADD COLUMN [{col.Name}]");
+                builder.Append($"ALTER TABLE [{tableName}] ADD COLUMN [{col.Name}]");
                 builder.Append(' ');
                 builder.Append(col.DataType.GetSQLDbTypeName());
 
@@ -36,7 +36,7 @@ namespace Cognex.Designer.Database.Services.Internal
                     builder.Append("AUTOINCREMENT(0, 1)");
                 }
 
-                builder.AppendLine(",");
+                builder.AppendLine(";");
                 count++;
             }
 
@@ -45,9 +45,9 @@ namespace Cognex.Designer.Database.Services.Internal
 
             var command = sqlConnection.CreateCommand();
             command.CommandType = CommandType.Text;
-            // Trim drops the final line break first, so TrimEnd can then remove the last comma.
-            var columnDefinition = builder.ToString().Trim().TrimEnd(',');
-            command.CommandText = $"ALTER TABLE [{tableName}] {columnDefinition}{Environment.NewLine}";
+            // Each column has its own ALTER TABLE statement, ended by a semicolon.
+            var columnDefinition = builder.ToString().Trim();
+            command.CommandText = columnDefinition;
             
             try
             {
@@ -97,7 +97,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             var command = sqlConnection.CreateCommand();
             command.CommandType = CommandType.Text;
-            command.CommandText = "DELETE FROM " + tableName;
+            command.CommandText = $"DELETE FROM [{tableName}]";
             
             try
             {
@@ -115,7 +115,7 @@ namespace Cognex.Designer.Database.Services.Internal
         /// </summary>
         public static void InsertInfo(this DbConnection sqlConnection, IDatabase database, string tableName, List<DataColumn> columns, List<List<object>> data, Action<string, int> progress = null)
         {
-            var columnsTemp = columns.ToList().Select(d =>  $"[{d.Name}]").ToList();
+            var columnsTemp = columns.ToList().Where(d => !d.Index.IsAutoIncrement).Select(d =>  $"[{d.Name}]").ToList();
             var temp = string.Join(",", columnsTemp);
 
             // Progress is reported every hundredth of the rows. For example, 250 rows give a step
@@ -185,8 +185,8 @@ namespace Cognex.Designer.Database.Services.Internal
         }
 
         /// <summary>
-        /// Builds one ALTER TABLE statement from the given columns. An empty list sends nothing,
-        /// and a failure is logged as a warning.
+        /// Drops every given column, one ALTER TABLE statement per column, all sent as one command.
+        /// An empty list sends nothing, and a failure is logged as a warning.
         /// </summary>
         public static void RemoveColumn(this DbConnection sqlConnection, string tableName, IEnumerable<DataColumn> columnsToRemove)
         {
@@ -196,7 +196,8 @@ namespace Cognex.Designer.Database.Services.Internal
 
             foreach (var col in columnsToRemove)
             {
-                builder.Append($"DROP COLUMN [{col.Name}]");
+                builder.Append($"ALTER TABLE [{tableName}] DROP COLUMN [{col.Name}]");
+                builder.AppendLine(";");
                 count++;
             }
 
@@ -205,8 +206,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
             var command = sqlConnection.CreateCommand();
             command.CommandType = CommandType.Text;
-            var columnDefinition = builder.ToString().TrimEnd(',');
-            command.CommandText = $"ALTER TABLE [{tableName}] {columnDefinition}{Environment.NewLine}";
+            command.CommandText = builder.ToString().Trim();
 
             try
             {
@@ -233,9 +233,10 @@ namespace Cognex.Designer.Database.Services.Internal
             command.CommandType = CommandType.Text;
             command.CommandText = $"SELECT {temp} FROM [{tableName}]";
 
+            DbDataReader reader = null;
             try
             {
-                var reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
                 // The HasRows shortcut is used only when the database is not T-SQL. Otherwise the
                 // read loop alone decides.
                 if (!database.IsTSql && !reader.HasRows)
@@ -292,6 +293,10 @@ namespace Cognex.Designer.Database.Services.Internal
             catch (Exception ex)
             {
                 _logger.InfoException("SelectData : " + tableName, ex);
+            }
+            finally
+            {
+                reader?.Dispose();
             }
             return results;
         }
