@@ -137,7 +137,7 @@ namespace Cognex.Designer.Database.Services.Internal
         /// <param name="progress">The progress.</param>
         public static void InsertInfo(this DbConnection sqlConnection, IDatabase database, string tableName, List<DataColumn> columns, List<List<object>> data, Action<string, int> progress = null)
         {
-            var colNames = columns.Select(d => string.Format("[{0}]", d.Name)).ToList();
+            var colNames = columns.Where(d => !d.Index.IsAutoIncrement).Select(d => string.Format("[{0}]", d.Name)).ToList();
             var colNamesCommaDelimited = string.Join(",", colNames);
 
             // Truncated to whole rows, so progress fires every data.Count/100 rows: 250 rows gives
@@ -238,7 +238,7 @@ namespace Cognex.Designer.Database.Services.Internal
             var deleteCmd = sqlConnection.CreateCommand();
             deleteCmd.CommandType = CommandType.Text;
             var columns = sb.ToString().TrimEnd(',');
-            deleteCmd.CommandText = string.Format(@"ALTER TABLE {0} DROP 
+            deleteCmd.CommandText = string.Format(@"ALTER TABLE {0} DROP COLUMN 
 {1}
 {2}", tableName, columns, Environment.NewLine);
 
@@ -270,9 +270,10 @@ namespace Cognex.Designer.Database.Services.Internal
             selectCmd.CommandType = CommandType.Text;
             selectCmd.CommandText = "SELECT " + colNamesCommaDelimited + " FROM [" + tableName + "]";
 
+            DbDataReader reader = null;
             try
             {
-                var reader = selectCmd.ExecuteReader();
+                reader = selectCmd.ExecuteReader();
                 // For non-T-SQL databases an empty result returns the empty list straight away.
                 if (!database.IsTSql && !reader.HasRows)
                 {
@@ -349,6 +350,13 @@ namespace Cognex.Designer.Database.Services.Internal
                 // Any failure is logged at Info level and the rows read before it are still
                 // returned.
                 logger.InfoException("Service Database:" + tableName, e);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Dispose();
+                }
             }
 
             return data;
