@@ -138,40 +138,44 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public override DataColumn[] GetColumnList(string tableName)
         {
-            var cmd = Connection.CreateCommand();
-            cmd.CommandType = CommandType.Text;
-
-            cmd.CommandText = "PRAGMA table_info(" + QuoteIdentifier(tableName) + ");";
-
-            // Opens the connection lazily; an already open connection is reused and is left open
-            // afterwards.
-            if (Connection.State == ConnectionState.Closed)
+            using (var cmd = Connection.CreateCommand())
             {
-                Connection.Open();
-            }
+                cmd.CommandType = CommandType.Text;
 
-            var sqlDataReader = cmd.ExecuteReader();
-            var fields = new List<DataColumn>();
+                cmd.CommandText = "PRAGMA table_info(" + QuoteIdentifier(tableName) + ");";
 
-            while (sqlDataReader.Read())
-            {
-                //Translate sql type to CLR type.
-
-                string fieldType = Convert.ToString(sqlDataReader.GetValue(2));
-
-                if (string.IsNullOrEmpty(fieldType))
+                // Opens the connection lazily; an already open connection is reused and is left open
+                // afterwards.
+                if (Connection.State == ConnectionState.Closed)
                 {
-                    // The last dot-separated part of Filename is logged as the database name, so
-                    // for data.db3 this prints db3.
-                    log.Warn(string.Format("Invalid table structure for table {0}[{1}] while db name is {2}", Convert.ToString(sqlDataReader.GetValue(0)), tableName, this.Filename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault()));
-                    continue;
+                    Connection.Open();
                 }
 
-                var columnName = Convert.ToString(sqlDataReader.GetValue(1));
-                fields.Add(new DataColumn(columnName, SqlTypeConversions.GetCLRType(fieldType), false));
-            }
+                using (var sqlDataReader = cmd.ExecuteReader())
+                {
+                    var fields = new List<DataColumn>();
 
-            return fields.ToArray();
+                    while (sqlDataReader.Read())
+                    {
+                        //Translate sql type to CLR type.
+
+                        string fieldType = Convert.ToString(sqlDataReader.GetValue(2));
+
+                        if (string.IsNullOrEmpty(fieldType))
+                        {
+                            // The last dot-separated part of Filename is logged as the database name, so
+                            // for data.db3 this prints db3.
+                            log.Warn(string.Format("Invalid table structure for table {0}[{1}] while db name is {2}", Convert.ToString(sqlDataReader.GetValue(0)), tableName, this.Filename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault()));
+                            continue;
+                        }
+
+                        var columnName = Convert.ToString(sqlDataReader.GetValue(1));
+                        fields.Add(new DataColumn(columnName, SqlTypeConversions.GetCLRType(fieldType), false));
+                    }
+
+                    return fields.ToArray();
+                }
+            }
         }
 
         public override bool GetIsTsql()
@@ -181,41 +185,47 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public override string[] GetTableListFromDatabase()
         {
-            var cmd = Connection.CreateCommand();
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table'";
-
-            if (Connection.State == ConnectionState.Closed)
+            using (var cmd = Connection.CreateCommand())
             {
-                Connection.Open();
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table'";
+
+                if (Connection.State == ConnectionState.Closed)
+                {
+                    Connection.Open();
+                }
+
+                using (var sqlDataReader = cmd.ExecuteReader())
+                {
+                    var tables = new List<string>();
+
+                    while (sqlDataReader.Read())
+                    {
+                        tables.Add(sqlDataReader.GetString(0));
+                    }
+
+                    return tables.ToArray();
+                }
             }
-
-            var sqlDataReader = cmd.ExecuteReader();
-            var tables = new List<string>();
-
-            while (sqlDataReader.Read())
-            {
-                tables.Add(sqlDataReader.GetString(0));
-            }
-
-            return tables.ToArray();
         }
 
         public override void RenameTable(string currentTableName, string newTableName)
         {
-            var cmd = Connection.CreateCommand();
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText = string.Format("ALTER TABLE {0} RENAME TO {1}", QuoteIdentifier(currentTableName), QuoteIdentifier(newTableName));
+            using (var cmd = Connection.CreateCommand())
+            {
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = string.Format("ALTER TABLE {0} RENAME TO {1}", QuoteIdentifier(currentTableName), QuoteIdentifier(newTableName));
 
-            // A failed rename is only logged, so the caller is not told that the table kept its
-            // old name.
-            try
-            {
-                cmd.ExecuteNonQuery();
-            }
-            catch (Exception e)
-            {
-                log.WarnException("Failed to change table name " + currentTableName, e);
+                // A failed rename is only logged, so the caller is not told that the table kept its
+                // old name.
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                catch (Exception e)
+                {
+                    log.WarnException("Failed to change table name " + currentTableName, e);
+                }
             }
         }
 
