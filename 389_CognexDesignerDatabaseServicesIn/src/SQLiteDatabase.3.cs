@@ -143,10 +143,12 @@ namespace Cognex.Designer.Database.Services.Internal
                 // passed on for conversion.
                 if (string.IsNullOrEmpty(dataType))
                 {
-                    _logger.Warn(string.Format($"Result from table_info lacks the datatype of the column - The column will be returned as a string", Convert.ToString(dbDataReader.GetValue(0)), tableName, _filename.Split(new string[1] { ("/") }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault<string>()));
+                    _logger.Warn(string.Format("Result from table_info lacks the datatype of the column {0} in table {1} of {2} - The column will be returned as a string", Convert.ToString(dbDataReader.GetValue(0)), tableName, _filename.Split(new string[1] { ("/") }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault<string>()));
                 }
                 list.Add(new DataColumn(Convert.ToString(dbDataReader.GetValue(1)), SqlTypeConversions.GetCLRType(dataType), false));
             }
+            dbDataReader.Dispose();
+            command.Dispose();
             return list.ToArray();
         }
 
@@ -163,9 +165,9 @@ namespace Cognex.Designer.Database.Services.Internal
 
             command = Connection.CreateCommand();
             command.CommandType = CommandType.Text;
-            // sqlite_master lists indexes, triggers and views along with tables, and every one of
-            // these names is returned.
-            command.CommandText = $"SELECT name FROM sqlite_master";
+            // sqlite_master lists indexes, triggers and views along with tables, so only entries
+            // of type 'table' are returned.
+            command.CommandText = $"SELECT name FROM sqlite_master WHERE type='table'";
             if (Connection.State == ConnectionState.Closed)
                 Connection.Open();
             dbDataReader = command.ExecuteReader();
@@ -175,6 +177,8 @@ namespace Cognex.Designer.Database.Services.Internal
             {
                 list.Add(dbDataReader.GetString(0));
             }
+            dbDataReader.Dispose();
+            command.Dispose();
             return list.ToArray();
         }
 
@@ -228,9 +232,9 @@ namespace Cognex.Designer.Database.Services.Internal
 
         protected static string GetSafeDataSource(string dataSource)
         {
-            if (dataSource != null && dataSource.Length > 2 && dataSource.StartsWith("Data Source=") && dataSource[2] != '\\')
+            if (dataSource != null && dataSource.Length > 2 && dataSource.StartsWith("\\\\") && dataSource[2] != '\\')
             {
-                return "Data Source=" + dataSource;
+                return "\\\\" + dataSource;
             }
             return dataSource;
         }
