@@ -179,30 +179,33 @@ namespace Cognex.Designer.Database.Services.Internal
                 this.Connection.Open();
             }
 
-            reader = command.ExecuteReader();
-            table = new List<DataColumn>();
-            while (reader.Read())
+            using (command)
+            using (reader = command.ExecuteReader())
             {
-                columnType = Convert.ToString(reader.GetValue(2));
-
-                // Columns can be declared without a type. These are still added, with whatever CLR
-                // type GetCLRType returns for an empty type.
-                if (string.IsNullOrEmpty(columnType))
+                table = new List<DataColumn>();
+                while (reader.Read())
                 {
-                    logger.Warn(string.Format(
-                        "Column {0} of table {1} in file {2} has no declared type.",
-                        Convert.ToString(reader.GetValue(0)),
-                        tableName,
-                        this.filename.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault()));
+                    columnType = Convert.ToString(reader.GetValue(2));
+
+                    // Columns can be declared without a type. These are still added, with whatever CLR
+                    // type GetCLRType returns for an empty type.
+                    if (string.IsNullOrEmpty(columnType))
+                    {
+                        logger.Warn(string.Format(
+                            "Column {0} of table {1} in file {2} has no declared type.",
+                            Convert.ToString(reader.GetValue(0)),
+                            tableName,
+                            this.filename.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault()));
+                    }
+
+                    table.Add(new DataColumn(
+                        Convert.ToString(reader.GetValue(1)),
+                        SqlTypeConversions.GetCLRType(columnType),
+                        false));
                 }
 
-                table.Add(new DataColumn(
-                    Convert.ToString(reader.GetValue(1)),
-                    SqlTypeConversions.GetCLRType(columnType),
-                    false));
+                return table.ToArray();
             }
-
-            return table.ToArray();
         }
 
         /// <summary>
@@ -234,14 +237,17 @@ namespace Cognex.Designer.Database.Services.Internal
                 this.Connection.Open();
             }
 
-            reader = command.ExecuteReader();
-            table = new List<string>();
-            while (reader.Read())
+            using (command)
+            using (reader = command.ExecuteReader())
             {
-                table.Add((string)reader.GetString(0));
-            }
+                table = new List<string>();
+                while (reader.Read())
+                {
+                    table.Add((string)reader.GetString(0));
+                }
 
-            return table.ToArray();
+                return table.ToArray();
+            }
         }
 
         /// <summary>
