@@ -215,9 +215,13 @@ namespace Cognex.Designer.Database.Services.Internal
                 command.CommandType = CommandType.Text;
                 // Both names are formatted straight into the statement text without quoting.
                 command.CommandText = string.Format(Resource.ResourceKey.DatabaseUpdateTableName, currentTableName, newTableName);
+                if (this.Connection.State == ConnectionState.Closed)
+                {
+                    this.Connection.Open();
+                }
                 try
                 {
-                    // A failed rename is logged and swallowed, so the caller gets no error and the
+                    // A failed rename is logged and then passed on to the caller, and the
                     // table keeps its old name.
                     command.ExecuteNonQuery();
                 }
@@ -225,6 +229,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 {
                     //logged but not shown for a connection
                     Log.WarnException(ResourceKey.DatabaseFailedToUpdateTableName + currentTableName, ex);
+                    throw;
                 }
             }
         }
