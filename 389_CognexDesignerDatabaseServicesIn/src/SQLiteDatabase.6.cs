@@ -167,7 +167,7 @@ namespace Cognex.Designer.Database.Services.Internal
             using (var cmd = Connection.CreateCommand())
             {
                 cmd.CommandType = CommandType.Text;
-                cmd.CommandText = "SELECT * FROM [" + EscapeIdentifier(tableName) + "] LIMIT 1";
+                cmd.CommandText = "PRAGMA table_info([" + EscapeIdentifier(tableName) + "])";
 
                 // A closed connection is opened here and is left open after the read.
                 if (Connection.State == ConnectionState.Closed)
@@ -258,6 +258,10 @@ namespace Cognex.Designer.Database.Services.Internal
             catch (Exception err)
             {
                 Logger.WarnException("Failed to rename table " + currentTableName, err);
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
         #endregion
