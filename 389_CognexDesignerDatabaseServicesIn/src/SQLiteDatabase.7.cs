@@ -102,31 +102,35 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public override DataColumn[] GetColumnList(string tableName)
         {
-            var cmd = this.Connection.CreateCommand();
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText = "PRAGMA table_info(" + QuoteIdentifier(tableName) + ")";
-
-            if (this.Connection.State == ConnectionState.Closed)
+            using (var cmd = this.Connection.CreateCommand())
             {
-                this.Connection.Open();
-            }
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = "PRAGMA table_info(" + QuoteIdentifier(tableName) + ")";
 
-            var reader = cmd.ExecuteReader();
-            var colList = new System.Collections.Generic.List<DataColumn>();
-            while (reader.Read())
-            {
-                var colType = Convert.ToString(reader.GetValue(2));
-                if (string.IsNullOrEmpty(colType))
+                if (this.Connection.State == ConnectionState.Closed)
                 {
-                    // Only the part after the last backslash is logged. A column declared without
-                    // a type still gets added, with whatever CLR type GetCLRType maps an empty
-                    // name to.
-                    this.logger.Warn(string.Format(Properties.Resources.SQLiteEmptyColumnType_3p, Convert.ToString(reader.GetValue(0)), tableName, this.Filename.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault()));
+                    this.Connection.Open();
                 }
 
-                colList.Add(new DataColumn(Convert.ToString(reader.GetValue(1)), SqlTypeConversions.GetCLRType(colType, false)));
+                using (var reader = cmd.ExecuteReader())
+                {
+                    var colList = new System.Collections.Generic.List<DataColumn>();
+                    while (reader.Read())
+                    {
+                        var colType = Convert.ToString(reader.GetValue(2));
+                        if (string.IsNullOrEmpty(colType))
+                        {
+                            // Only the part after the last backslash is logged. A column declared without
+                            // a type still gets added, with whatever CLR type GetCLRType maps an empty
+                            // name to.
+                            this.logger.Warn(string.Format(Properties.Resources.SQLiteEmptyColumnType_3p, Convert.ToString(reader.GetValue(0)), tableName, this.Filename.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries).LastOrDefault()));
+                        }
+
+                        colList.Add(new DataColumn(Convert.ToString(reader.GetValue(1)), SqlTypeConversions.GetCLRType(colType, false)));
+                    }
+                    return colList.ToArray();
+                }
             }
-            return colList.ToArray();
         }
 
         public override bool GetIsTsql()
@@ -136,23 +140,27 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public override string[] GetTableListFromDatabase()
         {
-            var cmd = this.Connection.CreateCommand();
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText = "SELECT name FROM sqlite_master WHERE type='table'";
-
-            if (this.Connection.State == ConnectionState.Closed)
+            using (var cmd = this.Connection.CreateCommand())
             {
-                this.Connection.Open();
-            }
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = "SELECT name FROM sqlite_master WHERE type='table'";
 
-            var reader = cmd.ExecuteReader();
-            var list = new System.Collections.Generic.List<string>();
-            while (reader.Read())
-            {
-                list.Add(reader.GetString(0));
-            }
+                if (this.Connection.State == ConnectionState.Closed)
+                {
+                    this.Connection.Open();
+                }
 
-            return list.ToArray();
+                using (var reader = cmd.ExecuteReader())
+                {
+                    var list = new System.Collections.Generic.List<string>();
+                    while (reader.Read())
+                    {
+                        list.Add(reader.GetString(0));
+                    }
+
+                    return list.ToArray();
+                }
+            }
         }
 
         public override void RenameTable(string currentTableName, string newTableName)
