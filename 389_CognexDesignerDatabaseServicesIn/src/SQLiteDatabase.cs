@@ -129,7 +129,8 @@ namespace Cognex.Designer.Database.Services.Internal
 
 		public override DataColumn[] GetColumnList(string tableName)
 		{
-		    var command = Connection.CreateCommand();
+		    using (var command = Connection.CreateCommand())
+		    {
 		    command.CommandType = CommandType.Text;
 		    command.CommandText = "PRAGMA table_info([" + EscapeIdentifier(tableName) + "])";
 
@@ -138,7 +139,8 @@ namespace Cognex.Designer.Database.Services.Internal
 		        Connection.Open();
 		    }
 
-		    var dataReader = command.ExecuteReader();
+		    using (var dataReader = command.ExecuteReader())
+		    {
 		    var columns = new List<DataColumn>();
 
 		    string columnType = null;
@@ -155,6 +157,8 @@ namespace Cognex.Designer.Database.Services.Internal
 		    }
 
 		    return columns.ToArray();
+		    }
+		    }
 		}
 
 		public override bool GetIsTsql()
@@ -164,7 +168,8 @@ namespace Cognex.Designer.Database.Services.Internal
 
 		public override string[] GetTableListFromDatabase()
 		{
-		    var command = Connection.CreateCommand();
+		    using (var command = Connection.CreateCommand())
+		    {
 		    command.CommandType = CommandType.Text;
 		    // Only rows of type 'table' are listed, so views are left out. Internal tables such as
 		    // sqlite_sequence are still included.
@@ -175,7 +180,8 @@ namespace Cognex.Designer.Database.Services.Internal
 		        Connection.Open();
 		    }
 
-		    var dataReader = command.ExecuteReader();
+		    using (var dataReader = command.ExecuteReader())
+		    {
 		    var tableNames = new List<string>();
 
 		    while (dataReader.Read())
@@ -184,6 +190,8 @@ namespace Cognex.Designer.Database.Services.Internal
 		    }
 
 		    return tableNames.ToArray();
+		    }
+		    }
 	    }
 
 		public override void RenameTable(string currentTableName, string newTableName)
