@@ -219,7 +219,7 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent
         command.CommandText = commandText.ToString();
         var checkCommand = Connection.CreateCommand();
         checkCommand.CommandType = CommandType.Text;
-        checkCommand.CommandText = "SELECT OBJECT_ID(@tableName)";
+        checkCommand.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";
         AddParameter(checkCommand, "@tableName", tableName);
         if (Connection.State == ConnectionState.Closed)
         {
@@ -249,12 +249,13 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent
 
                 dc.Index.Name = indexName;
                 dc.Index.IsUnqiue = isUnique;
-                dc.Index.IsUnqiue = isUniqueConstraint;
+                dc.Index.IsUnqiue = isUnique || isUniqueConstraint;
                 dc.Index.IsPrimaryKey = isPrimaryKey;
                 dc.Index.IsDescending = isDescending;
                 dc.Index.IsEnabled = !isDisabled;
 
-                if (isPrimaryKey && Convert.ToInt32(checkResult) != 0)
+                if (isPrimaryKey && checkResult != null && checkResult != DBNull.Value
+                    && string.Equals(Convert.ToString(checkResult), columnName, StringComparison.OrdinalIgnoreCase))
                 {
                     dc.Index.IsAutoIncrement = true;
                 }
@@ -352,6 +353,7 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent
         catch (Exception exception)
         {
             _logger.WarnException("Could not rename the table " + currentTableName, exception);
+            throw;
         }
     }
 
