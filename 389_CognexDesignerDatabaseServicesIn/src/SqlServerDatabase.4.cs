@@ -103,10 +103,10 @@ namespace Cognex.Designer.Database.Services.Internal
             {
                 while (reader.Read())
                 {
-                    // The result columns are read by position: 0 is the column name, 1 is the type
-                    // name, 2 is the nullability text.
-                    var name = Convert.ToString(reader[0]);
-                    var typeName = Convert.ToString(reader[1]);
+                    // The result columns are read by name: COLUMN_NAME, TYPE_NAME and the
+                    // nullability text IS_NULLABLE.
+                    var name = Convert.ToString(reader["COLUMN_NAME"]);
+                    var typeName = Convert.ToString(reader["TYPE_NAME"]);
 
                     var shortName = string.Empty;
 
@@ -131,7 +131,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
                     // SP_COLUMNS reports nullability as the text "YES" or "NO". The comparison is
                     // exact and case-sensitive.
-                    var nullable = Convert.ToString(reader[2]).Equals("YES");
+                    var nullable = Convert.ToString(reader["IS_NULLABLE"]).Equals("YES");
                     dc.IsNullable = nullable ? true : false;
 
                     columns.Add(dc);
@@ -315,7 +315,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
                     current.Index.Name = indexName;
                     current.Index.IsUnqiue = isUnique;
-                    current.Index.IsUnqiue = isUniqueConstraint;
+                    current.Index.IsUnqiue = isUnique || isUniqueConstraint;
                     current.Index.IsPrimaryKey = isPrimaryKey;
                     current.Index.IsDescending = isDescending;
                     current.Index.IsEnabled = !isDisabled;
