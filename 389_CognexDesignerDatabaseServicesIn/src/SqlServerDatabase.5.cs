@@ -267,9 +267,8 @@ namespace Cognex.Designer.Database.Services.Internal
                     // set/update index values
                     column.Index.Name = idxName;
                     column.Index.IsUnqiue = isUnique;
-                    column.Index.IsUnqiue = isPrimary;
-                    column.Index.IsPrimaryKey = isKeyColumn;
-                    column.Index.IsDescending = isIncludedColumn;
+                    column.Index.IsPrimaryKey = isPrimary;
+                    column.Index.IsDescending = Convert.ToBoolean(reader.GetValue(5));
                     column.Index.IsEnabled = !isDisabled;
 
                     if (isKeyColumn && Convert.ToInt32(getIdentity) != 0)
