@@ -72,7 +72,8 @@ namespace Cognex.Designer.Database.Services.Internal
             using (var command = this.Connection.CreateCommand())
             {
                command.CommandType = CommandType.Text;
-               command.CommandText = $"SELECT * FROM {QuoteTableName(tableName)} WHERE (1=2)";
+               command.CommandText = "SELECT COLUMN_NAME, DATA_TYPE, CASE IS_NULLABLE WHEN 'YES' THEN 'true' ELSE 'false' END FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName ORDER BY ORDINAL_POSITION";
+               command.Parameters.Add(new SqlParameter("@tableName", tableName));
                if (this.Connection.State == ConnectionState.Closed)
                {
                   this.Connection.Open();
@@ -170,6 +171,7 @@ namespace Cognex.Designer.Database.Services.Internal
             catch (Exception exception)
             {
                this.Log.WarnException(Properties.Resources.DataColumnsInitializationFailed + currentTableName, exception);
+               throw;
             }
          }
       }
@@ -216,54 +218,61 @@ namespace Cognex.Designer.Database.Services.Internal
 
       private void SqlServerFillIndexes(ref List<DataColumn> columns, string tableName)
       {
-         var command = this.Connection.CreateCommand();
-         command.CommandType = CommandType.Text;
-         var statements = new StringBuilder("SELECT ");
-         statements.AppendLine(string.Format("SCHEMA_NAME(tab.schema_id) AS [Schema]", tableName));
-         statements.AppendLine("    , pk.[name] AS pk_name,ic.index_column_id AS column_id");
-         statements.AppendLine("    , col.[name] AS column_name, tab.[name] AS tab_name, pk.is_unique AS is_unique");
-         statements.AppendLine("    , is_primary_key, ic.is_included_column, is_descending_key");
-         command.CommandText = statements.ToString();
-
-         var newCommand = this.Connection.CreateCommand();
-         newCommand.CommandType = CommandType.Text;
-         newCommand.CommandText = $"PRAGMA index_list({QuoteTableName(tableName)})";
-         if (this.Connection.State == ConnectionState.Closed)
+         using (var command = this.Connection.CreateCommand())
+         using (var newCommand = this.Connection.CreateCommand())
          {
-            this.Connection.Open();
-         }
+            command.CommandType = CommandType.Text;
+            var statements = new StringBuilder("SELECT ");
+            statements.AppendLine("i.[name] AS index_name");
+            statements.AppendLine("    , col.[name] AS column_name, i.is_unique, i.is_unique_constraint");
+            statements.AppendLine("    , i.is_primary_key, ic.is_included_column, ic.is_descending_key, i.is_disabled");
+            statements.AppendLine("FROM sys.indexes AS i");
+            statements.AppendLine("    INNER JOIN sys.index_columns AS ic ON i.object_id = ic.object_id AND i.index_id = ic.index_id");
+            statements.AppendLine("    INNER JOIN sys.columns AS col ON ic.object_id = col.object_id AND ic.column_id = col.column_id");
+            statements.AppendLine("WHERE i.object_id = OBJECT_ID(@tableName)");
+            command.CommandText = statements.ToString();
+            command.Parameters.Add(new SqlParameter("@tableName", QuoteTableName(tableName)));
 
-         var result = newCommand.ExecuteScalar();
-         using (var reader = command.ExecuteReader())
-         {
-            while (reader.Read())
+            newCommand.CommandType = CommandType.Text;
+            newCommand.CommandText = "SELECT OBJECTPROPERTY(OBJECT_ID(@tableName), 'TableHasIdentity')";
+            newCommand.Parameters.Add(new SqlParameter("@tableName", QuoteTableName(tableName)));
+            if (this.Connection.State == ConnectionState.Closed)
             {
-               string indexName = Convert.ToString(reader.GetValue(0));
-               var columnName = Convert.ToString(reader.GetValue(1));
-               var isUnique = Convert.ToBoolean(reader.GetValue(2));
-               var isUniqueConstraint = Convert.ToBoolean(reader.GetValue(3));
-               var isPrimaryKey = Convert.ToBoolean(reader.GetValue(4));
-               var isDescending = Convert.ToBoolean(reader.GetValue(6));
-               var isDisabled = Convert.ToBoolean(reader.GetValue(7));
-               var currentColumn = columns.FirstOrDefault(dc => (dc.Name).Equals(columnName, StringComparison.OrdinalIgnoreCase));
-               if (currentColumn == null)
-               {
-                  continue;
-               }
-
-               currentColumn.Index.Name = indexName;
-               currentColumn.Index.IsUnqiue = isUnique;
-               currentColumn.Index.IsUnqiue = isUniqueConstraint;
-               currentColumn.Index.IsPrimaryKey = isPrimaryKey;
-               currentColumn.Index.IsDescending = isDescending;
-               currentColumn.Index.IsEnabled = !isDisabled;
-               if (isPrimaryKey && Convert.ToInt32(result) != 0)
-               {
-                  currentColumn.Index.IsAutoIncrement = true;
-               }
+               this.Connection.Open();
             }
 
-            reader.Close();
+            var result = newCommand.ExecuteScalar();
+            using (var reader = command.ExecuteReader())
+            {
+               while (reader.Read())
+               {
+                  string indexName = Convert.ToString(reader.GetValue(0));
+                  var columnName = Convert.ToString(reader.GetValue(1));
+                  var isUnique = Convert.ToBoolean(reader.GetValue(2));
+                  var isUniqueConstraint = Convert.ToBoolean(reader.GetValue(3));
+                  var isPrimaryKey = Convert.ToBoolean(reader.GetValue(4));
+                  var isDescending = Convert.ToBoolean(reader.GetValue(6));
+                  var isDisabled = Convert.ToBoolean(reader.GetValue(7));
+                  var currentColumn = columns.FirstOrDefault(dc => (dc.Name).Equals(columnName, StringComparison.OrdinalIgnoreCase));
+                  if (currentColumn == null)
+                  {
+                     continue;
+                  }
+
+                  currentColumn.Index.Name = indexName;
+                  currentColumn.Index.IsUnqiue = isUnique;
+                  currentColumn.Index.IsUnqiue = isUnique || isUniqueConstraint;
+                  currentColumn.Index.IsPrimaryKey = isPrimaryKey;
+                  currentColumn.Index.IsDescending = isDescending;
+                  currentColumn.Index.IsEnabled = !isDisabled;
+                  if (isPrimaryKey && Convert.ToInt32(result) != 0)
+                  {
+                     currentColumn.Index.IsAutoIncrement = true;
+                  }
+               }
+
+               reader.Close();
+            }
          }
       }
    }
