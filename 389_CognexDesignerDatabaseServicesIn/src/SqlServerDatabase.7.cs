@@ -186,6 +186,11 @@ WHERE c.object_id = OBJECT_ID(@TableName)";
                     // A bad name is recorded and the loop carries on, so one exception can list
                     // every rejected column at once.
                     string columnName = Convert.ToString(reader.GetValue(0));
+                    if (dataColumns.Any(dc => dc.Name.Equals(columnName, StringComparison.Ordinal)))
+                    {
+                        continue;
+                    }
+
                     string nameError = string.Empty;
                     if (!ObjectRegister.IsShortNameValid(columnName, ref nameError))
                     {
@@ -204,7 +209,7 @@ WHERE c.object_id = OBJECT_ID(@TableName)";
 
                     // Columns that passed both checks are kept in the order the rows are read.
                     DataColumn dataColumn = new DataColumn(columnName, SqlTypeConversions.GetCLRType(Convert.ToString(reader.GetValue(1))), false);
-                    dataColumn.IsNullable = Convert.ToString(reader.GetValue(2)).Equals("1");
+                    dataColumn.IsNullable = Convert.ToBoolean(reader.GetValue(2));
                     dataColumns.Add(dataColumn);
                 }
 
@@ -383,7 +388,7 @@ WHERE c.object_id = OBJECT_ID(@TableName)";
             indexCommand.CommandType = System.Data.CommandType.Text;
             // Rows are ordered by index name, so for a column in several indexes the last index
             // alphabetically is the one that remains applied.
-            StringBuilder indexQuery = new StringBuilder(@"SELECT i.name AS 'index_name', c.name AS 'Column_Name', i.is_unique_constraint, i.is_unique, i.is_primary_key, i.type_desc, ic.is_descending_key, i.is_disabled
+            StringBuilder indexQuery = new StringBuilder(@"SELECT i.name AS 'index_name', c.name AS 'Column_Name', i.is_unique_constraint, i.is_unique, i.is_primary_key, i.type_desc, ic.is_descending_key, i.is_disabled, c.is_identity
 FROM sys.indexes i
 INNER JOIN sys.index_columns ic ON i.object_id = ic.object_id AND i.index_id = ic.index_id
 INNER JOIN sys.columns c ON ic.object_id = c.object_id AND ic.column_id = c.column_id
@@ -441,10 +446,9 @@ INNER JOIN sys.columns c ON ic.object_id = c.object_id AND ic.column_id = c.colu
                     column.Index.IsPrimaryKey = isPrimary;
                     column.Index.IsDescending = isDescending;
                     column.Index.IsEnabled = !isDisabled;
-                    // Any primary-key column is marked auto-increment whenever the table has at
-                    // least one identity column. For example, a count of 1 marks both columns of a
-                    // two-column primary key.
-                    if (isPrimary && Convert.ToInt32(identityCount) != 0)
+                    // A primary-key column is marked auto-increment only when it is itself an
+                    // identity column.
+                    if (isPrimary && Convert.ToBoolean(reader.GetValue(8)))
                     {
                         column.Index.IsAutoIncrement = true;
                     }
