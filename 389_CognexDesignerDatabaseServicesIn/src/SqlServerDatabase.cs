@@ -186,8 +186,7 @@ namespace Cognex.Designer.Database.Services.Internal
 			newNameParameter.ParameterName = "@newTableName";
 			newNameParameter.Value = (object)newTableName ?? DBNull.Value;
 			command.Parameters.Add(newNameParameter);
-			// A failed rename is only logged as a warning. The caller gets no exception and cannot
-			// tell it failed.
+			// A failed rename is logged as a warning and the exception is passed on to the caller.
 			try
 			{
 				command.ExecuteNonQuery();
@@ -195,6 +194,7 @@ namespace Cognex.Designer.Database.Services.Internal
 			catch (Exception exc)
 			{
 				logger.WarnException("Could not rename table " + currentTableName, exc);
+				throw;
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
 			DbCommand autoIncCommand = Connection.CreateCommand();
 			autoIncCommand.CommandType = CommandType.Text;
-			autoIncCommand.CommandText = "SELECT count(*) FROM  sys.identity_columns ic INNER JOIN sys.tables t ON (ic.object_id = t.object_id) WHERE t.name = @tableName";
+			autoIncCommand.CommandText = "SELECT ic.name FROM  sys.identity_columns ic INNER JOIN sys.tables t ON (ic.object_id = t.object_id) WHERE t.name = @tableName";
 			DbParameter autoIncTableNameParameter = autoIncCommand.CreateParameter();
 			autoIncTableNameParameter.ParameterName = "@tableName";
 			autoIncTableNameParameter.Value = (object)tableName ?? DBNull.Value;
@@ -285,9 +285,16 @@ namespace Cognex.Designer.Database.Services.Internal
 			{
 				Connection.Open();
 			}
-			// The identity count must run before the reader opens, because a SqlConnection without
+			// The identity columns must be read before the reader opens, because a SqlConnection without
 			// MARS cannot run another command while a reader is open on it.
-			object count = autoIncCommand.ExecuteScalar();
+			var identityColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+			using (DbDataReader autoIncReader = autoIncCommand.ExecuteReader())
+			{
+				while (autoIncReader.Read())
+				{
+					identityColumns.Add(Convert.ToString(autoIncReader.GetValue(0)));
+				}
+			}
 			using (DbDataReader reader = command.ExecuteReader())
 			{
 				// A column in several indexes gets one row per index, and each row overwrites Name
@@ -307,9 +314,9 @@ namespace Cognex.Designer.Database.Services.Internal
 						dataColumn.Index.IsPrimaryKey = Convert.ToBoolean(reader.GetValue(4));
 						dataColumn.Index.IsDescending = Convert.ToBoolean(reader.GetValue(5));
 						dataColumn.Index.IsEnabled = !Convert.ToBoolean(reader.GetValue(6));
-						// Identity is counted for the whole table, not per column, so any identity
-						// column in the table flags every primary-key column as auto-increment.
-						if (dataColumn.Index.IsPrimaryKey && Convert.ToInt32(count) != 0)
+						// Only a primary-key column that is itself an identity column is flagged
+						// as auto-increment.
+						if (dataColumn.Index.IsPrimaryKey && identityColumns.Contains(columnName))
 						{
 							dataColumn.Index.IsAutoIncrement = true;
 						}
