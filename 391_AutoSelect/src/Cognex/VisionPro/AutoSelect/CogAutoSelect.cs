@@ -92,7 +92,7 @@ namespace Cognex.VisionPro.AutoSelect
 
 			// Every mutable/serializable field in Other must be copied here.
 			// Won't compile if Other is the wrong type.
-			// Will cause exceptions if any field in Other aren't set or are null.
+			// Null masks and run params in Other stay null in the copy.
 
 			mIsDisposed = false;
 			mTarget = Other.mTarget;
@@ -107,12 +107,12 @@ namespace Cognex.VisionPro.AutoSelect
 			mScoringUniquenessWeight = Other.mScoringUniquenessWeight;
 			mMaxNumResults = Other.mMaxNumResults;
 			mXYOverlap = Other.mXYOverlap;
-			mModelMask = (CogImage8Grey)new CogImage8Grey(Other.mModelMask);
-			mInputImageMask = (CogImage8Grey)new CogImage8Grey(Other.mInputImageMask);
+			mModelMask = (Other.mModelMask == null) ? null : (CogImage8Grey)new CogImage8Grey(Other.mModelMask);
+			mInputImageMask = (Other.mInputImageMask == null) ? null : (CogImage8Grey)new CogImage8Grey(Other.mInputImageMask);
 			mInputImageMaskOffsetX = Other.mInputImageMaskOffsetX;
 			mInputImageMaskOffsetY = Other.mInputImageMaskOffsetY;
-			mPMAlignRunParams = new CogPMAlignRunParams(Other.mPMAlignRunParams);
-			mCNLSearchRunParams = new CogCNLSearchRunParams(Other.mCNLSearchRunParams);
+			mPMAlignRunParams = (Other.mPMAlignRunParams == null) ? null : new CogPMAlignRunParams(Other.mPMAlignRunParams);
+			mCNLSearchRunParams = (Other.mCNLSearchRunParams == null) ? null : new CogCNLSearchRunParams(Other.mCNLSearchRunParams);
 			// Each query point is rebuilt one by one in the same order, so indices match between
 			// Other and the copy.
 			int dQueryPointN = Other.mQueryPoints.Count;
