@@ -55,9 +55,8 @@ namespace Cognex.InSight.ViDi.PC.Emulator
             get { return _cameraEmulation.Resolution; }
             set
             {
-                // A new resolution is ignored while the camera is disabled, but assigning the same
-                // value still raises PropertyChanged.
-                if (_cameraEmulation.Resolution != value && !IsEnabled)
+                // Assigning the same value does nothing.
+                if (_cameraEmulation.Resolution == value)
                     return;
 
                 _cameraEmulation.Resolution = value;
@@ -73,9 +72,7 @@ namespace Cognex.InSight.ViDi.PC.Emulator
                 if (SetField(ref _width, value, nameof(Width)))
                 {
                     // This rebuilds the string from both fields, so changing only the width of
-                    // "800x600" to 1024 gives "1024x600". It goes through the Resolution setter,
-                    // so the change is dropped while IsEnabled is false, even though Width has
-                    // already changed.
+                    // "800x600" to 1024 gives "1024x600". It goes through the Resolution setter.
                     Resolution = $"{_width}x{_height}";
                 }
             }
