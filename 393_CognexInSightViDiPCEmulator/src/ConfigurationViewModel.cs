@@ -144,9 +144,8 @@ namespace Cognex.InSight.ViDi.PC.Emulator
         /// </summary>
         private async Task DoOperation()
         {
-            // finalStatus is never changed, so the finally block always sets Succeeded and
-            // completes with true. That holds for no change, a declined prompt and a caught error
-            // alike.
+            // finalStatus stays Succeeded when nothing changed or the change was applied. A
+            // declined prompt or a caught error resets it to NotDone and completes with false.
             var finalStatus = SingleOperationStatus.Succeeded;
             using (OperationsInProgressIndicator.CreateOperation())
             {
@@ -169,7 +168,10 @@ namespace Cognex.InSight.ViDi.PC.Emulator
                         };
                         var wantsToChange = await Broadcast(yesNoPromptViewModel);
                         if (!wantsToChange)
+                        {
+                            finalStatus = SingleOperationStatus.NotDone;
                             return;
+                        }
                     }
 
                     Logger.Info($"Changing configuration {_configuration}");
@@ -181,6 +183,7 @@ namespace Cognex.InSight.ViDi.PC.Emulator
                 }
                 catch (Exception ex)
                 {
+                    finalStatus = SingleOperationStatus.NotDone;
                     var errorMessage = new ErrorMessageViewModel
                     {
                         Message = Properties.Resources.ErrorConfiguringTheEmulator,
@@ -193,7 +196,7 @@ namespace Cognex.InSight.ViDi.PC.Emulator
                 finally
                 {
                     PrimaryOperationStatus = finalStatus;
-                    this.Complete(true);
+                    this.Complete(finalStatus == SingleOperationStatus.Succeeded);
                 }
             }
         }
