@@ -326,14 +326,24 @@ namespace Cognex.InSight.ViDi.PC.Emulator
             {
                 startInfo.Verb = "runas";
             }
-            startInfo.UseShellExecute = false;
+            startInfo.UseShellExecute = admin;
 
             startInfo.Arguments = "-a stopservice";
 
-            var process = Process.Start(startInfo);
-            process.WaitForExit();
-            // Exit code 7 is treated as the only sign that the service stopped.
-            return process.ExitCode == 7;
+            try
+            {
+                using (var process = Process.Start(startInfo))
+                {
+                    process.WaitForExit();
+                    // Exit code 7 is treated as the only sign that the service stopped.
+                    return process.ExitCode == 7;
+                }
+            }
+            catch (System.ComponentModel.Win32Exception) when (admin)
+            {
+                // The elevation prompt was declined: the service was not stopped.
+                return false;
+            }
         }
 
         protected override void OnStopped()
@@ -414,7 +424,15 @@ namespace Cognex.InSight.ViDi.PC.Emulator
 
             using (var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(_connectTimeoutSeconds)))
             {
-                await clientPipe.Connect(timeout.Token);
+                try
+                {
+                    await clientPipe.Connect(timeout.Token);
+                }
+                catch
+                {
+                    clientPipe.Dispose();
+                    throw;
+                }
             }
 
             return clientPipe;
