@@ -135,8 +135,8 @@ namespace Cognex.VisionPro.PixelMap
       NativePointVector* points = (NativePointVector*)PixelMapNative.Allocate(24);
       mRefPoints = points != null ? PixelMapNative.ConstructPointVector(points) : null;
       // At this point mInputDepth and mOutputDepth still hold their default values, because
-      // SetObjectData runs later. These limits are therefore computed from the defaults, not from
-      // the deserialized depths.
+      // SetObjectData runs later. These limits are computed again once the stored depths have been
+      // restored.
       mMaxInGrey = maxGrey(mInputDepth);
       mMaxOutGrey = maxGrey(mOutputDepth);
 
@@ -155,6 +155,8 @@ namespace Cognex.VisionPro.PixelMap
       // overrides those defaults. The reference points are not written by the base serializer and
       // are restored separately below.
       CogSerializationSurrogate.SetObjectData(this,Info,Ctxt);
+      mMaxInGrey = maxGrey(mInputDepth);
+      mMaxOutGrey = maxGrey(mOutputDepth);
       
       System.String LPointsKey="_ReferencePoints";
       // The key must match the one GetObjectData writes, or the saved points will not be found
@@ -656,12 +658,14 @@ namespace Cognex.VisionPro.PixelMap
     /// <exception cref="CogObjectDisposedException" />
     public void SetInputDepth(ICogImage image)
     {      
-      // The depth is recorded and a change is raised, but mMaxInGrey is not recalculated here, so
-      // the absolute input limits stay as they were.
+      // The depth is recorded, mMaxInGrey is recalculated to match it, the map is invalidated
+      // and a change is raised.
       CogPixelMapImageDepthConstants depth = inputDepth(image);
       if (depth != mInputDepth)
       {
         mInputDepth = depth;
+        mMaxInGrey = maxGrey(depth);
+        mMapInvalid = true;
         OnChanged(SfGetInputDepth);
       }
     }
@@ -997,8 +1001,8 @@ namespace Cognex.VisionPro.PixelMap
         // depth 1 support for grayscale tools using the Pixel Mapping Framework requires a lut size of 
         // 2^8, as opposed to just 2. 
         case CogPixelMapImageDepthConstants.Grey: return  256;
-        // Bgr24 is treated as 8 bits per channel, so it uses the same 256-level limit as Grey.
-        case CogPixelMapImageDepthConstants.Bgr24: return 256;
+        // Bgr24 uses the 16-bit lookup table, so it has the same 65536-level limit as Rgb24.
+        case CogPixelMapImageDepthConstants.Bgr24: return 65536;
         case CogPixelMapImageDepthConstants.Grey10: return  1024;
         case CogPixelMapImageDepthConstants.Grey12: return  4096;
         case CogPixelMapImageDepthConstants.Grey14: return  16384;
