@@ -1316,8 +1316,8 @@ namespace Cognex.VisionPro.PixelMap
 				double scaleFactorX = max - min;
 				double minPixelLevel = min;
 				CogTransform2DLinear xfrm = new CogTransform2DLinear();
-				// When min equals max the x scaling is set to zero; the axes below then fall back
-				// to a width of 256 levels.
+				// When min equals max the x scaling falls back to a width of 256 levels, as do the
+				// axes below.
 				if (scaleFactorX > 0)
 				{	//If the min and the max are different
 					// The y scaling is negative so that pixel counts grow upward on the display.
@@ -1335,7 +1335,7 @@ namespace Cognex.VisionPro.PixelMap
 				else
 				{	//If the min and the max are the same
 					xfrm.SetScalingsRotationsTranslation(
-						0.0,
+						256 * (1.0 / 256.0),
 						-(maxNumInputPixel * (1.0 / 256.0)),
 						0.0, // rotation
 						0.0, // translation X
@@ -1409,28 +1409,28 @@ namespace Cognex.VisionPro.PixelMap
 				contour.SelectedSpaceName = "_Histogram";
 				contour.Color = CogColorConstants.Yellow;
 				
-				// The contour is indexed by grey level, not by offset from min, so min + 1 and
-				// every j up to max must be valid indices into the result histogram. With min
+				// The contour is indexed by grey level, not by offset from min, so it reads the
+				// padded histogram, in which every grey level is a valid index. With min
 				// equal to max, one extra entry past min is read to give the contour a second
 				// point.
-				Cog3DVect2 firstPoint = new Cog3DVect2(min, histogram[min]);
+				Cog3DVect2 firstPoint = new Cog3DVect2(min, mHistogram[min]);
 				if (max == min)
 				{
 					Cog3DVect2 secondPoint;
-					secondPoint = new Cog3DVect2(min + 1, histogram[min + 1]);
+					secondPoint = new Cog3DVect2(min + 1, mHistogram[min + 1]);
 					contour.AddLineSegment(null, CogGeneralContourVertexConstants.Start, firstPoint.X, firstPoint.Y, CogGeneralContourVertexConstants.Start, secondPoint.X, secondPoint.Y);
 				}
 				else
 				{
 					Cog3DVect2 lastPoint;
-					lastPoint = new Cog3DVect2(min + 1, histogram[min + 1]);
+					lastPoint = new Cog3DVect2(min + 1, mHistogram[min + 1]);
 					contour.AddLineSegment(null, CogGeneralContourVertexConstants.Start, firstPoint.X, firstPoint.Y, CogGeneralContourVertexConstants.Start, lastPoint.X, lastPoint.Y);
 					int j;
 					// The loop stops at the end of the array as well as at max, so a histogram
 					// shorter than max + 1 ends the contour early instead of throwing.
-					for (j = min + 2; j < histogram.Length && j <= max; j++)
+					for (j = min + 2; j < mHistogram.Length && j <= max; j++)
 					{
-						Cog3DVect2 curPoint = new Cog3DVect2(j, histogram[j]);
+						Cog3DVect2 curPoint = new Cog3DVect2(j, mHistogram[j]);
 						contour.AddLineSegment(null, CogGeneralContourVertexConstants.Next, 0.0, 0.0, CogGeneralContourVertexConstants.Start, curPoint.X, curPoint.Y);
 					}
 				}
@@ -1576,13 +1576,13 @@ namespace Cognex.VisionPro.PixelMap
 				contour.SelectedSpaceName = "_Histogram";
 				contour.Color = CogColorConstants.Yellow;
 				
-				// As in the 16-bit builder, the contour reads the result histogram at indices min
-				// and min + 1 even when min equals max.
+				// The contour reads the result histogram at index min and, when min equals max,
+				// at min + 1 if that index exists, otherwise using zero pixels.
 				Cog3DVect2 firstPoint = new Cog3DVect2(minAsDouble, histogram[min]);
 				if (max == min)
 				{
 					Cog3DVect2 secondPoint;
-					secondPoint = new Cog3DVect2(min + 1, histogram[min + 1]);
+					secondPoint = new Cog3DVect2(min + 1, min + 1 < histogram.Length ? histogram[min + 1] : 0);
 					contour.AddLineSegment(null, CogGeneralContourVertexConstants.Start, firstPoint.X, firstPoint.Y, CogGeneralContourVertexConstants.Start, secondPoint.X, secondPoint.Y);
 				}
 				else
