@@ -147,8 +147,7 @@ namespace Cognex.Designer.Sequences {
                 var errorMessage = null as string;
 
                 // The outer try/finally ensures pin results, timing and Result are always
-                // recorded, even when the catch block itself throws (for example when Handle is
-                // null).
+                // recorded, even when the catch block itself throws.
                 try {
                     try {
                         _processTime.Restart();
@@ -160,7 +159,7 @@ namespace Cognex.Designer.Sequences {
                         // For an AggregateException each inner message is appended followed by a
                         // newline, so a batch failure lists every cause rather than only the
                         // wrapper's message.
-                        errorMessage = this.Handle.ShortName + " block execution error:";
+                        errorMessage = this.Name + " block execution error:";
 
                         _status.Exception = exception;
 
@@ -173,7 +172,7 @@ namespace Cognex.Designer.Sequences {
                             errorMessage = errorMessage + exception.Message;
                         }
 
-                        errorMessage = errorMessage + " Sequence: " + SystemLog.FormatUri(this.Handle.Name);
+                        errorMessage = errorMessage + (this.Handle != null ? " Sequence: " + SystemLog.FormatUri(this.Handle.Name) : string.Empty);
 
                         _log.WarnException(errorMessage, exception);
                     }
