@@ -186,7 +186,7 @@ namespace Cognex.Designer.Sequences {
 
 					Outputs.RunOperations();
 				} catch(Exception exc) {
-					errorMessage = $"Exception in Block '{base.Handle.ShortName}': ";
+					errorMessage = $"Exception in Block '{Name}': ";
 
 					if(exc is AggregateException aggregateException) {
 						// Each inner message is appended followed by a newline, so every message
@@ -195,7 +195,9 @@ namespace Cognex.Designer.Sequences {
 					} else {
 						errorMessage += exc.Message;
 					}
-					errorMessage += $"\nConfiguration: {SystemLog.FormatUri(Handle.Name)}";
+					if(Handle is not null) {
+						errorMessage += $"\nConfiguration: {SystemLog.FormatUri(Handle.Name)}";
+					}
 					_logger.WarnException(errorMessage, exc);
 					_status.Exception = exc;
 				} finally {
