@@ -176,6 +176,12 @@ namespace Cognex.Designer.Sequences {
         allowedConfiguration = ConfigurationOption.All;
       }
 
+      [OnDeserializing]
+      private void OnDeserializing(StreamingContext context) {
+        // The serializer does not run the constructor, so the allowed mask starts here.
+        allowedConfiguration = ConfigurationOption.All;
+      }
+
       /// <summary>
       /// Initializes a new instance of the <see cref="BlockPropertyDefinition"/> class.
       /// </summary>
