@@ -47,6 +47,12 @@ namespace Cognex.Designer.Sequences
 				AllowedConfiguration = ConfigurationOption.All;
 			}
 
+			[OnDeserializing]
+			private void OnDeserializing(StreamingContext context)
+			{
+				AllowedConfiguration = ConfigurationOption.All;
+			}
+
 			/// <summary>
 			/// Gets or sets the name of the property.
 			/// </summary>
