@@ -121,7 +121,7 @@ public class BendPointCollection : ObservableCollection<BendPoint>
 
 	private void NotifyCollectionChanged(BendPoint[] newItems, BendPoint[] oldItems)
 	{
-		OnPropertyChanged(new PropertyChangedEventArgs("Items"));
+		OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
 		// Every bulk change is reported as Replace, using empty arrays in place of null lists.
 		OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, newItems ?? new BendPoint[0], oldItems ?? new BendPoint[0]));
 	}
