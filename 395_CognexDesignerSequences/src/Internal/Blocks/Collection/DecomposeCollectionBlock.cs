@@ -87,9 +87,8 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Collection
       if (collection != null)
       {
         // Checking Count up front means a list shorter than CollectionSize fails before any output
-        // pin is written, so no output keeps a value from a partial run. Only CollectionSize is
-        // checked here, so a visible pin index at or past the list's Count is read through the
-        // indexer without a separate check.
+        // pin is written, so no output keeps a value from a partial run. Output pins exist only
+        // for indexes below CollectionSize, so every pin index is below Count.
         if (collection.Count < this.CollectionSize)
           throw new InvalidOperationException(Strings.DecomposeCollectionBlock_NotEnoughValues);
         foreach (Pin pin in this.Outputs.Values)
@@ -146,11 +145,11 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Collection
     {
       // The ToList copy is needed because removing entries from Outputs while enumerating it would
       // invalidate the enumerator.
-      foreach (Pin pin in Enumerable.ToList<Pin>(Enumerable.Where<Pin>(this.Outputs.Values, (Func<Pin, bool>) (e => !this.VisiblePins.VisibleIndexes.Contains(e.Index)))))
+      foreach (Pin pin in Enumerable.ToList<Pin>(Enumerable.Where<Pin>(this.Outputs.Values, (Func<Pin, bool>) (e => !this.VisiblePins.VisibleIndexes.Contains(e.Index) || e.Index >= this.CollectionSize))))
         this.Outputs.Remove(pin.Name);
       foreach (int visibleIndex in this.VisiblePins.VisibleIndexes)
       {
-        if (this.Outputs.Values.All<Pin>((Func<Pin, bool>) (e => e.Index != visibleIndex)))
+        if (visibleIndex < this.CollectionSize && this.Outputs.Values.All<Pin>((Func<Pin, bool>) (e => e.Index != visibleIndex)))
         {
           string format = string.Format(a_sPinNameTemplate, (object) visibleIndex);
           Pin a_pin = new Pin();
