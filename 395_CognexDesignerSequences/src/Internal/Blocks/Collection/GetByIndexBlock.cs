@@ -70,7 +70,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Collection
             if (list != null)
             {
                 var count = list.Count;
-                if (Index >= count)
+                if (Index < 0 || Index >= count)
                 {
                     throw new InvalidOperationException("Index is out of range");
                 }
