@@ -43,6 +43,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Data
         public EncodeBlock()
         {
             this.logger = SystemLog.GetCurrentClassLogger();
+            this.encoding = Encoding.UTF8;
         }
 
         #endregion Constructors and Destructors
@@ -117,9 +118,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Throws NullReferenceException when Encoding is still null, which is the case
-                // until Encoding or this property has been set; the constructor assigns no
-                // default.
+                // The constructor assigns UTF-8, so Encoding is set before any code page is chosen.
                 return this.Encoding.CodePage;
             }
 
