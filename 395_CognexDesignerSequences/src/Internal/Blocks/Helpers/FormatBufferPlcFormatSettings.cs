@@ -137,8 +137,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
                 var tempByte = new byte[binary.Length];
 
                 // Neighbouring bytes are swapped in pairs, so 01 02 03 04 becomes 02 01 04 03. An
-                // odd length makes the last even index read past the end and throw
-                // IndexOutOfRangeException.
+                // odd length leaves the last byte, which has no partner, in place.
                 for (int i = 0; i < binary.Length; i++)
                 {
                     //  Copy from our data to offset buffer
@@ -147,7 +146,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks.Helpers
                     if (i % 2 == 0)
                     {
                         //  Swap each element with +1 each element
-                        tempByte[i] = binary[i + 1];
+                        tempByte[i] = i + 1 < binary.Length ? binary[i + 1] : binary[i];
                     }
                     else
                     {
