@@ -79,7 +79,7 @@ public Pin CreateInputPin(Type t, string name)
 {
 string pinName = name;
 int num = 1;
-while (Inputs.Any(p => pinName == p.Key))
+while (Inputs.Any(p => pinName.Replace("_0", "") == p.Key) || (Parent as SubTask).Outputs.Any<KeyValuePair<string, Pin>>(p => pinName.Replace("_0", "") == p.Key))
 {
 // Suffixes count up from 1 until unused: if "x" is taken this gives "x_1", then "x_2".
 pinName = string.Format("{0}_{1}", name, num++);
