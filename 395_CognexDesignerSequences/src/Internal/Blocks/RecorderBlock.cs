@@ -125,7 +125,14 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
                             RecordExecutionItem item;
                             if (_recordQueue.TryDequeue(out item))
                             {
-                                item.Execute();
+                                try
+                                {
+                                    item.Execute();
+                                }
+                                catch (Exception ex)
+                                {
+                                    Log.ErrorException(_recordQueueWorkerThread.Name + " record exception: ", ex);
+                                }
                             }
                         }
                     }
