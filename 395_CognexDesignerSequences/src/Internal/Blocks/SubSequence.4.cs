@@ -130,7 +130,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
           // The block goes 300 left of the leftmost block, clamped at 0: a minimum X of 900 gives
           // 600, and 200 gives 0.
           var offsetX = Math.Max(blocksMinX - 300, 0);
-          var offsetY = Math.Max(otherBlocks.Average(p => (p as IBlock).OffsetX), 500);
+          var offsetY = Math.Max(otherBlocks.Average(p => (p as IBlock).OffsetY), 500);
 
           inputsBlock = (InputsBlock) SequenceService.CreateBlock(typeof(InputsBlock), this, offsetX, offsetY, "InputsBlock");
           AddChild(inputsBlock);
@@ -169,7 +169,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
           // The block goes 300 right of the rightmost block with no clamp: a maximum X of 900
           // gives 1200.
           var offsetX = blocksMaxX + 300;
-          var offsetY = Math.Max(otherBlocks.Average(p => (p as IBlock).OffsetX), 500);
+          var offsetY = Math.Max(otherBlocks.Average(p => (p as IBlock).OffsetY), 500);
 
           outputsBlock = (OutputsBlock) SequenceService.CreateBlock(typeof(OutputsBlock), this, offsetX, offsetY, "OutputsBlock");
           AddChild(outputsBlock);
