@@ -402,7 +402,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
 
             while (Inputs.Any(p => p.Key == newName))
             {
-                newName = string.Format("Name{0}", name, indexMod++).Replace("X:\\", "");
+                newName = string.Format("{0}{1}", name, indexMod++).Replace("X:\\", "");
             }
 
             var pin = new SubTaskInOutBlockPin(newName, t, this);
