@@ -123,8 +123,15 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
         {
             //childrens are arranged , so get the position of the left most and right most childrens.
             var inputOutputBlocks = ChildComponents.Where(p => !(p is SubTaskInOutBlock) && p is IBlock).Select(p => (IBlock)p);
-            // Max, Min and Average throw on an empty sequence, so this needs at least one block
-            // other than the inputs and outputs blocks.
+            // Max, Min and Average throw on an empty sequence, so with no block other than the
+            // inputs and outputs blocks those blocks are left where they are.
+            if (!inputOutputBlocks.Any())
+            {
+                GetOutputsBlock();
+                GetInputsBlock();
+                UpdateOrder();
+                return;
+            }
             double rightMost = inputOutputBlocks.Max(p => p.OffsetX); 
             double leftMost = inputOutputBlocks.Min(p => p.OffsetX);
             double averageY = inputOutputBlocks.Average(p => p.OffsetY);
