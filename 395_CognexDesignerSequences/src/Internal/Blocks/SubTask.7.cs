@@ -105,7 +105,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
                     // The outputs block goes 300 right of the rightmost block, with no upper
                     // clamp. Blocks at X 400 and 900 give X 1200.
                     num = list.Max<IProjectComponent>(p => ((IBlock) p).OffsetX) + 300.0;
-                    num2 = Math.Max(list.Average<IProjectComponent>(p => ((IBlock) p).OffsetX), 500.0);
+                    num2 = Math.Max(list.Average<IProjectComponent>(p => ((IBlock) p).OffsetY), 500.0);
                 }
                 component = (OutputsBlock) SequenceService.CreateBlock(typeof(OutputsBlock), this, num, num2, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(0x151C));
                 this.AddChild(component);
