@@ -11,6 +11,8 @@ namespace Cognex.Designer.Sequences.Internal
     {
         private int _millisecondDelay;
 
+        private volatile Thread _eventThread;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="ContinuousEventGenerator"/> class.
         /// </summary>
@@ -49,7 +51,7 @@ namespace Cognex.Designer.Sequences.Internal
         /// </summary>
         private void RaisingEvent()
         {
-            while (Enabled)
+            while (Enabled && Thread.CurrentThread == _eventThread)
             {
                 // It doesn't have any parameter
                 NotifyTrigger(null);
@@ -63,6 +65,7 @@ namespace Cognex.Designer.Sequences.Internal
         {
             var t = new Thread(RaisingEvent);
             t.Priority = ThreadPriority.BelowNormal;
+            _eventThread = t;
             t.Start();
         }
     }
