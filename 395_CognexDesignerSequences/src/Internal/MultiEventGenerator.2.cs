@@ -90,13 +90,17 @@ namespace Cognex.Designer.Sequences.Internal
 
             set
             {
-                // Unhooks and clears the current list before the new one is stored.
+                // Copies the incoming watchers, then unhooks and clears the current list before
+                // the new one is stored.
+                var watchers = new List<EventWatcher>(value);
                 this.ResetReferences();
+                this.References = watchers;
+                var descriptors = this.EventDescriptors;
                 this.References = value;
                 // This reads EventDescriptors from the list just assigned, then CreateWatchers
                 // clears that same list and rebuilds it from the descriptors, so the caller's
                 // watcher objects are replaced and any that were unconnected are dropped.
-                this.CreateWatchers(this.EventDescriptors);
+                this.CreateWatchers(descriptors);
             }
         }
 
@@ -138,10 +142,9 @@ namespace Cognex.Designer.Sequences.Internal
                         this.currentEventQueue.Add(watcher.FullPath);
                     }
 
-                    // Completion is a count comparison. With three references, the trigger fires
-                    // on the third distinct path and the queue is emptied for the next round. Two
-                    // watchers that share one FullPath would make the count unreachable.
-                    if (this.currentEventQueue.Count == this.References.Count)
+                    // Completion requires every reference's path to be queued. The trigger fires
+                    // once each distinct path has fired and the queue is emptied for the next round.
+                    if (this.References.All(p => this.currentEventQueue.Contains(p.FullPath)))
                     {
                         this.currentEventQueue.Clear();
                         sendTrigger = true;
@@ -168,8 +171,8 @@ namespace Cognex.Designer.Sequences.Internal
             {
                 var item = new EventWatcher(descriptor.Source, descriptor.Name);
                 this.References.Add(item);
-                // The watcher is listed before it is hooked; HandleTrigger compares against
-                // References.Count.
+                // The watcher is listed before it is hooked; HandleTrigger checks every entry of
+                // References.
                 item.Triggered += this.HandleTrigger;
             }
         }
