@@ -122,6 +122,12 @@ TaskStartGenerator
 
             set
             {
+                // Read the descriptors of the new references before any list is cleared
+                var previous = this.References;
+                this.References = value;
+                var descriptors = this.EventDescriptors;
+                this.References = previous;
+
                 // Remove the Trigger Listener from all existing References
                 this.ClearReferences();
 
@@ -129,7 +135,7 @@ TaskStartGenerator
                 this.References = value;
 
                 // Connect all of the known event references
-                this.PopulateReferences(this.EventDescriptors);
+                this.PopulateReferences(descriptors);
             }
         }
 
@@ -226,6 +232,7 @@ TaskStartGenerator
                     // Clearing here discards any partial All-mode round left over from before a
                     // switch to Any.
                     this.publishedRerenceNames.Clear();
+                    this.publishedReferenceData.Clear();
 
                     // Other EventArgs types are not forwarded, and NotifyTrigger then gets null.
                     if (e is TriggeredObjectEventArgs)
