@@ -258,9 +258,6 @@ namespace Cognex.Designer.Sequences.Internal
 		{
 			string errorMessage = null;
 
-			// A fresh result object is created before the overrun check, so an overrunning call
-			// still replaces the results of the run in progress.
-			m_sequenceExecutionResults = new SequenceExecutionResults(this);
 			if (s_logger.IsDebugEnabled)
 			{
 				s_logger.Debug("Entering Sequence Block '{0}'.", new object[]
@@ -275,6 +272,10 @@ namespace Cognex.Designer.Sequences.Internal
 				NotifyOverrun();
 				return;
 			}
+
+			// A fresh result object is created after the overrun check, so an overrunning call
+			// leaves the results of the run in progress untouched.
+			m_sequenceExecutionResults = new SequenceExecutionResults(this);
 
 			try
 			{
@@ -351,8 +352,9 @@ namespace Cognex.Designer.Sequences.Internal
 						s_logger.Trace("Sequence {0} execution completed.", new object[] {Handle.Name});
 					}
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					s_logger.WarnException("Failed completing execution.", e);
 				}
 			}
 		}
