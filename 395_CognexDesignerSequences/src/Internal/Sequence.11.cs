@@ -269,20 +269,21 @@ namespace Cognex.Designer.Sequences.Internal
         public void Execute()
         {
             string errorMessage = null;
-            this.Status = new SequenceExecutionResults(this);
             if (Log.IsDebugEnabled)
             {
                 Log.Debug("Sequence {0} overrun", this.Handle.Name);
             }
 
-            // Status has already been replaced by a fresh result object before this check, so an
-            // overlapping call leaves that new, empty result as Status and only raises the overrun
+            // Status is replaced by a fresh result object only after this check, so an
+            // overlapping call leaves the running pass's result as Status and only raises the overrun
             // event; the running pass is not interrupted.
             if (this.IsRunning)
             {
                 this.NotifyOverrun();
                 return;
             }
+
+            this.Status = new SequenceExecutionResults(this);
 
             try
             {
@@ -324,13 +325,21 @@ namespace Cognex.Designer.Sequences.Internal
             {
                 this.IsRunning = false;
 
-                // Any exception from the end-of-run steps is swallowed, so Execute does not throw
+                // Any exception from the end-of-run steps is logged, so Execute does not throw
                 // from here and later steps in this block may be skipped.
                 try
                 {
                     // OnSequenceEnd runs before the pin results are captured, so pin values the
                     // script changes appear in InputPinResults and OutputPinResults.
-                    this.RunScript("OnSequenceEnd");
+                    try
+                    {
+                        this.RunScript("OnSequenceEnd");
+                    }
+                    catch (Exception e)
+                    {
+                        Log.WarnException("Running OnSequenceEnd", e);
+                    }
+
                     this.Status.InputPinResults = PinResultCollection.FromPins(this.Inputs.Values);
                     this.Status.OutputPinResults = PinResultCollection.FromPins(this.Outputs.Values);
                     this.OnExecuteComplete();
@@ -361,8 +370,9 @@ namespace Cognex.Designer.Sequences.Internal
                         Log.Trace("Sequence {0} complete", this.Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Log.WarnException("Completing sequence", e);
                 }
             }
         }
