@@ -321,20 +321,20 @@ namespace Cognex.Designer.Sequences.Internal
 
             Stopwatch stopwatch = new Stopwatch();
 
-            this.Status = new SequenceExecutionResults(this);
-
             if (Logger.IsDebugEnabled)
             {
                 Logger.Debug("Sequence {0}", this.Handle.Name);
             }
 
-            // An overlapping call returns right after replacing Status with a fresh result, so the
-            // run still in progress finishes by writing into that newer Status object.
+            // An overlapping call returns before Status is replaced, so the run still in progress
+            // keeps writing into its own Status object.
             if (this.IsRunning)
             {
                 NotifyOverrun();
                 return;
             }
+
+            this.Status = new SequenceExecutionResults(this);
 
             try
             {
@@ -431,8 +431,9 @@ namespace Cognex.Designer.Sequences.Internal
                         Logger.Trace("Sequence:{0} complete.", this.Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Logger.WarnException("Exception occurred when completing Sequence execution.", e);
                 }
             }
         }
