@@ -345,21 +345,19 @@ namespace Cognex.Designer.Sequences.Internal
     {
       string errorMessage = null;
 
-      // A new results object is created for every request, including one rejected as an overrun.
-      // Status therefore always reflects the latest request.
-      ProcessStatus = new SequenceExecutionResults(this);
-
       if (log.IsDebugEnabled)
         log.Debug("Invoking sequence {0}", ((ApplicationComponent)this).Handle.Name);
 
       // An overlapping request does not queue or wait. It raises Triggered and returns, leaving
-      // ProcessStatus as the fresh results object created above, not the results of the run still
-      // in progress.
+      // ProcessStatus as the results of the run still in progress.
       if (IsRunning)
       {
         NotifyOverrun();
         return;
       }
+
+      // A new results object is created for every request that actually runs.
+      ProcessStatus = new SequenceExecutionResults(this);
 
       try
       {
@@ -446,8 +444,9 @@ namespace Cognex.Designer.Sequences.Internal
           if (log.IsTraceEnabled)
             log.Trace("'{0}' checking queue", ((ApplicationComponent)this).Handle.Name);
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+          log.WarnException("Exception caught while completing sequence", ex);
         }
       }
     }
@@ -683,8 +682,8 @@ namespace Cognex.Designer.Sequences.Internal
 
         if(block != null)
         {
-          ProcessStatus.ErrorMessage = errorMessage;
-          ProcessStatus.Result = BlockResultStatus.Error;
+          item.Status.ErrorMessage = ex.Message;
+          item.Status.Result = BlockResultStatus.Error;
           blockStatus.AddChildStatus(block.Status);
         }
 
