@@ -208,7 +208,7 @@ namespace Cognex.Designer.Sequences.Internal
             if (destination == null) throw new ArgumentNullException(Strings.ParameterName_Destination);
             if (destinationPath == null) throw new ArgumentNullException(Strings.ParameterName_DestinationPath);
             if (!this.Blocks.Contains(source)) throw new ArgumentException(Strings.NotDescendant, Strings.ParameterName_Source);
-            if (!this.Blocks.Contains(destination)) throw new ArgumentException(Strings.DestinationNotDescendant, Strings.ParameterName_Source);
+            if (!this.Blocks.Contains(destination)) throw new ArgumentException(Strings.DestinationNotDescendant, Strings.ParameterName_Destination);
 
             var link = new SequenceLink(source, sourcePath, destination, destinationPath);
             // A destination pin takes only one incoming link, so an existing link to the same
@@ -306,6 +306,7 @@ namespace Cognex.Designer.Sequences.Internal
                 this.IsRunning = true;
                 results = new SequenceExecutionResults();
                 this.sequenceStopwatch.Reset();
+                this.sequenceStopwatch.Start();
 
                 if (this.orderedChildren != null)
                 {
@@ -416,8 +417,8 @@ namespace Cognex.Designer.Sequences.Internal
                 {
                     this.RunScript(Strings.PostscriptMethodName);
                     this.OnExecuteComplete();
-                    // The stopwatch is reset but never started here, so this reading depends on
-                    // code not shown.
+                    // The stopwatch is started when the run begins, so this reading covers the
+                    // run.
                     double executionTime = this.sequenceStopwatch.ElapsedMilliseconds;
 
                     if (string.IsNullOrEmpty(errorMessage))
