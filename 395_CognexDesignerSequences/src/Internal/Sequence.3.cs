@@ -244,8 +244,8 @@ namespace Cognex.Designer.Sequences.Internal
 
             if (!Blocks.Contains(destination))
             {
-                // The destination check reports its parameter name as "source".
-                throw new ArgumentException("Sequence does not exist in this Sequence", "source");
+                // The destination check reports its parameter name as "destination".
+                throw new ArgumentException("Sequence does not exist in this Sequence", "destination");
             }
 
             // A destination pin takes at most one link: an existing link into the same block and
@@ -341,6 +341,7 @@ namespace Cognex.Designer.Sequences.Internal
 
                 // clear any timings that may have been set from the last execution
                 m_stopwatch.Reset();
+                m_stopwatch.Start();
                 if (m_orderedBlocks != null)
                 {
                     // Blocks run in OffsetX then OffsetY order, as set by UpdateGroupOrder; a
@@ -395,6 +396,7 @@ namespace Cognex.Designer.Sequences.Internal
                                 }
 
 
+                                bool executeThrew = false;
                                 try
                                 {
                                     if (m_log.IsTraceEnabled)
@@ -408,17 +410,17 @@ namespace Cognex.Designer.Sequences.Internal
                                 {
                                     // An exception in block.Execute() means the block didn't even execute.
                                     m_log.WarnException("Failed to execute block [" + block.Handle.ShortName + "] The following error occurred: ", exc);
+                                    executeThrew = true;
                                     if (!OnScriptException(block.Handle.Name, exc.Message))
                                     {
-                                        errorMessage = block.Status.ErrorMessage;
+                                        errorMessage = string.IsNullOrEmpty(block.Status.ErrorMessage) ? exc.Message : block.Status.ErrorMessage;
                                     }
 
                                 }
                                 // A block can report failure through its status without throwing,
-                                // so the status is checked as well. After a throw whose error was
-                                // unhandled, OnError can run a second time for the same block if
-                                // its status is also Error.
-                                if (block.Status.Result == BlockResultStatus.Error && !OnScriptException(block.Handle.Name, block.Status.ErrorMessage))
+                                // so the status is checked as well. After a throw, OnError has
+                                // already run for the block and is not run again.
+                                if (!executeThrew && block.Status.Result == BlockResultStatus.Error && !OnScriptException(block.Handle.Name, block.Status.ErrorMessage))
                                 {
                                     errorMessage = block.Status.ErrorMessage;
                                 }
@@ -456,8 +458,7 @@ namespace Cognex.Designer.Sequences.Internal
                 {
                     RunScript("OnSequenceComplete");
                     OnExecuteComplete();
-                    // The stopwatch is reset at the start of each run and is not started in this
-                    // method, so this time reflects only whatever else runs it.
+                    // The stopwatch is reset and started at the start of each run.
                     totalTime = m_stopwatch.ElapsedMilliseconds;
 
                     // Update the results status and execution time
@@ -482,8 +483,9 @@ namespace Cognex.Designer.Sequences.Internal
                         m_log.Trace("Executed sequence [{0}]", Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception exc)
                 {
+                    m_log.WarnException("Failed to complete sequence [" + Handle.Name + "]", exc);
                 }
             }
         }
