@@ -37,6 +37,7 @@ namespace Cognex.Designer.Sequences.Internal
         private IBlock[] blocks;
         private ControlRegion[] regions;
         private ScriptObjectCollection scripts;
+        private readonly object runLock = new object();
 
         public event EventHandler<SequenceCompleteEventArgs> SequenceComplete;
         public event EventHandler<TriggeredEventArgs> Triggered;
@@ -291,7 +292,16 @@ namespace Cognex.Designer.Sequences.Internal
             {
                 Sequence.Logger.Debug("Skipping load sequence {0}.", base.Handle.Name);
             }
-            if (this.IsRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.IsRunning;
+                if (!alreadyRunning)
+                {
+                    this.IsRunning = true;
+                }
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
@@ -302,6 +312,7 @@ namespace Cognex.Designer.Sequences.Internal
                 this.IsRunning = true;
                 sequenceExecutionResults = new SequenceExecutionResults();
                 this.stopwatch.Reset();
+                this.stopwatch.Start();
                 if (this.blocks != null)
                 {
                     IBlock[] array = this.blocks;
@@ -361,7 +372,7 @@ namespace Cognex.Designer.Sequences.Internal
                                     Sequence.Logger.WarnException("Block " + block.Handle.ShortName + " error executing block", exception2);
                                     if (!this.runErrorHandler(block.Handle.Name, exception2.Message))
                                     {
-                                        error = block.Status.ErrorMessage;
+                                        error = exception2.Message;
                                     }
                                 }
                                 // Blocks can report failure through Status without throwing, so
@@ -424,8 +435,9 @@ namespace Cognex.Designer.Sequences.Internal
                         Sequence.Logger.Trace("{0} loaded.", base.Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception exception3)
                 {
+                    Sequence.Logger.WarnException("Sequence completion error", exception3);
                 }
             }
         }
