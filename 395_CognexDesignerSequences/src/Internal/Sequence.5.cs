@@ -727,9 +727,9 @@ public partial class Sequence : ProjectComponentContainer, IBlock, IApplicationC
             }
             if (item is Block block)
             {
-                this.status.ErrorMessage = errorMessage;
-                this.status.Exception = ex;
-                this.status.Result = BlockResultStatus.Error;
+                block.Status.ErrorMessage = ex.Message;
+                block.Status.Exception = ex;
+                block.Status.Result = BlockResultStatus.Error;
                 blockStatus.AddChildStatus(block.Status);
             }
             result = false;
