@@ -214,9 +214,8 @@ namespace Cognex.Designer.Sequences.Internal
 
     public void Execute()
     {
-      // A fresh results object is made on every call, even an overrun, so Status and HasError
-      // describe only the latest call.
-      _blockStatus = new SequenceExecutionResults(this);
+      // A fresh results object is made for each run that starts; an overrun keeps the results
+      // object of the run still executing.
 
       if (Sequence._logger.IsDebugEnabled)
         Sequence._logger.Debug("Skipped executing of Sequence '{0}' because its previous execution has not completed", Handle.Name);
@@ -229,6 +228,7 @@ namespace Cognex.Designer.Sequences.Internal
       }
       else
       {
+        _blockStatus = new SequenceExecutionResults(this);
         string errorMessage = null;
         try
         {
@@ -272,7 +272,8 @@ namespace Cognex.Designer.Sequences.Internal
           IsRunning = false;
 
           // Everything after the run is wrapped so that a failing completion script or event
-          // handler cannot throw out of Execute; that also skips the rest of the reporting.
+          // handler cannot throw out of Execute; such a failure is logged and skips the rest of
+          // the reporting.
           try
           {
             // call script function 'onsequenceexecutecomplete'
@@ -305,8 +306,9 @@ namespace Cognex.Designer.Sequences.Internal
             if (Sequence._logger.IsTraceEnabled)
               Sequence._logger.Trace("Completed executing Sequence '{0}'", Handle.Name);
           }
-          catch (Exception)
+          catch (Exception ex)
           {
+            Sequence._logger.WarnException("Failed to complete Sequence execution", ex);
           }
         }
       }
