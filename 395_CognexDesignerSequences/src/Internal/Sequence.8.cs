@@ -1227,12 +1227,11 @@ namespace Cognex.Designer.Sequences.Internal
                 var block = item as Block;
                 if (block != null)
                 {
-                    // This writes to the sequence results, not to the block status. When the
-                    // script bypasses the error, the sequence ErrorMessage becomes null while
-                    // Result is set to Error.
-                    this.executionResults.ErrorMessage = errorMessage;
-                    this.executionResults.Exception = exception;
-                    this.executionResults.Result = BlockResultStatus.Error;
+                    // The failure is recorded on the block status, which is then added to the
+                    // sequence results as a child status.
+                    block.Status.ErrorMessage = exception.Message;
+                    block.Status.Exception = exception;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
 
