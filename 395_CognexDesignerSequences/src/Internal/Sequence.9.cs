@@ -472,10 +472,6 @@ namespace Cognex.Designer.Sequences.Internal
 		{
 			string errMessage = null;
 
-			// A fresh status object is created before the overrun check, so an overrun call also
-			// replaces the status of the run still in progress.
-			Status = new SequenceExecutionResults(this);
-
 			if (Logger.IsDebugEnabled)
 			{
 				Logger.Debug(Resources.StartingExecutingSequenceLogMessage, Handle.Name);
@@ -487,6 +483,10 @@ namespace Cognex.Designer.Sequences.Internal
 				NotifyOverrun();
 				return;
 			}
+
+			// A fresh status object is created after the overrun check, so an overrun call leaves
+			// the status of the run still in progress alone.
+			Status = new SequenceExecutionResults(this);
 
 			try
 			{
@@ -582,8 +582,9 @@ namespace Cognex.Designer.Sequences.Internal
 						Logger.Trace(Resources.FinishedExecutingSequenceLogMessage, Handle.Name);
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					Logger.WarnException(Resources.SequenceExecutionErrorMessage, ex);
 				}
 			}
 		}
@@ -990,10 +991,9 @@ namespace Cognex.Designer.Sequences.Internal
 
 				if (block != null)
 				{
-					// This records errorMessage, which is still null when the script handled the
-					// error.
-					Status.ErrorMessage = errorMessage;
-					Status.Result = BlockResultStatus.Error;
+					// The block's own status records the copy error.
+					block.Status.ErrorMessage = ex.Message;
+					block.Status.Result = BlockResultStatus.Error;
 
 					blockStatus.AddChildStatus(block.Status);
 				}
