@@ -226,9 +226,9 @@ namespace Cognex.Designer.Sequences.Internal
                 Block block = item as Block;
                 if (block != null)
                 {
-                    this.status.ErrorMessage = errorMessage;
-                    this.status.Exception = ex;
-                    this.status.Result = BlockResultStatus.Error;
+                    block.Status.ErrorMessage = ex.Message;
+                    block.Status.Exception = ex;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
                 return false;
