@@ -157,9 +157,19 @@ namespace Cognex.Designer.Sequences.Internal
             else
             {
                 this.loadTasksInBackground = true;
-                this.backgroundLoadTask = System.Threading.Tasks.Task.Run(() => this.ApplyTasksInParallel(content, largeObjects));
-                // The continuation runs once the load task finishes in any state, so the flag is
-                // set even if the load throws.
+                this.backgroundLoadTask = System.Threading.Tasks.Task.Run(() =>
+                {
+                    try
+                    {
+                        this.ApplyTasksInParallel(content, largeObjects);
+                    }
+                    finally
+                    {
+                        this.backgroundLoadComplete = true;
+                    }
+                });
+                // The flag is set before the load task finishes in any state, so it is set even if
+                // the load throws.
                 this.backgroundLoadTask.ContinueWith(task =>
                 {
                     this.backgroundLoadComplete = true;
@@ -250,8 +260,8 @@ namespace Cognex.Designer.Sequences.Internal
         /// <returns>Task with background load.</returns>
         public System.Threading.Tasks.Task GetBackgroundLoadingTask()
         {
-            // Returns the load task itself, not its continuation. Awaiting it can therefore finish
-            // before IsBackgroundTaskComplete reports true.
+            // Returns the load task itself, not its continuation. The completion flag is set before
+            // the load task finishes.
             if (this.backgroundLoadTask != null)
             {
                 return this.backgroundLoadTask;
@@ -385,9 +395,8 @@ namespace Cognex.Designer.Sequences.Internal
         /// <returns>True if this service is still loading in the background.</returns>
         internal bool IsLoadingInBackground()
         {
-            // This is set as soon as background loading is chosen and stays true after the load
-            // finishes.
-            return this.loadTasksInBackground;
+            // True from the moment background loading is chosen until the load finishes.
+            return this.loadTasksInBackground && !this.backgroundLoadComplete;
         }
     }
 }
