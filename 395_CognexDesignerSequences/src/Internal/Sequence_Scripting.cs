@@ -14,12 +14,12 @@ namespace Cognex.Designer.Sequences.Internal
             // TryNotifyError) and returns a bool. True means the error was handled.
             var onExecuteInternalSP = new ScriptablePoint(
                         Strings.ExecutionErrorAlertScriptName,
-                        Strings.PreprocessingMethodName,
+                        Strings.ExecutionErrorAlertScriptName,
                         null,
                         new[]
                         {
-                            new ArgumentDescriptor("handleNames", typeof(string)),
-                            new ArgumentDescriptor("preprocessingScript", typeof(string))
+                            new ArgumentDescriptor("blockName", typeof(string)),
+                            new ArgumentDescriptor("message", typeof(string))
                         },
                         typeof(bool));
 
