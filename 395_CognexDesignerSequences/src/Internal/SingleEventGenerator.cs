@@ -53,9 +53,10 @@ namespace Cognex.Designer.Sequences.Internal
         {
             get
             {
-                // Reads the name of the resolved event, not the stored one, so this stays null
-                // until a source is connected and holds an event with the set name.
-                return SelectedEvent?.EventName;
+                // Returns the name of the selected event, or the stored name while no event is
+                // selected, so it is kept even while the source is not connected or holds no event
+                // with that name.
+                return SelectedEvent?.EventName ?? _eventName;
             }
 
             set
@@ -134,8 +135,8 @@ namespace Cognex.Designer.Sequences.Internal
         /// <returns>String</returns>
         public override string ToString()
         {
-            // For source "S" and event "E" this gives "Event S.E". With no resolved event it gives
-            // "Event S.".
+            // For source "S" and event "E" this gives "Event S.E". With no event selected and no
+            // name set it gives "Event S.".
             return $"Event {EventSource}.{EventName}";
         }
         #endregion
@@ -149,8 +150,8 @@ namespace Cognex.Designer.Sequences.Internal
         /// <param name="e">triggered event args</param>
         private void OnTriggered(object sender, TriggeredEventArgs e)
         {
-            // Compares against the resolved name: while no event is selected, EventName is null,
-            // Equals(null) is false, and every trigger is dropped.
+            // Compares against EventName: while no event is selected and no name is set, it is
+            // null, Equals(null) is false, and every trigger is dropped.
             if (e.Event == null || !e.Event.EventName.Equals(EventName))
             {
                 return;
