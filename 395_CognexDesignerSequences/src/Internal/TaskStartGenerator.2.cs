@@ -129,13 +129,13 @@ namespace Cognex.Designer.Sequences.Internal
         /// </summary>
         protected void NotifyTrigger()
         {
-            // The field is read twice here, so a handler removed on another thread between the
-            // check and the call can leave it null at the call.
-            if (this.triggered != null)
+            // The field is read once into a local, so the check and the call use the same delegate.
+            EventHandler handler = this.triggered;
+            if (handler != null)
             {
                 // Handlers run on the thread that called this method; in MultiEventGenerator that
                 // is the thread that completed the set of events.
-                this.triggered(this, new EventArgs());
+                handler(this, new EventArgs());
             }
         }
 
@@ -144,7 +144,7 @@ namespace Cognex.Designer.Sequences.Internal
         /// </summary>
         protected void NotifyTriggerError()
         {
-            // Same read-twice pattern as NotifyTrigger.
+            // The field is read twice here, once for the check and once for the call.
             if (this.triggerError != null)
             {
                 this.triggerError(this, new EventArgs());
