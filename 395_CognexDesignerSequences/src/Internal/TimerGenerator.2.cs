@@ -69,6 +69,13 @@ namespace Cognex.Designer.Sequences.Internal
                 Timer.Stop();
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            if (Timer == null)
+                Timer = Locator.Current.GetInstance<IRuntimeTimerFactory>().Create();
+        }
+
         private void OnTicked(object sender, EventArgs e)
         {
             NotifyTrigger();
