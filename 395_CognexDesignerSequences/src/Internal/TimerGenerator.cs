@@ -62,6 +62,13 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 		}
 
+		[OnDeserializing]
+		private void OnDeserializingCreateTimer(StreamingContext context)
+		{
+			if (Timer == null)
+				Timer = Locator.Current.GetInstance<IRuntimeTimerFactory>().Create();
+		}
+
 		public override string ToString()
 		{
 			return string.Format(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7182), Interval);
