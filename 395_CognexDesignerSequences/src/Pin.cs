@@ -209,7 +209,7 @@ namespace Cognex.Designer.Sequences
 
           if (Log.IsTraceEnabled)
           {
-            Log.Trace("New pin index {0} for pin {1}", this.Name, this.Index);
+            Log.Trace("New pin index {0} for pin {1}", this.Index, this.Name);
           }
         }
       }
