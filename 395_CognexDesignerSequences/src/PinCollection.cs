@@ -146,6 +146,8 @@ namespace Cognex.Designer.Sequences
             // The pin is removed under the old key and added again under the new one, so the key
             // keeps matching pin.Name.
             var pin = this[oldName];
+            if (newName != oldName && ContainsKey(newName))
+                throw new ArgumentException("A pin with the same name already exists", nameof(newName));
             base.Remove(oldName);
             pin.Name = newName;
             base.Add(newName, pin);
