@@ -32,12 +32,15 @@ namespace Cognex.Designer.Sequences
 
             // Only an exact type match counts as a duplicate. A base type and a derived type can
             // both be registered, and the message names the assembly that defines the type.
-            if (converters.ContainsKey(type))
+            lock (converters)
             {
-                var assemblyName = type.Assembly.GetName().Name;
-                throw new Exception(assemblyName + " tried to override a converter, which hasn't been allowed in the previous version");
+                if (converters.ContainsKey(type))
+                {
+                    var assemblyName = type.Assembly.GetName().Name;
+                    throw new Exception(assemblyName + " tried to override a converter, which hasn't been allowed in the previous version");
+                }
+                converters.Add(type, converterFunction);
             }
-            converters.Add(type, converterFunction);
         }
 
         /// <summary>
@@ -52,13 +55,22 @@ namespace Cognex.Designer.Sequences
             Type originalType = value.GetType();
             // The first key assignable from the runtime type wins. Dictionary enumeration order is
             // unspecified, so if a base and a derived type both match, either one may apply.
-            foreach (var converterKeyValuePair in converters)
+            Func<object, object> converter = null;
+            lock (converters)
             {
-                if (converterKeyValuePair.Key.IsAssignableFrom(originalType))
+                foreach (var converterKeyValuePair in converters)
                 {
-                    covertedValue = converterKeyValuePair.Value.Invoke(value);
-                    return true;
+                    if (converterKeyValuePair.Key.IsAssignableFrom(originalType))
+                    {
+                        converter = converterKeyValuePair.Value;
+                        break;
+                    }
                 }
+            }
+            if (converter != null)
+            {
+                covertedValue = converter.Invoke(value);
+                return true;
             }
 
             covertedValue = null;
@@ -71,7 +83,10 @@ namespace Cognex.Designer.Sequences
         static public void Reset()
         {
             // After clearing, a type that was registered before can be registered again.
-            converters.Clear();
+            lock (converters)
+            {
+                converters.Clear();
+            }
         }
     }
 }
