@@ -190,7 +190,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Internal.Profiler
             DateTime then = now.Subtract(TimeSpan.FromMilliseconds(task.ExecutionTime));
 
             columns[columnCount++] = then.ToIso8601(true, false);
-            columns[columnCount++] = DateTime.Now.ToIso8601(true, false);
+            columns[columnCount++] = now.ToIso8601(true, false);
             // executionCount has already been incremented, so this is false only on the first row.
             // That row has no previous start and logs NaN instead of an interval.
             columns[columnCount++] = executionCount > 1
