@@ -24,6 +24,7 @@ namespace Cognex.Designer.VisionPro.Implementation
     {
         readonly Query _insertQuery;
         readonly Query _selectQuery;
+        readonly Query _keysQuery;
         readonly ITableProxy _table;
         /// <summary>
         /// Cache of keys already stored in the table; it decides between Append and Update, and
@@ -67,16 +68,25 @@ namespace Cognex.Designer.VisionPro.Implementation
             _insertQuery.Initialize();
 
             Query updateQuery = new Query(null);
-            updateQuery.Name = "PersistentTagUpdateQuery";
-            updateQuery.QueryText = "Update [PersistentTags] set [Value]= ? " + "where Key = ? ";
+            updateQuery.Name = "PersistentTagSelectQuery";
+            updateQuery.QueryText = "SELECT [Key], [Value] FROM [PersistentTags] " + "where [Key] = ? ";
             updateQuery.SelectedTable = Constants.PersistenceTagTableName;
             updateQuery.QueryParameters = new[]
             {
-                new QueryParameter("Value",typeof(string))
+                new QueryParameter("Key",typeof(string))
             };
             updateQuery.Database = runtimeProvider.Database;
             _selectQuery = updateQuery;
             _selectQuery.Initialize();
+
+            _keysQuery = new Query(null)
+            {
+                Name = "PersistentTagKeysQuery",
+                QueryText = "SELECT [Key] FROM [PersistentTags] ",
+                SelectedTable = Constants.PersistenceTagTableName,
+                Database = runtimeProvider.Database
+            };
+            _keysQuery.Initialize();
 
             // run query 
             UpdateKeysInfo();
@@ -176,7 +186,7 @@ namespace Cognex.Designer.VisionPro.Implementation
         /// </summary>
         private void UpdateKeysInfo()
         {
-            object data = _insertQuery.ExecuteQuery();
+            object data = _keysQuery.ExecuteQuery();
             // The cache is rebuilt from scratch; column 0 of each row is taken as the key.
             _keyDB.Clear();
             var dataRowArray = (DataRow[])data;
