@@ -63,7 +63,12 @@ namespace Cognex.Designer.VisionPro.Implementation
                 // collide with it.
                 if (_register.GetComponent("Database") != (object)Database)
                 {
+                    var previousDatabase = _register.GetComponent("Database") as IDatabase;
                     _register.RemoveComponent("Database");
+                    if (previousDatabase != null)
+                    {
+                        previousDatabase.Disconnect();
+                    }
                 }
             }
             // After the old entry is cleared, the name "Database" always refers to the database
