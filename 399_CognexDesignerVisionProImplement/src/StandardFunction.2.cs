@@ -111,7 +111,7 @@ namespace Cognex.Designer.VisionPro.Implementation
                         array[i] = ConvertEx.ChangeType(@params, parameters[i].ParameterType, null, false);
                         continue;
                     }
-                    array[i] = ConvertEx.ChangeType(@params[i], parameters[i].ParameterType, null, false);
+                    array[i] = ConvertEx.ChangeType(a, parameters[i].ParameterType, null, false);
                 }
                 else
                 {
