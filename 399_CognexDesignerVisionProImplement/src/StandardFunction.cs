@@ -130,7 +130,7 @@ namespace Cognex.Designer.VisionPro.Implementation
                 }
                 // Any other value goes through ConvertEx.ChangeType to the declared parameter
                 // type.
-                values[i] = ConvertEx.ChangeType(@params[i], _parameterInfos[i].ParameterType, null, false);
+                values[i] = ConvertEx.ChangeType(param, _parameterInfos[i].ParameterType, null, false);
             }
 
             // Without a dispatcher id the method runs on the calling thread. Otherwise
