@@ -321,7 +321,7 @@ namespace Cognex.Designer.VisionPro.Implementation
 													// "5" for an Int32 property becomes 5. A failed
 													// conversion is caught and logged, and the property
 													// keeps its old value.
-													this.setter(this.dataOwner, Convert.ChangeType(value, this.DataType, null));
+													this.setter(this.dataOwner, Convert.ChangeType(value, Nullable.GetUnderlyingType(this.DataType) ?? this.DataType, null));
 												}
 										}
 								}
