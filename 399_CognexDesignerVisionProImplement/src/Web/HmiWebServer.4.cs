@@ -109,6 +109,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
         protected override void OnDisabled()
         {
             HmiWebServerSession?.StopListening();
+            OnPropertyChanged(nameof(IsListening));
             base.OnDisabled();
         }
 
