@@ -128,7 +128,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
             {
                 _telemetryService.Track(
                     $"{ServiceName}.Start",
-                    new Dictionary<string, string> { { "Enable Https", ServerSettings.Enabled.ToString() } },
+                    new Dictionary<string, string> { { "Enable Https", ServerSettings.EnableHttps.ToString() } },
                     null);
             }
         }
