@@ -87,9 +87,9 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.ImageHandlers
         
         public bool CanProcess(HttpListenerContext context)
         {
-            // Only OPTIONS requests whose path starts with "/recoclick" are claimed; anything else
+            // Only GET requests whose path starts with "/recoclick" are claimed; anything else
             // is left to other handlers.
-            if (context.Request.HttpMethod != "OPTIONS")
+            if (context.Request.HttpMethod != "GET")
             {
                 return false;
             }
