@@ -76,7 +76,9 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.ImageHandlers
             // A non-null result means this source already maps to this exact URL. The URL is then
             // returned without adding a reference, so repeated requests from one source for one
             // image count once.
-            var linkedUrl = UpdateStyle(source, viewUrl);
+            string linkedUrl;
+            lock (styleLock)
+                linkedUrl = UpdateStyle(source, viewUrl);
             if (!string.IsNullOrEmpty(linkedUrl))
                 return linkedUrl;
 
@@ -123,6 +125,12 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.ImageHandlers
             catch (Exception ex)
             {
                 logger.DebugException("", ex);
+                lock (styleLock)
+                {
+                    string linked;
+                    if (!Storage.ContainsKey(viewUrl) && customStyleLinks.TryGetValue(source, out linked) && string.Equals(linked, viewUrl))
+                        customStyleLinks.Remove(source);
+                }
             }
             return viewUrl;
         }
