@@ -127,7 +127,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Server
                 // The key is the path relative to the root with forward slashes and a leading
                 // slash, which matches what GetLocalPath returns. For example, root C:\web and
                 // file C:\web\js\app.js give "/js/app.js".
-                var name = fileInfo.FullName.Replace(root.FullName, string.Empty);
+                var name = fileInfo.FullName.Replace(root.FullName.TrimEnd(Path.DirectorySeparatorChar), string.Empty);
                 name = name.Replace(@"\", "/");
 
                 this.cacheDict.Add(name, bytes);
