@@ -90,7 +90,9 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Server
 
     private string MapFileName(string fileName)
     {
-      return Path.Combine(RootDir.FullName, fileName.Replace(@"/", Path.DirectorySeparatorChar.ToString()).TrimStart(Path.DirectorySeparatorChar));
+      var path = Path.GetFullPath(Path.Combine(RootDir.FullName, fileName.Replace(@"/", Path.DirectorySeparatorChar.ToString()).TrimStart(Path.DirectorySeparatorChar)));
+      var root = RootDir.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+      return path.StartsWith(root, StringComparison.OrdinalIgnoreCase) ? path : null;
     }
 
     private string FileName(Uri url)
