@@ -82,7 +82,9 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Server
 
         private string GetFilePath(string localUrl)
         {
-            return Path.Combine(this.RootDir.FullName, localUrl.Replace(@"/", Path.DirectorySeparatorChar.ToString()).TrimStart(Path.DirectorySeparatorChar));
+            string root = this.RootDir.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string path = Path.GetFullPath(Path.Combine(this.RootDir.FullName, localUrl.Replace(@"/", Path.DirectorySeparatorChar.ToString()).TrimStart(Path.DirectorySeparatorChar)));
+            return path.StartsWith(root, StringComparison.OrdinalIgnoreCase) ? path : null;
         }
 
         private string GetLocalUrl(Uri uri)
