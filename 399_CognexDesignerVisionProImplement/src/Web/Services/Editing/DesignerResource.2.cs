@@ -43,7 +43,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
         {
             switch (path)
             {
-                case AppResource.Key:
+                case string p when p == AppResource.Key:
                     return new AppResource(this, _register, _toolEditingService);
                 default:
                     return null;
