@@ -195,7 +195,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
             // A provider may hand back any sequence; reusing an existing array avoids a copy, and
             // materializing once means the graphics are enumerated only once for the checks and
             // the shape below.
-            ICogGraphicInteractive[] graphicsArray = (graphics as ICogGraphicInteractive[]) ?? graphics.ToArray();
+            ICogGraphicInteractive[] graphicsArray = (graphics as ICogGraphicInteractive[]) ?? graphics?.ToArray() ?? new ICogGraphicInteractive[0];
             // An empty sequence or a null first graphic counts as nothing to edit, as does a
             // missing image; the caller gets null rather than an exception.
             if (graphicsArray.FirstOrDefault() == null || image == null)
