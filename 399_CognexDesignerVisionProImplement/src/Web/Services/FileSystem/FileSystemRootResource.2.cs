@@ -83,7 +83,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.FileSystem
             }
 
             // Allow the user to use wild cards - since this is different from regular expression, we need to do a little work on the user input
-            string regexString = @"^" + filter.Replace(".", "[.]").Replace("*", ".*") + @"$";
+            string regexString = @"^" + System.Text.RegularExpressions.Regex.Escape(filter).Replace(@"\*", ".*").Replace(@"\?", ".") + @"$";
             Regex regex = new Regex(regexString);
             // Matching is case-sensitive and runs lazily, when the result is enumerated.
             return files.Where(f => regex.Match(f.Name).Success);
