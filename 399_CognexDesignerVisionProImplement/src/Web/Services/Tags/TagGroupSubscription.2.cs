@@ -65,7 +65,13 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
                 m_changedTagValuesData = m_pendingEvents.ToArray();
                 m_pendingEvents.Clear();
 
-                OnChanged(GetTagValues(m_changedTagValuesData));
+                Dictionary<string, object> values;
+                lock (m_deliveryGate)
+                {
+                    if (m_disposed) return;
+                    values = GetTagValues(m_changedTagValuesData);
+                }
+                OnChanged(values);
             });
         }
 
@@ -80,7 +86,10 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
             Remove(TagNames);
             m_eventProcesing?.Dispose();
 
-            m_valueChangedReady?.Dispose();
+            lock (m_deliveryGate)
+            {
+                m_valueChangedReady?.Dispose();
+            }
         }
 
         /// <summary>
@@ -191,8 +200,14 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
             // The handler is detached while writing so the client's own write does not come back
             // to it as a change notification.
             tag.ValueChanged -= Tag_ValueChanged;
-            m_tagToWebHelper.SetTagValue(tag.Tag, value);
-            tag.ValueChanged += Tag_ValueChanged;
+            try
+            {
+                m_tagToWebHelper.SetTagValue(tag.Tag, value);
+            }
+            finally
+            {
+                tag.ValueChanged += Tag_ValueChanged;
+            }
         }
 
         #region Helper methods
@@ -390,6 +405,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
         #endregion
 
         private readonly IDisposable m_eventProcesing;
+        private readonly object m_deliveryGate = new object();
         private readonly List<KeyValuePair<string, string>> m_valueChangedEvents;
         private readonly ReaderWriterLockSlim m_valueChangedReady;
         private readonly Core.Tags.Internal.ITagManager m_tagManager;
