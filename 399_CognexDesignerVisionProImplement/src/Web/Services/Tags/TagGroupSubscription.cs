@@ -217,8 +217,14 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 			// The handler is detached during the write, so the client's own write is not echoed
 			// back as a change.
 			tagData.ValueChanged -= new EventHandler<TagData.TagValueChangedEventArgs>(this.OnTagDataValueChanged);
-			this.tagToWebHelper.SetTagValue(tagData.Tag, value);
-			tagData.ValueChanged += new EventHandler<TagData.TagValueChangedEventArgs>(this.OnTagDataValueChanged);
+			try
+			{
+				this.tagToWebHelper.SetTagValue(tagData.Tag, value);
+			}
+			finally
+			{
+				tagData.ValueChanged += new EventHandler<TagData.TagValueChangedEventArgs>(this.OnTagDataValueChanged);
+			}
 		}
 
 		/// <summary>
@@ -270,7 +276,10 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 				if (flag2)
 				{
 					KeyValuePair<string, string> item = new KeyValuePair<string, string>(name, ((Ref)webValue).Url);
-					this.webValueReferences.Add(item);
+					lock (this.webValueReferences)
+					{
+						this.webValueReferences.Add(item);
+					}
 				}
 				result = webValue;
 			}
@@ -321,31 +330,37 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 		{
 			TagGroupSubscription.Logger.Trace("Web Service: Clearing old tag value references");
 			// Iterates over a copy because matching entries are removed from the list.
-			KeyValuePair<string,string>[] array = this.webValueReferences.ToArray();
-			for (int i = 0; i < array.Length; i++)
+			lock (this.webValueReferences)
 			{
-				KeyValuePair<string, string> keyValuePair = array[i];
-				string value = keyValuePair.Value;
-				// Only references for tags in the last sent batch are released. Others stay until
-				// their tag is removed.
-				bool flag2 = this.sentTagNames != null && this.sentTagNames.Contains(keyValuePair.Key);
-				if (flag2)
+				KeyValuePair<string,string>[] array = this.webValueReferences.ToArray();
+				for (int i = 0; i < array.Length; i++)
 				{
-					this.webValueReferences.Remove(keyValuePair);
-					this.tagToWebHelper.ReleaseWebValue(value);
+					KeyValuePair<string, string> keyValuePair = array[i];
+					string value = keyValuePair.Value;
+					// Only references for tags in the last sent batch are released. Others stay until
+					// their tag is removed.
+					bool flag2 = this.sentTagNames != null && this.sentTagNames.Contains(keyValuePair.Key);
+					if (flag2)
+					{
+						this.webValueReferences.Remove(keyValuePair);
+						this.tagToWebHelper.ReleaseWebValue(value);
+					}
 				}
 			}
 		}
 
 		private void ReleaseWebValues(string tagName)
 		{
-			KeyValuePair<string, string>[] array = this.webValueReferences.Where((KeyValuePair<string, string> k) => k.Key == tagName).ToArray<KeyValuePair<string, string>>();
-			for (int i = 0; i < array.Length; i++)
+			lock (this.webValueReferences)
 			{
-				KeyValuePair<string, string> keyValuePair = array[i];
-				TagGroupSubscription.Logger.Debug("Web Service: Clearing old tag value reference for tag " + tagName + ", value: " + keyValuePair.Value);
-				this.webValueReferences.Remove(keyValuePair);
-				this.tagToWebHelper.ReleaseWebValue(keyValuePair.Value);
+				KeyValuePair<string, string>[] array = this.webValueReferences.Where((KeyValuePair<string, string> k) => k.Key == tagName).ToArray<KeyValuePair<string, string>>();
+				for (int i = 0; i < array.Length; i++)
+				{
+					KeyValuePair<string, string> keyValuePair = array[i];
+					TagGroupSubscription.Logger.Debug("Web Service: Clearing old tag value reference for tag " + tagName + ", value: " + keyValuePair.Value);
+					this.webValueReferences.Remove(keyValuePair);
+					this.tagToWebHelper.ReleaseWebValue(keyValuePair.Value);
+				}
 			}
 		}
 
