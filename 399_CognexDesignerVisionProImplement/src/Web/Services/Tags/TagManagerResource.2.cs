@@ -86,13 +86,12 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
             }
             else
             {
-                // The lookup by name does not check the zone or the "NamedByDefault" prefix, so it
+                // The lookup by name does not check the "NamedByDefault" prefix, so it
                 // can return tags that the listing hides.
                 ITag tag = this.mTagManager.Tags.Where(t =>
                 {
-                    // Tags with a null handle throw here instead of being skipped as in the
-                    // listing.
-                    if (((string)t.Handle.Name).Equals(path))
+                    // Tags with a null handle are skipped as in the listing.
+                    if (t.Handle != null && ((string)t.Handle.Name).Equals(path) && t.Handle.IsAccessible(this.mTagWebHelper.Zone))
                     {
                         return this.mTagWebHelper.CanCreateTagDescriptor(t);
                     }
