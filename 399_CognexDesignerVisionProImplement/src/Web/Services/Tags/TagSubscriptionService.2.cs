@@ -56,6 +56,8 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 			if (_scheduler is global::System.ComponentModel.INotifyPropertyChanged propertyChangedObject)
 				propertyChangedObject.PropertyChanged -= OnPropertyChanged;
 			StopKeepAliveThread();
+			foreach (var tagGroup in Connections)
+				Delete(tagGroup.ID);
 		}
 
 		public ITagGroupSubscription Create(string[] tagNames)
