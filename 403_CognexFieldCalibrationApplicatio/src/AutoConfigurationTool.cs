@@ -784,9 +784,8 @@ namespace Cognex.FieldCalibrationApplication.Core
                     throw new AutoConfigurationToolInvalidSensorModelException();
                 }
 
-                // The size check is against the current list, which Reset fills with one entry per
-                // subject. The incoming list's length is never checked.
-                if (mCoarseBotHeight.Count != mSubject.Count)
+                // The incoming list must hold one entry per subject.
+                if (value.Count != mSubject.Count)
                 {
                     throw new ArgumentException("CoarseBotHeight");
                 }
@@ -827,7 +826,7 @@ namespace Cognex.FieldCalibrationApplication.Core
                     throw new AutoConfigurationToolInvalidSensorModelException();
                 }
 
-                if (mCoarseTopHeight.Count != mSubject.Count)
+                if (value.Count != mSubject.Count)
                 {
                     throw new ArgumentException("CoarseTopHeight");
                 }
@@ -1504,7 +1503,12 @@ namespace Cognex.FieldCalibrationApplication.Core
             acquisitionTarget = sensor.TargetGreyValue;
 
             // Exposure scales linearly toward the sensor's target grey. Example: target 200,
-            // measured 100 at 2 ms gives 4 ms. A greyValue of 0 yields a division by zero.
+            // measured 100 at 2 ms gives 4 ms. A greyValue of 0 or less is rejected.
+            if (greyValue <= 0)
+            {
+                throw new ArgumentOutOfRangeException("greyValue");
+            }
+
             double exposure = (double)acquisitionTarget / greyValue * currentExposure;
 
             Trace.WriteLine("\tgrey (@ " + currentExposure + " ms) " + greyValue + ", target " + acquisitionTarget + " -> " + exposure + " ms");
@@ -1912,7 +1916,7 @@ namespace Cognex.FieldCalibrationApplication.Core
         /// </summary>
         /// <param name="continuousMotion">True for continuous motion. Otherwise, false.</param>
         /// <param name="scanDuration">Scan duration in seconds.</param>
-        /// <param name="timeout">Timeout in millisecond.</param>
+        /// <param name="timeout">Timeout in seconds.</param>
         public void DetectEncoderParameters(bool continuousMotion, double scanDuration, int timeout, double scanLen = 0)
         {
             Trace.WriteLine("Detecting encoder parameters...");
@@ -2173,7 +2177,7 @@ namespace Cognex.FieldCalibrationApplication.Core
                         break;
                     }
 
-                    // The timer is in seconds while timeout is compared directly. The same timer
+                    // The timeout is in seconds, as SetTimeoutParameters takes it. The same timer
                     // covers both the start-detection and stop-detection loops.
                     if (timer.Elapsed.TotalSeconds >= timeout)
                     {
@@ -2249,7 +2253,7 @@ namespace Cognex.FieldCalibrationApplication.Core
                 }
 
                 if ((!continuousMotion && !moving) ||
-                    (continuousMotion && scanTimer.ElapsedMilliseconds / 1000 >= scanDuration))
+                    (continuousMotion && scanTimer.Elapsed.TotalSeconds >= scanDuration))
                 {
                     break;
                 }
@@ -2822,8 +2826,8 @@ namespace Cognex.FieldCalibrationApplication.Core
             List<List<List<double>>> verticalConvexHulls2D = new List<List<List<double>>>();
             List<List<bool>> verticalFrustumHandedness = new List<List<bool>>();
 
-            // The vertical results are appended to the lists held by the fields. These are
-            // replaced only by Reset.
+            // The vertical results go to the lists held by the fields, which DetectFeatures
+            // empties first.
             ImageHandler.DetectFeatures(rangeGreyScan.Item1, rangeGreyScan.Item2, mFrustumDescriptors, multithreaded, numThreads, mVerticalSubobjectIds, mVerticalPhys3DFeatures, verticalPhys2DFeatures, verticalConvexHulls2D, verticalFrustumHandedness);
 
             // Select vertical sensor which has the most features
@@ -3055,7 +3059,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 
             List<CogFieldCalibrateFrustumDescriptor> frustumDescriptors = SensorHandler.GetFrustumDescriptors(mSensor);
 
-            ImageHandler.DetectFeatures(rangeGreyScan.Item1, rangeGreyScan.Item2, frustumDescriptors, true, Environment.ProcessorCount, subobjectIds, phys3DFeatures, phys2DFeatures, convexHulls2D, verticalFrustumHandedness);
+            ImageHandler.DetectFeatures(rangeGreyScan.Item1, rangeGreyScan.Item2, frustumDescriptors, multithreaded, numThreads, subobjectIds, phys3DFeatures, phys2DFeatures, convexHulls2D, verticalFrustumHandedness);
 
             List<bool> allFrustumsEnclosedInImages = new List<bool>();
 
