@@ -93,6 +93,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 			Trace.WriteLine("\tnumRecords " + numRecords);
 
 			List<ICogImage> scan3d = new List<ICogImage>();
+			try {
 			// The returned list keeps the record order of the file, so callers rely on the
 			// interleaving chosen at save time.
 			for (int i = 0; i < numRecords; ++i) {
@@ -110,7 +111,9 @@ namespace Cognex.FieldCalibrationApplication.Core
 				}
 				scan3d.Add(image);
 			}
-			cdb.Close();
+			} finally {
+				cdb.Close();
+			}
 			return scan3d;
 		
 		}
