@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 using Cognex.FieldCalibration.Core;
 
 namespace Cognex.FieldCalibrationApplication.Core
@@ -111,9 +112,9 @@ namespace Cognex.FieldCalibrationApplication.Core
 			// position, which is the layout Read uses to rebuild the nested lists.
 			for (int s = 0; s < phys3DFeatures.Count; ++s) {
 				for (int p = 0; p < phys3DFeatures[s].Count; ++p) {
-					line = string.Format("{0},{1}", subobjectIds[s], p);
-					line += string.Format(",{0},{1},{2}", phys3DFeatures[s][p][0], phys3DFeatures[s][p][1], phys3DFeatures[s][p][2]);
-					line += string.Format(",{0},{1},{2}", model3DFeatures[s][p][0], model3DFeatures[s][p][1], model3DFeatures[s][p][2]);
+					line = string.Format(CultureInfo.InvariantCulture, "{0},{1}", subobjectIds[s], p);
+					line += string.Format(CultureInfo.InvariantCulture, ",{0},{1},{2}", phys3DFeatures[s][p][0], phys3DFeatures[s][p][1], phys3DFeatures[s][p][2]);
+					line += string.Format(CultureInfo.InvariantCulture, ",{0},{1},{2}", model3DFeatures[s][p][0], model3DFeatures[s][p][1], model3DFeatures[s][p][2]);
 					sw.WriteLine(line);
 				}
 			}
@@ -150,6 +151,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 			Trace.WriteLine("Reading CMM data from " + filename);
 
 			StreamReader sr = new StreamReader(filename);
+			try {
 			while (!sr.EndOfStream) {
 				string line = sr.ReadLine();
 
@@ -170,8 +172,8 @@ namespace Cognex.FieldCalibrationApplication.Core
 
 				int subojectId = int.Parse(split[0]);
 				int featureIndex = int.Parse(split[1]);
-				List<double> phys3DFeature = new List<double>() { double.Parse(split[2]), double.Parse(split[3]), double.Parse(split[4]) };
-				List<double> model3DFeature = new List<double>() { double.Parse(split[5]), double.Parse(split[6]), double.Parse(split[7]) };
+				List<double> phys3DFeature = new List<double>() { double.Parse(split[2], CultureInfo.InvariantCulture), double.Parse(split[3], CultureInfo.InvariantCulture), double.Parse(split[4], CultureInfo.InvariantCulture) };
+				List<double> model3DFeature = new List<double>() { double.Parse(split[5], CultureInfo.InvariantCulture), double.Parse(split[6], CultureInfo.InvariantCulture), double.Parse(split[7], CultureInfo.InvariantCulture) };
 
 				if (subojectId < 0) {
 					throw new CMMHandlerInvalidSubobjectIdException();
@@ -204,7 +206,9 @@ namespace Cognex.FieldCalibrationApplication.Core
 					+ ", phys (" + phys3DFeature[0].ToString("0.000") + "," + phys3DFeature[1].ToString("0.000") + "," + phys3DFeature[2].ToString("0.000") 
 					+ "), model (" + model3DFeature[0].ToString("0.000") + "," + model3DFeature[1].ToString("0.000") + "," + model3DFeature[2].ToString("0.000") + ")");
 			}
-			sr.Close();
+			} finally {
+				sr.Close();
+			}
 
 			// New ids are only added when FindIndex finds no match, so this check guards the final
 			// list against duplicates.
@@ -224,6 +228,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 		{
 			// IsValid is set only when Read returns without an exception, and the instance's
 			// existing lists are refilled rather than replaced.
+			mIsValid = false;
 			Read(filename, mSubobjectIds, mPhys3DFeatures, mModel3DFeatures);
 			mIsValid = true;
 		}
