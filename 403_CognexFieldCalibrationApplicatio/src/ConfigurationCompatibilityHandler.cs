@@ -312,10 +312,10 @@ namespace Cognex.FieldCalibrationApplication.Core
 
             writer.WriteElementString("EncoderType", encoderType.ToString());
             writer.WriteElementString("SingleChannel", singleChannel.ToString());
-            // These values are written with ToString and read back with double.Parse and
-            // bool.Parse. Check compares the doubles for exact equality.
-            writer.WriteElementString("DistancePerCycle", distancePerCycle.ToString());
-            writer.WriteElementString("MotionSpeed", motionSpeed.ToString());
+            // These values are written with ToString("R") and read back with double.Parse and
+            // bool.Parse, so Check's exact comparison of the doubles holds after a load.
+            writer.WriteElementString("DistancePerCycle", distancePerCycle.ToString("R"));
+            writer.WriteElementString("MotionSpeed", motionSpeed.ToString("R"));
 
             writer.WriteEndElement();
             writer.WriteEndDocument();
@@ -366,7 +366,8 @@ namespace Cognex.FieldCalibrationApplication.Core
             // A null resolver stops any external resource from being fetched while the document is
             // parsed.
             SecureSettings.XmlResolver = null;
-            XmlReader reader = XmlReader.Create(filename, SecureSettings);
+            using (XmlReader reader = XmlReader.Create(filename, SecureSettings))
+            {
 
             // Sensors
             if (!reader.ReadToFollowing("Sensors"))
@@ -479,6 +480,7 @@ namespace Cognex.FieldCalibrationApplication.Core
                 throw new ConfigurationCompatibilityHandlerXmlElementNotFoundException("MotionSpeed");
             }
             motionSpeed = double.Parse(reader.ReadElementContentAsString());
+            }
         }
         /// ---------------------------------------------------------------------
         /// <summary>
